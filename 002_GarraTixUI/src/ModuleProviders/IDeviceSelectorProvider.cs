@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System;
+
+namespace GarraTix.UI.ModuleProviders
+{
+    /// <summary>
+    /// Calls the device selector with no shell argument.
+    /// </summary>
+    public interface IDeviceSelectorProvider : GarraTix.ModuleProviders.IDeviceSelectorProvider
+    {
+        void DeleteDevPrmsRoutes(Guid guid, Guid[] routesGuids);
+
+        Dictionary<Guid, Classes.OnlineInfo[]> GetChildrenOnlineInfoArrays(Guid guid);
+
+        DevPrmTreeListNode[] GetDevPrmTreeListNodes(Guid guid, Classes.DevPrmsType type, ImagesSize imagesSize);
+
+        /// <summary>
+        /// Devices with unread driver messages.
+        /// </summary>
+        HashSet<Guid> GetMessageArray();
+
+        Classes.OnlineInfo[] GetOnlineInfoArray(Guid guid);
+
+        Dictionary<Guid, Classes.OnlineInfo[]> GetOnlineInfoArray(IEnumerable<Guid> guids);
+
+        /// <summary>
+        /// Devices receiving data now.
+        /// </summary>
+        HashSet<Guid> GetReceivingArray();
+
+        LookUpEditItem[] GetRouteTypeDescriptions();
+
+        Classes.SourceInfo[] GetSourcesInfo(Guid guid);
+
+        object GetStatusImages(ImagesSize imagesSize);
+
+        /// <summary>
+        /// True when area calculation is on for the device.
+        /// </summary>
+        bool IsEnableAreaCalculation(Guid guid);
+
+        void RequestDataForElements(GroupOrElementInfo[] elements);
+
+        void SetDevPrmsRoutes(Guid guid, Classes.DevPrmsRouteInfo[] routesSettings);
+
+        void SetRouteStatus(Guid deviceGuid, int status);
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Threading;
+using Classes = GarraTix.Classes;
+
+namespace GarraTix.UI.ModuleProviders
+{
+	/// <summary>
+	/// Technical control data for each device.
+	/// </summary>
+	public interface ITechControlProvider : GarraTix.ModuleProviders.ITechControlProvider
+	{
+		/// <summary>
+		/// Parameters for the device with the given guid.
+		/// </summary>
+		Classes.DevPrmInfo[] GetParameters(Guid guid);
+		/// <summary>
+		/// The date limits are optional; it uses the neighbouring sources, reports progress and
+		/// stops when cancelled.
+		/// </summary>
+		Classes.TechControlPrmsInfo GetParameterValues(Guid guid, Classes.SourceInfo prevSourceInfo, Classes.SourceInfo currSourceInfo,
+			Classes.SourceInfo nextSourceInfo, DateTime? startDateTime, DateTime? endDateTime, CancellationToken cancellationToken, Classes.ReportProgress reportProgress);
+	}
+}

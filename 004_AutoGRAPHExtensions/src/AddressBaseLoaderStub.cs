@@ -1,0 +1,14 @@
+using GarraTix;
+
+namespace AutoGRAPH.Extensions
+{
+    /// <summary>
+    /// Loading is done by AddressBaseProvider at construction, so this does nothing.
+    /// </summary>
+    internal class AddressBaseLoaderStub : IAddressBaseLoader
+    {
+        public void Load(IZennoDor shellProvider, PrevSettingsDelegates previousSettings)
+        {
+        }
+    }
+}

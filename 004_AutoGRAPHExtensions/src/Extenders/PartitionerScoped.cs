@@ -1,0 +1,28 @@
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace AutoGRAPH.Extensions.Extenders
+{
+    
+        public class PartitionerScoped
+        {
+            [MethodImpl(MethodImplOptions.AggressiveInlining)]
+            public static R[] Create<T, R>(T[] items, int batchSize, int threads,   System.Func<T[], int, int, R> handler)
+            {
+
+                // Splits 0..Length into half-open ranges of batchSize and runs handler(items,
+                // from, to) on each in parallel. Results are fully buffered; their order is not
+                // guaranteed.
+                return Partitioner.Create(0, items.Length, batchSize)
+                    .AsParallel()
+                    .WithDegreeOfParallelism(threads)
+                    .WithExecutionMode(ParallelExecutionMode.ForceParallelism)
+                    .WithMergeOptions(ParallelMergeOptions.FullyBuffered)
+                    .Select(p => handler(items, p.Item1, p.Item2))
+                    .ToArray();
+
+            }
+        }
+    
+}

@@ -1,0 +1,53 @@
+using AddressBaseAga2;
+using GarraTix;
+using NLog;
+
+namespace AutoGRAPH.Extensions
+{
+    /// <summary>
+    /// The parameterless form means no lookup was done: Address is null and Distance zero.
+    /// </summary>
+    public class GetAddressResult
+    {
+        public readonly ResultFindAddress Address;
+        /// <summary>
+        /// Holds the squared distance reported by the search, not a plain distance.
+        /// </summary>
+        public readonly int Distance;
+
+        public GetAddressResult()
+        {
+        }
+
+        public GetAddressResult(ResultFindAddress from, int distance)
+        {
+            Address = from;
+            Distance = distance;
+        }
+    }
+
+    public static class AddressBaseExtenders
+    {
+        public static GetAddressResult GetAddress(this SettingsFindAddressCollection addrBase, Coordinates c,
+            int maxDistance)
+        {
+            // Empty or zero coordinates are treated as unknown and skip the search.
+            if (addrBase == null || c.Equals2D(Coordinates.Empty))
+                return new GetAddressResult();
+            return GetAddress(addrBase, c.latitude, c.longitude, maxDistance);
+        }
+
+        public static GetAddressResult GetAddress(this SettingsFindAddressCollection addrBase, double lat, double lng,
+            int maxDistance)
+        {
+            if (addrBase == null || (lat == 0.0 && lng == 0.0))
+                return new GetAddressResult();
+            // Searches on one collection are serialized by locking the collection object itself.
+            lock (addrBase)
+            {
+                return new GetAddressResult(addrBase.SearchAddressByLocation(lat, lng, maxDistance, out _,
+                        out var nearestSquareDistanceSq), nearestSquareDistanceSq);
+            }
+        }
+    }
+}

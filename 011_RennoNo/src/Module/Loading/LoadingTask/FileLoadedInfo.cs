@@ -1,0 +1,39 @@
+using System;
+using ServerProtocol.Structure;
+
+namespace RennoNo.Module.Loading.LoadingTask
+{
+   /// <summary>
+   /// Describes one downloaded file. Its sizes are kept separately as the size on the client, the
+   /// size on the server, and the bytes actually received.
+   /// </summary>
+   public class FileLoadedInfo
+   {
+      public FileLoadedInfo(Int32 deviceSerialNumber, DateTime date, String fileName, Int32 sizeOnClient, Int32 sizeOnServer, Int32 receivedBytes, LogFileType type)
+      {
+         DeviceSerialNumber = deviceSerialNumber;
+         Date = date;
+         Type = type;
+         FileName = fileName;
+         SizeOnClient = sizeOnClient;
+         SizeOnServer = sizeOnServer;
+         ReceivedBytes = receivedBytes;
+      }
+
+      /// <summary>
+      /// A file with no binary data records zero received bytes rather than failing.
+      /// </summary>
+      public FileLoadedInfo(BinaryFile binaryFile, LogFileType type)
+         : this(binaryFile.DeviceSerialNumber, binaryFile.Date, binaryFile.Name, binaryFile.SizeOnClient, binaryFile.SizeOnServer, binaryFile.BinaryData?.Length ?? 0, type)
+      {
+      }
+
+      public Int32 DeviceSerialNumber { get; private set; }
+      public DateTime Date { get; private set; }
+      public LogFileType Type { get; private set; }
+      public String FileName { get; private set; }
+      public Int32 SizeOnClient { get; private set; }
+      public Int32 SizeOnServer { get; private set; }
+      public Int32 ReceivedBytes { get; private set; }
+   }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace AssemblyLoading
+{
+    class AssemblyInfoAttribute : Attribute
+    {
+        public AssemblyInfoAttribute(string str)
+        {
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace JallaDex
+{
+    /// <summary>
+    /// Установка растрового слоя
+    /// </summary>
+    public class SettingsRasterMapLayer
+    {
+        /// <summary>
+        /// Смещение координат по оси х
+        /// </summary>
+        public int Dx { get; set; }
+
+        /// <summary>
+        /// Смещение координат по оси y
+        /// </summary>
+        public int Dy { get; set; }
+
+        /// <summary>
+        /// Индекс уровня
+        /// </summary>
+        public int LevelIndex { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members, so two instances are equal only when identical.
+/// </summary>
+class PlaceholderState
+{
+}

@@ -1,0 +1,23 @@
+namespace ZennoDor.Classes
+{
+  public enum FormViewMode
+  {
+    Short,
+    Full
+  }
+
+  public static class MetadataNames
+  {
+    /// <summary>
+    /// These values are used as lookup keys, so changing them breaks matching by name.
+    /// </summary>
+    public const string GPOLY_PARAM_EXTERIOR = "EXTERIOR";
+    public const string METADATA_SETTINGS = "Settings";
+    public const string METADATA_ID = "ID";
+  }
+
+  /// <summary>
+  /// Maps a module file name given relative to something into a full name.
+  /// </summary>
+  public delegate string ModuleFileNameFormatterDelegate(string relativeFileName);
+}

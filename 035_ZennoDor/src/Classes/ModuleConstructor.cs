@@ -1,0 +1,179 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+using AGClasses;
+using AGMaler;
+using ZennoDor.Extenders;
+using ZennoDor.Forms;
+using ZennoDor.Modules;
+using ZennoDor.SchemeStorage;
+using BINParser;
+using DataLoader;
+using Ionic.Zip;
+using MsgPack.Serialization;
+using static ZennoDor.Classes.CSTComm;
+using DataTable = System.Data.DataTable;
+using TrackPointModes = GarraTix.TrackPointModes;
+
+
+namespace ZennoDor.Classes
+{
+    public class ModuleConstructor
+    {
+        private readonly GlobalSettings globalSettings;
+        private readonly GlobalSettingsConstructor globalSettingsConstructor;
+        
+        public ModuleConstructor(GlobalSettings settings, GlobalSettingsConstructor globalSettingsConstructor)
+        {
+            this.globalSettings = settings;
+            this.globalSettingsConstructor = globalSettingsConstructor;
+        }
+
+        public async Task<InstalledModule> CreateModuleAsync(ModuleClassInfo moduleInfo,
+            Dictionary<InstalledModule, string> exceptions,
+            CustomStoreModuleClass[] schemeSchemeStoreClasses = null,
+            CustomStoreModule[] moduleDesktopStores = null,
+            CustomStoreModule[] moduleDesktopViewStores = null,
+            CustomSecurityStoreModule[] modulesSecurityStore = null,
+            InstalledModule parentModule = null,
+            object dockControl = null,
+            GarraTix.IAutoGRAPHSettings[] parentIndSettings = null) =>
+            await this.globalSettingsConstructor.gwb(this.globalSettings,
+                moduleInfo,
+                exceptions,
+                null,
+                null,
+                schemeSchemeStoreClasses,
+                moduleDesktopStores,
+                moduleDesktopViewStores,
+                modulesSecurityStore,
+                parentModule,
+                dockControl,
+                parentIndSettings,
+                null,
+                null,
+                false);
+
+        public void AddModule(InstalledModule iModule) => this.globalSettings.installedModules.Add(iModule);
+
+        public InstalledModule AddModule(ModuleClassInfo moduleInfo)
+        {
+            var moduleName =
+                InstalledModule.GetUniqueModuleName(GarraTix.ModuleInfoAttribute.ToKey(moduleInfo.Attribute.ModuleName),
+                    this.globalSettings.installedModules);
+            
+            string moduleMaderPath = moduleName;
+
+            if (string.IsNullOrWhiteSpace(moduleMaderPath))
+                return null;
+
+            var moduleInstance = this.globalSettingsConstructor.CreateInstanceModule(moduleMaderPath, Guid.NewGuid(),
+                moduleInfo, null, null, this.globalSettings);
+            
+            var commonIndSettings = this.globalSettings.GetModulesIncludesAutoAdded()
+                .FirstOrDefault(a => a.ModuleInfo == moduleInstance.ModuleInfo)
+                ?.CommonSettings;
+
+            moduleInstance.CommonSettings = commonIndSettings ??
+                                            moduleInstance.Module.GetSettingsObject(moduleInstance.ShellProvider,
+                                                GarraTix.SettingsType.Common,
+                                                GarraTix.ElementType.Module);
+            
+            moduleInstance.IndividualSettings = moduleInstance.Module.GetSettingsObject(
+                moduleInstance.ShellProvider, GarraTix.SettingsType.Individual, GarraTix.ElementType.Module);
+        
+            bool noUniqLinkedModules = false;
+            var changedElementsContainer = new ChangedElementsContainer();
+            this.globalSettingsConstructor.gwb(this.globalSettings, moduleInstance, ref noUniqLinkedModules, null, changedElementsContainer);
+            
+            this.AddModule(moduleInstance);
+            
+            var linkModules = this.globalSettingsConstructor.getPossibleLinks(this.globalSettings);
+            
+            if (linkModules.Count > 0)
+            {
+                InstalledModule refModule;
+                
+                foreach (var linkModule in linkModules)
+                {
+                    refModule = this.globalSettings.installedModules[linkModule.Key];
+                    
+                    foreach (var linkModuleTos in linkModule.Value)
+                    {
+                        var targetModule = linkModuleTos.Item3;
+
+                        if (refModule != moduleInstance && targetModule != moduleInstance)
+                            continue;
+
+                        if (linkModuleTos.Item4)
+                        {
+                            refModule.AutoLinkedModules[linkModuleTos.Item1] = targetModule;
+                            refModule.SetLinkForAutoAddedModules(targetModule, linkModuleTos.Item2, null);
+                        }
+                        else
+                            refModule.LinkedModules[linkModuleTos.Item1] = targetModule;
+                    }
+                }
+            }
+            
+            return moduleInstance;
+        }
+
+        public void DeleteModule(InstalledModule delModule)
+        {
+            static void DeleteElements(ElementNode[] elements, InstalledModule module, bool removeCommonSettings)
+            {
+                for (var n = 0; n < elements.Length; n++)
+                {
+                    var group = elements[n];
+
+                    if (removeCommonSettings)
+                        group.GrpComSettings.removeSettings(module, -1);
+
+                    group.GrpIndSettings.removeSettings(module, -1);
+
+                    if (group.Type != GarraTix.GroupNodeType.Element)
+                        continue;
+
+                    if (removeCommonSettings)
+                        group.ElmComSettings.removeSettings(module, -1);
+
+                    group.ElmIndSettings.removeSettings(module, -1);
+                }
+            }
+
+            var linkedModules = this.globalSettings.GetModulesIncludesAutoAdded()
+                .Where(m => m != delModule);
+
+            foreach (var linkedModule in linkedModules)
+            {
+                var linkedModulesModulesLinked = linkedModule.LinkedModules;
+                
+                if (linkedModulesModulesLinked != null)
+                    for (var i = 0; i < linkedModulesModulesLinked.Length; i++)
+                        if (linkedModulesModulesLinked[i] == delModule)
+                            linkedModulesModulesLinked[i] = null;
+
+                var linkedModulesModulesAutoLinked = linkedModule.AutoLinkedModules;
+                if (linkedModulesModulesAutoLinked is null)
+                    continue;
+                
+                for (var i = 0; i < linkedModulesModulesAutoLinked.Length; i++)
+                    if (linkedModulesModulesAutoLinked[i] == delModule)
+                        linkedModulesModulesAutoLinked[i] = null;
+            }
+            
+            this.globalSettings.installedModules.Remove(delModule);
+
+            var removeCommonSettings =
+                this.globalSettings.installedModules.All(a => a.ModuleInfo != delModule.ModuleInfo);
+
+            DeleteElements(this.globalSettings.Devices.Nodes, delModule, removeCommonSettings);
+            DeleteElements(this.globalSettings.Tasks.Nodes, delModule, removeCommonSettings);
+            DeleteElements(this.globalSettings.Drivers.Nodes, delModule, removeCommonSettings);
+            DeleteElements(this.globalSettings.Implements.Nodes, delModule, removeCommonSettings);
+            DeleteElements(this.globalSettings.GeoFences.Nodes, delModule, removeCommonSettings);
+        }
+    }
+}

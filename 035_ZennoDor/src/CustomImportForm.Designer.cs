@@ -1,0 +1,57 @@
+namespace ZennoDor
+{
+    public partial class CustomImportForm : DevExpress.XtraEditors.XtraForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        public CustomImportForm()
+        {
+            InitializeComponent();
+        }
+
+        internal void _isThreadWorking(bool isWorking)
+        {
+            ThreadWorking = isWorking;
+        }
+
+        internal virtual void _loadingProgress(int value)
+        {
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // CustomImportForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(284, 262);
+            this.Name = "CustomImportForm";
+            this.ResumeLayout(false);
+        }
+        #endregion
+    }
+}

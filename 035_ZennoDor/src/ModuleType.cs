@@ -1,0 +1,26 @@
+using System;
+
+namespace ZennoDor
+{
+    /// <summary>
+    /// Bit flags: one module can combine several kinds. Normal is zero, meaning no flag set.
+    /// </summary>
+    [Flags]
+    public enum ModuleType
+    {
+        Normal = 0,
+        MainImageSelector = 0x0001,
+        SerialNumberSelector = 0x0002,
+        TimeZoneSelector = 0x0004,
+        PropertiesRegistry = 0x0008,
+        SettingsLogger = 0x0010,
+        OLEServer = 0x0020,
+        ProcessedAreaCalculation = 0x0040,
+        Informer = 0x0080,
+        TechControl = 0x0100,
+        DeviceDataHandler = 0x0200,
+        ParameterMapping = 0x0400,
+
+    }
+
+}

@@ -1,0 +1,20 @@
+using GarraTix;
+namespace ZennoDor.Modules.DeviceDataHandler
+{
+    public sealed class ConditionItem
+    {
+        /// <summary>
+        /// Only the description is set here; parameter stays null and value stays zero until
+        /// assigned.
+        /// </summary>
+        public  ConditionItem(string Description)
+        {
+            this.Description = Description;
+        }
+        [Translatable]
+        public string Description { get; set; }
+        public string parameter { get; set; }
+        public Operator oper { get; set; }
+        public double value { get; set; }
+    }
+}

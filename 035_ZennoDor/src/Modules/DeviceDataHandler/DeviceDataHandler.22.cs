@@ -1,0 +1,298 @@
+using GarraTix;
+using ZennoDor.Classes;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ZennoDor.Modules.DeviceDataHandler
+{
+    [ModuleInfoAttribute("Device data handler", "", "Device data handler", "DeviceDataHandler", false)]
+    public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, ISettingsValidators
+    {
+        void IDeviceDataHandler.SetDevPrmsRoutes(IZennoDor shell, Guid deviceGuid, DevPrmsRouteInfo[] array)
+        {
+            if (array == null)
+                return;
+            try
+            {
+                IAutoGRAPHSettings[] sa = shell.GetMySettings(SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid, InheritType.None);
+                if (sa == null || sa.Length < 5)
+                    sa = new IAutoGRAPHSettings[] { null, null, new RoutesSettings(), null, null };
+                bool changed = false;
+                if (!(sa[2] is RoutesSettings))
+                {
+                    sa[2] = new RoutesSettings();
+                    changed = true;
+                }
+                if (set(sa[2] as RoutesSettings, array))
+                    changed = true;
+                if (changed)
+                    shell.SetMySettings(sa, SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid);
+            }
+            catch { }
+        }
+
+        bool set(RoutesSettings s, DevPrmsRouteInfo[] array)
+        {
+            bool changed = false;
+            for (int index = 0; index < array.Length; index++)
+            {
+                DeviceDataHandler.lx routeInfo = new DeviceDataHandler.lx();
+                routeInfo.emy = array[index];
+                Route route = null;
+                if (routeInfo.emy.guid != Guid.Empty)
+                    route = s.RoutesList.FirstOrDefault(new Func<Route, bool>(routeInfo.emz));
+                if (route == null)
+                {
+                    s.RoutesList.Add(route = new Route());
+                    if (routeInfo.emy.guid != Guid.Empty)
+                        route.RouteGuid = routeInfo.emy.guid;
+                    changed = true;
+                }
+                if (routeInfo.emy.caption != null)
+                {
+                    route.description.IndividualCaption = routeInfo.emy.caption;
+                    route.description.UseIndividualCaption = true;
+                    changed = true;
+                }
+                if (routeInfo.emy.geoFences == null)
+                    continue;
+                bool same = route.GeoFences.Count == routeInfo.emy.geoFences.Length;
+                if (same)
+                {
+                    for (int i = 0; i < routeInfo.emy.geoFences.Length; i++)
+                    {
+                        if (route.GeoFences[i] != routeInfo.emy.geoFences[i])
+                        {
+                            same = false;
+                            break;
+                        }
+                    }
+                }
+                if (same)
+                    continue;
+                route.GeoFences.Clear();
+                route.GeoFences.AddRange(routeInfo.emy.geoFences);
+                changed = true;
+            }
+            return changed;
+        }
+
+        void IDeviceDataHandler.DeleteDevPrmsRoutes(IZennoDor shell, Guid deviceGuid, Guid[] array)
+        {
+            DeviceDataHandler.ly h = new DeviceDataHandler.ly();
+            h.ena = array;
+            try
+            {
+                IAutoGRAPHSettings[] sa = shell.GetMySettings(SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid, InheritType.None);
+                if (sa == null || sa.Length < 5)
+                    return;
+                if (sa[2] as RoutesSettings == null)
+                    return;
+                bool changed = false;
+                if (h.ena == null)
+                {
+                    sa[2] = null;
+                    changed = true;
+                }
+                else if (((RoutesSettings)sa[2]).RoutesList.RemoveAll(new Predicate<Route>(h.enb)) > 0)
+                {
+                    changed = true;
+                }
+                if (changed)
+                    shell.SetMySettings(sa, SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid);
+            }
+            catch
+            {
+            }
+        }
+
+        GarraTix.GroupOrElementInfo[] GarraTix.IDeviceDataHandler.GetDevPrmsTaskInfoArray(GarraTix.IZennoDor shell, System.Guid deviceGuid)
+        {
+            try
+            {
+                IAutoGRAPHSettings[] sa = shell.GetMySettings(SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid, InheritType.Inherit);
+                if (sa == null || sa.Length < 5)
+                    return (GarraTix.GroupOrElementInfo[])null;
+                return tasksSettings((TasksSettings)sa[4]);
+            }
+            catch
+            {
+                return (GarraTix.GroupOrElementInfo[])null;
+            }
+        }
+
+        private GarraTix.GroupOrElementInfo[] tasksSettings(TasksSettings settings)
+        {
+            List<TaskItem> tasksList1;
+            if (settings == null)
+                tasksList1 = (List<TaskItem>)null;
+            else
+                tasksList1 = settings.TasksList;
+            if (tasksList1 == null)
+                return (GarraTix.GroupOrElementInfo[])null;
+            GarraTix.GroupOrElementInfo[] result = new GarraTix.GroupOrElementInfo[settings.TasksList.Count];
+            for (int index = 0; index < settings.TasksList.Count; index++)
+            {
+                TaskItem taskItem = settings.TasksList[index];
+                result[index] = new GarraTix.GroupOrElementInfo(GarraTix.GroupNodeType.Task, taskItem.TaskGuid, taskItem.caption);
+            }
+            return result;
+        }
+
+        void GarraTix.IDeviceDataHandler.SetDevPrmsTasks(GarraTix.IZennoDor shell, System.Guid deviceGuid, GarraTix.GroupOrElementInfo[] array)
+        {
+            if (array == null)
+                return;
+            try
+            {
+                GarraTix.IAutoGRAPHSettings[] sa = shell.GetMySettings(SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid, InheritType.None);
+                if (sa == null || sa.Length < 5)
+                    sa = new IAutoGRAPHSettings[] { null, null, null, null, new TasksSettings() };
+                bool changed = false;
+                if (!(sa[4] is TasksSettings))
+                {
+                    sa[4] = new TasksSettings();
+                    changed = true;
+                }
+                if (set(sa[4] as TasksSettings, array))
+                    changed = true;
+                if (changed)
+                    shell.SetMySettings(sa, SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid);
+            }
+            catch { }
+        }
+
+        private bool set(TasksSettings a, GarraTix.GroupOrElementInfo[] array)
+        {
+            return false;
+        }
+
+        void GarraTix.IDeviceDataHandler.DeleteDevPrmsTasks(GarraTix.IZennoDor shell, System.Guid deviceGuid, System.Guid[] array)
+        {
+            DeviceDataHandler.ma h = new DeviceDataHandler.ma();
+            h.enf = array;
+            try
+            {
+                GarraTix.IAutoGRAPHSettings[] s = shell.GetMySettings(SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid, InheritType.None);
+                if (s == null || s.Length < 5)
+                    return;
+                if ((s[4] as TasksSettings) == null)
+                    return;
+                bool b = false;
+                if (h.enf == null)
+                {
+                    s[4] = null;
+                    b = true;
+                }
+                else
+                {
+                    if (((TasksSettings)s[4]).TasksList.RemoveAll(new System.Predicate<TaskItem>(h.eng)) > 0)
+                    {
+                        b = true;
+                    }
+                }
+                if (b == true)
+                {
+                    shell.SetMySettings(s, SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        bool GarraTix.IDeviceDataHandler.IsStationary(GarraTix.InitComputeInfo a)
+        {
+            DevPrmInfoExpData instance = a.prmsInfo as DevPrmInfoExpData;
+            int num;
+            if (instance == null)
+            {
+                num = 0;
+            }
+            else
+            {
+                if (instance.elmDevComSettings == null)
+                {
+                    num = 0;
+                }
+                else
+                {
+                    num = 1;
+                }
+            }
+            if (num == 0)
+            {
+                return false;
+            }
+
+            return instance.elmDevComSettings.stationary;
+        }
+
+        GarraTix.AGBandInfo[] GarraTix.IDeviceDataHandler.GetDevPrmBands(GarraTix.IZennoDor shell, GarraTix.DevPrmsGroupInfo[] groups, float totalWidth)
+        {
+            if (groups == null)
+                return (GarraTix.AGBandInfo[])null;
+            AddValueType addValueType = AddValueType.None;
+            string name = null;
+            GarraTix.AGBandInfo lastBand = null;
+            List<GarraTix.AGBandInfo> result = new List<GarraTix.AGBandInfo>();
+            List<GarraTix.AGColumnInfo> columns = new List<GarraTix.AGColumnInfo>();
+            int useRowsLayout = 1;
+            foreach (GarraTix.DevPrmsGroupInfo group in groups)
+            {
+                if ((object)group is GarraTix.DevPrmInfo prmInfo)
+                {
+                    dxr(prmInfo, result, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
+                }
+                else
+                {
+                    GarraTix.AGBandInfo band = new GarraTix.AGBandInfo("bottom" + group.name, group.caption);
+                    result.Add(band);
+                    lastBand = null;
+                    GarraTix.DevPrmInfo[] devPrmInfoArray = group.devPrmInfoArray;
+                    for (int i = 0; i < devPrmInfoArray.Length; i++)
+                    {
+                        dxr(devPrmInfoArray[i], band.children, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
+                    }
+                    lastBand = null;
+                }
+            }
+            if (useRowsLayout == 1)
+            {
+                foreach (GarraTix.AGColumnInfo item in columns)
+                    item.rowCount = 1;
+            }
+            float m = totalWidth / System.Linq.Enumerable.Sum<GarraTix.AGBandInfo>((IEnumerable<GarraTix.AGBandInfo>)result, (System.Func<GarraTix.AGBandInfo, float>)(ku.ecz ?? (ku.ecz = new System.Func<GarraTix.AGBandInfo, float>(ku.dzw.ehh))));
+            if (m != 1f)
+            {
+                foreach (GarraTix.AGColumnInfo column in columns)
+                    column.width *= m;
+            }
+            return result.ToArray();
+        }
+
+        GarraTix.LookUpEditItem[] GarraTix.IDeviceDataHandler.GetGFTypeDescriptions(GarraTix.IZennoDor shell)
+        {
+            return getGFTypeDescriptions(((ModComSettings)shell.GetMySettings(GarraTix.SettingsType.ModComSettings, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.Inherit)[0]).types);
+        }
+
+        public static GarraTix.LookUpEditItem[] getGFTypeDescriptions(GFTypeDescription[] types)
+        {
+            List<GarraTix.LookUpEditItem> a = new List<GarraTix.LookUpEditItem>(
+                new GarraTix.LookUpEditItem[] { new GarraTix.LookUpEditItem((object)decimal.Zero, "<пусто>") }
+            );
+            return a.Concat<GarraTix.LookUpEditItem>(System.Linq.Enumerable.Where<GFTypeDescription>(types, (System.Func<GFTypeDescription, bool>)(ku.eda ?? (ku.eda = new System.Func<GFTypeDescription, bool>(ku.dzw.ehi)))).Select<GFTypeDescription, GarraTix.LookUpEditItem>((System.Func<GFTypeDescription, GarraTix.LookUpEditItem>)(ku.edb ?? (ku.edb = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehj))))).ToArray<GarraTix.LookUpEditItem>();
+        }
+
+        GarraTix.LookUpEditItem[] GarraTix.IDeviceDataHandler.GetRouteTypeDescriptions(GarraTix.IZennoDor shell)
+        {
+            return getRouteTypeDescriptions(((ModComSettings)shell.GetMySettings(GarraTix.SettingsType.ModComSettings, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.Inherit)[0]).routeTypes);
+        }
+
+        internal static GarraTix.LookUpEditItem[] getRouteTypeDescriptions(GFTypeDescription[] types)
+        {
+            return System.Linq.Enumerable.Where<GFTypeDescription>(types, (System.Func<GFTypeDescription, bool>)(ku.edc ?? (ku.edc = new System.Func<GFTypeDescription, bool>(ku.dzw.ehk)))).Select<GFTypeDescription, GarraTix.LookUpEditItem>((System.Func<GFTypeDescription, GarraTix.LookUpEditItem>)(ku.edd ?? (ku.edd = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehl)))).ToArray<GarraTix.LookUpEditItem>();
+        }
+    }
+}

@@ -1,0 +1,213 @@
+using System;
+
+namespace ZennoDor.Modules.DeviceDataHandler
+{
+  /// <summary>
+  /// Values are powers of two, so they can be combined. FirstVal | DiffVal is 5.
+  /// </summary>
+  [Flags]
+  public enum AddToTotal
+  {
+    None = 0,
+    FirstVal = 1,
+    LastVal = 2,
+    DiffVal = 4
+  }
+
+  public enum ChangesDetectionType
+  {
+    Off,
+    Any,
+    Excessive
+  }
+
+  public enum CrdFormat
+  {
+    D,
+    DM,
+    DMS
+  }
+
+  public enum CreateResult
+  {
+    Ok,
+    Recompiled,
+    SyncNeeded
+  }
+
+  /// <summary>
+  /// These are power-of-two values without [Flags]. Combining them works numerically, but ToString
+  /// shows numbers for combinations.
+  /// </summary>
+  public enum DevPrmsOrderedType
+  {
+    None = 0,
+    TabularCrdInd = 1,
+    TabularCrdDep = 2,
+    TabularTskDep = 4,
+    TotalTrip = 8,
+    TotalFinal = 16
+  }
+
+  public enum DistanceCalculation
+  {
+    Fast,
+    Best
+  }
+
+  /// <summary>
+  /// All is 127, which is the sum of the seven day bits, 1 + 2 + ... + 64.
+  /// </summary>
+  [Flags]
+  public enum FDayOfWeek
+  {
+    None = 0,
+    Sunday = 1,
+    Monday = 2,
+    Tuesday = 4,
+    Wednesday = 8,
+    Thursday = 16,
+    Friday = 32,
+    Saturday = 64,
+    All = 127
+  }
+
+  public enum FuelConsumptionType
+  {
+    ByConsumption,
+    ByDistanceAndMotohours,
+    ByMotohours,
+    ByMovingTime,
+    ByTanks
+  }
+
+  /// <summary>
+  /// There is no 0 member, so a default value is not one of the listed formats.
+  /// </summary>
+  public enum ImageFileFormat
+  {
+    BMP = 1,
+    GIF = 2,
+    PNG = 3
+  }
+
+  public enum InitialValType
+  {
+    FirstValue,
+    Zero
+  }
+
+  public enum LevelType
+  {
+    Level,
+    Frequency,
+    Counter
+  }
+
+  public enum OperatorType
+  {
+    Logical,
+    Math
+  }
+
+  public enum Operators
+  {
+    AND,
+    OR,
+    XOR,
+    SUM,
+    DIFF
+  }
+
+  public enum ParamType
+  {
+    Group,
+    Expression,
+    BaseParam
+  }
+
+  public enum ParametersAddFilter
+  {
+    AllButUsing,
+    UsingInTrip,
+    UsingInFinal
+  }
+
+  public enum ParksSearch
+  {
+    None,
+    Fast,
+    Best
+  }
+
+  public enum RecentDataPreviewMode
+  {
+    FixedPeriod,
+    FromTime,
+    ByEntriesNumber
+  }
+
+  public enum SpecificType
+  {
+    SpecificValue,
+    DiscreteDerivative,
+    WeightedPartition
+  }
+
+  public enum TaskParameterType
+  {
+    GeoFence,
+    Sensor,
+    Numeric
+  }
+
+  public enum TimeShiftType
+  {
+    Forward,
+    Backward
+  }
+
+  public enum TolerantBackChangeType
+  {
+    Back,
+    Slight
+  }
+
+  /// <summary>
+  /// Each option takes one bit, from bit 0 up to bit 27. The highest, AverageOffDist, is 2^27,
+  /// which is 134217728, so the set still fits in an int.
+  /// </summary>
+  [Flags]
+  public enum UsingInTotal
+  {
+    None = 0,
+    MinVal = 1,
+    MaxVal = 2,
+    MeanVal = 4,
+    FirstOnTime = 8,
+    FirstOffTime = 16,
+    LastOnTime = 32,
+    LastOffTime = 64,
+    FirstOnDist = 128,
+    FirstOffDist = 256,
+    LastOnDist = 512,
+    LastOffDist = 1024,
+    MinOnDur = 2048,
+    MaxOnDur = 4096,
+    MeanOnDur = 8192,
+    MinOffDur = 16384,
+    MaxOffDur = 32768,
+    MeanOffDur = 65536,
+    MinOnDist = 131072,
+    MaxOnDist = 262144,
+    MeanOnDist = 524288,
+    MinOffDist = 1048576,
+    MaxOffDist = 2097152,
+    MeanOffDist = 4194304,
+    AverageVal = 8388608,
+    AverageOnDur = 16777216,
+    AverageOffDur = 33554432,
+    AverageOnDist = 67108864,
+    AverageOffDist = 134217728
+  }
+}

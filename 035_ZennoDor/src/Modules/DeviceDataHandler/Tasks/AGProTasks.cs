@@ -1,0 +1,7 @@
+namespace ZennoDor.Modules.DeviceDataHandler.Tasks
+{
+    /// <summary>
+    /// Passes the control whose text changes along with the new text.
+    /// </summary>
+    public delegate void ChangeTaskViolationTextDelegate(TaskViolationUC TaskViolationUC, string Text);
+}

@@ -1,0 +1,74 @@
+using GarraTix;
+using MsgPack.Serialization;
+using System;
+
+namespace ZennoDor.Modules.PropertiesRegistry
+{
+	/// <summary>
+	/// Настройки доступные для редактирования
+	/// </summary>
+	public class ModComSettings : IAutoGRAPHSettings
+	{
+		#region Public fields
+		/// <summary>
+		/// Имя свойства устройства - может отличаться от GeoFencesRegistry
+		/// </summary>
+		public const string identificatorPropertyName = "Identifier";
+
+		/// <summary>
+		/// Имя свойства устройства - может отличаться от GeoFencesRegistry
+		/// </summary>
+		public const string implementPropertyName = "Implement";
+		#endregion
+
+		#region IAutoGRAPHSettings
+		/// <summary>
+		/// Each entry is a '|' separated path of three parts; the second ends with an empty part.
+		/// </summary>
+		string[] IAutoGRAPHSettings.Descriptions => new string[]{
+			"Properties|Aliases, start and end time|work zones radiuses",
+			"Properties|Descriptions and usings|"
+		};
+		#endregion
+
+		/// <summary>
+		/// Время начала рабочего дня при назначении новых геозон
+		/// </summary>
+		public TimeSpan defaultTimeStartProp { get; set; }
+
+		/// <summary>
+		/// Время окончания рабочего дня при назначении новых геозон
+		/// </summary>
+		public TimeSpan defaultTimeEndProp { get; set; }
+
+		/// <summary>
+		/// Параметры представления
+		/// </summary>
+		public PropertiesRegistrySettings PropertiesRegistrySettings { get; set; }
+
+		#region PropertiesRegistry
+		/// <summary>
+		/// Используйте <see cref="identificatorPropertyName"/>
+		/// </summary>
+		[MessagePackIgnore()]
+		[Obsolete("Use identifierPropertyName", true)]
+		public string geoFenceNumberPropertyName { get; set; }
+
+		/// <summary>
+		/// The defaults below are used when a stored value does not set these names.
+		/// </summary>
+		public string deviceNumberPropertyName { get; set; } = "VehicleRegNumber";
+
+		public string aliasPropertyName { get; set; } = "DisplayName";
+
+		public string workZonePropertyName { get; set; } = "WorkZone";
+		#endregion
+
+		public ModComSettings()
+		{
+			// The property always starts null here, so every instance gets its own
+			// PropertiesRegistrySettings and callers need not check for null.
+			if(PropertiesRegistrySettings == null) PropertiesRegistrySettings = new PropertiesRegistrySettings();
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using GarraTix;
+using ZennoDor.SchemeStorage;
+using System.Xml.Serialization;
+
+namespace ZennoDor.Modules.SettingsLogger
+{
+public sealed class ModComSettings : IAutoGRAPHSettings
+{
+string[] IAutoGRAPHSettings.Descriptions => null;
+
+public int AgeRecords { get; set; }
+public bool CommitChanges { get; set; }
+
+public ModComSettings()
+{
+AgeRecords = 3;
+}
+}
+}

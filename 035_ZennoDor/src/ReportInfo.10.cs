@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using GarraTix;
+
+namespace ZennoDor
+{
+	/// <summary>
+	///Инфо по отчету
+	/// </summary>
+	public partial class ReportInfo
+	{
+		private partial class cn
+		{
+			/// <summary>
+			/// Stores the index and the caller's dictionary by reference, so later changes to that
+			/// dictionary are visible here.
+			/// </summary>
+			public cn(int index, Dictionary<ReadRecordRequest, LoaderInfo> loaderInfoByRequestDict)
+			{
+				axi = index;
+				axj = loaderInfoByRequestDict;
+			}
+		}
+	}
+}

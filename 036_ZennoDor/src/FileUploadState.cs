@@ -1,0 +1,6 @@
+internal sealed class FileUploadState
+{
+    internal string[] FileNames;
+    internal DataLoader.RequestPutFile[] PutFileRequests;
+    internal GarraTix.IAsyncProgressPopup ProgressPopup;
+}

@@ -1,0 +1,7 @@
+namespace GarraTix.UI
+{
+    using System.Windows.Forms;
+
+    using AG = ZennoDor;
+    using Transport = ServerProtocol.Universal;
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using GarraTix.Classes;
+using GarraTix.UI;
+using ZennoDor;
+
+internal sealed class ModuleItem
+{
+	public SortedDictionary<SettingsSheetInfo, SecurityLevel> SheetPermissions;
+
+	public ModuleControl Module;
+
+	public string DisplayName;
+
+	public string Description;
+
+	public ModuleItem(SortedDictionary<SettingsSheetInfo, SecurityLevel> sheetPermissions, ModuleControl module)
+	{
+		SheetPermissions = sheetPermissions;
+		Module = module;
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using ZennoDor.Classes.ModuleProviders;
+using GarraTix.UI.ModuleProviders;
+using GarraTix.UI;
+using ZennoDor;
+using GarraTix;
+
+namespace ZennoDor.UI.Classes.ModuleProviders
+{
+    public class DriverSelectorProvider : ModuleProvider, IDriverSelectorProvider
+    {
+        internal DriverSelectorProvider(ShellProvider shell, InstalledModule current) : base(shell, current)
+        {
+        }
+
+        public void InvalidSources(GarraTix.SourceChangeType changeType, Guid senderGuid)
+        {
+            Shell.InCrossWorking(() =>
+            {
+                InstalledModule TripsSel = this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.ITripsSelector));
+                if (TripsSel != null)
+                {
+                    ((GarraTix.ITripsSelector)TripsSel.Module).InvalidSources(TripsSel.CreateShellProvider(Shell), changeType, this.InstalledModule.GUID);                    
+                }
+                foreach (InstalledModule im in this.InstalledModule.GetLinkedModules(typeof(GarraTix.IDriverSelector)))
+                    if (im.Module is GarraTix.IPropertyCard)
+                        ((GarraTix.IViewer)im.Module).InvalidSources(im.CreateShellProvider(Shell), changeType,senderGuid);
+            }, typeof(GarraTix.IDriverSelector));
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using GarraTix;
+using GarraTix.UI;
+using GarraTix.UI.ModuleProviders;
+using ZennoDor.Classes.ModuleProviders;
+using System;
+using System.Linq;
+
+namespace ZennoDor.UI.Classes.ModuleProviders;
+
+public class OleServerProvider : ModuleProvider, IOleServerProvider
+{
+    protected internal OleServerProvider(ShellProvider shell, InstalledModule installedModule)
+        : base(shell, installedModule)
+    {
+    }
+
+    public void OnChangeCarsLists()
+    {
+        AppBootstrap.PendingEvents.Enqueue(AppBootstrap.LayoutChanged);
+        AppBootstrap.RaiseQueuedEvents();
+    }
+
+    public void OnReceiveOnlineData()
+    {
+        AppBootstrap.PendingEvents.Enqueue(AppBootstrap.SchemeSaved);
+        AppBootstrap.RaiseQueuedEvents();
+    }
+
+    public void OnChangeParameters()
+    {
+        AppBootstrap.PendingEvents.Enqueue(AppBootstrap.SchemeOpened);
+        AppBootstrap.RaiseQueuedEvents();
+    }
+
+    public void OnEndComputing()
+    {
+        AppBootstrap.PendingEvents.Enqueue(AppBootstrap.SettingsChanged);
+        AppBootstrap.RaiseQueuedEvents();
+    }
+
+    public void OnEndFieldsComputing()
+    {
+        AppBootstrap.PendingEvents.Enqueue(AppBootstrap.FieldsComputingEnded);
+        AppBootstrap.RaiseQueuedEvents();
+    }
+
+    public void AddClassicDataEntries(object? table, DevPrmsType type, DataArrays arrays, StageArrays stArr, int filterByStatus)
+    {
+        base.Shell.InCrossWorking(delegate
+        {
+            InstalledModule? installedModule = (from e in AppBootstrap.AppSettings.installedModules
+                                                where typeof(IDeviceDataHandler).IsAssignableFrom(e.ModuleInfo.Type)
+                                                select e).FirstOrDefault();
+            if (installedModule != null)
+            {
+                ((IDeviceDataHandler)installedModule.Module).AddClassicDataEntries2(installedModule.CreateShellProvider(base.Shell), table, type, arrays, stArr, filterByStatus);
+            }
+        }, typeof(IOLEServer));
+    }
+}

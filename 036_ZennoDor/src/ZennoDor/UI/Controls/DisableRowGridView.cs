@@ -1,0 +1,120 @@
+using ZennoDor.UI;
+using DevExpress.Skins;
+using DevExpress.XtraGrid.Views.Grid;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace ZennoDor.UI.Controls
+{
+	public class DisableRowGridView : GridView
+	{
+		public event EventHandler<RowEnabledEventArgs> CheckRowEnabled;
+
+		private Color disabledForeColor = Color.Black;
+
+		public DisableRowGridView()
+		{
+			if (!this.DesignMode)
+			{
+				ShowingEditor += HandleShowingEditor;
+				RowStyle += HandleRowStyle;
+				RowCellStyle += HandleRowCellStyle;
+			}
+		}
+
+		protected override void OnGridControlChanged(DevExpress.XtraGrid.GridControl prevControl)
+		{
+			if (!this.DesignMode)
+			{
+				if (prevControl != null)
+				{
+					prevControl.Load -= HandleGridControlLoad;
+					prevControl.StyleChanged -= HandleGridControlStyleChanged;
+				}
+				if (base.GridControl != null)
+				{
+					base.GridControl.Load += HandleGridControlLoad;
+					base.GridControl.StyleChanged += HandleGridControlStyleChanged;
+				}
+				UpdateDisabledForeColor();
+			}
+			base.OnGridControlChanged(prevControl);
+		}
+
+		private void HandleGridControlLoad(object e, EventArgs f)
+		{
+			UpdateDisabledForeColor();
+		}
+
+		private void HandleGridControlStyleChanged(object e, EventArgs f)
+		{
+			UpdateDisabledForeColor();
+		}
+
+		private void UpdateDisabledForeColor()
+		{
+			var skin = DevExpress.Skins.CommonSkins.GetSkin(base.LookAndFeel);
+			disabledForeColor = skin.Colors[CommonColors.ControlText];
+		}
+
+		private void HandleShowingEditor(object e, CancelEventArgs f)
+		{
+			RowEnabledEventArgs g = new RowEnabledEventArgs(base.FocusedRowHandle);
+			OnCheckRowEnabled(g);
+			f.Cancel = !g.Enabled;
+		}
+
+		private void HandleRowStyle(object e, RowStyleEventArgs f)
+		{
+			RowEnabledEventArgs g = new RowEnabledEventArgs(f.RowHandle);
+			OnCheckRowEnabled(g);
+			if (!g.Enabled)
+			{
+				f.Appearance.ForeColor = disabledForeColor;
+			}
+		}
+
+		private void HandleRowCellStyle(object e, RowCellStyleEventArgs f)
+		{
+			RowEnabledEventArgs g = new RowEnabledEventArgs(f.RowHandle);
+			OnCheckRowEnabled(g);
+			if (!g.Enabled)
+			{
+				f.Appearance.ForeColor = disabledForeColor;
+			}
+		}
+
+		protected virtual void OnCheckRowEnabled(RowEnabledEventArgs e)
+		{
+			var h = CheckRowEnabled;
+			if (h != null)
+			{
+				h(this, e);
+			}
+		}
+	}
+
+	public class RowEnabledEventArgs : DevExpress.XtraGrid.Views.Base.RowEventArgs
+	{
+		private bool enabled;
+
+		public bool Enabled
+		{
+			get
+			{
+				return enabled;
+			}
+			set
+			{
+				enabled = value;
+			}
+		}
+
+		public RowEnabledEventArgs(int rowHandle) : base(rowHandle)
+		{
+			Enabled = true;
+		}
+	}
+}

@@ -1,0 +1,285 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using GarraTix;
+using GarraTix.Classes;
+using ZennoDor;
+using ZennoDor.Classes;
+using ZennoDor.UI.Classes;
+
+namespace ZennoDor.UI
+{
+    public partial class ElementsForm : CustomSetupForm
+    {
+        private void OnPasteClick(object e, ItemClickEventArgs f)
+        {
+            int num3;
+            TreeListNode treeListNode;
+            OptionsExchangeItem optionsExchangeItem = CopyPaste<OptionsExchangeItem>.Paste("");
+            if (optionsExchangeItem == null)
+            {
+                XtraMessageBox.Show(str_CantPaste, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            OptionsTreeViewNode item = (from node in optionsNodes
+                                        where node.ID == optionsExchangeItem.NodeId
+                                        select node).FirstOrDefault();
+            if (item == null)
+                return;
+            ISecurityLevel[] securityLevels = ((InstalledModule)item.iModule).GetSecurityLevels(optionsExchangeItem.Type);
+            try
+            {
+                TreeListNode[] array = elementTree.Selection.ToArray<TreeListNode>();
+                for (num3 = 0; num3 < array.Length; num3++)
+                {
+                    treeListNode = array[num3];
+                    if (treeListNode == null)
+                        continue;
+                    ElementTreeViewNode elementTreeViewNode = GetElementNode(treeListNode);
+                    if (elementTreeViewNode != null)
+                    {
+                        SortedDictionary<string, ServerSecurityInfo> sortedDictionary = BuildSecurityInfoMap(elementTreeViewNode);
+                        if (sortedDictionary.All((KeyValuePair<string, ServerSecurityInfo> pair) => pair.Value == null))
+                        {
+                            ApplyPastedSettings(elementTreeViewNode, optionsExchangeItem);
+                        }
+                        else
+                        {
+                            IEnumerable<string> collection = sortedDictionary.Keys;
+                            if (optionsExchangeItem.OptionTabs.Min((string tab) => GlobalSettings.UserRightsChecker.GetSecurityLevel(tab, collection, securityLevels)) >= SecurityLevel.Write)
+                            {
+                                ApplyPastedSettings(elementTreeViewNode, optionsExchangeItem);
+                            }
+                        }
+                    }
+                }
+                FilterOptionsTree(true);
+            }
+            catch (Exception ex)
+            {
+                GlobalSettings.LogError(str_CantPaste, ex);
+                XtraMessageBox.Show(str_CantPaste, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private static void ApplyPastedSettings(ElementTreeViewNode e, OptionsExchangeItem f)
+        {
+            InstalledModule val;
+            if (f.Type == SettingsType.GroupCommon)
+            {
+                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleType.FullName == f.ModuleTypeFullName);
+            }
+            else if (f.Type == SettingsType.GroupIndividual)
+            {
+                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleName == f.ModuleName);
+            }
+            else
+            {
+                return;
+            }
+            if (val == null)
+                return;
+
+            e.copySettings();
+            SettingsType sType = f.Type;
+            if (sType == SettingsType.GroupCommon)
+            {
+                if (f.IsIndividualSettings)
+                {
+                    if (f.ElementSettings == null || e.Type != GroupNodeType.Element)
+                        return;
+                    KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> value = default(KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]>);
+                    if (e.ElmComSettings.Settings != null)
+                        value = e.ElmComSettings.Settings.FirstOrDefault((KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> pair) => pair.Key.Type == val.ModuleType && pair.Key.Name == val.ModuleName);
+                    if (!default(KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]>).Equals(value))
+                        e.ElmComSettings.Settings[value.Key] = f.ElementSettings;
+                    else
+                        e.ElmComSettings.addSettings(val, f.ElementSettings, f.SettingsArrayIndex);
+                    e.fixModifiedSettings(SettingsType.ElementCommon, val);
+                    return;
+                }
+                if (f.Settings == null)
+                    return;
+                e.GrpComSettings.addSettings(val, f.Settings, f.SettingsArrayIndex);
+                e.fixModifiedSettings(SettingsType.GroupCommon, val);
+            }
+            else if (sType == SettingsType.GroupIndividual)
+            {
+                if (f.IsIndividualSettings)
+                {
+                    if (f.ElementSettings == null || e.Type != GroupNodeType.Element)
+                        return;
+                    KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> keyValuePair2 = default(KeyValuePair<InstalledModule, IAutoGRAPHSettings[]>);
+                    if (e.ElmIndSettings.Settings != null)
+                        keyValuePair2 = e.ElmIndSettings.Settings.FirstOrDefault((KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> pair) => pair.Key.ModuleType == val.ModuleType && pair.Key.ModuleName == val.ModuleName);
+                    if (!default(KeyValuePair<InstalledModule, IAutoGRAPHSettings[]>).Equals(keyValuePair2))
+                        e.ElmIndSettings.Settings[keyValuePair2.Key] = f.ElementSettings;
+                    else
+                        e.ElmIndSettings.addSettings(val, f.ElementSettings, f.SettingsArrayIndex);
+                    e.fixModifiedSettings(SettingsType.ElementIndividual, val);
+                    return;
+                }
+                if (f.Settings == null)
+                    return;
+                e.GrpIndSettings.addSettings(val, f.Settings, f.SettingsArrayIndex);
+                e.fixModifiedSettings(SettingsType.GroupIndividual, val);
+            }
+        }
+
+        private void RemoveSettingsRecursive(TreeListNode e, OptionsTreeViewNode f)
+        {
+            InstalledModule installedModule = (InstalledModule)f.iModule;
+            SettingsType optType = f.Type;
+            int settingsArrayIndex = f.SettingsArrayIndex;
+            foreach (TreeListNode current in e.Nodes)
+            {
+                ElementTreeViewNode elementTreeViewNode = GetElementNode(current);
+                string[] securityOptName = BuildSecurityInfoMap(elementTreeViewNode).Keys.ToArray<string>();
+                if (GetSecurityLevel(installedModule, securityOptName, optType) < SecurityLevel.Write)
+                {
+                    return;
+                }
+                SetSettingsResult setSettingsResult = SetSettingsResult.PropertyIsLocked;
+                elementTreeViewNode.copySettings();
+                switch (optType)
+                {
+                    case SettingsType.GroupCommon:
+                        setSettingsResult = elementTreeViewNode.GrpComSettings.removeSettings(installedModule, settingsArrayIndex);
+                        if (installedModule == AppBootstrap.AppSettings.propertiesRegistryModule && SelectedElementType == ElementType.Element && elementTreeViewNode.Type == GroupNodeType.Element)
+                        {
+                            GeoCache geoCache = elementTreeViewNode.GeoCache;
+                            if (((geoCache == null) ? null : geoCache.GeoFence) != null)
+                            {
+                                ApplyAreaProperties(elementTreeViewNode);
+                            }
+                        }
+                        break;
+                    case SettingsType.GroupIndividual:
+                        setSettingsResult = elementTreeViewNode.GrpIndSettings.removeSettings(installedModule, settingsArrayIndex);
+                        break;
+                }
+                if (setSettingsResult == SetSettingsResult.SettingsWasRemoved)
+                {
+                    elementTreeViewNode.fixModifiedSettings(optType, installedModule);
+                }
+                if (elementTreeViewNode.Type == GroupNodeType.Group)
+                {
+                    RemoveSettingsRecursive(current, f);
+                }
+            }
+        }
+
+        private static void ApplyTreeFilter(TreeList treeList)
+        {
+            string findFilterText = treeList.FindFilterText;
+            if (string.IsNullOrWhiteSpace(findFilterText))
+            {
+                return;
+            }
+            FilterNodeOperation instance = FilterNodeOperation.GetInstance(findFilterText);
+            treeList.NodesIterator.DoOperation(instance);
+            SetGroupsElementsVisible(treeList);
+        }
+
+        public static void SetGroupsElementsVisible(TreeList treeList)
+        {
+            TreeListNode firstNode = treeList.Nodes.FirstNode;
+            if (!firstNode.Visible)
+            {
+                return;
+            }
+            foreach (TreeListNode treeListNode in firstNode.Nodes)
+            {
+                if (treeListNode.Visible && treeListNode.HasChildren && !treeListNode.Nodes.Any((TreeListNode node) => node.Visible))
+                {
+                    SetNodesVisibleRecursive(treeListNode.Nodes);
+                }
+            }
+        }
+
+        private static void SetNodesVisibleRecursive(IEnumerable e)
+        {
+            foreach (TreeListNode treeListNode in e)
+            {
+                treeListNode.Visible = true;
+                if (treeListNode.HasChildren && !treeListNode.Nodes.Any((TreeListNode node) => node.Visible))
+                {
+                    SetNodesVisibleRecursive(treeListNode.Nodes);
+                }
+            }
+        }
+
+        private static void ExpandParents(TreeListNode e)
+        {
+            if (e == null)
+            {
+                return;
+            }
+            if (!e.Expanded)
+            {
+                e.Expanded = true;
+            }
+            ExpandParents(e.ParentNode);
+        }
+
+        public List<Guid> GetSelectedGuids()
+        {
+            return elementTree.Selection.Select(GetElementId).ToList();
+        }
+
+        private void OnFocusedNodeChanging(object e, ChangingEventArgs f)
+        {
+            if (HasFullAccess)
+            {
+                return;
+            }
+            ElementTreeViewNode elementTreeViewNode = GetElementNode(elementTree.FocusedNode);
+            OptionsTreeViewNode optionsTreeViewNode = GetOptionsNode(optionsTree.FocusedNode);
+            if (!MatchesSelectedElement(elementTreeViewNode, optionsTreeViewNode))
+            {
+                isChangePending = true;
+                f.Cancel = true;
+            }
+            else if (GetSecurityLevel((InstalledModule)FocusedOptionsNode.iModule, ServerSecurityInfo.Keys.ToArray<string>(), FocusedOptionsNode.Type) < SecurityLevel.Write)
+            {
+                isChangePending = true;
+                f.Cancel = true;
+            }
+        }
+
+        private bool MatchesSelectedElement(ElementTreeViewNode e, OptionsTreeViewNode f)
+        {
+            if (e == null || e.ID != selectedElementId)
+            {
+                return false;
+            }
+            if (f != null)
+            {
+                return f.ID == selectedOptionId;
+            }
+            return false;
+        }
+
+        private bool IsSelectableNode(TreeListNode e)
+        {
+            if (SelectedElementType != ElementType.Group)
+            {
+                return true;
+            }
+            ElementTreeViewNode elementTreeViewNode = GetElementNode(e);
+            return IsAllowedElement(elementTreeViewNode);
+        }
+
+        private bool IsAllowedElement(ElementTreeViewNode e)
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Windows.Forms;
+using DevExpress.XtraLayout;
+using DevExpress.XtraTreeList;
+
+namespace ZennoDor.UI
+{
+    partial class ElementsForm
+    {
+        private void treeList1_EditorKeyDown(object? sender, KeyEventArgs e)
+        {
+            Keys keyCode = e.KeyCode;
+            if (keyCode == Keys.W && e.Control)
+            {
+                Close();
+                e.Handled = true;
+            }
+        }
+
+        private void treeList1_CellValueChanging(object? sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+        {
+            e.Cancel = !this.SaveNodeSettings(this.bzv.FocusedNode, false, false);
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (byo != null))
+            {
+                byo.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,285 @@
+namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
+{
+	using System.ComponentModel;
+	using System;
+	using System.Collections.Generic;
+	using System.Linq;
+	using DevExpress.XtraEditors;
+	using GarraTix;
+	using ZennoDor.Modules.DeviceDataHandler;
+
+	public partial class TankUC : BasicItemUC
+	{
+		public override void RestoreSettings(BasicSettings settings)
+		{
+			TankVolumePopupContainer.setAGParams(baseShellProvider, CurrGuid, PropType.Double, false);
+			TankVolumePopupContainer.setDefaultValue(64);
+			ParamMatcher matcher = new ParamMatcher();
+			matcher.settings = settings as TankSettings;
+			TankSettings tankSettings = matcher.settings;
+			if (tankSettings == null)
+			{
+				return;
+			}
+
+			cbbxOperator.EditValue = settings.Operator;
+			var designerParamExpression = tankSettings.IsBaseParam == ParamType.BaseParam ? Extenders.GetTankDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesBaseParamField) : Extenders.GetTankDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesExpressionGuid);
+			if (designerParamExpression != null)
+			{
+				operatorsConstType = designerParamExpression;
+			}
+			valueOrReestrParam1 = tankSettings.ValueOrReestrParam1;
+			valueOrReestrParam2 = tankSettings.ValueOrReestrParam2;
+			UpdateControlsVisibility();
+			UpdateEditors();
+			AltSignCheck.Checked = tankSettings.PresentDataAsFuelUp;
+			SignCheck.Checked = !tankSettings.PresentDataAsFuelUp;
+			RefuelObjectEdit.EditValue = tankSettings.RefuelObject;
+			TankVolumePopupContainer.EditValue = tankSettings.TankVolumeVoRP;
+			TankVolumePopupContainer.Refresh();
+			DetectionTypeLookUp.EditValue = tankSettings.TypeRaising;
+			OnTypeLookUpChanged(DetectionTypeLookUp, null);
+			CalibrationSpin.EditValue = tankSettings.MinimalRaising.ToString();
+			TolerantRaisingLookUp.EditValue = tankSettings.TolerantRasingSign;
+			CapacitySpin.EditValue = tankSettings.TolerantRasingAbsValue;
+			LoweringSpin.EditValue = tankSettings.TolerantBackChangeTime;
+			TolerantCheck.Checked = tankSettings.RasingContrast;
+			IsAdditionalLimitRaisingCheck.Checked = tankSettings.IsAdditionalLimitRaising;
+			OnAdditionalRaisingChanged(IsAdditionalLimitRaisingCheck, null);
+			DesignerParamExpression designerParamExpression2;
+			if (tankSettings.AdditionalLimitsExpRaisingIsBaseParam == ParamType.BaseParam)
+			{
+				designerParamExpression2 = Extenders.GetLevelsFiltrationDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesRaisingBaseParamField);
+			}
+			else
+			{
+				designerParamExpression2 = Extenders.GetLevelsFiltrationDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesRaisingExpressionGuid);
+			}
+			if (designerParamExpression2 != null)
+			{
+				AdditionalLimitsExpRaisingEdit.EditValue = designerParamExpression2.ParamGuid;
+			}
+			if (tankSettings.LimitTypeIndexInMovingRaising < 3)
+			{
+				ConsumptionExprEdit.SelectedIndex = tankSettings.LimitTypeIndexInMovingRaising;
+			}
+			else
+			{
+				DesignerParamExpression movingRaisingParam = ExpressionList.FirstOrDefault(matcher.MatchesMovingRaisingGuid);
+				if (movingRaisingParam != null)
+				{
+					ConsumptionExprEdit.EditValue = FuelLabels.str_Litres + ResourceStrings.DecryptString("", 58331) + movingRaisingParam.ExpressionTitle;
+				}
+			}
+			UpdateMovingRaisingLimitsEnabled(null, null);
+			if (tankSettings.LimitTypeIndexOnParkRaising < 2)
+			{
+				ConsumptionAltExprEdit.SelectedIndex = tankSettings.LimitTypeIndexOnParkRaising;
+			}
+			else
+			{
+				DesignerParamExpression parkRaisingParam = ExpressionList.FirstOrDefault(matcher.MatchesParkRaisingGuid);
+				if (parkRaisingParam != null)
+				{
+					ConsumptionAltExprEdit.EditValue = FuelLabels.str_Litres + ResourceStrings.DecryptString("", 58331) + parkRaisingParam.ExpressionTitle;
+				}
+			}
+			UpdateParkRaisingLimitsEnabled(null, null);
+			DepthSpin.EditValue = tankSettings.OffLimitInMovingRaising;
+			HeightSpin.EditValue = tankSettings.OnLimitInMovingRaising;
+			LengthSpin.EditValue = tankSettings.OffLimitOnParkRaising;
+			OnLimitOnParkRaisingEdit.EditValue = tankSettings.OnLimitOnParkRaising;
+			DetectionTypeAltLookUp.EditValue = tankSettings.TypeLowering;
+			OnTypeLookUpChanged(DetectionTypeAltLookUp, null);
+			CorrectionSpin.EditValue = tankSettings.MinimalLowering.ToString();
+			TolerantLoweringLookUp.EditValue = tankSettings.TolerantLoweringSign;
+			DelaySpin.EditValue = tankSettings.TolerantLoweringAbsValue;
+			RaisingSpin.EditValue = tankSettings.TolerantBackChangeTimeLowering;
+			AltTolerantCheck.Checked = tankSettings.LoweringContrast;
+			AltReverseCheck.Checked = tankSettings.IsAdditionalLimitLowering;
+			OnAdditionalLoweringChanged(AltReverseCheck, null);
+			DesignerParamExpression designerParamExpression3;
+			if (tankSettings.AdditionalLimitsExpLoweringIsBaseParam == ParamType.BaseParam)
+			{
+				designerParamExpression3 = Extenders.GetLevelsFiltrationDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesLoweringBaseParamField);
+			}
+			else
+			{
+				designerParamExpression3 = Extenders.GetLevelsFiltrationDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesLoweringExpressionGuid);
+			}
+			if (designerParamExpression3 != null)
+			{
+				AdditionalLimitsExpLoweringEdit.EditValue = designerParamExpression3.ParamGuid;
+			}
+			if (tankSettings.LimitTypeIndexInMovingLowering < 3)
+			{
+				LimitTypeMovingLoweringCombo.SelectedIndex = tankSettings.LimitTypeIndexInMovingLowering;
+			}
+			else
+			{
+				DesignerParamExpression movingLoweringParam = ExpressionList.FirstOrDefault(matcher.MatchesMovingLoweringGuid);
+				if (movingLoweringParam != null)
+				{
+					LimitTypeMovingLoweringCombo.EditValue = FuelLabels.str_Litres + ResourceStrings.DecryptString("", 58331) + movingLoweringParam.ExpressionTitle;
+				}
+			}
+			UpdateMovingLoweringLimitsEnabled(null, null);
+			if (tankSettings.LimitTypeIndexOnParkLowering < 2)
+			{
+				ExpressionAltCombo.SelectedIndex = tankSettings.LimitTypeIndexOnParkLowering;
+			}
+			else
+			{
+				DesignerParamExpression parkLoweringParam = ExpressionList.FirstOrDefault(matcher.MatchesParkLoweringGuid);
+				if (parkLoweringParam != null)
+				{
+					ExpressionAltCombo.EditValue = FuelLabels.str_Litres + ResourceStrings.DecryptString("", 58331) + parkLoweringParam.ExpressionTitle;
+				}
+			}
+			UpdateParkLoweringLimitsEnabled(null, null);
+			OffLimitInMovingLoweringEdit.EditValue = tankSettings.OffLimitInMovingLowering;
+			OnLimitInMovingLoweringEdit.EditValue = tankSettings.OnLimitInMovingLowering;
+			OffLimitOnParkLoweringEdit.EditValue = tankSettings.OffLimitOnParkLowering;
+			OffsetSpin.EditValue = tankSettings.OnLimitOnParkLowering;
+		}
+		public override int GetHeight()
+		{
+			int result = 102;
+			if (operatorsConstType != null)
+			{
+				if (!operatorsConstType.GroupType.HasFlag(AGInfoGroupType.ParamCalculated))
+				{
+					result += 2 + LoweringGroup.Height + RaisingGroup.Height;
+				}
+				else if (operatorsConstType.ParamField == "RefuelRaising")
+				{
+					result += 24;
+				}
+			}
+			return result;
+		}
+		private void OnAdditionalLoweringChanged(object sender, EventArgs e)
+		{
+			AdditionalLimitsExpLoweringEdit.Enabled = AltReverseCheck.Checked;
+			var isChecked = AltReverseCheck.Checked;
+			ThresholdLabel.Visible = isChecked;
+			TimeoutLabel.Visible = isChecked;
+			isChecked = AltReverseCheck.Checked;
+			OffsetSpin.Visible = isChecked;
+			OnLimitInMovingLoweringEdit.Visible = isChecked;
+		}
+		private void OnAdditionalRaisingChanged(object sender, EventArgs e)
+		{
+			AdditionalLimitsExpRaisingEdit.Enabled = IsAdditionalLimitRaisingCheck.Checked;
+			var isChecked = IsAdditionalLimitRaisingCheck.Checked;
+			LevelLabel.Visible = isChecked;
+			VolumeLabel.Visible = isChecked;
+			isChecked = IsAdditionalLimitRaisingCheck.Checked;
+			OnLimitOnParkRaisingEdit.Visible = isChecked;
+			HeightSpin.Visible = isChecked;
+		}
+		private void UpdateMovingRaisingLimitsEnabled(object sender, EventArgs e)
+		{
+			DepthSpin.Enabled = (HeightSpin.Enabled = (ConsumptionExprEdit.SelectedIndex != 0));
+		}
+		private void UpdateParkRaisingLimitsEnabled(object sender, EventArgs e)
+		{
+			LengthSpin.Enabled = (OnLimitOnParkRaisingEdit.Enabled = (ConsumptionAltExprEdit.SelectedIndex != 0));
+		}
+		private void UpdateMovingLoweringLimitsEnabled(object sender, EventArgs e)
+		{
+			OffLimitInMovingLoweringEdit.Enabled = (OnLimitInMovingLoweringEdit.Enabled = (LimitTypeMovingLoweringCombo.SelectedIndex != 0));
+		}
+		private void UpdateParkLoweringLimitsEnabled(object sender, EventArgs e)
+		{
+			OffLimitOnParkLoweringEdit.Enabled = (OffsetSpin.Enabled = (ExpressionAltCombo.SelectedIndex != 0));
+		}
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && this.components != null)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		private IContainer components;
+
+		private SpinEdit CapacitySpin;
+
+		private LookUpEdit DetectionTypeLookUp;
+
+		private LabelControl LevelLabel;
+
+		private LabelControl VolumeLabel;
+
+		private SpinEdit OnLimitOnParkRaisingEdit;
+
+		private SpinEdit HeightSpin;
+
+		private SpinEdit LengthSpin;
+
+		private SpinEdit DepthSpin;
+
+		private LookUpEdit AdditionalLimitsExpRaisingEdit;
+
+		private CheckEdit IsAdditionalLimitRaisingCheck;
+
+		private LookUpEdit AdditionalLimitsExpLoweringEdit;
+
+		private CheckEdit AltReverseCheck;
+
+		private SpinEdit OffsetSpin;
+
+		private SpinEdit OnLimitInMovingLoweringEdit;
+
+		private SpinEdit OffLimitOnParkLoweringEdit;
+
+		private SpinEdit OffLimitInMovingLoweringEdit;
+
+		private LabelControl ThresholdLabel;
+
+		private LabelControl TimeoutLabel;
+
+		private SpinEdit DelaySpin;
+
+		private LookUpEdit DetectionTypeAltLookUp;
+
+		private ComboBoxEdit ConsumptionExprEdit;
+
+		private ComboBoxEdit ConsumptionAltExprEdit;
+
+		private ComboBoxEdit LimitTypeMovingLoweringCombo;
+
+		private ComboBoxEdit ExpressionAltCombo;
+
+		private SpinEdit CalibrationSpin;
+
+		private SpinEdit CorrectionSpin;
+
+		private CheckEdit SignCheck;
+
+		private CheckEdit AltSignCheck;
+
+		private ValueOrReestrPopupContainer TankVolumePopupContainer;
+
+		private CheckEdit TolerantCheck;
+
+		private CheckEdit AltTolerantCheck;
+
+		private GroupControl RaisingGroup;
+
+		private GroupControl LoweringGroup;
+
+		private LookUpEdit TolerantRaisingLookUp;
+
+		private LookUpEdit TolerantLoweringLookUp;
+
+		private SpinEdit LoweringSpin;
+
+		private SpinEdit RaisingSpin;
+
+		private LookUpEdit RefuelObjectEdit;
+
+		private readonly List<DesignerParamExpression> ExpressionList;
+	}
+}

@@ -1,0 +1,33 @@
+using GarraTix;
+using GarraTix.UI;
+using ZennoDor.Modules.DeviceDataHandler;
+
+namespace ZennoDor.UI.Modules.DeviceDataHandler
+{
+    public partial class DeviceDataHandlerElmGFComSheet : ModuleControl
+    {
+        public DeviceDataHandlerElmGFComSheet()
+        {
+            InitializeComponent();
+        }
+
+        private void DeviceDataHandlerElmGFComSheet_Load(object sender, System.EventArgs e)
+        {
+        }
+
+        private void DeviceDataHandlerElmGFComSheet_SetControlSettings(object sender, ControlSettingsEventArgs e)
+        {
+        }
+
+        private void DeviceDataHandlerElmGFComSheet_GetControlSettings(object sender, ControlSettingsEventArgs e)
+        {
+            GFIndSettings gfindsettings = e.SettingsObject as GFIndSettings;
+
+            if (gfindsettings != null)
+            {
+                if (gfindsettings.GeoFence.GeoObjects.Count > 0)
+                    gridControl.DataSource = gfindsettings.GeoFence.GeoObjects[0].Points;
+            }
+        }
+    }
+}

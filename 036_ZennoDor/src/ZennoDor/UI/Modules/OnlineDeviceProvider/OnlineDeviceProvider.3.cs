@@ -1,0 +1,246 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.IO;
+
+using GarraTix;
+using GarraTix.UI;
+using ZennoDor.Modules.OnlineDeviceProvider;
+
+using DataLoader;
+using BrariNo.SystemConfiguration;
+using COMMON = BrariNo.SystemConfiguration;
+
+using ServerProtocol;
+
+using PDeviceItem = ZennoDor.Modules.OnlineDeviceProvider.Server.NetClient.ADataLoader.ADataLoaderContext.PDeviceItem;
+using System.Runtime;
+using DryIoc;
+
+namespace ZennoDor.UI.Modules.OnlineDeviceProvider
+{
+    public partial class OnlineDeviceProvider:ZennoDor.Modules.OnlineDeviceProvider.OnlineDeviceProvider, IServerInfo
+    {
+        private void LoadServersFromNodes(GroupOrElementInfo[] groups)
+        {
+            Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers start{0}groups:{1}", _, groups.Count());
+            if (ServerLoaders.Any())
+                Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers{0}loaders.count:{1}", _, ServerLoaders.Count);
+
+            if (ServerLoaders.Any())
+                ClearLoaders(true);
+
+            DeviceFieldSet c = new()
+            {
+                DeviceText01 = str_Request,
+                DeviceText02 = str_Response,
+                DeviceText03 = str_ResponseTry,
+
+                DeviceText04 = str_NoDataDir,
+                DeviceText07 = str_Disabled,
+                DeviceText08 = str_Error,
+                DeviceText09 = str_ConnectionError,
+                DeviceText11 = str_Auth,
+
+                DeviceText06 = str_Receiving,
+                DeviceText05 = str_RequestShort,
+                DeviceText10 = str_Stopped,
+                DeviceText12 = str_NoNewData,
+                DeviceText13 = str_WaitingAndContinue,
+                DeviceText14 = str_InvalidFile,
+                DeviceText15 = str_MB,
+                DeviceText16 = str_DEVICES_ARE_LOCKED,
+                DeviceText17 = str_NoAvailableDevices
+            };
+
+            try
+            {
+                GetServersFromNodesResult sNodes = ((IServerInfo)this).GetServersFromNodes(groups, Shell.GetMySettings);
+
+                var viewSettings = GarraTix.Extenders.Helpers.To<ModIndViewSettings>(
+                    Shell.GetMySettings(SettingsType.View, ElementType.Module, Guid.Empty, InheritType.Inherit));
+                var deviceSettings = GarraTix.Extenders.Helpers.To<ModIndSettings>(
+                    Shell.GetMySettings(SettingsType.Module, ElementType.Module, Guid.Empty, InheritType.Inherit));
+
+                var panels = Shell.GetMyPanels();
+
+                DataRequester myModuleControl = panels != null && panels.Any() && panels[0] is OnlineDeviceProviderPanel panel
+                    ? panel
+                    : new DefaultDataRequester();
+
+                myModuleControl.InAuthenticate = true;
+                myModuleControl.UpdateState();
+
+                lock (AuthResults) AuthResults.Clear();
+
+                foreach (var server in sNodes.ServerItems)
+                {
+                    Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers CreateNodes{0} dir: {1}, count: {2}", _, server.Key, server.Value.Length);
+
+                    var key = server.Key.version;
+
+                    if (key == GarraTix.ServerVersion.Legacy)
+                    {
+                        var syncRes = SyncServerDevices(myModuleControl, server.Key, viewSettings, deviceSettings, server.Value);
+
+                        if (syncRes.Result is null)
+                            syncRes.Result = new HashSet<int>();
+
+                        var proxy = Shell.ProxyProvider.AttachProxy(
+                            DataLoaderFactory.Create(default(DataLoader.ServerVersion), server.Key.hostName, server.Key.port, "", "", false), ProxyTarget.Server);
+
+                        var serverName = server.Key.hostName + NETPATHSEPARATOR;
+
+                        var tt = server.Key.Secondary.Select(p => new Tuple<IDataLoader, ServerDeviceItem[]>(
+                                DataLoaderFactory.Create(default(DataLoader.ServerVersion), p.hostName, p.port, "", "", false),
+                                sNodes.ServerItems.GetValueOrDefault(new HostEndPoint(p.hostName, p.port)))).Where(t => t.Item2 is not null).ToList();
+
+                        var otherServers = new List<IDataLoader>();
+                        otherServers.AddRange(tt.Select(t => t.Item1));
+
+                        var other = new List<ServerDeviceItem>();
+                        other.AddRange(tt.Select(t => t.Item2).SelectMany(t => t).ToList());
+
+                        otherServers.Insert(0, proxy);
+
+                        var sDevices = server.Value;
+
+                        sDevices = sDevices.Union(other.ToArray()).ToArray();
+
+                        if (sDevices.Any())
+                        {
+                            var ip = myModuleControl[serverName];
+
+                            ServerLoaders.Add(new OnlineDeviceLoader(serverName, Shell, ip, sDevices, c, syncRes.AuthResult?.IsOffline == true, deviceSettings,
+                                otherServers.ToArray()));
+
+                            ip.ServerDevicesAllowAllNames(sDevices.GroupBy(d => d.Id).ToDictionary(g => g.Key, g => g.ToArray()));
+                        }
+                        else
+                            myModuleControl.ServerDelete(serverName);
+
+                        lock (AuthResults)
+                            AuthResults[server.Key] = syncRes.AuthResult;
+
+                        lock (HostFlags)
+                        {
+                            var keys = HostFlags.Keys.ToArray();
+                            HostFlags.Clear();
+
+                            foreach (var vv in keys.Union(server.Value.Select(dn => dn.id)).GroupBy(o => o).ToDictionary(o => o, o => o.Count() > 1))
+                                HostFlags.Add(vv.Key.Key, vv.Value);
+                        }
+                    }
+                    else if (key is GarraTix.ServerVersion.Online or GarraTix.ServerVersion.Archive or GarraTix.ServerVersion.Export)
+                    {
+                        var serverRes = CreateAccess(key.To(), myModuleControl, server.Key, viewSettings, string.Empty);
+
+                        if (serverRes.Result is null)
+                            serverRes.Result = new HashSet<int>();
+
+                        var psw1 = serverRes.ProgrammPsw;
+
+                        if (psw1 is null)
+                            psw1 = serverRes.ExpertPsw;
+
+                        var psw = psw1;
+
+                        var proxy = Shell.ProxyProvider.AttachProxy(
+                            DataLoaderFactory.Create(key.To(), server.Key.hostName, server.Key.port, psw, serverRes.UserPsw ?? serverRes.ExpertUserPsw, false), ProxyTarget.Server);
+
+                        var fullServerName = server.Key?.ToString() + NETPATHSEPARATOR + psw + NETPATHSEPARATOR;
+
+                        var tt = server.Key.Secondary.Select(p => new Tuple<IDataLoader, ServerDeviceItem[]>(
+                                DataLoaderFactory.Create(key.To(), p.hostName, p.port, psw, serverRes.UserPsw),
+                                sNodes.ServerItems.GetValueOrDefault(new HostEndPoint(p.hostName, p.port)))).Where(t => t.Item2 is not null).ToList();
+
+                        var otherServers = new List<IDataLoader>();
+                        otherServers.AddRange(tt.Select(t => t.Item1));
+
+                        var other = new List<ServerDeviceItem>();
+                        other.AddRange(tt.Select(t => t.Item2).SelectMany(t => t).ToList());
+
+                        otherServers.Insert(0, proxy);
+
+                        var sDevices = server.Value.Where(d => !d.CanDelete).Select(
+                            d => new ServerDeviceItem(d.name, d.id, d.addr, d.type, d.ex, false, server.Key, this,
+                            d.Other)).ToArray();
+
+                        sDevices = sDevices.Union(other.ToArray()).ToArray();
+
+                        if (sDevices.Any())
+                        {
+                            var ip = myModuleControl[fullServerName];
+
+                            ServerLoaders.Add(new OnlineDeviceLoader(fullServerName, Shell, ip, sDevices, c, serverRes.AuthResult?.IsOffline == true, deviceSettings,
+                                otherServers.ToArray()));
+
+                            ip.ServerDevicesAllowAllNames(sDevices.GroupBy(d => d.Id).ToDictionary(g => g.Key, g => g.ToArray()));
+                        }
+                        else
+                            myModuleControl.ServerDelete(fullServerName);
+
+                        lock (AuthResults)
+                            AuthResults[server.Key] = serverRes.AuthResult;
+
+                        lock (HostFlags)
+                        {
+                            var keys = HostFlags.Keys.ToArray();
+                            HostFlags.Clear();
+
+                            foreach (var vv in keys.Union(serverRes.Result).GroupBy(o => o).ToDictionary(o => o, o => o.Count() > 1))
+                                HostFlags.Add(vv.Key.Key, vv.Value);
+                        }
+                    }
+                }
+
+                var userDataFolder = Shell.UserDataFolder;
+
+                //new server group Local
+                foreach (var df in sNodes.DataFolderItems)
+                {
+                    Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers CreateNodes{0} dir: {1}, count: {2}", _, df.Key, df.Value.Length);
+
+                    var nbk = myModuleControl[df.Key];
+
+                    ServerLoaders.Add(
+                        new OnlineServerLoader(df.Key, Shell.GetAbsoluteFileName(userDataFolder, df.Key, true), Shell, nbk, df.Value.Select(d =>
+                            new ServerDeviceItem(d.name, d.id, null, d.type, d.ex, d.inTime, d.addr, d.Other)).ToArray(), c,
+                            false, deviceSettings));
+
+                    lock (HostFlags)
+                    {
+                        var keys = HostFlags.Keys.ToArray();
+                        HostFlags.Clear();
+
+                        foreach (var vv in keys.Union(df.Value.Select(dn => dn.id)).GroupBy(o => o).ToDictionary(o => o, o => o.Count() > 1))
+                            HostFlags.Add(vv.Key.Key, vv.Value);
+                    }
+                }
+
+                foreach (var loader in ServerLoaders)
+                {
+                    Shell.Logger.LogDebug("OnlineDeviceProvider.Start loader: {0}", loader);
+                    loader.Start();
+                }
+
+                afterChanged?.Invoke(ServerLoaders.ToArray());
+
+                myModuleControl.InAuthenticate = false;
+                myModuleControl.UpdateState();
+
+                Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers loaders started{0}", _);
+
+                Shell.InvokeMethod(new Action(OnServersLoaded));
+
+                Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers end{0}", _);
+            }
+            catch (Exception ex)
+            {
+                Shell.Logger.LogError("OnlineDeviceProvider.LoadServers error: {0}", ex.Message);
+                Shell.Logger.LogError("OnlineDeviceProvider.LoadServers error: {0}", ex.StackTrace);
+                throw;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using ZennoDor.Modules.OnlineDeviceProvider;
+using ZennoDor.UI.Modules.Common;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+
+namespace ZennoDor.UI.Modules.OnlineDeviceProvider
+{
+    public partial class OnlineDeviceProviderDevInd : GarraTix.UI.ModuleControl
+    {
+        public OnlineDeviceProviderDevInd()
+        {
+            InitializeComponent();
+        }
+
+        private void OnlineDeviceProviderDevInd_Load(object sender, EventArgs e)
+        {
+            if (DesignMode) { return; }
+        }
+
+        private void OnlineDeviceProviderDevInd_GetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        {
+            if ((e.SettingsObject is DevIndSettings dvis) == false)
+            {
+                password.Text = "";
+                password.Enabled = false;
+
+                return;
+            }
+
+            password.Text = dvis.password;
+            password.Enabled = true;
+        }
+
+        private void OnlineDeviceProviderDevInd_SetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        {
+            if ((e.SettingsObject is DevIndSettings settings) == false) { return; }
+
+            settings.password = password.Text;
+        }
+    }
+}

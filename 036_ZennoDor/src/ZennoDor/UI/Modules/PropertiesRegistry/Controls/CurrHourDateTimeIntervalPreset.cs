@@ -1,0 +1,6 @@
+namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
+{
+    public partial class CurrHourDateTimeIntervalPreset : IDateTimeIntervalPreset
+    {
+    }
+}

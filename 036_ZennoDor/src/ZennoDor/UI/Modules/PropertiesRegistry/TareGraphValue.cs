@@ -1,0 +1,16 @@
+namespace ZennoDor.UI.Modules.PropertiesRegistry
+{
+	public class TareGraphValue
+	{
+		public double AdcValue;
+
+		public double? Voltage;
+
+		public double? AdcVoltageRatio
+		{
+			get => null != Voltage
+					? (double?)(AdcValue / Voltage.Value)
+					: null;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+internal sealed class UploadBatch
+	{
+	internal string[] FileNames;
+	internal DataLoader.RequestPutFile[] PutRequests;
+	internal GarraTix.IAsyncProgressPopup ProgressPopup;
+
+	public UploadBatch()
+		{
+		}
+	}

@@ -1,0 +1,33 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking;
+
+namespace ZennoDor.UI;
+
+public class CustomDockManager : DockManager
+{
+	public CustomDockManager()
+	{
+	}
+
+	public CustomDockManager(ContainerControl form)
+		: base(form)
+	{
+	}
+
+	public CustomDockManager(IContainer container)
+		: base(container)
+	{
+	}
+
+	public new Rectangle GetScreenDockingBounds()
+	{
+		return base.GetScreenDockingBounds();
+	}
+
+	protected override DockPanel CreateDockPanel(DockingStyle dock, bool createControlContainer)
+	{
+		return new CustomDockPanel(createControlContainer, dock, this);
+	}
+}

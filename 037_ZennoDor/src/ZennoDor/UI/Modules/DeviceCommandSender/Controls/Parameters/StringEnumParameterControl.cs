@@ -1,0 +1,20 @@
+using System;
+using ZennoDor.Modules.DeviceCommandSender.Commands.Parameters;
+
+namespace ZennoDor.UI.Modules.DeviceCommandSender.Controls.Parameters;
+
+public class StringEnumParameterControl : EnumParameterControl<string>
+{
+    /// <summary>
+    /// Для переводов. Используй с параметрами
+    /// </summary>
+    [Obsolete("Для переводов. Используй с параметрами", true)]
+    public StringEnumParameterControl()
+    {
+    }
+
+    public StringEnumParameterControl(EnumParameter<string> parameter)
+        : base(parameter)
+    {
+    }
+}

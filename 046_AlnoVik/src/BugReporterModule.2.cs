@@ -1,0 +1,17 @@
+using GarraTix.Modules;
+
+namespace AlnoVik
+{
+    /// <summary>
+    /// Module to user manager functions in AutoGRAPH
+    /// </summary>
+    public class BugReporterModule : SimpleModule
+    {
+        /// <summary>
+        /// Instantiate the module
+        /// </summary>
+        public BugReporterModule() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace Utilities {
+    class AssemblyInfoAttribute : Attribute {
+        public AssemblyInfoAttribute(String str) { }
+    }
+}

@@ -1,0 +1,101 @@
+using Dapper;
+using FluentMigrator;
+using System;
+using System.Collections.Generic;
+
+namespace DBDomain.Migrate
+{
+    using SysParamType = DBLayer.SysParamType;
+
+    /// <summary>
+    /// Handed to migrations through the runner's ApplicationContext, so every migration reads the
+    /// same template folder, tile maps, converters and target database.
+    /// </summary>
+    public sealed class MigrationOptions
+    {
+        public readonly string TemplateDirectory;
+        public readonly DBLayer.Interfaces.ISerializationConverterFactory ConverterFactory;
+        public readonly Action<string> Progress;
+        public readonly Dictionary<string, string> TileMaps;
+        public readonly DBLayer.SupportedDBType DBType;
+
+        internal MigrationOptions(string templateDirectory, 
+                                 string migratorDatabaseType, 
+                                 Dictionary<string, string> tileMaps, 
+                                 DBLayer.Interfaces.ISerializationConverterFactory converterFactory, 
+                                 Action<string> progress)
+        {
+            TemplateDirectory = templateDirectory;
+            ConverterFactory = converterFactory;
+            Progress = progress;
+            TileMaps = tileMaps;
+            DBType = convertDBType(migratorDatabaseType);
+        }
+
+        /// <summary>
+        /// Any database type other than the two known names falls back to MSSQL, so an unrecognised
+        /// value is never an error.
+        /// </summary>
+        private DBLayer.SupportedDBType convertDBType(string databaseType)
+        {
+            switch (databaseType)
+            {
+                case MigrationAbstract.MSSQL: return DBLayer.SupportedDBType.MSSQL;
+                case MigrationAbstract.POSTGRES: return DBLayer.SupportedDBType.Postgres;
+                default: return DBLayer.SupportedDBType.MSSQL;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Base for forward-only migrations; they cannot be rolled back, so a change is undone by a new
+    /// migration.
+    /// </summary>
+    public abstract class MigrationAbstract : ForwardOnlyMigration
+    {
+        public const string MSSQL = "SqlServer2012";
+        public const string POSTGRES = "Postgres";
+
+        /// <summary>
+        /// Throws an invalid cast if the runner's ApplicationContext is not a MigrationOptions.
+        /// </summary>
+        protected MigrationOptions Options => (MigrationOptions)ApplicationContext;
+
+        /// <summary>
+        /// SQL Server receives a real boolean for bit columns, while PostgreSQL receives the
+        /// integer 1 or 0, so boolean columns there hold integers.
+        /// </summary>
+        protected object BOOL_TRUE => Options.DBType == DBLayer.SupportedDBType.MSSQL ? (object)true : 1;
+        protected object BOOL_FALSE => Options.DBType == DBLayer.SupportedDBType.MSSQL ? (object)false : 0;
+
+        /// <summary>
+        /// Upsert of one system parameter; only the branch for the running database executes. A
+        /// null value is stored as an empty string and the timestamp is UTC.
+        /// </summary>
+        protected void sysParamAdd(SysParamType parm, string value)
+        {
+            IfDatabase(MSSQL).Execute.WithConnection((db, tr) =>
+            {
+                // Update first, then insert only when no row matched; two concurrent callers can
+                // still both reach the insert.
+                var sql = 
+                    @"update SysParam set Value = @Value, LastUpdated = @DT where ID = @ID 
+                      if @@rowcount=0 insert into SysParam(ID, Value, LastUpdated) values (@ID, @Value, @DT)";
+
+                db.Execute(sql, new { ID = (int)parm, Value = value ?? "", DT = DateTime.UtcNow }, tr);
+            });
+
+            IfDatabase(POSTGRES).Execute.WithConnection((db, tr) =>
+            {
+                // Quoted identifiers keep PostgreSQL from folding names to lower case; "on
+                // conflict" needs a unique constraint on "ID".
+                var sql =
+                    @"insert into ""SysParam""(""ID"", ""Value"", ""LastUpdated"") 
+                      values (@ID, @Value, @DT) on conflict (""ID"") 
+                      do update set ""Value"" = @Value, ""LastUpdated"" = @DT";
+
+                db.Execute(sql, new { ID = (int)parm, Value = value ?? "", DT = DateTime.UtcNow }, tr);
+            });
+        }            
+    }
+}

@@ -1,0 +1,18 @@
+using DBDomain.Migrate;
+using FluentMigrator;
+
+namespace DBDomain.Migrate
+{
+    [Migration(201808300000, TransactionBehavior.None)]
+    public class To_20180830_0000 : ForwardOnlyMigration
+    {
+        public override void Up()
+        {
+            // Existing tokens are given a loopback address; 36 characters leave room for IPv6
+            // text.
+            Alter.Table("UserToken")
+                .AddColumn("LastAddress").AsString(36).NotNullable().WithDefaultValue("127.0.0.1")
+                ;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using GarraTix;
+using System;
+
+namespace DBLayer.Extenders
+{
+    /// <summary>
+    /// Bit flags, so element kinds can be combined, e.g. Devices | Drivers = 0b101.
+    /// </summary>
+    [Flags]
+    public enum ElementTypes
+    {
+        Devices     = 0b1,
+        Geofences   = 0b10,
+        Drivers     = 0b100,
+        Implements  = 0b1000,
+        Tasks       = 0b10000,
+        MapLayers   = 0b100000,
+    }
+}

@@ -1,0 +1,8 @@
+using ZennoDor;
+using DBLayer;
+
+namespace ImportExport {
+    public interface IPreImportAction {
+        void Invoke(BaseOrganizationItem item, GroupStore store);
+    }
+}

@@ -1,0 +1,21 @@
+using DBLayer;
+using DBLayer.Elements;
+using DBLayer.Exceptions;
+using DBLayer.Models;
+
+namespace ImportExport
+{
+    /// <summary>
+    /// Counts of elements and groups handled by one import.
+    /// </summary>
+    public class ImportResult
+    {
+        public readonly int Elements;
+        public readonly int Groups;
+        internal ImportResult(int elements, int groups)
+        {
+            Elements = elements;
+            Groups = groups;
+        } 
+    }
+}

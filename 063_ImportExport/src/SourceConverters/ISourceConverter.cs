@@ -1,0 +1,7 @@
+using DBLayer;
+
+namespace ImportExport.SourceConverters {
+    public interface ISourceConverter {
+        SourceConverterResult Convert(byte[] from, DBExtSource dbitem);
+    }
+}

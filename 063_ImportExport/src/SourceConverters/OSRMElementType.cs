@@ -1,0 +1,7 @@
+namespace ImportExport.SourceConverters {
+    public enum OSRMElementType {
+        way = 0,
+        node = 1,
+        relation = 2
+    }
+}

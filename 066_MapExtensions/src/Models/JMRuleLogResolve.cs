@@ -1,0 +1,23 @@
+using AutoGRAPH.Extensions;
+using ZennoDor.ObjectModels;
+using DBLayer;
+using DBLayer.Extenders;
+using IxdeLin;
+using static ZennoDor.Modules.DeviceDataHandler.ReportExtenders;
+using static AutoGRAPH.Extensions.Extenders.OtherExtenders;
+
+namespace Map.Extensions.Models
+{
+	/// <summary>
+	/// Plain data holder for one log entry. All members are settable so it can be filled after
+	/// construction.
+	/// </summary>
+	public class JMRuleLogResolve
+	{
+		public string U { get; set; }
+		public string IP { get; set; }
+		public string T { get; set; }
+		public string DT { get; set; }
+		public int ST { get; set; }
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using GarraTix;
+using HandlerCommandParametersDef;
+
+namespace ECompiler.Dynamic
+{
+    /// <summary>
+    /// Per-fix latitude field that copies Lat without rounding or range checks.
+    /// </summary>
+    public class C_Latitude_CrdDependentFields_expression : CrdDependentFields
+    {
+        private double invokeResult;
+        public override object ___Result
+        {
+            get { return invokeResult; }
+        }
+
+        /// <summary>
+        /// Stores Lat into slot i of a Double[] array and caches it.
+        /// </summary>
+        public override void ___Invoke(Array array, int i, object parms)
+        {
+            ((Double [])array)[i] = invokeResult = Lat;
+        }
+
+        public C_Latitude_CrdDependentFields_expression(ExpressionBaseInitInfo initInfo, ParameterInitInfo prmInitInfo, TranslatedFields translatedFields) : base(initInfo, prmInitInfo, translatedFields)
+        { }
+
+        static public C_Latitude_CrdDependentFields_expression CreateInstance(ExpressionBaseInitInfo initInfo, ParameterInitInfo prmInitInfo, TranslatedFields translatedFields)
+        {
+            return new C_Latitude_CrdDependentFields_expression(initInfo, prmInitInfo, translatedFields);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using ServerProtocol.Universal;
+
+namespace ServerClient
+{
+	using Newtonsoft.Json;
+
+	/// <summary>
+	/// A single right with its state, serialized as "right_id" and "right_state".
+	/// </summary>
+	class InheritedRightEntry : InheritedObjectBase
+	{
+		private RightType rightId;
+
+		private RightState stateId;
+
+		public InheritedRightEntry()
+		{
+		}
+
+		[JsonProperty(PropertyName = "right_id")]
+		public RightType RightType
+		{
+			get { return rightId; }
+			set { rightId = value; }
+		}
+
+		[JsonProperty(PropertyName = "right_state")]
+		public RightState RightState
+		{
+			get { return stateId; }
+			set { stateId = value; }
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace ServerClient
+{
+    /// <summary>
+    /// Value provider used to turn one text line into an object.
+    /// </summary>
+    internal class TextDeserializer : IValueProvider
+    {
+    }
+}

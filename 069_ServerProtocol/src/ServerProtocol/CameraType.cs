@@ -1,0 +1,12 @@
+namespace ServerProtocol
+{
+    /// <summary>
+    /// Camera selector for a photo request. The member values are its integer codes.
+    /// </summary>
+    internal enum CameraType
+    {
+        Remote = 0,
+
+        Local = 1,
+    }
+}

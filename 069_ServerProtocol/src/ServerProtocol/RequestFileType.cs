@@ -1,0 +1,13 @@
+namespace ServerProtocol
+{
+    /// <summary>
+    /// Which device file set a file request targets. The numbers differ from FileType, where Bin is
+    /// 2.
+    /// </summary>
+    public enum RequestFileType
+    {
+        Bin = 0,
+        Route = 1,
+        Last = 2,
+    }
+}

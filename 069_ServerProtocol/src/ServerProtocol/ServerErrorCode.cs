@@ -1,0 +1,30 @@
+namespace ServerProtocol
+{
+    /// <summary>
+    /// Codes 1 to 0xD are reported by the server. NoConnect (0x64 = 100) is kept apart and marks
+    /// that no server reply was obtained.
+    /// </summary>
+    public enum ServerErrorCode
+    {
+        /// <summary>
+        /// Zero means success, so a default-initialized value reads as NoError.
+        /// </summary>
+        NoError                 = 0x0,
+
+        InternalServerError     = 0x1,
+        RequestCorrupted        = 0x2,
+        AuthError               = 0x3,
+        AccessDenied            = 0x4,
+        RequestInOldFormat      = 0x5,
+        RequestTooSlow          = 0x6,
+        UnknownRequestType      = 0x7,
+        MalformedPacket         = 0x8,
+        UnknownError            = 0x9,
+        LengthError             = 0xA,
+        RequestCountError       = 0xB,
+        SerialNumberError       = 0xC,
+        UnpackError             = 0xD,
+
+        NoConnect               = 0x64,
+    }
+}

@@ -1,0 +1,17 @@
+namespace ServerProtocol
+{
+    /// <summary>
+    /// Protocol generation of the server. It determines which loader implementation and which
+    /// features apply.
+    /// </summary>
+    public enum ServerType
+    {
+        Smb,
+
+        Version3,
+
+        Version4,
+
+        Version5,
+    }
+}

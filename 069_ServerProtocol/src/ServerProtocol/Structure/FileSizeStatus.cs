@@ -1,0 +1,22 @@
+namespace ServerProtocol.Structure
+{
+    /// <summary>
+    /// Идентификатор статуса файла.
+    /// </summary>
+    public enum FileSizeStatus
+    {
+        /// <summary>
+        /// Размер различный.
+        /// </summary>
+        Different = 0,
+        /// <summary>
+        /// Размер одинаковый.
+        /// </summary>
+        Same = 1,
+
+        /// <summary>
+        /// Размер по умолчанию, если не удается определить статус файла.
+        /// </summary>
+        Default = 100,
+    }
+}

@@ -1,0 +1,18 @@
+namespace ServerProtocol.Structure
+{
+    /// <summary>
+    /// Unknown = 0 is the default for a file whose kind was not determined.
+    /// </summary>
+    public enum FileType
+    {
+        Unknown = 0,
+
+        SBin = 1,
+
+        Bin = 2,
+
+        Route = 3,
+        
+        Last = 4,
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace ServerProtocol.Structure
+{
+    /// <summary>
+    /// Bit flags, so both conflicts together give 3.
+    /// </summary>
+    [Flags]
+    public enum ReplacingItemError
+    {
+        None = 0,
+        NameAlreadyTaken = 1,
+        AddressAlreadyTaken = 2,
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace ServerProtocol.Universal.Requests
+{
+	/// <summary>
+	/// The wire strings are "server", "devlocal" and "devremote".
+	/// </summary>
+	[JsonConverter(typeof (StringEnumConverter))]
+	public enum PhotoSource
+	{
+		[EnumMember(Value = "server")]
+		Server,
+		[EnumMember(Value = "devlocal")]
+		Local,
+		[EnumMember(Value = "devremote")]
+		Remote,
+	}
+}

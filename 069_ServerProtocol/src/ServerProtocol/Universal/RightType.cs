@@ -1,0 +1,45 @@
+namespace ServerProtocol.Universal
+{
+	/// <summary>
+	/// The numeric values are wire codes with gaps; read rights are 16 to 22 and the matching write
+	/// right is 8 higher.
+	/// </summary>
+	public enum RightType
+	{
+		EditUsers = 0,
+		UploadFiles = 1,
+		RequestOnlyLastPosition = 2,
+		RequestAllDevices = 3,//AKA gisRignt
+		ServerAdministrator = 4,
+		EditAttributes = 6,
+
+		ReadOwnDirectory = 16,
+		ReadCamPhoto = 17,
+		ReadDevFiles = 18,
+		ReadConf = 19,
+		ReadMessages = 20,
+		ReadFromDevFiles = 21,
+		ReadAnothersCatalogs = 22,
+
+		/// <summary>
+		/// Each write right equals its read right plus 8, for example ReadConf 19 and WriteConf 27.
+		/// </summary>
+		WriteOwnDirectory = 24,
+		WriteCamPhoto = 25,
+		WriteDevFiles = 26,
+		WriteConf = 27,
+		WriteMessages = 28,
+		WriteFromDevFiles = 29,
+		WriteAnothersCatalogs = 30,
+
+		ControlServicedDevices = 32,//сontact only, checkbox is hidden
+		DeviceConfOperator = 34,
+
+		// for SchemeChangeRights
+		SchemeCreate = 35,
+		SchemeRead = 36,
+		SchemeWrite = 37,
+		SchemeDelete = 38,
+		SchemeChangeRights = 39//AKA   SchemeEdit
+	}
+}

@@ -1,0 +1,32 @@
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace ServerProtocol.Universal.Version5.SchemeItems
+{
+	[JsonConverter(typeof(StringEnumConverter))]
+	public enum SectionType
+	{
+		/// <summary>
+		/// The Unknown value is a whole phrase, not a key like the other members.
+		/// </summary>
+		[EnumMember(Value = "Type is unknown")]
+		Unknown,
+		[EnumMember(Value = "scheme")]
+		Scheme,
+		[EnumMember(Value = "security")]
+		Security,
+		[EnumMember(Value = "info")]
+		Info,
+		[EnumMember(Value = "device")]
+		Device,
+		[EnumMember(Value = "geofence")]
+		GeoFence,
+		[EnumMember(Value = "driver")]
+		Driver,
+		[EnumMember(Value = "implements")]
+		Implements,
+		[EnumMember(Value = "task")]
+		Task
+	}
+}
