@@ -1,5 +1,4 @@
 using Polenter.Serialization;
-using Proxy;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using ServerProtocol.Universal;

@@ -30,5 +30,13 @@ namespace ServerClient
 			get { return stateId; }
 			set { stateId = value; }
 		}
+	
+		/// <summary>
+		/// The right as the client holds it, with the object it is inherited from.
+		/// </summary>
+		public InheritedUserRight Convert()
+		{
+			return new InheritedUserRight(RightType, RightState, Parent);
+		}
 	}
 }

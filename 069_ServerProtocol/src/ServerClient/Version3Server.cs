@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using ServerProtocol;
 using ServerProtocol.Structure;
-using SockServer.Sending;
 using Socks;
 using ServerProtocol.Structure.Version3;
 using ServerProtocol.Universal.Requests;

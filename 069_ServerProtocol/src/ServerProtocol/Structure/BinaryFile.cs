@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 
 using ServerClient;
-using ServerProtocol.Xml;
 
 namespace ServerProtocol.Structure
 {

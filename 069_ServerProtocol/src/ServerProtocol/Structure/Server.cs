@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using NewBasics;
+using ServerClient;
 using Polenter.Serialization;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version3;

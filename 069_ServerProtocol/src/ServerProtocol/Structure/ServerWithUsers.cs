@@ -2,13 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using NewBasics;
 using Polenter.Serialization;
-using ServerClient;
+using ServerProtocol.Universal;
 
 namespace ServerProtocol.Structure
 {
-    public abstract class ServerWithUsers : Server, IServerWithUsers
+    public abstract class ServerWithUsers : Server, IServerWithUsers, IList<User>
     {
         private readonly List<User> _users;
 

@@ -1,11 +1,10 @@
 using ServerProtocol.Structure;
-using ServerProtocol.MobileFileLoader;
+using ServerClient;
 using ServerProtocol.Universal.Version4;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using ServerProtocol.Structure.Events;
 using Socks;
 
 namespace ServerProtocol.Universal.Version3

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal.DataLoaders;
-using ServerProtocol.Universal.Version12;
+using ServerClient;
 
 namespace ServerProtocol.Universal.Version4
 {

@@ -1,5 +1,5 @@
 using System.Collections.Concurrent;
-using ServerProtocol.Universal.Version2;
+using ServerClient;
 
 namespace ServerProtocol.Universal.Version4
 {

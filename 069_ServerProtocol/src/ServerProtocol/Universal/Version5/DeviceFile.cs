@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using ServerProtocol.Universal.Responses;
+using ServerClient;
 using ServerProtocol.Universal.Version5.Converters;
 
 namespace ServerProtocol.Universal.Version5

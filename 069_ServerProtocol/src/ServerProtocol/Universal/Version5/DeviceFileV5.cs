@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
-using ServerProtocol.Extensions;
-using ServerProtocol.Universal.Version5.Components;
+using ServerClient;
 using ServerProtocol.Universal.Version5.Converters;
 using ServerProtocol.Universal.Version5.Files;
 

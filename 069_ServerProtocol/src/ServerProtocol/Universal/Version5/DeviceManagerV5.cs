@@ -75,7 +75,7 @@ namespace ServerProtocol.Universal.Version5
     {
       // Builds the internal status request from the serial number and one query id, then uses the
       // protected single-request path.
-      return CheckCommandStatus( new DeviceManaging.DeviceCommandStatusRequest(serialNumber, queryId),
+      return CheckCommandStatus( new ServerClient.DeviceCommandStatus(serialNumber, queryId),
                                  resetEvent);
     }
 
@@ -95,7 +95,7 @@ namespace ServerProtocol.Universal.Version5
     {
       // Reuses the serial number and query id the device returned when the command was sent, so a
       // send reply can be polled directly.
-      return CheckCommandStatus( new DeviceManaging.DeviceCommandStatusRequest(deviceCommandResponse.SerialNumber,
+      return CheckCommandStatus( new ServerClient.DeviceCommandStatus(deviceCommandResponse.SerialNumber,
                                                   deviceCommandResponse.QueryId),
                                  resetEvent);
     }
@@ -105,7 +105,7 @@ namespace ServerProtocol.Universal.Version5
                                                                  ManualResetEventSlim resetEvent = null )
     {
       // One status request per send reply, in the same order, sent together as one batch.
-      return CheckCommandStatus(  deviceCommandResponses.Select( r=> new DeviceManaging.DeviceCommandStatusRequest( r.SerialNumber, r.QueryId ) ),
+      return CheckCommandStatus(  deviceCommandResponses.Select( r=> new ServerClient.DeviceCommandStatus( r.SerialNumber, r.QueryId ) ),
                                   resetEvent);
     }
 
@@ -114,7 +114,7 @@ namespace ServerProtocol.Universal.Version5
                                                            ManualResetEventSlim resetEvent)
     {
       // Converts the public request type into the DeviceManaging shape that the loader sends.
-      DeviceManaging.DeviceCommandStatusRequest request = new DeviceManaging.DeviceCommandStatusRequest(statusRequest);
+      ServerClient.DeviceCommandStatus request = new ServerClient.DeviceCommandStatus(statusRequest);
       return CheckCommandStatus(request, resetEvent);
     }
 
@@ -122,7 +122,7 @@ namespace ServerProtocol.Universal.Version5
     public List<DeviceCommandStatusResponse> CheckCommandStatus( IEnumerable<DeviceCommandStatusRequest> statusRequests,
                                                                  ManualResetEventSlim resetEvent = null)
     {
-      IEnumerable<DeviceManaging.DeviceCommandStatusRequest> requests = statusRequests.Select( r=> new DeviceManaging.DeviceCommandStatusRequest(r) );
+      IEnumerable<ServerClient.DeviceCommandStatus> requests = statusRequests.Select( r=> new ServerClient.DeviceCommandStatus(r) );
       return CheckCommandStatus(requests, resetEvent);
     }
 
@@ -132,7 +132,7 @@ namespace ServerProtocol.Universal.Version5
     /// <param name="request"> Информация о команде</param>
     /// <param name="resetEvent"> Для асинхронного выполнения</param>
     /// <returns> Результат выполнения команды</returns>
-    protected DeviceCommandStatusResponse CheckCommandStatus(   DeviceManaging.DeviceCommandStatusRequest request,
+    protected DeviceCommandStatusResponse CheckCommandStatus(   ServerClient.DeviceCommandStatus request,
                                                                 ManualResetEventSlim resetEvent)
     {
       // Sends a one-element batch and takes its first result; an empty reply throws.
@@ -145,13 +145,13 @@ namespace ServerProtocol.Universal.Version5
     /// <param name="requests"> Информация о командах</param>
     /// <param name="resetEvent"> Для асинхронного выполнения</param>
     /// <returns> Результат выполнения команд</returns>
-    protected List<DeviceCommandStatusResponse> CheckCommandStatus( IEnumerable<DeviceManaging.DeviceCommandStatusRequest> requests,
+    protected List<DeviceCommandStatusResponse> CheckCommandStatus( IEnumerable<ServerClient.DeviceCommandStatus> requests,
                                                                     ManualResetEventSlim resetEvent)
     {
       // All status overloads meet here, so the endpoint, serialization mode and batching rules are
       // kept in one place.
       List<DeviceCommandStatusResponse> result =
-        _dataLoader.GetDevicesObjects<DeviceManaging.DeviceCommandStatusRequest, DeviceCommandStatusResponse>(
+        _dataLoader.GetDevicesObjects<ServerClient.DeviceCommandStatus, DeviceCommandStatusResponse>(
           SuffixSchemeCheckCommandStatus,
           requests,
           false,

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using ServerProtocol.Universal.Responses;
+using ServerClient;
 using ServerProtocol.Universal.Version5.Converters;
 
 namespace ServerProtocol.Universal.Version5

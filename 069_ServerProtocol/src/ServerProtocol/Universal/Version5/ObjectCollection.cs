@@ -1,17 +1,14 @@
 using static System.Linq.Enumerable;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using ServerProtocol.Extensions;
+using ServerClient;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal.Requests;
-using ServerProtocol.Universal.Responses;
 using ServerProtocol.Universal.Version5.Converters;
 using ServerProtocol.Universal.Version5.Files;
 using ServerProtocol.Universal.Version5.SchemeItems;
 using System.Collections.Generic;
 using System.Linq;
-using MivotixServer = ServerProtocol.Structure.MivotixServer;
-using ServerProtocol.Universal.Version5.Devices;
 using System.Security.AccessControl;
 
 namespace ServerProtocol.Universal.Version5

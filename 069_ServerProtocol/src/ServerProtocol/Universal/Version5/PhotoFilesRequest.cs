@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using ServerProtocol.Extensions;
+using ServerClient;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal.Requests;
 using ServerProtocol.Universal.Version5.Converters;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using ServerProtocol.Extensions;
+using ServerClient;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal.Requests;
 

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
-using ServerProtocol.Extensions;
+using ServerClient;
 using ServerProtocol.Universal.Requests;
-using ServerProtocol.Universal.Version5.Components;
 using ServerProtocol.Universal.Version5.Converters;
 using ServerProtocol.Universal.Version5.Files;
 using System;

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Threading;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal.DataLoaders;
-using ServerProtocol.Universal.Parsers;
+using ServerClient;
 using ServerProtocol.Universal.Version5.Scheme;
 using ServerProtocol.Universal.Version5.SchemeItems;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ServerProtocol.Extensions;
+using ServerClient;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal.Version5.Converters;
 using ServerProtocol.Universal.DataLoaders;

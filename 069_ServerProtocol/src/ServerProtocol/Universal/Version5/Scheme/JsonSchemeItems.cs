@@ -14,7 +14,7 @@ namespace ServerProtocol.Universal.Version5.Scheme
 		/// real id is set.
 		/// </summary>
 		[JsonProperty("transaction", DefaultValueHandling = DefaultValueHandling.Ignore)]
-		[JsonConverter(typeof(StringGuidConverter))]
+		[JsonConverter(typeof(ServerClient.GuidStringConverter))]
 		public Guid Id { get; set; }
 	}
 
