@@ -44,7 +44,7 @@ internal static class Literal
     public const string DeviceSerialNumberPropertyName = "DeviceSerialNumber";
     public const string DatePropertyName = "Date";
     public const string FileTypePropertyName = "Type";
-    public const string NameSplitterOne = "_";
+    public const string NameSplitterOne = "-";
     public const string NameSplitterThree = ".";
     public const string FormatDateTimeIso = "yyyy-MM-ddTHH:mm:ss";
 }

@@ -145,7 +145,7 @@ namespace ServerProtocol.Structure
         {
             // For example 100 on client and 120 on server gives Inconsistent; once both are 120 it
             // becomes Consistent.
-            Status = (SizeOnClient == SizeOnServer) ? FileSizeStatus.Consistent : FileSizeStatus.Inconsistent;
+            Status = (SizeOnClient == SizeOnServer) ? FileSizeStatus.Same : FileSizeStatus.Different;
         }
 
         public int SizeOnServer

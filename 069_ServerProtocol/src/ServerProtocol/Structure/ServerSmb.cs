@@ -44,7 +44,7 @@ namespace ServerProtocol.Structure
             if(!(Address is SmbServerAddress))
                 return null;
 
-            return new SmbDataLoader((SmbServerAddress)Address);
+            return new Universal.DataLoaders.DataLoaderSmb((SmbServerAddress)Address);
         }
 
         // Returns DataLoader which will be responsible for connecting to current server. 
