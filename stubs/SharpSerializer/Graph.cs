@@ -63,6 +63,9 @@ namespace Polenter.SharpSerializer
             return collection?.GetGenericArguments()[0];
         }
 
+        /// <summary>Properties of framework collections (List.Capacity...) are not part of the data.</summary>
+        protected static bool IsFrameworkType(Type type) => type.Assembly == typeof(object).Assembly || type.Assembly == typeof(Uri).Assembly;
+
         protected static bool IsCollection(Type type) => typeof(IList).IsAssignableFrom(type) || GetItemType(type) != null;
 
         protected static void GetKeyValueTypes(Type type, out Type keyType, out Type valueType)
@@ -73,14 +76,14 @@ namespace Polenter.SharpSerializer
             valueType = dictionary?.GetGenericArguments()[1] ?? typeof(object);
         }
 
-        /// <summary>Public instance properties read and written by public accessors; read-only ones only where they hold a list or dictionary to fill.</summary>
+        /// <summary>Public instance properties with a getter and a setter (of any access); read-only ones only where they hold a list or dictionary to fill.</summary>
         protected IEnumerable<PropertyInfo> GetProperties(Type type)
         {
             foreach (var property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
                 if (property.GetIndexParameters().Length > 0 || property.GetGetMethod() == null)
                     continue;
-                if (property.GetSetMethod() == null && (property.PropertyType.IsArray || !typeof(IDictionary).IsAssignableFrom(property.PropertyType) && !IsCollection(property.PropertyType)))
+                if (property.GetSetMethod(true) == null && (property.PropertyType.IsArray || !typeof(IDictionary).IsAssignableFrom(property.PropertyType) && !IsCollection(property.PropertyType)))
                     continue;
                 if (AttributesToIgnore.Any(a => property.IsDefined(a, true)))
                     continue;
@@ -146,8 +149,10 @@ namespace Polenter.SharpSerializer
             else if (IsCollection(type))
             {
                 node.Kind = NodeKind.Collection;
+                foreach (var property in GetProperties(type).Where(p => !IsFrameworkType(p.DeclaringType)))
+                    node.Children.Add(Write(property.Name, property.GetValue(value, null), property.PropertyType));
                 var itemType = GetItemType(type) ?? typeof(object);
-                foreach (var item in (IEnumerable)value)
+                foreach (var item in GetItems(value, itemType))
                     node.Children.Add(Write(null, item, itemType));
             }
             else
@@ -157,6 +162,19 @@ namespace Polenter.SharpSerializer
                     node.Children.Add(Write(property.Name, property.GetValue(value, null), property.PropertyType));
             }
             return node;
+        }
+
+        /// <summary>A list's items by index (its Count and indexer), other collections' by their enumerator.</summary>
+        private static IEnumerable GetItems(object collection, Type itemType)
+        {
+            if (collection is IList list)
+                return Enumerable.Range(0, list.Count).Select(i => list[i]);
+            var genericList = typeof(IList<>).MakeGenericType(itemType);
+            if (!genericList.IsInstanceOfType(collection))
+                return (IEnumerable)collection;
+            var count = (int)typeof(ICollection<>).MakeGenericType(itemType).GetProperty("Count").GetValue(collection, null);
+            var indexer = genericList.GetProperty("Item");
+            return Enumerable.Range(0, count).Select(i => indexer.GetValue(collection, new object[] { i }));
         }
 
         private string ToText(object value)
@@ -238,7 +256,8 @@ namespace Polenter.SharpSerializer
                         list.Clear();
                     else
                         typeof(ICollection<>).MakeGenericType(itemType).GetMethod("Clear").Invoke(collection, null);
-                    foreach (var child in node.Children)
+                    ReadProperties(node, type, collection);
+                    foreach (var child in node.Children.Where(c => c.Name == null))
                     {
                         var item = Read(child, itemType, null);
                         if (list != null)
@@ -252,24 +271,29 @@ namespace Polenter.SharpSerializer
                 {
                     var result = existing ?? Create(type);
                     Register(node, result);
-                    var properties = GetProperties(type).ToDictionary(p => p.Name);
-                    foreach (var child in node.Children)
-                    {
-                        if (child.Name == null || !properties.TryGetValue(child.Name, out var property))
-                            continue;
-                        if (property.GetSetMethod() != null)
-                            property.SetValue(result, Read(child, property.PropertyType, null), null);
-                        else
-                        {
-                            var current = property.GetValue(result, null);
-                            if (current != null)
-                                Read(child, property.PropertyType, current);
-                        }
-                    }
+                    ReadProperties(node, type, result);
                     return result;
                 }
                 default:
                     throw new Exceptions.DeserializingException("Unknown node kind " + node.Kind);
+            }
+        }
+
+        private void ReadProperties(Node node, Type type, object target)
+        {
+            var properties = GetProperties(type).ToDictionary(p => p.Name);
+            foreach (var child in node.Children)
+            {
+                if (child.Name == null || !properties.TryGetValue(child.Name, out var property))
+                    continue;
+                if (property.GetSetMethod(true) != null)
+                    property.SetValue(target, Read(child, property.PropertyType, null), null);
+                else
+                {
+                    var current = property.GetValue(target, null);
+                    if (current != null)
+                        Read(child, property.PropertyType, current);
+                }
             }
         }
 
