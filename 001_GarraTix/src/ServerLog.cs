@@ -1,0 +1,11 @@
+namespace GarraTix
+{
+	/// <summary>
+	/// Log server option.
+	/// </summary>
+	public enum ServerLog
+	{
+		Off,
+		On
+	}
+}
