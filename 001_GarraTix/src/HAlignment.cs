@@ -4,5 +4,8 @@ namespace GarraTix
 {
 	public enum HAlignment
 	{
+		Center,
+		Left,
+		Right,
 	}
 }

@@ -5,5 +5,12 @@ namespace GarraTix
 	public enum ImagesSize
 	{
 		Small,
+		Big,
+		ImageList16x16,
+		NotNecessary,
+		Px24,
+		Tiny,
+		Width120,
+		Width300,
 	}
 }

@@ -4,5 +4,24 @@ namespace GarraTix
 {
 	public enum SettingsType
 	{
+		Appearance,
+		Async,
+		Calculation,
+		Dashboard,
+		Element,
+		ElementSettings,
+		Group,
+		IndicatorsSettings,
+		Individual,
+		ModIndSetting,
+		Module,
+		ModuleSettings,
+		PerformanceSet,
+		ViewItem,
+		ViewSetting,
+		Viewer,
+		bounds,
+		modIndividual,
+		view,
 	}
 }

@@ -4,5 +4,8 @@ namespace GarraTix
 {
 	public enum SourceChangeType
 	{
+		ForceReloadData,
+		SourceSettingAdded,
+		SourceSettingRemoved,
 	}
 }

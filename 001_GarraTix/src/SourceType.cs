@@ -5,5 +5,13 @@ namespace GarraTix
 	public enum SourceType
 	{
 		None,
+		DataFile3,
+		Default,
+		Device,
+		Logs,
+		Operative,
+		Original,
+		ST_Archive,
+		Track,
 	}
 }

@@ -1,0 +1,12 @@
+using System;
+
+namespace GarraTix
+{
+	public enum AddValueType
+	{
+		None,
+		BEGIN,
+		END,
+		NONE,
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace GarraTix
+{
+	public enum InheritType
+	{
+		None,
+		NoMySetting,
+		RequestedDataOnly,
+		allChilds,
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace GarraTix
+{
+	public enum PropType
+	{
+		None,
+		Integer,
+		Link,
+		String,
+		TableRegistry,
+		Text,
+	}
+}

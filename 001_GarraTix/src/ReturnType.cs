@@ -1,0 +1,45 @@
+using System;
+
+namespace GarraTix
+{
+	public enum ReturnType
+	{
+		None,
+		Bool,
+		Boolean,
+		Byte,
+		Count,
+		Double,
+		Image,
+		Int16,
+		Int32,
+		Integer,
+		MonitorElementUID,
+		MonitorElementUIDQuadro,
+		Single,
+		Time,
+		rBool,
+		rByte,
+		rByteSize,
+		rBytesArray,
+		rDateTime,
+		rDouble,
+		rGuid,
+		rIndex,
+		rInt,
+		rIntPtr,
+		rString,
+		rTimeSpan,
+		rUInt,
+		rtBoolean,
+		rtDWord,
+		rtDate,
+		rtFloat,
+		rtGuidS1,
+		rtGuidS2,
+		rtLong,
+		rtString,
+		rtTBoolean,
+		rtTime,
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace GarraTix
+{
+	public enum SecurityLevel
+	{
+		None,
+	}
+}

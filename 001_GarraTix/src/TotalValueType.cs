@@ -1,0 +1,10 @@
+using System;
+
+namespace GarraTix
+{
+	public enum TotalValueType
+	{
+		None,
+		tripBased,
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace GarraTix
+{
+	public enum ValueUpdateType
+	{
+		None,
+		Active,
+		ValueResetted,
+	}
+}
