@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.Data (DevExpress is not served by NuGet here): only the types the code calls.
+namespace DevExpress.Data.Filtering
+{
+	/// <summary>A filter criterion.</summary>
+	public abstract class CriteriaOperator
+	{
+	}
+}

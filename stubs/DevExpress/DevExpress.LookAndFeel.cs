@@ -1,0 +1,84 @@
+// Stand-in for DevExpress.LookAndFeel and DevExpress.Skins (DevExpress is not served by NuGet here):
+// no skins are drawn; a look-and-feel keeps its skin name and reports changes of it.
+using System;
+using System.Collections.Generic;
+using DevExpress.Skins;
+using DevExpress.Utils.Design;
+using DevExpress.Utils.Drawing;
+
+namespace DevExpress.LookAndFeel
+{
+	public class UserLookAndFeel : ISkinProvider
+	{
+		private string skinName = string.Empty;
+
+		public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+
+		/// <summary>Raises StyleChanged when the name changes.</summary>
+		public string SkinName
+		{
+			get => skinName;
+			set
+			{
+				if (skinName == value)
+					return;
+				skinName = value;
+				StyleChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
+
+		public event EventHandler StyleChanged;
+	}
+}
+
+namespace DevExpress.Skins
+{
+	public interface ISkinProvider
+	{
+		string SkinName { get; }
+	}
+
+	/// <summary>A skin by name; the stand-in holds no palettes unless given some.</summary>
+	public class Skin
+	{
+		public Skin(string name)
+		{
+			Name = name;
+		}
+
+		public string Name { get; }
+
+		public SvgPaletteCollection SvgPalettes { get; } = new SvgPaletteCollection();
+	}
+
+	public class SvgPaletteCollection
+	{
+		private readonly Dictionary<ObjectState, ISvgPaletteProvider> palettes = new Dictionary<ObjectState, ISvgPaletteProvider>();
+
+		/// <summary>Null for a state that has no palette.</summary>
+		public ISvgPaletteProvider this[ObjectState state]
+		{
+			get => palettes.TryGetValue(state, out var palette) ? palette : null;
+			set => palettes[state] = value;
+		}
+	}
+
+	public static class CommonSkins
+	{
+		private static readonly Dictionary<string, Skin> skins = new Dictionary<string, Skin>();
+
+		/// <summary>One Skin object per skin name; null for a null provider.</summary>
+		public static Skin GetSkin(ISkinProvider provider)
+		{
+			if (provider == null)
+				return null;
+			string name = provider.SkinName ?? string.Empty;
+			lock (skins)
+			{
+				if (!skins.TryGetValue(name, out var skin))
+					skins[name] = skin = new Skin(name);
+				return skin;
+			}
+		}
+	}
+}

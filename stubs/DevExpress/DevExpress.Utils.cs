@@ -1,0 +1,149 @@
+// Stand-in for DevExpress.Utils (DevExpress is not served by NuGet here): plain types and an image
+// collection holding its images and keys; only the members the code calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace DevExpress.Utils
+{
+	public enum DefaultBoolean { True, False, Default }
+
+	public enum HorzAlignment { Default, Near, Center, Far }
+
+	public enum VertAlignment { Default, Top, Center, Bottom }
+
+	public enum Locations { Default, Left, Top, Right, Bottom }
+
+	/// <summary>Font and colours kept for an element; nothing paints with them.</summary>
+	public class AppearanceObject
+	{
+		public Font Font { get; set; }
+		public Color ForeColor { get; set; }
+		public Color BackColor { get; set; }
+		public AppearanceOptions Options { get; } = new AppearanceOptions();
+	}
+
+	public class AppearanceOptions
+	{
+		public bool UseFont { get; set; }
+		public bool UseForeColor { get; set; }
+		public bool UseBackColor { get; set; }
+	}
+
+	/// <summary>The images of an ImageCollection with their keys, in order.</summary>
+	public class Images : IEnumerable<Image>
+	{
+		private readonly List<Image> images = new List<Image>();
+
+		public List<string> Keys { get; } = new List<string>();
+
+		public int Count => images.Count;
+
+		public Image this[int index] => images[index];
+
+		/// <summary>The image stored under the key, or null when none is.</summary>
+		public Image this[string key]
+		{
+			get
+			{
+				int index = Keys.IndexOf(key);
+				return index < 0 ? null : images[index];
+			}
+		}
+
+		public void Add(Image image, string key = null)
+		{
+			images.Add(image);
+			Keys.Add(key ?? string.Empty);
+		}
+
+		public void SetKeyName(int index, string name)
+		{
+			if (index >= 0 && index < Keys.Count)
+				Keys[index] = name;
+		}
+
+		public void Clear()
+		{
+			images.Clear();
+			Keys.Clear();
+		}
+
+		public IEnumerator<Image> GetEnumerator() => images.GetEnumerator();
+		IEnumerator IEnumerable.GetEnumerator() => images.GetEnumerator();
+	}
+
+	/// <summary>The images and keys that a designer stores for an ImageCollection.</summary>
+	[Serializable]
+	public class ImageCollectionStreamer
+	{
+		public List<Image> Images { get; } = new List<Image>();
+		public List<string> Keys { get; } = new List<string>();
+	}
+
+	public class ImageCollection : Component, ISupportInitialize
+	{
+		public ImageCollection()
+		{
+		}
+
+		public ImageCollection(IContainer container)
+		{
+			container?.Add(this);
+		}
+
+		public Size ImageSize { get; set; } = new Size(16, 16);
+
+		public Images Images { get; } = new Images();
+
+		/// <summary>Setting it loads the streamed images and keys in place of the present ones.</summary>
+		public ImageCollectionStreamer ImageStream
+		{
+			get
+			{
+				var streamer = new ImageCollectionStreamer();
+				for (int i = 0; i < Images.Count; i++)
+				{
+					streamer.Images.Add(Images[i]);
+					streamer.Keys.Add(Images.Keys[i]);
+				}
+				return streamer;
+			}
+			set
+			{
+				Images.Clear();
+				if (value == null)
+					return;
+				for (int i = 0; i < value.Images.Count; i++)
+					Images.Add(value.Images[i], i < value.Keys.Count ? value.Keys[i] : null);
+			}
+		}
+
+		public void AddImage(Image image) => Images.Add(image);
+
+		public void AddImage(Image image, string key) => Images.Add(image, key);
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+}
+
+namespace DevExpress.Utils.Design
+{
+	/// <summary>A palette of colours for vector images.</summary>
+	public interface ISvgPaletteProvider
+	{
+	}
+}
+
+namespace DevExpress.Utils.Drawing
+{
+	public enum ObjectState { Normal, Hot, Pressed, Disabled, Selected }
+}

@@ -1,0 +1,180 @@
+// Stand-in for DevExpress.XtraEditors.Repository (DevExpress is not served by NuGet here): the settings
+// ("Properties") of each editor. An item tells the editor that owns it when a setting changes, so the
+// editor shows it; only the members the code calls.
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public class RepositoryItem : Component, ISupportInitialize
+	{
+		private int initLevel;
+
+		public string Name { get; set; }
+
+		public bool AutoHeight { get; set; } = true;
+
+		/// <summary>The editor whose settings these are; null for an item kept in a grid's repository.</summary>
+		public BaseEdit OwnerEdit { get; internal set; }
+
+		public void BeginInit() => initLevel++;
+
+		public void EndInit()
+		{
+			if (initLevel > 0)
+				initLevel--;
+			OnPropertiesChanged();
+		}
+
+		protected void OnPropertiesChanged()
+		{
+			if (initLevel == 0)
+				OwnerEdit?.OnPropertiesChanged();
+		}
+	}
+
+	public class RepositoryItemCollection : Collection<RepositoryItem>
+	{
+		public void AddRange(RepositoryItem[] items)
+		{
+			foreach (var item in items)
+				Add(item);
+		}
+	}
+
+	public class RepositoryItemTextEdit : RepositoryItem
+	{
+		public RepositoryItemTextEdit()
+		{
+			Mask = new MaskProperties(OnPropertiesChanged);
+		}
+
+		public MaskProperties Mask { get; }
+
+		public string EditMask
+		{
+			get => Mask.EditMask;
+			set => Mask.EditMask = value;
+		}
+	}
+
+	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
+	{
+		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+
+		public event ButtonPressedEventHandler ButtonClick;
+
+		/// <summary>Raises ButtonClick for a press of one of the buttons.</summary>
+		public void RaiseButtonClick(ButtonPressedEventArgs e) => ButtonClick?.Invoke(OwnerEdit ?? (object)this, e);
+	}
+
+	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+	{
+		private bool isFloatValue = true;
+		private decimal minValue;
+		private decimal maxValue;
+
+		public bool IsFloatValue
+		{
+			get => isFloatValue;
+			set { isFloatValue = value; OnPropertiesChanged(); }
+		}
+
+		/// <summary>With MinValue and MaxValue both 0 the value is not limited.</summary>
+		public decimal MinValue
+		{
+			get => minValue;
+			set { minValue = value; OnPropertiesChanged(); }
+		}
+
+		public decimal MaxValue
+		{
+			get => maxValue;
+			set { maxValue = value; OnPropertiesChanged(); }
+		}
+	}
+
+	public class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
+	{
+		private object dataSource;
+		private string displayMember = string.Empty;
+		private string valueMember = string.Empty;
+
+		public object DataSource
+		{
+			get => dataSource;
+			set { dataSource = value; OnPropertiesChanged(); }
+		}
+
+		public string DisplayMember
+		{
+			get => displayMember;
+			set { displayMember = value ?? string.Empty; OnPropertiesChanged(); }
+		}
+
+		public string ValueMember
+		{
+			get => valueMember;
+			set { valueMember = value ?? string.Empty; OnPropertiesChanged(); }
+		}
+	}
+
+	public class RepositoryItemCheckEdit : RepositoryItem
+	{
+		private string caption = "Check";
+
+		public string Caption
+		{
+			get => caption;
+			set { caption = value; OnPropertiesChanged(); }
+		}
+	}
+
+	public class RepositoryItemPictureEdit : RepositoryItem
+	{
+		private PictureSizeMode sizeMode = PictureSizeMode.Clip;
+
+		public PictureSizeMode SizeMode
+		{
+			get => sizeMode;
+			set { sizeMode = value; OnPropertiesChanged(); }
+		}
+
+		public bool ShowMenu { get; set; } = true;
+		public DefaultBoolean AllowScrollOnMouseWheel { get; set; }
+		public DefaultBoolean AllowZoomOnMouseWheel { get; set; }
+		public DefaultBoolean ShowZoomSubMenu { get; set; }
+	}
+
+	public class RepositoryItemProgressBar : RepositoryItem
+	{
+		private int minimum;
+		private int maximum = 100;
+
+		public int Minimum
+		{
+			get => minimum;
+			set { minimum = value; OnPropertiesChanged(); }
+		}
+
+		public int Maximum
+		{
+			get => maximum;
+			set { maximum = value; OnPropertiesChanged(); }
+		}
+	}
+
+	public class RepositoryItemRadioGroup : RepositoryItem
+	{
+		public RepositoryItemRadioGroup()
+		{
+			Items = new RadioGroupItemCollection(OnPropertiesChanged);
+		}
+
+		public RadioGroupItemCollection Items { get; }
+	}
+}

@@ -1,0 +1,632 @@
+// Stand-in for DevExpress.XtraEditors, .Controls and .Mask (DevExpress is not served by NuGet here):
+// each editor is a plain control that hosts the matching WinForms box, keeps its value and settings
+// and raises its events when the box raises the like. No skins, painting or designer; only the
+// members the code calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+	public interface IStyleController
+	{
+	}
+
+	public class XtraForm : Form
+	{
+	}
+
+	/// <summary>
+	/// An editor: a control that holds one WinForms box, filling it. Text, colours, font and the
+	/// mouse and key events pass between the two.
+	/// </summary>
+	public abstract class BaseEdit : Control
+	{
+		private string toolTip;
+		private System.Windows.Forms.ToolTip toolTipControl;
+
+		protected BaseEdit(Control inner, RepositoryItem properties)
+		{
+			Inner = inner;
+			RepositoryProperties = properties;
+			properties.OwnerEdit = this;
+			inner.Dock = DockStyle.Fill;
+			Controls.Add(inner);
+			inner.TextChanged += (s, e) => OnTextChanged(e);
+			inner.Click += (s, e) => OnClick(e);
+			inner.DoubleClick += (s, e) => OnDoubleClick(e);
+			inner.MouseClick += (s, e) => OnMouseClick(e);
+			inner.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+			inner.MouseDown += (s, e) => OnMouseDown(e);
+			inner.MouseUp += (s, e) => OnMouseUp(e);
+			inner.MouseMove += (s, e) => OnMouseMove(e);
+			inner.KeyDown += (s, e) => OnKeyDown(e);
+			inner.KeyUp += (s, e) => OnKeyUp(e);
+			inner.KeyPress += (s, e) => OnKeyPress(e);
+		}
+
+		/// <summary>The WinForms box this editor shows.</summary>
+		protected Control Inner { get; }
+
+		protected RepositoryItem RepositoryProperties { get; }
+
+		public RepositoryItem Properties => RepositoryProperties;
+
+		public IStyleController StyleController { get; set; }
+
+		public override string Text
+		{
+			get => Inner.Text;
+			set => Inner.Text = value;
+		}
+
+		public virtual object EditValue
+		{
+			get => Text;
+			set => Text = value?.ToString() ?? string.Empty;
+		}
+
+		public event EventHandler EditValueChanged;
+
+		protected void RaiseEditValueChanged() => EditValueChanged?.Invoke(this, EventArgs.Empty);
+
+		/// <summary>Shown as the box's tool tip.</summary>
+		public string ToolTip
+		{
+			get => toolTip;
+			set
+			{
+				toolTip = value;
+				if (toolTipControl == null)
+					toolTipControl = new System.Windows.Forms.ToolTip();
+				toolTipControl.SetToolTip(Inner, value);
+			}
+		}
+
+		/// <summary>Called when a setting in Properties changes, to show it.</summary>
+		protected internal virtual void OnPropertiesChanged()
+		{
+		}
+
+		protected override void OnBackColorChanged(EventArgs e)
+		{
+			base.OnBackColorChanged(e);
+			Inner.BackColor = BackColor;
+		}
+
+		protected override void OnForeColorChanged(EventArgs e)
+		{
+			base.OnForeColorChanged(e);
+			Inner.ForeColor = ForeColor;
+		}
+
+		protected override void OnFontChanged(EventArgs e)
+		{
+			base.OnFontChanged(e);
+			Inner.Font = Font;
+		}
+
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			Inner.Focus();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				toolTipControl?.Dispose();
+			base.Dispose(disposing);
+		}
+	}
+
+	/// <summary>A text box editor.</summary>
+	public class TextEdit : BaseEdit
+	{
+		public TextEdit() : this(new TextBox(), new RepositoryItemTextEdit())
+		{
+		}
+
+		protected TextEdit(Control inner, RepositoryItem properties) : base(inner, properties)
+		{
+			inner.TextChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)RepositoryProperties;
+	}
+
+	/// <summary>A text box editor with buttons (kept in Properties.Buttons).</summary>
+	public class ButtonEdit : TextEdit
+	{
+		public ButtonEdit() : this(new TextBox(), new RepositoryItemButtonEdit())
+		{
+		}
+
+		protected ButtonEdit(Control inner, RepositoryItem properties) : base(inner, properties)
+		{
+		}
+
+		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)RepositoryProperties;
+	}
+
+	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>
+	public class SpinEdit : ButtonEdit
+	{
+		private readonly NumericUpDown box;
+
+		public SpinEdit() : this(new NumericUpDown())
+		{
+		}
+
+		private SpinEdit(NumericUpDown box) : base(box, new RepositoryItemSpinEdit())
+		{
+			this.box = box;
+			box.Minimum = decimal.MinValue;
+			box.Maximum = decimal.MaxValue;
+			box.ValueChanged += (s, e) => OnValueChanged(e);
+			OnPropertiesChanged();
+		}
+
+		public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)RepositoryProperties;
+
+		public decimal Value
+		{
+			get => box.Value;
+			set => box.Value = Math.Min(box.Maximum, Math.Max(box.Minimum, value));
+		}
+
+		public override object EditValue
+		{
+			get => Value;
+			set => Value = value == null ? 0m : Convert.ToDecimal(value);
+		}
+
+		public event EventHandler ValueChanged;
+
+		protected virtual void OnValueChanged(EventArgs e)
+		{
+			ValueChanged?.Invoke(this, e);
+			RaiseEditValueChanged();
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			var p = Properties;
+			bool limited = p.MinValue != 0 || p.MaxValue != 0;
+			decimal min = limited ? p.MinValue : decimal.MinValue;
+			decimal max = limited ? Math.Max(p.MinValue, p.MaxValue) : decimal.MaxValue;
+			box.Minimum = decimal.MinValue;
+			box.Maximum = max;
+			box.Minimum = min;
+			box.DecimalPlaces = DecimalPlacesOf(p.EditMask, p.IsFloatValue);
+		}
+
+		/// <summary>"f2", "n3", "d" masks give their digits; without one, whole numbers show none and others two.</summary>
+		private static int DecimalPlacesOf(string mask, bool isFloat)
+		{
+			if (!string.IsNullOrEmpty(mask) && "fFnNdD".IndexOf(mask[0]) >= 0)
+				return mask.Length > 1 && int.TryParse(mask.Substring(1), out int digits) ? digits : 0;
+			return isFloat ? 2 : 0;
+		}
+	}
+
+	/// <summary>A drop-down list of the rows of Properties.DataSource, showing DisplayMember and giving ValueMember.</summary>
+	public class LookUpEdit : ButtonEdit
+	{
+		private readonly ComboBox box;
+		private readonly List<object> rows = new List<object>();
+
+		public LookUpEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
+		{
+		}
+
+		private LookUpEdit(ComboBox box) : base(box, new RepositoryItemLookUpEdit())
+		{
+			this.box = box;
+			box.SelectedIndexChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)RepositoryProperties;
+
+		public override object EditValue
+		{
+			get => box.SelectedIndex < 0 ? null : MemberOf(rows[box.SelectedIndex], Properties.ValueMember);
+			set
+			{
+				int index = rows.FindIndex(row => Equals(MemberOf(row, Properties.ValueMember), value));
+				box.SelectedIndex = index;
+			}
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			object value = EditValue;
+			rows.Clear();
+			box.Items.Clear();
+			if (Properties.DataSource != null)
+				foreach (object row in ListBindingHelper.GetList(Properties.DataSource) as IEnumerable ?? new object[0])
+				{
+					rows.Add(row);
+					box.Items.Add(MemberOf(row, Properties.DisplayMember)?.ToString() ?? string.Empty);
+				}
+			if (value != null)
+				EditValue = value;
+		}
+
+		private static object MemberOf(object row, string member)
+		{
+			if (row == null || string.IsNullOrEmpty(member))
+				return row;
+			return TypeDescriptor.GetProperties(row).Find(member, true)?.GetValue(row);
+		}
+	}
+
+	/// <summary>A check box; its caption is Properties.Caption.</summary>
+	public class CheckEdit : BaseEdit
+	{
+		private readonly CheckBox box;
+
+		public CheckEdit() : this(new CheckBox())
+		{
+		}
+
+		private CheckEdit(CheckBox box) : base(box, new RepositoryItemCheckEdit())
+		{
+			this.box = box;
+			box.CheckedChanged += (s, e) => OnCheckedChanged(e);
+			OnPropertiesChanged();
+		}
+
+		public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)RepositoryProperties;
+
+		public bool Checked
+		{
+			get => box.Checked;
+			set => box.Checked = value;
+		}
+
+		public override object EditValue
+		{
+			get => Checked;
+			set => Checked = value is bool b && b;
+		}
+
+		public event EventHandler CheckedChanged;
+
+		protected virtual void OnCheckedChanged(EventArgs e)
+		{
+			CheckedChanged?.Invoke(this, e);
+			RaiseEditValueChanged();
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box != null)
+				box.Text = Properties.Caption;
+		}
+	}
+
+	/// <summary>A picture box.</summary>
+	public class PictureEdit : BaseEdit
+	{
+		private readonly PictureBox box;
+
+		public PictureEdit() : this(new PictureBox())
+		{
+		}
+
+		private PictureEdit(PictureBox box) : base(box, new RepositoryItemPictureEdit())
+		{
+			this.box = box;
+			OnPropertiesChanged();
+		}
+
+		public new RepositoryItemPictureEdit Properties => (RepositoryItemPictureEdit)RepositoryProperties;
+
+		public Image Image
+		{
+			get => box.Image;
+			set
+			{
+				box.Image = value;
+				RaiseEditValueChanged();
+			}
+		}
+
+		public override object EditValue
+		{
+			get => Image;
+			set => Image = value as Image;
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			switch (Properties.SizeMode)
+			{
+				case PictureSizeMode.Stretch:
+				case PictureSizeMode.StretchHorizontal:
+				case PictureSizeMode.StretchVertical:
+					box.SizeMode = PictureBoxSizeMode.StretchImage;
+					break;
+				case PictureSizeMode.Zoom:
+				case PictureSizeMode.Squeeze:
+					box.SizeMode = PictureBoxSizeMode.Zoom;
+					break;
+				default:
+					box.SizeMode = PictureBoxSizeMode.Normal;
+					break;
+			}
+		}
+	}
+
+	/// <summary>A progress bar between Properties.Minimum and Maximum.</summary>
+	public class ProgressBarControl : BaseEdit
+	{
+		private readonly ProgressBar bar;
+
+		public ProgressBarControl() : this(new ProgressBar())
+		{
+		}
+
+		private ProgressBarControl(ProgressBar bar) : base(bar, new RepositoryItemProgressBar())
+		{
+			this.bar = bar;
+		}
+
+		public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)RepositoryProperties;
+
+		public int Position
+		{
+			get => bar.Value;
+			set
+			{
+				bar.Value = Math.Min(bar.Maximum, Math.Max(bar.Minimum, value));
+				RaiseEditValueChanged();
+			}
+		}
+
+		public override object EditValue
+		{
+			get => Position;
+			set => Position = value == null ? 0 : Convert.ToInt32(value);
+		}
+
+		/// <summary>The bar takes the limits when they make a range it can show (0 or more, minimum not above maximum).</summary>
+		protected internal override void OnPropertiesChanged()
+		{
+			if (bar == null || Properties.Minimum < 0 || Properties.Maximum < Properties.Minimum)
+				return;
+			bar.Minimum = 0;
+			bar.Maximum = Properties.Maximum;
+			bar.Minimum = Properties.Minimum;
+		}
+	}
+
+	/// <summary>Radio buttons, one per item of Properties.Items; EditValue is the checked item's value.</summary>
+	public class RadioGroup : BaseEdit
+	{
+		private readonly FlowLayoutPanel panel;
+
+		public RadioGroup() : this(new FlowLayoutPanel())
+		{
+		}
+
+		private RadioGroup(FlowLayoutPanel panel) : base(panel, new RepositoryItemRadioGroup())
+		{
+			this.panel = panel;
+		}
+
+		public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)RepositoryProperties;
+
+		public int SelectedIndex
+		{
+			get
+			{
+				for (int i = 0; i < panel.Controls.Count; i++)
+					if (((RadioButton)panel.Controls[i]).Checked)
+						return i;
+				return -1;
+			}
+			set
+			{
+				for (int i = 0; i < panel.Controls.Count; i++)
+					((RadioButton)panel.Controls[i]).Checked = i == value;
+			}
+		}
+
+		public override object EditValue
+		{
+			get => SelectedIndex < 0 ? null : Properties.Items[SelectedIndex].Value;
+			set
+			{
+				int index = -1;
+				for (int i = 0; i < Properties.Items.Count; i++)
+					if (Equals(Properties.Items[i].Value, value))
+						index = i;
+				SelectedIndex = index;
+			}
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (panel == null)
+				return;
+			object value = EditValue;
+			panel.Controls.Clear();
+			foreach (var item in Properties.Items)
+			{
+				var button = new RadioButton { Text = item.Description, AutoSize = true };
+				button.CheckedChanged += (s, e) =>
+				{
+					if (((RadioButton)s).Checked)
+						RaiseEditValueChanged();
+				};
+				panel.Controls.Add(button);
+			}
+			EditValue = value;
+		}
+	}
+
+	/// <summary>A label.</summary>
+	public class LabelControl : Label
+	{
+		/// <summary>NoBorder shows none, the others a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default
+				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+	public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
+
+	public enum ButtonPredefines
+	{
+		Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Redo, Undo, Delete, Search, Clear,
+		Combo, DropDown, Ellipsis, Separator, SpinUp, SpinDown, SpinRight, SpinLeft
+	}
+
+	public class EditorButton
+	{
+		public EditorButton() : this(ButtonPredefines.Ellipsis)
+		{
+		}
+
+		public EditorButton(ButtonPredefines kind)
+		{
+			Kind = kind;
+		}
+
+		public ButtonPredefines Kind { get; set; }
+		public string Caption { get; set; } = string.Empty;
+		public bool Visible { get; set; } = true;
+		public bool Enabled { get; set; } = true;
+		public object Tag { get; set; }
+	}
+
+	public class EditorButtonCollection : Collection<EditorButton>
+	{
+		public void AddRange(EditorButton[] buttons)
+		{
+			foreach (var button in buttons)
+				Add(button);
+		}
+	}
+
+	public class ButtonPressedEventArgs : EventArgs
+	{
+		public ButtonPressedEventArgs(EditorButton button)
+		{
+			Button = button;
+		}
+
+		public EditorButton Button { get; }
+	}
+
+	public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+	public class RadioGroupItem
+	{
+		public RadioGroupItem()
+		{
+		}
+
+		public RadioGroupItem(object value, string description)
+		{
+			Value = value;
+			Description = description;
+		}
+
+		public object Value { get; set; }
+		public string Description { get; set; }
+	}
+
+	/// <summary>Reports each change to the radio group that shows the items.</summary>
+	public class RadioGroupItemCollection : Collection<RadioGroupItem>
+	{
+		private readonly Action changed;
+
+		public RadioGroupItemCollection(Action changed)
+		{
+			this.changed = changed;
+		}
+
+		public void AddRange(RadioGroupItem[] items)
+		{
+			foreach (var item in items)
+				Items.Add(item);
+			changed?.Invoke();
+		}
+
+		protected override void InsertItem(int index, RadioGroupItem item)
+		{
+			base.InsertItem(index, item);
+			changed?.Invoke();
+		}
+
+		protected override void SetItem(int index, RadioGroupItem item)
+		{
+			base.SetItem(index, item);
+			changed?.Invoke();
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			base.RemoveItem(index);
+			changed?.Invoke();
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			changed?.Invoke();
+		}
+	}
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+	public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+
+	public class MaskProperties
+	{
+		private readonly Action changed;
+		private string editMask = string.Empty;
+		private MaskType maskType;
+
+		public MaskProperties(Action changed)
+		{
+			this.changed = changed;
+		}
+
+		public string EditMask
+		{
+			get => editMask;
+			set { editMask = value ?? string.Empty; changed?.Invoke(); }
+		}
+
+		public MaskType MaskType
+		{
+			get => maskType;
+			set { maskType = value; changed?.Invoke(); }
+		}
+	}
+}
