@@ -191,6 +191,7 @@ namespace BrariNo
 	[Flags]
 	public enum MessageBusFlags
 	{
+		None = 0,
 		AllowOnlyRegistered = 1,
 		AllowOnlyOneSubscriber = 2,
 		NewThreads = 4
