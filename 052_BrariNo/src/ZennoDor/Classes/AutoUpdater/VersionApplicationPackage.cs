@@ -346,6 +346,8 @@ namespace ZennoDor.Classes.AutoUpdater
 		private sealed partial class FileNameMatch
 		{
 			public string FileName;
+
+			internal bool IsMatch(VersionApplicationPackage package) => string.Equals(Path.GetFileName(package.href), FileName, StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }
