@@ -1,8 +1,17 @@
-using System;
-
 namespace GarraTix
 {
+	/// <summary>
+	/// An item of a context bar menu: its caption and whether a separator stands before it.
+	/// </summary>
 	public class AgContextBarItem
 	{
+		public string Caption { get; private set; }
+		public bool BeginGroup { get; private set; }
+
+		public AgContextBarItem(string caption, bool beginGroup)
+		{
+			Caption = caption;
+			BeginGroup = beginGroup;
+		}
 	}
 }

@@ -1,5 +1,7 @@
 namespace GarraTix
 {
+	public delegate void AGBarEventHandler(object sender, AGBarEventArgs e);
+
 	public delegate void ControlSettingsEventHandler(object sender, ControlSettingsEventArgs e);
 
 	public delegate void OnControlActivateEventHandler(object sender, OnControlActivateEventArgs e);

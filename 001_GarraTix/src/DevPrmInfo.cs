@@ -1,8 +1,29 @@
-using System;
+using System.Drawing;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// A device parameter: its name, alias and caption, the type of its values, how they are shown,
+	/// and the statuses its values select.
+	/// </summary>
 	public class DevPrmInfo
 	{
+		public string name;
+		public string alias;
+		public string caption;
+		public string description;
+		public string param;
+		public string format;
+		public string unit;
+		public int creationIndex;
+		public ReturnType returnType;
+		public AddValueType addValueType;
+		public double min;
+		public double max;
+		public Color graphColor;
+		public StatusesDefinedType onStatusesDefined;
+		public DevSwitchPrmStatusInfo[] onStatusesInfo;
+		public DevSwitchPrmStatusInfo[] offStatusInfo;
+		public DevPrmsGroupInfo parentGroup;
 	}
 }

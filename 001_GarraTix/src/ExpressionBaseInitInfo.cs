@@ -1,0 +1,15 @@
+using System;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// The data the parameter expressions of a device start from: its time zone and the statuses of
+	/// geofences and devices.
+	/// </summary>
+	public class ExpressionBaseInitInfo
+	{
+		public TimeZoneInfo timeZoneInfo;
+		public DevSwitchPrmStatusInfo[] gfArray;
+		public DevSwitchPrmStatusInfo[] dvArray;
+	}
+}

@@ -1,0 +1,96 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+
+namespace ZennoDor.Classes
+{
+	/// <summary>
+	/// File operations the program cannot do with its own rights: it starts itself elevated with
+	/// the operations after the /uac argument, and that copy does them in DoOperations and exits
+	/// with the UACResult.
+	/// </summary>
+	public static class UACOperations
+	{
+		public const string UAC_ARGUMENT = "/uac";
+		const string OP_MOVE = "move";
+
+		/// <summary>
+		/// The program file that is started elevated; set by Main.
+		/// </summary>
+		public static string AG_EXE_FILE;
+
+		/// <summary>
+		/// The operations given after /uac on the command line, or null when the program was not
+		/// started for them.
+		/// </summary>
+		public static string[] GetUACCommandLineArguments(string[] args)
+		{
+			int i = Array.FindIndex(args, a => string.Equals(a, UAC_ARGUMENT, StringComparison.OrdinalIgnoreCase));
+			return i < 0 ? null : args.Skip(i + 1).ToArray();
+		}
+
+		/// <summary>
+		/// Does the operations (each "move source target") in order; the first that fails stops them.
+		/// </summary>
+		public static UACResult DoOperations(string[] args)
+		{
+			try
+			{
+				for (int i = 0; i < args.Length; i += 3)
+				{
+					if (args[i] != OP_MOVE || i + 2 >= args.Length)
+						return UACResult.Failed;
+					var dir = Path.GetDirectoryName(args[i + 2]);
+					if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
+						Directory.CreateDirectory(dir);
+					File.Copy(args[i + 1], args[i + 2], true);
+					File.Delete(args[i + 1]);
+				}
+				return UACResult.Success;
+			}
+			catch (Exception)
+			{
+				return UACResult.Failed;
+			}
+		}
+
+		/// <summary>
+		/// Writes the bytes to fileName through the elevated program: they go to a temporary file
+		/// that the elevated copy moves in place; afterWriteHandler is called when that succeeded.
+		/// </summary>
+		public static UACResult Write(string fileName, byte[] buff, Action<FileInfo> afterWriteHandler)
+		{
+			var temp = Path.GetTempFileName();
+			File.WriteAllBytes(temp, buff);
+			var result = RunElevated(OP_MOVE, temp, Path.GetFullPath(fileName));
+			if (result == UACResult.Success)
+				afterWriteHandler?.Invoke(new FileInfo(fileName));
+			else if (File.Exists(temp))
+				File.Delete(temp);
+			return result;
+		}
+
+		static UACResult RunElevated(params string[] operation)
+		{
+			if (string.IsNullOrEmpty(AG_EXE_FILE) || !File.Exists(AG_EXE_FILE))
+				return UACResult.ToolMissed;
+			var arguments = UAC_ARGUMENT + " " + string.Join(" ", operation.Select(a => "\"" + a + "\""));
+			var startInfo = new ProcessStartInfo(AG_EXE_FILE, arguments) { Verb = "runas", UseShellExecute = true };
+			try
+			{
+				using (var process = Process.Start(startInfo))
+				{
+					process.WaitForExit();
+					return (UACResult)process.ExitCode;
+				}
+			}
+			catch (Win32Exception)
+			{
+				// the user refused the elevation
+				return UACResult.UACDeclined;
+			}
+		}
+	}
+}
