@@ -24,6 +24,11 @@ namespace GarraTix
 			ref object grpComSettingsObject, ref object grpIndSettingsObject,
 			ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo);
 
+		void ImportSettings(ElementType element, string fileType, Dictionary<string, Dictionary<string, ElementImportData>> dict,
+			object modComSettingsObject, object modIndSettingsObject,
+			ref object grpComSettingsObject, ref object grpIndSettingsObject,
+			ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo);
+
 		void Close(IZennoDor shellProvider);
 
 		IEnumerable<IAutoGRAPHSettings> GetAffectCalculationSettings(IZennoDor shellProvider, Guid guid);

@@ -199,6 +199,15 @@ namespace GarraTix.Modules {
 
 
         /// <summary>
+        /// Called whith importing settings given per element.
+        /// </summary>
+        public virtual void ImportSettings(ElementType element, string fileType, Dictionary<string, Dictionary<string, ElementImportData>> dict,
+            object modComSettingsObject, object modIndSettingsObject,
+            ref object grpComSettingsObject, ref object grpIndSettingsObject,
+            ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo) { }
+
+
+        /// <summary>
         /// Called for primary termination of the module (when the main form is closing). Only this method is called while selecting library database. The rest of module methods will not be called.
         /// </summary>
         /// 
