@@ -1,8 +1,9 @@
-using System;
-
 namespace GarraTix
 {
-	public interface ITripsSelector
+	/// <summary>
+	/// A module that selects trips (stages) of the devices.
+	/// </summary>
+	public interface ITripsSelector : IAutoGRAPHModule
 	{
 	}
 }

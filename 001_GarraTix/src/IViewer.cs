@@ -2,7 +2,11 @@ using System;
 
 namespace GarraTix
 {
-	public interface IViewer
+	/// <summary>
+	/// A module that shows the data of the selected sources; the host tells it when they change.
+	/// </summary>
+	public interface IViewer : IAutoGRAPHModule
 	{
+		void InvalidSources(IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid);
 	}
 }

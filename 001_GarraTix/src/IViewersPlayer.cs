@@ -1,8 +1,9 @@
-using System;
-
 namespace GarraTix
 {
-	public interface IViewersPlayer
+	/// <summary>
+	/// A module that plays the viewers along the time line.
+	/// </summary>
+	public interface IViewersPlayer : IAutoGRAPHModule
 	{
 	}
 }
