@@ -1,0 +1,11 @@
+using System;
+
+namespace GarraTix
+{
+	public enum HAlignment
+	{
+		Center,
+		Left,
+		Right,
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace GarraTix
+{
+	public enum ImagesSize
+	{
+		Small,
+		Big,
+		ImageList16x16,
+		NotNecessary,
+		Px24,
+		Tiny,
+		Width120,
+		Width300,
+	}
+}

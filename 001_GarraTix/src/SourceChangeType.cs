@@ -1,0 +1,11 @@
+using System;
+
+namespace GarraTix
+{
+	public enum SourceChangeType
+	{
+		ForceReloadData,
+		SourceSettingAdded,
+		SourceSettingRemoved,
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace GarraTix
+{
+	public enum SourceType
+	{
+		None,
+		DataFile3,
+		Default,
+		Device,
+		Logs,
+		Operative,
+		Original,
+		ST_Archive,
+		Track,
+	}
+}
