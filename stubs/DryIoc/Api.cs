@@ -124,14 +124,13 @@ namespace DryIoc
             implementationType.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(p =>
             {
                 var setter = p.GetSetMethod(WithPrivate);
-                return setter != null && p.GetIndexParameters().Length == 0 && (p.GetGetMethod(true)?.IsPublic ?? false || WithPrivate) &&
-                       (WithFinal || !(setter.IsVirtual && setter.IsFinal));
+                return setter != null && p.GetIndexParameters().Length == 0 && (WithFinal || !(setter.IsVirtual && setter.IsFinal));
             });
     }
 
     public static class PropertiesAndFields
     {
-        /// <summary>Settable properties (with non-public ones when <paramref name="withPrivate"/>, sealed overrides when <paramref name="withFinal"/>).</summary>
+        /// <summary>Settable properties (with non-public setters when <paramref name="withPrivate"/>, sealed ones when <paramref name="withFinal"/>) whose type is registered.</summary>
         public static PropertiesAndFieldsSelector Properties(bool withPrivate = false, bool withFinal = false, IfUnresolved ifUnresolved = IfUnresolved.ReturnDefault) =>
             new PropertiesAndFieldsSelector { WithPrivate = withPrivate, WithFinal = withFinal, IfUnresolved = ifUnresolved };
     }

@@ -184,7 +184,8 @@ namespace DryIoc
             throw new InvalidOperationException("Unable to resolve " + serviceType + (serviceKey != null ? " with key " + serviceKey : "") + ": not registered, or registered as scoped with no scope open.");
         }
 
-        private bool TryResolve(Type serviceType, object serviceKey, out object result)
+        /// <summary>With <paramref name="registeredOnly"/>, only what is registered or used (no collections, Func or Lazy made up).</summary>
+        private bool TryResolve(Type serviceType, object serviceKey, out object result, bool registeredOnly = false)
         {
             var key = Tuple.Create(serviceType, serviceKey);
             for (var scope = CurrentScope; scope != null; scope = scope.Parent)
@@ -205,6 +206,8 @@ namespace DryIoc
                 result = this;
                 return true;
             }
+            if (registeredOnly)
+                return false;
             var itemType = serviceType.IsArray ? serviceType.GetElementType()
                 : serviceType.IsGenericType && serviceType.GetGenericTypeDefinition() == typeof(IEnumerable<>) ? serviceType.GetGenericArguments()[0] : null;
             if (itemType != null)
@@ -275,7 +278,7 @@ namespace DryIoc
                 var selector = shared.Rules.PropertiesAndFields;
                 if (selector != null)
                     foreach (var property in selector.Select(type))
-                        if (TryResolve(property.PropertyType, null, out var value))
+                        if (TryResolve(property.PropertyType, null, out var value, registeredOnly: true))
                             property.SetValue(instance, value, null);
                         else if (selector.IfUnresolved == IfUnresolved.Throw)
                             throw new InvalidOperationException("Unable to resolve property " + type + "." + property.Name);
