@@ -13,14 +13,14 @@ namespace Polenter.SharpSerializer
     {
         public static void Write(Node root, Stream stream, Encoding encoding)
         {
-            var settings = new XmlWriterSettings { Encoding = encoding ?? Encoding.UTF8, Indent = true, CloseOutput = false };
+            var settings = new XmlWriterSettings { Encoding = encoding ?? Encoding.UTF8, Indent = true, CloseOutput = false, CheckCharacters = false };
             using (var writer = XmlWriter.Create(stream, settings))
                 new XDocument(ToElement(root)).Save(writer);
         }
 
         public static Node Read(Stream stream)
         {
-            using (var reader = XmlReader.Create(stream, new XmlReaderSettings { CloseInput = false }))
+            using (var reader = XmlReader.Create(stream, new XmlReaderSettings { CloseInput = false, CheckCharacters = false }))
                 return FromElement(XDocument.Load(reader).Root);
         }
 
