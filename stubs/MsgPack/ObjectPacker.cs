@@ -33,13 +33,14 @@ namespace MsgPack.Serialization
 
         private static readonly ConcurrentDictionary<Type, Member[]> cache = new ConcurrentDictionary<Type, Member[]>();
 
-        /// <summary>Public read/write properties and fields (and read-only lists and dictionaries) without [MessagePackIgnore], by name.</summary>
+        /// <summary>Public read/write properties and fields (and read-only lists and dictionaries) without [MessagePackIgnore], by name; delegates are not data.</summary>
         public static Member[] Of(Type type) => cache.GetOrAdd(type, t =>
         {
             var members = new List<Member>();
             foreach (var property in t.GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (property.GetIndexParameters().Length > 0 || property.GetGetMethod() == null || property.IsDefined(typeof(MessagePackIgnoreAttribute), true))
+                if (property.GetIndexParameters().Length > 0 || property.GetGetMethod() == null || property.IsDefined(typeof(MessagePackIgnoreAttribute), true) ||
+                    typeof(Delegate).IsAssignableFrom(property.PropertyType))
                     continue;
                 var settable = property.GetSetMethod() != null;
                 if (!settable && (property.PropertyType.IsArray || !Types.IsCollection(property.PropertyType) && !typeof(IDictionary).IsAssignableFrom(property.PropertyType)))
@@ -52,7 +53,7 @@ namespace MsgPack.Serialization
             }
             foreach (var field in t.GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (field.IsInitOnly || field.IsNotSerialized || field.IsDefined(typeof(MessagePackIgnoreAttribute), true))
+                if (field.IsInitOnly || field.IsNotSerialized || field.IsDefined(typeof(MessagePackIgnoreAttribute), true) || typeof(Delegate).IsAssignableFrom(field.FieldType))
                     continue;
                 members.Add(new Member { Name = field.Name, Type = field.FieldType, Traits = TraitsOf(field), Get = field.GetValue, Set = field.SetValue });
             }

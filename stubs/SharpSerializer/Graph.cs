@@ -76,12 +76,12 @@ namespace Polenter.SharpSerializer
             valueType = dictionary?.GetGenericArguments()[1] ?? typeof(object);
         }
 
-        /// <summary>Public instance properties with a getter and a setter (of any access); read-only ones only where they hold a list or dictionary to fill.</summary>
+        /// <summary>Public instance properties with a getter and a setter (of any access), delegates aside; read-only ones only where they hold a list or dictionary to fill.</summary>
         protected IEnumerable<PropertyInfo> GetProperties(Type type)
         {
             foreach (var property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (property.GetIndexParameters().Length > 0 || property.GetGetMethod() == null)
+                if (property.GetIndexParameters().Length > 0 || property.GetGetMethod() == null || typeof(Delegate).IsAssignableFrom(property.PropertyType))
                     continue;
                 if (property.GetSetMethod(true) == null && (property.PropertyType.IsArray || !typeof(IDictionary).IsAssignableFrom(property.PropertyType) && !IsCollection(property.PropertyType)))
                     continue;
