@@ -31,7 +31,6 @@ namespace DryIoc
 
     public interface IContainer : IRegistrator, IResolverContext
     {
-        Rules Rules { get; }
     }
 
     public interface IScope : IDisposable
@@ -101,8 +100,6 @@ namespace DryIoc
 
     public sealed class Setup
     {
-        public static readonly Setup Default = new Setup();
-
         public bool AllowDisposableTransient { get; private set; }
 
         public static Setup With(bool allowDisposableTransient = false) => new Setup { AllowDisposableTransient = allowDisposableTransient };

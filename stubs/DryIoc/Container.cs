@@ -102,8 +102,6 @@ namespace DryIoc
             this.ownsScope = ownsScope;
         }
 
-        public Rules Rules => shared.Rules;
-
         public IScope CurrentScope => ownScope ?? shared.ScopeContext?.GetCurrentOrDefault();
 
         public IResolverContext WithCurrentScope(IScope scope) => new Container(shared, scope, false);

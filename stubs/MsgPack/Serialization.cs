@@ -44,12 +44,11 @@ namespace MsgPack.Serialization
         {
         }
 
+        /// <summary>The packer writes the full current format (str8, bin); None is the one option the code asks for.</summary>
         public SerializationContext(PackerCompatibilityOptions packerCompatibilityOptions)
         {
-            CompatibilityOptions = packerCompatibilityOptions;
         }
 
-        public PackerCompatibilityOptions CompatibilityOptions { get; }
         public SerializationMethod SerializationMethod { get; set; }
         public DateTimeConversionMethod DefaultDateTimeConversionMethod { get; set; }
         public SerializerOptions SerializerOptions { get; } = new SerializerOptions();
