@@ -29,5 +29,18 @@ namespace Shared
 				return "NULL";
 			return values.Any() ? string.Join(",", values.Select(p => $"{p.Key}={p.Value ?? "NULL"}").ToArray()) : ifEmptyList ?? "-";
 		}
+
+		/// <summary>
+		/// count bytes from offset as hex digits, two a byte; a negative count runs to the end.
+		/// </summary>
+		public static string ToHex(this byte[] data, int offset = 0, int count = -1)
+		{
+			if (count < 0)
+				count = data.Length - offset;
+			var sb = new System.Text.StringBuilder(count * 2);
+			for (int i = offset; i < offset + count; i++)
+				sb.Append(data[i].ToString("X2"));
+			return sb.ToString();
+		}
 	}
 }

@@ -2,6 +2,9 @@ using System;
 
 namespace Shared
 {
+	// ClientType and the IPerformanceCounters* interfaces stand in Abstractions.cs too, in the form the
+	// classes below implement; that copy is built, this one stays out.
+#if PERFORMANCE_COUNTERS_SECOND_COPY
 	public enum ClientType
 	{
 		Web,
@@ -33,6 +36,7 @@ namespace Shared
 		void MessagesSent(int count);
 		void MessagesFail(int count);
 	}
+#endif
 	/// <summary>
 	/// Класс для управления перфомацнс счетчиками для 
 	/// AGRSSrv
