@@ -1,8 +1,65 @@
 using System;
+using KML;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// A node of an element tree (devices, geofences, drivers…): a group or an element, with its
+	/// parent and children, and the KML object and style it is drawn with.
+	/// </summary>
 	public class GroupOrElementInfo
 	{
+		public Guid GUID;
+		public string Name;
+		public GroupNodeType Type;
+		public GroupOrElementInfo Parent;
+		public GroupOrElementInfo[] Children;
+		public KMLBaseObject kmlObject;
+		public KMLStyle kmlStyle;
+
+		public GroupOrElementInfo()
+		{
+		}
+
+		public GroupOrElementInfo(GroupNodeType type, string name, GroupOrElementInfo parent)
+		{
+			GUID = Guid.NewGuid();
+			Type = type;
+			Name = name;
+			Parent = parent;
+		}
+
+		public GroupOrElementInfo(GroupNodeType type, Guid guid, string name)
+		{
+			GUID = guid;
+			Type = type;
+			Name = name;
+		}
+
+		public GroupOrElementInfo(GroupOrElementInfo node)
+		{
+			GUID = node.GUID;
+			Name = node.Name;
+			Type = node.Type;
+			Parent = node.Parent;
+			Children = node.Children;
+			kmlObject = node.kmlObject;
+			kmlStyle = node.kmlStyle;
+		}
+
+		/// <summary>
+		/// The names of the groups above the node, from the top one down, joined by '/'; empty for a
+		/// node without a parent.
+		/// </summary>
+		public string GroupPath
+		{
+			get
+			{
+				if (Parent == null)
+					return string.Empty;
+				var parentPath = Parent.GroupPath;
+				return parentPath.Length == 0 ? Parent.Name : parentPath + "/" + Parent.Name;
+			}
+		}
 	}
 }

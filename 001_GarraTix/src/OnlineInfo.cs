@@ -1,8 +1,17 @@
 using System;
+using System.Collections.Generic;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// The latest state of a device: the final values of its parameters (by creation index, and by
+	/// "name addValueType"), their statuses and the fields every device has.
+	/// </summary>
 	public class OnlineInfo
 	{
+		public Array[] final;
+		public FinalFields finalFields;
+		public Dictionary<string, object> finalParams;
+		public Dictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
 	}
 }

@@ -2,7 +2,41 @@ using System;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// A property of an element in the properties registry (or a directory that groups them): its
+	/// name, type, value and comment, the directory it is in, and whether it is inherited from the group.
+	/// </summary>
 	public class RegistryProperty
 	{
+		public string name;
+		public PropType type;
+		public object value;
+		public string comment;
+		public bool inherited;
+
+		public Guid ID = Guid.NewGuid();
+		public Guid ParentID;
+
+		public bool IsDirectory { get; set; }
+		public bool IsReadOnly { get; set; }
+
+		public bool IsEmpty
+		{
+			get { return string.IsNullOrEmpty(name); }
+		}
+
+		public RegistryProperty()
+		{
+		}
+
+		public RegistryProperty(string name)
+		{
+			this.name = name;
+		}
+
+		public static RegistryProperty CreateDirectory(string name, Guid parentID = default(Guid))
+		{
+			return new RegistryProperty(name) { IsDirectory = true, ParentID = parentID };
+		}
 	}
 }
