@@ -1,5 +1,4 @@
-using FluentMigrator.Runner.Announcers;
-using FluentMigrator.Runner.Initialization;
+using FluentMigrator.Runner;
 using FluentMigrator.Runner.Processors;
 
 using BrariNo;
@@ -71,30 +70,32 @@ namespace DBLayer
         /// </summary>
         protected bool processUpgrade(string migratorDatabaseType, Action onBeforeUpgrade, Action<string> onProgress) 
         {
-            // The announcer discards all runner text; progress reaches the caller only through
-            // onProgress in MigrationOptions.
-            var context = new RunnerContext(new TextWriterAnnouncer(s => { })) {
-                Database = migratorDatabaseType,
-                Connection = connectionString,
-                Targets = new[] { typeof(DBStorage).Assembly.Location },
-                PreviewOnly = false,
-                Timeout = 600,
-                ApplicationContext = new MigrationOptions(
+            // No logger is added, so all runner text is discarded; progress reaches the caller
+            // only through onProgress in MigrationOptions.
+            using (var services = new ServiceCollection()
+                .AddFluentMigratorCore()
+                .ConfigureRunner(r => r.AddPostgres().AddSqlServer2012()
+                    .WithGlobalConnectionString(connectionString)
+                    .WithGlobalCommandTimeout(TimeSpan.FromSeconds(600))
+                    .ScanIn(typeof(DBStorage).Assembly).For.Migrations())
+                .Configure<SelectingProcessorAccessorOptions>(o => o.ProcessorId = migratorDatabaseType)
+                .AddSingleton(new MigrationOptions(
                     paths.Reports,
                     migratorDatabaseType,
                     resolver.GetService<TileMapStore>().Maps,
                     serializationConverterFactory,
                     onProgress
-                )
-            };
+                ))
+                .BuildServiceProvider())
+            {
+                var runner = services.GetRequiredService<IMigrationRunner>();
+                if (!runner.HasMigrationsToApplyUp())
+                    return false;
 
-            var executor = new TaskExecutor(context);
-            if (!executor.HasMigrationsToApply())
-                return false;
-
-            onBeforeUpgrade();
-            executor.Execute();
-            return true;
+                onBeforeUpgrade();
+                runner.MigrateUp();
+                return true;
+            }
         }
 
         public virtual void Dispose() { }

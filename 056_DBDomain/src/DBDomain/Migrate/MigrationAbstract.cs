@@ -1,5 +1,7 @@
 using Dapper;
 using FluentMigrator;
+using FluentMigrator.Infrastructure;
+using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;
 
@@ -8,7 +10,7 @@ namespace DBDomain.Migrate
     using SysParamType = DBLayer.SysParamType;
 
     /// <summary>
-    /// Handed to migrations through the runner's ApplicationContext, so every migration reads the
+    /// Handed to migrations through the runner's services, so every migration reads the
     /// same template folder, tile maps, converters and target database.
     /// </summary>
     public sealed class MigrationOptions
@@ -56,10 +58,18 @@ namespace DBDomain.Migrate
         public const string MSSQL = "SqlServer2012";
         public const string POSTGRES = "Postgres";
 
+        private IServiceProvider services;
+
         /// <summary>
-        /// Throws an invalid cast if the runner's ApplicationContext is not a MigrationOptions.
+        /// Throws if the runner's services hold no MigrationOptions.
         /// </summary>
-        protected MigrationOptions Options => (MigrationOptions)ApplicationContext;
+        protected MigrationOptions Options => services.GetRequiredService<MigrationOptions>();
+
+        public override void GetUpExpressions(IMigrationContext context)
+        {
+            services = context.ServiceProvider;
+            base.GetUpExpressions(context);
+        }
 
         /// <summary>
         /// SQL Server receives a real boolean for bit columns, while PostgreSQL receives the
