@@ -5,8 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using GarraTix;
-using DBLayer.Migrations;
-using DBLayer.Models;
 using EntityFramework.Extensions;
 using FluentMigrator.Model;
 using Microsoft.EntityFrameworkCore;

@@ -1,7 +1,6 @@
 using AG;
 using FluentMigrator;
 using FluentMigrator.Builders.Execute;
-using Rugged;
 
 namespace DBDomain.Migrate
 {

@@ -1,6 +1,5 @@
 using AG;
 using FluentMigrator;
-using Rugged;
 
 namespace DBDomain.Migrate
 {

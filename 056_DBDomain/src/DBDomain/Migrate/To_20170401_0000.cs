@@ -1,5 +1,4 @@
 using FluentMigrator;
-using Rugged;
 
 namespace DBDomain.Migrate
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Dapper;
 using FluentMigrator;
-using static DBDomain.MigrateExtensions;
+using static DBDomain.Migrate.MigrateExtensions;
 
 namespace DBDomain.Migrate
 {

@@ -1,7 +1,6 @@
 using FluentMigrator;
 
 
-using static DBLayer.Constant;
 
 namespace DBDomain.Migrate
 {

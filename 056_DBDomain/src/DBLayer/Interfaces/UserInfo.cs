@@ -30,7 +30,7 @@ namespace DBLayer.Interfaces
         UserAuthType AuthType { get; }
         string SortBy { get; }
         SortType SortType { get; }
-        Shared.ThemeItem Theme { get; }
+        ThemeItem Theme { get; }
         IUserSettings Settings { get; }
         Dictionary<int, int> VirtualTreePelriMex { get; }
         Dictionary<int, int> VirtualTreeIDGFs { get; }

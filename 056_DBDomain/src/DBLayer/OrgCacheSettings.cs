@@ -1,0 +1,13 @@
+namespace DBLayer
+{
+    /// <summary>
+    /// Cache settings of an organisation or group, stored as JSON.
+    /// </summary>
+    public class OrgCacheSettings
+    {
+        /// <summary>
+        /// The stored settings, or new default settings when none are stored.
+        /// </summary>
+        public static OrgCacheSettings Load(OrgCacheSettings stored) => stored ?? new OrgCacheSettings();
+    }
+}
