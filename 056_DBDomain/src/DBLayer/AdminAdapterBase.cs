@@ -9,7 +9,6 @@ using GarraTix;
 using DryIoc;
 using System.Net.Sockets;
 using System.Threading;
-using BrariNo.Logging;
 using NLog;
 using Microsoft.Extensions.DependencyInjection;
 

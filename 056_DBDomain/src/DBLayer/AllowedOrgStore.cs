@@ -1,4 +1,3 @@
-using GarraTix.Logger;
 using DryIoc;
 using Microsoft.Extensions.DependencyInjection;
 using NLog;

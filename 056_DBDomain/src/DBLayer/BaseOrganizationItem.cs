@@ -1,3 +1,5 @@
+using GarraTix;
+
 namespace DBLayer
 {
     /// <summary>

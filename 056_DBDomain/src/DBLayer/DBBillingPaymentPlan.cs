@@ -1,6 +1,5 @@
 using System;
 using GarraTix;
-using GarraTix.Extenders;
 using EntityFramework.Extensions;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;

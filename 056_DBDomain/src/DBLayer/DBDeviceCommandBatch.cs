@@ -1,5 +1,4 @@
 using GarraTix;
-using GarraTix.Extenders;
 using EntityFramework.Extensions;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;

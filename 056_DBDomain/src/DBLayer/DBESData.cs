@@ -1,4 +1,3 @@
-using GarraTix.Extenders;
 using EntityFramework.Extensions;
 using Newtonsoft.Json;
 using Shared;

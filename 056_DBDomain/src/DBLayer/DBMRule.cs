@@ -7,7 +7,6 @@ using System.Linq;
 using System;
 using NLog;
 using GarraTix;
-using GarraTix.Extenders;
 using Shared;
 using MsgPack.Serialization;
 

@@ -1,7 +1,6 @@
 using MsgPack.Serialization;
 using BrariNo;
 using GarraTix;
-using BrariNo.Interfaces;
 using GarraTix.Classes;
 
 namespace DBLayer

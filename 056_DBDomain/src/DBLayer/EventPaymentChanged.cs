@@ -1,7 +1,6 @@
 using System;
 using BrariNo;
 using GarraTix;
-using BrariNo.Interfaces;
 
 using GarraTix.Classes;
 

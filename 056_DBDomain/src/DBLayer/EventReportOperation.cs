@@ -1,9 +1,7 @@
 using System;
 using BrariNo;
 using GarraTix;
-using BrariNo.Interfaces;
 using Dapper;
-using BrariNo.Logging;
 
 using GarraTix.Classes;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using BrariNo;
 using GarraTix;
-using BrariNo.Interfaces;
 using GarraTix.Classes;
 
 namespace DBLayer

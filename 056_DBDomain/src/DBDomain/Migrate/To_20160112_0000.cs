@@ -30,7 +30,7 @@ namespace DBDomain.Migrate
                 .AddColumn("WarningBalance").AsInt32().NotNullable().WithDefaultValue(0)
                 .AddColumn("PayType").AsInt32().NotNullable().WithDefaultValue(0);
 
-            const string tablePP = nameof(DBLayer.PaymentPlan);
+            const string tablePP = "PaymentPlan";
             Create.Table(tablePP)
                 .WithBaseEntity()
                 .WithColumn("IDORG").AsInt32().NotNullable().ForeignKey("FK_PaymentPlan_Org", tablePP, "ID")
@@ -54,7 +54,7 @@ namespace DBDomain.Migrate
                 .WithColumn("Created").AsDateTime().NotNullable()
                 ;
 
-            const string tableDA = nameof(DBLayer.DeviceAccess);
+            const string tableDA = "DeviceAccess";
             Create.Table(tableDA)
                 .WithBaseEntity()
                 .WithColumn("IDORG").AsInt32().NotNullable().ForeignKey("FK_DeviceAccess_Org", tableName, "ID")

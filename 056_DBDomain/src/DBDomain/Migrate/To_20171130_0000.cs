@@ -6,8 +6,6 @@ using FluentMigrator;
 using System.Data;
 using static BrariNo.Helpers;
 using System.Runtime.CompilerServices;
-using BrariNo.FileImports;
-using BrariNo.FileImports.Impl;
 
 namespace DBDomain.Migrate
 {

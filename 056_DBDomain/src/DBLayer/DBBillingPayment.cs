@@ -1,0 +1,30 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using EntityFramework.Extensions;
+
+namespace DBLayer
+{
+	/// <summary>
+	/// A payment or a withdrawal of an organisation (table "Payment").
+	/// </summary>
+	[Table("Payment")]
+	public class DBBillingPayment : BaseUIDEntity
+	{
+		public int IDORG { get; set; }
+
+		[ConvertKind(DateTimeKind.Utc)]
+		public DateTime DT { get; set; }
+
+		[ConvertFromDecimal]
+		public double Amount { get; set; }
+
+		public int IDT { get; set; }
+
+		public string Comment { get; set; }
+
+		public int? IDUSER { get; set; }
+
+		[ConvertKind(DateTimeKind.Utc)]
+		public DateTime Created { get; set; }
+	}
+}

@@ -1,0 +1,25 @@
+using MsgPack.Serialization;
+using Newtonsoft.Json;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DBLayer
+{
+  /// <summary>
+  /// A vehicle (Type element) or a vehicle group (Type group) of the "Cars" table; IDDEV is the
+  /// tracker's serial number.
+  /// </summary>
+  [Table("Cars")]
+  public class DBCar : BaseOrganizationItem
+  {
+    public int IDDEV { get; set; }
+
+    public int? _OLDID { get; set; }
+
+    [ForeignKey("IDG"), JsonIgnore, MessagePackIgnore]
+    public DBCar Parent { get; set; }
+
+    [InverseProperty("Parent"), JsonIgnore, MessagePackIgnore]
+    public List<DBCar> Childs { get; set; }
+  }
+}
