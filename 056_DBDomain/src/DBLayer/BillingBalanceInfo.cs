@@ -8,11 +8,11 @@ namespace DBLayer
         public int ID { get; set; }
         public int MaxCredit { get; set; }
         public int WarningBalance { get; set; }
-        public decimal BalanceBegin { get; set; }
-        public decimal BalanceCurrent { get; set; }
-        public decimal Payments { get; set; }
-        public decimal ActivePromiseAmount { get; set; }
+        public double BalanceBegin { get; set; }
+        public double BalanceCurrent { get; set; }
+        public double Payments { get; set; }
+        public double ActivePromiseAmount { get; set; }
         public int ActivePromiseCount { get; set; }
-        public decimal Withdrawals { get; set; }
+        public double Withdrawals { get; set; }
     }
 }

@@ -22,9 +22,8 @@ namespace EntityFramework.Extensions
     }
 
     /// <summary>
-    /// The property is stored as JSON text. With the wrapper the value is kept under "Items"
-    /// ({"Items":...}, as the Users.Properties default of migration 20200806 reads); without it the
-    /// column holds the value's own JSON.
+    /// The property is stored as JSON text. With the wrapper the value is kept in an outer object
+    /// ({"Value":...}); without it the column holds the value's own JSON.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property)]
     public sealed class ConvertJsonAttribute : Attribute
@@ -49,7 +48,7 @@ namespace EntityFramework.Extensions
     {
         private class JsonWrapper<T>
         {
-            public T Items { get; set; }
+            public T Value { get; set; }
         }
 
         /// <summary>
@@ -112,8 +111,8 @@ namespace EntityFramework.Extensions
         private static ValueConverter jsonWrapped<T>()
         {
             return new ValueConverter<T, string>(
-                v => JsonConvert.SerializeObject(new JsonWrapper<T> { Items = v }),
-                v => v == null ? default(T) : JsonConvert.DeserializeObject<JsonWrapper<T>>(v).Items);
+                v => JsonConvert.SerializeObject(new JsonWrapper<T> { Value = v }),
+                v => v == null ? default(T) : JsonConvert.DeserializeObject<JsonWrapper<T>>(v).Value);
         }
     }
 }

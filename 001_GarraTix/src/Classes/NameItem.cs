@@ -1,9 +1,9 @@
-namespace Shared
+namespace GarraTix.Classes
 {
     /// <summary>
-    /// An ID and a name, e.g. a group or a role in the organisation lists.
+    /// An ID and a name, e.g. a lookup entry, a group or a role in the organisation lists.
     /// </summary>
-    public class NameItem : INameItem
+    public class NameItem
     {
         public int ID { get; set; }
         public string Name { get; set; }
