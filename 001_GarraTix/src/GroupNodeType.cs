@@ -1,15 +1,23 @@
+using System;
+
 namespace GarraTix
 {
-    /// <summary>
-    /// Kind of a tree node; the data layer stores it in the Type column of the organisation's
-    /// trees: 0 a group, 1 an element (the migrations write both numbers).
-    /// </summary>
-    public enum GroupNodeType
-    {
-        Group = 0,
-        OrganizationTreeGroup = 0,
-        Node = 1,
-        ITEM = 1,
-        OrganizationTreeElement = 1
-    }
+	/// <summary>
+	/// The data layer stores the kind of an organisation tree node in its Type column: 0 a group,
+	/// 1 an element (the migrations write (int)Group and (int)Node), so those names carry
+	/// these numbers.
+	/// </summary>
+	public enum GroupNodeType
+	{
+		Group = 0,
+		OrganizationTreeGroup = 0,
+		ITEM = 1,
+		Node = 1,
+		OrganizationTreeElement = 1,
+		None = 2,
+		Element,
+		GNT_ELEMENT,
+		GNT_GROUP,
+		Item,
+	}
 }
