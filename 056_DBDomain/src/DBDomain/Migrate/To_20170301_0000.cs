@@ -1,4 +1,3 @@
-using AG;
 using FluentMigrator;
 
 namespace DBDomain.Migrate
