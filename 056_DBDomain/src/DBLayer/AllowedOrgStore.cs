@@ -1,3 +1,4 @@
+using GarraTix.Logger;
 using DryIoc;
 using Microsoft.Extensions.DependencyInjection;
 using NLog;

@@ -1,5 +1,6 @@
 using System;
 using GarraTix;
+using GarraTix.Extenders;
 using EntityFramework.Extensions;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;

@@ -1,4 +1,5 @@
 using GarraTix;
+using GarraTix.Extenders;
 using EntityFramework.Extensions;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;

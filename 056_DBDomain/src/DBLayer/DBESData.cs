@@ -1,3 +1,4 @@
+using GarraTix.Extenders;
 using EntityFramework.Extensions;
 using Newtonsoft.Json;
 using Shared;

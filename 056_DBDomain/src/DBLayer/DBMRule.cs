@@ -7,6 +7,7 @@ using System.Linq;
 using System;
 using NLog;
 using GarraTix;
+using GarraTix.Extenders;
 using Shared;
 using MsgPack.Serialization;
 

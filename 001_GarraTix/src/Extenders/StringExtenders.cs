@@ -1,0 +1,35 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace GarraTix.Extenders
+{
+    /// <summary>
+    /// Checks of notification addresses, one per channel; a rule target may also name a property
+    /// (letters A-Z, digits and '_', as a property name is checked when saved) whose value is the
+    /// address.
+    /// </summary>
+    public static class StringExtenders
+    {
+        private static readonly Regex email = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
+        private static readonly Regex jabber = new Regex(@"^[^@\s/]+@[^@\s/]+(/\S+)?$");
+        private static readonly Regex phone = new Regex(@"^\+?[0-9]{7,15}$");
+        private static readonly Regex skype = new Regex(@"^[A-Za-z][A-Za-z0-9.,\-_]{5,31}$");
+        private static readonly Regex telegram = new Regex(@"^(-?[0-9]+|@?[A-Za-z][A-Za-z0-9_]{4,31})$");
+        private static readonly Regex viberBot = new Regex(@"^[A-Za-z0-9+/]{10,}={0,2}$");
+
+        public static bool IsValidEmail(this string s) => s != null && email.IsMatch(s);
+
+        public static bool IsValidJabber(this string s) => s != null && jabber.IsMatch(s);
+
+        public static bool IsValidPhone(this string s) => s != null && phone.IsMatch(s);
+
+        public static bool IsValidSkype(this string s) => s != null && skype.IsMatch(s);
+
+        public static bool IsValidTelegram(this string s) => s != null && telegram.IsMatch(s);
+
+        public static bool IsValidViberBot(this string s) => s != null && viberBot.IsMatch(s);
+
+        public static bool IsValidPropertyName(this string s) =>
+            !string.IsNullOrEmpty(s) && s.All(c => c == '_' || char.ToUpper(c) >= 'A' && char.ToUpper(c) <= 'Z' || c >= '0' && c <= '9');
+    }
+}
