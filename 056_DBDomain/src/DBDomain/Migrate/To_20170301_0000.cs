@@ -1,6 +1,4 @@
-using AG;
 using FluentMigrator;
-using Rugged;
 
 namespace DBDomain.Migrate
 {
