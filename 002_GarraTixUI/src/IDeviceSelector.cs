@@ -77,7 +77,7 @@ namespace GarraTix.UI
 	    /// <param name="endPos">Конечная позиция</param>
 	    /// <param name="arrays">Коллекции данных</param>
 	    /// <param name="findUsingValues">True - проверять в построенных коллекциях, false - в сжатых данных</param>
-	    Array[] GetStageArray(IZennoDor shellProvider, int startPos, int endPos, Classes.DataArrays arrays, bool findUsingValues);
+	    Array[] GetStageArray(IZennoDor shellProvider, int startPos, int endPos, DataArrays arrays, bool findUsingValues);
 
 		/// <summary>
 		/// возвращает GUID выбраного в настоящие момент устройства или группы

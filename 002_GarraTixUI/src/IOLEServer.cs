@@ -1,4 +1,3 @@
-using GarraTix.Attributes;
 using GarraTix.Classes;
 using MsgPack.Serialization;
 using System.Reflection;

@@ -1,5 +1,4 @@
 using GarraTix.Classes;
-using ZennoDor.Modules.OnlineDeviceProvider;
 using System.Collections.Generic;
 
 namespace GarraTix.UI

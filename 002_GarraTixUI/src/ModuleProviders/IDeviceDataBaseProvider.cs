@@ -1,4 +1,3 @@
-using ZennoDor.Modules.OnlineDeviceProvider;
 using System.Collections.Generic;
 
 namespace GarraTix.UI.ModuleProviders
@@ -11,7 +10,7 @@ namespace GarraTix.UI.ModuleProviders
         /// <summary>
         /// One dictionary for each database module.
         /// </summary>
-        Dictionary<HostEndPoint, Classes.ServerAuthenticateResult>[] GetAuthenticateResults();
+        Dictionary<HostEndPoint, ServerAuthenticateResult>[] GetAuthenticateResults();
 
         /// <summary>
         /// Access information for each device.

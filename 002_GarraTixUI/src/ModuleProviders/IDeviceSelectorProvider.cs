@@ -10,18 +10,18 @@ namespace GarraTix.UI.ModuleProviders
     {
         void DeleteDevPrmsRoutes(Guid guid, Guid[] routesGuids);
 
-        Dictionary<Guid, Classes.OnlineInfo[]> GetChildrenOnlineInfoArrays(Guid guid);
+        Dictionary<Guid, OnlineInfo[]> GetChildrenOnlineInfoArrays(Guid guid);
 
-        DevPrmTreeListNode[] GetDevPrmTreeListNodes(Guid guid, Classes.DevPrmsType type, ImagesSize imagesSize);
+        DevPrmTreeListNode[] GetDevPrmTreeListNodes(Guid guid, DevPrmsType type, ImagesSize imagesSize);
 
         /// <summary>
         /// Devices with unread driver messages.
         /// </summary>
         HashSet<Guid> GetMessageArray();
 
-        Classes.OnlineInfo[] GetOnlineInfoArray(Guid guid);
+        OnlineInfo[] GetOnlineInfoArray(Guid guid);
 
-        Dictionary<Guid, Classes.OnlineInfo[]> GetOnlineInfoArray(IEnumerable<Guid> guids);
+        Dictionary<Guid, OnlineInfo[]> GetOnlineInfoArray(IEnumerable<Guid> guids);
 
         /// <summary>
         /// Devices receiving data now.
@@ -30,7 +30,7 @@ namespace GarraTix.UI.ModuleProviders
 
         LookUpEditItem[] GetRouteTypeDescriptions();
 
-        Classes.SourceInfo[] GetSourcesInfo(Guid guid);
+        SourceInfo[] GetSourcesInfo(Guid guid);
 
         object GetStatusImages(ImagesSize imagesSize);
 
@@ -41,7 +41,7 @@ namespace GarraTix.UI.ModuleProviders
 
         void RequestDataForElements(GroupOrElementInfo[] elements);
 
-        void SetDevPrmsRoutes(Guid guid, Classes.DevPrmsRouteInfo[] routesSettings);
+        void SetDevPrmsRoutes(Guid guid, DevPrmsRouteInfo[] routesSettings);
 
         void SetRouteStatus(Guid deviceGuid, int status);
     }

@@ -12,12 +12,12 @@ namespace GarraTix.UI.ModuleProviders
 		/// <summary>
 		/// Parameters for the device with the given guid.
 		/// </summary>
-		Classes.DevPrmInfo[] GetParameters(Guid guid);
+		DevPrmInfo[] GetParameters(Guid guid);
 		/// <summary>
 		/// The date limits are optional; it uses the neighbouring sources, reports progress and
 		/// stops when cancelled.
 		/// </summary>
-		Classes.TechControlPrmsInfo GetParameterValues(Guid guid, Classes.SourceInfo prevSourceInfo, Classes.SourceInfo currSourceInfo,
-			Classes.SourceInfo nextSourceInfo, DateTime? startDateTime, DateTime? endDateTime, CancellationToken cancellationToken, Classes.ReportProgress reportProgress);
+		TechControlPrmsInfo GetParameterValues(Guid guid, SourceInfo prevSourceInfo, SourceInfo currSourceInfo,
+			SourceInfo nextSourceInfo, DateTime? startDateTime, DateTime? endDateTime, CancellationToken cancellationToken, ReportProgress reportProgress);
 	}
 }
