@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 using MsgPack;
 using MsgPack.Serialization;
 using Polenter.Serialization;
+using Polenter.Serialization.Advanced;
 using Polenter.Serialization.Advanced.Serializing;
 using Polenter.Serialization.Core;
 

@@ -1,0 +1,13 @@
+namespace GarraTix
+{
+	/// <summary>
+	/// Abscissa of a trip graph.
+	/// </summary>
+	public enum AbscissType
+	{
+		Time,
+		RunString,
+		Progressive,
+		TimeStampProgressivo
+	}
+}

@@ -1,0 +1,39 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace GarraTix.Extenders
+{
+	/// <summary>
+	/// Images of one size, each under a key, in the order they were added.
+	/// </summary>
+	public class ImageCollection
+	{
+		public Size ImageSize { get; set; } = new Size(16, 16);
+
+		public KeyedImages Images { get; } = new KeyedImages();
+
+		public void AddImage(Image image, string key) => Images.Add(image, key);
+	}
+
+	public class KeyedImages : IEnumerable<Image>
+	{
+		private readonly List<Image> images = new List<Image>();
+		private readonly List<string> keys = new List<string>();
+
+		public int Count => images.Count;
+
+		public Image this[int index] => images[index];
+
+		public string KeyOf(int index) => keys[index];
+
+		public void Add(Image image, string key)
+		{
+			images.Add(image);
+			keys.Add(key);
+		}
+
+		public IEnumerator<Image> GetEnumerator() => images.GetEnumerator();
+		IEnumerator IEnumerable.GetEnumerator() => images.GetEnumerator();
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// Reads a module's settings of one type for an element, as IZennoDor.GetMySettings does.
+	/// </summary>
+	public delegate IAutoGRAPHSettings[] GetModuleSettings(SettingsType settingsType, ElementType elementType, Guid guid, InheritType inheritType);
+}

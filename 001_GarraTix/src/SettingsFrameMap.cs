@@ -1,0 +1,6 @@
+namespace GarraTix
+{
+	public class SettingsFrameMap
+	{
+	}
+}

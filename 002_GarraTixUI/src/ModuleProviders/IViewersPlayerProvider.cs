@@ -1,0 +1,9 @@
+namespace GarraTix.UI.ModuleProviders
+{
+	/// <summary>
+	/// Shell-side access to the viewers player module.
+	/// </summary>
+	public interface IViewersPlayerProvider
+	{
+	}
+}
