@@ -55,17 +55,6 @@ namespace GarraTix
 		}
 	}
 
-	public class AgContextBarMenu : AgContextBarItem
-	{
-		public AgContextBarItem[] Items { get; private set; }
-
-		public AgContextBarMenu(string caption, bool beginGroup, AgContextBarItem[] items)
-			: base(caption, beginGroup)
-		{
-			this.Items = items;
-		}
-	}
-
 	public class AGBarEventArgs : EventArgs
 	{ 
 		public IZennoDor ShellProvider { get; private set; }

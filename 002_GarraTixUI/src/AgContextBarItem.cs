@@ -1,4 +1,4 @@
-namespace GarraTix
+namespace GarraTix.UI
 {
 	/// <summary>
 	/// An item of a context bar menu: its caption and whether a separator stands before it.
