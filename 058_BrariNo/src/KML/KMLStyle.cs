@@ -123,7 +123,8 @@ namespace KML
         {
             return new XElement(name,
                 new XElement(Const.NODE_COLOR, string.Format("{0:x2}{1:x2}{2:x2}{3:x2}", Color.A, Color.B, Color.G, Color.R)),
-                new XElement("scale", Scale.ToString(CultureInfo.InvariantCulture)),
+                // LineStyle and PolyStyle have no scale in KML.
+                this is KMLStyleLine || this is KMLStylePolygon ? null : new XElement("scale", Scale.ToString(CultureInfo.InvariantCulture)),
                 content);
         }
     }
