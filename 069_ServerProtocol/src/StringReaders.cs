@@ -48,3 +48,19 @@ internal static class Literal
     public const string NameSplitterThree = ".";
     public const string FormatDateTimeIso = "yyyy-MM-ddTHH:mm:ss";
 }
+
+/// <summary>
+/// Trace output of the protocol code.
+/// </summary>
+internal static class TraceLogger
+{
+    public static readonly TraceOutput Logger = new TraceOutput();
+
+    internal sealed class TraceOutput
+    {
+        public void Trace(string message)
+        {
+            System.Diagnostics.Trace.WriteLine(message);
+        }
+    }
+}

@@ -52,7 +52,7 @@ namespace ServerClient
         {
             get
             {
-                if (this.Result == FileListResult.DeviceOffline)
+                if (this.Result == FileListResult.Disabled)
                     return BillingState.Off;
 
                 return BillingState.On;

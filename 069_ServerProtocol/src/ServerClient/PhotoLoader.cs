@@ -294,7 +294,7 @@ namespace ServerClient
                 // Each device and source request is split into chunks of PHOTO_LIST_MAX_COUNT
                 // shots, sent one after another. For example, 120 pending shots go out as 50, 50
                 // and 20.
-                foreach (var shots in request.Shots.TakeBy(PHOTO_LIST_MAX_COUNT))
+                foreach (var shots in request.Shots.ToChunk(PHOTO_LIST_MAX_COUNT))
                 {
                     var batchRequest = new PhotoShotsRequest
                     {

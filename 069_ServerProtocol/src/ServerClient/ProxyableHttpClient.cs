@@ -18,7 +18,7 @@ namespace ServerClient
 	/// Holds the timeout and optional progress handler given at construction; ProxyClient can be
 	/// swapped after creation.
 	/// </summary>
-	class ProxyableHttpClient : IProxyable
+	partial class ProxyableHttpClient : IProxyable
 	{
 		private const string ContentTypeMark = @"application/x-www-form-urlencoded";
 

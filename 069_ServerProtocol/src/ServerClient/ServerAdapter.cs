@@ -7,6 +7,7 @@ using ServerProtocol;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Requests;
+using ServerProtocol.Universal.Version5;
 
 namespace ServerClient
 {
@@ -114,7 +115,7 @@ namespace ServerClient
 				return GetDevices(resetEvent);
 
 			var request = new List<ObjectRequest> {new ObjectRequest(obj)};
-			var deviceGroups = GetResponseObjects<ObjectRequest, DeviceListObject>(DevicesPath, request, false, resetEvent);
+			var deviceGroups = GetObjects<ObjectRequest, DeviceListObject>(DevicesPath, request, false, resetEvent);
 
 
 			// All device groups are flattened into a single array. The caller always receives
@@ -139,7 +140,7 @@ namespace ServerClient
 			var requestsArray = requests as List<DeviceFilesToEndRequest> ?? requests.ToList();
 			var files = GetFilesWithoutData(fileType, requestsArray.Select(ConvertToFileRequest), resetEvent);
 
-			if (requestType == RequestType.HeaderWithoutData)
+			if (requestType == RequestType.HeaderOnly)
 			{
 				// The header-only result is one array holding every file, with no data download.
 				return new[] {ConvertFilesWithoutData(fileType, files)};
@@ -179,12 +180,12 @@ namespace ServerClient
 
 		public override IPhotoLoader GetPhotoLoader()
 		{
-			return new PhotoLoader(this);
+			return new PhotoLoaderV5(this);
 		}
 
 		public override IFileManager GetFileManager()
 		{
-			return new MivotixFileEndpoint(this);
+			return new ServerProtocol.Universal.Version5.Files.FileManagerV5(this);
 		}
 
 		public override ISchemeLoader GetSchemeLoader()
@@ -195,7 +196,7 @@ namespace ServerClient
 			{
 				throw new NotSupportedException(Messages.GetString2(2839));
 			}
-			return new SchemeLoader(this);
+			return new SchemeLoaderV5(this);
 		}
 
 		public override IUserManager GetUserManager()
@@ -205,12 +206,12 @@ namespace ServerClient
 
 		public override IDeviceManager GetDeviceManager()
 		{
-			return new DeviceManager2(this);
+			return new DeviceManagerV5(this);
 		}
 
 		public override ITransferManager GetTransferManager()
 		{
-			return new TransferManager(this);
+			return new TransferManagerV5(this);
 		}
 		
 		public override void SetRouteStatus(int serialnumber, int status, string password, ManualResetEventSlim resetEvent)
@@ -224,18 +225,18 @@ namespace ServerClient
 				}
 			};
 
-			var routeStatus = PostResponseObjects<StatusResponse, ResultResponse>(SetRoutePath, requests, false, resetEvent)
+			var routeStatus = GetDevicesObjects<StatusResponse, ResultResponse>(SetRoutePath, requests, false, resetEvent)
 				.First().Result;
 			// Results not listed here fall through and return without an exception.
 			switch (routeStatus)
 			{
-				case FileListResult.Success:
+				case FileListResult.Ok:
 					return;
 				case FileListResult.AccessDenied:
 					throw new DataLoaderException(ServerErrorCode.AccessDenied);
-				case FileListResult.NotFound:
+				case FileListResult.NoFiles:
 					throw new DataLoaderException(ServerErrorCode.UnknownError, "Not found device #" + serialnumber);
-				case FileListResult.NotKnown:
+				case FileListResult.VirtualPairFailed:
 					throw new DataLoaderException(ServerErrorCode.UnknownError, "Device not known by the server #" + serialnumber);
 			}
 		}
@@ -245,9 +246,9 @@ namespace ServerClient
 		{
 			var path = GetFilesInfoPath(fileType);
 			// Requests are posted in groups of _threadCount, one HTTP call per group.
-			foreach (var batch in requests.TakeBy(_threadCount))
+			foreach (var batch in requests.ToChunk(_threadCount))
 			{
-				var responses = PostResponseObjects<DateRangeRequest2, FileSegmentsResponse>(path, batch, false, resetEvent);
+				var responses = GetDevicesObjects<DateRangeRequest2, FileSegmentsResponse>(path, batch, false, resetEvent);
 				foreach (var response in responses)
 				{
 					// The billing event fires lazily, once per response, just before that response
@@ -265,7 +266,7 @@ namespace ServerClient
 			var loader = GetDataLoader(fileType);
 			// Files are appended to a batch while their running size passes IsWithinTransferLimit.
 			// The batch is then closed and a new one begins.
-			var batches = files.TakeBy<BinaryFile, int>((size, file) => size + GetFileSize(file), IsWithinTransferLimit);
+			var batches = files.ToChunk<BinaryFile, int>((size, file) => size + GetFileSize(file), IsWithinTransferLimit);
 			foreach (var batch in batches)
 			{
 				// Cancellation is checked only between batches. A batch that has already started
@@ -301,7 +302,7 @@ namespace ServerClient
 		{
 			Assertion.Write(true, string.Format(Messages.GetString2(8139), path));
 			// Each group of up to _threadCount requests is sent as a single JSON body.
-			foreach (var batch in requests.TakeBy(_threadCount))
+			foreach (var batch in requests.ToChunk(_threadCount))
 			{
 				var requestList = new DeviceListBase<DeviceFilesRequest> {Objects = batch.ToList()};
 				var json = JsonConvert.SerializeObject(requestList);

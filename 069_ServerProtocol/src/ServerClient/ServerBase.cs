@@ -89,7 +89,7 @@ namespace ServerClient
             // already decreased start. Both dates are then captured after adjustment.
             dateFrom = dateFrom.DecreaseToGetData();
             GetFrbDateFromTo(ref dateFrom, ref dateTo);
-            return devices.Select(i => new FilesRequestForPeriod(i, dateFrom, dateTo));
+            return devices.Select(i => new FilesRequestForPeriod(i.SerialNumber, i.Password, dateFrom, dateTo));
         }
 
         public virtual bool SupportDataLoading => true;

@@ -60,25 +60,25 @@ namespace ServerClient {
             var request = new AddingMivotixSettingsAdapter(mivotixObject, settings);
             // One request goes in, so only the first result is read; an empty response list would
             // throw here.
-            return this.adapter.Send<AddingMivotixSettingsAdapter, MivotixObjectResult>(Messages.GetString2(3985), new[] { request }, false, resetEvent)[0];
+            return this.adapter.GetObjects<AddingMivotixSettingsAdapter, MivotixObjectResult>(Messages.GetString2(3985), new[] { request }, false, resetEvent)[0];
         }
         public MivotixObjectResult EditUser(IMivotixObject mivotixObject, EditMivotixSettings settings, ManualResetEventSlim resetEvent = null) {
             var request = new MivotixSettingsForwarder(mivotixObject, settings);
-            return this.adapter.Send<MivotixSettingsForwarder, MivotixObjectResult>(Messages.GetString2(4020), new[] { request }, false, resetEvent)[0];
+            return this.adapter.GetObjects<MivotixSettingsForwarder, MivotixObjectResult>(Messages.GetString2(4020), new[] { request }, false, resetEvent)[0];
         }
         public MivotixObjectResult MoveUser(IMivotixObject mivotixObject, string organization, ManualResetEventSlim resetEvent = null) {
             var request = new OwnerChange(mivotixObject, organization);
-            return this.adapter.Send<OwnerChange, MivotixObjectResult>(Messages.GetString2(4055), new[] { request }, false, resetEvent)[0];
+            return this.adapter.GetObjects<OwnerChange, MivotixObjectResult>(Messages.GetString2(4055), new[] { request }, false, resetEvent)[0];
         }
         public MivotixObjectResult RemoveUser(IMivotixObject mivotixObject, bool recursive = false, ManualResetEventSlim resetEvent = null) {
             var request = new RecursiveOption(mivotixObject, recursive);
-            return this.adapter.Send<RecursiveOption, MivotixObjectResult>(Messages.GetString2(4092), new[] { request }, false, resetEvent)[0];
+            return this.adapter.GetObjects<RecursiveOption, MivotixObjectResult>(Messages.GetString2(4092), new[] { request }, false, resetEvent)[0];
         }
         public List<MivotixSettings> GetUser(IMivotixObject mivotixObject, bool recursive = false, ManualResetEventSlim resetEvent = null) {
             var request = new MivotixRequest(mivotixObject, false) {
                 Recursively = recursive
             };
-            return this.adapter.Send<MivotixRequest, MivotixSettings>(Messages.GetString2(4133), new[] { request }, false, resetEvent);
+            return this.adapter.GetObjects<MivotixRequest, MivotixSettings>(Messages.GetString2(4133), new[] { request }, false, resetEvent);
         }
         /// <summary>
         /// The caller's request is copied before sending so the sent object is not the one the
@@ -86,13 +86,13 @@ namespace ServerClient {
         /// </summary>
         public List<MivotixSettings> GetUser(MivotixRequest request, ManualResetEventSlim resetEvent = null) {
             var copy = new MivotixRequest(request);
-            return this.adapter.Send<MivotixRequest, MivotixSettings>(Messages.GetString2(4133), new[] { copy }, false, resetEvent);
+            return this.adapter.GetObjects<MivotixRequest, MivotixSettings>(Messages.GetString2(4133), new[] { copy }, false, resetEvent);
         }
         public List<MivotixSettings> GetUser(IEnumerable<MivotixRequest> requests, ManualResetEventSlim resetEvent = null) {
             // The selector delegate is created once and stored in a static field, so later calls
             // reuse it instead of allocating a new delegate.
             var copies = requests.Select(LambdaCache.SelectCopyRequest ?? (LambdaCache.SelectCopyRequest = new Func<MivotixRequest, MivotixRequest>(LambdaCache.Instance.CopyRequest))).ToList();
-            return this.adapter.Send<MivotixRequest, MivotixSettings>(Messages.GetString2(4133), copies, false, resetEvent);
+            return this.adapter.GetObjects<MivotixRequest, MivotixSettings>(Messages.GetString2(4133), copies, false, resetEvent);
         }
         public List<MivotixObjectAdv> GetUserList(string parentName = null, ObjectType? filterType = null, bool recursive = false, ManualResetEventSlim resetEvent = null) {
             var filter = new ObjectNameFilter {
@@ -102,11 +102,11 @@ namespace ServerClient {
             };
             // The filter is sent as a single object rather than an array, and the reply is a list
             // wrapper whose Objects are returned.
-            return this.adapter.Send<ObjectNameFilter, ObjectListBase<MivotixObjectAdv>>(Messages.GetString2(4168), filter, false, resetEvent).Objects;
+            return this.adapter.GetObject<ObjectNameFilter, ObjectListBase<MivotixObjectAdv>>(Messages.GetString2(4168), filter, false, resetEvent).Objects;
         }
         public List<MivotixObjectInherited> GetGroupsOfObject(IMivotixObject obj, ManualResetEventSlim resetEvent = null) {
             // First() throws if the server returns no entry for the object.
-            return this.adapter.Send<ObjectRequest, NestedGroup>(Messages.GetString2(4211), new[] { new ObjectRequest(obj) }, false, resetEvent).First().Groups;
+            return this.adapter.GetObjects<ObjectRequest, NestedGroup>(Messages.GetString2(4211), new[] { new ObjectRequest(obj) }, false, resetEvent).First().Groups;
         }
         /// <summary>
         /// Results are matched back to inputs by scanning forward from the current position, so the
@@ -118,7 +118,7 @@ namespace ServerClient {
             var path = Messages.GetString2(4211);
             var objects = objs;
             var selector = LambdaCache.SelectGroupsRequest ?? (LambdaCache.SelectGroupsRequest = new Func<IMivotixObject, ObjectRequest>(LambdaCache.Instance.CreateObjectRequest));
-            var groups = this.adapter.Send<ObjectRequest, NestedGroup>(path, objects.Select(selector), false, resetEvent);
+            var groups = this.adapter.GetObjects<ObjectRequest, NestedGroup>(path, objects.Select(selector), false, resetEvent);
             var res = new Dictionary<IMivotixObject, List<MivotixObjectInherited>>(objs.Count);
             var index = 0;
             using (var enumerator = groups.GetEnumerator()) {
@@ -136,7 +136,7 @@ namespace ServerClient {
             return res;
         }
         public List<MivotixObjectInherited> GetGroupMembers(IMivotixObject group, ManualResetEventSlim resetEvent = null) {
-            return this.adapter.Send<ObjectRequest, MemberGroup>(Messages.GetString2(4250), new[] { new ObjectRequest(group) }, false, resetEvent).First().GroupMembers;
+            return this.adapter.GetObjects<ObjectRequest, MemberGroup>(Messages.GetString2(4250), new[] { new ObjectRequest(group) }, false, resetEvent).First().GroupMembers;
         }
         /// <summary>
         /// With no argument, the rights are read for the user the adapter is logged in as.
@@ -148,7 +148,7 @@ namespace ServerClient {
             var requests = new ObjectRequest[] {
                 new ObjectRequest(obj)
             };
-            var rights = this.adapter.Send<ObjectRequest, ObjectNameWithRights>(Messages.GetString2(4301), requests, false, resetEvent).FirstOrDefault();
+            var rights = this.adapter.GetObjects<ObjectRequest, ObjectNameWithRights>(Messages.GetString2(4301), requests, false, resetEvent).FirstOrDefault();
             // An empty reply gives an empty array rather than null, so callers can iterate the
             // result directly.
             if (rights == null) {
@@ -164,7 +164,7 @@ namespace ServerClient {
             var objects = objs;
             var selector = LambdaCache.SelectRightsRequest ?? (LambdaCache.SelectRightsRequest = new Func<IMivotixObject, ObjectRequest>(LambdaCache.Instance.CreateObjectRequestAlt));
             var requests = objects.Select(selector).ToArray();
-            var rightsList = this.adapter.Send<ObjectRequest, ObjectNameWithRights>(Messages.GetString2(4301), requests, false, resetEvent);
+            var rightsList = this.adapter.GetObjects<ObjectRequest, ObjectNameWithRights>(Messages.GetString2(4301), requests, false, resetEvent);
             var res = new Dictionary<IMivotixObject, InheritedUserRight[]>(objs.Count);
             var index = 0;
             using (var enumerator = rightsList.GetEnumerator()) {
@@ -188,13 +188,13 @@ namespace ServerClient {
                 Type = obj.Type,
                 Rights = rights
             };
-            this.adapter.Send<UserRightsInfo, MivotixObjectResult>(Messages.GetString2(4340), new[] { request }, false, null);
+            this.adapter.GetObjects<UserRightsInfo, MivotixObjectResult>(Messages.GetString2(4340), new[] { request }, false, null);
         }
         public ObjectAttribute[] GetListOfAttributes(IMivotixObject obj, ManualResetEventSlim resetEvent = null) {
             var requests = new AttributesRequest[] {
                 new AttributesRequest(obj)
             };
-            var collections = this.adapter.Send<AttributesRequest, AttributeCollectionObject>(Messages.GetString2(4379), requests, false, resetEvent);
+            var collections = this.adapter.GetObjects<AttributesRequest, AttributeCollectionObject>(Messages.GetString2(4379), requests, false, resetEvent);
             var selector = LambdaCache.SelectAttributes ?? (LambdaCache.SelectAttributes = new Func<AttributeCollectionObject, IEnumerable<ObjectAttribute>>(LambdaCache.Instance.GetAttributes));
             return collections.SelectMany(selector).ToArray();
         }
@@ -206,7 +206,7 @@ namespace ServerClient {
                     Attributes = attributes.ToList()
                 }
             };
-            return this.adapter.Send<AttributesRequest, AttributeCollectionObject>(Messages.GetString2(4432), requests, false, resetEvent).SelectMany(LambdaCache.SelectAttributeValues ?? (LambdaCache.SelectAttributeValues = new Func<AttributeCollectionObject, IEnumerable<ObjectAttribute>>(LambdaCache.Instance.GetAttributesAlt))).ToArray();
+            return this.adapter.GetObjects<AttributesRequest, AttributeCollectionObject>(Messages.GetString2(4432), requests, false, resetEvent).SelectMany(LambdaCache.SelectAttributeValues ?? (LambdaCache.SelectAttributeValues = new Func<AttributeCollectionObject, IEnumerable<ObjectAttribute>>(LambdaCache.Instance.GetAttributesAlt))).ToArray();
         }
         /// <summary>
         /// Every request shares the same attribute list instance. The reply is keyed by a new
@@ -223,7 +223,7 @@ namespace ServerClient {
                     Attributes = attributeList
                 };
             }
-            return this.adapter.Send<AttributesRequest, AttributeCollectionObject>(Messages.GetString2(4432), requests, false, resetEvent).ToDictionary(LambdaCache.SelectMivotixObject ?? (LambdaCache.SelectMivotixObject = new Func<AttributeCollectionObject, MivotixObject>(LambdaCache.Instance.CreateMivotixObject)), LambdaCache.SelectAttributeArray ?? (LambdaCache.SelectAttributeArray = new Func<AttributeCollectionObject, ObjectAttribute[]>(LambdaCache.Instance.ToAttributeArray)));
+            return this.adapter.GetObjects<AttributesRequest, AttributeCollectionObject>(Messages.GetString2(4432), requests, false, resetEvent).ToDictionary(LambdaCache.SelectMivotixObject ?? (LambdaCache.SelectMivotixObject = new Func<AttributeCollectionObject, MivotixObject>(LambdaCache.Instance.CreateMivotixObject)), LambdaCache.SelectAttributeArray ?? (LambdaCache.SelectAttributeArray = new Func<AttributeCollectionObject, ObjectAttribute[]>(LambdaCache.Instance.ToAttributeArray)));
         }
         public AccessResult SetAttributesValues(IMivotixObject obj, Dictionary<string, string> attributes, ManualResetEventSlim resetEvent = null) {
             var values = attributes;
@@ -235,15 +235,15 @@ namespace ServerClient {
         }
         public AccessResult SetAttributesValues(IMivotixObject obj, IEnumerable<ObjectAttributeBase> attributes, ManualResetEventSlim resetEvent = null) {
             var request = new ObjectAttributesRequest(obj, new List<ObjectAttributeBase>(attributes));
-            return this.adapter.Send<ObjectAttributesRequest, MivotixObjectResult>(Messages.GetString2(4489), new[] { request }, false, resetEvent)[0].Result;
+            return this.adapter.GetObjects<ObjectAttributesRequest, MivotixObjectResult>(Messages.GetString2(4489), new[] { request }, false, resetEvent)[0].Result;
         }
         public AccessResult RemoveAttributes(IMivotixObject obj, IEnumerable<string> attributes, ManualResetEventSlim resetEvent = null) {
             var request = new AttributeNamesRequest(obj, new List<string>(attributes));
-            return this.adapter.Send<AttributeNamesRequest, MivotixObjectResult>(Messages.GetString2(4546), new[] { request }, false, resetEvent)[0].Result;
+            return this.adapter.GetObjects<AttributeNamesRequest, MivotixObjectResult>(Messages.GetString2(4546), new[] { request }, false, resetEvent)[0].Result;
         }
         public AccessResult SetDevices(IMivotixObject obj, IEnumerable<DeviceInfoBase> devices, ManualResetEventSlim resetEvent = null) {
             var request = new DevicesRequest(obj, new List<DeviceInfoBase>(devices));
-            return this.adapter.Send<DevicesRequest, MivotixObjectResult>(Messages.GetString2(4609), new[] { request }, false, resetEvent)[0].Result;
+            return this.adapter.GetObjects<DevicesRequest, MivotixObjectResult>(Messages.GetString2(4609), new[] { request }, false, resetEvent)[0].Result;
         }
         /// <summary>
         /// Returns null unless the server reports success, so a null result is the only failure
@@ -251,8 +251,8 @@ namespace ServerClient {
         /// </summary>
         public string CreatePersistentToken(PersistentTokenType tokenType, ManualResetEventSlim resetEvent = null) {
             // The token request has no body; the path depends on the token type.
-            var response = this.adapter.Send<object, AuthResponse>(this.GetTokenPath(tokenType), (object)null, false, resetEvent);
-            if (response.Result == TokenResult.Success) {
+            var response = this.adapter.GetObject<object, AuthResponse>(this.GetTokenPath(tokenType), (object)null, false, resetEvent);
+            if (response.Result == OperationResult.Ok) {
                 return response.Token;
             }
             return null;

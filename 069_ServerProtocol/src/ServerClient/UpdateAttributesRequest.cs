@@ -3,6 +3,7 @@ using Newtonsoft.Json.Converters;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ServerClient
 {
@@ -25,6 +26,15 @@ namespace ServerClient
         {
             get { return this.attributes; }
             set { this.attributes = value; }
+        }
+
+        /// <summary>
+        /// The attributes as the client holds them, each with the object it is inherited from.
+        /// </summary>
+        public IEnumerable<ObjectAttribute> GetAttributes()
+        {
+            return (this.attributes ?? new List<NameValueAttribute>())
+                .Select(a => new ObjectAttribute { Name = a.Name, Value = a.Value, Parent = a.Parent });
         }
     }
 

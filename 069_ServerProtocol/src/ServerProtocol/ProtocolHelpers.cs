@@ -7,7 +7,7 @@ using System.Threading;
 namespace ServerProtocol
 {
     /// <summary>
-    /// Helpers the protocol code calls: cancellation through a reset event and batching.
+    /// Cancellation through a reset event, as the protocol code checks it.
     /// </summary>
     public static class ProtocolExtensions
     {
@@ -21,33 +21,54 @@ namespace ServerProtocol
         }
 
         /// <summary>
-        /// Splits the items into batches of the given size; the last may be smaller.
+        /// The items as a list of T: a list of T is taken as it is, anything else is cast item by
+        /// item.
         /// </summary>
-        public static IEnumerable<T[]> TakeBy<T>(this IEnumerable<T> items, int size)
+        public static List<T> ToListWithCast<T>(this System.Collections.IEnumerable source)
         {
-            return items.TakeBy(() => size).Select(batch => batch.ToArray());
+            return source as List<T> ?? source.Cast<T>().ToList();
+        }
+    }
+
+    /// <summary>
+    /// Reading a known number of bytes in portions, with cancellation and progress between them.
+    /// </summary>
+    internal static class StreamExtensions
+    {
+        private const int PortionSize = 131072;
+
+        /// <summary>
+        /// Reads up to count bytes, reporting the bytes read so far out of count after each
+        /// portion; fewer come back only at the end of the stream.
+        /// </summary>
+        public static int ReadBytes(this System.IO.Stream stream, byte[] buffer, int offset, int count,
+            ManualResetEventSlim resetEvent, ServerProtocol.Universal.InternalProgressDelegate progress)
+        {
+            int total = 0;
+            while (total < count)
+            {
+                resetEvent.ThrowCancelIfSet();
+                int read = stream.Read(buffer, offset + total, Math.Min(PortionSize, count - total));
+                if (read == 0)
+                    break;
+                total += read;
+                progress?.Invoke(total, count);
+            }
+            return total;
         }
 
         /// <summary>
-        /// Splits the items into batches whose size is asked for before each batch.
+        /// Reads count bytes, or what is left of the stream when that is less.
         /// </summary>
-        public static IEnumerable<List<T>> TakeBy<T>(this IEnumerable<T> items, Func<int> size)
+        public static byte[] ReadNotMoreThan(this System.IO.BinaryReader reader, int count, ManualResetEventSlim resetEvent,
+            Action<int> progress = null)
         {
-            using (IEnumerator<T> enumerator = items.GetEnumerator())
-            {
-                while (true)
-                {
-                    int count = Math.Max(1, size());
-                    var batch = new List<T>(count);
-                    while (batch.Count < count && enumerator.MoveNext())
-                        batch.Add(enumerator.Current);
-                    if (batch.Count == 0)
-                        yield break;
-                    yield return batch;
-                    if (batch.Count < count)
-                        yield break;
-                }
-            }
+            var buffer = new byte[Math.Max(0, count)];
+            int read = reader.BaseStream.ReadBytes(buffer, 0, buffer.Length, resetEvent,
+                progress == null ? (ServerProtocol.Universal.InternalProgressDelegate)null : (received, total) => progress(received));
+            if (read < buffer.Length)
+                Array.Resize(ref buffer, read);
+            return buffer;
         }
     }
 }

@@ -136,15 +136,15 @@ namespace ServerProtocol.Structure
                 OnPropertyChanged("SizeOnClient");
 
                 // Recomputed after every real size change; with both sizes at 0 the file counts as
-                // Consistent, but Status stays at its default until a size first changes.
+                // Same, but Status stays at its default until a size first changes.
                 ChangeStatus();
             }
         }
 
         private void ChangeStatus()
         {
-            // For example 100 on client and 120 on server gives Inconsistent; once both are 120 it
-            // becomes Consistent.
+            // For example 100 on client and 120 on server gives Different; once both are 120 it
+            // becomes Same.
             Status = (SizeOnClient == SizeOnServer) ? FileSizeStatus.Same : FileSizeStatus.Different;
         }
 

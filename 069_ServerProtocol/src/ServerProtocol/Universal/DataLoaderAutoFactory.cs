@@ -20,7 +20,7 @@ namespace ServerProtocol.Universal
         private static readonly Func<NetServerAddress, IUserCredentials, int, IDataLoader>[] creators =
             new Func<NetServerAddress, IUserCredentials, int, IDataLoader>[]
             {
-                (a, c, t) => new DataLoaderV5(a, c, t, 2, 10),
+                (a, c, t) => new ServerClient.ServerAdapter(a, c, t, 2, 10),
                 (a, c, t) => {
                     // V4 only accepts basic credentials; any other credential type yields null.
                     if (c is ServerProtocol.Structure.BasicUserCredentials)

@@ -24,6 +24,22 @@ namespace ServerProtocol.Universal
     }
 
     /// <summary>
+    /// Commands to send to a device.
+    /// </summary>
+    public class DeviceCommandRequest : IDeviceCommandRequest
+    {
+        public DeviceCommandRequest(int serialNumber, string[] commands)
+        {
+            SerialNumber = serialNumber;
+            Commands = commands;
+        }
+
+        public int SerialNumber { get; }
+
+        public string[] Commands { get; }
+    }
+
+    /// <summary>
     /// The outcome of one command of a request.
     /// </summary>
     public class CommandResult

@@ -173,7 +173,7 @@ namespace ServerProtocol.Universal
             Data = file.Data;
         }
 
-        internal PhotoInfo(int hashCode, PhotoSource source, PhotoShot2 data)
+        internal PhotoInfo(int hashCode, PhotoSource source, Version5.InternalPhotoInfo data)
         {
             DeviceSerial = hashCode;
             Source = source;

@@ -30,10 +30,10 @@ namespace ServerProtocol.Universal.Version5
     /// </summary>
     private const string SuffixSchemeCheckCommandStatus = SuffixDevicesBase + "get/commandrequeststatus";
 
-    private readonly DataLoaderV5 _dataLoader;
+    private readonly ServerClient.ServerAdapter _dataLoader;
 
     /// <inheritdoc />
-    public DeviceManagerV5(DataLoaderV5 dataLoader)
+    public DeviceManagerV5(ServerClient.ServerAdapter dataLoader)
     {
       // A null loader fails at construction rather than on the first request.
       _dataLoader = dataLoader ?? throw new ArgumentNullException(nameof(dataLoader));
@@ -44,9 +44,9 @@ namespace ServerProtocol.Universal.Version5
     {
       // The single request is sent as a one-element batch through the same path as the list
       // overload, with the JSON body (not BSON).
-      List<DeviceCommandResponse> result = _dataLoader.GetDevicesObjects<DeviceCommandRequest, DeviceCommandResponse>(
+      List<DeviceCommandResponse> result = _dataLoader.GetDevicesObjects<DeviceManaging.DeviceCommandRequest, DeviceCommandResponse>(
                                                                       SuffixSchemeSendCommand,
-                                                                      new[] { new DeviceCommandRequest(request) },
+                                                                      new[] { new DeviceManaging.DeviceCommandRequest(request) },
                                                                       false,
                                                                       resetEvent);
       // Takes the first reply of the batch; an empty reply throws InvalidOperationException
@@ -60,9 +60,9 @@ namespace ServerProtocol.Universal.Version5
     {
       // The requests are wrapped lazily and enumerated by the loader, so the caller's sequence
       // must not change until this returns. A null sequence throws before any request is sent.
-      List<DeviceCommandResponse> result = _dataLoader.GetDevicesObjects<DeviceCommandRequest, DeviceCommandResponse>(
+      List<DeviceCommandResponse> result = _dataLoader.GetDevicesObjects<DeviceManaging.DeviceCommandRequest, DeviceCommandResponse>(
                                                                       SuffixSchemeSendCommand,
-                                                                      requests.Select( r=> new DeviceCommandRequest(r) ),
+                                                                      requests.Select( r=> new DeviceManaging.DeviceCommandRequest(r) ),
                                                                       false,
                                                                       resetEvent);
       return result;

@@ -20,10 +20,10 @@ namespace ServerProtocol.Universal.Version5
 		private const int PortionSize = 50;
 
 		public IDataLoader DataLoader => _dataLoader;
-		private readonly DataLoaderV5 _dataLoader;
+		private readonly ServerClient.ServerAdapter _dataLoader;
 		public event EventHandler<PhotoLoadingProgressChangedEventArgs> PhotoLoadingProgressChanged;
 
-		internal PhotoLoaderV5(DataLoaderV5 dataLoader)
+		internal PhotoLoaderV5(ServerClient.ServerAdapter dataLoader)
 		{
 			_dataLoader = dataLoader;
 		}
@@ -256,7 +256,7 @@ namespace ServerProtocol.Universal.Version5
 			{
 				// Each device/source is split into batches of at most 50 shots (120 shots go as
 				// 50, 50, 20), and each batch is a separate request.
-				foreach (PhotoFileRequest[] portion in photoFilesRequest.Shots.TakeBy(PortionSize))
+				foreach (PhotoFileRequest[] portion in photoFilesRequest.Shots.ToChunk(PortionSize))
 				{
 					var portionRequest = new PhotoFilesRequest
 					{

@@ -37,10 +37,10 @@ namespace ServerProtocol.Universal.Version5
         private const string SuffixSchemeDeleteRollback = "/schemes/delete/rollback";
         private const string SuffixSchemeBeginTransaction = "/schemes/begintransaction";
 
-        private readonly DataLoaderV5 _dataLoader;
+        private readonly ServerAdapter _dataLoader;
         internal IDataLoader DataLoader => _dataLoader;
 
-        public SchemeLoaderV5(DataLoaderV5 dataLoader) : base(dataLoader)
+        public SchemeLoaderV5(ServerAdapter dataLoader) : base(dataLoader)
         {
             _dataLoader = dataLoader;
         }
@@ -59,7 +59,7 @@ namespace ServerProtocol.Universal.Version5
         }
 
         internal TResult GetSchemesObjects<TRequest, TResult>(string suffix, TRequest request,
-                                                              ManualResetEventSlim resetEvent)
+                                                              ManualResetEventSlim resetEvent = null)
             where TRequest : IUniqueObject
             where TResult : ISchemeResponse
         {
@@ -291,7 +291,7 @@ namespace ServerProtocol.Universal.Version5
             int portionSize = 0;
             // The size delegate runs before each batch, so it reads the size and elapsed time of
             // the batch just finished. Before the first batch both are 0.
-            foreach (List<TReq> portion in items.TakeBy(() => CalcPortionSize(portionSize, (int)stopwatch.ElapsedMilliseconds)))
+            foreach (List<TReq> portion in items.ToChunk(() => CalcPortionSize(portionSize, (int)stopwatch.ElapsedMilliseconds)))
             {
                 // Records the actual count, which can be smaller than requested for the last
                 // batch, so the next size is computed from it.

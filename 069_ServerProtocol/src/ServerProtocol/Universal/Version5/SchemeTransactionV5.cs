@@ -235,7 +235,7 @@ namespace ServerProtocol.Universal.Version5
     private SchemeChangeItemsResponse AddSections(List<SchemeSection> schemeSections, System.Threading.ManualResetEventSlim resetEvent)
     {
       // Adding uses PutSchemesObjects while deleting uses GetSchemesObjects on its own route.
-      var response = _schemeLoader.PutSchemesObjects<SchemeAddSectionsRequest, SchemeChangeSectionsResponse>(
+      var response = _schemeLoader.PutSchemesObjects<SchemeAddSectionsRequest, ServerClient.SectionsChangeResponse>(
         SuffixSchemeAddSection,
         new SchemeAddSectionsRequest { Transaction = _transactionGuid, Id = SchemeId, Revision = Revision, Sections = schemeSections },
         resetEvent);
@@ -250,7 +250,7 @@ namespace ServerProtocol.Universal.Version5
     /// <returns>Результат выполнения операции</returns>
     private SchemeChangeItemsResponse AddFiles(List<SchemeFile> schemeFiles, System.Threading.ManualResetEventSlim resetEvent)
     {
-      var response = _schemeLoader.PutSchemesObjects<SchemeAddFilesRequest, SchemeChangeFilesResponse>(SuffixSchemeAddFiles,
+      var response = _schemeLoader.PutSchemesObjects<SchemeAddFilesRequest, ServerClient.FilesChangeResponse>(SuffixSchemeAddFiles,
         new SchemeAddFilesRequest { Transaction = _transactionGuid, Id = SchemeId, Revision = Revision, Files = schemeFiles }, resetEvent);
 
       return response;
@@ -328,7 +328,7 @@ namespace ServerProtocol.Universal.Version5
     {
       // The request takes the sections through its constructor, while the pelrimex go in the
       // initializer.
-      var response = _schemeLoader.GetSchemesObjects<SchemeDeleteSectionsRequest, SchemeChangeSectionsResponse>(SuffixSchemeDeleteSection,
+      var response = _schemeLoader.GetSchemesObjects<SchemeDeleteSectionsRequest, ServerClient.SectionsChangeResponse>(SuffixSchemeDeleteSection,
         new SchemeDeleteSectionsRequest(schemeSections) { Transaction = _transactionGuid, Id = SchemeId, Revision = Revision }, resetEvent);
       return response;
     }
@@ -340,7 +340,7 @@ namespace ServerProtocol.Universal.Version5
     /// <returns>Результат выполнения</returns>
     private SchemeChangeItemsResponse DeleteFiles(List<SchemeFile> schemeFiles, System.Threading.ManualResetEventSlim resetEvent)
     {
-      var response = _schemeLoader.GetSchemesObjects<SchemeDeleteFilesRequest, SchemeChangeFilesResponse>(SuffixSchemeDeleteFiles,
+      var response = _schemeLoader.GetSchemesObjects<SchemeDeleteFilesRequest, ServerClient.FilesChangeResponse>(SuffixSchemeDeleteFiles,
         new SchemeDeleteFilesRequest(schemeFiles) { Transaction = _transactionGuid, Id = SchemeId, Revision = Revision }, resetEvent);
 
       return response;

@@ -30,10 +30,10 @@ namespace ServerProtocol.Universal.Version5
 
     private const string SuffixServerAdd = SuffixServerBase + "add/transferserver";
 
-    private readonly DataLoaderV5 _dataLoader;
+    private readonly ServerClient.ServerAdapter _dataLoader;
 
     /// <inheritdoc />
-    public TransferManagerV5(DataLoaderV5 dataLoader)
+    public TransferManagerV5(ServerClient.ServerAdapter dataLoader)
     {
       // No null check here, so a null loader only fails on the first call.
       _dataLoader = dataLoader;
@@ -105,10 +105,10 @@ namespace ServerProtocol.Universal.Version5
     /// <inheritdoc />
     public TransferServerResult SetTransferServerSettings(int serverId, ITransferServerSettings settings)
     {
-      // Checked early because TransferServerSettingsRequest reads the settings when it is built.
+      // Checked early because ServerClient.TransferServerSettingsWithId reads the settings when it is built.
       if ( settings == null ) throw new ArgumentNullException(nameof(settings));
-      TransferServerSettingsRequest serverSettings = new TransferServerSettingsRequest(serverId, settings);
-      List<TransferServerResult> result = GetServersObjects<TransferServerSettingsRequest, TransferServerResult>(
+      ServerClient.TransferServerSettingsWithId serverSettings = new ServerClient.TransferServerSettingsWithId(serverId, settings);
+      List<TransferServerResult> result = GetServersObjects<ServerClient.TransferServerSettingsWithId, TransferServerResult>(
                                                                                           SuffixServerSetSettings,
                                                                                           new[] { serverSettings },
                                                                                           false,
@@ -119,9 +119,9 @@ namespace ServerProtocol.Universal.Version5
     /// <inheritdoc />
     public TransferServerResult SetTransferServerDevices(int serverId, IEnumerable<int> devices)
     {
-      // devices is not checked for null here; how it is handled is left to TransferDevicesRequest.
-      TransferDevicesRequest request = new TransferDevicesRequest(serverId, devices);
-      List<TransferServerResult> result = GetServersObjects<TransferDevicesRequest, TransferServerResult>(
+      // devices is not checked for null here; how it is handled is left to ServerClient.TransferDevicesWithId.
+      ServerClient.TransferDevicesWithId request = new ServerClient.TransferDevicesWithId(serverId, devices);
+      List<TransferServerResult> result = GetServersObjects<ServerClient.TransferDevicesWithId, TransferServerResult>(
                                                                                           SuffixServerSetDevices,
                                                                                           new[] { request },
                                                                                           false,

@@ -42,11 +42,11 @@ namespace ServerProtocol.Universal.Version5.Files
     /// </summary>
     class FileManagerV5 : FileManagerV5SuffixesBase
     {
-        private readonly DataLoaderV5 _dataLoader;
+        private readonly ServerAdapter _dataLoader;
 
         public override IDataLoader DataLoader { get { return _dataLoader; } }
 
-        public FileManagerV5(DataLoaderV5 dataLoader) : base(dataLoader)
+        public FileManagerV5(ServerAdapter dataLoader) : base(dataLoader)
         {
             _dataLoader = dataLoader;
         }
@@ -204,10 +204,10 @@ namespace ServerProtocol.Universal.Version5.Files
             var receivedObject = resp.First();
 
             // When the overall result is not Ok, the per-file results are not looked at.
-            if (receivedObject.Result != MivotixFilesChangeResult.Ok)
+            if (receivedObject.Result != UserFilesResult.Ok)
                 return;
 
-            if (receivedObject.Files.Any(f => f.Result != FileChangeResult.Ok))
+            if (receivedObject.Files.Any(f => f.Result != ChangeFileResult.Ok))
             {
             }
         }
@@ -218,10 +218,10 @@ namespace ServerProtocol.Universal.Version5.Files
             var resp = _dataLoader.GetObjects<DeviceAddFilesRequest, MivotixFilesChangeResponse>(suffix, new[] { new DeviceAddFilesRequest(deviceSerialNumber, requests) }, true, resetEvent);
             var receivedObject = resp.First();
 
-            if (receivedObject.Result != MivotixFilesChangeResult.Ok)
+            if (receivedObject.Result != UserFilesResult.Ok)
                 return;
 
-            if (receivedObject.Files.Any(f => f.Result != FileChangeResult.Ok))
+            if (receivedObject.Files.Any(f => f.Result != ChangeFileResult.Ok))
             {
             }
         }

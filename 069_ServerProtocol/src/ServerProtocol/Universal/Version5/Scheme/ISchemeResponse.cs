@@ -5,7 +5,7 @@ namespace ServerProtocol.Universal.Version5.Scheme
     /// <summary>
     /// A server answer to a scheme request.
     /// </summary>
-    public interface ISchemeResponse : ISchemeResult
+    public interface ISchemeResponse : ISchemeResult, ServerProtocol.Universal.Version5.SchemeItems.IUniqueObject
     {
     }
 
