@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using GarraTix;
+using GarraTix.Classes;
+using ZennoDor.Classes;
+using Xunit;
+
+namespace Tests.Core
+{
+    public class ModuleDescriptionTests
+    {
+        // The host takes a plug-in's module class by its [ModuleInfo]; without a type name the
+        // module's settings are stored under the key of its name.
+        [Fact]
+        public void PluginModuleIsDescribedByItsModuleInfo()
+        {
+            var info = (ModuleInfoAttribute)Attribute.GetCustomAttribute(typeof(AutoGRAPHRSSReader.RSSReaderModule), typeof(ModuleInfoAttribute));
+            Assert.True(typeof(IAutoGRAPHModule).IsAssignableFrom(typeof(AutoGRAPHRSSReader.RSSReaderModule)));
+            Assert.Equal(new[] { "RSSReader", "Additional", "RSSReader" }, new[] { info.ModuleName, info.GroupName, info.TypeName });
+
+            var simple = (ModuleInfoAttribute)Attribute.GetCustomAttribute(typeof(GarraTix.Modules.SimpleModule), typeof(ModuleInfoAttribute));
+            Assert.Equal("Simplemodule", simple.TypeName);
+        }
+
+        // The translator finds the texts to translate by [Translatable] on the fields.
+        [Fact]
+        public void TranslatableFieldsAreFoundByTheirAttribute()
+        {
+            var found = typeof(AutoGRAPHRSSReader.ForTranslate).GetFields()
+                .Where(f => Attribute.GetCustomAttribute(f, typeof(TranslatableAttribute)) != null)
+                .Select(f => (string)f.GetValue(new AutoGRAPHRSSReader.ForTranslate())).ToArray();
+            Assert.Equal(8, found.Length);
+            Assert.Contains("Minutes ago", found);
+            Assert.Empty(typeof(AutoGRAPHRSSReader.ViewSettings).GetProperties().Where(p => Attribute.IsDefined(p, typeof(TranslatableAttribute))));
+        }
+    }
+
+    public class CoreRulesTests
+    {
+        // A stage's statuses come from the array its parameter's statuses are defined by.
+        [Fact]
+        public void StageStatusesComeFromTheArrayTheParameterIsDefinedBy()
+        {
+            var byValue = new[] { new DevSwitchPrmStatusInfo { description = "moving" } };
+            var byGeoFence = new[] { new DevSwitchPrmStatusInfo { description = "in zone" } };
+            var arrays = new DataArrays
+            {
+                valArrays = new SortedDictionary<string, DevSwitchPrmStatusInfo[]> { ["Speed"] = byValue },
+                computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { gfArray = byGeoFence } }
+            };
+            Assert.Same(byValue, new StageDataArrays(new DevPrmInfo { name = "Speed", onStatusesDefined = StatusesDefinedType.Value }, arrays, null).onStatusesInfo);
+            Assert.Same(byGeoFence, new StageDataArrays(new DevPrmInfo { name = "Speed", onStatusesDefined = StatusesDefinedType.GeoFence }, arrays, null).onStatusesInfo);
+            Assert.Null(new StageDataArrays(new DevPrmInfo { name = "Fuel", onStatusesDefined = StatusesDefinedType.Value }, arrays, null).onStatusesInfo);
+        }
+
+        // Encrypted data decrypts to the same bytes, padded with zeros to the 32-byte block.
+        [Fact]
+        public void EncryptedDataDecryptsPaddedWithZeros()
+        {
+            var key = Enumerable.Range(1, 32).Select(i => (byte)i).ToArray();
+            var iv = Enumerable.Range(100, 32).Select(i => (byte)i).ToArray();
+            var data = new byte[] { 7, 1, 2, 3, 9 };
+            var encrypted = AesCryptographer.Encrypt(data, key, iv);
+            Assert.Equal(32, encrypted.Length);
+            var decrypted = AesCryptographer.Decrypt(encrypted, key, iv);
+            Assert.Equal(data, decrypted.Take(5));
+            Assert.All(decrypted.Skip(5), b => Assert.Equal(0, b));
+        }
+    }
+
+    public class FileWriteTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "coretests-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+
+        // Bytes are written into a folder that is created for them; the handler gets the file after it is closed.
+        [Fact]
+        public void BytesAreWrittenAndTheHandlerGetsTheFile()
+        {
+            var file = Path.Combine(dir, "a", "b.bin");
+            var done = new ManualResetEventSlim();
+            FileInfo written = null;
+            new byte[] { 1, 2, 3 }.Write(file, fi => { written = fi; done.Set(); });
+            Assert.True(done.Wait(5000));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(file));
+            Assert.Equal(Path.GetFullPath(file), written.FullName);
+        }
+
+        // The program started with /uac does the moves it is given and exits with the result.
+        [Fact]
+        public void ElevatedCopyDoesTheMovesAfterUacArgument()
+        {
+            Directory.CreateDirectory(dir);
+            var source = Path.Combine(dir, "temp.bin");
+            var target = Path.Combine(dir, "sub", "target.bin");
+            File.WriteAllBytes(source, new byte[] { 5, 6 });
+
+            Assert.Null(UACOperations.GetUACCommandLineArguments(new[] { "AutoGRAPH.exe", "-scheme", "x" }));
+            var operations = UACOperations.GetUACCommandLineArguments(new[] { "AutoGRAPH.exe", "/uac", "move", source, target });
+            Assert.Equal(UACResult.Success, UACOperations.DoOperations(operations));
+            Assert.Equal(new byte[] { 5, 6 }, File.ReadAllBytes(target));
+            Assert.False(File.Exists(source));
+
+            Assert.Equal(UACResult.Failed, UACOperations.DoOperations(new[] { "move", source, target }));
+            Assert.Equal(UACResult.Failed, UACOperations.DoOperations(new[] { "copy", target }));
+        }
+    }
+}
