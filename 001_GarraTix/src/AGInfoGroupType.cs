@@ -2,8 +2,8 @@ using System;
 
 namespace GarraTix
 {
+	[Flags]
 	public enum AGInfoGroupType
 	{
-		None,
 	}
 }

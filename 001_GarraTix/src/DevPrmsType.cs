@@ -2,23 +2,24 @@ using System;
 
 namespace GarraTix
 {
+	[Flags]
 	public enum DevPrmsType
 	{
-		AccessParamList,
-		Area,
-		Commands,
-		DeviceStandart,
-		Final,
-		FormulasAlgs,
-		LastData,
-		NKD,
-		PrmsTS,
-		Schedule,
-		Speed,
-		Support,
-		Table,
-		TableStandart,
-		Trip,
-		Undefined,
+		AccessParamList = 1 << 0,
+		Area = 1 << 1,
+		Commands = 1 << 2,
+		DeviceStandart = 1 << 3,
+		Final = 1 << 4,
+		FormulasAlgs = 1 << 5,
+		LastData = 1 << 6,
+		NKD = 1 << 7,
+		PrmsTS = 1 << 8,
+		Schedule = 1 << 9,
+		Speed = 1 << 10,
+		Support = 1 << 11,
+		Table = 1 << 12,
+		TableStandart = 1 << 13,
+		Trip = 1 << 14,
+		Undefined = 1 << 15,
 	}
 }

@@ -4,6 +4,5 @@ namespace GarraTix
 {
 	public enum SetSettingsResult
 	{
-		None,
 	}
 }

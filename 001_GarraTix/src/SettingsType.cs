@@ -2,26 +2,27 @@ using System;
 
 namespace GarraTix
 {
+	[Flags]
 	public enum SettingsType
 	{
-		Appearance,
-		Async,
-		Calculation,
-		Dashboard,
-		Element,
-		ElementSettings,
-		Group,
-		IndicatorsSettings,
-		Individual,
-		ModIndSetting,
-		Module,
-		ModuleSettings,
-		PerformanceSet,
-		ViewItem,
-		ViewSetting,
-		Viewer,
-		bounds,
-		modIndividual,
-		view,
+		Appearance = 1 << 0,
+		Async = 1 << 1,
+		Calculation = 1 << 2,
+		Dashboard = 1 << 3,
+		Element = 1 << 4,
+		ElementSettings = 1 << 5,
+		Group = 1 << 6,
+		IndicatorsSettings = 1 << 7,
+		Individual = 1 << 8,
+		ModIndSetting = 1 << 9,
+		Module = 1 << 10,
+		ModuleSettings = 1 << 11,
+		PerformanceSet = 1 << 12,
+		ViewItem = 1 << 13,
+		ViewSetting = 1 << 14,
+		Viewer = 1 << 15,
+		bounds = 1 << 16,
+		modIndividual = 1 << 17,
+		view = 1 << 18,
 	}
 }

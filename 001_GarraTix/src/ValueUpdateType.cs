@@ -2,10 +2,10 @@ using System;
 
 namespace GarraTix
 {
+	[Flags]
 	public enum ValueUpdateType
 	{
-		None,
-		Active,
-		ValueResetted,
+		Active = 1 << 0,
+		ValueResetted = 1 << 1,
 	}
 }
