@@ -1,8 +1,17 @@
-using System;
+using System.Collections.Generic;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// A band of a report or grid header: its caption, width, the bands under it and its columns.
+	/// </summary>
 	public class AGBandInfo
 	{
+		public string name;
+		public string caption;
+		public float width;
+		public int rowCount = 1;
+		public List<AGBandInfo> children = new List<AGBandInfo>();
+		public List<AGColumnInfo> columns = new List<AGColumnInfo>();
 	}
 }

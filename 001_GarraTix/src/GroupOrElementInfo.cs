@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using KML;
 
 namespace GarraTix
@@ -60,6 +61,30 @@ namespace GarraTix
 				var parentPath = Parent.GroupPath;
 				return parentPath.Length == 0 ? Parent.Name : parentPath + "/" + Parent.Name;
 			}
+		}
+
+		/// <summary>
+		/// The group path and the name of the node.
+		/// </summary>
+		public string FullName
+		{
+			get
+			{
+				var groupPath = GroupPath;
+				return groupPath.Length == 0 ? Name : groupPath + "/" + Name;
+			}
+		}
+
+		/// <summary>
+		/// The node and all the nodes under it.
+		/// </summary>
+		public List<GroupOrElementInfo> ToList()
+		{
+			var list = new List<GroupOrElementInfo> { this };
+			if (Children != null)
+				foreach (var child in Children)
+					list.AddRange(child.ToList());
+			return list;
 		}
 	}
 }

@@ -1,8 +1,10 @@
-using System;
-
 namespace GarraTix
 {
+	/// <summary>
+	/// Turns the values of device parameters into text by the parameters' formats.
+	/// </summary>
 	public interface IDataViewerFormatters
 	{
+		string ToCustomString(object value, string format);
 	}
 }

@@ -95,5 +95,7 @@ namespace GarraTix
 
 		ContainerControl TranslateForm(ContainerControl form);
 		ModuleControl[] GetMyPanels();
+		ExternalMapOptions[] GetArrayExternalMapOptions();
+		GarraTix.Extenders.ImageCollection[] GetModuleImages(ElementType elementType);
 	}
 }

@@ -13,5 +13,6 @@ namespace GarraTix
 		public FinalFields finalFields;
 		public Dictionary<string, object> finalParams;
 		public Dictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
+		public SourceType sourceType;
 	}
 }

@@ -2,7 +2,29 @@ using System;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// Where a device's data comes from: the kind of source and the data base (or file) it is in.
+	/// </summary>
 	public class SourceInfo
 	{
+		public static readonly SourceInfo Empty = new SourceInfo();
+
+		public SourceType sourceType;
+		public Guid dataBaseGuid;
+		public int filesCount;
+		public string fullFileName;
+		public long fileLength;
+		public DateTime fileWriteDateTime;
+		public DateTime firstDT;
+		public DateTime lastDT;
+
+		public SourceInfo()
+		{
+		}
+
+		public SourceInfo(SourceType sourceType)
+		{
+			this.sourceType = sourceType;
+		}
 	}
 }

@@ -5,6 +5,7 @@ namespace GarraTix
 	public enum SourceType
 	{
 		None,
+		DB,
 		DataFile3,
 		Default,
 		Device,
