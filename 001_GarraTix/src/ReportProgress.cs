@@ -1,8 +1,7 @@
-using System;
-
 namespace GarraTix
 {
-	public class ReportProgress
-	{
-	}
+	/// <summary>
+	/// Told the progress (percent, or -1 when a step failed) of long work, with what it is busy with.
+	/// </summary>
+	public delegate void ReportProgress(int percent, object state = null);
 }

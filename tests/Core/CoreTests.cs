@@ -5,6 +5,8 @@ using System.Linq;
 using System.Threading;
 using GarraTix;
 using GarraTix.Classes;
+using GarraTix.ReportDynamicData;
+using System.ComponentModel;
 using ZennoDor.Classes;
 using Xunit;
 
@@ -54,6 +56,27 @@ namespace Tests.Core
             Assert.Same(byValue, new StageDataArrays(new DevPrmInfo { name = "Speed", onStatusesDefined = StatusesDefinedType.Value }, arrays, null).onStatusesInfo);
             Assert.Same(byGeoFence, new StageDataArrays(new DevPrmInfo { name = "Speed", onStatusesDefined = StatusesDefinedType.GeoFence }, arrays, null).onStatusesInfo);
             Assert.Null(new StageDataArrays(new DevPrmInfo { name = "Fuel", onStatusesDefined = StatusesDefinedType.Value }, arrays, null).onStatusesInfo);
+        }
+
+        // A report binds a data set's records by the fields the data set was made with; a value of
+        // another type is refused, so the producer can convert it and set it again.
+        [Fact]
+        public void ReportDataSetRecordsShowTheirFieldsToTheReport()
+        {
+            var storage = new ReportDataStorage(new[] { new StageTypeGenerator(DevPrmsType.Area, new List<string> { "Area", "Table" },
+                new Dictionary<string, Type> { ["Speed"] = typeof(double), ["Driver"] = typeof(string) }) });
+            Assert.Equal(new[] { "Area", "Table" }, storage.Keys.OrderBy(k => k));
+
+            var record = storage["Area"].AddNewRecord();
+            record.SetPropertyValue("Driver", "Ivanov");
+            Assert.Throws<InvalidCastException>(() => record.SetPropertyValue("Speed", 12));
+            record.SetPropertyValue("Speed", 12.5);
+
+            var row = storage["Area"].GetDataList().Single();
+            var fields = TypeDescriptor.GetProperties(row);
+            Assert.Equal(12.5, fields["Speed"].GetValue(row));
+            Assert.Equal("Ivanov", fields["Driver"].GetValue(row));
+            Assert.Empty(storage["Table"].GetDataList());
         }
 
         // Encrypted data decrypts to the same bytes, padded with zeros to the 32-byte block.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace AutoGRAPHReports
+namespace GarraTix.ReportDynamicData
 {
     /// <summary>
     /// Holds the parameter names and aliases one report needs; HashSet keeps each name or alias at
@@ -18,6 +18,19 @@ namespace AutoGRAPHReports
         {
             NeededPrmsNameForReport = neededPrmsNameForReport;
             NeededPrmsAliasForReport = neededPrmsAliasForReport;
+        }
+
+        /// <summary>
+        /// A copy with sets of its own, so the copy can be narrowed without touching the original;
+        /// null gives null.
+        /// </summary>
+        public static NeedParamsForReport GetCopy(NeedParamsForReport needParamsForReport)
+        {
+            if (needParamsForReport == null)
+                return null;
+            return new NeedParamsForReport(
+                needParamsForReport.NeededPrmsNameForReport == null ? null : new HashSet<string>(needParamsForReport.NeededPrmsNameForReport),
+                needParamsForReport.NeededPrmsAliasForReport == null ? null : new HashSet<string>(needParamsForReport.NeededPrmsAliasForReport));
         }
     }
 }
