@@ -17,5 +17,6 @@ namespace GarraTix
 		public DevPrmsGroupInfo[] tabularPrmsGroupInfoArray;
 		public SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays;
 		public InitComputeInfo computeInfo;
+		public LoaderInfo[] loadersInfo;
 	}
 }

@@ -12,6 +12,7 @@ namespace GarraTix
 		public SourceType sourceType;
 		public Guid dataBaseGuid;
 		public int filesCount;
+		public string fileName;
 		public string fullFileName;
 		public long fileLength;
 		public DateTime fileWriteDateTime;

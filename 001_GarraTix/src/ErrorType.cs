@@ -1,0 +1,10 @@
+namespace GarraTix
+{
+	/// <summary>
+	/// How serious a reported error is.
+	/// </summary>
+	public enum ErrorType
+	{
+		None,
+	}
+}

@@ -1,0 +1,23 @@
+namespace GarraTix
+{
+	/// <summary>
+	/// How a value is compared with the value of a condition. The upper-case names are the same
+	/// operators under the names some callers use.
+	/// </summary>
+	public enum Operator
+	{
+		Equal,
+		NotEqual,
+		Greater,
+		Less,
+		MoreOrEqual,
+		LessOrEqual,
+
+		EQUAL = Equal,
+		NOEQUAL = NotEqual,
+		GREATER = Greater,
+		LESS = Less,
+		GREATER_OR_EQUAL = MoreOrEqual,
+		LESS_OR_EQUAL = LessOrEqual
+	}
+}

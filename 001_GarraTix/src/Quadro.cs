@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// Up to four values kept together (e.g. the geofences a point is in); the values past those
+	/// given keep their defaults. Two quadros are equal when their four values are.
+	/// </summary>
+	public struct Quadro<T> : IEquatable<Quadro<T>>
+	{
+		public static readonly Quadro<T> Empty = new Quadro<T>();
+
+		public T q1;
+		public T q2;
+		public T q3;
+		public T q4;
+
+		public Quadro(params T[] values)
+		{
+			q1 = values.Length > 0 ? values[0] : default(T);
+			q2 = values.Length > 1 ? values[1] : default(T);
+			q3 = values.Length > 2 ? values[2] : default(T);
+			q4 = values.Length > 3 ? values[3] : default(T);
+		}
+
+		public bool Equals(Quadro<T> other)
+		{
+			var comparer = EqualityComparer<T>.Default;
+			return comparer.Equals(q1, other.q1) && comparer.Equals(q2, other.q2) && comparer.Equals(q3, other.q3) && comparer.Equals(q4, other.q4);
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is Quadro<T> other && Equals(other);
+		}
+
+		public override int GetHashCode()
+		{
+			var comparer = EqualityComparer<T>.Default;
+			return comparer.GetHashCode(q1) ^ (comparer.GetHashCode(q2) * 7) ^ (comparer.GetHashCode(q3) * 31) ^ (comparer.GetHashCode(q4) * 127);
+		}
+
+		public static bool operator ==(Quadro<T> a, Quadro<T> b)
+		{
+			return a.Equals(b);
+		}
+
+		public static bool operator !=(Quadro<T> a, Quadro<T> b)
+		{
+			return !a.Equals(b);
+		}
+	}
+}
