@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -18,6 +19,7 @@ namespace DevExpress.XtraGrid
 	{
 		private BaseView mainView;
 		private bool rowEdited;
+		private BindingSource boundSource;
 
 		public GridControl()
 		{
@@ -41,6 +43,26 @@ namespace DevExpress.XtraGrid
 			}
 		}
 
+		/// <summary>A BindingSource given a list of another type is bound again, so the columns find their fields in it.</summary>
+		protected override void OnDataSourceChanged(EventArgs e)
+		{
+			base.OnDataSourceChanged(e);
+			if (boundSource == DataSource)
+				return;
+			if (boundSource != null)
+				boundSource.DataSourceChanged -= OnBoundSourceChanged;
+			boundSource = DataSource as BindingSource;
+			if (boundSource != null)
+				boundSource.DataSourceChanged += OnBoundSourceChanged;
+		}
+
+		private void OnBoundSourceChanged(object sender, EventArgs e)
+		{
+			var source = boundSource;
+			DataSource = null;
+			DataSource = source;
+		}
+
 		/// <summary>Shows the data source's rows again after its list changed in place.</summary>
 		public void RefreshDataSource()
 		{
@@ -62,6 +84,7 @@ namespace DevExpress.XtraGrid
 				return;
 			Columns.Clear();
 			foreach (var column in view.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
+			{
 				Columns.Add(new DataGridViewTextBoxColumn
 				{
 					Name = column.Name ?? column.FieldName,
@@ -70,6 +93,46 @@ namespace DevExpress.XtraGrid
 					Width = column.Width,
 					Tag = column,
 				});
+				if (column.ColumnEdit is RepositoryItemButtonEdit buttonEdit && !(buttonEdit is RepositoryItemSpinEdit))
+					foreach (var button in buttonEdit.Buttons.Where(b => b.Visible))
+						Columns.Add(new DataGridViewButtonColumn
+						{
+							HeaderText = string.Empty,
+							Text = string.IsNullOrEmpty(button.Caption) ? button.Kind.ToString() : button.Caption,
+							UseColumnTextForButtonValue = true,
+							Width = 60,
+							Tag = new EditorButtonColumn(buttonEdit, button),
+						});
+			}
+			// Columns added to a bound grid get their cells from the data source when it is bound again.
+			if (DataSource != null)
+			{
+				object source = DataSource;
+				DataSource = null;
+				DataSource = source;
+			}
+		}
+
+		/// <summary>A press of a button of a column's button editor focuses the row and raises the editor's ButtonClick.</summary>
+		protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+		{
+			base.OnCellContentClick(e);
+			if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(Columns[e.ColumnIndex].Tag is EditorButtonColumn pressed))
+				return;
+			CurrentCell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+			pressed.Item.RaiseButtonClick(new ButtonPressedEventArgs(pressed.Button));
+		}
+
+		private sealed class EditorButtonColumn
+		{
+			public EditorButtonColumn(RepositoryItemButtonEdit item, EditorButton button)
+			{
+				Item = item;
+				Button = button;
+			}
+
+			public RepositoryItemButtonEdit Item { get; }
+			public EditorButton Button { get; }
 		}
 
 		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
@@ -180,7 +243,10 @@ namespace DevExpress.XtraGrid.Views.Base
 			var grid = GridControl;
 			if (grid == null || rowHandle < 0 || rowHandle >= grid.Rows.Count || grid.Rows[rowHandle].IsNewRow)
 				return;
-			grid.Rows.RemoveAt(rowHandle);
+			if (grid.DataSource != null && grid.BindingContext?[grid.DataSource, grid.DataMember] is CurrencyManager manager)
+				manager.RemoveAt(rowHandle);
+			else
+				grid.Rows.RemoveAt(rowHandle);
 		}
 
 		public event RowObjectEventHandler RowUpdated;

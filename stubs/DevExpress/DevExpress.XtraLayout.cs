@@ -65,7 +65,7 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
-	public class LayoutControl : Panel, IStyleController
+	public class LayoutControl : Panel, IStyleController, ISupportInitialize
 	{
 		private readonly Dictionary<LayoutControlItem, Label> captions = new Dictionary<LayoutControlItem, Label>();
 		private LayoutControlGroup root;
@@ -83,6 +83,10 @@ namespace DevExpress.XtraLayout
 				PerformLayout();
 			}
 		}
+
+		public void BeginInit() => SuspendLayout();
+
+		public void EndInit() => ResumeLayout(true);
 
 		/// <summary>Raised with the newly selected item as sender.</summary>
 		public event EventHandler ItemSelectionChanged;

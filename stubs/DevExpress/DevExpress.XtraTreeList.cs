@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
@@ -12,7 +13,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
-	public class TreeList : ListView
+	public class TreeList : ListView, ISupportInitialize
 	{
 		private int nextId;
 		private int updateLevel;
@@ -50,6 +51,10 @@ namespace DevExpress.XtraTreeList
 		}
 
 		public void ClearNodes() => Nodes.Clear();
+
+		void ISupportInitialize.BeginInit() => BeginUpdate();
+
+		void ISupportInitialize.EndInit() => EndUpdate();
 
 		/// <summary>Lists again the columns and the nodes under expanded parents.</summary>
 		internal void RefreshRows()
