@@ -4,5 +4,8 @@ namespace GarraTix
 {
 	public class RegistryProperty
 	{
+		public string name;
+		public PropType type;
+		public string comment;
 	}
 }

@@ -13,5 +13,7 @@ namespace DBLayer
         public int? IDG { get; set; }
 
         public GroupNodeType Type { get; set; }
+
+        public int? _OLDID { get; set; }
     }
 }

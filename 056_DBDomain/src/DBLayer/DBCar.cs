@@ -14,8 +14,6 @@ namespace DBLayer
   {
     public int IDDEV { get; set; }
 
-    public int? _OLDID { get; set; }
-
     [ForeignKey("IDG"), JsonIgnore, MessagePackIgnore]
     public DBCar Parent { get; set; }
 
