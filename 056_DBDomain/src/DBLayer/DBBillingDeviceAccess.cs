@@ -14,7 +14,7 @@ namespace DBLayer
 	{
 		public int IDORG { get; set; }
 
-		public int IDCAR { get; set; }
+		public int? IDCAR { get; set; }
 
 		public int? IDPP { get; set; }
 
@@ -34,5 +34,20 @@ namespace DBLayer
 
 		[ForeignKey("IDCAR"), JsonIgnore, MessagePackIgnore]
 		public DBCar Car { get; set; }
+
+		[ForeignKey("IDUSER"), JsonIgnore, MessagePackIgnore]
+		public DBUser User { get; set; }
+
+		/// <summary>
+		/// Names filled by GetDeviceAccesses after the query: the car, its group, the user's login.
+		/// </summary>
+		[NotMapped]
+		public string _Object { get; set; }
+
+		[NotMapped]
+		public string _Group { get; set; }
+
+		[NotMapped]
+		public string _UserLogin { get; set; }
 	}
 }

@@ -18,7 +18,7 @@ namespace DBLayer
 		[ConvertFromDecimal]
 		public double Amount { get; set; }
 
-		public int IDT { get; set; }
+		public BillingPaymentType IDT { get; set; }
 
 		public string Comment { get; set; }
 

@@ -116,11 +116,11 @@ namespace DBLayer
             // Computed on every read and not mapped, so it is never stored.
             get
             {
-                // Unknown severity values fall back to the Info colour.
+                // Unknown severity values fall back to the Normal colour.
                 switch (Severity)
                 {
-                    // Info and the default case share the same colour.
-                    case NoteSeverity.Info: return "silver";
+                    // Normal and the default case share the same colour.
+                    case NoteSeverity.Normal: return "silver";
                     // Warning uses an olive hex code rather than a named colour.
                     case NoteSeverity.Warning: return "#808000";
                     // Error is shown in red.

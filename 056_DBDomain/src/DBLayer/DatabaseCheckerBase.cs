@@ -112,10 +112,10 @@ update ""{0}""
 set ""IDG"" = (select top 1 ""ID"" from {0} t1 where t1.""IDC"" = {0}.""IDC"" and ""IDG"" is NULL)
 where {0}.""IDG"" = {0}.""ID"" and ""Type""={1}";
 
-            db.Exec(string.Format(sql, "Cars", (int)BaseOrganizationItemType.Group));
-            db.Exec(string.Format(sql, "GeoObject", (int)BaseOrganizationItemType.Group));
-            db.Exec(string.Format(sql, "Driver", (int)BaseOrganizationItemType.Group));
-            db.Exec(string.Format(sql, "Implement", (int)BaseOrganizationItemType.Group));
+            db.Exec(string.Format(sql, "Cars", (int)GarraTix.GroupNodeType.Group));
+            db.Exec(string.Format(sql, "GeoObject", (int)GarraTix.GroupNodeType.Group));
+            db.Exec(string.Format(sql, "Driver", (int)GarraTix.GroupNodeType.Group));
+            db.Exec(string.Format(sql, "Implement", (int)GarraTix.GroupNodeType.Group));
 
             foreach (var org in db.Orgs.Select(p => new { p.ID, p.Name }).ToArray())
             {
@@ -142,7 +142,7 @@ where {0}.""IDG"" = {0}.""ID"" and ""Type""={1}";
             db.Save(rootGroup);
 
             var items = db.Set<T>()
-                .Where(p => p.IDC == idc && p.ID != rootGroup.ID && p.Type == BaseOrganizationItemType.Group)
+                .Where(p => p.IDC == idc && p.ID != rootGroup.ID && p.Type == GarraTix.GroupNodeType.Group)
                 .ToDictionary(p => p.ID);
 
             foreach (var item in items)

@@ -677,6 +677,7 @@ namespace DBLayer
 		WindowsDomainPassword = 64,
 		DataDirectoriesAll = 65,
 		WindowsDomainPeriod = 66,
+		MigrateDBLogLevel = 67,
 	}
 	/// <summary>
 	/// Bit flags for system switches, exposed through ISystemParams.Flags.
