@@ -703,6 +703,8 @@ namespace DBLayer
 		None = 0,
 		AllDay = 1,
 		SinceLastStop = 2,
+		cars = 3,
+		root = 4,
 	}
 	public enum TwoFA
 	{

@@ -24,7 +24,7 @@ namespace DBLayer
             org._OLDID = id;
             org.ClearSyncSettings();
 
-            db.Save(org, includeSubs: true);
+            db.Save(org, withSaveChanges: true);
 
             var carParts = copyObjects(db.Cars.Where(p => p.IDC == id).ToArray(), org.ID);
             var geoParts = copyObjects(db.Geos.Where(p => p.IDC == id).ToArray(), org.ID);
@@ -93,7 +93,7 @@ namespace DBLayer
                 item.ID = 0;
                 item.IDC = newOrgID;
                 item.IDG = null;
-                db.Save(item, includeSubs: true);
+                db.Save(item, withSaveChanges: true);
                 copyGroups(groups, objs, item);
                 copyObjects(objs, item);
             }
@@ -119,7 +119,7 @@ namespace DBLayer
                 item.ID = 0;
                 item.IDC = newParent.IDC;
                 item.IDG = newParent.ID;
-                db.Save(item, includeSubs: true);
+                db.Save(item, withSaveChanges: true);
                 copyGroups(groups, objects, item);
                 copyObjects(objects, item);
             }
@@ -134,7 +134,7 @@ namespace DBLayer
                 report.ID = 0;
                 report.UID = Guid.NewGuid();
                 report.IDC = newOrgID;
-                db.Save(report, includeSubs: true);
+                db.Save(report, withSaveChanges: true);
 
                 foreach (var item in items.Where(p => p.IDCL == report._OLDID.Value).ToArray())
                 {
@@ -179,7 +179,7 @@ namespace DBLayer
                 tree.ID = 0;
                 tree.UID = Guid.NewGuid();
                 tree.IDC = newOrgID;
-                db.Save(tree, includeSubs: true);
+                db.Save(tree, withSaveChanges: true);
 
                 var children = items.Where(p => p.IDTREE == tree_OLDID).ToArray();
                 foreach (var item in children)
@@ -206,7 +206,7 @@ namespace DBLayer
                 }
                 foreach (var item in children)
                 {
-                    db.Save(item, includeSubs: true);
+                    db.Save(item, withSaveChanges: true);
                 }
             }
         }

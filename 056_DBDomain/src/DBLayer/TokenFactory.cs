@@ -50,7 +50,7 @@ namespace DBLayer
             token.IDUSER = user.ID;
             token.Value = cnt;
             token.UpdateViewRange(m.SD, m.ED, UTCOffset);
-            stg.Save(token, includeSubs: true);
+            stg.Save(token, withSaveChanges: true);
             m.tokenGuid = token.UID;
             m.tokenId = token.ID;
             return token.UID;

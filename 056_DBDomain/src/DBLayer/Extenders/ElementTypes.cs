@@ -9,6 +9,7 @@ namespace DBLayer.Extenders
     [Flags]
     public enum ElementTypes
     {
+        None        = 0,
         Devices     = 0b1,
         Geofences   = 0b10,
         Drivers     = 0b100,

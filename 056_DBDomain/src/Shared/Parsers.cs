@@ -1,0 +1,22 @@
+using System;
+using System.Globalization;
+
+namespace Shared
+{
+    /// <summary>
+    /// Parsing of values that come as text from clients and settings.
+    /// </summary>
+    public static class Parsers
+    {
+        /// <summary>
+        /// A date and time written in the invariant culture (e.g. ISO "2020-01-31T10:00"), given the
+        /// kind; the clock time is kept as written unless adjustToUniversal converts a time that
+        /// names its zone to UTC. Text that is not a date throws FormatException.
+        /// </summary>
+        public static DateTime parseDT(string value, DateTimeKind kind = DateTimeKind.Unspecified, bool adjustToUniversal = false)
+        {
+            var styles = adjustToUniversal ? DateTimeStyles.AdjustToUniversal : DateTimeStyles.RoundtripKind;
+            return DateTime.SpecifyKind(DateTime.Parse(value, CultureInfo.InvariantCulture, styles), kind);
+        }
+    }
+}
