@@ -58,7 +58,7 @@ namespace DBDomain.Migrate
                 .AsString(128).NotNullable();
 
 
-            var qBinaryFile = nameof(BinaryFile);
+            var qBinaryFile = "BinaryFile";
 
             // BinaryPacket rows go first, then BinaryFile rows, so the non-nullable Serial and
             // Data columns can be added without defaults.
@@ -78,12 +78,12 @@ end");
             Delete.Index("IX_BinaryFile_FileName").OnTable(qBinaryFile);
 
             Alter.Table(qBinaryFile)
-                .AddColumn(nameof(BinaryFile.Serial)).AsInt32().NotNullable()
-                .AddColumn(nameof(BinaryFile.Data)).AsBinary(int.MaxValue).NotNullable()
-                .AlterColumn(nameof(BinaryFile.FileName)).AsString(16).NotNullable();
+                .AddColumn("Serial").AsInt32().NotNullable()
+                .AddColumn("Data").AsBinary(int.MaxValue).NotNullable()
+                .AlterColumn("FileName").AsString(16).NotNullable();
 
             // FileName is unique again at its new length of 16.
-            Create.Index("IX_BinaryFile_FileName").OnTable(qBinaryFile).OnColumn(nameof(BinaryFile.FileName)).Unique();
+            Create.Index("IX_BinaryFile_FileName").OnTable(qBinaryFile).OnColumn("FileName").Unique();
 
 
             Delete.Table("BinaryPacket");

@@ -13,9 +13,9 @@ namespace DBDomain.Migrate
                 .AlterColumn("ValueTo").AsString(int.MaxValue).NotNullable();
 
             // Only these IDPARM indexes go; the columns and their data stay.
-            Delete.Index("IX_DailyStagePropString_IDPARM").OnTable(nameof(DailyStagePropString));
-            Delete.Index("IX_DailyStagePropNumber_IDPARM").OnTable(nameof(DailyStagePropNumber));
-            Delete.Index("IX_DailyStagePropDate_IDPARM").OnTable(nameof(DailyStagePropDate));
+            Delete.Index("IX_DailyStagePropString_IDPARM").OnTable("DailyStagePropString");
+            Delete.Index("IX_DailyStagePropNumber_IDPARM").OnTable("DailyStagePropNumber");
+            Delete.Index("IX_DailyStagePropDate_IDPARM").OnTable("DailyStagePropDate");
         }
     }
 }

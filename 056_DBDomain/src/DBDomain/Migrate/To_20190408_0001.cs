@@ -1,6 +1,7 @@
 using System;
 
 using FluentMigrator;
+using System.Data;
 
 namespace DBDomain.Migrate
 {
