@@ -1,9 +1,0 @@
-using System;
-
-namespace GarraTix
-{
-	public enum SecurityLevel
-	{
-		None,
-	}
-}
