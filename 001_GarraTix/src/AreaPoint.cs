@@ -1,8 +1,17 @@
-using System;
-
 namespace GarraTix
 {
-	public class AreaPoint
+	/// <summary>
+	/// A point of a processed area's outline, in metres on the plane of the area.
+	/// </summary>
+	public struct AreaPoint
 	{
+		public double X;
+		public double Y;
+
+		public AreaPoint(double x, double y)
+		{
+			X = x;
+			Y = y;
+		}
 	}
 }

@@ -3,14 +3,12 @@ using System.Drawing;
 namespace GarraTix
 {
 	/// <summary>
-	/// A device parameter: its name, alias and caption, the type of its values, how they are shown,
+	/// A device parameter (a leaf of the parameter groups): its name, alias and caption, the type of its values, how they are shown,
 	/// and the statuses its values select.
 	/// </summary>
-	public class DevPrmInfo
+	public class DevPrmInfo : DevPrmsGroupInfo
 	{
-		public string name;
 		public string alias;
-		public string caption;
 		public string description;
 		public string param;
 		public string format;
@@ -25,5 +23,6 @@ namespace GarraTix
 		public DevSwitchPrmStatusInfo[] onStatusesInfo;
 		public DevSwitchPrmStatusInfo[] offStatusInfo;
 		public DevPrmsGroupInfo parentGroup;
+		public TotalValueType totalValueType;
 	}
 }

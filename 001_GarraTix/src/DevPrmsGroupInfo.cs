@@ -1,10 +1,7 @@
-using System;
-using System.Linq;
-
 namespace GarraTix
 {
 	/// <summary>
-	/// A named group of device parameters.
+	/// A named group of device parameters; a parameter (DevPrmInfo) is a group's leaf.
 	/// </summary>
 	public class DevPrmsGroupInfo
 	{

@@ -12,7 +12,7 @@ namespace GarraTix
 		public Array[] final;
 		public FinalFields finalFields;
 		public Dictionary<string, object> finalParams;
-		public Dictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
+		public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
 		public SourceType sourceType;
 	}
 }

@@ -1,17 +1,18 @@
 namespace GarraTix
 {
 	/// <summary>
-	/// The result of a module's check of a settings object: whether it was changed (repaired) and the object to keep.
+	/// The result of a module's check of its settings: whether they were changed (so what rests on
+	/// them must be compiled again) and the settings to keep, which may be a new object.
 	/// </summary>
 	public class SettingsValidateResult
 	{
-		public bool Changed;
-		public object SettingsObject;
+		public bool needRecompile;
+		public object settingsArray;
 
-		public SettingsValidateResult(bool changed, object settingsObject)
+		public SettingsValidateResult(bool needRecompile, object settingsArray)
 		{
-			Changed = changed;
-			SettingsObject = settingsObject;
+			this.needRecompile = needRecompile;
+			this.settingsArray = settingsArray;
 		}
 	}
 }

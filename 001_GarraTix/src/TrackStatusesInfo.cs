@@ -1,0 +1,8 @@
+using System;
+
+namespace GarraTix
+{
+	public class TrackStatusesInfo
+	{
+	}
+}
