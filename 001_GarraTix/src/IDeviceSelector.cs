@@ -25,5 +25,10 @@ namespace GarraTix
 		void SetGroupOfCurrentDevice(IZennoDor shellProvider, Guid deviceGuid);
 		void Receiving(IZennoDor shellProvider);
 		void NewMessage(IZennoDor shellProvider);
+
+		/// <summary>
+		/// Makes the device the selected one in the selector.
+		/// </summary>
+		void SelectDevice(Guid guid);
 	}
 }

@@ -12,12 +12,15 @@ namespace GarraTix.Extenders
     {
         private static readonly Regex email = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
         private static readonly Regex jabber = new Regex(@"^[^@\s/]+@[^@\s/]+(/\S+)?$");
+        private static readonly Regex icq = new Regex(@"^[0-9]{5,9}$");
         private static readonly Regex phone = new Regex(@"^\+?[0-9]{7,15}$");
         private static readonly Regex skype = new Regex(@"^[A-Za-z][A-Za-z0-9.,\-_]{5,31}$");
         private static readonly Regex telegram = new Regex(@"^(-?[0-9]+|@?[A-Za-z][A-Za-z0-9_]{4,31})$");
         private static readonly Regex viberBot = new Regex(@"^[A-Za-z0-9+/]{10,}={0,2}$");
 
         public static bool IsValidEmail(this string s) => s != null && email.IsMatch(s);
+
+        public static bool IsValidICQ(this string s) => s != null && icq.IsMatch(s);
 
         public static bool IsValidJabber(this string s) => s != null && jabber.IsMatch(s);
 

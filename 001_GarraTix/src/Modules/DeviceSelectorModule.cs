@@ -145,6 +145,16 @@ namespace GarraTix.Modules {
 
 
         /// <summary>
+        /// You should override this method if you want to select a device from outside the selector.
+        /// </summary>
+        /// 
+        /// <param name="guid">
+        /// The GUID of the device to select.
+        /// </param>
+        public virtual void SelectDevice(System.Guid guid) { }
+
+
+        /// <summary>
         /// You should override this method if you want to handle changing sources.
         /// </summary>
         /// 
