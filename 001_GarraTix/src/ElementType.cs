@@ -8,7 +8,6 @@ namespace GarraTix
 		Module,
 		All,
 		Calculation,
-		Car,
 		D,
 		Device,
 		DevicesCollectionHost,
@@ -17,8 +16,8 @@ namespace GarraTix
 		ET_REGION,
 		Element,
 		Extensometer,
+		GeoFence,
 		GeoFenceLibrariesHost,
-		Geofence,
 		Global,
 		Implement,
 		IndepModule,
@@ -46,9 +45,13 @@ namespace GarraTix
 		TripsCollectionHost,
 		Undefined,
 		Unit,
-		Vehicle,
-		device,
 		grpCom,
-		implement,
+
+		// the same elements under the names some callers use (new values go above these)
+		Vehicle = Device,
+		Car = Device,
+		device = Device,
+		implement = Implement,
+		Geofence = GeoFence,
 	}
 }
