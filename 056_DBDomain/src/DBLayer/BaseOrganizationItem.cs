@@ -1,4 +1,7 @@
+using System.ComponentModel.DataAnnotations.Schema;
 using GarraTix;
+using MsgPack.Serialization;
+using Newtonsoft.Json;
 
 namespace DBLayer
 {
@@ -15,5 +18,8 @@ namespace DBLayer
         public GroupNodeType Type { get; set; }
 
         public int? _OLDID { get; set; }
+
+        [ForeignKey("IDC"), JsonIgnore, MessagePackIgnore]
+        public DBOrg Org { get; set; }
     }
 }

@@ -72,11 +72,12 @@ namespace DBDomain.Migrate
         }
 
         /// <summary>
-        /// SQL Server receives a real boolean for bit columns, while PostgreSQL receives the
-        /// integer 1 or 0, so boolean columns there hold integers.
+        /// A real boolean for both databases: each generator writes it in its own form (1/0 for a
+        /// bit column on SQL Server, true/false for a boolean column on PostgreSQL, which takes no
+        /// integer there).
         /// </summary>
-        protected object BOOL_TRUE => Options.DBType == DBLayer.SupportedDBType.MSSQL ? (object)true : 1;
-        protected object BOOL_FALSE => Options.DBType == DBLayer.SupportedDBType.MSSQL ? (object)false : 0;
+        protected object BOOL_TRUE => true;
+        protected object BOOL_FALSE => false;
 
         /// <summary>
         /// Upsert of one system parameter; only the branch for the running database executes. A

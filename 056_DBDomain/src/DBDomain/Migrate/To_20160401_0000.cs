@@ -199,6 +199,11 @@ end");
 			// Existing rule items get an offset of 0 through the default.
 			Alter.Table("TRuleItem").AddColumn("UTCOffset").AsInt32().NotNullable().WithDefaultValue(0);
 
+			// The two limits have no column yet in this schema: they are added here (0 for every
+			// organisation), then set as below.
+			Alter.Table("Org").AddColumn("MaxVotedReports").AsInt32().NotNullable().WithDefaultValue(0)
+				.AddColumn("MaxReports").AsInt32().NotNullable().WithDefaultValue(0);
+
 			// Only organisations still at 0 get the limit of 30; any non-zero value is left as it
 			// is. The two limits are updated separately, so one can be raised while the other is
 			// kept.

@@ -31,8 +31,8 @@ namespace DBDomain.Migrate
                 var json = Newtonsoft.Json.JsonConvert.SerializeObject(maps);
                 // The NULL filter keeps lists that are already set, so a rerun changes nothing
                 // that was filled in earlier.
-                c.Execute($"update \"Org\" set Maps=@MAPS where Maps is NULL", new { MAPS = json }, tr);
-                c.Execute($"update \"OrgGroup\" set Maps=@MAPS where Maps is NULL", new { MAPS = json }, tr);
+                c.Execute($"update \"Org\" set \"Maps\"=@MAPS where \"Maps\" is NULL", new { MAPS = json }, tr);
+                c.Execute($"update \"OrgGroup\" set \"Maps\"=@MAPS where \"Maps\" is NULL", new { MAPS = json }, tr);
             
             });
         }

@@ -10,7 +10,7 @@ namespace DBDomain.Migrate
         public override void Up()
         {
             // Only a value of 1 becomes 0, and any other value is left as it is.
-            Execute.Sql($"update \"SysParam\" set \"Value\" = 0 where \"ID\"={26} and \"Value\"=1");
+            Execute.Sql($"update \"SysParam\" set \"Value\" = '0' where \"ID\"={26} and \"Value\"='1'");
         }
     }
 }

@@ -10,6 +10,9 @@ namespace DBDomain.Migrate
     {
         public override void Up()
         {
+            // No earlier step of this schema adds the column, so it is added here (NULL for all).
+            Alter.Table("Users").AddColumn("Properties").AsString(int.MaxValue).Nullable();
+
             // A user whose Properties is NULL gets an object with an empty Mail item. Rows that
             // already have a value are left as they are.
             Update.Table("Users").Set(new { Properties = "{\"Items\":{\"Mail\":\"\"}}" }).Where(new { Properties = (object)null });
