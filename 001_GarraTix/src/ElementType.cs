@@ -50,5 +50,6 @@ namespace GarraTix
 		device,
 		grpCom,
 		implement,
+		Organisation,
 	}
 }

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Tests.Data
 {
+    [Collection("PostgreSQL")]
     public class MigrationTests
     {
         private sealed class Paths : ISystemPaths
@@ -49,6 +50,13 @@ namespace Tests.Data
             using (var admin = new AdapterPostgresAdmin(Resolver(), default(AdminOperationFlags), new NoConversions()))
                 admin.WithConnectionString(PostgresFactAttribute.ConnectionString).Create(true, s => progress?.Add(s));
         }
+
+        private static readonly Lazy<bool> created = new Lazy<bool>(() => { CreateDatabase(); return true; });
+
+        /// <summary>
+        /// A migrated test database, made once a run.
+        /// </summary>
+        internal static void EnsureDatabase() => _ = created.Value;
 
         [PostgresFact]
         public void Create_MigratesAnEmptyDatabaseToTheSchemaTheDataLayerMaps()

@@ -25,12 +25,12 @@ namespace DBLayer
 
 		public int Value { get; set; }
 
-		[ConvertFromDecimal]
-		public double Amount { get; set; }
-
 		public int? IDUSER { get; set; }
 
 		public string Comment { get; set; }
+
+		[ConvertKind(DateTimeKind.Utc)]
+		public DateTime Created { get; set; }
 
 		[ForeignKey("IDCAR"), JsonIgnore, MessagePackIgnore]
 		public DBCar Car { get; set; }

@@ -107,7 +107,7 @@ namespace DBLayer
                 item.ID = 0;
                 item.IDC = newParent.IDC;
                 item.IDG = newParent.ID;
-                db.Save(item, includeSubs: false);
+                db.Save(item, withSaveChanges: false);
             }
             db.SaveChanges();
         }

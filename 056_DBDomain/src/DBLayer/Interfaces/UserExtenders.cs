@@ -10,7 +10,7 @@ namespace DBLayer.Interfaces
     {
         public static AllowedOrgItem GetCurrentOrganization(this IUserInfo ui, AllowedOrgItem[] allowedOrgs)
         {
-            var lastOrgId = ui.Settings.Get<int>(SettingType.LastOrgID, -1);
+            var lastOrgId = ui.Settings.Get(SettingType.LastOrgID, -1);
 
             var org = lastOrgId > 0
                 ? allowedOrgs.FirstOrDefault(r => r.ID == lastOrgId)
@@ -51,12 +51,12 @@ namespace DBLayer.Interfaces
                 if (!syncStates.TryGetValue(org.ID, out var s))
                 {
                     org.Sync.LastSync = null;
-                    org.Sync.R = false;
+                    org.Sync.ReadOnly = false;
                     continue;
                 }
 
                 org.Sync.LastSync = s.SyncLast;
-                org.Sync.R = (s.SyncLog?.Result) ?? false;
+                org.Sync.ReadOnly = (s.SyncLog?.Result) ?? false;
             }
 
             return orgs;
