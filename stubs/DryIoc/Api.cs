@@ -31,7 +31,6 @@ namespace DryIoc
 
     public interface IContainer : IRegistrator, IResolverContext
     {
-        Rules Rules { get; }
     }
 
     public interface IScope : IDisposable
@@ -101,8 +100,6 @@ namespace DryIoc
 
     public sealed class Setup
     {
-        public static readonly Setup Default = new Setup();
-
         public bool AllowDisposableTransient { get; private set; }
 
         public static Setup With(bool allowDisposableTransient = false) => new Setup { AllowDisposableTransient = allowDisposableTransient };
@@ -124,14 +121,13 @@ namespace DryIoc
             implementationType.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(p =>
             {
                 var setter = p.GetSetMethod(WithPrivate);
-                return setter != null && p.GetIndexParameters().Length == 0 && (p.GetGetMethod(true)?.IsPublic ?? false || WithPrivate) &&
-                       (WithFinal || !(setter.IsVirtual && setter.IsFinal));
+                return setter != null && p.GetIndexParameters().Length == 0 && (WithFinal || !(setter.IsVirtual && setter.IsFinal));
             });
     }
 
     public static class PropertiesAndFields
     {
-        /// <summary>Settable properties (with non-public ones when <paramref name="withPrivate"/>, sealed overrides when <paramref name="withFinal"/>).</summary>
+        /// <summary>Settable properties (with non-public setters when <paramref name="withPrivate"/>, sealed ones when <paramref name="withFinal"/>) whose type is registered.</summary>
         public static PropertiesAndFieldsSelector Properties(bool withPrivate = false, bool withFinal = false, IfUnresolved ifUnresolved = IfUnresolved.ReturnDefault) =>
             new PropertiesAndFieldsSelector { WithPrivate = withPrivate, WithFinal = withFinal, IfUnresolved = ifUnresolved };
     }

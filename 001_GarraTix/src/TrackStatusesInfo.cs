@@ -2,8 +2,7 @@ using System;
 
 namespace GarraTix
 {
-	public enum SecurityLevel
+	public class TrackStatusesInfo
 	{
-		None,
 	}
 }
