@@ -46,6 +46,7 @@ namespace GarraTix
 		Undefined,
 		Unit,
 		grpCom,
+		Organisation,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
