@@ -14,7 +14,7 @@ namespace DBLayer
 	{
 		public int IDORG { get; set; }
 
-		public int IDCAR { get; set; }
+		public int? IDCAR { get; set; }
 
 		public int? IDPP { get; set; }
 
@@ -25,14 +25,29 @@ namespace DBLayer
 
 		public int Value { get; set; }
 
-		[ConvertFromDecimal]
-		public double Amount { get; set; }
-
 		public int? IDUSER { get; set; }
 
 		public string Comment { get; set; }
 
+		[ConvertKind(DateTimeKind.Utc)]
+		public DateTime Created { get; set; }
+
 		[ForeignKey("IDCAR"), JsonIgnore, MessagePackIgnore]
 		public DBCar Car { get; set; }
+
+		[ForeignKey("IDUSER"), JsonIgnore, MessagePackIgnore]
+		public DBUser User { get; set; }
+
+		/// <summary>
+		/// Names filled by GetDeviceAccesses after the query: the car, its group, the user's login.
+		/// </summary>
+		[NotMapped]
+		public string _Object { get; set; }
+
+		[NotMapped]
+		public string _Group { get; set; }
+
+		[NotMapped]
+		public string _UserLogin { get; set; }
 	}
 }
