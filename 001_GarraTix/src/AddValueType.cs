@@ -7,6 +7,8 @@ namespace GarraTix
 		None,
 		BEGIN,
 		END,
-		NONE,
+
+		// the same values under the names some callers use (new values go above these)
+		NONE = None,
 	}
 }
