@@ -14,10 +14,10 @@ namespace GarraTix
 		ITEM = 1,
 		Node = 1,
 		OrganizationTreeElement = 1,
+		Element = 1,
+		Item = 1,
+		GNT_ELEMENT = 1,
+		GNT_GROUP = 0,
 		None = 2,
-		Element,
-		GNT_ELEMENT,
-		GNT_GROUP,
-		Item,
 	}
 }
