@@ -1,8 +1,0 @@
-using System;
-
-namespace GarraTix
-{
-	public class StoreMultiCaption
-	{
-	}
-}
