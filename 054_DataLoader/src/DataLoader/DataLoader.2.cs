@@ -1,4 +1,5 @@
 using System;
+using ServerProtocol;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
@@ -292,6 +293,7 @@ namespace DataLoader
 		/// Flags combine by OR, e.g. IsSBIN | MoreFilesExists is 0x3. Test single bits with a mask,
 		/// not equality, since several may be set at once.
 		/// </summary>
+		NoError = 0,
 		IsSBIN = 0x00000001,
 		MoreFilesExists = 0x00000002,
 		IncompletedRequest = 0x00000004,

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
 using System.IO;
-using BIN;
 
 namespace DataLoader
 {
@@ -23,12 +22,12 @@ namespace DataLoader
 
         byte[] makeRequest(Version3.ServerRequestType rType, byte[] rData, int singleRequestLength)
         {
-            return (new byte[][] {
+            return Extenders.Combine(new byte[][] {
                 BitConverter.GetBytes(10 + rData.Length),
                 BitConverter.GetBytes((ushort)rType),
                 BitConverter.GetBytes(rData.Length / singleRequestLength),
                 rData
-            }).Combine();
+            });
         }
 
         public override IEnumerable<T> GetData<T>(IEnumerable<RequestData> devices, bool onlyHeaders, FileTotalInfoDelegate initResponse = null, FileProgressDelegate progress = null, bool loadRoutes = false)
@@ -39,7 +38,7 @@ namespace DataLoader
             Version3.ServerRequestType type = loadRoutes
                 ? onlyHeaders ? Version3.ServerRequestType.RouteHeaderRequest : Version3.ServerRequestType.RouteDataRequest
                 : onlyHeaders ? Version3.ServerRequestType.HeaderRequest : Version3.ServerRequestType.DataRequest;
-            sck.Send(makeRequest(type, devices.Select(p => p.Data).ToArray().Combine(), Version3.Consts.REQUEST_SIZE));
+            sck.Send(makeRequest(type, Extenders.Combine(devices.Select(p => p.Data).ToArray()), Version3.Consts.REQUEST_SIZE));
 
             var hdr = new RHeader(sck);
             List<T> resp = new List<T>();
@@ -57,8 +56,8 @@ namespace DataLoader
                 ServerFlags isnew = (ServerFlags)b[0];
                 byte format = b[1];
 
-                r.Flags = (ServerFlags)(((int)isnew > 0 ? (int)ServerFlags.IsNew : 0)
-                    | (format > 0 ? (int)ServerFlags.IsFormat : 0));
+                r.Flags = (ServerFlags)(((int)isnew > 0 ? (int)ServerFlags.MoreFilesExists : 0)
+                    | (format > 0 ? (int)ServerFlags.IsSBIN : 0));
 
                 if (deviceDict.ContainsKey(r.ID))
                 {

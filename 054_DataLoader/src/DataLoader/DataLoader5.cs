@@ -1,4 +1,5 @@
 using System;
+using ServerProtocol;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -577,7 +578,7 @@ namespace DataLoader
                     var respItem = resp.Objects.First();
                     // Any non-Ok result or an empty response stops the upload and returns null,
                     // leaving Sent at the last accepted block.
-                    if (respItem.Result.ToServerFlags() != ServerFlags.Ok)
+                    if (respItem.Result.ToServerFlags() != ServerFlags.NoError)
                         return null;
                 }
                 else

@@ -1,4 +1,3 @@
-using TKSafety.Model;
 
 namespace DataLoader
 {

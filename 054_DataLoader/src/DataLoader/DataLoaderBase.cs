@@ -1,4 +1,5 @@
 using System;
+using ServerProtocol;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading;
@@ -8,7 +9,6 @@ using System.IO;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 
-using MyProxies;
 
 namespace DataLoader
 {

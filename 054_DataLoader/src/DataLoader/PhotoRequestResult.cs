@@ -1,5 +1,6 @@
 using System.Net.Sockets;
 using System;
+using ServerProtocol;
 using System.Collections.Generic;
 
 namespace DataLoader

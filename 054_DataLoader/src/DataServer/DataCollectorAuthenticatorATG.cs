@@ -106,7 +106,7 @@ namespace DataServer
             // Reads the reference once so both lookups use the same table even if a reload swaps
             // it in between.
             var copy = devices;
-            return !copy.ContainsKey(id) ? ValidateResult.NoId : copy[id] == password ? ValidateResult.Passed : ValidateResult.PassFail;
+            return !copy.ContainsKey(id) ? ValidateResult.Absent : copy[id] == password ? ValidateResult.OK : ValidateResult.InvalidPass;
         }
     }
 }

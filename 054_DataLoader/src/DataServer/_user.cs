@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using BrariNo;
-using UsersDB;
 using DataLoader;
 
 namespace DataServer
@@ -71,10 +70,10 @@ namespace DataServer
             get
             {
                 return
-                    (LastPositionOnly ? UserRights.LastPositionOnly : 0) |
-                    (IsAdmin ? UserRights.Admin : 0) |
-                    (AllDevicesEnabled ? UserRights.AllDevices : 0) |
-                    (UploadEnabled ? UserRights.Upload : 0) |
+                    (LastPositionOnly ? UserRights.AllowOnlyLastPosition : 0) |
+                    (IsAdmin ? UserRights.ServerAdmin : 0) |
+                    (AllDevicesEnabled ? UserRights.AllowAllDevices : 0) |
+                    (UploadEnabled ? UserRights.AllowULFilesOwn : 0) |
                     (State ? 0 : UserRights.Disabled);
             }
         }
@@ -271,7 +270,7 @@ namespace DataServer
             if (string.Compare(login, globalUserName, true) == 0)
                 return getAdminUser();
 
-            string[] parts = login.Split(new[] { '@' }, StringSplitOptions.RemoveEmptyEntries).Reverse().ToArray();
+            string[] parts = login.Split(new[] { '@' }, StringSplitOptions.RemoveEmptyEntries).AsEnumerable().Reverse().ToArray();
 
             string userFullname = "";
             string usersRootDir = UsersDirectory;
@@ -312,7 +311,7 @@ namespace DataServer
             {
                 ou.UserDevices = allDevPelrimex;
                 ou.WayToUp = way.ToArray();
-                ou.WayToUp = ou.WayToUp.Reverse().ToArray();
+                ou.WayToUp = ou.WayToUp.AsEnumerable().Reverse().ToArray();
             }
 
 

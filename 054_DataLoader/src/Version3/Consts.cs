@@ -3,8 +3,6 @@ using System.Net.Sockets;
 
 using BrariNo;
 using NLog;
-using Proxy.Peers;
-using Proxy.Protocol;
 
 namespace Version3
 {

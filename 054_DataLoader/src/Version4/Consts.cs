@@ -2,8 +2,6 @@ using System.Collections.Concurrent;
 using System.Net.Sockets;
 
 // Proxy
-using Proxy.Peers;
-using Proxy.Protocol;
 using NLog;
 using BrariNo;
 

@@ -3,7 +3,7 @@ namespace ServerProtocol
     /// <summary>
     /// Camera selector for a photo request. The member values are its integer codes.
     /// </summary>
-    internal enum CameraType
+    public enum CameraType
     {
         Remote = 0,
 

@@ -1,7 +1,6 @@
-using DataLoader.Packets;
-using DataLoader.Packets.Objects;
 using Newtonsoft.Json;
 using System;
+using ServerProtocol;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -327,9 +326,9 @@ namespace DataLoader.ServerLoader
                     FileName = serverFileS.swapYD(),
                     ClientFileLength = serverFileS == startFromS ? (int)request.lastFileLength : 0,
                     Flags =
-                        (serverFiles.Any(p => string.Compare(Path.GetFileNameWithoutExtension(p.Name), serverFileS, true) > 0) ? ServerFlags.NotLastFile : 0)
+                        (serverFiles.Any(p => string.Compare(Path.GetFileNameWithoutExtension(p.Name), serverFileS, true) > 0) ? ServerFlags.MoreFilesExists : 0)
                         |
-                        (Path.GetExtension(serverFile.Name).ToLower() == ".sbin" ? ServerFlags.BinaryFile : 0)
+                        (Path.GetExtension(serverFile.Name).ToLower() == ".sbin" ? ServerFlags.IsSBIN : 0)
                         ,
                     FromRequest = request,
                     Tag = request.Tag,

@@ -1,0 +1,16 @@
+namespace DataLoader
+{
+    /// <summary>
+    /// The file catalog a file belongs to, with the server's catalog codes (the V2 download
+    /// catalogs of the protocol); None are the user's own files.
+    /// </summary>
+    public enum FileSource
+    {
+        None = 0,
+        Photo = 1,
+        DevFiles = 2,
+        Conf = 4,
+        Messages = 8,
+        FromDevFiles = 16
+    }
+}
