@@ -7,6 +7,7 @@ namespace GarraTix
 		Appearance,
 		Async,
 		Calculation,
+		Common,
 		Dashboard,
 		Element,
 		ElementSettings,

@@ -55,7 +55,23 @@ public class MapsViewer : IViewer, IAutoGRAPHModule
 	{
 		// Always reports the settings as invalid and returns the same object. No settings object
 		// is ever accepted here.
-		return new SettingsValidateResult(valid: false, settingsObject);
+		return new SettingsValidateResult(false, settingsObject);
+	}
+
+	/// <summary>
+	/// Common settings: the module's (setModuleCommon), a device's (setModuleMapsCommonDevice);
+	/// individual settings: the module's (setModulMap), a device's (setModuleIndividual, setModuleMapsDevice).
+	/// </summary>
+	public virtual IAutoGRAPHSettings[] GetSettingsObject(IZennoDor shellProvider, SettingsType type, ElementType element = ElementType.Module)
+	{
+		switch (type)
+		{
+			case SettingsType.Common:
+				return element == ElementType.Module ? new IAutoGRAPHSettings[] { new setModuleCommon() } : new IAutoGRAPHSettings[] { new setModuleMapsCommonDevice() };
+			case SettingsType.Individual:
+				return element == ElementType.Module ? new IAutoGRAPHSettings[] { new setModulMap() } : new IAutoGRAPHSettings[] { new setModuleIndividual(), new setModuleMapsDevice() };
+		}
+		return null;
 	}
 
 	public virtual void Close(IZennoDor shellProvider)

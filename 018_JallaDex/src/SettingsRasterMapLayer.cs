@@ -5,6 +5,9 @@ namespace JallaDex
     /// </summary>
     public class SettingsRasterMapLayer
     {
+        /// <summary>The module's string reader (setModuleCommon reads its texts through it).</summary>
+        internal static readonly MapLocalizer loc = new MapLocalizer();
+
         /// <summary>
         /// Смещение координат по оси х
         /// </summary>
