@@ -246,6 +246,9 @@ namespace DevExpress.XtraBars
 
 		public BarManager Manager { get; set; }
 
+		/// <summary>Kept; the menu shows no caption bar.</summary>
+		public bool ShowCaption { get; set; }
+
 		public void ShowPopup(Point screenPoint)
 		{
 			LinksPersistInfo.FillInto(Items);

@@ -18,6 +18,21 @@ namespace DevExpress.XtraEditors.Repository
 
 		public bool AutoHeight { get; set; } = true;
 
+		/// <summary>Kept for the editor; nothing paints with it.</summary>
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+		private bool readOnly;
+
+		public bool ReadOnly
+		{
+			get => readOnly;
+			set
+			{
+				readOnly = value;
+				OnPropertiesChanged();
+			}
+		}
+
 		/// <summary>The editor whose settings these are; null for an item kept in a grid's repository.</summary>
 		public BaseEdit OwnerEdit { get; internal set; }
 
@@ -54,6 +69,18 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public MaskProperties Mask { get; }
+
+		private System.Windows.Forms.CharacterCasing characterCasing;
+
+		public System.Windows.Forms.CharacterCasing CharacterCasing
+		{
+			get => characterCasing;
+			set
+			{
+				characterCasing = value;
+				OnPropertiesChanged();
+			}
+		}
 
 		public string EditMask
 		{

@@ -139,6 +139,17 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)RepositoryProperties;
+
+		/// <summary>Shows ReadOnly and CharacterCasing on the text box.</summary>
+		protected internal override void OnPropertiesChanged()
+		{
+			base.OnPropertiesChanged();
+			if (Inner is TextBox box)
+			{
+				box.ReadOnly = Properties.ReadOnly;
+				box.CharacterCasing = Properties.CharacterCasing;
+			}
+		}
 	}
 
 	/// <summary>A text box editor with buttons (kept in Properties.Buttons).</summary>
@@ -150,7 +161,11 @@ namespace DevExpress.XtraEditors
 
 		protected ButtonEdit(Control inner, RepositoryItem properties) : base(inner, properties)
 		{
+			((RepositoryItemButtonEdit)properties).ButtonClick += (s, e) => ButtonPressed?.Invoke(this, e);
 		}
+
+		/// <summary>Raised when one of the editor's buttons is pressed.</summary>
+		public event ButtonPressedEventHandler ButtonPressed;
 
 		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)RepositoryProperties;
 	}
@@ -488,6 +503,55 @@ namespace DevExpress.XtraEditors
 			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
 			set => base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+		private LabelAutoSizeMode autoSizeMode;
+
+		/// <summary>Horizontal (and Default) size the label to its text; None and Vertical keep the width set.</summary>
+		public LabelAutoSizeMode AutoSizeMode
+		{
+			get => autoSizeMode;
+			set
+			{
+				autoSizeMode = value;
+				AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal;
+			}
+		}
+	}
+
+	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+
+	/// <summary>A push button.</summary>
+	public class SimpleButton : Button
+	{
+	}
+
+	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
+	public class PanelControl : Panel, ISupportInitialize
+	{
+		/// <summary>NoBorder shows none, the others a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder
+				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+
+	/// <summary>A panel that scrolls its controls.</summary>
+	public class XtraScrollableControl : Panel
+	{
+		public XtraScrollableControl()
+		{
+			AutoScroll = true;
 		}
 	}
 }

@@ -4,5 +4,7 @@ namespace GarraTix.ModuleProviders
 {
 	public interface IViewerProvider
 	{
+		/// <summary>The group or device selected in the device selector.</summary>
+		Guid GetCurrentDSGroupOrDevice();
 	}
 }

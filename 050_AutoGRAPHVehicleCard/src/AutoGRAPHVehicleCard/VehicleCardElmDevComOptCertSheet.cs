@@ -474,7 +474,7 @@ namespace AutoGRAPHVehicleCard
             barDockControlBottom = new BarDockControl();
             barDockControlLeft = new BarDockControl();
             barDockControlRight = new BarDockControl();
-            ((ISupportInitialize)designerComponent).BeginInit();
+            ((ISupportInitialize)bs).BeginInit();
             ((ISupportInitialize)textEdit1.Properties).BeginInit();
             ((ISupportInitialize)textEdit2.Properties).BeginInit();
             ((ISupportInitialize)textEdit3.Properties).BeginInit();
@@ -1050,7 +1050,7 @@ namespace AutoGRAPHVehicleCard
             SetControlSettings += OnSetControlSettings;
             GetControlSettings += OnGetControlSettings;
             Load += OnSheetLoad;
-            ((ISupportInitialize)designerComponent).EndInit();
+            ((ISupportInitialize)bs).EndInit();
             ((ISupportInitialize)textEdit1.Properties).EndInit();
             ((ISupportInitialize)textEdit2.Properties).EndInit();
             ((ISupportInitialize)textEdit3.Properties).EndInit();
