@@ -16,6 +16,8 @@ namespace DevExpress.Utils
 
 	public enum Locations { Default, Left, Top, Right, Bottom }
 
+	public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
+
 	/// <summary>Font and colours kept for an element; nothing paints with them.</summary>
 	public class AppearanceObject
 	{

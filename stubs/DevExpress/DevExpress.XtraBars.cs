@@ -173,9 +173,51 @@ namespace DevExpress.XtraBars
 		public LinksInfo LinksPersistInfo { get; }
 	}
 
+	/// <summary>An item that shows a text (Caption) and is not clicked.</summary>
+	public class BarStaticItem : BarItem
+	{
+		public StringAlignment TextAlignment { get; set; }
+	}
+
 	/// <summary>A dock area of a bar manager.</summary>
 	public class BarDockControl : Panel
 	{
+	}
+
+	public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+
+	public class BarOptions
+	{
+		public bool AllowQuickCustomization { get; set; } = true;
+		public bool DrawBorder { get; set; } = true;
+		public bool DrawDragBorder { get; set; } = true;
+		public bool MultiLine { get; set; }
+		public bool UseWholeRow { get; set; }
+	}
+
+	/// <summary>A tool bar: a ToolStrip of its linked items, shown in the manager's dock control on its side.</summary>
+	public class Bar : ToolStrip
+	{
+		public Bar()
+		{
+			LinksPersistInfo = new LinksInfo(() => LinksPersistInfo.FillInto(Items));
+		}
+
+		public string BarName { get; set; }
+		public int DockCol { get; set; }
+		public int DockRow { get; set; }
+		public BarDockStyle DockStyle { get; set; }
+		public LinksInfo LinksPersistInfo { get; }
+		public BarOptions OptionsBar { get; } = new BarOptions();
+	}
+
+	public class Bars : Collection<Bar>
+	{
+		public void AddRange(Bar[] bars)
+		{
+			foreach (var bar in bars)
+				Add(bar);
+		}
 	}
 
 	public class BarItems : Collection<BarItem>
@@ -219,13 +261,30 @@ namespace DevExpress.XtraBars
 		public object Images { get; set; }
 		public BarItems Items { get; }
 		public int MaxItemId { get; set; }
+		public Bars Bars { get; } = new Bars();
+		public Bar MainMenu { get; set; }
 
 		public void BeginInit()
 		{
 		}
 
+		/// <summary>Puts each bar into the dock control on its side.</summary>
 		public void EndInit()
 		{
+			foreach (var bar in Bars)
+			{
+				DockStyle side = bar.DockStyle == BarDockStyle.Left ? DockStyle.Left : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right
+					: bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : DockStyle.Top;
+				foreach (var dock in DockControls)
+				{
+					if (dock.Dock == side)
+					{
+						bar.Dock = DockStyle.Fill;
+						dock.Controls.Add(bar);
+						break;
+					}
+				}
+			}
 		}
 	}
 

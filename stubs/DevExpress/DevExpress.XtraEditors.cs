@@ -445,6 +445,9 @@ namespace DevExpress.XtraEditors
 
 		public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)RepositoryProperties;
 
+		/// <summary>Raised when another item is selected.</summary>
+		public event EventHandler SelectedIndexChanged;
+
 		public int SelectedIndex
 		{
 			get
@@ -486,7 +489,10 @@ namespace DevExpress.XtraEditors
 				button.CheckedChanged += (s, e) =>
 				{
 					if (((RadioButton)s).Checked)
+					{
 						RaiseEditValueChanged();
+						SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+					}
 				};
 				panel.Controls.Add(button);
 			}

@@ -91,6 +91,7 @@ namespace DevExpress.XtraGrid
 					HeaderText = column.Caption,
 					DataPropertyName = column.FieldName,
 					Width = column.Width,
+					ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit,
 					Tag = column,
 				});
 				if (column.ColumnEdit is RepositoryItemButtonEdit buttonEdit && !(buttonEdit is RepositoryItemSpinEdit))
@@ -227,6 +228,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public object GetFocusedRow() => GetRow(FocusedRowHandle);
 
+		/// <summary>Shows the data source's rows again.</summary>
+		public void RefreshData() => GridControl?.RefreshDataSource();
+
+		/// <summary>Shows the cell being edited from its value again.</summary>
+		public void RefreshEditor(bool updateEditorValue)
+		{
+			if (updateEditorValue)
+				GridControl?.RefreshEdit();
+		}
+
 		public object GetRow(int rowHandle)
 		{
 			var grid = GridControl;
@@ -266,8 +277,41 @@ namespace DevExpress.XtraGrid.Views.Grid
 	public class GridOptionsBehavior
 	{
 		public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
+		public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
+		public EditorShowMode EditorShowMode { get; set; }
+		public bool FocusLeaveOnTab { get; set; }
 		public bool AutoPopulateColumns { get; set; } = true;
 		public GridEditingMode EditingMode { get; set; }
+	}
+
+	// Menu, customization, selection and navigation options: kept, no menus or customization are shown.
+	public class GridOptionsMenu
+	{
+		public bool EnableColumnMenu { get; set; } = true;
+		public bool EnableFooterMenu { get; set; } = true;
+		public bool EnableGroupPanelMenu { get; set; } = true;
+		public bool ShowAutoFilterRowItem { get; set; } = true;
+		public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
+		public bool ShowGroupSortSummaryItems { get; set; } = true;
+	}
+
+	public class GridOptionsCustomization
+	{
+		public bool AllowColumnMoving { get; set; } = true;
+		public bool AllowFilter { get; set; } = true;
+		public bool AllowGroup { get; set; } = true;
+		public bool AllowQuickHideColumns { get; set; } = true;
+		public bool AllowSort { get; set; } = true;
+	}
+
+	public class GridOptionsSelection
+	{
+		public bool EnableAppearanceFocusedCell { get; set; } = true;
+	}
+
+	public class GridOptionsNavigation
+	{
+		public bool UseTabKey { get; set; } = true;
 	}
 
 	public class GridOptionsView
@@ -301,6 +345,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
 
 		public GridOptionsView OptionsView { get; }
+
+		public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+
+		public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+
+		public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+
+		public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
 	}
 }
 
@@ -310,6 +362,7 @@ namespace DevExpress.XtraGrid.Columns
 	{
 		public bool FixedWidth { get; set; }
 		public bool AllowEdit { get; set; } = true;
+		public bool ReadOnly { get; set; }
 	}
 
 	/// <summary>A column: shown when Visible, at VisibleIndex (-1 when hidden).</summary>
