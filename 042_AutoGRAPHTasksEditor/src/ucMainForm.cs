@@ -545,6 +545,26 @@ namespace AutoGRAPHTasksEditor
             return bCanSend;
         }
 
+        // The sending members of a chat module are on its UI interface (GarraTix.UI.IChat), which
+        // this core part cannot reference; they are called on the module by name.
+        private static object ExecuteSendFile(IZennoDor shell, string file)
+        {
+            ((dynamic)shell.module).ExternalSendingFiles(new string[] { file });
+            return null;
+        }
+
+        private static object ExecuteSendData(IZennoDor shell, Dictionary<string, byte[]> files)
+        {
+            ((dynamic)shell.module).ExternalSendingFiles(files);
+            return null;
+        }
+
+        private static object ExecuteCanSend(IZennoDor shell, ref bool canSend)
+        {
+            canSend = ((dynamic)shell.module).CheckAbilitySending();
+            return null;
+        }
+
         private void dxBarFiles_Popup(object sender, EventArgs e)
         {
             // Save and send are enabled only with at least one geofence and a non-empty name,
@@ -568,7 +588,7 @@ namespace AutoGRAPHTasksEditor
 
             try
             {
-                KMLFile kmlFile = new KMLFile(this.loadKMLTaskDialog.FileName, KmlDataFlags.overallDataLoadAttempt | KmlDataFlags.dataLoadSuccess | KmlDataFlags.fileLoadSuccess);
+                KMLFile kmlFile = new KMLFile(this.loadKMLTaskDialog.FileName, 0 /* no default point radius */);
                 LoadKMLTask(kmlFile);
             }
             catch (Exception ex)
@@ -738,7 +758,7 @@ namespace AutoGRAPHTasksEditor
                     zip[strKMLFile].Extract(ms);
                     ms.Position = 0L;
 
-                    KMLFile fileKML = new KMLFile(XDocument.Load(ms), KmlDataFlags.overallDataLoadAttempt | KmlDataFlags.dataLoadSuccess | KmlDataFlags.fileLoadSuccess);
+                    KMLFile fileKML = new KMLFile(XDocument.Load(ms), 0 /* no default point radius */);
                     // The list is cleared only after the header has been read. If reading the
                     // header fails, the current geofences stay in the list.
                     lstOfGF.Clear();

@@ -171,6 +171,15 @@ namespace DevExpress.XtraBars
 		}
 
 		public LinksInfo LinksPersistInfo { get; }
+
+		/// <summary>Raised before the submenu opens.</summary>
+		public event EventHandler Popup;
+
+		protected override void OnDropDownShow(EventArgs e)
+		{
+			Popup?.Invoke(this, e);
+			base.OnDropDownShow(e);
+		}
 	}
 
 	/// <summary>An item that shows a text (Caption) and is not clicked.</summary>
@@ -182,6 +191,7 @@ namespace DevExpress.XtraBars
 	/// <summary>A dock area of a bar manager.</summary>
 	public class BarDockControl : Panel
 	{
+		public BarManager Manager { get; set; }
 	}
 
 	public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }

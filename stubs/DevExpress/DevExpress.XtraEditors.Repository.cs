@@ -99,6 +99,20 @@ namespace DevExpress.XtraEditors.Repository
 		public void RaiseButtonClick(ButtonPressedEventArgs e) => ButtonClick?.Invoke(OwnerEdit ?? (object)this, e);
 	}
 
+	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+	{
+	}
+
+	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
+	{
+	}
+
+	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
+	{
+		/// <summary>The settings of the time part of the drop-down calendar.</summary>
+		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
+	}
+
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
 	{
 		private bool isFloatValue = true;

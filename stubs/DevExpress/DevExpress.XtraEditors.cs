@@ -22,6 +22,18 @@ namespace DevExpress.XtraEditors
 	{
 	}
 
+	/// <summary>A message box: the WinForms MessageBox.</summary>
+	public static class XtraMessageBox
+	{
+		public static DialogResult Show(string text) => MessageBox.Show(text);
+
+		public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
+
+		public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
+
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+	}
+
 	/// <summary>
 	/// An editor: a control that holds one WinForms box, filling it. Text, colours, font and the
 	/// mouse and key events pass between the two.
@@ -59,6 +71,9 @@ namespace DevExpress.XtraEditors
 		public RepositoryItem Properties => RepositoryProperties;
 
 		public IStyleController StyleController { get; set; }
+
+		/// <summary>Kept; the editor's own context menu is shown.</summary>
+		public object MenuManager { get; set; }
 
 		public override string Text
 		{
@@ -168,6 +183,90 @@ namespace DevExpress.XtraEditors
 		public event ButtonPressedEventHandler ButtonPressed;
 
 		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)RepositoryProperties;
+	}
+
+	/// <summary>A multi-line text editor.</summary>
+	public class MemoEdit : TextEdit
+	{
+		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoEdit())
+		{
+		}
+	}
+
+	/// <summary>A date editor on a DateTimePicker; EditValue is its DateTime.</summary>
+	public class DateEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public DateEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Short }, new RepositoryItemDateEdit())
+		{
+		}
+
+		protected DateEdit(DateTimePicker picker, RepositoryItem properties) : base(picker, properties)
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)RepositoryProperties;
+
+		public DateTime DateTime
+		{
+			get => picker.Value;
+			set => picker.Value = value;
+		}
+
+		public override object EditValue
+		{
+			get => DateTime;
+			set => DateTime = value is DateTime dt ? dt : DateTime.Now;
+		}
+	}
+
+	/// <summary>A time editor on a DateTimePicker that shows the time of day; Time is its DateTime.</summary>
+	public class TimeEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public TimeEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true })
+		{
+		}
+
+		private TimeEdit(DateTimePicker picker) : base(picker, new RepositoryItemTimeEdit())
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)RepositoryProperties;
+
+		public DateTime Time
+		{
+			get => picker.Value;
+			set => picker.Value = value;
+		}
+
+		public override object EditValue
+		{
+			get => Time;
+			set => Time = value is DateTime dt ? dt : DateTime.Now;
+		}
+	}
+
+	/// <summary>Two panels with a splitter: Horizontal puts them side by side, SplitterPosition is the first one's size.</summary>
+	public class SplitContainerControl : SplitContainer
+	{
+		public bool Horizontal
+		{
+			get => Orientation == Orientation.Vertical;
+			set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+		}
+
+		public int SplitterPosition
+		{
+			get => SplitterDistance;
+			set => SplitterDistance = value;
+		}
 	}
 
 	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>

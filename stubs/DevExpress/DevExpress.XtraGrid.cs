@@ -139,6 +139,8 @@ namespace DevExpress.XtraGrid
 		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
 		{
 			base.OnCellValueChanged(e);
+			if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column)
+				(mainView as ColumnView)?.RaiseCellValueChanging(new CellValueChangedEventArgs(e.RowIndex, column, Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
 			rowEdited = true;
 		}
 
@@ -179,6 +181,22 @@ namespace DevExpress.XtraGrid.Views.Base
 	}
 
 	public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
+
+	public class CellValueChangedEventArgs : EventArgs
+	{
+		public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			Value = value;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public object Value { get; }
+	}
+
+	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
 	public abstract class BaseView : Component, ISupportInitialize
 	{
@@ -261,6 +279,11 @@ namespace DevExpress.XtraGrid.Views.Base
 		}
 
 		public event RowObjectEventHandler RowUpdated;
+
+		/// <summary>Raised when the user has changed a cell's value.</summary>
+		public event CellValueChangedEventHandler CellValueChanging;
+
+		internal void RaiseCellValueChanging(CellValueChangedEventArgs e) => CellValueChanging?.Invoke(this, e);
 
 		internal void RaiseRowUpdated(int rowHandle) => RowUpdated?.Invoke(this, new RowObjectEventArgs(rowHandle, GetRow(rowHandle)));
 
