@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using GarraTix;
+using MsgPack.Serialization;
+
+namespace AutoGRAPHUserPanel.Settings;
+
+/// <summary>The user panel's settings: its items (menus and buttons), in order.</summary>
+public class ModIndSettings : IAutoGRAPHSettings
+{
+    public string[] Descriptions => null;
+
+    /// <summary>Menus and buttons: each element's runtime type is stored with it.</summary>
+    [MessagePackRuntimeCollectionItemType]
+    public List<ItemSettingsBase> Items { get; set; }
+}
