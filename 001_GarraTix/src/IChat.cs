@@ -3,10 +3,9 @@ using System;
 namespace GarraTix
 {
 	/// <summary>
-	/// Marks a chat module (one that sends files to devices); modules find chat modules by it. Its
-	/// sending members are on GarraTix.UI.IChat.
+	/// The chat module: other modules send files through it.
 	/// </summary>
-	public interface IChat
+	public interface IChat : IAutoGRAPHModule
 	{
 	}
 }
