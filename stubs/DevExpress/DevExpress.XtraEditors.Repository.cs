@@ -72,6 +72,10 @@ namespace DevExpress.XtraEditors.Repository
 		public void RaiseButtonClick(ButtonPressedEventArgs e) => ButtonClick?.Invoke(OwnerEdit ?? (object)this, e);
 	}
 
+	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
+	{
+	}
+
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
 	{
 		private bool isFloatValue = true;

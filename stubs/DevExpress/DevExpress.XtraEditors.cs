@@ -479,6 +479,45 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	/// <summary>A colour editor: a swatch that opens the colour dialog when clicked; EditValue is the Color.</summary>
+	public class ColorEdit : ButtonEdit
+	{
+		private readonly Panel swatch;
+
+		public ColorEdit() : this(new Panel { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle })
+		{
+		}
+
+		private ColorEdit(Panel swatch) : base(swatch, new RepositoryItemColorEdit())
+		{
+			this.swatch = swatch;
+			swatch.Click += (s, e) =>
+			{
+				using (var dialog = new ColorDialog { Color = Color })
+					if (dialog.ShowDialog(this) == DialogResult.OK)
+						Color = dialog.Color;
+			};
+		}
+
+		public new RepositoryItemColorEdit Properties => (RepositoryItemColorEdit)RepositoryProperties;
+
+		public Color Color
+		{
+			get => swatch.BackColor;
+			set
+			{
+				swatch.BackColor = value;
+				RaiseEditValueChanged();
+			}
+		}
+
+		public override object EditValue
+		{
+			get => Color;
+			set => Color = value is Color c ? c : Color.Empty;
+		}
+	}
+
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
