@@ -2,17 +2,22 @@ using System;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// The data layer stores the kind of an organisation tree node in its Type column: 0 a group,
+	/// 1 an element (the migrations write (int)Group and (int)Node), so those names carry
+	/// these numbers.
+	/// </summary>
 	public enum GroupNodeType
 	{
-		None,
+		Group = 0,
+		OrganizationTreeGroup = 0,
+		ITEM = 1,
+		Node = 1,
+		OrganizationTreeElement = 1,
+		None = 2,
 		Element,
 		GNT_ELEMENT,
 		GNT_GROUP,
-		Group,
-		ITEM,
 		Item,
-		Node,
-		OrganizationTreeElement,
-		OrganizationTreeGroup,
 	}
 }

@@ -3,13 +3,9 @@ using System.Linq;
 using System.Text;
 using Shared;
 using FluentMigrator;
-using NorbeTra;
 using System.Data;
-using BrariNo.Helpers;
-using DBLayer.Helpers;
+using static BrariNo.Helpers;
 using System.Runtime.CompilerServices;
-using BrariNo.FileImports;
-using BrariNo.FileImports.Impl;
 
 namespace DBDomain.Migrate
 {
