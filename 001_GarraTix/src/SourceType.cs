@@ -6,6 +6,7 @@ namespace GarraTix
 	{
 		None,
 		DataFile3,
+		DB,
 		Default,
 		Device,
 		Logs,

@@ -153,6 +153,13 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)RepositoryProperties;
+
+		/// <summary>Raised when one of Properties.Buttons is pressed (Properties.ButtonClick).</summary>
+		public event ButtonPressedEventHandler ButtonClick
+		{
+			add => Properties.ButtonClick += value;
+			remove => Properties.ButtonClick -= value;
+		}
 	}
 
 	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>

@@ -1,6 +1,4 @@
-using DevExpress.Data.Mask;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using System;
 using System.ComponentModel;
 using System.Drawing;
