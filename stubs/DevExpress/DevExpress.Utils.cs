@@ -16,13 +16,26 @@ namespace DevExpress.Utils
 
 	public enum Locations { Default, Left, Top, Right, Bottom }
 
+	public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
+
+	public enum WordWrap { Default, NoWrap, Wrap }
+
+	public class TextOptions
+	{
+		public HorzAlignment HAlignment { get; set; }
+		public VertAlignment VAlignment { get; set; }
+		public WordWrap WordWrap { get; set; }
+	}
+
 	/// <summary>Font and colours kept for an element; nothing paints with them.</summary>
 	public class AppearanceObject
 	{
 		public Font Font { get; set; }
 		public Color ForeColor { get; set; }
 		public Color BackColor { get; set; }
+		public Color BackColor2 { get; set; }
 		public AppearanceOptions Options { get; } = new AppearanceOptions();
+		public TextOptions TextOptions { get; } = new TextOptions();
 	}
 
 	public class AppearanceOptions
@@ -30,6 +43,7 @@ namespace DevExpress.Utils
 		public bool UseFont { get; set; }
 		public bool UseForeColor { get; set; }
 		public bool UseBackColor { get; set; }
+		public bool UseTextOptions { get; set; }
 	}
 
 	/// <summary>The images of an ImageCollection with their keys, in order.</summary>
@@ -146,4 +160,12 @@ namespace DevExpress.Utils.Design
 namespace DevExpress.Utils.Drawing
 {
 	public enum ObjectState { Normal, Hot, Pressed, Disabled, Selected }
+}
+
+namespace DevExpress.Utils.Menu
+{
+	/// <summary>What shows the context menus of a control (a bar manager).</summary>
+	public interface IDXMenuManager
+	{
+	}
 }

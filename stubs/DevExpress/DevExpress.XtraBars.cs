@@ -11,6 +11,14 @@ namespace DevExpress.XtraBars
 {
 	public enum BarItemVisibility { Always, Never, OnlyInRuntime, OnlyInCustomizing }
 
+	public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+
+	public enum BarItemLinkAlignment { Default, Left, Right }
+
+	public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+
+	public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+
 	public class ItemClickEventArgs : EventArgs
 	{
 		public ItemClickEventArgs(BarItem item, BarItemLink link)
@@ -126,6 +134,40 @@ namespace DevExpress.XtraBars
 
 		internal BarItemLink CurrentLink { get; set; }
 
+		public string Hint
+		{
+			get => ToolTipText;
+			set => ToolTipText = value;
+		}
+
+		public Image Glyph
+		{
+			get => Image;
+			set => Image = value;
+		}
+
+		public Image GlyphDisabled { get; set; }
+
+		/// <summary>CaptionGlyph shows both, Caption only the text; the others show the glyph where there is one.</summary>
+		public BarItemPaintStyle PaintStyle
+		{
+			get => paintStyle;
+			set
+			{
+				paintStyle = value;
+				DisplayStyle = value == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
+			}
+		}
+
+		private BarItemPaintStyle paintStyle;
+
+		/// <summary>Right puts the item at the far end of its bar.</summary>
+		public new BarItemLinkAlignment Alignment
+		{
+			get => base.Alignment == ToolStripItemAlignment.Right ? BarItemLinkAlignment.Right : BarItemLinkAlignment.Default;
+			set => base.Alignment = value == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
+		}
+
 		public event ItemClickEventHandler ItemClick;
 
 		protected override void OnClick(EventArgs e)
@@ -173,6 +215,116 @@ namespace DevExpress.XtraBars
 		public LinksInfo LinksPersistInfo { get; }
 	}
 
+	/// <summary>A text item of a bar.</summary>
+	public class BarStaticItem : BarItem
+	{
+		public StringAlignment TextAlignment
+		{
+			get => TextAlign == ContentAlignment.MiddleRight ? StringAlignment.Far
+				: TextAlign == ContentAlignment.MiddleCenter ? StringAlignment.Center : StringAlignment.Near;
+			set => TextAlign = value == StringAlignment.Far ? ContentAlignment.MiddleRight
+				: value == StringAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
+		}
+	}
+
+	/// <summary>An item of a bar that shows an editor (Edit) and keeps its value; the value shows as the item's text.</summary>
+	public class BarEditItem : BarItem
+	{
+		private object editValue;
+
+		public DevExpress.XtraEditors.Repository.RepositoryItem Edit { get; set; }
+
+		public bool AutoFillWidth { get; set; }
+
+		public int EditWidth
+		{
+			get => Width;
+			set => AutoSize = (Width = value) <= 0;
+		}
+
+		public object EditValue
+		{
+			get => editValue;
+			set
+			{
+				editValue = value;
+				Text = Edit is DevExpress.XtraEditors.Repository.RepositoryItemProgressBar && value != null ? value + "%" : value?.ToString() ?? string.Empty;
+				EditValueChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
+
+		public event EventHandler EditValueChanged;
+
+		public void Refresh() => Invalidate();
+	}
+
+	public class OptionsBar
+	{
+		public bool AllowQuickCustomization { get; set; } = true;
+		public bool DrawDragBorder { get; set; } = true;
+		public bool UseWholeRow { get; set; }
+		public bool MultiLine { get; set; }
+		public bool DrawSizeGrip { get; set; }
+		public bool DisableClose { get; set; }
+		public bool DisableCustomization { get; set; }
+	}
+
+	/// <summary>A bar: a ToolStrip of its linked items, docked on the bar manager's form where DockStyle says.</summary>
+	public class Bar : ToolStrip
+	{
+		private BarDockStyle dockStyle;
+
+		public Bar()
+		{
+			LinksPersistInfo = new LinksInfo(() => LinksPersistInfo.FillInto(Items));
+		}
+
+		public string BarName { get; set; }
+		public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
+		public int DockCol { get; set; }
+		public int DockRow { get; set; }
+		public LinksInfo LinksPersistInfo { get; }
+		public OptionsBar OptionsBar { get; } = new OptionsBar();
+		public BarManager Manager { get; internal set; }
+
+		public BarDockStyle DockStyle
+		{
+			get => dockStyle;
+			set
+			{
+				dockStyle = value;
+				Dock = value == BarDockStyle.Left ? System.Windows.Forms.DockStyle.Left
+					: value == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Right
+					: value == BarDockStyle.Bottom ? System.Windows.Forms.DockStyle.Bottom
+					: value == BarDockStyle.Top ? System.Windows.Forms.DockStyle.Top : System.Windows.Forms.DockStyle.None;
+			}
+		}
+	}
+
+	/// <summary>The bars of a bar manager; each added bar is put on the manager's form.</summary>
+	public class Bars : Collection<Bar>
+	{
+		private readonly BarManager manager;
+
+		internal Bars(BarManager manager)
+		{
+			this.manager = manager;
+		}
+
+		public void AddRange(Bar[] bars)
+		{
+			foreach (var bar in bars)
+				Add(bar);
+		}
+
+		protected override void InsertItem(int index, Bar item)
+		{
+			base.InsertItem(index, item);
+			item.Manager = manager;
+			manager.Place(item);
+		}
+	}
+
 	/// <summary>A dock area of a bar manager.</summary>
 	public class BarDockControl : Panel
 	{
@@ -200,11 +352,25 @@ namespace DevExpress.XtraBars
 		}
 	}
 
-	public class BarManager : Component, ISupportInitialize
+	public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
 	{
+		public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+
+		private Control form;
+
 		public BarManager()
 		{
 			Items = new BarItems(this);
+			Bars = new Bars(this);
+		}
+
+		public Bars Bars { get; }
+
+		/// <summary>Puts a bar on the form, if there is one yet.</summary>
+		internal void Place(Bar bar)
+		{
+			if (form != null && bar.Parent != form)
+				form.Controls.Add(bar);
 		}
 
 		public BarManager(IContainer container) : this()
@@ -215,7 +381,16 @@ namespace DevExpress.XtraBars
 		public bool AllowQuickCustomization { get; set; } = true;
 		public bool AllowShowToolbarsPopup { get; set; } = true;
 		public Collection<BarDockControl> DockControls { get; } = new Collection<BarDockControl>();
-		public Control Form { get; set; }
+		public Control Form
+		{
+			get => form;
+			set
+			{
+				form = value;
+				foreach (var bar in Bars)
+					Place(bar);
+			}
+		}
 		public object Images { get; set; }
 		public BarItems Items { get; }
 		public int MaxItemId { get; set; }

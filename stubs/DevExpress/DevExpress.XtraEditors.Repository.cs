@@ -55,6 +55,8 @@ namespace DevExpress.XtraEditors.Repository
 
 		public MaskProperties Mask { get; }
 
+		public int MaxLength { get; set; }
+
 		public string EditMask
 		{
 			get => Mask.EditMask;
@@ -74,6 +76,15 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
 	{
+	}
+
+	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
+	{
+	}
+
+	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+	{
+		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -125,6 +136,14 @@ namespace DevExpress.XtraEditors.Repository
 			get => valueMember;
 			set { valueMember = value ?? string.Empty; OnPropertiesChanged(); }
 		}
+
+		public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
+		public string NullText { get; set; }
+		public System.Drawing.Size PopupFormMinSize { get; set; }
+		public bool ShowFooter { get; set; } = true;
+		public bool ShowHeader { get; set; } = true;
+		public bool ShowPopupShadow { get; set; } = true;
+		public int DropDownRows { get; set; } = 7;
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
@@ -170,6 +189,9 @@ namespace DevExpress.XtraEditors.Repository
 			get => maximum;
 			set { maximum = value; OnPropertiesChanged(); }
 		}
+
+		public bool ShowTitle { get; set; }
+		public int Step { get; set; } = 10;
 	}
 
 	public class RepositoryItemRadioGroup : RepositoryItem

@@ -525,9 +525,18 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
+		/// <summary>None keeps the size set; the others size the label to its text.</summary>
+		public LabelAutoSizeMode AutoSizeMode
+		{
+			get => AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None;
+			set => AutoSize = value != LabelAutoSizeMode.None;
+		}
+
 		/// <summary>NoBorder shows none, the others a single line.</summary>
 		public new BorderStyles BorderStyle
 		{
@@ -566,6 +575,42 @@ namespace DevExpress.XtraEditors.Controls
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
 		public object Tag { get; set; }
+	}
+
+	/// <summary>A column shown in a look-up's drop-down.</summary>
+	public class LookUpColumnInfo
+	{
+		public LookUpColumnInfo()
+		{
+		}
+
+		public LookUpColumnInfo(string fieldName) : this(fieldName, fieldName)
+		{
+		}
+
+		public LookUpColumnInfo(string fieldName, string caption)
+		{
+			FieldName = fieldName;
+			Caption = caption;
+		}
+
+		public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption)
+		{
+			Width = width;
+		}
+
+		public string FieldName { get; set; }
+		public string Caption { get; set; }
+		public int Width { get; set; }
+	}
+
+	public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
+	{
+		public void AddRange(LookUpColumnInfo[] columns)
+		{
+			foreach (var column in columns)
+				Add(column);
+		}
 	}
 
 	public class EditorButtonCollection : Collection<EditorButton>
@@ -674,5 +719,7 @@ namespace DevExpress.XtraEditors.Mask
 			get => maskType;
 			set { maskType = value; changed?.Invoke(); }
 		}
+
+		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }

@@ -27,6 +27,8 @@ namespace DevExpress.XtraGrid
 
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
+		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
+
 		public ViewCollection ViewCollection { get; } = new ViewCollection();
 
 		public BaseView MainView
@@ -57,6 +59,14 @@ namespace DevExpress.XtraGrid
 				return;
 			var gridView = view as GridView;
 			AllowUserToAddRows = gridView != null && gridView.OptionsView.NewItemRowPosition != NewItemRowPosition.None;
+			if (gridView != null)
+			{
+				ColumnHeadersVisible = gridView.OptionsView.ShowColumnHeaders;
+				RowHeadersVisible = gridView.OptionsView.ShowIndicator;
+				ReadOnly = gridView.OptionsBehavior.ReadOnly || !gridView.OptionsBehavior.Editable;
+				MultiSelect = gridView.OptionsSelection.MultiSelect;
+				AutoSizeColumnsMode = gridView.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+			}
 			AutoGenerateColumns = view.Columns.Count == 0 && (gridView == null || gridView.OptionsBehavior.AutoPopulateColumns);
 			if (AutoGenerateColumns)
 				return;
@@ -70,6 +80,36 @@ namespace DevExpress.XtraGrid
 					Width = column.Width,
 					Tag = column,
 				});
+		}
+
+		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+		{
+			base.OnCellFormatting(e);
+			if (!(mainView is ColumnView view) || e.RowIndex < 0 || e.ColumnIndex < 0)
+				return;
+			var appearance = view.RaiseCustomDrawCell(e.RowIndex, Columns[e.ColumnIndex].Tag as GridColumn);
+			if (!appearance.BackColor.IsEmpty)
+				e.CellStyle.BackColor = appearance.BackColor;
+			if (!appearance.ForeColor.IsEmpty)
+				e.CellStyle.ForeColor = appearance.ForeColor;
+		}
+
+		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+		{
+			base.OnCellBeginEdit(e);
+			if (mainView is ColumnView view && e.ColumnIndex >= 0)
+				view.RaiseCustomRowCellEdit(e.RowIndex, Columns[e.ColumnIndex].Tag as GridColumn);
+		}
+
+		/// <summary>Hides the rows a CustomRowFilter handler filters out.</summary>
+		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+		{
+			base.OnDataBindingComplete(e);
+			if (!(mainView is ColumnView view))
+				return;
+			foreach (DataGridViewRow row in Rows)
+				if (!row.IsNewRow && row.Index != CurrentCell?.RowIndex)
+					row.Visible = view.RaiseCustomRowFilter(row.Index);
 		}
 
 		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
@@ -115,6 +155,56 @@ namespace DevExpress.XtraGrid.Views.Base
 	}
 
 	public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
+
+	/// <summary>Lets a handler choose the editor of one cell (RepositoryItem).</summary>
+	public class CustomRowCellEditEventArgs : EventArgs
+	{
+		public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			RepositoryItem = repositoryItem;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public RepositoryItem RepositoryItem { get; set; }
+	}
+
+	public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
+
+	/// <summary>Lets a handler set how one cell looks (Appearance) before it is drawn.</summary>
+	public class RowCellCustomDrawEventArgs : EventArgs
+	{
+		public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			Appearance = appearance;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public AppearanceObject Appearance { get; }
+		public bool Handled { get; set; }
+	}
+
+	public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+
+	/// <summary>Lets a handler hide a row of the data source (Visible false, Handled true).</summary>
+	public class RowFilterEventArgs : EventArgs
+	{
+		public RowFilterEventArgs(int listSourceRow)
+		{
+			ListSourceRow = listSourceRow;
+		}
+
+		public int ListSourceRow { get; }
+		public bool Visible { get; set; } = true;
+		public bool Handled { get; set; }
+	}
+
+	public delegate void RowFilterEventHandler(object sender, RowFilterEventArgs e);
 
 	public abstract class BaseView : Component, ISupportInitialize
 	{
@@ -174,6 +264,23 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public int GetRowHandle(int listSourceRowIndex) => listSourceRowIndex;
 
+		/// <summary>The number of rows the grid shows.</summary>
+		public int RowCount => GridControl?.Rows.Cast<DataGridViewRow>().Count(r => r.Visible && !r.IsNewRow) ?? 0;
+
+		/// <summary>True while a cell editor is open.</summary>
+		public bool IsEditing => GridControl?.IsCurrentCellInEditMode ?? false;
+
+		/// <summary>Focuses the last row the grid shows and scrolls to it.</summary>
+		public void MoveLastVisible()
+		{
+			var grid = GridControl;
+			var last = grid?.Rows.Cast<DataGridViewRow>().LastOrDefault(r => r.Visible && !r.IsNewRow);
+			if (last == null)
+				return;
+			FocusedRowHandle = last.Index;
+			grid.FirstDisplayedScrollingRowIndex = last.Index;
+		}
+
 		/// <summary>Removes the row from the grid and from the list it is bound to.</summary>
 		public void DeleteRow(int rowHandle)
 		{
@@ -184,6 +291,36 @@ namespace DevExpress.XtraGrid.Views.Base
 		}
 
 		public event RowObjectEventHandler RowUpdated;
+
+		public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+		public event RowCellCustomDrawEventHandler CustomDrawCell;
+
+		public event RowFilterEventHandler CustomRowFilter;
+
+		/// <summary>The editor a cell gets: the column's, unless a CustomRowCellEdit handler picks another.</summary>
+		internal RepositoryItem RaiseCustomRowCellEdit(int rowHandle, GridColumn column)
+		{
+			var e = new CustomRowCellEditEventArgs(rowHandle, column, column?.ColumnEdit);
+			CustomRowCellEdit?.Invoke(this, e);
+			return e.RepositoryItem;
+		}
+
+		/// <summary>How a cell looks: what a CustomDrawCell handler sets.</summary>
+		internal AppearanceObject RaiseCustomDrawCell(int rowHandle, GridColumn column)
+		{
+			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject());
+			CustomDrawCell?.Invoke(this, e);
+			return e.Appearance;
+		}
+
+		/// <summary>Whether a row of the data source shows: false when a CustomRowFilter handler hides it.</summary>
+		internal bool RaiseCustomRowFilter(int listSourceRow)
+		{
+			var e = new RowFilterEventArgs(listSourceRow);
+			CustomRowFilter?.Invoke(this, e);
+			return !e.Handled || e.Visible;
+		}
 
 		internal void RaiseRowUpdated(int rowHandle) => RowUpdated?.Invoke(this, new RowObjectEventArgs(rowHandle, GetRow(rowHandle)));
 
@@ -197,8 +334,82 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public enum NewItemRowPosition { None, Top, Bottom }
 
+	public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+
+	public class GridOptionsCustomization
+	{
+		public bool AllowColumnMoving { get; set; } = true;
+		public bool AllowColumnResizing { get; set; } = true;
+		public bool AllowFilter { get; set; } = true;
+		public bool AllowGroup { get; set; } = true;
+		public bool AllowQuickHideColumns { get; set; } = true;
+		public bool AllowSort { get; set; } = true;
+	}
+
+	public class GridOptionsMenu
+	{
+		public bool EnableColumnMenu { get; set; } = true;
+		public bool EnableFooterMenu { get; set; } = true;
+		public bool EnableGroupPanelMenu { get; set; } = true;
+		public bool ShowAutoFilterRowItem { get; set; } = true;
+		public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
+		public bool ShowGroupSortSummaryItems { get; set; } = true;
+	}
+
+	public class GridOptionsNavigation
+	{
+		public bool UseTabKey { get; set; } = true;
+	}
+
+	public class GridOptionsSelection
+	{
+		private readonly Action changed;
+		private bool multiSelect;
+
+		internal GridOptionsSelection(Action changed)
+		{
+			this.changed = changed;
+		}
+
+		public bool EnableAppearanceFocusedCell { get; set; } = true;
+
+		public bool MultiSelect
+		{
+			get => multiSelect;
+			set { multiSelect = value; changed(); }
+		}
+	}
+
 	public class GridOptionsBehavior
 	{
+		private readonly Action changed;
+		private bool readOnly;
+		private bool editable = true;
+
+		public GridOptionsBehavior() : this(null)
+		{
+		}
+
+		internal GridOptionsBehavior(Action changed)
+		{
+			this.changed = changed;
+		}
+
+		public bool ReadOnly
+		{
+			get => readOnly;
+			set { readOnly = value; changed?.Invoke(); }
+		}
+
+		public bool Editable
+		{
+			get => editable;
+			set { editable = value; changed?.Invoke(); }
+		}
+
+		public bool AllowIncrementalSearch { get; set; }
+		public bool FocusLeaveOnTab { get; set; }
+		public EditorShowMode EditorShowMode { get; set; }
 		public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
 		public bool AutoPopulateColumns { get; set; } = true;
 		public GridEditingMode EditingMode { get; set; }
@@ -221,6 +432,35 @@ namespace DevExpress.XtraGrid.Views.Grid
 		}
 
 		public ShowButtonModeEnum ShowButtonMode { get; set; }
+
+		private bool showColumnHeaders = true;
+		private bool showIndicator = true;
+		private bool columnAutoWidth = true;
+
+		public bool ShowColumnHeaders
+		{
+			get => showColumnHeaders;
+			set { showColumnHeaders = value; changed(); }
+		}
+
+		public bool ShowIndicator
+		{
+			get => showIndicator;
+			set { showIndicator = value; changed(); }
+		}
+
+		public bool ColumnAutoWidth
+		{
+			get => columnAutoWidth;
+			set { columnAutoWidth = value; changed(); }
+		}
+
+		public bool RowAutoHeight { get; set; }
+		public bool ShowAutoFilterRow { get; set; }
+		public bool ShowFooter { get; set; }
+		public bool ShowViewCaption { get; set; }
+		public DefaultBoolean ShowHorizontalLines { get; set; }
+		public DefaultBoolean ShowVerticalLines { get; set; }
 		public bool ShowDetailButtons { get; set; } = true;
 		public bool ShowGroupPanel { get; set; } = true;
 	}
@@ -230,9 +470,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public GridView()
 		{
 			OptionsView = new GridOptionsView(OnColumnsChanged);
+			OptionsBehavior = new GridOptionsBehavior(OnColumnsChanged);
+			OptionsSelection = new GridOptionsSelection(OnColumnsChanged);
 		}
 
-		public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+		public GridOptionsBehavior OptionsBehavior { get; }
+		public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+		public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+		public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
+		public GridOptionsSelection OptionsSelection { get; }
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+		public DrawFocusRectStyle FocusRectStyle { get; set; }
+		public string ViewCaption { get; set; }
 
 		public GridOptionsView OptionsView { get; }
 	}
@@ -242,6 +491,11 @@ namespace DevExpress.XtraGrid.Columns
 {
 	public class OptionsColumn
 	{
+		public bool AllowFocus { get; set; } = true;
+		public bool AllowMove { get; set; } = true;
+		public bool AllowSize { get; set; } = true;
+		public DefaultBoolean AllowSort { get; set; }
+		public bool ReadOnly { get; set; }
 		public bool FixedWidth { get; set; }
 		public bool AllowEdit { get; set; } = true;
 	}
@@ -259,6 +513,9 @@ namespace DevExpress.XtraGrid.Columns
 		public string FieldName { get; set; } = string.Empty;
 		public RepositoryItem ColumnEdit { get; set; }
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+		public ShowButtonModeEnum ShowButtonMode { get; set; }
 
 		public string Caption
 		{
