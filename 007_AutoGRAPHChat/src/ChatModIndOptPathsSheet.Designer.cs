@@ -36,7 +36,7 @@ namespace AutoGRAPHChat
             this.setupFilesFolderLabel = new DevExpress.XtraEditors.LabelControl();
             this.setupFilesFolderTextBox = new DevExpress.XtraEditors.ButtonEdit();
             this.setupFolderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
-            ((System.ComponentModel.ISupportInitialize)(this.settingsBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.setupChatFolderTextBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.setupFilesFolderTextBox.Properties)).BeginInit();
             this.SuspendLayout();
@@ -94,7 +94,7 @@ namespace AutoGRAPHChat
             this.Text = "Chat";
             this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.chatModPageLocationSettings_GetControlSettings);
             this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.chatModPageLocationSettings_SetControlSettings);
-            ((System.ComponentModel.ISupportInitialize)(this.settingsBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.setupChatFolderTextBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.setupFilesFolderTextBox.Properties)).EndInit();
             this.ResumeLayout(false);

@@ -36,7 +36,7 @@ namespace AutoGRAPHChat
             this.lblCheckPeriod = new DevExpress.XtraEditors.LabelControl();
             this.cboxCheckPeriod = new DevExpress.XtraEditors.LookUpEdit();
             this.chkboxEnableEmail = new DevExpress.XtraEditors.CheckEdit();
-            ((System.ComponentModel.ISupportInitialize)this.settingsBindingSource).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.bs).BeginInit();
             ((System.ComponentModel.ISupportInitialize)this.cboxCheckInterval.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)this.cboxCheckPeriod.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)this.chkboxEnableEmail.Properties).BeginInit();
@@ -53,7 +53,7 @@ namespace AutoGRAPHChat
             // cboxCheckInterval
             // 
             this.cboxCheckInterval.Cursor = System.Windows.Forms.Cursors.Default;
-            this.cboxCheckInterval.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.settingsBindingSource, "CheckInterval", true));
+            this.cboxCheckInterval.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "CheckInterval", true));
             this.cboxCheckInterval.Location = new System.Drawing.Point(3, 22);
             this.cboxCheckInterval.Name = "cboxCheckInterval";
             this.cboxCheckInterval.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -80,7 +80,7 @@ namespace AutoGRAPHChat
             // cboxCheckPeriod
             // 
             this.cboxCheckPeriod.Cursor = System.Windows.Forms.Cursors.Default;
-            this.cboxCheckPeriod.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.settingsBindingSource, "CheckPeriod", true));
+            this.cboxCheckPeriod.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "CheckPeriod", true));
             this.cboxCheckPeriod.Location = new System.Drawing.Point(3, 67);
             this.cboxCheckPeriod.Name = "cboxCheckPeriod";
             this.cboxCheckPeriod.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -98,7 +98,7 @@ namespace AutoGRAPHChat
             // 
             // chkboxEnableChat
             // 
-            this.chkboxEnableEmail.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.settingsBindingSource, "Enabled", true));
+            this.chkboxEnableEmail.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "Enabled", true));
             this.chkboxEnableEmail.Location = new System.Drawing.Point(1, 93);
             this.chkboxEnableEmail.Name = "chkboxEnableChat";
             this.chkboxEnableEmail.Properties.Caption = "Enable chat notifications";
@@ -119,7 +119,7 @@ namespace AutoGRAPHChat
             this.Size = new System.Drawing.Size(347, 210);
             this.Text = "Chat";
             this.Load += new System.EventHandler(this.ChatModIndOptSheet_Load);
-            ((System.ComponentModel.ISupportInitialize)this.settingsBindingSource).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.bs).EndInit();
             ((System.ComponentModel.ISupportInitialize)this.cboxCheckInterval.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)this.cboxCheckPeriod.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)this.chkboxEnableEmail.Properties).EndInit();

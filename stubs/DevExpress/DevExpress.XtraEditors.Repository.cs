@@ -138,6 +138,16 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
+
+		/// <summary>The value of the field in the data source's row at the index, or null when there is no such row.</summary>
+		public object GetDataSourceValue(string fieldName, int rowIndex)
+		{
+			var rows = dataSource == null ? null : System.Windows.Forms.ListBindingHelper.GetList(dataSource) as System.Collections.IList;
+			if (rows == null || rowIndex < 0 || rowIndex >= rows.Count)
+				return null;
+			object row = rows[rowIndex];
+			return string.IsNullOrEmpty(fieldName) ? row : System.ComponentModel.TypeDescriptor.GetProperties(row).Find(fieldName, true)?.GetValue(row);
+		}
 		public string NullText { get; set; }
 		public System.Drawing.Size PopupFormMinSize { get; set; }
 		public bool ShowFooter { get; set; } = true;
