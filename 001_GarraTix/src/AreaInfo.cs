@@ -1,16 +1,10 @@
-using System;
-using System.Drawing;
-
 namespace GarraTix
 {
 	/// <summary>
-	/// The result of a processed-area calculation: the image of the field and its binding points.
+	/// The result of an area calculation; Empty when nothing was calculated.
 	/// </summary>
-	public struct AreaInfo
+	public class AreaInfo
 	{
 		public static readonly AreaInfo Empty = new AreaInfo();
-
-		public BindingPoint[] BindingPoints;
-		public Bitmap BmpImage;
 	}
 }

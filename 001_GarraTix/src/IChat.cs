@@ -1,10 +1,11 @@
+using System;
+
 namespace GarraTix
 {
-    /// <summary>
-    /// Marks the chat module (messages and files between the dispatcher and driver displays); its
-    /// sending members are on GarraTix.UI.IChat.
-    /// </summary>
-    public interface IChat
-    {
-    }
+	/// <summary>
+	/// The chat module: other modules send files through it.
+	/// </summary>
+	public interface IChat : IAutoGRAPHModule
+	{
+	}
 }

@@ -1,9 +1,11 @@
+using System;
+
 namespace GarraTix
 {
-    /// <summary>
-    /// Marks the module that reads and computes device data; modules name it to ask the host for it.
-    /// </summary>
-    public interface IDeviceDataHandler : IAutoGRAPHModule
-    {
-    }
+	/// <summary>
+	/// The module that handles the data of the devices (parameters, statuses, trips).
+	/// </summary>
+	public interface IDeviceDataHandler : IAutoGRAPHModule
+	{
+	}
 }

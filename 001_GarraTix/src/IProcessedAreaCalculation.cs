@@ -1,21 +1,14 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 
 namespace GarraTix
 {
 	/// <summary>
-	/// The processed-area calculation module as other modules reach it: the working units of each
-	/// implement and the binding file of an area image.
+	/// The module that calculates the areas processed by implements, and keeps their working units.
 	/// </summary>
-	public interface IProcessedAreaCalculation
+	public interface IProcessedAreaCalculation : IAutoGRAPHModule
 	{
 		Unit[] GetUnits(Guid guid);
 
 		void SetUnits(Guid guid, Unit[] units);
-
-		string CreateBindingFileText(IList<BindingPoint> bindingPoints, string polygonName, Size size, string filePath);
-
-		bool CheckOutOfMemory();
 	}
 }

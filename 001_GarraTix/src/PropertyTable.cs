@@ -4,12 +4,12 @@ using System.Collections.Generic;
 namespace GarraTix
 {
 	/// <summary>
-	/// The dated values of a property: each entry holds a value for the period from its start to its end.
+	/// A property whose value changes with time: a table of values, each valid from startDT to endDT.
 	/// </summary>
-	public class PropertyTable
+	public class PropertyTable : ICloneable
 	{
 		public PropType type;
-		public List<PropertyTableItem> items = new List<PropertyTableItem>();
+		readonly List<PropertyTableItem> entries = new List<PropertyTableItem>();
 
 		public PropertyTable()
 		{
@@ -20,19 +20,27 @@ namespace GarraTix
 			this.type = type;
 		}
 
-		public IEnumerable<PropertyTableItem> Entries
+		public PropertyTableItem[] Entries
 		{
-			get { return items; }
+			get { return entries.ToArray(); }
 		}
 
-		public void addEntry(PropertyTableItem item)
+		public void addEntry(PropertyTableItem entry)
 		{
-			items.Add(item);
+			entries.Add(entry);
 		}
 
-		public void removeEntry(PropertyTableItem item)
+		public void removeEntry(PropertyTableItem entry)
 		{
-			items.Remove(item);
+			entries.Remove(entry);
+		}
+
+		public object Clone()
+		{
+			var copy = new PropertyTable(type);
+			foreach (var entry in entries)
+				copy.addEntry(new PropertyTableItem(entry.startDT, entry.endDT, entry.value));
+			return copy;
 		}
 	}
 }

@@ -3,7 +3,7 @@ using System;
 namespace GarraTix
 {
 	/// <summary>
-	/// One value of a property table, for the period from startDT to endDT (null: open).
+	/// A value of a property table and the period (UTC, open where null) it is valid in.
 	/// </summary>
 	public class PropertyTableItem
 	{
@@ -22,13 +22,11 @@ namespace GarraTix
 			this.value = value;
 		}
 
-		/// <summary>The start in local time.</summary>
 		public DateTime? LocalStartDt
 		{
 			get { return startDT?.ToLocalTime(); }
 		}
 
-		/// <summary>The end in local time.</summary>
 		public DateTime? LocalEndDt
 		{
 			get { return endDT?.ToLocalTime(); }

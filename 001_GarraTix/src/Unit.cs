@@ -1,10 +1,10 @@
-using System;
+using System.Drawing;
 
 namespace GarraTix
 {
 	/// <summary>
-	/// A working unit of an implement: its name, working width, offset from the track and the
-	/// sensor that tells when it works.
+	/// A working unit of an implement: its name, working width and offset from the track, the
+	/// sensor that tells when it works, and how its track is drawn.
 	/// </summary>
 	public class Unit
 	{
@@ -13,6 +13,6 @@ namespace GarraTix
 		public double Offset { get; set; }
 		public string Sensor { get; set; }
 		public bool IsTransparent { get; set; }
-		public int TrackColor { get; set; }
+		public Color TrackColor { get; set; }
 	}
 }

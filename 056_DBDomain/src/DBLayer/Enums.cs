@@ -677,6 +677,7 @@ namespace DBLayer
 		WindowsDomainPassword = 64,
 		DataDirectoriesAll = 65,
 		WindowsDomainPeriod = 66,
+		MigrateDBLogLevel = 67,
 	}
 	/// <summary>
 	/// Bit flags for system switches, exposed through ISystemParams.Flags.
@@ -702,6 +703,8 @@ namespace DBLayer
 		None = 0,
 		AllDay = 1,
 		SinceLastStop = 2,
+		cars = 3,
+		root = 4,
 	}
 	public enum TwoFA
 	{

@@ -2,7 +2,7 @@ using System;
 
 namespace GarraTix
 {
-	public class BaseOrganizationItem
+	public class GeoFenceArrays
 	{
 	}
 }
