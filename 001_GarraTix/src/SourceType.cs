@@ -5,7 +5,6 @@ namespace GarraTix
 	public enum SourceType
 	{
 		None,
-		DB,
 		DataFile3,
 		DB,
 		Default,

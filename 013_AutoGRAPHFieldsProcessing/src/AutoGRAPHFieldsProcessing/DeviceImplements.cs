@@ -28,7 +28,7 @@ namespace AutoGRAPHFieldsProcessing
          // A device with no serial number gets 0.
          DeviceSerialNo = shellProvider.GetSerialNumber(guid) ?? 0;
          var dev = new RegistryProperty(ResourceStrings.GetString(23595));
-         shellProvider.PropertiesRegistry.GetProps(ElementType.device, guid, false, new[] { dev }, DateTime.MinValue);
+         shellProvider.PropertiesRegistry.GetProps(ElementType.device, guid, false, dev, DateTime.MinValue);
          DeviceRegNumber = dev.value as string;
       }
    }

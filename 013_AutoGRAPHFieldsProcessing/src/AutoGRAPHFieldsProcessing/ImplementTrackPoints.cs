@@ -32,7 +32,7 @@ namespace AutoGRAPHFieldsProcessing
             Name = gni.Name;
 
          var extension = new RegistryProperty(ResourceStrings.GetString(23603));
-         shell.PropertiesRegistry.GetProps(ElementType.implement, implementId, true, new[] { extension }, DateTime.MinValue);
+         shell.PropertiesRegistry.GetProps(ElementType.implement, implementId, true, extension, DateTime.MinValue);
          Id = extension.value as string;
          
          Units = GetUnits(shell, implementId);

@@ -187,7 +187,7 @@ namespace SelriMex
           foreach (var child in localNode.Key.Children)
           {
             var rp = new RegistryProperty(PROP_ROUTE_LINK);
-            shellProvider.PropertiesRegistry.GetPropsTable(ElementType.Vehicle, child.GUID, true, new[] { rp }, false);
+            shellProvider.PropertiesRegistry.GetPropsTable(ElementType.Vehicle, child.GUID, true, rp, false);
             var rpTable = rp.value as PropertyTable;
             if (rpTable != null)
             {
@@ -226,7 +226,7 @@ namespace SelriMex
 
                 shellProvider
                       .PropertiesRegistry
-                      .SetPropsTable(ElementType.Vehicle, child.GUID, new[] { rp });
+                      .SetPropsTable(ElementType.Vehicle, child.GUID, rp);
               }
             }
           }
