@@ -81,6 +81,7 @@ namespace DevExpress.XtraEditors.Repository
 				OnPropertiesChanged();
 			}
 		}
+		public int MaxLength { get; set; }
 
 		public string EditMask
 		{
@@ -99,7 +100,7 @@ namespace DevExpress.XtraEditors.Repository
 		public void RaiseButtonClick(ButtonPressedEventArgs e) => ButtonClick?.Invoke(OwnerEdit ?? (object)this, e);
 	}
 
-	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
 	{
 	}
 
@@ -111,6 +112,11 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		/// <summary>The settings of the time part of the drop-down calendar.</summary>
 		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
+	}
+
+	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+	{
+		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -162,6 +168,24 @@ namespace DevExpress.XtraEditors.Repository
 			get => valueMember;
 			set { valueMember = value ?? string.Empty; OnPropertiesChanged(); }
 		}
+
+		public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
+
+		/// <summary>The value of the field in the data source's row at the index, or null when there is no such row.</summary>
+		public object GetDataSourceValue(string fieldName, int rowIndex)
+		{
+			var rows = dataSource == null ? null : System.Windows.Forms.ListBindingHelper.GetList(dataSource) as System.Collections.IList;
+			if (rows == null || rowIndex < 0 || rowIndex >= rows.Count)
+				return null;
+			object row = rows[rowIndex];
+			return string.IsNullOrEmpty(fieldName) ? row : System.ComponentModel.TypeDescriptor.GetProperties(row).Find(fieldName, true)?.GetValue(row);
+		}
+		public string NullText { get; set; }
+		public System.Drawing.Size PopupFormMinSize { get; set; }
+		public bool ShowFooter { get; set; } = true;
+		public bool ShowHeader { get; set; } = true;
+		public bool ShowPopupShadow { get; set; } = true;
+		public int DropDownRows { get; set; } = 7;
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
@@ -207,6 +231,9 @@ namespace DevExpress.XtraEditors.Repository
 			get => maximum;
 			set { maximum = value; OnPropertiesChanged(); }
 		}
+
+		public bool ShowTitle { get; set; }
+		public int Step { get; set; } = 10;
 	}
 
 	public class RepositoryItemRadioGroup : RepositoryItem

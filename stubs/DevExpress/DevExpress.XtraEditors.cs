@@ -183,6 +183,13 @@ namespace DevExpress.XtraEditors
 		public event ButtonPressedEventHandler ButtonPressed;
 
 		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)RepositoryProperties;
+
+		/// <summary>Raised when one of Properties.Buttons is pressed (Properties.ButtonClick).</summary>
+		public event ButtonPressedEventHandler ButtonClick
+		{
+			add => Properties.ButtonClick += value;
+			remove => Properties.ButtonClick -= value;
+		}
 	}
 
 	/// <summary>A multi-line text editor.</summary>
@@ -599,9 +606,57 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	/// <summary>A colour editor: a swatch that opens the colour dialog when clicked; EditValue is the Color.</summary>
+	public class ColorEdit : ButtonEdit
+	{
+		private readonly Panel swatch;
+
+		public ColorEdit() : this(new Panel { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle })
+		{
+		}
+
+		private ColorEdit(Panel swatch) : base(swatch, new RepositoryItemColorEdit())
+		{
+			this.swatch = swatch;
+			swatch.Click += (s, e) =>
+			{
+				using (var dialog = new ColorDialog { Color = Color })
+					if (dialog.ShowDialog(this) == DialogResult.OK)
+						Color = dialog.Color;
+			};
+		}
+
+		public new RepositoryItemColorEdit Properties => (RepositoryItemColorEdit)RepositoryProperties;
+
+		public Color Color
+		{
+			get => swatch.BackColor;
+			set
+			{
+				swatch.BackColor = value;
+				RaiseEditValueChanged();
+			}
+		}
+
+		public override object EditValue
+		{
+			get => Color;
+			set => Color = value is Color c ? c : Color.Empty;
+		}
+	}
+
+	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
+		/// <summary>None keeps the size set; the others size the label to its text.</summary>
+		public LabelAutoSizeMode AutoSizeMode
+		{
+			get => AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None;
+			set => AutoSize = value != LabelAutoSizeMode.None;
+		}
+
 		/// <summary>NoBorder shows none, the others a single line.</summary>
 		public new BorderStyles BorderStyle
 		{
@@ -610,21 +665,7 @@ namespace DevExpress.XtraEditors
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
 		}
 
-		private LabelAutoSizeMode autoSizeMode;
-
-		/// <summary>Horizontal (and Default) size the label to its text; None and Vertical keep the width set.</summary>
-		public LabelAutoSizeMode AutoSizeMode
-		{
-			get => autoSizeMode;
-			set
-			{
-				autoSizeMode = value;
-				AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal;
-			}
-		}
 	}
-
-	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
 	/// <summary>A push button.</summary>
 	public class SimpleButton : Button
@@ -689,6 +730,42 @@ namespace DevExpress.XtraEditors.Controls
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
 		public object Tag { get; set; }
+	}
+
+	/// <summary>A column shown in a look-up's drop-down.</summary>
+	public class LookUpColumnInfo
+	{
+		public LookUpColumnInfo()
+		{
+		}
+
+		public LookUpColumnInfo(string fieldName) : this(fieldName, fieldName)
+		{
+		}
+
+		public LookUpColumnInfo(string fieldName, string caption)
+		{
+			FieldName = fieldName;
+			Caption = caption;
+		}
+
+		public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption)
+		{
+			Width = width;
+		}
+
+		public string FieldName { get; set; }
+		public string Caption { get; set; }
+		public int Width { get; set; }
+	}
+
+	public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
+	{
+		public void AddRange(LookUpColumnInfo[] columns)
+		{
+			foreach (var column in columns)
+				Add(column);
+		}
 	}
 
 	public class EditorButtonCollection : Collection<EditorButton>
@@ -797,5 +874,7 @@ namespace DevExpress.XtraEditors.Mask
 			get => maskType;
 			set { maskType = value; changed?.Invoke(); }
 		}
+
+		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }
