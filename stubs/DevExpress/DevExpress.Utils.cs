@@ -18,6 +18,15 @@ namespace DevExpress.Utils
 
 	public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
 
+	public enum FormatType { None, Numeric, DateTime, Custom }
+
+	/// <summary>A format string and its kind.</summary>
+	public class FormatInfo
+	{
+		public string FormatString { get; set; } = string.Empty;
+		public FormatType FormatType { get; set; }
+	}
+
 	public enum WordWrap { Default, NoWrap, Wrap }
 
 	public class TextOptions

@@ -70,6 +70,12 @@ namespace DevExpress.XtraEditors.Repository
 
 		public MaskProperties Mask { get; }
 
+		/// <summary>How the value is shown when not edited (kept).</summary>
+		public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+		/// <summary>Shown when the value is empty (kept).</summary>
+		public string NullText { get; set; }
+
 		private System.Windows.Forms.CharacterCasing characterCasing;
 
 		public System.Windows.Forms.CharacterCasing CharacterCasing
@@ -117,6 +123,27 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
 	{
 		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
+	}
+
+	public class RepositoryItemComboBox : RepositoryItemButtonEdit
+	{
+		private TextEditStyles textEditStyle;
+
+		public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+		public TextEditStyles TextEditStyle
+		{
+			get => textEditStyle;
+			set { textEditStyle = value; OnPropertiesChanged(); }
+		}
+	}
+
+	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
+	{
+		public string KeyMember { get; set; } = string.Empty;
+
+		/// <summary>The tree the drop-down would show.</summary>
+		public DevExpress.XtraTreeList.TreeList TreeList { get; } = new DevExpress.XtraTreeList.TreeList();
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -191,6 +218,11 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
 		private string caption = "Check";
+
+		public CheckStyles CheckStyle { get; set; }
+
+		/// <summary>Radio-style editors with the same index beside each other are exclusive.</summary>
+		public int RadioGroupIndex { get; set; } = -1;
 
 		public string Caption
 		{

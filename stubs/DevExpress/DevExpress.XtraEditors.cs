@@ -91,6 +91,17 @@ namespace DevExpress.XtraEditors
 
 		protected void RaiseEditValueChanged() => EditValueChanged?.Invoke(this, EventArgs.Empty);
 
+		/// <summary>Raised before a new value is kept; a handler may cancel it.</summary>
+		public event ChangingEventHandler EditValueChanging;
+
+		/// <summary>False when a handler cancelled the change.</summary>
+		protected bool RaiseEditValueChanging(object oldValue, object newValue)
+		{
+			var e = new ChangingEventArgs(oldValue, newValue);
+			EditValueChanging?.Invoke(this, e);
+			return !e.Cancel;
+		}
+
 		/// <summary>Shown as the box's tool tip.</summary>
 		public string ToolTip
 		{
@@ -290,9 +301,26 @@ namespace DevExpress.XtraEditors
 			this.box = box;
 			box.Minimum = decimal.MinValue;
 			box.Maximum = decimal.MaxValue;
-			box.ValueChanged += (s, e) => OnValueChanged(e);
+			box.ValueChanged += (s, e) =>
+			{
+				if (restoring)
+					return;
+				if (!RaiseEditValueChanging(lastValue, box.Value))
+				{
+					restoring = true;
+					box.Value = lastValue;
+					restoring = false;
+					return;
+				}
+				lastValue = box.Value;
+				OnValueChanged(e);
+			};
+			lastValue = box.Value;
 			OnPropertiesChanged();
 		}
+
+		private decimal lastValue;
+		private bool restoring;
 
 		public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)RepositoryProperties;
 
@@ -345,11 +373,11 @@ namespace DevExpress.XtraEditors
 		private readonly ComboBox box;
 		private readonly List<object> rows = new List<object>();
 
-		public LookUpEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
+		public LookUpEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemLookUpEdit())
 		{
 		}
 
-		private LookUpEdit(ComboBox box) : base(box, new RepositoryItemLookUpEdit())
+		protected LookUpEdit(ComboBox box, RepositoryItemLookUpEdit properties) : base(box, properties)
 		{
 			this.box = box;
 			box.SelectedIndexChanged += (s, e) => RaiseEditValueChanged();
@@ -424,8 +452,14 @@ namespace DevExpress.XtraEditors
 
 		public event EventHandler CheckedChanged;
 
+		/// <summary>A radio-style editor checked unchecks the others of its RadioGroupIndex beside it.</summary>
 		protected virtual void OnCheckedChanged(EventArgs e)
 		{
+			if (Checked && Properties.CheckStyle == CheckStyles.Radio && Parent != null)
+				foreach (Control sibling in Parent.Controls)
+					if (sibling != this && sibling is CheckEdit other && other.Properties.CheckStyle == CheckStyles.Radio
+						&& other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
+						other.Checked = false;
 			CheckedChanged?.Invoke(this, e);
 			RaiseEditValueChanged();
 		}
@@ -667,6 +701,79 @@ namespace DevExpress.XtraEditors
 
 	}
 
+	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
+	public class TreeListLookUpEdit : LookUpEdit
+	{
+		public TreeListLookUpEdit() : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemTreeListLookUpEdit())
+		{
+		}
+
+		public new RepositoryItemTreeListLookUpEdit Properties => (RepositoryItemTreeListLookUpEdit)RepositoryProperties;
+	}
+
+	/// <summary>A drop-down list editor: EditValue is the selected item (or the text typed).</summary>
+	public class ComboBoxEdit : ButtonEdit
+	{
+		private readonly ComboBox box;
+
+		public ComboBoxEdit() : this(new ComboBox())
+		{
+		}
+
+		private ComboBoxEdit(ComboBox box) : base(box, new RepositoryItemComboBox())
+		{
+			this.box = box;
+			box.SelectedIndexChanged += (s, e) =>
+			{
+				SelectedIndexChanged?.Invoke(this, e);
+				RaiseEditValueChanged();
+			};
+			Properties.Items.Changed = OnPropertiesChanged;
+		}
+
+		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)RepositoryProperties;
+
+		public int SelectedIndex
+		{
+			get => box.SelectedIndex;
+			set => box.SelectedIndex = value;
+		}
+
+		public override object EditValue
+		{
+			get => box.SelectedIndex >= 0 ? box.SelectedItem : box.Text;
+			set
+			{
+				int index = box.Items.IndexOf(value);
+				if (index >= 0)
+					box.SelectedIndex = index;
+				else
+					box.Text = value?.ToString() ?? string.Empty;
+			}
+		}
+
+		public event EventHandler SelectedIndexChanged;
+
+		/// <summary>Shows the items and the text edit style (DisableTextEditor: pick from the list only).</summary>
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			int index = box.SelectedIndex;
+			box.Items.Clear();
+			foreach (object item in Properties.Items)
+				box.Items.Add(item);
+			box.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			if (index < box.Items.Count)
+				box.SelectedIndex = index;
+		}
+	}
+
+	/// <summary>A panel with a caption.</summary>
+	public class GroupControl : GroupBox
+	{
+	}
+
 	/// <summary>A push button.</summary>
 	public class SimpleButton : Button
 	{
@@ -788,6 +895,55 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+	public class ChangingEventArgs : CancelEventArgs
+	{
+		public ChangingEventArgs(object oldValue, object newValue)
+		{
+			OldValue = oldValue;
+			NewValue = newValue;
+		}
+
+		public object OldValue { get; }
+		public object NewValue { get; set; }
+	}
+
+	public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+	public enum CheckStyles { Standard, Radio, Default, UserDefined }
+
+	/// <summary>The items of a combo box; tells the editor when they change.</summary>
+	public class ComboBoxItemCollection : Collection<object>
+	{
+		internal Action Changed { get; set; }
+
+		public void AddRange(object[] items)
+		{
+			foreach (var item in items)
+				Items.Add(item);
+			Changed?.Invoke();
+		}
+
+		protected override void InsertItem(int index, object item)
+		{
+			base.InsertItem(index, item);
+			Changed?.Invoke();
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			base.RemoveItem(index);
+			Changed?.Invoke();
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			Changed?.Invoke();
+		}
+	}
 
 	public class RadioGroupItem
 	{

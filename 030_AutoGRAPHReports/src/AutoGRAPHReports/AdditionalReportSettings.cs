@@ -1,6 +1,4 @@
 using GarraTix;
-using GarraTix.Interfaces;
-using GarraTix.Events;
 using System.Drawing.Printing;
 using FastReport;
 using FastReport.Export.Image;

@@ -57,7 +57,7 @@ namespace AutoGraphReports
             IZennoDor baseShellProvider,
             AGStyleCollection styleCollection,
             ExportTrackSettings exportTrackSettings,
-            ReportTimeSpan currTimeSpan = new ReportTimeSpan(),
+            ReportTimeSpan currTimeSpan = default,
             SourceInfo sourceInfo = null,
             IEnumerable<Guid> GUIDArray = null,
             IEnumerable<Guid> gfList = null,
@@ -615,7 +615,7 @@ namespace AutoGraphReports
                             if (child.columns.Count == 1)
                             {
                                 dataBand.Objects.Add(CreateReportTextElement(child.columns[0], null, CellKind.Data,
-                                    ResourceStrings.GetString(33185) + ((DevPrmsGroupInfo)child.columns[0].prmInfo).name,
+                                    ResourceStrings.GetString(33185) + child.columns[0].prmInfo.name,
                                     new RectangleF(left, 0, Units.Millimeters * child.width, Units.Centimeters * 1),
                                                                     getColumnText(child.columns[0]),
                                                                     child.columns[0].hAlignment
@@ -624,7 +624,7 @@ namespace AutoGraphReports
                             else if (child.columns.Count == 2)
                             {
                                 dataBand.Objects.Add(CreateReportTextElement(child.columns[0], child.columns[1], CellKind.Data,
-                                    ResourceStrings.GetString(33185) + ((DevPrmsGroupInfo)child.columns[0].prmInfo).name,
+                                    ResourceStrings.GetString(33185) + child.columns[0].prmInfo.name,
                                     new RectangleF(left, 0, Units.Millimeters * child.width, Units.Centimeters * 0.5f),
                                                                     getColumnText(child.columns[0]),
                                                                     child.columns[0].hAlignment
@@ -648,7 +648,7 @@ namespace AutoGraphReports
                             var item2 = item1.columns[0];
                             dataBand.Objects.Add(
                                             CreateReportTextElement(item2, null, CellKind.Data,
-                                                                    ResourceStrings.GetString(33185) + ((DevPrmsGroupInfo)item2.prmInfo).name,
+                                                                    ResourceStrings.GetString(33185) + item2.prmInfo.name,
                                                                     new RectangleF(
                                                                             left,
                                                                             0,
@@ -666,7 +666,7 @@ namespace AutoGraphReports
                             dataBand.Objects.Add(
                                             CreateReportTextElement(
                                                                     item2, item3, CellKind.Data,
-                                                                    ResourceStrings.GetString(33185) + ((DevPrmsGroupInfo)item2.prmInfo).name,
+                                                                    ResourceStrings.GetString(33185) + item2.prmInfo.name,
                                                                     new RectangleF(
                                                                             left,
                                                                             0,

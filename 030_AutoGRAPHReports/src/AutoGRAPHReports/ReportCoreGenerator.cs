@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using GarraTix;
 using GarraTix.Classes;
+using ReportDynamicData = GarraTix.ReportDynamicData;
 using AutoGraphReports;
 using FastReport;
 using FastReport.Data;
