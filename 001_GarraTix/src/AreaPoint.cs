@@ -1,18 +1,12 @@
-using System;
-
 namespace GarraTix
 {
 	/// <summary>
-	/// A point of a processed-area image, in pixels.
+	/// A point of a processed area's outline, in metres on the plane of the area.
 	/// </summary>
-	public class AreaPoint
+	public struct AreaPoint
 	{
 		public double X;
 		public double Y;
-
-		public AreaPoint()
-		{
-		}
 
 		public AreaPoint(double x, double y)
 		{

@@ -1,6 +1,9 @@
 namespace GarraTix
 {
-	/// <summary>What a map frame drawn for export shows, and the bounds it is scaled to.</summary>
+	/// <summary>
+	/// What a map frame (a picture of the map cut for a report) shows: the track with its statuses,
+	/// the device, the geofences, and the area or centre the frame covers.
+	/// </summary>
 	public class SettingsFrameMap
 	{
 		public bool IsDrawCar;
@@ -10,5 +13,8 @@ namespace GarraTix
 		public TrackPoint[] externalArrayTrack;
 		public TrackStatusesInfo[] externalArrayTrackStatuses;
 		public BorderFrameMap autoScalingBorder;
+		public double cLat;
+		public double cLng;
+		public double widthMeter;
 	}
 }

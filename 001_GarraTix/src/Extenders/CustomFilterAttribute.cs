@@ -3,19 +3,17 @@ using System;
 namespace GarraTix.Extenders
 {
 	/// <summary>
-	/// Marks a field of a result row with the value a custom filter reads it as (Name) and the part of
-	/// that value it holds (the start or end of a period, or the whole).
+	/// Names the filter field a member of a data row stands for, and which value of it (begin, end…).
 	/// </summary>
-	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = false)]
+	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = true)]
 	public sealed class CustomFilterAttribute : Attribute
 	{
+		public AddValueType ValueType { get; private set; }
+		public string Name { get; set; }
+
 		public CustomFilterAttribute(AddValueType valueType)
 		{
 			ValueType = valueType;
 		}
-
-		public AddValueType ValueType { get; }
-
-		public string Name { get; set; }
 	}
 }
