@@ -10,6 +10,15 @@ namespace AutoGRAPHFinder
         internal Guid id;
         internal SourceType sourceType;
         internal ReportTimeSpan timeSpan;
+        /// <summary>
+        /// The position in the period the selectors are moved to, in seconds from its start.
+        /// </summary>
+        internal int ms;
+
+        /// <summary>
+        /// The row caption: group path, name and source type.
+        /// </summary>
+        public string driverAndDevInfo { get; set; }
         
         public FindResult()
         {

@@ -237,7 +237,7 @@ namespace AutoGRAPHFinder
                 Enumerable.Range(0, modules.Length)
                           .ToList()
                           .ForEach(x => zennoDor.ExecuteByAnotherProvider(shell => { ((IDeviceSelector)(shell.module))
-                                                                               .SelectDevice(new ObjectsIdentifier(FindResult.id, FindResult.source), true, true); return null; }, modules[x]));
+                                                                               .SetCurrentGroupOrDevice(shell, FindResult.id, FindResult.sourceType); return null; }, modules[x]));
             }
         }
 
@@ -333,7 +333,7 @@ namespace AutoGRAPHFinder
             sourceTypes[0] = SourceType.Track;
             var deviceIndex = 0;
             var sourceIndex = 0;
-            ReportProgress reportProgress = (statusProgress, totalValues, value, configEnded) =>
+            ReportProgress reportProgress = (statusProgress, state) =>
                                                 {
                                                     // Overall percent, where each device gets an equal
                                                     // 100/N share and the reporter's statusProgress

@@ -16,6 +16,15 @@ namespace DevExpress.Utils
 
 	public enum Locations { Default, Left, Top, Right, Bottom }
 
+	public enum FormatType { None, Numeric, DateTime, Custom }
+
+	/// <summary>How a value is shown: FormatString applied as string.Format's format for the value's type.</summary>
+	public class FormatInfo
+	{
+		public string FormatString { get; set; } = string.Empty;
+		public FormatType FormatType { get; set; }
+	}
+
 	public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
 
 	public enum WordWrap { Default, NoWrap, Wrap }

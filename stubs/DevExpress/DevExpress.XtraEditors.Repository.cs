@@ -18,8 +18,17 @@ namespace DevExpress.XtraEditors.Repository
 
 		public bool AutoHeight { get; set; } = true;
 
+		public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+		public FormatInfo EditFormat { get; } = new FormatInfo();
+
 		/// <summary>The editor whose settings these are; null for an item kept in a grid's repository.</summary>
 		public BaseEdit OwnerEdit { get; internal set; }
+
+		/// <summary>Raised when an editor of this item is double-clicked.</summary>
+		public event EventHandler DoubleClick;
+
+		public void RaiseDoubleClick(object editor) => DoubleClick?.Invoke(editor ?? this, EventArgs.Empty);
 
 		public void BeginInit() => initLevel++;
 
@@ -66,6 +75,8 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
 	{
+		public TextEditStyles TextEditStyle { get; set; }
+
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
 		public event ButtonPressedEventHandler ButtonClick;
@@ -80,6 +91,13 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
 	{
+	}
+
+	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
+	{
+		public DefaultBoolean AllowNullInput { get; set; }
+
+		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
 	}
 
 	public class RepositoryItemMemoEdit : RepositoryItemTextEdit

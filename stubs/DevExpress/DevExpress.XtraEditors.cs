@@ -525,6 +525,165 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	/// <summary>A date editor on a DateTimePicker; the date shows in Properties.DisplayFormat.FormatString when set.</summary>
+	public class DateEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public DateEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Short }, new RepositoryItemDateEdit())
+		{
+		}
+
+		protected DateEdit(DateTimePicker picker, RepositoryItem properties) : base(picker, properties)
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)RepositoryProperties;
+
+		public DateTime DateTime
+		{
+			get => picker.Value;
+			set => picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value;
+		}
+
+		public override object EditValue
+		{
+			get => DateTime;
+			set => DateTime = value is DateTime d ? d : DateTime.Today;
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (picker != null && !string.IsNullOrEmpty(Properties.DisplayFormat.FormatString))
+			{
+				picker.Format = DateTimePickerFormat.Custom;
+				picker.CustomFormat = Properties.DisplayFormat.FormatString;
+			}
+		}
+	}
+
+	/// <summary>A time editor: a DateTimePicker showing the time of day with up-down buttons.</summary>
+	public class TimeEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public TimeEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true })
+		{
+		}
+
+		private TimeEdit(DateTimePicker picker) : base(picker, new RepositoryItemTimeEdit())
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)RepositoryProperties;
+
+		public DateTime Time
+		{
+			get => picker.Value;
+			set => picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value;
+		}
+
+		public override object EditValue
+		{
+			get => Time;
+			set => Time = value is DateTime d ? d : DateTime.Today;
+		}
+	}
+
+	public enum SplitFixedPanel { None, Panel1, Panel2 }
+
+	/// <summary>A side of a split container: a panel with a DevExpress border style.</summary>
+	public class SplitGroupPanel : Panel
+	{
+		public int MinSize { get; set; }
+
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default
+				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+	}
+
+	/// <summary>Two panels with a splitter between them, on a SplitContainer; Horizontal puts them side by side.</summary>
+	public class SplitContainerControl : Control, ISupportInitialize
+	{
+		private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
+		private SplitFixedPanel fixedPanel;
+		private int position = -1;
+
+		public SplitContainerControl()
+		{
+			Panel1 = new SplitGroupPanel { Dock = DockStyle.Fill };
+			Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
+			split.Panel1.Controls.Add(Panel1);
+			split.Panel2.Controls.Add(Panel2);
+			split.Resize += (s, e) => ApplyPosition();
+			Controls.Add(split);
+		}
+
+		public SplitGroupPanel Panel1 { get; }
+		public SplitGroupPanel Panel2 { get; }
+
+		public bool Horizontal
+		{
+			get => split.Orientation == Orientation.Vertical;
+			set => split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+		}
+
+		public bool IsSplitterFixed
+		{
+			get => split.IsSplitterFixed;
+			set => split.IsSplitterFixed = value;
+		}
+
+		public SplitFixedPanel FixedPanel
+		{
+			get => fixedPanel;
+			set
+			{
+				fixedPanel = value;
+				split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
+			}
+		}
+
+		private int Length => Horizontal ? split.Width : split.Height;
+
+		/// <summary>The size of the fixed panel (Panel1 when none is fixed); kept until the control is large enough to show it.</summary>
+		public int SplitterPosition
+		{
+			get => position >= 0 ? position
+				: fixedPanel == SplitFixedPanel.Panel2 ? Length - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+			set
+			{
+				position = value;
+				ApplyPosition();
+			}
+		}
+
+		private void ApplyPosition()
+		{
+			if (position < 0)
+				return;
+			int distance = fixedPanel == SplitFixedPanel.Panel2 ? Length - position - split.SplitterWidth : position;
+			if (distance >= split.Panel1MinSize && distance <= Length - split.Panel2MinSize - split.SplitterWidth)
+			{
+				split.SplitterDistance = distance;
+				position = -1;
+			}
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit() => ApplyPosition();
+	}
+
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
 	/// <summary>A label.</summary>
@@ -550,6 +709,8 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors.Controls
 {
 	public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
 	public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
 

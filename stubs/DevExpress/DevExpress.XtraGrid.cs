@@ -145,6 +145,21 @@ namespace DevExpress.XtraGrid
 			public EditorButton Button { get; }
 		}
 
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			mainView?.RaiseKeyDown(e);
+			if (!e.Handled)
+				base.OnKeyDown(e);
+		}
+
+		/// <summary>A double click on a cell raises DoubleClick of the cell's column editor.</summary>
+		protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
+		{
+			base.OnCellDoubleClick(e);
+			if (e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column)
+				column.ColumnEdit?.RaiseDoubleClick(this);
+		}
+
 		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
 		{
 			base.OnCellFormatting(e);
@@ -291,6 +306,10 @@ namespace DevExpress.XtraGrid.Views.Base
 		}
 
 		public void EndInit() => GridControl?.SyncColumns();
+
+		public event KeyEventHandler KeyDown;
+
+		internal void RaiseKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
 	}
 
 	/// <summary>A view of rows and columns; a row handle is the row's index in the data source.</summary>
