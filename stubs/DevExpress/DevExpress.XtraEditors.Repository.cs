@@ -32,9 +32,17 @@ namespace DevExpress.XtraEditors.Repository
 				OnPropertiesChanged();
 			}
 		}
+		public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+		public FormatInfo EditFormat { get; } = new FormatInfo();
 
 		/// <summary>The editor whose settings these are; null for an item kept in a grid's repository.</summary>
 		public BaseEdit OwnerEdit { get; internal set; }
+
+		/// <summary>Raised when an editor of this item is double-clicked.</summary>
+		public event EventHandler DoubleClick;
+
+		public void RaiseDoubleClick(object editor) => DoubleClick?.Invoke(editor ?? this, EventArgs.Empty);
 
 		public void BeginInit() => initLevel++;
 
@@ -70,9 +78,6 @@ namespace DevExpress.XtraEditors.Repository
 
 		public MaskProperties Mask { get; }
 
-		/// <summary>How the value is shown when not edited (kept).</summary>
-		public FormatInfo DisplayFormat { get; } = new FormatInfo();
-
 		/// <summary>Shown when the value is empty (kept).</summary>
 		public string NullText { get; set; }
 
@@ -98,6 +103,8 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
 	{
+		public TextEditStyles TextEditStyle { get; set; }
+
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
 		public event ButtonPressedEventHandler ButtonClick;
@@ -117,6 +124,8 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
 	{
 		/// <summary>The settings of the time part of the drop-down calendar.</summary>
+		public DefaultBoolean AllowNullInput { get; set; }
+
 		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
 	}
 
