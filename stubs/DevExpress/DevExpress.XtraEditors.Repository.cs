@@ -18,8 +18,31 @@ namespace DevExpress.XtraEditors.Repository
 
 		public bool AutoHeight { get; set; } = true;
 
+		/// <summary>Kept for the editor; nothing paints with it.</summary>
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+		private bool readOnly;
+
+		public bool ReadOnly
+		{
+			get => readOnly;
+			set
+			{
+				readOnly = value;
+				OnPropertiesChanged();
+			}
+		}
+		public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+		public FormatInfo EditFormat { get; } = new FormatInfo();
+
 		/// <summary>The editor whose settings these are; null for an item kept in a grid's repository.</summary>
 		public BaseEdit OwnerEdit { get; internal set; }
+
+		/// <summary>Raised when an editor of this item is double-clicked.</summary>
+		public event EventHandler DoubleClick;
+
+		public void RaiseDoubleClick(object editor) => DoubleClick?.Invoke(editor ?? this, EventArgs.Empty);
 
 		public void BeginInit() => initLevel++;
 
@@ -55,6 +78,22 @@ namespace DevExpress.XtraEditors.Repository
 
 		public MaskProperties Mask { get; }
 
+		/// <summary>Shown when the value is empty (kept).</summary>
+		public string NullText { get; set; }
+
+		private System.Windows.Forms.CharacterCasing characterCasing;
+
+		public System.Windows.Forms.CharacterCasing CharacterCasing
+		{
+			get => characterCasing;
+			set
+			{
+				characterCasing = value;
+				OnPropertiesChanged();
+			}
+		}
+		public int MaxLength { get; set; }
+
 		public string EditMask
 		{
 			get => Mask.EditMask;
@@ -64,12 +103,56 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
 	{
+		public TextEditStyles TextEditStyle { get; set; }
+
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
 		public event ButtonPressedEventHandler ButtonClick;
 
 		/// <summary>Raises ButtonClick for a press of one of the buttons.</summary>
 		public void RaiseButtonClick(ButtonPressedEventArgs e) => ButtonClick?.Invoke(OwnerEdit ?? (object)this, e);
+	}
+
+	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
+	{
+	}
+
+	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
+	{
+	}
+
+	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
+	{
+		/// <summary>The settings of the time part of the drop-down calendar.</summary>
+		public DefaultBoolean AllowNullInput { get; set; }
+
+		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
+	}
+
+	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+	{
+		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
+	}
+
+	public class RepositoryItemComboBox : RepositoryItemButtonEdit
+	{
+		private TextEditStyles textEditStyle;
+
+		public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+		public TextEditStyles TextEditStyle
+		{
+			get => textEditStyle;
+			set { textEditStyle = value; OnPropertiesChanged(); }
+		}
+	}
+
+	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
+	{
+		public string KeyMember { get; set; } = string.Empty;
+
+		/// <summary>The tree the drop-down would show.</summary>
+		public DevExpress.XtraTreeList.TreeList TreeList { get; } = new DevExpress.XtraTreeList.TreeList();
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -121,11 +204,34 @@ namespace DevExpress.XtraEditors.Repository
 			get => valueMember;
 			set { valueMember = value ?? string.Empty; OnPropertiesChanged(); }
 		}
+
+		public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
+
+		/// <summary>The value of the field in the data source's row at the index, or null when there is no such row.</summary>
+		public object GetDataSourceValue(string fieldName, int rowIndex)
+		{
+			var rows = dataSource == null ? null : System.Windows.Forms.ListBindingHelper.GetList(dataSource) as System.Collections.IList;
+			if (rows == null || rowIndex < 0 || rowIndex >= rows.Count)
+				return null;
+			object row = rows[rowIndex];
+			return string.IsNullOrEmpty(fieldName) ? row : System.ComponentModel.TypeDescriptor.GetProperties(row).Find(fieldName, true)?.GetValue(row);
+		}
+		public string NullText { get; set; }
+		public System.Drawing.Size PopupFormMinSize { get; set; }
+		public bool ShowFooter { get; set; } = true;
+		public bool ShowHeader { get; set; } = true;
+		public bool ShowPopupShadow { get; set; } = true;
+		public int DropDownRows { get; set; } = 7;
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
 		private string caption = "Check";
+
+		public CheckStyles CheckStyle { get; set; }
+
+		/// <summary>Radio-style editors with the same index beside each other are exclusive.</summary>
+		public int RadioGroupIndex { get; set; } = -1;
 
 		public string Caption
 		{
@@ -166,6 +272,9 @@ namespace DevExpress.XtraEditors.Repository
 			get => maximum;
 			set { maximum = value; OnPropertiesChanged(); }
 		}
+
+		public bool ShowTitle { get; set; }
+		public int Step { get; set; } = 10;
 	}
 
 	public class RepositoryItemRadioGroup : RepositoryItem
