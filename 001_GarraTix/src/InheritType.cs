@@ -8,5 +8,6 @@ namespace GarraTix
 		NoMySetting,
 		RequestedDataOnly,
 		allChilds,
+		Inherit,
 	}
 }

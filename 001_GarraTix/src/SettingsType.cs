@@ -25,5 +25,6 @@ namespace GarraTix
 		modIndividual = 1 << 17,
 		view = 1 << 18,
 		Common = 1 << 19,
+		PhotoViewer = 1 << 20,
 	}
 }

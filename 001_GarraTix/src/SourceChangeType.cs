@@ -7,5 +7,12 @@ namespace GarraTix
 		ForceReloadData,
 		SourceSettingAdded,
 		SourceSettingRemoved,
+		CollapsedUDT,
+		DataSourceTableChanged,
+		NewDataReceived,
+		NewHistoricalDataReceived,
+		ProcessTableChanged,
+		SourceChangeByUser,
+		ViewerSourceHaveChanged,
 	}
 }

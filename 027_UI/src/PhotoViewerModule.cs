@@ -12,7 +12,7 @@ using AutoGRAPHPhotoViewer.UI;
 /// </summary>
 internal sealed class PhotoViewerModule : PhotoViewer, GarraTix.UI.IViewer, GarraTix.UI.IAutoGRAPHModule
 {
-  void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shell, GarraTix.UI.ServerLog log, HostSetting hostSetting, Guid moduleGuid)
+  void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shell, GarraTix.ServerLog log, HostSetting hostSetting, Guid moduleGuid)
   {
     
   }
@@ -59,7 +59,7 @@ internal sealed class PhotoViewerModule : PhotoViewer, GarraTix.UI.IViewer, Garr
           {
             ((PhotoViewerPanel)peemem[0]).LoadPhotoFolder();
             ((PhotoViewerPanel)peemem[0]).cu();
-            ((PhotoViewerPanel)peemem[0]).SetSessionId(((GarraTix.UI.ModuleProviders.IViewerProvider)shell.Viewer).GetCurrentUDT());
+            ((PhotoViewerPanel)peemem[0]).SetSessionId(((GarraTix.UI.ModuleProviders.IViewerProvider)shell.Viewer).GetCurrentDSGroupOrDevice());
           }
         }
         break;

@@ -178,3 +178,12 @@ namespace DevExpress.Utils.Menu
 	{
 	}
 }
+
+namespace DevExpress.Utils.Win
+{
+	/// <summary>An editor with a drop-down window.</summary>
+	public interface IPopupControl
+	{
+		System.Windows.Forms.Control PopupWindow { get; }
+	}
+}

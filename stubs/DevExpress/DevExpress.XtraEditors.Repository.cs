@@ -286,4 +286,11 @@ namespace DevExpress.XtraEditors.Repository
 
 		public RadioGroupItemCollection Items { get; }
 	}
+
+	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemButtonEdit
+	{
+		public object DataSource { get; set; }
+		public int DropDownRows { get; set; } = 7;
+		public bool SelectAllItemVisible { get; set; } = true;
+	}
 }

@@ -890,6 +890,99 @@ namespace DevExpress.XtraEditors
 			AutoScroll = true;
 		}
 	}
+
+	/// <summary>A panel that a popup editor shows in its drop-down window.</summary>
+	public class PopupContainerControl : Panel
+	{
+	}
+
+	/// <summary>A list box with a check box for each item; ItemCheck tells the item's index and new state.</summary>
+	public class CheckedListBoxControl : CheckedListBox
+	{
+		public CheckedListBoxControl()
+		{
+			base.ItemCheck += (s, e) => ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, e.NewValue));
+		}
+
+		public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
+	}
+
+	/// <summary>
+	/// An editor whose drop-down window lists the items of Properties.DataSource with check boxes (in a
+	/// PopupContainerControl); checking an item sets the text to the checked items, joined by ", ".
+	/// </summary>
+	public class CheckedComboBoxEdit : ButtonEdit, DevExpress.Utils.Win.IPopupControl
+	{
+		private Form popupWindow;
+		private CheckedListBoxControl list;
+
+		public CheckedComboBoxEdit() : base(new TextBox(), new RepositoryItemCheckedComboBoxEdit())
+		{
+		}
+
+		public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)RepositoryProperties;
+
+		public Control PopupWindow
+		{
+			get
+			{
+				EnsurePopupWindow();
+				return popupWindow;
+			}
+		}
+
+		public event EventHandler Popup;
+
+		public void SetEditValue(object value) => EditValue = value;
+
+		/// <summary>Fills the list from the data source, shows the window under the editor and raises Popup.</summary>
+		public void ShowPopup()
+		{
+			EnsurePopupWindow();
+			list.Items.Clear();
+			if (Properties.DataSource is IEnumerable items)
+				foreach (object item in items)
+					list.Items.Add(item);
+			popupWindow.Location = PointToScreen(new Point(0, Height));
+			popupWindow.Show();
+			Popup?.Invoke(this, EventArgs.Empty);
+		}
+
+		public void ClosePopup() => popupWindow?.Hide();
+
+		private void EnsurePopupWindow()
+		{
+			if (popupWindow != null)
+				return;
+			list = new CheckedListBoxControl { Dock = DockStyle.Fill, CheckOnClick = true };
+			list.ItemCheck += (s, e) =>
+			{
+				var checkedItems = new List<string>();
+				for (int i = 0; i < list.Items.Count; i++)
+					if (i == e.Index ? e.State == CheckState.Checked : list.GetItemChecked(i))
+						checkedItems.Add(list.Items[i]?.ToString());
+				EditValue = string.Join(", ", checkedItems);
+			};
+			var container = new PopupContainerControl { Dock = DockStyle.Fill };
+			container.Controls.Add(list);
+			popupWindow = new Form
+			{
+				FormBorderStyle = FormBorderStyle.None,
+				ShowInTaskbar = false,
+				StartPosition = FormStartPosition.Manual,
+				Size = new Size(Math.Max(Width, 100), Math.Max(Properties.DropDownRows, 1) * 18)
+			};
+			popupWindow.Controls.Add(container);
+			popupWindow.Deactivate += (s, e) => popupWindow.Hide();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				popupWindow?.Dispose();
+			base.Dispose(disposing);
+		}
+	}
 }
 
 namespace DevExpress.XtraEditors.Controls
@@ -1085,6 +1178,20 @@ namespace DevExpress.XtraEditors.Controls
 			changed?.Invoke();
 		}
 	}
+
+	public class ItemCheckEventArgs : EventArgs
+	{
+		public ItemCheckEventArgs(int index, CheckState state)
+		{
+			Index = index;
+			State = state;
+		}
+
+		public int Index { get; }
+		public CheckState State { get; set; }
+	}
+
+	public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);
 }
 
 namespace DevExpress.XtraEditors.Mask

@@ -31,6 +31,27 @@ namespace DevExpress.XtraLayout
 		public void EndInit()
 		{
 		}
+
+		public int X { get => Location.X; set => Location = new Point(value, Location.Y); }
+		public int Y { get => Location.Y; set => Location = new Point(Location.X, value); }
+		public int Width { get => Size.Width; set => Size = new Size(value, Size.Height); }
+		public int Height { get => Size.Height; set => Size = new Size(Size.Width, value); }
+
+		/// <summary>The group whose Items hold this item.</summary>
+		public LayoutGroup Parent { get; internal set; }
+
+		public BaseLayoutItemCustomizationOptions OptionsCustomization { get; } = new BaseLayoutItemCustomizationOptions();
+
+		/// <summary>Takes the item out of its group into the layout control's HiddenItems; its control is hidden.</summary>
+		public void HideToCustomization()
+		{
+			var owner = Parent?.OwnerControl;
+			Parent?.Items.Remove(this);
+			owner?.HiddenItems.Add(this);
+			if (this is LayoutControlItem item && item.Control != null)
+				item.Control.Visible = false;
+			owner?.PerformLayout();
+		}
 	}
 
 	public class LayoutControlItem : BaseLayoutItem
@@ -45,6 +66,22 @@ namespace DevExpress.XtraLayout
 			foreach (var item in items)
 				Add(item);
 		}
+
+		/// <summary>The group these items belong to (the items' Parent); null for a layout control's hidden items.</summary>
+		internal LayoutGroup Owner { get; set; }
+
+		protected override void InsertItem(int index, BaseLayoutItem item)
+		{
+			base.InsertItem(index, item);
+			item.Parent = Owner;
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			if (this[index].Parent == Owner)
+				this[index].Parent = null;
+			base.RemoveItem(index);
+		}
 	}
 
 	public class LayoutGroup : BaseLayoutItem
@@ -53,6 +90,55 @@ namespace DevExpress.XtraLayout
 		public bool GroupBordersVisible { get; set; } = true;
 		public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
 		public Utils.Padding Padding { get; set; }
+
+		public LayoutGroup()
+		{
+			Items.Owner = this;
+		}
+
+		public Utils.LayoutType DefaultLayoutType { get; set; }
+
+		public Utils.LayoutMode LayoutMode { get; set; }
+
+		/// <summary>The layout control that shows this group (through the groups above it).</summary>
+		internal LayoutControl OwnerControl
+		{
+			get => ownerControl ?? Parent?.OwnerControl;
+			set => ownerControl = value;
+		}
+
+		private LayoutControl ownerControl;
+
+		/// <summary>In flow mode, places the items one after another, in rows as wide as the group.</summary>
+		public void BestFit()
+		{
+			if (LayoutMode == Utils.LayoutMode.Flow)
+			{
+				int x = 0, y = 0, rowHeight = 0;
+				foreach (var item in Items)
+				{
+					if (x > 0 && x + item.Width > Width)
+					{
+						x = 0;
+						y += rowHeight;
+						rowHeight = 0;
+					}
+					item.Location = new Point(x, y);
+					x += item.Width;
+					rowHeight = Math.Max(rowHeight, item.Height);
+				}
+			}
+			OwnerControl?.PerformLayout();
+		}
+
+		/// <summary>No item is kept selected here, so there is nothing to clear.</summary>
+		public void ClearSelection()
+		{
+		}
+
+		public void BeginUpdate() => OwnerControl?.SuspendLayout();
+
+		public void EndUpdate() => OwnerControl?.ResumeLayout(true);
 	}
 
 	public class LayoutControlGroup : LayoutGroup
@@ -65,7 +151,7 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
-	public class LayoutControl : Panel, IStyleController, ISupportInitialize
+	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl
 	{
 		private readonly Dictionary<LayoutControlItem, Label> captions = new Dictionary<LayoutControlItem, Label>();
 		private LayoutControlGroup root;
@@ -80,6 +166,8 @@ namespace DevExpress.XtraLayout
 			set
 			{
 				root = value;
+				if (value != null)
+					value.OwnerControl = this;
 				PerformLayout();
 			}
 		}
@@ -133,7 +221,11 @@ namespace DevExpress.XtraLayout
 				if (item is LayoutGroup subGroup)
 					Place(subGroup, bounds.Location);
 				else if (item is LayoutControlItem controlItem && controlItem.Control != null)
+				{
+					if (controlItem.Control.Parent != this)
+						Controls.Add(controlItem.Control);
 					controlItem.Control.Bounds = PlaceCaption(controlItem, bounds);
+				}
 			}
 		}
 
@@ -172,6 +264,61 @@ namespace DevExpress.XtraLayout
 					return Rectangle.FromLTRB(bounds.Left + size.Width, bounds.Top, bounds.Right, bounds.Bottom);
 			}
 		}
+
+		/// <summary>Every item of Root and of the groups in it (the groups too).</summary>
+		public List<BaseLayoutItem> Items
+		{
+			get
+			{
+				var items = new List<BaseLayoutItem>();
+				if (root != null)
+					Collect(root, items);
+				return items;
+			}
+		}
+
+		private static void Collect(LayoutGroup group, List<BaseLayoutItem> items)
+		{
+			foreach (var item in group.Items)
+			{
+				items.Add(item);
+				if (item is LayoutGroup subGroup)
+					Collect(subGroup, items);
+			}
+		}
+
+		/// <summary>Items taken out of the layout (HideToCustomization).</summary>
+		public LayoutItemCollection HiddenItems { get; } = new LayoutItemCollection();
+
+		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+
+		public void BeginUpdate() => SuspendLayout();
+
+		public void EndUpdate() => ResumeLayout(true);
+
+		bool ILayoutControl.EnableCustomizationForm { get; set; } = true;
+
+		/// <summary>Kept; the items are not dragged here.</summary>
+		bool ILayoutControl.EnableCustomizationMode { get; set; }
+	}
+
+	public interface ILayoutControl
+	{
+		bool EnableCustomizationForm { get; set; }
+		bool EnableCustomizationMode { get; set; }
+	}
+
+	public enum ItemDragDropMode { Default, Allow, Disable, UseParentOptions }
+
+	public class BaseLayoutItemCustomizationOptions
+	{
+		public ItemDragDropMode AllowDrag { get; set; }
+		public ItemDragDropMode AllowDrop { get; set; }
+	}
+
+	public class OptionsCustomizationForm
+	{
+		public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
 	}
 }
 
@@ -192,6 +339,10 @@ namespace DevExpress.XtraLayout.Utils
 		public int Top { get; set; }
 		public int Bottom { get; set; }
 	}
+
+	public enum LayoutType { Horizontal, Vertical }
+
+	public enum LayoutMode { Regular, Flow, Table }
 }
 
 namespace DevExpress.XtraLayout.Customization

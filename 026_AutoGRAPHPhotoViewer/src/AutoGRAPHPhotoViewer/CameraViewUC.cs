@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
+[assembly: InternalsVisibleTo("AutoGRAPH_027_UI")]
 namespace AutoGRAPHPhotoViewer
 {
     /// <summary>

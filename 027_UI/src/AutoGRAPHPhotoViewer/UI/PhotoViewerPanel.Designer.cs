@@ -47,7 +47,6 @@ namespace AutoGRAPHPhotoViewer.UI
             this.btnApllyClayout = new DevExpress.XtraEditors.SimpleButton();
             this.chkeCmbCameraNum = new DevExpress.XtraEditors.CheckedComboBoxEdit();
             this.bbiMenu = new DevExpress.XtraBars.PopupMenu(this.components);
-            ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lytCtrllCameraLayout)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup2)).BeginInit();
@@ -257,9 +256,8 @@ namespace AutoGRAPHPhotoViewer.UI
             this.Name = "PhotoViewerPanel";
             this.Size = new System.Drawing.Size(724, 459);
             this.Text = "PhotoViewerPanel";
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.OnGetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.OnGetControlSettings);
             this.Load += new System.EventHandler(this.OnFormLoad);
-            ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lytCtrllCameraLayout)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup2)).EndInit();

@@ -134,7 +134,7 @@ public partial class PhotoViewerPanel:ModuleControl
                                                                   .Select(item => item.Control)
                                                                   .OfType<CameraViewUC>())
         {
-            cameraVWUC.SetLabelVisible(ckedtShowCameraNumber.Checked);
+            cameraVWUC.ShowText(ckedtShowCameraNumber.Checked);
         }
     }
     private void OncheckEdit1EditValueChanged(object? sender , System.EventArgs e)
@@ -143,7 +143,7 @@ public partial class PhotoViewerPanel:ModuleControl
                                                                   .Select(item => item.Control)
                                                                   .OfType<CameraViewUC>())
         {
-            cameraVWUC.SetInfoVisible(ckedtShowTimeDiffFromPrevPhoto.Checked);
+            cameraVWUC.ShowImageTimeText(ckedtShowTimeDiffFromPrevPhoto.Checked);
         }
     }
     /// <summary>
@@ -252,7 +252,7 @@ public partial class PhotoViewerPanel:ModuleControl
                                                             .Select(item => item.Control)
                                                             .OfType<CameraViewUC>())
         {
-            cameraVWUC.moduleGuid = newClientId;
+            cameraVWUC.ModuleGuid = newClientId;
         }
     }
     #endregion
@@ -273,18 +273,18 @@ public partial class PhotoViewerPanel:ModuleControl
                 // The shown offset is photo time minus reference time. The search only steps
                 // backwards, so it is zero or negative, down to just over minus one hour.
                 DateTime localTime = TimeZoneInfo.ConvertTimeFromUtc(photoItem.Item2,timeZoneInfo);
-                viewCamera.ShowPhoto(image,photoItem.Item1,localTime
+                viewCamera.RefreshImage(image,photoItem.Item1,localTime
                                        ,photoItem.Item2-offsetDt);
             }
             catch(Exception)
             {
-                viewCamera.ClearPhoto();
+                viewCamera.ResetCamera();
                 Shell!.Logger.LogWarn(str_InvalidPhotoFile+@"/Name: "+photoItem);
             }
         }
         else
         {
-            viewCamera.ClearPhoto();
+            viewCamera.ResetCamera();
         }
     }
     /// <summary>
@@ -511,15 +511,15 @@ public partial class PhotoViewerPanel:ModuleControl
         var photoFrame = new CameraViewUC(camNum, rotation)
                          {
                              Name       = @"PhotoFrame"+camNum,
-                             shell      = Shell,
-                             moduleGuid = clientId
+                             _ShellResource = Shell,
+                             ModuleGuid = clientId
                          };
         // Changes made inside a frame, such as rotation, trigger the same save as leaving
         // customization mode.
         photoFrame.OnSettingsChanged += OnFormUnLoad;
         Shell!.TranslateForm(photoFrame);
-        photoFrame.SetLabelVisible(ckedtShowCameraNumber.Checked);
-        photoFrame.SetInfoVisible(ckedtShowTimeDiffFromPrevPhoto.Checked);
+        photoFrame.ShowText(ckedtShowCameraNumber.Checked);
+        photoFrame.ShowImageTimeText(ckedtShowTimeDiffFromPrevPhoto.Checked);
         item.Control = photoFrame;
         layoutControlGroup2.Items.AddRange(new BaseLayoutItem[]{ item });
         layoutControlGroup2.BestFit();
@@ -530,7 +530,45 @@ public partial class PhotoViewerPanel:ModuleControl
             ProcessPhoto(photoFrame);
         }
     }
+    /// <summary>
+    /// Replaces the frames with one default-sized frame for each camera that has photos in the
+    /// folder, and shows those cameras in the picker.
+    /// </summary>
+    private void CreateDefaultCameraLayout()
+    {
+        List<int> cameras = GetAvailableCameras();
+        layoutControlGroup2.BeginUpdate();
+        foreach(LayoutControlItem item in layoutControlGroup2.Items.OfType<LayoutControlItem>().ToList())
+        {
+            item.HideToCustomization();
+        }
+        lytCtrllCameraLayout.HiddenItems?.Clear();
+        foreach(int camera in cameras)
+        {
+            AddPhotoFrame(camera,Rectangle.Empty,0);
+        }
+        layoutControlGroup2.EndUpdate();
+        OnchkeCmbeCameraNumEditValueChanged(cameras);
+    }
+    /// <summary>
+    /// Keeps the frames as they are now placed: the layout is saved without leaving customization
+    /// mode.
+    /// </summary>
+    private void ApplyCameraLayout()
+    {
+        OnFormUnLoad();
+    }
     #endregion
+    /// <summary>
+    /// Refreshes the frames after a source change: photo times are shown in the time zone of the
+    /// selected device, and each frame reloads its photo for the reference time.
+    /// </summary>
+    internal void cu()
+    {
+        Guid device = ((IViewerProvider)Shell!.Viewer).GetCurrentDSGroupOrDevice();
+        timeZoneInfo = Shell.GetDeviceTimeZone(device) ?? TimeZoneInfo.Local;
+        SetReferenceTime(offsetDt);
+    }
     /// <summary>
     /// Hides every frame for the given camera. Matches are collected first because hiding changes
     /// the Items collection being enumerated.
