@@ -6,11 +6,9 @@ namespace GarraTix
 	/// A device parameter: its name, alias and caption, the type of its values, how they are shown,
 	/// and the statuses its values select.
 	/// </summary>
-	public class DevPrmInfo
+	public class DevPrmInfo : DevPrmsGroupInfo
 	{
-		public string name;
 		public string alias;
-		public string caption;
 		public string description;
 		public string param;
 		public string format;

@@ -10,8 +10,8 @@ namespace GarraTix
 	{
 		public string description;
 		public Color color;
-		public string oper;
-		public object value;
+		public Operator oper;
+		public double value;
 		public string imageName;
 		public string[] imageNames;
 		public Image[] smallImages;

@@ -21,6 +21,11 @@ namespace GarraTix
 		{
 		}
 
+		public ModuleInfoAttribute(string moduleName, string groupName, string description, string typeName)
+			: this(moduleName, groupName, description, typeName, false)
+		{
+		}
+
 		public ModuleInfoAttribute(string moduleName, string groupName, string description, string typeName, bool isCommand)
 		{
 			ModuleName = moduleName;

@@ -29,6 +29,16 @@ namespace GarraTix.Extenders
 
         public static bool IsValidViberBot(this string s) => s != null && viberBot.IsMatch(s);
 
+        private static readonly Regex icq = new Regex(@"^[0-9]{5,9}$");
+        private static readonly Regex parameterReplacement = new Regex(@"^\{(property|values)\.[A-Za-z0-9_]+\}$");
+
+        public static bool IsValidICQ(this string s) => s != null && icq.IsMatch(s);
+
+        /// <summary>
+        /// A placeholder a message or target takes a value for: "{property.NAME}" or "{values.NAME}".
+        /// </summary>
+        public static bool IsValidParameterReplacement(this string s) => s != null && parameterReplacement.IsMatch(s);
+
         public static bool IsValidPropertyName(this string s) =>
             !string.IsNullOrEmpty(s) && s.All(c => c == '_' || char.ToUpper(c) >= 'A' && char.ToUpper(c) <= 'Z' || c >= '0' && c <= '9');
     }

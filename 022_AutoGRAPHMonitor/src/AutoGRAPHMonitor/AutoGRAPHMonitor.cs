@@ -37,7 +37,7 @@ namespace AutoGRAPHMonitor
         public readonly System.Drawing.Image ImageSmall;
         public int SerialNo;
         public GroupOrElementInfo From;
-        public ElementItem(GroupOrElementInfo from, GarraTix.Extenders.ElementImage ei)
+        public ElementItem(GroupOrElementInfo from, ElementImage ei)
         {
             // from must not be null here; its GUID and Name are read directly.
             this.ID = from.GUID;
@@ -52,7 +52,7 @@ namespace AutoGRAPHMonitor
             }
         }
         public ElementItem(GroupOrElementInfo from, string imageName, int imageHue, System.Drawing.Image img)
-            : this(from, (GarraTix.Extenders.ElementImage)null)
+            : this(from, (ElementImage)null)
         {
             this.ImageName = imageName;
             this.ImageHue = imageHue;

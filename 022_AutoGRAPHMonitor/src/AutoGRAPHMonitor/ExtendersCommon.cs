@@ -92,7 +92,7 @@ namespace AutoGRAPHMonitor
 		static GetValueResult getValue(StatusesDefinedType statusesDefinedType, object id, IZennoDor shellProvider)
 		{
 			Dictionary<Guid, GroupOrElementInfo> dict = null;
-			ElementType elementType = statusesDefinedType.ToElementType();
+			ElementType elementType = Extenders.ToElementType(statusesDefinedType);
 			if (elementType == ElementType.T_NULL)
 				return new GetValueResult("", statusesDefinedType);
 

@@ -20,13 +20,13 @@ namespace AutoGRAPHMonitor
         public JournalItemCustomData(NotifyInfo notifyInfo, ItemContainer itemContainer, PreparedMessage message)
         {
             Props = itemContainer.Props;
-            Parms = notifyInfo.switchPoint.SnapshotCurrent.Values;
+            Parms = notifyInfo.SwitchPoint.SnapshotCurrent.Values;
             Message = message.Message;
             // A null address is stored as an empty string, so Address is never null after this
             // constructor.
-            Address = notifyInfo.switchPoint.Address ?? "";
-            ParmFinal = notifyInfo.switchPoint.SnapshotFinal.Values;
-            ParmTabular = notifyInfo.switchPoint.SnapshotTabular.Values;
+            Address = notifyInfo.SwitchPoint.Address ?? "";
+            ParmFinal = notifyInfo.SwitchPoint.SnapshotFinal.Values;
+            ParmTabular = notifyInfo.SwitchPoint.SnapshotTabular.Values;
         }
 
         public Dictionary<string, string> Parms { get; set; }
@@ -134,16 +134,16 @@ namespace AutoGRAPHMonitor
             //Alert part
             Severity = container.Rule.Action?.PopupSeverity ?? container.Rule.Severity;
 
-            ValueText = notifyInfo.gvCURRENT.Caption;
-            ImageGVCurrent = notifyInfo.gvCURRENT.Image;
-            ValueUID = notifyInfo.gvCURRENT.ID;
+            ValueText = notifyInfo.ValueCurrent.Caption;
+            ImageGVCurrent = notifyInfo.ValueCurrent.Image;
+            ValueUID = notifyInfo.ValueCurrent.ID;
 
-            Value = notifyInfo.switchPoint.Value;
-            ValuePrev = notifyInfo.switchPoint.ValuePrev;
+            Value = notifyInfo.SwitchPoint.Value;
+            ValuePrev = notifyInfo.SwitchPoint.ValuePrev;
 
-            ValuePrevText = notifyInfo.gvPREV.Caption;
-            ImageGVPrev = notifyInfo.gvPREV.Image;
-            ValuePrevUID = notifyInfo.gvPREV.ID;
+            ValuePrevText = notifyInfo.ValuePrev.Caption;
+            ImageGVPrev = notifyInfo.ValuePrev.Image;
+            ValuePrevUID = notifyInfo.ValuePrev.ID;
 
             RuleID = container.Rule.ID;
             // Each new entry starts its occurrence count at one.
@@ -151,12 +151,12 @@ namespace AutoGRAPHMonitor
 
             JournalItemCAData = new JournalItemCustomData(notifyInfo, itemContainer, message);
 
-            Location = notifyInfo.switchPoint.Point;
+            Location = notifyInfo.SwitchPoint.Point;
 
-            EventDTUTC = notifyInfo.switchPoint.DTEvent;
-            ParamName = notifyInfo.parmName;
+            EventDTUTC = notifyInfo.SwitchPoint.DTEvent;
+            ParamName = notifyInfo.ParmName;
 
-            ParamCaption = notifyInfo.parmCaption;
+            ParamCaption = notifyInfo.ParmCaption;
         }
 
         public Guid DeviceID { get; set; }

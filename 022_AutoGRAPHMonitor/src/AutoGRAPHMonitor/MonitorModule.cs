@@ -369,7 +369,7 @@ public partial class ComparerParams: ValidatorParams
   /// The set is computed once from the first status type passed in and cached; later calls return
   /// that set even for a different type.
   /// </summary>
-  internal HashSet<Guid> GetGuids(StatusesDefinedType s) => _hashSet ?? (_hashSet = GetGuids(s.ToElementType()));
+  internal HashSet<Guid> GetGuids(StatusesDefinedType s) => _hashSet ?? (_hashSet = GetGuids(Extenders.ToElementType(s)));
 }
 
 public sealed class GetValueResult
