@@ -1,14 +1,17 @@
-using System;
-
 namespace GarraTix
 {
 	/// <summary>
-	/// Ties a pixel of a processed-area image to the map coordinates shown there.
+	/// Ties a pixel of a processed-area picture to the map: its position in the picture and the
+	/// latitude and longitude there, with their hemispheres (N/S, E/W).
 	/// </summary>
-	[Serializable]
 	public class BindingPoint
 	{
-		public BindingPoint(int x, int y, double lat, double lng)
+		public float X;
+		public float Y;
+		public double Lat;
+		public double Lng;
+
+		public BindingPoint(float x, float y, double lat, double lng)
 		{
 			X = x;
 			Y = y;
@@ -16,15 +19,14 @@ namespace GarraTix
 			Lng = lng;
 		}
 
-		public int X { get; set; }
-		public int Y { get; set; }
-		public double Lat { get; set; }
-		public double Lng { get; set; }
+		public char LatType
+		{
+			get { return Lat < 0 ? 'S' : 'N'; }
+		}
 
-		/// <summary>The hemisphere letter of the latitude.</summary>
-		public char LatType => Lat < 0 ? 'S' : 'N';
-
-		/// <summary>The hemisphere letter of the longitude.</summary>
-		public char LngType => Lng < 0 ? 'W' : 'E';
+		public char LngType
+		{
+			get { return Lng < 0 ? 'W' : 'E'; }
+		}
 	}
 }
