@@ -213,6 +213,15 @@ namespace DevExpress.XtraBars
 		}
 
 		public LinksInfo LinksPersistInfo { get; }
+
+		/// <summary>Raised before the submenu opens.</summary>
+		public event EventHandler Popup;
+
+		protected override void OnDropDownShow(EventArgs e)
+		{
+			Popup?.Invoke(this, e);
+			base.OnDropDownShow(e);
+		}
 	}
 
 	/// <summary>A text item of a bar.</summary>
@@ -261,6 +270,7 @@ namespace DevExpress.XtraBars
 	public class OptionsBar
 	{
 		public bool AllowQuickCustomization { get; set; } = true;
+		public bool DrawBorder { get; set; } = true;
 		public bool DrawDragBorder { get; set; } = true;
 		public bool UseWholeRow { get; set; }
 		public bool MultiLine { get; set; }
@@ -328,6 +338,7 @@ namespace DevExpress.XtraBars
 	/// <summary>A dock area of a bar manager.</summary>
 	public class BarDockControl : Panel
 	{
+		public BarManager Manager { get; set; }
 	}
 
 	public class BarItems : Collection<BarItem>
@@ -394,6 +405,7 @@ namespace DevExpress.XtraBars
 		public object Images { get; set; }
 		public BarItems Items { get; }
 		public int MaxItemId { get; set; }
+		public Bar MainMenu { get; set; }
 
 		public void BeginInit()
 		{
@@ -420,6 +432,9 @@ namespace DevExpress.XtraBars
 		public LinksInfo LinksPersistInfo { get; }
 
 		public BarManager Manager { get; set; }
+
+		/// <summary>Kept; the menu shows no caption bar.</summary>
+		public bool ShowCaption { get; set; }
 
 		public void ShowPopup(Point screenPoint)
 		{

@@ -18,6 +18,20 @@ namespace DevExpress.XtraEditors.Repository
 
 		public bool AutoHeight { get; set; } = true;
 
+		/// <summary>Kept for the editor; nothing paints with it.</summary>
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+		private bool readOnly;
+
+		public bool ReadOnly
+		{
+			get => readOnly;
+			set
+			{
+				readOnly = value;
+				OnPropertiesChanged();
+			}
+		}
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 
 		public FormatInfo EditFormat { get; } = new FormatInfo();
@@ -64,6 +78,20 @@ namespace DevExpress.XtraEditors.Repository
 
 		public MaskProperties Mask { get; }
 
+		/// <summary>Shown when the value is empty (kept).</summary>
+		public string NullText { get; set; }
+
+		private System.Windows.Forms.CharacterCasing characterCasing;
+
+		public System.Windows.Forms.CharacterCasing CharacterCasing
+		{
+			get => characterCasing;
+			set
+			{
+				characterCasing = value;
+				OnPropertiesChanged();
+			}
+		}
 		public int MaxLength { get; set; }
 
 		public string EditMask
@@ -95,6 +123,7 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
 	{
+		/// <summary>The settings of the time part of the drop-down calendar.</summary>
 		public DefaultBoolean AllowNullInput { get; set; }
 
 		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
@@ -103,6 +132,27 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
 	{
 		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
+	}
+
+	public class RepositoryItemComboBox : RepositoryItemButtonEdit
+	{
+		private TextEditStyles textEditStyle;
+
+		public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+		public TextEditStyles TextEditStyle
+		{
+			get => textEditStyle;
+			set { textEditStyle = value; OnPropertiesChanged(); }
+		}
+	}
+
+	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
+	{
+		public string KeyMember { get; set; } = string.Empty;
+
+		/// <summary>The tree the drop-down would show.</summary>
+		public DevExpress.XtraTreeList.TreeList TreeList { get; } = new DevExpress.XtraTreeList.TreeList();
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -177,6 +227,11 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
 		private string caption = "Check";
+
+		public CheckStyles CheckStyle { get; set; }
+
+		/// <summary>Radio-style editors with the same index beside each other are exclusive.</summary>
+		public int RadioGroupIndex { get; set; } = -1;
 
 		public string Caption
 		{

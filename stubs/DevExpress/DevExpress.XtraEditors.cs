@@ -22,6 +22,18 @@ namespace DevExpress.XtraEditors
 	{
 	}
 
+	/// <summary>A message box: the WinForms MessageBox.</summary>
+	public static class XtraMessageBox
+	{
+		public static DialogResult Show(string text) => MessageBox.Show(text);
+
+		public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
+
+		public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
+
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+	}
+
 	/// <summary>
 	/// An editor: a control that holds one WinForms box, filling it. Text, colours, font and the
 	/// mouse and key events pass between the two.
@@ -60,6 +72,9 @@ namespace DevExpress.XtraEditors
 
 		public IStyleController StyleController { get; set; }
 
+		/// <summary>Kept; the editor's own context menu is shown.</summary>
+		public object MenuManager { get; set; }
+
 		public override string Text
 		{
 			get => Inner.Text;
@@ -75,6 +90,17 @@ namespace DevExpress.XtraEditors
 		public event EventHandler EditValueChanged;
 
 		protected void RaiseEditValueChanged() => EditValueChanged?.Invoke(this, EventArgs.Empty);
+
+		/// <summary>Raised before a new value is kept; a handler may cancel it.</summary>
+		public event ChangingEventHandler EditValueChanging;
+
+		/// <summary>False when a handler cancelled the change.</summary>
+		protected bool RaiseEditValueChanging(object oldValue, object newValue)
+		{
+			var e = new ChangingEventArgs(oldValue, newValue);
+			EditValueChanging?.Invoke(this, e);
+			return !e.Cancel;
+		}
 
 		/// <summary>Shown as the box's tool tip.</summary>
 		public string ToolTip
@@ -139,6 +165,17 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)RepositoryProperties;
+
+		/// <summary>Shows ReadOnly and CharacterCasing on the text box.</summary>
+		protected internal override void OnPropertiesChanged()
+		{
+			base.OnPropertiesChanged();
+			if (Inner is TextBox box)
+			{
+				box.ReadOnly = Properties.ReadOnly;
+				box.CharacterCasing = Properties.CharacterCasing;
+			}
+		}
 	}
 
 	/// <summary>A text box editor with buttons (kept in Properties.Buttons).</summary>
@@ -150,7 +187,11 @@ namespace DevExpress.XtraEditors
 
 		protected ButtonEdit(Control inner, RepositoryItem properties) : base(inner, properties)
 		{
+			((RepositoryItemButtonEdit)properties).ButtonClick += (s, e) => ButtonPressed?.Invoke(this, e);
 		}
+
+		/// <summary>Raised when one of the editor's buttons is pressed.</summary>
+		public event ButtonPressedEventHandler ButtonPressed;
 
 		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)RepositoryProperties;
 
@@ -159,6 +200,14 @@ namespace DevExpress.XtraEditors
 		{
 			add => Properties.ButtonClick += value;
 			remove => Properties.ButtonClick -= value;
+		}
+	}
+
+	/// <summary>A multi-line text editor.</summary>
+	public class MemoEdit : TextEdit
+	{
+		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoEdit())
+		{
 		}
 	}
 
@@ -176,9 +225,26 @@ namespace DevExpress.XtraEditors
 			this.box = box;
 			box.Minimum = decimal.MinValue;
 			box.Maximum = decimal.MaxValue;
-			box.ValueChanged += (s, e) => OnValueChanged(e);
+			box.ValueChanged += (s, e) =>
+			{
+				if (restoring)
+					return;
+				if (!RaiseEditValueChanging(lastValue, box.Value))
+				{
+					restoring = true;
+					box.Value = lastValue;
+					restoring = false;
+					return;
+				}
+				lastValue = box.Value;
+				OnValueChanged(e);
+			};
+			lastValue = box.Value;
 			OnPropertiesChanged();
 		}
+
+		private decimal lastValue;
+		private bool restoring;
 
 		public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)RepositoryProperties;
 
@@ -231,11 +297,11 @@ namespace DevExpress.XtraEditors
 		private readonly ComboBox box;
 		private readonly List<object> rows = new List<object>();
 
-		public LookUpEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
+		public LookUpEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemLookUpEdit())
 		{
 		}
 
-		private LookUpEdit(ComboBox box) : base(box, new RepositoryItemLookUpEdit())
+		protected LookUpEdit(ComboBox box, RepositoryItemLookUpEdit properties) : base(box, properties)
 		{
 			this.box = box;
 			box.SelectedIndexChanged += (s, e) => RaiseEditValueChanged();
@@ -310,8 +376,14 @@ namespace DevExpress.XtraEditors
 
 		public event EventHandler CheckedChanged;
 
+		/// <summary>A radio-style editor checked unchecks the others of its RadioGroupIndex beside it.</summary>
 		protected virtual void OnCheckedChanged(EventArgs e)
 		{
+			if (Checked && Properties.CheckStyle == CheckStyles.Radio && Parent != null)
+				foreach (Control sibling in Parent.Controls)
+					if (sibling != this && sibling is CheckEdit other && other.Properties.CheckStyle == CheckStyles.Radio
+						&& other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
+						other.Checked = false;
 			CheckedChanged?.Invoke(this, e);
 			RaiseEditValueChanged();
 		}
@@ -437,6 +509,9 @@ namespace DevExpress.XtraEditors
 
 		public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)RepositoryProperties;
 
+		/// <summary>Raised when another item is selected.</summary>
+		public event EventHandler SelectedIndexChanged;
+
 		public int SelectedIndex
 		{
 			get
@@ -478,7 +553,10 @@ namespace DevExpress.XtraEditors
 				button.CheckedChanged += (s, e) =>
 				{
 					if (((RadioButton)s).Checked)
+					{
 						RaiseEditValueChanged();
+						SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+					}
 				};
 				panel.Controls.Add(button);
 			}
@@ -703,6 +781,114 @@ namespace DevExpress.XtraEditors
 			set => base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
 		}
+
+	}
+
+	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
+	public class TreeListLookUpEdit : LookUpEdit
+	{
+		public TreeListLookUpEdit() : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemTreeListLookUpEdit())
+		{
+		}
+
+		public new RepositoryItemTreeListLookUpEdit Properties => (RepositoryItemTreeListLookUpEdit)RepositoryProperties;
+	}
+
+	/// <summary>A drop-down list editor: EditValue is the selected item (or the text typed).</summary>
+	public class ComboBoxEdit : ButtonEdit
+	{
+		private readonly ComboBox box;
+
+		public ComboBoxEdit() : this(new ComboBox())
+		{
+		}
+
+		private ComboBoxEdit(ComboBox box) : base(box, new RepositoryItemComboBox())
+		{
+			this.box = box;
+			box.SelectedIndexChanged += (s, e) =>
+			{
+				SelectedIndexChanged?.Invoke(this, e);
+				RaiseEditValueChanged();
+			};
+			Properties.Items.Changed = OnPropertiesChanged;
+		}
+
+		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)RepositoryProperties;
+
+		public int SelectedIndex
+		{
+			get => box.SelectedIndex;
+			set => box.SelectedIndex = value;
+		}
+
+		public override object EditValue
+		{
+			get => box.SelectedIndex >= 0 ? box.SelectedItem : box.Text;
+			set
+			{
+				int index = box.Items.IndexOf(value);
+				if (index >= 0)
+					box.SelectedIndex = index;
+				else
+					box.Text = value?.ToString() ?? string.Empty;
+			}
+		}
+
+		public event EventHandler SelectedIndexChanged;
+
+		/// <summary>Shows the items and the text edit style (DisableTextEditor: pick from the list only).</summary>
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			int index = box.SelectedIndex;
+			box.Items.Clear();
+			foreach (object item in Properties.Items)
+				box.Items.Add(item);
+			box.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			if (index < box.Items.Count)
+				box.SelectedIndex = index;
+		}
+	}
+
+	/// <summary>A panel with a caption.</summary>
+	public class GroupControl : GroupBox
+	{
+	}
+
+	/// <summary>A push button.</summary>
+	public class SimpleButton : Button
+	{
+	}
+
+	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
+	public class PanelControl : Panel, ISupportInitialize
+	{
+		/// <summary>NoBorder shows none, the others a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder
+				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+
+	/// <summary>A panel that scrolls its controls.</summary>
+	public class XtraScrollableControl : Panel
+	{
+		public XtraScrollableControl()
+		{
+			AutoScroll = true;
+		}
 	}
 }
 
@@ -794,6 +980,53 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+	public class ChangingEventArgs : CancelEventArgs
+	{
+		public ChangingEventArgs(object oldValue, object newValue)
+		{
+			OldValue = oldValue;
+			NewValue = newValue;
+		}
+
+		public object OldValue { get; }
+		public object NewValue { get; set; }
+	}
+
+	public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+	public enum CheckStyles { Standard, Radio, Default, UserDefined }
+
+	/// <summary>The items of a combo box; tells the editor when they change.</summary>
+	public class ComboBoxItemCollection : Collection<object>
+	{
+		internal Action Changed { get; set; }
+
+		public void AddRange(object[] items)
+		{
+			foreach (var item in items)
+				Items.Add(item);
+			Changed?.Invoke();
+		}
+
+		protected override void InsertItem(int index, object item)
+		{
+			base.InsertItem(index, item);
+			Changed?.Invoke();
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			base.RemoveItem(index);
+			Changed?.Invoke();
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			Changed?.Invoke();
+		}
+	}
 
 	public class RadioGroupItem
 	{

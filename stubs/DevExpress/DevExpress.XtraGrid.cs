@@ -101,6 +101,7 @@ namespace DevExpress.XtraGrid
 					HeaderText = column.Caption,
 					DataPropertyName = column.FieldName,
 					Width = column.Width,
+					ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit,
 					Tag = column,
 				});
 				if (column.ColumnEdit is RepositoryItemButtonEdit buttonEdit && !(buttonEdit is RepositoryItemSpinEdit))
@@ -193,6 +194,8 @@ namespace DevExpress.XtraGrid
 		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
 		{
 			base.OnCellValueChanged(e);
+			if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column)
+				(mainView as ColumnView)?.RaiseCellValueChanging(new CellValueChangedEventArgs(e.RowIndex, column, Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
 			rowEdited = true;
 		}
 
@@ -233,6 +236,22 @@ namespace DevExpress.XtraGrid.Views.Base
 	}
 
 	public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
+
+	public class CellValueChangedEventArgs : EventArgs
+	{
+		public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			Value = value;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public object Value { get; }
+	}
+
+	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
 	/// <summary>Lets a handler choose the editor of one cell (RepositoryItem).</summary>
 	public class CustomRowCellEditEventArgs : EventArgs
@@ -336,6 +355,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public object GetFocusedRow() => GetRow(FocusedRowHandle);
 
+		/// <summary>Shows the data source's rows again.</summary>
+		public void RefreshData() => GridControl?.RefreshDataSource();
+
+		/// <summary>Shows the cell being edited from its value again.</summary>
+		public void RefreshEditor(bool updateEditorValue)
+		{
+			if (updateEditorValue)
+				GridControl?.RefreshEdit();
+		}
+
 		public object GetRow(int rowHandle)
 		{
 			var grid = GridControl;
@@ -376,6 +405,11 @@ namespace DevExpress.XtraGrid.Views.Base
 		}
 
 		public event RowObjectEventHandler RowUpdated;
+
+		/// <summary>Raised when the user has changed a cell's value.</summary>
+		public event CellValueChangedEventHandler CellValueChanging;
+
+		internal void RaiseCellValueChanging(CellValueChangedEventArgs e) => CellValueChanging?.Invoke(this, e);
 
 		public event CustomRowCellEditEventHandler CustomRowCellEdit;
 
@@ -496,6 +530,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool FocusLeaveOnTab { get; set; }
 		public EditorShowMode EditorShowMode { get; set; }
 		public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
+		public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
 		public bool AutoPopulateColumns { get; set; } = true;
 		public GridEditingMode EditingMode { get; set; }
 	}
