@@ -169,6 +169,17 @@ namespace DevExpress.Utils.Design
 namespace DevExpress.Utils.Drawing
 {
 	public enum ObjectState { Normal, Hot, Pressed, Disabled, Selected }
+
+	/// <summary>The graphics an element is painted on.</summary>
+	public class GraphicsCache
+	{
+		public GraphicsCache(System.Drawing.Graphics graphics)
+		{
+			Graphics = graphics;
+		}
+
+		public System.Drawing.Graphics Graphics { get; }
+	}
 }
 
 namespace DevExpress.Utils.Menu
@@ -176,5 +187,53 @@ namespace DevExpress.Utils.Menu
 	/// <summary>What shows the context menus of a control (a bar manager).</summary>
 	public interface IDXMenuManager
 	{
+	}
+
+	/// <summary>A context menu's items (shown as a ContextMenuStrip).</summary>
+	public class DXPopupMenu : System.Windows.Forms.ContextMenuStrip
+	{
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>Shows hints (tool tips) at a place on the screen, on the active form.</summary>
+	public class ToolTipController : System.ComponentModel.Component
+	{
+		private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
+		private System.Windows.Forms.Form owner;
+
+		public ToolTipController()
+		{
+		}
+
+		public ToolTipController(System.ComponentModel.IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public void ShowHint(string toolTip, string title, System.Drawing.Point screenPoint)
+		{
+			owner = System.Windows.Forms.Form.ActiveForm;
+			if (owner == null)
+				return;
+			tip.ToolTipTitle = title ?? string.Empty;
+			tip.Show(toolTip ?? string.Empty, owner, owner.PointToClient(screenPoint));
+		}
+
+		public void ShowHint(string toolTip, System.Drawing.Point screenPoint) => ShowHint(toolTip, null, screenPoint);
+
+		public void HideHint()
+		{
+			if (owner != null)
+				tip.Hide(owner);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				tip.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 }

@@ -1117,3 +1117,35 @@ namespace DevExpress.XtraEditors.Mask
 		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+	public enum ValidationMode { Auto, Manual }
+
+	/// <summary>Shows an error mark next to a control (WinForms ErrorProvider).</summary>
+	public class DXErrorProvider : System.Windows.Forms.ErrorProvider
+	{
+		public DXErrorProvider()
+		{
+		}
+
+		public DXErrorProvider(System.ComponentModel.IContainer container) : base(container)
+		{
+		}
+	}
+
+	/// <summary>Checks the controls given rules: Validate marks the ones whose value breaks its rule.</summary>
+	public class DXValidationProvider : System.ComponentModel.Component
+	{
+		public DXValidationProvider()
+		{
+		}
+
+		public DXValidationProvider(System.ComponentModel.IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public ValidationMode ValidationMode { get; set; }
+	}
+}

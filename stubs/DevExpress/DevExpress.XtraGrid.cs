@@ -99,7 +99,7 @@ namespace DevExpress.XtraGrid
 				{
 					Name = column.Name ?? column.FieldName,
 					HeaderText = column.Caption,
-					DataPropertyName = column.FieldName,
+					DataPropertyName = column.UnboundType == UnboundColumnType.Bound ? column.FieldName : null,
 					Width = column.Width,
 					ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit,
 					Tag = column,
@@ -161,11 +161,41 @@ namespace DevExpress.XtraGrid
 				column.ColumnEdit?.RaiseDoubleClick(this);
 		}
 
+		private int lastFocusedRow = -1;
+
+		/// <summary>A right click asks the view's PopupMenuShowing handlers for a menu and shows it.</summary>
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if (e.Button != MouseButtons.Right || !(mainView is GridView view))
+				return;
+			var args = new PopupMenuShowingEventArgs(view.CalcHitInfo(e.Location), e.Location);
+			view.RaisePopupMenuShowing(args);
+			if (args.Allow && args.Menu != null && args.Menu.Items.Count > 0)
+				args.Menu.Show(this, e.Location);
+		}
+
+		protected override void OnCurrentCellChanged(EventArgs e)
+		{
+			base.OnCurrentCellChanged(e);
+			int row = CurrentCell?.RowIndex ?? -1;
+			if (row == lastFocusedRow)
+				return;
+			int prev = lastFocusedRow;
+			lastFocusedRow = row;
+			(mainView as ColumnView)?.RaiseFocusedRowChanged(prev, row);
+		}
+
 		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
 		{
 			base.OnCellFormatting(e);
 			if (!(mainView is ColumnView view) || e.RowIndex < 0 || e.ColumnIndex < 0)
 				return;
+			if (Columns[e.ColumnIndex].Tag is GridColumn unbound && unbound.UnboundType != UnboundColumnType.Bound)
+			{
+				e.Value = view.RaiseCustomUnboundColumnData(unbound, e.RowIndex);
+				e.FormattingApplied = false;
+			}
 			var appearance = view.RaiseCustomDrawCell(e.RowIndex, Columns[e.ColumnIndex].Tag as GridColumn);
 			if (!appearance.BackColor.IsEmpty)
 				e.CellStyle.BackColor = appearance.BackColor;
@@ -195,7 +225,11 @@ namespace DevExpress.XtraGrid
 		{
 			base.OnCellValueChanged(e);
 			if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column)
-				(mainView as ColumnView)?.RaiseCellValueChanging(new CellValueChangedEventArgs(e.RowIndex, column, Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+			{
+				var args = new CellValueChangedEventArgs(e.RowIndex, column, Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+				(mainView as ColumnView)?.RaiseCellValueChanging(args);
+				(mainView as ColumnView)?.RaiseCellValueChanged(args);
+			}
 			rowEdited = true;
 		}
 
@@ -236,6 +270,58 @@ namespace DevExpress.XtraGrid.Views.Base
 	}
 
 	public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
+
+	/// <summary>The value of an unbound column's cell: asked (IsGetData) or given.</summary>
+	public class CustomColumnDataEventArgs : EventArgs
+	{
+		public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object value, bool isGetData)
+		{
+			Column = column;
+			ListSourceRowIndex = listSourceRowIndex;
+			Value = value;
+			IsGetData = isGetData;
+		}
+
+		public GridColumn Column { get; }
+		public int ListSourceRowIndex { get; }
+		public object Value { get; set; }
+		public bool IsGetData { get; }
+		public bool IsSetData => !IsGetData;
+	}
+
+	public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
+
+	public class FocusedRowChangedEventArgs : EventArgs
+	{
+		public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+		{
+			PrevFocusedRowHandle = prevFocusedRowHandle;
+			FocusedRowHandle = focusedRowHandle;
+		}
+
+		public int PrevFocusedRowHandle { get; }
+		public int FocusedRowHandle { get; }
+	}
+
+	public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+	public class ViewAppearances
+	{
+		public AppearanceObject ViewCaption { get; } = new AppearanceObject();
+		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+		public AppearanceObject Row { get; } = new AppearanceObject();
+		public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+	}
+
+	/// <summary>Conditional appearances of a view's cells (kept; the grid does not apply them).</summary>
+	public class FormatConditionCollection : Collection<object>
+	{
+		public void AddRange(object[] conditions)
+		{
+			foreach (var condition in conditions)
+				Add(condition);
+		}
+	}
 
 	public class CellValueChangedEventArgs : EventArgs
 	{
@@ -409,6 +495,67 @@ namespace DevExpress.XtraGrid.Views.Base
 		/// <summary>Raised when the user has changed a cell's value.</summary>
 		public event CellValueChangedEventHandler CellValueChanging;
 
+		/// <summary>Raised after a cell's value was changed by its editor.</summary>
+		public event CellValueChangedEventHandler CellValueChanged;
+
+		/// <summary>Asks the value of an unbound column's cell (the grid shows what a handler sets).</summary>
+		public event CustomColumnDataEventHandler CustomUnboundColumnData;
+
+		public event FocusedRowChangedEventHandler FocusedRowChanged;
+
+		internal object RaiseCustomUnboundColumnData(GridColumn column, int listSourceRowIndex)
+		{
+			var e = new CustomColumnDataEventArgs(column, listSourceRowIndex, null, true);
+			CustomUnboundColumnData?.Invoke(this, e);
+			return e.Value;
+		}
+
+		internal void RaiseFocusedRowChanged(int prevFocusedRowHandle, int focusedRowHandle)
+			=> FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prevFocusedRowHandle, focusedRowHandle));
+
+		internal void RaiseCellValueChanged(CellValueChangedEventArgs e) => CellValueChanged?.Invoke(this, e);
+
+		public ViewAppearances Appearance { get; } = new ViewAppearances();
+
+		public FormatConditionCollection FormatConditions { get; } = new FormatConditionCollection();
+
+		/// <summary>The handles of the selected rows (the focused one when none is selected).</summary>
+		public int[] GetSelectedRows()
+		{
+			var grid = GridControl;
+			if (grid == null)
+				return new int[0];
+			var rows = grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToList();
+			if (rows.Count == 0 && grid.CurrentCell != null)
+				rows.Add(grid.CurrentCell.RowIndex);
+			return rows.ToArray();
+		}
+
+		/// <summary>The index in the data source of the row with the handle (they are the same here).</summary>
+		public int GetDataSourceRowIndex(int rowHandle) => rowHandle;
+
+		public void BeginUpdate() => GridControl?.SuspendLayout();
+
+		public void EndUpdate()
+		{
+			GridControl?.ResumeLayout();
+			GridControl?.Invalidate();
+		}
+
+		public void BeginDataUpdate() => BeginUpdate();
+
+		public void EndDataUpdate()
+		{
+			EndUpdate();
+			GridControl?.RefreshDataSource();
+		}
+
+		/// <summary>Ends the cell edit, keeping its value.</summary>
+		public void CloseEditor() => GridControl?.EndEdit();
+
+		/// <summary>Passes the edited value to the data source.</summary>
+		public bool PostEditor() => GridControl?.EndEdit() ?? true;
+
 		internal void RaiseCellValueChanging(CellValueChangedEventArgs e) => CellValueChanging?.Invoke(this, e);
 
 		public event CustomRowCellEditEventHandler CustomRowCellEdit;
@@ -499,6 +646,23 @@ namespace DevExpress.XtraGrid.Views.Grid
 		}
 	}
 
+	/// <summary>A context menu about to show at a point of a grid view; a handler may fill or cancel it.</summary>
+	public class PopupMenuShowingEventArgs : EventArgs
+	{
+		public PopupMenuShowingEventArgs(DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo, System.Drawing.Point point)
+		{
+			HitInfo = hitInfo;
+			Point = point;
+		}
+
+		public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo HitInfo { get; }
+		public System.Drawing.Point Point { get; }
+		public bool Allow { get; set; } = true;
+		public DevExpress.Utils.Menu.DXPopupMenu Menu { get; set; }
+	}
+
+	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+
 	public class GridOptionsBehavior
 	{
 		private readonly Action changed;
@@ -587,6 +751,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridView : ColumnView
 	{
+		/// <summary>The row and column at a point of the grid.</summary>
+		public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
+		{
+			var hit = GridControl?.HitTest(point.X, point.Y);
+			var column = hit != null && hit.ColumnIndex >= 0 ? GridControl.Columns[hit.ColumnIndex].Tag as GridColumn : null;
+			return new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo(hit?.RowIndex ?? -1, column);
+		}
+
+		public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+		internal void RaisePopupMenuShowing(PopupMenuShowingEventArgs e) => PopupMenuShowing?.Invoke(this, e);
+
 		public GridView()
 		{
 			OptionsView = new GridOptionsView(OnColumnsChanged);
@@ -609,6 +785,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Columns
 {
+	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+
+	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
+
+	public class OptionsColumnFilter
+	{
+		public AutoFilterCondition AutoFilterCondition { get; set; }
+		public bool AllowFilter { get; set; } = true;
+	}
+
 	public class OptionsColumn
 	{
 		public bool AllowFocus { get; set; } = true;
@@ -634,6 +820,10 @@ namespace DevExpress.XtraGrid.Columns
 		public RepositoryItem ColumnEdit { get; set; }
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
 		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+		public UnboundColumnType UnboundType { get; set; }
+		public FormatInfo DisplayFormat { get; } = new FormatInfo();
+		public object Tag { get; set; }
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public ShowButtonModeEnum ShowButtonMode { get; set; }
 
@@ -701,5 +891,23 @@ namespace DevExpress.XtraGrid.Columns
 			base.RemoveItem(index);
 			view.OnColumnsChanged();
 		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	/// <summary>What is at a point of a grid view: the row and column there (none: -1 and null).</summary>
+	public class GridHitInfo
+	{
+		public GridHitInfo(int rowHandle, GridColumn column)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public bool InRow => RowHandle >= 0;
+		public bool InRowCell => RowHandle >= 0 && Column != null;
 	}
 }

@@ -59,6 +59,32 @@ namespace DevExpress.XtraLayout
 	{
 	}
 
+	/// <summary>Blank room in a layout.</summary>
+	public class EmptySpaceItem : BaseLayoutItem
+	{
+	}
+
+	public class TabbedGroupPages : System.Collections.ObjectModel.Collection<LayoutControlGroup>
+	{
+		public void AddRange(LayoutControlGroup[] pages)
+		{
+			foreach (var page in pages)
+				Add(page);
+		}
+	}
+
+	/// <summary>Groups shown as tabs, one at a time (SelectedTabPage).</summary>
+	public class TabbedControlGroup : BaseLayoutItem
+	{
+		public TabbedGroupPages TabPages { get; } = new TabbedGroupPages();
+		public LayoutControlGroup SelectedTabPage { get; set; }
+		public int SelectedTabPageIndex
+		{
+			get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage);
+			set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null;
+		}
+	}
+
 	public class OptionsView
 	{
 		public bool RightToLeftMirroringApplied { get; set; }

@@ -9,8 +9,35 @@ namespace DevExpress.XtraTab
 	{
 	}
 
+	public class TabPageChangedEventArgs : System.EventArgs
+	{
+		public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+		{
+			PrevPage = prevPage;
+			Page = page;
+		}
+
+		public XtraTabPage PrevPage { get; }
+		public XtraTabPage Page { get; }
+	}
+
+	public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
+
 	public class XtraTabControl : TabControl, ISupportInitialize
 	{
+		private XtraTabPage lastPage;
+
+		/// <summary>Raised after another page is selected.</summary>
+		public event TabPageChangedEventHandler SelectedPageChanged;
+
+		protected override void OnSelectedIndexChanged(System.EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			var page = SelectedTabPage;
+			SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(lastPage, page));
+			lastPage = page;
+		}
+
 		public XtraTabPage SelectedTabPage
 		{
 			get => SelectedTab as XtraTabPage;
