@@ -10,6 +10,7 @@ namespace AutoGRAPHRSSReader.UI
             private DevExpress.XtraEditors.TextEdit URLText;
             private DevExpress.XtraEditors.LabelControl URLInfo;
             private DevExpress.XtraEditors.CheckEdit ExactTimeCheckBox;
+            private System.Windows.Forms.BindingSource settingsBindingSource;
 
         protected override void Dispose(bool disposing)
         {
@@ -34,11 +35,16 @@ namespace AutoGRAPHRSSReader.UI
             this.URLText = new DevExpress.XtraEditors.TextEdit();
             this.URLInfo = new DevExpress.XtraEditors.LabelControl();
             this.ExactTimeCheckBox = new DevExpress.XtraEditors.CheckEdit();
+            this.settingsBindingSource = new System.Windows.Forms.BindingSource();
             ((System.ComponentModel.ISupportInitialize)(this.settingsBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkIntervalLookUp.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.URLText.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ExactTimeCheckBox.Properties)).BeginInit();
             this.SuspendLayout();
+            // 
+            // settingsBindingSource
+            // 
+            this.settingsBindingSource.DataSource = typeof(AutoGRAPHRSSReader.ModIndSettings);
             // 
             // CheckIntervalInfo
             // 
@@ -102,8 +108,8 @@ namespace AutoGRAPHRSSReader.UI
             this.Name = "RSSReaderModIndOptSheet";
             this.Size = new System.Drawing.Size(347, 123);
             this.Text = "Individual Module Settings";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.RSSReader_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.RSSReader_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.RSSReader_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.RSSReader_GetControlSettings);
             this.Load += new System.EventHandler(this.RSSReaderModIndOptSheet_Load);
             ((System.ComponentModel.ISupportInitialize)(this.settingsBindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkIntervalLookUp.Properties)).EndInit();

@@ -217,8 +217,8 @@ namespace AutoGRAPHRSSReader.UI
 
         public void ChangePubDateFormat(bool currentTime)
         {
-            gridView2.Columns.ColumnByFieldName("colPubDateFull").Visible = currentTime;
-            gridView2.Columns.ColumnByFieldName("colPubDateShort").Visible = !currentTime;
+            gridView2.Columns.ColumnByName("colPubDateFull").Visible = currentTime;
+            gridView2.Columns.ColumnByName("colPubDateShort").Visible = !currentTime;
         }
         #endregion
 
@@ -284,6 +284,15 @@ namespace AutoGRAPHRSSReader.UI
             return feed.Items.Select(TransformToRssItem).OrderByDescending(x => x.PubDate).ToList();
 
         }
+        /// <summary>
+        /// Shows the state of the feed load in the status bar: the message, with the detail in its
+        /// {0} place; empty strings clear it.
+        /// </summary>
+        private void SetError(string message, string detail)
+        {
+            barBtnLastCheckDate.Caption = string.Format(message, detail);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -325,7 +334,6 @@ namespace AutoGRAPHRSSReader.UI
             barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             bar2 = new DevExpress.XtraBars.Bar();
-            ((System.ComponentModel.ISupportInitialize)bs).BeginInit();
             ((System.ComponentModel.ISupportInitialize)layoutControl1).BeginInit();
             layoutControl1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)gridControl1).BeginInit();
@@ -607,7 +615,6 @@ namespace AutoGRAPHRSSReader.UI
             GetControlSettings += RSSReaderPanel_GetControlSettings;
             Load += RSSReaderPanel_Load;
             Resize += RSSReaderPanel_Resize;
-            ((System.ComponentModel.ISupportInitialize)bs).EndInit();
             ((System.ComponentModel.ISupportInitialize)layoutControl1).EndInit();
             layoutControl1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)gridControl1).EndInit();

@@ -6,3 +6,8 @@ namespace DevExpress.Data.Filtering
 	{
 	}
 }
+
+namespace DevExpress.Data
+{
+	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+}

@@ -87,6 +87,11 @@ namespace DevExpress.XtraBars.Alerter
 		{
 			Show(owner, new AlertInfo(caption, text));
 		}
+
+		public void Show(Form owner, string caption, string text, string hotTrackedText)
+		{
+			Show(owner, new AlertInfo(caption, text, hotTrackedText));
+		}
 	}
 
 	public class AlertClickEventArgs : EventArgs

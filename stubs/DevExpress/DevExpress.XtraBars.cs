@@ -175,6 +175,11 @@ namespace DevExpress.XtraBars
 			base.OnClick(e);
 			ItemClick?.Invoke(this, new ItemClickEventArgs(this, CurrentLink));
 		}
+
+		/// <summary>The item's image (the image the item shows).</summary>
+		public BarItemImageOptions ImageOptions => imageOptions ??= new BarItemImageOptions(this);
+
+		private BarItemImageOptions imageOptions;
 	}
 
 	public class BarButtonItem : BarItem
@@ -234,6 +239,9 @@ namespace DevExpress.XtraBars
 			set => TextAlign = value == StringAlignment.Far ? ContentAlignment.MiddleRight
 				: value == StringAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
 		}
+
+		/// <summary>Kept; the caption shows as plain text.</summary>
+		public DevExpress.Utils.DefaultBoolean AllowHtmlText { get; set; }
 	}
 
 	/// <summary>An item of a bar that shows an editor (Edit) and keeps its value; the value shows as the item's text.</summary>
@@ -414,6 +422,13 @@ namespace DevExpress.XtraBars
 		public void EndInit()
 		{
 		}
+
+		public bool AllowCustomization { get; set; } = true;
+		public bool AllowMoveBarOnToolbar { get; set; } = true;
+		public bool HideBarsWhenMerging { get; set; } = true;
+
+		/// <summary>The bar shown as the status bar (docked at the bottom by its DockStyle).</summary>
+		public Bar StatusBar { get; set; }
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
@@ -449,6 +464,22 @@ namespace DevExpress.XtraBars
 		public void EndInit()
 		{
 			LinksPersistInfo.FillInto(Items);
+		}
+	}
+
+	public class BarItemImageOptions
+	{
+		private readonly BarItem item;
+
+		internal BarItemImageOptions(BarItem item)
+		{
+			this.item = item;
+		}
+
+		public Image Image
+		{
+			get => item.Image;
+			set => item.Image = value;
 		}
 	}
 }

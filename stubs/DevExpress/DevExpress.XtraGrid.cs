@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -241,6 +242,19 @@ namespace DevExpress.XtraGrid
 			rowEdited = false;
 			(mainView as ColumnView)?.RaiseRowUpdated(e.RowIndex);
 		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			mainView?.RaiseKeyPress(e);
+			if (!e.Handled)
+				base.OnKeyPress(e);
+		}
+
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			base.OnDoubleClick(e);
+			mainView?.RaiseDoubleClick(e);
+		}
 	}
 
 	public class ViewCollection : Collection<BaseView>
@@ -415,6 +429,14 @@ namespace DevExpress.XtraGrid.Views.Base
 		public event KeyEventHandler KeyDown;
 
 		internal void RaiseKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
+
+		public event KeyPressEventHandler KeyPress;
+
+		internal void RaiseKeyPress(KeyPressEventArgs e) => KeyPress?.Invoke(this, e);
+
+		public event EventHandler DoubleClick;
+
+		internal void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
 	}
 
 	/// <summary>A view of rows and columns; a row handle is the row's index in the data source.</summary>
@@ -644,6 +666,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			get => multiSelect;
 			set { multiSelect = value; changed(); }
 		}
+
+		public bool UseIndicatorForSelection { get; set; } = true;
 	}
 
 	/// <summary>A context menu about to show at a point of a grid view; a handler may fill or cancel it.</summary>
@@ -785,8 +809,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Columns
 {
-	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
-
 	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
 
 	public class OptionsColumnFilter
@@ -855,6 +877,9 @@ namespace DevExpress.XtraGrid.Columns
 			get => visibleIndex;
 			set { visibleIndex = value < 0 ? -1 : value; View?.OnColumnsChanged(); }
 		}
+
+		/// <summary>Kept; the header shows no image here.</summary>
+		public GridColumnImageOptions ImageOptions { get; } = new GridColumnImageOptions();
 	}
 
 	public class GridColumnCollection : Collection<GridColumn>
@@ -891,6 +916,14 @@ namespace DevExpress.XtraGrid.Columns
 			base.RemoveItem(index);
 			view.OnColumnsChanged();
 		}
+
+		public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
+	}
+
+	public class GridColumnImageOptions
+	{
+		public System.Drawing.StringAlignment Alignment { get; set; }
+		public System.Drawing.Image Image { get; set; }
 	}
 }
 

@@ -346,6 +346,12 @@ namespace DevExpress.XtraLayout
 	{
 		public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
 	}
+
+	/// <summary>A bar between items (the user would drag it to resize them); it holds no control.</summary>
+	public class SplitterItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; }
+	}
 }
 
 namespace DevExpress.XtraLayout.Utils

@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using GarraTix;
+using GarraTix.UI;
+
+namespace AutoGRAPHRSSReader.UI
+{
+    /// <summary>
+    /// The reader module of the program: a view item gets the reader panel, showing the feed of
+    /// the indicator's settings (read again every check interval, new items shown as alerts); an
+    /// indicator's element settings get the options sheet.
+    /// </summary>
+    public class RSSReaderModule : AutoGRAPHRSSReader.RSSReaderModule, GarraTix.UI.IAutoGRAPHModule
+    {
+        public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor shellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags,
+            object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
+        {
+            switch (type)
+            {
+                case SettingsType.ViewItem:
+                    ModIndSettings settings = modIndSettingsObject as ModIndSettings
+                        ?? (modIndSettingsObject as IAutoGRAPHSettings[])?.OfType<ModIndSettings>().FirstOrDefault()
+                        ?? new ModIndSettings();
+                    var panel = new RSSReaderPanel();
+                    panel.ChangePubDateFormat(settings.ExactTime);
+                    // The feed is read off the UI thread (RefreshNews waits for the panel's window);
+                    // each later read alerts the items newer than the last check.
+                    bool firstRead = true;
+                    var timer = new System.Threading.Timer(_ =>
+                    {
+                        bool showAlert = !firstRead;
+                        firstRead = false;
+                        if (!panel.IsDisposed)
+                            panel.RefreshNews(settings.Url, showAlert);
+                    }, null, TimeSpan.Zero, TimeSpan.FromSeconds(settings.CheckInterval));
+                    panel.Disposed += (s, e) => timer.Dispose();
+                    return new ModuleControl[] { panel };
+
+                case SettingsType.ElementSettings:
+                    if (element == ElementType.Indicator)
+                        return new ModuleControl[] { new RSSReaderModIndOptSheet() };
+                    break;
+            }
+            return null;
+        }
+
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
+        {
+        }
+    }
+}
