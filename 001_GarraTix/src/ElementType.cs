@@ -48,6 +48,8 @@ namespace GarraTix
 		grpCom,
 		Organisation,
 		User,
+		Host,
+		Common,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

@@ -9,5 +9,6 @@ namespace GarraTix
 		RequestedDataOnly,
 		allChilds,
 		Inherit,
+		Inherited,
 	}
 }

@@ -10,5 +10,23 @@ namespace GarraTix
 		String,
 		TableRegistry,
 		Text,
+		Date,
+		Time,
+		Memo,
+		Color,
+		Bool,
+		Group,
+		Combo,
+		Progress,
+		Image,
+		File,
+
+		// the same property kinds under the names the property card uses (new values go above these)
+		Number = Integer,
+		Boolean = Bool,
+		Tristate = Group,
+		Choice = Combo,
+		Reference = File,
+		ExecutableLink = Link,
 	}
 }

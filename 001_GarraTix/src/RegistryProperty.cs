@@ -34,6 +34,30 @@ namespace GarraTix
 			this.name = name;
 		}
 
+		/// <summary>
+		/// Brings the value to the form its type keeps (a number, a flag or a date for those kinds;
+		/// text as it is); a value that does not convert is dropped.
+		/// </summary>
+		public void correctByType()
+		{
+			if (value == null || value is PropertyTable || value is RegistryPropertyBinaryData)
+				return;
+			try
+			{
+				switch (type)
+				{
+					case PropType.Integer: value = Convert.ToDecimal(value); break;
+					case PropType.Bool: value = Convert.ToBoolean(value); break;
+					case PropType.Date:
+					case PropType.Time: value = Convert.ToDateTime(value); break;
+				}
+			}
+			catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+			{
+				value = null;
+			}
+		}
+
 		public static RegistryProperty CreateDirectory(string name, Guid parentID = default(Guid))
 		{
 			return new RegistryProperty(name) { IsDirectory = true, ParentID = parentID };

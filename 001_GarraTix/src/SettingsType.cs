@@ -26,5 +26,8 @@ namespace GarraTix
 		view = 1 << 18,
 		Common = 1 << 19,
 		PhotoViewer = 1 << 20,
+		DevColorSetter = 1 << 21,
+		CategoryDevice = 1 << 22,
+		Control = 1 << 23,
 	}
 }

@@ -14,5 +14,13 @@ namespace GarraTix
 		ProcessTableChanged,
 		SourceChangeByUser,
 		ViewerSourceHaveChanged,
+		DevicesChanged,
+		DevicePropertiesChanged,
+		GeoFencesChanged,
+		GeoFencePropertiesChanged,
+		DriversChanged,
+		DriverPropertiesChanged,
+		ImplementsChanged,
+		ImplementPropertiesChanged,
 	}
 }

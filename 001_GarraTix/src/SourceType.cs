@@ -14,5 +14,7 @@ namespace GarraTix
 		Original,
 		ST_Archive,
 		Track,
+		Online,
+		Archive,
 	}
 }

@@ -18,6 +18,8 @@ public class PropertyControlItem
 
 	private bool isfloat_Field;
 
+	private bool isbold_Field;
+
 	private decimal min_Field;
 
 	private decimal max_Field;
@@ -26,7 +28,7 @@ public class PropertyControlItem
 
 	private PropertyControlItem[] childItems_Field;
 
-	public string Name
+	public string name
 	{
 		get => name_Field;
 
@@ -75,14 +77,21 @@ public class PropertyControlItem
 		set => isfloat_Field = value;
 	}
 
-	public decimal Minimum
+	public bool isbold
+	{
+		get => isbold_Field;
+
+		set => isbold_Field = value;
+	}
+
+	public decimal min
 	{
 		get => min_Field;
 
 		set => min_Field = value;
 	}
 
-	public decimal Maximum
+	public decimal max
 	{
 		get => max_Field;
 

@@ -16,7 +16,7 @@ public class PropertyControls : IAutoGRAPHSettings
 
 	string[] IAutoGRAPHSettings.Descriptions => ["Manages device object information in Property Card"];
 
-	public string Name
+	public string name
 	{
 		get => name_Field;
 

@@ -192,6 +192,80 @@ namespace DevExpress.Utils.Menu
 	/// <summary>A context menu's items (shown as a ContextMenuStrip).</summary>
 	public class DXPopupMenu : System.Windows.Forms.ContextMenuStrip
 	{
+		public DXPopupMenu()
+		{
+			Items = new DXMenuItemCollection(base.Items);
+		}
+
+		public new DXMenuItemCollection Items { get; }
+	}
+
+	/// <summary>A context menu item: the caption, and the handler its click runs.</summary>
+	public class DXMenuItem : System.Windows.Forms.ToolStripMenuItem
+	{
+		public DXMenuItem()
+		{
+		}
+
+		public DXMenuItem(string caption) : base(caption)
+		{
+		}
+
+		public DXMenuItem(string caption, System.EventHandler click) : base(caption)
+		{
+			if (click != null)
+				Click += click;
+		}
+
+		/// <summary>A separator goes before the item when it is added after others.</summary>
+		public bool BeginGroup { get; set; }
+	}
+
+	/// <summary>A menu item with a submenu of its Items.</summary>
+	public class DXSubMenuItem : DXMenuItem
+	{
+		public DXSubMenuItem()
+		{
+			Items = new DXMenuItemCollection(DropDownItems);
+		}
+
+		public DXSubMenuItem(string caption) : base(caption)
+		{
+			Items = new DXMenuItemCollection(DropDownItems);
+		}
+
+		public DXMenuItemCollection Items { get; }
+	}
+
+	/// <summary>The menu items of a menu or submenu, kept in the WinForms items they show as.</summary>
+	public class DXMenuItemCollection : System.Collections.Generic.IEnumerable<DXMenuItem>
+	{
+		private readonly System.Windows.Forms.ToolStripItemCollection items;
+
+		internal DXMenuItemCollection(System.Windows.Forms.ToolStripItemCollection items)
+		{
+			this.items = items;
+		}
+
+		public int Count => System.Linq.Enumerable.Count(this);
+
+		public DXMenuItem this[int index] => System.Linq.Enumerable.ElementAt(this, index);
+
+		public void Add(DXMenuItem item)
+		{
+			if (item.BeginGroup && items.Count > 0)
+				items.Add(new System.Windows.Forms.ToolStripSeparator());
+			items.Add(item);
+		}
+
+		public void Remove(DXMenuItem item) => items.Remove(item);
+
+		public void Clear() => items.Clear();
+
+		public System.Collections.Generic.IEnumerator<DXMenuItem> GetEnumerator()
+			=> System.Linq.Enumerable.OfType<DXMenuItem>(items).GetEnumerator();
+
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 }
 
@@ -244,5 +318,100 @@ namespace DevExpress.Utils.Win
 	public interface IPopupControl
 	{
 		System.Windows.Forms.Control PopupWindow { get; }
+	}
+}
+
+namespace DevExpress.Utils.Layout
+{
+	public enum TablePanelEntityStyle { AutoSize, Absolute, Relative }
+
+	public class TablePanelColumn
+	{
+		public TablePanelColumn(TablePanelEntityStyle style, float width)
+		{
+			Style = style;
+			Width = width;
+		}
+
+		public TablePanelEntityStyle Style { get; set; }
+		public float Width { get; set; }
+	}
+
+	public class TablePanelRow
+	{
+		public TablePanelRow(TablePanelEntityStyle style, float height)
+		{
+			Style = style;
+			Height = height;
+		}
+
+		public TablePanelEntityStyle Style { get; set; }
+		public float Height { get; set; }
+	}
+
+	/// <summary>A panel that places its controls in the cells of its columns and rows.</summary>
+	public class TablePanel : System.Windows.Forms.TableLayoutPanel, System.ComponentModel.ISupportInitialize
+	{
+		public TablePanel()
+		{
+			Columns = new TablePanelCollection<TablePanelColumn>(Show);
+			Rows = new TablePanelCollection<TablePanelRow>(Show);
+		}
+
+		public new TablePanelCollection<TablePanelColumn> Columns { get; }
+
+		public new TablePanelCollection<TablePanelRow> Rows { get; }
+
+		public void SetColumn(System.Windows.Forms.Control control, int column) => base.SetColumn(control, column);
+
+		public void SetRow(System.Windows.Forms.Control control, int row) => base.SetRow(control, row);
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		private void Show()
+		{
+			ColumnStyles.Clear();
+			foreach (var column in Columns)
+				ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(Style(column.Style), column.Width));
+			ColumnCount = Columns.Count;
+			RowStyles.Clear();
+			foreach (var row in Rows)
+				RowStyles.Add(new System.Windows.Forms.RowStyle(Style(row.Style), row.Height));
+			RowCount = Rows.Count;
+		}
+
+		private static System.Windows.Forms.SizeType Style(TablePanelEntityStyle style)
+			=> style == TablePanelEntityStyle.Absolute ? System.Windows.Forms.SizeType.Absolute
+				: style == TablePanelEntityStyle.Relative ? System.Windows.Forms.SizeType.Percent : System.Windows.Forms.SizeType.AutoSize;
+	}
+
+	/// <summary>The columns or rows of a table panel; the panel shows each change.</summary>
+	public class TablePanelCollection<T> : System.Collections.ObjectModel.Collection<T>
+	{
+		private readonly System.Action changed;
+
+		internal TablePanelCollection(System.Action changed)
+		{
+			this.changed = changed;
+		}
+
+		public void AddRange(T[] items)
+		{
+			foreach (var item in items)
+				Items.Add(item);
+			changed();
+		}
+
+		protected override void InsertItem(int index, T item)
+		{
+			base.InsertItem(index, item);
+			changed();
+		}
 	}
 }

@@ -44,6 +44,9 @@ namespace DevExpress.XtraBars
 
 		public BarItem Item { get; }
 		public bool BeginGroup { get; set; }
+
+		public string Caption => Item.Caption;
+		public Image Glyph => Item.Glyph;
 	}
 
 	public class LinkPersistInfo : BarItemLink
@@ -180,10 +183,27 @@ namespace DevExpress.XtraBars
 		public BarItemImageOptions ImageOptions => imageOptions ??= new BarItemImageOptions(this);
 
 		private BarItemImageOptions imageOptions;
+
+		/// <summary>The category (of the manager's Categories) the item is listed under.</summary>
+		public Guid CategoryGuid { get; set; }
 	}
 
 	public class BarButtonItem : BarItem
 	{
+		public BarButtonItem()
+		{
+		}
+
+		/// <summary>An item of the manager's Items with the caption.</summary>
+		public BarButtonItem(BarManager manager, string caption)
+		{
+			Manager = manager;
+			Caption = caption;
+			manager?.Items.Add(this);
+		}
+
+		/// <summary>Kept; the item draws no border of its own.</summary>
+		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>
@@ -226,6 +246,18 @@ namespace DevExpress.XtraBars
 		{
 			Popup?.Invoke(this, e);
 			base.OnDropDownShow(e);
+		}
+
+		/// <summary>The links of the submenu.</summary>
+		public LinksInfo ItemLinks => LinksPersistInfo;
+
+		/// <summary>Adds a link to each item to the submenu.</summary>
+		public void AddItems(BarItem[] items)
+		{
+			var links = new LinkPersistInfo[items.Length];
+			for (int i = 0; i < items.Length; i++)
+				links[i] = new LinkPersistInfo(items[i]);
+			LinksPersistInfo.AddRange(links);
 		}
 	}
 
@@ -429,6 +461,14 @@ namespace DevExpress.XtraBars
 
 		/// <summary>The bar shown as the status bar (docked at the bottom by its DockStyle).</summary>
 		public Bar StatusBar { get; set; }
+
+		public BarManagerCategoryCollection Categories { get; } = new BarManagerCategoryCollection();
+
+		/// <summary>Shows the menu as the control's context menu.</summary>
+		public void SetPopupContextMenu(Control control, PopupMenu menu)
+		{
+			control.ContextMenuStrip = menu;
+		}
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
@@ -465,6 +505,13 @@ namespace DevExpress.XtraBars
 		{
 			LinksPersistInfo.FillInto(Items);
 		}
+
+		/// <summary>Raised before the menu opens; a handler may cancel it.</summary>
+		public event CancelEventHandler BeforePopup
+		{
+			add => Opening += value;
+			remove => Opening -= value;
+		}
 	}
 
 	public class BarItemImageOptions
@@ -480,6 +527,27 @@ namespace DevExpress.XtraBars
 		{
 			get => item.Image;
 			set => item.Image = value;
+		}
+	}
+
+	public class BarManagerCategory
+	{
+		public BarManagerCategory(string name, Guid guid)
+		{
+			Name = name;
+			Guid = guid;
+		}
+
+		public string Name { get; set; }
+		public Guid Guid { get; }
+	}
+
+	public class BarManagerCategoryCollection : Collection<BarManagerCategory>
+	{
+		public void AddRange(BarManagerCategory[] categories)
+		{
+			foreach (var category in categories)
+				Add(category);
 		}
 	}
 }

@@ -119,6 +119,9 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
 	{
+
+		public DefaultBoolean AllowNullInput { get; set; }
+		public TimeEditStyle TimeEditStyle { get; set; }
 	}
 
 	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
@@ -127,6 +130,12 @@ namespace DevExpress.XtraEditors.Repository
 		public DefaultBoolean AllowNullInput { get; set; }
 
 		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
+
+		public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
+		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+
+		/// <summary>The mask settings by name (the "mask" entry is kept as the edit mask).</summary>
+		public MaskSettings MaskSettings { get; } = new MaskSettings();
 	}
 
 	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -179,6 +188,8 @@ namespace DevExpress.XtraEditors.Repository
 			get => maxValue;
 			set { maxValue = value; OnPropertiesChanged(); }
 		}
+
+		public DefaultBoolean AllowNullInput { get; set; }
 	}
 
 	public class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
@@ -238,6 +249,9 @@ namespace DevExpress.XtraEditors.Repository
 			get => caption;
 			set { caption = value; OnPropertiesChanged(); }
 		}
+
+		/// <summary>Lets the editor show a third, grayed state.</summary>
+		public bool AllowGrayed { get; set; }
 	}
 
 	public class RepositoryItemPictureEdit : RepositoryItem
@@ -292,5 +306,27 @@ namespace DevExpress.XtraEditors.Repository
 		public object DataSource { get; set; }
 		public int DropDownRows { get; set; } = 7;
 		public bool SelectAllItemVisible { get; set; } = true;
+	}
+
+	public class RepositoryItemColorPickEdit : RepositoryItemColorEdit
+	{
+		public bool StoreColorAsInteger { get; set; }
+		public DefaultBoolean AllowNullInput { get; set; }
+		public bool ShowSystemColors { get; set; } = true;
+	}
+
+	public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
+	{
+	}
+
+	public enum TimeEditStyle { SpinButtons, TouchUI }
+
+	public class MaskSettings
+	{
+		private readonly System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
+
+		public void Set(string name, object value) => values[name] = value;
+
+		public object Get(string name) => values.TryGetValue(name, out var value) ? value : null;
 	}
 }

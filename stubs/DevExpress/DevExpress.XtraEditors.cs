@@ -20,6 +20,25 @@ namespace DevExpress.XtraEditors
 
 	public class XtraForm : Form
 	{
+		public FormIconOptions IconOptions => iconOptions ??= new FormIconOptions(this);
+
+		private FormIconOptions iconOptions;
+	}
+
+	public class FormIconOptions
+	{
+		private readonly Form form;
+
+		internal FormIconOptions(Form form)
+		{
+			this.form = form;
+		}
+
+		public bool ShowIcon
+		{
+			get => form.ShowIcon;
+			set => form.ShowIcon = value;
+		}
 	}
 
 	/// <summary>A message box: the WinForms MessageBox.</summary>
@@ -32,6 +51,8 @@ namespace DevExpress.XtraEditors
 		public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
 
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+
+		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
 	}
 
 	/// <summary>
@@ -149,6 +170,13 @@ namespace DevExpress.XtraEditors
 			if (disposing)
 				toolTipControl?.Dispose();
 			base.Dispose(disposing);
+		}
+
+		/// <summary>The editor's Properties.ReadOnly.</summary>
+		public bool ReadOnly
+		{
+			get => Properties.ReadOnly;
+			set => Properties.ReadOnly = value;
 		}
 	}
 
@@ -392,6 +420,17 @@ namespace DevExpress.XtraEditors
 		{
 			if (box != null)
 				box.Text = Properties.Caption;
+		}
+
+		/// <summary>Checked, unchecked, or grayed (where Properties.AllowGrayed lets it be).</summary>
+		public CheckState CheckState
+		{
+			get => box.CheckState;
+			set
+			{
+				box.ThreeState = Properties.AllowGrayed;
+				box.CheckState = value;
+			}
 		}
 	}
 
@@ -855,6 +894,29 @@ namespace DevExpress.XtraEditors
 	/// <summary>A panel with a caption.</summary>
 	public class GroupControl : GroupBox
 	{
+		/// <summary>False hides the caption text.</summary>
+		public bool ShowCaption
+		{
+			get => showCaption;
+			set
+			{
+				showCaption = value;
+				base.Text = value ? caption : string.Empty;
+			}
+		}
+
+		private bool showCaption = true;
+		private string caption = string.Empty;
+
+		public override string Text
+		{
+			get => caption;
+			set
+			{
+				caption = value;
+				base.Text = showCaption ? value : string.Empty;
+			}
+		}
 	}
 
 	/// <summary>A push button.</summary>
@@ -983,6 +1045,40 @@ namespace DevExpress.XtraEditors
 			base.Dispose(disposing);
 		}
 	}
+
+	/// <summary>A colour editor whose value may be kept as the colour's ARGB integer (Properties.StoreColorAsInteger).</summary>
+	public class ColorPickEdit : ColorEdit
+	{
+		public new RepositoryItemColorPickEdit Properties { get; } = new RepositoryItemColorPickEdit();
+
+		public override object EditValue
+		{
+			get => Properties.StoreColorAsInteger ? (object)Color.ToArgb() : Color;
+			set => Color = value is int argb ? Color.FromArgb(argb) : value is Color c ? c : Color.Empty;
+		}
+	}
+
+	/// <summary>A text editor whose text is a link: a click on it raises OpenLink, with the text as the link.</summary>
+	public class HyperLinkEdit : ButtonEdit
+	{
+		public HyperLinkEdit() : base(new TextBox(), new RepositoryItemHyperLinkEdit())
+		{
+			Inner.Click += (s, e) => RaiseOpenLink();
+		}
+
+		public new RepositoryItemHyperLinkEdit Properties => (RepositoryItemHyperLinkEdit)RepositoryProperties;
+
+		public event DevExpress.XtraEditors.Controls.OpenLinkEventHandler OpenLink;
+
+		/// <summary>Raises OpenLink; unless a handler handled it, the link is started.</summary>
+		protected void RaiseOpenLink()
+		{
+			var e = new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(EditValue);
+			OpenLink?.Invoke(this, e);
+			if (!e.Handled && e.EditValue is string link && link.Length > 0)
+				System.Diagnostics.Process.Start(link);
+		}
+	}
 }
 
 namespace DevExpress.XtraEditors.Controls
@@ -1015,6 +1111,11 @@ namespace DevExpress.XtraEditors.Controls
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
 		public object Tag { get; set; }
+
+		public Image Image { get; set; }
+
+		/// <summary>The button's place among its editor's buttons.</summary>
+		public int Index { get; internal set; }
 	}
 
 	/// <summary>A column shown in a look-up's drop-down.</summary>
@@ -1059,6 +1160,13 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			foreach (var button in buttons)
 				Add(button);
+		}
+
+		protected override void InsertItem(int index, EditorButton item)
+		{
+			base.InsertItem(index, item);
+			for (int i = index; i < Count; i++)
+				this[i].Index = i;
 		}
 	}
 
@@ -1192,6 +1300,21 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);
+
+	public class OpenLinkEventArgs : EventArgs
+	{
+		public OpenLinkEventArgs(object editValue)
+		{
+			EditValue = editValue;
+		}
+
+		public object EditValue { get; set; }
+		public bool Handled { get; set; }
+	}
+
+	public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
+
+	public enum EditValueChangedFiringMode { Default, Buffered }
 }
 
 namespace DevExpress.XtraEditors.Mask

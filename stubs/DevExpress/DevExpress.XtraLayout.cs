@@ -52,6 +52,9 @@ namespace DevExpress.XtraLayout
 				item.Control.Visible = false;
 			owner?.PerformLayout();
 		}
+
+		/// <summary>Selected in the layout (the item whose control was entered last).</summary>
+		public bool Selected { get; set; }
 	}
 
 	public class LayoutControlItem : BaseLayoutItem
@@ -59,7 +62,7 @@ namespace DevExpress.XtraLayout
 		public Control Control { get; set; }
 	}
 
-	public class LayoutItemCollection : Collection<BaseLayoutItem>
+	public class LayoutItemCollection : BaseItemCollection
 	{
 		public void AddRange(BaseLayoutItem[] items)
 		{
@@ -143,6 +146,35 @@ namespace DevExpress.XtraLayout
 
 	public class LayoutControlGroup : LayoutGroup
 	{
+
+		/// <summary>A new item with the caption and control, placed below the group's items.</summary>
+		public LayoutControlItem AddItem(string text, Control control)
+		{
+			var item = new LayoutControlItem { Name = text, Text = text ?? string.Empty, Control = control, TextSize = new Size(100, 20) };
+			Place(item, control?.Height ?? 20);
+			return item;
+		}
+
+		/// <summary>A new group with the caption, placed below the group's items.</summary>
+		public LayoutControlGroup AddGroup(string text)
+		{
+			var group = new LayoutControlGroup { Name = text, Text = text ?? string.Empty };
+			Place(group, 20);
+			return group;
+		}
+
+		private void Place(BaseLayoutItem item, int height)
+		{
+			int bottom = 0;
+			foreach (var other in Items)
+				bottom = Math.Max(bottom, other.Y + other.Height);
+			item.Location = new Point(0, bottom);
+			item.Size = new Size(Math.Max(Width, 100), height);
+			Items.Add(item);
+			for (var group = (LayoutGroup)this; group != null && group.Parent != null; group = group.Parent)
+				group.Height = Math.Max(group.Height, item.Y + item.Height);
+			OwnerControl?.PerformLayout();
+		}
 	}
 
 	/// <summary>Blank room in a layout.</summary>
@@ -205,7 +237,12 @@ namespace DevExpress.XtraLayout
 		/// <summary>Raised with the newly selected item as sender.</summary>
 		public event EventHandler ItemSelectionChanged;
 
-		protected void OnItemSelectionChanged(BaseLayoutItem item) => ItemSelectionChanged?.Invoke(item, EventArgs.Empty);
+		protected void OnItemSelectionChanged(BaseLayoutItem item)
+		{
+			foreach (var other in Items)
+				other.Selected = other == item;
+			ItemSelectionChanged?.Invoke(item, EventArgs.Empty);
+		}
 
 		/// <summary>Entering an item's control selects that item.</summary>
 		protected override void OnControlAdded(ControlEventArgs e)
@@ -326,6 +363,176 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>Kept; the items are not dragged here.</summary>
 		bool ILayoutControl.EnableCustomizationMode { get; set; }
+
+		/// <summary>The form type ShowCustomizationForm opens (a UserCustomizationForm).</summary>
+		public void RegisterUserCustomizationForm(Type formType) => customizationFormType = formType;
+
+		private Type customizationFormType;
+
+		/// <summary>The open customization form; null when none is open.</summary>
+		public Form CustomizationForm { get; private set; }
+
+		public event EventHandler ShowCustomization;
+
+		public event EventHandler HideCustomization;
+
+		/// <summary>Opens the registered customization form for this control; closing it raises HideCustomization.</summary>
+		public void ShowCustomizationForm()
+		{
+			if (CustomizationForm != null)
+			{
+				CustomizationForm.Activate();
+				return;
+			}
+			var form = (Form)Activator.CreateInstance(customizationFormType ?? typeof(Customization.UserCustomizationForm));
+			if (form is Customization.UserCustomizationForm userForm)
+				userForm.OwnerControl = this;
+			CustomizationForm = form;
+			form.FormClosed += (s, e) =>
+			{
+				CustomizationForm = null;
+				HideCustomization?.Invoke(this, EventArgs.Empty);
+			};
+			ShowCustomization?.Invoke(this, EventArgs.Empty);
+			form.Show(FindForm());
+		}
+
+		/// <summary>Takes every item (and its control) out of the layout.</summary>
+		public void Clear()
+		{
+			foreach (var item in Items)
+				if (item is LayoutControlItem controlItem && controlItem.Control != null)
+					Controls.Remove(controlItem.Control);
+			root?.Items.Clear();
+			HiddenItems.Clear();
+			PerformLayout();
+		}
+
+		/// <summary>Takes the item (a group with its items) and its controls out of the layout.</summary>
+		public void Remove(BaseLayoutItem item, bool disposeItemAndControls)
+		{
+			item.Parent?.Items.Remove(item);
+			var removed = new List<BaseLayoutItem> { item };
+			if (item is LayoutGroup group)
+				Collect(group, removed);
+			foreach (var each in removed)
+			{
+				if (each is LayoutControlItem controlItem && controlItem.Control != null)
+				{
+					Controls.Remove(controlItem.Control);
+					if (disposeItemAndControls)
+						controlItem.Control.Dispose();
+				}
+				if (disposeItemAndControls)
+					each.Dispose();
+			}
+			PerformLayout();
+		}
+
+		/// <summary>Writes each item's name, place, size and caption as XML.</summary>
+		public void SaveLayoutToStream(System.IO.Stream stream)
+		{
+			var layout = new System.Xml.Linq.XElement("Layout");
+			foreach (var item in Items)
+				layout.Add(new System.Xml.Linq.XElement("Item",
+					new System.Xml.Linq.XAttribute("Name", item.Name ?? string.Empty),
+					new System.Xml.Linq.XAttribute("X", item.X), new System.Xml.Linq.XAttribute("Y", item.Y),
+					new System.Xml.Linq.XAttribute("Width", item.Width), new System.Xml.Linq.XAttribute("Height", item.Height),
+					new System.Xml.Linq.XAttribute("Text", item.Text ?? string.Empty),
+					new System.Xml.Linq.XAttribute("TextVisible", item.TextVisible)));
+			layout.Save(stream);
+		}
+
+		/// <summary>Gives the items named in a saved layout their saved place, size and caption.</summary>
+		public void RestoreLayoutFromStream(System.IO.Stream stream)
+		{
+			var saved = System.Xml.Linq.XElement.Load(stream);
+			var items = Items;
+			foreach (var entry in saved.Elements("Item"))
+			{
+				var item = items.Find(i => i.Name == (string)entry.Attribute("Name"));
+				if (item == null)
+					continue;
+				item.Location = new Point((int)entry.Attribute("X"), (int)entry.Attribute("Y"));
+				item.Size = new Size((int)entry.Attribute("Width"), (int)entry.Attribute("Height"));
+				item.Text = (string)entry.Attribute("Text");
+				item.TextVisible = (bool)entry.Attribute("TextVisible");
+			}
+			PerformLayout();
+		}
+
+		/// <summary>Asks for a new caption of the selected item.</summary>
+		public void RenameSelectedItem()
+		{
+			var item = Items.Find(i => i.Selected);
+			if (item == null)
+				return;
+			using (var form = new Form { Text = item.Text, FormBorderStyle = FormBorderStyle.FixedDialog, ClientSize = new Size(260, 60), StartPosition = FormStartPosition.CenterParent })
+			{
+				var box = new TextBox { Text = item.Text, Location = new Point(8, 8), Width = 244 };
+				var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(177, 32) };
+				form.Controls.AddRange(new Control[] { box, ok });
+				form.AcceptButton = ok;
+				if (form.ShowDialog(FindForm()) == DialogResult.OK)
+				{
+					item.Text = box.Text;
+					PerformLayout();
+				}
+			}
+		}
+
+		public OptionsFocus OptionsFocus { get; } = new OptionsFocus();
+
+		/// <summary>The control that has the focus in the layout; setting it focuses the control.</summary>
+		public Control ActiveControl
+		{
+			get => activeControl;
+			set
+			{
+				activeControl = value;
+				value?.Focus();
+			}
+		}
+
+		private Control activeControl;
+
+		/// <summary>The item whose control lies at the point (client coordinates).</summary>
+		public HitInfo.BaseLayoutItemHitInfo CalcHitInfo(Point point)
+		{
+			foreach (var item in Items)
+				if (item is LayoutControlItem controlItem && controlItem.Control != null && controlItem.Control.Visible
+					&& controlItem.Control.Bounds.Contains(point))
+					return new HitInfo.BaseLayoutItemHitInfo(item, LayoutItemHitTest.ControlsArea);
+			return new HitInfo.BaseLayoutItemHitInfo(null, LayoutItemHitTest.None);
+		}
+
+		/// <summary>Raised on a right click, with the item there; the menu its handlers fill is shown.</summary>
+		public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if (e.Button != MouseButtons.Right)
+				return;
+			var args = new PopupMenuShowingEventArgs(new DevExpress.Utils.Menu.DXPopupMenu(), CalcHitInfo(e.Location), e.Location);
+			PopupMenuShowing?.Invoke(this, args);
+			if (args.Allow && args.Menu.Items.Count > 0)
+				args.Menu.Show(this, e.Location);
+		}
+
+		/// <summary>Shows the print preview of the layout as it is drawn.</summary>
+		public void ShowRibbonPrintPreview()
+		{
+			var image = new Bitmap(Math.Max(Width, 1), Math.Max(Height, 1));
+			DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
+			using (var document = new System.Drawing.Printing.PrintDocument())
+			using (var preview = new PrintPreviewDialog { Document = document })
+			{
+				document.PrintPage += (s, e) => e.Graphics.DrawImage(image, e.MarginBounds.Location);
+				preview.ShowDialog(FindForm());
+			}
+			image.Dispose();
+		}
 	}
 
 	public interface ILayoutControl
@@ -352,12 +559,52 @@ namespace DevExpress.XtraLayout
 	{
 		public bool AllowHotTrack { get; set; }
 	}
+
+	/// <summary>The items of a group, as the code reads them (a tabbed group's pages too).</summary>
+	public class BaseItemCollection : Collection<BaseLayoutItem>
+	{
+		public static implicit operator BaseItemCollection(TabbedGroupPages pages)
+		{
+			var items = new BaseItemCollection();
+			foreach (var page in pages)
+				items.Add(page);
+			return items;
+		}
+	}
+
+	public class PopupMenuShowingEventArgs : EventArgs
+	{
+		public PopupMenuShowingEventArgs(DevExpress.Utils.Menu.DXPopupMenu menu, HitInfo.BaseLayoutItemHitInfo hitInfo, Point point)
+		{
+			Menu = menu;
+			HitInfo = hitInfo;
+			Point = point;
+		}
+
+		public DevExpress.Utils.Menu.DXPopupMenu Menu { get; }
+		public HitInfo.BaseLayoutItemHitInfo HitInfo { get; }
+		public Point Point { get; }
+		public bool Allow { get; set; } = true;
+	}
+
+	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+
+	public enum LayoutItemHitTest { None, Item, ControlsArea, TextArea }
+
+	public class OptionsFocus
+	{
+		public bool AllowFocusControlOnLabelClick { get; set; }
+	}
 }
 
 namespace DevExpress.XtraLayout.Utils
 {
 	public struct Padding
 	{
+		public Padding(int all) : this(all, all, all, all)
+		{
+		}
+
 		public Padding(int left, int right, int top, int bottom)
 		{
 			Left = left;
@@ -383,5 +630,28 @@ namespace DevExpress.XtraLayout.Customization
 	public class UserCustomizationForm : XtraForm
 	{
 		public LayoutControl OwnerControl { get; set; }
+	}
+}
+
+namespace DevExpress.XtraLayout.HitInfo
+{
+	/// <summary>What lies at a point of a layout control: the item there, if any.</summary>
+	public class BaseLayoutItemHitInfo
+	{
+		public BaseLayoutItemHitInfo(BaseLayoutItem item) : this(item, item == null ? LayoutItemHitTest.None : LayoutItemHitTest.Item)
+		{
+		}
+
+		public BaseLayoutItemHitInfo(BaseLayoutItem item, LayoutItemHitTest hitType)
+		{
+			Item = item;
+			HitType = hitType;
+		}
+
+		public BaseLayoutItem Item { get; }
+
+		public LayoutItemHitTest HitType { get; }
+
+		public bool IsGroup => Item is LayoutGroup;
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace GarraTix.UI.ModuleProviders
 {
 	/// <summary>
@@ -8,5 +10,14 @@ namespace GarraTix.UI.ModuleProviders
 	{
 		/// <summary>The folders the photos are kept under; a photo viewer searches the first.</summary>
 		string[] GetPhotoFolders();
+
+		/// <summary>The selected geofence (or group of geofences).</summary>
+		Guid GetCurrentGSGroupOrGeoFence();
+
+		/// <summary>The selected driver (or group of drivers).</summary>
+		Guid GetCurrentDrSGroupOrDriver();
+
+		/// <summary>The selected implement (or group of implements).</summary>
+		Guid GetCurrentISGroupOrImplement();
 	}
 }

@@ -58,6 +58,11 @@ namespace BeldaNo.UI
 		private readonly HashSet<string> fieldNames = new HashSet<string>();
 
 
+		public UCProps()
+		{
+			InitializeComponent();
+		}
+
 		#region Design
 
 		private void XProps_Load(object sender, EventArgs e)
@@ -203,6 +208,34 @@ namespace BeldaNo.UI
 				return PropType.String;
 
 			return PropType.String;
+		}
+		/// <summary>
+		/// The editor of a new field of the given kind (the editors GetDesignPropType tells
+		/// apart), named after its kind, with its Tag (the property it shows) equal to its name.
+		/// </summary>
+		private BaseEdit GetControl(PropType type)
+		{
+			BaseEdit control;
+			switch (type)
+			{
+				case PropType.String: control = new TextEdit(); break;
+				case PropType.Number: control = new SpinEdit(); break;
+				case PropType.Date: control = new DateEdit(); break;
+				case PropType.Time: control = new TimeEdit(); break;
+				case PropType.Memo: control = new MemoEdit(); break;
+				case PropType.Color: control = new ColorPickEdit(); break;
+				case PropType.Bool: control = new CheckEdit { Text = "" }; break;
+				case PropType.Group: control = new RadioGroup(); break;
+				case PropType.Combo: control = new LookUpEdit(); break;
+				case PropType.Progress: control = new ProgressBarControl(); break;
+				case PropType.Image: control = new PictureEdit(); break;
+				case PropType.File: control = new HyperLinkEdit(); break;
+				case PropType.Link: control = new ExecutableLinkEdit(); break;
+				default: return null;
+			}
+			control.Name = control.GetType().Name;
+			control.Tag = control.Name;
+			return control;
 		}
 		#endregion Design
 
@@ -681,7 +714,6 @@ namespace BeldaNo.UI
 			this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
 			this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
 			this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-			((System.ComponentModel.ISupportInitialize)(this.bs)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.tlpLibrary)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.propertyCardPanel)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.barManager)).BeginInit();
@@ -811,10 +843,9 @@ namespace BeldaNo.UI
 			this.Name = "UCProps";
 			this.Size = new System.Drawing.Size(876, 505);
 			this.Text = "XProps";
-			this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.PropertyCardPanel_GetControlSettings);
-			this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.PropertyCardPanel_SetControlSettings);
+			this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.PropertyCardPanel_GetControlSettings);
+			this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.PropertyCardPanel_SetControlSettings);
 			this.Load += new System.EventHandler(this.XProps_Load);
-			((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.tlpLibrary)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.propertyCardPanel)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.barManager)).EndInit();

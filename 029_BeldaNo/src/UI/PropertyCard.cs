@@ -16,7 +16,7 @@ namespace BeldaNo.UI
     /// </summary>
     public class PropertyCard : global::BeldaNo.PropertyCard, GarraTix.UI.IViewer, GarraTix.UI.IAutoGRAPHModule, GarraTix.IAutoGRAPHModule, GarraTix.IViewer
     {
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
         {
         }
 
@@ -55,7 +55,7 @@ namespace BeldaNo.UI
                 case GarraTix.SettingsType.Module:
                     switch (element)
                     {
-                        case ElementType.Host: return new[] { new UCProps(){baseShellProvider = baseShellProvider}};
+                        case ElementType.Host: return new[] { new UCProps(){appBase = baseShellProvider}};
                         // modIndSettingsObject is converted for every element case, so a panel
                         // only appears when the element asked for is the one the settings apply
                         // to.
@@ -132,7 +132,7 @@ namespace BeldaNo.UI
                 panels = new ModuleControl[0];
             foreach (var panel in panels.OfType<PropertyCardPanel>())
             {
-                panel.RefreshCard(shellProvider, reload);
+                panel.LoadCard(shellProvider, reload);
             }
         }
 

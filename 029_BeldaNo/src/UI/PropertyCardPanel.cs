@@ -133,6 +133,11 @@ namespace BeldaNo.UI
 		/// </summary>
 		private DateTime currSpoofDT = DateTime.Now;
 
+	    /// <summary>
+	    /// Whether the panel shows its icon (module panels do, element panels do not).
+	    /// </summary>
+	    public bool CanDrawIcon { get; set; }
+
         public PropertyCardPanel()
 		{
 			InitializeComponent();
@@ -393,7 +398,7 @@ namespace BeldaNo.UI
 				LayoutControlGroup currGroup = layoutGroup.AddGroup(controlItem.caption);
 				currGroup.Name = controlItem.name;
 
-				if (controlItem.isBold)
+				if (controlItem.isbold)
 					currGroup.AppearanceItemCaption.Font = new Font(currGroup.AppearanceItemCaption.Font, FontStyle.Bold);
 
 				foreach (var childItems in controlItem.childItems)
@@ -417,7 +422,7 @@ namespace BeldaNo.UI
 				ctrl.ToolTip = controlItem.toolTip;
 			}
 
-			if (controlItem.isBold)
+			if (controlItem.isbold)
 				ctrl.Font = new Font(ctrl.Font, FontStyle.Bold);
 
 			if (ctrl is RadioGroup radio)
@@ -465,6 +470,7 @@ namespace BeldaNo.UI
 			BaseEdit newControl;
 			switch (regPropertyType)
 			{
+				case PropType.String:
 				case PropType.Text:
 					newControl = new TextEdit();
 					newControl.Properties.Appearance.TextOptions.HAlignment = HorzAlignment.Near;
@@ -727,7 +733,7 @@ namespace BeldaNo.UI
 		/// </param>
 		private void Controls_GetControlSettings(object sender, ControlSettingsEventArgs e)
 		{
-			shell = e.ShellProvider;
+			shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
 			id = e.Guid;
 			pc = e.ShellProvider.GetMySettings(SettingsType.Control, ElementType.Common, Guid.Empty, InheritType.Inherited).To<PropertyControls>();
 
@@ -1482,6 +1488,44 @@ namespace BeldaNo.UI
 				SaveDataRevision(null);
 		}
 		/// <summary>
+		/// Lets the control's inherited value be overridden on this element: the control becomes
+		/// editable.
+		/// </summary>
+		/// <param name="sender">
+		/// The menu item.
+		/// </param>
+		/// <param name="e">
+		/// The item click arguments.
+		/// </param>
+		private void OverrideMenuItem_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			relevantControl = activeControl;
+			controls[activeControl].inherited = false;
+			activeControl.Properties.ReadOnly = false;
+		}
+		/// <summary>
+		/// Saves a picture of the card to a file the user chooses.
+		/// </summary>
+		/// <param name="sender">
+		/// The menu item.
+		/// </param>
+		/// <param name="e">
+		/// The item click arguments.
+		/// </param>
+		private void barButtonItem7_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			using (var dialog = new SaveFileDialog { Filter = "PNG|*.png" })
+			{
+				if (dialog.ShowDialog() != DialogResult.OK)
+					return;
+				using (var image = new Bitmap(layoutControlCard.Width, layoutControlCard.Height))
+				{
+					layoutControlCard.DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
+					image.Save(dialog.FileName, ImageFormat.Png);
+				}
+			}
+		}
+		/// <summary>
 		/// Shows the print preview of the card.
 		/// </summary>
 		/// <param name="sender">
@@ -1831,8 +1875,8 @@ namespace BeldaNo.UI
 		    this.Margin = new System.Windows.Forms.Padding(5, 3, 5, 3);
 		    this.Name = "PropertyCard";
 		    this.Size = new System.Drawing.Size(516, 369);
-		    this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.Controls_SetControlSettings);
-		    this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.Controls_GetControlSettings);
+		    this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.Controls_SetControlSettings);
+		    this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.Controls_GetControlSettings);
 		    this.Load += new System.EventHandler(this.PropertyCardPanel_Load);
 		    ((System.ComponentModel.ISupportInitialize)(this.layoutControlCard)).EndInit();
 		    ((System.ComponentModel.ISupportInitialize)(this.layoutCard)).EndInit();
