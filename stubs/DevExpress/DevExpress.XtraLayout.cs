@@ -62,7 +62,7 @@ namespace DevExpress.XtraLayout
 		public Control Control { get; set; }
 	}
 
-	public class LayoutItemCollection : BaseItemCollection
+	public class LayoutItemCollection : Collection<BaseLayoutItem>
 	{
 		public void AddRange(BaseLayoutItem[] items)
 		{
@@ -568,6 +568,14 @@ namespace DevExpress.XtraLayout
 			var items = new BaseItemCollection();
 			foreach (var page in pages)
 				items.Add(page);
+			return items;
+		}
+
+		public static implicit operator BaseItemCollection(LayoutItemCollection groupItems)
+		{
+			var items = new BaseItemCollection();
+			foreach (var item in groupItems)
+				items.Add(item);
 			return items;
 		}
 	}
