@@ -5,7 +5,7 @@ namespace AlnoVik
     /// <summary>
     /// Module to user manager functions in AutoGRAPH
     /// </summary>
-    public class BugReporterModule : SimpleModule
+    public partial class BugReporterModule : SimpleModule
     {
         /// <summary>
         /// Instantiate the module

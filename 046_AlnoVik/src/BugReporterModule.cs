@@ -116,7 +116,7 @@ namespace AlnoVik
     /// class name UserManager.
     /// </summary>
     [ModuleInfo("User manager", "Basic", "AutoGRAPH server users management", "UserManager", true)]
-    public class BugReporterModule : IAutoGRAPHModule
+    public partial class BugReporterModule : IAutoGRAPHModule
     {
         void IAutoGRAPHModule.Initialize(IZennoDor shellProvider)
         {

@@ -29,8 +29,11 @@ namespace DevExpress.Utils
 
 	public enum WordWrap { Default, NoWrap, Wrap }
 
+	public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+
 	public class TextOptions
 	{
+		public Trimming Trimming { get; set; }
 		public HorzAlignment HAlignment { get; set; }
 		public VertAlignment VAlignment { get; set; }
 		public WordWrap WordWrap { get; set; }

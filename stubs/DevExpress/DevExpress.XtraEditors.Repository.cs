@@ -230,6 +230,9 @@ namespace DevExpress.XtraEditors.Repository
 
 		public CheckStyles CheckStyle { get; set; }
 
+		/// <summary>Where the check box sits (kept).</summary>
+		public HorzAlignment GlyphAlignment { get; set; }
+
 		/// <summary>Radio-style editors with the same index beside each other are exclusive.</summary>
 		public int RadioGroupIndex { get; set; } = -1;
 

@@ -25,6 +25,7 @@ namespace DevExpress.XtraGrid
 		{
 			AutoGenerateColumns = false;
 			AllowUserToAddRows = false;
+			Click += (s, e) => (mainView as GridView)?.RaiseClick(e);
 		}
 
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
@@ -545,6 +546,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			this.changed = changed;
 		}
 
+		public bool AllowCellMerge { get; set; }
+
 		public NewItemRowPosition NewItemRowPosition
 		{
 			get => newItemRowPosition;
@@ -587,6 +590,27 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridView : ColumnView
 	{
+		/// <summary>Raised when the grid is clicked.</summary>
+		public event EventHandler Click;
+
+		internal void RaiseClick(EventArgs e) => Click?.Invoke(this, e);
+
+		/// <summary>What is at a point of the grid (client coordinates): a column header or a cell, with its column and row.</summary>
+		public ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
+		{
+			var info = new ViewInfo.GridHitInfo();
+			var grid = GridControl;
+			if (grid == null)
+				return info;
+			var hit = grid.HitTest(point.X, point.Y);
+			info.InColumnPanel = hit.Type == DataGridViewHitTestType.ColumnHeader;
+			info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
+			info.RowHandle = hit.RowIndex;
+			if (hit.ColumnIndex >= 0)
+				info.Column = grid.Columns[hit.ColumnIndex].Tag as GridColumn;
+			return info;
+		}
+
 		public GridView()
 		{
 			OptionsView = new GridOptionsView(OnColumnsChanged);
@@ -620,6 +644,15 @@ namespace DevExpress.XtraGrid.Columns
 		public bool AllowEdit { get; set; } = true;
 	}
 
+	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
+
+	/// <summary>Filter options of a column (kept; no filter row is shown).</summary>
+	public class OptionsColumnFilter
+	{
+		public bool AllowFilter { get; set; } = true;
+		public AutoFilterCondition AutoFilterCondition { get; set; }
+	}
+
 	/// <summary>A column: shown when Visible, at VisibleIndex (-1 when hidden).</summary>
 	public class GridColumn
 	{
@@ -636,6 +669,9 @@ namespace DevExpress.XtraGrid.Columns
 		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public ShowButtonModeEnum ShowButtonMode { get; set; }
+		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+		public object Tag { get; set; }
+		public string ToolTip { get; set; }
 
 		public string Caption
 		{
@@ -701,5 +737,16 @@ namespace DevExpress.XtraGrid.Columns
 			base.RemoveItem(index);
 			view.OnColumnsChanged();
 		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public class GridHitInfo
+	{
+		public bool InColumnPanel { get; internal set; }
+		public bool InRowCell { get; internal set; }
+		public GridColumn Column { get; internal set; }
+		public int RowHandle { get; internal set; } = -1;
 	}
 }
