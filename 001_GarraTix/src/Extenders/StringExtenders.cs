@@ -32,6 +32,13 @@ namespace GarraTix.Extenders
 
         public static bool IsValidViberBot(this string s) => s != null && viberBot.IsMatch(s);
 
+        private static readonly Regex parameterReplacement = new Regex(@"^\{(property|values)\.[A-Za-z0-9_]+\}$");
+
+        /// <summary>
+        /// A placeholder a message or target takes a value for: "{property.NAME}" or "{values.NAME}".
+        /// </summary>
+        public static bool IsValidParameterReplacement(this string s) => s != null && parameterReplacement.IsMatch(s);
+
         public static bool IsValidPropertyName(this string s) =>
             !string.IsNullOrEmpty(s) && s.All(c => c == '_' || char.ToUpper(c) >= 'A' && char.ToUpper(c) <= 'Z' || c >= '0' && c <= '9');
     }
