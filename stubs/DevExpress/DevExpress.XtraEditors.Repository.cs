@@ -81,6 +81,15 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>Shown when the value is empty (kept).</summary>
 		public string NullText { get; set; }
 
+		private char passwordChar;
+
+		/// <summary>Shown for each character typed, when set.</summary>
+		public char PasswordChar
+		{
+			get => passwordChar;
+			set { passwordChar = value; OnPropertiesChanged(); }
+		}
+
 		private System.Windows.Forms.CharacterCasing characterCasing;
 
 		public System.Windows.Forms.CharacterCasing CharacterCasing

@@ -174,6 +174,7 @@ namespace DevExpress.XtraEditors
 			{
 				box.ReadOnly = Properties.ReadOnly;
 				box.CharacterCasing = Properties.CharacterCasing;
+				box.PasswordChar = Properties.PasswordChar;
 			}
 		}
 	}
@@ -860,6 +861,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>A push button.</summary>
 	public class SimpleButton : Button
 	{
+		public IStyleController StyleController { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>

@@ -24,6 +24,15 @@ namespace DevExpress.XtraLayout
 		public Locations TextLocation { get; set; }
 		public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
 
+		/// <summary>With Custom, the item keeps to MinSize and MaxSize (kept; the layout places items at their size).</summary>
+		public SizeConstraintsType SizeConstraintsType { get; set; }
+		public Size MinSize { get; set; }
+		public Size MaxSize { get; set; }
+
+		/// <summary>An image shown in the item (kept).</summary>
+		public Image Image { get; set; }
+		public ContentAlignment ImageAlignment { get; set; }
+
 		public void BeginInit()
 		{
 		}
@@ -36,6 +45,14 @@ namespace DevExpress.XtraLayout
 	public class LayoutControlItem : BaseLayoutItem
 	{
 		public Control Control { get; set; }
+	}
+
+	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+
+	/// <summary>An empty place of the layout (no control).</summary>
+	public class EmptySpaceItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; } = true;
 	}
 
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
