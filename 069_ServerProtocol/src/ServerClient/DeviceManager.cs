@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using ServerProtocol.Universal;
+using ServerProtocol.Universal.DataLoaders;
 
 namespace ServerClient
 {
@@ -11,7 +12,7 @@ namespace ServerClient
     /// Менеджер устройств.
     /// </summary>
     /// <seealso cref="ServerProtocol.Universal.IDeviceManager" />
-    internal partial class DeviceManager : IDeviceManager
+    internal partial class DeviceManagerV4 : IDeviceManager
     {
         #region Константы
 
@@ -43,11 +44,11 @@ namespace ServerClient
 
         #region Конструкторы
         /// <summary>
-        /// Конструктор, инициализирующий новый экземпляр класса <see cref="DeviceManager"/>
+        /// Конструктор, инициализирующий новый экземпляр класса <see cref="DeviceManagerV4"/>
         /// </summary>
         /// <param name="userInternal">Данные данного пользователя</param>
         /// <exception cref="ArgumentNullException"><paramref name="userInternal"/> равен null</exception>
-        public DeviceManager(CredentialServer userInternal)
+        public DeviceManagerV4(DataLoaderV4 userInternal)
         {
             // The file manager is fetched once here, so every command sent by this instance goes
             // through the same manager.
@@ -67,7 +68,7 @@ namespace ServerClient
         /// <param name="request">Запрос на выполнение на устройстве комманд.</param>
         /// <param name="resetEvent">Управление жизнью потока. Если не задано, то не может быть прервано выполнение операции.</param>
         /// <returns>Возвращает параметры запроса на выполнение команд.</returns>
-        public DeviceCommandResponse SendCommand(IDeviceCommandRequest request, ManualResetEventSlim resetEvent)
+        public DeviceCommandResponse SendCommand(IDeviceCommandRequest request, ManualResetEventSlim resetEvent = null)
         {
             // Создать запись
             CommandPacket data = new CommandPacket(request);
@@ -107,7 +108,7 @@ namespace ServerClient
         /// <param name="queryId">Идентификатор запрса.</param>
         /// <param name="resetEvent">Управление жизнью потока. Если не задано, то не может быть прервано выполнение операции.</param>
         /// <returns>Возвращает статус выполнения команд.</returns>
-        public DeviceCommandStatusResponse CheckCommandStatus(int serialNumber, int queryId, ManualResetEventSlim resetEvent)
+        public DeviceCommandStatusResponse CheckCommandStatus(int serialNumber, int queryId, ManualResetEventSlim resetEvent = null)
         {
             // A single id is wrapped into a one-element array, so every overload ends up in the
             // same request-based path.
@@ -121,7 +122,7 @@ namespace ServerClient
         /// <param name="queryId">Список идентификаторов запросов.</param>
         /// <param name="resetEvent">Управление жизнью потока. Если не задано, то не может быть прервано выполнение операции.</param>
         /// <returns>Возвращает статус выполнения команд.</returns>
-        public DeviceCommandStatusResponse CheckCommandStatus(int serialNumber, ICollection<int> queryId, ManualResetEventSlim resetEvent)
+        public DeviceCommandStatusResponse CheckCommandStatus(int serialNumber, ICollection<int> queryId, ManualResetEventSlim resetEvent = null)
         {
             // ToArray copies the pelrimex, so later changes to the caller's collection do not affect
             // the request.
@@ -134,7 +135,7 @@ namespace ServerClient
         /// <param name="deviceCommandResponse">Ответ на отправку запроса на выполнения команд на устройство.</param>
         /// <param name="resetEvent">Управление жизнью потока. Если не задано, то не может быть прервано выполнение операции.</param>
         /// <returns>Возвращает статус выполнения команд.</returns>
-        public DeviceCommandStatusResponse CheckCommandStatus(DeviceCommandResponse deviceCommandResponse, ManualResetEventSlim resetEvent)
+        public DeviceCommandStatusResponse CheckCommandStatus(DeviceCommandResponse deviceCommandResponse, ManualResetEventSlim resetEvent = null)
         {
             // The response carries the same serial number and QueryId that SendCommand generated,
             // so a send result can be checked directly.
@@ -159,7 +160,7 @@ namespace ServerClient
         /// <param name="statusRequest">Параметры устройства и запросов для который необходимо получить статус выполнения.</param>
         /// <param name="resetEvent">Управление жизнью потока. Если не задано, то не может быть прервано выполнение операции.</param>
         /// <returns>Возвращает статус выполнения команд.</returns>
-        public DeviceCommandStatusResponse CheckCommandStatus(DeviceCommandStatusRequest statusRequest, ManualResetEventSlim resetEvent)
+        public DeviceCommandStatusResponse CheckCommandStatus(DeviceCommandStatusRequest statusRequest, ManualResetEventSlim resetEvent = null)
         {
             // Only the serial number and the query pelrimex are passed on.
             return CheckCommandStatus(statusRequest.SerialNumber, statusRequest.DeviceCommandQueries);

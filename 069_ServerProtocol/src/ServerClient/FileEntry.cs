@@ -1,6 +1,7 @@
 using System;
 using ServerProtocol;
 using ServerProtocol.Structure;
+using ServerProtocol.Universal.Version3;
 
 namespace ServerClient
 {
@@ -32,12 +33,12 @@ namespace ServerClient
         /// <summary>
         ///     Флаги передачи.
         /// </summary>
-        public AccessFlags Flags { get; private set; }
+        public ResponseFlags Flags { get; private set; }
 
         /// <summary>
         ///     Состояние тарификации файла.
         /// </summary>
-        public BillingState Billing => (Flags & AccessFlags.Compressed) == 0 ? BillingState.On : BillingState.Off;
+        public BillingState Billing => (Flags & ResponseFlags.DisabledByBillingSystem) == 0 ? BillingState.On : BillingState.Off;
 
         /// <summary>
         ///     Тип файла.
@@ -58,7 +59,7 @@ namespace ServerClient
         /// <param name="sizeNew">Новый размер файла.</param>
         /// <param name="flags">Флаги передачи.</param>
         /// <param name="type">Тип файла.</param>
-        public FileEntry(int deviceHash, string filename, int sizeOld, int sizeNew, AccessFlags flags, FileType type)
+        public FileEntry(int deviceHash, string filename, int sizeOld, int sizeNew, ResponseFlags flags, FileType type)
         {
             // deviceHash is stored as SerialNumber. When SizeNew exceeds SizeOld, PacketReader
             // fills MissingData with exactly SizeNew - SizeOld bytes. Otherwise MissingData stays
@@ -67,7 +68,7 @@ namespace ServerClient
             Filename = filename;
             SizeOld = sizeOld;
             SizeNew = sizeNew;
-            // Billing derives from these flags: it is Off when Compressed is set and On otherwise.
+            // Billing derives from these flags: it is Off when DisabledByBillingSystem is set and On otherwise.
             Flags = flags;
             Type = type;
         }

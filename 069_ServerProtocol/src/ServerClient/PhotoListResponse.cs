@@ -56,7 +56,7 @@ namespace ServerClient
 
             // Local cameras map to the local photo source; every other defined camera type counts
             // as global.
-            var source = cameraType == CameraType.Local ? PhotoSource.Local : PhotoSource.Global;
+            var source = cameraType == CameraType.Local ? PhotoSource.Local : PhotoSource.Remote;
             Photos = new PhotoInfo[photoCount];
 
             for (var i = 0; i < Photos.Length; i++)

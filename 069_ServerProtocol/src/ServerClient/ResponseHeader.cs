@@ -1,7 +1,7 @@
 using System.IO;
 using ServerProtocol;
 using ServerProtocol.Universal;
-using RequestTypeV4 = ServerProtocol.Universal.Version4.RequestTypeV4;
+using ServerProtocol.Universal.Version4;
 
 namespace ServerClient
 {
@@ -39,7 +39,7 @@ namespace ServerClient
         /// <summary>
         /// Права доступа клиента
         /// </summary>
-        ServerCapabilities m_Permissions;
+        Permissions m_Permissions;
 
         /// <summary>
         /// Количество получаемых файлов
@@ -73,7 +73,7 @@ namespace ServerClient
 
             // Permissions are read before the error check, so they are consumed from the stream
             // even for an error reply.
-            Permissions = (ServerCapabilities)stream.ReadUInt32();//Считать права доступа
+            Permissions = (Permissions)stream.ReadUInt32();//Считать права доступа
 
             // For an error reply, the next two bytes are the error code, not a count, so reading
             // stops here and CountResponses is never set.
@@ -133,7 +133,7 @@ namespace ServerClient
         /// <summary>
         /// Права доступа клиента
         /// </summary>
-        public ServerCapabilities Permissions
+        public Permissions Permissions
         {
             get
             {

@@ -5,27 +5,30 @@ using System.Threading;
 using ServerProtocol;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
+using ServerProtocol.Universal.DataLoaders;
+using ServerProtocol.Universal.Version3;
+using ServerProtocol.Universal.Version4;
 
 namespace ServerClient
 {
     /// <summary>
     /// Менеджер для работы с правами пользователей
     /// </summary>
-    internal class UserManager : IUserManager
+    internal partial class UserManagerV4 : IUserManager
     {
         #region Поля
 
-        readonly CredentialServer m_UserInternal;
-        readonly IServerSession m_DataLoader;
+        readonly DataLoaderV4 m_UserInternal;
+        readonly ILowLevelDataLoader m_DataLoader;
         #endregion
         #region Конструкторы
 
         /// <summary>
-        /// Конструктор, инициализирующий новый экземпляр подключения <see cref="UserManager"/>
+        /// Конструктор, инициализирующий новый экземпляр подключения <see cref="UserManagerV4"/>
         /// </summary>
         /// <param name="ui">Данные подключения</param>
         /// <param name="dataLoader">Объект для взаимодействия с сервером</param>
-        public UserManager(CredentialServer ui, IServerSession dataLoader)
+        public UserManagerV4(DataLoaderV4 ui, ILowLevelDataLoader dataLoader)
         {
             // Both references are stored without a null check, so a null here fails only on first
             // use.
@@ -42,28 +45,28 @@ namespace ServerClient
         /// <summary>
         /// Структура, содержащая все поддерживаемые права
         /// </summary>
-        private static readonly Dictionary<RightType, ServerCapabilities> Rights = new Dictionary<RightType, ServerCapabilities>
+        private static readonly Dictionary<RightType, Permissions> Rights = new Dictionary<RightType, Permissions>
         {
-            {RightType.EditUsers, ServerCapabilities.EditUsers},
-            {RightType.UploadFiles, ServerCapabilities.UploadFiles},
-            {RightType.RequestOnlyLastPosition, ServerCapabilities.RequestOnlyLastPosition},
-            {RightType.RequestAllDevices, ServerCapabilities.RequestAllDevices},
-            {RightType.ServerAdministrator, ServerCapabilities.ServerAdministrator},
-            {RightType.EditAttributes, ServerCapabilities.EdifAttributes},
-            {RightType.ReadOwnDirectory, ServerCapabilities.ReadOwnDirectory},
-            {RightType.ReadCamPhoto, ServerCapabilities.ReadCamPhoto},
-            {RightType.ReadDevFiles, ServerCapabilities.ReadDevFiles},
-            {RightType.ReadConf, ServerCapabilities.ReadConf},
-            {RightType.ReadMessages, ServerCapabilities.ReadMessages},
-            {RightType.ReadFromDevFiles, ServerCapabilities.ReadFromDevFiles},
-            {RightType.ReadAnothersCatalogs, ServerCapabilities.ReadAnothersCatalogs},
-            {RightType.WriteOwnDirectory, ServerCapabilities.WriteOwnDirectory},
-            {RightType.WriteCamPhoto, ServerCapabilities.WriteCamPhoto},
-            {RightType.WriteDevFiles, ServerCapabilities.WriteDevFiles},
-            {RightType.WriteConf, ServerCapabilities.WriteConf},
-            {RightType.WriteMessages, ServerCapabilities.WriteMessages},
-            {RightType.WriteFromDevFiles, ServerCapabilities.WriteFromDevFiles},
-            {RightType.WriteAnothersCatalogs, ServerCapabilities.WriteAnothersCatalogs}
+            {RightType.EditUsers, Permissions.EditUsers},
+            {RightType.UploadFiles, Permissions.UploadFiles},
+            {RightType.RequestOnlyLastPosition, Permissions.RequestOnlyLastPosition},
+            {RightType.RequestAllDevices, Permissions.RequestAllDevices},
+            {RightType.ServerAdministrator, Permissions.ServerAdministrator},
+            {RightType.EditAttributes, Permissions.EditAttributes},
+            {RightType.ReadOwnDirectory, Permissions.ReadOwnDirectory},
+            {RightType.ReadCamPhoto, Permissions.ReadCamPhoto},
+            {RightType.ReadDevFiles, Permissions.ReadDevFiles},
+            {RightType.ReadConf, Permissions.ReadConf},
+            {RightType.ReadMessages, Permissions.ReadMessages},
+            {RightType.ReadFromDevFiles, Permissions.ReadFromDevFiles},
+            {RightType.ReadAnothersCatalogs, Permissions.ReadAnothersCatalogs},
+            {RightType.WriteOwnDirectory, Permissions.WriteOwnDirectory},
+            {RightType.WriteCamPhoto, Permissions.WriteCamPhoto},
+            {RightType.WriteDevFiles, Permissions.WriteDevFiles},
+            {RightType.WriteConf, Permissions.WriteConf},
+            {RightType.WriteMessages, Permissions.WriteMessages},
+            {RightType.WriteFromDevFiles, Permissions.WriteFromDevFiles},
+            {RightType.WriteAnothersCatalogs, Permissions.WriteAnothersCatalogs}
         };
 
         /// <summary>
@@ -74,7 +77,7 @@ namespace ServerClient
         public InheritedUserRight[] GetRights(ManualResetEventSlim resetEvent = null)
         {
             // The capabilities come from the server on each call and are not cached here.
-            return GetRightsEnumerator(m_DataLoader.GetCapabilities(resetEvent)).ToArray();
+            return GetRightsEnumerator(m_DataLoader.GetUserPermissions(resetEvent)).ToArray();
         }
 
         /// <summary>
@@ -82,12 +85,12 @@ namespace ServerClient
         /// </summary>
         /// <param name="rights">Набор прав</param>
         /// <returns>Набор преобразованных прав</returns>
-        private IEnumerable<InheritedUserRight> GetRightsEnumerator(ServerCapabilities rights)
+        private IEnumerable<InheritedUserRight> GetRightsEnumerator(Permissions rights)
         {
             // A right is reported if any bit of its capability value is set in the server mask.
             // Server bits with no entry in Rights are dropped. Every reported right is Allowed,
             // and none is reported as denied.
-            foreach (KeyValuePair<RightType, ServerCapabilities> right in Rights.Where(right => (rights & right.Value) != 0))
+            foreach (KeyValuePair<RightType, Permissions> right in Rights.Where(right => (rights & right.Value) != 0))
                 yield return new InheritedUserRight(right.Key, RightState.Allowed);
         }
         #endregion
@@ -103,7 +106,7 @@ namespace ServerClient
         public ObjectAttribute[] GetListOfAttributes(IMivotixObject obj, ManualResetEventSlim resetEvent = null)
         {
             // A null value map is passed because the list request asks only for names.
-            return m_DataLoader.GetObjectAttributes(ObjectKind.GetAttributesList, obj, null, resetEvent);
+            return m_DataLoader.AttributeOperation(AttributeControlRequestType.GetList, obj, null, resetEvent);
         }
 
         /// <summary>
@@ -120,7 +123,7 @@ namespace ServerClient
                 // The server protocol takes a name-to-value map, so the requested names are sent
                 // with empty values. Duplicate names make ToDictionary throw ArgumentException
                 // before any request is sent.
-                return m_DataLoader.GetObjectAttributes(ObjectKind.GetAttributesValues, obj, attributes.ToDictionary(a => a, a => string.Empty), resetEvent);
+                return m_DataLoader.AttributeOperation(AttributeControlRequestType.GetValue, obj, attributes.ToDictionary(a => a, a => string.Empty), resetEvent);
             }
             catch (DataLoaderException error)
             {
@@ -171,7 +174,7 @@ namespace ServerClient
         {
             // The server reply is discarded. AccessResult.Ok is returned whenever no exception was
             // thrown.
-            m_DataLoader.GetObjectAttributes(ObjectKind.SetAttributesValues, obj, attributes, resetEvent);
+            m_DataLoader.AttributeOperation(AttributeControlRequestType.SetValue, obj, attributes, resetEvent);
             return AccessResult.Ok;
         }
 
@@ -199,7 +202,7 @@ namespace ServerClient
         {
             // The names go out as a map with empty values, in the same shape as a value request.
             // Duplicate names throw before the call.
-            m_DataLoader.GetObjectAttributes(ObjectKind.RemoveAttributes, obj, attributes.ToDictionary(a => a, a => string.Empty), resetEvent);
+            m_DataLoader.AttributeOperation(AttributeControlRequestType.Remove, obj, attributes.ToDictionary(a => a, a => string.Empty), resetEvent);
             return AccessResult.Ok;
         }
 

@@ -69,7 +69,7 @@ namespace ServerProtocol.Structure.Version3
             {
                 return null;
             }
-            return new Version3Server((NetServerAddress)base.Address, passwordProviders)
+            return new Universal.DataLoaders.DataLoaderV3((NetServerAddress)base.Address, passwordProviders)
             {
                 ProxyClient = (proxyClient ?? new NoProxyClient())
             };
@@ -84,7 +84,7 @@ namespace ServerProtocol.Structure.Version3
             {
                 return null;
             }
-            return new Version3Server((NetServerAddress)base.Address, passwordProviders, timeout)
+            return new Universal.DataLoaders.DataLoaderV3((NetServerAddress)base.Address, passwordProviders, timeout)
             {
                 ProxyClient = (proxyClient ?? new NoProxyClient())
             };

@@ -32,7 +32,7 @@ namespace ServerProtocol.Structure.Version4
             {
                 return null;
             }
-            return new CredentialServer((NetServerAddress)base.Address, (BasicUserCredentials)userCredentials)
+            return new Universal.DataLoaders.DataLoaderV4((NetServerAddress)base.Address, (BasicUserCredentials)userCredentials)
             {
                 ProxyClient = (proxyClient ?? new NoProxyClient())
             };
@@ -47,7 +47,7 @@ namespace ServerProtocol.Structure.Version4
             {
                 return null;
             }
-            return new CredentialServer((NetServerAddress)base.Address, (BasicUserCredentials)userCredentials, timeout)
+            return new Universal.DataLoaders.DataLoaderV4((NetServerAddress)base.Address, (BasicUserCredentials)userCredentials, timeout)
             {
                 ProxyClient = (proxyClient ?? new NoProxyClient())
             };

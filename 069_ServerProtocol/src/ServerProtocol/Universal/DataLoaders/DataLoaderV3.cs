@@ -322,11 +322,11 @@ namespace ServerProtocol.Universal.DataLoaders
             return date;
         }
 
-        private BinaryFile GetFileFromResponse(DataResponse response)
+        private BinaryFile GetFileFromResponse(ServerClient.FileEntry response)
         {
             // The billing state is raised for every response, including error responses that yield
             // no file.
-            OnBillingStateReceived(new BillingStateEventArgs(Host, response.SerialNumber, response.BillingState));
+            OnBillingStateReceived(new BillingStateEventArgs(Host, response.SerialNumber, response.Billing));
             if ((response.Flags & ResponseFlags.ErrorFlags) != 0)
                 return null;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal.Version4;
+using ServerClient;
 
 namespace ServerProtocol.Universal.DataLoaders
 {
@@ -87,19 +88,19 @@ namespace ServerProtocol.Universal.DataLoaders
             return new PhotoLoaderV4(this);
         }
 
-        internal IList<PhotoResponseV4> GetPhotoResponses(IEnumerable<PhotoRequestV4Base> photoRequests,
+        internal IList<ServerClient.PhotoListResponse> GetPhotoResponses(IEnumerable<PhotoRequestV4Base> photoRequests,
             ManualResetEventSlim resetEvent)
         {
             return LowLevelDataLoader.GetPhotoResponses(photoRequests, resetEvent);
         }
 
-        internal IEnumerable<CommonFileResponseV4> GetCommonFiles(IEnumerable<CommonFileRequestV4> commonFileRequests,
+        internal IEnumerable<ServerClient.FileRecord> GetCommonFiles(IEnumerable<CommonFileRequestV4> commonFileRequests,
             ManualResetEventSlim resetEvent)
         {
             return LowLevelDataLoader.GetCommonFiles(commonFileRequests, resetEvent);
         }
 
-        internal IEnumerable<CommonFileResponseV4> PutCommonFiles(IEnumerable<CommonFileRequestV4> commonFileRequests,
+        internal IEnumerable<ServerClient.FileRecord> PutCommonFiles(IEnumerable<CommonFileRequestV4> commonFileRequests,
             ManualResetEventSlim resetEvent)
         {
             // The requests are materialized into a list before being passed down, so a lazy

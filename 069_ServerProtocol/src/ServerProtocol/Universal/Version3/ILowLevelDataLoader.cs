@@ -63,7 +63,7 @@ namespace ServerProtocol.Universal.Version3 {
         /// <param name="sortedDataRequests">Отсортированные запросы на данные.</param>
         /// <param name="resetEvent">Для байпаса режима ручной пересылки пакетов транспортного уровня.</param>
         /// <returns>Запрошенные данные(с указанием типа данных).</returns>
-        IEnumerable<DataResponse[]> GetDataGtd(RequestType requestType, RequestFileType fileType,
+        IEnumerable<ServerClient.FileEntry[]> GetDataGtd(RequestType requestType, RequestFileType fileType,
             List<DataRequest> sortedDataRequests, ManualResetEventSlim resetEvent);
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace ServerProtocol.Universal.Version3 {
         /// <param name="photoRequests">Перечень запросов на выгрузку.</param>
         /// <param name="resetEvent">Для байпаса режима ручной пересылки пакетов транспортного уровня.</param>
         /// <returns>Список ответов на запросы на выгрузку.</returns>
-        IList<PhotoResponseV4> GetPhotoResponses(IEnumerable<PhotoRequestV4Base> photoRequests, ManualResetEventSlim resetEvent);
+        IList<ServerClient.PhotoListResponse> GetPhotoResponses(IEnumerable<PhotoRequestV4Base> photoRequests, ManualResetEventSlim resetEvent);
 
         /// <summary>
         /// Выгрузка файлов «СВСО_СПРАВОЧНИКИ».
@@ -80,7 +80,7 @@ namespace ServerProtocol.Universal.Version3 {
         /// <param name="commonFileRequests">Запросы на выгрузку.</param>
         /// <param name="resetEvent">Для байпаса режима ручной пересылки пакетов транспортного уровня.</param>
         /// <returns>Ответы на запросы выгрузки файлов с учётом всевозможных ошибок.</returns>
-        IEnumerable<CommonFileResponseV4> GetCommonFiles(IEnumerable<CommonFileRequestV4> commonFileRequests,
+        IEnumerable<ServerClient.FileRecord> GetCommonFiles(IEnumerable<CommonFileRequestV4> commonFileRequests,
             ManualResetEventSlim resetEvent);
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace ServerProtocol.Universal.Version3 {
         /// <param name="commonFileRequests">Запросы на загрузку.</param>
         /// <param name="resetEvent">Для байпаса режима ручной пересылки пакетов транспортного уровня.</param>
         /// <returns>Ответы на запросы загрузки файлов с учётом всевозможных ошибок.</returns>
-        IEnumerable<CommonFileResponseV4> PutCommonFiles(IList<CommonFileRequestV4> commonFileRequests,
+        IEnumerable<ServerClient.FileRecord> PutCommonFiles(IList<CommonFileRequestV4> commonFileRequests,
             ManualResetEventSlim resetEvent);
 
         /// <summary>

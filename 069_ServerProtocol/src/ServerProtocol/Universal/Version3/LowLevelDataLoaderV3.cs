@@ -70,7 +70,7 @@ namespace ServerProtocol.Universal.Version3
         /// moves forward. Example: with requests for serials 5, 7 and 9 and a single response for
         /// 7, skipCount becomes 2 and the next pass asks only for 9.
         /// </summary>
-        public IEnumerable<DataResponse[]> GetDataGtd(RequestType requestType, RequestFileType fileType, List<DataRequest> sortedDataRequests, ManualResetEventSlim resetEvent)
+        public IEnumerable<ServerClient.FileEntry[]> GetDataGtd(RequestType requestType, RequestFileType fileType, List<DataRequest> sortedDataRequests, ManualResetEventSlim resetEvent)
         {
             int skipCount = 0;
             int countLoadedFiles;
@@ -113,7 +113,7 @@ namespace ServerProtocol.Universal.Version3
                 yield return responsesArray;
             } while (countLoadedFiles > 0 && sortedDataRequests.Count > skipCount);
         }
-        protected virtual IEnumerable<DataResponse> GetData(RequestType requestType, RequestFileType fileType, IEnumerable<DataRequest> dataRequests, ManualResetEventSlim resetEvent)
+        protected virtual IEnumerable<ServerClient.FileEntry> GetData(RequestType requestType, RequestFileType fileType, IEnumerable<DataRequest> dataRequests, ManualResetEventSlim resetEvent)
         {
             // Version 3 has no request type for "last", so an empty result is returned instead of
             // letting GetRequestTypeV3 throw.
@@ -138,9 +138,9 @@ namespace ServerProtocol.Universal.Version3
             switch (fileType)
             {
                 case RequestFileType.Bin:
-                    return requestType == RequestType.Header ? RequestTypeV3.BinHeader : RequestTypeV3.Bin;
+                    return requestType == RequestType.HeaderOnly ? RequestTypeV3.BinHeader : RequestTypeV3.Bin;
                 case RequestFileType.Route:
-                    return requestType == RequestType.Header ? RequestTypeV3.RouteHeader : RequestTypeV3.Route;
+                    return requestType == RequestType.HeaderOnly ? RequestTypeV3.RouteHeader : RequestTypeV3.Route;
                 case RequestFileType.Last:
                     throw new NotSupportedException($"{nameof(RequestFileType)} {fileType} not supported.");
                 default:
@@ -148,19 +148,19 @@ namespace ServerProtocol.Universal.Version3
             }
         }
 
-        public virtual IList<PhotoResponseV4> GetPhotoResponses(IEnumerable<PhotoRequestV4Base> photoRequests, ManualResetEventSlim resetEvent)
+        public virtual IList<ServerClient.PhotoListResponse> GetPhotoResponses(IEnumerable<PhotoRequestV4Base> photoRequests, ManualResetEventSlim resetEvent)
         {
-            return new PhotoResponseV4[0];
+            return new ServerClient.PhotoListResponse[0];
         }
 
-        public virtual IEnumerable<CommonFileResponseV4> GetCommonFiles(IEnumerable<CommonFileRequestV4> commonFileRequests, ManualResetEventSlim resetEvent)
+        public virtual IEnumerable<ServerClient.FileRecord> GetCommonFiles(IEnumerable<CommonFileRequestV4> commonFileRequests, ManualResetEventSlim resetEvent)
         {
-            return new CommonFileResponseV4[0];
+            return new ServerClient.FileRecord[0];
         }
 
-        public virtual IEnumerable<CommonFileResponseV4> PutCommonFiles(IList<CommonFileRequestV4> commonFileRequests, ManualResetEventSlim resetEvent)
+        public virtual IEnumerable<ServerClient.FileRecord> PutCommonFiles(IList<CommonFileRequestV4> commonFileRequests, ManualResetEventSlim resetEvent)
         {
-            return new CommonFileResponseV4[0];
+            return new ServerClient.FileRecord[0];
         }
 
         public virtual void SetRouteStatus(int serialnumber, int status, string password, ManualResetEventSlim resetEvent)

@@ -57,7 +57,7 @@ namespace ServerProtocol.Universal.Version3
                     // Connecting throws if ProxyClient was never set.
                     var proxyConnection = ProxyClient.Connect(serverAddress.IpUrl, serverAddress.Port);
                     // Disposing the stream also disposes the proxy connection.
-                    return new DisposingStream(proxyConnection.Stream, proxyConnection);
+                    return new ServerClient.StreamWrapper(proxyConnection.Stream, proxyConnection);
                 }
                 catch (SocketException)
                 {

@@ -56,7 +56,7 @@ namespace ServerProtocol.Universal.Version4
 
         public override IEnumerable<ICommonFile> GetDeviceFiles(int deviceSerialNumber, CommonFileType fileType, IEnumerable<string> filenames)
         {
-            return GetFiles(Me.Name, deviceSerialNumber, GetCatalogType(fileType), filenames);
+            return GetFiles(CurrentUser.Name, deviceSerialNumber, GetCatalogType(fileType), filenames);
         }
 
         public override void AddDeviceFiles(int deviceSerialNumber, CommonFileType fileType, IEnumerable<CommonFile> files)

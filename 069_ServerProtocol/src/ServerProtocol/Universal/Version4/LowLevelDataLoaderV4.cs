@@ -118,7 +118,7 @@ namespace ServerProtocol.Universal.Version4
         /// enumeration starts. The connection stays open until the caller finishes or disposes the
         /// enumeration.
         /// </summary>
-        protected override IEnumerable<DataResponse> GetData(RequestType requestType, RequestFileType fileType,
+        protected override IEnumerable<ServerClient.FileEntry> GetData(RequestType requestType, RequestFileType fileType,
             IEnumerable<DataRequest> dataRequests, ManualResetEventSlim resetEvent)
         {
             resetEvent.ThrowCancelIfSet();
@@ -159,7 +159,7 @@ namespace ServerProtocol.Universal.Version4
             }
         }
 
-        public override IList<PhotoResponseV4> GetPhotoResponses(IEnumerable<PhotoRequestV4Base> photoRequests,
+        public override IList<ServerClient.PhotoListResponse> GetPhotoResponses(IEnumerable<PhotoRequestV4Base> photoRequests,
             ManualResetEventSlim resetEvent)
         {
             resetEvent.ThrowCancelIfSet();
@@ -182,7 +182,7 @@ namespace ServerProtocol.Universal.Version4
         /// Lazy like GetData: the reader stays open while the caller enumerates, and nothing is
         /// sent before the first MoveNext.
         /// </summary>
-        public override IEnumerable<CommonFileResponseV4> GetCommonFiles(
+        public override IEnumerable<ServerClient.FileRecord> GetCommonFiles(
             IEnumerable<CommonFileRequestV4> commonFileRequests, ManualResetEventSlim resetEvent)
         {
             resetEvent.ThrowCancelIfSet();
@@ -201,7 +201,7 @@ namespace ServerProtocol.Universal.Version4
             }
         }
 
-        public override IEnumerable<CommonFileResponseV4> PutCommonFiles(IList<CommonFileRequestV4> commonFileRequests,
+        public override IEnumerable<ServerClient.FileRecord> PutCommonFiles(IList<CommonFileRequestV4> commonFileRequests,
             ManualResetEventSlim resetEvent)
         {
             resetEvent.ThrowCancelIfSet();

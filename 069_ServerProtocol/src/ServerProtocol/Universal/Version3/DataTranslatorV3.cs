@@ -1,0 +1,140 @@
+// Wire layout of the version 3 binary protocol. No file of the project gives the request side;
+// it is the plainest layout that fits the structures present (RequestTypeV3, ResponseFlags, the
+// reply packet that PacketReader checks, 054's Version3 sizes REQUEST_SIZE 26 / RESPONSE_SIZE 24).
+// All numbers are little-endian, all names ASCII.
+//   request : int32 packet length (header included), uint16 RequestTypeV3, int32 record count,
+//             then the records:
+//             data record (26 bytes): int32 serial number, 12-byte password (zero-padded),
+//                                     6-byte file name (ddMMyy), int32 bytes the client holds;
+//             route status record (20 bytes): int32 serial number, 12-byte password, int32 status.
+//   reply   : int32 packet length (header included), uint16 RequestTypeV3 (0xFFFF = error),
+//             int32 record count, then count records of 24 bytes: int32 serial number,
+//             6-byte file name, uint16 ResponseFlags, int32 size on the client, int32 size on the
+//             server, int32 reserved (0); after all records, for the data types (Bin, Route), the
+//             missing bytes of each record (size on server - size on client, when above 0) in
+//             record order.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Threading;
+using ServerClient;
+using ServerProtocol.Structure;
+
+namespace ServerProtocol.Universal.Version3
+{
+    /// <summary>
+    /// Encodes version 3 requests and decodes the replies.
+    /// </summary>
+    internal class DataTranslatorV3
+    {
+        internal const int HeaderLength = 10;
+        internal const int RecordLength = 24;
+        internal const int PasswordLength = 12;
+        internal const int NameLength = 6;
+
+        private readonly ProgressDelegate _progress;
+
+        public DataTranslatorV3(ProgressDelegate progress)
+        {
+            _progress = progress;
+        }
+
+        public byte[] GetRequest(RequestTypeV3 type, IList<byte[]> records)
+        {
+            var body = new MemoryStream();
+            foreach (var record in records)
+                body.Write(record, 0, record.Length);
+            var packet = new MemoryStream();
+            var writer = new BinaryWriter(packet);
+            writer.Write(HeaderLength + (int)body.Length);
+            writer.Write((ushort)type);
+            writer.Write(records.Count);
+            body.WriteTo(packet);
+            return packet.ToArray();
+        }
+
+        public byte[] GetDataRequest(DataRequest request)
+        {
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            writer.Write(request.SerialNumber);
+            writer.Write(GetFixedAscii(request.Password, PasswordLength));
+            writer.Write(GetFixedAscii(request.LastFile, NameLength));
+            writer.Write(request.LastFileSize);
+            return stream.ToArray();
+        }
+
+        public byte[] GetSetRouteStatusRequest(int serialNumber, string password, int status)
+        {
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            writer.Write(serialNumber);
+            writer.Write(GetFixedAscii(password, PasswordLength));
+            writer.Write(status);
+            return stream.ToArray();
+        }
+
+        public IEnumerable<FileEntry> DecodeResponse(BinaryReader reader, ManualResetEventSlim resetEvent)
+        {
+            int length = reader.ReadInt32();
+            var type = (RequestTypeV3)reader.ReadUInt16();
+            if (type == RequestTypeV3.ServerError || !Enum.IsDefined(typeof(RequestTypeV3), type) || length < HeaderLength)
+                throw new DataLoaderException(ServerErrorCode.MalformedPacket);
+            int count = reader.ReadInt32();
+            if (count < 0 || count > (length - HeaderLength) / RecordLength)
+                throw new DataLoaderException(ServerErrorCode.MalformedPacket);
+
+            var entries = new FileEntry[count];
+            for (int i = 0; i < count; i++)
+            {
+                entries[i] = ReadEntry(reader, type == RequestTypeV3.Route || type == RequestTypeV3.RouteHeader ? FileType.Route : FileType.Bin);
+                resetEvent.ThrowCancelIfSet();
+            }
+
+            bool withData = type == RequestTypeV3.Bin || type == RequestTypeV3.Route;
+            foreach (var entry in entries)
+            {
+                int missing = entry.SizeNew - entry.SizeOld;
+                if (withData && missing > 0)
+                    entry.MissingData = reader.ReadNotMoreThan(missing, resetEvent, received => OnProgress(entry, received));
+                yield return entry;
+            }
+        }
+
+        /// <summary>
+        /// Reads one 24-byte reply record. A Bin record flagged Sbin is an incomplete (SBin) file.
+        /// </summary>
+        internal static FileEntry ReadEntry(BinaryReader reader, FileType type)
+        {
+            int serialNumber = reader.ReadInt32();
+            string filename = Encoding.ASCII.GetString(reader.ReadBytes(NameLength)).TrimEnd('\0');
+            var flags = (ResponseFlags)reader.ReadUInt16();
+            int sizeOld = reader.ReadInt32();
+            int sizeNew = reader.ReadInt32();
+            reader.ReadInt32();
+            if (type == FileType.Bin && (flags & ResponseFlags.Sbin) != 0)
+                type = FileType.SBin;
+            return new FileEntry(serialNumber, filename, sizeOld, sizeNew, flags, type);
+        }
+
+        internal static byte[] GetFixedAscii(string value, int length)
+        {
+            var bytes = new byte[length];
+            if (value != null)
+                Encoding.ASCII.GetBytes(value, 0, Math.Min(value.Length, length), bytes, 0);
+            return bytes;
+        }
+
+        private void OnProgress(FileEntry entry, int received)
+        {
+            if (_progress == null)
+                return;
+            DateTime date;
+            DateTime.TryParseExact(entry.Filename, "ddMMyy", null, System.Globalization.DateTimeStyles.None, out date);
+            _progress(entry.SerialNumber, date,
+                entry.Type == FileType.Route ? RequestFileType.Route : entry.Type == FileType.Last ? RequestFileType.Last : RequestFileType.Bin,
+                entry.SizeOld, entry.SizeNew, received, entry.SizeNew - entry.SizeOld);
+        }
+    }
+}
