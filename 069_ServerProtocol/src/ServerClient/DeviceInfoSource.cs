@@ -3,7 +3,7 @@ namespace ServerClient
     /// <summary>
     /// Holds one reader instance, created with the source and never replaced.
     /// </summary>
-    internal class DeviceInfoSource
+    internal partial class DeviceInfoSource
     {
         private readonly DeviceInfoReader reader = new DeviceInfoReader();
     }

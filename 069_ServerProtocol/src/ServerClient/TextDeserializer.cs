@@ -3,7 +3,7 @@ namespace ServerClient
     /// <summary>
     /// Value provider used to turn one text line into an object.
     /// </summary>
-    internal class TextDeserializer : IValueProvider
+    internal partial class TextDeserializer : IValueProvider
     {
     }
 }
