@@ -1,8 +1,10 @@
 using System;
 using ServerProtocol;
+using ServerProtocol.Universal.Version4;
 
 namespace ServerClient
 {
+#if PHOTO_REQUEST_SECOND_COPY // RequestBase is a second copy of PhotoRequestV4Base (built), from which both requests below derive
     // ReSharper disable once InconsistentNaming
     abstract class RequestBase
     {
@@ -50,15 +52,16 @@ namespace ServerClient
             private set { _cameraType = value; }
         }
     };
+#endif
     ////////////////////////////////////////////////////////////////////////////
     // ReSharper disable once InconsistentNaming
-    partial class CameraRequest : RequestBase
+    partial class CameraRequest : PhotoRequestV4Base
     {
         private int _cameraNum;
         //////////////////////////////////////////////////////////////////////
         public CameraRequest(int serialNumber, CameraType cameraType, int cameraNum)
             : 
-            base(serialNumber, TransferState.CameraOptionSetterRequest, cameraType)
+            base(serialNumber, PhotoRequestType.MakePhoto, cameraType)
         {
             // Camera number is stored unchecked; no range is enforced here.
             CameraNum = cameraNum;
@@ -71,7 +74,7 @@ namespace ServerClient
         }
     }
     ////////////////////////////////////////////////////////////////////////////
-    partial class DateRangeRequest : RequestBase
+    partial class DateRangeRequest : PhotoRequestV4Base
     {
         private int _requestId;
         private bool _isCdBaseIndexInitialized;
@@ -85,7 +88,7 @@ namespace ServerClient
         private DateTime _toDateTime;
 
         ////////////////////////////////////////////////////////////////////////
-        public DateRangeRequest(int serialNumber, TransferState requestType,
+        public DateRangeRequest(int serialNumber, PhotoRequestType requestType,
             CameraType cameraType, DateTime? fromDateTime, DateTime? toDateTime,
             int cameraDataBaseIndex = 0)
             :
