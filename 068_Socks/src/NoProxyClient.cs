@@ -17,7 +17,18 @@ namespace Socks
 		public override TcpClient CreateConnection(string destinationHost, int destinationPort)
 		{
 			var client = new TcpClient();
-			if (!client.ConnectAsync(destinationHost, destinationPort).Wait(ConnectTimeout))
+			bool connected;
+			try
+			{
+				connected = client.ConnectAsync(destinationHost, destinationPort).Wait(ConnectTimeout);
+			}
+			catch (System.AggregateException e) when (e.InnerException is SocketException)
+			{
+				// A refused or failed connect surfaces as the SocketException that callers catch.
+				client.Close();
+				throw e.InnerException;
+			}
+			if (!connected)
 			{
 				client.Close();
 				throw new SocketException((int)SocketError.TimedOut);

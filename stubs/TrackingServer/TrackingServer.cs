@@ -1,0 +1,399 @@
+// Stand-in for the tracking data server (a host that can't be had): it listens on 127.0.0.1 on a
+// port of its own choosing and answers the version 3 or version 4 binary requests of 069's
+// clients (ServerProtocol.Universal: DataLoaderV3/V4) from the devices, files and users handed to
+// it. The packet layout is the one stated at the top of 069's DataTranslatorV3.cs and
+// DataTranslatorV4.cs. One request per connection, as the clients connect for each request.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace TrackingServer
+{
+    public enum TrackingProtocol
+    {
+        Version3 = 3,
+        Version4 = 4,
+    }
+
+    public class TrackingServer : IDisposable
+    {
+        // Request types (069 RequestTypeV3 / RequestTypeV4) and reply flags (ResponseFlags).
+        private const int V3BinHeader = 1, V3Bin = 2, V3RouteHeader = 3, V3Route = 4, RouteStatus = 0x80;
+        private const int V4BinHeader = 7, V4Bin = 8, V4RouteHeader = 9, V4Route = 10, V4LastHeader = 11, V4Last = 12,
+            V4DownloadFiles = 13, V4Version = 0x10, V4UploadFiles = 0x84, ServerError = 0xFF;
+        private const ushort HasNext = 2, DisabledByBilling = 16, NotAvailableToUser = 32, UnknownPosition = 64;
+        private const short AuthError = 3, UnknownRequestType = 7;
+
+        private class Device
+        {
+            public string Password;
+            public bool BillingOff;
+            public readonly List<KeyValuePair<DateTime, byte[]>> Bin = new List<KeyValuePair<DateTime, byte[]>>();
+            public readonly List<KeyValuePair<DateTime, byte[]>> Route = new List<KeyValuePair<DateTime, byte[]>>();
+        }
+
+        private class User
+        {
+            public string Password;
+            public uint Permissions;
+            public int[] Devices;
+        }
+
+        private readonly TrackingProtocol _protocol;
+        private readonly TcpListener _listener;
+        private readonly Thread _thread;
+        private readonly Dictionary<int, Device> _devices = new Dictionary<int, Device>();
+        private readonly Dictionary<string, User> _users = new Dictionary<string, User>();
+        private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
+        private readonly object _sync = new object();
+
+        public TrackingServer(TrackingProtocol protocol)
+        {
+            _protocol = protocol;
+            _listener = new TcpListener(IPAddress.Loopback, 0);
+            _listener.Start();
+            _thread = new Thread(Serve) { IsBackground = true, Name = "TrackingServer" };
+            _thread.Start();
+        }
+
+        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+
+        public Version Version { get; set; } = new Version(4, 0, 0, 0);
+
+        /// <summary>The route status last set for each device.</summary>
+        public IDictionary<int, int> RouteStatuses { get; } = new Dictionary<int, int>();
+
+        public void AddDevice(int serialNumber, string password, bool billingOff = false)
+        {
+            lock (_sync)
+                _devices[serialNumber] = new Device { Password = password, BillingOff = billingOff };
+        }
+
+        /// <summary>A track file of a device: a day's bin file, or its route file.</summary>
+        public void AddFile(int serialNumber, DateTime date, byte[] data, bool route = false)
+        {
+            lock (_sync)
+            {
+                var files = route ? _devices[serialNumber].Route : _devices[serialNumber].Bin;
+                files.RemoveAll(f => f.Key == date.Date);
+                files.Add(new KeyValuePair<DateTime, byte[]>(date.Date, data));
+                files.Sort((a, b) => a.Key.CompareTo(b.Key));
+            }
+        }
+
+        public void AddUser(string name, string password, uint permissions, params int[] devices)
+        {
+            lock (_sync)
+                _users[name] = new User { Password = password, Permissions = permissions, Devices = devices };
+        }
+
+        public void Dispose()
+        {
+            _listener.Stop();
+        }
+
+        private void Serve()
+        {
+            while (true)
+            {
+                TcpClient client;
+                try
+                {
+                    client = _listener.AcceptTcpClient();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                ThreadPool.QueueUserWorkItem(_ => Answer(client));
+            }
+        }
+
+        private void Answer(TcpClient client)
+        {
+            using (client)
+            {
+                try
+                {
+                    var stream = client.GetStream();
+                    var head = ReadExactly(stream, 4);
+                    int length = BitConverter.ToInt32(head, 0);
+                    var packet = new BinaryReader(new MemoryStream(ReadExactly(stream, length - 4)));
+                    byte[] reply;
+                    lock (_sync)
+                        reply = _protocol == TrackingProtocol.Version3 ? AnswerV3(packet) : AnswerV4(packet);
+                    stream.Write(reply, 0, reply.Length);
+                    stream.Flush();
+                }
+                catch (IOException)
+                {
+                }
+            }
+        }
+
+        private byte[] AnswerV3(BinaryReader request)
+        {
+            int type = request.ReadUInt16();
+            int count = request.ReadInt32();
+            var records = new List<Tuple<Record, byte[]>>();
+            if (type == RouteStatus)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    int serial = request.ReadInt32();
+                    string password = Ascii(request.ReadBytes(12));
+                    int status = request.ReadInt32();
+                    if (_devices.TryGetValue(serial, out var device) && device.Password == password)
+                        RouteStatuses[serial] = status;
+                }
+            }
+            else if (type >= V3BinHeader && type <= V3Route)
+            {
+                bool route = type == V3RouteHeader || type == V3Route, withData = type == V3Bin || type == V3Route;
+                for (int i = 0; i < count; i++)
+                {
+                    int serial = request.ReadInt32();
+                    string password = Ascii(request.ReadBytes(12));
+                    string name = Ascii(request.ReadBytes(6));
+                    int size = request.ReadInt32();
+                    bool allowed = _devices.TryGetValue(serial, out var device) && device.Password == password;
+                    AddAnswer(records, serial, allowed, name, size, route, withData);
+                }
+            }
+            var reply = new MemoryStream();
+            var writer = new BinaryWriter(reply);
+            writer.Write(0);
+            writer.Write((ushort)type);
+            writer.Write(records.Count);
+            WriteRecords(writer, records);
+            return WithLength(reply);
+        }
+
+        private byte[] AnswerV4(BinaryReader request)
+        {
+            int type = request.ReadByte();
+            request.ReadByte();
+            string username = ReadString(request), password = ReadString(request);
+            int count = request.ReadInt32();
+            if (!_users.TryGetValue(username, out var user) || user.Password != password)
+                return ErrorV4(AuthError);
+
+            var body = new MemoryStream();
+            var writer = new BinaryWriter(body);
+            int answers = 0;
+            if (type >= V4BinHeader && type <= V4Last)
+            {
+                bool route = type == V4RouteHeader || type == V4Route;
+                bool withData = type == V4Bin || type == V4Route || type == V4Last;
+                var records = new List<Tuple<Record, byte[]>>();
+                for (int i = 0; i < count; i++)
+                {
+                    int serial = request.ReadInt32();
+                    string name = Ascii(request.ReadBytes(6));
+                    int size = request.ReadInt32();
+                    request.ReadInt32();
+                    AddAnswer(records, serial, user.Devices.Contains(serial) && _devices.ContainsKey(serial), name, size, route, withData);
+                }
+                WriteRecords(writer, records);
+                answers = records.Count;
+            }
+            else if (type == V4Version)
+            {
+                writer.Write(Version.Major);
+                writer.Write(Version.Minor);
+                writer.Write(Math.Max(0, Version.Build));
+                writer.Write(Math.Max(0, Version.Revision));
+                answers = 1;
+            }
+            else if (type == V4DownloadFiles || type == V4UploadFiles)
+            {
+                var requests = new List<Tuple<int, int, string, string, int, int>>();
+                for (int i = 0; i < count; i++)
+                {
+                    int serial = request.ReadInt32();
+                    int catalog = request.ReadByte();
+                    string owner = ReadString(request);
+                    string name = Encoding.Unicode.GetString(request.ReadBytes(256)).TrimEnd('\0');
+                    int offset = request.ReadInt32(), length = request.ReadInt32();
+                    request.ReadInt16();
+                    requests.Add(Tuple.Create(serial, catalog, owner, name, offset, length));
+                }
+                foreach (var r in requests)
+                {
+                    string key = FileKey(r.Item1, r.Item2, r.Item1 == 0 ? r.Item3 + "/" + r.Item4 : r.Item4);
+                    byte[] data;
+                    if (type == V4UploadFiles)
+                    {
+                        var content = r.Item6 > 0 ? request.ReadBytes(r.Item6) : new byte[0];
+                        _files.TryGetValue(key, out var old);
+                        data = (old ?? new byte[0]).Take(r.Item5).Concat(content).ToArray();
+                        _files[key] = data;
+                        WriteFileRecord(writer, r.Item1, r.Item3, r.Item4, r.Item5, r.Item6, null);
+                    }
+                    else
+                    {
+                        if (r.Item1 == 0 && r.Item4 == "devlist")
+                            data = Encoding.ASCII.GetBytes(string.Concat(user.Devices.Select(d => d + "\r\n")));
+                        else if (!_files.TryGetValue(key, out data))
+                            data = new byte[0];
+                        var part = data.Skip(r.Item5).Take(r.Item6 > 0 ? r.Item6 : int.MaxValue).ToArray();
+                        WriteFileRecord(writer, r.Item1, r.Item3, r.Item4, r.Item5, part.Length, part);
+                    }
+                }
+                answers = requests.Count;
+            }
+            else if (type == RouteStatus)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    int serial = request.ReadInt32(), status = request.ReadInt32();
+                    if (user.Devices.Contains(serial))
+                        RouteStatuses[serial] = status;
+                }
+            }
+            else
+            {
+                return ErrorV4(UnknownRequestType);
+            }
+
+            var reply = new MemoryStream();
+            var head = new BinaryWriter(reply);
+            head.Write(0);
+            head.Write((byte)type);
+            head.Write((byte)0);
+            head.Write(user.Permissions);
+            head.Write(answers);
+            body.WriteTo(reply);
+            return WithLength(reply);
+        }
+
+        private struct Record
+        {
+            public int Serial;
+            public string Name;
+            public ushort Flags;
+            public int SizeOld, SizeNew;
+        }
+
+        /// <summary>
+        /// The file that follows the client's (name, size): the same day's file when it has grown
+        /// past size, else the next day's. No answer when none follows; a device without any file
+        /// answers UnknownPosition, one the client may not read NotAvailableToUser (both with the
+        /// client's file name).
+        /// </summary>
+        private void AddAnswer(List<Tuple<Record, byte[]>> records, int serial, bool allowed, string name, int size,
+            bool route, bool withData)
+        {
+            if (!allowed)
+            {
+                records.Add(Tuple.Create(new Record { Serial = serial, Name = name, Flags = NotAvailableToUser }, (byte[])null));
+                return;
+            }
+            var device = _devices[serial];
+            var files = route ? device.Route : device.Bin;
+            if (files.Count == 0)
+            {
+                records.Add(Tuple.Create(new Record { Serial = serial, Name = name, Flags = UnknownPosition }, (byte[])null));
+                return;
+            }
+            DateTime from;
+            bool known = DateTime.TryParseExact(name, "ddMMyy", null, System.Globalization.DateTimeStyles.None, out from);
+            int index = files.FindIndex(f => !known || f.Key > from || (f.Key == from && f.Value.Length > size));
+            if (index < 0)
+                return;
+            var file = files[index];
+            int sizeOld = known && file.Key == from ? size : 0;
+            var record = new Record
+            {
+                Serial = serial,
+                Name = file.Key.ToString("ddMMyy"),
+                Flags = (ushort)((index + 1 < files.Count ? HasNext : 0) | (device.BillingOff ? DisabledByBilling : 0)),
+                SizeOld = sizeOld,
+                SizeNew = file.Value.Length
+            };
+            records.Add(Tuple.Create(record, withData ? file.Value.Skip(sizeOld).ToArray() : null));
+        }
+
+        private static void WriteRecords(BinaryWriter writer, List<Tuple<Record, byte[]>> records)
+        {
+            foreach (var r in records)
+            {
+                writer.Write(r.Item1.Serial);
+                writer.Write(Fixed(Encoding.ASCII.GetBytes(r.Item1.Name), 6));
+                writer.Write(r.Item1.Flags);
+                writer.Write(r.Item1.SizeOld);
+                writer.Write(r.Item1.SizeNew);
+                writer.Write(0);
+            }
+            foreach (var r in records.Where(r => r.Item2 != null))
+                writer.Write(r.Item2);
+        }
+
+        private static void WriteFileRecord(BinaryWriter writer, int serial, string owner, string name, int offset,
+            int length, byte[] data)
+        {
+            writer.Write(serial);
+            var ownerBytes = Encoding.Unicode.GetBytes(owner ?? "");
+            writer.Write((short)ownerBytes.Length);
+            writer.Write(ownerBytes);
+            writer.Write(Fixed(Encoding.Unicode.GetBytes(name ?? ""), 256));
+            writer.Write(offset);
+            writer.Write(length);
+            writer.Write((short)0);
+            if (data != null)
+                writer.Write(data);
+        }
+
+        private byte[] ErrorV4(short code)
+        {
+            var reply = new MemoryStream();
+            var writer = new BinaryWriter(reply);
+            writer.Write(0);
+            writer.Write((byte)ServerError);
+            writer.Write((byte)0);
+            writer.Write(0u);
+            writer.Write(code);
+            writer.Write((short)0);
+            return WithLength(reply);
+        }
+
+        private static byte[] WithLength(MemoryStream packet)
+        {
+            var bytes = packet.ToArray();
+            BitConverter.GetBytes(bytes.Length).CopyTo(bytes, 0);
+            return bytes;
+        }
+
+        private static string FileKey(int serial, int catalog, string name) => serial + "|" + catalog + "|" + name;
+
+        private static string ReadString(BinaryReader reader) => Encoding.Unicode.GetString(reader.ReadBytes(reader.ReadInt16()));
+
+        private static string Ascii(byte[] bytes) => Encoding.ASCII.GetString(bytes).TrimEnd('\0');
+
+        private static byte[] Fixed(byte[] bytes, int length)
+        {
+            var result = new byte[length];
+            Array.Copy(bytes, result, Math.Min(bytes.Length, length));
+            return result;
+        }
+
+        private static byte[] ReadExactly(Stream stream, int count)
+        {
+            var buffer = new byte[count];
+            int read = 0;
+            while (read < count)
+            {
+                int n = stream.Read(buffer, read, count - read);
+                if (n == 0)
+                    throw new IOException("connection closed");
+                read += n;
+            }
+            return buffer;
+        }
+    }
+}
