@@ -126,13 +126,18 @@ namespace ServerProtocol.Universal.Version3
             return bytes;
         }
 
-        private void OnProgress(FileEntry entry, int received)
+        private void OnProgress(FileEntry entry, int received) => ReportProgress(_progress, entry, received);
+
+        /// <summary>
+        /// Reports the bytes of a file's missing part read so far.
+        /// </summary>
+        internal static void ReportProgress(ProgressDelegate progress, FileEntry entry, int received)
         {
-            if (_progress == null)
+            if (progress == null)
                 return;
             DateTime date;
             DateTime.TryParseExact(entry.Filename, "ddMMyy", null, System.Globalization.DateTimeStyles.None, out date);
-            _progress(entry.SerialNumber, date,
+            progress(entry.SerialNumber, date,
                 entry.Type == FileType.Route ? RequestFileType.Route : entry.Type == FileType.Last ? RequestFileType.Last : RequestFileType.Bin,
                 entry.SizeOld, entry.SizeNew, received, entry.SizeNew - entry.SizeOld);
         }

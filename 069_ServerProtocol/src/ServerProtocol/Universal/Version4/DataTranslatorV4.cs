@@ -255,15 +255,6 @@ namespace ServerProtocol.Universal.Version4
             return stream.ToArray();
         }
 
-        private void OnProgress(FileEntry entry, int received)
-        {
-            if (_progress == null)
-                return;
-            DateTime date;
-            DateTime.TryParseExact(entry.Filename, "ddMMyy", null, System.Globalization.DateTimeStyles.None, out date);
-            _progress(entry.SerialNumber, date,
-                entry.Type == FileType.Route ? RequestFileType.Route : entry.Type == FileType.Last ? RequestFileType.Last : RequestFileType.Bin,
-                entry.SizeOld, entry.SizeNew, received, entry.SizeNew - entry.SizeOld);
-        }
+        private void OnProgress(FileEntry entry, int received) => DataTranslatorV3.ReportProgress(_progress, entry, received);
     }
 }
