@@ -221,7 +221,12 @@ namespace DevExpress.XtraEditors.Repository
 		public bool ShowFooter { get; set; } = true;
 		public bool ShowHeader { get; set; } = true;
 		public bool ShowPopupShadow { get; set; } = true;
+		public bool ShowLines { get; set; } = true;
 		public int DropDownRows { get; set; } = 7;
+	}
+
+	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemLookUpEdit
+	{
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem

@@ -762,11 +762,101 @@ namespace DevExpress.XtraEditors
 		public void EndInit() => ApplyPosition();
 	}
 
+	/// <summary>
+	/// A list of the rows of Properties.DataSource with check boxes; EditValue is the checked rows'
+	/// ValueMember values joined with ", ". EditValueChanging comes before each change and may cancel it.
+	/// </summary>
+	public class CheckedComboBoxEdit : ButtonEdit
+	{
+		private readonly CheckedListBox box;
+		private readonly List<object> values = new List<object>();
+		private bool filling;
+
+		public CheckedComboBoxEdit() : this(new CheckedListBox { CheckOnClick = true })
+		{
+		}
+
+		private CheckedComboBoxEdit(CheckedListBox box) : base(box, new RepositoryItemCheckedComboBoxEdit())
+		{
+			this.box = box;
+			box.ItemCheck += (s, e) =>
+			{
+				if (filling)
+					return;
+				var checkedNow = new List<int>();
+				foreach (int i in box.CheckedIndices)
+					if (i != e.Index)
+						checkedNow.Add(i);
+				if (e.NewValue == CheckState.Checked)
+					checkedNow.Add(e.Index);
+				checkedNow.Sort();
+				if (!RaiseEditValueChanging(EditValue, Join(checkedNow)))
+					e.NewValue = e.CurrentValue;
+				else if (IsHandleCreated)
+					BeginInvoke(new Action(RaiseEditValueChanged));
+			};
+		}
+
+		public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)RepositoryProperties;
+
+		private string Join(IEnumerable<int> indices)
+		{
+			var parts = new List<string>();
+			foreach (int i in indices)
+				parts.Add(Convert.ToString(values[i]));
+			return string.Join(", ", parts);
+		}
+
+		public override object EditValue
+		{
+			get
+			{
+				var indices = new List<int>();
+				foreach (int i in box.CheckedIndices)
+					indices.Add(i);
+				return Join(indices);
+			}
+			set
+			{
+				var wanted = new HashSet<string>(Convert.ToString(value).Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries));
+				filling = true;
+				for (int i = 0; i < values.Count; i++)
+					box.SetItemChecked(i, wanted.Contains(Convert.ToString(values[i])));
+				filling = false;
+			}
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			object value = EditValue;
+			values.Clear();
+			box.Items.Clear();
+			if (Properties.DataSource != null)
+				foreach (object row in ListBindingHelper.GetList(Properties.DataSource) as IEnumerable ?? new object[0])
+				{
+					values.Add(MemberOf(row, Properties.ValueMember));
+					box.Items.Add(MemberOf(row, Properties.DisplayMember)?.ToString() ?? string.Empty);
+				}
+			EditValue = value;
+		}
+
+		private static object MemberOf(object row, string member)
+		{
+			if (row == null || string.IsNullOrEmpty(member))
+				return row;
+			return TypeDescriptor.GetProperties(row).Find(member, true)?.GetValue(row);
+		}
+	}
+
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
 		/// <summary>None keeps the size set; the others size the label to its text.</summary>
 		public LabelAutoSizeMode AutoSizeMode
 		{

@@ -18,7 +18,7 @@ namespace AutoGRAPHKPI
 	/// The final true argument's meaning is defined by ModuleInfo and is not shown here.
 	/// </summary>
 	[ModuleInfo("KPI charts", "Basic", "Displays KPI charts", true)]
-	public class ChartsViewer : IViewer
+	public class ChartsViewer : GarraTix.UI.IViewer
 	{
 		public ChartsViewer()
 		{
@@ -68,7 +68,7 @@ namespace AutoGRAPHKPI
 			return null;
 		}
 
-		ModuleControl[] IAutoGRAPHModule.GetModuleControls(IZennoDor shell, SettingsType settingsType, ElementType elementType, ModuleControlsFlags flags, object firstArg, object secondArg, object thirdArg, object fourthArg)
+		ModuleControl[] GarraTix.UI.IAutoGRAPHModule.GetModuleControls(GarraTix.UI.IZennoDor shell, SettingsType settingsType, ElementType elementType, ModuleControlsFlags flags, object firstArg, object secondArg, object thirdArg, object fourthArg)
 		{
 			// Only module-level requests get a panel, and it is built already holding the shell.
 			// Element-level and any other settings type get null.
@@ -95,11 +95,14 @@ namespace AutoGRAPHKPI
 			}
 		}
 
-		void IAutoGRAPHModule.ServerLog(IZennoDor shell, ServerLog log, HostSetting host, Guid id)
+		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shell, ServerLog log, HostSetting host, Guid id)
 		{
 		}
 
 		void IAutoGRAPHModule.ImportSettings(ElementType elementType, string fileName, Dictionary<string, string> values, object source, object context, ref object firstResult, ref object secondResult, ref object thirdResult, ref object fourthResult, int version)
+		{ }
+
+		void IAutoGRAPHModule.ImportSettings(ElementType elementType, string fileName, Dictionary<string, Dictionary<string, ElementImportData>> values, object source, object context, ref object firstResult, ref object secondResult, ref object thirdResult, ref object fourthResult, int version)
 		{ }
 
 		void IViewer.InvalidSources(IZennoDor shell, SourceChangeType changeType, Guid sourceId)
@@ -126,13 +129,13 @@ namespace AutoGRAPHKPI
 			}
 		}
 
-		void IViewer.SetZeroEntry(IZennoDor shell, int entry, DateTime time, PositionType positionType, bool firstFlag, bool secondFlag, ReportTimeSpanAndType span)
+		void GarraTix.UI.IViewer.SetZeroEntry(GarraTix.UI.IZennoDor shell, int entry, DateTime time, PositionType positionType, bool firstFlag, bool secondFlag, ReportTimeSpanAndType span)
 		{ }
 
-		void IViewer.SetCurrentEntry(IZennoDor shell, int entry, DateTime time, PositionType positionType, bool firstFlag, bool secondFlag, ReportTimeSpanAndType span)
+		void GarraTix.UI.IViewer.SetCurrentEntry(GarraTix.UI.IZennoDor shell, int entry, DateTime time, PositionType positionType, bool firstFlag, bool secondFlag, ReportTimeSpanAndType span)
 		{ }
 
-		Guid IViewer.GetCurrentGroupOrDevice(IZennoDor shell)
+		Guid GarraTix.UI.IViewer.GetCurrentGroupOrDevice(GarraTix.UI.IZennoDor shell)
 		{
 			var panels = shell.GetMyPanels();
 			if (panels == null) return Guid.Empty;
@@ -140,7 +143,7 @@ namespace AutoGRAPHKPI
 			return Guid.Empty;
 		}
 
-		Guid IViewer.GetCurrentGroupOrGeoFence(IZennoDor shell)
+		Guid GarraTix.UI.IViewer.GetCurrentGroupOrGeoFence(GarraTix.UI.IZennoDor shell)
 		{
 			return Guid.Empty;
 		}
