@@ -1,0 +1,302 @@
+// Stand-in for DevExpress.XtraRichEdit (DevExpress is not served by NuGet here): the rich edit
+// control is a WinForms RichTextBox and its document edits the box's text and character formats by
+// position. An image is kept as an object-replacement character at its position (the box shows no
+// picture); images and hyperlinks keep their ranges as text is inserted or deleted before them.
+// Only the members the code calls.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraRichEdit.API.Native;
+
+namespace DevExpress.XtraRichEdit
+{
+	/// <summary>A rich text editor on a RichTextBox; Document edits its content.</summary>
+	public class RichEditControl : Control
+	{
+		public RichEditControl()
+		{
+			Box = new RichTextBox { Dock = DockStyle.Fill, DetectUrls = false };
+			Controls.Add(Box);
+			Document = new Document(Box);
+		}
+
+		internal RichTextBox Box { get; }
+
+		public Document Document { get; }
+
+		public string RtfText
+		{
+			get => Box.Rtf;
+			set => Box.Rtf = value;
+		}
+
+		public override string Text
+		{
+			get => Box.Text;
+			set => Box.Text = value;
+		}
+
+		public bool ReadOnly
+		{
+			get => Box.ReadOnly;
+			set => Box.ReadOnly = value;
+		}
+
+		public void ScrollToCaret() => Box.ScrollToCaret();
+	}
+}
+
+namespace DevExpress.Utils.Commands
+{
+	/// <summary>An action on a control, run by Execute.</summary>
+	public abstract class Command
+	{
+		public abstract void Execute();
+	}
+}
+
+namespace DevExpress.XtraRichEdit.Commands
+{
+	/// <summary>Moves the caret to the end of its line (the next line break or the end of the text).</summary>
+	public class EndOfLineCommand : DevExpress.Utils.Commands.Command
+	{
+		private readonly RichEditControl control;
+
+		public EndOfLineCommand(RichEditControl control)
+		{
+			this.control = control;
+		}
+
+		public override void Execute()
+		{
+			var doc = control.Document;
+			string text = doc.Text;
+			int pos = Math.Min(doc.CaretPosition.ToInt(), text.Length);
+			if (pos < text.Length && text[pos] == '\n')
+				pos++;
+			int end = text.IndexOf('\n', pos);
+			doc.CaretPosition = doc.CreatePosition(end < 0 ? text.Length : end);
+		}
+	}
+}
+
+namespace DevExpress.XtraRichEdit.API.Native
+{
+	/// <summary>A place in a document, as a character index.</summary>
+	public class DocumentPosition
+	{
+		private readonly int position;
+
+		internal DocumentPosition(int position)
+		{
+			this.position = position;
+		}
+
+		public int ToInt() => position;
+	}
+
+	/// <summary>A run of a document's characters.</summary>
+	public class DocumentRange
+	{
+		internal DocumentRange(int start, int length)
+		{
+			StartIndex = start;
+			Length = length;
+		}
+
+		internal int StartIndex { get; set; }
+		public int Length { get; internal set; }
+		public DocumentPosition Start => new DocumentPosition(StartIndex);
+		public DocumentPosition End => new DocumentPosition(StartIndex + Length);
+	}
+
+	/// <summary>The character format of a range, applied by EndUpdateCharacters; null leaves a format as it is.</summary>
+	public class CharacterProperties
+	{
+		internal CharacterProperties(DocumentRange range)
+		{
+			Range = range;
+		}
+
+		internal DocumentRange Range { get; }
+		public bool? Bold { get; set; }
+		public bool? Italic { get; set; }
+		public Color? ForeColor { get; set; }
+		public float? FontSize { get; set; }
+	}
+
+	public class DocumentImage
+	{
+		internal DocumentImage(DocumentRange range, Image image)
+		{
+			Range = range;
+			Image = image;
+		}
+
+		public DocumentRange Range { get; }
+		public Image Image { get; }
+		public string Uri { get; set; }
+	}
+
+	public class DocumentImageCollection
+	{
+		private readonly Document document;
+
+		internal DocumentImageCollection(Document document)
+		{
+			this.document = document;
+		}
+
+		internal List<DocumentImage> Items { get; } = new List<DocumentImage>();
+
+		/// <summary>Puts the image in at the position (as one character).</summary>
+		public DocumentImage Insert(DocumentPosition position, Image image)
+		{
+			var range = document.InsertText(position, Document.ImageCharacter.ToString());
+			var item = new DocumentImage(range, image);
+			Items.Add(item);
+			return item;
+		}
+
+		/// <summary>The images within the range, in order.</summary>
+		public ReadOnlyCollection<DocumentImage> Get(DocumentRange range)
+		{
+			return Items.Where(i => i.Range.StartIndex >= range.StartIndex && i.Range.StartIndex < range.StartIndex + range.Length)
+				.OrderBy(i => i.Range.StartIndex).ToList().AsReadOnly();
+		}
+	}
+
+	public class Hyperlink
+	{
+		internal Hyperlink(DocumentRange range)
+		{
+			Range = range;
+		}
+
+		public DocumentRange Range { get; }
+		public string NavigateUri { get; set; }
+	}
+
+	public class HyperlinkCollection : Collection<Hyperlink>
+	{
+		public Hyperlink Create(DocumentRange range)
+		{
+			var link = new Hyperlink(range);
+			Add(link);
+			return link;
+		}
+	}
+
+	/// <summary>The content of a rich edit control.</summary>
+	public class Document
+	{
+		internal const char ImageCharacter = '\uFFFC';
+		private readonly RichTextBox box;
+		private int updates;
+
+		internal Document(RichTextBox box)
+		{
+			this.box = box;
+			Images = new DocumentImageCollection(this);
+		}
+
+		internal string Text => box.Text;
+
+		public DocumentImageCollection Images { get; }
+		public HyperlinkCollection Hyperlinks { get; } = new HyperlinkCollection();
+		public DocumentRange Range => new DocumentRange(0, box.TextLength);
+
+		public string RtfText
+		{
+			get => box.Rtf;
+			set => box.Rtf = value;
+		}
+
+		public DocumentPosition CaretPosition
+		{
+			get => new DocumentPosition(box.SelectionStart);
+			set
+			{
+				box.SelectionStart = value.ToInt();
+				box.SelectionLength = 0;
+			}
+		}
+
+		internal DocumentPosition CreatePosition(int position) => new DocumentPosition(position);
+
+		public DocumentRange CreateRange(int start, int length) => new DocumentRange(Math.Max(0, start), length);
+
+		public string GetText(DocumentRange range)
+		{
+			int start = Math.Min(range.StartIndex, box.TextLength);
+			return box.Text.Substring(start, Math.Min(range.Length, box.TextLength - start));
+		}
+
+		public DocumentRange AppendText(string text) => InsertText(new DocumentPosition(box.TextLength), text);
+
+		/// <summary>Puts the text in at the position; images and links at or after it move along.</summary>
+		public DocumentRange InsertText(DocumentPosition position, string text)
+		{
+			text = (text ?? string.Empty).Replace("\r\n", "\n");
+			int at = Math.Min(position.ToInt(), box.TextLength);
+			box.Select(at, 0);
+			box.SelectedText = text;
+			Shift(at, text.Length);
+			return new DocumentRange(at, text.Length);
+		}
+
+		/// <summary>Takes out the range's characters with the images and links in it.</summary>
+		public void Delete(DocumentRange range)
+		{
+			int start = range.StartIndex, length = range.Length;
+			box.Select(start, length);
+			box.SelectedText = string.Empty;
+			Images.Items.RemoveAll(i => i.Range.StartIndex >= start && i.Range.StartIndex < start + length);
+			foreach (var link in Hyperlinks.Where(l => l.Range.StartIndex >= start && l.Range.StartIndex < start + length).ToList())
+				Hyperlinks.Remove(link);
+			Shift(start + length, -length);
+		}
+
+		private void Shift(int from, int by)
+		{
+			foreach (var image in Images.Items.Where(i => i.Range.StartIndex >= from))
+				image.Range.StartIndex += by;
+			foreach (var link in Hyperlinks.Where(l => l.Range.StartIndex >= from))
+				link.Range.StartIndex += by;
+		}
+
+		public CharacterProperties BeginUpdateCharacters(DocumentRange range) => new CharacterProperties(range);
+
+		/// <summary>Applies the format to the range's characters.</summary>
+		public void EndUpdateCharacters(CharacterProperties properties)
+		{
+			var range = properties.Range;
+			box.Select(range.StartIndex, range.Length);
+			var font = box.SelectionFont ?? box.Font;
+			var style = font.Style;
+			if (properties.Bold.HasValue)
+				style = properties.Bold.Value ? style | FontStyle.Bold : style & ~FontStyle.Bold;
+			if (properties.Italic.HasValue)
+				style = properties.Italic.Value ? style | FontStyle.Italic : style & ~FontStyle.Italic;
+			box.SelectionFont = new Font(font.FontFamily, properties.FontSize ?? font.Size, style);
+			if (properties.ForeColor.HasValue)
+				box.SelectionColor = properties.ForeColor.Value;
+			box.Select(range.StartIndex + range.Length, 0);
+		}
+
+		public void BeginUpdate()
+		{
+			if (updates++ == 0)
+				box.SuspendLayout();
+		}
+
+		public void EndUpdate()
+		{
+			if (updates > 0 && --updates == 0)
+				box.ResumeLayout();
+		}
+	}
+}
