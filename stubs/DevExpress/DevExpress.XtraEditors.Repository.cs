@@ -81,6 +81,15 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>Shown when the value is empty (kept).</summary>
 		public string NullText { get; set; }
 
+		private char passwordChar;
+
+		/// <summary>Shown for each character typed, when set.</summary>
+		public char PasswordChar
+		{
+			get => passwordChar;
+			set { passwordChar = value; OnPropertiesChanged(); }
+		}
+
 		private System.Windows.Forms.CharacterCasing characterCasing;
 
 		public System.Windows.Forms.CharacterCasing CharacterCasing
@@ -234,6 +243,9 @@ namespace DevExpress.XtraEditors.Repository
 		private string caption = "Check";
 
 		public CheckStyles CheckStyle { get; set; }
+
+		/// <summary>Where the check box sits (kept).</summary>
+		public HorzAlignment GlyphAlignment { get; set; }
 
 		/// <summary>Radio-style editors with the same index beside each other are exclusive.</summary>
 		public int RadioGroupIndex { get; set; } = -1;

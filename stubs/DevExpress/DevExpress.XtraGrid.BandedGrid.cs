@@ -84,8 +84,12 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 {
 	public class BandedGridHitInfo : GridHitInfo
 	{
-		internal BandedGridHitInfo(GridHitInfo info) : base(info.RowHandle, info.Column)
+		internal BandedGridHitInfo(GridHitInfo info)
 		{
+			InColumnPanel = info.InColumnPanel;
+			InRowCell = info.InRowCell;
+			Column = info.Column;
+			RowHandle = info.RowHandle;
 		}
 	}
 }

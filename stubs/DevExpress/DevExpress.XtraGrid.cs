@@ -25,6 +25,7 @@ namespace DevExpress.XtraGrid
 		{
 			AutoGenerateColumns = false;
 			AllowUserToAddRows = false;
+			Click += (s, e) => (mainView as GridView)?.RaiseClick(e);
 		}
 
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
@@ -709,6 +710,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			this.changed = changed;
 		}
 
+		public bool AllowCellMerge { get; set; }
+
 		public NewItemRowPosition NewItemRowPosition
 		{
 			get => newItemRowPosition;
@@ -751,13 +754,27 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridView : ColumnView
 	{
-		/// <summary>The row and column at a point of the grid.</summary>
-		public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
+		/// <summary>Raised when the grid is clicked.</summary>
+		public event EventHandler Click;
+
+		internal void RaiseClick(EventArgs e) => Click?.Invoke(this, e);
+
+		/// <summary>What is at a point of the grid (client coordinates): a column header or a cell, with its column and row.</summary>
+		public ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
 		{
-			var hit = GridControl?.HitTest(point.X, point.Y);
-			var column = hit != null && hit.ColumnIndex >= 0 ? GridControl.Columns[hit.ColumnIndex].Tag as GridColumn : null;
-			return new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo(hit?.RowIndex ?? -1, column);
+			var info = new ViewInfo.GridHitInfo();
+			var grid = GridControl;
+			if (grid == null)
+				return info;
+			var hit = grid.HitTest(point.X, point.Y);
+			info.InColumnPanel = hit.Type == DataGridViewHitTestType.ColumnHeader;
+			info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
+			info.RowHandle = hit.RowIndex;
+			if (hit.ColumnIndex >= 0)
+				info.Column = grid.Columns[hit.ColumnIndex].Tag as GridColumn;
+			return info;
 		}
+
 
 		public event PopupMenuShowingEventHandler PopupMenuShowing;
 
@@ -787,14 +804,6 @@ namespace DevExpress.XtraGrid.Columns
 {
 	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
 
-	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
-
-	public class OptionsColumnFilter
-	{
-		public AutoFilterCondition AutoFilterCondition { get; set; }
-		public bool AllowFilter { get; set; } = true;
-	}
-
 	public class OptionsColumn
 	{
 		public bool AllowFocus { get; set; } = true;
@@ -804,6 +813,15 @@ namespace DevExpress.XtraGrid.Columns
 		public bool ReadOnly { get; set; }
 		public bool FixedWidth { get; set; }
 		public bool AllowEdit { get; set; } = true;
+	}
+
+	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
+
+	/// <summary>Filter options of a column (kept; no filter row is shown).</summary>
+	public class OptionsColumnFilter
+	{
+		public bool AllowFilter { get; set; } = true;
+		public AutoFilterCondition AutoFilterCondition { get; set; }
 	}
 
 	/// <summary>A column: shown when Visible, at VisibleIndex (-1 when hidden).</summary>
@@ -820,12 +838,13 @@ namespace DevExpress.XtraGrid.Columns
 		public RepositoryItem ColumnEdit { get; set; }
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
 		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
 		public UnboundColumnType UnboundType { get; set; }
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
-		public object Tag { get; set; }
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public ShowButtonModeEnum ShowButtonMode { get; set; }
+		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+		public object Tag { get; set; }
+		public string ToolTip { get; set; }
 
 		public string Caption
 		{
@@ -896,18 +915,11 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-	/// <summary>What is at a point of a grid view: the row and column there (none: -1 and null).</summary>
 	public class GridHitInfo
 	{
-		public GridHitInfo(int rowHandle, GridColumn column)
-		{
-			RowHandle = rowHandle;
-			Column = column;
-		}
-
-		public int RowHandle { get; }
-		public GridColumn Column { get; }
-		public bool InRow => RowHandle >= 0;
-		public bool InRowCell => RowHandle >= 0 && Column != null;
+		public bool InColumnPanel { get; internal set; }
+		public bool InRowCell { get; internal set; }
+		public GridColumn Column { get; internal set; }
+		public int RowHandle { get; internal set; } = -1;
 	}
 }
