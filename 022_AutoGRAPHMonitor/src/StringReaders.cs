@@ -6,3 +6,8 @@ internal static class ResourceStrings
 
 	internal static string qu(int id) => "s" + id;
 }
+
+internal static class h
+{
+	internal static string dz(int id) => "s" + id;
+}

@@ -6,3 +6,10 @@ namespace DevExpress.Data.Filtering
 	{
 	}
 }
+
+namespace DevExpress.Data
+{
+	public enum ColumnSortOrder { None, Ascending, Descending }
+
+	public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+}

@@ -85,6 +85,14 @@ namespace DevExpress.Utils
 			Keys.Add(key ?? string.Empty);
 		}
 
+		/// <summary>Puts the image in at the index (at the end when past it).</summary>
+		public void Insert(int index, Image image, string key = null)
+		{
+			index = Math.Max(0, Math.Min(index, images.Count));
+			images.Insert(index, image);
+			Keys.Insert(index, key ?? string.Empty);
+		}
+
 		public void SetKeyName(int index, string name)
 		{
 			if (index >= 0 && index < Keys.Count)
@@ -148,6 +156,9 @@ namespace DevExpress.Utils
 		}
 
 		public void AddImage(Image image) => Images.Add(image);
+
+		/// <summary>Puts the image in at the index under the key (the resource type it came from is not needed).</summary>
+		public void InsertImage(Image image, string key, Type resourceType, int index) => Images.Insert(index, image, key);
 
 		public void AddImage(Image image, string key) => Images.Add(image, key);
 

@@ -240,6 +240,7 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
+		public bool AutoWidth { get; set; }
 		private string caption = "Check";
 
 		public CheckStyles CheckStyle { get; set; }
@@ -296,6 +297,9 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemRadioGroup : RepositoryItem
 	{
+		/// <summary>The number of columns the items are laid out in (0: automatic).</summary>
+		public int Columns { get; set; }
+
 		public RepositoryItemRadioGroup()
 		{
 			Items = new RadioGroupItemCollection(OnPropertiesChanged);

@@ -210,6 +210,18 @@ namespace DevExpress.XtraEditors
 		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoEdit())
 		{
 		}
+
+		public int SelectionStart
+		{
+			get => ((TextBox)Inner).SelectionStart;
+			set => ((TextBox)Inner).SelectionStart = value;
+		}
+
+		public int SelectionLength
+		{
+			get => ((TextBox)Inner).SelectionLength;
+			set => ((TextBox)Inner).SelectionLength = value;
+		}
 	}
 
 	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>
@@ -856,6 +868,8 @@ namespace DevExpress.XtraEditors
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
+		public IStyleController StyleController { get; set; }
+
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 
 		/// <summary>None keeps the size set; the others size the label to its text.</summary>
@@ -1037,6 +1051,25 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			Width = width;
 		}
+
+		public LookUpColumnInfo(string fieldName, string caption, int width, DevExpress.Utils.FormatType formatType, string formatString,
+			bool visible, DevExpress.Utils.HorzAlignment alignment, DevExpress.Data.ColumnSortOrder sortOrder, DevExpress.Utils.DefaultBoolean allowSort)
+			: this(fieldName, caption, width)
+		{
+			FormatType = formatType;
+			FormatString = formatString;
+			Visible = visible;
+			Alignment = alignment;
+			SortOrder = sortOrder;
+			AllowSort = allowSort;
+		}
+
+		public DevExpress.Utils.FormatType FormatType { get; set; }
+		public string FormatString { get; set; }
+		public bool Visible { get; set; } = true;
+		public DevExpress.Utils.HorzAlignment Alignment { get; set; }
+		public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+		public DevExpress.Utils.DefaultBoolean AllowSort { get; set; }
 
 		public string FieldName { get; set; }
 		public string Caption { get; set; }
@@ -1227,8 +1260,58 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	}
 
 	/// <summary>Checks the controls given rules: Validate marks the ones whose value breaks its rule.</summary>
-	public class DXValidationProvider : System.ComponentModel.Component
+	/// <summary>A check of an editor's value; ErrorText is shown when it fails.</summary>
+	public abstract class ValidationRule
 	{
+		public string ErrorText { get; set; }
+
+		public abstract bool Validate(System.Windows.Forms.Control control, object value);
+	}
+
+	public class DXValidationProvider : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
+	{
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		private readonly System.Collections.Generic.Dictionary<System.Windows.Forms.Control, ValidationRule> rules =
+			new System.Collections.Generic.Dictionary<System.Windows.Forms.Control, ValidationRule>();
+		private readonly System.Windows.Forms.ErrorProvider marks = new System.Windows.Forms.ErrorProvider();
+
+		public bool ValidateHiddenControls { get; set; } = true;
+
+		/// <summary>Sets the rule an editor's value is checked by (null: none).</summary>
+		public void SetValidationRule(System.Windows.Forms.Control control, ValidationRule rule)
+		{
+			if (rule == null)
+			{
+				rules.Remove(control);
+				marks.SetError(control, string.Empty);
+			}
+			else
+				rules[control] = rule;
+		}
+
+		/// <summary>Checks every editor with a rule, marks the failing ones; true when all pass.</summary>
+		public bool Validate()
+		{
+			bool valid = true;
+			foreach (var pair in rules)
+			{
+				if (!ValidateHiddenControls && !pair.Key.Visible)
+					continue;
+				object value = pair.Key is BaseEdit edit ? edit.EditValue : pair.Key.Text;
+				bool ok = pair.Value.Validate(pair.Key, value);
+				marks.SetError(pair.Key, ok ? string.Empty : pair.Value.ErrorText ?? string.Empty);
+				valid &= ok;
+			}
+			return valid;
+		}
+
 		public DXValidationProvider()
 		{
 		}

@@ -57,6 +57,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public GridBandCollection Children { get; } = new GridBandCollection();
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public object Tag { get; set; }
+		public OptionsBand OptionsBand { get; } = new OptionsBand();
+	}
+
+	public class OptionsBand
+	{
+		public bool FixedWidth { get; set; }
+		public bool AllowMove { get; set; } = true;
+		public bool AllowSize { get; set; } = true;
+		public bool AllowPress { get; set; } = true;
 	}
 
 	public class GridBandCollection : Collection<GridBand>

@@ -15,6 +15,37 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid
 {
+	/// <summary>A total shown under a column (kept; the grid shows no footer).</summary>
+	public class GridSummaryItem
+	{
+		public DevExpress.Data.SummaryItemType SummaryType { get; set; }
+		public string FieldName { get; set; }
+		public string DisplayFormat { get; set; }
+	}
+
+	public class GridColumnSummaryItem : GridSummaryItem
+	{
+		public GridColumnSummaryItem()
+		{
+		}
+
+		public GridColumnSummaryItem(DevExpress.Data.SummaryItemType summaryType, string fieldName, string displayFormat)
+		{
+			SummaryType = summaryType;
+			FieldName = fieldName;
+			DisplayFormat = displayFormat;
+		}
+	}
+
+	public class GridColumnSummaryItemCollection : System.Collections.ObjectModel.Collection<GridSummaryItem>
+	{
+		public void AddRange(GridSummaryItem[] items)
+		{
+			foreach (var item in items)
+				Add(item);
+		}
+	}
+
 	public class GridControl : DataGridView
 	{
 		private BaseView mainView;
@@ -31,6 +62,14 @@ namespace DevExpress.XtraGrid
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
 		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
+
+		public void BeginUpdate() => SuspendLayout();
+
+		public void EndUpdate()
+		{
+			ResumeLayout();
+			Invalidate();
+		}
 
 		public ViewCollection ViewCollection { get; } = new ViewCollection();
 
@@ -518,6 +557,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public ViewAppearances Appearance { get; } = new ViewAppearances();
 
+		/// <summary>The images columns show in their headers (by ImageIndex).</summary>
+		public object Images { get; set; }
+
 		public FormatConditionCollection FormatConditions { get; } = new FormatConditionCollection();
 
 		/// <summary>The handles of the selected rows (the focused one when none is selected).</summary>
@@ -839,6 +881,9 @@ namespace DevExpress.XtraGrid.Columns
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
 		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
 		public UnboundColumnType UnboundType { get; set; }
+		public int ImageIndex { get; set; } = -1;
+		public System.Drawing.StringAlignment ImageAlignment { get; set; }
+		public GridColumnSummaryItemCollection Summary { get; } = new GridColumnSummaryItemCollection();
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public ShowButtonModeEnum ShowButtonMode { get; set; }

@@ -33,6 +33,11 @@ namespace DevExpress.XtraLayout
 		public Image Image { get; set; }
 		public ContentAlignment ImageAlignment { get; set; }
 
+		public bool Enabled { get; set; } = true;
+		public int TextToControlDistance { get; set; }
+		public TextAlignModeItem TextAlignMode { get; set; }
+		public Utils.Padding Padding { get; set; }
+
 		public void BeginInit()
 		{
 		}
@@ -48,6 +53,21 @@ namespace DevExpress.XtraLayout
 	}
 
 	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+
+	public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AlignInGroups }
+
+	public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AlignWithChildren, AutoSize, CustomSize }
+
+	public class OptionsItemText
+	{
+		public TextAlignModeGroup TextAlignMode { get; set; }
+		public int TextToControlDistance { get; set; }
+	}
+
+	public class OptionsCustomizationForm
+	{
+		public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+	}
 
 	/// <summary>An empty place of the layout (no control).</summary>
 	public class EmptySpaceItem : BaseLayoutItem
@@ -69,19 +89,20 @@ namespace DevExpress.XtraLayout
 		public LayoutItemCollection Items { get; } = new LayoutItemCollection();
 		public bool GroupBordersVisible { get; set; } = true;
 		public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
-		public Utils.Padding Padding { get; set; }
 	}
 
 	public class LayoutControlGroup : LayoutGroup
 	{
+		public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
 	}
 
 	public class TabbedGroupPages : System.Collections.ObjectModel.Collection<LayoutControlGroup>
 	{
-		public void AddRange(LayoutControlGroup[] pages)
+		public void AddRange(BaseLayoutItem[] pages)
 		{
 			foreach (var page in pages)
-				Add(page);
+				if (page is LayoutControlGroup group)
+					Add(group);
 		}
 	}
 
@@ -105,6 +126,8 @@ namespace DevExpress.XtraLayout
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
 	public class LayoutControl : Panel, IStyleController, ISupportInitialize
 	{
+		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+
 		private readonly Dictionary<LayoutControlItem, Label> captions = new Dictionary<LayoutControlItem, Label>();
 		private LayoutControlGroup root;
 
