@@ -85,6 +85,14 @@ namespace DevExpress.Utils
 			Keys.Add(key ?? string.Empty);
 		}
 
+		/// <summary>Puts the image in at the index (at the end when past it).</summary>
+		public void Insert(int index, Image image, string key = null)
+		{
+			index = Math.Max(0, Math.Min(index, images.Count));
+			images.Insert(index, image);
+			Keys.Insert(index, key ?? string.Empty);
+		}
+
 		public void SetKeyName(int index, string name)
 		{
 			if (index >= 0 && index < Keys.Count)
@@ -149,6 +157,9 @@ namespace DevExpress.Utils
 
 		public void AddImage(Image image) => Images.Add(image);
 
+		/// <summary>Puts the image in at the index under the key (the resource type it came from is not needed).</summary>
+		public void InsertImage(Image image, string key, Type resourceType, int index) => Images.Insert(index, image, key);
+
 		public void AddImage(Image image, string key) => Images.Add(image, key);
 
 		public void BeginInit()
@@ -172,6 +183,17 @@ namespace DevExpress.Utils.Design
 namespace DevExpress.Utils.Drawing
 {
 	public enum ObjectState { Normal, Hot, Pressed, Disabled, Selected }
+
+	/// <summary>The graphics an element is painted on.</summary>
+	public class GraphicsCache
+	{
+		public GraphicsCache(System.Drawing.Graphics graphics)
+		{
+			Graphics = graphics;
+		}
+
+		public System.Drawing.Graphics Graphics { get; }
+	}
 }
 
 namespace DevExpress.Utils.Menu
@@ -179,5 +201,53 @@ namespace DevExpress.Utils.Menu
 	/// <summary>What shows the context menus of a control (a bar manager).</summary>
 	public interface IDXMenuManager
 	{
+	}
+
+	/// <summary>A context menu's items (shown as a ContextMenuStrip).</summary>
+	public class DXPopupMenu : System.Windows.Forms.ContextMenuStrip
+	{
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>Shows hints (tool tips) at a place on the screen, on the active form.</summary>
+	public class ToolTipController : System.ComponentModel.Component
+	{
+		private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
+		private System.Windows.Forms.Form owner;
+
+		public ToolTipController()
+		{
+		}
+
+		public ToolTipController(System.ComponentModel.IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public void ShowHint(string toolTip, string title, System.Drawing.Point screenPoint)
+		{
+			owner = System.Windows.Forms.Form.ActiveForm;
+			if (owner == null)
+				return;
+			tip.ToolTipTitle = title ?? string.Empty;
+			tip.Show(toolTip ?? string.Empty, owner, owner.PointToClient(screenPoint));
+		}
+
+		public void ShowHint(string toolTip, System.Drawing.Point screenPoint) => ShowHint(toolTip, null, screenPoint);
+
+		public void HideHint()
+		{
+			if (owner != null)
+				tip.Hide(owner);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				tip.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 }

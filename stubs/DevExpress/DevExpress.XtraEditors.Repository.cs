@@ -230,11 +230,17 @@ namespace DevExpress.XtraEditors.Repository
 		public bool ShowFooter { get; set; } = true;
 		public bool ShowHeader { get; set; } = true;
 		public bool ShowPopupShadow { get; set; } = true;
+		public bool ShowLines { get; set; } = true;
 		public int DropDownRows { get; set; } = 7;
+	}
+
+	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemLookUpEdit
+	{
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
+		public bool AutoWidth { get; set; }
 		private string caption = "Check";
 
 		public CheckStyles CheckStyle { get; set; }
@@ -291,6 +297,9 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemRadioGroup : RepositoryItem
 	{
+		/// <summary>The number of columns the items are laid out in (0: automatic).</summary>
+		public int Columns { get; set; }
+
 		public RepositoryItemRadioGroup()
 		{
 			Items = new RadioGroupItemCollection(OnPropertiesChanged);
