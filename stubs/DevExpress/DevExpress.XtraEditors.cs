@@ -22,6 +22,18 @@ namespace DevExpress.XtraEditors
 	{
 	}
 
+	/// <summary>A message box: the WinForms MessageBox.</summary>
+	public static class XtraMessageBox
+	{
+		public static DialogResult Show(string text) => MessageBox.Show(text);
+
+		public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
+
+		public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
+
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+	}
+
 	/// <summary>
 	/// An editor: a control that holds one WinForms box, filling it. Text, colours, font and the
 	/// mouse and key events pass between the two.
@@ -60,6 +72,9 @@ namespace DevExpress.XtraEditors
 
 		public IStyleController StyleController { get; set; }
 
+		/// <summary>Kept; the editor's own context menu is shown.</summary>
+		public object MenuManager { get; set; }
+
 		public override string Text
 		{
 			get => Inner.Text;
@@ -75,6 +90,17 @@ namespace DevExpress.XtraEditors
 		public event EventHandler EditValueChanged;
 
 		protected void RaiseEditValueChanged() => EditValueChanged?.Invoke(this, EventArgs.Empty);
+
+		/// <summary>Raised before a new value is kept; a handler may cancel it.</summary>
+		public event ChangingEventHandler EditValueChanging;
+
+		/// <summary>False when a handler cancelled the change.</summary>
+		protected bool RaiseEditValueChanging(object oldValue, object newValue)
+		{
+			var e = new ChangingEventArgs(oldValue, newValue);
+			EditValueChanging?.Invoke(this, e);
+			return !e.Cancel;
+		}
 
 		/// <summary>Shown as the box's tool tip.</summary>
 		public string ToolTip
@@ -139,6 +165,17 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)RepositoryProperties;
+
+		/// <summary>Shows ReadOnly and CharacterCasing on the text box.</summary>
+		protected internal override void OnPropertiesChanged()
+		{
+			base.OnPropertiesChanged();
+			if (Inner is TextBox box)
+			{
+				box.ReadOnly = Properties.ReadOnly;
+				box.CharacterCasing = Properties.CharacterCasing;
+			}
+		}
 	}
 
 	/// <summary>A text box editor with buttons (kept in Properties.Buttons).</summary>
@@ -150,9 +187,28 @@ namespace DevExpress.XtraEditors
 
 		protected ButtonEdit(Control inner, RepositoryItem properties) : base(inner, properties)
 		{
+			((RepositoryItemButtonEdit)properties).ButtonClick += (s, e) => ButtonPressed?.Invoke(this, e);
 		}
 
+		/// <summary>Raised when one of the editor's buttons is pressed.</summary>
+		public event ButtonPressedEventHandler ButtonPressed;
+
 		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)RepositoryProperties;
+
+		/// <summary>Raised when one of Properties.Buttons is pressed (Properties.ButtonClick).</summary>
+		public event ButtonPressedEventHandler ButtonClick
+		{
+			add => Properties.ButtonClick += value;
+			remove => Properties.ButtonClick -= value;
+		}
+	}
+
+	/// <summary>A multi-line text editor.</summary>
+	public class MemoEdit : TextEdit
+	{
+		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoEdit())
+		{
+		}
 	}
 
 	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>
@@ -169,9 +225,26 @@ namespace DevExpress.XtraEditors
 			this.box = box;
 			box.Minimum = decimal.MinValue;
 			box.Maximum = decimal.MaxValue;
-			box.ValueChanged += (s, e) => OnValueChanged(e);
+			box.ValueChanged += (s, e) =>
+			{
+				if (restoring)
+					return;
+				if (!RaiseEditValueChanging(lastValue, box.Value))
+				{
+					restoring = true;
+					box.Value = lastValue;
+					restoring = false;
+					return;
+				}
+				lastValue = box.Value;
+				OnValueChanged(e);
+			};
+			lastValue = box.Value;
 			OnPropertiesChanged();
 		}
+
+		private decimal lastValue;
+		private bool restoring;
 
 		public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)RepositoryProperties;
 
@@ -224,11 +297,11 @@ namespace DevExpress.XtraEditors
 		private readonly ComboBox box;
 		private readonly List<object> rows = new List<object>();
 
-		public LookUpEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
+		public LookUpEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemLookUpEdit())
 		{
 		}
 
-		private LookUpEdit(ComboBox box) : base(box, new RepositoryItemLookUpEdit())
+		protected LookUpEdit(ComboBox box, RepositoryItemLookUpEdit properties) : base(box, properties)
 		{
 			this.box = box;
 			box.SelectedIndexChanged += (s, e) => RaiseEditValueChanged();
@@ -303,8 +376,14 @@ namespace DevExpress.XtraEditors
 
 		public event EventHandler CheckedChanged;
 
+		/// <summary>A radio-style editor checked unchecks the others of its RadioGroupIndex beside it.</summary>
 		protected virtual void OnCheckedChanged(EventArgs e)
 		{
+			if (Checked && Properties.CheckStyle == CheckStyles.Radio && Parent != null)
+				foreach (Control sibling in Parent.Controls)
+					if (sibling != this && sibling is CheckEdit other && other.Properties.CheckStyle == CheckStyles.Radio
+						&& other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
+						other.Checked = false;
 			CheckedChanged?.Invoke(this, e);
 			RaiseEditValueChanged();
 		}
@@ -430,6 +509,9 @@ namespace DevExpress.XtraEditors
 
 		public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)RepositoryProperties;
 
+		/// <summary>Raised when another item is selected.</summary>
+		public event EventHandler SelectedIndexChanged;
+
 		public int SelectedIndex
 		{
 			get
@@ -471,7 +553,10 @@ namespace DevExpress.XtraEditors
 				button.CheckedChanged += (s, e) =>
 				{
 					if (((RadioButton)s).Checked)
+					{
 						RaiseEditValueChanged();
+						SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+					}
 				};
 				panel.Controls.Add(button);
 			}
@@ -479,10 +564,121 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>A label.</summary>
-	public class LabelControl : Label
+	/// <summary>A colour editor: a swatch that opens the colour dialog when clicked; EditValue is the Color.</summary>
+	public class ColorEdit : ButtonEdit
 	{
-		/// <summary>NoBorder shows none, the others a single line.</summary>
+		private readonly Panel swatch;
+
+		public ColorEdit() : this(new Panel { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle })
+		{
+		}
+
+		private ColorEdit(Panel swatch) : base(swatch, new RepositoryItemColorEdit())
+		{
+			this.swatch = swatch;
+			swatch.Click += (s, e) =>
+			{
+				using (var dialog = new ColorDialog { Color = Color })
+					if (dialog.ShowDialog(this) == DialogResult.OK)
+						Color = dialog.Color;
+			};
+		}
+
+		public new RepositoryItemColorEdit Properties => (RepositoryItemColorEdit)RepositoryProperties;
+
+		public Color Color
+		{
+			get => swatch.BackColor;
+			set
+			{
+				swatch.BackColor = value;
+				RaiseEditValueChanged();
+			}
+		}
+
+		public override object EditValue
+		{
+			get => Color;
+			set => Color = value is Color c ? c : Color.Empty;
+		}
+	}
+
+	/// <summary>A date editor on a DateTimePicker; the date shows in Properties.DisplayFormat.FormatString when set.</summary>
+	public class DateEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public DateEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Short }, new RepositoryItemDateEdit())
+		{
+		}
+
+		protected DateEdit(DateTimePicker picker, RepositoryItem properties) : base(picker, properties)
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)RepositoryProperties;
+
+		public DateTime DateTime
+		{
+			get => picker.Value;
+			set => picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value;
+		}
+
+		public override object EditValue
+		{
+			get => DateTime;
+			set => DateTime = value is DateTime d ? d : DateTime.Today;
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (picker != null && !string.IsNullOrEmpty(Properties.DisplayFormat.FormatString))
+			{
+				picker.Format = DateTimePickerFormat.Custom;
+				picker.CustomFormat = Properties.DisplayFormat.FormatString;
+			}
+		}
+	}
+
+	/// <summary>A time editor: a DateTimePicker showing the time of day with up-down buttons.</summary>
+	public class TimeEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public TimeEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true })
+		{
+		}
+
+		private TimeEdit(DateTimePicker picker) : base(picker, new RepositoryItemTimeEdit())
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)RepositoryProperties;
+
+		public DateTime Time
+		{
+			get => picker.Value;
+			set => picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value;
+		}
+
+		public override object EditValue
+		{
+			get => Time;
+			set => Time = value is DateTime d ? d : DateTime.Today;
+		}
+	}
+
+	public enum SplitFixedPanel { None, Panel1, Panel2 }
+
+	/// <summary>A side of a split container: a panel with a DevExpress border style.</summary>
+	public class SplitGroupPanel : Panel
+	{
+		public int MinSize { get; set; }
+
 		public new BorderStyles BorderStyle
 		{
 			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
@@ -490,11 +686,217 @@ namespace DevExpress.XtraEditors
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
 		}
 	}
+
+	/// <summary>Two panels with a splitter between them, on a SplitContainer; Horizontal puts them side by side.</summary>
+	public class SplitContainerControl : Control, ISupportInitialize
+	{
+		private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
+		private SplitFixedPanel fixedPanel;
+		private int position = -1;
+
+		public SplitContainerControl()
+		{
+			Panel1 = new SplitGroupPanel { Dock = DockStyle.Fill };
+			Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
+			split.Panel1.Controls.Add(Panel1);
+			split.Panel2.Controls.Add(Panel2);
+			split.Resize += (s, e) => ApplyPosition();
+			Controls.Add(split);
+		}
+
+		public SplitGroupPanel Panel1 { get; }
+		public SplitGroupPanel Panel2 { get; }
+
+		public bool Horizontal
+		{
+			get => split.Orientation == Orientation.Vertical;
+			set => split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+		}
+
+		public bool IsSplitterFixed
+		{
+			get => split.IsSplitterFixed;
+			set => split.IsSplitterFixed = value;
+		}
+
+		public SplitFixedPanel FixedPanel
+		{
+			get => fixedPanel;
+			set
+			{
+				fixedPanel = value;
+				split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
+			}
+		}
+
+		private int Length => Horizontal ? split.Width : split.Height;
+
+		/// <summary>The size of the fixed panel (Panel1 when none is fixed); kept until the control is large enough to show it.</summary>
+		public int SplitterPosition
+		{
+			get => position >= 0 ? position
+				: fixedPanel == SplitFixedPanel.Panel2 ? Length - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+			set
+			{
+				position = value;
+				ApplyPosition();
+			}
+		}
+
+		private void ApplyPosition()
+		{
+			if (position < 0)
+				return;
+			int distance = fixedPanel == SplitFixedPanel.Panel2 ? Length - position - split.SplitterWidth : position;
+			if (distance >= split.Panel1MinSize && distance <= Length - split.Panel2MinSize - split.SplitterWidth)
+			{
+				split.SplitterDistance = distance;
+				position = -1;
+			}
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit() => ApplyPosition();
+	}
+
+	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+
+	/// <summary>A label.</summary>
+	public class LabelControl : Label
+	{
+		/// <summary>None keeps the size set; the others size the label to its text.</summary>
+		public LabelAutoSizeMode AutoSizeMode
+		{
+			get => AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None;
+			set => AutoSize = value != LabelAutoSizeMode.None;
+		}
+
+		/// <summary>NoBorder shows none, the others a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default
+				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+	}
+
+	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
+	public class TreeListLookUpEdit : LookUpEdit
+	{
+		public TreeListLookUpEdit() : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemTreeListLookUpEdit())
+		{
+		}
+
+		public new RepositoryItemTreeListLookUpEdit Properties => (RepositoryItemTreeListLookUpEdit)RepositoryProperties;
+	}
+
+	/// <summary>A drop-down list editor: EditValue is the selected item (or the text typed).</summary>
+	public class ComboBoxEdit : ButtonEdit
+	{
+		private readonly ComboBox box;
+
+		public ComboBoxEdit() : this(new ComboBox())
+		{
+		}
+
+		private ComboBoxEdit(ComboBox box) : base(box, new RepositoryItemComboBox())
+		{
+			this.box = box;
+			box.SelectedIndexChanged += (s, e) =>
+			{
+				SelectedIndexChanged?.Invoke(this, e);
+				RaiseEditValueChanged();
+			};
+			Properties.Items.Changed = OnPropertiesChanged;
+		}
+
+		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)RepositoryProperties;
+
+		public int SelectedIndex
+		{
+			get => box.SelectedIndex;
+			set => box.SelectedIndex = value;
+		}
+
+		public override object EditValue
+		{
+			get => box.SelectedIndex >= 0 ? box.SelectedItem : box.Text;
+			set
+			{
+				int index = box.Items.IndexOf(value);
+				if (index >= 0)
+					box.SelectedIndex = index;
+				else
+					box.Text = value?.ToString() ?? string.Empty;
+			}
+		}
+
+		public event EventHandler SelectedIndexChanged;
+
+		/// <summary>Shows the items and the text edit style (DisableTextEditor: pick from the list only).</summary>
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			int index = box.SelectedIndex;
+			box.Items.Clear();
+			foreach (object item in Properties.Items)
+				box.Items.Add(item);
+			box.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			if (index < box.Items.Count)
+				box.SelectedIndex = index;
+		}
+	}
+
+	/// <summary>A panel with a caption.</summary>
+	public class GroupControl : GroupBox
+	{
+	}
+
+	/// <summary>A push button.</summary>
+	public class SimpleButton : Button
+	{
+	}
+
+	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
+	public class PanelControl : Panel, ISupportInitialize
+	{
+		/// <summary>NoBorder shows none, the others a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder
+				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+
+	/// <summary>A panel that scrolls its controls.</summary>
+	public class XtraScrollableControl : Panel
+	{
+		public XtraScrollableControl()
+		{
+			AutoScroll = true;
+		}
+	}
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
 	public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
 	public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
 
@@ -522,6 +924,42 @@ namespace DevExpress.XtraEditors.Controls
 		public object Tag { get; set; }
 	}
 
+	/// <summary>A column shown in a look-up's drop-down.</summary>
+	public class LookUpColumnInfo
+	{
+		public LookUpColumnInfo()
+		{
+		}
+
+		public LookUpColumnInfo(string fieldName) : this(fieldName, fieldName)
+		{
+		}
+
+		public LookUpColumnInfo(string fieldName, string caption)
+		{
+			FieldName = fieldName;
+			Caption = caption;
+		}
+
+		public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption)
+		{
+			Width = width;
+		}
+
+		public string FieldName { get; set; }
+		public string Caption { get; set; }
+		public int Width { get; set; }
+	}
+
+	public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
+	{
+		public void AddRange(LookUpColumnInfo[] columns)
+		{
+			foreach (var column in columns)
+				Add(column);
+		}
+	}
+
 	public class EditorButtonCollection : Collection<EditorButton>
 	{
 		public void AddRange(EditorButton[] buttons)
@@ -542,6 +980,53 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+	public class ChangingEventArgs : CancelEventArgs
+	{
+		public ChangingEventArgs(object oldValue, object newValue)
+		{
+			OldValue = oldValue;
+			NewValue = newValue;
+		}
+
+		public object OldValue { get; }
+		public object NewValue { get; set; }
+	}
+
+	public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+	public enum CheckStyles { Standard, Radio, Default, UserDefined }
+
+	/// <summary>The items of a combo box; tells the editor when they change.</summary>
+	public class ComboBoxItemCollection : Collection<object>
+	{
+		internal Action Changed { get; set; }
+
+		public void AddRange(object[] items)
+		{
+			foreach (var item in items)
+				Items.Add(item);
+			Changed?.Invoke();
+		}
+
+		protected override void InsertItem(int index, object item)
+		{
+			base.InsertItem(index, item);
+			Changed?.Invoke();
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			base.RemoveItem(index);
+			Changed?.Invoke();
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			Changed?.Invoke();
+		}
+	}
 
 	public class RadioGroupItem
 	{
@@ -628,5 +1113,7 @@ namespace DevExpress.XtraEditors.Mask
 			get => maskType;
 			set { maskType = value; changed?.Invoke(); }
 		}
+
+		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }
