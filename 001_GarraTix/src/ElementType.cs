@@ -47,6 +47,10 @@ namespace GarraTix
 		Unit,
 		grpCom,
 		Organisation,
+		Field,
+		Piece,
+		Zone,
+		Machine,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

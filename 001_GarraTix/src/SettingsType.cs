@@ -25,5 +25,7 @@ namespace GarraTix
 		modIndividual = 1 << 17,
 		view = 1 << 18,
 		Common = 1 << 19,
+		ModuleCommon = 1 << 26,
+		MachIndividual = 1 << 27,
 	}
 }

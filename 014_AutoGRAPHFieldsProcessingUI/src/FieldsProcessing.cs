@@ -7,9 +7,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using GarraTix;
-using InterFACE.ForceDistinctEditorsInAGShell;
 using KML;
-using InterFACE;
 
 namespace AutoGRAPHFieldsProcessing.UI
 {

@@ -15,7 +15,7 @@ namespace AutoGRAPHFieldsProcessing.UI
     {
         public event EventHandler BarItemsChanged;
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog log, HostSetting hostSetting, Guid senderGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog log, HostSetting hostSetting, Guid senderGuid)
         {
 
         }

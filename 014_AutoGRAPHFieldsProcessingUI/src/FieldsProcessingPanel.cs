@@ -23,7 +23,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using DevExpress.XtraPrinting;
-using ControlSettingsEventArgs = GarraTix.UI.ControlSettingsEventArgs;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 
 namespace AutoGRAPHFieldsProcessing.UI
 {

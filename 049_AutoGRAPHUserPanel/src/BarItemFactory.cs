@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using GarraTix;
 using GarraTix.UI;
+using AutoGRAPHUserPanel;
 using AutoGRAPHUserPanel.Settings;
 using AutoGRAPHUserPanel.UI;
 using AutoGRAPHUserPanel.UI.Helpers;

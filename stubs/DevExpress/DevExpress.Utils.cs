@@ -158,6 +158,17 @@ namespace DevExpress.Utils
 	}
 }
 
+namespace DevExpress.Utils
+{
+	/// <summary>Mouse event data of the DevExpress controls.</summary>
+	public class DXMouseEventArgs : System.Windows.Forms.MouseEventArgs
+	{
+		public DXMouseEventArgs(System.Windows.Forms.MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta)
+		{
+		}
+	}
+}
+
 namespace DevExpress.Utils.Design
 {
 	/// <summary>A palette of colours for vector images.</summary>
@@ -176,5 +187,26 @@ namespace DevExpress.Utils.Menu
 	/// <summary>What shows the context menus of a control (a bar manager).</summary>
 	public interface IDXMenuManager
 	{
+	}
+}
+
+namespace DevExpress.Utils.Svg
+{
+	/// <summary>An SVG picture kept as the bytes of its document; it is not drawn.</summary>
+	public class SvgImage
+	{
+		public SvgImage(byte[] data)
+		{
+			Data = data;
+		}
+
+		public byte[] Data { get; }
+
+		public static SvgImage FromStream(System.IO.Stream stream)
+		{
+			var copy = new System.IO.MemoryStream();
+			stream.CopyTo(copy);
+			return new SvgImage(copy.ToArray());
+		}
 	}
 }

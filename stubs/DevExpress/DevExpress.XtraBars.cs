@@ -44,7 +44,9 @@ namespace DevExpress.XtraBars
 
 		public BarItem Item { get; }
 		public bool BeginGroup { get; set; }
-	}
+	
+		internal BarItemLinkCollection Owner { get; set; }
+}
 
 	public class LinkPersistInfo : BarItemLink
 	{
@@ -175,10 +177,120 @@ namespace DevExpress.XtraBars
 			base.OnClick(e);
 			ItemClick?.Invoke(this, new ItemClickEventArgs(this, CurrentLink));
 		}
+	
+		private BarItemImageOptions imageOptions;
+		public BarItemImageOptions ImageOptions => imageOptions ??= new BarItemImageOptions(this);
+
+		private BarItemLinkCollection links;
+		/// <summary>The places of this item in bars and menus; removing one takes the item from there.</summary>
+		public BarItemLinkCollection Links => links ??= new BarItemLinkCollection(this);
+
+		public bool AllowRightClickInMenu { get; set; }
+		public bool CloseSubMenuOnClick { get; set; } = true;
+
+		internal void Attach(BarManager manager, string caption)
+		{
+			manager?.Items.Add(this);
+			Caption = caption;
+		}
+}
+
+	public class BarItemImageOptions
+	{
+		private readonly BarItem item;
+
+		internal BarItemImageOptions(BarItem item)
+		{
+			this.item = item;
+		}
+
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+
+		public Image Image
+		{
+			get => item.Image;
+			set => item.Image = value;
+		}
+	}
+
+	/// <summary>
+	/// The links of a bar or submenu (shown as its ToolStrip items), or the links of one item
+	/// (Links): a link is in both, and removing it from either takes it from the other.
+	/// </summary>
+	public class BarItemLinkCollection : Collection<BarItemLink>
+	{
+		private readonly Action changed;
+		private readonly BarItem item;
+
+		internal BarItemLinkCollection(Action changed)
+		{
+			this.changed = changed;
+		}
+
+		internal BarItemLinkCollection(BarItem item)
+		{
+			this.item = item;
+		}
+
+		public event CollectionChangeEventHandler CollectionChanged;
+
+		public BarItemLink Add(BarItem barItem) => Insert(Count, barItem);
+
+		public BarItemLink Insert(int index, BarItem barItem)
+		{
+			var link = new BarItemLink(barItem, false);
+			Insert(index, link);
+			return link;
+		}
+
+		protected override void InsertItem(int index, BarItemLink link)
+		{
+			base.InsertItem(index, link);
+			if (item == null)
+			{
+				link.Owner = this;
+				link.Item.Links.Add(link);
+			}
+			changed?.Invoke();
+			CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Add, link));
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			var link = this[index];
+			base.RemoveItem(index);
+			if (item == null)
+				link.Item.Links.Remove(link);
+			else
+				link.Owner?.Remove(link);
+			changed?.Invoke();
+			CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Remove, link));
+		}
+
+		/// <summary>Puts the linked items into a ToolStrip item list, with a separator before each group.</summary>
+		internal void FillInto(ToolStripItemCollection items)
+		{
+			items.Clear();
+			foreach (var link in this)
+			{
+				if (link.BeginGroup && items.Count > 0)
+					items.Add(new ToolStripSeparator());
+				link.Item.CurrentLink = link;
+				items.Add(link.Item);
+			}
+		}
 	}
 
 	public class BarButtonItem : BarItem
 	{
+		public BarButtonItem()
+		{
+		}
+
+		public BarButtonItem(BarManager manager, string caption)
+		{
+			Attach(manager, caption);
+		}
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>
@@ -222,7 +334,31 @@ namespace DevExpress.XtraBars
 			Popup?.Invoke(this, e);
 			base.OnDropDownShow(e);
 		}
-	}
+	
+		public BarSubItem(BarManager manager, string caption) : this()
+		{
+			Attach(manager, caption);
+		}
+
+		public BarSubItem(BarManager manager, string caption, BarItem[] items) : this(manager, caption)
+		{
+			foreach (var item in items)
+				AddItem(item);
+		}
+
+		public BarSubItem(BarManager manager, string caption, int imageIndex) : this(manager, caption)
+		{
+		}
+
+		public BarSubItem(BarManager manager, string caption, int imageIndex, BarItem[] items) : this(manager, caption, items)
+		{
+		}
+
+		private BarItemLinkCollection itemLinks;
+		public BarItemLinkCollection ItemLinks => itemLinks ??= new BarItemLinkCollection(() => itemLinks.FillInto(DropDownItems));
+
+		public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
+}
 
 	/// <summary>A text item of a bar.</summary>
 	public class BarStaticItem : BarItem
@@ -280,7 +416,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A bar: a ToolStrip of its linked items, docked on the bar manager's form where DockStyle says.</summary>
-	public class Bar : ToolStrip
+	public class Bar : ToolStrip, DevExpress.XtraBars.Utils.IDockableObject
 	{
 		private BarDockStyle dockStyle;
 
@@ -309,7 +445,15 @@ namespace DevExpress.XtraBars
 					: value == BarDockStyle.Top ? System.Windows.Forms.DockStyle.Top : System.Windows.Forms.DockStyle.None;
 			}
 		}
-	}
+	
+		private BarItemLinkCollection itemLinks;
+		public BarItemLinkCollection ItemLinks => itemLinks ??= new BarItemLinkCollection(() => itemLinks.FillInto(Items));
+
+		public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
+
+		private DevExpress.XtraBars.Controls.DockedBarControl barControl;
+		Control DevExpress.XtraBars.Utils.IDockableObject.BarControl => barControl ??= new DevExpress.XtraBars.Controls.DockedBarControl(this);
+}
 
 	/// <summary>The bars of a bar manager; each added bar is put on the manager's form.</summary>
 	public class Bars : Collection<Bar>
@@ -449,6 +593,34 @@ namespace DevExpress.XtraBars
 		public void EndInit()
 		{
 			LinksPersistInfo.FillInto(Items);
+		}
+	}
+}
+
+namespace DevExpress.XtraBars.Utils
+{
+	public interface IDockableObject
+	{
+		Control BarControl { get; }
+	}
+}
+
+namespace DevExpress.XtraBars.Controls
+{
+	/// <summary>The control that shows a docked bar: enabling it enables the bar.</summary>
+	public class DockedBarControl : Control
+	{
+		private readonly Bar bar;
+
+		internal DockedBarControl(Bar bar)
+		{
+			this.bar = bar;
+		}
+
+		public new bool Enabled
+		{
+			get => bar.Enabled;
+			set => bar.Enabled = value;
 		}
 	}
 }

@@ -20,6 +20,24 @@ namespace DevExpress.XtraEditors
 
 	public class XtraForm : Form
 	{
+		public FormIconOptions IconOptions => iconOptions ??= new FormIconOptions(this);
+		private FormIconOptions iconOptions;
+	}
+
+	public class FormIconOptions
+	{
+		private readonly Form form;
+
+		internal FormIconOptions(Form form)
+		{
+			this.form = form;
+		}
+
+		public bool ShowIcon
+		{
+			get => form.ShowIcon;
+			set => form.ShowIcon = value;
+		}
 	}
 
 	/// <summary>A message box: the WinForms MessageBox.</summary>

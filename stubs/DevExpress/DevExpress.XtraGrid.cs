@@ -2,7 +2,9 @@
 // DataGridView that shows the visible columns of its main view over its data source; the view holds
 // columns and options and reports row edits. No skins or painting; only the members the code calls.
 using System;
+using System.Collections;
 using System.Collections.ObjectModel;
+using System.Drawing;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -604,7 +606,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public string ViewCaption { get; set; }
 
 		public GridOptionsView OptionsView { get; }
-	}
+	
+		/// <summary>Where the point (in the grid's client coordinates) falls: a row's cell, its header or none.</summary>
+		public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point pt)
+		{
+			var hit = GridControl?.HitTest(pt.X, pt.Y);
+			int row = hit == null ? -1 : hit.RowIndex;
+			return new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo(row, row >= 0 && hit.Type == DataGridViewHitTestType.Cell, row >= 0);
+		}
+}
 }
 
 namespace DevExpress.XtraGrid.Columns
@@ -701,5 +711,188 @@ namespace DevExpress.XtraGrid.Columns
 			base.RemoveItem(index);
 			view.OnColumnsChanged();
 		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public class GridHitInfo
+	{
+		public GridHitInfo(int rowHandle, bool inRowCell, bool inRow)
+		{
+			RowHandle = rowHandle;
+			InRowCell = inRowCell;
+			InRow = inRow;
+		}
+
+		public int RowHandle { get; }
+		public bool InRowCell { get; }
+		public bool InRow { get; }
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.WinExplorer
+{
+	public enum WinExplorerViewStyle { Default, ExtraLarge, Large, Medium, Small, List, Tiles, Content }
+
+	public enum SelectionDrawMode { Default, Classic, Modern }
+
+	public class WinExplorerViewStyleOptions
+	{
+		public Size ImageSize { get; set; }
+		public SelectionDrawMode SelectionDrawMode { get; set; }
+	}
+
+	public class WinExplorerViewOptionsViewStyles
+	{
+		public WinExplorerViewStyleOptions Medium { get; } = new WinExplorerViewStyleOptions();
+	}
+
+	public class WinExplorerViewOptionsView
+	{
+		public WinExplorerViewStyle Style { get; set; }
+	}
+
+	/// <summary>The rows of the grid's data source, in the order it lists them.</summary>
+	public class WinExplorerDataController
+	{
+		private readonly WinExplorerView view;
+
+		internal WinExplorerDataController(WinExplorerView view)
+		{
+			this.view = view;
+		}
+
+		public int RowCount => (view.GridControl?.DataSource as IList)?.Count ?? 0;
+
+		public object GetRow(int rowHandle)
+		{
+			var rows = view.GridControl?.DataSource as IList;
+			return rows != null && rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null;
+		}
+	}
+
+	public class WinExplorerItemRow
+	{
+		public WinExplorerItemRow(object rowKey)
+		{
+			RowKey = rowKey;
+		}
+
+		public object RowKey { get; }
+	}
+
+	public class WinExplorerItemViewInfo
+	{
+		public WinExplorerItemViewInfo(WinExplorerItemRow row)
+		{
+			Row = row;
+		}
+
+		public WinExplorerItemRow Row { get; }
+	}
+
+	public delegate void WinExplorerViewCustomDrawItemEventHandler(object sender, WinExplorerViewCustomDrawItemEventArgs e);
+
+	public class WinExplorerViewCustomDrawItemEventArgs : EventArgs
+	{
+		public WinExplorerViewCustomDrawItemEventArgs(Graphics graphics, WinExplorerItemViewInfo itemInfo, Rectangle imageBounds)
+		{
+			Graphics = graphics;
+			ItemInfo = itemInfo;
+			ImageBounds = imageBounds;
+		}
+
+		public Graphics Graphics { get; }
+		public WinExplorerItemViewInfo ItemInfo { get; }
+		public Rectangle ImageBounds { get; }
+		public bool Handled { get; set; }
+
+		/// <summary>The default drawing: none in the stand-in.</summary>
+		public void Draw()
+		{
+		}
+	}
+
+	/// <summary>
+	/// Shows the data source's rows as items of OptionsViewStyles.Medium.ImageSize, laid row by row over
+	/// the grid's width; a click selects the item under it. It paints nothing.
+	/// </summary>
+	public class WinExplorerView : DevExpress.XtraGrid.Views.Base.ColumnView
+	{
+		private EventHandler doubleClick;
+		private bool hooked;
+		private int selectedRow = -1;
+
+		public WinExplorerView()
+		{
+			DataController = new WinExplorerDataController(this);
+		}
+
+		public WinExplorerDataController DataController { get; }
+		public WinExplorerViewOptionsView OptionsView { get; } = new WinExplorerViewOptionsView();
+		public WinExplorerViewOptionsViewStyles OptionsViewStyles { get; } = new WinExplorerViewOptionsViewStyles();
+
+		public event WinExplorerViewCustomDrawItemEventHandler CustomDrawItem;
+
+		/// <summary>Raised with DXMouseEventArgs when the grid is double-clicked.</summary>
+		public event EventHandler DoubleClick
+		{
+			add
+			{
+				Hook();
+				doubleClick += value;
+			}
+			remove => doubleClick -= value;
+		}
+
+		private void Hook()
+		{
+			if (hooked || GridControl == null)
+				return;
+			hooked = true;
+			GridControl.MouseClick += (s, e) =>
+			{
+				var hit = CalcHitInfo(e.Location);
+				if (hit.InItem)
+					selectedRow = hit.RowHandle;
+			};
+			GridControl.MouseDoubleClick += (s, e) => doubleClick?.Invoke(this, new DevExpress.Utils.DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
+		}
+
+		public new object GetRow(int rowHandle) => DataController.GetRow(rowHandle);
+
+		/// <summary>The selected item, or the first one when none was clicked.</summary>
+		public int[] GetSelectedRows()
+		{
+			if (selectedRow >= 0 && selectedRow < DataController.RowCount)
+				return new[] { selectedRow };
+			return DataController.RowCount > 0 ? new[] { 0 } : new int[0];
+		}
+
+		public DevExpress.XtraGrid.Views.WinExplorer.ViewInfo.WinExplorerViewHitInfo CalcHitInfo(Point pt)
+		{
+			Size cell = OptionsViewStyles.Medium.ImageSize;
+			if (cell.Width <= 0 || cell.Height <= 0 || pt.X < 0 || pt.Y < 0)
+				return new DevExpress.XtraGrid.Views.WinExplorer.ViewInfo.WinExplorerViewHitInfo(-1);
+			int columns = Math.Max(1, (GridControl?.ClientSize.Width ?? cell.Width) / cell.Width);
+			int column = pt.X / cell.Width;
+			int row = column < columns ? pt.Y / cell.Height * columns + column : -1;
+			return new DevExpress.XtraGrid.Views.WinExplorer.ViewInfo.WinExplorerViewHitInfo(row < DataController.RowCount ? row : -1);
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.WinExplorer.ViewInfo
+{
+	public class WinExplorerViewHitInfo
+	{
+		public WinExplorerViewHitInfo(int rowHandle)
+		{
+			RowHandle = rowHandle;
+		}
+
+		public int RowHandle { get; }
+		public bool InItem => RowHandle >= 0;
 	}
 }

@@ -31,11 +31,50 @@ namespace DevExpress.XtraLayout
 		public void EndInit()
 		{
 		}
-	}
+	
+		private DevExpress.XtraLayout.Utils.LayoutVisibility visibility;
+
+		/// <summary>Never hides the item's control (and the controls of a group).</summary>
+		public DevExpress.XtraLayout.Utils.LayoutVisibility Visibility
+		{
+			get => visibility;
+			set
+			{
+				visibility = value;
+				ForEachControl(c => c.Visible = value != DevExpress.XtraLayout.Utils.LayoutVisibility.Never);
+			}
+		}
+
+		internal virtual void ForEachControl(Action<Control> action)
+		{
+		}
+}
 
 	public class LayoutControlItem : BaseLayoutItem
 	{
 		public Control Control { get; set; }
+	
+		internal override void ForEachControl(Action<Control> action)
+		{
+			if (Control != null)
+				action(Control);
+		}
+}
+
+	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
+	public class SplitterItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; }
+	}
+
+	/// <summary>A line between items; it holds no control.</summary>
+	public class SimpleSeparator : BaseLayoutItem
+	{
+	}
+
+	/// <summary>Free space between items; it holds no control.</summary>
+	public class EmptySpaceItem : BaseLayoutItem
+	{
 	}
 
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
@@ -53,7 +92,34 @@ namespace DevExpress.XtraLayout
 		public bool GroupBordersVisible { get; set; } = true;
 		public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
 		public Utils.Padding Padding { get; set; }
-	}
+	
+		private bool enabled = true;
+
+		/// <summary>Enables or disables the controls of the group's items.</summary>
+		public bool Enabled
+		{
+			get => enabled;
+			set
+			{
+				enabled = value;
+				ForEachControl(c => c.Enabled = value);
+			}
+		}
+
+		internal override void ForEachControl(Action<Control> action)
+		{
+			foreach (var item in Items)
+				item.ForEachControl(action);
+		}
+
+		public void BeginUpdate()
+		{
+		}
+
+		public void EndUpdate()
+		{
+		}
+}
 
 	public class LayoutControlGroup : LayoutGroup
 	{
@@ -177,6 +243,8 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraLayout.Utils
 {
+	public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+
 	public struct Padding
 	{
 		public Padding(int left, int right, int top, int bottom)

@@ -139,7 +139,15 @@ namespace DevExpress.XtraPrinting
 	{
 	}
 
-	public class PrintableComponentLink : Component
+	/// <summary>The page settings of a printed document.</summary>
+	public class LinkBase : Component
+	{
+		public bool Landscape { get; set; }
+		public System.Drawing.Printing.PaperKind PaperKind { get; set; }
+		public System.Drawing.Printing.Margins Margins { get; set; }
+	}
+
+	public class PrintableComponentLink : LinkBase
 	{
 		public PrintableComponentLink()
 		{

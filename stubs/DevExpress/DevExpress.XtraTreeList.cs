@@ -13,6 +13,24 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
+	public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+	public class CustomColumnDisplayTextEventArgs : EventArgs
+	{
+		public CustomColumnDisplayTextEventArgs(DevExpress.XtraTreeList.Nodes.TreeListNode node, DevExpress.XtraTreeList.Columns.TreeListColumn column, object value)
+		{
+			Node = node;
+			Column = column;
+			Value = value;
+			DisplayText = value?.ToString() ?? string.Empty;
+		}
+
+		public DevExpress.XtraTreeList.Nodes.TreeListNode Node { get; }
+		public DevExpress.XtraTreeList.Columns.TreeListColumn Column { get; }
+		public object Value { get; }
+		public string DisplayText { get; set; }
+	}
+
 	public class TreeList : ListView, ISupportInitialize
 	{
 		private int nextId;
@@ -81,7 +99,17 @@ namespace DevExpress.XtraTreeList
 					AddRows(node.Nodes, columns);
 			}
 		}
-	}
+	
+		/// <summary>Lets handlers give the text shown for a cell.</summary>
+		public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+		internal string DisplayText(DevExpress.XtraTreeList.Nodes.TreeListNode node, DevExpress.XtraTreeList.Columns.TreeListColumn column, object value)
+		{
+			var e = new CustomColumnDisplayTextEventArgs(node, column, value);
+			CustomColumnDisplayText?.Invoke(this, e);
+			return e.DisplayText;
+		}
+}
 }
 
 namespace DevExpress.XtraTreeList.Columns
@@ -216,7 +244,7 @@ namespace DevExpress.XtraTreeList.Nodes
 			TreeList?.RefreshRows();
 		}
 
-		public string GetDisplayText(TreeListColumn column) => GetValue(column)?.ToString() ?? string.Empty;
+		public string GetDisplayText(TreeListColumn column) => TreeList?.DisplayText(this, column, GetValue(column)) ?? GetValue(column)?.ToString() ?? string.Empty;
 
 		/// <summary>The value by column, column index or field name.</summary>
 		public object this[object column]

@@ -71,7 +71,7 @@ namespace AutoGRAPHUserPanel.UI
             }
         }
 
-        public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
+        public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
         {
         }
 

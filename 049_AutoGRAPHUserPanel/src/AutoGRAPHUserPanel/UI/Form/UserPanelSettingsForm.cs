@@ -212,7 +212,7 @@ namespace AutoGRAPHUserPanel.UI.Form
 
         #region Events handlers
 
-        private void OnSettingsLoad(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void OnSettingsLoad(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             // The Add submenu is created before the saved items so they can be inserted ahead of
             // it.
@@ -229,7 +229,7 @@ namespace AutoGRAPHUserPanel.UI.Form
                 }
         }
 
-        private void OnSettingsSave(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void OnSettingsSave(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             // The editor's current action is stored on the selected button before the tree is
             // read.
