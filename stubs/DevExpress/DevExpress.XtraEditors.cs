@@ -192,6 +192,7 @@ namespace DevExpress.XtraEditors
 			{
 				box.ReadOnly = Properties.ReadOnly;
 				box.CharacterCasing = Properties.CharacterCasing;
+				box.PasswordChar = Properties.PasswordChar;
 			}
 		}
 	}
@@ -878,6 +879,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>A push button.</summary>
 	public class SimpleButton : Button
 	{
+		public IStyleController StyleController { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>

@@ -27,6 +27,7 @@ namespace DevExpress.XtraGrid
 		{
 			AutoGenerateColumns = false;
 			AllowUserToAddRows = false;
+			Click += (s, e) => (mainView as GridView)?.RaiseClick(e);
 		}
 
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
@@ -547,6 +548,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			this.changed = changed;
 		}
 
+		public bool AllowCellMerge { get; set; }
+
 		public NewItemRowPosition NewItemRowPosition
 		{
 			get => newItemRowPosition;
@@ -589,6 +592,27 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridView : ColumnView
 	{
+		/// <summary>Raised when the grid is clicked.</summary>
+		public event EventHandler Click;
+
+		internal void RaiseClick(EventArgs e) => Click?.Invoke(this, e);
+
+		/// <summary>What is at a point of the grid (client coordinates): a column header or a cell, with its column and row.</summary>
+		public ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
+		{
+			var info = new ViewInfo.GridHitInfo();
+			var grid = GridControl;
+			if (grid == null)
+				return info;
+			var hit = grid.HitTest(point.X, point.Y);
+			info.InColumnPanel = hit.Type == DataGridViewHitTestType.ColumnHeader;
+			info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
+			info.RowHandle = hit.RowIndex;
+			if (hit.ColumnIndex >= 0)
+				info.Column = grid.Columns[hit.ColumnIndex].Tag as GridColumn;
+			return info;
+		}
+
 		public GridView()
 		{
 			OptionsView = new GridOptionsView(OnColumnsChanged);
@@ -606,15 +630,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public string ViewCaption { get; set; }
 
 		public GridOptionsView OptionsView { get; }
-	
-		/// <summary>Where the point (in the grid's client coordinates) falls: a row's cell, its header or none.</summary>
-		public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point pt)
-		{
-			var hit = GridControl?.HitTest(pt.X, pt.Y);
-			int row = hit == null ? -1 : hit.RowIndex;
-			return new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo(row, row >= 0 && hit.Type == DataGridViewHitTestType.Cell, row >= 0);
-		}
-}
+	}
 }
 
 namespace DevExpress.XtraGrid.Columns
@@ -628,6 +644,15 @@ namespace DevExpress.XtraGrid.Columns
 		public bool ReadOnly { get; set; }
 		public bool FixedWidth { get; set; }
 		public bool AllowEdit { get; set; } = true;
+	}
+
+	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
+
+	/// <summary>Filter options of a column (kept; no filter row is shown).</summary>
+	public class OptionsColumnFilter
+	{
+		public bool AllowFilter { get; set; } = true;
+		public AutoFilterCondition AutoFilterCondition { get; set; }
 	}
 
 	/// <summary>A column: shown when Visible, at VisibleIndex (-1 when hidden).</summary>
@@ -646,6 +671,9 @@ namespace DevExpress.XtraGrid.Columns
 		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public ShowButtonModeEnum ShowButtonMode { get; set; }
+		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+		public object Tag { get; set; }
+		public string ToolTip { get; set; }
 
 		public string Caption
 		{
@@ -718,16 +746,11 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
 	public class GridHitInfo
 	{
-		public GridHitInfo(int rowHandle, bool inRowCell, bool inRow)
-		{
-			RowHandle = rowHandle;
-			InRowCell = inRowCell;
-			InRow = inRow;
-		}
-
-		public int RowHandle { get; }
-		public bool InRowCell { get; }
-		public bool InRow { get; }
+		public bool InColumnPanel { get; internal set; }
+		public bool InRowCell { get; internal set; }
+		public GridColumn Column { get; internal set; }
+		public int RowHandle { get; internal set; } = -1;
+		public bool InRow => RowHandle >= 0;
 	}
 }
 
