@@ -76,7 +76,7 @@ namespace AlnoVik.UI
         /// <summary>
         /// Only Refresh is handled; every other log kind is ignored.
         /// </summary>
-        public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
+        public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
         {
             switch (serverLog)
             {

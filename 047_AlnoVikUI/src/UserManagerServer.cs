@@ -34,7 +34,7 @@ namespace AlnoVik.UI
     {
         private const string RoleNameKey = "AGNETRoleName";
 
-        public IZennoDor shellProvider;
+        public GarraTix.UI.IZennoDor shellProvider;
 
         private bool controlStateFlag;
         /// <summary>

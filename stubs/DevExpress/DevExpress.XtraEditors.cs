@@ -1137,3 +1137,83 @@ namespace DevExpress.XtraEditors.Mask
 		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+	public enum ConditionOperator { None, Equals, NotEquals, IsBlank, IsNotBlank }
+
+	public enum ValidationMode { Default, Auto, Manual }
+
+	public abstract class ValidationRuleBase
+	{
+		public string ErrorText { get; set; }
+
+		public abstract bool Validate(Control control, object value);
+	}
+
+	/// <summary>A rule on a control's value: blank or not (null or empty text), equal or not to Value1.</summary>
+	public class ConditionValidationRule : ValidationRuleBase
+	{
+		public ConditionOperator ConditionOperator { get; set; }
+		public object Value1 { get; set; }
+
+		public override bool Validate(Control control, object value)
+		{
+			bool blank = value == null || string.IsNullOrEmpty(value.ToString());
+			switch (ConditionOperator)
+			{
+				case ConditionOperator.IsBlank: return blank;
+				case ConditionOperator.IsNotBlank: return !blank;
+				case ConditionOperator.Equals: return Equals(value, Value1);
+				case ConditionOperator.NotEquals: return !Equals(value, Value1);
+				default: return true;
+			}
+		}
+	}
+
+	/// <summary>Checks controls against their rules and shows a failed rule's text beside the control.</summary>
+	public class DXValidationProvider : Component, ISupportInitialize
+	{
+		private readonly Dictionary<Control, ValidationRuleBase> rules = new Dictionary<Control, ValidationRuleBase>();
+		private readonly ErrorProvider errors = new ErrorProvider();
+
+		public DXValidationProvider()
+		{
+		}
+
+		public DXValidationProvider(IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public bool ValidateHiddenControls { get; set; } = true;
+		public ValidationMode ValidationMode { get; set; }
+
+		public void SetValidationRule(Control control, ValidationRuleBase rule)
+		{
+			if (rule == null)
+				rules.Remove(control);
+			else
+				rules[control] = rule;
+		}
+
+		/// <summary>True when the control has no rule or meets it (a hidden control passes unless ValidateHiddenControls).</summary>
+		public bool Validate(Control control)
+		{
+			if (!rules.TryGetValue(control, out var rule) || (!ValidateHiddenControls && !control.Visible))
+				return true;
+			object value = control is BaseEdit edit ? edit.EditValue : control.Text;
+			bool valid = rule.Validate(control, value);
+			errors.SetError(control, valid ? string.Empty : rule.ErrorText ?? string.Empty);
+			return valid;
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+}

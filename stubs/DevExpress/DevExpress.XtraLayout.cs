@@ -89,6 +89,35 @@ namespace DevExpress.XtraLayout
 		public bool AllowHotTrack { get; set; } = true;
 	}
 
+	/// <summary>A page of a tabbed group.</summary>
+	public class LayoutControlGroupCollection : Collection<LayoutControlGroup>
+	{
+		public void AddRange(LayoutControlGroup[] groups)
+		{
+			foreach (var group in groups)
+				Add(group);
+		}
+	}
+
+	/// <summary>Groups shown one at a time: the selected page's controls are visible, the others hidden.</summary>
+	public class TabbedControlGroup : LayoutGroup
+	{
+		private LayoutControlGroup selectedTabPage;
+
+		public LayoutControlGroupCollection TabPages { get; } = new LayoutControlGroupCollection();
+
+		public LayoutControlGroup SelectedTabPage
+		{
+			get => selectedTabPage ?? (TabPages.Count > 0 ? TabPages[0] : null);
+			set
+			{
+				selectedTabPage = value;
+				foreach (var page in TabPages)
+					page.ForEachControl(c => c.Visible = page == value);
+			}
+		}
+	}
+
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
 	{
 		public void AddRange(BaseLayoutItem[] items)

@@ -15,6 +15,131 @@ namespace DevExpress.XtraTreeList
 {
 	public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
+	public enum FilterMode { Default, Standard, Smart, Extended, ParentBranch, EntireBranch, Matches }
+
+	public class NodeEventArgs : EventArgs
+	{
+		public NodeEventArgs(TreeListNode node)
+		{
+			Node = node;
+		}
+
+		public TreeListNode Node { get; }
+	}
+
+	public class FocusedNodeChangedEventArgs : NodeEventArgs
+	{
+		public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node)
+		{
+			OldNode = oldNode;
+		}
+
+		public TreeListNode OldNode { get; }
+	}
+
+	public class BeforeFocusNodeEventArgs : FocusedNodeChangedEventArgs
+	{
+		public BeforeFocusNodeEventArgs(TreeListNode oldNode, TreeListNode node) : base(oldNode, node)
+		{
+		}
+
+		public bool CanFocus { get; set; } = true;
+	}
+
+	public class BeforeCollapseEventArgs : NodeEventArgs
+	{
+		public BeforeCollapseEventArgs(TreeListNode node) : base(node)
+		{
+		}
+
+		public bool CanCollapse { get; set; } = true;
+	}
+
+	public class CellValueChangedEventArgs : NodeEventArgs
+	{
+		public CellValueChangedEventArgs(TreeListNode node, TreeListColumn column, object value) : base(node)
+		{
+			Column = column;
+			Value = value;
+		}
+
+		public TreeListColumn Column { get; }
+		public object Value { get; }
+	}
+
+	public class GetNodeDisplayValueEventArgs : NodeEventArgs
+	{
+		public GetNodeDisplayValueEventArgs(TreeListNode node, TreeListColumn column, object value) : base(node)
+		{
+			Column = column;
+			Value = value;
+		}
+
+		public TreeListColumn Column { get; }
+		public object Value { get; set; }
+	}
+
+	public class GetCustomNodeCellEditEventArgs : NodeEventArgs
+	{
+		public GetCustomNodeCellEditEventArgs(TreeListNode node, TreeListColumn column, DevExpress.XtraEditors.Repository.RepositoryItem repositoryItem) : base(node)
+		{
+			Column = column;
+			RepositoryItem = repositoryItem;
+		}
+
+		public TreeListColumn Column { get; }
+		public DevExpress.XtraEditors.Repository.RepositoryItem RepositoryItem { get; set; }
+	}
+
+	public class CustomDrawNodeCellEventArgs : NodeEventArgs
+	{
+		public CustomDrawNodeCellEventArgs(TreeListNode node, TreeListColumn column) : base(node)
+		{
+			Column = column;
+		}
+
+		public TreeListColumn Column { get; }
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public bool Handled { get; set; }
+	}
+
+	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
+	public delegate void BeforeFocusNodeEventHandler(object sender, BeforeFocusNodeEventArgs e);
+	public delegate void BeforeCollapseEventHandler(object sender, BeforeCollapseEventArgs e);
+	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+	public delegate void GetNodeDisplayValueEventHandler(object sender, GetNodeDisplayValueEventArgs e);
+	public delegate void GetCustomNodeCellEditEventHandler(object sender, GetCustomNodeCellEditEventArgs e);
+	public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
+
+	public class TreeListOptionsView
+	{
+		public bool ShowVertLines { get; set; } = true;
+		public bool ShowHorzLines { get; set; } = true;
+		public bool ShowRoot { get; set; } = true;
+		public bool ShowIndicator { get; set; } = true;
+		public bool ShowAutoFilterRow { get; set; }
+	}
+
+	public class TreeListOptionsMenu
+	{
+		public bool ShowExpandCollapseItems { get; set; } = true;
+	}
+
+	public class TreeListOptionsFilter
+	{
+		public FilterMode FilterMode { get; set; }
+	}
+
+	public class TreeListOptionsBehavior
+	{
+		public bool AutoChangeParent { get; set; } = true;
+	}
+
+	public class TreeListAppearanceCollection
+	{
+		public DevExpress.Utils.AppearanceObject SelectedRow { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
 	public class CustomColumnDisplayTextEventArgs : EventArgs
 	{
 		public CustomColumnDisplayTextEventArgs(DevExpress.XtraTreeList.Nodes.TreeListNode node, DevExpress.XtraTreeList.Columns.TreeListColumn column, object value)
@@ -109,6 +234,144 @@ namespace DevExpress.XtraTreeList
 			CustomColumnDisplayText?.Invoke(this, e);
 			return e.DisplayText;
 		}
+
+		public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
+		public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
+		public TreeListOptionsFilter OptionsFilter { get; } = new TreeListOptionsFilter();
+		public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
+		public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
+		public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+		public object SelectImageList { get; set; }
+		public object ColumnsImageList { get; set; }
+		public string KeyFieldName { get; set; } = "ID";
+		public string ParentFieldName { get; set; } = "ParentID";
+		public string ImageIndexFieldName { get; set; }
+
+		public event FocusedNodeChangedEventHandler FocusedNodeChanged;
+		public event BeforeFocusNodeEventHandler BeforeFocusNode;
+		public event BeforeCollapseEventHandler BeforeCollapse;
+		public event CellValueChangedEventHandler CellValueChanging;
+		public event GetNodeDisplayValueEventHandler GetNodeDisplayValue;
+		public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
+		public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
+
+		private object dataSource;
+		private TreeListNode focusedNode;
+
+		/// <summary>A list whose records become the nodes (a node's Id is its record's index), nested by KeyFieldName/ParentFieldName.</summary>
+		public object DataSource
+		{
+			get => dataSource;
+			set
+			{
+				dataSource = value;
+				RefreshDataSource();
+			}
+		}
+
+		/// <summary>Makes the nodes again from the data source's records.</summary>
+		public void RefreshDataSource()
+		{
+			int focusedId = focusedNode?.Id ?? -1;
+			BeginUpdate();
+			Nodes.Clear();
+			if (dataSource is IList records)
+			{
+				var nodes = new TreeListNode[records.Count];
+				var byKey = new Dictionary<object, TreeListNode>();
+				for (int i = 0; i < records.Count; i++)
+				{
+					nodes[i] = new TreeListNode(i, this) { DataRecord = records[i] };
+					var key = ReadField(records[i], KeyFieldName);
+					if (key != null && !byKey.ContainsKey(key))
+						byKey[key] = nodes[i];
+				}
+				for (int i = 0; i < records.Count; i++)
+				{
+					var parentKey = ReadField(records[i], ParentFieldName);
+					var parent = parentKey != null && byKey.TryGetValue(parentKey, out var p) && p != nodes[i] ? p : null;
+					(parent?.Nodes ?? Nodes).Add(nodes[i]);
+				}
+			}
+			EndUpdate();
+			focusedNode = null;
+			SetFocusedNode(FindNodeByID(focusedId) ?? (Nodes.Count > 0 ? Nodes[0] : null));
+		}
+
+		internal object ReadField(object record, string fieldName)
+		{
+			if (record == null || string.IsNullOrEmpty(fieldName))
+				return null;
+			return TypeDescriptor.GetProperties(record).Find(fieldName, false)?.GetValue(record);
+		}
+
+		public object GetDataRecordByNode(TreeListNode node) => node?.DataRecord;
+
+		public TreeListNode FocusedNode
+		{
+			get => focusedNode;
+			set => SetFocusedNode(value);
+		}
+
+		/// <summary>Focuses the node (if BeforeFocusNode allows), selects its row and raises FocusedNodeChanged.</summary>
+		public void SetFocusedNode(TreeListNode node)
+		{
+			if (node == focusedNode)
+				return;
+			var before = new BeforeFocusNodeEventArgs(focusedNode, node);
+			BeforeFocusNode?.Invoke(this, before);
+			if (!before.CanFocus)
+				return;
+			var old = focusedNode;
+			focusedNode = node;
+			foreach (ListViewItem item in Items)
+				item.Selected = item.Tag == node;
+			FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
+		}
+
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			if (SelectedItems.Count > 0 && SelectedItems[0].Tag is TreeListNode node)
+				SetFocusedNode(node);
+		}
+
+		private IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
+		{
+			foreach (var node in nodes)
+			{
+				yield return node;
+				foreach (var child in AllNodes(node.Nodes))
+					yield return child;
+			}
+		}
+
+		public TreeListNode FindNodeByID(int nodeId) => AllNodes(Nodes).FirstOrDefault(n => n.Id == nodeId);
+
+		public TreeListNode FindNodeByFieldValue(string fieldName, object cellValue) =>
+			AllNodes(Nodes).FirstOrDefault(n => Equals(Columns[fieldName] != null ? n.GetValue(Columns[fieldName]) : ReadField(n.DataRecord, fieldName), cellValue));
+
+		public void ExpandAll()
+		{
+			BeginUpdate();
+			foreach (var node in AllNodes(Nodes))
+				node.Expanded = true;
+			EndUpdate();
+		}
+
+		internal bool CanCollapse(TreeListNode node)
+		{
+			var e = new BeforeCollapseEventArgs(node);
+			BeforeCollapse?.Invoke(this, e);
+			return e.CanCollapse;
+		}
+
+		internal object DisplayValue(TreeListNode node, TreeListColumn column, object value)
+		{
+			var e = new GetNodeDisplayValueEventArgs(node, column, value);
+			GetNodeDisplayValue?.Invoke(this, e);
+			return e.Value;
+		}
 }
 }
 
@@ -140,6 +403,32 @@ namespace DevExpress.XtraTreeList.Columns
 			get => visibleIndex;
 			set { visibleIndex = value < 0 ? -1 : value; TreeList?.RefreshRows(); }
 		}
+	
+		public int MinWidth { get; set; }
+		public DevExpress.Utils.FormatInfo Format { get; } = new DevExpress.Utils.FormatInfo();
+		public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
+		public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
+		public DevExpress.Utils.AppearanceObject AppearanceCell { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
+}
+
+	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
+
+	public class TreeListOptionsColumn
+	{
+		public bool AllowEdit { get; set; } = true;
+		public bool AllowFocus { get; set; } = true;
+		public bool AllowSort { get; set; } = true;
+		public bool FixedWidth { get; set; }
+		public bool ReadOnly { get; set; }
+	}
+
+	public class TreeListOptionsColumnFilter
+	{
+		public bool AllowAutoFilter { get; set; } = true;
+		public bool AllowFilter { get; set; } = true;
+		public AutoFilterCondition AutoFilterCondition { get; set; }
 	}
 
 	public class TreeListColumnCollection : Collection<TreeListColumn>
@@ -211,7 +500,13 @@ namespace DevExpress.XtraTreeList.Nodes
 		public bool Expanded
 		{
 			get => expanded;
-			set { expanded = value; TreeList?.RefreshRows(); }
+			set
+			{
+				if (!value && expanded && TreeList != null && !TreeList.CanCollapse(this))
+					return;
+				expanded = value;
+				TreeList?.RefreshRows();
+			}
 		}
 
 		public TreeListNode FirstNode => Nodes.Count > 0 ? Nodes[0] : null;
@@ -236,7 +531,7 @@ namespace DevExpress.XtraTreeList.Nodes
 			}
 		}
 
-		public object GetValue(TreeListColumn column) => column != null && values.TryGetValue(column, out var value) ? value : null;
+		public object GetValue(TreeListColumn column) => column != null && values.TryGetValue(column, out var value) ? value : TreeList?.ReadField(DataRecord, column?.FieldName);
 
 		public void SetValue(TreeListColumn column, object value)
 		{
@@ -244,7 +539,7 @@ namespace DevExpress.XtraTreeList.Nodes
 			TreeList?.RefreshRows();
 		}
 
-		public string GetDisplayText(TreeListColumn column) => TreeList?.DisplayText(this, column, GetValue(column)) ?? GetValue(column)?.ToString() ?? string.Empty;
+		public string GetDisplayText(TreeListColumn column) => TreeList?.DisplayText(this, column, TreeList.DisplayValue(this, column, GetValue(column))) ?? GetValue(column)?.ToString() ?? string.Empty;
 
 		/// <summary>The value by column, column index or field name.</summary>
 		public object this[object column]
@@ -267,7 +562,12 @@ namespace DevExpress.XtraTreeList.Nodes
 		public void Expand() => Expanded = true;
 
 		public void Collapse() => Expanded = false;
-	}
+	
+		/// <summary>The data source's record this node shows.</summary>
+		internal object DataRecord { get; set; }
+
+		public bool Focused => TreeList?.FocusedNode == this;
+}
 
 	public class TreeListNodes : Collection<TreeListNode>
 	{
