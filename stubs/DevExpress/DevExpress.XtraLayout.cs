@@ -45,11 +45,45 @@ namespace DevExpress.XtraLayout
 		public void EndInit()
 		{
 		}
-	}
+	
+		private DevExpress.XtraLayout.Utils.LayoutVisibility visibility;
+
+		/// <summary>Never hides the item's control (and the controls of a group).</summary>
+		public DevExpress.XtraLayout.Utils.LayoutVisibility Visibility
+		{
+			get => visibility;
+			set
+			{
+				visibility = value;
+				ForEachControl(c => c.Visible = value != DevExpress.XtraLayout.Utils.LayoutVisibility.Never);
+			}
+		}
+
+		internal virtual void ForEachControl(Action<Control> action)
+		{
+		}
+}
 
 	public class LayoutControlItem : BaseLayoutItem
 	{
 		public Control Control { get; set; }
+	
+		internal override void ForEachControl(Action<Control> action)
+		{
+			if (Control != null)
+				action(Control);
+		}
+}
+
+	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
+	public class SplitterItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; }
+	}
+
+	/// <summary>A line between items; it holds no control.</summary>
+	public class SimpleSeparator : BaseLayoutItem
+	{
 	}
 
 	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
@@ -75,6 +109,42 @@ namespace DevExpress.XtraLayout
 		public bool AllowHotTrack { get; set; } = true;
 	}
 
+	/// <summary>A page of a tabbed group.</summary>
+	public class LayoutControlGroupCollection : Collection<LayoutControlGroup>
+	{
+		public void AddRange(BaseLayoutItem[] groups)
+		{
+			foreach (var group in groups)
+				if (group is LayoutControlGroup page)
+					Add(page);
+		}
+	}
+
+	/// <summary>Groups shown one at a time: the selected page's controls are visible, the others hidden.</summary>
+	public class TabbedControlGroup : LayoutGroup
+	{
+		private LayoutControlGroup selectedTabPage;
+
+		public LayoutControlGroupCollection TabPages { get; } = new LayoutControlGroupCollection();
+
+		public int SelectedTabPageIndex
+		{
+			get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage);
+			set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null;
+		}
+
+		public LayoutControlGroup SelectedTabPage
+		{
+			get => selectedTabPage ?? (TabPages.Count > 0 ? TabPages[0] : null);
+			set
+			{
+				selectedTabPage = value;
+				foreach (var page in TabPages)
+					page.ForEachControl(c => c.Visible = page == value);
+			}
+		}
+	}
+
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
 	{
 		public void AddRange(BaseLayoutItem[] items)
@@ -89,33 +159,25 @@ namespace DevExpress.XtraLayout
 		public LayoutItemCollection Items { get; } = new LayoutItemCollection();
 		public bool GroupBordersVisible { get; set; } = true;
 		public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+
+		internal override void ForEachControl(Action<Control> action)
+		{
+			foreach (var item in Items)
+				item.ForEachControl(action);
+		}
+
+		public void BeginUpdate()
+		{
+		}
+
+		public void EndUpdate()
+		{
+		}
 	}
 
 	public class LayoutControlGroup : LayoutGroup
 	{
 		public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
-	}
-
-	public class TabbedGroupPages : System.Collections.ObjectModel.Collection<LayoutControlGroup>
-	{
-		public void AddRange(BaseLayoutItem[] pages)
-		{
-			foreach (var page in pages)
-				if (page is LayoutControlGroup group)
-					Add(group);
-		}
-	}
-
-	/// <summary>Groups shown as tabs, one at a time (SelectedTabPage).</summary>
-	public class TabbedControlGroup : BaseLayoutItem
-	{
-		public TabbedGroupPages TabPages { get; } = new TabbedGroupPages();
-		public LayoutControlGroup SelectedTabPage { get; set; }
-		public int SelectedTabPageIndex
-		{
-			get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage);
-			set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null;
-		}
 	}
 
 	public class OptionsView
@@ -238,6 +300,8 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraLayout.Utils
 {
+	public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+
 	public struct Padding
 	{
 		public Padding(int left, int right, int top, int bottom)
