@@ -50,6 +50,10 @@ namespace GarraTix
 		User,
 		Host,
 		Common,
+		Field,
+		Piece,
+		Zone,
+		Machine,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

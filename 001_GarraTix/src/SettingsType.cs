@@ -29,5 +29,7 @@ namespace GarraTix
 		DevColorSetter = 1 << 21,
 		CategoryDevice = 1 << 22,
 		Control = 1 << 23,
+		ModuleCommon = 1 << 26,
+		MachIndividual = 1 << 27,
 	}
 }

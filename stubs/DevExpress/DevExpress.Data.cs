@@ -10,4 +10,8 @@ namespace DevExpress.Data.Filtering
 namespace DevExpress.Data
 {
 	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+
+	public enum ColumnSortOrder { None, Ascending, Descending }
+
+	public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
 }

@@ -29,8 +29,11 @@ namespace DevExpress.Utils
 
 	public enum WordWrap { Default, NoWrap, Wrap }
 
+	public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+
 	public class TextOptions
 	{
+		public Trimming Trimming { get; set; }
 		public HorzAlignment HAlignment { get; set; }
 		public VertAlignment VAlignment { get; set; }
 		public WordWrap WordWrap { get; set; }
@@ -80,6 +83,14 @@ namespace DevExpress.Utils
 		{
 			images.Add(image);
 			Keys.Add(key ?? string.Empty);
+		}
+
+		/// <summary>Puts the image in at the index (at the end when past it).</summary>
+		public void Insert(int index, Image image, string key = null)
+		{
+			index = Math.Max(0, Math.Min(index, images.Count));
+			images.Insert(index, image);
+			Keys.Insert(index, key ?? string.Empty);
 		}
 
 		public void SetKeyName(int index, string name)
@@ -146,6 +157,9 @@ namespace DevExpress.Utils
 
 		public void AddImage(Image image) => Images.Add(image);
 
+		/// <summary>Puts the image in at the index under the key (the resource type it came from is not needed).</summary>
+		public void InsertImage(Image image, string key, Type resourceType, int index) => Images.Insert(index, image, key);
+
 		public void AddImage(Image image, string key) => Images.Add(image, key);
 
 		public void BeginInit()
@@ -153,6 +167,17 @@ namespace DevExpress.Utils
 		}
 
 		public void EndInit()
+		{
+		}
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>Mouse event data of the DevExpress controls.</summary>
+	public class DXMouseEventArgs : System.Windows.Forms.MouseEventArgs
+	{
+		public DXMouseEventArgs(System.Windows.Forms.MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta)
 		{
 		}
 	}
@@ -412,6 +437,27 @@ namespace DevExpress.Utils.Layout
 		{
 			base.InsertItem(index, item);
 			changed();
+		}
+	}
+}
+
+namespace DevExpress.Utils.Svg
+{
+	/// <summary>An SVG picture kept as the bytes of its document; it is not drawn.</summary>
+	public class SvgImage
+	{
+		public SvgImage(byte[] data)
+		{
+			Data = data;
+		}
+
+		public byte[] Data { get; }
+
+		public static SvgImage FromStream(System.IO.Stream stream)
+		{
+			var copy = new System.IO.MemoryStream();
+			stream.CopyTo(copy);
+			return new SvgImage(copy.ToArray());
 		}
 	}
 }

@@ -81,6 +81,15 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>Shown when the value is empty (kept).</summary>
 		public string NullText { get; set; }
 
+		private char passwordChar;
+
+		/// <summary>Shown for each character typed, when set.</summary>
+		public char PasswordChar
+		{
+			get => passwordChar;
+			set { passwordChar = value; OnPropertiesChanged(); }
+		}
+
 		private System.Windows.Forms.CharacterCasing characterCasing;
 
 		public System.Windows.Forms.CharacterCasing CharacterCasing
@@ -232,14 +241,24 @@ namespace DevExpress.XtraEditors.Repository
 		public bool ShowFooter { get; set; } = true;
 		public bool ShowHeader { get; set; } = true;
 		public bool ShowPopupShadow { get; set; } = true;
+		public bool ShowLines { get; set; } = true;
 		public int DropDownRows { get; set; } = 7;
+	}
+
+	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemLookUpEdit
+	{
+		public bool SelectAllItemVisible { get; set; } = true;
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
+		public bool AutoWidth { get; set; }
 		private string caption = "Check";
 
 		public CheckStyles CheckStyle { get; set; }
+
+		/// <summary>Where the check box sits (kept).</summary>
+		public HorzAlignment GlyphAlignment { get; set; }
 
 		/// <summary>Radio-style editors with the same index beside each other are exclusive.</summary>
 		public int RadioGroupIndex { get; set; } = -1;
@@ -293,19 +312,15 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemRadioGroup : RepositoryItem
 	{
+		/// <summary>The number of columns the items are laid out in (0: automatic).</summary>
+		public int Columns { get; set; }
+
 		public RepositoryItemRadioGroup()
 		{
 			Items = new RadioGroupItemCollection(OnPropertiesChanged);
 		}
 
 		public RadioGroupItemCollection Items { get; }
-	}
-
-	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemButtonEdit
-	{
-		public object DataSource { get; set; }
-		public int DropDownRows { get; set; } = 7;
-		public bool SelectAllItemVisible { get; set; } = true;
 	}
 
 	public class RepositoryItemColorPickEdit : RepositoryItemColorEdit

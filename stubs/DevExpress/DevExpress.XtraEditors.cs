@@ -202,6 +202,7 @@ namespace DevExpress.XtraEditors
 			{
 				box.ReadOnly = Properties.ReadOnly;
 				box.CharacterCasing = Properties.CharacterCasing;
+				box.PasswordChar = Properties.PasswordChar;
 			}
 		}
 	}
@@ -236,6 +237,18 @@ namespace DevExpress.XtraEditors
 	{
 		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoEdit())
 		{
+		}
+
+		public int SelectionStart
+		{
+			get => ((TextBox)Inner).SelectionStart;
+			set => ((TextBox)Inner).SelectionStart = value;
+		}
+
+		public int SelectionLength
+		{
+			get => ((TextBox)Inner).SelectionLength;
+			set => ((TextBox)Inner).SelectionLength = value;
 		}
 	}
 
@@ -801,11 +814,118 @@ namespace DevExpress.XtraEditors
 		public void EndInit() => ApplyPosition();
 	}
 
+	/// <summary>
+	/// A list of the rows of Properties.DataSource with check boxes; EditValue is the checked rows'
+	/// ValueMember values joined with ", ". EditValueChanging comes before each change and may cancel it.
+	/// </summary>
+	public class CheckedComboBoxEdit : ButtonEdit, DevExpress.Utils.Win.IPopupControl
+	{
+		private readonly CheckedListBox box;
+		private readonly List<object> values = new List<object>();
+		private bool filling;
+
+		public CheckedComboBoxEdit() : this(new CheckedListBoxControl { CheckOnClick = true, Dock = DockStyle.Fill })
+		{
+		}
+
+		private CheckedComboBoxEdit(CheckedListBox box) : base(new PopupContainerControl { Controls = { box } }, new RepositoryItemCheckedComboBoxEdit())
+		{
+			box.Enter += (s, e) => Popup?.Invoke(this, EventArgs.Empty);
+			this.box = box;
+			box.ItemCheck += (s, e) =>
+			{
+				if (filling)
+					return;
+				var checkedNow = new List<int>();
+				foreach (int i in box.CheckedIndices)
+					if (i != e.Index)
+						checkedNow.Add(i);
+				if (e.NewValue == CheckState.Checked)
+					checkedNow.Add(e.Index);
+				checkedNow.Sort();
+				if (!RaiseEditValueChanging(EditValue, Join(checkedNow)))
+					e.NewValue = e.CurrentValue;
+				else if (IsHandleCreated)
+					BeginInvoke(new Action(RaiseEditValueChanged));
+			};
+		}
+
+		public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)RepositoryProperties;
+
+		private string Join(IEnumerable<int> indices)
+		{
+			var parts = new List<string>();
+			foreach (int i in indices)
+				parts.Add(Convert.ToString(values[i]));
+			return string.Join(", ", parts);
+		}
+
+		public override object EditValue
+		{
+			get
+			{
+				var indices = new List<int>();
+				foreach (int i in box.CheckedIndices)
+					indices.Add(i);
+				return Join(indices);
+			}
+			set
+			{
+				var wanted = new HashSet<string>(Convert.ToString(value).Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries));
+				filling = true;
+				for (int i = 0; i < values.Count; i++)
+					box.SetItemChecked(i, wanted.Contains(Convert.ToString(values[i])));
+				filling = false;
+			}
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			object value = EditValue;
+			values.Clear();
+			box.Items.Clear();
+			if (Properties.DataSource != null)
+				foreach (object row in ListBindingHelper.GetList(Properties.DataSource) as IEnumerable ?? new object[0])
+				{
+					values.Add(MemberOf(row, Properties.ValueMember));
+					box.Items.Add(MemberOf(row, Properties.DisplayMember)?.ToString() ?? string.Empty);
+				}
+			EditValue = value;
+		}
+
+		private static object MemberOf(object row, string member)
+		{
+			if (row == null || string.IsNullOrEmpty(member))
+				return row;
+			return TypeDescriptor.GetProperties(row).Find(member, true)?.GetValue(row);
+		}
+
+		/// <summary>The list shows in the editor itself (in a PopupContainerControl), so the editor is its popup window.</summary>
+		public Control PopupWindow => this;
+
+		/// <summary>Raised when the list is entered (the list is "dropped down").</summary>
+		public event EventHandler Popup;
+
+		public void ShowPopup()
+		{
+			box.Focus();
+			Popup?.Invoke(this, EventArgs.Empty);
+		}
+
+		public void SetEditValue(object value) => EditValue = value;
+	}
+
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
+		public IStyleController StyleController { get; set; }
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
 		/// <summary>None keeps the size set; the others size the label to its text.</summary>
 		public LabelAutoSizeMode AutoSizeMode
 		{
@@ -922,6 +1042,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>A push button.</summary>
 	public class SimpleButton : Button
 	{
+		public IStyleController StyleController { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -967,83 +1088,6 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
-	}
-
-	/// <summary>
-	/// An editor whose drop-down window lists the items of Properties.DataSource with check boxes (in a
-	/// PopupContainerControl); checking an item sets the text to the checked items, joined by ", ".
-	/// </summary>
-	public class CheckedComboBoxEdit : ButtonEdit, DevExpress.Utils.Win.IPopupControl
-	{
-		private Form popupWindow;
-		private CheckedListBoxControl list;
-
-		public CheckedComboBoxEdit() : base(new TextBox(), new RepositoryItemCheckedComboBoxEdit())
-		{
-		}
-
-		public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)RepositoryProperties;
-
-		public Control PopupWindow
-		{
-			get
-			{
-				EnsurePopupWindow();
-				return popupWindow;
-			}
-		}
-
-		public event EventHandler Popup;
-
-		public void SetEditValue(object value) => EditValue = value;
-
-		/// <summary>Fills the list from the data source, shows the window under the editor and raises Popup.</summary>
-		public void ShowPopup()
-		{
-			EnsurePopupWindow();
-			list.Items.Clear();
-			if (Properties.DataSource is IEnumerable items)
-				foreach (object item in items)
-					list.Items.Add(item);
-			popupWindow.Location = PointToScreen(new Point(0, Height));
-			popupWindow.Show();
-			Popup?.Invoke(this, EventArgs.Empty);
-		}
-
-		public void ClosePopup() => popupWindow?.Hide();
-
-		private void EnsurePopupWindow()
-		{
-			if (popupWindow != null)
-				return;
-			list = new CheckedListBoxControl { Dock = DockStyle.Fill, CheckOnClick = true };
-			list.ItemCheck += (s, e) =>
-			{
-				var checkedItems = new List<string>();
-				for (int i = 0; i < list.Items.Count; i++)
-					if (i == e.Index ? e.State == CheckState.Checked : list.GetItemChecked(i))
-						checkedItems.Add(list.Items[i]?.ToString());
-				EditValue = string.Join(", ", checkedItems);
-			};
-			var container = new PopupContainerControl { Dock = DockStyle.Fill };
-			container.Controls.Add(list);
-			popupWindow = new Form
-			{
-				FormBorderStyle = FormBorderStyle.None,
-				ShowInTaskbar = false,
-				StartPosition = FormStartPosition.Manual,
-				Size = new Size(Math.Max(Width, 100), Math.Max(Properties.DropDownRows, 1) * 18)
-			};
-			popupWindow.Controls.Add(container);
-			popupWindow.Deactivate += (s, e) => popupWindow.Hide();
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-				popupWindow?.Dispose();
-			base.Dispose(disposing);
-		}
 	}
 
 	/// <summary>A colour editor whose value may be kept as the colour's ARGB integer (Properties.StoreColorAsInteger).</summary>
@@ -1139,6 +1183,25 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			Width = width;
 		}
+
+		public LookUpColumnInfo(string fieldName, string caption, int width, DevExpress.Utils.FormatType formatType, string formatString,
+			bool visible, DevExpress.Utils.HorzAlignment alignment, DevExpress.Data.ColumnSortOrder sortOrder, DevExpress.Utils.DefaultBoolean allowSort)
+			: this(fieldName, caption, width)
+		{
+			FormatType = formatType;
+			FormatString = formatString;
+			Visible = visible;
+			Alignment = alignment;
+			SortOrder = sortOrder;
+			AllowSort = allowSort;
+		}
+
+		public DevExpress.Utils.FormatType FormatType { get; set; }
+		public string FormatString { get; set; }
+		public bool Visible { get; set; } = true;
+		public DevExpress.Utils.HorzAlignment Alignment { get; set; }
+		public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+		public DevExpress.Utils.DefaultBoolean AllowSort { get; set; }
 
 		public string FieldName { get; set; }
 		public string Caption { get; set; }
@@ -1365,8 +1428,58 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	}
 
 	/// <summary>Checks the controls given rules: Validate marks the ones whose value breaks its rule.</summary>
-	public class DXValidationProvider : System.ComponentModel.Component
+	/// <summary>A check of an editor's value; ErrorText is shown when it fails.</summary>
+	public abstract class ValidationRule
 	{
+		public string ErrorText { get; set; }
+
+		public abstract bool Validate(System.Windows.Forms.Control control, object value);
+	}
+
+	public class DXValidationProvider : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
+	{
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		private readonly System.Collections.Generic.Dictionary<System.Windows.Forms.Control, ValidationRule> rules =
+			new System.Collections.Generic.Dictionary<System.Windows.Forms.Control, ValidationRule>();
+		private readonly System.Windows.Forms.ErrorProvider marks = new System.Windows.Forms.ErrorProvider();
+
+		public bool ValidateHiddenControls { get; set; } = true;
+
+		/// <summary>Sets the rule an editor's value is checked by (null: none).</summary>
+		public void SetValidationRule(System.Windows.Forms.Control control, ValidationRule rule)
+		{
+			if (rule == null)
+			{
+				rules.Remove(control);
+				marks.SetError(control, string.Empty);
+			}
+			else
+				rules[control] = rule;
+		}
+
+		/// <summary>Checks every editor with a rule, marks the failing ones; true when all pass.</summary>
+		public bool Validate()
+		{
+			bool valid = true;
+			foreach (var pair in rules)
+			{
+				if (!ValidateHiddenControls && !pair.Key.Visible)
+					continue;
+				object value = pair.Key is BaseEdit edit ? edit.EditValue : pair.Key.Text;
+				bool ok = pair.Value.Validate(pair.Key, value);
+				marks.SetError(pair.Key, ok ? string.Empty : pair.Value.ErrorText ?? string.Empty);
+				valid &= ok;
+			}
+			return valid;
+		}
+
 		public DXValidationProvider()
 		{
 		}

@@ -57,6 +57,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public GridBandCollection Children { get; } = new GridBandCollection();
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public object Tag { get; set; }
+		public OptionsBand OptionsBand { get; } = new OptionsBand();
+	}
+
+	public class OptionsBand
+	{
+		public bool FixedWidth { get; set; }
+		public bool AllowMove { get; set; } = true;
+		public bool AllowSize { get; set; } = true;
+		public bool AllowPress { get; set; } = true;
 	}
 
 	public class GridBandCollection : Collection<GridBand>
@@ -84,8 +93,12 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 {
 	public class BandedGridHitInfo : GridHitInfo
 	{
-		internal BandedGridHitInfo(GridHitInfo info) : base(info.RowHandle, info.Column)
+		internal BandedGridHitInfo(GridHitInfo info)
 		{
+			InColumnPanel = info.InColumnPanel;
+			InRowCell = info.InRowCell;
+			Column = info.Column;
+			RowHandle = info.RowHandle;
 		}
 	}
 }

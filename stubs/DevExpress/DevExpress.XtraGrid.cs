@@ -2,7 +2,9 @@
 // DataGridView that shows the visible columns of its main view over its data source; the view holds
 // columns and options and reports row edits. No skins or painting; only the members the code calls.
 using System;
+using System.Collections;
 using System.Collections.ObjectModel;
+using System.Drawing;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -16,6 +18,37 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid
 {
+	/// <summary>A total shown under a column (kept; the grid shows no footer).</summary>
+	public class GridSummaryItem
+	{
+		public DevExpress.Data.SummaryItemType SummaryType { get; set; }
+		public string FieldName { get; set; }
+		public string DisplayFormat { get; set; }
+	}
+
+	public class GridColumnSummaryItem : GridSummaryItem
+	{
+		public GridColumnSummaryItem()
+		{
+		}
+
+		public GridColumnSummaryItem(DevExpress.Data.SummaryItemType summaryType, string fieldName, string displayFormat)
+		{
+			SummaryType = summaryType;
+			FieldName = fieldName;
+			DisplayFormat = displayFormat;
+		}
+	}
+
+	public class GridColumnSummaryItemCollection : System.Collections.ObjectModel.Collection<GridSummaryItem>
+	{
+		public void AddRange(GridSummaryItem[] items)
+		{
+			foreach (var item in items)
+				Add(item);
+		}
+	}
+
 	public class GridControl : DataGridView
 	{
 		private BaseView mainView;
@@ -26,11 +59,20 @@ namespace DevExpress.XtraGrid
 		{
 			AutoGenerateColumns = false;
 			AllowUserToAddRows = false;
+			Click += (s, e) => (mainView as GridView)?.RaiseClick(e);
 		}
 
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
 		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
+
+		public void BeginUpdate() => SuspendLayout();
+
+		public void EndUpdate()
+		{
+			ResumeLayout();
+			Invalidate();
+		}
 
 		public ViewCollection ViewCollection { get; } = new ViewCollection();
 
@@ -539,6 +581,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public ViewAppearances Appearance { get; } = new ViewAppearances();
 
+		/// <summary>The images columns show in their headers (by ImageIndex).</summary>
+		public object Images { get; set; }
+
 		public FormatConditionCollection FormatConditions { get; } = new FormatConditionCollection();
 
 		/// <summary>The handles of the selected rows (the focused one when none is selected).</summary>
@@ -733,6 +778,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			this.changed = changed;
 		}
 
+		public bool AllowCellMerge { get; set; }
+
 		public NewItemRowPosition NewItemRowPosition
 		{
 			get => newItemRowPosition;
@@ -775,13 +822,27 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridView : ColumnView
 	{
-		/// <summary>The row and column at a point of the grid.</summary>
-		public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
+		/// <summary>Raised when the grid is clicked.</summary>
+		public event EventHandler Click;
+
+		internal void RaiseClick(EventArgs e) => Click?.Invoke(this, e);
+
+		/// <summary>What is at a point of the grid (client coordinates): a column header or a cell, with its column and row.</summary>
+		public ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
 		{
-			var hit = GridControl?.HitTest(point.X, point.Y);
-			var column = hit != null && hit.ColumnIndex >= 0 ? GridControl.Columns[hit.ColumnIndex].Tag as GridColumn : null;
-			return new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo(hit?.RowIndex ?? -1, column);
+			var info = new ViewInfo.GridHitInfo();
+			var grid = GridControl;
+			if (grid == null)
+				return info;
+			var hit = grid.HitTest(point.X, point.Y);
+			info.InColumnPanel = hit.Type == DataGridViewHitTestType.ColumnHeader;
+			info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
+			info.RowHandle = hit.RowIndex;
+			if (hit.ColumnIndex >= 0)
+				info.Column = grid.Columns[hit.ColumnIndex].Tag as GridColumn;
+			return info;
 		}
+
 
 		public event PopupMenuShowingEventHandler PopupMenuShowing;
 
@@ -809,13 +870,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Columns
 {
-	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
-
-	public class OptionsColumnFilter
-	{
-		public AutoFilterCondition AutoFilterCondition { get; set; }
-		public bool AllowFilter { get; set; } = true;
-	}
 
 	public class OptionsColumn
 	{
@@ -826,6 +880,15 @@ namespace DevExpress.XtraGrid.Columns
 		public bool ReadOnly { get; set; }
 		public bool FixedWidth { get; set; }
 		public bool AllowEdit { get; set; } = true;
+	}
+
+	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
+
+	/// <summary>Filter options of a column (kept; no filter row is shown).</summary>
+	public class OptionsColumnFilter
+	{
+		public bool AllowFilter { get; set; } = true;
+		public AutoFilterCondition AutoFilterCondition { get; set; }
 	}
 
 	/// <summary>A column: shown when Visible, at VisibleIndex (-1 when hidden).</summary>
@@ -842,12 +905,16 @@ namespace DevExpress.XtraGrid.Columns
 		public RepositoryItem ColumnEdit { get; set; }
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
 		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
 		public UnboundColumnType UnboundType { get; set; }
+		public int ImageIndex { get; set; } = -1;
+		public System.Drawing.StringAlignment ImageAlignment { get; set; }
+		public GridColumnSummaryItemCollection Summary { get; } = new GridColumnSummaryItemCollection();
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
-		public object Tag { get; set; }
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public ShowButtonModeEnum ShowButtonMode { get; set; }
+		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+		public object Tag { get; set; }
+		public string ToolTip { get; set; }
 
 		public string Caption
 		{
@@ -929,18 +996,178 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-	/// <summary>What is at a point of a grid view: the row and column there (none: -1 and null).</summary>
 	public class GridHitInfo
 	{
-		public GridHitInfo(int rowHandle, GridColumn column)
+		public bool InColumnPanel { get; internal set; }
+		public bool InRowCell { get; internal set; }
+		public GridColumn Column { get; internal set; }
+		public int RowHandle { get; internal set; } = -1;
+		public bool InRow => RowHandle >= 0;
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.WinExplorer
+{
+	public enum WinExplorerViewStyle { Default, ExtraLarge, Large, Medium, Small, List, Tiles, Content }
+
+	public enum SelectionDrawMode { Default, Classic, Modern }
+
+	public class WinExplorerViewStyleOptions
+	{
+		public Size ImageSize { get; set; }
+		public SelectionDrawMode SelectionDrawMode { get; set; }
+	}
+
+	public class WinExplorerViewOptionsViewStyles
+	{
+		public WinExplorerViewStyleOptions Medium { get; } = new WinExplorerViewStyleOptions();
+	}
+
+	public class WinExplorerViewOptionsView
+	{
+		public WinExplorerViewStyle Style { get; set; }
+	}
+
+	/// <summary>The rows of the grid's data source, in the order it lists them.</summary>
+	public class WinExplorerDataController
+	{
+		private readonly WinExplorerView view;
+
+		internal WinExplorerDataController(WinExplorerView view)
+		{
+			this.view = view;
+		}
+
+		public int RowCount => (view.GridControl?.DataSource as IList)?.Count ?? 0;
+
+		public object GetRow(int rowHandle)
+		{
+			var rows = view.GridControl?.DataSource as IList;
+			return rows != null && rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null;
+		}
+	}
+
+	public class WinExplorerItemRow
+	{
+		public WinExplorerItemRow(object rowKey)
+		{
+			RowKey = rowKey;
+		}
+
+		public object RowKey { get; }
+	}
+
+	public class WinExplorerItemViewInfo
+	{
+		public WinExplorerItemViewInfo(WinExplorerItemRow row)
+		{
+			Row = row;
+		}
+
+		public WinExplorerItemRow Row { get; }
+	}
+
+	public delegate void WinExplorerViewCustomDrawItemEventHandler(object sender, WinExplorerViewCustomDrawItemEventArgs e);
+
+	public class WinExplorerViewCustomDrawItemEventArgs : EventArgs
+	{
+		public WinExplorerViewCustomDrawItemEventArgs(Graphics graphics, WinExplorerItemViewInfo itemInfo, Rectangle imageBounds)
+		{
+			Graphics = graphics;
+			ItemInfo = itemInfo;
+			ImageBounds = imageBounds;
+		}
+
+		public Graphics Graphics { get; }
+		public WinExplorerItemViewInfo ItemInfo { get; }
+		public Rectangle ImageBounds { get; }
+		public bool Handled { get; set; }
+
+		/// <summary>The default drawing: none in the stand-in.</summary>
+		public void Draw()
+		{
+		}
+	}
+
+	/// <summary>
+	/// Shows the data source's rows as items of OptionsViewStyles.Medium.ImageSize, laid row by row over
+	/// the grid's width; a click selects the item under it. It paints nothing.
+	/// </summary>
+	public class WinExplorerView : DevExpress.XtraGrid.Views.Base.ColumnView
+	{
+		private EventHandler doubleClick;
+		private bool hooked;
+		private int selectedRow = -1;
+
+		public WinExplorerView()
+		{
+			DataController = new WinExplorerDataController(this);
+		}
+
+		public WinExplorerDataController DataController { get; }
+		public WinExplorerViewOptionsView OptionsView { get; } = new WinExplorerViewOptionsView();
+		public WinExplorerViewOptionsViewStyles OptionsViewStyles { get; } = new WinExplorerViewOptionsViewStyles();
+
+		public event WinExplorerViewCustomDrawItemEventHandler CustomDrawItem;
+
+		/// <summary>Raised with DXMouseEventArgs when the grid is double-clicked.</summary>
+		public event EventHandler DoubleClick
+		{
+			add
+			{
+				Hook();
+				doubleClick += value;
+			}
+			remove => doubleClick -= value;
+		}
+
+		private void Hook()
+		{
+			if (hooked || GridControl == null)
+				return;
+			hooked = true;
+			GridControl.MouseClick += (s, e) =>
+			{
+				var hit = CalcHitInfo(e.Location);
+				if (hit.InItem)
+					selectedRow = hit.RowHandle;
+			};
+			GridControl.MouseDoubleClick += (s, e) => doubleClick?.Invoke(this, new DevExpress.Utils.DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
+		}
+
+		public new object GetRow(int rowHandle) => DataController.GetRow(rowHandle);
+
+		/// <summary>The selected item, or the first one when none was clicked.</summary>
+		public int[] GetSelectedRows()
+		{
+			if (selectedRow >= 0 && selectedRow < DataController.RowCount)
+				return new[] { selectedRow };
+			return DataController.RowCount > 0 ? new[] { 0 } : new int[0];
+		}
+
+		public DevExpress.XtraGrid.Views.WinExplorer.ViewInfo.WinExplorerViewHitInfo CalcHitInfo(Point pt)
+		{
+			Size cell = OptionsViewStyles.Medium.ImageSize;
+			if (cell.Width <= 0 || cell.Height <= 0 || pt.X < 0 || pt.Y < 0)
+				return new DevExpress.XtraGrid.Views.WinExplorer.ViewInfo.WinExplorerViewHitInfo(-1);
+			int columns = Math.Max(1, (GridControl?.ClientSize.Width ?? cell.Width) / cell.Width);
+			int column = pt.X / cell.Width;
+			int row = column < columns ? pt.Y / cell.Height * columns + column : -1;
+			return new DevExpress.XtraGrid.Views.WinExplorer.ViewInfo.WinExplorerViewHitInfo(row < DataController.RowCount ? row : -1);
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.WinExplorer.ViewInfo
+{
+	public class WinExplorerViewHitInfo
+	{
+		public WinExplorerViewHitInfo(int rowHandle)
 		{
 			RowHandle = rowHandle;
-			Column = column;
 		}
 
 		public int RowHandle { get; }
-		public GridColumn Column { get; }
-		public bool InRow => RowHandle >= 0;
-		public bool InRowCell => RowHandle >= 0 && Column != null;
+		public bool InItem => RowHandle >= 0;
 	}
 }

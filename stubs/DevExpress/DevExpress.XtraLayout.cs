@@ -24,6 +24,20 @@ namespace DevExpress.XtraLayout
 		public Locations TextLocation { get; set; }
 		public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
 
+		/// <summary>With Custom, the item keeps to MinSize and MaxSize (kept; the layout places items at their size).</summary>
+		public SizeConstraintsType SizeConstraintsType { get; set; }
+		public Size MinSize { get; set; }
+		public Size MaxSize { get; set; }
+
+		/// <summary>An image shown in the item (kept).</summary>
+		public Image Image { get; set; }
+		public ContentAlignment ImageAlignment { get; set; }
+
+		public bool Enabled { get; set; } = true;
+		public int TextToControlDistance { get; set; }
+		public TextAlignModeItem TextAlignMode { get; set; }
+		public Utils.Padding Padding { get; set; }
+
 		public void BeginInit()
 		{
 		}
@@ -55,11 +69,104 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>Selected in the layout (the item whose control was entered last).</summary>
 		public bool Selected { get; set; }
-	}
+	
+		private DevExpress.XtraLayout.Utils.LayoutVisibility visibility;
+
+		/// <summary>Never hides the item's control (and the controls of a group).</summary>
+		public DevExpress.XtraLayout.Utils.LayoutVisibility Visibility
+		{
+			get => visibility;
+			set
+			{
+				visibility = value;
+				ForEachControl(c => c.Visible = value != DevExpress.XtraLayout.Utils.LayoutVisibility.Never);
+			}
+		}
+
+		internal virtual void ForEachControl(Action<Control> action)
+		{
+		}
+}
 
 	public class LayoutControlItem : BaseLayoutItem
 	{
 		public Control Control { get; set; }
+	
+		internal override void ForEachControl(Action<Control> action)
+		{
+			if (Control != null)
+				action(Control);
+		}
+}
+
+	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
+	public class SplitterItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; }
+	}
+
+	/// <summary>A line between items; it holds no control.</summary>
+	public class SimpleSeparator : BaseLayoutItem
+	{
+	}
+
+	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+
+	public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AlignInGroups }
+
+	public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AlignWithChildren, AutoSize, CustomSize }
+
+	public class OptionsItemText
+	{
+		public TextAlignModeGroup TextAlignMode { get; set; }
+		public int TextToControlDistance { get; set; }
+	}
+
+	public class OptionsCustomizationForm
+	{
+		public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+	}
+
+	/// <summary>An empty place of the layout (no control).</summary>
+	public class EmptySpaceItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; } = true;
+	}
+
+	/// <summary>A page of a tabbed group.</summary>
+	public class LayoutControlGroupCollection : Collection<LayoutControlGroup>
+	{
+		public void AddRange(BaseLayoutItem[] groups)
+		{
+			foreach (var group in groups)
+				if (group is LayoutControlGroup page)
+					Add(page);
+		}
+	}
+
+	/// <summary>Groups shown one at a time: the selected page's controls are visible, the others hidden.</summary>
+	public class TabbedControlGroup : LayoutGroup
+	{
+		private LayoutControlGroup selectedTabPage;
+
+		public LayoutControlGroupCollection TabPages { get; } = new LayoutControlGroupCollection();
+
+		public int SelectedTabPageIndex
+		{
+			get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage);
+			set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null;
+		}
+
+		public LayoutControlGroup SelectedTabPage
+		{
+			get => selectedTabPage ?? (TabPages.Count > 0 ? TabPages[0] : null);
+			set
+			{
+				selectedTabPage = value;
+				foreach (var page in TabPages)
+					page.ForEachControl(c => c.Visible = page == value);
+			}
+		}
 	}
 
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
@@ -92,7 +199,6 @@ namespace DevExpress.XtraLayout
 		public LayoutItemCollection Items { get; } = new LayoutItemCollection();
 		public bool GroupBordersVisible { get; set; } = true;
 		public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
-		public Utils.Padding Padding { get; set; }
 
 		public LayoutGroup()
 		{
@@ -142,6 +248,12 @@ namespace DevExpress.XtraLayout
 		public void BeginUpdate() => OwnerControl?.SuspendLayout();
 
 		public void EndUpdate() => OwnerControl?.ResumeLayout(true);
+
+		internal override void ForEachControl(Action<Control> action)
+		{
+			foreach (var item in Items)
+				item.ForEachControl(action);
+		}
 	}
 
 	public class LayoutControlGroup : LayoutGroup
@@ -175,32 +287,8 @@ namespace DevExpress.XtraLayout
 				group.Height = Math.Max(group.Height, item.Y + item.Height);
 			OwnerControl?.PerformLayout();
 		}
-	}
 
-	/// <summary>Blank room in a layout.</summary>
-	public class EmptySpaceItem : BaseLayoutItem
-	{
-	}
-
-	public class TabbedGroupPages : System.Collections.ObjectModel.Collection<LayoutControlGroup>
-	{
-		public void AddRange(LayoutControlGroup[] pages)
-		{
-			foreach (var page in pages)
-				Add(page);
-		}
-	}
-
-	/// <summary>Groups shown as tabs, one at a time (SelectedTabPage).</summary>
-	public class TabbedControlGroup : BaseLayoutItem
-	{
-		public TabbedGroupPages TabPages { get; } = new TabbedGroupPages();
-		public LayoutControlGroup SelectedTabPage { get; set; }
-		public int SelectedTabPageIndex
-		{
-			get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage);
-			set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null;
-		}
+		public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
 	}
 
 	public class OptionsView
@@ -211,6 +299,8 @@ namespace DevExpress.XtraLayout
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
 	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl
 	{
+		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+
 		private readonly Dictionary<LayoutControlItem, Label> captions = new Dictionary<LayoutControlItem, Label>();
 		private LayoutControlGroup root;
 
@@ -352,8 +442,6 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>Items taken out of the layout (HideToCustomization).</summary>
 		public LayoutItemCollection HiddenItems { get; } = new LayoutItemCollection();
-
-		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
 
 		public void BeginUpdate() => SuspendLayout();
 
@@ -549,21 +637,12 @@ namespace DevExpress.XtraLayout
 		public ItemDragDropMode AllowDrop { get; set; }
 	}
 
-	public class OptionsCustomizationForm
-	{
-		public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
-	}
 
-	/// <summary>A bar between items (the user would drag it to resize them); it holds no control.</summary>
-	public class SplitterItem : BaseLayoutItem
-	{
-		public bool AllowHotTrack { get; set; }
-	}
 
 	/// <summary>The items of a group, as the code reads them (a tabbed group's pages too).</summary>
 	public class BaseItemCollection : Collection<BaseLayoutItem>
 	{
-		public static implicit operator BaseItemCollection(TabbedGroupPages pages)
+		public static implicit operator BaseItemCollection(LayoutControlGroupCollection pages)
 		{
 			var items = new BaseItemCollection();
 			foreach (var page in pages)
@@ -607,6 +686,8 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraLayout.Utils
 {
+	public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+
 	public struct Padding
 	{
 		public Padding(int all) : this(all, all, all, all)

@@ -2,13 +2,18 @@ using System.Collections;
 
 namespace GarraTix.Extenders
 {
-	/// <summary>
-	/// Reads a settings object of one type from what the shell hands over: the object itself, or
-	/// the first of a settings array.
-	/// </summary>
 	public static class SettingsExtenders
 	{
-		/// <summary>The object as T, or the first element of a list when it is a T; else null.</summary>
+		/// <summary>The first of the settings as T; null when there are none or it is of another type.</summary>
+		public static T To<T>(this IAutoGRAPHSettings[] settings) where T : class
+		{
+			return settings != null && settings.Length > 0 ? settings[0] as T : null;
+		}
+
+		/// <summary>
+		/// A settings object the shell hands over as such or as the first of a list: as T, or null
+		/// when there is none of that type.
+		/// </summary>
 		public static T To<T>(this object settings) where T : class
 		{
 			if (settings is T value)
