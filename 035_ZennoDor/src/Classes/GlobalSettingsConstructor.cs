@@ -16,7 +16,7 @@ using ToolKit.Common;
 
 namespace ZennoDor.Classes
 {
-	public class GlobalSettingsConstructor
+	public partial class GlobalSettingsConstructor
 	{
 		private const string ModulePrefix = "AutoGRAPH";
 		private static GlobalSettingsConstructor _instance;

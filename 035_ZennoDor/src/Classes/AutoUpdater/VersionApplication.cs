@@ -21,6 +21,7 @@ namespace ZennoDor.Classes.AutoUpdater
         public VersionApplicationPackage[] Items { get; set; }
     }
 
+#if VERSION_APPLICATION_PACKAGE_SECOND_COPY // built once, in 052 (ZennoDor.Classes.AutoUpdater.VersionApplicationPackage)
     /// <summary>
     /// One entry of the version list; the same type serves for the local copy and the remote copy,
     /// which linkToRemoteVersion pairs up.
@@ -208,4 +209,5 @@ namespace ZennoDor.Classes.AutoUpdater
             return buffer;
         }
     }
+#endif
 }

@@ -9,9 +9,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
     /// Settings that split the configured device parameters into five ordered calculation groups
     /// and tag each parameter with its group and position.
     /// </summary>
-    public sealed class CalcPrmsSettings : IAutoGRAPHSettings
+    public sealed partial class CalcPrmsSettings : IAutoGRAPHSettings
     {
-        public DeviceParametersGroup[] parameters { get; set; }
 
         /// <summary>
         /// Returns null when the stored grouping is reused; otherwise returns the presorted

@@ -6,7 +6,6 @@ using System.Linq;
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {
-    [ModuleInfoAttribute("Device data handler", "", "Device data handler", "DeviceDataHandler", false)]
     public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, ISettingsValidators
     {
         void IDeviceDataHandler.SetDevPrmsRoutes(IZennoDor shell, Guid deviceGuid, DevPrmsRouteInfo[] array)

@@ -4,7 +4,6 @@ using GarraTix;
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {
-    [ModuleInfo("Device data handler", "", "Device data handler", "DeviceDataHandler", false)]
     public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, ISettingsValidators
     {
         ReportTimeSpan IDeviceDataHandler.GetEntriesLimits(IZennoDor agent, Guid devId, TimeZoneInfo timeZone,

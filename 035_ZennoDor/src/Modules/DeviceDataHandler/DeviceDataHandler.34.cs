@@ -12,7 +12,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
     /// Implements logic for handling loaders' data using device parameters.
     /// Calculates parameter values for reports.
     /// </summary>
-    [ModuleInfo("Device data handler", "", "Device data handler", "DeviceDataHandler", false)]
     public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, ISettingsValidators
     {
         /// <summary>

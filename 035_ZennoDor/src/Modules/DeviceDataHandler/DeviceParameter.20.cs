@@ -12,7 +12,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
 /// <summary>
 ///     Параметры РСПТиС
 /// </summary>
-public sealed class DeviceParameter: DeviceParametersGroup
+public sealed partial class DeviceParameter: DeviceParametersGroup
 {
 	/// <summary>
 	///     Текущие состояние бита запоминания функции "Круиз" контроллера по CAN интерфейсу (Bit0 регистра №1)
