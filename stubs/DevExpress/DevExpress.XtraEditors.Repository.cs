@@ -178,3 +178,53 @@ namespace DevExpress.XtraEditors.Repository
 		public RadioGroupItemCollection Items { get; }
 	}
 }
+
+// Editor settings that part 035 uses (same stand-in rules as above).
+namespace DevExpress.XtraEditors.Repository
+{
+	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+	{
+		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
+
+		public bool WordWrap { get; set; } = true;
+	}
+
+	public class RepositoryItemComboBox : RepositoryItemButtonEdit
+	{
+		private DevExpress.XtraEditors.Controls.TextEditStyles textEditStyle;
+
+		public RepositoryItemComboBox() : this(new DevExpress.XtraEditors.Controls.ComboBoxItemCollection()) { }
+
+		protected RepositoryItemComboBox(DevExpress.XtraEditors.Controls.ComboBoxItemCollection items) { Items = items; }
+
+		public DevExpress.XtraEditors.Controls.ComboBoxItemCollection Items { get; }
+
+		public DevExpress.XtraEditors.Controls.TextEditStyles TextEditStyle
+		{
+			get => textEditStyle;
+			set { textEditStyle = value; OnPropertiesChanged(); }
+		}
+
+		public int DropDownRows { get; set; } = 7;
+	}
+
+	public class RepositoryItemImageComboBox : RepositoryItemComboBox
+	{
+		public RepositoryItemImageComboBox() : base(new DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection()) { }
+
+		public new DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection Items => (DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection)base.Items;
+
+		public object SmallImages { get; set; }
+
+		public object LargeImages { get; set; }
+	}
+
+	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
+	{
+		public RepositoryItemDateEdit CalendarTimeProperties => this;
+
+		public DateTime MinValue { get; set; }
+
+		public DateTime MaxValue { get; set; }
+	}
+}

@@ -630,3 +630,300 @@ namespace DevExpress.XtraEditors.Mask
 		}
 	}
 }
+
+// Editors and containers that part 035 uses (same stand-in rules as above).
+namespace DevExpress.XtraEditors
+{
+	/// <summary>The image shown on a button: an image, or an index into an image list.</summary>
+	public class SimpleButtonImageOptions
+	{
+		private readonly ButtonBase owner;
+
+		public SimpleButtonImageOptions(ButtonBase owner) { this.owner = owner; }
+
+		public Image Image { get => owner.Image; set => owner.Image = value; }
+
+		public int ImageIndex { get => owner.ImageIndex; set => owner.ImageIndex = value; }
+
+		public object ImageList { get => owner.ImageList; set => owner.ImageList = value as ImageList; }
+	}
+
+	public class SimpleButton : Button
+	{
+		public SimpleButton() { ImageOptions = new SimpleButtonImageOptions(this); }
+
+		public SimpleButtonImageOptions ImageOptions { get; }
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
+		public IStyleController StyleController { get; set; }
+
+		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
+	}
+
+	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>
+	public class DropDownButton : SimpleButton
+	{
+		public object DropDownControl { get; set; }
+	}
+
+	/// <summary>A panel whose border is one of the BorderStyles.</summary>
+	public class PanelControl : Panel
+	{
+		private BorderStyles borderStyle = BorderStyles.Default;
+
+		public new BorderStyles BorderStyle
+		{
+			get => borderStyle;
+			set
+			{
+				borderStyle = value;
+				base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+			}
+		}
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
+	/// <summary>A panel with a caption (Text) above its content.</summary>
+	public class GroupControl : PanelControl
+	{
+		public bool ShowCaption { get; set; } = true;
+
+		public DevExpress.Utils.AppearanceObject AppearanceCaption { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
+	public class XtraScrollableControl : ScrollableControl
+	{
+	}
+
+	/// <summary>A text editor over several lines.</summary>
+	public class MemoEdit : TextEdit
+	{
+		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Both }, new RepositoryItemMemoEdit())
+		{
+		}
+
+		public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)RepositoryProperties;
+	}
+
+	/// <summary>A drop-down list editor: EditValue is the chosen item (or the typed text).</summary>
+	public class ComboBoxEdit : ButtonEdit
+	{
+		protected readonly ComboBox box;
+
+		public ComboBoxEdit() : this(new ComboBox(), new RepositoryItemComboBox())
+		{
+		}
+
+		protected ComboBoxEdit(ComboBox box, RepositoryItemComboBox properties) : base(box, properties)
+		{
+			this.box = box;
+			properties.Items.Changed += OnPropertiesChanged;
+			box.SelectedIndexChanged += (s, e) => { RaiseEditValueChanged(); SelectedIndexChanged?.Invoke(this, e); };
+		}
+
+		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)RepositoryProperties;
+
+		public event EventHandler SelectedIndexChanged;
+
+		public int SelectedIndex { get => box.SelectedIndex; set => box.SelectedIndex = value; }
+
+		public object SelectedItem
+		{
+			get => box.SelectedIndex < 0 ? null : Properties.Items[box.SelectedIndex];
+			set => box.SelectedIndex = Properties.Items.IndexOf(value);
+		}
+
+		public override object EditValue
+		{
+			get => box.SelectedIndex < 0 ? (object)box.Text : ItemValue(Properties.Items[box.SelectedIndex]);
+			set
+			{
+				int index = -1;
+				for (int i = 0; i < Properties.Items.Count; i++)
+					if (Equals(ItemValue(Properties.Items[i]), value)) { index = i; break; }
+				box.SelectedIndex = index;
+				if (index < 0)
+					box.Text = value?.ToString() ?? string.Empty;
+			}
+		}
+
+		protected virtual object ItemValue(object item) => item;
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			box.DropDownStyle = Properties.TextEditStyle == DevExpress.XtraEditors.Controls.TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			int index = box.SelectedIndex;
+			box.Items.Clear();
+			foreach (object item in Properties.Items)
+				box.Items.Add(item?.ToString() ?? string.Empty);
+			if (index < box.Items.Count)
+				box.SelectedIndex = index;
+		}
+	}
+
+	/// <summary>A drop-down list of ImageComboBoxItems: EditValue is the chosen item's Value.</summary>
+	public class ImageComboBoxEdit : ComboBoxEdit
+	{
+		public ImageComboBoxEdit() : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemImageComboBox())
+		{
+		}
+
+		public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)RepositoryProperties;
+
+		protected override object ItemValue(object item) => item is DevExpress.XtraEditors.Controls.ImageComboBoxItem i ? i.Value : item;
+	}
+
+	/// <summary>A date editor on a DateTimePicker.</summary>
+	public class DateEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public DateEdit() : this(new DateTimePicker())
+		{
+		}
+
+		protected DateEdit(DateTimePicker picker) : base(picker, new RepositoryItemDateEdit())
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => { RaiseEditValueChanged(); DateTimeChanged?.Invoke(this, e); };
+		}
+
+		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)RepositoryProperties;
+
+		public event EventHandler DateTimeChanged;
+
+		public DateTime DateTime { get => picker.Value; set => picker.Value = value; }
+
+		public override object EditValue { get => picker.Value; set => picker.Value = value is DateTime d ? d : DateTime.Now; }
+	}
+
+	/// <summary>A time-of-day editor: a DateTimePicker showing the time.</summary>
+	public class TimeEdit : DateEdit
+	{
+		public TimeEdit() : base(new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true })
+		{
+		}
+
+		public DateTime Time { get => DateTime; set => DateTime = value; }
+	}
+
+	/// <summary>A list with a check box per item.</summary>
+	public class CheckedListBoxControl : CheckedListBox
+	{
+		public new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection Items { get; }
+
+		public CheckedListBoxControl()
+		{
+			Items = new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection(base.Items);
+			ItemCheck += (s, e) => ItemChecking?.Invoke(this, e);
+		}
+
+		public event ItemCheckEventHandler ItemChecking;
+
+		public IStyleController StyleController { get; set; }
+
+		public int CheckOnClick_Index => SelectedIndex;
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+	/// <summary>An item of an image combo box: a caption, the value it stands for and an image index.</summary>
+	public class ImageComboBoxItem
+	{
+		public ImageComboBoxItem() { }
+
+		public ImageComboBoxItem(string description, object value, int imageIndex = -1)
+		{
+			Description = description;
+			Value = value;
+			ImageIndex = imageIndex;
+		}
+
+		public ImageComboBoxItem(object value) : this(value?.ToString(), value) { }
+
+		public string Description { get; set; }
+
+		public object Value { get; set; }
+
+		public int ImageIndex { get; set; } = -1;
+
+		public override string ToString() => Description;
+	}
+
+	/// <summary>The items of a combo box; Changed tells the editor to show them again.</summary>
+	public class ComboBoxItemCollection : Collection<object>
+	{
+		internal event Action Changed;
+
+		public void AddRange(ICollection items) { foreach (object item in items) Add(item); }
+
+		public void BeginUpdate() { }
+
+		public void EndUpdate() => Changed?.Invoke();
+
+		protected override void InsertItem(int index, object item) { base.InsertItem(index, item); Changed?.Invoke(); }
+
+		protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(); }
+
+		protected override void SetItem(int index, object item) { base.SetItem(index, item); Changed?.Invoke(); }
+
+		protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
+	}
+
+	public class ImageComboBoxItemCollection : ComboBoxItemCollection
+	{
+		public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
+	}
+
+	/// <summary>An item of a checked list: a value, its caption and its check state.</summary>
+	public class CheckedListBoxItem
+	{
+		public CheckedListBoxItem() { }
+
+		public CheckedListBoxItem(object value, string description = null, CheckState state = CheckState.Unchecked)
+		{
+			Value = value;
+			Description = description;
+			CheckState = state;
+		}
+
+		public CheckedListBoxItem(object value, bool isChecked) : this(value, null, isChecked ? CheckState.Checked : CheckState.Unchecked) { }
+
+		public object Value { get; set; }
+
+		public string Description { get; set; }
+
+		public CheckState CheckState { get; set; }
+
+		public override string ToString() => Description ?? Value?.ToString() ?? string.Empty;
+	}
+
+	/// <summary>The items of a CheckedListBoxControl, kept in the WinForms list box they show in.</summary>
+	public class CheckedListBoxItemCollection : IEnumerable
+	{
+		private readonly CheckedListBox.ObjectCollection items;
+
+		internal CheckedListBoxItemCollection(CheckedListBox.ObjectCollection items) { this.items = items; }
+
+		public int Count => items.Count;
+
+		public object this[int index] => items[index];
+
+		public int Add(object item) => items.Add(item);
+
+		public void AddRange(object[] range) => items.AddRange(range);
+
+		public void Clear() => items.Clear();
+
+		public void Remove(object item) => items.Remove(item);
+
+		public IEnumerator GetEnumerator() => items.GetEnumerator();
+	}
+}
