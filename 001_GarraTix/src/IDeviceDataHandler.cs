@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
+using GarraTix.ReportDynamicData;
 
 namespace GarraTix
 {
@@ -7,5 +10,60 @@ namespace GarraTix
 	/// </summary>
 	public interface IDeviceDataHandler : IAutoGRAPHModule
 	{
+		SourceInfo[] GetSourcesInfo(IZennoDor shell, Guid deviceGuid);
+
+		InspectedObject[] GetInspectedObjects(IZennoDor shell, Guid deviceGuid);
+
+		ReportTimeSpan GetEntriesLimits(IZennoDor shell, Guid deviceGuid, TimeZoneInfo timeZone, out int entriesLimit12bit, out int entriesLimit16bit);
+
+		bool IsEnableAreaCalculation(IZennoDor shell, Guid deviceGuid);
+
+		object GetClassicDataList(string typeName);
+
+		List<string> GetCommonStatusNameArray(IZennoDor shell);
+
+		void AddClassicDataEntries(IZennoDor shell, IDisposable scope, object dataList, DevPrmsType infoType, string filter, DataArrays arrays, ExportTrackSettings exportTrackSettings, OnlineInfo onlineInfo, CancellationToken token);
+
+		void AddClassicDataEntries2(IZennoDor shell, object dataList, DevPrmsType infoType, DataArrays arrays, StageArrays stageArrays, int tripIndex);
+
+		void AddDataTableEntries(IZennoDor shell, IDisposable scope, ReportDataSet dataSet, DevPrmsType infoType, string filter, DataArrays arrays, ExportTrackSettings exportTrackSettings, OnlineInfo onlineInfo, CancellationToken token);
+
+		Tuple<Guid[], bool[], Dictionary<PropertyTable, bool>> GetGFSettings(IZennoDor shell, Guid deviceGuid);
+
+		ITimeFiltrationSettings GetAffectTimeSettings(IZennoDor shell, Guid deviceGuid);
+
+		void SetDTArrayFromDraft(LoaderDraftInfo loaderDraftInfo, object settings);
+
+		Tuple<DateTime[], HandlerArrays, TimeSpan> SetTimeDependentValues(IZennoDor shell, LoaderInfo[] loaderInfoArray, object settings);
+
+		ImplementTrack[] GetTrackPointsForArea(IZennoDor shell, DataArrays arrays, HandlerArrays handlerArrays);
+
+		DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(IZennoDor shell, Guid deviceGuid, DevPrmsType prmsType, ImagesSize imagesSize);
+
+		DevPrmTreeListNode[] GetDevPrmsGroupInfoTreeListNodes(IZennoDor shell, Guid deviceGuid, DevPrmsType prmsType, ImagesSize imagesSize);
+
+		DevPrmsRouteInfo[] GetDevPrmsRouteInfoArray(IZennoDor shell, Guid deviceGuid);
+
+		void SetDevPrmsRoutes(IZennoDor shell, Guid deviceGuid, DevPrmsRouteInfo[] array);
+
+		void DeleteDevPrmsRoutes(IZennoDor shell, Guid deviceGuid, Guid[] array);
+
+		GroupOrElementInfo[] GetDevPrmsTaskInfoArray(IZennoDor shell, Guid deviceGuid);
+
+		void SetDevPrmsTasks(IZennoDor shell, Guid deviceGuid, GroupOrElementInfo[] array);
+
+		void DeleteDevPrmsTasks(IZennoDor shell, Guid deviceGuid, Guid[] array);
+
+		bool IsStationary(InitComputeInfo info);
+
+		AGBandInfo[] GetDevPrmBands(IZennoDor shell, DevPrmsGroupInfo[] groups, float totalWidth);
+
+		LookUpEditItem[] GetGFTypeDescriptions(IZennoDor shell);
+
+		LookUpEditItem[] GetRouteTypeDescriptions(IZennoDor shell);
+
+		string GetParameterNameByAlias(DataArrays data, string alias);
+
+		bool NeedDetectMobileCHP(DataArrays data);
 	}
 }

@@ -1,7 +1,6 @@
 using GarraTix;
 using GarraTix.Extenders;
 using ZennoDor.Modules.PropertiesRegistry;
-using ZennoDor.StaticData;
 
 namespace ZennoDor {
 	internal static class ModComSettingsExtenders {

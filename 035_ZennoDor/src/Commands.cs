@@ -3,8 +3,6 @@ using System.Xml;
 using System.Windows.Forms;
 
 using GarraTix;
-using App;
-using Ext;
 
 namespace ZennoDor
 {

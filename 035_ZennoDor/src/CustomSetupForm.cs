@@ -1,7 +1,5 @@
 using GarraTix;
 
-using ZennoDor.BlockTypesServiceReference;
-using ZennoDor.OrganizationsServiceReference;
 
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

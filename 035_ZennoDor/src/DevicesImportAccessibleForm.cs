@@ -3,7 +3,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
 using GarraTix;
-using ZennoDor.AGFormElementsServiceReference;
 
 using System;
 using System.Collections.Generic;

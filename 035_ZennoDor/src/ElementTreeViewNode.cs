@@ -8,7 +8,6 @@ using GarraTix;
 using GarraTix.Extenders;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
-using ZennoDor.Helpers.Extenders;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.ProcessedAreaCalculation;
 using ZennoDor.Modules.PropertiesRegistry;

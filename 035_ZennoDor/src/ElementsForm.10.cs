@@ -10,8 +10,6 @@ using KML;
 using AGClasses;
 using GarraTix;
 using GarraTix.Classes;
-using AutoGRAPH.Classes;
-using AutoGRAPH.Classes.Surfaces;
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Modules.MainImageSelector;

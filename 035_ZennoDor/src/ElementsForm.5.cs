@@ -1,12 +1,8 @@
 using GarraTix;
-using GarraTix.Сontracts;
 using ZennoDor.Classes;
-using ZennoDor.Classes.Data;
 using ZennoDor.Classes.Import;
 using ZennoDor.Forms;
-using BINParser.Classes;
 using ClosedXML.Excel;
-using Common.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraSplashScreen;
@@ -26,7 +22,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using UnitLibrary;
 
 namespace ZennoDor
 {

@@ -14,8 +14,6 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using ZennoDor.Classes;
 using ZennoDor.Forms;
-using ZennoDor.Forms.Base;
-using ZennoDor.Visuals;
 using KML;
 using GarraTix;
 using ClosedXML.Excel;

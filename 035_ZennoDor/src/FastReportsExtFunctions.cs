@@ -11,7 +11,6 @@ using FastReport.Utils;
 using ZennoDor.Classes;
 using Res = ZennoDor.Properties.Resources;
 using DevExpress.XtraEditors;
-using ZennoDor.Tools;
 
 namespace ZennoDor
 {

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using GarraTix;
 using GarraTix.Classes;
-using GarraTix.Links;
 using ZennoDor.Classes;
 using ZennoDor.Properties;
 

@@ -22,7 +22,6 @@ namespace ZennoDor
     using DevExpress.XtraEditors.Controls;
 
     using Bar = DevExpress.XtraBars.Bar;
-    using ZennoDor.Windows.Scheme;
 
     public partial class MainForm : CustomMainForm, GarraTix.IProgressStatus
     {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using GarraTix.Collections;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;

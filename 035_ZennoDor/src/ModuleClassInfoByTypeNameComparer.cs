@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GarraTix;
 using ZennoDor.Classes;
-using ZennoDor.Classes.App;
 using ZennoDor.Modules;
 
 namespace ZennoDor

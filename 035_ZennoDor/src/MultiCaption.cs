@@ -18,6 +18,16 @@ namespace ZennoDor
         #endregion Fields
 
         #region Accessors
+        /// <summary>
+        /// The caption used when no individual one is set; a derived caption gives its own.
+        /// </summary>
+        public virtual string DefaultCaption => string.Empty;
+
+        /// <summary>
+        /// The default caption with IndividualCaption as its postfix (used with UseDefaultSubCaption).
+        /// </summary>
+        public virtual string DefaultSubCaption => DefaultCaption + IndividualCaption;
+
         public string Caption
         {
             get

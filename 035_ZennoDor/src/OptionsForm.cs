@@ -17,7 +17,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace ZennoDor {
-	using GarraTix.Extensions;
 
     public partial class OptionsForm: CustomSetupForm {
 

@@ -1,6 +1,5 @@
 using GarraTix;
 using BINParser;
-using GlobalTypes;
 using System;
 using System.Collections;
 using System.Collections.Generic;

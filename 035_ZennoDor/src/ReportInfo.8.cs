@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using GarraTix;
-using ADSUtilities;
 using ZennoDor.Classes;
 using ZennoDor.Classes.Storage;
 using BINParser;

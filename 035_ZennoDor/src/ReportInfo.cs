@@ -8,7 +8,6 @@ using GarraTix;
 using System.Collections.Generic;
 using ZennoDor.Extenders;
 using ZennoDor.Classes;
-using ZennoDor.Classes.Initializers;
 using System.Threading;
 using Tacho;
 using DryIoc;

@@ -1,4 +1,3 @@
-using InstalledModuleInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;

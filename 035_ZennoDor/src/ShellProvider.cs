@@ -1,11 +1,9 @@
 using GarraTix;
 using GarraTix.ModuleProviders;
-using ZennoDor.AddressBaseAga2.ReestrObjects;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.ProcessedAreaCalculation;
 using ZennoDor.SchemeStorage;
-using Device;
 using DotLiquid;
 using DryIoc;
 using Polenter.Serialization;
@@ -21,7 +19,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using Tracker;
 using GroupOrElementMI = GarraTix.GroupOrElementInfo;
 using StrVCalcTables = System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<int, ZennoDor.Classes.VCalculationTables.VCalcTableInfo>>;
 

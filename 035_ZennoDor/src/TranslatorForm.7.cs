@@ -1,4 +1,3 @@
-using CommonTool;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System;

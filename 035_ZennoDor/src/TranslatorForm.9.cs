@@ -1,5 +1,4 @@
 using ZennoDor.Classes;
-using ZennoDor.Misc;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;

@@ -2,7 +2,6 @@ using GarraTix;
 using GarraTix.Classes;
 using GarraTix.ModuleProviders;
 using ZennoDor.Classes;
-using ZennoDor.Classes.Extensions;
 using ZennoDor.Forms;
 using Polenter.Serialization;
 using System;

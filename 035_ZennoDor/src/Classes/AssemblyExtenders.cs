@@ -1,4 +1,3 @@
-using ZennoDor.Maintenance;
 using System;
 using System.Globalization;
 using System.Reflection;

@@ -1,7 +1,4 @@
 using GarraTix.Localization;
-using GarraTix.Logging;
-using GarraTix.Vehicles;
-using AgLogging;
 using ZennoDor.Classes.Storage;
 using Polenter.Serialization;
 using Polenter.Serialization.Advanced;
@@ -18,8 +15,6 @@ using GarraTix;
 using static ZennoDor.SchemeStorage.ModuleConstructor;
 using DryIoc;
 using FastReport.Design.ToolbarCommands;
-using ZennoDor.Modules.Parameters.Format;
-using ZennoDor.Modules.CommonElements;
 using ZennoDor.SchemeStorage;
 using ZennoDor.Modules;
 

@@ -6,12 +6,9 @@ using System.Windows.Forms;
 using GarraTix;
 using ZennoDor.Controls;
 using ZennoDor.Forms;
-using ZennoDor.Modules.CommonSettings;
 using ZennoDor.Modules.DeviceDataHandler;
-using ZennoDor.Modules.Mapper;
 using ZennoDor.Modules.PropertiesRegistry;
 using DataLoader;
-using TK.Common;
 
 namespace ZennoDor.Classes
 {

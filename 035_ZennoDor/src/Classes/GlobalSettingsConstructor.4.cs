@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using GarraTix;
-using GarraTix.Module;
 using ZennoDor.Controls;
 using ZennoDor.Forms;
 using ZennoDor.Modules;

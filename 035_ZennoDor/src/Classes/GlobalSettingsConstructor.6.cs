@@ -3,7 +3,6 @@ using AutoGRAPH;
 using ZennoDor.Extenders;
 using ZennoDor.Modules;
 using ZennoDor.Utilities;
-using Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;

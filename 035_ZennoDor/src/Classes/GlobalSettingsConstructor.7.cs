@@ -5,19 +5,15 @@ using System.Windows.Forms;
 using System.Threading.Tasks;
 using GarraTix;
 using Maler;
-using ModulesInteraction.Interfaces;
 using TKHelpers;
 using FastReport.Data;
 using FastReport;
-using Compiler;
 using ZennoDor.SchemeStorage;
 using System.Diagnostics;
 using NLog;
-using ACTProtocol;
 using System.Linq.Expressions;
 using DataLoader;
 using GeoClasses;
-using DevicesLoader;
 using System.Net.Sockets;
 
 namespace ZennoDor.Classes

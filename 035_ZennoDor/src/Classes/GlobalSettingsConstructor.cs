@@ -12,7 +12,6 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml;
 using DataLoader;
-using ToolKit.Common;
 
 namespace ZennoDor.Classes
 {

@@ -1,4 +1,3 @@
-using AGEface;
 using Maler;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using AGClasses;
-using AGMaler;
 using ZennoDor.Extenders;
 using ZennoDor.Forms;
 using ZennoDor.Modules;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarraTix;
 using ZennoDor.Classes;
-using Shell.Libs.FormsPlus;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using ServerProtocol.Structure;

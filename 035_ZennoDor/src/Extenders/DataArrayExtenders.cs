@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GarraTix;
-using GarraTix.Components;
 using ZennoDor.Classes;
 using DryIoc;
 

@@ -4,7 +4,6 @@ using ZennoDor.Classes;
 using FastReport;
 using FastReport.Utils;
 using ZennoDor.Modules.DataViewer;
-using ZennoDor.Modules.MatrixAttributes.BaseGridDataSet;
 
 namespace ZennoDor.FastReportsExtFunctions
 {

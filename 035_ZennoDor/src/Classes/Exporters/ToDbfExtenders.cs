@@ -1,5 +1,4 @@
 using ZennoDor.Extenders;
-using ZennoDor.Models.Algis;
 using DotNetDBF;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using GarraTix;
 using ZennoDor.Extenders;
-using GlobalSettings;
 using System;
 using System.Collections.Generic;
 using System.IO;

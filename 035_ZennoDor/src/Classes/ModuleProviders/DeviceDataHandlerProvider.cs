@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using static GarraTix.ReportDynamicData;
+using GarraTix.ReportDynamicData;
 
 namespace ZennoDor.Classes.ModuleProviders
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GarraTix;
 using GarraTix.Classes.Calcs.OperationField;
 using GarraTix.ModuleProviders;
-using ZennoDor.Classes.Misc.STDataSets;
 
 namespace ZennoDor.Classes.ModuleProviders;
 

@@ -10,7 +10,6 @@ using GarraTix;
 using GarraTix.Classes;
 using GarraTix.ModuleProviders;
 using GarraTix.ReportDynamicData;
-using GarraTix.Reports;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.ProcessedAreaCalculation;

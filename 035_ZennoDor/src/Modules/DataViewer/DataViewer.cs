@@ -1,5 +1,4 @@
 using GarraTix;
-using ZennoDor.Modules.DataViewer.View;
 using DataLoader;
 using System;
 using System.Collections.Generic;

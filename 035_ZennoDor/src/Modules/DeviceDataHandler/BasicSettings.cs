@@ -1,6 +1,5 @@
 using GarraTix;
 using ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
-using LookUpEditItems;
 using MsgPack.Serialization;
 using Newtonsoft.Json;
 using System;

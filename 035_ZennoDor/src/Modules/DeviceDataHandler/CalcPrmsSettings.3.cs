@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GarraTix;
 
-using ZennoDor.Settings;
 
 
 namespace ZennoDor.Modules.DeviceDataHandler

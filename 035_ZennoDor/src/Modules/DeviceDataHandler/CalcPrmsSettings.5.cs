@@ -5,7 +5,6 @@ using System.Runtime.Loader;
 using System.Text.RegularExpressions;
 using GarraTix;
 using ZennoDor.Classes;
-using ZennoDor.Modules.DeviceDataHandler.Sources;
 using BrariNo;
 
 namespace ZennoDor.Modules.DeviceDataHandler

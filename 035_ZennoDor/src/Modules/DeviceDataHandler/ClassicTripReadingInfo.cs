@@ -1,14 +1,9 @@
 using GarraTix;
-using AGServiceProtocol.D;
 using AutoGRAPH;
 using ZennoDor.Classes;
-using ZennoDor.Classes.AG_Sytem;
-using ZennoDor.Interfaces.Data;
 using DryIoc;
 using System;
 using System.Drawing;
-using Tripous.Data;
-using Utility;
 
 namespace ZennoDor.Modules.DeviceDataHandler {
   /// <summary>

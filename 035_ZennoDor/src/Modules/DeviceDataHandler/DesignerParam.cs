@@ -1,6 +1,5 @@
 using GarraTix;
 using ZennoDor.Classes;
-using ZennoDor.Modules.PlotModel;
 using DryIoc;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,7 +1,6 @@
 using GarraTix;
 using ZennoDor.Modules.DeviceDataHandler.DesignerWizards;
 using ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
-using ZennoDor.PlatformLogic;
 using GeoClasses;
 using System;
 using System.Collections.Generic;

@@ -11,7 +11,6 @@ using GarraTix;
 using BINParser;
 using ZennoDor.Extenders;
 using ZennoDor.Classes;
-using ZennoDor.LocalDataNames;
 
 
 namespace ZennoDor.Modules.DeviceDataHandler

@@ -1,8 +1,6 @@
 using GarraTix;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
-using ZennoDor.Forms.GeoFenceForms;
-using ZennoDor.Forms.PropertiesForms;
 using DryIoc;
 using System;
 using System.Collections.Generic;

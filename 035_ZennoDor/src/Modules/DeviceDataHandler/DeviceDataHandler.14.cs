@@ -12,7 +12,6 @@ using BINParser;
 using AGRuntime = ZennoDor.Classes.AGRuntime;
 using MaxDegreeOfParallelism = ZennoDor.Classes.MaxDegreeOfParallelism;
 using ZennoDor.Forms;
-using Serialization;
 using DataLoader;
 
 namespace ZennoDor.Modules.DeviceDataHandler {

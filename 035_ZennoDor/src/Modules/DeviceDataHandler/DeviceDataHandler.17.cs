@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using AddressInterface;
-using AddressInterface.Locator;
 using GarraTix;
 using ZennoDor.Classes;
 using DataLoader;
 using DryIoc;
-using MessagesInterface.DataTypes;
-using ModuleAddresses.Db;
 
 // ReSharper disable LoopCanBeConvertedToQuery
 // ReSharper disable LocalizableElement

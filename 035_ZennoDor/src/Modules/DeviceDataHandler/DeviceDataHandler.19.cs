@@ -7,7 +7,6 @@ using System.Linq;
 using ZennoDor.Extenders;
 using ZennoDor.Classes;
 using ZennoDor.Modules.TimeSpanSelector;
-using ZennoDor.Trace;
 using System.Reflection;
 using System.Runtime.InteropServices.ComTypes;
 using DryIoc;

@@ -5,15 +5,9 @@ using System.Collections;
 using GarraTix;
 using ZennoDor.Classes;
 using Maler;
-using InHandler;
 using ZennoDor.SchemeStorage;
-using ZennoDor.RegionView;
-using ZennoDor.Modules.MapManager;
-using AGTransaction;
-using ZennoDor.Modules.TripPage;
 
 using System.Runtime.InteropServices;
-using ZennoDor.Modules.CalcAlgorithm;
 
 
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GarraTix;
 using GarraTix.Classes;
-using GarraTix.Classes.CustomTypeProducer;
-using GarraTix.Classes.FFH;
-using com.OicW;
 using Tacho;
 namespace ZennoDor.Modules.DeviceDataHandler
 {

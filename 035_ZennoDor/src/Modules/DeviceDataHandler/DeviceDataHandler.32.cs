@@ -5,7 +5,6 @@ using GarraTix;
 using GarraTix.Classes;
 using GarraTix.ReportDynamicData;
 using ZennoDor.Classes;
-using ZennoDor.Modules.TripInfo;
 using ZennoDor.Properties;
 using DryIoc;
 using BrariNo;

@@ -3,7 +3,6 @@ using GarraTix.Classes;
 using GarraTix.ReportDynamicData;
 using ZennoDor.Classes;
 using DryIoc;
-using MapInfo;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,8 +5,6 @@ using System.Runtime.Loader;
 
 using GarraTix;
 using GarraTix.Extenders;
-using GarraTix.Track;
-using GarraTix.Collection;
 using static GarraTix.Extenders.StringExtenders;
 
 using ZennoDor.Classes;

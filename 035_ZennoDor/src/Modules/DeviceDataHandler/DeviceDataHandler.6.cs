@@ -2,9 +2,7 @@ using System.Collections;
 
 using GarraTix;
 using ZennoDor.Extenders;
-using ZennoDor.Modules.DataLoader;
 using BINParser;
-using BINParser.TypeHandlers;
 
 namespace ZennoDor.Modules.DeviceDataHandler;
 

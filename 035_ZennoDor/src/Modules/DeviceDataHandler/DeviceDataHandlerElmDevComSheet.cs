@@ -1,4 +1,3 @@
-using ZennoDor.Extensions;
 using GarraTix;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.Utils;

@@ -8,7 +8,6 @@ using GarraTix;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using GoReportCtrl;
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {

@@ -8,16 +8,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
-using AddressBaseLib;
-using BINParsers;
-using AGKernel;
 using GarraTix;
-using ServerLibrary;
 using DevExpress.XtraTreeList.Nodes;
-using BinPackets;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.Collections.Generic;
-using GarraTix.Security.AccessControl;
 #endregion
 
 namespace ZennoDor.Modules.DeviceDataHandler {

@@ -11,7 +11,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using System.Text.RegularExpressions;
-using ZennoDor.Forms.DevicesManager;
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {

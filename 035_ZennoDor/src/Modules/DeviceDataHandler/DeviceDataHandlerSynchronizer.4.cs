@@ -6,7 +6,6 @@ using System.Linq;
 using GarraTix;
 using AGIFaces = GarraTix;
 using ZennoDor.Classes;
-using ZennoDor.Modules.Settings;
 
 using TKLoader = DataLoader.Common.TKLoaderType;
 using Valuator = GarraTix.EquationValuator;
@@ -16,7 +15,6 @@ using NLog;
 
 using System.Runtime.Loader;
 using System.Text;
-using ZennoDor.Modules.Devices;
 using GeoClasses;
 using Microsoft.CodeAnalysis.Text;
 using DataLoader.Common;

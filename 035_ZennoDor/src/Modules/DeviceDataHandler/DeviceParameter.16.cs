@@ -1,6 +1,5 @@
 using GarraTix;
 using ZennoDor.Classes;
-using ZennoDor.Modules.TaskController;
 using BINParser;
 using System;
 using System.Collections.Generic;

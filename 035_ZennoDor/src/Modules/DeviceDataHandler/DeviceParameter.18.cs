@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using GarraTix;
-using GarraTix.PIDHelpers;
-using GarraTix.PIDHelpers.PIDGPSHelpers;
 using BINParser;
 
 // ReSharper disable ArrangeThisQualifier

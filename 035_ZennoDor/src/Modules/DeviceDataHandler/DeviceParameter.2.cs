@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using GarraTix;
 using ZennoDor.Classes;
-using ZennoDor.Types;
 using DryIoc;
 using static ZennoDor.Modules.DeviceDataHandler.DDHFunctions;
 using static GarraTix.CrdIndependentFields;

@@ -1,7 +1,6 @@
 #region
 
 using GarraTix;
-using ZennoDor.Models;
 using BINParser;
 using System;
 

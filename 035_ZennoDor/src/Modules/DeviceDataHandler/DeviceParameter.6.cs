@@ -1,6 +1,4 @@
 using GarraTix;
-using AssemblyLoader;
-using Geo;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;

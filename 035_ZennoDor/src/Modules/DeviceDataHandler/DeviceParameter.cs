@@ -1,6 +1,5 @@
 using GarraTix;
 using ZennoDor.Classes;
-using ZennoDor.Modules.DeviceDataHandler.FilesExpressions;
 using DryIoc;
 using MsgPack.Serialization;
 using Newtonsoft.Json;

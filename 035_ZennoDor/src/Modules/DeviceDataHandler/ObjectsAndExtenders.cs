@@ -6,16 +6,12 @@ using System.Windows.Forms;
 using KML;
 using System.Drawing;
 using System.IO;
-using BINParser.Collections;
 using ZennoDor;
-using ZennoDor.DeviceConfigUtils;
 using System.ComponentModel;
 using ZennoDor.Classes;
 using ZennoDor.Controls;
 using Newtonsoft.Json;
 using MsgPack.Serialization;
-using ZennoDor.Serialization;
-using ZennoDor.Modules.MenuUtils;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.DeviceDataHandler;
 

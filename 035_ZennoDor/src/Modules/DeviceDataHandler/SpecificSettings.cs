@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using MsgPack.Serialization;
 using Newtonsoft.Json;
 using Polenter.Serialization;

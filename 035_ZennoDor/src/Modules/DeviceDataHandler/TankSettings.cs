@@ -1,6 +1,4 @@
-using GarraTix.Native;
 using ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
-using ZennoDor.Modules.DeviceDataHandler.DesignerWizards.SensorSettings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -19,12 +19,6 @@ using DevExpress.XtraLayout.Utils;
 using System.Drawing;
 using System.Linq;
 using GarraTix;
-using ZennoDor.Classes.Tasks;
-using ZennoDor.Modules.DeviceDataHandler.RoundMarkWizards;
-using ZennoDor.Modules.DeviceDataHandler.Forms;
-using ZennoDor.Classes.DataSourceParams;
-using ZennoDor.Modules.DeviceDataHandler.Settings;
-using ZennoDor.Modules.DeviceDataHandler.Settings.Helpers;
 using Polenter.Serialization;
 
 namespace ZennoDor.Modules.DeviceDataHandler

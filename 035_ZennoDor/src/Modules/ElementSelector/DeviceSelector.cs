@@ -6,8 +6,6 @@ using GarraTix;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.DeviceDataHandler;
-using ZennoDor.Modules.GroupElementCommon;
-using ZennoDor.Modules.GroupElementCommon.ImageTab;
 using ZennoDor.Modules.TimeSpanSelector;
 using AGNodeType = GarraTix.GroupNodeType;
 

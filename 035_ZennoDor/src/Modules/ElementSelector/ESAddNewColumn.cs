@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters;
 using System.IO;
 using GarraTix;
-using CommonTypes;
-using AGConstants;
 
 using DevExpress.Data;
 using DevExpress.XtraEditors;

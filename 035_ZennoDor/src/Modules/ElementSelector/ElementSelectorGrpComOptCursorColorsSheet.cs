@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using GarraTix;
-using AGCore;
 
 namespace ZennoDor.Modules.ElementSelector {
     //Модуль

@@ -8,15 +8,11 @@ using NLog;
 using NLog.Targets;
 using AGD = GarraTix.Legacy.AutoGRAPHInterfaces;
 using GarraTix;
-using AGData;
-using ZennoDor.Engine;
 using ZennoDor.Utilities;
-using ZennoDor.Private;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using ZennoDor.Interfaces;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace ZennoDor.Modules.ElementSelector

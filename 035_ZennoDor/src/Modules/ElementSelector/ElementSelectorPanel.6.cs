@@ -12,11 +12,9 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using System.Data;
 
-using AGServerProtocol;
 
 using GarraTix;
 
-using AGServerManager;
 
 namespace ZennoDor.Modules.ElementSelector
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using GarraTix;
 using GarraTix.ModuleProviders;
-using ZennoDor.Modules.CharViewer;
 using ClosedXML.Excel;
 using DevExpress.Utils;
 using DevExpress.XtraBars;

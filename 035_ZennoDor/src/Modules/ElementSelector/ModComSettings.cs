@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GarraTix.TreeView;
 using GarraTix.Extenders;
 using GarraTix;
 using Newtonsoft.Json;

@@ -5,7 +5,6 @@ using System.Linq;
 using ZennoDor.Classes;
 using ZennoDor.Modules.OnlineDeviceProvider;
 using GarraTix;
-using ZennoDor.Modules.DeviceDataHandler.Messaging;
 using NLog;
 
 namespace ZennoDor.Modules.OfflineDeviceProvider

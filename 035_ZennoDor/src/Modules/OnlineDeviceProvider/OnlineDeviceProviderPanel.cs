@@ -1,5 +1,4 @@
 using GarraTix;
-using ZennoDor.Model;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;

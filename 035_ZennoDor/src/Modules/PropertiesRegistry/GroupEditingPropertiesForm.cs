@@ -7,7 +7,6 @@ using DevExpress.XtraEditors.Repository;
 using System.Collections.Generic;
 using GarraTix;
 using ZennoDor.Modules.PropertiesRegistry.Controls;
-using ZennoDor.Modules.PropertiesRegistry.Common;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraEditors;

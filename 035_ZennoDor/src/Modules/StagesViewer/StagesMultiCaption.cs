@@ -1,4 +1,3 @@
-using ZennoDor.Modules.StagesViewer.Controls;
 using DevExpress.Utils;
 using DevExpress.XtraExport.Helpers;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using ZennoDor.Modules.PropertiesScheme;
 
 namespace ZennoDor.Modules.TechControl
 {

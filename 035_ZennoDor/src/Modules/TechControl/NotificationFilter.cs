@@ -1,4 +1,3 @@
-using AGRepost;
 
 namespace ZennoDor.Modules.TechControl
 {

@@ -1,6 +1,5 @@
 using System;
 using GarraTix;
-using ZennoDor.Modules.ProjectExplorer;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

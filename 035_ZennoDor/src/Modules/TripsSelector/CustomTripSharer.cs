@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Polenter.Serialization;
 using System.Collections.Generic;
 using ZennoDor.Classes;
-using ZennoDor.Main;
 
 namespace ZennoDor.Modules.TripsSelector
 {

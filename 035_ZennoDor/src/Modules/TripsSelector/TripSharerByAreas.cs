@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GarraTix;
-using GarraTix.ProtocolEntities;
 using MsgPack.Serialization;
 using Polenter.Serialization;
 

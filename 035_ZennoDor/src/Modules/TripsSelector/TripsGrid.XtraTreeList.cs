@@ -4,12 +4,8 @@ using GarraTix;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid;
-using ZennoDor.Classes.SchemeNamesInfo;
 using System.Security.Cryptography;
-using ZennoDor.PropertiesScheme;
-using ZennoDor.Modules.TripsSelector.Tabs;
 using DevExpress.XtraGrid.Views.Base;
-using CounterNamesManager.CounterType;
 
 namespace ZennoDor.Modules.TripsSelector
 {

@@ -16,7 +16,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using GarraTix;
 using GarraTix.Extenders;
-using Tools;
 
 namespace ZennoDor.Modules.TripsSelector {
     public partial class TripsSelectorPanel : ModuleControl {

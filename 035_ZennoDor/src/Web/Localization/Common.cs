@@ -2,7 +2,6 @@ using System;
 
 using GarraTix;
 
-using AccessControl.Resources;
 
 namespace Web.Localization
 {

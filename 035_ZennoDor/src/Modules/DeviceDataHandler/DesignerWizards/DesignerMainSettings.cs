@@ -1,6 +1,5 @@
 using System;
 using ZennoDor.Modules.DeviceDataHandler.Tasks;
-using ZennoDor.Modules.RemoteDevice;
 using FastColoredTextBoxNS;
 
 namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using GarraTix;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
-using ZennoDor.Modules.DeviceDataHandler.TabPageSettings;
-using ViolationExtenders;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Repository;

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GarraTix;
-using ZennoDor.Modules.PropertiesRegistry.ElementsRename;
-using ZennoDor.Modules.PropertiesRegistry.ElementsRename.Controls;
 using DevExpress.Utils;
 using DevExpress.Utils.Controls;
 using DevExpress.XtraEditors;

@@ -1,4 +1,3 @@
-using ZennoDor.Modules.DeviceCommandSender.Commands.Interfaces;
 
 namespace ZennoDor.Modules.DeviceCommandSender.Commands.Parameters
 {

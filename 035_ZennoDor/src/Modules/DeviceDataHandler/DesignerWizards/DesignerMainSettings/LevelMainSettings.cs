@@ -2,21 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using DeviceConstructor.AccordServer;
 using GarraTix;
 
 using Newtonsoft.Json;
 
-using ZennoDor.Serializers.GOST8008;
 using ZennoDor.Classes;
 
 using MsgPack.Serialization;
 
 using DryIoc;
 
-using TKLibrary;
 using Image = GarraTix.Image;
-using STJson;
 
 #pragma warning disable CS0612
 

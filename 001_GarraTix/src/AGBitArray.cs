@@ -1,0 +1,27 @@
+using System.Collections;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// A fixed number of flags, one per record, all false at first.
+	/// </summary>
+	public sealed class AGBitArray
+	{
+		private readonly BitArray bits;
+
+		public AGBitArray(int length)
+		{
+			bits = new BitArray(length);
+		}
+
+		public int Length => bits.Length;
+
+		public bool this[int index]
+		{
+			get => bits[index];
+			set => bits[index] = value;
+		}
+
+		public void SetAll(bool value) => bits.SetAll(value);
+	}
+}
