@@ -24,5 +24,6 @@ namespace GarraTix
 		bounds = 1 << 16,
 		modIndividual = 1 << 17,
 		view = 1 << 18,
+		Common = 1 << 19,
 	}
 }

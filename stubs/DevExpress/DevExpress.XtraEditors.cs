@@ -22,6 +22,18 @@ namespace DevExpress.XtraEditors
 	{
 	}
 
+	/// <summary>A message box: the WinForms MessageBox.</summary>
+	public static class XtraMessageBox
+	{
+		public static DialogResult Show(string text) => MessageBox.Show(text);
+
+		public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
+
+		public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
+
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+	}
+
 	/// <summary>
 	/// An editor: a control that holds one WinForms box, filling it. Text, colours, font and the
 	/// mouse and key events pass between the two.
@@ -59,6 +71,9 @@ namespace DevExpress.XtraEditors
 		public RepositoryItem Properties => RepositoryProperties;
 
 		public IStyleController StyleController { get; set; }
+
+		/// <summary>Kept; the editor's own context menu is shown.</summary>
+		public object MenuManager { get; set; }
 
 		public override string Text
 		{
@@ -139,6 +154,17 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)RepositoryProperties;
+
+		/// <summary>Shows ReadOnly and CharacterCasing on the text box.</summary>
+		protected internal override void OnPropertiesChanged()
+		{
+			base.OnPropertiesChanged();
+			if (Inner is TextBox box)
+			{
+				box.ReadOnly = Properties.ReadOnly;
+				box.CharacterCasing = Properties.CharacterCasing;
+			}
+		}
 	}
 
 	/// <summary>A text box editor with buttons (kept in Properties.Buttons).</summary>
@@ -150,9 +176,104 @@ namespace DevExpress.XtraEditors
 
 		protected ButtonEdit(Control inner, RepositoryItem properties) : base(inner, properties)
 		{
+			((RepositoryItemButtonEdit)properties).ButtonClick += (s, e) => ButtonPressed?.Invoke(this, e);
 		}
 
+		/// <summary>Raised when one of the editor's buttons is pressed.</summary>
+		public event ButtonPressedEventHandler ButtonPressed;
+
 		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)RepositoryProperties;
+
+		/// <summary>Raised when one of Properties.Buttons is pressed (Properties.ButtonClick).</summary>
+		public event ButtonPressedEventHandler ButtonClick
+		{
+			add => Properties.ButtonClick += value;
+			remove => Properties.ButtonClick -= value;
+		}
+	}
+
+	/// <summary>A multi-line text editor.</summary>
+	public class MemoEdit : TextEdit
+	{
+		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoEdit())
+		{
+		}
+	}
+
+	/// <summary>A date editor on a DateTimePicker; EditValue is its DateTime.</summary>
+	public class DateEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public DateEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Short }, new RepositoryItemDateEdit())
+		{
+		}
+
+		protected DateEdit(DateTimePicker picker, RepositoryItem properties) : base(picker, properties)
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)RepositoryProperties;
+
+		public DateTime DateTime
+		{
+			get => picker.Value;
+			set => picker.Value = value;
+		}
+
+		public override object EditValue
+		{
+			get => DateTime;
+			set => DateTime = value is DateTime dt ? dt : DateTime.Now;
+		}
+	}
+
+	/// <summary>A time editor on a DateTimePicker that shows the time of day; Time is its DateTime.</summary>
+	public class TimeEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public TimeEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true })
+		{
+		}
+
+		private TimeEdit(DateTimePicker picker) : base(picker, new RepositoryItemTimeEdit())
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)RepositoryProperties;
+
+		public DateTime Time
+		{
+			get => picker.Value;
+			set => picker.Value = value;
+		}
+
+		public override object EditValue
+		{
+			get => Time;
+			set => Time = value is DateTime dt ? dt : DateTime.Now;
+		}
+	}
+
+	/// <summary>Two panels with a splitter: Horizontal puts them side by side, SplitterPosition is the first one's size.</summary>
+	public class SplitContainerControl : SplitContainer
+	{
+		public bool Horizontal
+		{
+			get => Orientation == Orientation.Vertical;
+			set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+		}
+
+		public int SplitterPosition
+		{
+			get => SplitterDistance;
+			set => SplitterDistance = value;
+		}
 	}
 
 	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>
@@ -430,6 +551,9 @@ namespace DevExpress.XtraEditors
 
 		public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)RepositoryProperties;
 
+		/// <summary>Raised when another item is selected.</summary>
+		public event EventHandler SelectedIndexChanged;
+
 		public int SelectedIndex
 		{
 			get
@@ -471,7 +595,10 @@ namespace DevExpress.XtraEditors
 				button.CheckedChanged += (s, e) =>
 				{
 					if (((RadioButton)s).Checked)
+					{
 						RaiseEditValueChanged();
+						SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+					}
 				};
 				panel.Controls.Add(button);
 			}
@@ -479,15 +606,98 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	/// <summary>A colour editor: a swatch that opens the colour dialog when clicked; EditValue is the Color.</summary>
+	public class ColorEdit : ButtonEdit
+	{
+		private readonly Panel swatch;
+
+		public ColorEdit() : this(new Panel { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle })
+		{
+		}
+
+		private ColorEdit(Panel swatch) : base(swatch, new RepositoryItemColorEdit())
+		{
+			this.swatch = swatch;
+			swatch.Click += (s, e) =>
+			{
+				using (var dialog = new ColorDialog { Color = Color })
+					if (dialog.ShowDialog(this) == DialogResult.OK)
+						Color = dialog.Color;
+			};
+		}
+
+		public new RepositoryItemColorEdit Properties => (RepositoryItemColorEdit)RepositoryProperties;
+
+		public Color Color
+		{
+			get => swatch.BackColor;
+			set
+			{
+				swatch.BackColor = value;
+				RaiseEditValueChanged();
+			}
+		}
+
+		public override object EditValue
+		{
+			get => Color;
+			set => Color = value is Color c ? c : Color.Empty;
+		}
+	}
+
+	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
+		/// <summary>None keeps the size set; the others size the label to its text.</summary>
+		public LabelAutoSizeMode AutoSizeMode
+		{
+			get => AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None;
+			set => AutoSize = value != LabelAutoSizeMode.None;
+		}
+
 		/// <summary>NoBorder shows none, the others a single line.</summary>
 		public new BorderStyles BorderStyle
 		{
 			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
 			set => base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+	}
+
+	/// <summary>A push button.</summary>
+	public class SimpleButton : Button
+	{
+	}
+
+	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
+	public class PanelControl : Panel, ISupportInitialize
+	{
+		/// <summary>NoBorder shows none, the others a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder
+				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+
+	/// <summary>A panel that scrolls its controls.</summary>
+	public class XtraScrollableControl : Panel
+	{
+		public XtraScrollableControl()
+		{
+			AutoScroll = true;
 		}
 	}
 }
@@ -520,6 +730,42 @@ namespace DevExpress.XtraEditors.Controls
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
 		public object Tag { get; set; }
+	}
+
+	/// <summary>A column shown in a look-up's drop-down.</summary>
+	public class LookUpColumnInfo
+	{
+		public LookUpColumnInfo()
+		{
+		}
+
+		public LookUpColumnInfo(string fieldName) : this(fieldName, fieldName)
+		{
+		}
+
+		public LookUpColumnInfo(string fieldName, string caption)
+		{
+			FieldName = fieldName;
+			Caption = caption;
+		}
+
+		public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption)
+		{
+			Width = width;
+		}
+
+		public string FieldName { get; set; }
+		public string Caption { get; set; }
+		public int Width { get; set; }
+	}
+
+	public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
+	{
+		public void AddRange(LookUpColumnInfo[] columns)
+		{
+			foreach (var column in columns)
+				Add(column);
+		}
 	}
 
 	public class EditorButtonCollection : Collection<EditorButton>
@@ -628,6 +874,8 @@ namespace DevExpress.XtraEditors.Mask
 			get => maskType;
 			set { maskType = value; changed?.Invoke(); }
 		}
+
+		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }
 

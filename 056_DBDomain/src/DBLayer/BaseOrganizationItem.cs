@@ -1,4 +1,7 @@
+using System.ComponentModel.DataAnnotations.Schema;
 using GarraTix;
+using MsgPack.Serialization;
+using Newtonsoft.Json;
 
 namespace DBLayer
 {
@@ -13,5 +16,10 @@ namespace DBLayer
         public int? IDG { get; set; }
 
         public GroupNodeType Type { get; set; }
+
+        public int? _OLDID { get; set; }
+
+        [ForeignKey("IDC"), JsonIgnore, MessagePackIgnore]
+        public DBOrg Org { get; set; }
     }
 }
