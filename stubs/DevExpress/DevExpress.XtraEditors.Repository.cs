@@ -250,13 +250,6 @@ namespace DevExpress.XtraEditors.Repository
 // Editor settings that part 035 uses (same stand-in rules as above).
 namespace DevExpress.XtraEditors.Repository
 {
-	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
-	{
-		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
-
-		public bool WordWrap { get; set; } = true;
-	}
-
 	public class RepositoryItemComboBox : RepositoryItemButtonEdit
 	{
 		private DevExpress.XtraEditors.Controls.TextEditStyles textEditStyle;
@@ -287,12 +280,4 @@ namespace DevExpress.XtraEditors.Repository
 		public object LargeImages { get; set; }
 	}
 
-	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
-	{
-		public RepositoryItemDateEdit CalendarTimeProperties => this;
-
-		public DateTime MinValue { get; set; }
-
-		public DateTime MaxValue { get; set; }
-	}
 }

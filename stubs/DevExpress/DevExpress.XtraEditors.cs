@@ -670,6 +670,15 @@ namespace DevExpress.XtraEditors
 	/// <summary>A push button.</summary>
 	public class SimpleButton : Button
 	{
+		public SimpleButton() { ImageOptions = new SimpleButtonImageOptions(this); }
+
+		public SimpleButtonImageOptions ImageOptions { get; }
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
+		public IStyleController StyleController { get; set; }
+
+		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -896,41 +905,10 @@ namespace DevExpress.XtraEditors
 		public object ImageList { get => owner.ImageList; set => owner.ImageList = value as ImageList; }
 	}
 
-	public class SimpleButton : Button
-	{
-		public SimpleButton() { ImageOptions = new SimpleButtonImageOptions(this); }
-
-		public SimpleButtonImageOptions ImageOptions { get; }
-
-		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
-
-		public IStyleController StyleController { get; set; }
-
-		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
-	}
-
 	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>
 	public class DropDownButton : SimpleButton
 	{
 		public object DropDownControl { get; set; }
-	}
-
-	/// <summary>A panel whose border is one of the BorderStyles.</summary>
-	public class PanelControl : Panel
-	{
-		private BorderStyles borderStyle = BorderStyles.Default;
-
-		public new BorderStyles BorderStyle
-		{
-			get => borderStyle;
-			set
-			{
-				borderStyle = value;
-				base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
-			}
-		}
-
-		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
 	/// <summary>A panel with a caption (Text) above its content.</summary>
@@ -939,20 +917,6 @@ namespace DevExpress.XtraEditors
 		public bool ShowCaption { get; set; } = true;
 
 		public DevExpress.Utils.AppearanceObject AppearanceCaption { get; } = new DevExpress.Utils.AppearanceObject();
-	}
-
-	public class XtraScrollableControl : ScrollableControl
-	{
-	}
-
-	/// <summary>A text editor over several lines.</summary>
-	public class MemoEdit : TextEdit
-	{
-		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Both }, new RepositoryItemMemoEdit())
-		{
-		}
-
-		public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)RepositoryProperties;
 	}
 
 	/// <summary>A drop-down list editor: EditValue is the chosen item (or the typed text).</summary>
@@ -1023,40 +987,6 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)RepositoryProperties;
 
 		protected override object ItemValue(object item) => item is DevExpress.XtraEditors.Controls.ImageComboBoxItem i ? i.Value : item;
-	}
-
-	/// <summary>A date editor on a DateTimePicker.</summary>
-	public class DateEdit : ButtonEdit
-	{
-		private readonly DateTimePicker picker;
-
-		public DateEdit() : this(new DateTimePicker())
-		{
-		}
-
-		protected DateEdit(DateTimePicker picker) : base(picker, new RepositoryItemDateEdit())
-		{
-			this.picker = picker;
-			picker.ValueChanged += (s, e) => { RaiseEditValueChanged(); DateTimeChanged?.Invoke(this, e); };
-		}
-
-		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)RepositoryProperties;
-
-		public event EventHandler DateTimeChanged;
-
-		public DateTime DateTime { get => picker.Value; set => picker.Value = value; }
-
-		public override object EditValue { get => picker.Value; set => picker.Value = value is DateTime d ? d : DateTime.Now; }
-	}
-
-	/// <summary>A time-of-day editor: a DateTimePicker showing the time.</summary>
-	public class TimeEdit : DateEdit
-	{
-		public TimeEdit() : base(new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true })
-		{
-		}
-
-		public DateTime Time { get => DateTime; set => DateTime = value; }
 	}
 
 	/// <summary>A list with a check box per item.</summary>
