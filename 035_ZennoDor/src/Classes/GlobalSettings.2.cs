@@ -17,8 +17,6 @@ using Polenter.Serialization;
 using Polenter.Serialization.Advanced;
 using Polenter.Serialization.Advanced.Serializing;
 using Polenter.Serialization.Core;
-using Tacho.Definitions;
-using static Tacho.Interfaces.Constants;
 
 
 namespace ZennoDor.Classes

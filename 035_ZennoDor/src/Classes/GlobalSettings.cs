@@ -12,9 +12,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using AddressBaseAga2;
 using GarraTix;
-using static ZennoDor.SchemeStorage.ModuleConstructor;
 using DryIoc;
-using FastReport.Design.ToolbarCommands;
 using ZennoDor.SchemeStorage;
 using ZennoDor.Modules;
 

@@ -1,0 +1,52 @@
+// Stand-in for the address base (AddressBaseAga2), the engine that finds the address nearest to a
+// point: it is not in the code. The stand-in holds no addresses, so every search finds none.
+using System;
+
+namespace AddressBaseAga2
+{
+    /// <summary>
+    /// The loaded address bases; hands out a search over them in the chosen language.
+    /// </summary>
+    public interface IAddressBaseCollection
+    {
+        SettingsFindAddressCollection GetSettingsFindAddressCollection(bool isRus);
+    }
+
+    /// <summary>
+    /// Gives the address bases the program has loaded (none when the adapter holds null).
+    /// </summary>
+    public interface IAddressBaseCollectionAdapter
+    {
+        IAddressBaseCollection GetIAddressBaseCollection();
+    }
+
+    public class AddressBaseCollectionAdapter : IAddressBaseCollectionAdapter
+    {
+        private readonly IAddressBaseCollection collection;
+
+        public AddressBaseCollectionAdapter(IAddressBaseCollection collection)
+        {
+            this.collection = collection;
+        }
+
+        public IAddressBaseCollection GetIAddressBaseCollection() => collection;
+    }
+
+    /// <summary>
+    /// A search over the address bases. Holding no addresses, it finds none: the index it returns
+    /// is -1 and the distance infinite.
+    /// </summary>
+    public class SettingsFindAddressCollection : IDisposable
+    {
+        public int SearchAddressByLocationIndex(double latitude, double longitude, double threshold, out double distance, out int baseID)
+        {
+            distance = double.PositiveInfinity;
+            baseID = -1;
+            return -1;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
