@@ -337,9 +337,12 @@ namespace ZennoDor.Properties {
             }
         }
 
+        /// <summary>
+        ///   The same image as Error (a resx holds one name in either case).
+        /// </summary>
         public static System.Drawing.Bitmap error {
             get {
-                object obj = ResourceManager.GetObject("error", resourceCulture);
+                object obj = ResourceManager.GetObject("Error", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
