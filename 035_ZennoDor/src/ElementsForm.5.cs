@@ -380,16 +380,16 @@ namespace ZennoDor
               continue;
             }
             IXLCell Cell = Row.Cell(item.Value);
-            XLCellValues CellType = Cell.DataType;
+            XLDataType CellType = Cell.DataType;
             object objCellValue;
             switch (CellType)
             {
-              case XLCellValues.Text:
+              case XLDataType.Text:
                 {
                   objCellValue = Cell.GetString();
                   break;
                 }
-              case XLCellValues.Number:
+              case XLDataType.Number:
                 {
                   // Excel stores times as numbers; a time-style format or built-in format 21 turns
                   // the number back into a DateTime via OLE date.
@@ -403,7 +403,7 @@ namespace ZennoDor
                   }
                   break;
                 }
-              case XLCellValues.DateTime:
+              case XLDataType.DateTime:
                 {
                   DateTime pGetDateTime = Row.Cell(item.Value).GetDateTime();
                   // A date with a time part is kept as just the time of day; a pure date stays a
@@ -418,12 +418,12 @@ namespace ZennoDor
                   }
                   break;
                 }
-              case XLCellValues.TimeSpan:
+              case XLDataType.TimeSpan:
                 {
                   objCellValue = Row.Cell(item.Value).GetTimeSpan();
                   break;
                 }
-              case XLCellValues.Boolean:
+              case XLDataType.Boolean:
                 {
                   objCellValue = Row.Cell(item.Value).GetBoolean();
                   break;

@@ -444,8 +444,7 @@ namespace ZennoDor
                 int? serialNumber = parent.SerialNumber;
                 if (serialNumber.HasValue)
                 {
-                    serialCell.Value = parent.SerialNumber;
-                    serialCell.DataType = XLCellValues.Number;
+                    serialCell.Value = serialNumber.Value;
                     serialCell.Style.NumberFormat.SetNumberFormatId(3);
                 }
             }
@@ -459,27 +458,23 @@ namespace ZennoDor
                 {
                     DateTime value = (DateTime)prop.Value;
                     cell.Value = value.TimeOfDay;
-                    cell.DataType = XLCellValues.TimeSpan;
                     cell.Style.DateFormat.SetNumberFormatId(21);
                 }
                 else if (prop.PropType == PropType.pfString || prop.PropType == PropType.pfEnum)
                 {
                     cell.Value = "'" + prop.Value;
-                    cell.DataType = XLCellValues.Text;
                     cell.Style.NumberFormat.SetNumberFormatId(49);
                 }
                 else
                 {
-                    cell.Value = prop.Value;
-                    XLCellValues dataType = cell.DataType;
-                    if (dataType == XLCellValues.Number)
+                    cell.Value = XLCellValue.FromObject(prop.Value);
+                    XLDataType dataType = cell.DataType;
+                    if (dataType == XLDataType.Number)
                     {
-                        cell.DataType = XLCellValues.Number;
                         cell.Style.NumberFormat.SetNumberFormatId(2);
                     }
-                    else if (dataType == XLCellValues.DateTime)
+                    else if (dataType == XLDataType.DateTime)
                     {
-                        cell.DataType = XLCellValues.DateTime;
                         cell.Style.NumberFormat.SetNumberFormatId(14);
                     }
                 }
@@ -517,13 +512,11 @@ namespace ZennoDor
         {
             if (value is string)
             {
-                cell.DataType = XLCellValues.Text;
                 cell.Value = value;
                 return;
             }
             if (value is decimal)
             {
-                cell.DataType = XLCellValues.Number;
                 string format = "";
                 string[] parts = value.ToString().Split(new char[] { '.', ',' });
                 if (parts.Length == 2)
@@ -540,18 +533,15 @@ namespace ZennoDor
                 DateTime dateTime = (DateTime)value;
                 if (dateTime.TimeOfDay != TimeSpan.Zero)
                 {
-                    cell.DataType = XLCellValues.TimeSpan;
                     cell.Style.DateFormat.Format = "";
                     cell.Value = dateTime.TimeOfDay;
                     return;
                 }
-                cell.DataType = XLCellValues.DateTime;
                 cell.Value = dateTime;
                 return;
             }
             if (value is bool)
             {
-                cell.DataType = XLCellValues.Boolean;
                 cell.Value = (bool)value;
             }
         }
