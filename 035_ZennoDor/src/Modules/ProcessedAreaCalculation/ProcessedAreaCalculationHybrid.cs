@@ -21,7 +21,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 
         public ProcessedAreaCalculationHybrid(IZennoDor shell) : base(shell) { }
 
-        internal override AreaInfo GetProcessedAreaInternal(Guid id, DeviceTrack[] deviceTrackList, bool bBitmap, ImageFormat imageFormat = null, 
+        internal override AreaInfo CalculateArea(Guid id, DeviceTrack[] deviceTrackList, bool bBitmap, ImageFormat imageFormat = null, 
             CancellationToken token = default, ReportProgress reportProgress = null, bool compressPoints = true)
         {
             KML.KMLPolygon kmlPoly = GetPolygon(id);
