@@ -1,8 +1,8 @@
-using System;
-
 namespace GarraTix
 {
-	/// <summary>The bounds (in degrees) a map frame is scaled to.</summary>
+	/// <summary>
+	/// The bounds (in degrees) a map frame is scaled to show.
+	/// </summary>
 	public class BorderFrameMap
 	{
 		public double minLat;
