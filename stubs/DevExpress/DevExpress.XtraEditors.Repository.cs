@@ -32,9 +32,17 @@ namespace DevExpress.XtraEditors.Repository
 				OnPropertiesChanged();
 			}
 		}
+		public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+		public FormatInfo EditFormat { get; } = new FormatInfo();
 
 		/// <summary>The editor whose settings these are; null for an item kept in a grid's repository.</summary>
 		public BaseEdit OwnerEdit { get; internal set; }
+
+		/// <summary>Raised when an editor of this item is double-clicked.</summary>
+		public event EventHandler DoubleClick;
+
+		public void RaiseDoubleClick(object editor) => DoubleClick?.Invoke(editor ?? this, EventArgs.Empty);
 
 		public void BeginInit() => initLevel++;
 
@@ -70,6 +78,18 @@ namespace DevExpress.XtraEditors.Repository
 
 		public MaskProperties Mask { get; }
 
+		/// <summary>Shown when the value is empty (kept).</summary>
+		public string NullText { get; set; }
+
+		private char passwordChar;
+
+		/// <summary>Shown for each character typed, when set.</summary>
+		public char PasswordChar
+		{
+			get => passwordChar;
+			set { passwordChar = value; OnPropertiesChanged(); }
+		}
+
 		private System.Windows.Forms.CharacterCasing characterCasing;
 
 		public System.Windows.Forms.CharacterCasing CharacterCasing
@@ -92,6 +112,8 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
 	{
+		public TextEditStyles TextEditStyle { get; set; }
+
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
 		public event ButtonPressedEventHandler ButtonClick;
@@ -111,12 +133,35 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
 	{
 		/// <summary>The settings of the time part of the drop-down calendar.</summary>
+		public DefaultBoolean AllowNullInput { get; set; }
+
 		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
 	}
 
 	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
 	{
 		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
+	}
+
+	public class RepositoryItemComboBox : RepositoryItemButtonEdit
+	{
+		private TextEditStyles textEditStyle;
+
+		public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+		public TextEditStyles TextEditStyle
+		{
+			get => textEditStyle;
+			set { textEditStyle = value; OnPropertiesChanged(); }
+		}
+	}
+
+	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
+	{
+		public string KeyMember { get; set; } = string.Empty;
+
+		/// <summary>The tree the drop-down would show.</summary>
+		public DevExpress.XtraTreeList.TreeList TreeList { get; } = new DevExpress.XtraTreeList.TreeList();
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -192,6 +237,14 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		private string caption = "Check";
 
+		public CheckStyles CheckStyle { get; set; }
+
+		/// <summary>Where the check box sits (kept).</summary>
+		public HorzAlignment GlyphAlignment { get; set; }
+
+		/// <summary>Radio-style editors with the same index beside each other are exclusive.</summary>
+		public int RadioGroupIndex { get; set; } = -1;
+
 		public string Caption
 		{
 			get => caption;
@@ -250,30 +303,9 @@ namespace DevExpress.XtraEditors.Repository
 // Editor settings that part 035 uses (same stand-in rules as above).
 namespace DevExpress.XtraEditors.Repository
 {
-	public class RepositoryItemComboBox : RepositoryItemButtonEdit
+	public class RepositoryItemImageComboBox : RepositoryItemButtonEdit
 	{
-		private DevExpress.XtraEditors.Controls.TextEditStyles textEditStyle;
-
-		public RepositoryItemComboBox() : this(new DevExpress.XtraEditors.Controls.ComboBoxItemCollection()) { }
-
-		protected RepositoryItemComboBox(DevExpress.XtraEditors.Controls.ComboBoxItemCollection items) { Items = items; }
-
-		public DevExpress.XtraEditors.Controls.ComboBoxItemCollection Items { get; }
-
-		public DevExpress.XtraEditors.Controls.TextEditStyles TextEditStyle
-		{
-			get => textEditStyle;
-			set { textEditStyle = value; OnPropertiesChanged(); }
-		}
-
-		public int DropDownRows { get; set; } = 7;
-	}
-
-	public class RepositoryItemImageComboBox : RepositoryItemComboBox
-	{
-		public RepositoryItemImageComboBox() : base(new DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection()) { }
-
-		public new DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection Items => (DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection)base.Items;
+		public DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection Items { get; } = new DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection();
 
 		public object SmallImages { get; set; }
 

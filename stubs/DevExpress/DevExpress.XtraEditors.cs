@@ -91,6 +91,17 @@ namespace DevExpress.XtraEditors
 
 		protected void RaiseEditValueChanged() => EditValueChanged?.Invoke(this, EventArgs.Empty);
 
+		/// <summary>Raised before a new value is kept; a handler may cancel it.</summary>
+		public event ChangingEventHandler EditValueChanging;
+
+		/// <summary>False when a handler cancelled the change.</summary>
+		protected bool RaiseEditValueChanging(object oldValue, object newValue)
+		{
+			var e = new ChangingEventArgs(oldValue, newValue);
+			EditValueChanging?.Invoke(this, e);
+			return !e.Cancel;
+		}
+
 		/// <summary>Shown as the box's tool tip.</summary>
 		public string ToolTip
 		{
@@ -163,6 +174,7 @@ namespace DevExpress.XtraEditors
 			{
 				box.ReadOnly = Properties.ReadOnly;
 				box.CharacterCasing = Properties.CharacterCasing;
+				box.PasswordChar = Properties.PasswordChar;
 			}
 		}
 	}
@@ -200,82 +212,6 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>A date editor on a DateTimePicker; EditValue is its DateTime.</summary>
-	public class DateEdit : ButtonEdit
-	{
-		private readonly DateTimePicker picker;
-
-		public DateEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Short }, new RepositoryItemDateEdit())
-		{
-		}
-
-		protected DateEdit(DateTimePicker picker, RepositoryItem properties) : base(picker, properties)
-		{
-			this.picker = picker;
-			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
-		}
-
-		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)RepositoryProperties;
-
-		public DateTime DateTime
-		{
-			get => picker.Value;
-			set => picker.Value = value;
-		}
-
-		public override object EditValue
-		{
-			get => DateTime;
-			set => DateTime = value is DateTime dt ? dt : DateTime.Now;
-		}
-	}
-
-	/// <summary>A time editor on a DateTimePicker that shows the time of day; Time is its DateTime.</summary>
-	public class TimeEdit : ButtonEdit
-	{
-		private readonly DateTimePicker picker;
-
-		public TimeEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true })
-		{
-		}
-
-		private TimeEdit(DateTimePicker picker) : base(picker, new RepositoryItemTimeEdit())
-		{
-			this.picker = picker;
-			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
-		}
-
-		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)RepositoryProperties;
-
-		public DateTime Time
-		{
-			get => picker.Value;
-			set => picker.Value = value;
-		}
-
-		public override object EditValue
-		{
-			get => Time;
-			set => Time = value is DateTime dt ? dt : DateTime.Now;
-		}
-	}
-
-	/// <summary>Two panels with a splitter: Horizontal puts them side by side, SplitterPosition is the first one's size.</summary>
-	public class SplitContainerControl : SplitContainer
-	{
-		public bool Horizontal
-		{
-			get => Orientation == Orientation.Vertical;
-			set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
-		}
-
-		public int SplitterPosition
-		{
-			get => SplitterDistance;
-			set => SplitterDistance = value;
-		}
-	}
-
 	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>
 	public class SpinEdit : ButtonEdit
 	{
@@ -290,9 +226,26 @@ namespace DevExpress.XtraEditors
 			this.box = box;
 			box.Minimum = decimal.MinValue;
 			box.Maximum = decimal.MaxValue;
-			box.ValueChanged += (s, e) => OnValueChanged(e);
+			box.ValueChanged += (s, e) =>
+			{
+				if (restoring)
+					return;
+				if (!RaiseEditValueChanging(lastValue, box.Value))
+				{
+					restoring = true;
+					box.Value = lastValue;
+					restoring = false;
+					return;
+				}
+				lastValue = box.Value;
+				OnValueChanged(e);
+			};
+			lastValue = box.Value;
 			OnPropertiesChanged();
 		}
+
+		private decimal lastValue;
+		private bool restoring;
 
 		public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)RepositoryProperties;
 
@@ -345,11 +298,11 @@ namespace DevExpress.XtraEditors
 		private readonly ComboBox box;
 		private readonly List<object> rows = new List<object>();
 
-		public LookUpEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
+		public LookUpEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemLookUpEdit())
 		{
 		}
 
-		private LookUpEdit(ComboBox box) : base(box, new RepositoryItemLookUpEdit())
+		protected LookUpEdit(ComboBox box, RepositoryItemLookUpEdit properties) : base(box, properties)
 		{
 			this.box = box;
 			box.SelectedIndexChanged += (s, e) => RaiseEditValueChanged();
@@ -424,8 +377,14 @@ namespace DevExpress.XtraEditors
 
 		public event EventHandler CheckedChanged;
 
+		/// <summary>A radio-style editor checked unchecks the others of its RadioGroupIndex beside it.</summary>
 		protected virtual void OnCheckedChanged(EventArgs e)
 		{
+			if (Checked && Properties.CheckStyle == CheckStyles.Radio && Parent != null)
+				foreach (Control sibling in Parent.Controls)
+					if (sibling != this && sibling is CheckEdit other && other.Properties.CheckStyle == CheckStyles.Radio
+						&& other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
+						other.Checked = false;
 			CheckedChanged?.Invoke(this, e);
 			RaiseEditValueChanged();
 		}
@@ -645,6 +604,165 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	/// <summary>A date editor on a DateTimePicker; the date shows in Properties.DisplayFormat.FormatString when set.</summary>
+	public class DateEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public DateEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Short }, new RepositoryItemDateEdit())
+		{
+		}
+
+		protected DateEdit(DateTimePicker picker, RepositoryItem properties) : base(picker, properties)
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)RepositoryProperties;
+
+		public DateTime DateTime
+		{
+			get => picker.Value;
+			set => picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value;
+		}
+
+		public override object EditValue
+		{
+			get => DateTime;
+			set => DateTime = value is DateTime d ? d : DateTime.Today;
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (picker != null && !string.IsNullOrEmpty(Properties.DisplayFormat.FormatString))
+			{
+				picker.Format = DateTimePickerFormat.Custom;
+				picker.CustomFormat = Properties.DisplayFormat.FormatString;
+			}
+		}
+	}
+
+	/// <summary>A time editor: a DateTimePicker showing the time of day with up-down buttons.</summary>
+	public class TimeEdit : ButtonEdit
+	{
+		private readonly DateTimePicker picker;
+
+		public TimeEdit() : this(new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true })
+		{
+		}
+
+		private TimeEdit(DateTimePicker picker) : base(picker, new RepositoryItemTimeEdit())
+		{
+			this.picker = picker;
+			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)RepositoryProperties;
+
+		public DateTime Time
+		{
+			get => picker.Value;
+			set => picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value;
+		}
+
+		public override object EditValue
+		{
+			get => Time;
+			set => Time = value is DateTime d ? d : DateTime.Today;
+		}
+	}
+
+	public enum SplitFixedPanel { None, Panel1, Panel2 }
+
+	/// <summary>A side of a split container: a panel with a DevExpress border style.</summary>
+	public class SplitGroupPanel : Panel
+	{
+		public int MinSize { get; set; }
+
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default
+				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+	}
+
+	/// <summary>Two panels with a splitter between them, on a SplitContainer; Horizontal puts them side by side.</summary>
+	public class SplitContainerControl : Control, ISupportInitialize
+	{
+		private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
+		private SplitFixedPanel fixedPanel;
+		private int position = -1;
+
+		public SplitContainerControl()
+		{
+			Panel1 = new SplitGroupPanel { Dock = DockStyle.Fill };
+			Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
+			split.Panel1.Controls.Add(Panel1);
+			split.Panel2.Controls.Add(Panel2);
+			split.Resize += (s, e) => ApplyPosition();
+			Controls.Add(split);
+		}
+
+		public SplitGroupPanel Panel1 { get; }
+		public SplitGroupPanel Panel2 { get; }
+
+		public bool Horizontal
+		{
+			get => split.Orientation == Orientation.Vertical;
+			set => split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+		}
+
+		public bool IsSplitterFixed
+		{
+			get => split.IsSplitterFixed;
+			set => split.IsSplitterFixed = value;
+		}
+
+		public SplitFixedPanel FixedPanel
+		{
+			get => fixedPanel;
+			set
+			{
+				fixedPanel = value;
+				split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
+			}
+		}
+
+		private int Length => Horizontal ? split.Width : split.Height;
+
+		/// <summary>The size of the fixed panel (Panel1 when none is fixed); kept until the control is large enough to show it.</summary>
+		public int SplitterPosition
+		{
+			get => position >= 0 ? position
+				: fixedPanel == SplitFixedPanel.Panel2 ? Length - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+			set
+			{
+				position = value;
+				ApplyPosition();
+			}
+		}
+
+		private void ApplyPosition()
+		{
+			if (position < 0)
+				return;
+			int distance = fixedPanel == SplitFixedPanel.Panel2 ? Length - position - split.SplitterWidth : position;
+			if (distance >= split.Panel1MinSize && distance <= Length - split.Panel2MinSize - split.SplitterWidth)
+			{
+				split.SplitterDistance = distance;
+				position = -1;
+			}
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit() => ApplyPosition();
+	}
+
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
 	/// <summary>A label.</summary>
@@ -665,6 +783,79 @@ namespace DevExpress.XtraEditors
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
 		}
 
+	}
+
+	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
+	public class TreeListLookUpEdit : LookUpEdit
+	{
+		public TreeListLookUpEdit() : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemTreeListLookUpEdit())
+		{
+		}
+
+		public new RepositoryItemTreeListLookUpEdit Properties => (RepositoryItemTreeListLookUpEdit)RepositoryProperties;
+	}
+
+	/// <summary>A drop-down list editor: EditValue is the selected item (or the text typed).</summary>
+	public class ComboBoxEdit : ButtonEdit
+	{
+		private readonly ComboBox box;
+
+		public ComboBoxEdit() : this(new ComboBox())
+		{
+		}
+
+		private ComboBoxEdit(ComboBox box) : base(box, new RepositoryItemComboBox())
+		{
+			this.box = box;
+			box.SelectedIndexChanged += (s, e) =>
+			{
+				SelectedIndexChanged?.Invoke(this, e);
+				RaiseEditValueChanged();
+			};
+			Properties.Items.Changed = OnPropertiesChanged;
+		}
+
+		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)RepositoryProperties;
+
+		public int SelectedIndex
+		{
+			get => box.SelectedIndex;
+			set => box.SelectedIndex = value;
+		}
+
+		public override object EditValue
+		{
+			get => box.SelectedIndex >= 0 ? box.SelectedItem : box.Text;
+			set
+			{
+				int index = box.Items.IndexOf(value);
+				if (index >= 0)
+					box.SelectedIndex = index;
+				else
+					box.Text = value?.ToString() ?? string.Empty;
+			}
+		}
+
+		public event EventHandler SelectedIndexChanged;
+
+		/// <summary>Shows the items and the text edit style (DisableTextEditor: pick from the list only).</summary>
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			int index = box.SelectedIndex;
+			box.Items.Clear();
+			foreach (object item in Properties.Items)
+				box.Items.Add(item);
+			box.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			if (index < box.Items.Count)
+				box.SelectedIndex = index;
+		}
+	}
+
+	/// <summary>A panel with a caption.</summary>
+	public class GroupControl : GroupBox
+	{
 	}
 
 	/// <summary>A push button.</summary>
@@ -714,6 +905,8 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors.Controls
 {
 	public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
 	public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
 
@@ -797,6 +990,53 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+	public class ChangingEventArgs : CancelEventArgs
+	{
+		public ChangingEventArgs(object oldValue, object newValue)
+		{
+			OldValue = oldValue;
+			NewValue = newValue;
+		}
+
+		public object OldValue { get; }
+		public object NewValue { get; set; }
+	}
+
+	public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+	public enum CheckStyles { Standard, Radio, Default, UserDefined }
+
+	/// <summary>The items of a combo box; tells the editor when they change.</summary>
+	public class ComboBoxItemCollection : Collection<object>
+	{
+		internal Action Changed { get; set; }
+
+		public void AddRange(object[] items)
+		{
+			foreach (var item in items)
+				Items.Add(item);
+			Changed?.Invoke();
+		}
+
+		protected override void InsertItem(int index, object item)
+		{
+			base.InsertItem(index, item);
+			Changed?.Invoke();
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			base.RemoveItem(index);
+			Changed?.Invoke();
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			Changed?.Invoke();
+		}
+	}
 
 	public class RadioGroupItem
 	{
@@ -911,63 +1151,49 @@ namespace DevExpress.XtraEditors
 		public object DropDownControl { get; set; }
 	}
 
-	/// <summary>A panel with a caption (Text) above its content.</summary>
-	public class GroupControl : PanelControl
+	/// <summary>A drop-down list of ImageComboBoxItems: EditValue is the chosen item's Value.</summary>
+	public class ImageComboBoxEdit : ButtonEdit
 	{
-		public bool ShowCaption { get; set; } = true;
+		private readonly ComboBox box;
 
-		public DevExpress.Utils.AppearanceObject AppearanceCaption { get; } = new DevExpress.Utils.AppearanceObject();
-	}
-
-	/// <summary>A drop-down list editor: EditValue is the chosen item (or the typed text).</summary>
-	public class ComboBoxEdit : ButtonEdit
-	{
-		protected readonly ComboBox box;
-
-		public ComboBoxEdit() : this(new ComboBox(), new RepositoryItemComboBox())
+		public ImageComboBoxEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
 		{
 		}
 
-		protected ComboBoxEdit(ComboBox box, RepositoryItemComboBox properties) : base(box, properties)
+		private ImageComboBoxEdit(ComboBox box) : base(box, new RepositoryItemImageComboBox())
 		{
 			this.box = box;
-			properties.Items.Changed += OnPropertiesChanged;
+			Properties.Items.Changed = OnPropertiesChanged;
 			box.SelectedIndexChanged += (s, e) => { RaiseEditValueChanged(); SelectedIndexChanged?.Invoke(this, e); };
 		}
 
-		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)RepositoryProperties;
+		public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)RepositoryProperties;
 
 		public event EventHandler SelectedIndexChanged;
 
 		public int SelectedIndex { get => box.SelectedIndex; set => box.SelectedIndex = value; }
 
-		public object SelectedItem
-		{
-			get => box.SelectedIndex < 0 ? null : Properties.Items[box.SelectedIndex];
-			set => box.SelectedIndex = Properties.Items.IndexOf(value);
-		}
+		public object SelectedItem => box.SelectedIndex < 0 ? null : Properties.Items[box.SelectedIndex];
 
 		public override object EditValue
 		{
-			get => box.SelectedIndex < 0 ? (object)box.Text : ItemValue(Properties.Items[box.SelectedIndex]);
+			get => SelectedItem is DevExpress.XtraEditors.Controls.ImageComboBoxItem item ? item.Value : SelectedItem;
 			set
 			{
 				int index = -1;
 				for (int i = 0; i < Properties.Items.Count; i++)
-					if (Equals(ItemValue(Properties.Items[i]), value)) { index = i; break; }
+				{
+					object item = Properties.Items[i];
+					if (Equals(item is DevExpress.XtraEditors.Controls.ImageComboBoxItem image ? image.Value : item, value)) { index = i; break; }
+				}
 				box.SelectedIndex = index;
-				if (index < 0)
-					box.Text = value?.ToString() ?? string.Empty;
 			}
 		}
-
-		protected virtual object ItemValue(object item) => item;
 
 		protected internal override void OnPropertiesChanged()
 		{
 			if (box == null)
 				return;
-			box.DropDownStyle = Properties.TextEditStyle == DevExpress.XtraEditors.Controls.TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
 			int index = box.SelectedIndex;
 			box.Items.Clear();
 			foreach (object item in Properties.Items)
@@ -975,18 +1201,6 @@ namespace DevExpress.XtraEditors
 			if (index < box.Items.Count)
 				box.SelectedIndex = index;
 		}
-	}
-
-	/// <summary>A drop-down list of ImageComboBoxItems: EditValue is the chosen item's Value.</summary>
-	public class ImageComboBoxEdit : ComboBoxEdit
-	{
-		public ImageComboBoxEdit() : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemImageComboBox())
-		{
-		}
-
-		public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)RepositoryProperties;
-
-		protected override object ItemValue(object item) => item is DevExpress.XtraEditors.Controls.ImageComboBoxItem i ? i.Value : item;
 	}
 
 	/// <summary>A list with a check box per item.</summary>
@@ -1010,8 +1224,6 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-
 	/// <summary>An item of an image combo box: a caption, the value it stands for and an image index.</summary>
 	public class ImageComboBoxItem
 	{
@@ -1035,32 +1247,12 @@ namespace DevExpress.XtraEditors.Controls
 		public override string ToString() => Description;
 	}
 
-	/// <summary>The items of a combo box; Changed tells the editor to show them again.</summary>
-	public class ComboBoxItemCollection : Collection<object>
-	{
-		internal event Action Changed;
-
-		public void AddRange(ICollection items) { foreach (object item in items) Add(item); }
-
-		public void BeginUpdate() { }
-
-		public void EndUpdate() => Changed?.Invoke();
-
-		protected override void InsertItem(int index, object item) { base.InsertItem(index, item); Changed?.Invoke(); }
-
-		protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(); }
-
-		protected override void SetItem(int index, object item) { base.SetItem(index, item); Changed?.Invoke(); }
-
-		protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
-	}
-
+	/// <summary>An item of a checked list: a value, its caption and its check state.</summary>
 	public class ImageComboBoxItemCollection : ComboBoxItemCollection
 	{
 		public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
 	}
 
-	/// <summary>An item of a checked list: a value, its caption and its check state.</summary>
 	public class CheckedListBoxItem
 	{
 		public CheckedListBoxItem() { }

@@ -25,6 +25,7 @@ namespace DevExpress.XtraGrid
 		{
 			AutoGenerateColumns = false;
 			AllowUserToAddRows = false;
+			Click += (s, e) => (mainView as GridView)?.RaiseClick(e);
 		}
 
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
@@ -144,6 +145,21 @@ namespace DevExpress.XtraGrid
 
 			public RepositoryItemButtonEdit Item { get; }
 			public EditorButton Button { get; }
+		}
+
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			mainView?.RaiseKeyDown(e);
+			if (!e.Handled)
+				base.OnKeyDown(e);
+		}
+
+		/// <summary>A double click on a cell raises DoubleClick of the cell's column editor.</summary>
+		protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
+		{
+			base.OnCellDoubleClick(e);
+			if (e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column)
+				column.ColumnEdit?.RaiseDoubleClick(this);
 		}
 
 		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
@@ -310,6 +326,10 @@ namespace DevExpress.XtraGrid.Views.Base
 		}
 
 		public void EndInit() => GridControl?.SyncColumns();
+
+		public event KeyEventHandler KeyDown;
+
+		internal void RaiseKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
 	}
 
 	/// <summary>A view of rows and columns; a row handle is the row's index in the data source.</summary>
@@ -526,6 +546,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			this.changed = changed;
 		}
 
+		public bool AllowCellMerge { get; set; }
+
 		public NewItemRowPosition NewItemRowPosition
 		{
 			get => newItemRowPosition;
@@ -568,6 +590,27 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridView : ColumnView
 	{
+		/// <summary>Raised when the grid is clicked.</summary>
+		public event EventHandler Click;
+
+		internal void RaiseClick(EventArgs e) => Click?.Invoke(this, e);
+
+		/// <summary>What is at a point of the grid (client coordinates): a column header or a cell, with its column and row.</summary>
+		public ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
+		{
+			var info = new ViewInfo.GridHitInfo();
+			var grid = GridControl;
+			if (grid == null)
+				return info;
+			var hit = grid.HitTest(point.X, point.Y);
+			info.InColumnPanel = hit.Type == DataGridViewHitTestType.ColumnHeader;
+			info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
+			info.RowHandle = hit.RowIndex;
+			if (hit.ColumnIndex >= 0)
+				info.Column = grid.Columns[hit.ColumnIndex].Tag as GridColumn;
+			return info;
+		}
+
 		public GridView()
 		{
 			OptionsView = new GridOptionsView(OnColumnsChanged);
@@ -601,6 +644,15 @@ namespace DevExpress.XtraGrid.Columns
 		public bool AllowEdit { get; set; } = true;
 	}
 
+	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
+
+	/// <summary>Filter options of a column (kept; no filter row is shown).</summary>
+	public class OptionsColumnFilter
+	{
+		public bool AllowFilter { get; set; } = true;
+		public AutoFilterCondition AutoFilterCondition { get; set; }
+	}
+
 	/// <summary>A column: shown when Visible, at VisibleIndex (-1 when hidden).</summary>
 	public class GridColumn
 	{
@@ -617,6 +669,9 @@ namespace DevExpress.XtraGrid.Columns
 		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public ShowButtonModeEnum ShowButtonMode { get; set; }
+		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+		public object Tag { get; set; }
+		public string ToolTip { get; set; }
 
 		public string Caption
 		{
@@ -682,5 +737,16 @@ namespace DevExpress.XtraGrid.Columns
 			base.RemoveItem(index);
 			view.OnColumnsChanged();
 		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public class GridHitInfo
+	{
+		public bool InColumnPanel { get; internal set; }
+		public bool InRowCell { get; internal set; }
+		public GridColumn Column { get; internal set; }
+		public int RowHandle { get; internal set; } = -1;
 	}
 }
