@@ -1,0 +1,36 @@
+using System;
+
+namespace ZennoDor
+{
+    /// <summary>
+    /// A scheme (a configuration of elements, modules and desktop): its name and caption, its id,
+    /// when it was created and last modified, the program version that created it, and whether it
+    /// must be brought up to date when opened.
+    /// </summary>
+    public class AGScheme : MultiCaption
+    {
+        public AGScheme()
+        {
+        }
+
+        public AGScheme(string name, Guid guid)
+        {
+            Name = name;
+            GUID = guid;
+        }
+
+        public string Name { get; set; }
+
+        public Guid GUID { get; set; }
+
+        public DateTime Created { get; set; }
+
+        public DateTime Modified { get; set; }
+
+        public string CreatedByVersion { get; set; }
+
+        public bool ForceUpdate { get; set; }
+
+        public override string DefaultCaption => Name;
+    }
+}
