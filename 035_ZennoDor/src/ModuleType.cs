@@ -20,6 +20,8 @@ namespace ZennoDor
         TechControl = 0x0100,
         DeviceDataHandler = 0x0200,
         ParameterMapping = 0x0400,
+        // The callers compare with Command for an ordinary module (shown without brackets): the same as Normal.
+        Command = Normal,
 
     }
 

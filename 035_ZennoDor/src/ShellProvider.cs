@@ -20,7 +20,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using GroupOrElementMI = GarraTix.GroupOrElementInfo;
-using StrVCalcTables = System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<int, ZennoDor.Classes.VCalculationTables.VCalcTableInfo>>;
 
 namespace ZennoDor
 {
