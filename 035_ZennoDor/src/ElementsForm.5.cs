@@ -1,12 +1,8 @@
 using GarraTix;
-using GarraTix.Сontracts;
 using ZennoDor.Classes;
-using ZennoDor.Classes.Data;
 using ZennoDor.Classes.Import;
 using ZennoDor.Forms;
-using BINParser.Classes;
 using ClosedXML.Excel;
-using Common.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraSplashScreen;
@@ -26,7 +22,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using UnitLibrary;
 
 namespace ZennoDor
 {
@@ -385,16 +380,16 @@ namespace ZennoDor
               continue;
             }
             IXLCell Cell = Row.Cell(item.Value);
-            XLCellValues CellType = Cell.DataType;
+            XLDataType CellType = Cell.DataType;
             object objCellValue;
             switch (CellType)
             {
-              case XLCellValues.Text:
+              case XLDataType.Text:
                 {
                   objCellValue = Cell.GetString();
                   break;
                 }
-              case XLCellValues.Number:
+              case XLDataType.Number:
                 {
                   // Excel stores times as numbers; a time-style format or built-in format 21 turns
                   // the number back into a DateTime via OLE date.
@@ -408,7 +403,7 @@ namespace ZennoDor
                   }
                   break;
                 }
-              case XLCellValues.DateTime:
+              case XLDataType.DateTime:
                 {
                   DateTime pGetDateTime = Row.Cell(item.Value).GetDateTime();
                   // A date with a time part is kept as just the time of day; a pure date stays a
@@ -423,12 +418,12 @@ namespace ZennoDor
                   }
                   break;
                 }
-              case XLCellValues.TimeSpan:
+              case XLDataType.TimeSpan:
                 {
                   objCellValue = Row.Cell(item.Value).GetTimeSpan();
                   break;
                 }
-              case XLCellValues.Boolean:
+              case XLDataType.Boolean:
                 {
                   objCellValue = Row.Cell(item.Value).GetBoolean();
                   break;

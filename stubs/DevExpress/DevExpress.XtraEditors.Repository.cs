@@ -308,3 +308,17 @@ namespace DevExpress.XtraEditors.Repository
 		public RadioGroupItemCollection Items { get; }
 	}
 }
+
+// Editor settings that part 035 uses (same stand-in rules as above).
+namespace DevExpress.XtraEditors.Repository
+{
+	public class RepositoryItemImageComboBox : RepositoryItemButtonEdit
+	{
+		public DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection Items { get; } = new DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection();
+
+		public object SmallImages { get; set; }
+
+		public object LargeImages { get; set; }
+	}
+
+}

@@ -7,21 +7,16 @@ using System.Linq;
 using System.Xml.Serialization;
 using GarraTix;
 using GarraTix.Classes;
-using ZennoDor.Devices;
 using ZennoDor.Modules;
 using ZennoDor.Modules.MainImageSelector;
 using ZennoDor.Modules.SerialNumberSelector;
 using ZennoDor.Modules.TimeZoneSelector;
 using ZennoDor.SchemeStorage;
-using ZennoDor.Tasks;
-using ZennoDor.Trackables;
 using DryIoc;
 using Polenter.Serialization;
 using Polenter.Serialization.Advanced;
 using Polenter.Serialization.Advanced.Serializing;
 using Polenter.Serialization.Core;
-using Tacho.Definitions;
-using static Tacho.Interfaces.Constants;
 
 
 namespace ZennoDor.Classes

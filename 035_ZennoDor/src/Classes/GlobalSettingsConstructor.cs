@@ -12,11 +12,10 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml;
 using DataLoader;
-using ToolKit.Common;
 
 namespace ZennoDor.Classes
 {
-	public class GlobalSettingsConstructor
+	public partial class GlobalSettingsConstructor
 	{
 		private const string ModulePrefix = "AutoGRAPH";
 		private static GlobalSettingsConstructor _instance;
