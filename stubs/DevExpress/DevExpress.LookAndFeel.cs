@@ -49,6 +49,32 @@ namespace DevExpress.Skins
 		public string Name { get; }
 
 		public SvgPaletteCollection SvgPalettes { get; } = new SvgPaletteCollection();
+
+		public SkinColors Colors { get; } = new SkinColors();
+	}
+
+	/// <summary>A skin's named colours; a name not set gives the system colour of that name, else Empty.</summary>
+	public class SkinColors
+	{
+		private readonly Dictionary<string, System.Drawing.Color> colors = new Dictionary<string, System.Drawing.Color>();
+
+		public System.Drawing.Color this[string name]
+		{
+			get
+			{
+				if (colors.TryGetValue(name, out var color))
+					return color;
+				return Enum.TryParse(name, out System.Drawing.KnownColor known) ? System.Drawing.Color.FromKnownColor(known) : System.Drawing.Color.Empty;
+			}
+			set => colors[name] = value;
+		}
+	}
+
+	public static class CommonColors
+	{
+		public const string Window = "Window";
+		public const string WindowText = "WindowText";
+		public const string Highlight = "Highlight";
 	}
 
 	public class SvgPaletteCollection

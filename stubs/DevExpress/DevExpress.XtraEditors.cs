@@ -32,6 +32,8 @@ namespace DevExpress.XtraEditors
 		public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
 
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+
+		public static DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
 	}
 
 	/// <summary>
@@ -854,8 +856,15 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A panel with a caption.</summary>
-	public class GroupControl : GroupBox
+	public class GroupControl : GroupBox, ISupportInitialize
 	{
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 	}
 
 	/// <summary>A push button.</summary>
@@ -882,6 +891,8 @@ namespace DevExpress.XtraEditors
 		public void EndInit()
 		{
 		}
+
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 	}
 
 	/// <summary>A panel that scrolls its controls.</summary>

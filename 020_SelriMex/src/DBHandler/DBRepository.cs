@@ -3,6 +3,8 @@ using System.Linq;
 using Oracle.ManagedDataAccess.Client;
 using Dapper;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("AutoGRAPH_021_SelriMex")]
+
 namespace DBHandler
 {
 	partial class DBRepository : IDisposable

@@ -31,7 +31,7 @@ public partial class ModComConnectionSheet
 		// txtLogin
 		// 
 		txtLogin.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-		txtLogin.DataBindings.Add(new System.Windows.Forms.Binding("Text", bs, "User", true));
+		txtLogin.DataBindings.Add(new System.Windows.Forms.Binding("Text", bs, "Login", true));
 		txtLogin.Location = new System.Drawing.Point(61, 23);
 		txtLogin.Name = "txtLogin";
 		txtLogin.Size = new System.Drawing.Size(129, 20);
@@ -40,7 +40,7 @@ public partial class ModComConnectionSheet
 		// txtKatalog
 		// 
 		txtKatalog.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-		txtKatalog.DataBindings.Add(new System.Windows.Forms.Binding("Text", bs, "Database", true));
+		txtKatalog.DataBindings.Add(new System.Windows.Forms.Binding("Text", bs, "Password", true));
 		txtKatalog.Location = new System.Drawing.Point(61, 49);
 		txtKatalog.Name = "txtKatalog";
 		txtKatalog.Properties.PasswordChar = '*';
@@ -103,7 +103,7 @@ public partial class ModComConnectionSheet
 		txtHost.CharWidth = 7;
 		txtHost.CommentPrefix = "--";
 		txtHost.Cursor = System.Windows.Forms.Cursors.IBeam;
-		txtHost.DataBindings.Add(new System.Windows.Forms.Binding("Text", bs, "Host", true));
+		txtHost.DataBindings.Add(new System.Windows.Forms.Binding("Text", bs, "ConnectionString", true));
 		txtHost.DisabledColor = System.Drawing.Color.FromArgb(100, 180, 180, 180);
 		txtHost.Dock = System.Windows.Forms.DockStyle.Fill;
 		txtHost.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);

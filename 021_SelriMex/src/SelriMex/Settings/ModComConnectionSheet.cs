@@ -2,13 +2,13 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using GarraTix.Extenders;
-using DBHandler.UI;
+using DBHandler;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.XtraEditors;
 namespace SelriMex.Settings;
 
-public partial class ModComConnectionSheet : GarraTix.UI.ModuleControl
+public partial class ModComConnectionSheet : GarraTix.ModuleControl
 {
     [GarraTix.Translatable]
     public string str_ConnectionOK = "Test Connection : OK";

@@ -5,6 +5,8 @@ namespace System.Runtime.CompilerServices;
 [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Event | AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.GenericParameter, AllowMultiple = false, Inherited = false)]
 internal sealed partial class NullableAttribute : Attribute
 {
+	public readonly byte[] dm;
+
 	/// <summary>
 	/// A single flag is stored as a one-element array, so both constructors give dm the same shape.
 	/// </summary>

@@ -5,6 +5,8 @@ namespace System.Runtime.CompilerServices;
 [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Method | AttributeTargets.Interface | AttributeTargets.Delegate, AllowMultiple = false, Inherited = false)]
 internal sealed partial class NullableContextAttribute : Attribute
 {
+	public readonly byte dn;
+
 	public NullableContextAttribute(byte i)
 	{
 		dn = i;
