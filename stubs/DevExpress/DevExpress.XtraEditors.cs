@@ -212,6 +212,18 @@ namespace DevExpress.XtraEditors
 		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoEdit())
 		{
 		}
+
+		public int SelectionStart
+		{
+			get => ((TextBox)Inner).SelectionStart;
+			set => ((TextBox)Inner).SelectionStart = value;
+		}
+
+		public int SelectionLength
+		{
+			get => ((TextBox)Inner).SelectionLength;
+			set => ((TextBox)Inner).SelectionLength = value;
+		}
 	}
 
 	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>
@@ -765,11 +777,103 @@ namespace DevExpress.XtraEditors
 		public void EndInit() => ApplyPosition();
 	}
 
+	/// <summary>
+	/// A list of the rows of Properties.DataSource with check boxes; EditValue is the checked rows'
+	/// ValueMember values joined with ", ". EditValueChanging comes before each change and may cancel it.
+	/// </summary>
+	public class CheckedComboBoxEdit : ButtonEdit
+	{
+		private readonly CheckedListBox box;
+		private readonly List<object> values = new List<object>();
+		private bool filling;
+
+		public CheckedComboBoxEdit() : this(new CheckedListBox { CheckOnClick = true })
+		{
+		}
+
+		private CheckedComboBoxEdit(CheckedListBox box) : base(box, new RepositoryItemCheckedComboBoxEdit())
+		{
+			this.box = box;
+			box.ItemCheck += (s, e) =>
+			{
+				if (filling)
+					return;
+				var checkedNow = new List<int>();
+				foreach (int i in box.CheckedIndices)
+					if (i != e.Index)
+						checkedNow.Add(i);
+				if (e.NewValue == CheckState.Checked)
+					checkedNow.Add(e.Index);
+				checkedNow.Sort();
+				if (!RaiseEditValueChanging(EditValue, Join(checkedNow)))
+					e.NewValue = e.CurrentValue;
+				else if (IsHandleCreated)
+					BeginInvoke(new Action(RaiseEditValueChanged));
+			};
+		}
+
+		public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)RepositoryProperties;
+
+		private string Join(IEnumerable<int> indices)
+		{
+			var parts = new List<string>();
+			foreach (int i in indices)
+				parts.Add(Convert.ToString(values[i]));
+			return string.Join(", ", parts);
+		}
+
+		public override object EditValue
+		{
+			get
+			{
+				var indices = new List<int>();
+				foreach (int i in box.CheckedIndices)
+					indices.Add(i);
+				return Join(indices);
+			}
+			set
+			{
+				var wanted = new HashSet<string>(Convert.ToString(value).Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries));
+				filling = true;
+				for (int i = 0; i < values.Count; i++)
+					box.SetItemChecked(i, wanted.Contains(Convert.ToString(values[i])));
+				filling = false;
+			}
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			object value = EditValue;
+			values.Clear();
+			box.Items.Clear();
+			if (Properties.DataSource != null)
+				foreach (object row in ListBindingHelper.GetList(Properties.DataSource) as IEnumerable ?? new object[0])
+				{
+					values.Add(MemberOf(row, Properties.ValueMember));
+					box.Items.Add(MemberOf(row, Properties.DisplayMember)?.ToString() ?? string.Empty);
+				}
+			EditValue = value;
+		}
+
+		private static object MemberOf(object row, string member)
+		{
+			if (row == null || string.IsNullOrEmpty(member))
+				return row;
+			return TypeDescriptor.GetProperties(row).Find(member, true)?.GetValue(row);
+		}
+	}
+
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
+		public IStyleController StyleController { get; set; }
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
 		/// <summary>None keeps the size set; the others size the label to its text.</summary>
 		public LabelAutoSizeMode AutoSizeMode
 		{
@@ -959,6 +1063,25 @@ namespace DevExpress.XtraEditors.Controls
 			Width = width;
 		}
 
+		public LookUpColumnInfo(string fieldName, string caption, int width, DevExpress.Utils.FormatType formatType, string formatString,
+			bool visible, DevExpress.Utils.HorzAlignment alignment, DevExpress.Data.ColumnSortOrder sortOrder, DevExpress.Utils.DefaultBoolean allowSort)
+			: this(fieldName, caption, width)
+		{
+			FormatType = formatType;
+			FormatString = formatString;
+			Visible = visible;
+			Alignment = alignment;
+			SortOrder = sortOrder;
+			AllowSort = allowSort;
+		}
+
+		public DevExpress.Utils.FormatType FormatType { get; set; }
+		public string FormatString { get; set; }
+		public bool Visible { get; set; } = true;
+		public DevExpress.Utils.HorzAlignment Alignment { get; set; }
+		public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+		public DevExpress.Utils.DefaultBoolean AllowSort { get; set; }
+
 		public string FieldName { get; set; }
 		public string Caption { get; set; }
 		public int Width { get; set; }
@@ -1128,5 +1251,87 @@ namespace DevExpress.XtraEditors.Mask
 		}
 
 		public bool UseMaskAsDisplayFormat { get; set; }
+	}
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+	public enum ValidationMode { Auto, Manual }
+
+	/// <summary>Shows an error mark next to a control (WinForms ErrorProvider).</summary>
+	public class DXErrorProvider : System.Windows.Forms.ErrorProvider
+	{
+		public DXErrorProvider()
+		{
+		}
+
+		public DXErrorProvider(System.ComponentModel.IContainer container) : base(container)
+		{
+		}
+	}
+
+	/// <summary>Checks the controls given rules: Validate marks the ones whose value breaks its rule.</summary>
+	/// <summary>A check of an editor's value; ErrorText is shown when it fails.</summary>
+	public abstract class ValidationRule
+	{
+		public string ErrorText { get; set; }
+
+		public abstract bool Validate(System.Windows.Forms.Control control, object value);
+	}
+
+	public class DXValidationProvider : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
+	{
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		private readonly System.Collections.Generic.Dictionary<System.Windows.Forms.Control, ValidationRule> rules =
+			new System.Collections.Generic.Dictionary<System.Windows.Forms.Control, ValidationRule>();
+		private readonly System.Windows.Forms.ErrorProvider marks = new System.Windows.Forms.ErrorProvider();
+
+		public bool ValidateHiddenControls { get; set; } = true;
+
+		/// <summary>Sets the rule an editor's value is checked by (null: none).</summary>
+		public void SetValidationRule(System.Windows.Forms.Control control, ValidationRule rule)
+		{
+			if (rule == null)
+			{
+				rules.Remove(control);
+				marks.SetError(control, string.Empty);
+			}
+			else
+				rules[control] = rule;
+		}
+
+		/// <summary>Checks every editor with a rule, marks the failing ones; true when all pass.</summary>
+		public bool Validate()
+		{
+			bool valid = true;
+			foreach (var pair in rules)
+			{
+				if (!ValidateHiddenControls && !pair.Key.Visible)
+					continue;
+				object value = pair.Key is BaseEdit edit ? edit.EditValue : pair.Key.Text;
+				bool ok = pair.Value.Validate(pair.Key, value);
+				marks.SetError(pair.Key, ok ? string.Empty : pair.Value.ErrorText ?? string.Empty);
+				valid &= ok;
+			}
+			return valid;
+		}
+
+		public DXValidationProvider()
+		{
+		}
+
+		public DXValidationProvider(System.ComponentModel.IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public ValidationMode ValidationMode { get; set; }
 	}
 }
