@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using ServerProtocol;
+using ServerProtocol.Structure;
+using ServerProtocol.Structure.Version4;
+using ServerProtocol.Universal.Requests;
+using Socks;
+
+namespace DataLoader
+{
+    /// <summary>
+    /// Protocol version 4 loader: the user's login and password go with every request. The wire
+    /// exchange is the version 4 client of ServerProtocol (ServerV4), made anew for each call so it
+    /// takes the proxy and timeout set on this loader.
+    /// </summary>
+    sealed class DataLoader4 : DataLoaderBase
+    {
+        readonly string userName;
+        readonly string userPass;
+        readonly bool isUserPassHashString;
+
+        public override bool AuthenticationSupported { get { return true; } }
+
+        internal DataLoader4(string host, int port, string userName, string userPass, bool isUserPassHashString = false)
+            : base(host, port)
+        {
+            CurrentVersion = ServerVersion.V4;
+            this.userName = userName;
+            this.userPass = userPass;
+            this.isUserPassHashString = isUserPassHashString;
+        }
+
+        /// <summary>
+        /// The password is the hash itself, kept as its hex text.
+        /// </summary>
+        internal DataLoader4(string host, int port, string userName, byte[] userPass)
+            : this(host, port, userName, BitConverter.ToString(userPass ?? new byte[0]).Replace("-", ""), true)
+        {
+        }
+
+        public override string ToString()
+        {
+            return string.Format("{0}:{1}/V4", ServerHost, ServerPort);
+        }
+
+        protected override Tuple<string, string> getLoginPass() { return Tuple.Create(userName, userPass); }
+
+        protected override ServerInfo getServerInfo()
+        {
+            return new ServerInfo { Host = ServerHost, Port = ServerPort, Login = userName, PassHash = isUserPassHashString ? userPass.hashGetBytes() : userPass.hashPass(), Created = DateTime.UtcNow };
+        }
+
+        ServerProtocol.Universal.IDataLoader client()
+        {
+            var timeout = ((IDataLoader)this).ConnectionTimeout;
+            return new ServerV4 { Address = new NetServerAddress(ServerHost, ServerPort) }
+                .CreateDataLoader(ProxyClient, new BasicUserCredentials(userName, userPass, false), timeout == 0 ? 30 * 1000 : timeout);
+        }
+
+        /// <summary>
+        /// Each device is read from its last file to the server's last one; a device the server
+        /// gives nothing for comes back failed, as in version 3.
+        /// </summary>
+        public override IEnumerable<T> GetData<T>(IEnumerable<RequestData> devices, bool onlyHeaders, FileTotalInfoDelegate initResponse = null, FileProgressDelegate progress = null, bool loadRoutes = false)
+        {
+            var deviceDict = devices.ToDictionary(p => p.ID, p => p);
+            var requests = deviceDict.Values.Select(p => new DeviceFilesToEndRequest(p.ID, p.Pass,
+                string.IsNullOrEmpty(p.lastFileName) ? null
+                    : new LastFileState(DateTime.ParseExact(p.lastFileName, "ddMMyy", CultureInfo.InvariantCulture), (int)p.lastFileLength)));
+
+            var files = client().GetFilesToEnd(onlyHeaders ? RequestType.HeaderOnly : RequestType.HeaderWithData,
+                loadRoutes ? RequestFileType.Route : RequestFileType.Bin, requests, null).SelectMany(p => p).ToList();
+
+            if (initResponse != null)
+                initResponse(files.GroupBy(p => p.DeviceSerialNumber).ToDictionary(p => p.Key, p => p.Sum(f => Math.Max(f.SizeOnServer - f.SizeOnClient, 0))));
+
+            foreach (var file in files)
+            {
+                var request = deviceDict[file.DeviceSerialNumber];
+                T r = new T
+                {
+                    ID = file.DeviceSerialNumber,
+                    Pass = request.Pass,
+                    FileName = file.Date.ToString("ddMMyy"),
+                    ClientFileLength = file.SizeOnClient,
+                    ServerFileLength = file.SizeOnServer,
+                    FromRequest = request,
+                    Tag = request.Tag,
+                };
+                if (!onlyHeaders)
+                {
+                    var data = file.BinaryData ?? new byte[0];
+                    if (progress != null && !progress(r.FileName, r.ID, data.Length, data.Length, r.Tag))
+                        break;
+                    ((ResponseData)(object)r).Data = data;
+                }
+                yield return r;
+                if (r is ResponseData)
+                    InvokeDataArrived((ResponseData)(object)r);
+            }
+
+            var answered = new HashSet<int>(files.Select(p => p.DeviceSerialNumber));
+            foreach (T remainDevice in deviceDict.Where(p => !answered.Contains(p.Key)).Select(p => p.Value.Failed<T>()))
+            {
+                yield return remainDevice;
+                if (remainDevice is ResponseData)
+                    InvokeDataArrived((ResponseData)(object)remainDevice);
+            }
+        }
+
+        public override Version GetServerVersion() { return client().GetServerVersion(null); }
+
+        public override void SetRouteStatus(int deviceId, int Status) { client().SetRouteStatus(deviceId, Status, null, null); }
+    }
+}
