@@ -19,22 +19,20 @@ namespace DataLoader
     {
         readonly string userName;
         readonly string userPass;
-        readonly bool isUserPassHashString;
 
         public override bool AuthenticationSupported { get { return true; } }
 
+        /// <summary>
+        /// The request carries the password text either way, a hash as its hex text.
+        /// </summary>
         internal DataLoader4(string host, int port, string userName, string userPass, bool isUserPassHashString = false)
             : base(host, port)
         {
             CurrentVersion = ServerVersion.V4;
             this.userName = userName;
             this.userPass = userPass;
-            this.isUserPassHashString = isUserPassHashString;
         }
 
-        /// <summary>
-        /// The password is the hash itself, kept as its hex text.
-        /// </summary>
         internal DataLoader4(string host, int port, string userName, byte[] userPass)
             : this(host, port, userName, BitConverter.ToString(userPass ?? new byte[0]).Replace("-", ""), true)
         {
@@ -46,11 +44,6 @@ namespace DataLoader
         }
 
         protected override Tuple<string, string> getLoginPass() { return Tuple.Create(userName, userPass); }
-
-        protected override ServerInfo getServerInfo()
-        {
-            return new ServerInfo { Host = ServerHost, Port = ServerPort, Login = userName, PassHash = isUserPassHashString ? userPass.hashGetBytes() : userPass.hashPass(), Created = DateTime.UtcNow };
-        }
 
         ServerProtocol.Universal.IDataLoader client()
         {
