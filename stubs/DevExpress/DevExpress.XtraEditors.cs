@@ -53,6 +53,7 @@ namespace DevExpress.XtraEditors
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
 
 		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
+		public static DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
 	}
 
 	/// <summary>
@@ -1012,7 +1013,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A panel with a caption.</summary>
-	public class GroupControl : GroupBox
+	public class GroupControl : GroupBox, ISupportInitialize
 	{
 		/// <summary>False hides the caption text.</summary>
 		public bool ShowCaption
@@ -1037,12 +1038,28 @@ namespace DevExpress.XtraEditors
 				base.Text = showCaption ? value : string.Empty;
 			}
 		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 	}
 
 	/// <summary>A push button.</summary>
 	public class SimpleButton : Button
 	{
+		public SimpleButton() { ImageOptions = new SimpleButtonImageOptions(this); }
+
+		public SimpleButtonImageOptions ImageOptions { get; }
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
 		public IStyleController StyleController { get; set; }
+
+		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -1063,6 +1080,8 @@ namespace DevExpress.XtraEditors
 		public void EndInit()
 		{
 		}
+
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 	}
 
 	/// <summary>A panel that scrolls its controls.</summary>
@@ -1077,17 +1096,6 @@ namespace DevExpress.XtraEditors
 	/// <summary>A panel that a popup editor shows in its drop-down window.</summary>
 	public class PopupContainerControl : Panel
 	{
-	}
-
-	/// <summary>A list box with a check box for each item; ItemCheck tells the item's index and new state.</summary>
-	public class CheckedListBoxControl : CheckedListBox
-	{
-		public CheckedListBoxControl()
-		{
-			base.ItemCheck += (s, e) => ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, e.NewValue));
-		}
-
-		public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 	}
 
 	/// <summary>A colour editor whose value may be kept as the colour's ARGB integer (Properties.StoreColorAsInteger).</summary>
@@ -1490,5 +1498,182 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 		}
 
 		public ValidationMode ValidationMode { get; set; }
+	}
+}
+
+// Editors and containers that part 035 uses (same stand-in rules as above).
+namespace DevExpress.XtraEditors
+{
+	/// <summary>The image shown on a button: an image, or an index into an image list.</summary>
+	public class SimpleButtonImageOptions
+	{
+		private readonly ButtonBase owner;
+
+		public SimpleButtonImageOptions(ButtonBase owner) { this.owner = owner; }
+
+		public Image Image { get => owner.Image; set => owner.Image = value; }
+
+		public int ImageIndex { get => owner.ImageIndex; set => owner.ImageIndex = value; }
+
+		public object ImageList { get => owner.ImageList; set => owner.ImageList = value as ImageList; }
+	}
+
+	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>
+	public class DropDownButton : SimpleButton
+	{
+		public object DropDownControl { get; set; }
+	}
+
+	/// <summary>A drop-down list of ImageComboBoxItems: EditValue is the chosen item's Value.</summary>
+	public class ImageComboBoxEdit : ButtonEdit
+	{
+		private readonly ComboBox box;
+
+		public ImageComboBoxEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
+		{
+		}
+
+		private ImageComboBoxEdit(ComboBox box) : base(box, new RepositoryItemImageComboBox())
+		{
+			this.box = box;
+			Properties.Items.Changed = OnPropertiesChanged;
+			box.SelectedIndexChanged += (s, e) => { RaiseEditValueChanged(); SelectedIndexChanged?.Invoke(this, e); };
+		}
+
+		public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)RepositoryProperties;
+
+		public event EventHandler SelectedIndexChanged;
+
+		public int SelectedIndex { get => box.SelectedIndex; set => box.SelectedIndex = value; }
+
+		public object SelectedItem => box.SelectedIndex < 0 ? null : Properties.Items[box.SelectedIndex];
+
+		public override object EditValue
+		{
+			get => SelectedItem is DevExpress.XtraEditors.Controls.ImageComboBoxItem item ? item.Value : SelectedItem;
+			set
+			{
+				int index = -1;
+				for (int i = 0; i < Properties.Items.Count; i++)
+				{
+					object item = Properties.Items[i];
+					if (Equals(item is DevExpress.XtraEditors.Controls.ImageComboBoxItem image ? image.Value : item, value)) { index = i; break; }
+				}
+				box.SelectedIndex = index;
+			}
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			int index = box.SelectedIndex;
+			box.Items.Clear();
+			foreach (object item in Properties.Items)
+				box.Items.Add(item?.ToString() ?? string.Empty);
+			if (index < box.Items.Count)
+				box.SelectedIndex = index;
+		}
+	}
+
+	/// <summary>A list with a check box per item.</summary>
+	public class CheckedListBoxControl : CheckedListBox
+	{
+		public new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection Items { get; }
+
+		public CheckedListBoxControl()
+		{
+			Items = new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection(base.Items);
+			base.ItemCheck += (s, e) =>
+			{
+				ItemChecking?.Invoke(this, e);
+				ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, e.NewValue));
+			};
+		}
+
+		public event System.Windows.Forms.ItemCheckEventHandler ItemChecking;
+
+		/// <summary>Raised when an item is checked or unchecked, with its index and new state.</summary>
+		public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
+
+		public IStyleController StyleController { get; set; }
+
+		public int CheckOnClick_Index => SelectedIndex;
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	/// <summary>An item of an image combo box: a caption, the value it stands for and an image index.</summary>
+	public class ImageComboBoxItem
+	{
+		public ImageComboBoxItem() { }
+
+		public ImageComboBoxItem(string description, object value, int imageIndex = -1)
+		{
+			Description = description;
+			Value = value;
+			ImageIndex = imageIndex;
+		}
+
+		public ImageComboBoxItem(object value) : this(value?.ToString(), value) { }
+
+		public string Description { get; set; }
+
+		public object Value { get; set; }
+
+		public int ImageIndex { get; set; } = -1;
+
+		public override string ToString() => Description;
+	}
+
+	/// <summary>An item of a checked list: a value, its caption and its check state.</summary>
+	public class ImageComboBoxItemCollection : ComboBoxItemCollection
+	{
+		public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
+	}
+
+	public class CheckedListBoxItem
+	{
+		public CheckedListBoxItem() { }
+
+		public CheckedListBoxItem(object value, string description = null, CheckState state = CheckState.Unchecked)
+		{
+			Value = value;
+			Description = description;
+			CheckState = state;
+		}
+
+		public CheckedListBoxItem(object value, bool isChecked) : this(value, null, isChecked ? CheckState.Checked : CheckState.Unchecked) { }
+
+		public object Value { get; set; }
+
+		public string Description { get; set; }
+
+		public CheckState CheckState { get; set; }
+
+		public override string ToString() => Description ?? Value?.ToString() ?? string.Empty;
+	}
+
+	/// <summary>The items of a CheckedListBoxControl, kept in the WinForms list box they show in.</summary>
+	public class CheckedListBoxItemCollection : IEnumerable
+	{
+		private readonly CheckedListBox.ObjectCollection items;
+
+		internal CheckedListBoxItemCollection(CheckedListBox.ObjectCollection items) { this.items = items; }
+
+		public int Count => items.Count;
+
+		public object this[int index] => items[index];
+
+		public int Add(object item) => items.Add(item);
+
+		public void AddRange(object[] range) => items.AddRange(range);
+
+		public void Clear() => items.Clear();
+
+		public void Remove(object item) => items.Remove(item);
+
+		public IEnumerator GetEnumerator() => items.GetEnumerator();
 	}
 }
