@@ -1,0 +1,31 @@
+namespace GarraTix
+{
+	/// <summary>
+	/// How a parameter is drawn on a chart (or shown only in a table).
+	/// </summary>
+	public enum ChartType
+	{
+		None,
+		Line,
+		LinearSpline,
+		Step,
+		StepConnected,
+		Dots,
+		Area,
+		StackedArea,
+		Lines,
+		Lines_Area,
+		Discrete,
+		DiscreteSlices,
+		DiscreteSlicesInverted,
+		Displacement,
+		Diplacement2,
+		CTLine,
+		CTLineStep,
+		CTLineStepInvert,
+		CTSpLine,
+		Group,
+		Table,
+		OnlyTable
+	}
+}
