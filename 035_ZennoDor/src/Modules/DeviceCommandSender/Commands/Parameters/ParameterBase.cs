@@ -13,6 +13,8 @@ namespace ZennoDor.Modules.DeviceCommandSender.Commands.Parameters
         /// <param name="value">The value to present as a string.</param>
         public abstract string GetStringValue(T value);
 
+        public override string GetStringValue(object value) => GetStringValue((T)value);
+
         /// <summary>
         /// Initializes as new instance of the ParameterBase class.
         /// </summary>

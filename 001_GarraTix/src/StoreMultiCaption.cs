@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// The stored form of a caption in several languages: an individual text (or, with UseDefaultSubCaption,
+	/// a postfix to the default text) and its translations by locale. MultiCaptionExtenders reads and writes it.
+	/// </summary>
+	public class StoreMultiCaption
+	{
+		public string IndividualCaption = string.Empty;
+		public bool UseIndividualCaption;
+		public bool UseDefaultSubCaption;
+		public SortedDictionary<string, string> TranslateTable;
+
+		public StoreMultiCaption()
+		{
+		}
+
+		public StoreMultiCaption(StoreMultiCaption src)
+		{
+			if (src == null)
+			{
+				return;
+			}
+			IndividualCaption = src.IndividualCaption;
+			UseIndividualCaption = src.UseIndividualCaption;
+			UseDefaultSubCaption = src.UseDefaultSubCaption;
+			TranslateTable = src.TranslateTable == null ? null : new SortedDictionary<string, string>(src.TranslateTable);
+		}
+	}
+}
