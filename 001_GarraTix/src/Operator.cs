@@ -2,7 +2,8 @@ namespace GarraTix
 {
 	/// <summary>
 	/// How a value is compared with the value of a condition. The upper-case names are the same
-	/// operators under the names some callers use.
+	/// operators under the names some callers use. The arithmetic
+	/// ones join a value with another.
 	/// </summary>
 	public enum Operator
 	{
@@ -18,6 +19,14 @@ namespace GarraTix
 		GREATER = Greater,
 		LESS = Less,
 		GREATER_OR_EQUAL = MoreOrEqual,
-		LESS_OR_EQUAL = LessOrEqual
+		LESS_OR_EQUAL = LessOrEqual,
+		GreaterOrEqual = MoreOrEqual,
+
+		Addition = 6,
+		Subtraction,
+		Multiplication,
+		Division,
+		PlusMinus,
+		Power
 	}
 }

@@ -41,5 +41,9 @@ namespace GarraTix
 		rtString,
 		rtTBoolean,
 		rtTime,
+		Int64,
+		Float,
+		DateTime,
+		String,
 	}
 }

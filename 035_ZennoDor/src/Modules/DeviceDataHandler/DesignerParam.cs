@@ -6,7 +6,6 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FieldsOfSubaddresses = ZennoDor.Modules.TSDHandler.ClassTSD.FieldsOfSubaddresses;
 using MsgPack.Serialization;
 using Polenter.Serialization;
 
