@@ -1,19 +1,27 @@
 namespace GarraTix
 {
 	/// <summary>
-	/// A parameter of a function that calculated-parameter expressions may call: its type, name,
-	/// whether it may be left out, whether it takes an array, its title and the range it allows.
+	/// A parameter of a function that expressions can call: its type and name, whether it may be left
+	/// out and whether it takes an array, its title, and the range of values it accepts (in words,
+	/// and as the lower and upper limits, null when open).
 	/// </summary>
 	public class AGBaseMemberPrm
 	{
-		public ReturnType returnType;
-		public string name;
-		public bool hasDefault;
-		public bool isArray;
-		public string title;
-		public string rangeInfo;
-		public double? minValue;
-		public double? maxValue;
+		public readonly ReturnType returnType;
+
+		public readonly string name;
+
+		public readonly bool hasDefault;
+
+		public readonly bool isArray;
+
+		public readonly string title;
+
+		public readonly string rangeInfo;
+
+		public readonly double? minValue;
+
+		public readonly double? maxValue;
 
 		public AGBaseMemberPrm(ReturnType returnType, string name, bool hasDefault, bool isArray, string title, string rangeInfo, double? minValue, double? maxValue)
 		{

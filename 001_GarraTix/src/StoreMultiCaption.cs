@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace GarraTix
@@ -6,12 +7,16 @@ namespace GarraTix
 	/// The stored form of a caption in several languages: an individual text (or, with UseDefaultSubCaption,
 	/// a postfix to the default text) and its translations by locale. MultiCaptionExtenders reads and writes it.
 	/// </summary>
+	[Serializable]
 	public class StoreMultiCaption
 	{
-		public string IndividualCaption = string.Empty;
-		public bool UseIndividualCaption;
-		public bool UseDefaultSubCaption;
-		public SortedDictionary<string, string> TranslateTable;
+		public bool UseIndividualCaption { get; set; }
+
+		public bool UseDefaultSubCaption { get; set; }
+
+		public string IndividualCaption { get; set; } = string.Empty;
+
+		public SortedDictionary<string, string> TranslateTable { get; set; }
 
 		public StoreMultiCaption()
 		{
