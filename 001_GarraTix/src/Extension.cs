@@ -13,5 +13,8 @@ namespace GarraTix
 		Print,
 		Rtf,
 		Xlsx,
+
+		// the same values under the names some callers use (new values go above these)
+		htm = Html,
 	}
 }

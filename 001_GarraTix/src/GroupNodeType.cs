@@ -19,5 +19,7 @@ namespace GarraTix
 		GNT_ELEMENT = 1,
 		GNT_GROUP = 0,
 		None = 2,
+		// a node that stands for no source (the element selector's "no sources" line)
+		RootTerminal = 3,
 	}
 }
