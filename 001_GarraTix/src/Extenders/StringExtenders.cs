@@ -41,5 +41,46 @@ namespace GarraTix.Extenders
 
         public static bool IsValidPropertyName(this string s) =>
             !string.IsNullOrEmpty(s) && s.All(c => c == '_' || char.ToUpper(c) >= 'A' && char.ToUpper(c) <= 'Z' || c >= '0' && c <= '9');
+
+        /// <summary>
+        /// Compares two strings as people read them: runs of digits by their number ("Car 9" before "Car 10"), the rest
+        /// by the current culture, ignoring case; null sorts first.
+        /// </summary>
+        public static int NumCompare(this string s1, string s2)
+        {
+            if (s1 == null || s2 == null)
+            {
+                return s1 == null ? (s2 == null ? 0 : -1) : 1;
+            }
+            int i1 = 0, i2 = 0;
+            while (i1 < s1.Length && i2 < s2.Length)
+            {
+                if (char.IsDigit(s1[i1]) && char.IsDigit(s2[i2]))
+                {
+                    int e1 = i1, e2 = i2;
+                    while (e1 < s1.Length && char.IsDigit(s1[e1])) e1++;
+                    while (e2 < s2.Length && char.IsDigit(s2[e2])) e2++;
+                    string n1 = s1.Substring(i1, e1 - i1).TrimStart('0'), n2 = s2.Substring(i2, e2 - i2).TrimStart('0');
+                    int res = n1.Length != n2.Length ? n1.Length.CompareTo(n2.Length) : string.CompareOrdinal(n1, n2);
+                    if (res != 0)
+                    {
+                        return res;
+                    }
+                    i1 = e1;
+                    i2 = e2;
+                }
+                else
+                {
+                    int res = string.Compare(s1, i1, s2, i2, 1, System.StringComparison.CurrentCultureIgnoreCase);
+                    if (res != 0)
+                    {
+                        return res;
+                    }
+                    i1++;
+                    i2++;
+                }
+            }
+            return (s1.Length - i1).CompareTo(s2.Length - i2);
+        }
     }
 }
