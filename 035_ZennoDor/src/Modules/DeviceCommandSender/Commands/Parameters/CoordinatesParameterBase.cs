@@ -7,6 +7,13 @@ namespace ZennoDor.Modules.DeviceCommandSender.Commands.Parameters
     {
         protected static readonly string DecSeparator = CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
 
+        // Regular-expression masks of the coordinate editors: a whole part of up to two, three or five digits
+        // (degrees, or degrees and minutes) with an optional fraction after the decimal separator ({0}), signed.
+        protected const string TWO_DIGIT = @"\d{{1,2}}([\{0}]\d*)?";
+        protected const string THREE_DIGIT = @"\d{{1,3}}([\{0}]\d*)?";
+        protected const string FIVE_DIGIT = @"\d{{1,5}}([\{0}]\d*)?";
+        protected const string DECIMAL_MASK = @"^-?{0}$";
+
         protected readonly NumberFormatInfo NumberFormatInfo = new NumberFormatInfo { NumberDecimalSeparator = DecSeparator };
 
         private readonly string[] _coordinatePlaceholders = {"DDD", "MM", "MMMMM"};
