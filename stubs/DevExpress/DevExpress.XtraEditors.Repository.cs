@@ -231,6 +231,7 @@ namespace DevExpress.XtraEditors.Repository
 		public bool ShowHeader { get; set; } = true;
 		public bool ShowPopupShadow { get; set; } = true;
 		public int DropDownRows { get; set; } = 7;
+		public bool ShowLines { get; set; } = true;
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
