@@ -45,5 +45,12 @@ namespace GarraTix
 		Float,
 		DateTime,
 		String,
+		NumberBool,
+		NumberI32,
+		NumberI64,
+		NumberU32,
+		NumberDouble,
+		NumberDecimal,
+		NumberString,
 	}
 }

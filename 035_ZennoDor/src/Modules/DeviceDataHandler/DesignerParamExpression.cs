@@ -103,7 +103,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             get
             {
                 if (paramType != ParamType.BaseParam)
-                    return Description.get(ParamField, CaptionLanguage);
+                    return Description.get(ParamField, CurrentLocale);
                 else
                     return ExpressionDescription;
             }
@@ -113,7 +113,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     if (Description == null)
                         Description = new StoreMultiCaption();
-                    Description.set(ParamField, value, CaptionLanguage);
+                    Description.set(ParamField, value, CurrentLocale);
 
                     if (Description.IsEmpty())
                         Description = null;
@@ -196,14 +196,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             get
             {
-                return Units.get(string.Empty, CaptionLanguage);
+                return Units.get(string.Empty, CurrentLocale);
             }
             set
             {
                 if (Units == null)
                     Units = new StoreMultiCaption();
 
-                Units.set(string.Empty, value, CaptionLanguage);
+                Units.set(string.Empty, value, CurrentLocale);
 
                 if (Units.IsEmpty())
                     Units = null;
@@ -216,14 +216,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             get
             {
-                return Ordinate.get(string.Empty, CaptionLanguage);
+                return Ordinate.get(string.Empty, CurrentLocale);
             }
             set
             {
                 if (Ordinate == null)
                     Ordinate = new StoreMultiCaption();
 
-                Ordinate.set(string.Empty, value, CaptionLanguage);
+                Ordinate.set(string.Empty, value, CurrentLocale);
 
                 if (Ordinate.IsEmpty())
                     Ordinate = null;

@@ -12,7 +12,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public bool rfidFiltration { get; set; } = true;
         public override string GetExpression(List<DesignerParam> paramsList, BasicMainSettings mainSettings, DesignerParamExpression param, IZennoDor baseShellProvider)
         {
-            if (IsBaseParam == ParamType.IsBase )
+            if (IsBaseParam == ParamType.BaseParam )
                 {
                     var res = BaseParamField;
 

@@ -58,7 +58,7 @@ public sealed partial class SwitchSettings : DisplaySettings
             if (value == 0) return;
             // A positive value maps to Back and a negative one to Forward; for example -15 gives
             // Forward and an absolute value of 15.
-            stickingAfterSwitchOnSign = value >= 0 ? TimeShiftType.Back : TimeShiftType.Forward;
+            stickingAfterSwitchOnSign = value >= 0 ? TimeShiftType.Backward : TimeShiftType.Forward;
             stickingAfterSwitchOnAbs = Math.Abs(value);
         }
     }
@@ -92,7 +92,7 @@ public sealed partial class SwitchSettings : DisplaySettings
             if (value == 0) return;
             // Positive values become Back and negative values Forward, the same mapping as for
             // switch-on; for example 40 gives Back and 40.
-            stickingAfterSwitchOffSign = value >= 0 ? TimeShiftType.Back : TimeShiftType.Forward;
+            stickingAfterSwitchOffSign = value >= 0 ? TimeShiftType.Backward : TimeShiftType.Forward;
             stickingAfterSwitchOffAbs = Math.Abs(value);
         }
     }

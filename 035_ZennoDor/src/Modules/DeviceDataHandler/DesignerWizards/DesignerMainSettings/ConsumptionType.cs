@@ -7,6 +7,8 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
   {
     ByCan,
     ByFlowmeter,
-    ByTank
+    ByTank,
+    ByExpression,
+    ByFuelCalcs
   }
 }
