@@ -34,3 +34,11 @@ namespace A
         }
     }
 }
+
+internal static class yg
+{
+    public static string hwh(string encoded, int id)
+    {
+        return "s" + id;
+    }
+}

@@ -130,6 +130,14 @@ namespace DevExpress.XtraEditors.Repository
 	{
 	}
 
+	/// <summary>A time-span editor's settings; MinValue and MaxValue bound the span (from DateTime.MinValue).</summary>
+	public class RepositoryItemTimeSpanEdit : RepositoryItemTimeEdit
+	{
+		public System.DateTime MinValue { get; set; }
+
+		public System.DateTime MaxValue { get; set; }
+	}
+
 	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
 	{
 		/// <summary>The settings of the time part of the drop-down calendar.</summary>

@@ -1,0 +1,38 @@
+using GarraTix;
+using ZennoDor.Modules.DeviceDataHandler;
+using Xunit;
+
+namespace Tests.Part035
+{
+    // A designer setting's operand is typed in as text: a number (0x… as hex) becomes a constant of the
+    // expression, anything else names a register parameter, read through a typed cast.
+    public class ValueOrReestrParamTests
+    {
+        [Fact]
+        public void HexText_GivesHexConstant()
+        {
+            var p = new ValueOrReestrParam();
+            p.ParseStringValue("0x1F");
+            Assert.Equal("0x1F", p.GetExpression(ReturnType.NumberI32));
+            Assert.Equal(31, p.GetValue<int>());
+        }
+
+        [Fact]
+        public void DecimalText_GivesInvariantDouble()
+        {
+            var p = new ValueOrReestrParam();
+            p.ParseStringValue("12.5");
+            Assert.Equal("12.5", p.GetExpression(ReturnType.NumberDouble));
+        }
+
+        [Fact]
+        public void Name_GivesRegisterRead()
+        {
+            var p = new ValueOrReestrParam();
+            p.ParseStringValue("R012");
+            Assert.True(p.IsReestrUsed);
+            Assert.Equal("(Num::int)R012$", p.GetExpression(ReturnType.NumberI64));
+            Assert.Equal("(Num::Bool)R012$", p.GetExpression(ReturnType.NumberBool));
+        }
+    }
+}
