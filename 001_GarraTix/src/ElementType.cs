@@ -47,6 +47,8 @@ namespace GarraTix
 		Unit,
 		grpCom,
 		Organisation,
+		FieldDefinition,
+		DataType,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

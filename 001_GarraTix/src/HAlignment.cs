@@ -2,10 +2,15 @@ using System;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// The horizontal alignment of a column's cells; the column dialogs list Left, Center and Right in this order
+	/// after Default (their combo index is the value minus one).
+	/// </summary>
 	public enum HAlignment
 	{
-		Center,
+		Default,
 		Left,
+		Center,
 		Right,
 	}
 }

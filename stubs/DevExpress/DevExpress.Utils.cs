@@ -48,6 +48,9 @@ namespace DevExpress.Utils
 		public Color BackColor2 { get; set; }
 		public AppearanceOptions Options { get; } = new AppearanceOptions();
 		public TextOptions TextOptions { get; } = new TextOptions();
+
+		/// <summary>The font set on the element, or the default font when none is.</summary>
+		public Font GetFont() => Font ?? SystemFonts.DefaultFont;
 	}
 
 	public class AppearanceOptions

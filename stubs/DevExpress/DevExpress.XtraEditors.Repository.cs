@@ -154,6 +154,9 @@ namespace DevExpress.XtraEditors.Repository
 			get => textEditStyle;
 			set { textEditStyle = value; OnPropertiesChanged(); }
 		}
+
+		/// <summary>How many items the drop-down shows without scrolling.</summary>
+		public int DropDownRows { get; set; } = 7;
 	}
 
 	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit

@@ -1297,3 +1297,22 @@ namespace DevExpress.XtraEditors.Controls
 		public IEnumerator GetEnumerator() => items.GetEnumerator();
 	}
 }
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+	public enum ValidationMode { Auto, Manual }
+
+	/// <summary>Checks editors against rules; the mode (when the checks run) is kept.</summary>
+	public class DXValidationProvider : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
+	{
+		public ValidationMode ValidationMode { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+}

@@ -167,11 +167,28 @@ namespace DevExpress.XtraGrid
 			base.OnCellFormatting(e);
 			if (!(mainView is ColumnView view) || e.RowIndex < 0 || e.ColumnIndex < 0)
 				return;
-			var appearance = view.RaiseCustomDrawCell(e.RowIndex, Columns[e.ColumnIndex].Tag as GridColumn);
+			var column = Columns[e.ColumnIndex].Tag as GridColumn;
+			var appearance = view.RaiseCustomDrawCell(e.RowIndex, column);
 			if (!appearance.BackColor.IsEmpty)
 				e.CellStyle.BackColor = appearance.BackColor;
 			if (!appearance.ForeColor.IsEmpty)
 				e.CellStyle.ForeColor = appearance.ForeColor;
+			if (view is GridView gridView)
+			{
+				var style = gridView.RaiseRowCellStyle(e.RowIndex, column, e.Value);
+				if (!style.BackColor.IsEmpty)
+					e.CellStyle.BackColor = style.BackColor;
+				if (!style.ForeColor.IsEmpty)
+					e.CellStyle.ForeColor = style.ForeColor;
+				if (style.Font != null)
+					e.CellStyle.Font = style.Font;
+			}
+			string text = view.RaiseCustomColumnDisplayText(e.RowIndex, column, e.Value, Convert.ToString(e.Value));
+			if (text != Convert.ToString(e.Value))
+			{
+				e.Value = text;
+				e.FormattingApplied = true;
+			}
 		}
 
 		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
@@ -288,6 +305,25 @@ namespace DevExpress.XtraGrid.Views.Base
 	}
 
 	public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+
+	/// <summary>Lets a handler set the text a cell shows for its value (DisplayText).</summary>
+	public class CustomColumnDisplayTextEventArgs : EventArgs
+	{
+		public CustomColumnDisplayTextEventArgs(int listSourceRowIndex, GridColumn column, object value, string displayText)
+		{
+			ListSourceRowIndex = listSourceRowIndex;
+			Column = column;
+			Value = value;
+			DisplayText = displayText;
+		}
+
+		public int ListSourceRowIndex { get; }
+		public GridColumn Column { get; }
+		public object Value { get; }
+		public string DisplayText { get; set; }
+	}
+
+	public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
 	/// <summary>Lets a handler hide a row of the data source (Visible false, Handled true).</summary>
 	public class RowFilterEventArgs : EventArgs
@@ -442,6 +478,16 @@ namespace DevExpress.XtraGrid.Views.Base
 			return !e.Handled || e.Visible;
 		}
 
+		public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+		/// <summary>The text a cell shows: the formatted value, unless a CustomColumnDisplayText handler sets another.</summary>
+		internal string RaiseCustomColumnDisplayText(int listSourceRow, GridColumn column, object value, string displayText)
+		{
+			var e = new CustomColumnDisplayTextEventArgs(listSourceRow, column, value, displayText);
+			CustomColumnDisplayText?.Invoke(this, e);
+			return e.DisplayText;
+		}
+
 		internal void RaiseRowUpdated(int rowHandle) => RowUpdated?.Invoke(this, new RowObjectEventArgs(rowHandle, GetRow(rowHandle)));
 
 		internal void OnColumnsChanged() => GridControl?.SyncColumns();
@@ -588,8 +634,36 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool ShowGroupPanel { get; set; } = true;
 	}
 
+	/// <summary>Lets a handler set how one cell looks (Appearance) by its value.</summary>
+	public class RowCellStyleEventArgs : EventArgs
+	{
+		public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue, AppearanceObject appearance)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			CellValue = cellValue;
+			Appearance = appearance;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public object CellValue { get; }
+		public AppearanceObject Appearance { get; }
+	}
+
+	public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+
 	public class GridView : ColumnView
 	{
+		public event RowCellStyleEventHandler RowCellStyle;
+
+		internal AppearanceObject RaiseRowCellStyle(int rowHandle, GridColumn column, object cellValue)
+		{
+			var e = new RowCellStyleEventArgs(rowHandle, column, cellValue, new AppearanceObject());
+			RowCellStyle?.Invoke(this, e);
+			return e.Appearance;
+		}
+
 		/// <summary>Raised when the grid is clicked.</summary>
 		public event EventHandler Click;
 

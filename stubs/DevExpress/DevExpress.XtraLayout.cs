@@ -55,6 +55,12 @@ namespace DevExpress.XtraLayout
 		public bool AllowHotTrack { get; set; } = true;
 	}
 
+	/// <summary>A layout item that shows only its text (a label).</summary>
+	public class SimpleLabelItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; } = true;
+	}
+
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
 	{
 		public void AddRange(BaseLayoutItem[] items)
