@@ -3,6 +3,7 @@ using Xunit;
 using ZennoDor.Modules.DeviceCommandSender.Commands.Parameters;
 using ZennoDor.Modules.ElementSelector;
 using ZennoDor.Modules.PropertiesRegistry.Controls;
+using ZennoDor.Modules.TripsSelector;
 
 namespace Tests.Part035
 {
@@ -40,6 +41,16 @@ namespace Tests.Part035
             Assert.True(new LastHourDateTimeIntervalPreset().SetDateTimeInterval(zone, out var start, out var end));
             Assert.InRange((end - System.DateTime.UtcNow.AddHours(5)).TotalSeconds, -5, 5);
             Assert.Equal(System.TimeSpan.FromHours(1), end - start);
+        }
+
+        // The trips selector's format sheet (shown by the program's TripsSelector) reads its texts from its resource set.
+        [Fact]
+        public void TripsFormatSheetBuildsFromItsResources()
+        {
+            using (var sheet = new TripsSelectorModComOptFrmtSheet())
+            {
+                Assert.NotEmpty(sheet.Controls);
+            }
         }
     }
 }
