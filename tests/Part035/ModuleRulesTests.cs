@@ -7,7 +7,7 @@ using ZennoDor.Modules.TripsSelector;
 
 namespace Tests.Part035
 {
-    public class ElementSelectorModulesTests
+    public class ModuleRulesTests
     {
         // The element selector sorts its tree by name, then number, reading digit runs as numbers.
         [Fact]
