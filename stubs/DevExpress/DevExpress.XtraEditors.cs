@@ -783,6 +783,7 @@ namespace DevExpress.XtraEditors
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
 		}
 
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
 	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
@@ -1295,5 +1296,24 @@ namespace DevExpress.XtraEditors.Controls
 		public void Remove(object item) => items.Remove(item);
 
 		public IEnumerator GetEnumerator() => items.GetEnumerator();
+	}
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+	public enum ValidationMode { Auto, Manual }
+
+	/// <summary>Checks editors against rules; the mode (when the checks run) is kept.</summary>
+	public class DXValidationProvider : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
+	{
+		public ValidationMode ValidationMode { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 	}
 }

@@ -2,10 +2,12 @@ using GarraTix;
 using Xunit;
 using ZennoDor.Modules.DeviceCommandSender.Commands.Parameters;
 using ZennoDor.Modules.ElementSelector;
+using ZennoDor.Modules.PropertiesRegistry.Controls;
+using ZennoDor.Modules.TripsSelector;
 
 namespace Tests.Part035
 {
-    public class ElementSelectorModulesTests
+    public class ModuleRulesTests
     {
         // The element selector sorts its tree by name, then number, reading digit runs as numbers.
         [Fact]
@@ -28,6 +30,27 @@ namespace Tests.Part035
             ParameterBase parameter = new DoubleParameter("Speed", "limit");
 
             Assert.Equal("12,5", parameter.GetStringValue(12.5));
+        }
+
+        // The properties registry's "last hour" preset: the hour up to now, told in the clock time of the zone asked.
+        [Fact]
+        public void LastHourPresetEndsNowInTheZone()
+        {
+            var zone = System.TimeZoneInfo.CreateCustomTimeZone("UTC+5", System.TimeSpan.FromHours(5), "UTC+5", "UTC+5");
+
+            Assert.True(new LastHourDateTimeIntervalPreset().SetDateTimeInterval(zone, out var start, out var end));
+            Assert.InRange((end - System.DateTime.UtcNow.AddHours(5)).TotalSeconds, -5, 5);
+            Assert.Equal(System.TimeSpan.FromHours(1), end - start);
+        }
+
+        // The trips selector's format sheet (shown by the program's TripsSelector) reads its texts from its resource set.
+        [Fact]
+        public void TripsFormatSheetBuildsFromItsResources()
+        {
+            using (var sheet = new TripsSelectorModComOptFrmtSheet())
+            {
+                Assert.NotEmpty(sheet.Controls);
+            }
         }
     }
 }
