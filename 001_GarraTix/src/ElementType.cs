@@ -49,6 +49,8 @@ namespace GarraTix
 		Organisation,
 		FieldDefinition,
 		DataType,
+		MAP,
+		VIEWER,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

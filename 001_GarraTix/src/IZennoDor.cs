@@ -44,7 +44,7 @@ namespace GarraTix
 		void SendMessage(object sender, string message, object parameter);
 
 		Guid GetSettingsOwner(SettingsType type, ElementType element, Guid guid);
-		IAutoGRAPHSettings[] GetMySettings(SettingsType type, ElementType element, Guid guid, InheritType inheritType);
+		IAutoGRAPHSettings[] GetMySettings(SettingsType type, ElementType element, Guid guid = default(Guid), InheritType inheritType = InheritType.None);
 		SetSettingsResult SetMySettings(IAutoGRAPHSettings[] settings, SettingsType type, ElementType element, Guid guid);
 		void FireSetSettings(SettingsType type, ElementType element, IAutoGRAPHSettings[] prevCommonSettings, IAutoGRAPHSettings[] prevIndividualSettings);
 

@@ -5,5 +5,6 @@ namespace GarraTix
 	public enum PositionType
 	{
 		None,
+		LEFT,
 	}
 }

@@ -35,6 +35,19 @@ namespace GarraTix
 			entries.Remove(entry);
 		}
 
+		/// <summary>
+		/// The index of the entry in force at the given time (UTC): for Last, the last entry that
+		/// starts at or before it (an entry without a start counts as started); 0 when none does.
+		/// </summary>
+		public int GetNearestEntryIndex(DateTime time, PositionType position)
+		{
+			int index = 0;
+			for (int i = 0; i < entries.Count; i++)
+				if (!entries[i].startDT.HasValue || entries[i].startDT.Value <= time)
+					index = i;
+			return index;
+		}
+
 		public object Clone()
 		{
 			var copy = new PropertyTable(type);

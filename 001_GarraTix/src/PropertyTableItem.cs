@@ -10,6 +10,7 @@ namespace GarraTix
 		public DateTime? startDT;
 		public DateTime? endDT;
 		public object value;
+		public string comment;
 
 		public PropertyTableItem()
 		{

@@ -25,5 +25,8 @@ namespace GarraTix
 		modIndividual = 1 << 17,
 		view = 1 << 18,
 		Common = 1 << 19,
+		AGT_VIEW = 1 << 20,
+		AGT_MODULE = 1 << 21,
+		AGT_DEVICES = 1 << 22,
 	}
 }

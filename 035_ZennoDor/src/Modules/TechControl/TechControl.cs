@@ -18,6 +18,10 @@ namespace ZennoDor.Modules.TechControl
         private const string PV = "InitialValue";
         private const string CP = "Correction";
         private const string INSP = "Inspection";
+        /// <summary>
+        /// The mileage whose current value is the time passed since the initial value (the DateTime parameter).
+        /// </summary>
+        public const string NameActualMh = DT;
         protected const string DirectoryName = "TechControl";
         protected readonly ConcurrentDictionary<Guid, PrmMileagesOnPeriod> _devicePrmMileages = new ConcurrentDictionary<Guid, PrmMileagesOnPeriod>();
 
@@ -606,6 +610,21 @@ namespace ZennoDor.Modules.TechControl
                 return InspectionNotification.REMINDER;
             }
             return InspectionNotification.NORMAL;
+        }
+
+        /// <summary>
+        /// The inspections recorded for a device, oldest first: the entries of its Inspection table, each with its
+        /// date (UTC), the inspection's name (the entry's value) and its comment; null when none is recorded.
+        /// </summary>
+        protected InspectionHistory[] CalcInspectionsHistory(Guid device)
+        {
+            PropertyTableItem[] items = GetTableItems(device, INSP, null);
+            if (items.Length == 0)
+            {
+                return null;
+            }
+            return items.Where(i => i.startDT.HasValue).OrderBy(i => i.startDT.Value)
+                .Select(i => new InspectionHistory(i.startDT.Value, Convert.ToString(i.value), i.comment)).ToArray();
         }
 
         private static InspectionNotification CalculateNotifications(ICollection<InspectionNotification> values)

@@ -1,0 +1,14 @@
+using System;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// The technical control module: the inspected-object templates it keeps and the news that mileages were recalculated.
+	/// </summary>
+	public interface ITechControl
+	{
+		event EventHandler MileagesUpdated;
+
+		InspectedObjectData[] GetInspectedObjectData();
+	}
+}

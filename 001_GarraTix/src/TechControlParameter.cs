@@ -1,0 +1,22 @@
+using System;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// A parameter an inspected object's inspections fall due by: the interval between them and the margins before
+	/// its end at which a reminder and an alert are raised (in the parameter's units, or in days for the DateTime one).
+	/// </summary>
+	public class TechControlParameter
+	{
+		public string Name;
+		public double interval;
+		public double reminder;
+		public double alert;
+
+		public double Interval => interval;
+
+		public double Reminder => reminder;
+
+		public double Alert => alert;
+	}
+}
