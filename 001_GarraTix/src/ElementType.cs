@@ -51,6 +51,7 @@ namespace GarraTix
 		DataType,
 		MAP,
 		VIEWER,
+		Channel,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

@@ -28,5 +28,6 @@ namespace GarraTix
 		AGT_VIEW = 1 << 20,
 		AGT_MODULE = 1 << 21,
 		AGT_DEVICES = 1 << 22,
+		Analysis = 1 << 23,
 	}
 }

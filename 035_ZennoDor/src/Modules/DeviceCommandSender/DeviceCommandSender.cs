@@ -27,6 +27,19 @@ namespace ZennoDor.Modules.DeviceCommandSender
         }
         /// <summary>
         /// IAutoGRAPHModule interface.
+        /// The command menu settings belong to a channel's analysis settings (where the settings form is shown and
+        /// the context bar reads them); there are none elsewhere.
+        /// </summary>
+        public IAutoGRAPHSettings[] GetSettingsObject(IZennoDor shellProvider, SettingsType type, ElementType element)
+        {
+            if (type == SettingsType.Analysis && element == ElementType.Channel)
+            {
+                return new IAutoGRAPHSettings[] { new Settings.DeviceCommandsSettings() };
+            }
+            return null;
+        }
+        /// <summary>
+        /// IAutoGRAPHModule interface.
         /// Validates settings object.
         /// Returns: changed or unchanged settings object (DON'T Return NULL).
         /// </summary>
