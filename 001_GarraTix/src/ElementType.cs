@@ -49,6 +49,9 @@ namespace GarraTix
 		Organisation,
 		FieldDefinition,
 		DataType,
+		MAP,
+		VIEWER,
+		Channel,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
