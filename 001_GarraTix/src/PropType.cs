@@ -20,6 +20,8 @@ namespace GarraTix
 		Progress,
 		Image,
 		File,
+		VT_DATE,
+		VT_FLOAT,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,
@@ -28,5 +30,6 @@ namespace GarraTix
 		Choice = Combo,
 		Reference = File,
 		ExecutableLink = Link,
+		VT_STRING = String,
 	}
 }

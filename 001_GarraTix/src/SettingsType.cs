@@ -31,5 +31,9 @@ namespace GarraTix
 		Control = 1 << 23,
 		ModuleCommon = 1 << 26,
 		MachIndividual = 1 << 27,
+		AGT_VIEW = 1 << 24,
+		AGT_MODULE = 1 << 25,
+		AGT_DEVICES = 1 << 28,
+		Analysis = 1 << 29,
 	}
 }

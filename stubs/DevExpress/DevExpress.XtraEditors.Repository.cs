@@ -133,6 +133,14 @@ namespace DevExpress.XtraEditors.Repository
 		public TimeEditStyle TimeEditStyle { get; set; }
 	}
 
+	/// <summary>A time-span editor's settings; MinValue and MaxValue bound the span (from DateTime.MinValue).</summary>
+	public class RepositoryItemTimeSpanEdit : RepositoryItemTimeEdit
+	{
+		public System.DateTime MinValue { get; set; }
+
+		public System.DateTime MaxValue { get; set; }
+	}
+
 	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
 	{
 		/// <summary>The settings of the time part of the drop-down calendar.</summary>
@@ -163,6 +171,9 @@ namespace DevExpress.XtraEditors.Repository
 			get => textEditStyle;
 			set { textEditStyle = value; OnPropertiesChanged(); }
 		}
+
+		/// <summary>How many items the drop-down shows without scrolling.</summary>
+		public int DropDownRows { get; set; } = 7;
 	}
 
 	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit

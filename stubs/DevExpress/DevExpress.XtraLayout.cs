@@ -169,6 +169,12 @@ namespace DevExpress.XtraLayout
 		}
 	}
 
+	/// <summary>A layout item that shows only its text (a label).</summary>
+	public class SimpleLabelItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; } = true;
+	}
+
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
 	{
 		public void AddRange(BaseLayoutItem[] items)
