@@ -29,5 +29,8 @@ namespace GarraTix
 		AGT_MODULE = 1 << 21,
 		AGT_DEVICES = 1 << 22,
 		Analysis = 1 << 23,
+		View = 1 << 24,
+		Properties = 1 << 25,
+		IndAppearance = 1 << 26,
 	}
 }

@@ -18,6 +18,27 @@ namespace ZennoDor.Modules.ElementSelector
             return null;
         }
 
+        /// <summary>
+        /// As the implement selector: the view settings, and for drivers the common and the appearance settings.
+        /// </summary>
+        IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType types, ElementType element)
+        {
+            switch (types)
+            {
+                case SettingsType.View:
+                    return new IAutoGRAPHSettings[] { new ViewSettings() };
+                case SettingsType.Properties:
+                    if (element == ElementType.Driver)
+                        return new IAutoGRAPHSettings[] { new ModComSettings() };
+                    return null;
+                case SettingsType.IndAppearance:
+                    if (element == ElementType.Driver)
+                        return new IAutoGRAPHSettings[] { new ModDrvIndSettings() };
+                    return null;
+            }
+            return null;
+        }
+
         SettingsValidateResult IAutoGRAPHModule.SettingsObjectValidate(IZennoDor shellProvider, object settingsObject,
             List<string> validateErrors, Guid senderGuid)
         {

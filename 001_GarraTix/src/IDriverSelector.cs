@@ -1,0 +1,11 @@
+using System;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// The module that selects drivers (the host finds it by this type).
+	/// </summary>
+	public interface IDriverSelector : IAutoGRAPHModule
+	{
+	}
+}
