@@ -35,5 +35,10 @@ namespace GarraTix
 		AGT_MODULE = 1 << 25,
 		AGT_DEVICES = 1 << 28,
 		Analysis = 1 << 29,
+		IndAppearance = 1 << 30,
+		Properties = 1 << 31,
+
+		// the same settings under the names some callers use
+		View = view,
 	}
 }
