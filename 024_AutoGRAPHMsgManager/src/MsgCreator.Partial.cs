@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.XtraBars.Docking2010;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraRichEdit;
@@ -12,6 +11,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using GarraTix;
 using GarraTix.Classes;
+using AutoGRAPHMsgManager.UI;
 
 namespace AutoGRAPHMsgManager
 {
@@ -141,8 +141,8 @@ namespace AutoGRAPHMsgManager
         private void SimpleButton_Preview_Click(object sender, EventArgs e)
         {
             MsgBoxPreview preview = MsgBoxPreview.GetInstance(new Msg(
-                    (bool) Check_OnlyOnce.EditValue,
                     (bool) Check_AlwaysPlay.EditValue,
+                    (bool) Check_OnlyOnce.EditValue,
                     TimeEdit_PlayTime.Time.TimeOfDay,
                     RichEditControl_Preview.Document.RtfText
                 ));

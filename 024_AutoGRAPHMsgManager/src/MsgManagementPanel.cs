@@ -21,6 +21,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using RequestPutFile = DataLoader.RequestPutFile;
 using ResponsePutFile = DataLoader.ResponsePutFile;
+using AutoGRAPHMsgManager.UI;
 
 namespace AutoGRAPHMsgManager
 {
@@ -326,6 +327,26 @@ namespace AutoGRAPHMsgManager
                 return true;
             }
             return response;
+        }
+
+        /// <summary>
+        /// Sends the message to each destination user for the period from..to: one copy a user,
+        /// all with the message's Id, in the file named for the period.
+        /// </summary>
+        public bool SaveMessage(Msg message, DateTime dateFrom, DateTime dateTo, List<Msg> destinations)
+        {
+            foreach (var msg in destinations)
+            {
+                msg.Id = message.Id;
+                msg.Modal = message.Modal;
+                msg.Important = message.Important;
+                msg.Duration = message.Duration;
+                msg.Text = message.Text;
+                msg.SetPeriod(dateFrom, dateTo);
+            }
+            var result = WriteMessages(destinations);
+            RefreshList();
+            return result;
         }
 
         #endregion

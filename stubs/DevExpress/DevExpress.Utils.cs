@@ -218,6 +218,11 @@ namespace DevExpress.Utils.Menu
 	public class DXPopupMenu : System.Windows.Forms.ContextMenuStrip
 	{
 	}
+
+	/// <summary>A submenu's items (shown as a ContextMenuStrip).</summary>
+	public class DXSubMenuItem : System.Windows.Forms.ContextMenuStrip
+	{
+	}
 }
 
 namespace DevExpress.Utils

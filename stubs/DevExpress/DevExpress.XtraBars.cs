@@ -597,6 +597,84 @@ namespace DevExpress.XtraBars
 	}
 }
 
+namespace DevExpress.XtraBars
+{
+	public class ListItemClickEventArgs : EventArgs
+	{
+		public ListItemClickEventArgs(int index)
+		{
+			Index = index;
+		}
+
+		public int Index { get; }
+	}
+
+	public delegate void ListItemClickEventHandler(object sender, ListItemClickEventArgs e);
+
+	/// <summary>The strings of a list item; a change rebuilds the item's submenu.</summary>
+	public class BarListItemStrings : Collection<string>
+	{
+		private readonly Action changed;
+
+		internal BarListItemStrings(Action changed)
+		{
+			this.changed = changed;
+		}
+
+		public void AddRange(string[] items)
+		{
+			foreach (var item in items)
+				Items.Add(item);
+			changed();
+		}
+
+		protected override void InsertItem(int index, string item) { base.InsertItem(index, item); changed(); }
+		protected override void SetItem(int index, string item) { base.SetItem(index, item); changed(); }
+		protected override void RemoveItem(int index) { base.RemoveItem(index); changed(); }
+		protected override void ClearItems() { base.ClearItems(); changed(); }
+	}
+
+	/// <summary>A menu item with a submenu of its strings; a click on one raises ListItemClick with its index.
+	/// ShowChecks checks the string at ItemIndex (-1: none).</summary>
+	public class BarListItem : BarItem
+	{
+		private int itemIndex = -1;
+
+		public BarListItem()
+		{
+			Strings = new BarListItemStrings(FillItems);
+		}
+
+		public BarListItemStrings Strings { get; }
+
+		public bool ShowChecks { get; set; }
+
+		public int ItemIndex
+		{
+			get => itemIndex;
+			set
+			{
+				itemIndex = value;
+				for (var i = 0; i < DropDownItems.Count; i++)
+					((ToolStripMenuItem)DropDownItems[i]).Checked = ShowChecks && i == value;
+			}
+		}
+
+		public event ListItemClickEventHandler ListItemClick;
+
+		private void FillItems()
+		{
+			DropDownItems.Clear();
+			for (var i = 0; i < Strings.Count; i++)
+			{
+				var index = i;
+				DropDownItems.Add(new ToolStripMenuItem(Strings[i], null, (sender, e) => ListItemClick?.Invoke(this, new ListItemClickEventArgs(index))));
+			}
+			ItemIndex = itemIndex < Strings.Count ? itemIndex : -1;
+		}
+	}
+}
+
 namespace DevExpress.XtraBars.Utils
 {
 	public interface IDockableObject

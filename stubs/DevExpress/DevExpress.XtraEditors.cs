@@ -22,6 +22,8 @@ namespace DevExpress.XtraEditors
 	{
 		public FormIconOptions IconOptions => iconOptions ??= new FormIconOptions(this);
 		private FormIconOptions iconOptions;
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
 	public class FormIconOptions

@@ -19,6 +19,7 @@ namespace DevExpress.XtraRichEdit
 		public RichEditControl()
 		{
 			Box = new RichTextBox { Dock = DockStyle.Fill, DetectUrls = false };
+			Box.MouseUp += (sender, e) => { if (e.Button == MouseButtons.Right) ShowPopupMenu(e.Location); };
 			Controls.Add(Box);
 			Document = new Document(Box);
 		}
@@ -46,6 +47,114 @@ namespace DevExpress.XtraRichEdit
 		}
 
 		public void ScrollToCaret() => Box.ScrollToCaret();
+
+		/// <summary>Raised on a right click with the context menu (Copy), which is then shown unless emptied.</summary>
+		public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+		public RichEditViewType ActiveViewType { get; set; } = RichEditViewType.PrintLayout;
+
+		public RichEditAppearance Appearance { get; } = new RichEditAppearance();
+
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+		{
+			get => Box.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default;
+			set => Box.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D;
+		}
+
+		public DocumentLayoutUnit LayoutUnit { get; set; }
+
+		private RichEditControlOptions options;
+		/// <summary>The scroll bars' visibility sets the box's scroll bars; the rest is kept.</summary>
+		public RichEditControlOptions Options => options ??= new RichEditControlOptions(Box);
+
+		public bool ShowCaretInReadOnly { get; set; } = true;
+
+		protected internal void ShowPopupMenu(System.Drawing.Point location)
+		{
+			var menu = new DevExpress.Utils.Menu.DXSubMenuItem();
+			menu.Items.Add("Copy", null, (sender, e) => Box.Copy());
+			PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(menu));
+			if (menu.Items.Count > 0)
+				menu.Show(Box, location);
+		}
+	}
+
+	public class PopupMenuShowingEventArgs : EventArgs
+	{
+		public PopupMenuShowingEventArgs(DevExpress.Utils.Menu.DXSubMenuItem menu)
+		{
+			Menu = menu;
+		}
+
+		public DevExpress.Utils.Menu.DXSubMenuItem Menu { get; }
+	}
+
+	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+
+	public enum RichEditViewType { Simple, Draft, PrintLayout }
+
+	public enum DocumentLayoutUnit { Document, Twip, Pixel }
+
+	public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
+
+	public enum RichEditRulerVisibility { Auto, Visible, Hidden }
+
+	public enum RichEditScrollbarVisibility { Auto, Visible, Hidden }
+
+	public class RichEditAppearance
+	{
+		public DevExpress.Utils.AppearanceObject Text { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
+	public class RichEditBehaviorOptions
+	{
+		public float MaxZoomFactor { get; set; } = 5f;
+		public float MinZoomFactor { get; set; } = 0.09f;
+		public DocumentCapability Zooming { get; set; }
+	}
+
+	public class RichEditRulerOptions
+	{
+		public RichEditRulerVisibility Visibility { get; set; }
+	}
+
+	public class RichEditScrollbarOptions
+	{
+		private readonly System.Action changed;
+
+		internal RichEditScrollbarOptions(System.Action changed)
+		{
+			this.changed = changed;
+		}
+
+		private RichEditScrollbarVisibility visibility;
+		public RichEditScrollbarVisibility Visibility
+		{
+			get => visibility;
+			set { visibility = value; changed(); }
+		}
+	}
+
+	public class RichEditControlOptions
+	{
+		internal RichEditControlOptions(RichTextBox box)
+		{
+			void Apply()
+			{
+				var h = HorizontalScrollbar?.Visibility != RichEditScrollbarVisibility.Hidden;
+				var v = VerticalScrollbar?.Visibility != RichEditScrollbarVisibility.Hidden;
+				box.ScrollBars = h && v ? RichTextBoxScrollBars.Both : h ? RichTextBoxScrollBars.Horizontal
+					: v ? RichTextBoxScrollBars.Vertical : RichTextBoxScrollBars.None;
+			}
+			HorizontalScrollbar = new RichEditScrollbarOptions(Apply);
+			VerticalScrollbar = new RichEditScrollbarOptions(Apply);
+		}
+
+		public RichEditBehaviorOptions Behavior { get; } = new RichEditBehaviorOptions();
+		public RichEditRulerOptions HorizontalRuler { get; } = new RichEditRulerOptions();
+		public RichEditRulerOptions VerticalRuler { get; } = new RichEditRulerOptions();
+		public RichEditScrollbarOptions HorizontalScrollbar { get; }
+		public RichEditScrollbarOptions VerticalScrollbar { get; }
 	}
 }
 
