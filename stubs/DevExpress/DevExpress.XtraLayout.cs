@@ -195,6 +195,9 @@ namespace DevExpress.XtraLayout
 
 		public bool AllowCustomization { get; set; } = true;
 
+		/// <summary>Whether a right click shows the customization menu (the stand-in shows none).</summary>
+		public bool AllowCustomizationMenu { get; set; } = true;
+
 		public OptionsView OptionsView { get; } = new OptionsView();
 
 		public LayoutControlGroup Root

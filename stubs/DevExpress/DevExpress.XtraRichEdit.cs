@@ -20,6 +20,7 @@ namespace DevExpress.XtraRichEdit
 		{
 			Box = new RichTextBox { Dock = DockStyle.Fill, DetectUrls = false };
 			Box.MouseUp += (sender, e) => { if (e.Button == MouseButtons.Right) ShowPopupMenu(e.Location); };
+			Box.MouseClick += OnBoxMouseClick;
 			Controls.Add(Box);
 			Document = new Document(Box);
 		}
@@ -69,6 +70,23 @@ namespace DevExpress.XtraRichEdit
 
 		public bool ShowCaretInReadOnly { get; set; } = true;
 
+		public bool EnableToolTips { get; set; }
+
+		public RichEditViews Views { get; } = new RichEditViews();
+
+		/// <summary>Raised on a click on a hyperlink's text (Control: the Ctrl key was down).</summary>
+		public event HyperlinkClickEventHandler HyperlinkClick;
+
+		private void OnBoxMouseClick(object sender, MouseEventArgs e)
+		{
+			if (e.Button != MouseButtons.Left)
+				return;
+			int index = Box.GetCharIndexFromPosition(e.Location);
+			var link = Document.Hyperlinks.FirstOrDefault(l => index >= l.Range.StartIndex && index < l.Range.StartIndex + l.Range.Length);
+			if (link != null)
+				HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs(link, (ModifierKeys & Keys.Control) == Keys.Control));
+		}
+
 		protected internal void ShowPopupMenu(System.Drawing.Point location)
 		{
 			var menu = new DevExpress.Utils.Menu.DXSubMenuItem();
@@ -92,6 +110,46 @@ namespace DevExpress.XtraRichEdit
 	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
 	public enum RichEditViewType { Simple, Draft, PrintLayout }
+
+	public class HyperlinkClickEventArgs : EventArgs
+	{
+		public HyperlinkClickEventArgs(DevExpress.XtraRichEdit.API.Native.Hyperlink hyperlink, bool control)
+		{
+			Hyperlink = hyperlink;
+			Control = control;
+		}
+
+		public DevExpress.XtraRichEdit.API.Native.Hyperlink Hyperlink { get; }
+		public bool Control { get; }
+		public bool Handled { get; set; }
+	}
+
+	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+
+	public class SimpleView
+	{
+		public Padding Padding { get; set; }
+	}
+
+	public class RichEditViews
+	{
+		public SimpleView SimpleView { get; } = new SimpleView();
+	}
+
+	public class CopyPasteOptions
+	{
+		public bool MaintainDocumentSectionSettings { get; set; } = true;
+	}
+
+	public class FieldOptions
+	{
+		public bool UseCurrentCultureDateTimeFormat { get; set; } = true;
+	}
+
+	public class MailMergeOptions
+	{
+		public bool KeepLastParagraph { get; set; } = true;
+	}
 
 	public enum DocumentLayoutUnit { Document, Twip, Pixel }
 
@@ -155,6 +213,9 @@ namespace DevExpress.XtraRichEdit
 		public RichEditRulerOptions VerticalRuler { get; } = new RichEditRulerOptions();
 		public RichEditScrollbarOptions HorizontalScrollbar { get; }
 		public RichEditScrollbarOptions VerticalScrollbar { get; }
+		public CopyPasteOptions CopyPaste { get; } = new CopyPasteOptions();
+		public FieldOptions Fields { get; } = new FieldOptions();
+		public MailMergeOptions MailMerge { get; } = new MailMergeOptions();
 	}
 }
 
