@@ -702,3 +702,11 @@ namespace DevExpress.XtraBars.Controls
 		}
 	}
 }
+
+namespace DevExpress.XtraBars
+{
+	/// <summary>An item that holds links to other items (shown as a submenu of them).</summary>
+	public class BarLinkContainerItem : BarSubItem
+	{
+	}
+}

@@ -307,4 +307,13 @@ namespace DevExpress.XtraEditors.Repository
 
 		public RadioGroupItemCollection Items { get; }
 	}
+
+	public class RepositoryItemMemoExEdit : RepositoryItemMemoEdit
+	{
+		public int PopupFormWidth { get; set; }
+	}
+
+	public class RepositoryItemColorPickEdit : RepositoryItemColorEdit
+	{
+	}
 }

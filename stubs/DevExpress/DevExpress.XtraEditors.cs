@@ -1018,6 +1018,21 @@ namespace DevExpress.XtraEditors
 			AutoScroll = true;
 		}
 	}
+
+	/// <summary>A memo editor whose text (in the real suite) drops down in a popup; here a multi-line box.</summary>
+	public class MemoExEdit : TextEdit
+	{
+		public MemoExEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoExEdit())
+		{
+		}
+
+		public new RepositoryItemMemoExEdit Properties => (RepositoryItemMemoExEdit)RepositoryProperties;
+	}
+
+	/// <summary>A colour editor with a palette (here the colour dialog of ColorEdit).</summary>
+	public class ColorPickEdit : ColorEdit
+	{
+	}
 }
 
 namespace DevExpress.XtraEditors.Controls

@@ -330,3 +330,11 @@ namespace DevExpress.XtraLayout.Customization
 		public LayoutControl OwnerControl { get; set; }
 	}
 }
+
+namespace DevExpress.XtraLayout
+{
+	/// <summary>An item that shows only its text.</summary>
+	public class SimpleLabelItem : LayoutControlItem
+	{
+	}
+}
