@@ -288,3 +288,22 @@ namespace DevExpress.Utils.Svg
 		}
 	}
 }
+
+namespace DevExpress.Utils
+{
+	/// <summary>An appearance the designer stores with an editor button (kept).</summary>
+	public class SerializableAppearanceObject : AppearanceObject
+	{
+	}
+
+	/// <summary>A key combination of a command.</summary>
+	public class KeyShortcut
+	{
+		public KeyShortcut(System.Windows.Forms.Keys key)
+		{
+			Key = key;
+		}
+
+		public System.Windows.Forms.Keys Key { get; }
+	}
+}

@@ -120,6 +120,9 @@ namespace DevExpress.XtraEditors.Repository
 
 		/// <summary>Raises ButtonClick for a press of one of the buttons.</summary>
 		public void RaiseButtonClick(ButtonPressedEventArgs e) => ButtonClick?.Invoke(OwnerEdit ?? (object)this, e);
+
+		/// <summary>When EditValueChanged is raised (kept; the stand-in raises it at once).</summary>
+		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 	}
 
 	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
@@ -154,6 +157,8 @@ namespace DevExpress.XtraEditors.Repository
 			get => textEditStyle;
 			set { textEditStyle = value; OnPropertiesChanged(); }
 		}
+
+		public int DropDownRows { get; set; } = 7;
 	}
 
 	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
@@ -232,6 +237,18 @@ namespace DevExpress.XtraEditors.Repository
 		public bool ShowPopupShadow { get; set; } = true;
 		public bool ShowLines { get; set; } = true;
 		public int DropDownRows { get; set; } = 7;
+
+		/// <summary>The index of the first data source row whose field holds the value, or -1.</summary>
+		public int GetDataSourceRowIndex(string fieldName, object value)
+		{
+			var rows = dataSource == null ? null : System.Windows.Forms.ListBindingHelper.GetList(dataSource) as System.Collections.IList;
+			for (int i = 0; rows != null && i < rows.Count; i++)
+				if (Equals(GetDataSourceValue(fieldName, i), value))
+					return i;
+			return -1;
+		}
+
+		public bool PopupSizeable { get; set; } = true;
 	}
 
 	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemLookUpEdit
@@ -308,9 +325,11 @@ namespace DevExpress.XtraEditors.Repository
 		public RadioGroupItemCollection Items { get; }
 	}
 
-	public class RepositoryItemMemoExEdit : RepositoryItemMemoEdit
+	public class RepositoryItemMemoExEdit : RepositoryItemButtonEdit
 	{
 		public int PopupFormWidth { get; set; }
+		public System.Drawing.Size PopupFormMinSize { get; set; }
+		public bool ShowIcon { get; set; } = true;
 	}
 
 	public class RepositoryItemColorPickEdit : RepositoryItemColorEdit

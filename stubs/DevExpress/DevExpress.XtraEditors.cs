@@ -377,6 +377,14 @@ namespace DevExpress.XtraEditors
 				return row;
 			return TypeDescriptor.GetProperties(row).Find(member, true)?.GetValue(row);
 		}
+
+		public int ItemIndex
+		{
+			get => box.SelectedIndex;
+			set => box.SelectedIndex = value;
+		}
+
+		public object GetSelectedDataRow() => box.SelectedIndex < 0 ? null : rows[box.SelectedIndex];
 	}
 
 	/// <summary>A check box; its caption is Properties.Caption.</summary>
@@ -628,6 +636,7 @@ namespace DevExpress.XtraEditors
 			{
 				swatch.BackColor = value;
 				RaiseEditValueChanged();
+				ColorChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
@@ -636,6 +645,8 @@ namespace DevExpress.XtraEditors
 			get => Color;
 			set => Color = value is Color c ? c : Color.Empty;
 		}
+
+		public event EventHandler ColorChanged;
 	}
 
 	/// <summary>A date editor on a DateTimePicker; the date shows in Properties.DisplayFormat.FormatString when set.</summary>
@@ -988,6 +999,10 @@ namespace DevExpress.XtraEditors
 	public class SimpleButton : Button
 	{
 		public IStyleController StyleController { get; set; }
+
+		public DevExpress.Utils.DefaultBoolean AllowGlyphSkinning { get; set; }
+
+		public bool AutoWidthInLayoutControl { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -1020,13 +1035,17 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A memo editor whose text (in the real suite) drops down in a popup; here a multi-line box.</summary>
-	public class MemoExEdit : TextEdit
+	public class MemoExEdit : ButtonEdit
 	{
 		public MemoExEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoExEdit())
 		{
+			ButtonPressed += (s, e) => QueryPopUp?.Invoke(this, new CancelEventArgs());
 		}
 
 		public new RepositoryItemMemoExEdit Properties => (RepositoryItemMemoExEdit)RepositoryProperties;
+
+		/// <summary>Raised when a button asks for the popup (the stand-in opens none).</summary>
+		public event CancelEventHandler QueryPopUp;
 	}
 
 	/// <summary>A colour editor with a palette (here the colour dialog of ColorEdit).</summary>
@@ -1053,6 +1072,16 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		public EditorButton() : this(ButtonPredefines.Ellipsis)
 		{
+		}
+
+		public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+			ImageLocation imageLocation, System.Drawing.Image image, DevExpress.Utils.KeyShortcut shortcut,
+			DevExpress.Utils.AppearanceObject appearance, string toolTip, object tag, object superTip, bool enableImageTransparency) : this(kind)
+		{
+			Caption = caption;
+			Enabled = enabled;
+			Visible = visible;
+			Tag = tag;
 		}
 
 		public EditorButton(ButtonPredefines kind)
@@ -1247,6 +1276,8 @@ namespace DevExpress.XtraEditors.Controls
 			changed?.Invoke();
 		}
 	}
+
+	public enum EditValueChangedFiringMode { Default, Buffered }
 }
 
 namespace DevExpress.XtraEditors.Mask
@@ -1360,4 +1391,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
 		public ValidationMode ValidationMode { get; set; }
 	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
 }

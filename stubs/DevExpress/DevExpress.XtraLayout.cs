@@ -34,6 +34,9 @@ namespace DevExpress.XtraLayout
 		public ContentAlignment ImageAlignment { get; set; }
 
 		public bool Enabled { get; set; } = true;
+
+		/// <summary>Whether the item is selected in the customization (kept).</summary>
+		public bool Selected { get; set; }
 		public int TextToControlDistance { get; set; }
 		public TextAlignModeItem TextAlignMode { get; set; }
 		public Utils.Padding Padding { get; set; }
@@ -67,6 +70,21 @@ namespace DevExpress.XtraLayout
 	public class LayoutControlItem : BaseLayoutItem
 	{
 		public Control Control { get; set; }
+
+		public int Width
+		{
+			get => Size.Width;
+			set => Size = new Size(value, Size.Height);
+		}
+
+		public int Height
+		{
+			get => Size.Height;
+			set => Size = new Size(Size.Width, value);
+		}
+
+		/// <summary>Where the control sits in the item (kept).</summary>
+		public ContentAlignment ControlAlignment { get; set; }
 	
 		internal override void ForEachControl(Action<Control> action)
 		{
@@ -213,6 +231,12 @@ namespace DevExpress.XtraLayout
 		public void BeginInit() => SuspendLayout();
 
 		public void EndInit() => ResumeLayout(true);
+
+		public void BeginUpdate() => SuspendLayout();
+
+		public void EndUpdate() => ResumeLayout(true);
+
+		public int ClientWidth => ClientSize.Width;
 
 		/// <summary>Raised with the newly selected item as sender.</summary>
 		public event EventHandler ItemSelectionChanged;
