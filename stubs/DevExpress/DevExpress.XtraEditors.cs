@@ -23,6 +23,8 @@ namespace DevExpress.XtraEditors
 		public FormIconOptions IconOptions => iconOptions ??= new FormIconOptions(this);
 
 		private FormIconOptions iconOptions;
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
 	public class FormIconOptions
@@ -54,6 +56,7 @@ namespace DevExpress.XtraEditors
 
 		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
 		public static DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
 	}
 
 	/// <summary>
@@ -384,6 +387,14 @@ namespace DevExpress.XtraEditors
 				return row;
 			return TypeDescriptor.GetProperties(row).Find(member, true)?.GetValue(row);
 		}
+
+		public int ItemIndex
+		{
+			get => box.SelectedIndex;
+			set => box.SelectedIndex = value;
+		}
+
+		public object GetSelectedDataRow() => box.SelectedIndex < 0 ? null : rows[box.SelectedIndex];
 	}
 
 	/// <summary>A check box; its caption is Properties.Caption.</summary>
@@ -646,6 +657,7 @@ namespace DevExpress.XtraEditors
 			{
 				swatch.BackColor = value;
 				RaiseEditValueChanged();
+				ColorChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
@@ -654,6 +666,8 @@ namespace DevExpress.XtraEditors
 			get => Color;
 			set => Color = value is Color c ? c : Color.Empty;
 		}
+
+		public event EventHandler ColorChanged;
 	}
 
 	/// <summary>A date editor on a DateTimePicker; the date shows in Properties.DisplayFormat.FormatString when set.</summary>
@@ -1060,6 +1074,10 @@ namespace DevExpress.XtraEditors
 		public IStyleController StyleController { get; set; }
 
 		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
+
+		public DevExpress.Utils.DefaultBoolean AllowGlyphSkinning { get; set; }
+
+		public bool AutoWidthInLayoutControl { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -1151,6 +1169,16 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		public EditorButton() : this(ButtonPredefines.Ellipsis)
 		{
+		}
+
+		public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+			ImageLocation imageLocation, System.Drawing.Image image, DevExpress.Utils.KeyShortcut shortcut,
+			DevExpress.Utils.AppearanceObject appearance, string toolTip, object tag, object superTip, bool enableImageTransparency) : this(kind)
+		{
+			Caption = caption;
+			Enabled = enabled;
+			Visible = visible;
+			Tag = tag;
 		}
 
 		public EditorButton(ButtonPredefines kind)
@@ -1675,5 +1703,27 @@ namespace DevExpress.XtraEditors.Controls
 		public void Remove(object item) => items.Remove(item);
 
 		public IEnumerator GetEnumerator() => items.GetEnumerator();
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+}
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>A memo editor whose text (in the real suite) drops down in a popup; here a multi-line box.</summary>
+	public class MemoExEdit : ButtonEdit
+	{
+		public MemoExEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit())
+		{
+			ButtonPressed += (s, e) => QueryPopUp?.Invoke(this, new System.ComponentModel.CancelEventArgs());
+		}
+
+		public new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit Properties => (DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit)RepositoryProperties;
+
+		/// <summary>Raised when a button asks for the popup (the stand-in opens none).</summary>
+		public event System.ComponentModel.CancelEventHandler QueryPopUp;
 	}
 }
