@@ -5,8 +5,8 @@ namespace GarraTix
 	public enum SourceType
 	{
 		None,
-		DB,
 		DataFile3,
+		DB,
 		Default,
 		Device,
 		Logs,
