@@ -25,5 +25,9 @@ namespace GarraTix
 		modIndividual = 1 << 17,
 		view = 1 << 18,
 		Common = 1 << 19,
+		iAGShell = 1 << 20,
+		iAGShellPanels = 1 << 21,
+		iAGEditor = 1 << 22,
+		iAGDrillDown = 1 << 23,
 	}
 }

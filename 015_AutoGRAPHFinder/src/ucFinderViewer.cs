@@ -1044,6 +1044,16 @@ namespace AutoGRAPHFinder
             this.ResumeLayout(false);
         }
 
+        // The module gives the panel its shell; the panel reads it as zennoDor.
+        public IZennoDor Shell { get { return zennoDor; } set { zennoDor = value; } }
+
+        // The module releases a running search when it closes.
+        public void ReleaseWorkers()
+        {
+            if (backgroundWorker != null)
+                backgroundWorker.CancelAsync();
+        }
+
         /// <summary>
         /// The worker gets its inputs and returns its results through this object, so DoWork never
         /// reads the editors. The Result field stays null when nothing matched.

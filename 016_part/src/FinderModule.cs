@@ -2,7 +2,6 @@ using GarraTix;
 using System;
 using GarraTix.UI;
 using AutoGRAPHFinder;
-using AutoGRAPHFinder.UI;
 
 internal class FinderModule : Finder, GarraTix.UI.IViewer
 {
@@ -48,7 +47,7 @@ internal class FinderModule : Finder, GarraTix.UI.IViewer
         return Guid.Empty;
     }
 
-    void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor _ilog, GarraTix.UI.ServerLog slog, HostSetting _setting, Guid accessingUser)
+    void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor _ilog, GarraTix.ServerLog slog, HostSetting _setting, Guid accessingUser)
     {
         return;
     }
