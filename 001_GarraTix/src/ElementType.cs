@@ -47,6 +47,7 @@ namespace GarraTix
 		Unit,
 		grpCom,
 		Organisation,
+		Group,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

@@ -29,5 +29,6 @@ namespace GarraTix
 		iAGShellPanels = 1 << 21,
 		iAGEditor = 1 << 22,
 		iAGDrillDown = 1 << 23,
+		Program = 1 << 24,
 	}
 }

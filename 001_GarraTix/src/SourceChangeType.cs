@@ -7,5 +7,6 @@ namespace GarraTix
 		ForceReloadData,
 		SourceSettingAdded,
 		SourceSettingRemoved,
+		User,
 	}
 }

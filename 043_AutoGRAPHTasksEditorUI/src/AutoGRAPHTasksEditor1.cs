@@ -6,7 +6,7 @@ namespace AutoGRAPHTasksEditor.UI
 {
     public class AutoGRAPHTasksEditor1 : AutoGRAPHTasksEditor, GarraTix.UI.IViewer, GarraTix.UI.IAutoGRAPHModule, GarraTix.IAutoGRAPHModule, GarraTix.IViewer
     {
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor n, GarraTix.UI.ServerLog serverLog, HostSetting setting, Guid id)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor n, GarraTix.ServerLog serverLog, HostSetting setting, Guid id)
         { }
 
         /// <summary>

@@ -121,12 +121,12 @@ namespace AutoGRAPHTasksEditor.UI
         private bool TestAbilitySending()
         {
             bool result = false;
-            foreach (var guid in this.Shell.GetModulesGuidArray(module => module is IChat))
+            foreach (var guid in this.Shell.GetModulesGuidArray(module => module is GarraTix.UI.IChat))
             {
                 this.Shell.ExecuteByAnotherProvider(
                     shell =>
                     {
-                        result = ((IChat)shell.module).CheckAbilitySending();
+                        result = ((GarraTix.UI.IChat)shell.module).CheckAbilitySending();
                         return null;
                     }, guid);
                 if (result) break;
@@ -204,6 +204,21 @@ namespace AutoGRAPHTasksEditor.UI
             txtDescription.Text = mh.description;
             chkIsStrictRouteTask.Checked = mh.IsStrictRouteLine;
             chkAutomaticDeleteEndTime.Checked = mh.IsDeleteEndTime;
+        }
+
+        // The header as the form shows it (the reverse of ApplyToForm): the date editors' dates
+        // joined with the time editors' times of day, stored as UTC.
+        private TaskHeaderItem TaskHeaderItemCopyToinfo()
+        {
+            return new TaskHeaderItem(txtTaskName.Text)
+            {
+                description = txtDescription.Text,
+                IsStrictOrderTask = chkIsStrictOrderTask.Checked,
+                IsStrictRouteLine = chkIsStrictRouteTask.Checked,
+                IsDeleteEndTime = chkAutomaticDeleteEndTime.Checked,
+                beginTime = edtStartDate.DateTime.Date.Add(edtStartTime.Time.TimeOfDay).ToUniversalTime(),
+                endTime = edtTimeEndDate.DateTime.Date.Add(edtEndTime.Time.TimeOfDay).ToUniversalTime()
+            };
         }
 
         private void CopyMetadataToElement(KMLMetadata target, KMLMetadata source)
@@ -304,7 +319,7 @@ namespace AutoGRAPHTasksEditor.UI
             {
                 try
                 {
-                    KMLFile kmlFile = new KMLFile(openFileDialogOpenMission.FileName, KMLOptions.ParseAll);
+                    KMLFile kmlFile = new KMLFile(openFileDialogOpenMission.FileName, 0 /* no default point radius */);
                     AddToForm(kmlFile);
                 }
                 catch (Exception ex)
@@ -528,7 +543,7 @@ namespace AutoGRAPHTasksEditor.UI
                         wsFileMemoryStream.SetLength(0);
                         mis[FileName].Extract(wsFileMemoryStream);
                         wsFileMemoryStream.Position = 0;
-                        KMLFile kmlFile = new KMLFile(XDocument.Load(wsFileMemoryStream), KMLOptions.ParseAll);
+                        KMLFile kmlFile = new KMLFile(XDocument.Load(wsFileMemoryStream), 0 /* no default point radius */);
                         // The grid is only cleared once the header has been applied and the XML
                         // parsed. A failure before this point leaves the old list while the header
                         // fields may already be replaced.
@@ -615,12 +630,12 @@ namespace AutoGRAPHTasksEditor.UI
 
                     #region передача файла задачи
                     foreach (var ucMainFormShell
-                        in Shell.GetModulesGuidArray(module => module is IChat))
+                        in Shell.GetModulesGuidArray(module => module is GarraTix.UI.IChat))
                     {
                         Shell.ExecuteByAnotherProvider(
                             shell =>
                             {
-                                ((IChat)shell.module).ExternalSendingFiles(new string[] { missionsName });
+                                ((GarraTix.UI.IChat)shell.module).ExternalSendingFiles(new string[] { missionsName });
                                 return null;
                             },
                                 ucMainFormShell);
@@ -670,12 +685,12 @@ namespace AutoGRAPHTasksEditor.UI
                 #endregion
 
                 foreach (var ucMainFormShell
-                    in Shell.GetModulesGuidArray(module => module is IChat))
+                    in Shell.GetModulesGuidArray(module => module is GarraTix.UI.IChat))
                 {
                     Shell.ExecuteByAnotherProvider(
                         shell =>
                         {
-                            ((IChat)shell.module).ExternalSendingFiles(files);
+                            ((GarraTix.UI.IChat)shell.module).ExternalSendingFiles(files);
                             return null;
                         },
                             ucMainFormShell);
