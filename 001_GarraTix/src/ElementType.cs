@@ -48,6 +48,7 @@ namespace GarraTix
 		grpCom,
 		Organisation,
 		Group,
+		VehicleGroup,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

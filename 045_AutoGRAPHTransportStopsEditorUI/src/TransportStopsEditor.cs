@@ -13,7 +13,7 @@ namespace AutoGRAPHTransportStopsEditor.UI
     /// </summary>
     public class TransportStopsEditor : AutoGRAPHTransportStopsEditor.TransportStopsEditor, GarraTix.UI.IViewer, GarraTix.UI.IAutoGRAPHModule, GarraTix.IAutoGRAPHModule, GarraTix.IViewer
     {
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellprovider, GarraTix.UI.ServerLog ct, HostSetting serverSetting, Guid hostid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellprovider, GarraTix.ServerLog ct, HostSetting serverSetting, Guid hostid)
         {
         }
 
@@ -165,6 +165,30 @@ namespace AutoGRAPHTransportStopsEditor.UI
             if (ctrl == null)
                 return;
             ctrl.LoadNode(kmlFileGeoFence, selectGeoFence, reloaddataGeoFence);
+        }
+
+        /// <summary>
+        /// Supplies a new editor panel, bound to the shell, only for program settings pages (as the
+        /// tasks editor does); every other settings type gets null.
+        /// </summary>
+        public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor shellprovider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
+        {
+            if (type != SettingsType.Program)
+                return null;
+            var panel = new ucMainForm();
+            panel.shell = shellprovider;
+            return new ModuleControl[] { panel };
+        }
+
+        /// <summary>
+        /// A user change of the sources that another sender raised reloads the stop layer when the
+        /// selection is not in it, and hands the layer to the panel.
+        /// </summary>
+        public override void InvalidSources(GarraTix.IZennoDor shellprovider, SourceChangeType changeType, Guid senderGuid)
+        {
+            base.InvalidSources(shellprovider, changeType, senderGuid);
+            if (changeType == SourceChangeType.User && senderGuid != shellprovider.Guid)
+                LoadInfoGeoFenceForMapView(shellprovider, TestRepetitionInformationGF(shellprovider));
         }
 
         Guid GarraTix.UI.IViewer.GetCurrentGroupOrDevice(GarraTix.UI.IZennoDor shellprovider)

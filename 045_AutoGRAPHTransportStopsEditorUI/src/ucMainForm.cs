@@ -30,7 +30,7 @@ namespace AutoGRAPHTransportStopsEditor.UI
         KMLFile currentKMLFile = null;
 
 
-        internal IZennoDor shell;
+        internal GarraTix.IZennoDor shell;
 
 
         /// <summary>
@@ -99,6 +99,17 @@ namespace AutoGRAPHTransportStopsEditor.UI
             rgTransportStops.SelectedIndexChanged += RgTransportStops_SelectedIndexChanged;
 
         }
+        /// <summary>
+        /// Empties the announcement list and drops the settings, so the next non-zero choice
+        /// creates fresh ones.
+        /// </summary>
+        void ClearListEditor()
+        {
+            listAnnouncement.Clear();
+            gcAnnouncement.Enabled = false;
+            transportStopsParam = null;
+        }
+
         /// <summary>
         /// Returns an empty string if serialization fails, so the metadata item then holds no XML.
         /// </summary>
