@@ -56,5 +56,6 @@ namespace GarraTix
 		device = Device,
 		implement = Implement,
 		Geofence = GeoFence,
+		UAVC = Device,
 	}
 }

@@ -10,5 +10,8 @@ namespace GarraTix
 		String,
 		TableRegistry,
 		Text,
+
+		// the same kind under the name some callers use
+		str_ = String,
 	}
 }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using GarraTix;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
 
 
@@ -679,8 +678,8 @@ namespace AutoGRAPHVehicleCard.UI
             this.Name = StringTable.GetString(22857);
             this.Size = new System.Drawing.Size(420, 549);
             this.Text = StringTable.GetString(22888);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ustEssentialsSheet_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ustEssentialsSheet_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ustEssentialsSheet_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ustEssentialsSheet_GetControlSettings);
             this.Load += new System.EventHandler(this.OptCertSheet_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.deviceCode_Edit.Properties)).EndInit();

@@ -270,6 +270,44 @@ namespace AutoGRAPHVehicleCard.UI
             SaveChanges(activeEdit);
         }
 
+        /// <summary>
+        /// Makes the active field a local value: it becomes editable and is written with the others.
+        /// </summary>
+        void copy_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            selectedEdit = activeEdit;
+            activeEdit.Properties.ReadOnly = false;
+            saveChanges_But.Enabled = false;
+            SaveChanges((BaseEdit)null);
+        }
+
+        /// <summary>
+        /// Clears the active field; its empty text is stored as null.
+        /// </summary>
+        void paste_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            selectedEdit = activeEdit;
+            activeEdit.EditValue = null;
+            saveChanges_But.Enabled = false;
+            SaveChanges((BaseEdit)null);
+        }
+
+        /// <summary>
+        /// The field's drop-down button opens the menu at the field's bottom-right corner: inherit
+        /// and clear for a local value, a local value for an inherited one.
+        /// </summary>
+        void control_ButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        {
+            if (e.Button.Kind != DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)
+                return;
+            activeEdit = (BaseEdit)sender;
+            bool readOnly = activeEdit.Properties.ReadOnly;
+            selectAll.Enabled = !readOnly;
+            copy.Enabled = readOnly;
+            paste.Enabled = !readOnly;
+            popupMenu1.ShowPopup(activeEdit.PointToScreen(new System.Drawing.Point(activeEdit.Width, activeEdit.Height)));
+        }
+
         void control_EditValueChanged(object sender, EventArgs e)
         {
             saveChanges_But.Enabled = true;
@@ -365,7 +403,7 @@ namespace AutoGRAPHVehicleCard.UI
         /// </summary>
         internal void BindShell(GarraTix.IZennoDor shell)
         {
-            selectedGroupId = ((IViewerProvider)shell.Viewer).GetCurrentDSGroupOrDevice();
+            selectedGroupId = ((GarraTix.ModuleProviders.IViewerProvider)shell.Viewer).GetCurrentDSGroupOrDevice();
             shell.PropertiesRegistry.GetProps(elm, selectedGroupId, true, props.Values.ToArray());
 
             foreach (var prop in props)
