@@ -336,9 +336,17 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A dock area of a bar manager.</summary>
-	public class BarDockControl : Panel
+	public class BarDockControl : Panel, ISupportInitialize
 	{
 		public BarManager Manager { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 	}
 
 	public class BarItems : Collection<BarItem>

@@ -676,7 +676,7 @@ namespace DevExpress.XtraEditors
 	public enum SplitFixedPanel { None, Panel1, Panel2 }
 
 	/// <summary>A side of a split container: a panel with a DevExpress border style.</summary>
-	public class SplitGroupPanel : Panel
+	public class SplitGroupPanel : Panel, ISupportInitialize
 	{
 		public int MinSize { get; set; }
 
@@ -685,6 +685,14 @@ namespace DevExpress.XtraEditors
 			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
 			set => base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
 		}
 	}
 
