@@ -6,6 +6,7 @@ namespace GarraTix
 	public enum ServerLog
 	{
 		Off,
-		On
+		On,
+		Disconnected,
 	}
 }

@@ -195,11 +195,11 @@ namespace AutoGRAPHChat.UI
 		/// <param name="serverLog">Log</param>
 		/// <param name="hostSettings">Host setting</param>
 		/// <param name="senderGuid">sender guid</param>
-		public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSettings, Guid senderGuid)
+		public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSettings, Guid senderGuid)
 		{
 			// On disconnect only the loaders of that host are removed, and the panel is not
 			// refreshed.
-			if (serverLog == GarraTix.UI.ServerLog.Disconnected)
+			if (serverLog == GarraTix.ServerLog.Disconnected)
 			{
 				_chat.RemoveLoaders(hostSettings);
 				return;
