@@ -193,7 +193,12 @@ namespace DevExpress.Utils.Menu
 	}
 
 	/// <summary>A context menu's items (shown as a ContextMenuStrip).</summary>
-	public class DXPopupMenu : System.Windows.Forms.ContextMenuStrip
+	public class DXPopupMenu : DXSubMenuItem
+	{
+	}
+
+	/// <summary>A menu with items of its own (here the ContextMenuStrip that shows them).</summary>
+	public class DXSubMenuItem : System.Windows.Forms.ContextMenuStrip
 	{
 	}
 }

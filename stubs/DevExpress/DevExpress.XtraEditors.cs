@@ -20,6 +20,7 @@ namespace DevExpress.XtraEditors
 
 	public class XtraForm : Form
 	{
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
 	/// <summary>A message box: the WinForms MessageBox.</summary>

@@ -21,6 +21,7 @@ namespace DevExpress.XtraRichEdit
 			Box = new RichTextBox { Dock = DockStyle.Fill, DetectUrls = false };
 			Controls.Add(Box);
 			Document = new Document(Box);
+			Box.MouseUp += OnBoxMouseUp;
 		}
 
 		internal RichTextBox Box { get; }
@@ -46,7 +47,76 @@ namespace DevExpress.XtraRichEdit
 		}
 
 		public void ScrollToCaret() => Box.ScrollToCaret();
+
+		public RichEditViewType ActiveViewType { get; set; }
+		public RichEditAppearance Appearance { get; } = new RichEditAppearance();
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+		public DocumentLayoutUnit LayoutUnit { get; set; }
+		public RichEditControlOptions Options { get; } = new RichEditControlOptions();
+		public bool ShowCaretInReadOnly { get; set; } = true;
+
+		/// <summary>Raised when the box's context menu is asked for (a right click); the menu shows if items are left in it.</summary>
+		public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+		private void OnBoxMouseUp(object sender, MouseEventArgs e)
+		{
+			if (e.Button != MouseButtons.Right)
+				return;
+			var args = new PopupMenuShowingEventArgs(new DevExpress.Utils.Menu.DXPopupMenu());
+			PopupMenuShowing?.Invoke(this, args);
+			if (args.Menu.Items.Count > 0)
+				args.Menu.Show(Box, e.Location);
+		}
 	}
+
+	public enum RichEditViewType { PrintLayout, Draft, Simple }
+	public enum DocumentLayoutUnit { Document, Twip, Pixel }
+	public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
+	public enum RichEditRulerVisibility { Auto, Visible, Hidden }
+	public enum RichEditScrollbarVisibility { Auto, Visible, Hidden }
+
+	public class RichEditAppearance
+	{
+		public DevExpress.Utils.AppearanceObject Text { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
+	public class RichEditControlOptions
+	{
+		public RichEditBehaviorOptions Behavior { get; } = new RichEditBehaviorOptions();
+		public RichEditRulerOptions HorizontalRuler { get; } = new RichEditRulerOptions();
+		public RichEditRulerOptions VerticalRuler { get; } = new RichEditRulerOptions();
+		public RichEditScrollbarOptions HorizontalScrollbar { get; } = new RichEditScrollbarOptions();
+		public RichEditScrollbarOptions VerticalScrollbar { get; } = new RichEditScrollbarOptions();
+	}
+
+	public class RichEditBehaviorOptions
+	{
+		public float MaxZoomFactor { get; set; } = float.PositiveInfinity;
+		public float MinZoomFactor { get; set; } = 0.09f;
+		public DocumentCapability Zooming { get; set; }
+	}
+
+	public class RichEditRulerOptions
+	{
+		public RichEditRulerVisibility Visibility { get; set; }
+	}
+
+	public class RichEditScrollbarOptions
+	{
+		public RichEditScrollbarVisibility Visibility { get; set; }
+	}
+
+	public class PopupMenuShowingEventArgs : EventArgs
+	{
+		public PopupMenuShowingEventArgs(DevExpress.Utils.Menu.DXPopupMenu menu)
+		{
+			Menu = menu;
+		}
+
+		public DevExpress.Utils.Menu.DXPopupMenu Menu { get; }
+	}
+
+	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 }
 
 namespace DevExpress.Utils.Commands
