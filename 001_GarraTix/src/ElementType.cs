@@ -49,6 +49,10 @@ namespace GarraTix
 		Organisation,
 		Group,
 		VehicleGroup,
+		Field,
+		Piece,
+		Zone,
+		Machine,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

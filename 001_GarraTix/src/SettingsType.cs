@@ -30,5 +30,7 @@ namespace GarraTix
 		iAGEditor = 1 << 22,
 		iAGDrillDown = 1 << 23,
 		Program = 1 << 24,
+		ModuleCommon = 1 << 26,
+		MachIndividual = 1 << 27,
 	}
 }

@@ -33,6 +33,11 @@ namespace DevExpress.XtraLayout
 		public Image Image { get; set; }
 		public ContentAlignment ImageAlignment { get; set; }
 
+		public bool Enabled { get; set; } = true;
+		public int TextToControlDistance { get; set; }
+		public TextAlignModeItem TextAlignMode { get; set; }
+		public Utils.Padding Padding { get; set; }
+
 		public void BeginInit()
 		{
 		}
@@ -40,19 +45,104 @@ namespace DevExpress.XtraLayout
 		public void EndInit()
 		{
 		}
-	}
+	
+		private DevExpress.XtraLayout.Utils.LayoutVisibility visibility;
+
+		/// <summary>Never hides the item's control (and the controls of a group).</summary>
+		public DevExpress.XtraLayout.Utils.LayoutVisibility Visibility
+		{
+			get => visibility;
+			set
+			{
+				visibility = value;
+				ForEachControl(c => c.Visible = value != DevExpress.XtraLayout.Utils.LayoutVisibility.Never);
+			}
+		}
+
+		internal virtual void ForEachControl(Action<Control> action)
+		{
+		}
+}
 
 	public class LayoutControlItem : BaseLayoutItem
 	{
 		public Control Control { get; set; }
+	
+		internal override void ForEachControl(Action<Control> action)
+		{
+			if (Control != null)
+				action(Control);
+		}
+}
+
+	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
+	public class SplitterItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; }
+	}
+
+	/// <summary>A line between items; it holds no control.</summary>
+	public class SimpleSeparator : BaseLayoutItem
+	{
 	}
 
 	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+
+	public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AlignInGroups }
+
+	public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AlignWithChildren, AutoSize, CustomSize }
+
+	public class OptionsItemText
+	{
+		public TextAlignModeGroup TextAlignMode { get; set; }
+		public int TextToControlDistance { get; set; }
+	}
+
+	public class OptionsCustomizationForm
+	{
+		public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+	}
 
 	/// <summary>An empty place of the layout (no control).</summary>
 	public class EmptySpaceItem : BaseLayoutItem
 	{
 		public bool AllowHotTrack { get; set; } = true;
+	}
+
+	/// <summary>A page of a tabbed group.</summary>
+	public class LayoutControlGroupCollection : Collection<LayoutControlGroup>
+	{
+		public void AddRange(BaseLayoutItem[] groups)
+		{
+			foreach (var group in groups)
+				if (group is LayoutControlGroup page)
+					Add(page);
+		}
+	}
+
+	/// <summary>Groups shown one at a time: the selected page's controls are visible, the others hidden.</summary>
+	public class TabbedControlGroup : LayoutGroup
+	{
+		private LayoutControlGroup selectedTabPage;
+
+		public LayoutControlGroupCollection TabPages { get; } = new LayoutControlGroupCollection();
+
+		public int SelectedTabPageIndex
+		{
+			get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage);
+			set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null;
+		}
+
+		public LayoutControlGroup SelectedTabPage
+		{
+			get => selectedTabPage ?? (TabPages.Count > 0 ? TabPages[0] : null);
+			set
+			{
+				selectedTabPage = value;
+				foreach (var page in TabPages)
+					page.ForEachControl(c => c.Visible = page == value);
+			}
+		}
 	}
 
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
@@ -69,32 +159,25 @@ namespace DevExpress.XtraLayout
 		public LayoutItemCollection Items { get; } = new LayoutItemCollection();
 		public bool GroupBordersVisible { get; set; } = true;
 		public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
-		public Utils.Padding Padding { get; set; }
+
+		internal override void ForEachControl(Action<Control> action)
+		{
+			foreach (var item in Items)
+				item.ForEachControl(action);
+		}
+
+		public void BeginUpdate()
+		{
+		}
+
+		public void EndUpdate()
+		{
+		}
 	}
 
 	public class LayoutControlGroup : LayoutGroup
 	{
-	}
-
-	public class TabbedGroupPages : System.Collections.ObjectModel.Collection<LayoutControlGroup>
-	{
-		public void AddRange(LayoutControlGroup[] pages)
-		{
-			foreach (var page in pages)
-				Add(page);
-		}
-	}
-
-	/// <summary>Groups shown as tabs, one at a time (SelectedTabPage).</summary>
-	public class TabbedControlGroup : BaseLayoutItem
-	{
-		public TabbedGroupPages TabPages { get; } = new TabbedGroupPages();
-		public LayoutControlGroup SelectedTabPage { get; set; }
-		public int SelectedTabPageIndex
-		{
-			get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage);
-			set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null;
-		}
+		public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
 	}
 
 	public class OptionsView
@@ -105,10 +188,15 @@ namespace DevExpress.XtraLayout
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
 	public class LayoutControl : Panel, IStyleController, ISupportInitialize
 	{
+		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+
 		private readonly Dictionary<LayoutControlItem, Label> captions = new Dictionary<LayoutControlItem, Label>();
 		private LayoutControlGroup root;
 
 		public bool AllowCustomization { get; set; } = true;
+
+		/// <summary>Whether a right click shows the customization menu (the stand-in shows none).</summary>
+		public bool AllowCustomizationMenu { get; set; } = true;
 
 		public OptionsView OptionsView { get; } = new OptionsView();
 
@@ -215,6 +303,8 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraLayout.Utils
 {
+	public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+
 	public struct Padding
 	{
 		public Padding(int left, int right, int top, int bottom)
@@ -238,5 +328,13 @@ namespace DevExpress.XtraLayout.Customization
 	public class UserCustomizationForm : XtraForm
 	{
 		public LayoutControl OwnerControl { get; set; }
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	/// <summary>An item that shows only its text.</summary>
+	public class SimpleLabelItem : LayoutControlItem
+	{
 	}
 }

@@ -19,9 +19,10 @@ namespace DevExpress.XtraRichEdit
 		public RichEditControl()
 		{
 			Box = new RichTextBox { Dock = DockStyle.Fill, DetectUrls = false };
+			Box.MouseUp += (sender, e) => { if (e.Button == MouseButtons.Right) ShowPopupMenu(e.Location); };
+			Box.MouseClick += OnBoxMouseClick;
 			Controls.Add(Box);
 			Document = new Document(Box);
-			Box.MouseUp += OnBoxMouseUp;
 		}
 
 		internal RichTextBox Box { get; }
@@ -48,31 +49,114 @@ namespace DevExpress.XtraRichEdit
 
 		public void ScrollToCaret() => Box.ScrollToCaret();
 
-		public RichEditViewType ActiveViewType { get; set; }
-		public RichEditAppearance Appearance { get; } = new RichEditAppearance();
-		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
-		public DocumentLayoutUnit LayoutUnit { get; set; }
-		public RichEditControlOptions Options { get; } = new RichEditControlOptions();
-		public bool ShowCaretInReadOnly { get; set; } = true;
-
-		/// <summary>Raised when the box's context menu is asked for (a right click); the menu shows if items are left in it.</summary>
+		/// <summary>Raised on a right click with the context menu (Copy), which is then shown unless emptied.</summary>
 		public event PopupMenuShowingEventHandler PopupMenuShowing;
 
-		private void OnBoxMouseUp(object sender, MouseEventArgs e)
+		public RichEditViewType ActiveViewType { get; set; } = RichEditViewType.PrintLayout;
+
+		public RichEditAppearance Appearance { get; } = new RichEditAppearance();
+
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
 		{
-			if (e.Button != MouseButtons.Right)
+			get => Box.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default;
+			set => Box.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D;
+		}
+
+		public DocumentLayoutUnit LayoutUnit { get; set; }
+
+		private RichEditControlOptions options;
+		/// <summary>The scroll bars' visibility sets the box's scroll bars; the rest is kept.</summary>
+		public RichEditControlOptions Options => options ??= new RichEditControlOptions(Box);
+
+		public bool ShowCaretInReadOnly { get; set; } = true;
+
+		public bool EnableToolTips { get; set; }
+
+		public RichEditViews Views { get; } = new RichEditViews();
+
+		/// <summary>Raised on a click on a hyperlink's text (Control: the Ctrl key was down).</summary>
+		public event HyperlinkClickEventHandler HyperlinkClick;
+
+		private void OnBoxMouseClick(object sender, MouseEventArgs e)
+		{
+			if (e.Button != MouseButtons.Left)
 				return;
-			var args = new PopupMenuShowingEventArgs(new DevExpress.Utils.Menu.DXPopupMenu());
-			PopupMenuShowing?.Invoke(this, args);
-			if (args.Menu.Items.Count > 0)
-				args.Menu.Show(Box, e.Location);
+			int index = Box.GetCharIndexFromPosition(e.Location);
+			var link = Document.Hyperlinks.FirstOrDefault(l => index >= l.Range.StartIndex && index < l.Range.StartIndex + l.Range.Length);
+			if (link != null)
+				HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs(link, (ModifierKeys & Keys.Control) == Keys.Control));
+		}
+
+		protected internal void ShowPopupMenu(System.Drawing.Point location)
+		{
+			var menu = new DevExpress.Utils.Menu.DXSubMenuItem();
+			menu.Items.Add("Copy", null, (sender, e) => Box.Copy());
+			PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(menu));
+			if (menu.Items.Count > 0)
+				menu.Show(Box, location);
 		}
 	}
 
-	public enum RichEditViewType { PrintLayout, Draft, Simple }
+	public class PopupMenuShowingEventArgs : EventArgs
+	{
+		public PopupMenuShowingEventArgs(DevExpress.Utils.Menu.DXSubMenuItem menu)
+		{
+			Menu = menu;
+		}
+
+		public DevExpress.Utils.Menu.DXSubMenuItem Menu { get; }
+	}
+
+	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+
+	public enum RichEditViewType { Simple, Draft, PrintLayout }
+
+	public class HyperlinkClickEventArgs : EventArgs
+	{
+		public HyperlinkClickEventArgs(DevExpress.XtraRichEdit.API.Native.Hyperlink hyperlink, bool control)
+		{
+			Hyperlink = hyperlink;
+			Control = control;
+		}
+
+		public DevExpress.XtraRichEdit.API.Native.Hyperlink Hyperlink { get; }
+		public bool Control { get; }
+		public bool Handled { get; set; }
+	}
+
+	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+
+	public class SimpleView
+	{
+		public Padding Padding { get; set; }
+	}
+
+	public class RichEditViews
+	{
+		public SimpleView SimpleView { get; } = new SimpleView();
+	}
+
+	public class CopyPasteOptions
+	{
+		public bool MaintainDocumentSectionSettings { get; set; } = true;
+	}
+
+	public class FieldOptions
+	{
+		public bool UseCurrentCultureDateTimeFormat { get; set; } = true;
+	}
+
+	public class MailMergeOptions
+	{
+		public bool KeepLastParagraph { get; set; } = true;
+	}
+
 	public enum DocumentLayoutUnit { Document, Twip, Pixel }
+
 	public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
+
 	public enum RichEditRulerVisibility { Auto, Visible, Hidden }
+
 	public enum RichEditScrollbarVisibility { Auto, Visible, Hidden }
 
 	public class RichEditAppearance
@@ -80,18 +164,9 @@ namespace DevExpress.XtraRichEdit
 		public DevExpress.Utils.AppearanceObject Text { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
-	public class RichEditControlOptions
-	{
-		public RichEditBehaviorOptions Behavior { get; } = new RichEditBehaviorOptions();
-		public RichEditRulerOptions HorizontalRuler { get; } = new RichEditRulerOptions();
-		public RichEditRulerOptions VerticalRuler { get; } = new RichEditRulerOptions();
-		public RichEditScrollbarOptions HorizontalScrollbar { get; } = new RichEditScrollbarOptions();
-		public RichEditScrollbarOptions VerticalScrollbar { get; } = new RichEditScrollbarOptions();
-	}
-
 	public class RichEditBehaviorOptions
 	{
-		public float MaxZoomFactor { get; set; } = float.PositiveInfinity;
+		public float MaxZoomFactor { get; set; } = 5f;
 		public float MinZoomFactor { get; set; } = 0.09f;
 		public DocumentCapability Zooming { get; set; }
 	}
@@ -103,20 +178,45 @@ namespace DevExpress.XtraRichEdit
 
 	public class RichEditScrollbarOptions
 	{
-		public RichEditScrollbarVisibility Visibility { get; set; }
-	}
+		private readonly System.Action changed;
 
-	public class PopupMenuShowingEventArgs : EventArgs
-	{
-		public PopupMenuShowingEventArgs(DevExpress.Utils.Menu.DXPopupMenu menu)
+		internal RichEditScrollbarOptions(System.Action changed)
 		{
-			Menu = menu;
+			this.changed = changed;
 		}
 
-		public DevExpress.Utils.Menu.DXPopupMenu Menu { get; }
+		private RichEditScrollbarVisibility visibility;
+		public RichEditScrollbarVisibility Visibility
+		{
+			get => visibility;
+			set { visibility = value; changed(); }
+		}
 	}
 
-	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+	public class RichEditControlOptions
+	{
+		internal RichEditControlOptions(RichTextBox box)
+		{
+			void Apply()
+			{
+				var h = HorizontalScrollbar?.Visibility != RichEditScrollbarVisibility.Hidden;
+				var v = VerticalScrollbar?.Visibility != RichEditScrollbarVisibility.Hidden;
+				box.ScrollBars = h && v ? RichTextBoxScrollBars.Both : h ? RichTextBoxScrollBars.Horizontal
+					: v ? RichTextBoxScrollBars.Vertical : RichTextBoxScrollBars.None;
+			}
+			HorizontalScrollbar = new RichEditScrollbarOptions(Apply);
+			VerticalScrollbar = new RichEditScrollbarOptions(Apply);
+		}
+
+		public RichEditBehaviorOptions Behavior { get; } = new RichEditBehaviorOptions();
+		public RichEditRulerOptions HorizontalRuler { get; } = new RichEditRulerOptions();
+		public RichEditRulerOptions VerticalRuler { get; } = new RichEditRulerOptions();
+		public RichEditScrollbarOptions HorizontalScrollbar { get; }
+		public RichEditScrollbarOptions VerticalScrollbar { get; }
+		public CopyPasteOptions CopyPaste { get; } = new CopyPasteOptions();
+		public FieldOptions Fields { get; } = new FieldOptions();
+		public MailMergeOptions MailMerge { get; } = new MailMergeOptions();
+	}
 }
 
 namespace DevExpress.Utils.Commands
