@@ -4,12 +4,24 @@ using System.Collections.Generic;
 namespace GarraTix.UI.ModuleProviders
 {
 	/// <summary>
-	/// The viewer provider of the WinForms program: the core one plus the selection of the geofence
-	/// selector and the view properties of a group's children.
+	/// The viewer provider of the WinForms program: what the core's viewer provider offers, and what
+	/// the UI modules ask of it besides.
 	/// </summary>
 	public interface IViewerProvider : GarraTix.ModuleProviders.IViewerProvider
 	{
+		/// <summary>The folders the photos are kept under; a photo viewer searches the first.</summary>
+		string[] GetPhotoFolders();
+
+		/// <summary>The selected geofence (or group of geofences).</summary>
 		Guid GetCurrentGSGroupOrGeoFence();
+
+		/// <summary>The selected driver (or group of drivers).</summary>
+		Guid GetCurrentDrSGroupOrDriver();
+
+		/// <summary>The selected implement (or group of implements).</summary>
+		Guid GetCurrentISGroupOrImplement();
+
+		/// <summary>The view properties of a group's children.</summary>
 		Dictionary<Guid, ViewProperties> GetGroupChildrenProps(ElementType element, Guid guid, Dictionary<Guid, OnlineInfo> onlineInfoDict = null);
 	}
 }
