@@ -50,6 +50,8 @@ namespace GarraTix
 		User,
 		Host,
 		Common,
+		Group,
+		VehicleGroup,
 		Field,
 		Piece,
 		Zone,
@@ -66,5 +68,6 @@ namespace GarraTix
 		device = Device,
 		implement = Implement,
 		Geofence = GeoFence,
+		UAVC = Device,
 	}
 }

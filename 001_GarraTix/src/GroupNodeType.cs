@@ -18,6 +18,7 @@ namespace GarraTix
 		Item = 1,
 		GNT_ELEMENT = 1,
 		GNT_GROUP = 0,
+		GroupPoint = 1,
 		None = 2,
 		// a node that stands for no source (the element selector's "no sources" line)
 		RootTerminal = 3,

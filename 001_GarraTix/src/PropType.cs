@@ -31,5 +31,6 @@ namespace GarraTix
 		Reference = File,
 		ExecutableLink = Link,
 		VT_STRING = String,
+		str_ = String,
 	}
 }

@@ -3,7 +3,7 @@ using System;
 namespace GarraTix
 {
 	[Flags]
-	public enum SettingsType
+	public enum SettingsType : long
 	{
 		Appearance = 1 << 0,
 		Async = 1 << 1,
@@ -29,6 +29,11 @@ namespace GarraTix
 		DevColorSetter = 1 << 21,
 		CategoryDevice = 1 << 22,
 		Control = 1 << 23,
+		iAGShell = 1L << 32,
+		iAGShellPanels = 1L << 33,
+		iAGEditor = 1L << 34,
+		iAGDrillDown = 1L << 35,
+		Program = 1L << 36,
 		ModuleCommon = 1 << 26,
 		MachIndividual = 1 << 27,
 		AGT_VIEW = 1 << 24,
@@ -36,7 +41,7 @@ namespace GarraTix
 		AGT_DEVICES = 1 << 28,
 		Analysis = 1 << 29,
 		IndAppearance = 1 << 30,
-		Properties = 1 << 31,
+		Properties = 1L << 31,
 
 		// the same settings under the names some callers use
 		View = view,

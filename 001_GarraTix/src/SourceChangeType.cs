@@ -22,5 +22,8 @@ namespace GarraTix
 		DriverPropertiesChanged,
 		ImplementsChanged,
 		ImplementPropertiesChanged,
+
+		// the same change under the name some callers use
+		User = SourceChangeByUser,
 	}
 }

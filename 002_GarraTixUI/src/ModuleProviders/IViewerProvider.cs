@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace GarraTix.UI.ModuleProviders
 {
@@ -19,5 +20,8 @@ namespace GarraTix.UI.ModuleProviders
 
 		/// <summary>The selected implement (or group of implements).</summary>
 		Guid GetCurrentISGroupOrImplement();
+
+		/// <summary>The view properties of a group's children.</summary>
+		Dictionary<Guid, ViewProperties> GetGroupChildrenProps(ElementType element, Guid guid, Dictionary<Guid, OnlineInfo> onlineInfoDict = null);
 	}
 }
