@@ -19,5 +19,6 @@ namespace GarraTix
 		GNT_ELEMENT = 1,
 		GNT_GROUP = 0,
 		None = 2,
+		Saved = 3,
 	}
 }

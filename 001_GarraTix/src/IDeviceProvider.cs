@@ -3,14 +3,10 @@ using System;
 namespace GarraTix
 {
 	/// <summary>
-	/// A module that talks to the devices: it requests their data and photos and sets their route status.
+	/// A module that talks to the devices. Its requests for data, photos and route status are made through
+	/// GarraTix.UI.IDeviceProvider, whose members take the UI shell.
 	/// </summary>
 	public interface IDeviceProvider : IAutoGRAPHModule
 	{
-		void RequestDataForElements(IZennoDor shellProvider, GroupOrElementInfo[] elements);
-
-		void PhotoMakeRequest(IZennoDor shellProvider, Guid deviceGuid, int CameraNum, CameraType CameraType);
-
-		void SetRouteStatus(IZennoDor shellProvider, Guid deviceGuid, int Status);
 	}
 }

@@ -31,5 +31,8 @@ namespace GarraTix
 		Control = 1 << 23,
 		ModuleCommon = 1 << 26,
 		MachIndividual = 1 << 27,
+		TachoLoading = 1 << 28,
+		LoadingIndSettings = 1 << 29,
+		LoadingComSettings = 1 << 30,
 	}
 }

@@ -50,7 +50,7 @@ namespace RennoNo
             // Only the device's own settings are read, with nothing inherited; if they are absent,
             // Password stays null.
             DevIndSettings settings = A.r.ov<DevIndSettings>(
-                m_ZennoDor.GetMySettings(SettingsType.SettingDevInd, ElementType.Device, e.Item2.GUID,
+                m_ZennoDor.GetMySettings(SettingsType.LoadingIndSettings, ElementType.Device, e.Item2.GUID,
                                                InheritType.SelfOnly));
             return new DeviceInfo() { SerialNumber = e.Item1, Password = settings?.Password};
         }

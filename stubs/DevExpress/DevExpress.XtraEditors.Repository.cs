@@ -321,6 +321,11 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public RadioGroupItemCollection Items { get; }
+
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+
+		/// <summary>The indent between the item columns.</summary>
+		public int ColumnIndent { get; set; }
 	}
 
 	public class RepositoryItemColorPickEdit : RepositoryItemColorEdit

@@ -236,7 +236,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>A multi-line text editor.</summary>
 	public class MemoEdit : TextEdit
 	{
-		public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoEdit())
+		public MemoEdit() : base(new Mask.TextBoxMaskBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, new RepositoryItemMemoEdit())
 		{
 		}
 
@@ -251,6 +251,11 @@ namespace DevExpress.XtraEditors
 			get => ((TextBox)Inner).SelectionLength;
 			set => ((TextBox)Inner).SelectionLength = value;
 		}
+
+		/// <summary>The text box the memo shows its text in.</summary>
+		public Mask.TextBoxMaskBox MaskBox => (Mask.TextBoxMaskBox)Inner;
+
+		public string[] Lines => ((TextBox)Inner).Lines;
 	}
 
 	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>
@@ -1416,6 +1421,12 @@ namespace DevExpress.XtraEditors.Mask
 		}
 
 		public bool UseMaskAsDisplayFormat { get; set; }
+	}
+
+	/// <summary>The text box inside a text editor.</summary>
+	public class TextBoxMaskBox : TextBox
+	{
+		public string MaskBoxText => Text;
 	}
 }
 

@@ -3,12 +3,11 @@ using GarraTix.Extenders;
 using GarraTix;
 using RennoNo.Module.Settings;
 using System.Collections.Generic;
-using ZennoDor.Modules;
 
 namespace RennoNo.Module
 {
     [ModuleInfo("Device data loader", "Basic", "Loading data, photos, and device logs from servers", "DeviceDataLoader", false)]
-    public class DeviceDataLoaderModule : IDeviceProvider,IAutoGRAPHModule
+    public partial class DeviceDataLoaderModule : IDeviceProvider,IAutoGRAPHModule
     {
         public Guid GetCurrentGroupOrDevice(IZennoDor shellProvider)
         {
@@ -113,7 +112,7 @@ namespace RennoNo.Module
 		public virtual IDeviceAccessInfo GetDevAccessInfo(IZennoDor shellProvider)
 		{
 			// Both maps start empty, so no host endpoints or devices are reported.
-			return new ServerDeviceAccessInfo(new Dictionary<ZennoDor.Modules.OnlineDeviceProvider.HostEndPoint, HashSet<int>>(), new Dictionary<ZennoDor.Modules.OnlineDeviceProvider.HostEndPoint, int>());
+			return new ServerDeviceAccessInfo(new Dictionary<HostEndPoint, HashSet<int>>(), new Dictionary<HostEndPoint, int>());
 		}
 
 		public virtual HashSet<Guid> GetReceivingArray(IZennoDor shellProvider)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GarraTix;
 using RennoNo.Module.Loading;
+using LoadingTask = RennoNo.Module.Loading.LoadingTask;
 
 namespace RennoNo.Module
 {

@@ -11,6 +11,7 @@ namespace RennoNo.Module.Form.Settings
         /// Обязательная переменная конструктора.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.BindingSource bindingSource;
 
         private DevExpress.XtraEditors.CheckEdit _toggleSwitchSortingEnabled;
 
@@ -35,6 +36,8 @@ namespace RennoNo.Module.Form.Settings
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.bindingSource = new System.Windows.Forms.BindingSource(this.components);
             this._toggleSwitchSortingEnabled = new DevExpress.XtraEditors.CheckEdit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._toggleSwitchSortingEnabled.Properties)).BeginInit();

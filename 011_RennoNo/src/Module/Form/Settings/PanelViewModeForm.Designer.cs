@@ -6,6 +6,7 @@ namespace RennoNo.Module.Form.Settings
         /// Обязательная переменная конструктора.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.BindingSource bindingSource;
 
         private DevExpress.XtraEditors.RadioGroup viewModeToggleSwitch;
         private DevExpress.XtraEditors.CheckEdit displayCheckEditRole;
@@ -35,6 +36,8 @@ namespace RennoNo.Module.Form.Settings
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.bindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.viewModeToggleSwitch = new DevExpress.XtraEditors.RadioGroup();
             this.displayCheckEditRole = new DevExpress.XtraEditors.CheckEdit();
             this.displayCheckEditVersion = new DevExpress.XtraEditors.CheckEdit();

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// The devices a provider reaches on each server, and the last error code of each server.
+	/// </summary>
+	public class ServerDeviceAccessInfo : IDeviceAccessInfo
+	{
+		public ServerDeviceAccessInfo(Dictionary<HostEndPoint, HashSet<int>> devices, Dictionary<HostEndPoint, int> errors)
+		{
+			Devices = devices;
+			Errors = errors;
+		}
+
+		public Dictionary<HostEndPoint, HashSet<int>> Devices { get; }
+
+		public Dictionary<HostEndPoint, int> Errors { get; }
+	}
+}
