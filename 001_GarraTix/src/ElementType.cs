@@ -54,6 +54,11 @@ namespace GarraTix
 		Piece,
 		Zone,
 		Machine,
+		FieldDefinition,
+		DataType,
+		MAP,
+		VIEWER,
+		Channel,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

@@ -19,6 +19,8 @@ namespace GarraTix
 		GNT_ELEMENT = 1,
 		GNT_GROUP = 0,
 		None = 2,
-		Saved = 3,
+		// a node that stands for no source (the element selector's "no sources" line)
+		RootTerminal = 3,
+		Saved = 4,
 	}
 }

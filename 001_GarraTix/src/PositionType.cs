@@ -6,5 +6,6 @@ namespace GarraTix
 	{
 		None,
 		Last,
+		LEFT,
 	}
 }

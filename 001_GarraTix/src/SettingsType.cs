@@ -31,8 +31,18 @@ namespace GarraTix
 		Control = 1 << 23,
 		ModuleCommon = 1 << 26,
 		MachIndividual = 1 << 27,
-		TachoLoading = 1 << 28,
-		LoadingIndSettings = 1 << 29,
-		LoadingComSettings = 1 << 30,
+		AGT_VIEW = 1 << 24,
+		AGT_MODULE = 1 << 25,
+		AGT_DEVICES = 1 << 28,
+		Analysis = 1 << 29,
+		IndAppearance = 1 << 30,
+		Properties = 1 << 31,
+
+		// the same settings under the names some callers use
+		View = view,
+		// the device data loader's names: its module's and devices' own settings, and its devices' common ones
+		LoadingIndSettings = Individual,
+		TachoLoading = Individual,
+		LoadingComSettings = Common,
 	}
 }

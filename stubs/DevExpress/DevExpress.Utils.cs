@@ -48,6 +48,9 @@ namespace DevExpress.Utils
 		public Color BackColor2 { get; set; }
 		public AppearanceOptions Options { get; } = new AppearanceOptions();
 		public TextOptions TextOptions { get; } = new TextOptions();
+
+		/// <summary>The font set on the element, or the default font when none is.</summary>
+		public Font GetFont() => Font ?? SystemFonts.DefaultFont;
 	}
 
 	public class AppearanceOptions
@@ -459,5 +462,24 @@ namespace DevExpress.Utils.Svg
 			stream.CopyTo(copy);
 			return new SvgImage(copy.ToArray());
 		}
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>An appearance the designer stores with an editor button (kept).</summary>
+	public class SerializableAppearanceObject : AppearanceObject
+	{
+	}
+
+	/// <summary>A key combination of a command.</summary>
+	public class KeyShortcut
+	{
+		public KeyShortcut(System.Windows.Forms.Keys key)
+		{
+			Key = key;
+		}
+
+		public System.Windows.Forms.Keys Key { get; }
 	}
 }

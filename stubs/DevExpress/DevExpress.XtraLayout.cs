@@ -34,6 +34,9 @@ namespace DevExpress.XtraLayout
 		public ContentAlignment ImageAlignment { get; set; }
 
 		public bool Enabled { get; set; } = true;
+
+		/// <summary>Whether the item is selected in the customization (kept).</summary>
+		public bool Selected { get; set; }
 		public int TextToControlDistance { get; set; }
 		public TextAlignModeItem TextAlignMode { get; set; }
 		public Utils.Padding Padding { get; set; }
@@ -67,8 +70,6 @@ namespace DevExpress.XtraLayout
 			owner?.PerformLayout();
 		}
 
-		/// <summary>Selected in the layout (the item whose control was entered last).</summary>
-		public bool Selected { get; set; }
 	
 		private DevExpress.XtraLayout.Utils.LayoutVisibility visibility;
 
@@ -91,6 +92,21 @@ namespace DevExpress.XtraLayout
 	public class LayoutControlItem : BaseLayoutItem
 	{
 		public Control Control { get; set; }
+
+		public int Width
+		{
+			get => Size.Width;
+			set => Size = new Size(value, Size.Height);
+		}
+
+		public int Height
+		{
+			get => Size.Height;
+			set => Size = new Size(Size.Width, value);
+		}
+
+		/// <summary>Where the control sits in the item (kept).</summary>
+		public ContentAlignment ControlAlignment { get; set; }
 	
 		internal override void ForEachControl(Action<Control> action)
 		{
@@ -167,6 +183,12 @@ namespace DevExpress.XtraLayout
 					page.ForEachControl(c => c.Visible = page == value);
 			}
 		}
+	}
+
+	/// <summary>A layout item that shows only its text (a label).</summary>
+	public class SimpleLabelItem : LayoutControlItem
+	{
+		public bool AllowHotTrack { get; set; } = true;
 	}
 
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
@@ -306,6 +328,9 @@ namespace DevExpress.XtraLayout
 
 		public bool AllowCustomization { get; set; } = true;
 
+		/// <summary>Whether a right click shows the customization menu (the stand-in shows none).</summary>
+		public bool AllowCustomizationMenu { get; set; } = true;
+
 		public OptionsView OptionsView { get; } = new OptionsView();
 
 		public LayoutControlGroup Root
@@ -323,6 +348,12 @@ namespace DevExpress.XtraLayout
 		public void BeginInit() => SuspendLayout();
 
 		public void EndInit() => ResumeLayout(true);
+
+		public void BeginUpdate() => SuspendLayout();
+
+		public void EndUpdate() => ResumeLayout(true);
+
+		public int ClientWidth => ClientSize.Width;
 
 		/// <summary>Raised with the newly selected item as sender.</summary>
 		public event EventHandler ItemSelectionChanged;
@@ -442,10 +473,6 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>Items taken out of the layout (HideToCustomization).</summary>
 		public LayoutItemCollection HiddenItems { get; } = new LayoutItemCollection();
-
-		public void BeginUpdate() => SuspendLayout();
-
-		public void EndUpdate() => ResumeLayout(true);
 
 		bool ILayoutControl.EnableCustomizationForm { get; set; } = true;
 
