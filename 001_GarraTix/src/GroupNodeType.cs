@@ -22,5 +22,6 @@ namespace GarraTix
 		None = 2,
 		// a node that stands for no source (the element selector's "no sources" line)
 		RootTerminal = 3,
+		Saved = 4,
 	}
 }

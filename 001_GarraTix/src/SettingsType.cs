@@ -45,5 +45,9 @@ namespace GarraTix
 
 		// the same settings under the names some callers use
 		View = view,
+		// the device data loader's names: its module's and devices' own settings, and its devices' common ones
+		LoadingIndSettings = Individual,
+		TachoLoading = Individual,
+		LoadingComSettings = Common,
 	}
 }
