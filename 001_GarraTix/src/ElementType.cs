@@ -51,6 +51,8 @@ namespace GarraTix
 		Piece,
 		Zone,
 		Machine,
+		FieldDefinition,
+		DataType,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

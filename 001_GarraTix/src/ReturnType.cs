@@ -41,5 +41,16 @@ namespace GarraTix
 		rtString,
 		rtTBoolean,
 		rtTime,
+		Int64,
+		Float,
+		DateTime,
+		String,
+		NumberBool,
+		NumberI32,
+		NumberI64,
+		NumberU32,
+		NumberDouble,
+		NumberDecimal,
+		NumberString,
 	}
 }

@@ -904,7 +904,6 @@ namespace DevExpress.XtraEditors
 			set => base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
 		}
-
 	}
 
 	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
@@ -1520,3 +1519,4 @@ namespace DevExpress.XtraEditors.Controls
 		public IEnumerator GetEnumerator() => items.GetEnumerator();
 	}
 }
+
