@@ -60,5 +60,8 @@ namespace GarraTix
 		device = Device,
 		implement = Implement,
 		Geofence = GeoFence,
+		// "no setup mode" (the program's normal mode), as older callers name it
+		ANY = None,
+		NoSetup = None,
 	}
 }

@@ -233,6 +233,23 @@ namespace ZennoDor
         /// </summary>
         public virtual object InvokeMethod(Delegate method, params object[] args)
         { return method.DynamicInvoke(args); }
+        /// <summary>
+        /// Forms, panels, map services and element images belong to the desktop program's shell (036), which
+        /// overrides these; the core shell has none: the form stays as it is, and there are no panels, maps or images.
+        /// </summary>
+        public virtual System.Windows.Forms.ContainerControl TranslateForm(System.Windows.Forms.ContainerControl form)
+        { return form; }
+        public virtual ModuleControl[] GetMyPanels()
+        { return null; }
+        public virtual ExternalMapOptions[] GetArrayExternalMapOptions()
+        { return null; }
+        public virtual GarraTix.Extenders.ImageCollection[] GetModuleImages(ElementType elementType)
+        { return null; }
+        /// <summary>
+        /// No module interface takes messages, so a message sent to this module goes nowhere.
+        /// </summary>
+        public virtual void SendMessage(object sender, string message, object parameter)
+        { }
         Guid IZennoDor.GetSettingsOwner(SettingsType a, ElementType b, Guid c)
         { return settings.GetSettingsOwner(iModule, a, b, c, setupMode); }
         IAutoGRAPHSettings[] IZennoDor.GetMySettings(SettingsType a, ElementType b, Guid c, InheritType d)

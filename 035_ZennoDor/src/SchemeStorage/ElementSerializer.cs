@@ -30,6 +30,21 @@ public partial class ElementSerializer : IElementSerializer
     public byte[] Serialize(GroupStore store)
         => (store.IsGroup() ? groupSerializer : elementSerializer).Serialize(store);
 
+    /// <summary>
+    /// Reads what Serialize wrote: the GZip data starts with 0 for a group, 1 for an element.
+    /// </summary>
+    public GroupStore Deserialize(Stream stream)
+    {
+        MemoryStream memoryStream = new();
+        using (GZipStream gZipStream = new(stream, CompressionMode.Decompress, leaveOpen: true))
+            gZipStream.CopyTo(memoryStream);
+        memoryStream.Position = 0;
+        byte[] kindBytes = new byte[4];
+        if (memoryStream.Read(kindBytes, 0, kindBytes.Length) < kindBytes.Length)
+            throw new Exception("Невозможно прочитать заголовки!");
+        return (kindBytes.GetIntsFromBytes()[0] == 0 ? groupSerializer : elementSerializer).Deserialize(memoryStream);
+    }
+
     private static int CheckedLength(Stream stream, int length, string message)
     {
         if (length < 0 || (stream.CanSeek && length > stream.Length - stream.Position))
@@ -44,6 +59,16 @@ public partial class ElementSerializer : IElementSerializer
         public GroupInternalSerializer(IElementSettingsSerializer elementSettingsSerializer)
         {
             ElementSettingsSerializer = elementSettingsSerializer;
+        }
+
+        public virtual GroupStore? Deserialize(MemoryStream stream)
+        {
+            GroupStore store = new();
+            ReadHeaders(store, stream);
+            GetSettingStores(stream, out var gcSettings, out var giSettings, out _, out _);
+            store.GrpComSettings = gcSettings.ToArray(gcSettings.Count);
+            store.GrpIndSettings = giSettings.ToArray(giSettings.Count);
+            return store;
         }
 
         public virtual byte[] Serialize(GroupStore store)

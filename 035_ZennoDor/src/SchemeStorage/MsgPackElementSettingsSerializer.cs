@@ -25,5 +25,10 @@ namespace ZennoDor.SchemeStorage
             var bytes = MessageSerializer.PackSingleObject(settings);
             stream.Write(bytes);
         }
+
+        public AutoGRAPHSettings[] Deserialize(Stream stream)
+        {
+            return MessageSerializer.Unpack(stream);
+        }
     }
 }
