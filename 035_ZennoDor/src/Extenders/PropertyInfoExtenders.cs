@@ -20,7 +20,7 @@ namespace ZennoDor.Extenders
 
             switch(propTypeName)
             {
-                case "String":
+                case "Boolean":
                     return new DBFField(fieldName, NativeDbType.Logical);
                 case "Int32":
                     return new DBFField(fieldName, NativeDbType.Numeric, 10);
