@@ -53,6 +53,9 @@ namespace GarraTix
 		Machine,
 		FieldDefinition,
 		DataType,
+		MAP,
+		VIEWER,
+		Channel,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

@@ -7,7 +7,7 @@ using ZennoDor.Modules.TripsSelector;
 
 namespace Tests.Part035
 {
-    public class ElementSelectorModulesTests
+    public class ModuleRulesTests
     {
         // The element selector sorts its tree by name, then number, reading digit runs as numbers.
         [Fact]
@@ -30,6 +30,17 @@ namespace Tests.Part035
             ParameterBase parameter = new DoubleParameter("Speed", "limit");
 
             Assert.Equal("12,5", parameter.GetStringValue(12.5));
+        }
+
+        // The command sender keeps its command menu in a channel's analysis settings, and nowhere else.
+        [Fact]
+        public void CommandSenderSettingsBelongToChannelAnalysis()
+        {
+            var sender = new ZennoDor.Modules.DeviceCommandSender.DeviceCommandSender();
+
+            Assert.IsType<ZennoDor.Modules.DeviceCommandSender.Settings.DeviceCommandsSettings>(
+                Assert.Single(sender.GetSettingsObject(null, SettingsType.Analysis, ElementType.Channel)));
+            Assert.Null(sender.GetSettingsObject(null, SettingsType.Analysis, ElementType.Device));
         }
 
         // The properties registry's "last hour" preset: the hour up to now, told in the clock time of the zone asked.
