@@ -73,6 +73,17 @@ namespace GarraTix
 			return !(a == b);
 		}
 
+		/// <summary>Component-wise sum and quotient (a bounding box's centre is (min + max) / 2).</summary>
+		public static Coordinates operator +(Coordinates a, Coordinates b)
+		{
+			return new Coordinates(a.longitude + b.longitude, a.latitude + b.latitude, a.altitude + b.altitude);
+		}
+
+		public static Coordinates operator /(Coordinates a, double divisor)
+		{
+			return new Coordinates(a.longitude / divisor, a.latitude / divisor, a.altitude / divisor);
+		}
+
 		public override string ToString()
 		{
 			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}, {1}", latitude, longitude);

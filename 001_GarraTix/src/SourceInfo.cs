@@ -27,5 +27,19 @@ namespace GarraTix
 		{
 			this.sourceType = sourceType;
 		}
+
+		/// <summary>A copy of the given source's description.</summary>
+		public SourceInfo(SourceInfo sourceInfo)
+		{
+			sourceType = sourceInfo.sourceType;
+			dataBaseGuid = sourceInfo.dataBaseGuid;
+			filesCount = sourceInfo.filesCount;
+			fileName = sourceInfo.fileName;
+			fullFileName = sourceInfo.fullFileName;
+			fileLength = sourceInfo.fileLength;
+			fileWriteDateTime = sourceInfo.fileWriteDateTime;
+			firstDT = sourceInfo.firstDT;
+			lastDT = sourceInfo.lastDT;
+		}
 	}
 }
