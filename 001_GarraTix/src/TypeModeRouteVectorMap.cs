@@ -1,0 +1,9 @@
+namespace GarraTix
+{
+	/// <summary>What a route on a vector map is the best of: length or travel time.</summary>
+	public enum TypeModeRouteVectorMap
+	{
+		Shortest,
+		Fastest,
+	}
+}
