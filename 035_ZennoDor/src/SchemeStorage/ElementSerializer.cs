@@ -297,7 +297,7 @@ public partial class ElementSerializer : IElementSerializer
                 throw new Exception("Невозможно прочитать объект!");
 
             XElement xml = XElement.Parse(Encoding.Unicode.GetString(count32Value));
-            KML.KMLBaseObject? kmlObj = (xml.Name.LocalName == "Placemark") ? default : KML.KMLBaseObject.Parse(xml);
+            KML.KMLBaseObject? kmlObj = (xml.Name.LocalName == "xml") ? default : KML.KMLBaseObject.Parse(xml);
 
             byte[] count32Bytes_ = new byte[4];
             if (stream.Read(count32Bytes_, 0, count32Bytes_.Length) < count32Bytes_.Length)
@@ -308,7 +308,7 @@ public partial class ElementSerializer : IElementSerializer
                 throw new Exception("Невозможно прочитать объект!");
 
             XElement xml_ = XElement.Parse(Encoding.Unicode.GetString(count32Value_));
-            KML.KMLStyle? kmlStyle = (xml_.Name.LocalName == "Placemark") ? default : new KML.KMLStyle(xml_);
+            KML.KMLStyle? kmlStyle = (xml_.Name.LocalName == "xml") ? default : new KML.KMLStyle(xml_);
 
             return new(kmlObj, kmlStyle);
         }
