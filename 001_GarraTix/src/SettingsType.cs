@@ -29,7 +29,10 @@ namespace GarraTix
 		AGT_MODULE = 1 << 21,
 		AGT_DEVICES = 1 << 22,
 		Analysis = 1 << 23,
+		View = 1 << 24,
+		Properties = 1 << 25,
 		ModuleCommon = 1 << 26,
 		MachIndividual = 1 << 27,
+		IndAppearance = 1 << 28,
 	}
 }
