@@ -69,5 +69,8 @@ namespace GarraTix
 		implement = Implement,
 		Geofence = GeoFence,
 		UAVC = Device,
+		// "no setup mode" (the program's normal mode), as older callers name it
+		ANY = None,
+		NoSetup = None,
 	}
 }

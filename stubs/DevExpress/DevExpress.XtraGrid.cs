@@ -234,12 +234,12 @@ namespace DevExpress.XtraGrid
 			base.OnCellFormatting(e);
 			if (!(mainView is ColumnView view) || e.RowIndex < 0 || e.ColumnIndex < 0)
 				return;
-			if (Columns[e.ColumnIndex].Tag is GridColumn unbound && unbound.UnboundType != UnboundColumnType.Bound)
+			var column = Columns[e.ColumnIndex].Tag as GridColumn;
+			if (column != null && column.UnboundType != UnboundColumnType.Bound)
 			{
-				e.Value = view.RaiseCustomUnboundColumnData(unbound, e.RowIndex);
+				e.Value = view.RaiseCustomUnboundColumnData(column, e.RowIndex);
 				e.FormattingApplied = false;
 			}
-			var column = Columns[e.ColumnIndex].Tag as GridColumn;
 			var appearance = view.RaiseCustomDrawCell(e.RowIndex, column);
 			if (!appearance.BackColor.IsEmpty)
 				e.CellStyle.BackColor = appearance.BackColor;
