@@ -251,3 +251,46 @@ namespace DevExpress.Utils
 		}
 	}
 }
+
+namespace DevExpress.Utils.Svg
+{
+	/// <summary>An SVG image: its source text, kept as read; nothing is drawn.</summary>
+	public class SvgImage
+	{
+		public SvgImage(System.IO.Stream stream)
+		{
+			using (var reader = new System.IO.StreamReader(stream))
+				Source = reader.ReadToEnd();
+		}
+
+		public string Source { get; }
+
+		public static SvgImage FromStream(System.IO.Stream stream) => new SvgImage(stream);
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>SVG images by name, in the order added.</summary>
+	public class SvgImageCollection : System.ComponentModel.Component
+	{
+		private readonly System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>> images = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>>();
+
+		public SvgImageCollection()
+		{
+		}
+
+		public SvgImageCollection(System.ComponentModel.IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public void Add(string name, DevExpress.Utils.Svg.SvgImage image) => images.Add(new System.Collections.Generic.KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>(name, image));
+
+		public int Count => images.Count;
+
+		public DevExpress.Utils.Svg.SvgImage this[int index] => images[index].Value;
+
+		public DevExpress.Utils.Svg.SvgImage this[string name] => images.Find(i => i.Key == name).Value;
+	}
+}

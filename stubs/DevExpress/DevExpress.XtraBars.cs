@@ -414,6 +414,9 @@ namespace DevExpress.XtraBars
 		public void EndInit()
 		{
 		}
+
+		/// <summary>Raised before a bar item's shortcut runs it; Cancel stops it.</summary>
+		public event ShortcutItemClickEventHandler ShortcutItemClick;
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
@@ -450,5 +453,20 @@ namespace DevExpress.XtraBars
 		{
 			LinksPersistInfo.FillInto(Items);
 		}
+	}
+}
+
+namespace DevExpress.XtraBars
+{
+	public delegate void ShortcutItemClickEventHandler(object sender, ShortcutItemClickEventArgs e);
+
+	public class ShortcutItemClickEventArgs : System.ComponentModel.CancelEventArgs
+	{
+		public ShortcutItemClickEventArgs(BarItem item)
+		{
+			Item = item;
+		}
+
+		public BarItem Item { get; }
 	}
 }

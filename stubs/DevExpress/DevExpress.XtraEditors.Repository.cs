@@ -308,3 +308,18 @@ namespace DevExpress.XtraEditors.Repository
 		public RadioGroupItemCollection Items { get; }
 	}
 }
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
+	{
+		public PopupContainerControl PopupControl { get; set; }
+	}
+
+	/// <summary>A combo box whose items carry a value and an image index.</summary>
+	public class RepositoryItemImageComboBox : RepositoryItemComboBox
+	{
+		public new System.Collections.ObjectModel.Collection<DevExpress.XtraEditors.Controls.ImageComboBoxItem> Items { get; } = new System.Collections.ObjectModel.Collection<DevExpress.XtraEditors.Controls.ImageComboBoxItem>();
+		public object SmallImages { get; set; }
+	}
+}

@@ -1335,3 +1335,124 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 		public ValidationMode ValidationMode { get; set; }
 	}
 }
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>The panel a PopupContainerEdit shows as its drop-down.</summary>
+	public class PopupContainerControl : PanelControl
+	{
+		public PopupContainerEdit OwnerEdit { get; internal set; }
+	}
+
+	/// <summary>A list of items with check boxes; ItemCheck comes before an item's state changes.</summary>
+	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+	{
+		public CheckedListBoxControl()
+		{
+			base.ItemCheck += (s, e) => ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, e.NewValue));
+		}
+
+		public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+
+	/// <summary>An editor whose drop-down shows Properties.PopupControl, in a window under the editor.</summary>
+	public class PopupContainerEdit : ButtonEdit
+	{
+		private Form popupWindow;
+
+		public PopupContainerEdit() : base(new TextBox(), new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit())
+		{
+		}
+
+		public new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit Properties => (DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit)RepositoryProperties;
+
+		public void ShowPopup()
+		{
+			var control = Properties.PopupControl;
+			if (control == null)
+				return;
+			control.OwnerEdit = this;
+			if (popupWindow == null)
+			{
+				popupWindow = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
+				popupWindow.Deactivate += (s, e) => ClosePopup();
+			}
+			popupWindow.Size = control.Size;
+			control.Dock = DockStyle.Fill;
+			popupWindow.Controls.Add(control);
+			popupWindow.Location = PointToScreen(new Point(0, Height));
+			popupWindow.Show();
+		}
+
+		public void ClosePopup()
+		{
+			if (popupWindow == null || !popupWindow.Visible)
+				return;
+			popupWindow.Hide();
+			QueryResultValue?.Invoke(this, new DevExpress.XtraEditors.Controls.QueryResultValueEventArgs(EditValue));
+			Closed?.Invoke(this, EventArgs.Empty);
+		}
+
+		public event DevExpress.XtraEditors.Controls.QueryResultValueEventHandler QueryResultValue;
+
+		public event EventHandler Closed;
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);
+
+	public class ItemCheckEventArgs : EventArgs
+	{
+		public ItemCheckEventArgs(int index, CheckState state)
+		{
+			Index = index;
+			State = state;
+		}
+
+		public int Index { get; }
+		public CheckState State { get; }
+	}
+
+	public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
+
+	public class QueryResultValueEventArgs : EventArgs
+	{
+		public QueryResultValueEventArgs(object value)
+		{
+			Value = value;
+		}
+
+		public object Value { get; set; }
+	}
+
+	/// <summary>An item of an image combo box: its text, value and image index.</summary>
+	public class ImageComboBoxItem
+	{
+		public ImageComboBoxItem()
+		{
+		}
+
+		public ImageComboBoxItem(string description, object value, int imageIndex)
+		{
+			Description = description;
+			Value = value;
+			ImageIndex = imageIndex;
+		}
+
+		public string Description { get; set; }
+		public object Value { get; set; }
+		public int ImageIndex { get; set; } = -1;
+
+		public override string ToString() => Description;
+	}
+}

@@ -263,3 +263,11 @@ namespace DevExpress.XtraLayout.Customization
 		public LayoutControl OwnerControl { get; set; }
 	}
 }
+
+namespace DevExpress.XtraLayout
+{
+	/// <summary>A splitter between layout items (a plain item here).</summary>
+	public class SplitterItem : BaseLayoutItem
+	{
+	}
+}

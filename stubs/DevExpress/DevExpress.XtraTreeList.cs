@@ -81,6 +81,120 @@ namespace DevExpress.XtraTreeList
 					AddRows(node.Nodes, columns);
 			}
 		}
+
+		public event GetStateImageEventHandler GetStateImage;
+		public event FocusedNodeChangedEventHandler FocusedNodeChanged;
+		public event CustomColumnSortEventHandler CustomColumnSort;
+		public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
+		public event CellValueChangedEventHandler CellValueChanged;
+		public event CheckNodeEventHandler BeforeCheckNode;
+		public event NodeEventHandler AfterCheckNode;
+		public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
+	}
+
+	public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
+	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
+	public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
+	public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
+	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+	public delegate void CheckNodeEventHandler(object sender, CheckNodeEventArgs e);
+	public delegate void NodeEventHandler(object sender, NodeEventArgs e);
+	public delegate void GetCustomNodeCellEditEventHandler(object sender, GetCustomNodeCellEditEventArgs e);
+
+	public class NodeEventArgs : EventArgs
+	{
+		public NodeEventArgs(TreeListNode node)
+		{
+			Node = node;
+		}
+
+		public TreeListNode Node { get; }
+	}
+
+	/// <summary>Before a node's check state changes; State is the new state (a handler may change it).</summary>
+	public class CheckNodeEventArgs : NodeEventArgs
+	{
+		public CheckNodeEventArgs(TreeListNode node, CheckState prevState, CheckState state) : base(node)
+		{
+			PrevState = prevState;
+			State = state;
+		}
+
+		public CheckState PrevState { get; }
+		public CheckState State { get; set; }
+		public bool CanCheck { get; set; } = true;
+	}
+
+	public class GetStateImageEventArgs : NodeEventArgs
+	{
+		public GetStateImageEventArgs(TreeListNode node) : base(node)
+		{
+		}
+
+		public int NodeImageIndex { get; set; } = -1;
+	}
+
+	public class FocusedNodeChangedEventArgs : NodeEventArgs
+	{
+		public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node)
+		{
+			OldNode = oldNode;
+		}
+
+		public TreeListNode OldNode { get; }
+	}
+
+	/// <summary>Compares two rows' data objects for a column's sort; Result is their order.</summary>
+	public class CustomColumnSortEventArgs : EventArgs
+	{
+		public CustomColumnSortEventArgs(TreeListColumn column, object rowObject1, object rowObject2)
+		{
+			Column = column;
+			RowObject1 = rowObject1;
+			RowObject2 = rowObject2;
+		}
+
+		public TreeListColumn Column { get; }
+		public object RowObject1 { get; }
+		public object RowObject2 { get; }
+		public int Result { get; set; }
+	}
+
+	public class CustomDrawNodeCellEventArgs : NodeEventArgs
+	{
+		public CustomDrawNodeCellEventArgs(TreeListNode node, TreeListColumn column) : base(node)
+		{
+			Column = column;
+		}
+
+		public TreeListColumn Column { get; }
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public bool Handled { get; set; }
+	}
+
+	public class CellValueChangedEventArgs : NodeEventArgs
+	{
+		public CellValueChangedEventArgs(TreeListNode node, TreeListColumn column, object value) : base(node)
+		{
+			Column = column;
+			Value = value;
+		}
+
+		public TreeListColumn Column { get; }
+		public object Value { get; }
+	}
+
+	/// <summary>Asks for the editor of a node's cell; RepositoryItem is the column's unless a handler sets another.</summary>
+	public class GetCustomNodeCellEditEventArgs : NodeEventArgs
+	{
+		public GetCustomNodeCellEditEventArgs(TreeListNode node, TreeListColumn column, DevExpress.XtraEditors.Repository.RepositoryItem repositoryItem) : base(node)
+		{
+			Column = column;
+			RepositoryItem = repositoryItem;
+		}
+
+		public TreeListColumn Column { get; }
+		public DevExpress.XtraEditors.Repository.RepositoryItem RepositoryItem { get; set; }
 	}
 }
 

@@ -587,6 +587,21 @@ namespace FastReport
 		public Design.DesignerSettings DesignerSettings { get; set; } = new Design.DesignerSettings();
 		public Export.Email.EmailSettings EmailSettings { get; set; } = new Export.Email.EmailSettings();
 		public UIStyle UIStyle { get; set; }
+
+		/// <summary>Raised with a message as reports are worked on (this stand-in raises none).</summary>
+		public event ProgressEventHandler Progress;
+	}
+
+	public delegate void ProgressEventHandler(object sender, ProgressEventArgs e);
+
+	public class ProgressEventArgs : EventArgs
+	{
+		public ProgressEventArgs(string message)
+		{
+			Message = message;
+		}
+
+		public string Message { get; }
 	}
 
 	public enum Language { CSharp, Vb }
@@ -957,6 +972,7 @@ namespace FastReport.Preview
 
 namespace FastReport.Export.Image { internal class ExportNamespace { } }
 namespace FastReport.Export.Html { internal class ExportNamespace { } }
+namespace FastReport.Export.OoXML { internal class ExportNamespace { } }
 namespace FastReport.Export.Svg { internal class ExportNamespace { } }
 namespace FastReport.Export.Email
 {

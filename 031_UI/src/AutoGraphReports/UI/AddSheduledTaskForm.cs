@@ -7,8 +7,6 @@ using System.ComponentModel;
 using AutoGraphReports.Properties;
 using GarraTix.UI;
 using GarraTix;
-using GarraTix.Helpers;
-using SharedObjects;
 using DevExpress.XtraEditors;
 using System.Collections.Generic;
 

@@ -9,7 +9,6 @@ using AutoGraphReports.UI;
 using DevExpress.XtraGrid;
 using FastReport;
 using FastReport.Dialog;
-using GarraTix.UI.Locale;
 using GarraTix.Classes;
 
 namespace AutoGraphReports.UI

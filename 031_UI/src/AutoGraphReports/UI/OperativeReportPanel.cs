@@ -22,7 +22,7 @@ public partial class OperativeReportPanel : ModuleControl
 {
     public event ReportTemplateWasChangedDelegate ReportTemplateWasChanged;
 
-    internal IZennoDor shell;
+    internal GarraTix.UI.IZennoDor shell;
 
     [Translatable]
     public static string str_EditTemplate;
@@ -89,7 +89,7 @@ public partial class OperativeReportPanel : ModuleControl
         e.Result = res;
     }
 
-    private void lueReportName_CustomControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+    private void lueReportName_CustomControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
     {
         if (!(e.SettingsObject is ViewSettings stgs))
             return;
@@ -114,7 +114,7 @@ public partial class OperativeReportPanel : ModuleControl
         RefreshReportsList();
     }
 
-    private void ucRPTControlPanel_SetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+    private void ucRPTControlPanel_SetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
     {
         if (!(e.SettingsObject is ViewSettings stgs))
             return;

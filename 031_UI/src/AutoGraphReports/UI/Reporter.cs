@@ -135,7 +135,7 @@ namespace AutoGraphReports.UI
         }
         #endregion IBarItems Members
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid) { }
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid) { }
 
         /// <summary>
         /// Метод получения кода окна настроек для панели модуля 

@@ -4,14 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using System.Xml.XPath;
-using System.Text.Json;
 
 using GarraTix.Extenders;
 using GarraTix;
 using GarraTix.UI;
-using GarraTix.LookAndFeel;
-using GarraTix.Utils;
-using GarraTix.Grid.UI;
 
 using FastReport.Utils;
 
@@ -27,7 +23,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Utils;
 using FastReport;
-using GarraTix.Custom;
 using DevExpress.XtraEditors.Controls;
 
 namespace AutoGraphReports.UI
@@ -35,7 +30,7 @@ namespace AutoGraphReports.UI
     /// <summary>
     /// Панель с отчетами
     /// </summary>
-    public partial class ReporterPanel : GarraTix.UI.ModuleControl
+    public partial class ReporterPanel : GarraTix.ModuleControl
     {
 
         /// <summary>

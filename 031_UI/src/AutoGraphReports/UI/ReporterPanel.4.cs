@@ -11,12 +11,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using GarraTix.Repositories;
 using System.Windows.Forms;
-using GarraTix.Database;
 using AutoGraphReports;
 using DevExpress.XtraTreeList.Columns;
-using GarraTix.StaticClasses;
 
 namespace AutoGraphReports.UI
 {

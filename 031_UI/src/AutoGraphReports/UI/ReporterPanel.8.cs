@@ -15,7 +15,6 @@ using System.Windows.Forms;
 
 namespace AutoGraphReports.UI {
     public partial class ReporterPanel : ModuleControl {
-        internal GarraTix.UI.IZennoDor Shell;
         private bool IsSameLanguage(CultureInfo e) {
             // Only the two-letter codes are compared, so regional variants of one language count
             // as the same. The ignore-case flag uses the current culture's rules, unlike the

@@ -2,7 +2,7 @@ using GarraTix.UI;
 
 namespace AutoGraphReports.UI;
 
-public partial class ReporterPanel : ModuleControl
+public partial class ReporterPanel : GarraTix.ModuleControl
 {
     private void InitializeComponent()
     {

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GarraTix.BusinessLayer;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -16,7 +15,7 @@ namespace AutoGraphReports.UI
 {
     public partial class UCExportTrackSettings : ModuleControl
     {
-        internal IZennoDor Shell;
+        internal GarraTix.UI.IZennoDor Shell;
         /// <summary>
         /// Массив подключаемых карт
         /// </summary>

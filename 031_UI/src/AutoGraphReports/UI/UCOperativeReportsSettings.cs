@@ -8,7 +8,7 @@ namespace AutoGraphReports.UI;
 /// Settings page holding three viewer toggles; values move between the check boxes and
 /// ModComSettings only through the Get/Set settings events wired at the end of InitializeComponent.
 /// </summary>
-public class UCOperativeReportsSettings : ModuleControl
+public class UCOperativeReportsSettings : GarraTix.ModuleControl
 {
     private IContainer components;
 
@@ -23,7 +23,7 @@ public class UCOperativeReportsSettings : ModuleControl
         InitializeComponent();
     }
 
-    private void ModuleControl_GetControlSettings(object sender, ControlSettingsEventArgs e)
+    private void ModuleControl_GetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
     {
         ModComSettings modSettings = e.SettingsObject as ModComSettings;
         // A settings object of another type is ignored, leaving the check boxes unchanged.
@@ -36,7 +36,7 @@ public class UCOperativeReportsSettings : ModuleControl
         cbShowToolBar.Checked = modSettings.ShowToolBar;
     }
 
-    private void ModuleControl_SetControlSettings(object sender, ControlSettingsEventArgs e)
+    private void ModuleControl_SetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
     {
         ModComSettings modSettings = e.SettingsObject as ModComSettings;
         // Nothing is written back unless the settings object is a ModComSettings.

@@ -1,4 +1,3 @@
-using AutoGraphReports.DevExpressProviders;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -6,7 +5,7 @@ using System.Windows.Forms;
 
 namespace AutoGraphReports.UI
 {
-	public partial class UCStylesSelector : GarraTix.UI.ModuleControl
+	public partial class UCStylesSelector : GarraTix.ModuleControl
 	{
 		AGStyleCollection agWhiteTomato;
 		AGStyleCollection agDarkBlue;
@@ -28,7 +27,7 @@ namespace AutoGraphReports.UI
 			this.flowLayoutPanel1.Focus();
 		}
 
-		private void UCStylesSelector_SetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+		private void UCStylesSelector_SetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
 		{
 			UCStylePainter usp;
 			ModComSettings settings = e.SettingsObject as ModComSettings;
@@ -106,7 +105,7 @@ namespace AutoGraphReports.UI
 			}
 		}
 
-		private void UCStylesSelector_GetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+		private void UCStylesSelector_GetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
 		{
 			ModComSettings settings = e.SettingsObject as ModComSettings;
 

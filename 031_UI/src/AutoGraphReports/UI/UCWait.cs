@@ -1,7 +1,5 @@
 using GarraTix;
-using GarraTix.Levels;
 using GarraTix.UI;
-using AutoGRAPH.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using FastReport;
@@ -29,7 +27,7 @@ namespace AutoGraphReports.UI
         [Translatable]
         public string str_Error = "Ошибка";
 
-        IZennoDor baseShell;
+        GarraTix.UI.IZennoDor baseShell;
         bool isException = false;
         LayoutControl parentLayoutControl;
         private Exception exception;
@@ -129,7 +127,7 @@ namespace AutoGraphReports.UI
         /// Keeps the shell, exception and layout for sbWait_Click and the close button, then
         /// replaces the bar with the error button.
         /// </summary>
-        public void ShowException(IZennoDor baseShellProvider, Exception ex, LayoutControl layoutControl)
+        public void ShowException(GarraTix.UI.IZennoDor baseShellProvider, Exception ex, LayoutControl layoutControl)
         {
             baseShell = baseShellProvider;
             isException = true;
