@@ -47,6 +47,13 @@ namespace GarraTix
 		Unit,
 		grpCom,
 		Organisation,
+		User,
+		Host,
+		Common,
+		Field,
+		Piece,
+		Zone,
+		Machine,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

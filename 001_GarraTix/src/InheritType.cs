@@ -8,5 +8,7 @@ namespace GarraTix
 		NoMySetting,
 		RequestedDataOnly,
 		allChilds,
+		Inherit,
+		Inherited,
 	}
 }

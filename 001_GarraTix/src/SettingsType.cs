@@ -25,5 +25,11 @@ namespace GarraTix
 		modIndividual = 1 << 17,
 		view = 1 << 18,
 		Common = 1 << 19,
+		PhotoViewer = 1 << 20,
+		DevColorSetter = 1 << 21,
+		CategoryDevice = 1 << 22,
+		Control = 1 << 23,
+		ModuleCommon = 1 << 26,
+		MachIndividual = 1 << 27,
 	}
 }

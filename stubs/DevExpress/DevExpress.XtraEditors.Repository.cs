@@ -128,6 +128,9 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
 	{
+
+		public DefaultBoolean AllowNullInput { get; set; }
+		public TimeEditStyle TimeEditStyle { get; set; }
 	}
 
 	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
@@ -136,6 +139,12 @@ namespace DevExpress.XtraEditors.Repository
 		public DefaultBoolean AllowNullInput { get; set; }
 
 		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
+
+		public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
+		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+
+		/// <summary>The mask settings by name (the "mask" entry is kept as the edit mask).</summary>
+		public MaskSettings MaskSettings { get; } = new MaskSettings();
 	}
 
 	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -188,6 +197,8 @@ namespace DevExpress.XtraEditors.Repository
 			get => maxValue;
 			set { maxValue = value; OnPropertiesChanged(); }
 		}
+
+		public DefaultBoolean AllowNullInput { get; set; }
 	}
 
 	public class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
@@ -236,6 +247,7 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemLookUpEdit
 	{
+		public bool SelectAllItemVisible { get; set; } = true;
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
@@ -256,6 +268,9 @@ namespace DevExpress.XtraEditors.Repository
 			get => caption;
 			set { caption = value; OnPropertiesChanged(); }
 		}
+
+		/// <summary>Lets the editor show a third, grayed state.</summary>
+		public bool AllowGrayed { get; set; }
 	}
 
 	public class RepositoryItemPictureEdit : RepositoryItem
@@ -307,6 +322,42 @@ namespace DevExpress.XtraEditors.Repository
 
 		public RadioGroupItemCollection Items { get; }
 	}
+
+	public class RepositoryItemColorPickEdit : RepositoryItemColorEdit
+	{
+		public bool StoreColorAsInteger { get; set; }
+		public DefaultBoolean AllowNullInput { get; set; }
+		public bool ShowSystemColors { get; set; } = true;
+	}
+
+	public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
+	{
+	}
+
+	public enum TimeEditStyle { SpinButtons, TouchUI }
+
+	public class MaskSettings
+	{
+		private readonly System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
+
+		public void Set(string name, object value) => values[name] = value;
+
+		public object Get(string name) => values.TryGetValue(name, out var value) ? value : null;
+	}
+}
+
+// Editor settings that part 035 uses (same stand-in rules as above).
+namespace DevExpress.XtraEditors.Repository
+{
+	public class RepositoryItemImageComboBox : RepositoryItemButtonEdit
+	{
+		public DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection Items { get; } = new DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection();
+
+		public object SmallImages { get; set; }
+
+		public object LargeImages { get; set; }
+	}
+
 }
 
 namespace DevExpress.XtraEditors.Repository
@@ -316,10 +367,4 @@ namespace DevExpress.XtraEditors.Repository
 		public PopupContainerControl PopupControl { get; set; }
 	}
 
-	/// <summary>A combo box whose items carry a value and an image index.</summary>
-	public class RepositoryItemImageComboBox : RepositoryItemComboBox
-	{
-		public new System.Collections.ObjectModel.Collection<DevExpress.XtraEditors.Controls.ImageComboBoxItem> Items { get; } = new System.Collections.ObjectModel.Collection<DevExpress.XtraEditors.Controls.ImageComboBoxItem>();
-		public object SmallImages { get; set; }
-	}
 }

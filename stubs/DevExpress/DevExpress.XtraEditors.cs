@@ -20,6 +20,25 @@ namespace DevExpress.XtraEditors
 
 	public class XtraForm : Form
 	{
+		public FormIconOptions IconOptions => iconOptions ??= new FormIconOptions(this);
+
+		private FormIconOptions iconOptions;
+	}
+
+	public class FormIconOptions
+	{
+		private readonly Form form;
+
+		internal FormIconOptions(Form form)
+		{
+			this.form = form;
+		}
+
+		public bool ShowIcon
+		{
+			get => form.ShowIcon;
+			set => form.ShowIcon = value;
+		}
 	}
 
 	/// <summary>A message box: the WinForms MessageBox.</summary>
@@ -33,6 +52,7 @@ namespace DevExpress.XtraEditors
 
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
 
+		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
 		public static DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
 	}
 
@@ -151,6 +171,13 @@ namespace DevExpress.XtraEditors
 			if (disposing)
 				toolTipControl?.Dispose();
 			base.Dispose(disposing);
+		}
+
+		/// <summary>The editor's Properties.ReadOnly.</summary>
+		public bool ReadOnly
+		{
+			get => Properties.ReadOnly;
+			set => Properties.ReadOnly = value;
 		}
 	}
 
@@ -407,6 +434,17 @@ namespace DevExpress.XtraEditors
 		{
 			if (box != null)
 				box.Text = Properties.Caption;
+		}
+
+		/// <summary>Checked, unchecked, or grayed (where Properties.AllowGrayed lets it be).</summary>
+		public CheckState CheckState
+		{
+			get => box.CheckState;
+			set
+			{
+				box.ThreeState = Properties.AllowGrayed;
+				box.CheckState = value;
+			}
 		}
 	}
 
@@ -781,18 +819,19 @@ namespace DevExpress.XtraEditors
 	/// A list of the rows of Properties.DataSource with check boxes; EditValue is the checked rows'
 	/// ValueMember values joined with ", ". EditValueChanging comes before each change and may cancel it.
 	/// </summary>
-	public class CheckedComboBoxEdit : ButtonEdit
+	public class CheckedComboBoxEdit : ButtonEdit, DevExpress.Utils.Win.IPopupControl
 	{
 		private readonly CheckedListBox box;
 		private readonly List<object> values = new List<object>();
 		private bool filling;
 
-		public CheckedComboBoxEdit() : this(new CheckedListBox { CheckOnClick = true })
+		public CheckedComboBoxEdit() : this(new CheckedListBoxControl { CheckOnClick = true, Dock = DockStyle.Fill })
 		{
 		}
 
-		private CheckedComboBoxEdit(CheckedListBox box) : base(box, new RepositoryItemCheckedComboBoxEdit())
+		private CheckedComboBoxEdit(CheckedListBox box) : base(new PopupContainerControl { Controls = { box } }, new RepositoryItemCheckedComboBoxEdit())
 		{
+			box.Enter += (s, e) => Popup?.Invoke(this, EventArgs.Empty);
 			this.box = box;
 			box.ItemCheck += (s, e) =>
 			{
@@ -863,6 +902,20 @@ namespace DevExpress.XtraEditors
 				return row;
 			return TypeDescriptor.GetProperties(row).Find(member, true)?.GetValue(row);
 		}
+
+		/// <summary>The list shows in the editor itself (in a PopupContainerControl), so the editor is its popup window.</summary>
+		public Control PopupWindow => this;
+
+		/// <summary>Raised when the list is entered (the list is "dropped down").</summary>
+		public event EventHandler Popup;
+
+		public void ShowPopup()
+		{
+			box.Focus();
+			Popup?.Invoke(this, EventArgs.Empty);
+		}
+
+		public void SetEditValue(object value) => EditValue = value;
 	}
 
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
@@ -962,6 +1015,30 @@ namespace DevExpress.XtraEditors
 	/// <summary>A panel with a caption.</summary>
 	public class GroupControl : GroupBox, ISupportInitialize
 	{
+		/// <summary>False hides the caption text.</summary>
+		public bool ShowCaption
+		{
+			get => showCaption;
+			set
+			{
+				showCaption = value;
+				base.Text = value ? caption : string.Empty;
+			}
+		}
+
+		private bool showCaption = true;
+		private string caption = string.Empty;
+
+		public override string Text
+		{
+			get => caption;
+			set
+			{
+				caption = value;
+				base.Text = showCaption ? value : string.Empty;
+			}
+		}
+
 		public void BeginInit()
 		{
 		}
@@ -974,7 +1051,15 @@ namespace DevExpress.XtraEditors
 	/// <summary>A push button.</summary>
 	public class SimpleButton : Button
 	{
+		public SimpleButton() { ImageOptions = new SimpleButtonImageOptions(this); }
+
+		public SimpleButtonImageOptions ImageOptions { get; }
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
 		public IStyleController StyleController { get; set; }
+
+		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -1005,6 +1090,46 @@ namespace DevExpress.XtraEditors
 		public XtraScrollableControl()
 		{
 			AutoScroll = true;
+		}
+	}
+
+	/// <summary>A panel that a popup editor shows in its drop-down window.</summary>
+	public class PopupContainerControl : Panel
+	{
+		public PopupContainerEdit OwnerEdit { get; internal set; }
+	}
+
+	/// <summary>A colour editor whose value may be kept as the colour's ARGB integer (Properties.StoreColorAsInteger).</summary>
+	public class ColorPickEdit : ColorEdit
+	{
+		public new RepositoryItemColorPickEdit Properties { get; } = new RepositoryItemColorPickEdit();
+
+		public override object EditValue
+		{
+			get => Properties.StoreColorAsInteger ? (object)Color.ToArgb() : Color;
+			set => Color = value is int argb ? Color.FromArgb(argb) : value is Color c ? c : Color.Empty;
+		}
+	}
+
+	/// <summary>A text editor whose text is a link: a click on it raises OpenLink, with the text as the link.</summary>
+	public class HyperLinkEdit : ButtonEdit
+	{
+		public HyperLinkEdit() : base(new TextBox(), new RepositoryItemHyperLinkEdit())
+		{
+			Inner.Click += (s, e) => RaiseOpenLink();
+		}
+
+		public new RepositoryItemHyperLinkEdit Properties => (RepositoryItemHyperLinkEdit)RepositoryProperties;
+
+		public event DevExpress.XtraEditors.Controls.OpenLinkEventHandler OpenLink;
+
+		/// <summary>Raises OpenLink; unless a handler handled it, the link is started.</summary>
+		protected void RaiseOpenLink()
+		{
+			var e = new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(EditValue);
+			OpenLink?.Invoke(this, e);
+			if (!e.Handled && e.EditValue is string link && link.Length > 0)
+				System.Diagnostics.Process.Start(link);
 		}
 	}
 }
@@ -1039,6 +1164,11 @@ namespace DevExpress.XtraEditors.Controls
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
 		public object Tag { get; set; }
+
+		public Image Image { get; set; }
+
+		/// <summary>The button's place among its editor's buttons.</summary>
+		public int Index { get; internal set; }
 	}
 
 	/// <summary>A column shown in a look-up's drop-down.</summary>
@@ -1102,6 +1232,13 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			foreach (var button in buttons)
 				Add(button);
+		}
+
+		protected override void InsertItem(int index, EditorButton item)
+		{
+			base.InsertItem(index, item);
+			for (int i = index; i < Count; i++)
+				this[i].Index = i;
 		}
 	}
 
@@ -1221,6 +1358,35 @@ namespace DevExpress.XtraEditors.Controls
 			changed?.Invoke();
 		}
 	}
+
+	public class ItemCheckEventArgs : EventArgs
+	{
+		public ItemCheckEventArgs(int index, CheckState state)
+		{
+			Index = index;
+			State = state;
+		}
+
+		public int Index { get; }
+		public CheckState State { get; set; }
+	}
+
+	public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);
+
+	public class OpenLinkEventArgs : EventArgs
+	{
+		public OpenLinkEventArgs(object editValue)
+		{
+			EditValue = editValue;
+		}
+
+		public object EditValue { get; set; }
+		public bool Handled { get; set; }
+	}
+
+	public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
+
+	public enum EditValueChangedFiringMode { Default, Buffered }
 }
 
 namespace DevExpress.XtraEditors.Mask
@@ -1336,23 +1502,104 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	}
 }
 
+// Editors and containers that part 035 uses (same stand-in rules as above).
 namespace DevExpress.XtraEditors
 {
-	/// <summary>The panel a PopupContainerEdit shows as its drop-down.</summary>
-	public class PopupContainerControl : PanelControl
+	/// <summary>The image shown on a button: an image, or an index into an image list.</summary>
+	public class SimpleButtonImageOptions
 	{
-		public PopupContainerEdit OwnerEdit { get; internal set; }
+		private readonly ButtonBase owner;
+
+		public SimpleButtonImageOptions(ButtonBase owner) { this.owner = owner; }
+
+		public Image Image { get => owner.Image; set => owner.Image = value; }
+
+		public int ImageIndex { get => owner.ImageIndex; set => owner.ImageIndex = value; }
+
+		public object ImageList { get => owner.ImageList; set => owner.ImageList = value as ImageList; }
 	}
 
-	/// <summary>A list of items with check boxes; ItemCheck comes before an item's state changes.</summary>
-	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>
+	public class DropDownButton : SimpleButton
 	{
-		public CheckedListBoxControl()
+		public object DropDownControl { get; set; }
+	}
+
+	/// <summary>A drop-down list of ImageComboBoxItems: EditValue is the chosen item's Value.</summary>
+	public class ImageComboBoxEdit : ButtonEdit
+	{
+		private readonly ComboBox box;
+
+		public ImageComboBoxEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
 		{
-			base.ItemCheck += (s, e) => ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, e.NewValue));
 		}
 
+		private ImageComboBoxEdit(ComboBox box) : base(box, new RepositoryItemImageComboBox())
+		{
+			this.box = box;
+			Properties.Items.Changed = OnPropertiesChanged;
+			box.SelectedIndexChanged += (s, e) => { RaiseEditValueChanged(); SelectedIndexChanged?.Invoke(this, e); };
+		}
+
+		public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)RepositoryProperties;
+
+		public event EventHandler SelectedIndexChanged;
+
+		public int SelectedIndex { get => box.SelectedIndex; set => box.SelectedIndex = value; }
+
+		public object SelectedItem => box.SelectedIndex < 0 ? null : Properties.Items[box.SelectedIndex];
+
+		public override object EditValue
+		{
+			get => SelectedItem is DevExpress.XtraEditors.Controls.ImageComboBoxItem item ? item.Value : SelectedItem;
+			set
+			{
+				int index = -1;
+				for (int i = 0; i < Properties.Items.Count; i++)
+				{
+					object item = Properties.Items[i];
+					if (Equals(item is DevExpress.XtraEditors.Controls.ImageComboBoxItem image ? image.Value : item, value)) { index = i; break; }
+				}
+				box.SelectedIndex = index;
+			}
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (box == null)
+				return;
+			int index = box.SelectedIndex;
+			box.Items.Clear();
+			foreach (object item in Properties.Items)
+				box.Items.Add(item?.ToString() ?? string.Empty);
+			if (index < box.Items.Count)
+				box.SelectedIndex = index;
+		}
+	}
+
+	/// <summary>A list with a check box per item.</summary>
+	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+	{
+		public new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection Items { get; }
+
+		public CheckedListBoxControl()
+		{
+			Items = new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection(base.Items);
+			base.ItemCheck += (s, e) =>
+			{
+				ItemChecking?.Invoke(this, e);
+				ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, e.NewValue));
+			};
+		}
+
+		public event System.Windows.Forms.ItemCheckEventHandler ItemChecking;
+
+		/// <summary>Raised when an item is checked or unchecked, with its index and new state.</summary>
 		public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
+
+		public IStyleController StyleController { get; set; }
+
+		public int CheckOnClick_Index => SelectedIndex;
 
 		public void BeginInit()
 		{
@@ -1409,20 +1656,6 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-	public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);
-
-	public class ItemCheckEventArgs : EventArgs
-	{
-		public ItemCheckEventArgs(int index, CheckState state)
-		{
-			Index = index;
-			State = state;
-		}
-
-		public int Index { get; }
-		public CheckState State { get; }
-	}
-
 	public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
 
 	public class QueryResultValueEventArgs : EventArgs
@@ -1435,24 +1668,76 @@ namespace DevExpress.XtraEditors.Controls
 		public object Value { get; set; }
 	}
 
-	/// <summary>An item of an image combo box: its text, value and image index.</summary>
+	/// <summary>An item of an image combo box: a caption, the value it stands for and an image index.</summary>
 	public class ImageComboBoxItem
 	{
-		public ImageComboBoxItem()
-		{
-		}
+		public ImageComboBoxItem() { }
 
-		public ImageComboBoxItem(string description, object value, int imageIndex)
+		public ImageComboBoxItem(string description, object value, int imageIndex = -1)
 		{
 			Description = description;
 			Value = value;
 			ImageIndex = imageIndex;
 		}
 
+		public ImageComboBoxItem(object value) : this(value?.ToString(), value) { }
+
 		public string Description { get; set; }
+
 		public object Value { get; set; }
+
 		public int ImageIndex { get; set; } = -1;
 
 		public override string ToString() => Description;
+	}
+
+	/// <summary>An item of a checked list: a value, its caption and its check state.</summary>
+	public class ImageComboBoxItemCollection : ComboBoxItemCollection
+	{
+		public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
+	}
+
+	public class CheckedListBoxItem
+	{
+		public CheckedListBoxItem() { }
+
+		public CheckedListBoxItem(object value, string description = null, CheckState state = CheckState.Unchecked)
+		{
+			Value = value;
+			Description = description;
+			CheckState = state;
+		}
+
+		public CheckedListBoxItem(object value, bool isChecked) : this(value, null, isChecked ? CheckState.Checked : CheckState.Unchecked) { }
+
+		public object Value { get; set; }
+
+		public string Description { get; set; }
+
+		public CheckState CheckState { get; set; }
+
+		public override string ToString() => Description ?? Value?.ToString() ?? string.Empty;
+	}
+
+	/// <summary>The items of a CheckedListBoxControl, kept in the WinForms list box they show in.</summary>
+	public class CheckedListBoxItemCollection : IEnumerable
+	{
+		private readonly CheckedListBox.ObjectCollection items;
+
+		internal CheckedListBoxItemCollection(CheckedListBox.ObjectCollection items) { this.items = items; }
+
+		public int Count => items.Count;
+
+		public object this[int index] => items[index];
+
+		public int Add(object item) => items.Add(item);
+
+		public void AddRange(object[] range) => items.AddRange(range);
+
+		public void Clear() => items.Clear();
+
+		public void Remove(object item) => items.Remove(item);
+
+		public IEnumerator GetEnumerator() => items.GetEnumerator();
 	}
 }

@@ -45,11 +45,69 @@ namespace DevExpress.XtraLayout
 		public void EndInit()
 		{
 		}
-	}
+
+		public int X { get => Location.X; set => Location = new Point(value, Location.Y); }
+		public int Y { get => Location.Y; set => Location = new Point(Location.X, value); }
+		public int Width { get => Size.Width; set => Size = new Size(value, Size.Height); }
+		public int Height { get => Size.Height; set => Size = new Size(Size.Width, value); }
+
+		/// <summary>The group whose Items hold this item.</summary>
+		public LayoutGroup Parent { get; internal set; }
+
+		public BaseLayoutItemCustomizationOptions OptionsCustomization { get; } = new BaseLayoutItemCustomizationOptions();
+
+		/// <summary>Takes the item out of its group into the layout control's HiddenItems; its control is hidden.</summary>
+		public void HideToCustomization()
+		{
+			var owner = Parent?.OwnerControl;
+			Parent?.Items.Remove(this);
+			owner?.HiddenItems.Add(this);
+			if (this is LayoutControlItem item && item.Control != null)
+				item.Control.Visible = false;
+			owner?.PerformLayout();
+		}
+
+		/// <summary>Selected in the layout (the item whose control was entered last).</summary>
+		public bool Selected { get; set; }
+	
+		private DevExpress.XtraLayout.Utils.LayoutVisibility visibility;
+
+		/// <summary>Never hides the item's control (and the controls of a group).</summary>
+		public DevExpress.XtraLayout.Utils.LayoutVisibility Visibility
+		{
+			get => visibility;
+			set
+			{
+				visibility = value;
+				ForEachControl(c => c.Visible = value != DevExpress.XtraLayout.Utils.LayoutVisibility.Never);
+			}
+		}
+
+		internal virtual void ForEachControl(Action<Control> action)
+		{
+		}
+}
 
 	public class LayoutControlItem : BaseLayoutItem
 	{
 		public Control Control { get; set; }
+	
+		internal override void ForEachControl(Action<Control> action)
+		{
+			if (Control != null)
+				action(Control);
+		}
+}
+
+	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
+	public class SplitterItem : BaseLayoutItem
+	{
+		public bool AllowHotTrack { get; set; }
+	}
+
+	/// <summary>A line between items; it holds no control.</summary>
+	public class SimpleSeparator : BaseLayoutItem
+	{
 	}
 
 	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
@@ -75,12 +133,64 @@ namespace DevExpress.XtraLayout
 		public bool AllowHotTrack { get; set; } = true;
 	}
 
+	/// <summary>A page of a tabbed group.</summary>
+	public class LayoutControlGroupCollection : Collection<LayoutControlGroup>
+	{
+		public void AddRange(BaseLayoutItem[] groups)
+		{
+			foreach (var group in groups)
+				if (group is LayoutControlGroup page)
+					Add(page);
+		}
+	}
+
+	/// <summary>Groups shown one at a time: the selected page's controls are visible, the others hidden.</summary>
+	public class TabbedControlGroup : LayoutGroup
+	{
+		private LayoutControlGroup selectedTabPage;
+
+		public LayoutControlGroupCollection TabPages { get; } = new LayoutControlGroupCollection();
+
+		public int SelectedTabPageIndex
+		{
+			get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage);
+			set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null;
+		}
+
+		public LayoutControlGroup SelectedTabPage
+		{
+			get => selectedTabPage ?? (TabPages.Count > 0 ? TabPages[0] : null);
+			set
+			{
+				selectedTabPage = value;
+				foreach (var page in TabPages)
+					page.ForEachControl(c => c.Visible = page == value);
+			}
+		}
+	}
+
 	public class LayoutItemCollection : Collection<BaseLayoutItem>
 	{
 		public void AddRange(BaseLayoutItem[] items)
 		{
 			foreach (var item in items)
 				Add(item);
+		}
+
+		/// <summary>The group these items belong to (the items' Parent); null for a layout control's hidden items.</summary>
+		internal LayoutGroup Owner { get; set; }
+
+		protected override void InsertItem(int index, BaseLayoutItem item)
+		{
+			base.InsertItem(index, item);
+			item.Parent = Owner;
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			if (this[index].Parent == Owner)
+				this[index].Parent = null;
+			base.RemoveItem(index);
 		}
 	}
 
@@ -89,33 +199,96 @@ namespace DevExpress.XtraLayout
 		public LayoutItemCollection Items { get; } = new LayoutItemCollection();
 		public bool GroupBordersVisible { get; set; } = true;
 		public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+
+		public LayoutGroup()
+		{
+			Items.Owner = this;
+		}
+
+		public Utils.LayoutType DefaultLayoutType { get; set; }
+
+		public Utils.LayoutMode LayoutMode { get; set; }
+
+		/// <summary>The layout control that shows this group (through the groups above it).</summary>
+		internal LayoutControl OwnerControl
+		{
+			get => ownerControl ?? Parent?.OwnerControl;
+			set => ownerControl = value;
+		}
+
+		private LayoutControl ownerControl;
+
+		/// <summary>In flow mode, places the items one after another, in rows as wide as the group.</summary>
+		public void BestFit()
+		{
+			if (LayoutMode == Utils.LayoutMode.Flow)
+			{
+				int x = 0, y = 0, rowHeight = 0;
+				foreach (var item in Items)
+				{
+					if (x > 0 && x + item.Width > Width)
+					{
+						x = 0;
+						y += rowHeight;
+						rowHeight = 0;
+					}
+					item.Location = new Point(x, y);
+					x += item.Width;
+					rowHeight = Math.Max(rowHeight, item.Height);
+				}
+			}
+			OwnerControl?.PerformLayout();
+		}
+
+		/// <summary>No item is kept selected here, so there is nothing to clear.</summary>
+		public void ClearSelection()
+		{
+		}
+
+		public void BeginUpdate() => OwnerControl?.SuspendLayout();
+
+		public void EndUpdate() => OwnerControl?.ResumeLayout(true);
+
+		internal override void ForEachControl(Action<Control> action)
+		{
+			foreach (var item in Items)
+				item.ForEachControl(action);
+		}
 	}
 
 	public class LayoutControlGroup : LayoutGroup
 	{
+
+		/// <summary>A new item with the caption and control, placed below the group's items.</summary>
+		public LayoutControlItem AddItem(string text, Control control)
+		{
+			var item = new LayoutControlItem { Name = text, Text = text ?? string.Empty, Control = control, TextSize = new Size(100, 20) };
+			Place(item, control?.Height ?? 20);
+			return item;
+		}
+
+		/// <summary>A new group with the caption, placed below the group's items.</summary>
+		public LayoutControlGroup AddGroup(string text)
+		{
+			var group = new LayoutControlGroup { Name = text, Text = text ?? string.Empty };
+			Place(group, 20);
+			return group;
+		}
+
+		private void Place(BaseLayoutItem item, int height)
+		{
+			int bottom = 0;
+			foreach (var other in Items)
+				bottom = Math.Max(bottom, other.Y + other.Height);
+			item.Location = new Point(0, bottom);
+			item.Size = new Size(Math.Max(Width, 100), height);
+			Items.Add(item);
+			for (var group = (LayoutGroup)this; group != null && group.Parent != null; group = group.Parent)
+				group.Height = Math.Max(group.Height, item.Y + item.Height);
+			OwnerControl?.PerformLayout();
+		}
+
 		public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
-	}
-
-	public class TabbedGroupPages : System.Collections.ObjectModel.Collection<LayoutControlGroup>
-	{
-		public void AddRange(BaseLayoutItem[] pages)
-		{
-			foreach (var page in pages)
-				if (page is LayoutControlGroup group)
-					Add(group);
-		}
-	}
-
-	/// <summary>Groups shown as tabs, one at a time (SelectedTabPage).</summary>
-	public class TabbedControlGroup : BaseLayoutItem
-	{
-		public TabbedGroupPages TabPages { get; } = new TabbedGroupPages();
-		public LayoutControlGroup SelectedTabPage { get; set; }
-		public int SelectedTabPageIndex
-		{
-			get => SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage);
-			set => SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null;
-		}
 	}
 
 	public class OptionsView
@@ -124,7 +297,7 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
-	public class LayoutControl : Panel, IStyleController, ISupportInitialize
+	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl
 	{
 		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
 
@@ -141,6 +314,8 @@ namespace DevExpress.XtraLayout
 			set
 			{
 				root = value;
+				if (value != null)
+					value.OwnerControl = this;
 				PerformLayout();
 			}
 		}
@@ -152,7 +327,12 @@ namespace DevExpress.XtraLayout
 		/// <summary>Raised with the newly selected item as sender.</summary>
 		public event EventHandler ItemSelectionChanged;
 
-		protected void OnItemSelectionChanged(BaseLayoutItem item) => ItemSelectionChanged?.Invoke(item, EventArgs.Empty);
+		protected void OnItemSelectionChanged(BaseLayoutItem item)
+		{
+			foreach (var other in Items)
+				other.Selected = other == item;
+			ItemSelectionChanged?.Invoke(item, EventArgs.Empty);
+		}
 
 		/// <summary>Entering an item's control selects that item.</summary>
 		protected override void OnControlAdded(ControlEventArgs e)
@@ -194,7 +374,11 @@ namespace DevExpress.XtraLayout
 				if (item is LayoutGroup subGroup)
 					Place(subGroup, bounds.Location);
 				else if (item is LayoutControlItem controlItem && controlItem.Control != null)
+				{
+					if (controlItem.Control.Parent != this)
+						Controls.Add(controlItem.Control);
 					controlItem.Control.Bounds = PlaceCaption(controlItem, bounds);
+				}
 			}
 		}
 
@@ -233,13 +417,283 @@ namespace DevExpress.XtraLayout
 					return Rectangle.FromLTRB(bounds.Left + size.Width, bounds.Top, bounds.Right, bounds.Bottom);
 			}
 		}
+
+		/// <summary>Every item of Root and of the groups in it (the groups too).</summary>
+		public List<BaseLayoutItem> Items
+		{
+			get
+			{
+				var items = new List<BaseLayoutItem>();
+				if (root != null)
+					Collect(root, items);
+				return items;
+			}
+		}
+
+		private static void Collect(LayoutGroup group, List<BaseLayoutItem> items)
+		{
+			foreach (var item in group.Items)
+			{
+				items.Add(item);
+				if (item is LayoutGroup subGroup)
+					Collect(subGroup, items);
+			}
+		}
+
+		/// <summary>Items taken out of the layout (HideToCustomization).</summary>
+		public LayoutItemCollection HiddenItems { get; } = new LayoutItemCollection();
+
+		public void BeginUpdate() => SuspendLayout();
+
+		public void EndUpdate() => ResumeLayout(true);
+
+		bool ILayoutControl.EnableCustomizationForm { get; set; } = true;
+
+		/// <summary>Kept; the items are not dragged here.</summary>
+		bool ILayoutControl.EnableCustomizationMode { get; set; }
+
+		/// <summary>The form type ShowCustomizationForm opens (a UserCustomizationForm).</summary>
+		public void RegisterUserCustomizationForm(Type formType) => customizationFormType = formType;
+
+		private Type customizationFormType;
+
+		/// <summary>The open customization form; null when none is open.</summary>
+		public Form CustomizationForm { get; private set; }
+
+		public event EventHandler ShowCustomization;
+
+		public event EventHandler HideCustomization;
+
+		/// <summary>Opens the registered customization form for this control; closing it raises HideCustomization.</summary>
+		public void ShowCustomizationForm()
+		{
+			if (CustomizationForm != null)
+			{
+				CustomizationForm.Activate();
+				return;
+			}
+			var form = (Form)Activator.CreateInstance(customizationFormType ?? typeof(Customization.UserCustomizationForm));
+			if (form is Customization.UserCustomizationForm userForm)
+				userForm.OwnerControl = this;
+			CustomizationForm = form;
+			form.FormClosed += (s, e) =>
+			{
+				CustomizationForm = null;
+				HideCustomization?.Invoke(this, EventArgs.Empty);
+			};
+			ShowCustomization?.Invoke(this, EventArgs.Empty);
+			form.Show(FindForm());
+		}
+
+		/// <summary>Takes every item (and its control) out of the layout.</summary>
+		public void Clear()
+		{
+			foreach (var item in Items)
+				if (item is LayoutControlItem controlItem && controlItem.Control != null)
+					Controls.Remove(controlItem.Control);
+			root?.Items.Clear();
+			HiddenItems.Clear();
+			PerformLayout();
+		}
+
+		/// <summary>Takes the item (a group with its items) and its controls out of the layout.</summary>
+		public void Remove(BaseLayoutItem item, bool disposeItemAndControls)
+		{
+			item.Parent?.Items.Remove(item);
+			var removed = new List<BaseLayoutItem> { item };
+			if (item is LayoutGroup group)
+				Collect(group, removed);
+			foreach (var each in removed)
+			{
+				if (each is LayoutControlItem controlItem && controlItem.Control != null)
+				{
+					Controls.Remove(controlItem.Control);
+					if (disposeItemAndControls)
+						controlItem.Control.Dispose();
+				}
+				if (disposeItemAndControls)
+					each.Dispose();
+			}
+			PerformLayout();
+		}
+
+		/// <summary>Writes each item's name, place, size and caption as XML.</summary>
+		public void SaveLayoutToStream(System.IO.Stream stream)
+		{
+			var layout = new System.Xml.Linq.XElement("Layout");
+			foreach (var item in Items)
+				layout.Add(new System.Xml.Linq.XElement("Item",
+					new System.Xml.Linq.XAttribute("Name", item.Name ?? string.Empty),
+					new System.Xml.Linq.XAttribute("X", item.X), new System.Xml.Linq.XAttribute("Y", item.Y),
+					new System.Xml.Linq.XAttribute("Width", item.Width), new System.Xml.Linq.XAttribute("Height", item.Height),
+					new System.Xml.Linq.XAttribute("Text", item.Text ?? string.Empty),
+					new System.Xml.Linq.XAttribute("TextVisible", item.TextVisible)));
+			layout.Save(stream);
+		}
+
+		/// <summary>Gives the items named in a saved layout their saved place, size and caption.</summary>
+		public void RestoreLayoutFromStream(System.IO.Stream stream)
+		{
+			var saved = System.Xml.Linq.XElement.Load(stream);
+			var items = Items;
+			foreach (var entry in saved.Elements("Item"))
+			{
+				var item = items.Find(i => i.Name == (string)entry.Attribute("Name"));
+				if (item == null)
+					continue;
+				item.Location = new Point((int)entry.Attribute("X"), (int)entry.Attribute("Y"));
+				item.Size = new Size((int)entry.Attribute("Width"), (int)entry.Attribute("Height"));
+				item.Text = (string)entry.Attribute("Text");
+				item.TextVisible = (bool)entry.Attribute("TextVisible");
+			}
+			PerformLayout();
+		}
+
+		/// <summary>Asks for a new caption of the selected item.</summary>
+		public void RenameSelectedItem()
+		{
+			var item = Items.Find(i => i.Selected);
+			if (item == null)
+				return;
+			using (var form = new Form { Text = item.Text, FormBorderStyle = FormBorderStyle.FixedDialog, ClientSize = new Size(260, 60), StartPosition = FormStartPosition.CenterParent })
+			{
+				var box = new TextBox { Text = item.Text, Location = new Point(8, 8), Width = 244 };
+				var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(177, 32) };
+				form.Controls.AddRange(new Control[] { box, ok });
+				form.AcceptButton = ok;
+				if (form.ShowDialog(FindForm()) == DialogResult.OK)
+				{
+					item.Text = box.Text;
+					PerformLayout();
+				}
+			}
+		}
+
+		public OptionsFocus OptionsFocus { get; } = new OptionsFocus();
+
+		/// <summary>The control that has the focus in the layout; setting it focuses the control.</summary>
+		public Control ActiveControl
+		{
+			get => activeControl;
+			set
+			{
+				activeControl = value;
+				value?.Focus();
+			}
+		}
+
+		private Control activeControl;
+
+		/// <summary>The item whose control lies at the point (client coordinates).</summary>
+		public HitInfo.BaseLayoutItemHitInfo CalcHitInfo(Point point)
+		{
+			foreach (var item in Items)
+				if (item is LayoutControlItem controlItem && controlItem.Control != null && controlItem.Control.Visible
+					&& controlItem.Control.Bounds.Contains(point))
+					return new HitInfo.BaseLayoutItemHitInfo(item, LayoutItemHitTest.ControlsArea);
+			return new HitInfo.BaseLayoutItemHitInfo(null, LayoutItemHitTest.None);
+		}
+
+		/// <summary>Raised on a right click, with the item there; the menu its handlers fill is shown.</summary>
+		public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if (e.Button != MouseButtons.Right)
+				return;
+			var args = new PopupMenuShowingEventArgs(new DevExpress.Utils.Menu.DXPopupMenu(), CalcHitInfo(e.Location), e.Location);
+			PopupMenuShowing?.Invoke(this, args);
+			if (args.Allow && args.Menu.Items.Count > 0)
+				args.Menu.Show(this, e.Location);
+		}
+
+		/// <summary>Shows the print preview of the layout as it is drawn.</summary>
+		public void ShowRibbonPrintPreview()
+		{
+			var image = new Bitmap(Math.Max(Width, 1), Math.Max(Height, 1));
+			DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
+			using (var document = new System.Drawing.Printing.PrintDocument())
+			using (var preview = new PrintPreviewDialog { Document = document })
+			{
+				document.PrintPage += (s, e) => e.Graphics.DrawImage(image, e.MarginBounds.Location);
+				preview.ShowDialog(FindForm());
+			}
+			image.Dispose();
+		}
+	}
+
+	public interface ILayoutControl
+	{
+		bool EnableCustomizationForm { get; set; }
+		bool EnableCustomizationMode { get; set; }
+	}
+
+	public enum ItemDragDropMode { Default, Allow, Disable, UseParentOptions }
+
+	public class BaseLayoutItemCustomizationOptions
+	{
+		public ItemDragDropMode AllowDrag { get; set; }
+		public ItemDragDropMode AllowDrop { get; set; }
+	}
+
+
+
+	/// <summary>The items of a group, as the code reads them (a tabbed group's pages too).</summary>
+	public class BaseItemCollection : Collection<BaseLayoutItem>
+	{
+		public static implicit operator BaseItemCollection(LayoutControlGroupCollection pages)
+		{
+			var items = new BaseItemCollection();
+			foreach (var page in pages)
+				items.Add(page);
+			return items;
+		}
+
+		public static implicit operator BaseItemCollection(LayoutItemCollection groupItems)
+		{
+			var items = new BaseItemCollection();
+			foreach (var item in groupItems)
+				items.Add(item);
+			return items;
+		}
+	}
+
+	public class PopupMenuShowingEventArgs : EventArgs
+	{
+		public PopupMenuShowingEventArgs(DevExpress.Utils.Menu.DXPopupMenu menu, HitInfo.BaseLayoutItemHitInfo hitInfo, Point point)
+		{
+			Menu = menu;
+			HitInfo = hitInfo;
+			Point = point;
+		}
+
+		public DevExpress.Utils.Menu.DXPopupMenu Menu { get; }
+		public HitInfo.BaseLayoutItemHitInfo HitInfo { get; }
+		public Point Point { get; }
+		public bool Allow { get; set; } = true;
+	}
+
+	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+
+	public enum LayoutItemHitTest { None, Item, ControlsArea, TextArea }
+
+	public class OptionsFocus
+	{
+		public bool AllowFocusControlOnLabelClick { get; set; }
 	}
 }
 
 namespace DevExpress.XtraLayout.Utils
 {
+	public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+
 	public struct Padding
 	{
+		public Padding(int all) : this(all, all, all, all)
+		{
+		}
+
 		public Padding(int left, int right, int top, int bottom)
 		{
 			Left = left;
@@ -253,6 +707,10 @@ namespace DevExpress.XtraLayout.Utils
 		public int Top { get; set; }
 		public int Bottom { get; set; }
 	}
+
+	public enum LayoutType { Horizontal, Vertical }
+
+	public enum LayoutMode { Regular, Flow, Table }
 }
 
 namespace DevExpress.XtraLayout.Customization
@@ -264,10 +722,25 @@ namespace DevExpress.XtraLayout.Customization
 	}
 }
 
-namespace DevExpress.XtraLayout
+namespace DevExpress.XtraLayout.HitInfo
 {
-	/// <summary>A splitter between layout items (a plain item here).</summary>
-	public class SplitterItem : BaseLayoutItem
+	/// <summary>What lies at a point of a layout control: the item there, if any.</summary>
+	public class BaseLayoutItemHitInfo
 	{
+		public BaseLayoutItemHitInfo(BaseLayoutItem item) : this(item, item == null ? LayoutItemHitTest.None : LayoutItemHitTest.Item)
+		{
+		}
+
+		public BaseLayoutItemHitInfo(BaseLayoutItem item, LayoutItemHitTest hitType)
+		{
+			Item = item;
+			HitType = hitType;
+		}
+
+		public BaseLayoutItem Item { get; }
+
+		public LayoutItemHitTest HitType { get; }
+
+		public bool IsGroup => Item is LayoutGroup;
 	}
 }
