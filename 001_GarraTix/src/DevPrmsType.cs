@@ -21,5 +21,9 @@ namespace GarraTix
 		TableStandart = 1 << 13,
 		Trip = 1 << 14,
 		Undefined = 1 << 15,
+		// the same tables under the names the reports module uses
+		TripleBase = Trip,
+		Tabular = Table,
+		FinalCalcs = Final,
 	}
 }

@@ -54,6 +54,7 @@ namespace GarraTix
 		Piece,
 		Zone,
 		Machine,
+		Group,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -61,5 +62,6 @@ namespace GarraTix
 		device = Device,
 		implement = Implement,
 		Geofence = GeoFence,
+		Area = GeoFence,
 	}
 }

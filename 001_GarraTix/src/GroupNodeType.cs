@@ -18,6 +18,7 @@ namespace GarraTix
 		Item = 1,
 		GNT_ELEMENT = 1,
 		GNT_GROUP = 0,
+		Dev = 1,
 		None = 2,
 	}
 }

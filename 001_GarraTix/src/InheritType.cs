@@ -10,5 +10,6 @@ namespace GarraTix
 		allChilds,
 		Inherit,
 		Inherited,
+		Current,
 	}
 }

@@ -31,5 +31,14 @@ namespace GarraTix
 		Control = 1 << 23,
 		ModuleCommon = 1 << 26,
 		MachIndividual = 1 << 27,
+		Tab = 1 << 28,
+		ColorScheme = 1 << 29,
+		DeviceCommonSettings = 1 << 30,
+		// the same settings under the names the reports module (031) uses: its core (030) hands out
+		// the module's common settings under Calculation
+		ModuleCommonSettings = Calculation,
+		ModuleCommonSetting = Calculation,
+		MComUserSetting = Calculation,
+		ModuleIndSett = ModIndSetting,
 	}
 }

@@ -16,5 +16,7 @@ namespace GarraTix
 		Track,
 		Online,
 		Archive,
+		memory,
+		hdd5,
 	}
 }

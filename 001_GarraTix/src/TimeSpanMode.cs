@@ -17,6 +17,20 @@ namespace GarraTix
     PreviousHour,
     PreviousDay,
     PreviousWeek,
-    PreviousMonth
+    PreviousMonth,
+    QuarterToDate,
+    LastQuarter,
+    HalfyearToDate,
+    LastHalfyear,
+    YearToDate,
+    LastYear,
+    // the same modes under the names the reports module uses
+    Today = SinceDayStarting,
+    Yesterday = PreviousDay,
+    WeekToDate = SinceWeekStarting,
+    MonthToDate = SinceMonthStarting,
+    Free = Fixed,
+    Custom = Fixed,
+    Variable = Fixed
   }
 }

@@ -11,6 +11,31 @@ namespace AutoGraphReports
         InnerTripReport,
         InnerTabularReport,
         InnerFinalReport,
+        Builtin,
+        FastRep,
+        PTab,
+        MRGV,
+        Empty,
+        template,
+        userTemplate,
+        Tracking,
+        QRPlot,
+        prlg,
+        file,
+        stat,
+        stat2,
+        Chart,
+        Dashboard,
+        DetailReport,
+        Graphic,
+        Map,
+        Plot,
+        Production,
+        SummaryReport,
+        Table,
+        Tabular,
+        Text,
+        Trip,
     }
 
     /// <summary>The period a scheduled report covers.</summary>
@@ -74,6 +99,10 @@ namespace AutoGraphReports
         ByRepeatRate,
         ByDaysOfTheWeek,
         ByDayOfMonth,
+        // the same types under the names the task form uses
+        SheduleByDays = ByRepeatRate,
+        SheduleByWeek = ByDaysOfTheWeek,
+        SheduleByDate = ByDayOfMonth,
     }
 
     /// <summary>Whether the task form adds a task or edits one.</summary>
@@ -81,5 +110,7 @@ namespace AutoGraphReports
     {
         ft_AddTask,
         ft_EditTask,
+        Add = ft_AddTask,
+        Edit = ft_EditTask,
     }
 }

@@ -65,6 +65,8 @@ namespace AutoGraphReports
     public static string str_ExportError = "{{Export error, error: {0}}}";
     public static string str_Format= "Format";
     public static string str_Task = "Task";
+    public static string str_ErrorText;
+    public static string str_ErrorTextBySystem;
     /// <summary>
     /// Ссылка на репорт, по которой мы сразу можем найти шаблон в списке fr4 файлов
     /// </summary>

@@ -728,9 +728,9 @@ public partial class OperativeReportPanel : ModuleControl
         this.Name = "OperativeReportPanel";
         this.Size = new System.Drawing.Size(590, 468);
         this.Text = "Operative reports";
-        this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ucRPTControlPanel_SetControlSettings);
-        this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.lueReportName_CustomControlSettings);
-        this.OnControlPanelVisibleChanged += new GarraTix.UI.OnControlPanelVisibleChangedEventHandler(this.ucRPTControlPanel_OnControlPanelVisibleChanged);
+        this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ucRPTControlPanel_SetControlSettings);
+        this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.lueReportName_CustomControlSettings);
+        this.OnControlPanelVisibleChanged += new GarraTix.OnControlPanelVisibleChangedEventHandler(this.ucRPTControlPanel_OnControlPanelVisibleChanged);
         this.Load += new System.EventHandler(this.ucRPTControlPanel_Load);
         ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.currReport)).EndInit();

@@ -21,6 +21,7 @@ namespace AutoGraphReports.UI
         /// </summary>
         ExternalMapOptions[] arrayExternalMapOptions;
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.BindingSource bindingSource1 = new System.Windows.Forms.BindingSource();
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.LookUpEdit lk_ExternalMapOptions;
         private CheckEdit ce_ShowDirectionTrack;
@@ -394,8 +395,8 @@ namespace AutoGraphReports.UI
             this.SettingsGroupIndex = 3;
             this.Size = new System.Drawing.Size(437, 211);
             this.Text = "Настройки по умолчанию для экспорта трека";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(UC_SetControlSettings);
-            base.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(UC_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(UC_SetControlSettings);
+            base.GetControlSettings += new GarraTix.ControlSettingsEventHandler(UC_GetControlSettings);
             base.Load += new EventHandler(UC_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lk_ExternalMapOptions.Properties)).EndInit();

@@ -111,7 +111,7 @@ public class UCOperativeReportsSettings : GarraTix.ModuleControl
         ((System.ComponentModel.ISupportInitialize)cbShowEditTemplateButton.Properties).EndInit();
         ResumeLayout(false);
 
-        GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(ModuleControl_GetControlSettings);
-        SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(ModuleControl_SetControlSettings);
+        GetControlSettings += new GarraTix.ControlSettingsEventHandler(ModuleControl_GetControlSettings);
+        SetControlSettings += new GarraTix.ControlSettingsEventHandler(ModuleControl_SetControlSettings);
     }
 }

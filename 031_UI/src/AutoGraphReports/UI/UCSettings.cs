@@ -130,8 +130,8 @@ public class UCSettings : ModuleControl
         Name = "UCSettings";
         Size = new System.Drawing.Size(348, 317);
         Text = "Reports";
-        GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(ModuleControl_GetControlSettings);
-        SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(ModuleControl_SetControlSettings);
+        GetControlSettings += new GarraTix.ControlSettingsEventHandler(ModuleControl_GetControlSettings);
+        SetControlSettings += new GarraTix.ControlSettingsEventHandler(ModuleControl_SetControlSettings);
         ((System.ComponentModel.ISupportInitialize)deUserTemplatesPath.Properties).EndInit();
         ResumeLayout(false);
         PerformLayout();

@@ -174,8 +174,8 @@ namespace AutoGraphReports.UI
 			this.SettingsGroupIndex = 2;
 			this.Size = new Size(573, 562);
 			this.Text = ResourceStrings.LookupString(29726);
-			this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.UCStylesSelector_GetControlSettings);
-			this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.UCStylesSelector_SetControlSettings);
+			this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.UCStylesSelector_GetControlSettings);
+			this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.UCStylesSelector_SetControlSettings);
 			this.Load += new EventHandler(this.UCStylePainter_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();

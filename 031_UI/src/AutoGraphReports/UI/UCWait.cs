@@ -141,8 +141,9 @@ namespace AutoGraphReports.UI
 
         private void sbWait_Click(object sender, EventArgs e)
         {
-            ExceptionWindow exw = new ExceptionWindow(baseShell, exception, parentLayoutControl);
-            exw.ShowWithActivate();
+            ExceptionForm exw = new ExceptionForm(exception);
+            exw.Show();
+            exw.Activate();
         }
 
         #region Component Designer generated code
