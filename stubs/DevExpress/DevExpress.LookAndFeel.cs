@@ -51,6 +51,19 @@ namespace DevExpress.Skins
 		public SvgPaletteCollection SvgPalettes { get; } = new SvgPaletteCollection();
 
 		public SkinColors Colors { get; } = new SkinColors();
+
+		private readonly Dictionary<string, SkinElement> elements = new Dictionary<string, SkinElement>();
+
+		/// <summary>A part of the skin by name (made on first use, with the system colours).</summary>
+		public SkinElement this[string name]
+		{
+			get
+			{
+				if (!elements.TryGetValue(name, out var element))
+					elements[name] = element = new SkinElement(name);
+				return element;
+			}
+		}
 	}
 
 	/// <summary>A skin's named colours; a name not set gives the system colour of that name, else Empty.</summary>
@@ -75,6 +88,7 @@ namespace DevExpress.Skins
 		public const string Window = "Window";
 		public const string WindowText = "WindowText";
 		public const string Highlight = "Highlight";
+		public const string HighlightText = "HighlightText";
 	}
 
 	public class SvgPaletteCollection
@@ -106,5 +120,34 @@ namespace DevExpress.Skins
 				return skin;
 			}
 		}
+	}
+}
+
+namespace DevExpress.Skins
+{
+	public class SkinElement
+	{
+		public SkinElement(string name)
+		{
+			Name = name;
+		}
+
+		public string Name { get; }
+
+		public SkinColor Color { get; } = new SkinColor();
+	}
+
+	public class SkinColor
+	{
+		public System.Drawing.Color ForeColor { get; set; } = System.Drawing.SystemColors.WindowText;
+		public System.Drawing.Color BackColor { get; set; } = System.Drawing.SystemColors.Window;
+	}
+
+	/// <summary>The grid's skins: the common skin of the same name.</summary>
+	public static class GridSkins
+	{
+		public const string SkinGridRow = "GridRow";
+
+		public static Skin GetSkin(ISkinProvider provider) => CommonSkins.GetSkin(provider);
 	}
 }

@@ -485,5 +485,40 @@ namespace DevExpress.Utils
 		public DevExpress.Utils.Svg.SvgImage this[int index] => images[index].Value;
 
 		public DevExpress.Utils.Svg.SvgImage this[string name] => images.Find(i => i.Key == name).Value;
+
+		/// <summary>An image named after one of the library's own; the stand-in has none, so it stands blank.</summary>
+		public void Add(string name, string resourceName) => images.Add(new System.Collections.Generic.KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>(name, null));
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>An appearance kept with a form's designer settings.</summary>
+	public class SerializableAppearanceObject : AppearanceObject
+	{
+	}
+
+	/// <summary>The keys that press an editor button.</summary>
+	public class KeyShortcut
+	{
+		public KeyShortcut(System.Windows.Forms.Keys key)
+		{
+			Key = key;
+		}
+
+		public System.Windows.Forms.Keys Key { get; }
+	}
+
+	public enum ToolTipAnchor { Default, Object, Cursor }
+
+	/// <summary>A hint made of items (their texts shown one under another).</summary>
+	public class SuperToolTip
+	{
+		public System.Collections.Generic.List<ToolTipItem> Items { get; } = new System.Collections.Generic.List<ToolTipItem>();
+	}
+
+	public class ToolTipItem
+	{
+		public string Text { get; set; }
 	}
 }

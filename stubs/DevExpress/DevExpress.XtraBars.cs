@@ -60,6 +60,18 @@ namespace DevExpress.XtraBars
 		public LinkPersistInfo(BarItem item, bool beginGroup) : base(item, beginGroup)
 		{
 		}
+
+		public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, BarItemPaintStyle paintStyle) : this(item, false)
+		{
+			PaintStyle = paintStyle;
+		}
+
+		public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, string keyTip, BarItemPaintStyle paintStyle) : this(item, beginGroup)
+		{
+			PaintStyle = paintStyle;
+		}
+
+		public BarItemPaintStyle PaintStyle { get; set; }
 	}
 
 	/// <summary>The links of a menu; tells the menu when they change.</summary>
@@ -217,6 +229,8 @@ namespace DevExpress.XtraBars
 			get => item.Image;
 			set => item.Image = value;
 		}
+
+		public int ImageIndex { get; set; } = -1;
 	}
 
 	/// <summary>
@@ -300,6 +314,13 @@ namespace DevExpress.XtraBars
 
 		/// <summary>Kept; the item draws no border of its own.</summary>
 		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
+
+		public BarButtonStyle ButtonStyle { get; set; }
+
+		/// <summary>Whether a check button stands pressed.</summary>
+		public bool Down { get; set; }
+
+		public BarShortcut ItemShortcut { get; set; }
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>
@@ -373,6 +394,14 @@ namespace DevExpress.XtraBars
 		{
 			foreach (var item in items)
 				AddItem(item);
+		}
+
+		public void BeginUpdate()
+		{
+		}
+
+		public void EndUpdate()
+		{
 		}
 	}
 
@@ -472,6 +501,8 @@ namespace DevExpress.XtraBars
 
 		private DevExpress.XtraBars.Controls.DockedBarControl barControl;
 		Control DevExpress.XtraBars.Utils.IDockableObject.BarControl => barControl ??= new DevExpress.XtraBars.Controls.DockedBarControl(this);
+
+		public Point FloatLocation { get; set; }
 }
 
 	/// <summary>The bars of a bar manager; each added bar is put on the manager's form.</summary>
@@ -595,6 +626,9 @@ namespace DevExpress.XtraBars
 		{
 			control.ContextMenuStrip = menu;
 		}
+
+		public bool CloseButtonAffectAllTabs { get; set; } = true;
+		public bool ShowFullMenusAfterDelay { get; set; } = true;
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
@@ -702,5 +736,23 @@ namespace DevExpress.XtraBars
 		}
 
 		public BarItem Item { get; }
+	}
+}
+
+namespace DevExpress.XtraBars
+{
+	public enum BarLinkUserDefines { None, Caption, PaintStyle, Width, KeyTip }
+
+	public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
+
+	/// <summary>The keys that run a bar item.</summary>
+	public class BarShortcut
+	{
+		public BarShortcut(Keys key)
+		{
+			Key = key;
+		}
+
+		public Keys Key { get; }
 	}
 }

@@ -124,6 +124,8 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
 	{
+
+		public bool ShowSystemColors { get; set; } = true;
 	}
 
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
@@ -170,7 +172,7 @@ namespace DevExpress.XtraEditors.Repository
 		public string KeyMember { get; set; } = string.Empty;
 
 		/// <summary>The tree the drop-down would show.</summary>
-		public DevExpress.XtraTreeList.TreeList TreeList { get; } = new DevExpress.XtraTreeList.TreeList();
+		public DevExpress.XtraTreeList.TreeList TreeList { get; set; } = new DevExpress.XtraTreeList.TreeList();
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -201,13 +203,13 @@ namespace DevExpress.XtraEditors.Repository
 		public DefaultBoolean AllowNullInput { get; set; }
 	}
 
-	public class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
+	public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
 	{
 		private object dataSource;
 		private string displayMember = string.Empty;
 		private string valueMember = string.Empty;
 
-		public object DataSource
+		public override object DataSource
 		{
 			get => dataSource;
 			set { dataSource = value; OnPropertiesChanged(); }
@@ -367,4 +369,13 @@ namespace DevExpress.XtraEditors.Repository
 		public PopupContainerControl PopupControl { get; set; }
 	}
 
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	/// <summary>The settings look-up editors share: the list they choose from.</summary>
+	public abstract class RepositoryItemLookUpEditBase : RepositoryItemButtonEdit
+	{
+		public abstract object DataSource { get; set; }
+	}
 }

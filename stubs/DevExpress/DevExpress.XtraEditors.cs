@@ -1010,6 +1010,12 @@ namespace DevExpress.XtraEditors
 			if (index < box.Items.Count)
 				box.SelectedIndex = index;
 		}
+
+		public object SelectedItem
+		{
+			get => box.SelectedIndex < 0 ? null : Properties.Items[box.SelectedIndex];
+			set => box.SelectedIndex = Properties.Items.IndexOf(value);
+		}
 	}
 
 	/// <summary>A panel with a caption.</summary>
@@ -1060,6 +1066,11 @@ namespace DevExpress.XtraEditors
 		public IStyleController StyleController { get; set; }
 
 		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
+
+		public string ToolTip { get; set; }
+		public BorderStyles ButtonStyle { get; set; }
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+		public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -1169,6 +1180,18 @@ namespace DevExpress.XtraEditors.Controls
 
 		/// <summary>The button's place among its editor's buttons.</summary>
 		public int Index { get; internal set; }
+
+		public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isDefaultButton, EditorButtonImageOptions imageOptions, DevExpress.Utils.KeyShortcut shortcut, DevExpress.Utils.SerializableAppearanceObject appearance, DevExpress.Utils.SerializableAppearanceObject appearanceHovered, DevExpress.Utils.SerializableAppearanceObject appearancePressed, DevExpress.Utils.SerializableAppearanceObject appearanceDisabled, string toolTip, object tag, DevExpress.Utils.SuperToolTip superTip, DevExpress.Utils.ToolTipAnchor toolTipAnchor) : this(kind)
+		{
+			Caption = caption;
+			Enabled = enabled;
+			Visible = visible;
+			Image = imageOptions?.Image;
+			ToolTip = toolTip;
+			Tag = tag;
+		}
+
+		public string ToolTip { get; set; }
 	}
 
 	/// <summary>A column shown in a look-up's drop-down.</summary>
@@ -1517,6 +1540,10 @@ namespace DevExpress.XtraEditors
 		public int ImageIndex { get => owner.ImageIndex; set => owner.ImageIndex = value; }
 
 		public object ImageList { get => owner.ImageList; set => owner.ImageList = value as ImageList; }
+
+		public ImageLocation Location { get; set; }
+
+		public ImageAlignToText ImageToTextAlignment { get; set; }
 	}
 
 	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>
@@ -1739,5 +1766,21 @@ namespace DevExpress.XtraEditors.Controls
 		public void Remove(object item) => items.Remove(item);
 
 		public IEnumerator GetEnumerator() => items.GetEnumerator();
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight, BeforeText, AfterText, AboveText, BelowText }
+
+	public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	/// <summary>The image of an editor button.</summary>
+	public class EditorButtonImageOptions
+	{
+		public Image Image { get; set; }
 	}
 }

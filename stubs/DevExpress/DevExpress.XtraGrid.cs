@@ -1171,3 +1171,8 @@ namespace DevExpress.XtraGrid.Views.WinExplorer.ViewInfo
 		public bool InItem => RowHandle >= 0;
 	}
 }
+
+namespace DevExpress.XtraGrid
+{
+	public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+}

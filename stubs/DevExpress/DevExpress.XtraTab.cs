@@ -51,5 +51,16 @@ namespace DevExpress.XtraTab
 		public void EndInit()
 		{
 		}
+
+		public int SelectedTabPageIndex
+		{
+			get => SelectedIndex;
+			set => SelectedIndex = value;
+		}
+
+		/// <summary>Whether the page headers are shown (kept; WinForms tabs always show them).</summary>
+		public DevExpress.Utils.DefaultBoolean ShowTabHeader { get; set; }
+
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 	}
 }

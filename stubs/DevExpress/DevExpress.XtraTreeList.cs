@@ -118,11 +118,17 @@ namespace DevExpress.XtraTreeList
 		public bool ShowRoot { get; set; } = true;
 		public bool ShowIndicator { get; set; } = true;
 		public bool ShowAutoFilterRow { get; set; }
+		public DrawFocusRectStyle FocusRectStyle { get; set; }
+		public bool ShowColumns { get; set; } = true;
+		public bool ShowIndentAsRowStyle { get; set; }
 	}
 
 	public class TreeListOptionsMenu
 	{
 		public bool ShowExpandCollapseItems { get; set; } = true;
+		public bool EnableColumnMenu { get; set; } = true;
+		public bool EnableFooterMenu { get; set; } = true;
+		public bool ShowAutoFilterRowItem { get; set; } = true;
 	}
 
 	public class TreeListOptionsFilter
@@ -133,6 +139,10 @@ namespace DevExpress.XtraTreeList
 	public class TreeListOptionsBehavior
 	{
 		public bool AutoChangeParent { get; set; } = true;
+		public bool AutoPopulateColumns { get; set; } = true;
+		public bool Editable { get; set; } = true;
+		public TreeListEditorShowMode EditorShowMode { get; set; }
+		public bool ReadOnly { get; set; }
 	}
 
 	public class TreeListAppearanceCollection
@@ -378,6 +388,38 @@ namespace DevExpress.XtraTreeList
 		public event CellValueChangedEventHandler CellValueChanged;
 		public event CheckNodeEventHandler BeforeCheckNode;
 		public event NodeEventHandler AfterCheckNode;
+
+		public new object StateImageList { get; set; }
+		public int MinWidth { get; set; }
+		public int TreeLevelWidth { get; set; } = 18;
+		public ShowButtonModeEnum ShowButtonMode { get; set; }
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+		public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
+		public TreeListOptionsLayout OptionsLayout { get; } = new TreeListOptionsLayout();
+		public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
+
+		public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+			set => base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+		/// <summary>The number of nodes at all levels.</summary>
+		public int AllNodesCount => AllNodes(Nodes).Count();
+
+		/// <summary>The node whose record has the key (KeyFieldName) given.</summary>
+		public TreeListNode FindNodeByKeyID(object keyID) => AllNodes(Nodes).FirstOrDefault(n => Equals(ReadField(n.DataRecord, KeyFieldName), keyID));
+
+		/// <summary>The node at a row of the visible (expanded) rows.</summary>
+		public TreeListNode GetNodeByVisibleIndex(int rowIndex) => rowIndex >= 0 && rowIndex < Items.Count ? Items[rowIndex].Tag as TreeListNode : null;
+
+		/// <summary>The selected nodes (the focused one and any others selected).</summary>
+		public TreeListSelection Selection => new TreeListSelection(AllNodes(Nodes).Where(n => n.Selected || n == focusedNode).ToList());
+
+		/// <summary>No cell is edited in place: nothing to post.</summary>
+		public void PostEditor()
+		{
+		}
 	}
 
 	public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
@@ -461,6 +503,8 @@ namespace DevExpress.XtraTreeList.Columns
 		public DevExpress.Utils.AppearanceObject AppearanceCell { get; } = new DevExpress.Utils.AppearanceObject();
 		public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
 		public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
+		public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
+		public SortOrder SortOrder { get; set; }
 }
 
 	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
@@ -472,6 +516,7 @@ namespace DevExpress.XtraTreeList.Columns
 		public bool AllowSort { get; set; } = true;
 		public bool FixedWidth { get; set; }
 		public bool ReadOnly { get; set; }
+		public bool AllowSize { get; set; } = true;
 	}
 
 	public class TreeListOptionsColumnFilter
@@ -617,6 +662,17 @@ namespace DevExpress.XtraTreeList.Nodes
 		internal object DataRecord { get; set; }
 
 		public bool Focused => TreeList?.FocusedNode == this;
+
+		public CheckState CheckState { get; set; }
+
+		public bool Checked
+		{
+			get => CheckState == CheckState.Checked;
+			set => CheckState = value ? CheckState.Checked : CheckState.Unchecked;
+		}
+
+		public bool Selected { get; set; }
+		public bool Visible { get; set; } = true;
 }
 
 	public class TreeListNodes : Collection<TreeListNode>
@@ -657,6 +713,42 @@ namespace DevExpress.XtraTreeList.Nodes
 			}
 			base.ClearItems();
 			treeList?.RefreshRows();
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+	public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
+	public enum TreeListEditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused, DoubleClick }
+
+	public class TreeListOptionsCustomization
+	{
+		public bool AllowBandMoving { get; set; } = true;
+		public bool AllowBandResizing { get; set; } = true;
+		public bool AllowColumnMoving { get; set; } = true;
+		public bool AllowColumnResizing { get; set; } = true;
+		public bool AllowQuickHideColumns { get; set; } = true;
+		public bool ShowBandsInCustomizationForm { get; set; } = true;
+	}
+
+	public class TreeListOptionsLayout
+	{
+		public bool AddNewColumns { get; set; } = true;
+	}
+
+	public class TreeListOptionsSelection
+	{
+		public bool EnableAppearanceFocusedCell { get; set; } = true;
+		public bool MultiSelect { get; set; }
+	}
+
+	/// <summary>The selected nodes of a tree list, as they were when asked for.</summary>
+	public class TreeListSelection : System.Collections.ObjectModel.ReadOnlyCollection<DevExpress.XtraTreeList.Nodes.TreeListNode>
+	{
+		public TreeListSelection(System.Collections.Generic.IList<DevExpress.XtraTreeList.Nodes.TreeListNode> nodes) : base(nodes)
+		{
 		}
 	}
 }

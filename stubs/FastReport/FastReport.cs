@@ -101,8 +101,6 @@ namespace FastReport
 		IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
 	}
 
-	public enum DockStyle { None, Top, Bottom, Left, Right, Fill }
-
 	/// <summary>A visible object: its place and size (in pixels, see Units).</summary>
 	public class ComponentBase : Base
 	{
@@ -111,7 +109,7 @@ namespace FastReport
 		public float Width { get; set; }
 		public float Height { get; set; }
 		public bool Visible { get; set; } = true;
-		public DockStyle Dock { get; set; }
+		public System.Windows.Forms.DockStyle Dock { get; set; }
 
 		public RectangleF Bounds
 		{
@@ -387,21 +385,6 @@ namespace FastReport
 	}
 
 	/// <summary>A named value of a report.</summary>
-	public class Parameter : Base
-	{
-		public Parameter()
-		{
-		}
-
-		public Parameter(string name)
-		{
-			Name = name;
-		}
-
-		public object Value { get; set; }
-		public Type DataType { get; set; }
-		public string Expression { get; set; } = string.Empty;
-	}
 
 	public class ParameterCollection : IEnumerable<Parameter>
 	{
@@ -522,7 +505,8 @@ namespace FastReport
 
 		public void Load(Stream stream)
 		{
-			var root = XDocument.Load(stream).Root;
+			document = XDocument.Load(stream);
+			var root = document.Root;
 			if (root == null)
 				return;
 			ReportInfo.Name = (string)root.Attribute("ReportInfo.Name") ?? ReportInfo.Name;
@@ -570,6 +554,54 @@ namespace FastReport
 		public void EndInit()
 		{
 		}
+
+		private XDocument document;
+
+		public object Tag { get; set; }
+
+		/// <summary>Reads a report from the text of its file.</summary>
+		public void LoadFromString(string text)
+		{
+			using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text)))
+				Load(stream);
+		}
+
+		/// <summary>Writes the report file back: the document read, with the name and parameters as they are now.</summary>
+		public void Save(string fileName)
+		{
+			var doc = document ?? new XDocument(new XElement("Report"));
+			var root = doc.Root;
+			root.SetAttributeValue("ReportInfo.Name", ReportInfo.Name);
+			var dictionary = root.Element("Dictionary");
+			if (dictionary == null)
+				root.Add(dictionary = new XElement("Dictionary"));
+			foreach (var parameter in Parameters)
+			{
+				var element = root.Descendants("Parameter").FirstOrDefault(e => (string)e.Attribute("Name") == parameter.Name);
+				if (element == null)
+					dictionary.Add(element = new XElement("Parameter", new XAttribute("Name", parameter.Name)));
+				if (parameter.DataType != null)
+					element.SetAttributeValue("DataType", parameter.DataType.FullName);
+				if (!string.IsNullOrEmpty(parameter.Expression))
+					element.SetAttributeValue("Expression", parameter.Expression);
+			}
+			doc.Save(fileName);
+			document = doc;
+			FileName = fileName;
+		}
+
+		/// <summary>Writes the prepared report: its name and its number of pages.</summary>
+		public void SavePrepared(string fileName)
+		{
+			new XDocument(new XElement("preparedreport",
+				new XAttribute("name", ReportInfo.Name ?? string.Empty),
+				new XAttribute("pages", PreparedPages?.Count ?? 0))).Save(fileName);
+		}
+
+		public void ShowPrepared(bool modal) => ShowPrepared();
+
+		/// <summary>Exports the prepared report to a file through the export given.</summary>
+		public void Export(FastReport.Export.ExportBase export, string fileName) => export.Export(this, fileName);
 	}
 
 	/// <summary>Settings of running reports: whether progress is shown, where images are looked for.</summary>
@@ -590,6 +622,9 @@ namespace FastReport
 
 		/// <summary>Raised with a message as reports are worked on (this stand-in raises none).</summary>
 		public event ProgressEventHandler Progress;
+
+		public event EventHandler StartProgress;
+		public event EventHandler FinishProgress;
 	}
 
 	public delegate void ProgressEventHandler(object sender, ProgressEventArgs e);
@@ -811,6 +846,22 @@ namespace FastReport.Format
 
 namespace FastReport.Data
 {
+	public class Parameter : Base
+	{
+		public Parameter()
+		{
+		}
+
+		public Parameter(string name)
+		{
+			Name = name;
+		}
+
+		public object Value { get; set; }
+		public Type DataType { get; set; }
+		public string Expression { get; set; } = string.Empty;
+	}
+
 	/// <summary>A data source of the report, known by its alias.</summary>
 	public abstract class DataSourceBase : Base
 	{
@@ -865,6 +916,38 @@ namespace FastReport.Dialog
 	public class DialogPage : Base
 	{
 		public bool Visible { get; set; } = true;
+
+		private ButtonControl acceptButton;
+		private ButtonControl cancelButton;
+
+		public DialogPage()
+		{
+			Controls = new DialogComponentCollection(Form.Controls);
+		}
+
+		/// <summary>The form the page is shown in.</summary>
+		public System.Windows.Forms.Form Form { get; } = new System.Windows.Forms.Form();
+
+		public DialogComponentCollection Controls { get; }
+
+		public int Width { get => Form.Width; set => Form.Width = value; }
+		public int Height { get => Form.Height; set => Form.Height = value; }
+		public string Text { get => Form.Text; set => Form.Text = value; }
+
+		/// <summary>The script method run when the page loads.</summary>
+		public string LoadEvent { get; set; } = string.Empty;
+
+		public ButtonControl AcceptButton
+		{
+			get => acceptButton;
+			set { acceptButton = value; Form.AcceptButton = value?.Button; }
+		}
+
+		public ButtonControl CancelButton
+		{
+			get => cancelButton;
+			set { cancelButton = value; Form.CancelButton = value?.Button; }
+		}
 	}
 
 	/// <summary>A control on a dialog page; each ...Event names the script method run for the event.</summary>
@@ -885,6 +968,25 @@ namespace FastReport.Dialog
 		public string PaintEvent { get; set; } = string.Empty;
 		public string ResizeEvent { get; set; } = string.Empty;
 		public string TextChangedEvent { get; set; } = string.Empty;
+
+		private System.Windows.Forms.Control control = new System.Windows.Forms.Control();
+
+		/// <summary>The WinForms control that shows this one.</summary>
+		public System.Windows.Forms.Control Control
+		{
+			get => control;
+			protected set => control = value;
+		}
+
+		public System.Drawing.Point Location { get => Control.Location; set => Control.Location = value; }
+		public System.Drawing.Size Size { get => Control.Size; set => Control.Size = value; }
+		public string Text { get => Control.Text; set => Control.Text = value; }
+
+		public event EventHandler Click
+		{
+			add => Control.Click += value;
+			remove => Control.Click -= value;
+		}
 	}
 
 	public class CheckBoxControl : DialogControl
@@ -905,6 +1007,23 @@ namespace FastReport.Dialog
 	public class CheckedListBoxControl : ListBoxBaseControl
 	{
 		public string ItemCheckEvent { get; set; } = string.Empty;
+
+		public CheckedListBoxControl()
+		{
+			Control = CheckedListBox;
+		}
+
+		public System.Windows.Forms.CheckedListBox CheckedListBox { get; } = new System.Windows.Forms.CheckedListBox();
+
+		public bool CheckOnClick { get => CheckedListBox.CheckOnClick; set => CheckedListBox.CheckOnClick = value; }
+		public bool Sorted { get => CheckedListBox.Sorted; set => CheckedListBox.Sorted = value; }
+
+		/// <summary>The data column the items come from (no data is loaded by the stand-in, so DataLoaded is not raised).</summary>
+		public string DataColumn { get; set; } = string.Empty;
+		public bool AutoFill { get; set; }
+		public bool AutoFilter { get; set; }
+
+		public event EventHandler DataLoaded;
 	}
 
 	public class TreeViewControl : DialogControl
@@ -923,7 +1042,7 @@ namespace FastReport.Dialog
 	}
 }
 
-namespace FastReport.Preview
+namespace FastReport
 {
 	[Flags]
 	public enum PreviewButtons { None = 0, Print = 1, Open = 2, Save = 4, Email = 8, Find = 16, Zoom = 32, Outline = 64, PageSetup = 128, Edit = 256, Watermark = 512, Navigator = 1024, Close = 2048, All = 4095 }
@@ -936,7 +1055,25 @@ namespace FastReport.Preview
 		public string SaveInitialDirectory { get; set; }
 		public bool ShowInTaskbar { get; set; }
 		public string Text { get; set; }
+		public PreviewClouds Clouds { get; set; }
+		public PreviewExports Exports { get; set; } = PreviewExports.All;
 	}
+}
+
+namespace FastReport
+{
+	[Flags]
+	public enum PreviewClouds { None = 0, All = -1 }
+
+	[Flags]
+	public enum PreviewExports { None = 0, All = -1 }
+
+	public enum PageRange { All, Current, PageNumbers }
+}
+
+namespace FastReport.Preview
+{
+
 
 	/// <summary>The preview of a prepared report: a panel that shows the report's name; no pages are drawn.</summary>
 	public class PreviewControl : System.Windows.Forms.Panel
@@ -1002,6 +1139,115 @@ namespace FastReport.Design
 		public DesignerRestrictions Restrictions { get; set; } = new DesignerRestrictions();
 		public bool ShowInTaskbar { get; set; }
 		public string Text { get; set; }
+		public bool EmbeddedPreview { get; set; } = true;
 	}
 }
 namespace FastReport.Engine { internal class EngineNamespace { } }
+
+namespace FastReport.Dialog
+{
+	public class ButtonControl : DialogControl
+	{
+		public ButtonControl()
+		{
+			Control = Button;
+		}
+
+		public System.Windows.Forms.Button Button { get; } = new System.Windows.Forms.Button();
+
+		public System.Windows.Forms.DialogResult DialogResult { get => Button.DialogResult; set => Button.DialogResult = value; }
+	}
+
+	/// <summary>A control that holds others.</summary>
+	public class ParentControl : DialogControl
+	{
+		public ParentControl()
+		{
+			Control = new System.Windows.Forms.Panel();
+			Controls = new DialogComponentCollection(Control.Controls);
+		}
+
+		public DialogComponentCollection Controls { get; }
+	}
+
+	/// <summary>The controls of a dialog page or parent control; each added one is shown in its owner's WinForms control.</summary>
+	public class DialogComponentCollection : System.Collections.ObjectModel.Collection<DialogControl>
+	{
+		private readonly System.Windows.Forms.Control.ControlCollection shown;
+
+		internal DialogComponentCollection(System.Windows.Forms.Control.ControlCollection shown)
+		{
+			this.shown = shown;
+		}
+
+		protected override void InsertItem(int index, DialogControl item)
+		{
+			base.InsertItem(index, item);
+			shown.Add(item.Control);
+		}
+	}
+}
+
+namespace FastReport.Export
+{
+	/// <summary>An export of a prepared report to files: the stand-in writes each page's report name as text.</summary>
+	public abstract class ExportBase
+	{
+		public bool AllowOpenAfter { get; set; }
+		public bool ShowProgress { get; set; } = true;
+		public PageRange PageRange { get; set; }
+		public bool HasMultipleFiles { get; set; }
+
+		internal void Export(Report report, string fileName)
+		{
+			int pages = Math.Max(report.PreparedPages?.Count ?? 0, 1);
+			if (!HasMultipleFiles)
+			{
+				File.WriteAllText(fileName, report.ReportInfo.Name ?? string.Empty);
+				return;
+			}
+			string name = Path.Combine(Path.GetDirectoryName(fileName) ?? string.Empty, Path.GetFileNameWithoutExtension(fileName));
+			for (int i = 1; i <= pages; i++)
+				File.WriteAllText(name + "." + i + Path.GetExtension(fileName), report.ReportInfo.Name ?? string.Empty);
+		}
+	}
+}
+
+namespace FastReport.Export.Pdf
+{
+	public class PDFExport : ExportBase
+	{
+	}
+}
+
+namespace FastReport.Export.Html
+{
+	public class HTMLExport : ExportBase
+	{
+	}
+}
+
+namespace FastReport.Export.Xml
+{
+	public class XMLExport : ExportBase
+	{
+	}
+}
+
+namespace FastReport.Export.OoXML
+{
+	public class Excel2007Export : ExportBase
+	{
+	}
+
+	public class Word2007Export : ExportBase
+	{
+	}
+}
+
+namespace FastReport.Export.Image
+{
+	public class ImageExport : ExportBase
+	{
+	}
+}
