@@ -545,7 +545,7 @@ namespace FastReport
 		public bool Design(bool modal) => false;
 
 		/// <summary>Calls a method of the report's script (no script runs here).</summary>
-		public object InvokeEvent(string name, object[] parameters) => null;
+		public object InvokeEvent(string name, object param) => null;
 
 		public void BeginInit()
 		{

@@ -397,7 +397,7 @@ namespace AutoGraphReports.UI
                     // throw here, and the catch skips them, so only standard sender/args events
                     // get forwarded to the report.
                     var executor = Activator.CreateInstance(typeof(EventExecutor<>).MakeGenericType(parameters[1].ParameterType), new object[] { Report, eventInformation, e });
-                    eventDelegate = Delegate.CreateDelegate(eventType, executor, "ExecuteEvent");
+                    eventDelegate = Delegate.CreateDelegate(eventType, executor, "OnAction");
 
                     //Add the handler to the event.
                     eventInformation.AddEventHandler(e.Control, eventDelegate);
