@@ -47,6 +47,9 @@ namespace AutoGraphReports
         /// <summary>The times of day (below 24:00, sorted) the task runs at.</summary>
         public List<TimeSpan> SheduledTimes { get; set; }
 
+        /// <summary>The run times as the task form shows and reads them (ParseSheduledTimes): "hh:mm" joined by ";".</summary>
+        public string Times => SheduledTimes == null ? string.Empty : string.Join(";", SheduledTimes.ConvertAll(t => t.ToString(@"hh\:mm")));
+
         public SheduleDTTypes SheduleDTType { get; set; }
 
         /// <summary>Days between runs (ByRepeatRate), or the bits of the week days (ByDaysOfTheWeek, bit 0 Monday)
