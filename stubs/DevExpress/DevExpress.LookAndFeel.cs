@@ -28,6 +28,8 @@ namespace DevExpress.LookAndFeel
 		}
 
 		public event EventHandler StyleChanged;
+
+		public bool UseDefaultLookAndFeel { get; set; } = true;
 	}
 }
 

@@ -14,5 +14,14 @@ namespace GarraTix.Extenders
         {
             return Color.FromArgb(color.ToArgb());
         }
+
+        /// <summary>
+        /// The colour with <paramref name="percent"/> per cent of <paramref name="other"/> mixed in (0 keeps it, 100 gives other).
+        /// </summary>
+        public static Color mixedColor(this Color color, Color other, int percent)
+        {
+            int Mix(int a, int b) => a + (b - a) * percent / 100;
+            return Color.FromArgb(Mix(color.A, other.A), Mix(color.R, other.R), Mix(color.G, other.G), Mix(color.B, other.B));
+        }
     }
 }

@@ -75,10 +75,10 @@ namespace AutoGraphReports.UI
                 {
                     this.visibleReports = settingFromAssemblyFactory.VisibleList;
                     this.elementGuid = settingFromAssemblyFactory.FocusedGuid;
-                    this.modeEdit.EditValue = settingFromAssemblyFactory.mode;
+                    this.modeEdit.EditValue = settingFromAssemblyFactory.Mode;
                     // Only a custom mode stores its own range; the other modes keep whatever the
                     // editors show.
-                    if (settingFromAssemblyFactory.mode == TimeSpanMode.Custom)
+                    if (settingFromAssemblyFactory.Mode == TimeSpanMode.Custom)
                     {
                         this.SetDateRange(settingFromAssemblyFactory.startDateTime, settingFromAssemblyFactory.endDateTime);
                     }
@@ -93,7 +93,7 @@ namespace AutoGraphReports.UI
                     this.currentIndex = settingFromAssemblyFactory.LastPageIndex;
                     defaultFilterList = settingFromAssemblyFactory.tripsReportCheckedList;
                     alternateFilterList = settingFromAssemblyFactory.tabularReportCheckedList;
-                    this.ReportsList.SetOperativeReportsVisibility(settingFromAssemblyFactory.OperativeVisibleList);
+                    ReportsList.SetOperativeReportsVisibility(settingFromAssemblyFactory.OperativeVisibleList);
                     break;
                 }
             }
@@ -110,13 +110,13 @@ namespace AutoGraphReports.UI
                     // Commits any pending in-place edit in the list so the saved visibility
                     // reflects it.
                     this.tlReportsList.PostEditor();
-                    settingFromAssemblyFactory.VisibleList = this.ReportsList.GetVisibleSettings();
+                    settingFromAssemblyFactory.VisibleList = ReportsList.GetVisibleSettings();
                     settingFromAssemblyFactory.FocusedGuid = this.elementGuid;
-                    settingFromAssemblyFactory.mode = (TimeSpanMode)this.modeEdit.EditValue;
+                    settingFromAssemblyFactory.Mode = (TimeSpanMode)this.modeEdit.EditValue;
 
                     // Dates are written only for the custom mode, so other modes keep the
                     // previously saved range.
-                    if (settingFromAssemblyFactory.mode == TimeSpanMode.Custom)
+                    if (settingFromAssemblyFactory.Mode == TimeSpanMode.Custom)
                     {
                         settingFromAssemblyFactory.startDateTime = this.timeSpan.startDateTime;
                         settingFromAssemblyFactory.endDateTime = this.timeSpan.endDateTime;
@@ -132,7 +132,7 @@ namespace AutoGraphReports.UI
                     settingFromAssemblyFactory.LastPageIndex = this.tabControl.SelectedTabPageIndex;
                     settingFromAssemblyFactory.tripsReportCheckedList = defaultFilterList;
                     settingFromAssemblyFactory.tabularReportCheckedList = alternateFilterList;
-                    settingFromAssemblyFactory.OperativeVisibleList = this.ReportsList.GetOperativeListSettings();
+                    settingFromAssemblyFactory.OperativeVisibleList = ReportsList.GetOperativeListSettings();
                     break;
                 }
             }

@@ -216,7 +216,7 @@ namespace AutoGraphReports.UI
 			UCWait ucWait,
 			System.Threading.CancellationToken cancel)
 		{
-			ReportDynamicData.NeedParamsForReport reportParameters = null;
+			GarraTix.ReportDynamicData.NeedParamsForReport reportParameters = null;
 			List<string> hiSettings = null;
 			// Template parameters are read only when a template name is set and Optimization is
 			// off; a read failure is logged and the report goes on without parameters.

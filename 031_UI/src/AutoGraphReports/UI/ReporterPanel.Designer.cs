@@ -82,7 +82,7 @@ public partial class ReporterPanel : GarraTix.ModuleControl
         tabControl = new DevExpress.XtraTab.XtraTabControl();
         firstTabPage = new DevExpress.XtraTab.XtraTabPage();
         statusPanel = new DevExpress.XtraEditors.PanelControl();
-        deviceSelector = new DeviceSelectorControl();
+        deviceSelector = new GarraTix.DeviceSelectorControl();
         reportTabPage = new DevExpress.XtraTab.XtraTabPage();
         footerPanel = new DevExpress.XtraEditors.PanelControl();
         rightPanel = new DevExpress.XtraEditors.PanelControl();

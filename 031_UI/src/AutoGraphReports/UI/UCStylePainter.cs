@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarraTix;
 using AutoGraphReports;
+using static AutoGraphReports.BasicReportGenerator;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
 
