@@ -72,5 +72,6 @@ namespace GarraTix
 		// "no setup mode" (the program's normal mode), as older callers name it
 		ANY = None,
 		NoSetup = None,
+		Area = GeoFence,
 	}
 }

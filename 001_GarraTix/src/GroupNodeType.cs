@@ -19,6 +19,7 @@ namespace GarraTix
 		GNT_ELEMENT = 1,
 		GNT_GROUP = 0,
 		GroupPoint = 1,
+		Dev = 1,
 		None = 2,
 		// a node that stands for no source (the element selector's "no sources" line)
 		RootTerminal = 3,

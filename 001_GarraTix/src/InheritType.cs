@@ -11,5 +11,6 @@ namespace GarraTix
 		Inherit,
 		Inherited,
 		SelfOnly,
+		Current,
 	}
 }

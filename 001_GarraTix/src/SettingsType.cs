@@ -42,6 +42,9 @@ namespace GarraTix
 		Analysis = 1 << 29,
 		IndAppearance = 1 << 30,
 		Properties = 1L << 31,
+		Tab = 1L << 37,
+		ColorScheme = 1L << 38,
+		DeviceCommonSettings = 1L << 39,
 
 		// the same settings under the names some callers use
 		View = view,
@@ -49,5 +52,11 @@ namespace GarraTix
 		LoadingIndSettings = Individual,
 		TachoLoading = Individual,
 		LoadingComSettings = Common,
+		// the same settings under the names the reports module (031) uses: its core (030) hands out
+		// the module's common settings under Calculation
+		ModuleCommonSettings = Calculation,
+		ModuleCommonSetting = Calculation,
+		MComUserSetting = Calculation,
+		ModuleIndSett = ModIndSetting,
 	}
 }

@@ -483,3 +483,19 @@ namespace DevExpress.Utils
 		public System.Windows.Forms.Keys Key { get; }
 	}
 }
+
+namespace DevExpress.Utils
+{
+	/// <summary>A hint made of items (their texts shown one under another).</summary>
+	public class SuperToolTip
+	{
+		public System.Collections.Generic.List<ToolTipItem> Items { get; } = new System.Collections.Generic.List<ToolTipItem>();
+	}
+
+	public class ToolTipItem
+	{
+		public string Text { get; set; }
+	}
+
+	public enum ToolTipAnchor { Default, Object, Cursor }
+}

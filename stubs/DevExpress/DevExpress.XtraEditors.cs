@@ -1037,6 +1037,12 @@ namespace DevExpress.XtraEditors
 			if (index < box.Items.Count)
 				box.SelectedIndex = index;
 		}
+
+		public object SelectedItem
+		{
+			get => box.SelectedIndex < 0 ? null : Properties.Items[box.SelectedIndex];
+			set => box.SelectedIndex = Properties.Items.IndexOf(value);
+		}
 	}
 
 	/// <summary>A panel with a caption.</summary>
@@ -1127,6 +1133,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>A panel that a popup editor shows in its drop-down window.</summary>
 	public class PopupContainerControl : Panel
 	{
+		public PopupContainerEdit OwnerEdit { get; internal set; }
 	}
 
 	/// <summary>A colour editor whose value may be kept as the colour's ARGB integer (Properties.StoreColorAsInteger).</summary>
@@ -1209,6 +1216,18 @@ namespace DevExpress.XtraEditors.Controls
 
 		/// <summary>The button's place among its editor's buttons.</summary>
 		public int Index { get; internal set; }
+
+		public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isDefaultButton, EditorButtonImageOptions imageOptions, DevExpress.Utils.KeyShortcut shortcut, DevExpress.Utils.SerializableAppearanceObject appearance, DevExpress.Utils.SerializableAppearanceObject appearanceHovered, DevExpress.Utils.SerializableAppearanceObject appearancePressed, DevExpress.Utils.SerializableAppearanceObject appearanceDisabled, string toolTip, object tag, DevExpress.Utils.SuperToolTip superTip, DevExpress.Utils.ToolTipAnchor toolTipAnchor) : this(kind)
+		{
+			Caption = caption;
+			Enabled = enabled;
+			Visible = visible;
+			Image = imageOptions?.Image;
+			ToolTip = toolTip;
+			Tag = tag;
+		}
+
+		public string ToolTip { get; set; }
 	}
 
 	/// <summary>A column shown in a look-up's drop-down.</summary>
@@ -1563,6 +1582,10 @@ namespace DevExpress.XtraEditors
 		public int ImageIndex { get => owner.ImageIndex; set => owner.ImageIndex = value; }
 
 		public object ImageList { get => owner.ImageList; set => owner.ImageList = value as ImageList; }
+
+		public ImageLocation Location { get; set; }
+
+		public ImageAlignToText ImageToTextAlignment { get; set; }
 	}
 
 	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>
@@ -1624,7 +1647,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A list with a check box per item.</summary>
-	public class CheckedListBoxControl : CheckedListBox
+	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
 	{
 		public new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection Items { get; }
 
@@ -1646,11 +1669,74 @@ namespace DevExpress.XtraEditors
 		public IStyleController StyleController { get; set; }
 
 		public int CheckOnClick_Index => SelectedIndex;
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+
+	/// <summary>An editor whose drop-down shows Properties.PopupControl, in a window under the editor.</summary>
+	public class PopupContainerEdit : ButtonEdit
+	{
+		private Form popupWindow;
+
+		public PopupContainerEdit() : base(new TextBox(), new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit())
+		{
+		}
+
+		public new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit Properties => (DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit)RepositoryProperties;
+
+		public void ShowPopup()
+		{
+			var control = Properties.PopupControl;
+			if (control == null)
+				return;
+			control.OwnerEdit = this;
+			if (popupWindow == null)
+			{
+				popupWindow = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
+				popupWindow.Deactivate += (s, e) => ClosePopup();
+			}
+			popupWindow.Size = control.Size;
+			control.Dock = DockStyle.Fill;
+			popupWindow.Controls.Add(control);
+			popupWindow.Location = PointToScreen(new Point(0, Height));
+			popupWindow.Show();
+		}
+
+		public void ClosePopup()
+		{
+			if (popupWindow == null || !popupWindow.Visible)
+				return;
+			popupWindow.Hide();
+			QueryResultValue?.Invoke(this, new DevExpress.XtraEditors.Controls.QueryResultValueEventArgs(EditValue));
+			Closed?.Invoke(this, EventArgs.Empty);
+		}
+
+		public event DevExpress.XtraEditors.Controls.QueryResultValueEventHandler QueryResultValue;
+
+		public event EventHandler Closed;
 	}
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
+	public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
+
+	public class QueryResultValueEventArgs : EventArgs
+	{
+		public QueryResultValueEventArgs(object value)
+		{
+			Value = value;
+		}
+
+		public object Value { get; set; }
+	}
+
 	/// <summary>An item of an image combo box: a caption, the value it stands for and an image index.</summary>
 	public class ImageComboBoxItem
 	{
@@ -1744,5 +1830,19 @@ namespace DevExpress.XtraEditors
 
 		/// <summary>Raised when a button asks for the popup (the stand-in opens none).</summary>
 		public event System.ComponentModel.CancelEventHandler QueryPopUp;
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	/// <summary>The image of an editor button.</summary>
+	public class EditorButtonImageOptions
+	{
+		public Image Image { get; set; }
 	}
 }

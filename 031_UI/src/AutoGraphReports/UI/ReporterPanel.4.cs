@@ -11,12 +11,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using GarraTix.Repositories;
 using System.Windows.Forms;
-using GarraTix.Database;
 using AutoGraphReports;
 using DevExpress.XtraTreeList.Columns;
-using GarraTix.StaticClasses;
 
 namespace AutoGraphReports.UI
 {
@@ -400,7 +397,7 @@ namespace AutoGraphReports.UI
                     // throw here, and the catch skips them, so only standard sender/args events
                     // get forwarded to the report.
                     var executor = Activator.CreateInstance(typeof(EventExecutor<>).MakeGenericType(parameters[1].ParameterType), new object[] { Report, eventInformation, e });
-                    eventDelegate = Delegate.CreateDelegate(eventType, executor, "ExecuteEvent");
+                    eventDelegate = Delegate.CreateDelegate(eventType, executor, "OnAction");
 
                     //Add the handler to the event.
                     eventInformation.AddEventHandler(e.Control, eventDelegate);

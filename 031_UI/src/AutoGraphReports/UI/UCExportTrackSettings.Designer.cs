@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GarraTix.BusinessLayer;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -16,12 +15,13 @@ namespace AutoGraphReports.UI
 {
     public partial class UCExportTrackSettings : ModuleControl
     {
-        internal IZennoDor Shell;
+        internal GarraTix.UI.IZennoDor Shell;
         /// <summary>
         /// Массив подключаемых карт
         /// </summary>
         ExternalMapOptions[] arrayExternalMapOptions;
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.BindingSource bindingSource1 = new System.Windows.Forms.BindingSource();
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.LookUpEdit lk_ExternalMapOptions;
         private CheckEdit ce_ShowDirectionTrack;
@@ -395,8 +395,8 @@ namespace AutoGraphReports.UI
             this.SettingsGroupIndex = 3;
             this.Size = new System.Drawing.Size(437, 211);
             this.Text = "Настройки по умолчанию для экспорта трека";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(UC_SetControlSettings);
-            base.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(UC_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(UC_SetControlSettings);
+            base.GetControlSettings += new GarraTix.ControlSettingsEventHandler(UC_GetControlSettings);
             base.Load += new EventHandler(UC_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lk_ExternalMapOptions.Properties)).EndInit();
