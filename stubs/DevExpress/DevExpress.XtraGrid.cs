@@ -222,7 +222,9 @@ namespace DevExpress.XtraGrid
 		{
 			base.OnCurrentCellChanged(e);
 			int row = CurrentCell?.RowIndex ?? -1;
-			if (row == lastFocusedRow)
+			// while the grid binds its rows again it has no current cell for a moment: the focus stays on
+			// a row as long as there are rows
+			if (row == lastFocusedRow || (row < 0 && Rows.Count > 0))
 				return;
 			int prev = lastFocusedRow;
 			lastFocusedRow = row;
