@@ -31,7 +31,7 @@ namespace AutoGRAPHMsgManager
         /// </summary>
         private void InitializeComponent()
         {
-            System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(MsgCreator));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MsgCreator));
             this.RichEditControl_Preview = new DevExpress.XtraRichEdit.RichEditControl();
             this.Button_OK = new DevExpress.XtraEditors.SimpleButton();
             this.LayoutControl_ButtomPanel = new DevExpress.XtraLayout.LayoutControl();

@@ -22,6 +22,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using RequestPutFile = DataLoader.RequestPutFile;
 using ResponsePutFile = DataLoader.ResponsePutFile;
 using AutoGRAPHMsgManager.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 
 namespace AutoGRAPHMsgManager
 {
@@ -429,7 +430,7 @@ namespace AutoGRAPHMsgManager
                 // returns null, the previous loader stays. The list is reloaded in every case.
                 if (login != _loader.UserLogin)
                 {
-                    var loader = _au.ProxyProvider.AttachProxy(DataLoaderFactory.Create(ServerVersion.Version2, _loader.Host, _loader.Port, login, password, false),
+                    var loader = _au.ProxyProvider.AttachProxy(DataLoaderFactory.Create(ServerVersion.V4, _loader.Host, _loader.Port, login, password, false),
                                                                ProxyTarget.MsgManager);
                     if (loader != null)
                     {

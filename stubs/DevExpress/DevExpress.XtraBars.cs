@@ -323,6 +323,15 @@ namespace DevExpress.XtraBars
 			base.OnCheckedChanged(e);
 			CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, CurrentLink));
 		}
+
+		/// <summary>Lets the item of a group be unchecked too (kept).</summary>
+		public bool AllowAllUp { get; set; }
+
+		/// <summary>Where the check box shows (kept; the menu item shows its check mark).</summary>
+		public CheckBoxVisibility CheckBoxVisibility { get; set; }
+
+		/// <summary>Items with the same index above 0 are exclusive (kept).</summary>
+		public int GroupIndex { get; set; }
 	}
 
 	/// <summary>A menu item with a submenu built from its links.</summary>
@@ -389,6 +398,15 @@ namespace DevExpress.XtraBars
 
 		/// <summary>Kept; the caption shows as plain text.</summary>
 		public DevExpress.Utils.DefaultBoolean AllowHtmlText { get; set; }
+
+		private BarStaticItemSize autoSize = BarStaticItemSize.Content;
+
+		/// <summary>Content sizes the item to its caption; None keeps its Size, Spring too (it does not stretch).</summary>
+		public new BarStaticItemSize AutoSize
+		{
+			get => autoSize;
+			set => base.AutoSize = (autoSize = value) == BarStaticItemSize.Content;
+		}
 	}
 
 	/// <summary>An item of a bar that shows an editor (Edit) and keeps its value; the value shows as the item's text.</summary>
@@ -771,4 +789,11 @@ namespace DevExpress.XtraBars
 	public class BarLinkContainerItem : BarSubItem
 	{
 	}
+}
+
+namespace DevExpress.XtraBars
+{
+	public enum CheckBoxVisibility { None, BeforeText, AfterText }
+
+	public enum BarStaticItemSize { None, Content, Spring }
 }

@@ -58,6 +58,11 @@ namespace DevExpress.XtraEditors.Repository
 			if (initLevel == 0)
 				OwnerEdit?.OnPropertiesChanged();
 		}
+
+		/// <summary>Raised when an editor of this item changes its value (the editor is the sender).</summary>
+		public event EventHandler EditValueChanged;
+
+		internal void RaiseEditValueChanged(object editor) => EditValueChanged?.Invoke(editor, EventArgs.Empty);
 	}
 
 	public class RepositoryItemCollection : Collection<RepositoryItem>

@@ -114,7 +114,11 @@ namespace DevExpress.XtraEditors
 
 		public event EventHandler EditValueChanged;
 
-		protected void RaiseEditValueChanged() => EditValueChanged?.Invoke(this, EventArgs.Empty);
+		protected void RaiseEditValueChanged()
+		{
+			EditValueChanged?.Invoke(this, EventArgs.Empty);
+			RepositoryProperties.RaiseEditValueChanged(this);
+		}
 
 		/// <summary>Raised before a new value is kept; a handler may cancel it.</summary>
 		public event ChangingEventHandler EditValueChanging;
@@ -1078,6 +1082,15 @@ namespace DevExpress.XtraEditors
 		public DevExpress.Utils.DefaultBoolean AllowGlyphSkinning { get; set; }
 
 		public bool AutoWidthInLayoutControl { get; set; }
+
+		private System.Windows.Forms.ToolTip toolTipControl;
+
+		/// <summary>The hint shown over the button.</summary>
+		public string ToolTip
+		{
+			get => toolTipControl?.GetToolTip(this);
+			set => (toolTipControl ??= new System.Windows.Forms.ToolTip()).SetToolTip(this, value);
+		}
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>

@@ -723,6 +723,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AllowGroup { get; set; } = true;
 		public bool AllowQuickHideColumns { get; set; } = true;
 		public bool AllowSort { get; set; } = true;
+		public bool AllowBandMoving { get; set; } = true;
+		public bool AllowBandResizing { get; set; } = true;
 	}
 
 	public class GridOptionsMenu
@@ -1243,5 +1245,21 @@ namespace DevExpress.XtraGrid.Views.WinExplorer.ViewInfo
 
 		public int RowHandle { get; }
 		public bool InItem => RowHandle >= 0;
+	}
+}
+
+namespace DevExpress.XtraGrid
+{
+	public enum FormatConditionEnum { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
+
+	/// <summary>A conditional appearance of a view's cells or rows (kept; the grid does not apply it).</summary>
+	public class StyleFormatCondition
+	{
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public bool ApplyToRow { get; set; }
+		public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
+		public FormatConditionEnum Condition { get; set; }
+		public object Value1 { get; set; }
+		public object Value2 { get; set; }
 	}
 }

@@ -124,6 +124,7 @@ namespace DevExpress.XtraLayout
 	/// <summary>A line between items; it holds no control.</summary>
 	public class SimpleSeparator : BaseLayoutItem
 	{
+		public bool AllowHotTrack { get; set; }
 	}
 
 	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }

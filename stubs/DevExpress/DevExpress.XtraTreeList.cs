@@ -118,6 +118,8 @@ namespace DevExpress.XtraTreeList
 		public bool ShowRoot { get; set; } = true;
 		public bool ShowIndicator { get; set; } = true;
 		public bool ShowAutoFilterRow { get; set; }
+		public bool ShowCheckBoxes { get; set; }
+		public bool ShowColumns { get; set; } = true;
 	}
 
 	public class TreeListOptionsMenu
@@ -133,6 +135,9 @@ namespace DevExpress.XtraTreeList
 	public class TreeListOptionsBehavior
 	{
 		public bool AutoChangeParent { get; set; } = true;
+		public bool AllowIncrementalSearch { get; set; }
+		public bool Editable { get; set; } = true;
+		public bool EnableFiltering { get; set; }
 	}
 
 	public class TreeListAppearanceCollection
@@ -206,6 +211,8 @@ namespace DevExpress.XtraTreeList
 				return;
 			var columns = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
 			base.BeginUpdate();
+			CheckBoxes = OptionsView.ShowCheckBoxes;
+			HeaderStyle = OptionsView.ShowColumns ? ColumnHeaderStyle.Clickable : ColumnHeaderStyle.None;
 			base.Columns.Clear();
 			foreach (var column in columns)
 				base.Columns.Add(column.Caption, column.Width);
@@ -219,7 +226,7 @@ namespace DevExpress.XtraTreeList
 			foreach (var node in nodes)
 			{
 				var texts = columns.Select(c => node.GetDisplayText(c)).DefaultIfEmpty(string.Empty).ToArray();
-				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node });
+				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node, Checked = node.Checked });
 				if (node.Expanded)
 					AddRows(node.Nodes, columns);
 			}
@@ -371,6 +378,17 @@ namespace DevExpress.XtraTreeList
 			var e = new GetNodeDisplayValueEventArgs(node, column, value);
 			GetNodeDisplayValue?.Invoke(this, e);
 			return e.Value;
+		}
+
+		/// <summary>The nodes whose check box is checked, in tree order.</summary>
+		public List<TreeListNode> GetAllCheckedNodes() => AllNodes(Nodes).Where(n => n.Checked).ToList();
+
+		/// <summary>A row's check box checks its node.</summary>
+		protected override void OnItemChecked(ItemCheckedEventArgs e)
+		{
+			base.OnItemChecked(e);
+			if (e.Item.Tag is TreeListNode node)
+				node.CheckedFromRow(e.Item.Checked);
 		}
 }
 }
@@ -567,6 +585,26 @@ namespace DevExpress.XtraTreeList.Nodes
 		internal object DataRecord { get; set; }
 
 		public bool Focused => TreeList?.FocusedNode == this;
+
+		private bool isChecked;
+
+		/// <summary>The node's check box (shown when OptionsView.ShowCheckBoxes).</summary>
+		public bool Checked
+		{
+			get => isChecked;
+			set
+			{
+				if (isChecked == value)
+					return;
+				isChecked = value;
+				TreeList?.RefreshRows();
+			}
+		}
+
+		internal void CheckedFromRow(bool value) => isChecked = value;
+
+		/// <summary>The node's value of the tree's KeyFieldName.</summary>
+		public string GetKeyField() => TreeList?.ReadField(DataRecord, TreeList.KeyFieldName)?.ToString();
 }
 
 	public class TreeListNodes : Collection<TreeListNode>
