@@ -121,6 +121,7 @@ namespace DevExpress.XtraTreeList
 		public DrawFocusRectStyle FocusRectStyle { get; set; }
 		public bool ShowColumns { get; set; } = true;
 		public bool ShowIndentAsRowStyle { get; set; }
+		public bool ShowCheckBoxes { get; set; }
 	}
 
 	public class TreeListOptionsMenu
@@ -143,6 +144,8 @@ namespace DevExpress.XtraTreeList
 		public bool Editable { get; set; } = true;
 		public TreeListEditorShowMode EditorShowMode { get; set; }
 		public bool ReadOnly { get; set; }
+		public bool AllowIncrementalSearch { get; set; }
+		public bool EnableFiltering { get; set; }
 	}
 
 	public class TreeListAppearanceCollection
@@ -216,6 +219,8 @@ namespace DevExpress.XtraTreeList
 				return;
 			var columns = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
 			base.BeginUpdate();
+			CheckBoxes = OptionsView.ShowCheckBoxes;
+			HeaderStyle = OptionsView.ShowColumns ? ColumnHeaderStyle.Clickable : ColumnHeaderStyle.None;
 			base.Columns.Clear();
 			foreach (var column in columns)
 				base.Columns.Add(column.Caption, column.Width);
@@ -229,7 +234,7 @@ namespace DevExpress.XtraTreeList
 			foreach (var node in nodes)
 			{
 				var texts = columns.Select(c => node.GetDisplayText(c)).DefaultIfEmpty(string.Empty).ToArray();
-				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node });
+				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node, Checked = node.Checked });
 				if (node.Expanded)
 					AddRows(node.Nodes, columns);
 			}
@@ -316,6 +321,16 @@ namespace DevExpress.XtraTreeList
 		}
 
 		public object GetDataRecordByNode(TreeListNode node) => node?.DataRecord;
+
+		public List<TreeListNode> GetAllCheckedNodes() => AllNodes(Nodes).Where(n => n.Checked).ToList();
+
+		/// <summary>A row's check box checks its node.</summary>
+		protected override void OnItemChecked(ItemCheckedEventArgs e)
+		{
+			base.OnItemChecked(e);
+			if (e.Item.Tag is TreeListNode node)
+				node.CheckState = e.Item.Checked ? CheckState.Checked : CheckState.Unchecked;
+		}
 
 		public TreeListNode FocusedNode
 		{
@@ -673,6 +688,9 @@ namespace DevExpress.XtraTreeList.Nodes
 
 		public bool Selected { get; set; }
 		public bool Visible { get; set; } = true;
+
+		/// <summary>The node's value of the tree's KeyFieldName.</summary>
+		public string GetKeyField() => TreeList?.ReadField(DataRecord, TreeList.KeyFieldName)?.ToString();
 }
 
 	public class TreeListNodes : Collection<TreeListNode>
