@@ -27,7 +27,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
     private Dictionary<GroupOrElementInfo, bool> collectedGeoFences;
     private Dictionary<PropertyTable, bool> tripPropertyTables;
     private Dictionary<PropertyTable, bool> collectedPropertyTables;
-    private GarraTix.UI.AGBarCheck mapBarCheck;
+    private GarraTix.AGBarCheck mapBarCheck;
     private ProgressWorker mapWorker;
 
     [Translatable]
@@ -133,14 +133,14 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
     /// A new bar check is made on every call, and it replaces the one that later settings panels
     /// receive through cor.
     /// </summary>
-    public GarraTix.UI.AGBarItem[] GetModuleBarItems(GarraTix.UI.IZennoDor e, GarraTix.UI.ModuleControlsFlags flags, int index)
+    public GarraTix.AGBarItem[] GetModuleBarItems(GarraTix.UI.IZennoDor e, GarraTix.ModuleControlsFlags flags, int index)
     {
-        mapBarCheck = new GarraTix.UI.AGBarCheck(StringTable.Lookup(18221), Properties.Resources.ResourceSvg15, new Size(32, 32), false, 0, true, true, false);
-        GarraTix.UI.AGBarItem[] items = new GarraTix.UI.AGBarCheck[] { mapBarCheck };
+        mapBarCheck = new GarraTix.AGBarCheck(StringTable.Lookup(18221), Properties.Resources.ResourceSvg15, new Size(32, 32), false, 0, true, true, false);
+        GarraTix.AGBarItem[] items = new GarraTix.AGBarCheck[] { mapBarCheck };
         return items;
     }
 
-    public virtual void ServerLog(GarraTix.UI.IZennoDor e, GarraTix.UI.ServerLog log, HostSetting host, Guid guid)
+    public virtual void ServerLog(GarraTix.UI.IZennoDor e, GarraTix.ServerLog log, HostSetting host, Guid guid)
     {
     }
 
@@ -149,7 +149,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
     /// absolute paths, and online maps use their file name as their path. The callbacks then store
     /// the modes and refresh the vehicles or geofences.
     /// </summary>
-    public GarraTix.UI.ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor e, SettingsType settingsType, ElementType elementType, GarraTix.UI.ModuleControlsFlags flags, object commonSettings, object individualSettings, object extra1, object extra2)
+    public GarraTix.ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor e, SettingsType settingsType, ElementType elementType, GarraTix.ModuleControlsFlags flags, object commonSettings, object individualSettings, object extra1, object extra2)
     {
         switch (settingsType)
         {
@@ -195,11 +195,11 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                 });
                 panel.ceo = new ucModulMap.dx(mode => geoFenceMode = mode);
                 panel.cer = new ucModulMap.dy(() => RefreshGeoFences(e, true, false, !((IViewerProvider)e.Viewer).IsDSPresent()));
-                return new GarraTix.UI.ModuleControl[] { panel };
+                return new GarraTix.ModuleControl[] { panel };
             case SettingsType.DefaultDeviceSettings:
                 if (elementType == ElementType.Device)
                 {
-                    return new GarraTix.UI.ModuleControl[]
+                    return new GarraTix.ModuleControl[]
                     {
                         new ucDeviceCommonSettingsHint() { bwg = HitKind.Car, Text = captionHintCar },
                         new ucDeviceCommonSettingsHint() { bwg = HitKind.Track, Text = captionHintTrack },
@@ -210,7 +210,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             case SettingsType.Global:
                 if (elementType == ElementType.Global)
                 {
-                    return new GarraTix.UI.ModuleControl[]
+                    return new GarraTix.ModuleControl[]
                     {
                         new ucModuleCommonVecMaps() { bve = arrayTypeLevel, bvf = arrayTypeProjectionVectorMap },
                         new ucModuleCommonInternetMaps(),
@@ -224,7 +224,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             case SettingsType.Individual:
                 if (elementType == ElementType.Global)
                 {
-                    return new GarraTix.UI.ModuleControl[]
+                    return new GarraTix.ModuleControl[]
                     {
                         new ucModuleIndividualVehicle(),
                         new ucModuleIndividualTrack(),
@@ -238,7 +238,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             case SettingsType.DeviceSettings:
                 if (elementType == ElementType.Device)
                 {
-                    return new GarraTix.UI.ModuleControl[] { new ucDeviceSettings() };
+                    return new GarraTix.ModuleControl[] { new ucDeviceSettings() };
                 }
                 return null;
             default:
@@ -646,7 +646,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
     /// </summary>
     private ucModulMap GetMapPanel(GarraTix.IZennoDor e)
     {
-        GarraTix.UI.ModuleControl[] panels = ((GarraTix.UI.IZennoDor)e).GetMyPanels();
+        GarraTix.ModuleControl[] panels = ((GarraTix.UI.IZennoDor)e).GetMyPanels();
         if (panels != null)
         {
             return panels[0] as ucModulMap;

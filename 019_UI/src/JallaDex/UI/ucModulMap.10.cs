@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 namespace JallaDex.UI
 {
-    public partial class ucModulMap : GarraTix.UI.ModuleControl
+    public partial class ucModulMap : GarraTix.ModuleControl
     {
         private void RefreshRouteList()
         {

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace JallaDex.UI
 {
-	public partial class ucModulMap : GarraTix.UI.ModuleControl
+	public partial class ucModulMap : GarraTix.ModuleControl
 	{
 		private const string DefaultMapFileName = "AG_Платон Карта-схема дорог федерального значения.agv";
 
@@ -104,7 +104,7 @@ namespace JallaDex.UI
 
 		private bool isDeleting;
 
-		private GarraTix.UI.AGBarCheck barCheck;
+		private GarraTix.AGBarCheck barCheck;
 
 		private System.ComponentModel.IContainer components;
 

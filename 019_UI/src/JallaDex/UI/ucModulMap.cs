@@ -16,7 +16,7 @@ using Maler;
 
 namespace JallaDex.UI
 {
-    public partial class ucModulMap : GarraTix.UI.ModuleControl
+    public partial class ucModulMap : GarraTix.ModuleControl
     {
         #region Реализация функционала контекстного меню
 

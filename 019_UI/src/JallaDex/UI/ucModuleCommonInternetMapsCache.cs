@@ -37,7 +37,7 @@ namespace JallaDex.UI
     
     #endregion
 
-    #region GarraTix.UI.ModuleControl overrides
+    #region GarraTix.ModuleControl overrides
     private void ucModuleCommonInternetMapsCache_SetControlSettings(object sender, ControlSettingsEventArgs e)
     {
       setModuleCommon obj = e.SettingsObject as setModuleCommon;

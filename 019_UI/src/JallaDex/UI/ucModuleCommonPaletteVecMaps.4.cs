@@ -3,7 +3,7 @@ using Maler;
 
 namespace JallaDex.UI
 {
-    public partial class ucModuleCommonPaletteVecMaps : GarraTix.UI.ModuleControl
+    public partial class ucModuleCommonPaletteVecMaps : GarraTix.ModuleControl
     {
         private bool SaveToFile(string file)
         {
@@ -148,7 +148,7 @@ namespace JallaDex.UI
             return true;
         }
 
-        private void ApplyControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void ApplyControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             CurrentLanguage = ((GarraTix.IZennoDor) e.ShellProvider).TwoLetterLang;
 
@@ -164,7 +164,7 @@ namespace JallaDex.UI
             CommonSettings = new setModuleCommon(tmpModuleSetting);
         }
 
-        private void CollectControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void CollectControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             var tempModuleSetting = e.SettingsObject as setModuleCommon;
             if (tempModuleSetting == null) return;

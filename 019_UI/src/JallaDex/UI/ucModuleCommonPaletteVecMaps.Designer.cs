@@ -1,6 +1,6 @@
 namespace JallaDex.UI
 {
-    public partial class ucModuleCommonPaletteVecMaps : GarraTix.UI.ModuleControl
+    public partial class ucModuleCommonPaletteVecMaps : GarraTix.ModuleControl
     {
         #region Component Designer generated code
 

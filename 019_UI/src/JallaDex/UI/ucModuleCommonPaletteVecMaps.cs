@@ -19,7 +19,7 @@ using System.Windows.Forms;
 
 namespace JallaDex.UI
 {
-	public partial class ucModuleCommonPaletteVecMaps : GarraTix.UI.ModuleControl
+	public partial class ucModuleCommonPaletteVecMaps : GarraTix.ModuleControl
 	{
 		private const string LocaleCode = "RU";
 

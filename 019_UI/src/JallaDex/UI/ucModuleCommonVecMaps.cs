@@ -13,7 +13,7 @@ namespace JallaDex.UI
   /// <summary>
   /// User control for selecting vector map used for backgrounds
   /// </summary>
-  public class ucModuleCommonVecMaps : GarraTix.UI.ModuleControl
+  public class ucModuleCommonVecMaps : GarraTix.ModuleControl
   {
     private setModuleCommon mySettings = new setModuleCommon();
     [Translatable]
