@@ -6,6 +6,8 @@ using System;
 using System.Drawing;
 using System.IO;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("AutoGRAPH_019_UI")]
+
 namespace JallaDex
 {
 	internal delegate void ShowHintInternetMapLayer(string hint, bool isData, bool isScreen, double x, double y);

@@ -15,7 +15,7 @@ internal class EditRecord {
 
 	internal int Index = -1;
 
-	internal EditKind Parent;
+	internal EditKind Kind;
 
 	internal KMLGeoObject ClonedGeoObject;
 
