@@ -462,6 +462,11 @@ namespace DevExpress.Utils.Svg
 			stream.CopyTo(copy);
 			return new SvgImage(copy.ToArray());
 		}
+
+		/// <summary>Reads the image from a stream (how a resource file entry makes one).</summary>
+		public SvgImage(System.IO.Stream stream) : this(FromStream(stream).Data)
+		{
+		}
 	}
 }
 
