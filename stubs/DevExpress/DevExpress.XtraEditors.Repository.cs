@@ -127,6 +127,11 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
 	{
+	
+		/// <summary>Which colour tabs the drop-down offers (kept).</summary>
+		public bool ShowSystemColors { get; set; } = true;
+
+		public bool ShowWebColors { get; set; } = true;
 	}
 
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
@@ -269,6 +274,9 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public bool PopupSizeable { get; set; } = true;
+	
+		/// <summary>Width of the drop-down list (kept).</summary>
+		public int PopupWidth { get; set; }
 	}
 
 	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemLookUpEdit
@@ -396,4 +404,51 @@ namespace DevExpress.XtraEditors.Repository
 		public object LargeImages { get; set; }
 	}
 
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	/// <summary>Settings of a track bar: its range and steps (passed to the bar), labels (kept).</summary>
+	public class RepositoryItemTrackBar : RepositoryItem
+	{
+		private int minimum;
+		private int maximum = 10;
+		private int largeChange = 5;
+		private int smallChange = 1;
+
+		public int Minimum
+		{
+			get => minimum;
+			set { minimum = value; OnPropertiesChanged(); }
+		}
+
+		public int Maximum
+		{
+			get => maximum;
+			set { maximum = value; OnPropertiesChanged(); }
+		}
+
+		public int LargeChange
+		{
+			get => largeChange;
+			set { largeChange = value; OnPropertiesChanged(); }
+		}
+
+		public int SmallChange
+		{
+			get => smallChange;
+			set { smallChange = value; OnPropertiesChanged(); }
+		}
+
+		public DevExpress.Utils.AppearanceObject LabelAppearance { get; } = new DevExpress.Utils.AppearanceObject();
+	
+		/// <summary>Kept; the bar keeps the size it is given.</summary>
+		public bool AutoSize { get; set; } = true;
+	}
+
+	/// <summary>Settings of the zoom track bar: a track bar's, with the middle mark (kept).</summary>
+	public class RepositoryItemZoomTrackBar : RepositoryItemTrackBar
+	{
+		public int Middle { get; set; }
+	}
 }

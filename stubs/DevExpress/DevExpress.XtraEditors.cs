@@ -1746,3 +1746,70 @@ namespace DevExpress.XtraEditors
 		public event System.ComponentModel.CancelEventHandler QueryPopUp;
 	}
 }
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>A track bar editor: holds a WinForms TrackBar; the value is an int kept within Minimum..Maximum.</summary>
+	public class TrackBarControl : BaseEdit
+	{
+		private readonly TrackBar bar;
+
+		public TrackBarControl() : this(new Repository.RepositoryItemTrackBar())
+		{
+		}
+
+		protected TrackBarControl(Repository.RepositoryItemTrackBar properties) : this(new TrackBar(), properties)
+		{
+		}
+
+		private TrackBarControl(TrackBar bar, Repository.RepositoryItemTrackBar properties) : base(bar, properties)
+		{
+			this.bar = bar;
+			bar.ValueChanged += (s, e) => OnValueChanged(e);
+			OnPropertiesChanged();
+		}
+
+		public new Repository.RepositoryItemTrackBar Properties => (Repository.RepositoryItemTrackBar)RepositoryProperties;
+
+		public int Value
+		{
+			get => bar.Value;
+			set => bar.Value = Math.Min(bar.Maximum, Math.Max(bar.Minimum, value));
+		}
+
+		public override object EditValue
+		{
+			get => Value;
+			set => Value = value == null ? 0 : Convert.ToInt32(value);
+		}
+
+		public event EventHandler ValueChanged;
+
+		protected virtual void OnValueChanged(EventArgs e)
+		{
+			ValueChanged?.Invoke(this, e);
+			RaiseEditValueChanged();
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (bar == null)
+				return;
+			var p = Properties;
+			bar.Minimum = Math.Min(p.Minimum, p.Maximum);
+			bar.Maximum = p.Maximum;
+			bar.LargeChange = p.LargeChange;
+			bar.SmallChange = p.SmallChange;
+		}
+	}
+
+	/// <summary>The zoom track bar: a track bar with a middle mark (kept).</summary>
+	public class ZoomTrackBarControl : TrackBarControl
+	{
+		public ZoomTrackBarControl() : base(new Repository.RepositoryItemZoomTrackBar())
+		{
+		}
+
+		public new Repository.RepositoryItemZoomTrackBar Properties => (Repository.RepositoryItemZoomTrackBar)RepositoryProperties;
+	}
+}

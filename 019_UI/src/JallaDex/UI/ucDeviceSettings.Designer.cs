@@ -48,8 +48,8 @@ namespace JallaDex.UI
             this.Name = "ucDeviceSettings";
             this.Size = new System.Drawing.Size(546, 380);
             this.Text = "Maps Device";
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ucDeviceSettings_GetControlSettings);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ucDeviceSettings_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ucDeviceSettings_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ucDeviceSettings_SetControlSettings);
             ((System.ComponentModel.ISupportInitialize)(this.chkIsTaskGroup.Properties)).EndInit();
             this.ResumeLayout(false);
 

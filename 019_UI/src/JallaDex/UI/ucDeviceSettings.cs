@@ -1,6 +1,7 @@
 using GarraTix;
 using GarraTix.UI;
 using System;
+using IZennoDor = GarraTix.UI.IZennoDor;
 
 namespace JallaDex.UI
 {

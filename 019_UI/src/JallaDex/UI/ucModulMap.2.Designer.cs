@@ -1902,8 +1902,8 @@ namespace JallaDex.UI
             this.ShowInFullScreen = true;
             this.Size = new System.Drawing.Size(1180, 413);
             this.Text = global::StringTable.Lookup(13750);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ucModulMap_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ucModulMap_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ucModulMap_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ucModulMap_GetControlSettings);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.barManager)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbAreasListItemList)).EndInit();

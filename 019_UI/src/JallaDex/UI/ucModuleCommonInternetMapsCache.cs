@@ -6,6 +6,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
+using IZennoDor = GarraTix.UI.IZennoDor;
 #endregion
 
 namespace JallaDex.UI

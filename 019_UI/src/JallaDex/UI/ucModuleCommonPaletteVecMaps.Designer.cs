@@ -1611,8 +1611,8 @@ namespace JallaDex.UI
             this.SettingsGroupIndex = 1;
             this.Size = new System.Drawing.Size(783, 452);
             this.Text = StringTable.Lookup(32592);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.CollectControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ApplyControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.CollectControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ApplyControlSettings);
             this.Load += new System.EventHandler(this.OnModuleLoad);
             ((System.ComponentModel.ISupportInitialize)(this.behaviorManager)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.MainTabControl)).EndInit();

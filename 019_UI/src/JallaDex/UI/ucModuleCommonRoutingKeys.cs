@@ -7,6 +7,7 @@ namespace JallaDex.UI
 	using System.Windows.Forms;
 	using GarraTix;
 	using GarraTix.UI;
+	using IZennoDor = GarraTix.UI.IZennoDor;
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraGrid;
 	using DevExpress.XtraGrid.Columns;

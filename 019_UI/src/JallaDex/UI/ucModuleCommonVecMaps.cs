@@ -734,8 +734,8 @@ namespace JallaDex.UI
       this.Name = "ucModuleCommonVecMaps";
       this.Size = new System.Drawing.Size(545, 387);
       this.Text = StringTable.Lookup(27576);
-      this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.SetCtrlSettings);
-      this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.GetCtrlSettings);
+      this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.SetCtrlSettings);
+      this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.GetCtrlSettings);
       this.Load += new System.EventHandler(this.load_file);
       ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();

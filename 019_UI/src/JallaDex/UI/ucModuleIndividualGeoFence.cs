@@ -247,8 +247,8 @@ public class ucModuleIndividualGeoFence : ModuleControl
 		base.SettingsGroupIndex = 1;
 		this.Text = "Общее";
 		base.Size = new System.Drawing.Size(546, 426);
-		base.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(ucModuleIndividualGeoFence_GetControlSettings);
-		base.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(ucModuleIndividualGeoFence_SetControlSettings);
+		base.GetControlSettings += new GarraTix.ControlSettingsEventHandler(ucModuleIndividualGeoFence_GetControlSettings);
+		base.SetControlSettings += new GarraTix.ControlSettingsEventHandler(ucModuleIndividualGeoFence_SetControlSettings);
 		base.Load += new System.EventHandler(ucModuleIndividualGeoFence_Load);
 		((System.ComponentModel.ISupportInitialize)this.lishb.Properties).EndInit();
 		((System.ComponentModel.ISupportInitialize)this.chbLastView.Properties).EndInit();

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using GarraTix;
 using GarraTix.UI;
 namespace JallaDex.UI
 {

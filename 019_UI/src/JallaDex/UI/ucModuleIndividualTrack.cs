@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using GarraTix;
 using GarraTix.UI;
 namespace JallaDex.UI
 {
