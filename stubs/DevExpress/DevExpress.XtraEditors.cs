@@ -1750,7 +1750,7 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors
 {
 	/// <summary>A track bar editor: holds a WinForms TrackBar; the value is an int kept within Minimum..Maximum.</summary>
-	public class TrackBarControl : BaseEdit
+	public class TrackBarControl : BaseEdit, System.ComponentModel.ISupportInitialize
 	{
 		private readonly TrackBar bar;
 
@@ -1800,6 +1800,15 @@ namespace DevExpress.XtraEditors
 			bar.Maximum = p.Maximum;
 			bar.LargeChange = p.LargeChange;
 			bar.SmallChange = p.SmallChange;
+		}
+
+		/// <summary>The designer's bracket around setting the bar up (each setting applies at once).</summary>
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
 		}
 	}
 
