@@ -1822,3 +1822,26 @@ namespace DevExpress.XtraEditors
 		public new Repository.RepositoryItemZoomTrackBar Properties => (Repository.RepositoryItemZoomTrackBar)RepositoryProperties;
 	}
 }
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>A list box: the WinForms ListBox, with the item value read by index.</summary>
+	public class ListBoxControl : ListBox, System.ComponentModel.ISupportInitialize
+	{
+		/// <summary>The item at the index (its ValueMember value when one is set), or null outside the list.</summary>
+		public object GetItemValue(int index)
+		{
+			if (index < 0 || index >= Items.Count)
+				return null;
+			return string.IsNullOrEmpty(ValueMember) ? Items[index] : FilterItemOnProperty(Items[index], ValueMember);
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+}
