@@ -6,6 +6,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
+using IZennoDor = GarraTix.UI.IZennoDor;
 #endregion
 
 namespace JallaDex.UI
@@ -37,7 +38,7 @@ namespace JallaDex.UI
     
     #endregion
 
-    #region GarraTix.UI.ModuleControl overrides
+    #region GarraTix.ModuleControl overrides
     private void ucModuleCommonInternetMapsCache_SetControlSettings(object sender, ControlSettingsEventArgs e)
     {
       setModuleCommon obj = e.SettingsObject as setModuleCommon;
