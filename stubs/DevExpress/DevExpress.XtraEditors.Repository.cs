@@ -397,3 +397,48 @@ namespace DevExpress.XtraEditors.Repository
 	}
 
 }
+
+namespace DevExpress.XtraEditors.Repository
+{
+	/// <summary>The settings of a track bar: its bounds, tick step and the look of its labels.</summary>
+	public class RepositoryItemTrackBar : RepositoryItem
+	{
+		private int minimum;
+		private int maximum = 10;
+		private int tickFrequency = 1;
+
+		public int Minimum { get => minimum; set { minimum = value; OnPropertiesChanged(); } }
+		public int Maximum { get => maximum; set { maximum = value; OnPropertiesChanged(); } }
+		public int TickFrequency { get => tickFrequency; set { tickFrequency = value; OnPropertiesChanged(); } }
+		public AppearanceObject LabelAppearance { get; } = new AppearanceObject();
+	}
+
+	/// <summary>
+	/// A cell editor that drops down a PopupContainerControl; Popup is raised when it opens, QueryCloseUp
+	/// (cancellable) and CloseUp when it closes, where the handler offers the new value.
+	/// </summary>
+	public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
+	{
+		public PopupContainerControl PopupControl { get; set; }
+		public bool PopupSizeable { get; set; } = true;
+
+		public event EventHandler Popup;
+		public event System.ComponentModel.CancelEventHandler QueryCloseUp;
+		public event DevExpress.XtraEditors.Controls.CloseUpEventHandler CloseUp;
+
+		/// <summary>Opens the popup: raises Popup.</summary>
+		public void RaisePopup() => Popup?.Invoke(OwnerEdit ?? (object)this, EventArgs.Empty);
+
+		/// <summary>Closes the popup offering the value; the value the handlers accept, or null when QueryCloseUp cancels or none accepts.</summary>
+		public object RaiseCloseUp(object value)
+		{
+			var query = new System.ComponentModel.CancelEventArgs();
+			QueryCloseUp?.Invoke(OwnerEdit ?? (object)this, query);
+			if (query.Cancel)
+				return null;
+			var e = new DevExpress.XtraEditors.Controls.CloseUpEventArgs(value, true);
+			CloseUp?.Invoke(OwnerEdit ?? (object)this, e);
+			return e.AcceptValue ? e.Value : null;
+		}
+	}
+}

@@ -1746,3 +1746,66 @@ namespace DevExpress.XtraEditors
 		public event System.ComponentModel.CancelEventHandler QueryPopUp;
 	}
 }
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>A slider on a WinForms TrackBar: its value is EditValue, bounded by Properties.Minimum and Maximum.</summary>
+	public class TrackBarControl : BaseEdit, System.ComponentModel.ISupportInitialize
+	{
+		private readonly TrackBar bar;
+
+		public TrackBarControl() : this(new TrackBar())
+		{
+		}
+
+		private TrackBarControl(TrackBar bar) : base(bar, new DevExpress.XtraEditors.Repository.RepositoryItemTrackBar())
+		{
+			this.bar = bar;
+			bar.ValueChanged += (s, e) => RaiseEditValueChanged();
+		}
+
+		public new DevExpress.XtraEditors.Repository.RepositoryItemTrackBar Properties => (DevExpress.XtraEditors.Repository.RepositoryItemTrackBar)RepositoryProperties;
+
+		public int Value
+		{
+			get => bar.Value;
+			set => bar.Value = Math.Min(bar.Maximum, Math.Max(bar.Minimum, value));
+		}
+
+		public override object EditValue
+		{
+			get => Value;
+			set => Value = value == null ? 0 : Convert.ToInt32(value);
+		}
+
+		protected internal override void OnPropertiesChanged()
+		{
+			if (bar == null)
+				return;
+			bar.Minimum = Properties.Minimum;
+			bar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
+			bar.TickFrequency = Properties.TickFrequency;
+		}
+
+		public void BeginInit() { }
+		public void EndInit() { }
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	/// <summary>A popup editor closing: the value it offers and whether the editor takes it.</summary>
+	public class CloseUpEventArgs : EventArgs
+	{
+		public CloseUpEventArgs(object value, bool acceptValue)
+		{
+			Value = value;
+			AcceptValue = acceptValue;
+		}
+
+		public object Value { get; set; }
+		public bool AcceptValue { get; set; }
+	}
+
+	public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
+}

@@ -60,6 +60,9 @@ namespace DevExpress.XtraGrid
 			AutoGenerateColumns = false;
 			AllowUserToAddRows = false;
 			Click += (s, e) => (mainView as GridView)?.RaiseClick(e);
+			CellMouseClick += (s, e) => (mainView as GridView)?.RaiseRowCellClick(e);
+			DefaultValuesNeeded += (s, e) => (mainView as GridView)?.RaiseInitNewRow(e.Row.Index);
+			RowValidating += (s, e) => e.Cancel = (mainView as GridView)?.RaiseValidateRow(e.RowIndex) == false;
 		}
 
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
@@ -939,7 +942,73 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public string ViewCaption { get; set; }
 
 		public GridOptionsView OptionsView { get; }
+
+		public event InitNewRowEventHandler InitNewRow;
+
+		internal void RaiseInitNewRow(int rowHandle) => InitNewRow?.Invoke(this, new InitNewRowEventArgs(rowHandle));
+
+		public event DevExpress.XtraGrid.Views.Base.ValidateRowEventHandler ValidateRow;
+
+		/// <summary>False when a handler found the row not valid (its error text is then shown on the row).</summary>
+		internal bool RaiseValidateRow(int rowHandle)
+		{
+			var e = new DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs(rowHandle, GetRow(rowHandle));
+			ValidateRow?.Invoke(this, e);
+			if (GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Rows.Count)
+				GridControl.Rows[rowHandle].ErrorText = e.Valid ? string.Empty : e.ErrorText;
+			return e.Valid;
+		}
+
+		public event RowCellClickEventHandler RowCellClick;
+
+		internal void RaiseRowCellClick(DataGridViewCellMouseEventArgs e)
+		{
+			if (e.RowIndex < 0 || e.ColumnIndex < 0)
+				return;
+			var column = GridControl.Columns[e.ColumnIndex].Tag as GridColumn;
+			var cell = GridControl.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+			RowCellClick?.Invoke(this, new RowCellClickEventArgs(e.RowIndex, column, e.Button, e.Clicks, new System.Drawing.Point(cell.Left + e.X, cell.Top + e.Y)));
+		}
 	}
+
+	public class InitNewRowEventArgs : EventArgs
+	{
+		public InitNewRowEventArgs(int rowHandle) => RowHandle = rowHandle;
+
+		public int RowHandle { get; }
+	}
+
+	public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+
+	/// <summary>A click on a cell: its row and column, the button and the point (grid coordinates).</summary>
+	public class RowCellClickEventArgs : MouseEventArgs
+	{
+		public RowCellClickEventArgs(int rowHandle, GridColumn column, MouseButtons button, int clicks, System.Drawing.Point location)
+			: base(button, clicks, location.X, location.Y, 0)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+	}
+
+	public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	/// <summary>A row about to be kept: a handler sets Valid false (with ErrorText) to refuse it.</summary>
+	public class ValidateRowEventArgs : RowObjectEventArgs
+	{
+		public ValidateRowEventArgs(int rowHandle, object row) : base(rowHandle, row) { }
+
+		public bool Valid { get; set; } = true;
+		public string ErrorText { get; set; }
+	}
+
+	public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
 }
 
 namespace DevExpress.XtraGrid.Columns

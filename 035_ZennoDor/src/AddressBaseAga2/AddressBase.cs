@@ -45,8 +45,24 @@ namespace AddressBaseAga2
             return -1;
         }
 
+        /// <summary>The address nearest to a point within the radius: none, so null.</summary>
+        public ResultFindAddress SearchAddressByLocation(double latitude, double longitude, double radius, out double distance, out int calls)
+        {
+            distance = double.PositiveInfinity;
+            calls = 0;
+            return null;
+        }
+
         public void Dispose()
         {
         }
+    }
+
+    /// <summary>An address found: its street, house and city.</summary>
+    public class ResultFindAddress
+    {
+        public string Street { get; set; }
+        public string House { get; set; }
+        public string City { get; set; }
     }
 }

@@ -5,6 +5,7 @@ using System.Net.Http;
 using static IxdeLin.SendResult;
 using AutoGRAPHMonitor;
 using AutoGRAPHMonitor.UI;
+using ElementItem = AutoGRAPHMonitor.UI.ElementItem;
 
 internal delegate void SimpleHandler();
 

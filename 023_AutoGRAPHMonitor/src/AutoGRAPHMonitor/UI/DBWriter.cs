@@ -4,7 +4,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.Threading;
 using GarraTix;
-using TKHelpers.Collections;
+using BrariNo;
 
 namespace AutoGRAPHMonitor.UI
 {

@@ -1,5 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using AutoGRAPHMonitor.UI.Properties;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;

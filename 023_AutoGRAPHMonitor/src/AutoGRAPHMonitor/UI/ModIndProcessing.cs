@@ -1,8 +1,11 @@
 namespace AutoGRAPHMonitor.UI;
 
+using System;
+
 using System.ComponentModel;
+using GarraTix;
 using GarraTix.UI;
-using DevExpress.Data.Mask;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

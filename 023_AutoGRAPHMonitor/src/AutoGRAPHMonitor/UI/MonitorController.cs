@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Diagnostics;
 
-using TKHelpers.Collections;
+using BrariNo;
 using TKHelpers.Threads;
 using GarraTix;
 

@@ -17,17 +17,14 @@ using System.Text.RegularExpressions;
 using DevExpress.XtraGrid;
 
 using Newtonsoft.Json;
-using TKHelpers.Collections;
+using BrariNo;
 
 using IxdeLin;
 using GarraTix;
 using GarraTix.Extenders;
-using GarraTix.WinApi;
-using GarraTix.TreeContainers;
 using GarraTix.ModuleProviders;
 using GarraTix.UI;
 using GarraTix.Properties;
-using AddressBase.Model;
 
 namespace AutoGRAPHMonitor.UI
 {
@@ -62,7 +59,7 @@ namespace AutoGRAPHMonitor.UI
             audioCache = new AudioCache(shellProvider);
         }
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shell, GarraTix.UI.ServerLog log, HostSetting host, Guid elementGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shell, GarraTix.ServerLog log, HostSetting host, Guid elementGuid)
         {
         }
 

@@ -5,6 +5,7 @@ using System.Drawing;
 
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using GarraTix.Extenders;
 
 using DevExpress.XtraBars;

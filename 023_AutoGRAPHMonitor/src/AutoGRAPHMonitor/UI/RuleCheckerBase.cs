@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SRP = GarraTix.SwitchPointType;
 using SPI = GarraTix.SwitchPointInfo;
-using RSComparers = AutoGRAPHMonitor.UI.RuleSettingComparers;
+using RSComparers = AutoGRAPHMonitor.RuleSettingComparers;
 
 using TKHelpers;
 using System.Windows.Forms;

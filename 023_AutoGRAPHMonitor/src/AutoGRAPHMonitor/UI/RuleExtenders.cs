@@ -6,10 +6,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Data;
 using DevExpress.XtraGrid;
 
 namespace AutoGRAPHMonitor.UI
