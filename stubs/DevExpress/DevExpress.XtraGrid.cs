@@ -1134,6 +1134,7 @@ namespace DevExpress.XtraGrid.Columns
 	{
 		public System.Drawing.StringAlignment Alignment { get; set; }
 		public System.Drawing.Image Image { get; set; }
+		public int ImageIndex { get; set; } = -1;
 	}
 }
 

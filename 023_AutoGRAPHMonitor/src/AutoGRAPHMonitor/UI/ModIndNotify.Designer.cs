@@ -509,8 +509,8 @@ partial class ModIndNotify
             this.Name = "ModIndNotify";
             this.Size = new System.Drawing.Size(615, 628);
             this.Text = "Email";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ModIndNotify_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.modIndNotify_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ModIndNotify_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.modIndNotify_GetControlSettings);
             this.Load += new System.EventHandler(this.modIndNotify_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).EndInit();
