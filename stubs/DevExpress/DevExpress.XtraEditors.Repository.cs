@@ -127,6 +127,8 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
 	{
+		public bool ShowSystemColors { get; set; } = true;
+		public bool StoreColorAsInteger { get; set; }
 	}
 
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit

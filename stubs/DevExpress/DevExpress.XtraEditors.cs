@@ -1209,6 +1209,8 @@ namespace DevExpress.XtraEditors.Controls
 
 		/// <summary>The button's place among its editor's buttons.</summary>
 		public int Index { get; internal set; }
+
+		public string ToolTip { get; set; }
 	}
 
 	/// <summary>A column shown in a look-up's drop-down.</summary>
@@ -1664,6 +1666,10 @@ namespace DevExpress.XtraEditors.Controls
 		}
 
 		public ImageComboBoxItem(object value) : this(value?.ToString(), value) { }
+
+		public ImageComboBoxItem(object value, int imageIndex) : this(value?.ToString(), value, imageIndex) { }
+
+		public ImageComboBoxItem(string description, int imageIndex) : this(description, null, imageIndex) { }
 
 		public string Description { get; set; }
 
