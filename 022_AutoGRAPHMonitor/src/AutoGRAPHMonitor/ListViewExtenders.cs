@@ -4,13 +4,13 @@ using GarraTix;
 
 namespace AutoGRAPHMonitor
 {
-	internal static class ListViewExtenders
+	public static class ListViewExtenders
 	{
 		/// <summary>
 		/// Lists the items of each kind under a group of that name: an item shows its text and keeps
 		/// its value (what is put in a message) as its tag.
 		/// </summary>
-		internal static void AddActionLookupItem(this ListView list, Dictionary<string, LookUpEditItem[]> lookupItems)
+		public static void AddActionLookupItem(this ListView list, Dictionary<string, LookUpEditItem[]> lookupItems)
 		{
 			if (lookupItems == null)
 				return;

@@ -48,7 +48,7 @@ namespace AutoGRAPHMonitor.UI
 		{
 			this.Shell = shell;
 
-			LookUpEditHelpers.lb(lueGlobalTable, dictionaryTable);
+			lueGlobalTable.AddActionLookupItem(dictionaryTable);
 		}
 
 

@@ -42,7 +42,7 @@ namespace AutoGRAPHMonitor.UI
 
             // Runs only at runtime; in the designer the early return skips it. Fills listview from
             // LookUpItems, so that field must be set before Load fires.
-            LookUpEditHelpers.lb(listview, LookUpItems);
+            listview.AddActionLookupItem(LookUpItems);
         }
 
         /// <summary>
