@@ -134,6 +134,7 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		public bool ShowSystemColors { get; set; } = true;
 		public bool ShowWebColors { get; set; } = true;
+		public bool StoreColorAsInteger { get; set; }
 	}
 
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
@@ -435,6 +436,13 @@ namespace DevExpress.XtraEditors.Repository
 		private int maximum = 10;
 		private int largeChange = 5;
 		private int smallChange = 1;
+		private int tickFrequency = 1;
+
+		public int TickFrequency
+		{
+			get => tickFrequency;
+			set { tickFrequency = value; OnPropertiesChanged(); }
+		}
 
 		public int Minimum
 		{

@@ -1764,6 +1764,10 @@ namespace DevExpress.XtraEditors.Controls
 
 		public ImageComboBoxItem(object value) : this(value?.ToString(), value) { }
 
+		public ImageComboBoxItem(object value, int imageIndex) : this(value?.ToString(), value, imageIndex) { }
+
+		public ImageComboBoxItem(string description, int imageIndex) : this(description, null, imageIndex) { }
+
 		public string Description { get; set; }
 
 		public object Value { get; set; }
