@@ -7,6 +7,9 @@ namespace GarraTix
 		None,
 		BEGIN,
 		END,
+		First,
+		Second,
+		Third,
 
 		// the same values under the names some callers use (new values go above these)
 		NONE = None,

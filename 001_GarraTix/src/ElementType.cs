@@ -61,6 +61,15 @@ namespace GarraTix
 		MAP,
 		VIEWER,
 		Channel,
+		Axis,
+		Domain,
+		LED,
+		Points,
+		Range,
+		DataHandling,
+		Options,
+		OwnSetup,
+		Route,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -72,5 +81,13 @@ namespace GarraTix
 		// "no setup mode" (the program's normal mode), as older callers name it
 		ANY = None,
 		NoSetup = None,
+		// the element lists as the core's setup modes name them (GetElements and ResolveElementInfo take either name)
+		Devices = Device,
+		GeoFences = GeoFence,
+		Drivers = Driver,
+		Implements = Implement,
+		Tasks = Task,
+		GROUP = Group,
+		undefined = Undefined,
 	}
 }

@@ -11,5 +11,9 @@ namespace GarraTix
 		Inherit,
 		Inherited,
 		SelfOnly,
+		Parent,
+		ALLE_PARENTS,
+		Individual,
+		Options,
 	}
 }

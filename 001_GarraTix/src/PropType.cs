@@ -22,6 +22,7 @@ namespace GarraTix
 		File,
 		VT_DATE,
 		VT_FLOAT,
+		Double,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,
@@ -31,6 +32,7 @@ namespace GarraTix
 		Reference = File,
 		ExecutableLink = Link,
 		VT_STRING = String,
+		VtString = String,
 		str_ = String,
 	}
 }

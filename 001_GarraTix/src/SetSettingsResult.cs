@@ -4,5 +4,12 @@ namespace GarraTix
 {
 	public enum SetSettingsResult
 	{
+		Ok,
+		InternalError,
+		NoMemoryAllocated,
+		NoModuleOverrides,
+		NoModulesSet,
+		// the same result under the name InstalledModuleSettings uses
+		SuccessfulOperation = Ok,
 	}
 }

@@ -42,6 +42,31 @@ namespace GarraTix
 		Analysis = 1 << 29,
 		IndAppearance = 1 << 30,
 		Properties = 1L << 31,
+		// the core's (035) settings kinds: a group's common and individual settings of a node, the settings
+		// a module announces as changed, and the captions a module class describes
+		InElement = 1L << 37,
+		InIndExElm = 1L << 38,
+		Add = 1L << 39,
+		BuildSettings = 1L << 40,
+		CommonSettings = 1L << 41,
+		Description = 1L << 42,
+		ElementSupport = 1L << 43,
+		GEOFENCE_STYLE = 1L << 44,
+		GeoFences = 1L << 45,
+		MainImageProps = 1L << 46,
+		Import = 1L << 47,
+		Mapping = 1L << 48,
+		MaximumValue = 1L << 49,
+		MinimumValue = 1L << 50,
+		NumericProps = 1L << 51,
+		Order = 1L << 52,
+		ProjectSettings = 1L << 53,
+		SerialNumberProps = 1L << 54,
+		SettingsTypeOverride = 1L << 55,
+		SettingsTypeOverrideGUID = 1L << 56,
+		Source = 1L << 57,
+		SubsystemLabel = 1L << 58,
+		Timezone = 1L << 59,
 
 		// the same settings under the names some callers use
 		View = view,
@@ -49,5 +74,22 @@ namespace GarraTix
 		LoadingIndSettings = Individual,
 		TachoLoading = Individual,
 		LoadingComSettings = Common,
+		// a node's own (element) settings: 036 hands ElmComSettings/ElmIndSettings Common/Individual where 035
+		// hands them ELEMENT_COMMON/UnderElement/OptionsCommon and ELEMENT_INDIVIDUAL/UnderIndExElm/OptionsIndividual
+		ELEMENT_COMMON = Common,
+		UnderElement = Common,
+		OptionsCommon = Common,
+		ELEMENT_INDIVIDUAL = Individual,
+		UnderIndExElm = Individual,
+		OptionsIndividual = Individual,
+		// a node's group settings (GrpComSettings, GrpIndSettings)
+		GROUP_COMMON = InElement,
+		GROUP_INDIVIDUAL = InIndExElm,
+		// all four option sets of a node (ShellProvider refreshes all four when handed this)
+		OptionsAll = Common | Individual | InElement | InIndExElm,
+		// the settings SetImageProps/SetSerialNumber/SetDeviceTimeZone store, announced under the first name
+		ImageProps = MainImageProps,
+		SerialNumbers = SerialNumberProps,
+		TimeZoneProps = Timezone,
 	}
 }
