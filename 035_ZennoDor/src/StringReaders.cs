@@ -42,3 +42,11 @@ internal static class yg
         return "s" + id;
     }
 }
+
+internal static class Strings
+{
+    public static string Get(string id)
+    {
+        return "s" + id.TrimStart('#');
+    }
+}

@@ -330,6 +330,28 @@ namespace ZennoDor.Classes
 				}
 			};
 		}
+
+		// The shell's central log: a message from a module carries the module's name.
+		private static readonly NLog.Logger log = NLog.LogManager.GetLogger("ZennoDor");
+
+		private static void Log(NLog.LogLevel level, string message, Exception ex, InstalledModule module, object[] args)
+		{
+			string text = args != null && args.Length > 0 ? string.Format(message, args) : message;
+			log.Log(level, ex, module == null ? text : module.Name + ": " + text);
+		}
+
+		public static void LogTrace(string message, params object[] args) => Log(NLog.LogLevel.Trace, message, null, null, args);
+		public static void LogDebug(string message, params object[] args) => Log(NLog.LogLevel.Debug, message, null, null, args);
+		public static void LogInfo(string message, params object[] args) => Log(NLog.LogLevel.Info, message, null, null, args);
+		public static void LogWarn(string message, params object[] args) => Log(NLog.LogLevel.Warn, message, null, null, args);
+		public static void LogError(string message, params object[] args) => Log(NLog.LogLevel.Error, message, null, null, args);
+		public static void LogFatal(string message, params object[] args) => Log(NLog.LogLevel.Fatal, message, null, null, args);
+		public static void LogTrace(string message, Exception ex, InstalledModule module = null, params object[] args) => Log(NLog.LogLevel.Trace, message, ex, module, args);
+		public static void LogDebug(string message, Exception ex, InstalledModule module = null, params object[] args) => Log(NLog.LogLevel.Debug, message, ex, module, args);
+		public static void LogInfo(string message, Exception ex, InstalledModule module = null, params object[] args) => Log(NLog.LogLevel.Info, message, ex, module, args);
+		public static void LogWarn(string message, Exception ex, InstalledModule module = null, params object[] args) => Log(NLog.LogLevel.Warn, message, ex, module, args);
+		public static void LogError(string message, Exception ex, InstalledModule module = null, params object[] args) => Log(NLog.LogLevel.Error, message, ex, module, args);
+		public static void LogFatal(string message, Exception ex, InstalledModule module = null, params object[] args) => Log(NLog.LogLevel.Fatal, message, ex, module, args);
 	}
 
 
