@@ -17,7 +17,14 @@ namespace GarraTix
 		public Guid ID = Guid.NewGuid();
 		public Guid ParentID;
 
-		public bool IsDirectory { get; set; }
+		public RegistryNodeType NodeType { get; set; }
+
+		// a directory is a node of that kind, so a copied NodeType keeps it one
+		public bool IsDirectory
+		{
+			get { return NodeType == RegistryNodeType.Directory; }
+			set { if (value) NodeType = RegistryNodeType.Directory; else if (NodeType == RegistryNodeType.Directory) NodeType = RegistryNodeType.Property; }
+		}
 		public bool IsReadOnly { get; set; }
 
 		public bool IsEmpty

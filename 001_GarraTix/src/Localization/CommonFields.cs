@@ -15,6 +15,9 @@ namespace GarraTix.Localization
         public string str_Years = "";
         public string str_Kilometers = "";
         public string str_Meters = "";
+        public string str_Hectares = "";
+        // the number format of a distance shown with its unit
+        public string str_F = "";
         public string str_AreaCalculation = "";
         public string str_Common = "";
         public string str_Consump = "";
