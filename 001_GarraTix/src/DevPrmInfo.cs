@@ -16,6 +16,8 @@ namespace GarraTix
 		public int creationIndex;
 		public ReturnType returnType;
 		public AddValueType addValueType;
+		// the row of the table header the value is shown in
+		public ValueRow row;
 		public double min;
 		public double max;
 		public Color graphColor;

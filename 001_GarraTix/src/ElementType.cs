@@ -70,6 +70,8 @@ namespace GarraTix
 		Options,
 		OwnSetup,
 		Route,
+		Function,
+		Block,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

@@ -55,9 +55,9 @@ namespace ZennoDor
 		{
 			if (isElement)
 			{
-				ElmComSettings.addMissingSettings(s, SettingsType.ELEMENT_COMMON, elementType, mustAddDefaultSettings: false, userRequest: GUID);
+				ElmComSettings.addMissingSettings(s, SettingsType.ELEMENT_COMMON, elementType, false, null, null, GUID);
 
-				ElmIndSettings.addMissingSettings(s, SettingsType.ELEMENT_INDIVIDUAL, elementType, mustAddDefaultSettings: false, userRequest: GUID);
+				ElmIndSettings.addMissingSettings(s, SettingsType.ELEMENT_INDIVIDUAL, elementType, false, null, null, GUID);
 			}
 		}
 
@@ -72,8 +72,8 @@ namespace ZennoDor
 			ElmIndSettings = new InstalledModuleSettings();
 			if (Type == GroupNodeType.ELEMENT)
 			{
-				ElmComSettings.addMissingSettings(settings, SettingsType.ELEMENT_COMMON, elementType, mustAddDefaultSettings: false, userRequest: node.GUID);
-				ElmIndSettings.addMissingSettings(settings, SettingsType.ELEMENT_INDIVIDUAL, elementType, mustAddDefaultSettings: false, userRequest: node.GUID);
+				ElmComSettings.addMissingSettings(settings, SettingsType.ELEMENT_COMMON, elementType, false, null, null, node.GUID);
+				ElmIndSettings.addMissingSettings(settings, SettingsType.ELEMENT_INDIVIDUAL, elementType, false, null, null, node.GUID);
 			}
 		}
 
