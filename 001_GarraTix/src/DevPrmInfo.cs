@@ -9,7 +9,6 @@ namespace GarraTix
 	public class DevPrmInfo : DevPrmsGroupInfo
 	{
 		public string alias;
-		public string description;
 		public string param;
 		public string format;
 		public string unit;

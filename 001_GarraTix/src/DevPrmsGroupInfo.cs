@@ -7,6 +7,7 @@ namespace GarraTix
 	{
 		public string name;
 		public string caption;
+		public string description;
 		public DevPrmInfo[] devPrmInfoArray;
 	}
 }

@@ -45,8 +45,32 @@ namespace AddressBaseAga2
             return -1;
         }
 
+        /// <summary>
+        /// The address with the given index in the given base: none here, as the stand-in holds no addresses.
+        /// </summary>
+        public ResultFindAddress GetAddressByIndex(int addrID, int baseID)
+        {
+            return null;
+        }
+
+        public string GetAddressByIndexToString(int addrID, int baseID)
+        {
+            return string.Empty;
+        }
+
         public void Dispose()
         {
         }
+    }
+
+    /// <summary>
+    /// An address the search found: its street, house, city and region.
+    /// </summary>
+    public class ResultFindAddress
+    {
+        public string Street { get; set; }
+        public string House { get; set; }
+        public string City { get; set; }
+        public string Region { get; set; }
     }
 }
