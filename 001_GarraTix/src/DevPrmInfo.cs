@@ -17,6 +17,7 @@ namespace GarraTix
 		public AddValueType addValueType;
 		// the row of the table header the value is shown in
 		public ValueRow row;
+		public int columnWidth;
 		public double min;
 		public double max;
 		public Color graphColor;

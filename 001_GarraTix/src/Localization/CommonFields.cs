@@ -18,6 +18,10 @@ namespace GarraTix.Localization
         public string str_Hectares = "";
         // the number format of a distance shown with its unit
         public string str_F = "";
+        public string str_comma2 = "";
+        public string str_Module = "";
+        public string str_ThereAreExceptions = "";
+        public string str_dontSupportInterface = "";
         public string str_AreaCalculation = "";
         public string str_Common = "";
         public string str_Consump = "";
