@@ -23,10 +23,12 @@ namespace GarraTix
 		// a node that stands for no source (the element selector's "no sources" line)
 		RootTerminal = 3,
 		Saved = 4,
-		Sensors = 5,
-		// the names the core's element nodes use: a device node (it carries the element settings, number and serial number)
+
+		// the names 035's element nodes use where 036's use Element and Group (a device node carries the element
+		// settings, number and serial number)
 		ELEMENT = 1,
 		DeviceGroup = 1,
 		GROUP = 0,
+		Sensors = 0,
 	}
 }
