@@ -83,6 +83,7 @@ namespace GarraTix
 		// "no setup mode" (the program's normal mode), as older callers name it
 		ANY = None,
 		NoSetup = None,
+		Nothing = None,
 		// the element lists as the core's setup modes name them (GetElements and ResolveElementInfo take either name)
 		Devices = Device,
 		GeoFences = GeoFence,

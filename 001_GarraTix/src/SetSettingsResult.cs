@@ -9,7 +9,12 @@ namespace GarraTix
 		NoMemoryAllocated,
 		NoModuleOverrides,
 		NoModulesSet,
-		// the same result under the name InstalledModuleSettings uses
+		NoChange,
+		GroupOrElementNotFound,
+		InvalidNode,
+		DeleteRoot,
+		// the same result under the names InstalledModuleSettings and InstalledModuleExtenders use
 		SuccessfulOperation = Ok,
+		NoError = Ok,
 	}
 }

@@ -48,7 +48,7 @@ namespace GarraTix
 		InIndExElm = 1L << 38,
 		Add = 1L << 39,
 		BuildSettings = 1L << 40,
-		CommonSettings = 1L << 41,
+		Setup = 1L << 41,
 		Description = 1L << 42,
 		ElementSupport = 1L << 43,
 		GEOFENCE_STYLE = 1L << 44,
@@ -85,6 +85,12 @@ namespace GarraTix
 		// a node's group settings (GrpComSettings, GrpIndSettings)
 		GROUP_COMMON = InElement,
 		GROUP_INDIVIDUAL = InIndExElm,
+		// the same under the names of the options code: it keeps CommonSettings in GrpComSettings and IndividualSettings
+		// in GrpIndSettings, and marks a change of ElmComSettings/ElmIndSettings as CommonOptionSettings/IndividualOptionSettings
+		CommonSettings = InElement,
+		IndividualSettings = InIndExElm,
+		CommonOptionSettings = Common,
+		IndividualOptionSettings = Individual,
 		// all four option sets of a node (ShellProvider refreshes all four when handed this)
 		OptionsAll = Common | Individual | InElement | InIndExElm,
 		// the settings SetImageProps/SetSerialNumber/SetDeviceTimeZone store, announced under the first name
