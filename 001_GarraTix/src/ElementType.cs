@@ -86,6 +86,8 @@ namespace GarraTix
 		Nothing = None,
 		// the element lists as the core's setup modes name them (GetElements and ResolveElementInfo take either name)
 		Devices = Device,
+		// a monitoring object (GlobalSettingsExtenders lists it with the geofences, drivers, implements and tasks)
+		Object = Device,
 		GeoFences = GeoFence,
 		Drivers = Driver,
 		Implements = Implement,

@@ -91,6 +91,12 @@ namespace GarraTix
 		IndividualSettings = InIndExElm,
 		CommonOptionSettings = Common,
 		IndividualOptionSettings = Individual,
+		GroupCommon = InElement,
+		GroupCommonSettings = InElement,
+		GroupIndividual = InIndExElm,
+		GroupIndividualSettings = InIndExElm,
+		// no settings
+		None = 0,
 		// all four option sets of a node (ShellProvider refreshes all four when handed this)
 		OptionsAll = Common | Individual | InElement | InIndExElm,
 		// the settings SetImageProps/SetSerialNumber/SetDeviceTimeZone store, announced under the first name

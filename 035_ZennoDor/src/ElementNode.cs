@@ -151,7 +151,7 @@ namespace ZennoDor
 				if (object_ is AgGeoObjectCircle circle)
 				{
 					var radiusInDegree = circle.Radius / METERS_PEER_EARTH / DEGREE_TO_RADIAN;
-					factor = MathematicExtenders.ggl[(int)Math.Abs(circle.Centr.Latitude * 100 + 0.5)];
+					factor = MathematicExtenders.CosTable[(int)Math.Abs(circle.Centr.Latitude * 100 + 0.5)];
 
 					var minLat_ = circle.Centr.Latitude - radiusInDegree;
 					var maxLat_ = circle.Centr.Latitude + radiusInDegree;
@@ -187,7 +187,7 @@ namespace ZennoDor
 								maxLon = point.Longitude;
 						}
 
-						factor = MathematicExtenders.ggl[(int)Math.Abs((minLat + maxLat) * 50 + 0.5)];
+						factor = MathematicExtenders.CosTable[(int)Math.Abs((minLat + maxLat) * 50 + 0.5)];
 						minLat -= radiusInDegree;
 						maxLon += radiusInDegree / factor;
 						minLon -= radiusInDegree / factor;

@@ -22,6 +22,7 @@ namespace GarraTix.Localization
         public string str_Module = "";
         public string str_ThereAreExceptions = "";
         public string str_dontSupportInterface = "";
+        public string str_MonitoringObject = "";
         public string str_AreaCalculation = "";
         public string str_Common = "";
         public string str_Consump = "";

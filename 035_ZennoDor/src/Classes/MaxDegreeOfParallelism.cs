@@ -1,3 +1,5 @@
+using System;
+
 namespace ZennoDor.Classes;
 
 public static class MaxDegreeOfParallelism
