@@ -82,6 +82,10 @@ namespace GarraTix
 		ELEMENT_INDIVIDUAL = Individual,
 		UnderIndExElm = Individual,
 		OptionsIndividual = Individual,
+		ElementCommon = Common,
+		ElementCommonSettings = Common,
+		ElementIndividual = Individual,
+		ElementIndividualSettings = Individual,
 		// a node's group settings (GrpComSettings, GrpIndSettings)
 		GROUP_COMMON = InElement,
 		GROUP_INDIVIDUAL = InIndExElm,

@@ -249,9 +249,9 @@ namespace ZennoDor
                     switch (elementExchangeItem.KMLTypeStr)
                     {
                         case nameof(KMLPolygon): kmlObject = new KMLPolygon(null, element); break;
-                        case nameof(KMLPoint): kmlObject = new KMLPoint(null, element); break;
-                        case nameof(KMLPolyline): kmlObject = new KMLPolyline(null, element); break;
-                        case nameof(KMLFolder): kmlObject = new KMLFolder(null, element); break;
+                        case nameof(KMLPoint): kmlObject = new KMLPoint(null, element, 0); break;
+                        case nameof(KMLPolyline): kmlObject = new KMLPolyline(null, element, 0); break;
+                        case nameof(KMLFolder): kmlObject = new KMLFolder(null, element, 0); break;
                     }
 
                     if (kmlObject != null)

@@ -23,6 +23,8 @@ namespace GarraTix.Localization
         public string str_ThereAreExceptions = "";
         public string str_dontSupportInterface = "";
         public string str_MonitoringObject = "";
+        public string str_RootGroup = "";
+        public string str_Task = "";
         public string str_AreaCalculation = "";
         public string str_Common = "";
         public string str_Consump = "";

@@ -186,6 +186,12 @@ namespace ZennoDor.Classes
 
         #region Support ...s
 
+        // the element lists of one kind; the program's settings give theirs (with the tree nodes) in its override
+        public virtual ElementSources CreateElementSources(ElementType element, GlobalSettings settings)
+        {
+            return new ElementSources(element, settings);
+        }
+
         internal GroupOrElementInfo ResolveElementInfo(ElementType type, Guid guid, ElementType context, ElementSources settings = null)
         {
             bool devMode = type == context;
