@@ -66,7 +66,7 @@ public partial class Elements : IElements
 			throw new ArgumentNullException("elements");
 		}
 		actualNodes = elements;
-		actualElementGuids = elements.ggw();
+		actualElementGuids = elements.ToGuidDictionary();
 		Set(actualNodes, properyModule, out propertyTablesByGuids, out propertyTablesByString, out propertyTablesById);
 	}
 
