@@ -6,5 +6,7 @@ namespace GarraTix
 	public interface IDataViewerFormatters
 	{
 		string ToCustomString(object value, string format);
+		// coordinates as the program shows them where no address is found
+		string CrdsToString(Coordinates crds);
 	}
 }

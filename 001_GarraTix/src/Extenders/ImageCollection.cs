@@ -27,6 +27,9 @@ namespace GarraTix.Extenders
 
 		public string KeyOf(int index) => keys[index];
 
+		// the index of the image added under the key (-1 when none is)
+		public int IndexOf(string key) => keys.IndexOf(key);
+
 		public void Add(Image image, string key)
 		{
 			images.Add(image);
