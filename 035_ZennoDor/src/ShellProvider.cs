@@ -163,6 +163,32 @@ namespace ZennoDor
         }
 
 
+        // The providers of the modules this shell's module links to (the program's shell adds its own in its override).
+        public virtual void InitializeModuleProviders()
+        {
+            DeviceSelector = new Classes.ModuleProviders.DeviceSelectorProvider(this, iModule);
+            DeviceDataHandler = new Classes.ModuleProviders.DeviceDataHandlerProvider(this, iModule);
+            PropertiesRegistry = new Classes.ModuleProviders.PropertiesRegistryProvider(this, iModule);
+            TechControl = new Classes.ModuleProviders.TechControlProvider(this, iModule);
+            TripsSelector = new Classes.ModuleProviders.TripsSelectorProvider(this, iModule);
+            Viewer = new Classes.ModuleProviders.ViewerProvider(this, iModule);
+        }
+
+        // A copy of the nodes whose parent and children links point among the copies.
+        public virtual List<ElementNode> CreateFullCopyList(ElementNode[] srcNodes)
+        {
+            if (srcNodes == null)
+                return null;
+            List<ElementNode> newNodes = new List<ElementNode>(srcNodes.Length);
+            for (int i = 0; i < srcNodes.Length; i++)
+                newNodes.Add(new ElementNode(srcNodes[i]));
+            for (int i = 0; i < srcNodes.Length; i++)
+                if (srcNodes[i].Parent != null)
+                    newNodes[i].Parent = newNodes[Array.IndexOf(srcNodes, srcNodes[i].Parent)];
+            newNodes.FillChildrens();
+            return newNodes;
+        }
+
         //Конструкторы
         public ShellProvider()
         {
