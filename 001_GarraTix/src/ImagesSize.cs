@@ -12,5 +12,8 @@ namespace GarraTix
 		Tiny,
 		Width120,
 		Width300,
+		Medium,
+		// the large status images (the device data handler keeps small, medium and large ones)
+		Large = Big,
 	}
 }
