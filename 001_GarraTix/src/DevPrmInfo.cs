@@ -9,13 +9,15 @@ namespace GarraTix
 	public class DevPrmInfo : DevPrmsGroupInfo
 	{
 		public string alias;
-		public string description;
 		public string param;
 		public string format;
 		public string unit;
 		public int creationIndex;
 		public ReturnType returnType;
 		public AddValueType addValueType;
+		// the row of the table header the value is shown in
+		public ValueRow row;
+		public int columnWidth;
 		public double min;
 		public double max;
 		public Color graphColor;

@@ -61,6 +61,17 @@ namespace GarraTix
 		MAP,
 		VIEWER,
 		Channel,
+		Axis,
+		Domain,
+		LED,
+		Points,
+		Range,
+		DataHandling,
+		Options,
+		OwnSetup,
+		Route,
+		Function,
+		Block,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -73,5 +84,16 @@ namespace GarraTix
 		ANY = None,
 		NoSetup = None,
 		Area = GeoFence,
+		Nothing = None,
+		// the element lists as the core's setup modes name them (GetElements and ResolveElementInfo take either name)
+		Devices = Device,
+		// a monitoring object (GlobalSettingsExtenders lists it with the geofences, drivers, implements and tasks)
+		Object = Device,
+		GeoFences = GeoFence,
+		Drivers = Driver,
+		Implements = Implement,
+		Tasks = Task,
+		GROUP = Group,
+		undefined = Undefined,
 	}
 }

@@ -12,5 +12,9 @@ namespace GarraTix
 		Inherited,
 		SelfOnly,
 		Current,
+		Parent,
+		ALLE_PARENTS,
+		Individual,
+		Options,
 	}
 }

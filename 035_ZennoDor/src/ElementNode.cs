@@ -55,9 +55,9 @@ namespace ZennoDor
 		{
 			if (isElement)
 			{
-				ElmComSettings.addMissingSettings(s, SettingsType.ELEMENT_COMMON, elementType, mustAddDefaultSettings: false, userRequest: GUID);
+				ElmComSettings.addMissingSettings(s, SettingsType.ELEMENT_COMMON, elementType, false, null, null, GUID);
 
-				ElmIndSettings.addMissingSettings(s, SettingsType.ELEMENT_INDIVIDUAL, elementType, mustAddDefaultSettings: false, userRequest: GUID);
+				ElmIndSettings.addMissingSettings(s, SettingsType.ELEMENT_INDIVIDUAL, elementType, false, null, null, GUID);
 			}
 		}
 
@@ -72,8 +72,8 @@ namespace ZennoDor
 			ElmIndSettings = new InstalledModuleSettings();
 			if (Type == GroupNodeType.ELEMENT)
 			{
-				ElmComSettings.addMissingSettings(settings, SettingsType.ELEMENT_COMMON, elementType, mustAddDefaultSettings: false, userRequest: node.GUID);
-				ElmIndSettings.addMissingSettings(settings, SettingsType.ELEMENT_INDIVIDUAL, elementType, mustAddDefaultSettings: false, userRequest: node.GUID);
+				ElmComSettings.addMissingSettings(settings, SettingsType.ELEMENT_COMMON, elementType, false, null, null, node.GUID);
+				ElmIndSettings.addMissingSettings(settings, SettingsType.ELEMENT_INDIVIDUAL, elementType, false, null, null, node.GUID);
 			}
 		}
 
@@ -151,7 +151,7 @@ namespace ZennoDor
 				if (object_ is AgGeoObjectCircle circle)
 				{
 					var radiusInDegree = circle.Radius / METERS_PEER_EARTH / DEGREE_TO_RADIAN;
-					factor = MathematicExtenders.ggl[(int)Math.Abs(circle.Centr.Latitude * 100 + 0.5)];
+					factor = MathematicExtenders.CosTable[(int)Math.Abs(circle.Centr.Latitude * 100 + 0.5)];
 
 					var minLat_ = circle.Centr.Latitude - radiusInDegree;
 					var maxLat_ = circle.Centr.Latitude + radiusInDegree;
@@ -187,7 +187,7 @@ namespace ZennoDor
 								maxLon = point.Longitude;
 						}
 
-						factor = MathematicExtenders.ggl[(int)Math.Abs((minLat + maxLat) * 50 + 0.5)];
+						factor = MathematicExtenders.CosTable[(int)Math.Abs((minLat + maxLat) * 50 + 0.5)];
 						minLat -= radiusInDegree;
 						maxLon += radiusInDegree / factor;
 						minLon -= radiusInDegree / factor;

@@ -11,6 +11,7 @@ using ZennoDor.Extenders;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.ProcessedAreaCalculation;
 using ZennoDor.Modules.PropertiesRegistry;
+using GrpComSettings = ZennoDor.Modules.PropertiesRegistry.GrpComSettings;
 using ZennoDor.Modules.SerialNumberSelector;
 using ZennoDor.SchemeStorage;
 using KML;
@@ -248,9 +249,9 @@ namespace ZennoDor
                     switch (elementExchangeItem.KMLTypeStr)
                     {
                         case nameof(KMLPolygon): kmlObject = new KMLPolygon(null, element); break;
-                        case nameof(KMLPoint): kmlObject = new KMLPoint(null, element); break;
-                        case nameof(KMLPolyline): kmlObject = new KMLPolyline(null, element); break;
-                        case nameof(KMLFolder): kmlObject = new KMLFolder(null, element); break;
+                        case nameof(KMLPoint): kmlObject = new KMLPoint(null, element, 0); break;
+                        case nameof(KMLPolyline): kmlObject = new KMLPolyline(null, element, 0); break;
+                        case nameof(KMLFolder): kmlObject = new KMLFolder(null, element, 0); break;
                     }
 
                     if (kmlObject != null)
