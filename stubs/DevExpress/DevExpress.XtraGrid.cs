@@ -114,11 +114,23 @@ namespace DevExpress.XtraGrid
 		/// <summary>Shows the data source's rows again after its list changed in place.</summary>
 		public void RefreshDataSource()
 		{
-			if (DataSource is BindingSource source)
-				source.ResetBindings(false);
-			else if (DataSource != null && BindingContext?[DataSource] is CurrencyManager manager)
-				manager.Refresh();
+			// the rows are bound anew: the focus moves once, to where it is when they stand again
+			rebinding = true;
+			try
+			{
+				if (DataSource is BindingSource source)
+					source.ResetBindings(false);
+				else if (DataSource != null && BindingContext?[DataSource] is CurrencyManager manager)
+					manager.Refresh();
+			}
+			finally
+			{
+				rebinding = false;
+			}
+			RaiseFocusMoved();
 		}
+
+		private bool rebinding;
 
 		/// <summary>Builds the grid's columns from the view's visible columns, in VisibleIndex order.</summary>
 		internal void SyncColumns()
@@ -224,10 +236,14 @@ namespace DevExpress.XtraGrid
 		protected override void OnCurrentCellChanged(EventArgs e)
 		{
 			base.OnCurrentCellChanged(e);
+			if (!rebinding)
+				RaiseFocusMoved();
+		}
+
+		private void RaiseFocusMoved()
+		{
 			int row = CurrentCell?.RowIndex ?? -1;
-			// while the grid binds its rows again it has no current cell for a moment: the focus stays on
-			// a row as long as there are rows
-			if (row == lastFocusedRow || (row < 0 && Rows.Count > 0))
+			if (row == lastFocusedRow)
 				return;
 			int prev = lastFocusedRow;
 			lastFocusedRow = row;
