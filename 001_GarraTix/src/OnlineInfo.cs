@@ -11,8 +11,12 @@ namespace GarraTix
 	{
 		public Array[] final;
 		public FinalFields finalFields;
-		public Dictionary<string, object> finalParams;
+		public SortedDictionary<string, object> finalParams;
 		public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
 		public SourceType sourceType;
+		/// <summary>The format of the data file the state was read from.</summary>
+		public BinFormatType binFormatType;
+		/// <summary>The module (data base) the state came from.</summary>
+		public Guid dataBaseGuid;
 	}
 }

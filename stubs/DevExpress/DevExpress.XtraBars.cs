@@ -49,6 +49,9 @@ namespace DevExpress.XtraBars
 		public Image Glyph => Item.Glyph;
 
 		internal BarItemLinkCollection Owner { get; set; }
+
+		/// <summary>Whether the link is shown in its menu (kept).</summary>
+		public bool Visible { get; set; } = true;
 	}
 
 	public class LinkPersistInfo : BarItemLink
@@ -321,6 +324,9 @@ namespace DevExpress.XtraBars
 		public bool Down { get; set; }
 
 		public BarShortcut ItemShortcut { get; set; }
+
+		/// <summary>The large image (kept; the stand-in shows Glyph).</summary>
+		public Image LargeGlyph { get; set; }
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>

@@ -377,6 +377,11 @@ namespace DevExpress.XtraEditors.Repository
 		public bool StoreColorAsInteger { get; set; }
 		public DefaultBoolean AllowNullInput { get; set; }
 		public bool ShowSystemColors { get; set; } = true;
+
+		/// <summary>Raised when an editor of this item changes its colour (the editor is the sender).</summary>
+		public event EventHandler ColorChanged;
+
+		internal void RaiseColorChanged(object editor) => ColorChanged?.Invoke(editor, EventArgs.Empty);
 	}
 
 	public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit

@@ -1159,6 +1159,11 @@ namespace DevExpress.XtraEditors
 			get => Properties.StoreColorAsInteger ? (object)Color.ToArgb() : Color;
 			set => Color = value is int argb ? Color.FromArgb(argb) : value is Color c ? c : Color.Empty;
 		}
+
+		public ColorPickEdit()
+		{
+			ColorChanged += (sender, e) => Properties.RaiseColorChanged(this);
+		}
 	}
 
 	/// <summary>A text editor whose text is a link: a click on it raises OpenLink, with the text as the link.</summary>

@@ -145,9 +145,21 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>An empty place of the layout (no control).</summary>
-	public class EmptySpaceItem : BaseLayoutItem
+	public class EmptySpaceItem : LayoutControlItem
 	{
 		public bool AllowHotTrack { get; set; } = true;
+
+		public EmptySpaceItem()
+		{
+		}
+
+		/// <summary>An empty space that LayoutControl.AddItem puts in the given group.</summary>
+		public EmptySpaceItem(LayoutControlGroup parent)
+		{
+			Group = parent;
+		}
+
+		internal LayoutControlGroup Group { get; }
 	}
 
 	/// <summary>A page of a tabbed group.</summary>
@@ -312,11 +324,49 @@ namespace DevExpress.XtraLayout
 		}
 
 		public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
+
+		/// <summary>The selected items of the group (and of the groups in it).</summary>
+		public List<BaseLayoutItem> SelectedItems
+		{
+			get
+			{
+				var selected = new List<BaseLayoutItem>();
+				foreach (var item in Items)
+				{
+					if (item.Selected)
+						selected.Add(item);
+					if (item is LayoutControlGroup group)
+						selected.AddRange(group.SelectedItems);
+				}
+				return selected;
+			}
+		}
+
+		/// <summary>Takes every item out of the group.</summary>
+		public void Clear()
+		{
+			Items.Clear();
+			OwnerControl?.PerformLayout();
+		}
 	}
 
 	public class OptionsView
 	{
 		public bool RightToLeftMirroringApplied { get; set; }
+
+		/// <summary>How the control sizes itself in an outer layout (kept).</summary>
+		public AutoSizeModes AutoSizeInLayoutControl { get; set; }
+
+		/// <summary>The colour of the items' borders (kept; no borders are drawn).</summary>
+		public Color ItemBorderColor { get; set; }
+	}
+
+	public enum AutoSizeModes { None, GrowAndShrink, UseMinAndMaxSize }
+
+	public class OptionsSerialization
+	{
+		/// <summary>Kept; a restored layout sets the captions' text (the appearance is not saved).</summary>
+		public bool RestoreAppearanceItemCaption { get; set; }
 	}
 
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
@@ -543,6 +593,7 @@ namespace DevExpress.XtraLayout
 					each.Dispose();
 			}
 			PerformLayout();
+			ItemRemoved?.Invoke(item, EventArgs.Empty);
 		}
 
 		/// <summary>Writes each item's name, place, size and caption as XML.</summary>
@@ -648,6 +699,58 @@ namespace DevExpress.XtraLayout
 				preview.ShowDialog(FindForm());
 			}
 			image.Dispose();
+		}
+
+		public OptionsSerialization OptionsSerialization { get; } = new OptionsSerialization();
+
+		/// <summary>Raised with the removed item as sender when Remove takes an item out.</summary>
+		public event EventHandler ItemRemoved;
+
+		/// <summary>A new item with the caption and control, placed below Root's items.</summary>
+		public LayoutControlItem AddItem(string text, Control control) => Root.AddItem(text, control);
+
+		/// <summary>Puts the item below the items of its group (an empty space's group; else Root).</summary>
+		public LayoutControlItem AddItem(BaseLayoutItem item)
+		{
+			var group = (item as EmptySpaceItem)?.Group ?? Root;
+			int bottom = 0;
+			foreach (var other in group.Items)
+				bottom = Math.Max(bottom, other.Y + other.Height);
+			item.Location = new Point(0, bottom);
+			if (item.Size.IsEmpty)
+				item.Size = new Size(Math.Max(group.Width, 100), 20);
+			group.Items.Add(item);
+			PerformLayout();
+			return (LayoutControlItem)item;
+		}
+
+		/// <summary>Closes the open customization form (HideCustomization is raised as it closes).</summary>
+		public void HideCustomizationForm() => CustomizationForm?.Close();
+
+		/// <summary>Takes every item out of the layout; the hidden items too when clearHiddenItems, disposing them when asked.</summary>
+		public void Clear(bool clearHiddenItems, bool disposeItemAndControls)
+		{
+			var removed = Items;
+			if (clearHiddenItems)
+				removed.AddRange(HiddenItems);
+			foreach (var item in removed)
+				if (item is LayoutControlItem controlItem && controlItem.Control != null)
+				{
+					Controls.Remove(controlItem.Control);
+					if (disposeItemAndControls)
+						controlItem.Control.Dispose();
+				}
+			root?.Items.Clear();
+			if (clearHiddenItems)
+				HiddenItems.Clear();
+			PerformLayout();
+		}
+
+		/// <summary>Takes the selected items out of the layout into HiddenItems.</summary>
+		public void HideSelectedItems()
+		{
+			foreach (var item in Items.FindAll(i => i.Selected))
+				item.HideToCustomization();
 		}
 	}
 

@@ -562,6 +562,38 @@ namespace AutoGRAPHDashboard
             }
         }
 
+        // shows the gauge's parameter at its current value (the value is keyed by "name addValueType")
+        private void UpdateGaugeParameter(IDictionary<string, object> sortedStatuses,
+                                          IDictionary<string, DevSwitchPrmStatusInfo> sortedParameterStatus,
+                                          GaugeControl gauge)
+        {
+            if (!(gauge.Tag is GaugeTag gaugeTag) || sortedStatuses == null || string.IsNullOrEmpty(gaugeTag.Parameter))
+                return;
+
+            string key = this.devParametersDictionary.TryGetValue(gaugeTag.Parameter, out DevPrmInfo parameterInfo)
+                             ? parameterInfo.name + " " + parameterInfo.addValueType
+                             : gaugeTag.Parameter;
+            if (!sortedStatuses.TryGetValue(key, out object value) || value == null)
+                return;
+
+            float divider = (float) Math.Pow(10, gaugeTag.Devider);
+            switch (gauge.Gauges[0])
+            {
+                case CircularGauge circularGauge:
+                    circularGauge.Scales[0].Value = Convert.ToSingle(value) / divider;
+                    break;
+                case LinearGauge linearGauge:
+                    linearGauge.Scales[0].Value = Convert.ToSingle(value) / divider;
+                    break;
+                case DigitalGauge digitalGauge:
+                    digitalGauge.Text = Convert.ToString(value);
+                    break;
+                case StateIndicatorGauge stateIndicatorGauge:
+                    stateIndicatorGauge.Indicators[0].StateIndex = Convert.ToInt32(value);
+                    break;
+            }
+        }
+
         internal void UpdateParametersDictionary()
         {
             devParametersDictionary.Clear();
@@ -1111,7 +1143,7 @@ namespace AutoGRAPHDashboard
             if (!(layoutControl.CustomizationForm is CustomizationForm customizationForm))
                 return;
 
-            customizationForm.GroupSettings(
+            customizationForm.UpdateLayoutItemPosition(
                 layoutControlGroup1.SelectedItems.Any()
                     ? layoutControlGroup1.SelectedItems.LastOrDefault(x => x is LayoutControlItem) as
                           LayoutControlItem 
