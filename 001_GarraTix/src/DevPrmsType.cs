@@ -21,6 +21,10 @@ namespace GarraTix
 		TableStandart = 1 << 13,
 		Trip = 1 << 14,
 		Undefined = 1 << 15,
+		Device = 1 << 16,
+		Group = 1 << 17,
+		SinglePrm = 1 << 18,
+		All = ~0,
 		// the same tables under the names the reports module uses
 		TripleBase = Trip,
 		Tabular = Table,

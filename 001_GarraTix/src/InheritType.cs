@@ -12,5 +12,6 @@ namespace GarraTix
 		Inherited,
 		SelfOnly,
 		Current,
+		HoldableUpTree,
 	}
 }

@@ -52,5 +52,7 @@ namespace GarraTix
 		NumberDouble,
 		NumberDecimal,
 		NumberString,
+		Short,
+		Int,
 	}
 }

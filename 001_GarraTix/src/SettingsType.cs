@@ -45,6 +45,7 @@ namespace GarraTix
 		Tab = 1L << 37,
 		ColorScheme = 1L << 38,
 		DeviceCommonSettings = 1L << 39,
+		ModuleIndependent = 1L << 40,
 
 		// the same settings under the names some callers use
 		View = view,

@@ -138,6 +138,31 @@ namespace AutoGRAPHDashboard.UI
             this.MoveCurrentItem();
         }
 
+        private void BtDownMouseDown(object sender, MouseEventArgs e) {
+            this.moveDeltaX = 0;
+            this.moveDeltaY = -1;
+            this.moveStartTicks = Environment.TickCount;
+            this.moveTimer.Start();
+        }
+
+        private void BtPrevMouseDown(object sender, MouseEventArgs e) {
+            this.moveDeltaX = 1;
+            this.moveDeltaY = 0;
+            this.moveStartTicks = Environment.TickCount;
+            this.moveTimer.Start();
+        }
+
+        /// <summary>
+        /// Moves the gauge's caption label by the step, the step growing by one unit for every 250 ms
+        /// the button is held.
+        /// </summary>
+        private void MoveCurrentItem() {
+            LabelComponent label = this.GetIndicatorLayoutControlItem();
+            if (label == null) return;
+            float zoom = 1f + (Environment.TickCount - this.moveStartTicks) / 250f;
+            label.Position = new DevExpress.XtraGauges.Core.Base.PointF2D(label.Position.X - this.moveDeltaX * zoom, label.Position.Y - this.moveDeltaY * zoom);
+        }
+
         private void MoveTimerTick(object sender, EventArgs e) {
             this.MoveCurrentItem();
         }
@@ -184,6 +209,19 @@ namespace AutoGRAPHDashboard.UI
                 this.ChCurrentPanelControlChanged();
             }
 
+        }
+
+        /// <summary>
+        /// A label only edits its text, so every gauge row is hidden.
+        /// </summary>
+        private void ShowLabelItem(SimpleLabelItem label) {
+            this.lbHint.Hide();
+            this.layoutControl.BeginUpdate();
+            this.liText.Visibility = LayoutVisibility.Always;
+            this.liParameter.Visibility = this.liMajorTickCount.Visibility = this.liMinorTickCount.Visibility = this.liMin.Visibility = this.liMax.Visibility = this.liDivider.Visibility = this.liSetMinMaxFromParameter.Visibility = this.liBtUp.Visibility = this.liBtDown.Visibility = this.liBtPrev.Visibility = this.liBtNext.Visibility = this.siHint.Visibility = this.liImage.Visibility = this.liColor.Visibility = this.liDisplayMode.Visibility = this.liDigitCount.Visibility = LayoutVisibility.Never;
+            this.layoutControl.EndUpdate();
+            this.meText.Text = label.Text;
+            this.layoutControl.Visible = true;
         }
 
         private void ChClientSizeChanged(object sender, EventArgs e) {
@@ -455,6 +493,15 @@ namespace AutoGRAPHDashboard.UI
         {
             // Digital gauges accept every return type except String.
             return returnType != ReturnType.String;
+        }
+
+        private static bool IsScaleReturnType(ReturnType returnType)
+        {
+            // Scale gauges accept the integer and floating types.
+            return returnType == ReturnType.Short
+                || returnType == ReturnType.Int
+                || returnType == ReturnType.Single
+                || returnType == ReturnType.Double;
         }
 
         private static bool IsStateReturnType(ReturnType returnType)

@@ -240,6 +240,50 @@ namespace AutoGRAPHDashboard.UI
 			Load -= OnPanelLoad;
 		}
 
+		// fills the pattern list ("Pattern 1".."Pattern 3")
+		private void hy()
+		{
+			patternListItem.Strings.Clear();
+			for (int i = 0; i < 3; i++)
+			{
+				patternListItem.Strings.Add(string.Format("{0} {1}", Pattern, i + 1));
+			}
+		}
+
+		// the first dashboard: one circular gauge of the speed, 0..120
+		private void hi()
+		{
+			GaugeControl gaugeControl = new GaugeControl();
+			CircularGauge circularGauge = gaugeControl.AddCircularGauge();
+			circularGauge.AddDefaultElements();
+			ArcScaleComponent arcScaleComponent = circularGauge.Scales[0];
+			arcScaleComponent.MajorTickCount = 7;
+			arcScaleComponent.MinorTickCount = 3;
+			circularGauge.Labels.Add(new LabelComponent(DefaultLabelText)
+			{
+				UseColorScheme = true,
+				Text = string.Empty,
+				Position = new DevExpress.XtraGauges.Core.Base.PointF2D(125f, 160f)
+			});
+			gaugeControl.Tag = new GaugeTag
+			{
+				SetMinMaxFromParameter = true,
+				Parameter = "Speed",
+				MaxValue = 120f
+			};
+			gaugeControl.BorderStyle = BorderStyles.UltraFlat;
+			gaugeControl.Parent = this;
+			gaugeControl.Name = Guid.NewGuid().ToString();
+			gaugeControl.BackColor = Color.Transparent;
+			layoutControl.BeginUpdate();
+			LayoutControlItem layoutControlItem = layoutControl.AddItem(gaugeControl.Name, gaugeControl);
+			layoutControlItem.TextVisible = false;
+			layoutControlItem.Padding = new DevExpress.XtraLayout.Utils.Padding(0);
+			layoutControlItem.SizeConstraintsType = SizeConstraintsType.SupportHorzAlignment;
+			layoutControlItem.MaxSize = (layoutControlItem.MinSize = new Size(0, 0));
+			layoutControl.EndUpdate();
+		}
+
 		private void OnSaveDashboardClick(object sender, ItemClickEventArgs e)
 		{
 			IAutoGRAPHSettings[] mySettings = ((GarraTix.IZennoDor)shell).GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid, InheritType.None);
@@ -525,6 +569,36 @@ namespace AutoGRAPHDashboard.UI
 				return;
 			}
 			UpdateAllGauges(sortedDictionary, sortedDictionary2);
+		}
+
+		// shows the gauge's parameter at its current value (the value is keyed by "name addValueType")
+		private void ht(IDictionary<string, object> parameters, IDictionary<string, DevSwitchPrmStatusInfo> statuses, GaugeControl gaugeControl)
+		{
+			if (!(gaugeControl.Tag is GaugeTag gaugeTag) || parameters == null || string.IsNullOrEmpty(gaugeTag.Parameter))
+			{
+				return;
+			}
+			string key = parameterInfos.TryGetValue(gaugeTag.Parameter, out DevPrmInfo parameterInfo) ? parameterInfo.name + " " + parameterInfo.addValueType : gaugeTag.Parameter;
+			if (!parameters.TryGetValue(key, out object value) || value == null)
+			{
+				return;
+			}
+			float divider = (float)Math.Pow(10.0, gaugeTag.Devider);
+			switch (gaugeControl.Gauges[0])
+			{
+			case CircularGauge circularGauge:
+				circularGauge.Scales[0].Value = Convert.ToSingle(value) / divider;
+				break;
+			case LinearGauge linearGauge:
+				linearGauge.Scales[0].Value = Convert.ToSingle(value) / divider;
+				break;
+			case DigitalGauge digitalGauge:
+				digitalGauge.Text = Convert.ToString(value);
+				break;
+			case StateIndicatorGauge stateIndicatorGauge:
+				stateIndicatorGauge.Indicators[0].StateIndex = Convert.ToInt32(value);
+				break;
+			}
 		}
 
 		private void UpdateAllGauges(IDictionary<string, object> parameters, IDictionary<string, DevSwitchPrmStatusInfo> statuses)
@@ -1189,7 +1263,7 @@ namespace AutoGRAPHDashboard.UI
 			hideSelectedItemsButton.Caption = "Hide selected items";
 			hideSelectedItemsButton.Id = 25;
 			hideSelectedItemsButton.Name = "barButtonItem2";
-			hideSelectedItemsButton.ItemClick += new ItemClickEventHandler(ic);
+			hideSelectedItemsButton.ItemClick += new ItemClickEventHandler(OnDeleteClick);
 			loadFromFileButton.Caption = "Load";
 			loadFromFileButton.Id = 26;
 			loadFromFileButton.Name = "barButtonItem3";
@@ -1268,7 +1342,7 @@ namespace AutoGRAPHDashboard.UI
 			clearBarButtonItem.Caption = "Clear";
 			clearBarButtonItem.Id = 7;
 			clearBarButtonItem.Name = ResourceStrings.GetString(31143);
-			clearBarButtonItem.ItemClick += new ItemClickEventHandler(hd);
+			clearBarButtonItem.ItemClick += new ItemClickEventHandler(OnClearAllClick);
 			addLabelButton.Caption = "Add Label";
 			addLabelButton.Id = 46;
 			addLabelButton.Name = "BarbuttonItem";

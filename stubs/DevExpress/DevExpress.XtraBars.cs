@@ -234,6 +234,9 @@ namespace DevExpress.XtraBars
 		}
 
 		public int ImageIndex { get; set; } = -1;
+
+		/// <summary>The large image (kept; the stand-in shows Image).</summary>
+		public Image LargeImage { get; set; }
 	}
 
 	/// <summary>

@@ -382,6 +382,9 @@ namespace DevExpress.XtraEditors.Repository
 		public event EventHandler ColorChanged;
 
 		internal void RaiseColorChanged(object editor) => ColorChanged?.Invoke(editor, EventArgs.Empty);
+
+		/// <summary>The colour offered as "automatic" (kept).</summary>
+		public System.Drawing.Color AutomaticColor { get; set; }
 	}
 
 	public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit

@@ -1604,6 +1604,9 @@ namespace DevExpress.XtraEditors
 		public ImageLocation Location { get; set; }
 
 		public ImageAlignToText ImageToTextAlignment { get; set; }
+
+		/// <summary>Kept; no skins here.</summary>
+		public DevExpress.Utils.DefaultBoolean AllowGlyphSkinning { get; set; }
 	}
 
 	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>

@@ -220,7 +220,12 @@ namespace DevExpress.XtraGauges.Win.Base
 
 namespace DevExpress.XtraGauges.Win.Gauges.Circular
 {
-	public class ArcScaleComponent : ScaleComponentBase
+	/// <summary>A circular scale (the code casts its scale components to it for their ranges).</summary>
+	public class ArcScale : DevExpress.XtraGauges.Core.Model.ScaleComponentBase
+	{
+	}
+
+	public class ArcScaleComponent : ArcScale
 	{
 		public ArcScaleComponent()
 		{
@@ -251,7 +256,12 @@ namespace DevExpress.XtraGauges.Win.Gauges.Circular
 
 namespace DevExpress.XtraGauges.Win.Gauges.Linear
 {
-	public class LinearScaleComponent : ScaleComponentBase
+	/// <summary>A linear scale (the code casts its scale components to it for their ranges).</summary>
+	public class LinearScale : DevExpress.XtraGauges.Core.Model.ScaleComponentBase
+	{
+	}
+
+	public class LinearScaleComponent : LinearScale
 	{
 		public LinearScaleComponent()
 		{
