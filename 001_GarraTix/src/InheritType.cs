@@ -16,5 +16,6 @@ namespace GarraTix
 		ALLE_PARENTS,
 		Individual,
 		Options,
+		HoldableUpTree,
 	}
 }

@@ -73,6 +73,8 @@ namespace GarraTix
 
 		// the same settings under the names some callers use
 		View = view,
+		// the dashboard's own settings: 010's panel stores them under this name where its twin in 009 names Dashboard
+		ModuleIndependent = Dashboard,
 		// the device data loader's names: its module's and devices' own settings, and its devices' common ones
 		LoadingIndSettings = Individual,
 		TachoLoading = Individual,

@@ -1159,6 +1159,11 @@ namespace DevExpress.XtraEditors
 			get => Properties.StoreColorAsInteger ? (object)Color.ToArgb() : Color;
 			set => Color = value is int argb ? Color.FromArgb(argb) : value is Color c ? c : Color.Empty;
 		}
+
+		public ColorPickEdit()
+		{
+			ColorChanged += (sender, e) => Properties.RaiseColorChanged(this);
+		}
 	}
 
 	/// <summary>A text editor whose text is a link: a click on it raises OpenLink, with the text as the link.</summary>
@@ -1599,6 +1604,9 @@ namespace DevExpress.XtraEditors
 		public ImageLocation Location { get; set; }
 
 		public ImageAlignToText ImageToTextAlignment { get; set; }
+
+		/// <summary>Kept; no skins here.</summary>
+		public DevExpress.Utils.DefaultBoolean AllowGlyphSkinning { get; set; }
 	}
 
 	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>
