@@ -116,5 +116,7 @@ namespace GarraTix
 		ImageProps = MainImageProps,
 		SerialNumbers = SerialNumberProps,
 		TimeZoneProps = Timezone,
+		// a module's settings objects of a kind (038 hands its GrpComSettings for devices under it)
+		Settings = 1L << 63,
 	}
 }

@@ -319,6 +319,13 @@ namespace DevExpress.XtraLayout
 		public bool RightToLeftMirroringApplied { get; set; }
 	}
 
+	/// <summary>How the layout prints its captions (kept; the stand-in prints a picture of the control).</summary>
+	public class OptionsPrint
+	{
+		public AppearanceObject AppearanceGroupCaption { get; } = new AppearanceObject();
+		public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
+	}
+
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
 	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl
 	{
@@ -649,6 +656,8 @@ namespace DevExpress.XtraLayout
 			}
 			image.Dispose();
 		}
+
+		public OptionsPrint OptionsPrint { get; } = new OptionsPrint();
 	}
 
 	public interface ILayoutControl

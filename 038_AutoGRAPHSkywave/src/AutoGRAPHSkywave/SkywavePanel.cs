@@ -23,6 +23,7 @@ using DevExpress.XtraLayout;
 
 using GarraTix;
 using ZennoDor.Modules.OnlineDeviceProvider;
+using IServerInfo = GarraTix.UI.IServerInfo;
 
 namespace AutoGRAPHSkywave {
     public partial class SkywavePanel : ModuleControl {
@@ -46,6 +47,7 @@ namespace AutoGRAPHSkywave {
         private GridColumn colDT;
         private GridColumn colIsDelivery;
         private RepositoryItemCheckEdit repositoryItemCheckEdit1;
+        private RepositoryItemLookUpEdit repositoryItemLookUpEdit1;
         private GridColumn colMsgType;
         private LayoutControlItem itemGrid;
         private GridColumn colDeviceName;
@@ -454,6 +456,7 @@ namespace AutoGRAPHSkywave {
             colDT = new GridColumn();
             colIsDelivery = new GridColumn();
             repositoryItemCheckEdit1 = new RepositoryItemCheckEdit();
+            repositoryItemLookUpEdit1 = new RepositoryItemLookUpEdit();
             colMsgType = new GridColumn();
             colDeviceName = new GridColumn();
             colResult = new GridColumn();

@@ -1,0 +1,9 @@
+namespace GarraTix
+{
+	/// <summary>
+	/// A device as a data server holds it; GetServersFromNodesResult lists them by server.
+	/// </summary>
+	public class ServerDeviceItem
+	{
+	}
+}
