@@ -45,6 +45,8 @@ namespace GarraTix
 		Tab = 1L << 60,
 		ColorScheme = 1L << 61,
 		DeviceCommonSettings = 1L << 62,
+		// a module's settings objects of a kind (038 hands its GrpComSettings for devices under it)
+		Settings = 1L << 63,
 		// the core's (035) settings kinds: a group's common and individual settings of a node, the settings
 		// a module announces as changed, and the captions a module class describes
 		InElement = 1L << 37,

@@ -369,6 +369,13 @@ namespace DevExpress.XtraLayout
 		public bool RestoreAppearanceItemCaption { get; set; }
 	}
 
+	/// <summary>How the layout prints its captions (kept; the stand-in prints a picture of the control).</summary>
+	public class OptionsPrint
+	{
+		public AppearanceObject AppearanceGroupCaption { get; } = new AppearanceObject();
+		public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
+	}
+
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
 	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl
 	{
@@ -752,6 +759,7 @@ namespace DevExpress.XtraLayout
 			foreach (var item in Items.FindAll(i => i.Selected))
 				item.HideToCustomization();
 		}
+		public OptionsPrint OptionsPrint { get; } = new OptionsPrint();
 	}
 
 	public interface ILayoutControl
