@@ -11,6 +11,6 @@ namespace GarraTix
 		public TimeZoneInfo timeZoneInfo;
 		public DevSwitchPrmStatusInfo[] gfArray;
 		public DevSwitchPrmStatusInfo[] dvArray;
-		public System.Collections.Generic.Dictionary<object, DevSwitchPrmStatusInfo> gfStatuses;
+		public System.Collections.Generic.Dictionary<Quadro<Guid>, int> gfStatuses;
 	}
 }

@@ -2,7 +2,35 @@ using System;
 
 namespace GarraTix
 {
-	public class Location
+	/// <summary>
+	/// Where a device is: the statuses of the four geofences it is in (gf1..gf4), its address and its coordinates.
+	/// </summary>
+	public struct Location : IEquatable<Location>
 	{
+		public static readonly Location Empty = new Location { addr = LocationAddr.Empty, crds = Coordinates.Empty };
+
+		public int gf1;
+		public int gf2;
+		public int gf3;
+		public int gf4;
+		public LocationAddr addr;
+		public Coordinates crds;
+
+		/// <summary>True when an address (or a nearest geofence zone) was found for the point.</summary>
+		public bool HasAddress => addr.HasAddress;
+
+		public bool Equals(Location other)
+		{
+			return gf1 == other.gf1 && gf2 == other.gf2 && gf3 == other.gf3 && gf4 == other.gf4
+				&& addr == other.addr && Equals(crds, other.crds);
+		}
+
+		public override bool Equals(object obj) => obj is Location other && Equals(other);
+
+		public override int GetHashCode() => addr.GetHashCode() ^ (gf1 * 31 + gf2) ^ (gf3 * 17 + gf4);
+
+		public static bool operator ==(Location a, Location b) => a.Equals(b);
+
+		public static bool operator !=(Location a, Location b) => !a.Equals(b);
 	}
 }
