@@ -25,6 +25,10 @@ namespace GarraTix
 		void SetGroupOfCurrentDevice(IZennoDor shellProvider, Guid deviceGuid);
 		void Receiving(IZennoDor shellProvider);
 		void NewMessage(IZennoDor shellProvider);
+		void InvalidSources(IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid);
+		DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(IZennoDor shellProvider, Guid guid, DevPrmsType devPrmsType, ImagesSize imagesSize);
+		ColoringSettings GetCursorColoring(IZennoDor shellProvider, Guid guid);
+		ImagingSettings GetCursorImaging(IZennoDor shellProvider, Guid guid, ImagesSize imagesSize);
 
 		/// <summary>
 		/// Makes the device the selected one in the selector.

@@ -18,5 +18,6 @@ namespace GarraTix
 		Archive,
 		memory,
 		hdd5,
+		Srv,
 	}
 }

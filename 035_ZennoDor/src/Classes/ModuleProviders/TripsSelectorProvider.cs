@@ -1,5 +1,6 @@
 using GarraTix;
 using GarraTix.ModuleProviders;
+using ReportDynamicData = GarraTix.ReportDynamicData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
