@@ -12,6 +12,14 @@ namespace GarraTix
 	{
 		SourceInfo[] GetSourcesInfo(IZennoDor shell, Guid deviceGuid);
 
+		InitComputeInfo GetInitComputeInfo(IZennoDor shellProvider, Guid guid, DataArrays arrays, ColoringSettings cursorColoring, ImagingSettings cursorImaging,
+			ImagesSize mainImageSize, ImagesSize statusImagesSize, TimeZoneInfo alternateTimeZoneInfo, GeoFenceArrays alternateGeoFenceArrays,
+			IEnumerable<Guid> alternateGroupAndGFGuids, IEnumerable<Guid> gfGuidsAsAreas, CancellationToken cancellationToken, string areaSubFolder,
+			bool areaMode, IProcessedAreaCalculation areaCalculation, ReportProgress areaProgress, AreaProgressInfo areaProgressInfo, bool fullPhoto,
+			NeedParamsForReport needParamsForReport, HashSet<string> techControlPrms);
+
+		Dictionary<string, Type> GetParametersDictionary(IZennoDor shellProvider, DevPrmsType type);
+
 		InspectedObject[] GetInspectedObjects(IZennoDor shell, Guid deviceGuid);
 
 		ReportTimeSpan GetEntriesLimits(IZennoDor shell, Guid deviceGuid, TimeZoneInfo timeZone, out int entriesLimit12bit, out int entriesLimit16bit);
