@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace GarraTix
 {
@@ -7,5 +8,11 @@ namespace GarraTix
 	/// </summary>
 	public interface IDeviceDataBase : IAutoGRAPHModule
 	{
+		string GetDataFolder(IZennoDor shellProvider);
+		string GetPhotoFolder(IZennoDor shellProvider);
+		void SetDataFolder(string dataFolder);
+		bool CheckDeviceAccess(int serialNo);
+		Dictionary<Guid, SourceInfo[]> GetSourcesInfo(IZennoDor shellProvider, Guid[] sourceGuids);
+		Dictionary<Guid, SourceInfo[]> GetRoutesInfo(IZennoDor shellProvider, Guid[] sourceGuids);
 	}
 }

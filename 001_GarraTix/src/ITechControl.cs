@@ -10,5 +10,13 @@ namespace GarraTix
 		event EventHandler MileagesUpdated;
 
 		InspectedObjectData[] GetInspectedObjectData();
+
+		DateTime GetPredictableNextInspectionDateTime(Guid device);
+
+		InspectionCalcStatus GetCalcStatus(Guid device);
+
+		InspectionNotification GetNotification(Guid device);
+
+		System.Collections.Generic.Dictionary<string, double> GetCurrentValues(Guid device);
 	}
 }

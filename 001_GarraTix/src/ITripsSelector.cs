@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace GarraTix
 {
 	/// <summary>
@@ -5,5 +8,7 @@ namespace GarraTix
 	/// </summary>
 	public interface ITripsSelector : IAutoGRAPHModule
 	{
+		void InvalidSources(IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid);
+		HashSet<string> GetPrmsNameFromTripSharer(IZennoDor shellProvider, Guid guid, int splittersIndex, bool[] splitTripsArray);
 	}
 }

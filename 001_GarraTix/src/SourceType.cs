@@ -19,5 +19,10 @@ namespace GarraTix
 		memory,
 		hdd5,
 		Srv,
+		DataBase,
+		NetDataBase,
+		NotSet,
+		Photo,
+		GPS,
 	}
 }
