@@ -24,6 +24,9 @@ namespace GarraTix
 		Device = 1 << 16,
 		Group = 1 << 17,
 		SinglePrm = 1 << 18,
+		List = 1 << 19,
+		Data = 1 << 20,
+		CarList = 1 << 21,
 		All = ~0,
 		// the same tables under the names the reports module uses
 		TripleBase = Trip,

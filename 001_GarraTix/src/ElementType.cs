@@ -72,6 +72,7 @@ namespace GarraTix
 		Route,
 		Function,
 		Block,
+		GeoFenceGroup,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

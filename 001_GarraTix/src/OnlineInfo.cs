@@ -18,5 +18,7 @@ namespace GarraTix
 		public BinFormatType binFormatType;
 		/// <summary>The module (data base) the state came from.</summary>
 		public Guid dataBaseGuid;
+		/// <summary>Set when the device's last data lies outside the online period.</summary>
+		public bool outOfOnlinePeriod;
 	}
 }

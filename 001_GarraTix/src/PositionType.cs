@@ -7,5 +7,6 @@ namespace GarraTix
 		None,
 		Last,
 		LEFT,
+		NearestStartPoint,
 	}
 }

@@ -23,6 +23,7 @@ namespace GarraTix
 		VT_DATE,
 		VT_FLOAT,
 		Double,
+		dateTimeTable,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,

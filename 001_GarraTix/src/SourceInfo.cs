@@ -18,6 +18,8 @@ namespace GarraTix
 		public DateTime fileWriteDateTime;
 		public DateTime firstDT;
 		public DateTime lastDT;
+		public DateTime dateTime;
+		public BinFormatType binFormatType;
 
 		public SourceInfo()
 		{
@@ -40,6 +42,8 @@ namespace GarraTix
 			fileWriteDateTime = sourceInfo.fileWriteDateTime;
 			firstDT = sourceInfo.firstDT;
 			lastDT = sourceInfo.lastDT;
+			dateTime = sourceInfo.dateTime;
+			binFormatType = sourceInfo.binFormatType;
 		}
 	}
 }
