@@ -32,6 +32,12 @@ namespace GarraTix
 			get { return string.IsNullOrEmpty(name); }
 		}
 
+		/// <summary>A copy of the property, with its ID (callers that paste it give it a new ID where the ID is taken).</summary>
+		public static RegistryProperty Copy(RegistryProperty property)
+		{
+			return (RegistryProperty)property.MemberwiseClone();
+		}
+
 		public RegistryProperty()
 		{
 		}
