@@ -574,31 +574,7 @@ namespace AutoGRAPHDashboard.UI
 		// shows the gauge's parameter at its current value (the value is keyed by "name addValueType")
 		private void ht(IDictionary<string, object> parameters, IDictionary<string, DevSwitchPrmStatusInfo> statuses, GaugeControl gaugeControl)
 		{
-			if (!(gaugeControl.Tag is GaugeTag gaugeTag) || parameters == null || string.IsNullOrEmpty(gaugeTag.Parameter))
-			{
-				return;
-			}
-			string key = parameterInfos.TryGetValue(gaugeTag.Parameter, out DevPrmInfo parameterInfo) ? parameterInfo.name + " " + parameterInfo.addValueType : gaugeTag.Parameter;
-			if (!parameters.TryGetValue(key, out object value) || value == null)
-			{
-				return;
-			}
-			float divider = (float)Math.Pow(10.0, gaugeTag.Devider);
-			switch (gaugeControl.Gauges[0])
-			{
-			case CircularGauge circularGauge:
-				circularGauge.Scales[0].Value = Convert.ToSingle(value) / divider;
-				break;
-			case LinearGauge linearGauge:
-				linearGauge.Scales[0].Value = Convert.ToSingle(value) / divider;
-				break;
-			case DigitalGauge digitalGauge:
-				digitalGauge.Text = Convert.ToString(value);
-				break;
-			case StateIndicatorGauge stateIndicatorGauge:
-				stateIndicatorGauge.Indicators[0].StateIndex = Convert.ToInt32(value);
-				break;
-			}
+			(gaugeControl.Tag as GaugeTag)?.ShowValue(gaugeControl, parameters, parameterInfos);
 		}
 
 		private void UpdateAllGauges(IDictionary<string, object> parameters, IDictionary<string, DevSwitchPrmStatusInfo> statuses)

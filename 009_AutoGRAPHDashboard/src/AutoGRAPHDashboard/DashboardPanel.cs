@@ -567,31 +567,7 @@ namespace AutoGRAPHDashboard
                                           IDictionary<string, DevSwitchPrmStatusInfo> sortedParameterStatus,
                                           GaugeControl gauge)
         {
-            if (!(gauge.Tag is GaugeTag gaugeTag) || sortedStatuses == null || string.IsNullOrEmpty(gaugeTag.Parameter))
-                return;
-
-            string key = this.devParametersDictionary.TryGetValue(gaugeTag.Parameter, out DevPrmInfo parameterInfo)
-                             ? parameterInfo.name + " " + parameterInfo.addValueType
-                             : gaugeTag.Parameter;
-            if (!sortedStatuses.TryGetValue(key, out object value) || value == null)
-                return;
-
-            float divider = (float) Math.Pow(10, gaugeTag.Devider);
-            switch (gauge.Gauges[0])
-            {
-                case CircularGauge circularGauge:
-                    circularGauge.Scales[0].Value = Convert.ToSingle(value) / divider;
-                    break;
-                case LinearGauge linearGauge:
-                    linearGauge.Scales[0].Value = Convert.ToSingle(value) / divider;
-                    break;
-                case DigitalGauge digitalGauge:
-                    digitalGauge.Text = Convert.ToString(value);
-                    break;
-                case StateIndicatorGauge stateIndicatorGauge:
-                    stateIndicatorGauge.Indicators[0].StateIndex = Convert.ToInt32(value);
-                    break;
-            }
+            (gauge.Tag as GaugeTag)?.ShowValue(gauge, sortedStatuses, devParametersDictionary);
         }
 
         internal void UpdateParametersDictionary()
