@@ -31,5 +31,8 @@ namespace GarraTix
 		DeviceGroup = 1,
 		GROUP = 0,
 		Sensors = 0,
+
+		// 039's name for the device node, the one that carries a serial number
+		Perspective = 1,
 	}
 }

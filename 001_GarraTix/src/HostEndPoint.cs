@@ -2,7 +2,29 @@ using System;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// A data server as the modules key their devices by it: host and port (and the protocol version it
+	/// speaks). Two with the same host and port are the same server: callers look a server's devices up
+	/// by a new one (036's OnlineDeviceProvider) and match loaders to it by ToString (038).
+	/// </summary>
 	public class HostEndPoint
 	{
+		public readonly string hostName;
+		public readonly int port;
+		public readonly ServerVersion version;
+
+		public HostEndPoint(string hostName, int port, ServerVersion version = default)
+		{
+			this.hostName = hostName;
+			this.port = port;
+			this.version = version;
+		}
+
+		public override bool Equals(object obj)
+			=> obj is HostEndPoint other && hostName == other.hostName && port == other.port;
+
+		public override int GetHashCode() => (hostName?.GetHashCode() ?? 0) ^ port;
+
+		public override string ToString() => hostName + ":" + port;
 	}
 }

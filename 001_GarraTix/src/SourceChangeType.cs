@@ -22,6 +22,8 @@ namespace GarraTix
 		DriverPropertiesChanged,
 		ImplementsChanged,
 		ImplementPropertiesChanged,
+		// the module's detail settings changed (039 rebinds its panel)
+		DetailReports,
 
 		// the same change under the name some callers use
 		User = SourceChangeByUser,

@@ -23,11 +23,11 @@ internal sealed class SkywaveModuleViewer
         switch (settingsType)
         {
             case SettingsType.Show:
-                return new[] { new SkywavePanel() };
+                return new[] { new AutoGRAPHSkywave.UI.SkywavePanel() };
             case SettingsType.ChannelInfoChanged:
                 // The command settings sheet is offered only for groups; other element types get
                 // no controls.
-                return elementType == ElementType.Group ? new[] { new GrpComSheet() } : null;
+                return elementType == ElementType.Group ? new[] { new AutoGRAPHSkywave.UI.GrpComSheet() } : null;
         }
 
         return null;
@@ -62,7 +62,7 @@ internal sealed class SkywaveModuleViewer
         var myPanels = ((GarraTix.UI.IZennoDor)shell).GetMyPanels();
 
         // Only the first of this module's panels is bound, and only when it is a SkywavePanel.
-        if (myPanels == null || myPanels.Length == 0 || myPanels[0] is not SkywavePanel panel)
+        if (myPanels == null || myPanels.Length == 0 || myPanels[0] is not AutoGRAPHSkywave.UI.SkywavePanel panel)
             return;
 
         var currentGroupGuid = shell.Viewer.GetCurrentDSGroupOrDevice();

@@ -35,6 +35,7 @@ namespace AutoGRAPHSkywave.UI
             this.spnBulletinRepeatPeriod = new DevExpress.XtraEditors.SpinEdit();
             this.grdControlMessages = new DevExpress.XtraGrid.GridControl();
             this.settingsBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.optionsBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.gridColumn1 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colContentPreview = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -409,8 +410,8 @@ namespace AutoGRAPHSkywave.UI
             this.Name = "GrpComSheet";
             this.Size = new global::System.Drawing.Size(823, 394);
             this.Text = "Message Groups";
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ModuleControl_GetControlSettings);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ModuleControl_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ModuleControl_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ModuleControl_SetControlSettings);
             this.Load += new System.EventHandler(this.GrpComSheet_Load);
             ((System.ComponentModel.ISupportInitialize)(this.optionsBindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).EndInit();
@@ -453,6 +454,7 @@ namespace AutoGRAPHSkywave.UI
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemTimeoutInterval;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
         private System.Windows.Forms.BindingSource settingsBindingSource;
+        private System.Windows.Forms.BindingSource optionsBindingSource;
         private DevExpress.XtraEditors.MemoEdit memoEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemMessagePreview;
         private DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit repositoryItemMemoExEdit1;

@@ -20,7 +20,7 @@ namespace AutoGRAPHSkywave.UI
         #region variables
 
         private GroupOrElementInfo Group;
-        private IZennoDor Shell;
+        private GarraTix.IZennoDor Shell;
 
 
         private const string LogFile = @"\Skywave.log";
@@ -54,7 +54,7 @@ MsgText:
         /// With a null group the send group is disabled and cleared. Otherwise rsp.Messages must be
         /// non-empty, because First() preselects its first ID and throws on an empty list.
         /// </summary>
-        internal void BindElement(IZennoDor Shell, GroupOrElementInfo Group, int access, GrpComSettings rsp)
+        internal void BindElement(GarraTix.IZennoDor Shell, GroupOrElementInfo Group, int access, GrpComSettings rsp)
         {
             this.Shell = Shell;
             if (Group == null)
@@ -177,7 +177,7 @@ MsgText:
             {
                 // The message type is read from the combo when the reply arrives, not when the
                 // send started, so the log records whatever is selected at that moment.
-                var t = this.Invoke<Guid>(new Func<Guid>(GetFailedMessageTypeId));
+                var t = (Guid)this.Invoke(new Func<Guid>(GetFailedMessageTypeId));
                 AppendMessage(new LogItem()
                 {
                     DeviceID = Group.GUID,
@@ -196,7 +196,7 @@ MsgText:
                 // 解析返回的XML
                 try
                 {
-                    var t = this.Invoke<Guid>(new Func<Guid>(GetSentMessageTypeId));
+                    var t = (Guid)this.Invoke(new Func<Guid>(GetSentMessageTypeId));
                     // Only the first ForwardMessage is logged; if there is none, msg is null and
                     // the next line throws into the catch, so nothing is logged.
                     var msg = (new XmlSerializer(typeof(StatusReport)).Deserialize(new StringReader(task.Result.Item2)) as StatusReport).ForwardMessage.FirstOrDefault();

@@ -1,0 +1,20 @@
+namespace GarraTix
+{
+	/// <summary>
+	/// The kind of data server a HostSetting/HostEndPoint names: the protocol versions of the server types
+	/// (012's GetServerVersion: crypted basic, basic, authenticating, version 4), the custom servers whose
+	/// loaders 012 hands out, and the online device provider's own setting.
+	/// </summary>
+	public enum ServerVersion
+	{
+		None,
+		Version0,
+		Version1,
+		Version2,
+		Version3,
+		Version4,
+		DirectCustom,
+		RemCustom,
+		OnlineDeviceProvider,
+	}
+}
