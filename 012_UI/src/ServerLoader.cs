@@ -24,6 +24,8 @@ internal class ServerLoader : IServerLoader
 		return _host;
 	}
 
+	public HostEndPoint EndPoint => new HostEndPoint(_host.Host, _host.Port, _host.Version);
+
 	public bool InProgress => false;
 	public string Key => _key;
 

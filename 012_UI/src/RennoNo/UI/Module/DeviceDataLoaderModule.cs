@@ -178,9 +178,9 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 
 	private GarraTix.UI.AGBarMenu _userMenu;
 
-	private GarraTix.UI.AGBarButton _loginButton;
+	private GarraTix.AGBarButton _loginButton;
 
-	private GarraTix.UI.AGBarButton _downloadTachoButton;
+	private GarraTix.AGBarButton _downloadTachoButton;
 
 	public static NLog.Logger Logger = NLog.LogManager.GetLogger(ResourceStrings.GetString(40820));
 
@@ -880,14 +880,14 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		// and the menu to exist.
 		if (_userMenu == null)
 		{
-			_loginButton = new GarraTix.UI.AGBarButton(str_LoginButtonCaption, Resources.Login, new System.Drawing.Size(16, 16), true, true, false);
+			_loginButton = new GarraTix.AGBarButton(str_LoginButtonCaption, Resources.Login, new System.Drawing.Size(16, 16), true, true, false);
 			_loginButton.ItemClick += OnLogin;
 			_userMenu = new GarraTix.UI.AGBarMenu(str_UserManagementCaption, Resources.Users, new System.Drawing.Size(32, 32), (GarraTix.UI.AGBarItem[])null, true, true, false);
 			UpdateUserMenu();
 		}
 		if (_downloadTachoButton == null)
 		{
-			_downloadTachoButton = new GarraTix.UI.AGBarButton(str_DownloadTachoFilesCaption, Resources.TachoLoad, new System.Drawing.Size(32, 32), true, true, false)
+			_downloadTachoButton = new GarraTix.AGBarButton(str_DownloadTachoFilesCaption, Resources.TachoLoad, new System.Drawing.Size(32, 32), true, true, false)
 			{
 				BeginGroup = true
 			};
@@ -912,7 +912,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		}
 	}
 
-	private void OnChangeUser(object sender, GarraTix.UI.AGBarEventArgs e)
+	private void OnChangeUser(object sender, GarraTix.AGBarEventArgs e)
 	{
 		if (sender is GarraTix.UI.AGBarItem aGBarItem && aGBarItem.Tag is ServerDeviceProvider.ServerKit serverKit)
 		{
@@ -920,7 +920,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		}
 	}
 
-	private void OnLogout(object sender, GarraTix.UI.AGBarEventArgs e)
+	private void OnLogout(object sender, GarraTix.AGBarEventArgs e)
 	{
 		if (sender is GarraTix.UI.AGBarItem aGBarItem && aGBarItem.Tag is ServerDeviceProvider.ServerKit serverKit)
 		{
@@ -928,7 +928,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		}
 	}
 
-	private void OnLogin(object sender, GarraTix.UI.AGBarEventArgs e)
+	private void OnLogin(object sender, GarraTix.AGBarEventArgs e)
 	{
 		_serverDeviceProvider.Login();
 	}
@@ -956,7 +956,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		return imageCollection;
 	}
 
-	private void OnDownloadTachoFiles(object sender, GarraTix.UI.AGBarEventArgs e)
+	private void OnDownloadTachoFiles(object sender, GarraTix.AGBarEventArgs e)
 	{
 		_tachoLoader.StartLoading();
 	}

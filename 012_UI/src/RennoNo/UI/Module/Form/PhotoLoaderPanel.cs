@@ -9,6 +9,7 @@ using GarraTix.Exceptions;
 using GarraTix.Extenders;
 using GarraTix.UI;
 using RennoNo.Module.Settings;
+using IZennoDor = GarraTix.UI.IZennoDor;
 
 namespace RennoNo.UI.Module.Form
 {

@@ -14,6 +14,7 @@ using ServerProtocol.Structure;
 using ServerProtocol.Structure.Version3;
 using ServerProtocol.Structure.Version4;
 using ServerProtocol.Structure.Version5;
+using IZennoDor = GarraTix.UI.IZennoDor;
 
 namespace RennoNo.UI.Module.Form
 {

@@ -9,7 +9,7 @@ namespace RennoNo.UI.Module.Form.Settings
     /// Settings page with two check boxes bound through bs to the settings object by property name;
     /// renaming either setting property breaks the binding.
     /// </summary>
-    public class AdditionalLoadingDevSettingsForm : GarraTix.UI.ModuleControl
+    public class AdditionalLoadingDevSettingsForm : GarraTix.ModuleControl
     {
         private System.ComponentModel.IContainer components;
         private CheckEdit UseLogMessagesFromParsedFiles;

@@ -7,11 +7,12 @@ using GarraTix.UI;
 using RennoNo.Module.Settings;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using ModuleControl = GarraTix.UI.ModuleControl;
+using ModuleControl = GarraTix.ModuleControl;
+using IZennoDor = GarraTix.UI.IZennoDor;
 
 namespace RennoNo.UI.Module.Form.Settings
 {
-    public class AdditionalPathsSettingsForm : GarraTix.UI.ModuleControl
+    public class AdditionalPathsSettingsForm : GarraTix.ModuleControl
     {
         #region Private Fields
 
@@ -125,8 +126,8 @@ namespace RennoNo.UI.Module.Form.Settings
             this.SettingsGroupIndex = 2;
             this.Size = new System.Drawing.Size(476, 89);
             this.Text = "Additional Paths";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ModuleControl_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ModuleControl_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ModuleControl_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ModuleControl_GetControlSettings);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.LogPath.Properties)).EndInit();
             this.ResumeLayout(false);

@@ -22,6 +22,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using IZennoDor = GarraTix.UI.IZennoDor;
 
 namespace RennoNo.UI.Module.Form.Settings
 {

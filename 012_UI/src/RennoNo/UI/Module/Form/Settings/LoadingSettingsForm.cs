@@ -1270,8 +1270,8 @@ namespace RennoNo.UI.Module.Form.Settings
             this.Name = ResourceStrings.GetString(51773);
             this.Size = new System.Drawing.Size(895, 658);
             this.Text = ResourceStrings.GetString(49499);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.LoadingSettingsForm_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.LoadingSettingsForm_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.LoadingSettingsForm_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.LoadingSettingsForm_GetControlSettings);
             this.VisibleChanged += new System.EventHandler(this.LoadingSettingsForm_VisibleChanged);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.mainLayoutControl)).EndInit();

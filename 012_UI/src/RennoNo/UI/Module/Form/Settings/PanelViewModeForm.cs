@@ -12,7 +12,7 @@ namespace RennoNo.UI.Module.Form.Settings
 	/// Settings page for the server panel, wired through the Get and Set settings events in
 	/// InitializeComponent.
 	/// </summary>
-	public class PanelViewModeForm : GarraTix.UI.ModuleControl
+	public class PanelViewModeForm : GarraTix.ModuleControl
 	{
 		#region Components
 
@@ -34,7 +34,7 @@ namespace RennoNo.UI.Module.Form.Settings
 		/// Loads the settings object into the editors; nothing changes if the object is not
 		/// ModIndSettings.
 		/// </summary>
-		private void xModuleControl_GetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+		private void xModuleControl_GetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
 		{
 			RennoNo.Module.Settings.ModIndSettings X = e.SettingsObject as RennoNo.Module.Settings.ModIndSettings;
 			if (X != null)
@@ -51,7 +51,7 @@ namespace RennoNo.UI.Module.Form.Settings
 		/// Copies the editor state back into the settings object; any other settings type is
 		/// ignored.
 		/// </summary>
-		private void xModuleControl_SetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+		private void xModuleControl_SetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
 		{
 			RennoNo.Module.Settings.ModIndSettings X = e.SettingsObject as RennoNo.Module.Settings.ModIndSettings;
 			if (X != null)
@@ -136,8 +136,8 @@ namespace RennoNo.UI.Module.Form.Settings
 			this.SettingsGroupIndex = 1;
 			this.Size = new System.Drawing.Size(346, 388);
 			this.Text = "Server Panel";
-			this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.xModuleControl_SetControlSettings);
-			this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.xModuleControl_GetControlSettings);
+			this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.xModuleControl_SetControlSettings);
+			this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.xModuleControl_GetControlSettings);
 			((System.ComponentModel.ISupportInitialize)(this)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.radioGroupExplorerPanelViewMode.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.checkEditDisplayServerApplicationDataAsPanelItems.Properties)).EndInit();

@@ -1,0 +1,11 @@
+// 012's files (namespaces RennoNo.UI.*) name the classes that its core part 011 holds in the
+// same tree without ".UI" (RennoNo.Module.*, RennoNo.Controls) without naming those namespaces.
+global using RennoNo;
+global using RennoNo.Controls;
+global using RennoNo.Module;
+global using RennoNo.Module.Form;
+global using RennoNo.Module.Form.ExplorerItems;
+global using RennoNo.Module.Form.Settings;
+global using RennoNo.Module.Loading;
+global using RennoNo.Module.Loading.LoadingTask;
+global using RennoNo.Module.Settings;
