@@ -1967,3 +1967,96 @@ namespace DevExpress.XtraEditors
 		}
 	}
 }
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public enum ProgressViewStyle { Solid, Broken }
+
+	public enum ShowDropDown { SingleClick, DoubleClick, Never }
+
+	public enum PopupCloseMode { Normal, Cancel, Immediate, CloseUpKey, ButtonClick }
+
+	/// <summary>An edited value being validated: a handler may reject it with an error text.</summary>
+	public class BaseContainerValidateEditorEventArgs : EventArgs
+	{
+		public BaseContainerValidateEditorEventArgs(object value)
+		{
+			Value = value;
+		}
+
+		public object Value { get; set; }
+		public bool Valid { get; set; } = true;
+		public string ErrorText { get; set; }
+	}
+
+	public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
+
+	/// <summary>The text an editor shows for its value; a handler may change it.</summary>
+	public class CustomDisplayTextEventArgs : EventArgs
+	{
+		public CustomDisplayTextEventArgs(object value, string displayText)
+		{
+			Value = value;
+			DisplayText = displayText;
+		}
+
+		public object Value { get; }
+		public string DisplayText { get; set; }
+	}
+
+	public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
+
+	public class CloseUpEventArgs : EventArgs
+	{
+		public CloseUpEventArgs(object value, bool acceptValue, PopupCloseMode closeMode = PopupCloseMode.Normal)
+		{
+			Value = value;
+			AcceptValue = acceptValue;
+			CloseMode = closeMode;
+		}
+
+		public object Value { get; set; }
+		public bool AcceptValue { get; set; }
+		public PopupCloseMode CloseMode { get; }
+	}
+
+	public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
+
+	public class ClosedEventArgs : EventArgs
+	{
+		public ClosedEventArgs(PopupCloseMode closeMode)
+		{
+			CloseMode = closeMode;
+		}
+
+		public PopupCloseMode CloseMode { get; }
+	}
+
+	public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
+
+	/// <summary>Asks whether an editor handles a key itself.</summary>
+	public class QueryProcessKeyEventArgs : EventArgs
+	{
+		public QueryProcessKeyEventArgs(System.Windows.Forms.Keys keyData)
+		{
+			KeyData = keyData;
+		}
+
+		public System.Windows.Forms.Keys KeyData { get; }
+		public bool IsNeededKey { get; set; }
+	}
+
+	public delegate void QueryProcessKeyEventHandler(object sender, QueryProcessKeyEventArgs e);
+
+	public class AddingMRUItemEventArgs : System.ComponentModel.CancelEventArgs
+	{
+		public AddingMRUItemEventArgs(object item)
+		{
+			Item = item;
+		}
+
+		public object Item { get; set; }
+	}
+
+	public delegate void AddingMRUItemEventHandler(object sender, AddingMRUItemEventArgs e);
+}

@@ -1357,3 +1357,73 @@ namespace DevExpress.XtraGrid
 		public object Value2 { get; set; }
 	}
 }
+
+namespace DevExpress.XtraGrid
+{
+	public enum ColumnFilterMode { Value, DisplayText }
+
+	/// <summary>A summary shown in group rows (kept).</summary>
+	public class GridGroupSummaryItem : GridSummaryItem
+	{
+		public GridGroupSummaryItem()
+		{
+		}
+
+		public GridGroupSummaryItem(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat)
+		{
+			SummaryType = summaryType;
+			FieldName = fieldName;
+			ShowInGroupColumnFooter = showInGroupColumnFooter;
+			DisplayFormat = displayFormat;
+		}
+
+		public DevExpress.XtraGrid.Columns.GridColumn ShowInGroupColumnFooter { get; set; }
+		public object Tag { get; set; }
+	}
+
+	public class GridGroupSummaryItemCollection : Collection<GridGroupSummaryItem>
+	{
+		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat)
+		{
+			var item = new GridGroupSummaryItem(summaryType, fieldName, showInGroupColumnFooter, displayFormat);
+			Add(item);
+			return item;
+		}
+
+		public void AddRange(GridGroupSummaryItem[] items)
+		{
+			foreach (var item in items)
+				Add(item);
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+	public enum FixedStyle { None, Left, Right }
+
+	/// <summary>A column and the order the view sorts it in.</summary>
+	public class GridColumnSortInfo
+	{
+		public GridColumnSortInfo(GridColumn column, DevExpress.Data.ColumnSortOrder sortOrder)
+		{
+			Column = column;
+			SortOrder = sortOrder;
+		}
+
+		public GridColumn Column { get; }
+		public DevExpress.Data.ColumnSortOrder SortOrder { get; }
+	}
+
+	/// <summary>The sorted columns of a view, in order; each column takes its sort order and sort index from it.</summary>
+	public class GridColumnSortInfoCollection : Collection<GridColumnSortInfo>
+	{
+		public void AddRange(GridColumnSortInfo[] infos)
+		{
+			foreach (var info in infos)
+				Add(info);
+		}
+
+		public GridColumnSortInfo this[GridColumn column] => this.FirstOrDefault(i => i.Column == column);
+	}
+}

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraTreeList.Nodes.Operations;
 
 namespace DevExpress.XtraTreeList
 {
@@ -101,6 +102,11 @@ namespace DevExpress.XtraTreeList
 		public TreeListColumn Column { get; }
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 		public bool Handled { get; set; }
+
+		public System.Drawing.Rectangle Bounds { get; set; }
+		public System.Drawing.Graphics Graphics { get; set; }
+		public object CellValue => Node?.GetValue(Column);
+		public string CellText { get; set; }
 	}
 
 	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -122,6 +128,12 @@ namespace DevExpress.XtraTreeList
 		public bool ShowColumns { get; set; } = true;
 		public bool ShowIndentAsRowStyle { get; set; }
 		public bool ShowCheckBoxes { get; set; }
+
+		public bool AutoWidth { get; set; } = true;
+		public bool EnableAppearanceEvenRow { get; set; }
+		public bool ShowButtons { get; set; } = true;
+		public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+		public bool ShowBandsMode { get; set; }
 	}
 
 	public class TreeListOptionsMenu
@@ -130,11 +142,15 @@ namespace DevExpress.XtraTreeList
 		public bool EnableColumnMenu { get; set; } = true;
 		public bool EnableFooterMenu { get; set; } = true;
 		public bool ShowAutoFilterRowItem { get; set; } = true;
+
+		public bool ShowAutoFilterItem { get; set; } = true;
 	}
 
 	public class TreeListOptionsFilter
 	{
 		public FilterMode FilterMode { get; set; }
+
+		public bool AllowFilterEditor { get; set; } = true;
 	}
 
 	public class TreeListOptionsBehavior
@@ -146,11 +162,20 @@ namespace DevExpress.XtraTreeList
 		public bool ReadOnly { get; set; }
 		public bool AllowIncrementalSearch { get; set; }
 		public bool EnableFiltering { get; set; }
+
+		public bool AllowExpandOnDblClick { get; set; } = true;
+		public bool AllowIndeterminateCheckState { get; set; }
+		public bool DragNodes { get; set; }
+		public bool ImmediateEditor { get; set; } = true;
 	}
 
 	public class TreeListAppearanceCollection
 	{
 		public DevExpress.Utils.AppearanceObject SelectedRow { get; } = new DevExpress.Utils.AppearanceObject();
+
+		public DevExpress.Utils.AppearanceObject HeaderPanel { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject FocusedRow { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Row { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
 	public class CustomColumnDisplayTextEventArgs : EventArgs
@@ -435,6 +460,197 @@ namespace DevExpress.XtraTreeList
 		public void PostEditor()
 		{
 		}
+
+		/// <summary>The cell editor open in place: none, as nodes are not edited in place.</summary>
+		public DevExpress.XtraEditors.BaseEdit ActiveEditor => null;
+		public string ActiveFilterString { get; set; } = string.Empty;
+		public string FindFilterText { get; private set; } = string.Empty;
+		public string PreviewFieldName { get; set; }
+		public object RootValue { get; set; }
+		public int TopVisibleNodeIndex { get; set; }
+		public TreeListState State { get; internal set; } = TreeListState.Regular;
+		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
+		public DevExpress.XtraTreeList.ScrollVisibility VertScrollVisibility { get; set; }
+		public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
+		public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
+		public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
+		public DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get; } = new DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection();
+		public DragNodesMode DragNodesMode { get => OptionsDragAndDrop.DragNodesMode; set => OptionsDragAndDrop.DragNodesMode = value; }
+		public TreeListNodesIterator NodesIterator => new TreeListNodesIterator(this);
+
+		private TreeListColumn focusedColumn;
+
+		public TreeListColumn FocusedColumn
+		{
+			get => focusedColumn;
+			set
+			{
+				if (focusedColumn == value)
+					return;
+				var old = focusedColumn;
+				focusedColumn = value;
+				FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(old, value));
+			}
+		}
+
+		public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+		public event BeforeDragNodeEventHandler BeforeDragNode;
+		public event CompareNodeValuesEventHandler CompareNodeValues;
+		public event CustomDrawColumnHeaderEventHandler CustomDrawColumnHeader;
+		public event CustomDrawFooterCellEventHandler CustomDrawFooterCell;
+		public event CustomDrawNodeCheckBoxEventHandler CustomDrawNodeCheckBox;
+		public event CustomDrawNodeImagesEventHandler CustomDrawNodeImages;
+		public event FilterNodeEventHandler FilterNode;
+		public event GetSelectImageEventHandler GetSelectImage;
+		public event ColumnChangedEventHandler ColumnChanged;
+		public event EventHandler DataSourceChanged;
+		public event EventHandler NodesReloaded;
+		public event CancelEventHandler ShowingEditor;
+		public event EventHandler ShownEditor;
+		public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+
+		/// <summary>Nodes added between these two calls are listed once, at the end.</summary>
+		public void BeginUnboundLoad() => BeginUpdate();
+		public void EndUnboundLoad()
+		{
+			EndUpdate();
+			NodesReloaded?.Invoke(this, EventArgs.Empty);
+		}
+
+		public void BestFitColumns()
+		{
+			foreach (ColumnHeader header in base.Columns)
+				header.Width = -2;
+		}
+
+		public void BestFit() => BestFitColumns();
+		public void CloseEditor() { }
+		public void HideEditor() { }
+		public void ShowEditor() { }
+		public void ForceInitialize() => RefreshRows();
+		public void RefreshNode(TreeListNode node) => RefreshRows();
+		public void RefreshCell(TreeListNode node, TreeListColumn column) => RefreshRows();
+
+		public void CollapseAll()
+		{
+			BeginUpdate();
+			foreach (var node in AllNodes(Nodes))
+				node.Expanded = false;
+			EndUpdate();
+		}
+
+		/// <summary>Removes a node (with its children) from its parent.</summary>
+		public void DeleteNode(TreeListNode node)
+		{
+			if (node == null)
+				return;
+			if (node == focusedNode || node.HasAsParent(focusedNode) == false && focusedNode != null && focusedNode.HasAsParent(node))
+				SetFocusedNode(null);
+			node.Owner?.Remove(node);
+		}
+
+		public void DeleteSelectedNodes()
+		{
+			foreach (var node in Selection.ToList())
+				DeleteNode(node);
+		}
+
+		public TreeListNode FindNodeByDataRecord(object record) => AllNodes(Nodes).FirstOrDefault(n => Equals(n.DataRecord, record));
+
+		public object GetFocusedRow() => focusedNode?.DataRecord;
+
+		/// <summary>The index of a node among its siblings.</summary>
+		public int GetNodeIndex(TreeListNode node) => node?.Owner?.IndexOf(node) ?? -1;
+
+		/// <summary>Moves a node to another place among its siblings.</summary>
+		public void SetNodeIndex(TreeListNode node, int index)
+		{
+			var owner = node?.Owner;
+			if (owner == null)
+				return;
+			owner.Remove(node);
+			owner.Insert(Math.Max(0, Math.Min(index, owner.Count)), node);
+		}
+
+		/// <summary>All nodes, parents before their children.</summary>
+		public List<TreeListNode> GetNodeList() => AllNodes(Nodes).ToList();
+
+		public int GetVisibleIndexByNode(TreeListNode node)
+		{
+			for (int i = 0; i < Items.Count; i++)
+				if (Items[i].Tag == node)
+					return i;
+			return -1;
+		}
+
+		/// <summary>Expands the node's parents and scrolls its row into view.</summary>
+		public void MakeNodeVisible(TreeListNode node)
+		{
+			for (var parent = node?.ParentNode; parent != null; parent = parent.ParentNode)
+				parent.Expanded = true;
+			int index = GetVisibleIndexByNode(node);
+			if (index >= 0)
+				Items[index].EnsureVisible();
+		}
+
+		public void MoveFirst() => SetFocusedNode(Nodes.Count > 0 ? Nodes[0] : null);
+
+		/// <summary>What is at a point of the tree: the node of the row and the column of the cell there.</summary>
+		public TreeListHitInfo CalcHitInfo(System.Drawing.Point point)
+		{
+			var info = new TreeListHitInfo();
+			var hit = HitTest(point);
+			if (hit.Item?.Tag is TreeListNode node)
+			{
+				info.Node = node;
+				info.HitInfoType = HitInfoType.Cell;
+				if (hit.SubItem != null)
+				{
+					int index = hit.Item.SubItems.IndexOf(hit.SubItem);
+					info.Column = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ElementAtOrDefault(index);
+				}
+			}
+			else
+				info.HitInfoType = HitInfoType.Empty;
+			return info;
+		}
+
+		/// <summary>Writes the columns' order, width and visibility.</summary>
+		public void SaveLayoutToStream(System.IO.Stream stream)
+		{
+			var writer = new System.IO.StreamWriter(stream);
+			foreach (var column in Columns)
+				writer.WriteLine(string.Join("\t", column.FieldName, column.VisibleIndex, column.Width));
+			writer.Flush();
+		}
+
+		/// <summary>Reads back what SaveLayoutToStream wrote.</summary>
+		public void RestoreLayoutFromStream(System.IO.Stream stream)
+		{
+			var reader = new System.IO.StreamReader(stream);
+			BeginUpdate();
+			string line;
+			while ((line = reader.ReadLine()) != null)
+			{
+				var parts = line.Split('\t');
+				var column = parts.Length == 3 ? Columns[parts[0]] : null;
+				if (column == null)
+					continue;
+				column.VisibleIndex = int.Parse(parts[1]);
+				column.Width = int.Parse(parts[2]);
+			}
+			EndUpdate();
+		}
+
+		internal IEnumerable<TreeListNode> AllNodesInOrder() => AllNodes(Nodes);
+
+		internal int CompareValues(TreeListNode node1, TreeListNode node2, TreeListColumn column)
+		{
+			var e = new CompareNodeValuesEventArgs(node1, node2, node1?.GetValue(column), node2?.GetValue(column), column);
+			CompareNodeValues?.Invoke(this, e);
+			return e.Result;
+		}
 	}
 
 	public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
@@ -479,6 +695,12 @@ namespace DevExpress.XtraTreeList
 		public object RowObject1 { get; }
 		public object RowObject2 { get; }
 		public int Result { get; set; }
+
+		public TreeListNode Node1 { get; set; }
+		public TreeListNode Node2 { get; set; }
+		public object NodeValue1 => Node1?.GetValue(Column);
+		public object NodeValue2 => Node2?.GetValue(Column);
+		public SortOrder SortOrder => Column?.SortOrder ?? SortOrder.None;
 	}
 }
 
@@ -520,6 +742,20 @@ namespace DevExpress.XtraTreeList.Columns
 		public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
 		public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
 		public SortOrder SortOrder { get; set; }
+
+		public DevExpress.XtraGrid.ColumnFilterMode FilterMode { get; set; }
+		public DevExpress.XtraTreeList.Columns.FixedStyle Fixed { get; set; }
+		public System.Drawing.StringAlignment ImageAlignment { get; set; }
+		public int ImageIndex { get; set; } = -1;
+		public int MaxWidth { get; set; }
+		public DevExpress.XtraTreeList.ShowButtonModeEnum ShowButtonMode { get; set; }
+		public int SortIndex { get; set; } = -1;
+		public DevExpress.XtraTreeList.SummaryItemType SummaryFooter { get; set; }
+		public string SummaryFooterStrFormat { get; set; }
+		public object Tag { get; set; }
+		public string ToolTip { get; set; }
+		public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
+		public TreeListBand ParentBand { get; set; }
 }
 
 	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
@@ -532,6 +768,12 @@ namespace DevExpress.XtraTreeList.Columns
 		public bool FixedWidth { get; set; }
 		public bool ReadOnly { get; set; }
 		public bool AllowSize { get; set; } = true;
+
+		public bool AllowIncrementalSearch { get; set; } = true;
+		public bool AllowMove { get; set; } = true;
+		public bool AllowMoveToCustomizationForm { get; set; } = true;
+		public bool ShowInColumnChooser { get; set; } = true;
+		public bool ShowInCustomizationForm { get; set; } = true;
 	}
 
 	public class TreeListOptionsColumnFilter
@@ -691,6 +933,35 @@ namespace DevExpress.XtraTreeList.Nodes
 
 		/// <summary>The node's value of the tree's KeyFieldName.</summary>
 		public string GetKeyField() => TreeList?.ReadField(DataRecord, TreeList.KeyFieldName)?.ToString();
+
+		public int AbsoluteIndex => TreeList?.AllNodesInOrder().ToList().IndexOf(this) ?? -1;
+		public int ImageIndex { get; set; } = -1;
+		public int SelectImageIndex { get; set; } = -1;
+		public int StateImageIndex { get; set; } = -1;
+
+		/// <summary>Whether the given node is among this node's parents.</summary>
+		public bool HasAsParent(TreeListNode node)
+		{
+			for (var parent = ParentNode; parent != null; parent = parent.ParentNode)
+				if (parent == node)
+					return true;
+			return false;
+		}
+
+		public void ExpandAll()
+		{
+			Expanded = true;
+			foreach (var child in Nodes)
+				child.ExpandAll();
+		}
+
+		/// <summary>Checks this node and all under it.</summary>
+		public void CheckAll()
+		{
+			Checked = true;
+			foreach (var child in Nodes)
+				child.CheckAll();
+		}
 }
 
 	public class TreeListNodes : Collection<TreeListNode>
@@ -732,6 +1003,9 @@ namespace DevExpress.XtraTreeList.Nodes
 			base.ClearItems();
 			treeList?.RefreshRows();
 		}
+
+		public TreeListNode FirstNode => Count > 0 ? this[0] : null;
+		public TreeListNode LastNode => Count > 0 ? this[Count - 1] : null;
 	}
 }
 
@@ -749,6 +1023,8 @@ namespace DevExpress.XtraTreeList
 		public bool AllowColumnResizing { get; set; } = true;
 		public bool AllowQuickHideColumns { get; set; } = true;
 		public bool ShowBandsInCustomizationForm { get; set; } = true;
+
+		public bool AllowFilter { get; set; } = true;
 	}
 
 	public class TreeListOptionsLayout
@@ -760,13 +1036,404 @@ namespace DevExpress.XtraTreeList
 	{
 		public bool EnableAppearanceFocusedCell { get; set; } = true;
 		public bool MultiSelect { get; set; }
+
+		public bool EnableAppearanceFocusedRow { get; set; } = true;
+		public bool InvertSelection { get; set; }
+		public bool UseIndicatorForSelection { get; set; }
 	}
 
-	/// <summary>The selected nodes of a tree list, as they were when asked for.</summary>
+	/// <summary>The selected nodes of a tree list, as they were when asked for; Add and Clear select and unselect.</summary>
 	public class TreeListSelection : System.Collections.ObjectModel.ReadOnlyCollection<DevExpress.XtraTreeList.Nodes.TreeListNode>
 	{
 		public TreeListSelection(System.Collections.Generic.IList<DevExpress.XtraTreeList.Nodes.TreeListNode> nodes) : base(nodes)
 		{
 		}
+
+		public void Add(DevExpress.XtraTreeList.Nodes.TreeListNode node)
+		{
+			if (node != null)
+				node.Selected = true;
+		}
+
+		public void Clear()
+		{
+			foreach (var node in this)
+				node.Selected = false;
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public enum TreeListState { Regular, Editing, NodePressed, ColumnDragging, ColumnSizing, NodeDragging, IncrementalSearch, Design }
+
+	public enum DragNodesMode { None, Single, Multiple, Standard, Advanced }
+
+	public enum DropNodesMode { Default, Standard, Advanced }
+
+	public enum TreeListDragNodesMode { None, Single, Multiple }
+
+	public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+
+	public enum SummaryItemType { None, Sum, Min, Max, Count, Average, Custom }
+
+	public enum FindMode { Default, Always, FindClick }
+
+	public enum ScrollVisibility { Never, Always, Auto }
+
+	public enum HitInfoType { None, Empty, Column, ColumnEdge, Band, BandEdge, Row, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
+
+	/// <summary>What is at a point of a tree list.</summary>
+	public class TreeListHitInfo
+	{
+		public HitInfoType HitInfoType { get; set; }
+		public DevExpress.XtraTreeList.Nodes.TreeListNode Node { get; set; }
+		public TreeListColumn Column { get; set; }
+		public Columns.TreeListBand Band { get; set; }
+		public bool InRow => Node != null;
+		public bool InRowCell => Node != null && Column != null;
+	}
+
+	public class TreeListOptionsFind
+	{
+		public bool AllowFindPanel { get; set; } = true;
+		public bool AlwaysVisible { get; set; }
+		public int FindDelay { get; set; } = 1000;
+		public FindMode FindMode { get; set; }
+		public bool ShowFindButton { get; set; } = true;
+		public bool ShowClearButton { get; set; } = true;
+		public bool ShowCloseButton { get; set; } = true;
+		public bool HighlightFindResults { get; set; } = true;
+	}
+
+	public class TreeListOptionsDragAndDrop
+	{
+		public DragNodesMode DragNodesMode { get; set; }
+		public DropNodesMode DropNodesMode { get; set; }
+		public bool AcceptOuterNodes { get; set; }
+	}
+
+	public class TreeListOptionsPrint
+	{
+		public bool AutoWidth { get; set; } = true;
+		public bool PrintVertLines { get; set; } = true;
+		public bool PrintHorzLines { get; set; } = true;
+	}
+
+	public class FocusedColumnChangedEventArgs : EventArgs
+	{
+		public FocusedColumnChangedEventArgs(TreeListColumn oldColumn, TreeListColumn column)
+		{
+			OldColumn = oldColumn;
+			Column = column;
+		}
+
+		public TreeListColumn OldColumn { get; }
+		public TreeListColumn Column { get; }
+	}
+
+	public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
+
+	public class ColumnChangedEventArgs : EventArgs
+	{
+		public ColumnChangedEventArgs(TreeListColumn column)
+		{
+			Column = column;
+		}
+
+		public TreeListColumn Column { get; }
+	}
+
+	public delegate void ColumnChangedEventHandler(object sender, ColumnChangedEventArgs e);
+
+	public class BeforeDragNodeEventArgs : NodeEventArgs
+	{
+		public BeforeDragNodeEventArgs(TreeListNode node) : base(node)
+		{
+		}
+
+		public bool CanDrag { get; set; } = true;
+	}
+
+	public delegate void BeforeDragNodeEventHandler(object sender, BeforeDragNodeEventArgs e);
+
+	public class BeforeExpandEventArgs : NodeEventArgs
+	{
+		public BeforeExpandEventArgs(TreeListNode node) : base(node)
+		{
+		}
+
+		public bool CanExpand { get; set; } = true;
+	}
+
+	public delegate void BeforeExpandEventHandler(object sender, BeforeExpandEventArgs e);
+
+	/// <summary>Compares two nodes' values of a column for its sort; Result is their order.</summary>
+	public class CompareNodeValuesEventArgs : EventArgs
+	{
+		public CompareNodeValuesEventArgs(TreeListNode node1, TreeListNode node2, object nodeValue1, object nodeValue2, TreeListColumn column)
+		{
+			Node1 = node1;
+			Node2 = node2;
+			NodeValue1 = nodeValue1;
+			NodeValue2 = nodeValue2;
+			Column = column;
+		}
+
+		public TreeListNode Node1 { get; }
+		public TreeListNode Node2 { get; }
+		public object NodeValue1 { get; }
+		public object NodeValue2 { get; }
+		public TreeListColumn Column { get; }
+		public SortOrder SortOrder => Column?.SortOrder ?? SortOrder.None;
+		public int Result { get; set; }
+	}
+
+	public delegate void CompareNodeValuesEventHandler(object sender, CompareNodeValuesEventArgs e);
+
+	/// <summary>Lets a handler show or hide a node while the tree is filtered.</summary>
+	public class FilterNodeEventArgs : NodeEventArgs
+	{
+		public FilterNodeEventArgs(TreeListNode node) : base(node)
+		{
+		}
+
+		public bool Handled { get; set; }
+	}
+
+	public delegate void FilterNodeEventHandler(object sender, FilterNodeEventArgs e);
+
+	public class GetSelectImageEventArgs : NodeEventArgs
+	{
+		public GetSelectImageEventArgs(TreeListNode node, bool focusedNode) : base(node)
+		{
+			FocusedNode = focusedNode;
+		}
+
+		public bool FocusedNode { get; }
+		public int NodeImageIndex { get; set; } = -1;
+	}
+
+	public delegate void GetSelectImageEventHandler(object sender, GetSelectImageEventArgs e);
+
+	public class GetCustomNodeCellStyleEventArgs : NodeEventArgs
+	{
+		public GetCustomNodeCellStyleEventArgs(TreeListNode node, TreeListColumn column) : base(node)
+		{
+			Column = column;
+		}
+
+		public TreeListColumn Column { get; }
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
+	public delegate void GetCustomNodeCellStyleEventHandler(object sender, GetCustomNodeCellStyleEventArgs e);
+
+	/// <summary>The base of the custom-draw events: where and with what to draw, and whether the handler drew it.</summary>
+	public class CustomDrawEventArgs : EventArgs
+	{
+		public System.Drawing.Graphics Graphics { get; set; }
+		public System.Drawing.Rectangle Bounds { get; set; }
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.Drawing.GraphicsCache Cache => Graphics == null ? null : new DevExpress.Utils.Drawing.GraphicsCache(Graphics);
+		public bool Handled { get; set; }
+	}
+
+	public class CustomDrawColumnHeaderEventArgs : CustomDrawEventArgs
+	{
+		public CustomDrawColumnHeaderEventArgs(TreeListColumn column)
+		{
+			Column = column;
+		}
+
+		public TreeListColumn Column { get; }
+		public string Caption => Column?.Caption;
+	}
+
+	public delegate void CustomDrawColumnHeaderEventHandler(object sender, CustomDrawColumnHeaderEventArgs e);
+
+	public class CustomDrawFooterCellEventArgs : CustomDrawEventArgs
+	{
+		public CustomDrawFooterCellEventArgs(TreeListColumn column, TreeListNode node, string text)
+		{
+			Column = column;
+			Node = node;
+			Text = text;
+		}
+
+		public TreeListColumn Column { get; }
+		public TreeListNode Node { get; }
+		public string Text { get; set; }
+	}
+
+	public delegate void CustomDrawFooterCellEventHandler(object sender, CustomDrawFooterCellEventArgs e);
+
+	public class CustomDrawNodeCheckBoxEventArgs : CustomDrawEventArgs
+	{
+		public CustomDrawNodeCheckBoxEventArgs(TreeListNode node)
+		{
+			Node = node;
+		}
+
+		public TreeListNode Node { get; }
+	}
+
+	public delegate void CustomDrawNodeCheckBoxEventHandler(object sender, CustomDrawNodeCheckBoxEventArgs e);
+
+	public class CustomDrawNodeImagesEventArgs : CustomDrawEventArgs
+	{
+		public CustomDrawNodeImagesEventArgs(TreeListNode node)
+		{
+			Node = node;
+			SelectImageIndex = node?.SelectImageIndex ?? -1;
+			StateImageIndex = node?.StateImageIndex ?? -1;
+		}
+
+		public TreeListNode Node { get; }
+		public int SelectImageIndex { get; set; }
+		public int StateImageIndex { get; set; }
+		public System.Drawing.Rectangle SelectRect { get; set; }
+		public System.Drawing.Rectangle StateRect { get; set; }
+	}
+
+	public delegate void CustomDrawNodeImagesEventHandler(object sender, CustomDrawNodeImagesEventArgs e);
+}
+
+namespace DevExpress.XtraTreeList.Columns
+{
+	public enum FixedStyle { None, Left, Right }
+
+	/// <summary>A band: a caption over a group of columns (kept).</summary>
+	public class TreeListBand
+	{
+		public string Name { get; set; }
+		public string Caption { get; set; } = string.Empty;
+		public int Width { get; set; } = 75;
+		public bool Visible { get; set; } = true;
+		public int VisibleIndex { get; set; }
+		public FixedStyle Fixed { get; set; }
+		public object Tag { get; set; }
+		public TreeListBand ParentBand { get; internal set; }
+		public TreeListBandCollection Bands { get; }
+		public System.Collections.Generic.List<TreeListColumn> Columns { get; } = new System.Collections.Generic.List<TreeListColumn>();
+		public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
+
+		public TreeListBand()
+		{
+			Bands = new TreeListBandCollection(this);
+		}
+	}
+
+	public class TreeListBandCollection : Collection<TreeListBand>
+	{
+		private readonly TreeListBand owner;
+
+		public TreeListBandCollection(TreeListBand owner = null)
+		{
+			this.owner = owner;
+		}
+
+		public TreeListBand Add()
+		{
+			var band = new TreeListBand();
+			Add(band);
+			return band;
+		}
+
+		public void AddRange(TreeListBand[] bands)
+		{
+			foreach (var band in bands)
+				Add(band);
+		}
+
+		protected override void InsertItem(int index, TreeListBand item)
+		{
+			item.ParentBand = owner;
+			base.InsertItem(index, item);
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList.Nodes.Operations
+{
+	/// <summary>An operation run on each node by TreeListNodesIterator.</summary>
+	public abstract class TreeListOperation
+	{
+		public abstract void Execute(TreeListNode node);
+
+		public virtual bool NeedsVisitChildren(TreeListNode node) => true;
+
+		public virtual bool CanContinueIteration(TreeListNode node) => true;
+	}
+
+	/// <summary>Runs an operation on every node of a tree, parents before their children.</summary>
+	public class TreeListNodesIterator
+	{
+		private readonly TreeList treeList;
+
+		public TreeListNodesIterator(TreeList treeList)
+		{
+			this.treeList = treeList;
+		}
+
+		public void DoOperation(TreeListOperation operation) => DoOperation(treeList.Nodes, operation);
+
+		public void DoOperation(TreeListNodes nodes, TreeListOperation operation)
+		{
+			Visit(nodes, operation);
+			treeList.RefreshRows();
+		}
+
+		public void DoOperation(Action<TreeListNode> operation)
+		{
+			foreach (var node in treeList.AllNodesInOrder().ToList())
+				operation(node);
+			treeList.RefreshRows();
+		}
+
+		private bool Visit(TreeListNodes nodes, TreeListOperation operation)
+		{
+			foreach (var node in nodes.ToList())
+			{
+				if (!operation.CanContinueIteration(node))
+					return false;
+				operation.Execute(node);
+				if (operation.NeedsVisitChildren(node) && !Visit(node.Nodes, operation))
+					return false;
+			}
+			return true;
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList.StyleFormatConditions
+{
+	/// <summary>A condition on a column's value and the appearance of the cells that meet it (kept).</summary>
+	public class StyleFormatCondition : DevExpress.XtraGrid.StyleFormatCondition
+	{
+		public new TreeListColumn Column { get; set; }
+	}
+
+	public class StyleFormatConditionCollection : Collection<StyleFormatCondition>
+	{
+		public void AddRange(StyleFormatCondition[] conditions)
+		{
+			foreach (var condition in conditions)
+				Add(condition);
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList.Menu
+{
+	/// <summary>The kinds of a tree list's context menus.</summary>
+	public enum TreeListMenuType { Column, Summary, Node, User }
+}
+
+namespace DevExpress.XtraTreeList.Data
+{
+	/// <summary>The data a tree list shows (named by the code's usings only).</summary>
+	public class TreeListData
+	{
 	}
 }

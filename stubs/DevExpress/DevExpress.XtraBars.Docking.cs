@@ -1,0 +1,367 @@
+// Stand-in for DevExpress.XtraBars.Docking (DevExpress is not served by NuGet here): a dock manager
+// holds dock panels, each a WinForms Panel docked to a side of the manager's form (or floating as a
+// hidden panel), shown, hidden or auto-hidden by its Visibility. No skins or painting; only the
+// members the code calls.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars.Docking
+{
+	public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
+
+	public enum DockVisibility { Visible, Hidden, AutoHide }
+
+	public class DockPanelEventArgs : EventArgs
+	{
+		public DockPanelEventArgs(DockPanel panel)
+		{
+			Panel = panel;
+		}
+
+		public DockPanel Panel { get; }
+	}
+
+	public delegate void DockPanelEventHandler(object sender, DockPanelEventArgs e);
+
+	public class DockPanelCancelEventArgs : DockPanelEventArgs
+	{
+		public DockPanelCancelEventArgs(DockPanel panel) : base(panel)
+		{
+		}
+
+		public bool Cancel { get; set; }
+	}
+
+	public delegate void DockPanelCancelEventHandler(object sender, DockPanelCancelEventArgs e);
+
+	public class ActivePanelChangedEventArgs : DockPanelEventArgs
+	{
+		public ActivePanelChangedEventArgs(DockPanel panel, DockPanel oldPanel) : base(panel)
+		{
+			OldPanel = oldPanel;
+		}
+
+		public DockPanel OldPanel { get; }
+	}
+
+	public delegate void ActivePanelChangedEventHandler(object sender, ActivePanelChangedEventArgs e);
+
+	public class VisibilityChangedEventArgs : DockPanelEventArgs
+	{
+		public VisibilityChangedEventArgs(DockPanel panel, DockVisibility visibility, DockVisibility oldVisibility) : base(panel)
+		{
+			Visibility = visibility;
+			OldVisibility = oldVisibility;
+		}
+
+		public DockVisibility Visibility { get; }
+		public DockVisibility OldVisibility { get; }
+	}
+
+	public delegate void VisibilityChangedEventHandler(object sender, VisibilityChangedEventArgs e);
+
+	/// <summary>What a panel lets the user do (kept).</summary>
+	public class DockPanelOptions
+	{
+		public bool ShowAutoHideButton { get; set; } = true;
+		public bool ShowCloseButton { get; set; } = true;
+		public bool ShowMaximizeButton { get; set; } = true;
+		public bool AllowFloating { get; set; } = true;
+		public bool AllowDockTop { get; set; } = true;
+		public bool AllowDockBottom { get; set; } = true;
+		public bool AllowDockLeft { get; set; } = true;
+		public bool AllowDockRight { get; set; } = true;
+		public bool AllowDockFill { get; set; } = true;
+		public bool AllowDockAsTabbedDocument { get; set; }
+		public bool FloatOnDblClick { get; set; } = true;
+	}
+
+	/// <summary>The manager-wide docking options (kept).</summary>
+	public class DockingOptions
+	{
+		public bool ShowCloseButton { get; set; } = true;
+		public bool ShowAutoHideButton { get; set; } = true;
+		public bool ShowMaximizeButton { get; set; } = true;
+		public bool HideImmediatelyOnAutoHide { get; set; }
+		public bool FloatOnDblClick { get; set; } = true;
+		public bool ShowCaptionImage { get; set; }
+		public bool AllowDockToCenter { get; set; } = true;
+	}
+
+	/// <summary>The client area of a dock panel, which holds the panel's control.</summary>
+	public class ControlContainer : Panel
+	{
+		public ControlContainer()
+		{
+			Dock = System.Windows.Forms.DockStyle.Fill;
+		}
+	}
+
+	/// <summary>The layout of a dock panel: its side and size.</summary>
+	public class DockLayout
+	{
+		public DockLayout(DockingStyle dock, DockPanel panel) : this(dock, panel?.Size ?? Size.Empty, panel)
+		{
+		}
+
+		public DockLayout(DockingStyle dock, Size size, DockPanel panel)
+		{
+			DockingMode = dock;
+			Size = size;
+			OwnerPanel = panel;
+		}
+
+		public DockingStyle DockingMode { get; internal set; }
+		public Size Size { get; set; }
+		public DockPanel OwnerPanel { get; }
+		public DockManager DockManager => OwnerPanel?.DockManager;
+
+		protected virtual bool HasCaption => true;
+
+		/// <summary>Lays the owner panel out again.</summary>
+		protected void InvalidateCore()
+		{
+			OwnerPanel?.PerformLayout();
+			OwnerPanel?.Invalidate();
+		}
+	}
+
+	public class DockPanelCollection : Collection<DockPanel>
+	{
+		public DockPanel this[string name] => this.FirstOrDefault(p => p.Name == name);
+		public DockPanel this[Guid id] => this.FirstOrDefault(p => p.ID == id);
+	}
+
+	/// <summary>A panel docked to a side of the manager's form; its Visibility shows or hides it.</summary>
+	public class DockPanel : Panel
+	{
+		private DockVisibility visibility = DockVisibility.Visible;
+		private DockingStyle dock;
+
+		public DockPanel() : this(true, DockingStyle.Float, null)
+		{
+		}
+
+		public DockPanel(bool createControlContainer, DockingStyle dock, DockManager dockManager)
+		{
+			DockManager = dockManager;
+			Layout = new DockLayout(dock, this);
+			if (createControlContainer)
+			{
+				ControlContainer = new ControlContainer();
+				Controls.Add(ControlContainer);
+			}
+			Dock = dock;
+		}
+
+		public DockManager DockManager { get; internal set; }
+		public DockLayout Layout { get; set; }
+		public ControlContainer ControlContainer { get; private set; }
+		public DockPanelOptions Options { get; } = new DockPanelOptions();
+		public Guid ID { get; set; } = Guid.NewGuid();
+		public int Index { get; set; }
+		public Image Image { get; set; }
+		public int ImageIndex { get; set; } = -1;
+		public string Hint { get; set; }
+		public Size OriginalSize { get; set; }
+		public Point FloatLocation { get; set; }
+		public Size FloatSize { get; set; }
+		public DockPanel ParentPanel => Parent as DockPanel;
+		public DockPanel RootPanel => ParentPanel?.RootPanel ?? this;
+		public Form FloatForm => Dock == DockingStyle.Float ? FindForm() : null;
+		public DockingStyle SavedDock { get; set; }
+
+		/// <summary>The side the panel is docked to; Float leaves it undocked.</summary>
+		public new DockingStyle Dock
+		{
+			get => dock;
+			set
+			{
+				dock = value;
+				if (Layout != null)
+					Layout.DockingMode = value;
+				base.Dock = value switch
+				{
+					DockingStyle.Top => DockStyle.Top,
+					DockingStyle.Bottom => DockStyle.Bottom,
+					DockingStyle.Left => DockStyle.Left,
+					DockingStyle.Right => DockStyle.Right,
+					DockingStyle.Fill => DockStyle.Fill,
+					_ => DockStyle.None,
+				};
+			}
+		}
+
+		/// <summary>Shown, hidden or auto-hidden (shown); the manager hears of each change.</summary>
+		public DockVisibility Visibility
+		{
+			get => visibility;
+			set
+			{
+				if (visibility == value)
+					return;
+				var old = visibility;
+				visibility = value;
+				base.Visible = value != DockVisibility.Hidden;
+				DockManager?.RaiseVisibilityChanged(new VisibilityChangedEventArgs(this, value, old));
+			}
+		}
+
+		public new bool Visible
+		{
+			get => Visibility != DockVisibility.Hidden;
+			set => Visibility = value ? DockVisibility.Visible : DockVisibility.Hidden;
+		}
+
+		public void Show() => Visibility = DockVisibility.Visible;
+
+		public new void Hide() => Visibility = DockVisibility.Hidden;
+
+		/// <summary>Closes the panel: the manager may cancel it, else it is hidden.</summary>
+		public void Close()
+		{
+			var e = new DockPanelCancelEventArgs(this);
+			DockManager?.RaiseClosingPanel(e);
+			if (e.Cancel)
+				return;
+			Hide();
+			DockManager?.RaiseClosedPanel(new DockPanelEventArgs(this));
+		}
+
+		public DockPanel AddPanel()
+		{
+			var panel = DockManager != null ? DockManager.AddPanel(DockingStyle.Fill) : new DockPanel(true, DockingStyle.Fill, null);
+			panel.Parent = this;
+			return panel;
+		}
+	}
+
+	/// <summary>Holds the dock panels of a form; a new panel is docked to the form.</summary>
+	public class DockManager : Component, ISupportInitialize
+	{
+		private ContainerControl form;
+		private DockPanel activePanel;
+
+		public DockManager()
+		{
+		}
+
+		public DockManager(ContainerControl form) : this()
+		{
+			Form = form;
+		}
+
+		public DockManager(IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public ContainerControl Form
+		{
+			get => form;
+			set
+			{
+				form = value;
+				foreach (var panel in RootPanels)
+					if (panel.Parent == null)
+						form?.Controls.Add(panel);
+			}
+		}
+
+		public DockPanelCollection Panels { get; } = new DockPanelCollection();
+		public DockPanelCollection RootPanels { get; } = new DockPanelCollection();
+		public DockPanelCollection HiddenPanels => ToCollection(Panels.Where(p => p.Visibility == DockVisibility.Hidden));
+		public DockingOptions DockingOptions { get; } = new DockingOptions();
+		public object Images { get; set; }
+		public string[] TopZIndexControls { get; set; } = new string[0];
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+		public Control MenuManager { get; set; }
+
+		public DockPanel ActivePanel
+		{
+			get => activePanel;
+			set
+			{
+				if (activePanel == value)
+					return;
+				var old = activePanel;
+				activePanel = value;
+				ActivePanelChanged?.Invoke(this, new ActivePanelChangedEventArgs(value, old));
+			}
+		}
+
+		public event ActivePanelChangedEventHandler ActivePanelChanged;
+		public event VisibilityChangedEventHandler VisibilityChanged;
+		public event DockPanelCancelEventHandler ClosingPanel;
+		public event DockPanelEventHandler ClosedPanel;
+		public event DockPanelEventHandler RegisterDockPanel;
+
+		private static DockPanelCollection ToCollection(IEnumerable<DockPanel> panels)
+		{
+			var result = new DockPanelCollection();
+			foreach (var panel in panels)
+				result.Add(panel);
+			return result;
+		}
+
+		internal void RaiseVisibilityChanged(VisibilityChangedEventArgs e) => VisibilityChanged?.Invoke(this, e);
+
+		internal void RaiseClosingPanel(DockPanelCancelEventArgs e) => ClosingPanel?.Invoke(this, e);
+
+		internal void RaiseClosedPanel(DockPanelEventArgs e) => ClosedPanel?.Invoke(this, e);
+
+		protected virtual DockPanel CreateDockPanel(DockingStyle dock, bool createControlContainer)
+		{
+			return new DockPanel(createControlContainer, dock, this);
+		}
+
+		/// <summary>Makes a panel docked to the given side of the form (floating panels stay off it).</summary>
+		public DockPanel AddPanel(DockingStyle dock)
+		{
+			var panel = CreateDockPanel(dock, true);
+			panel.DockManager = this;
+			panel.Index = Panels.Count;
+			Panels.Add(panel);
+			RootPanels.Add(panel);
+			if (dock != DockingStyle.Float)
+				form?.Controls.Add(panel);
+			RegisterDockPanel?.Invoke(this, new DockPanelEventArgs(panel));
+			return panel;
+		}
+
+		public void RemovePanel(DockPanel panel)
+		{
+			Panels.Remove(panel);
+			RootPanels.Remove(panel);
+			if (activePanel == panel)
+				ActivePanel = null;
+			panel.Parent?.Controls.Remove(panel);
+		}
+
+		public void Clear()
+		{
+			foreach (var panel in Panels.ToList())
+				RemovePanel(panel);
+		}
+
+		/// <summary>The form's client area in screen coordinates (where panels dock).</summary>
+		protected Rectangle GetScreenDockingBounds()
+		{
+			return form == null ? Rectangle.Empty : form.RectangleToScreen(form.ClientRectangle);
+		}
+
+		public void BeginUpdate() => form?.SuspendLayout();
+		public void EndUpdate() => form?.ResumeLayout();
+		public void BeginInit() { }
+		public void EndInit() { }
+	}
+}
+
+namespace DevExpress.XtraBars.Docking.Helpers
+{
+}
