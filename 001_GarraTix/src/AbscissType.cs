@@ -8,6 +8,10 @@ namespace GarraTix
 		Time,
 		RunString,
 		Progressive,
-		TimeStampProgressivo
+		TimeStampProgressivo,
+
+		// 006's names: a segment over time, and one over a run of values (the mileage)
+		date = Time,
+		value = RunString,
 	}
 }

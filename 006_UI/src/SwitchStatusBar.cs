@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using GarraTix;
 using GarraTix.Extenders;
 using GarraTix.UI;
 using DevExpress.XtraCharts;

@@ -28,5 +28,24 @@ namespace GarraTix.Extenders
             int Mix(int a, int b) => a + (b - a) * percent / 100;
             return Color.FromArgb(Mix(color.A, other.A), Mix(color.R, other.R), Mix(color.G, other.G), Mix(color.B, other.B));
         }
+
+        /// <summary>
+        /// The colour with its red, green and blue each scaled by <paramref name="darkerRatio"/> (0.5 is half as
+        /// bright); its alpha stays unless <paramref name="newAlpha"/> gives another.
+        /// </summary>
+        public static Color darker(this Color color, double darkerRatio, int? newAlpha = null)
+        {
+            int Scale(int c) => (int)(c * darkerRatio);
+            return Color.FromArgb(newAlpha ?? color.A, Scale(color.R), Scale(color.G), Scale(color.B));
+        }
+
+        /// <summary>
+        /// The colour that reads on this one: black on a light colour, white on a dark one (the charts draw
+        /// titles and axis text on a series or background colour with it).
+        /// </summary>
+        public static Color getInverted(this Color color)
+        {
+            return color.GetBrightness() > 0.5f ? Color.Black : Color.White;
+        }
     }
 }

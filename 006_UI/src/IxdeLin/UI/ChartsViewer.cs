@@ -19,7 +19,7 @@ namespace IxdeLin.UI
 
 		#region public methods
 
-		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog messageType, GarraTix.HostSetting hostSetting, Guid senderGuid)
+		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog messageType, GarraTix.HostSetting hostSetting, Guid senderGuid)
 		{
 		}
 
