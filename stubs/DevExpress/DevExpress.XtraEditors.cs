@@ -1508,7 +1508,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	public enum ValidationMode { Auto, Manual }
 
 	/// <summary>Shows an error mark next to a control (WinForms ErrorProvider).</summary>
-	public class DXErrorProvider : System.Windows.Forms.ErrorProvider
+	public partial class DXErrorProvider : System.Windows.Forms.ErrorProvider
 	{
 		public DXErrorProvider()
 		{

@@ -9,5 +9,8 @@ namespace ServerProtocol
         Bin = 0,
         Route = 1,
         Last = 2,
+
+        // 012's name for the default kind, the device data files (the only ones it splits over threads)
+        Defaults = Bin,
     }
 }

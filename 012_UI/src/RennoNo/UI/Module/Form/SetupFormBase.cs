@@ -2,6 +2,7 @@ using GarraTix;
 using RennoNo.Module.Settings;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 using DevExpress.XtraEditors.Mask;
 using System;
 using System.Windows.Forms;
