@@ -430,7 +430,7 @@ namespace AutoGRAPHMsgManager
                 // returns null, the previous loader stays. The list is reloaded in every case.
                 if (login != _loader.UserLogin)
                 {
-                    var loader = _au.ProxyProvider.AttachProxy(DataLoaderFactory.Create(ServerVersion.V4, _loader.Host, _loader.Port, login, password, false),
+                    var loader = _au.ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.V4, _loader.Host, _loader.Port, login, password, false),
                                                                ProxyTarget.MsgManager);
                     if (loader != null)
                     {

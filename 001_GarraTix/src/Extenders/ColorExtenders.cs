@@ -40,12 +40,12 @@ namespace GarraTix.Extenders
         }
 
         /// <summary>
-        /// The colour that reads on this one: black on a light colour, white on a dark one (the charts draw
-        /// titles and axis text on a series or background colour with it).
+        /// The inverse colour (each of red, green and blue taken from 255; the alpha stays): 006 draws titles
+        /// and axis text on a series or background colour with it.
         /// </summary>
         public static Color getInverted(this Color color)
         {
-            return color.GetBrightness() > 0.5f ? Color.Black : Color.White;
+            return Color.FromArgb(color.A, 255 - color.R, 255 - color.G, 255 - color.B);
         }
     }
 }
