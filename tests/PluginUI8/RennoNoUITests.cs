@@ -1,0 +1,65 @@
+// Part 012 (the device data loader's UI): the store of loaded common files, the splitting of file
+// requests over the loading threads, and the photo loader's log texts.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using RennoNo.UI.Module;
+using ServerProtocol;
+using ServerProtocol.Universal;
+using Xunit;
+
+namespace Tests.PluginUI8
+{
+	public class RennoNoUITests
+	{
+		[Fact]
+		public void CommonFileStoreSavesALoadedFileInTheUsersFolderAndFindsIt()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "uib012_" + Guid.NewGuid().ToString("N"));
+			try
+			{
+				var shell = Fake<GarraTix.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_UserDataFolder"] = a => folder });
+				var store = new CommonFileStore2(null) { Shell = shell };
+				var file = new CommonFile(@"cards\C_20240101.DDD", new byte[] { 1, 2, 3 });
+
+				Assert.False(store.Exists(file));
+				store.Save(file);
+
+				Assert.True(store.Exists(file));
+				string saved = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Single();
+				Assert.Equal("C_20240101.DDD", Path.GetFileName(saved));
+				Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(saved));
+			}
+			finally
+			{
+				if (Directory.Exists(folder))
+					Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void DataFileRequestsAreSplitOverTheThreadsOnlyWhenLargerThanABin()
+		{
+			IList<int> files = Enumerable.Range(1, 25).ToList();
+
+			var chunks = files.SplitIntoChunks(RequestFileType.Defaults, 4, 10);
+			Assert.Equal(new[] { 13, 12 }, chunks.Select(c => c.Count()));
+			Assert.Equal(files, chunks.SelectMany(c => c));
+
+			Assert.Single(files.SplitIntoChunks(RequestFileType.Route, 4, 10));
+			Assert.Single(files.SplitIntoChunks(RequestFileType.Defaults, 4, 30));
+		}
+
+		[Fact]
+		public void PhotoLoaderLogMessagesGetTheirTextWithTheirCounts()
+		{
+			var translator = new PhotoLoaderLogMessageTranslator();
+			var message = new PhotoListLoadedLogMessageEventArgs(5, 2);
+
+			Assert.True(translator.Translate(message));
+			Assert.Equal("Found 5 photos, new 2", message.Message);
+			Assert.False(translator.Translate(new RennoNo.Module.Loading.LoadingTask.StartLoadingLogMessageEventArgs("host", RennoNo.Module.LogFileType.Bin)));
+		}
+	}
+}
