@@ -13,6 +13,7 @@ using GarraTix;
 using GarraTix.UI;
 using ServerProtocol.Universal;
 using DevExpress.XtraEditors.DXErrorProvider;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 using IZennoDor = GarraTix.UI.IZennoDor;
 
 namespace RennoNo.UI.Module.Form
