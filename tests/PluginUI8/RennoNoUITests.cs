@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using RennoNo.Module;
 using RennoNo.UI.Module;
 using ServerProtocol;
 using ServerProtocol.Universal;
@@ -60,6 +61,34 @@ namespace Tests.PluginUI8
 			Assert.True(translator.Translate(message));
 			Assert.Equal("Found 5 photos, new 2", message.Message);
 			Assert.False(translator.Translate(new RennoNo.Module.Loading.LoadingTask.StartLoadingLogMessageEventArgs("host", RennoNo.Module.LogFileType.Bin)));
+		}
+
+		[Fact]
+		public void CredentialRequestsAreAnsweredInTurnOnceTheQueueIsSignaled()
+		{
+			var answered = new System.Collections.Concurrent.BlockingCollection<RequestProcessedEventArgs>();
+			var requester = new Answerer();
+			var shell = Fake<GarraTix.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_Logger"] = a => Fake<GarraTix.ILoggerProvider>.Create(new Dictionary<string, Func<object[], object>>()) });
+			using (var queue = new ResourceBundle { Shell = shell })
+			{
+				queue.RequestProcessed += (s, e) => answered.Add(e);
+				queue.Add(requester, "dropped");
+				queue.Clear();
+				queue.Add(requester, "a");
+				queue.Add(requester, "b");
+				Assert.False(answered.TryTake(out _, 300));
+
+				queue.IsSignaled = true;
+				Assert.True(answered.TryTake(out var first, 5000));
+				Assert.True(answered.TryTake(out var second, 5000));
+				Assert.Equal(new object[] { "a", "A", "b", "B" }, new[] { first.Request, first.Response, second.Request, second.Response });
+				Assert.False(answered.TryTake(out _, 300));
+			}
+		}
+
+		private sealed class Answerer : IRequester
+		{
+			public object Request(object request) => ((string)request).ToUpperInvariant();
 		}
 	}
 }
