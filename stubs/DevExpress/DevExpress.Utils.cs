@@ -51,6 +51,33 @@ namespace DevExpress.Utils
 
 		/// <summary>The font set on the element, or the default font when none is.</summary>
 		public Font GetFont() => Font ?? SystemFonts.DefaultFont;
+
+		public Color BorderColor { get; set; }
+		public Image Image { get; set; }
+		public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleCenter;
+
+		/// <summary>The font every appearance starts from.</summary>
+		public static Font DefaultFont { get; set; } = SystemFonts.DefaultFont;
+
+		/// <summary>A brush of the fore colour.</summary>
+		public Brush GetForeBrush(DevExpress.Utils.Drawing.GraphicsCache cache) => new SolidBrush(ForeColor);
+
+		/// <summary>Takes the other appearance's font, colours and options.</summary>
+		public void Assign(AppearanceObject source)
+		{
+			if (source == null)
+				return;
+			Font = source.Font;
+			ForeColor = source.ForeColor;
+			BackColor = source.BackColor;
+			BackColor2 = source.BackColor2;
+			BorderColor = source.BorderColor;
+			Image = source.Image;
+			Options.UseFont = source.Options.UseFont;
+			Options.UseForeColor = source.Options.UseForeColor;
+			Options.UseBackColor = source.Options.UseBackColor;
+			Options.UseTextOptions = source.Options.UseTextOptions;
+		}
 	}
 
 	public class AppearanceOptions
@@ -59,6 +86,10 @@ namespace DevExpress.Utils
 		public bool UseForeColor { get; set; }
 		public bool UseBackColor { get; set; }
 		public bool UseTextOptions { get; set; }
+
+		public bool UseImage { get; set; }
+		public bool UseImageAlign { get; set; }
+		public bool UseBorderColor { get; set; }
 	}
 
 	/// <summary>The images of an ImageCollection with their keys, in order.</summary>
@@ -172,6 +203,13 @@ namespace DevExpress.Utils
 		public void EndInit()
 		{
 		}
+
+		public Color TransparentColor { get; set; } = Color.Transparent;
+
+		/// <summary>Puts a gallery image in at the index under the name (the gallery path is not kept).</summary>
+		public void InsertGalleryImage(string name, string galleryPath, Image image, int index) => Images.Insert(index, image, name);
+
+		public void Clear() => Images.Clear();
 	}
 }
 
@@ -199,7 +237,7 @@ namespace DevExpress.Utils.Drawing
 	public enum ObjectState { Normal, Hot, Pressed, Disabled, Selected }
 
 	/// <summary>The graphics an element is painted on.</summary>
-	public class GraphicsCache
+	public class GraphicsCache : IDisposable
 	{
 		public GraphicsCache(System.Drawing.Graphics graphics)
 		{
@@ -207,6 +245,29 @@ namespace DevExpress.Utils.Drawing
 		}
 
 		public System.Drawing.Graphics Graphics { get; }
+
+		public void FillRectangle(Brush brush, float x, float y, float width, float height) => Graphics.FillRectangle(brush, x, y, width, height);
+		public void FillRectangle(Brush brush, Rectangle r) => Graphics.FillRectangle(brush, r);
+		public void Dispose() { }
+	}
+}
+
+namespace DevExpress.Utils.Drawing
+{
+	public enum TextOrientation { Default, Horizontal, VerticalUpwards, VerticalDownwards }
+
+	/// <summary>What an element is drawn on: the graphics and the bounds.</summary>
+	public class GraphicsInfoArgs
+	{
+		public GraphicsInfoArgs(GraphicsCache cache, System.Drawing.Rectangle bounds)
+		{
+			Cache = cache;
+			Bounds = bounds;
+		}
+
+		public GraphicsCache Cache { get; }
+		public System.Drawing.Graphics Graphics => Cache?.Graphics;
+		public System.Drawing.Rectangle Bounds { get; set; }
 	}
 }
 
@@ -337,6 +398,12 @@ namespace DevExpress.Utils
 				tip.Dispose();
 			base.Dispose(disposing);
 		}
+
+		public ToolTipType ToolTipType { get; set; }
+		public bool AllowHtmlText { get; set; }
+
+		/// <summary>Raised to ask what tool tip the control under the mouse shows.</summary>
+		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 	}
 }
 
@@ -495,12 +562,104 @@ namespace DevExpress.Utils
 	public class SuperToolTip
 	{
 		public System.Collections.Generic.List<ToolTipItem> Items { get; } = new System.Collections.Generic.List<ToolTipItem>();
+
+		/// <summary>Fills the tip from the set-up arguments: title, contents and footer as items.</summary>
+		public void Setup(SuperToolTipSetupArgs args)
+		{
+			Items.Clear();
+			foreach (var item in new[] { args.Title, args.Contents, args.Footer })
+				if (!string.IsNullOrEmpty(item.Text) || item.Image != null)
+					Items.Add(item);
+		}
 	}
 
 	public class ToolTipItem
 	{
 		public string Text { get; set; }
+
+		public Image Image { get; set; }
+		public Font Font { get; set; }
 	}
 
 	public enum ToolTipAnchor { Default, Object, Cursor }
+
+	public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+
+	/// <summary>A click on a link of a label.</summary>
+	public class HyperlinkClickEventArgs : EventArgs
+	{
+		public string Text { get; set; }
+		public string Link { get; set; }
+		public System.Windows.Forms.MouseEventArgs MouseArgs { get; set; }
+	}
+
+	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+
+	public enum GroupElementLocation { Default, BeforeText, AfterText }
+
+	/// <summary>The title, contents and footer a super tip is set up from.</summary>
+	public class SuperToolTipSetupArgs
+	{
+		public ToolTipItem Title { get; } = new ToolTipItem();
+		public ToolTipItem Contents { get; } = new ToolTipItem();
+		public ToolTipItem Footer { get; } = new ToolTipItem();
+		public bool ShowFooterSeparator { get; set; }
+	}
+
+	/// <summary>The tool tip of an object: its text, or a super tip.</summary>
+	public class ToolTipControlInfo
+	{
+		public ToolTipControlInfo(object obj, string text)
+		{
+			Object = obj;
+			Text = text;
+		}
+
+		public object Object { get; }
+		public string Text { get; set; }
+		public SuperToolTip SuperTip { get; set; }
+		public ToolTipType ToolTipType { get; set; }
+	}
+
+	public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+	{
+		public ToolTipControllerGetActiveObjectInfoEventArgs(System.Windows.Forms.Control selectedControl, Point controlMousePosition)
+		{
+			SelectedControl = selectedControl;
+			ControlMousePosition = controlMousePosition;
+		}
+
+		public System.Windows.Forms.Control SelectedControl { get; }
+		public Point ControlMousePosition { get; }
+		public ToolTipControlInfo Info { get; set; }
+	}
+
+	public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+	/// <summary>A component that gives its controls the default tool tip controller.</summary>
+	public class DefaultToolTipController : System.ComponentModel.Component
+	{
+		public DefaultToolTipController()
+		{
+		}
+
+		public DefaultToolTipController(System.ComponentModel.IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public ToolTipController DefaultController { get; } = new ToolTipController();
+	}
+}
+
+namespace DevExpress.Utils.Controls
+{
+	/// <summary>A control that tells a layout its size limits and when they change.</summary>
+	public interface IXtraResizableControl
+	{
+		event EventHandler Changed;
+		bool IsCaptionVisible { get; }
+		Size MinSize { get; }
+		Size MaxSize { get; }
+	}
 }

@@ -16,6 +16,19 @@ namespace DevExpress.XtraEditors.Repository
 
 		public string Name { get; set; }
 
+		/// <summary>The name of the editor these settings are for.</summary>
+		public virtual string EditorTypeName => GetType().Name.StartsWith("RepositoryItem") ? GetType().Name.Substring("RepositoryItem".Length) : GetType().Name;
+
+		/// <summary>Takes the other item's common settings.</summary>
+		public virtual void Assign(RepositoryItem item)
+		{
+			if (item == null)
+				return;
+			AutoHeight = item.AutoHeight;
+			readOnly = item.readOnly;
+			Appearance.Assign(item.Appearance);
+		}
+
 		public bool AutoHeight { get; set; } = true;
 
 		/// <summary>Kept for the editor; nothing paints with it.</summary>
@@ -117,7 +130,7 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
 	{
-		public TextEditStyles TextEditStyle { get; set; }
+		public virtual TextEditStyles TextEditStyle { get; set; }
 
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
@@ -422,6 +435,13 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
 	{
 		public PopupContainerControl PopupControl { get; set; }
+		public virtual bool ShowPopupCloseButton { get; set; } = true;
+		public virtual System.Drawing.Size PopupFormSize { get; set; }
+		public System.Drawing.Size PopupFormMinSize { get; set; }
+		public bool PopupSizeable { get; set; } = true;
+		public DevExpress.Utils.KeyShortcut CloseUpKey { get; set; }
+		public bool ValidateOnEnterKey { get; set; }
+		public bool UseBaseParamsOnly { get; set; }
 	}
 
 }
@@ -486,5 +506,38 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemZoomTrackBar : RepositoryItemTrackBar
 	{
 		public int Middle { get; set; }
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	/// <summary>The settings of an MRU editor: how many values it keeps, and whether they may be removed.</summary>
+	public class RepositoryItemMRUEdit : RepositoryItemComboBox
+	{
+		public bool AllowRemoveMRUItems { get; set; } = true;
+		public int MaxItemCount { get; set; } = 10;
+
+		public event AddingMRUItemEventHandler AddingMRUItem;
+
+		/// <summary>Puts the value at the top of the items (once), keeping at most MaxItemCount.</summary>
+		internal void AddMRUItem(object value)
+		{
+			if (value == null || string.IsNullOrEmpty(value.ToString()))
+				return;
+			var e = new AddingMRUItemEventArgs(value);
+			AddingMRUItem?.Invoke(OwnerEdit ?? (object)this, e);
+			if (e.Cancel)
+				return;
+			Items.Remove(e.Item);
+			Items.Insert(0, e.Item);
+			while (MaxItemCount > 0 && Items.Count > MaxItemCount)
+				Items.RemoveAt(Items.Count - 1);
+		}
+	}
+
+	/// <summary>The settings of a popup gallery editor: its gallery.</summary>
+	public class RepositoryItemPopupGalleryEdit : RepositoryItemComboBox
+	{
+		public DevExpress.XtraEditors.PopupGalleryEditGallery Gallery { get; } = new DevExpress.XtraEditors.PopupGalleryEditGallery();
 	}
 }

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -71,7 +72,8 @@ namespace DevExpress.XtraEditors
 		protected BaseEdit(Control inner, RepositoryItem properties)
 		{
 			Inner = inner;
-			RepositoryProperties = properties;
+			RepositoryProperties = RegisteredProperties(properties);
+			properties = RepositoryProperties;
 			properties.OwnerEdit = this;
 			inner.Dock = DockStyle.Fill;
 			Controls.Add(inner);
@@ -92,6 +94,24 @@ namespace DevExpress.XtraEditors
 		protected Control Inner { get; }
 
 		protected RepositoryItem RepositoryProperties { get; }
+
+		/// <summary>The name the editor is registered under (EditorRegistrationInfo).</summary>
+		public virtual string EditorTypeName => GetType().Name;
+
+		/// <summary>For a registered custom editor, its own settings type (taking the given settings), else the given settings.</summary>
+		private RepositoryItem RegisteredProperties(RepositoryItem properties)
+		{
+			var info = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[EditorTypeName];
+			if (info?.PropertiesType == null || info.PropertiesType == properties.GetType() || !properties.GetType().IsAssignableFrom(info.PropertiesType))
+				return properties;
+			var item = info.CreateRepositoryItem();
+			item.Assign(properties);
+			return item;
+		}
+
+		protected virtual void OnEditValueChanging() => RaiseEditValueChanging(EditValue, EditValue);
+
+		protected virtual void OnEditValueChanged() => RaiseEditValueChanged();
 
 		public RepositoryItem Properties => RepositoryProperties;
 
@@ -523,16 +543,21 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	/// <summary>A progress bar (the base of custom progress bars).</summary>
+	public class ProgressBar : ProgressBarControl
+	{
+	}
+
 	/// <summary>A progress bar between Properties.Minimum and Maximum.</summary>
 	public class ProgressBarControl : BaseEdit
 	{
-		private readonly ProgressBar bar;
+		private readonly System.Windows.Forms.ProgressBar bar;
 
-		public ProgressBarControl() : this(new ProgressBar())
+		public ProgressBarControl() : this(new System.Windows.Forms.ProgressBar())
 		{
 		}
 
-		private ProgressBarControl(ProgressBar bar) : base(bar, new RepositoryItemProgressBar())
+		private ProgressBarControl(System.Windows.Forms.ProgressBar bar) : base(bar, new RepositoryItemProgressBar())
 		{
 			this.bar = bar;
 		}
@@ -990,11 +1015,11 @@ namespace DevExpress.XtraEditors
 	{
 		private readonly ComboBox box;
 
-		public ComboBoxEdit() : this(new ComboBox())
+		public ComboBoxEdit() : this(new ComboBox(), new RepositoryItemComboBox())
 		{
 		}
 
-		private ComboBoxEdit(ComboBox box) : base(box, new RepositoryItemComboBox())
+		protected ComboBoxEdit(ComboBox box, RepositoryItemComboBox properties) : base(box, properties)
 		{
 			this.box = box;
 			box.SelectedIndexChanged += (s, e) =>
@@ -1700,10 +1725,62 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>An editor whose drop-down shows Properties.PopupControl, in a window under the editor.</summary>
-	public class PopupContainerEdit : ButtonEdit
+	/// <summary>An editor with a drop-down window (PopupForm) under it; closing it takes the window's ResultValue.</summary>
+	public class PopupBaseEdit : ButtonEdit
 	{
-		private Form popupWindow;
+		private DevExpress.XtraEditors.Popup.PopupBaseForm shownForm;
+
+		protected PopupBaseEdit(Control inner, DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit properties) : base(inner, properties)
+		{
+		}
+
+		/// <summary>The drop-down window; made when first asked for.</summary>
+		protected virtual DevExpress.XtraEditors.Popup.PopupBaseForm PopupForm => null;
+
+		public bool IsPopupOpen => shownForm != null && shownForm.Visible;
+
+		public event CancelEventHandler QueryPopUp;
+		public event EventHandler Popup;
+		public event DevExpress.XtraEditors.Controls.CloseUpEventHandler CloseUp;
+		public event DevExpress.XtraEditors.Controls.ClosedEventHandler Closed;
+
+		public void ShowPopup()
+		{
+			var e = new CancelEventArgs();
+			QueryPopUp?.Invoke(this, e);
+			var form = e.Cancel ? null : PopupForm;
+			if (form == null)
+				return;
+			shownForm = form;
+			form.Deactivate -= OnPopupDeactivate;
+			form.Deactivate += OnPopupDeactivate;
+			form.Location = PointToScreen(new Point(0, Height));
+			form.Show();
+			Popup?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void OnPopupDeactivate(object sender, EventArgs e) => ClosePopup();
+
+		/// <summary>Hides the window and takes its result as the value (a CloseUp handler may refuse it).</summary>
+		public void ClosePopup()
+		{
+			if (!IsPopupOpen)
+				return;
+			shownForm.Hide();
+			var e = new DevExpress.XtraEditors.Controls.CloseUpEventArgs(shownForm.ResultValue, true);
+			CloseUp?.Invoke(this, e);
+			if (e.AcceptValue)
+				AcceptPopupValue(e.Value);
+			Closed?.Invoke(this, new DevExpress.XtraEditors.Controls.ClosedEventArgs(DevExpress.XtraEditors.Controls.PopupCloseMode.Normal));
+		}
+
+		protected virtual void AcceptPopupValue(object value) => EditValue = value;
+	}
+
+	/// <summary>An editor whose drop-down shows Properties.PopupControl, in a window under the editor.</summary>
+	public class PopupContainerEdit : PopupBaseEdit
+	{
+		private DevExpress.XtraEditors.Popup.PopupContainerForm form;
 
 		public PopupContainerEdit() : base(new TextBox(), new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit())
 		{
@@ -1711,36 +1788,29 @@ namespace DevExpress.XtraEditors
 
 		public new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit Properties => (DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit)RepositoryProperties;
 
-		public void ShowPopup()
+		protected override DevExpress.XtraEditors.Popup.PopupBaseForm PopupForm
 		{
-			var control = Properties.PopupControl;
-			if (control == null)
-				return;
-			control.OwnerEdit = this;
-			if (popupWindow == null)
+			get
 			{
-				popupWindow = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
-				popupWindow.Deactivate += (s, e) => ClosePopup();
+				var control = Properties.PopupControl;
+				if (control == null)
+					return null;
+				control.OwnerEdit = this;
+				if (form == null || form.IsDisposed)
+					form = new DevExpress.XtraEditors.Popup.PopupContainerForm(this);
+				return form;
 			}
-			popupWindow.Size = control.Size;
-			control.Dock = DockStyle.Fill;
-			popupWindow.Controls.Add(control);
-			popupWindow.Location = PointToScreen(new Point(0, Height));
-			popupWindow.Show();
 		}
 
-		public void ClosePopup()
+		/// <summary>QueryResultValue gives the value the closed popup leaves.</summary>
+		protected override void AcceptPopupValue(object value)
 		{
-			if (popupWindow == null || !popupWindow.Visible)
-				return;
-			popupWindow.Hide();
-			QueryResultValue?.Invoke(this, new DevExpress.XtraEditors.Controls.QueryResultValueEventArgs(EditValue));
-			Closed?.Invoke(this, EventArgs.Empty);
+			var e = new DevExpress.XtraEditors.Controls.QueryResultValueEventArgs(EditValue);
+			QueryResultValue?.Invoke(this, e);
+			EditValue = e.Value;
 		}
 
 		public event DevExpress.XtraEditors.Controls.QueryResultValueEventHandler QueryResultValue;
-
-		public event EventHandler Closed;
 	}
 }
 
@@ -2059,4 +2129,186 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	public delegate void AddingMRUItemEventHandler(object sender, AddingMRUItemEventArgs e);
+}
+
+namespace DevExpress.XtraEditors
+{
+	public enum FindMode { Default, Always, FindClick }
+
+	public enum PopupFilterMode { Default, StartsWith, Contains }
+
+	/// <summary>The category a property is listed under (kept for designers).</summary>
+	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Event)]
+	public class DXCategoryAttribute : CategoryAttribute
+	{
+		public DXCategoryAttribute(string category) : base(category)
+		{
+		}
+	}
+
+	/// <summary>A combo box that remembers the values entered: each new one goes to the top of its items.</summary>
+	public class MRUEdit : ComboBoxEdit
+	{
+		public MRUEdit() : base(new ComboBox(), new RepositoryItemMRUEdit())
+		{
+		}
+
+		public new RepositoryItemMRUEdit Properties => (RepositoryItemMRUEdit)RepositoryProperties;
+
+		/// <summary>A value entered by hand is added to the items (unless AddingMRUItem cancels it).</summary>
+		protected override void OnValidated(EventArgs e)
+		{
+			base.OnValidated(e);
+			Properties.AddMRUItem(EditValue);
+		}
+	}
+
+	/// <summary>A label whose text is a link; a click on it raises HyperlinkClick.</summary>
+	public class HyperlinkLabelControl : LabelControl
+	{
+		public HyperlinkLabelControl()
+		{
+			Cursor = Cursors.Hand;
+			ForeColor = SystemColors.HotTrack;
+		}
+
+		public event DevExpress.Utils.HyperlinkClickEventHandler HyperlinkClick;
+
+		protected override void OnClick(EventArgs e)
+		{
+			base.OnClick(e);
+			HyperlinkClick?.Invoke(this, new DevExpress.Utils.HyperlinkClickEventArgs { Text = Text, Link = Text });
+		}
+	}
+
+
+	/// <summary>A horizontal line between controls.</summary>
+	public class SeparatorControl : Control, ISupportInitialize
+	{
+		public SeparatorControl()
+		{
+			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+		}
+
+		public Color LineColor { get; set; } = SystemColors.ControlDark;
+		public int LineThickness { get; set; } = 1;
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			using (var pen = new Pen(LineColor, LineThickness))
+				e.Graphics.DrawLine(pen, Padding.Left, Height / 2, Width - Padding.Right, Height / 2);
+		}
+
+		public void BeginInit() { }
+		public void EndInit() { }
+	}
+
+	/// <summary>A splitter between docked controls.</summary>
+	public class SplitterControl : Splitter
+	{
+	}
+
+	/// <summary>A user control that takes part in skins (none here).</summary>
+	public class XtraUserControl : UserControl
+	{
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+	}
+
+	/// <summary>An editor of a time span: EditValue is a TimeSpan (shown as days.hours:minutes:seconds).</summary>
+	public class TimeSpanEdit : TextEdit
+	{
+		private TimeSpan value;
+
+		public TimeSpanEdit() : base(new TextBox(), new RepositoryItemTimeSpanEdit())
+		{
+			Inner.Validated += (s, e) =>
+			{
+				if (TimeSpan.TryParse(Inner.Text, out var parsed))
+					EditValue = parsed;
+				else
+					Inner.Text = value.ToString();
+			};
+			Inner.Text = value.ToString();
+		}
+
+		public new RepositoryItemTimeSpanEdit Properties => (RepositoryItemTimeSpanEdit)RepositoryProperties;
+
+		public TimeSpan TimeSpan
+		{
+			get => value;
+			set => EditValue = value;
+		}
+
+		public override object EditValue
+		{
+			get => value;
+			set
+			{
+				var span = value is TimeSpan t ? t : TimeSpan.Zero;
+				if (span == this.value && Inner.Text == span.ToString())
+					return;
+				if (!RaiseEditValueChanging(this.value, span))
+					return;
+				this.value = span;
+				Inner.Text = span.ToString();
+				RaiseEditValueChanged();
+			}
+		}
+	}
+
+	/// <summary>An editor that picks an item of its gallery (Properties.Gallery) by value.</summary>
+	public class PopupGalleryEdit : ComboBoxEdit
+	{
+		public PopupGalleryEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
+		{
+		}
+
+		/// <summary>The list shows the gallery's item values; choosing one is a click on its item.</summary>
+		private PopupGalleryEdit(ComboBox box) : base(box, new RepositoryItemPopupGalleryEdit())
+		{
+			box.DropDown += (s, e) =>
+			{
+				var value = EditValue;
+				Properties.Items.Clear();
+				Properties.Items.AddRange(Properties.Gallery.GetAllItems().Where(i => i.Visible).Select(i => i.Value).ToArray());
+				EditValue = value;
+			};
+			box.SelectionChangeCommitted += (s, e) =>
+			{
+				var item = Properties.Gallery.GetItemByValue(box.SelectedItem);
+				if (item != null)
+					Properties.Gallery.PerformItemClick(item);
+			};
+		}
+
+		public new RepositoryItemPopupGalleryEdit Properties => (RepositoryItemPopupGalleryEdit)RepositoryProperties;
+	}
+
+	/// <summary>Settings of the list box item being drawn.</summary>
+	public class ListBoxDrawItemEventArgs : EventArgs
+	{
+		public ListBoxDrawItemEventArgs(object item, int index, Rectangle bounds)
+		{
+			Item = item;
+			Index = index;
+			Bounds = bounds;
+		}
+
+		public object Item { get; }
+		public int Index { get; }
+		public Rectangle Bounds { get; }
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public bool Handled { get; set; }
+	}
+
+	public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
+}
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>The gallery of a popup gallery editor.</summary>
+	public class PopupGalleryEditGallery : DevExpress.XtraBars.Ribbon.BaseGallery
+	{
+	}
 }

@@ -1,0 +1,99 @@
+// Stand-in for DevExpress.XtraEditors.ViewInfo (DevExpress is not served by NuGet here): what an editor's
+// painter draws from: the editor's settings, its value and bounds. Only the members the code calls.
+using System.Drawing;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+	public class BaseEditViewInfo
+	{
+		public BaseEditViewInfo(RepositoryItem item)
+		{
+			Item = item;
+		}
+
+		public RepositoryItem Item { get; }
+		public object EditValue { get; set; }
+		public Rectangle Bounds { get; set; }
+
+		/// <summary>The bounds less a one-pixel border.</summary>
+		public Rectangle ClientRectangle => Rectangle.Inflate(Bounds, -1, -1);
+
+		public AppearanceObject PaintAppearance { get; } = new AppearanceObject();
+
+		/// <summary>Takes the item's appearance as the one to paint with.</summary>
+		public void UpdatePaintAppearance()
+		{
+			if (Item != null)
+				PaintAppearance.Assign(Item.Appearance);
+		}
+
+		public virtual void CalcViewInfo(Graphics g)
+		{
+			UpdatePaintAppearance();
+		}
+	}
+
+	public class TextEditViewInfo : BaseEditViewInfo
+	{
+		public TextEditViewInfo(RepositoryItem item) : base(item)
+		{
+		}
+	}
+
+	public class ButtonEditViewInfo : TextEditViewInfo
+	{
+		public ButtonEditViewInfo(RepositoryItem item) : base(item)
+		{
+		}
+	}
+
+	public class PopupBaseEditViewInfo : ButtonEditViewInfo
+	{
+		public PopupBaseEditViewInfo(RepositoryItem item) : base(item)
+		{
+		}
+	}
+
+	public class PopupContainerEditViewInfo : PopupBaseEditViewInfo
+	{
+		public PopupContainerEditViewInfo(RepositoryItem item) : base(item)
+		{
+		}
+	}
+
+	public class CheckEditViewInfo : BaseEditViewInfo
+	{
+		public CheckEditViewInfo(RepositoryItem item) : base(item)
+		{
+		}
+	}
+
+	public class ProgressBarBaseViewInfo : BaseEditViewInfo
+	{
+		public ProgressBarBaseViewInfo(RepositoryItem item) : base(item)
+		{
+		}
+
+		/// <summary>The position within the item's range, from 0 to 1, as the painter draws it.</summary>
+		public float Position
+		{
+			get
+			{
+				var range = Item as RepositoryItemProgressBar;
+				double value = EditValue == null ? 0 : System.Convert.ToDouble(EditValue);
+				if (range == null || range.Maximum <= range.Minimum)
+					return 0;
+				return (float)System.Math.Max(0, System.Math.Min(1, (value - range.Minimum) / (range.Maximum - range.Minimum)));
+			}
+		}
+	}
+
+	public class ProgressBarViewInfo : ProgressBarBaseViewInfo
+	{
+		public ProgressBarViewInfo(RepositoryItem item) : base(item)
+		{
+		}
+	}
+}
