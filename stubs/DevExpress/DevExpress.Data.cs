@@ -15,3 +15,51 @@ namespace DevExpress.Data
 
 	public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
 }
+
+namespace DevExpress.Data
+{
+	public enum CustomSummaryProcess { Start, Calculate, Finalize }
+
+	/// <summary>The selection of a view changed: how, and for which row (-1 for many).</summary>
+	public class SelectionChangedEventArgs : System.EventArgs
+	{
+		public SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction action, int controllerRow)
+		{
+			Action = action;
+			ControllerRow = controllerRow;
+		}
+
+		public System.ComponentModel.CollectionChangeAction Action { get; }
+		public int ControllerRow { get; }
+	}
+
+	public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+
+	/// <summary>A step of a custom summary's calculation: Start, Calculate for each row, Finalize.</summary>
+	public class CustomSummaryEventArgs : System.EventArgs
+	{
+		public CustomSummaryEventArgs(object item, CustomSummaryProcess summaryProcess, int rowHandle, object fieldValue, bool isTotalSummary, int groupRowHandle, int groupLevel)
+		{
+			Item = item;
+			SummaryProcess = summaryProcess;
+			RowHandle = rowHandle;
+			FieldValue = fieldValue;
+			IsTotalSummary = isTotalSummary;
+			GroupRowHandle = groupRowHandle;
+			GroupLevel = groupLevel;
+		}
+
+		public object Item { get; }
+		public CustomSummaryProcess SummaryProcess { get; }
+		public int RowHandle { get; }
+		public object FieldValue { get; }
+		public bool IsTotalSummary { get; }
+		public bool IsGroupSummary => !IsTotalSummary;
+		public int GroupRowHandle { get; }
+		public int GroupLevel { get; }
+		public object TotalValue { get; set; }
+		public bool TotalValueReady { get; set; }
+	}
+
+	public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);
+}

@@ -541,3 +541,21 @@ namespace DevExpress.XtraEditors.Repository
 		public DevExpress.XtraEditors.PopupGalleryEditGallery Gallery { get; } = new DevExpress.XtraEditors.PopupGalleryEditGallery();
 	}
 }
+
+namespace DevExpress.XtraEditors.Repository
+{
+	/// <summary>Repository items kept apart from any one control, which several controls share.</summary>
+	public class PersistentRepository : Component
+	{
+		public PersistentRepository()
+		{
+		}
+
+		public PersistentRepository(IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
+	}
+}

@@ -2042,6 +2042,8 @@ namespace DevExpress.XtraEditors.Controls
 {
 	public enum ProgressViewStyle { Solid, Broken }
 
+	public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
+
 	public enum ShowDropDown { SingleClick, DoubleClick, Never }
 
 	public enum PopupCloseMode { Normal, Cancel, Immediate, CloseUpKey, ButtonClick }

@@ -16,6 +16,12 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 	public class BandedGridColumn : GridColumn
 	{
 		public GridBand OwnerBand { get; internal set; }
+
+		/// <summary>The number of rows the column's header spans in its band, and the row it stands in (kept).</summary>
+		public int RowCount { get; set; } = 1;
+		public int RowIndex { get; set; }
+		public bool AutoFillDown { get; set; }
+		public int ColIndex { get; set; }
 	}
 
 	public class BandedGridColumnCollection : Collection<BandedGridColumn>
@@ -46,6 +52,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public GridBand()
 		{
 			Columns = new BandedGridColumnCollection(this);
+			Children = new GridBandCollection(this);
 		}
 
 		public string Name { get; set; }
@@ -54,10 +61,17 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public bool Visible { get; set; } = true;
 		public int VisibleIndex { get; set; }
 		public BandedGridColumnCollection Columns { get; }
-		public GridBandCollection Children { get; } = new GridBandCollection();
+		public GridBandCollection Children { get; }
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public object Tag { get; set; }
 		public OptionsBand OptionsBand { get; } = new OptionsBand();
+		public DevExpress.XtraGrid.Columns.FixedStyle Fixed { get; set; }
+		public System.Drawing.StringAlignment ImageAlignment { get; set; }
+		public int ImageIndex { get; set; } = -1;
+		public string ToolTip { get; set; }
+
+		/// <summary>The band this one stands under (null at the top).</summary>
+		public GridBand ParentBand { get; internal set; }
 	}
 
 	public class OptionsBand
@@ -70,18 +84,66 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 	public class GridBandCollection : Collection<GridBand>
 	{
+		private readonly GridBand owner;
+
+		public GridBandCollection()
+		{
+		}
+
+		internal GridBandCollection(GridBand owner)
+		{
+			this.owner = owner;
+		}
+
 		public void AddRange(GridBand[] bands)
 		{
 			foreach (var band in bands)
 				Add(band);
 		}
+
+		/// <summary>Adds a new band with the caption.</summary>
+		public GridBand AddBand(string caption)
+		{
+			var band = new GridBand { Caption = caption };
+			Add(band);
+			return band;
+		}
+
+		public GridBand AddNew() => AddBand(string.Empty);
+
+		protected override void InsertItem(int index, GridBand item)
+		{
+			item.ParentBand = owner;
+			base.InsertItem(index, item);
+		}
 	}
+
+	public class BandEventArgs : System.EventArgs
+	{
+		public BandEventArgs(GridBand band)
+		{
+			Band = band;
+		}
+
+		public GridBand Band { get; }
+	}
+
+	public delegate void BandEventHandler(object sender, BandEventArgs e);
 
 	public class BandedGridView : GridView
 	{
 		public GridBandCollection Bands { get; } = new GridBandCollection();
 
 		public new BandedGridHitInfo CalcHitInfo(Point point) => new BandedGridHitInfo(base.CalcHitInfo(point));
+
+		public event BandEventHandler BandWidthChanged;
+		public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
+		public event MouseEventHandler MouseDown;
+
+		internal void RaiseBandWidthChanged(GridBand band) => BandWidthChanged?.Invoke(this, new BandEventArgs(band));
+
+		/// <summary>Draws a column's header again.</summary>
+		public void InvalidateColumnHeader(GridColumn column) => GridControl?.Invalidate();
 	}
 
 	public class AdvBandedGridView : BandedGridView
@@ -91,14 +153,22 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 {
+	public enum BandedGridHitTest { None, Band, BandEdge, BandPanel, Column, ColumnEdge, ColumnButton, ColumnPanel, RowCell, Row, RowIndicator, EmptyRow }
+
 	public class BandedGridHitInfo : GridHitInfo
 	{
 		internal BandedGridHitInfo(GridHitInfo info)
 		{
 			InColumnPanel = info.InColumnPanel;
 			InRowCell = info.InRowCell;
-			Column = info.Column;
+			base.Column = info.Column;
 			RowHandle = info.RowHandle;
+			HitTest = info.InColumnPanel ? BandedGridHitTest.Column : info.InRowCell ? BandedGridHitTest.RowCell : BandedGridHitTest.None;
+			Band = (info.Column as BandedGridColumn)?.OwnerBand;
 		}
+
+		public BandedGridHitTest HitTest { get; }
+		public GridBand Band { get; }
+		public new BandedGridColumn Column => base.Column as BandedGridColumn;
 	}
 }

@@ -3,6 +3,7 @@
 // columns and options and reports row edits. No skins or painting; only the members the code calls.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.ComponentModel;
@@ -10,9 +11,11 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -51,6 +54,10 @@ namespace DevExpress.XtraGrid
 
 	public class GridControl : DataGridView
 	{
+		public const int InvalidRowHandle = int.MinValue;
+		public const int NewItemRowHandle = int.MinValue + 1;
+		public const int AutoFilterRowHandle = int.MinValue + 2;
+
 		private BaseView mainView;
 		private bool rowEdited;
 		private BindingSource boundSource;
@@ -62,7 +69,39 @@ namespace DevExpress.XtraGrid
 			Click += (s, e) => (mainView as GridView)?.RaiseClick(e);
 			CellMouseClick += (s, e) => (mainView as GridView)?.RaiseRowCellClick(e);
 			DefaultValuesNeeded += (s, e) => (mainView as GridView)?.RaiseInitNewRow(e.Row.Index);
-			RowValidating += (s, e) => e.Cancel = (mainView as GridView)?.RaiseValidateRow(e.RowIndex) == false;
+			RowValidating += (s, e) => e.Cancel = (mainView as GridView)?.RaiseValidateRow(e.RowIndex) == false || (mainView as GridView)?.RaiseBeforeLeaveRow(e.RowIndex) == false;
+			CellBeginEdit += (s, e) => e.Cancel = (mainView as ColumnView)?.RaiseShowingEditor() == false;
+			EditingControlShowing += (s, e) => (mainView as ColumnView)?.RaiseShownEditor();
+			CellEndEdit += (s, e) => (mainView as ColumnView)?.RaiseHiddenEditor();
+			CellValidating += (s, e) =>
+			{
+				if (!(mainView is ColumnView view) || !IsCurrentCellInEditMode)
+					return;
+				var args = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(e.FormattedValue);
+				if (!view.RaiseValidatingEditor(args))
+				{
+					e.Cancel = true;
+					Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = args.ErrorText ?? string.Empty;
+				}
+			};
+			KeyUp += (s, e) => (mainView as ColumnView)?.RaiseKeyUp(e);
+			GotFocus += (s, e) => (mainView as ColumnView)?.RaiseGotFocus(e);
+			RowsAdded += (s, e) => (mainView as ColumnView)?.RaiseRowCountChanged();
+			RowsRemoved += (s, e) => (mainView as ColumnView)?.RaiseRowCountChanged();
+			ColumnWidthChanged += (s, e) => (mainView as ColumnView)?.RaiseLayoutChanged();
+			RowPrePaint += (s, e) =>
+			{
+				if (!(mainView is ColumnView view) || e.RowIndex < 0)
+					return;
+				var appearance = view.RaiseRowStyle(e.RowIndex);
+				var style = Rows[e.RowIndex].DefaultCellStyle;
+				if (appearance.BackColor != Color.Empty)
+					style.BackColor = appearance.BackColor;
+				if (appearance.ForeColor != Color.Empty)
+					style.ForeColor = appearance.ForeColor;
+				if (appearance.Font != null)
+					style.Font = appearance.Font;
+			};
 		}
 
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
@@ -95,6 +134,7 @@ namespace DevExpress.XtraGrid
 		protected override void OnDataSourceChanged(EventArgs e)
 		{
 			base.OnDataSourceChanged(e);
+			mainView?.OnDataSourceChanged();
 			if (boundSource == DataSource)
 				return;
 			if (boundSource != null)
@@ -335,6 +375,52 @@ namespace DevExpress.XtraGrid
 			base.OnDoubleClick(e);
 			mainView?.RaiseDoubleClick(e);
 		}
+
+		public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+		public GridLevelTree LevelTree { get; } = new GridLevelTree();
+		public bool ShowOnlyPredefinedDetails { get; set; }
+		public bool UseEmbeddedNavigator { get; set; }
+
+		/// <summary>The view that has the focus: the main view (no detail views are shown).</summary>
+		public BaseView FocusedView => mainView;
+
+		/// <summary>The view at a point: the main view when the point is in the grid.</summary>
+		public BaseView GetViewAt(Point point) => ClientRectangle.Contains(point) ? mainView : null;
+
+		/// <summary>Shows a row again from its data.</summary>
+		public void RefreshRow(int rowHandle)
+		{
+			if (rowHandle >= 0 && rowHandle < Rows.Count)
+				InvalidateRow(rowHandle);
+		}
+
+		private InfoCollection availableViews;
+
+		/// <summary>The view kinds this grid can make (its RegisterAvailableViewsCore adds them).</summary>
+		protected InfoCollection AvailableViews
+		{
+			get
+			{
+				if (availableViews == null)
+				{
+					availableViews = new InfoCollection();
+					RegisterAvailableViewsCore(availableViews);
+				}
+				return availableViews;
+			}
+		}
+
+		protected virtual void RegisterAvailableViewsCore(InfoCollection collection)
+		{
+			collection.Add(new GridInfoRegistrator());
+		}
+
+		/// <summary>Makes a view of the kind registered under the name.</summary>
+		public BaseView CreateView(string name) => AvailableViews[name]?.CreateView(this);
+
+		protected virtual BaseView CreateDefaultView() => CreateView("GridView");
 	}
 
 	public class ViewCollection : Collection<BaseView>
@@ -405,6 +491,10 @@ namespace DevExpress.XtraGrid.Views.Base
 		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
 		public AppearanceObject Row { get; } = new AppearanceObject();
 		public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+
+		public AppearanceObject Empty { get; } = new AppearanceObject();
+		public AppearanceObject FooterPanel { get; } = new AppearanceObject();
+		public AppearanceObject GroupRow { get; } = new AppearanceObject();
 	}
 
 	/// <summary>Conditional appearances of a view's cells (kept; the grid does not apply them).</summary>
@@ -434,21 +524,6 @@ namespace DevExpress.XtraGrid.Views.Base
 	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
 	/// <summary>Lets a handler choose the editor of one cell (RepositoryItem).</summary>
-	public class CustomRowCellEditEventArgs : EventArgs
-	{
-		public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
-		{
-			RowHandle = rowHandle;
-			Column = column;
-			RepositoryItem = repositoryItem;
-		}
-
-		public int RowHandle { get; }
-		public GridColumn Column { get; }
-		public RepositoryItem RepositoryItem { get; set; }
-	}
-
-	public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 
 	/// <summary>Lets a handler set how one cell looks (Appearance) before it is drawn.</summary>
 	public class RowCellCustomDrawEventArgs : EventArgs
@@ -483,6 +558,9 @@ namespace DevExpress.XtraGrid.Views.Base
 		public GridColumn Column { get; }
 		public object Value { get; }
 		public string DisplayText { get; set; }
+
+		public int GroupRowHandle { get; set; }
+		public bool IsForGroupRow => GroupRowHandle < 0 && GroupRowHandle != 0;
 	}
 
 	public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
@@ -536,6 +614,12 @@ namespace DevExpress.XtraGrid.Views.Base
 		public event EventHandler DoubleClick;
 
 		internal void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
+
+		public BaseView SourceView { get; internal set; }
+		public int SourceRowHandle { get; internal set; } = DevExpress.XtraGrid.GridControl.InvalidRowHandle;
+		public virtual int RowCount => 0;
+		public event EventHandler DataSourceChanged;
+		internal void OnDataSourceChanged() => DataSourceChanged?.Invoke(this, EventArgs.Empty);
 	}
 
 	/// <summary>A view of rows and columns; a row handle is the row's index in the data source.</summary>
@@ -583,7 +667,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		public int GetRowHandle(int listSourceRowIndex) => listSourceRowIndex;
 
 		/// <summary>The number of rows the grid shows.</summary>
-		public int RowCount => GridControl?.Rows.Cast<DataGridViewRow>().Count(r => r.Visible && !r.IsNewRow) ?? 0;
+		public override int RowCount => GridControl?.Rows.Cast<DataGridViewRow>().Count(r => r.Visible && !r.IsNewRow) ?? 0;
 
 		/// <summary>True while a cell editor is open.</summary>
 		public bool IsEditing => GridControl?.IsCurrentCellInEditMode ?? false;
@@ -725,11 +809,301 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal void RaiseRowUpdated(int rowHandle) => RowUpdated?.Invoke(this, new RowObjectEventArgs(rowHandle, GetRow(rowHandle)));
 
 		internal void OnColumnsChanged() => GridControl?.SyncColumns();
+
+		private readonly HashSet<int> selectedRows = new HashSet<int>();
+		private readonly Dictionary<GridColumn, string> columnErrors = new Dictionary<GridColumn, string>();
+		private GridColumn focusedColumn;
+
+		public string Caption { get => ViewCaptionText; set => ViewCaptionText = value; }
+		internal string ViewCaptionText { get; set; }
+
+		/// <summary>The grid's data source.</summary>
+		public object DataSource => GridControl?.DataSource;
+
+		/// <summary>The number of data rows.</summary>
+		public int DataRowCount => GridControl?.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow) ?? 0;
+
+		public object GetRowCellValue(int rowHandle, GridColumn column)
+		{
+			var row = GetRow(rowHandle);
+			if (row == null || column == null)
+				return null;
+			if (column.UnboundType != UnboundColumnType.Bound)
+				return RaiseCustomUnboundColumnData(column, rowHandle);
+			return TypeDescriptor.GetProperties(row).Find(column.FieldName, false)?.GetValue(row);
+		}
+
+		public object GetRowCellValue(int rowHandle, string fieldName) => GetRowCellValue(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName });
+
+		/// <summary>Sets a cell's value in the row's data object and raises CellValueChanged.</summary>
+		public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+		{
+			var row = GetRow(rowHandle);
+			var property = row == null || column == null ? null : TypeDescriptor.GetProperties(row).Find(column.FieldName, false);
+			if (property == null || property.IsReadOnly)
+				return;
+			property.SetValue(row, value);
+			GridControl?.InvalidateRow(rowHandle);
+			RaiseCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, value));
+		}
+
+		public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns[fieldName], value);
+
+		/// <summary>Selects a row (the grid's row too).</summary>
+		public void SelectRow(int rowHandle)
+		{
+			if (!IsValidRowHandle(rowHandle))
+				return;
+			selectedRows.Add(rowHandle);
+			GridControl.Rows[rowHandle].Selected = true;
+			RaiseSelectionChanged();
+		}
+
+		public void UnselectRow(int rowHandle)
+		{
+			if (!IsValidRowHandle(rowHandle))
+				return;
+			selectedRows.Remove(rowHandle);
+			GridControl.Rows[rowHandle].Selected = false;
+			RaiseSelectionChanged();
+		}
+
+		public void ClearSelection()
+		{
+			selectedRows.Clear();
+			GridControl?.ClearSelection();
+			RaiseSelectionChanged();
+		}
+
+		public bool IsRowSelected(int rowHandle) => IsValidRowHandle(rowHandle) && (selectedRows.Contains(rowHandle) || GridControl.Rows[rowHandle].Selected);
+
+		public int SelectedRowsCount => GetSelectedRows().Length;
+
+		public bool IsValidRowHandle(int rowHandle) => GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Rows.Count;
+
+		/// <summary>Data rows are those with a handle from 0 (group rows have negative handles; none here).</summary>
+		public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < DataRowCount;
+
+		/// <summary>The view does not group its rows: no row is a group row.</summary>
+		public bool IsGroupRow(int rowHandle) => false;
+
+		public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
+
+		private void RaiseSelectionChanged() => SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, -1));
+
+		/// <summary>The focused column (the column of the grid's current cell).</summary>
+		public GridColumn FocusedColumn
+		{
+			get => focusedColumn ?? GridControl?.CurrentCell?.OwningColumn?.Tag as GridColumn;
+			set
+			{
+				var old = FocusedColumn;
+				focusedColumn = value;
+				var grid = GridControl;
+				if (grid?.CurrentCell != null && value != null)
+				{
+					var target = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == value);
+					if (target != null)
+						grid.CurrentCell = grid.Rows[grid.CurrentCell.RowIndex].Cells[target.Index];
+				}
+				if (old != value)
+					FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(old, value));
+			}
+		}
+
+		public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+
+		/// <summary>The focused cell's value.</summary>
+		public object FocusedValue => GetRowCellValue(FocusedRowHandle, FocusedColumn);
+
+		/// <summary>The visible columns in their order.</summary>
+		public List<GridColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+
+		/// <summary>Gives a column of the focused row an error text (shown on its cell); an empty text clears it.</summary>
+		public void SetColumnError(GridColumn column, string errorText)
+		{
+			if (column == null)
+				return;
+			if (string.IsNullOrEmpty(errorText))
+				columnErrors.Remove(column);
+			else
+				columnErrors[column] = errorText;
+			var grid = GridControl;
+			var cell = grid?.CurrentCell;
+			var target = grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == column);
+			if (cell != null && target != null)
+				grid.Rows[cell.RowIndex].Cells[target.Index].ErrorText = errorText ?? string.Empty;
+		}
+
+		public bool HasColumnErrors => columnErrors.Count > 0;
+
+		public void ClearColumnErrors()
+		{
+			foreach (var column in columnErrors.Keys.ToList())
+				SetColumnError(column, null);
+		}
+
+		public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
+		public ViewFilterOptions OptionsFilter { get; } = new ViewFilterOptions();
+		public ViewClipboardOptions OptionsClipboard { get; } = new ViewClipboardOptions();
+		public ViewFindOptions OptionsFind { get; } = new ViewFindOptions();
+
+		/// <summary>The editor open in the focused cell: none (the cells edit in the grid's own boxes).</summary>
+		public DevExpress.XtraEditors.BaseEdit ActiveEditor => null;
+
+		public void ShowEditor() => GridControl?.BeginEdit(true);
+
+		public void HideEditor() => GridControl?.CancelEdit();
+
+		public event CancelEventHandler ShowingEditor;
+		public event EventHandler ShownEditor;
+		public event EventHandler HiddenEditor;
+		public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+		public event InvalidRowExceptionEventHandler InvalidRowException;
+		public event EventHandler RowCountChanged;
+		public event EventHandler LayoutChanged;
+		public event KeyEventHandler KeyUp;
+		public event EventHandler GotFocus;
+		public event CustomColumnSortEventHandler CustomColumnSort;
+		public event DevExpress.XtraGrid.Views.Grid.RowStyleEventHandler RowStyle;
+
+		/// <summary>Asks the ValidatingEditor handlers about a value typed in a cell; false when one refuses it.</summary>
+		internal bool RaiseValidatingEditor(DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs e)
+		{
+			ValidatingEditor?.Invoke(this, e);
+			return e.Valid;
+		}
+
+		/// <summary>Lets the ShowingEditor handlers refuse to open a cell's editor.</summary>
+		internal bool RaiseShowingEditor()
+		{
+			var e = new CancelEventArgs();
+			ShowingEditor?.Invoke(this, e);
+			return !e.Cancel;
+		}
+
+		internal void RaiseShownEditor() => ShownEditor?.Invoke(this, EventArgs.Empty);
+		internal void RaiseHiddenEditor() => HiddenEditor?.Invoke(this, EventArgs.Empty);
+		internal void RaiseKeyUp(KeyEventArgs e) => KeyUp?.Invoke(this, e);
+		internal void RaiseGotFocus(EventArgs e) => GotFocus?.Invoke(this, e);
+		internal void RaiseRowCountChanged() => RowCountChanged?.Invoke(this, EventArgs.Empty);
+		internal void RaiseLayoutChanged() => LayoutChanged?.Invoke(this, EventArgs.Empty);
+
+		internal void RaiseInvalidRowException(InvalidRowExceptionEventArgs e) => InvalidRowException?.Invoke(this, e);
+
+		internal AppearanceObject RaiseRowStyle(int rowHandle)
+		{
+			var e = new DevExpress.XtraGrid.Views.Grid.RowStyleEventArgs(rowHandle, new AppearanceObject());
+			RowStyle?.Invoke(this, e);
+			return e.Appearance;
+		}
+
+		/// <summary>The order of two rows by a column: a CustomColumnSort handler's result, else their values compared.</summary>
+		internal int CompareRows(GridColumn column, int row1, int row2, DevExpress.Data.ColumnSortOrder order)
+		{
+			object value1 = GetRowCellValue(row1, column), value2 = GetRowCellValue(row2, column);
+			var e = new CustomColumnSortEventArgs(column, value1, value2, row1, row2, order);
+			CustomColumnSort?.Invoke(this, e);
+			if (e.Handled)
+				return e.Result;
+			return System.Collections.Comparer.Default.Compare(value1, value2);
+		}
+
+		/// <summary>Focuses the last data row.</summary>
+		public void MoveLast()
+		{
+			if (DataRowCount > 0)
+				FocusedRowHandle = DataRowCount - 1;
+		}
+
+		/// <summary>Removes the selected rows from the data source.</summary>
+		public void DeleteSelectedRows()
+		{
+			foreach (var handle in GetSelectedRows().OrderByDescending(h => h))
+				DeleteRow(handle);
+			selectedRows.Clear();
+		}
+
+		/// <summary>Creates columns for the data source's fields.</summary>
+		public void PopulateColumns()
+		{
+			var grid = GridControl;
+			if (grid?.DataSource == null)
+				return;
+			var manager = grid.BindingContext?[grid.DataSource, grid.DataMember] as CurrencyManager;
+			if (manager == null)
+				return;
+			BeginInit();
+			Columns.Clear();
+			foreach (PropertyDescriptor property in manager.GetItemProperties())
+				Columns.Add(new GridColumn { FieldName = property.Name, Caption = property.DisplayName, Visible = true });
+			EndInit();
+		}
+
+		/// <summary>Sizes the columns to their contents.</summary>
+		public void BestFitColumns() => GridControl?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+
+		/// <summary>Scrolls the row into view.</summary>
+		public void MakeRowVisible(int rowHandle)
+		{
+			if (IsValidRowHandle(rowHandle) && GridControl.Rows[rowHandle].Visible)
+				GridControl.FirstDisplayedScrollingRowIndex = rowHandle;
+		}
+
+		public int TopRowIndex
+		{
+			get => GridControl?.FirstDisplayedScrollingRowIndex ?? 0;
+			set
+			{
+				if (IsValidRowHandle(value))
+					GridControl.FirstDisplayedScrollingRowIndex = value;
+			}
+		}
+
+		public int GetVisibleIndex(int rowHandle) => rowHandle;
+
+		public int GetVisibleRowHandle(int rowVisibleIndex) => rowVisibleIndex;
+
+		/// <summary>Ends the edit of the focused row, passing it to the data source.</summary>
+		public bool UpdateCurrentRow()
+		{
+			var ok = GridControl?.EndEdit() ?? true;
+			if (ok)
+				RaiseRowUpdated(FocusedRowHandle);
+			return ok;
+		}
+
+		public bool FocusedRowModified => GridControl?.IsCurrentRowDirty ?? false;
+
+		public void RefreshRow(int rowHandle) => GridControl?.RefreshRow(rowHandle);
+
+		public void RefreshRowCell(int rowHandle, GridColumn column) => GridControl?.RefreshRow(rowHandle);
+
+		public bool HasFocus => GridControl?.Focused ?? false;
+
 	}
 }
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
+	public class CustomRowCellEditEventArgs : EventArgs
+	{
+		public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			RepositoryItem = repositoryItem;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public RepositoryItem RepositoryItem { get; set; }
+
+		public object CellValue { get; set; }
+	}
+
+	public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
+
 	public enum GridEditingMode { Default, Inplace, EditForm, EditFormInplace, EditFormInplaceHideCurrentRow }
 
 	public enum NewItemRowPosition { None, Top, Bottom }
@@ -989,6 +1363,131 @@ namespace DevExpress.XtraGrid.Views.Grid
 			var cell = GridControl.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
 			RowCellClick?.Invoke(this, new RowCellClickEventArgs(e.RowIndex, column, e.Button, e.Clicks, new System.Drawing.Point(cell.Left + e.X, cell.Top + e.Y)));
 		}
+
+		public GridView(GridControl ownerGrid) : this()
+		{
+			GridControl = ownerGrid;
+		}
+
+		public DrawFocusRectStyle DrawFocusRectStyle { get => FocusRectStyle; set => FocusRectStyle = value; }
+		public int FixedLineWidth { get; set; } = 2;
+		public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
+		public string GroupPanelText { get; set; }
+		public int GroupRowHeight { get; set; }
+		public int LevelIndent { get; set; } = -1;
+		public int RowHeight { get; set; } = -1;
+		public int IndicatorWidth { get; set; } = -1;
+		public DevExpress.XtraGrid.Views.Base.ScrollVisibility VertScrollVisibility { get; set; }
+		public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+		public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+		public GridViewPrintAppearances AppearancePrint { get; } = new GridViewPrintAppearances();
+		public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
+
+		/// <summary>The find panel, once made.</summary>
+		public DevExpress.XtraGrid.Controls.FindControl FindPanel { get; private set; }
+
+		/// <summary>The name the view's kind is registered under.</summary>
+		protected virtual string ViewName => "GridView";
+
+		protected virtual DevExpress.XtraGrid.Controls.FindControl CreateFindPanel(object findPanelProperties) => new DevExpress.XtraGrid.Controls.FindControl(this, findPanelProperties);
+
+		/// <summary>Shows the find panel (made on first use).</summary>
+		public void ShowFindPanel()
+		{
+			if (FindPanel == null)
+			{
+				FindPanel = CreateFindPanel(null);
+				FindPanel.Dock = DockStyle.Top;
+				FindPanel.Height = 30;
+				GridControl?.Parent?.Controls.Add(FindPanel);
+			}
+			FindPanel.Visible = true;
+		}
+
+		/// <summary>Shows only the rows with a cell whose text contains the given text (all rows for an empty text).</summary>
+		public void ApplyFindFilter(string text)
+		{
+			var grid = GridControl;
+			if (grid == null)
+				return;
+			var currency = grid.DataSource == null ? null : grid.BindingContext?[grid.DataSource, grid.DataMember] as CurrencyManager;
+			currency?.SuspendBinding();
+			foreach (DataGridViewRow row in grid.Rows)
+			{
+				if (row.IsNewRow)
+					continue;
+				bool match = string.IsNullOrEmpty(text) || row.Cells.Cast<DataGridViewCell>().Any(c => (c.FormattedValue?.ToString() ?? string.Empty).IndexOf(text, StringComparison.CurrentCultureIgnoreCase) >= 0);
+				if (row.Visible != match && !(row.Index == grid.CurrentCell?.RowIndex && !match))
+					row.Visible = match;
+			}
+			currency?.ResumeBinding();
+		}
+
+		/// <summary>The number of group rows (the view does not group: columns with a group index are kept only).</summary>
+		public int GroupCount => 0;
+
+		public int GetChildRowCount(int rowHandle) => 0;
+		public int GetChildRowHandle(int rowHandle, int childIndex) => DevExpress.XtraGrid.GridControl.InvalidRowHandle;
+		public int GetParentRowHandle(int rowHandle) => DevExpress.XtraGrid.GridControl.InvalidRowHandle;
+		public void ExpandAllGroups() { }
+
+		private readonly HashSet<int> expandedMasterRows = new HashSet<int>();
+
+		/// <summary>Expands or collapses a master row (its details are not shown: no level views are made).</summary>
+		public void SetMasterRowExpanded(int rowHandle, bool expanded)
+		{
+			if (expanded ? expandedMasterRows.Add(rowHandle) : expandedMasterRows.Remove(rowHandle))
+				if (expanded)
+					MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, 0));
+		}
+
+		public bool GetRowExpanded(int rowHandle) => expandedMasterRows.Contains(rowHandle);
+
+		public BaseView GetDetailView(int rowHandle, int relationIndex) => null;
+
+		public BaseView GetVisibleDetailView(int rowHandle) => null;
+
+		public event CustomMasterRowEventHandler MasterRowExpanded;
+		public event RowAllowEventHandler BeforeLeaveRow;
+		public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+		public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
+		public event CustomDrawEventHandler CustomDrawEmptyForeground;
+
+		/// <summary>Asks the BeforeLeaveRow handlers whether the focus may leave a row.</summary>
+		internal bool RaiseBeforeLeaveRow(int rowHandle)
+		{
+			var e = new RowAllowEventArgs(rowHandle, true);
+			BeforeLeaveRow?.Invoke(this, e);
+			return e.Allow;
+		}
+
+		/// <summary>Adds a new row to the data source and focuses it.</summary>
+		public void AddNewRow()
+		{
+			var grid = GridControl;
+			if (grid == null)
+				return;
+			var manager = grid.DataSource == null ? null : grid.BindingContext?[grid.DataSource, grid.DataMember] as CurrencyManager;
+			if (manager?.List is System.ComponentModel.IBindingList list && list.AllowNew)
+			{
+				list.AddNew();
+				RaiseInitNewRow(list.Count - 1);
+				FocusedRowHandle = list.Count - 1;
+			}
+			else if (grid.DataSource == null)
+			{
+				int index = grid.Rows.Add();
+				RaiseInitNewRow(index);
+				FocusedRowHandle = index;
+			}
+		}
+
+		public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo GetViewInfo() => new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo(this);
+
+		/// <summary>Called when the view is put on another grid.</summary>
+		protected virtual void OnGridControlChanged(GridControl prevControl)
+		{
+		}
 	}
 
 	public class InitNewRowEventArgs : EventArgs
@@ -1043,6 +1542,8 @@ namespace DevExpress.XtraGrid.Columns
 		public bool ReadOnly { get; set; }
 		public bool FixedWidth { get; set; }
 		public bool AllowEdit { get; set; } = true;
+
+		public bool ShowCaption { get; set; } = true;
 	}
 
 	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
@@ -1111,6 +1612,22 @@ namespace DevExpress.XtraGrid.Columns
 
 		/// <summary>Kept; the header shows no image here.</summary>
 		public GridColumnImageOptions ImageOptions { get; } = new GridColumnImageOptions();
+
+		public DevExpress.XtraGrid.Columns.FixedStyle Fixed { get; set; }
+		public ColumnSortMode SortMode { get; set; }
+		public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+		public int SortIndex { get; set; } = -1;
+		public int GroupIndex { get; set; } = -1;
+		public ColumnFilterMode FilterMode { get; set; }
+		public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
+
+		/// <summary>The width that fits the header and the cells' texts.</summary>
+		public int GetBestWidth()
+		{
+			var grid = View?.GridControl;
+			var target = grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == this);
+			return target?.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true) ?? Width;
+		}
 	}
 
 	public class GridColumnCollection : Collection<GridColumn>
@@ -1149,6 +1666,23 @@ namespace DevExpress.XtraGrid.Columns
 		}
 
 		public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
+
+		public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
+
+		/// <summary>Adds a visible column bound to the field.</summary>
+		public GridColumn AddField(string fieldName)
+		{
+			var column = new GridColumn { FieldName = fieldName, Name = "col" + fieldName, Caption = fieldName };
+			Add(column);
+			return column;
+		}
+
+		public GridColumn AddVisible(string fieldName)
+		{
+			var column = AddField(fieldName);
+			column.Visible = true;
+			return column;
+		}
 	}
 
 	public class GridColumnImageOptions
@@ -1425,5 +1959,470 @@ namespace DevExpress.XtraGrid.Columns
 		}
 
 		public GridColumnSortInfo this[GridColumn column] => this.FirstOrDefault(i => i.Column == column);
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	public enum ScrollVisibility { Never, Always, Auto }
+
+	public class RowEventArgs : EventArgs
+	{
+		public RowEventArgs(int rowHandle)
+		{
+			RowHandle = rowHandle;
+		}
+
+		public int RowHandle { get; }
+	}
+
+	public delegate void RowEventHandler(object sender, RowEventArgs e);
+
+	public class RowAllowEventArgs : RowEventArgs
+	{
+		public RowAllowEventArgs(int rowHandle, bool allow) : base(rowHandle)
+		{
+			Allow = allow;
+		}
+
+		public bool Allow { get; set; }
+	}
+
+	public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
+
+	/// <summary>The base of the custom-draw events: where and with what to draw, and whether the handler drew it.</summary>
+	public class CustomDrawEventArgs : EventArgs
+	{
+		public CustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance)
+		{
+			Cache = cache;
+			Bounds = bounds;
+			Appearance = appearance ?? new AppearanceObject();
+		}
+
+		public GraphicsCache Cache { get; }
+		public Graphics Graphics => Cache?.Graphics;
+		public Rectangle Bounds { get; }
+		public AppearanceObject Appearance { get; }
+		public bool Handled { get; set; }
+
+		/// <summary>Lets the element draw as it would without the handler (nothing more is drawn here).</summary>
+		public void DefaultDraw()
+		{
+		}
+	}
+
+	public delegate void CustomDrawEventHandler(object sender, CustomDrawEventArgs e);
+
+	public class RowObjectCustomDrawEventArgs : CustomDrawEventArgs
+	{
+		public RowObjectCustomDrawEventArgs(GraphicsCache cache, int rowHandle, Rectangle bounds, AppearanceObject appearance) : base(cache, bounds, appearance)
+		{
+			RowHandle = rowHandle;
+		}
+
+		public int RowHandle { get; }
+		public object Info { get; set; }
+	}
+
+	public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
+
+	public class RowCellObjectCustomDrawEventArgs : RowObjectCustomDrawEventArgs
+	{
+		public RowCellObjectCustomDrawEventArgs(GraphicsCache cache, int rowHandle, GridColumn column, Rectangle bounds, AppearanceObject appearance) : base(cache, rowHandle, bounds, appearance)
+		{
+			Column = column;
+		}
+
+		public GridColumn Column { get; }
+	}
+
+	public class FocusedColumnChangedEventArgs : EventArgs
+	{
+		public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
+		{
+			PrevFocusedColumn = prevFocusedColumn;
+			FocusedColumn = focusedColumn;
+		}
+
+		public GridColumn PrevFocusedColumn { get; }
+		public GridColumn FocusedColumn { get; }
+	}
+
+	public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
+
+	/// <summary>A row that could not be saved: the handler says whether to show the error, drop the change or leave it.</summary>
+	public class InvalidRowExceptionEventArgs : EventArgs
+	{
+		public InvalidRowExceptionEventArgs(int rowHandle, object row, string errorText, Exception exception)
+		{
+			RowHandle = rowHandle;
+			Row = row;
+			ErrorText = errorText;
+			Exception = exception;
+		}
+
+		public int RowHandle { get; }
+		public object Row { get; }
+		public string ErrorText { get; set; }
+		public Exception Exception { get; }
+		public string WindowCaption { get; set; }
+		public DevExpress.XtraEditors.Controls.ExceptionMode ExceptionMode { get; set; } = DevExpress.XtraEditors.Controls.ExceptionMode.DisplayError;
+	}
+
+	public delegate void InvalidRowExceptionEventHandler(object sender, InvalidRowExceptionEventArgs e);
+
+	/// <summary>Where a dragged column or band would be dropped.</summary>
+	public class PositionInfo
+	{
+		public Rectangle Bounds { get; set; }
+		public bool Valid { get; set; }
+		public int Index { get; set; } = -1;
+	}
+
+	public class DragObjectOverEventArgs : EventArgs
+	{
+		public DragObjectOverEventArgs(object dragObject, PositionInfo dropInfo)
+		{
+			DragObject = dragObject;
+			DropInfo = dropInfo;
+		}
+
+		public object DragObject { get; }
+		public PositionInfo DropInfo { get; }
+	}
+
+	public delegate void DragObjectOverEventHandler(object sender, DragObjectOverEventArgs e);
+
+	public class DragObjectDropEventArgs : EventArgs
+	{
+		public DragObjectDropEventArgs(object dragObject, PositionInfo dropInfo)
+		{
+			DragObject = dragObject;
+			DropInfo = dropInfo;
+		}
+
+		public object DragObject { get; }
+		public PositionInfo DropInfo { get; }
+	}
+
+	public delegate void DragObjectDropEventHandler(object sender, DragObjectDropEventArgs e);
+
+	/// <summary>Compares two rows' values of a column for its sort; a handler that sets Handled gives Result.</summary>
+	public class CustomColumnSortEventArgs : EventArgs
+	{
+		public CustomColumnSortEventArgs(GridColumn column, object value1, object value2, int listSourceRowIndex1, int listSourceRowIndex2, DevExpress.Data.ColumnSortOrder sortOrder)
+		{
+			Column = column;
+			Value1 = value1;
+			Value2 = value2;
+			ListSourceRowIndex1 = listSourceRowIndex1;
+			ListSourceRowIndex2 = listSourceRowIndex2;
+			SortOrder = sortOrder;
+		}
+
+		public GridColumn Column { get; }
+		public object Value1 { get; }
+		public object Value2 { get; }
+		public int ListSourceRowIndex1 { get; }
+		public int ListSourceRowIndex2 { get; }
+		public DevExpress.Data.ColumnSortOrder SortOrder { get; }
+		public int Result { get; set; }
+		public bool Handled { get; set; }
+	}
+
+	public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+
+	public class RowStyleEventArgs : EventArgs
+	{
+		public RowStyleEventArgs(int rowHandle, AppearanceObject appearance)
+		{
+			RowHandle = rowHandle;
+			Appearance = appearance;
+		}
+
+		public int RowHandle { get; }
+		public AppearanceObject Appearance { get; }
+		public bool HighPriority { get; set; }
+	}
+
+	public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
+
+	public class FooterCellCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs
+	{
+		public FooterCellCustomDrawEventArgs(GraphicsCache cache, int rowHandle, GridColumn column, Rectangle bounds, AppearanceObject appearance, string displayText) : base(cache, bounds, appearance)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			Info = new FooterCellInfo { DisplayText = displayText };
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public FooterCellInfo Info { get; }
+	}
+
+	/// <summary>The text of a footer cell being drawn.</summary>
+	public class FooterCellInfo
+	{
+		public string DisplayText { get; set; }
+	}
+
+	public delegate void FooterCellCustomDrawEventHandler(object sender, FooterCellCustomDrawEventArgs e);
+
+	public class ColumnHeaderCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs
+	{
+		public ColumnHeaderCustomDrawEventArgs(GraphicsCache cache, GridColumn column, Rectangle bounds, AppearanceObject appearance) : base(cache, bounds, appearance)
+		{
+			Column = column;
+		}
+
+		public GridColumn Column { get; }
+	}
+
+	public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
+
+	/// <summary>Asks about a master row's details (here: whether it has any).</summary>
+	public class CustomMasterRowEventArgs : EventArgs
+	{
+		public CustomMasterRowEventArgs(int rowHandle, int relationIndex)
+		{
+			RowHandle = rowHandle;
+			RelationIndex = relationIndex;
+		}
+
+		public int RowHandle { get; }
+		public int RelationIndex { get; }
+		public bool IsEmpty { get; set; }
+		public bool Allow { get; set; } = true;
+	}
+
+	public delegate void MasterRowEmptyEventHandler(object sender, CustomMasterRowEventArgs e);
+
+	public delegate void CustomMasterRowEventHandler(object sender, CustomMasterRowEventArgs e);
+
+	/// <summary>Options of a master view's details (kept).</summary>
+	public class GridOptionsDetail
+	{
+		public bool EnableMasterViewMode { get; set; } = true;
+		public bool ShowDetailTabs { get; set; } = true;
+		public bool AllowZoomDetail { get; set; } = true;
+		public bool SmartDetailExpand { get; set; } = true;
+		public bool AllowExpandEmptyDetails { get; set; }
+		public bool ShowEmbeddedDetailIndent { get; set; }
+	}
+
+	/// <summary>The view's filter options (kept).</summary>
+	public class ViewFilterOptions
+	{
+		public bool AllowFilterEditor { get; set; } = true;
+		public bool AllowColumnMRUFilterList { get; set; } = true;
+		public bool AllowMRUFilterList { get; set; } = true;
+		public bool AllowFilterIncrementalSearch { get; set; } = true;
+		public bool ShowAllTableValuesInFilterPopup { get; set; }
+		public bool ShowAllTableValuesInCheckedFilterPopup { get; set; }
+		public bool UseNewCustomFilterDialog { get; set; }
+		public bool AllowMultiSelectInCheckedFilterPopup { get; set; } = true;
+		public bool ShowCustomFunctions { get; set; }
+		public DevExpress.Utils.DefaultBoolean AllowAutoFilterConditionChange { get; set; }
+		public DevExpress.XtraGrid.Columns.FilterPopupMode ColumnFilterPopupMode { get; set; }
+		public DevExpress.XtraGrid.Columns.FilterPopupMode DefaultFilterEditorView { get; set; }
+		public int ColumnFilterPopupMaxRecordsCount { get; set; }
+		public int ColumnFilterPopupRowCount { get; set; }
+		public int FilterEditorUseMenuForOperandsAndOperators { get; set; }
+		public bool InHeaderSearchMode { get; set; }
+	}
+
+	public class ViewClipboardOptions
+	{
+		public DevExpress.Utils.DefaultBoolean AllowCopy { get; set; }
+		public DevExpress.Utils.DefaultBoolean CopyColumnHeaders { get; set; }
+		public DevExpress.Utils.DefaultBoolean AllowHtmlFormat { get; set; }
+	}
+
+	public class ViewFindOptions
+	{
+		public bool AlwaysVisible { get; set; }
+		public bool AllowFindPanel { get; set; } = true;
+		public bool ShowCloseButton { get; set; } = true;
+		public bool ShowClearButton { get; set; } = true;
+		public bool ShowFindButton { get; set; } = true;
+		public int FindDelay { get; set; } = 1000;
+		public DevExpress.XtraEditors.FindMode FindMode { get; set; }
+		public string FindFilterColumns { get; set; } = "*";
+		public string FindNullPrompt { get; set; }
+		public bool HighlightFindResults { get; set; } = true;
+	}
+
+	public class GridOptionsPrint
+	{
+		public bool AutoWidth { get; set; } = true;
+		public bool PrintHeader { get; set; } = true;
+		public bool PrintFooter { get; set; } = true;
+		public bool PrintGroupFooter { get; set; } = true;
+		public bool PrintHorzLines { get; set; } = true;
+		public bool PrintVertLines { get; set; } = true;
+		public bool EnableAppearanceEvenRow { get; set; }
+		public bool EnableAppearanceOddRow { get; set; }
+		public bool UsePrintStyles { get; set; } = true;
+		public bool ExpandAllDetails { get; set; }
+		public bool PrintDetails { get; set; }
+		public bool AllowMultilineHeaders { get; set; }
+	}
+
+	/// <summary>The appearances used when printing (kept).</summary>
+	public class GridViewPrintAppearances
+	{
+		public AppearanceObject Row { get; } = new AppearanceObject();
+		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+		public AppearanceObject FooterPanel { get; } = new AppearanceObject();
+		public AppearanceObject GroupRow { get; } = new AppearanceObject();
+		public AppearanceObject EvenRow { get; } = new AppearanceObject();
+		public AppearanceObject OddRow { get; } = new AppearanceObject();
+		public AppearanceObject Lines { get; } = new AppearanceObject();
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	/// <summary>What a grid view shows: its row height, from the grid's rows.</summary>
+	public class GridViewInfo
+	{
+		private readonly GridView view;
+
+		public GridViewInfo(GridView view)
+		{
+			this.view = view;
+		}
+
+		public GridView View => view;
+
+		public int MinRowHeight => view.GridControl?.RowTemplate.Height ?? 20;
+
+		public Rectangle ViewRects => view.GridControl?.ClientRectangle ?? Rectangle.Empty;
+	}
+
+	/// <summary>A group row being drawn: its text and level.</summary>
+	public class GridGroupRowInfo
+	{
+		public int RowHandle { get; set; }
+		public int Level { get; set; }
+		public string GroupText { get; set; }
+		public GridColumn Column { get; set; }
+		public object EditValue { get; set; }
+		public Rectangle Bounds { get; set; }
+		public Rectangle ButtonBounds { get; set; }
+		public bool GroupExpanded { get; set; }
+	}
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+	public enum FilterPopupMode { Default, List, CheckedList, DateSmart, Date, DateAlt, Excel }
+}
+
+namespace DevExpress.XtraGrid.Controls
+{
+	/// <summary>The find panel of a grid view: a find box with Find, Clear and Close buttons laid out in a layout control.</summary>
+	public class FindControl : UserControl
+	{
+		protected DevExpress.XtraLayout.LayoutControl layoutControl1;
+		protected DevExpress.XtraLayout.LayoutControlGroup lcGroupMain;
+		protected DevExpress.XtraLayout.LayoutControlItem lciFind;
+		protected DevExpress.XtraLayout.LayoutControlItem lciFindButton;
+		protected DevExpress.XtraLayout.LayoutControlItem lciClearButton;
+		protected DevExpress.XtraLayout.LayoutControlItem lciCloseButton;
+
+		public FindControl(ColumnView view, object properties)
+		{
+			View = view;
+			FindEdit = new DevExpress.XtraEditors.MRUEdit { Name = "FindEdit" };
+			FindButton = new DevExpress.XtraEditors.SimpleButton { Name = "FindButton", Text = "Find" };
+			ClearButton = new DevExpress.XtraEditors.SimpleButton { Name = "ClearButton", Text = "Clear" };
+			CloseButton = new DevExpress.XtraEditors.SimpleButton { Name = "CloseButton", Text = "x" };
+			layoutControl1 = new DevExpress.XtraLayout.LayoutControl { Dock = DockStyle.Fill };
+			lcGroupMain = new DevExpress.XtraLayout.LayoutControlGroup();
+			layoutControl1.Root = lcGroupMain;
+			lciCloseButton = new DevExpress.XtraLayout.LayoutControlItem { Control = CloseButton, TextVisible = false };
+			lciFind = new DevExpress.XtraLayout.LayoutControlItem { Control = FindEdit, TextVisible = false };
+			lciFindButton = new DevExpress.XtraLayout.LayoutControlItem { Control = FindButton, TextVisible = false };
+			lciClearButton = new DevExpress.XtraLayout.LayoutControlItem { Control = ClearButton, TextVisible = false };
+			layoutControl1.Controls.Add(CloseButton);
+			layoutControl1.Controls.Add(FindEdit);
+			layoutControl1.Controls.Add(FindButton);
+			layoutControl1.Controls.Add(ClearButton);
+			lcGroupMain.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] { lciCloseButton, lciFind, lciFindButton, lciClearButton });
+			Controls.Add(layoutControl1);
+			FindButton.Click += (s, e) => (View as GridView)?.ApplyFindFilter(FindEdit.Text);
+			ClearButton.Click += (s, e) =>
+			{
+				FindEdit.Text = string.Empty;
+				(View as GridView)?.ApplyFindFilter(string.Empty);
+			};
+			CloseButton.Click += (s, e) =>
+			{
+				(View as GridView)?.ApplyFindFilter(string.Empty);
+				Visible = false;
+			};
+		}
+
+		public ColumnView View { get; }
+		public DevExpress.XtraEditors.MRUEdit FindEdit { get; }
+		public DevExpress.XtraEditors.SimpleButton FindButton { get; }
+		public DevExpress.XtraEditors.SimpleButton ClearButton { get; }
+		public DevExpress.XtraEditors.SimpleButton CloseButton { get; }
+	}
+}
+
+namespace DevExpress.XtraGrid.Registrator
+{
+	/// <summary>Makes the views of a kind by name.</summary>
+	public class BaseInfoRegistrator
+	{
+		public virtual string ViewName => "BaseView";
+
+		public virtual BaseView CreateView(GridControl grid) => null;
+	}
+
+	public class GridInfoRegistrator : BaseInfoRegistrator
+	{
+		public override string ViewName => "GridView";
+
+		public override BaseView CreateView(GridControl grid) => new GridView(grid);
+	}
+
+	/// <summary>The view kinds a grid can make, by name.</summary>
+	public class InfoCollection : Collection<BaseInfoRegistrator>
+	{
+		public BaseInfoRegistrator this[string viewName] => this.LastOrDefault(r => r.ViewName == viewName);
+	}
+}
+
+namespace DevExpress.XtraGrid
+{
+	/// <summary>A level of a grid's master-detail tree: a relation name and the view that shows it.</summary>
+	public class GridLevelNode
+	{
+		public string RelationName { get; set; }
+		public BaseView LevelTemplate { get; set; }
+		public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
+	}
+
+	public class GridLevelNodeCollection : Collection<GridLevelNode>
+	{
+		public void AddRange(GridLevelNode[] nodes)
+		{
+			foreach (var node in nodes)
+				Add(node);
+		}
+	}
+
+	public class GridLevelTree : GridLevelNode
+	{
 	}
 }
