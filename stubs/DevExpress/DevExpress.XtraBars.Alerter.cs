@@ -47,7 +47,7 @@ namespace DevExpress.XtraBars.Alerter
 	}
 
 	/// <summary>Shows alerts: each Show opens a form made by CreateAlertForm.</summary>
-	public class AlertControl : Component, IAlertControl
+	public partial class AlertControl : Component, IAlertControl
 	{
 		public AlertControl()
 		{

@@ -977,7 +977,7 @@ namespace DevExpress.XtraEditors
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
 	/// <summary>A label.</summary>
-	public class LabelControl : Label
+	public partial class LabelControl : Label
 	{
 		public IStyleController StyleController { get; set; }
 

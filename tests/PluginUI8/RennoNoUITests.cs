@@ -86,6 +86,31 @@ namespace Tests.PluginUI8
 			}
 		}
 
+		[Fact]
+		public void PathsSheetShowsTheLogFolderInFullAndSavesItRelativeToTheUserData()
+		{
+			var shell = Fake<GarraTix.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["get_UserDataFolder"] = a => "/data/user",
+				["GetAbsoluteFileName"] = a => Path.Combine((string)a[0], ((string)a[1]).TrimStart('.', '/')),
+				["GetRelativeFileName"] = a => ((string)a[1]).StartsWith((string)a[0]) ? "." + ((string)a[1]).Substring(((string)a[0]).Length) : (string)a[1],
+			});
+			var sheet = new RennoNo.UI.Module.Form.Settings.AdditionalPathsSettingsForm();
+			using (var form = new System.Windows.Forms.Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				sheet.GetSettings(shell, new RennoNo.Module.Settings.ModIndSettings { LogPath = "./logs" }, GarraTix.ElementType.Module, Guid.Empty);
+				var box = sheet.Controls.Find("LogPath", true).Single();
+				Assert.Equal("/data/user/logs", box.Text);
+
+				box.Text = "/data/user/other";
+				var saved = new RennoNo.Module.Settings.ModIndSettings();
+				sheet.SetSettings(shell, saved, GarraTix.ElementType.Module, Guid.Empty);
+				Assert.Equal("./other", saved.LogPath);
+			}
+		}
+
 		private sealed class Answerer : IRequester
 		{
 			public object Request(object request) => ((string)request).ToUpperInvariant();

@@ -8,7 +8,7 @@ using RennoNo.Module.Settings;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using ModuleControl = GarraTix.ModuleControl;
-using IZennoDor = GarraTix.UI.IZennoDor;
+using IZennoDor = GarraTix.IZennoDor;
 
 namespace RennoNo.UI.Module.Form.Settings
 {

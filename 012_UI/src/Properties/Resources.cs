@@ -1,0 +1,14 @@
+// The resource set of 012 (RennoNo.UI.Properties.Resources), which the code reads but does not hold: its
+// images are blank placeholders (Properties/Resources.resx).
+namespace RennoNo.UI.Properties
+{
+	internal class Resources
+	{
+		private static global::System.Resources.ResourceManager resourceMan;
+
+		internal static global::System.Resources.ResourceManager ResourceManager
+			=> resourceMan ??= new global::System.Resources.ResourceManager("RennoNo.UI.Properties.Resources", typeof(Resources).Assembly);
+
+		internal static global::System.Drawing.Bitmap Information => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Information");
+	}
+}
