@@ -13,5 +13,12 @@ namespace ServerProtocol
         Version4,
 
         Version5,
+
+        // the kinds 012's server helpers tell apart (ServerExtensions): crypted basic, basic and authenticating servers
+        BasicCrypted,
+
+        Basic,
+
+        Authenticating,
     }
 }
