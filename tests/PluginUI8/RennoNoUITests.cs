@@ -111,6 +111,18 @@ namespace Tests.PluginUI8
 			}
 		}
 
+		[Fact]
+		public void AServerGivesOneHostSettingForEachActiveUser()
+		{
+			var server = new ServerProtocol.Structure.Version4.ServerV4 { Address = new ServerProtocol.Structure.NetServerAddress("tracking.local:2225", 80) };
+			server.Users.Add(new ServerProtocol.Structure.User { UserCredentials = new ServerProtocol.Structure.BasicUserCredentials("anna", "pw", true), IsActive = true });
+			server.Users.Add(new ServerProtocol.Structure.User { UserCredentials = new ServerProtocol.Structure.BasicUserCredentials("boris", "pw2", true), IsActive = false });
+
+			var setting = ServerExtensions.GetHostSettings(server).Single();
+
+			Assert.Equal(("tracking.local", 2225, "anna", "pw"), (setting.Host, setting.Port, setting.Login, setting.Password));
+		}
+
 		private sealed class Answerer : IRequester
 		{
 			public object Request(object request) => ((string)request).ToUpperInvariant();
