@@ -123,6 +123,41 @@ namespace Tests.PluginUI8
 			Assert.Equal(("tracking.local", 2225, "anna", "pw"), (setting.Host, setting.Port, setting.Login, setting.Password));
 		}
 
+		[Fact]
+		public void ServerListGivesReloadedServersTheUsersKeptForThemAndListsActiveUserServers()
+		{
+			var list = new ServerSettingsProvider();
+			var anna = new ServerProtocol.Structure.User { UserCredentials = new ServerProtocol.Structure.BasicUserCredentials("anna", "pw", true), IsActive = true };
+			var v4 = new ServerProtocol.Structure.Version4.ServerV4 { Address = new ServerProtocol.Structure.NetServerAddress("tracking.local:2225", 80), IsActive = true };
+			v4.Users.Add(anna);
+			list.Add(v4);
+
+			var reloaded = new ServerProtocol.Structure.Version4.ServerV4 { Address = new ServerProtocol.Structure.NetServerAddress("tracking.local:2225", 80), IsActive = true };
+			var v3 = new ServerProtocol.Structure.Version3.ServerV3 { Address = new ServerProtocol.Structure.NetServerAddress("old.local:2224", 80), IsActive = true };
+			list.LoadServers(new ServerProtocol.Structure.Server[] { reloaded, v3 });
+
+			Assert.Equal(new[] { anna }, reloaded.Users);
+			Assert.Equal(new ServerProtocol.Structure.Server[] { reloaded }, list.GetActiveServersWithUsers());
+		}
+
+		[Fact]
+		public void UsersKeptForTheServersReadBackFromTheirStoredForm()
+		{
+			var kept = new Dictionary<string, List<ServerProtocol.Structure.User>>
+			{
+				["tracking.local:2225"] = new List<ServerProtocol.Structure.User> { new ServerProtocol.Structure.User { UserCredentials = new ServerProtocol.Structure.BasicUserCredentials("anna", "pw", true), IsActive = true } },
+			};
+			var serializer = new FileSerializer(null);
+			var stream = new MemoryStream();
+			serializer.SerializeProtoStreamFromInstance(stream, kept, true);
+			stream.Position = 0;
+
+			var read = serializer.DeserializeProtoStreamToInstance<Dictionary<string, List<ServerProtocol.Structure.User>>>(stream, true);
+
+			var credentials = (ServerProtocol.Structure.BasicUserCredentials)read["tracking.local:2225"].Single().UserCredentials;
+			Assert.Equal(("anna", "pw"), (credentials.Username, credentials.Password));
+		}
+
 		private sealed class Answerer : IRequester
 		{
 			public object Request(object request) => ((string)request).ToUpperInvariant();

@@ -20,5 +20,10 @@ namespace ServerProtocol
         Basic,
 
         Authenticating,
+
+        // 012's server list names the two kinds of servers with users (ServerV4, ServerV5) so
+        Announced = Version4,
+
+        IpScanned = Version5,
     }
 }
