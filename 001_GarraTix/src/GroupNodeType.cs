@@ -31,5 +31,7 @@ namespace GarraTix
 		DeviceGroup = 1,
 		GROUP = 0,
 		Sensors = 0,
+		// a group as the schedule's geofence picker names it (only groups may be chosen there)
+		Physical = 0,
 	}
 }

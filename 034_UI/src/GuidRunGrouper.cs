@@ -52,3 +52,12 @@ internal static partial class GuidRunGrouper
         return runs;
     }
 }
+
+internal static partial class GuidRunGrouper
+{
+    /// <summary>
+    /// The key of a sample: the GUID it holds (a parameter whose value is the geofence the vehicle is in),
+    /// Guid.Empty for any other value.
+    /// </summary>
+    private static Guid GetKey(object value) => value is Guid key ? key : Guid.Empty;
+}

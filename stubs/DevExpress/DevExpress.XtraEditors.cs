@@ -976,7 +976,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
-	public class TreeListLookUpEdit : LookUpEdit
+	public partial class TreeListLookUpEdit : LookUpEdit
 	{
 		public TreeListLookUpEdit() : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemTreeListLookUpEdit())
 		{

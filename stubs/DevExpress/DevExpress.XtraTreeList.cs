@@ -169,7 +169,7 @@ namespace DevExpress.XtraTreeList
 		public string DisplayText { get; set; }
 	}
 
-	public class TreeList : ListView, ISupportInitialize
+	public partial class TreeList : ListView, ISupportInitialize
 	{
 		private int nextId;
 		private int updateLevel;

@@ -27,7 +27,7 @@ namespace AutoGRAPHScheduleControl.UI
 	/// <summary>
 	/// User Control
 	/// </summary>
-	public class MainPanel : GarraTix.UI.ModuleControl
+	public class MainPanel : ModuleControl
 	{
 		#region Properties
 		/// <summary>

@@ -15,7 +15,7 @@ namespace AutoGRAPHScheduleControl.UI
 {
     public partial class ModIndSheet : ModuleControl
     {
-        public IZennoDor shellProvider;
+        public GarraTix.UI.IZennoDor shellProvider;
         /// <summary>
         /// Marked translatable so the caption can be replaced at runtime; the default is the
         /// English text.
@@ -49,6 +49,14 @@ namespace AutoGRAPHScheduleControl.UI
                 components.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// The sheet's load handler (its body is in no file): the editors show the entry through their
+        /// bindings, and the placement lookup stays disabled, so there is nothing more to fill.
+        /// </summary>
+        private void ModIndSheet_Load(object sender, EventArgs e)
+        {
         }
 
         #region Component Designer generated code

@@ -1,4 +1,5 @@
 using System.Drawing;
+using AutoGRAPHScheduleControl.Bll;
 
 namespace AutoGRAPHScheduleControl.UI {
     public class RulePainterStandard : RulePainterBase {

@@ -12,6 +12,12 @@ namespace AutoGRAPHScheduleControl.UI
     /// </summary>
     public class SCContainer
     {
+        // The obfuscator's hidden strings of this assembly (the font of the standard painter, the rule
+        // files' extension and dialog filter): their text is not in the code, so each holds its own key.
+        internal static readonly string f = "SCContainer.f";
+        internal static readonly string m = "SCContainer.m";
+        internal static readonly string o = "SCContainer.o";
+
         private Guid id;
         private Guid idDevice;
 

@@ -14,7 +14,7 @@ namespace AutoGRAPHScheduleControl.UI
         /// Explicit implementation of the UI module's server log hook; this class ignores server
         /// log entries and does nothing with them.
         /// </summary>
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor baseShell, GarraTix.UI.ServerLog log, HostSetting hc, Guid senderGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor baseShell, GarraTix.ServerLog log, HostSetting hc, Guid senderGuid)
         {
             return;
         }
