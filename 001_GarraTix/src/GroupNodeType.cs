@@ -33,5 +33,7 @@ namespace GarraTix
 		Sensors = 0,
 		// a group as the schedule's geofence picker names it (only groups may be chosen there)
 		Physical = 0,
+		// a device's node, as the tachograph tree names it
+		Device = 1,
 	}
 }
