@@ -74,6 +74,10 @@ namespace GarraTix
 		Block,
 		GeoFenceGroup,
 
+		// the schedule control's schedule (its site settings) and its observe settings
+		Schedule,
+		Observe,
+
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
 		Car = Device,
@@ -96,5 +100,12 @@ namespace GarraTix
 		Tasks = Task,
 		GROUP = Group,
 		undefined = Undefined,
+		// an element of no known kind (the user manager rebuilds its panels on a global change of it)
+		Unknown = Undefined,
+		// the tracking devices (AutoGRAPH units) by serial, as the user manager names them
+		AUTOGRAPH = Device,
+		// the schedule control's refresh of its vehicle list and of its geofence list
+		Selection = Device,
+		Sites = GeoFence,
 	}
 }

@@ -8,5 +8,7 @@ namespace GarraTix
 		Off,
 		On,
 		Disconnected,
+		// a server's data was reloaded (the user manager then adds the server to its panels)
+		Refresh,
 	}
 }
