@@ -33,40 +33,8 @@ namespace DevExpress.Images
 	}
 }
 
-namespace DevExpress.XtraEditors.Controls
-{
-	public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
-
-	public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
-
-	/// <summary>The closing of an editor's popup: the value it would take and whether to take it.</summary>
-	public class CloseUpEventArgs : EventArgs
-	{
-		public CloseUpEventArgs(object value, bool acceptValue, PopupCloseMode closeMode)
-		{
-			Value = value;
-			AcceptValue = acceptValue;
-			CloseMode = closeMode;
-		}
-
-		public object Value { get; set; }
-		public bool AcceptValue { get; set; }
-		public PopupCloseMode CloseMode { get; }
-	}
-}
-
 namespace DevExpress.XtraTreeList
 {
-	public enum HitInfoType { None, Cell, Column, Empty }
-
-	/// <summary>What lies at a point of a tree list: the node of the row and the column of the cell there.</summary>
-	public class TreeListHitInfo
-	{
-		public HitInfoType HitInfoType { get; internal set; }
-		public Nodes.TreeListNode Node { get; internal set; }
-		public Columns.TreeListColumn Column { get; internal set; }
-	}
-
 	public delegate void CalcNodeHeightEventHandler(object sender, CalcNodeHeightEventArgs e);
 
 	/// <summary>Lets handlers give a node's row height.</summary>
@@ -83,22 +51,6 @@ namespace DevExpress.XtraTreeList
 	public partial class TreeList
 	{
 		public event CalcNodeHeightEventHandler CalcNodeHeight;
-
-		/// <summary>The row's node and the visible column under the point (a cell), else nothing.</summary>
-		public TreeListHitInfo CalcHitInfo(System.Drawing.Point point)
-		{
-			var info = new TreeListHitInfo { HitInfoType = HitInfoType.Empty };
-			var hit = HitTest(point);
-			if (hit.Item?.Tag is Nodes.TreeListNode node)
-			{
-				info.Node = node;
-				int index = hit.Item.SubItems.IndexOf(hit.SubItem);
-				var columns = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
-				info.Column = index >= 0 && index < columns.Count ? columns[index] : null;
-				info.HitInfoType = info.Column != null ? HitInfoType.Cell : HitInfoType.None;
-			}
-			return info;
-		}
 
 		/// <summary>The height the handlers give the node's row (the default when none does).</summary>
 		public int GetNodeHeight(Nodes.TreeListNode node, int defaultHeight)
