@@ -11,6 +11,8 @@ namespace GarraTix
 	{
 		public DateTime[] udt;
 		public Coordinates[] crds;
+		/// <summary>The address of each entry's coordinates (null when not looked up).</summary>
+		public LocationAddr[] address;
 		public Array[] final;
 		public DevPrmsGroupInfo[] finalPrmsGroupInfoArray;
 		public Array[] tabular;

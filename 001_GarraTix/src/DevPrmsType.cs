@@ -32,5 +32,7 @@ namespace GarraTix
 		TripleBase = Trip,
 		Tabular = Table,
 		FinalCalcs = Final,
+		// the tabular parameters, as the schedule check names them (it reads the column of the one it finds)
+		Params = Table,
 	}
 }

@@ -17,5 +17,7 @@ namespace GarraTix
 		Individual,
 		Options,
 		HoldableUpTree,
+		// the settings of the caller's own elements (the schedule control reads its observe settings so)
+		MyElements,
 	}
 }

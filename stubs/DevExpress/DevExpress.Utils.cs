@@ -40,7 +40,7 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>Font and colours kept for an element; nothing paints with them.</summary>
-	public class AppearanceObject
+	public partial class AppearanceObject
 	{
 		public Font Font { get; set; }
 		public Color ForeColor { get; set; }
@@ -120,7 +120,7 @@ namespace DevExpress.Utils
 		public List<string> Keys { get; } = new List<string>();
 	}
 
-	public class ImageCollection : Component, ISupportInitialize
+	public partial class ImageCollection : Component, ISupportInitialize
 	{
 		public ImageCollection()
 		{

@@ -333,7 +333,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>
-	public class BarCheckItem : BarItem
+	public partial class BarCheckItem : BarItem
 	{
 		public BarCheckItem()
 		{
@@ -424,7 +424,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A text item of a bar.</summary>
-	public class BarStaticItem : BarItem
+	public partial class BarStaticItem : BarItem
 	{
 		public StringAlignment TextAlignment
 		{
@@ -667,7 +667,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
-	public class PopupMenu : ContextMenuStrip, ISupportInitialize
+	public partial class PopupMenu : ContextMenuStrip, ISupportInitialize
 	{
 		public PopupMenu()
 		{

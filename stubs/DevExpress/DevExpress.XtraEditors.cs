@@ -44,7 +44,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A message box: the WinForms MessageBox.</summary>
-	public static class XtraMessageBox
+	public static partial class XtraMessageBox
 	{
 		public static DialogResult Show(string text) => MessageBox.Show(text);
 

@@ -92,7 +92,7 @@ namespace DevExpress.XtraTreeList
 		public DevExpress.XtraEditors.Repository.RepositoryItem RepositoryItem { get; set; }
 	}
 
-	public class CustomDrawNodeCellEventArgs : NodeEventArgs
+	public partial class CustomDrawNodeCellEventArgs : NodeEventArgs
 	{
 		public CustomDrawNodeCellEventArgs(TreeListNode node, TreeListColumn column) : base(node)
 		{
@@ -153,7 +153,7 @@ namespace DevExpress.XtraTreeList
 		public bool AllowFilterEditor { get; set; } = true;
 	}
 
-	public class TreeListOptionsBehavior
+	public partial class TreeListOptionsBehavior
 	{
 		public bool AutoChangeParent { get; set; } = true;
 		public bool AutoPopulateColumns { get; set; } = true;
@@ -599,7 +599,7 @@ namespace DevExpress.XtraTreeList
 		/// <summary>What is at a point of the tree: the node of the row and the column of the cell there.</summary>
 		public TreeListHitInfo CalcHitInfo(System.Drawing.Point point)
 		{
-			var info = new TreeListHitInfo();
+			var info = new TreeListHitInfo { MousePoint = point };
 			var hit = HitTest(point);
 			if (hit.Item?.Tag is TreeListNode node)
 			{
@@ -1084,7 +1084,7 @@ namespace DevExpress.XtraTreeList
 	public enum HitInfoType { None, Empty, Column, ColumnEdge, Band, BandEdge, Row, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
 
 	/// <summary>What is at a point of a tree list.</summary>
-	public class TreeListHitInfo
+	public partial class TreeListHitInfo
 	{
 		public HitInfoType HitInfoType { get; set; }
 		public DevExpress.XtraTreeList.Nodes.TreeListNode Node { get; set; }

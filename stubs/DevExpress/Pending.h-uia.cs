@@ -93,3 +93,82 @@ namespace DevExpress.XtraEditors
 		}
 	}
 }
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeListHitInfo
+	{
+		/// <summary>The point the hit was looked up at.</summary>
+		public System.Drawing.Point MousePoint { get; set; }
+	}
+
+	public partial class TreeListOptionsBehavior
+	{
+		public bool AutoNodeHeight { get; set; } = true;
+	}
+
+	public partial class CustomDrawNodeCellEventArgs
+	{
+		public DevExpress.Utils.Drawing.GraphicsCache Cache => Graphics == null ? null : new DevExpress.Utils.Drawing.GraphicsCache(Graphics);
+	}
+
+	public partial class TreeList
+	{
+		/// <summary>The row height set (the list view keeps its own).</summary>
+		public int RowHeight { get; set; }
+
+		/// <summary>Lays the rows out again.</summary>
+		public void LayoutChanged() => RefreshRows();
+	}
+}
+
+namespace DevExpress.XtraBars
+{
+	public enum BarCheckStyles { Standard, Radio }
+
+	public partial class BarCheckItem
+	{
+		public BarCheckStyles CheckStyle { get; set; }
+	}
+
+	public partial class BarStaticItem
+	{
+		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
+	}
+
+	public partial class PopupMenu
+	{
+		/// <summary>The caption shown over the menu's items.</summary>
+		public string MenuCaption
+		{
+			get => Text;
+			set => Text = value;
+		}
+
+		public void HidePopup() => Close();
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class AppearanceObject
+	{
+		/// <summary>A brush of the fore colour (black when none is set).</summary>
+		public Brush GetForeBrush(DevExpress.Utils.Drawing.GraphicsCache cache) => new SolidBrush(ForeColor.IsEmpty ? Color.Black : ForeColor);
+	}
+
+	public partial class ImageCollection
+	{
+		/// <summary>Puts a gallery image into the collection at the index, under its name.</summary>
+		public void InsertGalleryImage(string imageName, string resourceName, Image image, int index) => Images.Insert(index, image, imageName);
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public static partial class XtraMessageBox
+	{
+		public static System.Windows.Forms.DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption, System.Windows.Forms.MessageBoxButtons buttons) =>
+			System.Windows.Forms.MessageBox.Show(text, caption, buttons);
+	}
+}

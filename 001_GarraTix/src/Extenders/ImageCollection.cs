@@ -25,6 +25,9 @@ namespace GarraTix.Extenders
 
 		public Image this[int index] => images[index];
 
+		/// <summary>The image under the key (null when none is).</summary>
+		public Image this[string key] => IndexOf(key) is int index && index >= 0 ? images[index] : null;
+
 		public string KeyOf(int index) => keys[index];
 
 		// the index of the image added under the key (-1 when none is)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using GarraTix;
 
 namespace AutoGRAPHScheduleControl.UI;
@@ -24,6 +25,19 @@ public class RuleChecker
     public RuleChecker(IZennoDor shellProvider) => _shellProvider = shellProvider;
 
     public void CancelAsync() { }
+
+    /// <summary>
+    /// Checks the rules of the containers over the period against the runs of the named parameter, on a
+    /// worker thread; the result is false when a progress handler stopped the check. The device data
+    /// handler and the trips selector are the first modules of their kinds that the shell holds.
+    /// </summary>
+    public Task<bool> UpdateStatesAsync(List<SCContainer> containers, DateTime start, DateTime end, string parameterName)
+    {
+        InProgress = true;
+        _devModule = _shellProvider.GetModuleInfo(_shellProvider.GetModulesGuidArray(m => m is IDeviceDataHandler).First());
+        _tripsModule = _shellProvider.GetModuleInfo(_shellProvider.GetModulesGuidArray(m => m is ITripsSelector).First());
+        return Task.Run(() => GetIndexesListForDevice(containers, parameterName, new ReportTimeSpan(start, end)));
+    }
 
     public bool GetIndexesListForDevice(List<SCContainer> indexesList, string curCalcIndex, ReportTimeSpan reportTimeSpan)
     {
@@ -62,7 +76,7 @@ public class RuleChecker
                 repData.Add(index.IDDevice, reportData);
                 Dictionary<Guid, SourceInfo> trs = new Dictionary<Guid, SourceInfo>();
                 trs.Add(index.IDDevice,_tr);
-                ((IZennoDor)(GarraTix.UI.IZennoDor)_devModule.shellProvider).TripsSelector.GetReportInfo(_tripsModule.GUID, null, true, repData, trs, reportTimeSpan, -1, null, null, ImagesSize.Big, ImagesSize.Big, null, cancellationToken.Token, null, null);
+                ((IZennoDor)(GarraTix.UI.IZennoDor)_devModule.shellProvider).TripsSelector.GetReportInfo(_tripsModule.GUID, index.IDDevice, null, true, reportData, _tr, reportTimeSpan, -1, null, null, ImagesSize.Big, ImagesSize.Big, null, () => cancellationToken.Token.IsCancellationRequested, null, null, null, null, false, null, false);
                 // Without final report data the vehicle is skipped and its rules keep their
                 // previous state.
                 if (reportData.final == null)
