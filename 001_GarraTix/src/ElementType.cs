@@ -100,10 +100,6 @@ namespace GarraTix
 		Tasks = Task,
 		GROUP = Group,
 		undefined = Undefined,
-		// an element of no known kind (the user manager rebuilds its panels on a global change of it)
-		Unknown = Undefined,
-		// the tracking devices (AutoGRAPH units) by serial, as the user manager names them
-		AUTOGRAPH = Device,
 		// the schedule control's refresh of its vehicle list and of its geofence list
 		Selection = Device,
 		Sites = GeoFence,

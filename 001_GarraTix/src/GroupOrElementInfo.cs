@@ -17,10 +17,6 @@ namespace GarraTix
 		public GroupOrElementInfo[] Children;
 		public KMLBaseObject kmlObject;
 		public KMLStyle kmlStyle;
-		/// <summary>A device's serial number (null for groups and other elements).</summary>
-		public int? serial;
-		/// <summary>A device's type code.</summary>
-		public int Code;
 
 		public GroupOrElementInfo()
 		{
@@ -50,8 +46,6 @@ namespace GarraTix
 			Children = node.Children;
 			kmlObject = node.kmlObject;
 			kmlStyle = node.kmlStyle;
-			serial = node.serial;
-			Code = node.Code;
 		}
 
 		/// <summary>

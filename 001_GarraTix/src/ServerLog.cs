@@ -8,7 +8,5 @@ namespace GarraTix
 		Off,
 		On,
 		Disconnected,
-		// a server's data was reloaded (the user manager then adds the server to its panels)
-		Refresh,
 	}
 }

@@ -1,26 +1,8 @@
-// Stand-in for DevExpress (not served by NuGet here): the types and members that 034, 041 and 047 call
+// Stand-in for DevExpress (not served by NuGet here): the types and members that 034 calls
 // and the stand-in does not hold yet (to be folded into the per-namespace files). Plain WinForms, no skins.
 using System;
 using System.Drawing;
 using System.Linq;
-
-namespace DevExpress.Data
-{
-	public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
-
-	/// <summary>The change of a view's selection (a row added, removed, or the whole selection).</summary>
-	public class SelectionChangedEventArgs : EventArgs
-	{
-		public SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction action, int controllerRow)
-		{
-			Action = action;
-			ControllerRow = controllerRow;
-		}
-
-		public System.ComponentModel.CollectionChangeAction Action { get; }
-		public int ControllerRow { get; }
-	}
-}
 
 namespace DevExpress.Images
 {
@@ -51,14 +33,6 @@ namespace DevExpress.XtraTreeList
 	public partial class TreeList
 	{
 		public event CalcNodeHeightEventHandler CalcNodeHeight;
-
-		/// <summary>The height the handlers give the node's row (the default when none does).</summary>
-		public int GetNodeHeight(Nodes.TreeListNode node, int defaultHeight)
-		{
-			var e = new CalcNodeHeightEventArgs(node, defaultHeight);
-			CalcNodeHeight?.Invoke(this, e);
-			return e.NodeHeight;
-		}
 	}
 }
 
