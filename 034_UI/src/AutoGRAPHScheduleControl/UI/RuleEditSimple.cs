@@ -44,9 +44,9 @@ namespace AutoGRAPHScheduleControl.UI
             geofenceBox.SelectedItem = ItemsById != null && ItemsById.TryGetValue(rule.RuleGuid, out var item) ? item : null;
             okButton.Enabled = geofenceBox.SelectedItem != null;
             startCheck.Checked = rule.StartDate.HasValue;
-            startPicker.Value = rule.StartDate ?? GetDefaultSD();
+            startPicker.Value = InPickerRange(rule.StartDate ?? GetDefaultSD());
             endCheck.Checked = rule.EndDate.HasValue;
-            endPicker.Value = rule.EndDate ?? GetDefaultED();
+            endPicker.Value = InPickerRange(rule.EndDate ?? GetDefaultED());
             typeBox.SelectedItem = rule.RuleType;
             if (ShowDialog() != DialogResult.OK)
                 return null;
@@ -58,5 +58,9 @@ namespace AutoGRAPHScheduleControl.UI
             rule.RuleType = (SCRuleType)typeBox.SelectedItem;
             return rule;
         }
+
+        /// <summary>The time, or the nearest one a date picker can show (a schedule without dates has year 1).</summary>
+        private static DateTime InPickerRange(DateTime value) =>
+            value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value;
     }
 }
