@@ -30,6 +30,27 @@ namespace DevExpress.LookAndFeel
 		public event EventHandler StyleChanged;
 
 		public bool UseDefaultLookAndFeel { get; set; } = true;
+
+		/// <summary>The look and feel in effect: the default one when this one uses it.</summary>
+		public UserLookAndFeel ActiveLookAndFeel => UseDefaultLookAndFeel && this != Default ? Default : this;
+	}
+}
+
+namespace DevExpress.LookAndFeel
+{
+	/// <summary>A component holding the application's default look and feel (UserLookAndFeel.Default).</summary>
+	public class DefaultLookAndFeel : System.ComponentModel.Component
+	{
+		public DefaultLookAndFeel()
+		{
+		}
+
+		public DefaultLookAndFeel(System.ComponentModel.IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
 	}
 }
 
@@ -83,10 +104,14 @@ namespace DevExpress.Skins
 			}
 			set => colors[name] = value;
 		}
+
+		public System.Drawing.Color GetColor(string name) => this[name];
 	}
 
 	public static class CommonColors
 	{
+		public const string Control = "Control";
+		public const string DisabledText = "GrayText";
 		public const string Window = "Window";
 		public const string WindowText = "WindowText";
 		public const string Highlight = "Highlight";
@@ -137,6 +162,15 @@ namespace DevExpress.Skins
 		public string Name { get; }
 
 		public SkinColor Color { get; } = new SkinColor();
+
+		/// <summary>The element's image (none: skins have no images here).</summary>
+		public SkinImage Image { get; } = new SkinImage();
+	}
+
+	/// <summary>A skin element's image; the stand-in's skins hold none.</summary>
+	public class SkinImage
+	{
+		public System.Drawing.Image Image => null;
 	}
 
 	public class SkinColor
@@ -146,8 +180,17 @@ namespace DevExpress.Skins
 	}
 
 	/// <summary>The grid's skins: the common skin of the same name.</summary>
+	public static class EditorsSkins
+	{
+		public const string SkinCheckBox = "CheckBox";
+
+		public static Skin GetSkin(ISkinProvider provider) => CommonSkins.GetSkin(provider);
+	}
+
 	public static class GridSkins
 	{
+		public const string SkinGridLine = "GridLine";
+
 		public const string SkinGridRow = "GridRow";
 
 		public static Skin GetSkin(ISkinProvider provider) => CommonSkins.GetSkin(provider);

@@ -663,3 +663,12 @@ namespace DevExpress.Utils.Controls
 		Size MaxSize { get; }
 	}
 }
+
+namespace DevExpress.Utils.Design
+{
+	/// <summary>Marks a property whose nested properties a designer's smart tag lists (kept for designers).</summary>
+	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Class)]
+	public class SmartTagSearchNestedPropertiesAttribute : Attribute
+	{
+	}
+}

@@ -72,7 +72,13 @@ namespace DevExpress.XtraBars.Alerter
 		public void Show(Form owner, AlertInfo info)
 		{
 			var area = Screen.PrimaryScreen.WorkingArea;
-			var form = CreateAlertForm(new Point(area.Right - 260, area.Bottom - 110), this, info);
+			var widthArgs = new AlertFormWidthEventArgs(250);
+			GetDesiredAlertFormWidth?.Invoke(this, widthArgs);
+			var form = CreateAlertForm(new Point(area.Right - widthArgs.Width - 10, area.Bottom - 110), this, info);
+			form.Width = widthArgs.Width;
+			FormLoad?.Invoke(this, new AlertFormLoadEventArgs(form));
+			alertForms.Add(form);
+			form.FormClosed += (s, e) => alertForms.Remove(form);
 			form.Click += (s, e) => AlertClick?.Invoke(this, new AlertClickEventArgs(info));
 			if (AutoFormDelay > 0)
 			{
@@ -92,7 +98,48 @@ namespace DevExpress.XtraBars.Alerter
 		{
 			Show(owner, new AlertInfo(caption, text, hotTrackedText));
 		}
+
+		private readonly System.Collections.Generic.List<AlertForm> alertForms = new System.Collections.Generic.List<AlertForm>();
+
+		/// <summary>The alert forms open now.</summary>
+		public System.Collections.Generic.List<AlertForm> AlertFormList => new System.Collections.Generic.List<AlertForm>(alertForms);
+
+		public bool AllowHtmlText { get; set; }
+		public bool ShowPinButton { get; set; } = true;
+		public AlertFormDisplaySpeed FormDisplaySpeed { get; set; } = AlertFormDisplaySpeed.Moderate;
+
+		/// <summary>Raised when an alert form is made, before it is shown.</summary>
+		public event AlertFormLoadEventHandler FormLoad;
+
+		/// <summary>Asks the width of the next alert form.</summary>
+		public event GetDesiredFormWidthEventHandler GetDesiredAlertFormWidth;
 	}
+
+	public enum AlertFormDisplaySpeed { Slow, Moderate, Fast }
+
+	public class AlertFormLoadEventArgs : EventArgs
+	{
+		public AlertFormLoadEventArgs(AlertForm alertForm)
+		{
+			AlertForm = alertForm;
+		}
+
+		public AlertForm AlertForm { get; }
+	}
+
+	public delegate void AlertFormLoadEventHandler(object sender, AlertFormLoadEventArgs e);
+
+	public class AlertFormWidthEventArgs : EventArgs
+	{
+		public AlertFormWidthEventArgs(int width)
+		{
+			Width = width;
+		}
+
+		public int Width { get; set; }
+	}
+
+	public delegate void GetDesiredFormWidthEventHandler(object sender, AlertFormWidthEventArgs e);
 
 	public class AlertClickEventArgs : EventArgs
 	{

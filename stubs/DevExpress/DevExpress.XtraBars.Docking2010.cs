@@ -123,7 +123,7 @@ namespace DevExpress.XtraBars.Docking2010
 		}
 
 		/// <summary>Clicks a panel button: a check button changes state first.</summary>
-		public void PerformClick(IBaseButton button)
+		internal void PerformClick(IBaseButton button)
 		{
 			if (button is WindowsUIButton ui && ui.Style == ButtonStyle.CheckButton)
 			{

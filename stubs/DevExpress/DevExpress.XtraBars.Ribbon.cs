@@ -177,7 +177,7 @@ namespace DevExpress.XtraBars.Ribbon
 		}
 
 		/// <summary>Raises ItemClick for the item (as a click on it).</summary>
-		public void PerformItemClick(GalleryItem item) => ItemClick?.Invoke(this, new GalleryItemEventArgs(this, item));
+		internal void PerformItemClick(GalleryItem item) => ItemClick?.Invoke(this, new GalleryItemEventArgs(this, item));
 	}
 }
 

@@ -1495,6 +1495,8 @@ namespace DevExpress.XtraEditors.Mask
 {
 	public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
 
+	public enum AutoCompleteType { Default, None, Strong, Optimistic }
+
 	public class MaskProperties
 	{
 		private readonly Action changed;
@@ -1519,6 +1521,10 @@ namespace DevExpress.XtraEditors.Mask
 		}
 
 		public bool UseMaskAsDisplayFormat { get; set; }
+
+		public AutoCompleteType AutoComplete { get; set; } = AutoCompleteType.Default;
+		public bool BeepOnError { get; set; }
+		public bool ShowPlaceHolders { get; set; } = true;
 	}
 
 	/// <summary>The text box inside a text editor.</summary>
@@ -1551,6 +1557,49 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 		public string ErrorText { get; set; }
 
 		public abstract bool Validate(System.Windows.Forms.Control control, object value);
+	}
+
+	public enum ConditionOperator { None, Equals, NotEquals, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, BeginsWith, EndsWith, Contains, NotContains, Like, NotLike, IsBlank, IsNotBlank, AnyOf, NotAnyOf }
+
+	/// <summary>A rule that compares the value with Value1 (and Value2) by its operator.</summary>
+	public class ConditionValidationRule : ValidationRule
+	{
+		public ConditionOperator ConditionOperator { get; set; }
+		public object Value1 { get; set; }
+		public object Value2 { get; set; }
+		public bool CaseSensitive { get; set; }
+
+		public override bool Validate(System.Windows.Forms.Control control, object value)
+		{
+			string text = value?.ToString() ?? string.Empty;
+			var comparison = CaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase;
+			switch (ConditionOperator)
+			{
+				case ConditionOperator.IsBlank: return string.IsNullOrWhiteSpace(text);
+				case ConditionOperator.IsNotBlank: return !string.IsNullOrWhiteSpace(text);
+				case ConditionOperator.Equals: return Compare(value, Value1) == 0;
+				case ConditionOperator.NotEquals: return Compare(value, Value1) != 0;
+				case ConditionOperator.Less: return Compare(value, Value1) < 0;
+				case ConditionOperator.Greater: return Compare(value, Value1) > 0;
+				case ConditionOperator.GreaterOrEqual: return Compare(value, Value1) >= 0;
+				case ConditionOperator.LessOrEqual: return Compare(value, Value1) <= 0;
+				case ConditionOperator.Between: return Compare(value, Value1) >= 0 && Compare(value, Value2) <= 0;
+				case ConditionOperator.NotBetween: return Compare(value, Value1) < 0 || Compare(value, Value2) > 0;
+				case ConditionOperator.BeginsWith: return text.StartsWith(Value1?.ToString() ?? string.Empty, comparison);
+				case ConditionOperator.EndsWith: return text.EndsWith(Value1?.ToString() ?? string.Empty, comparison);
+				case ConditionOperator.Contains: return text.IndexOf(Value1?.ToString() ?? string.Empty, comparison) >= 0;
+				case ConditionOperator.NotContains: return text.IndexOf(Value1?.ToString() ?? string.Empty, comparison) < 0;
+				default: return true;
+			}
+		}
+
+		/// <summary>Compares as numbers when both are numbers, else as text.</summary>
+		private int Compare(object value, object other)
+		{
+			if (double.TryParse(value?.ToString(), out double a) && double.TryParse(other?.ToString(), out double b))
+				return a.CompareTo(b);
+			return string.Compare(value?.ToString() ?? string.Empty, other?.ToString() ?? string.Empty, !CaseSensitive, System.Globalization.CultureInfo.CurrentCulture);
+		}
 	}
 
 	public class DXValidationProvider : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize

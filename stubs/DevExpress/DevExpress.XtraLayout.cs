@@ -113,12 +113,39 @@ namespace DevExpress.XtraLayout
 			if (Control != null)
 				action(Control);
 		}
+
+		/// <summary>Whether the item shows (its Visibility is not Never and its group is shown).</summary>
+		public bool IsVisible => Visibility != Utils.LayoutVisibility.Never && (Parent == null || Parent.Expanded);
+		public bool TrimClientAreaToControl { get; set; } = true;
+
+		/// <summary>The item's Visibility as a flag.</summary>
+		public bool Visible
+		{
+			get => Visibility != Utils.LayoutVisibility.Never;
+			set => Visibility = value ? Utils.LayoutVisibility.Always : Utils.LayoutVisibility.Never;
+		}
 }
 
 	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
+	public enum SplitterItemResizeMode { Default, OnlyLeftTopItems, AllSiblings }
+
+	/// <summary>The images of a group's caption (kept).</summary>
+	public class LayoutGroupImageOptions
+	{
+		public Image Image { get; set; }
+		public int ImageIndex { get; set; } = -1;
+	}
+
+	/// <summary>Every item of a layout control (its groups too).</summary>
+	public class ReadOnlyItemCollection : List<BaseLayoutItem>
+	{
+	}
+
 	public class SplitterItem : BaseLayoutItem
 	{
 		public bool AllowHotTrack { get; set; }
+
+		public SplitterItemResizeMode ResizeMode { get; set; }
 	}
 
 	/// <summary>A line between items; it holds no control.</summary>
@@ -142,6 +169,12 @@ namespace DevExpress.XtraLayout
 	public class OptionsCustomizationForm
 	{
 		public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+
+		public bool ShowLayoutTreeView { get; set; } = true;
+		public bool ShowLoadButton { get; set; } = true;
+		public bool ShowSaveButton { get; set; } = true;
+		public bool ShowUndoButton { get; set; } = true;
+		public bool ShowRedoButton { get; set; } = true;
 	}
 
 	/// <summary>An empty place of the layout (no control).</summary>
@@ -231,6 +264,31 @@ namespace DevExpress.XtraLayout
 
 	public class LayoutGroup : BaseLayoutItem
 	{
+		private bool expanded = true;
+
+		/// <summary>A collapsed group hides its items' controls; the layout control hears of each change.</summary>
+		public bool Expanded
+		{
+			get => expanded;
+			set
+			{
+				if (expanded == value)
+					return;
+				expanded = value;
+				ForEachControl(c => c.Visible = value);
+				OwnerControl?.RaiseGroupExpandChanged(this);
+			}
+		}
+
+		public bool ExpandButtonVisible { get; set; }
+		public bool ExpandOnDoubleClick { get; set; }
+		public int Spacing { get; set; }
+		public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
+		public LayoutGroupImageOptions ImageOptions { get; } = new LayoutGroupImageOptions();
+		public DevExpress.Utils.GroupElementLocation HeaderButtonsLocation { get; set; }
+		public DevExpress.XtraEditors.ButtonPanel.BaseButtonCollection CustomHeaderButtons { get; } = new DevExpress.XtraEditors.ButtonPanel.BaseButtonCollection();
+		public event DevExpress.XtraBars.Docking2010.BaseButtonEventHandler CustomButtonClick;
+
 		public LayoutItemCollection Items { get; } = new LayoutItemCollection();
 		public bool GroupBordersVisible { get; set; } = true;
 		public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
@@ -348,6 +406,7 @@ namespace DevExpress.XtraLayout
 			Items.Clear();
 			OwnerControl?.PerformLayout();
 		}
+
 	}
 
 	public class OptionsView
@@ -359,6 +418,8 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>The colour of the items' borders (kept; no borders are drawn).</summary>
 		public Color ItemBorderColor { get; set; }
+
+		public bool UseDefaultDragAndDropRendering { get; set; } = true;
 	}
 
 	public enum AutoSizeModes { None, GrowAndShrink, UseMinAndMaxSize }
@@ -508,11 +569,11 @@ namespace DevExpress.XtraLayout
 		}
 
 		/// <summary>Every item of Root and of the groups in it (the groups too).</summary>
-		public List<BaseLayoutItem> Items
+		public ReadOnlyItemCollection Items
 		{
 			get
 			{
-				var items = new List<BaseLayoutItem>();
+				var items = new ReadOnlyItemCollection();
 				if (root != null)
 					Collect(root, items);
 				return items;
@@ -760,6 +821,23 @@ namespace DevExpress.XtraLayout
 				item.HideToCustomization();
 		}
 		public OptionsPrint OptionsPrint { get; } = new OptionsPrint();
+
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public object Images { get; set; }
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+		public OptionsCustomizationForm OptionsCustomizationWindow => OptionsCustomizationForm;
+
+		/// <summary>Raised after a group was expanded or collapsed.</summary>
+		public event Utils.LayoutGroupEventHandler GroupExpandChanged;
+
+		internal void RaiseGroupExpandChanged(LayoutGroup group)
+		{
+			GroupExpandChanged?.Invoke(this, new Utils.LayoutGroupEventArgs(group));
+			PerformLayout();
+		}
+
+		/// <summary>Lays the items out again at their sizes.</summary>
+		public void BestFit() => PerformLayout();
 	}
 
 	public interface ILayoutControl
@@ -850,6 +928,18 @@ namespace DevExpress.XtraLayout.Utils
 	public enum LayoutType { Horizontal, Vertical }
 
 	public enum LayoutMode { Regular, Flow, Table }
+
+	public class LayoutGroupEventArgs : System.EventArgs
+	{
+		public LayoutGroupEventArgs(DevExpress.XtraLayout.LayoutGroup group)
+		{
+			Group = group;
+		}
+
+		public DevExpress.XtraLayout.LayoutGroup Group { get; }
+	}
+
+	public delegate void LayoutGroupEventHandler(object sender, LayoutGroupEventArgs e);
 }
 
 namespace DevExpress.XtraLayout.Customization

@@ -1,13 +1,141 @@
 // Stand-in for DevExpress.XtraTab (DevExpress is not served by NuGet here): the tab control is a
 // WinForms TabControl and its pages TabPages. No skins or painting; only the members the code calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraTab.Buttons;
+using DevExpress.XtraTab.ViewInfo;
 
 namespace DevExpress.XtraTab
 {
 	public class XtraTabPage : TabPage
 	{
+		private bool pageVisible = true;
+
+		public XtraTabPage()
+		{
+		}
+
+		public XtraTabPage(string text) : base(text)
+		{
+		}
+
+		public Image Image { get; set; }
+
+		/// <summary>The control the page belongs to (it stays its owner while hidden).</summary>
+		public XtraTabControl TabControl { get; internal set; }
+
+		/// <summary>A hidden page is taken out of its control's tabs and put back in its place when shown.</summary>
+		public bool PageVisible
+		{
+			get => pageVisible;
+			set
+			{
+				if (pageVisible == value)
+					return;
+				pageVisible = value;
+				TabControl?.ShowPage(this, value);
+			}
+		}
 	}
+
+	/// <summary>The pages of a tab control, hidden ones included, in order.</summary>
+	public class XtraTabPageCollection : IEnumerable<XtraTabPage>
+	{
+		private readonly XtraTabControl owner;
+		private readonly List<XtraTabPage> pages = new List<XtraTabPage>();
+
+		internal XtraTabPageCollection(XtraTabControl owner)
+		{
+			this.owner = owner;
+		}
+
+		public int Count => pages.Count;
+
+		public XtraTabPage this[int index] => pages[index];
+
+		public XtraTabPage Add(string text)
+		{
+			var page = new XtraTabPage(text);
+			Add(page);
+			return page;
+		}
+
+		public void Add(XtraTabPage page)
+		{
+			page.TabControl = owner;
+			pages.Add(page);
+			if (page.PageVisible)
+				owner.ShowPage(page, true);
+		}
+
+		public void AddRange(XtraTabPage[] newPages)
+		{
+			foreach (var page in newPages)
+				Add(page);
+		}
+
+		public void Insert(int index, XtraTabPage page)
+		{
+			page.TabControl = owner;
+			pages.Insert(index, page);
+			if (page.PageVisible)
+				owner.ShowPage(page, true);
+		}
+
+		public void Remove(XtraTabPage page)
+		{
+			if (!pages.Remove(page))
+				return;
+			owner.ShowPage(page, false);
+			page.TabControl = null;
+		}
+
+		public void RemoveAt(int index) => Remove(pages[index]);
+
+		public void Clear()
+		{
+			foreach (var page in pages.ToList())
+				Remove(page);
+		}
+
+		public int IndexOf(XtraTabPage page) => pages.IndexOf(page);
+
+		public bool Contains(XtraTabPage page) => pages.Contains(page);
+
+		public IEnumerator<XtraTabPage> GetEnumerator() => pages.GetEnumerator();
+
+		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+	}
+
+	public class TabPageChangingEventArgs : TabPageChangedEventArgs
+	{
+		public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page)
+		{
+		}
+
+		public bool Cancel { get; set; }
+	}
+
+	public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
+
+	public class CustomHeaderButtonEventArgs : EventArgs
+	{
+		public CustomHeaderButtonEventArgs(CustomHeaderButton button, XtraTabPage activePage)
+		{
+			Button = button;
+			ActivePage = activePage;
+		}
+
+		public CustomHeaderButton Button { get; }
+		public XtraTabPage ActivePage { get; }
+	}
+
+	public delegate void CustomHeaderButtonEventHandler(object sender, CustomHeaderButtonEventArgs e);
 
 	public class TabPageChangedEventArgs : System.EventArgs
 	{
@@ -27,6 +155,58 @@ namespace DevExpress.XtraTab
 	{
 		private XtraTabPage lastPage;
 
+		public XtraTabControl()
+		{
+			TabPages = new XtraTabPageCollection(this);
+		}
+
+		/// <summary>The pages (hidden ones included); the visible ones are the WinForms tabs.</summary>
+		public new XtraTabPageCollection TabPages { get; }
+
+		public CustomHeaderButtonCollection CustomHeaderButtons { get; } = new CustomHeaderButtonCollection();
+		public object Images { get; set; }
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+		public event TabPageChangingEventHandler SelectedPageChanging;
+		public event TabPageChangedEventHandler TabPageChanged;
+		public event CustomHeaderButtonEventHandler CustomHeaderButtonClick;
+
+		/// <summary>Puts a page among the tabs (at its place among the pages) or takes it out.</summary>
+		internal void ShowPage(XtraTabPage page, bool show)
+		{
+			if (!show)
+			{
+				base.TabPages.Remove(page);
+				return;
+			}
+			if (base.TabPages.Contains(page))
+				return;
+			int index = TabPages.TakeWhile(p => p != page).Count(p => p.PageVisible && base.TabPages.Contains(p));
+			base.TabPages.Insert(index, page);
+		}
+
+		/// <summary>A SelectedPageChanging handler may keep the current page.</summary>
+		protected override void OnSelecting(TabControlCancelEventArgs e)
+		{
+			base.OnSelecting(e);
+			var changing = new TabPageChangingEventArgs(lastPage, e.TabPage as XtraTabPage);
+			SelectedPageChanging?.Invoke(this, changing);
+			e.Cancel = changing.Cancel;
+		}
+
+		/// <summary>What is at a point: a page's header, or the page's client area.</summary>
+		public XtraTabHitInfo CalcHitInfo(Point point)
+		{
+			for (int i = 0; i < base.TabPages.Count; i++)
+				if (GetTabRect(i).Contains(point))
+					return new XtraTabHitInfo(XtraTabHitTest.PageHeader, base.TabPages[i] as XtraTabPage);
+			return new XtraTabHitInfo(DisplayRectangle.Contains(point) ? XtraTabHitTest.PageClient : XtraTabHitTest.None, SelectedTabPage);
+		}
+
+		public new void BeginUpdate() => SuspendLayout();
+
+		public new void EndUpdate() => ResumeLayout();
+
 		/// <summary>Raised after another page is selected.</summary>
 		public event TabPageChangedEventHandler SelectedPageChanged;
 
@@ -35,6 +215,7 @@ namespace DevExpress.XtraTab
 			base.OnSelectedIndexChanged(e);
 			var page = SelectedTabPage;
 			SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(lastPage, page));
+			TabPageChanged?.Invoke(this, new TabPageChangedEventArgs(lastPage, page));
 			lastPage = page;
 		}
 
@@ -62,5 +243,46 @@ namespace DevExpress.XtraTab
 		public DevExpress.Utils.DefaultBoolean ShowTabHeader { get; set; }
 
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+	}
+}
+
+namespace DevExpress.XtraTab.Buttons
+{
+	/// <summary>A button in the tab headers' row (kind, caption, visibility as an editor button's).</summary>
+	public class CustomHeaderButton : DevExpress.XtraEditors.Controls.EditorButton
+	{
+		public CustomHeaderButton() : base(DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis)
+		{
+		}
+
+		public CustomHeaderButton(DevExpress.XtraEditors.Controls.ButtonPredefines kind) : base(kind)
+		{
+		}
+	}
+
+	public class CustomHeaderButtonCollection : System.Collections.ObjectModel.Collection<CustomHeaderButton>
+	{
+		public void AddRange(CustomHeaderButton[] buttons)
+		{
+			foreach (var button in buttons)
+				Add(button);
+		}
+	}
+}
+
+namespace DevExpress.XtraTab.ViewInfo
+{
+	public enum XtraTabHitTest { None, PageHeader, PageClient, PageHeaderButtons }
+
+	public class XtraTabHitInfo
+	{
+		public XtraTabHitInfo(XtraTabHitTest hitTest, XtraTabPage page)
+		{
+			HitTest = hitTest;
+			Page = page;
+		}
+
+		public XtraTabHitTest HitTest { get; }
+		public XtraTabPage Page { get; }
 	}
 }
