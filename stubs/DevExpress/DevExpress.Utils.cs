@@ -40,7 +40,7 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>Font and colours kept for an element; nothing paints with them.</summary>
-	public partial class AppearanceObject
+	public class AppearanceObject
 	{
 		public Font Font { get; set; }
 		public Color ForeColor { get; set; }
@@ -151,7 +151,7 @@ namespace DevExpress.Utils
 		public List<string> Keys { get; } = new List<string>();
 	}
 
-	public partial class ImageCollection : Component, ISupportInitialize
+	public class ImageCollection : Component, ISupportInitialize
 	{
 		public ImageCollection()
 		{

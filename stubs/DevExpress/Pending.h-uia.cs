@@ -4,17 +4,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 
-namespace DevExpress.Images
-{
-	/// <summary>The suite's image library: no images come with the stand-in, so each name gives a blank 16x16 image.</summary>
-	public class ImageResourceCache
-	{
-		public static ImageResourceCache Default { get; } = new ImageResourceCache();
-
-		public Image GetImage(string name) => new Bitmap(16, 16);
-	}
-}
-
 namespace DevExpress.XtraTreeList
 {
 	public delegate void CalcNodeHeightEventHandler(object sender, CalcNodeHeightEventArgs e);
@@ -120,21 +109,6 @@ namespace DevExpress.XtraBars
 		}
 
 		public void HidePopup() => Close();
-	}
-}
-
-namespace DevExpress.Utils
-{
-	public partial class AppearanceObject
-	{
-		/// <summary>A brush of the fore colour (black when none is set).</summary>
-		public Brush GetForeBrush(DevExpress.Utils.Drawing.GraphicsCache cache) => new SolidBrush(ForeColor.IsEmpty ? Color.Black : ForeColor);
-	}
-
-	public partial class ImageCollection
-	{
-		/// <summary>Puts a gallery image into the collection at the index, under its name.</summary>
-		public void InsertGalleryImage(string imageName, string resourceName, Image image, int index) => Images.Insert(index, image, imageName);
 	}
 }
 
