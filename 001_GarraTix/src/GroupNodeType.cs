@@ -31,7 +31,10 @@ namespace GarraTix
 		DeviceGroup = 1,
 		GROUP = 0,
 		Sensors = 0,
-
+		// a group as the schedule's geofence picker names it (only groups may be chosen there)
+		Physical = 0,
+		// a device's node, as the tachograph tree names it
+		Device = 1,
 		// 039's name for the device node, the one that carries a serial number
 		Perspective = 1,
 	}

@@ -35,12 +35,3 @@ namespace DevExpress.XtraEditors
 		}
 	}
 }
-
-namespace DevExpress.XtraBars.Alerter
-{
-	public partial class AlertControl
-	{
-		/// <summary>Whether the alert windows offer a pin button (kept; the alerts show none).</summary>
-		public bool ShowPinButton { get; set; } = true;
-	}
-}
