@@ -158,6 +158,42 @@ namespace Tests.PluginUI8
 			Assert.Equal(("anna", "pw"), (credentials.Username, credentials.Password));
 		}
 
+		[Fact]
+		public void ALoadingTaskStartsPausesResumesAndCancelsThroughItsStepsAndSignalsCompletionAgainOnceDone()
+		{
+			var task = new StepsTask();
+			task.StartOrResume();
+			task.Pause();
+			task.StartOrResume();
+			task.Cancel();
+			task.Cancel();
+			Assert.Equal(RennoNo.UI.Module.Loading.LoadingTask.FileLoadingTaskStatus.Canceled, task.Status);
+			Assert.Equal(new[] { "start", "pause", "resume", "cancel running" }, task.Steps);
+
+			var done = new StepsTask();
+			done.Finish();
+			var signaled = new System.Threading.ManualResetEventSlim();
+			done.LoadingCompleted += (s, e) => signaled.Set();
+			done.StartOrResume();
+			Assert.True(signaled.Wait(5000));
+			Assert.Empty(done.Steps);
+		}
+
+		private sealed class StepsTask : RennoNo.UI.Module.Loading.LoadingTask.FileLoadingTaskBase
+		{
+			public readonly List<string> Steps = new List<string>();
+			public override string Name { get; set; }
+			public override bool WasError => false;
+			public void Finish() => Status = RennoNo.UI.Module.Loading.LoadingTask.FileLoadingTaskStatus.Completed;
+			protected override void StartReadyToRunTask() => Steps.Add("start");
+			protected override void ResumePausedTask() => Steps.Add("resume");
+			protected override void CancelRunningOrPausedTask() => Steps.Add("cancel running");
+			protected override void CancelReadyTask() => Steps.Add("cancel ready");
+			protected override void PauseRunningTask() => Steps.Add("pause");
+			protected override RennoNo.Module.Loading.LoadingTask.IFileLoadingTaskSnapshot GetTaskSnapshot() => null;
+			public override int[] GetReceivingArray() => new int[0];
+		}
+
 		private sealed class Answerer : IRequester
 		{
 			public object Request(object request) => ((string)request).ToUpperInvariant();

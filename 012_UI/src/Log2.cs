@@ -1,0 +1,12 @@
+using System.Diagnostics;
+
+/// <summary>
+/// The module's debug log (its loading tasks write their steps to it): lines go to the debug listeners,
+/// as System.Diagnostics.Debug writes them; jl is its WriteLine/WriteLineIf.
+/// </summary>
+internal static class Log2
+{
+	public static void jl(string message) => Debug.WriteLine(message);
+
+	public static void jl(bool condition, string message) => Debug.WriteLineIf(condition, message);
+}
