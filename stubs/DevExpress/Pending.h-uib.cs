@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-	public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
+	public enum ErrorType { None, Critical }
 
 	public partial class DXErrorProvider
 	{
