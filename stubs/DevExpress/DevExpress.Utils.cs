@@ -561,7 +561,7 @@ namespace DevExpress.Utils
 	/// <summary>A hint made of items (their texts shown one under another).</summary>
 	public class SuperToolTip
 	{
-		public System.Collections.Generic.List<ToolTipItem> Items { get; } = new System.Collections.Generic.List<ToolTipItem>();
+		public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
 
 		/// <summary>Fills the tip from the set-up arguments: title, contents and footer as items.</summary>
 		public void Setup(SuperToolTipSetupArgs args)
@@ -570,6 +570,17 @@ namespace DevExpress.Utils
 			foreach (var item in new[] { args.Title, args.Contents, args.Footer })
 				if (!string.IsNullOrEmpty(item.Text) || item.Image != null)
 					Items.Add(item);
+		}
+	}
+
+	public class ToolTipItemCollection : System.Collections.Generic.List<ToolTipItem>
+	{
+		/// <summary>Adds an item with the text.</summary>
+		public ToolTipItem Add(string text)
+		{
+			var item = new ToolTipItem { Text = text };
+			Add(item);
+			return item;
 		}
 	}
 

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Docking.Helpers;
 
 namespace DevExpress.XtraBars.Docking
 {
@@ -102,33 +103,15 @@ namespace DevExpress.XtraBars.Docking
 		}
 	}
 
-	/// <summary>The layout of a dock panel: its side and size.</summary>
-	public class DockLayout
+	/// <summary>The auto-hidden panels on one side of the form.</summary>
+	public class AutoHideContainer : Collection<DockPanel>
 	{
-		public DockLayout(DockingStyle dock, DockPanel panel) : this(dock, panel?.Size ?? Size.Empty, panel)
+		public AutoHideContainer(DockingStyle position)
 		{
+			Position = position;
 		}
 
-		public DockLayout(DockingStyle dock, Size size, DockPanel panel)
-		{
-			DockingMode = dock;
-			Size = size;
-			OwnerPanel = panel;
-		}
-
-		public DockingStyle DockingMode { get; internal set; }
-		public Size Size { get; set; }
-		public DockPanel OwnerPanel { get; }
-		public DockManager DockManager => OwnerPanel?.DockManager;
-
-		protected virtual bool HasCaption => true;
-
-		/// <summary>Lays the owner panel out again.</summary>
-		protected void InvalidateCore()
-		{
-			OwnerPanel?.PerformLayout();
-			OwnerPanel?.Invalidate();
-		}
+		public DockingStyle Position { get; }
 	}
 
 	public class DockPanelCollection : Collection<DockPanel>
@@ -277,6 +260,23 @@ namespace DevExpress.XtraBars.Docking
 		public DockPanelCollection RootPanels { get; } = new DockPanelCollection();
 		public DockPanelCollection HiddenPanels => ToCollection(Panels.Where(p => p.Visibility == DockVisibility.Hidden));
 		public DockingOptions DockingOptions { get; } = new DockingOptions();
+
+		/// <summary>The auto-hidden panels by side (one container per side that has any).</summary>
+		public List<AutoHideContainer> AutoHideContainers
+		{
+			get
+			{
+				var containers = new List<AutoHideContainer>();
+				foreach (var group in Panels.Where(p => p.Visibility == DockVisibility.AutoHide).GroupBy(p => p.Dock))
+				{
+					var container = new AutoHideContainer(group.Key);
+					foreach (var panel in group)
+						container.Add(panel);
+					containers.Add(container);
+				}
+				return containers;
+			}
+		}
 		public object Images { get; set; }
 		public string[] TopZIndexControls { get; set; } = new string[0];
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
@@ -364,4 +364,32 @@ namespace DevExpress.XtraBars.Docking
 
 namespace DevExpress.XtraBars.Docking.Helpers
 {
+	/// <summary>The layout of a dock panel: its side and size.</summary>
+	public class DockLayout
+	{
+		public DockLayout(DockingStyle dock, DockPanel panel) : this(dock, panel?.Size ?? Size.Empty, panel)
+		{
+		}
+
+		public DockLayout(DockingStyle dock, Size size, DockPanel panel)
+		{
+			DockingMode = dock;
+			Size = size;
+			OwnerPanel = panel;
+		}
+
+		public DockingStyle DockingMode { get; internal set; }
+		public Size Size { get; set; }
+		public DockPanel OwnerPanel { get; }
+		public DockManager DockManager => OwnerPanel?.DockManager;
+
+		protected virtual bool HasCaption => true;
+
+		/// <summary>Lays the owner panel out again.</summary>
+		protected void InvalidateCore()
+		{
+			OwnerPanel?.PerformLayout();
+			OwnerPanel?.Invalidate();
+		}
+	}
 }

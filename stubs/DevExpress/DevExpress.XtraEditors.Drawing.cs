@@ -19,6 +19,19 @@ namespace DevExpress.XtraEditors.Drawing
 		public BaseEditViewInfo ViewInfo { get; }
 	}
 
+	/// <summary>An editor button and where it stands.</summary>
+	public class EditorButtonObjectInfoArgs
+	{
+		public EditorButtonObjectInfoArgs(DevExpress.XtraEditors.Controls.EditorButton button, Rectangle bounds)
+		{
+			Button = button;
+			Bounds = bounds;
+		}
+
+		public DevExpress.XtraEditors.Controls.EditorButton Button { get; }
+		public Rectangle Bounds { get; }
+	}
+
 	public class BaseControlPainter
 	{
 		/// <summary>Draws the control: its content.</summary>

@@ -2,6 +2,7 @@
 // ("Properties") of each editor. An item tells the editor that owns it when a setting changes, so the
 // editor shows it; only the members the code calls.
 using System;
+using System.Linq;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using DevExpress.Utils;
@@ -69,11 +70,56 @@ namespace DevExpress.XtraEditors.Repository
 		protected void OnPropertiesChanged()
 		{
 			if (initLevel == 0)
+			{
 				OwnerEdit?.OnPropertiesChanged();
+				PropertiesChanged?.Invoke(this, EventArgs.Empty);
+			}
 		}
 
 		/// <summary>Raised when an editor of this item changes its value (the editor is the sender).</summary>
 		public event EventHandler EditValueChanged;
+
+		/// <summary>Raised before an editor of this item keeps a new value; a handler may cancel it.</summary>
+		public event ChangingEventHandler EditValueChanging;
+
+		public event System.Windows.Forms.KeyPressEventHandler KeyPress;
+		public event System.Windows.Forms.KeyEventHandler KeyDown;
+		public event CancelEventHandler Validating;
+
+		/// <summary>Lets handlers give the text an editor of this item shows for a value.</summary>
+		public event CustomDisplayTextEventHandler CustomDisplayText;
+
+		public event EventHandler PropertiesChanged;
+
+		public object Tag { get; set; }
+		public bool AllowFocused { get; set; } = true;
+		public bool AllowMouseWheel { get; set; } = true;
+		public bool UseReadOnlyAppearance { get; set; } = true;
+		public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
+		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+		public int EditValueChangedDelay { get; set; }
+
+		internal bool RaiseEditValueChanging(object editor, ChangingEventArgs e)
+		{
+			EditValueChanging?.Invoke(editor, e);
+			return !e.Cancel;
+		}
+
+		internal void RaiseKeyPress(object editor, System.Windows.Forms.KeyPressEventArgs e) => KeyPress?.Invoke(editor, e);
+
+		internal void RaiseKeyDown(object editor, System.Windows.Forms.KeyEventArgs e) => KeyDown?.Invoke(editor, e);
+
+		internal void RaiseValidating(object editor, CancelEventArgs e) => Validating?.Invoke(editor, e);
+
+		/// <summary>The text shown for a value: the given text, unless a CustomDisplayText handler sets another.</summary>
+		internal string RaiseCustomDisplayText(object editor, object value, string displayText)
+		{
+			if (CustomDisplayText == null)
+				return displayText;
+			var e = new CustomDisplayTextEventArgs(value, displayText);
+			CustomDisplayText(editor, e);
+			return e.DisplayText;
+		}
 
 		internal void RaiseEditValueChanged(object editor) => EditValueChanged?.Invoke(editor, EventArgs.Empty);
 	}
@@ -126,6 +172,46 @@ namespace DevExpress.XtraEditors.Repository
 			get => Mask.EditMask;
 			set => Mask.EditMask = value;
 		}
+
+		public DefaultBoolean AllowNullInput { get; set; }
+		public string NullValuePrompt { get; set; }
+		public bool NullValuePromptShowForEmptyValue { get; set; }
+		public bool ShowNullValuePromptWhenFocused { get; set; }
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
+		public bool WordWrap { get; set; }
+		public bool UseSystemPasswordChar { get; set; }
+	}
+
+	/// <summary>The settings editors with a drop-down share, and the events about it.</summary>
+	public class RepositoryItemPopupBase : RepositoryItemButtonEdit
+	{
+		public virtual System.Drawing.Size PopupFormSize { get; set; }
+		public System.Drawing.Size PopupFormMinSize { get; set; }
+		public bool PopupSizeable { get; set; } = true;
+		public bool ShowPopupShadow { get; set; } = true;
+		public virtual bool ShowPopupCloseButton { get; set; } = true;
+		public DevExpress.Utils.DefaultBoolean ImmediatePopup { get; set; }
+		public DevExpress.Utils.KeyShortcut CloseUpKey { get; set; }
+
+		public event CancelEventHandler QueryPopUp;
+		public event EventHandler Popup;
+		public event CloseUpEventHandler CloseUp;
+		public event ClosedEventHandler Closed;
+
+		/// <summary>False when a QueryPopUp handler keeps the drop-down closed.</summary>
+		internal bool RaiseQueryPopUp(object editor)
+		{
+			var e = new CancelEventArgs();
+			QueryPopUp?.Invoke(editor, e);
+			return !e.Cancel;
+		}
+
+		internal void RaisePopup(object editor) => Popup?.Invoke(editor, EventArgs.Empty);
+
+		internal void RaiseCloseUp(object editor, CloseUpEventArgs e) => CloseUp?.Invoke(editor, e);
+
+		internal void RaiseClosed(object editor) => Closed?.Invoke(editor, new ClosedEventArgs(PopupCloseMode.Normal));
 	}
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -136,14 +222,20 @@ namespace DevExpress.XtraEditors.Repository
 
 		public event ButtonPressedEventHandler ButtonClick;
 
-		/// <summary>Raises ButtonClick for a press of one of the buttons.</summary>
-		public void RaiseButtonClick(ButtonPressedEventArgs e) => ButtonClick?.Invoke(OwnerEdit ?? (object)this, e);
+		/// <summary>Raised when a button is pressed (before ButtonClick).</summary>
+		public event ButtonPressedEventHandler ButtonPressed;
 
-		/// <summary>When EditValueChanged is raised (kept; the stand-in raises it at once).</summary>
-		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+		/// <summary>Raises ButtonPressed and ButtonClick for a press of one of the buttons.</summary>
+		public void RaiseButtonClick(ButtonPressedEventArgs e)
+		{
+			ButtonPressed?.Invoke(OwnerEdit ?? (object)this, e);
+			ButtonClick?.Invoke(OwnerEdit ?? (object)this, e);
+		}
+
+		public DefaultBoolean AllowHtmlDraw { get; set; }
 	}
 
-	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
+	public class RepositoryItemColorEdit : RepositoryItemPopupBase
 	{
 		public bool ShowSystemColors { get; set; } = true;
 		public bool ShowWebColors { get; set; } = true;
@@ -153,8 +245,9 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
 	{
 
-		public DefaultBoolean AllowNullInput { get; set; }
 		public TimeEditStyle TimeEditStyle { get; set; }
+
+		public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
 	}
 
 	/// <summary>A time-span editor's settings; MinValue and MaxValue bound the span (from DateTime.MinValue).</summary>
@@ -163,28 +256,36 @@ namespace DevExpress.XtraEditors.Repository
 		public System.DateTime MinValue { get; set; }
 
 		public System.DateTime MaxValue { get; set; }
+
+		public bool AllowEditSeconds { get; set; } = true;
+		public int MaxDays { get; set; }
+		public int MaxHours { get; set; }
+		public int MaxMinutes { get; set; }
 	}
 
-	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
+	public class RepositoryItemDateEdit : RepositoryItemPopupBase
 	{
-		/// <summary>The settings of the time part of the drop-down calendar.</summary>
-		public DefaultBoolean AllowNullInput { get; set; }
 
 		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
 
 		public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
-		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 
 		/// <summary>The mask settings by name (the "mask" entry is kept as the edit mask).</summary>
 		public MaskSettings MaskSettings { get; } = new MaskSettings();
+
+		public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
+		public DefaultBoolean CalendarTimeEditing { get; set; }
+		public System.DateTime MinValue { get; set; }
+		public System.DateTime MaxValue { get; set; }
+		public bool ShowClear { get; set; } = true;
+		public event QueryProcessKeyEventHandler QueryProcessKey;
 	}
 
 	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
 	{
-		public System.Windows.Forms.ScrollBars ScrollBars { get; set; }
 	}
 
-	public class RepositoryItemComboBox : RepositoryItemButtonEdit
+	public class RepositoryItemComboBox : RepositoryItemPopupBase
 	{
 		private TextEditStyles textEditStyle;
 
@@ -198,14 +299,18 @@ namespace DevExpress.XtraEditors.Repository
 
 		/// <summary>How many items the drop-down shows without scrolling.</summary>
 		public int DropDownRows { get; set; } = 7;
+
+		public bool AutoComplete { get; set; } = true;
 	}
 
 	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
 	{
-		public string KeyMember { get; set; } = string.Empty;
-
 		/// <summary>The tree the drop-down would show.</summary>
 		public DevExpress.XtraTreeList.TreeList TreeList { get; set; } = new DevExpress.XtraTreeList.TreeList();
+
+		public bool AutoExpandAllNodes { get; set; } = true;
+		public DevExpress.XtraEditors.PopupFilterMode PopupFilterMode { get; set; }
+		public int PopupFormWidth { get; set; }
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -233,7 +338,21 @@ namespace DevExpress.XtraEditors.Repository
 			set { maxValue = value; OnPropertiesChanged(); }
 		}
 
-		public DefaultBoolean AllowNullInput { get; set; }
+
+		/// <summary>The step of the spin buttons (kept).</summary>
+		public decimal Increment { get; set; } = 1;
+
+		/// <summary>A copy of these settings.</summary>
+		public object Clone()
+		{
+			var copy = (RepositoryItemSpinEdit)Activator.CreateInstance(GetType());
+			copy.Assign(this);
+			copy.IsFloatValue = IsFloatValue;
+			copy.MinValue = MinValue;
+			copy.MaxValue = MaxValue;
+			copy.Increment = Increment;
+			return copy;
+		}
 	}
 
 	public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
@@ -271,11 +390,8 @@ namespace DevExpress.XtraEditors.Repository
 			object row = rows[rowIndex];
 			return string.IsNullOrEmpty(fieldName) ? row : System.ComponentModel.TypeDescriptor.GetProperties(row).Find(fieldName, true)?.GetValue(row);
 		}
-		public string NullText { get; set; }
-		public System.Drawing.Size PopupFormMinSize { get; set; }
 		public bool ShowFooter { get; set; } = true;
 		public bool ShowHeader { get; set; } = true;
-		public bool ShowPopupShadow { get; set; } = true;
 		public bool ShowLines { get; set; } = true;
 		public int DropDownRows { get; set; } = 7;
 
@@ -289,15 +405,96 @@ namespace DevExpress.XtraEditors.Repository
 			return -1;
 		}
 
-		public bool PopupSizeable { get; set; } = true;
 	
 		/// <summary>Width of the drop-down list (kept).</summary>
 		public int PopupWidth { get; set; }
+
+		public string KeyMember { get; set; } = string.Empty;
+		public int ActionButtonIndex { get; set; }
+		public System.Drawing.Image ContextImage { get; set; }
 	}
 
 	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemLookUpEdit
 	{
+		public RepositoryItemCheckedComboBoxEdit()
+		{
+			Items = new CheckedComboBoxItemCollection(OnPropertiesChanged);
+		}
+
 		public bool SelectAllItemVisible { get; set; } = true;
+
+		/// <summary>The items the list shows when no DataSource is set.</summary>
+		public CheckedComboBoxItemCollection Items { get; }
+
+		/// <summary>The character between the checked values in the editor's text.</summary>
+		public char SeparatorChar { get; set; } = ',';
+
+		public event DevExpress.XtraEditors.ListBoxDrawItemEventHandler DrawListBoxItem;
+
+		/// <summary>Makes one item per value of a flags enum, in the order of their values.</summary>
+		public void SetFlags(Type enumType)
+		{
+			Items.BeginUpdate();
+			Items.Clear();
+			foreach (var value in Enum.GetValues(enumType).Cast<object>().OrderBy(v => Convert.ToInt64(v)))
+				Items.Add(new CheckedListBoxItem(value, value.ToString()));
+			Items.EndUpdate();
+		}
+	}
+
+	/// <summary>The items of a checked combo box; the editor shows them again when they change.</summary>
+	public class CheckedComboBoxItemCollection : Collection<CheckedListBoxItem>
+	{
+		private readonly Action changed;
+		private int updateLevel;
+
+		internal CheckedComboBoxItemCollection(Action changed)
+		{
+			this.changed = changed;
+		}
+
+		public void BeginUpdate() => updateLevel++;
+
+		public void EndUpdate()
+		{
+			if (updateLevel > 0)
+				updateLevel--;
+			Changed();
+		}
+
+		public void AddRange(CheckedListBoxItem[] items)
+		{
+			BeginUpdate();
+			foreach (var item in items)
+				Add(item);
+			EndUpdate();
+		}
+
+		public void Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
+
+		private void Changed()
+		{
+			if (updateLevel == 0)
+				changed?.Invoke();
+		}
+
+		protected override void InsertItem(int index, CheckedListBoxItem item)
+		{
+			base.InsertItem(index, item);
+			Changed();
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			base.RemoveItem(index);
+			Changed();
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			Changed();
+		}
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
@@ -321,6 +518,9 @@ namespace DevExpress.XtraEditors.Repository
 
 		/// <summary>Lets the editor show a third, grayed state.</summary>
 		public bool AllowGrayed { get; set; }
+
+		public DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo CreateViewInfo() => new DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo(this);
+		public DevExpress.XtraEditors.Drawing.CheckEditPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.CheckEditPainter();
 	}
 
 	public class RepositoryItemPictureEdit : RepositoryItem
@@ -378,17 +578,17 @@ namespace DevExpress.XtraEditors.Repository
 		public int ColumnIndent { get; set; }
 	}
 
-	public class RepositoryItemMemoExEdit : RepositoryItemButtonEdit
+	public class RepositoryItemMemoExEdit : RepositoryItemPopupBase
 	{
 		public int PopupFormWidth { get; set; }
-		public System.Drawing.Size PopupFormMinSize { get; set; }
 		public bool ShowIcon { get; set; } = true;
+
+		public int PopupWidth { get; set; }
 	}
 
 	public class RepositoryItemColorPickEdit : RepositoryItemColorEdit
 	{
 		public bool StoreColorAsInteger { get; set; }
-		public DefaultBoolean AllowNullInput { get; set; }
 		public bool ShowSystemColors { get; set; } = true;
 
 		/// <summary>Raised when an editor of this item changes its colour (the editor is the sender).</summary>
@@ -402,6 +602,8 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
 	{
+
+		public bool SingleClick { get; set; }
 	}
 
 	public enum TimeEditStyle { SpinButtons, TouchUI }
@@ -419,27 +621,27 @@ namespace DevExpress.XtraEditors.Repository
 // Editor settings that part 035 uses (same stand-in rules as above).
 namespace DevExpress.XtraEditors.Repository
 {
-	public class RepositoryItemImageComboBox : RepositoryItemButtonEdit
+	public class RepositoryItemImageComboBox : RepositoryItemPopupBase
 	{
 		public DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection Items { get; } = new DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection();
 
 		public object SmallImages { get; set; }
 
 		public object LargeImages { get; set; }
+
+		public HorzAlignment GlyphAlignment { get; set; }
+		public ShowDropDown ShowDropDown { get; set; }
+
+		public int DropDownRows { get; set; } = 7;
 	}
 
 }
 
 namespace DevExpress.XtraEditors.Repository
 {
-	public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
+	public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
 	{
 		public PopupContainerControl PopupControl { get; set; }
-		public virtual bool ShowPopupCloseButton { get; set; } = true;
-		public virtual System.Drawing.Size PopupFormSize { get; set; }
-		public System.Drawing.Size PopupFormMinSize { get; set; }
-		public bool PopupSizeable { get; set; } = true;
-		public DevExpress.Utils.KeyShortcut CloseUpKey { get; set; }
 		public bool ValidateOnEnterKey { get; set; }
 		public bool UseBaseParamsOnly { get; set; }
 	}
@@ -449,7 +651,7 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors.Repository
 {
 	/// <summary>The settings look-up editors share: the list they choose from.</summary>
-	public abstract class RepositoryItemLookUpEditBase : RepositoryItemButtonEdit
+	public abstract class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
 	{
 		public abstract object DataSource { get; set; }
 	}
@@ -500,6 +702,8 @@ namespace DevExpress.XtraEditors.Repository
 	
 		/// <summary>Kept; the bar keeps the size it is given.</summary>
 		public bool AutoSize { get; set; } = true;
+
+		public System.Windows.Forms.TickStyle TickStyle { get; set; } = System.Windows.Forms.TickStyle.BottomRight;
 	}
 
 	/// <summary>Settings of the zoom track bar: a track bar's, with the middle mark (kept).</summary>
@@ -533,6 +737,11 @@ namespace DevExpress.XtraEditors.Repository
 			while (MaxItemCount > 0 && Items.Count > MaxItemCount)
 				Items.RemoveAt(Items.Count - 1);
 		}
+
+		public System.Drawing.Image ContextImage { get; set; }
+		public bool CycleOnDblClick { get; set; } = true;
+		public event EventHandler SelectedIndexChanged;
+		public event EventHandler SelectedValueChanged;
 	}
 
 	/// <summary>The settings of a popup gallery editor: its gallery.</summary>
@@ -557,5 +766,14 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	/// <summary>The settings of a grid look-up editor: a look-up's, with the grid view its drop-down shows.</summary>
+	public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
+	{
+		public DevExpress.XtraGrid.Views.Grid.GridView View { get; set; } = new DevExpress.XtraGrid.Views.Grid.GridView();
 	}
 }

@@ -47,6 +47,9 @@ namespace DevExpress.XtraEditors.ViewInfo
 		public ButtonEditViewInfo(RepositoryItem item) : base(item)
 		{
 		}
+
+		/// <summary>The buttons on the right, with their bounds.</summary>
+		public System.Collections.Generic.List<DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs> RightButtons { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs>();
 	}
 
 	public class PopupBaseEditViewInfo : ButtonEditViewInfo

@@ -85,9 +85,25 @@ namespace DevExpress.XtraEditors
 			inner.MouseDown += (s, e) => OnMouseDown(e);
 			inner.MouseUp += (s, e) => OnMouseUp(e);
 			inner.MouseMove += (s, e) => OnMouseMove(e);
-			inner.KeyDown += (s, e) => OnKeyDown(e);
+			inner.KeyDown += (s, e) => { OnKeyDown(e); RepositoryProperties.RaiseKeyDown(this, e); };
 			inner.KeyUp += (s, e) => OnKeyUp(e);
-			inner.KeyPress += (s, e) => OnKeyPress(e);
+			inner.KeyPress += (s, e) => { OnKeyPress(e); RepositoryProperties.RaiseKeyPress(this, e); };
+			inner.Validating += (s, e) => RepositoryProperties.RaiseValidating(this, e);
+			if (inner is ComboBox box && properties is RepositoryItemPopupBase popup)
+			{
+				box.DropDown += (s, e) =>
+				{
+					if (popup.RaiseQueryPopUp(this))
+						popup.RaisePopup(this);
+					else
+						BeginInvoke(new Action(() => box.DroppedDown = false));
+				};
+				box.DropDownClosed += (s, e) =>
+				{
+					popup.RaiseCloseUp(this, new CloseUpEventArgs(EditValue, true));
+					popup.RaiseClosed(this);
+				};
+			}
 		}
 
 		/// <summary>The WinForms box this editor shows.</summary>
@@ -148,7 +164,7 @@ namespace DevExpress.XtraEditors
 		{
 			var e = new ChangingEventArgs(oldValue, newValue);
 			EditValueChanging?.Invoke(this, e);
-			return !e.Cancel;
+			return RepositoryProperties.RaiseEditValueChanging(this, e);
 		}
 
 		/// <summary>Shown as the box's tool tip.</summary>
@@ -206,6 +222,37 @@ namespace DevExpress.XtraEditors
 			get => Properties.ReadOnly;
 			set => Properties.ReadOnly = value;
 		}
+
+		private static readonly System.Windows.Forms.ErrorProvider errorMarks = new System.Windows.Forms.ErrorProvider();
+		private string errorText;
+
+		/// <summary>Shown as an error mark next to the editor; empty clears it.</summary>
+		public string ErrorText
+		{
+			get => errorText;
+			set
+			{
+				errorText = value;
+				errorMarks.SetError(this, value ?? string.Empty);
+			}
+		}
+
+		/// <summary>Runs the editor's validation (its Validating handlers and the settings'); false when one refuses the value.</summary>
+		public bool DoValidate()
+		{
+			var e = new CancelEventArgs();
+			OnValidating(e);
+			RepositoryProperties.RaiseValidating(this, e);
+			return !e.Cancel;
+		}
+
+		/// <summary>Clears the value.</summary>
+		public virtual void Reset() => EditValue = null;
+
+		/// <summary>Whether the value was changed by the user since it was last set (kept as the editor tells).</summary>
+		public bool IsModified { get; set; }
+
+		public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
 	}
 
 	/// <summary>A text box editor.</summary>
@@ -233,6 +280,8 @@ namespace DevExpress.XtraEditors
 				box.PasswordChar = Properties.PasswordChar;
 			}
 		}
+
+		public void SelectAll() => (Inner as TextBoxBase)?.SelectAll();
 	}
 
 	/// <summary>A text box editor with buttons (kept in Properties.Buttons).</summary>
@@ -257,6 +306,23 @@ namespace DevExpress.XtraEditors
 		{
 			add => Properties.ButtonClick += value;
 			remove => Properties.ButtonClick -= value;
+		}
+
+		/// <summary>Presses one of the editor's buttons (raises ButtonPressed and ButtonClick).</summary>
+		public void PerformClick(EditorButton button) => Properties.RaiseButtonClick(new ButtonPressedEventArgs(button));
+
+		/// <summary>The editor's buttons and their places (on the right, one after another, each as high as the editor).</summary>
+		public DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo GetViewInfo()
+		{
+			var info = new DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo(Properties) { Bounds = ClientRectangle, EditValue = EditValue };
+			int right = ClientRectangle.Right;
+			foreach (var button in Properties.Buttons.Cast<EditorButton>().Where(b => b.Visible).Reverse())
+			{
+				int width = Height;
+				info.RightButtons.Insert(0, new DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs(button, new Rectangle(right - width, 0, width, Height)));
+				right -= width;
+			}
+			return info;
 		}
 	}
 
@@ -283,6 +349,8 @@ namespace DevExpress.XtraEditors
 		public Mask.TextBoxMaskBox MaskBox => (Mask.TextBoxMaskBox)Inner;
 
 		public string[] Lines => ((TextBox)Inner).Lines;
+
+		public void ScrollToCaret() => ((TextBox)Inner).ScrollToCaret();
 	}
 
 	/// <summary>A number editor on a NumericUpDown, limited by Properties.MinValue and MaxValue unless both are 0.</summary>
@@ -363,6 +431,8 @@ namespace DevExpress.XtraEditors
 				return mask.Length > 1 && int.TryParse(mask.Substring(1), out int digits) ? digits : 0;
 			return isFloat ? 2 : 0;
 		}
+
+		public void SelectAll() => (Inner as UpDownBase)?.Select();
 	}
 
 	/// <summary>A drop-down list of the rows of Properties.DataSource, showing DisplayMember and giving ValueMember.</summary>
@@ -424,6 +494,24 @@ namespace DevExpress.XtraEditors
 		}
 
 		public object GetSelectedDataRow() => box.SelectedIndex < 0 ? null : rows[box.SelectedIndex];
+
+		public event CancelEventHandler QueryPopUp
+		{
+			add => Properties.QueryPopUp += value;
+			remove => Properties.QueryPopUp -= value;
+		}
+
+		public event CloseUpEventHandler CloseUp
+		{
+			add => Properties.CloseUp += value;
+			remove => Properties.CloseUp -= value;
+		}
+
+		public event ClosedEventHandler Closed
+		{
+			add => Properties.Closed += value;
+			remove => Properties.Closed -= value;
+		}
 	}
 
 	/// <summary>A check box; its caption is Properties.Caption.</summary>
@@ -486,6 +574,8 @@ namespace DevExpress.XtraEditors
 				box.CheckState = value;
 			}
 		}
+
+		public bool AutoSizeInLayoutControl { get; set; }
 	}
 
 	/// <summary>A picture box.</summary>
@@ -914,7 +1004,7 @@ namespace DevExpress.XtraEditors
 			var parts = new List<string>();
 			foreach (int i in indices)
 				parts.Add(Convert.ToString(values[i]));
-			return string.Join(", ", parts);
+			return string.Join(Properties.SeparatorChar + " ", parts);
 		}
 
 		public override object EditValue
@@ -928,7 +1018,7 @@ namespace DevExpress.XtraEditors
 			}
 			set
 			{
-				var wanted = new HashSet<string>(Convert.ToString(value).Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries));
+				var wanted = new HashSet<string>(Convert.ToString(value).Split(new[] { Properties.SeparatorChar + " " }, StringSplitOptions.RemoveEmptyEntries));
 				filling = true;
 				for (int i = 0; i < values.Count; i++)
 					box.SetItemChecked(i, wanted.Contains(Convert.ToString(values[i])));
@@ -949,6 +1039,14 @@ namespace DevExpress.XtraEditors
 					values.Add(MemberOf(row, Properties.ValueMember));
 					box.Items.Add(MemberOf(row, Properties.DisplayMember)?.ToString() ?? string.Empty);
 				}
+			else
+			{
+				foreach (var item in Properties.Items)
+				{
+					values.Add(item.Value);
+					box.Items.Add(item.Description ?? Convert.ToString(item.Value));
+				}
+			}
 			EditValue = value;
 		}
 
@@ -976,6 +1074,8 @@ namespace DevExpress.XtraEditors
 
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
+	public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
+
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
@@ -998,6 +1098,9 @@ namespace DevExpress.XtraEditors
 				? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
 		}
 
+
+		public ImageAlignToText ImageAlignToText { get; set; }
+		public string ToolTip { get; set; }
 	}
 
 	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
@@ -1025,6 +1128,7 @@ namespace DevExpress.XtraEditors
 			box.SelectedIndexChanged += (s, e) =>
 			{
 				SelectedIndexChanged?.Invoke(this, e);
+				SelectedValueChanged?.Invoke(this, e);
 				RaiseEditValueChanged();
 			};
 			Properties.Items.Changed = OnPropertiesChanged;
@@ -1072,6 +1176,15 @@ namespace DevExpress.XtraEditors
 			get => box.SelectedIndex < 0 ? null : Properties.Items[box.SelectedIndex];
 			set => box.SelectedIndex = Properties.Items.IndexOf(value);
 		}
+
+		public event CancelEventHandler QueryPopUp
+		{
+			add => Properties.QueryPopUp += value;
+			remove => Properties.QueryPopUp -= value;
+		}
+
+		/// <summary>Raised with SelectedIndexChanged (the selected value changes with the index).</summary>
+		public event EventHandler SelectedValueChanged;
 	}
 
 	/// <summary>A panel with a caption.</summary>
@@ -1108,6 +1221,10 @@ namespace DevExpress.XtraEditors
 		public void EndInit()
 		{
 		}
+
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+		public Image CaptionImage { get; set; }
+		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
 	}
 
 	/// <summary>A push button.</summary>
@@ -1135,6 +1252,8 @@ namespace DevExpress.XtraEditors
 			get => toolTipControl?.GetToolTip(this);
 			set => (toolTipControl ??= new System.Windows.Forms.ToolTip()).SetToolTip(this, value);
 		}
+
+		public BorderStyles ButtonStyle { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -1157,6 +1276,8 @@ namespace DevExpress.XtraEditors
 		}
 
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
 	/// <summary>A panel that scrolls its controls.</summary>
@@ -1188,6 +1309,14 @@ namespace DevExpress.XtraEditors
 		public ColorPickEdit()
 		{
 			ColorChanged += (sender, e) => Properties.RaiseColorChanged(this);
+		}
+
+		public bool IsPopupOpen => (Inner as ComboBox)?.DroppedDown ?? false;
+
+		public void ShowPopup()
+		{
+			if (Inner is ComboBox box)
+				box.DroppedDown = true;
 		}
 	}
 
@@ -1687,6 +1816,10 @@ namespace DevExpress.XtraEditors
 	public class DropDownButton : SimpleButton
 	{
 		public object DropDownControl { get; set; }
+
+		public bool ActAsDropDown { get; set; }
+		public DropDownArrowStyle DropDownArrowStyle { get; set; }
+		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 	}
 
 	/// <summary>A drop-down list of ImageComboBoxItems: EditValue is the chosen item's Value.</summary>
@@ -1772,6 +1905,8 @@ namespace DevExpress.XtraEditors
 		public void EndInit()
 		{
 		}
+
+		public int CheckedItemsCount => CheckedIndices.Count;
 	}
 
 	/// <summary>An editor with a drop-down window (PopupForm) under it; closing it takes the window's ResultValue.</summary>
@@ -1908,6 +2043,9 @@ namespace DevExpress.XtraEditors.Controls
 	public class ImageComboBoxItemCollection : ComboBoxItemCollection
 	{
 		public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
+
+		public void BeginUpdate() { }
+		public void EndUpdate() => Changed?.Invoke();
 	}
 
 	public class CheckedListBoxItem
@@ -1974,6 +2112,15 @@ namespace DevExpress.XtraEditors
 
 		/// <summary>Raised when a button asks for the popup (the stand-in opens none).</summary>
 		public event System.ComponentModel.CancelEventHandler QueryPopUp;
+
+		public bool IsPopupOpen { get; private set; }
+
+		/// <summary>The memo edits in its own box (the editor), so showing the popup focuses it.</summary>
+		public void ShowPopup()
+		{
+			IsPopupOpen = true;
+			Inner.Focus();
+		}
 	}
 }
 
@@ -2084,6 +2231,15 @@ namespace DevExpress.XtraEditors
 		public void EndInit()
 		{
 		}
+
+		/// <summary>NoBorder shows none, the others a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
+
+		public int ItemCount => Items.Count;
 	}
 }
 
@@ -2361,5 +2517,18 @@ namespace DevExpress.XtraEditors
 	/// <summary>The gallery of a popup gallery editor.</summary>
 	public class PopupGalleryEditGallery : DevExpress.XtraBars.Ribbon.BaseGallery
 	{
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>A look-up editor whose drop-down would show its rows in a grid view (Properties.View); here a drop-down list like LookUpEdit.</summary>
+	public class GridLookUpEdit : LookUpEdit
+	{
+		public GridLookUpEdit() : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, new RepositoryItemGridLookUpEdit())
+		{
+		}
+
+		public new RepositoryItemGridLookUpEdit Properties => (RepositoryItemGridLookUpEdit)RepositoryProperties;
 	}
 }

@@ -24,11 +24,12 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public int ColIndex { get; set; }
 	}
 
-	public class BandedGridColumnCollection : Collection<BandedGridColumn>
+	/// <summary>The columns of a band.</summary>
+	public class GridBandColumnCollection : Collection<BandedGridColumn>
 	{
 		private readonly GridBand band;
 
-		internal BandedGridColumnCollection(GridBand band)
+		internal GridBandColumnCollection(GridBand band)
 		{
 			this.band = band;
 		}
@@ -51,7 +52,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 	{
 		public GridBand()
 		{
-			Columns = new BandedGridColumnCollection(this);
+			Columns = new GridBandColumnCollection(this);
 			Children = new GridBandCollection(this);
 		}
 
@@ -60,7 +61,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public int Width { get; set; }
 		public bool Visible { get; set; } = true;
 		public int VisibleIndex { get; set; }
-		public BandedGridColumnCollection Columns { get; }
+		public GridBandColumnCollection Columns { get; }
 		public GridBandCollection Children { get; }
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 		public object Tag { get; set; }
@@ -111,11 +112,31 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		public GridBand AddNew() => AddBand(string.Empty);
 
+		public GridBand Add(string caption) => AddBand(caption);
+
 		protected override void InsertItem(int index, GridBand item)
 		{
 			item.ParentBand = owner;
 			base.InsertItem(index, item);
 		}
+	}
+
+	/// <summary>The columns of a banded view (each of its bands lists its own).</summary>
+	public class BandedGridColumnCollection : GridColumnCollection
+	{
+		internal BandedGridColumnCollection(BandedGridView view) : base(view)
+		{
+		}
+
+		public new BandedGridColumn this[string fieldName] => base[fieldName] as BandedGridColumn;
+
+		public new BandedGridColumn this[int index] => (BandedGridColumn)base[index];
+
+		public new BandedGridColumn AddField(string fieldName) => (BandedGridColumn)base.AddField(fieldName);
+
+		public new BandedGridColumn AddVisible(string fieldName) => (BandedGridColumn)base.AddVisible(fieldName);
+
+		internal override GridColumn CreateColumn() => new BandedGridColumn();
 	}
 
 	public class BandEventArgs : System.EventArgs
@@ -133,6 +154,10 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 	public class BandedGridView : GridView
 	{
 		public GridBandCollection Bands { get; } = new GridBandCollection();
+
+		public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
+
+		internal override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
 
 		public new BandedGridHitInfo CalcHitInfo(Point point) => new BandedGridHitInfo(base.CalcHitInfo(point));
 

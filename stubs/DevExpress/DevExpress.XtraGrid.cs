@@ -45,6 +45,14 @@ namespace DevExpress.XtraGrid
 
 	public class GridColumnSummaryItemCollection : System.Collections.ObjectModel.Collection<GridSummaryItem>
 	{
+		/// <summary>Adds a summary of the given type.</summary>
+		public GridColumnSummaryItem Add(DevExpress.Data.SummaryItemType summaryType)
+		{
+			var item = new GridColumnSummaryItem { SummaryType = summaryType };
+			Add(item);
+			return item;
+		}
+
 		public void AddRange(GridSummaryItem[] items)
 		{
 			foreach (var item in items)
@@ -116,7 +124,7 @@ namespace DevExpress.XtraGrid
 			Invalidate();
 		}
 
-		public ViewCollection ViewCollection { get; } = new ViewCollection();
+		public DevExpress.XtraGrid.Repository.ViewRepositoryCollection ViewCollection { get; } = new DevExpress.XtraGrid.Repository.ViewRepositoryCollection();
 
 		public BaseView MainView
 		{
@@ -423,7 +431,12 @@ namespace DevExpress.XtraGrid
 		protected virtual BaseView CreateDefaultView() => CreateView("GridView");
 	}
 
-	public class ViewCollection : Collection<BaseView>
+}
+
+namespace DevExpress.XtraGrid.Repository
+{
+	/// <summary>The views a grid holds.</summary>
+	public class ViewRepositoryCollection : Collection<BaseView>
 	{
 		public void AddRange(BaseView[] views)
 		{
@@ -627,10 +640,12 @@ namespace DevExpress.XtraGrid.Views.Base
 	{
 		protected ColumnView()
 		{
-			Columns = new GridColumnCollection(this);
+			Columns = CreateColumnCollection();
 		}
 
 		public GridColumnCollection Columns { get; }
+
+		internal virtual GridColumnCollection CreateColumnCollection() => new GridColumnCollection(this);
 
 		public int FocusedRowHandle
 		{
@@ -1669,10 +1684,15 @@ namespace DevExpress.XtraGrid.Columns
 
 		public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
 
+		internal virtual GridColumn CreateColumn() => new GridColumn();
+
 		/// <summary>Adds a visible column bound to the field.</summary>
 		public GridColumn AddField(string fieldName)
 		{
-			var column = new GridColumn { FieldName = fieldName, Name = "col" + fieldName, Caption = fieldName };
+			var column = CreateColumn();
+			column.FieldName = fieldName;
+			column.Name = "col" + fieldName;
+			column.Caption = fieldName;
 			Add(column);
 			return column;
 		}
@@ -2153,18 +2173,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
 
-	public class FooterCellCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs
+	public class FooterCellCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowCellObjectCustomDrawEventArgs
 	{
-		public FooterCellCustomDrawEventArgs(GraphicsCache cache, int rowHandle, GridColumn column, Rectangle bounds, AppearanceObject appearance, string displayText) : base(cache, bounds, appearance)
+		public FooterCellCustomDrawEventArgs(GraphicsCache cache, int rowHandle, GridColumn column, Rectangle bounds, AppearanceObject appearance, string displayText) : base(cache, rowHandle, column, bounds, appearance)
 		{
-			RowHandle = rowHandle;
-			Column = column;
 			Info = new FooterCellInfo { DisplayText = displayText };
 		}
 
-		public int RowHandle { get; }
-		public GridColumn Column { get; }
-		public FooterCellInfo Info { get; }
+		public new FooterCellInfo Info { get; }
 	}
 
 	/// <summary>The text of a footer cell being drawn.</summary>

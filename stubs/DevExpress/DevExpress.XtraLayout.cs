@@ -282,7 +282,7 @@ namespace DevExpress.XtraLayout
 
 		public bool ExpandButtonVisible { get; set; }
 		public bool ExpandOnDoubleClick { get; set; }
-		public int Spacing { get; set; }
+		public Utils.Padding Spacing { get; set; }
 		public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
 		public LayoutGroupImageOptions ImageOptions { get; } = new LayoutGroupImageOptions();
 		public DevExpress.Utils.GroupElementLocation HeaderButtonsLocation { get; set; }
@@ -358,6 +358,13 @@ namespace DevExpress.XtraLayout
 			var item = new LayoutControlItem { Name = text, Text = text ?? string.Empty, Control = control, TextSize = new Size(100, 20) };
 			Place(item, control?.Height ?? 20);
 			return item;
+		}
+
+		/// <summary>Places the group below the group's items.</summary>
+		public LayoutControlGroup AddGroup(LayoutControlGroup group)
+		{
+			Place(group, Math.Max(group.Height, 20));
+			return group;
 		}
 
 		/// <summary>A new group with the caption, placed below the group's items.</summary>
@@ -776,6 +783,9 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>A new item with the caption and control, placed below Root's items.</summary>
 		public LayoutControlItem AddItem(string text, Control control) => Root.AddItem(text, control);
+
+		/// <summary>A new item without caption holding the control, placed below Root's items.</summary>
+		public LayoutControlItem AddItem(Control control) => Root.AddItem(string.Empty, control);
 
 		/// <summary>Puts the item below the items of its group (an empty space's group; else Root).</summary>
 		public LayoutControlItem AddItem(BaseLayoutItem item)

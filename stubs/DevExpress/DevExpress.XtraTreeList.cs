@@ -809,6 +809,11 @@ namespace DevExpress.XtraTreeList.Columns
 
 		protected override void InsertItem(int index, TreeListColumn item)
 		{
+			if (treeList == null)
+			{
+				base.InsertItem(index, item);
+				return;
+			}
 			item.TreeList = treeList;
 			base.InsertItem(index, item);
 			treeList.RefreshRows();
@@ -816,6 +821,11 @@ namespace DevExpress.XtraTreeList.Columns
 
 		protected override void RemoveItem(int index)
 		{
+			if (treeList == null)
+			{
+				base.RemoveItem(index);
+				return;
+			}
 			this[index].TreeList = null;
 			base.RemoveItem(index);
 			treeList.RefreshRows();
@@ -976,6 +986,9 @@ namespace DevExpress.XtraTreeList.Nodes
 		}
 
 		public TreeListNode ParentNode => parent;
+
+		/// <summary>Adds a node with the values column by column.</summary>
+		public TreeListNode Add(object[] nodeData) => treeList.AppendNode(nodeData, parent);
 
 		protected override void InsertItem(int index, TreeListNode item)
 		{
@@ -1315,7 +1328,8 @@ namespace DevExpress.XtraTreeList.Columns
 		public object Tag { get; set; }
 		public TreeListBand ParentBand { get; internal set; }
 		public TreeListBandCollection Bands { get; }
-		public System.Collections.Generic.List<TreeListColumn> Columns { get; } = new System.Collections.Generic.List<TreeListColumn>();
+		/// <summary>The band's columns (they stay the tree's columns).</summary>
+		public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection(null);
 		public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
 
 		public TreeListBand()

@@ -1,0 +1,73 @@
+// Stand-in for DevExpress namespaces that the code only imports (DevExpress is not served by NuGet here):
+// each holds one type of the namespace, so that the using directives resolve; the code calls none of them.
+namespace DevExpress.Data.Browsing
+{
+	/// <summary>The data context of bound data (named by the code's usings only).</summary>
+	public class DataContext
+	{
+	}
+}
+
+namespace DevExpress.XtraBars.Helpers
+{
+	/// <summary>Fills bar menus with skins (named by the code's usings only).</summary>
+	public static class SkinHelper
+	{
+	}
+}
+
+namespace DevExpress.XtraEditors.Base
+{
+	/// <summary>The base of styled controls (named by the code's usings only).</summary>
+	public class BaseStyleControl : System.Windows.Forms.Control
+	{
+	}
+}
+
+namespace DevExpress.XtraEditors.Container
+{
+	/// <summary>A control that hosts in-place editors (named by the code's usings only).</summary>
+	public class EditorContainer : System.Windows.Forms.Control
+	{
+	}
+}
+
+namespace DevExpress.XtraEditors.ColumnFilter
+{
+	/// <summary>A column's filter popup (named by the code's usings only).</summary>
+	public class FilterPopup
+	{
+	}
+}
+
+namespace DevExpress.XtraExport.Helpers
+{
+	/// <summary>A column of an exported view (named by the code's usings only).</summary>
+	public interface IColumn
+	{
+	}
+}
+
+namespace DevExpress.XtraGrid.Menu
+{
+	/// <summary>A grid view's context menu (named by the code's usings only).</summary>
+	public class GridViewMenu
+	{
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Layout
+{
+	/// <summary>A view that lays a row's fields out as cards (named by the code's usings only).</summary>
+	public class LayoutViewField
+	{
+	}
+}
+
+namespace DevExpress.XtraLayout.Custom
+{
+	/// <summary>A customizable layout element (named by the code's usings only).</summary>
+	public interface ILayoutControlOwner
+	{
+	}
+}
