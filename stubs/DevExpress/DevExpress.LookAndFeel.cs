@@ -31,6 +31,8 @@ namespace DevExpress.LookAndFeel
 
 		public bool UseDefaultLookAndFeel { get; set; } = true;
 
+		public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
+
 		/// <summary>The look and feel in effect: the default one when this one uses it.</summary>
 		public UserLookAndFeel ActiveLookAndFeel => UseDefaultLookAndFeel && this != Default ? Default : this;
 	}
@@ -38,6 +40,8 @@ namespace DevExpress.LookAndFeel
 
 namespace DevExpress.LookAndFeel
 {
+	public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
+
 	/// <summary>A component holding the application's default look and feel (UserLookAndFeel.Default).</summary>
 	public class DefaultLookAndFeel : System.ComponentModel.Component
 	{
@@ -171,6 +175,9 @@ namespace DevExpress.Skins
 	public class SkinImage
 	{
 		public System.Drawing.Image Image => null;
+
+		/// <summary>The element's images (none).</summary>
+		public DevExpress.Utils.ImageCollection GetImages() => new DevExpress.Utils.ImageCollection();
 	}
 
 	public class SkinColor

@@ -660,6 +660,11 @@ namespace DevExpress.Utils
 		}
 
 		public ToolTipController DefaultController { get; } = new ToolTipController();
+
+		private readonly Dictionary<System.Windows.Forms.Control, DefaultBoolean> allowHtmlText = new Dictionary<System.Windows.Forms.Control, DefaultBoolean>();
+
+		/// <summary>Whether a control's tool tip shows HTML (kept per control).</summary>
+		public void SetAllowHtmlText(System.Windows.Forms.Control control, DefaultBoolean value) => allowHtmlText[control] = value;
 	}
 }
 

@@ -17,6 +17,8 @@ namespace DevExpress.XtraBars.Docking
 
 	public enum DockVisibility { Visible, Hidden, AutoHide }
 
+	public enum TabsPosition { Bottom, Top, Left, Right }
+
 	public class DockPanelEventArgs : EventArgs
 	{
 		public DockPanelEventArgs(DockPanel panel)
@@ -158,6 +160,31 @@ namespace DevExpress.XtraBars.Docking
 		public DockPanel RootPanel => ParentPanel?.RootPanel ?? this;
 		public Form FloatForm => Dock == DockingStyle.Float ? FindForm() : null;
 		public DockingStyle SavedDock { get; set; }
+		public TabsPosition TabsPosition { get; set; }
+
+		/// <summary>Whether the panel is auto-hidden (its Visibility is AutoHide).</summary>
+		public bool AutoHidden
+		{
+			get => Visibility == DockVisibility.AutoHide;
+			set => Visibility = value ? DockVisibility.AutoHide : DockVisibility.Visible;
+		}
+
+		/// <summary>Whether an auto-hidden panel is slid out now.</summary>
+		public bool IsShownInAutoHide => AutoHidden && base.Visible;
+
+		/// <summary>Slides an auto-hidden panel out (shows it).</summary>
+		public void ShowSliding()
+		{
+			if (AutoHidden)
+				base.Visible = true;
+		}
+
+		/// <summary>Slides an auto-hidden panel in (hides it, leaving it auto-hidden).</summary>
+		public void HideSliding()
+		{
+			if (AutoHidden)
+				base.Visible = false;
+		}
 
 		/// <summary>The side the panel is docked to; Float leaves it undocked.</summary>
 		public new DockingStyle Dock

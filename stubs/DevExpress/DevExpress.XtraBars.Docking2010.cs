@@ -130,6 +130,7 @@ namespace DevExpress.XtraBars.Docking2010
 				ui.Checked = !ui.Checked;
 				(ui.Checked ? ButtonChecked : ButtonUnchecked)?.Invoke(this, new ButtonEventArgs(button));
 			}
+			(button as BaseButton)?.RaiseClick();
 			ButtonClick?.Invoke(this, new ButtonEventArgs(button));
 		}
 
@@ -203,7 +204,16 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
 		public Control Control { get; }
 		public Form Form => Control as Form;
+		public DocumentProperties Properties { get; } = new DocumentProperties();
 		public string Caption { get => Control?.Text; set { if (Control != null) Control.Text = value; } }
+	}
+
+	/// <summary>What a document allows (kept).</summary>
+	public class DocumentProperties
+	{
+		public DevExpress.Utils.DefaultBoolean AllowClose { get; set; }
+		public DevExpress.Utils.DefaultBoolean AllowFloat { get; set; }
+		public DevExpress.Utils.DefaultBoolean AllowActivate { get; set; }
 	}
 
 	public class BaseDocumentCollection : Collection<BaseDocument>
@@ -240,8 +250,16 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
 namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
 {
+	/// <summary>The container of a tabbed view's document groups; Element is the group or document it holds.</summary>
+	public class DockingContainer
+	{
+		public object Element { get; set; }
+	}
+
 	public class TabbedView : DevExpress.XtraBars.Docking2010.Views.BaseView
 	{
+		public DockingContainer RootContainer { get; } = new DockingContainer();
+
 		public TabbedView()
 		{
 		}

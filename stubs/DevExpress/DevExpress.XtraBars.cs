@@ -75,6 +75,9 @@ namespace DevExpress.XtraBars
 		}
 
 		public BarItemPaintStyle PaintStyle { get; set; }
+
+		/// <summary>The link of the item this entry describes.</summary>
+		public BarItemLink Link => this;
 	}
 
 	/// <summary>The links of a menu; tells the menu when they change.</summary>
@@ -214,6 +217,27 @@ namespace DevExpress.XtraBars
 			manager?.Items.Add(this);
 			Caption = caption;
 		}
+
+		private BarShortcut itemShortcut;
+
+		/// <summary>The item's shortcut, shown on its menu item.</summary>
+		public BarShortcut ItemShortcut
+		{
+			get => itemShortcut;
+			set
+			{
+				itemShortcut = value;
+				var keys = value?.Key ?? Keys.None;
+				ShortcutKeys = ToolStripManager.IsValidShortcut(keys) ? keys : Keys.None;
+			}
+		}
+
+		/// <summary>Kept; the item's tool tip shows its Hint.</summary>
+		public string Description { get; set; }
+
+		public void BeginUpdate() => Owner?.SuspendLayout();
+
+		public void EndUpdate() => Owner?.ResumeLayout();
 }
 
 	public class BarItemImageOptions
@@ -330,6 +354,9 @@ namespace DevExpress.XtraBars
 
 		/// <summary>The large image (kept; the stand-in shows Glyph).</summary>
 		public Image LargeGlyph { get; set; }
+
+		public DevExpress.Utils.DefaultBoolean AllowHtmlText { get; set; }
+		public int GroupIndex { get; set; }
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>
@@ -362,6 +389,9 @@ namespace DevExpress.XtraBars
 
 		/// <summary>Items with the same index above 0 are exclusive (kept).</summary>
 		public int GroupIndex { get; set; }
+
+		public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
+		public int LargeImageIndex { get; set; } = -1;
 	}
 
 	/// <summary>A menu item with a submenu built from its links.</summary>
@@ -421,6 +451,15 @@ namespace DevExpress.XtraBars
 		public void EndUpdate()
 		{
 		}
+
+		public void ClearLinks() => ItemLinks.Clear();
+
+		/// <summary>Puts the item before the given link.</summary>
+		public BarItemLink InsertItem(BarItemLink beforeLink, BarItem item)
+		{
+			int index = beforeLink == null ? -1 : ItemLinks.IndexOf(beforeLink);
+			return ItemLinks.Insert(index < 0 ? ItemLinks.Count : index, item);
+		}
 	}
 
 	/// <summary>A text item of a bar.</summary>
@@ -445,6 +484,10 @@ namespace DevExpress.XtraBars
 			get => autoSize;
 			set => base.AutoSize = (autoSize = value) == BarStaticItemSize.Content;
 		}
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
+		public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
 	}
 
 	/// <summary>An item of a bar that shows an editor (Edit) and keeps its value; the value shows as the item's text.</summary>
@@ -530,6 +573,9 @@ namespace DevExpress.XtraBars
 		Control DevExpress.XtraBars.Utils.IDockableObject.BarControl => barControl ??= new DevExpress.XtraBars.Controls.DockedBarControl(this);
 
 		public Point FloatLocation { get; set; }
+
+		/// <summary>The bar's place within its dock row (kept).</summary>
+		public int Offset { get; set; }
 }
 
 	/// <summary>The bars of a bar manager; each added bar is put on the manager's form.</summary>
@@ -664,6 +710,10 @@ namespace DevExpress.XtraBars
 
 		public bool CloseButtonAffectAllTabs { get; set; } = true;
 		public bool ShowFullMenusAfterDelay { get; set; } = true;
+
+		public object LargeImages { get; set; }
+		public bool ShowScreenTipsInToolbars { get; set; } = true;
+		public bool ShowShortcutInScreenTips { get; set; } = true;
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
@@ -706,6 +756,16 @@ namespace DevExpress.XtraBars
 		{
 			add => Opening += value;
 			remove => Opening -= value;
+		}
+
+		/// <summary>Raised before the menu opens.</summary>
+		public event EventHandler Popup;
+
+		protected override void OnOpening(CancelEventArgs e)
+		{
+			base.OnOpening(e);
+			if (!e.Cancel)
+				Popup?.Invoke(this, EventArgs.Empty);
 		}
 	}
 
@@ -850,6 +910,15 @@ namespace DevExpress.XtraBars
 	public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
 
 	/// <summary>The keys that run a bar item.</summary>
+	/// <summary>The appearances of an item in its states (kept).</summary>
+	public class BarItemAppearances
+	{
+		public DevExpress.Utils.AppearanceObject Normal { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Hovered { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Pressed { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Disabled { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
 	public class BarShortcut
 	{
 		public BarShortcut(Keys key)

@@ -41,6 +41,11 @@ namespace DevExpress.XtraEditors.ButtonPanel
 		public bool Checked { get => Properties.Checked; set => Properties.Checked = value; }
 		public bool UseCaption { get => Properties.UseCaption; set => Properties.UseCaption = value; }
 		public string ToolTip { get => Properties.ToolTip; set => Properties.ToolTip = value; }
+
+		/// <summary>Raised when the button is clicked in its panel.</summary>
+		public event System.EventHandler Click;
+
+		internal void RaiseClick() => Click?.Invoke(this, System.EventArgs.Empty);
 	}
 
 	public class BaseButtonCollection : Collection<IBaseButton>

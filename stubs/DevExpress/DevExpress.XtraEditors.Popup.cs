@@ -18,6 +18,9 @@ namespace DevExpress.XtraEditors.Popup
 		public PopupBaseEdit OwnerEdit { get; }
 
 		public virtual object ResultValue => OwnerEdit?.EditValue;
+
+		/// <summary>Closes the window as its OK button does: the editor takes its result.</summary>
+		public void OkButtonClick() => OwnerEdit?.ClosePopup();
 	}
 
 	/// <summary>The drop-down of a popup container editor: holds the editor's popup control.</summary>

@@ -191,7 +191,7 @@ namespace DevExpress.XtraEditors.Repository
 		public bool PopupSizeable { get; set; } = true;
 		public bool ShowPopupShadow { get; set; } = true;
 		public virtual bool ShowPopupCloseButton { get; set; } = true;
-		public DevExpress.Utils.DefaultBoolean ImmediatePopup { get; set; }
+		public bool ImmediatePopup { get; set; }
 		public DevExpress.Utils.KeyShortcut CloseUpKey { get; set; }
 
 		public event CancelEventHandler QueryPopUp;
@@ -471,6 +471,8 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public void Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
+
+		public void Add(object value) => Add(new CheckedListBoxItem(value));
 
 		private void Changed()
 		{

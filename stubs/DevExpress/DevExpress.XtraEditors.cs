@@ -1670,6 +1670,25 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	/// <summary>Shows an error mark next to a control (WinForms ErrorProvider).</summary>
 	public class DXErrorProvider : System.Windows.Forms.ErrorProvider
 	{
+		private readonly System.Collections.Generic.HashSet<System.Windows.Forms.Control> marked = new System.Collections.Generic.HashSet<System.Windows.Forms.Control>();
+
+		/// <summary>Sets the error of a control (an empty text clears it).</summary>
+		public new void SetError(System.Windows.Forms.Control control, string value)
+		{
+			base.SetError(control, value);
+			if (string.IsNullOrEmpty(value))
+				marked.Remove(control);
+			else
+				marked.Add(control);
+		}
+
+		/// <summary>Clears the errors of every control.</summary>
+		public void ClearErrors()
+		{
+			foreach (var control in marked)
+				base.SetError(control, string.Empty);
+			marked.Clear();
+		}
 		public DXErrorProvider()
 		{
 		}
@@ -2320,6 +2339,7 @@ namespace DevExpress.XtraEditors.Controls
 		}
 
 		public System.Windows.Forms.Keys KeyData { get; }
+		public System.Windows.Forms.Keys KeyCode => KeyData & System.Windows.Forms.Keys.KeyCode;
 		public bool IsNeededKey { get; set; }
 	}
 
@@ -2361,6 +2381,12 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemMRUEdit Properties => (RepositoryItemMRUEdit)RepositoryProperties;
+
+		public event AddingMRUItemEventHandler AddingMRUItem
+		{
+			add => Properties.AddingMRUItem += value;
+			remove => Properties.AddingMRUItem -= value;
+		}
 
 		/// <summary>A value entered by hand is added to the items (unless AddingMRUItem cancels it).</summary>
 		protected override void OnValidated(EventArgs e)

@@ -69,6 +69,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public DevExpress.XtraGrid.Columns.FixedStyle Fixed { get; set; }
 		public System.Drawing.StringAlignment ImageAlignment { get; set; }
 		public int ImageIndex { get; set; } = -1;
+		public Image Image { get; set; }
 		public string ToolTip { get; set; }
 
 		/// <summary>The band this one stands under (null at the top).</summary>

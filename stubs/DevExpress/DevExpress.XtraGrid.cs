@@ -552,6 +552,17 @@ namespace DevExpress.XtraGrid.Views.Base
 		public GridColumn Column { get; }
 		public AppearanceObject Appearance { get; }
 		public bool Handled { get; set; }
+
+		public Rectangle Bounds { get; set; }
+		public GraphicsCache Cache => Graphics == null ? null : new GraphicsCache(Graphics);
+		public Graphics Graphics { get; set; }
+		public string DisplayText { get; set; }
+		public object CellValue { get; set; }
+
+		/// <summary>Lets the cell draw as it would without the handler (nothing more is drawn here).</summary>
+		public void DefaultDraw()
+		{
+		}
 	}
 
 	public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -1145,11 +1156,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool ShowAutoFilterRowItem { get; set; } = true;
 		public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
 		public bool ShowGroupSortSummaryItems { get; set; } = true;
+
+		public bool ShowSplitItem { get; set; } = true;
 	}
 
 	public class GridOptionsNavigation
 	{
 		public bool UseTabKey { get; set; } = true;
+
+		public bool AutoFocusNewRow { get; set; }
+		public bool AutoMoveRowFocus { get; set; } = true;
+		public bool EnterMoveNextColumn { get; set; }
+		public DevExpress.Utils.DefaultBoolean UseOfficePageNavigation { get; set; }
 	}
 
 	public class GridOptionsSelection
@@ -1171,6 +1189,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 		}
 
 		public bool UseIndicatorForSelection { get; set; } = true;
+
+		public bool EnableAppearanceFocusedRow { get; set; } = true;
+		public bool EnableAppearanceHideSelection { get; set; } = true;
+		public bool InvertSelection { get; set; }
+		public GridMultiSelectMode MultiSelectMode { get; set; }
 	}
 
 	/// <summary>A context menu about to show at a point of a grid view; a handler may fill or cancel it.</summary>
@@ -1224,6 +1247,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
 		public bool AutoPopulateColumns { get; set; } = true;
 		public GridEditingMode EditingMode { get; set; }
+
+		public bool AllowFixedGroups { get; set; }
+		public bool AllowPixelScrolling { get; set; }
+		public bool AutoExpandAllGroups { get; set; }
+		public bool AutoSelectAllInEditor { get; set; } = true;
 	}
 
 	public class GridOptionsView
@@ -1276,6 +1304,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public DefaultBoolean ShowVerticalLines { get; set; }
 		public bool ShowDetailButtons { get; set; } = true;
 		public bool ShowGroupPanel { get; set; } = true;
+
+		public bool AllowHtmlDrawGroups { get; set; } = true;
+		public bool ColumnHeaderAutoHeight { get; set; }
+		public bool ShowGroupExpandCollapseButtons { get; set; } = true;
 	}
 
 	/// <summary>Lets a handler set how one cell looks (Appearance) by its value.</summary>
@@ -1559,6 +1591,8 @@ namespace DevExpress.XtraGrid.Columns
 		public bool AllowEdit { get; set; } = true;
 
 		public bool ShowCaption { get; set; } = true;
+
+		public bool ShowInCustomizationForm { get; set; } = true;
 	}
 
 	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
@@ -2158,6 +2192,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
 	public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
 
+	public enum DetailMode { Default, Classic, Embedded }
+
 	public class RowStyleEventArgs : EventArgs
 	{
 		public RowStyleEventArgs(int rowHandle, AppearanceObject appearance)
@@ -2196,9 +2232,40 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public ColumnHeaderCustomDrawEventArgs(GraphicsCache cache, GridColumn column, Rectangle bounds, AppearanceObject appearance) : base(cache, bounds, appearance)
 		{
 			Column = column;
+			Info = new HeaderObjectInfoArgs { Caption = column?.Caption, Bounds = bounds };
+			Painter = new HeaderObjectPainter(this);
 		}
 
 		public GridColumn Column { get; }
+		public HeaderObjectInfoArgs Info { get; }
+		public HeaderObjectPainter Painter { get; }
+	}
+
+	/// <summary>What a column header shows: its caption and the elements drawn in it (kept).</summary>
+	public class HeaderObjectInfoArgs
+	{
+		public string Caption { get; set; }
+		public Rectangle Bounds { get; set; }
+		public System.Collections.Generic.List<object> InnerElements { get; } = new System.Collections.Generic.List<object>();
+	}
+
+	/// <summary>Draws a column header: its caption in its bounds.</summary>
+	public class HeaderObjectPainter
+	{
+		private readonly ColumnHeaderCustomDrawEventArgs args;
+
+		internal HeaderObjectPainter(ColumnHeaderCustomDrawEventArgs args)
+		{
+			this.args = args;
+		}
+
+		public void DrawObject(HeaderObjectInfoArgs info)
+		{
+			if (args.Graphics == null)
+				return;
+			ControlPaint.DrawButton(args.Graphics, info.Bounds, ButtonState.Flat);
+			TextRenderer.DrawText(args.Graphics, info.Caption ?? string.Empty, args.Appearance.GetFont(), info.Bounds, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
+		}
 	}
 
 	public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
@@ -2231,6 +2298,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool SmartDetailExpand { get; set; } = true;
 		public bool AllowExpandEmptyDetails { get; set; }
 		public bool ShowEmbeddedDetailIndent { get; set; }
+
+		public DevExpress.XtraGrid.Views.Grid.DetailMode DetailMode { get; set; }
 	}
 
 	/// <summary>The view's filter options (kept).</summary>
@@ -2321,6 +2390,16 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 		public int MinRowHeight => view.GridControl?.RowTemplate.Height ?? 20;
 
 		public Rectangle ViewRects => view.GridControl?.ClientRectangle ?? Rectangle.Empty;
+
+		/// <summary>The height the view needs to show all its rows in the given bounds (with the header when asked), up to the bounds' height.</summary>
+		public int CalcRealViewHeight(Rectangle bounds, bool withHeader)
+		{
+			var grid = view.GridControl;
+			if (grid == null)
+				return bounds.Height;
+			int height = grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Sum(r => r.Height) + (withHeader && grid.ColumnHeadersVisible ? grid.ColumnHeadersHeight : 0) + 2;
+			return Math.Min(height, bounds.Height);
+		}
 	}
 
 	/// <summary>A group row being drawn: its text and level.</summary>
@@ -2334,6 +2413,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 		public Rectangle Bounds { get; set; }
 		public Rectangle ButtonBounds { get; set; }
 		public bool GroupExpanded { get; set; }
+
+		public string GroupValueText { get; set; }
 	}
 }
 

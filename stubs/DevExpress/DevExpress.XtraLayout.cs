@@ -127,7 +127,7 @@ namespace DevExpress.XtraLayout
 }
 
 	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
-	public enum SplitterItemResizeMode { Default, OnlyLeftTopItems, AllSiblings }
+	public enum SplitterItemResizeMode { Default, OnlyLeftTopItems, AllSiblings, AllItems }
 
 	/// <summary>The images of a group's caption (kept).</summary>
 	public class LayoutGroupImageOptions
@@ -137,6 +137,17 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>Every item of a layout control (its groups too).</summary>
+	/// <summary>The appearances of a layout's controls and captions (kept).</summary>
+	public class LayoutAppearanceCollection
+	{
+		public AppearanceObject Control { get; } = new AppearanceObject();
+		public AppearanceObject ControlFocused { get; } = new AppearanceObject();
+		public AppearanceObject ControlDisabled { get; } = new AppearanceObject();
+		public AppearanceObject ControlReadOnly { get; } = new AppearanceObject();
+		public AppearanceObject DisabledLayoutGroupCaption { get; } = new AppearanceObject();
+		public AppearanceObject DisabledLayoutItem { get; } = new AppearanceObject();
+	}
+
 	public class ReadOnlyItemCollection : List<BaseLayoutItem>
 	{
 	}
@@ -832,7 +843,7 @@ namespace DevExpress.XtraLayout
 		}
 		public OptionsPrint OptionsPrint { get; } = new OptionsPrint();
 
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public LayoutAppearanceCollection Appearance { get; } = new LayoutAppearanceCollection();
 		public object Images { get; set; }
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 		public OptionsCustomizationForm OptionsCustomizationWindow => OptionsCustomizationForm;
@@ -908,6 +919,8 @@ namespace DevExpress.XtraLayout
 	public class OptionsFocus
 	{
 		public bool AllowFocusControlOnLabelClick { get; set; }
+
+		public bool EnableAutoTabOrder { get; set; } = true;
 	}
 }
 

@@ -137,6 +137,85 @@ namespace DevExpress.XtraPrinting
 
 	public class PrintingSystem : Component
 	{
+		public PrintingDocument Document { get; } = new PrintingDocument();
+		public ExportOptions ExportOptions { get; } = new ExportOptions();
+		public XtraPageSettings PageSettings { get; } = new XtraPageSettings();
+	}
+
+	/// <summary>The document a printing system makes (its fitting settings are kept).</summary>
+	public class PrintingDocument
+	{
+		public int AutoFitToPagesWidth { get; set; }
+	}
+
+	/// <summary>Settings saved to and read back from a stream as lines of name=value.</summary>
+	public abstract class StreamedSettings
+	{
+		protected abstract IEnumerable<KeyValuePair<string, string>> Values();
+
+		protected abstract void Apply(string name, string value);
+
+		public void SaveToStream(Stream stream)
+		{
+			var writer = new StreamWriter(stream, Encoding.UTF8);
+			foreach (var pair in Values())
+				writer.WriteLine(pair.Key + "=" + pair.Value);
+			writer.Flush();
+		}
+
+		public void RestoreFromStream(Stream stream)
+		{
+			var reader = new StreamReader(stream, Encoding.UTF8);
+			string line;
+			while ((line = reader.ReadLine()) != null)
+			{
+				int eq = line.IndexOf('=');
+				if (eq > 0)
+					Apply(line.Substring(0, eq), line.Substring(eq + 1));
+			}
+		}
+	}
+
+	/// <summary>The options of the exports (the stand-in's exports have none to set, so nothing is saved).</summary>
+	public class ExportOptions : StreamedSettings
+	{
+		protected override IEnumerable<KeyValuePair<string, string>> Values() => Enumerable.Empty<KeyValuePair<string, string>>();
+
+		protected override void Apply(string name, string value)
+		{
+		}
+	}
+
+	/// <summary>The page settings: orientation, paper and margins.</summary>
+	public class XtraPageSettings : StreamedSettings
+	{
+		public bool Landscape { get; set; }
+		public System.Drawing.Printing.PaperKind PaperKind { get; set; } = System.Drawing.Printing.PaperKind.A4;
+		public System.Drawing.Printing.Margins Margins { get; set; } = new System.Drawing.Printing.Margins(100, 100, 100, 100);
+
+		protected override IEnumerable<KeyValuePair<string, string>> Values()
+		{
+			yield return new KeyValuePair<string, string>("Landscape", Landscape.ToString());
+			yield return new KeyValuePair<string, string>("PaperKind", PaperKind.ToString());
+			yield return new KeyValuePair<string, string>("Margins", string.Join(",", Margins.Left, Margins.Right, Margins.Top, Margins.Bottom));
+		}
+
+		protected override void Apply(string name, string value)
+		{
+			switch (name)
+			{
+				case "Landscape":
+					Landscape = bool.Parse(value);
+					break;
+				case "PaperKind":
+					PaperKind = (System.Drawing.Printing.PaperKind)Enum.Parse(typeof(System.Drawing.Printing.PaperKind), value);
+					break;
+				case "Margins":
+					var m = value.Split(',').Select(int.Parse).ToArray();
+					Margins = new System.Drawing.Printing.Margins(m[0], m[1], m[2], m[3]);
+					break;
+			}
+		}
 	}
 
 	/// <summary>The page settings of a printed document.</summary>
@@ -162,6 +241,7 @@ namespace DevExpress.XtraPrinting
 		public IComponent Component { get; set; }
 
 		public event CreateAreaEventHandler CreateMarginalHeaderArea;
+		public event CreateAreaEventHandler CreateReportHeaderArea;
 		public event CreateAreaEventHandler CreateDetailArea;
 		public event CreateAreaEventHandler CreateMarginalFooterArea;
 
@@ -170,6 +250,7 @@ namespace DevExpress.XtraPrinting
 		{
 			var graph = new BrickGraphics();
 			CreateMarginalHeaderArea?.Invoke(this, new CreateAreaEventArgs(graph));
+			CreateReportHeaderArea?.Invoke(this, new CreateAreaEventArgs(graph));
 			CreateDetailArea?.Invoke(this, new CreateAreaEventArgs(graph));
 			CreateMarginalFooterArea?.Invoke(this, new CreateAreaEventArgs(graph));
 			return graph.Bricks;

@@ -95,6 +95,18 @@ namespace DevExpress.XtraRichEdit
 			if (menu.Items.Count > 0)
 				menu.DropDown.Show(Box, location);
 		}
+
+		/// <summary>The text as HTML: setting it shows its text (tags dropped, line breaks and entities kept); getting it gives the text as HTML.</summary>
+		public string HtmlText
+		{
+			get => "<html><body>" + System.Net.WebUtility.HtmlEncode(Box.Text).Replace("\n", "<br>") + "</body></html>";
+			set
+			{
+				var text = System.Text.RegularExpressions.Regex.Replace(value ?? string.Empty, @"<\s*(br|/p|/div)\s*/?>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+				text = System.Text.RegularExpressions.Regex.Replace(text, "<[^>]*>", string.Empty);
+				Box.Text = System.Net.WebUtility.HtmlDecode(text).Trim('\r', '\n');
+			}
+		}
 	}
 
 	public class PopupMenuShowingEventArgs : EventArgs
@@ -169,6 +181,8 @@ namespace DevExpress.XtraRichEdit
 		public float MaxZoomFactor { get; set; } = 5f;
 		public float MinZoomFactor { get; set; } = 0.09f;
 		public DocumentCapability Zooming { get; set; }
+
+		public DocumentCapability Drop { get; set; }
 	}
 
 	public class RichEditRulerOptions

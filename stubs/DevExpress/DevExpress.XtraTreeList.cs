@@ -473,6 +473,13 @@ namespace DevExpress.XtraTreeList
 		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 		public DevExpress.XtraTreeList.ScrollVisibility VertScrollVisibility { get; set; }
 		public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
+
+		/// <summary>Whether the find panel is shown (kept; the tree shows no find box).</summary>
+		public bool FindPanelVisible { get; private set; }
+
+		public void ShowFindPanel() => FindPanelVisible = true;
+
+		public void HideFindPanel() => FindPanelVisible = false;
 		public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
 		public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
 		public DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get; } = new DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection();
@@ -1084,7 +1091,7 @@ namespace DevExpress.XtraTreeList
 
 	public enum DropNodesMode { Default, Standard, Advanced }
 
-	public enum TreeListDragNodesMode { None, Single, Multiple }
+	public enum TreeListDragNodesMode { None, Single, Multiple, Standard, Advanced }
 
 	public enum ShowFilterPanelMode { Default, ShowAlways, Never }
 
@@ -1094,7 +1101,7 @@ namespace DevExpress.XtraTreeList
 
 	public enum ScrollVisibility { Never, Always, Auto }
 
-	public enum HitInfoType { None, Empty, Column, ColumnEdge, Band, BandEdge, Row, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
+	public enum HitInfoType { None, Empty, Column, ColumnEdge, ColumnFilterButton, Band, BandEdge, Row, RowIndent, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
 
 	/// <summary>What is at a point of a tree list.</summary>
 	public class TreeListHitInfo
@@ -1207,11 +1214,18 @@ namespace DevExpress.XtraTreeList
 	/// <summary>Lets a handler show or hide a node while the tree is filtered.</summary>
 	public class FilterNodeEventArgs : NodeEventArgs
 	{
-		public FilterNodeEventArgs(TreeListNode node) : base(node)
+		public FilterNodeEventArgs(TreeListNode node, bool isFitDefaultFilter) : base(node)
 		{
+			IsFitDefaultFilter = isFitDefaultFilter;
 		}
 
 		public bool Handled { get; set; }
+
+		/// <summary>Whether the node meets the tree's own filter.</summary>
+		public bool IsFitDefaultFilter { get; }
+
+		/// <summary>Whether the node matches the find text (the tree's own filter here).</summary>
+		public bool Match => IsFitDefaultFilter;
 	}
 
 	public delegate void FilterNodeEventHandler(object sender, FilterNodeEventArgs e);
@@ -1277,6 +1291,14 @@ namespace DevExpress.XtraTreeList
 		public TreeListColumn Column { get; }
 		public TreeListNode Node { get; }
 		public string Text { get; set; }
+		public SummaryItemType ItemType => Column?.SummaryFooter ?? SummaryItemType.None;
+		public FooterCellInfo Info { get; } = new FooterCellInfo();
+	}
+
+	/// <summary>The text of a footer cell being drawn.</summary>
+	public class FooterCellInfo
+	{
+		public string DisplayText { get; set; }
 	}
 
 	public delegate void CustomDrawFooterCellEventHandler(object sender, CustomDrawFooterCellEventArgs e);
@@ -1305,6 +1327,8 @@ namespace DevExpress.XtraTreeList
 		public TreeListNode Node { get; }
 		public int SelectImageIndex { get; set; }
 		public int StateImageIndex { get; set; }
+		public System.Drawing.Point SelectImageLocation { get; set; }
+		public System.Drawing.Point StateImageLocation { get; set; }
 		public System.Drawing.Rectangle SelectRect { get; set; }
 		public System.Drawing.Rectangle StateRect { get; set; }
 	}
@@ -1326,6 +1350,7 @@ namespace DevExpress.XtraTreeList.Columns
 		public int VisibleIndex { get; set; }
 		public FixedStyle Fixed { get; set; }
 		public object Tag { get; set; }
+		public string ToolTip { get; set; }
 		public TreeListBand ParentBand { get; internal set; }
 		public TreeListBandCollection Bands { get; }
 		/// <summary>The band's columns (they stay the tree's columns).</summary>

@@ -34,6 +34,8 @@ namespace DevExpress.XtraWaitForm
 		public int ImageHorzOffset { get; set; }
 		public ContentAlignment ContentAlignment { get; set; } = ContentAlignment.MiddleLeft;
 		public bool AutoHeight { get; set; }
+		public int AnimationToTextDistance { get; set; }
+		public DevExpress.XtraEditors.IStyleController StyleController { get; set; }
 
 		public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
 		{
