@@ -249,6 +249,9 @@ namespace DevExpress.Utils.Drawing
 		public void FillRectangle(Brush brush, float x, float y, float width, float height) => Graphics.FillRectangle(brush, x, y, width, height);
 		public void FillRectangle(Brush brush, Rectangle r) => Graphics.FillRectangle(brush, r);
 		public void Dispose() { }
+
+		/// <summary>The font in the given style.</summary>
+		public Font GetFont(Font font, FontStyle style) => new Font(font ?? SystemFonts.DefaultFont, style);
 	}
 }
 

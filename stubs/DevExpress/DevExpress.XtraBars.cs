@@ -714,6 +714,9 @@ namespace DevExpress.XtraBars
 		public object LargeImages { get; set; }
 		public bool ShowScreenTipsInToolbars { get; set; } = true;
 		public bool ShowShortcutInScreenTips { get; set; } = true;
+
+		/// <summary>The delay before a submenu opens or closes on hover, in milliseconds (kept).</summary>
+		public virtual int SubMenuOpenCloseInterval => 200;
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>

@@ -474,6 +474,18 @@ namespace DevExpress.XtraEditors.Repository
 
 		public void Add(object value) => Add(new CheckedListBoxItem(value));
 
+		/// <summary>Whether an item stands for the value.</summary>
+		public bool Contains(object value) => IndexOf(value) >= 0;
+
+		/// <summary>The index of the item that stands for the value.</summary>
+		public int IndexOf(object value)
+		{
+			for (int i = 0; i < Count; i++)
+				if (Equals(this[i].Value, value) || ReferenceEquals(this[i], value))
+					return i;
+			return -1;
+		}
+
 		private void Changed()
 		{
 			if (updateLevel == 0)

@@ -1254,6 +1254,9 @@ namespace DevExpress.XtraEditors
 		}
 
 		public BorderStyles ButtonStyle { get; set; }
+
+		/// <summary>The painter of the button (the WinForms button paints itself; the painter is kept for the code that asks).</summary>
+		protected virtual DevExpress.XtraEditors.Drawing.BaseControlPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.BaseButtonPainter();
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>

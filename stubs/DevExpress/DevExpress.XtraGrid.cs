@@ -1167,7 +1167,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AutoFocusNewRow { get; set; }
 		public bool AutoMoveRowFocus { get; set; } = true;
 		public bool EnterMoveNextColumn { get; set; }
-		public DevExpress.Utils.DefaultBoolean UseOfficePageNavigation { get; set; }
+		public bool UseOfficePageNavigation { get; set; }
 	}
 
 	public class GridOptionsSelection
@@ -1248,8 +1248,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AutoPopulateColumns { get; set; } = true;
 		public GridEditingMode EditingMode { get; set; }
 
-		public bool AllowFixedGroups { get; set; }
-		public bool AllowPixelScrolling { get; set; }
+		public DevExpress.Utils.DefaultBoolean AllowFixedGroups { get; set; }
+		public DevExpress.Utils.DefaultBoolean AllowPixelScrolling { get; set; }
 		public bool AutoExpandAllGroups { get; set; }
 		public bool AutoSelectAllInEditor { get; set; } = true;
 	}
@@ -1306,7 +1306,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool ShowGroupPanel { get; set; } = true;
 
 		public bool AllowHtmlDrawGroups { get; set; } = true;
-		public bool ColumnHeaderAutoHeight { get; set; }
+		public DevExpress.Utils.DefaultBoolean ColumnHeaderAutoHeight { get; set; }
 		public bool ShowGroupExpandCollapseButtons { get; set; } = true;
 	}
 
@@ -2319,7 +2319,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public DevExpress.XtraGrid.Columns.FilterPopupMode DefaultFilterEditorView { get; set; }
 		public int ColumnFilterPopupMaxRecordsCount { get; set; }
 		public int ColumnFilterPopupRowCount { get; set; }
-		public int FilterEditorUseMenuForOperandsAndOperators { get; set; }
+		public bool FilterEditorUseMenuForOperandsAndOperators { get; set; }
 		public bool InHeaderSearchMode { get; set; }
 	}
 

@@ -483,7 +483,7 @@ namespace DevExpress.XtraTreeList
 		public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
 		public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
 		public DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get; } = new DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection();
-		public DragNodesMode DragNodesMode { get => OptionsDragAndDrop.DragNodesMode; set => OptionsDragAndDrop.DragNodesMode = value; }
+		public TreeListDragNodesMode DragNodesMode { get; set; }
 		public TreeListNodesIterator NodesIterator => new TreeListNodesIterator(this);
 
 		private TreeListColumn focusedColumn;
