@@ -64,7 +64,7 @@ namespace DevExpress.XtraEditors
 	/// An editor: a control that holds one WinForms box, filling it. Text, colours, font and the
 	/// mouse and key events pass between the two.
 	/// </summary>
-	public abstract class BaseEdit : Control
+	public abstract class BaseEdit : Control, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		private string toolTip;
 		private System.Windows.Forms.ToolTip toolTipControl;
@@ -253,6 +253,30 @@ namespace DevExpress.XtraEditors
 		public bool IsModified { get; set; }
 
 		public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
+
+		/// <summary>The size the editor's box would take to show its content.</summary>
+		public Size CalcBestSize() => Inner.GetPreferredSize(Size.Empty);
+
+		private EventHandler resizableChanged;
+
+		event EventHandler DevExpress.Utils.Controls.IXtraResizableControl.Changed
+		{
+			add => resizableChanged += value;
+			remove => resizableChanged -= value;
+		}
+
+		bool DevExpress.Utils.Controls.IXtraResizableControl.IsCaptionVisible => false;
+
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MinSize => CalcBestSize();
+
+		/// <summary>No largest size (0 means none).</summary>
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MaxSize => Size.Empty;
+
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			resizableChanged?.Invoke(this, EventArgs.Empty);
+		}
 	}
 
 	/// <summary>A text box editor.</summary>

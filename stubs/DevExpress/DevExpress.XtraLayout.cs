@@ -456,7 +456,7 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
-	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl
+	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
 
@@ -529,6 +529,7 @@ namespace DevExpress.XtraLayout
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
 			base.OnLayout(levent);
+			resizableChanged?.Invoke(this, EventArgs.Empty);
 			if (root != null)
 				Place(root, Point.Empty);
 		}
@@ -859,6 +860,21 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>Lays the items out again at their sizes.</summary>
 		public void BestFit() => PerformLayout();
+
+		private EventHandler resizableChanged;
+
+		event EventHandler DevExpress.Utils.Controls.IXtraResizableControl.Changed
+		{
+			add => resizableChanged += value;
+			remove => resizableChanged -= value;
+		}
+
+		bool DevExpress.Utils.Controls.IXtraResizableControl.IsCaptionVisible => false;
+
+		/// <summary>The size its items take.</summary>
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MinSize => Root == null ? Size.Empty : Root.Size;
+
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MaxSize => Size.Empty;
 	}
 
 	public interface ILayoutControl
