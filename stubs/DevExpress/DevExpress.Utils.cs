@@ -609,6 +609,13 @@ namespace DevExpress.Utils
 
 	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
 
+	/// <summary>Which parts of a control's layout are saved and restored.</summary>
+	public class OptionsLayoutBase
+	{
+		/// <summary>The whole layout.</summary>
+		public static OptionsLayoutBase FullLayout { get; } = new OptionsLayoutBase();
+	}
+
 	public enum GroupElementLocation { Default, BeforeText, AfterText }
 
 	/// <summary>The title, contents and footer a super tip is set up from.</summary>

@@ -632,6 +632,8 @@ namespace DevExpress.XtraTreeList
 			writer.Flush();
 		}
 
+		public void SaveLayoutToStream(System.IO.Stream stream, DevExpress.Utils.OptionsLayoutBase options) => SaveLayoutToStream(stream);
+
 		/// <summary>Reads back what SaveLayoutToStream wrote.</summary>
 		public void RestoreLayoutFromStream(System.IO.Stream stream)
 		{

@@ -79,4 +79,38 @@ namespace FastColoredTextBoxNS
 		{
 		}
 	}
+
+	/// <summary>How a range of text is drawn; the stand-in highlights nothing, so a style is only kept.</summary>
+	public abstract class Style : System.IDisposable
+	{
+		public virtual void Dispose()
+		{
+		}
+	}
+
+	/// <summary>Text drawn with a fore and back brush and a font style (kept).</summary>
+	public class TextStyle : Style
+	{
+		public TextStyle(Brush foreBrush, Brush backgroundBrush, FontStyle fontStyle)
+		{
+			ForeBrush = foreBrush;
+			BackgroundBrush = backgroundBrush;
+			FontStyle = fontStyle;
+		}
+
+		public Brush ForeBrush { get; set; }
+		public Brush BackgroundBrush { get; set; }
+		public FontStyle FontStyle { get; set; }
+	}
+
+	/// <summary>The drop-down list of completions of a text box.</summary>
+	public class AutocompleteMenu : ToolStripDropDown
+	{
+		private readonly FastColoredTextBox textBox;
+
+		public AutocompleteMenu(FastColoredTextBox tb)
+		{
+			textBox = tb;
+		}
+	}
 }

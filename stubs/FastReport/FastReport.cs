@@ -429,6 +429,9 @@ namespace FastReport
 		public StyleCollection Styles { get; } = new StyleCollection();
 		public ParameterCollection Parameters { get; } = new ParameterCollection();
 		public Dictionary Dictionary { get; } = new Dictionary();
+
+		/// <summary>The designer editing the report: none, as reports are not designed here.</summary>
+		public FastReport.Design.Designer Designer => null;
 		public ReportInfo ReportInfo { get; } = new ReportInfo();
 		public string[] ReferencedAssemblies { get; set; } = new[] { "System.dll", "System.Drawing.dll", "System.Windows.Forms.dll", "System.Data.dll", "System.Xml.dll" };
 		public bool ConvertNulls { get; set; } = true;
@@ -814,6 +817,58 @@ namespace FastReport.Utils
 
 	public enum UIStyle { VisualStudio2005, Office2003, Office2007Blue, Office2007Silver, Office2007Black, VistaGlass }
 
+	/// <summary>Writes an object's properties by name (the values a report file keeps for it).</summary>
+	public class FRWriter
+	{
+		internal Dictionary<string, string> Values { get; } = new Dictionary<string, string>();
+
+		/// <summary>The object of the same type with default values; properties equal to its own need not be written.</summary>
+		public object DiffObject { get; set; }
+
+		public void WriteStr(string name, string value) => Values[name] = value;
+
+		/// <summary>Writes a reference to another report object by its name.</summary>
+		public void WriteRef(string name, Base value) => Values[name] = value?.Name;
+	}
+
+	/// <summary>Reads back the properties an FRWriter wrote.</summary>
+	public class FRReader
+	{
+		private readonly Dictionary<string, string> values;
+
+		internal FRReader(Dictionary<string, string> values)
+		{
+			this.values = values ?? new Dictionary<string, string>();
+		}
+
+		/// <summary>The value written under the name, or empty when none was.</summary>
+		public string ReadStr(string name) => values.TryGetValue(name, out var value) ? value : string.Empty;
+
+		internal bool HasProperty(string name) => values.ContainsKey(name);
+	}
+
+	/// <summary>The functions (and their categories) the report expressions can call.</summary>
+	public static class RegisteredObjects
+	{
+		private static readonly Dictionary<string, string> categories = new Dictionary<string, string>();
+		private static readonly List<KeyValuePair<string, System.Reflection.MethodInfo>> functions = new List<KeyValuePair<string, System.Reflection.MethodInfo>>();
+
+		/// <summary>Adds a category of functions with its text.</summary>
+		public static void AddFunctionCategory(string category, string text)
+		{
+			lock (categories)
+				categories[category] = text;
+		}
+
+		/// <summary>Adds a function to a category (once).</summary>
+		public static void AddFunction(System.Reflection.MethodInfo function, string category)
+		{
+			lock (functions)
+				if (!functions.Any(f => f.Key == category && f.Value == function))
+					functions.Add(new KeyValuePair<string, System.Reflection.MethodInfo>(category, function));
+		}
+	}
+
 	/// <summary>Pens and brushes kept while drawing.</summary>
 	public class GraphicCache : IDisposable
 	{
@@ -862,11 +917,31 @@ namespace FastReport.Data
 		public string Expression { get; set; } = string.Empty;
 	}
 
-	/// <summary>A data source of the report, known by its alias.</summary>
+	/// <summary>A data source of the report, known by its alias; Init reads its rows, First/Next walk them.</summary>
 	public abstract class DataSourceBase : Base
 	{
+		private IList rows = new object[0];
+		private int current;
+
 		public string Alias { get; set; } = string.Empty;
 		public bool Enabled { get; set; } = true;
+
+		/// <summary>The source's rows.</summary>
+		protected virtual IList LoadRows() => new object[0];
+
+		public void Init()
+		{
+			rows = LoadRows() ?? new object[0];
+			current = 0;
+		}
+
+		public void First() => current = 0;
+
+		public void Next() => current++;
+
+		public bool HasMoreRows => current < rows.Count;
+
+		public object CurrentRow => HasMoreRows ? rows[current] : null;
 	}
 
 	/// <summary>An object (usually a list) registered with the report.</summary>
@@ -880,6 +955,16 @@ namespace FastReport.Data
 		}
 
 		public object Reference { get; }
+
+		/// <summary>The items of the registered object (the object itself when it is no list).</summary>
+		protected override IList LoadRows()
+		{
+			if (Reference is IList list)
+				return list;
+			if (Reference is IEnumerable items && !(Reference is string))
+				return items.Cast<object>().ToList();
+			return Reference == null ? new object[0] : new[] { Reference };
+		}
 	}
 
 	public class DataSourceCollection : IEnumerable
@@ -986,6 +1071,40 @@ namespace FastReport.Dialog
 		{
 			add => Control.Click += value;
 			remove => Control.Click -= value;
+		}
+
+		/// <summary>Sets the control up from the object's properties (when its data or layout is set).</summary>
+		public virtual void InitializeControl()
+		{
+		}
+
+		/// <summary>Writes the control's name, place, size and text.</summary>
+		public virtual void Serialize(FRWriter writer)
+		{
+			writer.WriteStr("Name", Name);
+			writer.WriteStr("Location", Location.X + "," + Location.Y);
+			writer.WriteStr("Size", Size.Width + "," + Size.Height);
+			writer.WriteStr("Text", Text);
+		}
+
+		/// <summary>Reads back what Serialize wrote.</summary>
+		public virtual void Deserialize(FRReader reader)
+		{
+			if (reader.HasProperty("Name"))
+				Name = reader.ReadStr("Name");
+			if (TryPair(reader.ReadStr("Location"), out int x, out int y))
+				Location = new System.Drawing.Point(x, y);
+			if (TryPair(reader.ReadStr("Size"), out int w, out int h))
+				Size = new System.Drawing.Size(w, h);
+			if (reader.HasProperty("Text"))
+				Text = reader.ReadStr("Text");
+		}
+
+		private static bool TryPair(string text, out int a, out int b)
+		{
+			a = b = 0;
+			var parts = text.Split(',');
+			return parts.Length == 2 && int.TryParse(parts[0], out a) && int.TryParse(parts[1], out b);
 		}
 	}
 
@@ -1249,5 +1368,16 @@ namespace FastReport.Export.Image
 {
 	public class ImageExport : ExportBase
 	{
+	}
+}
+
+namespace FastReport.Design
+{
+	/// <summary>The report designer (reports are not designed here; no designer is made).</summary>
+	public class Designer : System.Windows.Forms.UserControl
+	{
+		public bool Modified { get; private set; }
+
+		public void SetModified() => Modified = true;
 	}
 }
