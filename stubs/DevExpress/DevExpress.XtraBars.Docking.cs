@@ -9,12 +9,15 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Docking.Helpers;
 
 namespace DevExpress.XtraBars.Docking
 {
 	public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
 
 	public enum DockVisibility { Visible, Hidden, AutoHide }
+
+	public enum TabsPosition { Bottom, Top, Left, Right }
 
 	public class DockPanelEventArgs : EventArgs
 	{
@@ -102,33 +105,15 @@ namespace DevExpress.XtraBars.Docking
 		}
 	}
 
-	/// <summary>The layout of a dock panel: its side and size.</summary>
-	public class DockLayout
+	/// <summary>The auto-hidden panels on one side of the form.</summary>
+	public class AutoHideContainer : Collection<DockPanel>
 	{
-		public DockLayout(DockingStyle dock, DockPanel panel) : this(dock, panel?.Size ?? Size.Empty, panel)
+		public AutoHideContainer(DockingStyle position)
 		{
+			Position = position;
 		}
 
-		public DockLayout(DockingStyle dock, Size size, DockPanel panel)
-		{
-			DockingMode = dock;
-			Size = size;
-			OwnerPanel = panel;
-		}
-
-		public DockingStyle DockingMode { get; internal set; }
-		public Size Size { get; set; }
-		public DockPanel OwnerPanel { get; }
-		public DockManager DockManager => OwnerPanel?.DockManager;
-
-		protected virtual bool HasCaption => true;
-
-		/// <summary>Lays the owner panel out again.</summary>
-		protected void InvalidateCore()
-		{
-			OwnerPanel?.PerformLayout();
-			OwnerPanel?.Invalidate();
-		}
+		public DockingStyle Position { get; }
 	}
 
 	public class DockPanelCollection : Collection<DockPanel>
@@ -175,6 +160,31 @@ namespace DevExpress.XtraBars.Docking
 		public DockPanel RootPanel => ParentPanel?.RootPanel ?? this;
 		public Form FloatForm => Dock == DockingStyle.Float ? FindForm() : null;
 		public DockingStyle SavedDock { get; set; }
+		public TabsPosition TabsPosition { get; set; }
+
+		/// <summary>Whether the panel is auto-hidden (its Visibility is AutoHide).</summary>
+		public bool AutoHidden
+		{
+			get => Visibility == DockVisibility.AutoHide;
+			set => Visibility = value ? DockVisibility.AutoHide : DockVisibility.Visible;
+		}
+
+		/// <summary>Whether an auto-hidden panel is slid out now.</summary>
+		public bool IsShownInAutoHide => AutoHidden && base.Visible;
+
+		/// <summary>Slides an auto-hidden panel out (shows it).</summary>
+		public void ShowSliding()
+		{
+			if (AutoHidden)
+				base.Visible = true;
+		}
+
+		/// <summary>Slides an auto-hidden panel in (hides it, leaving it auto-hidden).</summary>
+		public void HideSliding()
+		{
+			if (AutoHidden)
+				base.Visible = false;
+		}
 
 		/// <summary>The side the panel is docked to; Float leaves it undocked.</summary>
 		public new DockingStyle Dock
@@ -277,6 +287,23 @@ namespace DevExpress.XtraBars.Docking
 		public DockPanelCollection RootPanels { get; } = new DockPanelCollection();
 		public DockPanelCollection HiddenPanels => ToCollection(Panels.Where(p => p.Visibility == DockVisibility.Hidden));
 		public DockingOptions DockingOptions { get; } = new DockingOptions();
+
+		/// <summary>The auto-hidden panels by side (one container per side that has any).</summary>
+		public List<AutoHideContainer> AutoHideContainers
+		{
+			get
+			{
+				var containers = new List<AutoHideContainer>();
+				foreach (var group in Panels.Where(p => p.Visibility == DockVisibility.AutoHide).GroupBy(p => p.Dock))
+				{
+					var container = new AutoHideContainer(group.Key);
+					foreach (var panel in group)
+						container.Add(panel);
+					containers.Add(container);
+				}
+				return containers;
+			}
+		}
 		public object Images { get; set; }
 		public string[] TopZIndexControls { get; set; } = new string[0];
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
@@ -364,4 +391,32 @@ namespace DevExpress.XtraBars.Docking
 
 namespace DevExpress.XtraBars.Docking.Helpers
 {
+	/// <summary>The layout of a dock panel: its side and size.</summary>
+	public class DockLayout
+	{
+		public DockLayout(DockingStyle dock, DockPanel panel) : this(dock, panel?.Size ?? Size.Empty, panel)
+		{
+		}
+
+		public DockLayout(DockingStyle dock, Size size, DockPanel panel)
+		{
+			DockingMode = dock;
+			Size = size;
+			OwnerPanel = panel;
+		}
+
+		public DockingStyle DockingMode { get; internal set; }
+		public Size Size { get; set; }
+		public DockPanel OwnerPanel { get; }
+		public DockManager DockManager => OwnerPanel?.DockManager;
+
+		protected virtual bool HasCaption => true;
+
+		/// <summary>Lays the owner panel out again.</summary>
+		protected void InvalidateCore()
+		{
+			OwnerPanel?.PerformLayout();
+			OwnerPanel?.Invalidate();
+		}
+	}
 }

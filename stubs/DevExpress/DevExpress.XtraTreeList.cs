@@ -473,10 +473,17 @@ namespace DevExpress.XtraTreeList
 		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 		public DevExpress.XtraTreeList.ScrollVisibility VertScrollVisibility { get; set; }
 		public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
+
+		/// <summary>Whether the find panel is shown (kept; the tree shows no find box).</summary>
+		public bool FindPanelVisible { get; private set; }
+
+		public void ShowFindPanel() => FindPanelVisible = true;
+
+		public void HideFindPanel() => FindPanelVisible = false;
 		public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
 		public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
 		public DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get; } = new DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection();
-		public DragNodesMode DragNodesMode { get => OptionsDragAndDrop.DragNodesMode; set => OptionsDragAndDrop.DragNodesMode = value; }
+		public TreeListDragNodesMode DragNodesMode { get; set; }
 		public TreeListNodesIterator NodesIterator => new TreeListNodesIterator(this);
 
 		private TreeListColumn focusedColumn;
@@ -624,6 +631,8 @@ namespace DevExpress.XtraTreeList
 				writer.WriteLine(string.Join("\t", column.FieldName, column.VisibleIndex, column.Width));
 			writer.Flush();
 		}
+
+		public void SaveLayoutToStream(System.IO.Stream stream, DevExpress.Utils.OptionsLayoutBase options) => SaveLayoutToStream(stream);
 
 		/// <summary>Reads back what SaveLayoutToStream wrote.</summary>
 		public void RestoreLayoutFromStream(System.IO.Stream stream)
@@ -809,6 +818,11 @@ namespace DevExpress.XtraTreeList.Columns
 
 		protected override void InsertItem(int index, TreeListColumn item)
 		{
+			if (treeList == null)
+			{
+				base.InsertItem(index, item);
+				return;
+			}
 			item.TreeList = treeList;
 			base.InsertItem(index, item);
 			treeList.RefreshRows();
@@ -816,6 +830,11 @@ namespace DevExpress.XtraTreeList.Columns
 
 		protected override void RemoveItem(int index)
 		{
+			if (treeList == null)
+			{
+				base.RemoveItem(index);
+				return;
+			}
 			this[index].TreeList = null;
 			base.RemoveItem(index);
 			treeList.RefreshRows();
@@ -977,6 +996,9 @@ namespace DevExpress.XtraTreeList.Nodes
 
 		public TreeListNode ParentNode => parent;
 
+		/// <summary>Adds a node with the values column by column.</summary>
+		public TreeListNode Add(object[] nodeData) => treeList.AppendNode(nodeData, parent);
+
 		protected override void InsertItem(int index, TreeListNode item)
 		{
 			item.ParentNode = parent;
@@ -1071,7 +1093,7 @@ namespace DevExpress.XtraTreeList
 
 	public enum DropNodesMode { Default, Standard, Advanced }
 
-	public enum TreeListDragNodesMode { None, Single, Multiple }
+	public enum TreeListDragNodesMode { None, Single, Multiple, Standard, Advanced }
 
 	public enum ShowFilterPanelMode { Default, ShowAlways, Never }
 
@@ -1081,7 +1103,7 @@ namespace DevExpress.XtraTreeList
 
 	public enum ScrollVisibility { Never, Always, Auto }
 
-	public enum HitInfoType { None, Empty, Column, ColumnEdge, Band, BandEdge, Row, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
+	public enum HitInfoType { None, Empty, Column, ColumnEdge, ColumnFilterButton, Band, BandEdge, Row, RowIndent, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
 
 	/// <summary>What is at a point of a tree list.</summary>
 	public partial class TreeListHitInfo
@@ -1194,11 +1216,18 @@ namespace DevExpress.XtraTreeList
 	/// <summary>Lets a handler show or hide a node while the tree is filtered.</summary>
 	public class FilterNodeEventArgs : NodeEventArgs
 	{
-		public FilterNodeEventArgs(TreeListNode node) : base(node)
+		public FilterNodeEventArgs(TreeListNode node, bool isFitDefaultFilter) : base(node)
 		{
+			IsFitDefaultFilter = isFitDefaultFilter;
 		}
 
 		public bool Handled { get; set; }
+
+		/// <summary>Whether the node meets the tree's own filter.</summary>
+		public bool IsFitDefaultFilter { get; }
+
+		/// <summary>Whether the node matches the find text (the tree's own filter here).</summary>
+		public bool Match => IsFitDefaultFilter;
 	}
 
 	public delegate void FilterNodeEventHandler(object sender, FilterNodeEventArgs e);
@@ -1264,6 +1293,14 @@ namespace DevExpress.XtraTreeList
 		public TreeListColumn Column { get; }
 		public TreeListNode Node { get; }
 		public string Text { get; set; }
+		public SummaryItemType ItemType => Column?.SummaryFooter ?? SummaryItemType.None;
+		public FooterCellInfo Info { get; } = new FooterCellInfo();
+	}
+
+	/// <summary>The text of a footer cell being drawn.</summary>
+	public class FooterCellInfo
+	{
+		public string DisplayText { get; set; }
 	}
 
 	public delegate void CustomDrawFooterCellEventHandler(object sender, CustomDrawFooterCellEventArgs e);
@@ -1292,6 +1329,8 @@ namespace DevExpress.XtraTreeList
 		public TreeListNode Node { get; }
 		public int SelectImageIndex { get; set; }
 		public int StateImageIndex { get; set; }
+		public System.Drawing.Point SelectImageLocation { get; set; }
+		public System.Drawing.Point StateImageLocation { get; set; }
 		public System.Drawing.Rectangle SelectRect { get; set; }
 		public System.Drawing.Rectangle StateRect { get; set; }
 	}
@@ -1313,9 +1352,11 @@ namespace DevExpress.XtraTreeList.Columns
 		public int VisibleIndex { get; set; }
 		public FixedStyle Fixed { get; set; }
 		public object Tag { get; set; }
+		public string ToolTip { get; set; }
 		public TreeListBand ParentBand { get; internal set; }
 		public TreeListBandCollection Bands { get; }
-		public System.Collections.Generic.List<TreeListColumn> Columns { get; } = new System.Collections.Generic.List<TreeListColumn>();
+		/// <summary>The band's columns (they stay the tree's columns).</summary>
+		public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection(null);
 		public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
 
 		public TreeListBand()
