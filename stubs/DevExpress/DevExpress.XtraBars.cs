@@ -390,7 +390,6 @@ namespace DevExpress.XtraBars
 		/// <summary>Items with the same index above 0 are exclusive (kept).</summary>
 		public int GroupIndex { get; set; }
 
-		public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
 		public int LargeImageIndex { get; set; } = -1;
 	}
 

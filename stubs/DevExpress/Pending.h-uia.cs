@@ -94,11 +94,6 @@ namespace DevExpress.XtraBars
 		public BarCheckStyles CheckStyle { get; set; }
 	}
 
-	public partial class BarStaticItem
-	{
-		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
-	}
-
 	public partial class PopupMenu
 	{
 		/// <summary>The caption shown over the menu's items.</summary>

@@ -17,21 +17,3 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	}
 }
 
-namespace DevExpress.XtraEditors
-{
-	public partial class LabelControl
-	{
-		private readonly ToolTip toolTip = new ToolTip();
-		private string toolTipText;
-
-		/// <summary>Where the label's image stands beside its text (kept; the label draws no image).</summary>
-		public ImageAlignToText ImageAlignToText { get; set; }
-
-		/// <summary>The hint shown when the pointer rests on the label.</summary>
-		public string ToolTip
-		{
-			get => toolTipText;
-			set { toolTipText = value; toolTip.SetToolTip(this, value); }
-		}
-	}
-}
