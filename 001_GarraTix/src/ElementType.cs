@@ -103,5 +103,7 @@ namespace GarraTix
 		// the schedule control's refresh of its vehicle list and of its geofence list
 		Selection = Device,
 		Sites = GeoFence,
+		// the map module's device page reads a task group's node under this name
+		TaskElement = Task,
 	}
 }

@@ -37,5 +37,7 @@ namespace GarraTix
 		Device = 1,
 		// 039's name for the device node, the one that carries a serial number
 		Perspective = 1,
+		// the map module's device page: a group of elements (only a group may be marked a task group)
+		Elements = 0,
 	}
 }

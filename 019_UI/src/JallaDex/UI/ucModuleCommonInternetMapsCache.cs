@@ -78,7 +78,7 @@ namespace JallaDex.UI
         settingsObject = new setModuleCommon(obj);
         // We want this control to visually remain consistant, but behind the scenes, it is
         // storing a different setting value, so we have to convert that here.
-        currentShellProvider = e.ShellProvider;
+        currentShellProvider = (IZennoDor)e.ShellProvider;
         // The value is stored relative to UserDataFolder but shown absolute, so the user sees a
         // full path while the setting stays portable.
         string UserDataFolder = currentShellProvider.UserDataFolder;
@@ -90,6 +90,14 @@ namespace JallaDex.UI
     #endregion
 
     #region Event Handling
+    private void ucModuleCommonInternetMapsCache_SelectCacheFolder(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+    {
+      // The dialog opens at the folder shown; a chosen folder replaces the text (saved relative on SetControlSettings).
+      folderBrowserDialog1.SelectedPath = System.Environment.ExpandEnvironmentVariables(buttonEdit1.Text);
+      if (folderBrowserDialog1.ShowDialog(this) == DialogResult.OK)
+        buttonEdit1.Text = folderBrowserDialog1.SelectedPath;
+    }
+
     private void ucModuleCommonInternetMapsCache_EditValueChanged(object sender, EventArgs e)
     {
       // Null until GetControlSettings has run; edits made earlier, such as the designer setting
