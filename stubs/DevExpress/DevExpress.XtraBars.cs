@@ -15,6 +15,8 @@ namespace DevExpress.XtraBars
 
 	public enum BarItemLinkAlignment { Default, Left, Right }
 
+	public enum BarCheckStyles { Standard, Radio }
+
 	public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
 
 	public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
@@ -390,7 +392,7 @@ namespace DevExpress.XtraBars
 		/// <summary>Items with the same index above 0 are exclusive (kept).</summary>
 		public int GroupIndex { get; set; }
 
-		public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
+		public BarCheckStyles CheckStyle { get; set; }
 		public int LargeImageIndex { get; set; } = -1;
 	}
 
@@ -770,6 +772,15 @@ namespace DevExpress.XtraBars
 			if (!e.Cancel)
 				Popup?.Invoke(this, EventArgs.Empty);
 		}
+
+		/// <summary>The caption shown over the menu's items.</summary>
+		public string MenuCaption
+		{
+			get => Text;
+			set => Text = value;
+		}
+
+		public void HidePopup() => Close();
 	}
 
 	public class BarManagerCategory

@@ -52,12 +52,15 @@ namespace DevExpress.XtraEditors
 		public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
 
 		public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
+		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
 
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
 
 		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
 		public static DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
+
+		public static DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
 	}
 
 	/// <summary>
@@ -91,8 +94,10 @@ namespace DevExpress.XtraEditors
 			inner.Validating += (s, e) => RepositoryProperties.RaiseValidating(this, e);
 			if (inner is ComboBox box && properties is RepositoryItemPopupBase popup)
 			{
+				object valueBeforePopup = null;
 				box.DropDown += (s, e) =>
 				{
+					valueBeforePopup = EditValue;
 					if (popup.RaiseQueryPopUp(this))
 						popup.RaisePopup(this);
 					else
@@ -100,7 +105,11 @@ namespace DevExpress.XtraEditors
 				};
 				box.DropDownClosed += (s, e) =>
 				{
-					popup.RaiseCloseUp(this, new CloseUpEventArgs(EditValue, true));
+					// a value that a CloseUp handler does not accept gives way to the value before the popup
+					var closeUp = new CloseUpEventArgs(EditValue, true, PopupCloseMode.Normal);
+					popup.RaiseCloseUp(this, closeUp);
+					if (!closeUp.AcceptValue)
+						EditValue = valueBeforePopup;
 					popup.RaiseClosed(this);
 				};
 			}
@@ -1123,8 +1132,18 @@ namespace DevExpress.XtraEditors
 		}
 
 
+		private readonly ToolTip toolTip = new ToolTip();
+		private string toolTipText;
+
+		/// <summary>Where the label's image stands beside its text (kept; the label draws no image).</summary>
 		public ImageAlignToText ImageAlignToText { get; set; }
-		public string ToolTip { get; set; }
+
+		/// <summary>The hint shown when the pointer rests on the label.</summary>
+		public string ToolTip
+		{
+			get => toolTipText;
+			set { toolTipText = value; toolTip.SetToolTip(this, value); }
+		}
 	}
 
 	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
@@ -1694,6 +1713,8 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 {
 	public enum ValidationMode { Auto, Manual }
 
+	public enum ErrorType { None, Critical }
+
 	/// <summary>Shows an error mark next to a control (WinForms ErrorProvider).</summary>
 	public class DXErrorProvider : System.Windows.Forms.ErrorProvider
 	{
@@ -1708,6 +1729,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 			else
 				marked.Add(control);
 		}
+
+		/// <summary>Shows the error text beside the control, as ErrorProvider does (the kind only picks the icon).</summary>
+		public void SetError(System.Windows.Forms.Control control, string errorText, ErrorType errorType) => SetError(control, errorText);
 
 		/// <summary>Clears the errors of every control.</summary>
 		public void ClearErrors()

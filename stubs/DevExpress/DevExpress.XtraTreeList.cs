@@ -107,6 +107,8 @@ namespace DevExpress.XtraTreeList
 		public System.Drawing.Graphics Graphics { get; set; }
 		public object CellValue => Node?.GetValue(Column);
 		public string CellText { get; set; }
+
+		public DevExpress.Utils.Drawing.GraphicsCache Cache => Graphics == null ? null : new DevExpress.Utils.Drawing.GraphicsCache(Graphics);
 	}
 
 	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -167,6 +169,8 @@ namespace DevExpress.XtraTreeList
 		public bool AllowIndeterminateCheckState { get; set; }
 		public bool DragNodes { get; set; }
 		public bool ImmediateEditor { get; set; } = true;
+
+		public bool AutoNodeHeight { get; set; } = true;
 	}
 
 	public class TreeListAppearanceCollection
@@ -606,7 +610,7 @@ namespace DevExpress.XtraTreeList
 		/// <summary>What is at a point of the tree: the node of the row and the column of the cell there.</summary>
 		public TreeListHitInfo CalcHitInfo(System.Drawing.Point point)
 		{
-			var info = new TreeListHitInfo();
+			var info = new TreeListHitInfo { MousePoint = point };
 			var hit = HitTest(point);
 			if (hit.Item?.Tag is TreeListNode node)
 			{
@@ -660,6 +664,15 @@ namespace DevExpress.XtraTreeList
 			CompareNodeValues?.Invoke(this, e);
 			return e.Result;
 		}
+
+		/// <summary>Lets handlers give a node's row height.</summary>
+		public event CalcNodeHeightEventHandler CalcNodeHeight;
+
+		/// <summary>The row height set (the list view keeps its own).</summary>
+		public int RowHeight { get; set; }
+
+		/// <summary>Lays the rows out again.</summary>
+		public void LayoutChanged() => RefreshRows();
 	}
 
 	public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
@@ -1087,6 +1100,19 @@ namespace DevExpress.XtraTreeList
 
 namespace DevExpress.XtraTreeList
 {
+	public delegate void CalcNodeHeightEventHandler(object sender, CalcNodeHeightEventArgs e);
+
+	/// <summary>Lets handlers give a node's row height.</summary>
+	public class CalcNodeHeightEventArgs : NodeEventArgs
+	{
+		public CalcNodeHeightEventArgs(TreeListNode node, int nodeHeight) : base(node)
+		{
+			NodeHeight = nodeHeight;
+		}
+
+		public int NodeHeight { get; set; }
+	}
+
 	public enum TreeListState { Regular, Editing, NodePressed, ColumnDragging, ColumnSizing, NodeDragging, IncrementalSearch, Design }
 
 	public enum DragNodesMode { None, Single, Multiple, Standard, Advanced }
@@ -1114,6 +1140,9 @@ namespace DevExpress.XtraTreeList
 		public Columns.TreeListBand Band { get; set; }
 		public bool InRow => Node != null;
 		public bool InRowCell => Node != null && Column != null;
+
+		/// <summary>The point the hit was looked up at.</summary>
+		public System.Drawing.Point MousePoint { get; set; }
 	}
 
 	public class TreeListOptionsFind
