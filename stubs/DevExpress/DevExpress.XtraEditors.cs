@@ -2609,3 +2609,4 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemGridLookUpEdit Properties => (RepositoryItemGridLookUpEdit)RepositoryProperties;
 	}
 }
+

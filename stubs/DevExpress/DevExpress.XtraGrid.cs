@@ -93,6 +93,14 @@ namespace DevExpress.XtraGrid
 				}
 			};
 			KeyUp += (s, e) => (mainView as ColumnView)?.RaiseKeyUp(e);
+			MouseMove += (s, e) => (mainView as ColumnView)?.RaiseMouseMove(e);
+			MouseLeave += (s, e) => (mainView as ColumnView)?.RaiseMouseLeave(e);
+			EditingControlShowing += (s, e) =>
+			{
+				e.Control.KeyPress -= OnEditorKeyPress;
+				e.Control.KeyPress += OnEditorKeyPress;
+			};
+			HandleCreated += (s, e) => Load?.Invoke(this, EventArgs.Empty);
 			GotFocus += (s, e) => (mainView as ColumnView)?.RaiseGotFocus(e);
 			RowsAdded += (s, e) => (mainView as ColumnView)?.RaiseRowCountChanged();
 			RowsRemoved += (s, e) => (mainView as ColumnView)?.RaiseRowCountChanged();
@@ -429,8 +437,29 @@ namespace DevExpress.XtraGrid
 		public BaseView CreateView(string name) => AvailableViews[name]?.CreateView(this);
 
 		protected virtual BaseView CreateDefaultView() => CreateView("GridView");
+
+		public event KeyPressEventHandler EditorKeyPress;
+
+		private void OnEditorKeyPress(object sender, KeyPressEventArgs e) => EditorKeyPress?.Invoke(this, e);
+		public event EventHandler Load;
+
+		/// <summary>The navigator under the grid (kept; no navigator is shown).</summary>
+		public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+
+		public void ForceInitialize() => SyncColumns();
+
+		public DevExpress.Utils.Drawing.GraphicsCache CreateGraphicsCache() => new DevExpress.Utils.Drawing.GraphicsCache(CreateGraphics());
 	}
 
+}
+
+namespace DevExpress.XtraGrid
+{
+	/// <summary>The record navigator of a grid (kept; no navigator is shown).</summary>
+	public class ControlNavigator
+	{
+		public System.Windows.Forms.Padding Margin { get; set; }
+	}
 }
 
 namespace DevExpress.XtraGrid.Repository
@@ -480,6 +509,9 @@ namespace DevExpress.XtraGrid.Views.Base
 		public object Value { get; set; }
 		public bool IsGetData { get; }
 		public bool IsSetData => !IsGetData;
+
+		/// <summary>The row's data object.</summary>
+		public object Row { get; set; }
 	}
 
 	public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
@@ -508,6 +540,9 @@ namespace DevExpress.XtraGrid.Views.Base
 		public AppearanceObject Empty { get; } = new AppearanceObject();
 		public AppearanceObject FooterPanel { get; } = new AppearanceObject();
 		public AppearanceObject GroupRow { get; } = new AppearanceObject();
+
+		public AppearanceObject BandPanel { get; } = new AppearanceObject();
+		public AppearanceObject GroupFooter { get; } = new AppearanceObject();
 	}
 
 	/// <summary>Conditional appearances of a view's cells (kept; the grid does not apply them).</summary>
@@ -563,6 +598,8 @@ namespace DevExpress.XtraGrid.Views.Base
 		public void DefaultDraw()
 		{
 		}
+
+		public object Cell { get; set; }
 	}
 
 	public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -644,6 +681,9 @@ namespace DevExpress.XtraGrid.Views.Base
 		public virtual int RowCount => 0;
 		public event EventHandler DataSourceChanged;
 		internal void OnDataSourceChanged() => DataSourceChanged?.Invoke(this, EventArgs.Empty);
+
+		public void ShowLoadingPanel() { }
+		public void HideLoadingPanel() { }
 	}
 
 	/// <summary>A view of rows and columns; a row handle is the row's index in the data source.</summary>
@@ -1107,6 +1147,52 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public bool HasFocus => GridControl?.Focused ?? false;
 
+
+		public string ViewCaption { get => ViewCaptionText; set => ViewCaptionText = value; }
+
+		/// <summary>Selects every row.</summary>
+		public void SelectAll()
+		{
+			for (int i = 0; i < DataRowCount; i++)
+				SelectRow(i);
+		}
+
+		/// <summary>The handle of the first row whose data object is the given one.</summary>
+		public int FindRow(object row)
+		{
+			for (int i = 0; i < DataRowCount; i++)
+				if (Equals(GetRow(i), row))
+					return i;
+			return DevExpress.XtraGrid.GridControl.InvalidRowHandle;
+		}
+
+		public int ViewRowHandleToDataSourceIndex(int rowHandle) => rowHandle;
+
+		public string GetRowCellDisplayText(int rowHandle, GridColumn column) => Convert.ToString(GetRowCellValue(rowHandle, column));
+
+		public int GetNextVisibleRow(int rowVisibleIndex) => rowVisibleIndex + 1 < RowCount ? rowVisibleIndex + 1 : DevExpress.XtraGrid.GridControl.InvalidRowHandle;
+
+		public int GetPrevVisibleRow(int rowVisibleIndex) => rowVisibleIndex > 0 ? rowVisibleIndex - 1 : DevExpress.XtraGrid.GridControl.InvalidRowHandle;
+
+		public string FindFilterText { get; private set; } = string.Empty;
+
+		/// <summary>Sorting changes between these calls are applied once at the end.</summary>
+		public void BeginSort() => BeginUpdate();
+
+		public void EndSort() => EndUpdate();
+
+		public void InvalidateFooter() => GridControl?.Invalidate();
+
+		/// <summary>Restores the view's basic layout: columns in their order, visible.</summary>
+		public void SetLayoutBasic() => OnColumnsChanged();
+
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel => GridControl?.LookAndFeel;
+
+		public event MouseEventHandler MouseMove;
+		public event EventHandler MouseLeave;
+
+		internal void RaiseMouseMove(MouseEventArgs e) => MouseMove?.Invoke(this, e);
+		internal void RaiseMouseLeave(EventArgs e) => MouseLeave?.Invoke(this, e);
 	}
 }
 
@@ -1168,6 +1254,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AutoMoveRowFocus { get; set; } = true;
 		public bool EnterMoveNextColumn { get; set; }
 		public bool UseOfficePageNavigation { get; set; }
+
+		public bool UseAdvVertNavigation { get; set; } = true;
 	}
 
 	public class GridOptionsSelection
@@ -1194,6 +1282,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool EnableAppearanceHideSelection { get; set; } = true;
 		public bool InvertSelection { get; set; }
 		public GridMultiSelectMode MultiSelectMode { get; set; }
+
+		public bool ShowCheckBoxSelectorInColumnHeader { get; set; }
+		public bool ShowCheckBoxSelectorInGroupRow { get; set; }
 	}
 
 	/// <summary>A context menu about to show at a point of a grid view; a handler may fill or cancel it.</summary>
@@ -1308,6 +1399,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AllowHtmlDrawGroups { get; set; } = true;
 		public DevExpress.Utils.DefaultBoolean ColumnHeaderAutoHeight { get; set; }
 		public bool ShowGroupExpandCollapseButtons { get; set; } = true;
+
+		public bool AllowHtmlDrawHeaders { get; set; }
+		public GroupFooterShowMode GroupFooterShowMode { get; set; }
+		public bool ShowGroupedColumns { get; set; }
 	}
 
 	/// <summary>Lets a handler set how one cell looks (Appearance) by its value.</summary>
@@ -1535,6 +1630,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 		protected virtual void OnGridControlChanged(GridControl prevControl)
 		{
 		}
+
+		public int DetailHeight { get; set; } = 350;
+		public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
+		public event RowAllowEventHandler GroupRowCollapsing;
+		public event CustomColumnSortEventHandler CustomColumnGroup;
 	}
 
 	public class InitNewRowEventArgs : EventArgs
@@ -1593,6 +1693,9 @@ namespace DevExpress.XtraGrid.Columns
 		public bool ShowCaption { get; set; } = true;
 
 		public bool ShowInCustomizationForm { get; set; } = true;
+
+		public bool AllowGroup { get; set; } = true;
+		public bool ShowInExpressionEditor { get; set; } = true;
 	}
 
 	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
@@ -1677,6 +1780,11 @@ namespace DevExpress.XtraGrid.Columns
 			var target = grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == this);
 			return target?.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true) ?? Width;
 		}
+
+		public int MinWidth { get; set; }
+		public int MaxWidth { get; set; }
+		public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
+		public Type UnboundDataType { get; set; }
 	}
 
 	public class GridColumnCollection : Collection<GridColumn>
@@ -1744,6 +1852,8 @@ namespace DevExpress.XtraGrid.Columns
 		public System.Drawing.StringAlignment Alignment { get; set; }
 		public System.Drawing.Image Image { get; set; }
 		public int ImageIndex { get; set; } = -1;
+
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 	}
 }
 
@@ -2192,6 +2302,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
 	public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
 
+	public enum GroupFooterShowMode { Hidden, VisibleIfExpanded, VisibleAlways }
+
+	[Flags]
+	public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2, GridFocused = 4, Dirty = 8, FocusedAndGridFocused = 16, Even = 32, Odd = 64 }
+
+	public class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
+	{
+		public RowIndicatorCustomDrawEventArgs(GraphicsCache cache, int rowHandle, Rectangle bounds, AppearanceObject appearance) : base(cache, rowHandle, bounds, appearance)
+		{
+		}
+	}
+
+	public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
+
 	public enum DetailMode { Default, Classic, Embedded }
 
 	public class RowStyleEventArgs : EventArgs
@@ -2205,6 +2329,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public int RowHandle { get; }
 		public AppearanceObject Appearance { get; }
 		public bool HighPriority { get; set; }
+
+		public GridRowCellState State { get; set; }
 	}
 
 	public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
@@ -2400,6 +2526,37 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 			int height = grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Sum(r => r.Height) + (withHeader && grid.ColumnHeadersVisible ? grid.ColumnHeadersHeight : 0) + 2;
 			return Math.Min(height, bounds.Height);
 		}
+
+		/// <summary>The rows shown, with their handles and bounds.</summary>
+		public System.Collections.Generic.List<GridRowInfo> RowsInfo
+		{
+			get
+			{
+				var grid = view.GridControl;
+				var rows = new System.Collections.Generic.List<GridRowInfo>();
+				if (grid == null)
+					return rows;
+				foreach (DataGridViewRow row in grid.Rows)
+					if (row.Displayed)
+						rows.Add(new GridRowInfo { RowHandle = row.Index, Bounds = grid.GetRowDisplayRectangle(row.Index, false) });
+				return rows;
+			}
+		}
+
+		/// <summary>The footer's place: none (the grid shows no footer).</summary>
+		public FooterInfoArgs FooterInfo { get; } = new FooterInfoArgs();
+	}
+
+	/// <summary>A row shown by the view: its handle and bounds.</summary>
+	public class GridRowInfo
+	{
+		public int RowHandle { get; set; }
+		public Rectangle Bounds { get; set; }
+	}
+
+	public class FooterInfoArgs
+	{
+		public Rectangle Bounds { get; set; }
 	}
 
 	/// <summary>A group row being drawn: its text and level.</summary>

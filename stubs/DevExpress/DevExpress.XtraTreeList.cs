@@ -109,6 +109,11 @@ namespace DevExpress.XtraTreeList
 		public string CellText { get; set; }
 
 		public DevExpress.Utils.Drawing.GraphicsCache Cache => Graphics == null ? null : new DevExpress.Utils.Drawing.GraphicsCache(Graphics);
+
+		/// <summary>Lets the cell draw as it would without the handler (nothing more is drawn here).</summary>
+		public void DefaultDraw()
+		{
+		}
 	}
 
 	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -136,6 +141,11 @@ namespace DevExpress.XtraTreeList
 		public bool ShowButtons { get; set; } = true;
 		public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
 		public bool ShowBandsMode { get; set; }
+
+		public DefaultNodeCheckBoxStyle CheckBoxStyle { get; set; }
+		public DevExpress.Utils.DefaultBoolean ColumnHeaderAutoHeight { get; set; }
+		public bool ShowFirstLines { get; set; } = true;
+		public bool ShowSummaryFooter { get; set; }
 	}
 
 	public class TreeListOptionsMenu
@@ -153,6 +163,8 @@ namespace DevExpress.XtraTreeList
 		public FilterMode FilterMode { get; set; }
 
 		public bool AllowFilterEditor { get; set; } = true;
+
+		public bool ExpandNodesOnFiltering { get; set; }
 	}
 
 	public class TreeListOptionsBehavior
@@ -171,6 +183,8 @@ namespace DevExpress.XtraTreeList
 		public bool ImmediateEditor { get; set; } = true;
 
 		public bool AutoNodeHeight { get; set; } = true;
+
+		public bool AllowRecursiveNodeChecking { get; set; }
 	}
 
 	public class TreeListAppearanceCollection
@@ -180,6 +194,8 @@ namespace DevExpress.XtraTreeList
 		public DevExpress.Utils.AppearanceObject HeaderPanel { get; } = new DevExpress.Utils.AppearanceObject();
 		public DevExpress.Utils.AppearanceObject FocusedRow { get; } = new DevExpress.Utils.AppearanceObject();
 		public DevExpress.Utils.AppearanceObject Row { get; } = new DevExpress.Utils.AppearanceObject();
+
+		public DevExpress.Utils.AppearanceObject FooterPanel { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
 	public class CustomColumnDisplayTextEventArgs : EventArgs
@@ -673,6 +689,102 @@ namespace DevExpress.XtraTreeList
 
 		/// <summary>Lays the rows out again.</summary>
 		public void LayoutChanged() => RefreshRows();
+
+		public event BeforeExpandEventHandler BeforeExpand;
+		public event NodeEventHandler AfterExpand;
+		public event NodeEventHandler AfterCollapse;
+		public event EventHandler Load;
+		public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
+		public DevExpress.XtraTreeList.Columns.TreeListBandCollection Bands { get; } = new DevExpress.XtraTreeList.Columns.TreeListBandCollection();
+
+		/// <summary>The number of rows shown (nodes under expanded parents).</summary>
+		public int VisibleNodesCount => Items.Count;
+
+		/// <summary>The record a node shows: its data source record, else its values by column.</summary>
+		public object GetRow(int nodeId)
+		{
+			var node = FindNodeByID(nodeId);
+			return node?.DataRecord ?? node?.Tag;
+		}
+
+		public object GetRowCellValue(TreeListNode node, TreeListColumn column) => node?.GetValue(column);
+
+		public string GetRowCellDisplayText(TreeListNode node, TreeListColumn column) => node?.GetDisplayText(column);
+
+		/// <summary>Checks or unchecks every node.</summary>
+		public void CheckAll() => SetAllChecked(true);
+
+		public void UncheckAll() => SetAllChecked(false);
+
+		private void SetAllChecked(bool isChecked)
+		{
+			BeginUpdate();
+			foreach (var node in AllNodes(Nodes))
+				node.Checked = isChecked;
+			EndUpdate();
+		}
+
+		/// <summary>Selects every node.</summary>
+		public void SelectAll()
+		{
+			foreach (var node in AllNodes(Nodes))
+				node.Selected = true;
+			RefreshRows();
+		}
+
+		/// <summary>Selects the node (keeping the others selected).</summary>
+		public void SelectNode(TreeListNode node)
+		{
+			if (node == null)
+				return;
+			node.Selected = true;
+			RefreshRows();
+		}
+
+		/// <summary>Expands the nodes above the given level and collapses the others.</summary>
+		public void ExpandToLevel(int level)
+		{
+			BeginUpdate();
+			foreach (var node in AllNodes(Nodes))
+				node.Expanded = node.Level < level;
+			EndUpdate();
+		}
+
+		/// <summary>Moves a node under another parent (null: to the root), at the end of its children.</summary>
+		public bool MoveNode(TreeListNode sourceNode, TreeListNode destinationNode)
+		{
+			if (sourceNode == null || sourceNode == destinationNode || (destinationNode != null && destinationNode.HasAsParent(sourceNode)))
+				return false;
+			sourceNode.Owner?.Remove(sourceNode);
+			(destinationNode?.Nodes ?? Nodes).Add(sourceNode);
+			return true;
+		}
+
+		public bool MoveNode(TreeListNode sourceNode, TreeListNode destinationNode, bool modifySource) => MoveNode(sourceNode, destinationNode);
+
+		/// <summary>Draws the nodes again.</summary>
+		public void InvalidateNodes() => Invalidate();
+
+		public void InvalidateSummaryFooterPanel() => Invalidate();
+
+		/// <summary>Copies the selected nodes' texts (a line per node, cells by tabs) to the clipboard.</summary>
+		public void CopyToClipboard()
+		{
+			var columns = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+			var lines = Selection.Select(n => string.Join("\t", columns.Select(c => n.GetDisplayText(c))));
+			var text = string.Join(Environment.NewLine, lines);
+			if (text.Length > 0)
+				Clipboard.SetText(text);
+		}
+
+		internal bool RaiseBeforeExpand(TreeListNode node)
+		{
+			var e = new BeforeExpandEventArgs(node);
+			BeforeExpand?.Invoke(this, e);
+			return e.CanExpand;
+		}
+
+		internal void RaiseExpandedChanged(TreeListNode node, bool expanded) => (expanded ? AfterExpand : AfterCollapse)?.Invoke(this, new NodeEventArgs(node));
 	}
 
 	public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
@@ -723,6 +835,8 @@ namespace DevExpress.XtraTreeList
 		public object NodeValue1 => Node1?.GetValue(Column);
 		public object NodeValue2 => Node2?.GetValue(Column);
 		public SortOrder SortOrder => Column?.SortOrder ?? SortOrder.None;
+
+
 	}
 }
 
@@ -778,6 +892,8 @@ namespace DevExpress.XtraTreeList.Columns
 		public string ToolTip { get; set; }
 		public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
 		public TreeListBand ParentBand { get; set; }
+
+		public DevExpress.XtraGrid.Columns.GridColumnImageOptions ImageOptions { get; } = new DevExpress.XtraGrid.Columns.GridColumnImageOptions();
 }
 
 	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
@@ -888,8 +1004,13 @@ namespace DevExpress.XtraTreeList.Nodes
 			{
 				if (!value && expanded && TreeList != null && !TreeList.CanCollapse(this))
 					return;
+				if (value && !expanded && TreeList != null && !TreeList.RaiseBeforeExpand(this))
+					return;
+				bool changed = expanded != value;
 				expanded = value;
 				TreeList?.RefreshRows();
+				if (changed)
+					TreeList?.RaiseExpandedChanged(this, value);
 			}
 		}
 
@@ -994,6 +1115,29 @@ namespace DevExpress.XtraTreeList.Nodes
 			foreach (var child in Nodes)
 				child.CheckAll();
 		}
+
+		/// <summary>The node of the next row shown (under expanded parents).</summary>
+		public TreeListNode NextVisibleNode
+		{
+			get
+			{
+				int index = TreeList?.GetVisibleIndexByNode(this) ?? -1;
+				return index >= 0 ? TreeList.GetNodeByVisibleIndex(index + 1) : null;
+			}
+		}
+
+		/// <summary>The node of the row shown before this one.</summary>
+		public TreeListNode PrevVisibleNode
+		{
+			get
+			{
+				int index = TreeList?.GetVisibleIndexByNode(this) ?? -1;
+				return index > 0 ? TreeList.GetNodeByVisibleIndex(index - 1) : null;
+			}
+		}
+
+		/// <summary>Takes the node out of its parent.</summary>
+		public void Remove() => Owner?.Remove(this);
 }
 
 	public class TreeListNodes : Collection<TreeListNode>
@@ -1095,6 +1239,12 @@ namespace DevExpress.XtraTreeList
 			foreach (var node in this)
 				node.Selected = false;
 		}
+
+		public void Remove(DevExpress.XtraTreeList.Nodes.TreeListNode node)
+		{
+			if (node != null)
+				node.Selected = false;
+		}
 	}
 }
 
@@ -1112,6 +1262,8 @@ namespace DevExpress.XtraTreeList
 
 		public int NodeHeight { get; set; }
 	}
+
+	public enum DefaultNodeCheckBoxStyle { Default, Check, Radio }
 
 	public enum TreeListState { Regular, Editing, NodePressed, ColumnDragging, ColumnSizing, NodeDragging, IncrementalSearch, Design }
 
@@ -1392,6 +1544,8 @@ namespace DevExpress.XtraTreeList.Columns
 		{
 			Bands = new TreeListBandCollection(this);
 		}
+
+		public DevExpress.XtraGrid.Views.BandedGrid.OptionsBand OptionsBand { get; } = new DevExpress.XtraGrid.Views.BandedGrid.OptionsBand();
 	}
 
 	public class TreeListBandCollection : Collection<TreeListBand>
