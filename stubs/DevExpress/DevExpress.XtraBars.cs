@@ -15,6 +15,8 @@ namespace DevExpress.XtraBars
 
 	public enum BarItemLinkAlignment { Default, Left, Right }
 
+	public enum BarCheckStyles { Standard, Radio }
+
 	public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
 
 	public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
@@ -360,7 +362,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>
-	public partial class BarCheckItem : BarItem
+	public class BarCheckItem : BarItem
 	{
 		public BarCheckItem()
 		{
@@ -390,6 +392,7 @@ namespace DevExpress.XtraBars
 		/// <summary>Items with the same index above 0 are exclusive (kept).</summary>
 		public int GroupIndex { get; set; }
 
+		public BarCheckStyles CheckStyle { get; set; }
 		public int LargeImageIndex { get; set; } = -1;
 	}
 
@@ -462,7 +465,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A text item of a bar.</summary>
-	public partial class BarStaticItem : BarItem
+	public class BarStaticItem : BarItem
 	{
 		public StringAlignment TextAlignment
 		{
@@ -719,7 +722,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
-	public partial class PopupMenu : ContextMenuStrip, ISupportInitialize
+	public class PopupMenu : ContextMenuStrip, ISupportInitialize
 	{
 		public PopupMenu()
 		{
@@ -769,6 +772,15 @@ namespace DevExpress.XtraBars
 			if (!e.Cancel)
 				Popup?.Invoke(this, EventArgs.Empty);
 		}
+
+		/// <summary>The caption shown over the menu's items.</summary>
+		public string MenuCaption
+		{
+			get => Text;
+			set => Text = value;
+		}
+
+		public void HidePopup() => Close();
 	}
 
 	public class BarManagerCategory

@@ -4,27 +4,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 
-namespace DevExpress.XtraTreeList
-{
-	public delegate void CalcNodeHeightEventHandler(object sender, CalcNodeHeightEventArgs e);
-
-	/// <summary>Lets handlers give a node's row height.</summary>
-	public class CalcNodeHeightEventArgs : NodeEventArgs
-	{
-		public CalcNodeHeightEventArgs(Nodes.TreeListNode node, int nodeHeight) : base(node)
-		{
-			NodeHeight = nodeHeight;
-		}
-
-		public int NodeHeight { get; set; }
-	}
-
-	public partial class TreeList
-	{
-		public event CalcNodeHeightEventHandler CalcNodeHeight;
-	}
-}
-
 namespace DevExpress.XtraEditors
 {
 	public partial class TreeListLookUpEdit
@@ -54,64 +33,5 @@ namespace DevExpress.XtraEditors
 			if (!e.AcceptValue)
 				EditValue = valueBeforePopup;
 		}
-	}
-}
-
-namespace DevExpress.XtraTreeList
-{
-	public partial class TreeListHitInfo
-	{
-		/// <summary>The point the hit was looked up at.</summary>
-		public System.Drawing.Point MousePoint { get; set; }
-	}
-
-	public partial class TreeListOptionsBehavior
-	{
-		public bool AutoNodeHeight { get; set; } = true;
-	}
-
-	public partial class CustomDrawNodeCellEventArgs
-	{
-		public DevExpress.Utils.Drawing.GraphicsCache Cache => Graphics == null ? null : new DevExpress.Utils.Drawing.GraphicsCache(Graphics);
-	}
-
-	public partial class TreeList
-	{
-		/// <summary>The row height set (the list view keeps its own).</summary>
-		public int RowHeight { get; set; }
-
-		/// <summary>Lays the rows out again.</summary>
-		public void LayoutChanged() => RefreshRows();
-	}
-}
-
-namespace DevExpress.XtraBars
-{
-	public enum BarCheckStyles { Standard, Radio }
-
-	public partial class BarCheckItem
-	{
-		public BarCheckStyles CheckStyle { get; set; }
-	}
-
-	public partial class PopupMenu
-	{
-		/// <summary>The caption shown over the menu's items.</summary>
-		public string MenuCaption
-		{
-			get => Text;
-			set => Text = value;
-		}
-
-		public void HidePopup() => Close();
-	}
-}
-
-namespace DevExpress.XtraEditors
-{
-	public static partial class XtraMessageBox
-	{
-		public static System.Windows.Forms.DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption, System.Windows.Forms.MessageBoxButtons buttons) =>
-			System.Windows.Forms.MessageBox.Show(text, caption, buttons);
 	}
 }
