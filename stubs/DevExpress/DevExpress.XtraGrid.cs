@@ -1709,7 +1709,7 @@ namespace DevExpress.XtraGrid.Columns
 	}
 
 	/// <summary>A column: shown when Visible, at VisibleIndex (-1 when hidden).</summary>
-	public class GridColumn
+	public partial class GridColumn
 	{
 		private string caption = string.Empty;
 		private int visibleIndex = -1;
@@ -2502,7 +2502,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
 	/// <summary>What a grid view shows: its row height, from the grid's rows.</summary>
-	public class GridViewInfo
+	public partial class GridViewInfo
 	{
 		private readonly GridView view;
 
