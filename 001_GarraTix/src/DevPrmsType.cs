@@ -34,5 +34,10 @@ namespace GarraTix
 		FinalCalcs = Final,
 		// the tabular parameters, as the schedule check names them (it reads the column of the one it finds)
 		Params = Table,
+		// what the device data handlers list (the monitor's parameter tree asks for the parameters and their
+		// groups, then for the static parameters)
+		IsDevPrmInfo = 1 << 22,
+		IsPrmGroupInfo = 1 << 23,
+		IsStaticPrmInfo = 1 << 24,
 	}
 }

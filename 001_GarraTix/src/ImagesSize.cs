@@ -15,5 +15,7 @@ namespace GarraTix
 		Medium,
 		// the large status images (the device data handler keeps small, medium and large ones)
 		Large = Big,
+		// the parameter tree's images (24 or 25 pixels wide)
+		Width24or25 = Px24,
 	}
 }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Imaging;
 
 namespace GarraTix.Extenders
 {
@@ -46,6 +47,23 @@ namespace GarraTix.Extenders
         public static Color getInverted(this Color color)
         {
             return Color.FromArgb(color.A, 255 - color.R, 255 - color.G, 255 - color.B);
+        }
+
+        /// <summary>
+        /// The colour matrix that tints an image with the hue: each pixel's brightness (0.299 R + 0.587 G + 0.114 B)
+        /// times the hue's red, green and blue; the alpha stays (callers keep images of noHue untinted).
+        /// </summary>
+        public static ColorMatrix getColorMatrix(this Color hue)
+        {
+            float r = hue.R / 255f, g = hue.G / 255f, b = hue.B / 255f;
+            return new ColorMatrix(new[]
+            {
+                new[] { 0.299f * r, 0.299f * g, 0.299f * b, 0, 0 },
+                new[] { 0.587f * r, 0.587f * g, 0.587f * b, 0, 0 },
+                new[] { 0.114f * r, 0.114f * g, 0.114f * b, 0, 0 },
+                new[] { 0f, 0, 0, 1, 0 },
+                new[] { 0f, 0, 0, 0, 1 },
+            });
         }
     }
 }

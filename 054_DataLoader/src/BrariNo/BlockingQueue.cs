@@ -31,7 +31,7 @@ namespace BrariNo
             }
         }
 
-        public T Dequeue(int millisecondsTimeout)
+        public T Dequeue(int millisecondsTimeout = -1)
         {
             lock (items)
             {
