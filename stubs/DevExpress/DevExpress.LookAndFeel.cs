@@ -115,6 +115,8 @@ namespace DevExpress.Skins
 	public static class CommonColors
 	{
 		public const string Control = "Control";
+		public const string ControlText = "ControlText";
+		public const string InfoText = "InfoText";
 		public const string DisabledText = "GrayText";
 		public const string Window = "Window";
 		public const string WindowText = "WindowText";

@@ -78,6 +78,34 @@ namespace DevExpress.Utils
 			Options.UseBackColor = source.Options.UseBackColor;
 			Options.UseTextOptions = source.Options.UseTextOptions;
 		}
+
+		/// <summary>The font style added to the font (kept).</summary>
+		public FontStyle FontStyleDelta { get; set; }
+
+		public static AppearanceObject EmptyAppearance { get; } = new AppearanceObject();
+
+		public Color GetForeColor() => ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor;
+
+		public Color GetBackColor() => BackColor.IsEmpty ? SystemColors.Control : BackColor;
+
+		public Brush GetBackBrush(DevExpress.Utils.Drawing.GraphicsCache cache) => new SolidBrush(GetBackColor());
+
+		public StringFormat GetStringFormat() => new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center };
+
+		/// <summary>Fills the bounds with the back colour.</summary>
+		public void DrawBackground(DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds)
+		{
+			using (var brush = GetBackBrush(cache))
+				cache.Graphics.FillRectangle(brush, bounds);
+		}
+
+		/// <summary>Draws the text in the bounds with the font and fore colour.</summary>
+		public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds)
+		{
+			using (var brush = new SolidBrush(GetForeColor()))
+			using (var format = GetStringFormat())
+				cache.Graphics.DrawString(text ?? string.Empty, GetFont(), brush, bounds, format);
+		}
 	}
 
 	public class AppearanceOptions
@@ -252,6 +280,20 @@ namespace DevExpress.Utils.Drawing
 
 		/// <summary>The font in the given style.</summary>
 		public Font GetFont(Font font, FontStyle style) => new Font(font ?? SystemFonts.DefaultFont, style);
+
+		public System.Drawing.Drawing2D.SmoothingMode SmoothingMode
+		{
+			get => Graphics.SmoothingMode;
+			set => Graphics.SmoothingMode = value;
+		}
+
+		public void DrawImage(Image image, Rectangle bounds) => Graphics.DrawImage(image, bounds);
+		public void DrawImage(Image image, Point point) => Graphics.DrawImage(image, point);
+		public void DrawImage(Image image, int x, int y) => Graphics.DrawImage(image, x, y);
+		public void DrawLine(Pen pen, Point a, Point b) => Graphics.DrawLine(pen, a, b);
+		public void DrawString(string text, Font font, Brush brush, Rectangle bounds, StringFormat format) => Graphics.DrawString(text, font, brush, bounds, format);
+		public void DrawString(string text, Font font, Brush brush, RectangleF bounds) => Graphics.DrawString(text, font, brush, bounds);
+		public void FillPath(Brush brush, System.Drawing.Drawing2D.GraphicsPath path) => Graphics.FillPath(brush, path);
 	}
 }
 

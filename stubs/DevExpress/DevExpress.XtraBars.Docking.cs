@@ -94,6 +94,7 @@ namespace DevExpress.XtraBars.Docking
 		public bool FloatOnDblClick { get; set; } = true;
 		public bool ShowCaptionImage { get; set; }
 		public bool AllowDockToCenter { get; set; } = true;
+		public DevExpress.XtraBars.Docking.Helpers.HidePanelsImmediatelyMode HidePanelsImmediately { get; set; }
 	}
 
 	/// <summary>The client area of a dock panel, which holds the panel's control.</summary>
@@ -391,6 +392,8 @@ namespace DevExpress.XtraBars.Docking
 
 namespace DevExpress.XtraBars.Docking.Helpers
 {
+	public enum HidePanelsImmediatelyMode { Default, Always, Never }
+
 	/// <summary>The layout of a dock panel: its side and size.</summary>
 	public class DockLayout
 	{

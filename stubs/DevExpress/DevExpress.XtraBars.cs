@@ -263,6 +263,8 @@ namespace DevExpress.XtraBars
 
 		/// <summary>The large image (kept; the stand-in shows Image).</summary>
 		public Image LargeImage { get; set; }
+
+		public Size SvgImageSize { get; set; }
 	}
 
 	/// <summary>
@@ -394,6 +396,8 @@ namespace DevExpress.XtraBars
 
 		public BarCheckStyles CheckStyle { get; set; }
 		public int LargeImageIndex { get; set; } = -1;
+
+		public DevExpress.Utils.DefaultBoolean CloseSubMenuOnClickMode { get; set; }
 	}
 
 	/// <summary>A menu item with a submenu built from its links.</summary>
@@ -578,6 +582,9 @@ namespace DevExpress.XtraBars
 
 		/// <summary>The bar's place within its dock row (kept).</summary>
 		public int Offset { get; set; }
+
+		public void BeginUpdate() => SuspendLayout();
+		public void EndUpdate() => ResumeLayout();
 }
 
 	/// <summary>The bars of a bar manager; each added bar is put on the manager's form.</summary>
@@ -719,6 +726,10 @@ namespace DevExpress.XtraBars
 
 		/// <summary>The delay before a submenu opens or closes on hover, in milliseconds (kept).</summary>
 		public virtual int SubMenuOpenCloseInterval => 200;
+
+		public void BeginUpdate() => form?.SuspendLayout();
+		public void EndUpdate() => form?.ResumeLayout();
+		public void ForceInitialize() { }
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>

@@ -174,6 +174,12 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public DefaultBoolean AllowNullInput { get; set; }
+
+		/// <summary>The mask settings by name (kept).</summary>
+		public MaskSettings MaskSettings { get; } = new MaskSettings();
+
+		public bool UseMaskAsDisplayFormat { get; set; }
+		public System.Drawing.Image ContextImage { get; set; }
 		public string NullValuePrompt { get; set; }
 		public bool NullValuePromptShowForEmptyValue { get; set; }
 		public bool ShowNullValuePromptWhenFocused { get; set; }
@@ -270,8 +276,6 @@ namespace DevExpress.XtraEditors.Repository
 
 		public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
 
-		/// <summary>The mask settings by name (the "mask" entry is kept as the edit mask).</summary>
-		public MaskSettings MaskSettings { get; } = new MaskSettings();
 
 		public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
 		public DefaultBoolean CalendarTimeEditing { get; set; }
@@ -411,7 +415,6 @@ namespace DevExpress.XtraEditors.Repository
 
 		public string KeyMember { get; set; } = string.Empty;
 		public int ActionButtonIndex { get; set; }
-		public System.Drawing.Image ContextImage { get; set; }
 	}
 
 	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemLookUpEdit
@@ -551,6 +554,11 @@ namespace DevExpress.XtraEditors.Repository
 		public DefaultBoolean AllowScrollOnMouseWheel { get; set; }
 		public DefaultBoolean AllowZoomOnMouseWheel { get; set; }
 		public DefaultBoolean ShowZoomSubMenu { get; set; }
+
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+		public string NullText { get; set; }
+		public DevExpress.XtraEditors.Controls.CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
+		public bool UseDisabledStatePainter { get; set; } = true;
 	}
 
 	public class RepositoryItemProgressBar : RepositoryItem
@@ -572,6 +580,12 @@ namespace DevExpress.XtraEditors.Repository
 
 		public bool ShowTitle { get; set; }
 		public int Step { get; set; } = 10;
+
+		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+		public System.Drawing.Color StartColor { get; set; }
+		public System.Drawing.Color EndColor { get; set; }
+		public bool PercentView { get; set; } = true;
+		public ProgressViewStyle ProgressViewStyle { get; set; }
 	}
 
 	public class RepositoryItemRadioGroup : RepositoryItem
@@ -752,7 +766,6 @@ namespace DevExpress.XtraEditors.Repository
 				Items.RemoveAt(Items.Count - 1);
 		}
 
-		public System.Drawing.Image ContextImage { get; set; }
 		public bool CycleOnDblClick { get; set; } = true;
 		public event EventHandler SelectedIndexChanged;
 		public event EventHandler SelectedValueChanged;

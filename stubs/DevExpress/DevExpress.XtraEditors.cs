@@ -315,6 +315,20 @@ namespace DevExpress.XtraEditors
 		}
 
 		public void SelectAll() => (Inner as TextBoxBase)?.SelectAll();
+
+		public int SelectionStart
+		{
+			get => (Inner as TextBoxBase)?.SelectionStart ?? 0;
+			set { if (Inner is TextBoxBase box) box.SelectionStart = value; }
+		}
+
+		public int SelectionLength
+		{
+			get => (Inner as TextBoxBase)?.SelectionLength ?? 0;
+			set { if (Inner is TextBoxBase box) box.SelectionLength = value; }
+		}
+
+		public void ScrollToCaret() => (Inner as TextBoxBase)?.ScrollToCaret();
 	}
 
 	/// <summary>A text box editor with buttons (kept in Properties.Buttons).</summary>
@@ -1109,6 +1123,8 @@ namespace DevExpress.XtraEditors
 
 	public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
 
+	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
@@ -1300,6 +1316,9 @@ namespace DevExpress.XtraEditors
 
 		/// <summary>The painter of the button (the WinForms button paints itself; the painter is kept for the code that asks).</summary>
 		protected virtual DevExpress.XtraEditors.Drawing.BaseControlPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.BaseButtonPainter();
+
+		public DevExpress.Utils.DefaultBoolean ShowFocusRectangle { get; set; }
+		public ToolTipIconType ToolTipIconType { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -1446,6 +1465,9 @@ namespace DevExpress.XtraEditors.Controls
 		}
 
 		public string ToolTip { get; set; }
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public EditorButtonImageOptions ImageOptions { get; } = new EditorButtonImageOptions();
 	}
 
 	/// <summary>A column shown in a look-up's drop-down.</summary>
@@ -1880,6 +1902,10 @@ namespace DevExpress.XtraEditors
 
 		/// <summary>Kept; no skins here.</summary>
 		public DevExpress.Utils.DefaultBoolean AllowGlyphSkinning { get; set; }
+
+		public int ImageToTextIndent { get; set; } = -1;
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+		public Size SvgImageSize { get; set; }
 	}
 
 	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>
@@ -2205,6 +2231,9 @@ namespace DevExpress.XtraEditors.Controls
 	public class EditorButtonImageOptions
 	{
 		public Image Image { get; set; }
+
+		public int ImageIndex { get; set; } = -1;
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 	}
 }
 
@@ -2318,6 +2347,8 @@ namespace DevExpress.XtraEditors.Controls
 	public enum ProgressViewStyle { Solid, Broken }
 
 	public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
+
+	public enum CameraMenuItemVisibility { Auto, Always, Never }
 
 	public enum ShowDropDown { SingleClick, DoubleClick, Never }
 
@@ -2481,11 +2512,18 @@ namespace DevExpress.XtraEditors
 		{
 			base.OnPaint(e);
 			using (var pen = new Pen(LineColor, LineThickness))
-				e.Graphics.DrawLine(pen, Padding.Left, Height / 2, Width - Padding.Right, Height / 2);
+			{
+				if (LineOrientation == Orientation.Vertical)
+					e.Graphics.DrawLine(pen, Width / 2, Padding.Top, Width / 2, Height - Padding.Bottom);
+				else
+					e.Graphics.DrawLine(pen, Padding.Left, Height / 2, Width - Padding.Right, Height / 2);
+			}
 		}
 
 		public void BeginInit() { }
 		public void EndInit() { }
+
+		public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
 	}
 
 	/// <summary>A splitter between docked controls.</summary>

@@ -124,10 +124,14 @@ namespace DevExpress.XtraLayout
 			get => Visibility != Utils.LayoutVisibility.Never;
 			set => Visibility = value ? Utils.LayoutVisibility.Always : Utils.LayoutVisibility.Never;
 		}
+
+		public bool FillControlToClientArea { get; set; } = true;
+		public bool AllowHotTrack { get; set; } = true;
+		public Utils.Padding Spacing { get; set; }
 }
 
 	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
-	public enum SplitterItemResizeMode { Default, OnlyLeftTopItems, AllSiblings, AllItems }
+	public enum SplitterItemResizeMode { Default, OnlyLeftTopItems, AllSiblings, AllItems, AllControls }
 
 	/// <summary>The images of a group's caption (kept).</summary>
 	public class LayoutGroupImageOptions

@@ -41,6 +41,13 @@ namespace DevExpress.XtraTab
 				TabControl?.ShowPage(this, value);
 			}
 		}
+
+		/// <summary>A disabled page cannot be selected; its controls are disabled.</summary>
+		public bool PageEnabled
+		{
+			get => Enabled;
+			set => Enabled = value;
+		}
 	}
 
 	/// <summary>The pages of a tab control, hidden ones included, in order.</summary>
@@ -110,6 +117,17 @@ namespace DevExpress.XtraTab
 		public IEnumerator<XtraTabPage> GetEnumerator() => pages.GetEnumerator();
 
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+		/// <summary>Moves a page to another place among the pages.</summary>
+		public void Move(int newIndex, XtraTabPage page)
+		{
+			if (!pages.Remove(page))
+				return;
+			pages.Insert(Math.Max(0, Math.Min(newIndex, pages.Count)), page);
+			owner.ShowPage(page, false);
+			if (page.PageVisible)
+				owner.ShowPage(page, true);
+		}
 	}
 
 	public class TabPageChangingEventArgs : TabPageChangedEventArgs
@@ -284,5 +302,7 @@ namespace DevExpress.XtraTab.ViewInfo
 
 		public XtraTabHitTest HitTest { get; }
 		public XtraTabPage Page { get; }
+
+		public Point HitPoint { get; set; }
 	}
 }
