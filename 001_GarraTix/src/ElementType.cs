@@ -73,6 +73,9 @@ namespace GarraTix
 		Function,
 		Block,
 		GeoFenceGroup,
+		// the options window and the administrative window (OptionsFormViewSettings keeps a store for each)
+		Form,
+		Administrative,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

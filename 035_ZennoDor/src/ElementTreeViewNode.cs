@@ -12,7 +12,6 @@ using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.ProcessedAreaCalculation;
 using ZennoDor.Modules.PropertiesRegistry;
 using GrpComSettings = ZennoDor.Modules.PropertiesRegistry.GrpComSettings;
-using ZennoDor.Modules.SerialNumberSelector;
 using ZennoDor.SchemeStorage;
 using KML;
 

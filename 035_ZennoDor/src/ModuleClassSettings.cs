@@ -1,11 +1,8 @@
 using GarraTix;
-using AutoGRAPH;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.PropertiesRegistry;
 using ClosedXML.Excel;
-using Maler.MalerGUI.Attribute;
-using Maler.MalerGUI.Params.Modifier;
 using System;
 using System.Collections.Generic;
 using System.Linq;

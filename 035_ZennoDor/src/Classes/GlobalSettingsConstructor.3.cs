@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GarraTix;
 using ZennoDor.Controls;
-using ZennoDor.Forms;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.PropertiesRegistry;
 using DataLoader;

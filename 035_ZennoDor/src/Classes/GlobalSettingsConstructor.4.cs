@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using GarraTix;
 using ZennoDor.Controls;
-using ZennoDor.Forms;
 using ZennoDor.Modules;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.SchemeStorage;

@@ -1,8 +1,6 @@
 using GarraTix;
-using AutoGRAPH;
 using ZennoDor.Extenders;
 using ZennoDor.Modules;
-using ZennoDor.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

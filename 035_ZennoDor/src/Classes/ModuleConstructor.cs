@@ -2,18 +2,14 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using AGClasses;
 using ZennoDor.Extenders;
-using ZennoDor.Forms;
 using ZennoDor.Modules;
 using ZennoDor.SchemeStorage;
 using BINParser;
 using DataLoader;
 using Ionic.Zip;
 using MsgPack.Serialization;
-using static ZennoDor.Classes.CSTComm;
 using DataTable = System.Data.DataTable;
-using TrackPointModes = GarraTix.TrackPointModes;
 
 
 namespace ZennoDor.Classes

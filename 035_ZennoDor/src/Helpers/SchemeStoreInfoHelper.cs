@@ -1,6 +1,5 @@
 using System.IO;
 using System.Text;
-using AGClasses.Interfaces;
 using ZennoDor.Classes;
 using ZennoDor.SchemeStorage;
 using DryIoc;

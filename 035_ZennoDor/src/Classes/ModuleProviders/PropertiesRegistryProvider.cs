@@ -1,5 +1,4 @@
 using GarraTix;
-using GarraTix.Classes.Calcs.OperationField;
 using GarraTix.Classes.Properties;
 using GarraTix.ModuleProviders;
 using ZennoDor.Classes.ModuleProviders;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GarraTix;
-using GarraTix.Classes.Calcs.OperationField;
 using GarraTix.ModuleProviders;
 
 namespace ZennoDor.Classes.ModuleProviders;
