@@ -24,7 +24,7 @@ namespace ZennoDor
         public CustomStoreModule(InstalledModule iModule) : base(iModule)
         {
             ModuleName = iModule.Name;
-            ModuleGuid = iModule.ModuleGuid;
+            ModuleGuid = iModule.GUID;
             ParentName = iModule.parentModule?.Name;
         }
     }

@@ -447,7 +447,7 @@ namespace ZennoDor
         }
 
         public static readonly NodeComparer[] CompareNodes = new NodeComparer[] {
-            (node1, node2) => StringExtenders.NumCompare(node1.Name, node2.Name),
+            (node1, node2) => GarraTix.Extenders.StringExtenders.NumCompare(node1.Name, node2.Name),
             (node1, node2) => String.Compare(Convert.ToString(node1.Number), Convert.ToString(node2.Number), true),
             (node1, node2) => String.Compare(Convert.ToString(node1.Identifier), Convert.ToString(node2.Identifier), true),
             (node1, node2) => Nullable.Compare(node1.SerialNo, node2.SerialNo),

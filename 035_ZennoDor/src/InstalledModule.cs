@@ -453,6 +453,15 @@ namespace ZennoDor
             return a.IsAssignableFrom(ModuleInfo.Type);
         }
 
+        /// <summary>
+        /// Whether a module of type <paramref name="type"/> can be linked into a module of type <paramref name="moduleType"/>:
+        /// some entry of <see cref="PropertiesList"/> that <paramref name="type"/> provides is taken by <paramref name="moduleType"/>.
+        /// </summary>
+        static bool CanLinkedBy(Type type, Type moduleType)
+        {
+            return PropertiesList.Any(a => a.Property.IsAssignableFrom(type) && a.LinkedBy.Any(b => b.IsAssignableFrom(moduleType)));
+        }
+
         bool CanAutoLinkTo(PropertyLinkInfo a)
         {
             return !a.LinkedBy.Any(IsLinkedByType) && LinkedModules.Any(b => b?.parentModule != null && a.LinkedBy.Any(c => c.IsAssignableFrom(b.ModuleInfo.Type)));

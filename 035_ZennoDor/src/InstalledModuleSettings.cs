@@ -69,7 +69,7 @@ namespace ZennoDor
                 //validate settings
                 SettingsValidateResult vResult = module.Module.SettingsObjectValidate(module.ShellProvider, nextSettings.Value, updateLog, guid);
 
-                Settings[nextSettings.Key] = vResult.settingsArray;
+                Settings[nextSettings.Key] = (IAutoGRAPHSettings[])vResult.settingsArray;
 
                 if (!vResult.needRecompile) continue;
 
@@ -165,7 +165,7 @@ namespace ZennoDor
 
                     SettingsValidateResult vresult = installedModule.Module.SettingsObjectValidate(installedModule.ShellProvider, setting, validateLog, guid);
 
-                    Settings[installedModule] = vresult.settingsArray;
+                    Settings[installedModule] = (IAutoGRAPHSettings[])vresult.settingsArray;
 
                     if (vresult.needRecompile)
                     {

@@ -106,7 +106,7 @@ namespace ZennoDor
                 // Если требуется перерасчет
                 if (validateResult.needRecompile) 
                 {
-                    Settings[m.Key] = validateResult.settingsArray;
+                    Settings[m.Key] = (IAutoGRAPHSettings[])validateResult.settingsArray;
 
                     switch (settingsType)
                     {
@@ -205,7 +205,7 @@ namespace ZennoDor
                     // Если требуется перерасчет
                     if (validateResult.needRecompile)
                     {
-                        Settings[m.ModuleInfo] = validateResult.settingsArray;
+                        Settings[m.ModuleInfo] = (IAutoGRAPHSettings[])validateResult.settingsArray;
                         recompNames.Add(m.Name);
                         needRecompile = true;
                     }

@@ -120,7 +120,7 @@ namespace ZennoDor.Classes
         {
             this.GetProps (elementType, elementIdentifier, GarraTix.ElementType.undefined, forcedCreation, props, new DateTime ());
         }
-        private int? GetSerialNumber (Guid id)
+        internal int? GetSerialNumber (Guid id)
         {
             return this.GetSerialNumber (id, GarraTix.ElementType.undefined);
         }

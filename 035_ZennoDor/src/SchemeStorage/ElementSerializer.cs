@@ -149,7 +149,7 @@ public partial class ElementSerializer : IElementSerializer
                     if (partStream.Read(partTypeNameLengthBytes, 0, partTypeNameLengthBytes.Length)
                         < partTypeNameLengthBytes.Length)
                         throw new Exception("Невозможно прочитать настройки!");
-                    var partType = (SettingsType)BitConverter.ToInt32(partTypeNameLengthBytes);
+                    var partType = (SettingsType)BitConverter.ToInt32(partTypeNameLengthBytes, 0);
                     partStream.Position = 0;
 
                     if ((int)partType <= (int)SettingsType.IndividualControl)

@@ -23,7 +23,7 @@ namespace ZennoDor.SchemeStorage
         public void Serialize(Stream stream, AutoGRAPHSettings[] settings)
         {
             var bytes = MessageSerializer.PackSingleObject(settings);
-            stream.Write(bytes);
+            stream.Write(bytes, 0, bytes.Length);
         }
 
         public AutoGRAPHSettings[] Deserialize(Stream stream)
