@@ -35,6 +35,21 @@ namespace ZennoDor.Modules.TimeSpanSelector
 
     void IAutoGRAPHModule.Initialize(IZennoDor shellProvider) { }
 
+    private ReportTimeSpan timeSpan;
+    private DateTime currentTime;
+
+    /// <summary>
+    /// The period selected; Empty until one is set.
+    /// </summary>
+    public virtual ReportTimeSpan GetTimeSpan(IZennoDor shellProvider) => timeSpan ?? ReportTimeSpan.Empty;
+
+    public virtual void SetTimeSpan(IZennoDor shellProvider, ReportTimeSpan timeSpan) => this.timeSpan = timeSpan;
+
+    /// <summary>
+    /// Moves the current time to the given offset from the start of the selected period.
+    /// </summary>
+    public virtual void SetCurrentTimeSpan(TimeSpan offset, int fileID) => currentTime = GetTimeSpan(null).startDateTime + offset;
+
     Tuple<string, string> IAutoGRAPHModule.RecommendedClassName(Type t) => null;
 
     /// <summary>
