@@ -15,6 +15,7 @@ namespace GarraTix
 		void SetDevPrmsRoutes(IZennoDor shellProvider, Guid guid, DevPrmsRouteInfo[] routesSettings);
 		void DeleteDevPrmsRoutes(IZennoDor shellProvider, Guid guid, Guid[] routesGuids);
 		AGBandInfo[] GetDevPrmBands(IZennoDor shellProvider, DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth);
+		ViewProperties GetGroupOrDeviceProps(IZennoDor shellProvider, Guid guid, OnlineInfo onlineInfo);
 		Array[] GetStageArray(IZennoDor shellProvider, int startPos, int endPos, DataArrays arrays, bool findUsingValues);
 		Guid GetCurrentGroupOrDevice(IZennoDor shellProvider);
 		Guid GetCurrentGroupOrDevice(IZennoDor shellProvider, out SourceInfo sourceInfo);

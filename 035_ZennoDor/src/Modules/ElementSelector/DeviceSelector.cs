@@ -39,6 +39,27 @@ namespace ZennoDor.Modules.ElementSelector
 			return null;
 		}
 
+		/// <summary>
+		/// As the driver and implement selectors: the view settings, and for devices the common and the appearance settings.
+		/// </summary>
+		IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType types, ElementType element)
+		{
+			switch (types)
+			{
+				case SettingsType.View:
+					return new IAutoGRAPHSettings[] { new ViewDevSettings() };
+				case SettingsType.Properties:
+					if (element == ElementType.Device)
+						return new IAutoGRAPHSettings[] { new ModDevComSettings() };
+					return null;
+				case SettingsType.IndAppearance:
+					if (element == ElementType.Device)
+						return new IAutoGRAPHSettings[] { new ModDevIndSettings() };
+					return null;
+			}
+			return null;
+		}
+
 		SettingsValidateResult IAutoGRAPHModule.SettingsObjectValidate(IZennoDor shellProvider, object obj,
 			List<string> errors, Guid senderGuid)
 		{
@@ -466,6 +487,45 @@ namespace ZennoDor.Modules.ElementSelector
 			Guid senderGuid)
 		{
 		}
+
+		// What only the selector's panel knows (036's selector holds it): without it nothing is selected, grouped or routed.
+		public virtual Guid GetCurrentGroupOrDevice(IZennoDor shellProvider) => Guid.Empty;
+
+		public virtual Guid GetCurrentGroupOrDevice(IZennoDor shellProvider, out SourceInfo sourceInfo)
+		{
+			sourceInfo = null;
+			return Guid.Empty;
+		}
+
+		public virtual bool IsDSGrouping(IZennoDor shellProvider) => false;
+
+		public virtual IEnumerable<Guid> GetGroupedDevices(IZennoDor shellProvider, bool includeSubGroups) { yield break; }
+
+		public virtual IEnumerable<Guid> GetSelectedDevices(IZennoDor shellProvider, bool alphabetic) { yield break; }
+
+		public virtual void SetCurrentGroupOrDevice(IZennoDor shellProvider, Guid guid, SourceType sourceType = SourceType.None) { }
+
+		public virtual void SetGroupOfCurrentDevice(IZennoDor shellProvider, Guid deviceGuid) { }
+
+		public virtual void SelectDevice(Guid guid) { }
+
+		public virtual void Receiving(IZennoDor shellProvider) { }
+
+		public virtual void NewMessage(IZennoDor shellProvider) { }
+
+		public virtual OnlineInfo[] GetOnlineInfoArray(IZennoDor shellProvider, Guid guid) => new OnlineInfo[0];
+
+		public virtual Dictionary<Guid, OnlineInfo[]> GetOnlineInfoArray(IZennoDor shellProvider, IEnumerable<Guid> guids) => null;
+
+		public virtual Dictionary<Guid, OnlineInfo[]> GetChildrenOnlineInfoArrays(IZennoDor shellProvider, Guid guid) => null;
+
+		public virtual DevPrmsRouteInfo[] GetDevPrmsRouteInfoArray(IZennoDor shellProvider, Guid guid) => new DevPrmsRouteInfo[0];
+
+		public virtual void SetDevPrmsRoutes(IZennoDor shellProvider, Guid guid, DevPrmsRouteInfo[] routesSettings) { }
+
+		public virtual void DeleteDevPrmsRoutes(IZennoDor shellProvider, Guid guid, Guid[] routesGuids) { }
+
+		public virtual Array[] GetStageArray(IZennoDor shellProvider, int startPos, int endPos, DataArrays arrays, bool findUsingValues) => new Array[0];
 
 		#endregion
 

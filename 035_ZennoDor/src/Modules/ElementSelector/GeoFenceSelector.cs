@@ -25,6 +25,27 @@ namespace ZennoDor.Modules.ElementSelector
 			return null;
 		}		
 
+		/// <summary>
+		/// As the driver and implement selectors: the view settings, and for geo-fences the common and the appearance settings.
+		/// </summary>
+		IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType types, ElementType element)
+		{
+			switch (types)
+			{
+				case SettingsType.View:
+					return new IAutoGRAPHSettings[] { new ViewSettings() };
+				case SettingsType.Properties:
+					if (element == ElementType.GeoFence)
+						return new IAutoGRAPHSettings[] { new ModComSettings() };
+					return null;
+				case SettingsType.IndAppearance:
+					if (element == ElementType.GeoFence)
+						return new IAutoGRAPHSettings[] { new ModIndSettings() };
+					return null;
+			}
+			return null;
+		}
+
 		SettingsValidateResult IAutoGRAPHModule.SettingsObjectValidate(IZennoDor shellProvider, object settingsObject, List<string> parameters, Guid senderGuid)
 		{
 			var settingsValid = false;
@@ -68,6 +89,18 @@ namespace ZennoDor.Modules.ElementSelector
 		public virtual void Close(IZennoDor shellProvider)
 		{
 		}
+
+		#region IGeoFenceSelector: a selector without its panel (036's holds it) has nothing selected
+		public virtual Guid GetCurrentGroupOrGeoFence(IZennoDor shellProvider) => Guid.Empty;
+
+		public virtual IEnumerable<Guid> GetSelectedGeoFences(IZennoDor shellProvider, bool alphabetic) { yield break; }
+
+		public virtual bool SetCurrentGroupOrGeoFence(IZennoDor shellProvider, Guid guid) => false;
+
+		public virtual ViewProperties GetGroupOrGeoFenceProps(IZennoDor shellProvider, Guid guid) => null;
+
+		public virtual Dictionary<Guid, ViewProperties> GetGroupChildrenProps(IZennoDor shellProvider, Guid guid) => null;
+		#endregion
 		#region flagged to AffectCalculation (data affect, not graphical)
 		IEnumerable<IAutoGRAPHSettings> IAutoGRAPHModule.GetAffectCalculationSettings(IZennoDor shellProvider, Guid owner)
 		{

@@ -1,0 +1,23 @@
+using System.Drawing;
+
+namespace GarraTix
+{
+	/// <summary>
+	/// One image of an element's look: the image's name, whether it turns with the course, its opacity and its hue.
+	/// </summary>
+	public class ImageProperties
+	{
+		public string image;
+		public bool turn;
+		public int opaque;
+		public Color hue;
+
+		public ImageProperties(string image, bool turn, int opaque, Color hue)
+		{
+			this.image = image;
+			this.turn = turn;
+			this.opaque = opaque;
+			this.hue = hue;
+		}
+	}
+}
