@@ -12,5 +12,7 @@ namespace GarraTix
 		public DevSwitchPrmStatusInfo[] gfArray;
 		public DevSwitchPrmStatusInfo[] dvArray;
 		public System.Collections.Generic.Dictionary<Quadro<Guid>, int> gfStatuses;
+		// the device's properties by name (a value, or a PropertyTable of values over time)
+		public System.Collections.Generic.Dictionary<string, object> properties;
 	}
 }

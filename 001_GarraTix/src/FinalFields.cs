@@ -11,5 +11,13 @@ namespace GarraTix
 		public DateTime LastCrdUDT;
 		public DateTime LastDT;
 		public Coordinates Coords = Coordinates.Empty;
+		// time of the latest entry, of the latest entry with coordinates, and the device's location
+		public DateTime UDT;
+		public DateTime LastCrdDT;
+		public Location Location;
+		// time moved, parked and tracked over the period
+		public TimeSpan MoveTime;
+		public TimeSpan ParkTime;
+		public TimeSpan TrackingTime;
 	}
 }

@@ -3,7 +3,7 @@ namespace GarraTix
 	/// <summary>
 	/// Turns the values of device parameters into text by the parameters' formats.
 	/// </summary>
-	public interface IDataViewerFormatters
+	public interface IDataViewerFormatters : TranslatedFields
 	{
 		string ToCustomString(object value, string format);
 		// coordinates as the program shows them where no address is found

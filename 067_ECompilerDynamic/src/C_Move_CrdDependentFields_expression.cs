@@ -1,6 +1,5 @@
 using System;
 using GarraTix;
-using HandlerCommandParametersDef;
 
 namespace ECompiler.Dynamic
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using GarraTix;
-using HandlerCommandParametersDef;
 
 namespace ECompiler.Dynamic
 {
