@@ -38,7 +38,7 @@ namespace ZennoDor.Classes
             var b = new StringBuilder();
             if (p != null)
                 foreach (var param in p.Where(x => x.Value != null && x.Value.Count > 0))
-                    b.AppendLine(new SerializedAssemblyCompilerParams(param.Value, param.Key, "").ToCode());
+                    b.AppendLine(new AssemblyClassGenerator(param.Value, param.Key, "").GenerateFullClass());
             return b.ToString();
         }
 
@@ -83,7 +83,7 @@ namespace ZennoDor.Classes
                 var missing = 0;
                 foreach (var def in defs)
                 {
-                    var typeName = INTERNAL_PREFIX + def.inFields.Name;
+                    var typeName = DYNAMIC_NAMESPACE + "." + INTERNAL_PREFIX + def.inFields.Name;
                     if (result.assembly.GetType(typeName) == null)
                     {
                         def.inFields.compile_success = false;
@@ -128,18 +128,18 @@ namespace ZennoDor.Classes
             foreach (var def in defs)
             {
                 var fields = def.inFields;
-                var parameters = fields.Params == null || !fields.Params.Any() ? null : new SerializedAssemblyCompilerParams(fields.Params, "Params", "p");
+                var parameters = fields.Params == null || !fields.Params.Any() ? null : new AssemblyClassGenerator(fields.Params, "Params", "p");
                 var code = string.Format(CodeTemplates.FORMAT_CODE_CLASS_BASE,
                     CodeNamespace, versionAttribute, fields.Name,
-                    fields.ManeVariableType == typeof(object) ? "" : ("<" + TypeParser.GetUsingType(fields.ManeVariableType) + ">"),
-                    TypeParser.GetUsingType(fields.UnitExpectedType),
+                    fields.ManeVariableType == typeof(object) ? "" : ("<" + fields.ManeVariableType.TypeName() + ">"),
+                    fields.UnitExpectedType.TypeName(),
                     "ExpressionBase",
                     fields.Code,
                     fields.OwnerType.FullName,
                     ";",
-                    parameters != null ? parameters.ToCode() : "",
+                    parameters != null ? parameters.GenerateFullClass() : "",
                     getSerializedAssemblyParams(fields.AssemblyParams),
-                    fields.InitParams && parameters != null ? parameters.ToInitCode() : "",
+                    fields.InitParams && parameters != null ? parameters.GenerateSelfBlock() : "",
                     fields.OwnerType == typeof(TripFields) ? "Fields<" + fields.Name + ">" : "",
                     (def.org.list & AssemblyCompilerMode.Standart) == AssemblyCompilerMode.Standart ? string.Empty : DateTicksPostfix);
                 codes.Add(fields, code);
@@ -234,7 +234,7 @@ namespace ZennoDor.Classes
                                                                                     ExpressionBaseInitInfo info,
                                                                                     ParameterInitInfo param)
         {
-            var methodName = CLASS_NAME + asmc.postfix;
+            var methodName = FULL_CLASS_NAME + asmc.postfix;
             Type testclass = null;
             FieldInfo finfo = null;
             if (asmc.mi == null)
@@ -276,7 +276,7 @@ namespace ZennoDor.Classes
 
         // Add the reference to the compile Libraries out fromthe Bin assemblies dir
         public static string AssembliesDirectory = "";
-        private static readonly MetadataReference[] defaultRefs = {
+        private static MetadataReference[] defaultRefs => new[] {
            MetadataReference.CreateFromFile(Path.Combine(AssembliesDirectory , GARRATIX_DLL)),  //0
            MetadataReference.CreateFromFile(typeof(object).GetTypeInfo().Assembly.Location)              //1
           };
