@@ -42,6 +42,10 @@ namespace GarraTix.Localization
         public string str_Consumptions = "";
         public string str_Count = "";
         public string str_Diff = "";
+        public string str_Sum = "";
+        public string str_LogicalAND = "";
+        public string str_LogicalOR = "";
+        public string str_LogicalXOR = "";
         public string str_Distance = "";
         public string str_Distances = "";
         public string str_Driver = "";
