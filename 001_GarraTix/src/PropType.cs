@@ -35,5 +35,7 @@ namespace GarraTix
 		VT_STRING = String,
 		VtString = String,
 		str_ = String,
+		Unknown = -1,
+		UNKNOWN = Unknown,
 	}
 }

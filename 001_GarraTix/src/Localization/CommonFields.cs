@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+
 namespace GarraTix.Localization
 {
     /// <summary>
@@ -170,5 +173,35 @@ namespace GarraTix.Localization
         public string str_Temperature = "";
         public string str_Temperatures = "";
         public string str_WorkingTimeControl = "";
+        public string SettingsValidator_AreaCaclOption = "";
+        public string SettingsValidator_ElementNotExist = "";
+        public string SettingsValidator_ElementsNotSet = "";
+        public string SettingsValidator_EmptyNullName = "";
+        public string SettingsValidator_EmptyValues = "";
+        public string SettingsValidator_EndDT = "";
+        public string SettingsValidator_Geofence = "";
+        public string SettingsValidator_InvalidreturnType = "";
+        public string SettingsValidator_LargerThan = "";
+        public string SettingsValidator_Line = "";
+        public string SettingsValidator_NeedNonNegative = "";
+        public string SettingsValidator_NeedPositive = "";
+        public string SettingsValidator_NeededType = "";
+        public string SettingsValidator_NoAreaSharer = "";
+        public string SettingsValidator_NotExist = "";
+        public string SettingsValidator_NotHasStatuses = "";
+        public string SettingsValidator_NotSetPropertyValue = "";
+        public string SettingsValidator_Or = "";
+        public string SettingsValidator_OutOfRange = "";
+        public string SettingsValidator_Parameter = "";
+        public string SettingsValidator_ParameterNotSet = "";
+        public string SettingsValidator_Property = "";
+        public string SettingsValidator_StartDT = "";
+        public string SettingsValidator_TabularCrdIndParameter = "";
+        public string SettingsValidator_TabularOrFinalParameter = "";
+        public string SettingsValidator_TabularParameter = "";
+        public string SettingsValidator_Type = "";
+        public string SettingsValidator_Value = "";
+        // the captions of the property types, by PropType (empty until the language files fill them)
+        public LookUpEditItem[] RepositoryTypeGridColumnItems = Enumerable.Range(0, (int)Enum.GetValues(typeof(PropType)).Cast<PropType>().Max() + 1).Select(i => new LookUpEditItem((PropType)i, "")).ToArray();
     }
 }
