@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using GarraTix;
+using Xunit;
+using ZennoDor.Modules.ElementSelector;
+
+namespace Tests.Part035
+{
+    public class SelectorModulesTests
+    {
+        // The geo-fence selector turns the group's joined settings into the images and cursor settings it stores,
+        // and its appearance settings always hide the geo-fence numbers.
+        [Fact]
+        public void GeoFenceSelectorSplitsGroupSettingsAndHidesNumbers()
+        {
+            IAutoGRAPHModule selector = new GeoFenceSelector();
+            var back = new[] { new ElementImageProps() };
+            var joined = new GrpElmComSettings { backgroundImages = back };
+
+            var result = selector.SettingsObjectValidate(null, new IAutoGRAPHSettings[] { joined }, new List<string>(), Guid.Empty);
+            var split = Assert.IsType<IAutoGRAPHSettings[]>(result.settingsArray);
+            Assert.Same(back, Assert.IsType<BackForeImagesSettings>(split[0]).backgroundImages);
+            Assert.Same(joined.cursorColoring, Assert.IsType<CursorColouringSettings>(split[1]).cursorColoring);
+
+            var look = new ModIndSettings { hideNumber = false };
+            selector.SettingsObjectValidate(null, new IAutoGRAPHSettings[] { look }, new List<string>(), Guid.Empty);
+            Assert.True(look.hideNumber);
+        }
+
+        // Which settings the geo-fence selector offers: its view settings, and for geo-fences only their properties.
+        [Fact]
+        public void GeoFenceSelectorOffersPropertiesOfGeoFencesOnly()
+        {
+            IAutoGRAPHModule selector = new GeoFenceSelector();
+
+            Assert.IsType<ModComSettings>(Assert.Single(selector.GetSettingsObject(null, SettingsType.Properties, ElementType.GeoFence)));
+            Assert.Null(selector.GetSettingsObject(null, SettingsType.Properties, ElementType.Device));
+            Assert.IsType<ViewSettings>(Assert.Single(selector.GetSettingsObject(null, SettingsType.View, ElementType.Module)));
+        }
+    }
+}
