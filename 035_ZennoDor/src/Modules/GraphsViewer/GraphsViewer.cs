@@ -67,5 +67,13 @@ namespace ZennoDor.Modules.GraphsViewer
 		public virtual void refresh(IZennoDor shellProvider)
 		{
 		}
+
+		/// <summary>
+		/// The sources shown changed: the graphs are drawn again.
+		/// </summary>
+		void IViewer.InvalidSources(IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid)
+		{
+			refresh(shellProvider);
+		}
 	}
 }
