@@ -3,7 +3,8 @@ using System.Drawing;
 namespace GarraTix
 {
 	/// <summary>
-	/// One image of an element's look: the image's name, whether it turns with the course, its opacity and its hue.
+	/// One image of an element as it is drawn: the image key, whether it turns with the course,
+	/// its opacity (percent) and its hue (the empty colour for none).
 	/// </summary>
 	public class ImageProperties
 	{
