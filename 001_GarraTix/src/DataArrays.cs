@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 
 namespace GarraTix
@@ -18,5 +19,20 @@ namespace GarraTix
 		public SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays;
 		public InitComputeInfo computeInfo;
 		public LoaderInfo[] loadersInfo;
+		// the run (distance from the start) at each entry, and the driver and implement of each entry
+		public double[] run;
+		public Guid[] driver;
+		public Guid[] implement;
+		public BitArray notEmptyimplement;
+		// the geofences each entry lies in (rows: the geofence levels, then the areas), their types and the rows of each level
+		public Guid[,] gfRaw;
+		public int[,] gfRawType;
+		public int[] gfRawLength;
+		public int gfRawWithoutAreas;
+		public int gfRawAreasIndex;
+		// the trips: the sharers that cut them, the ranges they cut and the trips of the table
+		public SharerInfo[] sharersInfo;
+		public TripRange[] tripRanges;
+		public SharedTripInfo[] tripsInfo;
 	}
 }

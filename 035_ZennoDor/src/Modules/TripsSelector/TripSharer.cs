@@ -275,7 +275,7 @@ namespace ZennoDor.Modules.TripsSelector
 				var current = result[index];
 				var joinTo = sharers[current.sharer.index].joinTo;
 
-				if (joinTo == TripJoinTo.Previous)
+				if (joinTo == TripJoinTo.Prev)
 				{
 					var previousTrack = result[index - 1];
 					previousTrack.endPos = current.endPos;
@@ -301,7 +301,7 @@ namespace ZennoDor.Modules.TripsSelector
 			{
 				TripRange current = tracks[i];
 				TripSharerItem info = infos[current.sharer.index];
-				if (!(info.joinTo == TripJoinTo.Previous && i > 0))
+				if (!(info.joinTo == TripJoinTo.Prev && i > 0))
 				{
 					if (info.joinTo != TripJoinTo.Next || i >= lastIndex) continue;
 				}
@@ -551,7 +551,7 @@ namespace ZennoDor.Modules.TripsSelector
 								if (splitByPoint)
 									getTripRangeAtBoundaries(checkAtPoint, tripRanges, item, tsInfo, arr, da, retType, startPos, endPos, timeSpanBySharer, true, cancelToken, progress, ref progressLength, progressLengthU);
 								else
-									getTripRangeForward(shell, check, tripRanges, item, tsInfo, arr, da, retType, startPos, endPos, gfItems, inverse, timeSpanBySharer, cancelToken, progress, ref progressLength, progressLengthU, treatAsSplit);
+									getTripRange(shell, check, tripRanges, item, tsInfo, arr, da, retType, startPos, endPos, gfItems, inverse, timeSpanBySharer, cancelToken, progress, ref progressLength, progressLengthU, treatAsSplit);
 								break;
 						}
 					}

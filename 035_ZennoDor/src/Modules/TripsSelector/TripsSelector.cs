@@ -229,7 +229,7 @@ namespace ZennoDor.Modules.TripsSelector
                         }
                     }
                     if (geoFencesSettings.Any())
-                        tripSharers.Add(new TripSharer(TripSharerType.ByGeoFences, 
+                        tripSharers.Add(new TripSharer(TripSharerType.ByGeoFence, 
                             "FromEnterInArea", "FromYes" + i.ToString(), "translate{FromYes}" + i.ToString(), 
                             "translateCommon{FromYes}" + i.ToString(), "translateCaption{FromYes}" + i.ToString(), "translateHint{FromYes}" + i.ToString(),
                             75, Color.Yellow.ToArgb(), geoFencesSettings));
@@ -342,7 +342,7 @@ namespace ZennoDor.Modules.TripsSelector
             if (allSharing.Any())
             {
                 dataArrays.sharersInfo = allSharing.Select(x => new SharerInfo(x.caption, x.width, x.color, x.visible)).ToArray();
-                dataArrays.tripRanges = TripSharer.Share(shellProvider, allSharing.ToArray(), 0, dataArrays, maxDataIndex, 0, maxDataIndex, false, rangeTimeSpan, ct, onReportProgress, ref lastStatusIndex);
+                dataArrays.tripRanges = TripSharer.getTripRanges(shellProvider, allSharing.ToArray(), 0, dataArrays, maxDataIndex, 0, maxDataIndex, false, rangeTimeSpan, ct, onReportProgress, ref lastStatusIndex);
             }
             if (dataArrays.sharersInfo == null)
             {
@@ -831,7 +831,7 @@ namespace ZennoDor.Modules.TripsSelector
                 }
             }
             foreach(TripSharer tp in res)
-                ret.UnionWith(tp.GetParamNames());
+                ret.UnionWith(tp.getParams());
             return ret;
         }
 
