@@ -17,7 +17,7 @@ namespace ZennoDor
             ThreadWorking = isWorking;
         }
 
-        internal virtual void _loadingProgress(int value)
+        internal virtual void SetProgress(int value)
         {
         }
 
