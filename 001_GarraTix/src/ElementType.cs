@@ -96,5 +96,6 @@ namespace GarraTix
 		Tasks = Task,
 		GROUP = Group,
 		undefined = Undefined,
+		GF = GeoFence,
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using GarraTix;
-using GarraTix.Def;
 using ZennoDor.Classes;
 using ZennoDor.SchemeStorage;
 using DryIoc;

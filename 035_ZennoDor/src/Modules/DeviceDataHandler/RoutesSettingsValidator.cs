@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GarraTix;
-using GarraTix.Def;
 using ZennoDor.Classes;
 
 namespace ZennoDor.Modules.DeviceDataHandler
