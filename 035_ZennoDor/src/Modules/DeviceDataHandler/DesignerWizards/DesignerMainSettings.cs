@@ -1,6 +1,4 @@
 using System;
-using ZennoDor.Modules.DeviceDataHandler.Tasks;
-using FastColoredTextBoxNS;
 
 namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
 {

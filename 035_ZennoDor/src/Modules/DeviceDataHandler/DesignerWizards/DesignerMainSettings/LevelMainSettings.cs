@@ -12,7 +12,6 @@ using MsgPack.Serialization;
 
 using DryIoc;
 
-using Image = GarraTix.Image;
 
 #pragma warning disable CS0612
 
