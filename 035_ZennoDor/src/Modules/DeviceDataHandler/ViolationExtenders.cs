@@ -63,6 +63,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         /// <summary>
+        /// The penalty points of a value of the parameter: the sum of the terms of the limits (the
+        /// limits do not overlap, so at most one gives its points); empty when there are no limits.
+        /// </summary>
+        public static string GetExpression(this List<ViolationLimit> violationItems, string parameterName, bool excludeZero)
+        {
+            return string.Join("+", violationItems.Select(v => v.GetExpression(parameterName, null, excludeZero)));
+        }
+
+        /// <summary>
         /// Проверка нарушения
         /// </summary>
         /// <param name="parameterValue"></param>
