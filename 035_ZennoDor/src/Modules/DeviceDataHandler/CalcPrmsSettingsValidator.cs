@@ -10,7 +10,6 @@ using ZennoDor.Modules.TripsSelector;
 using ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
 using GarraTix;
 
-using yg = Language.Language;
 namespace ZennoDor.Modules.DeviceDataHandler
 {
 	public sealed partial class CalcPrmsSettingsValidator: ISettingsValidator
