@@ -25,6 +25,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
             msgGen = new SettingsValidatorMsgGenerator(GlobalSettings.CommonFields);
         }
 
+        /// <summary>
+        /// Checks each track colouring of the element against its calculated parameters: the
+        /// parameters it is coloured by must exist and be of a type that can colour.
+        /// </summary>
+        public IEnumerable<SettingsValidatorMessage> Validate(IZennoDor shellProvider, ElementType type, GroupOrElementInfo element)
+        {
+            var result = new List<SettingsValidatorMessage>();
+            var calcPrms = shellProvider.GetMySettings(SettingsType.CalcPrms, type, element.GUID)?.FirstOrDefault() as CalcPrmsSettings;
+            var moduleSettings = shellProvider.GetMySettings(SettingsType.ModuleSettings, type, element.GUID);
+            if (calcPrms?.parameters == null || moduleSettings == null || moduleSettings.Length < 2 || !(moduleSettings[1] is TrackColoringSettings tracks) || tracks.colouringArray == null)
+                return result;
+            foreach (var colouring in tracks.colouringArray)
+                if (colouring?.Сolouring != null)
+                    ValidateColoring(calcPrms, colouring.Сolouring, ValidatorMessageType.Warning, result);
+            return result;
+        }
+
         private void ValidateColoring(CalcPrmsSettings settings, ColoringSettings coloring, ValidatorMessageType msgType, List<SettingsValidatorMessage> result)
         {
             var oneColorP = coloring;
