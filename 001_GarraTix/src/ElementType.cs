@@ -99,5 +99,6 @@ namespace GarraTix
 		Tasks = Task,
 		GROUP = Group,
 		undefined = Undefined,
+		GF = GeoFence,
 	}
 }
