@@ -76,6 +76,8 @@ namespace GarraTix
 		// the options window and the administrative window (OptionsFormViewSettings keeps a store for each)
 		Form,
 		Administrative,
+		// no element list (the shell reads the module's own settings, and no list is in its setup mode)
+		Folder,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

@@ -12,6 +12,7 @@ using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.ProcessedAreaCalculation;
 using ZennoDor.Modules.PropertiesRegistry;
 using GrpComSettings = ZennoDor.Modules.PropertiesRegistry.GrpComSettings;
+using ZennoDor.Modules.SerialNumberSelector;
 using ZennoDor.SchemeStorage;
 using KML;
 

@@ -228,6 +228,22 @@ namespace ZennoDor
                 .Concat(globalSettings.installedModules.Where(a => a.LinkedModules != null).SelectMany(a => a.LinkedModules).Where(a => a?.parentModule != null && a.GetModuleWhichLinkTo(type) == this));
         }
 
+        /// <summary>
+        /// The modules nested in this one (held in its LinkedModules with it as their parent) and theirs, the last
+        /// first, each after the ones nested in it.
+        /// </summary>
+        public IEnumerable<InstalledModule> GetAllAutoAddedIncludeModulesReversed()
+        {
+            if (LinkedModules == null)
+                yield break;
+            foreach (var nested in Enumerable.Reverse(LinkedModules).Where(a => a?.parentModule == this))
+            {
+                foreach (var inner in nested.GetAllAutoAddedIncludeModulesReversed())
+                    yield return inner;
+                yield return nested;
+            }
+        }
+
         public void AddAutoLink(InstalledModule linkedModule)
         {
             int index = 0;

@@ -34,9 +34,9 @@ namespace ZennoDor
             getMyPrevSettings = (sType, eType, guid, iType)
                 => globalSettings.GetPrevSettings(sType, eType, guid, iType, iModule, ElementType.Folder, src(eType), modComSettingsObject, modIndSettingsObject);
             getPrevElementNodes = (eType, root)
-                => globalSettings.GetPrevElementNodes(eType, root, ElementType.Folder, src(eType), true);
+                => globalSettings.GetElementNodes(eType, root, ElementType.Folder, src(eType), true);
             getPrevNodeInfo = (eType, guid)
-                => globalSettings.GetPrevNodeInfo(eType, guid, ElementType.Folder, src(eType));
+                => globalSettings.GetElementInfo(eType, guid, ElementType.Folder, src(eType));
         }
 
         /// <summary>

@@ -18,6 +18,20 @@ namespace GarraTix.Extenders
         private static readonly Regex telegram = new Regex(@"^(-?[0-9]+|@?[A-Za-z][A-Za-z0-9_]{4,31})$");
         private static readonly Regex viberBot = new Regex(@"^[A-Za-z0-9+/]{10,}={0,2}$");
 
+        /// <summary>
+        /// Reads the number that the text holds from the position on (invariant culture); false, and the value
+        /// unchanged, when it holds none.
+        /// </summary>
+        public static bool ScanNumber(string s, int pos, ref double value)
+        {
+            if (s == null || pos < 0 || pos > s.Length)
+                return false;
+            if (!double.TryParse(s.Substring(pos).Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double result))
+                return false;
+            value = result;
+            return true;
+        }
+
         public static bool IsValidEmail(this string s) => s != null && email.IsMatch(s);
 
         public static bool IsValidICQ(this string s) => s != null && icq.IsMatch(s);

@@ -57,14 +57,14 @@ public class ElementSources
 		{
 			if (ElementTreeViewNodes.TryGetValue(guid, out var value))
 			{
-				ElementNode elementNode = new ElementNode(value, hideTreeViewNodeData: true);
+				ElementNode elementNode = new ElementNode(value, copySettings: false);
 				if (value.ParentID != Guid.Empty)
 				{
 					foreach (ElementTreeViewNode value2 in ElementTreeViewNodes.Values)
 					{
 						if (value2.ID == value.ParentID)
 						{
-							elementNode.Parent = new ElementNode(value2, hideTreeViewNodeData: true);
+							elementNode.Parent = new ElementNode(value2, copySettings: false);
 							break;
 						}
 					}

@@ -9,6 +9,7 @@ using GarraTix;
 using GarraTix.Classes;
 using ZennoDor.Modules;
 using ZennoDor.Modules.MainImageSelector;
+using ZennoDor.Modules.SerialNumberSelector;
 using ZennoDor.Modules.TimeZoneSelector;
 using ZennoDor.SchemeStorage;
 using DryIoc;

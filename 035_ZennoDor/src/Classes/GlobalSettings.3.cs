@@ -209,7 +209,7 @@ namespace ZennoDor.Classes
                 elementSources.ElementTreeViewNodes, setup, out revert_inherited);
             IAutoGRAPHSettings[] finalSettings = setGrpComSettingsInternal(element, currentSettingss, prepareNewPropertiesArray_toUpdate(
                         isTableProperties, currentSettingss, newProperties, inherited, dtUTC, replaceTableToItem));
-            return propertiesRegistryModule.SetSettingsObject(guid, elementSources.ElementGuids, 
+            return propertiesRegistryModule.setSettingsForInheritedCommon(guid, elementSources.ElementGuids, 
                 elementSources.ElementTreeViewNodes, setup, finalSettings) == SetSettingsResult.Ok;
         }
 

@@ -1,0 +1,15 @@
+using GarraTix;
+
+namespace ZennoDor.Modules.MainImageSelector
+{
+    /// <summary>
+    /// The main image of an element or group as the main image selector keeps it (read by GlobalSettings.GetImageProps,
+    /// written by its SetImageProps and by 036's options sheet).
+    /// </summary>
+    public sealed class GrpElmComSettings : IAutoGRAPHSettings
+    {
+        string[] IAutoGRAPHSettings.Descriptions => null;
+
+        public MainImageProps mainImage { get; set; }
+    }
+}
