@@ -7,7 +7,7 @@ namespace GarraTix
 	{
 		public string name;
 		public string caption;
-		public string description;
+		public StoreMultiCaption description;
 		public DevPrmInfo[] devPrmInfoArray;
 	}
 }

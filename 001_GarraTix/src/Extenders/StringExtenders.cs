@@ -22,7 +22,7 @@ namespace GarraTix.Extenders
         /// Reads the number that the text holds from the position on (invariant culture); false, and the value
         /// unchanged, when it holds none.
         /// </summary>
-        public static bool ScanNumber(string s, int pos, ref double value)
+        public static bool ScanNumber(this string s, int pos, ref double value)
         {
             if (s == null || pos < 0 || pos > s.Length)
                 return false;

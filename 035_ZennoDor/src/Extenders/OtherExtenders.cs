@@ -10,6 +10,30 @@ namespace ZennoDor.Extenders
 {
     public static class OtherExtenders
     {
+        /// <summary>
+        /// The text without the ampersands that mark access keys in captions ("&&" stands for one ampersand).
+        /// </summary>
+        public static string RemoveAmpersandPrefix(string text)
+        {
+            if (string.IsNullOrEmpty(text) || text.IndexOf('&') < 0)
+                return text;
+            var result = new System.Text.StringBuilder(text.Length);
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (text[i] == '&')
+                {
+                    if (i + 1 < text.Length && text[i + 1] == '&')
+                    {
+                        result.Append('&');
+                        i++;
+                    }
+                    continue;
+                }
+                result.Append(text[i]);
+            }
+            return result.ToString();
+        }
+
         public static string Format(this Version version)
         {
             return string.Format("{0}.{1}.{2}.{3}", version.Major, version.Minor, version.Build, version.Revision);

@@ -22,7 +22,7 @@ namespace ZennoDor.Classes.ModuleProviders
     /// <summary>
     /// Провайдер <seealso cref="IViewerProvider"/>.
     /// </summary>
-    public partial class ViewerProvider : ModuleProvider, IViewerProvider
+    public partial class ViewerProvider : ModuleProvider
     {
         /// <summary>
         /// Конструктор установщика провайдера <seealso cref="ViewerProvider"/>.
