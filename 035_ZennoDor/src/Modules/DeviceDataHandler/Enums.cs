@@ -210,4 +210,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
     AverageOnDist = 67108864,
     AverageOffDist = 134217728
   }
+
+  /// <summary>Which parameter names a stage: the first or second geofence, the street, or the Platon road.</summary>
+  public enum StageNameSource
+  {
+    GeoFence1,
+    GeoFence2,
+    Street,
+    Platon
+  }
 }
