@@ -11,7 +11,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
     /// One state of a switch parameter: it holds while the value meets oper against value, and is
     /// shown with its caption, colour and image.
     /// </summary>
-    public class SwitchStatusProps
+    public class SwitchStatusProps : ColorProps
     {
         [MessagePackIgnore]
         [ExcludeFromSerialization]
@@ -27,16 +27,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [JsonIgnore]
         public string caption { get => description.get(string.Empty, CurrentLocale); set { if (description == null) description = new StoreMultiCaption(); description.set(string.Empty, value, CurrentLocale); if (description.IsEmpty()) description = null; } }
 
-        public int color { get; set; }
-
         /// <summary>Path of the image file.</summary>
         public string image { get; set; }
 
         public ImagePosition imagePosition { get; set; }
 
         public Operator oper { get; set; }
-
-        public double value { get; set; }
 
         public SwitchStatusProps()
         {
