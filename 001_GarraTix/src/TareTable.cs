@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+
+namespace GarraTix
+{
+	/// <summary>How a calibration table is read between its points.</summary>
+	public enum ApproximationType
+	{
+		Linear,
+		Logarithmic,
+	}
+
+	/// <summary>
+	/// A calibration (tare) table: the points that turn a sensor's reading (and, where the table
+	/// depends on it, the supply voltage) into the measured value, kept in order of the reading.
+	/// </summary>
+	public class TareTable
+	{
+		public SortedSet<TareTableItem> items { get; set; } = new SortedSet<TareTableItem>();
+
+		public bool dependsOnSupply { get; set; }
+
+		public ApproximationType approximation { get; set; }
+	}
+
+	/// <summary>A point of a calibration table: the reading, the value it stands for, and the supply voltage.</summary>
+	public class TareTableItem : IComparable<TareTableItem>
+	{
+		public double? inputVal { get; set; }
+
+		public double? outputVal { get; set; }
+
+		public double? supplyVal { get; set; }
+
+		public int CompareTo(TareTableItem other)
+		{
+			int c = Nullable.Compare(inputVal, other.inputVal);
+			if (c == 0)
+				c = Nullable.Compare(supplyVal, other.supplyVal);
+			return c != 0 ? c : Nullable.Compare(outputVal, other.outputVal);
+		}
+	}
+}
