@@ -830,7 +830,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			InitComputeInfo computeInfo, ParameterInitInfo prmInitInfo, out ExpressionBaseInternal uSetter,
 			out Dictionary<string, ExpressionBaseInternal> settersDict)
 		{
-			var ret = AssemblyCompiler.CreateFromAssembly<RETURN, PARM>(assembly.asm, assembly.postfix, computeInfo.initInfo, prmInitInfo);
+			var ret = AssemblyCompiler.Compile<RETURN, PARM>(assembly, computeInfo.initInfo, prmInitInfo);
 			uSetter = ret.ReadStatus;
 			settersDict = ret.NestedClasses;
 			return ret.instance;
