@@ -13,6 +13,12 @@ namespace GarraTix
 	{
 		public abstract void SetValues(Array[] tabularArrays, List<int> tabularOffsets, int tabularIndex, Array[] totalArrays, List<int> totalOffsets, int totalIndex);
 
+		/// <summary>Loads the entry's values from the tabular arrays alone (a group that reads no totals).</summary>
+		public void SetValues(Array[] tabularArrays, List<int> tabularOffsets, int tabularIndex)
+		{
+			SetValues(tabularArrays, tabularOffsets, tabularIndex, null, null, 0);
+		}
+
 		public abstract BitArray ReadStatus();
 	}
 }

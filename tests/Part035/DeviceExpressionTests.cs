@@ -24,7 +24,7 @@ namespace Tests.Part035
             var result = new double[4];
             for (int i = 0; i < 4; i++)
             {
-                expr.u.SetValues(new Array[] { min, max, speed }, Offsets, i, null, null, 0);
+                expr.u.SetValues(new Array[] { min, max, speed }, Offsets, i);
                 expr.CrdReg = reg[i];
                 expr.___Invoke(result, i, null);
             }
@@ -52,8 +52,8 @@ namespace Tests.Part035
             var moved = new TimeSpan[] { TimeSpan.FromMinutes(40), TimeSpan.FromMinutes(70) };
             var start = new C_MoveDuration_TripFields_expression(new ExpressionBaseInitInfo(), new ParameterInitInfo(null), null);
             var end = new C_MoveDuration_TripFields_expression(new ExpressionBaseInitInfo(), new ParameterInitInfo(null), null);
-            start.duration.SetValues(new Array[] { moved }, Offsets, 0, null, null, 0);
-            end.duration.SetValues(new Array[] { moved }, Offsets, 1, null, null, 0);
+            start.duration.SetValues(new Array[] { moved }, Offsets, 0);
+            end.duration.SetValues(new Array[] { moved }, Offsets, 1);
             var result = new TimeSpan[1];
             end.___Invoke(result, 0, start);
             Assert.Equal(TimeSpan.FromMinutes(30), result[0]);
