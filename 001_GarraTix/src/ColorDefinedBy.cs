@@ -8,5 +8,18 @@ namespace GarraTix
 	public enum ColorDefinedBy
 	{
 		Parameter,
+		// a colour for each value of one parameter, between the stops (ColoringSettings.oneColors)
+		ByOneParam,
+		// the first condition met gives the colour (ColoringSettings.fewColors)
+		ByFewColors,
+		// the colour of the parameter's state
+		ByStatuses,
+		// the conditions, each point taking its colour from the event's neighbour
+		ByEvent,
+
+		// the same kinds under the names some callers use
+		Value = ByOneParam,
+		Proportional = ByOneParam,
+		ByCondition = ByFewColors,
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace GarraTix
 {
@@ -19,5 +20,18 @@ namespace GarraTix
 
 		/// <summary>The conditions tried in order; the first met gives the colour.</summary>
 		public ColorConditionProps[] fewColors { get; set; }
+
+		/// <summary>The names of the parameters the colouring reads (its own and its conditions').</summary>
+		public HashSet<string> GetUsedPrmsName()
+		{
+			var result = new HashSet<string>();
+			if (!string.IsNullOrEmpty(parameter))
+				result.Add(parameter);
+			if (fewColors != null)
+				foreach (var condition in fewColors)
+					if (!string.IsNullOrEmpty(condition?.parameter))
+						result.Add(condition.parameter);
+			return result;
+		}
 	}
 }
