@@ -82,5 +82,58 @@ namespace GarraTix.Extenders
             }
             return (s1.Length - i1).CompareTo(s2.Length - i2);
         }
+
+        // The old settings' text lines ("1,0,8:00,..." and the like) are read with these: a number, a comma, a colon or
+        // another sign; each reader moves the position past what it read and tells whether it was there.
+
+        public static bool ScanNumber(this string s, ref int pos, ref int value)
+        {
+            int end = numberEnd(s, pos, false);
+            if (end < 0) return false;
+            value = int.Parse(s.Substring(pos, end - pos), System.Globalization.CultureInfo.InvariantCulture);
+            pos = end;
+            return true;
+        }
+
+        public static bool ScanNumber(this string s, ref int pos, ref double value)
+        {
+            int end = numberEnd(s, pos, true);
+            if (end < 0) return false;
+            value = double.Parse(s.Substring(pos, end - pos), System.Globalization.CultureInfo.InvariantCulture);
+            pos = end;
+            return true;
+        }
+
+        public static bool ScanNumber(this string s, int pos, ref int value) => ScanNumber(s, ref pos, ref value);
+
+        public static bool ScanNumber(this string s, int pos, ref double value) => ScanNumber(s, ref pos, ref value);
+
+        public static bool PassComma(this string s, ref int pos) => PassChar(s, ',', ref pos);
+
+        public static bool PassColon(this string s, ref int pos) => PassChar(s, ':', ref pos);
+
+        public static bool PassChar(this string s, char c, ref int pos)
+        {
+            if (s == null || pos >= s.Length || s[pos] != c) return false;
+            pos++;
+            return true;
+        }
+
+        // The end of the number (an optional minus, digits, and for a fraction a point and digits) at pos, or -1 when none is there.
+        private static int numberEnd(string s, int pos, bool fraction)
+        {
+            if (s == null || pos < 0) return -1;
+            int i = pos;
+            if (i < s.Length && s[i] == '-') i++;
+            int digits = i;
+            while (i < s.Length && s[i] >= '0' && s[i] <= '9') i++;
+            if (fraction && i < s.Length && s[i] == '.')
+            {
+                int point = i++;
+                while (i < s.Length && s[i] >= '0' && s[i] <= '9') i++;
+                if (i == point + 1) i = point;
+            }
+            return i > digits ? i : -1;
+        }
     }
 }
