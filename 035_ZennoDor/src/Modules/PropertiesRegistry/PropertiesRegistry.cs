@@ -392,6 +392,8 @@ namespace ZennoDor.Modules.PropertiesRegistry
         }
         Tuple<string, string> IAutoGRAPHModule.RecommendedClassName(Type type) => null;
 
+        IEnumerable<IAutoGRAPHSettings> IAutoGRAPHModule.GetAffectCalculationSettings(IZennoDor shellProvider, Guid guid) => null;
+
         public virtual void FireChanges(IZennoDor shellProvider, SettingsType types,
             ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
         {
