@@ -76,6 +76,8 @@ namespace GarraTix
 		// the options window and the administrative window (OptionsFormViewSettings keeps a store for each)
 		Form,
 		Administrative,
+		// the data viewer's own settings (its common and its indication settings)
+		Site,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GarraTix;
 using Xunit;
 using ZennoDor.Modules.ElementSelector;
@@ -25,6 +26,23 @@ namespace Tests.Part035
             var look = new ModIndSettings { hideNumber = false };
             selector.SettingsObjectValidate(null, new IAutoGRAPHSettings[] { look }, new List<string>(), Guid.Empty);
             Assert.True(look.hideNumber);
+        }
+
+        // The data viewer takes older settings with fewer colours: the colours given stay, the ones added since get
+        // their defaults, and a longer list is cut to the colours it has.
+        [Fact]
+        public void DataViewerFillsMissingColoursWithDefaults()
+        {
+            IAutoGRAPHModule viewer = new ZennoDor.Modules.DataViewer.DataViewer();
+            var defaults = new ZennoDor.Modules.DataViewer.ModComSettings().colors;
+            var old = new ZennoDor.Modules.DataViewer.ModComSettings { colors = new[] { 1, 2 } };
+
+            viewer.SettingsObjectValidate(null, new IAutoGRAPHSettings[] { old }, new List<string>(), Guid.Empty);
+            Assert.Equal(new[] { 1, 2 }.Concat(defaults.Skip(2)), old.colors);
+
+            var longer = new ZennoDor.Modules.DataViewer.ModComSettings { colors = new int[defaults.Length + 3] };
+            viewer.SettingsObjectValidate(null, new IAutoGRAPHSettings[] { longer }, new List<string>(), Guid.Empty);
+            Assert.Equal(defaults.Length, longer.colors.Length);
         }
 
         // Which settings the geo-fence selector offers: its view settings, and for geo-fences only their properties.
