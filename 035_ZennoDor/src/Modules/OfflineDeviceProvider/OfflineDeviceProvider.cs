@@ -84,7 +84,7 @@ namespace ZennoDor.Modules.OfflineDeviceProvider
 
 		#region IDeviceProvider Members
 
-		HashSet<Guid> IDeviceProvider.GetReceivingArray(IZennoDor shellProvider)
+		public virtual HashSet<Guid> GetReceivingArray(IZennoDor shellProvider)
 		{
 			return null;
 		}
@@ -94,7 +94,7 @@ namespace ZennoDor.Modules.OfflineDeviceProvider
 			return null;
 		}
 
-		void IDeviceProvider.InvalidSources(IZennoDor shellProvider, SourceChangeType type, Guid senderGuid)
+		public virtual void InvalidSources(IZennoDor shellProvider, SourceChangeType type, Guid senderGuid)
 		{
 		}
 
