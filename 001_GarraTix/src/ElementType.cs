@@ -101,5 +101,6 @@ namespace GarraTix
 		Tasks = Task,
 		GROUP = Group,
 		undefined = Undefined,
+		GF = GeoFence,
 	}
 }
