@@ -3,17 +3,25 @@ using System;
 namespace GarraTix
 {
 	/// <summary>
-	/// A period an implement (or a shared trip) was worked with, from start to end.
+	/// A period an implement (or a shared trip) was worked with, and for an implement its id and the sensors it was
+	/// worked by.
 	/// </summary>
 	public class ImplementTimeSpan
 	{
-		public DateTime startDateTime;
-		public DateTime endDateTime;
+		public Guid ImplementId;
+		public ReportTimeSpan Time;
+		public string[] Sensors;
 
 		public ImplementTimeSpan(DateTime startDateTime, DateTime endDateTime)
 		{
-			this.startDateTime = startDateTime;
-			this.endDateTime = endDateTime;
+			Time = new ReportTimeSpan(startDateTime, endDateTime);
+		}
+
+		public ImplementTimeSpan(Guid implementId, ReportTimeSpan time, string[] sensors)
+		{
+			ImplementId = implementId;
+			Time = time;
+			Sensors = sensors;
 		}
 	}
 }
