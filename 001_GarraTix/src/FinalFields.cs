@@ -19,5 +19,7 @@ namespace GarraTix
 		public TimeSpan MoveTime;
 		public TimeSpan ParkTime;
 		public TimeSpan TrackingTime;
+		// how long cutting the period into trips took
+		public TimeSpan TripsSharingTime;
 	}
 }

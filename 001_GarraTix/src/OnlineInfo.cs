@@ -11,6 +11,8 @@ namespace GarraTix
 	{
 		public Array[] final;
 		public FinalFields finalFields;
+		// the trips were to be cut by processed areas, but the data has no implements or areas to cut them by
+		public bool areaCalcError;
 		public SortedDictionary<string, object> finalParams;
 		public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
 		public SourceType sourceType;

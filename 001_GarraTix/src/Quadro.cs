@@ -24,6 +24,11 @@ namespace GarraTix
 			q4 = values.Length > 3 ? values[3] : default(T);
 		}
 
+		/// <summary>
+		/// No value is set: all four have their defaults.
+		/// </summary>
+		public bool IsEmpty => Equals(Empty);
+
 		public bool Equals(Quadro<T> other)
 		{
 			var comparer = EqualityComparer<T>.Default;
