@@ -78,6 +78,8 @@ namespace GarraTix
 		Administrative,
 		// the data viewer's own settings (its common and its indication settings)
 		Site,
+		// no element list (the shell reads the module's own settings, and no list is in its setup mode)
+		Folder,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
