@@ -76,6 +76,8 @@ namespace GarraTix
 		// the options window and the administrative window (OptionsFormViewSettings keeps a store for each)
 		Form,
 		Administrative,
+		// the data viewer's own settings (its common and its indication settings)
+		Site,
 		// no element list (the shell reads the module's own settings, and no list is in its setup mode)
 		Folder,
 
