@@ -102,7 +102,6 @@ namespace ZennoDor
         private IAutoGRAPHSettings iAutoGRAPHSettings;
 
         // windows designer elements
-        private System.ComponentModel.IContainer components;
         private DevExpress.XtraBars.PopupMenu popupGroupColors;
         private DevExpress.XtraBars.BarButtonItem barBtnCustomColor;
         private DevExpress.XtraBars.BarButtonItem barBtnDefaultColor;
