@@ -1,5 +1,4 @@
 using System;
-using AGClasses.Interfaces;
 using ZennoDor.Classes;
 using FastReport;
 using FastReport.Utils;
