@@ -144,7 +144,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     FixedPeriod,
     FromTime,
-    ByEntriesNumber
+    ByEntriesNumber,
+    // the same modes under the names the handler uses: the last hours, and all the entries up to the limits
+    LastHours = FixedPeriod,
+    AllAvailable = ByEntriesNumber
   }
 
   public enum SpecificType
