@@ -9,5 +9,7 @@ namespace GarraTix
 		RegionFirst,
 		GeoFencesFirst,
 		GeoFencesOnly,
+		// the default of DeviceDataHandler's ModComSettings
+		SecondEveryTime,
 	}
 }

@@ -6,7 +6,7 @@ namespace GarraTix
 	/// The fields of one entry (fix) that an expression of a per-entry parameter reads; the handler sets them
 	/// for each entry before ___Invoke.
 	/// </summary>
-	public abstract class CrdDependentFields : ExpressionBase
+	public abstract class CrdDependentFields : CrdIndependentFields
 	{
 		// time of the entry
 		public DateTime DT;

@@ -104,5 +104,7 @@ namespace GarraTix
 		GROUP = Group,
 		undefined = Undefined,
 		GF = GeoFence,
+		// the geofences whose property a task's device parameter is compared with (TaskItem.GetUsedGeoFencesList)
+		deviceParameter = GeoFence,
 	}
 }

@@ -53,7 +53,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             int selectLength = separateoneLength.Length + separatevalLength.Length + separateselectLength.Length;
             PrmCompileInfo[] selectoneInfos = new PrmCompileInfo[selectLength + separatearchLength.Length];
             PrmCompileInfo[] selectvalInfos = new PrmCompileInfo[selectLength + separatereqLength.Length];
-            PrepareCompileInfos(separateoneLength, separatevalLength, separateselectLength, separatearchLength, separatereqLength, parametersToCompile, selectoneInfos, selectvalInfos, noCompile | newVersion);
+            ClassifyParameters(separateoneLength, separatevalLength, separateselectLength, separatearchLength, separatereqLength, parametersToCompile, selectoneInfos, selectvalInfos, noCompile | newVersion);
             bool asmEquals = false;
 
             if (prevCalcPrmsSettings != null)
@@ -63,7 +63,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 int prevSelectLength = serachParprevCurVarsLength.Length + serachSepprevCurVarsLength.Length + serachSelprevCurVarsLength.Length;
                 PrmCompileInfo[] selectoneCompInfos = new PrmCompileInfo[prevSelectLength + serachArchprevCurVarsLength.Length];
                 PrmCompileInfo[] selectvalCompInfos = new PrmCompileInfo[prevSelectLength + serachreqprevCurVarsLength.Length];
-                PrepareCompileInfos(serachParprevCurVarsLength, serachSepprevCurVarsLength, serachSelprevCurVarsLength, serachArchprevCurVarsLength, serachreqprevCurVarsLength, prevParametersToCompile, selectoneCompInfos, selectvalCompInfos, false);
+                ClassifyParameters(serachParprevCurVarsLength, serachSepprevCurVarsLength, serachSelprevCurVarsLength, serachArchprevCurVarsLength, serachreqprevCurVarsLength, prevParametersToCompile, selectoneCompInfos, selectvalCompInfos, false);
 
                 asmEquals = separateoneLength.Length == serachParprevCurVarsLength.Length
                     && separatevalLength.Length == serachSepprevCurVarsLength.Length
@@ -136,8 +136,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
             bool tableAdded = false;
             AssemblyCompilerParams asmCompilerParams = new AssemblyCompilerParams();
             Dictionary<string, AssemblyCompilerParams> prmsToTableNoUniqueNames = new Dictionary<string, AssemblyCompilerParams>();
-            List<ValuatorInfo> valuatorInfos = new List<ValuatorInfo>();
-            BuildTableInfos(selectLength, parametersToCompile, ref tableAdded, selectoneInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, !initial | newVersion);
+            List<ExpressionDefinition> valuatorInfos = new List<ExpressionDefinition>();
+            esz(selectLength, parametersToCompile, ref tableAdded, selectoneInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, !initial | newVersion);
 
             if (selectLength < selectoneInfos.Length || selectLength < selectvalInfos.Length)
             {
@@ -153,11 +153,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
                 if (selectLength < selectoneInfos.Length)
                 {
-                    BuildValuatorInfos(selectLength, selectoneInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, true, !initial | newVersion);
+                    eta(selectLength, selectoneInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, true, !initial | newVersion);
                 }
                 if (selectLength < selectvalInfos.Length)
                 {
-                    BuildValuatorInfos(selectLength, selectvalInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, false, !initial | newVersion);
+                    eta(selectLength, selectvalInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, false, !initial | newVersion);
                 }
             }
 
@@ -176,7 +176,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     item.valuator.asm = null;
                 }
-                List<ValuatorInfo> thisInfos = valuatorInfos.Where(x => x.useThisType).ToList();
+                List<ExpressionDefinition> thisInfos = valuatorInfos.Where(x => x.useThisType).ToList();
 
                 try
                 {
@@ -188,7 +188,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             recompLog.Add(yg.hwh("", 61714));
                         }
                     }
-                    List<ValuatorInfo> notCompiled = CompileValuators(loadContext, thisInfos, constantsSet, constantsCode, prevAssemblyCode,
+                    List<ExpressionDefinition> notCompiled = CompileCalculations(loadContext, thisInfos, constantsSet, constantsCode, prevAssemblyCode,
                         yg.hwh("", 60126), recompLog, !initial);
 
                     if (notCompiled.Count < thisInfos.Count)
@@ -196,10 +196,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         compileResult = CreateResult.Recompiled;
                         if (initial == false)
                         {
-                            notCompiled = CompileValuators(loadContext, thisInfos, constantsSet, constantsCode, null,
+                            notCompiled = CompileCalculations(loadContext, thisInfos, constantsSet, constantsCode, null,
                                     yg.hwh("", 60126), recompLog, true);
                         }
-                        CompileValuators(loadContext, notCompiled, constantsSet, constantsCode, null,
+                        CompileCalculations(loadContext, notCompiled, constantsSet, constantsCode, null,
                                 yg.hwh("", 60126), recompLog, true);
                     }
                 }
@@ -221,12 +221,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             recompLog.Add(yg.hwh("", 58254) + e.Message);
                         }
 
-                        List<ValuatorInfo> notCompiled = CompileValuators(loadContext, thisInfos, constantsSet, constantsCode, null,
+                        List<ExpressionDefinition> notCompiled = CompileCalculations(loadContext, thisInfos, constantsSet, constantsCode, null,
                                 yg.hwh("", 58254), recompLog, true);
 
                         if (notCompiled.Count < thisInfos.Count)
                         {
-                            CompileValuators(loadContext, notCompiled, constantsSet, constantsCode, null,
+                            CompileCalculations(loadContext, notCompiled, constantsSet, constantsCode, null,
                                     yg.hwh("", 58254), recompLog, true);
                         }
                     }

@@ -56,11 +56,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     if (refs.TryGetValue(pS, out var p))
                         p.ClassDependencies.Add(cR.Key);
         }
-        List<ti> CompileCalculations(AssemblyLoadContext ctx, List<ti> tempList, HashSet<string> asmNames, string asmDir, byte[] src,
+        List<ExpressionDefinition> CompileCalculations(AssemblyLoadContext ctx, List<ExpressionDefinition> tempList, HashSet<string> asmNames, string asmDir, byte[] src,
                      string fileName, List<string> compilationExceptions, bool reportExceptions = true)
         {
-            var tempListExport = new List<ti>();
-            var acr = tempList.Any( ) ? AssemblyCompiler.gjs(ctx, tempList, asmNames, asmDir, compilationExceptions, src) : new( );
+            var tempListExport = new List<ExpressionDefinition>();
+            var acr = tempList.Any( ) ? AssemblyCompiler.Compile(ctx, tempList, asmNames, asmDir, compilationExceptions, src) : new( );
 
             asm = acr.assembly;
             RawAssembly = acr.assemblyImage;
@@ -159,8 +159,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
         #endregion
         static void ClassifyParameters(DeviceParameter[] crdIndFlds, DeviceParameter[] crdDepFlds, DeviceParameter[] tskDepFlds,
-                             DeviceParameter[] tripFlds, DeviceParameter[] finalFlds, List<DeviceParameter> mas, qg[] regEntries,
-                             qg[] runningEntries, bool firstPassOnly)
+                             DeviceParameter[] tripFlds, DeviceParameter[] finalFlds, List<DeviceParameter> mas, PrmCompileInfo[] regEntries,
+                             PrmCompileInfo[] runningEntries, bool firstPassOnly)
         {
             int regIndex = 0;
             int runIndex = 0;

@@ -11,9 +11,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
 {
     public sealed partial class CalcPrmsSettings:GarraTix.IAutoGRAPHSettings
     {
-        static void esz(int a, List<DeviceParameter> b, ref bool c, qg[] d, AssemblyCompilerParams f, Dictionary<string, AssemblyCompilerParams> h, List<ti> i, bool k) {
+        static void esz(int a, List<DeviceParameter> b, ref bool c, PrmCompileInfo[] d, AssemblyCompilerParams f, Dictionary<string, AssemblyCompilerParams> h, List<ExpressionDefinition> i, bool k) {
             for (int j = 0; j < a; j++) {
-                qg q = d[j];
+                PrmCompileInfo q = d[j];
                 DeviceParameter r = q.fme;
                 if (!c && (q.fmf == typeof(GarraTix.CrdDependentFields) || q.fmf == typeof(GarraTix.TskDependentFields))) {
                     c = true;
@@ -105,7 +105,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
         }
 
-        static void eta(int a, qg[] b, AssemblyCompilerParams c, Dictionary<string, AssemblyCompilerParams> d, List<ti> f, bool h, bool i) {
+        static void eta(int a, PrmCompileInfo[] b, AssemblyCompilerParams c, Dictionary<string, AssemblyCompilerParams> d, List<ExpressionDefinition> f, bool h, bool i) {
             AssemblyCompilerParams l = esx(c);
             Dictionary<string, AssemblyCompilerParams> m = esy(d);
 
@@ -126,7 +126,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
 
             for (int q = a; q < b.Length; q++) {
-                qg r = b[q];
+                PrmCompileInfo r = b[q];
                 f.AddRange(r.fme.cwu(r, l, m, i));
                 l.Add(r.fme.name, r.fme.cwe());
                 f.AddRange(r.fme.cwv(r, l, m, i));

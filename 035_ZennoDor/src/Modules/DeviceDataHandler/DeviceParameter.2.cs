@@ -54,12 +54,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 currentFirstLoaderIndex += loaders[li].items!.Count;
             }
 
-            var toRet = new qu<object>[loaders.Length];
+            var toRet = new ExpressionRunner<object>[loaders.Length];
             for (int li = 0; li < loaders.Length; li++)
             {
-                var qltb = new qu<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.value,
+                var qltb = new ExpressionRunner<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.value,
                                           modifiedFlags, 0, null, null, null);
-                (qltb.parsers! as CrdIndependentFields)!.copyModifiedFlags(null);
+                (qltb.calculator! as CrdIndependentFields)!.copyModifiedFlags(null);
                 toRet[li] = qltb;
             }
 
@@ -122,18 +122,18 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 if (computeInfo == null)
                 {
-                    qltb.parsers!.Dispose();
-                    qltb.parsers = null;
+                    qltb.calculator!.Dispose();
+                    qltb.calculator = null;
                     QueryToolboxMethods.errorValueTable(error!, initInfo, out resultIfIndependent, valFormatters);
                     return;
                 }
 
-                if (qltb.parsers is not CrdIndependentFields)
+                if (qltb.calculator is not CrdIndependentFields)
                 {
-                    var error2 = qltb.parsers.Integrate(expression, valueUpdateTypes);
+                    var error2 = qltb.calculator.Integrate(expression, valueUpdateTypes);
                     if (error2.HasValue)
                     {
-                        qltb.parsers = null;
+                        qltb.calculator = null;
                         QueryToolboxMethods.errorValueTable(error2.Value, initInfo, out resultIfIndependent, valFormatters);
                         return;
                     }
@@ -146,7 +146,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 var qltb = toRet[computeInfo];
 
-                qltb.parsers!.Dispose();
+                qltb.calculator!.Dispose();
 
                 var error = qltb.computeInL();
                 if (error.HasValue)
@@ -187,12 +187,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 var qltb = toRet[li];
                 if (module.partialCalc == false)
                 {
-                    var newRIF = (qltb.parsers as CrdIndependentFields)!;
+                    var newRIF = (qltb.calculator as CrdIndependentFields)!;
                     newRIF.combineModifiedFlags(resultIfIndependent);
                     resultIfIndependent = newRIF;
                 }
 
-                qltb.parsers!.Dispose();
+                qltb.calculator!.Dispose();
                 qltb.dispose();
             }
         }
@@ -242,12 +242,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 currentFirstLoaderIndex += loaders[li].items!.Count;
             }
 
-            var toRet = new qu<object>[loaders.Length];
+            var toRet = new ExpressionRunner<object>[loaders.Length];
             for (int li = 0; li < loaders.Length; li++)
             {
-                var qltb = new qu<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.intAndTime,
+                var qltb = new ExpressionRunner<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.intAndTime,
                                           modifiedFlags, 0, null, null, null);
-                (qltb.parsers! as CrdIndependentFields)!.copyModifiedFlags(null);
+                (qltb.calculator! as CrdIndependentFields)!.copyModifiedFlags(null);
                 toRet[li] = qltb;
             }
 
@@ -310,18 +310,18 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 if (computeInfo == null)
                 {
-                    qltb.parsers!.Dispose();
-                    qltb.parsers = null;
+                    qltb.calculator!.Dispose();
+                    qltb.calculator = null;
                     QueryToolboxMethods.errorValueTable(error!, initInfo, out resultIfIndependent, valFormatters);
                     return;
                 }
 
-                if (qltb.parsers is not CrdIndependentFields)
+                if (qltb.calculator is not CrdIndependentFields)
                 {
-                    var error2 = qltb.parsers.Integrate(expression, null);
+                    var error2 = qltb.calculator.Integrate(expression, null);
                     if(error2.HasValue)
                     {
-                        qltb.parsers = null;
+                        qltb.calculator = null;
                         QueryToolboxMethods.errorValueTable(error2.Value, initInfo, out resultIfIndependent, valFormatters);
                         return;
                     }
@@ -334,7 +334,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 var qltb = toRet[computeInfo];
 
-                qltb.parsers!.Dispose();
+                qltb.calculator!.Dispose();
 
                 var error = qltb.computeInL();
                 if (error.HasValue)
@@ -375,12 +375,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 var qltb = toRet[li];
                 if (module.partialCalc == false)
                 {
-                    var newRIF = (qltb.parsers as CrdIndependentFields)!;
+                    var newRIF = (qltb.calculator as CrdIndependentFields)!;
                     newRIF.combineModifiedFlags(resultIfIndependent);
                     resultIfIndependent = newRIF;
                 }
 
-                qltb.parsers!.Dispose();
+                qltb.calculator!.Dispose();
                 qltb.dispose();
             }
         }
@@ -431,12 +431,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     currentFirstLoaderIndex += loaders[li].items!.Count;
                 }
 
-                var toRet = new qu<object>[loaders.Length];
+                var toRet = new ExpressionRunner<object>[loaders.Length];
                 for (int li = 0; li < loaders.Length; li++)
                 {
-                    var qltb = new qu<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.intAndTime,
+                    var qltb = new ExpressionRunner<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.intAndTime,
                                               modifiedFlags, 0, null, null, null);
-                    (qltb.parsers! as CrdIndependentFields)!.copyModifiedFlags(null);
+                    (qltb.calculator! as CrdIndependentFields)!.copyModifiedFlags(null);
                     toRet[li] = qltb;
                 }
 
@@ -499,18 +499,18 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                     if (computeInfo == null)
                     {
-                        qltb.parsers!.Dispose();
-                        qltb.parsers = null;
+                        qltb.calculator!.Dispose();
+                        qltb.calculator = null;
                         QueryToolboxMethods.errorValueTable(error!, initInfo, out resultIfIndependent, valFormatters);
                         return;
                     }
 
-                    if (qltb.parsers is not CrdIndependentFields)
+                    if (qltb.calculator is not CrdIndependentFields)
                     {
-                        var error2 = qltb.parsers.Integrate(expression, valueUpdateTypes);
+                        var error2 = qltb.calculator.Integrate(expression, valueUpdateTypes);
                         if (error2.HasValue)
                         {
-                            qltb.parsers = null;
+                            qltb.calculator = null;
                             QueryToolboxMethods.errorValueTable(error2.Value, initInfo, out resultIfIndependent, valFormatters);
                             return;
                         }
@@ -522,7 +522,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     handlerArrays.reinitialize();
 
                     var qltb = toRet[computeInfo];
-                    qltb.parsers!.Dispose();
+                    qltb.calculator!.Dispose();
 
                     var error = qltb.computeInL();
                     if (error.HasValue)
@@ -563,12 +563,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     var qltb = toRet[li];
                     if (module.partialCalc == false)
                     {
-                        var newRIF = (qltb.parsers as CrdIndependentFields)!;
+                        var newRIF = (qltb.calculator as CrdIndependentFields)!;
                         newRIF.combineModifiedFlags(resultIfIndependent);
                         resultIfIndependent = newRIF;
                     }
 
-                    qltb.parsers!.Dispose();
+                    qltb.calculator!.Dispose();
                     qltb.dispose();
                 }
             }

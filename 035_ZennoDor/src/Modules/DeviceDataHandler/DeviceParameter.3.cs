@@ -22,7 +22,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 		public ValueUpdateType[] flags;
 		public LoaderInfo[] loaders;
 		public int[] loaderOffsets;
-		public qu<object>[] calculators;
+		public ExpressionRunner<object>[] calculators;
 		public Action<int> fullCalculation;
 		public Action<int> partialCalculation;
 	}
@@ -76,11 +76,11 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 				}
 				else
 				{
-					context.calculators = new qu<object>[context.loaders.Length];
+					context.calculators = new ExpressionRunner<object>[context.loaders.Length];
 					for (int loader = 0; loader < context.loaders.Length; loader++)
 					{
-						qu<object> calculator = new qu<object>(parameter.asm, data, initInfo, valueLists, flagLists, parameter.returnType, parameter.UsedParams, 0, null, null, null);
-						(calculator.frq as CrdIndependentFields).copyModifiedFlags(null);
+						ExpressionRunner<object> calculator = new ExpressionRunner<object>(parameter.asm, data, initInfo, valueLists, flagLists, parameter.returnType, parameter.UsedParams, 0, null, null, null);
+						(calculator.calculator as CrdIndependentFields).copyModifiedFlags(null);
 						context.calculators[loader] = calculator;
 					}
 
@@ -175,8 +175,8 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
 					for (int loader = 0; loader < context.loaders.Length; loader++)
 					{
-						qu<object> calculator = context.calculators[loader];
-						CrdIndependentFields loaderFields = calculator.frq as CrdIndependentFields;
+						ExpressionRunner<object> calculator = context.calculators[loader];
+						CrdIndependentFields loaderFields = calculator.calculator as CrdIndependentFields;
 						if (loaderFields.autoType != default)
 							autoType = loaderFields.autoType;
 
@@ -187,8 +187,8 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 							fields = loaderFields;
 						}
 
-						calculator.frq.Dispose();
-						calculator.fsy();
+						calculator.calculator.Dispose();
+						calculator.devForDevHandler();
 						processed += calculator.fst;
 
 						foreach (KeyValuePair<PeriodicID<string>, GroupOrElementInfo> pair in loaderFields.elmByStrDict)

@@ -603,9 +603,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         private DevPrmsType prmsType;
 
-        private DeviceParameterKind kind;
 
-        private PackageUpdate packageUpdate;
+
+
         private int auxInt;
         private DevPrmsType prmsType2;
 
@@ -613,7 +613,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         private StoreMultiCaption logNameTemplate;
         private HAlignment logAlignment;
 
-        private TotalValueType totalValueType;
+
         private ValueRow totalRow;
         private TotalSettings totalSettings = null;
         private StoreMultiCaption totalAlias;

@@ -333,6 +333,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
         }
 
+        /// <summary>
+        /// The defaults: range objects that a legacy plain number can be written into, and no stripes.
+        /// </summary>
+        private void InitDefaults()
+        {
+            drMinimalValueVoRP = new ValueOrReestrParam();
+            drMaximalValueVoRP = new ValueOrReestrParam();
+            Strips = new List<GarraTix.Classes.DisplaySettingsStripe>();
+        }
+
         public DisplaySettings() : base()
         {
             InitDefaults();

@@ -9,7 +9,6 @@ using System.IO;
 using ZennoDor;
 using System.ComponentModel;
 using ZennoDor.Classes;
-using ZennoDor.Controls;
 using Newtonsoft.Json;
 using MsgPack.Serialization;
 using ZennoDor.Extenders;

@@ -265,5 +265,14 @@ public sealed partial class SwitchSettings : DisplaySettings
         offStatus = d.offStatus;
     }
 
+    /// <summary>
+    /// The switch defaults: sticking stretches into the past (the sign an old zero value maps to).
+    /// </summary>
+    private void init()
+    {
+        stickingAfterSwitchOnSign = TimeShiftType.Backward;
+        stickingAfterSwitchOffSign = TimeShiftType.Backward;
+    }
+
     #endregion
 }

@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {
     /// <summary>
     /// One node of a task's conditions: a group whose children are joined by InnerOperator.
     /// </summary>
-    public class TaskContainerSettings
+    public partial class TaskContainerSettings
     {
         public Operators InnerOperator { get; set; }
 
@@ -14,6 +15,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public virtual Operators GetOperator()
         {
             return InnerOperator;
+        }
+
+        /// <summary>The names of the parameters the conditions under this node read.</summary>
+        public virtual List<string> GetUsedParamsList()
+        {
+            return (Childs ?? new List<TaskContainerSettings>()).SelectMany(c => c.GetUsedParamsList()).Distinct().ToList();
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZennoDor.Modules.DeviceDataHandler
 {
     /// <summary>
@@ -13,6 +15,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         public bool ImmediatelyToReport { get; set; }
 
-        public TaskContainerSettings Conditions { get; set; }
+        public TaskContainerSettings ConditionsList { get; set; }
+
+        /// <summary>The names of the parameters the violation's conditions read.</summary>
+        public List<string> GetUsedParamsList()
+        {
+            return ConditionsList?.GetUsedParamsList() ?? new List<string>();
+        }
     }
 }

@@ -59,7 +59,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.Tasks
             v.ImmediatelyToReport = CheckBoxImmediatelyToReport.Checked;
             if (TaskContainer != null)
             {
-                v.Conditions = TaskContainer.GetSettings();
+                v.ConditionsList = TaskContainer.GetSettings();
             }
 
             return v;
@@ -80,7 +80,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.Tasks
             CheckBoxImmediatelyToReport.Checked = settings.ImmediatelyToReport;
             if (TaskContainer != null)
             {
-                TaskContainer.RestoreSettings(settings.Conditions);
+                TaskContainer.RestoreSettings(settings.ConditionsList);
             }
         }
 
