@@ -31,8 +31,8 @@ namespace GarraTix
 		DeviceGroup = 1,
 		GROUP = 0,
 		Sensors = 0,
-		// a node that holds others (OtherExtenders walks into it), and one of no known kind (skipped there)
+		// a node that holds others (OtherExtenders walks into it), and the node whose names OtherExtenders.parse reads (an element)
 		Container = 0,
-		Undefined = None,
+		Undefined = 1,
 	}
 }

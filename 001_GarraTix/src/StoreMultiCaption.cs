@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GarraTix
 {
@@ -20,6 +21,29 @@ namespace GarraTix
 
 		public StoreMultiCaption()
 		{
+		}
+
+		/// <summary>
+		/// One caption over two (a band over two stacked parameters): the first text above the second, in each
+		/// language that either has (a language that one lacks takes its individual text).
+		/// </summary>
+		public StoreMultiCaption(StoreMultiCaption first, StoreMultiCaption second)
+		{
+			first = first ?? new StoreMultiCaption();
+			second = second ?? new StoreMultiCaption();
+			UseIndividualCaption = true;
+			IndividualCaption = first.IndividualCaption + Environment.NewLine + second.IndividualCaption;
+			var locales = (first.TranslateTable?.Keys ?? (IEnumerable<string>)new string[0]).Union(second.TranslateTable?.Keys ?? (IEnumerable<string>)new string[0]).ToArray();
+			if (locales.Length == 0)
+				return;
+			TranslateTable = new SortedDictionary<string, string>();
+			foreach (var locale in locales)
+				TranslateTable[locale] = TextIn(first, locale) + Environment.NewLine + TextIn(second, locale);
+		}
+
+		private static string TextIn(StoreMultiCaption caption, string locale)
+		{
+			return caption.TranslateTable != null && caption.TranslateTable.TryGetValue(locale, out var text) ? text : caption.IndividualCaption;
 		}
 
 		public StoreMultiCaption(StoreMultiCaption src)

@@ -292,7 +292,7 @@ namespace ZennoDor
                             {
                                 if (grpSettings.properties != null)
                                 {
-                                    var property = grpSettings.properties.FirstOrDefault(a => String.Compare(modComSettings?.PropertiesNames.Identifier, a.name, StringComparison.OrdinalIgnoreCase) == 0);
+                                    var property = grpSettings.properties.FirstOrDefault(a => String.Compare(ModComSettings.identificatorPropertyName, a.name, StringComparison.OrdinalIgnoreCase) == 0);
                                     if (property != null)
                                     {
                                         if (property.value is PropertyTable pt)
@@ -469,7 +469,7 @@ namespace ZennoDor
                 var obj = getImageProps(element, node.ID);
                 if (obj != null)
                 {
-                    node.ImageIndex = images.Images.IndexOf(((ElementImageProps)obj).image);
+                    node.ImageIndex = images.Images.IndexOf(obj.image);
                     node.hue = Color.FromArgb(obj.hue);
                 }
                 else

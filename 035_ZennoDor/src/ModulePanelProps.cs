@@ -17,7 +17,7 @@ namespace ZennoDor
 			this.multiCaption									= multiCaption;
 			// The caption text is taken once from multiCaption here, so later changes to
 			// multiCaption do not reach caption unless it is set again.
-			caption												= multiCaption.GetText();
+			caption												= multiCaption.Caption;
 			this.showHideShortcut								=   showHideShortcut;
 			this.showInFullScreen								=   showInFullScreen;
 		}

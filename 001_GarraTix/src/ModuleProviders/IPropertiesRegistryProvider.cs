@@ -33,5 +33,7 @@ namespace GarraTix.ModuleProviders
 		void MovePropsTableToDirectory(ElementType element, bool allInheritedProps, Dictionary<Guid, RegistryProperty[]> elemPropDict, string directoryName);
 
 		string GetCaptionByName(string propertyName);
+
+		Dictionary<string, Classes.Properties.PropertyRegistrySettings> GetAllPropertiesNamesList();
 	}
 }

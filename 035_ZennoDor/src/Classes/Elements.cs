@@ -56,7 +56,7 @@ public partial class Elements : IElements
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public void RefreshDicts()
 	{
-		Set(actualNodes, _settings.propertiesRegistryModule?.ModuleInfo, out propertyTablesByGuids, out propertyTablesByString, out propertyTablesById);
+		actualNodes.parse(_settings.propertiesRegistryModule?.ModuleInfo, out propertyTablesByGuids, out propertyTablesByString, out propertyTablesById);
 	}
 
 	private void Set(ElementNode[] elements, ModuleClassInfo properyModule)
@@ -67,7 +67,7 @@ public partial class Elements : IElements
 		}
 		actualNodes = elements;
 		actualElementGuids = elements.ToGuidDictionary();
-		Set(actualNodes, properyModule, out propertyTablesByGuids, out propertyTablesByString, out propertyTablesById);
+		actualNodes.parse(properyModule, out propertyTablesByGuids, out propertyTablesByString, out propertyTablesById);
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]

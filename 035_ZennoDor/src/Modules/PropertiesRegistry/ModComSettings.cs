@@ -64,6 +64,14 @@ namespace ZennoDor.Modules.PropertiesRegistry
 		public string workZonePropertyName { get; set; } = "WorkZone";
 		#endregion
 
+		/// <summary>
+		/// The name a property is shown and stored under in the current language (its caption, else the name itself).
+		/// </summary>
+		public string GetLocalizedName(string propertyName)
+		{
+			return PropertiesRegistrySettings.GetCaptionByName(propertyName, PropertiesRegistrySettings?.PropertiesSettings);
+		}
+
 		public ModComSettings()
 		{
 			// The property always starts null here, so every instance gets its own
