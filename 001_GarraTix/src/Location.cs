@@ -19,6 +19,21 @@ namespace GarraTix
 		/// <summary>True when an address (or a nearest geofence zone) was found for the point.</summary>
 		public bool HasAddress => addr.HasAddress;
 
+		/// <summary>
+		/// The texts of the geofence statuses the point is in (gf1..gf4 index the statuses; 0 is none), joined by
+		/// commas; null when it is in none.
+		/// </summary>
+		public string GFsToString(DevSwitchPrmStatusInfo[] statuses)
+		{
+			if (statuses == null)
+				return null;
+			var texts = new System.Collections.Generic.List<string>();
+			foreach (int index in new[] { gf1, gf2, gf3, gf4 })
+				if (index > 0 && index < statuses.Length && !string.IsNullOrEmpty(statuses[index]?.description) && !texts.Contains(statuses[index].description))
+					texts.Add(statuses[index].description);
+			return texts.Count == 0 ? null : string.Join(", ", texts);
+		}
+
 		public bool Equals(Location other)
 		{
 			return gf1 == other.gf1 && gf2 == other.gf2 && gf3 == other.gf3 && gf4 == other.gf4

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using GarraTix;
 using GarraTix.ModuleProviders;
+using GarraTix.Classes.Calcs.OperationField;
 
 namespace ZennoDor.Classes.ModuleProviders;
 

@@ -12,7 +12,7 @@ namespace ZennoDor.Classes.ModuleProviders;
 /// Provider for trip selector modules. It resolves a linked selector by its guid and runs every
 /// call through the shell's InCrossWorking, tagged with ITripsSelector.
 /// </summary>
-public class TripsSelectorProvider : ModuleProvider
+public class TripsSelectorProvider : ModuleProvider, ITripsSelectorProvider
 {
     public TripsSelectorProvider(ShellProvider shell, InstalledModule installedModule) : base(shell, installedModule) { }
 

@@ -22,7 +22,7 @@ namespace ZennoDor.Classes.ModuleProviders
     /// <summary>
     /// Провайдер <seealso cref="IViewerProvider"/>.
     /// </summary>
-    public partial class ViewerProvider : ModuleProvider
+    public partial class ViewerProvider : ModuleProvider, IViewerProvider
     {
         /// <summary>
         /// Конструктор установщика провайдера <seealso cref="ViewerProvider"/>.
@@ -290,7 +290,7 @@ namespace ZennoDor.Classes.ModuleProviders
 
                     int dataArrayIdx = 0;
 
-                    using (var aga2Obj = DBShellProvider.CreateAga2Obj(false))
+                    using (var aga2Obj = ((IZennoDor)DBShellProvider).CreateAga2Obj(false))
                     {
                         Parallel.ForEach(guidArray, new ParallelOptions { MaxDegreeOfParallelism = threadCount }, guid =>
                         {
