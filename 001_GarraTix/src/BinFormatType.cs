@@ -8,5 +8,11 @@ namespace GarraTix
 	public enum BinFormatType
 	{
 		Unknown,
+		Hst,
+		Srv,
+		Hst2,
+
+		// the format whose sources are limited by their samples (the second limit), as the device data handler's provider names it
+		NEW_90_SAMPLES = Srv,
 	}
 }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using GarraTix;
-using ZennoDor.Controls;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.PropertiesRegistry;
 using DataLoader;

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using GarraTix;
-using ZennoDor.Controls;
 using ZennoDor.Modules;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.SchemeStorage;

@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using GarraTix;
 using Maler;
 using TKHelpers;
-using FastReport.Data;
-using FastReport;
 using ZennoDor.SchemeStorage;
 using System.Diagnostics;
 using NLog;
