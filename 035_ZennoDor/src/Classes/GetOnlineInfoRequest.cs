@@ -16,7 +16,7 @@ namespace ZennoDor.Classes
         public Dictionary<Guid, DataArrays> slavesDataArrays;
         public Dictionary<Guid, SlaveSourcesInfo> slavesSourcesInfo;
 
-        public GetOnlineInfoRequest(Guid guid, IDisposable aga2GlobalObj, OnlineInfo[] curOnlineInfoArray,
+        public GetOnlineInfoRequest(Guid guid, IDisposable aga2GlobalObj, OnlineInfo[] curOnlineInfoArray = null,
             Dictionary<Guid, DataArrays> slavesDataArrays = null, Dictionary<Guid, SlaveSourcesInfo> slavesSourcesInfo = null)
         {
             this.guid = guid;

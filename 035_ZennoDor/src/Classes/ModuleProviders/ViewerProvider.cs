@@ -112,7 +112,7 @@ namespace ZennoDor.Classes.ModuleProviders
         protected virtual OnlineInfo[] GetOnlineInfoArray(IDeviceDataHandler hModule, InstalledModule handlerModule, IZennoDor handlerShellProvider, Guid guid, IDisposable aga2Obj, TimeZoneInfo alternateTimeZoneInfo, bool preloadCasheFiles)
         {
             bool noProblemsWithModifiedFiles = false;
-            var result = handlerModule.ShellProvider.DeviceDataHandler.GetOnlineInfoOptimized(new[] { new GetOnlineInfoRequest(guid, aga2Obj) }, true, ref noProblemsWithModifiedFiles, alternateTimeZoneInfo, CancellationToken.None, preloadCasheFiles);
+            var result = ((DeviceDataHandlerProvider)handlerModule.ShellProvider.DeviceDataHandler).GetOnlineInfoOptimized(new[] { new GetOnlineInfoRequest(guid, aga2Obj) }, true, ref noProblemsWithModifiedFiles, alternateTimeZoneInfo, CancellationToken.None, preloadCasheFiles);
             if (result == null)
                 return null;
 
