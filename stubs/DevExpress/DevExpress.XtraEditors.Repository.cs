@@ -191,7 +191,7 @@ namespace DevExpress.XtraEditors.Repository
 		public bool PopupSizeable { get; set; } = true;
 		public bool ShowPopupShadow { get; set; } = true;
 		public virtual bool ShowPopupCloseButton { get; set; } = true;
-		public DevExpress.Utils.DefaultBoolean ImmediatePopup { get; set; }
+		public bool ImmediatePopup { get; set; }
 		public DevExpress.Utils.KeyShortcut CloseUpKey { get; set; }
 
 		public event CancelEventHandler QueryPopUp;
@@ -471,6 +471,20 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public void Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
+
+		public void Add(object value) => Add(new CheckedListBoxItem(value));
+
+		/// <summary>Whether an item stands for the value.</summary>
+		public bool Contains(object value) => IndexOf(value) >= 0;
+
+		/// <summary>The index of the item that stands for the value.</summary>
+		public int IndexOf(object value)
+		{
+			for (int i = 0; i < Count; i++)
+				if (Equals(this[i].Value, value) || ReferenceEquals(this[i], value))
+					return i;
+			return -1;
+		}
 
 		private void Changed()
 		{

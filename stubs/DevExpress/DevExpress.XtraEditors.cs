@@ -64,7 +64,7 @@ namespace DevExpress.XtraEditors
 	/// An editor: a control that holds one WinForms box, filling it. Text, colours, font and the
 	/// mouse and key events pass between the two.
 	/// </summary>
-	public abstract class BaseEdit : Control
+	public abstract class BaseEdit : Control, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		private string toolTip;
 		private System.Windows.Forms.ToolTip toolTipControl;
@@ -253,6 +253,30 @@ namespace DevExpress.XtraEditors
 		public bool IsModified { get; set; }
 
 		public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
+
+		/// <summary>The size the editor's box would take to show its content.</summary>
+		public Size CalcBestSize() => Inner.GetPreferredSize(Size.Empty);
+
+		private EventHandler resizableChanged;
+
+		event EventHandler DevExpress.Utils.Controls.IXtraResizableControl.Changed
+		{
+			add => resizableChanged += value;
+			remove => resizableChanged -= value;
+		}
+
+		bool DevExpress.Utils.Controls.IXtraResizableControl.IsCaptionVisible => false;
+
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MinSize => CalcBestSize();
+
+		/// <summary>No largest size (0 means none).</summary>
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MaxSize => Size.Empty;
+
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			resizableChanged?.Invoke(this, EventArgs.Empty);
+		}
 	}
 
 	/// <summary>A text box editor.</summary>
@@ -1254,6 +1278,9 @@ namespace DevExpress.XtraEditors
 		}
 
 		public BorderStyles ButtonStyle { get; set; }
+
+		/// <summary>The painter of the button (the WinForms button paints itself; the painter is kept for the code that asks).</summary>
+		protected virtual DevExpress.XtraEditors.Drawing.BaseControlPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.BaseButtonPainter();
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -1670,6 +1697,25 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	/// <summary>Shows an error mark next to a control (WinForms ErrorProvider).</summary>
 	public class DXErrorProvider : System.Windows.Forms.ErrorProvider
 	{
+		private readonly System.Collections.Generic.HashSet<System.Windows.Forms.Control> marked = new System.Collections.Generic.HashSet<System.Windows.Forms.Control>();
+
+		/// <summary>Sets the error of a control (an empty text clears it).</summary>
+		public new void SetError(System.Windows.Forms.Control control, string value)
+		{
+			base.SetError(control, value);
+			if (string.IsNullOrEmpty(value))
+				marked.Remove(control);
+			else
+				marked.Add(control);
+		}
+
+		/// <summary>Clears the errors of every control.</summary>
+		public void ClearErrors()
+		{
+			foreach (var control in marked)
+				base.SetError(control, string.Empty);
+			marked.Clear();
+		}
 		public DXErrorProvider()
 		{
 		}
@@ -2320,6 +2366,7 @@ namespace DevExpress.XtraEditors.Controls
 		}
 
 		public System.Windows.Forms.Keys KeyData { get; }
+		public System.Windows.Forms.Keys KeyCode => KeyData & System.Windows.Forms.Keys.KeyCode;
 		public bool IsNeededKey { get; set; }
 	}
 
@@ -2361,6 +2408,12 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemMRUEdit Properties => (RepositoryItemMRUEdit)RepositoryProperties;
+
+		public event AddingMRUItemEventHandler AddingMRUItem
+		{
+			add => Properties.AddingMRUItem += value;
+			remove => Properties.AddingMRUItem -= value;
+		}
 
 		/// <summary>A value entered by hand is added to the items (unless AddingMRUItem cancels it).</summary>
 		protected override void OnValidated(EventArgs e)

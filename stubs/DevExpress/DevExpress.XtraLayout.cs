@@ -127,7 +127,7 @@ namespace DevExpress.XtraLayout
 }
 
 	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
-	public enum SplitterItemResizeMode { Default, OnlyLeftTopItems, AllSiblings }
+	public enum SplitterItemResizeMode { Default, OnlyLeftTopItems, AllSiblings, AllItems }
 
 	/// <summary>The images of a group's caption (kept).</summary>
 	public class LayoutGroupImageOptions
@@ -137,6 +137,17 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>Every item of a layout control (its groups too).</summary>
+	/// <summary>The appearances of a layout's controls and captions (kept).</summary>
+	public class LayoutAppearanceCollection
+	{
+		public AppearanceObject Control { get; } = new AppearanceObject();
+		public AppearanceObject ControlFocused { get; } = new AppearanceObject();
+		public AppearanceObject ControlDisabled { get; } = new AppearanceObject();
+		public AppearanceObject ControlReadOnly { get; } = new AppearanceObject();
+		public AppearanceObject DisabledLayoutGroupCaption { get; } = new AppearanceObject();
+		public AppearanceObject DisabledLayoutItem { get; } = new AppearanceObject();
+	}
+
 	public class ReadOnlyItemCollection : List<BaseLayoutItem>
 	{
 	}
@@ -445,7 +456,7 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
-	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl
+	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
 
@@ -518,6 +529,7 @@ namespace DevExpress.XtraLayout
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
 			base.OnLayout(levent);
+			resizableChanged?.Invoke(this, EventArgs.Empty);
 			if (root != null)
 				Place(root, Point.Empty);
 		}
@@ -832,7 +844,7 @@ namespace DevExpress.XtraLayout
 		}
 		public OptionsPrint OptionsPrint { get; } = new OptionsPrint();
 
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public LayoutAppearanceCollection Appearance { get; } = new LayoutAppearanceCollection();
 		public object Images { get; set; }
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 		public OptionsCustomizationForm OptionsCustomizationWindow => OptionsCustomizationForm;
@@ -848,6 +860,21 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>Lays the items out again at their sizes.</summary>
 		public void BestFit() => PerformLayout();
+
+		private EventHandler resizableChanged;
+
+		event EventHandler DevExpress.Utils.Controls.IXtraResizableControl.Changed
+		{
+			add => resizableChanged += value;
+			remove => resizableChanged -= value;
+		}
+
+		bool DevExpress.Utils.Controls.IXtraResizableControl.IsCaptionVisible => false;
+
+		/// <summary>The size its items take.</summary>
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MinSize => Root == null ? Size.Empty : Root.Size;
+
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MaxSize => Size.Empty;
 	}
 
 	public interface ILayoutControl
@@ -908,6 +935,8 @@ namespace DevExpress.XtraLayout
 	public class OptionsFocus
 	{
 		public bool AllowFocusControlOnLabelClick { get; set; }
+
+		public bool EnableAutoTabOrder { get; set; } = true;
 	}
 }
 
