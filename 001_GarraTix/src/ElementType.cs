@@ -103,6 +103,12 @@ namespace GarraTix
 		Tasks = Task,
 		GROUP = Group,
 		undefined = Undefined,
+		// the trips selector's names: its module settings, the settings of a group (036 reads the same settings under Group),
+		// the geofences it lists and the geofence levels it climbs to find a sharer's node
+		ModuleElement = Module,
+		GroupElement = Group,
+		GeoFenceElement = GeoFence,
+		TechWithGeoLevels = GeoFence,
 		GF = GeoFence,
 	}
 }
