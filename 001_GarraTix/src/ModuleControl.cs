@@ -201,6 +201,10 @@ namespace GarraTix {
         /// </summary>
         public object SettingsObject { get; private set; }
         /// <summary>
+        /// The settings object, under the name most of 035's option sheets read it.
+        /// </summary>
+        public object Settings => SettingsObject;
+        /// <summary>
         /// Null when GetSettings was called without a previous edited version, and always null for
         /// events raised by SetSettings.
         /// </summary>
