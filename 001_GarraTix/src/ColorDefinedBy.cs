@@ -20,6 +20,14 @@ namespace GarraTix
 		// the same kinds under the names some callers use
 		Value = ByOneParam,
 		Proportional = ByOneParam,
+		Range = ByOneParam,
+		Gradient = ByOneParam,
 		ByCondition = ByFewColors,
+		Conditions = ByFewColors,
+		Condition = ByFewColors,
+		Few = ByFewColors,
+		Switch = ByStatuses,
+		Status = ByStatuses,
+		Table = ByStatuses,
 	}
 }
