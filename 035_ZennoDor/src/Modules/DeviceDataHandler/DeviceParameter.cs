@@ -33,15 +33,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         #region временная переменная
 
-        private bool tempFlag;
+        private bool ctl;
 
         #endregion
 
-        private string auxString1;
-        private string auxString2;
-        private string auxString3;
-        private string auxString4;
-        private DeviceParameterType storedType;
+        private string ctm;
+        private string ctn;
+        private string cto;
+        private string ctq;
+        private DeviceParameterType ctr;
 
         internal static DevSwitchPrmStatusInfo[] ComputeParameterStatuses(IZennoDor ash, FinalFields ff, LocationAddr ra,
             DeviceParameter dp, DataArrays da, ValueUpdateType[] vut, int di, int i2, ref CrdIndependentFields lc_cs,
@@ -601,25 +601,25 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         #region Свойства
 
-        private DevPrmsType prmsType;
+        private DevPrmsType cts;
 
+        private DeviceParameterKind ctt;
 
+        private PackageUpdate ctu;
+        private int ctv;
+        private DevPrmsType ctw;
 
+        private int ctx;
+        private StoreMultiCaption cty;
+        private HAlignment ctz;
 
-        private int auxInt;
-        private DevPrmsType prmsType2;
+        private TotalValueType cua;
+        private ValueRow cub;
+        private TotalSettings cuc = null;
+        private StoreMultiCaption cud;
+        private int cue;
 
-        private int logType;
-        private StoreMultiCaption logNameTemplate;
-        private HAlignment logAlignment;
-
-
-        private ValueRow totalRow;
-        private TotalSettings totalSettings = null;
-        private StoreMultiCaption totalAlias;
-        private int lastComputeDeck;
-
-        private AssemblyContainer auxAsm;
+        private AssemblyContainer cuf;
 
         /// <summary>
         /// Строковое представление зависимостей, которые будут использованы для создания экземпляра класса
@@ -634,7 +634,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         #region внутренние члены-данные
 
-        private ReturnType lastReturnType;
+        private ReturnType cug;
         private static readonly Type[] knownTypes;
         private static Regex regex;
         private static string[] names1;
