@@ -1,4 +1,3 @@
-using ZennoDor.Resources;
 namespace ZennoDor.Modules.DataViewer
 {
 	partial class DataViewerModComOptSheet

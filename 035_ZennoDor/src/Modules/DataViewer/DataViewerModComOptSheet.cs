@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using GarraTix;
-using ZennoDor.Resources;
 
 namespace ZennoDor.Modules.DataViewer
 {

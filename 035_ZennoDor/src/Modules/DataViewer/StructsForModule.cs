@@ -1,6 +1,5 @@
 using System;
 using GarraTix;
-using ZennoDor.Resources;
 
 namespace ZennoDor.Modules.DataViewer
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using AGI = GarraTix;
-using ZennoDor.Utilities;
 
 
 namespace ZennoDor.Modules.DeviceDataBase {

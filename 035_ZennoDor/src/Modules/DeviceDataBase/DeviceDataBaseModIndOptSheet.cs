@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using ZennoDor.Utilities;
 
 namespace ZennoDor.Modules.DeviceDataBase {
 	public partial class DeviceDataBaseModIndOptSheet : GarraTix.ModuleControl {
