@@ -1,5 +1,4 @@
 using GarraTix;
-using AutoGRAPH;
 using ZennoDor.Classes;
 using DryIoc;
 using System;
