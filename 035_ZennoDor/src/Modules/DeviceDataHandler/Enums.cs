@@ -173,7 +173,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum TolerantBackChangeType
   {
     Back,
-    Slight
+    Slight,
+    // the sign of a tolerated change, as the tank settings keep it
+    Positive,
+    Negative
   }
 
   /// <summary>

@@ -57,22 +57,22 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				string operatorText = "";
 				switch (CompareOperator)
 				{
-					case Operator.Equal:
+					case GarraTix.Operator.Equal:
 						operatorText = "";
 						break;
-					case Operator.NotEqual:
+					case GarraTix.Operator.NotEqual:
 						operatorText = "";
 						break;
-					case Operator.Greater:
+					case GarraTix.Operator.Greater:
 						operatorText = "";
 						break;
-					case Operator.GreaterOrEqual:
+					case GarraTix.Operator.GreaterOrEqual:
 						operatorText = "";
 						break;
-					case Operator.Less:
+					case GarraTix.Operator.Less:
 						operatorText = "";
 						break;
-					case Operator.LessOrEqual:
+					case GarraTix.Operator.LessOrEqual:
 						operatorText = "";
 						break;
 					default:
