@@ -8,7 +8,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.Tasks
 {
     public static class TasksExtenders
     {
-        public static List<TaskParameterItem> GetParametersList(IZennoDor baseShellProvider)
+        public static List<TaskParameterItem> GetParametersList(this IZennoDor baseShellProvider)
         {
             Dictionary<string, TaskParameterItem> DictParamsItems = new Dictionary<string, TaskParameterItem>(); string strKey;
 
