@@ -4,7 +4,7 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
 
 	using GarraTix;
 
-	using static A;
+	using A;
 
 	/// <summary>The online device provider mod com opt sheet.</summary>
 	public class OnlineDeviceProviderModComOptSheet : ModuleControl

@@ -12,7 +12,7 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
 	using DevExpress.XtraGrid.Views.Base;
 	using DevExpress.XtraGrid.Views.Grid;
 
-	using static A;
+	using A;
 
 	/// <summary>The online device provider mod ind opt sheet.</summary>
 	public class OnlineDeviceProviderModIndOptSheet : ModuleControl
