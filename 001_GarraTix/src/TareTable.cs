@@ -8,6 +8,10 @@ namespace GarraTix
 	{
 		Linear,
 		Logarithmic,
+		/// <summary>Straight lines between neighbouring points: the Linear kind, as ComputeTareEntry names it.</summary>
+		Piecewise = Linear,
+		/// <summary>The Lagrange polynomial through all the points.</summary>
+		Lagrange = 2,
 	}
 
 	/// <summary>
