@@ -14,8 +14,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
         static void esz(int a, List<DeviceParameter> b, ref bool c, PrmCompileInfo[] d, AssemblyCompilerParams f, Dictionary<string, AssemblyCompilerParams> h, List<ExpressionDefinition> i, bool k) {
             for (int j = 0; j < a; j++) {
                 PrmCompileInfo q = d[j];
-                DeviceParameter r = q.fme;
-                if (!c && (q.fmf == typeof(GarraTix.CrdDependentFields) || q.fmf == typeof(GarraTix.TskDependentFields))) {
+                DeviceParameter r = q.Device;
+                if (!c && (q.Parameter == typeof(GarraTix.CrdDependentFields) || q.Parameter == typeof(GarraTix.TskDependentFields))) {
                     c = true;
                     if (b.Count > 0) {
                         AssemblyCompilerParams s = new AssemblyCompilerParams();
@@ -26,11 +26,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         h.Add(ImplantString("", 0xE58D), s);
                     }
                 }
-                i.AddRange(q.fme.cwu(q, f, h, k));
+                i.AddRange(q.Device.cwu(q, f, h, k));
 
                 f.Add(r.name, r.cwe());
                 f.tabularCount = f.Count;
-                i.AddRange(q.fme.cwv(q, f, h, k));
+                i.AddRange(q.Device.cwv(q, f, h, k));
 
                 var type = r.type;
 
@@ -52,7 +52,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     u.Add(r.name, default(TimeSpan));
                     u.tabularCount = u.Count;
 
-                    if (q.fmf == typeof(GarraTix.CrdDependentFields) || q.fmf == typeof(GarraTix.TskDependentFields))
+                    if (q.Parameter == typeof(GarraTix.CrdDependentFields) || q.Parameter == typeof(GarraTix.TskDependentFields))
                     {
                         if (!h.TryGetValue(ImplantString("", 0xE58D), out u))
                         {
@@ -101,7 +101,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
 
             for (int j = 0; j < a; j++) {
-                i.AddRange(d[j].fme.cxa(d[j], f, h, k));
+                i.AddRange(d[j].Device.cxa(d[j], f, h, k));
             }
         }
 
@@ -114,7 +114,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             for (int j = 0; j < n.Length; j++) {
                 string v = n[j];
-                var w = b.Take(a).Select(a_ => a_.fme).Where(a_ => a_.settings is GarraTix.IModifiable settings && settings.modifier?.GetType().GetInterface(ImplantString("", 0xA0E10)) is System.Type endType && endType.GetMethod(ImplantString("", 0xAEAC3)) is not null);
+                var w = b.Take(a).Select(a_ => a_.Device).Where(a_ => a_.settings is GarraTix.IModifiable settings && settings.modifier?.GetType().GetInterface(ImplantString("", 0xA0E10)) is System.Type endType && endType.GetMethod(ImplantString("", 0xAEAC3)) is not null);
                 if (w.Count() > 0) {
                     AssemblyCompilerParams x = new AssemblyCompilerParams();
                     foreach (DeviceParameter y in w) {
@@ -127,25 +127,25 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             for (int q = a; q < b.Length; q++) {
                 PrmCompileInfo r = b[q];
-                f.AddRange(r.fme.cwu(r, l, m, i));
-                l.Add(r.fme.name, r.fme.cwe());
-                f.AddRange(r.fme.cwv(r, l, m, i));
-                var type = r.fme.type;
+                f.AddRange(r.Device.cwu(r, l, m, i));
+                l.Add(r.Device.name, r.Device.cwe());
+                f.AddRange(r.Device.cwv(r, l, m, i));
+                var type = r.Device.type;
                 if ((int)type == 4) {
                     AssemblyCompilerParams s;
                     if (!m.TryGetValue(ImplantString("", 0xF718), out s)) { m.Add(ImplantString("", 0xF718), s = new AssemblyCompilerParams()); }
-                    s.Add(r.fme.name, 0);
+                    s.Add(r.Device.name, 0);
                     if (!m.TryGetValue(ImplantString("", 0xE2AA), out s)) { m.Add(ImplantString("", 0xE2AA), s = new AssemblyCompilerParams()); }
-                    s.Add(r.fme.name, 0);
+                    s.Add(r.Device.name, 0);
                     if (!m.TryGetValue(ImplantString("", 0xF611), out s)) { m.Add(ImplantString("", 0xF611), s = new AssemblyCompilerParams()); }
-                    s.Add(r.fme.name, default(TimeSpan));
+                    s.Add(r.Device.name, default(TimeSpan));
                     if (!m.TryGetValue(ImplantString("", 0xF0AE), out s)) { m.Add(ImplantString("", 0xF0AE), s = new AssemblyCompilerParams()); }
-                    s.Add(r.fme.name, (double)0);
+                    s.Add(r.Device.name, (double)0);
                     continue;
                 } else if ((int)type == 5) {
                     AssemblyCompilerParams t;
                     if (!m.TryGetValue(ImplantString("", 0xE34A), out t)) { m.Add(ImplantString("", 0xE34A), t = new AssemblyCompilerParams()); }
-                    t.Add(r.fme.name, false);
+                    t.Add(r.Device.name, false);
                     continue;
                 }
             }

@@ -67,7 +67,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
     #endregion
 
     #region Функции создающие список представлений сборок функциональных частей расчета для построения
-    internal List<TagsBuilderDescriptor> BuildDescriptors(QueryResultDifferentialTableRowData row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
+    internal List<ExpressionDefinition> BuildDescriptors(PrmCompileInfo row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
     {
       AccumulableSettings accumulable = this.settings as AccumulableSettings;
 
@@ -94,15 +94,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
       if (modifiable != null)
       {
-        return BuildModifiableDescriptors(modifiable, row, compilerParams, classParams, force);
+        return CollectCheckExpressions(modifiable, row, compilerParams, classParams, force);
       }
 
       return new();
     }
 
-    private static List<TagsBuilderDescriptor> BuildSpecificDescriptors(SpecificSettings specific, QueryResultDifferentialTableRowData row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
+    private static List<ExpressionDefinition> BuildSpecificDescriptors(SpecificSettings specific, PrmCompileInfo row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
     {
-      List<TagsBuilderDescriptor> h = new();
+      List<ExpressionDefinition> h = new();
 
       bool compound = IsCompoundExpression(specific.divisorExpression);
       specific.divisorAsm.key = EncodedStrings.Get("", 58242);
@@ -151,9 +151,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
       return h;
     }
 
-    private static List<TagsBuilderDescriptor> BuildSwitchDescriptors(SwitchSettings switching, QueryResultDifferentialTableRowData row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
+    private static List<ExpressionDefinition> BuildSwitchDescriptors(SwitchSettings switching, PrmCompileInfo row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
     {
-      List<TagsBuilderDescriptor> h = new();
+      List<ExpressionDefinition> h = new();
 
       if (!switching.stateFixation || !switching.reset)
       {

@@ -3,21 +3,21 @@ using System;
 namespace ZennoDor.Modules.DeviceDataHandler
 {
     /// <summary>
-    /// One parameter as CalcPrmsSettings compiles it (its ClassifyParameters makes one for each): the parameter,
-    /// the field set its expressions' classes derive from (CrdIndependentFields, CrdDependentFields,
-    /// TskDependentFields...) and the type of the value they are given.
+    /// One parameter as CalcPrmsSettings compiles it (its ClassifyParameters makes one for each): the parameter
+    /// (Device), the field set its expressions' classes derive from (Parameter: CrdIndependentFields,
+    /// CrdDependentFields, TskDependentFields...) and the type ClassifyParameters gives with it (Fields).
     /// </summary>
     internal sealed class PrmCompileInfo
     {
-        internal readonly DeviceParameter fme;
-        internal readonly Type fmf;
-        internal readonly Type fmg;
+        internal readonly DeviceParameter Device;
+        internal readonly Type Parameter;
+        internal readonly Type Fields;
 
-        internal PrmCompileInfo(DeviceParameter fme, Type fmf, Type fmg)
+        internal PrmCompileInfo(DeviceParameter device, Type parameter, Type fields)
         {
-            this.fme = fme;
-            this.fmf = fmf;
-            this.fmg = fmg;
+            Device = device;
+            Parameter = parameter;
+            Fields = fields;
         }
     }
 }
