@@ -73,6 +73,13 @@ namespace GarraTix
 		Function,
 		Block,
 		GeoFenceGroup,
+		// the options window and the administrative window (OptionsFormViewSettings keeps a store for each)
+		Form,
+		Administrative,
+		// the data viewer's own settings (its common and its indication settings)
+		Site,
+		// no element list (the shell reads the module's own settings, and no list is in its setup mode)
+		Folder,
 
 		// the schedule control's schedule (its site settings) and its observe settings
 		Schedule,
@@ -100,10 +107,22 @@ namespace GarraTix
 		Tasks = Task,
 		GROUP = Group,
 		undefined = Undefined,
+<<<<<<< HEAD
 		// the schedule control's refresh of its vehicle list and of its geofence list
 		Selection = Device,
 		Sites = GeoFence,
 		// the map module's device page reads a task group's node under this name
 		TaskElement = Task,
+=======
+		// the trips selector's names: its module settings, the settings of a group (036 reads the same settings under Group),
+		// the geofences it lists and the geofence levels it climbs to find a sharer's node
+		ModuleElement = Module,
+		GroupElement = Group,
+		GeoFenceElement = GeoFence,
+		TechWithGeoLevels = GeoFence,
+		GF = GeoFence,
+		// the geofences whose property a task's device parameter is compared with (TaskItem.GetUsedGeoFencesList)
+		deviceParameter = GeoFence,
+>>>>>>> h-expr
 	}
 }

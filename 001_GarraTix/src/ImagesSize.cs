@@ -17,5 +17,7 @@ namespace GarraTix
 		Large = Big,
 		// the parameter tree's images (24 or 25 pixels wide)
 		Width24or25 = Px24,
+		// the 16x16 images of an image list, as the trips selector's provider names them
+		Size16x16 = ImageList16x16,
 	}
 }

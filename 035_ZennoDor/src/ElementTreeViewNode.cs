@@ -292,7 +292,7 @@ namespace ZennoDor
                             {
                                 if (grpSettings.properties != null)
                                 {
-                                    var property = grpSettings.properties.FirstOrDefault(a => String.Compare(modComSettings?.PropertiesNames.Identifier, a.name, StringComparison.OrdinalIgnoreCase) == 0);
+                                    var property = grpSettings.properties.FirstOrDefault(a => String.Compare(ModComSettings.identificatorPropertyName, a.name, StringComparison.OrdinalIgnoreCase) == 0);
                                     if (property != null)
                                     {
                                         if (property.value is PropertyTable pt)
@@ -448,7 +448,7 @@ namespace ZennoDor
         }
 
         public static readonly NodeComparer[] CompareNodes = new NodeComparer[] {
-            (node1, node2) => StringExtenders.NumCompare(node1.Name, node2.Name),
+            (node1, node2) => GarraTix.Extenders.StringExtenders.NumCompare(node1.Name, node2.Name),
             (node1, node2) => String.Compare(Convert.ToString(node1.Number), Convert.ToString(node2.Number), true),
             (node1, node2) => String.Compare(Convert.ToString(node1.Identifier), Convert.ToString(node2.Identifier), true),
             (node1, node2) => Nullable.Compare(node1.SerialNo, node2.SerialNo),
@@ -469,7 +469,7 @@ namespace ZennoDor
                 var obj = getImageProps(element, node.ID);
                 if (obj != null)
                 {
-                    node.ImageIndex = images.Images.IndexOf(((ElementImageProps)obj).image);
+                    node.ImageIndex = images.Images.IndexOf(obj.image);
                     node.hue = Color.FromArgb(obj.hue);
                 }
                 else

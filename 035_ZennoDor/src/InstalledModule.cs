@@ -228,6 +228,22 @@ namespace ZennoDor
                 .Concat(globalSettings.installedModules.Where(a => a.LinkedModules != null).SelectMany(a => a.LinkedModules).Where(a => a?.parentModule != null && a.GetModuleWhichLinkTo(type) == this));
         }
 
+        /// <summary>
+        /// The modules nested in this one (held in its LinkedModules with it as their parent) and theirs, the last
+        /// first, each after the ones nested in it.
+        /// </summary>
+        public IEnumerable<InstalledModule> GetAllAutoAddedIncludeModulesReversed()
+        {
+            if (LinkedModules == null)
+                yield break;
+            foreach (var nested in Enumerable.Reverse(LinkedModules).Where(a => a?.parentModule == this))
+            {
+                foreach (var inner in nested.GetAllAutoAddedIncludeModulesReversed())
+                    yield return inner;
+                yield return nested;
+            }
+        }
+
         public void AddAutoLink(InstalledModule linkedModule)
         {
             int index = 0;
@@ -451,6 +467,15 @@ namespace ZennoDor
         bool IsLinkedByType(Type a)
         {
             return a.IsAssignableFrom(ModuleInfo.Type);
+        }
+
+        /// <summary>
+        /// Whether a module of type <paramref name="type"/> can be linked into a module of type <paramref name="moduleType"/>:
+        /// some entry of <see cref="PropertiesList"/> that <paramref name="type"/> provides is taken by <paramref name="moduleType"/>.
+        /// </summary>
+        static bool CanLinkedBy(Type type, Type moduleType)
+        {
+            return PropertiesList.Any(a => a.Property.IsAssignableFrom(type) && a.LinkedBy.Any(b => b.IsAssignableFrom(moduleType)));
         }
 
         bool CanAutoLinkTo(PropertyLinkInfo a)

@@ -1,11 +1,8 @@
 using GarraTix;
-using AutoGRAPH;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.PropertiesRegistry;
 using ClosedXML.Excel;
-using Maler.MalerGUI.Attribute;
-using Maler.MalerGUI.Params.Modifier;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -109,7 +106,7 @@ namespace ZennoDor
                 // Если требуется перерасчет
                 if (validateResult.needRecompile) 
                 {
-                    Settings[m.Key] = validateResult.settingsArray;
+                    Settings[m.Key] = (IAutoGRAPHSettings[])validateResult.settingsArray;
 
                     switch (settingsType)
                     {
@@ -208,7 +205,7 @@ namespace ZennoDor
                     // Если требуется перерасчет
                     if (validateResult.needRecompile)
                     {
-                        Settings[m.ModuleInfo] = validateResult.settingsArray;
+                        Settings[m.ModuleInfo] = (IAutoGRAPHSettings[])validateResult.settingsArray;
                         recompNames.Add(m.Name);
                         needRecompile = true;
                     }

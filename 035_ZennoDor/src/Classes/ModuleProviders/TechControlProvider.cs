@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using GarraTix;
-using GarraTix.Classes.Calcs.OperationField;
 using GarraTix.ModuleProviders;
+using GarraTix.Classes.Calcs.OperationField;
 
 namespace ZennoDor.Classes.ModuleProviders;
 

@@ -144,7 +144,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     FixedPeriod,
     FromTime,
-    ByEntriesNumber
+    ByEntriesNumber,
+    // the same modes under the names the handler uses: the last hours, and all the entries up to the limits
+    LastHours = FixedPeriod,
+    AllAvailable = ByEntriesNumber
   }
 
   public enum SpecificType
@@ -170,7 +173,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum TolerantBackChangeType
   {
     Back,
-    Slight
+    Slight,
+    // the sign of a tolerated change, as the tank settings keep it
+    Positive,
+    Negative
   }
 
   /// <summary>
@@ -209,5 +215,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
     AverageOffDur = 33554432,
     AverageOnDist = 67108864,
     AverageOffDist = 134217728
+  }
+
+  /// <summary>Which parameter names a stage: the first or second geofence, the street, or the Platon road.</summary>
+  public enum StageNameSource
+  {
+    GeoFence1,
+    GeoFence2,
+    Street,
+    Platon
   }
 }
