@@ -249,6 +249,9 @@ namespace DevExpress.Utils.Drawing
 		public void FillRectangle(Brush brush, float x, float y, float width, float height) => Graphics.FillRectangle(brush, x, y, width, height);
 		public void FillRectangle(Brush brush, Rectangle r) => Graphics.FillRectangle(brush, r);
 		public void Dispose() { }
+
+		/// <summary>The font in the given style.</summary>
+		public Font GetFont(Font font, FontStyle style) => new Font(font ?? SystemFonts.DefaultFont, style);
 	}
 }
 
@@ -561,7 +564,7 @@ namespace DevExpress.Utils
 	/// <summary>A hint made of items (their texts shown one under another).</summary>
 	public class SuperToolTip
 	{
-		public System.Collections.Generic.List<ToolTipItem> Items { get; } = new System.Collections.Generic.List<ToolTipItem>();
+		public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
 
 		/// <summary>Fills the tip from the set-up arguments: title, contents and footer as items.</summary>
 		public void Setup(SuperToolTipSetupArgs args)
@@ -570,6 +573,17 @@ namespace DevExpress.Utils
 			foreach (var item in new[] { args.Title, args.Contents, args.Footer })
 				if (!string.IsNullOrEmpty(item.Text) || item.Image != null)
 					Items.Add(item);
+		}
+	}
+
+	public class ToolTipItemCollection : System.Collections.Generic.List<ToolTipItem>
+	{
+		/// <summary>Adds an item with the text.</summary>
+		public ToolTipItem Add(string text)
+		{
+			var item = new ToolTipItem { Text = text };
+			Add(item);
+			return item;
 		}
 	}
 
@@ -594,6 +608,13 @@ namespace DevExpress.Utils
 	}
 
 	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+
+	/// <summary>Which parts of a control's layout are saved and restored.</summary>
+	public class OptionsLayoutBase
+	{
+		/// <summary>The whole layout.</summary>
+		public static OptionsLayoutBase FullLayout { get; } = new OptionsLayoutBase();
+	}
 
 	public enum GroupElementLocation { Default, BeforeText, AfterText }
 
@@ -649,6 +670,11 @@ namespace DevExpress.Utils
 		}
 
 		public ToolTipController DefaultController { get; } = new ToolTipController();
+
+		private readonly Dictionary<System.Windows.Forms.Control, DefaultBoolean> allowHtmlText = new Dictionary<System.Windows.Forms.Control, DefaultBoolean>();
+
+		/// <summary>Whether a control's tool tip shows HTML (kept per control).</summary>
+		public void SetAllowHtmlText(System.Windows.Forms.Control control, DefaultBoolean value) => allowHtmlText[control] = value;
 	}
 }
 
@@ -661,5 +687,14 @@ namespace DevExpress.Utils.Controls
 		bool IsCaptionVisible { get; }
 		Size MinSize { get; }
 		Size MaxSize { get; }
+	}
+}
+
+namespace DevExpress.Utils.Design
+{
+	/// <summary>Marks a property whose nested properties a designer's smart tag lists (kept for designers).</summary>
+	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Class)]
+	public class SmartTagSearchNestedPropertiesAttribute : Attribute
+	{
 	}
 }

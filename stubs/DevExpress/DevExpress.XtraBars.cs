@@ -15,6 +15,8 @@ namespace DevExpress.XtraBars
 
 	public enum BarItemLinkAlignment { Default, Left, Right }
 
+	public enum BarCheckStyles { Standard, Radio }
+
 	public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
 
 	public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
@@ -75,6 +77,9 @@ namespace DevExpress.XtraBars
 		}
 
 		public BarItemPaintStyle PaintStyle { get; set; }
+
+		/// <summary>The link of the item this entry describes.</summary>
+		public BarItemLink Link => this;
 	}
 
 	/// <summary>The links of a menu; tells the menu when they change.</summary>
@@ -214,6 +219,27 @@ namespace DevExpress.XtraBars
 			manager?.Items.Add(this);
 			Caption = caption;
 		}
+
+		private BarShortcut itemShortcut;
+
+		/// <summary>The item's shortcut, shown on its menu item.</summary>
+		public BarShortcut ItemShortcut
+		{
+			get => itemShortcut;
+			set
+			{
+				itemShortcut = value;
+				var keys = value?.Key ?? Keys.None;
+				ShortcutKeys = ToolStripManager.IsValidShortcut(keys) ? keys : Keys.None;
+			}
+		}
+
+		/// <summary>Kept; the item's tool tip shows its Hint.</summary>
+		public string Description { get; set; }
+
+		public void BeginUpdate() => Owner?.SuspendLayout();
+
+		public void EndUpdate() => Owner?.ResumeLayout();
 }
 
 	public class BarItemImageOptions
@@ -330,6 +356,9 @@ namespace DevExpress.XtraBars
 
 		/// <summary>The large image (kept; the stand-in shows Glyph).</summary>
 		public Image LargeGlyph { get; set; }
+
+		public DevExpress.Utils.DefaultBoolean AllowHtmlText { get; set; }
+		public int GroupIndex { get; set; }
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>
@@ -362,6 +391,9 @@ namespace DevExpress.XtraBars
 
 		/// <summary>Items with the same index above 0 are exclusive (kept).</summary>
 		public int GroupIndex { get; set; }
+
+		public BarCheckStyles CheckStyle { get; set; }
+		public int LargeImageIndex { get; set; } = -1;
 	}
 
 	/// <summary>A menu item with a submenu built from its links.</summary>
@@ -421,6 +453,15 @@ namespace DevExpress.XtraBars
 		public void EndUpdate()
 		{
 		}
+
+		public void ClearLinks() => ItemLinks.Clear();
+
+		/// <summary>Puts the item before the given link.</summary>
+		public BarItemLink InsertItem(BarItemLink beforeLink, BarItem item)
+		{
+			int index = beforeLink == null ? -1 : ItemLinks.IndexOf(beforeLink);
+			return ItemLinks.Insert(index < 0 ? ItemLinks.Count : index, item);
+		}
 	}
 
 	/// <summary>A text item of a bar.</summary>
@@ -445,6 +486,10 @@ namespace DevExpress.XtraBars
 			get => autoSize;
 			set => base.AutoSize = (autoSize = value) == BarStaticItemSize.Content;
 		}
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
+		public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
 	}
 
 	/// <summary>An item of a bar that shows an editor (Edit) and keeps its value; the value shows as the item's text.</summary>
@@ -530,6 +575,9 @@ namespace DevExpress.XtraBars
 		Control DevExpress.XtraBars.Utils.IDockableObject.BarControl => barControl ??= new DevExpress.XtraBars.Controls.DockedBarControl(this);
 
 		public Point FloatLocation { get; set; }
+
+		/// <summary>The bar's place within its dock row (kept).</summary>
+		public int Offset { get; set; }
 }
 
 	/// <summary>The bars of a bar manager; each added bar is put on the manager's form.</summary>
@@ -664,6 +712,13 @@ namespace DevExpress.XtraBars
 
 		public bool CloseButtonAffectAllTabs { get; set; } = true;
 		public bool ShowFullMenusAfterDelay { get; set; } = true;
+
+		public object LargeImages { get; set; }
+		public bool ShowScreenTipsInToolbars { get; set; } = true;
+		public bool ShowShortcutInScreenTips { get; set; } = true;
+
+		/// <summary>The delay before a submenu opens or closes on hover, in milliseconds (kept).</summary>
+		public virtual int SubMenuOpenCloseInterval => 200;
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
@@ -707,6 +762,25 @@ namespace DevExpress.XtraBars
 			add => Opening += value;
 			remove => Opening -= value;
 		}
+
+		/// <summary>Raised before the menu opens.</summary>
+		public event EventHandler Popup;
+
+		protected override void OnOpening(CancelEventArgs e)
+		{
+			base.OnOpening(e);
+			if (!e.Cancel)
+				Popup?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>The caption shown over the menu's items.</summary>
+		public string MenuCaption
+		{
+			get => Text;
+			set => Text = value;
+		}
+
+		public void HidePopup() => Close();
 	}
 
 	public class BarManagerCategory
@@ -850,6 +924,15 @@ namespace DevExpress.XtraBars
 	public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
 
 	/// <summary>The keys that run a bar item.</summary>
+	/// <summary>The appearances of an item in its states (kept).</summary>
+	public class BarItemAppearances
+	{
+		public DevExpress.Utils.AppearanceObject Normal { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Hovered { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Pressed { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Disabled { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
 	public class BarShortcut
 	{
 		public BarShortcut(Keys key)

@@ -113,12 +113,50 @@ namespace DevExpress.XtraLayout
 			if (Control != null)
 				action(Control);
 		}
+
+		/// <summary>Whether the item shows (its Visibility is not Never and its group is shown).</summary>
+		public bool IsVisible => Visibility != Utils.LayoutVisibility.Never && (Parent == null || Parent.Expanded);
+		public bool TrimClientAreaToControl { get; set; } = true;
+
+		/// <summary>The item's Visibility as a flag.</summary>
+		public bool Visible
+		{
+			get => Visibility != Utils.LayoutVisibility.Never;
+			set => Visibility = value ? Utils.LayoutVisibility.Always : Utils.LayoutVisibility.Never;
+		}
 }
 
 	/// <summary>A bar between items that the user drags to resize them; only its settings are kept.</summary>
+	public enum SplitterItemResizeMode { Default, OnlyLeftTopItems, AllSiblings, AllItems }
+
+	/// <summary>The images of a group's caption (kept).</summary>
+	public class LayoutGroupImageOptions
+	{
+		public Image Image { get; set; }
+		public int ImageIndex { get; set; } = -1;
+	}
+
+	/// <summary>Every item of a layout control (its groups too).</summary>
+	/// <summary>The appearances of a layout's controls and captions (kept).</summary>
+	public class LayoutAppearanceCollection
+	{
+		public AppearanceObject Control { get; } = new AppearanceObject();
+		public AppearanceObject ControlFocused { get; } = new AppearanceObject();
+		public AppearanceObject ControlDisabled { get; } = new AppearanceObject();
+		public AppearanceObject ControlReadOnly { get; } = new AppearanceObject();
+		public AppearanceObject DisabledLayoutGroupCaption { get; } = new AppearanceObject();
+		public AppearanceObject DisabledLayoutItem { get; } = new AppearanceObject();
+	}
+
+	public class ReadOnlyItemCollection : List<BaseLayoutItem>
+	{
+	}
+
 	public class SplitterItem : BaseLayoutItem
 	{
 		public bool AllowHotTrack { get; set; }
+
+		public SplitterItemResizeMode ResizeMode { get; set; }
 	}
 
 	/// <summary>A line between items; it holds no control.</summary>
@@ -142,6 +180,12 @@ namespace DevExpress.XtraLayout
 	public class OptionsCustomizationForm
 	{
 		public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+
+		public bool ShowLayoutTreeView { get; set; } = true;
+		public bool ShowLoadButton { get; set; } = true;
+		public bool ShowSaveButton { get; set; } = true;
+		public bool ShowUndoButton { get; set; } = true;
+		public bool ShowRedoButton { get; set; } = true;
 	}
 
 	/// <summary>An empty place of the layout (no control).</summary>
@@ -231,6 +275,31 @@ namespace DevExpress.XtraLayout
 
 	public class LayoutGroup : BaseLayoutItem
 	{
+		private bool expanded = true;
+
+		/// <summary>A collapsed group hides its items' controls; the layout control hears of each change.</summary>
+		public bool Expanded
+		{
+			get => expanded;
+			set
+			{
+				if (expanded == value)
+					return;
+				expanded = value;
+				ForEachControl(c => c.Visible = value);
+				OwnerControl?.RaiseGroupExpandChanged(this);
+			}
+		}
+
+		public bool ExpandButtonVisible { get; set; }
+		public bool ExpandOnDoubleClick { get; set; }
+		public Utils.Padding Spacing { get; set; }
+		public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
+		public LayoutGroupImageOptions ImageOptions { get; } = new LayoutGroupImageOptions();
+		public DevExpress.Utils.GroupElementLocation HeaderButtonsLocation { get; set; }
+		public DevExpress.XtraEditors.ButtonPanel.BaseButtonCollection CustomHeaderButtons { get; } = new DevExpress.XtraEditors.ButtonPanel.BaseButtonCollection();
+		public event DevExpress.XtraBars.Docking2010.BaseButtonEventHandler CustomButtonClick;
+
 		public LayoutItemCollection Items { get; } = new LayoutItemCollection();
 		public bool GroupBordersVisible { get; set; } = true;
 		public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
@@ -302,6 +371,13 @@ namespace DevExpress.XtraLayout
 			return item;
 		}
 
+		/// <summary>Places the group below the group's items.</summary>
+		public LayoutControlGroup AddGroup(LayoutControlGroup group)
+		{
+			Place(group, Math.Max(group.Height, 20));
+			return group;
+		}
+
 		/// <summary>A new group with the caption, placed below the group's items.</summary>
 		public LayoutControlGroup AddGroup(string text)
 		{
@@ -348,6 +424,7 @@ namespace DevExpress.XtraLayout
 			Items.Clear();
 			OwnerControl?.PerformLayout();
 		}
+
 	}
 
 	public class OptionsView
@@ -359,6 +436,8 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>The colour of the items' borders (kept; no borders are drawn).</summary>
 		public Color ItemBorderColor { get; set; }
+
+		public bool UseDefaultDragAndDropRendering { get; set; } = true;
 	}
 
 	public enum AutoSizeModes { None, GrowAndShrink, UseMinAndMaxSize }
@@ -377,7 +456,7 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
-	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl
+	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
 
@@ -450,6 +529,7 @@ namespace DevExpress.XtraLayout
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
 			base.OnLayout(levent);
+			resizableChanged?.Invoke(this, EventArgs.Empty);
 			if (root != null)
 				Place(root, Point.Empty);
 		}
@@ -508,11 +588,11 @@ namespace DevExpress.XtraLayout
 		}
 
 		/// <summary>Every item of Root and of the groups in it (the groups too).</summary>
-		public List<BaseLayoutItem> Items
+		public ReadOnlyItemCollection Items
 		{
 			get
 			{
-				var items = new List<BaseLayoutItem>();
+				var items = new ReadOnlyItemCollection();
 				if (root != null)
 					Collect(root, items);
 				return items;
@@ -716,6 +796,9 @@ namespace DevExpress.XtraLayout
 		/// <summary>A new item with the caption and control, placed below Root's items.</summary>
 		public LayoutControlItem AddItem(string text, Control control) => Root.AddItem(text, control);
 
+		/// <summary>A new item without caption holding the control, placed below Root's items.</summary>
+		public LayoutControlItem AddItem(Control control) => Root.AddItem(string.Empty, control);
+
 		/// <summary>Puts the item below the items of its group (an empty space's group; else Root).</summary>
 		public LayoutControlItem AddItem(BaseLayoutItem item)
 		{
@@ -760,6 +843,38 @@ namespace DevExpress.XtraLayout
 				item.HideToCustomization();
 		}
 		public OptionsPrint OptionsPrint { get; } = new OptionsPrint();
+
+		public LayoutAppearanceCollection Appearance { get; } = new LayoutAppearanceCollection();
+		public object Images { get; set; }
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+		public OptionsCustomizationForm OptionsCustomizationWindow => OptionsCustomizationForm;
+
+		/// <summary>Raised after a group was expanded or collapsed.</summary>
+		public event Utils.LayoutGroupEventHandler GroupExpandChanged;
+
+		internal void RaiseGroupExpandChanged(LayoutGroup group)
+		{
+			GroupExpandChanged?.Invoke(this, new Utils.LayoutGroupEventArgs(group));
+			PerformLayout();
+		}
+
+		/// <summary>Lays the items out again at their sizes.</summary>
+		public void BestFit() => PerformLayout();
+
+		private EventHandler resizableChanged;
+
+		event EventHandler DevExpress.Utils.Controls.IXtraResizableControl.Changed
+		{
+			add => resizableChanged += value;
+			remove => resizableChanged -= value;
+		}
+
+		bool DevExpress.Utils.Controls.IXtraResizableControl.IsCaptionVisible => false;
+
+		/// <summary>The size its items take.</summary>
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MinSize => Root == null ? Size.Empty : Root.Size;
+
+		Size DevExpress.Utils.Controls.IXtraResizableControl.MaxSize => Size.Empty;
 	}
 
 	public interface ILayoutControl
@@ -820,6 +935,8 @@ namespace DevExpress.XtraLayout
 	public class OptionsFocus
 	{
 		public bool AllowFocusControlOnLabelClick { get; set; }
+
+		public bool EnableAutoTabOrder { get; set; } = true;
 	}
 }
 
@@ -850,6 +967,18 @@ namespace DevExpress.XtraLayout.Utils
 	public enum LayoutType { Horizontal, Vertical }
 
 	public enum LayoutMode { Regular, Flow, Table }
+
+	public class LayoutGroupEventArgs : System.EventArgs
+	{
+		public LayoutGroupEventArgs(DevExpress.XtraLayout.LayoutGroup group)
+		{
+			Group = group;
+		}
+
+		public DevExpress.XtraLayout.LayoutGroup Group { get; }
+	}
+
+	public delegate void LayoutGroupEventHandler(object sender, LayoutGroupEventArgs e);
 }
 
 namespace DevExpress.XtraLayout.Customization

@@ -107,6 +107,8 @@ namespace DevExpress.XtraTreeList
 		public System.Drawing.Graphics Graphics { get; set; }
 		public object CellValue => Node?.GetValue(Column);
 		public string CellText { get; set; }
+
+		public DevExpress.Utils.Drawing.GraphicsCache Cache => Graphics == null ? null : new DevExpress.Utils.Drawing.GraphicsCache(Graphics);
 	}
 
 	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -167,6 +169,8 @@ namespace DevExpress.XtraTreeList
 		public bool AllowIndeterminateCheckState { get; set; }
 		public bool DragNodes { get; set; }
 		public bool ImmediateEditor { get; set; } = true;
+
+		public bool AutoNodeHeight { get; set; } = true;
 	}
 
 	public class TreeListAppearanceCollection
@@ -473,10 +477,17 @@ namespace DevExpress.XtraTreeList
 		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 		public DevExpress.XtraTreeList.ScrollVisibility VertScrollVisibility { get; set; }
 		public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
+
+		/// <summary>Whether the find panel is shown (kept; the tree shows no find box).</summary>
+		public bool FindPanelVisible { get; private set; }
+
+		public void ShowFindPanel() => FindPanelVisible = true;
+
+		public void HideFindPanel() => FindPanelVisible = false;
 		public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
 		public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
 		public DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get; } = new DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection();
-		public DragNodesMode DragNodesMode { get => OptionsDragAndDrop.DragNodesMode; set => OptionsDragAndDrop.DragNodesMode = value; }
+		public TreeListDragNodesMode DragNodesMode { get; set; }
 		public TreeListNodesIterator NodesIterator => new TreeListNodesIterator(this);
 
 		private TreeListColumn focusedColumn;
@@ -599,7 +610,7 @@ namespace DevExpress.XtraTreeList
 		/// <summary>What is at a point of the tree: the node of the row and the column of the cell there.</summary>
 		public TreeListHitInfo CalcHitInfo(System.Drawing.Point point)
 		{
-			var info = new TreeListHitInfo();
+			var info = new TreeListHitInfo { MousePoint = point };
 			var hit = HitTest(point);
 			if (hit.Item?.Tag is TreeListNode node)
 			{
@@ -624,6 +635,8 @@ namespace DevExpress.XtraTreeList
 				writer.WriteLine(string.Join("\t", column.FieldName, column.VisibleIndex, column.Width));
 			writer.Flush();
 		}
+
+		public void SaveLayoutToStream(System.IO.Stream stream, DevExpress.Utils.OptionsLayoutBase options) => SaveLayoutToStream(stream);
 
 		/// <summary>Reads back what SaveLayoutToStream wrote.</summary>
 		public void RestoreLayoutFromStream(System.IO.Stream stream)
@@ -651,6 +664,15 @@ namespace DevExpress.XtraTreeList
 			CompareNodeValues?.Invoke(this, e);
 			return e.Result;
 		}
+
+		/// <summary>Lets handlers give a node's row height.</summary>
+		public event CalcNodeHeightEventHandler CalcNodeHeight;
+
+		/// <summary>The row height set (the list view keeps its own).</summary>
+		public int RowHeight { get; set; }
+
+		/// <summary>Lays the rows out again.</summary>
+		public void LayoutChanged() => RefreshRows();
 	}
 
 	public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
@@ -809,6 +831,11 @@ namespace DevExpress.XtraTreeList.Columns
 
 		protected override void InsertItem(int index, TreeListColumn item)
 		{
+			if (treeList == null)
+			{
+				base.InsertItem(index, item);
+				return;
+			}
 			item.TreeList = treeList;
 			base.InsertItem(index, item);
 			treeList.RefreshRows();
@@ -816,6 +843,11 @@ namespace DevExpress.XtraTreeList.Columns
 
 		protected override void RemoveItem(int index)
 		{
+			if (treeList == null)
+			{
+				base.RemoveItem(index);
+				return;
+			}
 			this[index].TreeList = null;
 			base.RemoveItem(index);
 			treeList.RefreshRows();
@@ -977,6 +1009,9 @@ namespace DevExpress.XtraTreeList.Nodes
 
 		public TreeListNode ParentNode => parent;
 
+		/// <summary>Adds a node with the values column by column.</summary>
+		public TreeListNode Add(object[] nodeData) => treeList.AppendNode(nodeData, parent);
+
 		protected override void InsertItem(int index, TreeListNode item)
 		{
 			item.ParentNode = parent;
@@ -1065,13 +1100,26 @@ namespace DevExpress.XtraTreeList
 
 namespace DevExpress.XtraTreeList
 {
+	public delegate void CalcNodeHeightEventHandler(object sender, CalcNodeHeightEventArgs e);
+
+	/// <summary>Lets handlers give a node's row height.</summary>
+	public class CalcNodeHeightEventArgs : NodeEventArgs
+	{
+		public CalcNodeHeightEventArgs(TreeListNode node, int nodeHeight) : base(node)
+		{
+			NodeHeight = nodeHeight;
+		}
+
+		public int NodeHeight { get; set; }
+	}
+
 	public enum TreeListState { Regular, Editing, NodePressed, ColumnDragging, ColumnSizing, NodeDragging, IncrementalSearch, Design }
 
 	public enum DragNodesMode { None, Single, Multiple, Standard, Advanced }
 
 	public enum DropNodesMode { Default, Standard, Advanced }
 
-	public enum TreeListDragNodesMode { None, Single, Multiple }
+	public enum TreeListDragNodesMode { None, Single, Multiple, Standard, Advanced }
 
 	public enum ShowFilterPanelMode { Default, ShowAlways, Never }
 
@@ -1081,7 +1129,7 @@ namespace DevExpress.XtraTreeList
 
 	public enum ScrollVisibility { Never, Always, Auto }
 
-	public enum HitInfoType { None, Empty, Column, ColumnEdge, Band, BandEdge, Row, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
+	public enum HitInfoType { None, Empty, Column, ColumnEdge, ColumnFilterButton, Band, BandEdge, Row, RowIndent, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
 
 	/// <summary>What is at a point of a tree list.</summary>
 	public class TreeListHitInfo
@@ -1092,6 +1140,9 @@ namespace DevExpress.XtraTreeList
 		public Columns.TreeListBand Band { get; set; }
 		public bool InRow => Node != null;
 		public bool InRowCell => Node != null && Column != null;
+
+		/// <summary>The point the hit was looked up at.</summary>
+		public System.Drawing.Point MousePoint { get; set; }
 	}
 
 	public class TreeListOptionsFind
@@ -1194,11 +1245,18 @@ namespace DevExpress.XtraTreeList
 	/// <summary>Lets a handler show or hide a node while the tree is filtered.</summary>
 	public class FilterNodeEventArgs : NodeEventArgs
 	{
-		public FilterNodeEventArgs(TreeListNode node) : base(node)
+		public FilterNodeEventArgs(TreeListNode node, bool isFitDefaultFilter) : base(node)
 		{
+			IsFitDefaultFilter = isFitDefaultFilter;
 		}
 
 		public bool Handled { get; set; }
+
+		/// <summary>Whether the node meets the tree's own filter.</summary>
+		public bool IsFitDefaultFilter { get; }
+
+		/// <summary>Whether the node matches the find text (the tree's own filter here).</summary>
+		public bool Match => IsFitDefaultFilter;
 	}
 
 	public delegate void FilterNodeEventHandler(object sender, FilterNodeEventArgs e);
@@ -1264,6 +1322,14 @@ namespace DevExpress.XtraTreeList
 		public TreeListColumn Column { get; }
 		public TreeListNode Node { get; }
 		public string Text { get; set; }
+		public SummaryItemType ItemType => Column?.SummaryFooter ?? SummaryItemType.None;
+		public FooterCellInfo Info { get; } = new FooterCellInfo();
+	}
+
+	/// <summary>The text of a footer cell being drawn.</summary>
+	public class FooterCellInfo
+	{
+		public string DisplayText { get; set; }
 	}
 
 	public delegate void CustomDrawFooterCellEventHandler(object sender, CustomDrawFooterCellEventArgs e);
@@ -1292,6 +1358,8 @@ namespace DevExpress.XtraTreeList
 		public TreeListNode Node { get; }
 		public int SelectImageIndex { get; set; }
 		public int StateImageIndex { get; set; }
+		public System.Drawing.Point SelectImageLocation { get; set; }
+		public System.Drawing.Point StateImageLocation { get; set; }
 		public System.Drawing.Rectangle SelectRect { get; set; }
 		public System.Drawing.Rectangle StateRect { get; set; }
 	}
@@ -1313,9 +1381,11 @@ namespace DevExpress.XtraTreeList.Columns
 		public int VisibleIndex { get; set; }
 		public FixedStyle Fixed { get; set; }
 		public object Tag { get; set; }
+		public string ToolTip { get; set; }
 		public TreeListBand ParentBand { get; internal set; }
 		public TreeListBandCollection Bands { get; }
-		public System.Collections.Generic.List<TreeListColumn> Columns { get; } = new System.Collections.Generic.List<TreeListColumn>();
+		/// <summary>The band's columns (they stay the tree's columns).</summary>
+		public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection(null);
 		public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
 
 		public TreeListBand()
