@@ -8,6 +8,7 @@ using ZennoDor.Extenders;
 using DryIoc;
 using GeoClasses;
 using NLog;
+using ReportDynamicData = GarraTix.ReportDynamicData;
 
 namespace ZennoDor
 {
