@@ -144,7 +144,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     FixedPeriod,
     FromTime,
-    ByEntriesNumber
+    ByEntriesNumber,
+    // the same modes under the names the handler uses: the last hours, and all the entries up to the limits
+    LastHours = FixedPeriod,
+    AllAvailable = ByEntriesNumber
   }
 
   public enum SpecificType
@@ -209,5 +212,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
     AverageOffDur = 33554432,
     AverageOnDist = 67108864,
     AverageOffDist = 134217728
+  }
+
+  /// <summary>Which parameter names a stage: the first or second geofence, the street, or the Platon road.</summary>
+  public enum StageNameSource
+  {
+    GeoFence1,
+    GeoFence2,
+    Street,
+    Platon
   }
 }
