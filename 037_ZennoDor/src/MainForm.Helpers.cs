@@ -114,6 +114,7 @@ internal static partial class AppBootstrap
         return Assembly.LoadFile(local);
     }
 
+#if ZENNODOR037 // 037's own RestartApplication, RegisterServices and CreateStorage: the program builds 036's (Program.Init.cs)
     private static void RestartApplication()
     {
         string[] args = Environment.GetCommandLineArgs();
@@ -201,6 +202,7 @@ internal static partial class AppBootstrap
 
         return new LocalDiskStorage(logger, new StorageHelper(), GlobalSettings.serializerXmlSettings, GlobalSettings.serializerBinarySettings, 30, GlobalSettings.schemesFolder);
     }
+#endif
 
     /// <summary>
     /// Проверка сертификата сервера.
