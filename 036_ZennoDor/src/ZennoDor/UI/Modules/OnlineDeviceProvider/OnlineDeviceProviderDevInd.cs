@@ -1,3 +1,4 @@
+using System;
 using ZennoDor.Modules.OnlineDeviceProvider;
 using ZennoDor.UI.Modules.Common;
 using DevExpress.Utils;

@@ -1,3 +1,5 @@
+using System;
+using ZennoDor.Modules.PropertiesRegistry.Controls;
 using BrariNo;
 
 namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls

@@ -1,3 +1,4 @@
+using System;
 namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 {
     public class CurrWeekDateTimeIntervalPreset : WeekDateTimeIntervalPresetBase

@@ -1,4 +1,5 @@
 using System;
+using ZennoDor.Modules.PropertiesRegistry.Controls;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,3 +1,5 @@
+using System;
+using ZennoDor.Modules.PropertiesRegistry.Controls;
 namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 {
     public class LastYearDateTimeIntervalPreset : IDateTimeIntervalPreset

@@ -1,4 +1,7 @@
+using System;
+using ZennoDor.Modules.PropertiesRegistry.Controls;
 using System.Globalization;
+using System.Linq;
 
 namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 {
