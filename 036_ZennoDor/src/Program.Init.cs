@@ -1,7 +1,6 @@
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Classes.Exporters;
-using ZennoDor.Classes.Object.DataViewer.Formatters;
 using ZennoDor.Classes.Storage;
 using ZennoDor.SchemeStorage;
 using ZennoDor.UI;
@@ -14,7 +13,6 @@ using System.Linq;
 using GarraTix;
 using GarraTix.Classes;
 using GarraTix.Logger;
-using ZennoDor.Classes.Object.DataViewer.StageHintRenderers;
 using ZennoDor.UI.Classes;
 using ZennoDor.UI.Classes.Storage;
 using ZennoDor.UI.SchemesSynchronization;

@@ -1,4 +1,3 @@
-using ZennoDor.Classes.GlobalSettings;
 using System;
 using System.Text;
 

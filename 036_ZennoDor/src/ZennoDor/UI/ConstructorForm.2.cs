@@ -13,7 +13,6 @@ using DevExpress.XtraTreeList.Nodes;
 using ZennoDor.Classes;
 using ZennoDor.Controls;
 using ZennoDor.Extenders;
-using ZennoDor.Localization;
 using ZennoDor.UI.Classes;
 using ZennoDor.UI.Modules;
 using GarraTix;

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ZennoDor.Classes;
-using ZennoDor.Data;
 using ZennoDor.UI.Classes;
-using ZennoDor.UI.DataModel;
-using ZennoDor.UI.ModuleSelector;
-using ZennoDor.UI.Modules.Wizards;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 

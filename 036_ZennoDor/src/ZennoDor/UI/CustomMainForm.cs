@@ -29,7 +29,6 @@ using GarraTix.UI.Extenders;
 using GarraTix.Extenders;
 
 using ZennoDor.Classes;
-using ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Modules.DeviceDataHandler;
 using ZennoDor.UI.Classes;
 

@@ -13,7 +13,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using GarraTix;
 using GarraTix.Extenders;
-using ZennoDor.Devices;
 using ZennoDor.UI.Modules;
 
 namespace ZennoDor.UI

@@ -23,7 +23,6 @@ using USBDevices;
 using Microsoft.Win32;
 using ZennoDor.Modules.SerialNumberSelector;
 using DevExpress.XtraTab;
-using ZennoDor.Classes.Modules;
 
 namespace ZennoDor.UI
 {

@@ -15,10 +15,8 @@ using GarraTix;
 using GarraTix.UI;
 using GarraTix.UI.Extenders;
 using ZennoDor.UI.Extenders;
-using ZennoDor.ServerClasses;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
-using ZennoDor.Containers;
 namespace ZennoDor.UI
 {
     /// <summary>

@@ -6,22 +6,15 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList.Nodes;
 using ZennoDor.Classes;
 using ZennoDor.UI.Extenders;
-using ZennoDor.UI.ModuleWizard;
 using ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards;
-using ZennoDor.UI.Modules.DeviceRouting;
-using ZennoDor.UI.Modules.ModuleManager;
-using ZennoDor.UI.Modules.SettingsManager;
-using ZennoDor.UI.Scheme;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using GarraTix;
-using ZennoDor.UI.FwUpgrade;
 using DevExpress.XtraEditors.DXErrorProvider;
 using USBDevices;
 using ZennoDor.UI.StartForm;
 using DevExpress.XtraTab;
 using ZennoDor.Properties;
-using ZennoDor.UI.Documentation;
 using ZennoDor.UI.SchemeRecovery;
 
 namespace ZennoDor.UI

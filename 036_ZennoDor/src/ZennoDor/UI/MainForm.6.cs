@@ -1,4 +1,3 @@
-using ZennoDor.Classes.GlobalSettings;
 using ZennoDor.Extenders;
 using ZennoDor.UI.Classes;
 using DevExpress.XtraBars;

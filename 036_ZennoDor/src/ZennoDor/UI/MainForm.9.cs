@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Extenders;
 using GarraTix;
 using GarraTix.UI;

@@ -1,8 +1,6 @@
 using System.Linq;
 using DataLoader;
 using ZennoDor.Classes;
-using ZennoDor.UI.FwUpgrade;
-using ZennoDor.UI.Dialogs;
 using ZennoDor.UI.Extenders;
 using ZennoDor.UI.SchemeRecovery;
 using ZennoDor.UI.SchemeUserRightsManager;

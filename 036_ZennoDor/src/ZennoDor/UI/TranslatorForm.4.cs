@@ -15,23 +15,8 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Blending;
 using DevExpress.XtraTreeList.Columns;
 
-using ZennoDor.Data;
-using ZennoDor.UI.Types;
 using ZennoDor.UI.StartForm;
-using ZennoDor.UI.Interface;
 using ZennoDor.UI.Modules.DeviceDataHandler;
-using ZennoDor.UI.Modules.ProjectHandler;
-using ZennoDor.UI.Modules.ProjectHandler.Procedures;
-using ZennoDor.UI.Modules.Logger;
-using ZennoDor.UI.DeviceAssistant.MobileApp;
-using ZennoDor.UI.LicenseForm;
-using ZennoDor.UI.Interface.DesignerElements;
-using ZennoDor.UI.Interface.DesignerElements.Edit.LinerGridElement;
-using ZennoDor.UI.Interface.DesignerElements.Edit.LinerTreeElement;
-using ZennoDor.UI.Interface.DesignerElements.Edit;
-using ZennoDor.UI.Types.Aggregation;
-using ZennoDor.UI.Types.LeftMenu;
-using ZennoDor.UI.FilterEditor;
 using System.Security.Cryptography;
 using BrariNo.Log.Message;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using AG.MetaService.Client;
 using ZennoDor.Classes;
-using ZennoDor.Classes.DataBaseHelper;
 using ZennoDor.UI.Modules.DeviceDataHandler;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;

@@ -1,8 +1,6 @@
 using GarraTix;
 using ZennoDor.Extenders;
-using ZennoDor.InstalledElementsStorage;
 using ZennoDor.Modules.SerialNumberSelector;
-using ZennoDor.StartUp;
 using System;
 using System.Collections.Generic;
 using System.Linq;

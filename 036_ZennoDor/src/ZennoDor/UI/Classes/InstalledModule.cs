@@ -4,14 +4,12 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarraTix;
-using GarraTix.Links;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Classes;
 using DevExpress.XtraBars;
 using GarraTix.Classes;
-using ZennoDor.Trees;
 using ZennoDor.UI.Extenders;
-using ZennoDor.UI.Helpers;
 
 namespace ZennoDor.UI.Classes
 {

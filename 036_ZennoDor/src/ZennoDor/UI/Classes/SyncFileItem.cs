@@ -7,7 +7,6 @@ using ZennoDor.Classes;
 using DataLoader;
 
 using GarraTix.Classes;
-using GarraTix.Enums;
 
 namespace ZennoDor.UI.Classes
 {

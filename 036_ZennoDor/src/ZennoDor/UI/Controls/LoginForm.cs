@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using GarraTix;
 using GarraTix.UI;
 using ZennoDor.Classes;
-using ZennoDor.Configuration;
 using ZennoDor.Properties;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -5,6 +5,7 @@ using GarraTix;
 using GarraTix.Extenders;
 using GarraTix.Localization;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using GarraTix.UI.ModuleProviders;
 using DryIoc;
 using NLog;

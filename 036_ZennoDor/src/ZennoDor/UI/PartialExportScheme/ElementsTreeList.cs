@@ -1,5 +1,4 @@
 using GarraTix;
-using GarraTix.Messaging;
 using DevExpress.Utils;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;

@@ -1,6 +1,5 @@
 using GarraTix.Logger;
 using ZennoDor.Classes;
-using ZennoDor.Localization;
 using ZennoDor.UI.SchemeRecovery;
 using ZennoDor.SchemeStorage;
 using ZennoDor.UI.SchemesSynchronization;

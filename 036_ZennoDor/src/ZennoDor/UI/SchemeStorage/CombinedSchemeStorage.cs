@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GarraTix.Logger;
-using ZennoDor.SchemeExtensionsModule;
 using ZennoDor.SchemeStorage;
 using ZennoDor.SchemeStorage.ServerInfoProvider;
 using NLog;

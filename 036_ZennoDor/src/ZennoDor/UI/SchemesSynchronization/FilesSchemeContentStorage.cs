@@ -4,12 +4,9 @@ using System.Linq;
 using GarraTix.UI;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
-using ZennoDor.Extenders.DataGridViewExtenders;
-using ZennoDor.Logger;
 using NLog;
 using System.IO;
 using ServerProtocol.Universal.Version5.SchemeItems;
-using ZennoDor.UI.Classes.Styles;
 
 namespace ZennoDor.UI.SchemesSynchronization
 {

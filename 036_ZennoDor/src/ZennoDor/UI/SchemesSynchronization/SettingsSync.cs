@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ZennoDor.Classes.Settings.Base;
 using ZennoDor.Extenders;
 using ZennoDor.SchemeStorage;
 using GarraTix;

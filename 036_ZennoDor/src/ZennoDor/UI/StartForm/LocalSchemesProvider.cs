@@ -1,4 +1,3 @@
-using ZennoDor.LocalScheme;
 using System;
 using System.Collections.ObjectModel;
 

@@ -17,7 +17,6 @@ using GarraTix.UI;
 using ZennoDor.Classes;
 using GarraTix;
 using GarraTix.Classes;
-using ZennoDor.Classes.GlobalSettings;
 using ZennoDor.SchemeStorage;
 using ZennoDor.UI.Classes;
 

@@ -21,7 +21,6 @@ using DevExpress.XtraGrid.Columns;
 using Formatting = Newtonsoft.Json.Formatting;
 using System.Net;
 using ClosedXML.Excel;
-using ZennoDor.UI.Audit;
 using System.IO.Compression;
 using ZennoDor.UI.Modules.DeviceDataHandler;
 using ZennoDor.UI.Modules;

@@ -5,9 +5,7 @@ using GarraTix;
 using GarraTix.UI;
 using GarraTix.UI.ModuleProviders;
 using GarraTix.Extenders;
-using GarraTix.Utilits;
 using ZennoDor;
-using ZennoDor.Utilites;
 using ZennoDor.UI.Extenders;
 namespace ZennoDor.UI.Classes.ModuleProviders
 {

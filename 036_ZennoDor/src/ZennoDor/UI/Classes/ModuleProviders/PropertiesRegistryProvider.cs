@@ -1,5 +1,4 @@
 using GarraTix;
-using ZennoDor.Classes.GlobalSettings;
 using ZennoDor.Classes.ModuleProviders;
 using ZennoDor.Modules.PropertiesRegistry;
 using ZennoDor.UI.Extenders;

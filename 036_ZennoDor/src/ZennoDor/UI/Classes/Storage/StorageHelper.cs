@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.IO;
 using System.Linq;
 using System.Collections.Generic;
-using GarraTix.Json;
 
 namespace ZennoDor.UI.Classes.Storage
 {

@@ -11,7 +11,6 @@ using System.IO;
 using GarraTix.UI;
 using GarraTix;
 using static System.Net.Mime.MediaTypeNames;
-using ZennoDor.Forms;
 using ZennoDor.Classes;
 using static ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Classes;

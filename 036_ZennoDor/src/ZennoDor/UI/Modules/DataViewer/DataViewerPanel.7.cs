@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GarraTix;
 using GarraTix.UI;
 using GarraTix.UI.ModuleProviders;
-using GarraTix.UI.Notifiers;
 using ZennoDor.UI.Extenders;
 using DevExpress.Data;
 using DevExpress.Utils;

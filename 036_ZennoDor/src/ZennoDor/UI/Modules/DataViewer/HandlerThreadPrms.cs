@@ -1,5 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using System;
 
 namespace ZennoDor.UI.Modules.DataViewer

@@ -6,6 +6,7 @@ namespace ZennoDor.UI.Modules.DeviceCommandSender
     using GarraTix;
     using GarraTix.Extenders;
     using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
     using ZennoDor.Modules.DeviceCommandSender;
     using ZennoDor.Modules.DeviceCommandSender.Settings;
     using ZennoDor.UI.Modules.DeviceCommandSender.Controls;

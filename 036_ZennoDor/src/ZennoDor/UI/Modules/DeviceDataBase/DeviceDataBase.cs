@@ -2,7 +2,6 @@ using GarraTix;
 using GarraTix.UI;
 using ZennoDor.Modules.DeviceDataBase;
 using ZennoDor.Modules.OnlineDeviceProvider;
-using ZennoDor.UI.InstrumentControls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using NLog;

@@ -1,5 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataBase;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;

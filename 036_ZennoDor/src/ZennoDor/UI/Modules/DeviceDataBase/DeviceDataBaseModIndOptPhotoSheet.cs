@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataBase;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

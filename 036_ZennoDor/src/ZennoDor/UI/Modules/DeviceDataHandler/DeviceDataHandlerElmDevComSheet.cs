@@ -1,6 +1,7 @@
 using GarraTix;
 using GarraTix.Extenders;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using DevExpress.XtraEditors;
 using ZennoDor.Modules.DeviceDataHandler;
 using System;

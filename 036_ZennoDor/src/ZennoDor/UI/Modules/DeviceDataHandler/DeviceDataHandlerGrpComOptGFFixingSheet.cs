@@ -6,6 +6,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using GarraTix.ModuleProviders;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler

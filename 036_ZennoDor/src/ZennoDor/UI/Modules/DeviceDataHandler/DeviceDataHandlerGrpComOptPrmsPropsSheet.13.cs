@@ -1,6 +1,5 @@
 using ZennoDor.Classes;
 using ZennoDor.Classes.Exporters;
-using ZennoDor.Misc;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.UI.Classes;
 using ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards;

@@ -14,7 +14,6 @@ using ZennoDor.Extenders;
 
 using BrariNo;
 using System.Xml.Serialization;
-using ZennoDor.Controls.ResultsControls;
 using System.Runtime.Loader;
 using ZennoDor.UI.StartForm;
 using ZennoDor.UI;
@@ -24,7 +23,6 @@ using ZennoDor.Modules.DeviceDataHandler;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using ZennoDor.UI.Modules.DeviceDataHandler.CalcsParamsDesigner;
 using DevExpress.XtraBars.Docking;
 using System.Net.WebSockets;
 using DevExpress.Export;

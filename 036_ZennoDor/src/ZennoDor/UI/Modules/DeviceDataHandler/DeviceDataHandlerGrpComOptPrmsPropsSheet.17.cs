@@ -1,13 +1,8 @@
 using GarraTix;
 using GarraTix.UI;
 using ZennoDor.Extenders;
-using ZennoDor.Misc;
-using ZennoDor.Misc.RegisterExchange;
 using ZennoDor.Modules.DeviceDataHandler;
-using ZennoDor.Modules.Misc;
 using ZennoDor.Properties;
-using ZennoDor.UI.MessageBoxPane;
-using ZennoDor.UI.MessageBoxPane.Properties;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

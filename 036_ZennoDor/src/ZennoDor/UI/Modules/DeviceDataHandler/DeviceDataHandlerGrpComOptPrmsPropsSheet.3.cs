@@ -1,6 +1,7 @@
 using GarraTix;
 using GarraTix.Extenders;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using GarraTix.UI.Extenders;
 using ZennoDor.Classes;
 using ZennoDor.Modules.DeviceDataHandler;
@@ -10,7 +11,6 @@ using FastColoredTextBoxNS;
 using System;
 using System.Drawing;
 using System.Linq;
-using GarraTix.UI.Controls;
 using System.IO;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler

@@ -9,6 +9,7 @@ using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Classes;
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler

@@ -1,5 +1,4 @@
 using GarraTix;
-using GarraTix.Library;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System;

@@ -1,5 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.ElementSelector;
 using ZennoDor.UI.Extenders;
 using DevExpress.XtraEditors;

@@ -1,13 +1,8 @@
 using GarraTix;
 using GarraTix.UI;
-using GarraTix.UI.DevExtensions;
-using GarraTix.UI.DevExtensions.BarHelpers;
-using GarraTix.UI.DevExtensions.TempLinks;
-using GarraTix.UI.Events;
 using ZennoDor.Modules.ElementSelector;
 using ZennoDor.UI.Classes;
 using ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards;
-using ZennoDor.UI.Modules.ElementSelector.Classes;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils.Paint;

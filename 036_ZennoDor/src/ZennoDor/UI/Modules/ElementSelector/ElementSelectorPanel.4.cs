@@ -1,5 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using GarraTix.UI.ModuleProviders;
 using ZennoDor.Modules.ElementSelector;
 using DevExpress.XtraEditors;

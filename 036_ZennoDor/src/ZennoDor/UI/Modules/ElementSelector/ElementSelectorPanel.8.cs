@@ -7,7 +7,6 @@ namespace ZennoDor.UI.Modules.ElementSelector
 	using GarraTix;
 	using GarraTix.UI;
 	using GarraTix.UI.Extenders;
-	using GarraTix.UI.GenericComponents;
 	using GarraTix.UI.ModuleProviders;
 	using ZennoDor.Extenders;
 	using ZennoDor.Modules.ElementSelector;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using GarraTix;
 using GarraTix.UI;
 using GarraTix.UI.ModuleProviders;
-using ZennoDor.Modules.DeviceInspector;
 using ZennoDor.Modules.ElementSelector;
 using ZennoDor.UI.Properties;
 using DevExpress.Utils;

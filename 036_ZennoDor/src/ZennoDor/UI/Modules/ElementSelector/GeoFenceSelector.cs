@@ -1,6 +1,5 @@
 using GarraTix;
 using GarraTix.Extenders;
-using GarraTix.MapTypes;
 using GarraTix.UI;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.ElementSelector;

@@ -1,6 +1,5 @@
 namespace ZennoDor.UI.Modules.ElementSelector
 {
-    using GarraTix.Services.EquipmentEntry;
     using ZennoDor.Modules.ElementSelector;
     using System;
     using System.Linq;

@@ -11,6 +11,7 @@ namespace ZennoDor.UI.Modules.MainImageSelector
     using GarraTix;
     using GarraTix.Extenders;
     using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 
     using DevExpress.Utils;
     using DevExpress.XtraBars.Ribbon;

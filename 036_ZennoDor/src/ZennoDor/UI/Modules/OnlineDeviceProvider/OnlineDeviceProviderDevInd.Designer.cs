@@ -1,5 +1,4 @@
 using ZennoDor.Modules.OnlineDeviceProvider;
-using ZennoDor.UI.Modules.Common;
 using DevExpress.XtraEditors;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider

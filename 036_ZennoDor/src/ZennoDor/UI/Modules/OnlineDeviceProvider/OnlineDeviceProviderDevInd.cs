@@ -1,6 +1,5 @@
 using System;
 using ZennoDor.Modules.OnlineDeviceProvider;
-using ZennoDor.UI.Modules.Common;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

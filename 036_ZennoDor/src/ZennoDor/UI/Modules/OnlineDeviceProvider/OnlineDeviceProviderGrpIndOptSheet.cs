@@ -16,6 +16,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using GarraTix;
 using GarraTix.Classes;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 
 using ZennoDor.Modules.OnlineDeviceProvider;
 using ZennoDor.UI;

@@ -8,6 +8,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
   using System.Windows.Forms;
   using GarraTix;
   using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
   using ZennoDor.Modules.OnlineDeviceProvider;
   using DevExpress.Data;
   using DevExpress.XtraEditors;

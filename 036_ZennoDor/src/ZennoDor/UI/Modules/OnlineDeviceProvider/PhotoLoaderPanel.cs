@@ -5,6 +5,7 @@ using ZennoDor.Modules.OnlineDeviceProvider;
 using DataLoader;
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using DevExpress.XtraTab;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider

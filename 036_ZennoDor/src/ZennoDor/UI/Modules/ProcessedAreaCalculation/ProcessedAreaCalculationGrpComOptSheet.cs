@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Modules.ProcessedAreaCalculation;
 using DevExpress.Utils;

@@ -2,6 +2,7 @@ using GarraTix;
 using GarraTix.Classes.Properties;
 using GarraTix.Localization;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using GarraTix.UI.Dx;
 using ZennoDor.Classes;
 using ZennoDor.Modules.PropertiesRegistry;

@@ -10,7 +10,6 @@ using GarraTix.Classes.Properties;
 using GarraTix.UI;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.PropertiesRegistry;
-using ZennoDor.UI.Forms;
 using ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

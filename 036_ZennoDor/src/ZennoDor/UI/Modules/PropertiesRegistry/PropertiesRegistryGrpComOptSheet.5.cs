@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 
-using ZennoDor.Modules.DevicesController;
 using ZennoDor.Modules.PropertiesRegistry;
 using DataLoaderServer;
 using ProcCommandMechanism;

@@ -1,13 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
-using GarraTix.UI.Axes;
-using GarraTix.UI.Infrastructure;
-using GarraTix.UI.Infrastructure.DeviceItems;
-using ZennoDor.Diagnostics;
 using ZennoDor.Modules;
-using ZennoDor.USB.Devices;
-using ZennoDor.USB.Devices.SDt7;
-using ZennoDor.Utility;
 using DevExpress.Utils.MVVM;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Native;

@@ -1,8 +1,5 @@
 using GarraTix;
 using AutoGRAPHSheel.Logic.ExchangeProtocols;
-using ZennoDor.Logic.ProtoBuf.LoaderLogic.Entities.Enums;
-using ZennoDor.UI.Heplers;
-using ZennoDor.UI.Localizer;
 using ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraCharts;
@@ -14,7 +11,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using ZennoDor.UI.Heplers.AnalogInputHeplers;
 using STATION = AutoGRAPHSheel.Model.Devices.STATION;
 using ZennoDor.UI.Modules.PropertiesRegistry;
 

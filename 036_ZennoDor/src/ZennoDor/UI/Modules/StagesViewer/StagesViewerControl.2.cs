@@ -11,6 +11,7 @@ using ZennoDor.UI.Modules.TripsSelector;
 
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using GarraTix.UI.ModuleProviders;
 
 using DevExpress.XtraBars;

@@ -14,6 +14,7 @@ using ZennoDor.UI.Modules.TripsSelector;
 using GarraTix;
 using GarraTix.Extenders;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using DevExpress.LookAndFeel;
 
 namespace ZennoDor.UI.Modules.StagesViewer {

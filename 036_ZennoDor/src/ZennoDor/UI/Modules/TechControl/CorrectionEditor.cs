@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Security;
 using System.Windows.Forms;
-using GarraTix.CommonEntities;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 

@@ -1,7 +1,6 @@
 // ReSharper disable InconsistentNaming
 using System;
 using GarraTix;
-using GarraTix.ToolKit;
 using ZennoDor.Classes;
 using ZennoDor.UI.Extenders;
 using ZennoDor.UI.Modules.StagesViewer;

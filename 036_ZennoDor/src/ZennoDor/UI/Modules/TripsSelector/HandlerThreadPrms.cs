@@ -1,5 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using System;
 using System.Runtime.InteropServices;
 

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using GarraTix;
-using ZennoDor.Classes.GlobalSettings;
 using ZennoDor.Modules.TripsSelector;
 using ZennoDor.UI.Extenders;
 using DevExpress.XtraEditors;

@@ -1,6 +1,7 @@
 using GarraTix;
 using GarraTix.Extenders;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.TripsSelector;
 using DevExpress.Skins;

@@ -13,6 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.TripsSelector;
 using ZennoDor.UI;
 using BrariNo;

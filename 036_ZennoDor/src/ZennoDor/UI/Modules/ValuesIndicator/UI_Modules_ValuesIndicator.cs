@@ -19,7 +19,6 @@ namespace ZennoDor.UI.Modules.ValuesIndicator {
     using BrariNo;
     using BrariNo.SystemConfiguration;
     using DataLoader;
-    using ServerProtocol.Responses;
 
     /// <summary>
     /// Custom repository editor.

@@ -1,5 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.ViewersPlayer;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,8 @@
 #region Using directives
 using GarraTix;
 using GarraTix.Extenders;
-using GarraTix.SchemeUserRightsManager;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using GarraTix.UI.ModuleProviders;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

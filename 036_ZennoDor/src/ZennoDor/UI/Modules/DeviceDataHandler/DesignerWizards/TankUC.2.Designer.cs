@@ -2,7 +2,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using ZennoDor.UI.Modules.DataExchange;
 using System.Windows.Forms;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards;

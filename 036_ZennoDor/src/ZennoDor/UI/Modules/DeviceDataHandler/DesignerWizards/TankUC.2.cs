@@ -2,11 +2,10 @@
 
 using System.Linq;
 using GarraTix;
-using GarraTix.DataViewer.Extensions;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.UI;
-using ZennoDor.UI.Modules.DeviceDataHandler.DesignerActions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraLayout;

@@ -1,9 +1,6 @@
 using System;
-using ZennoDor.Controllers;
-using ZennoDor.Data;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.UI.Controls;
-using ZennoDor.UI.Modules.DeviceDataHandler.CustomEdits;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Popup;

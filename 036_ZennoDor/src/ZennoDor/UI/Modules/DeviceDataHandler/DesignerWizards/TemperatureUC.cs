@@ -1,7 +1,6 @@
 namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 {
     using ZennoDor.Modules.DeviceDataHandler;
-    using ZennoDor.Modules.ReestrProvider;
     using GarraTix.UI;
     using DevExpress.XtraEditors;
     using System;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using GarraTix;
 using GarraTix.Localization;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Modules.DeviceDataHandler;
 using DevExpress.Data;

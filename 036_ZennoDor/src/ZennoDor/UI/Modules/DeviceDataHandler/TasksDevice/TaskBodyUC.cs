@@ -13,6 +13,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using DevExpress.Data;
 using DevExpress.XtraEditors.Repository;
 using ZennoDor.Modules.DeviceDataHandler;

@@ -1,6 +1,5 @@
 using GarraTix;
 using GarraTix.UI;
-using ZennoDor.Classes.GlobalSettings;
 using ZennoDor.Extenders;
 using ZennoDor.Properties;
 using ZennoDor.UI.Classes;

@@ -1,5 +1,4 @@
 using ZennoDor.Modules.DeviceCommandSender.Commands.Parameters;
-using ZennoDor.UI.Extensions;
 using DevExpress.Utils.Controls;
 using System;
 using System.ComponentModel;
