@@ -114,7 +114,7 @@ internal static partial class AppBootstrap
         return Assembly.LoadFile(local);
     }
 
-#if ZENNODOR037 // 037's own RestartApplication, RegisterServices and CreateStorage: the program builds 036's (Program.Init.cs)
+#if ZENNODOR037 // 037's own members: the program builds 036's RestartApplication, RegisterServices, CreateStorage (Program.Init.cs) and calls none of the others
     private static void RestartApplication()
     {
         string[] args = Environment.GetCommandLineArgs();
@@ -202,7 +202,6 @@ internal static partial class AppBootstrap
 
         return new LocalDiskStorage(logger, new StorageHelper(), GlobalSettings.serializerXmlSettings, GlobalSettings.serializerBinarySettings, 30, GlobalSettings.schemesFolder);
     }
-#endif
 
     /// <summary>
     /// Проверка сертификата сервера.
@@ -298,4 +297,5 @@ internal static partial class AppBootstrap
 
         Task.Factory.StartNew(new Func<Task>(temp.RunAsync), CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Current).Result.Wait();
     }
+#endif
 }

@@ -1,4 +1,5 @@
 using System;
+using ZennoDor.Modules.OnlineDeviceProvider;
 using System.IO;
 
 using DataLoader;

@@ -1,4 +1,5 @@
 using GarraTix;
+using ZennoDor.Modules.ElementSelector;
 using ZennoDor.Extenders;
 using DevExpress.Data;
 using DevExpress.Utils;

@@ -1,4 +1,5 @@
 using System;
+using ZennoDor.Modules.ElementSelector;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;

@@ -1,5 +1,6 @@
 #region Using directives
 using GarraTix;
+using ZennoDor.Modules.DeviceDataHandler.DesignerWizards;
 using GarraTix.Extenders;
 using GarraTix.UI;
 using IZennoDor = GarraTix.UI.IZennoDor;

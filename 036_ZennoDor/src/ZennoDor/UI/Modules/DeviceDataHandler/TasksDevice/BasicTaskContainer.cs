@@ -1,4 +1,5 @@
 using System;
+using ZennoDor.Modules.DeviceDataHandler.DesignerWizards;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,5 @@
 using GarraTix;
+using ZennoDor.Modules.TechControl;
 using GarraTix.UI;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Controls;
