@@ -110,5 +110,7 @@ namespace GarraTix
 		GeoFenceElement = GeoFence,
 		TechWithGeoLevels = GeoFence,
 		GF = GeoFence,
+		// the geofences whose property a task's device parameter is compared with (TaskItem.GetUsedGeoFencesList)
+		deviceParameter = GeoFence,
 	}
 }
