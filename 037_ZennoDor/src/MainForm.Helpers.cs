@@ -114,6 +114,7 @@ internal static partial class AppBootstrap
         return Assembly.LoadFile(local);
     }
 
+#if ZENNODOR037 // 037's own members: the program builds 036's RestartApplication, RegisterServices, CreateStorage (Program.Init.cs) and calls none of the others
     private static void RestartApplication()
     {
         string[] args = Environment.GetCommandLineArgs();
@@ -296,4 +297,5 @@ internal static partial class AppBootstrap
 
         Task.Factory.StartNew(new Func<Task>(temp.RunAsync), CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Current).Result.Wait();
     }
+#endif
 }

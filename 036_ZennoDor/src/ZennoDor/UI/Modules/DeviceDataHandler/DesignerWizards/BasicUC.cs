@@ -1,4 +1,5 @@
 using System;
+using ZennoDor.Modules.DeviceDataHandler.DesignerWizards;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using GarraTix;
 using GarraTix.Localization;
 using GarraTix.UI;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Properties;
