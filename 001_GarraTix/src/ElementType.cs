@@ -107,13 +107,11 @@ namespace GarraTix
 		Tasks = Task,
 		GROUP = Group,
 		undefined = Undefined,
-<<<<<<< HEAD
 		// the schedule control's refresh of its vehicle list and of its geofence list
 		Selection = Device,
 		Sites = GeoFence,
 		// the map module's device page reads a task group's node under this name
 		TaskElement = Task,
-=======
 		// the trips selector's names: its module settings, the settings of a group (036 reads the same settings under Group),
 		// the geofences it lists and the geofence levels it climbs to find a sharer's node
 		ModuleElement = Module,
@@ -123,6 +121,5 @@ namespace GarraTix
 		GF = GeoFence,
 		// the geofences whose property a task's device parameter is compared with (TaskItem.GetUsedGeoFencesList)
 		deviceParameter = GeoFence,
->>>>>>> h-expr
 	}
 }

@@ -31,7 +31,6 @@ namespace GarraTix
 		DeviceGroup = 1,
 		GROUP = 0,
 		Sensors = 0,
-<<<<<<< HEAD
 		// a group as the schedule's geofence picker names it (only groups may be chosen there)
 		Physical = 0,
 		// a device's node, as the tachograph tree names it
@@ -40,10 +39,8 @@ namespace GarraTix
 		Perspective = 1,
 		// the map module's device page: a group of elements (only a group may be marked a task group)
 		Elements = 0,
-=======
 		// a node that holds others (OtherExtenders walks into it), and the node whose names OtherExtenders.parse reads (an element)
 		Container = 0,
 		Undefined = 1,
->>>>>>> h-expr
 	}
 }
