@@ -1,0 +1,71 @@
+// Part 019: the map module's settings pages that came in with their missing pieces (windows under Xvfb).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using GarraTix;
+using JallaDex;
+using JallaDex.UI;
+using Tests.PluginUI;
+using Xunit;
+
+namespace Tests.PluginUIc
+{
+	public class MapSettingsPagesTests
+	{
+		[Fact]
+		public void CommonOptionsPageShowsTheGivenSettingsWhenItLoads()
+		{
+			var page = new ucModuleCommonPrm();
+			var given = new setModuleCommon { directionMouseWheel = -1, stepVectorZoom = 30, viewLookUp = ViewLookUp.viewActiveAGMapName };
+			page.GetSettings(null, given, ElementType.Module, Guid.Empty);
+			using (var form = new Form())
+			{
+				form.Controls.Add(page);
+				form.Show();
+				var checks = page.Controls.OfType<CheckEdit>().ToList();
+				Assert.True(checks.Single(c => Equals(c.Properties.Tag, -1)).Checked);
+				Assert.False(checks.Single(c => Equals(c.Properties.Tag, 1)).Checked);
+				Assert.Equal(30, page.Controls.OfType<ZoomTrackBarControl>().Single().Value);
+
+				var saved = new setModuleCommon();
+				page.SetSettings(null, saved, ElementType.Module, Guid.Empty);
+				Assert.Equal(-1, saved.directionMouseWheel);
+				Assert.Equal(30, saved.stepVectorZoom);
+				Assert.Equal(ViewLookUp.viewActiveAGMapName, saved.viewLookUp);
+			}
+		}
+
+		private static GarraTix.UI.IZennoDor ShellWithNode(GroupNodeType type, List<ElementType> asked)
+		{
+			return FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetElementNodeInfo"] = a => { asked.Add((ElementType)a[0]); return new GroupOrElementInfo { Type = type }; },
+			});
+		}
+
+		[Fact]
+		public void DevicePageMarksATaskGroupOnAGroupNodeOnly()
+		{
+			var asked = new List<ElementType>();
+			var page = new ucDeviceSettings();
+			var check = page.Controls.OfType<CheckEdit>().Single();
+
+			var group = new setModuleMapsDevice { IsTaskGroup = false };
+			page.GetSettings(ShellWithNode(GroupNodeType.Group, asked), group, ElementType.Device, Guid.NewGuid());
+			Assert.True(check.Enabled);
+			check.Checked = true;
+			page.SetSettings(ShellWithNode(GroupNodeType.Group, asked), group, ElementType.Device, Guid.NewGuid());
+			Assert.True(group.IsTaskGroup);
+			Assert.All(asked, t => Assert.Equal(ElementType.Task, t));
+
+			// an element's node: the check is disabled and the saved value stays
+			var element = new setModuleMapsDevice { IsTaskGroup = false };
+			page.GetSettings(ShellWithNode(GroupNodeType.Element, asked), element, ElementType.Device, Guid.NewGuid());
+			Assert.False(check.Enabled);
+			page.SetSettings(ShellWithNode(GroupNodeType.Element, asked), element, ElementType.Device, Guid.NewGuid());
+			Assert.False(element.IsTaskGroup);
+		}
+	}
+}
