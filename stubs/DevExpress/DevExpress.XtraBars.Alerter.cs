@@ -79,6 +79,7 @@ namespace DevExpress.XtraBars.Alerter
 			FormLoad?.Invoke(this, new AlertFormLoadEventArgs(form));
 			alertForms.Add(form);
 			form.FormClosed += (s, e) => alertForms.Remove(form);
+			form.FormClosing += (s, e) => FormClosing?.Invoke(this, new AlertFormClosingEventArgs(form, e.CloseReason));
 			form.Click += (s, e) => AlertClick?.Invoke(this, new AlertClickEventArgs(info));
 			if (AutoFormDelay > 0)
 			{
@@ -113,6 +114,12 @@ namespace DevExpress.XtraBars.Alerter
 
 		/// <summary>Asks the width of the next alert form.</summary>
 		public event GetDesiredFormWidthEventHandler GetDesiredAlertFormWidth;
+
+		public bool AllowHotTrack { get; set; } = true;
+		public bool ShowCloseButton { get; set; } = true;
+
+		/// <summary>Raised when an alert form closes.</summary>
+		public event AlertFormClosingEventHandler FormClosing;
 	}
 
 	public enum AlertFormDisplaySpeed { Slow, Moderate, Fast }
@@ -128,6 +135,20 @@ namespace DevExpress.XtraBars.Alerter
 	}
 
 	public delegate void AlertFormLoadEventHandler(object sender, AlertFormLoadEventArgs e);
+
+	public class AlertFormClosingEventArgs : EventArgs
+	{
+		public AlertFormClosingEventArgs(AlertForm alertForm, CloseReason closeReason)
+		{
+			AlertForm = alertForm;
+			CloseReason = closeReason;
+		}
+
+		public AlertForm AlertForm { get; }
+		public CloseReason CloseReason { get; }
+	}
+
+	public delegate void AlertFormClosingEventHandler(object sender, AlertFormClosingEventArgs e);
 
 	public class AlertFormWidthEventArgs : EventArgs
 	{
@@ -186,6 +207,8 @@ namespace DevExpress.XtraBars.Alerter
 		public AlertForm(Point location, IAlertControl control, AlertInfo info) : base(location, control, info)
 		{
 		}
+
+		public AlertInfo AlertInfo => Info;
 	}
 
 	/// <summary>Draws an alert window: its caption in bold over its text.</summary>

@@ -250,6 +250,25 @@ namespace DevExpress.XtraBars.Docking
 			panel.Parent = this;
 			return panel;
 		}
+
+		/// <summary>The panel's layout (as Layout).</summary>
+		public DockLayout DockLayout
+		{
+			get => Layout;
+			set => Layout = value;
+		}
+
+		/// <summary>The number of panels inside this one.</summary>
+		public int Count => Controls.OfType<DockPanel>().Count();
+
+		/// <summary>Whether the panels inside show as tabs (kept).</summary>
+		public bool Tabbed { get; set; }
+
+		/// <summary>Whether a floating panel's children stand one above another (kept).</summary>
+		public bool FloatVertical { get; set; }
+
+		/// <summary>Whether the panel is docked as a document of a document manager (never here).</summary>
+		public bool DockedAsTabbedDocument => false;
 	}
 
 	/// <summary>Holds the dock panels of a form; a new panel is docked to the form.</summary>

@@ -182,8 +182,21 @@ namespace DevExpress.XtraBars.Docking2010
 		}
 
 		public Form MdiParent { get; set; }
-		public Control ContainerControl { get; set; }
-		public BaseView View { get; set; }
+		public ContainerControl ContainerControl { get; set; }
+		public int MaxThumbnailCount { get; set; }
+
+		private BaseView view;
+
+		public BaseView View
+		{
+			get => view;
+			set
+			{
+				view = value;
+				if (value != null)
+					value.Manager = this;
+			}
+		}
 		public BaseViewCollection ViewCollection { get; } = new BaseViewCollection();
 		public object MenuManager { get; set; }
 
@@ -204,6 +217,11 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
 		public Control Control { get; }
 		public Form Form => Control as Form;
+
+		/// <summary>Whether this is the view's active document.</summary>
+		public bool IsActive => Manager?.View?.ActiveDocument == this;
+
+		internal DevExpress.XtraBars.Docking2010.DocumentManager Manager { get; set; }
 		public DocumentProperties Properties { get; } = new DocumentProperties();
 		public string Caption { get => Control?.Text; set { if (Control != null) Control.Text = value; } }
 	}
@@ -234,31 +252,230 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
 		public BaseDocumentCollection Documents { get; } = new BaseDocumentCollection();
 
+		/// <summary>The manager that shows this view's documents.</summary>
+		internal DevExpress.XtraBars.Docking2010.DocumentManager Manager { get; set; }
+
+		public BaseDocument ActiveDocument { get; protected set; }
+
+		/// <summary>Makes the control's document the active one.</summary>
+		public virtual void ActivateDocument(Control control)
+		{
+			var document = Documents.FirstOrDefault(d => d.Control == control);
+			if (document != null)
+				ActiveDocument = document;
+		}
+
+		/// <summary>Adds a document showing the control (with the caption, when given).</summary>
+		public virtual BaseDocument AddDocument(Control control, string caption)
+		{
+			var document = CreateDocument(control);
+			document.Manager = Manager;
+			if (caption != null)
+				document.Caption = caption;
+			Documents.Add(document);
+			ActiveDocument = document;
+			return document;
+		}
+
+		protected virtual BaseDocument CreateDocument(Control control) => new BaseDocument(control);
+
+		/// <summary>Writes the documents' captions, a line each.</summary>
+		public void SaveLayoutToStream(System.IO.Stream stream)
+		{
+			var writer = new System.IO.StreamWriter(stream);
+			foreach (var document in Documents)
+				writer.WriteLine(document.Caption);
+			writer.Flush();
+		}
+
+		public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+		/// <summary>Lets handlers fill the context menu of the document at hand; false when one forbids it.</summary>
+		internal bool RaisePopupMenuShowing(DevExpress.Utils.Menu.DXPopupMenu menu, BaseDocument document)
+		{
+			var e = new PopupMenuShowingEventArgs(menu, new BaseViewHitInfo { Document = document });
+			PopupMenuShowing?.Invoke(this, e);
+			return e.Allow;
+		}
+
 		public void BeginInit() { }
 		public void EndInit() { }
 	}
 
-	public class BaseViewCollection : Collection<BaseView>
+	public class BaseViewCollection : DevExpress.XtraBars.Docking2010.Base.BaseMutableList<BaseView>
 	{
-		public void AddRange(BaseView[] views)
+	}
+
+	/// <summary>Where the view's context menu opens: the document there, if any.</summary>
+	public class BaseViewHitInfo
+	{
+		public BaseDocument Document { get; set; }
+	}
+
+	/// <summary>The view's context menu is about to open; handlers may change its items.</summary>
+	public class PopupMenuShowingEventArgs : EventArgs
+	{
+		public PopupMenuShowingEventArgs(DevExpress.Utils.Menu.DXPopupMenu menu, BaseViewHitInfo hitInfo)
 		{
-			foreach (var view in views)
-				Add(view);
+			Menu = menu;
+			HitInfo = hitInfo;
 		}
+
+		public DevExpress.Utils.Menu.DXPopupMenu Menu { get; }
+		public BaseViewHitInfo HitInfo { get; }
+		public bool Allow { get; set; } = true;
+	}
+
+	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+}
+
+namespace DevExpress.XtraBars.Docking2010.Base
+{
+	/// <summary>A list the view's designer code fills with AddRange.</summary>
+	public class BaseMutableList<T> : Collection<T>
+	{
+		public void AddRange(T[] items)
+		{
+			foreach (var item in items)
+				Add(item);
+		}
+	}
+}
+
+namespace DevExpress.XtraBars.Docking2010.FreeLayoutEngine
+{
+	/// <summary>An element of a view's layout (a document group).</summary>
+	public interface IFreeLayoutElement
+	{
+	}
+}
+
+namespace DevExpress.XtraBars.Docking2010.Customization
+{
+	/// <summary>The document selector of a view (named by the code's usings only).</summary>
+	public class DocumentSelectorAdorner
+	{
 	}
 }
 
 namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
 {
-	/// <summary>The container of a tabbed view's document groups; Element is the group or document it holds.</summary>
+	/// <summary>The container of a tabbed view's document groups; Element is the group it holds.</summary>
 	public class DockingContainer
 	{
-		public object Element { get; set; }
+		public DevExpress.XtraBars.Docking2010.FreeLayoutEngine.IFreeLayoutElement Element { get; set; }
+		public DevExpress.XtraBars.Docking2010.Base.BaseMutableList<DockingContainer> Nodes { get; } = new DevExpress.XtraBars.Docking2010.Base.BaseMutableList<DockingContainer>();
 	}
 
+	/// <summary>A group of a tabbed view's documents, shown as tabs.</summary>
+	public class DocumentGroup : Component, ISupportInitialize, DevExpress.XtraBars.Docking2010.FreeLayoutEngine.IFreeLayoutElement
+	{
+		public DocumentGroup()
+		{
+		}
+
+		public DocumentGroup(IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public void BeginInit() { }
+		public void EndInit() { }
+	}
+
+	/// <summary>A document of a tabbed view.</summary>
+	public class Document : DevExpress.XtraBars.Docking2010.Views.BaseDocument
+	{
+		public Document(Control control) : base(control)
+		{
+		}
+	}
+
+	/// <summary>What the view's documents allow (kept).</summary>
+	public class DocumentProperties
+	{
+		public bool AllowAnimation { get; set; } = true;
+		public bool AllowDock { get; set; } = true;
+		public bool AllowDockFill { get; set; } = true;
+		public bool AllowFloat { get; set; } = true;
+		public bool AllowFloatOnDoubleClick { get; set; } = true;
+		public bool AllowClose { get; set; } = true;
+		public bool ShowInDocumentSelector { get; set; } = true;
+		public bool ShowPinButton { get; set; } = true;
+	}
+
+	public class DocumentSelectorProperties
+	{
+		public bool ShowPreview { get; set; } = true;
+	}
+
+	/// <summary>Shows its documents as the tabs of a tab control in the manager's container.</summary>
 	public class TabbedView : DevExpress.XtraBars.Docking2010.Views.BaseView
 	{
+		private TabControl tabs;
+
 		public DockingContainer RootContainer { get; } = new DockingContainer();
+		public DevExpress.XtraBars.Docking2010.Base.BaseMutableList<DocumentGroup> DocumentGroups { get; } = new DevExpress.XtraBars.Docking2010.Base.BaseMutableList<DocumentGroup>();
+		public DocumentProperties DocumentProperties { get; } = new DocumentProperties();
+		public DocumentSelectorProperties DocumentSelectorProperties { get; } = new DocumentSelectorProperties();
+		public DevExpress.Utils.DefaultBoolean ShowDockGuidesOnPressingShift { get; set; }
+		public DevExpress.Utils.DefaultBoolean ShowDocumentSelectorMenuOnCtrlAltDownArrow { get; set; }
+		public DevExpress.Utils.DefaultBoolean UseDocumentSelector { get; set; }
+
+		protected override DevExpress.XtraBars.Docking2010.Views.BaseDocument CreateDocument(Control control) => new Document(control);
+
+		/// <summary>Adds the document as a tab (its control filling it) and selects it.</summary>
+		public override DevExpress.XtraBars.Docking2010.Views.BaseDocument AddDocument(Control control, string caption)
+		{
+			var document = base.AddDocument(control, caption);
+			var container = Manager?.ContainerControl;
+			if (container != null)
+			{
+				if (tabs == null)
+				{
+					tabs = new TabControl { Dock = DockStyle.Fill };
+					tabs.SelectedIndexChanged += (s, e) => ActiveDocument = (tabs.SelectedTab?.Tag as DevExpress.XtraBars.Docking2010.Views.BaseDocument) ?? ActiveDocument;
+					tabs.MouseUp += (s, e) => ShowMenu(e);
+					container.Controls.Add(tabs);
+				}
+				var page = new TabPage(document.Caption ?? control.Text) { Tag = document };
+				control.Dock = DockStyle.Fill;
+				if (control is Form form)
+				{
+					form.TopLevel = false;
+					form.FormBorderStyle = FormBorderStyle.None;
+					form.Visible = true;
+				}
+				page.Controls.Add(control);
+				tabs.TabPages.Add(page);
+				tabs.SelectedTab = page;
+			}
+			return document;
+		}
+
+		public override void ActivateDocument(Control control)
+		{
+			base.ActivateDocument(control);
+			if (tabs == null)
+				return;
+			foreach (TabPage page in tabs.TabPages)
+				if ((page.Tag as DevExpress.XtraBars.Docking2010.Views.BaseDocument)?.Control == control)
+					tabs.SelectedTab = page;
+		}
+
+		/// <summary>A right click on a tab opens the view's context menu for its document.</summary>
+		private void ShowMenu(MouseEventArgs e)
+		{
+			if (e.Button != MouseButtons.Right)
+				return;
+			DevExpress.XtraBars.Docking2010.Views.BaseDocument document = null;
+			for (int i = 0; i < tabs.TabCount; i++)
+				if (tabs.GetTabRect(i).Contains(e.Location))
+					document = tabs.TabPages[i].Tag as DevExpress.XtraBars.Docking2010.Views.BaseDocument;
+			var menu = new DevExpress.Utils.Menu.DXPopupMenu();
+			if (RaisePopupMenuShowing(menu, document) && menu.Items.Count > 0)
+				menu.Show(tabs, e.Location);
+		}
 
 		public TabbedView()
 		{

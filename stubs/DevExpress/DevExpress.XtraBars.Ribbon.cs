@@ -50,9 +50,12 @@ namespace DevExpress.XtraBars.Ribbon
 			get => isChecked;
 			set
 			{
+				if (isChecked == value)
+					return;
 				isChecked = value;
 				if (value)
 					Group?.Gallery?.UncheckOthers(this);
+				Group?.Gallery?.RaiseItemCheckedChanged(this);
 			}
 		}
 
@@ -158,6 +161,14 @@ namespace DevExpress.XtraBars.Ribbon
 		public bool DrawImageBackground { get; set; } = true;
 		public bool ShowToolTips { get; set; } = true;
 		public bool ShowItemText { get; set; }
+		public bool AllowAllUp { get; set; }
+		public System.Drawing.Size FixedImageSize { get; set; }
+		public System.Drawing.Size FixedHoverImageSize { get; set; }
+
+		/// <summary>Raised when an item is checked or unchecked.</summary>
+		public event GalleryItemEventHandler ItemCheckedChanged;
+
+		internal void RaiseItemCheckedChanged(GalleryItem item) => ItemCheckedChanged?.Invoke(this, new GalleryItemEventArgs(this, item));
 		public Gallery.CheckDrawMode CheckDrawMode { get; set; }
 		public Gallery.ItemCheckMode ItemCheckMode { get; set; }
 
@@ -169,7 +180,7 @@ namespace DevExpress.XtraBars.Ribbon
 
 		internal void UncheckOthers(GalleryItem item)
 		{
-			if (ItemCheckMode != Gallery.ItemCheckMode.SingleRadio && ItemCheckMode != Gallery.ItemCheckMode.SingleCheck)
+			if (ItemCheckMode != Gallery.ItemCheckMode.SingleRadio && ItemCheckMode != Gallery.ItemCheckMode.SingleCheck && ItemCheckMode != Gallery.ItemCheckMode.Single)
 				return;
 			foreach (var other in GetAllItems())
 				if (other != item && other.Checked)
@@ -183,9 +194,9 @@ namespace DevExpress.XtraBars.Ribbon
 
 namespace DevExpress.XtraBars.Ribbon.Gallery
 {
-	public enum CheckDrawMode { Default, OnlyImage, ImageAndText }
+	public enum CheckDrawMode { Default, OnlyImage, ImageAndText, Check }
 
-	public enum ItemCheckMode { None, SingleCheck, SingleRadio, Multiple, SingleCheckInGroup, SingleRadioInGroup }
+	public enum ItemCheckMode { None, Single, SingleCheck, SingleRadio, Multiple, SingleCheckInGroup, SingleRadioInGroup }
 }
 
 namespace DevExpress.XtraBars.Ribbon.ViewInfo

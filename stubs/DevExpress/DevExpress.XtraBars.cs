@@ -494,6 +494,9 @@ namespace DevExpress.XtraBars
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
 		public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
+
+		/// <summary>Shows the item again.</summary>
+		public void Refresh() => Invalidate();
 	}
 
 	/// <summary>An item of a bar that shows an editor (Edit) and keeps its value; the value shows as the item's text.</summary>

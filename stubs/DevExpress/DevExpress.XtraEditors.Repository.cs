@@ -122,6 +122,16 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		internal void RaiseEditValueChanged(object editor) => EditValueChanged?.Invoke(editor, EventArgs.Empty);
+
+		/// <summary>Makes an editor of the kind these settings are for (a registered custom editor, else the editor of that name).</summary>
+		public DevExpress.XtraEditors.BaseEdit CreateEditor()
+		{
+			var info = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[EditorTypeName];
+			var type = info?.EditorType ?? typeof(DevExpress.XtraEditors.BaseEdit).Assembly.GetType("DevExpress.XtraEditors." + EditorTypeName);
+			var editor = type == null ? new DevExpress.XtraEditors.TextEdit() : (DevExpress.XtraEditors.BaseEdit)Activator.CreateInstance(type);
+			editor.Properties.Assign(this);
+			return editor;
+		}
 	}
 
 	public class RepositoryItemCollection : Collection<RepositoryItem>
@@ -218,6 +228,14 @@ namespace DevExpress.XtraEditors.Repository
 		internal void RaiseCloseUp(object editor, CloseUpEventArgs e) => CloseUp?.Invoke(editor, e);
 
 		internal void RaiseClosed(object editor) => Closed?.Invoke(editor, new ClosedEventArgs(PopupCloseMode.Normal));
+
+		public bool ValidateOnEnterKey { get; set; }
+		public int PopupFormWidth { get; set; }
+		public bool AcceptEditorTextAsNewValue { get; set; }
+		public bool SuppressMouseEventOnOuterMouseClick { get; set; }
+		public bool CloseOnLostFocus { get; set; } = true;
+		public bool CloseOnOuterMouseClick { get; set; } = true;
+		public bool ShowSizeGrip { get; set; } = true;
 	}
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -239,6 +257,19 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public DefaultBoolean AllowHtmlDraw { get; set; }
+
+		public DevExpress.XtraEditors.Controls.BorderStyles ButtonsStyle { get; set; }
+
+		/// <summary>A copy of these settings (with the buttons' kinds and captions).</summary>
+		public virtual object Clone()
+		{
+			var copy = (RepositoryItemButtonEdit)Activator.CreateInstance(GetType());
+			copy.Assign(this);
+			copy.TextEditStyle = TextEditStyle;
+			foreach (var button in Buttons.Cast<EditorButton>())
+				copy.Buttons.Add(new EditorButton(button.Kind) { Caption = button.Caption, Visible = button.Visible, Enabled = button.Enabled, Tag = button.Tag, Image = button.Image });
+			return copy;
+		}
 	}
 
 	public class RepositoryItemColorEdit : RepositoryItemPopupBase
@@ -246,6 +277,11 @@ namespace DevExpress.XtraEditors.Repository
 		public bool ShowSystemColors { get; set; } = true;
 		public bool ShowWebColors { get; set; } = true;
 		public bool StoreColorAsInteger { get; set; }
+
+		/// <summary>Raised when an editor of this item changes its colour (the editor is the sender).</summary>
+		public event EventHandler ColorChanged;
+
+		internal void RaiseColorChanged(object editor) => ColorChanged?.Invoke(editor, EventArgs.Empty);
 	}
 
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
@@ -283,6 +319,8 @@ namespace DevExpress.XtraEditors.Repository
 		public System.DateTime MaxValue { get; set; }
 		public bool ShowClear { get; set; } = true;
 		public event QueryProcessKeyEventHandler QueryProcessKey;
+
+		public bool ShowToday { get; set; } = true;
 	}
 
 	public class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -315,6 +353,8 @@ namespace DevExpress.XtraEditors.Repository
 		public bool AutoExpandAllNodes { get; set; } = true;
 		public DevExpress.XtraEditors.PopupFilterMode PopupFilterMode { get; set; }
 		public int PopupFormWidth { get; set; }
+
+		public bool AutoComplete { get; set; } = true;
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -415,6 +455,21 @@ namespace DevExpress.XtraEditors.Repository
 
 		public string KeyMember { get; set; } = string.Empty;
 		public int ActionButtonIndex { get; set; }
+
+		public void BeginUpdate() => BeginInit();
+		public void EndUpdate() => EndInit();
+
+		/// <summary>The display value of the row whose key (ValueMember) is the given value.</summary>
+		public object GetDisplayValueByKeyValue(object keyValue)
+		{
+			var rows = DataSource == null ? null : System.Windows.Forms.ListBindingHelper.GetList(DataSource) as System.Collections.IList;
+			if (rows == null)
+				return null;
+			for (int i = 0; i < rows.Count; i++)
+				if (Equals(GetDataSourceValue(ValueMember, i), keyValue))
+					return GetDataSourceValue(DisplayMember, i);
+			return null;
+		}
 	}
 
 	public class RepositoryItemCheckedComboBoxEdit : RepositoryItemLookUpEdit
@@ -443,6 +498,15 @@ namespace DevExpress.XtraEditors.Repository
 				Items.Add(new CheckedListBoxItem(value, value.ToString()));
 			Items.EndUpdate();
 		}
+
+		public Type EditValueType { get; set; }
+		public bool ShowButtons { get; set; } = true;
+
+		/// <summary>The checked values.</summary>
+		public object GetCheckedItems() => string.Join(SeparatorChar + " ", Items.Where(i => i.CheckState == System.Windows.Forms.CheckState.Checked).Select(i => Convert.ToString(i.Value)));
+
+		/// <summary>Shows the data source's rows again.</summary>
+		public void RefreshDataSource() => OnPropertiesChanged();
 	}
 
 	/// <summary>The items of a checked combo box; the editor shows them again when they change.</summary>
@@ -538,6 +602,12 @@ namespace DevExpress.XtraEditors.Repository
 
 		public DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo CreateViewInfo() => new DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo(this);
 		public DevExpress.XtraEditors.Drawing.CheckEditPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.CheckEditPainter();
+
+		public event EventHandler CheckedChanged;
+		public DevExpress.XtraEditors.Controls.CheckEditImageOptions ImageOptions { get; } = new DevExpress.XtraEditors.Controls.CheckEditImageOptions();
+		public StyleIndeterminate NullStyle { get; set; }
+
+		internal void RaiseCheckedChanged(object editor) => CheckedChanged?.Invoke(editor, EventArgs.Empty);
 	}
 
 	public class RepositoryItemPictureEdit : RepositoryItem
@@ -619,10 +689,6 @@ namespace DevExpress.XtraEditors.Repository
 		public bool StoreColorAsInteger { get; set; }
 		public bool ShowSystemColors { get; set; } = true;
 
-		/// <summary>Raised when an editor of this item changes its colour (the editor is the sender).</summary>
-		public event EventHandler ColorChanged;
-
-		internal void RaiseColorChanged(object editor) => ColorChanged?.Invoke(editor, EventArgs.Empty);
 
 		/// <summary>The colour offered as "automatic" (kept).</summary>
 		public System.Drawing.Color AutomaticColor { get; set; }
@@ -632,6 +698,9 @@ namespace DevExpress.XtraEditors.Repository
 	{
 
 		public bool SingleClick { get; set; }
+
+		public bool LinkColorUseParentAppearance { get; set; }
+		public bool StartLinkOnClickingEmptySpace { get; set; } = true;
 	}
 
 	public enum TimeEditStyle { SpinButtons, TouchUI }
@@ -661,6 +730,9 @@ namespace DevExpress.XtraEditors.Repository
 		public ShowDropDown ShowDropDown { get; set; }
 
 		public int DropDownRows { get; set; } = 7;
+
+		public int ActionButtonIndex { get; set; }
+		public event CancelEventHandler QueryCloseUp;
 	}
 
 }
@@ -775,6 +847,8 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemPopupGalleryEdit : RepositoryItemComboBox
 	{
 		public DevExpress.XtraEditors.PopupGalleryEditGallery Gallery { get; } = new DevExpress.XtraEditors.PopupGalleryEditGallery();
+
+		public bool ShowButtons { get; set; } = true;
 	}
 }
 

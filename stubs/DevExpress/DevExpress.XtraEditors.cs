@@ -286,6 +286,13 @@ namespace DevExpress.XtraEditors
 			base.OnSizeChanged(e);
 			resizableChanged?.Invoke(this, EventArgs.Empty);
 		}
+
+		/// <summary>Lets handlers give the text shown for a value (Properties.CustomDisplayText).</summary>
+		public event CustomDisplayTextEventHandler CustomDisplayText
+		{
+			add => RepositoryProperties.CustomDisplayText += value;
+			remove => RepositoryProperties.CustomDisplayText -= value;
+		}
 	}
 
 	/// <summary>A text box editor.</summary>
@@ -602,6 +609,7 @@ namespace DevExpress.XtraEditors
 						&& other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
 						other.Checked = false;
 			CheckedChanged?.Invoke(this, e);
+			Properties.RaiseCheckedChanged(this);
 			RaiseEditValueChanged();
 		}
 
@@ -912,6 +920,16 @@ namespace DevExpress.XtraEditors
 
 	public enum SplitFixedPanel { None, Panel1, Panel2 }
 
+	public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+
+	/// <summary>The image of a group's caption (kept).</summary>
+	public class GroupCaptionImageOptions
+	{
+		public Image Image { get; set; }
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+		public Size SvgImageSize { get; set; }
+	}
+
 	/// <summary>A side of a split container: a panel with a DevExpress border style.</summary>
 	public class SplitGroupPanel : Panel, ISupportInitialize
 	{
@@ -1006,6 +1024,38 @@ namespace DevExpress.XtraEditors
 		}
 
 		public void EndInit() => ApplyPosition();
+
+		private SplitPanelVisibility panelVisibility;
+
+		/// <summary>Shows both panels or only one of them.</summary>
+		public SplitPanelVisibility PanelVisibility
+		{
+			get => panelVisibility;
+			set
+			{
+				panelVisibility = value;
+				split.Panel1Collapsed = value == SplitPanelVisibility.Panel2;
+				split.Panel2Collapsed = value == SplitPanelVisibility.Panel1;
+			}
+		}
+
+		private EventHandler splitterPositionChanged;
+		private bool splitterHooked;
+
+		/// <summary>Raised when the user moves the splitter.</summary>
+		public event EventHandler SplitterPositionChanged
+		{
+			add
+			{
+				if (!splitterHooked)
+				{
+					split.SplitterMoved += (s, e) => splitterPositionChanged?.Invoke(this, e);
+					splitterHooked = true;
+				}
+				splitterPositionChanged += value;
+			}
+			remove => splitterPositionChanged -= value;
+		}
 	}
 
 	/// <summary>
@@ -1160,6 +1210,10 @@ namespace DevExpress.XtraEditors
 			get => toolTipText;
 			set { toolTipText = value; toolTip.SetToolTip(this, value); }
 		}
+
+		public DevExpress.Utils.DefaultBoolean AllowGlyphSkinning { get; set; }
+		public bool AllowHtmlString { get; set; }
+		public int IndentBetweenImageAndText { get; set; }
 	}
 
 	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
@@ -1284,6 +1338,9 @@ namespace DevExpress.XtraEditors
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 		public Image CaptionImage { get; set; }
 		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+
+		public DevExpress.Utils.AppearanceObject AppearanceCaption { get; } = new DevExpress.Utils.AppearanceObject();
+		public GroupCaptionImageOptions CaptionImageOptions { get; } = new GroupCaptionImageOptions();
 	}
 
 	/// <summary>A push button.</summary>
@@ -1578,7 +1635,8 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			foreach (var item in items)
 				Items.Add(item);
-			Changed?.Invoke();
+			if (updateLevel == 0)
+				Changed?.Invoke();
 		}
 
 		protected override void InsertItem(int index, object item)
@@ -1597,6 +1655,18 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			base.ClearItems();
 			Changed?.Invoke();
+		}
+
+		private int updateLevel;
+
+		public void BeginUpdate() => updateLevel++;
+
+		public void EndUpdate()
+		{
+			if (updateLevel > 0)
+				updateLevel--;
+			if (updateLevel == 0)
+				Changed?.Invoke();
 		}
 	}
 
@@ -1735,7 +1805,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 {
 	public enum ValidationMode { Auto, Manual }
 
-	public enum ErrorType { None, Critical }
+	public enum ErrorType { None, Default, Information, Warning, Critical }
 
 	/// <summary>Shows an error mark next to a control (WinForms ErrorProvider).</summary>
 	public class DXErrorProvider : System.Windows.Forms.ErrorProvider
@@ -2349,6 +2419,17 @@ namespace DevExpress.XtraEditors.Controls
 	public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
 
 	public enum CameraMenuItemVisibility { Auto, Always, Never }
+
+	public enum StyleIndeterminate { Unchecked, Checked, Inactive, InactiveChecked }
+
+	/// <summary>The images of a check editor (kept).</summary>
+	public class CheckEditImageOptions
+	{
+		public Image ImageChecked { get; set; }
+		public Image ImageUnchecked { get; set; }
+		public Image ImageGrayed { get; set; }
+		public Size SvgImageSize { get; set; }
+	}
 
 	public enum ShowDropDown { SingleClick, DoubleClick, Never }
 

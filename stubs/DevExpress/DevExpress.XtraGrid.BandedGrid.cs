@@ -74,6 +74,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		/// <summary>The band this one stands under (null at the top).</summary>
 		public GridBand ParentBand { get; internal set; }
+
+		public int MinWidth { get; set; }
+
+		/// <summary>How deep the band stands among bands (0 at the top).</summary>
+		public int BandLevel => ParentBand == null ? 0 : ParentBand.BandLevel + 1;
 	}
 
 	public class OptionsBand
@@ -170,6 +175,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		/// <summary>Draws a column's header again.</summary>
 		public void InvalidateColumnHeader(GridColumn column) => GridControl?.Invalidate();
+
+		/// <summary>The height of a row of band headers (kept).</summary>
+		public int BandPanelRowHeight { get; set; } = -1;
 	}
 
 	public class AdvBandedGridView : BandedGridView

@@ -677,6 +677,13 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
 
 		public BaseView SourceView { get; internal set; }
+		public string ViewCaption { get; set; }
+
+		/// <summary>The data object of a row (none in a view without rows).</summary>
+		public virtual object GetRow(int rowHandle) => null;
+
+		/// <summary>Passes the edited value to the data source.</summary>
+		public virtual bool PostEditor() => true;
 		public int SourceRowHandle { get; internal set; } = DevExpress.XtraGrid.GridControl.InvalidRowHandle;
 		public virtual int RowCount => 0;
 		public event EventHandler DataSourceChanged;
@@ -722,7 +729,7 @@ namespace DevExpress.XtraGrid.Views.Base
 				GridControl?.RefreshEdit();
 		}
 
-		public object GetRow(int rowHandle)
+		public override object GetRow(int rowHandle)
 		{
 			var grid = GridControl;
 			if (grid == null || rowHandle < 0 || rowHandle >= grid.Rows.Count)
@@ -828,7 +835,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		public void CloseEditor() => GridControl?.EndEdit();
 
 		/// <summary>Passes the edited value to the data source.</summary>
-		public bool PostEditor() => GridControl?.EndEdit() ?? true;
+		public override bool PostEditor() => GridControl?.EndEdit() ?? true;
 
 		internal void RaiseCellValueChanging(CellValueChangedEventArgs e) => CellValueChanging?.Invoke(this, e);
 
@@ -880,8 +887,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		private readonly Dictionary<GridColumn, string> columnErrors = new Dictionary<GridColumn, string>();
 		private GridColumn focusedColumn;
 
-		public string Caption { get => ViewCaptionText; set => ViewCaptionText = value; }
-		internal string ViewCaptionText { get; set; }
+		public string Caption { get => ViewCaption; set => ViewCaption = value; }
 
 		/// <summary>The grid's data source.</summary>
 		public object DataSource => GridControl?.DataSource;
@@ -1148,7 +1154,6 @@ namespace DevExpress.XtraGrid.Views.Base
 		public bool HasFocus => GridControl?.Focused ?? false;
 
 
-		public string ViewCaption { get => ViewCaptionText; set => ViewCaptionText = value; }
 
 		/// <summary>Selects every row.</summary>
 		public void SelectAll()
@@ -1475,7 +1480,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public GridOptionsSelection OptionsSelection { get; }
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 		public DrawFocusRectStyle FocusRectStyle { get; set; }
-		public string ViewCaption { get; set; }
 
 		public GridOptionsView OptionsView { get; }
 
@@ -1635,6 +1639,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
 		public event RowAllowEventHandler GroupRowCollapsing;
 		public event CustomColumnSortEventHandler CustomColumnGroup;
+
+		/// <summary>The view does not group its rows: nothing to collapse.</summary>
+		public void CollapseAllGroups() { }
 	}
 
 	public class InitNewRowEventArgs : EventArgs
@@ -1854,6 +1861,8 @@ namespace DevExpress.XtraGrid.Columns
 		public int ImageIndex { get; set; } = -1;
 
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+
+		public System.Drawing.Size SvgImageSize { get; set; }
 	}
 }
 
@@ -2053,6 +2062,9 @@ namespace DevExpress.XtraGrid
 		public FormatConditionEnum Condition { get; set; }
 		public object Value1 { get; set; }
 		public object Value2 { get; set; }
+
+		/// <summary>The condition as an expression, for Condition = Expression (kept).</summary>
+		public string Expression { get; set; }
 	}
 }
 

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -138,6 +139,7 @@ namespace DevExpress.XtraLayout
 	{
 		public Image Image { get; set; }
 		public int ImageIndex { get; set; } = -1;
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 	}
 
 	/// <summary>Every item of a layout control (its groups too).</summary>
@@ -275,6 +277,8 @@ namespace DevExpress.XtraLayout
 				this[index].Parent = null;
 			base.RemoveItem(index);
 		}
+
+		public BaseLayoutItem FindByName(string name) => this.FirstOrDefault(i => i.Name == name);
 	}
 
 	public class LayoutGroup : BaseLayoutItem
@@ -429,6 +433,20 @@ namespace DevExpress.XtraLayout
 			OwnerControl?.PerformLayout();
 		}
 
+
+		public bool AllowBorderColorBlending { get; set; }
+		public bool AllowCustomizeChildren { get; set; } = true;
+		public LayoutGroupImageOptions CaptionImageOptions => ImageOptions;
+
+		/// <summary>Whether the group shows (its Visibility).</summary>
+		public bool Visible
+		{
+			get => Visibility != Utils.LayoutVisibility.Never;
+			set => Visibility = value ? Utils.LayoutVisibility.Always : Utils.LayoutVisibility.Never;
+		}
+
+		/// <summary>Puts an item into the group, below its items.</summary>
+		public void Add(BaseLayoutItem item) => Place(item, Math.Max(item.Height, 20));
 	}
 
 	public class OptionsView
@@ -879,6 +897,9 @@ namespace DevExpress.XtraLayout
 		Size DevExpress.Utils.Controls.IXtraResizableControl.MinSize => Root == null ? Size.Empty : Root.Size;
 
 		Size DevExpress.Utils.Controls.IXtraResizableControl.MaxSize => Size.Empty;
+
+		/// <summary>The item that holds the control.</summary>
+		public BaseLayoutItem GetItemByControl(Control control) => Items.OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
 	}
 
 	public interface ILayoutControl

@@ -1281,7 +1281,7 @@ namespace DevExpress.XtraTreeList
 
 	public enum ScrollVisibility { Never, Always, Auto }
 
-	public enum HitInfoType { None, Empty, Column, ColumnEdge, ColumnFilterButton, Band, BandEdge, Row, RowIndent, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
+	public enum HitInfoType { None, Empty, Column, ColumnEdge, ColumnFilterButton, Band, BandEdge, Row, RowIndent, RowPreview, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
 
 	/// <summary>What is at a point of a tree list.</summary>
 	public class TreeListHitInfo
