@@ -40,7 +40,7 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>Font and colours kept for an element; nothing paints with them.</summary>
-	public class AppearanceObject
+	public partial class AppearanceObject
 	{
 		public Font Font { get; set; }
 		public Color ForeColor { get; set; }
@@ -265,7 +265,7 @@ namespace DevExpress.Utils.Drawing
 	public enum ObjectState { Normal, Hot, Pressed, Disabled, Selected }
 
 	/// <summary>The graphics an element is painted on.</summary>
-	public class GraphicsCache : IDisposable
+	public partial class GraphicsCache : IDisposable
 	{
 		public GraphicsCache(System.Drawing.Graphics graphics)
 		{

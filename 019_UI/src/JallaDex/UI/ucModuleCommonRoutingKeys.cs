@@ -136,7 +136,7 @@ namespace JallaDex.UI
 			this.gvKeys = new GridView();
 			this.colIcon = new GridColumn();
 			this.colKey = new GridColumn();
-			((ISupportInitialize)(this.moduleBindingSource)).BeginInit();
+			((ISupportInitialize)(this.bs)).BeginInit();
 			((ISupportInitialize)(this.grdMapKeys)).BeginInit();
 			((ISupportInitialize)(this.gvKeys)).BeginInit();
 			this.SuspendLayout();
@@ -197,7 +197,7 @@ namespace JallaDex.UI
 			this.Text = "Routing keys";
 			base.SetControlSettings += new ControlSettingsEventHandler(this.ControlSettings);
 			base.GetControlSettings += new ControlSettingsEventHandler(this.GetControlSettings);
-			((ISupportInitialize)(this.moduleBindingSource)).EndInit();
+			((ISupportInitialize)(this.bs)).EndInit();
 			((ISupportInitialize)(this.grdMapKeys)).EndInit();
 			((ISupportInitialize)(this.gvKeys)).EndInit();
 			this.ResumeLayout(false);
