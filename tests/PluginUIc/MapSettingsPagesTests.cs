@@ -1,6 +1,7 @@
 // Part 019: the map module's settings pages that came in with their missing pieces (windows under Xvfb).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -66,6 +67,35 @@ namespace Tests.PluginUIc
 			Assert.False(check.Enabled);
 			page.SetSettings(ShellWithNode(GroupNodeType.Element, asked), element, ElementType.Device, Guid.NewGuid());
 			Assert.False(element.IsTaskGroup);
+		}
+	
+		[Fact]
+		public void RoutingKeysPageReadsTheKeysFileAndSavesTheKeysByServiceName()
+		{
+			var folder = Path.Combine(Path.GetTempPath(), "uic-routing-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			try
+			{
+				File.WriteAllLines(Path.Combine(folder, "InetServParams.fltx"), new[] { "[keys]", "Routing=r-1" });
+				var shell = FakeShell.Create(new Dictionary<string, Func<object[], object>> { ["get_UserDataFolder"] = a => folder });
+				var routing = new InternetServiceMapParam(InternetServiceMapType.Routing, "routing", new System.Drawing.Bitmap(1, 1));
+				var geocoding = new InternetServiceMapParam(InternetServiceMapType.Geocoding, "geocoding", new System.Drawing.Bitmap(1, 1));
+				var page = new ucModuleCommonRoutingKeys();
+				typeof(ucModuleCommonRoutingKeys).GetField("ServiceMapParams", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.SetValue(page, new[] { routing, geocoding });
+
+				page.GetSettings(shell, null, ElementType.Module, Guid.Empty);
+				Assert.Equal("r-1", routing.Key);
+				Assert.Equal("", geocoding.Key);
+
+				geocoding.Key = "g-2";
+				page.SetSettings(shell, null, ElementType.Module, Guid.Empty);
+				Assert.Equal(new[] { "[keys]", "Routing=r-1", "Geocoding=g-2" }, File.ReadAllLines(Path.Combine(folder, "InetServParamsStore.xml")));
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
 		}
 	}
 }
