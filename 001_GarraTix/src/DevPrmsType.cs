@@ -27,6 +27,11 @@ namespace GarraTix
 		List = 1 << 19,
 		Data = 1 << 20,
 		CarList = 1 << 21,
+		// what the device data handlers list (the monitor's parameter tree asks for the parameters and their
+		// groups, then for the static parameters)
+		IsDevPrmInfo = 1 << 22,
+		IsPrmGroupInfo = 1 << 23,
+		IsStaticPrmInfo = 1 << 24,
 		All = ~0,
 		// the same tables under the names the reports module uses
 		TripleBase = Trip,
@@ -34,10 +39,5 @@ namespace GarraTix
 		FinalCalcs = Final,
 		// the tabular parameters, as the schedule check names them (it reads the column of the one it finds)
 		Params = Table,
-		// what the device data handlers list (the monitor's parameter tree asks for the parameters and their
-		// groups, then for the static parameters)
-		IsDevPrmInfo = 1 << 22,
-		IsPrmGroupInfo = 1 << 23,
-		IsStaticPrmInfo = 1 << 24,
 	}
 }

@@ -98,12 +98,12 @@ namespace GarraTix
 		Drivers = Driver,
 		Implements = Implement,
 		Tasks = Task,
+		// the map module's device page reads a task group's node under this name
+		TaskElement = Task,
 		GROUP = Group,
 		undefined = Undefined,
 		// the schedule control's refresh of its vehicle list and of its geofence list
 		Selection = Device,
 		Sites = GeoFence,
-		// the map module's device page reads a task group's node under this name
-		TaskElement = Task,
 	}
 }

@@ -11,6 +11,8 @@ namespace GarraTix
 	{
 		Group = 0,
 		OrganizationTreeGroup = 0,
+		// the map module's device page: a group of elements (only a group may be marked a task group)
+		Elements = 0,
 		ITEM = 1,
 		Node = 1,
 		OrganizationTreeElement = 1,
@@ -37,7 +39,5 @@ namespace GarraTix
 		Device = 1,
 		// 039's name for the device node, the one that carries a serial number
 		Perspective = 1,
-		// the map module's device page: a group of elements (only a group may be marked a task group)
-		Elements = 0,
 	}
 }
