@@ -97,5 +97,33 @@ namespace Tests.PluginUIc
 				Directory.Delete(folder, true);
 			}
 		}
+	
+		[Fact]
+		public void CacheFolderPageShowsTheFolderAbsoluteAndSavesAnExistingOneRelative()
+		{
+			var folder = Path.Combine(Path.GetTempPath(), "uic-cache-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			try
+			{
+				var shell = FakeShell.Create(new Dictionary<string, Func<object[], object>>
+				{
+					["get_UserDataFolder"] = a => "/data",
+					["GetAbsoluteFileName"] = a => a[1] == null ? null : folder,
+					["GetRelativeFileName"] = a => "rel:" + a[1],
+				});
+				var page = new ucModuleCommonInternetMapsCache();
+				var settings = new setModuleCommon { cachePath = "cache" };
+				page.GetSettings(shell, settings, ElementType.Module, Guid.Empty);
+				var edit = page.Controls.OfType<ButtonEdit>().Single();
+				Assert.Equal(folder, edit.Text);
+
+				page.SetSettings(shell, settings, ElementType.Module, Guid.Empty);
+				Assert.Equal("rel:" + folder, settings.cachePath);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
 	}
 }
