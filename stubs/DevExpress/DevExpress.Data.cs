@@ -63,3 +63,20 @@ namespace DevExpress.Data
 
 	public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);
 }
+
+namespace DevExpress.Data
+{
+	/// <summary>Asks or gives the value of an unbound column's cell.</summary>
+	public class UnboundColumnDataEventArgs : System.EventArgs
+	{
+		public UnboundColumnDataEventArgs(object value, bool isGetData)
+		{
+			Value = value;
+			IsGetData = isGetData;
+		}
+
+		public object Value { get; set; }
+		public bool IsGetData { get; }
+		public bool IsSetData => !IsGetData;
+	}
+}

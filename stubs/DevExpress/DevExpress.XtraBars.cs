@@ -736,21 +736,41 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
-	public class PopupMenu : ContextMenuStrip, ISupportInitialize
+	/// <summary>The base of the bar manager's popup menus: its manager and its links.</summary>
+	public class PopupMenuBase : ContextMenuStrip
+	{
+		public PopupMenuBase()
+		{
+		}
+
+		public PopupMenuBase(IContainer container) : base(container)
+		{
+		}
+
+		public BarManager Manager { get; set; }
+
+		internal LinksInfo Links { get; } = new LinksInfo(null);
+
+		/// <summary>Adds a link to the item at the end of the menu.</summary>
+		public BarItemLink AddItem(BarItem item)
+		{
+			var link = new LinkPersistInfo(item);
+			Links.Add(link);
+			return link;
+		}
+	}
+
+	public partial class PopupMenu : PopupMenuBase, ISupportInitialize
 	{
 		public PopupMenu()
 		{
-			LinksPersistInfo = new LinksInfo(null);
 		}
 
 		public PopupMenu(IContainer container) : base(container)
 		{
-			LinksPersistInfo = new LinksInfo(null);
 		}
 
-		public LinksInfo LinksPersistInfo { get; }
-
-		public BarManager Manager { get; set; }
+		public LinksInfo LinksPersistInfo => Links;
 
 		/// <summary>Kept; the menu shows no caption bar.</summary>
 		public bool ShowCaption { get; set; }

@@ -136,6 +136,9 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemCollection : Collection<RepositoryItem>
 	{
+		/// <summary>The item of the name, or null.</summary>
+		public RepositoryItem this[string name] => this.FirstOrDefault(i => i.Name == name);
+
 		public void AddRange(RepositoryItem[] items)
 		{
 			foreach (var item in items)
@@ -327,7 +330,12 @@ namespace DevExpress.XtraEditors.Repository
 	{
 	}
 
-	public class RepositoryItemComboBox : RepositoryItemPopupBase
+	/// <summary>The settings of popup editors that search as the user types.</summary>
+	public class RepositoryItemPopupBaseAutoSearchEdit : RepositoryItemPopupBase
+	{
+	}
+
+	public class RepositoryItemComboBox : RepositoryItemPopupBaseAutoSearchEdit
 	{
 		private TextEditStyles textEditStyle;
 
@@ -751,7 +759,7 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors.Repository
 {
 	/// <summary>The settings look-up editors share: the list they choose from.</summary>
-	public abstract class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
+	public abstract class RepositoryItemLookUpEditBase : RepositoryItemPopupBaseAutoSearchEdit
 	{
 		public abstract object DataSource { get; set; }
 	}
@@ -855,7 +863,13 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors.Repository
 {
 	/// <summary>Repository items kept apart from any one control, which several controls share.</summary>
-	public class PersistentRepository : Component
+	/// <summary>Repository items kept apart from a control.</summary>
+	public class EditorsRepositoryBase : Component
+	{
+		public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
+	}
+
+	public class PersistentRepository : EditorsRepositoryBase
 	{
 		public PersistentRepository()
 		{
@@ -866,7 +880,6 @@ namespace DevExpress.XtraEditors.Repository
 			container?.Add(this);
 		}
 
-		public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
 	}
 }
 

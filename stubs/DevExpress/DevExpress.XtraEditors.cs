@@ -67,7 +67,13 @@ namespace DevExpress.XtraEditors
 	/// An editor: a control that holds one WinForms box, filling it. Text, colours, font and the
 	/// mouse and key events pass between the two.
 	/// </summary>
-	public abstract class BaseEdit : Control, DevExpress.Utils.Controls.IXtraResizableControl
+	/// <summary>The base of the editors: a control with a style controller.</summary>
+	public abstract class BaseControl : Control
+	{
+		public IStyleController StyleController { get; set; }
+	}
+
+	public abstract class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		private string toolTip;
 		private System.Windows.Forms.ToolTip toolTipControl;
@@ -140,7 +146,6 @@ namespace DevExpress.XtraEditors
 
 		public RepositoryItem Properties => RepositoryProperties;
 
-		public IStyleController StyleController { get; set; }
 
 		/// <summary>Kept; the editor's own context menu is shown.</summary>
 		public object MenuManager { get; set; }

@@ -81,6 +81,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public int BandLevel => ParentBand == null ? 0 : ParentBand.BandLevel + 1;
 	}
 
+	/// <summary>What the user may change in a banded view (kept).</summary>
+	public class BandedGridOptionsCustomization : GridOptionsCustomization
+	{
+		public bool AllowBandMoving { get; set; } = true;
+		public bool AllowChangeBandParent { get; set; }
+		public bool AllowChangeColumnParent { get; set; }
+	}
+
 	public class OptionsBand
 	{
 		public bool FixedWidth { get; set; }
@@ -162,6 +170,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public GridBandCollection Bands { get; } = new GridBandCollection();
 
 		public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
+
+		internal override GridOptionsCustomization CreateOptionsCustomization() => new BandedGridOptionsCustomization();
 
 		internal override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
 

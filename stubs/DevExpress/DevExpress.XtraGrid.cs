@@ -494,21 +494,16 @@ namespace DevExpress.XtraGrid.Views.Base
 	public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
 
 	/// <summary>The value of an unbound column's cell: asked (IsGetData) or given.</summary>
-	public class CustomColumnDataEventArgs : EventArgs
+	public class CustomColumnDataEventArgs : DevExpress.Data.UnboundColumnDataEventArgs
 	{
-		public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object value, bool isGetData)
+		public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object value, bool isGetData) : base(value, isGetData)
 		{
 			Column = column;
 			ListSourceRowIndex = listSourceRowIndex;
-			Value = value;
-			IsGetData = isGetData;
 		}
 
 		public GridColumn Column { get; }
 		public int ListSourceRowIndex { get; }
-		public object Value { get; set; }
-		public bool IsGetData { get; }
-		public bool IsSetData => !IsGetData;
 
 		/// <summary>The row's data object.</summary>
 		public object Row { get; set; }
@@ -1309,7 +1304,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
-	public class GridOptionsBehavior
+	/// <summary>The behaviour options of column views.</summary>
+	public class ColumnViewOptionsBehavior
+	{
+	}
+
+	public class GridOptionsBehavior : ColumnViewOptionsBehavior
 	{
 		private readonly Action changed;
 		private bool readOnly;
@@ -1474,7 +1474,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 		}
 
 		public GridOptionsBehavior OptionsBehavior { get; }
-		public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+		public GridOptionsCustomization OptionsCustomization => optionsCustomization ??= CreateOptionsCustomization();
+
+		private GridOptionsCustomization optionsCustomization;
+
+		internal virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
 		public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
 		public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
 		public GridOptionsSelection OptionsSelection { get; }

@@ -785,6 +785,16 @@ namespace DevExpress.XtraTreeList
 		}
 
 		internal void RaiseExpandedChanged(TreeListNode node, bool expanded) => (expanded ? AfterExpand : AfterCollapse)?.Invoke(this, new NodeEventArgs(node));
+
+		/// <summary>Asks the value of a node's cell in an unbound column (the tree shows what a handler sets).</summary>
+		public event CustomColumnDataEventHandler CustomUnboundColumnData;
+
+		internal object RaiseCustomUnboundColumnData(TreeListNode node, TreeListColumn column, object value, bool isGetData)
+		{
+			var e = new TreeListCustomColumnDataEventArgs(node, column, value, isGetData);
+			CustomUnboundColumnData?.Invoke(this, e);
+			return e.Value;
+		}
 	}
 
 	public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
@@ -1036,7 +1046,14 @@ namespace DevExpress.XtraTreeList.Nodes
 			}
 		}
 
-		public object GetValue(TreeListColumn column) => column != null && values.TryGetValue(column, out var value) ? value : TreeList?.ReadField(DataRecord, column?.FieldName);
+		public object GetValue(TreeListColumn column)
+		{
+			if (column != null && values.TryGetValue(column, out var value))
+				return value;
+			if (column != null && column.UnboundType != DevExpress.Data.UnboundColumnType.Bound && TreeList != null)
+				return TreeList.RaiseCustomUnboundColumnData(this, column, null, true);
+			return TreeList?.ReadField(DataRecord, column?.FieldName);
+		}
 
 		public void SetValue(TreeListColumn column, object value)
 		{
@@ -1264,6 +1281,22 @@ namespace DevExpress.XtraTreeList
 	}
 
 	public enum DefaultNodeCheckBoxStyle { Default, Check, Radio }
+
+	/// <summary>Asks or gives the value of a node's cell in an unbound column.</summary>
+	public class TreeListCustomColumnDataEventArgs : DevExpress.Data.UnboundColumnDataEventArgs
+	{
+		public TreeListCustomColumnDataEventArgs(TreeListNode node, TreeListColumn column, object value, bool isGetData) : base(value, isGetData)
+		{
+			Node = node;
+			Column = column;
+		}
+
+		public TreeListNode Node { get; }
+		public TreeListColumn Column { get; }
+		public object Row => Node?.DataRecord;
+	}
+
+	public delegate void CustomColumnDataEventHandler(object sender, TreeListCustomColumnDataEventArgs e);
 
 	public enum TreeListState { Regular, Editing, NodePressed, ColumnDragging, ColumnSizing, NodeDragging, IncrementalSearch, Design }
 
