@@ -740,3 +740,42 @@ namespace DevExpress.Utils.Design
 	{
 	}
 }
+
+namespace DevExpress.Utils
+{
+	/// <summary>SVG images by name, in the order added.</summary>
+	public class SvgImageCollection : Component
+	{
+		private readonly List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>> images = new List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>>();
+
+		public SvgImageCollection()
+		{
+		}
+
+		public SvgImageCollection(IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public Size ImageSize { get; set; } = new Size(16, 16);
+
+		public int Count => images.Count;
+
+		public DevExpress.Utils.Svg.SvgImage this[int index] => images[index].Value;
+
+		public DevExpress.Utils.Svg.SvgImage this[string name] => System.Linq.Enumerable.FirstOrDefault(images, i => i.Key == name).Value;
+
+		public void Add(string name, DevExpress.Utils.Svg.SvgImage image) => images.Add(new KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>(name, image));
+
+		public void Clear() => images.Clear();
+	}
+}
+
+namespace DevExpress.Utils.Localization
+{
+	/// <summary>Gives the text of each string id of a part of the suite.</summary>
+	public abstract class XtraLocalizer<T> where T : struct
+	{
+		public abstract string GetLocalizedString(T id);
+	}
+}

@@ -2734,3 +2734,36 @@ namespace DevExpress.XtraEditors
 	}
 }
 
+
+namespace DevExpress.XtraEditors.Controls
+{
+	/// <summary>The ids of the editors' own texts (those the code names, and the other message box buttons).</summary>
+	public enum StringId { MessageBoxOkButtonText, MessageBoxCancelButtonText, MessageBoxYesButtonText, MessageBoxNoButtonText, MessageBoxAbortButtonText, MessageBoxRetryButtonText, MessageBoxIgnoreButtonText }
+
+	/// <summary>The editors' texts; Active is the localizer in use (by default the English texts).</summary>
+	public class Localizer : DevExpress.Utils.Localization.XtraLocalizer<StringId>
+	{
+		private static DevExpress.Utils.Localization.XtraLocalizer<StringId> active = new Localizer();
+
+		public static DevExpress.Utils.Localization.XtraLocalizer<StringId> Active
+		{
+			get => active;
+			set => active = value ?? new Localizer();
+		}
+
+		public override string GetLocalizedString(StringId id)
+		{
+			switch (id)
+			{
+				case StringId.MessageBoxOkButtonText: return "OK";
+				case StringId.MessageBoxCancelButtonText: return "Cancel";
+				case StringId.MessageBoxYesButtonText: return "Yes";
+				case StringId.MessageBoxNoButtonText: return "No";
+				case StringId.MessageBoxAbortButtonText: return "Abort";
+				case StringId.MessageBoxRetryButtonText: return "Retry";
+				case StringId.MessageBoxIgnoreButtonText: return "Ignore";
+				default: return id.ToString();
+			}
+		}
+	}
+}

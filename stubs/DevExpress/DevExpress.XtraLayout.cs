@@ -969,6 +969,14 @@ namespace DevExpress.XtraLayout.Utils
 {
 	public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
 
+	/// <summary>Turns a visibility into a flag and back (Never is the only hidden one).</summary>
+	public static class LayoutVisibilityConvertor
+	{
+		public static LayoutVisibility FromBoolean(bool visible) => visible ? LayoutVisibility.Always : LayoutVisibility.Never;
+
+		public static bool ToBoolean(LayoutVisibility visibility) => visibility != LayoutVisibility.Never;
+	}
+
 	public struct Padding
 	{
 		public Padding(int all) : this(all, all, all, all)
