@@ -449,6 +449,13 @@ namespace DevExpress.Utils
 
 		/// <summary>Raised to ask what tool tip the control under the mouse shows.</summary>
 		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+		public int AutoPopDelay { get; set; } = 5000;
+		public bool Rounded { get; set; }
+		public bool ShowBeak { get; set; }
+
+		/// <summary>The object whose tool tip shows now: none (hints are shown directly).</summary>
+		public object ActiveObject => null;
 	}
 }
 
@@ -766,6 +773,9 @@ namespace DevExpress.Utils
 		public DevExpress.Utils.Svg.SvgImage this[string name] => System.Linq.Enumerable.FirstOrDefault(images, i => i.Key == name).Value;
 
 		public void Add(string name, DevExpress.Utils.Svg.SvgImage image) => images.Add(new KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>(name, image));
+
+		/// <summary>The named image as a picture of ImageSize; SVG is not drawn here, so the picture is blank (null for a name not held).</summary>
+		public Image GetImage(string name, DevExpress.Utils.Design.ISvgPaletteProvider palette) => this[name] == null ? null : new Bitmap(ImageSize.Width, ImageSize.Height);
 
 		public void Clear() => images.Clear();
 	}

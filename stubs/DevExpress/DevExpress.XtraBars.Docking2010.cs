@@ -389,6 +389,8 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
 		public Document(Control control) : base(control)
 		{
 		}
+
+		public string Tooltip { get; set; }
 	}
 
 	/// <summary>What the view's documents allow (kept).</summary>

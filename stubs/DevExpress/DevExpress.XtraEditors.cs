@@ -71,6 +71,9 @@ namespace DevExpress.XtraEditors
 	public abstract class BaseControl : Control
 	{
 		public IStyleController StyleController { get; set; }
+
+		/// <summary>The control's hint.</summary>
+		public virtual string ToolTip { get; set; }
 	}
 
 	public abstract class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
@@ -182,7 +185,7 @@ namespace DevExpress.XtraEditors
 		}
 
 		/// <summary>Shown as the box's tool tip.</summary>
-		public string ToolTip
+		public override string ToolTip
 		{
 			get => toolTip;
 			set
@@ -930,6 +933,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>The image of a group's caption (kept).</summary>
 	public class GroupCaptionImageOptions
 	{
+		public Padding Padding { get; set; }
 		public Image Image { get; set; }
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 		public Size SvgImageSize { get; set; }

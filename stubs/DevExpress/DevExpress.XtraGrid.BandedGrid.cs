@@ -188,6 +188,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		/// <summary>The height of a row of band headers (kept).</summary>
 		public int BandPanelRowHeight { get; set; } = -1;
+
+		public event DevExpress.XtraGrid.Views.Base.DragObjectDropEventHandler DragObjectDrop;
+		public event DevExpress.XtraGrid.Views.Base.DragObjectOverEventHandler DragObjectOver;
+		public event DevExpress.Data.CustomSummaryEventHandler CustomSummaryCalculate;
+
+		/// <summary>Calculates the group summaries again (no groups here).</summary>
+		public void UpdateGroupSummary() { }
 	}
 
 	public class AdvBandedGridView : BandedGridView
@@ -214,5 +221,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 		public BandedGridHitTest HitTest { get; }
 		public GridBand Band { get; }
 		public new BandedGridColumn Column => base.Column as BandedGridColumn;
+
+		public bool InBandPanel => HitTest == BandedGridHitTest.Band || HitTest == BandedGridHitTest.BandPanel;
 	}
 }

@@ -1304,11 +1304,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
-	/// <summary>The behaviour options of column views.</summary>
-	public class ColumnViewOptionsBehavior
-	{
-	}
-
 	public class GridOptionsBehavior : ColumnViewOptionsBehavior
 	{
 		private readonly Action changed;
@@ -2145,6 +2140,12 @@ namespace DevExpress.XtraGrid.Columns
 namespace DevExpress.XtraGrid.Views.Base
 {
 	public enum ScrollVisibility { Never, Always, Auto }
+
+	/// <summary>The behaviour options of column views.</summary>
+	public class ColumnViewOptionsBehavior
+	{
+	}
+
 
 	public class RowEventArgs : EventArgs
 	{

@@ -795,6 +795,12 @@ namespace DevExpress.XtraTreeList
 			CustomUnboundColumnData?.Invoke(this, e);
 			return e.Value;
 		}
+
+		public void BeginSort() => BeginUpdate();
+		public void EndSort() => EndUpdate();
+
+		/// <summary>Shows the nodes again (the tree has no filter of its own).</summary>
+		public void FilterNodes() => RefreshRows();
 	}
 
 	public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
