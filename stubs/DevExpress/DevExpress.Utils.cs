@@ -625,6 +625,11 @@ namespace DevExpress.Utils
 		}
 	}
 
+	/// <summary>A line between the items of a super tip.</summary>
+	public class ToolTipSeparatorItem : ToolTipItem
+	{
+	}
+
 	public class ToolTipItemCollection : System.Collections.Generic.List<ToolTipItem>
 	{
 		/// <summary>Adds an item with the text.</summary>

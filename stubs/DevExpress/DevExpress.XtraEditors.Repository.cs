@@ -507,7 +507,7 @@ namespace DevExpress.XtraEditors.Repository
 			Items.EndUpdate();
 		}
 
-		public Type EditValueType { get; set; }
+		public EditValueTypeCollection EditValueType { get; set; }
 		public bool ShowButtons { get; set; } = true;
 
 		/// <summary>The checked values.</summary>
@@ -516,6 +516,9 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>Shows the data source's rows again.</summary>
 		public void RefreshDataSource() => OnPropertiesChanged();
 	}
+
+	/// <summary>How a checked combo box gives its checked values: as text or as a list (kept).</summary>
+	public enum EditValueTypeCollection { CSV, List }
 
 	/// <summary>The items of a checked combo box; the editor shows them again when they change.</summary>
 	public class CheckedComboBoxItemCollection : Collection<CheckedListBoxItem>

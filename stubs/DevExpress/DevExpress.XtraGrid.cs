@@ -76,6 +76,15 @@ namespace DevExpress.XtraGrid
 			AllowUserToAddRows = false;
 			Click += (s, e) => (mainView as GridView)?.RaiseClick(e);
 			CellMouseClick += (s, e) => (mainView as GridView)?.RaiseRowCellClick(e);
+			CellMouseClick += (s, e) =>
+			{
+				if (e.RowIndex >= 0 && mainView is GridView view)
+				{
+					var cell = GetCellDisplayRectangle(Math.Max(e.ColumnIndex, 0), e.RowIndex, false);
+					var point = new System.Drawing.Point(cell.Left + e.X, cell.Top + e.Y);
+					view.RaiseRowClick(new RowClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, point.X, point.Y, 0), e.RowIndex, view.CalcHitInfo(point)));
+				}
+			};
 			DefaultValuesNeeded += (s, e) => (mainView as GridView)?.RaiseInitNewRow(e.Row.Index);
 			RowValidating += (s, e) => e.Cancel = (mainView as GridView)?.RaiseValidateRow(e.RowIndex) == false || (mainView as GridView)?.RaiseBeforeLeaveRow(e.RowIndex) == false;
 			CellBeginEdit += (s, e) => e.Cancel = (mainView as ColumnView)?.RaiseShowingEditor() == false;
@@ -1641,6 +1650,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		/// <summary>The view does not group its rows: nothing to collapse.</summary>
 		public void CollapseAllGroups() { }
+
+		public event RowClickEventHandler RowClick;
+
+		internal void RaiseRowClick(RowClickEventArgs e) => RowClick?.Invoke(this, e);
 	}
 
 	public class InitNewRowEventArgs : EventArgs
@@ -1867,8 +1880,13 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
+	public enum GridHitTest { None, Column, ColumnEdge, ColumnPanel, RowCell, Row, RowIndicator, EmptyRow, GroupPanel, Footer, RowPreview }
+
 	public class GridHitInfo
 	{
+		/// <summary>What the point is on: a cell, a column header or nothing.</summary>
+		public GridHitTest HitTest => InRowCell ? GridHitTest.RowCell : InColumnPanel ? GridHitTest.Column : GridHitTest.None;
+
 		public bool InColumnPanel { get; internal set; }
 		public bool InRowCell { get; internal set; }
 		public GridColumn Column { get; internal set; }
@@ -2334,6 +2352,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 	public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
 
 	public enum DetailMode { Default, Classic, Embedded }
+
+	/// <summary>A click on a row: the mouse arguments with the row's handle and what was hit.</summary>
+	public class RowClickEventArgs : MouseEventArgs
+	{
+		public RowClickEventArgs(MouseEventArgs e, int rowHandle, DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
+		{
+			RowHandle = rowHandle;
+			HitInfo = hitInfo;
+		}
+
+		public int RowHandle { get; }
+		public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo HitInfo { get; }
+		public bool Handled { get; set; }
+	}
+
+	public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
 
 	public class RowStyleEventArgs : EventArgs
 	{

@@ -801,6 +801,12 @@ namespace DevExpress.XtraTreeList
 
 		/// <summary>Shows the nodes again (the tree has no filter of its own).</summary>
 		public void FilterNodes() => RefreshRows();
+
+		public event NodeChangedEventHandler NodeChanged;
+		public event AfterDragNodeEventHandler AfterDragNode;
+		public event CustomDrawRowEventHandler CustomDrawRow;
+
+		internal void RaiseNodeChanged(NodeChangedEventArgs e) => NodeChanged?.Invoke(this, e);
 	}
 
 	public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
@@ -1096,7 +1102,21 @@ namespace DevExpress.XtraTreeList.Nodes
 
 		public bool Focused => TreeList?.FocusedNode == this;
 
-		public CheckState CheckState { get; set; }
+		private CheckState checkState;
+
+		/// <summary>The node's check; the tree hears of each change (NodeChanged).</summary>
+		public CheckState CheckState
+		{
+			get => checkState;
+			set
+			{
+				if (checkState == value)
+					return;
+				var prev = checkState;
+				checkState = value;
+				TreeList?.RaiseNodeChanged(new NodeChangedEventArgs(this, NodeChangeTypeEnum.CheckedState, prev, value));
+			}
+		}
 
 		public bool Checked
 		{
@@ -1287,6 +1307,47 @@ namespace DevExpress.XtraTreeList
 	}
 
 	public enum DefaultNodeCheckBoxStyle { Default, Check, Radio }
+
+	public enum NodeChangeTypeEnum { Add, Remove, Expanded, Collapsed, CheckedState, ImageIndex, SelectImageIndex, StateImageIndex, Tag, HasChildren, User1, User2, User3 }
+
+	/// <summary>A node changed: how (for a check, its states before and after).</summary>
+	public class NodeChangedEventArgs : NodeEventArgs
+	{
+		public NodeChangedEventArgs(TreeListNode node, NodeChangeTypeEnum changeType, CheckState prevState, CheckState state) : base(node)
+		{
+			ChangeType = changeType;
+			PrevState = prevState;
+			State = state;
+		}
+
+		public NodeChangeTypeEnum ChangeType { get; }
+		public CheckState PrevState { get; }
+		public CheckState State { get; }
+	}
+
+	public delegate void NodeChangedEventHandler(object sender, NodeChangedEventArgs e);
+
+	public class AfterDragNodeEventArgs : NodeEventArgs
+	{
+		public AfterDragNodeEventArgs(TreeListNode node) : base(node)
+		{
+		}
+	}
+
+	public delegate void AfterDragNodeEventHandler(object sender, AfterDragNodeEventArgs e);
+
+	/// <summary>A row being drawn: its node, bounds and appearance.</summary>
+	public class CustomDrawRowEventArgs : CustomDrawEventArgs
+	{
+		public CustomDrawRowEventArgs(TreeListNode node)
+		{
+			Node = node;
+		}
+
+		public TreeListNode Node { get; }
+	}
+
+	public delegate void CustomDrawRowEventHandler(object sender, CustomDrawRowEventArgs e);
 
 	/// <summary>Asks or gives the value of a node's cell in an unbound column.</summary>
 	public class TreeListCustomColumnDataEventArgs : DevExpress.Data.UnboundColumnDataEventArgs
@@ -1699,4 +1760,10 @@ namespace DevExpress.XtraTreeList.Data
 	public class TreeListData
 	{
 	}
+}
+
+namespace DevExpress.XtraTreeList.Localization
+{
+	/// <summary>The ids of the tree list's own texts (its menu items are tagged with them).</summary>
+	public enum TreeListStringId { MenuFooterSum, MenuFooterMin, MenuFooterMax, MenuFooterCount, MenuFooterAverage, MenuFooterNone, MenuColumnSortAscending, MenuColumnSortDescending, MenuColumnColumnCustomization, MenuColumnBestFit, MenuColumnBestFitAllColumns }
 }
