@@ -13,6 +13,122 @@ namespace DevExpress.XtraCharts
 
 	public enum DateTimeGridAlignment { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
 
+	public enum DateTimeMeasureUnit { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
+
+	public enum AggregateFunction { None, Average, Sum, Minimum, Maximum, Count, Histogram, Financial, Custom }
+
+	public enum SeriesAggregateFunction { Default, None, Average, Sum, Minimum, Maximum, Count, Histogram, Financial, Custom }
+
+	public enum ScaleType { Auto, Qualitative, Numerical, DateTime, TimeSpan }
+
+	public enum CrosshairValueSelectionMode { Auto, Hover }
+
+	public enum SeriesSelectionMode { Series, Point, Argument }
+
+	/// <summary>A line across the chart at an axis value (kept; nothing is drawn).</summary>
+	public class ConstantLine
+	{
+		public ConstantLine()
+		{
+		}
+
+		public ConstantLine(string name)
+		{
+			Name = name;
+		}
+
+		public string Name { get; set; }
+		public object AxisValue { get; set; }
+		public Color Color { get; set; }
+		public bool Visible { get; set; } = true;
+	}
+
+	public class ConstantLineCollection : Collection<ConstantLine>
+	{
+		public void AddRange(ConstantLine[] lines)
+		{
+			foreach (var line in lines)
+				Add(line);
+		}
+	}
+
+	public class AxisLabel
+	{
+		public string TextPattern { get; set; }
+	}
+
+	public class AxisTitle
+	{
+		public string Text { get; set; }
+		public DefaultBoolean Visibility { get; set; }
+	}
+
+	public class ScrollingOptions
+	{
+		public bool UseMouse { get; set; } = true;
+	}
+
+	/// <summary>A second Y axis of a diagram.</summary>
+	public class SecondaryAxisY : AxisY
+	{
+		public string Name { get; set; }
+		public int AxisID { get; set; }
+	}
+
+	public class SecondaryAxisYCollection : Collection<SecondaryAxisY>
+	{
+		public void AddRange(SecondaryAxisY[] axes)
+		{
+			foreach (var axis in axes)
+				Add(axis);
+		}
+	}
+
+	/// <summary>How a series is drawn (kept; nothing is drawn).</summary>
+	public abstract class SeriesViewBase
+	{
+		public Color Color { get; set; }
+	}
+
+	public class MarkerOptions
+	{
+		public int Size { get; set; } = 8;
+	}
+
+	public class LineStyle
+	{
+		public System.Drawing.Drawing2D.LineJoin LineJoin { get; set; }
+		public int Thickness { get; set; } = 2;
+	}
+
+	/// <summary>The animation of a series' points (kept).</summary>
+	public abstract class SeriesAnimationBase
+	{
+	}
+
+	public class XYMarkerWidenAnimation : SeriesAnimationBase
+	{
+		public EasingFunctionBase EasingFunction { get; set; }
+	}
+
+	public abstract class EasingFunctionBase
+	{
+	}
+
+	public class LinearEasingFunction : EasingFunctionBase
+	{
+	}
+
+	public class LineSeriesView : SeriesViewBase
+	{
+		public SeriesAggregateFunction AggregateFunction { get; set; }
+		public MarkerOptions LineMarkerOptions { get; } = new MarkerOptions();
+		public LineStyle LineStyle { get; } = new LineStyle();
+		public DefaultBoolean MarkerVisibility { get; set; }
+		public SeriesAnimationBase SeriesPointAnimation { get; set; }
+		public string AxisYName { get; set; }
+	}
+
 	public class SeriesPoint
 	{
 		public SeriesPoint()
@@ -52,6 +168,13 @@ namespace DevExpress.XtraCharts
 
 		public string Name { get; set; }
 		public SeriesPointCollection Points { get; } = new SeriesPointCollection();
+
+		public string ArgumentDataMember { get; set; }
+		public ScaleType ArgumentScaleType { get; set; }
+		public string LegendName { get; set; }
+		public string ValueDataMembersSerializable { get; set; }
+		public SeriesViewBase View { get; set; } = new LineSeriesView();
+		public bool Visible { get; set; } = true;
 	}
 
 	public class SeriesCollection : Collection<Series>
@@ -82,6 +205,8 @@ namespace DevExpress.XtraCharts
 	public class Legend
 	{
 		public DefaultBoolean Visibility { get; set; } = DefaultBoolean.Default;
+
+		public string Name { get; set; }
 	}
 
 	public class CrosshairOptions
@@ -91,6 +216,9 @@ namespace DevExpress.XtraCharts
 		public bool ShowCrosshairLabels { get; set; } = true;
 		public bool ShowArgumentLine { get; set; } = true;
 		public bool HighlightPoints { get; set; } = true;
+
+		public string GroupHeaderPattern { get; set; }
+		public CrosshairValueSelectionMode ValueSelectionMode { get; set; }
 	}
 
 	public class ToolTipOptions
@@ -121,6 +249,9 @@ namespace DevExpress.XtraCharts
 	{
 		public bool AutoGrid { get; set; } = true;
 		public DateTimeGridAlignment GridAlignment { get; set; }
+
+		public AggregateFunction AggregateFunction { get; set; }
+		public DateTimeMeasureUnit MeasureUnit { get; set; }
 	}
 
 	/// <summary>A range of an axis: its bounds, as set.</summary>
@@ -136,6 +267,13 @@ namespace DevExpress.XtraCharts
 			MinValue = minValue;
 			MaxValue = maxValue;
 		}
+
+		/// <summary>The bounds as numbers (a date as its ticks).</summary>
+		public double MinValueInternal => ToInternal(MinValue);
+		public double MaxValueInternal => ToInternal(MaxValue);
+		public bool AlwaysShowZeroLevel { get; set; } = true;
+
+		internal static double ToInternal(object value) => value is DateTime d ? d.Ticks : value == null ? 0 : Convert.ToDouble(value);
 	}
 
 	public abstract class AxisBase
@@ -146,6 +284,15 @@ namespace DevExpress.XtraCharts
 		public DateTimeScaleOptions DateTimeScaleOptions { get; } = new DateTimeScaleOptions();
 		public Range WholeRange { get; } = new Range();
 		public Range VisualRange { get; } = new Range();
+
+		public ConstantLineCollection ConstantLines { get; } = new ConstantLineCollection();
+		public AxisLabel Label { get; } = new AxisLabel();
+		public AxisTitle Title { get; } = new AxisTitle();
+		public DefaultBoolean Visibility { get; set; }
+		public string VisibleInPanesSerializable { get; set; }
+
+		/// <summary>The axis value of an internal number (a date axis counts ticks).</summary>
+		public object GetScaleValueFromInternal(double value) => WholeRange.MinValue is DateTime || VisualRange.MinValue is DateTime ? (object)new DateTime((long)value) : value;
 	}
 
 	public class AxisX : AxisBase
@@ -175,6 +322,16 @@ namespace DevExpress.XtraCharts
 		public bool EnableAxisYScrolling { get; set; }
 		public bool EnableAxisYZooming { get; set; }
 		public RectangleIndents Margins { get; } = new RectangleIndents();
+
+		public SecondaryAxisYCollection SecondaryAxesY { get; } = new SecondaryAxisYCollection();
+		public ScrollingOptions ScrollingOptions { get; } = new ScrollingOptions();
+
+		/// <summary>Shows the whole range again.</summary>
+		public void ResetZoom()
+		{
+			AxisX.VisualRange.SetMinMaxValues(AxisX.WholeRange.MinValue, AxisX.WholeRange.MaxValue);
+			AxisY.VisualRange.SetMinMaxValues(AxisY.WholeRange.MinValue, AxisY.WholeRange.MaxValue);
+		}
 	}
 
 	public class GanttDiagram : XYDiagram
