@@ -449,6 +449,13 @@ namespace DevExpress.Utils
 
 		/// <summary>Raised to ask what tool tip the control under the mouse shows.</summary>
 		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+		public int AutoPopDelay { get; set; } = 5000;
+		public bool Rounded { get; set; }
+		public bool ShowBeak { get; set; }
+
+		/// <summary>The object whose tool tip shows now: none (hints are shown directly).</summary>
+		public object ActiveObject => null;
 	}
 }
 
@@ -618,6 +625,11 @@ namespace DevExpress.Utils
 		}
 	}
 
+	/// <summary>A line between the items of a super tip.</summary>
+	public class ToolTipSeparatorItem : ToolTipItem
+	{
+	}
+
 	public class ToolTipItemCollection : System.Collections.Generic.List<ToolTipItem>
 	{
 		/// <summary>Adds an item with the text.</summary>
@@ -738,5 +750,47 @@ namespace DevExpress.Utils.Design
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Class)]
 	public class SmartTagSearchNestedPropertiesAttribute : Attribute
 	{
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>SVG images by name, in the order added.</summary>
+	public class SvgImageCollection : Component
+	{
+		private readonly List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>> images = new List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>>();
+
+		public SvgImageCollection()
+		{
+		}
+
+		public SvgImageCollection(IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public Size ImageSize { get; set; } = new Size(16, 16);
+
+		public int Count => images.Count;
+
+		public DevExpress.Utils.Svg.SvgImage this[int index] => images[index].Value;
+
+		public DevExpress.Utils.Svg.SvgImage this[string name] => System.Linq.Enumerable.FirstOrDefault(images, i => i.Key == name).Value;
+
+		public void Add(string name, DevExpress.Utils.Svg.SvgImage image) => images.Add(new KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>(name, image));
+
+		/// <summary>The named image as a picture of ImageSize; SVG is not drawn here, so the picture is blank (null for a name not held).</summary>
+		public Image GetImage(string name, DevExpress.Utils.Design.ISvgPaletteProvider palette) => this[name] == null ? null : new Bitmap(ImageSize.Width, ImageSize.Height);
+
+		public void Clear() => images.Clear();
+	}
+}
+
+namespace DevExpress.Utils.Localization
+{
+	/// <summary>Gives the text of each string id of a part of the suite.</summary>
+	public abstract class XtraLocalizer<T> where T : struct
+	{
+		public abstract string GetLocalizedString(T id);
 	}
 }

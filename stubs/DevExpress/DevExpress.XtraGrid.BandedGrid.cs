@@ -81,6 +81,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public int BandLevel => ParentBand == null ? 0 : ParentBand.BandLevel + 1;
 	}
 
+	/// <summary>What the user may change in a banded view (kept).</summary>
+	public class BandedGridOptionsCustomization : GridOptionsCustomization
+	{
+		public bool AllowBandMoving { get; set; } = true;
+		public bool AllowChangeBandParent { get; set; }
+		public bool AllowChangeColumnParent { get; set; }
+	}
+
 	public class OptionsBand
 	{
 		public bool FixedWidth { get; set; }
@@ -163,6 +171,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
 
+		internal override GridOptionsCustomization CreateOptionsCustomization() => new BandedGridOptionsCustomization();
+
 		internal override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
 
 		public new BandedGridHitInfo CalcHitInfo(Point point) => new BandedGridHitInfo(base.CalcHitInfo(point));
@@ -178,6 +188,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		/// <summary>The height of a row of band headers (kept).</summary>
 		public int BandPanelRowHeight { get; set; } = -1;
+
+		public event DevExpress.XtraGrid.Views.Base.DragObjectDropEventHandler DragObjectDrop;
+		public event DevExpress.XtraGrid.Views.Base.DragObjectOverEventHandler DragObjectOver;
+		public event DevExpress.Data.CustomSummaryEventHandler CustomSummaryCalculate;
+
+		/// <summary>Calculates the group summaries again (no groups here).</summary>
+		public void UpdateGroupSummary() { }
 	}
 
 	public class AdvBandedGridView : BandedGridView
@@ -204,5 +221,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 		public BandedGridHitTest HitTest { get; }
 		public GridBand Band { get; }
 		public new BandedGridColumn Column => base.Column as BandedGridColumn;
+
+		public bool InBandPanel => HitTest == BandedGridHitTest.Band || HitTest == BandedGridHitTest.BandPanel;
 	}
 }

@@ -76,6 +76,15 @@ namespace DevExpress.XtraGrid
 			AllowUserToAddRows = false;
 			Click += (s, e) => (mainView as GridView)?.RaiseClick(e);
 			CellMouseClick += (s, e) => (mainView as GridView)?.RaiseRowCellClick(e);
+			CellMouseClick += (s, e) =>
+			{
+				if (e.RowIndex >= 0 && mainView is GridView view)
+				{
+					var cell = GetCellDisplayRectangle(Math.Max(e.ColumnIndex, 0), e.RowIndex, false);
+					var point = new System.Drawing.Point(cell.Left + e.X, cell.Top + e.Y);
+					view.RaiseRowClick(new RowClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, point.X, point.Y, 0), e.RowIndex, view.CalcHitInfo(point)));
+				}
+			};
 			DefaultValuesNeeded += (s, e) => (mainView as GridView)?.RaiseInitNewRow(e.Row.Index);
 			RowValidating += (s, e) => e.Cancel = (mainView as GridView)?.RaiseValidateRow(e.RowIndex) == false || (mainView as GridView)?.RaiseBeforeLeaveRow(e.RowIndex) == false;
 			CellBeginEdit += (s, e) => e.Cancel = (mainView as ColumnView)?.RaiseShowingEditor() == false;
@@ -494,21 +503,16 @@ namespace DevExpress.XtraGrid.Views.Base
 	public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
 
 	/// <summary>The value of an unbound column's cell: asked (IsGetData) or given.</summary>
-	public class CustomColumnDataEventArgs : EventArgs
+	public class CustomColumnDataEventArgs : DevExpress.Data.UnboundColumnDataEventArgs
 	{
-		public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object value, bool isGetData)
+		public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object value, bool isGetData) : base(value, isGetData)
 		{
 			Column = column;
 			ListSourceRowIndex = listSourceRowIndex;
-			Value = value;
-			IsGetData = isGetData;
 		}
 
 		public GridColumn Column { get; }
 		public int ListSourceRowIndex { get; }
-		public object Value { get; set; }
-		public bool IsGetData { get; }
-		public bool IsSetData => !IsGetData;
 
 		/// <summary>The row's data object.</summary>
 		public object Row { get; set; }
@@ -1309,7 +1313,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
-	public class GridOptionsBehavior
+	public class GridOptionsBehavior : ColumnViewOptionsBehavior
 	{
 		private readonly Action changed;
 		private bool readOnly;
@@ -1474,7 +1478,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 		}
 
 		public GridOptionsBehavior OptionsBehavior { get; }
-		public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+		public GridOptionsCustomization OptionsCustomization => optionsCustomization ??= CreateOptionsCustomization();
+
+		private GridOptionsCustomization optionsCustomization;
+
+		internal virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
 		public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
 		public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
 		public GridOptionsSelection OptionsSelection { get; }
@@ -1642,6 +1650,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		/// <summary>The view does not group its rows: nothing to collapse.</summary>
 		public void CollapseAllGroups() { }
+
+		public event RowClickEventHandler RowClick;
+
+		internal void RaiseRowClick(RowClickEventArgs e) => RowClick?.Invoke(this, e);
 	}
 
 	public class InitNewRowEventArgs : EventArgs
@@ -1868,8 +1880,13 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
+	public enum GridHitTest { None, Column, ColumnEdge, ColumnPanel, RowCell, Row, RowIndicator, EmptyRow, GroupPanel, Footer, RowPreview }
+
 	public class GridHitInfo
 	{
+		/// <summary>What the point is on: a cell, a column header or nothing.</summary>
+		public GridHitTest HitTest => InRowCell ? GridHitTest.RowCell : InColumnPanel ? GridHitTest.Column : GridHitTest.None;
+
 		public bool InColumnPanel { get; internal set; }
 		public bool InRowCell { get; internal set; }
 		public GridColumn Column { get; internal set; }
@@ -2142,6 +2159,12 @@ namespace DevExpress.XtraGrid.Views.Base
 {
 	public enum ScrollVisibility { Never, Always, Auto }
 
+	/// <summary>The behaviour options of column views.</summary>
+	public class ColumnViewOptionsBehavior
+	{
+	}
+
+
 	public class RowEventArgs : EventArgs
 	{
 		public RowEventArgs(int rowHandle)
@@ -2329,6 +2352,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 	public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
 
 	public enum DetailMode { Default, Classic, Embedded }
+
+	/// <summary>A click on a row: the mouse arguments with the row's handle and what was hit.</summary>
+	public class RowClickEventArgs : MouseEventArgs
+	{
+		public RowClickEventArgs(MouseEventArgs e, int rowHandle, DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
+		{
+			RowHandle = rowHandle;
+			HitInfo = hitInfo;
+		}
+
+		public int RowHandle { get; }
+		public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo HitInfo { get; }
+		public bool Handled { get; set; }
+	}
+
+	public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
 
 	public class RowStyleEventArgs : EventArgs
 	{
