@@ -203,5 +203,8 @@ namespace GarraTix.Localization
         public string SettingsValidator_Value = "";
         // the captions of the property types, by PropType (empty until the language files fill them)
         public LookUpEditItem[] RepositoryTypeGridColumnItems = Enumerable.Range(0, (int)Enum.GetValues(typeof(PropType)).Cast<PropType>().Max() + 1).Select(i => new LookUpEditItem((PropType)i, "")).ToArray();
+        // the default captions of the trip sharers, one for each of the trips selector's 12 TripSharerType values
+        // (empty until the language files fill them)
+        public string[] arr_TripSharer = Enumerable.Repeat("", 12).ToArray();
     }
 }
