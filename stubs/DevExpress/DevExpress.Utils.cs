@@ -78,6 +78,34 @@ namespace DevExpress.Utils
 			Options.UseBackColor = source.Options.UseBackColor;
 			Options.UseTextOptions = source.Options.UseTextOptions;
 		}
+
+		/// <summary>The font style added to the font (kept).</summary>
+		public FontStyle FontStyleDelta { get; set; }
+
+		public static AppearanceObject EmptyAppearance { get; } = new AppearanceObject();
+
+		public Color GetForeColor() => ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor;
+
+		public Color GetBackColor() => BackColor.IsEmpty ? SystemColors.Control : BackColor;
+
+		public Brush GetBackBrush(DevExpress.Utils.Drawing.GraphicsCache cache) => new SolidBrush(GetBackColor());
+
+		public StringFormat GetStringFormat() => new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center };
+
+		/// <summary>Fills the bounds with the back colour.</summary>
+		public void DrawBackground(DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds)
+		{
+			using (var brush = GetBackBrush(cache))
+				cache.Graphics.FillRectangle(brush, bounds);
+		}
+
+		/// <summary>Draws the text in the bounds with the font and fore colour.</summary>
+		public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds)
+		{
+			using (var brush = new SolidBrush(GetForeColor()))
+			using (var format = GetStringFormat())
+				cache.Graphics.DrawString(text ?? string.Empty, GetFont(), brush, bounds, format);
+		}
 	}
 
 	public class AppearanceOptions
@@ -252,6 +280,20 @@ namespace DevExpress.Utils.Drawing
 
 		/// <summary>The font in the given style.</summary>
 		public Font GetFont(Font font, FontStyle style) => new Font(font ?? SystemFonts.DefaultFont, style);
+
+		public System.Drawing.Drawing2D.SmoothingMode SmoothingMode
+		{
+			get => Graphics.SmoothingMode;
+			set => Graphics.SmoothingMode = value;
+		}
+
+		public void DrawImage(Image image, Rectangle bounds) => Graphics.DrawImage(image, bounds);
+		public void DrawImage(Image image, Point point) => Graphics.DrawImage(image, point);
+		public void DrawImage(Image image, int x, int y) => Graphics.DrawImage(image, x, y);
+		public void DrawLine(Pen pen, Point a, Point b) => Graphics.DrawLine(pen, a, b);
+		public void DrawString(string text, Font font, Brush brush, Rectangle bounds, StringFormat format) => Graphics.DrawString(text, font, brush, bounds, format);
+		public void DrawString(string text, Font font, Brush brush, RectangleF bounds) => Graphics.DrawString(text, font, brush, bounds);
+		public void FillPath(Brush brush, System.Drawing.Drawing2D.GraphicsPath path) => Graphics.FillPath(brush, path);
 	}
 }
 
@@ -407,6 +449,13 @@ namespace DevExpress.Utils
 
 		/// <summary>Raised to ask what tool tip the control under the mouse shows.</summary>
 		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+		public int AutoPopDelay { get; set; } = 5000;
+		public bool Rounded { get; set; }
+		public bool ShowBeak { get; set; }
+
+		/// <summary>The object whose tool tip shows now: none (hints are shown directly).</summary>
+		public object ActiveObject => null;
 	}
 }
 
@@ -696,5 +745,47 @@ namespace DevExpress.Utils.Design
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Class)]
 	public class SmartTagSearchNestedPropertiesAttribute : Attribute
 	{
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>SVG images by name, in the order added.</summary>
+	public class SvgImageCollection : Component
+	{
+		private readonly List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>> images = new List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>>();
+
+		public SvgImageCollection()
+		{
+		}
+
+		public SvgImageCollection(IContainer container) : this()
+		{
+			container?.Add(this);
+		}
+
+		public Size ImageSize { get; set; } = new Size(16, 16);
+
+		public int Count => images.Count;
+
+		public DevExpress.Utils.Svg.SvgImage this[int index] => images[index].Value;
+
+		public DevExpress.Utils.Svg.SvgImage this[string name] => System.Linq.Enumerable.FirstOrDefault(images, i => i.Key == name).Value;
+
+		public void Add(string name, DevExpress.Utils.Svg.SvgImage image) => images.Add(new KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>(name, image));
+
+		/// <summary>The named image as a picture of ImageSize; SVG is not drawn here, so the picture is blank (null for a name not held).</summary>
+		public Image GetImage(string name, DevExpress.Utils.Design.ISvgPaletteProvider palette) => this[name] == null ? null : new Bitmap(ImageSize.Width, ImageSize.Height);
+
+		public void Clear() => images.Clear();
+	}
+}
+
+namespace DevExpress.Utils.Localization
+{
+	/// <summary>Gives the text of each string id of a part of the suite.</summary>
+	public abstract class XtraLocalizer<T> where T : struct
+	{
+		public abstract string GetLocalizedString(T id);
 	}
 }

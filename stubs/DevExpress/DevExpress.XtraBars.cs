@@ -263,6 +263,8 @@ namespace DevExpress.XtraBars
 
 		/// <summary>The large image (kept; the stand-in shows Image).</summary>
 		public Image LargeImage { get; set; }
+
+		public Size SvgImageSize { get; set; }
 	}
 
 	/// <summary>
@@ -394,6 +396,8 @@ namespace DevExpress.XtraBars
 
 		public BarCheckStyles CheckStyle { get; set; }
 		public int LargeImageIndex { get; set; } = -1;
+
+		public DevExpress.Utils.DefaultBoolean CloseSubMenuOnClickMode { get; set; }
 	}
 
 	/// <summary>A menu item with a submenu built from its links.</summary>
@@ -490,6 +494,9 @@ namespace DevExpress.XtraBars
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
 		public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
+
+		/// <summary>Shows the item again.</summary>
+		public void Refresh() => Invalidate();
 	}
 
 	/// <summary>An item of a bar that shows an editor (Edit) and keeps its value; the value shows as the item's text.</summary>
@@ -578,6 +585,9 @@ namespace DevExpress.XtraBars
 
 		/// <summary>The bar's place within its dock row (kept).</summary>
 		public int Offset { get; set; }
+
+		public void BeginUpdate() => SuspendLayout();
+		public void EndUpdate() => ResumeLayout();
 }
 
 	/// <summary>The bars of a bar manager; each added bar is put on the manager's form.</summary>
@@ -719,24 +729,48 @@ namespace DevExpress.XtraBars
 
 		/// <summary>The delay before a submenu opens or closes on hover, in milliseconds (kept).</summary>
 		public virtual int SubMenuOpenCloseInterval => 200;
+
+		public void BeginUpdate() => form?.SuspendLayout();
+		public void EndUpdate() => form?.ResumeLayout();
+		public void ForceInitialize() { }
 	}
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
-	public class PopupMenu : ContextMenuStrip, ISupportInitialize
+	/// <summary>The base of the bar manager's popup menus: its manager and its links.</summary>
+	public class PopupMenuBase : ContextMenuStrip
+	{
+		public PopupMenuBase()
+		{
+		}
+
+		public PopupMenuBase(IContainer container) : base(container)
+		{
+		}
+
+		public BarManager Manager { get; set; }
+
+		internal LinksInfo Links { get; } = new LinksInfo(null);
+
+		/// <summary>Adds a link to the item at the end of the menu.</summary>
+		public BarItemLink AddItem(BarItem item)
+		{
+			var link = new LinkPersistInfo(item);
+			Links.Add(link);
+			return link;
+		}
+	}
+
+	public partial class PopupMenu : PopupMenuBase, ISupportInitialize
 	{
 		public PopupMenu()
 		{
-			LinksPersistInfo = new LinksInfo(null);
 		}
 
 		public PopupMenu(IContainer container) : base(container)
 		{
-			LinksPersistInfo = new LinksInfo(null);
 		}
 
-		public LinksInfo LinksPersistInfo { get; }
-
-		public BarManager Manager { get; set; }
+		public LinksInfo LinksPersistInfo => Links;
 
 		/// <summary>Kept; the menu shows no caption bar.</summary>
 		public bool ShowCaption { get; set; }

@@ -67,7 +67,16 @@ namespace DevExpress.XtraEditors
 	/// An editor: a control that holds one WinForms box, filling it. Text, colours, font and the
 	/// mouse and key events pass between the two.
 	/// </summary>
-	public abstract class BaseEdit : Control, DevExpress.Utils.Controls.IXtraResizableControl
+	/// <summary>The base of the editors: a control with a style controller.</summary>
+	public abstract class BaseControl : Control
+	{
+		public IStyleController StyleController { get; set; }
+
+		/// <summary>The control's hint.</summary>
+		public virtual string ToolTip { get; set; }
+	}
+
+	public abstract class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		private string toolTip;
 		private System.Windows.Forms.ToolTip toolTipControl;
@@ -140,7 +149,6 @@ namespace DevExpress.XtraEditors
 
 		public RepositoryItem Properties => RepositoryProperties;
 
-		public IStyleController StyleController { get; set; }
 
 		/// <summary>Kept; the editor's own context menu is shown.</summary>
 		public object MenuManager { get; set; }
@@ -177,7 +185,7 @@ namespace DevExpress.XtraEditors
 		}
 
 		/// <summary>Shown as the box's tool tip.</summary>
-		public string ToolTip
+		public override string ToolTip
 		{
 			get => toolTip;
 			set
@@ -286,6 +294,13 @@ namespace DevExpress.XtraEditors
 			base.OnSizeChanged(e);
 			resizableChanged?.Invoke(this, EventArgs.Empty);
 		}
+
+		/// <summary>Lets handlers give the text shown for a value (Properties.CustomDisplayText).</summary>
+		public event CustomDisplayTextEventHandler CustomDisplayText
+		{
+			add => RepositoryProperties.CustomDisplayText += value;
+			remove => RepositoryProperties.CustomDisplayText -= value;
+		}
 	}
 
 	/// <summary>A text box editor.</summary>
@@ -315,6 +330,20 @@ namespace DevExpress.XtraEditors
 		}
 
 		public void SelectAll() => (Inner as TextBoxBase)?.SelectAll();
+
+		public int SelectionStart
+		{
+			get => (Inner as TextBoxBase)?.SelectionStart ?? 0;
+			set { if (Inner is TextBoxBase box) box.SelectionStart = value; }
+		}
+
+		public int SelectionLength
+		{
+			get => (Inner as TextBoxBase)?.SelectionLength ?? 0;
+			set { if (Inner is TextBoxBase box) box.SelectionLength = value; }
+		}
+
+		public void ScrollToCaret() => (Inner as TextBoxBase)?.ScrollToCaret();
 	}
 
 	/// <summary>A text box editor with buttons (kept in Properties.Buttons).</summary>
@@ -588,6 +617,7 @@ namespace DevExpress.XtraEditors
 						&& other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
 						other.Checked = false;
 			CheckedChanged?.Invoke(this, e);
+			Properties.RaiseCheckedChanged(this);
 			RaiseEditValueChanged();
 		}
 
@@ -898,6 +928,17 @@ namespace DevExpress.XtraEditors
 
 	public enum SplitFixedPanel { None, Panel1, Panel2 }
 
+	public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+
+	/// <summary>The image of a group's caption (kept).</summary>
+	public class GroupCaptionImageOptions
+	{
+		public Padding Padding { get; set; }
+		public Image Image { get; set; }
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+		public Size SvgImageSize { get; set; }
+	}
+
 	/// <summary>A side of a split container: a panel with a DevExpress border style.</summary>
 	public class SplitGroupPanel : Panel, ISupportInitialize
 	{
@@ -992,6 +1033,38 @@ namespace DevExpress.XtraEditors
 		}
 
 		public void EndInit() => ApplyPosition();
+
+		private SplitPanelVisibility panelVisibility;
+
+		/// <summary>Shows both panels or only one of them.</summary>
+		public SplitPanelVisibility PanelVisibility
+		{
+			get => panelVisibility;
+			set
+			{
+				panelVisibility = value;
+				split.Panel1Collapsed = value == SplitPanelVisibility.Panel2;
+				split.Panel2Collapsed = value == SplitPanelVisibility.Panel1;
+			}
+		}
+
+		private EventHandler splitterPositionChanged;
+		private bool splitterHooked;
+
+		/// <summary>Raised when the user moves the splitter.</summary>
+		public event EventHandler SplitterPositionChanged
+		{
+			add
+			{
+				if (!splitterHooked)
+				{
+					split.SplitterMoved += (s, e) => splitterPositionChanged?.Invoke(this, e);
+					splitterHooked = true;
+				}
+				splitterPositionChanged += value;
+			}
+			remove => splitterPositionChanged -= value;
+		}
 	}
 
 	/// <summary>
@@ -1109,6 +1182,8 @@ namespace DevExpress.XtraEditors
 
 	public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
 
+	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+
 	/// <summary>A label.</summary>
 	public class LabelControl : Label
 	{
@@ -1144,6 +1219,10 @@ namespace DevExpress.XtraEditors
 			get => toolTipText;
 			set { toolTipText = value; toolTip.SetToolTip(this, value); }
 		}
+
+		public DevExpress.Utils.DefaultBoolean AllowGlyphSkinning { get; set; }
+		public bool AllowHtmlString { get; set; }
+		public int IndentBetweenImageAndText { get; set; }
 	}
 
 	/// <summary>A look-up editor whose rows (Properties.DataSource) would show as a tree; here a drop-down list like LookUpEdit.</summary>
@@ -1268,6 +1347,9 @@ namespace DevExpress.XtraEditors
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 		public Image CaptionImage { get; set; }
 		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+
+		public DevExpress.Utils.AppearanceObject AppearanceCaption { get; } = new DevExpress.Utils.AppearanceObject();
+		public GroupCaptionImageOptions CaptionImageOptions { get; } = new GroupCaptionImageOptions();
 	}
 
 	/// <summary>A push button.</summary>
@@ -1300,6 +1382,9 @@ namespace DevExpress.XtraEditors
 
 		/// <summary>The painter of the button (the WinForms button paints itself; the painter is kept for the code that asks).</summary>
 		protected virtual DevExpress.XtraEditors.Drawing.BaseControlPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.BaseButtonPainter();
+
+		public DevExpress.Utils.DefaultBoolean ShowFocusRectangle { get; set; }
+		public ToolTipIconType ToolTipIconType { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -1446,6 +1531,9 @@ namespace DevExpress.XtraEditors.Controls
 		}
 
 		public string ToolTip { get; set; }
+
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public EditorButtonImageOptions ImageOptions { get; } = new EditorButtonImageOptions();
 	}
 
 	/// <summary>A column shown in a look-up's drop-down.</summary>
@@ -1556,7 +1644,8 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			foreach (var item in items)
 				Items.Add(item);
-			Changed?.Invoke();
+			if (updateLevel == 0)
+				Changed?.Invoke();
 		}
 
 		protected override void InsertItem(int index, object item)
@@ -1575,6 +1664,18 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			base.ClearItems();
 			Changed?.Invoke();
+		}
+
+		private int updateLevel;
+
+		public void BeginUpdate() => updateLevel++;
+
+		public void EndUpdate()
+		{
+			if (updateLevel > 0)
+				updateLevel--;
+			if (updateLevel == 0)
+				Changed?.Invoke();
 		}
 	}
 
@@ -1713,7 +1814,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 {
 	public enum ValidationMode { Auto, Manual }
 
-	public enum ErrorType { None, Critical }
+	public enum ErrorType { None, Default, Information, Warning, Critical }
 
 	/// <summary>Shows an error mark next to a control (WinForms ErrorProvider).</summary>
 	public class DXErrorProvider : System.Windows.Forms.ErrorProvider
@@ -1880,6 +1981,10 @@ namespace DevExpress.XtraEditors
 
 		/// <summary>Kept; no skins here.</summary>
 		public DevExpress.Utils.DefaultBoolean AllowGlyphSkinning { get; set; }
+
+		public int ImageToTextIndent { get; set; } = -1;
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+		public Size SvgImageSize { get; set; }
 	}
 
 	/// <summary>A button with a drop-down part; DropDownControl is the menu it opens.</summary>
@@ -2205,6 +2310,9 @@ namespace DevExpress.XtraEditors.Controls
 	public class EditorButtonImageOptions
 	{
 		public Image Image { get; set; }
+
+		public int ImageIndex { get; set; } = -1;
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 	}
 }
 
@@ -2318,6 +2426,19 @@ namespace DevExpress.XtraEditors.Controls
 	public enum ProgressViewStyle { Solid, Broken }
 
 	public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
+
+	public enum CameraMenuItemVisibility { Auto, Always, Never }
+
+	public enum StyleIndeterminate { Unchecked, Checked, Inactive, InactiveChecked }
+
+	/// <summary>The images of a check editor (kept).</summary>
+	public class CheckEditImageOptions
+	{
+		public Image ImageChecked { get; set; }
+		public Image ImageUnchecked { get; set; }
+		public Image ImageGrayed { get; set; }
+		public Size SvgImageSize { get; set; }
+	}
 
 	public enum ShowDropDown { SingleClick, DoubleClick, Never }
 
@@ -2481,11 +2602,18 @@ namespace DevExpress.XtraEditors
 		{
 			base.OnPaint(e);
 			using (var pen = new Pen(LineColor, LineThickness))
-				e.Graphics.DrawLine(pen, Padding.Left, Height / 2, Width - Padding.Right, Height / 2);
+			{
+				if (LineOrientation == Orientation.Vertical)
+					e.Graphics.DrawLine(pen, Width / 2, Padding.Top, Width / 2, Height - Padding.Bottom);
+				else
+					e.Graphics.DrawLine(pen, Padding.Left, Height / 2, Width - Padding.Right, Height / 2);
+			}
 		}
 
 		public void BeginInit() { }
 		public void EndInit() { }
+
+		public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
 	}
 
 	/// <summary>A splitter between docked controls.</summary>
@@ -2607,5 +2735,39 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemGridLookUpEdit Properties => (RepositoryItemGridLookUpEdit)RepositoryProperties;
+	}
+}
+
+
+namespace DevExpress.XtraEditors.Controls
+{
+	/// <summary>The ids of the editors' own texts (those the code names, and the other message box buttons).</summary>
+	public enum StringId { MessageBoxOkButtonText, MessageBoxCancelButtonText, MessageBoxYesButtonText, MessageBoxNoButtonText, MessageBoxAbortButtonText, MessageBoxRetryButtonText, MessageBoxIgnoreButtonText }
+
+	/// <summary>The editors' texts; Active is the localizer in use (by default the English texts).</summary>
+	public class Localizer : DevExpress.Utils.Localization.XtraLocalizer<StringId>
+	{
+		private static DevExpress.Utils.Localization.XtraLocalizer<StringId> active = new Localizer();
+
+		public static DevExpress.Utils.Localization.XtraLocalizer<StringId> Active
+		{
+			get => active;
+			set => active = value ?? new Localizer();
+		}
+
+		public override string GetLocalizedString(StringId id)
+		{
+			switch (id)
+			{
+				case StringId.MessageBoxOkButtonText: return "OK";
+				case StringId.MessageBoxCancelButtonText: return "Cancel";
+				case StringId.MessageBoxYesButtonText: return "Yes";
+				case StringId.MessageBoxNoButtonText: return "No";
+				case StringId.MessageBoxAbortButtonText: return "Abort";
+				case StringId.MessageBoxRetryButtonText: return "Retry";
+				case StringId.MessageBoxIgnoreButtonText: return "Ignore";
+				default: return id.ToString();
+			}
+		}
 	}
 }

@@ -74,6 +74,19 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		/// <summary>The band this one stands under (null at the top).</summary>
 		public GridBand ParentBand { get; internal set; }
+
+		public int MinWidth { get; set; }
+
+		/// <summary>How deep the band stands among bands (0 at the top).</summary>
+		public int BandLevel => ParentBand == null ? 0 : ParentBand.BandLevel + 1;
+	}
+
+	/// <summary>What the user may change in a banded view (kept).</summary>
+	public class BandedGridOptionsCustomization : GridOptionsCustomization
+	{
+		public bool AllowBandMoving { get; set; } = true;
+		public bool AllowChangeBandParent { get; set; }
+		public bool AllowChangeColumnParent { get; set; }
 	}
 
 	public class OptionsBand
@@ -158,6 +171,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
 
+		internal override GridOptionsCustomization CreateOptionsCustomization() => new BandedGridOptionsCustomization();
+
 		internal override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
 
 		public new BandedGridHitInfo CalcHitInfo(Point point) => new BandedGridHitInfo(base.CalcHitInfo(point));
@@ -170,6 +185,16 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		/// <summary>Draws a column's header again.</summary>
 		public void InvalidateColumnHeader(GridColumn column) => GridControl?.Invalidate();
+
+		/// <summary>The height of a row of band headers (kept).</summary>
+		public int BandPanelRowHeight { get; set; } = -1;
+
+		public event DevExpress.XtraGrid.Views.Base.DragObjectDropEventHandler DragObjectDrop;
+		public event DevExpress.XtraGrid.Views.Base.DragObjectOverEventHandler DragObjectOver;
+		public event DevExpress.Data.CustomSummaryEventHandler CustomSummaryCalculate;
+
+		/// <summary>Calculates the group summaries again (no groups here).</summary>
+		public void UpdateGroupSummary() { }
 	}
 
 	public class AdvBandedGridView : BandedGridView
@@ -196,5 +221,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 		public BandedGridHitTest HitTest { get; }
 		public GridBand Band { get; }
 		public new BandedGridColumn Column => base.Column as BandedGridColumn;
+
+		public bool InBandPanel => HitTest == BandedGridHitTest.Band || HitTest == BandedGridHitTest.BandPanel;
 	}
 }
