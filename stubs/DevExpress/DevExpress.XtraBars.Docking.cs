@@ -94,6 +94,7 @@ namespace DevExpress.XtraBars.Docking
 		public bool FloatOnDblClick { get; set; } = true;
 		public bool ShowCaptionImage { get; set; }
 		public bool AllowDockToCenter { get; set; } = true;
+		public DevExpress.XtraBars.Docking.Helpers.HidePanelsImmediatelyMode HidePanelsImmediately { get; set; }
 	}
 
 	/// <summary>The client area of a dock panel, which holds the panel's control.</summary>
@@ -249,6 +250,25 @@ namespace DevExpress.XtraBars.Docking
 			panel.Parent = this;
 			return panel;
 		}
+
+		/// <summary>The panel's layout (as Layout).</summary>
+		public DockLayout DockLayout
+		{
+			get => Layout;
+			set => Layout = value;
+		}
+
+		/// <summary>The number of panels inside this one.</summary>
+		public int Count => Controls.OfType<DockPanel>().Count();
+
+		/// <summary>Whether the panels inside show as tabs (kept).</summary>
+		public bool Tabbed { get; set; }
+
+		/// <summary>Whether a floating panel's children stand one above another (kept).</summary>
+		public bool FloatVertical { get; set; }
+
+		/// <summary>Whether the panel is docked as a document of a document manager (never here).</summary>
+		public bool DockedAsTabbedDocument => false;
 	}
 
 	/// <summary>Holds the dock panels of a form; a new panel is docked to the form.</summary>
@@ -391,6 +411,8 @@ namespace DevExpress.XtraBars.Docking
 
 namespace DevExpress.XtraBars.Docking.Helpers
 {
+	public enum HidePanelsImmediatelyMode { Default, Always, Never }
+
 	/// <summary>The layout of a dock panel: its side and size.</summary>
 	public class DockLayout
 	{
