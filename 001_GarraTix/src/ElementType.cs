@@ -112,5 +112,12 @@ namespace GarraTix
 		GF = GeoFence,
 		// the geofences whose property a task's device parameter is compared with (TaskItem.GetUsedGeoFencesList)
 		deviceParameter = GeoFence,
+		// the names 035's GlobalSettingsConstructor uses (the geofence store, the view settings, which 036 asks with None)
+		TASK = Task,
+		DEVICE = Device,
+		GEOCODE = GeoFence,
+		module = Module,
+		Geofences = GeoFence,
+		SettingsVS2008 = None,
 	}
 }

@@ -34,5 +34,10 @@ namespace GarraTix
 		// a node that holds others (OtherExtenders walks into it), and the node whose names OtherExtenders.parse reads (an element)
 		Container = 0,
 		Undefined = 1,
+		// the names 035's GlobalSettingsConstructor uses: the root group of a list, the nodes that carry the device settings, a group and an element
+		ExtendableGroup = 0,
+		PIDGroup = 1,
+		GroupNode = 0,
+		ElementNode = 1,
 	}
 }

@@ -24,6 +24,8 @@ namespace GarraTix
 		VT_FLOAT,
 		Double,
 		dateTimeTable,
+		// a list of geofences (the properties GlobalSettingsConstructor's group settings update)
+		GeoCodeList,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,

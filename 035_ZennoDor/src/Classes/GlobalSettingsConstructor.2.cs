@@ -101,9 +101,9 @@ public partial class GlobalSettingsConstructor
 
     private Guid maskGuid(Guid source, Guid mask = default)
     {
-        byte[] result = new byte[gwa.Length];
+        byte[] result = new byte[compare.Length];
         byte[] sourceBytes = source.ToByteArray();
-        byte[] maskBytes = mask != default ? mask.ToByteArray() : gwa;
+        byte[] maskBytes = mask != default ? mask.ToByteArray() : compare;
         for (int i = 0; i < maskBytes.Length; i++)
         {
             result[i] = (byte)(sourceBytes[i] ^ maskBytes[i]);

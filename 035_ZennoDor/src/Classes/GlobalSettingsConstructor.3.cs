@@ -68,7 +68,7 @@ namespace ZennoDor.Classes
                             // Creating new element
                             ElementNode newTask = new ElementNode(task.caption)
                             {
-                                GUID = changeGuid(element.GUID, task.TaskGuid),
+                                GUID = maskGuid(element.GUID, task.TaskGuid),
                                 Parent = taskGroup,
                                 Type = GroupNodeType.ElementNode
                             };
@@ -135,7 +135,7 @@ namespace ZennoDor.Classes
             if (parentOfElement == null)
                 return addedElements.First(elm => elm.Type == GroupNodeType.GroupNode);
 
-            Guid groupGuid = changeGuid(elementInformation.GUID, Guid.Empty);
+            Guid groupGuid = maskGuid(elementInformation.GUID, Guid.Empty);
 
             ElementNode knownElement = addedElements.FirstOrDefault(elm => elm.GUID == groupGuid);
             if (knownElement != null)

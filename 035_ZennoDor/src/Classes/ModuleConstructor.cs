@@ -37,7 +37,7 @@ namespace ZennoDor.Classes
             InstalledModule parentModule = null,
             object dockControl = null,
             GarraTix.IAutoGRAPHSettings[] parentIndSettings = null) =>
-            await this.globalSettingsConstructor.gwb(this.globalSettings,
+            await this.globalSettingsConstructor.AddModuleAsync(this.globalSettings,
                 moduleInfo,
                 exceptions,
                 null,

@@ -220,6 +220,34 @@ public class TripsSelectorProvider : ModuleProvider, ITripsSelectorProvider
     }
 
     /// <summary>
+    /// One device's trips, computed as for a set of devices; cancellation is checked whenever the
+    /// computation reports progress.
+    /// </summary>
+    public MultiTripInfo GetReportInfo(Guid selectorGuid, Guid guid, MultiTripInfo curMultiTripInfo, bool fullUpdate,
+        DataArrays arrays, SourceInfo sourceInfo, ReportTimeSpan reportTimeSpan, int splittersIndex, bool[] splitTripsArray,
+        Func<HandlerArrays, ImplementTimeSpan[]> getShareTimeSpans, ImagesSize mainImageSize, ImagesSize statusImagesSize,
+        TimeZoneInfo alternateTimeZoneInfo, CancellationPending cancellationPending, ReportProgress reportProgress,
+        ReportProgress areaReportProgress, Guid[] slaveGuids, Guid[] areaGuids, bool emptyImplFiltrExists,
+        Action<SourceInfo[], SourceInfo[]> setNeededArrays, bool areaMode)
+    {
+        using (var cancellation = new CancellationTokenSource())
+        {
+            ReportProgress progress = (percent, state) =>
+            {
+                if (cancellationPending != null && cancellationPending())
+                    cancellation.Cancel();
+                reportProgress?.Invoke(percent, state);
+            };
+            var result = GetReportInfo(selectorGuid, new Dictionary<Guid, MultiTripInfo> { { guid, curMultiTripInfo } }, fullUpdate,
+                new Dictionary<Guid, DataArrays> { { guid, arrays } }, new Dictionary<Guid, SourceInfo> { { guid, sourceInfo } }, reportTimeSpan,
+                splittersIndex, splitTripsArray, getShareTimeSpans == null ? null : (h, g) => getShareTimeSpans(h), mainImageSize, statusImagesSize,
+                alternateTimeZoneInfo, cancellation.Token, progress, areaReportProgress, false, slaveGuids, areaGuids, setNeededArrays, areaMode,
+                false, null);
+            return result != null && result.TryGetValue(guid, out var multiTripInfo) ? multiTripInfo : null;
+        }
+    }
+
+    /// <summary>
     /// Same as the overload above, except that the time spans come from reportTimeSpanDict for each
     /// vehicle.
     /// </summary>
