@@ -5,6 +5,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
@@ -792,5 +794,37 @@ namespace DevExpress.Utils.Localization
 	public abstract class XtraLocalizer<T> where T : struct
 	{
 		public abstract string GetLocalizedString(T id);
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class AppearanceObject
+	{
+		/// <summary>Draws the text in the bounds with the font and fore colour, laid out by the given format.</summary>
+		public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds, StringFormat format)
+		{
+			using (var brush = new SolidBrush(GetForeColor()))
+				cache.Graphics.DrawString(text ?? string.Empty, GetFont(), brush, bounds, format);
+		}
+	}
+}
+
+namespace DevExpress.Utils.Drawing
+{
+	public partial class GraphicsCache
+	{
+		/// <summary>The painter of focus frames (019's routing keys grid draws its focused cell with it).</summary>
+		public DevExpress.Utils.Paint.XPaint Paint { get; } = new DevExpress.Utils.Paint.XPaint();
+	}
+}
+
+namespace DevExpress.Utils.Paint
+{
+	/// <summary>Draws focus frames as WinForms does.</summary>
+	public class XPaint
+	{
+		public void DrawFocusRectangle(Graphics graphics, Rectangle bounds, Color foreColor, Color backColor) =>
+			ControlPaint.DrawFocusRectangle(graphics, bounds, foreColor, backColor);
 	}
 }

@@ -2731,3 +2731,42 @@ namespace DevExpress.XtraGrid
 	{
 	}
 }
+
+namespace DevExpress.XtraGrid.Columns
+{
+	public partial class GridColumn
+	{
+		/// <summary>The width the column takes on screen (0 when hidden).</summary>
+		public int VisibleWidth => !Visible ? 0
+			: View?.GridControl?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == this)?.Width ?? Width;
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	/// <summary>A cell as the view shows it: its column and its bounds in the grid's client area.</summary>
+	public class GridCellInfo
+	{
+		public GridCellInfo(DevExpress.XtraGrid.Columns.GridColumn column, Rectangle bounds)
+		{
+			Column = column;
+			Bounds = bounds;
+		}
+
+		public DevExpress.XtraGrid.Columns.GridColumn Column { get; }
+		public Rectangle Bounds { get; }
+	}
+
+	public partial class GridViewInfo
+	{
+		/// <summary>The cell of a row and column (null when the grid does not show the column).</summary>
+		public GridCellInfo GetGridCellInfo(int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column)
+		{
+			var grid = View.GridControl;
+			var shown = grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == column);
+			if (shown == null || rowHandle < 0 || rowHandle >= grid.Rows.Count)
+				return null;
+			return new GridCellInfo(column, grid.GetCellDisplayRectangle(shown.Index, rowHandle, false));
+		}
+	}
+}
