@@ -473,6 +473,18 @@ namespace ZennoDor
         /// Whether a module of type <paramref name="type"/> can be linked into a module of type <paramref name="moduleType"/>:
         /// some entry of <see cref="PropertiesList"/> that <paramref name="type"/> provides is taken by <paramref name="moduleType"/>.
         /// </summary>
+        // The name a new module of the kind gets: its key, or the key with the first free number ("Key_2", "Key_3"...)
+        // when a module already has it; null for a kind without a key.
+        public static string GetUniqueModuleName(string key, List<InstalledModule> modules)
+        {
+            if (string.IsNullOrWhiteSpace(key))
+                return null;
+            string name = key;
+            for (int i = 2; modules != null && modules.Any(m => m.Name == name); i++)
+                name = key + "_" + i;
+            return name;
+        }
+
         static bool CanLinkedBy(Type type, Type moduleType)
         {
             return PropertiesList.Any(a => a.Property.IsAssignableFrom(type) && a.LinkedBy.Any(b => b.IsAssignableFrom(moduleType)));

@@ -27,6 +27,9 @@ namespace GarraTix.Localization
         public string str_dontSupportInterface = "";
         public string str_MonitoringObject = "";
         public string str_RootGroup = "";
+        // the progress texts while a scheme opens and while settings are applied (GlobalSettingsConstructor, 036 ShellProvider, OptionsForm)
+        public string str_Opening = "";
+        public string str_ApplySettings = "";
         public string str_Task = "";
         public string str_AreaCalculation = "";
         public string str_Common = "";

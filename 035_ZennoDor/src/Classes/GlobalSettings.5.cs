@@ -198,6 +198,13 @@ namespace ZennoDor.Classes
             return SetMySettings(new IAutoGRAPHSettings[] { settings }, SettingsType.InElement, ElementType.Device, guid, timeZoneSelectorModule, setupMode);
         }
 
+        // A module name is a key: not empty, only letters, digits and underscores (as ModuleInfoAttribute.ToKey makes it).
+        public bool IsModuleNameCorrect(string name) => !string.IsNullOrWhiteSpace(name) && ModuleInfoAttribute.ToKey(name) == name;
+
+        // No other installed module (the given one aside) has the name.
+        public bool IsModuleNameUnique(string name, InstalledModule module = null) =>
+            !installedModules.Any(m => m != module && m.Name == name);
+
         // Sets each value; the result is Ok (or NoChange) when every one was, else the last other result.
         private static SetSettingsResult SetEach<T>(Dictionary<Guid, T> values, Func<Guid, T, SetSettingsResult> set)
         {

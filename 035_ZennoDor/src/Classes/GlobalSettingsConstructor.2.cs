@@ -153,8 +153,8 @@ public partial class GlobalSettingsConstructor
 
         tempList = tasks.ToList();
 
-        addTaskSettings(newGlobalSettings, new ElementNode[] { rootDevice }, tempList, errorlist, changedGuids);
-        updateTaskSettings(newGlobalSettings, new ElementNode[] { rootDevice }, tempList, errorlist, changedGuids);
+        UpdateChildrenSettings(newGlobalSettings, new ElementNode[] { rootDevice }, tempList, errorlist, changedGuids);
+        UpdateGroupSettings(newGlobalSettings, new ElementNode[] { rootDevice }, tempList, errorlist, changedGuids);
        
         GarraTix.GroupOrElementInfoExtenders.FillChildrens(tempList);
 

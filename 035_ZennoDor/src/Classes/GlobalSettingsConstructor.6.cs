@@ -96,7 +96,7 @@ namespace ZennoDor.Classes
             foreach (string message in localization)
               GlobalSettings.LogWarn(message, Array.Empty<object>());
           }
-          newModule.CommonSettings = validateResult.settingsArray;
+          newModule.CommonSettings = (IAutoGRAPHSettings[])validateResult.settingsArray;
           if (validateResult.needRecompile)
           {
             result.Recompiling = true;
@@ -142,7 +142,7 @@ namespace ZennoDor.Classes
             foreach (string message in localization)
               GlobalSettings.LogWarn(message, Array.Empty<object>());
           }
-          newModule.IndividualSettings = validateResult.settingsArray;
+          newModule.IndividualSettings = (IAutoGRAPHSettings[])validateResult.settingsArray;
           if (validateResult.needRecompile)
           {
             result.Recompiling = true;

@@ -132,7 +132,7 @@ namespace ZennoDor.Classes
 			flag2 |= LoadModulesResults(settings, results, changedDevices);
 			foreach (InstalledModule include in settings.GetModulesIncludesAutoAdded())
 			{
-				LoadModuleResult(settings, include, ref flag2, results, changedDevices);
+				LoadModuleElementsSettings(settings, include, ref flag2, results, changedDevices);
 			}
 			settings.progressBar.Text = GlobalSettings.CommonFields.str_ApplySettings;
 			settings.progressBar.Max = settings.Devices.Nodes.Length + settings.GeoFences.Nodes.Length;
@@ -199,9 +199,9 @@ namespace ZennoDor.Classes
 			InstalledModule result;
 			try
 			{
-				result = await CreateModuleAsync(settings, moduleCls, errors, moduleSetting, schemeModule, ClassesSetting,
-								   DesktopProgs, DesktopViewStoreModules, ModulesSetting, parentModule,
-								   parentSetting, groupElementsSetting, OriginalModuleStore, schemeLoadingResult, IsCustom);
+				result = await LoadModuleAsync(schemeLoadingResult, moduleSetting, moduleCls, parentModule, settings, ModulesSetting,
+								   schemeModule, ClassesSetting, IsCustom, errors, groupElementsSetting,
+								   DesktopProgs, DesktopViewStoreModules, parentSetting, OriginalModuleStore);
 			}
 			catch (Exception ex)
 			{

@@ -398,7 +398,7 @@ namespace ZennoDor.Classes
 				if (vsqvr.needRecompile)
 				{
 					loadingResult.Recompiling = true;
-					iModule.ViewSettings = vsqvr.settingsArray;
+					iModule.ViewSettings = (IAutoGRAPHSettings[])vsqvr.settingsArray;
 					GlobalSettings.LogWarn("Scheme is not correct: settings for view \"" + name +
 										   "\" is not validated against scheme.");
 					return;

@@ -83,7 +83,7 @@ namespace ZennoDor.Classes
         
             bool noUniqLinkedModules = false;
             var changedElementsContainer = new ChangedElementsContainer();
-            this.globalSettingsConstructor.gwb(this.globalSettings, moduleInstance, ref noUniqLinkedModules, null, changedElementsContainer);
+            this.globalSettingsConstructor.LoadModuleElementsSettings(this.globalSettings, moduleInstance, ref noUniqLinkedModules, null, changedElementsContainer);
             
             this.AddModule(moduleInstance);
             

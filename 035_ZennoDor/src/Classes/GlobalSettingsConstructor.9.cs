@@ -1,0 +1,47 @@
+using GarraTix;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ZennoDor.Classes
+{
+  // The rest of GlobalSettingsConstructor, written from its callers (LoadModuleAsync, LoadSchemeModulesAsync, ModuleConstructor.AddModule).
+  public partial class GlobalSettingsConstructor
+  {
+    // The settings objects kept in a store (the module's own settings as the scheme file holds them).
+    protected static IAutoGRAPHSettings[] GettingFromXMLType(AutoGRAPHSettings[] stored)
+    {
+      return stored?.Select(s => s?.Settings).ToArray();
+    }
+
+    // Checks the settings that the module keeps in the elements of every list (devices, geofences, drivers, implements, tasks):
+    // the elements whose settings it changed go to the changed lists and make needRecompile true; what it reports goes to the log.
+    public void LoadModuleElementsSettings(GlobalSettings settings, InstalledModule module, ref bool needRecompile,
+      List<CompileValidateResult> compileLog, ChangedElementsContainer changed)
+    {
+      InstalledModule[] modules = { module };
+      var lists = new (Elements elements, ElementType type, HashSet<System.Guid> changedGuids)[]
+      {
+        (settings.Devices, ElementType.Devices, changed.ChangedDevices),
+        (settings.GeoFences, ElementType.GeoFences, changed.ChangedGeoFences),
+        (settings.Drivers, ElementType.Drivers, changed.ChangedDrivers),
+        (settings.Implements, ElementType.Implements, changed.ChangedImplements),
+        (settings.Tasks, ElementType.Tasks, changed.ChangedTasks),
+      };
+      foreach (var list in lists)
+      {
+        if (list.elements?.Nodes == null)
+          continue;
+        foreach (ElementNode node in list.elements.Nodes)
+        {
+          var result = node.validateSettings(modules, settings, list.type);
+          if (result.changed)
+          {
+            needRecompile = true;
+            list.changedGuids.Add(node.GUID);
+          }
+          compileLog?.AddRange(result.results);
+        }
+      }
+    }
+  }
+}
