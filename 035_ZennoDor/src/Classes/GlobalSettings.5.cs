@@ -198,6 +198,15 @@ namespace ZennoDor.Classes
             return SetMySettings(new IAutoGRAPHSettings[] { settings }, SettingsType.InElement, ElementType.Device, guid, timeZoneSelectorModule, setupMode);
         }
 
+        // The scheme's module settings whose modules the last opening loaded (GlobalSettingsConstructor.LoadSchemeModulesAsync).
+        public List<SchemeStoreModule> schemeModules = new List<SchemeStoreModule>();
+
+        // A change of the scheme made under the exclusive lock, off the caller's thread (as the overloads beside it).
+        public async System.Threading.Tasks.Task ModifySchemeAsync(Action work)
+        {
+            await System.Threading.Tasks.Task.Run(() => InExclusiveWorking(work));
+        }
+
         // A module name is a key: not empty, only letters, digits and underscores (as ModuleInfoAttribute.ToKey makes it).
         public bool IsModuleNameCorrect(string name) => !string.IsNullOrWhiteSpace(name) && ModuleInfoAttribute.ToKey(name) == name;
 

@@ -78,7 +78,7 @@ namespace ZennoDor.Classes
       }
       CustomSecurityStoreModule securityStoreModule = securityModule == null ? (CustomSecurityStoreModule) null : ((IEnumerable<CustomSecurityStoreModule>) securityModule).FirstOrDefault<CustomSecurityStoreModule>(m => new Guid(m.HashAssemblyGuid) == moduleClass.Attribute.ModuleGuid);
       InstalledModule newModule = CreateInstanceModule(uniqueName, chosenGuid, moduleClass, prevModule, securityStoreModule, settings);
-      InstalledModule installedModule = settings.GetModulesIncludesAutoAdded().FirstOrDefault<InstalledModule>(m => m.ModuleGuid == newModule.ModuleGuid);
+      InstalledModule installedModule = settings.GetModulesIncludesAutoAdded().FirstOrDefault<InstalledModule>(m => m.GUID == newModule.GUID);
       IAutoGRAPHSettings[] prevCommonSettings = installedModule == null ? (IAutoGRAPHSettings[]) null : installedModule.CommonSettings;
       if (storeModule != null)
         newModule.LoadMultiCaption(storeModule.Caption);

@@ -45,7 +45,7 @@ namespace ZennoDor.Classes
 						schemeModule = modulesSettings[i];
 					}
 					ModuleClassInfo item = availableModules.FirstOrDefault(info => info.Name == module.ModuleName);
-					if (item != null && !SkipModule(settings, module, item))
+					if (item != null && !moduleIsUnnecessary(settings, module, item))
 					{
 						InstalledModule installedModule = await AddModuleAsync(settings, item, dictionary, module, schemeModule, ClassesSetting, schemeOpeningResult.DesktopStore?.Modules, schemeOpeningResult.DesktopViewStore?.Modules, schemeOpeningResult.SecurityStore?.ModulesSettings, null, null, null, modules, schemeLoadingResult, true);
 						if (installedModule != null)
@@ -128,8 +128,8 @@ namespace ZennoDor.Classes
 			ChangedElementsContainer changedDevices = new ChangedElementsContainer();
 			bool flag2 = false;
 			List<CompileValidateResult> results = new List<CompileValidateResult>();
-			flag2 |= ExtraPartLoadModules(settings, results, changedDevices);
-			flag2 |= LoadModulesResults(settings, results, changedDevices);
+			flag2 |= compileNestedModules(settings, results, changedDevices);
+			flag2 |= fillTasksList(settings, results, changedDevices);
 			foreach (InstalledModule include in settings.GetModulesIncludesAutoAdded())
 			{
 				LoadModuleElementsSettings(settings, include, ref flag2, results, changedDevices);
@@ -170,7 +170,7 @@ namespace ZennoDor.Classes
 			}
 			updateAfterLoad(settings, schemeOpeningResult.SchemeStore);
 			SetPhotoStorage(settings);
-			schemeLoadingResult.CrWriteChangedElements(changedDevices);
+			schemeLoadingResult.HandlingChangedElements(changedDevices);
 			return schemeLoadingResult;
 		}
 

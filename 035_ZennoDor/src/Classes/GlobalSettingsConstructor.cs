@@ -226,7 +226,7 @@ namespace ZennoDor.Classes
 					CustomStoreModule fsm = moduleDesktopStores[i];
 					if (fsm == null)
 						continue;
-					if (fsm.ModuleGuid == parentModule.ModuleGuid)
+					if (fsm.ModuleGuid == parentModule.GUID)
 					{
 						storeModuleName = fsm.ParentName;
 						storeModuleIndex = i;
