@@ -80,6 +80,8 @@ namespace GarraTix
 		Site,
 		// no element list (the shell reads the module's own settings, and no list is in its setup mode)
 		Folder,
+		// a geofence drawn as a line (its own output table when the report groups by area; a parameter's statuses defined on a line)
+		Line,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,

@@ -39,5 +39,7 @@ namespace GarraTix
 		PIDGroup = 1,
 		GroupNode = 0,
 		ElementNode = 1,
+		// a geofence that is an area (the viewer's area reports take the geofence elements)
+		Area = 1,
 	}
 }
