@@ -38,7 +38,7 @@ namespace ZennoDor.Classes
         {
             GroupStore[] groups = elementsStore?.Groups;
             ElementStore[] elements = elementsStore?.Elements;
-            Dictionary<Guid, GroupOrElementInfo> dictionary = globalSettings.groupOrElementInfoDictionaryDegenerative(element, GarraTix.ElementType.Nothing);
+            Dictionary<Guid, GroupOrElementInfo> dictionary = globalSettings.GetElementGuids(element, GarraTix.ElementType.Nothing);
             List<ElementNode> elementNodeList = elementsStore == null ? new List<ElementNode>() : new List<ElementNode>((groups?.Length ?? 0) + (elements?.Length ?? 0));
             List<ModuleClassInfo> availableModules = GlobalSettingsConstructor.availableModules;
             InstalledModule[] array = globalSettings.GetModulesIncludesAutoAdded().Cast<InstalledModule>().ToArray<InstalledModule>();
@@ -314,7 +314,7 @@ namespace ZennoDor.Classes
                 flag = true;
             List<CompileValidateResult> validateResultList = new List<CompileValidateResult>();
             foreach (CompileValidateModulesResult validateModulesResult in compileResult)
-                validateResultList.Add(new CompileValidateResult(globalSettings, node.GUID, elementType, getFilters(node, globalSettings), validateModulesResult));
+                validateResultList.Add(new CompileValidateResult(globalSettings, node.GUID, elementType, node.Name, validateModulesResult));
             return new ElementNodeExtenders.ValidateResult(flag, validateResultList);
         }
 
