@@ -220,7 +220,7 @@ namespace ZennoDor.Classes
             Dictionary<Guid, ElementNode> dictionary = new Dictionary<Guid, ElementNode>(treeViewNodes.Count);
             foreach (ElementTreeViewNode node in treeViewNodes.Values)
             {
-                ElementNode elementNode = new ElementNode(node, node.copySettings & copyingSettings);
+                ElementNode elementNode = new ElementNode(node, node.isSettingsCopied & copyingSettings);
                 dictionary[node.ID] = elementNode;
             }
             ElementNode[] array = dictionary.Values.ToArray<ElementNode>();
