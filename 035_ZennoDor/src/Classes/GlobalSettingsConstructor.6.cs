@@ -76,14 +76,14 @@ namespace ZennoDor.Classes
       {
         chosenGuid = Guid.NewGuid();
       }
-      CustomSecurityStoreModule securityStoreModule = securityModule == null ? (CustomSecurityStoreModule) null : ((IEnumerable<CustomSecurityStoreModule>) securityModule).FirstOrDefault<CustomSecurityStoreModule>(m => new Guid(m.HashAssemblyGuid) == moduleClass.Attribute.ModuleGuid);
+      CustomSecurityStoreModule securityStoreModule = securityModule == null ? (CustomSecurityStoreModule) null : ((IEnumerable<CustomSecurityStoreModule>) securityModule).FirstOrDefault<CustomSecurityStoreModule>(m => m.ClassName == moduleClass.TypeFullName);
       InstalledModule newModule = CreateInstanceModule(uniqueName, chosenGuid, moduleClass, prevModule, securityStoreModule, settings);
       InstalledModule installedModule = settings.GetModulesIncludesAutoAdded().FirstOrDefault<InstalledModule>(m => m.GUID == newModule.GUID);
       IAutoGRAPHSettings[] prevCommonSettings = installedModule == null ? (IAutoGRAPHSettings[]) null : installedModule.CommonSettings;
       if (storeModule != null)
         newModule.LoadMultiCaption(storeModule.Caption);
       TranslateFields(moduleClass.xmlElement, newModule.Module);
-      CustomStoreModuleClass TECmodule = custModuleClass == null ? (CustomStoreModuleClass) null : ((IEnumerable<CustomStoreModuleClass>) custModuleClass).FirstOrDefault<CustomStoreModuleClass>(m => new Guid(m.HashAssemblyGuid) == moduleClass.Attribute.ModuleGuid);
+      CustomStoreModuleClass TECmodule = custModuleClass == null ? (CustomStoreModuleClass) null : ((IEnumerable<CustomStoreModuleClass>) custModuleClass).FirstOrDefault<CustomStoreModuleClass>(m => m.ClassName == moduleClass.TypeFullName);
       newModule.CommonSettings = TECmodule == null ? (IAutoGRAPHSettings[]) null : GettingFromXMLType(TECmodule.NewSettings);
       if (newModule.CommonSettings != null && newModule.CommonSettings.GetType() != typeof (object))
       {
@@ -180,8 +180,8 @@ namespace ZennoDor.Classes
       result.Recompiling |= needRecompile;
       if (compileLog != null)
         OutputRecompLog(compileLog);
-      CustomStoreModule custBarModule = custModules != null ? ((IEnumerable<CustomStoreModule>) custModules).FirstOrDefault<CustomStoreModule>(m => new Guid(m.HashAssemblyGuid) == newModule.Module.GetType().GUID) : (CustomStoreModule) null;
-      CustomStoreModule custDependModule = custModuleDependences != null ? ((IEnumerable<CustomStoreModule>) custModuleDependences).FirstOrDefault<CustomStoreModule>(m => new Guid(m.HashAssemblyGuid) == newModule.Module.GetType().GUID) : (CustomStoreModule) null;
+      CustomStoreModule custBarModule = custModules != null ? ((IEnumerable<CustomStoreModule>) custModules).FirstOrDefault<CustomStoreModule>(m => m.ClassName == newModule.ModuleInfo.TypeFullName) : (CustomStoreModule) null;
+      CustomStoreModule custDependModule = custModuleDependences != null ? ((IEnumerable<CustomStoreModule>) custModuleDependences).FirstOrDefault<CustomStoreModule>(m => m.ClassName == newModule.ModuleInfo.TypeFullName) : (CustomStoreModule) null;
       CreateBarItems(newModule, ref errorModule, custBarModule);
       object[] panels = GetPanels(newModule, errorModule);
       if (externalData == null && panels != null && custBarModule == null)
