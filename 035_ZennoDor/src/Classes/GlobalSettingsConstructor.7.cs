@@ -44,7 +44,7 @@ namespace ZennoDor.Classes
 					{
 						schemeModule = modulesSettings[i];
 					}
-					ModuleClassInfo item = availableModules.FirstOrDefault(info => info.Name == module.ModuleName);
+					ModuleClassInfo item = availableModules.FirstOrDefault(info => info.TypeFullName == module.ClassName);
 					if (item != null && !moduleIsUnnecessary(settings, module, item))
 					{
 						InstalledModule installedModule = await AddModuleAsync(settings, item, dictionary, module, schemeModule, ClassesSetting, schemeOpeningResult.DesktopStore?.Modules, schemeOpeningResult.DesktopViewStore?.Modules, schemeOpeningResult.SecurityStore?.ModulesSettings, null, null, null, modules, schemeLoadingResult, true);
