@@ -38,7 +38,7 @@ namespace ZennoDor.Classes
         {
             GroupStore[] groups = elementsStore?.Groups;
             ElementStore[] elements = elementsStore?.Elements;
-            Dictionary<Guid, GroupOrElementInfo> dictionary = globalSettings.groupOrElementInfoDictionaryDegenerative(element, GarraTix.ElementType.Nothing);
+            Dictionary<Guid, GroupOrElementInfo> dictionary = globalSettings.GetElementGuids(element, GarraTix.ElementType.Nothing);
             List<ElementNode> elementNodeList = elementsStore == null ? new List<ElementNode>() : new List<ElementNode>((groups?.Length ?? 0) + (elements?.Length ?? 0));
             List<ModuleClassInfo> availableModules = GlobalSettingsConstructor.availableModules;
             InstalledModule[] array = globalSettings.GetModulesIncludesAutoAdded().Cast<InstalledModule>().ToArray<InstalledModule>();
@@ -220,7 +220,7 @@ namespace ZennoDor.Classes
             Dictionary<Guid, ElementNode> dictionary = new Dictionary<Guid, ElementNode>(treeViewNodes.Count);
             foreach (ElementTreeViewNode node in treeViewNodes.Values)
             {
-                ElementNode elementNode = new ElementNode(node, node.copySettings & copyingSettings);
+                ElementNode elementNode = new ElementNode(node, node.isSettingsCopied & copyingSettings);
                 dictionary[node.ID] = elementNode;
             }
             ElementNode[] array = dictionary.Values.ToArray<ElementNode>();
@@ -314,7 +314,7 @@ namespace ZennoDor.Classes
                 flag = true;
             List<CompileValidateResult> validateResultList = new List<CompileValidateResult>();
             foreach (CompileValidateModulesResult validateModulesResult in compileResult)
-                validateResultList.Add(new CompileValidateResult(globalSettings, node.GUID, elementType, getFilters(node, globalSettings), validateModulesResult));
+                validateResultList.Add(new CompileValidateResult(globalSettings, node.GUID, elementType, node.Name, validateModulesResult));
             return new ElementNodeExtenders.ValidateResult(flag, validateResultList);
         }
 
