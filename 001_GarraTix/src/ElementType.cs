@@ -128,5 +128,7 @@ namespace GarraTix
 		module = Module,
 		Geofences = GeoFence,
 		SettingsVS2008 = None,
+		// the element for which the viewers player offers its ModIndSettings (036 shows their sheet for Element)
+		Modificator = Element,
 	}
 }

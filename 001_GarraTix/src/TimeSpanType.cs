@@ -1,13 +1,17 @@
 namespace GarraTix
 {
 	/// <summary>
-	/// Range the viewers player plays: a record, a trip, a track or a truck's whole span.
+	/// Range the viewers player plays: trip by trip (the player follows the next trip), or the
+	/// truck's whole span; IntervalUTC is the default of a new player's settings.
 	/// </summary>
 	public enum TimeSpanType
 	{
 		Record,
-		Trip,
-		Track,
-		Truck
+		Truck,
+		IntervalUTC,
+
+		// the trip-by-trip range under the names 036's panel writes (Track, "by point") and 037's player reads (Trip)
+		Trip = Record,
+		Track = Record,
 	}
 }
