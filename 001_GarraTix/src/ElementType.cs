@@ -73,6 +73,8 @@ namespace GarraTix
 		Function,
 		Block,
 		GeoFenceGroup,
+		// the report's settings (the main form opens the options form for them; the time zone selector offers none there)
+		Report,
 		// the options window and the administrative window (OptionsFormViewSettings keeps a store for each)
 		Form,
 		Administrative,
@@ -130,5 +132,9 @@ namespace GarraTix
 		SettingsVS2008 = None,
 		// the element for which the viewers player offers its ModIndSettings (036 shows their sheet for Element)
 		Modificator = Element,
+		// the time zone selector's page of a device group: the settings the shell reads back for a Device (GetDeviceTimeZone)
+		GroupsDevices = Device,
+		// a module's own settings (module common/individual settings read with an empty guid: StagesViewer, TripsSelectorPanel, ProcessedAreaCalculation)
+		Application = Module,
 	}
 }
