@@ -130,8 +130,9 @@ namespace GarraTix
 		module = Module,
 		Geofences = GeoFence,
 		SettingsVS2008 = None,
-		// the element for which the viewers player offers its ModIndSettings (036 shows their sheet for Element)
-		Modificator = Element,
+		// the element for which the viewers player offers its ModIndSettings: a module's own settings, which the shell asks
+		// for at Module (ModuleConstructor, GlobalSettingsConstructor) and the other modules offer there
+		Modificator = Module,
 		// the time zone selector's page of a device group: the settings the shell reads back for a Device (GetDeviceTimeZone)
 		GroupsDevices = Device,
 		// a module's own settings (module common/individual settings read with an empty guid: StagesViewer, TripsSelectorPanel, ProcessedAreaCalculation)
