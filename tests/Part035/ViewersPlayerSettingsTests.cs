@@ -1,0 +1,25 @@
+using GarraTix;
+using ZennoDor.Modules.ViewersPlayer;
+using Xunit;
+
+namespace Tests.Part035
+{
+    // The shell asks the viewers player for the settings it keeps: a new player's view settings
+    // (speed 60, the default range) for any element, and its own ModIndSettings when it asks for the
+    // module's own individual settings (at ElementType.Module, as ModuleConstructor asks).
+    public class ViewersPlayerSettingsTests
+    {
+        [Fact]
+        public void GetSettingsObject_OffersViewSettingsAndTheModulesOwnIndividualSettings()
+        {
+            IAutoGRAPHModule player = new ViewersPlayer();
+
+            var view = Assert.IsType<ViewSettings>(Assert.Single(player.GetSettingsObject(null, SettingsType.ElementSettings, ElementType.Device)));
+            Assert.Equal(60, view.speed);
+            Assert.Equal(TimeSpanType.IntervalUTC, view.playerRange);
+
+            Assert.IsType<ModIndSettings>(Assert.Single(player.GetSettingsObject(null, SettingsType.IndividualSettings, ElementType.Module)));
+            Assert.Null(player.GetSettingsObject(null, SettingsType.IndividualSettings, ElementType.Device));
+        }
+    }
+}
