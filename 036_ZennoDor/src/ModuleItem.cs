@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using GarraTix.Classes;
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
 using ZennoDor;
 
 internal sealed class ModuleItem

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.Xml;
 using GarraTix.UI;
+using AGBarItem = GarraTix.AGBarItem;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;

@@ -21,7 +21,7 @@ namespace ZennoDor.UI.Classes
 {
 	public class GlobalSettings : ZennoDor.Classes.GlobalSettings
 	{
-		public static GarraTix.UI.ModuleControlsFlags moduleControlsFlags;
+		public static GarraTix.ModuleControlsFlags moduleControlsFlags;
 
 		public static string CommandLineSchema = "";
 
@@ -108,7 +108,7 @@ namespace ZennoDor.UI.Classes
 			}
 		}
 
-		public GarraTix.UI.GetProxyResult GetProxy(GarraTix.ProxyTarget channel)
+		public GarraTix.GetProxyResult GetProxy(GarraTix.ProxyTarget channel)
 		{
 			if (!proxyResult)
 			{
@@ -123,7 +123,7 @@ namespace ZennoDor.UI.Classes
 			{
 				return null;
 			}
-			return new GarraTix.UI.GetProxyResult(networkSetting, NetworkCredential);
+			return new GarraTix.GetProxyResult(networkSetting, NetworkCredential);
 		}
 
 		internal static GarraTix.NetworkSetting LoadNetworkSetting()

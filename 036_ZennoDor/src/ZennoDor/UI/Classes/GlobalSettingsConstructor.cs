@@ -205,7 +205,7 @@ namespace ZennoDor.UI.Classes
         /// <param name="dockPanelFSId">Guid DockPanel полноэкранного режима для панелей модуля</param>
         /// <param name="captions">Multi-Caption для панелей модуля</param>
         /// <returns>Прицепленный объект</returns>
-        private ModuleCaption AddControlToForm(int index, Control form, InstalledModule iModule, GarraTix.UI.ModuleControl uiPanel, System.Guid[] dockPanelId, System.Guid[] dockPanelFSId, StoreMultiCaption[] captions, SchemeLoadingResult loadingResult)
+        private ModuleCaption AddControlToForm(int index, Control form, InstalledModule iModule, GarraTix.ModuleControl uiPanel, System.Guid[] dockPanelId, System.Guid[] dockPanelFSId, StoreMultiCaption[] captions, SchemeLoadingResult loadingResult)
         {
             Control dockPanel = get_dockPanel(form, iModule, uiPanel, dockPanelId != null && index < dockPanelId.Length ? dockPanelId[index] : Guid.Empty, loadingResult);
             Control fsDockPanel = get_dockPanel(dockPanelFSId != null && index < dockPanelFSId.Length ? dockPanelFSId[index] : Guid.Empty);
@@ -252,7 +252,7 @@ namespace ZennoDor.UI.Classes
         /// <param name="moduleControl">UserControl хранимый панелью</param>
         /// <param name="id">Guid хранимой панели</param>
         /// <returns>Контейнер панели</returns>
-        private static Control get_dockPanel(Control form, InstalledModule iModule, GarraTix.UI.ModuleControl moduleControl, System.Guid id, SchemeLoadingResult loadingResult)
+        private static Control get_dockPanel(Control form, InstalledModule iModule, GarraTix.ModuleControl moduleControl, System.Guid id, SchemeLoadingResult loadingResult)
         {
             Control dockPanel = null;
             if (form != null) return form;
@@ -291,7 +291,7 @@ namespace ZennoDor.UI.Classes
             if (xmlElement == null) return;
             if (panels is null) return;
             else { if (!panels.Any()) return; }
-            foreach (ModuleControl moduleContainer in panels.Where(e => e != null && e is GarraTix.UI.ModuleControl))
+            foreach (ModuleControl moduleContainer in panels.Where(e => e != null && e is GarraTix.ModuleControl))
             {
                 string moduleName = moduleContainer.GetType().Name;
                 TranslateExtendersUi.TranslateFormContents(moduleContainer, xmlElement.SelectSingleNode(moduleName) as XmlElement, false);

@@ -621,7 +621,7 @@ namespace ZennoDor.UI.Classes
             return newNodes;
         }
 
-        public void ServerLog(GarraTix.UI.ServerLog serverLog, HostSetting hostSetting)
+        public void ServerLog(GarraTix.ServerLog serverLog, HostSetting hostSetting)
         {
             if (hostSetting == null)
                 throw new ArgumentNullException("hostSetting");

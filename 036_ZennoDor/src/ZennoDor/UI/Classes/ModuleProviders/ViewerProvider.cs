@@ -505,7 +505,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         /// <summary>
         /// The name is passed to the selector without a shell provider.
         /// </summary>
-        public GarraTix.UI.StageDataArrays GetCurrentTripStages(string name)
+        public GarraTix.StageDataArrays GetCurrentTripStages(string name)
         {
             return Shell.InCrossWorking(() =>
             {

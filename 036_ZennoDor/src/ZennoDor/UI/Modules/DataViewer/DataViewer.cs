@@ -39,7 +39,7 @@ namespace ZennoDor.UI.Modules.DataViewer
         private ReportTimeSpan reportTimeSpanRestorePos;
 
         void GarraTix.UI.IAutoGRAPHModule.ServerLog(
-            IZennoDor shellProvider, GarraTix.UI.ServerLog log, HostSetting hostSetting, Guid hostGUID) { }
+            IZennoDor shellProvider, GarraTix.ServerLog log, HostSetting hostSetting, Guid hostGUID) { }
 
         public ModuleControl[] GetModuleControls(IZennoDor baseShellProvider,
             SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject,

@@ -16,6 +16,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using DevExpress.XtraWaitForm;
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
+using ControlSettingsEventHandler = GarraTix.ControlSettingsEventHandler;
 
 namespace ZennoDor.UI.Modules.DataViewer
 {

@@ -9,7 +9,7 @@ using BINParser;
 
 namespace ZennoDor.UI.Modules.DataViewer
 {
-    public partial class DataViewerPanel : GarraTix.UI.ModuleControl
+    public partial class DataViewerPanel : GarraTix.ModuleControl
     {
         private void ShowSelectedRecord(bool keepPosition, bool hideIntermediate, PositionType position, int focusedRow, int[] previousEntryIndexes, FileItem[] previousFiles, int[] entryIndexes, FileItem[] files, int startEntry, int endEntry, ReportTimeSpan timeSpan, int currentFileId = -1, DateTime currentTime = default)
         {

@@ -24,7 +24,7 @@ using AGI = GarraTix;
 
 namespace ZennoDor.UI.Modules.DataViewer
 {
-    public partial class DataViewerPanel : GarraTix.UI.ModuleControl
+    public partial class DataViewerPanel : GarraTix.ModuleControl
     {
         private static readonly int[] EntryPelrimex = { 0, 8192, 16384, 32768, 65536, 131072, 262144 };
         [GarraTix.TranslatableAttribute]
@@ -284,7 +284,7 @@ namespace ZennoDor.UI.Modules.DataViewer
             }
         }
 
-        private void CollectSettings(object sender, GarraTix.UI.ControlSettingsEventArgs args)
+        private void CollectSettings(object sender, GarraTix.ControlSettingsEventArgs args)
         {
             ViewSettings settings = args.SettingsObject as ViewSettings;
 

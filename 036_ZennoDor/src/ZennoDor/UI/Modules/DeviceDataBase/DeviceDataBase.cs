@@ -15,7 +15,7 @@ using static global::ResourceStrings;
 using IAutoGRAPHModule = GarraTix.UI.IAutoGRAPHModule;
 using IZennoDor = GarraTix.UI.IZennoDor;
 using IDeviceDataBase = GarraTix.UI.IDeviceDataBase;
-using ServerLog = GarraTix.UI.ServerLog;
+using ServerLog = GarraTix.ServerLog;
 
 namespace ZennoDor.UI.Modules.DeviceDataBase
 {

@@ -1,4 +1,5 @@
 using GarraTix.UI;
+using ControlSettingsEventHandler = GarraTix.ControlSettingsEventHandler;
 using DevExpress.XtraEditors.Controls;
 
 namespace ZennoDor.UI.Modules.DeviceDataBase

@@ -95,8 +95,8 @@ namespace ZennoDor.UI.Modules.DeviceDataBase
 			this.SettingsGroupIndex = 1;
 			this.Size = new System.Drawing.Size(476, 100);
 			this.Text = "Фотографии";
-			this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataBaseModIndOptPhotoSheet_SetControlSettings);
-			this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataBaseModIndOptPhotoSheet_GetControlSettings);
+			this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataBaseModIndOptPhotoSheet_SetControlSettings);
+			this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataBaseModIndOptPhotoSheet_GetControlSettings);
 			((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.photoFolder.Properties)).EndInit();
 			this.ResumeLayout(false);

@@ -1,6 +1,6 @@
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
-    public partial class DesignerPanel : GarraTix.UI.ModuleControl
+    public partial class DesignerPanel : GarraTix.ModuleControl
     {
         private void InitializeComponent() {
             components = new System.ComponentModel.Container();

@@ -308,7 +308,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             }
         }
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid schemeGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSetting, Guid schemeGuid)
         { }
 
         public void InitNewCacheImages()
@@ -316,7 +316,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             statusImageCache = new Dictionary<DevSwitchPrmStatusInfo, Image>();
         }
 
-        public GarraTix.UI.ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, GarraTix.UI.ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object devComSettingsObject)
+        public GarraTix.ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, GarraTix.ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object devComSettingsObject)
         {
             if (shellProvider == null)
                 shellProvider = baseShellProvider;
@@ -327,7 +327,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     switch (element)
                     {
                         case ElementType.Module:
-                            return new GarraTix.UI.ModuleControl[]
+                            return new GarraTix.ModuleControl[]
                             {
                                 new DeviceDataHandlerModComOptComputingSheet(),
                                 new DeviceDataHandlerModComOptTypesSheet() { elementType = ElementType.GeoFence },
@@ -338,11 +338,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                                 new DeviceDataHandlerModComOptTypesSheet() { elementType = ElementType.Implement, SettingsGroupIndex = 6 },
                             };
 
-                        case ElementType.Device: return new GarraTix.UI.ModuleControl[] { new DeviceDataHandlerElmDevComSheet() };
+                        case ElementType.Device: return new GarraTix.ModuleControl[] { new DeviceDataHandlerElmDevComSheet() };
 
-                        case ElementType.GeoFence: return new GarraTix.UI.ModuleControl[] { new DeviceDataHandlerElmGFComSheet() };
+                        case ElementType.GeoFence: return new GarraTix.ModuleControl[] { new DeviceDataHandlerElmGFComSheet() };
 
-                        case ElementType.Task: return new GarraTix.UI.ModuleControl[] { new ElmTaskComSheet() { ZennoDor = baseShellProvider } };
+                        case ElementType.Task: return new GarraTix.ModuleControl[] { new ElmTaskComSheet() { ZennoDor = baseShellProvider } };
                     }
                     break;
 
@@ -371,7 +371,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
                             designerPanel.SetSmallImages(smallStatusImages);
 
-                            return new GarraTix.UI.ModuleControl[]
+                            return new GarraTix.ModuleControl[]
                             {
                                 designerPanel,
                                 grpComOptPrmsPropsSheet,
@@ -383,7 +383,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                             };
 
                         case ElementType.GeoFence:
-                            return new GarraTix.UI.ModuleControl[]
+                            return new GarraTix.ModuleControl[]
                             {
                                 new DeviceDataHandlerGrpComOptGFFixingSheet(),
                                 new DeviceDataHandlerGrpComOptGFPropsSheet() { gfTypeDescriptions = ((ModComSettings)((IAutoGRAPHSettings[])modComSettingsObject)[0]).types },
@@ -392,13 +392,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                             };
 
                         case ElementType.Implement:
-                            return new GarraTix.UI.ModuleControl[]
+                            return new GarraTix.ModuleControl[]
                             {
                                 new DeviceDataHandlerGrpComOptImplTypesSheet() { TypeDescriptions = ((ModComSettings)((IAutoGRAPHSettings[])modComSettingsObject)[0]).implementTypes },
                                 new DeviceDataHandlerGrpComOptImplControlSheet()
                             };
 
-                        case ElementType.Task: return new GarraTix.UI.ModuleControl[] { new GrpComOptTaskBeginning() { ZennoDor = baseShellProvider }, new GrpComOptTaskEnding() { ZennoDor = baseShellProvider }, new GrpComOptTaskViolations() { Shell = baseShellProvider } };
+                        case ElementType.Task: return new GarraTix.ModuleControl[] { new GrpComOptTaskBeginning() { ZennoDor = baseShellProvider }, new GrpComOptTaskEnding() { ZennoDor = baseShellProvider }, new GrpComOptTaskViolations() { Shell = baseShellProvider } };
                     }
                     break;
 
@@ -406,7 +406,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     switch (element)
                     {
                         case ElementType.Device:
-                            return new GarraTix.UI.ModuleControl[]
+                            return new GarraTix.ModuleControl[]
                             {
                                 new DeviceDataHandlerGrpIndOptFiltrationSheet(),
                                 new DeviceDataHandlerGrpIndOptGeoFencesSheet(),

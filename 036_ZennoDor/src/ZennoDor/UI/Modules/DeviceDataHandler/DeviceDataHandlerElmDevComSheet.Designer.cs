@@ -224,8 +224,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			this.SettingsGroupIndex = 3;
 			this.Size = new System.Drawing.Size(408, 151);
 			this.Text = "Устройство получения данных";
-			this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(DeviceDataHandlerElmDevComSheet_SetControlSettings);
-			this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(DeviceDataHandlerElmDevComSheet_GetControlSettings);
+			this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(DeviceDataHandlerElmDevComSheet_SetControlSettings);
+			this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(DeviceDataHandlerElmDevComSheet_GetControlSettings);
 			((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.gcolGeodeticGroup)).EndInit();
 			this.gcolGeodeticGroup.ResumeLayout(false);

@@ -80,8 +80,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             Name = "DeviceDataHandlerElmGFComSheet";
             Size = new System.Drawing.Size(414, 250);
             Text = "Комплекс программ элемента \"Геозона\"";
-            SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(DeviceDataHandlerElmGFComSheet_SetControlSettings);
-            GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(DeviceDataHandlerElmGFComSheet_GetControlSettings);
+            SetControlSettings += new GarraTix.ControlSettingsEventHandler(DeviceDataHandlerElmGFComSheet_SetControlSettings);
+            GetControlSettings += new GarraTix.ControlSettingsEventHandler(DeviceDataHandlerElmGFComSheet_GetControlSettings);
             Load += DeviceDataHandlerElmGFComSheet_Load;
             ((System.ComponentModel.ISupportInitialize)barManager1).EndInit();
             ((System.ComponentModel.ISupportInitialize)gridControl).EndInit();

@@ -555,8 +555,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			this.Name = ResourceStrings.DecryptString("", 60855);
 			this.Size = new System.Drawing.Size(368, 133);
 			this.Text = ResourceStrings.DecryptString("", 60900);
-			this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFFixingSheet_SetControlSettings);
-			this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFFixingSheet_GetControlSettings);
+			this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFFixingSheet_SetControlSettings);
+			this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFFixingSheet_GetControlSettings);
 			((System.ComponentModel.ISupportInitialize)(this.seValue.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.chbMon.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.chbTues.Properties)).EndInit();

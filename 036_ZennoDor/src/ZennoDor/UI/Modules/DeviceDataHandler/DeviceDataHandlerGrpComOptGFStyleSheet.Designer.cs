@@ -225,8 +225,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.SettingsGroupIndex = 3;
             this.Size = new System.Drawing.Size(331, 177);
             this.Text = "Geometriai objektum stílusa";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFStyleSheet_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFStyleSheet_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFStyleSheet_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFStyleSheet_GetControlSettings);
             this.Load += new System.EventHandler(this.DeviceDataHandlerGrpComOptGFStyleSheet_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.GrpComOptGFStyle1)).EndInit();

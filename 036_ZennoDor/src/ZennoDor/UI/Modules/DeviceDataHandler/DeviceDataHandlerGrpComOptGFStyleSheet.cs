@@ -1,4 +1,6 @@
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 using ZennoDor.Modules.DeviceDataHandler;
 using System;
 

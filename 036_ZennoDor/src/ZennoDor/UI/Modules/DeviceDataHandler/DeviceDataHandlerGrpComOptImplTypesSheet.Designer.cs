@@ -164,8 +164,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.Name = "DeviceDataHandlerGrpComOptImplTypesSheet";
             this.Size = new System.Drawing.Size(368, 27);
             this.Text = "Типы данных";
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptImplTypesSheet_GetControlSettings);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptImplTypesSheet_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptImplTypesSheet_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptImplTypesSheet_SetControlSettings);
             this.Load += new System.EventHandler(this.DeviceDataHandlerGrpComOptImplTypesSheet_Load);
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lookUpEditGFType.Properties)).EndInit();

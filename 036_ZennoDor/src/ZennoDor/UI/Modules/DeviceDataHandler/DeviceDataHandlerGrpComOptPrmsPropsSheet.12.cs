@@ -2,6 +2,7 @@ using ZennoDor.Classes;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.UI.Classes;
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using System;

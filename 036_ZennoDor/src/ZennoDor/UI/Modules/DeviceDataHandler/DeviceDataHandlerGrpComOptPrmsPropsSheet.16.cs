@@ -1,5 +1,6 @@
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler

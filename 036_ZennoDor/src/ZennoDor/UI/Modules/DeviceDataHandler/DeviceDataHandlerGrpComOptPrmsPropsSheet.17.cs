@@ -19,7 +19,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
-    public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : GarraTix.UI.ModuleControl
+    public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : GarraTix.ModuleControl
     {
         private sealed partial class DelegateCache
         {

@@ -1,4 +1,5 @@
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
 using ZennoDor.Modules.DeviceDataHandler;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraTab;

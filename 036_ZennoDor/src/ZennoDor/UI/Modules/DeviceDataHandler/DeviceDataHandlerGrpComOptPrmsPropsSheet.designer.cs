@@ -1,7 +1,7 @@
 namespace ZennoDor.UI.Modules.DeviceDataHandler {
     using System;
     
-    public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : GarraTix.UI.ModuleControl {
+    public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : GarraTix.ModuleControl {
         private const string CountTemplate = "[count]";
         private const string ElapseTemplate = "[elapse]";
         private const string DateTimeShortFormat = "d.MM.yy - HH:mm";

@@ -1,5 +1,5 @@
 namespace ZennoDor.UI.Modules.DeviceDataHandler {
-    public partial class DeviceDataHandlerGrpIndOptCorrectionSheet : GarraTix.UI.ModuleControl {
+    public partial class DeviceDataHandlerGrpIndOptCorrectionSheet : GarraTix.ModuleControl {
         public DeviceDataHandlerGrpIndOptCorrectionSheet() {
             InitializeComponent();
             if (DesignMode) {

@@ -1,4 +1,5 @@
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
 using DevExpress.XtraEditors.Repository;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -368,8 +368,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.Name = "DeviceDataHandlerModComABaseSheet";
             this.SettingsGroupIndex = 2;
             this.Size = new System.Drawing.Size(632, 374);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceControlGetSettingsEvent);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceControlSettingsEvent);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceControlGetSettingsEvent);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceControlSettingsEvent);
             ((System.ComponentModel.ISupportInitialize)(this.aGSettingsBindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).EndInit();
             this.layoutControl.ResumeLayout(false);

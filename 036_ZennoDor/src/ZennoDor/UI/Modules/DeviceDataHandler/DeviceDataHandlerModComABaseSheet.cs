@@ -30,7 +30,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         #region Обработчики
         #region Каллбаки
 
-        private void DeviceControlSettingsEvent(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void DeviceControlSettingsEvent(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             ModComSettings s = e.SettingsObject as ModComSettings;
             if (s == null)
@@ -64,7 +64,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             addrSettingsBindingSource.DataSource = settings;
         }
 
-        private void DeviceControlGetSettingsEvent(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void DeviceControlGetSettingsEvent(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             ModComSettings s = e.SettingsObject as ModComSettings;
             if (s == null)

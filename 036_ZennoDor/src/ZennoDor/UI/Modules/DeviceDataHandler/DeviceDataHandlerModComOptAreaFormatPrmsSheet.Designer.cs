@@ -92,8 +92,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.Name = "DeviceDataHandlerModComOptAreaFormatPrmsSheet";
             this.SettingsGroupIndex = 5;
             this.Size = new System.Drawing.Size(360, 55);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerModComOptAreaFormatPrmsSheet_GetControlSettings);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerModComOptAreaFormatPrmsSheet_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerModComOptAreaFormatPrmsSheet_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerModComOptAreaFormatPrmsSheet_SetControlSettings);
             this.Text = "DeviceDataHandlerModComOptAreaFormatPrmsSheet";
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.areaImageFileFormatLookUpEdit.Properties)).EndInit();

@@ -3,7 +3,7 @@ using System;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
-    public partial class DeviceDataHandlerModComOptAreaFormatPrmsSheet : GarraTix.UI.ModuleControl
+    public partial class DeviceDataHandlerModComOptAreaFormatPrmsSheet : GarraTix.ModuleControl
     {
         public DeviceDataHandlerModComOptAreaFormatPrmsSheet()
         {
@@ -26,7 +26,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             areaImageFileFormatLabel.Enabled = areaImageFileFormatLookUpEdit.Enabled = createImageCheckBox.Checked;
         }
 
-        private void DeviceDataHandlerModComOptAreaFormatPrmsSheet_GetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void DeviceDataHandlerModComOptAreaFormatPrmsSheet_GetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             ModComSettings mcPrms = e.SettingsObject as ModComSettings;
             if (mcPrms == null)
@@ -35,7 +35,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             areaImageFileFormatLookUpEdit.EditValue = mcPrms.areaImageFileFormat;
         }
 
-        private void DeviceDataHandlerModComOptAreaFormatPrmsSheet_SetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void DeviceDataHandlerModComOptAreaFormatPrmsSheet_SetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             ModComSettings mcPrms = e.SettingsObject as ModComSettings;
             if (mcPrms == null)

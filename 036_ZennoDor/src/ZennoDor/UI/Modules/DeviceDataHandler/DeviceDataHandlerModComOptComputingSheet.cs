@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using DevExpress.Utils;
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
 
 #pragma warning disable IDE0017
 namespace ZennoDor.UI.Modules.DeviceDataHandler;

@@ -28,7 +28,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
         #region IModule
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(IZennoDor shellProvider, GarraTix.UI.ServerLog log, HostSetting hostSetting, Guid moduleGuid) { }
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(IZennoDor shellProvider, GarraTix.ServerLog log, HostSetting hostSetting, Guid moduleGuid) { }
 
         #region Controls
 

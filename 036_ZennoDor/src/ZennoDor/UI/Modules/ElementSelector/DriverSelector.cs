@@ -32,7 +32,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
         #region void IAutoGRAPHModule.ServerLog(IZennoDor shellProvider, ServerLog log, HostSetting host, Guid driverGuid)
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog log, HostSetting host, Guid driverGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog log, HostSetting host, Guid driverGuid)
         {
         }
 

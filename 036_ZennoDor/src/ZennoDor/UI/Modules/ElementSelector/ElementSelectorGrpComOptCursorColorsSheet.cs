@@ -920,8 +920,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			this.SettingsGroupIndex = 1;
 			this.Size = new System.Drawing.Size(420, 339);
 			this.Text = ResourceStrings.DecryptString("", 61885);
-			this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ElementSelectorGrpComOptCursorColorsSheet_SetControlSettings);
-			this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ElementSelectorGrpComOptCursorColorsSheet_GetControlSettings);
+			this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ElementSelectorGrpComOptCursorColorsSheet_SetControlSettings);
+			this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ElementSelectorGrpComOptCursorColorsSheet_GetControlSettings);
 			this.Load += new System.EventHandler(this.ElementSelectorGrpComOptCursorColorsSheet_Load);
 			((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
 			this.blinkingTableLayoutPanel.ResumeLayout(false);

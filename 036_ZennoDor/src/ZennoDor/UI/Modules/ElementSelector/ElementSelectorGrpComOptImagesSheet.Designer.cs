@@ -579,8 +579,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
             this.Name = "ElementSelectorGrpComOptImagesSheet";
             this.Size = new System.Drawing.Size(420, 467);
             this.Text = "Изображения";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ElementSelectorGrpComOptImagesSheet_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ElementSelectorGrpComOptImagesSheet_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ElementSelectorGrpComOptImagesSheet_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ElementSelectorGrpComOptImagesSheet_GetControlSettings);
             this.Load += new System.EventHandler(this.ElementSelectorGrpComOptImagesSheet_Load);
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).EndInit();
             this.layoutControl.ResumeLayout(false);

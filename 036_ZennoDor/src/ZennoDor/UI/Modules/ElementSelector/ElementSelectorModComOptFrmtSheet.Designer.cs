@@ -1,4 +1,6 @@
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 using ZennoDor.Modules.ElementSelector;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -296,8 +298,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
             base.Name = ResourceStrings.DecryptString("", 58134);
             base.Size = new System.Drawing.Size(360, 231);
             Text = ResourceStrings.DecryptString("", 63078);
-            base.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(ElementSelectorModComOptFrmtSheet_SetControlSettings);
-            base.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(ElementSelectorModComOptFrmtSheet_GetControlSettings);
+            base.SetControlSettings += new GarraTix.ControlSettingsEventHandler(ElementSelectorModComOptFrmtSheet_SetControlSettings);
+            base.GetControlSettings += new GarraTix.ControlSettingsEventHandler(ElementSelectorModComOptFrmtSheet_GetControlSettings);
             base.Load += new System.EventHandler(ElementSelectorModComOptFrmtSheet_Load);
             ((System.ComponentModel.ISupportInitialize)bs).EndInit();
             tblBasementControl.ResumeLayout(performLayout: false);

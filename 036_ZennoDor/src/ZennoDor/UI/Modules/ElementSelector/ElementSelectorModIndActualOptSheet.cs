@@ -1,5 +1,5 @@
 namespace ZennoDor.UI.Modules.ElementSelector {
-    public class ElementSelectorModIndActualOptSheet : GarraTix.UI.ModuleControl {
+    public class ElementSelectorModIndActualOptSheet : GarraTix.ModuleControl {
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraEditors.CheckEdit useDataActualityCheck;
         private DevExpress.XtraEditors.CheckEdit useCoordsActualityCheck;
@@ -36,7 +36,7 @@ namespace ZennoDor.UI.Modules.ElementSelector {
             coordsOutdatedMinutesEdit.Properties.DisplayFormat.FormatString = format;
         }
 
-        private void GetSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e) {
+        private void GetSettings(object sender, GarraTix.ControlSettingsEventArgs e) {
             ZennoDor.Modules.ElementSelector.ModDevIndSettings settings = e.SettingsObject as ZennoDor.Modules.ElementSelector.ModDevIndSettings;
             if (settings == null) return;
 
@@ -49,7 +49,7 @@ namespace ZennoDor.UI.Modules.ElementSelector {
             coordsNormalColorEdit.EditValue = System.Drawing.Color.FromArgb(settings.coordsActualityNormalColor);
         }
 
-        private void SetSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e) {
+        private void SetSettings(object sender, GarraTix.ControlSettingsEventArgs e) {
             ZennoDor.Modules.ElementSelector.ModDevIndSettings settings = e.SettingsObject as ZennoDor.Modules.ElementSelector.ModDevIndSettings;
             if (settings == null) return;
             settings.dataActualityAncientColor = dataAncientColorEdit.Color.ToArgb();
@@ -349,8 +349,8 @@ namespace ZennoDor.UI.Modules.ElementSelector {
             base.Name = "\u005fElementSelectorModIndActualOptSheet";
             base.Size = new System.Drawing.Size(305, 256);
             this.Text = '_' + "netGroupOkay";
-            base.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.SetSettings);
-            base.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.GetSettings);
+            base.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.SetSettings);
+            base.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.GetSettings);
             base.Load += new System.EventHandler(this.SheetLoad);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.useDataActualityCheck.Properties)).EndInit();

@@ -1,6 +1,6 @@
 namespace ZennoDor.UI.Modules.ElementSelector
 {
-	partial class ElementSelectorModIndOptSheet : GarraTix.UI.ModuleControl
+	partial class ElementSelectorModIndOptSheet : GarraTix.ModuleControl
 	{
 		//Required designer variable.
 		private System.ComponentModel.IContainer components = null;

@@ -13,7 +13,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 namespace ZennoDor.UI.Modules.ElementSelector {
-  public partial class ElementSelectorPanel: GarraTix.UI.ModuleControl {
+  public partial class ElementSelectorPanel: GarraTix.ModuleControl {
     #region Singles
     private System.Drawing.Bitmap GetPropTypeIcon(PropType t)
       => t switch {

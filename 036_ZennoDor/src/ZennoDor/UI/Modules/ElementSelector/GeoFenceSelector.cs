@@ -19,7 +19,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         { 
         }
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shell, GarraTix.UI.ServerLog serverLog, HostSetting host, Guid senderGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shell, GarraTix.ServerLog serverLog, HostSetting host, Guid senderGuid)
         {
         }
 

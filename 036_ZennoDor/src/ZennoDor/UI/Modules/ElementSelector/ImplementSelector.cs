@@ -14,7 +14,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
     public sealed class ImplementSelector: ZennoDor.Modules.ElementSelector.ImplementSelector, IImplementSelector
     {
         ImagesContainer imagesContainer = new ImagesContainer();
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor m, GarraTix.UI.ServerLog o, HostSetting p, Guid q) { }
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor m, GarraTix.ServerLog o, HostSetting p, Guid q) { }
 
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags,
             object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)

@@ -9,7 +9,7 @@ namespace ZennoDor.UI.Modules.GraphsViewer
   {
     void GarraTix.UI.IAutoGRAPHModule.ServerLog(
       GarraTix.UI.IZennoDor shellProvider,
-      GarraTix.UI.ServerLog log,
+      GarraTix.ServerLog log,
       HostSetting hostSetting,
       Guid connectionId)
     {

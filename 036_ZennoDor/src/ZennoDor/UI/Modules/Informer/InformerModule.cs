@@ -70,7 +70,7 @@ namespace ZennoDor.UI.Modules.Informer
                     hostSettings.Password, false), ProxyTarget.MSMQ);
         }
 
-        public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSettings,
+        public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSettings,
             Guid senderGuid)
         {
             try
@@ -78,7 +78,7 @@ namespace ZennoDor.UI.Modules.Informer
                 var sameLoader = _informer.GetLoader(hostSettings.Host);
                 if (sameLoader != null)
                 {
-                    if (serverLog == GarraTix.UI.ServerLog.Disconnect)
+                    if (serverLog == GarraTix.ServerLog.Disconnect)
                         _informer.RemoveLoader(sameLoader);
                     return;
                 }

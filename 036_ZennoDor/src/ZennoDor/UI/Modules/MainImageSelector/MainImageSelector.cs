@@ -116,7 +116,7 @@ namespace ZennoDor.UI.Modules.MainImageSelector
         {
         }
 
-        void global::GarraTix.UI.IAutoGRAPHModule.ServerLog(global::GarraTix.UI.IZennoDor shellProvider, global::GarraTix.UI.ServerLog serverMsg, HostSetting server, Guid senderGuid)
+        void global::GarraTix.UI.IAutoGRAPHModule.ServerLog(global::GarraTix.UI.IZennoDor shellProvider, global::GarraTix.ServerLog serverMsg, HostSetting server, Guid senderGuid)
         {
 
         }

@@ -93,7 +93,7 @@ namespace ZennoDor.UI.Modules.OfflineDeviceProvider
 
             progressInfo.AddLog(uSBReader.CurrentDevice, str_Begin);
         }
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
         {
         }
 

@@ -1,6 +1,9 @@
 using System.Drawing;
 using System.Windows.Forms;
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
+using ControlSettingsEventHandler = GarraTix.ControlSettingsEventHandler;
 using ZennoDor.Modules.OfflineDeviceProvider;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -112,7 +112,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 				outputCollection[key].__n3750e03a0135a49769112a84(String.Format(str_Auth, deviceListResult.Items.Count), null);
 				outputCollection[key].__n3750e03a0135a49769112a84(str_RoleName + ResourceStrings.DecryptString("", 59453) + (String.IsNullOrEmpty(RoleName) ? str_RoleNotSet : RoleName), null);
 				dataLoader.GetServerVersionAsync().ContinueWith(versionTask => ApplyServerVersion(versionTask, login, outputCollection, key));
-				Shell.ServerLog(GarraTix.UI.ServerLog.AuthSucess, new HostSetting()
+				Shell.ServerLog(GarraTix.ServerLog.AuthSucess, new HostSetting()
 				{
 					Host = point.hostName,
 					Port = point.port,

@@ -174,7 +174,7 @@ public partial class OnlineDeviceProvider : ZennoDor.Modules.OnlineDeviceProvide
 		}
 	}
 
-	void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog log, HostSetting hs, Guid connectionId)
+	void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog log, HostSetting hs, Guid connectionId)
 	{
 	}
 

@@ -71,8 +71,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             this.Controls.Add(this.password);
             this.Controls.Add(this.devIndLbl);
             this.Load += new System.EventHandler(this.OnlineDeviceProviderDevInd_Load);
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.OnlineDeviceProviderDevInd_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.OnlineDeviceProviderDevInd_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.OnlineDeviceProviderDevInd_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.OnlineDeviceProviderDevInd_GetControlSettings);
             ((System.ComponentModel.ISupportInitialize)(this.password.Properties)).EndInit();
             this.ResumeLayout(false);
 

@@ -6,7 +6,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 {
-    public partial class OnlineDeviceProviderDevInd : GarraTix.UI.ModuleControl
+    public partial class OnlineDeviceProviderDevInd : GarraTix.ModuleControl
     {
         public OnlineDeviceProviderDevInd()
         {
@@ -18,7 +18,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             if (DesignMode) { return; }
         }
 
-        private void OnlineDeviceProviderDevInd_GetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void OnlineDeviceProviderDevInd_GetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             if ((e.SettingsObject is DevIndSettings dvis) == false)
             {
@@ -32,7 +32,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             password.Enabled = true;
         }
 
-        private void OnlineDeviceProviderDevInd_SetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void OnlineDeviceProviderDevInd_SetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             if ((e.SettingsObject is DevIndSettings settings) == false) { return; }
 

@@ -522,8 +522,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             this.SettingsGroupIndex = 1;
             this.Size = new System.Drawing.Size(642, 498);
             this.Text = "Online Data";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.onlineDeviceProviderGrpSubOptSheet_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.onlineDeviceProviderGrpSubOptSheet_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.onlineDeviceProviderGrpSubOptSheet_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.onlineDeviceProviderGrpSubOptSheet_GetControlSettings);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridControlHostEndPointList)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();

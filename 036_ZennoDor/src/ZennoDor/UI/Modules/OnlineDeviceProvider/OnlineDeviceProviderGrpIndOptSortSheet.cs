@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 using ZennoDor.Modules.OnlineDeviceProvider;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider
@@ -21,7 +23,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         /// returns the settings encapsulated in this control to put these settings into a datagrid
         /// </summary>
         /// <param name="sender">not used</param>
-        /// <param name="e"><see cref="GarraTix.UI.ControlSettingsEventArgs"/>, of the settings</param>
+        /// <param name="e"><see cref="GarraTix.ControlSettingsEventArgs"/>, of the settings</param>
         void OnlineDeviceProviderGrpIndOptSortSheet_SetControlSettings(object sender, ControlSettingsEventArgs e)
         {
             // get the settings object's state
@@ -38,7 +40,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         /// Sets the settings in the component from the setting object from datagrid
         /// </summary>
         /// <param name="sender">not used</param>
-        /// <param name="e"><see cref="GarraTix.UI.ControlSettingsEventArgs"/> of the settings</param>
+        /// <param name="e"><see cref="GarraTix.ControlSettingsEventArgs"/> of the settings</param>
         void OnlineDeviceProviderGrpIndOptSortSheet_GetControlSettings(object sender, ControlSettingsEventArgs e)
         {
             // get the settings object's state

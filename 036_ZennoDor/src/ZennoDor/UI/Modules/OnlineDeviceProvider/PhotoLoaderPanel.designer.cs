@@ -72,8 +72,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
       this.Size = new System.Drawing.Size(446, 352);
       this.Text = "Фотосъемки";
       this.Load += new System.EventHandler(this.PhotoLoaderPanel_Load);
-      this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.phoLoaderPanel_SetControlSettings);
-      this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.phoLoaderPanel_GetControlSettings);
+      this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.phoLoaderPanel_SetControlSettings);
+      this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.phoLoaderPanel_GetControlSettings);
       ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.xtraTabControl1)).EndInit();
       this.xtraTabControl1.ResumeLayout(false);

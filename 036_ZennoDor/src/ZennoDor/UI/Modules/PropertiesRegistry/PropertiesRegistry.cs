@@ -81,7 +81,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
         #region -- Переопределенные и реализованные методы --
 
         /// <inheritdoc />
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog,
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog,
             HostSetting hostSetting, Guid senderGuid)
         {
         }

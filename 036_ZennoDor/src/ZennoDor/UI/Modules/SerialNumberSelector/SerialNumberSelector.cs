@@ -16,7 +16,7 @@ namespace ZennoDor.UI.Modules.SerialNumberSelector
 
 		#region AutoGRAPHModuleBase impl
 
-		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog log, HostSetting hostSetting, Guid deviceInstanceId)
+		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog log, HostSetting hostSetting, Guid deviceInstanceId)
 		{
 		}
 

@@ -30,7 +30,7 @@ namespace ZennoDor.UI.Modules.SettingsLogger
 			return null;
 		}
 
-		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog log, HostSetting hostSetting, Guid deviceInstanceId)
+		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog log, HostSetting hostSetting, Guid deviceInstanceId)
 		{
 		}
 

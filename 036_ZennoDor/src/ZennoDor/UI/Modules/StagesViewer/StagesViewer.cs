@@ -18,7 +18,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
         {
         }
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shell, GarraTix.UI.ServerLog log, HostSetting hostSetting, Guid senderGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shell, GarraTix.ServerLog log, HostSetting hostSetting, Guid senderGuid)
         {
         }
 

@@ -26,7 +26,7 @@ namespace ZennoDor.UI.Modules.TechControl
             }
         }
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor e, GarraTix.UI.ServerLog f, HostSetting g, Guid i)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor e, GarraTix.ServerLog f, HostSetting g, Guid i)
         {
         }
 

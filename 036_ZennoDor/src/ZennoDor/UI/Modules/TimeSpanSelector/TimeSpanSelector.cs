@@ -9,7 +9,7 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
 	{
 		private TimeSpanSelectorPanel panel;
 
-		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid id)
+		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSetting, Guid id)
 		{
 
 		}

@@ -1,6 +1,6 @@
 namespace ZennoDor.UI.Modules.TimeSpanSelector
 {
-    partial class TimeSpanSelectorPanel : global::GarraTix.UI.ModuleControl
+    partial class TimeSpanSelectorPanel : global::GarraTix.ModuleControl
     {
         private global::System.ComponentModel.IContainer components = null;
 
@@ -284,8 +284,8 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
             this.Padding = new global::System.Windows.Forms.Padding(5);
             this.Size = new global::System.Drawing.Size(691, 204);
             this.Text = "Временной диапазон";
-            this.SetControlSettings += new global::GarraTix.UI.ControlSettingsEventHandler(this.TimeSpanSelectorPanel_SetControlSettings);
-            this.GetControlSettings += new global::GarraTix.UI.ControlSettingsEventHandler(this.TimeSpanSelectorPanel_GetControlSettings);
+            this.SetControlSettings += new global::GarraTix.ControlSettingsEventHandler(this.TimeSpanSelectorPanel_SetControlSettings);
+            this.GetControlSettings += new global::GarraTix.ControlSettingsEventHandler(this.TimeSpanSelectorPanel_GetControlSettings);
             this.Load += new global::System.EventHandler(this.TimeSpanSelectorPanel_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.mainMenu)).EndInit();

@@ -11,7 +11,7 @@ namespace ZennoDor.UI.Modules.TimeZoneSelector
         /// <summary>
         /// Server log messages are ignored by this module.
         /// </summary>
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog          (GarraTix.UI.IZennoDor aGConnection, GarraTix.UI.ServerLog    log,           HostSetting hostSetting, Guid rqId) { }
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog          (GarraTix.UI.IZennoDor aGConnection, GarraTix.ServerLog    log,           HostSetting hostSetting, Guid rqId) { }
         public ModuleControl[] GetModuleControls (GarraTix.UI.IZennoDor shellProvider, SettingsType type, ElementType element,
                                                   ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject,
                                                   object grpComSettingsObject, object elmComSettingsObject)

@@ -177,8 +177,8 @@ namespace ZennoDor.UI.Modules.TimeZoneSelector
             base.Controls.Add(tableLayoutPanel);
             base.Name = ResourceStrings.DecryptString("", 57950);
             base.Size = new System.Drawing.Size(360, 96);
-            base.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(OnSetControlSettings);
-            base.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(OnGetControlSettings);
+            base.SetControlSettings += new GarraTix.ControlSettingsEventHandler(OnSetControlSettings);
+            base.GetControlSettings += new GarraTix.ControlSettingsEventHandler(OnGetControlSettings);
             base.Load += new System.EventHandler(OnLoad);
 
             ((System.ComponentModel.ISupportInitialize)(bs)).EndInit();

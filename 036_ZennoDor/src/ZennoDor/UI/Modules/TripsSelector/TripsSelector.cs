@@ -46,7 +46,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
             backgroundWorkerWithToken.RunWorkerCompleted += dialogThread_RunWorkerCompleted;
         }
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
         {
         }
 

@@ -779,8 +779,8 @@ namespace ZennoDor.UI.Modules.TripsSelector
             this.Name = "TripsSelectorGrpIndOptSheet";
             this.Size = new System.Drawing.Size(749, 459);
             this.Text = "Group splitting";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ButtonEdit1TrainSettings_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ButtonEdit1TrainSettings_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ButtonEdit1TrainSettings_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ButtonEdit1TrainSettings_GetControlSettings);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource2)).EndInit();

@@ -281,8 +281,8 @@ public class TripsSelectorModComOptSheet : ModuleControl
 		base.Controls.Add(tableLayoutPanel);
 		base.Name = "TripsSelectorModComOptSheet";
 		base.Size = new System.Drawing.Size(400, 200);
-		base.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(TripsSelectorModComOptSheet_GetControlSettings);
-		base.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(TripsSelectorModComOptSheet_SetControlSettings);
+		base.GetControlSettings += new GarraTix.ControlSettingsEventHandler(TripsSelectorModComOptSheet_GetControlSettings);
+		base.SetControlSettings += new GarraTix.ControlSettingsEventHandler(TripsSelectorModComOptSheet_SetControlSettings);
 		base.Load += new System.EventHandler(TripsSelectorModComOptSheet_Load);
 		this.Text = "FromModCom";
 		((System.ComponentModel.ISupportInitialize)bs).EndInit();

@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 
 namespace ZennoDor.UI.Modules.TripsSelector
 {
-    public partial class TripsSelectorPanel : GarraTix.UI.ModuleControl
+    public partial class TripsSelectorPanel : GarraTix.ModuleControl
     {
         private void OnColumnsButtonClick(object sender, ItemClickEventArgs e)
         {

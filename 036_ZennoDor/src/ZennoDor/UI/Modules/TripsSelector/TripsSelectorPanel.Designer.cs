@@ -1,5 +1,5 @@
 namespace ZennoDor.UI.Modules.TripsSelector {
-    public partial class TripsSelectorPanel : GarraTix.UI.ModuleControl {
+    public partial class TripsSelectorPanel : GarraTix.ModuleControl {
         internal GarraTix.UI.IZennoDor ZennoDor;
         internal System.Action<GarraTix.IZennoDor, bool, bool, bool> RefreshCallback;
         private string selectedPresetName;

@@ -13,7 +13,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
     using DevExpress.XtraTreeList;
     
     
-    public partial class TripsSelectorPanel : GarraTix.UI.ModuleControl {
+    public partial class TripsSelectorPanel : GarraTix.ModuleControl {
 
         /// <summary>
         /// Remembers the outgoing device's chosen splitter list, then reloads the list box only
@@ -124,7 +124,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
         /// Copies the current toolbar and editor state into ViewSettings. Other settings objects
         /// are ignored.
         /// </summary>
-        private void SaveViewSettings(object sender, GarraTix.UI.ControlSettingsEventArgs args) {
+        private void SaveViewSettings(object sender, GarraTix.ControlSettingsEventArgs args) {
             ZennoDor.Modules.TripsSelector.ViewSettings settings = args.SettingsObject as ZennoDor.Modules.TripsSelector.ViewSettings;
             if ((null == settings)) {
                 return;
@@ -200,7 +200,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
         /// Builds a fresh columns editor each time, then replays the saved options by clicking
         /// items. Clicking, rather than setting Checked, runs each item's own handlers.
         /// </summary>
-        private void ApplyViewSettings(object sender, GarraTix.UI.ControlSettingsEventArgs args) {
+        private void ApplyViewSettings(object sender, GarraTix.ControlSettingsEventArgs args) {
             ZennoDor.Modules.TripsSelector.ViewSettings settings = args.SettingsObject as ZennoDor.Modules.TripsSelector.ViewSettings;
             this.columnsEditForm = new ColumnsEditForm() {
                     baseShellProvider = args.ShellProvider};

@@ -1189,8 +1189,8 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
             this.Name = "ValuesIndicatorPanel";
             this.Size = new System.Drawing.Size(491, 150);
             this.Text = "Индикатор значений";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.OnSetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.OnGetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.OnSetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.OnGetControlSettings);
             this.Load += new System.EventHandler(this.OnPanelLoad);
             ((System.ComponentModel.ISupportInitialize)(this.rpiPictureNull)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.treeList)).EndInit();

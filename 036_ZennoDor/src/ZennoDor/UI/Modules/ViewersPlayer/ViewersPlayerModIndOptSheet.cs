@@ -1,4 +1,5 @@
 using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
 using ZennoDor.Modules.ViewersPlayer;
 using DevExpress.XtraEditors;
 using System.ComponentModel;

@@ -456,8 +456,8 @@ namespace ZennoDor.UI.Modules.ViewersPlayer
             this.ShowInFullScreen = true;
             this.Size = new System.Drawing.Size(543, 108);
             this.Text = "PP";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ViewersPlayerPanel_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.ViewersPlayerPanel_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ViewersPlayerPanel_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ViewersPlayerPanel_GetControlSettings);
             this.Load += new System.EventHandler(this.OnLoadSpeedValues);
             ((System.ComponentModel.ISupportInitialize)(this.behaviorManager)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.playControlBar)).EndInit();
@@ -491,7 +491,7 @@ namespace ZennoDor.UI.Modules.ViewersPlayer
         }
         #endregion
 
-        private void ViewersPlayerPanel_SetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void ViewersPlayerPanel_SetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             var settings = e.SettingsObject as ViewSettings;
             if (settings == null)
@@ -516,7 +516,7 @@ namespace ZennoDor.UI.Modules.ViewersPlayer
                 settings.multiTimeSpanMode = MultiTimeSpanMode.PowerView;
             }
         }
-        private void ViewersPlayerPanel_GetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void ViewersPlayerPanel_GetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             var settings = e.SettingsObject as ViewSettings;
             if (settings == null)

@@ -15,7 +15,7 @@ namespace ZennoDor.UI.Modules.DeviceCommandSender.Controls
     using ZennoDor.Extenders;
     using ZennoDor.Modules.DeviceCommandSender.Settings;
 
-    public partial class CommandsSettingsForm : GarraTix.UI.ModuleControl
+    public partial class CommandsSettingsForm : GarraTix.ModuleControl
     {
         private const string strContextBarMenu = "ContextBarItem_330141EB-DED0-4B81-87B3-8FF7B308578F";
 
@@ -39,7 +39,7 @@ namespace ZennoDor.UI.Modules.DeviceCommandSender.Controls
             dashedPen = new Pen(dashedBrush);
         }
 
-        private void CommandsSettingsForm_GetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void CommandsSettingsForm_GetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             DeviceCommandsSettings settings = e.SettingsObject as DeviceCommandsSettings;
             if (settings != null)
@@ -51,7 +51,7 @@ namespace ZennoDor.UI.Modules.DeviceCommandSender.Controls
             }
         }
 
-        private void CommandsSettingsForm_SetControlSettings(object sender, GarraTix.UI.ControlSettingsEventArgs e)
+        private void CommandsSettingsForm_SetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             DeviceCommandsSettings settings = e.SettingsObject as DeviceCommandsSettings;
             if (settings != null)

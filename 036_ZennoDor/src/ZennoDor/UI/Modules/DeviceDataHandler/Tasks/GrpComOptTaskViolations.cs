@@ -22,7 +22,7 @@ using DevExpress.XtraEditors.ButtonsPanelControl;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler.Tasks;
 
-public partial class GrpComOptTaskViolations : GarraTix.UI.ModuleControl
+public partial class GrpComOptTaskViolations : GarraTix.ModuleControl
 {
 	internal GarraTix.UI.IZennoDor Shell;
 	private readonly List<LayoutControlGroup> grViolations = new();

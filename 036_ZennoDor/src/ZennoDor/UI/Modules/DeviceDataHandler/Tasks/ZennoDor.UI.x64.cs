@@ -5,6 +5,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.Tasks
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraLayout;
     using GarraTix.UI;
+using ModuleControl = GarraTix.ModuleControl;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
+using ControlSettingsEventHandler = GarraTix.ControlSettingsEventHandler;
     using System;
     using System.ComponentModel;
     using System.Drawing;
