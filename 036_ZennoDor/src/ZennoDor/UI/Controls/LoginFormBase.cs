@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 using ServerProtocol.Structure;
 using GarraTix;
 

@@ -1404,5 +1404,432 @@ namespace ZennoDor.UI.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        public static System.Drawing.Bitmap blank_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("blank_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap first_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("first_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap first_32x32_dark {
+            get {
+                object obj = ResourceManager.GetObject("first_32x32_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap first_32x32_Hover {
+            get {
+                object obj = ResourceManager.GetObject("first_32x32_Hover", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap first_32x32_Hover_dark {
+            get {
+                object obj = ResourceManager.GetObject("first_32x32_Hover_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_1 {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_1_dark {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_1_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_2 {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_2_dark {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_2_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_3 {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_3", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_3_dark {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_3_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_4 {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_4", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_4_dark {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_4_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_5 {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_5", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_5_dark {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_5_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_6 {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_6", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_6_dark {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_6_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_7 {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_7", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_7_dark {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_7_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_8 {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_8", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap last_32x32_8_dark {
+            get {
+                object obj = ResourceManager.GetObject("last_32x32_8_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_down {
+            get {
+                object obj = ResourceManager.GetObject("nav_down", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_down_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_down_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_down_Hover {
+            get {
+                object obj = ResourceManager.GetObject("nav_down_Hover", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_down_Hover_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_down_Hover_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_left {
+            get {
+                object obj = ResourceManager.GetObject("nav_left", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_left_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_left_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_left_Hover {
+            get {
+                object obj = ResourceManager.GetObject("nav_left_Hover", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_left_Hover_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_left_Hover_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_1 {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_1_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_1_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_2 {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_2_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_2_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_3 {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_3", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_3_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_3_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_4 {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_4", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_4_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_4_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_5 {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_5", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_5_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_5_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_6 {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_6", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_6_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_6_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_7 {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_7", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_7_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_7_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_8 {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_8", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_right_8_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_right_8_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_up {
+            get {
+                object obj = ResourceManager.GetObject("nav_up", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap nav_up_dark {
+            get {
+                object obj = ResourceManager.GetObject("nav_up_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap next_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("next_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap next_32x32_dark {
+            get {
+                object obj = ResourceManager.GetObject("next_32x32_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap next_32x32_Hover {
+            get {
+                object obj = ResourceManager.GetObject("next_32x32_Hover", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap next_32x32_Hover_dark {
+            get {
+                object obj = ResourceManager.GetObject("next_32x32_Hover_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap prev_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("prev_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap prev_32x32_dark {
+            get {
+                object obj = ResourceManager.GetObject("prev_32x32_dark", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap xcm {
+            get {
+                object obj = ResourceManager.GetObject("xcm", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap xcn {
+            get {
+                object obj = ResourceManager.GetObject("xcn", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap xcr {
+            get {
+                object obj = ResourceManager.GetObject("xcr", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap xcs {
+            get {
+                object obj = ResourceManager.GetObject("xcs", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap xcz {
+            get {
+                object obj = ResourceManager.GetObject("xcz", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap xdg {
+            get {
+                object obj = ResourceManager.GetObject("xdg", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap xdh {
+            get {
+                object obj = ResourceManager.GetObject("xdh", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap xdi {
+            get {
+                object obj = ResourceManager.GetObject("xdi", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }
