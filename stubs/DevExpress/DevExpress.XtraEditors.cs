@@ -71,6 +71,9 @@ namespace DevExpress.XtraEditors
 	public abstract class BaseControl : Control
 	{
 		public IStyleController StyleController { get; set; }
+
+		/// <summary>The control's hint.</summary>
+		public virtual string ToolTip { get; set; }
 	}
 
 	public abstract class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
@@ -182,7 +185,7 @@ namespace DevExpress.XtraEditors
 		}
 
 		/// <summary>Shown as the box's tool tip.</summary>
-		public string ToolTip
+		public override string ToolTip
 		{
 			get => toolTip;
 			set
@@ -930,6 +933,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>The image of a group's caption (kept).</summary>
 	public class GroupCaptionImageOptions
 	{
+		public Padding Padding { get; set; }
 		public Image Image { get; set; }
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 		public Size SvgImageSize { get; set; }
@@ -2734,3 +2738,36 @@ namespace DevExpress.XtraEditors
 	}
 }
 
+
+namespace DevExpress.XtraEditors.Controls
+{
+	/// <summary>The ids of the editors' own texts (those the code names, and the other message box buttons).</summary>
+	public enum StringId { MessageBoxOkButtonText, MessageBoxCancelButtonText, MessageBoxYesButtonText, MessageBoxNoButtonText, MessageBoxAbortButtonText, MessageBoxRetryButtonText, MessageBoxIgnoreButtonText }
+
+	/// <summary>The editors' texts; Active is the localizer in use (by default the English texts).</summary>
+	public class Localizer : DevExpress.Utils.Localization.XtraLocalizer<StringId>
+	{
+		private static DevExpress.Utils.Localization.XtraLocalizer<StringId> active = new Localizer();
+
+		public static DevExpress.Utils.Localization.XtraLocalizer<StringId> Active
+		{
+			get => active;
+			set => active = value ?? new Localizer();
+		}
+
+		public override string GetLocalizedString(StringId id)
+		{
+			switch (id)
+			{
+				case StringId.MessageBoxOkButtonText: return "OK";
+				case StringId.MessageBoxCancelButtonText: return "Cancel";
+				case StringId.MessageBoxYesButtonText: return "Yes";
+				case StringId.MessageBoxNoButtonText: return "No";
+				case StringId.MessageBoxAbortButtonText: return "Abort";
+				case StringId.MessageBoxRetryButtonText: return "Retry";
+				case StringId.MessageBoxIgnoreButtonText: return "Ignore";
+				default: return id.ToString();
+			}
+		}
+	}
+}
