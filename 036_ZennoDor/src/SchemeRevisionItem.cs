@@ -2,6 +2,7 @@ using System;
 
 using ServerProtocol.Universal.Version5;
 using ServerProtocol.Universal.Version5.SchemeItems;
+using ServerProtocol.Universal.Version5.Scheme;
 
 
 internal class SchemeRevisionItem : IUniqueObject, ISchemeRevision, ISchemeRevisionNumberProvider, IHasOwnerName {

@@ -3,6 +3,7 @@ using ZennoDor.Modules.OnlineDeviceProvider;
 using System.IO;
 
 using DataLoader;
+using ServerProtocol.Universal;
 using GarraTix;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider
