@@ -252,7 +252,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
             CellPaintHandler cellPaintHandler = e.CellValue as CellPaintHandler;
             if (cellPaintHandler != null)
             {
-                cellPaintHandler.Draw(e);
+                cellPaintHandler.PerformDraw(e);
             }
             else
             {
