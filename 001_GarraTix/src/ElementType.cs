@@ -80,6 +80,8 @@ namespace GarraTix
 		Site,
 		// no element list (the shell reads the module's own settings, and no list is in its setup mode)
 		Folder,
+		// a geofence drawn as a line (its own output table when the report groups by area; a parameter's statuses defined on a line)
+		Line,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -112,5 +114,12 @@ namespace GarraTix
 		GF = GeoFence,
 		// the geofences whose property a task's device parameter is compared with (TaskItem.GetUsedGeoFencesList)
 		deviceParameter = GeoFence,
+		// the names 035's GlobalSettingsConstructor uses (the geofence store, the view settings, which 036 asks with None)
+		TASK = Task,
+		DEVICE = Device,
+		GEOCODE = GeoFence,
+		module = Module,
+		Geofences = GeoFence,
+		SettingsVS2008 = None,
 	}
 }

@@ -226,7 +226,7 @@ namespace ZennoDor.Classes
 					CustomStoreModule fsm = moduleDesktopStores[i];
 					if (fsm == null)
 						continue;
-					if (fsm.ModuleGuid == parentModule.ModuleGuid)
+					if (fsm.ModuleGuid == parentModule.GUID)
 					{
 						storeModuleName = fsm.ParentName;
 						storeModuleIndex = i;
@@ -398,7 +398,7 @@ namespace ZennoDor.Classes
 				if (vsqvr.needRecompile)
 				{
 					loadingResult.Recompiling = true;
-					iModule.ViewSettings = vsqvr.settingsArray;
+					iModule.ViewSettings = (IAutoGRAPHSettings[])vsqvr.settingsArray;
 					GlobalSettings.LogWarn("Scheme is not correct: settings for view \"" + name +
 										   "\" is not validated against scheme.");
 					return;

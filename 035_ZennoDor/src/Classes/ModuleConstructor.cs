@@ -37,7 +37,7 @@ namespace ZennoDor.Classes
             InstalledModule parentModule = null,
             object dockControl = null,
             GarraTix.IAutoGRAPHSettings[] parentIndSettings = null) =>
-            await this.globalSettingsConstructor.gwb(this.globalSettings,
+            await this.globalSettingsConstructor.AddModuleAsync(this.globalSettings,
                 moduleInfo,
                 exceptions,
                 null,
@@ -83,7 +83,7 @@ namespace ZennoDor.Classes
         
             bool noUniqLinkedModules = false;
             var changedElementsContainer = new ChangedElementsContainer();
-            this.globalSettingsConstructor.gwb(this.globalSettings, moduleInstance, ref noUniqLinkedModules, null, changedElementsContainer);
+            this.globalSettingsConstructor.LoadModuleElementsSettings(this.globalSettings, moduleInstance, ref noUniqLinkedModules, null, changedElementsContainer);
             
             this.AddModule(moduleInstance);
             
