@@ -83,6 +83,10 @@ namespace MsgPack.Serialization
             return (T)new ObjectUnpacker(Context).Bind(new Unpacker(stream).Read(), typeof(T), MemberTraits.None, null);
         }
 
+        // 063's DBExport packs on a worker task
+        public System.Threading.Tasks.Task<byte[]> PackSingleObjectAsync(T objectTree)
+            => System.Threading.Tasks.Task.Run(() => PackSingleObject(objectTree));
+
         public byte[] PackSingleObject(T objectTree)
         {
             using (var stream = new MemoryStream())
