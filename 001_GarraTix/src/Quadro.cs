@@ -29,6 +29,19 @@ namespace GarraTix
 		/// </summary>
 		public bool IsEmpty => Equals(Empty);
 
+		/// <summary>
+		/// The values that are set (those that differ from the default), in order.
+		/// </summary>
+		public T[] ToArray()
+		{
+			var comparer = EqualityComparer<T>.Default;
+			var values = new List<T>(4);
+			foreach (var value in new[] { q1, q2, q3, q4 })
+				if (!comparer.Equals(value, default(T)))
+					values.Add(value);
+			return values.ToArray();
+		}
+
 		public bool Equals(Quadro<T> other)
 		{
 			var comparer = EqualityComparer<T>.Default;

@@ -54,5 +54,9 @@ namespace GarraTix
 		NumberString,
 		Short,
 		Int,
+		Long,
+		TimeSpan,
+		Guid,
+		GuidArray,
 	}
 }

@@ -19,8 +19,8 @@ namespace CacheDataStore
             ID = id;
             Name = name;
             UID = uid;
-            StoreTabular = flags.HasFlag(BCFlags.StoreTabular);
-            StoreTrips = flags.HasFlag(BCFlags.StoreTrips);
+            StoreTabular = flags.HasFlag(BCFlags.HasPersistentCacheTabular);
+            StoreTrips = flags.HasFlag(BCFlags.HasPersistentCacheTrips);
         }
         public override string ToString() => $"{ID}/{Name}";
     }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GarraTix;
 using GarraTix.Extenders;
-using DateTimeEx;
 using DBLayer;
-using static BINParser.Replay.Statistics;
 
 namespace CacheDataStore
 {

@@ -3,7 +3,6 @@ using GarraTix.Extenders;
 using DBLayer;
 using System;
 using System.Linq;
-using static BINParser.Replay.Statistics;
 
 namespace CacheDataStore
 {

@@ -1,6 +1,5 @@
 using System;
 using GarraTix;
-using GarraTix.Search;
 
 namespace AutoGRAPHDBAdapters
 {
