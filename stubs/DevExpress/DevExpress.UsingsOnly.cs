@@ -71,3 +71,35 @@ namespace DevExpress.XtraLayout.Custom
 	{
 	}
 }
+
+namespace DevExpress.XtraGrid.Drawing
+{
+	/// <summary>Paints a grid view (named by the code's usings only).</summary>
+	public class GridPainter
+	{
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Layout.ViewInfo
+{
+	/// <summary>The view info of a layout view (named by the code's usings only).</summary>
+	public class LayoutViewInfo
+	{
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Printing
+{
+	/// <summary>Prints a grid view (named by the code's usings only).</summary>
+	public class GridViewPrintInfo
+	{
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Tile.ViewInfo
+{
+	/// <summary>The view info of a tile view (named by the code's usings only).</summary>
+	public class TileViewInfo
+	{
+	}
+}

@@ -20,6 +20,9 @@ namespace DevExpress.XtraEditors.ViewInfo
 		/// <summary>The bounds less a one-pixel border.</summary>
 		public Rectangle ClientRectangle => Rectangle.Inflate(Bounds, -1, -1);
 
+		/// <summary>Where the text goes: the client rectangle.</summary>
+		public Rectangle GetTextBounds() => ClientRectangle;
+
 		public AppearanceObject PaintAppearance { get; } = new AppearanceObject();
 
 		/// <summary>Takes the item's appearance as the one to paint with.</summary>

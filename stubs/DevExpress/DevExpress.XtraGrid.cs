@@ -2637,6 +2637,8 @@ namespace DevExpress.XtraGrid.Controls
 	public class FindControl : UserControl
 	{
 		protected DevExpress.XtraLayout.LayoutControl layoutControl1;
+		/// <summary>The same layout control under the name the newer callers use.</summary>
+		protected DevExpress.XtraLayout.LayoutControl findLayoutControl => layoutControl1;
 		protected DevExpress.XtraLayout.LayoutControlGroup lcGroupMain;
 		protected DevExpress.XtraLayout.LayoutControlItem lciFind;
 		protected DevExpress.XtraLayout.LayoutControlItem lciFindButton;
@@ -2751,10 +2753,14 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 		{
 			Column = column;
 			Bounds = bounds;
+			ViewInfo = new DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo(column?.ColumnEdit) { Bounds = new Rectangle(Point.Empty, bounds.Size) };
 		}
 
 		public DevExpress.XtraGrid.Columns.GridColumn Column { get; }
 		public Rectangle Bounds { get; }
+
+		/// <summary>The cell's editor view, in the cell's own coordinates.</summary>
+		public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo ViewInfo { get; }
 	}
 
 	public partial class GridViewInfo

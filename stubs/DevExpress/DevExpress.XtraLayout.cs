@@ -460,6 +460,9 @@ namespace DevExpress.XtraLayout
 		public Color ItemBorderColor { get; set; }
 
 		public bool UseDefaultDragAndDropRendering { get; set; } = true;
+
+		/// <summary>Whether the items take their indents from the skin (kept; there are no skins).</summary>
+		public bool UseSkinIndents { get; set; } = true;
 	}
 
 	public enum AutoSizeModes { None, GrowAndShrink, UseMinAndMaxSize }

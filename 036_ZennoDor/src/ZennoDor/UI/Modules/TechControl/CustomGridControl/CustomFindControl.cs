@@ -1,3 +1,4 @@
+using ZennoDor.Modules.TechControl;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
