@@ -272,7 +272,7 @@ namespace DevExpress.XtraBars.Docking
 	}
 
 	/// <summary>Holds the dock panels of a form; a new panel is docked to the form.</summary>
-	public class DockManager : Component, ISupportInitialize
+	public class DockManager : Component, ISupportInitialize, DevExpress.Utils.Serializing.ISupportXtraSerializer
 	{
 		private ContainerControl form;
 		private DockPanel activePanel;
@@ -406,6 +406,36 @@ namespace DevExpress.XtraBars.Docking
 		public void EndUpdate() => form?.ResumeLayout();
 		public void BeginInit() { }
 		public void EndInit() { }
+
+		/// <summary>Writes each panel's id, side, visibility and size, a line each.</summary>
+		public void SaveLayoutToStream(System.IO.Stream stream)
+		{
+			var writer = new System.IO.StreamWriter(stream);
+			foreach (var panel in Panels)
+				writer.WriteLine(string.Join("\t", panel.ID, panel.Dock, panel.Visibility, panel.Width, panel.Height));
+			writer.Flush();
+		}
+
+		/// <summary>Reads back what SaveLayoutToStream wrote: each panel still held gets its saved side, size and visibility.</summary>
+		public void RestoreLayoutFromStream(System.IO.Stream stream)
+		{
+			var reader = new System.IO.StreamReader(stream);
+			string line;
+			BeginUpdate();
+			while ((line = reader.ReadLine()) != null)
+			{
+				var parts = line.Split('\t');
+				if (parts.Length < 5 || !Guid.TryParse(parts[0], out var id))
+					continue;
+				var panel = Panels.FirstOrDefault(p => p.ID == id);
+				if (panel == null)
+					continue;
+				panel.Dock = (DockingStyle)Enum.Parse(typeof(DockingStyle), parts[1]);
+				panel.Size = new Size(int.Parse(parts[3]), int.Parse(parts[4]));
+				panel.Visibility = (DockVisibility)Enum.Parse(typeof(DockVisibility), parts[2]);
+			}
+			EndUpdate();
+		}
 	}
 }
 

@@ -239,7 +239,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
 	}
 
 	/// <summary>A way of showing a manager's documents; holds them in order.</summary>
-	public class BaseView : Component, ISupportInitialize
+	public class BaseView : Component, ISupportInitialize, DevExpress.Utils.Serializing.ISupportXtraSerializer
 	{
 		public BaseView()
 		{
@@ -286,6 +286,24 @@ namespace DevExpress.XtraBars.Docking2010.Views
 			foreach (var document in Documents)
 				writer.WriteLine(document.Caption);
 			writer.Flush();
+		}
+
+		/// <summary>Reads back what SaveLayoutToStream wrote: the documents with the captions read are put in that order, ahead of the rest.</summary>
+		public void RestoreLayoutFromStream(System.IO.Stream stream)
+		{
+			var reader = new System.IO.StreamReader(stream);
+			var ordered = new System.Collections.Generic.List<BaseDocument>();
+			string caption;
+			while ((caption = reader.ReadLine()) != null)
+			{
+				var document = Documents.FirstOrDefault(d => d.Caption == caption && !ordered.Contains(d));
+				if (document != null)
+					ordered.Add(document);
+			}
+			ordered.AddRange(Documents.Where(d => !ordered.Contains(d)).ToList());
+			Documents.Clear();
+			foreach (var document in ordered)
+				Documents.Add(document);
 		}
 
 		public event PopupMenuShowingEventHandler PopupMenuShowing;

@@ -532,6 +532,12 @@ namespace DevExpress.XtraGauges.Presets.PresetManager
 
 namespace DevExpress.Utils.Serializing
 {
+	/// <summary>A control whose layout can be read back from a stream it was saved to.</summary>
+	public interface ISupportXtraSerializer
+	{
+		void RestoreLayoutFromStream(Stream stream);
+	}
+
 	/// <summary>Restores an object from a stream: a gauge control from its saved layout.</summary>
 	public class BinaryXtraSerializer
 	{
