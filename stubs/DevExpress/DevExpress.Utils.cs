@@ -828,3 +828,11 @@ namespace DevExpress.Utils.Paint
 			ControlPaint.DrawFocusRectangle(graphics, bounds, foreColor, backColor);
 	}
 }
+
+namespace DevExpress.Utils
+{
+	/// <summary>A natural-order string comparer: the code only makes one and keeps it, so it has no members.</summary>
+	public class NaturalStringComparer
+	{
+	}
+}

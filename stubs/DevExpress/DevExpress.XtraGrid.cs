@@ -2211,6 +2211,17 @@ namespace DevExpress.XtraGrid.Views.Base
 		}
 	}
 
+	/// <summary>The graphics a view is painted on.</summary>
+	public class PaintExEventArgs : EventArgs
+	{
+		public PaintExEventArgs(GraphicsCache cache)
+		{
+			Cache = cache;
+		}
+
+		public GraphicsCache Cache { get; }
+	}
+
 	public delegate void CustomDrawEventHandler(object sender, CustomDrawEventArgs e);
 
 	public class RowObjectCustomDrawEventArgs : CustomDrawEventArgs
