@@ -95,11 +95,3 @@ namespace DevExpress.XtraGrid.Views.Printing
 	{
 	}
 }
-
-namespace DevExpress.XtraGrid.Views.Tile.ViewInfo
-{
-	/// <summary>The view info of a tile view (named by the code's usings only).</summary>
-	public class TileViewInfo
-	{
-	}
-}

@@ -251,6 +251,9 @@ namespace DevExpress.Utils
 		public DXMouseEventArgs(System.Windows.Forms.MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta)
 		{
 		}
+
+		/// <summary>Set by a handler that has dealt with the press: the control does no more with it.</summary>
+		public bool Handled { get; set; }
 	}
 }
 
@@ -835,4 +838,66 @@ namespace DevExpress.Utils
 	public class NaturalStringComparer
 	{
 	}
+}
+
+namespace DevExpress.Utils
+{
+	public enum ContextItemPanel { Center, Bottom }
+	public enum ContextItemPosition { Center, Far }
+	public enum ContextItemVisibility { Auto, Visible }
+	public enum AnchorAlignment { Default, Bottom }
+
+	/// <summary>A button shown over an item of a view (kept; the stand-in draws none).</summary>
+	public class ContextItem
+	{
+		public string Name { get; set; }
+		public Guid Id { get; set; }
+		public object Tag { get; set; }
+		public ContextItemVisibility Visibility { get; set; }
+		public ContextItemAlignmentOptions AlignmentOptions { get; } = new ContextItemAlignmentOptions();
+	}
+
+	public class ContextButton : ContextItem
+	{
+		public string Caption { get; set; }
+		public System.Windows.Forms.Padding Padding { get; set; }
+		public bool ShowToolTips { get; set; } = true;
+		public ContextItemImageOptionsCollection ImageOptionsCollection { get; } = new ContextItemImageOptionsCollection();
+	}
+
+	public class ContextItemAlignmentOptions
+	{
+		public ContextItemPanel Panel { get; set; }
+		public ContextItemPosition Position { get; set; }
+	}
+
+	public class ContextItemImageOptionsCollection
+	{
+		public ContextItemImageOptions ItemNormal { get; } = new ContextItemImageOptions();
+	}
+
+	public class ContextItemImageOptions
+	{
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+		public Size SvgImageSize { get; set; }
+	}
+
+	public class ContextItemCollection : System.Collections.ObjectModel.Collection<ContextItem>
+	{
+	}
+
+	/// <summary>A click on a context button: the button and the item (e.g. a tile) it was shown over.</summary>
+	public class ContextItemClickEventArgs : EventArgs
+	{
+		public ContextItemClickEventArgs(ContextItem item, object dataItem)
+		{
+			Item = item;
+			DataItem = dataItem;
+		}
+
+		public ContextItem Item { get; }
+		public object DataItem { get; }
+	}
+
+	public delegate void ContextItemClickEventHandler(object sender, ContextItemClickEventArgs e);
 }

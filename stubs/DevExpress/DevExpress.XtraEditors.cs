@@ -2803,3 +2803,56 @@ namespace DevExpress.XtraEditors
 		}
 	}
 }
+
+namespace DevExpress.XtraEditors
+{
+	public enum TileItemContentAlignment { Default, TopLeft, MiddleCenter, Manual }
+	public enum TileItemImageScaleMode { Default, ZoomInside }
+	public enum TileControlImageToTextAlignment { None, Right }
+
+	public class TileItemElementAppearances
+	{
+		public DevExpress.Utils.AppearanceObject Normal { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
+	public class TileItemElementImageOptions
+	{
+		public TileItemContentAlignment ImageAlignment { get; set; }
+		public TileItemImageScaleMode ImageScaleMode { get; set; }
+		public TileControlImageToTextAlignment ImageToTextAlignment { get; set; }
+		public int ImageToTextIndent { get; set; }
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+	}
+
+	/// <summary>A text box to type a search in; its clear button (Repository.ClearButton) empties it.</summary>
+	public class SearchControl : ButtonEdit
+	{
+		public SearchControl()
+		{
+			Properties.ButtonClick += (s, e) =>
+			{
+				if (e.Button is DevExpress.XtraEditors.Repository.ClearButton)
+					Text = string.Empty;
+			};
+		}
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	/// <summary>A search control's button that clears the text.</summary>
+	public class ClearButton : DevExpress.XtraEditors.Controls.EditorButton
+	{
+		public ClearButton() : base(DevExpress.XtraEditors.Controls.ButtonPredefines.Clear)
+		{
+		}
+	}
+
+	/// <summary>A search control's search button.</summary>
+	public class SearchButton : DevExpress.XtraEditors.Controls.EditorButton
+	{
+		public SearchButton() : base(DevExpress.XtraEditors.Controls.ButtonPredefines.Search)
+		{
+		}
+	}
+}

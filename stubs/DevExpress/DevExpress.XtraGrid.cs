@@ -276,6 +276,15 @@ namespace DevExpress.XtraGrid
 				base.OnKeyDown(e);
 		}
 
+		/// <summary>A mouse press raises the main view's MouseDown, with DXMouseEventArgs.</summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			var args = new DevExpress.Utils.DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+			mainView?.RaiseMouseDown(args);
+			if (!args.Handled)
+				base.OnMouseDown(e);
+		}
+
 		/// <summary>A double click on a cell raises DoubleClick of the cell's column editor.</summary>
 		protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
 		{
@@ -544,6 +553,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		public AppearanceObject Empty { get; } = new AppearanceObject();
 		public AppearanceObject FooterPanel { get; } = new AppearanceObject();
 		public AppearanceObject GroupRow { get; } = new AppearanceObject();
+		public AppearanceObject Group { get; } = new AppearanceObject();
 
 		public AppearanceObject BandPanel { get; } = new AppearanceObject();
 		public AppearanceObject GroupFooter { get; } = new AppearanceObject();
@@ -671,6 +681,13 @@ namespace DevExpress.XtraGrid.Views.Base
 		public event KeyEventHandler KeyDown;
 
 		internal void RaiseKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
+
+		public event MouseEventHandler MouseDown;
+
+		internal void RaiseMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
+
+		/// <summary>Gives the focus to the view's grid.</summary>
+		public bool Focus() => GridControl?.Focus() ?? false;
 
 		public event KeyPressEventHandler KeyPress;
 
@@ -1078,7 +1095,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal int CompareRows(GridColumn column, int row1, int row2, DevExpress.Data.ColumnSortOrder order)
 		{
 			object value1 = GetRowCellValue(row1, column), value2 = GetRowCellValue(row2, column);
-			var e = new CustomColumnSortEventArgs(column, value1, value2, row1, row2, order);
+			var e = new CustomColumnSortEventArgs(column, value1, value2, row1, row2, order) { RowObject1 = GetRow(row1), RowObject2 = GetRow(row2) };
 			CustomColumnSort?.Invoke(this, e);
 			if (e.Handled)
 				return e.Result;
@@ -1315,6 +1332,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridOptionsBehavior : ColumnViewOptionsBehavior
 	{
+		/// <summary>Whether the rows scroll smoothly (kept; the grid scrolls by rows).</summary>
+		public bool AllowSmoothScrolling { get; set; }
 		private readonly Action changed;
 		private bool readOnly;
 		private bool editable = true;
@@ -2337,6 +2356,9 @@ namespace DevExpress.XtraGrid.Views.Base
 		public int ListSourceRowIndex1 { get; }
 		public int ListSourceRowIndex2 { get; }
 		public DevExpress.Data.ColumnSortOrder SortOrder { get; }
+		/// <summary>The data objects of the two rows compared.</summary>
+		public object RowObject1 { get; internal set; }
+		public object RowObject2 { get; internal set; }
 		public int Result { get; set; }
 		public bool Handled { get; set; }
 	}
