@@ -26,8 +26,11 @@ namespace DevExpress.XtraCharts
 	public enum SeriesSelectionMode { Series, Point, Argument }
 
 	/// <summary>A line across the chart at an axis value (kept; nothing is drawn).</summary>
-	public class ConstantLine
+	public class ConstantLine : DevExpress.Charts.Native.IConstantLine, DevExpress.Charts.Native.IAxisValueContainer
 	{
+		/// <summary>The axis value as a number (a date as its ticks).</summary>
+		double DevExpress.Charts.Native.IAxisValueContainer.Value => Range.ToInternal(AxisValue);
+
 		public ConstantLine()
 		{
 		}
@@ -332,7 +335,108 @@ namespace DevExpress.XtraCharts
 			AxisX.VisualRange.SetMinMaxValues(AxisX.WholeRange.MinValue, AxisX.WholeRange.MaxValue);
 			AxisY.VisualRange.SetMinMaxValues(AxisY.WholeRange.MinValue, AxisY.WholeRange.MaxValue);
 		}
+
+		/// <summary>Shows the whole range again (the stand-in has one pane).</summary>
+		public void ResetZoom(object pane) => ResetZoom();
+
+		/// <summary>The chart that shows the diagram: its client area is the diagram's plot area.</summary>
+		internal ChartControl Chart { get; set; }
+
+		private Rectangle PlotBounds => Chart?.ClientRectangle ?? Rectangle.Empty;
+
+		/// <summary>The axis values at a point of the chart (empty outside the plot area), by the visual ranges.</summary>
+		public DiagramCoordinates PointToDiagram(Point point)
+		{
+			var bounds = PlotBounds;
+			if (bounds.Width <= 0 || bounds.Height <= 0 || !bounds.Contains(point))
+				return new DiagramCoordinates();
+			double xMin = AxisX.VisualRange.MinValueInternal, xMax = AxisX.VisualRange.MaxValueInternal;
+			double yMin = AxisY.VisualRange.MinValueInternal, yMax = AxisY.VisualRange.MaxValueInternal;
+			double x = xMin + (point.X - bounds.Left) * (xMax - xMin) / bounds.Width;
+			double y = yMax - (point.Y - bounds.Top) * (yMax - yMin) / bounds.Height;
+			return new DiagramCoordinates(AxisX.GetScaleValueFromInternal(x), y);
+		}
+
+		/// <summary>The point of the chart that shows the argument and value, by the visual ranges.</summary>
+		public ControlCoordinates DiagramToPoint(DateTime argument, double value)
+		{
+			var bounds = PlotBounds;
+			double xMin = AxisX.VisualRange.MinValueInternal, xMax = AxisX.VisualRange.MaxValueInternal;
+			double yMin = AxisY.VisualRange.MinValueInternal, yMax = AxisY.VisualRange.MaxValueInternal;
+			double x = xMax == xMin ? bounds.Left : bounds.Left + (argument.Ticks - xMin) * bounds.Width / (xMax - xMin);
+			double y = yMax == yMin ? bounds.Bottom : bounds.Top + (yMax - value) * bounds.Height / (yMax - yMin);
+			return new ControlCoordinates(new Point((int)Math.Round(x), (int)Math.Round(y)));
+		}
 	}
+
+	/// <summary>Axis values at a point of a diagram (empty when the point is outside it).</summary>
+	public class DiagramCoordinates
+	{
+		public DiagramCoordinates()
+		{
+			IsEmpty = true;
+		}
+
+		public DiagramCoordinates(object argument, double value)
+		{
+			Argument = argument;
+			NumericalValue = value;
+		}
+
+		public bool IsEmpty { get; }
+		public object Argument { get; }
+		public DateTime DateTimeArgument => Argument is DateTime d ? d : DateTime.MinValue;
+		public double NumericalValue { get; }
+	}
+
+	/// <summary>A point of the chart control.</summary>
+	public class ControlCoordinates
+	{
+		public ControlCoordinates(Point point)
+		{
+			Point = point;
+		}
+
+		public Point Point { get; }
+	}
+
+	public class ChartZoomEventArgs : EventArgs
+	{
+	}
+
+	public delegate void ChartZoomEventHandler(object sender, ChartZoomEventArgs e);
+
+	public class AxisRangeChangedEventArgs : EventArgs
+	{
+	}
+
+	public delegate void AxisRangeChangedEventHandler(object sender, AxisRangeChangedEventArgs e);
+
+	/// <summary>Asks which cursor the chart shows; a handler may set another.</summary>
+	public class QueryCursorEventArgs : EventArgs
+	{
+		public QueryCursorEventArgs(Cursor cursor)
+		{
+			Cursor = cursor;
+		}
+
+		public Cursor Cursor { get; set; }
+	}
+
+	public delegate void QueryCursorEventHandler(object sender, QueryCursorEventArgs e);
+
+	/// <summary>The graphics the chart is painted on, for a handler to draw over it.</summary>
+	public class CustomPaintEventArgs : EventArgs
+	{
+		public CustomPaintEventArgs(Graphics graphics)
+		{
+			Graphics = graphics;
+		}
+
+		public Graphics Graphics { get; }
+	}
+
+	public delegate void CustomPaintEventHandler(object sender, CustomPaintEventArgs e);
 
 	public class GanttDiagram : XYDiagram
 	{
@@ -424,7 +528,41 @@ namespace DevExpress.XtraCharts
 		public EmptyChartText EmptyChartText { get; } = new EmptyChartText();
 		public DefaultBoolean ToolTipEnabled { get; set; } = DefaultBoolean.Default;
 		public string PaletteName { get; set; } = paletteNames[0];
-		public Diagram Diagram { get; set; } = new XYDiagram();
+		private Diagram diagram;
+
+		public ChartControl()
+		{
+			Diagram = new XYDiagram();
+		}
+
+		public Diagram Diagram
+		{
+			get => diagram;
+			set
+			{
+				diagram = value;
+				if (value is XYDiagram xy)
+					xy.Chart = this;
+			}
+		}
+
+		/// <summary>Raised when the diagram is zoomed (the stand-in does not zoom).</summary>
+		public event ChartZoomEventHandler Zoom;
+
+		/// <summary>Raised when an axis's whole range changes (the stand-in's ranges change only as set).</summary>
+		public event AxisRangeChangedEventHandler AxisWholeRangeChanged;
+
+		/// <summary>Raised as the mouse moves over the chart: the cursor a handler chooses is shown.</summary>
+		public event QueryCursorEventHandler QueryCursor;
+
+		/// <summary>Raised after the chart is painted, for handlers to draw over it.</summary>
+		public event CustomPaintEventHandler CustomPaint;
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			CustomPaint?.Invoke(this, new CustomPaintEventArgs(e.Graphics));
+		}
 
 		/// <summary>The names PaletteName takes.</summary>
 		public string[] GetPaletteNames() => (string[])paletteNames.Clone();
@@ -444,8 +582,19 @@ namespace DevExpress.XtraCharts
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			base.OnMouseMove(e);
+			if (QueryCursor != null)
+			{
+				var query = new QueryCursorEventArgs(Cursors.Default);
+				QueryCursor(this, query);
+				Cursor = query.Cursor;
+			}
 			ObjectHotTracked?.Invoke(this, new HotTrackEventArgs(new ChartHitInfo(e.Location, null)));
 		}
+
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+		/// <summary>Raised when the chart has been initialized (EndInit).</summary>
+		public event EventHandler EndLoading;
 
 		public void BeginInit()
 		{
@@ -453,6 +602,21 @@ namespace DevExpress.XtraCharts
 
 		public void EndInit()
 		{
+			EndLoading?.Invoke(this, EventArgs.Empty);
 		}
+	}
+}
+
+namespace DevExpress.Charts.Native
+{
+	/// <summary>A constant line of an axis.</summary>
+	public interface IConstantLine
+	{
+	}
+
+	/// <summary>Something that holds an axis value, as a number.</summary>
+	public interface IAxisValueContainer
+	{
+		double Value { get; }
 	}
 }
