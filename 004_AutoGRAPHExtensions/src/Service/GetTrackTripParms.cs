@@ -24,7 +24,7 @@ namespace AutoGRAPH.Extensions.Service
 			DataViewerFormatters = dataViewerFormatters;
 
 			//Специально не используем полные описания машин, для простоты правки getparameters
-			CarPelriMex = stg.Cars.Where(p => devicePelriMex.Contains(p.UID) && (p.IDC == org.ID) && (p.Type == 1)).Convert().
+			CarPelriMex = stg.Cars.Where(p => devicePelriMex.Contains(p.UID) && (p.IDC == org.ID) && (p.Type == GroupNodeType.Element)).Convert().
 				GroupBy(p => p.UID).ToDictionary(p => p.Key, p => p.First().ID);
 		}
 
