@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using GarraTix;
 using GarraTix.Localization;
+using ZennoDor;
 using AutoGRAPH.Extensions.Extenders;
 
 namespace AutoGRAPH.Extensions

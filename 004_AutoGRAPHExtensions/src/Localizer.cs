@@ -1,13 +1,14 @@
 using GarraTix;
 using GarraTix.Classes;
-using AutoGRAPH.Extensions.Localization;
-using AutoGRAPH.Extensions.Web.Localization;
+using Localization;
+using Web.Localization;
 using NLog;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using TKHelpers.Threads;
 using System.Xml;
 using BrariNo;
 
