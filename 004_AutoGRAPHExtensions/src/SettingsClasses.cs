@@ -186,8 +186,8 @@ namespace AutoGRAPH.Extensions
 			SaveBackups = saveBackupDays;
 			// Each skip option sets the flag with the matching name; dontBackup defaults to true,
 			// so backups are off unless it is turned off.
-			Flags = (skipCheckDuplicates ? AdminOperationFlags.CheckDuplicates : AdminOperationFlags.None) |
-				(skipCheckRings ? AdminOperationFlags.CheckRings : AdminOperationFlags.None) |
+			Flags = (skipCheckDuplicates ? AdminOperationFlags.SkipCheckDuplicated : AdminOperationFlags.None) |
+				(skipCheckRings ? AdminOperationFlags.SkipCheckRings : AdminOperationFlags.None) |
 				(dontBackup ? AdminOperationFlags.DontBackup : AdminOperationFlags.None);
 			SkipUpgrade = skipUpgrade;
 		}

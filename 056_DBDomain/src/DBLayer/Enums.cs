@@ -18,6 +18,8 @@ namespace DBLayer
 		SkipCheckRings = 0x1,
 		SkipCheckDuplicated = 0x2,
 		DontBackup = 0x4,
+		// no flag set (004's database settings combine the flags from it)
+		None = 0,
 	}
 	public enum AppShowMode
 	{

@@ -1,4 +1,5 @@
 using DBLayer;
+using Shared;
 using System;
 
 namespace MapK.Models
