@@ -49,5 +49,7 @@ namespace GarraTix
 		ElementNode = 1,
 		// a geofence that is an area (the viewer's area reports take the geofence elements)
 		Area = 1,
+		// a car row (an element) as 004's report extenders and 055's converters name it
+		Object = 1,
 	}
 }

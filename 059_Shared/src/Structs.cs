@@ -18,7 +18,9 @@ namespace Shared
     {
         OK,
         Disabled,
-        NotFound
+        NotFound,
+        // the state 004's billing checks compare with: the object is active (not disabled by billing)
+        Active = OK,
     }
 
     public enum BUserResult

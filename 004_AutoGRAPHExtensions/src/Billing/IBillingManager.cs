@@ -1,0 +1,17 @@
+using DBLayer;
+using DBLayer.Interfaces;
+using Shared;
+
+namespace Billing
+{
+    /// <summary>
+    /// The billing state of an organisation and of a device as a user sees it (written from its callers in 004 and 066:
+    /// an object is served only while its state is Active).
+    /// </summary>
+    public interface IBillingManager
+    {
+        BObjectState GetOrgState(int idOrg);
+
+        BObjectState GetDeviceState(IUserInfo currentUser, IBillingDevice device);
+    }
+}
