@@ -14,5 +14,11 @@ namespace GarraTix
 
 		// the format whose sources are limited by their samples (the second limit), as the device data handler's provider names it
 		NEW_90_SAMPLES = Srv,
+
+		// the record formats of the server's data files as 004's readers name them: .bin files, and the others (.sbin)
+		BIN = 4,
+		RAW = 5,
+		Binary = BIN,
+		Old = RAW,
 	}
 }

@@ -24,5 +24,9 @@ namespace GarraTix
 		NotSet,
 		Photo,
 		GPS,
+		// 004's data readers: a data file, a route file, a file on the tracking server
+		File,
+		Route,
+		Remote,
 	}
 }

@@ -15,7 +15,7 @@ namespace Shared
         private static SHA1 sha;
 
         private const int MAX_ELEMENTS = 64;
-        public static String makeCacheKey(this String mainID, params object[] values)
+        public static String CreateKey(this String mainID, params object[] values)
         {
             if(sha==null)
             { 

@@ -113,7 +113,7 @@ namespace AutoGRAPH.Extensions.Storage
             // getFromDatabase.
             foreach (var ssi in sourcesInfo)
             {
-                var item = cacheStore.Get<FileTimeSpanCache>(CACHE_PREFIX.makeCacheKey(ssi.fullFileName.ToLower()));
+                var item = cacheStore.Get<FileTimeSpanCache>(CACHE_PREFIX.CreateKey(ssi.fullFileName.ToLower()));
                 if (item != null)
                     result.Add(item);
                 else
@@ -157,7 +157,7 @@ namespace AutoGRAPH.Extensions.Storage
                     var item = serializer.UnpackSingleObject(dbItem.Data);
                     // Each loaded row is put back into the cache store so repeated loads within 15
                     // minutes skip the database.
-                    cacheStore.Set(CACHE_PREFIX.makeCacheKey(dbItem.FileName.ToLower()), item, MAX_CACHE_TIME);
+                    cacheStore.Set(CACHE_PREFIX.CreateKey(dbItem.FileName.ToLower()), item, MAX_CACHE_TIME);
                     result.Add(item);
                 }
             }
@@ -175,7 +175,7 @@ namespace AutoGRAPH.Extensions.Storage
             // database write happens.
             foreach (var ssi in sourcesInfo)
             {
-                cacheStore.Set(CACHE_PREFIX.makeCacheKey(ssi.fullFileName.ToLower()), new FileTimeSpanCache(ssi, affectTimeSettings), MAX_CACHE_TIME);
+                cacheStore.Set(CACHE_PREFIX.CreateKey(ssi.fullFileName.ToLower()), new FileTimeSpanCache(ssi, affectTimeSettings), MAX_CACHE_TIME);
                 queue.OnNext(new DBTimeSpanItem(ssi, affectTimeSettings));
             }
         }
