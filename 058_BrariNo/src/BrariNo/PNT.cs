@@ -21,6 +21,14 @@ public class PNT
 	}
 
 	/// <summary>
+	/// True when the other point has the same coordinates (e.g. the closing point of a ring).
+	/// </summary>
+	public bool IsSame(PNT other)
+	{
+		return other != null && Lat == other.Lat && Lng == other.Lng;
+	}
+
+	/// <summary>
 	/// Great-circle (haversine) distance in metres.
 	/// </summary>
 	public double DistanceTo(PNT to)
