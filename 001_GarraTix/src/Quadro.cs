@@ -42,6 +42,52 @@ namespace GarraTix
 			return values.ToArray();
 		}
 
+		/// <summary>One of the four values is the given one.</summary>
+		public bool Contains(T value)
+		{
+			var comparer = EqualityComparer<T>.Default;
+			return comparer.Equals(q1, value) || comparer.Equals(q2, value) || comparer.Equals(q3, value) || comparer.Equals(q4, value);
+		}
+
+		/// <summary>Each value set in the other quadro is one of this one's.</summary>
+		public bool ContainsAll(Quadro<T> other)
+		{
+			foreach (var value in other.ToArray())
+				if (!Contains(value))
+					return false;
+			return true;
+		}
+
+		/// <summary>Puts the value in the first unset place, unless it is there already or all four are set.</summary>
+		public void Add(T value)
+		{
+			var comparer = EqualityComparer<T>.Default;
+			if (comparer.Equals(value, default(T)) || Contains(value)) return;
+			if (comparer.Equals(q1, default(T))) q1 = value;
+			else if (comparer.Equals(q2, default(T))) q2 = value;
+			else if (comparer.Equals(q3, default(T))) q3 = value;
+			else if (comparer.Equals(q4, default(T))) q4 = value;
+		}
+
+		/// <summary>Takes the value out; the values after it move up one place.</summary>
+		public void Remove(T value)
+		{
+			var values = new List<T>(ToArray());
+			if (!values.Remove(value)) return;
+			this = new Quadro<T>(values.ToArray());
+		}
+
+		public static implicit operator Quadro<T>(T value)
+		{
+			return new Quadro<T>(value);
+		}
+
+		/// <summary>The first value.</summary>
+		public static explicit operator T(Quadro<T> quadro)
+		{
+			return quadro.q1;
+		}
+
 		public bool Equals(Quadro<T> other)
 		{
 			var comparer = EqualityComparer<T>.Default;

@@ -7,7 +7,9 @@ namespace GarraTix
 	/// </summary>
 	public class StageArrays
 	{
-		public DevSwitchPrmStatusInfo[] stagesInfoArray;
+		public StatusStage[] stagesInfoArray;
 		public Array[] stage;
+		/// <summary>The trip the stages were taken from.</summary>
+		public int tripIndex;
 	}
 }

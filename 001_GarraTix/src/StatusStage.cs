@@ -20,5 +20,11 @@ namespace GarraTix
 		public int pointIndex;
 
 		public Coordinates coordinates;
+
+		/// <summary>The first record of the stage (its startFileID).</summary>
+		public int startPos { get { return startFileID; } set { startFileID = value; } }
+
+		/// <summary>The last record of the stage (its endFileID).</summary>
+		public int endPos { get { return endFileID; } set { endFileID = value; } }
 	}
 }
