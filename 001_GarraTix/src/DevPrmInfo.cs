@@ -26,5 +26,25 @@ namespace GarraTix
 		public DevSwitchPrmStatusInfo[] offStatusInfo;
 		public DevPrmsGroupInfo parentGroup;
 		public TotalValueType totalValueType;
+		public DeviceParameterType type;
+		public DeviceParameterKind kind;
+		public HAlignment hAlignment;
+		public string toolTip;
+		/// <summary>The caption of the value axis of its graph.</summary>
+		public string ordinate;
+		/// <summary>The longest time (in seconds) a graph line is drawn between two values (0: no limit).</summary>
+		public int maxLineDur;
+		/// <summary>The image of the switch's statuses.</summary>
+		public string image;
+		/// <summary>The report needs the parameter.</summary>
+		public bool required;
+		/// <summary>The parameter was made by the parameter designer.</summary>
+		public bool byDesigner;
+
+		/// <summary>The values select statuses.</summary>
+		public bool hasStatuses => onStatusesDefined != StatusesDefinedType.None;
+
+		/// <summary>The statuses come with the data (values, drivers, geofences…), not from the parameter's own conditions.</summary>
+		public bool hasDynamicStatuses => hasStatuses && onStatusesDefined != StatusesDefinedType.Condition;
 	}
 }
