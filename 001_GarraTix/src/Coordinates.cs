@@ -79,6 +79,17 @@ namespace GarraTix
 			return new Coordinates(a.longitude + b.longitude, a.latitude + b.latitude, a.altitude + b.altitude);
 		}
 
+		/// <summary>Component-wise difference and product (a point between two: a + (b - a) * share).</summary>
+		public static Coordinates operator -(Coordinates a, Coordinates b)
+		{
+			return new Coordinates(a.longitude - b.longitude, a.latitude - b.latitude, a.altitude - b.altitude);
+		}
+
+		public static Coordinates operator *(Coordinates a, double factor)
+		{
+			return new Coordinates(a.longitude * factor, a.latitude * factor, a.altitude * factor);
+		}
+
 		public static Coordinates operator /(Coordinates a, double divisor)
 		{
 			return new Coordinates(a.longitude / divisor, a.latitude / divisor, a.altitude / divisor);

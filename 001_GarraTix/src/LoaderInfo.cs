@@ -1,10 +1,13 @@
-using System.Collections;
+using System;
+using System.Collections.Generic;
+using BINParser;
 
 namespace GarraTix
 {
 	/// <summary>
 	/// Which part of a device's data file was loaded: the device, the source file, the first entry
-	/// and the number of entries (and the records read, when they were kept).
+	/// and the number of entries, the records read (once they are), the loader that read them and
+	/// the time span they cover.
 	/// </summary>
 	public class LoaderInfo
 	{
@@ -13,16 +16,33 @@ namespace GarraTix
 		public string fileName;
 		public int offset;
 		public int length;
-		public IList records;
+		public List<DeviceRecord> items;
+		/// <summary>The loader that read the records (e.g. a BIN file loader).</summary>
+		public object loader;
+		public DateTime? firstDT;
+		public DateTime? lastDT;
+		/// <summary>The loader holds only a file's header, no data records.</summary>
+		public bool isHeader;
+		/// <summary>The source's key and component, copied from it, by which loaders and sources are matched.</summary>
+		public string id;
+		public Guid componentGuid;
 
-		public LoaderInfo(int devNumber, SourceInfo source, int offset, int length, IList records)
+		public LoaderInfo(int devNumber, SourceInfo source, int offset, int length, List<DeviceRecord> items)
 		{
 			this.devNumber = devNumber;
 			this.source = source;
 			fileName = source?.fileName;
+			id = source?.sourceKey;
+			componentGuid = source?.componentGuid ?? Guid.Empty;
 			this.offset = offset;
 			this.length = length;
-			this.records = records;
+			this.items = items;
 		}
+
+		/// <summary>The number of records read.</summary>
+		public int count => items?.Count ?? 0;
+
+		/// <summary>The records were read, so the file's data takes part in the computing.</summary>
+		public bool fileIsRequired => items != null && !isHeader;
 	}
 }

@@ -22,5 +22,73 @@ namespace GarraTix
 		public Guid dataBaseGuid;
 		/// <summary>Set when the device's last data lies outside the online period.</summary>
 		public bool outOfOnlinePeriod;
+		// the same final values and statuses by the parameters' aliases
+		public SortedDictionary<string, object> finalParamsByAlias;
+		public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatusesByAlias;
+		// the sources and routes the state was computed from (with the part of each that was read)
+		public SourceInfo[] sourceInfoArray;
+		public SourceInfo[] routeInfoArray;
+		public TimeZoneInfo timeZoneInfo;
+		// the device's technical control: its next inspection, how that was computed, what is to be notified and the counters' values
+		public DateTime nextInspDT;
+		public InspectionCalcStatus inspCalcStatus;
+		public InspectionNotification inspNotification;
+		public Dictionary<string, double> techControlValues;
+		/// <summary>The device does not move (it has no track).</summary>
+		public bool stationary;
+		/// <summary>The computing ran out of memory.</summary>
+		public bool outOfMemory;
+
+		public OnlineInfo(SourceInfo[] sourceInfoArray, SourceInfo[] routeInfoArray, TimeZoneInfo timeZoneInfo, DateTime nextInspDT,
+			InspectionCalcStatus inspCalcStatus, InspectionNotification inspNotification, Dictionary<string, double> techControlValues, bool stationary)
+		{
+			this.sourceInfoArray = sourceInfoArray;
+			this.routeInfoArray = routeInfoArray;
+			this.timeZoneInfo = timeZoneInfo;
+			this.nextInspDT = nextInspDT;
+			this.inspCalcStatus = inspCalcStatus;
+			this.inspNotification = inspNotification;
+			this.techControlValues = techControlValues;
+			this.stationary = stationary;
+			finalFields = new FinalFields();
+		}
+
+		/// <summary>
+		/// The state was computed from the given sources and routes as they are now: the same files,
+		/// unchanged, and the same parts of them.
+		/// </summary>
+		public bool SourceEquals(SourceInfo[] sources, SourceInfo[] routes)
+		{
+			return SameSources(sourceInfoArray, sources, true) && SameSources(routeInfoArray, routes, true);
+		}
+
+		/// <summary>
+		/// The state was computed from the same parts (first entry and number of entries) of the same
+		/// files, whether the files changed since or not.
+		/// </summary>
+		public bool SourcePartEquals(SourceInfo[] sources, SourceInfo[] routes)
+		{
+			return SameSources(sourceInfoArray, sources, false) && SameSources(routeInfoArray, routes, false);
+		}
+
+		private static bool SameSources(SourceInfo[] a, SourceInfo[] b, bool unchanged)
+		{
+			if (a == null || b == null) return a == null && b == null;
+			if (a.Length != b.Length) return false;
+			for (int i = 0; i < a.Length; i++)
+			{
+				SourceInfo x = a[i], y = b[i];
+				if (x == null || y == null)
+				{
+					if (x != y) return false;
+					continue;
+				}
+				if (x.fullFileName != y.fullFileName || x.fileName != y.fileName || x.offset != y.offset || x.length != y.length)
+					return false;
+				if (unchanged && (x.fileLength != y.fileLength || x.fileWriteDateTime != y.fileWriteDateTime))
+					return false;
+			}
+			return true;
+		}
 	}
 }

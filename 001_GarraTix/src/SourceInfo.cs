@@ -20,6 +20,14 @@ namespace GarraTix
 		public DateTime lastDT;
 		public DateTime dateTime;
 		public BinFormatType binFormatType;
+		/// <summary>The part of the file to read: the first entry and the number of entries.</summary>
+		public int offset;
+		public int length;
+		/// <summary>The component (device) the source belongs to.</summary>
+		public Guid componentGuid;
+
+		/// <summary>The key a loader of this source carries: the source's full file name.</summary>
+		public string sourceKey => fullFileName ?? fileName;
 
 		public SourceInfo()
 		{
@@ -44,6 +52,9 @@ namespace GarraTix
 			lastDT = sourceInfo.lastDT;
 			dateTime = sourceInfo.dateTime;
 			binFormatType = sourceInfo.binFormatType;
+			offset = sourceInfo.offset;
+			length = sourceInfo.length;
+			componentGuid = sourceInfo.componentGuid;
 		}
 	}
 }

@@ -1,10 +1,24 @@
 using System;
+using System.Drawing;
 
 namespace GarraTix
 {
-	/// <summary>A point of a trip's track: the time of the record it comes from.</summary>
-	public class TrackPoint
+	/// <summary>
+	/// A point of a trip's track: the time and coordinates of the record it comes from, its index
+	/// among the records, the run and speed there, its marks, the track and cursor colour and
+	/// cursor images, and the implements working (one bit each).
+	/// </summary>
+	public struct TrackPoint
 	{
 		public DateTime udt;
+		public Coordinates coordinates;
+		public int index;
+		public double run;
+		public double speed;
+		public TrackPointAttrs attrs;
+		public Color trackColor;
+		public Color cursorColor;
+		public int cursorImgs;
+		public int implements;
 	}
 }

@@ -19,7 +19,7 @@ public static partial class CoordinatesExtenders
     /// <param name="crds2">Вторая точка отрезка.</param>
     /// <param name="polygon">Многоугольник (внешний контур).</param>
     /// <returns>true - если пересечение найдено; false - в противном случае.</returns>
-    public static bool isIntersectPolygon(Coordinates crds1, Coordinates crds2, AgGeoObjectPolygon polygon)
+    public static bool isIntersectPolygon(this Coordinates crds1, Coordinates crds2, AgGeoObjectPolygon polygon)
     {
         if (polygon is null)
             return false;
@@ -132,7 +132,7 @@ public static partial class CoordinatesExtenders
     /// <param name="polyline">Полилиния.</param> 
     /// <param name="lineOffset">Индекс сегмента, с которого начинается проверка; при пересечении - индекс найденного сегмента.</param> 
     /// <returns>true - если пересечение найдено; false - в противном случае.</returns>
-    public static bool isIntersectPolyline(Coordinates crds1, Coordinates crds2, AgGeoObjectPolyline polyline, ref int lineOffset)
+    public static bool isIntersectPolyline(this Coordinates crds1, Coordinates crds2, AgGeoObjectPolyline polyline, ref int lineOffset)
     {
         if (polyline is null)
             return false;
@@ -397,7 +397,7 @@ public static partial class CoordinatesExtenders
 
 
 
-    public static bool stageInsidePolyline(Coordinates crds1, Coordinates crds2, AgGeoObjectPolyline polyline, ref int lineOffset)
+    public static bool stageInsidePolyline(this Coordinates crds1, Coordinates crds2, AgGeoObjectPolyline polyline, ref int lineOffset)
     {
         if (polyline is null)
             return false;

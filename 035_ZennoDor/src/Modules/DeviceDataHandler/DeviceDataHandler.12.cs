@@ -146,7 +146,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             //геозона - окружность
                             Coordinates c = new Coordinates(circle.Centr.Longitude, circle.Centr.Latitude, 0);
-                            double distCAndCr = c.ggu(crd);
+                            double distCAndCr = c.distanceBest(crd);
                             if (distCAndCr <= circle.Radius)
                             {
                                 //координата находится внутри!
@@ -155,7 +155,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             }
                             else if (dist > 0)
                             {
-                                double distCAndCp = c.ggu(prevCoord);
+                                double distCAndCp = c.distanceBest(prevCoord);
                                 if (distCAndCp <= circle.Radius) // целиком внутри, но без вершин
                                 {
                                     foundedElems.Add(elem);
@@ -211,7 +211,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 int prevIndex = 0;
                 for (int j = 1; j < routeVectorMap_Origin.Length; j++)
                 {
-                    distOrigin += routeVectorMap_Origin[prevIndex].ggu(routeVectorMap_Origin[j]);
+                    distOrigin += routeVectorMap_Origin[prevIndex].distanceBest(routeVectorMap_Origin[j]);
                     distanceMaskInMeterOrigin[j] = distOrigin;
                     prevIndex++;
                 }
@@ -238,7 +238,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     int prevIndex = 0;
                     for (int j = 1; j < routeVectorMap.Length; j++)
                     {
-                        dist += routeVectorMap[prevIndex].ggu(routeVectorMap[j]);
+                        dist += routeVectorMap[prevIndex].distanceBest(routeVectorMap[j]);
                         distanceMaskInMeter[j] = dist;
                         prevIndex++;
                     }
@@ -319,7 +319,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     foreach (var z in p.Value)
                     {
-                        double pointDist = resultRouteVectorMap[p.Key].ggu(crds[z]);
+                        double pointDist = resultRouteVectorMap[p.Key].distanceBest(crds[z]);
                         if (best > pointDist)
                         {
                             best = pointDist;
