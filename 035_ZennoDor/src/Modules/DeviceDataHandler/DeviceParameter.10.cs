@@ -367,7 +367,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// fillTripParameter computes one trip field at offsetID with the compiled expression, then
         /// applies the type-specific processing, limits and switch status for that point.
         /// </summary>
-        internal static void fillTripParameter(IZennoDor ag, int sourceIndex, int periodIndex, DeviceParameter prm, DataArrays arrays, ValueUpdateType[] updateTypes, Array[] trip, int index, Array[] diffBuff, Array[][] tabularValLists, ValInfoLists valLists, ValInfoLists valLists2, int offsetID, ref ExpressionRunner<TripFields> tripFldDB, ref ExpressionRunner<TripFields> tripFldSDB, ref ExpressionRunner<TripFields> tripFldADB, ref ExpressionRunner<TripFields> tripFldSADB, Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> localStatusTable, DeviceTrack[] tTrkPoints, ref bool prevAreaInfoSetted, ref bool prevOutOfMemory, ref AreaInfo areaInfo, ref Area deviceAreas, TripFieldsParams tripFieldsArgs, TripFieldsParams tripFieldsArgsPrev)
+        internal static void fillTripParameter(IZennoDor ag, int sourceIndex, int periodIndex, DeviceParameter prm, DataArrays arrays, ValueUpdateType[] updateTypes, Array[] trip, int index, Array[] diffBuff, Array[][] tabularValLists, ValInfoLists valLists, ValInfoLists valLists2, int offsetID, ref ValuatorInstance<TripFields> tripFldDB, ref ValuatorInstance<TripFields> tripFldSDB, ref ValuatorInstance<TripFields> tripFldADB, ref ValuatorInstance<TripFields> tripFldSADB, Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> localStatusTable, DeviceTrack[] tTrkPoints, ref bool prevAreaInfoSetted, ref bool prevOutOfMemory, ref AreaInfo areaInfo, ref Area deviceAreas, TripFieldsParams tripFieldsArgs, TripFieldsParams tripFieldsArgsPrev)
         {
             var dtimes = arrays.udt;
             object result = null;
@@ -385,11 +385,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 // Runners are created once and kept through the ref arguments, so later calls
                 // reuse them.
-                if (tripFldDB == null) tripFldDB = new ExpressionRunner<TripFields>(prm.asm, arrays, new ParameterInitInfo(prm.format), arrays.tabularValLists, arrays.tabularUpdLists, prm.returnType, prm.UsedParams, trip.Length, valLists, valLists2, arrays.usingInTripUpdatedIndexes);
-                var ef = tripFldDB.calculator as TripFields;
+                if (tripFldDB == null) tripFldDB = new ValuatorInstance<TripFields>(prm.asm, arrays, new ParameterInitInfo(prm.format), arrays.tabularValLists, arrays.tabularUpdLists, prm.returnType, prm.UsedParams, trip.Length, valLists, valLists2, arrays.usingInTripUpdatedIndexes);
+                var ef = tripFldDB.instance as TripFields;
                 ef.setRecord(tripFieldsArgs);
                 ef.resetRead();
-                if (tripFldDB.usesTabularValues || tripFldDB.usesTabularUpdates) tripFldDB.devForDevHandler(sourceIndex, offsetID, trip, tabularValLists);
+                if (tripFldDB.usesTabularValues || tripFldDB.usesTabularUpdates) tripFldDB.setValues(sourceIndex, offsetID, trip, tabularValLists);
 
                 #region Подготовка ссылок на словари элементов для поиска по идентификаторам
 
@@ -398,8 +398,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 #endregion
 
-                if (tripFldSDB == null) tripFldSDB = new ExpressionRunner<TripFields>(prm.asm, arrays, new ParameterInitInfo(prm.format), arrays.tabularValLists, arrays.tabularUpdLists, prm.returnType, prm.UsedParams, trip.Length, valLists, valLists2, arrays.usingInTripUpdatedIndexes);
-                var efs = tripFldSDB.calculator as TripFields;
+                if (tripFldSDB == null) tripFldSDB = new ValuatorInstance<TripFields>(prm.asm, arrays, new ParameterInitInfo(prm.format), arrays.tabularValLists, arrays.tabularUpdLists, prm.returnType, prm.UsedParams, trip.Length, valLists, valLists2, arrays.usingInTripUpdatedIndexes);
+                var efs = tripFldSDB.instance as TripFields;
                 // Area state goes into the runner before it is invoked and is read back after, so
                 // it carries from one call to the next.
                 efs.prevAreaInfoSetted = prevAreaInfoSetted;
@@ -408,14 +408,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 efs.deviceAreas = deviceAreas;
                 efs.setRecord(tripFieldsArgsPrev);
                 efs.resetRead();
-                if (tripFldSDB.usesTabularValues || tripFldSDB.usesTabularUpdates) tripFldSDB.devForDevHandler(periodIndex, offsetID, trip, tabularValLists);
+                if (tripFldSDB.usesTabularValues || tripFldSDB.usesTabularUpdates) tripFldSDB.setValues(periodIndex, offsetID, trip, tabularValLists);
 
                 try
                 {
                     // Any exception from the expression is swallowed; result stays null, which the
                     // status code below treats as no value.
-                    tripFldSDB.calculator.___Invoke(field, offsetID, ef);
-                    result = tripFldSDB.calculator.___Result;
+                    tripFldSDB.instance.___Invoke(field, offsetID, ef);
+                    result = tripFldSDB.instance.___Result;
                 }
                 catch { }
 
@@ -426,8 +426,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 // The point counts as updated when either runner read an input.
                 if (ef.read || efs.read) uFlags[offsetID] |= ValueUpdateType.Updated;
-                if (tripFldDB.usesTabularValues || tripFldDB.usesTabularUpdates) uFlags[offsetID] |= tripFldDB.fillPoints(updateTypes, offsetID, trip);
-                if (tripFldSDB.usesTabularValues || tripFldSDB.usesTabularUpdates) uFlags[offsetID] |= tripFldSDB.fillPoints(updateTypes, offsetID, trip);
+                if (tripFldDB.usesTabularValues || tripFldDB.usesTabularUpdates) uFlags[offsetID] |= tripFldDB.checkChangesFlags(updateTypes, offsetID, trip);
+                if (tripFldSDB.usesTabularValues || tripFldSDB.usesTabularUpdates) uFlags[offsetID] |= tripFldSDB.checkChangesFlags(updateTypes, offsetID, trip);
             }
             #endregion
 

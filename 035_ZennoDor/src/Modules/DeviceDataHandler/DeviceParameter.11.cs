@@ -360,7 +360,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     /// Applies the values filter from ModifiableSettings to one parameter of a trip summary, using
     /// the records at startPos and endPos. It only changes updateTypes[id] in the trip array.
     /// </summary>
-    private static void fillTripArray_Modifiable_Filtration(int startPos, int endPos, DeviceParameter prm, GarraTix.DataArrays arrays, System.Array[] trip, int index, System.Array[][] usingInTripValues, GarraTix.ValInfoLists tripValLists, GarraTix.ValInfoLists tripUpdLists, int id, ref ExpressionRunner<GarraTix.TripFields> fvci, ref ExpressionRunner<GarraTix.TripFields> lvci, GarraTix.ParameterInitInfo prmInitInfo, GarraTix.TripFieldsParams firstTripFieldsParams, GarraTix.TripFieldsParams lastTripFieldsParams)
+    private static void fillTripArray_Modifiable_Filtration(int startPos, int endPos, DeviceParameter prm, GarraTix.DataArrays arrays, System.Array[] trip, int index, System.Array[][] usingInTripValues, GarraTix.ValInfoLists tripValLists, GarraTix.ValInfoLists tripUpdLists, int id, ref ValuatorInstance<GarraTix.TripFields> fvci, ref ValuatorInstance<GarraTix.TripFields> lvci, GarraTix.ParameterInitInfo prmInitInfo, GarraTix.TripFieldsParams firstTripFieldsParams, GarraTix.TripFieldsParams lastTripFieldsParams)
     {
         // The update-type array for this parameter sits in the slot right after its value array,
         // so trip[index + 1] must be a ValueUpdateType[] or the later indexing by id throws.
@@ -376,30 +376,30 @@ namespace ZennoDor.Modules.DeviceDataHandler;
             // arguments, so later calls reuse them instead of rebuilding them per trip.
             if (fvci == null)
             {
-                fvci = new ExpressionRunner<GarraTix.TripFields>
+                fvci = new ValuatorInstance<GarraTix.TripFields>
                     (
                         expasm, arrays, new GarraTix.ParameterInitInfo(prm.format), arrays.tabularValLists, arrays.tabularUpdLists, GarraTix.ReturnType.OnCommon, prm.UsedParams, trip.Length, tripValLists, tripUpdLists, arrays.usingInTripUpdatedIndexes);
             }
-            GarraTix.TripFields firstFields = fvci.calculator as GarraTix.TripFields;
+            GarraTix.TripFields firstFields = fvci.instance as GarraTix.TripFields;
             // The record must be set before devForDevHandler fills the fields, because devForDevHandler reads the record
             // while it loads values at startPos.
             firstFields.setRecord(firstTripFieldsParams);
             if (fvci.usesTabularValues || fvci.usesTabularUpdates)
             {
-                fvci.devForDevHandler(startPos, id, trip, usingInTripValues);
+                fvci.setValues(startPos, id, trip, usingInTripValues);
             }
             if (lvci == null)
             {
-                lvci = new ExpressionRunner<GarraTix.TripFields>
+                lvci = new ValuatorInstance<GarraTix.TripFields>
                     (
                         expasm, arrays, new GarraTix.ParameterInitInfo(prm.format), arrays.tabularValLists, arrays.tabularUpdLists, GarraTix.ReturnType.OnCommon, prm.UsedParams, trip.Length, tripValLists, tripUpdLists, arrays.usingInTripUpdatedIndexes);
             }
-            (lvci.calculator as GarraTix.TripFields).setRecord(lastTripFieldsParams);
+            (lvci.instance as GarraTix.TripFields).setRecord(lastTripFieldsParams);
             // The last-value evaluator is filled at endPos, so the filter sees the trip's closing
             // record while it is given the opening record's fields as its argument.
             if (lvci.usesTabularValues || lvci.usesTabularUpdates)
             {
-                lvci.devForDevHandler(endPos, id, trip, usingInTripValues);
+                lvci.setValues(endPos, id, trip, usingInTripValues);
             }
             // The filter runs only when the value was marked as updated; entries without the Value
             // flag are left untouched.
@@ -409,7 +409,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
                 // stays as it was, so a failing filter keeps the value.
                 try
                 {
-                    lvci.calculator.___Invoke(proceed, 0, firstFields);
+                    lvci.instance.___Invoke(proceed, 0, firstFields);
                     // A false result from the filter drops the value. XOR clears Value and toggles
                     // ByExpression, so ByExpression ends up set only if it was clear before.
                     if (!proceed[0])

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using GarraTix;
 using ZennoDor.Classes;
 using DryIoc;
-using static ZennoDor.Modules.DeviceDataHandler.DDHFunctions;
 using static GarraTix.CrdIndependentFields;
 
 namespace ZennoDor.Modules.DeviceDataHandler
@@ -30,7 +29,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             DataType returnDataType = 0;
             ElementType elementType = 0;
 
-            if (tryToCalcCrdIndependent(expression, ReturnType.value, dataArrays, handlerArrays, ref returnDataType, null, null, null, automatic, valueUpdateTypes, ref elementType))
+            if (TryFillByExpression(expression, ReturnType.value, dataArrays, handlerArrays, ref returnDataType, null, null, null, automatic, valueUpdateTypes, ref elementType))
             {
                 if (returnDataType != DataType.invalid)
                 {
@@ -54,15 +53,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 currentFirstLoaderIndex += loaders[li].items!.Count;
             }
 
-            var toRet = new ExpressionRunner<object>[loaders.Length];
+            var toRet = new ValuatorInstance<object>[loaders.Length];
             for (int li = 0; li < loaders.Length; li++)
             {
-                var qltb = new ExpressionRunner<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.value,
+                var qltb = new ValuatorInstance<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.value,
                                           modifiedFlags, 0, null, null, null);
-                (qltb.calculator! as CrdIndependentFields)!.copyModifiedFlags(null);
+                (qltb.instance! as CrdIndependentFields)!.copyModifiedFlags(null);
                 toRet[li] = qltb;
             }
 
+            CrdIndependentFields? errorResult = resultIfIndependent;
             Action<int> loop = loadersIndex =>
             {
                 var qltb = toRet[loadersIndex];
@@ -122,19 +122,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 if (computeInfo == null)
                 {
-                    qltb.calculator!.Dispose();
-                    qltb.calculator = null;
-                    QueryToolboxMethods.errorValueTable(error!, initInfo, out resultIfIndependent, valFormatters);
+                    qltb.instance!.Dispose();
+                    qltb.instance = null;
+                    QueryToolboxMethods.errorValueTable(error!, initInfo, out errorResult, valFormatters);
                     return;
                 }
 
-                if (qltb.calculator is not CrdIndependentFields)
+                if (qltb.instance is not CrdIndependentFields)
                 {
-                    var error2 = qltb.calculator.Integrate(expression, valueUpdateTypes);
+                    var error2 = qltb.instance.Integrate(expression, valueUpdateTypes);
                     if (error2.HasValue)
                     {
-                        qltb.calculator = null;
-                        QueryToolboxMethods.errorValueTable(error2.Value, initInfo, out resultIfIndependent, valFormatters);
+                        qltb.instance = null;
+                        QueryToolboxMethods.errorValueTable(error2.Value, initInfo, out errorResult, valFormatters);
                         return;
                     }
                 }
@@ -146,12 +146,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 var qltb = toRet[computeInfo];
 
-                qltb.calculator!.Dispose();
+                qltb.instance!.Dispose();
 
                 var error = qltb.computeInL();
                 if (error.HasValue)
                 {
-                    QueryToolboxMethods.errorValueTable(error.Value, initInfo, out resultIfIndependent, valFormatters);
+                    QueryToolboxMethods.errorValueTable(error.Value, initInfo, out errorResult, valFormatters);
                     return;
                 }
             };
@@ -182,17 +182,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 GlobalSettings.LogError("DeviceParameter->computeParameter()->: " + ex.Message, ex);
             }
 
+            resultIfIndependent = errorResult;
+
             for (int li = 0; li < loaders.Length; li++)
             {
                 var qltb = toRet[li];
                 if (module.partialCalc == false)
                 {
-                    var newRIF = (qltb.calculator as CrdIndependentFields)!;
+                    var newRIF = (qltb.instance as CrdIndependentFields)!;
                     newRIF.combineModifiedFlags(resultIfIndependent);
                     resultIfIndependent = newRIF;
                 }
 
-                qltb.calculator!.Dispose();
+                qltb.instance!.Dispose();
                 qltb.dispose();
             }
         }
@@ -218,7 +220,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             DataType returnDataType = 0;
             ElementType elementType = 0;
 
-            if (tryToCalcCrdIndependent(expression, ReturnType.intAndTime, dataArrays, handlerArrays, ref returnDataType, null, null, prevResult, null, null, ref elementType))
+            if (TryFillByExpression(expression, ReturnType.intAndTime, dataArrays, handlerArrays, ref returnDataType, null, null, prevResult, null, null, ref elementType))
             {
                 if (returnDataType != DataType.invalid)
                 {
@@ -242,15 +244,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 currentFirstLoaderIndex += loaders[li].items!.Count;
             }
 
-            var toRet = new ExpressionRunner<object>[loaders.Length];
+            var toRet = new ValuatorInstance<object>[loaders.Length];
             for (int li = 0; li < loaders.Length; li++)
             {
-                var qltb = new ExpressionRunner<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.intAndTime,
+                var qltb = new ValuatorInstance<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.intAndTime,
                                           modifiedFlags, 0, null, null, null);
-                (qltb.calculator! as CrdIndependentFields)!.copyModifiedFlags(null);
+                (qltb.instance! as CrdIndependentFields)!.copyModifiedFlags(null);
                 toRet[li] = qltb;
             }
 
+            CrdIndependentFields? errorResult = resultIfIndependent;
             Action<int> loop = loadersIndex =>
             {
                 var qltb = toRet[loadersIndex];
@@ -310,19 +313,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 if (computeInfo == null)
                 {
-                    qltb.calculator!.Dispose();
-                    qltb.calculator = null;
-                    QueryToolboxMethods.errorValueTable(error!, initInfo, out resultIfIndependent, valFormatters);
+                    qltb.instance!.Dispose();
+                    qltb.instance = null;
+                    QueryToolboxMethods.errorValueTable(error!, initInfo, out errorResult, valFormatters);
                     return;
                 }
 
-                if (qltb.calculator is not CrdIndependentFields)
+                if (qltb.instance is not CrdIndependentFields)
                 {
-                    var error2 = qltb.calculator.Integrate(expression, null);
+                    var error2 = qltb.instance.Integrate(expression, null);
                     if(error2.HasValue)
                     {
-                        qltb.calculator = null;
-                        QueryToolboxMethods.errorValueTable(error2.Value, initInfo, out resultIfIndependent, valFormatters);
+                        qltb.instance = null;
+                        QueryToolboxMethods.errorValueTable(error2.Value, initInfo, out errorResult, valFormatters);
                         return;
                     }
                 }
@@ -334,12 +337,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 var qltb = toRet[computeInfo];
 
-                qltb.calculator!.Dispose();
+                qltb.instance!.Dispose();
 
                 var error = qltb.computeInL();
                 if (error.HasValue)
                 {
-                    QueryToolboxMethods.errorValueTable(error.Value, initInfo, out resultIfIndependent, valFormatters);
+                    QueryToolboxMethods.errorValueTable(error.Value, initInfo, out errorResult, valFormatters);
                     return;
                 }
             };
@@ -370,17 +373,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 GlobalSettings.LogError("DeviceParameter->computeParameter()->: " + ex.Message, ex);
             }
 
+            resultIfIndependent = errorResult;
+
             for (int li = 0; li < loaders.Length; li++)
             {
                 var qltb = toRet[li];
                 if (module.partialCalc == false)
                 {
-                    var newRIF = (qltb.calculator as CrdIndependentFields)!;
+                    var newRIF = (qltb.instance as CrdIndependentFields)!;
                     newRIF.combineModifiedFlags(resultIfIndependent);
                     resultIfIndependent = newRIF;
                 }
 
-                qltb.calculator!.Dispose();
+                qltb.instance!.Dispose();
                 qltb.dispose();
             }
         }
@@ -407,7 +412,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             DataType returnDataType = 0;
             ElementType elementType = 0;
-            if (tryToCalcCrdIndependent(expression, returnState, dataArrays, handlerArrays, ref returnDataType, null, null, usesDouble, null, valueUpdateTypes, ref elementType))
+            if (TryFillByExpression(expression, returnState, dataArrays, handlerArrays, ref returnDataType, null, null, usesDouble, null, valueUpdateTypes, ref elementType))
             {
                 if (returnDataType != DataType.invalid)
                 {
@@ -431,15 +436,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     currentFirstLoaderIndex += loaders[li].items!.Count;
                 }
 
-                var toRet = new ExpressionRunner<object>[loaders.Length];
+                var toRet = new ValuatorInstance<object>[loaders.Length];
                 for (int li = 0; li < loaders.Length; li++)
                 {
-                    var qltb = new ExpressionRunner<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.intAndTime,
+                    var qltb = new ValuatorInstance<object>(module, dataArrays, initInfo, tempValInfoLists, permanentValInfoLists, ReturnType.intAndTime,
                                               modifiedFlags, 0, null, null, null);
-                    (qltb.calculator! as CrdIndependentFields)!.copyModifiedFlags(null);
+                    (qltb.instance! as CrdIndependentFields)!.copyModifiedFlags(null);
                     toRet[li] = qltb;
                 }
 
+                CrdIndependentFields? errorResult = resultIfIndependent;
                 Action<int> loop = loadersIndex =>
                 {
                     var qltb = toRet[loadersIndex];
@@ -499,19 +505,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                     if (computeInfo == null)
                     {
-                        qltb.calculator!.Dispose();
-                        qltb.calculator = null;
-                        QueryToolboxMethods.errorValueTable(error!, initInfo, out resultIfIndependent, valFormatters);
+                        qltb.instance!.Dispose();
+                        qltb.instance = null;
+                        QueryToolboxMethods.errorValueTable(error!, initInfo, out errorResult, valFormatters);
                         return;
                     }
 
-                    if (qltb.calculator is not CrdIndependentFields)
+                    if (qltb.instance is not CrdIndependentFields)
                     {
-                        var error2 = qltb.calculator.Integrate(expression, valueUpdateTypes);
+                        var error2 = qltb.instance.Integrate(expression, valueUpdateTypes);
                         if (error2.HasValue)
                         {
-                            qltb.calculator = null;
-                            QueryToolboxMethods.errorValueTable(error2.Value, initInfo, out resultIfIndependent, valFormatters);
+                            qltb.instance = null;
+                            QueryToolboxMethods.errorValueTable(error2.Value, initInfo, out errorResult, valFormatters);
                             return;
                         }
                     }
@@ -522,12 +528,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     handlerArrays.reinitialize();
 
                     var qltb = toRet[computeInfo];
-                    qltb.calculator!.Dispose();
+                    qltb.instance!.Dispose();
 
                     var error = qltb.computeInL();
                     if (error.HasValue)
                     {
-                        QueryToolboxMethods.errorValueTable(error.Value, initInfo, out resultIfIndependent, valFormatters);
+                        QueryToolboxMethods.errorValueTable(error.Value, initInfo, out errorResult, valFormatters);
                         return;
                     }
                 };
@@ -558,24 +564,26 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     GlobalSettings.LogError("DeviceParameter->computeParameter()->: " + ex.Message, ex);
                 }
 
+                resultIfIndependent = errorResult;
+
                 for (int li = 0; li < loaders.Length; li++)
                 {
                     var qltb = toRet[li];
                     if (module.partialCalc == false)
                     {
-                        var newRIF = (qltb.calculator as CrdIndependentFields)!;
+                        var newRIF = (qltb.instance as CrdIndependentFields)!;
                         newRIF.combineModifiedFlags(resultIfIndependent);
                         resultIfIndependent = newRIF;
                     }
 
-                    qltb.calculator!.Dispose();
+                    qltb.instance!.Dispose();
                     qltb.dispose();
                 }
             }
 
             if (onlySetExpression)
             {
-                applyExpression(dataArrays.udt, handlerArrays.interval, dataArrays.run, usesDouble as double[], valueUpdateTypes,
+                differentiate(dataArrays.udt, handlerArrays.interval, dataArrays.run, usesDouble as double[], valueUpdateTypes,
                     null, true, false, false);
             }
         }

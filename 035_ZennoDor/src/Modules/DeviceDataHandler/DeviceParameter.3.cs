@@ -22,7 +22,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 		public ValueUpdateType[] flags;
 		public LoaderInfo[] loaders;
 		public int[] loaderOffsets;
-		public ExpressionRunner<object>[] calculators;
+		public ValuatorInstance<object>[] calculators;
 		public Action<int> fullCalculation;
 		public Action<int> partialCalculation;
 	}
@@ -61,7 +61,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
 			if (parameter.asm.asm != null)
 			{
-				if (cxi(parameter.expression, parameter.cug, data, handlers, ref dataType, elementsById, parameter.format, context.values, null, context.flags, ref autoType))
+				if (TryFillByExpression(parameter.expression, parameter.cug, data, handlers, ref dataType, elementsById, parameter.format, context.values, null, context.flags, ref autoType))
 				{
 					if (dataType != default)
 					{
@@ -76,11 +76,11 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 				}
 				else
 				{
-					context.calculators = new ExpressionRunner<object>[context.loaders.Length];
+					context.calculators = new ValuatorInstance<object>[context.loaders.Length];
 					for (int loader = 0; loader < context.loaders.Length; loader++)
 					{
-						ExpressionRunner<object> calculator = new ExpressionRunner<object>(parameter.asm, data, initInfo, valueLists, flagLists, parameter.returnType, parameter.UsedParams, 0, null, null, null);
-						(calculator.calculator as CrdIndependentFields).copyModifiedFlags(null);
+						ValuatorInstance<object> calculator = new ValuatorInstance<object>(parameter.asm, data, initInfo, valueLists, flagLists, parameter.returnType, parameter.UsedParams, 0, null, null, null);
+						(calculator.instance as CrdIndependentFields).copyModifiedFlags(null);
 						context.calculators[loader] = calculator;
 					}
 
@@ -175,8 +175,8 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
 					for (int loader = 0; loader < context.loaders.Length; loader++)
 					{
-						ExpressionRunner<object> calculator = context.calculators[loader];
-						CrdIndependentFields loaderFields = calculator.calculator as CrdIndependentFields;
+						ValuatorInstance<object> calculator = context.calculators[loader];
+						CrdIndependentFields loaderFields = calculator.instance as CrdIndependentFields;
 						if (loaderFields.autoType != default)
 							autoType = loaderFields.autoType;
 
@@ -187,9 +187,9 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 							fields = loaderFields;
 						}
 
-						calculator.calculator.Dispose();
-						calculator.devForDevHandler();
-						processed += calculator.fst;
+						calculator.instance.Dispose();
+						calculator.dispose();
+						processed += calculator.tickCount;
 
 						foreach (KeyValuePair<PeriodicID<string>, GroupOrElementInfo> pair in loaderFields.elmByStrDict)
 						{
@@ -222,23 +222,23 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 		flagLists.u.Add(index + 1);
 
 		if (recalculate)
-			cvb(parameter, data, index);
+			CarryValues(parameter, data, index);
 
 		switch (parameter.type)
 		{
 			case DeviceParameterType.Calculated:
 			case DeviceParameterType.Indicator:
 				if (recalculate)
-					cvc(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
+					CalculateSpecific(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
 				break;
 			case DeviceParameterType.Counter:
 				if (recalculate)
-					cvd(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
+					CalculateTotal(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
 				break;
 			case DeviceParameterType.Switch:
 				if (recalculate)
 				{
-					cve(parameter, data, handlers, index);
+					FilterRfid(parameter, data, handlers, index);
 					cvf(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
 				}
 				break;
@@ -266,28 +266,28 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
 					if (modifiableSettings.taring)
 					{
-						cvj(shell, parameter, data, index);
+						m_processNormalTareTablesOfNormalParameter(shell, parameter, data, index);
 						if (token.IsCancellationRequested)
 							return null;
 					}
 
 					if (modifiableSettings.averaging && parameter.returnType == ReturnType.Double)
 					{
-						cvk(parameter, data, handlers, index);
+						m_averageFreshValues(parameter, data, handlers, index);
 						if (token.IsCancellationRequested)
 							return null;
 					}
 
 					if (modifiableSettings.limitation)
 					{
-						cvl(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
+						m_applyLimits(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
 						if (token.IsCancellationRequested)
 							return null;
 					}
 
 					if (modifiableSettings.zeroize)
 					{
-						cvm(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
+						m_zeroize(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
 						if (token.IsCancellationRequested)
 							return null;
 					}
@@ -328,43 +328,43 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 			switch (parameter.cug)
 			{
 				case ReturnType.Boolean:
-					cuz<bool>(parameter, data, index, false, true);
+					FillValueGaps<bool>(parameter, data, index, false, true);
 					break;
 				case ReturnType.Byte:
-					cuz<byte>(parameter, data, index, 0, true);
+					FillValueGaps<byte>(parameter, data, index, 0, true);
 					break;
 				case ReturnType.Int32:
-					cuz<int>(parameter, data, index, 0, true);
+					FillValueGaps<int>(parameter, data, index, 0, true);
 					break;
 				case ReturnType.Int64:
-					cuz<long>(parameter, data, index, 0L, true);
+					FillValueGaps<long>(parameter, data, index, 0L, true);
 					break;
 				case ReturnType.Double:
-					cuz<double>(parameter, data, index, 0d, true);
+					FillValueGaps<double>(parameter, data, index, 0d, true);
 					break;
 				case ReturnType.DateTime:
-					cuz<DateTime>(parameter, data, index, default(DateTime), true);
+					FillValueGaps<DateTime>(parameter, data, index, default(DateTime), true);
 					break;
 				case ReturnType.TimeSpan:
-					cuz<TimeSpan>(parameter, data, index, default(TimeSpan), true);
+					FillValueGaps<TimeSpan>(parameter, data, index, default(TimeSpan), true);
 					break;
 				case ReturnType.Guid:
-					cuz<Guid>(parameter, data, index, default(Guid), true);
+					FillValueGaps<Guid>(parameter, data, index, default(Guid), true);
 					break;
 				case ReturnType.GuidQuadro:
-					cuz<Quadro<Guid>>(parameter, data, index, default(Quadro<Guid>), true);
+					FillValueGaps<Quadro<Guid>>(parameter, data, index, default(Quadro<Guid>), true);
 					break;
 				case ReturnType.String:
-					cuz<string>(parameter, data, index, string.Empty, true);
+					FillValueGaps<string>(parameter, data, index, string.Empty, true);
 					break;
 				case ReturnType.Image:
-					cuz<System.Drawing.Image>(parameter, data, index, null, true);
+					FillValueGaps<System.Drawing.Image>(parameter, data, index, null, true);
 					break;
 				case ReturnType.Coordinates:
-					cuz<Coordinates>(parameter, data, index, default(Coordinates), true);
+					FillValueGaps<Coordinates>(parameter, data, index, default(Coordinates), true);
 					break;
 				case ReturnType.Location:
-					cuz<Location>(parameter, data, index, default(Location), true);
+					FillValueGaps<Location>(parameter, data, index, default(Location), true);
 					break;
 			}
 		}
@@ -373,7 +373,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 		if (parameter.type == DeviceParameterType.Switch)
 		{
 			if (recalculate && parameter.returnType != ReturnType.DateTime)
-				statuses = cva(shell, parameter, data, handlers, index, elementsByName, elementsById, autoType);
+				statuses = SwitchPrm(shell, parameter, data, handlers, index, elementsByName, elementsById, autoType);
 
 			valueLists.count.Add(index + 2);
 			flagLists.count.Add(index + 1);

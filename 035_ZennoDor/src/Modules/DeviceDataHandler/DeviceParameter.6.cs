@@ -95,18 +95,18 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             {
                                 reset1 = new bool[count];
                                 ValueUpdateType[] reset1Flags = new ValueUpdateType[count];
-                                cup(accSettings.resetCondition1, accSettings.reset1Asm, data, handlers, initInfo, reset1, reset1Flags, ref crdFields, valInfos, extraValInfos, prm.UsedParams,
+                                computeParameter(accSettings.resetCondition1, accSettings.reset1Asm, data, handlers, initInfo, reset1, reset1Flags, ref crdFields, valInfos, extraValInfos, prm.UsedParams,
                                     flag);
-                                cux(reset1, reset1Flags);
+                                fillForward(reset1, reset1Flags);
                             }
 
                             if (accSettings.reset2Asm.asm != null)
                             {
                                 reset2 = new bool[count];
                                 ValueUpdateType[] reset2Flags = new ValueUpdateType[count];
-                                cup(accSettings.resetCondition2, accSettings.reset2Asm, data, handlers, initInfo, reset2, reset2Flags, ref crdFields, valInfos, extraValInfos, prm.UsedParams,
+                                computeParameter(accSettings.resetCondition2, accSettings.reset2Asm, data, handlers, initInfo, reset2, reset2Flags, ref crdFields, valInfos, extraValInfos, prm.UsedParams,
                                     flag);
-                                cuw(reset2, reset2Flags);
+                                fillBackward(reset2, reset2Flags);
                             }
 
                             if (accSettings.differenceValue)
@@ -120,9 +120,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     if (accSettings.accum2Asm.asm != null)
                                     {
                                         var conditionFlags2 = new ValueUpdateType[count];
-                                        cup(accSettings.accumulationCondition2, accSettings.accum2Asm, data, handlers, initInfo, conditions, conditionFlags2, ref crdFields, valInfos,
+                                        computeParameter(accSettings.accumulationCondition2, accSettings.accum2Asm, data, handlers, initInfo, conditions, conditionFlags2, ref crdFields, valInfos,
                                             extraValInfos, prm.UsedParams, flag);
-                                        cuw(conditions, conditionFlags2);
+                                        fillBackward(conditions, conditionFlags2);
                                     }
                                     else
                                     {
@@ -136,9 +136,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     {
                                         var conditions1 = new bool[count];
                                         ValueUpdateType[] conditionFlags1 = new ValueUpdateType[count];
-                                        cup(accSettings.accumulationCondition1, accSettings.accum1Asm, data, handlers, initInfo, conditions1, conditionFlags1, ref crdFields,
+                                        computeParameter(accSettings.accumulationCondition1, accSettings.accum1Asm, data, handlers, initInfo, conditions1, conditionFlags1, ref crdFields,
                                             valInfos, extraValInfos, prm.UsedParams, flag);
-                                        cux(conditions1, conditionFlags1);
+                                        fillForward(conditions1, conditionFlags1);
                                         int x9 = 0;
                                         for (int z = 1; z < count; z++)
                                         {
@@ -184,9 +184,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 if (accSettings.accum2Asm.asm != null)
                                 {
                                     ValueUpdateType[] accumulateFlags2 = new ValueUpdateType[count];
-                                    cup(accSettings.accumulationCondition2, accSettings.accum2Asm, data, handlers, initInfo, accumulate, accumulateFlags2, ref crdFields, valInfos, extraValInfos,
+                                    computeParameter(accSettings.accumulationCondition2, accSettings.accum2Asm, data, handlers, initInfo, accumulate, accumulateFlags2, ref crdFields, valInfos, extraValInfos,
                                         prm.UsedParams, flag);
-                                    cuw(accumulate, accumulateFlags2);
+                                    fillBackward(accumulate, accumulateFlags2);
                                 }
                                 else
                                 {
@@ -200,9 +200,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 {
                                     var accumulate1 = new bool[count];
                                     ValueUpdateType[] accumulateFlags1 = new ValueUpdateType[count];
-                                    cup(accSettings.accumulationCondition1, accSettings.accum1Asm, data, handlers, initInfo, accumulate1, accumulateFlags1, ref crdFields, valInfos, extraValInfos,
+                                    computeParameter(accSettings.accumulationCondition1, accSettings.accum1Asm, data, handlers, initInfo, accumulate1, accumulateFlags1, ref crdFields, valInfos, extraValInfos,
                                         prm.UsedParams, flag);
-                                    cux(accumulate1, accumulateFlags1);
+                                    fillForward(accumulate1, accumulateFlags1);
                                     int x9 = 0;
                                     for (int z = 1; z < count; z++)
                                     {
@@ -427,7 +427,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             double[] divisors = null;
             if (specSettings.divisorAsm.asm != null)
             {
-                cur<double>(specSettings.divisorExpression, ReturnType.Double, specSettings.divisorAsm, data, handlers, initInfo,
+                computeParameter<double>(specSettings.divisorExpression, ReturnType.Double, specSettings.divisorAsm, data, handlers, initInfo,
                     divisors = new double[count], null,
                     false, ref crdFields, valInfos, extraValInfos, prm.UsedParams, flag);
             }
@@ -445,9 +445,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             if (specSettings.calc1Asm.asm != null)
                             {
                                 ValueUpdateType[] conditionFlags1 = new ValueUpdateType[count];
-                                cup(specSettings.calculationCondition1, specSettings.calc1Asm, data, handlers, initInfo, conditions, conditionFlags1, ref crdFields, valInfos, extraValInfos, prm.UsedParams,
+                                computeParameter(specSettings.calculationCondition1, specSettings.calc1Asm, data, handlers, initInfo, conditions, conditionFlags1, ref crdFields, valInfos, extraValInfos, prm.UsedParams,
                                             flag);
-                                cux(conditions, conditionFlags1);
+                                fillForward(conditions, conditionFlags1);
                             }
                             else
                             {
@@ -461,9 +461,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             {
                                 var conditions2 = new bool[count];
                                 ValueUpdateType[] conditionFlags2 = new ValueUpdateType[count];
-                                cup(specSettings.calculationCondition2, specSettings.calc2Asm, data, handlers, initInfo, conditions2, conditionFlags2, ref crdFields, valInfos, extraValInfos,
+                                computeParameter(specSettings.calculationCondition2, specSettings.calc2Asm, data, handlers, initInfo, conditions2, conditionFlags2, ref crdFields, valInfos, extraValInfos,
                                         prm.UsedParams, flag);
-                                cuw(conditions2, conditionFlags2);
+                                fillBackward(conditions2, conditionFlags2);
                                 int target = 0;
                                 for (int z = 1; z < count; z++)
                                 {
@@ -475,7 +475,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             }
                         }
 
-                        valueTuple = cuv(times, intervals, run, values, flags, null, specSettings.differenceValue, false, specSettings.propToDistance);
+                        valueTuple = differentiate(times, intervals, run, values, flags, null, specSettings.differenceValue, false, specSettings.propToDistance);
                         if (valueTuple != null)
                         {
                             for (int z = 0; z < count; z++)
@@ -484,7 +484,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             }
                         }
 
-                        cuy(values, null, 0, last, specSettings.accumulationLimit, times, intervals, divisors, null, conditions, true, null, flags,
+                        AverageGroupedValues(values, null, 0, last, specSettings.accumulationLimit, times, intervals, divisors, null, conditions, true, null, flags,
                             DeviceParameter.ir.das ?? (DeviceParameter.ir.das = new Func<double[], int, int, double>(DeviceParameter.ir.dab.dcz)));
                         break;
                     }
@@ -533,7 +533,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 case SpecificType.WeightedPartition:
                     {
-                        valueTuple = cuv(times, intervals, run, values, flags, divisors, specSettings.differenceValue, specSettings.accumulableArray, false);
+                        valueTuple = differentiate(times, intervals, run, values, flags, divisors, specSettings.differenceValue, specSettings.accumulableArray, false);
                         if (valueTuple != null)
                         {
                             for (int z = valueTuple.Item1; z <= valueTuple.Item2; z++)

@@ -501,9 +501,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                         bool[] cond = new bool[length];
                         ValueUpdateType[] updates = new ValueUpdateType[length];
-                        cup(parameterSettings.resetCondition1, parameterSettings.reset1Asm, data, handlerArrays, parameterInitInfo,
+                        computeParameter(parameterSettings.resetCondition1, parameterSettings.reset1Asm, data, handlerArrays, parameterInitInfo,
                             cond, updates, ref crdIndependentFields, perDayValInfo, perMonthValInfo, deviceParameter.UsedParams, localHandlers);
-                        cux(cond, updates);
+                        fillForward(cond, updates);
                         object value = deviceParameter.cwe();
                         for (int i = 0, j = 1, k = j + 1; k < length; i++, j++, k++)
                         {
@@ -527,9 +527,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                         bool[] cond = new bool[length];
                         ValueUpdateType[] updates = new ValueUpdateType[length];
-                        cup(parameterSettings.resetCondition2, parameterSettings.reset2Asm, data, handlerArrays, parameterInitInfo,
+                        computeParameter(parameterSettings.resetCondition2, parameterSettings.reset2Asm, data, handlerArrays, parameterInitInfo,
                             cond, updates, ref crdIndependentFields, perDayValInfo, perMonthValInfo, deviceParameter.UsedParams, localHandlers);
-                        cuw(cond, updates);
+                        fillBackward(cond, updates);
                         object value = deviceParameter.cwe();
                         for (int i = 0, j = 1; j < length; i++, j++)
                         {

@@ -409,7 +409,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             byte[] arrayOfMinimalValues = minimalValues as byte[];
                             if (arrayOfMinimalValues == null)
                             {
-                                cur(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new byte[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new byte[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, arrayOfMinimalValues);
@@ -431,7 +431,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             int[] arrayOfMinimalValues = minimalValues as int[];
                             if (arrayOfMinimalValues == null)
                             {
-                                cur(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new int[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new int[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, arrayOfMinimalValues);
@@ -453,7 +453,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             long[] arrayOfMinimalValues = minimalValues as long[];
                             if (arrayOfMinimalValues == null)
                             {
-                                cur(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new long[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new long[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, arrayOfMinimalValues);
@@ -475,7 +475,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             double[] arrayOfMinimalValues = minimalValues as double[];
                             if (arrayOfMinimalValues == null)
                             {
-                                cur(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new double[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new double[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, arrayOfMinimalValues);
@@ -505,7 +505,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             byte[] valuesAtMostA = valuesAtMost as byte[];
                             if (valuesAtMostA == null)
                             {
-                                cur(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new byte[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new byte[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, valuesAtMostA);
@@ -527,7 +527,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             int[] valuesAtMostA = valuesAtMost as int[];
                             if (valuesAtMostA == null)
                             {
-                                cur(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new int[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new int[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, valuesAtMostA);
@@ -549,7 +549,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             long[] valuesAtMostA = valuesAtMost as long[];
                             if (valuesAtMostA == null)
                             {
-                                cur(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new long[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new long[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, valuesAtMostA);
@@ -571,7 +571,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             double[] valuesAtMostA = valuesAtMost as double[];
                             if (valuesAtMostA == null)
                             {
-                                cur(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new double[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new double[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, valuesAtMostA);
@@ -620,7 +620,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 bool[] isZeroAt = new bool[count];
                 ValueUpdateType[] listZeroAt = new ValueUpdateType[count];
-                cup(mSettings.zeroizeCondition, mSettings.zeroizeAsm, p_dataSets, p_historicalDataSets, p_initInfo, isZeroAt, listZeroAt, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                computeParameter(mSettings.zeroizeCondition, mSettings.zeroizeAsm, p_dataSets, p_historicalDataSets, p_initInfo, isZeroAt, listZeroAt, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                 m_sameArray(isZeroAt, listZeroAt);
 
                 int firstZeroIndex = Array.FindIndex(arrayMU, arrayU => ((byte)arrayU & (byte)ValueUpdateType.OnTareChange) == (byte)ValueUpdateType.OnTareChange);

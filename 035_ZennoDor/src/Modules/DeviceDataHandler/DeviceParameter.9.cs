@@ -115,8 +115,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
 
 
-            iq[] contrastLevelRaisingIndices = null!;
-            iq[] contrastLevelLoweringIndices = null!;
+            GradientSegment[] contrastLevelRaisingIndices = null!;
+            GradientSegment[] contrastLevelLoweringIndices = null!;
 
             if (ms.contrastLevelChange || ms.contrastLevelChangeLowering)
             {
@@ -124,8 +124,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 // because contrast detection can only report samples of that kind.
                 int contrastLevelIndicesCount = valUpdate.Count(v => (v & ValueUpdateType.ChnageError) != 0);
 
-                contrastLevelRaisingIndices = new iq[contrastLevelIndicesCount];
-                contrastLevelLoweringIndices = new iq[contrastLevelIndicesCount];
+                contrastLevelRaisingIndices = new GradientSegment[contrastLevelIndicesCount];
+                contrastLevelLoweringIndices = new GradientSegment[contrastLevelIndicesCount];
             }
 
             if (ms.raisingDetectionType == ChangesDetectionType.Any)
@@ -135,7 +135,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // When the tolerance sign is Undefined the absolute tolerance is passed as
                     // positive; any other sign passes it negated. The two constants 10 and 95 are
                     // forwarded unchanged.
-                    cvv(parameter1, times, valUpdate, contrastLevelRaisingIndices, contrastLevelLoweringIndices, 0, lastIndex, ms.minimalRaising,
+                    fillCallback_Filtration_Value(parameter1, times, valUpdate, contrastLevelRaisingIndices, contrastLevelLoweringIndices, 0, lastIndex, ms.minimalRaising,
                         ms.tolerantBackChangeSign == ToleranceBackChangeType.Undefined ? ms.tolerantBackChangeAbs : -ms.tolerantBackChangeAbs,
                         ms.tolerantBackChangeTime, (values, start, end) => (double)cMethods.getMinElement(values[start..end]),
                         ValueUpdateType.ValueRaising, 10, 95);
@@ -143,7 +143,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 // Rise detection runs once over the whole array, while drop detection below runs
                 // segment by segment.
-                cvw(parameter1, times, valUpdate, 0, lastIndex, ms.minimalRaising, ms.tolerantBackChangeSign == ToleranceBackChangeType.Undefined ?
+                fillCallback_Activity(parameter1, times, valUpdate, 0, lastIndex, ms.minimalRaising, ms.tolerantBackChangeSign == ToleranceBackChangeType.Undefined ?
                     ms.tolerantBackChangeAbs : -ms.tolerantBackChangeAbs, ms.tolerantBackChangeTime, ms.redetection, TimeSpan.FromMinutes(ms.redetectionLimit),
                     (values, start, end) => (double)cMethods.getMinElement(values[start..end]), ValueUpdateType.ValueRaising, ValueUpdateType.Redetection);
             }
@@ -175,14 +175,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                         if (ms.contrastLevelChangeLowering)
                         {
-                            cvv(parameter1, times, valUpdate, contrastLevelRaisingIndices, contrastLevelLoweringIndices, startIndex, endIndex, ms.minimalLowering,
+                            fillCallback_Filtration_Value(parameter1, times, valUpdate, contrastLevelRaisingIndices, contrastLevelLoweringIndices, startIndex, endIndex, ms.minimalLowering,
                                 ms.tolerantBackChangeSignLowering == ToleranceBackChangeType.Undefined ? ms.tolerantBackChangeAbsLowering :
                                 -ms.tolerantBackChangeAbsLowering, ms.tolerantBackChangeTimeLowering, (values, start, end) => (double)cMethods.getMinElement(values[start..end]),
                                 ValueUpdateType.ValueLowering, 10, 95);
                         }
 
 
-                        cvw(parameter1, times, valUpdate, startIndex, endIndex, ms.minimalLowering, ms.tolerantBackChangeSignLowering ==
+                        fillCallback_Activity(parameter1, times, valUpdate, startIndex, endIndex, ms.minimalLowering, ms.tolerantBackChangeSignLowering ==
                             ToleranceBackChangeType.Undefined ? ms.tolerantBackChangeAbsLowering : -ms.tolerantBackChangeAbsLowering,
                             ms.tolerantBackChangeTimeLowering, ms.redetectionLowering, TimeSpan.FromMinutes(ms.redetectionLimitLowering),
                             (values, start, end) => (double)cMethods.getMinElement(values[start..end]), ValueUpdateType.ValueLowering, ValueUpdateType.RedetectionLowering);
@@ -394,26 +394,26 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
             }
 
-            cuv(times, intervals, run, ispInfo.criterion, ispInfo.updateType, null, true, false, isFake);
+            differentiate(times, intervals, run, ispInfo.criterion, ispInfo.updateType, null, true, false, isFake);
 
             if (detectCondAsm.asm != null)
             {
                 ValueUpdateType[] udtyocr = new ValueUpdateType[arrayLength];
 
-                cup(detectCond, detectCondAsm, dataArrays, harrs, initInfo, ispInfo.nodata = new bool[arrayLength], udtyocr, ref crdIndepFields, projValInfoLists,
+                computeParameter(detectCond, detectCondAsm, dataArrays, harrs, initInfo, ispInfo.nodata = new bool[arrayLength], udtyocr, ref crdIndepFields, projValInfoLists,
                     generalValInfoLists, usedParams, forCopying);
 
-                cux(ispInfo.nodata, udtyocr);
+                fillForward(ispInfo.nodata, udtyocr);
             }
 
             if (criterionAsm.asm != null)
             {
                 ValueUpdateType[] udtyocr = new ValueUpdateType[arrayLength];
 
-                cup(criterion1Cond, criterionAsm, dataArrays, harrs, initInfo, ispInfo.nodata2 = new bool[arrayLength], udtyocr, ref crdIndepFields, projValInfoLists,
+                computeParameter(criterion1Cond, criterionAsm, dataArrays, harrs, initInfo, ispInfo.nodata2 = new bool[arrayLength], udtyocr, ref crdIndepFields, projValInfoLists,
                     generalValInfoLists, usedParams, forCopying);
 
-                cux(ispInfo.nodata2, udtyocr);
+                fillForward(ispInfo.nodata2, udtyocr);
             }
 
             ispInfo.criterion1 = (double[])ispInfo.criterion.Clone();
@@ -425,7 +425,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 // Divisor values are evaluated only where the expression yields data; cvr then
                 // spreads them over the gaps so that every sample has a divisor.
-                cur<double>(cr1Divisor, ReturnType.Double, cr1DivisorAsm, dataArrays, harrs, initInfo, ispInfo.divisorArray = new double[arrayLength], udtyocr, false,
+                computeParameter<double>(cr1Divisor, ReturnType.Double, cr1DivisorAsm, dataArrays, harrs, initInfo, ispInfo.divisorArray = new double[arrayLength], udtyocr, false,
                     ref crdIndepFields, projValInfoLists, generalValInfoLists, usedParams, forCopying);
 
                 cvr(dataArrays, ispInfo.divisorArray, udtyocr, ReturnType.Double, false);
@@ -433,7 +433,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             if (cr1LimitAsm.asm != null)
             {
-                cuq(cr1DetectionLimit, cr1LimitAsm, dataArrays, harrs, initInfo, ispInfo.cr1ActualLimits = new double[arrayLength], ref crdIndepFields, projValInfoLists, generalValInfoLists,
+                computeParameter(cr1DetectionLimit, cr1LimitAsm, dataArrays, harrs, initInfo, ispInfo.cr1ActualLimits = new double[arrayLength], ref crdIndepFields, projValInfoLists, generalValInfoLists,
                     usedParams, forCopying);
 
                 // Shifts the limits right by one, so each sample uses the limit evaluated at the
@@ -455,7 +455,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     ValueUpdateType[] udtyocr = new ValueUpdateType[arrayLength];
 
-                    cur<double>(cr2Divisor, ReturnType.Double, cr2DivisorAsm, dataArrays, harrs, initInfo, ispInfo.divisorArray2 = new double[arrayLength], udtyocr, false,
+                    computeParameter<double>(cr2Divisor, ReturnType.Double, cr2DivisorAsm, dataArrays, harrs, initInfo, ispInfo.divisorArray2 = new double[arrayLength], udtyocr, false,
                         ref crdIndepFields, projValInfoLists, generalValInfoLists, usedParams, forCopying);
 
                     cvr(dataArrays, ispInfo.divisorArray2, udtyocr, ReturnType.Double, false);
@@ -464,7 +464,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 if (cr2LimitAsm.asm != null)
                 {
-                    cuq(cr2DetectionLimit, cr2LimitAsm, dataArrays, harrs, initInfo, ispInfo.cr2ActualLimits = new double[arrayLength], ref crdIndepFields, projValInfoLists, generalValInfoLists,
+                    computeParameter(cr2DetectionLimit, cr2LimitAsm, dataArrays, harrs, initInfo, ispInfo.cr2ActualLimits = new double[arrayLength], ref crdIndepFields, projValInfoLists, generalValInfoLists,
                         usedParams, forCopying);
 
                     int n = lastIndex - 1;
@@ -500,7 +500,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 cvt(bitArray, n, i, ispInfo.criterion1, ispInfo.divisorArray, times, repeatTimeout);
                 // The repeat mask must be computed by cvt for this segment before cuy reads it.
-                cuy(ispInfo.criterion1, ispInfo.cr1ActualLimits, n, i, cr1AccumLimit, times, intervals, ispInfo.divisorArray, ispInfo.nodata, ispInfo.nodata2, true, bitArray, ispInfo.updateType1, operation);
+                AverageGroupedValues(ispInfo.criterion1, ispInfo.cr1ActualLimits, n, i, cr1AccumLimit, times, intervals, ispInfo.divisorArray, ispInfo.nodata, ispInfo.nodata2, true, bitArray, ispInfo.updateType1, operation);
 
                 // The unflagged boundary sample is the reference point of the segment. Its
                 // criterion and limit are zeroed after accumulation so that it contributes no
@@ -520,7 +520,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         ispInfo.updateType2[p] |= ValueUpdateType.Error;
 
                     cvt(bitArray, n, i, ispInfo.criterion2, ispInfo.divisorArray2, times, repeatTimeout);
-                    cuy(ispInfo.criterion2, ispInfo.cr2ActualLimits, n, i, cr2AccumLimit, times, intervals, ispInfo.divisorArray2, ispInfo.nodata, ispInfo.nodata2, false, bitArray, ispInfo.updateType2, operation);
+                    AverageGroupedValues(ispInfo.criterion2, ispInfo.cr2ActualLimits, n, i, cr2AccumLimit, times, intervals, ispInfo.divisorArray2, ispInfo.nodata, ispInfo.nodata2, false, bitArray, ispInfo.updateType2, operation);
 
                     if (p2 >= 0)
                     {

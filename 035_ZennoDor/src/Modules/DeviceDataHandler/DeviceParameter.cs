@@ -64,10 +64,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             if (dp.asm.asm != null)
             {
-                D2<FinalFields> lvd2 = new D2<FinalFields>(dp.asm, da, lvpii, da.tabularValLists, da.tabularUpdLists, dp.returnType, dp.UsedParams,
+                ValuatorInstance<FinalFields> lvd2 = new ValuatorInstance<FinalFields>(dp.asm, da, lvpii, da.tabularValLists, da.tabularUpdLists, dp.returnType, dp.UsedParams,
                     a.Length, lvil, lvil2, rfl);
 
-                var lvcdf = lvd2.someProxy as CrdDependentFields;
+                var lvcdf = lvd2.instance as CrdDependentFields;
                 lvcdf.copyModifiedFlags(lc_cs);
                 lvcdf.copyFrom(lc_cs);
                 lc_cs = lvcdf;
@@ -81,12 +81,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 ff.resetRead();
                 ff.resetActualRead();
 
-                if (lvd2.needClearArgStorages || lvd2.needClearLocalVariables) lvd2.copyUsedParams(di, 0, a, fr);
+                if (lvd2.usesTabularValues || lvd2.usesTabularUpdates) lvd2.setValues(di, 0, a, fr);
 
                 try
                 {
-                    lvd2.someProxy.___Invoke(lva, 0, ff);
-                    lvo = lvd2.someProxy.___Result;
+                    lvd2.instance.___Invoke(lva, 0, ff);
+                    lvo = lvd2.instance.___Result;
                 }
                 catch { }
 
@@ -95,9 +95,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     lvvo[0] |= ValueUpdateType.BasicInternalValues;
                 }
 
-                if (lvd2.needClearArgStorages || lvd2.needClearLocalVariables)
+                if (lvd2.usesTabularValues || lvd2.usesTabularUpdates)
                 {
-                    lvvo[0] |= lvd2.clearUsedParams(vut, 0, a);
+                    lvvo[0] |= lvd2.checkChangesFlags(vut, 0, a);
                 }
 
                 if (ff.actual_read)
@@ -105,8 +105,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     lvb = true;
                 }
 
-                lvd2.someProxy.Dispose();
-                lvd2.Dispose();
+                lvd2.instance.Dispose();
+                lvd2.dispose();
             }
 
             lvil.u.Add(i2);
@@ -132,23 +132,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                         if (lvasm.asm != null)
                         {
-                            D2<FinalFields> lvd2 = new D2<FinalFields>(lvasm, da, lvpii, da.tabularValLists, da.tabularUpdLists,
+                            ValuatorInstance<FinalFields> lvd2 = new ValuatorInstance<FinalFields>(lvasm, da, lvpii, da.tabularValLists, da.tabularUpdLists,
                                 default(ReturnType), dp.UsedParams, a.Length,
                                    lvil, lvil2, rfl);
 
-                            var lvcdf = lvd2.someProxy as CrdDependentFields;
+                            var lvcdf = lvd2.instance as CrdDependentFields;
                             lvcdf.copyModifiedFlags(lc_cs);
                             lvcdf.copyFrom(lc_cs);
                             lc_cs = lvcdf;
 
-                            if (lvd2.needClearArgStorages || lvd2.needClearLocalVariables) lvd2.copyUsedParams(di, 0, a, fr);
+                            if (lvd2.usesTabularValues || lvd2.usesTabularUpdates) lvd2.setValues(di, 0, a, fr);
 
                             if (0 != (lvvo[0] & ValueUpdateType.BasicInternalValues))
                             {
                                 try
                                 {
                                     var lvbs2 = new bool[1];
-                                    lvd2.someProxy.___Invoke(lvbs2, 0, ff);
+                                    lvd2.instance.___Invoke(lvbs2, 0, ff);
 
                                     if (!lvbs2[0])
                                         lvvo[0] ^= ValueUpdateType.BasicInternalValues | ValueUpdateType.InitSessProp;
@@ -156,8 +156,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 catch { }
                             }
 
-                            lvd2.someProxy.Dispose();
-                            lvd2.Dispose();
+                            lvd2.instance.Dispose();
+                            lvd2.dispose();
                         }
                     }
 

@@ -11,7 +11,7 @@ using System.Runtime.InteropServices;
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {
-	internal class ValuatorInstance<T>
+	internal partial class ValuatorInstance<T>
 	{
 		private readonly ExpressionBaseInternal uSetter;
 		private readonly ExpressionBaseInternal countSetter;
@@ -23,7 +23,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		private readonly ExpressionBaseInternal specSetter;
 		private readonly ExpressionBaseInternal limitSetter;
 
-		public readonly ExpressionBase instance;
+		public ExpressionBase instance;
 
 		private readonly DateTime[] udt;
 		private readonly Array[] tabularArrays;
