@@ -33,7 +33,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 		var settings = data.settings as SwitchSettings;
 		var dynamicStatuses = data.hasDynamicStatuses;
 		var onStatuses = settings.onStatuses;
-		var CompareOper = new List<CompareDouble>();
+		var CompareOper = new List<Func<double, double, bool>>();
 		// An empty list becomes null, so every later "onStatuses != null" check also means "at
 		// least one status".
 		if (onStatuses.Count == 0)
