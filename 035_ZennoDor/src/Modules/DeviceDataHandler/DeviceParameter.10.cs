@@ -686,7 +686,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                                             if (trkInfo == null)
                                             {
-                                                if (!getElementPropertyTables(arrays.computeInfo.initInfo, ef.onStatusesDefined).TryGetValue((Guid)result, out var propTable)) break;
+                                                if (!selectProp(arrays.computeInfo.initInfo, ef.onStatusesDefined).TryGetValue((Guid)result, out var propTable)) break;
                                                 var entries = propTable.Entries;
                                                 if (entries.Length == 0) break;
                                                 var devDateTime = dtimes[sourceIndex];
@@ -818,7 +818,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     // Plain accumulation starts the first point from the empty value and later
                     // points from the stored total.
-                    field = id == 0 ? prm.emptyVal() : bopd.get(0);
+                    field = id == 0 ? prm.emptyReturnValue() : bopd.get(0);
 
                     if (settings.limitation) field = ArrayOperations.operatorsAccum_Limit[(int)prm.cug](bigArray, field, settings.lMinimalValue, settings.lMaximalValue, id);
                     else field = ArrayOperations.operatorsAccum[(int)prm.cug](bigArray, field, id);
@@ -832,7 +832,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // The first differential point starts from its actual value or from the empty
                     // value according to initVal.
                     if (settings.initVal == SDifferentialFirstValue.ActualValue) field = bop.get(id);
-                    else field = prm.emptyVal();
+                    else field = prm.emptyReturnValue();
                 }
                 else field = bopd.get(0);
 

@@ -157,7 +157,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
         {
             // The getter returns the value computed by cwd, not the stored field, so what is read
             // back may differ from what was set.
-            return cwd();
+            return effectiveReturnType();
         }
         set
         {
@@ -594,11 +594,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
             case GarraTix.StatusesDefinedType.none:
             case GarraTix.StatusesDefinedType.dataAndEqualityForStatuses_inListItems:
                 {
-                    if (switchSettings.onStatuses != null && switchSettings.onStatuses.Any(ir.dab.del))
+                    if (switchSettings.onStatuses != null && switchSettings.onStatuses.Any(s => !string.IsNullOrEmpty(s.image)))
                     {
                         return true;
                     }
-                    return switchSettings.offStatus != null && switchSettings.offStatus.Any(ir.dab.dem);
+                    return switchSettings.offStatus != null && switchSettings.offStatus.Any(s => !string.IsNullOrEmpty(s.image));
                 }
             case GarraTix.StatusesDefinedType.image:
                 {
@@ -606,7 +606,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
                     {
                         return true;
                     }
-                    return switchSettings.offStatus != null && switchSettings.offStatus.Any(ir.dab.den);
+                    return switchSettings.offStatus != null && switchSettings.offStatus.Any(s => !string.IsNullOrEmpty(s.image));
                 }
             default:
                 {
@@ -752,7 +752,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
             // The result must match addTypes so that both arrays line up index for index.
             bool excessive = modifiableSettings != null && modifiableSettings.detectionOfLevelChange
                 && (modifiableSettings.raisingDetectionType == ChangesDetectionType.Excessive || modifiableSettings.loweringDetectionType == ChangesDetectionType.Excessive);
-            GarraTix.ReturnType[][] returnTypes = excessive ? ctg : ctf;
+            GarraTix.ReturnType[][] returnTypes = excessive ? DeviceParameter.returnTypesNoMap : DeviceParameter.returnTypes;
             // The tables are indexed by the numeric value of type, so every DeviceParameterType
             // value needs a row in both ctf and ctg.
             return returnTypes[(int)type];
@@ -769,7 +769,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
             // list come from matching table pairs.
             bool excessive = modifiableSettings != null && modifiableSettings.detectionOfLevelChange
                 && (modifiableSettings.raisingDetectionType == ChangesDetectionType.Excessive || modifiableSettings.loweringDetectionType == ChangesDetectionType.Excessive);
-            System.Type[][] types = excessive ? cti : cth;
+            System.Type[][] types = excessive ? parameterTypesNoMap : parameterTypes;
             return types[(int)type];
         }
     }

@@ -24,7 +24,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         [Newtonsoft.Json.JsonIgnore]
         [MessagePackIgnore]
-        public string[] addNames => settings is ModifiableSettings ms && ms.detectionOfLevelChange && (ms.raisingDetectionType == ChangesDetectionType.Excessive || ms.loweringDetectionType == ChangesDetectionType.Excessive) ? ctk[(int)type] : ctj[(int)type];
+        public string[] addNames => settings is ModifiableSettings ms && ms.detectionOfLevelChange && (ms.raisingDetectionType == ChangesDetectionType.Excessive || ms.loweringDetectionType == ChangesDetectionType.Excessive) ? typeNamesNoMap[(int)type] : typeNames[(int)type];
         [Newtonsoft.Json.JsonIgnore]
         public Dictionary<string, string> exceptions = new Dictionary<string, string>();
 
@@ -212,12 +212,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         public static bool checkSettings(DeviceParameterType oldPrmType, DeviceParameterType newPrmType)
         {
-            Type t1rp = cuh[(int)oldPrmType], t2rp;
+            Type t1rp = knownTypes[(int)oldPrmType], t2rp;
             
             if (t1rp == null)
                 return false;
 
-            if ((t2rp = cuh[(int)newPrmType]) != null && t1rp.IsAssignableFrom(t2rp))
+            if ((t2rp = knownTypes[(int)newPrmType]) != null && t1rp.IsAssignableFrom(t2rp))
                 return false;
             else
                 return true;
@@ -228,7 +228,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             for (; columnWidth < 10; columnWidth = 10);
             for (; columnWidth > 1000; columnWidth = 1000);
 
-            var type = cuh[(int)this.type];
+            var type = knownTypes[(int)this.type];
 
             if (settings == null || settings.GetType() != type)
                 settings = (TotalSettings)Activator.CreateInstance(type, settings);

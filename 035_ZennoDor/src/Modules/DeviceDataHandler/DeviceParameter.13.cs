@@ -83,7 +83,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 ordinate = ordinateMulticaption.IsEmpty() ? null : new StoreMultiCaption(ordinateMulticaption);
         }
 
-        static bool IsCorrectLevel(string line) => line != null && cui.IsMatch(line);
+        static bool IsCorrectLevel(string line) => line != null && regex.IsMatch(line);
 
         static string[] VersionManager(AssemblyCompilerParams acps, string ver, string def = "u")
         {

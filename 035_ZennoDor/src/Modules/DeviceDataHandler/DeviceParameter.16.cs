@@ -190,7 +190,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
         {
             return false;
         }
-        string[] parameterBuildinHubs = cum;
+        string[] parameterBuildinHubs = names4;
         for (int index = 0; index < parameterBuildinHubs.Length; index++)
         {
             if (expression.IndexOf(parameterBuildinHubs[index], StringComparison.Ordinal) != -1)
@@ -227,7 +227,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
             return hashSet;
         }
 
-        string[] patternHubs = cul;
+        string[] patternHubs = names3;
 
         for (int ind = 0; ind < patternHubs.Length; ind++)
         {
@@ -236,11 +236,11 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
         for (int ind = 0; ind < 4; ind++)
         {
-            if (expression.IndexOf(cuj[ind], StringComparison.Ordinal) != -1)
+            if (expression.IndexOf(names1[ind], StringComparison.Ordinal) != -1)
             {
                 hashSet.Add(ind);
             }
-            if (expression.IndexOf(cuk[ind], StringComparison.Ordinal) != -1)
+            if (expression.IndexOf(names2[ind], StringComparison.Ordinal) != -1)
             {
                 hashSet.Add(ind);
             }
@@ -406,31 +406,31 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
             case ReturnType.Boolean:
             {
                 #region MCHP_Text
-                string tabParamName4 = czi(expression, "MCHP_Text_", "");
+                string tabParamName4 = parseParameterName(expression, "MCHP_Text_", "");
                 if (tabParamName4 != null)
                 {
-                    czj(tabParamName4, dataArrays, handlerArrays, delegate(object o, int i, int j)
+                    executeOnPropertyTable(tabParamName4, dataArrays, handlerArrays, delegate(object o, int i, int j)
                     {
                         Arr.SetValue((string)o, j);
                     });
                     return true;
                 }
 
-                tabParamName4 = czi(expression, "MCHP_Message_", "");
+                tabParamName4 = parseParameterName(expression, "MCHP_Message_", "");
                 if (tabParamName4 != null)
                 {
-                    czj(tabParamName4, dataArrays, handlerArrays, delegate (object o, int i, int j)
+                    executeOnPropertyTable(tabParamName4, dataArrays, handlerArrays, delegate (object o, int i, int j)
                     {
                         Arr.SetValue((string)o, j);
                     });
                     return true;
                 }
 
-                tabParamName4 = czi(expression, "MCHP_Text_", "1");
+                tabParamName4 = parseParameterName(expression, "MCHP_Text_", "1");
                 if (tabParamName4 != null)
                 {
                     bool wasFind4 = false;
-                    czj(tabParamName4, dataArrays, handlerArrays, delegate (object o, int i, int j)
+                    executeOnPropertyTable(tabParamName4, dataArrays, handlerArrays, delegate (object o, int i, int j)
                     {
                         Arr.SetValue((string)o, j);
                         if (wasFind4) Arr.SetValue("", j);
@@ -440,11 +440,11 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
                     return true;
                 }
 
-                tabParamName4 = czi(expression, "MCHP_Message_", "1");
+                tabParamName4 = parseParameterName(expression, "MCHP_Message_", "1");
                 if (tabParamName4 != null)
                 {
                     bool wasFind4 = false;
-                    czj(tabParamName4, dataArrays, handlerArrays, delegate (object o, int i, int j)
+                    executeOnPropertyTable(tabParamName4, dataArrays, handlerArrays, delegate (object o, int i, int j)
                     {
                         Arr.SetValue((string)o, j);
                         if (wasFind4) Arr.SetValue("", j);
@@ -460,10 +460,10 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
             case ReturnType.Value:
             {
                 #region MCHP_AIR
-                string tabParamName3 = czi(expression, "MCHP_AIR_", "");
+                string tabParamName3 = parseParameterName(expression, "MCHP_AIR_", "");
                 if (tabParamName3 != null)
                 {
-                    czj(tabParamName3, dataArrays, handlerArrays, delegate (object o, int i, int j)
+                    executeOnPropertyTable(tabParamName3, dataArrays, handlerArrays, delegate (object o, int i, int j)
                     {
                         Arr.SetValue((double)o, j);
                     });
@@ -474,10 +474,10 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
             }
             case ReturnType.String:
             {
-                string tabParamName2 = czi(expression, "MCHP_String_", "");
+                string tabParamName2 = parseParameterName(expression, "MCHP_String_", "");
                 if (tabParamName2 != null)
                 {
-                    czj(tabParamName2, dataArrays, handlerArrays, delegate (object o, int i, int j)
+                    executeOnPropertyTable(tabParamName2, dataArrays, handlerArrays, delegate (object o, int i, int j)
                     {
                         Arr.SetValue(o, j);
                     });
@@ -487,10 +487,10 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
             }
             case ReturnType.Time:
             {
-                string tabParamName = czi(expression, "MCHP_Time_", "");
+                string tabParamName = parseParameterName(expression, "MCHP_Time_", "");
                 if (tabParamName != null)
                 {
-                    czj(tabParamName, dataArrays, handlerArrays, delegate (object o, int i, int j)
+                    executeOnPropertyTable(tabParamName, dataArrays, handlerArrays, delegate (object o, int i, int j)
                     {
                         Arr.SetValue(o, j);
                     });

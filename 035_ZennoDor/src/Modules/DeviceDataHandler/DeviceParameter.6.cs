@@ -260,7 +260,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 }
                             }
 
-                            total = prm.cwe();
+                            total = prm.defaultReturnValue();
                             break;
                         }
 
@@ -274,7 +274,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             }
                             else
                             {
-                                total = prm.cwe();
+                                total = prm.defaultReturnValue();
                             }
 
                             break;
@@ -374,8 +374,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 flags[beforeReset] = (flags[beforeReset] & ~(ValueUpdateType.init | ValueUpdateType.valid)) | ValueUpdateType.valid;
                             }
 
-                            previous = prm.cwe();
-                            current.SetValue(prm.cwe(), 0);
+                            previous = prm.defaultReturnValue();
+                            current.SetValue(prm.defaultReturnValue(), 0);
                             op.setFrom(current, 0, resetIndex);
                             flags[resetIndex] = (flags[resetIndex] & ~(ValueUpdateType.init | ValueUpdateType.valid)) | ValueUpdateType.valid;
                             if (resetIndex < z)
@@ -406,7 +406,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         flags[beforeReset] = (flags[beforeReset] & ~(ValueUpdateType.init | ValueUpdateType.valid)) | ValueUpdateType.valid;
                     }
 
-                    current.SetValue(prm.cwe(), 0);
+                    current.SetValue(prm.defaultReturnValue(), 0);
                     op.setFrom(current, 0, resetIndex);
                     flags[resetIndex] = (flags[resetIndex] & ~(ValueUpdateType.init | ValueUpdateType.valid)) | ValueUpdateType.valid;
                 }
@@ -485,7 +485,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         }
 
                         AverageGroupedValues(values, null, 0, last, specSettings.accumulationLimit, times, intervals, divisors, null, conditions, true, null, flags,
-                            DeviceParameter.ir.das ?? (DeviceParameter.ir.das = new Func<double[], int, int, double>(DeviceParameter.ir.dab.dcz)));
+                            (steps, end, start) => steps[end] - steps[start]);
                         break;
                     }
 

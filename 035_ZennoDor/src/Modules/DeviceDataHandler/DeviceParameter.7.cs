@@ -134,7 +134,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     }
                     else
                     {
-                        object value = deviceParameter.cwe();
+                        object value = deviceParameter.defaultReturnValue();
                         int firstKey = -1;
                         int lastModified = 0;
                         for (int i = 0; i < length; i++)
@@ -302,7 +302,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     }
                     else
                     {
-                        object key = deviceParameter.cwe();
+                        object key = deviceParameter.defaultReturnValue();
                         int firstModified = -1;
                         for (int i = 0; i < length; i++)
                             if ((updateFlags[i] & ValueUpdateType.Modified) == ValueUpdateType.Modified
@@ -374,7 +374,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 {
                                     TimeSpan settingsInterval = TimeSpan.FromSeconds(parameterSettings.stickingAfterSwitchOnAbs - 0.5);
                                     DateTime key = dateTimes.First();
-                                    object value = deviceParameter.cwe(), prev = value;
+                                    object value = deviceParameter.defaultReturnValue(), prev = value;
                                     bool prevEmpty = false;
                                     bool fromNextInterval = deviceParameter.kind == DeviceParameterKind.StatePull
                                                          || deviceParameter.kind == DeviceParameterKind.Reset;
@@ -401,7 +401,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 {
                                     TimeSpan settingsInterval = TimeSpan.FromSeconds(parameterSettings.stickingAfterSwitchOnAbs - 0.5);
                                     DateTime key = dateTimes.Last();
-                                    object value = deviceParameter.cwe();
+                                    object value = deviceParameter.defaultReturnValue();
                                     bool prevEmpty = false;
                                     bool fromNextInterval = deviceParameter.kind != DeviceParameterKind.StatePull
                                                          && deviceParameter.kind != DeviceParameterKind.Reset;
@@ -437,7 +437,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 {
                                     TimeSpan settingsInterval = TimeSpan.FromSeconds(parameterSettings.stickingAfterSwitchOffAbs - 0.5);
                                     DateTime key = dateTimes.First();
-                                    object value = deviceParameter.cwe();
+                                    object value = deviceParameter.defaultReturnValue();
                                     bool prevEmpty = false;
                                     bool fromNextInterval = deviceParameter.kind != DeviceParameterKind.StatePresence
                                                          && deviceParameter.kind != DeviceParameterKind.Raw;
@@ -469,7 +469,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 {
                                     TimeSpan settingsInterval = TimeSpan.FromSeconds(parameterSettings.stickingAfterSwitchOffAbs - 0.5);
                                     DateTime key = dateTimes.Last();
-                                    object value = deviceParameter.cwe(), prev = value;
+                                    object value = deviceParameter.defaultReturnValue(), prev = value;
                                     bool prevEmpty = false;
                                     bool fromNextInterval = deviceParameter.kind == DeviceParameterKind.StatePresence
                                                          || deviceParameter.kind == DeviceParameterKind.Raw;
@@ -504,7 +504,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         computeParameter(parameterSettings.resetCondition1, parameterSettings.reset1Asm, data, handlerArrays, parameterInitInfo,
                             cond, updates, ref crdIndependentFields, perDayValInfo, perMonthValInfo, deviceParameter.UsedParams, localHandlers);
                         fillForward(cond, updates);
-                        object value = deviceParameter.cwe();
+                        object value = deviceParameter.defaultReturnValue();
                         for (int i = 0, j = 1, k = j + 1; k < length; i++, j++, k++)
                         {
                             if (cond[i] && !cond[j])
@@ -530,7 +530,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         computeParameter(parameterSettings.resetCondition2, parameterSettings.reset2Asm, data, handlerArrays, parameterInitInfo,
                             cond, updates, ref crdIndependentFields, perDayValInfo, perMonthValInfo, deviceParameter.UsedParams, localHandlers);
                         fillBackward(cond, updates);
-                        object value = deviceParameter.cwe();
+                        object value = deviceParameter.defaultReturnValue();
                         for (int i = 0, j = 1; j < length; i++, j++)
                         {
                             if (cond[i] && !cond[j])
@@ -708,7 +708,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     TimeSpan settingsInterval = TimeSpan.FromSeconds(parameterSettings.skipCorrectBeforeInterval - 0.5);
                     DateTime key = dateTimes.Last();
-                    if (key >= ctc)
+                    if (key >= baseDateTime)
                         for (int i = last; i >= 0; i--)
                         {
                             if (skip[i])

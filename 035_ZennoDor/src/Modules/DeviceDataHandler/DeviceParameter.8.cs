@@ -621,7 +621,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 bool[] isZeroAt = new bool[count];
                 ValueUpdateType[] listZeroAt = new ValueUpdateType[count];
                 computeParameter(mSettings.zeroizeCondition, mSettings.zeroizeAsm, p_dataSets, p_historicalDataSets, p_initInfo, isZeroAt, listZeroAt, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
-                m_sameArray(isZeroAt, listZeroAt);
+                fillForward(isZeroAt, listZeroAt);
 
                 int firstZeroIndex = Array.FindIndex(arrayMU, arrayU => ((byte)arrayU & (byte)ValueUpdateType.OnTareChange) == (byte)ValueUpdateType.OnTareChange);
                 if (firstZeroIndex >= 0)

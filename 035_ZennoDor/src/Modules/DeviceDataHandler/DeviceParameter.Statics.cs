@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using BINParser;
+using GarraTix;
+
+namespace ZennoDor.Modules.DeviceDataHandler
+{
+    // DeviceParameter's static tables, which no file of the class fills, and the small helpers its computations call.
+    public sealed partial class DeviceParameter
+    {
+        static DeviceParameter()
+        {
+            // The columns a parameter adds to the tabular block after its values, by kind: the update flags (+1);
+            // a switch (and the statuses of a track) its switch counts, on-time, run, status indexes and defined
+            // types (+2..+6); a modifiable parameter with excessive change detection its criterion, limit and their flags.
+            ReturnType[] flagsOnly = { ReturnType.Byte };
+            ReturnType[] switchColumns = { ReturnType.Byte, ReturnType.Int32, ReturnType.TimeSpan, ReturnType.Double, ReturnType.Int32, ReturnType.Int32 };
+            ReturnType[] excessiveColumns = { ReturnType.Byte, ReturnType.Double, ReturnType.Double, ReturnType.Byte };
+            Type[] flagsOnlyTypes = { typeof(ValueUpdateType) };
+            Type[] switchTypes = { typeof(ValueUpdateType), typeof(int), typeof(TimeSpan), typeof(double), typeof(int), typeof(int) };
+            Type[] excessiveTypes = { typeof(ValueUpdateType), typeof(double), typeof(double), typeof(ValueUpdateType) };
+            string[] flagsOnlyNames = { "" };
+            string[] switchNames = { "", "count", "duration", "distance", "", "tcount" };
+            string[] modifiableNames = { "valid" };
+            string[] excessiveNames = { "valid", "spec", "limit", "" };
+
+            var kinds = (DeviceParameterType[])Enum.GetValues(typeof(DeviceParameterType));
+            int count = kinds.Max(k => (int)k) + 1;
+            returnTypes = new ReturnType[count][];
+            returnTypesNoMap = new ReturnType[count][];
+            parameterTypes = new Type[count][];
+            parameterTypesNoMap = new Type[count][];
+            typeNames = new string[count][];
+            typeNamesNoMap = new string[count][];
+            knownTypes = new Type[count];
+            for (int i = 0; i < count; i++)
+            {
+                var kind = (DeviceParameterType)i;
+                bool switches = kind == DeviceParameterType.Switch || kind == DeviceParameterType.SwitchParameter || kind == DeviceParameterType.GPSTrack;
+                bool modifiable = kind == DeviceParameterType.Modifiable || kind == DeviceParameterType.ModifiableForTrip;
+                returnTypes[i] = switches ? switchColumns : flagsOnly;
+                returnTypesNoMap[i] = switches ? switchColumns : modifiable ? excessiveColumns : flagsOnly;
+                parameterTypes[i] = switches ? switchTypes : flagsOnlyTypes;
+                parameterTypesNoMap[i] = switches ? switchTypes : modifiable ? excessiveTypes : flagsOnlyTypes;
+                typeNames[i] = switches ? switchNames : modifiable ? modifiableNames : flagsOnlyNames;
+                typeNamesNoMap[i] = switches ? switchNames : modifiable ? excessiveNames : flagsOnlyNames;
+                // the settings class of each kind (validateSettings makes the parameter's settings one of it)
+                knownTypes[i] = switches ? typeof(SwitchSettings)
+                    : modifiable ? typeof(ModifiableSettings)
+                    : kind == DeviceParameterType.Accumulable || kind == DeviceParameterType.Counter || kind == DeviceParameterType.COUNTER ? typeof(AccumulableSettings)
+                    : kind == DeviceParameterType.Calculated || kind == DeviceParameterType.Indicator ? typeof(SpecificSettings)
+                    : kind == DeviceParameterType.Differential ? typeof(DifferentialSettings)
+                    : typeof(DisplaySettings);
+            }
+
+            // a version level: numbers separated by dots
+            regex = new Regex(@"^\d+(\.\d+)*$", RegexOptions.Compiled);
+            // the geofences an expression names by number: the first four under their plain names (in, out),
+            // any by the patterns, and the built-in hubs that read the device's own data
+            names1 = Enumerable.Range(1, 4).Select(n => PIDDevice.GF.In.id + n).ToArray();
+            names2 = Enumerable.Range(1, 4).Select(n => PIDDevice.GF.Out.id + n).ToArray();
+            names3 = new[] { PIDDevice.GF.In.id, PIDDevice.GF.Out.id, PIDDevice.GF.Zone.id };
+            names4 = new[] { "MCHP_", "MCHPF_" };
+            directFillDict = new Dictionary<string, DirectFill>();
+        }
+
+        /// <summary>The type of the parameter's value column.</summary>
+        internal ReturnType ParameterColumnDataType => cug;
+
+        /// <summary>A loader whose records the parameters are computed over.</summary>
+        static bool isComputableLoader(LoaderInfo loader) => loader.fileIsRequired;
+
+        /// <summary>Elements found over a period are listed by the period's start.</summary>
+        static DateTime orderKey<T>(PeriodicID<T> id) => id.startDT ?? DateTime.MinValue;
+
+        /// <summary>The zero-based numbers of the geofences the expression names as pattern followed by a number.</summary>
+        static IEnumerable<int> cxh(string expression, string pattern)
+        {
+            foreach (Match match in Regex.Matches(expression, Regex.Escape(pattern) + @"\(?(\d{1,2})\)?"))
+                yield return int.Parse(match.Groups[1].Value) - 1;
+        }
+
+        #region the readings of the CAN records (true when the record carries the value)
+
+        static bool read(double? field, ref double value)
+        {
+            if (!field.HasValue)
+                return false;
+            value = field.Value;
+            return true;
+        }
+
+        static bool read(int? field, ref int value)
+        {
+            if (!field.HasValue)
+                return false;
+            value = field.Value;
+            return true;
+        }
+
+        static bool checkGSensorX(DeviceCAN4Record d, ref double value) => read(d.GSensorX, ref value);
+        static bool checkGSensorY(DeviceCAN4Record d, ref double value) => read(d.GSensorY, ref value);
+        static bool checkGSensorZ(DeviceCAN4Record d, ref double value) => read(d.GSensorZ, ref value);
+        static bool checkGSensorTAccX(DeviceCAN4Record d, ref double value) => read(d.GSensorTAccX, ref value);
+        static bool checkGSensorTAccY(DeviceCAN4Record d, ref double value) => read(d.GSensorTAccY, ref value);
+        static bool checkTiresFilterHours(DeviceCAN4Record d, ref double value) => read(d.TiresFilterHours, ref value);
+
+        static bool checkGearMaxValue(DeviceCAN5Record d, ref double value) => read(d.GearMaxValue, ref value);
+        static bool checkGearMax1stValue(DeviceCAN5Record d, ref double value) => read(d.GearMax1stValue, ref value);
+        static bool checkGearMax2ndValue(DeviceCAN5Record d, ref double value) => read(d.GearMax2ndValue, ref value);
+        static bool checkGearMax3rdValue(DeviceCAN5Record d, ref double value) => read(d.GearMax3rdValue, ref value);
+
+        static bool checkLightPowerTH(DeviceCANFuelRecord d, ref int value) => read(d.LightPowerTH, ref value);
+        static bool checkDoorsLockingMode(DeviceCANFuelRecord d, ref int value) => read(d.DoorsLockingMode, ref value);
+        static bool checkDoorsAccessingMethod(DeviceCANFuelRecord d, ref int value) => read(d.DoorsAccessingMethod, ref value);
+        static bool checkLightPowerTH(DeviceCANFuelRecord d, ref double value) => read(d.LightPowerTH, ref value);
+        static bool checkDoorsLockingMode(DeviceCANFuelRecord d, ref double value) => read(d.DoorsLockingMode, ref value);
+        static bool checkDoorsAccessingMethod(DeviceCANFuelRecord d, ref double value) => read(d.DoorsAccessingMethod, ref value);
+
+        static bool read(int? field, ref double value)
+        {
+            if (!field.HasValue)
+                return false;
+            value = field.Value;
+            return true;
+        }
+
+        static bool checkPressure(DeviceCANAdditionalRecord d, ref double value) => read(d.Pressure, ref value);
+        static bool checkRPS(DeviceCANAdditionalRecord d, ref double value) => read(d.RPS, ref value);
+        static bool checkRH(DeviceCANAdditionalRecord d, ref double value) => read(d.RH, ref value);
+        static bool checkTPTEMP(DeviceCANAdditionalRecord d, ref double value) => read(d.TPTEMP, ref value);
+
+        #endregion
+    }
+}

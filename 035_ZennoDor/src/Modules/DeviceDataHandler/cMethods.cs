@@ -1,0 +1,11 @@
+using System.Linq;
+
+namespace ZennoDor.Modules.DeviceDataHandler
+{
+    /// <summary>Operations over a stretch of a parameter's values that the level-change detection applies.</summary>
+    internal static class cMethods
+    {
+        /// <summary>The smallest of the values (NaN when there are none).</summary>
+        internal static double getMinElement(double[] values) => values.Length == 0 ? double.NaN : values.Min();
+    }
+}
