@@ -1,12 +1,13 @@
-using ZennoDor.Modules;
+using ZennoDor.Classes;
+using DeviceDataHandler = ZennoDor.Modules.DeviceDataHandler;
 
 internal sealed class DeviceParameterBinding
 {
 	public DeviceDataHandler.DeviceParameter Parameter;
 	public DeviceDataHandler.AssemblyContainer Container;
-	public sy Context;
+	public ExpressionFields Context;
 
-	public DeviceParameterBinding(DeviceDataHandler.DeviceParameter parameter, DeviceDataHandler.AssemblyContainer container, sy context)
+	public DeviceParameterBinding(DeviceDataHandler.DeviceParameter parameter, DeviceDataHandler.AssemblyContainer container, ExpressionFields context)
 	{
 		Parameter = parameter;
 		Container = container;

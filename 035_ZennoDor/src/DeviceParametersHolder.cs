@@ -14,7 +14,7 @@ internal sealed class DeviceParametersHolder
     /// <summary>
     /// Записи группы
     /// </summary>
-    public List<DeviceParameterEntry> Entries;
+    public List<DeviceParameterBinding> Entries;
 
     /// <summary>
     /// Конструктор

@@ -711,7 +711,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
             {
                 return true;
             }
-            if (settings is SpecificSettings specificSettings && specificSettings.type == SpecificsType.пробег)
+            if (settings is SpecificSettings specificSettings && specificSettings.type == SpecificType.пробег)
             {
                 return specificSettings.propToDistance;
             }

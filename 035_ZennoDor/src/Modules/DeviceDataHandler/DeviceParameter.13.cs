@@ -123,7 +123,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 if (prevVersions != null)
                     prevVersions.TryGetValue(item.Key, out toLook);
 
-                AssemblyCompilerParams assemblyCompilerParam = GetAssembly(item.Value, toLook, out var pref, filePath, false, item.Key);
+                AssemblyCompilerParams assemblyCompilerParam = BuildParameterReferences(item.Value, toLook, out var pref, filePath, false, item.Key);
                 if (assemblyCompilerParam.Count > 0)
                 {
                     assemblies.Add(item.Key, assemblyCompilerParam);

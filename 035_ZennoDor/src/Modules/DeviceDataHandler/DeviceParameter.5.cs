@@ -293,7 +293,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 									if (!localGuidData.ContainsKey(keyOfGAt.GUID))
 										localGuidData.Add(keyOfGAt.GUID, newAT.Count);
 							}
-							var toolsCaptions = GetDevPrmPropValueDict(computeInfo.computeInfo.initInfo, defType);
+							var toolsCaptions = selectProp(computeInfo.computeInfo.initInfo, defType);
 							// GUIDs not covered by any group get their own entry from the captions
 							// in effect at that row's time; later rows with the same GUID reuse
 							// it, so only the first occurrence's time picks the caption.
@@ -387,7 +387,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 									if (!localQuadroData.ContainsKey(keyOfGAt.GUID))
 										localQuadroData.Add(keyOfGAt.GUID, newAT.Count);
 							}
-							var toolsCaptions = GetDevPrmPropValueDict(computeInfo.computeInfo.initInfo, defType);
+							var toolsCaptions = selectProp(computeInfo.computeInfo.initInfo, defType);
 							for (int hz = 0; hz < quadroArr.Length; hz++)
 							{
 								var iD = quadroArr[hz];
