@@ -668,7 +668,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 catch (Exception ex)
                 {
                     GlobalSettings.LogError("При агрегации значений параметра \"" + deviceParameter.name + "\" возникла ошибка. " + ex.Message,
-                        ex, owner: null);
+                        ex, module: null);
                 }
 
                 for (int i = 0; i < loaderInfo.Length; i++)
@@ -755,7 +755,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     double sum = 0;
                     int failures = 0;
 
-                    if (double.IsNormal(values[end]))
+                    if (IsNormal(values[end]))
                         sum += values[end];
                     else failures++;
                     for (int i = 0, ii = modified - 1; i < modified; i++)
@@ -764,14 +764,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         DateTime lowTime = dateTimes[ind] - settingsInterval, highTime = dateTimes[ind] + settingsInterval;
                         while (start < i && dateTimes[indices[start]] < lowTime)
                         {
-                            if (double.IsNormal(values[start]))
+                            if (IsNormal(values[start]))
                                 sum -= values[start];
                             else failures--;
                             start++;
                         }
                         while (end < ii && dateTimes[indices[++end]] <= highTime)
                         {
-                            if (double.IsNormal(values[end]))
+                            if (IsNormal(values[end]))
                                 sum += values[end];
                             else failures++;
                         }

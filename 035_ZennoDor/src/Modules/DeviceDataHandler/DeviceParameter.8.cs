@@ -303,7 +303,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     int a = 0, b = 0;
                     double freshSum = 0;
                     int errorCount = 0;
-                    if (double.IsNormal(freshValues[b]) || freshValues[b] == 0)
+                    if (IsNormal(freshValues[b]) || freshValues[b] == 0)
                     {
                         freshSum += freshValues[b];
                     }
@@ -322,7 +322,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         // a would move right.
                         while (a < i && times[freshIndices[a]] < half1)
                         {
-                            if (double.IsNormal(freshValues[a]) || freshValues[a] == 0)
+                            if (IsNormal(freshValues[a]) || freshValues[a] == 0)
                             {
                                 freshSum -= freshValues[a];
                             }
@@ -340,7 +340,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             {
                                 b++;
                                 // Adding a new value while it is within the range.
-                                if (double.IsNormal(freshValues[b]) || freshValues[b] == 0)
+                                if (IsNormal(freshValues[b]) || freshValues[b] == 0)
                                 {
                                     freshSum += freshValues[b];
                                 }

@@ -73,13 +73,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     ms.cr1DivisorRaisingAsm, ms.cr1AccumulationLimitRaising, ms.cr1DetectionLimitExpressionRaising, ms.cr1LimitRaisingAsm,
                     ms.cr2DivisorExpressionRaising, ms.cr2DivisorRaisingAsm, ms.cr2AccumulationLimitRaising, ms.cr2DetectionLimitExpressionRaising,
                     ms.cr2LimitRaisingAsm, ValueUpdateType.CriterionRaising, ValueUpdateType.Criterion2Raising,
-                    (values, start, end) => (double)cMethods.getMinElement(values[start..end]), repeatTimeout,
+                    (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), repeatTimeout,
                     (double[])parameter2Raising!.Clone(), (double[])parameter2Lowering!.Clone(), (ValueUpdateType[])valUpdatePRaising!.Clone(), prm.UsedParams);
 
                 cvq(ms, raisingInfo, arrayLength, ms.detectCondRaisingAsm, ms.criterionRaisingAsm, ms.cr1LimitRaisingAsm, ms.cr2LimitRaisingAsm);
 
                 if (ms.minimalRaising >= 0.0)
-                    cvu(raisingInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(values[start..end]), ms.minimalRaising, ValueUpdateType.ValueRaising, repeatTimeout);
+                    cvu(raisingInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalRaising, ValueUpdateType.ValueRaising, repeatTimeout);
 
 
                 ip loweringInfo = new ip();
@@ -87,12 +87,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     ms.detectCondition, ms.detectCondAsm, ms.criterion1Condition, ms.criterionAsm, ms.cr1DivisorExpression, ms.cr1DivisorAsm,
                     ms.cr1AccumulationLimit, ms.cr1DetectionLimitExpression, ms.cr1LimitAsm, ms.cr2DivisorExpression, ms.cr2DivisorAsm,
                     ms.cr2AccumulationLimit, ms.cr2DetectionLimitExpression, ms.cr2LimitAsm, ValueUpdateType.Criterion, ValueUpdateType.Criterion2,
-                    (values, start, end) => (double)cMethods.getMinElement(values[start..end]), repeatTimeout, parameter2Raising, parameter2Lowering, valUpdatePRaising, prm.UsedParams);
+                    (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), repeatTimeout, parameter2Raising, parameter2Lowering, valUpdatePRaising, prm.UsedParams);
 
                 cvq(ms, loweringInfo, arrayLength, ms.detectCondAsm, ms.criterionAsm, ms.cr1LimitAsm, ms.cr2LimitAsm);
 
                 if (ms.minimalLowering >= 0.0)
-                    cvu(loweringInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(values[start..end]), ms.minimalLowering, ValueUpdateType.ValueLowering, repeatTimeout);
+                    cvu(loweringInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalLowering, ValueUpdateType.ValueLowering, repeatTimeout);
 
 
                 // The raising results are merged back only where a rise was flagged without either
@@ -137,7 +137,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // forwarded unchanged.
                     fillCallback_Filtration_Value(parameter1, times, valUpdate, contrastLevelRaisingIndices, contrastLevelLoweringIndices, 0, lastIndex, ms.minimalRaising,
                         ms.tolerantBackChangeSign == TolerantBackChangeType.Undefined ? ms.tolerantBackChangeAbs : -ms.tolerantBackChangeAbs,
-                        ms.tolerantBackChangeTime, (values, start, end) => (double)cMethods.getMinElement(values[start..end]),
+                        ms.tolerantBackChangeTime, (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)),
                         ValueUpdateType.ValueRaising, 10, 95);
                 }
 
@@ -145,7 +145,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 // segment by segment.
                 fillCallback_Activity(parameter1, times, valUpdate, 0, lastIndex, ms.minimalRaising, ms.tolerantBackChangeSign == TolerantBackChangeType.Undefined ?
                     ms.tolerantBackChangeAbs : -ms.tolerantBackChangeAbs, ms.tolerantBackChangeTime, ms.redetection, TimeSpan.FromMinutes(ms.redetectionLimit),
-                    (values, start, end) => (double)cMethods.getMinElement(values[start..end]), ValueUpdateType.ValueRaising, ValueUpdateType.Redetection);
+                    (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ValueUpdateType.ValueRaising, ValueUpdateType.Redetection);
             }
 
 
@@ -177,7 +177,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             fillCallback_Filtration_Value(parameter1, times, valUpdate, contrastLevelRaisingIndices, contrastLevelLoweringIndices, startIndex, endIndex, ms.minimalLowering,
                                 ms.tolerantBackChangeSignLowering == TolerantBackChangeType.Undefined ? ms.tolerantBackChangeAbsLowering :
-                                -ms.tolerantBackChangeAbsLowering, ms.tolerantBackChangeTimeLowering, (values, start, end) => (double)cMethods.getMinElement(values[start..end]),
+                                -ms.tolerantBackChangeAbsLowering, ms.tolerantBackChangeTimeLowering, (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)),
                                 ValueUpdateType.ValueLowering, 10, 95);
                         }
 
@@ -185,7 +185,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         fillCallback_Activity(parameter1, times, valUpdate, startIndex, endIndex, ms.minimalLowering, ms.tolerantBackChangeSignLowering ==
                             TolerantBackChangeType.Undefined ? ms.tolerantBackChangeAbsLowering : -ms.tolerantBackChangeAbsLowering,
                             ms.tolerantBackChangeTimeLowering, ms.redetectionLowering, TimeSpan.FromMinutes(ms.redetectionLimitLowering),
-                            (values, start, end) => (double)cMethods.getMinElement(values[start..end]), ValueUpdateType.ValueLowering, ValueUpdateType.RedetectionLowering);
+                            (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ValueUpdateType.ValueLowering, ValueUpdateType.RedetectionLowering);
                     }
                     break;
 
@@ -197,7 +197,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         ms.detectCondition, ms.detectCondAsm, ms.criterion1Condition, ms.criterionAsm, ms.cr1DivisorExpression, ms.cr1DivisorAsm,
                         ms.cr1AccumulationLimit, ms.cr1DetectionLimitExpression, ms.cr1LimitAsm, ms.cr2DivisorExpression, ms.cr2DivisorAsm,
                         ms.cr2AccumulationLimit, ms.cr2DetectionLimitExpression, ms.cr2LimitAsm, ValueUpdateType.Criterion, ValueUpdateType.Criterion2,
-                        (values, start, end) => (double)cMethods.getMinElement(values[start..end]), detectRepeatTimeout, parameter2Raising!, parameter2Lowering!, valUpdatePRaising!, prm.UsedParams);
+                        (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), detectRepeatTimeout, parameter2Raising!, parameter2Lowering!, valUpdatePRaising!, prm.UsedParams);
                     break;
             }
 
@@ -212,7 +212,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     ms.cr1DivisorRaisingAsm, ms.cr1AccumulationLimitRaising, ms.cr1DetectionLimitExpressionRaising, ms.cr1LimitRaisingAsm,
                     ms.cr2DivisorExpressionRaising, ms.cr2DivisorRaisingAsm, ms.cr2AccumulationLimitRaising, ms.cr2DetectionLimitExpressionRaising,
                     ms.cr2LimitRaisingAsm, ValueUpdateType.CriterionRaising, ValueUpdateType.Criterion2Raising,
-                    (values, start, end) => (double)cMethods.getMinElement(values[start..end]), detectRepeatTimeout, parameter2Raising!, parameter2Lowering!, valUpdatePRaising!, prm.UsedParams);
+                    (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), detectRepeatTimeout, parameter2Raising!, parameter2Lowering!, valUpdatePRaising!, prm.UsedParams);
             }
 
 
@@ -226,7 +226,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         cvq(ms, detectionInfo, arrayLength, ms.detectCondAsm, ms.criterionAsm, ms.cr1LimitAsm, ms.cr2LimitAsm);
 
                         if (ms.minimalLowering >= 0.0)
-                            cvu(detectionInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(values[start..end]), ms.minimalLowering, ValueUpdateType.ValueLowering, detectRepeatTimeout);
+                            cvu(detectionInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalLowering, ValueUpdateType.ValueLowering, detectRepeatTimeout);
 
                         break;
 
@@ -237,7 +237,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             cvq(ms, detectionInfo, arrayLength, ms.detectCondRaisingAsm, ms.criterionRaisingAsm, ms.cr1LimitRaisingAsm, ms.cr2LimitRaisingAsm);
 
                             if (ms.minimalRaising >= 0.0)
-                                cvu(detectionInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(values[start..end]), ms.minimalRaising, ValueUpdateType.ValueRaising, detectRepeatTimeout);
+                                cvu(detectionInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalRaising, ValueUpdateType.ValueRaising, detectRepeatTimeout);
                         }
 
                         break;

@@ -66,6 +66,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
             directFillDict = new Dictionary<string, DirectFill>();
         }
 
+        /// <summary>A finite, non-zero value that is not subnormal (double.IsNormal, which net48 lacks).</summary>
+        static bool IsNormal(double value) => !double.IsNaN(value) && !double.IsInfinity(value) && Math.Abs(value) >= 2.2250738585072014E-308;
+
         /// <summary>The type of the parameter's value column.</summary>
         internal ReturnType ParameterColumnDataType => cug;
 

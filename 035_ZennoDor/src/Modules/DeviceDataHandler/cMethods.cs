@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 
 namespace ZennoDor.Modules.DeviceDataHandler
@@ -6,6 +7,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
     internal static class cMethods
     {
         /// <summary>The smallest of the values (NaN when there are none).</summary>
-        internal static double getMinElement(double[] values) => values.Length == 0 ? double.NaN : values.Min();
+        internal static double getMinElement(IEnumerable<double> values) => values.DefaultIfEmpty(double.NaN).Min();
     }
 }
