@@ -8,8 +8,8 @@ namespace ZennoDor
 	/// <summary>Whether the value at index of a parameter's column is empty (no value).</summary>
 	public delegate bool EmptinessDetectionDelegate(Array values, int index);
 
-	/// <summary>Whether the value at index sticks to (repeats) the value at previous.</summary>
-	public delegate bool StickyIdentificator(Array values, int index, int previous);
+	/// <summary>Whether the value at index sticks to (repeats) the previous value.</summary>
+	public delegate bool StickyIdentificator(Array values, int index, object previous);
 
 	/// <summary>Adds the value at index to the running total (a one-element array) and writes the total there.</summary>
 	public delegate void TotalVresetHandler(Array values, Array total, int index);
