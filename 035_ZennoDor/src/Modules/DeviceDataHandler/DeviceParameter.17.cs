@@ -187,7 +187,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         { // iButtonN: Код
             if (parameterReturnType != GarraTix.ReturnType.Integer)
                 return false;
-            int iButtonNumberInt = parseIndex(parameterID, "iButton", "");
+            int iButtonNumberInt = parseParameterNumber(parameterID, "iButton", "");
             int iButtonNumber = iButtonNumberInt - 1;
             if (iButtonNumber < 0 || iButtonNumber > 16)
                 return false;
@@ -223,7 +223,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (parameterReturnType != GarraTix.ReturnType.Element)
                 return false;
 
-            int iButtonNumberInt = parseIndex(parameterID, "iButton", "iButton2Element");
+            int iButtonNumberInt = parseParameterNumber(parameterID, "iButton", "iButton2Element");
             int iButtonNumber = iButtonNumberInt - 1;
             if (iButtonNumber < 0 || iButtonNumber > 16)
                 return false;
@@ -278,7 +278,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         { // AnalogN: Код
             if (parameterReturnType != GarraTix.ReturnType.Float)
                 return false;
-            int sensorNumber = parseIndex(parameterID, "Analog", "") - 1;
+            int sensorNumber = parseParameterNumber(parameterID, "Analog", "") - 1;
             if (sensorNumber < 0 || sensorNumber > 1)
                 return false;
             double[] returnedValuesForParameter = (double[])returnedValues;
@@ -308,7 +308,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (parameterReturnType != GarraTix.ReturnType.Float)
                 return false;
 
-            int sensorNumberInt = parseIndex(parameterID, "LLS", "");
+            int sensorNumberInt = parseParameterNumber(parameterID, "LLS", "");
             int sensorNumber = sensorNumberInt - 1;
             if (sensorNumber < 0 || sensorNumber > 7)
                 return false;
@@ -421,7 +421,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         { // LLSXN: Код
             if (parameterReturnType != GarraTix.ReturnType.Float)
                 return false;
-            int sensorNumberInt = parseIndex(parameterID, "LLSX", "");
+            int sensorNumberInt = parseParameterNumber(parameterID, "LLSX", "");
             int sensorNumber = sensorNumberInt - 1;
             if (sensorNumber < 0 || sensorNumber > 7)
                 return false;
@@ -476,7 +476,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         { // LLSXTN: Код
             if (parameterReturnType != GarraTix.ReturnType.Float)
                 return false;
-            int sensorNumberInt = parseIndex(parameterID, "LLSXT", "");
+            int sensorNumberInt = parseParameterNumber(parameterID, "LLSXT", "");
             int sensorNumber = sensorNumberInt - 1;
             if (sensorNumber < 0 || sensorNumber > 7)
                 return false;
@@ -511,7 +511,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         { // TempN: Код
             if (parameterReturnType != GarraTix.ReturnType.Float)
                 return false;
-            int sensorNumberInt = parseIndex(parameterID, "Temp", "");
+            int sensorNumberInt = parseParameterNumber(parameterID, "Temp", "");
             int sensorNumber = sensorNumberInt - 1;
             if (sensorNumber < 0 || sensorNumber > 7)
                 return false;

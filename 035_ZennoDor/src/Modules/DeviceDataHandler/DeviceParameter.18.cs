@@ -26,7 +26,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
       AGBitArray isInValidRecords,
       ref ElementType mainElementType)
     {
-      int zeroBasedGFNumber = parseIndex(id, PIDDevice.GF.Zone.id) - 1;
+      int zeroBasedGFNumber = parseParameterNumber(id, PIDDevice.GF.Zone.id, PIDDevice.GF.Zone.id) - 1;
       if (zeroBasedGFNumber < 0 || zeroBasedGFNumber >= arrays.gfRawWithoutAreas)
         return false;
       switch (returnType)
@@ -160,7 +160,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
     {
       if (returnType != ReturnType.UniqueOrDefault)
         return false;
-      int zeroBasedGFNumber = parseIndex(id, PIDDevice.GF.Out.id) - 1;
+      int zeroBasedGFNumber = parseParameterNumber(id, PIDDevice.GF.Out.id, PIDDevice.GF.Out.id) - 1;
       if (zeroBasedGFNumber < 0 || zeroBasedGFNumber >= arrays.gfRawWithoutAreas)
         return false;
 
@@ -211,7 +211,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
     {
       if (returnType != ReturnType.UniqueOrDefault)
         return false;
-      int zeroBasedGFNumber = parseIndex(id, PIDDevice.GF.In.id) - 1;
+      int zeroBasedGFNumber = parseParameterNumber(id, PIDDevice.GF.In.id, PIDDevice.GF.In.id) - 1;
       if (zeroBasedGFNumber < 0 || zeroBasedGFNumber >= arrays.gfRawWithoutAreas)
         return false;
 
@@ -267,7 +267,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
       if (returnType != ReturnType.UpdateToDouble)
         return false;
       string gfTypeID = PIDDevice.CAN2.Tank.id;
-      int tankID = parseIndex(id, gfTypeID);
+      int tankID = parseParameterNumber(id, gfTypeID, gfTypeID);
       int zeroBasedGFNumber = tankID - 1;
       if (zeroBasedGFNumber < 0 || zeroBasedGFNumber > 5)
         return false;

@@ -64,10 +64,64 @@ namespace ZennoDor.Modules.DeviceDataHandler
             names3 = new[] { PIDDevice.GF.In.id, PIDDevice.GF.Out.id, PIDDevice.GF.Zone.id };
             names4 = new[] { "MCHP_", "MCHPF_" };
             directFillDict = new Dictionary<string, DirectFill>();
+            registerDirectFills();
         }
 
         /// <summary>A finite, non-zero value that is not subnormal (double.IsNormal, which net48 lacks).</summary>
         static bool IsNormal(double value) => !double.IsNaN(value) && !double.IsInfinity(value) && Math.Abs(value) >= 2.2250738585072014E-308;
+
+        /// <summary>
+        /// The data read straight from the device's records, under the names the fills answer to: each fill checks the
+        /// name (and the return type) itself; numbered names stand as name+number and name(number).
+        /// </summary>
+        static void registerDirectFills()
+        {
+            void add(DirectFill fill, params string[] names)
+            {
+                foreach (var name in names)
+                    directFillDict[name] = fill;
+            }
+            void numbered(DirectFill fill, string prefix, int last)
+            {
+                for (int n = 1; n <= last; n++)
+                    add(fill, prefix + n, prefix + "(" + n + ")");
+            }
+
+            add(handler_198, "iButton", "iButtonComplete", "iButtonContact", "iButtonStandard1990", "iButtonStandard1word", "iButtonStandard2word");
+            add(handler_199, "iButton2Element", "iButton2ElementComplete", "iButton2ElementContact", "iButton2ElementStandard1990",
+                "iButton2ElementStandard1word", "iButton2ElementStandard2word");
+            numbered(handler_200, "iButton", 17);
+            numbered(handler_201, "iButton2Element", 17);
+            numbered(handler_202, "Analog", 2);
+            numbered(handler_203, "LLS", 8);
+            numbered(handler_204, "LLSX", 8);
+            numbered(handler_205, "LLSXT", 8);
+            numbered(handler_206, "Temp", 8);
+            numbered(GetGeofenceZone, PIDDevice.GF.Zone.id, 99);
+            numbered(GetOutOfGeofence, PIDDevice.GF.Out.id, 99);
+            numbered(GetInGeofence, PIDDevice.GF.In.id, 99);
+            numbered(GetCAN2TankValue, PIDDevice.CAN2.Tank.id, 6);
+            add(GetCAN1DiscreteInput, PIDDevice.DI.Inline1.id, PIDDevice.DI.Inline1Raw.id, PIDDevice.DI.Outline1.id, PIDDevice.DI.Outline2.id,
+                PIDDevice.DI.Outline2Raw.id, PIDDevice.DI.Outline3.id, PIDDevice.DI.Outline4.id, PIDDevice.PI.Inline1.id, PIDDevice.PI.Inline1Raw.id);
+            add(GetCAN3Value, PIDDevice.TI_DHT.Fuel, PIDDevice.TI_DHT.Rpm1, PIDDevice.TI_DHT.Rpm2, PIDDevice.TI_DHT.Rpm3, PIDDevice.TI_DHT.Rpm3Raw,
+                PIDDevice.TI_DHT.Rpm3Value, PIDDevice.TI_DHT.Rt1, PIDDevice.TI_DHT.Rt1Raw, PIDDevice.TI_DHT.Rt2);
+            add(GetCAN3TimeSpan, PIDDevice.TI_DHT.OverallOperationTime, PIDDevice.TI_DHT.RunningTimeFromStart, PIDDevice.TI_DHT.MotorHoursWorking,
+                PIDDevice.TI_DHT.Add, PIDDevice.TI_DHT.Add2);
+            add(checkFDMP, "rotating_machinery_age_x", "gsensor_x", "rotating_machinery_age_y", "gsensor_y", "rotating_machinery_age_z", "gsensor_z",
+                "tiresAccY", "tiresAccX", "tiresFilterHours");
+            add(checkCAN46, "gearmaxaccel", "gearmaxbrake", "gmaxcurrentrpmval", "gmaxmaxrpmval", "gmaxcurragval", "gmaxmaxagval");
+            add(checkCABMONITOR, "cabLightPowerTH", "light_power_on_threshold", "cabDoorLocks", "cabAccessMethod");
+            add(checkCANADDITIONAL, "pr", "a_pm", "rs", "rh_tp", "ot_temp", "tp_temp", "pln_level");
+        }
+
+        /// <summary>The number that follows prefix (or the other prefix) in a numbered name: 0 when there is none.</summary>
+        static int parseParameterNumber(string name, string prefix, string otherPrefix)
+        {
+            int number = parseIndex(name, prefix);
+            if (number == 0 && !string.IsNullOrEmpty(otherPrefix) && otherPrefix != prefix)
+                number = parseIndex(name, otherPrefix);
+            return number;
+        }
 
         /// <summary>The type of the parameter's value column.</summary>
         internal ReturnType ParameterColumnDataType => cug;
