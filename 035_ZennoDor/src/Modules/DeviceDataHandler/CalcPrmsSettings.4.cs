@@ -74,23 +74,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 for (int i = 0; asmEquals && i < separateoneLength.Length; i++)
                 {
-                    asmEquals = separateoneLength[i].IsSameAs(serachParprevCurVarsLength[i]);
+                    asmEquals = separateoneLength[i].IsEngineeringSame(serachParprevCurVarsLength[i]);
                 }
                 for (int i = 0; asmEquals && i < separatevalLength.Length; i++)
                 {
-                    asmEquals = separatevalLength[i].IsSameAs(serachSepprevCurVarsLength[i]);
+                    asmEquals = separatevalLength[i].IsEngineeringSame(serachSepprevCurVarsLength[i]);
                 }
                 for (int i = 0; asmEquals && i < separateselectLength.Length; i++)
                 {
-                    asmEquals = separateselectLength[i].IsSameAs(serachSelprevCurVarsLength[i]);
+                    asmEquals = separateselectLength[i].IsEngineeringSame(serachSelprevCurVarsLength[i]);
                 }
                 for (int i = 0; asmEquals && i < separatearchLength.Length; i++)
                 {
-                    asmEquals = separatearchLength[i].IsSameAs(serachArchprevCurVarsLength[i]);
+                    asmEquals = separatearchLength[i].IsEngineeringSame(serachArchprevCurVarsLength[i]);
                 }
                 for (int i = 0; asmEquals && i < separatereqLength.Length; i++)
                 {
-                    asmEquals = separatereqLength[i].IsSameAs(serachreqprevCurVarsLength[i]);
+                    asmEquals = separatereqLength[i].IsEngineeringSame(serachreqprevCurVarsLength[i]);
                 }
 
                 if (asmEquals && !initial)
@@ -102,23 +102,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         INTERNAL_VERSION_ID = prevCalcPrmsSettings.INTERNAL_VERSION_ID;
                         for (int i = 0; i < separateoneLength.Length; i++)
                         {
-                            separateoneLength[i].CopyCompiledFrom(serachParprevCurVarsLength[i]);
+                            separateoneLength[i].CopyFrom(serachParprevCurVarsLength[i]);
                         }
                         for (int i = 0; i < separatevalLength.Length; i++)
                         {
-                            separatevalLength[i].CopyCompiledFrom(serachSepprevCurVarsLength[i]);
+                            separatevalLength[i].CopyFrom(serachSepprevCurVarsLength[i]);
                         }
                         for (int i = 0; i < separateselectLength.Length; i++)
                         {
-                            separateselectLength[i].CopyCompiledFrom(serachSelprevCurVarsLength[i]);
+                            separateselectLength[i].CopyFrom(serachSelprevCurVarsLength[i]);
                         }
                         for (int i = 0; i < separatearchLength.Length; i++)
                         {
-                            separatearchLength[i].CopyCompiledFrom(serachArchprevCurVarsLength[i]);
+                            separatearchLength[i].CopyFrom(serachArchprevCurVarsLength[i]);
                         }
                         for (int i = 0; i < separatereqLength.Length; i++)
                         {
-                            separatereqLength[i].CopyCompiledFrom(serachreqprevCurVarsLength[i]);
+                            separatereqLength[i].CopyFrom(serachreqprevCurVarsLength[i]);
                         }
                     }
                     else

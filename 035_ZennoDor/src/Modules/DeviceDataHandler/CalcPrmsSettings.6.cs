@@ -28,9 +28,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
                 i.AddRange(q.Device.cwu(q, f, h, k));
 
-                f.Add(r.name, r.cwe());
+                f.Add(r.name, r.defaultReturnValue());
                 f.tabularCount = f.Count;
-                i.AddRange(q.Device.cwv(q, f, h, k));
+                i.AddRange(q.Device.BuildDescriptors(q, f, h, k));
 
                 var type = r.type;
 
@@ -118,7 +118,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 if (w.Count() > 0) {
                     AssemblyCompilerParams x = new AssemblyCompilerParams();
                     foreach (DeviceParameter y in w) {
-                        x.Add(y.name, y.cwg((UsingInTotal)k));
+                        x.Add(y.name, y.defaultValue((UsingInTotal)k));
                     }
                     m.Add(v, x);
                 }
@@ -128,8 +128,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
             for (int q = a; q < b.Length; q++) {
                 PrmCompileInfo r = b[q];
                 f.AddRange(r.Device.cwu(r, l, m, i));
-                l.Add(r.Device.name, r.Device.cwe());
-                f.AddRange(r.Device.cwv(r, l, m, i));
+                l.Add(r.Device.name, r.Device.defaultReturnValue());
+                f.AddRange(r.Device.BuildDescriptors(r, l, m, i));
                 var type = r.Device.type;
                 if ((int)type == 4) {
                     AssemblyCompilerParams s;

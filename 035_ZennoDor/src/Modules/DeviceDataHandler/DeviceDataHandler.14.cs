@@ -643,7 +643,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			var index = 0;
 
 			foreach(var prm in prms) {
-				DeviceParameter.cxb(prm, arrays, index);
+				DeviceParameter.FillCounter(prm, arrays, index);
 				index += prm.length;
 
 				if(cancellationToken.IsCancellationRequested)
@@ -685,7 +685,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 						prmUpdLists[prmNum] = new ValInfoLists(updLists);
 					}
 
-					DeviceParameter.cus(shell, prm, arrays, harrays, prmIndex, ref results[prmNum].dzo,
+					DeviceParameter.calculate(shell, prm, arrays, harrays, prmIndex, ref results[prmNum].dzo,
 						cancellationToken, valLists, updLists, multithreaded, false);
 
 					prmIndex += prm.length;
@@ -697,7 +697,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 					var parallelPrm = prms[parallelNum];
 
 					if(!parallelPrm.hasRefs && !parallelPrm.settings.hasRefs)
-						results[parallelNum].dzn = DeviceParameter.cus(shell, parallelPrm, arrays, harrays,
+						results[parallelNum].dzn = DeviceParameter.calculate(shell, parallelPrm, arrays, harrays,
 							startIndexes[parallelNum], ref results[parallelNum].dzo, cancellationToken,
 							prmValLists[parallelNum], prmUpdLists[parallelNum], multithreaded, true);
 				});
@@ -714,7 +714,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 					if(result.dzn == null) {
 						if(!cancellationToken.IsCancellationRequested) {
-							statuses = DeviceParameter.cus(shell, prm, arrays, harrays, index, ref result.dzo,
+							statuses = DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.dzo,
 								cancellationToken, valLists, updLists, multithreaded, true);
 
 							if(result.dzo?.fullCalc == true)
@@ -728,7 +728,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							instance = result.dzo;
 
 						if(!cancellationToken.IsCancellationRequested)
-							DeviceParameter.cus(shell, prm, arrays, harrays, index, ref result.dzo,
+							DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.dzo,
 								cancellationToken, valLists, updLists, multithreaded, false);
 					}
 
@@ -756,7 +756,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			else
 				for(var prmNum = 0; prmNum < prms.Length; prmNum++) {
 					var prm = prms[prmNum];
-					var statuses = DeviceParameter.cus(shell, prm, arrays, harrays, index, ref instance, cancellationToken,
+					var statuses = DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref instance, cancellationToken,
 						arrays.tabularValLists, arrays.tabularUpdLists, multithreaded, true);
 
 					if(statuses != null) {
@@ -777,7 +777,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				}
 
 			if(prms.Any() && instance != null)
-				DeviceParameter.cut(arrays, harrays, instance);
+				DeviceParameter.writeRecords(arrays, harrays, instance);
 		}
 
 		/// <summary>
@@ -813,8 +813,8 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			var isMultithreaded = !disableMultithread && info.modComSettings.multithreaded;
 			var fnttprcounter = 0;
 
-			DeviceParameter.cxd(arrays, harrays);
-			DeviceParameter.cxc(arrays, harrays);
+			DeviceParameter.FillDurationArrays(arrays, harrays);
+			DeviceParameter.FillRecordFlags(arrays, harrays);
 			dwe(shellProvider, ttprs, arrays, harrays, ref fnttprcounter, cnttpr,
 				ref instance, cancellationToken, null, isMultithreaded);
 

@@ -60,8 +60,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
       #region Первый проход.
 
-      DeviceParameter.cxd(arrays, harrays);
-      DeviceParameter.cxc(arrays, harrays);
+      DeviceParameter.FillDurationArrays(arrays, harrays);
+      DeviceParameter.FillRecordFlags(arrays, harrays);
 
       dwe(shellProvider, prmsCid, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress, multithreaded);
       if (cancellationToken.IsCancellationRequested) return;
@@ -389,7 +389,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
       #region Второй проход для расчётов с параметрами прямых настроек электроники.
       dxl(prmsCd, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
           ref total, crd_length, ParametersAddFilter.AllButUsing);
-      DeviceParameter.cxe(arrays, harrays);
+      DeviceParameter.FillCoordinateIndexes(arrays, harrays);
       dwe(shellProvider, prmsCd, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress,
           !disableMultithread && DevProperties.modComSettings.multithreaded);
       if (cancellationToken.IsCancellationRequested) return;

@@ -401,7 +401,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // An exception from one parameter is swallowed so the rest still run; running
                     // out of memory is instead reported through the flag and raised again after
                     // the offset advances.
-                    DeviceParameter.handleSubTripForArea(
+                    DeviceParameter.fillTripParameter(
                        parent, posBegin, posEnd, parameters[kk], data, trkSts,
                        valArrays, valOriginIndex, tmStmpArrays, usingValues, crdIndValInfoList,
                        tmStmpValInfoList, rangeIndex, ref crdIndValArrays_AreaFileds[kk],
@@ -441,7 +441,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             ValInfoLists tmStmpValInfoList = new ValInfoLists();
             for (int paramIterator = 0; paramIterator < parameters.Length; paramIterator++)
             {
-                DevSwitchPrmStatusInfo[] switchStatuses = DeviceParameter.handlerParamInTrip(parent, finalFields, address, parameters[paramIterator], data, trkSts,
+                DevSwitchPrmStatusInfo[] switchStatuses = DeviceParameter.ComputeParameterStatuses(parent, finalFields, address, parameters[paramIterator], data, trkSts,
                     rangeIndex, tabularCrdIndFieldsCountInValue, ref fields, valArrays,
                     allDevicesParamIndexes, strValInfoList, tmStmpValInfoList, valArraysForReport, devicePrmSwitchInfos,
                     devicePrmAddInfos, valArraysForReportForPassportTable, devicePrmSwitchInfosForPassport, devicePrmAddInfosForPassport);

@@ -350,13 +350,13 @@ internal static int getParamsNumber( DeviceParameter[] infoArray, ParametersAddF
 
             foreach ( DeviceParameter p in infoArray )
             {
-                if ( p.isAddedToTotal( AddToTotal.FirstVal ) ) //Первые значения - нужны всегда
+                if ( p.isAddedToTrip( AddToTotal.FirstVal ) ) //Первые значения - нужны всегда
                     fieldsLength += p.length;
 
-                if ( p.isAddedToTotal( AddToTotal.LastVal ) ) //Последние значения - по включателям
+                if ( p.isAddedToTrip( AddToTotal.LastVal ) ) //Последние значения - по включателям
                     fieldsLength += p.length;
 
-                if ( p.isAddedToTotal( AddToTotal.DiffVal ) ) //Пройденный интерал - по вычислителям
+                if ( p.isAddedToTrip( AddToTotal.DiffVal ) ) //Пройденный интерал - по вычислителям
                     fieldsLength += p.length;
             }
 
@@ -372,11 +372,11 @@ internal static int getParamsNumber( DeviceParameter[] infoArray, ParametersAddF
                                             case CheckboxState.On:
                                             case CheckboxState.On5:
                                             case CheckboxState.On3:
-                                                return inf.isAddedToTotal( AddToTotal.FirstVal );
+                                                return inf.isAddedToFinal( AddToTotal.FirstVal );
                                             case CheckboxState.On2:
-                                                return inf.isAddedToTotal( AddToTotal.LastVal );
+                                                return inf.isAddedToFinal( AddToTotal.LastVal );
                                             default:
-                                                return inf.isAddedToTotal( AddToTotal.DiffVal );
+                                                return inf.isAddedToFinal( AddToTotal.DiffVal );
                                         }
                                     } ).Sum( inf => inf.length );
         
@@ -538,7 +538,7 @@ private static void addArrays( DeviceParameter[] infoArray, Array[] result, Insp
 
             foreach ( DeviceParameter residentP in infoArray )
             {
-                if ( residentP.isAddedToTotal( AddToTotal.FirstVal ) )
+                if ( residentP.isAddedToTrip( AddToTotal.FirstVal ) )
                 {
                     result[ crd_index++ ] = Array.CreateInstance( DevPrmInfo.returnTypes[ ( int ) residentP.returnType ],
                                                                     capacity );
@@ -547,7 +547,7 @@ private static void addArrays( DeviceParameter[] infoArray, Array[] result, Insp
                         result[ crd_index++ ] = Array.CreateInstance( t, capacity );
                 }
 
-                if ( residentP.isAddedToTotal( AddToTotal.LastVal ) )
+                if ( residentP.isAddedToTrip( AddToTotal.LastVal ) )
                 {
                     result[ crd_index++ ] = Array.CreateInstance( DevPrmInfo.returnTypes[ ( int ) residentP.returnType ],
                                                                     capacity );
@@ -556,7 +556,7 @@ private static void addArrays( DeviceParameter[] infoArray, Array[] result, Insp
                         result[ crd_index++ ] = Array.CreateInstance( t, capacity );
                 }
 
-                if ( residentP.isAddedToTotal( AddToTotal.DiffVal ) )
+                if ( residentP.isAddedToTrip( AddToTotal.DiffVal ) )
                 {
                     ReturnType resultType = DevPrmInfo.arithmReturnTypes[ ( int ) residentP.returnType ];
 
@@ -571,7 +571,7 @@ private static void addArrays( DeviceParameter[] infoArray, Array[] result, Insp
             break;
         
         case ParametersAddFilter.UsingInFinal:
-            foreach ( DeviceParameter p in infoArray.Where( inf => inf.CheckboxState_CVZ_FirstValue ) )
+            foreach ( DeviceParameter p in infoArray.Where( inf => inf.isAddedToFinal( AddToTotal.FirstVal ) ) )
             {
                 result[ crd_index++ ] = Array.CreateInstance( DevPrmInfo.returnTypes[ ( int ) p.returnType ],
                                                                 capacity );

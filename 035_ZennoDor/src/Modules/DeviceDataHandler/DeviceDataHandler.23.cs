@@ -317,17 +317,17 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                         foreach (var v in parameters)
                         {
-                            if (v.useIn(AddToTotal.FirstVal))
+                            if (v.isAddedToTrip(AddToTotal.FirstVal))
                                 prevParamName = add(
                                     new CalcVariableInfo(v, addFilter, GarraTix.AddValueType.FirstValue),
                                     variablesList, prevParamName);
 
-                            if (v.useIn(AddToTotal.LastVal))
+                            if (v.isAddedToTrip(AddToTotal.LastVal))
                                 prevParamName = add(
                                     new CalcVariableInfo(v, addFilter, GarraTix.AddValueType.FinalValue),
                                     variablesList, prevParamName);
 
-                            if (v.useIn(AddToTotal.DiffVal))
+                            if (v.isAddedToTrip(AddToTotal.DiffVal))
                                 prevParamName = add(
                                     new CalcVariableInfo(v, addFilter, GarraTix.AddValueType.DiffValue),
                                     variablesList, prevParamName);
@@ -339,7 +339,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 case ParametersAddFilter.UsingInFinal:
 
                     {
-                        foreach (var v in parameters.Where(i => i.useIn(AddToTotal.LastVal)))
+                        foreach (var v in parameters.Where(i => i.isAddedToFinal(AddToTotal.LastVal)))
                             prevParamName = add(
                                 new CalcVariableInfo(v, addFilter, GarraTix.AddValueType.FinalValue),
                                 variablesList, prevParamName);

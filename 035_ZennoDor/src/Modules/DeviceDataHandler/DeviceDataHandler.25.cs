@@ -52,35 +52,35 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			{
 				foreach(DeviceParameter dp in dPcrIndParameters)
 				{
-					if(dp.cvz(AddToTotal.FirstVal))
+					if(dp.isAddedToTrip(AddToTotal.FirstVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.First));
 
-					if(dp.cvz(AddToTotal.LastVal))
+					if(dp.isAddedToFinal(AddToTotal.LastVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.Last));
 
-					if(dp.cvz(AddToTotal.DiffVal))
+					if(dp.isAddedToTrip(AddToTotal.DiffVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.Diff));
 				}
 				foreach(DeviceParameter dp in dPcrDepParameters)
 				{
-					if(dp.cvz(AddToTotal.FirstVal))
+					if(dp.isAddedToTrip(AddToTotal.FirstVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.First));
 
-					if(dp.cvz(AddToTotal.LastVal))
+					if(dp.isAddedToFinal(AddToTotal.LastVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.Last));
 
-					if(dp.cvz(AddToTotal.DiffVal))
+					if(dp.isAddedToTrip(AddToTotal.DiffVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.Diff));
 				}
 				foreach(DeviceParameter dp in dPtskDepParameters)
 				{
-					if(dp.cvz(AddToTotal.FirstVal))
+					if(dp.isAddedToTrip(AddToTotal.FirstVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.First));
 
-					if(dp.cvz(AddToTotal.LastVal))
+					if(dp.isAddedToFinal(AddToTotal.LastVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.Last));
 
-					if(dp.cvz(AddToTotal.DiffVal))
+					if(dp.isAddedToTrip(AddToTotal.DiffVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.Diff));
 				}
 
@@ -93,15 +93,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			if(filterTarget.HasFlag(DevPrmsType.Final))
 			{
 				// From individual groups
-				foreach(DeviceParameter dp in dPcrIndParameters.Where(dp=>dp.cvz(AddToTotal.LastVal)))
+				foreach(DeviceParameter dp in dPcrIndParameters.Where(dp=>dp.isAddedToFinal(AddToTotal.LastVal)))
 					treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInFinal, AddValueType.Last));
 
 				// From cross-section series
-				foreach(DeviceParameter dp in dPcrDepParameters.Where(dp=>dp.cvz(AddToTotal.LastVal)))
+				foreach(DeviceParameter dp in dPcrDepParameters.Where(dp=>dp.isAddedToFinal(AddToTotal.LastVal)))
 					treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInFinal, AddValueType.Last));
 
 				// From task-dependent series
-				foreach(DeviceParameter dp in dPtskDepParameters.Where(dp=>dp.cvz(AddToTotal.LastVal)))
+				foreach(DeviceParameter dp in dPtskDepParameters.Where(dp=>dp.isAddedToFinal(AddToTotal.LastVal)))
 					treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInFinal, AddValueType.Last));
 
 				// From created final parameters

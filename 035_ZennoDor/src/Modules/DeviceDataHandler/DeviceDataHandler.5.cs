@@ -244,7 +244,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             updTypes = new ValueUpdateType[handlerArrays.itemsCount];
                         if (ts.weightAsm.asm != null)
                         {
-                            DeviceParameter.CalcValues<double>(ts.weightExpression, ReturnType.Double, ts.weightAsm, dat, handlerArrays, new ParameterInitInfo(par.format),
+                            DeviceParameter.computeParameter<double>(ts.weightExpression, ReturnType.Double, ts.weightAsm, dat, handlerArrays, new ParameterInitInfo(par.format),
                                                                weight, updTypes, true, ref crdFields, dat.tabularValLists, dat.tabularUpdLists, par.UsedParams, false);
                             double sum = 0d;
                             for (int j = 0; j < weight.Length; j++)

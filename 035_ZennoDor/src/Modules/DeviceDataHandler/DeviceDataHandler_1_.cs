@@ -308,12 +308,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 							}
 							if (statValue == null)
 							{
-								statValue = prm.cwj((UsingInTotal)flag);
+								statValue = prm.emptyValue((UsingInTotal)flag);
 							}
 						}
 						else
 						{
-							statValue = prm.cwj((UsingInTotal)flag);
+							statValue = prm.emptyValue((UsingInTotal)flag);
 						}
 						Array cell = null;
 						if (statValue != null)

@@ -82,6 +82,54 @@ namespace ZennoDor.Modules.DeviceDataHandler
             return result;
         }
 
+        /// <summary>The parameter's own expression, to be compiled against the parameters and classes it reads.</summary>
+        internal List<ExpressionDefinition> cwu(PrmCompileInfo row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
+        {
+            var expressions = new List<ExpressionDefinition>();
+            if (string.IsNullOrWhiteSpace(expression))
+                return expressions;
+            bool compound = IsCompoundExpression(expression);
+            asm.postfix = string.Concat(row.Device.name, "_", row.Parameter.Name);
+            if (force || !asm.matched)
+            {
+                asm.matched = true;
+                asm.matchedPrmNames = MatchParameterNames(compilerParams, expression, name);
+                asm.matchedClassNames = MatchClassNames(classParams, expression);
+            }
+            expressions.Add(new ExpressionDefinition(row.Device, asm, new ExpressionFields(asm.postfix, expression, row.Fields, DevPrmInfo.returnTypes[(int)returnType], row.Parameter,
+                asm.partialCalc, asm.FieldsEntriesTypes, asm.Prepared,
+                BuildParameterReferences(compilerParams, asm.matchedPrmNames, out asm.prmRefs, expression, compound, name),
+                BuildClassReferences(classParams, asm.matchedClassNames, out asm.classRefs, expression), compound)));
+            return expressions;
+        }
+
+        /// <summary>
+        /// The weight expression of the parameter's totals (the weight of each entry), compiled once the classes of all
+        /// the tabular parameters are known.
+        /// </summary>
+        internal List<ExpressionDefinition> cxa(PrmCompileInfo row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
+        {
+            var expressions = new List<ExpressionDefinition>();
+            string weight = settings?.weightExpression;
+            if (string.IsNullOrWhiteSpace(weight))
+                return expressions;
+            var weightAsm = settings.weightAsm;
+            bool compound = IsCompoundExpression(weight);
+            weightAsm.key = "_weight";
+            weightAsm.postfix = string.Concat(row.Device.name, "_", row.Parameter.Name, "_", weightAsm.key);
+            if (force || !weightAsm.matched)
+            {
+                weightAsm.matched = true;
+                weightAsm.matchedPrmNames = MatchParameterNames(compilerParams, weight, "");
+                weightAsm.matchedClassNames = MatchClassNames(classParams, weight);
+            }
+            expressions.Add(new ExpressionDefinition(row.Device, weightAsm, new ExpressionFields(weightAsm.postfix, weight, row.Fields, DevPrmInfo.returnTypes[4], row.Parameter,
+                weightAsm.partialCalc, weightAsm.FieldsEntriesTypes, weightAsm.Prepared,
+                BuildParameterReferences(compilerParams, weightAsm.matchedPrmNames, out weightAsm.prmRefs, weight, compound, ""),
+                BuildClassReferences(classParams, weightAsm.matchedClassNames, out weightAsm.classRefs, weight), compound)));
+            return expressions;
+        }
+
         /// <summary>The accumulation and reset conditions of an accumulable parameter, each to be compiled.</summary>
         private static List<ExpressionDefinition> BuildAccumulableDescriptors(AccumulableSettings accumulable, PrmCompileInfo row, AssemblyCompilerParams compilerParams,
             Dictionary<string, AssemblyCompilerParams> classParams, bool force)
