@@ -132,7 +132,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (_0 != GarraTix.ReturnType.Bool)
                 return false;
 
-            var flagTypeID = parseParameterNumber(_, "", "");
+            var flagTypeID = parseIndex(_, "", "");
             if (flagTypeID <= 0) return false;
             var res = (bool[])outputObj;
 
@@ -180,7 +180,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (_0 != GarraTix.ReturnType.Bool)
                 return false;
 
-            var flagTypeID = parseParameterNumber(_, "", "");
+            var flagTypeID = parseIndex(_, "", "");
             if (flagTypeID <= 0) return false;
             var res = (bool[])outputObj;
 

@@ -229,11 +229,11 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 			case DeviceParameterType.Calculated:
 			case DeviceParameterType.Indicator:
 				if (recalculate)
-					CalculateSpecific(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
+					CalculateTotal(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
 				break;
 			case DeviceParameterType.Counter:
 				if (recalculate)
-					CalculateTotal(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
+					CalculateSpecific(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
 				break;
 			case DeviceParameterType.Switch:
 				if (recalculate)
