@@ -46,11 +46,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 parameterTypesNoMap[i] = switches ? switchTypes : modifiable ? excessiveTypes : flagsOnlyTypes;
                 typeNames[i] = switches ? switchNames : modifiable ? modifiableNames : flagsOnlyNames;
                 typeNamesNoMap[i] = switches ? switchNames : modifiable ? excessiveNames : flagsOnlyNames;
-                // the settings class of each kind (validateSettings makes the parameter's settings one of it)
-                knownTypes[i] = switches ? typeof(SwitchSettings)
+                // the settings class of each kind (validateSettings makes the parameter's settings one of it): those that
+                // calculate reads (CalculateTotal an accumulable's, CalculateSpecific a counter's)
+                knownTypes[i] = kind == DeviceParameterType.Switch || kind == DeviceParameterType.SwitchParameter ? typeof(SwitchSettings)
                     : modifiable ? typeof(ModifiableSettings)
-                    : kind == DeviceParameterType.Accumulable || kind == DeviceParameterType.Counter || kind == DeviceParameterType.COUNTER ? typeof(AccumulableSettings)
-                    : kind == DeviceParameterType.Calculated || kind == DeviceParameterType.Indicator ? typeof(SpecificSettings)
+                    : kind == DeviceParameterType.Accumulable || kind == DeviceParameterType.COUNTER ? typeof(AccumulableSettings)
+                    : kind == DeviceParameterType.Counter ? typeof(SpecificSettings)
                     : kind == DeviceParameterType.Differential ? typeof(DifferentialSettings)
                     : typeof(DisplaySettings);
             }
