@@ -83,7 +83,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 ordinate = ordinateMulticaption.IsEmpty() ? null : new StoreMultiCaption(ordinateMulticaption);
         }
 
-        static bool IsCorrectLevel(string line) => line != null && cui.IsMatch(line);
+        static bool IsCorrectLevel(string line) => line != null && regex.IsMatch(line);
 
         static string[] VersionManager(AssemblyCompilerParams acps, string ver, string def = "u")
         {
@@ -123,7 +123,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 if (prevVersions != null)
                     prevVersions.TryGetValue(item.Key, out toLook);
 
-                AssemblyCompilerParams assemblyCompilerParam = GetAssembly(item.Value, toLook, out var pref, filePath, false, item.Key);
+                AssemblyCompilerParams assemblyCompilerParam = BuildParameterReferences(item.Value, toLook, out var pref, filePath, false, item.Key);
                 if (assemblyCompilerParam.Count > 0)
                 {
                     assemblies.Add(item.Key, assemblyCompilerParam);

@@ -27,13 +27,13 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 		var array = alldt[I2];
 		var StatusesArr = alldt[I2 + 1] as ValueUpdateType[];
 		var length = array.Length;
-		var getter = ArrayOperations.@get[(int) data.ParameterColumnDataType](array);
+		var getter = ArrayOperations.aae[(int) data.ParameterColumnDataType](array);
 		var getterAsDouble = ArrayOperations.getAsDouble[(int) data.ParameterColumnDataType];
 		var mainConvert = ArrayOperations.getAsLong[(int) data.ParameterColumnDataType];
 		var settings = data.settings as SwitchSettings;
 		var dynamicStatuses = data.hasDynamicStatuses;
 		var onStatuses = settings.onStatuses;
-		var CompareOper = new List<CompareDouble>();
+		var CompareOper = new List<Func<double, double, bool>>();
 		// An empty list becomes null, so every later "onStatuses != null" check also means "at
 		// least one status".
 		if (onStatuses.Count == 0)
@@ -293,7 +293,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 									if (!localGuidData.ContainsKey(keyOfGAt.GUID))
 										localGuidData.Add(keyOfGAt.GUID, newAT.Count);
 							}
-							var toolsCaptions = GetDevPrmPropValueDict(computeInfo.computeInfo.initInfo, defType);
+							var toolsCaptions = selectProp(computeInfo.computeInfo.initInfo, defType);
 							// GUIDs not covered by any group get their own entry from the captions
 							// in effect at that row's time; later rows with the same GUID reuse
 							// it, so only the first occurrence's time picks the caption.
@@ -387,7 +387,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 									if (!localQuadroData.ContainsKey(keyOfGAt.GUID))
 										localQuadroData.Add(keyOfGAt.GUID, newAT.Count);
 							}
-							var toolsCaptions = GetDevPrmPropValueDict(computeInfo.computeInfo.initInfo, defType);
+							var toolsCaptions = selectProp(computeInfo.computeInfo.initInfo, defType);
 							for (int hz = 0; hz < quadroArr.Length; hz++)
 							{
 								var iD = quadroArr[hz];
