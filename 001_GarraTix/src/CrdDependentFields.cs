@@ -32,12 +32,58 @@ namespace GarraTix
 		// signal level and discrete inputs
 		public int S;
 		public int Inputs;
-		// the first geofence the entry is in
+		// the geofences the entry is in (one a geofence level)
 		public Guid GF1;
+		public Guid GF2;
+		public Guid GF3;
+		public Guid GF4;
+		/// <summary>The address found for the entry.</summary>
+		public LocationAddr Address;
+		/// <summary>copyFrom found values other than those the fields held.</summary>
+		public bool anyChanges;
 
 		protected CrdDependentFields(ExpressionBaseInitInfo initInfo, ParameterInitInfo prmInitInfo, TranslatedFields translatedFields)
 			: base(initInfo, prmInitInfo, translatedFields)
 		{
+		}
+
+		/// <summary>Sets the address of the entry.</summary>
+		public void setRecord(LocationAddr address)
+		{
+			Address = address;
+		}
+
+		/// <summary>Takes the entry's values from the other fields (those of the entry before), noting whether any differs.</summary>
+		public void copyFrom(CrdIndependentFields other)
+		{
+			if (!(other is CrdDependentFields o)) return;
+			anyChanges = DT != o.DT || Lat != o.Lat || Lon != o.Lon || Distance != o.Distance || PrevDist != o.PrevDist
+				|| NextSpeed != o.NextSpeed || NextPSE != o.NextPSE || CrdReg != o.CrdReg || B != o.B || R != o.R || U != o.U
+				|| TRaw != o.TRaw || Power != o.Power || Move != o.Move || Park != o.Park || Motion != o.Motion || S != o.S
+				|| Inputs != o.Inputs || GF1 != o.GF1 || GF2 != o.GF2 || GF3 != o.GF3 || GF4 != o.GF4 || Address != o.Address;
+			DT = o.DT;
+			Lat = o.Lat;
+			Lon = o.Lon;
+			Distance = o.Distance;
+			PrevDist = o.PrevDist;
+			NextSpeed = o.NextSpeed;
+			NextPSE = o.NextPSE;
+			CrdReg = o.CrdReg;
+			B = o.B;
+			R = o.R;
+			U = o.U;
+			TRaw = o.TRaw;
+			Power = o.Power;
+			Move = o.Move;
+			Park = o.Park;
+			Motion = o.Motion;
+			S = o.S;
+			Inputs = o.Inputs;
+			GF1 = o.GF1;
+			GF2 = o.GF2;
+			GF3 = o.GF3;
+			GF4 = o.GF4;
+			Address = o.Address;
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using BINParser;
 
 namespace GarraTix
 {
@@ -37,6 +38,74 @@ namespace GarraTix
 		public CrdIndependentFields(ExpressionBaseInitInfo initInfo, ParameterInitInfo prmInitInfo, TranslatedFields translatedFields)
 			: base(initInfo, prmInitInfo, translatedFields)
 		{
+		}
+
+		/// <summary>The data the fields were filled with so far (the DataType bits written).</summary>
+		public DataType modifiedFlags;
+		/// <summary>The kind of element the values found (for a value that names elements).</summary>
+		public ElementType autoType;
+		// what the records are read from, and the entry (its position in the data, its record in the loader) being set
+		public TabularFieldsParams tabularParams;
+		public int index;
+		public int item;
+		public DateTime UDT;
+		public DeviceRecord record;
+
+		/// <summary>Records that the fields were filled with the given data.</summary>
+		public void write(DataType dataType)
+		{
+			modifiedFlags |= dataType;
+		}
+
+		/// <summary>Starts from the data the other fields were filled with (from none when there are no others).</summary>
+		public void copyModifiedFlags(CrdIndependentFields other)
+		{
+			modifiedFlags = other?.modifiedFlags ?? DataType.invalid;
+		}
+
+		/// <summary>Adds the data the other fields were filled with.</summary>
+		public void combineModifiedFlags(CrdIndependentFields other)
+		{
+			if (other != null)
+				modifiedFlags |= other.modifiedFlags;
+		}
+
+		/// <summary>Takes from the fields of the loaders before what this one did not find: the elements and the element kind.</summary>
+		public void fillUnupdatedValues(CrdIndependentFields previous)
+		{
+			if (previous == null) return;
+			foreach (var pair in previous.elmByStrDict)
+				if (!elmByStrDict.ContainsKey(pair.Key))
+					elmByStrDict.Add(pair.Key, pair.Value);
+			foreach (var pair in previous.elmByIDDict)
+				if (!elmByIDDict.ContainsKey(pair.Key))
+					elmByIDDict.Add(pair.Key, pair.Value);
+			if (autoType == default)
+				autoType = previous.autoType;
+		}
+
+		public void SetTabularFieldsParams(TabularFieldsParams tabularParams)
+		{
+			this.tabularParams = tabularParams;
+		}
+
+		/// <summary>Sets the entry: its position in the data (and so its time) and its record in the loader.</summary>
+		public void setIndexAndUDT(int index, int item)
+		{
+			this.index = index;
+			this.item = item;
+			DateTime[] udt = tabularParams?.data?.udt;
+			UDT = udt != null && index < udt.Length ? udt[index] : default;
+		}
+
+		/// <summary>Takes the entry's record from its loader (and, when write, puts it in the data's records).</summary>
+		public void setRecord(bool write)
+		{
+			var items = tabularParams?.loader?.items;
+			record = items != null && item < items.Count ? items[item] : null;
+			DeviceRecord[] records = tabularParams?.data?.records;
+			if (write && records != null && index < records.Length)
+				records[index] = record;
 		}
 
 		// filled straight from the data, the record computes nothing of its own per entry

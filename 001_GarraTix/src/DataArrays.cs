@@ -105,6 +105,9 @@ namespace GarraTix
 		public SortedDictionary<string, int> cachedWeightSumArrays;
 		public SortedDictionary<string, Array> cachedLimitArrays;
 		public SortedDictionary<string, int> tickCountDict;
+		/// <summary>The table positions the tabular parameters' expressions read (values, and update flags).</summary>
+		public ValInfoLists tabularValLists;
+		public ValInfoLists tabularUpdLists;
 
 		/// <summary>
 		/// The geofence tables of count points: for each of the five geofence levels, one row (four

@@ -15,6 +15,16 @@ namespace GarraTix
 		// the formatters the handler gives every expression when it makes it
 		public readonly TranslatedFields DataFormatters;
 
+		/// <summary>What separates a parameter's name from its kind of value in the keys of the final values ("name addValueType").</summary>
+		public const string cdk = " ";
+
+		// the elements the expression found by name and by number (with the name it was found under), for the value's legend
+		public Dictionary<PeriodicID<string>, GroupOrElementInfo> elmByStrDict = new Dictionary<PeriodicID<string>, GroupOrElementInfo>();
+		public Dictionary<PeriodicID<long>, Tuple<GroupOrElementInfo, string>> elmByIDDict = new Dictionary<PeriodicID<long>, Tuple<GroupOrElementInfo, string>>();
+
+		/// <summary>The expression read a property of the device.</summary>
+		public bool propRead;
+
 		protected ExpressionBase(ExpressionBaseInitInfo initInfo, ParameterInitInfo prmInitInfo, TranslatedFields translatedFields)
 		{
 			this.initInfo = initInfo;
@@ -51,6 +61,7 @@ namespace GarraTix
 		public int PrmInt(string name, int defaultValue, Guid id, DateTime time)
 		{
 			object value;
+			propRead = true;
 			if (initInfo?.properties == null || !initInfo.properties.TryGetValue(name, out value))
 				return defaultValue;
 			if (value is PropertyTable table)

@@ -12,10 +12,22 @@ namespace GarraTix
 		// distance covered up to this end (m)
 		public double Distance;
 		public Location Location;
+		/// <summary>The expression read the fields.</summary>
+		public bool read;
+		// the processed-area state the trip expressions carry from one trip to the next
+		public bool prevAreaInfoSetted;
+		public bool prevOutOfMemory;
+		public AreaInfo areaInfo;
+		public Area deviceAreas;
 
 		protected TripFields(ExpressionBaseInitInfo initInfo, ParameterInitInfo prmInitInfo, TranslatedFields translatedFields)
 			: base(initInfo, prmInitInfo, translatedFields)
 		{
+		}
+
+		public void resetRead()
+		{
+			read = false;
 		}
 	}
 }

@@ -209,5 +209,26 @@ namespace GarraTix.Localization
         // the default captions of the trip sharers, one for each of the trips selector's 12 TripSharerType values
         // (empty until the language files fill them)
         public string[] arr_TripSharer = Enumerable.Repeat("", 12).ToArray();
+        // the texts of the expression designer's descriptions and of the exporters (BaseMemberStorage, XLSXExporter)
+        public string str_Always = "";
+        public string str_BasicExpressions = "";
+        public string str_ByFollowingEntries = "";
+        public string str_Drivers = "";
+        public string str_Groups = "";
+        // the name of each group (bit) of AGInfoGroupType, and of each DeviceParameterKind (by its value)
+        public string[] str_GroupsDesc = Enumerable.Repeat("", Enum.GetValues(typeof(AGInfoGroupType)).Length).ToArray();
+        public string str_Implements = "";
+        public string str_LogicalsExpressions = "";
+        public string str_MonitoringObjects = "";
+        public string str_Never = "";
+        public string str_NumericsExpressions = "";
+        public string str_Parameters = "";
+        public string str_Tasks = "";
+        public string str_Value = "";
+        public string str_ValueKind = "";
+        public string[] str_ValueKindsDesc = Enumerable.Repeat("", Enum.GetValues(typeof(DeviceParameterKind)).Cast<int>().Max() + 1).ToArray();
+        public string str_ValueUpdates = "";
+        public string str_from = "";
+        public string str_to = "";
     }
 }
