@@ -124,11 +124,11 @@ namespace ZennoDor.Modules.DeviceDataHandler {
       // Total number of tabular parameters marked UsingInTrip across the three tabular groups.
       // Every trip lookup below receives this same count, so it must be computed before any of
       // them.
-      int ctdPrmsCount = DeviceDataHandler.getArrayLength(expDataInfo.tabularCrdIndParameters,
+      int ctdPrmsCount = DeviceDataHandler.getParamsNumber(expDataInfo.tabularCrdIndParameters,
         ParametersAddFilter.UsingInTrip) +
-        DeviceDataHandler.getArrayLength(expDataInfo.tabularCrdDepParameters,
+        DeviceDataHandler.getParamsNumber(expDataInfo.tabularCrdDepParameters,
         ParametersAddFilter.UsingInTrip) +
-        DeviceDataHandler.getArrayLength(expDataInfo.tabularTskDepParameters,
+        DeviceDataHandler.getParamsNumber(expDataInfo.tabularTskDepParameters,
         ParametersAddFilter.UsingInTrip);
 
       this.fLocPrmInfo = DevPrmReadingInfo.

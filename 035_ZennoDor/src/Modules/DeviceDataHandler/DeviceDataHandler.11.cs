@@ -549,7 +549,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                     #region ВЫРАВНИВАНИЕ ТРЕКА
 
-                    removeFixatedStopPointByProx(prmList, calcPrmsSettings.alineTrack,
+                    SmoothByCondition(prmList, calcPrmsSettings.alineTrack,
                         correctByParamsSettings.dontAlineTrack ? correctByParamsSettings.dontAlineTrackDist * 1000 : double.MaxValue,
                         arrays, handlerArrays, distanceCalculator);
                     if (cancellationToken.IsCancellationRequested) return;
@@ -747,7 +747,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                     if (!received_motion)
                     {
-                        calculateMotionByDataArray(filterAndCorrectSettings, arrays,
+                        SearchParks(filterAndCorrectSettings, arrays,
                             handlerArrays, distanceCalculator, cancellationToken);
                     }
                     if (cancellationToken.IsCancellationRequested) return;
@@ -756,7 +756,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                     if (!received_motion)
                     {
-                        callRegisterMovement(prmList, calcPrmsSettings.registerMovement,
+                        MarkStops(prmList, calcPrmsSettings.registerMovement,
                             arrays, handlerArrays);
                     }
                     if (cancellationToken.IsCancellationRequested) return;

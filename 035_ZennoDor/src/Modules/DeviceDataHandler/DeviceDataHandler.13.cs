@@ -271,7 +271,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
 
 		private static void SearchParks(FltrCorrSettings settings, DataArrays data, HandlerArrays arrays,
-			kk distance, CancellationToken token)
+			IDistanceCalculator distance, CancellationToken token)
 		{
 			if (settings.parksSearch == ParksSearch.None)
 				return;
@@ -593,7 +593,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
 
 		private static void SmoothByCondition(DeviceParameter[] parameters, ConditionProps condition,
-			double maxDistance, DataArrays data, HandlerArrays arrays, kk distance)
+			double maxDistance, DataArrays data, HandlerArrays arrays, IDistanceCalculator distance)
 		{
 			int index = -1;
 			var parameter = findParameterAndCreationIndexByName(parameters, null, null, condition.parameter,
@@ -664,7 +664,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
 
 		private static void InterpolateCoordinates(Coordinates start, Coordinates end, int first, int last,
-			DataArrays data, HandlerArrays arrays, kk distance)
+			DataArrays data, HandlerArrays arrays, IDistanceCalculator distance)
 		{
 			var positions = arrays.crdPos;
 			var crds = data.crds;

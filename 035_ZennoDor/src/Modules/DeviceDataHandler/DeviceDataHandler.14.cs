@@ -22,7 +22,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// takeoff and the next park's landing. Does nothing when flight search is off or there are
 		/// no parks.
 		/// </summary>
-		private static void dvq(FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays) {
+		private static void applicationFlagsControl(FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays) {
 			if(!settings.flightsSearch || harrays.parksList == null)
 				return;
 
@@ -219,7 +219,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// Returns the next coordinate index after index that was accepted by distance, or
 		/// crdItemsNum when there is none.
 		/// </summary>
-		private static int dvu(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
+		private static int getNextPos(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
 			int count = harrays.crdItemsNum;
 
 			if(index < count)
@@ -233,7 +233,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// <summary>
 		/// Returns the previous accepted coordinate index before index, or -1 when there is none.
 		/// </summary>
-		private static int dvv(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
+		private static int getPrevPos(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
 			if(index >= 0)
 				while((--index) >= 0)
 					if(filtration[harrays.crdPos[index]] == CrdFiltration.AcceptedByDistance)
@@ -247,8 +247,8 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// acceleration limits. The angle check runs first, so a point that fails both is reported
 		/// as rejected on angular velocity.
 		/// </summary>
-		private static CrdFiltration dvw(FltrCorrSettings settings, DataArrays arrays,
-				HandlerArrays harrays, int prev, int current, int next, kk distance) {
+		private static CrdFiltration getTeleportationFiltrationKind(FltrCorrSettings settings, DataArrays arrays,
+				HandlerArrays harrays, int prev, int current, int next, IDistanceCalculator distance) {
 			var udt = arrays.udt;
 			var crdPos = harrays.crdPos;
 			// halfTime is half the span from prev to next and is the time base for both the
@@ -794,21 +794,21 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 			dul(arrays, harrays);
 
-			var calcSettings = dxy(info.calcPrmsSettings);
+			var calcSettings = GetInspObjs(info.calcPrmsSettings);
 
 			var ttprs = info.tabularCrdIndParameters;
 			var ttprd = info.tabularCrdDepParameters;
 			var ttprtsk = info.tabularTskDepParameters;
-			var cnttpr = dxg(ttprs, ParametersAddFilter.AllButUsing) +
-				dxg(ttprd, ParametersAddFilter.AllButUsing) +
-				dxg(ttprtsk, ParametersAddFilter.AllButUsing);
+			var cnttpr = getParamsNumber(ttprs, ParametersAddFilter.AllButUsing) +
+				getParamsNumber(ttprd, ParametersAddFilter.AllButUsing) +
+				getParamsNumber(ttprtsk, ParametersAddFilter.AllButUsing);
 
 			arrays.tabular = new Array[cnttpr];
 			arrays.tickCountDict = new SortedDictionary<string, int>();
 
 			var ttprcounter = 0;
 
-			dxl(ttprs, arrays.tabular, calcSettings, arrays.computeInfo.techControlPrms, ref ttprcounter, cnt, ParametersAddFilter.AllButUsing);
+			addArrays(ttprs, arrays.tabular, calcSettings, arrays.computeInfo.techControlPrms, ref ttprcounter, cnt, ParametersAddFilter.AllButUsing);
 
 			var isMultithreaded = !disableMultithread && info.modComSettings.multithreaded;
 			var fnttprcounter = 0;
@@ -821,7 +821,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			if(cancellationToken.IsCancellationRequested)
 				return;
 
-			dus(shellProvider, ttprs, info.calcPrmsSettings, info.fltrCorrSettings,
+			processDevice(shellProvider, ttprs, info.calcPrmsSettings, info.fltrCorrSettings,
 				info.corrByPrmsSettings, info.elmDevComSettings, cnt, arrays,
 				harrays, null, null, cancellationToken, isMultithreaded, true);
 		}

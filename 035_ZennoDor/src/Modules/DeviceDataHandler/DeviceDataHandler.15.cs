@@ -39,20 +39,20 @@ namespace ZennoDor.Modules.DeviceDataHandler
       dul(arrays, harrays);
 
       //Массив настроек вычисляемых объектов для вычисляемых параметров.
-      var calcPrmsSetting = dxy(DevProperties.calcPrmsSettings);
+      var calcPrmsSetting = GetInspObjs(DevProperties.calcPrmsSettings);
 
       //Параметры, по которым будет происходит расчёт и фильтрация значений.
       var prmsCid = DevProperties.tabularCrdIndParameters;
       var prmsCd = DevProperties.tabularCrdDepParameters;
       var prmsInptask = DevProperties.tabularTskDepParameters;
       //Количество параметров.
-      var prms_length = dxg(prmsCid, ParametersAddFilter.AllButUsing) + dxg(prmsCd, ParametersAddFilter.AllButUsing) + dxg(prmsInptask, ParametersAddFilter.AllButUsing);
+      var prms_length = getParamsNumber(prmsCid, ParametersAddFilter.AllButUsing) + getParamsNumber(prmsCd, ParametersAddFilter.AllButUsing) + getParamsNumber(prmsInptask, ParametersAddFilter.AllButUsing);
       #endregion
       arrays.tabular = new Array[prms_length];
       arrays.tickCountDict = new SortedDictionary<string, int>();
       var total = 0;
 
-      dxl(prmsCid, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms, ref total, crd_length, ParametersAddFilter.AllButUsing);
+      addArrays(prmsCid, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms, ref total, crd_length, ParametersAddFilter.AllButUsing);
 
       var multithreaded = !disableMultithread && DevProperties.modComSettings.multithreaded;
 
@@ -128,7 +128,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
       arrays.searchPlaton = prmsCd.Any(prm => prm.name.Equals("Platon"));
 
       //Заполняются параметры, относящиеся ко 2-ой группе вычисляемых методом разбора выражений параметров.
-      dus(shellProvider, prmsCid, DevProperties.calcPrmsSettings, DevProperties.fltrCorrSettings, DevProperties.corrByPrmsSettings, DevProperties.elmDevComSettings, crd_length, arrays, harrays, grdTableItems, onlineInfo, cancellationToken, multithreaded, false);
+      processDevice(shellProvider, prmsCid, DevProperties.calcPrmsSettings, DevProperties.fltrCorrSettings, DevProperties.corrByPrmsSettings, DevProperties.elmDevComSettings, crd_length, arrays, harrays, grdTableItems, onlineInfo, cancellationToken, multithreaded, false);
       if (cancellationToken.IsCancellationRequested) return;
 
       #endregion
@@ -387,7 +387,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
       }
       #region Второй проход для расчётов с параметрами прямых настроек электроники.
-      dxl(prmsCd, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
+      addArrays(prmsCd, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
           ref total, crd_length, ParametersAddFilter.AllButUsing);
       DeviceParameter.cxe(arrays, harrays);
       dwe(shellProvider, prmsCd, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress,
@@ -890,7 +890,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         //Заполняются параметры, относящиеся к 3-ей группе, зависящие от задач.
-        dxl(prmsInptask, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
+        addArrays(prmsInptask, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
             ref total, crd_length, ParametersAddFilter.AllButUsing);
         dwe(shellProvider, prmsInptask, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress,
             !disableMultithread && DevProperties.modComSettings.multithreaded);
@@ -1041,7 +1041,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
           {
             if (areaStart >= 0)
             {
-              dwh(areaStart, i - 1, DevProperties, arrays, harrays, maxDuration, notEmptyImplement);
+              clearByImplementTracks(areaStart, i - 1, DevProperties, arrays, harrays, maxDuration, notEmptyImplement);
               areaStart = -1;
             }
             if (area != Guid.Empty)
@@ -1050,7 +1050,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
           }
         }
         if (areaStart >= 0)
-          dwh(areaStart, crd_length - 1, DevProperties, arrays, harrays, maxDuration, notEmptyImplement);
+          clearByImplementTracks(areaStart, crd_length - 1, DevProperties, arrays, harrays, maxDuration, notEmptyImplement);
       }
       #endregion
 

@@ -355,7 +355,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				if (needsStageInfo && !ct.IsCancellationRequested)
 				{
 					var bs = new Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>>[dpcqq.Length];
-					var prprsc = getInspectedObjects(mdb.calcPrmsSettings);
+					var prprsc = GetInspObjs(mdb.calcPrmsSettings);
 					var des = mdb.tabularCrdIndParameters;
 					var ddde = mdb.tabularCrdDepParameters;
 					var ddd = mdb.tabularTskDepParameters;
@@ -533,22 +533,22 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				}
 			}
 
-			InspectedObject[] dsdfds = getInspectedObjects(mdb.calcPrmsSettings);
+			InspectedObject[] dsdfds = GetInspObjs(mdb.calcPrmsSettings);
 			var tabularCrdIndParameters = mdb.tabularCrdIndParameters;
 			var tabularCrdDepParameters = mdb.tabularCrdDepParameters;
 			var tabularTskDepParameters = mdb.tabularTskDepParameters;
 			var tripParameters = mdb.tripParameters;
 			Array[] stagesParams = new Array[
-					getCountParameterUsingInTrip(tabularCrdIndParameters, ParametersAddFilter.UsingInTrip) +
-					getCountParameterUsingInTrip(tabularCrdDepParameters, ParametersAddFilter.UsingInTrip) +
-					getCountParameterUsingInTrip(tabularTskDepParameters, ParametersAddFilter.UsingInTrip) +
-					getCountParameterUsingInTrip(tripParameters, ParametersAddFilter.AllButUsing)];
+					getParamsNumber(tabularCrdIndParameters, ParametersAddFilter.UsingInTrip) +
+					getParamsNumber(tabularCrdDepParameters, ParametersAddFilter.UsingInTrip) +
+					getParamsNumber(tabularTskDepParameters, ParametersAddFilter.UsingInTrip) +
+					getParamsNumber(tripParameters, ParametersAddFilter.AllButUsing)];
 			int k1 = 0;
 			int k2 = sts.Length;
-			add(tabularCrdIndParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
-			add(tabularCrdDepParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
-			add(tabularTskDepParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
-			add(tripParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.AllButUsing);
+			addArrays(tabularCrdIndParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
+			addArrays(tabularCrdDepParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
+			addArrays(tabularTskDepParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
+			addArrays(tripParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.AllButUsing);
 			return new StageArrays()
 			{
 				tripIndex = index,

@@ -115,27 +115,27 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     int pos = 0;
                     int cursorMeasurePeriod = 0, nowOnPlotActive = -1, nowOnPlotShow = -1, lastFixOnPlotZ = 0, encodeOnPlot = -1, encIntervalIndex = 0;
-                    if (ScanNumber(item.Value, ref pos, ref cursorMeasurePeriod)) //	0:CursorMeasurePeriod 
+                    if (StringExtenders.ScanNumber(item.Value, ref pos, ref cursorMeasurePeriod)) //	0:CursorMeasurePeriod 
                     {
-                        if (PassComma(item.Value, ref pos))
+                        if (StringExtenders.PassComma(item.Value, ref pos))
                         {
-                            if (ScanNumber(item.Value, ref pos, ref nowOnPlotActive))     //	NowOnPlotActive (bool: -1/0)
+                            if (StringExtenders.ScanNumber(item.Value, ref pos, ref nowOnPlotActive))     //	NowOnPlotActive (bool: -1/0)
                             {
-                                if (PassComma(item.Value, ref pos))
+                                if (StringExtenders.PassComma(item.Value, ref pos))
                                 {
-                                    if (ScanNumber(item.Value, ref pos, ref nowOnPlotShow))         //	NowOnPlotShow (bool: -1/0)
+                                    if (StringExtenders.ScanNumber(item.Value, ref pos, ref nowOnPlotShow))         //	NowOnPlotShow (bool: -1/0)
                                     {
-                                        if (PassComma(item.Value, ref pos))
+                                        if (StringExtenders.PassComma(item.Value, ref pos))
                                         {
-                                            if (ScanNumber(item.Value, ref pos, ref lastFixOnPlotZ))    //	LastFixOnPlotZ (bool: 0/-1)
+                                            if (StringExtenders.ScanNumber(item.Value, ref pos, ref lastFixOnPlotZ))    //	LastFixOnPlotZ (bool: 0/-1)
                                             {
-                                                if (PassComma(item.Value, ref pos))
+                                                if (StringExtenders.PassComma(item.Value, ref pos))
                                                 {
-                                                    if (ScanNumber(item.Value, ref pos, ref encodeOnPlot))      //	EncodeOnPlot (bool: -1/0)
+                                                    if (StringExtenders.ScanNumber(item.Value, ref pos, ref encodeOnPlot))      //	EncodeOnPlot (bool: -1/0)
                                                     {
-                                                        if (PassComma(item.Value, ref pos))
+                                                        if (StringExtenders.PassComma(item.Value, ref pos))
                                                         {
-                                                            ScanNumber(item.Value, ref pos, ref encIntervalIndex);      //	EncIntervalIndex (from list: 0-5)
+                                                            StringExtenders.ScanNumber(item.Value, ref pos, ref encIntervalIndex);      //	EncIntervalIndex (from list: 0-5)
                                                         }
                                                     }
                                                 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Linq;
 
 using GarraTix;
 using ZennoDor.Extenders;
@@ -116,7 +118,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
             }
         }
         // Times earlier than this floor are treated as unset. Each run of such records lying
-        // between two good times is repaired by CorrectDTArrays.
+        // between two good times is repaired by AlignDatesToPeriod.
         DateTime minDate = new DateTime(2004, 1, 1);
         DateTime lastGoodDateTime = DateTime.MinValue;
         int errKnownFirstIndex = -1, errKnownLastIndex = 0;
@@ -133,7 +135,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                         // bound is set to one day before the first good time.
                         if (lastGoodDateTime == DateTime.MinValue)
                             lastGoodDateTime = dt.AddDays(-1);
-                        CorrectDTArrays(datetimes, dtf, lastGoodDateTime, dt, errKnownFirstIndex, errKnownLastIndex);
+                        AlignDatesToPeriod(datetimes, dtf, lastGoodDateTime, dt, errKnownFirstIndex, errKnownLastIndex);
                         errKnownFirstIndex = -1;
                     }
                     lastGoodDateTime = dt;
@@ -149,7 +151,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         // A trailing run is bounded above by one day after the last good time. If no good time
         // exists at all, the run is left as it is.
         if (errKnownFirstIndex >= 0 && lastGoodDateTime > DateTime.MinValue)
-            CorrectDTArrays(datetimes, dtf,
+            AlignDatesToPeriod(datetimes, dtf,
                 lastGoodDateTime, lastGoodDateTime.AddDays(1), errKnownFirstIndex, errKnownLastIndex);
 
         // begin skip time until FCT
@@ -352,7 +354,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                 }
             }
 
-            // Runs marked TimeEqualsToPrev are handed to CorrectEqualDTArrays with the good times
+            // Runs marked TimeEqualsToPrev are handed to FillFilteredDates with the good times
             // around them. A trailing run is bounded above by MaxValue.
             DateTime prevDT = DateTime.MinValue;
             int prevEqI = -1, lastEqI = 0;
@@ -363,7 +365,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                     DateTime currentDT = datetimes[ni];
                     if (prevEqI >= 0)
                     {
-                        CorrectEqualDTArrays(datetimes, dtf, prevDT, currentDT, prevEqI, lastEqI);
+                        FillFilteredDates(datetimes, dtf, prevDT, currentDT, prevEqI, lastEqI);
                         prevEqI = -1;
                     }
                     prevDT = currentDT;
@@ -377,7 +379,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
             }
             if (prevEqI >= 0)
             {
-                CorrectEqualDTArrays(datetimes, dtf,
+                FillFilteredDates(datetimes, dtf,
                     prevDT, DateTime.MaxValue, prevEqI, lastEqI);
             }
 

@@ -127,7 +127,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// </summary>
         void IDeviceDataHandler.SetDTArrayFromDraft(LoaderDraftInfo loaderDraftInfo, object settings)
         {
-            DateTime[] dtArray = doDTArrayFromDraft((TimeFiltrationSettings)settings, loaderDraftInfo, out var firstIndex, out var lastIndex);
+            DateTime[] dtArray = FilterDraftTimes((TimeFiltrationSettings)settings, loaderDraftInfo, out var firstIndex, out var lastIndex);
 
             // A negative firstIndex means no point passed the filter; udt is still replaced below.
             if (firstIndex >= 0)
@@ -157,7 +157,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             sw.Start();
 
             var harr = new HandlerArrays(totalCount);
-            DateTime[] udtArray = doTimeDependentValues((TimeFiltrationSettings)settings, loaderInfoArray, harr);
+            DateTime[] udtArray = FiltrationDT((TimeFiltrationSettings)settings, loaderInfoArray, harr);
 
             // A negative firstIndex means filtering kept no point, so no boundary time is set.
             // firstDT goes on the first loader and lastDT on the last, since the indices span the

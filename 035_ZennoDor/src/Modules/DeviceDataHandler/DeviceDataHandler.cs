@@ -629,7 +629,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         private bool error;
 
-        private static Different[] differents = new Different[]
+        private static Different[] skipCorrectCoordinates = new Different[]
         {
             new Different(new Coordinates(37.411877, 55.973411, 0d), 4700, 6500),//Больничный городок
             new Different(new Coordinates(37.265282, 55.597553, 0d), 10300, 12300),//г.Обухово

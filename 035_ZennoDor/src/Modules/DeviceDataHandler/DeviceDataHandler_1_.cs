@@ -250,8 +250,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 								double minValue = 0, maxValue = 0;
 								if (prm.settings is DisplaySettings display && display.displayRange && display.drMinimalValueVoRP != null && display.drMaximalValueVoRP != null)
 								{
-									minValue = duc(display.drMinimalValueVoRP, shell, data.computeInfo.guid, lastTime).GetValueOrDefault();
-									maxValue = duc(display.drMaximalValueVoRP, shell, data.computeInfo.guid, lastTime).GetValueOrDefault();
+									minValue = GetParamValue(display.drMinimalValueVoRP, shell, data.computeInfo.guid, lastTime).GetValueOrDefault();
+									maxValue = GetParamValue(display.drMaximalValueVoRP, shell, data.computeInfo.guid, lastTime).GetValueOrDefault();
 								}
 								DevPrmAddStatusInfo addInfo = new DevPrmAddStatusInfo(false, prm.caption, prm.format, prm.unit.get(string.Empty, prm.currentLanguage),
 									minValue, maxValue, prm.hasStatuses, prm.hasStatusesWithImage, prm.hasDynamicStatuses, statusesDefined);
