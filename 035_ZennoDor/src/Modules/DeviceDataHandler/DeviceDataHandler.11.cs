@@ -364,7 +364,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                         ivbCrd.longitude = varv_rec1.Longitude;
                                         ivbCrd.latitude = varv_rec1.Latitude;
                                     }
-                                    if ((ivbResult = FillOutCoordinates(
+                                    if ((ivbResult = calcRouteIfGeofence(
                                         app, dtArray, crdFilterArray, crdArrayIV, prevInd, i, ivaCrd, ivbCrd, cardIDIV[prevInd], cardIDIV[i],
                                         ref recCount_lessFiltration, cancellationToken)) != null)
                                     {
@@ -1020,7 +1020,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     var moPropInfoArray = new[] { mopropInfo1, mopropInfo2, mopropInfo3 };
                                     var listTempNodes = new Stack<QuadTreeNode<ElementNode>>();
                                     intersectAr[0] =
-                                        getElemIntersect(
+                                        findElements(
                                             app, targetGeoFenceTree, intersectResults,
                                             crdsArray[crdPosArray[0]],
                                             crdsArray[crdPosArray[0]],
@@ -1050,7 +1050,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                                     {
                                                         int rWithin = crdPosArray[ri + 1];
                                                         intersectAr[ri + 1] =
-                                                            getElemIntersect(
+                                                            findElements(
                                                                 app, targetGeoFenceTree, intersectResults,
                                                                 crdsArray[crdPosArray[ri]], crdsArray[rWithin],
                                                                 distancesToArray[ri + 1], dtArray[rWithin],
@@ -1074,7 +1074,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                                 int within = crdPosArray[i + 1];
                                                 ivbCrd = crdsArray[within];
                                                 intersectAr[i + 1] =
-                                                    getElemIntersect(
+                                                    findElements(
                                                         app, targetGeoFenceTree, intersectResults,
                                                         ivaCrd, ivbCrd,
                                                         distancesToArray[i + 1], dtArray[within],
@@ -1203,7 +1203,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                                                         if ((nodeDt - nodeStart) >= TimeSpan.FromSeconds(ppp - .5))
                                                         {
-                                                            saveDevBDSwitcher(app, tempNode, fenceResult, fenceHitType, gfRawGroups,
+                                                            findTiles(app, tempNode, fenceResult, fenceHitType, gfRawGroups,
                                                                 dtArray, nodeHit.start, nodeHit.end,
                                                                 crdPosArray, offset, lenFences, recCount_lessFiltration, intersectResults);
                                                         }
@@ -1251,7 +1251,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                                         if ((nodeDt - tempDt) >= TimeSpan.FromSeconds(ppp - .5))
                                         {
-                                            saveDevBDSwitcher(app, nodeHit.node, fenceResult, fenceHitType, gfRawGroups,
+                                            findTiles(app, nodeHit.node, fenceResult, fenceHitType, gfRawGroups,
                                                 dtArray, nodeHit.start, nodeHit.end,
                                                 crdPosArray, offset, lenFences, recCount_lessFiltration, intersectResults);
                                         }
@@ -1263,7 +1263,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                         {
                                             if (fenceResult[offset, dt] != Guid.Empty)
                                             {
-                                                subEntIntersect(fenceResult, fenceHitType, gfRawGroups, offset, lenFences, dt);
+                                                fastSort(fenceResult, fenceHitType, gfRawGroups, offset, lenFences, dt);
                                             }
                                         }
                                     }
@@ -1285,7 +1285,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                             if (outCrd.q1.Equals(Guid.Empty))
                                                 break;
                                             handlerParamsParamUsingRes[0] = gfRawGroups[offset + temporalyCounterFence, dt];
-                                            fillGfCrossingInfo(app, getImageProps,
+                                            AddElementsStatus(app, getImageProps,
                                             outCrd, tempInfoGFList,
                                             gfStatusDt, handlerParamsParamUsingRes,
                                             ElementType.DirectZone, StatusesDefinedType.Full);
@@ -1303,7 +1303,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                             old_crd_loc.q4 = fenceResult[offset + 3, dt];
                                             impInd[3] = gfRawGroups[offset + 3, dt];
 
-                                            fillGfCrossingInfo(app, getImageProps,
+                                            AddElementsStatus(app, getImageProps,
                                                 old_crd_loc, tempInfoGFList,
                                                 gfStatusDt, impInd,
                                                 ElementType.DirectZone, StatusesDefinedType.Full);
@@ -1664,28 +1664,28 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                                     }
                                                 }
                                             }
-                                            IList<ActionsExt> tmpl = getRouteKind(fenceList, arrays.computeInfo.initInfo.routes, 0);
+                                            IList<RouteSplitItem> tmpl = findMinimalCoveringSet(fenceList, arrays.computeInfo.initInfo.routes, 0);
 
                                             if (tmpl.Any())
                                             {
                                                 Guid[] routeResult = new Guid[recCount];
                                                 int last = -1;
-                                                foreach (var atpr in tmpl.OrderBy(x => x.dateTime))
+                                                foreach (var atpr in tmpl.OrderBy(x => x.TimeIndexFirst))
                                                 {
-                                                    Guid tutf = atpr.zone;
+                                                    Guid tutf = atpr.OpGuid;
                                                     int s, e;
-                                                    if (atpr.start < atpr.end)
+                                                    if (atpr.TimeIndexFirst < atpr.TimeIndexLast)
                                                     {
-                                                        s = actionList[atpr.start].end;
-                                                        e = actionList[atpr.end].start;
+                                                        s = actionList[atpr.TimeIndexFirst].end;
+                                                        e = actionList[atpr.TimeIndexLast].start;
                                                     }
                                                     else
                                                     {
-                                                        s = actionList[atpr.start].start;
-                                                        e = actionList[atpr.end].end;
+                                                        s = actionList[atpr.TimeIndexFirst].start;
+                                                        e = actionList[atpr.TimeIndexLast].end;
                                                     }
                                                     if ((last == s) && (routeResult[last] == tutf))
-                                                        tutf = atpr.end_guid;
+                                                        tutf = atpr.OpGuid1;
                                                     for (int cput = s; cput <= e; cput++)
                                                         routeResult[cput] = tutf;
 
@@ -1796,7 +1796,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                         outCrd.q1 = gfAgItem.GUID;
                         handlerParamsParamUsingRes[0] = gfAgItem;
-                        fillGfCrossingInfo(app, getImageProps,
+                        AddElementsStatus(app, getImageProps,
                             outCrd, tempInfoGFList,
                             gfStatusDt, handlerParamsParamUsingRes,
                             ElementType.DirectZone, StatusesDefinedType.Full);
@@ -1809,7 +1809,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                         outCrd.q1 = gfAgItem.GUID;
                         handlerParamsParamUsingRes[0] = gfAgItem;
-                        fillGfCrossingInfo(app, getImageProps,
+                        AddElementsStatus(app, getImageProps,
                             outCrd, tempInfoGFList,
                             gfStatusDt, handlerParamsParamUsingRes,
                             ElementType.DirectZone, StatusesDefinedType.Full);

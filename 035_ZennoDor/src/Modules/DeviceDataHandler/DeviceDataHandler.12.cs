@@ -202,7 +202,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             int start, int fin, Coordinates crdStart, Coordinates crdFin, string variantAltWayLabel, 
             string defFilterVariantAltWayLabel, ref int processCount, CancellationToken cancellationToken)
         {
-            Coordinates[] routeVectorMap_Origin = MapOperation.GetRouteVectorMap(app, variantAltWayLabel, crdStart.latitude, crdStart.longitude, crdFin.latitude, crdFin.longitude, dtq, cancellationToken);
+            Coordinates[] routeVectorMap_Origin = MapOperation.GetRouteVectorMap(app, variantAltWayLabel, crdStart.latitude, crdStart.longitude, crdFin.latitude, crdFin.longitude, settingsRouteVectorMap, cancellationToken);
             double[] distanceMaskInMeterOrigin = null;
             double distOrigin = 0;
             if (routeVectorMap_Origin != null && routeVectorMap_Origin.Length >= 1)
@@ -229,7 +229,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
             else
             {
-                routeVectorMap = MapOperation.GetRouteVectorMap(app, defFilterVariantAltWayLabel, crdStart.latitude, crdStart.longitude, crdFin.latitude, crdFin.longitude, dtq, cancellationToken);
+                routeVectorMap = MapOperation.GetRouteVectorMap(app, defFilterVariantAltWayLabel, crdStart.latitude, crdStart.longitude, crdFin.latitude, crdFin.longitude, settingsRouteVectorMap, cancellationToken);
                 distanceMaskInMeter = null;
                 dist = 0;
                 if (routeVectorMap != null && routeVectorMap.Length >= 1)

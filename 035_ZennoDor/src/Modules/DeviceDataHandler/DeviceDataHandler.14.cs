@@ -792,7 +792,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 			var info = (DevPrmInfoExpData) arrays.computeInfo.prmsInfo;
 
-			dul(arrays, harrays);
+			set(arrays, harrays);
 
 			var calcSettings = GetInspObjs(info.calcPrmsSettings);
 

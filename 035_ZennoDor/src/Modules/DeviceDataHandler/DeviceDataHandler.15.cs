@@ -36,7 +36,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
       itemsTimerSw.Start();
       var DevProperties = (DevPrmInfoExpData)arrays.computeInfo.prmsInfo;
       #region Получение массива свойств устройства и установок вычислений.
-      dul(arrays, harrays);
+      set(arrays, harrays);
 
       //Массив настроек вычисляемых объектов для вычисляемых параметров.
       var calcPrmsSetting = GetInspObjs(DevProperties.calcPrmsSettings);
@@ -156,7 +156,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
               oldLon = crds[i].longitude; oldLat = crds[i].latitude;
               addr.addrID = sfa.SearchAddressByLocationIndex(oldLat, oldLon, addrThreshold, out addr.distance, out addr.baseID);
-              addr = dxd(arrays, i, addr, addrThreshold);
+              addr = trySearchAddress(arrays, i, addr, addrThreshold);
             }
             addrs[i] = addr;
           }
@@ -493,7 +493,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             //Поиск момента начала задачи.
             var fromIndex = -1;
-            var conditions = dwg(taskItem.BeginSettings, prmsCid, prmsCd, prmsInptask, arrays, taskInfo.startIndex, taskInfo.endIndex);
+            var conditions = evaluateConditions(taskItem.BeginSettings, prmsCid, prmsCd, prmsInptask, arrays, taskInfo.startIndex, taskInfo.endIndex);
             if (conditions == null)
               fromIndex = taskInfo.startIndex;
             else
@@ -526,7 +526,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             //Поиск момента окончания задачи.
             var toIndex = -1;
-            conditions = dwg(taskItem.EndSettings, prmsCid, prmsCd, prmsInptask, arrays, fromIndex, taskInfo.endIndex);
+            conditions = evaluateConditions(taskItem.EndSettings, prmsCid, prmsCd, prmsInptask, arrays, fromIndex, taskInfo.endIndex);
             if (conditions == null)
               toIndex = taskInfo.endIndex;
             else
@@ -565,7 +565,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             var breakViolation = 0L;
             foreach (var violationSettings in taskItem.ViolationSettings)
             {
-              conditions = dwg(violationSettings.ConditionsList, prmsCid, prmsCd, prmsInptask, arrays, fromIndex, conditionsEnd);
+              conditions = evaluateConditions(violationSettings.ConditionsList, prmsCid, prmsCd, prmsInptask, arrays, fromIndex, conditionsEnd);
               if (conditions != null)
               {
                 var firstInd = -1;

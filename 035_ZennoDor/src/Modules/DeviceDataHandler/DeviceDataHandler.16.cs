@@ -280,7 +280,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 
     private static void clearByImplementTracks(int startIndex, int endIndex, DevPrmInfoExpData prmsInfo, DataArrays data, HandlerArrays handlerArrays, TimeSpan minDuration, BitArray conditions)
     {
-        ImplementTrack[] tracks = dww(startIndex, endIndex, prmsInfo, data, handlerArrays, minDuration, false, -1);
+        ImplementTrack[] tracks = BuildImplementTracks(startIndex, endIndex, prmsInfo, data, handlerArrays, minDuration, false, -1);
         if (tracks == null)
             return;
         if (tracks.All(ku.dzw.egp))

@@ -615,8 +615,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					sAdr = data.address[start];
 					eAdr = data.address[end];
 				}
-				prepareStageValues(data, valUpdTypes, start, end);
-				int tabularIndex = calculatePrmsValues(sh, tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, true, data, valUpdTypes, start, end, stage, gggg, data.tripWeightSumArrays, data.tripWeightArrays, prmsUITArrays, null, null, null, null, null, null, true);
+				UpdateTabularUpdTypes(data, valUpdTypes, start, end);
+				int tabularIndex = CalcStatistics(sh, tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, true, data, valUpdTypes, start, end, stage, gggg, data.tripWeightSumArrays, data.tripWeightArrays, prmsUITArrays, null, null, null, null, null, null, true);
 				calcTripParameters(sh, start, end, sAdr, eAdr, tripParameters, data, valUpdTypes, stage, tabularIndex, gggg, su, uqasto, prmsUITArrays, tripStartParameters, tripEndParameters, tripStartTechControlParameters, tripEndTechControlParameters, prmInfos, null, null, ct, outList, outListTCPs);
 				if (ct.IsCancellationRequested) break;
 				ss[gggg].startPos = start;

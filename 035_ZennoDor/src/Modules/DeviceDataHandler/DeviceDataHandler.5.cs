@@ -292,7 +292,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             Array[] tabular = dat.tabular;
             foreach (int i in dat.tabularUpdLists.updIndices)
-                updTypes[i] = GetValueUpdateType(tabular[i], from, to);
+                updTypes[i] = getMaxUpdateType(tabular[i], from, to);
         }
 
         internal static double? GetParamValue(ValueOrReestrParam param, IZennoDor shell, Guid deviceGuid, DateTime dt)
