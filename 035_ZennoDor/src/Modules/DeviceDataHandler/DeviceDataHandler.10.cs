@@ -25,7 +25,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     if ((prm != null) && (prm.returnType == ReturnType.DateTime))
                         retVal.Add(new DevPrmInfo() { name = prm.name, alias = "!WORKINGHOURS", caption = prm.caption, unit = str_month, format = "{0:0.#}", type = prm.type, returnType = prm.returnType, creationIndex = indx1, required = true });
                     //по скорости при работе двигателя
-                    int indx2 = -1, indxTrp = countPrms(prms1, ParametersAddFilter.UsingInTrip) + countPrms(_prms1, ParametersAddFilter.UsingInTrip) + countPrms(__prms1, ParametersAddFilter.UsingInTrip);
+                    int indx2 = -1, indxTrp = getParamsNumber(prms1, ParametersAddFilter.UsingInTrip) + getParamsNumber(_prms1, ParametersAddFilter.UsingInTrip) + getParamsNumber(__prms1, ParametersAddFilter.UsingInTrip);
                     int indx3 = -1;
                     if (findParameterAndCreationIndexByName(prms1, _prms1, __prms1, "!VELOCITYAVG", ref indx3) != null)
                     {

@@ -574,12 +574,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				if (adr[start] == LocationAddr.Empty)
 				{
 					adr[start].addrID = aa.SearchAddressByLocationIndex(data.crds[start].latitude, data.crds[start].longitude, dis, out adr[start].distance, out adr[start].baseID);
-					adr[start] = FindAddressNoSurface(data, start, adr[start], dis);
+					adr[start] = trySearchAddress(data, start, adr[start], dis);
 				}
 				if (adr[end] == LocationAddr.Empty)
 				{
 					adr[end].addrID = aa.SearchAddressByLocationIndex(data.crds[end].latitude, data.crds[end].longitude, dis, out adr[end].distance, out adr[end].baseID);
-					adr[end] = FindAddressNoSurface(data, end, adr[end], dis);
+					adr[end] = trySearchAddress(data, end, adr[end], dis);
 				}
 			}
 		}

@@ -165,7 +165,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         var cur_udt = dates[n];
                         var cur_flg = flags[n];
                         if (p0_0 >= 0) {
-                            UpdUfsArray(dates, flags, udt, cur_udt, flg, cur_flg, p0_0, p1);
+                            SetNearestFlags(dates, flags, udt, cur_udt, flg, cur_flg, p0_0, p1);
                             p0_0 = -1;
                         }
                         udt = cur_udt;
@@ -181,7 +181,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 if (p0_0 >= 0) {
                     // A run that reaches the end has no right neighbour. DateTime.MaxValue and a
                     // repeat of the left flags stand in for it.
-                    UpdUfsArray(dates, flags, udt, DateTime.MaxValue, flg, flg, p0_0, p1);
+                    SetNearestFlags(dates, flags, udt, DateTime.MaxValue, flg, flg, p0_0, p1);
                 }
             }
             var min1 = TimeSpan.FromMinutes(1);
