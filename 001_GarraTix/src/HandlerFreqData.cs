@@ -1,8 +1,8 @@
 namespace GarraTix
 {
 	/// <summary>
-	/// The frequency samples of one counter channel: at which record each sample was read and its
-	/// value, with one closing slot at the end, and whether the channel indicates idling.
+	/// The frequency samples of one counter channel: the record position and value of each sample,
+	/// and whether the channel counts at idle.
 	/// </summary>
 	public class HandlerFreqData
 	{
