@@ -537,12 +537,12 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		}
 
 		private static void dwa(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
-				DeviceParameter[] tskDepPrms, Array[] tabular, out qj[] switches,
+				DeviceParameter[] tskDepPrms, Array[] tabular, out DataPackCalcInitObject[] switches,
 				SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays,
 				DevSwitchPrmStatusInfo[] userStatuses) {
 			switches = null;
 
-			var list = new List<qj>();
+			var list = new List<DataPackCalcInitObject>();
 			var index = 0;
 
 			// index follows each parameter's start within tabular, so it must advance by
@@ -587,7 +587,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 					var offStatuses = dwc(switchSettings.offStatus);
 
 					if(onStatuses != null || offStatuses != null) {
-						list.Add(new qj(prm, tabular[index+1] as ValueUpdateType[],
+						list.Add(new DataPackCalcInitObject(prm, tabular[index+1] as ValueUpdateType[],
 							tabular[index+2] as int[], tabular[index+6] as int[], tabular[index+5] as int[],
 							onStatuses, offStatuses));
 					}

@@ -4,28 +4,28 @@ using GarraTix;
 namespace ZennoDor.Modules.DeviceDataHandler
 {
 	/// <summary>
-	/// How one status of a switch parameter is drawn: its caption, colour and image and where the
-	/// image stands.
+	/// How one status of a switch parameter is drawn: its name, colour and image names (labels) and
+	/// where the image stands.
 	/// </summary>
 	internal class qi
 	{
-		public readonly string caption;
+		public readonly string name;
 		public readonly Color color;
-		public readonly string[] imageNames;
+		public readonly string[] labels;
 		public readonly ImagePosition imagePosition;
-		public readonly Alignment2D imageAlignment;
+		public readonly Alignment2D alignment;
 
-		public qi(string caption, Color color, string[] imageNames, ImagePosition imagePosition, Alignment2D imageAlignment)
+		public qi(string name, Color color, string[] labels, ImagePosition imagePosition, Alignment2D alignment)
 		{
-			this.caption = caption;
+			this.name = name;
 			this.color = color;
-			this.imageNames = imageNames;
+			this.labels = labels;
 			this.imagePosition = imagePosition;
-			this.imageAlignment = imageAlignment;
+			this.alignment = alignment;
 		}
 
-		public qi(string caption, Color color, string imageName, ImagePosition imagePosition, Alignment2D imageAlignment)
-			: this(caption, color, imageName == null ? null : new[] { imageName }, imagePosition, imageAlignment)
+		public qi(string name, Color color, string imageName, ImagePosition imagePosition, Alignment2D alignment)
+			: this(name, color, imageName == null ? null : new[] { imageName }, imagePosition, alignment)
 		{
 		}
 	}
