@@ -9,9 +9,7 @@ using GarraTix;
 using ZennoDor.Extenders;
 using BrariNo;
 using BINParser;
-using AGRuntime = ZennoDor.Classes.AGRuntime;
 using MaxDegreeOfParallelism = ZennoDor.Classes.MaxDegreeOfParallelism;
-using ZennoDor.Forms;
 using DataLoader;
 
 namespace ZennoDor.Modules.DeviceDataHandler {
