@@ -29,7 +29,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 if (mParameter == "Settings")
                 {
-                    CalcPrmsSettings newSets = ObtainCalcPrmsSettings(mPropDic, ref mDefSettings, shellProvider ?? shellProvider);
+                    CalcPrmsSettings newSets = CreateImportedCalcPrmsSettings(mPropDic, ref mDefSettings, shellProvider ?? shellProvider);
                     if (newSets != null)
                     {
                         if (mAttributes is GarraTix.IAutoGRAPHSettings[] setArr)     //кажется, это всегда так
@@ -67,7 +67,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
                 else if (mParameter == "CalcPrmsSettingsList")
                 {
-                    CalcPrmsSettings newSets2 = ObtainCalcPrmsSettingsOld(mPropDic, ref mDefSettings, shellProvider ?? shellProvider);
+                    CalcPrmsSettings newSets2 = CreateCalcPrmsSettings(mPropDic, ref mDefSettings, shellProvider ?? shellProvider);
                     if (newSets2 != null)
                     {
                         if (mAttributes is GarraTix.IAutoGRAPHSettings[] setArr)

@@ -203,10 +203,10 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 
         arrays.computeInfo = vh;
         // таблица параметров
-        arrays.tabularPrmsGroupInfoArray = this.GetDynamicInfo(guid, DevPrmsType.TabularPrms, modComDefSettings, calcPrmsSettings, dataExpress)?.Item1;
+        arrays.tabularPrmsGroupInfoArray = this.inspect(guid, DevPrmsType.TabularPrms, modComDefSettings, calcPrmsSettings, dataExpress)?.Item1;
         // таблица параметров на остановке
-        arrays.tripPrmsGroupInfoArray = this.GetDynamicInfo(guid, DevPrmsType.TripPrms, modComDefSettings, calcPrmsSettings, dataExpress)?.Item1;
-        arrays.finalPrmsGroupInfoArray = this.GetDynamicInfo(guid, DevPrmsType.FinalPrms, modComDefSettings, calcPrmsSettings, dataExpress)?.Item1;
+        arrays.tripPrmsGroupInfoArray = this.inspect(guid, DevPrmsType.TripPrms, modComDefSettings, calcPrmsSettings, dataExpress)?.Item1;
+        arrays.finalPrmsGroupInfoArray = this.inspect(guid, DevPrmsType.FinalPrms, modComDefSettings, calcPrmsSettings, dataExpress)?.Item1;
 
         return vh;
     }
