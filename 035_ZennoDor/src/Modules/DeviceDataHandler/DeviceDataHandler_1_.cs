@@ -288,10 +288,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					if ((usingFlags & (UsingInTotal)flag) == (UsingInTotal)flag)
 					{
 						object statValue;
-						if (calcDirectly || dtu[classIndex] == ArrayOperations.aao)
+						if (calcDirectly || finder[classIndex] == ArrayOperations.aao)
 						{
 							statValue = null;
-							if (dtu[classIndex] != null)
+							if (finder[classIndex] != null)
 							{
 								double[] auxA, auxB;
 								if (flag == (int)UsingInTotal.MeanVal || flag == (int)UsingInTotal.AverageVal)
@@ -302,9 +302,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
 								{
 									auxA = auxB = null;
 								}
-								statValue = (prm.type == DeviceParameterType.Calc_GasDistance && dtv[classIndex]) ?
-										dtu[classIndex][2](tabular[dataPos + 5], startIndex, endIndex, null, 0, data, auxA, auxB, prm.kind) :
-										dtu[classIndex][(int)returnType](values, startIndex, endIndex, null, 0, data, auxA, auxB, prm.kind);
+								statValue = (prm.type == DeviceParameterType.Calc_GasDistance && shouldRoundResults[classIndex]) ?
+										finder[classIndex][2](tabular[dataPos + 5], startIndex, endIndex, null, 0, data, auxA, auxB, prm.kind) :
+										finder[classIndex][(int)returnType](values, startIndex, endIndex, null, 0, data, auxA, auxB, prm.kind);
 							}
 							if (statValue == null)
 							{
