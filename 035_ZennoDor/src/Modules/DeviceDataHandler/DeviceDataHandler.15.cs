@@ -36,23 +36,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
       itemsTimerSw.Start();
       var DevProperties = (DevPrmInfoExpData)arrays.computeInfo.prmsInfo;
       #region Получение массива свойств устройства и установок вычислений.
-      dul(arrays, harrays);
+      set(arrays, harrays);
 
       //Массив настроек вычисляемых объектов для вычисляемых параметров.
-      var calcPrmsSetting = dxy(DevProperties.calcPrmsSettings);
+      var calcPrmsSetting = GetInspObjs(DevProperties.calcPrmsSettings);
 
       //Параметры, по которым будет происходит расчёт и фильтрация значений.
       var prmsCid = DevProperties.tabularCrdIndParameters;
       var prmsCd = DevProperties.tabularCrdDepParameters;
       var prmsInptask = DevProperties.tabularTskDepParameters;
       //Количество параметров.
-      var prms_length = dxg(prmsCid, ParametersAddFilter.AllButUsing) + dxg(prmsCd, ParametersAddFilter.AllButUsing) + dxg(prmsInptask, ParametersAddFilter.AllButUsing);
+      var prms_length = getParamsNumber(prmsCid, ParametersAddFilter.AllButUsing) + getParamsNumber(prmsCd, ParametersAddFilter.AllButUsing) + getParamsNumber(prmsInptask, ParametersAddFilter.AllButUsing);
       #endregion
       arrays.tabular = new Array[prms_length];
       arrays.tickCountDict = new SortedDictionary<string, int>();
       var total = 0;
 
-      dxl(prmsCid, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms, ref total, crd_length, ParametersAddFilter.AllButUsing);
+      addArrays(prmsCid, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms, ref total, crd_length, ParametersAddFilter.AllButUsing);
 
       var multithreaded = !disableMultithread && DevProperties.modComSettings.multithreaded;
 
@@ -128,7 +128,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
       arrays.searchPlaton = prmsCd.Any(prm => prm.name.Equals("Platon"));
 
       //Заполняются параметры, относящиеся ко 2-ой группе вычисляемых методом разбора выражений параметров.
-      dus(shellProvider, prmsCid, DevProperties.calcPrmsSettings, DevProperties.fltrCorrSettings, DevProperties.corrByPrmsSettings, DevProperties.elmDevComSettings, crd_length, arrays, harrays, grdTableItems, onlineInfo, cancellationToken, multithreaded, false);
+      processDevice(shellProvider, prmsCid, DevProperties.calcPrmsSettings, DevProperties.fltrCorrSettings, DevProperties.corrByPrmsSettings, DevProperties.elmDevComSettings, crd_length, arrays, harrays, grdTableItems, onlineInfo, cancellationToken, multithreaded, false);
       if (cancellationToken.IsCancellationRequested) return;
 
       #endregion
@@ -156,7 +156,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
               oldLon = crds[i].longitude; oldLat = crds[i].latitude;
               addr.addrID = sfa.SearchAddressByLocationIndex(oldLat, oldLon, addrThreshold, out addr.distance, out addr.baseID);
-              addr = dxd(arrays, i, addr, addrThreshold);
+              addr = trySearchAddress(arrays, i, addr, addrThreshold);
             }
             addrs[i] = addr;
           }
@@ -255,7 +255,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                   }
                 }
               }
-              if (CoordinatesExtenders.pointInsidePolyline(rightCrd, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward, workZone) == BreakLineInputResult.Outside)
+              if (CoordinatesExtenders.pointInsidePolyline(rightCrd, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward, workZone) == ePointToPoly.OUTSIDE)
               {
                 mobileChP[layeredEntryIndex].Add(mobileChGuid);
                 bitArray[layeredEntryIndex] = false;
@@ -306,7 +306,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     }
                   }
                 }
-                if (CoordinatesExtenders.pointInsidePolyline(crd_, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward, workZone) == BreakLineInputResult.Outside)
+                if (CoordinatesExtenders.pointInsidePolyline(crd_, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward, workZone) == ePointToPoly.OUTSIDE)
                 {
                   for (var i = layeredEntryIndex; i <= layeredEntryIndex1; i++)
                   {
@@ -387,7 +387,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
       }
       #region Второй проход для расчётов с параметрами прямых настроек электроники.
-      dxl(prmsCd, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
+      addArrays(prmsCd, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
           ref total, crd_length, ParametersAddFilter.AllButUsing);
       DeviceParameter.FillCoordinateIndexes(arrays, harrays);
       dwe(shellProvider, prmsCd, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress,
@@ -493,7 +493,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             //Поиск момента начала задачи.
             var fromIndex = -1;
-            var conditions = dwg(taskItem.BeginSettings, prmsCid, prmsCd, prmsInptask, arrays, taskInfo.startIndex, taskInfo.endIndex);
+            var conditions = evaluateConditions(taskItem.BeginSettings, prmsCid, prmsCd, prmsInptask, arrays, taskInfo.startIndex, taskInfo.endIndex);
             if (conditions == null)
               fromIndex = taskInfo.startIndex;
             else
@@ -526,7 +526,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             //Поиск момента окончания задачи.
             var toIndex = -1;
-            conditions = dwg(taskItem.EndSettings, prmsCid, prmsCd, prmsInptask, arrays, fromIndex, taskInfo.endIndex);
+            conditions = evaluateConditions(taskItem.EndSettings, prmsCid, prmsCd, prmsInptask, arrays, fromIndex, taskInfo.endIndex);
             if (conditions == null)
               toIndex = taskInfo.endIndex;
             else
@@ -565,7 +565,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             var breakViolation = 0L;
             foreach (var violationSettings in taskItem.ViolationSettings)
             {
-              conditions = dwg(violationSettings.ConditionsList, prmsCid, prmsCd, prmsInptask, arrays, fromIndex, conditionsEnd);
+              conditions = evaluateConditions(violationSettings.ConditionsList, prmsCid, prmsCd, prmsInptask, arrays, fromIndex, conditionsEnd);
               if (conditions != null)
               {
                 var firstInd = -1;
@@ -890,7 +890,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         //Заполняются параметры, относящиеся к 3-ей группе, зависящие от задач.
-        dxl(prmsInptask, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
+        addArrays(prmsInptask, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
             ref total, crd_length, ParametersAddFilter.AllButUsing);
         dwe(shellProvider, prmsInptask, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress,
             !disableMultithread && DevProperties.modComSettings.multithreaded);
@@ -1041,7 +1041,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
           {
             if (areaStart >= 0)
             {
-              dwh(areaStart, i - 1, DevProperties, arrays, harrays, maxDuration, notEmptyImplement);
+              clearByImplementTracks(areaStart, i - 1, DevProperties, arrays, harrays, maxDuration, notEmptyImplement);
               areaStart = -1;
             }
             if (area != Guid.Empty)
@@ -1050,7 +1050,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
           }
         }
         if (areaStart >= 0)
-          dwh(areaStart, crd_length - 1, DevProperties, arrays, harrays, maxDuration, notEmptyImplement);
+          clearByImplementTracks(areaStart, crd_length - 1, DevProperties, arrays, harrays, maxDuration, notEmptyImplement);
       }
       #endregion
 

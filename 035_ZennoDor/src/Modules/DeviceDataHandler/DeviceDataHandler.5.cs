@@ -29,7 +29,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 if (mParameter == "Settings")
                 {
-                    CalcPrmsSettings newSets = ObtainCalcPrmsSettings(mPropDic, ref mDefSettings, shellProvider ?? shellProvider);
+                    CalcPrmsSettings newSets = CreateImportedCalcPrmsSettings(mPropDic, ref mDefSettings, shellProvider ?? shellProvider);
                     if (newSets != null)
                     {
                         if (mAttributes is GarraTix.IAutoGRAPHSettings[] setArr)     //кажется, это всегда так
@@ -43,7 +43,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     var par = oldSets.designerParamsList.FirstOrDefault(dp => dp.ParamName == oldSets.selParameterName && dp.ParamGuid == oldSets.SelectedGuid);
                                     if (par != null)
                                     {
-                                        DesignerParam _par = par.paramType == DesignerParamType.UserChoice ? 
+                                        DesignerParam _par = par.paramType == ParamType.UserChoice ? 
                                                              newSets.designerParamsList.GetParamByType(par.ParamGroupType) :
                                                              newSets.designerParamsList.FirstOrDefault(dp => dp.ParamName == par.ParamName);
                                         if (_par != null)
@@ -67,7 +67,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
                 else if (mParameter == "CalcPrmsSettingsList")
                 {
-                    CalcPrmsSettings newSets2 = ObtainCalcPrmsSettingsOld(mPropDic, ref mDefSettings, shellProvider ?? shellProvider);
+                    CalcPrmsSettings newSets2 = CreateCalcPrmsSettings(mPropDic, ref mDefSettings, shellProvider ?? shellProvider);
                     if (newSets2 != null)
                     {
                         if (mAttributes is GarraTix.IAutoGRAPHSettings[] setArr)
@@ -81,7 +81,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     var par = oldSets.designerParamsList.FirstOrDefault(dp => dp.ParamName == oldSets.selParameterName && dp.ParamGuid == oldSets.SelectedGuid);
                                     if (par != null)
                                     {
-                                        DesignerParam _par = par.paramType == DesignerParamType.UserChoice ? 
+                                        DesignerParam _par = par.paramType == ParamType.UserChoice ? 
                                                              newSets2.designerParamsList.GetParamByType(par.ParamGroupType) :
                                                              newSets2.designerParamsList.FirstOrDefault(dp => dp.ParamName == par.ParamName);
                                         if (_par != null)
@@ -115,27 +115,27 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     int pos = 0;
                     int cursorMeasurePeriod = 0, nowOnPlotActive = -1, nowOnPlotShow = -1, lastFixOnPlotZ = 0, encodeOnPlot = -1, encIntervalIndex = 0;
-                    if (ScanNumber(item.Value, ref pos, ref cursorMeasurePeriod)) //	0:CursorMeasurePeriod 
+                    if (StringExtenders.ScanNumber(item.Value, ref pos, ref cursorMeasurePeriod)) //	0:CursorMeasurePeriod 
                     {
-                        if (PassComma(item.Value, ref pos))
+                        if (StringExtenders.PassComma(item.Value, ref pos))
                         {
-                            if (ScanNumber(item.Value, ref pos, ref nowOnPlotActive))     //	NowOnPlotActive (bool: -1/0)
+                            if (StringExtenders.ScanNumber(item.Value, ref pos, ref nowOnPlotActive))     //	NowOnPlotActive (bool: -1/0)
                             {
-                                if (PassComma(item.Value, ref pos))
+                                if (StringExtenders.PassComma(item.Value, ref pos))
                                 {
-                                    if (ScanNumber(item.Value, ref pos, ref nowOnPlotShow))         //	NowOnPlotShow (bool: -1/0)
+                                    if (StringExtenders.ScanNumber(item.Value, ref pos, ref nowOnPlotShow))         //	NowOnPlotShow (bool: -1/0)
                                     {
-                                        if (PassComma(item.Value, ref pos))
+                                        if (StringExtenders.PassComma(item.Value, ref pos))
                                         {
-                                            if (ScanNumber(item.Value, ref pos, ref lastFixOnPlotZ))    //	LastFixOnPlotZ (bool: 0/-1)
+                                            if (StringExtenders.ScanNumber(item.Value, ref pos, ref lastFixOnPlotZ))    //	LastFixOnPlotZ (bool: 0/-1)
                                             {
-                                                if (PassComma(item.Value, ref pos))
+                                                if (StringExtenders.PassComma(item.Value, ref pos))
                                                 {
-                                                    if (ScanNumber(item.Value, ref pos, ref encodeOnPlot))      //	EncodeOnPlot (bool: -1/0)
+                                                    if (StringExtenders.ScanNumber(item.Value, ref pos, ref encodeOnPlot))      //	EncodeOnPlot (bool: -1/0)
                                                     {
-                                                        if (PassComma(item.Value, ref pos))
+                                                        if (StringExtenders.PassComma(item.Value, ref pos))
                                                         {
-                                                            ScanNumber(item.Value, ref pos, ref encIntervalIndex);      //	EncIntervalIndex (from list: 0-5)
+                                                            StringExtenders.ScanNumber(item.Value, ref pos, ref encIntervalIndex);      //	EncIntervalIndex (from list: 0-5)
                                                         }
                                                     }
                                                 }
@@ -292,7 +292,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             Array[] tabular = dat.tabular;
             foreach (int i in dat.tabularUpdLists.updIndices)
-                updTypes[i] = GetValueUpdateType(tabular[i], from, to);
+                updTypes[i] = getMaxUpdateType(tabular[i], from, to);
         }
 
         internal static double? GetParamValue(ValueOrReestrParam param, IZennoDor shell, Guid deviceGuid, DateTime dt)
