@@ -25,6 +25,9 @@ namespace GarraTix
 		// the same final values and statuses by the parameters' aliases
 		public SortedDictionary<string, object> finalParamsByAlias;
 		public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatusesByAlias;
+		// what is added to the final values' statuses, by name and by alias
+		public SortedDictionary<string, DevPrmAddStatusInfo> finalParamsAddInfo;
+		public SortedDictionary<string, DevPrmAddStatusInfo> finalParamsAddInfoByAlias;
 		// the sources and routes the state was computed from (with the part of each that was read)
 		public SourceInfo[] sourceInfoArray;
 		public SourceInfo[] routeInfoArray;
