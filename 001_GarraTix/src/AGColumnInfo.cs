@@ -11,6 +11,8 @@ namespace GarraTix
 		public HAlignment hAlignment;
 		public DevPrmInfo prmInfo;
 		public string fieldName;
+		// the row of the band the column starts in, and the rows it spans
+		public int rowIndex;
 		public int rowCount = 1;
 
 		public AGColumnInfo(string name)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using BINParser;
 
 namespace GarraTix
 {
@@ -14,5 +15,8 @@ namespace GarraTix
 		bool CheckDeviceAccess(int serialNo);
 		Dictionary<Guid, SourceInfo[]> GetSourcesInfo(IZennoDor shellProvider, Guid[] sourceGuids);
 		Dictionary<Guid, SourceInfo[]> GetRoutesInfo(IZennoDor shellProvider, Guid[] sourceGuids);
+		// the records the requests ask for, and the headers of a request's records
+		Dictionary<ReadRecordRequest, List<DeviceRecord>> LoadDeviceData(IZennoDor shellProvider, ReadRecordRequest[] requests);
+		DraftItems GetDraftItems(IZennoDor shellProvider, ReadRecordRequest request);
 	}
 }

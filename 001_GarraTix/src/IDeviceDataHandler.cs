@@ -46,6 +46,24 @@ namespace GarraTix
 
 		ImplementTrack[] GetTrackPointsForArea(IZennoDor shell, DataArrays arrays, HandlerArrays handlerArrays);
 
+		// the steps of the computing of a device's data: the per-point values, the table, the trips, the final values and the images
+		void SetCrdsValues(IZennoDor shellProvider, DataArrays arrays, HandlerArrays harrays, ref CrdIndependentFields instance,
+			CancellationToken cancellationToken, bool disableMultithread);
+
+		void SetTabularValues(IZennoDor shellProvider, DataArrays arrays, HandlerArrays harrays, OnlineInfo onlineInfo,
+			ReportTimeSpan reportTimeSpan, IDisposable aga2GlobalObj, Dictionary<Guid, Tuple<string, DateTime[], Coordinates[]>> mobileChPCrds,
+			ref CrdIndependentFields instance, CancellationToken cancellationToken, ReportProgressPercent reportProgress, bool disableMultithread);
+
+		void SetTripValues(IZennoDor shellProvider, DataArrays arrays, HandlerArrays harrays, OnlineInfo onlineInfo, IDisposable aga2GlobalObj,
+			CrdIndependentFields instance, CancellationToken cancellationToken, ReportProgressPercent reportProgress, bool disableMultithread,
+			Dictionary<Guid, ImplementTrack[]> slavesImplementTracks);
+
+		void SetFinalValues(IZennoDor shellProvider, DataArrays arrays, HandlerArrays harrays, OnlineInfo onlineInfo, IDisposable aga2GlobalObj,
+			CrdIndependentFields instance, bool setTrackColorByOnlineTrack, CancellationToken cancellationToken, ReportProgressPercent reportProgress,
+			bool disableMultithread);
+
+		void SetImages(IZennoDor shellProvider, DataArrays arrays, OnlineInfo onlineInfo);
+
 		DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(IZennoDor shell, Guid deviceGuid, DevPrmsType prmsType, ImagesSize imagesSize);
 
 		DevPrmTreeListNode[] GetDevPrmsGroupInfoTreeListNodes(IZennoDor shell, Guid deviceGuid, DevPrmsType prmsType, ImagesSize imagesSize);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using BINParser;
 using KML;
 
 namespace GarraTix
@@ -25,5 +26,12 @@ namespace GarraTix
 		void Delete(string fileName, bool tryUAC);
 		void Move(string fileFrom, string fileTo, bool tryUAC);
 		IEnumerable<string> EnumSchemes();
+
+		// the devices' data files in a folder: the sources and routes of each serial number, the records a request
+		// asks for, and the headers of a request's records
+		Dictionary<int, SourceInfo[]> GetSourcesInfo(IZennoDor shell, int[] serialNumbers, string folder, AddSourceInfoDelegate addSourceInfo);
+		Dictionary<int, SourceInfo[]> GetRoutesInfo(IZennoDor shell, int[] serialNumbers, string folder, AddSourceInfoDelegate addSourceInfo);
+		Dictionary<ReadRecordRequest, List<DeviceRecord>> ReadRecords(IZennoDor shell, ReadRecordRequest[] requests, string folder);
+		DraftItems GetDraftItems(IZennoDor shell, ReadRecordRequest request, string folder);
 	}
 }

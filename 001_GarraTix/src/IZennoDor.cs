@@ -84,6 +84,10 @@ namespace GarraTix
 		string GetRelativeFileName(string baseFolder, string absFileName, bool expandEnvVariables);
 
 		IDisposable CreateAga2Obj(bool isRus);
+		// the address finder as the computing uses it: a context, and the full and short address of a found location
+		IDisposable CreateAddressContext();
+		string GetAddress(LocationAddr location, IDisposable addressContext);
+		string GetShortAddress(LocationAddr location, IDisposable addressContext);
 		string GetAddressFromLocation(Location location, DevSwitchPrmStatusInfo[] gfArray, AddressDisplayPriority priority, string format, bool addDistance, IDisposable aga2Obj);
 		string GetRegionFromLocation(LocationAddr location, IDisposable aga2Obj);
 		string GetCityFromLocation(LocationAddr location, IDisposable aga2Obj);

@@ -205,6 +205,14 @@ namespace GarraTix {
         /// </summary>
         public object Settings => SettingsObject;
         /// <summary>
+        /// The same under the other names the option sheets read them by: the program (AgShell, module)
+        /// and the settings object (SupplyArgument, settings).
+        /// </summary>
+        public IZennoDor AgShell => ShellProvider;
+        public IZennoDor module => ShellProvider;
+        public object SupplyArgument => SettingsObject;
+        public object settings => SettingsObject;
+        /// <summary>
         /// Null when GetSettings was called without a previous edited version, and always null for
         /// events raised by SetSettings.
         /// </summary>

@@ -74,7 +74,7 @@ namespace GarraTix
 			return SameSources(sourceInfoArray, sources, false) && SameSources(routeInfoArray, routes, false);
 		}
 
-		private static bool SameSources(SourceInfo[] a, SourceInfo[] b, bool unchanged)
+		internal static bool SameSources(SourceInfo[] a, SourceInfo[] b, bool unchanged)
 		{
 			if (a == null || b == null) return a == null && b == null;
 			if (a.Length != b.Length) return false;

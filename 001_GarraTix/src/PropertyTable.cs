@@ -54,6 +54,12 @@ namespace GarraTix
 			return entries.Count == 0 ? null : entries[GetNearestEntryIndex(DateTime.UtcNow, PositionType.Last)];
 		}
 
+		/// <summary>The entries, under the name some callers use.</summary>
+		public PropertyTableItem[] items => Entries;
+
+		/// <summary>The index of the entry in force now (of the first entry when none has started).</summary>
+		public int PrevOrCurrentEntryIndex => GetNearestEntryIndex(DateTime.UtcNow, PositionType.Last);
+
 		/// <summary>The value in force now (null when the table is empty).</summary>
 		public object GetCurrentValue()
 		{

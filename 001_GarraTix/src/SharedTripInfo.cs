@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace GarraTix
@@ -18,6 +19,8 @@ namespace GarraTix
 		public SortedDictionary<string, StageArrays> rangeStages;
 		public string areaMapFileName;
 		public string areaImgFileName;
+		/// <summary>The trip as each slave device made it, by the slave's GUID.</summary>
+		public Dictionary<Guid, TripInfo> multiTripInfo;
 
 		public SharedTripInfo()
 		{
@@ -35,6 +38,7 @@ namespace GarraTix
 			rangeStages = source.rangeStages;
 			areaMapFileName = source.areaMapFileName;
 			areaImgFileName = source.areaImgFileName;
+			multiTripInfo = source.multiTripInfo;
 		}
 	}
 }

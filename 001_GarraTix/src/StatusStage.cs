@@ -1,3 +1,5 @@
+using System;
+
 namespace GarraTix
 {
 	/// <summary>
@@ -20,6 +22,11 @@ namespace GarraTix
 		public int pointIndex;
 
 		public Coordinates coordinates;
+
+		// the times the stage starts and ends at, and its caption
+		public DateTime startDateTime;
+		public DateTime endDateTime;
+		public string caption;
 
 		/// <summary>The first record of the stage (its startFileID).</summary>
 		public int startPos { get { return startFileID; } set { startFileID = value; } }

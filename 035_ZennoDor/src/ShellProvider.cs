@@ -588,6 +588,25 @@ namespace ZennoDor
                 : "(" + (dist / 1000).ToString(GlobalSettings.CommonFields.str_F) + " " + GlobalSettings.CommonFields.str_Kilometers + ")";
             return s;
         }
+        IDisposable IZennoDor.CreateAddressContext()
+        {
+            return ((IZennoDor)this).CreateAga2Obj(true);
+        }
+        string IZennoDor.GetAddress(LocationAddr a, IDisposable b)
+        {
+            if (a.addrID < 0 || !(b is AddressBaseAga2.SettingsFindAddressCollection))
+                return a.nearestGFName ?? string.Empty;
+            return ((AddressBaseAga2.SettingsFindAddressCollection)b).GetAddressByIndexToString(a.addrID, a.baseID);
+        }
+        string IZennoDor.GetShortAddress(LocationAddr a, IDisposable b)
+        {
+            if (a.addrID < 0 || !(b is AddressBaseAga2.SettingsFindAddressCollection))
+                return a.nearestGFName ?? string.Empty;
+            AddressBaseAga2.ResultFindAddress c = ((AddressBaseAga2.SettingsFindAddressCollection)b).GetAddressByIndex(a.addrID, a.baseID);
+            if (c == null)
+                return string.Empty;
+            return string.Join(", ", new[] { c.Street, c.House }.Where(x => !string.IsNullOrWhiteSpace(x)));
+        }
         string IZennoDor.GetRegionFromLocation(LocationAddr a, IDisposable b)
         {
             if (!(b is AddressBaseAga2.SettingsFindAddressCollection))

@@ -2,7 +2,14 @@ using System;
 
 namespace GarraTix.ModuleProviders
 {
+	/// <summary>
+	/// The device data handler as other modules see it: a device's sources, and the notice that
+	/// sources changed.
+	/// </summary>
 	public interface IDeviceDataHandlerProvider
 	{
+		SourceInfo[] GetSourcesInfo(Guid guid);
+
+		void InvalidSources(SourceChangeType changeType, Guid guid);
 	}
 }

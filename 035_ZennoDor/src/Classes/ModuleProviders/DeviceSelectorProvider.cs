@@ -107,6 +107,19 @@ namespace ZennoDor.Classes.ModuleProviders
                 }, typeof(IDeviceSelector));
         }
 
+        public AGBandInfo[] GetDevPrmBands(DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth)
+        {
+            return Shell.InCrossWorking<AGBandInfo[]>(() =>
+                {
+                    InstalledModule deviceHandlerModule = this.InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
+                    if (deviceHandlerModule == null)
+                    {
+                        return null;
+                    }
+                    return ((IDeviceDataHandler)deviceHandlerModule.Module).GetDevPrmBands(deviceHandlerModule.CreateShellProvider(Shell), devPrmsGroupInfoArray, columnsWidth);
+                }, typeof(IDeviceSelector));
+        }
+
         public LookUpEditItem[] GetRouteTypeDescriptions()
         {
             return Shell.InCrossWorking<LookUpEditItem[]>(() =>

@@ -274,7 +274,7 @@ namespace ZennoDor.Modules.DeviceDataBase
             return shellProvider.PhotoStorage?.EnumPhotoFiles(serialNumber, reportTimeSpan.startDateTime, reportTimeSpan.endDateTime)
                 ?? new List<PhotoInfo>();
         }
-        public BINParser.DraftItems GetDraftItems(IZennoDor shellProvider, ReadRecordRequest request)
+        public DraftItems GetDraftItems(IZennoDor shellProvider, ReadRecordRequest request)
         {
             return idh.GetDraftItems(shellProvider, request, _absDataFolder);
         }

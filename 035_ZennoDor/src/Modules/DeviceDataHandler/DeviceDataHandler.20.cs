@@ -315,8 +315,8 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
 
             //Петля по состояниям поездок для прицепок, пока только по состояниям уровня 1 (стадий)
             foreach ( KeyValuePair<string, StageArrays> stage1ParamValues in arrays.tripsInfo
-                                                                                    .Where( s => s.stagesInfo != null )
-                                                                                    .SelectMany( s => s.stages ) )
+                                                                                    .Where( s => s.rangeStages != null )
+                                                                                    .SelectMany( s => s.rangeStages ) )
             {
                 StageArrays stage1Arrays = stage1ParamValues.Value;
                 var stage1StateGuids = ( Guid[] ) stage1Arrays.stage[ prmInd ];

@@ -1,5 +1,6 @@
 using GarraTix;
 
+// In the namespace its callers name; it sits in the core because MultiTripInfo holds the slaves' sources.
 namespace ZennoDor
 {
     /// <summary>
