@@ -23,5 +23,7 @@ namespace GarraTix
 		}
 
 		public void SetAll(bool value) => bits.SetAll(value);
+		public void SetTrue() => bits.SetAll(true);
+		public void SetFalse() => bits.SetAll(false);
 	}
 }

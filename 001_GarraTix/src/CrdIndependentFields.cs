@@ -108,6 +108,13 @@ namespace GarraTix
 				records[index] = record;
 		}
 
+		public override void Dispose()
+		{
+			tabularParams = null;
+			record = null;
+			base.Dispose();
+		}
+
 		// filled straight from the data, the record computes nothing of its own per entry
 		public override object ___Result => null;
 

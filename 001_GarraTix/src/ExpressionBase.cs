@@ -8,7 +8,7 @@ namespace GarraTix
 	/// sets (CrdDependentFields, TskDependentFields, TripFields), writes its value for entry i into the
 	/// result array in ___Invoke and keeps it for ___Result.
 	/// </summary>
-	public abstract class ExpressionBase
+	public abstract class ExpressionBase : IDisposable
 	{
 		public readonly ExpressionBaseInitInfo initInfo;
 		public readonly ParameterInitInfo prmInitInfo;
@@ -30,6 +30,11 @@ namespace GarraTix
 			this.initInfo = initInfo;
 			this.prmInitInfo = prmInitInfo;
 			DataFormatters = translatedFields;
+		}
+
+		/// <summary>Lets go of the data the fields were set from (the element lookups stay for the legend).</summary>
+		public virtual void Dispose()
+		{
 		}
 
 		/// <summary>The value the last ___Invoke computed.</summary>

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing.Imaging;
+using System.Threading;
 
 namespace GarraTix
 {
@@ -10,5 +12,9 @@ namespace GarraTix
 		Unit[] GetUnits(Guid guid);
 
 		void SetUnits(Guid guid, Unit[] units);
+
+		/// <summary>The area (GUID) as the tracks processed it, with its image in the given format when bitmap is set.</summary>
+		AreaInfo CalculateArea(Guid id, DeviceTrack[] tracks, bool bitmap, ImageFormat imageFormat = null,
+			CancellationToken cancellationToken = default(CancellationToken), ReportProgress reportProgress = null, bool extended = true);
 	}
 }

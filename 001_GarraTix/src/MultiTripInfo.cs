@@ -44,7 +44,7 @@ namespace GarraTix
 					if (mine != other) return false;
 					continue;
 				}
-				if (mine.number != other.number
+				if (mine.serialNo != other.serialNo
 					|| !OnlineInfo.SameSources(mine.sourcesInfo, other.sourcesInfo, unchanged)
 					|| !OnlineInfo.SameSources(mine.routesInfo, other.routesInfo, unchanged))
 					return false;

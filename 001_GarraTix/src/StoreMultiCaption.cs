@@ -46,6 +46,14 @@ namespace GarraTix
 			return caption.TranslateTable != null && caption.TranslateTable.TryGetValue(locale, out var text) ? text : caption.IndividualCaption;
 		}
 
+		/// <summary>The caption's own texts, by locale (the first of them also as its individual text).</summary>
+		public void SetCaptions(IDictionary<string, string> captions)
+		{
+			UseIndividualCaption = true;
+			TranslateTable = new SortedDictionary<string, string>(captions);
+			IndividualCaption = TranslateTable.Count > 0 ? TranslateTable.Values.First() : string.Empty;
+		}
+
 		public StoreMultiCaption(StoreMultiCaption src)
 		{
 			if (src == null)

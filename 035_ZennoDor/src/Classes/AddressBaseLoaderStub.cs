@@ -36,9 +36,9 @@ namespace ZennoDor.Classes
 		#region статистика
 
 		/// <summary>
-		/// The statistics report no cities and an empty file name.
+		/// The statistics report no cities.
 		/// </summary>
-		public AddressBaseInfo GetInfo() => new AddressBaseInfo { cities = new AddressBaseCityInfo[0], filename = "" };
+		public AddressBaseInfo GetInfo() => new AddressBaseInfo { Cities = new AddressBaseCityInfo[0] };
 		#endregion
 
 		#region Методы для работы с бинарным сценарием

@@ -17,6 +17,9 @@ namespace BINParser
 		public bool TimeValid;
 		public uint Inputs;
 
+		/// <summary>The record is a main (navigation) record of the device.</summary>
+		public bool IsDevMain => TypeId == RecordType.Main;
+
 		/// <summary>
 		/// The other record repeats this one: the same kind, time and raw fields.
 		/// </summary>

@@ -83,7 +83,7 @@ namespace ZennoDor.Classes.Exporters
                                 new XElement("arg", new XAttribute("title", m.title),new XAttribute("name", m.name),
                                     new XAttribute("returnType", m.returnType),
                                     new XAttribute("kind", GlobalSettings.CommonFields.str_ValueKindsDesc[(int)m.kind]),
-                                    new XAttribute("shortDescr", m.shortDescription),
+                                    new XAttribute("shortDescr", m.fullDescription),
                                     new XElement("description", m.description.Select(desc => desc.Length==1? new XElement("para", new XAttribute ("text",desc[0])) :
                                      new XElement("para",new XAttribute ("text",desc[0]), new XAttribute("translation", desc[1]))).ToArray()))).ToArray()))
                     }));
@@ -106,7 +106,7 @@ namespace ZennoDor.Classes.Exporters
                                     new XAttribute("examples", m.examples.Aggregate((res, next) => res + "\\t\\r\\n" + next)),
                                     new XAttribute("returnType", m.returnType),
                                     new XAttribute("kind", GlobalSettings.CommonFields.str_ValueKindsDesc[(int)m.kind]),
-                                    new XAttribute("shortDescr", m.shortDescription),
+                                    new XAttribute("shortDescr", m.fullDescription),
                                     new XElement("description", m.description.Select(desc=> desc.Length==1? new XElement("para", new XAttribute("original", desc[0])) :
                                      new XElement("para", new XAttribute("original", desc[0]), new XAttribute("translation", desc[1]))).ToArray()))).ToArray()))
                     }));

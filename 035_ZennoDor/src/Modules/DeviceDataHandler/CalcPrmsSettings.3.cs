@@ -82,7 +82,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			esg = new[] { "\x00c5c6", "\x00f7f1", "\x00c8cc", "\x00ccc9" };
 			esh = new HashSet<string>();
 			esi = new HashSet<string>();
-			foreach (var group in AutoGRAPHSettings.parameters)
+			foreach (var group in DefaultParameters)
 			{
 				if (group is DeviceParameter param)
 					esh.Add(param.name);
@@ -93,7 +93,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		}
 		public CalcPrmsSettings()
 		{
-			parameters = AutoGRAPHSettings.parameters;
+			parameters = DefaultParameters;
 			alineTrack = new ConditionProps();
 			registerMovement = new ConditionProps();
 		}

@@ -367,7 +367,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                         {
                                             if (lvdppig != null)
                                             {
-                                                var lvkvp = lvdppig.FirstOrDefault(q => q.Key.Guid == lvg);
+                                                var lvkvp = lvdppig.FirstOrDefault(q => q.Value?.GUID == lvg);
 
                                                 if (lvkvp.Value != null)
                                                 {
