@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace GarraTix
@@ -77,6 +78,11 @@ namespace GarraTix
 		public long[] taskViolations;
 		public Guid[] taskNextGeoFence;
 
+		/// <summary>The parks found in the track (their first and last point, centre and radius).</summary>
+		public List<StageInfo> parksList;
+		/// <summary>The spans of the fuel-rate statuses, by which trips are cut when they are cut by the sensors.</summary>
+		public ImplementTimeSpan[] fuelRatesStatuses;
+
 		public HandlerArrays(int itemsCount)
 		{
 			this.itemsCount = itemsCount;
@@ -89,7 +95,7 @@ namespace GarraTix
 		/// </summary>
 		public static int createCrdPosArray(out int[] crdPos, int count, CrdFiltration[] filtration)
 		{
-			var positions = new System.Collections.Generic.List<int>(count + 1);
+			var positions = new List<int>(count + 1);
 			for (int i = 0; i < filtration.Length; i++)
 				if (filtration[i] == CrdFiltration.OK) positions.Add(i);
 			int n = positions.Count;
