@@ -2,16 +2,36 @@ using System;
 
 namespace GarraTix
 {
+	/// <summary>
+	/// Which value of a parameter a column shows. The first four index the column-name suffix tables of the viewers
+	/// (none, the first value, the final value, the difference); a parameter shown with all three gives them in that order.
+	/// </summary>
 	public enum AddValueType
 	{
 		None,
-		BEGIN,
-		END,
 		First,
 		Second,
 		Third,
+		BEGIN,
+		END,
+		Value,
+		RawValue,
+		HookValues,
+		STATUS,
+		PropValueState,
+		AddValue_WithValueImage_WithCBTipImage_WithIndicatorTipImage,
+		AddValue_WithValueImage_WithCBText_WithValueTipImage,
 
 		// the same values under the names some callers use (new values go above these)
 		NONE = None,
+		Nothing = None,
+		OnlyFinalValue = None,
+		FirstValue = First,
+		FinalValue = Second,
+		Last = Second,
+		DiffValue = Third,
+		Diff = Third,
+		FixedPeriodBegin = BEGIN,
+		FixedPeriodEnd = END,
 	}
 }

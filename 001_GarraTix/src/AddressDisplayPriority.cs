@@ -11,5 +11,7 @@ namespace GarraTix
 		GeoFencesOnly,
 		// the default of DeviceDataHandler's ModComSettings
 		SecondEveryTime,
+		// the nearest of them
+		Near,
 	}
 }

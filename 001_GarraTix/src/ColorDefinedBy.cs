@@ -29,5 +29,10 @@ namespace GarraTix
 		Switch = ByStatuses,
 		Status = ByStatuses,
 		Table = ByStatuses,
+		// the same values under the names 035's knot uses
+		One = ByOneParam,
+		ParameterValue = ByOneParam,
+		ColorGradient = ByOneParam,
+		DeviceState = ByStatuses,
 	}
 }

@@ -3,7 +3,7 @@ using System;
 namespace GarraTix
 {
 	[Flags]
-	public enum DevPrmsType
+	public enum DevPrmsType : long
 	{
 		AccessParamList = 1 << 0,
 		Area = 1 << 1,
@@ -39,5 +39,36 @@ namespace GarraTix
 		IsDevPrmInfo = 1 << 22,
 		IsPrmGroupInfo = 1 << 23,
 		IsStaticPrmInfo = 1 << 24,
+		// the parameter lists of the calculation settings (a parameter's list and separate list, the filters of the data
+		// handler's parameter tree and of the base members): more kinds than an int holds, so the type is long
+		CrdIndependent = 1L << 25,
+		CrdDependent = 1L << 26,
+		TskDependent = 1L << 27,
+		SchemeEntry = 1L << 28,
+		Individual = 1L << 29,
+		CrossMeasurement = 1L << 30,
+		Cumulative = 1L << 31,
+		Common = 1L << 32,
+		Current = 1L << 33,
+		Calculated = 1L << 34,
+		CALORIES = 1L << 35,
+		EMERGENCY = 1L << 36,
+		INPUT = 1L << 37,
+		ecm = 1L << 38,
+		stage = 1L << 39,
+		Binarka = 1L << 40,
+		// the same lists under the names the data handler and the calculation settings use
+		TaskDependent = TskDependent,
+		FinalPrms = Final,
+		TabularPrms = Table,
+		TripPrms = Trip,
+		crdIndepTabPrm = CrdIndependent,
+		crdDependTabPrm = CrdDependent,
+		tskIndepTabPrm = TskDependent,
+		indepTripPrm = Trip,
+		depTripPrm = Final,
+		device = Device,
+		tabular = Table,
+		trip = Trip,
 	}
 }

@@ -51,5 +51,11 @@ namespace GarraTix
 		Area = 1,
 		// a car row (an element) as 004's report extenders and 055's converters name it
 		Object = 1,
+		// the names 035's knot uses: a folder and a subgroup are groups; a geofence, a task and a task step are elements
+		Folder = Group,
+		SubGroup = Group,
+		GeoFence = Element,
+		Task = Element,
+		Step = Element,
 	}
 }

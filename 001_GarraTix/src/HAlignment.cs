@@ -12,5 +12,10 @@ namespace GarraTix
 		Left,
 		Center,
 		Right,
+		// the same alignments under the names some callers use
+		Auto = Default,
+		left = Left,
+		center = Center,
+		right = Right,
 	}
 }

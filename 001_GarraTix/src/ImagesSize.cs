@@ -19,5 +19,7 @@ namespace GarraTix
 		Width24or25 = Px24,
 		// the 16x16 images of an image list, as the trips selector's provider names them
 		Size16x16 = ImageList16x16,
+		// the medium images, as the viewer provider and the report name them
+		Normal = Medium,
 	}
 }

@@ -19,5 +19,29 @@ namespace GarraTix
 		HoldableUpTree,
 		// the settings of the caller's own elements (the schedule control reads its observe settings so)
 		MyElements,
+		// the ways of reading that 035's validators and handlers name (all but Individual look up the tree)
+		All,
+		AllGroupWithSelf,
+		ByNearest,
+		ByParents,
+		DownAll,
+		ExcludingSelfItem,
+		FromGroup,
+		Get,
+		GetIgnore,
+		IncludingSelfItem,
+		Maximum,
+		MyAndParent,
+		MyParameters,
+		NODE,
+		Portable,
+		ThisFirst,
+		full,
+
+		// the same values under the names some callers use: the element's own settings only (new values go above these)
+		CurrentOnly = Individual,
+		Self = Individual,
+		ThisItem = Individual,
+		justThis = Individual,
 	}
 }

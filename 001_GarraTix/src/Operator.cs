@@ -27,6 +27,10 @@ namespace GarraTix
 		Multiplication,
 		Division,
 		PlusMinus,
-		Power
+		Power,
+		// no comparison (any value)
+		None,
+		// the same under the name some callers use
+		NotDefined = None,
 	}
 }

@@ -8,5 +8,16 @@ namespace GarraTix
 		Last,
 		LEFT,
 		NearestStartPoint,
+		Right,
+		Start,
+		Strict,
+		Begin,
+		RouteDistance,
+		// the same positions under the names some callers use
+		Left = LEFT,
+		// the entry in force at the time
+		Before = Last,
+		Previous = Last,
+		StartDate = Last,
 	}
 }

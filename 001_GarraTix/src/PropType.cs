@@ -27,6 +27,33 @@ namespace GarraTix
 		// a list of geofences (the properties GlobalSettingsConstructor's group settings update)
 		GeoCodeList,
 
+		// the kinds 035's validators, exporters and data handler name (registry tables, lists, element references)
+		Area,
+		BinMap,
+		Complex,
+		Currency,
+		DeviceTypes,
+		Driver,
+		DriverTimes,
+		FileName,
+		GFDepended,
+		GeoZone,
+		GpsMap,
+		ImplementTimes,
+		Level,
+		List,
+		Parser,
+		RequestItemSettingsTimes,
+		Source,
+		Store,
+		TareTable,
+		TaskGuids,
+		Tasks,
+		TimeSpan,
+		Trip,
+		ptCODE,
+		ptScript,
+
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,
 		Boolean = Bool,
@@ -39,5 +66,8 @@ namespace GarraTix
 		str_ = String,
 		Unknown = -1,
 		UNKNOWN = Unknown,
+		Int32 = Integer,
+		System_String = String,
+		Check = Bool,
 	}
 }

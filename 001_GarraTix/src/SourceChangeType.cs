@@ -25,6 +25,18 @@ namespace GarraTix
 		// the module's detail settings changed (039 rebinds its panel)
 		DetailReports,
 
+		// what the device data handler invalidates in its sources, and what the stages viewer reloads on
+		Tags,
+		Graphs,
+		TextTables,
+		FastTables,
+		RTControls,
+		Values,
+		Functions,
+		CounterFog,
+		Data,
+		SelectedPeriod,
+		VisibleRegion,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
 	}

@@ -28,5 +28,8 @@ namespace GarraTix
 		File,
 		Route,
 		Remote,
+		// a source of records that are not kept (the report reads it again), and the XRF source the module settings skip
+		TRANSIENTRECORD,
+		XRF,
 	}
 }

@@ -6,5 +6,12 @@ namespace GarraTix
 	{
 		None,
 		tripBased,
+		// the total of a column over its rows
+		Sum,
+		Min,
+		Max,
+		Average,
+		First,
+		Last,
 	}
 }

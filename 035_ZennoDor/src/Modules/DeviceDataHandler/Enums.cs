@@ -18,7 +18,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     Off,
     Any,
-    Excessive
+    Excessive,
+    // the same kinds under the names the device configuration import uses
+    Disabled = Off,
+    Standard = Any,
+    Extended = Excessive
   }
 
   public enum CrdFormat
@@ -32,7 +36,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     Ok,
     Recompiled,
-    SyncNeeded
+    SyncNeeded,
+    Error,
+    // the same under the name some callers use
+    OK = Ok
   }
 
   /// <summary>
@@ -78,7 +85,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     ByDistanceAndMotohours,
     ByMotohours,
     ByMovingTime,
-    ByTanks
+    ByTanks,
+    // by the motohours of the second engine
+    ByMotohoursSecondEngine
   }
 
   /// <summary>
@@ -116,7 +125,35 @@ namespace ZennoDor.Modules.DeviceDataHandler
     OR,
     XOR,
     SUM,
-    DIFF
+    DIFF,
+    // the operators of an expression, each described to the user by its name
+    UnaryPlus,
+    UnaryMinus,
+    Multiplication,
+    Division,
+    Modulo,
+    Addition,
+    Subtraction,
+    NOT,
+    BitwiseAND,
+    BitwiseExclusiveOR,
+    BitwiseOR,
+    ShiftLeft,
+    ShiftRight,
+    Less,
+    Greater,
+    LessOrEqual,
+    GreaterOrEqual,
+    Equal,
+    NotEqual,
+    LogicalNEGATION,
+    LogicalAND,
+    LogicalOR,
+    LogicalXOR,
+    ConditionalAND,
+    ConditionalOR,
+    Conditional,
+    AS
   }
 
   public enum ParamType

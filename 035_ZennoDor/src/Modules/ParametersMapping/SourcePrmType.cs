@@ -27,6 +27,7 @@ namespace ZennoDor.Modules.ParametersMapping
         Idle,
         Park,
         Motion,
-        UserPrm
+        UserPrm,
+        FuelLess
     }
 }
