@@ -21,6 +21,9 @@ namespace GarraTix
 		PropValueState,
 		AddValue_WithValueImage_WithCBTipImage_WithIndicatorTipImage,
 		AddValue_WithValueImage_WithCBText_WithValueTipImage,
+		// the value at the beginning and at the end of a fixed period (the fixed columns of the module's tables)
+		FixedPeriodBegin,
+		FixedPeriodEnd,
 
 		// the same values under the names some callers use (new values go above these)
 		NONE = None,
@@ -31,7 +34,5 @@ namespace GarraTix
 		Last = Second,
 		DiffValue = Third,
 		Diff = Third,
-		FixedPeriodBegin = BEGIN,
-		FixedPeriodEnd = END,
 	}
 }
