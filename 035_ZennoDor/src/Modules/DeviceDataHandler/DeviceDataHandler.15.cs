@@ -255,7 +255,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                   }
                 }
               }
-              if (CoordinatesExtenders.pointInsidePolyline(rightCrd, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward, workZone) == BreakLineInputResult.Outside)
+              if (CoordinatesExtenders.pointInsidePolyline(rightCrd, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward, workZone) == ePointToPoly.OUTSIDE)
               {
                 mobileChP[layeredEntryIndex].Add(mobileChGuid);
                 bitArray[layeredEntryIndex] = false;
@@ -306,7 +306,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     }
                   }
                 }
-                if (CoordinatesExtenders.pointInsidePolyline(crd_, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward, workZone) == BreakLineInputResult.Outside)
+                if (CoordinatesExtenders.pointInsidePolyline(crd_, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward, workZone) == ePointToPoly.OUTSIDE)
                 {
                   for (var i = layeredEntryIndex; i <= layeredEntryIndex1; i++)
                   {

@@ -43,7 +43,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     var par = oldSets.designerParamsList.FirstOrDefault(dp => dp.ParamName == oldSets.selParameterName && dp.ParamGuid == oldSets.SelectedGuid);
                                     if (par != null)
                                     {
-                                        DesignerParam _par = par.paramType == DesignerParamType.UserChoice ? 
+                                        DesignerParam _par = par.paramType == ParamType.UserChoice ? 
                                                              newSets.designerParamsList.GetParamByType(par.ParamGroupType) :
                                                              newSets.designerParamsList.FirstOrDefault(dp => dp.ParamName == par.ParamName);
                                         if (_par != null)
@@ -81,7 +81,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     var par = oldSets.designerParamsList.FirstOrDefault(dp => dp.ParamName == oldSets.selParameterName && dp.ParamGuid == oldSets.SelectedGuid);
                                     if (par != null)
                                     {
-                                        DesignerParam _par = par.paramType == DesignerParamType.UserChoice ? 
+                                        DesignerParam _par = par.paramType == ParamType.UserChoice ? 
                                                              newSets2.designerParamsList.GetParamByType(par.ParamGroupType) :
                                                              newSets2.designerParamsList.FirstOrDefault(dp => dp.ParamName == par.ParamName);
                                         if (_par != null)

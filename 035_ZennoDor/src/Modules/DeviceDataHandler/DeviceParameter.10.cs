@@ -831,7 +831,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     // The first differential point starts from its actual value or from the empty
                     // value according to initVal.
-                    if (settings.initVal == SDifferentialFirstValue.ActualValue) field = bop.get(id);
+                    if (settings.initVal == InitialValType.ActualValue) field = bop.get(id);
                     else field = prm.emptyVal();
                 }
                 else field = bopd.get(0);

@@ -326,11 +326,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     if (entered[i] && wanted[i])
                     {
-                        BINParser.RecordType recordType = (BINParser.RecordType)idArray[i];
+                        GarraTix.RecordType recordType = (GarraTix.RecordType)idArray[i];
                         switch (recordType)
                         {
-                            case BINParser.RecordType.DeviceTrasmitterLLS:
-                            case BINParser.RecordType.DeviceTrasmitterLLS2:
+                            case GarraTix.RecordType.DeviceTrasmitterLLS:
+                            case GarraTix.RecordType.DeviceTrasmitterLLS2:
                                 {
                                     BINParser.LLSItem currItem = ((BINParser.DeviceLLSRecord)falseArray[i]).Values[recordNumber];
                                     if (currItem.ID != sensorNumberInt)
@@ -341,7 +341,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     newDataTypes |= newDataType;
                                     break;
                                 }
-                            case BINParser.RecordType.DeviceTransmitterLLSExtended:
+                            case GarraTix.RecordType.DeviceTransmitterLLSExtended:
                                 {
                                     BINParser.LLSExtItem currItem = ((BINParser.DeviceLLSExtRecord)falseArray[i]).Values[recordExtraNumber];
                                     if (currItem.SensorID != sensorNumberInt)
@@ -352,7 +352,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     newDataTypes |= newDataType;
                                     break;
                                 }
-                            case BINParser.RecordType.DeviceTransmitterLS1Extended:
+                            case GarraTix.RecordType.DeviceTransmitterLS1Extended:
                                 {
                                     BINParser.LS1ExtItem currItem = ((BINParser.DeviceLS1ExtRecord)falseArray[i]).Values[recordExtraNumber];
                                     if (currItem.SensorID != sensorNumberInt)
@@ -372,11 +372,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     if (entered[i] && wanted[i])
                     {
-                        BINParser.RecordType recordType = (BINParser.RecordType)idArray[i];
+                        GarraTix.RecordType recordType = (GarraTix.RecordType)idArray[i];
                         switch (recordType)
                         {
-                            case BINParser.RecordType.DeviceTrasmitterLLS:
-                            case BINParser.RecordType.DeviceTrasmitterLLS2:
+                            case GarraTix.RecordType.DeviceTrasmitterLLS:
+                            case GarraTix.RecordType.DeviceTrasmitterLLS2:
                                 {
                                     BINParser.LLSItem currItem = ((BINParser.DeviceLLSRecord)falseArray[i]).Values[recordNumber];
                                     if (currItem.ID != sensorNumberInt)
@@ -387,7 +387,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     newDataTypes |= newDataType;
                                     break;
                                 }
-                            case BINParser.RecordType.DeviceTransmitterLLSExtended:
+                            case GarraTix.RecordType.DeviceTransmitterLLSExtended:
                                 {
                                     BINParser.LLSExtItem currItem = ((BINParser.DeviceLLSExtRecord)falseArray[i]).Values[recordExtraNumber];
                                     if (currItem.SensorID != sensorNumberInt)
@@ -398,7 +398,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     newDataTypes |= newDataType;
                                     break;
                                 }
-                            case BINParser.RecordType.DeviceTransmitterLS1Extended:
+                            case GarraTix.RecordType.DeviceTransmitterLS1Extended:
                                 {
                                     BINParser.LS1ExtItem currItem = ((BINParser.DeviceLS1ExtRecord)falseArray[i]).Values[recordExtraNumber];
                                     if (currItem.SensorID != sensorNumberInt)
@@ -438,11 +438,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 if (entered[i] && wanted[i])
                 {
-                    BINParser.RecordType recordType = (BINParser.RecordType)idArray[i];
+                    GarraTix.RecordType recordType = (GarraTix.RecordType)idArray[i];
                     switch (recordType)
                     {
-                        case BINParser.RecordType.DeviceTrasmitterLLS:
-                        case BINParser.RecordType.DeviceTrasmitterLLS2:
+                        case GarraTix.RecordType.DeviceTrasmitterLLS:
+                        case GarraTix.RecordType.DeviceTrasmitterLLS2:
                             {
                                 BINParser.LLSItem currItem = ((BINParser.DeviceLLSRecord)falseArray[i]).Values[recordNumber];
                                 if (currItem.ID != sensorNumberInt || !currItem.Valid)
@@ -453,7 +453,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 newDataTypes |= newDataType;
                                 break;
                             }
-                        case BINParser.RecordType.DeviceTransmitterLLSExtended:
+                        case GarraTix.RecordType.DeviceTransmitterLLSExtended:
                             {
                                 BINParser.LLSExtItem currItem = ((BINParser.DeviceLLSExtRecord)falseArray[i]).Values[recordExtraNumber];
                                 if (currItem.SensorID != sensorNumberInt || !currItem.Valid)
@@ -527,11 +527,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 if (entered[i] && wanted[i])
                 {
-                    BINParser.RecordType recordType = (BINParser.RecordType)idArray[i];
+                    GarraTix.RecordType recordType = (GarraTix.RecordType)idArray[i];
                     switch (recordType)
                     {
-                        case BINParser.RecordType.DeviceTrasmitterTempSensor:
-                        case BINParser.RecordType.DeviceTrasmitterTempSensorE:
+                        case GarraTix.RecordType.DeviceTrasmitterTempSensor:
+                        case GarraTix.RecordType.DeviceTrasmitterTempSensorE:
                             {
                                 BINParser.SensorTempItem currItem = ((BINParser.DeviceTempSensorRecord)falseArray[i]).Values[recordNumber];
                                 if (currItem.ID != sensorNumberInt || !currItem.Value.HasValue)

@@ -136,14 +136,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // positive; any other sign passes it negated. The two constants 10 and 95 are
                     // forwarded unchanged.
                     cvv(parameter1, times, valUpdate, contrastLevelRaisingIndices, contrastLevelLoweringIndices, 0, lastIndex, ms.minimalRaising,
-                        ms.tolerantBackChangeSign == ToleranceBackChangeType.Undefined ? ms.tolerantBackChangeAbs : -ms.tolerantBackChangeAbs,
+                        ms.tolerantBackChangeSign == TolerantBackChangeType.Undefined ? ms.tolerantBackChangeAbs : -ms.tolerantBackChangeAbs,
                         ms.tolerantBackChangeTime, (values, start, end) => (double)cMethods.getMinElement(values[start..end]),
                         ValueUpdateType.ValueRaising, 10, 95);
                 }
 
                 // Rise detection runs once over the whole array, while drop detection below runs
                 // segment by segment.
-                cvw(parameter1, times, valUpdate, 0, lastIndex, ms.minimalRaising, ms.tolerantBackChangeSign == ToleranceBackChangeType.Undefined ?
+                cvw(parameter1, times, valUpdate, 0, lastIndex, ms.minimalRaising, ms.tolerantBackChangeSign == TolerantBackChangeType.Undefined ?
                     ms.tolerantBackChangeAbs : -ms.tolerantBackChangeAbs, ms.tolerantBackChangeTime, ms.redetection, TimeSpan.FromMinutes(ms.redetectionLimit),
                     (values, start, end) => (double)cMethods.getMinElement(values[start..end]), ValueUpdateType.ValueRaising, ValueUpdateType.Redetection);
             }
@@ -176,14 +176,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         if (ms.contrastLevelChangeLowering)
                         {
                             cvv(parameter1, times, valUpdate, contrastLevelRaisingIndices, contrastLevelLoweringIndices, startIndex, endIndex, ms.minimalLowering,
-                                ms.tolerantBackChangeSignLowering == ToleranceBackChangeType.Undefined ? ms.tolerantBackChangeAbsLowering :
+                                ms.tolerantBackChangeSignLowering == TolerantBackChangeType.Undefined ? ms.tolerantBackChangeAbsLowering :
                                 -ms.tolerantBackChangeAbsLowering, ms.tolerantBackChangeTimeLowering, (values, start, end) => (double)cMethods.getMinElement(values[start..end]),
                                 ValueUpdateType.ValueLowering, 10, 95);
                         }
 
 
                         cvw(parameter1, times, valUpdate, startIndex, endIndex, ms.minimalLowering, ms.tolerantBackChangeSignLowering ==
-                            ToleranceBackChangeType.Undefined ? ms.tolerantBackChangeAbsLowering : -ms.tolerantBackChangeAbsLowering,
+                            TolerantBackChangeType.Undefined ? ms.tolerantBackChangeAbsLowering : -ms.tolerantBackChangeAbsLowering,
                             ms.tolerantBackChangeTimeLowering, ms.redetectionLowering, TimeSpan.FromMinutes(ms.redetectionLimitLowering),
                             (values, start, end) => (double)cMethods.getMinElement(values[start..end]), ValueUpdateType.ValueLowering, ValueUpdateType.RedetectionLowering);
                     }

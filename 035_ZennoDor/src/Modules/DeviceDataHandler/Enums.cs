@@ -14,6 +14,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
     DiffVal = 4
   }
 
+  /// <summary>
+  /// Whether a parameter is summed into the final table; 0 is unchecked. On4 keeps it out, On2 gives its last value, On, On3
+  /// and On5 its first value, any other state its difference.
+  /// </summary>
+  public enum CheckboxState
+  {
+    On = 1,
+    On2,
+    On3,
+    On4,
+    On5
+  }
+
   public enum ChangesDetectionType
   {
     Off,
@@ -54,6 +67,25 @@ namespace ZennoDor.Modules.DeviceDataHandler
     TabularTskDep = 4,
     TotalTrip = 8,
     TotalFinal = 16
+  }
+
+  /// <summary>
+  /// Marks on a device parameter.
+  /// </summary>
+  [Flags]
+  public enum DeviceParameterFlags
+  {
+    // the parameter holds the index of an address (the final table then looks addresses up)
+    IsAddressIndex = 1
+  }
+
+  /// <summary>
+  /// Whether a parameter is computed for each record (tabular) or once for a trip or the whole period (linear).
+  /// </summary>
+  public enum DevPrmsTabularType
+  {
+    Tabular,
+    Linear
   }
 
   public enum DistanceCalculation
@@ -103,7 +135,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum InitialValType
   {
     FirstValue,
-    Zero
+    Zero,
+    // the same under the name the differential parameter uses
+    ActualValue = FirstValue
   }
 
   public enum LevelType
@@ -160,7 +194,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     Group,
     Expression,
-    BaseParam
+    BaseParam,
+    // a parameter the user chose (the designer takes the user's parameter for it)
+    UserChoice
   }
 
   public enum ParametersAddFilter
@@ -175,6 +211,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
     None,
     Fast,
     Best
+  }
+
+  /// <summary>
+  /// What a parameter depends on: the coordinates or not, or a task.
+  /// </summary>
+  public enum PrmDependency
+  {
+    Independent,
+    Dependent,
+    Task
   }
 
   public enum RecentDataPreviewMode
@@ -198,7 +244,20 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     GeoFence,
     Sensor,
-    Numeric
+    Numeric,
+    // the same under the name the tasks validator uses (it then checks the geofence)
+    None = GeoFence
+  }
+
+  /// <summary>
+  /// The largest unit a duration is written in.
+  /// </summary>
+  public enum TimeSpanFormatType
+  {
+    Days,
+    Hours,
+    Minutes,
+    Seconds
   }
 
   public enum TimeShiftType
@@ -213,7 +272,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Slight,
     // the sign of a tolerated change, as the tank settings keep it
     Positive,
-    Negative
+    Negative,
+    // the same under the name the level detection uses: a tolerated change taken as it is, not negated
+    Undefined = Positive
   }
 
   /// <summary>
