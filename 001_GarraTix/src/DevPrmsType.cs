@@ -70,5 +70,7 @@ namespace GarraTix
 		device = Device,
 		tabular = Table,
 		trip = Trip,
+		// the lists the validators look a numeric parameter up in (the mask 19 the calculation settings' validator uses)
+		NUMERIC_LIST = AccessParamList | Area | Final,
 	}
 }

@@ -9,5 +9,8 @@ namespace GarraTix
 	{
 		Moving = 1,
 		Flight,
+
+		// the same value under the name the processed area uses: a record counts in the area while moving
+		valueArea = Moving,
 	}
 }

@@ -41,6 +41,13 @@ namespace GarraTix
 		LONG_RECORD_L1,
 		LONG_RECORD_L2,
 		GPUE2,
-		All
+		All,
+		// the third CAN record
+		DeviceCAN3Rec,
+
+		// the CAN records, as the device parameters' readers name them (they compare the record type ids of the data with these)
+		CAN1 = DeviceCANRec,
+		CAN2 = DeviceCAN2Data,
+		CAN3 = DeviceCAN3Rec,
 	}
 }

@@ -318,6 +318,6 @@ namespace ZennoDor.Classes
         /// The record file is read from binFilesPath\&lt;cn&gt;\filePath; shell and isDynamic are
         /// not used.
         /// </summary>
-        List<BINParser.DeviceRecord> IStorage.ReadRecords(IZennoDor shell, int cn, string binFilesPath, string filePath, bool isDynamic, int skipLast, int count) => BINParser.AGBINFile.OpenRecords(Path.Combine(binFilesPath, $"{cn}", filePath), skipLast, count, BINParser.RecordType.All).Items;
+        List<BINParser.DeviceRecord> IStorage.ReadRecords(IZennoDor shell, int cn, string binFilesPath, string filePath, bool isDynamic, int skipLast, int count) => BINParser.AGBINFile.OpenRecords(Path.Combine(binFilesPath, $"{cn}", filePath), skipLast, count, GarraTix.RecordType.All).Items;
     }
 }

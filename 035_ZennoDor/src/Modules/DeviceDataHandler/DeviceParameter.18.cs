@@ -280,7 +280,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
       double value = 0;
       for (int itemNum = 0; itemNum < handlerArrays.itemsCount; ++itemNum)
       {
-        if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && typeID[itemNum] == (byte)DataID.CAN2 &&
+        if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && typeID[itemNum] == (byte)RecordType.CAN2 &&
             ((DeviceCAN2Record)records[itemNum]).Values[zeroBasedGFNumber] is CAN2Item sqItem && sqItem.TankID == tankID && sqItem.Valid)
         {
           value = sqItem.Value;
@@ -338,7 +338,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
           {
             for (index = 0; index < handlerArrays.itemsCount; ++index)
             {
-              if (isInValidRecords[index] && isInNeededPeriodicArray[index] && typeID[index] == (byte)DataID.CAN1)
+              if (isInValidRecords[index] && isInNeededPeriodicArray[index] && typeID[index] == (byte)RecordType.CAN1)
               {
                 can1Record = (DeviceCAN1Record)records[index];
                 if (getValue())
@@ -358,7 +358,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
           {
             for (index = 0; index < handlerArrays.itemsCount; ++index)
             {
-              if (isInValidRecords[index] && isInNeededPeriodicArray[index] && typeID[index] == (byte)DataID.CAN1)
+              if (isInValidRecords[index] && isInNeededPeriodicArray[index] && typeID[index] == (byte)RecordType.CAN1)
               {
                 can1Record = (DeviceCAN1Record)records[index];
                 if (getValue())
@@ -405,7 +405,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
           for (int itemNum = 0; itemNum < handlerArrays.itemsCount; ++itemNum)
           {
-            if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && intCan1TypeID[itemNum] == (byte)DataID.CAN1)
+            if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && intCan1TypeID[itemNum] == (byte)RecordType.CAN1)
             {
               intCan1Record = (DeviceCAN1Record)intCan1Records[itemNum];
               if (getValue())
@@ -451,7 +451,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
           for (int itemNum = 0; itemNum < handlerArrays.itemsCount; ++itemNum)
           {
-            if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && doubleCan1TypeID[itemNum] == (byte)DataID.CAN1)
+            if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && doubleCan1TypeID[itemNum] == (byte)RecordType.CAN1)
             {
               doubleCan1Record = (DeviceCAN1Record)dodubleCan1Records[itemNum];
               if (getValue())
@@ -518,7 +518,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
       }
       for (int itemNum = 0; itemNum < handlerArrays.itemsCount; ++itemNum)
       {
-        if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && typeID[itemNum] == (byte)DataID.CAN3)
+        if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && typeID[itemNum] == (byte)RecordType.CAN3)
         {
           can3Record = (DeviceCAN3Record)records[itemNum];
           if (getValue())
@@ -566,7 +566,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
       }
       for (int itemNum = 0; itemNum < handlerArrays.itemsCount; ++itemNum)
       {
-        if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && typeID[itemNum] == (byte)DataID.CAN3)
+        if (isInValidRecords[itemNum] && isInNeededPeriodicArray[itemNum] && typeID[itemNum] == (byte)RecordType.CAN3)
         {
           can3Record = (DeviceCAN3Record)records[itemNum];
           if (getValue())

@@ -566,7 +566,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (motion != null)
                 for (int z = 0; z < count; z++)
                 {
-                    inArea[z] = motion[z] == (byte)MotionResult.valueArea;
+                    inArea[z] = motion[z] == (byte)MotionState.valueArea;
                     if (!inArea[z])
                     {
                         if (areaStart >= 0)
@@ -588,7 +588,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (motion != null)
                 for (int z = 0; z < count; z++)
                 {
-                    inArea[z] = motion[z] == (byte)MotionResult.valueArea;
+                    inArea[z] = motion[z] == (byte)MotionState.valueArea;
                     if (inArea[z])
                     {
                         if (gapStart >= 0)
@@ -684,7 +684,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         groupEnd = z;
                         if (tags[z] != Guid.Empty)
                         {
-                            int weight = motion[z] == (byte)MotionResult.valueArea ? 2 : 1;
+                            int weight = motion[z] == (byte)MotionState.valueArea ? 2 : 1;
                             if (counters.TryGetValue(tags[z], out Tuple<int, DateTime> value))
                             {
                                 if (times[z] - value.Item2 > repeatInterval)

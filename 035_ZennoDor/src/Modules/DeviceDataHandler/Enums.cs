@@ -111,6 +111,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
     All = 127
   }
 
+  /// <summary>
+  /// The functions that the expression descriptions list beside the operators (by name).
+  /// </summary>
+  public enum FuncName
+  {
+    ExpConvert
+  }
+
   public enum FuelConsumptionType
   {
     ByConsumption,
@@ -221,6 +229,41 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Independent,
     Dependent,
     Task
+  }
+
+  /// <summary>
+  /// Where a prefix of a parameter name applies: the tabular values (one of them or all), the beginning of an interval, its
+  /// end, a modifier.
+  /// </summary>
+  public enum PrefixUsingType
+  {
+    Tabular,
+    OneOfTabular,
+    BeginInterval,
+    End,
+    Modificator
+  }
+
+  /// <summary>
+  /// The columns of the parameters' information table (their names are the column names).
+  /// </summary>
+  public enum PrmsInfoColumn
+  {
+    vehicle_Guid,
+    vehicle_Group,
+    vehicle_Name,
+    vehicle_Number,
+    vehicle_SerialNo,
+    vehicle_Image,
+    row_Type,
+    row_Image,
+    trip_Index,
+    trip_Description,
+    stage_Index,
+    stage_Description,
+    status_Index,
+    status_Description,
+    status_Image
   }
 
   public enum RecentDataPreviewMode

@@ -61,7 +61,7 @@ namespace ZennoDor.Modules.TripsSelector
 						switch (tripSetting.type)
 						{
 							case TripSharerType.ByDrivers:
-								var drivers = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == "VehicleCode" && (obj.list & DevParamItemList.NUMERIC_LIST) != 0);
+								var drivers = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == "VehicleCode" && (obj.list & DevPrmsType.NUMERIC_LIST) != 0);
 								if (drivers != null)
 								{
 									if (drivers.returnType != ReturnType.wstr_type)
@@ -80,7 +80,7 @@ namespace ZennoDor.Modules.TripsSelector
 
 								break;
 							case TripSharerType.ByImplements:
-								var imps = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == "impCode" && (obj.list & DevParamItemList.NUMERIC_LIST) != 0);
+								var imps = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == "impCode" && (obj.list & DevPrmsType.NUMERIC_LIST) != 0);
 								if (imps != null)
 								{
 									if (imps.returnType != ReturnType.wstr_type)
@@ -148,7 +148,7 @@ namespace ZennoDor.Modules.TripsSelector
 									break;
 								}
 
-								var prm = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == tripConditionSetting.parameter && (obj.list & DevParamItemList.NUMERIC_LIST) != 0);
+								var prm = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == tripConditionSetting.parameter && (obj.list & DevPrmsType.NUMERIC_LIST) != 0);
 								if (prm == null)
 								{
 									messages.Add(_msgGenerator.MsgNotExistPrm(splitter.caption, sharer.caption, tripSetting.caption, tripConditionSetting.parameter));
@@ -174,7 +174,7 @@ namespace ZennoDor.Modules.TripsSelector
 									break;
 								}
 
-								var prm1 = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == tripChangeStatusSetting.parameter && (obj.list & DevParamItemList.NUMERIC_LIST) != 0);
+								var prm1 = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == tripChangeStatusSetting.parameter && (obj.list & DevPrmsType.NUMERIC_LIST) != 0);
 								if (prm1 == null)
 								{
 									messages.Add(_msgGenerator.MsgNotExistPrm(splitter.caption, sharer.caption, tripSetting.caption, tripChangeStatusSetting.parameter));
@@ -193,7 +193,7 @@ namespace ZennoDor.Modules.TripsSelector
 
 						if (!string.IsNullOrEmpty(tripSetting.startCutParameter))
 						{
-							var prm = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == tripSetting.startCutParameter && (obj.list & DevParamItemList.NUMERIC_LIST) != 0);
+							var prm = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == tripSetting.startCutParameter && (obj.list & DevPrmsType.NUMERIC_LIST) != 0);
 							if (prm == null)
 							{
 								messages.Add(_msgGenerator.MsgNotExistPrm(splitter.caption, sharer.caption, tripSetting.caption, tripSetting.startCutParameter));
@@ -206,7 +206,7 @@ namespace ZennoDor.Modules.TripsSelector
 
 						if (!string.IsNullOrEmpty(tripSetting.endCutParameter))
 						{
-							var prm = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == tripSetting.endCutParameter && (obj.list & DevParamItemList.NUMERIC_LIST) != 0);
+							var prm = settings1.parameters.OfType<DeviceParameter>().FirstOrDefault(obj => obj.name == tripSetting.endCutParameter && (obj.list & DevPrmsType.NUMERIC_LIST) != 0);
 							if (prm == null)
 							{
 								messages.Add(_msgGenerator.MsgNotExistPrm(splitter.caption, sharer.caption, tripSetting.caption, tripSetting.endCutParameter));
