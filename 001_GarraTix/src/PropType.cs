@@ -53,6 +53,8 @@ namespace GarraTix
 		Trip,
 		ptCODE,
 		ptScript,
+		// a table of the reports (their guids) an element's property lists
+		Reports,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,
