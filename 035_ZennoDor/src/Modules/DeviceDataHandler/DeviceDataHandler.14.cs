@@ -9,9 +9,7 @@ using GarraTix;
 using ZennoDor.Extenders;
 using BrariNo;
 using BINParser;
-using AGRuntime = ZennoDor.Classes.AGRuntime;
 using MaxDegreeOfParallelism = ZennoDor.Classes.MaxDegreeOfParallelism;
-using ZennoDor.Forms;
 using DataLoader;
 
 namespace ZennoDor.Modules.DeviceDataHandler {
@@ -22,7 +20,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// takeoff and the next park's landing. Does nothing when flight search is off or there are
 		/// no parks.
 		/// </summary>
-		private static void dvq(FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays) {
+		private static void applicationFlagsControl(FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays) {
 			if(!settings.flightsSearch || harrays.parksList == null)
 				return;
 
@@ -219,7 +217,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// Returns the next coordinate index after index that was accepted by distance, or
 		/// crdItemsNum when there is none.
 		/// </summary>
-		private static int dvu(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
+		private static int getNextPos(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
 			int count = harrays.crdItemsNum;
 
 			if(index < count)
@@ -233,7 +231,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// <summary>
 		/// Returns the previous accepted coordinate index before index, or -1 when there is none.
 		/// </summary>
-		private static int dvv(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
+		private static int getPrevPos(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
 			if(index >= 0)
 				while((--index) >= 0)
 					if(filtration[harrays.crdPos[index]] == CrdFiltration.AcceptedByDistance)
@@ -247,8 +245,8 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// acceleration limits. The angle check runs first, so a point that fails both is reported
 		/// as rejected on angular velocity.
 		/// </summary>
-		private static CrdFiltration dvw(FltrCorrSettings settings, DataArrays arrays,
-				HandlerArrays harrays, int prev, int current, int next, kk distance) {
+		private static CrdFiltration getTeleportationFiltrationKind(FltrCorrSettings settings, DataArrays arrays,
+				HandlerArrays harrays, int prev, int current, int next, IDistanceCalculator distance) {
 			var udt = arrays.udt;
 			var crdPos = harrays.crdPos;
 			// halfTime is half the span from prev to next and is the time base for both the
@@ -537,12 +535,12 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		}
 
 		private static void dwa(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
-				DeviceParameter[] tskDepPrms, Array[] tabular, out qj[] switches,
+				DeviceParameter[] tskDepPrms, Array[] tabular, out DataPackCalcInitObject[] switches,
 				SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays,
 				DevSwitchPrmStatusInfo[] userStatuses) {
 			switches = null;
 
-			var list = new List<qj>();
+			var list = new List<DataPackCalcInitObject>();
 			var index = 0;
 
 			// index follows each parameter's start within tabular, so it must advance by
@@ -587,7 +585,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 					var offStatuses = dwc(switchSettings.offStatus);
 
 					if(onStatuses != null || offStatuses != null) {
-						list.Add(new qj(prm, tabular[index+1] as ValueUpdateType[],
+						list.Add(new DataPackCalcInitObject(prm, tabular[index+1] as ValueUpdateType[],
 							tabular[index+2] as int[], tabular[index+6] as int[], tabular[index+5] as int[],
 							onStatuses, offStatuses));
 					}
@@ -643,7 +641,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			var index = 0;
 
 			foreach(var prm in prms) {
-				DeviceParameter.cxb(prm, arrays, index);
+				DeviceParameter.FillCounter(prm, arrays, index);
 				index += prm.length;
 
 				if(cancellationToken.IsCancellationRequested)
@@ -685,7 +683,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 						prmUpdLists[prmNum] = new ValInfoLists(updLists);
 					}
 
-					DeviceParameter.cus(shell, prm, arrays, harrays, prmIndex, ref results[prmNum].dzo,
+					DeviceParameter.calculate(shell, prm, arrays, harrays, prmIndex, ref results[prmNum].dzo,
 						cancellationToken, valLists, updLists, multithreaded, false);
 
 					prmIndex += prm.length;
@@ -697,7 +695,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 					var parallelPrm = prms[parallelNum];
 
 					if(!parallelPrm.hasRefs && !parallelPrm.settings.hasRefs)
-						results[parallelNum].dzn = DeviceParameter.cus(shell, parallelPrm, arrays, harrays,
+						results[parallelNum].dzn = DeviceParameter.calculate(shell, parallelPrm, arrays, harrays,
 							startIndexes[parallelNum], ref results[parallelNum].dzo, cancellationToken,
 							prmValLists[parallelNum], prmUpdLists[parallelNum], multithreaded, true);
 				});
@@ -714,7 +712,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 					if(result.dzn == null) {
 						if(!cancellationToken.IsCancellationRequested) {
-							statuses = DeviceParameter.cus(shell, prm, arrays, harrays, index, ref result.dzo,
+							statuses = DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.dzo,
 								cancellationToken, valLists, updLists, multithreaded, true);
 
 							if(result.dzo?.fullCalc == true)
@@ -728,7 +726,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							instance = result.dzo;
 
 						if(!cancellationToken.IsCancellationRequested)
-							DeviceParameter.cus(shell, prm, arrays, harrays, index, ref result.dzo,
+							DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.dzo,
 								cancellationToken, valLists, updLists, multithreaded, false);
 					}
 
@@ -756,7 +754,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			else
 				for(var prmNum = 0; prmNum < prms.Length; prmNum++) {
 					var prm = prms[prmNum];
-					var statuses = DeviceParameter.cus(shell, prm, arrays, harrays, index, ref instance, cancellationToken,
+					var statuses = DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref instance, cancellationToken,
 						arrays.tabularValLists, arrays.tabularUpdLists, multithreaded, true);
 
 					if(statuses != null) {
@@ -777,7 +775,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				}
 
 			if(prms.Any() && instance != null)
-				DeviceParameter.cut(arrays, harrays, instance);
+				DeviceParameter.writeRecords(arrays, harrays, instance);
 		}
 
 		/// <summary>
@@ -792,36 +790,36 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 			var info = (DevPrmInfoExpData) arrays.computeInfo.prmsInfo;
 
-			dul(arrays, harrays);
+			set(arrays, harrays);
 
-			var calcSettings = dxy(info.calcPrmsSettings);
+			var calcSettings = GetInspObjs(info.calcPrmsSettings);
 
 			var ttprs = info.tabularCrdIndParameters;
 			var ttprd = info.tabularCrdDepParameters;
 			var ttprtsk = info.tabularTskDepParameters;
-			var cnttpr = dxg(ttprs, ParametersAddFilter.AllButUsing) +
-				dxg(ttprd, ParametersAddFilter.AllButUsing) +
-				dxg(ttprtsk, ParametersAddFilter.AllButUsing);
+			var cnttpr = getParamsNumber(ttprs, ParametersAddFilter.AllButUsing) +
+				getParamsNumber(ttprd, ParametersAddFilter.AllButUsing) +
+				getParamsNumber(ttprtsk, ParametersAddFilter.AllButUsing);
 
 			arrays.tabular = new Array[cnttpr];
 			arrays.tickCountDict = new SortedDictionary<string, int>();
 
 			var ttprcounter = 0;
 
-			dxl(ttprs, arrays.tabular, calcSettings, arrays.computeInfo.techControlPrms, ref ttprcounter, cnt, ParametersAddFilter.AllButUsing);
+			addArrays(ttprs, arrays.tabular, calcSettings, arrays.computeInfo.techControlPrms, ref ttprcounter, cnt, ParametersAddFilter.AllButUsing);
 
 			var isMultithreaded = !disableMultithread && info.modComSettings.multithreaded;
 			var fnttprcounter = 0;
 
-			DeviceParameter.cxd(arrays, harrays);
-			DeviceParameter.cxc(arrays, harrays);
+			DeviceParameter.FillDurationArrays(arrays, harrays);
+			DeviceParameter.FillRecordFlags(arrays, harrays);
 			dwe(shellProvider, ttprs, arrays, harrays, ref fnttprcounter, cnttpr,
 				ref instance, cancellationToken, null, isMultithreaded);
 
 			if(cancellationToken.IsCancellationRequested)
 				return;
 
-			dus(shellProvider, ttprs, info.calcPrmsSettings, info.fltrCorrSettings,
+			processDevice(shellProvider, ttprs, info.calcPrmsSettings, info.fltrCorrSettings,
 				info.corrByPrmsSettings, info.elmDevComSettings, cnt, arrays,
 				harrays, null, null, cancellationToken, isMultithreaded, true);
 		}
