@@ -77,12 +77,21 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			return name;
 		}
 
+		/// <summary>Suffixes of the column names built from a parameter.</summary>
+		private static readonly string[] esg;
+
+		/// <summary>Names of the default parameters.</summary>
+		private static readonly HashSet<string> esh;
+
+		/// <summary>Names of the information columns (<see cref="DeviceDataHandler.PrmsInfoColumn"/>).</summary>
+		private static readonly HashSet<string> esi;
+
 		static CalcPrmsSettings()
 		{
 			esg = new[] { "\x00c5c6", "\x00f7f1", "\x00c8cc", "\x00ccc9" };
 			esh = new HashSet<string>();
 			esi = new HashSet<string>();
-			foreach (var group in AutoGRAPHSettings.parameters)
+			foreach (var group in DefaultParameters)
 			{
 				if (group is DeviceParameter param)
 					esh.Add(param.name);
@@ -93,7 +102,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		}
 		public CalcPrmsSettings()
 		{
-			parameters = AutoGRAPHSettings.parameters;
+			parameters = DefaultParameters;
 			alineTrack = new ConditionProps();
 			registerMovement = new ConditionProps();
 		}

@@ -254,7 +254,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 parameter.Dependencies = deps;
 
-                founddependences(parametersByName, parameter.asm.classRefs);
+                AddClassDependencies(parametersByName, parameter.asm.classRefs);
 
                 AccumulableSettings settingsAccum = parameter.settings as AccumulableSettings;
                 if (settingsAccum != null)
@@ -279,7 +279,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 ModifiableSettings settingsModifiable = parameter.settings as ModifiableSettings;
                 if (settingsModifiable != null)
                 {
-                    AddModifiableDependencies(parametersByName, settingsModifiable);
+                    CollectClassDependencies(parametersByName, settingsModifiable);
                 }
             }
             return compileResult;
@@ -321,22 +321,22 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         private void AddAccumulableDependencies(Dictionary<string, DeviceParameter> parametersByName, AccumulableSettings settings)
         {
-            founddependences(parametersByName, settings.accum1Asm.classRefs);
-            founddependences(parametersByName, settings.accum2Asm.classRefs);
+            AddClassDependencies(parametersByName, settings.accum1Asm.classRefs);
+            AddClassDependencies(parametersByName, settings.accum2Asm.classRefs);
             if (settings.reset)
             {
-                founddependences(parametersByName, settings.reset1Asm.classRefs);
-                founddependences(parametersByName, settings.reset2Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.reset1Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.reset2Asm.classRefs);
             }
         }
 
         private void AddSpecificDependencies(Dictionary<string, DeviceParameter> parametersByName, SpecificSettings settings)
         {
-            founddependences(parametersByName, settings.divisorAsm.classRefs);
+            AddClassDependencies(parametersByName, settings.divisorAsm.classRefs);
             if (settings.specificValueType)
             {
-                founddependences(parametersByName, settings.calc1Asm.classRefs);
-                founddependences(parametersByName, settings.calc2Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.calc1Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.calc2Asm.classRefs);
             }
         }
 
@@ -344,8 +344,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             if (settings.stateFixation && settings.reset)
             {
-                founddependences(parametersByName, settings.reset1Asm.classRefs);
-                founddependences(parametersByName, settings.reset2Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.reset1Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.reset2Asm.classRefs);
             }
         }
     }

@@ -1,6 +1,4 @@
 using ZennoDor.Classes;
-using ZennoDor.Dialogs;
-using ZennoDor.Localization;
 using ZennoDor.SchemeStorage;
 using System;
 using System.Collections.Generic;
@@ -149,6 +147,26 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     continue;
                 }
             }
+        }
+
+        /// <summary>A copy of the parameters to compile with, so that each group adds its own to them.</summary>
+        static AssemblyCompilerParams esx(AssemblyCompilerParams a) {
+            AssemblyCompilerParams b = new AssemblyCompilerParams();
+            foreach (var c in a) {
+                b.Add(c.Key, c.Value);
+            }
+            b.tabularCount = a.tabularCount;
+            b.dynamicClassInstance = a.dynamicClassInstance;
+            return b;
+        }
+
+        /// <summary>A copy of the parameters of each class, as <see cref="esx"/>.</summary>
+        static Dictionary<string, AssemblyCompilerParams> esy(Dictionary<string, AssemblyCompilerParams> a) {
+            Dictionary<string, AssemblyCompilerParams> b = new Dictionary<string, AssemblyCompilerParams>();
+            foreach (var c in a) {
+                b.Add(c.Key, esx(c.Value));
+            }
+            return b;
         }
 
         internal HashSet<string> GetAlineTrackRegisterMovementParams()

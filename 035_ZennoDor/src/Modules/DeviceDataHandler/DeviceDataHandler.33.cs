@@ -238,5 +238,28 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
             return descr;
         }
+    
+
+        /// <summary>
+        /// The information columns of a parameters table (vehicle, row, trip, stage and status), named as the enum's names.
+        /// </summary>
+        public enum PrmsInfoColumn
+        {
+            vehicle_Guid,
+            vehicle_Group,
+            vehicle_Name,
+            vehicle_Number,
+            vehicle_SerialNo,
+            vehicle_Image,
+            row_Type,
+            row_Image,
+            trip_Index,
+            trip_Description,
+            stage_Index,
+            stage_Description,
+            status_Index,
+            status_Description,
+            status_Image
+        }
     }
 }

@@ -49,6 +49,25 @@ namespace ZennoDor.Modules.DeviceDataHandler
     TotalFinal = 16
   }
 
+  /// <summary>
+  /// Whether a parameter depends on the coordinates, is calculated without them, or depends on the tasks.
+  /// </summary>
+  public enum PrmDependency
+  {
+    Independent,
+    Dependent,
+    Task
+  }
+
+  /// <summary>
+  /// A parameter calculated for each entry (tabular) or once for a trip or the final row (linear).
+  /// </summary>
+  public enum DevPrmsTabularType
+  {
+    Tabular,
+    Linear
+  }
+
   public enum DistanceCalculation
   {
     Fast,
