@@ -293,5 +293,42 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             return System.Linq.Enumerable.Where<GFTypeDescription>(types, (System.Func<GFTypeDescription, bool>)(ku.edc ?? (ku.edc = new System.Func<GFTypeDescription, bool>(ku.dzw.ehk)))).Select<GFTypeDescription, GarraTix.LookUpEditItem>((System.Func<GFTypeDescription, GarraTix.LookUpEditItem>)(ku.edd ?? (ku.edd = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehl)))).ToArray<GarraTix.LookUpEditItem>();
         }
+    
+
+        /// <summary>
+        /// The handler's lambdas that capture nothing: one instance and the delegates cached from it.
+        /// </summary>
+        [Serializable]
+        private sealed class ku
+        {
+            public static readonly ku dzw = new ku();
+            public static Func<AGBandInfo, float> ecz;
+            public static Func<GFTypeDescription, bool> eda;
+            public static Func<GFTypeDescription, LookUpEditItem> edb;
+            public static Func<GFTypeDescription, bool> edc;
+            public static Func<GFTypeDescription, LookUpEditItem> edd;
+
+            /// <summary>A band's width.</summary>
+            internal float ehh(AGBandInfo band) => band.width;
+
+            /// <summary>A geofence type other than the empty one (id 0, listed first by itself).</summary>
+            internal bool ehi(GFTypeDescription type) => type.id != 0;
+
+            internal LookUpEditItem ehj(GFTypeDescription type) => new LookUpEditItem((decimal)type.id, type._description);
+
+            /// <summary>A route type other than the empty one (id 0).</summary>
+            internal bool ehk(GFTypeDescription type) => type.id != 0;
+
+            internal LookUpEditItem ehl(GFTypeDescription type) => new LookUpEditItem((decimal)type.id, type._description);
+
+            /// <summary>An implement track with no points of work.</summary>
+            internal bool egp(ImplementTrack track) => !track.IsNotEmpty;
+
+            /// <summary>A geofence element (not a group).</summary>
+            internal bool eid(GroupOrElementInfo node) => node.Type == GroupNodeType.Element;
+
+            /// <summary>A zone element (not a group).</summary>
+            internal bool eie(GroupOrElementInfo node) => node.Type == GroupNodeType.Element;
+        }
     }
 }

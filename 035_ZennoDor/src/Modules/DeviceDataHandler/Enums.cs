@@ -21,6 +21,25 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Excessive
   }
 
+  /// <summary>
+  /// The state of a parameter's checkbox in the project: off (0) or one of the on states, which pick the value added to the total.
+  /// </summary>
+  public enum CheckboxState
+  {
+    On = 1,
+    On2,
+    On3,
+    On4,
+    On5
+  }
+
+  /// <summary>
+  /// How the track colours of a parameter are given by its value ranges.
+  /// </summary>
+  public enum ColorRangeType
+  {
+  }
+
   public enum CrdFormat
   {
     D,
@@ -196,6 +215,17 @@ namespace ZennoDor.Modules.DeviceDataHandler
     // the sign of a tolerated change, as the tank settings keep it
     Positive,
     Negative
+  }
+
+  /// <summary>
+  /// The largest unit a duration is shown in.
+  /// </summary>
+  public enum TimeSpanFormatType
+  {
+    Days,
+    Hours,
+    Minutes,
+    Seconds
   }
 
   /// <summary>
