@@ -285,6 +285,22 @@ namespace ZennoDor.Modules.DeviceDataHandler
             return compileResult;
         }
 
+        /// <summary>
+        /// The declaration of a named parameter in the compiled calculations: its type, name and initial value.
+        /// </summary>
+        private string NamedParameterCode(DeviceNamedParameter parameter)
+        {
+            return GetTypeString(parameter.returnType) + " " + parameter.name + " = " + GetTypeValueString(parameter.returnType) + ";";
+        }
+
+        /// <summary>
+        /// Adds the parameters that new settings start with (no file names any: new settings start without parameters,
+        /// the designer and the synchronizer add them).
+        /// </summary>
+        private static void AddDefaultParameters(List<DeviceParametersGroup> parameters, IZennoDor shell)
+        {
+        }
+
         private string GetTypeString(ReturnType type)
         {
             if (type == ReturnType.FLOAT)

@@ -306,7 +306,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
 			if(moduleDDH != null)
 			{
-				if(settings.parameters != null && settings.parameters.Count > 0)
+				if(settings.parameters != null && settings.parameters.Length > 0)
 				{
 					foreach(DeviceParameter exprBase in settings.parameters.OfType<DeviceParameter>())
 					{
@@ -377,7 +377,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		}
 
 		private IEnumerable<SettingsValidatorMessage> PrepareMessagesByCommonPrms(IZennoDor shellProvider, GroupOrElementInfo element,
-		ParamGroupType paramGroup, DesignerParamExpression expr, List<DesignerParam> commonPrms, BasicMainSettings mainSettings)
+		ParamGroupType paramGroup, DesignerParamExpression expr, List<DesignerParam> commonPrms, BasicSettings mainSettings)
 		{
 			List<SettingsValidatorMessage> messages = new List<SettingsValidatorMessage>();
 

@@ -553,7 +553,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 				// used.
 				if (calcPrmsSettings != null && calcPrmsSettings.Length >= 2)
 				{
-					info = getDevPrmsGroupInfo(guid, prmsType, moduleSettings, (CalcPrmsSettings?)calcPrmsSettings[0], null).Item1;
+					info = inspect(guid, prmsType, moduleSettings, (CalcPrmsSettings?)calcPrmsSettings[0], null).Item1;
 				}
 			}
 		}
@@ -580,7 +580,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 				var calcPrmsSettings = shellProvider.GetMySettings(SettingsType.onlineinfo, ElementType.device, guid, InheritType.full);
 				if (calcPrmsSettings != null && calcPrmsSettings.Length >= 2)
 				{
-					info = getDevPrmsGroupInfo(guid, prmsType, moduleSettings, (CalcPrmsSettings?)calcPrmsSettings[0], null).Item2;
+					info = inspect(guid, prmsType, moduleSettings, (CalcPrmsSettings?)calcPrmsSettings[0], null).Item2;
 				}
 			}
 		}

@@ -242,7 +242,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 if ((object)group is GarraTix.DevPrmInfo prmInfo)
                 {
-                    dxr(prmInfo, result, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
+                    addColumn(prmInfo, result, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
                 }
                 else
                 {
@@ -252,7 +252,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     GarraTix.DevPrmInfo[] devPrmInfoArray = group.devPrmInfoArray;
                     for (int i = 0; i < devPrmInfoArray.Length; i++)
                     {
-                        dxr(devPrmInfoArray[i], band.children, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
+                        addColumn(devPrmInfoArray[i], band.children, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
                     }
                     lastBand = null;
                 }
@@ -294,6 +294,30 @@ namespace ZennoDor.Modules.DeviceDataHandler
             return System.Linq.Enumerable.Where<GFTypeDescription>(types, (System.Func<GFTypeDescription, bool>)(ku.edc ?? (ku.edc = new System.Func<GFTypeDescription, bool>(ku.dzw.ehk)))).Select<GFTypeDescription, GarraTix.LookUpEditItem>((System.Func<GFTypeDescription, GarraTix.LookUpEditItem>)(ku.edd ?? (ku.edd = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehl)))).ToArray<GarraTix.LookUpEditItem>();
         }
     
+
+        /// <summary>The route looked for by the guid of the route info being set.</summary>
+        private sealed class lx
+        {
+            public DevPrmsRouteInfo emy;
+
+            internal bool emz(Route route) => route.RouteGuid == emy.guid;
+        }
+
+        /// <summary>The routes to delete, by their guids.</summary>
+        private sealed class ly
+        {
+            public Guid[] ena;
+
+            internal bool enb(Route route) => ena.Contains(route.RouteGuid);
+        }
+
+        /// <summary>The tasks to delete, by their guids.</summary>
+        private sealed class ma
+        {
+            public Guid[] enf;
+
+            internal bool eng(TaskItem task) => enf.Contains(task.TaskGuid);
+        }
 
         /// <summary>
         /// The handler's lambdas that capture nothing: one instance and the delegates cached from it.

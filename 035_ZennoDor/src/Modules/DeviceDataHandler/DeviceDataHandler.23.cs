@@ -218,7 +218,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 if (prmSettings is null || prmSettings.Length < 2 || prmSettings.First() is null) continue;
 
-                var devPrmInfo = getDevPrmsArray(calcConfig.GUID, type, settings,
+                var devPrmInfo = inspect(calcConfig.GUID, type, settings,
                     (CalcPrmsSettings)prmSettings[0], null).Item1;
 
                 if (devPrmInfo is null) continue;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GarraTix;
 using GarraTix.Classes;
-using Tacho;
 namespace ZennoDor.Modules.DeviceDataHandler
 {
     public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, ISettingsValidators
@@ -73,9 +72,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                         if (dispSettings.displayRange)
                         {
-                            min = getValueFromVoRP(dispSettings.drMinimalValueVoRP, shellProvider, arrays.computeInfo.guid,
+                            min = GetParamValue(dispSettings.drMinimalValueVoRP, shellProvider, arrays.computeInfo.guid,
                                                    lastDT);
-                            max = getValueFromVoRP(dispSettings.drMaximalValueVoRP, shellProvider, arrays.computeInfo.guid,
+                            max = GetParamValue(dispSettings.drMaximalValueVoRP, shellProvider, arrays.computeInfo.guid,
                                                    lastDT);
                         }
                     }
@@ -89,7 +88,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     switch (onStatusesDefinedType)
                     {
                         case StatusesDefinedType.NumberedDefinedUnionTable:
-                            onStatusesInfo = getDevSwitchPrmStatusInfo(onStatusesDefined);
+                            onStatusesInfo = toDevSwitchPrmStatusInfoArray(onStatusesDefined);
                             break;
                         case StatusesDefinedType.NumberedDefinedTable:
                         case StatusesDefinedType.List:
@@ -126,15 +125,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                         name = prm.name, chartType = eachTrend.chartType, description = prm.caption,
                         group = groupDP != null ? groupDP.caption : null,
-                        unit = prm.unit.get(string.Empty, captionLanguage), format = prm.format,
-                        graphColor = prm.graphColor, ordinate = prm.ordinate.get(string.Empty, captionLanguage),
+                        unit = prm.unit.get(string.Empty, currentLocale), format = prm.format,
+                        graphColor = prm.graphColor, ordinate = prm.ordinate.get(string.Empty, currentLocale),
                         lineThickness = prm.lineThickness,
                         stripes = dispSettings == null ? new DisplaySettingsStripe[] { } :
                             dispSettings.Strips != null ? dispSettings.Strips.ToArray() :
                             new List<DisplaySettingsStripe>().ToArray(),
                         min = min, max = max,
                         onStatusesInfo = onStatusesInfo,
-                        offStatusInfo = getDevSwitchPrmStatusInfo(offStatusDefined)
+                        offStatusInfo = toDevSwitchPrmStatusInfoArray(offStatusDefined)
                     };
                 }
                 DeviceParametersGroup groupDevParams = eachClassChartGr.devParam;
@@ -153,6 +152,56 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
             }
             return devPrmChartInfoArr;
+        }
+    
+
+        /// <summary>
+        /// A parameter to chart and the chart type it is drawn with.
+        /// </summary>
+        private sealed class ComputablePrm
+        {
+            public readonly DeviceParameter parameter;
+            public readonly ChartType chartType;
+
+            public ComputablePrm(DeviceParameter parameter, ChartType chartType = ChartType.None)
+            {
+                this.parameter = parameter;
+                this.chartType = chartType;
+            }
+        }
+
+        /// <summary>
+        /// An entry of the charts: a group of parameters (devParam) or a parameter that stands alone (devParam null),
+        /// with the trends drawn in it (null while none).
+        /// </summary>
+        private sealed class ClassicChartGroup
+        {
+            public readonly DeviceParametersGroup source;
+            public readonly DeviceParametersGroup devParam;
+            public List<ComputablePrm> trends;
+
+            public ClassicChartGroup(DeviceParametersGroup source)
+            {
+                this.source = source;
+                devParam = source is DeviceParameter ? null : source;
+            }
+        }
+
+        /// <summary>
+        /// Adds the trend to the entry of its group, or to its own entry when it stands in no group;
+        /// returns the name of that entry (the last one given when there is none).
+        /// </summary>
+        private static string updateEventsPanel(ComputablePrm trend, List<ClassicChartGroup> groups, string lastName)
+        {
+            DeviceParameter parameter = trend.parameter;
+            ClassicChartGroup entry = groups.FirstOrDefault(g => g.devParam != null && g.devParam.name == parameter.groupName)
+                ?? groups.FirstOrDefault(g => g.source == parameter);
+            if (entry == null)
+                return lastName;
+            if (entry.trends == null)
+                entry.trends = new List<ComputablePrm>();
+            entry.trends.Add(trend);
+            return entry.source.name;
         }
     }
 }

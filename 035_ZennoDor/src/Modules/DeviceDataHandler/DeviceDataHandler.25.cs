@@ -190,8 +190,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					{
 						if(ds.displayRange && ds.drMinimalValueVoRP!=null && ds.drMaximalValueVoRP!=null)
 						{
-							minimalValueVoRP= CalcDisplayRangeValue(ds.drMinimalValueVoRP, shellProvider, selModGuid, calcPrmMinMaxValsTime)??0;
-							maximalValueVoRP= CalcDisplayRangeValue(ds.drMaximalValueVoRP, shellProvider, selModGuid, calcPrmMinMaxValsTime)??0;
+							minimalValueVoRP= GetParamValue(ds.drMinimalValueVoRP, shellProvider, selModGuid, calcPrmMinMaxValsTime)??0;
+							maximalValueVoRP= GetParamValue(ds.drMaximalValueVoRP, shellProvider, selModGuid, calcPrmMinMaxValsTime)??0;
 						}
 
 						if(ds.maximalLineDuration.HasValue) maximalLineDuration= ds.maximalLineDuration.Value;
@@ -244,12 +244,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						addValueType= dp.addValueType, 
 						description= curDp.description,
 						caption= curDp.caption, 
-						unit= MultiCaptionExtenders.get(curDp.unit, string.Empty, language), 
+						unit= MultiCaptionExtenders.get(curDp.unit, string.Empty, currentLocale), 
 						format= curDp.format, 
 						toolTip= toolTip, 
 						columnWidth= curDp.columnWidth, 
 						graphColor= curDp.graphColor, 
-						ordinate= MultiCaptionExtenders.get(curDp.ordinate, string.Empty, language), 
+						ordinate= MultiCaptionExtenders.get(curDp.ordinate, string.Empty, currentLocale), 
 						hAlignment= curDp.hAlignment, 
 						totalValueType= curDp.totalValueType, 
 						row= valRow, 
@@ -258,8 +258,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						maxLineDur= maximalLineDuration, 
 						onStatusesDefined= onStatusesDefined, 
 						image= image, 
-						onStatusesInfo= getSwitchFromDef(onStatuses), 
-						offStatusInfo= getSwitchFromDef(offStatus), 
+						onStatusesInfo= toDevSwitchPrmStatusInfoArray(onStatuses), 
+						offStatusInfo= toDevSwitchPrmStatusInfoArray(offStatus), 
 						creationIndex= dfindex(treeList, dp)
 					};
 				}

@@ -3,13 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GarraTix;
 using ZennoDor.Classes;
-using ZennoDor.Common;
 using TKHelpers;
-using TKHelpers.Elements;
-using static ZennoDor.Constants;
-using static ZennoDor.Common.GeneralCalls;
-using static ZennoDor.Common.LogFile;
-using static ZennoDor.Extenders;
 
 namespace ZennoDor.Modules.DeviceDataHandler;
 
@@ -76,11 +70,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
                     List<DesignerParamExpression> list;
                     list = DesignerParamListExtenders.GetExpressionListByType(aNameList, ParamGroupType.Expression);
                     string unitName = ("" + unitIndex.ToString());
-                    DesignerParamExpression designerParamExpression = list.FirstOrDefault(e => e.Name == unitName);
+                    DesignerParamExpression designerParamExpression = list.FirstOrDefault(e => e.ParamField == unitName);
                     if (designerParamExpression == null)
                     {
                         unitName = ("" + unitIndex.ToString());
-                        designerParamExpression = list.FirstOrDefault(e => e.Name == unitName);
+                        designerParamExpression = list.FirstOrDefault(e => e.ParamField == unitName);
                     }
                     aUnitParam = designerParamExpression.ParamGuid;
                 }
@@ -104,11 +98,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
             List<DesignerParamExpression> list2;
             list2 = DesignerParamListExtenders.GetExpressionListByType(aNameList, ParamGroupType.Expression);
             string operatorName = ("" + operatorIndex.ToString());
-            DesignerParamExpression designerParamExpression2 = list2.FirstOrDefault(e => e.Name == operatorName);
+            DesignerParamExpression designerParamExpression2 = list2.FirstOrDefault(e => e.ParamField == operatorName);
             if (designerParamExpression2 == null)
             {
                 operatorName = ("" + operatorIndex.ToString());
-                designerParamExpression2 = list2.FirstOrDefault(e => e.Name == operatorName);
+                designerParamExpression2 = list2.FirstOrDefault(e => e.ParamField == operatorName);
             }
             aOperatorParam = designerParamExpression2.ParamGuid;
         }

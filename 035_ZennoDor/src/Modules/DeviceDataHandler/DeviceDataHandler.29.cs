@@ -11,6 +11,7 @@ using System.Runtime.InteropServices;
 using GarraTix;
 using ZennoDor.Classes;
 using ZennoDor.Modules.DeviceDataHandler.DesignerWizards;
+using DesignerMainSettings = ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {
@@ -95,7 +96,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         }
                         else
                         {
-                            var (baseExprStr, baseExprOper, baseExprVal) = DecomposeElementExpression(importedElementSettings);
+                            var (baseExprStr, baseExprOper, baseExprVal) = ParseCondition(importedElementSettings);
                             if (baseExprOper != Operator.NotDefined)
                             {
                                 if (baseExprStr.StartsWith(ServerProtocol.WialonLocal.str_MegaIOSensorIdx, true, CultureInfo.InvariantCulture) &&

@@ -255,5 +255,34 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 this.devicePrmsFields = devicePrmsFields;
             }
         }
+    
+
+        /// <summary>
+        /// The fields of one kind kept for a trip, as one array.
+        /// </summary>
+        private class ArrayBox<T>
+        {
+            public T[] array;
+        }
+
+        /// <summary>
+        /// A gauge of the report: how its value is read from the global device parameters and how a switch value is shown.
+        /// </summary>
+        private class GaugeInfo
+        {
+            public string gaugeName;
+            /// <summary>The index of the gauge's parameter among the global device parameters (its switch arrays follow it).</summary>
+            public int devParIndex;
+            /// <summary>Reads the value from the parameter's array at an index.</summary>
+            public Func<Array, int, object> calculateExprFunc;
+            public bool ignoreNullables;
+            public bool isSwitch;
+            public bool enumerable;
+            /// <summary>The kind of switch: "Digital switch", "Analog switch" or another format.</summary>
+            public string strFmt;
+            public DevSwitchPrmStatusInfo[] analogSwitches;
+            public DevSwitchPrmStatusInfo[] switchesOutOfRange;
+            public DevSwitchPrmStatusInfo outOfRangeSwitch;
+        }
     }
 }

@@ -13,6 +13,15 @@ internal static class EncodedStrings
     }
 }
 
+// the reader DeviceDataHandler.24 calls
+internal static class StringDecoder
+{
+    public static string Decode(string encoded, int id)
+    {
+        return "s" + id;
+    }
+}
+
 namespace ZennoDor.Modules.DeviceDataHandler
 {
     // the reader CalcPrmsSettings.6 takes in with "using static"
@@ -21,6 +30,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public static string ImplantString(string encoded, int id)
         {
             return "s" + id;
+        }
+    }
+
+    // the reader of TasksSettingsValidator's encoded strings: the placeholder is made from the encoded string
+    public sealed partial class TasksSettingsValidator
+    {
+        private static string mh(string encoded)
+        {
+            return "s" + encoded;
         }
     }
 }

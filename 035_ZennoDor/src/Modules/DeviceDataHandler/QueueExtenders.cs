@@ -19,3 +19,18 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
     }
 }
+
+namespace ZennoDor.Modules.DeviceDataHandler
+{
+    /// <summary>
+    /// KeyValuePair's Deconstruct, which net48 lacks (foreach (var (key, value) in dictionary)).
+    /// </summary>
+    internal static class KeyValuePairExtenders
+    {
+        public static void Deconstruct<TKey, TValue>(this KeyValuePair<TKey, TValue> pair, out TKey key, out TValue value)
+        {
+            key = pair.Key;
+            value = pair.Value;
+        }
+    }
+}
