@@ -18,20 +18,20 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		private static TripInfo BuildTripInfo (IZennoDor ashell, int PCount, int begIdx, int finIdx, DevPrmInfoExpData dinfo,
 			DataArrays adata, HandlerArrays adest,
 			ValueUpdateType[] updinfo,
-			Array[] cddata, Color[] acolors, ColorDefinedBy cdefinedby, Color bcolors, ColorCondition[] cconds, DeviceParameterSettings calcondition, ColorProps[] cprops,
-			Color[] adcolors, ColorDefinedBy dcdefinedby, Color dbcolors, ColorCondition[] dcconds, DeviceParameterSettings daccondition, ColorProps[] dcprops,
+			Array[] cddata, Color[] acolors, ColorDefinedBy cdefinedby, Color bcolors, DevPrmColoringInfo[] cconds, DevPrmReadingInfo calcondition, ColorProps[] cprops,
+			Color[] adcolors, ColorDefinedBy dcdefinedby, Color dbcolors, DevPrmColoringInfo[] dcconds, DevPrmReadingInfo daccondition, ColorProps[] dcprops,
 			int[] addcrds, int defaddcrd,
-			ConditionCrds[] crdcond, ConditionCrds[] dcrdcond,
+			DevPrmImagingInfo[] crdcond, DevPrmImagingInfo[] dcrdcond,
 			string[] units,
 			TimeSpan maxVisStopTime,
-			ValueLabelInfo[] vlinfo,
+			DataPackCalcInitObject[] vlinfo,
 			SortedDictionary<string, StageArrays> stagesinfo,
 			CancellationToken cancellationCoordinatesArray,
 			bool norisk,
-			QuadroInfo<TripFields>[] tinfo,
-			QuadroInfo<TripFields>[] tdinfo,
-			QuadroInfo<TripFields>[] ainfo,
-			QuadroInfo<TripFields>[] adinfo,
+			TripValuesList<TripFields>[] tinfo,
+			TripValuesList<TripFields>[] tdinfo,
+			TripValuesList<TripFields>[] ainfo,
+			TripValuesList<TripFields>[] adinfo,
 			string[] aiinfo,
 			string gTrack,
 			Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> switchesprmstatusinfo,
@@ -160,7 +160,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				}
 			}
 
-			SortedDictionary<string, TrackStatusesInfo> ltvalues = GetTrackStatuses
+			SortedDictionary<string, TrackStatusesInfo> ltvalues = sortData
 				(
 					ashell, PCount, begIdx, finIdx, dinfo,
 					adata,
@@ -351,7 +351,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		{
 			int[] flagsCrds = null;
 			int NTabl;
-			GetTabularParameters
+			dvz
 				(
 					dinfo.tabularCrdIndParameters,
 					dinfo.tabularCrdDepParameters,
@@ -359,7 +359,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					dt.tabular,
 					units,
 					out NTabl,
-					out DeviceParameterSettings[] Tabl
+					out DevPrmReadingInfo[] Tabl
 				);
 
 			if (Tabl != null)
@@ -378,13 +378,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					int k = 0, ik = 1;
 					while (k < Tabl.Length)
 					{
-						DeviceParameterSettings item = Tabl[k];
+						DevPrmReadingInfo item = Tabl[k];
 						if (item != null)
 						{
-							DeviceParameter dprm = item.Param;
+							DeviceParameter dprm = item.parameter;
 							//Индекс для датчика пути, слегка смещен
 							int shift = dprm.kind == DeviceParameterKind.Telemetry ? 1 : 0;
-							bool val1 = (bool)item.Status.Get (i + shift);
+							bool val1 = (bool)item.arrOperator.get (i + shift);
 							bool val2;
 							bool b1;
 							// For these kinds a flag counts only if the status is true at both i
@@ -396,7 +396,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 								dprm.kind == DeviceParameterKind.TelemetryWithDirection
 							)
 							{
-								val2 = (bool)item.Status.Get (i + 1);
+								val2 = (bool)item.arrOperator.get (i + 1);
 								b1 = val1 == val2;
 							}
 							else
@@ -639,7 +639,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		/// <param name="color1">Параметр пропорциональной окраски</param>
 		/// <param name="cprops">Параметры пропорциональной окраски</param>
 		private static void PaintTrack (int bi, int fi, CrdFiltration[] crdsflags, Color[] dest,
-			ColorDefinedBy colordefby, Color defcolors, ColorCondition[] colorconds, DeviceParameterSettings color1, ColorProps[] cprops)
+			ColorDefinedBy colordefby, Color defcolors, DevPrmColoringInfo[] colorconds, DevPrmReadingInfo color1, ColorProps[] cprops)
 		{
 			//Когда-то очень странным образом конвертировался short для времени - сливалось с шумом event-ов CAN-bus
 			//Ошибка, скорее всего, в LPC2294, но, возможно, и в конвертере NaviCAN-а. Была вставлена эта функция
@@ -651,15 +651,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				for (int i = bi; i < fi; i++)
 				{
 					Color color = defcolors;
-					foreach (ColorCondition cond in colorconds)
+					foreach (DevPrmColoringInfo cond in colorconds)
 					{
-						DeviceParameter deviceParam = cond.Param;
+						DeviceParameter deviceParam = cond.parameter;
 						//Индекс для датчика пути, слегка смещен
 						int dshift = deviceParam.kind == DeviceParameterKind.Telemetry ? 1 : 0;
-						double val = cond.ValueGetter (cond.Array, i + dshift);
+						double val = cond.arrGetter (cond.arr, i + dshift);
 						// Conditions are tried in order and the first that matches wins. If none
 						// match, the default colour stays.
-						bool cond_val = CompareOperations.compare [(int)cond.Condition].Invoke (val, cond.ConditionValue);
+						bool cond_val = CompareOperations.compare [(int)cond.oper].Invoke (val, cond.value);
 						bool consist;
 						bool dircons;
 						if (deviceParam.kind != DeviceParameterKind.Pulsed &&
@@ -670,15 +670,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						}
 						else
 						{
-							val = cond.ValueGetter (cond.Array, i + 1);
-							consist = CompareOperations.compare [(int)cond.Condition].Invoke (val, cond.ConditionValue);
+							val = cond.arrGetter (cond.arr, i + 1);
+							consist = CompareOperations.compare [(int)cond.oper].Invoke (val, cond.value);
 							//Проверяем согласование направления
-							dircons = RawValuesEqual (cond.Array, i, i + 1, cond.ReturnType);
+							dircons = RawValuesEqual (cond.arr, i, i + 1, cond.parameter.returnType);
 						}
 						//Проверяем условия согласования по направлениям
 						if (cond_val && consist && dircons)
 						{
-							color = cond.Color;
+							color = cond.color;
 							break;
 						}
 					}
@@ -686,12 +686,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				}
 				if (colordefby == ColorDefinedBy.ByEvent && colorconds.Length > 1)
 				{
-					DeviceParameter dparam = colorconds[0].Param;
+					DeviceParameter dparam = colorconds[0].parameter;
 					if (dparam.kind == DeviceParameterKind.Pulsed ||
 						dparam.kind == DeviceParameterKind.Absolute ||
 						dparam.kind == DeviceParameterKind.TelemetryWithDirection)
 					{
-						ValueUpdateType[] uvalues = colorconds[0].UInfo;
+						ValueUpdateType[] uvalues = colorconds[0].updated_arr;
 						for (int i = bi; i <= fi; i++)
 						{
 							// Bit 0x40 takes the colour from the following point, and bit 0x80
@@ -703,12 +703,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 									dest[i] = dest[i + 1];
 								else
 								{
-									foreach (ColorCondition cond in colorconds)
+									foreach (DevPrmColoringInfo cond in colorconds)
 									{
-										double val = cond.ValueGetter (cond.Array, i + 1);
-										if (CompareOperations.compare [(int)cond.Condition].Invoke (val, cond.ConditionValue))
+										double val = cond.arrGetter (cond.arr, i + 1);
+										if (CompareOperations.compare [(int)cond.oper].Invoke (val, cond.value))
 										{
-											dest[i] = cond.Color;
+											dest[i] = cond.color;
 											break;
 										}
 									}
@@ -720,12 +720,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 									dest[i - 1] = dest[i - 2];
 								else
 								{
-									foreach (ColorCondition cond in colorconds)
+									foreach (DevPrmColoringInfo cond in colorconds)
 									{
-										double val = cond.ValueGetter (cond.Array, i - 1);
-										if (CompareOperations.compare [(int)cond.Condition].Invoke (val, cond.ConditionValue))
+										double val = cond.arrGetter (cond.arr, i - 1);
+										if (CompareOperations.compare [(int)cond.oper].Invoke (val, cond.value))
 										{
-											dest[i - 1] = cond.Color;
+											dest[i - 1] = cond.color;
 											break;
 										}
 									}
@@ -738,10 +738,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			}
 			else if (colordefby == ColorDefinedBy.Proportional && color1 != null)
 			{
-				DeviceParameter deviceParam = color1.Param;
-				Array arr = color1.Array;
-				ValueUpdateType[] uInfo = color1.UInfo;
-				ArrayGetterAsDouble ValueGetter = color1.ValueGetter;
+				DeviceParameter deviceParam = color1.parameter;
+				Array arr = color1.arr;
+				ValueUpdateType[] uInfo = color1.updated_arr;
+				ArrayGetterAsDouble ValueGetter = color1.arrGetter;
 				double val;
 				Color clr = default;
 				int i = bi;
@@ -794,7 +794,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		/// <param name="dest">Адреса маркеров</param>
 		/// <param name="ccrds">Условия назначения маркера</param>
 		/// <param name="dcrd">Маркер по умолчанию</param>
-		private static void SetMarkers(int bi, int fi, CrdFiltration[] crdsflags, int[] dest, ConditionCrds[] ccrds, int dcrd)
+		private static void SetMarkers(int bi, int fi, CrdFiltration[] crdsflags, int[] dest, DevPrmImagingInfo[] ccrds, int dcrd)
 		{
 			if (ccrds == null)
 				return;
@@ -803,15 +803,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				int acrd = dcrd;
 				for (int j = 0; j < ccrds.Length; j++)
 				{
-					ConditionCrds prp = ccrds[j];
-					DeviceParameter devprm = prp.Param;
+					DevPrmImagingInfo prp = ccrds[j];
+					DeviceParameter devprm = prp.parameter;
 					if (devprm != null)
 					{
 						//Индекс для датчика пути, слегка смещен
 						int dshift = devprm.kind == DeviceParameterKind.Telemetry ? 1 : 0;
-						object val2 = prp.Status.Get(i + dshift);
-						double val = prp.ValueGetter (prp.Array, i + dshift);
-						bool cond_val = CompareOperations.compare [(int)prp.Condition].Invoke(val, prp.ConditionValue);
+						object val2 = prp.arrOperator.get(i + dshift);
+						double val = prp.arrGetter (prp.arr, i + dshift);
+						bool cond_val = CompareOperations.compare [(int)prp.oper].Invoke(val, prp.value);
 						bool crdsChk;
 						bool dirchk;
 						if (devprm.kind != DeviceParameterKind.Pulsed &&
@@ -822,9 +822,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						}
 						else
 						{
-							object val3 = prp.Status.Get (i + 1);
-							val = prp.ValueGetter (prp.Array, i + 1);
-							crdsChk = CompareOperations.compare [(int)prp.Condition].Invoke (val, prp.ConditionValue);
+							object val3 = prp.arrOperator.get (i + 1);
+							val = prp.arrGetter (prp.arr, i + 1);
+							crdsChk = CompareOperations.compare [(int)prp.oper].Invoke (val, prp.value);
 							dirchk = val2.Equals (val3);
 						}
 						if ( //Проверяем выполнение условий
@@ -832,10 +832,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 							&& crdsChk
 							&& dirchk
 							)
-							acrd |= (1 << prp.AddCrd);
+							acrd |= (1 << prp.image);
 					}
 					else
-						acrd |= (1 << prp.AddCrd);
+						acrd |= (1 << prp.image);
 				}
 				// Markers are ORed into dest, so the two SetMarkers passes add their bits
 				// together.

@@ -17,16 +17,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
     {        
         private static void dxc(IZennoDor parent, TripRange[] trips, DevPrmInfoExpData devPrmInfo, DataArrays data,
             HandlerArrays handler, ValueUpdateType[] trkSts, Array[] valArrays, Array[] pntArrays,
-            ColorDefinedBy colorDefByRoute, Color tripRouteColor, ColorSetsQuadro[] colorSetCrdIndParForRoute,
-            DevMapColorSets colorSetCrdDepParForRoute, ColorProps[] lastColorCrdIndParValForRoute, 
-            ColorDefinedBy colorDefByArea, Color tripAreaColor, ColorSetsQuadro[] colorSetCrdIndParForArea,
-            DevMapColorSets colorSetCrdDepParForArea, ColorProps[] lastColorCrdIndParValForArea,
-            int tabBmCount, BitmapQuadro[] imgGs, BitmapQuadro[] imgRs, TimeSpan bitmapMaxLength, DistanceSelectorQuadro[] distanceSelectors,
+            ColorDefinedBy colorDefByRoute, Color tripRouteColor, DevPrmColoringInfo[] colorSetCrdIndParForRoute,
+            DevPrmReadingInfo colorSetCrdDepParForRoute, ColorProps[] lastColorCrdIndParValForRoute, 
+            ColorDefinedBy colorDefByArea, Color tripAreaColor, DevPrmColoringInfo[] colorSetCrdIndParForArea,
+            DevPrmReadingInfo colorSetCrdDepParForArea, ColorProps[] lastColorCrdIndParValForArea,
+            int tabBmCount, DevPrmImagingInfo[] imgGs, DevPrmImagingInfo[] imgRs, TimeSpan bitmapMaxLength, DataPackCalcInitObject[] distanceSelectors,
             CancellationToken cancellationToken, ReportProgressPercent reportProgressPercent,
             bool calibrate, MethodInfo[] calibMeth, CustomSharerInfo[] sharerInfois, int[] sharerIs, int sharerI,
             ref int rangePos, int rangeCount,
-            ValueQuadro<TripFields>[] singleTripFieldsCrdInd, ValueQuadro<TripFields>[] singleTripFieldsCrdInd_TimeTags,
-            ValueQuadro<TripFields>[] tripFieldsCrdInd, ValueQuadro<TripFields>[] tripFieldsCrdInd_TimeTags,
+            TripValuesList<TripFields>[] singleTripFieldsCrdInd, TripValuesList<TripFields>[] singleTripFieldsCrdInd_TimeTags,
+            TripValuesList<TripFields>[] tripFieldsCrdInd, TripValuesList<TripFields>[] tripFieldsCrdInd_TimeTags,
             string[] sourceDescr, string inaccessedDataString,
             Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> devicePrmSwitchInfos,
             Dictionary<Guid, ImplementTrack[]> implementRangeTracks,
@@ -57,7 +57,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     int startIndex = trip.startPos;
                     int endIndex = trip.endPos;                    
 
-                    TripInfo implementInfo = handleRange(parent, rangePos,
+                    TripInfo implementInfo = BuildTripInfo(parent, rangePos,
                         startIndex, endIndex, devPrmInfo, data, handler, trkSts, pntArrays, handler.naviMapColors ?? data.trackColor, colorDefByRoute, tripRouteColor, colorSetCrdIndParForRoute, 
                         colorSetCrdDepParForRoute, lastColorCrdIndParValForRoute, data.cursorColor, colorDefByArea, tripAreaColor, colorSetCrdIndParForArea,
                         colorSetCrdDepParForArea, lastColorCrdIndParValForArea, data.cursorImgs, tabBmCount, imgGs, imgRs,
@@ -105,9 +105,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         addressFinish = adrs[endIndex];
                     }
 
-                    setUsingValue(data, trkSts, startIndex, endIndex);
+                    UpdateTabularUpdTypes(data, trkSts, startIndex, endIndex);
 
-                    int tabularCrdIndFieldsCountInValue = calcFieldsCountForParameters(parent, tripParameters, routeParameters, trackParameters,
+                    int tabularCrdIndFieldsCountInValue = CalcStatistics(parent, tripParameters, routeParameters, trackParameters,
                         true, data, trkSts, startIndex, endIndex, data.trip, rangePos, 
                         data.tripWeightSumArrays, data.tripWeightArrays, data.usingInTripValues,
                        null, null, null, null, null, null, 
@@ -293,9 +293,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
         private static AreaInfo handleSubTripForArea(IZennoDor parent, int posBegin, int posEnd, LocationAddr addressStart,
             LocationAddr addressEnd, DeviceParameter[] parameters, DataArrays data,
             ValueUpdateType[] trkSts, Array[] valArrays, int valOriginIndex, int rangeIndex, int rangeCount,
-            Array[] tmStmpArrays, Array[][] usingValues, ValueQuadro<TripFields>[] crdIndValArrays_AreaFileds, 
-            ValueQuadro<TripFields>[] crdIndTmStmpArrays_AreaFileds, ValueQuadro<TripFields>[] crdIndValArrays_TripFlds, 
-            ValueQuadro<TripFields>[] crdIndTmStmpArrays_TripFlds,
+            Array[] tmStmpArrays, Array[][] usingValues, TripValuesList<TripFields>[] crdIndValArrays_AreaFileds, 
+            TripValuesList<TripFields>[] crdIndTmStmpArrays_AreaFileds, TripValuesList<TripFields>[] crdIndValArrays_TripFlds, 
+            TripValuesList<TripFields>[] crdIndTmStmpArrays_TripFlds,
             Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> devicePrmSwitchInfos,
             DeviceTrack[] tracksForArea, SortedDictionary<string, StageArrays> stages,
             CancellationToken cancellationToken, ValInfoLists crdIndValInfoList = null, ValInfoLists tmStmpValInfoList = null)
@@ -461,5 +461,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 tabularCrdIndFieldsCountInValue += parameters[paramIterator].length;
             }
         }   
+    
+
+        /// <summary>
+        /// A search of the geofences near a point: those whose boxes meet the box of searchArea (the longitude and
+        /// latitude offsets) around the point.
+        /// </summary>
+        private sealed class NearestGeoFenceQuery
+        {
+            public Coordinates point;
+            public Coordinates searchArea;
+
+            public IEnumerable<QuadTreeElem<ElementNode>> SelectElements(QuadTreeGeoFence<ElementNode> tree)
+            {
+                return tree.GetContains(
+                    new Coordinates(point.longitude - searchArea.longitude, point.latitude - searchArea.latitude, 0.0),
+                    new Coordinates(point.longitude + searchArea.longitude, point.latitude + searchArea.latitude, 0.0));
+            }
+        }
     }
 }

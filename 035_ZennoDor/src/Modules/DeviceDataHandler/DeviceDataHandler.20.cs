@@ -54,7 +54,7 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     //Определение числа неразгонных поездок
     int other_num = 0;
     List<ReportTimeSpan> no_trips_spans = new();
-    AddNoTripTimeSubranges( arrays.tripRanges, arrays, ref trip_id, ref other_num, no_trips_spans );
+    numberTrips( arrays.tripRanges, arrays, ref trip_id, ref other_num, no_trips_spans );
     //Обработка интервалов между последней поездкой и концом записи
     if ( other_num < arrNum1 )
     {
@@ -89,7 +89,7 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
         arrays.blindSpans = blind_spans.ToArray();
 
     //Определение коллекций видимых параметров и параметров интервала
-    InspectedObject[] fields = getDevInfoByMask( settings.calcPrmsSettings );
+    InspectedObject[] fields = GetInspObjs( settings.calcPrmsSettings );
     DeviceParameter[] crd_ind_params = settings.tabularCrdIndParameters;
     DeviceParameter[] crd_dep_params = settings.tabularCrdDepParameters;
     DeviceParameter[] task_dep_params = settings.tabularTskDepParameters;
@@ -163,35 +163,35 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     }
 
     //Расчёт весов
-    double[][][] weights = calcTripWeights( crd_ind_params, crd_dep_params, task_dep_params, arrays, harrays, instance, true );
+    double[][][] weights = CalcWeightArrays( crd_ind_params, crd_dep_params, task_dep_params, arrays, harrays, instance, true );
     arrays.tripWeightSumArrays = weights[ 0 ];
     arrays.tripWeightArrays = weights[ 1 ];
 
-    arrays.usingInTripUpdatedIndexes = calcUpdatedIndexes( crd_ind_params, crd_dep_params, task_dep_params, true );
-    arrays.usingInTripValues = calcUpdatedValues( arrays.usingInTripUpdatedIndexes );
+    arrays.usingInTripUpdatedIndexes = getUsingClassesIndexes( crd_ind_params, crd_dep_params, task_dep_params, true );
+    arrays.usingInTripValues = createUsingClassesArrays( arrays.usingInTripUpdatedIndexes );
 
     int crd_glb_ind1 = 0, tabular_glb_ind = 0;
 
     //Вывод цветов для трека
     TrackColouring settings_track = settings.trackColoringSettings.colouringArray.First();
 
-    getColoringData( crd_ind_params, crd_dep_params, task_dep_params, arrays.computeInfo.initInfo.gfArray, arrays.valArrays, arrays.tabular, settings_track.Сolouring,
-        out ColorDefinedBy fixColorMode, out Color fixColor, out ColorCheckParam[] checkColorParams, out ColorRangeType rangesType,
+    dvx( crd_ind_params, crd_dep_params, task_dep_params, arrays.computeInfo.initInfo.gfArray, arrays.valArrays, arrays.tabular, settings_track.Сolouring,
+        out ColorDefinedBy fixColorMode, out Color fixColor, out DevPrmColoringInfo[] checkColorParams, out DevPrmReadingInfo rangesType,
         out ColorProps[] palettesArray );
-    getColoringData( crd_ind_params, crd_dep_params, task_dep_params, arrays.computeInfo.initInfo.gfArray, arrays.valArrays, arrays.tabular, arrays.computeInfo.cursorColoring,
-        out ColorDefinedBy cursor_fixColorMode, out Color cursor_fixColor, out ColorCheckParam[] cursor_checkColorParams,
-        out ColorRangeType cursor_rangeType, out ColorProps[] cursor_palletesArray );
+    dvx( crd_ind_params, crd_dep_params, task_dep_params, arrays.computeInfo.initInfo.gfArray, arrays.valArrays, arrays.tabular, arrays.computeInfo.cursorColoring,
+        out ColorDefinedBy cursor_fixColorMode, out Color cursor_fixColor, out DevPrmColoringInfo[] cursor_checkColorParams,
+        out DevPrmReadingInfo cursor_rangeType, out ColorProps[] cursor_palletesArray );
 
     //Вывод изображений для курсора
-    CursorImageData[]? cursor_typedDataArrayBack = null, cursor_typedDataArrayFore = null;
+    DevPrmImagingInfo[]? cursor_typedDataArrayBack = null, cursor_typedDataArrayFore = null;
     
     if ( arrays.computeInfo.cursorImaging != null )
     {
         int glbInd = 0, max_data_length = 32;
 
-        cursor_typedDataArrayBack = getImageData( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular, arrays.computeInfo.cursorImaging.backgroundImages, ref glbInd, max_data_length );
+        cursor_typedDataArrayBack = dvy( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular, arrays.computeInfo.cursorImaging.backgroundImages, ref glbInd, max_data_length );
         glbInd++;
-        cursor_typedDataArrayFore = getImageData( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular, arrays.computeInfo.cursorImaging.foregroundImages, ref glbInd, max_data_length );
+        cursor_typedDataArrayFore = dvy( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular, arrays.computeInfo.cursorImaging.foregroundImages, ref glbInd, max_data_length );
 
         if ( ( ( cursor_typedDataArrayBack != null ) && ( arrays.computeInfo.cursorImaging.backgroundImages != null ) ) ||
                 ( ( cursor_typedDataArrayFore != null ) && ( arrays.computeInfo.cursorImaging.foregroundImages != null ) ) )
@@ -199,8 +199,8 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     }
         
     //Адресация поездки
-    getAddrPrmsTypedDataArray( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular,
-        out AddrTypedData[] typedDataArrayAddr, arrays.valArrays, arrays.computeInfo.initInfo.gfArray );
+    dwa( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular,
+        out DataPackCalcInitObject[] typedDataArrayAddr, arrays.valArrays, arrays.computeInfo.initInfo.gfArray );
 
     arrays.searchAddrTrip = trip_params.Any( p => p.name == GarraTix.ParameterNames.Address_geo ); //Необходимость адресации трека
 
@@ -222,10 +222,10 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     }
             
     ValueUpdateType[] typedDataArrayAdd3 = new ValueUpdateType[ arrays.tabular.Length ];
-    var p_is_Coordinates_new = new TripParamCalcState<TripFields>[ trip_params.Length ];
-    var p_is_Coordinates_new1 = new TripParamCalcState<TripFields>[ trip_params.Length ];
-    var p_is_Coordinates_new2 = new TripParamCalcState<TripFields>[ trip_params.Length ];
-    var p_is_Coordinates_new3 = new TripParamCalcState<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new = new TripValuesList<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new1 = new TripValuesList<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new2 = new TripValuesList<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new3 = new TripValuesList<TripFields>[ trip_params.Length ];
     Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> paramValsForAllStates = new();
 
     //Длина элемента фонов курсора
@@ -236,7 +236,7 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     FieldsSettings? trackStepFieldsSettings = trackStepFields?.Settings as FieldsSettings;
     bool accountPrevTripsOverlaps = trackStepFieldsSettings?.AccountPrevTripsOverlaps ?? false;
 
-    calcParameters( shellProvider, arrays.tripRanges, settings, arrays, harrays, typedDataArrayAdd3, ready, usedParams, fixColorMode, fixColor, checkColorParams,
+    dxc( shellProvider, arrays.tripRanges, settings, arrays, harrays, typedDataArrayAdd3, ready, usedParams, fixColorMode, fixColor, checkColorParams,
         rangesType, palettesArray, cursor_fixColorMode, cursor_fixColor, cursor_checkColorParams, cursor_rangeType,
         cursor_palletesArray, backImageMask, cursor_typedDataArrayBack, cursor_typedDataArrayFore, trackMaxDuration, typedDataArrayAddr,
         cancellationToken, reportProgress, !disableMultithread && settings.modComSettings.multithreaded, sharers, customSharersParams, customSharerParamsSet,

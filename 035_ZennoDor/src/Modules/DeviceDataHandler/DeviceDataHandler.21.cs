@@ -7,15 +7,23 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
-using static AddressBaseAga2;
+using AddressBaseAga2;
 using static ZennoDor.Extenders.MathematicExtenders;
-using static BINParser.BinaryFile;
-using static BINParser.WialonDatabase;
 
 namespace ZennoDor.Modules.DeviceDataHandler;
 
 public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, ISettingsValidators
 {
+	/// <summary>
+	/// The times of the trail's points behind the last coordinate: the last position and one every 10 seconds
+	/// back over a minute.
+	/// </summary>
+	private static readonly TimeSpan[] dto =
+	{
+		TimeSpan.Zero, TimeSpan.FromSeconds(-10), TimeSpan.FromSeconds(-20), TimeSpan.FromSeconds(-30),
+		TimeSpan.FromSeconds(-40), TimeSpan.FromSeconds(-50), TimeSpan.FromSeconds(-60)
+	};
+
 	#region interface IDeviceDataHandler
 
 	#region SetFinalValues
@@ -32,7 +40,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 		// length.
 		var itemsCount = harrays.itemsCount - 1; //число эелементов в окончательных данных (может увеличиться, в случае включения расчета серединок)
 
-		var gfArray = createGfArray(prmsInfo.calcPrmsSettings); //перегруппированные геозоны
+		var gfArray = GetInspObjs(prmsInfo.calcPrmsSettings); //перегруппированные геозоны
 
 		var tabularCrdIndParameters = prmsInfo.tabularCrdIndParameters;
 		var tabularCrdDepParameters = prmsInfo.tabularCrdDepParameters;
@@ -40,14 +48,14 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 
 		var finalParameters = prmsInfo.finalParameters;
 
-		arrays.final = new Array[getParamsCount(tabularCrdIndParameters, ParametersAddFilter.UsingInFinal) + getParamsCount(tabularCrdDepParameters, ParametersAddFilter.UsingInFinal) + getParamsCount(tabularTskDepParameters, ParametersAddFilter.UsingInFinal) + getParamsCount(finalParameters, ParametersAddFilter.AllButUsing)];
+		arrays.final = new Array[getParamsNumber(tabularCrdIndParameters, ParametersAddFilter.UsingInFinal) + getParamsNumber(tabularCrdDepParameters, ParametersAddFilter.UsingInFinal) + getParamsNumber(tabularTskDepParameters, ParametersAddFilter.UsingInFinal) + getParamsNumber(finalParameters, ParametersAddFilter.AllButUsing)];
 
 		var pos = 0;
 
-		processParameters(tabularCrdIndParameters, arrays.final, gfArray, arrays.computeInfo.techControlPrms, ref pos, 1, ParametersAddFilter.UsingInFinal);
-		processParameters(tabularCrdDepParameters, arrays.final, gfArray, arrays.computeInfo.techControlPrms, ref pos, 1, ParametersAddFilter.UsingInFinal);
-		processParameters(tabularTskDepParameters, arrays.final, gfArray, arrays.computeInfo.techControlPrms, ref pos, 1, ParametersAddFilter.UsingInFinal);
-		processParameters(finalParameters, arrays.final, gfArray, arrays.computeInfo.techControlPrms, ref pos, 1, ParametersAddFilter.AllButUsing);
+		addArrays(tabularCrdIndParameters, arrays.final, gfArray, arrays.computeInfo.techControlPrms, ref pos, 1, ParametersAddFilter.UsingInFinal);
+		addArrays(tabularCrdDepParameters, arrays.final, gfArray, arrays.computeInfo.techControlPrms, ref pos, 1, ParametersAddFilter.UsingInFinal);
+		addArrays(tabularTskDepParameters, arrays.final, gfArray, arrays.computeInfo.techControlPrms, ref pos, 1, ParametersAddFilter.UsingInFinal);
+		addArrays(finalParameters, arrays.final, gfArray, arrays.computeInfo.techControlPrms, ref pos, 1, ParametersAddFilter.AllButUsing);
 
 		var final_parametersIndependent = new SortedDictionary<string, object>();
 		var final_statusesIndependent = new SortedDictionary<string, DevSwitchPrmStatusInfo>();
@@ -57,18 +65,18 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 		var final_statusesIndependentByAlias = new SortedDictionary<string, DevSwitchPrmStatusInfo>();
 		var final_paramsAddInfoIndependentByAlias = new SortedDictionary<string, DevPrmAddStatusInfo>();
 
-		var tabInitValues = getTabularParametersInitValues(tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, arrays, harrays, instance, false); //начальные (по умолчанию) значения параметров, обновляемых при расчете - типо bool? y = null;
+		var tabInitValues = CalcWeightArrays(tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, arrays, harrays, instance, false); //начальные (по умолчанию) значения параметров, обновляемых при расчете - типо bool? y = null;
 		var tabCrdIndInitValues = tabInitValues[0];
 		var tabCrdDepInitValues = tabInitValues[1];
 
-		var idIndependentMap = createIndependentIdMap(tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, false);
-		var idIndividualMap = createIndividualIdMap(idIndependentMap);
+		var idIndependentMap = getUsingClassesIndexes(tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, false);
+		var idIndividualMap = createUsingClassesArrays(idIndependentMap);
 
 		var valueUpdateTypes = new ValueUpdateType[arrays.tabular.Length];
 
-		fillUpdateTypes(arrays, valueUpdateTypes, 0, itemsCount);
+		UpdateTabularUpdTypes(arrays, valueUpdateTypes, 0, itemsCount);
 
-		var pos_step = fillTabularParams(shellProvider, tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, false, arrays, valueUpdateTypes, 0, itemsCount, arrays.final, 0, tabCrdIndInitValues, tabCrdDepInitValues, idIndividualMap, final_parametersIndependent, final_statusesIndependent, final_paramsAddInfoIndependent, final_parametersIndependentByAlias, final_statusesIndependentByAlias, final_paramsAddInfoIndependentByAlias, true);
+		var pos_step = CalcStatistics(shellProvider, tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, false, arrays, valueUpdateTypes, 0, itemsCount, arrays.final, 0, tabCrdIndInitValues, tabCrdDepInitValues, idIndividualMap, final_parametersIndependent, final_statusesIndependent, final_paramsAddInfoIndependent, final_parametersIndependentByAlias, final_statusesIndependentByAlias, final_paramsAddInfoIndependentByAlias, true);
 
 		var finalFields = onlineInfo.finalFields;
 
@@ -159,7 +167,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 										// from radians to degrees and turned by 450 - x. The
 										// result is folded back below 360, so an angle of 60°
 										// gives 390, which becomes 30.
-										course = 450 - GetCourseBetweenCoords(crds[crdPos[j - 1]], c3) * 180 / Math.PI;
+										course = 450 - DirectionAngle(crds[crdPos[j - 1]], c3) * 180 / Math.PI;
 										if (course >= 360.0)
 										{
 											course -= 360.0;
@@ -310,7 +318,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 
 							if (startPos >= 0)
 							{
-								getTrackColors(prmsInfo.tabularCrdIndParameters,
+								dvx(prmsInfo.tabularCrdIndParameters,
 									prmsInfo.tabularCrdDepParameters,
 									prmsInfo.tabularTskDepParameters,
 									arrays.computeInfo.initInfo.gfArray,
@@ -323,7 +331,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 									out var variants,
 									out var conditions);
 
-								getTrackColors(prmsInfo.tabularCrdIndParameters,
+								dvx(prmsInfo.tabularCrdIndParameters,
 									prmsInfo.tabularCrdDepParameters,
 									prmsInfo.tabularTskDepParameters,
 									arrays.computeInfo.initInfo.gfArray,
@@ -336,7 +344,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 									out var variants2,
 									out var conditions2);
 
-								getTrackColorBitmapProperties(prmsInfo.tabularCrdIndParameters,
+								dwa(prmsInfo.tabularCrdIndParameters,
 									prmsInfo.tabularCrdDepParameters,
 									prmsInfo.tabularTskDepParameters,
 									arrays.tabular,
@@ -355,7 +363,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 								}
 
 								finalFields.OnlineTripInfo =
-								getTripInfo(
+								BuildTripInfo(
 								shellProvider,
 								0,
 								startPos,
@@ -437,7 +445,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 
 								addr.addrID = ((SettingsFindAddressCollection)arrays.aga2Obj).SearchAddressByLocationIndex(crds[itemsCount].latitude, crds[itemsCount].longitude, threshold, out addr.distance, out addr.baseID);
 
-								addr = setFinalAddresses(arrays, itemsCount, addr, threshold);
+								addr = trySearchAddress(arrays, itemsCount, addr, threshold);
 							}
 						}
 					}
@@ -465,7 +473,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 		}
 		// This runs even for fake data or when there are no records, so the final fields are
 		// always filled, possibly with an empty address.
-		setFinalFields(shellProvider, finalFields, addr, finalParameters, arrays, valueUpdateTypes, itemsCount, pos_step, instance, idIndividualMap, idIndependentMap, final_parametersIndependent, final_statusesIndependent, final_paramsAddInfoIndependent, final_parametersIndependentByAlias, final_statusesIndependentByAlias, final_paramsAddInfoIndependentByAlias);
+		handleDevParametersForTrip(shellProvider, finalFields, addr, finalParameters, arrays, valueUpdateTypes, itemsCount, pos_step, instance, idIndividualMap, idIndependentMap, final_parametersIndependent, final_statusesIndependent, final_paramsAddInfoIndependent, final_parametersIndependentByAlias, final_statusesIndependentByAlias, final_paramsAddInfoIndependentByAlias);
 
 		sw.Stop();
 		var elapsed = sw.Elapsed;
@@ -530,7 +538,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 	{
 		var prmsInfo = (DevPrmInfoExpData)arrays.computeInfo.prmsInfo;
 
-		return getTrackPointsForArea(0, harrays.itemsCount - 1, prmsInfo, arrays, harrays, TimeSpan.FromMinutes(prmsInfo.trackColoringSettings.trackMaxDuration), true, -1);
+		return BuildImplementTracks(0, harrays.itemsCount - 1, prmsInfo, arrays, harrays, TimeSpan.FromMinutes(prmsInfo.trackColoringSettings.trackMaxDuration), true, -1);
 	}
 
 	#endregion

@@ -233,14 +233,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
             }
 
-            return dtj.Concat(variableNamesAndTypes)
+            return prmsInfoColumnNameTypes.Concat(variableNamesAndTypes)
                 .ToDictionary(i => i.Key, i => DataLoader.Converter.StringToType(i.Value.ToString()));
         }
 
         static void addDevePrm(Dictionary<string, ReturnType> dic, DevPrmInfo d)
         {
             var name = getPrmName(d);
-            if (dtj.ContainsKey(name)) return;
+            if (prmsInfoColumnNameTypes.ContainsKey(name)) return;
 
             calculateRealType(d, out var type, out var updatedType, out var unsafeResult);
             if (dic.ContainsKey(name))

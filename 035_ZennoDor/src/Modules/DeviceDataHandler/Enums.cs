@@ -33,13 +33,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
     On5
   }
 
-  /// <summary>
-  /// How the track colours of a parameter are given by its value ranges.
-  /// </summary>
-  public enum ColorRangeType
-  {
-  }
-
   public enum CrdFormat
   {
     D,
@@ -85,6 +78,17 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     Tabular,
     Linear
+  }
+
+  /// <summary>
+  /// Marks of a device parameter.
+  /// </summary>
+  [Flags]
+  public enum DeviceParameterFlags
+  {
+    None = 0,
+    /// <summary>The parameter takes the address of the position (the address must be searched).</summary>
+    IsAddressIndex = 1
   }
 
   public enum DistanceCalculation
