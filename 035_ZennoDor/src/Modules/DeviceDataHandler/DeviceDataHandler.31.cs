@@ -499,7 +499,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         uTime = formatter.ToCustomString(finalFields.LastCrdDT, ReportFormatters.UniTimeForReportFormatPattern);
                     }
 
-                    int numberOfDevPInUEAForFinal = CountParameters(devPInExpData.tabularCrdIndParameters, ParametersAddFilter.UsingInFinal) + CountParameters(devPInExpData.tabularCrdDepParameters, ParametersAddFilter.UsingInFinal) + CountParameters(devPInExpData.tabularTskDepParameters, ParametersAddFilter.UsingInFinal);
+                    int numberOfDevPInUEAForFinal = getParamsNumber(devPInExpData.tabularCrdIndParameters, ParametersAddFilter.UsingInFinal) + getParamsNumber(devPInExpData.tabularCrdDepParameters, ParametersAddFilter.UsingInFinal) + getParamsNumber(devPInExpData.tabularTskDepParameters, ParametersAddFilter.UsingInFinal);
 
                     var recvp = GetParameterValues(daJM, dpValArray, "ly.ajbrjk", ReturnType.DGVGA, numberOfDevPInUEAForFinal);
 

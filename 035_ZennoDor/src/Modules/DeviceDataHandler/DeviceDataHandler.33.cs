@@ -133,7 +133,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     }
                     AddAddressDataRow(shell, dataValues.computeInfo.addrDisplayPriority,
                         dataValues.computeInfo.addDistanceToAddress, disposable, columns, stage, outDict, stageIndex, dataSet);
-                    AddRow(dataSet, outDict);
+                    addValuesToDataSet(dataSet, outDict);
                     if (cancellationToken.IsCancellationRequested)
                         return;
                 }
@@ -145,7 +145,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 outDict[PrmsInfoColumn.row_Image.ToString()] = null;
                 outDict[PrmsInfoColumn.status_Description.ToString()] = str_NoData;
                 outDict[PrmsInfoColumn.status_Image.ToString()] = null;
-                AddRow(dataSet, outDict);
+                addValuesToDataSet(dataSet, outDict);
             }
         }
         static void AddTripData(IZennoDor shell, IDisposable disposable, TripRange[] tripRanges, List<ColumnInfo> columns, ReportDataSet dataSet, Dictionary<string, object> outData, DataArrays dataValues, CancellationToken cancellationToken, ref int tripCounter)
@@ -167,7 +167,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         outData[PrmsInfoColumn.stage_Index.ToString()] = (int)dataValues.typeID[stageIndex];
                         outData[PrmsInfoColumn.stage_Description.ToString()] = typePelrimexFormatter.ToCustomString(dataValues.typeID[stageIndex], "SwitchNamesOnly");
                         AddAddressDataRow(shell, dataValues.computeInfo.addrDisplayPriority, dataValues.computeInfo.addDistanceToAddress, disposable, columns, readInfoArray, outData, stageIndex, dataSet);
-                        AddRow(dataSet, outData);
+                        addValuesToDataSet(dataSet, outData);
                         if (cancellationToken.IsCancellationRequested)
                             return;
                     }

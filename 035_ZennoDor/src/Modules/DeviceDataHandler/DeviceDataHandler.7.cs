@@ -217,7 +217,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         // CameraNum is one-based, and each camera gets one bit in cameraNum. The
                         // photo is placed at the record index nearest to PhotoDT.
                         var ci = er.CameraNum - 1;
-                        var pos_photo = Extenders.OtherExtenders.getIndexByDateTime(dates, er.PhotoDT);
+                        var pos_photo = ZennoDor.Extenders.OtherExtenders.getIndexByDateTime(dates, er.PhotoDT);
                         if (handler.cameraNum == null)
                             handler.createCameraNumArrays();
                         if (handler.photoReasonArr[ci] == null)

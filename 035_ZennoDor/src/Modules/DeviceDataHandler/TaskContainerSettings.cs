@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using MsgPack.Serialization;
+using Newtonsoft.Json;
+using Polenter.Serialization;
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {
@@ -11,6 +14,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public Operators InnerOperator { get; set; }
 
         public List<TaskContainerSettings> Childs { get; set; } = new List<TaskContainerSettings>();
+
+        /// <summary>The children under the name the validator and the handler read them by.</summary>
+        [MessagePackIgnore, JsonIgnore, ExcludeFromSerialization]
+        public List<TaskContainerSettings> childList { get => Childs; set => Childs = value; }
 
         public virtual Operators GetOperator()
         {

@@ -129,7 +129,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                     if(parameter == null)
                         result.Add(msgGenerator.MsgPrmNotExist(ValidatorMessageType.Disruption, validatingObjectDescription, condition.ParamName));
-                    else if(parameter.ParameterType == ValidationParameterType.None)
+                    else if(parameter.ParameterType == TaskParameterType.GeoFence)
                     {
                         var elementProvider = shellProvider.GetElementGuids(ElementType.GeoFence);
 
