@@ -600,4 +600,30 @@ private static void addArrays( DeviceParameter[] infoArray, Array[] result, Insp
             break;
     }
 }
+
+/// <summary>A parameter's place in the tabular arrays as the update indexes are counted (jSpecific: which of its values).</summary>
+private sealed class IndexesComparing
+{
+    public DeviceParameter parameter;
+    public int jSpecific;
+}
+
+/// <summary>
+/// The types of the trips' sharer indexes by the number of sharers: the index of the trip in each sharer (Sharer1, Sharer2, ...);
+/// none with no sharer, and the last for more than eight.
+/// </summary>
+private static readonly Type?[] dtr =
+{
+    null, typeof( SharerIndexes1 ), typeof( SharerIndexes2 ), typeof( SharerIndexes3 ), typeof( SharerIndexes4 ),
+    typeof( SharerIndexes5 ), typeof( SharerIndexes6 ), typeof( SharerIndexes7 ), typeof( SharerIndexes8 )
+};
+
+public class SharerIndexes1 { public int Sharer1 { get; set; } }
+public class SharerIndexes2 : SharerIndexes1 { public int Sharer2 { get; set; } }
+public class SharerIndexes3 : SharerIndexes2 { public int Sharer3 { get; set; } }
+public class SharerIndexes4 : SharerIndexes3 { public int Sharer4 { get; set; } }
+public class SharerIndexes5 : SharerIndexes4 { public int Sharer5 { get; set; } }
+public class SharerIndexes6 : SharerIndexes5 { public int Sharer6 { get; set; } }
+public class SharerIndexes7 : SharerIndexes6 { public int Sharer7 { get; set; } }
+public class SharerIndexes8 : SharerIndexes7 { public int Sharer8 { get; set; } }
 }

@@ -114,6 +114,25 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			DeviceParametersGroup[] gpr= calcPrmsSettings.parameters;
 			List<TmpInfoOfCurGroup> outGIs= gpr.Where(pg=>pg.@using).Select(pg=>new TmpInfoOfCurGroup(pg)).ToList();
 
+			// Puts the tree's rows of the given parameters (added with the given filter) into the entry of each one's
+			// group, or into its own entry when it stands in no group; fstCol takes the name of the first row put.
+			void RemoveEmptyGroups(IEnumerable<DeviceParameter> prms, List<TmpInfoOfCurGroup> groups, ParametersAddFilter filter, ref string firstColumn)
+			{
+				foreach(DeviceParameter prm in prms)
+				{
+					TmpInfoOfCurGroup entry= groups.FirstOrDefault(g=>g.group!=null && g.group.name==prm.groupName)
+						?? groups.FirstOrDefault(g=>g.source==prm);
+					if(entry==null) continue;
+					foreach(TmpInfoOfCurTreeList row in treeList.Where(t=>t.parameter==prm && t.addFilter==filter))
+					{
+						if(entry.rows==null) entry.rows= new List<TmpInfoOfCurTreeList>();
+						if(entry.rows.Contains(row)) continue;
+						entry.rows.Add(row);
+						if(firstColumn==null) firstColumn= prm.name;
+					}
+				}
+			}
+
 			var dParameters= gpr.OfType<DeviceParameter>();
 			IEnumerable<DeviceParameter> dParameters2= dParameters.Where(p=>p.fromDat);
 
@@ -303,6 +322,42 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			}
 
 			return new Tuple<DevPrmsGroupInfo[], DevPrmTreeListNode[]>(outDPGIArr, outPTNAr.ToArray());
+		}
+	
+
+		/// <summary>A row of the parameters tree: the parameter, how it was added and which of its values.</summary>
+		private sealed class TmpInfoOfCurTreeList
+		{
+			public readonly DeviceParameter parameter;
+			public readonly ParametersAddFilter addFilter;
+			public readonly AddValueType addValueType;
+
+			public TmpInfoOfCurTreeList(DeviceParameter parameter, ParametersAddFilter addFilter, AddValueType addValueType= default(AddValueType))
+			{
+				this.parameter= parameter;
+				this.addFilter= addFilter;
+				this.addValueType= addValueType;
+			}
+		}
+
+		/// <summary>An entry of the parameters tree: a group (group) or a parameter that stands alone (group null), with its rows (null while none).</summary>
+		private sealed class TmpInfoOfCurGroup
+		{
+			public readonly DeviceParametersGroup source;
+			public readonly DeviceParametersGroup group;
+			public List<TmpInfoOfCurTreeList> rows;
+
+			public TmpInfoOfCurGroup(DeviceParametersGroup source)
+			{
+				this.source= source;
+				group= source is DeviceParameter ? null : source;
+			}
+		}
+
+		/// <summary>The creation index of a row: its place in the tree.</summary>
+		private static int dfindex(List<TmpInfoOfCurTreeList> treeList, TmpInfoOfCurTreeList row)
+		{
+			return treeList.IndexOf(row);
 		}
 	}
 }

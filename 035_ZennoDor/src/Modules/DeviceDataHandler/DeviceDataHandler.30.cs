@@ -148,6 +148,30 @@ namespace ZennoDor.Modules.DeviceDataHandler
             return Activator.CreateInstance(typeof(List<>).MakeGenericType(datasetClass.DSType));
         }
 
+        /// <summary>
+        /// The names of the status streams of the calculation configurations: the tabular parameters that have statuses
+        /// (their stages and track statuses are kept by these names).
+        /// </summary>
+        private List<string> GetCommonStatusNameArray(IZennoDor shell)
+        {
+            var result = new List<string>();
+            var settings = (ModComSettings)shell.GetMySettings(SettingsType.modCommonSettings, ElementType.application)[0];
+            foreach (var calcConfig in shell.GetElementNodes(ElementType.calcAlgorithmConfig))
+            {
+                var prmSettings = shell.GetMySettings(SettingsType.calcPrmsSettings, ElementType.calcAlgorithmConfig, calcConfig.GUID, InheritType.justThis);
+                if (prmSettings is null || prmSettings.Length < 2 || prmSettings.First() is null) continue;
+                var groups = inspect(calcConfig.GUID, DevPrmsType.Individual | DevPrmsType.CrossMeasurement | DevPrmsType.TaskDependent,
+                    settings, (CalcPrmsSettings)prmSettings[0])?.Item1;
+                if (groups is null) continue;
+                foreach (var group in groups)
+                {
+                    var prms = group is DevPrmInfo prm ? new[] { prm } : group.devPrmInfoArray;
+                    result.AddRange(prms.Where(p => p.hasStatuses).Select(p => p.name));
+                }
+            }
+            return result.Distinct().ToList();
+        }
+
         List<string> IDeviceDataHandler.GetCommonStatusNameArray(IZennoDor shell)
         {
             return GetCommonStatusNameArray(shell);

@@ -239,19 +239,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
             var serialNumber = a.GetSerialNumber(arays.computeInfo.guid);
             int serNum = serialNumber ?? 0;
 
-            var rowListAll = new List<PrmInfoItem>();
+            var rowListAll = new List<ColumnInfo>();
 
             if (prmgrpa != null)
             {
                 foreach (DevPrmsGroupInfo itemA in prmgrpa)
                 {
                     if (itemA is DevPrmInfo prmInfo)
-                        GetPrmsInfoGroup(prmInfo, res, rowListAll, arays, som);
+                        AddStatusesList(prmInfo, res, rowListAll, arays, som);
                     else
                     {
                         var arrayJ = itemA.devPrmInfoArray;
                         foreach (DevPrmInfo itemJ in arrayJ)
-                            GetPrmsInfoGroup(itemJ, res, rowListAll, arays, som);
+                            AddStatusesList(itemJ, res, rowListAll, arays, som);
                     }
                 }
             }
@@ -289,7 +289,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             {
                                 row[DeviceDataHandler.PrmsInfoColumn.trip_Index.ToString()] = tripCounter;
 
-                                row[DeviceDataHandler.PrmsInfoColumn.trip_Description.ToString()] = GetTripTime(sharers, i);
+                                row[DeviceDataHandler.PrmsInfoColumn.trip_Description.ToString()] = GetTripDescr(sharers, i);
 
                                 if (fmd == null || fmd == RowType)
                                 {
@@ -307,15 +307,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     row[DeviceDataHandler.PrmsInfoColumn.stage_Index.ToString()] = null;
                                     row[DeviceDataHandler.PrmsInfoColumn.stage_Description.ToString()] = str_Trips;
 
-                                    RowCountableFinalData(a, arays.computeInfo.addrDisplayPriority, arays.computeInfo.addDistanceToAddress, scopedLifetime, rowListAll, trip, row, i, res);
+                                    AddAddressDataRow(a, arays.computeInfo.addrDisplayPriority, arays.computeInfo.addDistanceToAddress, scopedLifetime, rowListAll, trip, row, i, res);
 
-                                    FillFinalTable(res, row);
+                                    addValuesToDataSet(res, row);
 
                                     if (token.IsCancellationRequested)
                                         return;
                                 }
 
-                                GetShareForReportChecked(a, scopedLifetime, fmd, arays.tripsInfo[i], rowListAll, res, arays, row, exportTrackSettings, token);
+                                AddData(a, scopedLifetime, fmd, arays.tripsInfo[i], rowListAll, res, arays, row, exportTrackSettings, token);
                             }
                         }
                         else
@@ -328,10 +328,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                                 row[DeviceDataHandler.PrmsInfoColumn.stage_Description.ToString()] = str_Trips;
 
-                                FillFinalTable(res, row);
+                                addValuesToDataSet(res, row);
                             }
 
-                            GetShareForReportChecked(a, scopedLifetime, fmd, new GarraTix.SharedTripInfo(), rowListAll, res, arays, row, exportTrackSettings, token);
+                            AddData(a, scopedLifetime, fmd, new GarraTix.SharedTripInfo(), rowListAll, res, arays, row, exportTrackSettings, token);
                         }
 
                         break;
@@ -346,7 +346,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         if (trip == null)
                         {
                             row[DeviceDataHandler.PrmsInfoColumn.status_Description.ToString()] = str_NoData;
-                            FillFinalTable(res, row);
+                            addValuesToDataSet(res, row);
                             break;
                         }
 
@@ -360,9 +360,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     row[DeviceDataHandler.PrmsInfoColumn.row_Image.ToString()] = GetMapFrame(onlineInfo.finalFields.OnlineTripInfo, null, exportTrackSettings, onlineInfo.finalFields.Coords.latitude, onlineInfo.finalFields.Coords.longitude);
                                 }
 
-                                RowCountableFinalData(a, arays.computeInfo.addrDisplayPriority, arays.computeInfo.addDistanceToAddress, scopedLifetime, rowListAll, trip, row, arrayCount, res);
+                                AddAddressDataRow(a, arays.computeInfo.addrDisplayPriority, arays.computeInfo.addDistanceToAddress, scopedLifetime, rowListAll, trip, row, arrayCount, res);
 
-                                FillFinalTable(res, row);
+                                addValuesToDataSet(res, row);
 
                                 if (token.IsCancellationRequested)
                                     break;
@@ -385,13 +385,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             if (arays.tripRanges != null)
                             {
                                 int iterT = 1;
-                                GetShareRow(a, scopedLifetime, arays.tripRanges, rowListAll, res, row, arays, token, ref iterT);
+                                AddTripData(a, scopedLifetime, arays.tripRanges, rowListAll, res, row, arays, token, ref iterT);
                                 return;
                             }
                         }
 
                         row[DeviceDataHandler.PrmsInfoColumn.stage_Description.ToString()] = str_NoData;
-                        FillFinalTable(res, row);
+                        addValuesToDataSet(res, row);
 
                         break;
                     }

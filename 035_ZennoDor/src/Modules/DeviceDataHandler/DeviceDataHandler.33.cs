@@ -180,11 +180,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         static void AddStatusesList(DevPrmInfo paramDesc, ReportDataSet dataSet, List<ColumnInfo> columns, DataArrays dataValues, SortedDictionary<string, DevSwitchPrmStatusInfo> dynamicOnStatusesDict)
         {
-            if (!dataSet.PropertyDictionary.ContainsKey(GetParamTypeRowKey(paramDesc)))
+            if (!dataSet.PropertyDictionary.ContainsKey(getPrmName(paramDesc)))
                 return;
             var onStatusesDefinedType = paramDesc.onStatusesDefined;
             var nullChange = paramDesc;
-            GetReturnTypeParameters(nullChange, out var actReturnType, out var dataType, out var splitMapPoints);
+            calculateRealType(nullChange, out var actReturnType, out var dataType, out var splitMapPoints);
             DevSwitchPrmStatusInfo dynamicOnStatus = null;
             if (dynamicOnStatusesDict != null)
                 dynamicOnStatusesDict.TryGetValue($"{paramDesc.name}{PrmInfoColumns.ReferenceColumnSeparator}{paramDesc.addValueType}", out dynamicOnStatus);
@@ -220,7 +220,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 onStatuses = dataValues.computeInfo.initInfo.gfArray;
             }
-            columns.Add(new ColumnInfo(GetParamTypeRowKey(paramDesc), paramDesc.type == DeviceParameterType.StatusesParameter &&
+            columns.Add(new ColumnInfo(getPrmName(paramDesc), paramDesc.type == DeviceParameterType.StatusesParameter &&
                 paramDesc.addValueType != AddValueType.HookValues, paramDesc.hasDynamicStatuses, paramDesc.creationIndex, ArrayOperations.HumanReadableStatusOperations[(int)actReturnType], splitMapPoints ? paramDesc.format : null, onStatuses, paramDesc.offStatusInfo, dynamicOnStatus));
         }
 
@@ -239,6 +239,75 @@ namespace ZennoDor.Modules.DeviceDataHandler
             return descr;
         }
     
+
+        /// <summary>The prefix of the name of a sensor's group of parameters (the parameter's name follows it).</summary>
+        private const string Sensor0TagKey = "Sensor";
+
+        /// <summary>The names of the columns of the parameters tables.</summary>
+        private static class PrmInfoColumns
+        {
+            /// <summary>Joins a parameter's name and which of its values a column shows (as getPrmName does).</summary>
+            public const string ReferenceColumnSeparator = "_";
+        }
+
+        /// <summary>
+        /// A parameter's column of a report table: its key in the data set, where its values stand (creationIndex in the
+        /// arrays) and how they are read, and the statuses its values stand for (byStatuses: the value is a status's number).
+        /// </summary>
+        private sealed class ColumnInfo
+        {
+            public readonly string key;
+            public readonly bool byStatuses;
+            public readonly bool hasDynamicStatuses;
+            public readonly int creationIndex;
+            public readonly ArrayGetter getter;
+            /// <summary>The format of the address (null: the value is taken as it is).</summary>
+            public readonly string format;
+            public readonly DevSwitchPrmStatusInfo[] onStatuses;
+            public readonly DevSwitchPrmStatusInfo[] offStatuses;
+            public readonly DevSwitchPrmStatusInfo dynamicOnStatus;
+
+            public ColumnInfo(string key, bool byStatuses, bool hasDynamicStatuses, int creationIndex, ArrayGetter getter, string format,
+                DevSwitchPrmStatusInfo[] onStatuses, DevSwitchPrmStatusInfo[] offStatuses, DevSwitchPrmStatusInfo dynamicOnStatus)
+            {
+                this.key = key;
+                this.byStatuses = byStatuses;
+                this.hasDynamicStatuses = hasDynamicStatuses;
+                this.creationIndex = creationIndex;
+                this.getter = getter;
+                this.format = format;
+                this.onStatuses = onStatuses;
+                this.offStatuses = offStatuses;
+                this.dynamicOnStatus = dynamicOnStatus;
+            }
+        }
+
+        /// <summary>
+        /// Puts the columns' values at the index into the row: a location as its address, a status's number as the status's
+        /// description, the rest as read (as text where the data set keeps the column as text).
+        /// </summary>
+        static void AddAddressDataRow(IZennoDor shell, AddressDisplayPriority priority, bool addDistance, IDisposable disposable,
+            List<ColumnInfo> columns, Array[] values, Dictionary<string, object> row, int index, ReportDataSet dataSet)
+        {
+            foreach (var column in columns)
+            {
+                Array array = column.creationIndex >= 0 && column.creationIndex < values.Length ? values[column.creationIndex] : null;
+                object value = array != null && index < array.Length ? column.getter(array, index) : null;
+                if (value is Location location)
+                    value = shell.GetAddressFromLocation(location, null, priority, column.format, addDistance, disposable);
+                else if (column.byStatuses && value != null)
+                {
+                    int number = Convert.ToInt32(value);
+                    DevSwitchPrmStatusInfo status = number > 0
+                        ? (column.onStatuses != null && number <= column.onStatuses.Length ? column.onStatuses[number - 1] : column.dynamicOnStatus)
+                        : column.offStatuses?.FirstOrDefault();
+                    value = status?.description;
+                }
+                if (value != null && dataSet.PropertyDictionary.TryGetValue(column.key, out Type type) && type == typeof(string) && !(value is string))
+                    value = value.ToString();
+                row[column.key] = value;
+            }
+        }
 
         /// <summary>
         /// The information columns of a parameters table (vehicle, row, trip, stage and status), named as the enum's names.
