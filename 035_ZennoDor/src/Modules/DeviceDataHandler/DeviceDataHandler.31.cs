@@ -813,5 +813,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
         }
 
+    
+
+        /// <summary>
+        /// The formats the classic lists write their times and coordinates in (as the data tables for reports write them).
+        /// </summary>
+        private static class ReportFormatters
+        {
+            public const string UniTimeForReportFormatPattern = "u";
+            public const string Universal8DigitsForReportFormatPattern = "fff.ffffff";
+        }
     }
 }

@@ -62,7 +62,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             void FillTrip(List<AGDataFields> tableArray)
             {
-                var exp = new DataFieldsFiller(arrays);
+                var exp = new FieldsForAddingTransformator(arrays);
 
                 var timeZone = arrays.computeInfo.initInfo.timeZoneInfo;
                 var unixBase = new DateTime(1899, 12, 30);
@@ -98,8 +98,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         row.DISTANCE = arrays.run[c];
                     }
 
-                    exp.Fill();
-                    exp.Fill(row, c);
+                    exp.Reset();
+                    exp.FillFAFromDataArraysDTabularEntry(row, c);
 
                     tableArray.Add(row);
 
@@ -114,7 +114,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     if (staArrays == null)
                     {
-                        var staExp = new StageFieldsFiller(arrays, dataTable);
+                        var staExp = new DataArraySliceHelper(arrays, dataTable);
 
                         int stageIndex = 0;
                         int counterStages = 1;
@@ -138,7 +138,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                             recordStage.SERNUM = serNum;
 
-                            staExp.Fill(a, box, recordStage, stageIndex, 0, arrays.tripsInfo[stageIndex].startPos, arrays.tripsInfo[stageIndex].endPos, counterStages, null, default);
+                            staExp.FillDataArraysDEntryFromDataArraysTrip(a, box, recordStage, stageIndex, 0, arrays.tripsInfo[stageIndex].startPos, arrays.tripsInfo[stageIndex].endPos, counterStages, null, default);
 
                             tableArray.Add(recordStage);
 
@@ -155,7 +155,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     Array[] stagesArray = staArrays.stage;
                     var staItems = staArrays.stagesInfoArray;
 
-                    var stagesExp = new StageFieldsFiller(arrays, stagesArray);
+                    var stagesExp = new DataArraySliceHelper(arrays, stagesArray);
 
                     int i1 = 0;
                     int ct = stagesArray[0].Length;
@@ -175,7 +175,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             recordStage.GROUP_NAME = groupPath;
                             recordStage.SERNUM = serNum;
 
-                            stagesExp.Fill(a, box, recordStage, i1, stagesInfo.Status, stagesInfo.startPos, stagesInfo.endPos, staArrays.tripIndex, null, default);
+                            stagesExp.FillDataArraysDEntryFromDataArraysTrip(a, box, recordStage, i1, stagesInfo.Status, stagesInfo.startPos, stagesInfo.endPos, staArrays.tripIndex, null, default);
 
                             tableArray.Add(recordStage);
                         }
