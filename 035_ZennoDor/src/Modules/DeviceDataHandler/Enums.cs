@@ -21,18 +21,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Excessive
   }
 
-  /// <summary>
-  /// The state of a parameter's checkbox in the project: off (0) or one of the on states, which pick the value added to the total.
-  /// </summary>
-  public enum CheckboxState
-  {
-    On = 1,
-    On2,
-    On3,
-    On4,
-    On5
-  }
-
   public enum CrdFormat
   {
     D,
@@ -59,36 +47,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
     TabularTskDep = 4,
     TotalTrip = 8,
     TotalFinal = 16
-  }
-
-  /// <summary>
-  /// Whether a parameter depends on the coordinates, is calculated without them, or depends on the tasks.
-  /// </summary>
-  public enum PrmDependency
-  {
-    Independent,
-    Dependent,
-    Task
-  }
-
-  /// <summary>
-  /// A parameter calculated for each entry (tabular) or once for a trip or the final row (linear).
-  /// </summary>
-  public enum DevPrmsTabularType
-  {
-    Tabular,
-    Linear
-  }
-
-  /// <summary>
-  /// Marks of a device parameter.
-  /// </summary>
-  [Flags]
-  public enum DeviceParameterFlags
-  {
-    None = 0,
-    /// <summary>The parameter takes the address of the position (the address must be searched).</summary>
-    IsAddressIndex = 1
   }
 
   public enum DistanceCalculation
@@ -219,17 +177,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
     // the sign of a tolerated change, as the tank settings keep it
     Positive,
     Negative
-  }
-
-  /// <summary>
-  /// The largest unit a duration is shown in.
-  /// </summary>
-  public enum TimeSpanFormatType
-  {
-    Days,
-    Hours,
-    Minutes,
-    Seconds
   }
 
   /// <summary>

@@ -129,7 +129,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                     if(parameter == null)
                         result.Add(msgGenerator.MsgPrmNotExist(ValidatorMessageType.Disruption, validatingObjectDescription, condition.ParamName));
-                    else if(parameter.ParameterType == TaskParameterType.GeoFence)
+                    else if(parameter.ParameterType == TaskParameterType.None)
                     {
                         var elementProvider = shellProvider.GetElementGuids(ElementType.GeoFence);
 
