@@ -96,6 +96,30 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public bool Prepared { get => _Prepared; set => _Prepared = value; }
 
         /// <summary>
+        /// Copies the compiled calculation (its method, class, nested classes, assembly and references) and its matching
+        /// state into another container, so that a parameter copied from another takes over its compiled form.
+        /// </summary>
+        public void CopyTo(AssemblyContainer target)
+        {
+            if (target == null)
+                return;
+            target.mi = mi;
+            target.fi = fi;
+            target.nestedClasses = nestedClasses;
+            target.asm = asm;
+            target.prmRefs = prmRefs;
+            target.classRefs = classRefs;
+            target.key = key;
+            target.postfix = postfix;
+            target._matched = _matched;
+            target._matchedPrmNames = _matchedPrmNames;
+            target._matchedClassNames = _matchedClassNames;
+            target._partialCalc = _partialCalc;
+            target._FieldsEntriesTypes = _FieldsEntriesTypes;
+            target._Prepared = _Prepared;
+        }
+
+        /// <summary>
         /// Получение списка параметров и классов, из которых строиться текущий параметр
         /// </summary>
         /// <returns></returns>

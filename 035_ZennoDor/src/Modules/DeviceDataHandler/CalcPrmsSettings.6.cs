@@ -169,6 +169,31 @@ namespace ZennoDor.Modules.DeviceDataHandler
             return b;
         }
 
+        /// <summary>
+        /// Brings the parameters made by the designer in line with the designer's list: one whose designer parameter is
+        /// gone is dropped, and an averaged one without a weight is weighted by 1.
+        /// </summary>
+        internal static void initWeightSumAndExpressions(List<DeviceParametersGroup> parameters, List<DesignerParam> designerParamsList)
+        {
+            if (designerParamsList == null)
+                return;
+            var expressions = designerParamsList.OfType<DesignerParamExpression>().Where(e => e.paramType == ParamType.Expression).ToList();
+            for (int i = parameters.Count - 1; i >= 0; i--)
+            {
+                if (!(parameters[i] is DeviceParameter parameter) || !parameter.byDesigner)
+                    continue;
+                DesignerParamExpression expression = expressions.FirstOrDefault(e => e.ParamField == parameter.name);
+                if (expression == null)
+                {
+                    parameters.RemoveAt(i);
+                    continue;
+                }
+                if (expression.AdditionalParamTypeList.Contains(DesignerWizards.AdditionalParamType.Mean)
+                    && string.IsNullOrEmpty(parameter.settings.weightExpression))
+                    parameter.settings.weightExpression = "1";
+            }
+        }
+
         internal HashSet<string> GetAlineTrackRegisterMovementParams()
         {
             var result = new HashSet<string>();

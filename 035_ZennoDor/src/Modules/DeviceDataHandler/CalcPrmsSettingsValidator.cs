@@ -59,8 +59,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				{
 					ModuleInfo tripsModule = shellProvider.GetModuleInfo(
 										shellProvider.GetModulesGuidArray(x => x is TripsSelector.TripsSelector).First());
-					GrpDevIndSettings ownTrips = tripsModule?.shellProvider.GetMySettings(SettingsType.Share, type, element.GUID)
-						?.FirstOrDefault() as GrpDevIndSettings;
+					TripsSelector.GrpDevIndSettings ownTrips = tripsModule?.shellProvider.GetMySettings(SettingsType.Share, type, element.GUID)
+						?.FirstOrDefault() as TripsSelector.GrpDevIndSettings;
 
 					if(ownTrips?.splittersArray != null)
 						isInherited = false;
@@ -122,7 +122,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 									ModuleInfo shareModule = shellProvider.GetModuleInfo(
 										shellProvider.GetModulesGuidArray(x => x is TripsSelector.TripsSelector).First());
 									IAutoGRAPHSettings[] tripSharerSettings = shareModule?.shellProvider.GetMySettings(SettingsType.Share, type, element.GUID, InheritType.ByParents);
-									GrpDevIndSettings tripGrp = tripSharerSettings?.FirstOrDefault() as GrpDevIndSettings;
+									TripsSelector.GrpDevIndSettings tripGrp = tripSharerSettings?.FirstOrDefault() as TripsSelector.GrpDevIndSettings;
 
 									if(tripGrp?.splittersArray != null && tripGrp.splittersArray.Length > 0 && tripGrp.splittersArray.Any(x => x.Splitters != null && x.Splitters.Any(s => s.type == TripSharerType.ByAreas)))
 										hasTripSharerByArea = true;

@@ -35,6 +35,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public string ExpressionTitle { get => paramType != ParamType.BaseParam ? ParamDescription : paramTitle;  set => paramTitle = value; }
         public virtual string ParamField { get; set; }
         public bool IsHexValue => ParamField == "0x" || ParamField == "0Ñ…" || ParamField == "16#";
+        /// <summary>The parameter's name (its field), under the name the handler matches designer parameters by.</summary>
+        [MessagePackIgnore, ExcludeFromSerialization, JsonIgnore]
+        public string ParamName => ParamField;
         public virtual ParamGroupType ParamGroupType { get; set; }
         public ReturnType ReturnType { get; set; }
         public ParamType paramType { get; set; }

@@ -178,6 +178,22 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         BasicSettings _basicSettings;
         [MessagePackRuntimeType]
+        /// <summary>The settings of the item (its Settings).</summary>
+        [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
+        public BasicSettings ItemSettings => Settings;
+
+        /// <summary>The expression's guid (its ParamGuid).</summary>
+        [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
+        public Guid Guid => ParamGuid;
+
+        /// <summary>The expression's name, unique among the parameters (its field).</summary>
+        [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
+        public string uniqueName => ParamField;
+
+        /// <summary>Whether the expression is an engine's (its settings are an engine's).</summary>
+        [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
+        public bool DependsOnEngine => Settings is EngineSettings;
+
         public BasicSettings Settings
         {
             get

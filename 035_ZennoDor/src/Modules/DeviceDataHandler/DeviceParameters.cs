@@ -15,6 +15,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public HashSet<string> UsedParams;
         public string name { get; set; }
 
+        /// <summary>Whether the group is used (shown); a group is used unless marked otherwise.</summary>
+        public bool @using { get; set; } = true;
+
+        /// <summary>Whether the group is shown in the events panel rather than on the charts.</summary>
+        public bool eventsPanelVisible { get; set; }
+
         [JsonProperty("_description")]
         public StoreMultiCaption description { get; set; }
         [MessagePackIgnore, ExcludeFromSerialization, JsonProperty("description")]

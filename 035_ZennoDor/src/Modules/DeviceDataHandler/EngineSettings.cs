@@ -25,6 +25,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
             set => motohoursSensorParamGuid = value;
         }
 
+        /// <summary>The motohours sensor's expression (its guid), under the name the handler reads it by.</summary>
+        [MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
+        public Guid MotohoursSensorExpression => motohoursSensorParamGuid;
+
         private String motohoursSensorBaseParam;
 
         public String MotohoursSensorBaseParam

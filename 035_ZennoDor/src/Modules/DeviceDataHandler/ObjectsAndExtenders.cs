@@ -84,6 +84,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public DateTime[] udt;
         public Coordinates[] crds;
 
+        /// <summary>The element's name.</summary>
+        public string name => elementInfo?.Name;
+
         public SlaveElementInfo(GroupOrElementInfo elementInfo, double workZone, MainImageProps imageProps, string imageName,
             DateTime[] udt, Coordinates[] crds)
         {
@@ -131,6 +134,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
             set { _visible = value; }
         }
         public int id { get; set; }
+        /// <summary>The type's id as the device reports it (its id).</summary>
+        [MessagePackIgnore]
+        [Polenter.Serialization.ExcludeFromSerialization]
+        [JsonIgnore]
+        public int devID => id;
         public string image { get; set; }
         [JsonProperty("_description")]
         public StoreMultiCaption description { get; set; }

@@ -33,6 +33,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public ImagePosition imagePosition { get; set; }
 
         public Operator oper { get; set; }
+        /// <summary>The bit of the value that stands for this status (a status of a mask of bits).</summary>
+        public int bit { get; set; }
+
+        /// <summary>Where the image stands against its place.</summary>
+        public Alignment2D imageAlignment { get; set; }
+
 
         public SwitchStatusProps()
         {

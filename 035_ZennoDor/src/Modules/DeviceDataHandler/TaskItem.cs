@@ -36,6 +36,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 this.taskGuid = value;
             }
         }
+
+        /// <summary>The task's guid (TaskGuid) under the names the tasks' lookups read it by.</summary>
+        [MessagePackIgnore, ExcludeFromSerialization, JsonIgnore]
+        public Guid guidTask => TaskGuid;
+
+        [MessagePackIgnore, ExcludeFromSerialization, JsonIgnore]
+        public Guid UnitGUID => TaskGuid;
+
         [JsonProperty("_description")]
         public StoreMultiCaption description
         {
@@ -209,6 +217,32 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
 
             return outList.Distinct().ToList();
+        }
+
+        /// <summary>
+        /// The geofences the task names itself: those of its steps and those its conditions are met in.
+        /// </summary>
+        public IEnumerable<Guid> GetSystemGuids()
+        {
+            var result = new HashSet<Guid>();
+            if (geoFencesList != null)
+                result.UnionWith(geoFencesList.Select(a => a.GFGuid));
+            void addConditions(TaskContainerSettings node)
+            {
+                if (node == null)
+                    return;
+                if (node is TaskConditionsSettings condition && condition.GFGuid != Guid.Empty)
+                    result.Add(condition.GFGuid);
+                if (node.childList != null)
+                    foreach (var child in node.childList)
+                        addConditions(child);
+            }
+            addConditions(BeginSettings);
+            addConditions(EndSettings);
+            if (ViolationSettings != null)
+                foreach (var violation in ViolationSettings)
+                    addConditions(violation.ConditionsList);
+            return result;
         }
 
         public System.Collections.Generic.HashSet<Guid> GetUsedGeoFencesList(DeviceParameter[] crdDepParameters,

@@ -15,6 +15,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         public bool ImmediatelyToReport { get; set; }
 
+        /// <summary>Whether the task ends at the violation.</summary>
+        public bool BreakTaskOnViolation { get; set; }
+
         public TaskContainerSettings ConditionsList { get; set; }
 
         /// <summary>The names of the parameters the violation's conditions read.</summary>
