@@ -21,6 +21,14 @@ namespace GarraTix
 		OnTareChange = 1 << 6,
 		Invalid = 1 << 7,
 
+		// the names ValuatorInstance reads the update kind by: none, the mask of the kind (the two low bits), the overwrite
+		// (valid) and the recompute kinds, and the local-update bit (bit 5)
+		UPDNOT = NoValueUpdate,
+		UUPD = Active | ValueResetted,
+		UOVERWRITE = ValueResetted,
+		UPDRES = UUPD,
+		LOCAL = RedetectionLowering,
+
 		// the same values under the names some callers use (new values go above these)
 		General = Active,
 		Updated = Active,

@@ -1,6 +1,4 @@
 using ZennoDor.Classes;
-using ZennoDor.Dialogs;
-using ZennoDor.Localization;
 using ZennoDor.SchemeStorage;
 using System;
 using System.Collections.Generic;
@@ -148,6 +146,51 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     t.Add(r.Device.name, false);
                     continue;
                 }
+            }
+        }
+
+        /// <summary>A copy of the parameters to compile with, so that each group adds its own to them.</summary>
+        static AssemblyCompilerParams esx(AssemblyCompilerParams a) {
+            AssemblyCompilerParams b = new AssemblyCompilerParams();
+            foreach (var c in a) {
+                b.Add(c.Key, c.Value);
+            }
+            b.tabularCount = a.tabularCount;
+            b.dynamicClassInstance = a.dynamicClassInstance;
+            return b;
+        }
+
+        /// <summary>A copy of the parameters of each class, as <see cref="esx"/>.</summary>
+        static Dictionary<string, AssemblyCompilerParams> esy(Dictionary<string, AssemblyCompilerParams> a) {
+            Dictionary<string, AssemblyCompilerParams> b = new Dictionary<string, AssemblyCompilerParams>();
+            foreach (var c in a) {
+                b.Add(c.Key, esx(c.Value));
+            }
+            return b;
+        }
+
+        /// <summary>
+        /// Brings the parameters made by the designer in line with the designer's list: one whose designer parameter is
+        /// gone is dropped, and an averaged one without a weight is weighted by 1.
+        /// </summary>
+        internal static void initWeightSumAndExpressions(List<DeviceParametersGroup> parameters, List<DesignerParam> designerParamsList)
+        {
+            if (designerParamsList == null)
+                return;
+            var expressions = designerParamsList.OfType<DesignerParamExpression>().Where(e => e.paramType == ParamType.Expression).ToList();
+            for (int i = parameters.Count - 1; i >= 0; i--)
+            {
+                if (!(parameters[i] is DeviceParameter parameter) || !parameter.byDesigner)
+                    continue;
+                DesignerParamExpression expression = expressions.FirstOrDefault(e => e.ParamField == parameter.name);
+                if (expression == null)
+                {
+                    parameters.RemoveAt(i);
+                    continue;
+                }
+                if (expression.AdditionalParamTypeList.Contains(DesignerWizards.AdditionalParamType.Mean)
+                    && string.IsNullOrEmpty(parameter.settings.weightExpression))
+                    parameter.settings.weightExpression = "1";
             }
         }
 
