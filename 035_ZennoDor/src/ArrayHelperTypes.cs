@@ -11,38 +11,38 @@ internal struct ArrayRange
     public int EndIndex;
 }
 
-internal delegate BaseOperator OperatorProvider(Array array);
+internal delegate BaseOperator OperatorCreator(Array array);
 
-internal delegate object ArrayValueGetter(Array array, object source, int index);
+internal delegate object ArrayModifier(Array array, object source, int index);
 
-internal delegate void ArrayCopier(Array source, Array destination, int index);
+internal delegate void ArrayAccumulator(Array source, Array destination, int index);
 
-internal delegate object RangeValueGetter(Array array, object source, double? minValue, double? maxValue, int index);
+internal delegate object ArrayLimitedModifier(Array array, object source, double? minValue, double? maxValue, int index);
 
-internal delegate void RangeValueSetter(Array source, Array destination, double? minValue, double? maxValue, int index);
+internal delegate void ArrayLimitedAccumulator(Array source, Array destination, double? minValue, double? maxValue, int index);
 
-internal delegate double WeightedSumCalculator(Array array, object weights, int firstIndex, int lastIndex, DateTime[] times);
+internal delegate double ArrayRateGetter(Array array, object weights, int firstIndex, int lastIndex, DateTime[] times);
 
-internal delegate void ArrayFiller(Array array, int firstIndex, int lastIndex, DataArrays arrays, bool flag);
+internal delegate void DataSmoother(Array array, int firstIndex, int lastIndex, DataArrays arrays, bool flag);
 
-internal delegate bool ArrayItemPredicate(Array array, int index);
+internal delegate bool ArrayChecker(Array array, int index);
 
-internal delegate bool ArrayItemMatcher(Array array, int index, object value);
+internal delegate bool ArrayComparer(Array array, int index, object value);
 
 /// <summary>
 /// Receives the target array, raw bytes, times and a per-item update kind for one package update.
 /// </summary>
-internal delegate void PackageUpdateApplier(Array array, byte[] data, DateTime[] times, ValueUpdateType[] updated, PackageUpdate update);
+internal delegate void ArrayDecompressor(Array array, byte[] data, DateTime[] times, ValueUpdateType[] updated, PackageUpdate update);
 
-internal delegate void ArrayItemAction(Array array, int index);
+internal delegate void ArrayResetter(Array array, int index);
 
-internal delegate object ObjectFactory();
+internal delegate object DefaultValueCreator();
 
-internal delegate object ArrayItemReader(Array array, int index);
+internal delegate object ArrayKeyGetter(Array array, int index);
 
-internal delegate bool ArrayItemChecker(Array array, int index, object value);
+internal delegate bool ArrayKeyComparer(Array array, int index, object value);
 
-internal delegate void ArrayItemWriter(Array array, int index, BinaryWriter writer);
+internal delegate void ArrayValueWriter(Array array, int index, BinaryWriter writer);
 
 internal interface IItemFilter<T>
 {

@@ -1348,5 +1348,51 @@ namespace ZennoDor {
 		}
 
 		private static void nothing(Array a, int b, int e, DataArrays arrays, bool wr) {}
+
+		/// <summary>
+		/// Value of a single reading as a double, as getAsDouble counts it: numbers as they are,
+		/// bool as 1 or 0 and TimeSpan in seconds; null and other types give NaN.
+		/// </summary>
+		internal static double convertValueToDouble(object value) {
+			switch(value) {
+				case bool v: return v ? 1d : 0d;
+				case TimeSpan v: return v.TotalSeconds;
+				case byte _: case short _: case int _: case long _: case uint _: case ulong _: case float _: case double _: case decimal _:
+					return Convert.ToDouble(value);
+				default: return double.NaN;
+			}
+		}
+
+		// The handler's files call the tables above under these names as well. They are declared
+		// last so that the tables they name are already built.
+		internal static readonly OperatorCreator[] aae = operatorCreators, create = operatorCreators, baseOperators = operatorCreators, operatorsGet = operatorCreators;
+		internal static readonly ArrayModifier[] operatorsAccum = add, operatorsMovingDiff = subtract;
+		internal static readonly ArrayLimitedModifier[] operatorsAccum_Limit = addLimited;
+		internal static readonly TotalVresetHandler[] aag = Array.ConvertAll(addTo, h => new TotalVresetHandler(h)), aak = Array.ConvertAll(subtractTo, h => new TotalVresetHandler(h));
+		internal static readonly ResetLimitationHandlerP[] aai = Array.ConvertAll(addLimitedTo, h => new ResetLimitationHandlerP(h));
+		internal static readonly TotalHandler_2args_with_prev_result_step[] aal = Array.ConvertAll(rate, h => new TotalHandler_2args_with_prev_result_step(h));
+		internal static readonly DataSmoother[] abi = smoother;
+		internal static readonly CycleOperation[] cycleOperations = Array.ConvertAll(smoother, h => new CycleOperation(h));
+		internal static readonly DataSmoother doubleMediana = smoother[4], SetInterpValues = smoother[4], coordinatesMediana = smoother[11];
+		internal static readonly ArrayChecker[] getAsBool = hasValue;
+		internal static readonly EmptinessDetectionDelegate[] abj = Array.ConvertAll(hasValue, h => new EmptinessDetectionDelegate((a, i) => !h(a, i)));
+		internal static readonly StickyIdentificator[] abk = Array.ConvertAll(differs, h => new StickyIdentificator(h));
+		internal static readonly OperandChangeChecker[] changeCheckers = Array.ConvertAll(differs, h => new OperandChangeChecker(h));
+		internal static readonly GapSetter[] gapSetters = Array.ConvertAll(reset, h => new GapSetter(h));
+		internal static readonly ArrayDecompressor[] abl = decompress;
+		internal static readonly ArrayKeyGetter[] Getters = getKey;
+		internal static readonly ArrayKeyComparer[] IndChecks = keyEquals;
+		internal static readonly ArrayValueWriter[] Setters = write;
+		internal static readonly ArrayGetter[] HumanReadableStatusOperations = get;
+		internal static readonly ArrayFinder[] WeightedSums = integrate, aao = avg;
+		/// <summary>Sets a whole array back to its initial (zero) values.</summary>
+		internal static readonly Action<Array>[] zeroize = Enumerable.Repeat<Action<Array>>(a => Array.Clear(a, 0, a.Length), 13).ToArray();
+
+		// The finders in the order of UsingInTotal (MinVal, MaxVal, MeanVal, FirstOnTime, ...),
+		// under the names of DeviceDataHandler's table.
+		internal static readonly ArrayFinder[] level = firstOn, spec = firstOff, limit = lastOn, deviate = lastOff,
+			first_on_dd = lastOnDist, first_off_dd = lastOffDist, last_on_dd = minOnDuration, last_off_dd = maxOnDuration,
+			first_on_ddd = avgOnDuration, first_off_ddd = minOffDuration, last_on_ddd = maxOffDuration, last_off_ddd = avgOffDuration,
+			min_len = minOnRun, max_len = maxOnRun, avg_len = avgOnRun, min_leng = minOffRun, max_leng = maxOffRun, avg_leng = avgOffRun;
 	}
 }

@@ -120,6 +120,12 @@ internal partial class ColouringParamsValidator : ISettingsValidator
         this.msgGenerator = new SettingsValidatorMsgGenerator(GlobalSettings.CommonFields);
     }
 
+    // The colouring check itself is TrackColoringSettingsValidator's.
+    public IEnumerable<SettingsValidatorMessage> Validate(IZennoDor shellProvider, ElementType elementType, GroupOrElementInfo groupOrElement)
+    {
+        return new TrackColoringSettingsValidator(this.validatorParams).Validate(shellProvider, elementType, groupOrElement);
+    }
+
     private bool isValidReturnType(ReturnType retType)
     {
         switch (retType)

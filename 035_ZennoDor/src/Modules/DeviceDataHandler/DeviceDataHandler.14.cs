@@ -296,7 +296,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				DeviceParameter[] tskDepPrms, DevSwitchPrmStatusInfo[] userStatuses,
 				SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays,
 				Array[] tabular, ColoringSettings coloring, out ColorDefinedBy definedBy,
-				out Color defaultColor, out qk[] conditions, out qh parameter, out ColorProps[] colors) {
+				out Color defaultColor, out DevPrmColoringInfo[] conditions, out DevPrmReadingInfo parameter, out ColorProps[] colors) {
 			definedBy = ColorDefinedBy.Few;
 			defaultColor = Color.Transparent;
 			conditions = null;
@@ -312,7 +312,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			switch(definedBy) {
 			case ColorDefinedBy.Few:
 				if(coloring.fewColors != null) {
-					var list = new List<qk>(coloring.fewColors.Length);
+					var list = new List<DevPrmColoringInfo>(coloring.fewColors.Length);
 
 					foreach(var condition in coloring.fewColors) {
 						var finIndex = -1;
@@ -329,8 +329,8 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 								// tabular is laid out per parameter starting at finIndex: the
 								// values are at finIndex, the update types at +1, and the switch
 								// status numbers at +5.
-								list.Add(new qk(prm, tabular[finIndex],
-									type, ArrayOperations.aae[(int)type](tabular[finIndex]),
+								list.Add(new DevPrmColoringInfo(prm, tabular[finIndex],
+									ArrayOperations.aae[(int)type](tabular[finIndex]),
 									ArrayOperations.getAsDouble[(int)type],
 									tabular[finIndex+1] as ValueUpdateType[],
 									Color.FromArgb(condition.color), condition.value, condition.oper));
@@ -368,11 +368,10 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 								if(statuses != null) {
 									var count = statuses.Length;
 									if(count > 0) {
-										conditions = new qk[statuses.Length];
+										conditions = new DevPrmColoringInfo[statuses.Length];
 
 										for(var index = 0; index < count; index++)
-											conditions[index] = new qk(prm, tabular[finIndex+5] as int[],
-												ReturnType.Int32,
+											conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
 												ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 												ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 												tabular[finIndex+1] as ValueUpdateType[], Color.FromArgb(statuses[index].color),
@@ -386,11 +385,10 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							if(userStatuses != null) {
 								var count = userStatuses.Length;
 								if(count > 0) {
-									conditions = new qk[count];
+									conditions = new DevPrmColoringInfo[count];
 
 									for(var index = 0; index < count; index++)
-										conditions[index] = new qk(prm, tabular[finIndex+5] as int[],
-											ReturnType.Int32,
+										conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
 											ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 											ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 											tabular[finIndex+1] as ValueUpdateType[],
@@ -404,11 +402,10 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							if(switchSettings.onStatuses != null) {
 								var count = switchSettings.onStatuses.Count;
 								if(count > 0) {
-									conditions = new qk[count];
+									conditions = new DevPrmColoringInfo[count];
 
 									for(var index = 0; index < count; index++)
-										conditions[index] = new qk(prm, tabular[finIndex+5] as int[],
-											ReturnType.Int32,
+										conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
 											ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 											ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 											tabular[finIndex+1] as ValueUpdateType[],
@@ -440,7 +437,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 						if(   type != ReturnType.String
 						   && type != ReturnType.BLOB
 						   && type != ReturnType.Undefined) {
-							parameter = new qh(prm, tabular[finIndex],
+							parameter = new DevPrmReadingInfo(prm, tabular[finIndex],
 								ArrayOperations.aae[(int)type](tabular[finIndex]),
 								ArrayOperations.getAsDouble[(int)type],
 								tabular[finIndex+1] as ValueUpdateType[]);
@@ -505,12 +502,12 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// </summary>
 		private static void dvz(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
 				DeviceParameter[] tskDepPrms, Array[] tabular, string[] names,
-				out int emptyMask, out qh[] prms) {
+				out int emptyMask, out DevPrmReadingInfo[] prms) {
 			emptyMask = 0;
 			prms = null;
 
 			if(names != null) {
-				prms = new qh[names.Length];
+				prms = new DevPrmReadingInfo[names.Length];
 				var bit = 1;
 
 				for(var index = 0; index < names.Length; index++) {
@@ -524,7 +521,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							var type = prm.returnType;
 
 							if(type == ReturnType.Boolean)
-								prms[index] = new qh(prm, tabular[finIndex],
+								prms[index] = new DevPrmReadingInfo(prm, tabular[finIndex],
 									ArrayOperations.aae[(int)type](tabular[finIndex]),
 									ArrayOperations.getAsDouble[(int)type],
 									tabular[finIndex+1] as ValueUpdateType[]);
@@ -552,7 +549,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				var switchSettings = prm.settings as SwitchSettings;
 
 				if(switchSettings != null) {
-					qi[] onStatuses;
+					StatusInfo[] onStatuses;
 
 					// Dynamic statuses come from the computed status arrays, or from the user list
 					// for UserDefined; other kinds give no on statuses.
@@ -600,17 +597,17 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				switches = list.ToArray();
 		}
 
-		private static qi[] dwb(DevSwitchPrmStatusInfo[] statuses,
+		private static StatusInfo[] dwb(DevSwitchPrmStatusInfo[] statuses,
 				ImagePosition imagePosition, Alignment2D imageAlignment) {
 			if(statuses == null || statuses.Length == 0)
 				return null;
 
-			var result = new qi[statuses.Length];
+			var result = new StatusInfo[statuses.Length];
 
 			for(var index = 0; index < statuses.Length; index++) {
 				var status = statuses[index];
 
-				result[index] = new qi(status.description,
+				result[index] = new StatusInfo(status.description,
 					Color.FromArgb(255, Color.FromArgb(status.color)),
 					status.imageNames, imagePosition, imageAlignment);
 			}
@@ -618,16 +615,16 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			return result;
 		}
 
-		private static qi[] dwc(List<SwitchStatusProps> statuses) {
+		private static StatusInfo[] dwc(List<SwitchStatusProps> statuses) {
 			if(statuses == null || statuses.Count == 0)
 				return null;
 
-			var result = new qi[statuses.Count];
+			var result = new StatusInfo[statuses.Count];
 
 			for(var index = 0; index < statuses.Count; index++) {
 				var status = statuses[index];
 
-				result[index] = new qi(status.caption,
+				result[index] = new StatusInfo(status.caption,
 					Color.FromArgb(255, Color.FromArgb(status.color)),
 					status.image, status.imagePosition, status.imageAlignment);
 			}

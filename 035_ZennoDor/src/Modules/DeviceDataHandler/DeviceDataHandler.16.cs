@@ -419,7 +419,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         return expression != null && expression.Settings is TableParamsSettings settings && settings.DetectMCHP;
     }
 
-    private static qh getFinalParameter(DataArrays data, Array[] arrays, string name, ReturnType returnType, int startTripIndex)
+    private static DevPrmReadingInfo getFinalParameter(DataArrays data, Array[] arrays, string name, ReturnType returnType, int startTripIndex)
     {
         if (arrays == null)
             return null;
@@ -439,7 +439,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                     switchValues = arrays[index + 4] as double[];
                     switchCounts = arrays[index + 5] as int[];
                 }
-                return new qh(parameter, arrays[index], ArrayOperations.aae[(int)parameterType](arrays[index]), ArrayOperations.getAsDouble[(int)parameterType], arrays[index + 1] as ValueUpdateType[], switchTimes, switchValues, switchCounts);
+                return new DevPrmReadingInfo(parameter, arrays[index], ArrayOperations.aae[(int)parameterType](arrays[index]), ArrayOperations.getAsDouble[(int)parameterType], arrays[index + 1] as ValueUpdateType[], switchTimes, switchValues, switchCounts);
             }
         }
         return null;
