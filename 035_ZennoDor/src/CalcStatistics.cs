@@ -85,7 +85,7 @@ internal class CalcStatistics
         this.times = inf.udt;
         this.coords = inf.crds;
         DevPrmInfoExpData prmsInfo = (DevPrmInfoExpData)inf.computeInfo.prmsInfo;
-        int x = DeviceDataHandler.dxg(prmsInfo.tabularCrdIndParameters, ParametersAddFilter.UsingInTrip) + DeviceDataHandler.dxg(prmsInfo.tabularCrdDepParameters, ParametersAddFilter.UsingInTrip) + DeviceDataHandler.dxg(prmsInfo.tabularTskDepParameters, ParametersAddFilter.UsingInTrip);
+        int x = DeviceDataHandler.getParamsNumber(prmsInfo.tabularCrdIndParameters, ParametersAddFilter.UsingInTrip) + DeviceDataHandler.getParamsNumber(prmsInfo.tabularCrdDepParameters, ParametersAddFilter.UsingInTrip) + DeviceDataHandler.getParamsNumber(prmsInfo.tabularTskDepParameters, ParametersAddFilter.UsingInTrip);
         this.startLocation = DevPrmReadingInfo.getTripDevPrmReadingInfoByName(inf, param, "COGISTICS:S_ADDRESS", ReturnType.Location, x);
         this.endLocation = DevPrmReadingInfo.getTripDevPrmReadingInfoByName(inf, param, "COGISTICS:E_ADDRESS", ReturnType.Location, x);
         this.startRegTime = DevPrmReadingInfo.getTripDevPrmReadingInfoByName(inf, param, "COGISTICS:S_REG_TIME", ReturnType.DateTime, x);
