@@ -8,6 +8,8 @@ internal abstract class BaseOperator
 {
     public abstract object get(int index);
 
+    public object GetValue(int index) => get(index);
+
     public abstract void set(object value, int index);
 
     /// <summary>Sets item index to item sourceIndex of source (an array of the same type).</summary>

@@ -21,6 +21,11 @@ namespace ZennoDor
         public String ClassName { get; set; }
         public String FileName { get; set; }
 
+        // The desktop stores of the modules of this class that a scheme being rebuilt hands on; not stored in the file.
+        [MsgPack.Serialization.MessagePackIgnore]
+        [Polenter.Serialization.ExcludeFromSerialization]
+        public CustomStoreModule[] Modules { get; set; }
+
         #region MessagePack fake property
 
         [MsgPack.Serialization.MessagePackIgnore]

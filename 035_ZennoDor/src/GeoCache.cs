@@ -27,6 +27,9 @@ namespace ZennoDor
             return shapes.Length == 1 ? shapes[0] : new KMLFolder(id, name, shapes);
         }
 
+        /// <summary>The geofence's first shape (null when it has none).</summary>
+        public AgGeoObject GetFirstGeoObject() => GeoFence?.GeoObjects?.FirstOrDefault();
+
         private KMLBaseObject ToKML(AgGeoObject shape, string name, KMLStyle style, Guid id)
         {
             switch (shape)

@@ -66,6 +66,10 @@ namespace ZennoDor
 
         public bool deleted = false;
 
+        // What the scheme stores of this module (its caption and links), made once.
+        private SchemeStoreModule moduleData;
+        public SchemeStoreModule ModuleData => moduleData ??= new SchemeStoreModule(this);
+
         /// <summary>
         /// Находит количество всех ссылок на модули из <see cref="PropertiesList"/>
         /// </summary>

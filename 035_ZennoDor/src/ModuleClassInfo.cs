@@ -24,6 +24,12 @@ namespace ZennoDor
         public ModuleType moduleType;
 
         public Type Type;
+
+        // The identity of the class: its type's GUID.
+        public Guid GUID => Type.GUID;
+
+        // The kind of module the class makes (Normal for an ordinary one).
+        public ModuleType ParentModuleType => moduleType;
         public string FileName;
         public string TypeName;
         public string TypeFullName;

@@ -23,6 +23,9 @@ namespace ZennoDor
         
         public Dictionary<ElementType, HashSet<Guid>> ChangedElements { get; internal set; }
 
+        // The failures of the modules loaded with this result (module: message).
+        public Dictionary<InstalledModule, string> Exceptions { get; set; }
+
         #endregion
 
         #region public SchemeLoadingResult()

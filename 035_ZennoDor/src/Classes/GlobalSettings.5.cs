@@ -214,6 +214,35 @@ namespace ZennoDor.Classes
         public bool IsModuleNameUnique(string name, InstalledModule module = null) =>
             !installedModules.Any(m => m != module && m.Name == name);
 
+        // The type of the module being created (set while a top module is created, before its constructor runs).
+        public Type CurrentModuleTypeToCreate;
+
+        // A log line for a failure: the message and the exception's text.
+        public static string logMessage(string message, Exception ex)
+        {
+            if (ex == null)
+                return message;
+            return string.IsNullOrEmpty(message) ? ex.ToString() : message + ": " + ex;
+        }
+
+        // A folder path as the settings store it: environment variables expanded, without a trailing separator.
+        public static string NormalizeFolderPath(string path)
+        {
+            if (string.IsNullOrWhiteSpace(path))
+                return path;
+            return Environment.ExpandEnvironmentVariables(path.Trim()).TrimEnd(DirectorySeparator, '/', '\\');
+        }
+
+        /// <summary>
+        /// The nodes of an element list as tree nodes (group image 0, element image 2), with each element's
+        /// comment and settings properties and its serial number.
+        /// </summary>
+        public List<ElementTreeViewNode> elementNodesToElementTreeViewNodeList(ElementType element, ElementNode[] nodes)
+        {
+            return nodes.ToListElementChildren((e, guid, all, properties, dt) => GetProps(e, guid, ElementType.None, all, properties, dt),
+                guid => GetSerialNumber(guid, ElementType.None), element, 0, 2);
+        }
+
         // Sets each value; the result is Ok (or NoChange) when every one was, else the last other result.
         private static SetSettingsResult SetEach<T>(Dictionary<Guid, T> values, Func<Guid, T, SetSettingsResult> set)
         {

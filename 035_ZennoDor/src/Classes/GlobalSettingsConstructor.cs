@@ -32,6 +32,9 @@ namespace ZennoDor.Classes
 #pragma warning restore CA1416,CA1417
         }
 
+		// The shell's settings constructor (the one GetInstance made).
+		internal static GlobalSettingsConstructor Current => _instance;
+
 		public static GlobalSettingsConstructor GetInstance<T>() where T : GlobalSettingsConstructor, new()
 		{
 			if (_instance == null)

@@ -28,6 +28,48 @@ namespace ZennoDor.Classes
             this.globalSettingsConstructor = globalSettingsConstructor;
         }
 
+        // A constructor bound to the settings and the shell's settings constructor.
+        public ModuleConstructor(GlobalSettings settings) : this(settings, GlobalSettingsConstructor.Current)
+        {
+        }
+
+        /// <summary>The module that Create installed (null before, or when it made none).</summary>
+        public InstalledModule Module { get; private set; }
+
+        /// <summary>What the scheme keeps of its modules.</summary>
+        public SchemeModulesData SchemeData => new SchemeModulesData(globalSettings.schemeModules);
+
+        public sealed class SchemeModulesData
+        {
+            public readonly List<SchemeStoreModule> Modules;
+
+            public SchemeModulesData(List<SchemeStoreModule> modules)
+            {
+                Modules = modules;
+            }
+        }
+
+        /// <summary>
+        /// Installs a new module of the type (as AddModule: its settings, the element settings, its links) under the
+        /// parent module that args[4] names, with the parent's individual settings of args[8] as its common ones,
+        /// and gives the module object; null when the type is no available module class.
+        /// </summary>
+        public GarraTix.IAutoGRAPHModule Create(Type type, object[] args)
+        {
+            ModuleClassInfo info = GlobalSettingsConstructor.availableModules.FirstOrDefault(a => a.Type == type);
+            if (info == null)
+                return null;
+            Module = AddModule(info);
+            if (Module == null)
+                return null;
+            if (args != null && args.Length > 4 && args[4] is InstalledModule parent)
+                Module.parentModule = parent;
+            if (args != null && args.Length > 8 && args[8] is GarraTix.IAutoGRAPHSettings[] prevCommonSettings)
+                Module.CommonSettings = prevCommonSettings;
+            ModuleInitializing.Register(Module);
+            return Module.Module;
+        }
+
         public async Task<InstalledModule> CreateModuleAsync(ModuleClassInfo moduleInfo,
             Dictionary<InstalledModule, string> exceptions,
             CustomStoreModuleClass[] schemeSchemeStoreClasses = null,

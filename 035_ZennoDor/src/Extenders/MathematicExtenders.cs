@@ -150,6 +150,21 @@ namespace ZennoDor.Extenders
             return new Coordinates(a / (111195.32807028669 * CosTable[(int)Math.Abs(100.0 * b.latitude + 0.5)]), a / 111195.32807028669, 0.0);
         }
 
+        // The same helpers under the names the data handler's files call them by
+        internal static double[] ggl => CosTable;
+        internal static double ggs(Coordinates[] cArr, int first, int last, Coordinates target) => MaxDistanceToEnds(cArr, first, last, target);
+        internal static double ggt(Coordinates[] cArr, int first, int last, Coordinates target) => MaxDistanceToPoints(cArr, first, last, target);
+        internal static double ggs(Coordinates a, Coordinates b) => DirectionAngle(a, b);
+        internal static double GetDegree(Coordinates a, Coordinates b) => DirectionAngle(a, b);
+        internal static Coordinates GetDegree(double a, Coordinates b) => MetersToDegrees(a, b);
+        internal static double ggu(Coordinates a, Coordinates b) => FastDistance(a, b);
+        internal static double distanceFast(Coordinates a, Coordinates b) => FastDistance(a, b);
+        internal static double distanceFastAlt(Coordinates a, Coordinates b) => FastDistanceAlt(a, b);
+        internal static double DegreeDiscrepancy(double a) => MetersToSquaredDegrees(a);
+        internal static double DegreeDiscrepancy(Coordinates a, Coordinates b) => SquaredDegreeDistance(a, b);
+        internal static double MeterDistance(double a) => SquaredDegreesToMeters(a);
+        internal static Coordinates MeterDistance(double a, Coordinates b) => MetersToDegrees(a, b);
+
         public static double distanceBest(this Coordinates c1, Coordinates c2)
         {
             double dLng = (c1.longitude - c2.longitude) * DegToRad;
