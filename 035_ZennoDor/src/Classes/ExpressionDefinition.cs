@@ -18,6 +18,22 @@ namespace ZennoDor.Classes
             org = new Origin { list = list };
         }
 
+        // A calculation parameter's expression: the parameter it belongs to (whose exceptions take the compile error
+        // under the container's key), the assembly container its compiled code goes to, and its fields.
+        internal readonly ZennoDor.Modules.DeviceDataHandler.DeviceParameter gmc;
+        internal readonly ZennoDor.Modules.DeviceDataHandler.AssemblyContainer gmd;
+        internal ExpressionFields gme => inFields;
+        internal ZennoDor.Modules.DeviceDataHandler.AssemblyContainer valuator => gmd;
+        // Whether the expression is compiled into the settings' assembly (all are: no caller sets it otherwise).
+        internal bool useThisType = true;
+
+        internal ExpressionDefinition(ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter, ZennoDor.Modules.DeviceDataHandler.AssemblyContainer container, ExpressionFields inFields)
+            : this(inFields, default(AssemblyCompilerMode))
+        {
+            gmc = parameter;
+            gmd = container;
+        }
+
         internal sealed class Origin
         {
             internal AssemblyCompilerMode list;
@@ -47,5 +63,35 @@ namespace ZennoDor.Classes
         internal bool SuccessInstantiate;
         internal List<int> ExternalFieldsAndTypes;
         internal bool ExternalFieldsPrepared;
+
+        // A calculation parameter's expression: its name and code, the field set and the value type, the parameter's
+        // type, what an earlier compile found (it reads outside fields, which, prepared), the parameters and classes
+        // it references, and whether the parameters are initialized in the class.
+        internal ExpressionFields(string name, string code, Type ownerType, Type unitExpectedType, Type maneVariableType, bool partialCalc,
+            List<int> fieldsEntriesTypes, bool prepared, AssemblyCompilerParams prms, Dictionary<string, AssemblyCompilerParams> assemblyParams, bool initParams)
+        {
+            Name = name;
+            Code = code;
+            OwnerType = ownerType;
+            UnitExpectedType = unitExpectedType;
+            ManeVariableType = maneVariableType ?? typeof(object);
+            SuccessInstantiate = !partialCalc;
+            ExternalFieldsAndTypes = fieldsEntriesTypes;
+            ExternalFieldsPrepared = prepared;
+            Params = prms;
+            AssemblyParams = assemblyParams;
+            InitParams = initParams;
+        }
+
+        internal ExpressionFields()
+        {
+        }
+
+        // The compile result under the names the calculation settings read it by.
+        internal bool gix => compile_success;
+        internal string giy => source_code_error;
+        internal bool giz => !SuccessInstantiate;
+        internal List<int> gja => ExternalFieldsAndTypes;
+        internal bool gjb => ExternalFieldsPrepared;
     }
 }
