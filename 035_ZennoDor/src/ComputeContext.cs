@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GarraTix;
+using ZennoDor;
 
 /// <summary>
 /// Holds every input for one computation in a single object. Fields are mutable and the constructor

@@ -12,6 +12,7 @@ using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.ProcessedAreaCalculation;
 using ZennoDor.Modules.PropertiesRegistry;
 using GrpComSettings = ZennoDor.Modules.PropertiesRegistry.GrpComSettings;
+using ModComSettings = ZennoDor.Modules.PropertiesRegistry.ModComSettings;
 using ZennoDor.Modules.SerialNumberSelector;
 using ZennoDor.SchemeStorage;
 using KML;

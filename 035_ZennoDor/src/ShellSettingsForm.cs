@@ -1,5 +1,6 @@
 using GarraTix;
 using ZennoDor.Classes;
+using ZennoDor.Extenders;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -59,6 +60,13 @@ namespace ZennoDor
         [Translatable(),]
         public string str_RelativeTo = "Относительно {0}";
 
+        // The configuration keys of the data folders, as the program reads them (GlobalSettings' common and user data folders).
+        private static class Constants
+        {
+            internal const string KeyAppDataFolder = "common-data-directory";
+            internal const string KeyUserDataFolder = "user-data-directory";
+        }
+
         public ShellSettingsForm()
         {
             InitializeComponent();
@@ -73,12 +81,12 @@ namespace ZennoDor
 
             this.RestoreLayoutFromRegistry();
 
-            var appTempDataFolder = PathConverter.MakeAbsolute(ConfigurationManager.AppSettings[Constants.KeyAppDataFolder], GlobalSettings.shellFolder, true);
-            var userTempDataFolder = PathConverter.MakeAbsolute(ConfigurationManager.AppSettings[Constants.KeyUserDataFolder], GlobalSettings.shellFolder, true);
+            var appTempDataFolder = OtherExtenders.getAbsoluteFileName(ConfigurationManager.AppSettings[Constants.KeyAppDataFolder], GlobalSettings.shellFolder, true);
+            var userTempDataFolder = OtherExtenders.getAbsoluteFileName(ConfigurationManager.AppSettings[Constants.KeyUserDataFolder], GlobalSettings.shellFolder, true);
             // An empty or missing setting falls back to the default folder; otherwise the stored
             // path is normalized and resolved against the program folder.
-            var AppDataFolder = string.IsNullOrEmpty(appTempDataFolder) ? GlobalSettings.CommonApplicationDataFolder : PathConverter.MakeAbsolute(GlobalSettings.NormalizeFolderPath(appTempDataFolder), GlobalSettings.shellFolder, true);
-            var UserDataFolder = string.IsNullOrEmpty(userTempDataFolder) ? GlobalSettings.ApplicationDataFolder : PathConverter.MakeAbsolute(GlobalSettings.NormalizeFolderPath(userTempDataFolder), GlobalSettings.shellFolder, true);
+            var AppDataFolder = string.IsNullOrEmpty(appTempDataFolder) ? GlobalSettings.CommonApplicationDataFolder : OtherExtenders.getAbsoluteFileName(GlobalSettings.NormalizeFolderPath(appTempDataFolder), GlobalSettings.shellFolder, true);
+            var UserDataFolder = string.IsNullOrEmpty(userTempDataFolder) ? GlobalSettings.ApplicationDataFolder : OtherExtenders.getAbsoluteFileName(GlobalSettings.NormalizeFolderPath(userTempDataFolder), GlobalSettings.shellFolder, true);
 
             edAppDataFolder.Text = AppDataFolder;
             edUserDataFolder.Text = UserDataFolder;
@@ -93,8 +101,8 @@ namespace ZennoDor
 
             // Baselines are kept in the same relative form FormClosing produces, so the comparison
             // there matches like with like.
-            _OldAppDataFolder = PathConverter.MakeRelative(AppDataFolder, GlobalSettings.shellFolder, true);
-            _OldUserDataFolder = PathConverter.MakeRelative(UserDataFolder, GlobalSettings.shellFolder, true);
+            _OldAppDataFolder = OtherExtenders.getRelativeFileName(AppDataFolder, GlobalSettings.shellFolder, true);
+            _OldUserDataFolder = OtherExtenders.getRelativeFileName(UserDataFolder, GlobalSettings.shellFolder, true);
 
             // A missing or unparsable value leaves the flag false, so both checks are off unless
             // the configuration says "True".
@@ -118,8 +126,8 @@ namespace ZennoDor
 
         private void SetInterfaceState()
         {
-            var newAppDataFolder = PathConverter.MakeRelative(edAppDataFolder.Text, GlobalSettings.shellFolder, true);
-            var newUserDataFolder = PathConverter.MakeRelative(edUserDataFolder.Text, GlobalSettings.shellFolder, true);
+            var newAppDataFolder = OtherExtenders.getRelativeFileName(edAppDataFolder.Text, GlobalSettings.shellFolder, true);
+            var newUserDataFolder = OtherExtenders.getRelativeFileName(edUserDataFolder.Text, GlobalSettings.shellFolder, true);
             // A relative form starting with "." means the folder was stored relative to the
             // program folder, so the "relative to" hint is shown only in that case.
             lciAppNewFolderInfo.Visibility = newAppDataFolder != null && newAppDataFolder.StartsWith(".") ? LayoutVisibility.Always : LayoutVisibility.Never;
@@ -132,8 +140,8 @@ namespace ZennoDor
             NeedSchemeReopen = false;
             if (this.DialogResult == DialogResult.OK)
             {
-                var newAppDataFolder = PathConverter.MakeRelative(edAppDataFolder.Text, GlobalSettings.shellFolder, true);
-                var newUserDataFolder = PathConverter.MakeRelative(edUserDataFolder.Text, GlobalSettings.shellFolder, true);
+                var newAppDataFolder = OtherExtenders.getRelativeFileName(edAppDataFolder.Text, GlobalSettings.shellFolder, true);
+                var newUserDataFolder = OtherExtenders.getRelativeFileName(edUserDataFolder.Text, GlobalSettings.shellFolder, true);
 
                 // Folders are compared in relative form and case-insensitively, so retyping the
                 // same path with another letter case or as an absolute path does not count as a

@@ -3,18 +3,18 @@ using GarraTix;
 namespace ZennoDor
 {
     /// <summary>
-    /// The sources of a slave device (one whose data joins a master's): its number, its data sources
+    /// The sources of a slave device (one whose data joins a master's): its serial number, its data sources
     /// and its route sources.
     /// </summary>
     public class SlaveSourcesInfo
     {
-        public int number;
+        public int serialNo;
         public SourceInfo[] sourcesInfo;
         public SourceInfo[] routesInfo;
 
-        public SlaveSourcesInfo(int number, SourceInfo[] sourcesInfo, SourceInfo[] routesInfo)
+        public SlaveSourcesInfo(int serialNo, SourceInfo[] sourcesInfo, SourceInfo[] routesInfo)
         {
-            this.number = number;
+            this.serialNo = serialNo;
             this.sourcesInfo = sourcesInfo;
             this.routesInfo = routesInfo;
         }
