@@ -77,7 +77,7 @@ namespace ZennoDor.Exporters
                 if (!filter(rootMappings[item.ID]))
                 {
                     exportListCopy.Add(item);
-                    if (item.Childs is not null && item.Childs.Count > 0)
+                    if (item.Childs is not null && item.Childs.Length > 0)
                         FilterElements(item, filter, rootMappings);
                 }
             }
@@ -86,19 +86,19 @@ namespace ZennoDor.Exporters
 
         private void FilterElements(ElementExchangeItem tmp, Func<GroupOrElementInfo, bool> filter, Dictionary<Guid, GroupOrElementInfo> rootMappings)
         {
-            var childsCopy = new List<ElementExchangeItem>(tmp.Childs.Count);
+            var childsCopy = new List<ElementExchangeItem>(tmp.Childs.Length);
             foreach (var item in tmp.Childs)
             {
                 bool invisible = filter(rootMappings[item.ID]);
                 if (!invisible)
                 {
                     childsCopy.Add(item);
-                    if (item.Childs is not null && item.Childs.Count > 0)
+                    if (item.Childs is not null && item.Childs.Length > 0)
                         FilterElements(item, filter, rootMappings);
                 }
             }
-            if (childsCopy.Count != tmp.Childs.Count)
-                tmp.Childs = childsCopy;
+            if (childsCopy.Count != tmp.Childs.Length)
+                tmp.Childs = childsCopy.ToArray();
         }
     }
 }
