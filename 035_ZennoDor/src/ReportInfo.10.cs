@@ -8,7 +8,7 @@ namespace ZennoDor
 	/// </summary>
 	public partial class ReportInfo
 	{
-		private partial class cn
+		internal partial class cn
 		{
 			/// <summary>
 			/// Stores the index and the caller's dictionary by reference, so later changes to that

@@ -6,12 +6,13 @@ using System.Drawing.Imaging;
 using DryIoc;
 using GarraTix;
 using ZennoDor.Classes;
+using cl = ZennoDor.ReportInfo.RouteReportResult;
 
 namespace ZennoDor
 {
     public partial class ReportInfo
     {
-        private static void aws(ShellProvider shell, IZennoDor agShell, DataArrays data, Guid[] pelrimex, cl options, CancellationToken cancellationToken, ReportProgress progress)
+        private static void LoadTagArrays(ShellProvider shell, IZennoDor agShell, DataArrays data, Guid[] pelrimex, cl options, CancellationToken cancellationToken, ReportProgress progress)
         {
             Dictionary<Guid, GroupOrElementInfo> devices = null;
             Dictionary<Guid, PropertyTable> implements = null;

@@ -6,12 +6,14 @@ using System.Threading;
 using GarraTix;
 using ZennoDor.Classes;
 using ZennoDor.Classes.Storage;
+using ReportHelper = ZennoDor.ReportInfo.RouteReportData;
+using LoadResult = ZennoDor.ReportInfo.cn;
 
 namespace ZennoDor
 {
     public partial class ReportInfo
     {
-        private static void Init(ShellProvider shell, IZennoDor sharer_shell, InstalledModule sharer_shell_module, IZennoDor csf_shell, InstalledModule csf_shell_module, IZennoDor source_shell, InstalledModule source_module, IZennoDor algorithms_shell, InstalledModule algorithms_module, DataArrays dataArrays, ReportTimeSpan rts, bool by_sensors, Dictionary<Guid, DataArrays> computed, OnlineInfo outputReportFields, Dictionary<Guid, SlaveSourcesInfo> slaves, CancellationToken cancellationToken, ReportProgress reportProgress, ReportProgressInfo reportProgressInfo, bool autoSetNotResumptionTripValues)
+        private static void ComputeResultReport(ShellProvider shell, IZennoDor sharer_shell, InstalledModule sharer_shell_module, IZennoDor csf_shell, InstalledModule csf_shell_module, IZennoDor source_shell, InstalledModule source_module, IZennoDor algorithms_shell, InstalledModule algorithms_module, DataArrays dataArrays, ReportTimeSpan rts, bool by_sensors, Dictionary<Guid, DataArrays> computed, OnlineInfo outputReportFields, Dictionary<Guid, SlaveSourcesInfo> slaves, CancellationToken cancellationToken, ReportProgress reportProgress, ReportProgressInfo reportProgressInfo, bool autoSetNotResumptionTripValues)
         {
             bool is_valid()
             {
@@ -177,7 +179,7 @@ namespace ZennoDor
                             reportProgressInfo.all |= ReportOperations.MoveStage | ReportOperations.EnvironmentCheckStage;
                         }
                     }
-                    var autoSetNotResumptionTripValues = Init(shell, da.computeInfo.guid);
+                    var autoSetNotResumptionTripValues = GetRouteFrequencies(shell, da.computeInfo.guid);
                     LoadResult report_progress = null;
                     var sw = new Stopwatch();
                     sw.Start();
@@ -196,7 +198,7 @@ namespace ZennoDor
                             // helpers in this call.
                             if (!cache_infos.TryGetValue(ri.source_module_index, out var cci))
                                 cache_infos.Add(ri.source_module_index, cci = new CacheFilesInfo(as_fts));
-                            report_progress = Init(sharer_shell, sharer_shell_module, source_shell, source_module, new ReportHelper(ri.source_module_index, s1, s2, da, updValues, stat, al2, autoSetNotResumptionTripValues, null, null, false, false, null), da.computeInfo.initInfo.timeZoneInfo, infos, cci, cancellationToken, reportProgress, reportProgressInfo);
+                            report_progress = QuietLoad(sharer_shell, sharer_shell_module, source_shell, source_module, new ReportHelper(ri.source_module_index, s1, s2, da, updValues, stat, al2, autoSetNotResumptionTripValues, null, null, false, false, null), da.computeInfo.initInfo.timeZoneInfo, infos, cci, cancellationToken, reportProgress, reportProgressInfo);
                         }
                         catch (OutOfMemoryException)
                         {

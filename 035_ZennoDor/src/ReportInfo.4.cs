@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using cm = ZennoDor.ReportInfo.RouteReportData;
+using cl = ZennoDor.ReportInfo.RouteReportResult;
 
 namespace ZennoDor
 {
@@ -12,7 +14,7 @@ namespace ZennoDor
     using Extenders;
     public partial class ReportInfo
     {
-        private static Dictionary<cm, cl>? aws(IZennoDor shell, IZennoDor loaderShell, InstalledModule loaderModule, IZennoDor handlerShell, InstalledModule handlerModule, 
+        private static Dictionary<cm, cl>? CalculateRouteReport(IZennoDor shell, IZennoDor loaderShell, InstalledModule loaderModule, IZennoDor handlerShell, InstalledModule handlerModule, 
             IZennoDor outputShell, InstalledModule outputModule, cm[] items, CancellationToken cancellationToken, ReportProgress progress, bool useFileCache)
         {
             cm item;
@@ -70,10 +72,10 @@ namespace ZennoDor
             // Items with source files are processed with the shared file caches and per-item cache
             // records; items with no source files are processed without them. Both passes write
             // into the same results dictionary.
-            aws(results, shell, loaderShell, loaderModule, handlerShell, handlerModule, outputShell, outputModule, items.Where(x => x.awv != null || x.aww != null).ToArray(), cancellationToken, progress, fileCaches, cacheFiles);
+            Init(results, shell, loaderShell, loaderModule, handlerShell, handlerModule, outputShell, outputModule, items.Where(x => x.awv != null || x.aww != null).ToArray(), cancellationToken, progress, fileCaches, cacheFiles);
             // This pass gets no cache arguments, so items without source files never touch
             // fileCaches or cacheFiles.
-            aws(results, shell, loaderShell, loaderModule, handlerShell, handlerModule, outputShell, outputModule, items.Where(x => x.awv == null && x.aww == null).ToArray(), cancellationToken, progress);
+            Init(results, shell, loaderShell, loaderModule, handlerShell, handlerModule, outputShell, outputModule, items.Where(x => x.awv == null && x.aww == null).ToArray(), cancellationToken, progress);
             if (cancellationToken.IsCancellationRequested) return null;
 
             Dictionary<cm, cl> reportResults = new Dictionary<cm, cl>(items.Length);
@@ -191,7 +193,7 @@ namespace ZennoDor
 
             // The item is rebuilt with only aww as sources, so route data is loaded from those
             // files within the widened timeSpan.
-            if ((routeData = aws(loaderShell, loaderModule, handlerShell, handlerModule, new cm(
+            if ((routeData = QuietLoad(loaderShell, loaderModule, handlerShell, handlerModule, new cm(
                 itemId, sourceFiles, null, dataArrays, timeSpan, firstFlag, mode, secondFlag, null, null, false, false, null), dataArrays.computeInfo.initInfo.timeZoneInfo, fileCaches, cacheFilesInfo, cancellationToken, null, null)) != null
                 && routeData.axh && routeData.axi > 0)
             {

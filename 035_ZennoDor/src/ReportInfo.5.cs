@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using ReportItem = ZennoDor.ReportInfo.cn;
+using ReportItemRequest = ZennoDor.ReportInfo.cn;
 
 namespace ZennoDor /* =============================== namespace ZennoDor ================================ */
 {

@@ -13,6 +13,7 @@ using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.Modules;
 using DryIoc;
+using ComputeLine = ZennoDor.ReportInfo.RouteReportResult;
 
 
 namespace ZennoDor
@@ -27,7 +28,7 @@ namespace ZennoDor
         /// merged, trips are split and valued, photos are attached, and final values and images are
         /// set. Every stage checks the token, so a cancelled run leaves the later stages unset.
         /// </summary>
-        private static void reportHandlerOuter(
+        private static void ComputeMultiTripInfo(
             IZennoDor agsh, ComputeLine cline, IZennoDor dataBaseShell, InstalledModule dataBaseModule, IZennoDor dataHandlerShell, InstalledModule dataHandlerModule,
             IZennoDor tripsSelectorShell, InstalledModule tripsSelectorModule, IZennoDor deviceSelectorShell, InstalledModule deviceSelectorModule,
             int recNo, DataArrays resInfo, IDisposable aga2Obj, ReportTimeSpan repSpan, bool isTripsReport, int zoneOffset, bool[] mTypesActive, Func<HandlerArrays, Guid, ImplementTimeSpan[]> useImplementTimeSpan,

@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading;
+using ReportLoaderResult = ZennoDor.ReportInfo.cn;
 
 namespace ZennoDor
 {
@@ -64,7 +65,7 @@ namespace ZennoDor
     /// <param name="reportProgress">Делегат, сообщающий о ходе выполнения. Может быть null.</param>
     /// <param name="fromTo">Информация о занятости и готовности элементов отчета и об отчете в целом.</param>
     /// <returns>Результат загрузки.</returns>
-    private static ReportLoaderResult QuietLoad(IZennoDor parent, InstalledModule aDDatabase, IZennoDor trace, InstalledModule dataHandler, ReportInfo.LoadBundle bundle, TimeZoneInfo timeZoneInfo, Dictionary<string, FileTimeSpanCache> sourcesInfoDict, Classes.Storage.CacheFilesInfo cacheInfo, CancellationToken cancellationToken, [AllowNull] ReportProgress reportProgress, [AllowNull] ReportProgressInfo fromTo)
+    private static ReportLoaderResult QuietLoad(IZennoDor parent, InstalledModule aDDatabase, IZennoDor trace, InstalledModule dataHandler, ReportInfo.RouteReportData bundle, TimeZoneInfo timeZoneInfo, Dictionary<string, FileTimeSpanCache> sourcesInfoDict, Classes.Storage.CacheFilesInfo cacheInfo, CancellationToken cancellationToken, [AllowNull] ReportProgress reportProgress, [AllowNull] ReportProgressInfo fromTo)
     {
       int devNumber = bundle.devNumber;
       SourceInfo[] sources = bundle.sources;

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using GarraTix;
+using ZennoDor.Classes;
+
+namespace ZennoDor
+{
+    // The helper types of the report engine, in no file: written from their users in the ReportInfo files, where
+    // each file was rebuilt with its own names for them (the other names stand as aliases at the top of each file,
+    // the fields' other names as properties below).
+    public partial class ReportInfo
+    {
+        /// <summary>
+        /// One device's report request: its serial number, the master and slave (route) sources to read, the arrays
+        /// to fill, the period, the load flags and size limit, its linked slaves, its progress, whether the earlier
+        /// result's master and slave sources still match, and that earlier result.
+        /// </summary>
+        internal sealed class RouteReportData
+        {
+            public int srcIdFileKey;
+            public SourceInfo[] masterSourcesInfoArray;
+            public SourceInfo[] slaveSourcesInfoArray;
+            public DataArrays dataArrays;
+            public ReportTimeSpan timeSpan;
+            public bool stationary;
+            public int entriesLimit;
+            public bool loadNotIn;
+            public Dictionary<Guid, DataArrays> slavesDataArrays;
+            public ReportProgressInfo reportProgressInfo;
+            public bool masterSourceEqual;
+            public bool slaveSourceEqual;
+            public MultiTripInfo multiTripInfo;
+
+            public RouteReportData(int srcIdFileKey, SourceInfo[] masterSourcesInfoArray, SourceInfo[] slaveSourcesInfoArray, DataArrays dataArrays,
+                ReportTimeSpan timeSpan, bool stationary, int entriesLimit, bool loadNotIn, Dictionary<Guid, DataArrays> slavesDataArrays,
+                ReportProgressInfo reportProgressInfo, bool masterSourceEqual, bool slaveSourceEqual, MultiTripInfo multiTripInfo)
+            {
+                this.srcIdFileKey = srcIdFileKey;
+                this.masterSourcesInfoArray = masterSourcesInfoArray;
+                this.slaveSourcesInfoArray = slaveSourcesInfoArray;
+                this.dataArrays = dataArrays;
+                this.timeSpan = timeSpan;
+                this.stationary = stationary;
+                this.entriesLimit = entriesLimit;
+                this.loadNotIn = loadNotIn;
+                this.slavesDataArrays = slavesDataArrays;
+                this.reportProgressInfo = reportProgressInfo;
+                this.masterSourceEqual = masterSourceEqual;
+                this.slaveSourceEqual = slaveSourceEqual;
+                this.multiTripInfo = multiTripInfo;
+            }
+
+            // ReportInfo.4 (cm)
+            public int awu => srcIdFileKey;
+            public SourceInfo[] awv => masterSourcesInfoArray;
+            public SourceInfo[] aww => slaveSourcesInfoArray;
+            public DataArrays awx => dataArrays;
+            public ReportTimeSpan awy => timeSpan;
+            public bool awz => stationary;
+            public int axa => entriesLimit;
+            public bool axb => loadNotIn;
+            public ReportProgressInfo axd => reportProgressInfo;
+            // ReportInfo.3 (ReportHelper)
+            public int source_module_index => srcIdFileKey;
+            public SourceInfo[] sourcesInfo => masterSourcesInfoArray;
+            public SourceInfo[] routesInfo => slaveSourcesInfoArray;
+            public DataArrays dataArraysForTrip => dataArrays;
+            public ReportTimeSpan rangeInfo => timeSpan;
+            public int altitudeLevel => entriesLimit;
+            // ReportInfo.7 (LoadBundle)
+            public int devNumber => srcIdFileKey;
+            public SourceInfo[] sources => masterSourcesInfoArray;
+            public ReportTimeSpan range => timeSpan;
+        }
+
+        /// <summary>
+        /// What the loading of one device's report request gave: its online info, its progress, the handler's
+        /// arrays of the loaded records and the period they cover.
+        /// </summary>
+        internal sealed class RouteReportResult
+        {
+            public OnlineInfo onlineInfo;
+            public ReportProgressInfo progressInfo;
+            public HandlerArrays handlerArrays;
+            public ReportTimeSpan timeSpan;
+
+            public RouteReportResult(OnlineInfo onlineInfo, ReportProgressInfo progressInfo, HandlerArrays handlerArrays, ReportTimeSpan timeSpan)
+            {
+                this.onlineInfo = onlineInfo;
+                this.progressInfo = progressInfo;
+                this.handlerArrays = handlerArrays;
+                this.timeSpan = timeSpan;
+            }
+
+            // ReportInfo.2 (cl)
+            public OnlineInfo awn => onlineInfo;
+            public ReportProgressInfo awo => progressInfo;
+            public HandlerArrays awp => handlerArrays;
+            public ReportTimeSpan awq => timeSpan;
+            // ReportInfo.6 (ComputeLine)
+            public OnlineInfo OnlinePoints => onlineInfo;
+            public ReportProgressInfo progressPercent => progressInfo;
+            public HandlerArrays itemsArrays => handlerArrays;
+            public ReportTimeSpan timeSpanSelect => timeSpan;
+        }
+
+        // The result of a load (cn): whether it succeeded, how many entries it read, and the records of each read request.
+        internal partial class cn
+        {
+            public bool axh = true;
+            public int axi;
+            public Dictionary<ReadRecordRequest, LoaderInfo> axj;
+            // ReportInfo.5: what is left of a result whose data could not be read
+            public int Status;
+
+            // A copy of a load request (HaveData fills the copy's records).
+            public cn(cn request) : this(request.axi, request.axj)
+            {
+                axh = request.axh;
+                Status = request.Status;
+            }
+
+            // ReportInfo.3 (LoadResult), ReportInfo.7 (ReportLoaderResult), ReportInfo.5 (ReportItem)
+            public bool valid { get => axh; set => axh = value; }
+            public bool success { get => axh; set => axh = value; }
+            public bool Valid { get => axh; set => axh = value; }
+            public int loadedCount { get => axi; set => axi = value; }
+            public int entriesCount { get => axi; set => axi = value; }
+            public Dictionary<ReadRecordRequest, LoaderInfo> loaders => axj;
+            public Dictionary<ReadRecordRequest, LoaderInfo> requests => axj;
+            public Dictionary<ReadRecordRequest, LoaderInfo> Items => axj;
+        }
+
+        /// <summary>The report run over all devices: its database and source type, and its progress.</summary>
+        internal sealed class ReportData
+        {
+            public Guid databaseGuid;
+            public SourceType sourceType;
+            public ReportProgress reportProgress;
+            public ReportProgressInfo reportProgressInfo;
+
+            // A source of another database is left out.
+            public bool IsExcludedSource(SourceInfo sourceInfo) => IsSourceExcluded(sourceInfo, databaseGuid, sourceType);
+
+            // A source of another kind is left out.
+            public bool IsExcludedSourceType(SourceInfo sourceInfo) => IsSourceUnavailable(sourceInfo, databaseGuid, sourceType);
+
+            // The progress of the whole run, as a share of its steps.
+            public void OnReportProgress(int percent, object state)
+            {
+                reportProgress?.Invoke(reportProgressInfo == null ? percent : reportProgressInfo.getPercent(percent), state);
+            }
+        }
+
+        /// <summary>One device of the run (its arrays' key).</summary>
+        internal sealed class ArraysData
+        {
+            public Guid dataArraysGuid;
+
+            // The slaves linked to the device are the other devices' arrays (as the data handler's provider takes them).
+            public bool IsLinkedSlave(KeyValuePair<Guid, DataArrays> slave) => slave.Key != dataArraysGuid;
+        }
+
+        /// <summary>The report of one device within the run: its progress, told through the run's.</summary>
+        internal sealed class ReportSettings
+        {
+            public ReportData reportData;
+            public ReportProgressInfo routeReportProgressInfo;
+
+            public void OnReportProgress(int percent, object state)
+            {
+                reportData.reportProgress?.Invoke(routeReportProgressInfo == null ? percent : routeReportProgressInfo.getPercent(percent), state);
+            }
+        }
+
+        // A source of another database than the report's.
+        private static bool IsSourceExcluded(SourceInfo sourceInfo, Guid dataBaseGuid, SourceType sourceType)
+        {
+            return sourceInfo.dataBaseGuid != dataBaseGuid;
+        }
+
+        // A source of another kind than the report's.
+        private static bool IsSourceUnavailable(SourceInfo sourceInfo, Guid dataBaseGuid, SourceType sourceType)
+        {
+            return sourceInfo.sourceType != sourceType;
+        }
+    }
+}
