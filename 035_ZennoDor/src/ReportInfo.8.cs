@@ -8,6 +8,8 @@ using ZennoDor.Classes;
 using ZennoDor.Classes.Storage;
 using BINParser;
 using Maler;
+using CalculationModuleState = ZennoDor.ReportInfo.RouteReportData;
+using BaseCacheInfo = ZennoDor.ReportInfo.RouteReportResult;
 
 namespace ZennoDor
 {
@@ -25,7 +27,7 @@ namespace ZennoDor
 
             try
             {
-                LoaderDraftInfo draft = SetDeviceTimes(shellProvider, bodyIndex, recordsCount, ddb, handler, sourceInfo, arguments);
+                LoaderDraftInfo draft = LoadDraftCoreFinally(shellProvider, bodyIndex, recordsCount, ddb, handler, sourceInfo, arguments);
 
                 if (draft != null && sourceInfo.firstDT == draft.firstDT && sourceInfo.lastDT == draft.lastDT)
                 {
@@ -101,7 +103,7 @@ namespace ZennoDor
             CalculationModuleState[] cmsArray = requests.Select(x => new CalculationModuleState(x.cmArguments)).ToArray();
 
             Dictionary<CalculationModuleState, BaseCacheInfo> calculationCashInfos =
-                SetReportValues(
+                CalculateRouteReport(
                 shellProvider, baseShellProvider, baseModule,
                 handlerShellProvider, handlerModule,
                 tSelectorShellProvider, tSelectorModule,
@@ -124,7 +126,7 @@ namespace ZennoDor
                     {
                         if (!cancellationToken.IsCancellationRequested)
                         {
-                            SetDevicesReportValues(shellProvider, bci, baseShellProvider, baseModule,
+                            ComputeMultiTripInfo(shellProvider, bci, baseShellProvider, baseModule,
                                 handlerShellProvider, handlerModule,
                                 tSelectorShellProvider, tSelectorModule,
                                 dSelectorShellProvider, dSelectorModule,
@@ -195,7 +197,7 @@ namespace ZennoDor
                     index = (min + max + 1) >> 1;
                     ssi = sourceInfo[index];
                     {
-                        if (!SetDeviceTimes(shellProvider, ddb, baseShellProvider, handler, bodyIndex, skipLastHour, ssi, cachesDictionary, cFilesInfo, path))
+                        if (!LoadCore(shellProvider, ddb, baseShellProvider, handler, bodyIndex, skipLastHour, ssi, cachesDictionary, cFilesInfo, path))
                             return false;
                     }
                     if (reportProgressPercent != null)
@@ -220,7 +222,7 @@ namespace ZennoDor
                 {
                     SearchSourceInfo ifo = sourceInfo[min];
 
-                    if (!SetDeviceTimes(shellProvider, ddb, baseShellProvider, handler, bodyIndex, skipLastHour, ifo, cachesDictionary, cFilesInfo, path))
+                    if (!LoadCore(shellProvider, ddb, baseShellProvider, handler, bodyIndex, skipLastHour, ifo, cachesDictionary, cFilesInfo, path))
                         return false;
 
                     if (reportProgressPercent != null)
@@ -258,7 +260,7 @@ namespace ZennoDor
                         {
                             SearchSourceInfo ifo2 = sourceInfo[min + 1];
 
-                            if (!SetDeviceTimes(shellProvider, ddb, baseShellProvider, handler, bodyIndex, skipLastHour, ifo2, cachesDictionary, cFilesInfo, path))
+                            if (!LoadCore(shellProvider, ddb, baseShellProvider, handler, bodyIndex, skipLastHour, ifo2, cachesDictionary, cFilesInfo, path))
                                 return false;
 
                             if ((ifo2.udt == null) &&

@@ -50,6 +50,14 @@ namespace ZennoDor
                 this.multiTripInfo = multiTripInfo;
             }
 
+            // A request of its own with the same arguments (ReportInfo.8: one per report values request).
+            public RouteReportData(RouteReportData arguments)
+                : this(arguments.srcIdFileKey, arguments.masterSourcesInfoArray, arguments.slaveSourcesInfoArray, arguments.dataArrays, arguments.timeSpan,
+                      arguments.stationary, arguments.entriesLimit, arguments.loadNotIn, arguments.slavesDataArrays, arguments.reportProgressInfo,
+                      arguments.masterSourceEqual, arguments.slaveSourceEqual, arguments.multiTripInfo)
+            {
+            }
+
             // ReportInfo.4 (cm)
             public int awu => srcIdFileKey;
             public SourceInfo[] awv => masterSourcesInfoArray;

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using ZennoDor.Extenders;
 using ZennoDor.Classes;
 using System.Threading;
-using Tacho;
 using DryIoc;
 
 namespace ZennoDor

@@ -55,5 +55,10 @@ namespace ZennoDor.Classes
             if (neededSourceInfoArray != null && neededSourceInfoArray.Length > 0)
                 sourceType = neededSourceInfoArray[0].sourceType;
         }
+
+        // The request as the report engine loads it (serial number, sources, arrays, period, limit, slaves), with a
+        // progress of its own.
+        internal ReportInfo.RouteReportData cmArguments => new ReportInfo.RouteReportData(serialNo, neededSourceInfoArray, neededRouteInfoArray, arrays,
+            reportTimeSpan, true, entriesLimit, false, slavesDataArrays, new ReportProgressInfo((IZennoDor)null), false, false, null);
     }
 }
