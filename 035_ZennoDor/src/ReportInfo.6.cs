@@ -70,9 +70,9 @@ namespace ZennoDor
                                 // from an earlier run of this resInfo do not carry over.
                                 resInfo.tabularValLists = new ValInfoLists();
                                 resInfo.tabularUpdLists = new ValInfoLists();
-                                // Progress goes to the caller's ReportProgress when one is given,
-                                // and otherwise to this line's own progress.
-                                var dpr = new ReportProgressPercent(repProg?.progressPercent ?? progressPercent);
+                                // Progress goes to the caller's ReportProgress, with this line's own
+                                // progress as its state.
+                                var dpr = new ReportProgressPercent(percent => repProg?.Invoke(percent, new ReportProgressInfo(progressPercent)));
                                 if (forceSkipStatistics)
                                 {
                                     if (!token.IsCancellationRequested)
