@@ -139,6 +139,28 @@ namespace ZennoDor
             public Dictionary<ReadRecordRequest, LoaderInfo> Items => axj;
         }
 
+        // LoadTagArrays' progress over the areas of a device (df): the report's progress, the state it passes while
+        // areas are computed, and the areas done and in all.
+        private sealed class df
+        {
+            public ReportProgress azt;
+            public AreaProgressInfo azu;
+            public int azv;
+            public int azw;
+        }
+
+        // One area's progress (dg): its share of the device's areas, told through the report's progress.
+        private sealed class dg
+        {
+            public Guid azx;
+            public df azy;
+
+            public void azz(int percent, object state)
+            {
+                azy.azt?.Invoke(azy.azw <= 0 ? percent : (azy.azv * 100 + percent) / azy.azw, (object)azy.azu ?? state);
+            }
+        }
+
         /// <summary>The report run over all devices: its database and source type, and its progress.</summary>
         internal sealed class ReportData
         {
