@@ -110,7 +110,26 @@ namespace ZennoDor.Extenders
             }
         }
 
-        public static SourceInfo[] GetNeededSourceInfoArray(SourceInfo[] orderedSourcesInfo, params string[] fileNames)
+        /// <summary>
+        /// The sources (ordered oldest first, as GetSNAndSourceInfo gives them) that hold the last entriesLimit entries,
+        /// newest first, as the report engine reads them.
+        /// </summary>
+        public static SourceInfo[] GetNeededSourceInfoArray(this SourceInfo[] orderedSourcesInfo, int entriesLimit)
+        {
+            List<SourceInfo> neededSourceList = new List<SourceInfo>();
+            long entries = 0;
+            for (int i = orderedSourcesInfo.Length - 1; i >= 0 && entries < entriesLimit; i--)
+            {
+                SourceInfo sourceInfo = orderedSourcesInfo[i];
+                neededSourceList.Add(sourceInfo);
+                int entrySize = (int)sourceInfo.binFormatType;
+                if (entrySize > 0)
+                    entries += sourceInfo.fileLength / entrySize;
+            }
+            return neededSourceList.ToArray();
+        }
+
+        public static SourceInfo[] GetNeededSourceInfoArray(this SourceInfo[] orderedSourcesInfo, params string[] fileNames)
         {
             List<SourceInfo> neededSourceList = new List<SourceInfo>();
 
