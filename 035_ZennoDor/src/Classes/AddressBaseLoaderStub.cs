@@ -12,6 +12,13 @@ namespace ZennoDor.Classes
 		{
 		}
 
+		/// <summary>
+		/// There is no address base behind the stand-in, so there is nothing to load.
+		/// </summary>
+		public void Load(IZennoDor shellProvider, PrevSettingsDelegates previousSettings)
+		{
+		}
+
 		#region по координатам
 
 		/// <summary>
@@ -44,14 +51,13 @@ namespace ZennoDor.Classes
 		#region Методы для работы с бинарным сценарием
 
 		/// <summary>
-		/// These are explicit interface members, reachable only through an IAddressBaseLoader
-		/// reference. Each returns an empty array.
+		/// Each returns an empty array.
 		/// </summary>
-		IEnumerable<ObjectInfo> IAddressBaseLoader.GetCities(string filter, AddrToCoordFilter filterType) => new ObjectInfo[0];
+		public IEnumerable<ObjectInfo> GetCities(string filter, AddrToCoordFilter filterType) => new ObjectInfo[0];
 
-		IEnumerable<ObjectInfo> IAddressBaseLoader.GetStreets(int cityId, string filter, AddrToCoordFilter filterType) => new ObjectInfo[0];
+		public IEnumerable<ObjectInfo> GetStreets(int cityId, string filter, AddrToCoordFilter filterType) => new ObjectInfo[0];
 
-		IEnumerable<AddressTextResult> IAddressBaseLoader.GetHouses(int cityId, int streetid, string filter, AddrToCoordFilter filterType) => new AddressTextResult[0];
+		public IEnumerable<AddressTextResult> GetHouses(int cityId, int streetid, string filter, AddrToCoordFilter filterType) => new AddressTextResult[0];
 		#endregion
 
 	}

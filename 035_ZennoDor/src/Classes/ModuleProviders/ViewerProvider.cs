@@ -860,7 +860,7 @@ namespace ZennoDor.Classes.ModuleProviders
             {
                 int res = getLevel(implementInfo.Type);
 
-                BaseDataRecord record;
+                ReportDataRecord record;
                 if (res == 2)
                     record = tableOverlapProperties.AddNewRecord();
                 else if (res == 3)
