@@ -27,6 +27,12 @@ namespace ZennoDor
         {
         }
 
+        /// <summary>The nodes from start, length of them (a portion that StorageHelper saves).</summary>
+        public ElementsStore(ElementNode[] nodes, int start, int length)
+            : this(new ArraySegment<ElementNode>(nodes, start, length))
+        {
+        }
+
         /// <summary>The nodes stored: groups as groups, the others as elements.</summary>
         public ElementsStore(IEnumerable<ElementNode> nodes)
         {

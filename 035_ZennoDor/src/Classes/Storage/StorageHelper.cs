@@ -172,8 +172,9 @@ public class StorageHelper {
     stream.Seek(headerSizeEstimate - headerSize, SeekOrigin.Current);
 
     var remaining = stream.CanSeek ? stream.Length - stream.Position : long.MaxValue;
+    // 0x7FFFFFC7: the largest byte array length (Array.MaxLength of later .NET; net48 has no such property)
     for (var i = 0; i < blocksCount; i++) {
-      if (lengths[i] < 0 || lengths[i] > Array.MaxLength || lengths[i] > remaining)
+      if (lengths[i] < 0 || lengths[i] > 0x7FFFFFC7 || lengths[i] > remaining)
         throw new Exception(SharedTools.GetExceptionString(108));
 
       remaining -= lengths[i];
