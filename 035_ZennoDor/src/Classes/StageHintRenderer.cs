@@ -17,6 +17,53 @@ namespace ZennoDor.Classes
             this.dvf = dvf;
         }
 
+        // The parameters the captions show (found by name among the device's parameters), each a template variable.
+        private readonly List<DevPrmInfo> _PrmInfos = new List<DevPrmInfo>();
+
+        public void Init(DataArrays arr, string[] arr_columnNameAdd, string trackStatusesInfo)
+        {
+            arrays = arr;
+            _HintList.Clear();
+            _TemplateSettings.Clear();
+            _PrmInfos.Clear();
+            if (arr == null || arr_columnNameAdd == null)
+                return;
+            var prmInfos = new List<DevPrmInfo>();
+            if (arr.finalPrmsGroupInfoArray != null)
+                prmInfos.AddRange(arr.finalPrmsGroupInfoArray.Flatten());
+            if (arr.tabularPrmsGroupInfoArray != null)
+                prmInfos.AddRange(arr.tabularPrmsGroupInfoArray.Flatten());
+            foreach (var name in arr_columnNameAdd)
+            {
+                var prmInfo = prmInfos.Find(p => ((DevPrmsGroupInfo)p).name == name);
+                if (prmInfo == null || _TemplateSettings.ContainsKey(name))
+                    continue;
+                var hint = new TemplateItemMapHint(trackStatusesInfo, prmInfo.caption, prmInfo.unit);
+                _HintList.Add(hint);
+                _PrmInfos.Add(prmInfo);
+                _TemplateSettings.Add(name, hint);
+            }
+        }
+
+        // The caption of stage i: the template rendered with the parameters' values of the stage.
+        public string Render(IZennoDor shellProvider, IDisposable aga2Obj, Array[] stage, int i, string textTemplate, string incorrectFormat)
+        {
+            try
+            {
+                for (int k = 0; k < _PrmInfos.Count; k++)
+                {
+                    var prmInfo = _PrmInfos[k];
+                    object value = getValue(shellProvider, AddressDisplayPriority.None, aga2Obj != null, aga2Obj, prmInfo, stage, arrays?.valArrays, null, i);
+                    _HintList[k].Value = value == null || dvf == null ? value : dvf.ToCustomString(value, prmInfo.format);
+                }
+                return DotLiquid.Template.Parse(textTemplate).Render(DotLiquid.Hash.FromDictionary(_TemplateSettings));
+            }
+            catch (Exception)
+            {
+                return incorrectFormat;
+            }
+        }
+
         private object getValue(IZennoDor templates, AddressDisplayPriority addressDisplayPriority, bool useExternalProvider, IDisposable externalProvider, DevPrmInfo prmInfo, Array[] data, SortedDictionary<string, DevSwitchPrmStatusInfo[]> extSwitchStatusesDict, DevSwitchPrmStatusInfo[] prmSwitchStatuses, int sampleNum)
         {
             object retObj = null;
