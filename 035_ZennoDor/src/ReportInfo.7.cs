@@ -242,7 +242,7 @@ namespace ZennoDor
         })?.FirstOrDefault<FileTimeSpanCache>();
       }
       FileTimeSpanCache fileTimeSpanCache2 = fileTimeSpanCache;
-      if (fileTimeSpanCache2 != null && fileTimeSpanCache2.CacheActual(info, cacheInfo.affectTimeSettings))
+      if (fileTimeSpanCache2 != null && fileTimeSpanCache2.Check(info, cacheInfo.affectTimeSettings))
       {
         info.firstDT = fileTimeSpanCache2.firstDateTime;
         info.lastDT = fileTimeSpanCache2.lastDateTime;

@@ -43,5 +43,15 @@ namespace ZennoDor.Classes
         }
       }
     }
+
+    // A geocode property holds a geofence by its GUID in the scheme file; loaded, it holds the geofence's node and name
+    // (as the data handler reads it). A GUID of no geofence stays as it is.
+    private static object ReplaceCachedObject(GlobalSettings globalSettings, ElementNode element, System.Guid guid)
+    {
+      GroupOrElementInfo geoFence = null;
+      if (globalSettings.GeoFences?.ElementGuids?.TryGetValue(guid, out geoFence) == true && geoFence != null)
+        return new System.Tuple<GroupOrElementInfo, string>(geoFence, geoFence.Name);
+      return guid;
+    }
   }
 }

@@ -12,4 +12,15 @@ namespace ZennoDor.Classes.Storage
 
         void Save(SearchSourceInfo[] sourcesInfo, ITimeFiltrationSettings affectTimeSettings);
     }
+
+    public static class FileTimeSpanLoaderExtenders
+    {
+        // Writes the caches of the sources each record found the times of, under the record's time settings.
+        public static void Save(this IFileTimeSpanLoader loader, CacheFilesInfo[] caches)
+        {
+            foreach (var cache in caches)
+                if (cache.file != null)
+                    loader.Save(cache.file, cache.affectTimeSettings);
+        }
+    }
 }
