@@ -1,5 +1,4 @@
 using DataLoader;
-using DataLoader.Configs;
 using DryIoc;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
@@ -31,5 +30,45 @@ namespace ZennoDor.Classes.Import
         /// </summary>
         [JsonConverter(typeof(xq))]
         public List<Param> @params { get; set; }
+    }
+
+    /// <summary>
+    /// Reads a hardware configuration's parameters given either as a list or as an object of parameters by name
+    /// (a parameter without a name takes its key); writes them as a list.
+    /// </summary>
+    internal sealed class xq : JsonConverter
+    {
+        public override bool CanConvert(System.Type objectType) => objectType == typeof(List<Param>);
+
+        public override object ReadJson(JsonReader reader, System.Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            if (reader.TokenType == JsonToken.Null)
+                return null;
+            var token = Newtonsoft.Json.Linq.JToken.Load(reader);
+            if (token is Newtonsoft.Json.Linq.JArray array)
+                return array.ToObject<List<Param>>(serializer);
+            var list = new List<Param>();
+            if (token is Newtonsoft.Json.Linq.JObject obj)
+            {
+                foreach (var property in obj.Properties())
+                {
+                    var param = property.Value.ToObject<Param>(serializer);
+                    if (param == null)
+                        continue;
+                    if (string.IsNullOrEmpty(param.name))
+                        param.name = property.Name;
+                    list.Add(param);
+                }
+            }
+            return list;
+        }
+
+        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+        {
+            writer.WriteStartArray();
+            foreach (var param in (List<Param>)value)
+                serializer.Serialize(writer, param);
+            writer.WriteEndArray();
+        }
     }
 }
