@@ -10,9 +10,4 @@ namespace ZennoDor.Classes
     {
         void Load(IZennoDor shellProvider, PrevSettingsDelegates previousSettings);
     }
-
-    /// <summary>How an address text is matched in the address base's searches.</summary>
-    public enum AddrToCoordFilter
-    {
-    }
 }
