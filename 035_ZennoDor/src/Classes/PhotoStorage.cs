@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using ServerProtocol.Universal;
 using ZennoDor.Modules;
 using ZennoDor.Modules.DeviceDataHandler;
 

@@ -124,7 +124,7 @@ namespace ZennoDor.Classes.Exporters
                 new XElement("arrPrefixGroups", new object[] {
                     arr_ParametersHeaders.Select(a=>new XElement("headerGr", a)).ToArray(),
                     prefixes.Select(p=>new XElement("pgroup", new XAttribute("name",p.GroupName), p.PrefixItems.Select(i => 
-                        new XElement("prefix", new XAttribute("name",i.Name), new XAttribute("description",i.Description), new XAttribute("usingType",i.UsingTypeDesc)))).ToArray())
+                        new XElement("prefix", new XAttribute("name",i.Name), new XAttribute("description",i.Description), new XAttribute("usingType",i.UsingTypeDesc))))).ToArray()
                 }));
             return (avmodp.Transform("Templates.exportPrefixesGroups.xsl"));
         }
@@ -157,7 +157,7 @@ namespace ZennoDor.Classes.Exporters
                 new XElement("arrOperationGroups", new object[] {
                         arr_ParametersHeaders.Select(a=>new XElement("headerGr", a)).ToArray(),
                     operations.Select(p=>new XElement("ogroup", new XAttribute("name",p.GroupName), p.OperationItems.Select(i => 
-                        new XElement("operation", new XAttribute("name",i.Name), new XAttribute("descr",i.Description)))).ToArray())
+                        new XElement("operation", new XAttribute("name",i.Name), new XAttribute("descr",i.Description))))).ToArray()
                 }));
             return (avmodp.Transform("Templates.exportOperationGroups.xsl"));
         }
