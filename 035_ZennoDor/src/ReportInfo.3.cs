@@ -280,7 +280,7 @@ namespace ZennoDor
             foreach (var ri in reportHelpers) ri.reportProgressInfo.completed |= ReportOperations.Prepare;
             try
             {
-                bag = Init(shell, sharer_shell, sharer_shell_module, reportHelpers, reportProgress, justInitInformation);
+                bag = HaveData(shell, sharer_shell, sharer_shell_module, reportHelpers, reportProgress, justInitInformation);
             }
             catch (OutOfMemoryException)
             {

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using ReportItem = ZennoDor.ReportInfo.cn;
-using ReportItemRequest = ZennoDor.ReportInfo.cn;
+using ReportItemRequest = ZennoDor.ReportInfo.RouteReportData;
 
 namespace ZennoDor /* =============================== namespace ZennoDor ================================ */
 {

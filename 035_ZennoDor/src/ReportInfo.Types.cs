@@ -121,11 +121,18 @@ namespace ZennoDor
             // ReportInfo.5: what is left of a result whose data could not be read
             public int Status;
 
-            // A copy of a load request (HaveData fills the copy's records).
-            public cn(cn request) : this(request.axi, request.axj)
+            // The batch load of a report request (ReportInfo.5, HaveData): every entry of each of its sources is asked for.
+            public cn(RouteReportData request) : this(0, new Dictionary<ReadRecordRequest, LoaderInfo>())
             {
-                axh = request.axh;
-                Status = request.Status;
+                foreach (SourceInfo source in request.masterSourcesInfoArray ?? new SourceInfo[0])
+                {
+                    int entrySize = (int)source.binFormatType;
+                    int entries = entrySize > 0 ? (int)(source.fileLength / entrySize) : 0;
+                    if (entries <= 0)
+                        continue;
+                    axj.Add(new ReadRecordRequest(request.srcIdFileKey, source.fileName, 0, entries, request.loadNotIn), new LoaderInfo(request.srcIdFileKey, source, 0, entries, null));
+                    axi += entries;
+                }
             }
 
             // ReportInfo.3 (LoadResult), ReportInfo.7 (ReportLoaderResult), ReportInfo.5 (ReportItem)
