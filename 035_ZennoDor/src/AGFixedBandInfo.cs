@@ -122,12 +122,12 @@ namespace ZennoDor
                 columns.AddRange(columns);
         }
 
-        public AGFixedBandInfo(string langDesc, string individualDesc, string translatedDesc, string zhDesc, string csDesc, string azDesc, AGFixedBandInfo[] children) : this(langDesc, individualDesc, translatedDesc, zhDesc, csDesc, azDesc)
+        public AGFixedBandInfo(string langDesc, string individualDesc, string translatedDesc, string zhDesc, string csDesc, string azDesc, params AGFixedBandInfo[] children) : this(langDesc, individualDesc, translatedDesc, zhDesc, csDesc, azDesc)
         {
             if (children != null)
                 this.children.AddRange(children);
         }
-        public AGFixedBandInfo(string langDesc, string individualDesc, string translatedDesc, string zhDesc, string csDesc, string azDesc, AGFixedColumnInfo[] columns) : this(langDesc, individualDesc, translatedDesc, zhDesc, csDesc, azDesc)
+        public AGFixedBandInfo(string langDesc, string individualDesc, string translatedDesc, string zhDesc, string csDesc, string azDesc, params AGFixedColumnInfo[] columns) : this(langDesc, individualDesc, translatedDesc, zhDesc, csDesc, azDesc)
         {
             if (columns != null)
                 this.columns.AddRange(columns);

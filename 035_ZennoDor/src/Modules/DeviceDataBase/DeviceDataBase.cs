@@ -32,6 +32,10 @@ namespace ZennoDor.Modules.DeviceDataBase
         protected string _absDataFolder;
         protected string _absPhotoFolder;
         #endregion Protected members
+        /// <summary>
+        /// What RecommendedClassName tells of the device data handler this module needs.
+        /// </summary>
+        private static string str_ClassName = "A device data handler must be installed for the data base to work";
         internal IStorage idh => GlobalSettings.Container.Resolve<IStorage>();
         /// <summary>
         /// IAutoGRAPHModuleBase interface.
@@ -274,7 +278,7 @@ namespace ZennoDor.Modules.DeviceDataBase
             return shellProvider.PhotoStorage?.EnumPhotoFiles(serialNumber, reportTimeSpan.startDateTime, reportTimeSpan.endDateTime)
                 ?? new List<PhotoInfo>();
         }
-        public BINParser.DraftItems GetDraftItems(IZennoDor shellProvider, ReadRecordRequest request)
+        public DraftItems GetDraftItems(IZennoDor shellProvider, ReadRecordRequest request)
         {
             return idh.GetDraftItems(shellProvider, request, _absDataFolder);
         }

@@ -87,7 +87,7 @@ Do you wish to delete these files?";
                 }
 
             zModuleName         = ShellGlob.GetCurrentModuleName (e.AgShell);
-			zSettingsFolderPath = Glob.PathRelativeToModule (e.AgShell, zModuleName, modSets.AbsoluteFolderPath, /*ask:*/true);
+			zSettingsFolderPath = Glob.PathRelativeToModule (e.AgShell, zModuleName, modSets.dataFolder, /*ask:*/true);
 			}
 
 		void zRemoveButton_Click (object sender, EventArgs e) {
@@ -140,6 +140,14 @@ Do you wish to delete these files?";
 			// confirmation.
 			var deleteTask = System.Threading.Tasks.Task.Factory.StartNew (() => DeleteFiles (logFiles));
 		}
+
+		// deletes the files found, then tells so in an alert on the sheet's form
+		void DeleteFiles (System.IO.FileInfo[] files) {
+			foreach (System.IO.FileInfo file in files) {
+				file.Delete ();
+				}
+			BeginInvoke (new Action (() => zAlertControl.Show (FindForm (), str_ResultCaption, str_ResultText)));
+			}
 
 		protected override void Dispose (bool disposing) {
 			if (disposing) {

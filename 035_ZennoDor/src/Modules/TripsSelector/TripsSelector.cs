@@ -449,8 +449,8 @@ namespace ZennoDor.Modules.TripsSelector
             ValueUpdateType[] updated_arr, int[] status_arr, string[] caption_arr, GarraTix.StatusStage[] stages,
             Array srcOrdinateArr, ReturnType ordinateReturnType, Array srcAbscissArr, ReturnType abscissReturnType, int maxLineDur)
         {
-            GarraTix.BaseOperator orOp = ArrayOperations.operatorCreators[(int)ordinateReturnType].Invoke(srcOrdinateArr);
-            OperandChangeChecker orChanged = ArrayOperations.changeCheckers[(int)ordinateReturnType];
+            BaseOperator orOp = ArrayOperations.operatorCreators[(int)ordinateReturnType].Invoke(srcOrdinateArr);
+            ArrayComparer orChanged = ArrayOperations.differs[(int)ordinateReturnType];
 
             TimeSpan tsMaxLineDur = maxLineDur == 0 ? TimeSpan.MaxValue : TimeSpan.FromMinutes(maxLineDur);
 
@@ -537,7 +537,7 @@ namespace ZennoDor.Modules.TripsSelector
 
             DateTime[] outUDT = new DateTime[newSize];
             Array outOr = Array.CreateInstance(DevPrmInfo.returnTypes[(int)ordinateReturnType], newSize);
-            GarraTix.BaseOperator setOr = ArrayOperations.operatorCreators[(int)ordinateReturnType].Invoke(outOr);
+            BaseOperator setOr = ArrayOperations.operatorCreators[(int)ordinateReturnType].Invoke(outOr);
 
             if (srcAbscissArr == udt)
             {
@@ -665,9 +665,9 @@ namespace ZennoDor.Modules.TripsSelector
             }
             //абсцисса отлична от времени
             Array outAbs = Array.CreateInstance(DevPrmInfo.returnTypes[(int)abscissReturnType], newSize);
-            GarraTix.BaseOperator abs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(srcAbscissArr);
-            GarraTix.BaseOperator setAbs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(outAbs);
-            GapSetter setAbsEq = ArrayOperations.gapSetters[(int)abscissReturnType];
+            BaseOperator abs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(srcAbscissArr);
+            BaseOperator setAbs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(outAbs);
+            ArrayResetter setAbsEq = ArrayOperations.reset[(int)abscissReturnType];
             if (status_arr is not null)
             {
                 object pOr = null;
