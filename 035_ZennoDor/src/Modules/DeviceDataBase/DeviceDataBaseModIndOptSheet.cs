@@ -81,13 +81,13 @@ Do you wish to delete these files?";
 
 		// takes the module name and the backup folder from the settings
 		void AGI_OptDataSetupEvent(object sender, GarraTix.ControlSettingsEventArgs e) {
-			ModIndSettings modSets = e.SupplyArgument as ModIndSettings;
+			ModIndSettings modSets = e.SettingsObject as ModIndSettings;
 			if (modSets == null) {
 				return;
                 }
 
-            zModuleName         = ShellGlob.GetCurrentModuleName (e.AgShell);
-			zSettingsFolderPath = Glob.PathRelativeToModule (e.AgShell, zModuleName, modSets.dataFolder, /*ask:*/true);
+            zModuleName         = ShellGlob.GetCurrentModuleName (e.ShellProvider);
+			zSettingsFolderPath = Glob.PathRelativeToModule (e.ShellProvider, zModuleName, modSets.dataFolder, /*ask:*/true);
 			}
 
 		void zRemoveButton_Click (object sender, EventArgs e) {
@@ -255,10 +255,10 @@ Do you wish to delete these files?";
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.Controls.Add(this.zGroupControl);
 			this.Name = "DeviceDataBaseModIndOptSheet";
-			this.SheetOrder = 2;
+			this.SettingsGroupIndex = 2;
 			this.Size = new System.Drawing.Size(476, 117);
 			this.Text = "LogDataViewer Options Data Sheet";
-			this.DataSheetSetup += new GarraTix.ControlSettingsEventHandler(this.AGI_OptDataSetupEvent);
+			this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.AGI_OptDataSetupEvent);
 			this.Load += new System.EventHandler(this.ModuleControl_Load);
 			((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.zGroupControl)).EndInit();

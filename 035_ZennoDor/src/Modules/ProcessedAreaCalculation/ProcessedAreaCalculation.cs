@@ -291,9 +291,9 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 		/// </summary>
 		protected static void DrawPolygonFacet(int left, int right, int y, Matrix matrix, Area area)
 		{
-			matrix.Values[y].AsSpan(left, right - left).Fill(t_IsPolygon);
+			matrix.matrix[y].AsSpan(left, right - left).Fill(t_IsPolygon);
 
-			matrix.Info.Total += right - left;
+			matrix.area.Total += right - left;
 			area.Total += right - left;
 		}
 
@@ -302,12 +302,12 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 		/// </summary>
 		protected static void DrawHoleFacet(int left, int right, int y, Matrix matrix, Area area)
 		{
-			matrix.Values[y].AsSpan(left, right - left).Fill(t_IsPolygonHole);
+			matrix.matrix[y].AsSpan(left, right - left).Fill(t_IsPolygonHole);
 
-			matrix.Info.Total -= right - left;
+			matrix.area.Total -= right - left;
 			area.Total += right - left;
 
-			if (matrix.Info.Total < 0) matrix.Info.Total = 0;
+			if (matrix.area.Total < 0) matrix.area.Total = 0;
 		}
 
 		/// <summary>
@@ -315,7 +315,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 		/// </summary>
 		protected static void DrawTrackFacet(int left, int right, int y, Matrix matrix, Area area)
 		{
-			byte[] values = matrix.Values[y];
+			byte[] values = matrix.matrix[y];
 
 			for (int i = left; i < right; i++)
 			{
@@ -328,20 +328,20 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 
 				if (b == 1)
 				{
-					matrix.Info.Complete++;
+					matrix.area.Complete++;
 					area.Complete++;
 				}
 				else
 				{
-					matrix.Info.FullOverlap++;
+					matrix.area.FullOverlap++;
 					area.FullOverlap++;
 					if (b == 2)
 					{
-						matrix.Info.Overlap++;
+						matrix.area.Overlap++;
 						area.Overlap++;
 					}
 				}
-				if (matrix.Info.MaxOverlapDepth < b) matrix.Info.MaxOverlapDepth = b;
+				if (matrix.area.MaxOverlapDepth < b) matrix.area.MaxOverlapDepth = b;
 				if (area.MaxOverlapDepth < b) area.MaxOverlapDepth = b;
 			}
 		}

@@ -351,14 +351,14 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
                     }
 
                     if (!previousPoint.attrs.HasFlag(TrackPointAttrs.Drain) && previousPoint.implements != 0)
-                        implementPen = DrawPenLine(bitArray.bmpData, previousPoint.areaPoint, currentPoint.areaPoint, implementPen);
+                        implementPen = DrawPenLine(bitArray.matrix, previousPoint.areaPoint, currentPoint.areaPoint, implementPen);
                     else
-                        drainPen = DrawPenLine(bitArray.bmpData, previousPoint.areaPoint, currentPoint.areaPoint, drainPen);
+                        drainPen = DrawPenLine(bitArray.matrix, previousPoint.areaPoint, currentPoint.areaPoint, drainPen);
 
                     trackLength += lengthInMeters;
                     for (double rest = trackLength - 100; rest >= 0; rest = trackLength - 100)
                     {
-                        Point[] arrow = GetTrackArrow(bitArray.bmpData, lengthInMeters, rest, previousPoint.areaPoint, currentPoint.areaPoint, drainPen);
+                        Point[] arrow = GetTrackArrow(bitArray.matrix, lengthInMeters, rest, previousPoint.areaPoint, currentPoint.areaPoint, drainPen);
                         InformationDrawn(bitArray, arrow, cutLine);
                         trackLength = rest;
                     }
@@ -376,7 +376,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
             Matrix bitArray = PerformProccessing(territoryInfo.bitmapSize, territoryInfo.ConvertedKmlPoints, pointsToRedraw, pointsToModify, token, reportProgress, cutLine);
 
             int incomplete = 0;
-            foreach (byte[] line in bitArray.bmpData)
+            foreach (byte[] line in bitArray.matrix)
             {
                 foreach (byte pixel in line)
                 {
@@ -384,14 +384,14 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
                         incomplete++;
                 }
             }
-            bitArray.areaInfo.Incomplete = incomplete;
+            bitArray.area.Incomplete = incomplete;
 
             if (token.IsCancellationRequested)
                 return AreaInfo.Empty;
 
             double microS = 1.0 / (territoryInfo.Scale.ScaleFactor * territoryInfo.Scale.ScaleFactor);
 
-            Area commonArea = bitArray.areaInfo;
+            Area commonArea = bitArray.area;
             commonArea.Scale(microS);
 
             AreaInfo res = new AreaInfo();
@@ -405,7 +405,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
             if (compressPoints)
                 PerformProcessingForHybrid(points, bitArray, territoryInfo, cutLine);
 
-            res.BindingPoints = DrawAddInfoToField(bitArray.bmpData, territoryInfo.techZone, territoryInfo.Scale, 
+            res.BindingPoints = DrawAddInfoToField(bitArray.matrix, territoryInfo.techZone, territoryInfo.Scale, 
                 territoryInfo.centerPoint);
             try
             {
@@ -415,7 +415,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
             {
                 throw new OutOfMemoryException();
             }
-            bitArray.bmpData = null;
+            bitArray.matrix = null;
 
             return res;
         }
@@ -470,8 +470,8 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
                 minY = 0;
 
             int maxY = array.Max(p => p.Y);
-            if (maxY > bitArray.bmp_height)
-                maxY = bitArray.bmp_height;
+            if (maxY > bitArray.height)
+                maxY = bitArray.height;
 
             int minX = array.Min(p => p.X) - 1;
             int maxX = array.Max(p => p.X) + 1;
@@ -499,13 +499,13 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
                         left = 0;
                     }
 
-                    if (left >= bitArray.bmp_width)
+                    if (left >= bitArray.width)
                         break;
 
-                    if (right > bitArray.bmp_width)
-                        right = bitArray.bmp_width;
+                    if (right > bitArray.width)
+                        right = bitArray.width;
 
-                    byte[] line = bitArray.bmpData[nLine];
+                    byte[] line = bitArray.matrix[nLine];
                     for (int j = left; j < right; j++)
                         line[j] |= 64;
                 }
@@ -537,8 +537,8 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
             if (y_top < 0)
                 y_top = 0;
 
-            if (y_bottom > bitArray.bmp_height)
-                y_bottom = bitArray.bmp_height;
+            if (y_bottom > bitArray.height)
+                y_bottom = bitArray.height;
 
             x_left--;
             x_right++;
@@ -566,13 +566,13 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
                         a = 0;
                     }
 
-                    if (a >= bitArray.bmp_width)
+                    if (a >= bitArray.width)
                         break;
 
-                    if (b > bitArray.bmp_width)
-                        b = bitArray.bmp_width;
+                    if (b > bitArray.width)
+                        b = bitArray.width;
 
-                    byte[] line = bitArray.bmpData[nLine];
+                    byte[] line = bitArray.matrix[nLine];
                     for (int i = a; i < b; i++)
                         line[i]++;
                 }

@@ -62,6 +62,26 @@ namespace ZennoDor.Modules.PropertiesRegistry
 		public string aliasPropertyName { get; set; } = "DisplayName";
 
 		public string workZonePropertyName { get; set; } = "WorkZone";
+
+		/// <summary>
+		/// The names of the properties of sources, parsers, maps and device types whose type and value the group settings
+		/// validator checks (the names themselves unless a stored value sets others).
+		/// </summary>
+		public string DeviceTypeProp { get; set; } = "DeviceType";
+		public string OrderNameProp { get; set; } = "OrderName";
+		public string InitScriptProp { get; set; } = "InitScript";
+		public string GraphBuildingPeriodProp { get; set; } = "GraphBuildingPeriod";
+		public string BinMapProp { get; set; } = "BinMap";
+		public string GPSMapProp { get; set; } = "GPSMap";
+		public string DataFileNameProp { get; set; } = "DataFileName";
+		public string InternalDataFileNameProp { get; set; } = "InternalDataFileName";
+		public string MinValueProp { get; set; } = "MinValue";
+		public string MaxValueProp { get; set; } = "MaxValue";
+		public string PowerVoltageProp { get; set; } = "PowerVoltage";
+		public string MeasurementPeriodProp { get; set; } = "MeasurementPeriod";
+		public string BatteryVoltageProp { get; set; } = "BatteryVoltage";
+		public string MeasureLimitProp { get; set; } = "MeasureLimit";
+		public string ChannelProp { get; set; } = "Channel";
 		#endregion
 
 		/// <summary>

@@ -58,7 +58,7 @@ namespace ZennoDor.Modules.PropertiesRegistry
                                                           .OrderBy(prf => prf.name)
                                                           .ToArray();
                 RegistryProperty[] newPropertiesArray = grpComSettings.properties
-                                                                      .DistinctBy(prf => prf.name)
+                                                                      .GroupBy(prf => prf.name).Select(g => g.First())
                                                                       .ToArray();
                 if (newPropertiesArray.Length != grpComSettings.properties.Length)
                 {
@@ -131,7 +131,7 @@ namespace ZennoDor.Modules.PropertiesRegistry
                         {
                             string[] parameters = parameter.Value.Split(new char[] { ',' }, 13, StringSplitOptions.RemoveEmptyEntries);
                             if (parameters.Length >= 13 && decimal.TryParse(parameters[12].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out decimal resultValue) && resultValue > 0)
-                                fillDistributedHeader(ref settingsObject, PropertiesRegistryExtenders.GetPropertyName(modSettings, "pauseTimeout"), resultValue, true, null, null);
+                                fillDistributedHeader(ref settingsObject, Extenders.GetPropName(modSettings, "pauseTimeout"), resultValue, true, null, null);
                         }
                         if (downloadedSequence.TryGetValue("DWminimalDrillingDuration", out parameter))
                         {
@@ -140,7 +140,7 @@ namespace ZennoDor.Modules.PropertiesRegistry
                             {
                                 string resultValue = parameters[2].Trim();
                                 if (!string.IsNullOrWhiteSpace(resultValue))
-                                    fillDistributedHeader(ref settingsObject, PropertiesRegistryExtenders.GetPropertyName(modSettings, "minAlgorithmStartTimeout"), resultValue, false, null, null);
+                                    fillDistributedHeader(ref settingsObject, Extenders.GetPropName(modSettings, "minAlgorithmStartTimeout"), resultValue, false, null, null);
                             }
                         }
                         if (downloadedSequence.TryGetValue("DWpulseThreshold", out parameter))
@@ -163,7 +163,7 @@ namespace ZennoDor.Modules.PropertiesRegistry
                                 int data = decoder.TableFlags[index - 1];
                                 TareTable tareTable = new TareTable { dependsOnSupply = (data & 0x80) != 0, approximation = (data & 0x7f) == 0 ? ApproximationType.Linear : ApproximationType.Logarithmic };
                                 if (downloadedSequence.TryGetValue(TareSettingsDecoder.TableValueKeys[index], out ElementImportData keyValue))
-                                    PropertiesRegistryExtenders.DecodeTareTablePoints(tareTable, keyValue.Value, index >= 3 && index <= 8);
+                                    Extenders.extractTareTable(tareTable, keyValue.Value, index >= 3 && index <= 8);
                                 fillDistributedHeader(ref settingsObject, TareSettingsDecoder.TablePropertyNames[index], tareTable, true, null, null);
                             }
                         }
@@ -232,7 +232,7 @@ namespace ZennoDor.Modules.PropertiesRegistry
                             foreach (KeyValuePair<string, ElementImportData> kvp in sectionData)
                             {
                                 TareTable tareTable = new TareTable();
-                                PropertiesRegistryExtenders.DecodeTareTablePoints(tareTable, kvp.Value.Value);
+                                Extenders.extractTareTable(tareTable, kvp.Value.Value, false);
                                 if (tareTable.items.Any())
                                 {
                                     fillDistributedHeader(ref settingsObject, kvp.Key, tareTable, false, null, kvp.Value.Description);
@@ -367,7 +367,7 @@ namespace ZennoDor.Modules.PropertiesRegistry
                 return;
             if (!decimal.TryParse(keyValue.Value.Trim(), out decimal result))
                 return;
-            fillDistributedHeader(ref settings, PropertiesRegistryExtenders.GetPropertyName(modSettings, propertyName), result, true, null, null);
+            fillDistributedHeader(ref settings, Extenders.GetPropName(modSettings, propertyName), result, true, null, null);
         }
         private void fillDistributedHeader(string key,
                                            string propertyName,
@@ -381,7 +381,51 @@ namespace ZennoDor.Modules.PropertiesRegistry
             if (string.IsNullOrWhiteSpace(keyValue.Value))
                 return;
             string result = keyValue.Value.Trim();
-            fillDistributedHeader(ref settings, PropertiesRegistryExtenders.GetPropertyName(modSettings, propertyName), result, false, parentProperty, parentAdvanced);
+            fillDistributedHeader(ref settings, Extenders.GetPropName(modSettings, propertyName), result, false, parentProperty, parentAdvanced);
+        }
+        /// <summary>
+        /// Sets the property of the element's registry (the group settings in settings, made when there are none) to the
+        /// value read from the imported header: a property of that name is added (in the directory parentProperty when one
+        /// is named, made if missing), or, when replace is set, given the new value; comment, when given, is its comment.
+        /// </summary>
+        private void fillDistributedHeader(ref object settings, string name, object value, bool replace, string parentProperty, string comment)
+        {
+            if (string.IsNullOrEmpty(name) || value == null)
+                return;
+            if (value is ElementImportData data)
+            {
+                value = data.Value;
+                comment = comment ?? data.Description;
+            }
+            if (settings == null)
+                settings = new IAutoGRAPHSettings[] { new GrpComSettings() };
+            GrpComSettings grpComSettings = (GrpComSettings)((IAutoGRAPHSettings[])settings)[0];
+            List<RegistryProperty> properties = grpComSettings.properties != null
+                                              ? grpComSettings.properties.ToList()
+                                              : new List<RegistryProperty>(1);
+            Guid parentId = Guid.Empty;
+            if (!string.IsNullOrEmpty(parentProperty))
+            {
+                RegistryProperty directory = properties.FirstOrDefault(p => p.IsDirectory && string.Compare(p.name, parentProperty, true) == 0);
+                if (directory == null)
+                    properties.Add(directory = RegistryProperty.CreateDirectory(parentProperty));
+                parentId = directory.ID;
+            }
+            RegistryProperty property = properties.FirstOrDefault(p => !p.IsDirectory && string.Compare(p.name, name, true) == 0);
+            if (property == null)
+                properties.Add(property = new RegistryProperty(name) { ParentID = parentId });
+            else if (!replace)
+                return;
+            property.value = value;
+            property.type = value is TareTable ? PropType.Tare
+                          : value is decimal ? PropType.Integer
+                          : value is double ? PropType.Double
+                          : value is bool ? PropType.Bool
+                          : value is DateTime ? PropType.Date
+                          : PropType.String;
+            if (comment != null)
+                property.comment = comment;
+            grpComSettings.properties = properties.ToArray();
         }
         private bool distributedHeaderNeedToBeFilled(KeyValuePair<string, ElementImportData> kvp)
         {

@@ -10,6 +10,10 @@ string[] IAutoGRAPHSettings.Descriptions => null;
 
 public int AgeRecords { get; set; }
 public bool CommitChanges { get; set; }
+/// <summary>
+/// The option sheet's "Hide data".
+/// </summary>
+public bool HideData { get; set; }
 
 public ModComSettings()
 {

@@ -38,7 +38,7 @@ namespace ZennoDor.Modules.SettingsLogger
             if (settings == null)
                 return;
             // EditValue is unboxed to int, so an empty selection throws here instead of saving.
-            settings.InteractsOnly = (int) lookUpEdit_AgeRecords.EditValue;
+            settings.AgeRecords = (int) lookUpEdit_AgeRecords.EditValue;
             settings.HideData = checkEdit_HideData.Checked;
         }
 
@@ -100,7 +100,7 @@ namespace ZennoDor.Modules.SettingsLogger
             // 
             // lookUpEdit_AgeRecords
             // 
-            this.lookUpEdit_AgeRecords.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "InteractsOnly", true));
+            this.lookUpEdit_AgeRecords.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "AgeRecords", true));
             this.lookUpEdit_AgeRecords.Location = new System.Drawing.Point(3, 22);
             this.lookUpEdit_AgeRecords.MaximumSize = new System.Drawing.Size(150, 0);
             this.lookUpEdit_AgeRecords.Name = "lookUpEdit_AgeRecords";
@@ -147,8 +147,8 @@ namespace ZennoDor.Modules.SettingsLogger
             this.Name = "SettingsLoggerModComOptSheet";
             this.Size = new System.Drawing.Size(409, 84);
             this.Text = "Settings logger";
-            this.OnServiceReadSettings += new GarraTix.ControlSettingsEventHandler(this.settingsLoggerModComOptSheet_OnServiceReadSettings);
-            this.OnServiceWriteSettings += new GarraTix.ControlSettingsEventHandler(this.settingsLoggerModComOptSheet_OnServiceWriteSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.settingsLoggerModComOptSheet_OnServiceReadSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.settingsLoggerModComOptSheet_OnServiceWriteSettings);
             this.Load += new System.EventHandler(this.settingsLoggerModComOptSheet_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lookUpEdit_AgeRecords.Properties)).EndInit();

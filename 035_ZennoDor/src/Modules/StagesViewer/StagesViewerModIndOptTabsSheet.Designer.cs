@@ -97,18 +97,18 @@ namespace ZennoDor.Modules.StagesViewer
 
         private void StagesViewerModIndOptTabsSheet_LoadSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
-            var settings = e.settings as ModIndSettings;
+            var settings = e.Settings as ModIndSettings;
 
             if (settings != null)
             {
-                if (settings.stages != null)
+                if (settings.listParamTabStages != null)
                 {
-                    _stages.AddRange(settings.stages);
+                    _stages.AddRange(settings.listParamTabStages);
                 }
             }
 
-            GarraTix.GroupOrElementInfo[] elements = e.module.GetGroupOrElementInfo(GarraTix.ElementType.Device, default(Guid), true);
-            Dictionary<GarraTix.ModuleInfo, GarraTix.DevPrmsGroupInfo[]> groupsByModule = e.module.GetDevPrmsGroups(elements[0].GUID, GarraTix.DevPrmsType.All, GarraTix.ImagesSize.Small);
+            GarraTix.GroupOrElementInfo[] elements = e.ShellProvider.GetGroupOrElementInfo(GarraTix.ElementType.Device, default(Guid), true);
+            Dictionary<GarraTix.ModuleInfo, GarraTix.DevPrmsGroupInfo[]> groupsByModule = e.ShellProvider.GetDevPrmsGroups(elements[0].GUID, GarraTix.DevPrmsType.All, GarraTix.ImagesSize.Small);
 
             GridViewMenu<ParamTabStages>.Create(((ModuleRELProxy)e.module).shell.form, gridView, barManager, null, CreateStage);
 
@@ -181,11 +181,11 @@ namespace ZennoDor.Modules.StagesViewer
 
         private void StagesViewerModIndOptTabsSheet_SaveSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
-            var settings = e.settings as ModIndSettings;
+            var settings = e.Settings as ModIndSettings;
 
             if (settings != null)
             {
-                settings.stages = _stages;
+                settings.listParamTabStages = _stages;
             }
         }
 
@@ -227,7 +227,7 @@ namespace ZennoDor.Modules.StagesViewer
                 {
                     if (stage != null)
                     {
-                        if (!_groups.Contains(stage.filterValue))
+                        if (!_groups.Contains(stage.filterName))
                             SetFilter(stage, e);
                     }
                 }
@@ -235,7 +235,7 @@ namespace ZennoDor.Modules.StagesViewer
                 {
                     if (stage != null)
                     {
-                        if (!_parameters.Contains(stage.filterValue))
+                        if (!_parameters.Contains(stage.filterName))
                             SetFilter(stage, e);
                     }
                 }
@@ -243,7 +243,7 @@ namespace ZennoDor.Modules.StagesViewer
                 {
                     if (stage != null)
                     {
-                        if (!_aliases.Contains(stage.filterValue))
+                        if (!_aliases.Contains(stage.filterName))
                             SetFilter(stage, e);
                     }
                 }
@@ -261,7 +261,7 @@ namespace ZennoDor.Modules.StagesViewer
                 {
                     var value = e.Value as string;
 
-                    stage.isMask = !string.IsNullOrEmpty(value) &&
+                    stage.IsMask = !string.IsNullOrEmpty(value) &&
                         (value.Contains("*") || value.Contains("?"));
                 }
             }
@@ -270,7 +270,7 @@ namespace ZennoDor.Modules.StagesViewer
         private void SetFilter(ParamTabStages stage, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             stage.filter = (ParametersFilter)e.Value;
-            stage.filterValue = string.Empty;
+            stage.filterName = string.Empty;
             gridView.RefreshRow(e.RowHandle);
         }
 
@@ -355,7 +355,7 @@ namespace ZennoDor.Modules.StagesViewer
                 gridView.PostEditor();
                 gridView.UpdateCurrentRow();
                 var caption = new StagesMultiCaption(stage.stagesName);
-                caption.Load(stage.captions, Globals.languages);
+                caption.Load(stage.description, Globals.languages);
 
                 var form = new ConstructorEditCaptionForm();
                 form.Font = this.Font;
@@ -367,7 +367,7 @@ namespace ZennoDor.Modules.StagesViewer
 
                 if (form.isChanged)
                 {
-                    stage.captions = caption.GetStore();
+                    stage.description = caption.GetStore();
                 }
             }
         }
@@ -412,7 +412,7 @@ namespace ZennoDor.Modules.StagesViewer
         {
             var names = GetUniqueStageName();
             stage.stagesName = names.Item1;
-            GarraTix.StoreMultiCaption captions = stage.captions;
+            GarraTix.StoreMultiCaption captions = stage.description;
             var values = new SortedDictionary<string, string>();
             values.Add("ru", names.Item2);
             captions.SetCaptions(values);
@@ -660,8 +660,8 @@ namespace ZennoDor.Modules.StagesViewer
             this.Name = "StagesViewerModIndOptTabsSheet";
             this.Size = new System.Drawing.Size(396, 251);
             this.Text = "Stages";
-            this.SaveSettings += new GarraTix.ControlSettingsEventHandler(this.StagesViewerModIndOptTabsSheet_SaveSettings);
-            this.LoadSettings += new GarraTix.ControlSettingsEventHandler(this.StagesViewerModIndOptTabsSheet_LoadSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.StagesViewerModIndOptTabsSheet_SaveSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.StagesViewerModIndOptTabsSheet_LoadSettings);
             this.Load += new EventHandler(this.StagesViewerModIndOptTabsSheet_Load);
             ((ISupportInitialize)(this.bs)).EndInit();
             ((ISupportInitialize)(this.gridControl)).EndInit();
