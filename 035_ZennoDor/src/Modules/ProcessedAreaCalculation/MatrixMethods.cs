@@ -40,15 +40,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 
 		public override string ToString()
 		{
-			var builder = new DefaultInterpolatedStringHandler(4, 4);
-			builder.AppendFormatted<int>(this.StartPoint.X);
-			builder.AppendLiteral(",");
-			builder.AppendFormatted<int>(this.StartPoint.Y);
-			builder.AppendLiteral("} - {");
-			builder.AppendFormatted<int>(this.EndPoint.X);
-			builder.AppendLiteral(",");
-			builder.AppendFormatted<int>(this.EndPoint.Y);
-			return builder.ToStringAndClear();
+			return $"{StartPoint.X},{StartPoint.Y}}} - {{{EndPoint.X},{EndPoint.Y}";
 		}
 	}
 
@@ -147,6 +139,26 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 
 		internal Matrix(Size image_size) : this(image_size.Width, image_size.Height)
 		{
+		}
+
+		/// <summary>
+		/// The image of the processing: one byte a pixel, coloured by the palette (the polygon, its overlaps, the marks).
+		/// </summary>
+		internal Bitmap GetBitmap()
+		{
+			var bitmap = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
+			bitmap.Palette = FillPalette(bitmap.Palette);
+			BitmapData data = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format8bppIndexed);
+			try
+			{
+				for (int y = 0; y < height; y++)
+					System.Runtime.InteropServices.Marshal.Copy(matrix[y], 0, data.Scan0 + y * data.Stride, width);
+			}
+			finally
+			{
+				bitmap.UnlockBits(data);
+			}
+			return bitmap;
 		}
 
 		private static System.Drawing.Imaging.ColorPalette FillPalette(System.Drawing.Imaging.ColorPalette palette)

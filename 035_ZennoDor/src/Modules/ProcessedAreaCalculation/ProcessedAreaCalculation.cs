@@ -606,7 +606,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 			res += t_MinPoint + Environment.NewLine;
 			res += t_MidPoint + Environment.NewLine;
 			res += t_MaxPoint + Environment.NewLine;
-			res += t_PathPoint_Coords + Environment.NewLine;
+			res += string.Format(t_BindPointsNumber + Environment.NewLine, points.Count);
 
 			int j;
 			for (j = 0; j < points.Count; j++)

@@ -31,5 +31,13 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
             IsTransparent = unit.IsTransparent;
             TrackColor = unit.TrackColor;
         }
+
+        /// <summary>
+        /// The fill of the unit's track polygons: its track colour, half see-through for a transparent unit.
+        /// </summary>
+        public System.Drawing.Color GetColor()
+        {
+            return IsTransparent ? System.Drawing.Color.FromArgb(128, TrackColor) : TrackColor;
+        }
     }
 }
