@@ -538,7 +538,7 @@ namespace ZennoDor.Modules.ElementSelector
 			{
 				return new GarraTix.ISettingsValidator[]
 				{
-					new ElementSelectorDevice_IndicationHandlingColors(validatorPrm), new ElementSelectorDevice_Images(validatorPrm)
+					new ColouringParamsValidator(validatorPrm), new ImagesParamsValidator(validatorPrm)
 				};
 			}
 

@@ -76,6 +76,13 @@ namespace ZennoDor.Modules.ParametersMapping {
         }
 
         /// <summary>
+        /// The module's settings: the mapping of the parameters (what its validator reads)
+        /// </summary>
+        IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType type, ElementType element) {
+            return type == SettingsType.Module ? new IAutoGRAPHSettings[] { new ModuleMappingSettings() } : null;
+        }
+
+        /// <summary>
         /// Overrided IAutoGRAPHModule interface function (not using)
         /// </summary>
         /// <param name="shellProvider"></param>

@@ -15,6 +15,13 @@ public class StagesViewer : IViewer, IAutoGRAPHModule
 
     void IAutoGRAPHModule.Initialize(IZennoDor shellProvider) { }
 
+    IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType type, ElementType element)
+    {
+        if (element != ElementType.Application) return null;
+        return type == SettingsType.ModuleCommon ? new IAutoGRAPHSettings[] { new ModComSettings() } :
+               type == SettingsType.ModuleIndividual ? new IAutoGRAPHSettings[] { new ModIndSettings() } : null;
+    }
+
     Tuple<string, string> IAutoGRAPHModule.RecommendedClassName(System.Type interfaceType)
     {
         return interfaceType == typeof(IDeviceSelector) ? new Tuple<string, string>(string.Empty, "") :
