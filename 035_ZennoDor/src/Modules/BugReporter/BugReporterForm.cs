@@ -87,6 +87,40 @@ namespace ZennoDor.Modules.BugReporter
             Task.Factory.StartNew(() => this.SendException(files)).ContinueWith(this.SendFinished);
         }
 
+        /// <summary>
+        /// Files the report with the tracker: the description's lines (the first is the subject), the contact address and,
+        /// when asked, the attached files; the contact address is kept for the next report (the form reads it back).
+        /// Runs off the UI thread, so the form's values are read through Invoke.
+        /// </summary>
+        private void SendException(string[] lines)
+        {
+            string mail = null;
+            string[] files = null;
+            this.Invoke(new Action(() =>
+                {
+                    mail = this.editMail.Text;
+                    files = this.chedAttachFiles.Checked
+                        ? this.filesGroupLayout.Items.OfType<LayoutControlItem>()
+                            .Where(item => item.Control is ButtonEdit edit && edit.Tag != null)
+                            .Select(item => (string)((ButtonEdit)item.Control).EditValue).ToArray()
+                        : new string[0];
+                }));
+            File.WriteAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), mailFile), mail);
+
+            var issue = new Redmine.Net.Api.Types.Issue
+            {
+                Subject = lines.FirstOrDefault(),
+                Description = string.Join(Environment.NewLine, lines) + Environment.NewLine + mail,
+                Uploads = files.Select(file =>
+                    {
+                        var upload = this.manager.UploadFile(File.ReadAllBytes(file));
+                        upload.FileName = Path.GetFileName(file);
+                        return upload;
+                    }).ToList()
+            };
+            this.manager.CreateObject(issue);
+        }
+
         private void SendFinished(Task task)
         {
             try

@@ -450,7 +450,7 @@ namespace ZennoDor.Modules.TripsSelector
             Array srcOrdinateArr, ReturnType ordinateReturnType, Array srcAbscissArr, ReturnType abscissReturnType, int maxLineDur)
         {
             BaseOperator orOp = ArrayOperations.operatorCreators[(int)ordinateReturnType].Invoke(srcOrdinateArr);
-            ArrayComparer orChanged = ArrayOperations.differs[(int)ordinateReturnType];
+            OperandChangeChecker orChanged = ArrayOperations.changeCheckers[(int)ordinateReturnType];
 
             TimeSpan tsMaxLineDur = maxLineDur == 0 ? TimeSpan.MaxValue : TimeSpan.FromMinutes(maxLineDur);
 
@@ -667,7 +667,7 @@ namespace ZennoDor.Modules.TripsSelector
             Array outAbs = Array.CreateInstance(DevPrmInfo.returnTypes[(int)abscissReturnType], newSize);
             BaseOperator abs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(srcAbscissArr);
             BaseOperator setAbs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(outAbs);
-            ArrayResetter setAbsEq = ArrayOperations.reset[(int)abscissReturnType];
+            GapSetter setAbsEq = ArrayOperations.gapSetters[(int)abscissReturnType];
             if (status_arr is not null)
             {
                 object pOr = null;
