@@ -23,6 +23,7 @@ namespace ZennoDor.Modules.StagesViewer
         private readonly List<string> _aliases;
         private readonly List<ParamTabStages> _stages;
         private readonly RepositoryItem _emptyEditor;
+        private GarraTix.IZennoDor _shellProvider;
 
         private IContainer components;
         private DevExpress.XtraGrid.GridControl gridControl;
@@ -98,6 +99,7 @@ namespace ZennoDor.Modules.StagesViewer
         private void StagesViewerModIndOptTabsSheet_LoadSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
             var settings = e.Settings as ModIndSettings;
+            _shellProvider = e.ShellProvider;
 
             if (settings != null)
             {
@@ -110,7 +112,7 @@ namespace ZennoDor.Modules.StagesViewer
             GarraTix.GroupOrElementInfo[] elements = e.ShellProvider.GetGroupOrElementInfo(GarraTix.ElementType.Device, default(Guid), true);
             Dictionary<GarraTix.ModuleInfo, GarraTix.DevPrmsGroupInfo[]> groupsByModule = e.ShellProvider.GetDevPrmsGroups(elements[0].GUID, GarraTix.DevPrmsType.All, GarraTix.ImagesSize.Small);
 
-            GridViewMenu<ParamTabStages>.Create(((ModuleRELProxy)e.module).shell.form, gridView, barManager, null, CreateStage);
+            GridViewMenu<ParamTabStages>.Create(FindForm(), gridView, barManager, null, CreateStage);
 
             if (groupsByModule != null)
             {
@@ -355,19 +357,19 @@ namespace ZennoDor.Modules.StagesViewer
                 gridView.PostEditor();
                 gridView.UpdateCurrentRow();
                 var caption = new StagesMultiCaption(stage.stagesName);
-                caption.Load(stage.description, Globals.languages);
+                caption.LoadMultiCaption(stage.description);
 
                 var form = new ConstructorEditCaptionForm();
                 form.Font = this.Font;
-                Localization.TranslateForm(form);
+                _shellProvider?.TranslateForm(form);
 
-                form.multiCaption = caption;
+                form.caption = caption;
 
                 form.ShowDialog(this);
 
-                if (form.isChanged)
+                if (form.result)
                 {
-                    stage.description = caption.GetStore();
+                    stage.description = caption.CreateStore();
                 }
             }
         }
