@@ -19,6 +19,11 @@ namespace ZennoDor.Modules.PropertiesRegistry
 		/// Имя свойства устройства - может отличаться от GeoFencesRegistry
 		/// </summary>
 		public const string implementPropertyName = "Implement";
+
+		/// <summary>
+		/// The name under which a device's unique number is asked for; it stands for <see cref="deviceNumberPropertyName"/>
+		/// </summary>
+		public const string serialNumberUnique = "serialNumberUnique";
 		#endregion
 
 		#region IAutoGRAPHSettings
