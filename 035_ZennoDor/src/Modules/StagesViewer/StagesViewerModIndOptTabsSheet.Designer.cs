@@ -414,7 +414,7 @@ namespace ZennoDor.Modules.StagesViewer
         {
             var names = GetUniqueStageName();
             stage.stagesName = names.Item1;
-            GarraTix.StoreMultiCaption captions = stage.description;
+            GarraTix.StoreMultiCaption captions = stage.description ?? (stage.description = new GarraTix.StoreMultiCaption());
             var values = new SortedDictionary<string, string>();
             values.Add("ru", names.Item2);
             captions.SetCaptions(values);
