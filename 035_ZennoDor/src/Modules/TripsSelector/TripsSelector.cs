@@ -449,7 +449,7 @@ namespace ZennoDor.Modules.TripsSelector
             ValueUpdateType[] updated_arr, int[] status_arr, string[] caption_arr, GarraTix.StatusStage[] stages,
             Array srcOrdinateArr, ReturnType ordinateReturnType, Array srcAbscissArr, ReturnType abscissReturnType, int maxLineDur)
         {
-            GarraTix.BaseOperator orOp = ArrayOperations.operatorCreators[(int)ordinateReturnType].Invoke(srcOrdinateArr);
+            BaseOperator orOp = ArrayOperations.operatorCreators[(int)ordinateReturnType].Invoke(srcOrdinateArr);
             OperandChangeChecker orChanged = ArrayOperations.changeCheckers[(int)ordinateReturnType];
 
             TimeSpan tsMaxLineDur = maxLineDur == 0 ? TimeSpan.MaxValue : TimeSpan.FromMinutes(maxLineDur);
@@ -537,7 +537,7 @@ namespace ZennoDor.Modules.TripsSelector
 
             DateTime[] outUDT = new DateTime[newSize];
             Array outOr = Array.CreateInstance(DevPrmInfo.returnTypes[(int)ordinateReturnType], newSize);
-            GarraTix.BaseOperator setOr = ArrayOperations.operatorCreators[(int)ordinateReturnType].Invoke(outOr);
+            BaseOperator setOr = ArrayOperations.operatorCreators[(int)ordinateReturnType].Invoke(outOr);
 
             if (srcAbscissArr == udt)
             {
@@ -665,8 +665,8 @@ namespace ZennoDor.Modules.TripsSelector
             }
             //абсцисса отлична от времени
             Array outAbs = Array.CreateInstance(DevPrmInfo.returnTypes[(int)abscissReturnType], newSize);
-            GarraTix.BaseOperator abs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(srcAbscissArr);
-            GarraTix.BaseOperator setAbs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(outAbs);
+            BaseOperator abs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(srcAbscissArr);
+            BaseOperator setAbs = ArrayOperations.operatorCreators[(int)abscissReturnType].Invoke(outAbs);
             GapSetter setAbsEq = ArrayOperations.gapSetters[(int)abscissReturnType];
             if (status_arr is not null)
             {
