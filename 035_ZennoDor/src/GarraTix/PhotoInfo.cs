@@ -3,7 +3,8 @@ using System;
 namespace GarraTix
 {
 	/// <summary>
-	/// A photo file of a device found in the photo storage (035's DeviceDataBase lists them for a period; written from
+	/// A photo file of a device found in the photo storage (DeviceDataBase lists them for a period; in 035, not 001:
+	/// 012 imports GarraTix and ServerProtocol.Universal, whose PhotoInfo is another class; written from
 	/// its callers).
 	/// </summary>
 	public class PhotoInfo
