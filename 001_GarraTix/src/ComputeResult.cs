@@ -1,20 +1,22 @@
+using System;
+
 namespace GarraTix
 {
 	/// <summary>
-	/// How the computing of a device's data for a report ended, when it gave no data.
+	/// Why the data of an element were not computed (DataArrays.ComputeResult); 0 is a computed element.
 	/// </summary>
 	public enum ComputeResult
 	{
-		Unlaoded,
+		Unlaoded = 1,
 		No_Track,
 		NoData,
 		LoadError,
+		ErrorDeviceSelectorNotConnected,
 		Cancelled,
 		OutOfMemory,
 		NotTrips,
+		NotTripsTrackAreaNotPresent,
 		NotTripsNoImplement,
 		NotTripsImplAreaNotPresent,
-		NotTripsTrackAreaNotPresent,
-		ErrorDeviceSelectorNotConnected,
 	}
 }

@@ -77,6 +77,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			return name;
 		}
 
+		/// <summary>Suffixes of the column names built from a parameter.</summary>
+		private static readonly string[] esg;
+
+		/// <summary>Names of the default parameters.</summary>
+		private static readonly HashSet<string> esh;
+
+		/// <summary>Names of the information columns (<see cref="DeviceDataHandler.PrmsInfoColumn"/>).</summary>
+		private static readonly HashSet<string> esi;
+
 		static CalcPrmsSettings()
 		{
 			esg = new[] { "\x00c5c6", "\x00f7f1", "\x00c8cc", "\x00ccc9" };

@@ -242,7 +242,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 if ((object)group is GarraTix.DevPrmInfo prmInfo)
                 {
-                    dxr(prmInfo, result, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
+                    addColumn(prmInfo, result, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
                 }
                 else
                 {
@@ -252,7 +252,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     GarraTix.DevPrmInfo[] devPrmInfoArray = group.devPrmInfoArray;
                     for (int i = 0; i < devPrmInfoArray.Length; i++)
                     {
-                        dxr(devPrmInfoArray[i], band.children, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
+                        addColumn(devPrmInfoArray[i], band.children, columns, ref useRowsLayout, ref addValueType, ref name, ref lastBand);
                     }
                     lastBand = null;
                 }
@@ -292,6 +292,67 @@ namespace ZennoDor.Modules.DeviceDataHandler
         internal static GarraTix.LookUpEditItem[] getRouteTypeDescriptions(GFTypeDescription[] types)
         {
             return System.Linq.Enumerable.Where<GFTypeDescription>(types, (System.Func<GFTypeDescription, bool>)(ku.edc ?? (ku.edc = new System.Func<GFTypeDescription, bool>(ku.dzw.ehk)))).Select<GFTypeDescription, GarraTix.LookUpEditItem>((System.Func<GFTypeDescription, GarraTix.LookUpEditItem>)(ku.edd ?? (ku.edd = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehl)))).ToArray<GarraTix.LookUpEditItem>();
+        }
+    
+
+        /// <summary>The route looked for by the guid of the route info being set.</summary>
+        private sealed class lx
+        {
+            public DevPrmsRouteInfo emy;
+
+            internal bool emz(Route route) => route.RouteGuid == emy.guid;
+        }
+
+        /// <summary>The routes to delete, by their guids.</summary>
+        private sealed class ly
+        {
+            public Guid[] ena;
+
+            internal bool enb(Route route) => ena.Contains(route.RouteGuid);
+        }
+
+        /// <summary>The tasks to delete, by their guids.</summary>
+        private sealed class ma
+        {
+            public Guid[] enf;
+
+            internal bool eng(TaskItem task) => enf.Contains(task.TaskGuid);
+        }
+
+        /// <summary>
+        /// The handler's lambdas that capture nothing: one instance and the delegates cached from it.
+        /// </summary>
+        [Serializable]
+        private sealed class ku
+        {
+            public static readonly ku dzw = new ku();
+            public static Func<AGBandInfo, float> ecz;
+            public static Func<GFTypeDescription, bool> eda;
+            public static Func<GFTypeDescription, LookUpEditItem> edb;
+            public static Func<GFTypeDescription, bool> edc;
+            public static Func<GFTypeDescription, LookUpEditItem> edd;
+
+            /// <summary>A band's width.</summary>
+            internal float ehh(AGBandInfo band) => band.width;
+
+            /// <summary>A geofence type other than the empty one (id 0, listed first by itself).</summary>
+            internal bool ehi(GFTypeDescription type) => type.id != 0;
+
+            internal LookUpEditItem ehj(GFTypeDescription type) => new LookUpEditItem((decimal)type.id, type._description);
+
+            /// <summary>A route type other than the empty one (id 0).</summary>
+            internal bool ehk(GFTypeDescription type) => type.id != 0;
+
+            internal LookUpEditItem ehl(GFTypeDescription type) => new LookUpEditItem((decimal)type.id, type._description);
+
+            /// <summary>An implement track with no points of work.</summary>
+            internal bool egp(ImplementTrack track) => !track.IsNotEmpty;
+
+            /// <summary>A geofence element (not a group).</summary>
+            internal bool eid(GroupOrElementInfo node) => node.Type == GroupNodeType.Element;
+
+            /// <summary>A zone element (not a group).</summary>
+            internal bool eie(GroupOrElementInfo node) => node.Type == GroupNodeType.Element;
         }
     }
 }
