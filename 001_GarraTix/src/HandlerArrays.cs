@@ -78,6 +78,10 @@ namespace GarraTix
 		public long[] taskViolations;
 		public Guid[] taskNextGeoFence;
 
+		// what the handler draws on the map to show how it worked (circles and lines)
+		public List<Circles> debugCircles;
+		public Coordinates[] debugLines;
+
 		/// <summary>The parks found in the track (their first and last point, centre and radius).</summary>
 		public List<StageInfo> parksList;
 		/// <summary>The spans of the fuel-rate statuses, by which trips are cut when they are cut by the sensors.</summary>

@@ -25,6 +25,36 @@ namespace GarraTix
 		{
 		}
 
+		/// <summary>What the fields were last set from.</summary>
+		public TripFieldsParams tripParams;
+
+		/// <summary>
+		/// Sets the fields from the trip's end: the time, run and coordinates of its point, its address,
+		/// and the statuses of the geofences it is in (one a level, through the initial data's geofence statuses).
+		/// </summary>
+		public void setRecord(TripFieldsParams p)
+		{
+			tripParams = p;
+			if (p?.data == null) return;
+			int i = p.position;
+			DataArrays data = p.data;
+			UDT = data.udt != null && i >= 0 && i < data.udt.Length ? data.udt[i] : default;
+			Distance = data.run != null && i >= 0 && i < data.run.Length ? data.run[i] : 0;
+			var location = Location.Empty;
+			if (data.crds != null && i >= 0 && i < data.crds.Length)
+				location.crds = data.crds[i];
+			location.addr = p.address;
+			var gfStatuses = initInfo?.gfStatuses;
+			if (gfStatuses != null && p.geoFences != null)
+			{
+				if (p.geoFences.Length > 0) gfStatuses.TryGetValue(p.geoFences[0], out location.gf1);
+				if (p.geoFences.Length > 1) gfStatuses.TryGetValue(p.geoFences[1], out location.gf2);
+				if (p.geoFences.Length > 2) gfStatuses.TryGetValue(p.geoFences[2], out location.gf3);
+				if (p.geoFences.Length > 3) gfStatuses.TryGetValue(p.geoFences[3], out location.gf4);
+			}
+			Location = location;
+		}
+
 		public void resetRead()
 		{
 			read = false;
