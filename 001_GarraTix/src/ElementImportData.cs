@@ -5,7 +5,8 @@ namespace GarraTix
 {
 	/// <summary>
 	/// One imported setting of an element: its text value and description; for an imported sensor,
-	/// the keys of the operators in its expression and the least volume that counts as a filling.
+	/// its number, the unit of its values, the keys of the operators in its expression and the least
+	/// volume that counts as a filling.
 	/// </summary>
 	public class ElementImportData
 	{
@@ -13,6 +14,9 @@ namespace GarraTix
 		public string Description;
 		public List<string> OperatorKeys = new List<string>();
 		public double MinFillingVolume;
+		// an imported sensor's number and the unit of its values
+		public int id;
+		public string Unit;
 
 		public ElementImportData(string value)
 		{

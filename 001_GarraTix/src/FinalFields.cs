@@ -49,6 +49,7 @@ namespace GarraTix
 		public TimeSpan DTFilteringTime;
 		public TimeSpan GFFindingTime;
 		public TimeSpan SearchAddrTime;
+		public TimeSpan SearchPhotoTime;
 		public TimeSpan TabularCompTime;
 		public TimeSpan TripCompTime;
 		public TimeSpan FinalCompTime;

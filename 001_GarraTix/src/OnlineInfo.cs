@@ -37,6 +37,8 @@ namespace GarraTix
 		public InspectionCalcStatus inspCalcStatus;
 		public InspectionNotification inspNotification;
 		public Dictionary<string, double> techControlValues;
+		/// <summary>How the device or group is shown (as the device selector gives it).</summary>
+		public ViewProperties viewProperties;
 		/// <summary>The device does not move (it has no track).</summary>
 		public bool stationary;
 		/// <summary>The computing ran out of memory.</summary>

@@ -6,5 +6,11 @@ namespace GarraTix
 		public TypeModeRouteVectorMap typeModeRouteVectorMap;
 
 		public bool IsEnabledOneNode { get; set; }
+
+		/// <summary>The settings the device data handler finds its routes with: the shortest route, as a new setting has.</summary>
+		public static SettingsRouteVectorMap GetSettingsForNavigationMines()
+		{
+			return new SettingsRouteVectorMap { typeModeRouteVectorMap = TypeModeRouteVectorMap.Shortest };
+		}
 	}
 }
