@@ -42,6 +42,8 @@ namespace GarraTix
 
 		/// <summary>The data the fields were filled with so far (the DataType bits written).</summary>
 		public DataType modifiedFlags;
+		/// <summary>The fields come from a full calculation of the parameter (not a partial one), so the next parameters go on from them.</summary>
+		public bool fullCalc;
 		/// <summary>The kind of element the values found (for a value that names elements).</summary>
 		public ElementType autoType;
 		// what the records are read from, and the entry (its position in the data, its record in the loader) being set

@@ -53,8 +53,8 @@ namespace ZennoDor.Modules.SettingsLogger
             if (ShellProvider == null)
                 return null;
             return
-                ((IEnumerable<Guid>) ShellProvider.FindModules(module => module is ISettingsLogger))
-                    .Select(moduleGuid => (ISettingsLogger) ShellProvider.GetModule(shell => shell.Modules, moduleGuid))
+                ((IEnumerable<Guid>) ShellProvider.GetModulesGuidArray(module => module is ISettingsLogger))
+                    .Select(moduleGuid => (ISettingsLogger) ShellProvider.GetModuleInfo(moduleGuid)?.module)
                     .FirstOrDefault();
         }
 

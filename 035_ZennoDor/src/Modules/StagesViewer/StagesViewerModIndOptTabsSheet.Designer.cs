@@ -109,8 +109,8 @@ namespace ZennoDor.Modules.StagesViewer
                 }
             }
 
-            GarraTix.GroupOrElementInfo[] elements = e.ShellProvider.GetGroupOrElementInfo(GarraTix.ElementType.Device, default(Guid), true);
-            Dictionary<GarraTix.ModuleInfo, GarraTix.DevPrmsGroupInfo[]> groupsByModule = e.ShellProvider.GetDevPrmsGroups(elements[0].GUID, GarraTix.DevPrmsType.All, GarraTix.ImagesSize.Small);
+            GarraTix.GroupOrElementInfo[] elements = e.ShellProvider.GetElementNodes(GarraTix.ElementType.Device, default(Guid), true);
+            Dictionary<GarraTix.ModuleInfo, GarraTix.DevPrmsGroupInfo[]> groupsByModule = e.ShellProvider.GetDeviceDataHandlersDevPrmInfo(elements[0].GUID, GarraTix.DevPrmsType.All, GarraTix.ImagesSize.Small);
 
             GridViewMenu<ParamTabStages>.Create(FindForm(), gridView, barManager, null, CreateStage);
 
