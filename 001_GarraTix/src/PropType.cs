@@ -71,5 +71,7 @@ namespace GarraTix
 		Int32 = Integer,
 		System_String = String,
 		Check = Bool,
+		// a tare table, as the properties registry names it
+		Tare = TareTable,
 	}
 }

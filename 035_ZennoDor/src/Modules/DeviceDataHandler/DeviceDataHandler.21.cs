@@ -236,7 +236,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 							}
 						}
 
-						var motionType = harrays.motion.Last();
+						var motionType = (MotionState)harrays.motion.Last();
 
 						if (motionType is MotionState.Moving or MotionState.Flight)
 						{
@@ -244,7 +244,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 							// different state. If every item shares the state, its start is
 							// unknown, so it is measured from the first record and flagged as
 							// greater.
-							int motionPos = Array.FindLastIndex(harrays.motion, x => x != motionType);
+							int motionPos = Array.FindLastIndex(harrays.motion, x => x != (byte)motionType);
 
 							if (motionPos < 0)
 							{

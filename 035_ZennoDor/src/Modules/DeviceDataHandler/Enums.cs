@@ -258,7 +258,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     SpecificValue,
     DiscreteDerivative,
-    WeightedPartition
+    WeightedPartition,
+    // the same value under the name the distance check uses: the specific value, the one that can be taken per distance
+    пробег = SpecificValue
   }
 
   public enum TaskParameterType
