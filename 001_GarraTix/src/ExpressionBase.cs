@@ -44,6 +44,42 @@ namespace GarraTix
 		/// (the previous trip fields, the final fields), or null.</summary>
 		public abstract void ___Invoke(Array array, int i, object parms);
 
+		/// <summary>
+		/// The element (device, geofence, driver or implement) that the identifier (e.g. an iButton's code)
+		/// belongs to at the time (at any time with anyPeriod), by the element tables' identifiers: its
+		/// GUID, with its kind in valueType; the element and its identifier text (the identifier as the
+		/// format shows it where the table has no text) are noted in found under the identifier's period.
+		/// Guid.Empty and the given kind when no element has the identifier.
+		/// </summary>
+		public static Guid elementByID(long id, bool anyPeriod, DateTime time, Dictionary<PeriodicID<long>, Tuple<GroupOrElementInfo, string>> found,
+			IElements devices, IElements geoFences, IElements drivers, IElements implements, string format, IDataViewerFormatters formatters,
+			ElementType elementType, ref ElementType valueType)
+		{
+			var tables = new[] { devices, geoFences, drivers, implements };
+			var types = new[] { ElementType.Device, ElementType.GeoFence, ElementType.Driver, ElementType.Implement };
+			for (int t = 0; t < tables.Length; t++)
+			{
+				IElements elements = tables[t];
+				if (elements?.ById == null || !elements.ById.TryGetValue(id, out PropertyTable table) || table == null)
+					continue;
+				foreach (PropertyTableItem entry in table.Entries)
+				{
+					if (!(entry.value is Tuple<GroupOrElementInfo, string> pair) || pair.Item1 == null || !(anyPeriod || entry.IsValidAt(time)))
+						continue;
+					valueType = types[t];
+					if (found != null)
+					{
+						var key = new PeriodicID<long>(id, entry.startDT, entry.endDT);
+						if (!found.ContainsKey(key))
+							found.Add(key, Tuple.Create(pair.Item1, pair.Item2 ?? (formatters != null ? formatters.ToCustomString(id, format) : id.ToString())));
+					}
+					return pair.Item1.GUID;
+				}
+			}
+			valueType = elementType;
+			return Guid.Empty;
+		}
+
 		public static TimeSpan minutes(double value)
 		{
 			return TimeSpan.FromMinutes(value);

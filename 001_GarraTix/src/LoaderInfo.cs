@@ -21,6 +21,8 @@ namespace GarraTix
 		public object loader;
 		public DateTime? firstDT;
 		public DateTime? lastDT;
+		/// <summary>The kind of file the loader read.</summary>
+		public FileType recType;
 		/// <summary>The loader holds only a file's header, no data records.</summary>
 		public bool isHeader;
 		/// <summary>The source's key and component, copied from it, by which loaders and sources are matched.</summary>
@@ -38,6 +40,9 @@ namespace GarraTix
 			this.length = length;
 			this.items = items;
 		}
+
+		/// <summary>The date of the loader's file.</summary>
+		public DateTime dateTime => source?.dateTime ?? default;
 
 		/// <summary>The number of records read.</summary>
 		public int count => items?.Count ?? 0;
