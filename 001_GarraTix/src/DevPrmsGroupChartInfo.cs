@@ -7,6 +7,6 @@ namespace GarraTix
 	{
 		public string name;
 		public string description;
-		public DevPrmInfo[] devPrmInfoArray;
+		public DevPrmChartInfo[] devPrmInfoArray;
 	}
 }

@@ -15,5 +15,11 @@ namespace GarraTix
 		public string parameter;
 		public string oper;
 		public string value;
+
+		/// <summary>An element's main image read as element image properties (its image and opacity).</summary>
+		public static explicit operator ElementImageProps(MainImageProps props)
+		{
+			return props == null ? null : new ElementImageProps { image = props.image, opaque = props.opaque };
+		}
 	}
 }

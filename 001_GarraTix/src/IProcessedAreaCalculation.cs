@@ -13,8 +13,7 @@ namespace GarraTix
 
 		void SetUnits(Guid guid, Unit[] units);
 
-		/// <summary>The area (GUID) as the tracks processed it, with its image in the given format when bitmap is set.</summary>
-		AreaInfo CalculateArea(Guid id, DeviceTrack[] tracks, bool bitmap, ImageFormat imageFormat = null,
-			CancellationToken cancellationToken = default(CancellationToken), ReportProgress reportProgress = null, bool extended = true);
+		/// <summary>The area (GUID) as the tracks processed it (with its image in the given format for the areas' report).</summary>
+		AreaInfo CalculateArea(Guid areaId, DeviceTrack[] deviceTracks, bool areaMode, ImageFormat imageFormat, CancellationToken cancel, ReportProgress progress);
 	}
 }
