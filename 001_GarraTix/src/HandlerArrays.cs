@@ -41,6 +41,10 @@ namespace GarraTix
 		public Color[] naviMapColors;
 		public AGBitArray possibleSpeedError;
 		public int defSpeedLimit;
+		// what the map gives for the points: the speed limit, the street and the toll-road (Platon) section
+		public int[] speedLimit;
+		public string[] streets;
+		public string[] platon;
 		/// <summary>The speed taken from a parameter, when one gives it.</summary>
 		public double[] speedByPrm;
 		/// <summary>For each geofence level, the points that lie out of it; the same for the routes.</summary>
