@@ -98,6 +98,9 @@ namespace GarraTix
 		public ReportTimeSpan[] parkSpans;
 		public ReportTimeSpan[] noTripSpans;
 		public ReportTimeSpan[] blindSpans;
+		/// <summary>The processed-area report's rows, by area and by device.</summary>
+		public ZennoDor.ImplementInfo[] completedAreasByArea;
+		public ZennoDor.ImplementInfo[] completedAreasByDevice;
 		/// <summary>Some implement filter of the period is empty.</summary>
 		public bool emptyImplFiltrExists;
 		// values computed once and kept for the next parameters

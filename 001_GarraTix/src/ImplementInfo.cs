@@ -1,6 +1,7 @@
 using System;
 using GarraTix;
 
+// In the namespace its callers name; it sits in the core because DataArrays holds the processed-area rows.
 namespace ZennoDor
 {
     /// <summary>
