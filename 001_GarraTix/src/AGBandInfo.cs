@@ -13,5 +13,11 @@ namespace GarraTix
 		public int rowCount = 1;
 		public List<AGBandInfo> children = new List<AGBandInfo>();
 		public List<AGColumnInfo> columns = new List<AGColumnInfo>();
+
+		public AGBandInfo(string name, string caption)
+		{
+			this.name = name;
+			this.caption = caption;
+		}
 	}
 }

@@ -80,7 +80,7 @@ namespace GarraTix
 		Dictionary<ModuleInfo, DevPrmsGroupInfo[]> GetDeviceDataHandlersDevPrmInfo(Guid guid, DevPrmsType type, ImagesSize imagesSize);
 		int GetCalculationThreadsCount();
 
-		string GetAbsoluteFileName(string baseFolder, string fileName, bool expandEnvVariables);
+		string GetAbsoluteFileName(string baseFolder, string fileName, bool expandEnvVariables = false);
 		string GetRelativeFileName(string baseFolder, string absFileName, bool expandEnvVariables);
 
 		IDisposable CreateAga2Obj(bool isRus);

@@ -19,6 +19,14 @@ namespace GarraTix
 			Display = display;
 		}
 
+		/// <summary>An item with a tag of its own (a short code the list keeps beside the value).</summary>
+		public LookUpEditItem(object value, string display, string tag) : this(value, display)
+		{
+			Tag = tag;
+		}
+
+		public string Tag { get; set; }
+
 		public override string ToString()
 		{
 			return Display;

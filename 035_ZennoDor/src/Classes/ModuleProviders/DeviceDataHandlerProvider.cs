@@ -321,7 +321,7 @@ namespace ZennoDor.Classes.ModuleProviders
                         {
                             CalcPrmsSettings calcPrmsSettings = settings[0] as CalcPrmsSettings;
                             if (calcPrmsSettings != null)
-                                needParams = new NeedParamsForReport(calcPrmsSettings.GetNameParamsForOnlineInfo(), new HashSet<string>(), false);
+                                needParams = new NeedParamsForReport(calcPrmsSettings.GetNameParamsForOnlineInfo(), new HashSet<string>());
                         }
                         InitComputeInfo computeInfo = deviceDataHandler.GetInitComputeInfo(shell, request.guid, null, null, null, ImagesSize.Small, ImagesSize.Small, alternateTimeZoneInfo, null, null, null, cancellationToken, null, false, null, null, null, false, needParams, null);
                         if (cancellationToken.IsCancellationRequested)
