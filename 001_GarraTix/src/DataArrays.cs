@@ -70,7 +70,7 @@ namespace GarraTix
 		public bool searchAddrTrip;
 		public bool searchStreets;
 		public bool searchPlaton;
-		public object aga2Obj;
+		public IDisposable aga2Obj;
 		// the track: its colour, the cursor colour and image of each point, and where colouring starts
 		public Color[] trackColor;
 		public Color[] cursorColor;
@@ -89,8 +89,8 @@ namespace GarraTix
 		public DevPrmsGroupChartInfo[] tabularPrmsGroupChartInfoArray;
 		public double[][] tripWeightArrays;
 		public double[][] tripWeightSumArrays;
-		public int[] usingInTripUpdatedIndexes;
-		public Array[] usingInTripValues;
+		public List<int>[] usingInTripUpdatedIndexes;
+		public Array[][] usingInTripValues;
 		/// <summary>The sharers' description and value at each range of the trip table.</summary>
 		public string[,] sharer;
 		public Array sharerIndexes;

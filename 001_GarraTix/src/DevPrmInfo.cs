@@ -22,7 +22,8 @@ namespace GarraTix
 		public int columnWidth;
 		public double min;
 		public double max;
-		public Color graphColor;
+		/// <summary>The colour (ARGB) of the parameter's graph.</summary>
+		public int graphColor;
 		public StatusesDefinedType onStatusesDefined;
 		public DevSwitchPrmStatusInfo[] onStatusesInfo;
 		public DevSwitchPrmStatusInfo[] offStatusInfo;

@@ -11,7 +11,8 @@ namespace GarraTix
 	public class DevSwitchPrmStatusInfo
 	{
 		public string description;
-		public Color color;
+		/// <summary>The status's colour (ARGB).</summary>
+		public int color;
 		public Operator oper;
 		public double value;
 		public string imageName;
@@ -33,7 +34,7 @@ namespace GarraTix
 		public DevSwitchPrmStatusInfo(string description, int color, StatusesDefinedType statusType)
 		{
 			this.description = description;
-			this.color = Color.FromArgb(color);
+			this.color = color;
 			this.statusType = statusType;
 		}
 
