@@ -14,6 +14,17 @@ namespace GarraTix
 			bits = new BitArray(length);
 		}
 
+		private AGBitArray(BitArray bits)
+		{
+			this.bits = bits;
+		}
+
+		/// <summary>The flags of a BitArray (the same flags, not a copy).</summary>
+		public static implicit operator AGBitArray(BitArray bits)
+		{
+			return bits == null ? null : new AGBitArray(bits);
+		}
+
 		public int Length => bits.Length;
 
 		public bool this[int index]
