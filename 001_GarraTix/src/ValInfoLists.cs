@@ -41,6 +41,13 @@ namespace GarraTix
 			limit.AddRange(src.limit);
 		}
 
+		/// <summary>Empties every list (the lists are filled again for the next range).</summary>
+		public void Clear()
+		{
+			foreach (var list in lists)
+				list.Clear();
+		}
+
 		private IEnumerable<List<int>> lists => new[] { u, count, tcount, duration, distance, valid, level, spec, limit };
 
 		/// <summary>Every position the lists name, once each, in order.</summary>
