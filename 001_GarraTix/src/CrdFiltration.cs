@@ -1,36 +1,39 @@
+using System;
+
 namespace GarraTix
 {
 	/// <summary>
-	/// What the coordinate filtration made of a record's position. A record that holds no position
-	/// keeps the default 0; an accepted position is OK, which the callers also name Valid, Normal,
-	/// Accept, AcceptedByDistance, NoFiltration and PassAll; the other values tell why a position
-	/// was rejected or how it was treated.
+	/// What the coordinate filtration made of a record's coordinates (DataArrays.llf, one a record). A new array holds OK
+	/// everywhere: the handler marks the rejected ones, and the track, distances and geofences use the OK ones only.
 	/// </summary>
-	public enum CrdFiltration : byte
+	public enum CrdFiltration
 	{
-		OK = 1,
-		/// <summary>The record's time was rejected by the time filtration.</summary>
+		OK,
+		// rejected by the record's own filtration flag, two records in one second, no fix (HDOP 0), a jump, too inaccurate
 		CrdFiltration,
-		/// <summary>Not later than the last accepted position.</summary>
 		Collision_1S,
 		ZeroHDOP,
 		Teleportation,
 		Inaccuracy,
-		/// <summary>Accepted, but left out of the correction.</summary>
+		// kept out of the time correction
 		SkipCorrection,
+		// rejected on the angular velocity or the linear acceleration of the move to it
 		RejectedOnAngVelocity,
 		RejectedOnLinAcceleration,
+		// inside a route's polygon (seen or foreseen), then filtered out
 		InRoutePoly,
 		InRoutePoly_Foreseen,
 		Filtered,
+		// struck out
 		Striked,
 
+		// the same value under the names some callers use (new values go above these)
+		Normal = OK,
 		Valid = OK,
 		_Valid = OK,
-		Normal = OK,
 		Accept = OK,
-		AcceptedByDistance = OK,
 		NoFiltration = OK,
-		PassAll = OK,
+		// the jump check's answer for a move it accepts (the handler compares it with OK)
+		AcceptedByDistance = OK,
 	}
 }

@@ -1,32 +1,31 @@
+using System;
+
 namespace GarraTix
 {
 	/// <summary>
-	/// What the time filtration made of a record's time. Undefined (0) is a good time as read and
-	/// OK (1) a good time that was corrected; every greater value is a time that is not used. The
-	/// rewritten draft filtration names the values DT_1 to DT_11.
+	/// What the time filtration made of a record's time (HandlerArrays.dtf, one byte a record; the handler compares the
+	/// bytes). A new array holds Undefined: the time is kept. Up to JumpCorrectedMinSeconds the record starts or ends the
+	/// data, up to IntermediatePos its time is used as it is; the records above get their times from their neighbours.
 	/// </summary>
 	public enum DTFiltration : byte
 	{
-		Undefined = 0,
-		/// <summary>A time brought back into the period between the good times around it.</summary>
-		JumpCorrectedMinSeconds = 1,
+		Undefined,
+		JumpCorrectedMinSeconds,
+		IntermediatePos,
+		TimeEqualsToPrev,
+		SkipTimeUntilCD,
 		UnknownType,
 		Incomplete,
 		SimpleClone,
 		CRCInvalid,
 		MinDTValue,
 		InvalidTime,
-		/// <summary>Later than eight days after the first connection time.</summary>
 		FromFCT,
-		/// <summary>Before the first fix after the device was switched on.</summary>
-		SkipTimeUntilCD,
-		/// <summary>Not later than the time before it.</summary>
-		TimeEqualsToPrev,
-		/// <summary>Later than the next good time; set to it.</summary>
+		// a time past the end of the period, set to its bound
 		DT_11,
 
-		OK = JumpCorrectedMinSeconds,
-		IntermediatePos = JumpCorrectedMinSeconds,
+		// the same values under the names some callers use (the draft reader numbers them; new values go above these)
+		OK = Undefined,
 		DT_1 = JumpCorrectedMinSeconds,
 		DT_2 = UnknownType,
 		DT_3 = Incomplete,

@@ -3,25 +3,27 @@ using System;
 namespace GarraTix
 {
 	/// <summary>
-	/// The flags of a device record: what the record was written for (the FLASH_* events, one bit
-	/// each in the low byte, the power-on event at 0x100), the GPS validity bits and the
-	/// alternate-fuel (FaAlt) flag. No source gives the device's bit layout past the low byte: the
-	/// higher bits are given in order here, clear of bit 1024 (which the time filtration reads).
+	/// The flags of a device record (DataArrays.flags): the low byte holds the inputs, bit 10 (1024) is set when the
+	/// device was powered on (the handler reads it from the record's inputs), the other record flags follow it in the order
+	/// of their flag numbers (1 the user flag ... 9 power on), then the GPS state bits.
 	/// </summary>
 	[Flags]
 	public enum InputFlags : uint
 	{
-		FLASH_USER_FLAG = 0x1,
-		FLASH_NEW_RECORD_FLAG = 0x2,
-		FLASH_NEW_TIME_FLAG = 0x4,
-		FLASH_NEW_LOC_FLAG = 0x8,
-		FLASH_NEW_MOTION_FLAG = 0x10,
-		FLASH_NEW_INPUT_FLAG = 0x20,
-		FLASH_NEW_FIELD_STATUS_FLAG = 0x40,
-		FLASH_NEW_SPEED_FLAG = 0x80,
-		FLASH_NEW_POWER_ON_FLAG = 0x100,
-		GPS_TIME_POSITION_VALID = 0x800,
-		GPS_INFORMATION_MASK = 0x3000,
-		FaAlt = 0x4000,
+		FLASH_NEW_POWER_ON_FLAG = 1u << 10,
+		FLASH_USER_FLAG = 1u << 11,
+		FLASH_NEW_RECORD_FLAG = 1u << 12,
+		FLASH_NEW_TIME_FLAG = 1u << 13,
+		FLASH_NEW_LOC_FLAG = 1u << 14,
+		FLASH_NEW_MOTION_FLAG = 1u << 15,
+		FLASH_NEW_INPUT_FLAG = 1u << 16,
+		FLASH_NEW_FIELD_STATUS_FLAG = 1u << 17,
+		FLASH_NEW_SPEED_FLAG = 1u << 18,
+		// the time and the position of the record are valid
+		GPS_TIME_POSITION_VALID = 1u << 19,
+		// any of these bits marks the GPS information as not usable
+		GPS_INFORMATION_MASK = 1u << 20,
+		// the altitude is not taken from the record
+		FaAlt = 1u << 21,
 	}
 }

@@ -74,23 +74,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 for (int i = 0; asmEquals && i < separateoneLength.Length; i++)
                 {
-                    asmEquals = separateoneLength[i].IsSameAs(serachParprevCurVarsLength[i]);
+                    asmEquals = separateoneLength[i].IsEngineeringSame(serachParprevCurVarsLength[i]);
                 }
                 for (int i = 0; asmEquals && i < separatevalLength.Length; i++)
                 {
-                    asmEquals = separatevalLength[i].IsSameAs(serachSepprevCurVarsLength[i]);
+                    asmEquals = separatevalLength[i].IsEngineeringSame(serachSepprevCurVarsLength[i]);
                 }
                 for (int i = 0; asmEquals && i < separateselectLength.Length; i++)
                 {
-                    asmEquals = separateselectLength[i].IsSameAs(serachSelprevCurVarsLength[i]);
+                    asmEquals = separateselectLength[i].IsEngineeringSame(serachSelprevCurVarsLength[i]);
                 }
                 for (int i = 0; asmEquals && i < separatearchLength.Length; i++)
                 {
-                    asmEquals = separatearchLength[i].IsSameAs(serachArchprevCurVarsLength[i]);
+                    asmEquals = separatearchLength[i].IsEngineeringSame(serachArchprevCurVarsLength[i]);
                 }
                 for (int i = 0; asmEquals && i < separatereqLength.Length; i++)
                 {
-                    asmEquals = separatereqLength[i].IsSameAs(serachreqprevCurVarsLength[i]);
+                    asmEquals = separatereqLength[i].IsEngineeringSame(serachreqprevCurVarsLength[i]);
                 }
 
                 if (asmEquals && !initial)
@@ -102,23 +102,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         INTERNAL_VERSION_ID = prevCalcPrmsSettings.INTERNAL_VERSION_ID;
                         for (int i = 0; i < separateoneLength.Length; i++)
                         {
-                            separateoneLength[i].CopyCompiledFrom(serachParprevCurVarsLength[i]);
+                            separateoneLength[i].CopyFrom(serachParprevCurVarsLength[i]);
                         }
                         for (int i = 0; i < separatevalLength.Length; i++)
                         {
-                            separatevalLength[i].CopyCompiledFrom(serachSepprevCurVarsLength[i]);
+                            separatevalLength[i].CopyFrom(serachSepprevCurVarsLength[i]);
                         }
                         for (int i = 0; i < separateselectLength.Length; i++)
                         {
-                            separateselectLength[i].CopyCompiledFrom(serachSelprevCurVarsLength[i]);
+                            separateselectLength[i].CopyFrom(serachSelprevCurVarsLength[i]);
                         }
                         for (int i = 0; i < separatearchLength.Length; i++)
                         {
-                            separatearchLength[i].CopyCompiledFrom(serachArchprevCurVarsLength[i]);
+                            separatearchLength[i].CopyFrom(serachArchprevCurVarsLength[i]);
                         }
                         for (int i = 0; i < separatereqLength.Length; i++)
                         {
-                            separatereqLength[i].CopyCompiledFrom(serachreqprevCurVarsLength[i]);
+                            separatereqLength[i].CopyFrom(serachreqprevCurVarsLength[i]);
                         }
                     }
                     else
@@ -254,7 +254,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 parameter.Dependencies = deps;
 
-                founddependences(parametersByName, parameter.asm.classRefs);
+                AddClassDependencies(parametersByName, parameter.asm.classRefs);
 
                 AccumulableSettings settingsAccum = parameter.settings as AccumulableSettings;
                 if (settingsAccum != null)
@@ -279,10 +279,26 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 ModifiableSettings settingsModifiable = parameter.settings as ModifiableSettings;
                 if (settingsModifiable != null)
                 {
-                    AddModifiableDependencies(parametersByName, settingsModifiable);
+                    CollectClassDependencies(parametersByName, settingsModifiable);
                 }
             }
             return compileResult;
+        }
+
+        /// <summary>
+        /// The declaration of a named parameter in the compiled calculations: its type, name and initial value.
+        /// </summary>
+        private string NamedParameterCode(DeviceNamedParameter parameter)
+        {
+            return GetTypeString(parameter.returnType) + " " + parameter.name + " = " + GetTypeValueString(parameter.returnType) + ";";
+        }
+
+        /// <summary>
+        /// Adds the parameters that new settings start with (no file names any: new settings start without parameters,
+        /// the designer and the synchronizer add them).
+        /// </summary>
+        private static void AddDefaultParameters(List<DeviceParametersGroup> parameters, IZennoDor shell)
+        {
         }
 
         private string GetTypeString(ReturnType type)
@@ -321,22 +337,22 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         private void AddAccumulableDependencies(Dictionary<string, DeviceParameter> parametersByName, AccumulableSettings settings)
         {
-            founddependences(parametersByName, settings.accum1Asm.classRefs);
-            founddependences(parametersByName, settings.accum2Asm.classRefs);
+            AddClassDependencies(parametersByName, settings.accum1Asm.classRefs);
+            AddClassDependencies(parametersByName, settings.accum2Asm.classRefs);
             if (settings.reset)
             {
-                founddependences(parametersByName, settings.reset1Asm.classRefs);
-                founddependences(parametersByName, settings.reset2Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.reset1Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.reset2Asm.classRefs);
             }
         }
 
         private void AddSpecificDependencies(Dictionary<string, DeviceParameter> parametersByName, SpecificSettings settings)
         {
-            founddependences(parametersByName, settings.divisorAsm.classRefs);
+            AddClassDependencies(parametersByName, settings.divisorAsm.classRefs);
             if (settings.specificValueType)
             {
-                founddependences(parametersByName, settings.calc1Asm.classRefs);
-                founddependences(parametersByName, settings.calc2Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.calc1Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.calc2Asm.classRefs);
             }
         }
 
@@ -344,8 +360,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             if (settings.stateFixation && settings.reset)
             {
-                founddependences(parametersByName, settings.reset1Asm.classRefs);
-                founddependences(parametersByName, settings.reset2Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.reset1Asm.classRefs);
+                AddClassDependencies(parametersByName, settings.reset2Asm.classRefs);
             }
         }
     }

@@ -218,7 +218,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 if (prmSettings is null || prmSettings.Length < 2 || prmSettings.First() is null) continue;
 
-                var devPrmInfo = getDevPrmsArray(calcConfig.GUID, type, settings,
+                var devPrmInfo = inspect(calcConfig.GUID, type, settings,
                     (CalcPrmsSettings)prmSettings[0], null).Item1;
 
                 if (devPrmInfo is null) continue;
@@ -233,14 +233,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
             }
 
-            return dtj.Concat(variableNamesAndTypes)
+            return prmsInfoColumnNameTypes.Concat(variableNamesAndTypes)
                 .ToDictionary(i => i.Key, i => DataLoader.Converter.StringToType(i.Value.ToString()));
         }
 
         static void addDevePrm(Dictionary<string, ReturnType> dic, DevPrmInfo d)
         {
             var name = getPrmName(d);
-            if (dtj.ContainsKey(name)) return;
+            if (prmsInfoColumnNameTypes.ContainsKey(name)) return;
 
             calculateRealType(d, out var type, out var updatedType, out var unsafeResult);
             if (dic.ContainsKey(name))
@@ -317,17 +317,17 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                         foreach (var v in parameters)
                         {
-                            if (v.useIn(AddToTotal.FirstVal))
+                            if (v.isAddedToTrip(AddToTotal.FirstVal))
                                 prevParamName = add(
                                     new CalcVariableInfo(v, addFilter, GarraTix.AddValueType.FirstValue),
                                     variablesList, prevParamName);
 
-                            if (v.useIn(AddToTotal.LastVal))
+                            if (v.isAddedToTrip(AddToTotal.LastVal))
                                 prevParamName = add(
                                     new CalcVariableInfo(v, addFilter, GarraTix.AddValueType.FinalValue),
                                     variablesList, prevParamName);
 
-                            if (v.useIn(AddToTotal.DiffVal))
+                            if (v.isAddedToTrip(AddToTotal.DiffVal))
                                 prevParamName = add(
                                     new CalcVariableInfo(v, addFilter, GarraTix.AddValueType.DiffValue),
                                     variablesList, prevParamName);
@@ -339,7 +339,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 case ParametersAddFilter.UsingInFinal:
 
                     {
-                        foreach (var v in parameters.Where(i => i.useIn(AddToTotal.LastVal)))
+                        foreach (var v in parameters.Where(i => i.isAddedToFinal(AddToTotal.LastVal)))
                             prevParamName = add(
                                 new CalcVariableInfo(v, addFilter, GarraTix.AddValueType.FinalValue),
                                 variablesList, prevParamName);

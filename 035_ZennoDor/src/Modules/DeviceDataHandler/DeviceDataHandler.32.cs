@@ -62,7 +62,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             void FillTrip(List<AGDataFields> tableArray)
             {
-                var exp = new DataFieldsFiller(arrays);
+                var exp = new FieldsForAddingTransformator(arrays);
 
                 var timeZone = arrays.computeInfo.initInfo.timeZoneInfo;
                 var unixBase = new DateTime(1899, 12, 30);
@@ -98,8 +98,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         row.DISTANCE = arrays.run[c];
                     }
 
-                    exp.Fill();
-                    exp.Fill(row, c);
+                    exp.Reset();
+                    exp.FillFAFromDataArraysDTabularEntry(row, c);
 
                     tableArray.Add(row);
 
@@ -114,7 +114,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     if (staArrays == null)
                     {
-                        var staExp = new StageFieldsFiller(arrays, dataTable);
+                        var staExp = new DataArraySliceHelper(arrays, dataTable);
 
                         int stageIndex = 0;
                         int counterStages = 1;
@@ -138,7 +138,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                             recordStage.SERNUM = serNum;
 
-                            staExp.Fill(a, box, recordStage, stageIndex, 0, arrays.tripsInfo[stageIndex].startPos, arrays.tripsInfo[stageIndex].endPos, counterStages, null, default);
+                            staExp.FillDataArraysDEntryFromDataArraysTrip(a, box, recordStage, stageIndex, 0, arrays.tripsInfo[stageIndex].startPos, arrays.tripsInfo[stageIndex].endPos, counterStages, null, default);
 
                             tableArray.Add(recordStage);
 
@@ -155,7 +155,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     Array[] stagesArray = staArrays.stage;
                     var staItems = staArrays.stagesInfoArray;
 
-                    var stagesExp = new StageFieldsFiller(arrays, stagesArray);
+                    var stagesExp = new DataArraySliceHelper(arrays, stagesArray);
 
                     int i1 = 0;
                     int ct = stagesArray[0].Length;
@@ -175,7 +175,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             recordStage.GROUP_NAME = groupPath;
                             recordStage.SERNUM = serNum;
 
-                            stagesExp.Fill(a, box, recordStage, i1, stagesInfo.Status, stagesInfo.startPos, stagesInfo.endPos, staArrays.tripIndex, null, default);
+                            stagesExp.FillDataArraysDEntryFromDataArraysTrip(a, box, recordStage, i1, stagesInfo.Status, stagesInfo.startPos, stagesInfo.endPos, staArrays.tripIndex, null, default);
 
                             tableArray.Add(recordStage);
                         }
@@ -239,19 +239,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
             var serialNumber = a.GetSerialNumber(arays.computeInfo.guid);
             int serNum = serialNumber ?? 0;
 
-            var rowListAll = new List<PrmInfoItem>();
+            var rowListAll = new List<ColumnInfo>();
 
             if (prmgrpa != null)
             {
                 foreach (DevPrmsGroupInfo itemA in prmgrpa)
                 {
                     if (itemA is DevPrmInfo prmInfo)
-                        GetPrmsInfoGroup(prmInfo, res, rowListAll, arays, som);
+                        AddStatusesList(prmInfo, res, rowListAll, arays, som);
                     else
                     {
                         var arrayJ = itemA.devPrmInfoArray;
                         foreach (DevPrmInfo itemJ in arrayJ)
-                            GetPrmsInfoGroup(itemJ, res, rowListAll, arays, som);
+                            AddStatusesList(itemJ, res, rowListAll, arays, som);
                     }
                 }
             }
@@ -289,7 +289,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             {
                                 row[DeviceDataHandler.PrmsInfoColumn.trip_Index.ToString()] = tripCounter;
 
-                                row[DeviceDataHandler.PrmsInfoColumn.trip_Description.ToString()] = GetTripTime(sharers, i);
+                                row[DeviceDataHandler.PrmsInfoColumn.trip_Description.ToString()] = GetTripDescr(sharers, i);
 
                                 if (fmd == null || fmd == RowType)
                                 {
@@ -307,15 +307,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     row[DeviceDataHandler.PrmsInfoColumn.stage_Index.ToString()] = null;
                                     row[DeviceDataHandler.PrmsInfoColumn.stage_Description.ToString()] = str_Trips;
 
-                                    RowCountableFinalData(a, arays.computeInfo.addrDisplayPriority, arays.computeInfo.addDistanceToAddress, scopedLifetime, rowListAll, trip, row, i, res);
+                                    AddAddressDataRow(a, arays.computeInfo.addrDisplayPriority, arays.computeInfo.addDistanceToAddress, scopedLifetime, rowListAll, trip, row, i, res);
 
-                                    FillFinalTable(res, row);
+                                    addValuesToDataSet(res, row);
 
                                     if (token.IsCancellationRequested)
                                         return;
                                 }
 
-                                GetShareForReportChecked(a, scopedLifetime, fmd, arays.tripsInfo[i], rowListAll, res, arays, row, exportTrackSettings, token);
+                                AddData(a, scopedLifetime, fmd, arays.tripsInfo[i], rowListAll, res, arays, row, exportTrackSettings, token);
                             }
                         }
                         else
@@ -328,10 +328,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                                 row[DeviceDataHandler.PrmsInfoColumn.stage_Description.ToString()] = str_Trips;
 
-                                FillFinalTable(res, row);
+                                addValuesToDataSet(res, row);
                             }
 
-                            GetShareForReportChecked(a, scopedLifetime, fmd, new GarraTix.SharedTripInfo(), rowListAll, res, arays, row, exportTrackSettings, token);
+                            AddData(a, scopedLifetime, fmd, new GarraTix.SharedTripInfo(), rowListAll, res, arays, row, exportTrackSettings, token);
                         }
 
                         break;
@@ -346,7 +346,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         if (trip == null)
                         {
                             row[DeviceDataHandler.PrmsInfoColumn.status_Description.ToString()] = str_NoData;
-                            FillFinalTable(res, row);
+                            addValuesToDataSet(res, row);
                             break;
                         }
 
@@ -360,9 +360,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     row[DeviceDataHandler.PrmsInfoColumn.row_Image.ToString()] = GetMapFrame(onlineInfo.finalFields.OnlineTripInfo, null, exportTrackSettings, onlineInfo.finalFields.Coords.latitude, onlineInfo.finalFields.Coords.longitude);
                                 }
 
-                                RowCountableFinalData(a, arays.computeInfo.addrDisplayPriority, arays.computeInfo.addDistanceToAddress, scopedLifetime, rowListAll, trip, row, arrayCount, res);
+                                AddAddressDataRow(a, arays.computeInfo.addrDisplayPriority, arays.computeInfo.addDistanceToAddress, scopedLifetime, rowListAll, trip, row, arrayCount, res);
 
-                                FillFinalTable(res, row);
+                                addValuesToDataSet(res, row);
 
                                 if (token.IsCancellationRequested)
                                     break;
@@ -385,13 +385,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             if (arays.tripRanges != null)
                             {
                                 int iterT = 1;
-                                GetShareRow(a, scopedLifetime, arays.tripRanges, rowListAll, res, row, arays, token, ref iterT);
+                                AddTripData(a, scopedLifetime, arays.tripRanges, rowListAll, res, row, arays, token, ref iterT);
                                 return;
                             }
                         }
 
                         row[DeviceDataHandler.PrmsInfoColumn.stage_Description.ToString()] = str_NoData;
-                        FillFinalTable(res, row);
+                        addValuesToDataSet(res, row);
 
                         break;
                     }

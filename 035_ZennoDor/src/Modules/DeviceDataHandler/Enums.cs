@@ -14,11 +14,28 @@ namespace ZennoDor.Modules.DeviceDataHandler
     DiffVal = 4
   }
 
+  /// <summary>
+  /// Whether a parameter is summed into the final table; 0 is unchecked. On4 keeps it out, On2 gives its last value, On, On3
+  /// and On5 its first value, any other state its difference.
+  /// </summary>
+  public enum CheckboxState
+  {
+    On = 1,
+    On2,
+    On3,
+    On4,
+    On5
+  }
+
   public enum ChangesDetectionType
   {
     Off,
     Any,
-    Excessive
+    Excessive,
+    // the same kinds under the names the device configuration import uses
+    Disabled = Off,
+    Standard = Any,
+    Extended = Excessive
   }
 
   public enum CrdFormat
@@ -32,7 +49,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     Ok,
     Recompiled,
-    SyncNeeded
+    SyncNeeded,
+    Error,
+    // the same under the name some callers use
+    OK = Ok
   }
 
   /// <summary>
@@ -47,6 +67,25 @@ namespace ZennoDor.Modules.DeviceDataHandler
     TabularTskDep = 4,
     TotalTrip = 8,
     TotalFinal = 16
+  }
+
+  /// <summary>
+  /// Marks on a device parameter.
+  /// </summary>
+  [Flags]
+  public enum DeviceParameterFlags
+  {
+    // the parameter holds the index of an address (the final table then looks addresses up)
+    IsAddressIndex = 1
+  }
+
+  /// <summary>
+  /// Whether a parameter is computed for each record (tabular) or once for a trip or the whole period (linear).
+  /// </summary>
+  public enum DevPrmsTabularType
+  {
+    Tabular,
+    Linear
   }
 
   public enum DistanceCalculation
@@ -72,13 +111,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
     All = 127
   }
 
+  /// <summary>
+  /// The functions that the expression descriptions list beside the operators (by name).
+  /// </summary>
+  public enum FuncName
+  {
+    ExpConvert
+  }
+
   public enum FuelConsumptionType
   {
     ByConsumption,
     ByDistanceAndMotohours,
     ByMotohours,
     ByMovingTime,
-    ByTanks
+    ByTanks,
+    // by the motohours of the second engine
+    ByMotohoursSecondEngine
   }
 
   /// <summary>
@@ -94,7 +143,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum InitialValType
   {
     FirstValue,
-    Zero
+    Zero,
+    // the same under the name the differential parameter uses
+    ActualValue = FirstValue
   }
 
   public enum LevelType
@@ -116,14 +167,44 @@ namespace ZennoDor.Modules.DeviceDataHandler
     OR,
     XOR,
     SUM,
-    DIFF
+    DIFF,
+    // the operators of an expression, each described to the user by its name
+    UnaryPlus,
+    UnaryMinus,
+    Multiplication,
+    Division,
+    Modulo,
+    Addition,
+    Subtraction,
+    NOT,
+    BitwiseAND,
+    BitwiseExclusiveOR,
+    BitwiseOR,
+    ShiftLeft,
+    ShiftRight,
+    Less,
+    Greater,
+    LessOrEqual,
+    GreaterOrEqual,
+    Equal,
+    NotEqual,
+    LogicalNEGATION,
+    LogicalAND,
+    LogicalOR,
+    LogicalXOR,
+    ConditionalAND,
+    ConditionalOR,
+    Conditional,
+    AS
   }
 
   public enum ParamType
   {
     Group,
     Expression,
-    BaseParam
+    BaseParam,
+    // a parameter the user chose (the designer takes the user's parameter for it)
+    UserChoice
   }
 
   public enum ParametersAddFilter
@@ -138,6 +219,29 @@ namespace ZennoDor.Modules.DeviceDataHandler
     None,
     Fast,
     Best
+  }
+
+  /// <summary>
+  /// What a parameter depends on: the coordinates or not, or a task.
+  /// </summary>
+  public enum PrmDependency
+  {
+    Independent,
+    Dependent,
+    Task
+  }
+
+  /// <summary>
+  /// Where a prefix of a parameter name applies: the tabular values (one of them or all), the beginning of an interval, its
+  /// end, a modifier.
+  /// </summary>
+  public enum PrefixUsingType
+  {
+    Tabular,
+    OneOfTabular,
+    BeginInterval,
+    End,
+    Modificator
   }
 
   public enum RecentDataPreviewMode
@@ -161,7 +265,20 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     GeoFence,
     Sensor,
-    Numeric
+    Numeric,
+    // the same under the name the tasks validator uses (it then checks the geofence)
+    None = GeoFence
+  }
+
+  /// <summary>
+  /// The largest unit a duration is written in.
+  /// </summary>
+  public enum TimeSpanFormatType
+  {
+    Days,
+    Hours,
+    Minutes,
+    Seconds
   }
 
   public enum TimeShiftType
@@ -176,7 +293,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Slight,
     // the sign of a tolerated change, as the tank settings keep it
     Positive,
-    Negative
+    Negative,
+    // the same under the name the level detection uses: a tolerated change taken as it is, not negated
+    Undefined = Positive
   }
 
   /// <summary>
