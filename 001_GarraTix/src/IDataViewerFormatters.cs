@@ -5,7 +5,7 @@ namespace GarraTix
 	/// </summary>
 	public interface IDataViewerFormatters : TranslatedFields
 	{
-		string ToCustomString(object value, string format);
+		string ToCustomString(object value, string format = null);
 		// coordinates as the program shows them where no address is found
 		string CrdsToString(Coordinates crds);
 	}

@@ -1664,7 +1664,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                                     }
                                                 }
                                             }
-                                            IList<RouteSplitItem> tmpl = findMinimalCoveringSet(fenceList, arrays.computeInfo.initInfo.routes, 0);
+                                            IList<RouteSplitItem> tmpl = findMinimalCoveringSet(fenceList, arrays.computeInfo.initInfo.routes.Cast<CustomRoute>(), 0);
 
                                             if (tmpl.Any())
                                             {

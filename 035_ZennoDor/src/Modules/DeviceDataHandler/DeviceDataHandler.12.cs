@@ -1,7 +1,6 @@
 using AddressBaseAga2;
 using GarraTix;
 using ZennoDor.Classes;
-using ZennoDor.Dialogs;
 using ZennoDor.Extenders;
 using ZennoDor.Helpers;
 using ZennoDor.Properties;

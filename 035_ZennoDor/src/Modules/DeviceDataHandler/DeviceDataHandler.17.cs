@@ -288,7 +288,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		/// </summary>
 		private static SortedDictionary<string, TrackStatusesInfo> sortData(IZennoDor sh, int tripIndex, int beginIndex, int endIndex, DevPrmInfoExpData mdb, DataArrays data,
 			ValueUpdateType[] uut, Array[] udq, DataPackCalcInitObject[] dpcqq, SortedDictionary<string, StageArrays> stageInfo, CancellationToken ct, bool mvnd,
-			ExpressionRunner<TripFields>[] tripStartParameters, ExpressionRunner<TripFields>[] tripEndParameters, ExpressionRunner<TripFields>[] tripStartTechControlParameters, ExpressionRunner<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> prmInfos)
+			ValuatorInstance<TripFields>[] tripStartParameters, ValuatorInstance<TripFields>[] tripEndParameters, ValuatorInstance<TripFields>[] tripStartTechControlParameters, ValuatorInstance<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> prmInfos)
 		{
 			if (dpcqq == null) return null;
 			SortedDictionary<string, TrackStatusesInfo> rs = new SortedDictionary<string, TrackStatusesInfo>();
@@ -298,10 +298,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			if (mvnd && dpcqq.Length > 1)
 			{
 				ValInfoLists accVals = data.computeInfo;
-				var startTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
-				var endTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
-				var startTechControlTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
-				var endTechControlTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
+				var startTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
+				var endTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
+				var startTechControlTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
+				var endTechControlTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
 				var trackStatusesInfos = new TrackStatusesInfo[dpcqq.Length];
 				var stageInfoArrays = new StageArrays[dpcqq.Length];
 
@@ -590,7 +590,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		/// startFileID and endFileID hold file PelriMex, not point indexes.
 		/// </summary>
 		private static Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> setAddrAndTripendVals(IZennoDor sh, TrackStatusesInfo trackStatuses, StageArrays stageInfoArray, DevPrmInfoExpData ModuleDB, DataArrays data, IDisposable reportManager, ValueUpdateType[] valUpdTypes,
-			Array[] uqasto, Array[][] prmsUITArrays, CancellationToken ct, ExpressionRunner<TripFields>[] tripStartParameters, ExpressionRunner<TripFields>[] tripEndParameters, ExpressionRunner<TripFields>[] tripStartTechControlParameters, ExpressionRunner<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, ValInfoLists outList = null, ValInfoLists outListTCPs = null)
+			Array[] uqasto, Array[][] prmsUITArrays, CancellationToken ct, ValuatorInstance<TripFields>[] tripStartParameters, ValuatorInstance<TripFields>[] tripEndParameters, ValuatorInstance<TripFields>[] tripStartTechControlParameters, ValuatorInstance<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, ValInfoLists outList = null, ValInfoLists outListTCPs = null)
 		{
 			var prmInfos = new Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>>();
 			var tabularCrdIndParameters = ModuleDB.tabularCrdIndParameters;

@@ -43,7 +43,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         filePelriMex[indx] = fileID | pos;
                         records[indx] = record;
                         types[indx] = (byte)record.TypeId;
-                        flags[indx] = record.Inputs;
+                        flags[indx] = (InputFlags)record.Inputs;
                         // A long-record header sets how many body records follow. Bodies whose
                         // index is below RecordCount - 1 are marked intermediate, and the last
                         // body is not.
