@@ -5,7 +5,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 	/// <summary>
 	/// A switch parameter prepared for cutting a trip into stages: the parameter, its update types,
 	/// its stage numbers (slot 2 of its layout), its point indexes (slot 6) and its statuses (slot 5),
-	/// with how its on (curve) statuses and its off (switch) status are drawn.
+	/// with how its on (curve) statuses and its off (switch) status are drawn (dwb/dwc build them).
 	/// </summary>
 	internal class DataPackCalcInitObject
 	{
@@ -14,11 +14,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		public readonly int[] absStageIndexes;
 		public readonly int[] absolutePointIndex;
 		public readonly int[] filePelriMex;
-		public readonly qi[] curveStatuses;
-		public readonly qi[] switchStatuses;
+		public readonly StatusInfo[] curveStatuses;
+		public readonly StatusInfo[] switchStatuses;
 
 		public DataPackCalcInitObject(DeviceParameter statusPRM, ValueUpdateType[] valueUpdateTypes, int[] absStageIndexes,
-			int[] absolutePointIndex, int[] filePelriMex, qi[] curveStatuses, qi[] switchStatuses)
+			int[] absolutePointIndex, int[] filePelriMex, StatusInfo[] curveStatuses, StatusInfo[] switchStatuses)
 		{
 			this.statusPRM = statusPRM;
 			this.valueUpdateTypes = valueUpdateTypes;

@@ -452,13 +452,13 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// parameter name gets an empty condition. Entries whose parameter is missing or not
 		/// numeric still use up an image index.
 		/// </summary>
-		private static ql[] dvy(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
+		private static DevPrmImagingInfo[] dvy(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
 				DeviceParameter[] tskDepPrms, Array[] tabular, ElementImageProps[] images,
 				ref int imageIndex, int maxIndex) {
-			ql[] result = null;
+			DevPrmImagingInfo[] result = null;
 
 			if(images != null) {
-				var list = new List<ql>(images.Length);
+				var list = new List<DevPrmImagingInfo>(images.Length);
 
 				for(var index = 0; index < images.Length && imageIndex < maxIndex; index++) {
 					var image = images[index];
@@ -472,7 +472,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							if(   type != ReturnType.String
 							   && type != ReturnType.BLOB
 							   && type != ReturnType.Undefined) {
-								list.Add(new ql(prm, tabular[finIndex],
+								list.Add(new DevPrmImagingInfo(prm, tabular[finIndex],
 									ArrayOperations.aae[(int)type](tabular[finIndex]),
 									ArrayOperations.getAsDouble[(int)type],
 									tabular[finIndex+1] as ValueUpdateType[],
@@ -480,7 +480,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							}
 						}
 					} else
-						list.Add(new ql(null, null, null, null, null, imageIndex,
+						list.Add(new DevPrmImagingInfo(null, null, null, null, null, imageIndex,
 							image.value, image.oper));
 
 					imageIndex++;

@@ -254,8 +254,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			for (int statusIndex = 1; q < curveStatusTypesCount; q++, statusIndex++)
 			{
 				var currStatus = dpcio.curveStatuses[q];
-				stat[q] = CreateTrackStatusesFunc(true, currStatus.name, currStatus.color,
-					currStatus.labels, currStatus.alignment,
+				stat[q] = CreateTrackStatusesFunc(true, currStatus.description, currStatus.color,
+					currStatus.imageNames, currStatus.imageAlignment,
 					extractSuitablePoints(data, stagesList, stageAbsIndex, count[statusIndex], statusIndex, currStatus.imagePosition, ct),
 					duration[statusIndex], covered[statusIndex]);
 				// foundCurveStatus is the result slot whose status covers the trip start, and
@@ -268,8 +268,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			if (switchStatusTypesCount > 0)
 			{
 				var currStatus = dpcio.switchStatuses[0];
-				stat[q] = CreateTrackStatusesFunc(false, currStatus.name, currStatus.color,
-					currStatus.labels, currStatus.alignment,
+				stat[q] = CreateTrackStatusesFunc(false, currStatus.description, currStatus.color,
+					currStatus.imageNames, currStatus.imageAlignment,
 					extractSuitablePoints(data, stagesList, stageAbsIndex, count[0], 0, currStatus.imagePosition, ct),
 					duration[0], covered[0]);
 				if (floor.Status == 0 && floor.startFileID == beginIndex) foundCurveStatus = q;
