@@ -3,12 +3,14 @@ using System;
 namespace GarraTix
 {
 	/// <summary>
-	/// What the coordinate filtration made of a record's coordinates (DataArrays.llf, one a record). A new array holds OK
-	/// everywhere: the handler marks the rejected ones, and the track, distances and geofences use the OK ones only.
+	/// What the coordinate filtration made of a record's coordinates (DataArrays.llf, one a record). A new array holds 0,
+	/// which a record without a position keeps (the handler's filtration skips other records): the handler marks each
+	/// position OK or rejected, and the track (HandlerArrays.createCrdPosArray), distances and geofences use the OK ones
+	/// only.
 	/// </summary>
 	public enum CrdFiltration
 	{
-		OK,
+		OK = 1,
 		// rejected by the record's own filtration flag, two records in one second, no fix (HDOP 0), a jump, too inaccurate
 		CrdFiltration,
 		Collision_1S,
