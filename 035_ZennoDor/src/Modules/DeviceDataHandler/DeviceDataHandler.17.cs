@@ -297,7 +297,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			// worker gets its own stagesList, because sortDataArray writes into it.
 			if (mvnd && dpcqq.Length > 1)
 			{
-				ValInfoLists accVals = data.computeInfo;
+				ValInfoLists accVals = new ValInfoLists();
 				var startTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
 				var endTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
 				var startTechControlTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
@@ -372,12 +372,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 									bs[i] = setAddrAndTripendVals(sh, trackStatusesInfos[i], stageInfoArrays[i], mdb, data, data.aga2Obj, uut, udq, 
 										data.usingInTripValues, ct, tripStartParameters, tripEndParameters, tripStartTechControlParameters, tripEndTechControlParameters, 
 										typeStage3Renderers, nameStatusChanger, accVals);
-									// accVals is shared by all workers, so these reads take
-									// whatever lists it holds when read.
-									startTripParams[i] = accVals.startTripParams;
-									endTripParams[i] = accVals.endTripParams;
-									startTechControlTripParams[i] = accVals.startTechControlTripParams;
-									endTechControlTripParams[i] = accVals.endTechControlTripParams;
+									// accVals and the trip calculation arrays are shared by all
+									// workers, so these reads take whatever they hold when read.
+									startTripParams[i] = tripStartParameters;
+									endTripParams[i] = tripEndParameters;
+									startTechControlTripParams[i] = tripStartTechControlParameters;
+									endTechControlTripParams[i] = tripEndTechControlParameters;
 								}
 							}
 							catch { }
