@@ -133,7 +133,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 								var value = offstatus != null ? offstatus.value : double.MinValue;
 								// The same off-status parameters are read for each return type;
 								// only the array and the dictionary type differ.
-								res = DeviceDataHandler.SwitchPrmInt(intArr, ref localIntegersData, data.format, e => IsOffStatusNumber(e, currentValue, value), onSettings.image);
+								res = DeviceDataHandler.CreateValueStatuses(intArr, ref localIntegersData, data.format, e => IsOffStatusNumber(e, currentValue, value), onSettings.image);
 							}
 							break;
 						case ReturnType.LongInteger:
@@ -142,7 +142,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 								var offstatus = onSettings.offStatus != null && onSettings.offStatus.Count > 0 ? onSettings.offStatus[0] : null;
 								var currentValue = offstatus != null ? offstatus.oper : Operator.NotEqual;
 								var value = offstatus != null ? offstatus.value : double.MinValue;
-								res = DeviceDataHandler.SwitchPrmLong(longArr, ref localLongIntegersData, data.format, e => IsOffStatusNumber(e, currentValue, value), onSettings.image);
+								res = DeviceDataHandler.CreateValueStatuses(longArr, ref localLongIntegersData, data.format, e => IsOffStatusNumber(e, currentValue, value), onSettings.image);
 							}
 							break;
 						case ReturnType.Guid:
@@ -151,7 +151,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 								var offstatus = onSettings.offStatus != null && onSettings.offStatus.Count > 0 ? onSettings.offStatus[0] : null;
 								var currentValue = offstatus != null ? offstatus.oper : Operator.NotEqual;
 								var value = offstatus != null ? offstatus.value : 0D;
-								res = DeviceDataHandler.SwitchPrmValues(guidArr, ref localGuidData, data.format, e => IsOffStatus(e, currentValue, value), onSettings.image);
+								res = DeviceDataHandler.CreateValueStatuses(guidArr, ref localGuidData, data.format, e => IsOffStatus(e, currentValue, value), onSettings.image);
 							}
 							break;
 						case ReturnType.String:
@@ -160,7 +160,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 								var offstatus = onSettings.offStatus != null && onSettings.offStatus.Count > 0 ? onSettings.offStatus[0] : null;
 								var currentValue = offstatus != null ? offstatus.oper : Operator.NotEqual;
 								var value = offstatus != null ? offstatus.value : 0D;
-								res = DeviceDataHandler.SwitchPrmValues(stringArr, ref localStringData, data.format, e => IsOffStatus(e, currentValue, value), onSettings.image);
+								res = DeviceDataHandler.CreateValueStatuses(stringArr, ref localStringData, data.format, e => IsOffStatus(e, currentValue, value), onSettings.image);
 							}
 							break;
 						case ReturnType.Image:
@@ -169,7 +169,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 								var offstatus = onSettings.offStatus != null && onSettings.offStatus.Count > 0 ? onSettings.offStatus[0] : null;
 								var currentValue = offstatus != null ? offstatus.oper : Operator.NotEqual;
 								var value = offstatus != null ? offstatus.value : 0D;
-								res = DeviceDataHandler.SwitchPrmValues(imageArr, ref localImageData, data.format, e => IsOffStatus(e, currentValue, value), onSettings.image);
+								res = DeviceDataHandler.CreateValueStatuses(imageArr, ref localImageData, data.format, e => IsOffStatus(e, currentValue, value), onSettings.image);
 							}
 							break;
 						case ReturnType.Location:
@@ -191,7 +191,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 					localLongIntegersData = new();
 					if (onStatuses == null)
 						break;
-					res = DeviceDataHandler.SwitchPrmActionMeasureSeriesAT(array, mainConvert, onStatuses, ref mask, ref localLongIntegersData);
+					res = DeviceDataHandler.CreateSwitchStatuses(array, mainConvert, onStatuses, ref mask, ref localLongIntegersData);
 					break;
 				case StatusesDefinedType.AppliedToolColor:
 				case StatusesDefinedType.ResPerMeasurement_AppliedToolStatus:
@@ -416,7 +416,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 									var Value1 = (Tuple<GroupOrElementInfo, string>) dproperty.value;
 									gArTemp[i] = Value1.Item1;
 								}
-								DeviceDataHandler.AddQuadroInfoElementToString(activator, colorHandler, iD, newAT, localQuadroData, gArTemp, searchType, defType);
+								DeviceDataHandler.AddElementsStatus(activator, colorHandler, iD, newAT, localQuadroData, gArTemp, searchType, defType);
 							}
 						}
 						res = newAT.ToArray();

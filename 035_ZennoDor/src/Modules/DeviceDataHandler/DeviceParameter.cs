@@ -203,8 +203,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 if (lvds != null && lvds.displayRange && lvds.drMinimalValueVoRP != null && lvds.drMaximalValueVoRP != null)
                 {
-                    lvd = DeviceDataHandler.GetOptionallyFiltered(lvds.drMinimalValueVoRP, ash, da.computeInfo.guid, lvdt).GetValueOrDefault();
-                    lvd2 = DeviceDataHandler.GetOptionallyFiltered(lvds.drMaximalValueVoRP, ash, da.computeInfo.guid, lvdt).GetValueOrDefault();
+                    lvd = DeviceDataHandler.GetParamValue(lvds.drMinimalValueVoRP, ash, da.computeInfo.guid, lvdt).GetValueOrDefault();
+                    lvd2 = DeviceDataHandler.GetParamValue(lvds.drMaximalValueVoRP, ash, da.computeInfo.guid, lvdt).GetValueOrDefault();
                 }
 
                 DevPrmAddStatusInfo lvpasi = new DevPrmAddStatusInfo(lvb, dp.caption, dp.format,
