@@ -28,6 +28,33 @@ namespace ZennoDor.Modules.DeviceDataHandler
             return createTypeStatuses(values, ref indexes, format, skip, types, value => value);
         }
 
+        /// <summary>
+        /// The statuses of a location parameter: one status per address met (keyed in indexes by
+        /// the address id, numbered from 1), named by the address as the shell gives it, or by
+        /// offCaption for a location without an address; skipped values (the off status) get none.
+        /// Null when no status is made.
+        /// </summary>
+        internal static DevSwitchPrmStatusInfo[] SwitchPrmLocation(Location[] values, ref Dictionary<int, int> indexes,
+            string format, Func<Location, bool> skip, string imageName, DataArrays data, string offCaption)
+        {
+            var statuses = new List<DevSwitchPrmStatusInfo>();
+            var colors = ColorProps.lightColorArray;
+            var info = data.computeInfo;
+            using (var context = info?.createAddressContext?.Invoke())
+            {
+                foreach (var value in values)
+                {
+                    if (skip(value) || indexes.ContainsKey(value.addr.addrID))
+                        continue;
+                    var description = !value.HasAddress ? offCaption : info?.getAddress?.Invoke(value.addr, context);
+                    var color = colors[statuses.Count % colors.Length].ToArgb();
+                    statuses.Add(CreateDevSwitchPrmStatusInfoFunc.Invoke(description, color, StatusesDefinedType.Switch, 0, 0, imageName, 0));
+                    indexes.Add(value.addr.addrID, statuses.Count);
+                }
+            }
+            return statuses.Count == 0 ? null : statuses.ToArray();
+        }
+
         private static DevSwitchPrmStatusInfo[] createTypeStatuses<T>(T[] values, ref Dictionary<T, int> indexes,
             string format, Func<T, bool> skip, GFTypeDescription[] types, Func<T, long> typeId)
         {
