@@ -394,23 +394,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
 							{
 								if (startTripParams[i][j] != null)
 								{
-									startTripParams[i][j].dataReferenser.Dispose();
-									startTripParams[i][j].getFileNames();
+									startTripParams[i][j].instance.Dispose();
+									startTripParams[i][j].dispose();
 								}
 								if (endTripParams[i][j] != null)
 								{
-									endTripParams[i][j].dataReferenser.Dispose();
-									endTripParams[i][j].getFileNames();
+									endTripParams[i][j].instance.Dispose();
+									endTripParams[i][j].dispose();
 								}
 								if (startTechControlTripParams[i][j] != null)
 								{
-									startTechControlTripParams[i][j].dataReferenser.Dispose();
-									startTechControlTripParams[i][j].getFileNames();
+									startTechControlTripParams[i][j].instance.Dispose();
+									startTechControlTripParams[i][j].dispose();
 								}
 								if (endTechControlTripParams[i][j] != null)
 								{
-									endTechControlTripParams[i][j].dataReferenser.Dispose();
-									endTechControlTripParams[i][j].getFileNames();
+									endTechControlTripParams[i][j].instance.Dispose();
+									endTechControlTripParams[i][j].dispose();
 								}
 							}
 						}

@@ -222,10 +222,10 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     }
             
     ValueUpdateType[] typedDataArrayAdd3 = new ValueUpdateType[ arrays.tabular.Length ];
-    var p_is_Coordinates_new = new TripValuesList<TripFields>[ trip_params.Length ];
-    var p_is_Coordinates_new1 = new TripValuesList<TripFields>[ trip_params.Length ];
-    var p_is_Coordinates_new2 = new TripValuesList<TripFields>[ trip_params.Length ];
-    var p_is_Coordinates_new3 = new TripValuesList<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new = new ValuatorInstance<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new1 = new ValuatorInstance<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new2 = new ValuatorInstance<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new3 = new ValuatorInstance<TripFields>[ trip_params.Length ];
     Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> paramValsForAllStates = new();
 
     //Длина элемента фонов курсора
@@ -248,26 +248,26 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     {
         if ( p_is_Coordinates_new[ i ] != null )
         {
-            p_is_Coordinates_new[ i ].dataStream.Dispose();
-            p_is_Coordinates_new[ i ].Release();
+            p_is_Coordinates_new[ i ].instance.Dispose();
+            p_is_Coordinates_new[ i ].dispose();
         }
 
         if ( p_is_Coordinates_new1[ i ] != null )
         {
-            p_is_Coordinates_new1[ i ].dataStream.Dispose();
-            p_is_Coordinates_new1[ i ].Release();
+            p_is_Coordinates_new1[ i ].instance.Dispose();
+            p_is_Coordinates_new1[ i ].dispose();
         }
 
         if ( p_is_Coordinates_new2[ i ] != null )
         {
-            p_is_Coordinates_new2[ i ].dataStream.Dispose();
-            p_is_Coordinates_new2[ i ].Release();
+            p_is_Coordinates_new2[ i ].instance.Dispose();
+            p_is_Coordinates_new2[ i ].dispose();
         }
 
         if ( p_is_Coordinates_new3[ i ] != null )
         {
-            p_is_Coordinates_new3[ i ].dataStream.Dispose();
-            p_is_Coordinates_new3[ i ].Release();
+            p_is_Coordinates_new3[ i ].instance.Dispose();
+            p_is_Coordinates_new3[ i ].dispose();
         }
     }
         
