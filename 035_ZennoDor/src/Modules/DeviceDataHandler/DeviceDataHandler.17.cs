@@ -254,8 +254,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			for (int statusIndex = 1; q < curveStatusTypesCount; q++, statusIndex++)
 			{
 				var currStatus = dpcio.curveStatuses[q];
-				stat[q] = CreateTrackStatusesFunc(true, currStatus.name, currStatus.color,
-					currStatus.labels, currStatus.alignment,
+				stat[q] = CreateTrackStatusesFunc(true, currStatus.description, currStatus.color,
+					currStatus.imageNames, currStatus.imageAlignment,
 					extractSuitablePoints(data, stagesList, stageAbsIndex, count[statusIndex], statusIndex, currStatus.imagePosition, ct),
 					duration[statusIndex], covered[statusIndex]);
 				// foundCurveStatus is the result slot whose status covers the trip start, and
@@ -268,8 +268,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			if (switchStatusTypesCount > 0)
 			{
 				var currStatus = dpcio.switchStatuses[0];
-				stat[q] = CreateTrackStatusesFunc(false, currStatus.name, currStatus.color,
-					currStatus.labels, currStatus.alignment,
+				stat[q] = CreateTrackStatusesFunc(false, currStatus.description, currStatus.color,
+					currStatus.imageNames, currStatus.imageAlignment,
 					extractSuitablePoints(data, stagesList, stageAbsIndex, count[0], 0, currStatus.imagePosition, ct),
 					duration[0], covered[0]);
 				if (floor.Status == 0 && floor.startFileID == beginIndex) foundCurveStatus = q;
@@ -372,12 +372,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 									bs[i] = setAddrAndTripendVals(sh, trackStatusesInfos[i], stageInfoArrays[i], mdb, data, data.aga2Obj, uut, udq, 
 										data.usingInTripValues, ct, tripStartParameters, tripEndParameters, tripStartTechControlParameters, tripEndTechControlParameters, 
 										typeStage3Renderers, nameStatusChanger, accVals);
-									// accVals is shared by all workers, so these reads take
-									// whatever lists it holds when read.
-									startTripParams[i] = accVals.startTripParams;
-									endTripParams[i] = accVals.endTripParams;
-									startTechControlTripParams[i] = accVals.startTechControlTripParams;
-									endTechControlTripParams[i] = accVals.endTechControlTripParams;
+									// accVals and the trip calculation arrays are shared by all
+									// workers, so these reads take whatever they hold when read.
+									startTripParams[i] = tripStartParameters;
+									endTripParams[i] = tripEndParameters;
+									startTechControlTripParams[i] = tripStartTechControlParameters;
+									endTechControlTripParams[i] = tripEndTechControlParameters;
 								}
 							}
 							catch { }
