@@ -24,6 +24,17 @@ namespace ZennoDor.Modules.DeviceDataHandler
         internal CorrByPrmsSettings corr_params;
         internal Dictionary<string, string> exceptions_strs;
 
+        /// <summary>The settings the preview calculates, as the parameters sheet gives them.</summary>
+        public CalcPrmsSettings CalcParams { get => cprms_set; set => cprms_set = value; }
+
+        public CorrByPrmsSettings CorrParams { get => corr_params; set => corr_params = value; }
+
+        /// <summary>The texts of the exceptions, by their keys.</summary>
+        public Dictionary<string, string> ExceptionTexts { get => exceptions_strs; set => exceptions_strs = value; }
+
+        /// <summary>Where the calculations are compiled into.</summary>
+        public System.Runtime.Loader.AssemblyLoadContext LoadContext { get; set; }
+
         private const int _factor = 40;
         private Color _acceptColor;
         private Color _rejectColor;
@@ -50,14 +61,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
             ccbx_IdxLev.DropDownRows = listLookUpEditItems.Length;
 
             DeviceParameter[] corr_prms, corr_prms_ind, corr_prms_dep, calc_prms, cor_calc_prms;
-            List<DeviceParameterPresort> list_presorted = cprms_set.GetIndepDevParmsListes(
+            List<DeviceParameterPresort> list_presorted = cprms_set.separateParameters(
                 out corr_prms,
                 out corr_prms_ind,
                 out corr_prms_dep,
                 out calc_prms,
                 out cor_calc_prms,
                 true).ToList();
-            IEnumerable<DeviceParametersGroup> regular_groups = cprms_set.regular_dev_params_grps.Where(p => p.presort_insrtd_into == DeviceParametersGroup.INSET_INTO_ENUM.regular);
+            IEnumerable<DeviceParametersGroup> regular_groups = cprms_set.parameters.Where(p => p is DeviceParameter prm && prm.sepList == default(DevPrmsType));
             if (regular_groups.Any())
             {
                 foreach (DeviceParameter regular_prm in regular_groups)
@@ -65,7 +76,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // Dictionary.Add throws if the key "" is already present, so this must run
                     // only once per parameter across form loads.
                     regular_prm.exceptions.Add("", "Без обработ.");
-                    DeviceParameterPresort presorted = DeviceParameterPresort.InstnceFromDevPrm(regular_prm);
+                    DeviceParameterPresort presorted = new DeviceParameterPresort(regular_prm);
                     presorted.descrip = "Без обработ.";
                     presorted.assgnmt_idx_lev = DevPrmsOrderedType.None;
                     list_presorted.Add(presorted);
@@ -83,8 +94,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             if (current_prm == null) { return; }
             // Highlight corr_prm rows
-            if (current_prm.NName == cprms_set.sel_corr_prm_ind.NName ||
-                current_prm.NName == cprms_set.sel_corr_prm_dep.NName)
+            if (current_prm.NName == cprms_set.alineTrack?.parameter ||
+                current_prm.NName == cprms_set.registerMovement?.parameter)
             {
                 // Both colours come from the skin in Load, so this handler depends on Load having
                 // run first.
@@ -94,7 +105,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             // Adjust color of scan_interval
             if (e.Column == colscan_interval)
             {
-                Color prior_color = Color.FromArgb(current_prm.dev_prm.color);
+                Color prior_color = Color.FromArgb(current_prm.prm.color);
                 // Alpha 0 counts as no colour, so the scan interval cell keeps its default
                 // background.
                 if (prior_color.A != 0)
@@ -108,7 +119,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         private void bckwrksCalcPrm_DoWork(object sender, DoWorkEventArgs e)
         {
-            cprms_set.PresentProcsCalc(null, corr_params, false, null, false, false);
+            cprms_set.createValuators(LoadContext, null, corr_params, false, null);
             // PresentProcsCalc is not interrupted; cancellation is only observed after it returns.
             if (bckwrksCalcPrm.CancellationPending) { e.Cancel = true; }
         }
@@ -124,9 +135,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
             foreach (DeviceParameterPresort presorted in (DeviceParameterPresort[])grdDevPrmExceptions.DataSource)
             {
                 StringBuilder buff = new StringBuilder();
-                if (presorted.dev_prm.exceptions.Any())
+                if (presorted.prm.exceptions.Any())
                 {
-                    foreach (KeyValuePair<string, string> exp_pair in presorted.dev_prm.exceptions)
+                    foreach (KeyValuePair<string, string> exp_pair in presorted.prm.exceptions)
                     {
                         // Looks up each exception key in exceptions_strs, so every key that can
                         // appear, including "", must have an entry there or the indexer throws.
@@ -135,7 +146,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     presorted.descrip = buff.ToString().Trim();
                     // Counts individual exceptions, not parameters. One parameter with three
                     // entries adds 3.
-                    errors += presorted.dev_prm.exceptions.Count;
+                    errors += presorted.prm.exceptions.Count;
                 }
             }
 

@@ -30,6 +30,17 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         public string name => prm.name;
 
+        // what the preview grid shows of it (its columns' field names)
+
+        /// <summary>The parameter's name.</summary>
+        public string NName => prm.name;
+
+        /// <summary>The description shown for it: its exceptions, or why it is not processed.</summary>
+        public string descrip { get; set; }
+
+        /// <summary>The calculation group it is assigned to (orderedType).</summary>
+        public DevPrmsOrderedType assgnmt_idx_lev { get => orderedType; set => orderedType = value; }
+
         public bool has(PrmDependency dependency, DevPrmsTabularType tableType)
         {
             return prm.crdDependency == dependency && prm.tableType == tableType;
