@@ -377,7 +377,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		}
 
 		private IEnumerable<SettingsValidatorMessage> PrepareMessagesByCommonPrms(IZennoDor shellProvider, GroupOrElementInfo element,
-		ParamGroupType paramGroup, DesignerParamExpression expr, List<DesignerParam> commonPrms, BasicSettings mainSettings)
+		ParamGroupType paramGroup, DesignerParamExpression expr, List<DesignerParam> commonPrms, object mainSettings)
 		{
 			List<SettingsValidatorMessage> messages = new List<SettingsValidatorMessage>();
 

@@ -642,7 +642,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 		for (var i = 0; i < routesSettings.RoutesList.Count; ++i)
 		{
 			var route = routesSettings.RoutesList[i];
-			Coordinates[]? zone = null;
+			Guid[]? zone = null;
 
 			if (route.GeoFences != null)
 			{

@@ -501,13 +501,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                     int numberOfDevPInUEAForFinal = getParamsNumber(devPInExpData.tabularCrdIndParameters, ParametersAddFilter.UsingInFinal) + getParamsNumber(devPInExpData.tabularCrdDepParameters, ParametersAddFilter.UsingInFinal) + getParamsNumber(devPInExpData.tabularTskDepParameters, ParametersAddFilter.UsingInFinal);
 
-                    var recvp = GetParameterValues(daJM, dpValArray, "ly.ajbrjk", ReturnType.DGVGA, numberOfDevPInUEAForFinal);
+                    var recvp = getFinalParameter(daJM, dpValArray, "ly.ajbrjk", ReturnType.DGVGA, numberOfDevPInUEAForFinal);
 
                      var addr = string.Empty;
 
                     if(recvp!=null)
                     {
-                        addr = hostEnv.GetAddressFromLocation(recvp.locations[0], daJM.computeInfo.initInfo.gfArray, daJM.computeInfo.addrDisplayPriority, recvp.formatInfo.format, daJM.computeInfo.addDistanceToAddress, hostDBDataEnv);
+                        addr = hostEnv.GetAddressFromLocation(((Location[])recvp.arr)[0], daJM.computeInfo.initInfo.gfArray, daJM.computeInfo.addrDisplayPriority, recvp.parameter.format, daJM.computeInfo.addDistanceToAddress, hostDBDataEnv);
                     }
 
                     var dataEntry0 = new CarListDatasetFields(groupPath, serialNumber, modelName, number, telNum, parking, addr, lat, lon, course, speed, eTime, sTime, uTime, DateTime.MinValue.Add(parkingTS), sTimeD, uTimeD, image);

@@ -10,7 +10,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// <summary>
         /// The literal of a base parameter's argument that is not set: the default value of the argument's type.
         /// </summary>
-        public static string GetExpression(ReturnType type)
+        public static string GetExpression(this ReturnType type)
         {
             switch (type)
             {
