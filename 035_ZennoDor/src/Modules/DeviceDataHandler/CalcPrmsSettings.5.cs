@@ -74,7 +74,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     item.gmd.asm = asm;
                     item.gmd.partialCalc = item.gme.giz;
                     item.gmd.FieldsEntriesTypes = item.gme.gja?.ToList( );
-                    switch (item.gmd.type)
+                    switch (item.gmc.type)
                     {
                         case DeviceParameterType.Number:
                             item.gmd.Prepared = item.gme.gjb;
