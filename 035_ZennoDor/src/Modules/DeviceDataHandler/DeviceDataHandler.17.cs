@@ -288,7 +288,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		/// </summary>
 		private static SortedDictionary<string, TrackStatusesInfo> sortData(IZennoDor sh, int tripIndex, int beginIndex, int endIndex, DevPrmInfoExpData mdb, DataArrays data,
 			ValueUpdateType[] uut, Array[] udq, DataPackCalcInitObject[] dpcqq, SortedDictionary<string, StageArrays> stageInfo, CancellationToken ct, bool mvnd,
-			TripValuesList<TripFields>[] tripStartParameters, TripValuesList<TripFields>[] tripEndParameters, TripValuesList<TripFields>[] tripStartTechControlParameters, TripValuesList<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> prmInfos)
+			ExpressionRunner<TripFields>[] tripStartParameters, ExpressionRunner<TripFields>[] tripEndParameters, ExpressionRunner<TripFields>[] tripStartTechControlParameters, ExpressionRunner<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> prmInfos)
 		{
 			if (dpcqq == null) return null;
 			SortedDictionary<string, TrackStatusesInfo> rs = new SortedDictionary<string, TrackStatusesInfo>();
@@ -298,10 +298,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			if (mvnd && dpcqq.Length > 1)
 			{
 				ValInfoLists accVals = data.computeInfo;
-				var startTripParams = new TripValuesList<TripFields>[dpcqq.Length][];
-				var endTripParams = new TripValuesList<TripFields>[dpcqq.Length][];
-				var startTechControlTripParams = new TripValuesList<TripFields>[dpcqq.Length][];
-				var endTechControlTripParams = new TripValuesList<TripFields>[dpcqq.Length][];
+				var startTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
+				var endTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
+				var startTechControlTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
+				var endTechControlTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
 				var trackStatusesInfos = new TrackStatusesInfo[dpcqq.Length];
 				var stageInfoArrays = new StageArrays[dpcqq.Length];
 
@@ -355,7 +355,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				if (needsStageInfo && !ct.IsCancellationRequested)
 				{
 					var bs = new Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>>[dpcqq.Length];
-					var prprsc = getInspectedObjects(mdb.calcPrmsSettings);
+					var prprsc = GetInspObjs(mdb.calcPrmsSettings);
 					var des = mdb.tabularCrdIndParameters;
 					var ddde = mdb.tabularCrdDepParameters;
 					var ddd = mdb.tabularTskDepParameters;
@@ -533,22 +533,22 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				}
 			}
 
-			InspectedObject[] dsdfds = getInspectedObjects(mdb.calcPrmsSettings);
+			InspectedObject[] dsdfds = GetInspObjs(mdb.calcPrmsSettings);
 			var tabularCrdIndParameters = mdb.tabularCrdIndParameters;
 			var tabularCrdDepParameters = mdb.tabularCrdDepParameters;
 			var tabularTskDepParameters = mdb.tabularTskDepParameters;
 			var tripParameters = mdb.tripParameters;
 			Array[] stagesParams = new Array[
-					getCountParameterUsingInTrip(tabularCrdIndParameters, ParametersAddFilter.UsingInTrip) +
-					getCountParameterUsingInTrip(tabularCrdDepParameters, ParametersAddFilter.UsingInTrip) +
-					getCountParameterUsingInTrip(tabularTskDepParameters, ParametersAddFilter.UsingInTrip) +
-					getCountParameterUsingInTrip(tripParameters, ParametersAddFilter.AllButUsing)];
+					getParamsNumber(tabularCrdIndParameters, ParametersAddFilter.UsingInTrip) +
+					getParamsNumber(tabularCrdDepParameters, ParametersAddFilter.UsingInTrip) +
+					getParamsNumber(tabularTskDepParameters, ParametersAddFilter.UsingInTrip) +
+					getParamsNumber(tripParameters, ParametersAddFilter.AllButUsing)];
 			int k1 = 0;
 			int k2 = sts.Length;
-			add(tabularCrdIndParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
-			add(tabularCrdDepParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
-			add(tabularTskDepParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
-			add(tripParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.AllButUsing);
+			addArrays(tabularCrdIndParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
+			addArrays(tabularCrdDepParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
+			addArrays(tabularTskDepParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.UsingInTrip);
+			addArrays(tripParameters, stagesParams, dsdfds, valInfo.techControlPrms, ref k1, k2, ParametersAddFilter.AllButUsing);
 			return new StageArrays()
 			{
 				tripIndex = index,
@@ -574,12 +574,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				if (adr[start] == LocationAddr.Empty)
 				{
 					adr[start].addrID = aa.SearchAddressByLocationIndex(data.crds[start].latitude, data.crds[start].longitude, dis, out adr[start].distance, out adr[start].baseID);
-					adr[start] = FindAddressNoSurface(data, start, adr[start], dis);
+					adr[start] = trySearchAddress(data, start, adr[start], dis);
 				}
 				if (adr[end] == LocationAddr.Empty)
 				{
 					adr[end].addrID = aa.SearchAddressByLocationIndex(data.crds[end].latitude, data.crds[end].longitude, dis, out adr[end].distance, out adr[end].baseID);
-					adr[end] = FindAddressNoSurface(data, end, adr[end], dis);
+					adr[end] = trySearchAddress(data, end, adr[end], dis);
 				}
 			}
 		}
@@ -590,7 +590,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		/// startFileID and endFileID hold file PelriMex, not point indexes.
 		/// </summary>
 		private static Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> setAddrAndTripendVals(IZennoDor sh, TrackStatusesInfo trackStatuses, StageArrays stageInfoArray, DevPrmInfoExpData ModuleDB, DataArrays data, IDisposable reportManager, ValueUpdateType[] valUpdTypes,
-			Array[] uqasto, Array[][] prmsUITArrays, CancellationToken ct, TripValuesList<TripFields>[] tripStartParameters, TripValuesList<TripFields>[] tripEndParameters, TripValuesList<TripFields>[] tripStartTechControlParameters, TripValuesList<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, ValInfoLists outList = null, ValInfoLists outListTCPs = null)
+			Array[] uqasto, Array[][] prmsUITArrays, CancellationToken ct, ExpressionRunner<TripFields>[] tripStartParameters, ExpressionRunner<TripFields>[] tripEndParameters, ExpressionRunner<TripFields>[] tripStartTechControlParameters, ExpressionRunner<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, ValInfoLists outList = null, ValInfoLists outListTCPs = null)
 		{
 			var prmInfos = new Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>>();
 			var tabularCrdIndParameters = ModuleDB.tabularCrdIndParameters;
@@ -615,9 +615,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					sAdr = data.address[start];
 					eAdr = data.address[end];
 				}
-				prepareStageValues(data, valUpdTypes, start, end);
-				int tabularIndex = calculatePrmsValues(sh, tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, true, data, valUpdTypes, start, end, stage, gggg, data.tripWeightSumArrays, data.tripWeightArrays, prmsUITArrays, null, null, null, null, null, null, true);
-				calcTripParameters(sh, start, end, sAdr, eAdr, tripParameters, data, valUpdTypes, stage, tabularIndex, gggg, su, uqasto, prmsUITArrays, tripStartParameters, tripEndParameters, tripStartTechControlParameters, tripEndTechControlParameters, prmInfos, null, null, ct, outList, outListTCPs);
+				UpdateTabularUpdTypes(data, valUpdTypes, start, end);
+				int tabularIndex = CalcStatistics(sh, tabularCrdIndParameters, tabularCrdDepParameters, tabularTskDepParameters, true, data, valUpdTypes, start, end, stage, gggg, data.tripWeightSumArrays, data.tripWeightArrays, prmsUITArrays, null, null, null, null, null, null, true);
+				handleSubTripForArea(sh, start, end, sAdr, eAdr, tripParameters, data, valUpdTypes, stage, tabularIndex, gggg, su, uqasto, prmsUITArrays, tripStartParameters, tripEndParameters, tripStartTechControlParameters, tripEndTechControlParameters, prmInfos, null, null, ct, outList, outListTCPs);
 				if (ct.IsCancellationRequested) break;
 				ss[gggg].startPos = start;
 				ss[gggg].endPos = end;

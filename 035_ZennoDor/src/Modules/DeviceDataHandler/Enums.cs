@@ -111,6 +111,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
     All = 127
   }
 
+  /// <summary>
+  /// The functions that the expression descriptions list beside the operators (by name).
+  /// </summary>
+  public enum FuncName
+  {
+    ExpConvert
+  }
+
   public enum FuelConsumptionType
   {
     ByConsumption,
@@ -221,6 +229,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Independent,
     Dependent,
     Task
+  }
+
+  /// <summary>
+  /// Where a prefix of a parameter name applies: the tabular values (one of them or all), the beginning of an interval, its
+  /// end, a modifier.
+  /// </summary>
+  public enum PrefixUsingType
+  {
+    Tabular,
+    OneOfTabular,
+    BeginInterval,
+    End,
+    Modificator
   }
 
   public enum RecentDataPreviewMode
