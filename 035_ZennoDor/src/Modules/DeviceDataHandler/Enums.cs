@@ -231,19 +231,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Task
   }
 
-  /// <summary>
-  /// Where a prefix of a parameter name applies: the tabular values (one of them or all), the beginning of an interval, its
-  /// end, a modifier.
-  /// </summary>
-  public enum PrefixUsingType
-  {
-    Tabular,
-    OneOfTabular,
-    BeginInterval,
-    End,
-    Modificator
-  }
-
   public enum RecentDataPreviewMode
   {
     FixedPeriod,
