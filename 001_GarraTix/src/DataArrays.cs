@@ -89,8 +89,8 @@ namespace GarraTix
 		public DevPrmsGroupChartInfo[] tabularPrmsGroupChartInfoArray;
 		public double[][] tripWeightArrays;
 		public double[][] tripWeightSumArrays;
-		public int[] usingInTripUpdatedIndexes;
-		public Array[] usingInTripValues;
+		public List<int>[] usingInTripUpdatedIndexes;
+		public Array[][] usingInTripValues;
 		/// <summary>The sharers' description and value at each range of the trip table.</summary>
 		public string[,] sharer;
 		public Array sharerIndexes;

@@ -84,5 +84,35 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			this.value = value;
 			this.oper =	oper;
 		}
+
+		/// <summary>
+		/// Constructor from an image's condition as the element's images keep it: the value and the operator as text
+		/// (the operator's name or its sign); a value that is no number compares as 0, an unknown operator as Equal.
+		/// </summary>
+		public DevPrmImagingInfo (DeviceParameter parameter, Array arr, BaseOperator arrOperator, ArrayGetterAsDouble arrGetter,
+			                      ValueUpdateType[] updated_arr, int image, string value, string oper) :
+		this (parameter, arr, arrOperator, arrGetter, updated_arr, image, parseValue (value), parseOperator (oper))
+		{
+		}
+
+		private static double parseValue (string value)
+		{
+			return double.TryParse (value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double result) ? result : 0;
+		}
+
+		private static Operator parseOperator (string oper)
+		{
+			if (Enum.TryParse (oper, true, out Operator result))
+				return result;
+			switch (oper?.Trim ())
+			{
+				case "!=": case "<>": return Operator.NotEqual;
+				case ">": return Operator.Greater;
+				case "<": return Operator.Less;
+				case ">=": return Operator.MoreOrEqual;
+				case "<=": return Operator.LessOrEqual;
+				default: return Operator.Equal;
+			}
+		}
 	}
 }

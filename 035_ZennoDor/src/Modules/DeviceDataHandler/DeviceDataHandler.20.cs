@@ -222,10 +222,10 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     }
             
     ValueUpdateType[] typedDataArrayAdd3 = new ValueUpdateType[ arrays.tabular.Length ];
-    var p_is_Coordinates_new = new TripValuesList<TripFields>[ trip_params.Length ];
-    var p_is_Coordinates_new1 = new TripValuesList<TripFields>[ trip_params.Length ];
-    var p_is_Coordinates_new2 = new TripValuesList<TripFields>[ trip_params.Length ];
-    var p_is_Coordinates_new3 = new TripValuesList<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new = new ExpressionRunner<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new1 = new ExpressionRunner<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new2 = new ExpressionRunner<TripFields>[ trip_params.Length ];
+    var p_is_Coordinates_new3 = new ExpressionRunner<TripFields>[ trip_params.Length ];
     Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> paramValsForAllStates = new();
 
     //Длина элемента фонов курсора

@@ -167,7 +167,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 										// from radians to degrees and turned by 450 - x. The
 										// result is folded back below 360, so an angle of 60°
 										// gives 390, which becomes 30.
-										course = 450 - DirectionAngle(crds[crdPos[j - 1]], c3) * 180 / Math.PI;
+										course = 450 - crds[crdPos[j - 1]].DirectionAngle(c3) * 180 / Math.PI;
 										if (course >= 360.0)
 										{
 											course -= 360.0;
@@ -236,7 +236,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 							}
 						}
 
-						var motionType = harrays.motion.Last();
+						var motionType = (MotionState)harrays.motion.Last();
 
 						if (motionType is MotionState.Moving or MotionState.Flight)
 						{
@@ -244,7 +244,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 							// different state. If every item shares the state, its start is
 							// unknown, so it is measured from the first record and flagged as
 							// greater.
-							int motionPos = Array.FindLastIndex(harrays.motion, x => x != motionType);
+							int motionPos = Array.FindLastIndex(harrays.motion, x => x != (byte)motionType);
 
 							if (motionPos < 0)
 							{

@@ -12,7 +12,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// </summary>
         public virtual List<Tuple<Guid, int>> GetUsedGeoFencesAndTypesList(DeviceParameter[] crdDepParameters)
         {
-            return (Childs ?? new List<TaskContainerSettings>()).SelectMany(c => c.GetUsedGeoFencesAndTypesList(crdDepParameters)).Distinct().ToList();
+            return (childList ?? new List<TaskContainerSettings>()).SelectMany(c => c.GetUsedGeoFencesAndTypesList(crdDepParameters)).Distinct().ToList();
         }
     }
 }
