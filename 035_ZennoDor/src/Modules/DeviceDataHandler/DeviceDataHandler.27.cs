@@ -914,4 +914,124 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
     result.parameters = parameters.ToArray();
     return result;
   }
+
+  /// <summary>The imported geofence looked for by its name.</summary>
+  private sealed class md
+  {
+    public string enp;
+
+    internal bool enq(GroupOrElementInfo item) => item.Name == enp;
+  }
+
+  /// <summary>The imported zone looked for by its name.</summary>
+  private sealed class me
+  {
+    public string enr;
+
+    internal bool ens(GroupOrElementInfo item) => item.Name == enr;
+  }
+
+  /// <summary>The extra sensor looked for by its field.</summary>
+  private sealed class mk
+  {
+    public string eoc;
+
+    internal bool eod(DesignerParamExpression item) => item.ParamField == eoc;
+
+    internal bool eoe(DesignerParamExpression item) => item.ParamField == eoc;
+  }
+
+  /// <summary>The ignition sensor looked for by its field.</summary>
+  private sealed class ml
+  {
+    public string eof;
+
+    internal bool eog(DesignerParamExpression item) => item.ParamField == eof;
+  }
+
+  /// <summary>An ignition input's sensor looked for by its field.</summary>
+  private sealed class mm
+  {
+    public string eoh;
+
+    internal bool eoi(DesignerParamExpression item) => item.ParamField == eoh;
+
+    internal bool eoj(DesignerParamExpression item) => item.ParamField == eoh;
+  }
+
+  /// <summary>The movement sensor looked for by its field.</summary>
+  private sealed class mn
+  {
+    public string eok;
+
+    internal bool eol(DesignerParamExpression item) => item.ParamField == eok;
+
+    internal bool eom(DesignerParamExpression item) => item.ParamField == eok;
+  }
+
+  /// <summary>A tank's level sensor looked for by its field.</summary>
+  private sealed class mo
+  {
+    public string eon;
+
+    internal bool eoo(DesignerParamExpression item) => item.ParamField == eon;
+  }
+
+  /// <summary>A level's filtration sensor looked for by its field.</summary>
+  private sealed class mp
+  {
+    public string eop;
+
+    internal bool eoq(DesignerParamExpression item) => item.ParamField == eop;
+  }
+
+  /// <summary>A part of a summary level looked for by its field.</summary>
+  private sealed class mq
+  {
+    public string eor;
+
+    internal bool eos(DesignerParamExpression item) => item.ParamField == eor;
+  }
+
+  /// <summary>A tank's additional sensor looked for by its field.</summary>
+  private sealed class mr
+  {
+    public string eot;
+
+    internal bool eou(DesignerParamExpression item) => item.ParamField == eot;
+  }
+
+  /// <summary>The CAN consumption looked for by its field.</summary>
+  private sealed class mf
+  {
+    public string ent;
+
+    internal bool enu(DesignerParamExpression item) => item.ParamField == ent;
+  }
+
+  /// <summary>An engine's consumption looked for by its field.</summary>
+  private sealed class mg
+  {
+    public string env;
+
+    internal bool enw(DesignerParamExpression item) => item.ParamField == env;
+  }
+
+  /// <summary>An engine's motohours sensor looked for by its field.</summary>
+  private sealed class mh
+  {
+    public string enx;
+
+    internal bool eny(DesignerParamExpression item) => item.ParamField == enx;
+
+    internal bool enz(DesignerParamExpression item) => item.ParamField == enx;
+  }
+
+  /// <summary>An engine's tank looked for by its field.</summary>
+  private sealed class mj
+  {
+    public string eoa;
+
+    internal bool eob(DesignerParamExpression item) => item.ParamField == eoa;
+  }
 }
