@@ -254,8 +254,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			for (int statusIndex = 1; q < curveStatusTypesCount; q++, statusIndex++)
 			{
 				var currStatus = dpcio.curveStatuses[q];
-				stat[q] = CreateTrackStatusesFunc(true, currStatus.name, currStatus.color,
-					currStatus.labels, currStatus.alignment,
+				stat[q] = CreateTrackStatusesFunc(true, currStatus.description, currStatus.color,
+					currStatus.imageNames, currStatus.imageAlignment,
 					extractSuitablePoints(data, stagesList, stageAbsIndex, count[statusIndex], statusIndex, currStatus.imagePosition, ct),
 					duration[statusIndex], covered[statusIndex]);
 				// foundCurveStatus is the result slot whose status covers the trip start, and
@@ -268,8 +268,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			if (switchStatusTypesCount > 0)
 			{
 				var currStatus = dpcio.switchStatuses[0];
-				stat[q] = CreateTrackStatusesFunc(false, currStatus.name, currStatus.color,
-					currStatus.labels, currStatus.alignment,
+				stat[q] = CreateTrackStatusesFunc(false, currStatus.description, currStatus.color,
+					currStatus.imageNames, currStatus.imageAlignment,
 					extractSuitablePoints(data, stagesList, stageAbsIndex, count[0], 0, currStatus.imagePosition, ct),
 					duration[0], covered[0]);
 				if (floor.Status == 0 && floor.startFileID == beginIndex) foundCurveStatus = q;
@@ -288,7 +288,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		/// </summary>
 		private static SortedDictionary<string, TrackStatusesInfo> sortData(IZennoDor sh, int tripIndex, int beginIndex, int endIndex, DevPrmInfoExpData mdb, DataArrays data,
 			ValueUpdateType[] uut, Array[] udq, DataPackCalcInitObject[] dpcqq, SortedDictionary<string, StageArrays> stageInfo, CancellationToken ct, bool mvnd,
-			ExpressionRunner<TripFields>[] tripStartParameters, ExpressionRunner<TripFields>[] tripEndParameters, ExpressionRunner<TripFields>[] tripStartTechControlParameters, ExpressionRunner<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> prmInfos)
+			ValuatorInstance<TripFields>[] tripStartParameters, ValuatorInstance<TripFields>[] tripEndParameters, ValuatorInstance<TripFields>[] tripStartTechControlParameters, ValuatorInstance<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> prmInfos)
 		{
 			if (dpcqq == null) return null;
 			SortedDictionary<string, TrackStatusesInfo> rs = new SortedDictionary<string, TrackStatusesInfo>();
@@ -297,11 +297,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			// worker gets its own stagesList, because sortDataArray writes into it.
 			if (mvnd && dpcqq.Length > 1)
 			{
-				ValInfoLists accVals = data.computeInfo;
-				var startTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
-				var endTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
-				var startTechControlTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
-				var endTechControlTripParams = new ExpressionRunner<TripFields>[dpcqq.Length][];
+				ValInfoLists accVals = new ValInfoLists();
+				var startTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
+				var endTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
+				var startTechControlTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
+				var endTechControlTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
 				var trackStatusesInfos = new TrackStatusesInfo[dpcqq.Length];
 				var stageInfoArrays = new StageArrays[dpcqq.Length];
 
@@ -372,12 +372,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 									bs[i] = setAddrAndTripendVals(sh, trackStatusesInfos[i], stageInfoArrays[i], mdb, data, data.aga2Obj, uut, udq, 
 										data.usingInTripValues, ct, tripStartParameters, tripEndParameters, tripStartTechControlParameters, tripEndTechControlParameters, 
 										typeStage3Renderers, nameStatusChanger, accVals);
-									// accVals is shared by all workers, so these reads take
-									// whatever lists it holds when read.
-									startTripParams[i] = accVals.startTripParams;
-									endTripParams[i] = accVals.endTripParams;
-									startTechControlTripParams[i] = accVals.startTechControlTripParams;
-									endTechControlTripParams[i] = accVals.endTechControlTripParams;
+									// accVals and the trip calculation arrays are shared by all
+									// workers, so these reads take whatever they hold when read.
+									startTripParams[i] = tripStartParameters;
+									endTripParams[i] = tripEndParameters;
+									startTechControlTripParams[i] = tripStartTechControlParameters;
+									endTechControlTripParams[i] = tripEndTechControlParameters;
 								}
 							}
 							catch { }
@@ -394,23 +394,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
 							{
 								if (startTripParams[i][j] != null)
 								{
-									startTripParams[i][j].dataReferenser.Dispose();
-									startTripParams[i][j].getFileNames();
+									startTripParams[i][j].instance.Dispose();
+									startTripParams[i][j].dispose();
 								}
 								if (endTripParams[i][j] != null)
 								{
-									endTripParams[i][j].dataReferenser.Dispose();
-									endTripParams[i][j].getFileNames();
+									endTripParams[i][j].instance.Dispose();
+									endTripParams[i][j].dispose();
 								}
 								if (startTechControlTripParams[i][j] != null)
 								{
-									startTechControlTripParams[i][j].dataReferenser.Dispose();
-									startTechControlTripParams[i][j].getFileNames();
+									startTechControlTripParams[i][j].instance.Dispose();
+									startTechControlTripParams[i][j].dispose();
 								}
 								if (endTechControlTripParams[i][j] != null)
 								{
-									endTechControlTripParams[i][j].dataReferenser.Dispose();
-									endTechControlTripParams[i][j].getFileNames();
+									endTechControlTripParams[i][j].instance.Dispose();
+									endTechControlTripParams[i][j].dispose();
 								}
 							}
 						}
@@ -590,7 +590,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		/// startFileID and endFileID hold file PelriMex, not point indexes.
 		/// </summary>
 		private static Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>> setAddrAndTripendVals(IZennoDor sh, TrackStatusesInfo trackStatuses, StageArrays stageInfoArray, DevPrmInfoExpData ModuleDB, DataArrays data, IDisposable reportManager, ValueUpdateType[] valUpdTypes,
-			Array[] uqasto, Array[][] prmsUITArrays, CancellationToken ct, ExpressionRunner<TripFields>[] tripStartParameters, ExpressionRunner<TripFields>[] tripEndParameters, ExpressionRunner<TripFields>[] tripStartTechControlParameters, ExpressionRunner<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, ValInfoLists outList = null, ValInfoLists outListTCPs = null)
+			Array[] uqasto, Array[][] prmsUITArrays, CancellationToken ct, ValuatorInstance<TripFields>[] tripStartParameters, ValuatorInstance<TripFields>[] tripEndParameters, ValuatorInstance<TripFields>[] tripStartTechControlParameters, ValuatorInstance<TripFields>[] tripEndTechControlParameters, string[] typeStage3Renderers, string nameStatusChanger, ValInfoLists outList = null, ValInfoLists outListTCPs = null)
 		{
 			var prmInfos = new Dictionary<string, Dictionary<Guid, DevSwitchPrmStatusInfo>>();
 			var tabularCrdIndParameters = ModuleDB.tabularCrdIndParameters;
