@@ -11,7 +11,7 @@ namespace GarraTix
 	{
 		public string Value;
 		public string Description;
-		public List<string> OperatorKeys = new List<string>();
+		public List<(string, int)> OperatorKeys = new List<(string, int)>();
 		public double MinFillingVolume;
 
 		public ElementImportData(string value)

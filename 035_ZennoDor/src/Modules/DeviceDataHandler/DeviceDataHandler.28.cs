@@ -114,13 +114,13 @@ namespace ZennoDor.Modules.DeviceDataHandler;
         private static (string, Operator, double) ParseCondition( ElementImportData aCondition )
         {
             double value = 0d;
-            string[] parts = aCondition.Value.Split("", StringSplitOptions.None);
+            string[] parts = aCondition.Value.Split(new[] { "" }, StringSplitOptions.None);
             if (parts.Length == 2 && double.TryParse(parts[1], out value))
             {
                 return (parts[0], Operator.Greater, value);
             }
 
-            parts = aCondition.Value.Split("", StringSplitOptions.None);
+            parts = aCondition.Value.Split(new[] { "" }, StringSplitOptions.None);
             if (parts.Length == 2 && double.TryParse(parts[1], out value))
             {
                 return (parts[0], Operator.Less, value);

@@ -70,7 +70,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     foreach (var (WlpElementName, importedElementSettings) in WlpMegaIOIdxToDRElementsDict)
                     {
                         if (importedElementSettings.Value.StartsWith(ServerProtocol.WialonLocal.str_MegaIOSensorIdx, true, CultureInfo.InvariantCulture) &&
-                            int.TryParse(importedElementSettings.Value.AsSpan(2), out var idx) && 1 <= idx && idx <= 9)
+                            int.TryParse(importedElementSettings.Value.Substring(2), out var idx) && 1 <= idx && idx <= 9)
                         {
                             DesignerParam paramWialon = list.GetParamByType(paramGroupType);
                             DesignerParamExpression newParam = new DesignerParamExpression(
@@ -100,7 +100,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             if (baseExprOper != Operator.NotDefined)
                             {
                                 if (baseExprStr.StartsWith(ServerProtocol.WialonLocal.str_MegaIOSensorIdx, true, CultureInfo.InvariantCulture) &&
-                                    int.TryParse(baseExprStr.AsSpan(3), out idx) && 1 <= idx && idx <= 8)
+                                    int.TryParse(baseExprStr.Substring(3), out idx) && 1 <= idx && idx <= 8)
                                 {
                                     DesignerParam paramWialon = list.GetParamByType(paramGroupType);
                                     DesignerParamExpression newParam = new DesignerParamExpression(
@@ -180,7 +180,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         if (ElementsImporter.WlpIdxToAGDict.TryGetValue((str, strGarbage), out var strParamGroupType_Count_Expr) &&
                             (strParamGroupType_Count_Expr.Item3 == ParamGroupType.TankSensor || strParamGroupType_Count_Expr.Item3 == ParamGroupType.FuelLevel))
                         {
-                            if (int.TryParse(foundSettingsDR.Value.AsSpan(str.Length, foundSettingsDR.Value.Length - str.Length - strGarbage.Length), out var sensor))
+                            if (int.TryParse(foundSettingsDR.Value.Substring(str.Length, foundSettingsDR.Value.Length - str.Length - strGarbage.Length), out var sensor))
                             {
                                 if (1 <= sensor && sensor <= strParamGroupType_Count_Expr.Item2)
                                 {
