@@ -12,7 +12,7 @@ namespace GarraTix
 	{
 		public string Value;
 		public string Description;
-		public List<string> OperatorKeys = new List<string>();
+		public List<(string, int)> OperatorKeys = new List<(string, int)>();
 		public double MinFillingVolume;
 		// an imported sensor's number and the unit of its values
 		public int id;

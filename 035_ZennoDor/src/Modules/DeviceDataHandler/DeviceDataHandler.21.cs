@@ -167,7 +167,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 										// from radians to degrees and turned by 450 - x. The
 										// result is folded back below 360, so an angle of 60°
 										// gives 390, which becomes 30.
-										course = 450 - DirectionAngle(crds[crdPos[j - 1]], c3) * 180 / Math.PI;
+										course = 450 - crds[crdPos[j - 1]].DirectionAngle(c3) * 180 / Math.PI;
 										if (course >= 360.0)
 										{
 											course -= 360.0;
