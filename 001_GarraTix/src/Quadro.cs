@@ -7,7 +7,7 @@ namespace GarraTix
 	/// Up to four values kept together (e.g. the geofences a point is in); the values past those
 	/// given keep their defaults. Two quadros are equal when their four values are.
 	/// </summary>
-	public struct Quadro<T> : IEquatable<Quadro<T>>
+	public struct Quadro<T> : IEquatable<Quadro<T>>, IComparable
 	{
 		public static readonly Quadro<T> Empty = new Quadro<T>();
 
@@ -97,6 +97,21 @@ namespace GarraTix
 		public override bool Equals(object obj)
 		{
 			return obj is Quadro<T> other && Equals(other);
+		}
+
+		/// <summary>
+		/// Orders quadros by their first value, then the second, third and fourth (the minimum and maximum of a
+		/// series of quadros use it).
+		/// </summary>
+		public int CompareTo(object obj)
+		{
+			var other = (Quadro<T>)obj;
+			var comparer = Comparer<T>.Default;
+			int result = comparer.Compare(q1, other.q1);
+			if (result == 0) result = comparer.Compare(q2, other.q2);
+			if (result == 0) result = comparer.Compare(q3, other.q3);
+			if (result == 0) result = comparer.Compare(q4, other.q4);
+			return result;
 		}
 
 		public override int GetHashCode()
