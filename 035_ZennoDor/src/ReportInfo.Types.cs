@@ -102,9 +102,7 @@ namespace ZennoDor
 
             // ReportInfo.2 (cl)
             public OnlineInfo awn => onlineInfo;
-            public ReportProgressInfo awo => progressInfo;
             public HandlerArrays awp => handlerArrays;
-            public ReportTimeSpan awq => timeSpan;
             // ReportInfo.6 (ComputeLine)
             public OnlineInfo OnlinePoints => onlineInfo;
             public ReportProgressInfo progressPercent => progressInfo;
