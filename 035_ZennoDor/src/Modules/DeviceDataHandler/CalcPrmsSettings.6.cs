@@ -1,6 +1,4 @@
 using ZennoDor.Classes;
-using ZennoDor.Dialogs;
-using ZennoDor.Localization;
 using ZennoDor.SchemeStorage;
 using System;
 using System.Collections.Generic;
@@ -28,9 +26,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
                 i.AddRange(q.Device.cwu(q, f, h, k));
 
-                f.Add(r.name, r.cwe());
+                f.Add(r.name, r.defaultReturnValue());
                 f.tabularCount = f.Count;
-                i.AddRange(q.Device.cwv(q, f, h, k));
+                i.AddRange(q.Device.BuildDescriptors(q, f, h, k));
 
                 var type = r.type;
 
@@ -118,7 +116,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 if (w.Count() > 0) {
                     AssemblyCompilerParams x = new AssemblyCompilerParams();
                     foreach (DeviceParameter y in w) {
-                        x.Add(y.name, y.cwg((UsingInTotal)k));
+                        x.Add(y.name, y.defaultValue((UsingInTotal)k));
                     }
                     m.Add(v, x);
                 }
@@ -128,8 +126,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
             for (int q = a; q < b.Length; q++) {
                 PrmCompileInfo r = b[q];
                 f.AddRange(r.Device.cwu(r, l, m, i));
-                l.Add(r.Device.name, r.Device.cwe());
-                f.AddRange(r.Device.cwv(r, l, m, i));
+                l.Add(r.Device.name, r.Device.defaultReturnValue());
+                f.AddRange(r.Device.BuildDescriptors(r, l, m, i));
                 var type = r.Device.type;
                 if ((int)type == 4) {
                     AssemblyCompilerParams s;
@@ -148,6 +146,51 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     t.Add(r.Device.name, false);
                     continue;
                 }
+            }
+        }
+
+        /// <summary>A copy of the parameters to compile with, so that each group adds its own to them.</summary>
+        static AssemblyCompilerParams esx(AssemblyCompilerParams a) {
+            AssemblyCompilerParams b = new AssemblyCompilerParams();
+            foreach (var c in a) {
+                b.Add(c.Key, c.Value);
+            }
+            b.tabularCount = a.tabularCount;
+            b.dynamicClassInstance = a.dynamicClassInstance;
+            return b;
+        }
+
+        /// <summary>A copy of the parameters of each class, as <see cref="esx"/>.</summary>
+        static Dictionary<string, AssemblyCompilerParams> esy(Dictionary<string, AssemblyCompilerParams> a) {
+            Dictionary<string, AssemblyCompilerParams> b = new Dictionary<string, AssemblyCompilerParams>();
+            foreach (var c in a) {
+                b.Add(c.Key, esx(c.Value));
+            }
+            return b;
+        }
+
+        /// <summary>
+        /// Brings the parameters made by the designer in line with the designer's list: one whose designer parameter is
+        /// gone is dropped, and an averaged one without a weight is weighted by 1.
+        /// </summary>
+        internal static void initWeightSumAndExpressions(List<DeviceParametersGroup> parameters, List<DesignerParam> designerParamsList)
+        {
+            if (designerParamsList == null)
+                return;
+            var expressions = designerParamsList.OfType<DesignerParamExpression>().Where(e => e.paramType == ParamType.Expression).ToList();
+            for (int i = parameters.Count - 1; i >= 0; i--)
+            {
+                if (!(parameters[i] is DeviceParameter parameter) || !parameter.byDesigner)
+                    continue;
+                DesignerParamExpression expression = expressions.FirstOrDefault(e => e.ParamField == parameter.name);
+                if (expression == null)
+                {
+                    parameters.RemoveAt(i);
+                    continue;
+                }
+                if (expression.AdditionalParamTypeList.Contains(DesignerWizards.AdditionalParamType.Mean)
+                    && string.IsNullOrEmpty(parameter.settings.weightExpression))
+                    parameter.settings.weightExpression = "1";
             }
         }
 

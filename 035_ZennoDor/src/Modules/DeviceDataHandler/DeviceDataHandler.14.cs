@@ -9,9 +9,7 @@ using GarraTix;
 using ZennoDor.Extenders;
 using BrariNo;
 using BINParser;
-using AGRuntime = ZennoDor.Classes.AGRuntime;
 using MaxDegreeOfParallelism = ZennoDor.Classes.MaxDegreeOfParallelism;
-using ZennoDor.Forms;
 using DataLoader;
 
 namespace ZennoDor.Modules.DeviceDataHandler {
@@ -22,7 +20,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// takeoff and the next park's landing. Does nothing when flight search is off or there are
 		/// no parks.
 		/// </summary>
-		private static void dvq(FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays) {
+		private static void applicationFlagsControl(FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays) {
 			if(!settings.flightsSearch || harrays.parksList == null)
 				return;
 
@@ -219,7 +217,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// Returns the next coordinate index after index that was accepted by distance, or
 		/// crdItemsNum when there is none.
 		/// </summary>
-		private static int dvu(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
+		private static int getNextPos(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
 			int count = harrays.crdItemsNum;
 
 			if(index < count)
@@ -233,7 +231,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// <summary>
 		/// Returns the previous accepted coordinate index before index, or -1 when there is none.
 		/// </summary>
-		private static int dvv(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
+		private static int getPrevPos(CrdFiltration[] filtration, HandlerArrays harrays, int index) {
 			if(index >= 0)
 				while((--index) >= 0)
 					if(filtration[harrays.crdPos[index]] == CrdFiltration.AcceptedByDistance)
@@ -247,8 +245,8 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// acceleration limits. The angle check runs first, so a point that fails both is reported
 		/// as rejected on angular velocity.
 		/// </summary>
-		private static CrdFiltration dvw(FltrCorrSettings settings, DataArrays arrays,
-				HandlerArrays harrays, int prev, int current, int next, kk distance) {
+		private static CrdFiltration getTeleportationFiltrationKind(FltrCorrSettings settings, DataArrays arrays,
+				HandlerArrays harrays, int prev, int current, int next, IDistanceCalculator distance) {
 			var udt = arrays.udt;
 			var crdPos = harrays.crdPos;
 			// halfTime is half the span from prev to next and is the time base for both the
@@ -296,7 +294,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				DeviceParameter[] tskDepPrms, DevSwitchPrmStatusInfo[] userStatuses,
 				SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays,
 				Array[] tabular, ColoringSettings coloring, out ColorDefinedBy definedBy,
-				out Color defaultColor, out qk[] conditions, out qh parameter, out ColorProps[] colors) {
+				out Color defaultColor, out DevPrmColoringInfo[] conditions, out DevPrmReadingInfo parameter, out ColorProps[] colors) {
 			definedBy = ColorDefinedBy.Few;
 			defaultColor = Color.Transparent;
 			conditions = null;
@@ -312,7 +310,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			switch(definedBy) {
 			case ColorDefinedBy.Few:
 				if(coloring.fewColors != null) {
-					var list = new List<qk>(coloring.fewColors.Length);
+					var list = new List<DevPrmColoringInfo>(coloring.fewColors.Length);
 
 					foreach(var condition in coloring.fewColors) {
 						var finIndex = -1;
@@ -329,8 +327,8 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 								// tabular is laid out per parameter starting at finIndex: the
 								// values are at finIndex, the update types at +1, and the switch
 								// status numbers at +5.
-								list.Add(new qk(prm, tabular[finIndex],
-									type, ArrayOperations.aae[(int)type](tabular[finIndex]),
+								list.Add(new DevPrmColoringInfo(prm, tabular[finIndex],
+									ArrayOperations.aae[(int)type](tabular[finIndex]),
 									ArrayOperations.getAsDouble[(int)type],
 									tabular[finIndex+1] as ValueUpdateType[],
 									Color.FromArgb(condition.color), condition.value, condition.oper));
@@ -368,11 +366,10 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 								if(statuses != null) {
 									var count = statuses.Length;
 									if(count > 0) {
-										conditions = new qk[statuses.Length];
+										conditions = new DevPrmColoringInfo[statuses.Length];
 
 										for(var index = 0; index < count; index++)
-											conditions[index] = new qk(prm, tabular[finIndex+5] as int[],
-												ReturnType.Int32,
+											conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
 												ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 												ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 												tabular[finIndex+1] as ValueUpdateType[], Color.FromArgb(statuses[index].color),
@@ -386,11 +383,10 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							if(userStatuses != null) {
 								var count = userStatuses.Length;
 								if(count > 0) {
-									conditions = new qk[count];
+									conditions = new DevPrmColoringInfo[count];
 
 									for(var index = 0; index < count; index++)
-										conditions[index] = new qk(prm, tabular[finIndex+5] as int[],
-											ReturnType.Int32,
+										conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
 											ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 											ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 											tabular[finIndex+1] as ValueUpdateType[],
@@ -404,11 +400,10 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							if(switchSettings.onStatuses != null) {
 								var count = switchSettings.onStatuses.Count;
 								if(count > 0) {
-									conditions = new qk[count];
+									conditions = new DevPrmColoringInfo[count];
 
 									for(var index = 0; index < count; index++)
-										conditions[index] = new qk(prm, tabular[finIndex+5] as int[],
-											ReturnType.Int32,
+										conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
 											ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 											ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 											tabular[finIndex+1] as ValueUpdateType[],
@@ -440,7 +435,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 						if(   type != ReturnType.String
 						   && type != ReturnType.BLOB
 						   && type != ReturnType.Undefined) {
-							parameter = new qh(prm, tabular[finIndex],
+							parameter = new DevPrmReadingInfo(prm, tabular[finIndex],
 								ArrayOperations.aae[(int)type](tabular[finIndex]),
 								ArrayOperations.getAsDouble[(int)type],
 								tabular[finIndex+1] as ValueUpdateType[]);
@@ -505,12 +500,12 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// </summary>
 		private static void dvz(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
 				DeviceParameter[] tskDepPrms, Array[] tabular, string[] names,
-				out int emptyMask, out qh[] prms) {
+				out int emptyMask, out DevPrmReadingInfo[] prms) {
 			emptyMask = 0;
 			prms = null;
 
 			if(names != null) {
-				prms = new qh[names.Length];
+				prms = new DevPrmReadingInfo[names.Length];
 				var bit = 1;
 
 				for(var index = 0; index < names.Length; index++) {
@@ -524,7 +519,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							var type = prm.returnType;
 
 							if(type == ReturnType.Boolean)
-								prms[index] = new qh(prm, tabular[finIndex],
+								prms[index] = new DevPrmReadingInfo(prm, tabular[finIndex],
 									ArrayOperations.aae[(int)type](tabular[finIndex]),
 									ArrayOperations.getAsDouble[(int)type],
 									tabular[finIndex+1] as ValueUpdateType[]);
@@ -537,12 +532,12 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		}
 
 		private static void dwa(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
-				DeviceParameter[] tskDepPrms, Array[] tabular, out qj[] switches,
+				DeviceParameter[] tskDepPrms, Array[] tabular, out DataPackCalcInitObject[] switches,
 				SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays,
 				DevSwitchPrmStatusInfo[] userStatuses) {
 			switches = null;
 
-			var list = new List<qj>();
+			var list = new List<DataPackCalcInitObject>();
 			var index = 0;
 
 			// index follows each parameter's start within tabular, so it must advance by
@@ -552,7 +547,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				var switchSettings = prm.settings as SwitchSettings;
 
 				if(switchSettings != null) {
-					qi[] onStatuses;
+					StatusInfo[] onStatuses;
 
 					// Dynamic statuses come from the computed status arrays, or from the user list
 					// for UserDefined; other kinds give no on statuses.
@@ -587,7 +582,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 					var offStatuses = dwc(switchSettings.offStatus);
 
 					if(onStatuses != null || offStatuses != null) {
-						list.Add(new qj(prm, tabular[index+1] as ValueUpdateType[],
+						list.Add(new DataPackCalcInitObject(prm, tabular[index+1] as ValueUpdateType[],
 							tabular[index+2] as int[], tabular[index+6] as int[], tabular[index+5] as int[],
 							onStatuses, offStatuses));
 					}
@@ -600,17 +595,17 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				switches = list.ToArray();
 		}
 
-		private static qi[] dwb(DevSwitchPrmStatusInfo[] statuses,
+		private static StatusInfo[] dwb(DevSwitchPrmStatusInfo[] statuses,
 				ImagePosition imagePosition, Alignment2D imageAlignment) {
 			if(statuses == null || statuses.Length == 0)
 				return null;
 
-			var result = new qi[statuses.Length];
+			var result = new StatusInfo[statuses.Length];
 
 			for(var index = 0; index < statuses.Length; index++) {
 				var status = statuses[index];
 
-				result[index] = new qi(status.description,
+				result[index] = new StatusInfo(status.description,
 					Color.FromArgb(255, Color.FromArgb(status.color)),
 					status.imageNames, imagePosition, imageAlignment);
 			}
@@ -618,16 +613,16 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			return result;
 		}
 
-		private static qi[] dwc(List<SwitchStatusProps> statuses) {
+		private static StatusInfo[] dwc(List<SwitchStatusProps> statuses) {
 			if(statuses == null || statuses.Count == 0)
 				return null;
 
-			var result = new qi[statuses.Count];
+			var result = new StatusInfo[statuses.Count];
 
 			for(var index = 0; index < statuses.Count; index++) {
 				var status = statuses[index];
 
-				result[index] = new qi(status.caption,
+				result[index] = new StatusInfo(status.caption,
 					Color.FromArgb(255, Color.FromArgb(status.color)),
 					status.image, status.imagePosition, status.imageAlignment);
 			}
@@ -643,7 +638,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			var index = 0;
 
 			foreach(var prm in prms) {
-				DeviceParameter.cxb(prm, arrays, index);
+				DeviceParameter.FillCounter(prm, arrays, index);
 				index += prm.length;
 
 				if(cancellationToken.IsCancellationRequested)
@@ -685,7 +680,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 						prmUpdLists[prmNum] = new ValInfoLists(updLists);
 					}
 
-					DeviceParameter.cus(shell, prm, arrays, harrays, prmIndex, ref results[prmNum].dzo,
+					DeviceParameter.calculate(shell, prm, arrays, harrays, prmIndex, ref results[prmNum].dzo,
 						cancellationToken, valLists, updLists, multithreaded, false);
 
 					prmIndex += prm.length;
@@ -697,7 +692,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 					var parallelPrm = prms[parallelNum];
 
 					if(!parallelPrm.hasRefs && !parallelPrm.settings.hasRefs)
-						results[parallelNum].dzn = DeviceParameter.cus(shell, parallelPrm, arrays, harrays,
+						results[parallelNum].dzn = DeviceParameter.calculate(shell, parallelPrm, arrays, harrays,
 							startIndexes[parallelNum], ref results[parallelNum].dzo, cancellationToken,
 							prmValLists[parallelNum], prmUpdLists[parallelNum], multithreaded, true);
 				});
@@ -714,7 +709,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 					if(result.dzn == null) {
 						if(!cancellationToken.IsCancellationRequested) {
-							statuses = DeviceParameter.cus(shell, prm, arrays, harrays, index, ref result.dzo,
+							statuses = DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.dzo,
 								cancellationToken, valLists, updLists, multithreaded, true);
 
 							if(result.dzo?.fullCalc == true)
@@ -728,7 +723,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							instance = result.dzo;
 
 						if(!cancellationToken.IsCancellationRequested)
-							DeviceParameter.cus(shell, prm, arrays, harrays, index, ref result.dzo,
+							DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.dzo,
 								cancellationToken, valLists, updLists, multithreaded, false);
 					}
 
@@ -756,7 +751,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			else
 				for(var prmNum = 0; prmNum < prms.Length; prmNum++) {
 					var prm = prms[prmNum];
-					var statuses = DeviceParameter.cus(shell, prm, arrays, harrays, index, ref instance, cancellationToken,
+					var statuses = DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref instance, cancellationToken,
 						arrays.tabularValLists, arrays.tabularUpdLists, multithreaded, true);
 
 					if(statuses != null) {
@@ -777,7 +772,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				}
 
 			if(prms.Any() && instance != null)
-				DeviceParameter.cut(arrays, harrays, instance);
+				DeviceParameter.writeRecords(arrays, harrays, instance);
 		}
 
 		/// <summary>
@@ -792,36 +787,36 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 			var info = (DevPrmInfoExpData) arrays.computeInfo.prmsInfo;
 
-			dul(arrays, harrays);
+			set(arrays, harrays);
 
-			var calcSettings = dxy(info.calcPrmsSettings);
+			var calcSettings = GetInspObjs(info.calcPrmsSettings);
 
 			var ttprs = info.tabularCrdIndParameters;
 			var ttprd = info.tabularCrdDepParameters;
 			var ttprtsk = info.tabularTskDepParameters;
-			var cnttpr = dxg(ttprs, ParametersAddFilter.AllButUsing) +
-				dxg(ttprd, ParametersAddFilter.AllButUsing) +
-				dxg(ttprtsk, ParametersAddFilter.AllButUsing);
+			var cnttpr = getParamsNumber(ttprs, ParametersAddFilter.AllButUsing) +
+				getParamsNumber(ttprd, ParametersAddFilter.AllButUsing) +
+				getParamsNumber(ttprtsk, ParametersAddFilter.AllButUsing);
 
 			arrays.tabular = new Array[cnttpr];
 			arrays.tickCountDict = new SortedDictionary<string, int>();
 
 			var ttprcounter = 0;
 
-			dxl(ttprs, arrays.tabular, calcSettings, arrays.computeInfo.techControlPrms, ref ttprcounter, cnt, ParametersAddFilter.AllButUsing);
+			addArrays(ttprs, arrays.tabular, calcSettings, arrays.computeInfo.techControlPrms, ref ttprcounter, cnt, ParametersAddFilter.AllButUsing);
 
 			var isMultithreaded = !disableMultithread && info.modComSettings.multithreaded;
 			var fnttprcounter = 0;
 
-			DeviceParameter.cxd(arrays, harrays);
-			DeviceParameter.cxc(arrays, harrays);
+			DeviceParameter.FillDurationArrays(arrays, harrays);
+			DeviceParameter.FillRecordFlags(arrays, harrays);
 			dwe(shellProvider, ttprs, arrays, harrays, ref fnttprcounter, cnttpr,
 				ref instance, cancellationToken, null, isMultithreaded);
 
 			if(cancellationToken.IsCancellationRequested)
 				return;
 
-			dus(shellProvider, ttprs, info.calcPrmsSettings, info.fltrCorrSettings,
+			processDevice(shellProvider, ttprs, info.calcPrmsSettings, info.fltrCorrSettings,
 				info.corrByPrmsSettings, info.elmDevComSettings, cnt, arrays,
 				harrays, null, null, cancellationToken, isMultithreaded, true);
 		}

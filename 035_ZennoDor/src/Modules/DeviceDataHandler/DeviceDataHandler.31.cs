@@ -499,7 +499,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         uTime = formatter.ToCustomString(finalFields.LastCrdDT, ReportFormatters.UniTimeForReportFormatPattern);
                     }
 
-                    int numberOfDevPInUEAForFinal = CountParameters(devPInExpData.tabularCrdIndParameters, ParametersAddFilter.UsingInFinal) + CountParameters(devPInExpData.tabularCrdDepParameters, ParametersAddFilter.UsingInFinal) + CountParameters(devPInExpData.tabularTskDepParameters, ParametersAddFilter.UsingInFinal);
+                    int numberOfDevPInUEAForFinal = getParamsNumber(devPInExpData.tabularCrdIndParameters, ParametersAddFilter.UsingInFinal) + getParamsNumber(devPInExpData.tabularCrdDepParameters, ParametersAddFilter.UsingInFinal) + getParamsNumber(devPInExpData.tabularTskDepParameters, ParametersAddFilter.UsingInFinal);
 
                     var recvp = GetParameterValues(daJM, dpValArray, "ly.ajbrjk", ReturnType.DGVGA, numberOfDevPInUEAForFinal);
 
@@ -813,5 +813,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
         }
 
+    
+
+        /// <summary>
+        /// The formats the classic lists write their times and coordinates in (as the data tables for reports write them).
+        /// </summary>
+        private static class ReportFormatters
+        {
+            public const string UniTimeForReportFormatPattern = "u";
+            public const string Universal8DigitsForReportFormatPattern = "fff.ffffff";
+        }
     }
 }

@@ -250,8 +250,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 								double minValue = 0, maxValue = 0;
 								if (prm.settings is DisplaySettings display && display.displayRange && display.drMinimalValueVoRP != null && display.drMaximalValueVoRP != null)
 								{
-									minValue = duc(display.drMinimalValueVoRP, shell, data.computeInfo.guid, lastTime).GetValueOrDefault();
-									maxValue = duc(display.drMaximalValueVoRP, shell, data.computeInfo.guid, lastTime).GetValueOrDefault();
+									minValue = GetParamValue(display.drMinimalValueVoRP, shell, data.computeInfo.guid, lastTime).GetValueOrDefault();
+									maxValue = GetParamValue(display.drMaximalValueVoRP, shell, data.computeInfo.guid, lastTime).GetValueOrDefault();
 								}
 								DevPrmAddStatusInfo addInfo = new DevPrmAddStatusInfo(false, prm.caption, prm.format, prm.unit.get(string.Empty, prm.currentLanguage),
 									minValue, maxValue, prm.hasStatuses, prm.hasStatusesWithImage, prm.hasDynamicStatuses, statusesDefined);
@@ -288,10 +288,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					if ((usingFlags & (UsingInTotal)flag) == (UsingInTotal)flag)
 					{
 						object statValue;
-						if (calcDirectly || dtu[classIndex] == ArrayOperations.aao)
+						if (calcDirectly || finder[classIndex] == ArrayOperations.aao)
 						{
 							statValue = null;
-							if (dtu[classIndex] != null)
+							if (finder[classIndex] != null)
 							{
 								double[] auxA, auxB;
 								if (flag == (int)UsingInTotal.MeanVal || flag == (int)UsingInTotal.AverageVal)
@@ -302,18 +302,18 @@ namespace ZennoDor.Modules.DeviceDataHandler
 								{
 									auxA = auxB = null;
 								}
-								statValue = (prm.type == DeviceParameterType.Calc_GasDistance && dtv[classIndex]) ?
-										dtu[classIndex][2](tabular[dataPos + 5], startIndex, endIndex, null, 0, data, auxA, auxB, prm.kind) :
-										dtu[classIndex][(int)returnType](values, startIndex, endIndex, null, 0, data, auxA, auxB, prm.kind);
+								statValue = (prm.type == DeviceParameterType.Calc_GasDistance && shouldRoundResults[classIndex]) ?
+										finder[classIndex][2](tabular[dataPos + 5], startIndex, endIndex, null, 0, data, auxA, auxB, prm.kind) :
+										finder[classIndex][(int)returnType](values, startIndex, endIndex, null, 0, data, auxA, auxB, prm.kind);
 							}
 							if (statValue == null)
 							{
-								statValue = prm.cwj((UsingInTotal)flag);
+								statValue = prm.emptyValue((UsingInTotal)flag);
 							}
 						}
 						else
 						{
-							statValue = prm.cwj((UsingInTotal)flag);
+							statValue = prm.emptyValue((UsingInTotal)flag);
 						}
 						Array cell = null;
 						if (statValue != null)

@@ -23,6 +23,7 @@ namespace ZennoDor.Modules.StagesViewer
         private readonly List<string> _aliases;
         private readonly List<ParamTabStages> _stages;
         private readonly RepositoryItem _emptyEditor;
+        private GarraTix.IZennoDor _shellProvider;
 
         private IContainer components;
         private DevExpress.XtraGrid.GridControl gridControl;
@@ -97,20 +98,21 @@ namespace ZennoDor.Modules.StagesViewer
 
         private void StagesViewerModIndOptTabsSheet_LoadSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
-            var settings = e.settings as ModIndSettings;
+            var settings = e.Settings as ModIndSettings;
+            _shellProvider = e.ShellProvider;
 
             if (settings != null)
             {
-                if (settings.stages != null)
+                if (settings.listParamTabStages != null)
                 {
-                    _stages.AddRange(settings.stages);
+                    _stages.AddRange(settings.listParamTabStages);
                 }
             }
 
-            GarraTix.GroupOrElementInfo[] elements = e.module.GetGroupOrElementInfo(GarraTix.ElementType.Device, default(Guid), true);
-            Dictionary<GarraTix.ModuleInfo, GarraTix.DevPrmsGroupInfo[]> groupsByModule = e.module.GetDevPrmsGroups(elements[0].GUID, GarraTix.DevPrmsType.All, GarraTix.ImagesSize.Small);
+            GarraTix.GroupOrElementInfo[] elements = e.ShellProvider.GetGroupOrElementInfo(GarraTix.ElementType.Device, default(Guid), true);
+            Dictionary<GarraTix.ModuleInfo, GarraTix.DevPrmsGroupInfo[]> groupsByModule = e.ShellProvider.GetDevPrmsGroups(elements[0].GUID, GarraTix.DevPrmsType.All, GarraTix.ImagesSize.Small);
 
-            GridViewMenu<ParamTabStages>.Create(((ModuleRELProxy)e.module).shell.form, gridView, barManager, null, CreateStage);
+            GridViewMenu<ParamTabStages>.Create(FindForm(), gridView, barManager, null, CreateStage);
 
             if (groupsByModule != null)
             {
@@ -181,11 +183,11 @@ namespace ZennoDor.Modules.StagesViewer
 
         private void StagesViewerModIndOptTabsSheet_SaveSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
-            var settings = e.settings as ModIndSettings;
+            var settings = e.Settings as ModIndSettings;
 
             if (settings != null)
             {
-                settings.stages = _stages;
+                settings.listParamTabStages = _stages;
             }
         }
 
@@ -227,7 +229,7 @@ namespace ZennoDor.Modules.StagesViewer
                 {
                     if (stage != null)
                     {
-                        if (!_groups.Contains(stage.filterValue))
+                        if (!_groups.Contains(stage.filterName))
                             SetFilter(stage, e);
                     }
                 }
@@ -235,7 +237,7 @@ namespace ZennoDor.Modules.StagesViewer
                 {
                     if (stage != null)
                     {
-                        if (!_parameters.Contains(stage.filterValue))
+                        if (!_parameters.Contains(stage.filterName))
                             SetFilter(stage, e);
                     }
                 }
@@ -243,7 +245,7 @@ namespace ZennoDor.Modules.StagesViewer
                 {
                     if (stage != null)
                     {
-                        if (!_aliases.Contains(stage.filterValue))
+                        if (!_aliases.Contains(stage.filterName))
                             SetFilter(stage, e);
                     }
                 }
@@ -261,7 +263,7 @@ namespace ZennoDor.Modules.StagesViewer
                 {
                     var value = e.Value as string;
 
-                    stage.isMask = !string.IsNullOrEmpty(value) &&
+                    stage.IsMask = !string.IsNullOrEmpty(value) &&
                         (value.Contains("*") || value.Contains("?"));
                 }
             }
@@ -270,7 +272,7 @@ namespace ZennoDor.Modules.StagesViewer
         private void SetFilter(ParamTabStages stage, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             stage.filter = (ParametersFilter)e.Value;
-            stage.filterValue = string.Empty;
+            stage.filterName = string.Empty;
             gridView.RefreshRow(e.RowHandle);
         }
 
@@ -355,19 +357,19 @@ namespace ZennoDor.Modules.StagesViewer
                 gridView.PostEditor();
                 gridView.UpdateCurrentRow();
                 var caption = new StagesMultiCaption(stage.stagesName);
-                caption.Load(stage.captions, Globals.languages);
+                caption.LoadMultiCaption(stage.description);
 
                 var form = new ConstructorEditCaptionForm();
                 form.Font = this.Font;
-                Localization.TranslateForm(form);
+                _shellProvider?.TranslateForm(form);
 
-                form.multiCaption = caption;
+                form.caption = caption;
 
                 form.ShowDialog(this);
 
-                if (form.isChanged)
+                if (form.result)
                 {
-                    stage.captions = caption.GetStore();
+                    stage.description = caption.CreateStore();
                 }
             }
         }
@@ -412,7 +414,7 @@ namespace ZennoDor.Modules.StagesViewer
         {
             var names = GetUniqueStageName();
             stage.stagesName = names.Item1;
-            GarraTix.StoreMultiCaption captions = stage.captions;
+            GarraTix.StoreMultiCaption captions = stage.description ?? (stage.description = new GarraTix.StoreMultiCaption());
             var values = new SortedDictionary<string, string>();
             values.Add("ru", names.Item2);
             captions.SetCaptions(values);
@@ -660,8 +662,8 @@ namespace ZennoDor.Modules.StagesViewer
             this.Name = "StagesViewerModIndOptTabsSheet";
             this.Size = new System.Drawing.Size(396, 251);
             this.Text = "Stages";
-            this.SaveSettings += new GarraTix.ControlSettingsEventHandler(this.StagesViewerModIndOptTabsSheet_SaveSettings);
-            this.LoadSettings += new GarraTix.ControlSettingsEventHandler(this.StagesViewerModIndOptTabsSheet_LoadSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.StagesViewerModIndOptTabsSheet_SaveSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.StagesViewerModIndOptTabsSheet_LoadSettings);
             this.Load += new EventHandler(this.StagesViewerModIndOptTabsSheet_Load);
             ((ISupportInitialize)(this.bs)).EndInit();
             ((ISupportInitialize)(this.gridControl)).EndInit();
