@@ -179,7 +179,7 @@ namespace ZennoDor
                             reportProgressInfo.all |= ReportOperations.MoveStage | ReportOperations.EnvironmentCheckStage;
                         }
                     }
-                    var autoSetNotResumptionTripValues = GetRouteFrequencies(shell, da.computeInfo.guid);
+                    var autoSetNotResumptionTripValues = GetNeedToLoadGapsFiles(shell, da.computeInfo.guid);
                     LoadResult report_progress = null;
                     var sw = new Stopwatch();
                     sw.Start();

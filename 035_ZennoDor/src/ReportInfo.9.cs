@@ -9,6 +9,7 @@ using DryIoc;
 using GeoClasses;
 using NLog;
 using ReportDynamicData = GarraTix.ReportDynamicData;
+using AreaCalculationResult = ZennoDor.ReportInfo.RouteReportResult;
 
 namespace ZennoDor
 {
@@ -278,7 +279,7 @@ namespace ZennoDor
             {
                 if (resultPointsInAreaFirstData.TryGetValue(dataForCalculateToArea, out resultPointsInArea))
                 {
-                    GetResultPointsInAreaFrom(resultPointsInArea, firstReadDataArrays, firstRoutesInfo, firstSourcesInfo);
+                    SetReportRes(resultPointsInArea, firstReadDataArrays, firstRoutesInfo, firstSourcesInfo);
                 }
             }
 
@@ -312,7 +313,7 @@ namespace ZennoDor
                                           ? completedResultsDataArrayInArea
                                           : null);
 
-                GetMobileCHPLevels(shellProvider, resultPointsInArea, baseShellProvider, baseModule,
+                ComputeMultiTripInfo(shellProvider, resultPointsInArea, baseShellProvider, baseModule,
                                    handlerShellProvider, handlerModule, tSelectorShellProvider,
                                    tSelectorModule, dSelectorShellProvider, dSelectorModule,
                                    firstSerialNumber, firstReadDataArrays,
@@ -332,7 +333,7 @@ namespace ZennoDor
                 // nothing to copy.
                 if (resultPointsInArea != null)
                 {
-                    SetResultPointsInAreaTo(shellProvider, baseShellProvider, firstReadDataArrays,
+                    LoadTagArrays(shellProvider, baseShellProvider, firstReadDataArrays,
                                             areaGuids, resultPointsInArea, cancellationToken,
                                             reportProgress);
                 }
@@ -441,7 +442,7 @@ namespace ZennoDor
             if (cancellationToken.IsCancellationRequested == false)
             {
                 // Only one calculation data was passed in, so the first entry holds its result.
-                GetMobileCHPLevels(shellProvider, resultPointsInAreaFirstData.First().Value,
+                ComputeMultiTripInfo(shellProvider, resultPointsInAreaFirstData.First().Value,
                                    baseShellProvider, baseModule,
                                    handlerShellProvider, handlerModule, tSelectorShellProvider,
                                    tSelectorModule, dSelectorShellProvider, dSelectorModule,

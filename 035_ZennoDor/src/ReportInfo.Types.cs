@@ -12,8 +12,9 @@ namespace ZennoDor
     {
         /// <summary>
         /// One device's report request: its serial number, the master and slave (route) sources to read, the arrays
-        /// to fill, the period, the load flags and size limit, its linked slaves, its progress, whether the earlier
-        /// result's master and slave sources still match, and that earlier result.
+        /// to fill, the period, the stationary (process-all) flag, the size limit, whether the gap files are loaded
+        /// too, its linked slaves, its progress, whether the earlier result's master and slave sources still match,
+        /// and that earlier result. (ReportInfo.9's AreaCalculationData holds the same in the same order.)
         /// </summary>
         internal sealed class RouteReportData
         {
@@ -24,7 +25,7 @@ namespace ZennoDor
             public ReportTimeSpan timeSpan;
             public bool stationary;
             public int entriesLimit;
-            public bool loadNotIn;
+            public bool needToLoadGapsFiles;
             public Dictionary<Guid, DataArrays> slavesDataArrays;
             public ReportProgressInfo reportProgressInfo;
             public bool masterSourceEqual;
@@ -32,7 +33,7 @@ namespace ZennoDor
             public MultiTripInfo multiTripInfo;
 
             public RouteReportData(int srcIdFileKey, SourceInfo[] masterSourcesInfoArray, SourceInfo[] slaveSourcesInfoArray, DataArrays dataArrays,
-                ReportTimeSpan timeSpan, bool stationary, int entriesLimit, bool loadNotIn, Dictionary<Guid, DataArrays> slavesDataArrays,
+                ReportTimeSpan timeSpan, bool stationary, int entriesLimit, bool needToLoadGapsFiles, Dictionary<Guid, DataArrays> slavesDataArrays,
                 ReportProgressInfo reportProgressInfo, bool masterSourceEqual, bool slaveSourceEqual, MultiTripInfo multiTripInfo)
             {
                 this.srcIdFileKey = srcIdFileKey;
@@ -42,7 +43,7 @@ namespace ZennoDor
                 this.timeSpan = timeSpan;
                 this.stationary = stationary;
                 this.entriesLimit = entriesLimit;
-                this.loadNotIn = loadNotIn;
+                this.needToLoadGapsFiles = needToLoadGapsFiles;
                 this.slavesDataArrays = slavesDataArrays;
                 this.reportProgressInfo = reportProgressInfo;
                 this.masterSourceEqual = masterSourceEqual;
@@ -53,7 +54,7 @@ namespace ZennoDor
             // A request of its own with the same arguments (ReportInfo.8: one per report values request).
             public RouteReportData(RouteReportData arguments)
                 : this(arguments.srcIdFileKey, arguments.masterSourcesInfoArray, arguments.slaveSourcesInfoArray, arguments.dataArrays, arguments.timeSpan,
-                      arguments.stationary, arguments.entriesLimit, arguments.loadNotIn, arguments.slavesDataArrays, arguments.reportProgressInfo,
+                      arguments.stationary, arguments.entriesLimit, arguments.needToLoadGapsFiles, arguments.slavesDataArrays, arguments.reportProgressInfo,
                       arguments.masterSourceEqual, arguments.slaveSourceEqual, arguments.multiTripInfo)
             {
             }
@@ -66,7 +67,7 @@ namespace ZennoDor
             public ReportTimeSpan awy => timeSpan;
             public bool awz => stationary;
             public int axa => entriesLimit;
-            public bool axb => loadNotIn;
+            public bool axb => needToLoadGapsFiles;
             public ReportProgressInfo axd => reportProgressInfo;
             // ReportInfo.3 (ReportHelper)
             public int source_module_index => srcIdFileKey;
@@ -79,6 +80,7 @@ namespace ZennoDor
             public int devNumber => srcIdFileKey;
             public SourceInfo[] sources => masterSourcesInfoArray;
             public ReportTimeSpan range => timeSpan;
+            public bool loadNotIn => needToLoadGapsFiles;
         }
 
         /// <summary>
@@ -108,6 +110,8 @@ namespace ZennoDor
             public ReportProgressInfo progressPercent => progressInfo;
             public HandlerArrays itemsArrays => handlerArrays;
             public ReportTimeSpan timeSpanSelect => timeSpan;
+            // ReportInfo.9 (AreaCalculationResult)
+            public OnlineInfo GetComputedArrays => onlineInfo;
         }
 
         // The result of a load (cn): whether it succeeded, how many entries it read, and the records of each read request.
@@ -128,7 +132,7 @@ namespace ZennoDor
                     int entries = entrySize > 0 ? (int)(source.fileLength / entrySize) : 0;
                     if (entries <= 0)
                         continue;
-                    axj.Add(new ReadRecordRequest(request.srcIdFileKey, source.fileName, 0, entries, request.loadNotIn), new LoaderInfo(request.srcIdFileKey, source, 0, entries, null));
+                    axj.Add(new ReadRecordRequest(request.srcIdFileKey, source.fileName, 0, entries, request.needToLoadGapsFiles), new LoaderInfo(request.srcIdFileKey, source, 0, entries, null));
                     axi += entries;
                 }
             }

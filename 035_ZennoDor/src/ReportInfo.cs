@@ -203,7 +203,7 @@ namespace ZennoDor
                 if (slavesDataArraysDictResult != null)
                   routeReportProgressInfo.stepsAll += slavesDataArraysDictResult.Count;
 
-                routesReportDataList.Add(new RouteReportData(srcIdFileKey, neededMasterSourcesInfoArray, neededSlaveSourcesInfoArray, dataArrays, curRTimeSpan, true, 2000000000, GetRouteFrequencies(shellProvider, dataArrays.computeInfo.guid), slavesDataArraysDictResult, routeReportProgressInfo, masterEqual, slaveEqual, curMultiTripInfo));
+                routesReportDataList.Add(new RouteReportData(srcIdFileKey, neededMasterSourcesInfoArray, neededSlaveSourcesInfoArray, dataArrays, curRTimeSpan, true, 2000000000, GetNeedToLoadGapsFiles(shellProvider, dataArrays.computeInfo.guid), slavesDataArraysDictResult, routeReportProgressInfo, masterEqual, slaveEqual, curMultiTripInfo));
               }
             }
           }
@@ -275,7 +275,7 @@ namespace ZennoDor
               masterEqual = curMultiTripInfo.masterOnlineInfo.SourcePartEquals(masterSourcesInfoArray, slaveSourcesInfoArray);
               if (masterEqual && slaveEqual)
               {
-                SetAreaModePartitionArrays(dataArrays);
+                DeleteUnnecessaryElements(dataArrays);
                 restMultiTripInfoDict.Add(curGUID, curMultiTripInfo);
                 continue;
               }
@@ -330,7 +330,7 @@ namespace ZennoDor
 
         // This runs even after cancellation, so partition arrays are always set before the
         // vehicle's entry is added.
-        SetAreaModePartitionArrays(dataArrays);
+        DeleteUnnecessaryElements(dataArrays);
 
         // This advances the vehicle step counted in stepsAll before the result report adds its own
         // progress.
