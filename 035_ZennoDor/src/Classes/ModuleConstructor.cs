@@ -50,22 +50,36 @@ namespace ZennoDor.Classes
         }
 
         /// <summary>
-        /// Installs a new module of the type (as AddModule: its settings, the element settings, its links) under the
-        /// parent module that args[4] names, with the parent's individual settings of args[8] as its common ones,
-        /// and gives the module object; null when the type is no available module class.
+        /// Makes a new module of the type and gives the module object; null when the type is no available module class.
+        /// A top module is installed as AddModule installs one (its settings, the element settings, its links); a
+        /// module nested in the parent module that args[4] names gets its settings only (the caller links it into the
+        /// parent). The parent's individual settings (args[8]) become its common ones.
         /// </summary>
         public GarraTix.IAutoGRAPHModule Create(Type type, object[] args)
         {
             ModuleClassInfo info = GlobalSettingsConstructor.availableModules.FirstOrDefault(a => a.Type == type);
             if (info == null)
                 return null;
-            Module = AddModule(info);
-            if (Module == null)
-                return null;
-            if (args != null && args.Length > 4 && args[4] is InstalledModule parent)
-                Module.parentModule = parent;
-            if (args != null && args.Length > 8 && args[8] is GarraTix.IAutoGRAPHSettings[] prevCommonSettings)
-                Module.CommonSettings = prevCommonSettings;
+            var parent = args != null && args.Length > 4 ? args[4] as InstalledModule : null;
+            var prevCommonSettings = args != null && args.Length > 8 ? args[8] as GarraTix.IAutoGRAPHSettings[] : null;
+            if (parent == null)
+            {
+                Module = AddModule(info);
+                if (Module == null)
+                    return null;
+                if (prevCommonSettings != null)
+                    Module.CommonSettings = prevCommonSettings;
+            }
+            else
+            {
+                // named after the parent, as LoadModuleAsync names a module loaded into one
+                var name = parent.Name + "_" + GarraTix.ModuleInfoAttribute.ToKey(info.Attribute.ModuleName);
+                Module = this.globalSettingsConstructor.CreateInstanceModule(name, Guid.NewGuid(), info, parent, null, this.globalSettings);
+                Module.CommonSettings = prevCommonSettings ?? Module.Module.GetSettingsObject(Module.ShellProvider, GarraTix.SettingsType.Common, GarraTix.ElementType.Module);
+                Module.IndividualSettings = Module.Module.GetSettingsObject(Module.ShellProvider, GarraTix.SettingsType.Individual, GarraTix.ElementType.Module);
+                bool noUniqLinkedModules = false;
+                this.globalSettingsConstructor.LoadModuleElementsSettings(this.globalSettings, Module, ref noUniqLinkedModules, null, new ChangedElementsContainer());
+            }
             ModuleInitializing.Register(Module);
             return Module.Module;
         }
