@@ -417,7 +417,7 @@ namespace ZennoDor.Modules.PropertiesRegistry
             else if (!replace)
                 return;
             property.value = value;
-            property.type = value is TareTable ? PropType.Tare
+            property.type = value is TareTable ? PropType.TareTable
                           : value is decimal ? PropType.Integer
                           : value is double ? PropType.Double
                           : value is bool ? PropType.Bool
