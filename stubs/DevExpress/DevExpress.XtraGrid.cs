@@ -1596,8 +1596,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 			currency?.ResumeBinding();
 		}
 
-		/// <summary>The number of group rows (the view does not group: columns with a group index are kept only).</summary>
-		public int GroupCount => 0;
+		/// <summary>The number of group rows (the view does not group: columns with a group index are kept only, and a
+		/// designer's count is taken and left unused).</summary>
+		public int GroupCount { get => 0; set { } }
 
 		public int GetChildRowCount(int rowHandle) => 0;
 		public int GetChildRowHandle(int rowHandle, int childIndex) => DevExpress.XtraGrid.GridControl.InvalidRowHandle;
