@@ -57,6 +57,12 @@ namespace GarraTix
 		ecm = 1L << 38,
 		stage = 1L << 39,
 		Binarka = 1L << 40,
+		// the lists of the parameters the designer makes (its messages, its static computed values) and of the RS-485 and
+		// Bluetooth sensors' parameters
+		Message = 1L << 41,
+		Float = 1L << 42,
+		RS485core = 1L << 43,
+		Bluetooth = 1L << 44,
 		// the same lists under the names the data handler and the calculation settings use
 		TaskDependent = TskDependent,
 		FinalPrms = Final,
@@ -70,6 +76,7 @@ namespace GarraTix
 		device = Device,
 		tabular = Table,
 		trip = Trip,
+		Formula = FormulasAlgs,
 		// the lists the validators look a numeric parameter up in (the mask 19 the calculation settings' validator uses)
 		NUMERIC_LIST = AccessParamList | Area | Final,
 	}

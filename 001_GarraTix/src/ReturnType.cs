@@ -121,6 +121,8 @@ namespace GarraTix
 		ulng_type = Int64,
 		Numeric64 = Int64,
 		DataTypeInt64 = Int64,
+		DOUBLE = Double,
+		Client = Double,
 		rDouble = Double,
 		rtFloat = Double,
 		NumberDouble = Double,

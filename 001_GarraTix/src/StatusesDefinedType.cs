@@ -160,6 +160,10 @@ namespace GarraTix
 		summing_by_equalityForSameStatuses_inAllSamples,
 		summing_by_equalityForStatuses_inAllSamples,
 		summing_by_equalityForStatuses_inSegment,
+		Quality2,
+		Quality3,
+		Quality4,
+		Quality5,
 
 		// the same values under the names some callers use (new values go above these)
 		none = None,

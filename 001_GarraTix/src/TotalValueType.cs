@@ -13,5 +13,14 @@ namespace GarraTix
 		Average,
 		First,
 		Last,
+		Difference,
+
+		// the same totals under the names the designer's parameters take (the mean is the standard total)
+		NoTotal = None,
+		Standart = Average,
+		MinValue = Min,
+		MaxValue = Max,
+		FirstValue = First,
+		LastValue = Last,
 	}
 }
