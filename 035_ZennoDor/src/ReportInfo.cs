@@ -162,7 +162,7 @@ namespace ZennoDor
                 if (curRTimeSpan != ReportTimeSpan.Empty)
                   neededMasterSourcesInfoArray = masterSourcesInfoArray.GetNeededSourceInfoArray(2000000000);
                 else
-                  neededMasterSourcesInfoArray = masterSourcesInfoArray.GetNeededSourceInfoArray(masterSourcesInfoArrayDictResult.Select(x => x.fileInfo.fileName).ToArray());
+                  neededMasterSourcesInfoArray = masterSourcesInfoArray.GetNeededSourceInfoArray(masterSourcesInfoArrayDictResult.Select(x => x.fileName).ToArray());
 
                 SourceInfo[] neededSlaveSourcesInfoArray = slaveSourcesInfoArray.GetNeededSourceInfoArray(2000000000);
 
