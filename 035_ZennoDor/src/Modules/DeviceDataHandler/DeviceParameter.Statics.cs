@@ -124,6 +124,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
             return number;
         }
 
+        /// <summary>The value meets the off status (compared with its value by its operator), so it gets no status of its own.</summary>
+        static bool IsOffStatusNumber(double value, Operator oper, double offValue) => CompareOperations.compare[(int)oper](value, offValue);
+
+        /// <summary>As IsOffStatusNumber, for a value of any kind read as a number (NaN where it is none).</summary>
+        static bool IsOffStatus<T>(T value, Operator oper, double offValue) => IsOffStatusNumber(ArrayOperations.convertValueToDouble(value), oper, offValue);
+
         /// <summary>The type of the parameter's value column.</summary>
         internal ReturnType ParameterColumnDataType => cug;
 
