@@ -1,71 +1,45 @@
 using GarraTix;
-using ZennoDor.Classes;
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {
     public sealed partial class DeviceParameter
     {
-        // The runs of one parameter's calculation over one loader's records (as computeParameter runs them).
+        // The runs of one parameter's calculation over one loader's records.
         sealed partial class CalculationContext
         {
-            /// <summary>Builds the loader's calculation over its records and runs it.</summary>
-            internal void calculateLoader(int loader)
-            {
-                var calculator = calculators[loader];
-                var info = loaders[loader];
-                int itemsCount = info.items.Count;
-                int ageColumn = -1;
-                HandlerArrays loaderHandlers;
-                if (info.rgx != null)
-                {
-                    loaderHandlers = loaders.Length == 1 ? handlers : handlers.DeepCopy();
-                    if (info.hasAdditional)
-                    {
-                        ageColumn = info.columns.IndexOf("age");
-                        if (ageColumn >= 0)
-                            foreach (var handler in loaderHandlers.handlers)
-                                handler.rgtAge = info.rgx;
-                    }
-                }
-                else
-                {
-                    loaderHandlers = loaders.Length == 1 ? handlers : handlers.DeepCopy();
-                    for (int i = 0; i < loaderHandlers.handlers.Length; i++)
-                    {
-                        var handler = loaderHandlers.handlers[i];
-                        handler.checkForAge(data.rgtContainers, itemsCount);
-                        if (handler.loaderIndex == loader)
-                            handler.defineLoaderIndex(loaderOffsets[loader] + i, data.rgtContainers);
-                    }
-                }
+            /// <summary>Runs the loader's calculation over each of its records.</summary>
+            internal void calculateLoader(int loader) => run(loader, false);
 
-                var computeInfo = info.dtClass.createComputingClass(parameter.expression, itemsCount, loaderHandlers.handlers, parameter.asm, loaderHandlers,
-                    parameter.returnType, null, flags, true, loader, calculator, out var error, ageColumn);
-                if (computeInfo == null)
-                {
-                    calculator.instance.Dispose();
-                    GlobalSettings.LogError("DeviceParameter->calculateLoader()->: " + parameter.name + ": " + error);
-                }
-            }
-
-            /// <summary>A partial calculation: the loader's calculation is built again and run over the records it needs.</summary>
-            internal void calculateLoaderPartially(int loader)
-            {
-                handlers.reinitialize();
-                var calculator = calculators[loader];
-                calculator.instance.Dispose();
-                var error = calculator.computeInL();
-                if (error.HasValue)
-                    GlobalSettings.LogError("DeviceParameter->calculateLoaderPartially()->: " + parameter.name + ": " + error.Value);
-            }
+            /// <summary>A partial run: a record whose read inputs did not change since the one before keeps that one's value.</summary>
+            internal void calculateLoaderPartially(int loader) => run(loader, true);
 
             /// <summary>One loader of a calculation run over the loaders in parallel.</summary>
-            internal void calculateLoaderInParallel(int loader)
+            internal void calculateLoaderInParallel(int loader) => run(loader, parameter.asm.partialCalc);
+
+            /// <summary>
+            /// Each record's inputs are pushed into the calculation, its value computed into the parameter's column, and
+            /// the update kind of the inputs it read added to the record's flags.
+            /// </summary>
+            void run(int loader, bool partially)
             {
-                if (parameter.asm.partialCalc)
-                    calculateLoaderPartially(loader);
-                else
-                    calculateLoader(loader);
+                var calculator = calculators[loader];
+                var expression = calculator.instance;
+                if (expression == null)
+                    return;
+                var column = ArrayOperations.aae[(int)parameter.cug](values);
+                int first = loaderOffsets[loader], end = first + loaders[loader].items.Count;
+                for (int row = first; row < end; row++)
+                {
+                    calculator.setValues(row);
+                    if (partially && row > first && calculator.checkChangesFlags(row, first) == 0)
+                    {
+                        column.set(column.get(row - 1), row);
+                        continue;
+                    }
+                    expression.___Invoke(values, row, null);
+                    flags[row] |= calculator.checkChangesFlags(row, first);
+                    calculator.tickCount++;
+                }
             }
         }
     }
