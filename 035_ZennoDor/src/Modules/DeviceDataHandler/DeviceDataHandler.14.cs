@@ -547,7 +547,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				var switchSettings = prm.settings as SwitchSettings;
 
 				if(switchSettings != null) {
-					qi[] onStatuses;
+					StatusInfo[] onStatuses;
 
 					// Dynamic statuses come from the computed status arrays, or from the user list
 					// for UserDefined; other kinds give no on statuses.
@@ -595,17 +595,17 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				switches = list.ToArray();
 		}
 
-		private static qi[] dwb(DevSwitchPrmStatusInfo[] statuses,
+		private static StatusInfo[] dwb(DevSwitchPrmStatusInfo[] statuses,
 				ImagePosition imagePosition, Alignment2D imageAlignment) {
 			if(statuses == null || statuses.Length == 0)
 				return null;
 
-			var result = new qi[statuses.Length];
+			var result = new StatusInfo[statuses.Length];
 
 			for(var index = 0; index < statuses.Length; index++) {
 				var status = statuses[index];
 
-				result[index] = new qi(status.description,
+				result[index] = new StatusInfo(status.description,
 					Color.FromArgb(255, Color.FromArgb(status.color)),
 					status.imageNames, imagePosition, imageAlignment);
 			}
@@ -613,16 +613,16 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			return result;
 		}
 
-		private static qi[] dwc(List<SwitchStatusProps> statuses) {
+		private static StatusInfo[] dwc(List<SwitchStatusProps> statuses) {
 			if(statuses == null || statuses.Count == 0)
 				return null;
 
-			var result = new qi[statuses.Count];
+			var result = new StatusInfo[statuses.Count];
 
 			for(var index = 0; index < statuses.Count; index++) {
 				var status = statuses[index];
 
-				result[index] = new qi(status.caption,
+				result[index] = new StatusInfo(status.caption,
 					Color.FromArgb(255, Color.FromArgb(status.color)),
 					status.image, status.imagePosition, status.imageAlignment);
 			}
