@@ -373,7 +373,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 												ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 												ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 												tabular[finIndex+1] as ValueUpdateType[], Color.FromArgb(statuses[index].color),
-												index+1, Operator.Equals);
+												index+1, Operator.Equal);
 									}
 								}
 							}
@@ -391,7 +391,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 											ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 											tabular[finIndex+1] as ValueUpdateType[],
 											Color.FromArgb(255, Color.FromArgb(userStatuses[index].color)),
-											index+1, Operator.Equals);
+											index+1, Operator.Equal);
 								}
 							}
 						break;
@@ -408,7 +408,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 											ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 											tabular[finIndex+1] as ValueUpdateType[],
 											Color.FromArgb(switchSettings.onStatuses[index].color),
-											index+1, Operator.Equals);
+											index+1, Operator.Equal);
 								}
 							}
 						break;
