@@ -578,13 +578,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				if(limitsProp.maxValue.HasValue && limitsProp.maxValue.Value < propValueInt)
 				{
 					messages.Add(validatorMsgGenerator.MsgPropValueOutOfRange(ValidatorMessageType.Warning,
-						propDescr, regProps, expr.Description, propValueInt, limitsProp, propVal.Entries[propVal.PrevOrCurrentEntryIndex]));
+						propDescr, regProps, expr.Description, propValueInt, limitsProp, propVal.GetPrevOrCurrentEntry()));
 					return messages;
 				}
 
 				if(limitsProp.minValue.HasValue && limitsProp.minValue.Value > propValueInt)
 					messages.Add(validatorMsgGenerator.MsgPropValueOutOfRange(ValidatorMessageType.Warning,
-						propDescr, regProps, expr.Description, propValueInt, limitsProp, propVal.Entries[propVal.PrevOrCurrentEntryIndex]));
+						propDescr, regProps, expr.Description, propValueInt, limitsProp, propVal.GetPrevOrCurrentEntry()));
 
 				return messages;
 			}

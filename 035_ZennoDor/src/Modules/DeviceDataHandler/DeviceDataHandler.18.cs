@@ -280,7 +280,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 							string[] units = null;
 							Unit[] currunits = dt.computeInfo.initInfo.AreaCalculation.GetUnits (implTemp1);
 							if (currunits != null && currunits.Any ())
-								units = (from el in currunits select el.unit).ToArray ();
+								units = (from el in currunits select el.Sensor).ToArray ();
 							var tmpFlagsArray = BuildImplementFlags (liPre, liPost, dinfo, dt, units);
 							var tpnts1 = BuildTrack (liPre, liPost, dt, dest, null, null, null, 0, tmpFlagsArray, maxVisStopTime, ref geomFrom1, ref geomTo1);
 							if (tpnts1 != null)
@@ -327,7 +327,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					string[] units = null;
 					Unit[] currunits = dt.computeInfo.initInfo.AreaCalculation.GetUnits (implTemp1);
 					if (currunits != null && currunits.Any ())
-						units = (from el in currunits select el.unit).ToArray ();
+						units = (from el in currunits select el.Sensor).ToArray ();
 					var tmpFlagsArray = BuildImplementFlags (liPre, liPost, dinfo, dt, units);
 					var tpnts1 = BuildTrack (liPre, liPost, dt, dest, null, null, null, 0, tmpFlagsArray, maxVisStopTime, ref geomFrom1, ref geomTo1);
 					if (tpnts1 != null)

@@ -593,7 +593,7 @@ private static void addArrays( DeviceParameter[] infoArray, Array[] result, Insp
                     Type type = p.addTypes[i];
 
                     result[ crd_index++ ] = ! string.IsNullOrEmpty( p.addNames[i] ) && !p.ClassDependencies.Contains( p.addNames[i] ) &&
-                                            ! tech_infoArray.Contains( p.name ) && ! installedPrms.SelectMany( o => o.technoPrms ).Any( param => param.name == p.name )
+                                            ! tech_infoArray.Contains( p.name ) && ! installedPrms.SelectMany( o => o.Parameters ).Any( param => param.Name == p.name )
                                                 ? null : Array.CreateInstance( type, capacity );
                 }
             }

@@ -88,7 +88,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 			{
 				// When there are no indexed records, the position falls back to the last
 				// device-main record, and no times are set.
-				var devMainRecord = (BINParser.DeviceMainRecord?)arrays.records.LastOrDefault(r => r.IsDevMain);
+				var devMainRecord = (BINParser.DeviceMainRecord?)arrays.records.LastOrDefault(r => r is BINParser.DeviceMainRecord);
 
 				if (devMainRecord != null)
 				{
