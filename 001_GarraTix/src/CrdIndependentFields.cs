@@ -42,6 +42,8 @@ namespace GarraTix
 
 		/// <summary>The data the fields were filled with so far (the DataType bits written).</summary>
 		public DataType modifiedFlags;
+		/// <summary>The fields come from a full calculation of the parameter (not a partial one), so the next parameters go on from them.</summary>
+		public bool fullCalc;
 		/// <summary>The kind of element the values found (for a value that names elements).</summary>
 		public ElementType autoType;
 		// what the records are read from, and the entry (its position in the data, its record in the loader) being set
@@ -106,6 +108,13 @@ namespace GarraTix
 			DeviceRecord[] records = tabularParams?.data?.records;
 			if (write && records != null && index < records.Length)
 				records[index] = record;
+		}
+
+		public override void Dispose()
+		{
+			tabularParams = null;
+			record = null;
+			base.Dispose();
 		}
 
 		// filled straight from the data, the record computes nothing of its own per entry

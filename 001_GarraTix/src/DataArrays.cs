@@ -70,7 +70,7 @@ namespace GarraTix
 		public bool searchAddrTrip;
 		public bool searchStreets;
 		public bool searchPlaton;
-		public object aga2Obj;
+		public IDisposable aga2Obj;
 		// the track: its colour, the cursor colour and image of each point, and where colouring starts
 		public Color[] trackColor;
 		public Color[] cursorColor;
@@ -98,6 +98,9 @@ namespace GarraTix
 		public ReportTimeSpan[] parkSpans;
 		public ReportTimeSpan[] noTripSpans;
 		public ReportTimeSpan[] blindSpans;
+		/// <summary>The processed-area report's rows, by area and by device.</summary>
+		public ZennoDor.ImplementInfo[] completedAreasByArea;
+		public ZennoDor.ImplementInfo[] completedAreasByDevice;
 		/// <summary>Some implement filter of the period is empty.</summary>
 		public bool emptyImplFiltrExists;
 		// values computed once and kept for the next parameters

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace GarraTix
@@ -40,6 +41,10 @@ namespace GarraTix
 		public Color[] naviMapColors;
 		public AGBitArray possibleSpeedError;
 		public int defSpeedLimit;
+		// what the map gives for the points: the speed limit, the street and the toll-road (Platon) section
+		public int[] speedLimit;
+		public string[] streets;
+		public string[] platon;
 		/// <summary>The speed taken from a parameter, when one gives it.</summary>
 		public double[] speedByPrm;
 		/// <summary>For each geofence level, the points that lie out of it; the same for the routes.</summary>
@@ -77,6 +82,15 @@ namespace GarraTix
 		public long[] taskViolations;
 		public Guid[] taskNextGeoFence;
 
+		// what the handler draws on the map to show how it worked (circles and lines)
+		public List<Circles> debugCircles;
+		public Coordinates[] debugLines;
+
+		/// <summary>The parks found in the track (their first and last point, centre and radius).</summary>
+		public List<StageInfo> parksList;
+		/// <summary>The spans of the fuel-rate statuses, by which trips are cut when they are cut by the sensors.</summary>
+		public ImplementTimeSpan[] fuelRatesStatuses;
+
 		public HandlerArrays(int itemsCount)
 		{
 			this.itemsCount = itemsCount;
@@ -89,7 +103,7 @@ namespace GarraTix
 		/// </summary>
 		public static int createCrdPosArray(out int[] crdPos, int count, CrdFiltration[] filtration)
 		{
-			var positions = new System.Collections.Generic.List<int>(count + 1);
+			var positions = new List<int>(count + 1);
 			for (int i = 0; i < filtration.Length; i++)
 				if (filtration[i] == CrdFiltration.OK) positions.Add(i);
 			int n = positions.Count;

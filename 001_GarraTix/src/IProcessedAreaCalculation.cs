@@ -1,4 +1,6 @@
 using System;
+using System.Drawing.Imaging;
+using System.Threading;
 
 namespace GarraTix
 {
@@ -10,5 +12,8 @@ namespace GarraTix
 		Unit[] GetUnits(Guid guid);
 
 		void SetUnits(Guid guid, Unit[] units);
+
+		/// <summary>The area (GUID) as the tracks processed it (with its image in the given format for the areas' report).</summary>
+		AreaInfo CalculateArea(Guid areaId, DeviceTrack[] deviceTracks, bool areaMode, ImageFormat imageFormat, CancellationToken cancel, ReportProgress progress);
 	}
 }
