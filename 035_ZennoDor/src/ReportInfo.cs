@@ -270,8 +270,8 @@ namespace ZennoDor
             if (curMultiTripInfo.masterOnlineInfo != null)
             {
               // A partial match counts as reuse only if the slaves matched exactly in the first
-              // pass. The area partitions are still set so that dataArrays is consistent with the
-              // reused result.
+              // pass. What only the computation used is still let go of before the reused result
+              // is kept.
               masterEqual = curMultiTripInfo.masterOnlineInfo.SourcePartEquals(masterSourcesInfoArray, slaveSourcesInfoArray);
               if (masterEqual && slaveEqual)
               {
@@ -328,8 +328,8 @@ namespace ZennoDor
         if (!cancellationToken.IsCancellationRequested)
           GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<IAreaPolygonStore>().DeleteUnusedAreaMaps(dataArrays);
 
-        // This runs even after cancellation, so partition arrays are always set before the
-        // vehicle's entry is added.
+        // This runs even after cancellation, so what only the computation used is always let go
+        // of before the vehicle's entry is added.
         DeleteUnnecessaryElements(dataArrays);
 
         // This advances the vehicle step counted in stepsAll before the result report adds its own
