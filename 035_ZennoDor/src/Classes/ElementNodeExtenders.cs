@@ -234,6 +234,20 @@ namespace ZennoDor.Classes
             return array;
         }
 
+        // A root group beside the scheme's root (already taken out of the list): the groups under it go under the
+        // scheme's root (the list's first node), so one tree holds them.
+        private static void fillChildrens(List<ElementNode> elementNodeList, ElementNode extraRoot)
+        {
+            if (elementNodeList.Count == 0)
+                return;
+            ElementNode root = elementNodeList[0];
+            foreach (ElementNode node in elementNodeList)
+            {
+                if (node.Parent == extraRoot)
+                    node.Parent = root;
+            }
+        }
+
         private static HashSet<GroupOrElementInfo> checkForMultipleRoot(GroupOrElementInfo node)
         {
             HashSet<GroupOrElementInfo> multipleRoot = new HashSet<GroupOrElementInfo>();
