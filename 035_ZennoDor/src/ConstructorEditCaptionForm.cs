@@ -123,7 +123,7 @@ namespace ZennoDor
 
         private void LoadFormData(MultiCaption caption)
         {
-            textBoxGroupCaptionDefault.Text = caption.GetLocalizedCaption();
+            textBoxGroupCaptionDefault.Text = caption.DefaultCaption;
             textBoxIndividualCaption.Text = caption.IndividualCaption;
             if (caption.UseIndividualCaption)
             {
@@ -135,7 +135,7 @@ namespace ZennoDor
             }
             if (headerDesignMode)
             {
-                textBoxGroupCaptionForSubs.Text = caption.GetLocalizedDefaultSubCaption();
+                textBoxGroupCaptionForSubs.Text = caption.DefaultSubCaption;
             }
             if (caption.TranslateTable != null)
             {
@@ -379,7 +379,7 @@ namespace ZennoDor
         private void repositoryItemLookUpEdit1_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             GridView view = (GridView)((GridControl)((ButtonEdit)sender).Parent).FocusedView;
-            GridViewHelper.ProcessEditorButton(view, e.Button.Kind, null);
+            GridViewHelper.DeleteRow(view, e.Button.Kind, null);
         }
 
         private void gridView1_RowCountChanged(object sender, EventArgs e)

@@ -17,6 +17,19 @@ namespace ZennoDor
 			set;
 		}
 
+		// The language and its text under the names the caption editor's grid binds (LanguageCode, Name).
+		public string LanguageCode
+		{
+			get => language;
+			set => language = value;
+		}
+
+		public string Name
+		{
+			get => value;
+			set => this.value = value;
+		}
+
 		public LngItem()
 		{
 		}
