@@ -13,13 +13,7 @@ namespace GarraTix
 		public bool turn;
 		public int opaque = 100;
 		public string parameter;
-		public string oper;
-		public string value;
-
-		/// <summary>An element's main image read as element image properties (its image and opacity).</summary>
-		public static explicit operator ElementImageProps(MainImageProps props)
-		{
-			return props == null ? null : new ElementImageProps { image = props.image, opaque = props.opaque };
-		}
+		public Operator oper;
+		public double value;
 	}
 }

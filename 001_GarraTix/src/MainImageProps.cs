@@ -1,12 +1,10 @@
 namespace GarraTix
 {
 	/// <summary>
-	/// The main image of an element: the image key, its opacity (percent) and its hue.
+	/// The main image of an element: an element image (the image key, its opacity in percent) with its hue.
 	/// </summary>
-	public class MainImageProps
+	public class MainImageProps : ElementImageProps
 	{
-		public string image;
-		public int opaque = 100;
 		public int hue;
 
 		public MainImageProps()

@@ -1640,6 +1640,13 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		internal Action Changed { get; set; }
 
+		/// <summary>Adds the item and gives its index.</summary>
+		public new int Add(object item)
+		{
+			base.Add(item);
+			return Count - 1;
+		}
+
 		public void AddRange(object[] items)
 		{
 			foreach (var item in items)

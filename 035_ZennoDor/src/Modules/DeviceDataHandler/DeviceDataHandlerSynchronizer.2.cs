@@ -83,34 +83,34 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     switch (expr)
                     {
-                        case "NOISEVALUE": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality2; break;
-                        case "ARCHIVEERR": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality4; break;
-                        case "GetLassError": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality3; break;
-                        case "DeviceERROR": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality4; break;
-                        case "CRITICALGLONASS_B": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality5; break;
-                        case "CRITICALGLONASS_L": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality5; break;
-                        case "CRITICALGPS_tube": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality4; break;
-                        case "CRITICALGPS_B": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality4; break;
-                        case "CRITICALGPS_L": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality4; break;
-                        case "CRITICALGLONASS_u": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality5; break;
-                        case "TimeMeasAmount": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality4; break;
-                        case "CalcLevelValues": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality5; break;
-                        case "ResetNeedToMeasure": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality5; break;
-                        case "ClearNeedToMeasureKey": device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality5; break;
+                        case "NOISEVALUE": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality2; break;
+                        case "ARCHIVEERR": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality4; break;
+                        case "GetLassError": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality3; break;
+                        case "DeviceERROR": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality4; break;
+                        case "CRITICALGLONASS_B": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality5; break;
+                        case "CRITICALGLONASS_L": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality5; break;
+                        case "CRITICALGPS_tube": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality4; break;
+                        case "CRITICALGPS_B": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality4; break;
+                        case "CRITICALGPS_L": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality4; break;
+                        case "CRITICALGLONASS_u": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality5; break;
+                        case "TimeMeasAmount": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality4; break;
+                        case "CalcLevelValues": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality5; break;
+                        case "ResetNeedToMeasure": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality5; break;
+                        case "ClearNeedToMeasureKey": ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality5; break;
                         default:
                             {
-                                device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality4;
+                                ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality4;
 
                                 break;
                             }
                     }
                 }
-                else device_parameter.settings.onStatusesDefined = StatusesDefinedType.Quality4;
+                else ((SwitchSettings)device_parameter.settings).onStatusesDefined = StatusesDefinedType.Quality4;
 
                 IdentificatorsSettings identificators_settings = desg.Settings as IdentificatorsSettings;
                 if (identificators_settings is not null)
                 {
-                    device_parameter.settings.rfidFiltration = identificators_settings.rfidFiltration;
+                    ((SwitchSettings)device_parameter.settings).rfidFiltration = identificators_settings.rfidFiltration;
                 }
 
                 device_params_group.Insert(internal_parameters_insert_index++, device_parameter);

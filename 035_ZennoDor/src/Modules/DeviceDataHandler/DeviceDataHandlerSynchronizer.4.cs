@@ -7,18 +7,13 @@ using GarraTix;
 using AGIFaces = GarraTix;
 using ZennoDor.Classes;
 
-using TKLoader = DataLoader.Common.TKLoaderType;
-using Valuator = GarraTix.EquationValuator;
 
-using PCEvent = DataLoader.Common.PackChangedEventArgs;
 using NLog;
 
 using System.Runtime.Loader;
 using System.Text;
 using GeoClasses;
 using Microsoft.CodeAnalysis.Text;
-using DataLoader.Common;
-using AG.EqnParser.DesignerParams;
 using BrariNo;
 
 namespace ZennoDor.Modules.DeviceDataHandler
@@ -35,7 +30,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             settings.namedPrms = namedPrms.Count > 0 ? namedPrms.ToArray() : null;
             // Valuators are built last, after all three fields are set, because they read the
             // list, the parameters and the named parameters just assigned.
-            settings.createValuators(fbx, null, corrByPrmsSettings, false);
+            settings.createValuators(fbx, null, corrByPrmsSettings, false, null);
         }
 
         /// <summary> проверяет слово и возвращает сообщение об ошибке
@@ -155,8 +150,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 // The parameter being renamed is found by its old name and left out, so keeping
                 // the same name is not a duplicate. If no parameter has oldName, dp is null and
                 // every match counts.
-                var dp = prms.FirstOrDefault(p => p.Name == oldName);
-                bool cp = prms.Any(p => p != dp && p.Name == newName);
+                var dp = prms.FirstOrDefault(p => p.name == oldName);
+                bool cp = prms.Any(p => p != dp && p.name == newName);
                 //! Если найден другой параметр кроме указанного, возвращаем сообщение
                 if (cp)
                     return fbz;
@@ -196,9 +191,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // "_x" compare "fuel_x" to "tank_x"; a clash with a derived name of another
                     // parameter is a duplicate.
                     string oldTst = oldName + pf.Value?.ToString();
-                    var dpp = prms.FirstOrDefault(p => p.Name == oldTst);
+                    var dpp = prms.FirstOrDefault(p => p.name == oldTst);
                     string tst = newName + pf.Value?.ToString();
-                    bool cpp = prms.Any(p => p != dpp && p.Name == tst);
+                    bool cpp = prms.Any(p => p != dpp && p.name == tst);
                     if (cpp)
                         return fbz;
                 }
@@ -233,8 +228,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
             
             // The parameter is found by its name, not its alias, and left out so it may keep its
             // own alias.
-            var dp = prms.FirstOrDefault(p => p.Name == name);
-            bool cp = prms.Any(p => p != dp && p.Alias == newAlias);
+            var dp = prms.FirstOrDefault(p => p.name == name);
+            bool cp = prms.Any(p => p != dp && p.alias == newAlias);
             //! Если найден другой параметр кроме указанного, возвращаем сообщение
             if (cp)
                 return fcc;

@@ -16,7 +16,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		{
             List<DesignerParamExpression> expressions = designerParams.GetExpressionListByType(groupType);
             foreach (DesignerParamExpression expression in expressions)
-                ffv(groups, expression.ParamField);
+                _synchronizeDesignerParamsWithCurrentGroupParams(groups, expression.ParamField);
 
             var index = groups.FindIndex(x => x.name == groupId) + 1;
             // Генерируем параметры

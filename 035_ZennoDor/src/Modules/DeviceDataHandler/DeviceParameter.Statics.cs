@@ -48,7 +48,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 typeNamesNoMap[i] = switches ? switchNames : modifiable ? excessiveNames : flagsOnlyNames;
                 // the settings class of each kind (validateSettings makes the parameter's settings one of it): those that
                 // calculate reads (CalculateTotal an accumulable's, CalculateSpecific a counter's)
-                knownTypes[i] = kind == DeviceParameterType.Switch || kind == DeviceParameterType.SwitchParameter ? typeof(SwitchSettings)
+                knownTypes[i] = kind == DeviceParameterType.Switch || kind == DeviceParameterType.SwitchParameter || kind == DeviceParameterType.StaticComputed ? typeof(SwitchSettings)
                     : modifiable ? typeof(ModifiableSettings)
                     : kind == DeviceParameterType.Accumulable || kind == DeviceParameterType.COUNTER ? typeof(AccumulableSettings)
                     : kind == DeviceParameterType.Counter ? typeof(SpecificSettings)
