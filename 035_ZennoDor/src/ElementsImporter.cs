@@ -24,27 +24,6 @@ namespace ZennoDor
     private ImportStatus _importStatus;
     private Func<GlobalSettings, int?, ElementTreeViewNode, Guid> _idGenerator;
 
-    #region Consts
-    public static Dictionary<(string, string), (string, int, ParamGroupType, string)> WlpIdxToAGDict;
-    public static Dictionary<string, (string, string, int)> WlpNonIdxToAGDict;
-    #endregion
-
-
-    #region Help Methods
-    public static string[] ParseWlpExpr(string expr)
-    {
-      var splittedExpr = ("%" + expr.Reverse()).Split(expectedExprReverseSplitters, 2, StringSplitOptions.RemoveEmptyEntries)
-                                                .Where(s => s.Length > 0)
-                                                .Select(s => s.Remove(0, 1))
-                                                .Reverse()
-                                                .ToArray();
-      return splittedExpr;
-    }
-
-    static Regex backSearchRegex;
-    static (string, int)[] additionalWlpExprPatterns;
-    static char[] expectedExprReverseSplitters;
-    #endregion
 
     private readonly Dictionary<string, Action<ImportFileItem, int, int, int>> _importOperations = new();
 

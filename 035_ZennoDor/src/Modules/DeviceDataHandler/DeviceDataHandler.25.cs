@@ -267,7 +267,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						format= curDp.format, 
 						toolTip= toolTip, 
 						columnWidth= curDp.columnWidth, 
-						graphColor= System.Drawing.Color.FromArgb(curDp.graphColor), 
+						graphColor= curDp.graphColor, 
 						ordinate= MultiCaptionExtenders.get(curDp.ordinate, string.Empty, currentLocale), 
 						hAlignment= curDp.hAlignment, 
 						totalValueType= curDp.totalValueType, 

@@ -437,7 +437,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
       string analogField = yg.hwh("", 62399) + analogNumber.ToString();
       ParamGroupType analogGroupType;
       int analogColor;
-      if (dya(deviceConfig, analogField))
+      if (IsParamNameUsed(deviceConfig, analogField))
       {
         analogGroupType = ParamGroupType.Levels;
         analogColor = Color.DodgerBlue.ToArgb();
@@ -713,7 +713,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         Guid limitExprInMoving;
         int limitTypeOnPark;
         Guid limitExprOnPark;
-        dyb(designerParams, deviceConfig, tankIndex, out limitTypeInMoving, out limitExprInMoving, out limitTypeOnPark, out limitExprOnPark);
+        GetUnitAndOperatorParams(designerParams, deviceConfig, tankIndex, out limitTypeInMoving, out limitExprInMoving, out limitTypeOnPark, out limitExprOnPark);
         tankSettings.TankVolumeVoRP.value = deviceConfig.gpb[tankIndex];
         tankSettings.ExpressionGuid = summaryExpression.ParamGuid;
         tankSettings.TypeRaising = deviceConfig.goz[tankIndex] == 1 ? ChangesDetectionType.Disabled : ChangesDetectionType.Standard;

@@ -105,7 +105,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             // Adjust color of scan_interval
             if (e.Column == colscan_interval)
             {
-                Color prior_color = Color.FromArgb(current_prm.prm.color);
+                Color prior_color = Color.FromArgb(current_prm.prm.graphColor);
                 // Alpha 0 counts as no colour, so the scan interval cell keeps its default
                 // background.
                 if (prior_color.A != 0)
