@@ -29,9 +29,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         // the words by which a Wialon sensor names the engine's (ignition's) work; Wialon's sensor
-        // kind is not carried into ElementImportData, only its name (Description) and unit
-        private static readonly string[] motohoursSensorWords =
-            { "ignition", "engine", "motohour", "engine hours", "зажиган", "двигател", "моточас" };
+        // kind is not carried into ElementImportData, only its name (Description) and unit. The words
+        // are in no file, so the list stays empty (no imported sensor is taken for the motohours)
+        private static readonly string[] motohoursSensorWords = { };
 
         /// <summary>
         /// An imported sensor that tells whether the engine works, so that the import's engine counts its
