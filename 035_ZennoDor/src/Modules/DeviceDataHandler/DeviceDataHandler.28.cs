@@ -68,12 +68,12 @@ namespace ZennoDor.Modules.DeviceDataHandler;
                 if (unitIndex > 0 && unitIndex <= 8)
                 {
                     List<DesignerParamExpression> list;
-                    list = DesignerParamListExtenders.GetExpressionListByType(aNameList, ParamGroupType.Expression);
-                    string unitName = ("" + unitIndex.ToString());
+                    list = DesignerParamListExtenders.GetExpressionListByType(aNameList, ParamGroupType.Sensors);
+                    string unitName = (yg.hwh("", 60302) + unitIndex.ToString());
                     DesignerParamExpression designerParamExpression = list.FirstOrDefault(e => e.ParamField == unitName);
                     if (designerParamExpression == null)
                     {
-                        unitName = ("" + unitIndex.ToString());
+                        unitName = (yg.hwh("", 61715) + unitIndex.ToString());
                         designerParamExpression = list.FirstOrDefault(e => e.ParamField == unitName);
                     }
                     aUnitParam = designerParamExpression.ParamGuid;
@@ -96,12 +96,12 @@ namespace ZennoDor.Modules.DeviceDataHandler;
                 return;
             }
             List<DesignerParamExpression> list2;
-            list2 = DesignerParamListExtenders.GetExpressionListByType(aNameList, ParamGroupType.Expression);
-            string operatorName = ("" + operatorIndex.ToString());
+            list2 = DesignerParamListExtenders.GetExpressionListByType(aNameList, ParamGroupType.Sensors);
+            string operatorName = (yg.hwh("", 60302) + operatorIndex.ToString());
             DesignerParamExpression designerParamExpression2 = list2.FirstOrDefault(e => e.ParamField == operatorName);
             if (designerParamExpression2 == null)
             {
-                operatorName = ("" + operatorIndex.ToString());
+                operatorName = (yg.hwh("", 61715) + operatorIndex.ToString());
                 designerParamExpression2 = list2.FirstOrDefault(e => e.ParamField == operatorName);
             }
             aOperatorParam = designerParamExpression2.ParamGuid;
