@@ -136,11 +136,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 // The list choice narrows the duplicate scope by a bit test on parameterType; any
                 // other value checks every parameter.
                 case DevPrmsType.RS485core:
-                    prms = prms.Where(p => (p.parameterType & (byte)ParamGroupType.DataRS485) != 0);
+                    prms = prms.Where(p => (p.list & DevPrmsType.RS485core) != 0);
                     break;
 
                 case DevPrmsType.Bluetooth:
-                    prms = prms.Where(p => (p.parameterType & (byte)ParamGroupType.DataBluetooth) != 0);
+                    prms = prms.Where(p => (p.list & DevPrmsType.Bluetooth) != 0);
                     break;
             }
             // Engine parameters skip the plain-name duplicate check and are checked only through
@@ -218,11 +218,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
             switch (list)
             {
                 case DevPrmsType.RS485core:
-                    prms = prms.Where(p => (p.parameterType & (byte)ParamGroupType.DataRS485) != 0);
+                    prms = prms.Where(p => (p.list & DevPrmsType.RS485core) != 0);
                     break;
 
                 case DevPrmsType.Bluetooth:
-                    prms = prms.Where(p => (p.parameterType & (byte)ParamGroupType.DataBluetooth) != 0);
+                    prms = prms.Where(p => (p.list & DevPrmsType.Bluetooth) != 0);
                     break;
             }
             
