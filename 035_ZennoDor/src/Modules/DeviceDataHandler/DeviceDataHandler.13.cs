@@ -190,9 +190,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		                    var style = (settings[3] as GFStyleSettings)?.Style;
 		                    if (style != null)
 		                    {
-			                    if (style.FillColor != Color.Transparent.ToArgb())
+			                    if (style.FillColor.ToArgb() != Color.Transparent.ToArgb())
 			                    {
-				                    var fillColor = Color.FromArgb(style.FillColor);
+				                    var fillColor = style.FillColor;
 				                    red += fillColor.R;
 				                    green += fillColor.G;
 				                    blue += fillColor.B;
