@@ -297,7 +297,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			// worker gets its own stagesList, because sortDataArray writes into it.
 			if (mvnd && dpcqq.Length > 1)
 			{
-				ValInfoLists accVals = data.computeInfo;
+				ValInfoLists accVals = new ValInfoLists();
 				var startTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
 				var endTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
 				var startTechControlTripParams = new ValuatorInstance<TripFields>[dpcqq.Length][];
