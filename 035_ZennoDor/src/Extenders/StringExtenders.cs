@@ -8,7 +8,7 @@ using System.Linq;
 namespace ZennoDor.Extenders
 {
     using KML;
-    public static class StringExtenders
+    public static partial class StringExtenders
     {
         public static bool FindText(this string source, string value, bool matchCase, bool matchWholeWord, bool ignoreAmpersandPrefix) 
         {
