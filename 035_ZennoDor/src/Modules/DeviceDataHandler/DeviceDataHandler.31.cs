@@ -527,7 +527,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     var speedMarks = new bool[4];
                     var tcoMarks = new bool[8];
 
-                    var FATHelper = new FieldsForAddingTransformator(daJM);
+                    var FATHelper = new ClassicTabularReadingInfo(daJM);
 
                     if (filter != null)
                     {
@@ -724,16 +724,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             dataEntry.DISTANCE = daJM.run[i];
                         }
 
-                        FATHelper.Reset();
-                        FATHelper.FillFAFromDataArraysDTabularEntry(dataEntry, i);
+                        FATHelper.clearFlags();
+                        FATHelper.setValues(dataEntry, i);
 
-                        var matched = DTisValid & FATHelper.wasValor;
+                        var matched = DTisValid & FATHelper.speedUpdated;
 
                         if (!matched)
                         {
                             for (int k = 0; k < 8; k++)
                             {
-                                if (nmr0ind[k] && FATHelper.wasNmrF[k])
+                                if (nmr0ind[k] && FATHelper.sensorsUpdated[k])
                                 {
                                     matched = true;
                                     break;
@@ -745,7 +745,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             for (int k = 0; k < 8; k++)
                             {
-                                if (nmr1ind[k] && FATHelper.wasNmrS[k])
+                                if (nmr1ind[k] && FATHelper.countersUpdated[k])
                                 {
                                     matched = true;
                                     break;
@@ -757,7 +757,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             for (int k = 0; k < 8; k++)
                             {
-                                if (nmr2ind[k] && FATHelper.wasNmrT[k])
+                                if (nmr2ind[k] && FATHelper.rotationsUpdated[k])
                                 {
                                     matched = true;
                                     break;
@@ -769,7 +769,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             for (int k = 0; k < 4; k++)
                             {
-                                if (heightMarks[k] && FATHelper.wasHeight[k])
+                                if (heightMarks[k] && FATHelper.consumptionsUpdated[k])
                                 {
                                     matched = true;
                                     break;
@@ -781,7 +781,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             for (int k = 0; k < 4; k++)
                             {
-                                if (speedMarks[k] && FATHelper.wasSpeed[k])
+                                if (speedMarks[k] && FATHelper.fuelLevelsUpdated[k])
                                 {
                                     matched = true;
                                     break;
@@ -793,7 +793,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             for (int k = 0; k < 8; k++)
                             {
-                                if (tcoMarks[k] && FATHelper.wasTco[k])
+                                if (tcoMarks[k] && FATHelper.temperaturesUpdated[k])
                                 {
                                     matched = true;
                                     break;

@@ -62,7 +62,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             void FillTrip(List<AGDataFields> tableArray)
             {
-                var exp = new FieldsForAddingTransformator(arrays);
+                var exp = new ClassicTabularReadingInfo(arrays);
 
                 var timeZone = arrays.computeInfo.initInfo.timeZoneInfo;
                 var unixBase = new DateTime(1899, 12, 30);
@@ -98,8 +98,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         row.DISTANCE = arrays.run[c];
                     }
 
-                    exp.Reset();
-                    exp.FillFAFromDataArraysDTabularEntry(row, c);
+                    exp.clearFlags();
+                    exp.setValues(row, c);
 
                     tableArray.Add(row);
 
