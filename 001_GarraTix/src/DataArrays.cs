@@ -10,7 +10,7 @@ namespace GarraTix
 	/// The computed data of a device over a period: time and coordinates of each entry, the final and
 	/// tabular parameter tables with their descriptions, and the statuses of the values.
 	/// </summary>
-	public class DataArrays
+	public partial class DataArrays
 	{
 		public DateTime[] udt;
 		public Coordinates[] crds;

@@ -11,7 +11,7 @@ namespace GarraTix
 	/// what was computed for them (distances, speeds, motion, geofences), the counter frequencies,
 	/// photos, shifts and tasks.
 	/// </summary>
-	public class HandlerArrays
+	public partial class HandlerArrays
 	{
 		/// <summary>The number of records of the run.</summary>
 		public int itemsCount;

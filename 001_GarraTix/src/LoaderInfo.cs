@@ -9,7 +9,7 @@ namespace GarraTix
 	/// and the number of entries, the records read (once they are), the loader that read them and
 	/// the time span they cover.
 	/// </summary>
-	public class LoaderInfo
+	public partial class LoaderInfo
 	{
 		public int devNumber;
 		public SourceInfo source;

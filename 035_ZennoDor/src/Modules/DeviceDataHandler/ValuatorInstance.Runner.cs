@@ -9,6 +9,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
 	/// </summary>
 	internal partial class ValuatorInstance<T>
 	{
+		/// <summary>The data arrays the calculation reads (their loaders give the rows of a calculation by loader).</summary>
+		public readonly DataArrays data;
+
 		/// <summary>The calculation reads values of the tabular parameters (then the rows must be pushed into it).</summary>
 		public bool usesTabularValues => hasAny(tabularValLists);
 

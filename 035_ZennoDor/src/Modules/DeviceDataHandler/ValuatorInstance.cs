@@ -94,6 +94,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			this.asm = asm;
 			this.returnType = returnType;
 			this.udt = arrays.udt;
+			this.data = arrays;
 			this.tabularArrays = arrays.tabular;
 
 			tabularValLists = ValInfoLists.create(valLists, asm.prmRefs, UsedParameter, asm.classRefs, null);
@@ -227,6 +228,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			}
 
 			udt = src.udt;
+			data = src.data;
 			tabularArrays = src.tabularArrays;
 			tabularValidArrays = src.tabularValidArrays;
 			tabularLevelArrays = src.tabularLevelArrays;
