@@ -61,7 +61,7 @@ namespace GarraTix
 				if (field.FieldType.IsArray && field.GetValue(this) is Array array)
 					field.SetValue(copy, array.Clone());
 			}
-			for (int i = 0; i < handlers.Length; i++)
+			for (int i = 0; i < (handlers?.Length ?? 0); i++)
 				copy.handlers[i] = handlers[i]?.copy();
 			return copy;
 		}
@@ -72,7 +72,7 @@ namespace GarraTix
 		/// </summary>
 		public void reinitialize(bool[] automatic = null)
 		{
-			foreach (var h in handlers)
+			foreach (var h in handlers ?? new FileHandler[0])
 			{
 				if (h == null)
 					continue;
