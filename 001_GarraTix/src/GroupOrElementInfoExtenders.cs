@@ -9,7 +9,7 @@ namespace GarraTix
 		/// <summary>
 		/// The elements (not groups) at and under the node that pass the filter (all when it is null).
 		/// </summary>
-		public static IEnumerable<GroupOrElementInfo> Flatten(this GroupOrElementInfo node, Func<GroupOrElementInfo, bool> filter)
+		public static IEnumerable<GroupOrElementInfo> Flatten(this GroupOrElementInfo node, Func<GroupOrElementInfo, bool> filter = null)
 		{
 			return node.ToList().Where(n => n.Type == GroupNodeType.Element && (filter == null || filter(n)));
 		}

@@ -228,7 +228,8 @@ namespace ZennoDor
 
                         // The new thread count takes effect in the running program before Save; if
                         // Save then throws, it stays applied for this session but is not stored.
-                        GlobalSettings.CalculationThreadsCount = Convert.ToInt32(seThreadsCount.Value);
+                        if (FastReportsExtFunctions.FastReportsContainer.CurrentSettings is GlobalSettings runningSettings)
+                            runningSettings.CalculationThreadsCount = Convert.ToInt32(seThreadsCount.Value);
 
                         configFile.Save();
                     }
