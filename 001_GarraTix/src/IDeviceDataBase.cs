@@ -11,6 +11,7 @@ namespace GarraTix
 	{
 		string GetDataFolder(IZennoDor shellProvider);
 		string GetPhotoFolder(IZennoDor shellProvider);
+		List<PhotoInfo> GetPhotoFilesList(IZennoDor shellProvider, int serialNumber, ReportTimeSpan reportTimeSpan);
 		void SetDataFolder(string dataFolder);
 		bool CheckDeviceAccess(int serialNo);
 		Dictionary<Guid, SourceInfo[]> GetSourcesInfo(IZennoDor shellProvider, Guid[] sourceGuids);

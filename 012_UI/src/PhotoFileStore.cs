@@ -4,6 +4,7 @@ using GarraTix;
 using RennoNo.UI.Module.Loading;
 using ServerProtocol;
 using ServerProtocol.Universal;
+using PhotoInfo = ServerProtocol.Universal.PhotoInfo;
 
 #nullable enable
 

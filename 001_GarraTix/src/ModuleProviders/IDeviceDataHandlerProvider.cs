@@ -11,5 +11,8 @@ namespace GarraTix.ModuleProviders
 		SourceInfo[] GetSourcesInfo(Guid guid);
 
 		void InvalidSources(SourceChangeType changeType, Guid guid);
+
+		/// <summary>The folders the devices' photos are kept in.</summary>
+		string[] GetPhotoFolders();
 	}
 }

@@ -3,9 +3,8 @@ using System;
 namespace GarraTix
 {
 	/// <summary>
-	/// A photo file of a device found in the photo storage (DeviceDataBase lists them for a period; in 035, not 001:
-	/// 012 imports GarraTix and ServerProtocol.Universal, whose PhotoInfo is another class; written from
-	/// its callers).
+	/// A photo file of a device found in the photo storage (DeviceDataBase lists them for a period; written from
+	/// its callers; 012's PhotoFileStore, which imports GarraTix and ServerProtocol.Universal, names the latter's).
 	/// </summary>
 	public class PhotoInfo
 	{
