@@ -8,6 +8,13 @@ namespace GarraTix
 	/// </summary>
 	public abstract class CrdDependentFields : CrdIndependentFields
 	{
+		/// <summary>
+		/// The longest time from the previous fix over which a fix still counts as seen (longer: the track is blind there, and
+		/// its HDOP is read as 0). Only read, nothing sets it: it holds the default of the track's maximal duration, the bound
+		/// by which DeviceDataHandler cuts the blind spans (TrackColoringSettings.trackMaxDuration, 15 min).
+		/// </summary>
+		public static TimeSpan _blindTimeSpan = TimeSpan.FromMinutes(15);
+
 		// time of the entry
 		public DateTime DT;
 		public double Lat;

@@ -40,6 +40,22 @@ namespace GarraTix
 		{
 		}
 
+		/// <summary>
+		/// The number of record type ids an entry's record may be set for (DeviceParameter.FillRecordFlags marks the entries whose
+		/// type id is below it; the ids are kept as bytes in DataArrays.typeID, and the type id 65 it lets through is below it).
+		/// </summary>
+		public static readonly int setRecordArrayLength = 256;
+		/// <summary>
+		/// By record type id: the records of the type may be set even when their time is not kept (DTFiltration above
+		/// JumpCorrectedMinSeconds), where passInvTimeDTF lets that filtration through. Only read: no code sets an entry, so none passes.
+		/// </summary>
+		public static readonly bool[] passInvTimeTypes = new bool[setRecordArrayLength];
+		/// <summary>
+		/// By DTFiltration (a byte): a record whose time filtration is that may still be set (with passInvTimeTypes). Only read:
+		/// no code sets an entry, so none passes.
+		/// </summary>
+		public static readonly bool[] passInvTimeDTF = new bool[256];
+
 		/// <summary>The data the fields were filled with so far (the DataType bits written).</summary>
 		public DataType modifiedFlags;
 		/// <summary>The fields come from a full calculation of the parameter (not a partial one), so the next parameters go on from them.</summary>

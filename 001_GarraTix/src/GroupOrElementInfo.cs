@@ -17,6 +17,8 @@ namespace GarraTix
 		public GroupOrElementInfo[] Children;
 		public KMLBaseObject kmlObject;
 		public KMLStyle kmlStyle;
+		/// <summary>The kind of element the node is (DeviceDataHandler reports a group's children of kind DataLoadingTask). Only read: no code sets it yet.</summary>
+		public ElementType type;
 
 		public GroupOrElementInfo()
 		{
@@ -46,6 +48,7 @@ namespace GarraTix
 			Children = node.Children;
 			kmlObject = node.kmlObject;
 			kmlStyle = node.kmlStyle;
+			type = node.type;
 		}
 
 		/// <summary>
@@ -73,6 +76,15 @@ namespace GarraTix
 				var groupPath = GroupPath;
 				return groupPath.Length == 0 ? Name : groupPath + "/" + Name;
 			}
+		}
+
+		/// <summary>
+		/// Makes the node's channel tracker again (DeviceDataHandler calls it on each dispatcher node when the dispatchers'
+		/// references change). No code tells what a channel tracker holds, and no element list of ElementType.Dispatcher is
+		/// built (so no node is given to it): there is nothing to make.
+		/// </summary>
+		public void CreateChannelTracker()
+		{
 		}
 
 		/// <summary>

@@ -91,5 +91,8 @@ namespace GarraTix
 		string GetParameterNameByAlias(DataArrays data, string alias);
 
 		bool NeedDetectMobileCHP(DataArrays data);
+
+		// the arrays of the entries startPos..endPos as a stage (the device selector passes the call on to the handler)
+		Array[] GetStageArray(IZennoDor shellProvider, int startPos, int endPos, DataArrays arrays, bool findUsingValues);
 	}
 }

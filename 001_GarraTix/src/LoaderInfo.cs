@@ -28,6 +28,11 @@ namespace GarraTix
 		/// <summary>The source's key and component, copied from it, by which loaders and sources are matched.</summary>
 		public string id;
 		public Guid componentGuid;
+		/// <summary>
+		/// The position of the loader's first record in the data's per-record arrays (udt, records, typeID), set when the
+		/// handler lays the records out; -1 while the loader has put none there (no records read).
+		/// </summary>
+		public int udt = -1;
 
 		public LoaderInfo(int devNumber, SourceInfo source, int offset, int length, List<DeviceRecord> items)
 		{

@@ -16,5 +16,8 @@ namespace GarraTix
 
 		/// <summary>The photo file's full path.</summary>
 		public string FullFileName { get; set; }
+
+		/// <summary>Where the photo was taken: the track's position at its time (the report sets it).</summary>
+		public Coordinates Crds { get; set; }
 	}
 }

@@ -49,12 +49,14 @@ namespace GarraTix
 
 		/// <summary>
 		/// Brings the value to the form its type keeps (a number, a flag or a date for those kinds;
-		/// text as it is); a value that does not convert is dropped.
+		/// text as it is); a value that does not convert is dropped. Returns whether the value changed
+		/// (so the settings that hold the property must be saved again).
 		/// </summary>
-		public void correctByType()
+		public bool correctByType()
 		{
 			if (value == null || value is PropertyTable || value is RegistryPropertyBinaryData)
-				return;
+				return false;
+			object old = value;
 			try
 			{
 				switch (type)
@@ -69,6 +71,7 @@ namespace GarraTix
 			{
 				value = null;
 			}
+			return !Equals(old, value);
 		}
 
 		public static RegistryProperty CreateDirectory(string name, Guid parentID = default(Guid))

@@ -21,6 +21,8 @@ namespace GarraTix
 		public string areaImgFileName;
 		/// <summary>The trip as each slave device made it, by the slave's GUID.</summary>
 		public Dictionary<Guid, TripInfo> multiTripInfo;
+		/// <summary>The marks of the range (null: none). Only read: no code sets it yet.</summary>
+		public SharedTripState tripState;
 
 		public SharedTripInfo()
 		{
@@ -39,6 +41,7 @@ namespace GarraTix
 			areaMapFileName = source.areaMapFileName;
 			areaImgFileName = source.areaImgFileName;
 			multiTripInfo = source.multiTripInfo;
+			tripState = source.tripState;
 		}
 	}
 }

@@ -20,6 +20,8 @@ namespace GarraTix
 		public Coordinates geomTo;
 		public DeviceTrack[] tracksForArea;
 		public IUnitPolygon[] trackPolygonsForArea;
+		/// <summary>The device's photos taken during the trip, each placed on the track (the report finds them).</summary>
+		public PhotoInfo[] photoPoints;
 
 		public TripInfo(Circles[] circles, Coordinates[] lines, TrackPoint[] trackPoints, SortedDictionary<string, TrackStatusesInfo> trackStatuses,
 			Color defaultTrackColor, Coordinates geomFrom, Coordinates geomTo, DeviceTrack[] tracksForArea)

@@ -34,6 +34,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 fileID += 2 << 23;
                 var loader = loadersInfo[n];
                 if (loader.items != null) {
+                    loader.udt = indx;
                     // Positions are one-based from the loader's offset. A loader with offset 10
                     // tags its first record with pos 11.
                     var pos = loader.offset + 1;
