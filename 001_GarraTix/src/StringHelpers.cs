@@ -1,7 +1,7 @@
 using System.Xml;
 
 /// <summary>
-/// The separator that Commands.cs puts between an attribute type's name and its property name in
+/// The separator that Commands.cs (035, built here) puts between an attribute type's name and its property name in
 /// a translation's XML attribute name.
 /// </summary>
 internal static class Str
