@@ -3,13 +3,15 @@ using System;
 namespace GarraTix.ModuleProviders
 {
 	/// <summary>
-	/// The device data handler as other modules see it: a device's sources, and the notice that
-	/// sources changed.
+	/// The device data handler as other modules see it: a device's sources, the notice that
+	/// sources changed, and the folders its photos are kept in.
 	/// </summary>
 	public interface IDeviceDataHandlerProvider
 	{
 		SourceInfo[] GetSourcesInfo(Guid guid);
 
 		void InvalidSources(SourceChangeType changeType, Guid guid);
+
+		string[] GetPhotoFolders();
 	}
 }
