@@ -44,8 +44,6 @@ namespace GarraTix
 		Unknown,
 		Undefined,
 		Unsupported,
-		intAndTime,
-		value,
 		NCalc,
 		DGVGA,
 		List,
@@ -206,5 +204,9 @@ namespace GarraTix
 		AddressOnMap = Location,
 		addr_type = Location,
 		DataTypeLocation = Location,
+		// the kinds DeviceParameter's per-loader computing gives its valuators (ValuatorInstance indexes its table by the
+		// kind): the flags it fills are bool[], the previous result it carries double[]
+		value = Bool,
+		intAndTime = Double,
 	}
 }
