@@ -152,7 +152,7 @@ public partial class ElementSerializer : IElementSerializer
                     var partType = (SettingsType)BitConverter.ToInt32(partTypeNameLengthBytes, 0);
                     partStream.Position = 0;
 
-                    if ((int)partType <= (int)SettingsType.IndividualControl)
+                    if (partType is SettingsType.IndividualControl or SettingsType.CommonModuleClass)
                         switch (partType)
                         {
                             case SettingsType.IndividualControl:
