@@ -203,6 +203,9 @@ namespace DevExpress.XtraGauges.Win.Base
 	/// <summary>The base of the gauge controls: a plain control with a border style and a colour scheme.</summary>
 	public abstract class GaugeControlBase : Control
 	{
+		// The dashboard lays its gauges on its own background (BackColor = Transparent).
+		protected GaugeControlBase() => SetStyle(System.Windows.Forms.ControlStyles.SupportsTransparentBackColor, true);
+
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 		public DevExpress.XtraGauges.Core.Styles.ColorScheme ColorScheme { get; } = new DevExpress.XtraGauges.Core.Styles.ColorScheme();
 	}

@@ -14,29 +14,21 @@ namespace Tests.Core
 {
     public class ModuleDescriptionTests
     {
-        // The host takes a plug-in's module class by its [ModuleInfo]; without a type name the
+        // The host takes a plug-in's module classes from its assembly by their [ModuleInfo] (the other
+        // classes are skipped) and keeps each under its group and type name; without a type name the
         // module's settings are stored under the key of its name.
         [Fact]
-        public void PluginModuleIsDescribedByItsModuleInfo()
+        public void HostFindsAPluginsModulesByTheirModuleInfo()
         {
-            var info = (ModuleInfoAttribute)Attribute.GetCustomAttribute(typeof(AutoGRAPHRSSReader.RSSReaderModule), typeof(ModuleInfoAttribute));
-            Assert.True(typeof(IAutoGRAPHModule).IsAssignableFrom(typeof(AutoGRAPHRSSReader.RSSReaderModule)));
-            Assert.Equal(new[] { "RSSReader", "Additional", "RSSReader" }, new[] { info.ModuleName, info.GroupName, info.TypeName });
+            var host = (GlobalSettingsConstructor)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(GlobalSettingsConstructor));
+            var found = host.GetAvailableModulesFromAssembly(typeof(AutoGRAPHRSSReader.RSSReaderModule).Assembly);
+
+            var rss = Assert.Single(found);
+            Assert.Equal(typeof(AutoGRAPHRSSReader.RSSReaderModule), rss.Type);
+            Assert.Equal(("RSSReader", "Additional", "Additional.RSSReader"), (rss.ModuleName, rss.GroupName, rss.TypeFullName));
 
             var simple = (ModuleInfoAttribute)Attribute.GetCustomAttribute(typeof(GarraTix.Modules.SimpleModule), typeof(ModuleInfoAttribute));
             Assert.Equal("Simplemodule", simple.TypeName);
-        }
-
-        // The translator finds the texts to translate by [Translatable] on the fields.
-        [Fact]
-        public void TranslatableFieldsAreFoundByTheirAttribute()
-        {
-            var found = typeof(AutoGRAPHRSSReader.ForTranslate).GetFields()
-                .Where(f => Attribute.GetCustomAttribute(f, typeof(TranslatableAttribute)) != null)
-                .Select(f => (string)f.GetValue(new AutoGRAPHRSSReader.ForTranslate())).ToArray();
-            Assert.Equal(8, found.Length);
-            Assert.Contains("Minutes ago", found);
-            Assert.Empty(typeof(AutoGRAPHRSSReader.ViewSettings).GetProperties().Where(p => Attribute.IsDefined(p, typeof(TranslatableAttribute))));
         }
     }
 

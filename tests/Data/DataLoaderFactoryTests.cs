@@ -1,42 +1,24 @@
 using System;
-using System.Linq;
-using System.Text;
 using DataLoader;
-using TrackingServer;
 using Xunit;
 
 namespace Tests.Data
 {
     /// <summary>
-    /// 054's DataLoaderFactory: the loader it picks for a server version, against the stand-in
-    /// tracking server (stubs/TrackingServer) on this machine.
+    /// 054's DataLoaderFactory: the loader it picks for a server version (the loaders' downloads are
+    /// tested against the stand-in tracking server in Part069).
     /// </summary>
     public class DataLoaderFactoryTests
     {
         [Fact]
-        public void V4_LoaderLoadsTheUsersDeviceFiles_AndAnUnservedDeviceComesBackFailed()
+        public void EachServerVersionGetsItsLoader_AndAnUnknownVersionThrows()
         {
-            using (var server = new TrackingServer.TrackingServer(TrackingProtocol.Version4))
-            {
-                server.AddDevice(1001, null);
-                server.AddDevice(1002, null);
-                server.AddFile(1001, new DateTime(2024, 3, 14), Encoding.ASCII.GetBytes("first day"));
-                server.AddFile(1001, new DateTime(2024, 3, 15), Encoding.ASCII.GetBytes("second day"));
-                server.AddUser("ivan", "secret", 0, 1001);
+            Assert.Equal("DataLoader3", DataLoaderFactory.Create(ServerVersion.V3, "127.0.0.1", 1, "ivan", "secret").GetType().Name);
+            var v4 = DataLoaderFactory.Create(ServerVersion.V4, "127.0.0.1", 1, "ivan", "secret");
+            Assert.Equal(("DataLoader4", ServerVersion.V4), (v4.GetType().Name, v4.CurrentVersion));
+            var https = DataLoaderFactory.Create(ServerVersion.HTTPS_Basic, "127.0.0.1", 1, "ivan", "secret");
+            Assert.Equal(("DataLoaderHTTP", ServerVersion.HTTPS_Basic), (https.GetType().Name, https.CurrentVersion));
 
-                var loader = DataLoaderFactory.Create(ServerVersion.V4, "127.0.0.1", server.Port, "ivan", "secret");
-                var data = loader.GetData(new[] { loader.CreateRequest(1001, null), loader.CreateRequest(1002, null) }).ToList();
-
-                Assert.Equal(ServerVersion.V4, loader.CurrentVersion);
-                Assert.Equal(new[] { "140324", "150324" }, data.Where(d => d.ID == 1001).Select(d => d.FileName));
-                Assert.Equal(new[] { "first day", "second day" }, data.Where(d => d.ID == 1001).Select(d => Encoding.ASCII.GetString(d.Data)));
-                Assert.False(data.Single(d => d.ID == 1002).IsSuccess);
-            }
-        }
-
-        [Fact]
-        public void UnknownVersion_Throws()
-        {
             Assert.Throws<NotImplementedException>(() => DataLoaderFactory.Create(ServerVersion.SC, "127.0.0.1", 1, "ivan", "secret"));
         }
     }

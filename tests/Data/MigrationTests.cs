@@ -69,7 +69,9 @@ namespace Tests.Data
             {
                 Assert.Empty(db.Orgs.ToArray());
                 Assert.Empty(db.Cars.ToArray());
-                Assert.NotNull(db.SysParams.ToArray());
+                var sys = db.SysParams.ToDictionary(p => p.ID, p => p.Value);
+                Assert.Equal("60", sys[(int)SysParamType.WindowsDomainPeriod]);
+                Assert.True(Guid.TryParse(sys[(int)SysParamType.UniqueDatabaseID], out _));
             }
         }
     }

@@ -7,8 +7,10 @@ namespace Tests.Data
 {
     /// <summary>
     /// A fact that needs the PostgreSQL server of this machine (.ci/run starts it and makes the
-    /// role): skipped only when no server answers. Each test run works in a database of its own,
-    /// dropped at the end, as other runs may share the server.
+    /// role): skipped only when no server answers, and never in CI (CI=true), where a broken
+    /// database set-up must fail the run; a server that refuses the role or password fails the
+    /// tests anywhere. Each test run works in a database of its own, dropped at the end, as other
+    /// runs may share the server.
     /// </summary>
     public sealed class PostgresFactAttribute : FactAttribute
     {
@@ -26,7 +28,7 @@ namespace Tests.Data
                 using (var c = Maintenance())
                     c.Open();
             }
-            catch (NpgsqlException e)
+            catch (NpgsqlException e) when (!(e is PostgresException) && Environment.GetEnvironmentVariable("CI") != "true")
             {
                 Skip = "no PostgreSQL server answers: " + e.Message;
             }

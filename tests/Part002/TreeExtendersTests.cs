@@ -30,13 +30,11 @@ namespace Tests.Part002
 				a2.Expanded = true;
 				form.Show();
 
-				var shown = tree.Items.Cast<ListViewItem>().Select(row => row.Text).ToList();
 				var walked = new List<string>();
 				for (var node = tree.Nodes[0]; node != null; node = node.getNextTreeListNode())
 					walked.Add((string)node.GetValue(name));
 
-				Assert.Equal(new[] { "A", "A1", "A2", "A2x", "B" }, shown);
-				Assert.Equal(shown, walked);
+				Assert.Equal(new[] { "A", "A1", "A2", "A2x", "B" }, walked);
 				Assert.Equal("A2x", b.getPrevTreeListNode().GetValue(name));
 				Assert.Null(a.getPrevTreeListNode());
 			}

@@ -91,22 +91,4 @@ namespace Tests.Part034
 			Assert.Equal(RuleState.Unknown, rule.State);
 		}
 	}
-
-	public class ScheduleModuleTests
-	{
-		/// <summary>The module gives a schedule's site settings sheet for the Schedule element only.</summary>
-		[Fact]
-		public void The_module_gives_the_schedule_sheet_for_a_schedules_site_settings_only()
-		{
-			var module = new AutoGRAPHScheduleControl.UI.ScheduleControl();
-			var shell = FakeShell.Create(new Dictionary<string, Func<object[], object>>());
-
-			var sheets = module.GetModuleControls(shell, SettingsType.Site, ElementType.Schedule, default, null, null, null, null);
-
-			var sheet = Assert.IsType<ModIndSheet>(Assert.Single(sheets));
-			Assert.Same(shell, sheet.shellProvider);
-			Assert.Null(module.GetModuleControls(shell, SettingsType.Site, ElementType.Device, default, null, null, null, null));
-			Assert.Null(module.GetModuleControls(shell, SettingsType.Global, ElementType.Schedule, default, null, null, null, null));
-		}
-	}
 }

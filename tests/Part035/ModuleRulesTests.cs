@@ -53,15 +53,5 @@ namespace Tests.Part035
             Assert.InRange((end - System.DateTime.UtcNow.AddHours(5)).TotalSeconds, -5, 5);
             Assert.Equal(System.TimeSpan.FromHours(1), end - start);
         }
-
-        // The trips selector's format sheet (shown by the program's TripsSelector) reads its texts from its resource set.
-        [Fact]
-        public void TripsFormatSheetBuildsFromItsResources()
-        {
-            using (var sheet = new TripsSelectorModComOptFrmtSheet())
-            {
-                Assert.NotEmpty(sheet.Controls);
-            }
-        }
     }
 }

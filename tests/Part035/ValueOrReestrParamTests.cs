@@ -9,20 +9,16 @@ namespace Tests.Part035
     public class ValueOrReestrParamTests
     {
         [Fact]
-        public void HexText_GivesHexConstant()
+        public void NumberText_GivesConstant_HexKeptAsHex()
         {
-            var p = new ValueOrReestrParam();
-            p.ParseStringValue("0x1F");
-            Assert.Equal("0x1F", p.GetExpression(ReturnType.NumberI32));
-            Assert.Equal(31, p.GetValue<int>());
-        }
+            var hex = new ValueOrReestrParam();
+            hex.ParseStringValue("0x1F");
+            Assert.Equal("0x1F", hex.GetExpression(ReturnType.NumberI32));
+            Assert.Equal(31, hex.GetValue<int>());
 
-        [Fact]
-        public void DecimalText_GivesInvariantDouble()
-        {
-            var p = new ValueOrReestrParam();
-            p.ParseStringValue("12.5");
-            Assert.Equal("12.5", p.GetExpression(ReturnType.NumberDouble));
+            var number = new ValueOrReestrParam();
+            number.ParseStringValue("12.5");
+            Assert.Equal("12.5", number.GetExpression(ReturnType.NumberDouble));
         }
 
         [Fact]

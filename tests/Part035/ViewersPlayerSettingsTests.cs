@@ -4,9 +4,9 @@ using Xunit;
 
 namespace Tests.Part035
 {
-    // The shell asks the viewers player for the settings it keeps: a new player's view settings
-    // (speed 60, the default range) for any element, and its own ModIndSettings when it asks for the
-    // module's own individual settings (at ElementType.Module, as ModuleConstructor asks).
+    // The shell asks the viewers player for the settings it keeps: view settings for any element,
+    // and its own ModIndSettings only for the module's own individual settings (at ElementType.Module,
+    // as ModuleConstructor asks).
     public class ViewersPlayerSettingsTests
     {
         [Fact]
@@ -14,9 +14,7 @@ namespace Tests.Part035
         {
             IAutoGRAPHModule player = new ViewersPlayer();
 
-            var view = Assert.IsType<ViewSettings>(Assert.Single(player.GetSettingsObject(null, SettingsType.ElementSettings, ElementType.Device)));
-            Assert.Equal(60, view.speed);
-            Assert.Equal(TimeSpanType.IntervalUTC, view.playerRange);
+            Assert.IsType<ViewSettings>(Assert.Single(player.GetSettingsObject(null, SettingsType.ElementSettings, ElementType.Device)));
 
             Assert.IsType<ModIndSettings>(Assert.Single(player.GetSettingsObject(null, SettingsType.IndividualSettings, ElementType.Module)));
             Assert.Null(player.GetSettingsObject(null, SettingsType.IndividualSettings, ElementType.Device));

@@ -8,25 +8,18 @@ namespace Tests.Part035
     // well formed and must not overlap before the violation's expression is built from them.
     public class ViolationLimitTests
     {
-        [Fact]
-        public void SeparateBands_AreValid()
+        public static TheoryData<List<ViolationLimit>, ViolationExtenders.ViolationItemError> Bands => new TheoryData<List<ViolationLimit>, ViolationExtenders.ViolationItemError>
         {
-            var bands = new List<ViolationLimit> { new ViolationLimit(0, 10, 1), new ViolationLimit(10, 20, 2), new ViolationLimit(20, null, 3) };
-            Assert.Equal(ViolationExtenders.ViolationItemError.None, bands.IsValid());
-        }
+            { new List<ViolationLimit> { new ViolationLimit(0, 10, 1), new ViolationLimit(10, 20, 2), new ViolationLimit(20, null, 3) }, ViolationExtenders.ViolationItemError.None },
+            { new List<ViolationLimit> { new ViolationLimit(0, 10, 1), new ViolationLimit(30, 30, 2) }, ViolationExtenders.ViolationItemError.MinGreaterMax },
+            { new List<ViolationLimit> { new ViolationLimit(0, 15, 1), new ViolationLimit(10, 20, 2) }, ViolationExtenders.ViolationItemError.Intersection },
+        };
 
-        [Fact]
-        public void BandWithMinNotBelowMax_IsRejected()
+        [Theory]
+        [MemberData(nameof(Bands))]
+        public void Bands_AreCheckedForShapeAndOverlap(List<ViolationLimit> bands, ViolationExtenders.ViolationItemError expected)
         {
-            var bands = new List<ViolationLimit> { new ViolationLimit(0, 10, 1), new ViolationLimit(30, 30, 2) };
-            Assert.Equal(ViolationExtenders.ViolationItemError.MinGreaterMax, bands.IsValid());
-        }
-
-        [Fact]
-        public void OverlappingBands_AreRejected()
-        {
-            var bands = new List<ViolationLimit> { new ViolationLimit(0, 15, 1), new ViolationLimit(10, 20, 2) };
-            Assert.Equal(ViolationExtenders.ViolationItemError.Intersection, bands.IsValid());
+            Assert.Equal(expected, bands.IsValid());
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using AutoGRAPHChat;
 using Xunit;
 
@@ -8,7 +10,7 @@ namespace Tests.PluginCores
     public class ChatHistoryStoreTests
     {
         [Fact]
-        public void A_message_saved_in_a_chat_is_read_back_with_its_kind_and_chat()
+        public void A_message_saved_in_a_chat_is_read_back_with_its_kind_and_chat_and_the_viewer_loader_hands_the_chat_back()
         {
             string folder = Path.Combine(Path.GetTempPath(), "chat-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -34,6 +36,21 @@ namespace Tests.PluginCores
                     Assert.Equal(when, back.Date);
                     Assert.Same(back.Chat, store.LoadChat("srv", "disp", 4711));
                 }
+
+                // The viewer's loader: its callback comes on the caller's synchronization context, after the load.
+                ChatHistory Load(int serial)
+                {
+                    var got = new TaskCompletionSource<ChatHistory>();
+                    new AutoGRAPHChat.DataLoader(folder, "srv", "disp", serial).LoadHistoryAsync(h => got.SetResult(h));
+                    return got.Task.Result;
+                }
+
+                var loaded = Load(4711);
+                Assert.Equal(("disp", 4711, "hello driver"), (loaded.User.Login, loaded.Device.Serial, loaded.Messages.Single().Text));
+                Assert.Null(Load(4712));
+
+                new AutoGRAPHChat.DataLoader(folder, "srv", "disp", 4711).ClearHistory(loaded);
+                Assert.Null(Load(4711));
             }
             finally
             {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using AutoGRAPHDashboard;
 using DevExpress.XtraGauges.Win;
 using GarraTix;
@@ -13,35 +11,16 @@ namespace Tests.PluginCores
 {
     public class DashboardGaugeTests
     {
-        // An interface whose calls go to handlers by method name (out arguments stay null, others give defaults).
-        private sealed class Fake<T> : RealProxy
-        {
-            private readonly Dictionary<string, Func<object>> handlers;
-
-            private Fake(Dictionary<string, Func<object>> handlers) : base(typeof(T)) => this.handlers = handlers;
-
-            public static T Create(Dictionary<string, Func<object>> handlers) => (T)new Fake<T>(handlers).GetTransparentProxy();
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                var type = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = handlers.TryGetValue(call.MethodName, out var handler) ? handler()
-                    : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-                return new ReturnMessage(result, call.Args, call.ArgCount, call.LogicalCallContext, call);
-            }
-        }
-
         [Fact]
         public void A_gauge_shows_the_current_value_of_its_parameter_through_its_divider()
         {
-            var viewer = Fake<IViewerProvider>.Create(new Dictionary<string, Func<object>>
+            var viewer = Fake<IViewerProvider>.Create(new Dictionary<string, Func<object[], object>>
             {
-                ["GetCurrentTSGroupOrDevice"] = () => Guid.NewGuid(),
-                ["GetDevPrmsGroupInfoArray"] = () => new DevPrmsGroupInfo[] { new DevPrmInfo { name = "Speed", addValueType = AddValueType.END } },
-                ["GetParams"] = () => new SortedDictionary<string, object> { ["Speed END"] = 850.0, ["Speed"] = 1.0 },
+                ["GetCurrentTSGroupOrDevice"] = _ => Guid.NewGuid(),
+                ["GetDevPrmsGroupInfoArray"] = _ => new DevPrmsGroupInfo[] { new DevPrmInfo { name = "Speed", addValueType = AddValueType.END } },
+                ["GetParams"] = _ => new SortedDictionary<string, object> { ["Speed END"] = 850.0, ["Speed"] = 1.0 },
             });
-            var shell = Fake<IZennoDor>.Create(new Dictionary<string, Func<object>> { ["get_Viewer"] = () => viewer });
+            var shell = Fake<IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_Viewer"] = _ => viewer });
             using (var panel = new DashboardPanel(shell))
             {
                 var gauge = new GaugeControl();

@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using AutoGRAPHDashboard;
+using DevExpress.XtraGauges.Win;
 using Polenter.Serialization;
 using Xunit;
 
@@ -8,36 +13,41 @@ namespace Tests.PluginCores
 {
     public class DashboardSettingsTests
     {
+        private static void Call(DashboardPanel panel, string method, params object[] args) =>
+            typeof(DashboardPanel).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, args);
+
+        /// <summary>009: a dashboard exported to a file (SaveSettings, packed gauge layouts) and loaded into another
+        /// panel (LoadSettings) shows the same gauges with their tags.</summary>
         [Fact]
-        public void A_dashboard_exported_as_the_panel_does_reads_back_with_its_gauges_and_their_tags()
+        public void A_dashboard_exported_and_loaded_into_another_panel_shows_its_gauges_with_their_tags()
         {
-            var settings = new ModIndSettings
-            {
-                BackColor = unchecked((int)0xFF204060),
-                PatternIndex = 2,
-                DashboardLayoutString = "bGF5b3V0",
-                GaugeSettingsList = new[]
-                {
-                    new GaugeSettings
-                    {
-                        Name = "g1", LayoutString = "TA==", StyleString = "Uw==",
-                        Tag = new GaugeTag { Parameter = "Speed", SetMinMaxFromParameter = true, MinValue = 0, MaxValue = 120, Devider = 1, Text = "km/h" }
-                    }
-                }
-            };
-            // The panel's export settings (DashboardPanel.GetSerializerXmlSettings).
-            var xml = new SharpSerializerXmlSettings { IncludeAssemblyVersionInTypeName = false, IncludeCultureInTypeName = false, IncludePublicKeyTokenInTypeName = false };
+            var shell = Fake<GarraTix.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>());
             string file = Path.Combine(Path.GetTempPath(), "dashboard-" + Guid.NewGuid().ToString("N") + ".xml");
+            string name;
             try
             {
-                new SharpSerializer(xml).Serialize(settings, file);
-                var back = Assert.IsType<ModIndSettings>(new SharpSerializer(xml).Deserialize(file));
+                using (var panel = new DashboardPanel(shell))
+                {
+                    var gauge = new GaugeControl();
+                    gauge.AddCircularGauge().AddDefaultElements();
+                    Call(panel, "AddGauge", gauge);
+                    gauge.Tag = new GaugeTag { Parameter = "Speed", MaxValue = 120, Devider = 1, Text = "km/h" };
+                    name = gauge.Name;
 
-                Assert.Equal((settings.BackColor, 2, "bGF5b3V0"), (back.BackColor, back.PatternIndex, back.DashboardLayoutString));
-                var gauge = Assert.Single(back.GaugeSettingsList);
-                Assert.Equal(("g1", "TA==", "Uw=="), (gauge.Name, gauge.LayoutString, gauge.StyleString));
-                Assert.Equal(("Speed", true, 0f, 120f, 1, "km/h"),
-                             (gauge.Tag.Parameter, gauge.Tag.SetMinMaxFromParameter, gauge.Tag.MinValue, gauge.Tag.MaxValue, gauge.Tag.Devider, gauge.Tag.Text));
+                    var settings = new ModIndSettings();
+                    Call(panel, "SaveSettings", settings);
+                    new SharpSerializer(DashboardPanel.SerializerXmlSettings).Serialize(settings, file);
+                }
+
+                using (var panel = new DashboardPanel(shell))
+                {
+                    Call(panel, "LoadSettings", (ModIndSettings)new SharpSerializer(DashboardPanel.SerializerXmlSettings).Deserialize(file));
+
+                    var gauge = panel.Controls.Find(name, true).OfType<GaugeControl>().Single();
+                    Assert.Single(gauge.Gauges);
+                    var tag = Assert.IsType<GaugeTag>(gauge.Tag);
+                    Assert.Equal(("Speed", 120f, 1, "km/h"), (tag.Parameter, tag.MaxValue, tag.Devider, tag.Text));
+                }
             }
             finally
             {

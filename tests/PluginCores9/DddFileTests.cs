@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Tachograph;
@@ -23,10 +22,10 @@ namespace Tests.PluginCores9
             U(previousLength, 2).Concat(U(12 + 2 * changes.Length, 2)).Concat(U(Seconds(date), 4)).Concat(new byte[] { 0x01, 0x23 })
                 .Concat(U(distance, 2)).Concat(changes.SelectMany(c => U((c.activity << 11) | c.minute, 2))).ToArray();
 
-        /// <summary>040: a driver card file gives the card, the holder, the download time and its days' activity
-        /// periods, reading the daily records from the oldest through the cyclic buffer's end to the newest.</summary>
+        /// <summary>040: a driver card file gives its download time and reads the daily records from the oldest
+        /// through the cyclic buffer's end to the newest (the card, holder and day totals: Part041/TachoFileRowsTests).</summary>
         [Fact]
-        public void A_driver_card_file_gives_holder_card_download_time_and_the_days_through_the_cyclic_buffer()
+        public void A_driver_card_file_gives_its_download_time_and_the_days_through_the_cyclic_buffer()
         {
             var day1 = Day(new DateTime(2024, 3, 1), 0, 250, (0, 0), (3, 480), (2, 600), (0, 1200));
             var day2 = Day(new DateTime(2024, 3, 2), day1.Length, 0, (1, 0));
@@ -44,15 +43,10 @@ namespace Tests.PluginCores9
 
             var ddd = new DDDFile(file, "card.ddd");
 
-            Assert.Equal("RUD0000012345600", ddd.CardID);
-            Assert.Equal("Petrov Ivan", ddd.DriverName);
             Assert.Equal(new DateTime(2024, 3, 5, 10, 0, 0, DateTimeKind.Utc), ddd.FileDate);
             Assert.Equal(new DateTime?[] { new DateTime(2024, 3, 1), new DateTime(2024, 3, 2) }, ddd.CardDriverActivities.Items.Select(r => r.Date));
 
             var days = ddd.CalculateActivities();
-            Assert.Equal(250, days[0].DayDistance);
-            var totals = days[0].Items.GroupBy(i => i.Activity).ToDictionary(g => g.Key, g => g.Sum(i => i.Duration.TotalMinutes));
-            Assert.Equal(new Dictionary<TA_ActivityType, double> { [TA_ActivityType.Rest] = 480 + 240, [TA_ActivityType.Driving] = 120, [TA_ActivityType.Work] = 600 }, totals);
             Assert.Equal(new DateTime(2024, 3, 1, 8, 0, 0), days[0].Items[1].DT);
             Assert.Equal(TimeSpan.FromDays(1), days[1].Items.Single().Duration);
         }

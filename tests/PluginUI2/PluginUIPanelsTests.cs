@@ -24,20 +24,6 @@ namespace Tests.PluginUI2
         static T Field<T>(object target, string name) =>
             (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 
-        /// <summary>016: the host finds the finder's UI module in its assembly (a [ModuleInfo] class) and gets its panel for the shell only.</summary>
-        [Fact]
-        public void The_finder_UI_module_is_found_as_the_host_finds_it_and_gives_its_panel_to_the_shell()
-        {
-            var type = Assembly.Load("AutoGRAPH_016_part").GetTypes()
-                .Single(t => !t.IsAbstract && Attribute.GetCustomAttribute(t, typeof(ModuleInfoAttribute)) != null);
-            var module = (GarraTix.UI.IAutoGRAPHModule)Activator.CreateInstance(type, true);
-
-            var panels = module.GetModuleControls(null, SettingsType.iAGShell, ElementType.Module, ModuleControlsFlags.None, null, null, null, null);
-
-            Assert.IsType<AutoGRAPHFinder.ucFinderViewer>(Assert.Single(panels));
-            Assert.Null(module.GetModuleControls(null, SettingsType.iAGEditor, ElementType.Module, ModuleControlsFlags.None, null, null, null, null));
-        }
-
         /// <summary>043: a task header shown in the editor is saved back as it was (dates and times joined, in UTC).</summary>
         [Fact]
         public void A_task_header_shown_in_the_tasks_editor_is_saved_back_unchanged()

@@ -140,22 +140,25 @@ namespace Tests.PluginUI8
 			Assert.Equal(new ServerProtocol.Structure.Server[] { reloaded }, list.GetActiveServersWithUsers());
 		}
 
+		// The users kept for the servers as SavePwd/LoadPwd store them: packed, encrypted, decrypted and read back
+		// (the file's path is made from the Windows user's SID, which Mono does not give).
 		[Fact]
-		public void UsersKeptForTheServersReadBackFromTheirStoredForm()
+		public void UsersKeptForTheServersAreStoredEncryptedAndReadBack()
 		{
-			var kept = new Dictionary<string, List<ServerProtocol.Structure.User>>
-			{
-				["tracking.local:2225"] = new List<ServerProtocol.Structure.User> { new ServerProtocol.Structure.User { UserCredentials = new ServerProtocol.Structure.BasicUserCredentials("anna", "pw", true), IsActive = true } },
-			};
-			var serializer = new FileSerializer(null);
-			var stream = new MemoryStream();
-			serializer.SerializeProtoStreamFromInstance(stream, kept, true);
-			stream.Position = 0;
+			var list = new ServerSettingsProvider { ShellProvider = Fake<GarraTix.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>()) };
+			var v4 = new ServerProtocol.Structure.Version4.ServerV4 { Address = new ServerProtocol.Structure.NetServerAddress("tracking.local:2225", 80), IsActive = true };
+			v4.Users.Add(new ServerProtocol.Structure.User { UserCredentials = new ServerProtocol.Structure.BasicUserCredentials("anna", "secret-pw", true), IsActive = true });
+			list.Add(v4);
+			object Call(string method, object arg = null) =>
+				typeof(ServerSettingsProvider).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(list, arg == null ? new object[0] : new[] { arg });
 
-			var read = serializer.DeserializeProtoStreamToInstance<Dictionary<string, List<ServerProtocol.Structure.User>>>(stream, true);
+			var encrypted = (byte[])Call("EncryptPasswordSettingsData", Call("CreateEncryptableUserDataObject"));
+			Assert.DoesNotContain("secret-pw", System.Text.Encoding.ASCII.GetString(encrypted));
+			var read = (Dictionary<string, List<ServerProtocol.Structure.User>>)Call("DeserializePasswordSettingsData", Call("DecryptPasswordSettingsData", encrypted));
 
 			var credentials = (ServerProtocol.Structure.BasicUserCredentials)read["tracking.local:2225"].Single().UserCredentials;
-			Assert.Equal(("anna", "pw"), (credentials.Username, credentials.Password));
+			Assert.Equal(("anna", "secret-pw"), (credentials.Username, credentials.Password));
 		}
 
 		[Fact]

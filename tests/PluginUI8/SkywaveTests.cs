@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using AutoGRAPHSkywave;
 using GarraTix;
@@ -65,25 +63,6 @@ namespace Tests.PluginUI8
 				((AutoGRAPHSkywave.PropertyCard)module).InvalidSources(shell, SourceChangeType.DetailReports, Guid.Empty);
 				Assert.Null(panel.Controls.Find("MessageTypeList", true).OfType<DevExpress.XtraEditors.LookUpEdit>().Single().Properties.DataSource);
 			}
-		}
-	}
-
-	// An interface whose calls go to handlers by method name (the others return their type's default).
-	internal sealed class Fake<T> : RealProxy
-	{
-		private readonly Dictionary<string, Func<object[], object>> handlers;
-
-		private Fake(Dictionary<string, Func<object[], object>> handlers) : base(typeof(T)) => this.handlers = handlers;
-
-		public static T Create(Dictionary<string, Func<object[], object>> handlers) => (T)new Fake<T>(handlers).GetTransparentProxy();
-
-		public override IMessage Invoke(IMessage msg)
-		{
-			var call = (IMethodCallMessage)msg;
-			var type = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
-			object result = handlers.TryGetValue(call.MethodName, out var handler) ? handler(call.Args)
-				: type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-			return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
 		}
 	}
 }
