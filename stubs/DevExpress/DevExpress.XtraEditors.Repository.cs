@@ -247,6 +247,8 @@ namespace DevExpress.XtraEditors.Repository
 
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
+		public RepositoryItemButtonEdit() => Buttons.Add(Buttons.Default = new EditorButton());
+
 		public event ButtonPressedEventHandler ButtonClick;
 
 		/// <summary>Raised when a button is pressed (before ButtonClick).</summary>
@@ -269,6 +271,7 @@ namespace DevExpress.XtraEditors.Repository
 			var copy = (RepositoryItemButtonEdit)Activator.CreateInstance(GetType());
 			copy.Assign(this);
 			copy.TextEditStyle = TextEditStyle;
+			copy.Buttons.Clear();
 			foreach (var button in Buttons.Cast<EditorButton>())
 				copy.Buttons.Add(new EditorButton(button.Kind) { Caption = button.Caption, Visible = button.Visible, Enabled = button.Enabled, Tag = button.Tag, Image = button.Image });
 			return copy;

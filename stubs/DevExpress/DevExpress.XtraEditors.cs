@@ -1593,8 +1593,14 @@ namespace DevExpress.XtraEditors.Controls
 
 	public class EditorButtonCollection : Collection<EditorButton>
 	{
+		// The button a new editor has; the buttons listed at once (the designer's AddRange) take its place.
+		internal EditorButton Default;
+
 		public void AddRange(EditorButton[] buttons)
 		{
+			if (Default != null)
+				Remove(Default);
+			Default = null;
 			foreach (var button in buttons)
 				Add(button);
 		}

@@ -39,7 +39,7 @@ namespace ZennoDor.Modules.BugReporter
         DevExpress.XtraLayout.LayoutControlItem chedDiagnosticLayoutControlItem;
         DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem2;
         DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider dxValidationProvider1;
-        private readonly Redmine.Net.Api.RedmineManager manager = new RedmineManager("http://tracker.example", "<redmine-user>", "<redmine-password>", MimeFormat.Xml, true);
+        private readonly Redmine.Net.Api.RedmineManager manager = new RedmineManager(System.Configuration.ConfigurationManager.AppSettings["BugTrackerUrl"] ?? "http://tracker.example", "<redmine-user>", "<redmine-password>", MimeFormat.Xml, true);
         const string host = "tracker.example";
         const string user = "<redmine-user>";
         const string pass = "<redmine-password>";
