@@ -1,7 +1,8 @@
 // Stand-in for FastReport (not served by NuGet here): the report object model the reports module
 // (030) builds and fills. A Report holds its pages with their bands and objects, its styles, its
-// parameters and the data registered with it; Prepare marks the report prepared. It renders,
-// prints, designs and exports nothing. Only the members the code calls.
+// parameters and the data registered with it; Prepare lays that data out as plain text (each
+// enabled data source: its name, its columns and each row's values), which SavePrepared and the
+// exports write. It renders, prints and designs nothing. Only the members the code calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -403,15 +404,18 @@ namespace FastReport
 		IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
 	}
 
-	/// <summary>The results of Prepare: one entry per report page prepared.</summary>
+	/// <summary>The results of Prepare: one entry per report page prepared, and the report's data as text.</summary>
 	public class PreparedPages
 	{
-		internal PreparedPages(int count)
+		internal PreparedPages(int count, string text)
 		{
 			Count = count;
+			Text = text;
 		}
 
 		public int Count { get; }
+
+		internal string Text { get; }
 	}
 
 	/// <summary>
@@ -521,14 +525,29 @@ namespace FastReport
 			}
 		}
 
-		/// <summary>Prepares the report: one prepared page per report page; nothing is rendered.</summary>
+		/// <summary>Prepares the report: one prepared page per report page, holding the report's name and the rows of
+		/// its enabled data sources as text (a line of tab-separated values per row, under the source's name and
+		/// columns); nothing is drawn.</summary>
 		public bool Prepare() => Prepare(false);
 
 		public bool Prepare(bool append)
 		{
 			IsRunning = true;
 			Aborted = false;
-			PreparedPages = new PreparedPages(ChildItems.OfType<ReportPage>().Count());
+			var text = new System.Text.StringBuilder().AppendLine(ReportInfo.Name);
+			foreach (var source in Dictionary.DataSources.Cast<DataSourceBase>().Where(s => s.Enabled))
+			{
+				text.AppendLine().AppendLine(source.Alias);
+				PropertyDescriptorCollection columns = null;
+				for (source.Init(); source.HasMoreRows; source.Next())
+				{
+					var row = source.CurrentRow;
+					if (columns == null)
+						text.AppendLine(string.Join("\t", (columns = TypeDescriptor.GetProperties(row)).Cast<PropertyDescriptor>().Select(c => c.Name)));
+					text.AppendLine(string.Join("\t", columns.Cast<PropertyDescriptor>().Select(c => Convert.ToString(c.GetValue(row), System.Globalization.CultureInfo.InvariantCulture))));
+				}
+			}
+			PreparedPages = new PreparedPages(ChildItems.OfType<ReportPage>().Count(), text.ToString());
 			IsRunning = false;
 			return true;
 		}
@@ -593,12 +612,13 @@ namespace FastReport
 			FileName = fileName;
 		}
 
-		/// <summary>Writes the prepared report: its name and its number of pages.</summary>
+		/// <summary>Writes the prepared report: its name, its number of pages and its data as text.</summary>
 		public void SavePrepared(string fileName)
 		{
 			new XDocument(new XElement("preparedreport",
 				new XAttribute("name", ReportInfo.Name ?? string.Empty),
-				new XAttribute("pages", PreparedPages?.Count ?? 0))).Save(fileName);
+				new XAttribute("pages", PreparedPages?.Count ?? 0),
+				PreparedPages?.Text ?? string.Empty)).Save(fileName);
 		}
 
 		public void ShowPrepared(bool modal) => ShowPrepared();
@@ -1309,7 +1329,8 @@ namespace FastReport.Dialog
 
 namespace FastReport.Export
 {
-	/// <summary>An export of a prepared report to files: the stand-in writes each page's report name as text.</summary>
+	/// <summary>An export of a prepared report to files: the stand-in writes the prepared report's text (its name and
+	/// data; the name alone when it was not prepared) into the file, or into each page's file.</summary>
 	public abstract class ExportBase
 	{
 		public bool AllowOpenAfter { get; set; }
@@ -1320,14 +1341,15 @@ namespace FastReport.Export
 		internal void Export(Report report, string fileName)
 		{
 			int pages = Math.Max(report.PreparedPages?.Count ?? 0, 1);
+			string text = report.PreparedPages?.Text ?? report.ReportInfo.Name ?? string.Empty;
 			if (!HasMultipleFiles)
 			{
-				File.WriteAllText(fileName, report.ReportInfo.Name ?? string.Empty);
+				File.WriteAllText(fileName, text);
 				return;
 			}
 			string name = Path.Combine(Path.GetDirectoryName(fileName) ?? string.Empty, Path.GetFileNameWithoutExtension(fileName));
 			for (int i = 1; i <= pages; i++)
-				File.WriteAllText(name + "." + i + Path.GetExtension(fileName), report.ReportInfo.Name ?? string.Empty);
+				File.WriteAllText(name + "." + i + Path.GetExtension(fileName), text);
 		}
 	}
 }
