@@ -93,7 +93,6 @@ namespace DevExpress.XtraBars.Docking
 		public bool HideImmediatelyOnAutoHide { get; set; }
 		public bool FloatOnDblClick { get; set; } = true;
 		public bool ShowCaptionImage { get; set; }
-		public bool AllowDockToCenter { get; set; } = true;
 		public DevExpress.XtraBars.Docking.Helpers.HidePanelsImmediatelyMode HidePanelsImmediately { get; set; }
 	}
 
@@ -154,13 +153,11 @@ namespace DevExpress.XtraBars.Docking
 		public Image Image { get; set; }
 		public int ImageIndex { get; set; } = -1;
 		public string Hint { get; set; }
-		public Size OriginalSize { get; set; }
 		public Point FloatLocation { get; set; }
 		public Size FloatSize { get; set; }
 		public DockPanel ParentPanel => Parent as DockPanel;
 		public DockPanel RootPanel => ParentPanel?.RootPanel ?? this;
 		public Form FloatForm => Dock == DockingStyle.Float ? FindForm() : null;
-		public DockingStyle SavedDock { get; set; }
 		public TabsPosition TabsPosition { get; set; }
 
 		/// <summary>Whether the panel is auto-hidden (its Visibility is AutoHide).</summary>

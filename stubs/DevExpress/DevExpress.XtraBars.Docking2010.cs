@@ -41,7 +41,6 @@ namespace DevExpress.XtraBars.Docking2010
 	{
 		public Image Image { get; set; }
 		public int ImageIndex { get; set; } = -1;
-		public object ImageUri { get; set; }
 	}
 
 	public class WindowsUIButton : BaseButton
@@ -231,7 +230,6 @@ namespace DevExpress.XtraBars.Docking2010.Views
 	{
 		public DevExpress.Utils.DefaultBoolean AllowClose { get; set; }
 		public DevExpress.Utils.DefaultBoolean AllowFloat { get; set; }
-		public DevExpress.Utils.DefaultBoolean AllowActivate { get; set; }
 	}
 
 	public class BaseDocumentCollection : Collection<BaseDocument>

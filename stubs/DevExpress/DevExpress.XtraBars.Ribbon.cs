@@ -138,7 +138,6 @@ namespace DevExpress.XtraBars.Ribbon
 
 	public class GalleryAppearances
 	{
-		public GalleryItemStateAppearances ItemCaptionAppearance { get; } = new GalleryItemStateAppearances();
 		public GalleryItemStateAppearances ItemDescriptionAppearance { get; } = new GalleryItemStateAppearances();
 	}
 

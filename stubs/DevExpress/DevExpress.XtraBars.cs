@@ -537,7 +537,6 @@ namespace DevExpress.XtraBars
 		public bool DrawDragBorder { get; set; } = true;
 		public bool UseWholeRow { get; set; }
 		public bool MultiLine { get; set; }
-		public bool DrawSizeGrip { get; set; }
 		public bool DisableClose { get; set; }
 		public bool DisableCustomization { get; set; }
 	}

@@ -21,7 +21,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public int RowCount { get; set; } = 1;
 		public int RowIndex { get; set; }
 		public bool AutoFillDown { get; set; }
-		public int ColIndex { get; set; }
 	}
 
 	/// <summary>The columns of a band.</summary>

@@ -64,7 +64,6 @@ namespace DevExpress.XtraGrid
 	{
 		public const int InvalidRowHandle = int.MinValue;
 		public const int NewItemRowHandle = int.MinValue + 1;
-		public const int AutoFilterRowHandle = int.MinValue + 2;
 
 		private BaseView mainView;
 		private bool rowEdited;
@@ -697,7 +696,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		internal void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
 
-		public BaseView SourceView { get; internal set; }
 		public string ViewCaption { get; set; }
 
 		/// <summary>The data object of a row (none in a view without rows).</summary>
@@ -2296,7 +2294,6 @@ namespace DevExpress.XtraGrid.Views.Base
 		public object Row { get; }
 		public string ErrorText { get; set; }
 		public Exception Exception { get; }
-		public string WindowCaption { get; set; }
 		public DevExpress.XtraEditors.Controls.ExceptionMode ExceptionMode { get; set; } = DevExpress.XtraEditors.Controls.ExceptionMode.DisplayError;
 	}
 
@@ -2508,7 +2505,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AllowZoomDetail { get; set; } = true;
 		public bool SmartDetailExpand { get; set; } = true;
 		public bool AllowExpandEmptyDetails { get; set; }
-		public bool ShowEmbeddedDetailIndent { get; set; }
 
 		public DevExpress.XtraGrid.Views.Grid.DetailMode DetailMode { get; set; }
 	}
@@ -2520,25 +2516,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AllowColumnMRUFilterList { get; set; } = true;
 		public bool AllowMRUFilterList { get; set; } = true;
 		public bool AllowFilterIncrementalSearch { get; set; } = true;
-		public bool ShowAllTableValuesInFilterPopup { get; set; }
 		public bool ShowAllTableValuesInCheckedFilterPopup { get; set; }
-		public bool UseNewCustomFilterDialog { get; set; }
 		public bool AllowMultiSelectInCheckedFilterPopup { get; set; } = true;
-		public bool ShowCustomFunctions { get; set; }
-		public DevExpress.Utils.DefaultBoolean AllowAutoFilterConditionChange { get; set; }
-		public DevExpress.XtraGrid.Columns.FilterPopupMode ColumnFilterPopupMode { get; set; }
-		public DevExpress.XtraGrid.Columns.FilterPopupMode DefaultFilterEditorView { get; set; }
-		public int ColumnFilterPopupMaxRecordsCount { get; set; }
-		public int ColumnFilterPopupRowCount { get; set; }
 		public bool FilterEditorUseMenuForOperandsAndOperators { get; set; }
-		public bool InHeaderSearchMode { get; set; }
 	}
 
 	public class ViewClipboardOptions
 	{
 		public DevExpress.Utils.DefaultBoolean AllowCopy { get; set; }
 		public DevExpress.Utils.DefaultBoolean CopyColumnHeaders { get; set; }
-		public DevExpress.Utils.DefaultBoolean AllowHtmlFormat { get; set; }
 	}
 
 	public class ViewFindOptions
@@ -2550,8 +2536,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool ShowFindButton { get; set; } = true;
 		public int FindDelay { get; set; } = 1000;
 		public DevExpress.XtraEditors.FindMode FindMode { get; set; }
-		public string FindFilterColumns { get; set; } = "*";
-		public string FindNullPrompt { get; set; }
 		public bool HighlightFindResults { get; set; } = true;
 	}
 
@@ -2560,15 +2544,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AutoWidth { get; set; } = true;
 		public bool PrintHeader { get; set; } = true;
 		public bool PrintFooter { get; set; } = true;
-		public bool PrintGroupFooter { get; set; } = true;
 		public bool PrintHorzLines { get; set; } = true;
 		public bool PrintVertLines { get; set; } = true;
 		public bool EnableAppearanceEvenRow { get; set; }
-		public bool EnableAppearanceOddRow { get; set; }
-		public bool UsePrintStyles { get; set; } = true;
-		public bool ExpandAllDetails { get; set; }
-		public bool PrintDetails { get; set; }
-		public bool AllowMultilineHeaders { get; set; }
 	}
 
 	/// <summary>The appearances used when printing (kept).</summary>
@@ -2578,8 +2556,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
 		public AppearanceObject FooterPanel { get; } = new AppearanceObject();
 		public AppearanceObject GroupRow { get; } = new AppearanceObject();
-		public AppearanceObject EvenRow { get; } = new AppearanceObject();
-		public AppearanceObject OddRow { get; } = new AppearanceObject();
 		public AppearanceObject Lines { get; } = new AppearanceObject();
 	}
 }
@@ -2653,8 +2629,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 		public GridColumn Column { get; set; }
 		public object EditValue { get; set; }
 		public Rectangle Bounds { get; set; }
-		public Rectangle ButtonBounds { get; set; }
-		public bool GroupExpanded { get; set; }
 
 		public string GroupValueText { get; set; }
 	}

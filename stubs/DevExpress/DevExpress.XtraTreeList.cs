@@ -140,7 +140,6 @@ namespace DevExpress.XtraTreeList
 		public bool EnableAppearanceEvenRow { get; set; }
 		public bool ShowButtons { get; set; } = true;
 		public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
-		public bool ShowBandsMode { get; set; }
 
 		public DefaultNodeCheckBoxStyle CheckBoxStyle { get; set; }
 		public DevExpress.Utils.DefaultBoolean ColumnHeaderAutoHeight { get; set; }
@@ -825,7 +824,6 @@ namespace DevExpress.XtraTreeList
 
 		public CheckState PrevState { get; }
 		public CheckState State { get; set; }
-		public bool CanCheck { get; set; } = true;
 	}
 
 	public class GetStateImageEventArgs : NodeEventArgs
@@ -1413,7 +1411,6 @@ namespace DevExpress.XtraTreeList
 	{
 		public DragNodesMode DragNodesMode { get; set; }
 		public DropNodesMode DropNodesMode { get; set; }
-		public bool AcceptOuterNodes { get; set; }
 	}
 
 	public class TreeListOptionsPrint
@@ -1612,7 +1609,6 @@ namespace DevExpress.XtraTreeList
 		public int StateImageIndex { get; set; }
 		public System.Drawing.Point SelectImageLocation { get; set; }
 		public System.Drawing.Point StateImageLocation { get; set; }
-		public System.Drawing.Rectangle SelectRect { get; set; }
 		public System.Drawing.Rectangle StateRect { get; set; }
 	}
 
