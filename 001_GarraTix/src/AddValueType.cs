@@ -28,6 +28,11 @@ namespace GarraTix
 		// the same values under the names some callers use (new values go above these)
 		NONE = None,
 		Nothing = None,
+		// 004's grid columns: the plain value, and the first, final and difference suffixes
+		VALUE = None,
+		avt_first = First,
+		avt_last = Second,
+		avt_difference = Third,
 		OnlyFinalValue = None,
 		FirstValue = First,
 		FinalValue = Second,

@@ -63,6 +63,9 @@ namespace GarraTix
 		Float = 1L << 42,
 		RS485core = 1L << 43,
 		Bluetooth = 1L << 44,
+		// the device's own parameters and its sensors (the lists the settings service and the map's node loader ask for)
+		Parameter = 1L << 45,
+		Sensor = 1L << 46,
 		// the same lists under the names the data handler and the calculation settings use
 		TaskDependent = TskDependent,
 		FinalPrms = Final,

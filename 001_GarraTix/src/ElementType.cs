@@ -123,6 +123,9 @@ namespace GarraTix
 		calcAlgorithmConfig,
 		font,
 		track,
+		// the fuel tanks' sensor zones and the signal levels whose elements a status can name (004's last-online items)
+		SensorZone,
+		SignalLevel,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -187,5 +190,7 @@ namespace GarraTix
 		point = Point,
 		route = Route,
 		DataTask = Task,
+		// "no particular setup stage", as 004's settings service names it
+		Empty = None,
 	}
 }

@@ -17,5 +17,10 @@ namespace GarraTix
 		left = Left,
 		center = Center,
 		right = Right,
+		// as 004's grid columns name them
+		horAuto = Default,
+		horLeft = Left,
+		horCenter = Center,
+		horRight = Right,
 	}
 }

@@ -208,5 +208,10 @@ namespace GarraTix
 		// kind): the flags it fills are bool[], the previous result it carries double[]
 		value = Bool,
 		intAndTime = Double,
+		// 004's grid columns: a value picked from a list (centred), a date and a stored time stamp (both left-aligned; the
+		// two stand in one switch, so the time stamp is the date-time kept as text)
+		SELECT = List,
+		DATE = DateTime,
+		TIMESTAMP = DateTimeString,
 	}
 }

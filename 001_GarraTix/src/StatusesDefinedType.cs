@@ -164,9 +164,17 @@ namespace GarraTix
 		Quality3,
 		Quality4,
 		Quality5,
+		// statuses defined by a tank's sensor zones and by signal levels (004's last-online items)
+		DefinedTank,
+		DefinedSignal,
 
 		// the same values under the names some callers use (new values go above these)
 		none = None,
+		// the statuses defined by elements, as 004's last-online items name them
+		DefinedFence = GeoFence,
+		DefinedImplement = Implement,
+		DefinedRoute = Route,
+		DefinedDriver = Driver,
 		SDT_0_NOT_DEFINED = None,
 		Devices = Device,
 		Drivers = Driver,

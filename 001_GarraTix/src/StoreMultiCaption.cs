@@ -46,6 +46,13 @@ namespace GarraTix
 			return caption.TranslateTable != null && caption.TranslateTable.TryGetValue(locale, out var text) ? text : caption.IndividualCaption;
 		}
 
+		/// <summary>The caption's text in a locale (its translation, the locale's case aside), else its individual text.</summary>
+		public string GetLocalizedCaption(string locale)
+		{
+			var key = TranslateTable?.Keys.FirstOrDefault(k => string.Equals(k, locale, StringComparison.OrdinalIgnoreCase));
+			return key != null ? TranslateTable[key] : IndividualCaption;
+		}
+
 		/// <summary>The caption's own texts, by locale (the first of them also as its individual text).</summary>
 		public void SetCaptions(IDictionary<string, string> captions)
 		{

@@ -1,4 +1,5 @@
 using GarraTix;
+using ZennoDor.Classes;
 
 namespace AutoGRAPH.Extensions
 {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using AddressBaseAga2;
 using GarraTix;
+using ZennoDor.Classes;
 using GarraTix.Logger;
 using DBLayer;
 using NLog;

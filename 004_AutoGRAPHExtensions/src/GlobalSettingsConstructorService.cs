@@ -9,7 +9,6 @@ using BeldaNo;
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Modules;
-using ZennoDor.Modules.GeofencesSelector;
 using DryIoc;
 using Shared;
 using static AutoGRAPH.Extensions.Extenders.ExtendersCommon;

@@ -41,6 +41,7 @@ using MsgPack.Serialization;
 using NLog;
 using Shared;
 using ModIndSettings = ZennoDor.Modules.StagesViewer.ModIndSettings;
+using GrpDevIndSettings = ZennoDor.Modules.TripsSelector.GrpDevIndSettings;
 
 namespace AutoGRAPH.Extensions {
 	public class GlobalSettingsService : GlobalSettings, IGlobalSettings {

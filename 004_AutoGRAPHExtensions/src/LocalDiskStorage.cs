@@ -263,5 +263,11 @@ namespace AutoGRAPH.Extensions
                     true,
                     null).Items);
         }
+        // the draft records of a device's data file, read as ReadRecords reads its records (the file in the device's folder)
+        DraftItems IStorage.GetDraftItems(IZennoDor shell, ReadRecordRequest request, string folder)
+        {
+            string path = Path.Combine(folder, request.serialNo.ToString("0000000"), request.fileName);
+            return File.Exists(path) ? BINParser.AbstractLoader.GetDraftItems(path, request.entriesOffset, request.entriesToRead, false) : null;
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace AutoGRAPH.Extensions
 			Locale = locale;
 			// The storage is built once here from the locale's store, so later changes to the
 			// locale are not seen.
-			LocalizationStorage = new LocalizationStorage(Localization.Localizer.Get(locale).Store);
+			LocalizationStorage = new LocalizationStorage(Localizer.Get(locale).Store);
 		}
 
 		/// <summary>

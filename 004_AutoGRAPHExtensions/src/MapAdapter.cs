@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using GarraTix;
 using ZennoDor;
 using DBLayer;
 using DBLayer.Interfaces;
 using Maler;
+using Shared;
 
 namespace AutoGRAPH.Extensions
 {
@@ -21,7 +23,7 @@ namespace AutoGRAPH.Extensions
             this.systemParams = systemParams;
         }
 
-        public IVectorMap[] GetVectorMaps(IZennoDor shellProvider, CancellationPending cancellationPending)
+        public IVectorMap[] GetVectorMaps(IZennoDor shellProvider, CancellationToken cancellationToken)
         {
             var gs = (shellProvider as ShellProvider)?.settings as IGlobalSettings;
             if (gs == null)
@@ -55,7 +57,7 @@ namespace AutoGRAPH.Extensions
             return renderItems.Any() ? renderItems.ToArray() : null;
         }
 
-        public IVectorMap GetVectorMapPlaton(IZennoDor shellProvider, CancellationPending cancellationPending)
+        public IVectorMap GetVectorMapPlaton(IZennoDor shellProvider, CancellationToken cancellationToken)
         {
             string mapId = systemParams.TollMaps.FirstOrDefault();
             if (string.IsNullOrEmpty(mapId))
@@ -72,7 +74,7 @@ namespace AutoGRAPH.Extensions
             return vectorRenderFactory.GetRenderer(mapPath);
         }
 
-        public IVectorMap GetVectorMap(IZennoDor shellProvider, string fileName, CancellationPending cancellationPending)
+        public IVectorMap GetVectorMap(IZennoDor shellProvider, string fileName, CancellationToken cancellationToken)
         {
             return null;
         }

@@ -10,8 +10,6 @@ using DryIoc;
 using Maler;
 using MsgPack.Serialization;
 using NLog;
-using Service.XrmsValuators;
-using UPDCSCommon;
 
 namespace AutoGRAPH.Extensions
 {

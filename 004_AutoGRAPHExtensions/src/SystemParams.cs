@@ -8,7 +8,6 @@ namespace AutoGRAPH.Extensions
   using System.IO;
   using System.Linq;
 
-  using AG2017Std;
 
   using GarraTix;
   using GarraTix.Logger;
@@ -16,7 +15,6 @@ namespace AutoGRAPH.Extensions
   using AutoGRAPH.Extensions.Extenders;
 
   using DBLayer;
-  using DBLayer.Utils;
 
   using DryIoc;
 

@@ -3,6 +3,7 @@ using NLog;
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using TKHelpers.Threads;
 using BrariNo;
 
 namespace AutoGRAPH.Extensions

@@ -13,6 +13,8 @@ namespace ZennoDor
             this.Data = Data;
             this.Desc = Desc;
         }
+        // the entry's number (the Value of its Data in the translations), by which a translation finds it
+        public int ID { get; set; }
         [Translatable()]
         public string Group {get;set;}
         [Translatable()]

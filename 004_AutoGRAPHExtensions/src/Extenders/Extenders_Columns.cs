@@ -48,9 +48,9 @@ namespace AutoGRAPH.Extensions.Extenders
         {
             switch (type)
             {
-                case AddValueType.avt_difference: return Localization.Localizer.Common.ValueDiff;
-                case AddValueType.avt_first: return Localization.Localizer.Common.ValueFirst;
-                case AddValueType.avt_last: return Localization.Localizer.Common.ValueLast;
+                case AddValueType.avt_difference: return Localizer.Common.ValueDiff;
+                case AddValueType.avt_first: return Localizer.Common.ValueFirst;
+                case AddValueType.avt_last: return Localizer.Common.ValueLast;
                 default: return type.ToString();
             }
         }

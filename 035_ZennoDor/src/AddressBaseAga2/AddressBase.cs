@@ -9,12 +9,27 @@ namespace AddressBaseAga2
     /// </summary>
     public interface IAddressBaseCollection
     {
-        SettingsFindAddressCollection GetSettingsFindAddressCollection(bool isRus);
+        // the server asks without a language: the Russian search, the program's own language
+        SettingsFindAddressCollection GetSettingsFindAddressCollection(bool isRus = true);
     }
 
     /// <summary>
     /// Gives the address bases the program has loaded (none when the adapter holds null).
     /// </summary>
+    /// <summary>
+    /// Loads address base files (.aga2). Their reader is not in the code: each file is reported to the
+    /// caller's error handler as unreadable and no base is loaded (null).
+    /// </summary>
+    public static class BaseLoader
+    {
+        public static IAddressBaseCollection LoadBaseCollectionAga2Web(string[] files, Action<Exception> onError)
+        {
+            foreach (var file in files)
+                onError?.Invoke(new NotSupportedException("The address base reader is not available: " + file));
+            return null;
+        }
+    }
+
     public interface IAddressBaseCollectionAdapter
     {
         IAddressBaseCollection GetIAddressBaseCollection();

@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+
 namespace DBLayer
 {
     /// <summary>
@@ -7,5 +10,19 @@ namespace DBLayer
     public class MobileColumns
     {
         public static MobileColumns Default => new MobileColumns();
+
+        /// <summary>The columns of each stage, one entry a stage.</summary>
+        public MobileColumnItems[] Items { get; set; } = new MobileColumnItems[0];
+
+        public void Remove(string stage)
+        {
+            Items = (Items ?? new MobileColumnItems[0]).Where(p => p.Stage != stage).ToArray();
+        }
+
+        public void Set(string stage, MobileColumnItem[] items)
+        {
+            Remove(stage);
+            Items = Items.Concat(new[] { new MobileColumnItems(stage, items) }).ToArray();
+        }
     }
 }

@@ -21,7 +21,7 @@ using DevPrmsGroupInfo = GarraTix.DevPrmsGroupInfo;
 using TripsSelector = ZennoDor.Modules.TripsSelector;
 
 
-namespace JalvoNor.Extensions
+namespace AutoGRAPH.Extensions
 {
     public class CarParameterItem: CarParameterItemBase
     {

@@ -16,6 +16,18 @@ namespace ZennoDor.Modules.TripsSelector
         ByDateTime,
         ByAreas,
         ByImplements,
-        ByDrivers
+        ByDrivers,
+        // the same kinds under the names 004's trip splitters use
+        DayOfMonth = ByDayOfMonth,
+        DayOfWeek = ByDayOfWeek,
+        DayOfYear = ByDayOfYear,
+        TimeOfDay = ByTimeOfDay,
+        OnCondition = ByCondition,
+        OnBothEdges = ByChangeNoYes,
+        OnChangeStatus = ByChangeStatus,
+        OnGeofence = ByGeoFence,
+        DateTim = ByDateTime,
+        GeoAreaSensor = ByAreas,
+        ImplementSensor = ByImplements,
     }
 }

@@ -6,7 +6,7 @@ using GarraTix;
 namespace Web.Localization
 {
     [Translatable]
-    public class Common
+    public partial class Common
     {
         [Translatable]
         public string AccessDenied = wb.hab("", 59184);

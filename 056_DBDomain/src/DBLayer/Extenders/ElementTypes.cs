@@ -16,5 +16,15 @@ namespace DBLayer.Extenders
         Implements  = 0b1000,
         Tasks       = 0b10000,
         MapLayers   = 0b100000,
+        // the four element kinds (what 004's settings service refreshes by default) and all kinds
+        AllElements = Devices | Geofences | Drivers | Implements,
+        All         = AllElements | Tasks | MapLayers,
+        // the same kinds under the names 004's settings service and its API wrapper use
+        Car         = Devices,
+        Geo         = Geofences,
+        GeoFence    = Geofences,
+        Driver      = Drivers,
+        Implement   = Implements,
+        Task        = Tasks,
     }
 }
