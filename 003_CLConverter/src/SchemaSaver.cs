@@ -1,6 +1,5 @@
 using AutoGRAPH.Extensions.Models;
 using ZennoDor.Classes;
-using DBLayer.Helpers;
 using Ionic.Zip;
 using Ionic.Zlib;
 using NLog;

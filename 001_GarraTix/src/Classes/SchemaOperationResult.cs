@@ -9,8 +9,9 @@ namespace GarraTix.Classes
 	/// </summary>
 	public class SchemaOperationResult
 	{
-		public bool Success { get; set; }
-		public string Error { get; set; }
+		// the reply's "ok" and "msg", the names its readers (the desktop program's upload, the converter) use
+		public bool ok { get; set; }
+		public string msg { get; set; }
 		public string ServerVersion { get; set; }
 		public int ID { get; set; }
 		public Guid UID { get; set; }
@@ -31,8 +32,8 @@ namespace GarraTix.Classes
 
 		public SchemaOperationResult(bool success, string error = null)
 		{
-			Success = success;
-			Error = error;
+			ok = success;
+			msg = error;
 		}
 	}
 }
