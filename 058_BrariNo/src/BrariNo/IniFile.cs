@@ -4,16 +4,16 @@ using System.Runtime.InteropServices;
 namespace BrariNo
 {
   /// <summary>
-  /// Thin wrapper over the Windows profile API, so it only works on Windows.
+  /// Thin wrapper over the Windows profile API; elsewhere (Mono) the same calls are made by IniFile.Profile.cs.
   /// </summary>
-  public class IniFile
+  public partial class IniFile
   {
     private readonly string path;
-    [DllImport("kernel32")]
-    static extern long WritePrivateProfileString(string section, string key,
+    [DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
+    static extern long WritePrivateProfileStringW32(string section, string key,
     string val, string filePath);
-    [DllImport("kernel32")]
-    static extern int GetPrivateProfileString(string section, string key,
+    [DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
+    static extern int GetPrivateProfileStringW32(string section, string key,
     string def, StringBuilder retVal, int size, string filePath);
     public IniFile(string INIPath)
     { this.path = INIPath; }
