@@ -185,9 +185,9 @@ namespace CLConverter
           client.Headers.Add("Client-Priority", idRole.ToString());
       }
       client.Headers.Add("Client-DevName", "garsatia dev");
-      // The archive size is announced both in a custom header and in Content-Length.
+      // The archive size is announced in a custom header; WebClient sets Content-Length from the data itself (a
+      // Content-Length header set by hand makes every upload fail: the request refuses it as a restricted header).
       client.Headers.Add("Client-ContentLength", length.ToString());
-      client.Headers.Add("Content-Length", length.ToString());
       client.Headers.Add("User-Agent", "AGNet Http Uploader");
     }
 
