@@ -20,5 +20,8 @@ namespace GarraTix
 		RAW = 5,
 		Binary = BIN,
 		Old = RAW,
+		// the same two as 004's local disk storage names them (.bin and .sbin)
+		EG = BIN,
+		E4 = RAW,
 	}
 }

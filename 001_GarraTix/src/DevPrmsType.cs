@@ -66,6 +66,8 @@ namespace GarraTix
 		// the device's own parameters and its sensors (the lists the settings service and the map's node loader ask for)
 		Parameter = 1L << 45,
 		Sensor = 1L << 46,
+		// the final fields with fixed places (the last positions and the report's fixed fields)
+		FinalFieldsFixed = 1L << 47,
 		// the same lists under the names the data handler and the calculation settings use
 		TaskDependent = TskDependent,
 		FinalPrms = Final,

@@ -126,6 +126,8 @@ namespace GarraTix
 		// the fuel tanks' sensor zones and the signal levels whose elements a status can name (004's last-online items)
 		SensorZone,
 		SignalLevel,
+		// the scheme itself (its own settings, as 004's settings service saves and refreshes them)
+		Scheme,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -192,5 +194,12 @@ namespace GarraTix
 		DataTask = Task,
 		// "no particular setup stage", as 004's settings service names it
 		Empty = None,
+		// the element lists as 004's module loader names them
+		MODULES = Module,
+		DEVICES = Device,
+		GEOFENCES = GeoFence,
+		DRIVERS = Driver,
+		IMPLEMENTS = Implement,
+		TASKS = Task,
 	}
 }

@@ -21,5 +21,7 @@ namespace GarraTix
 		Size16x16 = ImageList16x16,
 		// the medium images, as the viewer provider and the report name them
 		Normal = Medium,
+		// the 16x16 images, as 004's settings service names them
+		_16x16 = ImageList16x16,
 	}
 }

@@ -7,7 +7,9 @@ namespace GarraTix
 	{
 		Classic,
 		Core,
-		Native
+		Native,
+		// the server's own kind, under which 004's module loader strips module paths by hand (nothing in this build sets it)
+		SERVER
 	}
 
 	public enum RuntimePlatformOS

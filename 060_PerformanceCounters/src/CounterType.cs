@@ -14,5 +14,14 @@ namespace PerformanceCounters
         OnlineInfo,
         UsersConnectedWeb,
         UsersConnectedMobile,
+        // 004's settings service and container: schemes in memory, waits for a scheme being loaded, load errors,
+        // objects processed, online info failures
+        CurrentSchemeCount,
+        SchemaInMemory_Load_Wait,
+        SchemaInMemory_Load_Wait_Timeout,
+        SchemaInMemory_Load_Wait_ReadyLoad,
+        SchemaLoadError,
+        ProcessingObjects,
+        GetOnlineInfo_Exceptions,
     }
 }

@@ -14,4 +14,5 @@ public static class MaxDegreeOfParallelism
         public static int TabularComputingFiles = -1;
         public static int ElementNodeExtenders = Environment.ProcessorCount;
         public static int CreateTrackStatuses = -1;
+        public static int AreaCalculation = -1;
     }

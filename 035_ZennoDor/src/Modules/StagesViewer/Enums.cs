@@ -15,6 +15,10 @@ namespace ZennoDor.Modules.StagesViewer
     Any,
     Group,
     Parameter,
-    Alias
+    Alias,
+    // a stage switched off (004's settings service leaves it out)
+    None,
+    // a stage over one group of parameters, as 004's settings service names it
+    SingleGroup = Group
   }
 }
