@@ -1,14 +1,10 @@
 using System;
 using AutoGRAPH.Extensions.Models;
 using AutoGRAPH.Extensions;
-using DBLayer.Helpers;
 using GarraTix.Classes;
 using DBLayer;
-using AutoGRAPH.Extensions.SearchOperations;
 using GarraTix;
 using Newtonsoft.Json;
-using AutoGRAPH.Extensions.SearchOperations.TimeFiltration;
-using DBLayer.Enums;
 using DBLayer.Interfaces;
 using Ionic.Zip;
 using Ionic.Zlib;
@@ -17,6 +13,7 @@ using System.Security.Cryptography;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
+using Shared;
 
 namespace CLConverter
 {
@@ -109,5 +106,24 @@ namespace CLConverter
     {
       return new NameItemString[0];
     }
+
+    // the members of 056's ISystemParams: with nothing stored, each group of settings holds its defaults (as
+    // SystemParams reads them from no stored values), no module buttons, a refresh time of 60 seconds
+    static readonly System.Collections.Generic.Dictionary<SysParamType, string> none = new System.Collections.Generic.Dictionary<SysParamType, string>();
+    public Guid DatabaseUniqueID { get; } = Guid.NewGuid();
+    public SystemParamAGServer AGServer { get; } = new SystemParamAGServer(none);
+    public SystemParamBilling Billing { get; } = new SystemParamBilling(none);
+    public SystemParamLoginza Loginza { get; } = new SystemParamLoginza(none);
+    public SystemParamDirectories Directories { get; } = new SystemParamDirectories(none);
+    public SystemParamKeys Keys { get; } = new SystemParamKeys(none);
+    public SystemParamMap MapCache { get; } = new SystemParamMap(none);
+    public SystemParamDemo Demo { get; } = new SystemParamDemo(none);
+    public SystemParamRegistration Registration { get; } = new SystemParamRegistration(none);
+    public string[] ModuleAsButtons { get; } = new string[0];
+    public SystemParamFlags Flags { get; }
+    public StreetViewType StreetViewType { get; }
+    public int DefaultRefreshTime { get; } = 60;
+    public SystemParamGeoCoder GeoCoder { get; } = new SystemParamGeoCoder(none);
+    public SystemParamGeoRouter GeoRouter { get; } = new SystemParamGeoRouter(none);
   }
 }
