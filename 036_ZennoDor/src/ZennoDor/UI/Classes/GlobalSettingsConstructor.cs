@@ -53,9 +53,9 @@ namespace ZennoDor.UI.Classes
                     }
                     if (assembly != Assembly.GetExecutingAssembly())
                     {
-                        if (!string.IsNullOrWhiteSpace(createInfo.GroupName))
+                        if (string.IsNullOrWhiteSpace(createInfo.GroupName))
                         {
-                            GlobalSettings.LogError(classType.FullName + ": Элемент недоступный для конструирования в дизайнере должен иметь пустое имя группы");
+                            GlobalSettings.LogError(classType.FullName + ": Элемент, добавленный дополнительно, должен иметь имя группы");
                             continue;
                         }
                     }
