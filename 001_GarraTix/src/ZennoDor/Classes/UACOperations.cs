@@ -15,6 +15,7 @@ namespace ZennoDor.Classes
 	{
 		public const string UAC_ARGUMENT = "/uac";
 		const string OP_MOVE = "move";
+		const string OP_DELETE = "delete";
 
 		/// <summary>
 		/// The program file that is started elevated; set by Main.
@@ -32,14 +33,23 @@ namespace ZennoDor.Classes
 		}
 
 		/// <summary>
-		/// Does the operations (each "move source target") in order; the first that fails stops them.
+		/// Does the operations (each "move source target" or "delete path") in order; the first that fails stops them.
 		/// </summary>
 		public static UACResult DoOperations(string[] args)
 		{
 			try
 			{
-				for (int i = 0; i < args.Length; i += 3)
+				for (int i = 0; i < args.Length; )
 				{
+					if (args[i] == OP_DELETE && i + 1 < args.Length)
+					{
+						if (Directory.Exists(args[i + 1]))
+							Directory.Delete(args[i + 1], true);
+						else
+							File.Delete(args[i + 1]);
+						i += 2;
+						continue;
+					}
 					if (args[i] != OP_MOVE || i + 2 >= args.Length)
 						return UACResult.Failed;
 					var dir = Path.GetDirectoryName(args[i + 2]);
@@ -47,6 +57,7 @@ namespace ZennoDor.Classes
 						Directory.CreateDirectory(dir);
 					File.Copy(args[i + 1], args[i + 2], true);
 					File.Delete(args[i + 1]);
+					i += 3;
 				}
 				return UACResult.Success;
 			}
@@ -60,7 +71,7 @@ namespace ZennoDor.Classes
 		/// Writes the bytes to fileName through the elevated program: they go to a temporary file
 		/// that the elevated copy moves in place; afterWriteHandler is called when that succeeded.
 		/// </summary>
-		public static UACResult Write(string fileName, byte[] buff, Action<FileInfo> afterWriteHandler)
+		public static UACResult Write(string fileName, byte[] buff, Action<FileInfo> afterWriteHandler = null)
 		{
 			var temp = Path.GetTempFileName();
 			File.WriteAllBytes(temp, buff);
@@ -70,6 +81,22 @@ namespace ZennoDor.Classes
 			else if (File.Exists(temp))
 				File.Delete(temp);
 			return result;
+		}
+
+		/// <summary>
+		/// Moves the file through the elevated program (when the user's rights do not allow it).
+		/// </summary>
+		public static UACResult Move(string source, string target)
+		{
+			return RunElevated(OP_MOVE, Path.GetFullPath(source), Path.GetFullPath(target));
+		}
+
+		/// <summary>
+		/// Deletes the files (or folders) through the elevated program.
+		/// </summary>
+		public static UACResult Delete(params string[] paths)
+		{
+			return RunElevated(paths.SelectMany(p => new[] { OP_DELETE, Path.GetFullPath(p) }).ToArray());
 		}
 
 		static UACResult RunElevated(params string[] operation)
