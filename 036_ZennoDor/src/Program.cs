@@ -9,7 +9,7 @@ using System.Configuration;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using CommonFields = ZennoDor.Classes.GlobalSettings.CommonFields;
+using static ZennoDor.Classes.GlobalSettings;
 
 internal static partial class AppBootstrap
 {

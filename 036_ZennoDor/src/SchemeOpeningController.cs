@@ -24,7 +24,7 @@ using DryIoc;
 using BrariNo.SystemConfiguration;
 using CoreGlobalSettings = ZennoDor.Classes.GlobalSettings;
 using CoreGlobalSettingsConstructor = ZennoDor.Classes.GlobalSettingsConstructor;
-using CommonFields = ZennoDor.Classes.GlobalSettings.CommonFields;
+using static ZennoDor.Classes.GlobalSettings;
 
 internal partial class SchemeOpeningController
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using GarraTix;
 using GarraTix.UI;
-using IZennoDor = GarraTix.UI.IZennoDor;
+using IZennoDor = GarraTix.IZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.UI.Classes.Storage;
 using BINParser;

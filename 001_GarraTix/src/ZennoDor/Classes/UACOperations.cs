@@ -92,6 +92,22 @@ namespace ZennoDor.Classes
 		}
 
 		/// <summary>
+		/// Moves each item's file through the elevated program, all in one elevation.
+		/// </summary>
+		public static UACResult Move(params UACItem[] items)
+		{
+			return RunElevated(items.SelectMany(i => new[] { OP_MOVE, Path.GetFullPath(i.Source), Path.GetFullPath(i.Target) }).ToArray());
+		}
+
+		/// <summary>
+		/// Deletes the folder with all it holds through the elevated program.
+		/// </summary>
+		public static UACResult DeleteDirectory(string path)
+		{
+			return Delete(path);
+		}
+
+		/// <summary>
 		/// Deletes the files (or folders) through the elevated program.
 		/// </summary>
 		public static UACResult Delete(params string[] paths)
@@ -118,6 +134,21 @@ namespace ZennoDor.Classes
 				// the user refused the elevation
 				return UACResult.UACDeclined;
 			}
+		}
+	}
+
+	/// <summary>
+	/// A file that the elevated program moves from Source to Target.
+	/// </summary>
+	public sealed class UACItem
+	{
+		public readonly string Source;
+		public readonly string Target;
+
+		public UACItem(string source, string target)
+		{
+			Source = source;
+			Target = target;
 		}
 	}
 }

@@ -314,7 +314,7 @@ namespace ZennoDor.UI
 			AppBootstrap.PromptRestart(null);
 		}
 
-		private void AddModuleControls(IAutoGRAPHModule m, List<ModuleControl> l, ElementType t, SettingsType s,
+		private void AddModuleControls(GarraTix.UI.IAutoGRAPHModule m, List<ModuleControl> l, ElementType t, SettingsType s,
 			object o1, object o2, object o3, object o4)
 		{
 			// Получаем контролы модуля 2-й раз

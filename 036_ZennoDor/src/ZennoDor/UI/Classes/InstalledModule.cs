@@ -17,24 +17,24 @@ namespace ZennoDor.UI.Classes
     {
         internal ModuleCaption[] CaptionItems;
 
-        public InstalledModule(string name, Guid guid, IAutoGRAPHModule module, ModuleClassInfo moduleInfo,
+        public InstalledModule(string name, Guid guid, GarraTix.IAutoGRAPHModule module, ModuleClassInfo moduleInfo,
             ZennoDor.InstalledModule parentModule, CustomSecurityStoreModule securityStore,
             GlobalSettings settings)
             : base(name, guid, module, moduleInfo, parentModule, securityStore, settings)
         {
         }
 
-        public override ShellProvider CreateShellProvider()
+        public override ZennoDor.ShellProvider CreateShellProvider()
         {
             return new ShellProvider(this);
         }
 
-        public override ShellProvider CreateShellProvider(ElementType setupMode)
+        public override ZennoDor.ShellProvider CreateShellProvider(ElementType setupMode)
         {
             return new ShellProvider(this, setupMode);
         }
 
-        public override ShellProvider CreateShellProvider(ShellProvider parent)
+        public override ZennoDor.ShellProvider CreateShellProvider(ZennoDor.ShellProvider parent)
         {
             return new ShellProvider(this, parent);
         }

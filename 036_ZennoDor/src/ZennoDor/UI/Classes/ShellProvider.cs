@@ -685,6 +685,16 @@ namespace ZennoDor.UI.Classes
                 return (isGF.Module as IGeoFenceSelector).GetCurrentGroupOrGeoFence((GarraTix.UI.IZennoDor)isGF.CreateShellProvider(this));
             });
         }
+        public bool SetCurrentGSGroupOrGeoFence(Guid guid)
+        {
+            return InCrossWorking(() =>
+            {
+                var isGF = settings.installedModules.FirstOrDefault(e => e.Module is IGeoFenceSelector);
+                if (isGF == null)
+                    return false;
+                return (isGF.Module as IGeoFenceSelector).SetCurrentGroupOrGeoFence((GarraTix.UI.IZennoDor)isGF.CreateShellProvider(this), guid);
+            });
+        }
         private string[] getSourceFilePaths(ZennoDor.InstalledModule iModule)
         {
             SourceInfo[] arrSourceInfo;
@@ -700,6 +710,17 @@ namespace ZennoDor.UI.Classes
             });
         }
         
+        System.Drawing.Bitmap GarraTix.UI.IZennoDor.GetFrameMap(ExternalMapOptions mapOptions, int widthPix, int heightPix, SettingsFrameMap settingsFrameMap)
+        {
+            return InCrossWorking(() =>
+            {
+                var iM = settings.installedModules.FirstOrDefault(e => e.Module is ISignalModuleMap);
+                if (iM == null)
+                    return null;
+                return (iM.Module as ISignalModuleMap).GetFrameMap((GarraTix.UI.IZennoDor)iM.CreateShellProvider(this), mapOptions, widthPix, heightPix, settingsFrameMap);
+            });
+        }
+
         ExternalMapOptions[] GarraTix.UI.IZennoDor.GetArrayExternalMapOptions()
         {
             return InCrossWorking(() =>

@@ -90,5 +90,16 @@ namespace ZennoDor.UI.Controls
 			}
 		}
 
+		protected virtual void LoadErrors(ReplacingItemError error)
+		{
+		}
+
+		protected virtual void ClearManualErrors()
+		{
+		}
+
+		protected virtual void UpdateButtonsAvailable()
+		{
+		}
 	}
 }

@@ -72,5 +72,15 @@ namespace ZennoDor.UI.SchemeStorage
             }
             return true;
         }
+
+        public DataLoader.ServerInfo GetServerInfo(Guid schemeId)
+        {
+            return _schemeStorages.FirstOrDefault(storage => storage.Exists(schemeId))?.GetServerInfo(schemeId);
+        }
+
+        public void SetServerInfo(Guid schemeId, DataLoader.ServerInfo serverInfo)
+        {
+            (_schemeStorages.FirstOrDefault(storage => storage.Exists(schemeId)) ?? _schemeStorages.First()).SetServerInfo(schemeId, serverInfo);
+        }
     }
 }

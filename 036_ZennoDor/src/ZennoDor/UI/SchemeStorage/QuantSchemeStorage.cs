@@ -14,7 +14,7 @@ using DataLoader;
 using NLog;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5.SchemeItems;
-using SchemeStore = ServerProtocol.Universal.Version5.Schemes.SchemeStore;
+using SchemeStore = global::SchemeStore;
 
 namespace ZennoDor.UI.SchemeStorage
 {
@@ -99,6 +99,52 @@ namespace ZennoDor.UI.SchemeStorage
             scheme.NewFormat = true;
 
             return scheme;
+        }
+
+        /// <summary>
+        /// Reads back what Save wrote: the scheme, security and desktop stores and each section's groups and
+        /// elements (one item each).
+        /// </summary>
+        public override SchemeOpeningResult Load(Guid schemeId)
+        {
+            var result = new SchemeOpeningResult
+            {
+                SchemeStore = GetSchemeStore(schemeId),
+                SecurityStore = GetSecurityStore(schemeId),
+                DesktopViewStore = GetDesktopStore(schemeId)
+            };
+            result.DevicesStore = LoadElementsStore(schemeId, SectionType.Devices);
+            result.GeoFencesStore = LoadElementsStore(schemeId, SectionType.GeoFences);
+            result.DriversStore = LoadElementsStore(schemeId, SectionType.Drivers);
+            result.ImplementsStore = LoadElementsStore(schemeId, SectionType.Implements);
+            result.TasksStore = LoadElementsStore(schemeId, SectionType.Tasks);
+            return result;
+        }
+
+        ElementsStore LoadElementsStore(Guid schemeId, SectionType sectionType)
+        {
+            var elementsStore = new ElementsStore();
+            var groups = new List<GroupStore>();
+            var elements = new List<ElementStore>();
+            try
+            {
+                foreach (ItemContent item in _schemeContentStorage.GetItems(schemeId, sectionType, true))
+                    using (var ms = new MemoryStream(item.Content))
+                    {
+                        GroupStore store = _elementSerializer.Deserialize(ms);
+                        if (store is ElementStore element)
+                            elements.Add(element);
+                        else if (store != null)
+                            groups.Add(store);
+                    }
+            }
+            catch (Exception ex)
+            {
+                Logger.Fatal(ex, "Load " + sectionType);
+            }
+            elementsStore.Groups = groups.ToArray();
+            elementsStore.Elements = elements.ToArray();
+            return elementsStore;
         }
 
         public override bool Exists(Guid schemeId)

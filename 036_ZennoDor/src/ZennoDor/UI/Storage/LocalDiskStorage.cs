@@ -1,6 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
-using IZennoDor = GarraTix.UI.IZennoDor;
+using IZennoDor = GarraTix.IZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.UI.Classes.Storage;
 using BINParser;
@@ -123,7 +123,7 @@ namespace ZennoDor.UI.Storage
          Byte[] buffer = output.ToArray();
          output.SetLength(0L);
          output.Close();
-         buffer.Write(name, overwrite);
+         buffer.Write(name, tryUAC: overwrite);
       }
 
       void IStorage.Save(Stream outputStream, Object data)
