@@ -6,6 +6,10 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Serialization;
 
+internal delegate bool PackageValidatingHandler(ZennoDor.UI.Classes.AutoUpdater.VersionApplicationPackage package, int copiedCount, int allCount, int allPercent);
+internal delegate void FinishedHandler();
+internal delegate void CompletedHandler(bool correctly, Exception exception);
+
 internal abstract class UpdaterBase
 {
     protected string DataFileName = "VersionApplication.xml";

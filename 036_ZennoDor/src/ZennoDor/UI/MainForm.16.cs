@@ -443,6 +443,28 @@ namespace ZennoDor.UI
 			}
 		}
 
+		/// <summary>
+		/// Shown: the start form (or the scheme of the settings store) and then the scheme's loading, as
+		/// ShowFormStateMachine.MoveNext runs them.
+		/// </summary>
+		private void InitializeAsync(object sender, EventArgs e)
+		{
+			var stateMachine = new ShowFormStateMachine { Form = this, Builder = AsyncVoidMethodBuilder.Create(), State = -1 };
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+
+		[StructLayout(LayoutKind.Auto)]
+		private partial struct ShowFormStateMachine
+		{
+			public int State;
+
+			public AsyncVoidMethodBuilder Builder;
+
+			public MainForm Form;
+
+			private TaskAwaiter Awaiter;
+		}
+
 		[StructLayout(LayoutKind.Auto)]
 		private partial struct ImportSchemeStateMachine : IAsyncStateMachine
 		{

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using GarraTix;
 using ZennoDor.Exporters;
 using NLog;

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using GarraTix;
 using ZennoDor.Exporters;
 using Polenter.Serialization;

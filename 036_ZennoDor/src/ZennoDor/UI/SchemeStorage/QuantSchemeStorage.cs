@@ -14,7 +14,7 @@ using DataLoader;
 using NLog;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5.SchemeItems;
-using SchemeStore = global::SchemeStore;
+using SchemeStore = ZennoDor.SchemeStore;
 
 namespace ZennoDor.UI.SchemeStorage
 {
@@ -328,6 +328,30 @@ namespace ZennoDor.UI.SchemeStorage
             }
         }
         
+        /// <summary>
+        /// Writes the items and drops the orphaned ones; a scheme not yet in the sync store is copied there too.
+        /// </summary>
+        protected virtual void Save(Guid schemeId, List<ItemContent> savingItems, List<ItemContent> removingItems, TimeLogger timeLogger)
+        {
+            _schemeContentStorage.SaveItems(schemeId, savingItems);
+            _schemeContentStorage.RemoveItems(schemeId, removingItems);
+            timeLogger.Debug("Items saved");
+            timeLogger.Restart();
+            if (_syncSchemeContentStorage != null && CanSaveToSync && !_syncSchemeContentStorage.ExistsStorage(schemeId))
+            {
+                try
+                {
+                    _syncSchemeContentStorage.SaveItems(schemeId, savingItems);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex, "Saving to the sync store: " + ex.Message);
+                }
+                timeLogger.Debug("Items saved to the sync store");
+                timeLogger.Restart();
+            }
+        }
+
         public override bool Save(Guid schemeId, DesktopStore desktopStore)
         {
             try

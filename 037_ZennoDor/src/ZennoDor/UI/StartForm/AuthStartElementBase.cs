@@ -27,7 +27,7 @@ namespace ZennoDor.UI.StartForm
 
         #region Methods
 
-        private void authControl1_Authenticated(object sender, Controls.AuthenticatedEventArgs e)
+        private void authControl1_Authenticated(object sender, UI.Controls.AuthenticatedEventArgs e)
         {
             if (IsHandleCreated == false)
                 return;
@@ -42,7 +42,7 @@ namespace ZennoDor.UI.StartForm
             SetFormAccess(false);
         }
 
-        private void authControl1_Error(object sender, Controls.ErrorEventArgs e)
+        private void authControl1_Error(object sender, UI.Controls.ErrorEventArgs e)
         {
             if (IsHandleCreated == false)
                 return;
