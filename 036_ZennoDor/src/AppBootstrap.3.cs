@@ -51,7 +51,7 @@ internal static partial class AppBootstrap
     [Obsolete("Use async method")]
     internal static void RunLegacyOperation(Guid schemeId, LoadMode mode)
     {
-        Task.Factory.StartNew(() => LoadSchemeAsync(schemeId, mode)).Result.Wait();
+        Task.Factory.StartNew(() => OpenScheme(schemeId, mode, null)).Result.Wait();
     }
 
     private static void ClearElementContainers()

@@ -81,6 +81,16 @@ internal static partial class AppBootstrap
 
     internal ISchemeSerializer CreateSchemeSerializer(IResolverContext e) => (ISchemeSerializer) new SharpSchemeSerializer(ZennoDor.Classes.GlobalSettings.serializerXmlSettings);
 
+    // The schemes in the schemes folder, one content store each (as 037's, which adds the backups and the old format).
+    internal ISchemeStorage CreateSchemeStorage(IResolverContext e)
+    {
+      ILogger logger = e.Resolve<ILogger>();
+      FullSchemeFileNameGenerator generator = e.Resolve<FullSchemeFileNameGenerator>();
+      var quantSchemeStorage = new ZennoDor.UI.SchemeStorage.QuantSchemeStorage(logger, generator, new FilesSchemeContentStorage(logger, generator),
+        new FilesSchemeContentStorage(logger, new SyncFullSchemeFileNameGenerator(generator)), e.Resolve<ISchemeSerializer>(), e.Resolve<IElementSerializer>());
+      return new LogTimeSchemeStorage(logger, new ZennoDor.UI.SchemeStorage.CombinedSchemeStorage(logger, quantSchemeStorage));
+    }
+
     internal ILogger CreateLogger(IResolverContext e) => (ILogger) new GarraTix.Logger.ConstPrefixLogger(e.Resolve<ILogger>(), "<SchemeIO>");
 
     internal bool EndsWithSuffix(string e) => e.EndsWith(".xml");
@@ -199,7 +209,7 @@ internal static partial class AppBootstrap
           TaskAwaiter awaiter;
           if (state != 0)
           {
-            awaiter = LoadSchemeAsync(owner.SchemeGuid, owner.SchemeSource, null).GetAwaiter();
+            awaiter = OpenScheme(owner.SchemeGuid, owner.SchemeSource, null).GetAwaiter();
             if (!awaiter.IsCompleted)
             {
               this.State = 0;
@@ -332,6 +342,7 @@ internal static partial class AppBootstrap
     }
   }
 
+#if STATE_MACHINE_TWINS // the state machine of LoadSchemeAsync (Program.cs, where the method stands in source), without its MoveNext
   [StructLayout(LayoutKind.Auto)]
   private partial struct SaveSchemeStateMachine : IAsyncStateMachine
   {
@@ -343,4 +354,5 @@ internal static partial class AppBootstrap
     public ShellSettingsStore SettingsStore;
     private TaskAwaiter Awaiter;
   }
+#endif
 }

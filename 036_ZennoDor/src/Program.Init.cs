@@ -129,27 +129,27 @@ internal static partial class AppBootstrap
         container.RegisterInstance(new SerializationContext {SerializerOptions = {DisableRuntimeCodeGeneration = true}, DefaultDateTimeConversionMethod = DateTimeConversionMethod.Native, SerializationMethod = SerializationMethod.Map});
 
         container.RegisterInstance<IStorage>(CreateStorage());
-        container.RegisterDelegate<ILocale>(rs => new Locale(), Reuse.Singleton);
-        container.RegisterDelegate<IDataViewerFormatters>(rs => new DataViewerFormatters(), Reuse.Singleton);
-        container.RegisterDelegate<IStageHintRenderer>(r => new StageHintRenderer(), Reuse.Transient);
-        container.RegisterDelegate<BaseMemberStorage>(r => new BaseMemberStorage(), Reuse.Singleton);
-        container.RegisterDelegate<ITimeZoneProvider>(r => new TimeZoneProvider(), Reuse.Singleton);
+        container.RegisterDelegate<ILocale>(DelegateFactories.DelegateSource.CreateLocale, Reuse.Singleton);
+        container.RegisterDelegate<IDataViewerFormatters>(DelegateFactories.DelegateSource.CreateDataViewerFormatters, Reuse.Singleton);
+        container.RegisterDelegate<IStageHintRenderer>(DelegateFactories.DelegateSource.CreateStageHintRenderer, Reuse.Transient);
+        container.RegisterDelegate<BaseMemberStorage>(DelegateFactories.DelegateSource.CreateMemberStorage, Reuse.Singleton);
+        container.RegisterDelegate<ITimeZoneProvider>(DelegateFactories.DelegateSource.CreateTimeZoneProvider, Reuse.Singleton);
 
         container.Register<IFileTimeSpanLoader, FileTimeSpanLoader>(Reuse.Singleton);
         container.Register<IDeviceComputeCollector, DeviceComputeCollectorStub>(Reuse.Singleton);
         container.Register<IImageReportAdapter, ImageReportAdapterStub>(Reuse.Singleton);
 
         container.Register<FullSchemeFileNameGenerator>(Reuse.Singleton);
-        container.RegisterDelegate<ISchemeItemsStorage>(r => new SchemeItemsStorage(), Reuse.Singleton);
+        container.RegisterDelegate<ISchemeItemsStorage>(DelegateFactories.DelegateSource.CreateSchemeItemsStorage, Reuse.Singleton);
 
         container.RegisterDelegate(rs => MsgPack.Serialization.MessagePackSerializer.Get<AutoGRAPHSettings[]>(new SerializationContext {SerializerOptions = {DisableRuntimeCodeGeneration = true}, DefaultDateTimeConversionMethod = DateTimeConversionMethod.Native, SerializationMethod = SerializationMethod.Map})
             , Reuse.Singleton);
         container.Register<IElementSettingsSerializer, MsgPackElementSettingsSerializer>(Reuse.Singleton);
-        container.RegisterDelegate<ISchemeSerializer>(rs => new SchemeSerializer(), Reuse.Singleton);
+        container.RegisterDelegate<ISchemeSerializer>(DelegateFactories.DelegateSource.CreateSchemeSerializer, Reuse.Singleton);
         container.Register<IElementSerializer, ElementSerializer>(Reuse.Singleton);
 
         container.RegisterDelegate<ILogger>(r => r.Resolve<ILoggerProvider>().GetLogger("Program"), Reuse.Singleton, serviceKey: "Program");
-        container.RegisterDelegate<ISchemeStorage>(r => new SchemeStorage(), Reuse.Singleton);
+        container.RegisterDelegate<ISchemeStorage>(DelegateFactories.DelegateSource.CreateSchemeStorage, Reuse.Singleton);
         container.Register<IMapAdapter, MapAdapter>(Reuse.Singleton);
 
         container.Register<IAreaPolygonStore, AreaPolygonStore>(Reuse.Singleton);

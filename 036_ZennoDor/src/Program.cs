@@ -40,14 +40,14 @@ internal static partial class AppBootstrap
             SchemeLoadingResult result;
             try
             {
-                result = await App.LoadScheme(schemeId, isNewScheme);
+                result = await App.LoadSchemeInternalAsync(schemeId, isNewScheme);
             }
             catch (WrappedException e)
             {
                 ZennoDor.Classes.GlobalSettings.LogFatal("Program.StartUpProcedure.MainForm.LoadScheme: {0}", e, null);
                 schemeId = Guid.Empty;
                 isNewScheme = false;
-                result = await App.LoadScheme(schemeId, isNewScheme);
+                result = await App.LoadSchemeInternalAsync(schemeId, isNewScheme);
             }
 
             ApplyOpeningResult(App.OpeningResult, App.OptionsViewSettings);

@@ -145,7 +145,7 @@ namespace ZennoDor.UI
                 AGScheme scheme = moduleLookUp.EditValue as AGScheme;
                 if (scheme != null && scheme != globalSettings.CurrentScheme)
                 {
-                    await AppBootstrap.LoadSchemeAsync(scheme.GUID, LoadMode.Default, null);
+                    await AppBootstrap.OpenScheme(scheme.GUID, LoadMode.Default, null);
                 }
                 Activate();
                 isInitializing = false;

@@ -511,7 +511,7 @@ namespace ZennoDor.UI
 			/// </summary>
 			internal async void LoadScheme()
 			{
-				await global::AppBootstrap.LoadSchemeAsync(Synchronizer.SchemeGuid, global::LoadMode.Server, null);
+				await global::AppBootstrap.OpenScheme(Synchronizer.SchemeGuid, global::LoadMode.Server, null);
 			}
 		}
 

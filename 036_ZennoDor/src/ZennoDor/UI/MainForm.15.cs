@@ -87,7 +87,7 @@ namespace ZennoDor.UI
 
 				internal async void ReloadSchemeAsync()
 				{
-					await AppBootstrap.LoadSchemeAsync(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
+					await AppBootstrap.OpenScheme(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
 				}
 			}
 
@@ -136,7 +136,7 @@ namespace ZennoDor.UI
 
 				internal async void RunSyncFallbackAsync()
 				{
-					await AppBootstrap.LoadSchemeAsync(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
+					await AppBootstrap.OpenScheme(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
 				}
 			}
 

@@ -47,7 +47,7 @@ namespace ZennoDor.UI
 							if (num != 0)
 							{
 								AppBootstrap.App.ResolveSchemeGuid(mainForm.SettingsStore, out Guid schemeGUID);
-								awaiter = AppBootstrap.LoadSchemeAsync(schemeGUID, LoadMode.Default, mainForm.SettingsStore).GetAwaiter();
+								awaiter = AppBootstrap.OpenScheme(schemeGUID, LoadMode.Default, mainForm.SettingsStore).GetAwaiter();
 								if (!awaiter.IsCompleted)
 								{
 									num = (State = 0);
@@ -126,7 +126,7 @@ namespace ZennoDor.UI
 							}
 							else
 							{
-								TaskAwaiter awaiter = AppBootstrap.LoadSchemeAsync(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.Reload, null).GetAwaiter();
+								TaskAwaiter awaiter = AppBootstrap.OpenScheme(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.Reload, null).GetAwaiter();
 								if (!awaiter.IsCompleted)
 								{
 									num = (State = 0);
@@ -193,7 +193,7 @@ namespace ZennoDor.UI
 							global::ZennoDor.Classes.GlobalSettings.LogInfo(ResourceStrings.DecryptString("", 60987));
 						}
 
-						awaiter = AppBootstrap.LoadSchemeAsync(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.Default, null).GetAwaiter();
+						awaiter = AppBootstrap.OpenScheme(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.Default, null).GetAwaiter();
 						if (!awaiter.IsCompleted)
 						{
 							num = (State = 0);
@@ -270,7 +270,7 @@ namespace ZennoDor.UI
 									layout = AppBootstrap.Layouts[1];
 								}
 								mainForm.CurrentDesktopName = layout.LayoutCaption;
-								awaiter = AppBootstrap.LoadSchemeAsync(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.Layout, null).GetAwaiter();
+								awaiter = AppBootstrap.OpenScheme(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.Layout, null).GetAwaiter();
 								if (!awaiter.IsCompleted)
 								{
 									num = (State = 0);
@@ -354,7 +354,7 @@ namespace ZennoDor.UI
 						AppBootstrap.SaveCurrentScheme(AppBootstrap.AppSettings, default(SchemeSaveMode));
 						global::ZennoDor.Classes.GlobalSettings.LogInfo(string.Concat(ResourceStrings.DecryptString("", 62377), layout.LayoutCaption?.IndividualCaption, ResourceStrings.DecryptString("", 61579)));
 
-						awaiter = AppBootstrap.LoadSchemeAsync(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.Layout, null).GetAwaiter();
+						awaiter = AppBootstrap.OpenScheme(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.Layout, null).GetAwaiter();
 						if (!awaiter.IsCompleted)
 						{
 							num = (State = 0);
@@ -408,7 +408,7 @@ namespace ZennoDor.UI
 					TaskAwaiter awaiter;
 					if (num != 0)
 					{
-						awaiter = AppBootstrap.LoadSchemeAsync(Guid.NewGuid(), LoadMode.Default, null).GetAwaiter();
+						awaiter = AppBootstrap.OpenScheme(Guid.NewGuid(), LoadMode.Default, null).GetAwaiter();
 						if (!awaiter.IsCompleted)
 						{
 							num = (State = 0);
@@ -465,6 +465,7 @@ namespace ZennoDor.UI
 			private TaskAwaiter Awaiter;
 		}
 
+#if STATE_MACHINE_TWINS // the fields of an import state machine whose MoveNext is in no file; the start form and MainForm.17 call ImportSchemeAsync
 		[StructLayout(LayoutKind.Auto)]
 		private partial struct ImportSchemeStateMachine : IAsyncStateMachine
 		{
@@ -476,5 +477,6 @@ namespace ZennoDor.UI
 
 			private TaskAwaiter awaiter;
 		}
+#endif
 	}
 }

@@ -36,7 +36,7 @@ namespace ZennoDor.UI
 
         if (schemeToLoad != null && XtraMessageBox.Show(this, $"{str_OpenSchemeQuestion}{schemeToLoad.Name}?", str_Import, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
         {
-          await AppBootstrap.LoadSchemeByGUID(schemeToLoad.GUID, LoadMode.LastCopy, null);
+          await AppBootstrap.OpenScheme(schemeToLoad.GUID, LoadMode.LastCopy, null);
         }
       }
     }
@@ -45,7 +45,7 @@ namespace ZennoDor.UI
     {
       AGScheme actSchemeForOpening = (AGScheme)e.Item.Tag;
 
-      await AppBootstrap.LoadSchemeByGUID(actSchemeForOpening.GUID, actSchemeForOpening == AppBootstrap.AppSettings.CurrentScheme ? LoadMode.LoadCurrentCopyOnly : LoadMode.LastCopy, null);
+      await AppBootstrap.OpenScheme(actSchemeForOpening.GUID, actSchemeForOpening == AppBootstrap.AppSettings.CurrentScheme ? LoadMode.LoadCurrentCopyOnly : LoadMode.LastCopy, null);
     }
 
     private async void ShowShellSettings()
@@ -84,7 +84,7 @@ namespace ZennoDor.UI
         Extenders.TranslateExtendersUi.TranslateForm(source);
         if (source.ShowDialog(this) == DialogResult.OK)
         {
-          await AppBootstrap.LoadSchemeByGUID(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.LastCopy, null);
+          await AppBootstrap.OpenScheme(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.LastCopy, null);
         }
       }
     }
@@ -103,7 +103,7 @@ namespace ZennoDor.UI
       }
 
       GlobalSettings.LogInfo("Forcing reload of scheme from source", Array.Empty<object>());
-      await AppBootstrap.LoadSchemeByGUID(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.ForceSourceLoad, null);
+      await AppBootstrap.OpenScheme(AppBootstrap.AppSettings.CurrentScheme.GUID, LoadMode.ForceSourceLoad, null);
     }
   }
 }

@@ -84,7 +84,7 @@ namespace ZennoDor.UI
 
             // Обновляем список доступных схем.
             AppBootstrap.AppSettings.RefreshLocalSchemesList();
-            AppBootstrap.App.ApplySettings(SettingsStore);
+            AppBootstrap.App.ApplyShellSettings(SettingsStore);
 
             // Делваем возможным отображение внешнего вида для всплывающего меню
             SkinHelper.InitSkinPopupMenu(moduleMenu);

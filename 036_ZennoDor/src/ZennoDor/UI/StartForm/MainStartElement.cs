@@ -160,7 +160,7 @@ namespace ZennoDor.UI.StartForm
                 return;
 
             OnSchemeOpening();
-            await AppBootstrap.OpenSchemeAsync(customScheme.Id, customScheme.AgScheme == AppBootstrap.AppSettings.CurrentScheme ? LoadMode.Forced : LoadMode.ShowDialogIfNotOpen, AppBootstrap.MainWindow.Owner);
+            await AppBootstrap.OpenScheme(customScheme.Id, customScheme.AgScheme == AppBootstrap.AppSettings.CurrentScheme ? LoadMode.Forced : LoadMode.ShowDialogIfNotOpen, AppBootstrap.MainWindow.Owner);
         }
 
         private CustomAgScheme GetSelectedScheme()
