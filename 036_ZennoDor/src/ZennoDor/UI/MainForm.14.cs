@@ -30,7 +30,6 @@ using NLog;
 using ServerProtocol;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5.SchemeItems;
-using USBDevices;
 using Exception = System.Exception;
 using System.Reflection;
 

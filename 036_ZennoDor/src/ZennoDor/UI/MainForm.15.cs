@@ -8,7 +8,6 @@ using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraGrid;
 using Microsoft.WindowsAPICodePack.Taskbar;
 using NLog;
-using USBDevices;
 using System.Windows.Forms;
 using ZennoDor.UI.SchemesSynchronization;
 

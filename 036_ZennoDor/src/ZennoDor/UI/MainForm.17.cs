@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using GarraTix;
 using DevExpress.XtraEditors.DXErrorProvider;
-using USBDevices;
 using ZennoDor.UI.StartForm;
 using DevExpress.XtraTab;
 using ZennoDor.Properties;

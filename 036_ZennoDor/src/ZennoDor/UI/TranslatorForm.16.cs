@@ -1,6 +1,5 @@
 using GarraTix;
 using GarraTix.UI;
-using Configurator;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;

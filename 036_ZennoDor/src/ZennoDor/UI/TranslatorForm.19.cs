@@ -552,6 +552,21 @@ namespace ZennoDor.UI
             }
 
             [DebuggerHidden]
+            IEnumerator<LangItem> IEnumerable<LangItem>.GetEnumerator()
+            {
+                LanguageEnumerator enumerator;
+                if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+                {
+                    state = 0;
+                    enumerator = this;
+                }
+                else
+                    enumerator = new LanguageEnumerator(0);
+                enumerator.language = CultureName;
+                return enumerator;
+            }
+
+            [DebuggerHidden]
             IEnumerator IEnumerable.GetEnumerator()
             {
                 return ((IEnumerable<LangItem>)this).GetEnumerator();

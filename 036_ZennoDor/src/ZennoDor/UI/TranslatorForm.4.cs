@@ -18,7 +18,6 @@ using DevExpress.XtraTreeList.Columns;
 using ZennoDor.UI.StartForm;
 using ZennoDor.UI.Modules.DeviceDataHandler;
 using System.Security.Cryptography;
-using BrariNo.Log.Message;
 
 namespace ZennoDor.UI
 {

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using AG.MetaService.Client;
 using ZennoDor.Classes;
 using ZennoDor.UI.Modules.DeviceDataHandler;
 using DevExpress.LookAndFeel;
