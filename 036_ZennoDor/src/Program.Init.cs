@@ -22,6 +22,8 @@ using NLog.Layouts;
 using NLog.Targets;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal.DataLoaders;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
+using StorageHelper = ZennoDor.UI.Classes.Storage.StorageHelper;
 
 internal static partial class AppBootstrap
 {
@@ -185,14 +187,14 @@ internal static partial class AppBootstrap
             return new LocalDiskStorage(
                 logger: logger
                 , storageHelper: new StorageHelper()
-                , settingsXmlSerializeSettings: GlobalSettings.serializerXmlSettings
+                , xmlSettings: GlobalSettings.serializerXmlSettings
                 , GlobalSettings.serializerBinarySettings
-                , keepTime: 30, schemesFolder: GlobalSettings.schemesFolder);
+                , kmlDefaultPointRadius: 30, schemaDirectory: GlobalSettings.schemesFolder);
         else
             return new ZipStorage(
                 logger: logger
                 , storageHelper: new StorageHelper()
-                , settingsXmlSerializeSettings: GlobalSettings.serializerXmlSettings
-                , keepTime: 30, url: pathArg);
+                , settings: GlobalSettings.serializerXmlSettings
+                , kmlParameter: 30, archivePath: pathArg);
     }
 }

@@ -230,5 +230,28 @@ namespace GarraTix.Localization
         public string str_ValueUpdates = "";
         public string str_from = "";
         public string str_to = "";
+        // the desktop program's start and scheme texts (036 AppBootstrap, Program, SchemeOpeningController, start form)
+        public string str_AccessPasswordCreatedDateFormat = "";
+        public string str_CreateOrOpenUserDataFolderError = "";
+        public string str_FullScreen = "";
+        public string str_Loading = "";
+        public string str_NotAllowedAdminRequest = "";
+        public string str_OpenNewerSchemeQuestion = "";
+        public string str_Ready = "";
+        public string str_RebootShellQuestion = "";
+        public string str_ReopenSchemeInformation = "";
+        public string str_RestoreCurrentSchemeQuestion = "";
+        public string str_RestoreDesktopQuestion = "";
+        public string str_SaveCurrentSchemeQuestion = "";
+        public string str_SaveDesktopFileError = "";
+        public string str_SaveModifiedSchemeQuestion = "";
+        public string str_SaveNewerSchemeError = "";
+        public string str_Saving = "";
+        public string str_Scheme = "";
+        public string str_SchemeIsModified = "";
+        public string str_Version = "";
+        public string str_WaitingForLogin = "";
+        public string str_false = "";
+        public string str_true = "";
     }
 }
