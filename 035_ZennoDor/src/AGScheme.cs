@@ -7,7 +7,7 @@ namespace ZennoDor
     /// when it was created and last modified, the program version that created it, and whether it
     /// must be brought up to date when opened.
     /// </summary>
-    public class AGScheme : MultiCaption
+    public partial class AGScheme : MultiCaption
     {
         public AGScheme()
         {

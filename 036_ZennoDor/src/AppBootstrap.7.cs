@@ -249,8 +249,8 @@ internal static partial class AppBootstrap
 		Layouts = new List<ZennoDor.Layout>();
 		openedSchemeNames = new HashSet<string>();
 		closedSchemeNames = new HashSet<string>();
-		syncRoot = new object();
-		loadedAssemblies = new ConcurrentDictionary<string, Assembly>(StringComparer.OrdinalIgnoreCase);
+		AssemblyLoadLock = new object();
+		LoadedAssemblies = new ConcurrentDictionary<string, Assembly>(StringComparer.OrdinalIgnoreCase);
 	}
 
 	internal static string GetVersionName(int build)

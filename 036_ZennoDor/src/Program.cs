@@ -89,12 +89,12 @@ internal static partial class AppBootstrap
         ZennoDor.ConstructorSettings constructorSettings = settingsStore?.ConstructorSettings ?? new ZennoDor.ConstructorSettings();
         ZennoDor.TranslatorSettings translatorSettings = settingsStore?.TranslatorSettings ?? new ZennoDor.TranslatorSettings();
 
-        DefaultConstructorSettings = constructorSettings;
-        if (DefaultConstructorSettings.Visible)
+        ConstructorOptions = constructorSettings;
+        if (ConstructorOptions.Visible)
             MainWindow.ShowConstructors();
 
-        TranslatorSettings = translatorSettings;
-        if (TranslatorSettings.Visible)
+        TranslatorOptions = translatorSettings;
+        if (TranslatorOptions.Visible)
             MainWindow.ShowTranslators();
 
         RightToLeft rightToLeft = MainWindow.RightToLeft;

@@ -69,7 +69,7 @@ namespace ZennoDor.UI
 
             if (processed)
             {
-                AppBootstrap.ModuleRegistry.SelectedLang = lang;
+                AppBootstrap.AppSettings.SelectedLang = lang;
                 AppBootstrap.IsRestoring = true;
                 AppBootstrap.PromptRestart(null);
             }
@@ -104,11 +104,11 @@ namespace ZennoDor.UI
                 data.SetAttribute("xml:space", (cinfo.TextInfo.IsRightToLeft ? RightToLeft.Yes : RightToLeft.No).ToString());
                 XmlElement id = doc.CreateElement("value");
                 id.SetAttribute("name", "str_Identificator");
-                id.SetAttribute("value", AppBootstrap.ModuleRegistry.default_font_str);
+                id.SetAttribute("value", AppBootstrap.AppSettings.default_font_str);
                 data.AppendChild(id);
                 XmlElement str_LanguageElements = doc.CreateElement("value");
                 str_LanguageElements.SetAttribute("name", "str_LanguageElements");
-                str_LanguageElements.SetAttribute("value", AppBootstrap.ModuleRegistry.default_font_str);
+                str_LanguageElements.SetAttribute("value", AppBootstrap.AppSettings.default_font_str);
                 data.AppendChild(str_LanguageElements);
                 root.AppendChild(data);
                 doc.AppendChild(root);

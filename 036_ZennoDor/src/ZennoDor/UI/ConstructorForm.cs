@@ -190,7 +190,7 @@ namespace ZennoDor.UI
 
             globalSettings = AppBootstrap.AppSettings;
             settingsBuilder = AppBootstrap.GlobalSettingsConstructor;
-            ConstructorSettings = AppBootstrap.DefaultConstructorSettings;
+            ConstructorSettings = AppBootstrap.ConstructorOptions;
             layoutRowStyle = layoutPanel.RowStyles[2];
             layoutRowHeight = layoutRowStyle.Height;
             layoutRowStyle.Height = 0f;

@@ -52,7 +52,7 @@ namespace ZennoDor.UI
 
             // присваиваем текущие функциональные настройки конфигуратора устройств единым настройкам
             // т.е. при изменениях какая-либо внешняя форма прочтает изменения, они переустановятся уже во внешней форме
-            ConstructorSettings = AppBootstrap.DefaultConstructorSettings;
+            ConstructorSettings = AppBootstrap.ConstructorOptions;
         }
 
         [Translatable]

@@ -97,10 +97,10 @@ namespace ZennoDor.UI
 
 		private void DesktopEditCaptionForm_Load(object sender, EventArgs e)
 		{
-			Size savedSize = AppBootstrap.DefaultConstructorSettings.EditCaptionSize;
+			Size savedSize = AppBootstrap.ConstructorOptions.EditCaptionSize;
 			if (!savedSize.IsEmpty)
 			{
-				Size = AppBootstrap.DefaultConstructorSettings.EditCaptionSize;
+				Size = AppBootstrap.ConstructorOptions.EditCaptionSize;
 			}
 			detailedMinimumSize = new Size(MinimumSize.Width, MinimumSize.Height);
 			detailedMaximumSize = new Size(MaximumSize.Width, MaximumSize.Height);
@@ -108,7 +108,7 @@ namespace ZennoDor.UI
 			simpleMinimumSize = new Size(MinimumSize.Width, simpleHeight);
 			simpleMaximumSize = new Size(MaximumSize.Width, simpleHeight);
 			detailedHeight = Height;
-			FormViewMode viewMode = AppBootstrap.DefaultConstructorSettings.EditCaptionViewMode;
+			FormViewMode viewMode = AppBootstrap.ConstructorOptions.EditCaptionViewMode;
 			if (viewMode == FormViewMode.Simple)
 			{
 				viewModeButton.Text = StrMoreViewButtonText;
@@ -146,10 +146,10 @@ namespace ZennoDor.UI
 
 		private void viewModeButton_Click(object sender, EventArgs e)
 		{
-			FormViewMode viewMode = AppBootstrap.DefaultConstructorSettings.EditCaptionViewMode;
+			FormViewMode viewMode = AppBootstrap.ConstructorOptions.EditCaptionViewMode;
 			if (viewMode == FormViewMode.Simple)
 			{
-				AppBootstrap.DefaultConstructorSettings.EditCaptionViewMode = FormViewMode.Detailed;
+				AppBootstrap.ConstructorOptions.EditCaptionViewMode = FormViewMode.Detailed;
 				viewModeButton.Text = StrLessViewButtonText;
 				translationsGrid.Visible = true;
 				MinimumSize = detailedMinimumSize;
@@ -159,7 +159,7 @@ namespace ZennoDor.UI
 			}
 			else if (viewMode == FormViewMode.Detailed)
 			{
-				AppBootstrap.DefaultConstructorSettings.EditCaptionViewMode = FormViewMode.Simple;
+				AppBootstrap.ConstructorOptions.EditCaptionViewMode = FormViewMode.Simple;
 				viewModeButton.Text = StrMoreViewButtonText;
 				translationsGrid.Visible = false;
 				detailedHeight = Height;
@@ -215,7 +215,7 @@ namespace ZennoDor.UI
 
 		private void saveFormSize()
 		{
-			AppBootstrap.DefaultConstructorSettings.EditCaptionSize = new Size(Size.Width, AppBootstrap.DefaultConstructorSettings.EditCaptionViewMode == FormViewMode.Simple ? detailedHeight : Size.Height);
+			AppBootstrap.ConstructorOptions.EditCaptionSize = new Size(Size.Width, AppBootstrap.ConstructorOptions.EditCaptionViewMode == FormViewMode.Simple ? detailedHeight : Size.Height);
 		}
 
 		private void DesktopEditCaptionForm_FormClosed(object sender, FormClosedEventArgs e)

@@ -218,7 +218,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 
 	internal override void UpdateCaptions(AGScheme e)
 	{
-		var caption = AppBootstrap.AppSettings.GetLocalizedApplicationName() + " - " + AppBootstrap.CurrentSchemeName;
+		var caption = AppBootstrap.AppSettings.GetLocalizedApplicationName() + " - " + AppBootstrap.CurrentProjectName;
 		var fullScreenCaption = GlobalSettings.CommonFields.str_FullScreen;
 		if (e != null)
 		{
@@ -227,12 +227,12 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 			string schemeCaption;
 			if (e.Modified == DateTime.MinValue)
 			{
-				schemeCaption = e._Caption + " - " + caption;
+				schemeCaption = e.Caption + " - " + caption;
 			}
 			else
 			{
 				var builder = new DefaultInterpolatedStringHandler(6, 4);
-				builder.AppendFormatted(e._Caption);
+				builder.AppendFormatted(e.Caption);
 				builder.AppendLiteral(" - ");
 				builder.AppendFormatted(e.Modified.ToLocalTime(), ResourceStrings.DecryptString("", 62009));
 				builder.AppendLiteral("");
@@ -243,7 +243,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 			}
 
 			caption = schemeCaption;
-			fullScreenCaption = e._Caption + " - " + fullScreenCaption;
+			fullScreenCaption = e.Caption + " - " + fullScreenCaption;
 		}
 		Text = caption;
 		AppBootstrap.FullScreenWindow.Text = fullScreenCaption;

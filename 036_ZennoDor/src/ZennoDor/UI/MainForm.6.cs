@@ -168,7 +168,7 @@ namespace ZennoDor.UI
             item.Hint = global::AppBootstrap.SchemeStorageService.Exists(e.GUID) ? string.Format(global::ResourceStrings.DecryptString("", 61465), CommonFields.str_File, e.GUID, BuildSchemeInfo(e, CommonFields.str_FileCreated, CommonFields.str_FileModified)) : CommonFields.str_FileIsntCreated;
 
             item.Tag = e;
-            item.Caption = e._Caption;
+            item.Caption = e.Caption;
             item.ItemClick += OnOpenSchemeItemClick;
             item.GroupIndex = 1;
             if (Equals(e, global::AppBootstrap.AppSettings.CurrentScheme))
@@ -214,7 +214,7 @@ namespace ZennoDor.UI
             {
                 AGScheme scheme = (AGScheme)button.Tag;
                 if (XtraMessageBox.Show(
-                        string.Format(str_RemoveSchemeQuestion, scheme._Caption),
+                        string.Format(str_RemoveSchemeQuestion, scheme.Caption),
                         global::AppBootstrap.AppSettings.GetLocalizedApplicationName(),
                         MessageBoxButtons.YesNo,
                         MessageBoxIcon.Question,

@@ -103,15 +103,15 @@ namespace ZennoDor.UI
             store.RTL = rtl.ToString();
             store.schemeSettings = StoreExtensions.BuildSchemeSettingsStore();
             if (lookAndFeel is object) { store.skinName = lookAndFeel.LookAndFeel.SkinName; }
-            if (AppBootstrap.ConstructorSettings is object && !AppBootstrap.ConstructorSettings.Bounds.IsEmpty)
+            if (AppBootstrap.ConstructorOptions is object && !AppBootstrap.ConstructorOptions.Bounds.IsEmpty)
             {
-                store.ConstructorSettings = AppBootstrap.ConstructorSettings;
+                store.ConstructorSettings = AppBootstrap.ConstructorOptions;
                 store.ConstructorSettings.Visible = constructorVisible;
-                editCaptionSize = AppBootstrap.ConstructorSettings.EditCaptionSize;
+                editCaptionSize = AppBootstrap.ConstructorOptions.EditCaptionSize;
                 if (!editCaptionSize.IsEmpty)
                 {
-                    store.ConstructorSettings.EditCaptionSize = AppBootstrap.ConstructorSettings.EditCaptionSize;
-                    store.ConstructorSettings.EditCaptionViewMode = AppBootstrap.ConstructorSettings.EditCaptionViewMode;
+                    store.ConstructorSettings.EditCaptionSize = AppBootstrap.ConstructorOptions.EditCaptionSize;
+                    store.ConstructorSettings.EditCaptionViewMode = AppBootstrap.ConstructorOptions.EditCaptionViewMode;
                 }
             }
             if (translatorSettings is object && !translatorSettings.Bounds.IsEmpty)

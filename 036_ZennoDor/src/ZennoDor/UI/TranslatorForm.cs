@@ -230,7 +230,7 @@ public partial class TranslatorForm: XtraForm
 
         defaultParamsHeight = mainGroup.Height;
 
-        TranslatorSettings = AppBootstrap.TranslatorSettings;
+        TranslatorSettings = AppBootstrap.TranslatorOptions;
 
         attributeLookup.Properties.DataSource = languageItems;
     }

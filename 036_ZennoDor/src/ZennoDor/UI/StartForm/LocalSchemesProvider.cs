@@ -17,14 +17,14 @@ namespace ZennoDor.UI.StartForm
         /// </summary>
         public LocalSchemesProvider()
         {
-            _Schemes = new ReadOnlyCollection<AGScheme>(global::AppBootstrap.ModuleRegistry.includedSchemes);
+            _Schemes = new ReadOnlyCollection<AGScheme>(global::AppBootstrap.AppSettings.includedSchemes);
             _RecentlyUsedSchemesPelrimex = new ReadOnlyCollection<Guid>(global::AppBootstrap.AppState.RecentlyUsedSchemes);
         }
 
         //Update included local AGShemes
         public void Update()
         {
-            global::AppBootstrap.ModuleRegistry.RefreshLocalSchemesList();
+            global::AppBootstrap.AppSettings.RefreshLocalSchemesList();
         }
     }
 }

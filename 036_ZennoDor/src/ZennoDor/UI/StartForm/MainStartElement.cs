@@ -175,7 +175,7 @@ namespace ZennoDor.UI.StartForm
             if (Scheme == null)
                 return;
 
-            if (XtraMessageBox.Show(this, string.Format(str_RemoveSchemeQuestion, Scheme._Caption), AppBootstrap.AppSettings.GetLocalizedApplicationName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (XtraMessageBox.Show(this, string.Format(str_RemoveSchemeQuestion, Scheme.Caption), AppBootstrap.AppSettings.GetLocalizedApplicationName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return;
 
             if (Scheme == AppBootstrap.AppSettings.CurrentScheme)

@@ -45,7 +45,7 @@ namespace ZennoDor.UI.StartForm
 
         private void StartForm_Load(object sender, EventArgs e)
         {
-            Text = string.Format("{0} - {1}", AppBootstrap.ModuleRegistry.GetLocalizedApplicationName(), str_Title);
+            Text = string.Format("{0} - {1}", AppBootstrap.AppSettings.GetLocalizedApplicationName(), str_Title);
         }
 
         private void StartElement_SchemeOpening(object sender, EventArgs e)
@@ -65,10 +65,10 @@ namespace ZennoDor.UI.StartForm
             if (e.Cancel)
                 return;
 
-            if (AppBootstrap.ModuleRegistry.CurrentScheme != null)
+            if (AppBootstrap.AppSettings.CurrentScheme != null)
                 return;
 
-            if (XtraMessageBox.Show(str_AreYouSureCloseProgram, AppBootstrap.ModuleRegistry.GetLocalizedApplicationName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+            if (XtraMessageBox.Show(str_AreYouSureCloseProgram, AppBootstrap.AppSettings.GetLocalizedApplicationName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
             {
                 e.Cancel = true;
                 return;

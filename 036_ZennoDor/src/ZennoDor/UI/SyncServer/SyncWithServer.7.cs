@@ -98,7 +98,7 @@ namespace ZennoDor.UI.SyncServer
 
                 if (localDirs.Any())
                 {
-                    AppBootstrap.ModuleRegistry.RefreshLocalSchemesList();
+                    AppBootstrap.AppSettings.RefreshLocalSchemesList();
                 }
 
                 foreach (var file in localFiles)
