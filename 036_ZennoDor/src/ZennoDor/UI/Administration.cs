@@ -16,7 +16,7 @@ namespace ZennoDor.UI
 
 		public bool IsFullAccess(IDictionary<string, ServerSecurityInfo> roles)
 		{
-			return !AppBootstrap.SecuritySettingsPresent || (roles.Any<KeyValuePair<string, ServerSecurityInfo>>() && roles.All(delegate (KeyValuePair<string, ServerSecurityInfo> d)
+			return !AppBootstrap.UseSecurity || (roles.Any<KeyValuePair<string, ServerSecurityInfo>>() && roles.All(delegate (KeyValuePair<string, ServerSecurityInfo> d)
 			{
 				return d.Value.showSecurity;
 			}));
