@@ -30,7 +30,6 @@ using NLog;
 using ServerProtocol;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5.SchemeItems;
-using USBDevices;
 using Exception = System.Exception;
 using System.Reflection;
 
@@ -511,7 +510,7 @@ namespace ZennoDor.UI
 			/// </summary>
 			internal async void LoadScheme()
 			{
-				await global::AppBootstrap.LoadSchemeAsync(Synchronizer.SchemeGuid, global::LoadMode.Server, null);
+				await global::AppBootstrap.OpenScheme(Synchronizer.SchemeGuid, global::LoadMode.Server, null);
 			}
 		}
 

@@ -8,7 +8,6 @@ using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraGrid;
 using Microsoft.WindowsAPICodePack.Taskbar;
 using NLog;
-using USBDevices;
 using System.Windows.Forms;
 using ZennoDor.UI.SchemesSynchronization;
 
@@ -87,7 +86,7 @@ namespace ZennoDor.UI
 
 				internal async void ReloadSchemeAsync()
 				{
-					await AppBootstrap.LoadSchemeAsync(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
+					await AppBootstrap.OpenScheme(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
 				}
 			}
 
@@ -136,7 +135,7 @@ namespace ZennoDor.UI
 
 				internal async void RunSyncFallbackAsync()
 				{
-					await AppBootstrap.LoadSchemeAsync(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
+					await AppBootstrap.OpenScheme(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
 				}
 			}
 
