@@ -30,7 +30,7 @@ namespace Tests.PluginUI4
 				string shown = null;
 				timer.Tick += (s, e) =>
 				{
-					var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+					var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Modal);
 					if (box == null)
 						return;
 					timer.Stop();
