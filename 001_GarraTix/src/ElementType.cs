@@ -187,5 +187,12 @@ namespace GarraTix
 		point = Point,
 		route = Route,
 		DataTask = Task,
+		// the names 014's fields processing uses: the field (element and whole-field divider), the implement, and the
+		// dividers of its panel (the whole field; each device's track strip; each implement's pieces)
+		FIELD = Field,
+		DEVPARAM = Implement,
+		Re = Field,
+		Dg = Zone,
+		Wr = Piece,
 	}
 }

@@ -13,6 +13,9 @@ namespace GarraTix
 		Print,
 		Rtf,
 		Xlsx,
+		// 014's report formats
+		Xls,
+		Txt,
 
 		// the same values under the names some callers use (new values go above these)
 		htm = Html,

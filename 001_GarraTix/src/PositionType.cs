@@ -19,5 +19,7 @@ namespace GarraTix
 		Before = Last,
 		Previous = Last,
 		StartDate = Last,
+		// 014: the entry in force at the time (its start at or before it)
+		LowerInclusive = Last,
 	}
 }

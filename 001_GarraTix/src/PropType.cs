@@ -55,6 +55,8 @@ namespace GarraTix
 		ptScript,
 		// a table of the reports (their guids) an element's property lists
 		Reports,
+		// a folder (014's images folder setting)
+		Folder,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,

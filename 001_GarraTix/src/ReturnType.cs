@@ -208,5 +208,7 @@ namespace GarraTix
 		// kind): the flags it fills are bool[], the previous result it carries double[]
 		value = Bool,
 		intAndTime = Double,
+		// 014's implement-by-geofence tabular column (a guid per record)
+		GEOZONES = Guid,
 	}
 }

@@ -31,5 +31,8 @@ namespace GarraTix
 		// a source of records that are not kept (the report reads it again), and the XRF source the module settings skip
 		TRANSIENTRECORD,
 		XRF,
+		// 014's fields processing: the data of the device's own sources, or of its own and the other sources
+		Outside,
+		InOut,
 	}
 }

@@ -20,5 +20,8 @@ namespace GarraTix
 		public Color cursorColor;
 		public int cursorImgs;
 		public int implements;
+
+		/// <summary>The time of the record (UTC), under the name 014's fields processing reads.</summary>
+		public DateTime TimeStamp => udt;
 	}
 }

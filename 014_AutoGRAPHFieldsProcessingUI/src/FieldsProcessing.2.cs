@@ -58,6 +58,9 @@ namespace AutoGRAPHFieldsProcessing.UI
                 }
                 else
                 {
+                    // The swath along the last segment before the break is counted as well.
+                    if (lastN >= 2 && param.Units != null)
+                        ContainsUnitPoint(grid, impN[lastN - 2], area.Transform, param.Units, lastN == 3 ? tp : new[] { tp[0], tp[1], null }, area.XScale, area.YScale);
                     if (lastN >= 2 && param.Units != null && fillGrid)
                     {
                         // Pass the returned map on so the dash pattern carries across calls
@@ -74,6 +77,9 @@ namespace AutoGRAPHFieldsProcessing.UI
                 if (add)
                 {
                     lastN = AppendAreaPoint(tp, lastN, p2, impN, point.implements);
+                    // The units' swaths are joined and counted on the field's matrix point by point.
+                    if (param.Units != null)
+                        ProcessSegmentEdges(grid, tp, impN, ref compMap, ref a, ref d, area.Transform, lastN, p2, param.Units, fillGrid, area.XScale, area.YScale);
                     sum += p1.GetDistance(p2);
                     if (fillGrid)
                     {
@@ -106,6 +112,8 @@ namespace AutoGRAPHFieldsProcessing.UI
             }
             // The last pair of the window is flushed after the loop, because the loop only flushes
             // it when a break in the track is met.
+            if (lastN >= 2 && param.Units != null)
+                ContainsUnitPoint(grid, impN[lastN - 2], area.Transform, param.Units, lastN == 3 ? tp : new[] { tp[0], tp[1], null }, area.XScale, area.YScale);
             if (lastN >= 2 && param.Units != null && fillGrid)
             {
                 RasterizeEdge(area.Transform.Bytes, tp[lastN - 2], tp[lastN - 1], compMap);

@@ -295,7 +295,7 @@ namespace AutoGRAPHFieldsProcessing.UI
         {
             var res = FieldsComputing(objPelrimex, portionPelrimex, extPeriod, type, ElementType.FIELD, 1, false, cancellationToken, null);
 
-            return res.Select(x => x.fieldInfo);
+            return res.Select(SelectorCache.Instance.BuildAreaInfo);
         }
 
         private static ImplementTrackPoints[] BuildTrackPoints(

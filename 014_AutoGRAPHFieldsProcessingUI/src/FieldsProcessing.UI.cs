@@ -44,7 +44,7 @@ using GarraTix.UI;
 
 	                // Track point sets of the same implement are merged into one result. Different
 	                // implements of one device give separate results.
-	                foreach (var implementTrackPoints in devImpl.Implements.GroupBy(i => i.ImplementGuid))
+	                foreach (var implementTrackPoints in devImpl.Implements.GroupBy(i => i.ImplementId))
 	                {
 		                // Restores a fresh grid and resets the counters so coverage from the
 		                // previous implement does not carry over.
@@ -137,7 +137,7 @@ using GarraTix.UI;
                     // first one, so each implement is listed once.
                     if (devImpl.Implements.Length > 1)
                     {
-                        devImpl.Implements = devImpl.Implements.GroupBy(i => i.ImplementGuid).Select(i => i.First()).ToArray();
+                        devImpl.Implements = devImpl.Implements.GroupBy(i => i.ImplementId).Select(i => i.First()).ToArray();
                     }
                 }
 

@@ -94,57 +94,21 @@ namespace AutoGRAPHFieldsProcessing.UI
       }
     }
 
+    // Each divider starts the calculation that gives its results: the whole field with every device on one grid
+    // (Field), one result per device (Zone), one per device and implement (Piece).
     private IEnumerable<ProcessedField> ComputeFieldsByCell(ICollection<GeoFenceImplements> geoFencesImplements, int sqFilterIndex, bool createFiles, CancellationToken cancel, ReportProgress progress)
     {
-      // Lazily evaluated. Fields whose rasterizing failed or that fail the size filter are dropped
-      // before the cancellation check, and the check runs once per returned field.
-      foreach (var rotatedField in geoFencesImplements
-        .Select(PrepareField)
-        .Where(rotatedField => rotatedField.Transform != null)
-        .Select(rotatedField => GetFilteredProcessingElement(rotatedField, sqFilterIndex))
-        .Where(rotatedField => rotatedField != null))
-      {
-        if (cancel.IsCancellationRequested)
-          break;
-        yield return BuildProcessedField(rotatedField, createFiles);
-      }
+      return new FieldsByLineIterator(-2) { Owner = this, GeoFences2 = geoFencesImplements, CutoffInput = sqFilterIndex, IncludeAll = createFiles, CancelToken2 = cancel, Progress = progress };
     }
 
     private IEnumerable<ProcessedField> ComputeFieldsByLine(ICollection<GeoFenceImplements> geoFencesImplements, int sqFilterIndex, bool createFiles, CancellationToken cancel, ReportProgress progress)
     {
-      // Only Piece polygons from groups that exist are taken. Implements with null groups are
-      // skipped and do not throw.
-      foreach (var polygon in from geoFenceImplements in geoFencesImplements where geoFenceImplements.GeoFenceGroups is not null from geoFenceGroup in geoFenceImplements.GeoFenceGroups from polygon in geoFenceGroup.Elements where polygon.PolygonType == KMLPolygonType.Piece select polygon)
-      {
-        if (cancel.IsCancellationRequested)
-          break;
-
-        var processingPiece = PrepareField(polygon);
-        if (processingPiece.Transform == null)
-          continue;
-
-        var filteredProcessingPiece = GetFilteredProcessingElement(processingPiece, sqFilterIndex);
-        if (filteredProcessingPiece != null)
-          yield return BuildProcessedField(filteredProcessingPiece, createFiles);
-      }
+      return CalculatePaintedFields(geoFencesImplements, sqFilterIndex, createFiles, cancel, progress);
     }
 
     private IEnumerable<ProcessedField> ComputeFieldsByStrip(ICollection<GeoFenceImplements> geoFencesImplements, int sqFilterIndex, bool createFiles, CancellationToken cancel, ReportProgress progress)
     {
-      // Same as the piece path, but only Zone polygons are taken.
-      foreach (var polygon in from geoFenceImplements in geoFencesImplements where geoFenceImplements.GeoFenceGroups is not null from geoFenceGroup in geoFenceImplements.GeoFenceGroups from polygon in geoFenceGroup.Elements where polygon.PolygonType == KMLPolygonType.Zone select polygon)
-      {
-        if (cancel.IsCancellationRequested)
-          break;
-        
-        var processingZone = PrepareField(polygon);
-        if (processingZone.Transform == null)
-          continue;
-
-        var filteredProcessingZone = GetFilteredProcessingElement(processingZone, sqFilterIndex);
-        if (filteredProcessingZone != null)
-          yield return BuildProcessedField(filteredProcessingZone, createFiles);
-      }
+      return new FieldsByStripIterator(-2) { Owner = this, GeoFencesInput = geoFencesImplements, CutoffInput = sqFilterIndex, SmoothInput = createFiles, CancelTokenInput = cancel, ProgressCallbackInput = progress };
     }
 
     private AreaAccumulator PrepareField(KMLPolygon kmlPolygon)

@@ -96,7 +96,7 @@ namespace AutoGRAPHFieldsProcessing.UI
             // The panel is shown only after FireChanges has linked one. Until then, clicks do
             // nothing.
             if (fpp != null)
-                e.ShellProvider.SetPanelVisibility(0, true);
+                ((GarraTix.UI.IZennoDor)e.ShellProvider).SetPanelVisibility(0, true);
         }
 
         #endregion

@@ -813,7 +813,7 @@ namespace AutoGRAPHFieldsProcessing.UI
         {
             // The cast assumes the target module is a map. RemoveGeofencesFromMaps only selects
             // modules that implement ISignalModuleMap.
-            ISignalModuleMap mapProv = (ISignalModuleMap)moduleShell.module;
+            GarraTix.UI.ISignalModuleMap mapProv = (GarraTix.UI.ISignalModuleMap)moduleShell.module;
 
             if (string.IsNullOrWhiteSpace(this.lastOpenedFieldName))
             {
@@ -1194,7 +1194,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                 type = PropType.Folder // Тип свойства - папка
             };
 
-            this.shell.PropertiesRegistry.ShowGroupPropertyEditor(
+            ((GarraTix.UI.ModuleProviders.IPropertiesRegistryProvider)this.shell.PropertiesRegistry).ShowGroupPropertyEditor(
                 ElementType.Dg,
                 this.shell.Viewer.GetCurrentDSGroupOrDevice(),
                 dt,
@@ -1220,7 +1220,7 @@ namespace AutoGRAPHFieldsProcessing.UI
         {
             // The call runs once per map module, because any of them may have the geofence file
             // loaded.
-            Guid[] moduleGuids = this.shell.GetModulesGuidArray(module => module is ISignalModuleMap);
+            Guid[] moduleGuids = this.shell.GetModulesGuidArray(module => module is GarraTix.UI.ISignalModuleMap);
 
             foreach (Guid moduleGuid in moduleGuids)
             {
