@@ -37,6 +37,9 @@ namespace GarraTix
 		Data,
 		SelectedPeriod,
 		VisibleRegion,
+		// a source was added to a device, a source's state changed (008's chat refreshes its devices)
+		SourceAdded,
+		SourceState,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
 	}

@@ -23,5 +23,8 @@ namespace GarraTix.UI.ModuleProviders
 
 		/// <summary>The view properties of a group's children.</summary>
 		Dictionary<Guid, ViewProperties> GetGroupChildrenProps(ElementType element, Guid guid, Dictionary<Guid, OnlineInfo> onlineInfoDict = null);
+
+		/// <summary>New chat messages came in: the device selectors mark the devices that have them.</summary>
+		void NewMessage();
 	}
 }

@@ -11,6 +11,11 @@ namespace DataLoader
         DevFiles = 2,
         Conf = 4,
         Messages = 8,
-        FromDevFiles = 16
+        FromDevFiles = 16,
+        // the chat's catalogs (008): messages both ways, files to and from the device
+        Forne = Messages,
+        ForneIn = Messages,
+        Mis = DevFiles,
+        MisIn = FromDevFiles
     }
 }
