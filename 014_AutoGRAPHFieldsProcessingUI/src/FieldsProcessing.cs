@@ -165,7 +165,18 @@ namespace AutoGRAPHFieldsProcessing.UI
       var image = new Bitmap(imageSize.Width, imageSize.Height, PixelFormat.Format16bppRgb565);
 
       var points = GetRotatedPoints(scale, rotatedField.Points, rotatedPoint);
-      var graphics = System.Drawing.Graphics.FromImage(image);
+      System.Drawing.Graphics graphics;
+      try
+      {
+        graphics = System.Drawing.Graphics.FromImage(image);
+      }
+      catch (OutOfMemoryException)
+      {
+        // Mono's GDI+ (libgdiplus) draws on no 16-bit bitmap: the field is drawn on a 32-bit one there.
+        image.Dispose();
+        image = new Bitmap(imageSize.Width, imageSize.Height, PixelFormat.Format32bppRgb);
+        graphics = System.Drawing.Graphics.FromImage(image);
+      }
       try
       {
         // The outer ring is filled first so that the holes painted next overwrite it. With the

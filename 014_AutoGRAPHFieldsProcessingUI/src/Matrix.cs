@@ -87,6 +87,9 @@ namespace AutoGRAPHFieldsProcessing.UI
 
             int startY = rect.Y;
             int threadCount = Environment.ProcessorCount;
+            // A 32-bit image (drawn where GDI+ draws on no 16-bit one) is read by its red byte, as white stands out there.
+            int pixelBytes = Image.GetPixelFormatSize(bmp16.PixelFormat) / 8;
+            int readByte = pixelBytes == 2 ? 1 : 2;
 
             // Распараллеливается заполнение матрицы по вертикали в соответствии
             // с количеством процессоров на компьютере.
@@ -106,7 +109,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                     // the upper byte of every pixel; a pixel is marked only when that byte is 255.
                     // The row offset uses the lock-relative row, because Scan0 points at the first
                     // row of this band.
-                    for (int x = 0, j = start * stride + 1; x < Bytes.GetLength(0); x++, j += 2)
+                    for (int x = 0, j = start * stride + readByte; x < Bytes.GetLength(0); x++, j += pixelBytes)
                     {
                         if (rgbValues[j] == 255)
                         {
