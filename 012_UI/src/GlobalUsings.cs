@@ -9,3 +9,9 @@ global using RennoNo.Module.Form.Settings;
 global using RennoNo.Module.Loading;
 global using RennoNo.Module.Loading.LoadingTask;
 global using RennoNo.Module.Settings;
+// The loading tasks (Loading/LoadingTask/FileLoadingTask.cs) use the framework's common namespaces without naming them.
+global using System;
+global using System.Collections.Generic;
+global using System.Linq;
+global using System.Threading;
+global using System.Threading.Tasks;

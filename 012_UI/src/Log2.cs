@@ -9,4 +9,9 @@ internal static class Log2
 	public static void jl(string message) => Debug.WriteLine(message);
 
 	public static void jl(bool condition, string message) => Debug.WriteLineIf(condition, message);
+
+	/// <summary>jl under the names the loading tasks call.</summary>
+	public static void WriteLineIf(bool condition, string message) => jl(condition, message);
+
+	public static void Trace(bool condition, string message) => jl(condition, message);
 }

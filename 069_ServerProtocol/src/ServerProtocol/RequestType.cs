@@ -8,5 +8,10 @@ namespace ServerProtocol
     {
         HeaderOnly,
         HeaderWithData,
+        // the names 012's loading tasks use: the headers first (sizes compared on the client), the files with their data
+        Default = HeaderOnly,
+        Forced = HeaderWithData,
+        CreateTime = HeaderWithData,
+        ByDevice = HeaderWithData,
     }
 }

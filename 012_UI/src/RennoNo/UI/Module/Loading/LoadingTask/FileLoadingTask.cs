@@ -171,7 +171,7 @@ public abstract class FileLoadingTask : FileLoadingTaskBase
                 // A download cut short by an error or cancellation still has Received below
                 // Expected. A final progress event with 0 in that argument position is raised so
                 // listeners do not show the transfer as still running.
-                if(fileLoadingProgressEventArgs != null && fileLoadingProgressEventArgs.Received != fileLoadingProgressEventArgs.Expected)
+                if(fileLoadingProgressEventArgs != null && fileLoadingProgressEventArgs.Received != fileLoadingProgressEventArgs.TotalSize)
                 {
                     OnFileLoadingProgress(new FileLoadingProgressEventArgs(
                         fileLoadingProgressEventArgs.Host,
