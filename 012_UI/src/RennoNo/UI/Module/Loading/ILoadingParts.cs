@@ -44,6 +44,20 @@ namespace RennoNo.UI.Module.Loading
 		void UnlockDeviceDirectory(object lockingKey);
 	}
 
+	/// <summary>
+	/// Exclusive use of a device's photo folder while photos are written to it (DeviceCacheBase): the lock returns a
+	/// key (null when the folder is not had: at once, or within the timeout, trying every interval until the cancel
+	/// event is set), which the unlock takes back.
+	/// </summary>
+	public interface IPhotoDirectoryLocker
+	{
+		object LockDeviceDirectory(int deviceSerialNumber);
+
+		object LockDeviceDirectory(int deviceSerialNumber, TimeSpan interval, TimeSpan timeout, ManualResetEventSlim cancel);
+
+		void UnlockDeviceDirectory(object lockingKey);
+	}
+
 	/// <summary>How a loading task asks for files: everything in its period (Full) or only what is new (Delta).</summary>
 	public enum LoadingMode
 	{
