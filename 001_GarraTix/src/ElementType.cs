@@ -201,5 +201,12 @@ namespace GarraTix
 		DRIVERS = Driver,
 		IMPLEMENTS = Implement,
 		TASKS = Task,
+		// the names 014's fields processing uses: the field (element and whole-field divider), the implement, and the
+		// dividers of its panel (the whole field; each device's track strip; each implement's pieces)
+		FIELD = Field,
+		DEVPARAM = Implement,
+		Re = Field,
+		Dg = Zone,
+		Wr = Piece,
 	}
 }
