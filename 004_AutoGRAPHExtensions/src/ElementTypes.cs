@@ -16,6 +16,11 @@ namespace AutoGRAPH.Extensions
         Drivers = 4,
 
         /// <summary> Агрегаты. </summary>
-        Implements = 8
+        Implements = 8,
+
+        // the kinds 071's settings fix names as the refreshed ones by default
+        Station = 16,
+
+        Line = 32
     }
 }

@@ -47,6 +47,19 @@ namespace BrariNo
         }
 
         /// <summary>
+        /// Empties the queue and takes items again after a Stop.
+        /// </summary>
+        public void Clear()
+        {
+            lock (items)
+            {
+                items.Clear();
+                waiting?.Clear();
+                stopped = false;
+            }
+        }
+
+        /// <summary>
         /// Wakes every waiting consumer with null; the queue takes nothing more.
         /// </summary>
         public void Stop()

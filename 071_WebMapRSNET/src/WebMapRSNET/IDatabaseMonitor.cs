@@ -5,7 +5,6 @@ using System.Collections.Generic;
 namespace WebMapRSNET
 {
 	using Monitoring;
-	using TTC = AutoGRAPH.Extensions.AutoGRAPH_Traffic_Container;
 
 	internal interface IDatabaseMonitor
 	{

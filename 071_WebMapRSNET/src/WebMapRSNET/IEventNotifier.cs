@@ -2,7 +2,6 @@ using GarraTix;
 
 using DBLayer;
 
-using AddressBase.Classes;
 
 namespace WebMapRSNET
 {

@@ -2,7 +2,6 @@ using GarraTix;
 using AutoGRAPH.Extensions.Extenders;
 using AutoGRAPHMonitor;
 using DBLayer;
-using DBLayer.Entities.Common;
 using NLog;
 using System;
 using System.Collections.Concurrent;

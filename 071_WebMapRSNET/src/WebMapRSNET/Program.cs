@@ -5,7 +5,6 @@ using Config;
 using DBLayer;
 using DBLayer.Extenders;
 using DryIoc;
-using MGShared.Helpers;
 using NLog;
 using System;
 using System.Configuration;
@@ -20,6 +19,7 @@ using System.ServiceProcess;
 using System.Text;
 using System.Threading;
 using WebMapRS;
+using ElementTypes = AutoGRAPH.Extensions.ElementTypes;
 
 namespace WebMapRSNET
 {

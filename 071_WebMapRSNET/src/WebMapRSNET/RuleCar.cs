@@ -1,8 +1,4 @@
 using DBLayer;
-using DBLayer.Entities.Base;
-using DBLayer.Entities.Common;
-using DBLayer.Entities.Monitor;
-using DBLayer.Logic;
 using DryIoc;
 using Newtonsoft.Json;
 using NLog;

@@ -12,7 +12,6 @@ using AutoGRAPH.Extensions;
 using AutoGRAPHMonitor;
 using DryIoc;
 using BrariNo;
-using WebMapRSNET.Extensions;
 using WebMapRSNET.Monitoring;
 
 namespace WebMapRSNET

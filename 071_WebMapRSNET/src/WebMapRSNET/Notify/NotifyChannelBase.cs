@@ -3,7 +3,6 @@ using BrariNo;
 
 using System;
 using System.Linq;
-using WebMapRSNET.Config;
 using DryIoc;
 using DBLayer.Interfaces;
 using NLog;
@@ -11,9 +10,7 @@ using Registrator = DryIoc.Registrator;
 using DBLayer;
 using AutoGRAPH.Extensions;
 using System.Threading;
-using TDeviceClass = AutoGRAPH.Extensions.BaseClasses.Indexing.TDeviceClass;
 using AutoGRAPHMonitor;
-using ClientElementInfo = AutoGRAPH.Extensions.Notify.ClientElementInfo;
 
 namespace WebMapRSNET.Notify
 {
@@ -94,6 +91,18 @@ namespace WebMapRSNET.Notify
                 }
 
             }
+        }
+
+        /// <summary>
+        /// Starts the worker thread that takes the channel's queue.
+        /// </summary>
+        public virtual void Start()
+        {
+            logger.Info(LOG_STARTING);
+            Queue.Clear();
+            thread = new Thread(threadHandler) { IsBackground = true, Name = "NotifyChannel" + channel };
+            thread.Start();
+            logger.Info(LOG_STARTED);
         }
 
         /// <summary>
