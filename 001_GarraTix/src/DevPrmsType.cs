@@ -63,6 +63,10 @@ namespace GarraTix
 		Float = 1L << 42,
 		RS485core = 1L << 43,
 		Bluetooth = 1L << 44,
+		// 071's rule parameters: the device's, the extended (added) tabular ones, the final ones
+		DEV = Device,
+		EXT = 1L << 45,
+		FINAL = Final,
 		// the same lists under the names the data handler and the calculation settings use
 		TaskDependent = TskDependent,
 		FinalPrms = Final,

@@ -37,6 +37,9 @@ namespace GarraTix
 		Portable,
 		ThisFirst,
 		full,
+		// 071: a device's own settings; the settings inherited from the top of the tree
+		Object,
+		FromTop,
 
 		// the same values under the names some callers use: the element's own settings only (new values go above these)
 		CurrentOnly = Individual,

@@ -177,9 +177,10 @@ namespace AutoGRAPH.Extensions
 			int saveBackupDays,
 			bool dontBackup = true,
 			bool skipCheckRings = false,
-			bool skipCheckDuplicates = false, bool skipUpgrade = false)
+			bool skipCheckDuplicates = false, bool skipUpgrade = false, SupportedDBType dbType = SupportedDBType.MSSQL)
 		{
 			ConnectionString = connectionString;
+			DBType = dbType;
 			// Without a directory, backups go to the system temp folder; environment variables
 			// such as %DATA% are expanded.
 			BackupDirectory = string.IsNullOrEmpty(backupDirectory) ? Path.GetTempPath() : Environment.ExpandEnvironmentVariables(backupDirectory);
@@ -196,6 +197,11 @@ namespace AutoGRAPH.Extensions
 		/// Строка подключения к базе данных
 		/// </summary>
 		public readonly string ConnectionString;
+
+		/// <summary>
+		/// The database server (SQL Server or PostgreSQL)
+		/// </summary>
+		public readonly SupportedDBType DBType;
 
 		/// <summary>
 		/// Путь к папке с архивными резервными копиями базы данных

@@ -22,10 +22,10 @@ namespace Map.Extensions
             var systemSettings = c.Resolve<ISystemSettings>();
             // Transient storage gives a new connection object per resolve; the scoped versions are
             // shared within one scope.
-            c.RegisterDelegate(r => new DBStorage(systemSettings.Database.ConnectionString), Reuse.Transient);
-            c.RegisterDelegate(r => new DBStorageReadonly(systemSettings.Database.ConnectionString), Reuse.Transient);
-            c.RegisterDelegate(r => new DBStorageScoped(systemSettings.Database.ConnectionString), Reuse.Scoped);
-            c.RegisterDelegate(r => new DBStorageReadonlyScoped(systemSettings.Database.ConnectionString), Reuse.Scoped);
+            c.RegisterDelegate(r => new DBStorage(systemSettings.Database.ConnectionString, systemSettings.Database.DBType), Reuse.Transient);
+            c.RegisterDelegate(r => new DBStorageReadonly(systemSettings.Database.ConnectionString, systemSettings.Database.DBType), Reuse.Transient);
+            c.RegisterDelegate(r => new DBStorageScoped(systemSettings.Database.ConnectionString, systemSettings.Database.DBType), Reuse.Scoped);
+            c.RegisterDelegate(r => new DBStorageReadonlyScoped(systemSettings.Database.ConnectionString, systemSettings.Database.DBType), Reuse.Scoped);
             c.Register<Map.Extensions.IPartnerInfoService, Map.Extensions.Services.PartnerInfoService>(Reuse.Singleton);
             c.RegisterDelegate<TileMapStore>(r => new TileMapStore(WebConsts.MAP_NAMES), Reuse.Singleton);
             c.Register<IRequestRateLimiter, Map.Extensions.Services.RequestRateLimiter>(Reuse.Singleton);

@@ -12,6 +12,7 @@ namespace AutoGRAPHMonitor
     public string SchemaName;        // имя схемы инструментария последовательной обработки или другого параметра определяемого ядром, добавляемого к значениям параметров, читаемых с приёмника или анализаторов, так чтобы идентифицировать какому изделию принадлежит считанное значение
     public int DataCounter;
     public int IDCAR;
+    public int IDC;           // the organisation the device belongs to (071 sets it from the rule's car)
     public readonly int Serial; // серийный номер изделия, по нему идентифицируется и заносится и читается информация из базы данных
     public readonly Guid ElementID;  // идентификатор подразделения - организационной структуры на предприятии
     public OnlineInfo OnlineInfo;

@@ -7,7 +7,7 @@ namespace BrariNo
     /// A queue between producer threads and a consumer thread. Dequeue waits for an item up to the
     /// timeout (-1: without end) and gives null (default) when the time is up or the queue is
     /// stopped; after Stop, Enqueue drops items. With useHashset an item already waiting is not
-    /// queued twice.
+    /// queued twice. Enqueue tells whether the item was taken.
     /// </summary>
     public class BlockingQueue<T> where T : class
     {
@@ -20,14 +20,15 @@ namespace BrariNo
             waiting = useHashset ? new HashSet<T>() : null;
         }
 
-        public void Enqueue(T item)
+        public bool Enqueue(T item)
         {
             lock (items)
             {
                 if (stopped || waiting != null && !waiting.Add(item))
-                    return;
+                    return false;
                 items.Enqueue(item);
                 Monitor.Pulse(items);
+                return true;
             }
         }
 

@@ -247,6 +247,9 @@ namespace DBLayer
 		Range = 4,
 		List = 5,
 		NotList = 6,
+		// 071's rules on a set of object ids: no event / no points for the ids for some minutes
+		NoEventForID_minutes = 7,
+		NoPointsForID_boundsID_minutes = 8,
 	}
 	public enum MRuleWSDataType
 	{
@@ -279,6 +282,8 @@ namespace DBLayer
 	[System.Flags]
 	public enum NotifyType
 	{
+		// no channel (071: an organisation without channel settings)
+		None = 0,
 		Popup = 0x1,
 		Mail = 0x2,
 		[System.Obsolete]
@@ -296,6 +301,9 @@ namespace DBLayer
 		Push = 0x2000,
 		AppData = 0x4000,
 		ViberBot = 0x8000,
+		// 071's rule targets: the summary (takes no target) and Skype for Business
+		Summary = 0x10000,
+		SkypeBusiness = 0x20000,
 	}
 	[System.Obsolete]
 	public enum OnlinePaymentType
@@ -600,6 +608,8 @@ namespace DBLayer
         TripsTimeFix = 54,
         HideCarLabel = 55,
         TimeShowPopup = 56,
+        // a user's notice limits per organisation (071 reads them; the value is a JSON MRuleLimit)
+        RuleLimit = 57,
 	}
 	public enum SortType
 	{

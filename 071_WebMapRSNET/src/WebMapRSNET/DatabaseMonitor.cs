@@ -72,7 +72,7 @@ namespace WebMapRSNET {
                 case MRuleParameterType.Tabular:
 
                     if (!item.RulesTabular.ContainsKey(rule.ID)) {
-                        var cont = new RuleContainer(rule, settings.CurrentDataHandler.ShellProvider) {
+                        var cont = new RuleContainer(rule, settings.CurrentDataHandler.ShellProvider, null, null) {
                             State = rule.State,
                             SwitchStatuses = this.getSwitchSetting(settings, car.UID, rule.Parameter, true)
                         };
@@ -87,10 +87,10 @@ namespace WebMapRSNET {
                     }
                     break;
 
-                case MRuleParameterType.FinalParam:
+                case MRuleParameterType.Final:
                     
                     if (!item.RulesFinal.ContainsKey(rule.ID)) {
-                        var cont = new RuleContainer(rule, settings.CurrentDataHandler.ShellProvider) {
+                        var cont = new RuleContainer(rule, settings.CurrentDataHandler.ShellProvider, null, null) {
                             State = rule.State,
                             SwitchStatuses = this.getSwitchSetting(settings, car.UID, rule.Parameter, false)
                         };
@@ -182,7 +182,7 @@ namespace WebMapRSNET {
             };
             try {
                 result.Limits = db.USettings
-                    .Where(p => p.IDT == (int)SpecialSettingType.Limit && p.IDORG.HasValue)
+                    .Where(p => p.IDT == SettingType.RuleLimit && p.IDORG.HasValue)
                     .ToArray()
                     .GroupBy(p => p.IDUSER)
                     .ToDictionary(p => p.Key, p => p.ToDictionary(u => u.IDORG.Value, u => u.Value.FromJson<MRuleLimit>()));
@@ -691,7 +691,7 @@ namespace WebMapRSNET {
                 && p.IDUSER == iduser 
                 && limitPeriod.SD <= p.DT 
                 && p.DT <= limitPeriod.ED 
-                && p.NotifyType == (int)nType);
+                && p.NotifyType == nType);
 
             var limitByChannel = getLimitByChannel(limit2, nType);
 
@@ -737,13 +737,13 @@ namespace WebMapRSNET {
 
         private int getLimitByChannel(MRuleLimit limit, NotifyType nType) {
             switch (nType) {
-                case NotifyType.NotificationEmail: return limit.NMail;
-                case NotifyType.NotificationJabber: return limit.NJabber;
-                case NotifyType.NotificationSms: return limit.NSMS;
-                case NotifyType.NotificationTelegram: return limit.NTelegram;
-                case NotifyType.NotificationSkype: return limit.NSkype;
-                case NotifyType.NotificationViber: return limit.NViber;
-                case NotifyType.NotificationWhatsapp: return limit.NWhatsapp;
+                case NotifyType.Mail: return limit.NMail;
+                case NotifyType.Jabber: return limit.NJabber;
+                case NotifyType.SMS: return limit.NSMS;
+                case NotifyType.Telegram: return limit.NTelegram;
+                case NotifyType.Skype: return limit.NSkype;
+                case NotifyType.Viber: return limit.NViber;
+                case NotifyType.Whatsapp: return limit.NWhatsapp;
                 // Channels not listed get 0, which IsLimitAllowed reads as no limit.
                 default: return 0;
             }
@@ -860,19 +860,19 @@ namespace WebMapRSNET {
                 foreach (var item in items) {
                     var rule = (RuleSettingExt)item.rule.Rule;
                     // The current value is used unless it is empty, then the previous one.
-                    var gv = !item.item.gvCURRENT.IsEmpty
-                        ? item.item.gvCURRENT : item.item.gvPREV;
+                    var gv = !item.item.ValueCurrent.IsEmpty
+                        ? item.item.ValueCurrent : item.item.ValuePrev;
 
                     detail.Add(new DBMRuleLog {
                         Subject = item.msg?.Subject,
                         Message = item.msg?.Message ?? "",
-                        DTEvent = item.item.switchPoint.DTEvent,
-                        DTCheck = item.item.switchPoint.DTCheck,
-                        EventType = item.item.switchPoint.PointType,
-                        Lat = item.item.switchPoint.Point.latitude,
-                        Lng = item.item.switchPoint.Point.longitude,
-                        Parameter = item.item.parmName,
-                        Duration = (int)(item.item.switchPoint.Duration ?? TimeSpan.Zero).TotalSeconds,
+                        DTEvent = item.item.SwitchPoint.DTEvent,
+                        DTCheck = item.item.SwitchPoint.DTCheck,
+                        EventType = item.item.SwitchPoint.PointType == SwitchPointType.Leave ? EventPointType.End : EventPointType.Start,
+                        Lat = item.item.SwitchPoint.Point.latitude,
+                        Lng = item.item.SwitchPoint.Point.longitude,
+                        Parameter = item.item.ParmName,
+                        Duration = (int)(item.item.SwitchPoint.Duration ?? TimeSpan.Zero).TotalSeconds,
                         RuleType = (MRuleType)item.rule.Rule.Condition,
                         IDC = rule.IDC,
                         IDMR = rule.IDMRULE,
@@ -881,7 +881,7 @@ namespace WebMapRSNET {
                         
                         StateIcon = gv.ImageName,
                         StateDefinedBy = (int)gv.definedBy,
-                        RawFileInfo = item.item.rawInfo?.ToJson(),
+                        RawFileInfo = item.item.RawInfo?.ToJson(),
                         PreviousData = item.prevDataSerialized,
                     },
                     item.toUsers?.ToArray());

@@ -43,44 +43,44 @@ namespace WebMapRSNET
       this.container = container;
       // An empty Token selects the direct transport. Any token routes through NotifyChannel_MGS
       // instead.
-      registerChannel<NotifyChannelBase>(settings.SMTP, NotifyType.EMAIL, (cfg) =>
-        string.IsNullOrEmpty(cfg.Token) ? (NotifyChannelBase)new NotifyChannelSMTP(container, cfg as RemoteElement) : new NotifyChannel_MGS(container, cfg as RemoteElement, NotifyType.EMAIL, ChannelType.EMAIL));
-      registerChannel<NotifyChannelBase>(settings.JABBER, NotifyType.IM, (cfg) =>
-        string.IsNullOrEmpty(cfg.Token) ? (NotifyChannelBase)new NotifyChannelJabber(container, cfg as JabberElement) : new NotifyChannel_MGS(container, cfg as RemoteElement, NotifyType.IM, ChannelType.IM));
+      registerChannel<NotifyChannelBase>(settings.SMTP, NotifyType.Mail, (cfg) =>
+        string.IsNullOrEmpty(cfg.Token) ? (NotifyChannelBase)new NotifyChannelSMTP(container, cfg as RemoteElement) : new NotifyChannel_MGS(container, cfg as RemoteElement, NotifyType.Mail, ChannelType.SMTP));
+      registerChannel<NotifyChannelBase>(settings.JABBER, NotifyType.Jabber, (cfg) =>
+        string.IsNullOrEmpty(cfg.Token) ? (NotifyChannelBase)new NotifyChannelJabber(container, cfg as JabberElement) : new NotifyChannel_MGS(container, cfg as RemoteElement, NotifyType.Jabber, ChannelType.Jabber));
       registerChannel<NotifyChannelBase>(settings.SMS, NotifyType.SMS, (cfg) =>
         string.IsNullOrEmpty(cfg.Token) ? (NotifyChannelBase)new NotifyChannelSMS(container, cfg as SMSElement) : new NotifyChannel_MGS(container, cfg as SMSElement, NotifyType.SMS, ChannelType.SMS));
       /// Telegram
       if (!string.IsNullOrEmpty(settings.Telegram?.Token))
-        registerChannel(settings.Telegram, NotifyType.TELEGRAM, (cfg) => new NotifyChannel_MGS(container, cfg, NotifyType.TELEGRAM, ChannelType.TELEGRAM));
+        registerChannel(settings.Telegram, NotifyType.Telegram, (cfg) => new NotifyChannel_MGS(container, cfg, NotifyType.Telegram, ChannelType.Telegram));
       // VIBER
       if (settings.Viber != null)
         if (string.IsNullOrEmpty(settings.Viber.Token))
           logger.Warn(Strings.NotificationChannelSkipped.C("Viber"));
         else
-          registerChannel(settings.Viber, NotifyType.VIBER, (cfg) => new NotifyChannel_MGS(container, cfg, NotifyType.VIBER, ChannelType.VIBER));
+          registerChannel(settings.Viber, NotifyType.Viber, (cfg) => new NotifyChannel_MGS(container, cfg, NotifyType.Viber, ChannelType.Viber));
       // WHATSAPP
       if (settings.Whatsapp != null)
         if (string.IsNullOrEmpty(settings.Whatsapp.Token))
           logger.Warn(Strings.NotificationChannelSkipped.C("WhatsApp"));
         else
-          registerChannel(settings.Whatsapp, NotifyType.WHATSAPP, (cfg) => new NotifyChannel_MGS(container, cfg, NotifyType.WHATSAPP, ChannelType.WHATSAPP));
+          registerChannel(settings.Whatsapp, NotifyType.Whatsapp, (cfg) => new NotifyChannel_MGS(container, cfg, NotifyType.Whatsapp, ChannelType.Whatsapp));
       // SKYPE
       if (settings.Skype != null)
         if (string.IsNullOrEmpty(settings.Skype.Token))
           logger.Warn(Strings.NotificationChannelSkipped.C("Skype"));
         else
-          registerChannel<NotifyChannel_MGS>(settings.Skype, NotifyType.SKYPE, (cfg) =>
-            new NotifyChannel_MGS(container, cfg, NotifyType.SKYPE, ChannelType.SKYPE));
+          registerChannel<NotifyChannel_MGS>(settings.Skype, NotifyType.Skype, (cfg) =>
+            new NotifyChannel_MGS(container, cfg, NotifyType.Skype, ChannelType.Skype));
       // PUSH
-      registerChannel(settings.Push, NotifyType.BROWSER, (cfg) => new NotifyChannelPush(container, cfg));
+      registerChannel(settings.Push, NotifyType.Push, (cfg) => new NotifyChannelPush(container, cfg));
       // WEB
-      registerChannel<NotifyChannelWeb>(settings.Web, NotifyType.WEB, (cfg) => new NotifyChannelWeb(container, cfg as WebElement));
+      registerChannel<NotifyChannelWeb>(settings.Web, NotifyType.Popup, (cfg) => new NotifyChannelWeb(container, cfg as WebElement));
       // WEBSERVICE
-      registerChannel(NotifyType.WEBSERVICE, () => new NotifyChannelWebService(container));
+      registerChannel(NotifyType.WebService, () => new NotifyChannelWebService(container));
       // FILEACTION
-      registerChannel(NotifyType.FILEACTION, () => new NotifyChannelFileAction(container));
+      registerChannel(NotifyType.FileAction, () => new NotifyChannelFileAction(container));
       // APPDATA
-      registerChannel(NotifyType.APPDATA, () => new NotifyChannelAppData(container));
+      registerChannel(NotifyType.AppData, () => new NotifyChannelAppData(container));
     }
 
     //*************************************************************
@@ -129,7 +129,7 @@ namespace WebMapRSNET
       // Empty entries are ignored. The result is true if at least one target succeeded, and false
       // if the channel is not registered or no send succeeded.
       foreach (var t in target.Split(DBMRule.ACCOUNT_SEPARATORS, StringSplitOptions.RemoveEmptyEntries))
-        if (nc.Send(t, new NotifyContainer(new PreparedMessage(subject, message, string.Empty, null)), 0) == NotifyError.Success)
+        if (nc.Send(t, new NotifyContainer(new PreparedMessage(subject, message, string.Empty, null)), 0) == Notify.SendResult.OK)
           r = true;
       return r;
     }
@@ -167,12 +167,12 @@ namespace WebMapRSNET
             logger.Info(Strings.EventNotifierReceived,
               ID,
               nc.container.Serial, nc.container.ElementID,
-              nc.item.switchPoint.DTEvent.ToLocalTime().ToString(DT_FORMAT),
-              nc.item.parmName,
+              nc.item.SwitchPoint.DTEvent.ToLocalTime().ToString(DT_FORMAT),
+              nc.item.ParmName,
               nc.msg,
               r.IDMRULE,
               r.IDC, r.OrgName,
-              (int)(nc.item.switchPoint.Duration?.TotalSeconds ?? 0)  // Add Duration in seconds
+              (int)(nc.item.SwitchPoint.Duration?.TotalSeconds ?? 0)  // Add Duration in seconds
               );
             using (var stg = container.Resolve<DBStorage>())
             {

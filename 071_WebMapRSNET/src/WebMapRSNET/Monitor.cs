@@ -61,7 +61,7 @@ namespace WebMapRSNET {
       this.msg = msg;
     }
     /// <summary>
-    /// item and item.switchPoint must be non-null. Previous data is built only when an item
+    /// item and item.SwitchPoint must be non-null. Previous data is built only when an item
     /// container is given, otherwise prevData and prevDataSerialized stay null.
     /// </summary>
     internal NotifyContainer(ItemContainer _itemContainer, RuleContainer _ruleContainer,  NotifyInfo item) {
@@ -71,9 +71,9 @@ namespace WebMapRSNET {
       if (_itemContainer!=null) {
         prevData = getPreviousData(_itemContainer.SlidingValues);
       }
-      contentSerialized = new MRuleLogContent(item.switchPoint.Value
-                                                , item.switchPoint.ValuePrev
-                                                , item.switchPoint.SnapshotCurrent.Values).Serialize();
+      contentSerialized = new MRuleLogContent(item.SwitchPoint.Value
+                                                , item.SwitchPoint.ValuePrev
+                                                , item.SwitchPoint.SnapshotCurrent.Values).Serialize();
       prevDataSerialized =prevData?.Serialize();
     }
 
@@ -92,7 +92,7 @@ namespace WebMapRSNET {
         })).ToArray()
       , Items =
                     (from.Values.Select(p => new MRuleLogPrevDataPoint {
-                      DT = p.DT
+                      DT = p.Timestamp
                       , Lat = p.Coord.latitude
                       , Lng = p.Coord.longitude
                       , Values = (object[])p.Values
@@ -170,7 +170,7 @@ namespace WebMapRSNET {
           int invoked=0;
           foreach (var rule in rules2final) {
             // LastRequested is updated only when the queue accepts the event.
-            if (checkQueue.Enqueue(new EventSource(rule, isPeriodic:true))) {
+            if (checkQueue.Enqueue(new EventSource(rule, isFinalOnly:true))) {
               ++invoked;
               rule.LastRequested = DateTime.Now;
             }
@@ -246,20 +246,20 @@ namespace WebMapRSNET {
             var scheduleNow = rn.Rule.IsScheduleRestricted(timeNowPrev);
             var scheduleOld = rn.Rule.IsScheduleRestricted(timeNow);
             switch (rn.Rule.Schedule.BlockMode) {
-            case RuleExecuteType.StartBlock:
+            case RuleExecuteType.Start:
               restrictedNow=scheduleNow && !scheduleOld;
               break;
-            case RuleExecuteType.EndBlock:
+            case RuleExecuteType.End:
               restrictedNow=!scheduleNow && scheduleOld;
               break;
-            case RuleExecuteType.AllExceptTime:
+            case RuleExecuteType.Both:
               restrictedNow=(scheduleNow && !scheduleOld)
                             || (!scheduleNow && scheduleOld);
               break;
             }
             if (restrictedNow) {
               // Only accepted events are counted and logged.
-              if (checkQueue.Enqueue(new EventSource(item, rn, isPeriodic:true))) {
+              if (checkQueue.Enqueue(new EventSource(item, rn, isFinalOnly:true))) {
                 ++recountCounter;
                 logger.Info(A.g.bz(3780),rn.Rule.Schedule.BlockMode, timeNow.ToString(A.g.bz(3769)), rn.Rule);
               }

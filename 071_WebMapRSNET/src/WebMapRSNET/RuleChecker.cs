@@ -128,17 +128,17 @@ namespace WebMapRSNET
 
             // Name is tried before alias. This overload does not go through checkAndGetParam, so
             // the comparer and schedule checks are not applied here.
-            if ((checkParam = Extenders.GetByName(checkPrms, ruleContainer.Rule.Parameter)) == null)
-                if ((checkParam = Extenders.GetByAlias(checkPrms, ruleContainer.Rule.Parameter)) == null)
+            if ((checkParam = AutoGRAPHMonitor.Extenders.GetByName(checkPrms, ruleContainer.Rule.Parameter)) == null)
+                if ((checkParam = AutoGRAPHMonitor.Extenders.GetByAlias(checkPrms, ruleContainer.Rule.Parameter)) == null)
                 {
                     logger.Warn(LOG_CANT_FIND_PARAMETER, ID, ruleContainer.Rule.ID, "", ruleContainer.Rule.Parameter, itemContainer.Serial, itemContainer.IDC, itemContainer.SchemaName);
                     return 0;
                 }
 
-            if (itemContainer.oi == null)
+            if (itemContainer.OnlineInfo == null)
                 return 0;
 
-            var swRes = GetSwitchIndexes_Extenders.GetSwitchIndexesFinal(ruleContainer.Rule, itemContainer.oi, arr, new ComparerParams(ruleContainer, checkParam, helpers), arr.finalPrmsGroupInfoArray);
+            var swRes = GetSwitchIndexes_Extenders.GetSwitchIndexesFinal(ruleContainer.Rule, itemContainer.OnlineInfo, arr, new ComparerParams(ruleContainer, checkParam, helpers), arr.finalPrmsGroupInfoArray);
 
             if (swRes == null || !swRes.Items.Any())
                 return 0;
@@ -167,8 +167,8 @@ namespace WebMapRSNET
 
                     DevPrmInfo checkParam;
 
-                    if ((checkParam = Extenders.GetByName(checkPrms, ruleCont.Rule.Parameter)) == null)
-                        if ((checkParam = Extenders.GetByAlias(checkPrms, ruleCont.Rule.Parameter)) == null)
+                    if ((checkParam = AutoGRAPHMonitor.Extenders.GetByName(checkPrms, ruleCont.Rule.Parameter)) == null)
+                        if ((checkParam = AutoGRAPHMonitor.Extenders.GetByAlias(checkPrms, ruleCont.Rule.Parameter)) == null)
                         {
                             continue;
                         }
@@ -194,8 +194,8 @@ namespace WebMapRSNET
                 // seeded now and checked from the next pass on.
                 if (!itemContainer.finalAccumulator.GetValue(ruleCont.Rule.ID, default(object), out object prev))
                 {
-                    if (itemContainer.oi != null)
-                        itemContainer.finalAccumulator.SetValue(ruleCont.Rule.ID, itemContainer.oi.final[checkParam.creationIndex].GetValue(0), itemContainer.oi.finalFields.LastUDT);
+                    if (itemContainer.OnlineInfo != null)
+                        itemContainer.finalAccumulator.SetValue(ruleCont.Rule.ID, itemContainer.OnlineInfo.final[checkParam.creationIndex].GetValue(0), itemContainer.OnlineInfo.finalFields.LastUDT);
 
                     continue;
                 }
@@ -215,10 +215,10 @@ namespace WebMapRSNET
 
             // LastUDT and LastCoords are advanced once, after every rule has been compared with
             // the old accumulator state.
-            if (itemContainer.oi != null)
+            if (itemContainer.OnlineInfo != null)
             {
-                itemContainer.LastUDT = itemContainer.oi.finalFields.LastUDT;
-                itemContainer.LastCoords = itemContainer.oi.finalFields.Coords;
+                itemContainer.LastUDT = itemContainer.OnlineInfo.finalFields.LastUDT;
+                itemContainer.LastCoords = itemContainer.OnlineInfo.finalFields.Coords;
             }
             
             return res;
@@ -244,8 +244,8 @@ namespace WebMapRSNET
 
             DevPrmInfo checkParam;
 
-            if ((checkParam = Extenders.GetByName(parms, rule.Rule.Parameter)) == null)
-                if ((checkParam = Extenders.GetByAlias(parms, rule.Rule.Parameter)) == null)
+            if ((checkParam = AutoGRAPHMonitor.Extenders.GetByName(parms, rule.Rule.Parameter)) == null)
+                if ((checkParam = AutoGRAPHMonitor.Extenders.GetByAlias(parms, rule.Rule.Parameter)) == null)
                 {
                     logger.Debug(LOG_CANT_FIND_PARAMETER, ID, rule.Rule.ID, modifier, rule.Rule.Parameter, itemContainer.Serial, itemContainer.IDC, itemContainer.SchemaName);
                     return null;
@@ -258,7 +258,7 @@ namespace WebMapRSNET
         {
             var swResults = new List<GetSwitchIndexesResult>();
 
-            var swParams = new SwitchIndexesParams(itemContainer.tabularAccumulator, arr);
+            var swParams = new SwitchIndexesParams(itemContainer.tabularAccumulator, arr, false);
 
             foreach ( var item in itemContainer.RulesTabular )
             {
@@ -278,7 +278,7 @@ namespace WebMapRSNET
 
                     SwitchPointInfo incompletedSwitch = null;
 
-                    var validator = new ValidatorDelegate[2] { rule.GetValidatorBySpeed(arr.tabularPrmsGroupInfoArray), rule.GetValidatorByParam(arr.tabularPrmsGroupInfoArray) };
+                    var validator = new ValidatorDelegate[2] { rule.GetValidatorBySpeed(arr.tabularPrmsGroupInfoArray, false), rule.GetValidatorByParam(arr.tabularPrmsGroupInfoArray) };
 
                     var swRes = GetSwitchIndexes_Extenders.GetSwitchIndexesTabular(rule.Rule, swParams, arr.tabular[checkParam.creationIndex], arr.tabular[checkParam.creationIndex + 1], startFromIndex, new ComparerParams(rule, checkParam, helpers), validator, false, incompletedSwitch);
 
@@ -309,8 +309,8 @@ namespace WebMapRSNET
             // Both accepts every point. Enter accepts only enter points, and Leave accepts only
             // leave points.
             if (rule.Rule.ExecType != RuleExecuteType.Both)
-                if (rule.Rule.ExecType != RuleExecuteType.Enter || sw.PointType != SwitchPointType.Enter)
-                    if (rule.Rule.ExecType != RuleExecuteType.Leave || sw.PointType != SwitchPointType.Leave)
+                if (rule.Rule.ExecType != RuleExecuteType.Start || sw.PointType != SwitchPointType.Enter)
+                    if (rule.Rule.ExecType != RuleExecuteType.End || sw.PointType != SwitchPointType.Leave)
                         return false;
 
             // MinDuration is in seconds. A point without a duration skips this check.
@@ -353,8 +353,8 @@ namespace WebMapRSNET
                 if (!isValidForProcessing(swit, ic, swResult.RuleContainer))
                     continue;
 
-                var currVal = Extenders.GetValue(swResult.Parm, swit.Value, helpers, false);
-                var prevVal = Extenders.GetValue(swResult.Parm, swit.ValuePrev, helpers, false);
+                var currVal = AutoGRAPHMonitor.Extenders.GetValue(swResult.Parm, swit.Value, helpers, false);
+                var prevVal = AutoGRAPHMonitor.Extenders.GetValue(swResult.Parm, swit.ValuePrev, helpers, false);
 
                 // StartPoint takes LastDataTime before processCheckRule advances it, so it still
                 // holds the end of the previous batch.
@@ -366,9 +366,7 @@ namespace WebMapRSNET
                     Files = arr.loadersInfo?.Select(p => new NotifyInfoRawFile(p)).ToArray()
                 };
 
-                var parsedInfo = new NotifyInfo(swit, currVal, prevVal, Extenders.GetValue(swResult.Parm, swResult.RuleContainer.Rule.Value1, helpers, false), 
-                    Extenders.GetValue(swResult.Parm, swResult.RuleContainer.Rule.Value2, helpers, false), 
-                    swResult.Parm, rawInfo);
+                var parsedInfo = new NotifyInfo(swResult, swit, null, helpers, rawInfo);
 
                 notifyQueue.Enqueue(new NotifyContainer(ic, swResult.RuleContainer, parsedInfo));
             }
@@ -388,12 +386,12 @@ namespace WebMapRSNET
 
             // Final values are checked before the tabular series. A source limited to final values
             // returns true whether or not anything was detected.
-            if (ic.oi?.final != null && arr.finalPrmsGroupInfoArray!=null)
+            if (ic.OnlineInfo?.final != null && arr.finalPrmsGroupInfoArray!=null)
             {
                 if (eventSource.Rule != null)
                     checkParamFinal( arr, timeWindow, ic, eventSource.Rule, helpers);
                 else
-                    checkParamFinal(arr, ic.oi, timeWindow, ic, helpers);
+                    checkParamFinal(arr, ic.OnlineInfo, timeWindow, ic, helpers);
             }
 
             if (eventSource.IsFinalOnly)
@@ -431,7 +429,7 @@ namespace WebMapRSNET
 
                 // A missing coordinate array is filled with one coordinate per udt row. The online
                 // final position is used unless it is Empty, otherwise the last known position.
-                GarraTix.Coordinates lastCoord = (ic.oi?.finalFields != null && ic.oi.finalFields.Coords != GarraTix.Coordinates.Empty ? ic.oi.finalFields.Coords : ic.LastCoords);
+                GarraTix.Coordinates lastCoord = (ic.OnlineInfo?.finalFields != null && ic.OnlineInfo.finalFields.Coords != GarraTix.Coordinates.Empty ? ic.OnlineInfo.finalFields.Coords : ic.LastCoords);
 
                 arr.crds = new Coordinates[arr.udt.Length];
 

@@ -20,6 +20,7 @@ namespace WebMapRSNET
         internal readonly int IDMRULE;
         internal readonly int IDC;
         internal readonly string OrgName;
+        internal readonly string Name;
         internal bool State;
         internal readonly RuleCar[] Cars;
         internal readonly Dictionary<NotifyType, NotifyTargetItem[]> NotifyTargets;
@@ -40,19 +41,19 @@ namespace WebMapRSNET
         /// </summary>
         private static readonly Dictionary<NotifyType, Func<string, bool>> NotifyTargetValidators = new Dictionary<NotifyType, Func<string, bool>>
         {
-            { NotifyType.JOURNAL, s => true },
-            { NotifyType.PUSH, s => true },
-            { NotifyType.EMAIL, p => p.IsValidEmail() || p.IsValidPropertyName() },
-            { NotifyType.SUMMARY, p => false },
-            { NotifyType.JABBER, p => p.IsValidJabber() || p.IsValidPropertyName() },
-            { NotifyType.SKYPE, p => p.IsValidSkype() || p.IsValidPropertyName() },
+            { NotifyType.Popup, s => true },
+            { NotifyType.Push, s => true },
+            { NotifyType.Mail, p => p.IsValidEmail() || p.IsValidPropertyName() },
+            { NotifyType.Summary, p => false },
+            { NotifyType.Jabber, p => p.IsValidJabber() || p.IsValidPropertyName() },
+            { NotifyType.Skype, p => p.IsValidSkype() || p.IsValidPropertyName() },
             { NotifyType.SMS, p => p.IsValidPhone() || p.IsValidPropertyName() },
-            { NotifyType.TELEGRAM, p => p.IsValidTelegram() || p.IsValidPropertyName() },
-            { NotifyType.VIBER, p => p.IsValidPhone() || p.IsValidPropertyName() },
-            { NotifyType.SKYPE_BUSINESS, p => p.IsValidSkype() || p.IsValidPropertyName() },
-            { NotifyType.WS, p => p.IsValidUrl() },
-            { NotifyType.FILE, s => !string.IsNullOrEmpty(s) },
-            { NotifyType.APPDATA, s => true },
+            { NotifyType.Telegram, p => p.IsValidTelegram() || p.IsValidPropertyName() },
+            { NotifyType.Viber, p => p.IsValidPhone() || p.IsValidPropertyName() },
+            { NotifyType.SkypeBusiness, p => p.IsValidSkype() || p.IsValidPropertyName() },
+            { NotifyType.WebService, p => p.IsValidUrl() },
+            { NotifyType.FileAction, s => !string.IsNullOrEmpty(s) },
+            { NotifyType.AppData, s => true },
         };
 
         #endregion Netification conditions validators
@@ -65,6 +66,7 @@ namespace WebMapRSNET
             ID = from.UID;
             IDC = from.IDC;
             OrgName = ruleSnapshot.OrgName;
+            Name = from.Name;
 
             // Only the first condition item is used. A rule with no items makes First() throw.
             var parameter = from.Condition.Items.First();
@@ -75,7 +77,7 @@ namespace WebMapRSNET
             State = from.State;
             MinDuration = from.MinDuration;
             Severity = from.Severity;
-            ExecType = from.ExecType;
+            ExecType = (RuleExecuteType)from.ExecType;
 
             // Template and Subject are never null.
             Template = from.MsgTemplate ?? MultiLangText.ConvertText("");
@@ -104,7 +106,7 @@ namespace WebMapRSNET
             // Otherwise its Value stays unset.
             ValidatorParam = new RuleValidatorParam
             {
-                Condition = validatorParam.Condition,
+                Condition = (RuleType)validatorParam.Condition,
                 Enabled = validatorParam.Enabled && !string.IsNullOrEmpty(validatorParam.Parameter) && !string.IsNullOrEmpty(validatorParam.Value) && !string.IsNullOrEmpty(validatorParam.ValueType),
                 Parameter = validatorParam.Parameter,
                 ValueType = validatorParam.ValueType
@@ -128,8 +130,8 @@ namespace WebMapRSNET
         private RuleSettingSchedule convertSchedule(MRuleSchedule from) => new RuleSettingSchedule(from.Enabled, from.Items.Select(p => new RuleSettingScheduleItem(p.Enabled, p.Flags)).ToArray())
         {
             Enabled = from.Enabled,
-            Mode = from.Mode,
-            BlockMode = from.BlockMode,
+            Mode = (RuleSettingScheduleMode)from.Mode,
+            BlockMode = (RuleExecuteType)from.BlockMode,
             CustomItems = from.CustomItems?.Select(p => new RuleSettingScheduleCustomItem(p.From, p.To, p.Flags)).ToArray() ?? new RuleSettingScheduleCustomItem[0]
         };
 
@@ -198,34 +200,34 @@ namespace WebMapRSNET
             var notifyAction = from_action.Items;
             var action = new RuleAction
             {
-                IsJabber = notifyAction[NotifyType.JABBER].State,
-                Jabber = notifyAction[NotifyType.JABBER].Text,
-                IsMail = notifyAction[NotifyType.EMAIL].State,
-                Mail = notifyAction[NotifyType.EMAIL].Text,
+                IsJabber = notifyAction[NotifyType.Jabber].State,
+                Jabber = notifyAction[NotifyType.Jabber].Text,
+                IsMail = notifyAction[NotifyType.Mail].State,
+                Mail = notifyAction[NotifyType.Mail].Text,
                 IsSMS = notifyAction[NotifyType.SMS].State,
                 SMS = notifyAction[NotifyType.SMS].Text,
             };
             action.MessageTemplate = (from.MRule.MsgTemplate ?? MultiLangText.ConvertText("")).GetText(Shared.DEFAULT_LANGUAGE);
             action.SubjectTemplate = (from.MRule.MsgSubject ?? MultiLangText.ConvertText("")).GetText(Shared.DEFAULT_LANGUAGE);
             action.IsJournal = from_action.Journal;
-            action.Telegram = notifyAction[NotifyType.TELEGRAM].Text;
-            action.IsTelegram = notifyAction[NotifyType.TELEGRAM].State;
-            action.Skype = notifyAction[NotifyType.SKYPE].Text;
-            action.IsSkype = notifyAction[NotifyType.SKYPE].State;
-            action.Viber = notifyAction[NotifyType.VIBER].Text;
-            action.IsViber = notifyAction[NotifyType.VIBER].State;
-            action.IsWS = notifyAction[NotifyType.WS].State;
+            action.Telegram = notifyAction[NotifyType.Telegram].Text;
+            action.IsTelegram = notifyAction[NotifyType.Telegram].State;
+            action.Skype = notifyAction[NotifyType.Skype].Text;
+            action.IsSkype = notifyAction[NotifyType.Skype].State;
+            action.Viber = notifyAction[NotifyType.Viber].Text;
+            action.IsViber = notifyAction[NotifyType.Viber].State;
+            action.IsWS = notifyAction[NotifyType.WebService].State;
             action.WSDataType = (int)from_action.DataType;
             action.WSMethod = (int)from_action.Method;
-            action.WSUrl = notifyAction[NotifyType.WS].Text;
-            action.IsFile = notifyAction[NotifyType.FILE].State;
-            action.FileName = notifyAction[NotifyType.FILE].Text;
+            action.WSUrl = notifyAction[NotifyType.WebService].Text;
+            action.IsFile = notifyAction[NotifyType.FileAction].State;
+            action.FileName = notifyAction[NotifyType.FileAction].Text;
             action.FileAction = (int)from_action.Operation;
             action.IsPlaySound = from_action.SoundState;
             action.PlaySoundValue = from_action.SoundFile;
             // PUSH is read with TryGetValue, so an action without a PUSH entry means no push. The
             // other channels are indexed directly and must be present in Items.
-            action.IsPush = notifyAction.TryGetValue(NotifyType.PUSH, out var pushAction) && pushAction.State;
+            action.IsPush = notifyAction.TryGetValue(NotifyType.Push, out var pushAction) && pushAction.State;
             //При значении 0 будет отправлено гарантированное отсутствие игнорирования = Date.Min
             action.IgnorePeriod = DateTime.MinValue.Date.Add(TimeSpan.FromSeconds(Math.Max(from.MRule.IgnoreTooFast, 0)));
             // App data counts as on whenever an AppID is set. There is no separate state flag.
@@ -239,14 +241,14 @@ namespace WebMapRSNET
         private Dictionary<NotifyType, NotifyTargetItem[]> getNotifyTargets(DBRuleSnapshotItem ruleSnapshot, Dictionary<int, DBUser> users, ILogger logger)
         {
             var from = ruleSnapshot.MRule;
-            var items = getNotifyItems(ruleSnapshot, users, from.GetUserNotifies(), logger);
+            var items = getNotifyItems(ruleSnapshot, users, from.GetUserNotifies(NotifyType.None), logger);
             if (Action.IsMail && !string.IsNullOrEmpty(Action.Mail))
             {
-                items[NotifyType.EMAIL].AddRange(parseTarget(from, logger, Action.Mail, NotifyType.EMAIL));
+                items[NotifyType.Mail].AddRange(parseTarget(from, logger, Action.Mail, NotifyType.Mail));
             }
             if (Action.IsJabber && !string.IsNullOrEmpty(Action.Jabber))
             {
-                items[NotifyType.JABBER].AddRange(parseTarget(from, logger, Action.Jabber, NotifyType.JABBER));
+                items[NotifyType.Jabber].AddRange(parseTarget(from, logger, Action.Jabber, NotifyType.Jabber));
             }
             if (Action.IsSMS && !string.IsNullOrEmpty(Action.SMS))
             {
@@ -254,23 +256,23 @@ namespace WebMapRSNET
             }
             if (Action.IsTelegram && !string.IsNullOrEmpty(Action.Telegram))
             {
-                items[NotifyType.TELEGRAM].AddRange(parseTarget(from, logger, Action.Telegram, NotifyType.TELEGRAM));
+                items[NotifyType.Telegram].AddRange(parseTarget(from, logger, Action.Telegram, NotifyType.Telegram));
             }
             if (Action.IsViber && !string.IsNullOrEmpty(Action.Viber))
             {
-                items[NotifyType.VIBER].AddRange(parseTarget(from, logger, Action.Viber, NotifyType.VIBER));
+                items[NotifyType.Viber].AddRange(parseTarget(from, logger, Action.Viber, NotifyType.Viber));
             }
             if (Action.IsSkype && !string.IsNullOrEmpty(Action.Skype))
             {
-                items[NotifyType.SKYPE].AddRange(parseTarget(from, logger, Action.Skype, NotifyType.SKYPE));
+                items[NotifyType.Skype].AddRange(parseTarget(from, logger, Action.Skype, NotifyType.Skype));
             }
             if (Action.IsWS && !string.IsNullOrEmpty(Action.WSUrl))
             {
-                items[NotifyType.WS].AddRange(parseTarget(from, logger, Action.WSUrl, NotifyType.WS));
+                items[NotifyType.WebService].AddRange(parseTarget(from, logger, Action.WSUrl, NotifyType.WebService));
             }
             if (Action.IsFile && !string.IsNullOrEmpty(Action.FileName))
             {
-                items[NotifyType.FILE].AddRange(parseTarget(from, logger, Action.FileName, NotifyType.FILE));
+                items[NotifyType.FileAction].AddRange(parseTarget(from, logger, Action.FileName, NotifyType.FileAction));
             }
             if (Action.IsAppData && !string.IsNullOrEmpty(Action.AppDataName))
             {
@@ -278,7 +280,7 @@ namespace WebMapRSNET
                 // target.
                 if (Action.AppID.HasValue)
                 {
-                    items[NotifyType.APPDATA].Add(new NotifyTargetItem(NotifyType.APPDATA, Action.AppDataName, Action.AppID));
+                    items[NotifyType.AppData].Add(new NotifyTargetItem(NotifyType.AppData, Action.AppDataName, Action.AppID));
                 }
             }
             // Per-user targets and the rule-wide address strings are merged per channel before
@@ -305,8 +307,8 @@ namespace WebMapRSNET
                     {
                         // Push and journal entries address the user by login and ID instead of by
                         // a parsed address.
-                        case NotifyType.PUSH:
-                        case NotifyType.JOURNAL:
+                        case NotifyType.Push:
+                        case NotifyType.Popup:
                             if (u != null)
                             {
                                 j.Add(new NotifyTargetItem(nType.Key, u.Login, u.ID));
@@ -314,9 +316,9 @@ namespace WebMapRSNET
                             break;
                         // WS, FILE and APPDATA take no per-user targets. They come only from the
                         // rule's own action settings.
-                        case NotifyType.APPDATA:
-                        case NotifyType.WS:
-                        case NotifyType.FILE:
+                        case NotifyType.AppData:
+                        case NotifyType.WebService:
+                        case NotifyType.FileAction:
                             break;
                         default:
                             if (u != null)

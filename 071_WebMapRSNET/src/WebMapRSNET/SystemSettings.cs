@@ -10,10 +10,7 @@ using System.Configuration;
 namespace WebMapRSNET {
   public class SystemSettings: ISystemSettings {
     public DatabaseSettings Database { get; private set; }
-    public TrimHistorySettings TrimHistory { get; } = new TrimHistorySettings(
-      trimTimeDetailSpan: 90
-      , trimTimeIntervalSpan: 30
-    );
+    public TrimHistorySettings TrimHistory { get; } = new TrimHistorySettings(90, 30);
     public ProxySettings Proxy { get; } = new ProxySettings(null, null, null);
     public BrandingSettings Branding { get; } = new BrandingSettings("", "", "", "", "", "");
     public CustomMapSettings MapSettings { get; } = new CustomMapSettings("", "", "", "");
@@ -29,9 +26,9 @@ namespace WebMapRSNET {
     /// This is built on each access from the current Database, so it follows a Reload.
     /// </summary>
     public CacheDataSettings CacheData => new CacheDataSettings(
-        connectionString: Database.ConnectionString
-        , fmt: SupportCacheFormat.DEFAULT
-        , ExpireDays: 30
+        Database.ConnectionString
+        , SupportCacheFormat.MSSQL
+        , 30
         );
     public ConvertFlags Convert { get; }
     public SMTPSettings SMTP { get; private set; }
@@ -57,13 +54,9 @@ namespace WebMapRSNET {
     /// </summary>
     public void Reload() {
       var settings=(ConfigSection)System.Configuration.ConfigurationManager.GetSection(A.g.bz(1158));
-      Database= new DatabaseSettings(connectionString: settings.General.DBConnection
-                                  , driver: ""
-                                  , dbType: DatabaseServerType.SQLServer
-                                  , retryOnFail: true
-                                  , useSimpleKeyLength: false
-                                  , useMultipleActiveResultSets: false
-                                  , useObjectCursor: false
+      // A connection string with Npgsql's "Host=" key selects PostgreSQL; any other, SQL Server.
+      Database= new DatabaseSettings(settings.General.DBConnection, null, 0
+                                  , dbType: settings.General.DBConnection.IndexOf("Host=", StringComparison.OrdinalIgnoreCase) >= 0 ? SupportedDBType.Postgres : SupportedDBType.MSSQL
                                   );
       // A non-empty token selects token-based mail settings. Otherwise host, port, SSL, login,
       // password and sender are used.
@@ -74,15 +67,16 @@ namespace WebMapRSNET {
                                      , settings.SMTP.Login
                                      , settings.SMTP.Pass
                                      , settings.SMTP.From
+                                     , false
                                      )
                   : new SMTPSettings(settings.SMTP.Token);
       // The processor count bounds both concurrent database readers and the reader cache size.
-      ResourceSettings = new ResourceSettings(maxDBReaders: settings.General.ProcessorCount
-                                  , dbReaderCacheMax: settings.General.ProcessorCount
-                                  , dbReaderCacheKeep: 30
-                                  , redisHost: settings.General.RedisHost
-                                  , multicastEndpointIp: settings.General.MulticastEndpoint
-                                  , dbReaderCacheInterval: 180
+      ResourceSettings = new ResourceSettings(settings.General.ProcessorCount
+                                  , settings.General.ProcessorCount
+                                  , 30
+                                  , settings.General.RedisHost
+                                  , settings.General.MulticastEndpoint
+                                  , 180
                                   );
     }
   }

@@ -16,5 +16,8 @@ namespace DBLayer.Extenders
         Implements  = 0b1000,
         Tasks       = 0b10000,
         MapLayers   = 0b100000,
+        // the monitoring rules (071 refreshes an organisation's rules alone, or everything)
+        Rules       = 0b1000000,
+        All         = Devices | Geofences | Drivers | Implements | Tasks | MapLayers | Rules,
     }
 }

@@ -38,7 +38,7 @@ namespace WebMapRSNET.Notify
         private readonly Config.JabberElement settings;
 
         internal NotifyChannelJabber(DryIoc.IContainer container, Config.JabberElement settings)
-            : base(container, NotifyType.JABBER)
+            : base(container, NotifyType.Jabber)
         {
             evConnectionReady = new ManualResetEvent(false);
             evConnectionReady.Reset();

@@ -13,7 +13,7 @@ namespace WebMapRSNET.Notify
         private readonly IMailSender sender;
 
         internal NotifyChannelSMTP(DryIoc.IContainer container, Config.RemoteElement settings)
-            : base(container, DBLayer.NotifyType.MAIL)
+            : base(container, DBLayer.NotifyType.Mail)
         {
             sender = ((IMailSender)container.Resolve(typeof(IMailSender)));
         }

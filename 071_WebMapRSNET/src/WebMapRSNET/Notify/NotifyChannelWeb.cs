@@ -27,7 +27,7 @@ namespace WebMapRSNET.Notify
         private readonly HttpClient client = new HttpClient();
 
         internal NotifyChannelWeb(DryIoc.IContainer container, Config.WebElement settings)
-            : base(container, NotifyType.WEB)
+            : base(container, NotifyType.Popup)
         {
             // A trailing slash is added when missing, so "h/app" and "h/app/" both become
             // "h/app/Web/alert".
@@ -51,7 +51,7 @@ namespace WebMapRSNET.Notify
                 var settings = settingsContainer.Get(nc.container.SchemaID);
 
                 var ge = settings.CurrentDataHandler.ShellProvider.GetElementNodeInfo(ElementType.ELEMENT, nc.container.ElementID);
-                var si = nc.item.switchPoint;
+                var si = nc.item.SwitchPoint;
 
                 var carName = ge?.Name ?? "";
                 // A missing element gives an empty car name and a null group.
@@ -62,7 +62,7 @@ namespace WebMapRSNET.Notify
                     Subj = nc.msg.Subject,
                     Msg = nc.msg.Message,
                     Sev = nc.rule.Rule.Severity,
-                    StatusIcon = nc.item.gvCURRENT.ImageName.FormatImageName(),
+                    StatusIcon = nc.item.ValueCurrent.ImageName.FormatImageName(),
                     Addr = nc.container.oi != null ? nc.container.oi.Addr : "",
                     S = nc.container.Serial,
                     Icon = settings.GetImage(ElementType.ELEMENT, nc.container.ElementID).carImage(32, true)

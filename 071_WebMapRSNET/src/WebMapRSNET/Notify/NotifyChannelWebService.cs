@@ -1,4 +1,5 @@
 using DBLayer;
+using DryIoc;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,7 +29,7 @@ namespace WebMapRSNET.Notify
         private const string MIME_JSON = "text/json";
 
         internal NotifyChannelWebService(DryIoc.IContainer container)
-            : base(container, NotifyType.WEBSERVICE)
+            : base(container, NotifyType.WebService)
         {
             // These values are captured once per channel instance. TZOffset is the local UTC
             // offset in whole minutes at construction, e.g. UTC+3 gives "180", and it is not
@@ -119,9 +120,9 @@ namespace WebMapRSNET.Notify
             }
 
             // Snapshot values become string properties, and a null value becomes "".
-            var r = new PropertyTable(); r.AddRange(nc.item.switchPoint.SnapshotCurrent.Values.Select(c => new PropertyString { Key = c.Key, Value = c.Value?.ToString() ?? "" }));
+            var r = new PropertyTable(); r.AddRange(nc.item.SwitchPoint.SnapshotCurrent.Values.Select(c => new PropertyString { Key = c.Key, Value = c.Value?.ToString() ?? "" }));
             // The coordinates are cast from double to decimal to fit the Point contract.
-            client.Alert(nc.container.Serial, nc.item.switchPoint.DTEvent, nc.item.parmName, new Point { Lat = (decimal)nc.item.switchPoint.Point.latitude, Lng = (decimal)nc.item.switchPoint.Point.longitude }, r);
+            client.Alert(nc.container.Serial, nc.item.SwitchPoint.DTEvent, nc.item.ParmName, new Point { Lat = (decimal)nc.item.SwitchPoint.Point.latitude, Lng = (decimal)nc.item.SwitchPoint.Point.longitude }, r);
         }
 
         /// <summary>
@@ -148,16 +149,16 @@ namespace WebMapRSNET.Notify
                 switch ((MRuleWSDataType)nc.rule.Rule.Action.WSDataType)
                 {
                     case MRuleWSDataType.JSON:
-                    case MRuleWSDataType.OBJXML:
+                    case MRuleWSDataType.XML:
                         // For OBJXML only the "object" child is sent. If that child is missing, an
                         // empty body goes out.
                         var message = nc.rule.Rule.Action.WSDataType == (Int32)MRuleWSDataType.JSON ? ((object)AutoGRAPHMonitor.ExtendersPrepareMessage.PrepareObjectJSON(nc.rule, element, nc.item, nc.container)).ToJson() : AutoGRAPHMonitor.ExtendersPrepareMessage.PrepareObjectXML(nc.rule, element, nc.item, nc.container).Element("object")?.ToString() ?? "";
                         sendRequest(nc.rule.Rule.Action.WSUrl, (MRuleWSMethod)nc.rule.Rule.Action.WSMethod, message, nc.rule.Rule.Action.WSDataType == (Int32)MRuleWSDataType.JSON ? MIME_JSON : MIME_XML);
                         break;
-                    case MRuleWSDataType.MESSAGEJSON:
-                    case MRuleWSDataType.MESSAGEXML:
+                    case MRuleWSDataType.RawJSON:
+                    case MRuleWSDataType.RawXML:
                         var msg = AutoGRAPHMonitor.ExtendersPrepareMessage.PrepareMessage(nc.rule, element, nc.item, nc.container, "default");
-                        sendRequest(nc.rule.Rule.Action.WSUrl, (MRuleWSMethod)nc.rule.Rule.Action.WSMethod, msg.Message, nc.rule.Rule.Action.WSDataType == (Int32)MRuleWSDataType.MESSAGEJSON ? MIME_JSON : MIME_XML);
+                        sendRequest(nc.rule.Rule.Action.WSUrl, (MRuleWSMethod)nc.rule.Rule.Action.WSMethod, msg.Message, nc.rule.Rule.Action.WSDataType == (Int32)MRuleWSDataType.RawJSON ? MIME_JSON : MIME_XML);
                         break;
                     case MRuleWSDataType.SOAP:
                         sendSOAP(nc);
