@@ -63,9 +63,12 @@ namespace GarraTix
 		Float = 1L << 42,
 		RS485core = 1L << 43,
 		Bluetooth = 1L << 44,
+		// the device's own parameters and its sensors (the lists the settings service and the map's node loader ask for)
+		Parameter = 1L << 45,
+		Sensor = 1L << 46,
 		// 071's rule parameters: the device's, the extended (added) tabular ones, the final ones
 		DEV = Device,
-		EXT = 1L << 45,
+		EXT = 1L << 47,
 		FINAL = Final,
 		// the same lists under the names the data handler and the calculation settings use
 		TaskDependent = TskDependent,
