@@ -16,11 +16,6 @@ namespace AutoGRAPH.Extensions
         Drivers = 4,
 
         /// <summary> Агрегаты. </summary>
-        Implements = 8,
-
-        // the kinds 071's settings fix names as the refreshed ones by default
-        Station = 16,
-
-        Line = 32
+        Implements = 8
     }
 }

@@ -163,6 +163,12 @@ namespace IxdeLin
         Whatsapp = 10,
         TextToSpeech = 11,
         ViberBot = 12,   
+        // the gateway channels 066's mail sender names: push, grouped (support) mail, VK, Google Chat, Microsoft mail
+        Push = 13,
+        GroupedEmail = 14,
+        Vk = 15,
+        GoogleChat = 16,
+        MSEmail = 17,
     }
 
     /// <summary>

@@ -52,7 +52,7 @@ namespace Map.Extensions
                 return false;
             }
 
-            return await Send(NotifyType.Email, targetAddresses, subject, body, attaches, additionalHeaders);
+            return await Send(NotifyType.Mail, targetAddresses, subject, body, attaches, additionalHeaders);
         }
 
         public async Task<bool> Send(NotifyType nType, string[] targetAddresses, string subject, string body, 
@@ -63,8 +63,8 @@ namespace Map.Extensions
             // e-mail.
             switch (nType)
             {
-                case NotifyType.Email:
-                    chType = ChannelType.Email;
+                case NotifyType.Mail:
+                    chType = ChannelType.SMTP;
                     break;
                 case NotifyType.Push:
                     chType = ChannelType.Push;
@@ -97,7 +97,7 @@ namespace Map.Extensions
             logger.Debug("Sending to {0}/{1}: {2}", chType, addresses, subject ?? "NO SUBJECT");
 
             {//work
-                var url = $"https://gate.notify.example/{Operations.SendMessage.ToString()}";
+                var url = $"https://gate.notify.example/{Operations.Send.ToString()}";
                 // Body and subject are URL-encoded before posting; an empty or null body is sent
                 // as "-" so the gateway never gets empty text.
                 var request = new SendMessageItem(Token, chType, addresses, HttpUtility.UrlEncode(string.IsNullOrEmpty(body) ? "-" : body))

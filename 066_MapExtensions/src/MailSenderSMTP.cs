@@ -117,7 +117,7 @@ namespace Map.Extensions
             }
             msg.Body = bodyBuider.ToMessageBody();
 
-            logger.Info("Sending to {0}/{1}: {2}", ChannelType.Email, targetAddress, subject);
+            logger.Info("Sending to {0}/{1}: {2}", ChannelType.SMTP, targetAddress, subject);
             try
             {
                 using (var client = new SmtpClient())
@@ -133,14 +133,14 @@ namespace Map.Extensions
                     await Send(client, msg);
                 }
 
-                logger.Info("Sent to {0}/{1}: {2} (MessageId={3})", ChannelType.Email, targetAddress, subject, msg.MessageId);
+                logger.Info("Sent to {0}/{1}: {2} (MessageId={3})", ChannelType.SMTP, targetAddress, subject, msg.MessageId);
                 return true;
             }
             catch (Exception ex)
             {
                 // Failures are logged with the inner message when present and turned into false,
                 // so callers never see SMTP exceptions.
-                logger.Error("Sending failed {0}/{1}: {2}", ChannelType.Email, targetAddress, (ex.InnerException ?? ex).Message);
+                logger.Error("Sending failed {0}/{1}: {2}", ChannelType.SMTP, targetAddress, (ex.InnerException ?? ex).Message);
                 return false;
             }
         }

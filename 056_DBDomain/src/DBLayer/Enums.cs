@@ -304,6 +304,11 @@ namespace DBLayer
 		// 071's rule targets: the summary (takes no target) and Skype for Business
 		Summary = 0x10000,
 		SkypeBusiness = 0x20000,
+		// the gateway's other targets (066's mail sender): mail to the support group, VK, Google Chat, Microsoft mail
+		MailToSupportGroup = 0x40000,
+		VkMessage = 0x80000,
+		GoogleMessage = 0x100000,
+		MSMail = 0x200000,
 	}
 	[System.Obsolete]
 	public enum OnlinePaymentType

@@ -19,7 +19,7 @@ using System.ServiceProcess;
 using System.Text;
 using System.Threading;
 using WebMapRS;
-using ElementTypes = AutoGRAPH.Extensions.ElementTypes;
+using ElementTypes = DBLayer.Extenders.ElementTypes;
 
 namespace WebMapRSNET
 {

@@ -28,5 +28,8 @@ namespace DBLayer.Extenders
         Task        = Tasks,
         // the monitoring rules (071 refreshes an organisation's rules alone, or everything)
         Rules       = 0b1000000,
+        // the kinds 071's settings fix names as the refreshed ones by default
+        Station     = 0b10000000,
+        Line        = 0b100000000,
     }
 }

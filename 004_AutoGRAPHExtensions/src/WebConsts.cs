@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace AutoGRAPH.Extensions
+{
+    /// <summary>
+    /// Constants of the server side: its version (this assembly's) as numbers and as text, and the tile maps
+    /// it offers (map id to name; none are configured in this build).
+    /// </summary>
+    public static class WebConsts
+    {
+        public static readonly int[] CurrentVersion = versionOf(typeof(WebConsts).Assembly.GetName().Version);
+
+        public static readonly string CurrentVersionText = string.Join(".", CurrentVersion);
+
+        public static readonly Dictionary<string, string> MAP_NAMES = new Dictionary<string, string>();
+
+        private static int[] versionOf(System.Version v) => new[] { v.Major, v.Minor, v.Build, v.Revision }.Select(p => System.Math.Max(p, 0)).ToArray();
+    }
+}
