@@ -43,11 +43,11 @@ namespace WebMapRSNET
     private HandlerFinalData checkFinalData;
     private HandlerSchedule checkSchedule;
     /// <summary>
-    /// Matches a backslash, 4 digits, the 7-digit serial, then a 14-digit stamp followed by '.' or
-    /// '_'. For "\0001_9000001_00000000000000.txt", group 2 gives serial 9000001 and group 3 the
-    /// 14-digit stamp.
+    /// Matches a path separator (backslash, or slash under Mono), 4 digits, the 7-digit serial, then a
+    /// 14-digit stamp followed by '.' or '_'. For "\0001_9000001_00000000000000.txt", group 2 gives
+    /// serial 9000001 and group 3 the 14-digit stamp.
     /// </summary>
-    private static readonly Regex rxDEVICE_ID = new Regex(@"\\(\d{4})_(\d{7})_(\d{14})[._]", RegexOptions.Compiled);
+    private static readonly Regex rxDEVICE_ID = new Regex(@"[\\/](\d{4})_(\d{7})_(\d{14})[._]", RegexOptions.Compiled);
     internal FileWatcher(IResolver resolver, ConfigSection settings)
     {
       logger = LogManager.GetLogger(ID) ?? LogManager.CreateNullLogger();
@@ -103,7 +103,7 @@ namespace WebMapRSNET
     }
     private bool isFileAllowed(string name, int serial)
     {
-      var isFresh = string.Compare(name, Converters.StartOfWeek(DateTime.Now).ToString("yyMMddHHmmss"), StringComparison.InvariantCulture) == 0;
+      var isFresh = string.Compare(name, Converters.StartOfWeek(DateTime.Now).ToString("yyyyMMddHHmmss"), StringComparison.InvariantCulture) == 0;
       if (isFresh)
         logger.Trace(LOG_ENQUEUED, ID, serial, name, LOG_RESULT_OK);
       else
