@@ -763,7 +763,7 @@ namespace WebMapRS
             // This reads the section afresh from configuration, while the components below use
             // this.settings. That field must already be assigned, or the next lines throw.
             if (!Program.checkDatabaseAccessibility(
-                 (Config.ConfigSection)ConfigurationManager.GetSection("WebMapRSConfigSection")
+                 (Config.ConfigSection)ConfigurationManager.GetSection("WebMapRS")
                  , NLog.LogManager.GetLogger("program")))
                 throw new InvalidOperationException("Не могу подключиться к базе данных!");
 
