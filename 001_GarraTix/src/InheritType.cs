@@ -40,6 +40,8 @@ namespace GarraTix
 		// 071: a device's own settings; the settings inherited from the top of the tree
 		Object,
 		FromTop,
+		// 004's settings refresh: the settings as the tree gives them (own or inherited)
+		Normal,
 
 		// the same values under the names some callers use: the element's own settings only (new values go above these)
 		CurrentOnly = Individual,

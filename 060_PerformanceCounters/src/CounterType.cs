@@ -23,5 +23,7 @@ namespace PerformanceCounters
         SchemaLoadError,
         ProcessingObjects,
         GetOnlineInfo_Exceptions,
+        // schemes whose loading failed (004's settings container)
+        FailedSchemesCount,
     }
 }
