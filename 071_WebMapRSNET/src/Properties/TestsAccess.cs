@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests check the service's rules through its internal classes.
+[assembly: InternalsVisibleTo("Tests")]
