@@ -1,7 +1,4 @@
 using DBLayer;
-using DBLayer.Elements;
-using DBLayer.Exceptions;
-using DBLayer.Models;
 
 namespace ImportExport
 {
