@@ -68,6 +68,10 @@ namespace GarraTix
 		Sensor = 1L << 46,
 		// the final fields with fixed places (the last positions and the report's fixed fields)
 		FinalFieldsFixed = 1L << 47,
+		// 071's rule parameters: the device's, the extended (added) tabular ones, the final ones
+		DEV = Device,
+		EXT = 1L << 48,
+		FINAL = Final,
 		// the same lists under the names the data handler and the calculation settings use
 		TaskDependent = TskDependent,
 		FinalPrms = Final,
