@@ -40,7 +40,7 @@ namespace Tests.PluginCores
                 var lines = File.ReadAllLines(file);
                 // The name, then each data set: its name, its columns, a row of values per record.
                 Assert.Equal(new[] { "Trips", "", BasicReportGenerator.DatasetPrefix + "Area", "Speed", "0" }, lines.Take(5));
-                Assert.Equal("Driver", lines[Array.IndexOf(lines, BasicReportGenerator.DatasetPrefix + "Tabular") + 1]);
+                Assert.Equal("Driver", lines[Array.IndexOf(lines, BasicReportGenerator.DatasetPrefix + DevPrmsType.Table) + 1]);
                 int header = Array.IndexOf(lines, nameof(CarListDatasetFields)) + 1;
                 var columns = lines[header].Split('\t');
                 var values = lines[header + 1].Split('\t');
