@@ -10,6 +10,9 @@ namespace GarraTix
 	{
 		public readonly IZennoDor shellProvider;
 
+		/// <summary>The area being calculated (Guid.Empty before the first).</summary>
+		public Guid areaGuid;
+
 		public AreaProgressInfo(IZennoDor shellProvider)
 		{
 			this.shellProvider = shellProvider;

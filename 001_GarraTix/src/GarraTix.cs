@@ -154,6 +154,15 @@ namespace GarraTix
 			: base(Caption, Glyph, Visible, Enabled, BeginGroup)
 		{
 		}
+
+		/// <summary>The size the glyph is shown at (the ribbon's large or small buttons).</summary>
+		public Size GlyphSize;
+
+		public AGBarButton(string Caption, Image Glyph, Size GlyphSize, bool Visible = true, bool Enabled = true, bool BeginGroup = false)
+			: this(Caption, Glyph, Visible, Enabled, BeginGroup)
+		{
+			this.GlyphSize = GlyphSize;
+		}
 	}
 
 	public sealed class AGBarCheck : AGBarButton

@@ -436,6 +436,13 @@ namespace DevExpress.Utils
 
 		public void ShowHint(string toolTip, System.Drawing.Point screenPoint) => ShowHint(toolTip, null, screenPoint);
 
+		/// <summary>Shows the hint at the mouse.</summary>
+		public void ShowHint(string toolTip) => ShowHint(toolTip, null, System.Windows.Forms.Control.MousePosition);
+
+		public DevExpress.Utils.DefaultBoolean CloseOnClick { get; set; }
+		public object ImageList { get; set; }
+		public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
+
 		public void HideHint()
 		{
 			if (owner != null)
@@ -591,6 +598,9 @@ namespace DevExpress.Utils.Svg
 		public SvgImage(System.IO.Stream stream) : this(FromStream(stream).Data)
 		{
 		}
+
+		/// <summary>The picture as a raster image where one is asked for (a module's bar button): blank, as SVG is not drawn here.</summary>
+		public static implicit operator System.Drawing.Image(SvgImage image) => image == null ? null : new System.Drawing.Bitmap(32, 32);
 	}
 }
 
@@ -783,6 +793,9 @@ namespace DevExpress.Utils
 		public DevExpress.Utils.Svg.SvgImage this[string name] => System.Linq.Enumerable.FirstOrDefault(images, i => i.Key == name).Value;
 
 		public void Add(string name, DevExpress.Utils.Svg.SvgImage image) => images.Add(new KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>(name, image));
+
+		/// <summary>Adds an image of the suite's own image library by its path (blank here, as the library's pictures are).</summary>
+		public void Add(string name, string imageUri) => images.Add(new KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>(name, new DevExpress.Utils.Svg.SvgImage(new byte[0])));
 
 		/// <summary>The named image as a picture of ImageSize; SVG is not drawn here, so the picture is blank (null for a name not held).</summary>
 		public Image GetImage(string name, DevExpress.Utils.Design.ISvgPaletteProvider palette) => this[name] == null ? null : new Bitmap(ImageSize.Width, ImageSize.Height);

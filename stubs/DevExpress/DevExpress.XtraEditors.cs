@@ -1357,6 +1357,10 @@ namespace DevExpress.XtraEditors
 	{
 		public SimpleButton() { ImageOptions = new SimpleButtonImageOptions(this); }
 
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+		public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
+
 		public SimpleButtonImageOptions ImageOptions { get; }
 
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
@@ -2063,7 +2067,7 @@ namespace DevExpress.XtraEditors
 
 		public CheckedListBoxControl()
 		{
-			Items = new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection(base.Items);
+			Items = new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection(base.Items, this);
 			base.ItemCheck += (s, e) =>
 			{
 				ItemChecking?.Invoke(this, e);
@@ -2089,6 +2093,13 @@ namespace DevExpress.XtraEditors
 		}
 
 		public int CheckedItemsCount => CheckedIndices.Count;
+
+		/// <summary>The suite's border kinds: NoBorder is none, the others a single line.</summary>
+		public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default;
+			set => base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
 	}
 
 	/// <summary>An editor with a drop-down window (PopupForm) under it; closing it takes the window's ResultValue.</summary>
@@ -2247,7 +2258,16 @@ namespace DevExpress.XtraEditors.Controls
 
 		public string Description { get; set; }
 
-		public CheckState CheckState { get; set; }
+		private CheckState checkState;
+		internal CheckedListBox owner;
+		internal int index;
+
+		/// <summary>The item's check mark; for an item read from a list box's items, the box's own mark of that row.</summary>
+		public CheckState CheckState
+		{
+			get => owner != null ? owner.GetItemCheckState(index) : checkState;
+			set { if (owner != null) owner.SetItemCheckState(index, value); else checkState = value; }
+		}
 
 		public override string ToString() => Description ?? Value?.ToString() ?? string.Empty;
 	}
@@ -2257,13 +2277,26 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		private readonly CheckedListBox.ObjectCollection items;
 
-		internal CheckedListBoxItemCollection(CheckedListBox.ObjectCollection items) { this.items = items; }
+		private readonly CheckedListBox owner;
+
+		internal CheckedListBoxItemCollection(CheckedListBox.ObjectCollection items, CheckedListBox owner = null) { this.items = items; this.owner = owner; }
 
 		public int Count => items.Count;
 
-		public object this[int index] => items[index];
+		/// <summary>The row as an item whose CheckState is the box's mark of the row.</summary>
+		public CheckedListBoxItem this[int index]
+		{
+			get
+			{
+				CheckedListBoxItem item = items[index] as CheckedListBoxItem ?? new CheckedListBoxItem(items[index]);
+				if (owner != null) { item.owner = owner; item.index = index; }
+				return item;
+			}
+		}
 
 		public int Add(object item) => items.Add(item);
+
+		public int Add(object value, string description) => items.Add(new CheckedListBoxItem(value, description));
 
 		public void AddRange(object[] range) => items.AddRange(range);
 
@@ -2277,7 +2310,7 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors
 {
-	public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+	public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, BeforeText, AfterText, AboveText, BelowText }
 }
 
 namespace DevExpress.XtraEditors

@@ -6,7 +6,7 @@ namespace AutoGraphReports
     /// Static lookup tables, keyed by resource strings, that turn a template variable and its table
     /// into the extra tables and fields the data query must load.
     /// </summary>
-    public static class ReportFieldsParser
+    public static partial class ReportFieldsParser
     {
         /// <summary>
         /// Fields loaded whenever a table in this map is used. Every entry carries the same four

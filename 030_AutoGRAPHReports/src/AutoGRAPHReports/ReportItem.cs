@@ -151,6 +151,11 @@ namespace AutoGraphReports
             return _CommandText;
         }
 
+        /// <summary>The group the item stands in (its parent; a top-level item is its own group).</summary>
+        public ReportItem ItmRepGroup => ReportsList.GetItemByID(ParentID) ?? this;
+
+        public string ItmRepIUID => ReportID;
+
 
     }
 }

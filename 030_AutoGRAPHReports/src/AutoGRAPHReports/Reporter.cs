@@ -248,6 +248,49 @@ namespace AutoGraphReports
         public string str_Format = " format.";
         [Translatable]
         public string str_Task = "Task ";
+        [Translatable]
+        public string str_ErrorText = "Error: ";
+        [Translatable]
+        public string str_ErrorTextBySystem = "System error: ";
+        [Translatable]
+        public string str_Reports = "Reports";
+
+        /// <summary>
+        /// A built-in style set: the report styles (BasicReportGenerator.AGStyles) in the enum's order, named
+        /// after it (the generators and the style painter find them so). Captions, group rows and footers
+        /// are written in mainColor, column captions and groups filled with it; even rows and the page
+        /// fill take subColor; data rows stay white.
+        /// </summary>
+        public static AGStyleCollection CreateStyleCollection(Guid guid, Color mainColor, Color subColor)
+        {
+            StyleCollection styles = new StyleCollection();
+            foreach (BasicReportGenerator.AGStyles kind in Enum.GetValues(typeof(BasicReportGenerator.AGStyles)))
+            {
+                Style style = new Style { Name = kind.ToString(), Fill = new SolidFill(Color.White), TextFill = new SolidFill(Color.Black) };
+                switch (kind)
+                {
+                    case BasicReportGenerator.AGStyles.AG_Report_Caption:
+                    case BasicReportGenerator.AGStyles.AG_Report_SubCaption:
+                    case BasicReportGenerator.AGStyles.AG_Report_Footer:
+                    case BasicReportGenerator.AGStyles.AG_Page_Footer:
+                        style.TextFill = new SolidFill(mainColor);
+                        break;
+                    case BasicReportGenerator.AGStyles.AG_Data_Caption:
+                    case BasicReportGenerator.AGStyles.AG_Group:
+                        style.Fill = new SolidFill(mainColor);
+                        style.TextFill = new SolidFill(Color.White);
+                        break;
+                    case BasicReportGenerator.AGStyles.AG_Even_Data:
+                    case BasicReportGenerator.AGStyles.AG_Even_Data_Left:
+                    case BasicReportGenerator.AGStyles.AG_Even_Data_Right:
+                    case BasicReportGenerator.AGStyles.AG_Fill:
+                        style.Fill = new SolidFill(subColor);
+                        break;
+                }
+                styles.Add(style);
+            }
+            return new AGStyleCollection(guid, styles);
+        }
 
 
     }

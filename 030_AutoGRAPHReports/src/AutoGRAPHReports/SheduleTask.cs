@@ -68,7 +68,7 @@ namespace AutoGraphReports
 
         public bool needZip { get; set; }
 
-        public List<string> EmailList { get; set; }
+        public string[] EmailList { get; set; }
 
         /// <summary>True: mail through SMTPServer:MailPort as MailAddress; ConnectionType 1 is SSL.</summary>
         public bool MailOwnSettings { get; set; }
@@ -82,7 +82,7 @@ namespace AutoGraphReports
         {
             SheduledTimes = new List<TimeSpan>();
             SReportsList = new List<SheduledReport>();
-            EmailList = new List<string>();
+            EmailList = new string[0];
             IsActive = true;
         }
 
