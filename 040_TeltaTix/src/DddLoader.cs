@@ -14,7 +14,7 @@ namespace TeltaTix
     /// <summary>
     /// Обработчик протокола DDD1.0
     /// </summary>
-	public class DddLoader: DataLoader.IDataLoader
+	public partial class DddLoader: DataLoader.IDataLoader
 	{
 		/// <summary>
 		/// Every instance shares the static token repository and loader creator below, so access
@@ -389,7 +389,7 @@ namespace TeltaTix
 					// One server request per device, made in array order.
 					files = fileManager.GetDeviceFileList(id, type);
 				}
-				catch (DataLoaderException e)
+				catch (ServerProtocol.Universal.DataLoaderException e)
 				{
 					// Only FileNotExists is treated as "nothing to list". That device gets no key
 					// in the result. Any other server error propagates and discards the lists
@@ -462,7 +462,7 @@ namespace TeltaTix
 						// request items are ignored.
 						files = fileManager.GetDeviceFiles(id, cType, type.Select(x => x.FileName));
 					}
-					catch (DataLoaderException e)
+					catch (ServerProtocol.Universal.DataLoaderException e)
 					{
 						// FileNotExists skips the whole device and source group and yields nothing
 						// for it. Other errors end the enumeration.
@@ -529,7 +529,7 @@ namespace TeltaTix
 						// Length field of the request is not sent.
 						fileManager.AddDeviceFiles(id, cType, type.Select(x => new CommonFile(x.FileName, x.Data)));
 					}
-					catch (DataLoaderException e)
+					catch (ServerProtocol.Universal.DataLoaderException e)
 					{
 						// FileNotExists drops the group silently, and no responses are yielded for
 						// its files. Any other error ends the enumeration with the earlier groups
@@ -904,7 +904,7 @@ namespace TeltaTix
 		/// <param name="UTCFrom">Время начала сбора фотографий.</param>
 		/// <param name="UTCTo">Время окончания сбора фотографий.</param>
 		/// <param name="cameraType">Тип камеры.</param>
-		public PhotoRequestResult PhotoRequestCreate(int deviceId, DateTime UTCFrom, DateTime UTCTo, CameraType cameraType = CameraType.FH02)
+		public PhotoRequestResult PhotoRequestCreate(int deviceId, DateTime UTCFrom, DateTime UTCTo, ServerProtocol.CameraType cameraType = ServerProtocol.CameraType.Local)
         {
 			throw new System.NotImplementedException();
 		}
@@ -938,7 +938,7 @@ namespace TeltaTix
 		/// <param name="deviceId">Серийный номер прибора.</param>
 		/// <param name="cameraId">Номер камеры.</param>
 		/// <param name="cameraType">Тип камеры.</param>
-		public PhotoRequestResult PhotoMake(int deviceId, int cameraId, CameraType cameraType = CameraType.FH02)
+		public PhotoRequestResult PhotoMake(int deviceId, int cameraId, ServerProtocol.CameraType cameraType = ServerProtocol.CameraType.Local)
         {
 			throw new System.NotImplementedException();
 		}
@@ -950,7 +950,7 @@ namespace TeltaTix
 		/// <param name="deviceId">Серийный номер прибора.</param>
 		/// <param name="cameraId">Номер камеры.</param>
 		/// <param name="cameraType">Тип камеры.</param>
-		public Task<PhotoRequestResult> PhotoMakeAsync(int deviceId, int cameraId, CameraType cameraType = CameraType.FH02)
+		public Task<PhotoRequestResult> PhotoMakeAsync(int deviceId, int cameraId, ServerProtocol.CameraType cameraType = ServerProtocol.CameraType.Local)
         {
 			throw new System.NotImplementedException();
 		}

@@ -410,6 +410,9 @@ namespace DataLoader
 	[Flags]
 	public enum UserRights
 	{
+		/// <summary>A plain user: none of the rights below (040's .ddd loader reports it).</summary>
+		User = 0,
+
 		/// <summary>
 		/// Право на создание пользователей.
 		/// </summary>

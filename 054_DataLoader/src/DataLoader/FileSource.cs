@@ -11,6 +11,11 @@ namespace DataLoader
         DevFiles = 2,
         Conf = 4,
         Messages = 8,
-        FromDevFiles = 16
+        FromDevFiles = 16,
+        // the tachograph memories 040's .ddd loader lists (its own catalogs, which 069's file managers do not map)
+        MemoryCartridge = 32,
+        ExternalMemory = 64,
+        IntrenalMemory = 128,
+        UserRoutes = 256
     }
 }

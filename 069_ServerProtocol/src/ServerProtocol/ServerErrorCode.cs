@@ -26,5 +26,9 @@ namespace ServerProtocol
         UnpackError             = 0xD,
 
         NoConnect               = 0x64,
+        /// <summary>
+        /// The asked file or catalog is not on the server (040's .ddd loader skips such a device).
+        /// </summary>
+        FileNotExists           = 0xE,
     }
 }

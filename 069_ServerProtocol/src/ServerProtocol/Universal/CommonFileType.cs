@@ -24,5 +24,14 @@ namespace ServerProtocol.Universal
         /// Сообщения устройству.
         /// </summary>
         DeviceMessage   = 3,
+
+        /// <summary>
+        /// The tachograph memories and the user routes (040's .ddd loader): no file manager here maps them
+        /// to a catalog of its protocol.
+        /// </summary>
+        MemoryCartridge = 4,
+        ExternalFlash   = 5,
+        InternalFlash   = 6,
+        UserRoutes      = 7,
     }
 }
