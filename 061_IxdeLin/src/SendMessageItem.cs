@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace IxdeLin
 {
-    public class SendMessageItem : IMessageGateServiceRequest
+    public partial class SendMessageItem : IMessageGateServiceRequest
     {
         /// <summary>
         /// Serialized as the enum's number under the default settings, so the values in ChannelType
@@ -49,6 +49,10 @@ namespace IxdeLin
         public const string HDR_ORG_ID = "X-Schema-Org-ID";
         public const string HDR_ORG_NAME = "X-Schema-Org-Name";
         public const string HDR_SYSTEM_ID = "X-System-ID";
+        // the names 023's senders give the scheme, product and version headers
+        public const string SchemeID = HDR_ORG_UID;
+        public const string SchemeProduct = HDR_SW;
+        public const string SchemeProductVersion = HDR_SW_VERSION;
 
         public string Name { get; set; }
         public string Value { get; set; }
@@ -64,7 +68,7 @@ namespace IxdeLin
         }
     }
 
-    public class SendMessageFile
+    public partial class SendMessageFile
     {
         public string Name { get; set; }
         public string Content { get; set; }

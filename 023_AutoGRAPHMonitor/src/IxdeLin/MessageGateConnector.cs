@@ -106,6 +106,8 @@ namespace IxdeLin
         }
     }
 
+// SendMessageItem/Header/File: built in 061 (the lower part), which holds these copies' members too.
+#if MESSAGE_GATE_SECOND_COPY
     public sealed class SendMessageItem
     {
         public ChannelType Channel { get; set; }
@@ -223,6 +225,7 @@ namespace IxdeLin
         }
     }
 
+#endif
     public class SendMessageResponse
     {
         public string Error { get; set; }
