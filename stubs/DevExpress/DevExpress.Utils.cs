@@ -771,7 +771,7 @@ namespace DevExpress.Utils.Design
 namespace DevExpress.Utils
 {
 	/// <summary>SVG images by name, in the order added.</summary>
-	public class SvgImageCollection : Component
+	public class SvgImageCollection : Component, ISupportInitialize
 	{
 		private readonly List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>> images = new List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>>();
 
@@ -801,6 +801,14 @@ namespace DevExpress.Utils
 		public Image GetImage(string name, DevExpress.Utils.Design.ISvgPaletteProvider palette) => this[name] == null ? null : new Bitmap(ImageSize.Width, ImageSize.Height);
 
 		public void Clear() => images.Clear();
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 	}
 }
 

@@ -1425,9 +1425,17 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A panel that a popup editor shows in its drop-down window.</summary>
-	public class PopupContainerControl : Panel
+	public class PopupContainerControl : Panel, ISupportInitialize
 	{
 		public PopupContainerEdit OwnerEdit { get; internal set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 	}
 
 	/// <summary>A colour editor whose value may be kept as the colour's ARGB integer (Properties.StoreColorAsInteger).</summary>
@@ -2093,6 +2101,15 @@ namespace DevExpress.XtraEditors
 		}
 
 		public int CheckedItemsCount => CheckedIndices.Count;
+
+		/// <summary>The suite's box takes multiple selection; the WinForms box under it refuses it, so a multiple mode is kept
+		/// and the box selects one row.</summary>
+		public new SelectionMode SelectionMode
+		{
+			get => selectionMode;
+			set { selectionMode = value; base.SelectionMode = value == SelectionMode.None ? SelectionMode.None : SelectionMode.One; }
+		}
+		private SelectionMode selectionMode = SelectionMode.One;
 
 		/// <summary>The suite's border kinds: NoBorder is none, the others a single line.</summary>
 		public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
