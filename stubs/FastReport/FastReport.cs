@@ -657,11 +657,26 @@ namespace FastReport
 		public LineStyle Style { get; set; }
 
 		public Border Clone() => (Border)MemberwiseClone();
+
+		/// <summary>Draws the border's lines around rect in its colour and width.</summary>
+		public void Draw(FRPaintEventArgs e, RectangleF rect)
+		{
+			using (var pen = new Pen(Color, Width))
+			{
+				if ((Lines & BorderLines.Left) != 0) e.Graphics.DrawLine(pen, rect.Left, rect.Top, rect.Left, rect.Bottom);
+				if ((Lines & BorderLines.Right) != 0) e.Graphics.DrawLine(pen, rect.Right, rect.Top, rect.Right, rect.Bottom);
+				if ((Lines & BorderLines.Top) != 0) e.Graphics.DrawLine(pen, rect.Left, rect.Top, rect.Right, rect.Top);
+				if ((Lines & BorderLines.Bottom) != 0) e.Graphics.DrawLine(pen, rect.Left, rect.Bottom, rect.Right, rect.Bottom);
+			}
+		}
 	}
 
 	public abstract class FillBase
 	{
 		public abstract FillBase Clone();
+
+		/// <summary>The brush that paints the fill over rect (FastReport.Fills.cs holds the other kinds).</summary>
+		public virtual Brush CreateBrush(RectangleF rect) => new SolidBrush(Color.Transparent);
 	}
 
 	public class SolidFill : FillBase
@@ -679,6 +694,8 @@ namespace FastReport
 		public Color Color { get; set; }
 
 		public override FillBase Clone() => new SolidFill(Color);
+
+		public override Brush CreateBrush(RectangleF rect) => new SolidBrush(Color);
 	}
 
 	/// <summary>A named set of border, fill, font and text colour.</summary>
