@@ -16,6 +16,11 @@ namespace DataLoader
         Forne = Messages,
         ForneIn = Messages,
         Mis = DevFiles,
-        MisIn = FromDevFiles
+        MisIn = FromDevFiles,
+        // the tachograph memories 040's .ddd loader lists (its own catalogs, which 069's file managers do not map)
+        MemoryCartridge = 32,
+        ExternalMemory = 64,
+        IntrenalMemory = 128,
+        UserRoutes = 256
     }
 }
