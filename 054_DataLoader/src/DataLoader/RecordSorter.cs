@@ -8,7 +8,7 @@ using NLog;
 
 namespace DataLoader
 {
-    public class RecordSorter
+    public partial class RecordSorter : IDataSortHandler
     {
         /// <summary>
         /// Records dated on or before this threshold are treated as invalid timestamps and left out

@@ -16,6 +16,8 @@ namespace BINParser
 		public bool CRCValid;
 		public bool TimeValid;
 		public uint Inputs;
+		/// <summary>The record's position in its file.</summary>
+		public int Index;
 
 		/// <summary>The record is a main (navigation) record of the device.</summary>
 		public bool IsDevMain => TypeId == RecordType.Main;
