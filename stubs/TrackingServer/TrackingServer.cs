@@ -52,10 +52,10 @@ namespace TrackingServer
         private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
         private readonly object _sync = new object();
 
-        public TrackingServer(TrackingProtocol protocol)
+        public TrackingServer(TrackingProtocol protocol, int port = 0)
         {
             _protocol = protocol;
-            _listener = new TcpListener(IPAddress.Loopback, 0);
+            _listener = new TcpListener(IPAddress.Loopback, port);
             _listener.Start();
             _thread = new Thread(Serve) { IsBackground = true, Name = "TrackingServer" };
             _thread.Start();
@@ -84,6 +84,29 @@ namespace TrackingServer
                 files.Add(new KeyValuePair<DateTime, byte[]>(date.Date, data));
                 files.Sort((a, b) => a.Key.CompareTo(b.Key));
             }
+        }
+
+        /// <summary>
+        /// The devices of a data folder as the program's loader writes it (054's DataDiskWriter): a folder per device named
+        /// by its serial number (seven digits), holding its day files "serial-yyMMdd.bin"; each becomes a device (no
+        /// password) with those days. Returns the serial numbers.
+        /// </summary>
+        public int[] AddFolder(string folder)
+        {
+            var serials = new List<int>();
+            foreach (var dir in Directory.GetDirectories(folder))
+            {
+                if (!int.TryParse(Path.GetFileName(dir), out int serial)) continue;
+                AddDevice(serial, null);
+                serials.Add(serial);
+                foreach (var file in Directory.GetFiles(dir, "*.bin"))
+                {
+                    var name = Path.GetFileNameWithoutExtension(file);
+                    if (DateTime.TryParseExact(name.Substring(name.IndexOf('-') + 1), "yyMMdd", null, System.Globalization.DateTimeStyles.None, out var day))
+                        AddFile(serial, day, File.ReadAllBytes(file));
+                }
+            }
+            return serials.ToArray();
         }
 
         public void AddUser(string name, string password, uint permissions, params int[] devices)

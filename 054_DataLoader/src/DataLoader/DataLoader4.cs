@@ -103,6 +103,12 @@ namespace DataLoader
             }
         }
 
+        /// <summary>The devices the server gives the user.</summary>
+        public override GetDeviceListResult GetDeviceList(string userName)
+        {
+            return new GetDeviceListResult(0, client().GetDevices(null).SelectMany(p => p).Select(p => p.SerialNumber));
+        }
+
         public override Version GetServerVersion() { return client().GetServerVersion(null); }
 
         public override void SetRouteStatus(int deviceId, int Status) { client().SetRouteStatus(deviceId, Status, null, null); }
