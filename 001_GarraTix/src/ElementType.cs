@@ -187,5 +187,9 @@ namespace GarraTix
 		point = Point,
 		route = Route,
 		DataTask = Task,
+		// the module's own settings, as 036's data base and offline provider modules name them (their 035/037 twins read
+		// the same settings at Module)
+		Local = Module,
+		LocalServer = Module,
 	}
 }

@@ -92,6 +92,9 @@ namespace GarraTix
 
 		bool NeedDetectMobileCHP(DataArrays data);
 
+		// the news that the sources changed (the data base's provider tells the handler linked to it, naming itself)
+		void InvalidSources(IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid);
+
 		// the arrays of the entries startPos..endPos as a stage (the device selector passes the call on to the handler)
 		Array[] GetStageArray(IZennoDor shellProvider, int startPos, int endPos, DataArrays arrays, bool findUsingValues);
 	}

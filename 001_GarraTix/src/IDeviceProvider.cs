@@ -8,5 +8,10 @@ namespace GarraTix
 	/// </summary>
 	public interface IDeviceProvider : IAutoGRAPHModule
 	{
+		// the devices the provider reaches, and the news that the data base's sources changed (the data base's provider
+		// asks and tells each device provider linked to it)
+		IDeviceAccessInfo GetDevAccessInfo(IZennoDor shellProvider);
+
+		void InvalidSources(IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid);
 	}
 }

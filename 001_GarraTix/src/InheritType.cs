@@ -43,5 +43,7 @@ namespace GarraTix
 		Self = Individual,
 		ThisItem = Individual,
 		justThis = Individual,
+		// the default reading (036's data base module; its 035 base reads the same settings with none given)
+		DefaultOrMP = None,
 	}
 }

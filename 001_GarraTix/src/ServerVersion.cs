@@ -16,5 +16,7 @@ namespace GarraTix
 		DirectCustom,
 		RemCustom,
 		OnlineDeviceProvider,
+		// the devices of the offline (USB) reader, as 036's offline provider names its host
+		AG1,
 	}
 }

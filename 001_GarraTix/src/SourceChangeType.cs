@@ -11,6 +11,14 @@ namespace GarraTix
 		DataSourceTableChanged,
 		NewDataReceived,
 		NewHistoricalDataReceived,
+		// the data base module: its device access to read again, its data folder saved to or changed from outside, its
+		// photo folder and the administrative elements changed; the offline (USB) provider's devices plugged or unplugged
+		DbChanged,
+		SavedChange,
+		ExternalChange,
+		Photo,
+		Administrative,
+		LocalDevices,
 		ProcessTableChanged,
 		SourceChangeByUser,
 		ViewerSourceHaveChanged,

@@ -23,7 +23,7 @@ namespace Tests.Data2
         public void Dispose() => Directory.Delete(root, true);
 
         private static DeviceRecord Main(DateTime t, int i) =>
-            new DeviceRecord { TypeId = RecordType.Main, DT = t.AddMinutes(i), DATA_1 = 55000000 + i, DATA_2 = 37000000 + i, ATTR = 8 };
+            new DeviceRecord { TypeId = RecordType.Main, DT = t.AddMinutes(i), DATA_1 = 55000000 + i, DATA_2 = 37000000 + i };
 
         private string WriteDay(string folder, int serial, DateTime day, int count)
         {
@@ -68,8 +68,8 @@ namespace Tests.Data2
                 // the second day grows on the server; the next request names the last file and its length
                 using (var fs = new FileStream(grows, FileMode.Append)) Main(day2.AddHours(8), 2).WriteEntireRecord(fs);
                 server.AddFolder(source);
-                var more = Download(loader, writer, loader.CreateRequest(1001, null, "150324", 32));
-                Assert.Equal(16, more.Where(r => r.IsSuccess).Sum(r => r.ServerFileLength - r.ClientFileLength));
+                var more = Download(loader, writer, loader.CreateRequest(1001, null, "150324", 24));
+                Assert.Equal(12, more.Where(r => r.IsSuccess).Sum(r => r.ServerFileLength - r.ClientFileLength));
                 Assert.Equal(6, AbstractLoader.ReadFiles(new[] { data }, 1001).Count());
                 Assert.Equal(File.ReadAllBytes(grows), File.ReadAllBytes(Path.Combine(data, "0001001", "0001001-240315.bin")));
 

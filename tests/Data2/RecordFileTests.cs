@@ -18,8 +18,8 @@ namespace Tests.Data2
 
         public void Dispose() => Directory.Delete(dir, true);
 
-        private static DeviceRecord Rec(RecordType type, DateTime dt, long d1, long d2, int attr = 0, int flags = 0) =>
-            new DeviceRecord { TypeId = type, DT = dt, DATA_1 = d1, DATA_2 = d2, ATTR = attr, FLAGS = flags };
+        private static DeviceRecord Rec(RecordType type, DateTime dt, long d1, long d2, int attr = 0, int flags = 0, bool sbin = false) =>
+            new DeviceRecord { TypeId = type, DT = dt, DATA_1 = d1, DATA_2 = d2, ATTR = attr, FLAGS = flags, IsSBIN = sbin };
 
         private static void Write(string path, IEnumerable<DeviceRecord> records)
         {
@@ -31,13 +31,13 @@ namespace Tests.Data2
         public void WrittenRecords_ReadBackAsTheirTypes_WithTheirValues()
         {
             var t = new DateTime(2024, 3, 14, 8, 0, 0, DateTimeKind.Utc);
-            var path = Path.Combine(dir, "0001001-140324.bin");
+            var path = Path.Combine(dir, "0001001-140324.sbin");
             Write(path, new[]
             {
-                Rec(RecordType.Main, t, 55750000, 37616667, attr: 0x80 | 9, flags: 5),
-                Rec(RecordType.DeviceCANRec, t.AddSeconds(1), 1234, 0, attr: 2, flags: 1),
-                Rec(RecordType.LLSData, t.AddSeconds(2), 700 | 800 << 16, 0, flags: 3),
-                Rec(RecordType.DeviceData, t.AddSeconds(3), 17, 2),
+                Rec(RecordType.Main, t, 55750000, (1 << 29) - 37616667, attr: 0x80 | 9, flags: 5, sbin: true),
+                Rec(RecordType.DeviceCANRec, t.AddSeconds(1), 1234, 2, sbin: true),
+                Rec(RecordType.LLSData, t.AddSeconds(2), 700 | 800 << 14, 0x3FFF | 0x3FFF << 14, sbin: true),
+                Rec(RecordType.DeviceData, t.AddSeconds(3), 17, 2, sbin: true),
             });
 
             var items = AbstractLoader.LoaderByFileName(path).Items;
@@ -46,7 +46,7 @@ namespace Tests.Data2
             var main = Assert.IsType<DeviceMainRecord>(items[0]);
             Assert.Equal(t, main.DT);
             Assert.Equal(55.75, main.Latitude, 6);
-            Assert.Equal(37.616667, main.Longitude, 6);
+            Assert.Equal(-37.616667, main.Longitude, 6);
             Assert.Equal(9, main.HDOP);
             Assert.True(main.PossibleSpeedError);
             Assert.Equal(5u, main.Inputs);
@@ -72,9 +72,11 @@ namespace Tests.Data2
         {
             var t = new DateTime(2024, 3, 14, 8, 0, 0, DateTimeKind.Utc);
             var path = Path.Combine(dir, "0001001-140324.bin");
-            Write(path, Enumerable.Range(0, 3).Select(i => Rec(RecordType.Main, t.AddMinutes(i), i, i)));
+            Write(path, Enumerable.Range(0, 3).Select(i => Rec(RecordType.Main, t.AddMinutes(i), i, i, attr: 7)));
             var bytes = File.ReadAllBytes(path);
-            bytes[16 + 9] ^= 0x40; // the second record's DATA_1
+            Assert.Equal(36, bytes.Length); // BIN records are 12 bytes, without ATTR and FLAGS
+            Assert.Equal(0, AbstractLoader.LoaderByFileName(path).Items[0].ATTR);
+            bytes[12 + 9] ^= 0x40; // the second record's DATA_1
             File.WriteAllBytes(path, bytes.Concat(new byte[5]).ToArray()); // and a torn tail
 
             Assert.Equal(new[] { true, false, true }, AbstractLoader.LoaderByFileName(path).Items.Select(r => r.CRCValid));

@@ -18,6 +18,8 @@ namespace BINParser
 		public uint Inputs;
 		/// <summary>The record's position in its file.</summary>
 		public int Index;
+		/// <summary>The record is of the SBIN form (16 bytes, with ATTR and FLAGS), as read from or to be written to an SBIN file.</summary>
+		public bool IsSBIN;
 
 		/// <summary>The record is a main (navigation) record of the device.</summary>
 		public bool IsDevMain => TypeId == RecordType.Main;

@@ -7,6 +7,11 @@ namespace ZennoDor.Modules.OfflineDeviceProvider
   {
     DontDelete,
     Offer,
-    WithoutOffer
+    WithoutOffer,
+    // what 036's offline provider sheet offers for the device's data once read: remove it from the data base, move it
+    // to the backup, or keep it from being removed
+    REMOVE_FROM_DATABASE,
+    MOVE_TO_BACKUP,
+    FORBID_REMOVE
   }
 }

@@ -16,6 +16,7 @@ using IAutoGRAPHModule = GarraTix.UI.IAutoGRAPHModule;
 using IZennoDor = GarraTix.UI.IZennoDor;
 using IDeviceDataBase = GarraTix.UI.IDeviceDataBase;
 using ServerLog = GarraTix.ServerLog;
+using ModIndSettings = ZennoDor.Modules.DeviceDataBase.ModIndSettings;
 
 namespace ZennoDor.UI.Modules.DeviceDataBase
 {

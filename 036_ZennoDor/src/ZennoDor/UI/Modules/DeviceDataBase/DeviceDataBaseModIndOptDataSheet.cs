@@ -57,7 +57,7 @@ namespace ZennoDor.UI.Modules.DeviceDataBase
 			{
 			if (e.SettingsObject is ModIndSettings sp)
 				{
-				shell = e.ShellProvider;
+				shell = (IZennoDor)e.ShellProvider;
 				userDataFolder = ((IZennoDor)(e.ShellProvider)).UserDataFolder;
 				btnDataFolder.Text = ((IZennoDor)(e.ShellProvider)).GetAbsoluteFileName(userDataFolder, sp.dataFolder, false);
 				lblRelativeTo.Text = $"{str_RelativeTo}{ResourceStrings.DecryptString(":", 59800)}{userDataFolder}";

@@ -29,7 +29,7 @@ namespace ZennoDor.UI.Modules.DeviceDataBase
 			if (!(e.SettingsObject is ModIndSettings ModSetings))
 				return;
 
-			Shell = e.ShellProvider;
+			Shell = (IZennoDor)e.ShellProvider;
 
 			shelldir	= Shell.UserDataFolder;
 			photoFolder.Text = e.ShellProvider.GetAbsoluteFileName(

@@ -14,9 +14,10 @@ namespace ZennoDor.UI.Modules.OfflineDeviceProvider
 	using ZennoDor.Classes;
 	using System.IO;
 	using DevExpress.XtraBars;
+	using IDeviceProvider = GarraTix.UI.IDeviceProvider;
 
 	/// <summary>Represent. offline provider module.</summary>
-	public sealed class OfflineDeviceProvider : ZennoDor.Modules.OfflineDeviceProvider.OfflineDeviceProvider, IDeviceProvider, IBarItems, IServerInfo
+	public sealed partial class OfflineDeviceProvider : ZennoDor.Modules.OfflineDeviceProvider.OfflineDeviceProvider, IDeviceProvider, IBarItems, IServerInfo
     {
         #region Fields
 

@@ -4,6 +4,8 @@ using ZennoDor;
 using ZennoDor.Modules.OnlineDeviceProvider;
 using System.Collections.Generic;
 using System.Linq;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
+using IDeviceProvider = GarraTix.IDeviceProvider;
 
 namespace ZennoDor.UI.Classes.ModuleProviders
 {
