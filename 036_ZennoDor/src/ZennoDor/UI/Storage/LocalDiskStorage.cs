@@ -20,7 +20,7 @@ using Trinet.Core.IO.Ntfs;
 
 namespace ZennoDor.UI.Storage
 {
-   public class LocalDiskStorage : IStorage
+   public partial class LocalDiskStorage : IStorage
    {
       private readonly ILogger logger;
       private readonly StorageHelper storageHelper;
@@ -239,7 +239,7 @@ namespace ZennoDor.UI.Storage
             for (Int32 i = 0; i < numArray.Length; i++)
             {
                Int32 h = numArray[i];
-               DirectoryInfo info = new DirectoryInfo(Path.Combine(path, h.ToString("D8")));
+               DirectoryInfo info = new DirectoryInfo(Path.Combine(path, h.ToString("D7")));
                if (!info.Exists)
                   continue;
                List<SourceInfo> sources = new List<SourceInfo>();
@@ -319,7 +319,7 @@ namespace ZennoDor.UI.Storage
             for (Int32 i = 0; i < numArray.Length; i++)
             {
                Int32 h = numArray[i];
-               DirectoryInfo info = new DirectoryInfo(Path.Combine(path, h.ToString("D8")));
+               DirectoryInfo info = new DirectoryInfo(Path.Combine(path, h.ToString("D7")));
                if (!info.Exists)
                   continue;
                List<SourceInfo> sources = new List<SourceInfo>();
@@ -355,7 +355,7 @@ namespace ZennoDor.UI.Storage
 
       private String GetFilePath(String path, Int32 headerId, String fileName)
       {
-         String baseDir = Path.GetFullPath(Path.Combine(path, headerId.ToString("D8")));
+         String baseDir = Path.GetFullPath(Path.Combine(path, headerId.ToString("D7")));
          String fullPath = Path.GetFullPath(Path.Combine(baseDir, fileName));
          String prefix = Path.TrimEndingDirectorySeparator(baseDir) + Path.DirectorySeparatorChar;
          if (!fullPath.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
