@@ -108,5 +108,20 @@ namespace Tests.Data2
             Assert.True(File.Exists(day1) && File.Exists(day2));
             Assert.True(File.Exists(Path.Combine(dir, "0028888.invalid")));
         }
+
+        [Fact]
+        public void SortAll_RebuildsTheWeeksFromEveryUnsortedFile_AndDropsInvalidTimes()
+        {
+            var unsorted = Path.Combine(dir, "unsorted");
+            Directory.CreateDirectory(unsorted);
+            var monday = new DateTime(2024, 10, 28, 10, 0, 0, DateTimeKind.Utc);
+            Write(Path.Combine(unsorted, "0028888-041124.bin"), new[] { Rec(RecordType.Main, monday.AddDays(7), 3, 3) });
+            Write(Path.Combine(unsorted, "0028888-281024.bin"), new[] { Rec(RecordType.Main, monday.AddDays(1), 2, 2), Rec(RecordType.Main, monday, 1, 1), Rec(RecordType.Main, new DateTime(2001, 1, 1), 9, 9) });
+
+            new RecordSorter(NLog.LogManager.GetLogger("test"), "unsorted").ResortBinariesAll(28888, dir, unsorted, Path.Combine(unsorted, "0028888-041124.bin"));
+
+            Assert.Equal(new[] { 1L, 2L }, AbstractLoader.LoaderByFileName(Path.Combine(dir, "0028888-241028.bin")).Items.Select(r => r.DATA_1));
+            Assert.Equal(new[] { 3L }, AbstractLoader.LoaderByFileName(Path.Combine(dir, "0028888-241104.bin")).Items.Select(r => r.DATA_1));
+        }
     }
 }

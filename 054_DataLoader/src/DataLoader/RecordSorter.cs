@@ -104,7 +104,7 @@ namespace DataLoader
         public void ResortBinariesAll(int serial, string deviceDirectory, string unsortedDirectory, string lastFileFullName)
         {
             // files is a lazy query, so it is enumerated twice and every file is parsed twice.
-            var files = Directory.EnumerateFiles(unsortedDirectory, FILE_MASK).SelectMany(p => BINParser.AbstractLoader.LoaderByFileName(p).Items);
+            var files = Directory.EnumerateFiles(unsortedDirectory, serial.ToString("D7") + FILE_MASK).SelectMany(p => BINParser.AbstractLoader.LoaderByFileName(p).Items);
 
             var valid_data = files.Where(p => ((DeviceRecordLite)p).DT > INVALID_DT_THRESHOLD).OrderBy(p => ((DeviceRecordLite)p).DT).ThenBy(p => p.Index).ToArray();
             var invalid_data = files.Where(p => ((DeviceRecordLite)p).DT <= INVALID_DT_THRESHOLD).OrderBy(p => ((DeviceRecordLite)p).DT).ThenBy(p => p.Index).ToArray();
