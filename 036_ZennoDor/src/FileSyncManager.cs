@@ -145,7 +145,7 @@ internal sealed class FileSyncManager
                     GlobalSettings.LogError("Ошибка получения списка файлов:\r\n" + exception.Message, exception);
                     if (ownerForm != null && ownerForm.IsHandleCreated)
                         XtraMessageBox.Show(String.Format(this.loadErrorMessage, (exception is DataLoaderException) ? (exception as DataLoaderException).ErrorCode.ToString() : exception.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return new FileListResult() { FileList = new SyncFileItem[0] };
+                    return new FileListResult() { Files = new SyncFileItem[0] };
                 }
 
                 var getFileListResult = task.Result;
@@ -262,7 +262,7 @@ internal sealed class FileSyncManager
                     this.FetchLocalFilesInfo(itemMap);
                 }
 
-                return new FileListResult() { FileList = resp, UserRights = getFileListResult.UserRights };
+                return new FileListResult() { Files = resp, Rights = getFileListResult.UserRights };
             });
     }
 
