@@ -123,6 +123,8 @@ namespace GarraTix
 		calcAlgorithmConfig,
 		font,
 		track,
+		// the system level of the administrative window (its system options; the time zone selector's sheet is offered there)
+		System,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -187,5 +189,11 @@ namespace GarraTix
 		point = Point,
 		route = Route,
 		DataTask = Task,
+		// the main image selector's image sets, in the order it hands them to its sheet (devices, geofences, drivers,
+		// implements, tasks)
+		COMMAND = GeoFence,
+		N_CONTROLLER = Driver,
+		RELAY = Implement,
+		SERVER = Task,
 	}
 }

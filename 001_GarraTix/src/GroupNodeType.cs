@@ -24,6 +24,8 @@ namespace GarraTix
 		// a node that stands for no source (the element selector's "no sources" line)
 		RootTerminal = 3,
 		Saved = 4,
+		// the top node of an element list, above its groups (the properties registry's access walk starts there)
+		Root = 5,
 
 		// the names 035's element nodes use where 036's use Element and Group (a device node carries the element
 		// settings, number and serial number)
@@ -57,5 +59,8 @@ namespace GarraTix
 		GeoFence = Element,
 		Task = Element,
 		Step = Element,
+		// the graphs viewer's debug overlay: a node with children and a leaf
+		IntermediateNode = Group,
+		BottomNode = Element,
 	}
 }

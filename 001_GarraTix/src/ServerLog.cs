@@ -8,5 +8,7 @@ namespace GarraTix
 		Off,
 		On,
 		Disconnected,
+		// the informer's name: a host's log was disconnected (its loader is dropped)
+		Disconnect = Disconnected,
 	}
 }

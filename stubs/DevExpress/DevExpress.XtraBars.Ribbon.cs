@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-	public class GalleryItem
+	public partial class GalleryItem
 	{
 		public GalleryItem()
 		{
@@ -143,7 +143,7 @@ namespace DevExpress.XtraBars.Ribbon
 	}
 
 	/// <summary>Groups of items; finds an item by value.</summary>
-	public class BaseGallery
+	public partial class BaseGallery
 	{
 		public BaseGallery()
 		{
@@ -162,8 +162,8 @@ namespace DevExpress.XtraBars.Ribbon
 		public bool ShowToolTips { get; set; } = true;
 		public bool ShowItemText { get; set; }
 		public bool AllowAllUp { get; set; }
-		public System.Drawing.Size FixedImageSize { get; set; }
-		public System.Drawing.Size FixedHoverImageSize { get; set; }
+		public bool FixedImageSize { get; set; } = true;
+		public bool FixedHoverImageSize { get; set; } = true;
 
 		/// <summary>Raised when an item is checked or unchecked.</summary>
 		public event GalleryItemEventHandler ItemCheckedChanged;

@@ -2677,7 +2677,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>An editor that picks an item of its gallery (Properties.Gallery) by value.</summary>
-	public class PopupGalleryEdit : ComboBoxEdit
+	public partial class PopupGalleryEdit : ComboBoxEdit
 	{
 		public PopupGalleryEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
 		{

@@ -333,6 +333,8 @@ namespace DataLoader
 		HTTPS_Anonymous = 20,
 		HTTPS_Basic = 30,
 		SC = 1000,
+		// the first protocol version, as the informer and the online device provider name it
+		v1 = V3,
 	}
 
 	#region Опции доступа

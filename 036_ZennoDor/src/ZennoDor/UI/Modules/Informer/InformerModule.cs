@@ -3,6 +3,7 @@ using System.Linq;
 using GarraTix;
 using GarraTix.UI;
 using DataLoader;
+using ServerVersion = DataLoader.ServerVersion;
 
 namespace ZennoDor.UI.Modules.Informer
 {

@@ -67,6 +67,15 @@ namespace ZennoDor.UI.Modules.Informer
       this.Close();
     }
 
+    private void closeTimer_Tick(object sender, EventArgs e)
+    {
+      this.remainingTime -= this.timerStep;
+      if (this.remainingTime > TimeSpan.Zero)
+        return;
+      this.canClose = true;
+      this.Close();
+    }
+
     private void MsgBox_FormClosing(object sender, FormClosingEventArgs e)
     {
       if (!this.canClose)

@@ -12,6 +12,8 @@ namespace ZennoDor.UI.Modules.MainImageSelector
     using GarraTix.Extenders;
     using GarraTix.UI;
 using IZennoDor = GarraTix.UI.IZennoDor;
+using ImageCollection = GarraTix.Extenders.ImageCollection;
+using Images = GarraTix.Extenders.KeyedImages;
 
     using DevExpress.Utils;
     using DevExpress.XtraBars.Ribbon;

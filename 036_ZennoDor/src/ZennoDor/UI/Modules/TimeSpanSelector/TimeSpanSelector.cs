@@ -2,6 +2,7 @@ using System;
 using GarraTix;
 using GarraTix.UI;
 using ZennoDor.Modules.TimeSpanSelector;
+using ITimeSpanSelector = GarraTix.UI.ITimeSpanSelector;
 
 namespace ZennoDor.UI.Modules.TimeSpanSelector
 {

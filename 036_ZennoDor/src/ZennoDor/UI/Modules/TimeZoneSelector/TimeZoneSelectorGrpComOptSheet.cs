@@ -68,6 +68,18 @@ namespace ZennoDor.UI.Modules.TimeZoneSelector
             System.TimeZoneInfo.ClearCachedData();
         }
 
+        private void UseSystemTimeZoneCheckEdit_CheckedChanged(object sender, System.EventArgs e)
+        {
+            bool enabled = !useSystemTimeZoneCheckEdit.Checked;
+            timeZoneLabel.Enabled = enabled;
+            timeZoneLookUpEdit.Enabled = enabled;
+            if (!enabled)
+            {
+                System.TimeZoneInfo.ClearCachedData();
+                timeZoneLookUpEdit.EditValue = System.TimeZoneInfo.Local.Id;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using IZennoDor = GarraTix.UI.IZennoDor;
 using IAutoGRAPHModule = GarraTix.UI.IAutoGRAPHModule;
+using IViewersPlayer = GarraTix.UI.IViewersPlayer;
 
 #endregion
 
