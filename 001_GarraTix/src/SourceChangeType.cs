@@ -39,5 +39,7 @@ namespace GarraTix
 		VisibleRegion,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
+		// the time span selector's period changed: the viewers show the new one
+		RefreshUserInterface = SelectedPeriod,
 	}
 }

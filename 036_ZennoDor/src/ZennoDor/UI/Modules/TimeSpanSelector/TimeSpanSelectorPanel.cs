@@ -122,8 +122,8 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
             ViewSettings viewSettings = e.SettingsObject as ViewSettings;
             if (viewSettings != null)
             {
-                viewSettings.mode = (TimeSpanMode)timeSpanComboBox.EditValue;
-                if (viewSettings.mode == TimeSpanMode.Period)
+                viewSettings.mode = (GarraTix.TimeSpanMode)timeSpanComboBox.EditValue;
+                if ((TimeSpanMode)viewSettings.mode == TimeSpanMode.Period)
                 {
                     viewSettings.startDateTime = reportTimeSpan.startDateTime;
                     viewSettings.endDateTime = reportTimeSpan.endDateTime;
@@ -136,8 +136,8 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
             ViewSettings viewSettings = e.SettingsObject as ViewSettings;
             if (viewSettings != null)
             {
-                timeSpanComboBox.EditValue = viewSettings.mode;
-                if (viewSettings.mode == TimeSpanMode.Period)
+                timeSpanComboBox.EditValue = (TimeSpanMode)viewSettings.mode;
+                if ((TimeSpanMode)viewSettings.mode == TimeSpanMode.Period)
                 {
                     this.CHANGE_CONTENT(viewSettings.startDateTime, viewSettings.endDateTime);
                 }
@@ -221,8 +221,7 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
 
         private void UPDATE_DATETIME_EDITS()
         {
-            reportTimeSpan.startDateTime = startDate.DateTime.Date.Add(startTime.Time.TimeOfDay);
-            reportTimeSpan.endDateTime = endDate.DateTime.Date.Add(endTime.Time.TimeOfDay);
+            reportTimeSpan = new ReportTimeSpan(startDate.DateTime.Date.Add(startTime.Time.TimeOfDay), endDate.DateTime.Date.Add(endTime.Time.TimeOfDay));
         }
 
         private bool AutoInvokeCHANGE_CONTENT()
@@ -267,6 +266,64 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
             {
                 CHANGE_CONTENT(1);
             }
+        }
+
+        private void SET_LAST_30MINUTES() => SET_LAST_MINUTES(30);
+
+        private void SET_LAST_20MINUTES() => SET_LAST_MINUTES(20);
+
+        private void SET_LAST_10MINUTES() => SET_LAST_MINUTES(10);
+
+        private void SET_LAST_5MINUTES() => SET_LAST_MINUTES(5);
+
+        // the last minutes up to now, to the end of the day as the last 24 hours are
+        private void SET_LAST_MINUTES(int minutes)
+        {
+            DateTime now = DateTime.Now;
+            now = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, 0);
+            this.CHANGE_CONTENT(now.AddMinutes(-minutes), now.Date.AddDays(1.0));
+        }
+
+        // shows the period in the date and time editors, without taking it for the user's own period
+        private void CHANGE_CONTENT(DateTime start, DateTime end)
+        {
+            foreach (var edit in new DevExpress.XtraEditors.BaseEdit[] { startDate, startTime, endDate, endTime })
+                edit.EditValueChanged -= new EventHandler(timeSpanComboBox_EditValueChanged);
+            startDate.EditValue = start;
+            startTime.EditValue = start;
+            endDate.EditValue = end;
+            endTime.EditValue = end;
+            foreach (var edit in new DevExpress.XtraEditors.BaseEdit[] { startDate, startTime, endDate, endTime })
+                edit.EditValueChanged += new EventHandler(timeSpanComboBox_EditValueChanged);
+        }
+
+        // the user edited a bound of the period: it becomes a period of its own
+        private void timeSpanComboBox_EditValueChanged(object sender, EventArgs e)
+        {
+            timeSpanComboBox.EditValueChanged -= new EventHandler(AutoInvokeCHANGE_CONTENT);
+            timeSpanComboBox.EditValue = TimeSpanMode.Period;
+            timeSpanComboBox.EditValueChanged += new EventHandler(AutoInvokeCHANGE_CONTENT);
+            if (AutoInvokeCHANGE_CONTENT())
+                CHANGE_CONTENT(1);
+        }
+
+        // the spin buttons move the period by its own length, later (up) or earlier (down)
+        private void timeSpanComboBox_ButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            ButtonPredefines kind = e.Button.Kind;
+            if (kind != ButtonPredefines.SpinUp && kind != ButtonPredefines.SpinDown)
+                return;
+            AutoInvokeCHANGE_CONTENT();
+            System.TimeSpan span = reportTimeSpan.endDateTime - reportTimeSpan.startDateTime;
+            if (kind == ButtonPredefines.SpinUp)
+                CHANGE_CONTENT(reportTimeSpan.endDateTime, reportTimeSpan.endDateTime + span);
+            else
+                CHANGE_CONTENT(reportTimeSpan.startDateTime - span, reportTimeSpan.startDateTime);
+            UPDATE_DATETIME_EDITS();
+            timeSpanComboBox.EditValueChanged -= new EventHandler(AutoInvokeCHANGE_CONTENT);
+            timeSpanComboBox.EditValue = TimeSpanMode.Period;
+            timeSpanComboBox.EditValueChanged += new EventHandler(AutoInvokeCHANGE_CONTENT);
+            CHANGE_CONTENT(200);
         }
 
         private void CHANGE_CONTENT(int delay = 1)
