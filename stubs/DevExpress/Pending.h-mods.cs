@@ -1,6 +1,6 @@
 // Stand-in for DevExpress (not served by NuGet here), added by h-mods for 036's built-in modules: the popup gallery
 // editor's drop-down (Popup raised when its list opens; the drop-down form holds a control with the editor's gallery),
-// the gallery's checked item, and a gallery item scrolled into view (nothing to scroll: the list shows them all).
+// the gallery's checked item and its initialization (ISupportInitialize, nothing to do), and a gallery item scrolled into view (nothing to scroll: the list shows them all).
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -8,8 +8,16 @@ using DevExpress.XtraEditors.Popup;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-	public partial class BaseGallery
+	public partial class BaseGallery : System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
 		/// <summary>The first checked item (null when none is).</summary>
 		public GalleryItem GetCheckedItem() => GetAllItems().FirstOrDefault(i => i.Checked);
 	}

@@ -16,7 +16,7 @@ namespace ZennoDor.UI.Extenders
 		/// <param name="imageProps"></param>
 		/// <param name="collection"></param>
 		public static void addImageProperties(this List<ImageProperties> images, ElementImageProps imageProps, SortedDictionary<string, object> finalParams, bool addAlways,
-			GarraTix.Extenders.Images collection)
+			GarraTix.Extenders.KeyedImages collection)
 		{
 			if (!addAlways)
 			{

@@ -8,8 +8,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using GarraTix;
 using GarraTix.UI;
-using AGLib;
-using AutoGRAPH;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;

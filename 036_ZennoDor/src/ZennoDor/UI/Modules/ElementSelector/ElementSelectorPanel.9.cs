@@ -15,8 +15,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using BrariNo;
-using BrariNo.Port;
-using BrariNo.Serialization;
 namespace ZennoDor.UI.Modules.ElementSelector
 {
 	public partial class ElementSelectorPanel : ModuleControl

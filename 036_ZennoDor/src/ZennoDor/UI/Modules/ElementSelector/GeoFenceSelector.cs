@@ -23,6 +23,24 @@ namespace ZennoDor.UI.Modules.ElementSelector
         {
         }
 
+        // the selector's panel listing the geofences, and its own settings page (as its sibling selectors give theirs)
+        public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
+        {
+            switch (type)
+            {
+                case SettingsType.ModuleMain:
+                    var panel = new ElementSelectorPanel(ElementType.GeoFence);
+                    panel.Shell = baseShellProvider;
+                    panel.ApplyIndicatorSettings(modIndSettingsObject is { } ? ((IAutoGRAPHSettings[])modIndSettingsObject)[0] as ModIndSettings : null);
+                    return new ModuleControl[] { panel };
+                case SettingsType.ModuleIndividual:
+                    if (element == ElementType.Module)
+                        return new ModuleControl[] { new ElementSelectorModIndOptSheet(ElementType.GeoFence) };
+                    break;
+            }
+            return null;
+        }
+
         #region ZennoDor.Modules.ElementSelector.GeoFenceSelector
         public override void FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
         {

@@ -8,6 +8,7 @@ using GarraTix.Extenders;
 using GarraTix.UI;
 using ZennoDor.Modules.ElementSelector;
 using ZennoDor.UI.Extenders;
+using IImplementSelector = GarraTix.UI.IImplementSelector;
 
 namespace ZennoDor.UI.Modules.ElementSelector
 {

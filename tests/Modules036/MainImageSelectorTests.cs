@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using GarraTix;
+using Xunit;
+using ZennoDor.UI.Modules.MainImageSelector;
+
+namespace Tests.Modules036
+{
+	public class MainImageSelectorTests
+	{
+		private static GarraTix.UI.IZennoDor Shell() => Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
+
+		// a device group's sheet picks from the large device images; a module level gets no such sheet
+		[Fact]
+		public void MainImageSheetOfAGroupGetsTheLargeImagesOfItsElements()
+		{
+			var module = new MainImageSelector { largeDeviceImages = new GarraTix.Extenders.ImageCollection() };
+
+			var controls = module.GetModuleControls(Shell(), SettingsType.GrpCom, ElementType.Device, ModuleControlsFlags.None, null, null, null, null);
+
+			var sheet = Assert.IsType<MainImageSelectorGrpComOptSheet>(Assert.Single(controls));
+			Assert.Equal(ElementType.Device, sheet.ElementType);
+			Assert.Same(module.largeDeviceImages, sheet.TypeTwoImages);
+			Assert.Null(module.GetModuleControls(Shell(), SettingsType.GrpCom, ElementType.None, ModuleControlsFlags.None, null, null, null, null));
+		}
+	}
+}
