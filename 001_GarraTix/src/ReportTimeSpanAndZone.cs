@@ -1,6 +1,14 @@
 namespace GarraTix
 {
+	/// <summary>
+	/// A viewer's period as the viewers player plays it: the period (UTC), the moment its playing counts from, the time
+	/// zone its times are shown in, and the parks in it (which the player can skip).
+	/// </summary>
 	public class ReportTimeSpanAndZone
 	{
+		public ReportTimeSpan span = ReportTimeSpan.Empty;
+		public System.DateTime initDateTime;
+		public System.TimeZoneInfo zone = System.TimeZoneInfo.Utc;
+		public ReportTimeSpan[] parkSpans;
 	}
 }

@@ -37,6 +37,9 @@ namespace GarraTix
 		Data,
 		SelectedPeriod,
 		VisibleRegion,
+		// a trips selector's report changed, and its position in it (the viewers player follows both)
+		ReportChanged,
+		ReportPosChanged,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
 		// the time span selector's period changed: the viewers show the new one

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress (not served by NuGet here), added by h-mods for 036's built-in modules: the popup gallery
 // editor's drop-down (Popup raised when its list opens; the drop-down form holds a control with the editor's gallery),
-// the gallery's checked item and its initialization (ISupportInitialize, nothing to do), and a gallery item scrolled into view (nothing to scroll: the list shows them all).
+// the gallery's checked item and its initialization (ISupportInitialize, nothing to do), and a gallery item scrolled into view (nothing to scroll: the list shows them all). The behaviour manager (nothing attached).
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -63,6 +63,27 @@ namespace DevExpress.XtraEditors.Popup
 		public PopupGalleryForm(PopupGalleryEdit ownerEdit) : base(null)
 		{
 			Controls.Add(new PopupGalleryEditControl(ownerEdit.Properties.Gallery) { Dock = DockStyle.Fill });
+		}
+	}
+}
+
+namespace DevExpress.Utils.Behaviors
+{
+	/// <summary>The manager of a form's attached behaviours; none are attached here, so it keeps nothing.</summary>
+	public class BehaviorManager : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
+	{
+		public BehaviorManager()
+		{
+		}
+
+		public BehaviorManager(System.ComponentModel.IContainer container) => container?.Add(this);
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
 		}
 	}
 }

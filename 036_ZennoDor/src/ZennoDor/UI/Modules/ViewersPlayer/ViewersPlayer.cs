@@ -173,7 +173,7 @@ namespace ZennoDor.UI.Modules.ViewersPlayer
 
             if(panels[0] is ViewersPlayerPanel viewersPlayerPanel)
             {
-                rtsDict = ((IZennoDor)shellProvider).Viewers.GetCurrentTimeSpanAndZone(viewersPlayerPanel.PlayerRange, viewersPlayerPanel.MultiMode);
+                rtsDict = ((IZennoDor)shellProvider).Viewers.GetActivedTimeSpans(viewersPlayerPanel.PlayerRange, viewersPlayerPanel.MultiMode);
 
                 ((ViewersPlayerPanel)panels[0]).SetViewers(rtsDict);
             }
