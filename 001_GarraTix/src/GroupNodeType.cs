@@ -26,6 +26,8 @@ namespace GarraTix
 		Saved = 4,
 		// the top node of an element list, above its groups (the properties registry's access walk starts there)
 		Root = 5,
+		// a channel merged from others (the command sender offers no commands on it)
+		Merged = 6,
 
 		// the names 035's element nodes use where 036's use Element and Group (a device node carries the element
 		// settings, number and serial number)

@@ -43,5 +43,7 @@ namespace GarraTix
 		Self = Individual,
 		ThisItem = Individual,
 		justThis = Individual,
+		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)
+		OurDefaults = Inherit,
 	}
 }

@@ -1265,7 +1265,7 @@ namespace DevExpress.XtraTreeList
 	}
 
 	/// <summary>The selected nodes of a tree list, as they were when asked for; Add and Clear select and unselect.</summary>
-	public class TreeListSelection : System.Collections.ObjectModel.ReadOnlyCollection<DevExpress.XtraTreeList.Nodes.TreeListNode>
+	public partial class TreeListSelection : System.Collections.ObjectModel.ReadOnlyCollection<DevExpress.XtraTreeList.Nodes.TreeListNode>
 	{
 		public TreeListSelection(System.Collections.Generic.IList<DevExpress.XtraTreeList.Nodes.TreeListNode> nodes) : base(nodes)
 		{
@@ -1337,7 +1337,7 @@ namespace DevExpress.XtraTreeList
 	public delegate void AfterDragNodeEventHandler(object sender, AfterDragNodeEventArgs e);
 
 	/// <summary>A row being drawn: its node, bounds and appearance.</summary>
-	public class CustomDrawRowEventArgs : CustomDrawEventArgs
+	public partial class CustomDrawRowEventArgs : CustomDrawEventArgs
 	{
 		public CustomDrawRowEventArgs(TreeListNode node)
 		{
@@ -1691,7 +1691,7 @@ namespace DevExpress.XtraTreeList.Nodes.Operations
 	}
 
 	/// <summary>Runs an operation on every node of a tree, parents before their children.</summary>
-	public class TreeListNodesIterator
+	public partial class TreeListNodesIterator
 	{
 		private readonly TreeList treeList;
 

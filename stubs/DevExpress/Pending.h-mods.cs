@@ -1,6 +1,6 @@
 // Stand-in for DevExpress (not served by NuGet here), added by h-mods for 036's built-in modules: the popup gallery
 // editor's drop-down (Popup raised when its list opens; the drop-down form holds a control with the editor's gallery),
-// the gallery's checked item and its initialization (ISupportInitialize, nothing to do), and a gallery item scrolled into view (nothing to scroll: the list shows them all). The behaviour manager (nothing attached).
+// the gallery's checked item and its initialization (ISupportInitialize, nothing to do), and a gallery item scrolled into view (nothing to scroll: the list shows them all). The behaviour manager (nothing attached). The tree list helpers namespace (imported only). The tree list: all its nodes, a drawn row, selecting several nodes, and a drag's target and place.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -84,6 +84,104 @@ namespace DevExpress.Utils.Behaviors
 
 		public void EndInit()
 		{
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList.Utils
+{
+	/// <summary>The tree list's helpers (named by the code's usings only).</summary>
+	public static class TreeListUtils
+	{
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class CustomDrawRowEventArgs
+	{
+		/// <summary>The row being drawn (its node).</summary>
+		public RowInfo RowInfo => new RowInfo(Node);
+
+		/// <summary>Draws the row as the tree would (the list draws its rows itself here).</summary>
+		public void DefaultDraw()
+		{
+		}
+	}
+
+	/// <summary>A drawn row of the tree list.</summary>
+	public class RowInfo
+	{
+		public RowInfo(Nodes.TreeListNode node) => Node = node;
+
+		public Nodes.TreeListNode Node { get; }
+	}
+
+	public partial class TreeListSelection
+	{
+		public void Add(System.Collections.Generic.IEnumerable<Nodes.TreeListNode> nodes)
+		{
+			foreach (var node in nodes)
+				Add(node);
+		}
+	}
+
+	/// <summary>Where a dragged node would go: before, after or into the node under the mouse.</summary>
+	public enum DragInsertPosition
+	{
+		None,
+		AsChild,
+		Before,
+		After
+	}
+
+	/// <summary>A drag over the tree: the node under the mouse and where the dragged node would go.</summary>
+	public class DXDragEventArgs : System.EventArgs
+	{
+		public DXDragEventArgs(Nodes.TreeListNode targetNode, DragInsertPosition position)
+		{
+			TargetNode = targetNode;
+			DragInsertPosition = position;
+		}
+
+		public Nodes.TreeListNode TargetNode { get; }
+
+		public DragInsertPosition DragInsertPosition { get; }
+	}
+
+	public partial class TreeList
+	{
+		/// <summary>The node under the mouse of the drag and the place the dragged node would take there (into it, in
+		/// the middle of its row; before or after it, near the row's top or bottom).</summary>
+		public DXDragEventArgs GetDXDragEventArgs(System.Windows.Forms.DragEventArgs e)
+		{
+			var point = PointToClient(new System.Drawing.Point(e.X, e.Y));
+			var item = GetItemAt(point.X, point.Y);
+			var node = item?.Tag as Nodes.TreeListNode;
+			if (node == null)
+				return new DXDragEventArgs(null, DragInsertPosition.None);
+			int offset = point.Y - item.Bounds.Top, height = System.Math.Max(1, item.Bounds.Height);
+			var position = offset < height / 4 ? DragInsertPosition.Before : offset > height * 3 / 4 ? DragInsertPosition.After : DragInsertPosition.AsChild;
+			return new DXDragEventArgs(node, position);
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList.Nodes.Operations
+{
+	public partial class TreeListNodesIterator
+	{
+		/// <summary>Every node of the tree, each before its children.</summary>
+		public System.Collections.Generic.IEnumerable<TreeListNode> All => Walk(treeList.Nodes);
+
+		private static System.Collections.Generic.IEnumerable<TreeListNode> Walk(TreeListNodes nodes)
+		{
+			foreach (TreeListNode node in nodes)
+			{
+				yield return node;
+				foreach (var child in Walk(node.Nodes))
+					yield return child;
+			}
 		}
 	}
 }

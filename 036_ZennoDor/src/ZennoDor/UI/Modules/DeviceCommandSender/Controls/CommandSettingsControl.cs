@@ -63,6 +63,18 @@ namespace ZennoDor.UI.Modules.DeviceCommandSender.Controls
             commandsEditor.Commands = button != null ? button.Commands : null;
         }
 
+        // empties the editors without writing into the item shown
+        private void ResetEditors()
+        {
+            var item = currentItem;
+            currentItem = null;
+            captionTextEdit.Text = string.Empty;
+            descriptionTextEdit.Text = string.Empty;
+            beginGroupCheckEdit.Checked = false;
+            commandsEditor.Commands = string.Empty;
+            currentItem = item;
+        }
+
         private void CaptionTextEdit_EditValueChanged(object sender, EventArgs e)
         {
             if (currentItem == null)

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CD.BIN.Pages.Configs;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 

@@ -242,6 +242,17 @@ namespace ZennoDor.UI.Modules.DeviceCommandSender.Controls
         /// <summary>
         /// Создает новый пункт меню
         /// </summary>
+        private TreeListNode NewCommandItem()
+        {
+            var command = new ContextBarButton { Caption = str_NewCommand };
+
+            var newCommandItem = AddItem(command, GetSelectedItem());
+
+            tlItems.FocusedNode = newCommandItem;
+
+            return newCommandItem;
+        }
+
         private TreeListNode NewMenuItem()
         {
             var menu = new ContextBarMenu(str_NewMenu, false);

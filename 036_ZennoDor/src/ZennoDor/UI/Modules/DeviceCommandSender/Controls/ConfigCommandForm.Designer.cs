@@ -43,6 +43,13 @@ namespace ZennoDor.UI.Modules.DeviceCommandSender.Controls
         }
 
 
+        // the command catalogue of the device configurator is not in the code: the list starts empty, and the OK
+        // button waits for a command that is complete
+        private void ConfigCommandForm_Load(object sender, EventArgs e)
+        {
+            this.UpdateTeCommand();
+        }
+
         private void cc_CommandTextChanged(object sender, EventArgs e)
         {
             this.UpdateTeCommand();

@@ -24,6 +24,16 @@ namespace ZennoDor.UI.Modules.DeviceCommandSender.Controls.Parameters
             InitializeComponent();
         }
 
+        protected EnumParameterControl(EnumParameter<T> parameter)
+            : base(parameter)
+        {
+            InitializeComponent();
+            _parameter = parameter;
+            lookUpEdit1.Properties.DataSource = parameter.Values;
+            lookUpEdit1.Properties.DisplayMember = nameof(EnumParameterValue<T>.Description);
+            lookUpEdit1.Properties.ValueMember = nameof(EnumParameterValue<T>.Value);
+        }
+
         private void LookUpEdit1_EditValueChanged(object sender, EventArgs e)
         {
             OnValueChanged();
