@@ -241,7 +241,7 @@ namespace DevExpress.XtraEditors.Repository
 		public bool ShowSizeGrip { get; set; } = true;
 	}
 
-	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
+	public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
 	{
 		public virtual TextEditStyles TextEditStyle { get; set; }
 

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress (not served by NuGet here), added by h-mods for 036's built-in modules: the popup gallery
 // editor's drop-down (Popup raised when its list opens; the drop-down form holds a control with the editor's gallery),
-// the gallery's checked item and its initialization (ISupportInitialize, nothing to do), and a gallery item scrolled into view (nothing to scroll: the list shows them all). The behaviour manager (nothing attached). The tree list helpers namespace (imported only). The tree list: all its nodes, a drawn row, selecting several nodes, and a drag's target and place.
+// the gallery's checked item and its initialization (ISupportInitialize, nothing to do), and a gallery item scrolled into view (nothing to scroll: the list shows them all). The behaviour manager (nothing attached). The tree list helpers namespace (imported only). The tree list: all its nodes, a drawn row, selecting several nodes, and a drag's target and place. The printing links namespace (imported only); the drawing of an editor's buttons.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -182,6 +182,53 @@ namespace DevExpress.XtraTreeList.Nodes.Operations
 				foreach (var child in Walk(node.Nodes))
 					yield return child;
 			}
+		}
+	}
+}
+
+namespace DevExpress.XtraPrintingLinks
+{
+	/// <summary>A link that prints several links one after another (named by the code's usings only).</summary>
+	public class CompositeLink
+	{
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	/// <summary>The drawing of an editor's button: the button drawn (hiding it leaves it out).</summary>
+	public class CustomDrawButtonEventArgs : System.EventArgs
+	{
+		public CustomDrawButtonEventArgs(EditorButton button) => Info = new EditorButtonObjectInfoArgs(button);
+
+		public EditorButtonObjectInfoArgs Info { get; }
+
+		public bool Handled { get; set; }
+	}
+
+	/// <summary>What is known of a button being drawn.</summary>
+	public class EditorButtonObjectInfoArgs
+	{
+		public EditorButtonObjectInfoArgs(EditorButton button) => Button = button;
+
+		public EditorButton Button { get; }
+	}
+
+	public delegate void CustomDrawButtonEventHandler(object sender, CustomDrawButtonEventArgs e);
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItemButtonEdit
+	{
+		/// <summary>Raised for each button before the editor shows its buttons (a button made invisible is not shown).</summary>
+		public event DevExpress.XtraEditors.Controls.CustomDrawButtonEventHandler CustomDrawButton;
+
+		/// <summary>Asks the handlers of CustomDrawButton about each button.</summary>
+		public void RaiseCustomDrawButtons()
+		{
+			foreach (DevExpress.XtraEditors.Controls.EditorButton button in Buttons)
+				CustomDrawButton?.Invoke(this, new DevExpress.XtraEditors.Controls.CustomDrawButtonEventArgs(button));
 		}
 	}
 }

@@ -18,6 +18,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraPrinting;
 using NLog;
 using DevExpress.XtraBars;
+using PopupMenuShowingEventArgs = DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs;
 // ReSharper disable ArrangeAccessorOwnerBody
 // ReSharper disable ArrangeModifiersOrder
 // ReSharper disable SuggestBaseTypeForParameter
