@@ -2,8 +2,9 @@ namespace ZennoDor.Classes
 {
     public partial class GlobalSettings
     {
-        /// <summary>The directory separator, as 036's sync, updater and extenders name it (DirectorySeparator).</summary>
-        public static char DSC => DirectorySeparator;
+        /// <summary>The separator of 036's sync, updater and extenders: the scheme server's file names and the code's
+        /// paths use the Windows one (MONO_IOMAP maps such paths under Mono).</summary>
+        public const char DSC = '\\';
 
         /// <summary>The scheme server's folders of schemes and maps, as FileSyncManager's file prefixes name them.</summary>
         public const string SYNCDIR = @"device-configs";
