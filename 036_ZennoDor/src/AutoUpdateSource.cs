@@ -4,6 +4,7 @@ using System.Linq;
 using System.IO;
 using System.Text.RegularExpressions;
 using DataLoader;
+using ServerVersion = DataLoader.ServerVersion;
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.UI.Classes.AutoUpdater;

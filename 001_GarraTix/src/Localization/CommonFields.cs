@@ -7,7 +7,7 @@ namespace GarraTix.Localization
     /// Common localized words (units of time and distance, the names of calculated values); the language files fill the fields
     /// by name, and they are empty until then.
     /// </summary>
-    public class CommonFields
+    public partial class CommonFields
     {
         public string str_Days = "";
         public string str_HoursShort = "";
