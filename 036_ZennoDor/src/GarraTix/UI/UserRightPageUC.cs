@@ -237,7 +237,7 @@ internal class RightStateCalculator : RightSourceBase
             yield break;
 
         ObjectAssignment assignment;
-        if (!scheme.ObjectAssignments.TryGetValue(objectId, out assignment))
+        if (!scheme.AllItems.TryGetValue(objectId, out assignment))
             yield break;
 
         // Sections are walked from the nearest enclosing section up to the top. Each is marked

@@ -6,6 +6,8 @@ namespace ServerProtocol.Universal
 	public enum RightState
 	{
 		Forbidden = 0,
-		Allowed = 1
+		Allowed = 1,
+		// 036's rights calculator's name of a forbidden right
+		Deny = Forbidden
 	}
 }

@@ -11,6 +11,15 @@ namespace ServerProtocol.Universal
 		None = 0,
 		Inherited = 1,
 		Forbidden = 2,
-		Allowed = 4
+		Allowed = 4,
+		// the names 036's scheme rights manager and sync give the same states
+		Granted = Allowed,
+		Allow = Allowed,
+		Prohibited = Forbidden,
+		Deny = Forbidden,
+		Denied = Forbidden,
+		Inherit = Inherited,
+		Unknown = Inherited,
+		Undefined = Inherited
 	}
 }

@@ -40,6 +40,8 @@ namespace ServerProtocol.Universal
 		SchemeRead = 36,
 		SchemeWrite = 37,
 		SchemeDelete = 38,
-		SchemeChangeRights = 39//AKA   SchemeEdit
+		SchemeChangeRights = 39,//AKA   SchemeEdit
+		// 036's rights calculator's name of the right to open a scheme
+		SchemeAccess = SchemeRead
 	}
 }

@@ -33,7 +33,7 @@ internal abstract class TreeMivotixObjectAdvBase : MivotixObjectAdv, INotifyProp
                 state |= RightAssignedState.NotAssigned;
             }
 
-            if (_userRights != null && _userRights.HasAssignedRights) {
+            if (_userRights != null && _userRights.HasAssignedRights != RightAssignedState.None) {
                 state |= RightAssignedState.Assigned;
             }
         } else {
@@ -43,7 +43,7 @@ internal abstract class TreeMivotixObjectAdvBase : MivotixObjectAdv, INotifyProp
 
             // A scheme object's rights sit inside its scheme's entry, looked up by SchemeId and
             // then by the object's own Id.
-            if (_combinedRights != null && _combinedRights.wwj.TryGetValue(schemeItem.Id, out var _resourceRights) && _resourceRights.HasAssignedRights) state |= RightAssignedState.Assigned;
+            if (_combinedRights != null && _combinedRights.AllItems.TryGetValue(schemeItem.Id, out var _resourceRights) && _resourceRights.HasAssignedRights != RightAssignedState.None) state |= RightAssignedState.Assigned;
         }
 
         if (Children.Any(child => child.HasAssignedRights(item) != RightAssignedState.NotAssigned)) {

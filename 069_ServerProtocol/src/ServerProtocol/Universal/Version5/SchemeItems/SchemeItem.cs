@@ -50,6 +50,13 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         [JsonProperty("rights", DefaultValueHandling = DefaultValueHandling.Ignore)]
         public List<UserRight> Rights { get; set; } = new List<UserRight>();
 
+        // the section's name and kind, which 036's scheme rights manager and sync show and keep
+        [JsonProperty("name")]
+        public string Name { get; set; }
+
+        [JsonProperty("type")]
+        public SectionType SectionType { get; set; }
+
         public override Guid ContentId => Id;
 
         public override string ContentFilename => null;
