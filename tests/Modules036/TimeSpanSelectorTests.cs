@@ -7,9 +7,21 @@ using UiTimeSpanSelector = ZennoDor.UI.Modules.TimeSpanSelector.TimeSpanSelector
 
 namespace Tests.Modules036
 {
-	public class TimeSpanSelectorTests
+	public class TimeSpanSelectorTests : IDisposable
 	{
-		private static (UiTimeSpanSelector, ModuleControl, GarraTix.UI.IZennoDor) Open()
+		private readonly List<(UiTimeSpanSelector, GarraTix.UI.IZennoDor, System.Windows.Forms.Form)> opened = new List<(UiTimeSpanSelector, GarraTix.UI.IZennoDor, System.Windows.Forms.Form)>();
+
+		// closed as the program closes the module (its refresh timer stops), so no tick comes after the test
+		public void Dispose()
+		{
+			foreach (var (module, shell, form) in opened)
+			{
+				module.Close(shell);
+				form.Dispose();
+			}
+		}
+
+		private (UiTimeSpanSelector, ModuleControl, GarraTix.UI.IZennoDor) Open()
 		{
 			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
 			var module = new UiTimeSpanSelector();
@@ -18,6 +30,7 @@ namespace Tests.Modules036
 			var form = new System.Windows.Forms.Form();
 			form.Controls.Add(panel);
 			form.Show();
+			opened.Add((module, shell, form));
 			return (module, panel, shell);
 		}
 
