@@ -49,6 +49,9 @@ namespace GarraTix
 		/// <summary>The date of the loader's file.</summary>
 		public DateTime dateTime => source?.dateTime ?? default;
 
+		// the data base the file's source came from (the data viewer lists it per file)
+		public Guid dataBaseGuid => source?.dataBaseGuid ?? Guid.Empty;
+
 		/// <summary>The number of records read.</summary>
 		public int count => items?.Count ?? 0;
 

@@ -68,7 +68,7 @@ namespace ZennoDor.Modules.DataViewer
 	/// <summary>
 	/// Вспомогательный класс для информации о файле
 	/// </summary>
-	internal sealed class FileItem
+	public sealed class FileItem
 	{
 		/// <summary>
 		/// Конструктор

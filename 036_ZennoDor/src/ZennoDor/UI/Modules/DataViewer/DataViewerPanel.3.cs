@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using GarraTix;
+using FileItem = ZennoDor.Modules.DataViewer.FileItem;
 using GarraTix.UI.ModuleProviders;
 using BINParser;
 

@@ -3,6 +3,7 @@ namespace ZennoDor.UI.Modules.DataViewer
     using System;
     using System.Windows.Forms;
     using GarraTix;
+    using FileItem = ZennoDor.Modules.DataViewer.FileItem;
     using GarraTix.UI;
     using DevExpress.Data;
     using DevExpress.XtraBars;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GarraTix.UI;
+using FileItem = ZennoDor.Modules.DataViewer.FileItem;
 using ModuleControl = GarraTix.ModuleControl;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
