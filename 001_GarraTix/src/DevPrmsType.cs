@@ -66,6 +66,8 @@ namespace GarraTix
 		// the same lists under the names the data handler and the calculation settings use
 		TaskDependent = TskDependent,
 		FinalPrms = Final,
+		// the final parameters the graphs viewer shows for the current device
+		ParamsToDisplay = Final,
 		TabularPrms = Table,
 		TripPrms = Trip,
 		crdIndepTabPrm = CrdIndependent,

@@ -21,5 +21,7 @@ namespace GarraTix
 		Size16x16 = ImageList16x16,
 		// the medium images, as the viewer provider and the report name them
 		Normal = Medium,
+		// the 16-pixel images the graphs viewer asks the parameters with
+		BIG_16 = ImageList16x16,
 	}
 }

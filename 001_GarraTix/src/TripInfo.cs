@@ -9,7 +9,7 @@ namespace GarraTix
 	/// its status parameters, the track's default colour, where its geometry begins and ends, and the
 	/// implements' tracks and polygons of the processed areas.
 	/// </summary>
-	public class TripInfo
+	public partial class TripInfo
 	{
 		public Circles[] circles;
 		public Coordinates[] lines;

@@ -21,6 +21,9 @@ namespace GarraTix.ModuleProviders
 
 		SourceInfo[] GetSourcesInfo(Guid guid);
 		OnlineInfo[] GetOnlineInfoArray(Guid guid);
+		// what the viewers draw for a device or group (its images, colours, zone), and the routes of a device
+		ViewProperties GetGroupOrElementProps(ElementType element, Guid guid, OnlineInfo onlineInfo);
+		DevPrmsRouteInfo[] GetDevPrmsRouteInfoArray(Guid guid);
 		DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(DevPrmsType type, ImagesSize imagesSize);
 		DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(Guid guid, DevPrmsType type, ImagesSize imagesSize);
 		AGBandInfo[] GetDevPrmBands(DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth);

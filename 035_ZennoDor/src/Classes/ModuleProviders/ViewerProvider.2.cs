@@ -66,6 +66,17 @@ namespace ZennoDor.Classes.ModuleProviders
             }, typeof(IViewer));
         }
 
+        // a device's or group's view, as the device selector the viewer links to gives it
+        public ViewProperties GetGroupOrElementProps(ElementType element, Guid guid, OnlineInfo onlineInfo)
+        {
+            return WithLinked<IDeviceSelector, ViewProperties>((selector, shell) => selector.GetGroupOrDeviceProps(shell, guid, onlineInfo), null);
+        }
+
+        public DevPrmsRouteInfo[] GetDevPrmsRouteInfoArray(Guid guid)
+        {
+            return WithLinked<IDeviceSelector, DevPrmsRouteInfo[]>((selector, shell) => selector.GetDevPrmsRouteInfoArray(shell, guid), null);
+        }
+
         public OnlineInfo[] GetOnlineInfoArray(Guid guid)
         {
             return WithLinked<IDeviceSelector, OnlineInfo[]>((selector, shell) => selector.GetOnlineInfoArray(shell, guid), null);

@@ -117,7 +117,7 @@ namespace ZennoDor.UI.Modules.GraphsViewer
                 ColorMatrix defaultMatrix = new ColorMatrix();
                 foreach (var item in pr.images)
                 {
-                    System.Drawing.Image img = item.image as System.Drawing.Image;
+                    System.Drawing.Image img = (item as GarraTix.UI.ImageProperties)?.image;
                     lock (img)
                     {
                         ColorMatrix cm = item.hue == ColorExtenders.noHue ? defaultMatrix : item.hue.getColorMatrix();
