@@ -15,7 +15,6 @@ namespace ZennoDor.UI.Modules.ValuesIndicator {
     using GarraTix;
     using GarraTix.UI;
     using ZennoDor.Modules.ValuesIndicator;
-    using USBDevices;
     using BrariNo;
     using BrariNo.SystemConfiguration;
     using DataLoader;
