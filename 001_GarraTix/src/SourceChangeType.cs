@@ -48,7 +48,12 @@ namespace GarraTix
 		// a source was added to a device, a source's state changed (008's chat refreshes its devices)
 		SourceAdded,
 		SourceState,
+		// a trips selector's report changed, and its position in it (the viewers player follows both)
+		ReportChanged,
+		ReportPosChanged,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
+		// the time span selector's period changed: the viewers show the new one
+		RefreshUserInterface = SelectedPeriod,
 	}
 }
