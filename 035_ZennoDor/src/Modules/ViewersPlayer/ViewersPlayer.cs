@@ -15,6 +15,15 @@ namespace ZennoDor.Modules.ViewersPlayer
 
         public static Regex regex;
 
+        // the speeds the player's list offers (how many times faster than real time the track plays), and the
+        // bounds a typed speed is held in; nothing else sets them
+        static ViewersPlayer()
+        {
+            speeds = new[] { 1, 2, 5, 10, 30, 60, 120, 300, 600, 1800, 3600 };
+            speedmin = speeds[0];
+            speedmax = speeds[speeds.Length - 1];
+        }
+
         protected Dictionary<Guid, ReportTimeSpanAndZone> rtsDict;
 
         void IAutoGRAPHModule.Initialize(IZennoDor a)
