@@ -63,11 +63,18 @@ namespace GarraTix
 		Float = 1L << 42,
 		RS485core = 1L << 43,
 		Bluetooth = 1L << 44,
+		// the device's own parameters and its sensors (the lists the settings service and the map's node loader ask for)
+		Parameter = 1L << 45,
+		Sensor = 1L << 46,
+		// the final fields with fixed places (the last positions and the report's fixed fields)
+		FinalFieldsFixed = 1L << 47,
+		// 071's rule parameters: the device's, the extended (added) tabular ones, the final ones
+		DEV = Device,
+		EXT = 1L << 48,
+		FINAL = Final,
 		// the same lists under the names the data handler and the calculation settings use
 		TaskDependent = TskDependent,
 		FinalPrms = Final,
-		// the final parameters the graphs viewer shows for the current device
-		ParamsToDisplay = Final,
 		TabularPrms = Table,
 		TripPrms = Trip,
 		crdIndepTabPrm = CrdIndependent,

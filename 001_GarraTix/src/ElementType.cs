@@ -123,6 +123,11 @@ namespace GarraTix
 		calcAlgorithmConfig,
 		font,
 		track,
+		// the fuel tanks' sensor zones and the signal levels whose elements a status can name (004's last-online items)
+		SensorZone,
+		SignalLevel,
+		// the scheme itself (its own settings, as 004's settings service saves and refreshes them)
+		Scheme,
 		// the system level of the administrative window (its system options; the time zone selector's sheet is offered there)
 		System,
 
@@ -189,6 +194,22 @@ namespace GarraTix
 		point = Point,
 		route = Route,
 		DataTask = Task,
+		// "no particular setup stage", as 004's settings service names it
+		Empty = None,
+		// the element lists as 004's module loader names them
+		MODULES = Module,
+		DEVICES = Device,
+		GEOFENCES = GeoFence,
+		DRIVERS = Driver,
+		IMPLEMENTS = Implement,
+		TASKS = Task,
+		// the names 014's fields processing uses: the field (element and whole-field divider), the implement, and the
+		// dividers of its panel (the whole field; each device's track strip; each implement's pieces)
+		FIELD = Field,
+		DEVPARAM = Implement,
+		Re = Field,
+		Dg = Zone,
+		Wr = Piece,
 		// the main image selector's image sets, in the order it hands them to its sheet (devices, geofences, drivers,
 		// implements, tasks)
 		COMMAND = GeoFence,

@@ -9,7 +9,7 @@ using System.Configuration;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using CommonFields = ZennoDor.Classes.GlobalSettings.CommonFields;
+using static ZennoDor.Classes.GlobalSettings;
 
 internal static partial class AppBootstrap
 {
@@ -40,14 +40,14 @@ internal static partial class AppBootstrap
             SchemeLoadingResult result;
             try
             {
-                result = await App.LoadScheme(schemeId, isNewScheme);
+                result = await App.LoadSchemeInternalAsync(schemeId, isNewScheme);
             }
             catch (WrappedException e)
             {
                 ZennoDor.Classes.GlobalSettings.LogFatal("Program.StartUpProcedure.MainForm.LoadScheme: {0}", e, null);
                 schemeId = Guid.Empty;
                 isNewScheme = false;
-                result = await App.LoadScheme(schemeId, isNewScheme);
+                result = await App.LoadSchemeInternalAsync(schemeId, isNewScheme);
             }
 
             ApplyOpeningResult(App.OpeningResult, App.OptionsViewSettings);
@@ -89,12 +89,12 @@ internal static partial class AppBootstrap
         ZennoDor.ConstructorSettings constructorSettings = settingsStore?.ConstructorSettings ?? new ZennoDor.ConstructorSettings();
         ZennoDor.TranslatorSettings translatorSettings = settingsStore?.TranslatorSettings ?? new ZennoDor.TranslatorSettings();
 
-        DefaultConstructorSettings = constructorSettings;
-        if (DefaultConstructorSettings.Visible)
+        ConstructorOptions = constructorSettings;
+        if (ConstructorOptions.Visible)
             MainWindow.ShowConstructors();
 
-        TranslatorSettings = translatorSettings;
-        if (TranslatorSettings.Visible)
+        TranslatorOptions = translatorSettings;
+        if (TranslatorOptions.Visible)
             MainWindow.ShowTranslators();
 
         RightToLeft rightToLeft = MainWindow.RightToLeft;

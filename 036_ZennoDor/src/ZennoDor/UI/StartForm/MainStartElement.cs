@@ -160,7 +160,7 @@ namespace ZennoDor.UI.StartForm
                 return;
 
             OnSchemeOpening();
-            await AppBootstrap.OpenSchemeAsync(customScheme.Id, customScheme.AgScheme == AppBootstrap.AppSettings.CurrentScheme ? LoadMode.Forced : LoadMode.ShowDialogIfNotOpen, AppBootstrap.MainWindow.Owner);
+            await AppBootstrap.OpenScheme(customScheme.Id, customScheme.AgScheme == AppBootstrap.AppSettings.CurrentScheme ? LoadMode.Forced : LoadMode.ShowDialogIfNotOpen, AppBootstrap.MainWindow.Owner);
         }
 
         private CustomAgScheme GetSelectedScheme()
@@ -175,7 +175,7 @@ namespace ZennoDor.UI.StartForm
             if (Scheme == null)
                 return;
 
-            if (XtraMessageBox.Show(this, string.Format(str_RemoveSchemeQuestion, Scheme._Caption), AppBootstrap.AppSettings.GetLocalizedApplicationName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            if (XtraMessageBox.Show(this, string.Format(str_RemoveSchemeQuestion, Scheme.Caption), AppBootstrap.AppSettings.GetLocalizedApplicationName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return;
 
             if (Scheme == AppBootstrap.AppSettings.CurrentScheme)
