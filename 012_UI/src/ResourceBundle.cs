@@ -84,9 +84,10 @@ internal partial class ResourceBundle : ICredentialsRequester, IDisposable
 
 			// Drains permits under the same lock as the queue so the count matches the now-empty
 			// queue.
+			// (the processing task may take a permit between the count and the wait: the wait does not block)
 			while (semaphoreSlim.CurrentCount > 0)
 			{
-				semaphoreSlim.Wait();
+				semaphoreSlim.Wait(0);
 			}
 		}
 	}
