@@ -7,6 +7,6 @@ namespace GarraTix
 	/// Called by a storage for each data source it finds (a file of a device's data or routes): adds the source's info to
 	/// the list (written from its callers in 004's readers and the storages of 035-037).
 	/// </summary>
-	public delegate void AddSourceInfoDelegate(List<SourceInfo> sources, string fileName, long size, DateTime date, int serialNumber,
-		BinFormatType format, SourceType sourceType, IZennoDor shell);
+	public delegate void AddSourceInfoDelegate(List<SourceInfo> sources, string fileName, long size, DateTime date, int serialNo,
+		BinFormatType formatType, SourceType type, IZennoDor shellProvider);
 }

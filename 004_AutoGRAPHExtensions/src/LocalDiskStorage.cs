@@ -260,8 +260,7 @@ namespace AutoGRAPH.Extensions
                     Path.Combine(dataFolder, r.serialNo.ToString("0000000"), r.fileName),
                     r.entriesOffset,
                     r.entriesToRead,
-                    true,
-                    null).Items);
+                    true).Items);
         }
         // the draft records of a device's data file, read as ReadRecords reads its records (the file in the device's folder)
         DraftItems IStorage.GetDraftItems(IZennoDor shell, ReadRecordRequest request, string folder)

@@ -695,6 +695,22 @@ namespace DBLayer
 		DataDirectoriesAll = 65,
 		WindowsDomainPeriod = 66,
 		MigrateDBLogLevel = 67,
+		// 004's SystemParams names these rows so
+		UniqueDatabaseId = UniqueDatabaseID,
+		LeftCategoriesIfRoot = ModuleAsButtons,
+		Member_StreetViewType = StreetViewType,
+		Agent_DefaultRefreshTime = RefreshPeriod,
+		Notify_DisableChannels = DisabledChannels,
+		TOLL_MapFiles = TollRoadMap,
+		// 004's SystemParams' switches, which no row held before
+		Member_HidePreviewOnScanner = 68,
+		Member_HideFullscreen = 69,
+		Member_DisableNightModes = 70,
+		Demo_AllowStreetView = 71,
+		Demo_AllowPopupAgentProperties = 72,
+		Login_AllowToChangePassword = 73,
+		Member_AllowToDownloadArchive = 74,
+		Member_AllowMobileViewNetscan = 75,
 	}
 	/// <summary>
 	/// Bit flags for system switches, exposed through ISystemParams.Flags.

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 
 namespace Shared
 {
@@ -17,6 +18,15 @@ namespace Shared
         {
             var styles = adjustToUniversal ? DateTimeStyles.AdjustToUniversal : DateTimeStyles.RoundtripKind;
             return DateTime.SpecifyKind(DateTime.Parse(value, CultureInfo.InvariantCulture, styles), kind);
+        }
+
+        /// <summary>
+        /// The non-empty, trimmed items of a separated list; null for empty text.
+        /// </summary>
+        public static string[] ParseStrings(this string value, char separator = ',')
+        {
+            if (string.IsNullOrWhiteSpace(value)) return null;
+            return value.Split(separator).Select(p => p.Trim()).Where(p => p.Length > 0).ToArray();
         }
     }
 }
