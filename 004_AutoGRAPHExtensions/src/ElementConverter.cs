@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using ZennoDor;
 using ZennoDor.Classes;
-using ZennoDor.DiffReporterStore;
 using DBLayer;
 using DBLayer.Extenders;
 using DryIoc;
