@@ -34,5 +34,8 @@ namespace GarraTix
 		ParameterValue = ByOneParam,
 		ColorGradient = ByOneParam,
 		DeviceState = ByStatuses,
+		// as 004's track colouring names them
+		OnStatus = ByStatuses,
+		OneValue = ByOneParam,
 	}
 }

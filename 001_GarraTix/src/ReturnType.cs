@@ -78,6 +78,8 @@ namespace GarraTix
 		rtBoolean = Bool,
 		NumberBool = Bool,
 		BOOL = Bool,
+		// as 004's track colouring names it
+		Logic = Bool,
 		bool_type = Bool,
 		typeBool = Bool,
 		_Boolean = Bool,

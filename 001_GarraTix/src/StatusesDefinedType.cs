@@ -172,6 +172,8 @@ namespace GarraTix
 		none = None,
 		// the statuses defined by elements, as 004's last-online items name them
 		DefinedFence = GeoFence,
+		// statuses per geofence (the data's gfStatuses), as 004's track colouring names them
+		PerGeoFences = GFStates,
 		DefinedImplement = Implement,
 		DefinedRoute = Route,
 		DefinedDriver = Driver,

@@ -8,6 +8,9 @@ namespace DBLayer
 		Add = 0,
 		Change = 1,
 		Delete = 2,
+		// as 004's Cache names them
+		Create = Add,
+		ConfigurationChange = Change,
 	}
 	/// <summary>
 	/// Bit flags that relax the checks made by admin operations; they can be combined.
@@ -564,6 +567,19 @@ namespace DBLayer
 		OtherSettingsViewModules = 0x186a3,
         BillingAccess = 0x30d41,
         BillingManageDevices =0x30d42,
+		// the names 004's Cache (ChangeObjects) gives the rights on objects and their groups
+		CreateDevice = CarCreate, CreateGroup = CarGCreate, ChangeDevice = CarChange, ChangeGroup = CarGChange,
+		DeleteDevice = CarDelete, DeleteGroup = CarGDelete,
+		CreateGF = GeoCreate, CreateGFGroup = GeoGCreate, ChangeGF = GeoChange, ChangeGFGroup = GeoGChange,
+		DeleteGF = GeoDelete, DeleteGFGroup = GeoGDelete,
+		CreateDriver = DriverCreate, CreateDriverGroup = DriverGCreate, ChangeDriver = DriverChange,
+		ChangeDriverGroup = DriverGChange, DeleteDriver = DriverDelete, DeleteDriverGroup = DriverGDelete,
+		CreateImplement = ImplementCreate, CreateImplementGroup = ImplementGCreate, ChangeImplement = ImplementChange,
+		ChangeImplementGroup = ImplementGChange, DeleteImplement = ImplementDelete, DeleteImplementGroup = ImplementGDelete,
+		CreateTask = TaskCreate, CreateTaskGroup = TaskGCreate, ChangeTask = TaskChange, ChangeTaskGroup = TaskGChange,
+		DeleteTask = TaskDelete, DeleteTaskGroup = TaskGDelete,
+		// the right on the map layers (004's Cache), which no value held before
+		ChangeMaps = 0x30d43,
 	}
 	public enum RuleParamCondition
 	{
