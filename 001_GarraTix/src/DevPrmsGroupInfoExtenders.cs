@@ -20,5 +20,11 @@ namespace GarraTix
 				}
 			return result.ToArray();
 		}
+
+		/// <summary>The parameters of the groups that pass the filter.</summary>
+		public static IEnumerable<DevPrmInfo> Flatten(this DevPrmsGroupInfo[] groups, System.Func<DevPrmInfo, bool> filter)
+		{
+			return System.Linq.Enumerable.Where(Flatten(groups), filter);
+		}
 	}
 }

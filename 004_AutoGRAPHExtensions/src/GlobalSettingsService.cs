@@ -999,7 +999,7 @@ namespace AutoGRAPH.Extensions {
 						var defSchemePath = Path.Combine(schemeDir, Path.GetFileName(schemeDir) + ".xml");
 						if(File.Exists(defSchemePath)) {
 							using(var mem = new MemoryStream(File.ReadAllBytes(defSchemePath)))
-								ss = this.storage.Load<SchemeStore>(CurrentScheme?.Name, mem);
+								ss = this.storage.Load<SchemeStore>(CurrentScheme?.Name, mem, true);
 							// This logs the size of the stored config, not the size of the
 							// template file that was read.
 							l.Debug("Loaded from template {0} bytes", org.ConfigStore.Length);
@@ -1086,7 +1086,7 @@ namespace AutoGRAPH.Extensions {
 				using(var db = Container.Resolve<DBStorage>()) {
 					var org = db.Orgs.First(p => p.UID == UID);
 					org.ConfigStore = SaveSchemeOnly(false).Scheme;
-					db.Save(org, immediate: true);
+					db.Save(org, withSaveChanges: true);
 					this.LastUpdates[ElementType.Scheme] = org._Updated;
 				}
 			}, ex => { logger.Warn("SaveToDB [{0}] {1}", this.ID, ex.Message); });

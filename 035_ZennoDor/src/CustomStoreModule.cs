@@ -21,6 +21,11 @@ namespace ZennoDor
 
         public CustomStoreModule() { }
 
+        // The module's class (its ClassName and FileName), as 004's settings service reads it; not stored in the file.
+        [MsgPack.Serialization.MessagePackIgnore]
+        [Polenter.Serialization.ExcludeFromSerialization]
+        public CustomStoreModuleClass ModuleClass => this;
+
         public CustomStoreModule(InstalledModule iModule) : base(iModule)
         {
             ModuleName = iModule.Name;

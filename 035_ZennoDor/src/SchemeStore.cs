@@ -29,7 +29,7 @@ public class SchemeStore : DesktopStore, ISchemeInfo
 
     public SchemeStore(AGScheme scheme, SchemeSettingsStore settings, List<InstalledModule> modules,
         List<InstalledModule> modulesClasses, bool classicDesktopIsOn, List<Layout> layoutList, string layoutString,
-        string maximizeLayoutString, string maximizeActiveDocumentCaption, StoreMultiCaption layoutCaption, DesktopStore desktopStore) : base(settings, classicDesktopIsOn, null,
+        string maximizeLayoutString, string maximizeActiveDocumentCaption = null, StoreMultiCaption layoutCaption = null, DesktopStore desktopStore = null) : base(settings, classicDesktopIsOn, null,
         layoutString, maximizeLayoutString, maximizeActiveDocumentCaption, null)
     {
         if (modules != null && modules.Any())

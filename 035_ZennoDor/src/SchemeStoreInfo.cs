@@ -15,5 +15,17 @@ namespace ZennoDor
         public string CreatedByVersion { get; set; }
 
         public StoreMultiCaption Caption { get; set; }
+
+        public SchemeStoreInfo() { }
+
+        /// <summary>The header of the given scheme (004's settings service saves it beside the scheme).</summary>
+        public SchemeStoreInfo(SchemeStore scheme)
+        {
+            GUID = scheme.GUID;
+            Created = scheme.Created;
+            Modified = scheme.Modified;
+            CreatedByVersion = scheme.CreatedByVersion;
+            Caption = scheme.Caption;
+        }
     }
 }

@@ -1,3 +1,4 @@
+using EntityFramework.Extensions;
 using MsgPack.Serialization;
 using Newtonsoft.Json;
 using System.Collections.Generic;
@@ -13,6 +14,12 @@ namespace DBLayer
   public class DBCar : BaseOrganizationItem
   {
     public int IDDEV { get; set; }
+
+    /// <summary>
+    /// The element's own grid columns per stage (the column GridColumns of "Cars"), stored as JSON.
+    /// </summary>
+    [ConvertJson(false)]
+    public MobileColumns GridColumns { get; set; }
 
     [ForeignKey("IDG"), JsonIgnore, MessagePackIgnore]
     public DBCar Parent { get; set; }

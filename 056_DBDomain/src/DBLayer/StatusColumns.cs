@@ -7,6 +7,13 @@ namespace DBLayer
     public class StatusColumns
     {
         public PropColumnItem[] CarProps { get; set; }
+
+        public StatusColumnItem[] Statuses { get; set; }
+
+        /// <summary>
+        /// The set an organisation starts with: one property column (the named property) and no status columns.
+        /// </summary>
+        public static StatusColumns Predefined(string propName) => new StatusColumns { CarProps = PropColumnItem.Default(propName), Statuses = new StatusColumnItem[0] };
     }
 
     public static class StatusColumns_Extenders

@@ -1,0 +1,31 @@
+using GarraTix;
+
+namespace DBLayer
+{
+    /// <summary>
+    /// A status column of an organisation's vehicle list (StatusColumns.Statuses): the parameter it shows by name or
+    /// alias, how its value is added, its caption, alignment, width and icon.
+    /// </summary>
+    public class StatusColumnItem
+    {
+        public string Name { get; set; }
+        public string Alias { get; set; }
+        public AddValueType AddValueType { get; set; }
+        public string Description { get; set; }
+        public HAlignment HorzAlignment { get; set; }
+        public int Width { get; set; }
+        public string Icon { get; set; }
+        public bool ShowText { get; set; }
+
+        public StatusColumnItem() { }
+
+        public StatusColumnItem(string name, string alias, AddValueType addValueType, string description, HAlignment horzAlignment = HAlignment.Default)
+        {
+            Name = name;
+            Alias = alias;
+            AddValueType = addValueType;
+            Description = description;
+            HorzAlignment = horzAlignment;
+        }
+    }
+}
