@@ -15,6 +15,8 @@ namespace GarraTix
 		public bool areaCalcError;
 		public SortedDictionary<string, object> finalParams;
 		public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
+		/// <summary>The address of the last position, as 004's settings service fills it in.</summary>
+		public string Addr;
 		public SourceType sourceType;
 		/// <summary>The format of the data file the state was read from.</summary>
 		public BinFormatType binFormatType;

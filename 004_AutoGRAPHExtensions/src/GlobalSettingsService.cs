@@ -1291,7 +1291,7 @@ namespace AutoGRAPH.Extensions {
 			if(deviceDataBase == null)
 				return;
 
-			deviceDataBase.SetDataFolder(dataDirectories);
+			((IDeviceDataBase)deviceDataBase).SetDataFolder(dataDirectories);
 
 			LogDebug("{0}/{1}\tUpdateDataDirectories: {2}", this, base.Lang, dataDirectories);
 		}
@@ -1353,8 +1353,8 @@ namespace AutoGRAPH.Extensions {
 		void IGlobalSettings.GetProps(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps, RegistryProperty[] properties, DateTime dt) => base.GetProps(element, guid, setupMode, allInheritedProps, properties, dt);
 		bool IGlobalSettings.SetProps(ElementType element, Guid guid, ElementType setupMode, RegistryProperty property, bool replaceTableToItem, DateTime dt) => base.SetProps(element, guid, setupMode, property, replaceTableToItem, dt);
 		bool IGlobalSettings.SetProps(ElementType element, Guid guid, ElementType setupMode, RegistryProperty[] properties, bool replaceTableToItem, DateTime dt) => base.SetProps(element, guid, setupMode, properties, replaceTableToItem, dt);
-		SortedDictionary<string, object> IGlobalSettings.GetPropValues(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps, DateTime dt) => base.GetPropValues(element, guid, setupMode, allInheritedProps, dt);
-		SortedDictionary<string, object> IGlobalSettings.GetPropValueTables(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps) => base.GetPropValueTables(element, guid, setupMode, allInheritedProps);
+		SortedDictionary<string, object> IGlobalSettings.GetPropValues(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps, DateTime dt) => new SortedDictionary<string, object>(base.GetPropValues(element, guid, setupMode, allInheritedProps, dt));
+		SortedDictionary<string, object> IGlobalSettings.GetPropValueTables(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps) => new SortedDictionary<string, object>(base.GetPropValueTables(element, guid, setupMode, allInheritedProps));
 		Dictionary<string, PropType> IGlobalSettings.GetPropTypes(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps) => base.GetPropTypes(element, guid, setupMode, allInheritedProps);
 		MainImageProps IGlobalSettings.GetImageProps(ElementType elementType, Guid guid, InheritType inherit, ElementType setupMode) => base.GetImageProps(elementType, guid, inherit, setupMode);
 		bool IGlobalSettings.SetAreaProps(ElementType element, Guid guid, ElementType setupMode, Tuple<double, double> measure, bool replaceTableToItem, DateTime dt) => base.SetAreaProps(element, guid, setupMode, measure, replaceTableToItem, dt);

@@ -32,5 +32,13 @@ namespace ZennoDor
         public bool ForceUpdate { get; set; }
 
         public override string DefaultCaption => Name;
+
+        /// <summary>Marks the scheme as changed now (UTC); a scheme never saved before is created now too.</summary>
+        public void SetTimeAttributes()
+        {
+            Modified = DateTime.UtcNow;
+            if (Created == default(DateTime))
+                Created = Modified;
+        }
     }
 }

@@ -127,7 +127,7 @@ namespace ZennoDor
             int ParentID, int ID, InstalledModule iModule, SettingsType Type,
             int SettingsArrayIndex, int SettingsGroupIndex,
             int ElementSettingsGroupIndex, OptionsTreeViewNode prevSettingsGroupNode,
-            bool hasElementSettingsOnly, ElementNode node)
+            bool hasElementSettingsOnly, ElementNode node = null)
 
         {
             this.Text = Text;

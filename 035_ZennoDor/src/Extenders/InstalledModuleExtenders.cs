@@ -13,7 +13,7 @@ namespace ZennoDor.Extenders
     /// Provides an extension class to add additional functions to the
     /// collection of InstalledModule objects.
     /// </summary>
-    internal static class InstalledModuleExtenders
+    public static class InstalledModuleExtenders
     {
 
         internal static IAutoGRAPHSettings[]

@@ -9,5 +9,8 @@ namespace DBLayer
         /// The stored settings, or new default settings when none are stored.
         /// </summary>
         public static OrgCacheSettings Load(OrgCacheSettings stored) => stored ?? new OrgCacheSettings();
+
+        /// <summary>How long a built track is kept in the cache (none when not set).</summary>
+        public System.TimeSpan Track { get; set; }
     }
 }
