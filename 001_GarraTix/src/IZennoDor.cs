@@ -45,7 +45,7 @@ namespace GarraTix
 
 		Guid GetSettingsOwner(SettingsType type, ElementType element, Guid guid);
 		IAutoGRAPHSettings[] GetMySettings(SettingsType type, ElementType element, Guid guid = default, InheritType inheritType = default);
-		SetSettingsResult SetMySettings(IAutoGRAPHSettings[] settings, SettingsType type, ElementType element, Guid guid);
+		SetSettingsResult SetMySettings(IAutoGRAPHSettings[] settings, SettingsType type, ElementType element, Guid guid = default);
 		void FireSetSettings(SettingsType type, ElementType element, IAutoGRAPHSettings[] prevCommonSettings, IAutoGRAPHSettings[] prevIndividualSettings);
 
 		GroupOrElementInfo GetElementNodeInfo(ElementType element, Guid guid);
