@@ -505,7 +505,7 @@ namespace AutoGRAPH.Extensions {
 			// A report with no name takes the item's file name, and ReportInfo is created if it is
 			// missing.
 			if(string.IsNullOrEmpty(report.ReportInfo?.Name))
-				(report.ReportInfo ?? (report.ReportInfo = new ReportInfo())).Name = reportItem.Name;
+				(report.ReportInfo ?? (report.ReportInfo = new FastReport.ReportInfo())).Name = reportItem.Name;
 
 			var devices = shell.Viewer.GetParametersDictionary(shell, DevPrmsType.Device);
 			var gdparm = shell.Viewer.GetParametersDictionary(shell, DevPrmsType.All);

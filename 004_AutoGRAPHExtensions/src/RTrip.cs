@@ -129,5 +129,8 @@ namespace AutoGRAPH.Extensions
         {
             return settings.GetDeviceTimeZone;
         }
+
+        // the server has no element tree to check cars in: none are checked
+        public Guid[] GetCheckedCars() => new Guid[0];
     }
 }

@@ -582,6 +582,9 @@ namespace FastReport
 		public object Tag { get; set; }
 
 		/// <summary>Reads a report from the text of its file.</summary>
+		/// <summary>A report read from its text (LoadFromString).</summary>
+		public static Report FromString(string text) { var report = new Report(); report.LoadFromString(text); return report; }
+
 		public void LoadFromString(string text)
 		{
 			using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text)))
