@@ -55,6 +55,12 @@ namespace GarraTix
 		ptScript,
 		// a table of the reports (their guids) an element's property lists
 		Reports,
+		// the kinds 004's property formatting names that no value held: a function (its text), a set of week days, a
+		// reference to a device or to an implement
+		PropTypeFunc,
+		PropTypeFDayOfWeek,
+		PropTypeElement,
+		PropTypeImplement,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,
@@ -73,5 +79,15 @@ namespace GarraTix
 		Check = Bool,
 		// a tare table, as the properties registry names it
 		Tare = TareTable,
+		// as 004's property formatting names them
+		PropTypeString = String,
+		PropTypeDouble = Double,
+		PropTypeDate = Date,
+		PropTypeTimeSpan = TimeSpan,
+		PropTypedBTimeSpan = TimeSpan,
+		PropTypeColor = Color,
+		PropTypeBool = Bool,
+		PropTypeDriver = Driver,
+		PropTypeGeofence = GeoZone,
 	}
 }

@@ -226,7 +226,7 @@ namespace AutoGRAPH.Extensions.Builders
                                     var geoItem = historicGF?.GetCurrentGFStyle(currentSettings);
                                     // Uses the current geofence fill color when present, otherwise
                                     // the stored geofence color at value - 1.
-                                    gfStyles[row.Value] = new TrackColorItem(geoItem?.FillColor ?? arr.computeInfo.initInfo.gfArray[row.Value - 1].color, row.Value);
+                                    gfStyles[row.Value] = new TrackColorItem(geoItem?.FillColor.ToArgb() ?? arr.computeInfo.initInfo.gfArray[row.Value - 1].color, row.Value);
                                 }
 
                                 gfStyles[0] = new TrackColorItem(trackColoring.mainTrackColoring.defaultColor, 0);

@@ -107,7 +107,7 @@ namespace AutoGRAPH.Extensions.Extenders
             // to the empty result below.
             var obj = rp.value;
             if (obj is PropertyTable pt)
-                obj = pt.GetCurrentEntry()?.value;
+                obj = pt.GetPrevOrCurrentEntry()?.value;
 
             // A null value yields no numeric, binary or text part, with the text left empty.
             if (obj == null) return new PropertySplitResult();
