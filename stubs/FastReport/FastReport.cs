@@ -436,7 +436,9 @@ namespace FastReport
 
 		/// <summary>The designer editing the report: none, as reports are not designed here.</summary>
 		public FastReport.Design.Designer Designer => null;
-		public ReportInfo ReportInfo { get; } = new ReportInfo();
+		public ReportInfo ReportInfo { get; set; } = new ReportInfo();
+		/// <summary>Whether prepared pages are cached in a file (the stand-in keeps them in memory either way).</summary>
+		public bool UseFileCache { get; set; }
 		public string[] ReferencedAssemblies { get; set; } = new[] { "System.dll", "System.Drawing.dll", "System.Windows.Forms.dll", "System.Data.dll", "System.Xml.dll" };
 		public bool ConvertNulls { get; set; } = true;
 		public Language ScriptLanguage { get; set; }

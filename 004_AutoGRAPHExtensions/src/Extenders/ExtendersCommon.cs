@@ -21,6 +21,12 @@ namespace AutoGRAPH.Extensions.Extenders
             return prm != null && !string.IsNullOrEmpty(prm.name);
         }
 
+        /// <summary>The name a parameter is listed and looked up under in a trip's tables (RTrip, ClassFactory): its name.</summary>
+        public static string FormatParameterName(this DevPrmInfo prm)
+        {
+            return prm.name;
+        }
+
         public static byte[] GZipPack(this byte[] data)
         {
             using (var ms = new MemoryStream())
