@@ -369,7 +369,7 @@ namespace AutoGRAPH.Extensions {
 		/// <param name="limitEndUTC"></param>
 		/// <param name="withMCHP"></param>
 		/// <returns>Для групп возвращается null</returns>
-		public Dictionary<Guid, OnlineInfo> GetOnlineInfo(Guid[] elementUIDs, SettingsFindAddressCollection addrBase, TimeZoneInfo tzinfo, DateTime? limitEndUTC, bool withMCHP = false) {
+		public Dictionary<Guid, OnlineInfo> GetOnlineInfo(Guid[] elementUIDs, SettingsFindAddressCollection addrBase, TimeZoneInfo tzinfo, DateTime? limitEndUTC = null, bool withMCHP = false) {
 
 			elementUIDs = elementUIDs.Distinct().ToArray();
 
@@ -544,7 +544,7 @@ namespace AutoGRAPH.Extensions {
 		/// <summary>
 		///  Список модулей этапов
 		/// </summary>
-		public StageModuleInfo[] GetStageModules(bool includeSummaryStage) {
+		public StageModuleInfo[] GetStageModules(bool includeSummaryStage = false) {
 			var modules = this
 				.InstalledModules
 				.Where(p => p.ModuleInfo.TypeName == MODULE_STAGES)

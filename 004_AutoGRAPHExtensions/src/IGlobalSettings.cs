@@ -156,7 +156,7 @@ namespace AutoGRAPH.Extensions
         /// Возвращает информацию о сводках
         /// </summary>
         /// <param name="includeSummaryStage">true - включая только подсчёт сводок, false - выводит только поведения</param>
-        StageModuleInfo[] GetStageModules(bool includeSummaryStage);
+        StageModuleInfo[] GetStageModules(bool includeSummaryStage = false);
 
         /// <summary>
         /// Возвращает модули, с возможностью созания и редактирования
@@ -195,7 +195,7 @@ namespace AutoGRAPH.Extensions
         /// <summary>
         /// limitEndUTC caps the time up to which online data are taken.
         /// </summary>
-        Dictionary<Guid, OnlineInfo> GetOnlineInfo(Guid[] elementUIDs, SettingsFindAddressCollection addrBase, TimeZoneInfo tzinfo, DateTime? limitEndUTC, bool withMCHP = false);
+        Dictionary<Guid, OnlineInfo> GetOnlineInfo(Guid[] elementUIDs, SettingsFindAddressCollection addrBase, TimeZoneInfo tzinfo, DateTime? limitEndUTC = null, bool withMCHP = false);
 
         /// <summary>
         /// Вычисляет координаты устройств
@@ -342,7 +342,7 @@ namespace AutoGRAPH.Extensions
         /// <param name="asXML">Выдавать информацию о юните в формате XML</param>
         Models.SaveSchemeResult SaveSchemeOnly(bool asXML);
 
-        JUserColumns GetGridColumns(Guid elementUID, string stageName);
+        JUserColumns GetGridColumns(Guid elementUID, string stageName = null);
         bool SetGridColumns(Guid elementUID, string stageName, string[] columns, bool forGroup, bool forGroupAndChilds);
         /// <summary>
         /// The measure pair is stored as an area property at the given date.
