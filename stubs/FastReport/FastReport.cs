@@ -630,6 +630,7 @@ namespace FastReport
 
 		/// <summary>Exports the prepared report to a file through the export given.</summary>
 		public void Export(FastReport.Export.ExportBase export, string fileName) => export.Export(this, fileName);
+		public void Export(FastReport.Export.ExportBase export, Stream stream) => export.Export(this, stream);
 	}
 
 	/// <summary>Settings of running reports: whether progress is shown, where images are looked for.</summary>
@@ -1334,6 +1335,7 @@ namespace FastReport.Dialog
 
 namespace FastReport.Export
 {
+
 	/// <summary>An export of a prepared report to files: the stand-in writes the prepared report's text (its name and
 	/// data; the name alone when it was not prepared) into the file, or into each page's file.</summary>
 	public abstract class ExportBase
@@ -1342,6 +1344,20 @@ namespace FastReport.Export
 		public bool ShowProgress { get; set; } = true;
 		public PageRange PageRange { get; set; }
 		public bool HasMultipleFiles { get; set; }
+		// the settings an export is given (kept, not applied: the stand-in writes text)
+		public bool OpenAfterExport { get; set; }
+		public Report Parent { get; set; }
+		public string Name { get; set; }
+		public string Creator { get; set; }
+		public int JpegQuality { get; set; }
+		public bool Wysiwyg { get; set; }
+		public bool PageBreaks { get; set; }
+
+		internal void Export(Report report, Stream stream)
+		{
+			var bytes = System.Text.Encoding.UTF8.GetBytes(report.PreparedPages?.Text ?? report.ReportInfo.Name ?? string.Empty);
+			stream.Write(bytes, 0, bytes.Length);
+		}
 
 		internal void Export(Report report, string fileName)
 		{
@@ -1363,13 +1379,40 @@ namespace FastReport.Export.Pdf
 {
 	public class PDFExport : ExportBase
 	{
+		public enum PdfStandard { None, PdfA_2a, PdfA_3b, PdfX_3, PdfX_4 }
+		public bool AllowCopy { get; set; }
+		public bool AllowModify { get; set; }
+		public bool AllowPrint { get; set; }
+		public string Author { get; set; }
+		public bool FitWindow { get; set; }
+		public PdfStandard PdfCompliance { get; set; }
+		public bool EmbeddingFonts { get; set; }
+		public bool InteractiveForms { get; set; }
 	}
 }
 
 namespace FastReport.Export.Html
 {
+	public enum HTMLExportFormat { HTML, MessageHTML }
+	public enum HtmlSizeUnits { Pixel, Percent }
+	public enum ImageFormat { Bmp, Png, Jpeg, Gif, Tiff, Metafile }
+
 	public class HTMLExport : ExportBase
 	{
+		public bool SinglePage { get; set; }
+		public bool Navigator { get; set; }
+		public bool Pictures { get; set; }
+		public bool Print { get; set; }
+		public HTMLExportFormat Format { get; set; }
+		public bool Layers { get; set; }
+		public bool SubFolder { get; set; }
+		public bool SaveStreams { get; set; }
+		public ImageFormat ImageFormat { get; set; }
+		public HtmlSizeUnits WidthUnits { get; set; }
+		public bool EmbedPictures { get; set; }
+		// the files and streams an export made beside its page (none: the stand-in writes one file)
+		public System.Collections.Generic.List<string> GeneratedFiles { get; } = new System.Collections.Generic.List<string>();
+		public System.Collections.Generic.List<Stream> GeneratedStreams { get; } = new System.Collections.Generic.List<Stream>();
 	}
 }
 
@@ -1406,5 +1449,26 @@ namespace FastReport.Design
 		public bool Modified { get; private set; }
 
 		public void SetModified() => Modified = true;
+	}
+}
+
+namespace FastReport.Export.Odf
+{
+	public class ODSExport : ExportBase
+	{
+	}
+
+	public class ODTExport : ExportBase
+	{
+	}
+}
+
+namespace FastReport.Export.RichText
+{
+	public enum RTFImageFormat { Metafile, Jpeg, Png }
+
+	public class RTFExport : ExportBase
+	{
+		public RTFImageFormat ImageFormat { get; set; }
 	}
 }

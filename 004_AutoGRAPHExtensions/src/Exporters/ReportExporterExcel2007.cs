@@ -1,5 +1,4 @@
 using System.IO;
-using ZennoDor.Classes.FastReport;
 using FastReport;
 using FastReport.Export.OoXML;
 

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using ZennoDor.Classes.FastReport;
 using FastReport;
 using FastReport.Export.Html;
 

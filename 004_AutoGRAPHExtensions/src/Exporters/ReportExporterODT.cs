@@ -1,6 +1,5 @@
 using System.IO;
 using ZennoDor;
-using ZennoDor.Classes.FastReport;
 using FastReport;
 using FastReport.Export.Odf;
 

@@ -365,6 +365,9 @@ namespace DBLayer
 		ODT = 7,
 		JSON = 8,
 		XML = 9,
+		// as 004's report exporters name them
+		XLSX = Excel2007,
+		DOCX = Word2007,
 	}
 	/// <summary>
 	/// The numbers are not in list order; they are fixed pelrimex, so keep them when adding periods.
