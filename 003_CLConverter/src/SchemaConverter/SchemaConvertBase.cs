@@ -13,7 +13,6 @@ using ZennoDor.SchemeStorage;
 using DryIoc;
 using Ionic.Zip;
 using NLog;
-using CLConverter.Model;
 
 namespace CLConverter.SchemaConverter
 {

@@ -12,7 +12,6 @@ using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using DryIoc;
 using NLog;
-using CLConverter.Model;
 
 namespace CLConverter.SchemaConverter
 {

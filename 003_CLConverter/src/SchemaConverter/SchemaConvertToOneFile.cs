@@ -13,7 +13,6 @@ using ZennoDor;
 using ZennoDor.Extenders;
 using DryIoc;
 using NLog;
-using CLConverter.Model;
 
 namespace CLConverter.SchemaConverter
 {

@@ -10,6 +10,9 @@ public sealed class ImportFileItem
     public readonly string FileName;
     public readonly byte[] Content;
 
+    // the converter's -card: read the setup files' card field too (nothing reads it yet)
+    public bool UseCardField { get; set; }
+
     public ImportFileItem(string fileName, byte[] content = null)
     {
         FileName = fileName;
