@@ -55,6 +55,8 @@ namespace GarraTix
 		ptScript,
 		// a table of the reports (their guids) an element's property lists
 		Reports,
+		// a folder (014's images folder setting)
+		Folder,
 		// the kinds 004's property formatting names that no value held: a function (its text), a set of week days, a
 		// reference to a device or to an implement
 		PropTypeFunc,

@@ -215,5 +215,7 @@ namespace GarraTix
 		SELECT = List,
 		DATE = DateTime,
 		TIMESTAMP = DateTimeString,
+		// 014's implement-by-geofence tabular column (a guid per record)
+		GEOZONES = Guid,
 	}
 }

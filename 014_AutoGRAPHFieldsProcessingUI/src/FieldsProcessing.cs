@@ -94,57 +94,21 @@ namespace AutoGRAPHFieldsProcessing.UI
       }
     }
 
+    // Each divider starts the calculation that gives its results: the whole field with every device on one grid
+    // (Field), one result per device (Zone), one per device and implement (Piece).
     private IEnumerable<ProcessedField> ComputeFieldsByCell(ICollection<GeoFenceImplements> geoFencesImplements, int sqFilterIndex, bool createFiles, CancellationToken cancel, ReportProgress progress)
     {
-      // Lazily evaluated. Fields whose rasterizing failed or that fail the size filter are dropped
-      // before the cancellation check, and the check runs once per returned field.
-      foreach (var rotatedField in geoFencesImplements
-        .Select(PrepareField)
-        .Where(rotatedField => rotatedField.Transform != null)
-        .Select(rotatedField => GetFilteredProcessingElement(rotatedField, sqFilterIndex))
-        .Where(rotatedField => rotatedField != null))
-      {
-        if (cancel.IsCancellationRequested)
-          break;
-        yield return BuildProcessedField(rotatedField, createFiles);
-      }
+      return new FieldsByLineIterator(-2) { Owner = this, GeoFences2 = geoFencesImplements, CutoffInput = sqFilterIndex, IncludeAll = createFiles, CancelToken2 = cancel, Progress = progress };
     }
 
     private IEnumerable<ProcessedField> ComputeFieldsByLine(ICollection<GeoFenceImplements> geoFencesImplements, int sqFilterIndex, bool createFiles, CancellationToken cancel, ReportProgress progress)
     {
-      // Only Piece polygons from groups that exist are taken. Implements with null groups are
-      // skipped and do not throw.
-      foreach (var polygon in from geoFenceImplements in geoFencesImplements where geoFenceImplements.GeoFenceGroups is not null from geoFenceGroup in geoFenceImplements.GeoFenceGroups from polygon in geoFenceGroup.Elements where polygon.PolygonType == KMLPolygonType.Piece select polygon)
-      {
-        if (cancel.IsCancellationRequested)
-          break;
-
-        var processingPiece = PrepareField(polygon);
-        if (processingPiece.Transform == null)
-          continue;
-
-        var filteredProcessingPiece = GetFilteredProcessingElement(processingPiece, sqFilterIndex);
-        if (filteredProcessingPiece != null)
-          yield return BuildProcessedField(filteredProcessingPiece, createFiles);
-      }
+      return CalculatePaintedFields(geoFencesImplements, sqFilterIndex, createFiles, cancel, progress);
     }
 
     private IEnumerable<ProcessedField> ComputeFieldsByStrip(ICollection<GeoFenceImplements> geoFencesImplements, int sqFilterIndex, bool createFiles, CancellationToken cancel, ReportProgress progress)
     {
-      // Same as the piece path, but only Zone polygons are taken.
-      foreach (var polygon in from geoFenceImplements in geoFencesImplements where geoFenceImplements.GeoFenceGroups is not null from geoFenceGroup in geoFenceImplements.GeoFenceGroups from polygon in geoFenceGroup.Elements where polygon.PolygonType == KMLPolygonType.Zone select polygon)
-      {
-        if (cancel.IsCancellationRequested)
-          break;
-        
-        var processingZone = PrepareField(polygon);
-        if (processingZone.Transform == null)
-          continue;
-
-        var filteredProcessingZone = GetFilteredProcessingElement(processingZone, sqFilterIndex);
-        if (filteredProcessingZone != null)
-          yield return BuildProcessedField(filteredProcessingZone, createFiles);
-      }
+      return new FieldsByStripIterator(-2) { Owner = this, GeoFencesInput = geoFencesImplements, CutoffInput = sqFilterIndex, SmoothInput = createFiles, CancelTokenInput = cancel, ProgressCallbackInput = progress };
     }
 
     private AreaAccumulator PrepareField(KMLPolygon kmlPolygon)
@@ -201,7 +165,18 @@ namespace AutoGRAPHFieldsProcessing.UI
       var image = new Bitmap(imageSize.Width, imageSize.Height, PixelFormat.Format16bppRgb565);
 
       var points = GetRotatedPoints(scale, rotatedField.Points, rotatedPoint);
-      var graphics = System.Drawing.Graphics.FromImage(image);
+      System.Drawing.Graphics graphics;
+      try
+      {
+        graphics = System.Drawing.Graphics.FromImage(image);
+      }
+      catch (OutOfMemoryException)
+      {
+        // Mono's GDI+ (libgdiplus) draws on no 16-bit bitmap: the field is drawn on a 32-bit one there.
+        image.Dispose();
+        image = new Bitmap(imageSize.Width, imageSize.Height, PixelFormat.Format32bppRgb);
+        graphics = System.Drawing.Graphics.FromImage(image);
+      }
       try
       {
         // The outer ring is filled first so that the holes painted next overwrite it. With the
