@@ -369,7 +369,7 @@ namespace AutoGRAPH.Extensions {
 		/// <param name="limitEndUTC"></param>
 		/// <param name="withMCHP"></param>
 		/// <returns>Для групп возвращается null</returns>
-		public Dictionary<Guid, OnlineInfo> GetOnlineInfo(Guid[] elementUIDs, SettingsFindAddressCollection addrBase, TimeZoneInfo tzinfo, DateTime? limitEndUTC, bool withMCHP = false) {
+		public Dictionary<Guid, OnlineInfo> GetOnlineInfo(Guid[] elementUIDs, SettingsFindAddressCollection addrBase, TimeZoneInfo tzinfo, DateTime? limitEndUTC = null, bool withMCHP = false) {
 
 			elementUIDs = elementUIDs.Distinct().ToArray();
 
@@ -505,7 +505,7 @@ namespace AutoGRAPH.Extensions {
 			// A report with no name takes the item's file name, and ReportInfo is created if it is
 			// missing.
 			if(string.IsNullOrEmpty(report.ReportInfo?.Name))
-				(report.ReportInfo ?? (report.ReportInfo = new ReportInfo())).Name = reportItem.Name;
+				(report.ReportInfo ?? (report.ReportInfo = new FastReport.ReportInfo())).Name = reportItem.Name;
 
 			var devices = shell.Viewer.GetParametersDictionary(shell, DevPrmsType.Device);
 			var gdparm = shell.Viewer.GetParametersDictionary(shell, DevPrmsType.All);
@@ -544,7 +544,7 @@ namespace AutoGRAPH.Extensions {
 		/// <summary>
 		///  Список модулей этапов
 		/// </summary>
-		public StageModuleInfo[] GetStageModules(bool includeSummaryStage) {
+		public StageModuleInfo[] GetStageModules(bool includeSummaryStage = false) {
 			var modules = this
 				.InstalledModules
 				.Where(p => p.ModuleInfo.TypeName == MODULE_STAGES)
@@ -999,7 +999,7 @@ namespace AutoGRAPH.Extensions {
 						var defSchemePath = Path.Combine(schemeDir, Path.GetFileName(schemeDir) + ".xml");
 						if(File.Exists(defSchemePath)) {
 							using(var mem = new MemoryStream(File.ReadAllBytes(defSchemePath)))
-								ss = this.storage.Load<SchemeStore>(CurrentScheme?.Name, mem);
+								ss = this.storage.Load<SchemeStore>(CurrentScheme?.Name, mem, true);
 							// This logs the size of the stored config, not the size of the
 							// template file that was read.
 							l.Debug("Loaded from template {0} bytes", org.ConfigStore.Length);
@@ -1086,7 +1086,7 @@ namespace AutoGRAPH.Extensions {
 				using(var db = Container.Resolve<DBStorage>()) {
 					var org = db.Orgs.First(p => p.UID == UID);
 					org.ConfigStore = SaveSchemeOnly(false).Scheme;
-					db.Save(org, immediate: true);
+					db.Save(org, withSaveChanges: true);
 					this.LastUpdates[ElementType.Scheme] = org._Updated;
 				}
 			}, ex => { logger.Warn("SaveToDB [{0}] {1}", this.ID, ex.Message); });
@@ -1291,7 +1291,7 @@ namespace AutoGRAPH.Extensions {
 			if(deviceDataBase == null)
 				return;
 
-			deviceDataBase.SetDataFolder(dataDirectories);
+			((IDeviceDataBase)deviceDataBase).SetDataFolder(dataDirectories);
 
 			LogDebug("{0}/{1}\tUpdateDataDirectories: {2}", this, base.Lang, dataDirectories);
 		}
@@ -1353,8 +1353,8 @@ namespace AutoGRAPH.Extensions {
 		void IGlobalSettings.GetProps(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps, RegistryProperty[] properties, DateTime dt) => base.GetProps(element, guid, setupMode, allInheritedProps, properties, dt);
 		bool IGlobalSettings.SetProps(ElementType element, Guid guid, ElementType setupMode, RegistryProperty property, bool replaceTableToItem, DateTime dt) => base.SetProps(element, guid, setupMode, property, replaceTableToItem, dt);
 		bool IGlobalSettings.SetProps(ElementType element, Guid guid, ElementType setupMode, RegistryProperty[] properties, bool replaceTableToItem, DateTime dt) => base.SetProps(element, guid, setupMode, properties, replaceTableToItem, dt);
-		SortedDictionary<string, object> IGlobalSettings.GetPropValues(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps, DateTime dt) => base.GetPropValues(element, guid, setupMode, allInheritedProps, dt);
-		SortedDictionary<string, object> IGlobalSettings.GetPropValueTables(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps) => base.GetPropValueTables(element, guid, setupMode, allInheritedProps);
+		SortedDictionary<string, object> IGlobalSettings.GetPropValues(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps, DateTime dt) => new SortedDictionary<string, object>(base.GetPropValues(element, guid, setupMode, allInheritedProps, dt));
+		SortedDictionary<string, object> IGlobalSettings.GetPropValueTables(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps) => new SortedDictionary<string, object>(base.GetPropValueTables(element, guid, setupMode, allInheritedProps));
 		Dictionary<string, PropType> IGlobalSettings.GetPropTypes(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps) => base.GetPropTypes(element, guid, setupMode, allInheritedProps);
 		MainImageProps IGlobalSettings.GetImageProps(ElementType elementType, Guid guid, InheritType inherit, ElementType setupMode) => base.GetImageProps(elementType, guid, inherit, setupMode);
 		bool IGlobalSettings.SetAreaProps(ElementType element, Guid guid, ElementType setupMode, Tuple<double, double> measure, bool replaceTableToItem, DateTime dt) => base.SetAreaProps(element, guid, setupMode, measure, replaceTableToItem, dt);

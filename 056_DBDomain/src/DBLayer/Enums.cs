@@ -8,6 +8,9 @@ namespace DBLayer
 		Add = 0,
 		Change = 1,
 		Delete = 2,
+		// as 004's Cache names them
+		Create = Add,
+		ConfigurationChange = Change,
 	}
 	/// <summary>
 	/// Bit flags that relax the checks made by admin operations; they can be combined.
@@ -362,6 +365,9 @@ namespace DBLayer
 		ODT = 7,
 		JSON = 8,
 		XML = 9,
+		// as 004's report exporters name them
+		XLSX = Excel2007,
+		DOCX = Word2007,
 	}
 	/// <summary>
 	/// The numbers are not in list order; they are fixed pelrimex, so keep them when adding periods.
@@ -564,6 +570,19 @@ namespace DBLayer
 		OtherSettingsViewModules = 0x186a3,
         BillingAccess = 0x30d41,
         BillingManageDevices =0x30d42,
+		// the names 004's Cache (ChangeObjects) gives the rights on objects and their groups
+		CreateDevice = CarCreate, CreateGroup = CarGCreate, ChangeDevice = CarChange, ChangeGroup = CarGChange,
+		DeleteDevice = CarDelete, DeleteGroup = CarGDelete,
+		CreateGF = GeoCreate, CreateGFGroup = GeoGCreate, ChangeGF = GeoChange, ChangeGFGroup = GeoGChange,
+		DeleteGF = GeoDelete, DeleteGFGroup = GeoGDelete,
+		CreateDriver = DriverCreate, CreateDriverGroup = DriverGCreate, ChangeDriver = DriverChange,
+		ChangeDriverGroup = DriverGChange, DeleteDriver = DriverDelete, DeleteDriverGroup = DriverGDelete,
+		CreateImplement = ImplementCreate, CreateImplementGroup = ImplementGCreate, ChangeImplement = ImplementChange,
+		ChangeImplementGroup = ImplementGChange, DeleteImplement = ImplementDelete, DeleteImplementGroup = ImplementGDelete,
+		CreateTask = TaskCreate, CreateTaskGroup = TaskGCreate, ChangeTask = TaskChange, ChangeTaskGroup = TaskGChange,
+		DeleteTask = TaskDelete, DeleteTaskGroup = TaskGDelete,
+		// the right on the map layers (004's Cache), which no value held before
+		ChangeMaps = 0x30d43,
 	}
 	public enum RuleParamCondition
 	{
@@ -695,6 +714,22 @@ namespace DBLayer
 		DataDirectoriesAll = 65,
 		WindowsDomainPeriod = 66,
 		MigrateDBLogLevel = 67,
+		// 004's SystemParams names these rows so
+		UniqueDatabaseId = UniqueDatabaseID,
+		LeftCategoriesIfRoot = ModuleAsButtons,
+		Member_StreetViewType = StreetViewType,
+		Agent_DefaultRefreshTime = RefreshPeriod,
+		Notify_DisableChannels = DisabledChannels,
+		TOLL_MapFiles = TollRoadMap,
+		// 004's SystemParams' switches, which no row held before
+		Member_HidePreviewOnScanner = 68,
+		Member_HideFullscreen = 69,
+		Member_DisableNightModes = 70,
+		Demo_AllowStreetView = 71,
+		Demo_AllowPopupAgentProperties = 72,
+		Login_AllowToChangePassword = 73,
+		Member_AllowToDownloadArchive = 74,
+		Member_AllowMobileViewNetscan = 75,
 	}
 	/// <summary>
 	/// Bit flags for system switches, exposed through ISystemParams.Flags.
