@@ -15,6 +15,9 @@ namespace AutoGRAPH.Extensions
 
         public static readonly Dictionary<string, string> MAP_NAMES = new Dictionary<string, string>();
 
+        /// <summary>The reports built into the server, listed before the report files; none ship with the code.</summary>
+        public static readonly DBLayer.Interfaces.ReportFileItem[] PredefinedReports = new DBLayer.Interfaces.ReportFileItem[0];
+
         private static int[] versionOf(System.Version v) => new[] { v.Major, v.Minor, v.Build, v.Revision }.Select(p => System.Math.Max(p, 0)).ToArray();
     }
 }
