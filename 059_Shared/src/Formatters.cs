@@ -42,5 +42,14 @@ namespace Shared
 				sb.Append(data[i].ToString("X2"));
 			return sb.ToString();
 		}
+
+		/// <summary>The bytes of a text of hex digits, two a byte (ToHex's reverse).</summary>
+		public static byte[] FromHex(this string hex)
+		{
+			var buff = new byte[hex.Length / 2];
+			for (int i = 0; i < buff.Length; i++)
+				buff[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+			return buff;
+		}
 	}
 }
