@@ -118,6 +118,10 @@ namespace DBLayer
 		OK = 1,
 		Failed = 2,
 		Timeout = 3,
+		// the names 066's command manager stores them under
+		Success = OK,
+		Error = Failed,
+		TimedOut = Timeout,
 	}
 	public enum ESDataType
 	{

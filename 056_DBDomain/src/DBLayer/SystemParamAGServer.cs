@@ -9,10 +9,15 @@ namespace DBLayer
     {
         private readonly string server;
         public bool Enabled => !string.IsNullOrEmpty(server);
+        public string Host => server;
+        public string Login { get; }
+        public string Password { get; }
 
         public SystemParamAGServer(Dictionary<SysParamType, string> o)
         {
             server = o.TryGetValue(SysParamType.AG5Server, out var s) ? s : "";
+            Login = o.TryGetValue(SysParamType.AG5AdminUser, out var l) ? l : "";
+            Password = o.TryGetValue(SysParamType.AG5AdminPassword, out var pw) ? pw : "";
         }
     }
 }

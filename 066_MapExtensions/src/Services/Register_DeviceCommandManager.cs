@@ -1,8 +1,6 @@
 using GarraTix;
 using AutoGRAPH.Extensions;
-using AutoGRAPH.Extensions.Reporting;
 using JallaDex;
-using AutoGRAPHMonitor.MapObjects;
 using DBLayer;
 using DryIoc;
 

@@ -19,6 +19,7 @@ namespace ServerProtocol.Universal
         /// </summary>
         [EnumMember(Value = "query_not_found")]
         QueryNotFound = 8,
+        NotFound = QueryNotFound,
 
         /// <summary>
         /// Запрос не обработан.

@@ -11,6 +11,7 @@ namespace ServerProtocol.Universal
     {
         [EnumMember(Value = "ok")]
         Ok = 0,
+        Success = Ok,
 
         /// <summary>
         /// Declared out of numeric order. Only the string "object_not_defined" matters in JSON.

@@ -46,6 +46,16 @@ namespace ServerProtocol.Universal
     {
         [JsonProperty("result")]
         public DeviceCommandResult Result { get; set; }
+
+        // in a status answer: where the command stands, and the device's reply once it is completed
+        [JsonProperty("status")]
+        public DeviceCommandStatus Status { get; set; }
+
+        [JsonProperty("reply")]
+        public string Reply { get; set; }
+
+        [JsonProperty("reply_time")]
+        public System.DateTime? ReplyDateTime { get; set; }
     }
 
     /// <summary>
@@ -86,5 +96,11 @@ namespace ServerProtocol.Universal
 
         [JsonProperty("status")]
         public DeviceCommandStatus Status { get; set; }
+
+        [JsonProperty("result")]
+        public CommandQueryResult Result { get; set; }
+
+        [JsonProperty("commands")]
+        public CommandResult[] CommandStatuses { get; set; }
     }
 }

@@ -13,6 +13,7 @@ namespace ServerProtocol.Universal
         /// </summary>
         [EnumMember(Value = "ok")]
         Ok = 0,
+        Success = Ok,
 
         /// <summary>
         /// Не удалось отправить команду, устройство занято.

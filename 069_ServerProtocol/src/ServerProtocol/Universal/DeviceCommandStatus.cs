@@ -25,5 +25,7 @@ namespace ServerProtocol.Universal
         /// </summary>
         [EnumMember(Value = "completed")]
         Completed = 2,
+        // the name 066's command manager reads a completed (sent and answered) command by
+        Sent = Completed,
     }
 }
