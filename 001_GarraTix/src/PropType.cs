@@ -84,6 +84,8 @@ namespace GarraTix
 		// as 004's property formatting names them
 		PropTypeString = String,
 		PropTypeDouble = Double,
+		// a computed number (004's virtual area and perimeter properties)
+		VALUE = Double,
 		PropTypeDate = Date,
 		PropTypeTimeSpan = TimeSpan,
 		PropTypedBTimeSpan = TimeSpan,

@@ -19,7 +19,7 @@ namespace ZennoDor
         /// The geofence as a KML object with the given name, style and ID: its one shape, or a folder of its
         /// shapes; a polygon carries the geofence's holes. Null when it has no shape.
         /// </summary>
-        public KMLBaseObject GetKMLObject(string name, KMLStyle style, Guid id)
+        public KMLBaseObject GetKMLObject(string name = null, KMLStyle style = null, Guid id = default)
         {
             var shapes = GeoFence?.GeoObjects?.Select(shape => ToKML(shape, name, style, id)).Where(shape => shape != null).ToArray();
             if (shapes == null || shapes.Length == 0)
