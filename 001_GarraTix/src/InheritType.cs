@@ -48,6 +48,7 @@ namespace GarraTix
 		Self = Individual,
 		ThisItem = Individual,
 		justThis = Individual,
+		NoInherit = Individual,
 		// the default reading (036's data base module; its 035 base reads the same settings with none given)
 		DefaultOrMP = None,
 	}
