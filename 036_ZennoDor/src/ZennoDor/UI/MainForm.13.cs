@@ -106,7 +106,7 @@ namespace ZennoDor.UI
             object[] args = Array.Empty<object>();
             ZennoDor.Classes.GlobalSettings.LogInfo(obj, args);
 
-            tokenso(false);
+            EnableMainForm(false);
             if (interactive)
             {
                 ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesChecking, PopupType.Info, defaultCaption);
@@ -146,7 +146,7 @@ namespace ZennoDor.UI
             }
             finally
             {
-                tokenso(true);
+                EnableMainForm(true);
             }
         }
 
@@ -185,7 +185,7 @@ namespace ZennoDor.UI
             if (schemeInfo.Revision <= schemeItemsStorage.GetSchemeLastRevision(schemeInfo.Id))
             {
                 ZennoDor.Classes.GlobalSettings.LogInfo(ResourceStrings.DecryptString("", 60493));
-                tokenso(true);
+                EnableMainForm(true);
                 return false;
             }
 

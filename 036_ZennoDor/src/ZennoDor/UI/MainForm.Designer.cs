@@ -1259,7 +1259,7 @@ namespace ZennoDor.UI
 			this.WarningAlert.AutoFormDelay = 99999999;
 			this.WarningAlert.FormDisplaySpeed = DevExpress.XtraBars.Alerter.AlertFormDisplaySpeed.Instant;
 			this.WarningAlert.FormLoad += new DevExpress.XtraBars.Alerter.AlertFormLoadEventHandler(this.OnAlertFormLoad);
-			this.WarningAlert.GetDesiredAlertFormWidth += new DevExpress.XtraBars.Alerter.GetDesiredFormWidthEventHandler(this.OnWarningAlertFormWidthCalc);
+			this.WarningAlert.GetDesiredAlertFormWidth += new DevExpress.XtraBars.Alerter.GetDesiredFormWidthEventHandler(this.OnAlertFormWidthCalc);
 			// 
 			// toolTipController
 			// 

@@ -1,0 +1,32 @@
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors.Repository;
+
+namespace ZennoDor.UI
+{
+    // MainForm's members that its designer and callers name and no file declared.
+    public partial class MainForm
+    {
+        private BarButtonItem updatesItem;
+        private BarButtonItem supportItem;
+        private RepositoryItemTextEdit statusTextRepository;
+
+        /// <summary>Disables the window and its panels while a scheme loads (Program.LoadSchemeAsync).</summary>
+        internal void BeginLoading() => DisableDockPanels();
+
+        internal void EndLoading() => EnableDockPanels();
+
+        /// <summary>Shows the wait cursor while the constructor modifies or refreshes the scheme.</summary>
+        internal void BeginWaiting() => UseWaitCursor = true;
+
+        internal void EndWaiting() => UseWaitCursor = false;
+
+        /// <summary>Enables or disables the window and its panels (around a scheme update check or sync).</summary>
+        internal void EnableMainForm(bool enable)
+        {
+            if (enable)
+                EnableDockPanels();
+            else
+                DisableDockPanels();
+        }
+    }
+}
