@@ -208,5 +208,9 @@ namespace GarraTix
 		Re = Field,
 		Dg = Zone,
 		Wr = Piece,
+		// the module's own settings, as 036's data base and offline provider modules name them (their 035/037 twins read
+		// the same settings at Module)
+		Local = Module,
+		LocalServer = Module,
 	}
 }
