@@ -128,6 +128,8 @@ namespace GarraTix
 		SignalLevel,
 		// the scheme itself (its own settings, as 004's settings service saves and refreshes them)
 		Scheme,
+		// the system level of the administrative window (its system options; the time zone selector's sheet is offered there)
+		System,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -212,5 +214,11 @@ namespace GarraTix
 		// the same settings at Module)
 		Local = Module,
 		LocalServer = Module,
+		// the main image selector's image sets, in the order it hands them to its sheet (devices, geofences, drivers,
+		// implements, tasks)
+		COMMAND = GeoFence,
+		N_CONTROLLER = Driver,
+		RELAY = Implement,
+		SERVER = Task,
 	}
 }

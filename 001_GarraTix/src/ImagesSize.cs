@@ -23,5 +23,7 @@ namespace GarraTix
 		Normal = Medium,
 		// the 16x16 images, as 004's settings service names them
 		_16x16 = ImageList16x16,
+		// the 16-pixel images the graphs viewer asks the parameters with
+		BIG_16 = ImageList16x16,
 	}
 }
