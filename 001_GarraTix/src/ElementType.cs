@@ -128,6 +128,8 @@ namespace GarraTix
 		SignalLevel,
 		// the scheme itself (its own settings, as 004's settings service saves and refreshes them)
 		Scheme,
+		// the system level of the administrative window (its system options; the time zone selector's sheet is offered there)
+		System,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -208,5 +210,15 @@ namespace GarraTix
 		Re = Field,
 		Dg = Zone,
 		Wr = Piece,
+		// the module's own settings, as 036's data base and offline provider modules name them (their 035/037 twins read
+		// the same settings at Module)
+		Local = Module,
+		LocalServer = Module,
+		// the main image selector's image sets, in the order it hands them to its sheet (devices, geofences, drivers,
+		// implements, tasks)
+		COMMAND = GeoFence,
+		N_CONTROLLER = Driver,
+		RELAY = Implement,
+		SERVER = Task,
 	}
 }

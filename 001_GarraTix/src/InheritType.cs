@@ -43,5 +43,9 @@ namespace GarraTix
 		Self = Individual,
 		ThisItem = Individual,
 		justThis = Individual,
+		// the default reading (036's data base module; its 035 base reads the same settings with none given)
+		DefaultOrMP = None,
+		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)
+		OurDefaults = Inherit,
 	}
 }

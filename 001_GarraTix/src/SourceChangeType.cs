@@ -11,6 +11,14 @@ namespace GarraTix
 		DataSourceTableChanged,
 		NewDataReceived,
 		NewHistoricalDataReceived,
+		// the data base module: its device access to read again, its data folder saved to or changed from outside, its
+		// photo folder and the administrative elements changed; the offline (USB) provider's devices plugged or unplugged
+		DbChanged,
+		SavedChange,
+		ExternalChange,
+		Photo,
+		Administrative,
+		LocalDevices,
 		ProcessTableChanged,
 		SourceChangeByUser,
 		ViewerSourceHaveChanged,
@@ -40,7 +48,12 @@ namespace GarraTix
 		// a source was added to a device, a source's state changed (008's chat refreshes its devices)
 		SourceAdded,
 		SourceState,
+		// a trips selector's report changed, and its position in it (the viewers player follows both)
+		ReportChanged,
+		ReportPosChanged,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
+		// the time span selector's period changed: the viewers show the new one
+		RefreshUserInterface = SelectedPeriod,
 	}
 }

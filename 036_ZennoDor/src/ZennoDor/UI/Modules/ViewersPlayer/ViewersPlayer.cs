@@ -9,6 +9,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using IZennoDor = GarraTix.UI.IZennoDor;
 using IAutoGRAPHModule = GarraTix.UI.IAutoGRAPHModule;
+using IViewersPlayer = GarraTix.UI.IViewersPlayer;
 
 #endregion
 
@@ -172,7 +173,7 @@ namespace ZennoDor.UI.Modules.ViewersPlayer
 
             if(panels[0] is ViewersPlayerPanel viewersPlayerPanel)
             {
-                rtsDict = ((IZennoDor)shellProvider).Viewers.GetCurrentTimeSpanAndZone(viewersPlayerPanel.PlayerRange, viewersPlayerPanel.MultiMode);
+                rtsDict = ((IZennoDor)shellProvider).Viewers.GetActivedTimeSpans(viewersPlayerPanel.PlayerRange, viewersPlayerPanel.MultiMode);
 
                 ((ViewersPlayerPanel)panels[0]).SetViewers(rtsDict);
             }
