@@ -318,8 +318,8 @@ internal static partial class AppBootstrap
         AppSettings.progressBar.OLEText = MainWindow.bve(MainWindow.bus);
         MainWindow.bul = null;
         MainWindow.bum = null;
-        MainWindow.buo.Clear();
-        MainWindow.bup.Clear();
+        MainWindow.ModuleSchemeMap.Clear();
+        MainWindow.ModuleSchemeBackup.Clear();
         MainWindow.cxi();
         MainWindow.dockManager.Clear();
         MainWindow.dockManager.ForceInitialize();

@@ -71,7 +71,7 @@ internal static partial class AppBootstrap
         }
         else
         {
-            LoadDockManagerOptions(MainWindow.dockManager, AppSettings.installedModules.Cast<ZennoDor.UI.Classes.InstalledModule>().ToList(), MainWindow.bui.showCaptions, false);
+            LoadDockManagerOptions(MainWindow.dockManager, AppSettings.installedModules.Cast<ZennoDor.UI.Classes.InstalledModule>().ToList(), MainWindow.PanelSettings.showCaptions, false);
 
             if (loadResult.AnyPanelAdded)
             {

@@ -28,5 +28,12 @@ namespace ZennoDor.UI
             else
                 DisableDockPanels();
         }
+
+        /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
+        private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
+        {
+            SchemeSaveMode[] modes = { SchemeSaveMode.Save, SchemeSaveMode.Normal, SchemeSaveMode.SaveAndChangeGUID };
+            global::AppBootstrap.SaveCurrentScheme(global::AppBootstrap.AppSettings, modes[(int)e.Item.Tag]);
+        }
     }
 }

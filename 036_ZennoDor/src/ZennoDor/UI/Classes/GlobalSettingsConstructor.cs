@@ -138,10 +138,10 @@ namespace ZennoDor.UI.Classes
             var captionsMulti = schemeStoreModule != null ? schemeStoreModule.ModuleControlsCaption : null;
             var moduleControlsID = desktopModuleIDStore != null ? desktopModuleIDStore.ModuleControlsID : null;
             var moduleControlsFSID = desktopModuleIDStore != null ? desktopModuleIDStore.FSModuleControlsID : null;
-            if (AppBootstrap.MainWindow.classicControl != null)
+            if (AppBootstrap.MainWindow.ClassicControlHost != null)
             {
-                if (moduleControlsID != null) AppBootstrap.MainWindow.loadedPanelSequence.Add(exceptionIModule, moduleControlsID);
-                if (moduleControlsFSID != null) AppBootstrap.MainWindow.loadedFSSequence.Add(exceptionIModule, moduleControlsFSID);
+                if (moduleControlsID != null) AppBootstrap.MainWindow.ModuleSchemeMap.Add(exceptionIModule, moduleControlsID);
+                if (moduleControlsFSID != null) AppBootstrap.MainWindow.ModuleSchemeBackup.Add(exceptionIModule, moduleControlsFSID);
             }
             for (int ii = 0; ii < mcs.Length; ii++)
             {
@@ -256,7 +256,7 @@ namespace ZennoDor.UI.Classes
         {
             Control dockPanel = null;
             if (form != null) return form;
-            if (AppBootstrap.MainWindow.classicControl != null) return AppBootstrap.MainWindow.classicControl.GetModulePanel(iModule);
+            if (AppBootstrap.MainWindow.ClassicControlHost != null) return AppBootstrap.MainWindow.ClassicControlHost.GetModulePanel(iModule);
             if (id != Guid.Empty)
             {
                 DockPanel foundPanel = AppBootstrap.MainWindow.dockManager.Panels.FirstOrDefault(e => e.Count == 0 && e.ID == id);
@@ -364,11 +364,11 @@ namespace ZennoDor.UI.Classes
                 DockCol = barStore0.DockCol,
                 DockRow = barStore0.DockRow,
                 Offset = barStore0.Offset,
-                Visible = AppBootstrap.MainWindow.barSettings.showControlBars,
+                Visible = AppBootstrap.MainWindow.PanelSettings.showControlBars,
                 Tag = iModule
             };
             iModule.ModuleBar.OptionsBar.AllowQuickCustomization = false;
-            iModule.ModuleBar.OptionsBar.DrawDragBorder = AppBootstrap.MainWindow.barSettings.dragControlBars;
+            iModule.ModuleBar.OptionsBar.DrawDragBorder = AppBootstrap.MainWindow.PanelSettings.dragControlBars;
             if (iModule.ModuleInfo.xmlElement != null) TranslateExtendersUi.TranslateBarItemArray(iModule.ModuleInfo.xmlElement, barItemArray0);
             AppBootstrap.MainWindow.startMenuChangeInLink(iModule, barItemArray0, null, null);
             barManager.Bars.Add(iModule.ModuleBar);
@@ -607,7 +607,7 @@ namespace ZennoDor.UI.Classes
         }
         protected override void RestoreClassicMenu()
         {
-            if (AppBootstrap.MainWindow.classicControl != null)
+            if (AppBootstrap.MainWindow.ClassicControlHost != null)
             {
                 AppBootstrap.MainWindow.LineControlRemove();
                 AppBootstrap.MainWindow.restoreClassicMenu();

@@ -93,11 +93,11 @@ namespace ZennoDor.UI.Classes
         {
             get
             {
-                return AppBootstrap.MainWindow.MaximizeActiveDocumentCaption;
+                return AppBootstrap.MainWindow.SavedPanelText;
             }
             set
             {
-                AppBootstrap.MainWindow.MaximizeActiveDocumentCaption = value;
+                AppBootstrap.MainWindow.SavedPanelText = value;
             }
         }
 
