@@ -315,8 +315,8 @@ internal static partial class AppBootstrap
           this.State = -1;
         }
         awaiter.GetResult();
-        AppSettings.progressBar.OLEText = MainWindow.bve(MainWindow.bus);
-        MainWindow.bul = null;
+        AppSettings.progressBar.OLEText = MainWindow.FormatClientCountMessage(MainWindow.oleClientCount);
+        MainWindow.ResetActivePanel();
         MainWindow.bum = null;
         MainWindow.ModuleSchemeMap.Clear();
         MainWindow.ModuleSchemeBackup.Clear();

@@ -318,6 +318,16 @@ namespace ZennoDor.UI
             }
         }
 
+        /// <summary>
+        /// Ctrl-режим кончается, когда отпущена одна из его клавиш
+        /// </summary>
+        private void CustomMainForm_KeyUp(object sender, KeyEventArgs e)
+        {
+            if ((GetAsyncKeyState(162) < 0 || GetAsyncKeyState(163) < 0) && GetAsyncKeyState(164) < 0 && GetAsyncKeyState(165) < 0)
+                return;
+            ctrlModeOn = false;
+        }
+
         private void CustomMainForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.documentManager1.ViewCollection.Clear();

@@ -1,4 +1,5 @@
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors.Repository;
 
 namespace ZennoDor.UI
@@ -28,6 +29,11 @@ namespace ZennoDor.UI
             else
                 DisableDockPanels();
         }
+
+        /// <summary>The panel that has the focus (the dock manager's).</summary>
+        internal DockPanel ActivePanel => dockManager.ActivePanel;
+
+        internal void ResetActivePanel() => dockManager.ActivePanel = null;
 
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
         private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
