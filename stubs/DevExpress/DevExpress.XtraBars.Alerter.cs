@@ -47,7 +47,7 @@ namespace DevExpress.XtraBars.Alerter
 	}
 
 	/// <summary>Shows alerts: each Show opens a form made by CreateAlertForm.</summary>
-	public class AlertControl : Component, IAlertControl
+	public partial class AlertControl : Component, IAlertControl
 	{
 		public AlertControl()
 		{
@@ -122,7 +122,7 @@ namespace DevExpress.XtraBars.Alerter
 		public event AlertFormClosingEventHandler FormClosing;
 	}
 
-	public enum AlertFormDisplaySpeed { Slow, Moderate, Fast }
+	public enum AlertFormDisplaySpeed { Slow, Moderate, Fast, Instant }
 
 	public class AlertFormLoadEventArgs : EventArgs
 	{

@@ -269,7 +269,7 @@ namespace DevExpress.XtraBars.Docking
 	}
 
 	/// <summary>Holds the dock panels of a form; a new panel is docked to the form.</summary>
-	public class DockManager : Component, ISupportInitialize, DevExpress.Utils.Serializing.ISupportXtraSerializer
+	public partial class DockManager : Component, ISupportInitialize, DevExpress.Utils.Serializing.ISupportXtraSerializer
 	{
 		private ContainerControl form;
 		private DockPanel activePanel;
@@ -322,7 +322,7 @@ namespace DevExpress.XtraBars.Docking
 			}
 		}
 		public object Images { get; set; }
-		public string[] TopZIndexControls { get; set; } = new string[0];
+		public System.Collections.Specialized.StringCollection TopZIndexControls { get; } = new System.Collections.Specialized.StringCollection();
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 		public Control MenuManager { get; set; }
 

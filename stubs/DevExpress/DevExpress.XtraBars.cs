@@ -36,7 +36,7 @@ namespace DevExpress.XtraBars
 	public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
 	/// <summary>A place of an item in a menu.</summary>
-	public class BarItemLink
+	public partial class BarItemLink
 	{
 		public BarItemLink(BarItem item, bool beginGroup)
 		{
@@ -56,7 +56,7 @@ namespace DevExpress.XtraBars
 		public bool Visible { get; set; } = true;
 	}
 
-	public class LinkPersistInfo : BarItemLink
+	public partial class LinkPersistInfo : BarItemLink
 	{
 		public LinkPersistInfo(BarItem item) : this(item, false)
 		{
@@ -364,7 +364,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>
-	public class BarCheckItem : BarItem
+	public partial class BarCheckItem : BarItem
 	{
 		public BarCheckItem()
 		{
@@ -401,7 +401,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A menu item with a submenu built from its links.</summary>
-	public class BarSubItem : BarItem
+	public partial class BarSubItem : BarItem
 	{
 		public BarSubItem()
 		{
@@ -649,7 +649,7 @@ namespace DevExpress.XtraBars
 		}
 	}
 
-	public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
+	public partial class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
 	{
 		public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
 

@@ -28,7 +28,7 @@ namespace DevExpress.XtraEditors
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
-	public class FormIconOptions
+	public partial class FormIconOptions
 	{
 		private readonly Form form;
 
