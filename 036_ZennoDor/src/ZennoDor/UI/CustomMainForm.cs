@@ -242,7 +242,7 @@ namespace ZennoDor.UI
         internal string FormatClientCountMessage(int countOLEClients)
         {
             if (countOLEClients != 0)
-                return string.Format("{0}: {1}", CommonFields.str_OLEClientCount, countOLEClients);
+                return string.Format("{0}: {1}", ZennoDor.Classes.GlobalSettings.CommonFields.str_OLEClientCount, countOLEClients);
             else
                 return string.Empty;
         }

@@ -165,7 +165,7 @@ namespace ZennoDor.UI
         {
             var item = new BarCheckItem(barManager);
 
-            item.Hint = global::AppBootstrap.SchemeStorageService.Exists(e.GUID) ? string.Format(global::ResourceStrings.DecryptString("", 61465), CommonFields.str_File, e.GUID, BuildSchemeInfo(e, CommonFields.str_FileCreated, CommonFields.str_FileModified)) : CommonFields.str_FileIsntCreated;
+            item.Hint = global::AppBootstrap.SchemeStorageService.Exists(e.GUID) ? string.Format(global::ResourceStrings.DecryptString("", 61465), ZennoDor.Classes.GlobalSettings.CommonFields.str_File, e.GUID, BuildSchemeInfo(e, ZennoDor.Classes.GlobalSettings.CommonFields.str_FileCreated, ZennoDor.Classes.GlobalSettings.CommonFields.str_FileModified)) : ZennoDor.Classes.GlobalSettings.CommonFields.str_FileIsntCreated;
 
             item.Tag = e;
             item.Caption = e.Caption;
@@ -193,9 +193,9 @@ namespace ZennoDor.UI
             var item = new BarButtonItem(barManager, e.Caption)
                         {
                             Hint = string.Format(global::ResourceStrings.DecryptString("", 59391),
-                                CommonFields.str_File, e.GUID,
-                                BuildSchemeInfo(e, CommonFields.str_FileCreated,
-                                    CommonFields.str_FileModified)),
+                                ZennoDor.Classes.GlobalSettings.CommonFields.str_File, e.GUID,
+                                BuildSchemeInfo(e, ZennoDor.Classes.GlobalSettings.CommonFields.str_FileCreated,
+                                    ZennoDor.Classes.GlobalSettings.CommonFields.str_FileModified)),
                             Tag = e,
                             GroupIndex = 1
                         };

@@ -75,7 +75,7 @@ namespace ZennoDor.UI
         private void OnDeleteSchemeItemClick(object sender, ItemClickEventArgs e)
         {
             // The current scheme is removed only when the user confirms with OK.
-            if (XtraMessageBox.Show(CommonFields.str_DeleteSchemeQuestion, global::AppBootstrap.AppSettings.GetLocalizedApplicationName(), MessageBoxButtons.OKCancel) == DialogResult.OK)
+            if (XtraMessageBox.Show(ZennoDor.Classes.GlobalSettings.CommonFields.str_DeleteSchemeQuestion, global::AppBootstrap.AppSettings.GetLocalizedApplicationName(), MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
                 global::AppBootstrap.RemoveScheme(global::AppBootstrap.AppSettings.CurrentScheme);
             }
