@@ -16,5 +16,8 @@ namespace ZennoDor
             : base(null, false, null, layoutString, maximizeLayoutString, maximizeActiveDocumentCaption, layoutCaption)
         {
         }
+
+        /// <summary>The layout's name (its individual caption), as the desktop menu shows and sorts it.</summary>
+        public string Caption => LayoutCaption?.IndividualCaption;
     }
 }

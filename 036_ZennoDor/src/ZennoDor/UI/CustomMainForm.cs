@@ -52,10 +52,10 @@ namespace ZennoDor.UI
         #endregion
         #region Поля, свойства
 
-        public FormWindowState BeforeMinimizeWindowState { get; protected set; }
-        public FormWindowState SavableWindowState
+        public System.Windows.Forms.FormWindowState BeforeMinimizeWindowState { get; protected set; }
+        public System.Windows.Forms.FormWindowState SavableWindowState
         {
-            get { return WindowState == FormWindowState.Minimized ? BeforeMinimizeWindowState : WindowState; }
+            get { return WindowState == System.Windows.Forms.FormWindowState.Minimized ? BeforeMinimizeWindowState : WindowState; }
         }
 
         internal StoreMultiCaption DesktopCaption { get; set; }

@@ -81,7 +81,7 @@ namespace ZennoDor.UI
             this.KeyPreview = true;
             this.Name = nameof(FullScreenForm);
             this.StartPosition = FormStartPosition.Manual;
-            this.WindowState = FormWindowState.Maximized;
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosing += FullScreenForm_FormClosing;
             this.VisibleChanged += FullScreenForm_VisibleChanged;
             this.KeyPress += FullScreenForm_KeyPress;

@@ -118,7 +118,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 			AppBootstrap.Layouts.Sort((Layout lhs, Layout rhs) => string.Compare(lhs.Caption, rhs.Caption, StringComparison.OrdinalIgnoreCase));
 		}
 		DesktopCaption = (CurrentDesktopName = model2);
-		GlobalSettings.LogInfo($"Creating desktop with name {model2}");
+		ZennoDor.Classes.GlobalSettings.LogInfo($"Creating desktop with name {model2}");
 		AppBootstrap.RefreshMainFormState();
 	}
 
@@ -148,7 +148,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 			AppBootstrap.FullScreenWindow.MaximizeActiveDocumentCaption = SavedPanelText;
 			if (ClassicDesktopIsOn)
 			{
-				AppBootstrap.FullScreenWindow.WindowState = FormWindowState.Normal;
+				AppBootstrap.FullScreenWindow.WindowState = System.Windows.Forms.FormWindowState.Normal;
 				Screen[] allScreens = Screen.AllScreens;
 				Screen screen = Screen.FromRectangle(base.Bounds);
 				bool otherScreen = false;
@@ -158,15 +158,15 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 					screen = ((allScreens[0].Bounds == screen.Bounds) ? allScreens[1] : allScreens[0]);
 				}
 				AppBootstrap.FullScreenWindow.Location = screen.Bounds.Location;
-				AppBootstrap.FullScreenWindow.WindowState = FormWindowState.Maximized;
+				AppBootstrap.FullScreenWindow.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 				AppBootstrap.FullScreenWindow.SwitchMapControl(ClassicControlHost.MapControl, otherScreen);
 			}
 			else
 			{
-				AppBootstrap.FullScreenWindow.WindowState = FormWindowState.Normal;
+				AppBootstrap.FullScreenWindow.WindowState = System.Windows.Forms.FormWindowState.Normal;
 				Screen screen3 = Screen.FromRectangle(base.Bounds);
 				AppBootstrap.FullScreenWindow.Location = screen3.Bounds.Location;
-				AppBootstrap.FullScreenWindow.WindowState = FormWindowState.Maximized;
+				AppBootstrap.FullScreenWindow.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 				List<InstalledModule> list = AppBootstrap.AppSettings.installedModules.Cast<InstalledModule>().ToList();
 				List<ModuleCaption> list2 = new List<ModuleCaption>();
 				foreach (InstalledModule item in list.Where((InstalledModule module) => module.IsLoaded))
@@ -216,7 +216,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 
 	private void OpenHelpPage(object sender, ItemClickEventArgs e)
 	{
-		string arg = ((GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>().Locale != "ru") ? "https://tech.ixvovex.eu/product/zennodor/index.html" : "https://tech.ixvovex.biz/product/zennodor_ru/index.html");
+		string arg = ((ZennoDor.Classes.GlobalSettings.Container.WithCurrentScope(ZennoDor.Classes.GlobalSettings.Container.CurrentScope).Resolve<ILocale>().Locale != "ru") ? "https://tech.ixvovex.eu/product/zennodor/index.html" : "https://tech.ixvovex.biz/product/zennodor_ru/index.html");
 		Process.Start(new ProcessStartInfo
 		{
 			FileName = arg,
