@@ -19,7 +19,7 @@ namespace DevExpress.XtraEditors
 	{
 	}
 
-	public class XtraForm : Form
+	public partial class XtraForm : Form
 	{
 		public FormIconOptions IconOptions => iconOptions ??= new FormIconOptions(this);
 

@@ -61,7 +61,7 @@ namespace ZennoDor.UI
             this.dockManager.ValidateFloatFormChildrenOnDeactivate = false;
             this.dockManager.StartDocking += dockManager_StartDocking;
             this.classicMapControl.Location = new Point(42, 35);
-            this.classicMapControl.Margin = new Padding(4, 3, 4, 3);
+            this.classicMapControl.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.classicMapControl.Name = nameof(classicMapControl);
             this.classicMapControl.Size = new Size(339, 189);
             this.classicMapControl.TabIndex = 1;

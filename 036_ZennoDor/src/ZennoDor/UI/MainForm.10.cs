@@ -231,15 +231,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 			}
 			else
 			{
-				var builder = new DefaultInterpolatedStringHandler(6, 4);
-				builder.AppendFormatted(e.Caption);
-				builder.AppendLiteral(" - ");
-				builder.AppendFormatted(e.Modified.ToLocalTime(), ResourceStrings.DecryptString("", 62009));
-				builder.AppendLiteral("");
-				builder.AppendFormatted(revision);
-				builder.AppendLiteral(" - ");
-				builder.AppendFormatted(caption);
-				schemeCaption = builder.ToStringAndClear();
+				schemeCaption = e.Caption + " - " + e.Modified.ToLocalTime().ToString(ResourceStrings.DecryptString("", 62009)) + revision + " - " + caption;
 			}
 
 			caption = schemeCaption;

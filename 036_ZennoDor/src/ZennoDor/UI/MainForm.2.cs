@@ -77,7 +77,7 @@ namespace ZennoDor.UI
                 langOverrided = true;
             }
 
-            AppBootstrap.SplashWindow.ApplyLanguage(langIsEng, langOverrided);
+            AppBootstrap.SplashWindow.RenderSplash(langIsEng, langOverrided);
 
             AppBootstrap.SplashWindow.Show();
             AppBootstrap.SplashWindow.Refresh();
