@@ -246,7 +246,7 @@ namespace DevExpress.Utils
 namespace DevExpress.Utils
 {
 	/// <summary>Mouse event data of the DevExpress controls.</summary>
-	public class DXMouseEventArgs : System.Windows.Forms.MouseEventArgs
+	public partial class DXMouseEventArgs : System.Windows.Forms.MouseEventArgs
 	{
 		public DXMouseEventArgs(System.Windows.Forms.MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta)
 		{
@@ -411,7 +411,7 @@ namespace DevExpress.Utils.Menu
 namespace DevExpress.Utils
 {
 	/// <summary>Shows hints (tool tips) at a place on the screen, on the active form.</summary>
-	public class ToolTipController : System.ComponentModel.Component
+	public partial class ToolTipController : System.ComponentModel.Component
 	{
 		private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
 		private System.Windows.Forms.Form owner;

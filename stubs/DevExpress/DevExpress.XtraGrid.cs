@@ -1450,7 +1450,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
 
-	public class GridView : ColumnView
+	public partial class GridView : ColumnView
 	{
 		public event RowCellStyleEventHandler RowCellStyle;
 
@@ -1900,7 +1900,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
 	public enum GridHitTest { None, Column, ColumnEdge, ColumnPanel, RowCell, Row, RowIndicator, EmptyRow, GroupPanel, Footer, RowPreview }
 
-	public class GridHitInfo
+	public partial class GridHitInfo
 	{
 		/// <summary>What the point is on: a cell, a column header or nothing.</summary>
 		public GridHitTest HitTest => InRowCell ? GridHitTest.RowCell : InColumnPanel ? GridHitTest.Column : GridHitTest.None;

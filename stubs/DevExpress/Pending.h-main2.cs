@@ -99,3 +99,54 @@ namespace DevExpress.XtraBars.Alerter
 		}
 	}
 }
+
+// For the event log window (037's EventLogControl): the tooltip controller's close-on-click and location (kept), a
+// grid row's visibility (whether the grid shows it now), mouse arguments taken from any event, and a hit on a data row.
+namespace DevExpress.Utils
+{
+	public enum ToolTipLocation { Default, Fixed, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
+
+	public partial class ToolTipController
+	{
+		public DefaultBoolean CloseOnClick { get; set; }
+		public ToolTipLocation ToolTipLocation { get; set; }
+	}
+
+	public partial class DXMouseEventArgs
+	{
+		/// <summary>The event's own mouse arguments, or the mouse's place over the control now.</summary>
+		public static DXMouseEventArgs GetMouseArgs(Control control, EventArgs e)
+		{
+			if (e is DXMouseEventArgs dx)
+				return dx;
+			if (e is MouseEventArgs m)
+				return new DXMouseEventArgs(m.Button, m.Clicks, m.X, m.Y, m.Delta);
+			var point = control.PointToClient(Control.MousePosition);
+			return new DXMouseEventArgs(Control.MouseButtons, 0, point.X, point.Y, 0);
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public enum RowVisibleState { Hidden, Visible, Partially }
+
+	public partial class GridView
+	{
+		public RowVisibleState IsRowVisible(int rowHandle)
+		{
+			if (GridControl == null || rowHandle < 0 || rowHandle >= GridControl.Rows.Count || !GridControl.Rows[rowHandle].Displayed)
+				return RowVisibleState.Hidden;
+			var rect = GridControl.GetRowDisplayRectangle(rowHandle, false);
+			return rect.Height == GridControl.GetRowDisplayRectangle(rowHandle, true).Height ? RowVisibleState.Visible : RowVisibleState.Partially;
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public partial class GridHitInfo
+	{
+		public bool InDataRow => InRow;
+	}
+}

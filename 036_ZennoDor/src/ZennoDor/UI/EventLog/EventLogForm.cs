@@ -48,6 +48,16 @@ public partial class EventLogForm : XtraForm
         this.InitializeComponent();
     }
 
+    /// <summary>The program's own log (the messages kept in memory) is the first document.</summary>
+    private void EventLogForm_Load(object sender, EventArgs e)
+    {
+        this.log = new EventLogControl(this.str_ProgramLog, ZennoDor.Classes.InMemoryTarget.Messages);
+        this.log.TimeSelected += new EventHandler<TimeSelectedEventArgs>(this.eventLogControl_TimeSelected);
+        TranslateExtendersUi.TranslateForm(this.log);
+        this.tabbedView1.AddDocument((Control)this.log, this.str_ProgramLog);
+        this.tabbedView1.ActivateDocument((Control)this.log);
+    }
+
     private void EventLogForm_Shown(object sender, EventArgs e) => this.log.ScrollToEnd();
 
     private void tabbedView1_PopupMenuShowing(

@@ -88,7 +88,7 @@ namespace ZennoDor.UI.EventLog
 
             var collection = grid.DataSource as System.Collections.IList;
             if (collection != null)
-                return FindRowIndexByTime(collection, time);
+                return FindRowIndexByTime(collection.Cast<LogMessage>().ToList(), time);
 
             return -1;
         }
