@@ -551,6 +551,13 @@ namespace ZennoDor.UI.Properties {
             }
         }
 
+        public static System.Drawing.Bitmap wzk {
+            get {
+                object obj = ResourceManager.GetObject("wzk", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         public static DevExpress.Utils.Svg.SvgImage wyf {
             get {
                 object obj = ResourceManager.GetObject("wyf", resourceCulture);
