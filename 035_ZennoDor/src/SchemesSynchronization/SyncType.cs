@@ -18,6 +18,12 @@ namespace ZennoDor.SchemesSynchronization
         OnServerAndSync = OnServer | OnSync,
         OnServerAndLocal = OnServer | OnLocal,
 
-        All = OnServer | OnSync | OnLocal
+        All = OnServer | OnSync | OnLocal,
+
+        // the same bits under the names 036's sync items use (the last synchronized copy is Sync, or Synchronized)
+        Server = OnServer,
+        Sync = OnSync,
+        Local = OnLocal,
+        Synchronized = OnSync
     }
 }
