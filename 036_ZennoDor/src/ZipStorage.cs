@@ -14,7 +14,7 @@ using KML;
 using NLog;
 using Polenter.Serialization;
 
-internal class ZipStorage
+internal partial class ZipStorage
 	: IStorage
 {
 	private readonly ILogger logger;
