@@ -19,7 +19,7 @@ namespace ZennoDor
         public readonly AGInfoAttribute attribute;
         public readonly MemberClassPrmInfo[] prms;
 
-        public MemberClassInfo(String name, System.Reflection.MemberTypes memberType, AGInfoAttribute attribute, MemberClassPrmInfo[] prms)
+        public MemberClassInfo(String name, System.Reflection.MemberTypes memberType, AGInfoAttribute attribute, params MemberClassPrmInfo[] prms)
         {
             Name = name;
             Title = attribute.safeget_Title();

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ZennoDor.Classes;
 using ZennoDor.UI.Classes;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Controls;
 using ZennoDor.UI.Extenders;
 using ZennoDor.UI.SchemesSynchronization;

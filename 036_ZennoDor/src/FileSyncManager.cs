@@ -1,6 +1,7 @@
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.UI.Classes;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Extenders;
 using DataLoader;
 using DevExpress.XtraEditors;

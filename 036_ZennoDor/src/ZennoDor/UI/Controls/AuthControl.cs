@@ -15,6 +15,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 
 using ZennoDor.UI.Classes;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Extenders;
 using DryIoc;
 using ServerProtocol.Structure.Version5;

@@ -1,5 +1,6 @@
 using ZennoDor.Classes;
 using ZennoDor.UI.Classes;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 using System;
 using System.IO;
 using System.Linq;
