@@ -315,11 +315,11 @@ internal static partial class AppBootstrap
           this.State = -1;
         }
         awaiter.GetResult();
-        AppSettings.progressBar.OLEText = MainWindow.bve(MainWindow.bus);
-        MainWindow.bul = null;
+        AppSettings.progressBar.OLEText = MainWindow.FormatClientCountMessage(MainWindow.oleClientCount);
+        MainWindow.ResetActivePanel();
         MainWindow.bum = null;
-        MainWindow.buo.Clear();
-        MainWindow.bup.Clear();
+        MainWindow.ModuleSchemeMap.Clear();
+        MainWindow.ModuleSchemeBackup.Clear();
         MainWindow.cxi();
         MainWindow.dockManager.Clear();
         MainWindow.dockManager.ForceInitialize();
