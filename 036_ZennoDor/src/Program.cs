@@ -27,7 +27,7 @@ internal static partial class AppBootstrap
         try
         {
             MainWindow.BeginLoading();
-            ActiveConstructorForm?.BeginBusy();
+            ConstructorWindow?.BeginBusy();
 
             await StartAsyncOperation();
 
@@ -58,7 +58,7 @@ internal static partial class AppBootstrap
         finally
         {
             MainWindow.EndLoading();
-            ActiveConstructorForm?.EndBusy();
+            ConstructorWindow?.EndBusy();
         }
     }
 

@@ -18,7 +18,7 @@ namespace ZennoDor.UI.StartForm
         public LocalSchemesProvider()
         {
             _Schemes = new ReadOnlyCollection<AGScheme>(global::AppBootstrap.AppSettings.includedSchemes);
-            _RecentlyUsedSchemesPelrimex = new ReadOnlyCollection<Guid>(global::AppBootstrap.AppState.RecentlyUsedSchemes);
+            _RecentlyUsedSchemesPelrimex = new ReadOnlyCollection<Guid>(global::AppBootstrap.MainWindow.RecentlyUsedSchemes);
         }
 
         //Update included local AGShemes

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using GarraTix;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 using DevExpress.XtraLayout;
 
 #endregion
@@ -139,7 +140,7 @@ public partial class NewSchemeStartElement : StartElementBase
 
             OnSchemeOpening();
 
-            await AppBootstrap.drh(Guid.NewGuid(), default(LoadMode), null);
+            await AppBootstrap.OpenScheme(Guid.NewGuid(), default(LoadMode), null);
 
             if (AppBootstrap.AppSettings.CurrentScheme is MultiCaption currentSchemeAsMultiCaption)
             {

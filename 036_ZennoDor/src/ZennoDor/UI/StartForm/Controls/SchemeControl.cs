@@ -17,6 +17,7 @@ using DevExpress.Utils.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using DryIoc;
