@@ -42,6 +42,12 @@ namespace DevExpress.XtraEditors
 			get => form.ShowIcon;
 			set => form.ShowIcon = value;
 		}
+
+		public System.Drawing.Icon Icon
+		{
+			get => form.Icon;
+			set => form.Icon = value;
+		}
 	}
 
 	/// <summary>A message box: the WinForms MessageBox.</summary>

@@ -1,0 +1,11 @@
+// Stand-in for DevExpress (not served by NuGet here), added by h-start2 for 036's start path: the message box with a
+// default button (the start form's close question).
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+	public static partial class XtraMessageBox
+	{
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+	}
+}
