@@ -146,6 +146,12 @@ namespace ZennoDor.UI.StartForm
                 .ToList();
         }
 
+        private void LoadSchemesList()
+        {
+            _customLocalSchemes = GetLocalSchemes();
+            gc_Schemes.DataSource = _customLocalSchemes;
+        }
+
 		private void LoadScheme()
         {
             // Get selected scheme ID:
