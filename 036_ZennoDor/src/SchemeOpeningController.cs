@@ -209,6 +209,16 @@ internal partial class SchemeOpeningController
     }
 
     /// <summary>
+    /// The scheme of the list whose name is the given one (compared as asked), as the command line names it
+    /// </summary>
+    private static bool TryFindSchemeByName(List<AGScheme> schemes, string name, StringComparison comparison, out Guid schemeGuid)
+    {
+        AGScheme found = schemes.FirstOrDefault(scheme => string.Equals(scheme.Name, name, comparison));
+        schemeGuid = found?.GUID ?? Guid.Empty;
+        return found != null;
+    }
+
+    /// <summary>
     /// Асинхронный метод загрузки схемы
     /// </summary>
     public async Task<SchemeLoadingResult> LoadSchemeInternalAsync(Guid targetGuid, bool forceCompability)
