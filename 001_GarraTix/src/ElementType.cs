@@ -143,6 +143,8 @@ namespace GarraTix
 		NoSetup = None,
 		Area = GeoFence,
 		Nothing = None,
+		// no element (the start path's reset of the current element type, the module-wide settings the address base reads)
+		Unknown = None,
 		// the element lists as the core's setup modes name them (GetElements and ResolveElementInfo take either name)
 		Devices = Device,
 		// a monitoring object (GlobalSettingsExtenders lists it with the geofences, drivers, implements and tasks)

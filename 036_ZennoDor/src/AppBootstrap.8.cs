@@ -56,7 +56,7 @@ internal static partial class AppBootstrap
 
     internal int? GetSerialNumber(Guid e, ElementType f) => AppSettings.GetSerialNumber(e, f);
 
-    internal ILocale CreateLocale(IResolverContext e) => (ILocale) new LocaleImpl(null, MainWindow, GlobalSettingsConstructor.availableModules);
+    internal ILocale CreateLocale(IResolverContext e) => (ILocale) new LocaleImpl(null, MainWindow, ZennoDor.Classes.GlobalSettingsConstructor.availableModules);
 
     internal IDataViewerFormatters CreateDataViewerFormatters(IResolverContext e) => (IDataViewerFormatters) new DataViewerFormatters(e.Resolve<ILocale>().LocalizationStorage.CommonFields, (IAddressBaseProvider) new AddressBaseProvider());
 

@@ -19,7 +19,7 @@ namespace ZennoDor.UI.Classes
 
         public InstalledModule(string name, Guid guid, GarraTix.IAutoGRAPHModule module, ModuleClassInfo moduleInfo,
             ZennoDor.InstalledModule parentModule, CustomSecurityStoreModule securityStore,
-            GlobalSettings settings)
+            ZennoDor.Classes.GlobalSettings settings)
             : base(name, guid, module, moduleInfo, parentModule, securityStore, settings)
         {
         }

@@ -9,7 +9,7 @@ namespace ZennoDor.UI.Classes
 {
   public class PhotoStorage : ZennoDor.Classes.PhotoStorage
   {
-    public PhotoStorage(GlobalSettings globalSettings) : base(globalSettings) {  }
+    public PhotoStorage(ZennoDor.Classes.GlobalSettings globalSettings) : base(globalSettings) {  }
 
     public override byte[] GetPhoto(int serialNo, DateTime photoUDT, int cameraNum)
     {
