@@ -10,6 +10,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;

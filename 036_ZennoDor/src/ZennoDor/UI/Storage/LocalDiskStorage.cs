@@ -144,7 +144,7 @@ namespace ZennoDor.UI.Storage
          Byte[] buffer = stream.ToArray();
          stream.SetLength(0L);
          stream.Close();
-         FileExtenders.WriteAsync(buffer, path, info => SaveAlternateStreams(info.FullName, streams), overwrite);
+         FileExtenders.Write(buffer, path, info => SaveAlternateStreams(info.FullName, streams), overwrite);
       }
 
       void IStorage.KMLSave(Stream outputStream, KMLFile data, Boolean compress)
@@ -357,7 +357,7 @@ namespace ZennoDor.UI.Storage
       {
          String baseDir = Path.GetFullPath(Path.Combine(path, headerId.ToString("D7")));
          String fullPath = Path.GetFullPath(Path.Combine(baseDir, fileName));
-         String prefix = Path.TrimEndingDirectorySeparator(baseDir) + Path.DirectorySeparatorChar;
+         String prefix = baseDir.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
          if (!fullPath.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
             return null;
          return fullPath;
