@@ -2,6 +2,8 @@ using System.Linq;
 using System.Threading;
 using GarraTix;
 using GarraTix.UI;
+using ISignalModuleMap = GarraTix.UI.ISignalModuleMap;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 using Maler;
 
 namespace ZennoDor.UI.Classes;

@@ -30,6 +30,12 @@ using DryIoc;
 using KML;
 using Polenter.Serialization;
 using IProxyProvider = GarraTix.UI.IProxyProvider;
+using ISignalModuleMap = GarraTix.UI.ISignalModuleMap;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
+using IViewer = GarraTix.IViewer;
+using ITimeSpanSelector = GarraTix.UI.ITimeSpanSelector;
+using IGeoFenceSelector = GarraTix.UI.IGeoFenceSelector;
+using ITripsSelector = GarraTix.UI.ITripsSelector;
 
 namespace ZennoDor.UI.Classes
 {
