@@ -8,6 +8,8 @@ using DevExpress.XtraBars.Docking;
 
 namespace ZennoDor.UI.Extenders
 {
+	using InstalledModule = ZennoDor.UI.Classes.InstalledModule;
+
 	public static class InstalledModuleExtenders
 	{
 		private static Pen controlPen = SystemPens.Control;
