@@ -1,6 +1,7 @@
 using GarraTix;
 using ZennoDor;
 using ZennoDor.Classes;
+using ZennoDor.UI;
 using ZennoDor.UI.Classes;
 using DevExpress.XtraEditors;
 using DryIoc;
