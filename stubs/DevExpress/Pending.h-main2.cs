@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (not served by NuGet here), added by h-main2 for 036's main window: the form's look and feel and icon, the bar
+// Stand-in for DevExpress (not served by NuGet here), added by h-main2 for 036's main window: the form's look and feel, the bar
 // manager's menu options and its dock manager (kept), a menu link's "most recently used" flag and its focus (the menu
 // item is selected), the 11-value link entry of the designer, a check item made on a manager, a submenu's CloseUp (its
 // drop-down closed), the dock manager's auto-hide speed, serialization options and float-form option (kept) and its
@@ -14,15 +14,6 @@ namespace DevExpress.XtraEditors
 	{
 		/// <summary>The form's look and feel (kept; raises StyleChanged when its skin changes).</summary>
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
-	}
-
-	public partial class FormIconOptions
-	{
-		public Icon Icon
-		{
-			get => form.Icon;
-			set => form.Icon = value;
-		}
 	}
 }
 
