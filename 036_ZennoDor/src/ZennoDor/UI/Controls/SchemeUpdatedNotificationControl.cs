@@ -120,7 +120,14 @@ namespace ZennoDor.UI.Controls
         public Size MinSize { get { return layoutControl1.Root.MinSize; } }
         public Size MaxSize { get { return new Size(0, MinSize.Height); } }
         bool canSync;
-        public bool CanSync { get { return canSync; } }
+        public bool CanSync { get { return canSync; } set { canSync = value; } }
+
+        /// <summary>The size the control takes at the given width: that width, and the height its layout needs.</summary>
+        public Size GetPreferredSize(int width)
+        {
+            Width = width;
+            return new Size(width, Math.Max(MinSize.Height, layoutControl1.GetPreferredSize(new Size(width, 0)).Height));
+        }
 
         public SchemeUpdatedNotificationControl()
         {
