@@ -276,7 +276,7 @@ namespace ZennoDor.UI.Classes
             if (captions == null)
                 return false;
             if (0 <= index && index < captions.Length && captions[index] != null)
-                return AppBootstrap.MainWindow.GetPanelVisibility(captions[index], trueForAutoHide);
+                return AppBootstrap.MainWindow.IsModuleVisible(captions[index], trueForAutoHide);
             return false;
         }
 
@@ -286,7 +286,7 @@ namespace ZennoDor.UI.Classes
             if (captions == null)
                 return;
             if (0 <= index && index < captions.Length && captions[index] != null)
-                AppBootstrap.MainWindow.SetPanelVisibility(captions[index], visibility);
+                AppBootstrap.MainWindow.SetPanelVisible(captions[index], visibility);
         }
 
         public void SaveActivePanel()
@@ -311,7 +311,7 @@ namespace ZennoDor.UI.Classes
             if (captions == null)
                 return;
             if (0 <= index && index < captions.Length && captions[index] != null)
-                AppBootstrap.MainWindow.SetPanelVisibility(captions[index], true);
+                AppBootstrap.MainWindow.SetPanelVisible(captions[index], true);
         }
 
         public GarraTix.IAsyncProgressPopup CreateAsyncPopup()
