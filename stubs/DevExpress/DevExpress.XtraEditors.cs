@@ -2641,7 +2641,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A user control that takes part in skins (none here).</summary>
-	public class XtraUserControl : UserControl
+	public partial class XtraUserControl : UserControl
 	{
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 	}

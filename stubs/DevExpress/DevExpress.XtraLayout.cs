@@ -90,7 +90,7 @@ namespace DevExpress.XtraLayout
 		}
 }
 
-	public class LayoutControlItem : BaseLayoutItem
+	public partial class LayoutControlItem : BaseLayoutItem
 	{
 		public Control Control { get; set; }
 

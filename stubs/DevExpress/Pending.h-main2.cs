@@ -141,3 +141,28 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 		public bool InDataRow => InRow;
 	}
 }
+
+// For the main window's update alert (036 SchemeUpdatedNotificationControl): a user control's appearance (kept) and a
+// layout item's image options (kept; the item shows its caption).
+namespace DevExpress.XtraEditors
+{
+	public partial class XtraUserControl
+	{
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	public class LayoutControlItemImageOptions
+	{
+		public Image Image { get; set; }
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+		public Size SvgImageSize { get; set; }
+	}
+
+	public partial class LayoutControlItem
+	{
+		public LayoutControlItemImageOptions ImageOptions { get; } = new LayoutControlItemImageOptions();
+	}
+}
