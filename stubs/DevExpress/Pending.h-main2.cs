@@ -25,6 +25,9 @@ namespace DevExpress.XtraBars
 		public bool MostRecentlyUsed { get; set; } = true;
 
 		public void Focus() => Item.Select();
+
+		/// <summary>The width of an editor's link in its bar (kept).</summary>
+		public int Width { get; set; }
 	}
 
 	public partial class LinkPersistInfo

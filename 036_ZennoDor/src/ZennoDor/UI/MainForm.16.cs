@@ -23,7 +23,7 @@ namespace ZennoDor.UI
 					bool proceed = true;
 					if (num != 0)
 					{
-						((BarItemLinkReadOnlyCollection)mainForm.clearEditItem.Links)[0].Width = 170;
+						mainForm.clearEditItem.Links[0].Width = 170;
 						if ((mainForm.SettingsStore != null && !AppBootstrap.SchemeStorageService.Exists(mainForm.SettingsStore.schemeGUID)) || global::ZennoDor.UI.StartForm.StartForm.ShowAtStartup)
 						{
 							AppBootstrap.SplashWindow?.CloseSplash();
