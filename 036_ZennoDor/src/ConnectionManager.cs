@@ -84,7 +84,7 @@ internal class ConnectionManager
 			{
 				Address = serverAddr
 			};
-			IUserCredentials userCredentials = UserCredentialsCreator.CreateUserCredentials(info.WinAuth, info.Login, info.Password, false);
+			IUserCredentials userCredentials = UserCredentialsBase.CreateUserCredentials(info.WinAuth, info.Login, info.Password, false);
 			IDataLoader dataLoader = loaderCreator.Create(server, userCredentials, 30000, -1);
 			new ShellProvider().ProxyProvider.AttachProxyTo((IProxyable)dataLoader, ProxyTarget.ConnectionForm);
 			return dataLoader;

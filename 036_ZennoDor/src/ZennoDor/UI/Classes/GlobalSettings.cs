@@ -492,6 +492,14 @@ namespace ZennoDor.UI.Classes
 			}
 		}
 
+		/// <summary>
+		/// The user data folder (settings, desktops, recent lists), made at start when it is not there yet
+		/// </summary>
+		internal static void CreateUserDataFolder()
+		{
+			Directory.CreateDirectory(userDataFolder);
+		}
+
 		private static void ReadLanguageAndImportFolderArgs()
 		{
 			string[] args = Environment.GetCommandLineArgs();

@@ -381,7 +381,7 @@ namespace ZennoDor.UI.Controls
         /// <returns></returns>
         private IUserCredentials CreateCredentials()
         {
-            return UserCredentialsCreator.CreateUserCredentials(winAuthCheckEdit.Checked, UsernameTextBox.Text, PasswordTextBox.Text, false);
+            return UserCredentialsBase.CreateUserCredentials(winAuthCheckEdit.Checked, UsernameTextBox.Text, PasswordTextBox.Text, false);
         }
 
         /// <summary>
