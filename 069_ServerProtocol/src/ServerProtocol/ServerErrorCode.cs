@@ -26,5 +26,11 @@ namespace ServerProtocol
         UnpackError             = 0xD,
 
         NoConnect               = 0x64,
+
+        // the same codes under the names the desktop program's logon reads (the authorization's answer)
+        Success                 = NoError,
+        Auth                    = AuthError,
+        InvalidCredentials      = AuthError,
+        IncorrectLoginPassword  = AuthError,
     }
 }
