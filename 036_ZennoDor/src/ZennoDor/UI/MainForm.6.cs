@@ -22,7 +22,7 @@ namespace ZennoDor.UI
 
             foreach (BarItem item in barItems)
             {
-                item.ItemClick -= OnOpenSchemeItemClick;
+                item.ItemClick -= appBtnOpen_ItemClick;
                 barManager.Items.Remove(item);
             }
         }
@@ -138,7 +138,7 @@ namespace ZennoDor.UI
                 while ((recentSchemesMenu.LinksPersistInfo).Count > 0)
                 {
                     recentSchemesMenu.LinksPersistInfo[0].Item.ItemClick -=
-                        OnOpenSchemeItemClick;
+                        appBtnOpen_ItemClick;
                     barManager.Items.Remove(recentSchemesMenu.LinksPersistInfo[0].Item);
                 }
 
@@ -169,7 +169,7 @@ namespace ZennoDor.UI
 
             item.Tag = e;
             item.Caption = e.Caption;
-            item.ItemClick += OnOpenSchemeItemClick;
+            item.ItemClick += appBtnOpen_ItemClick;
             item.GroupIndex = 1;
             if (Equals(e, global::AppBootstrap.AppSettings.CurrentScheme))
             {
