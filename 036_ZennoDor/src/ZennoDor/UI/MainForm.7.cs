@@ -43,34 +43,34 @@ namespace ZennoDor.UI
         }
         internal void NotifyConstructorOne()
         {
-            bool flag = AppBootstrap.ActiveConstructorForm != null;
+            bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
             {
-                AppBootstrap.ActiveConstructorForm.WireSchemeLookUp();
+                AppBootstrap.ConstructorWindow.WireSchemeLookUp();
             }
         }
         internal void NotifyConstructorTwo()
         {
-            bool flag = AppBootstrap.ActiveConstructorForm != null;
+            bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
             {
-                AppBootstrap.ActiveConstructorForm.RefreshSchemeTree();
+                AppBootstrap.ConstructorWindow.RefreshSchemeTree();
             }
         }
         internal void NotifyConstructorThree()
         {
-            bool flag = AppBootstrap.ActiveConstructorForm != null;
+            bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
             {
-                AppBootstrap.ActiveConstructorForm.RefreshSchemeLayout();
+                AppBootstrap.ConstructorWindow.RefreshSchemeLayout();
             }
         }
         internal void NotifyConstructorFour()
         {
-            bool flag = AppBootstrap.ActiveConstructorForm != null;
+            bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
             {
-                AppBootstrap.ActiveConstructorForm.FinishSchemeRefresh();
+                AppBootstrap.ConstructorWindow.FinishSchemeRefresh();
             }
         }
         internal void ShowUpdaterDialog(bool autoUpdateCheck = false)
@@ -107,7 +107,7 @@ namespace ZennoDor.UI
             bool flag = this.CheckSecurityRoles();
             if (flag)
             {
-                bool flag2 = AppBootstrap.ActiveConstructorForm != null;
+                bool flag2 = AppBootstrap.ConstructorWindow != null;
                 if (!flag2)
                 {
                     ConstructorForm constructorForm = new ConstructorForm
@@ -116,14 +116,14 @@ namespace ZennoDor.UI
                     };
                     constructorForm.FormClosed += MainForm.BarDelegates.Instance.ResetFormClosed;
                     constructorForm.TranslateForm();
-                    AppBootstrap.ActiveConstructorForm = constructorForm;
-                    AppBootstrap.ActiveConstructorForm.Show(this);
+                    AppBootstrap.ConstructorWindow = constructorForm;
+                    AppBootstrap.ConstructorWindow.Show(this);
                 }
             }
         }
         internal static void CloseConstructorForm()
         {
-            AppBootstrap.ActiveConstructorForm.Close();
+            AppBootstrap.ConstructorWindow.Close();
         }
         internal void ApplyLanguage(string locale)
         {

@@ -68,7 +68,7 @@ namespace ZennoDor.UI
             updaterForm.ApplyEnabledState();
             if (e.CloseReason == CloseReason.ApplicationExitCall) { return; }
 
-            if (AppBootstrap.ConstructorForm != null) { AppBootstrap.ConstructorForm.setParametersBeforeClosing(); }
+            if (AppBootstrap.ConstructorWindow != null) { AppBootstrap.ConstructorWindow.setParametersBeforeClosing(); }
             if (AppBootstrap.TranslatorWindow != null) { AppBootstrap.TranslatorWindow.SetParametersBeforeClosing(); }
 
             ShellSettingsStore store = BuildSettings(AppBootstrap.AppSettings, AppBootstrap.AppSettings.SelectedLang,
@@ -181,7 +181,7 @@ namespace ZennoDor.UI
 
         private void ShowOrCreateClick(object sender, ItemClickEventArgs e)
         {
-            if (AppBootstrap.ConstructorForm == null)
+            if (AppBootstrap.ConstructorWindow == null)
             {
                 OpenConstructorForm();
                 return;
