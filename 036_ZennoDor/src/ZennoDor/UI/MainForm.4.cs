@@ -226,14 +226,14 @@ namespace ZennoDor.UI
 			e.ComponentHolder = null;
 		}
 
-        internal string GetModuleNameAt(int p)
+        internal string GetLanguageCode(int p)
         {
             // This assumes every languageMenu item has a Tuple<string, string> tag. Any other tag
             // throws.
             return ((Tuple<string, string>)languageMenu.LinksPersistInfo[p].Item.Tag).Item1;
         }
 
-        internal string[] GetMenuCaptions()
+        internal string[] GetLanguageNames()
         {
             List<string> list = new List<string>();
             foreach (LinkPersistInfo linkPersistInfo in languageMenu.LinksPersistInfo)
@@ -250,7 +250,7 @@ namespace ZennoDor.UI
             return list.ToArray();
         }
 
-        internal string[] GetModuleNames()
+        internal string[] GetLanguages()
         {
             List<string> list = new List<string>();
             foreach (LinkPersistInfo linkPersistInfo in languageMenu.LinksPersistInfo)

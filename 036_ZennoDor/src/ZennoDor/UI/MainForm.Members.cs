@@ -35,6 +35,18 @@ namespace ZennoDor.UI
 
         internal void ResetActivePanel() => dockManager.ActivePanel = null;
 
+        /// <summary>
+        /// A language's item in the language menu: its caption, and in its tag the locale and the question asked before
+        /// the restart that applies it (read by LanguageItemClick and the language lists).
+        /// </summary>
+        private BarCheckItem CreateLanguageItem(string locale, string restartQuestion, string caption)
+        {
+            var item = new BarCheckItem(barManager) { Caption = caption, Tag = System.Tuple.Create(locale, restartQuestion) };
+            item.ItemClick += LanguageItemClick;
+            languageMenu.LinksPersistInfo.AddRange(new[] { new LinkPersistInfo(item) });
+            return item;
+        }
+
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
         private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
         {
