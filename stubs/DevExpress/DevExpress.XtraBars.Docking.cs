@@ -123,7 +123,7 @@ namespace DevExpress.XtraBars.Docking
 	}
 
 	/// <summary>A panel docked to a side of the manager's form; its Visibility shows or hides it.</summary>
-	public class DockPanel : Panel
+	public partial class DockPanel : Panel
 	{
 		private DockVisibility visibility = DockVisibility.Visible;
 		private DockingStyle dock;

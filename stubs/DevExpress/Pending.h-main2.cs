@@ -4,6 +4,7 @@
 // drop-down closed), the dock manager's auto-hide speed, serialization options and float-form option (kept) and its
 // StartDocking event (no drag docking here, so never raised), an alert shown with an image and a tag.
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
@@ -70,6 +71,12 @@ namespace DevExpress.XtraBars.Docking
 	public class DockManagerSerializationOptions
 	{
 		public bool RestoreDockPanelsText { get; set; } = true;
+	}
+
+	public partial class DockPanel
+	{
+		/// <summary>The index-th of the panels inside (as Count counts them).</summary>
+		public DockPanel this[int index] => Controls.OfType<DockPanel>().ElementAt(index);
 	}
 
 	public partial class DockManager
