@@ -5,7 +5,7 @@ namespace ZennoDor
     public class MainFormViewSettings
     {
         #region public MainFormViewSettings(System.Drawing.Rectangle bounds, FormWindowState windowState, BarStore controlBarStore, PanelsSettings panelsSettings)
-        public MainFormViewSettings(System.Drawing.Rectangle bounds, FormWindowState windowState, BarStore controlBarStore, PanelsSettings panelsSettings)
+        public MainFormViewSettings(System.Drawing.Rectangle bounds, System.Windows.Forms.FormWindowState windowState, BarStore controlBarStore, PanelsSettings panelsSettings)
         {
             this.Bounds = bounds;
             this.WindowState = windowState;
@@ -19,7 +19,7 @@ namespace ZennoDor
         #endregion
 
         #region public FormWindowState WindowState { get; }
-        public FormWindowState WindowState { get; }
+        public System.Windows.Forms.FormWindowState WindowState { get; }
         #endregion
 
         #region public BarStore ControlBarStore { get; }
