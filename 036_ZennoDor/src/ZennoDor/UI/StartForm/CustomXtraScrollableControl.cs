@@ -32,6 +32,14 @@ namespace ZennoDor.UI.StartForm
             }
         }
 
+        /// <summary>
+        /// When the panel is shown or hidden: its controls (and theirs) scroll it with the wheel.
+        /// </summary>
+        private void Element_MouseWheel(object sender, EventArgs e)
+        {
+            Element_MouseWheel(Controls);
+        }
+
         private void RemoveEventHandlers(Control.ControlCollection e)
         {
             foreach (Control c in e)
