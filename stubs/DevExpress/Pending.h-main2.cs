@@ -25,6 +25,9 @@ namespace DevExpress.XtraBars
 		public bool MostRecentlyUsed { get; set; } = true;
 
 		public void Focus() => Item.Select();
+
+		/// <summary>The width of an editor's link in its bar (kept).</summary>
+		public int Width { get; set; }
 	}
 
 	public partial class LinkPersistInfo
@@ -139,5 +142,30 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 	public partial class GridHitInfo
 	{
 		public bool InDataRow => InRow;
+	}
+}
+
+// For the main window's update alert (036 SchemeUpdatedNotificationControl): a user control's appearance (kept) and a
+// layout item's image options (kept; the item shows its caption).
+namespace DevExpress.XtraEditors
+{
+	public partial class XtraUserControl
+	{
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	public class LayoutControlItemImageOptions
+	{
+		public Image Image { get; set; }
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+		public Size SvgImageSize { get; set; }
+	}
+
+	public partial class LayoutControlItem
+	{
+		public LayoutControlItemImageOptions ImageOptions { get; } = new LayoutControlItemImageOptions();
 	}
 }
