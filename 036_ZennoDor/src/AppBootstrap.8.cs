@@ -136,7 +136,7 @@ internal static partial class AppBootstrap
 
     internal bool IsEventRaiserPresent(ISettingsEventRaiser e) => e != null;
 
-    internal void ReleaseResources() => FullScreenWindow.cnn();
+    internal void ReleaseResources() => FullScreenWindow.CopyLayoutFromFullScreen();
   }
 
   private sealed class CaptionRefresher
