@@ -351,7 +351,7 @@ namespace ZennoDor.UI.Classes
             BarStore barStore0 = moduleDesktopStore?.Bar ?? null;
             if (barStore0 == null)
             {
-                barStore0 = AppBootstrap.MainWindow.oldBar;
+                barStore0 = AppBootstrap.MainWindow.ControlBarLayout;
                 bar0.DockCol++;
             }
             barManager.BeginUpdate();
@@ -370,7 +370,7 @@ namespace ZennoDor.UI.Classes
             iModule.ModuleBar.OptionsBar.AllowQuickCustomization = false;
             iModule.ModuleBar.OptionsBar.DrawDragBorder = AppBootstrap.MainWindow.PanelSettings.dragControlBars;
             if (iModule.ModuleInfo.xmlElement != null) TranslateExtendersUi.TranslateBarItemArray(iModule.ModuleInfo.xmlElement, barItemArray0);
-            AppBootstrap.MainWindow.startMenuChangeInLink(iModule, barItemArray0, null, null);
+            AppBootstrap.MainWindow.BuildMenuItems(iModule, barItemArray0, null, null);
             barManager.Bars.Add(iModule.ModuleBar);
             barManager.EndUpdate();
         }
