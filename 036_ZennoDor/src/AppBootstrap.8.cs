@@ -56,7 +56,7 @@ internal static partial class AppBootstrap
 
     internal int? GetSerialNumber(Guid e, ElementType f) => AppSettings.GetSerialNumber(e, f);
 
-    internal ILocale CreateLocale(IResolverContext e) => (ILocale) new LocaleImpl(null, MainWindow, GlobalSettingsConstructor.availableModules);
+    internal ILocale CreateLocale(IResolverContext e) => (ILocale) new LocaleImpl(null, MainWindow, ZennoDor.Classes.GlobalSettingsConstructor.availableModules);
 
     internal IDataViewerFormatters CreateDataViewerFormatters(IResolverContext e) => (IDataViewerFormatters) new DataViewerFormatters(e.Resolve<ILocale>().LocalizationStorage.CommonFields, (IAddressBaseProvider) new AddressBaseProvider());
 
@@ -136,7 +136,7 @@ internal static partial class AppBootstrap
 
     internal bool IsEventRaiserPresent(ISettingsEventRaiser e) => e != null;
 
-    internal void ReleaseResources() => FullScreenWindow.cnn();
+    internal void ReleaseResources() => FullScreenWindow.CopyLayoutFromFullScreen();
   }
 
   private sealed class CaptionRefresher
@@ -315,11 +315,11 @@ internal static partial class AppBootstrap
           this.State = -1;
         }
         awaiter.GetResult();
-        AppSettings.progressBar.OLEText = MainWindow.bve(MainWindow.bus);
-        MainWindow.bul = null;
+        AppSettings.progressBar.OLEText = MainWindow.FormatClientCountMessage(MainWindow.oleClientCount);
+        MainWindow.ResetActivePanel();
         MainWindow.bum = null;
-        MainWindow.buo.Clear();
-        MainWindow.bup.Clear();
+        MainWindow.ModuleSchemeMap.Clear();
+        MainWindow.ModuleSchemeBackup.Clear();
         MainWindow.cxi();
         MainWindow.dockManager.Clear();
         MainWindow.dockManager.ForceInitialize();

@@ -1,6 +1,7 @@
 using GarraTix;
 using ZennoDor;
 using ZennoDor.Classes;
+using ZennoDor.UI;
 using ZennoDor.UI.Classes;
 using DevExpress.XtraEditors;
 using DryIoc;
@@ -27,7 +28,7 @@ internal static partial class AppBootstrap
         try
         {
             MainWindow.BeginLoading();
-            ActiveConstructorForm?.BeginBusy();
+            ConstructorWindow?.BeginBusy();
 
             await StartAsyncOperation();
 
@@ -58,7 +59,7 @@ internal static partial class AppBootstrap
         finally
         {
             MainWindow.EndLoading();
-            ActiveConstructorForm?.EndBusy();
+            ConstructorWindow?.EndBusy();
         }
     }
 
@@ -71,7 +72,7 @@ internal static partial class AppBootstrap
         }
         else
         {
-            LoadDockManagerOptions(MainWindow.dockManager, AppSettings.installedModules.Cast<ZennoDor.UI.Classes.InstalledModule>().ToList(), MainWindow.bui.showCaptions, false);
+            LoadDockManagerOptions(MainWindow.dockManager, AppSettings.installedModules.Cast<ZennoDor.UI.Classes.InstalledModule>().ToList(), MainWindow.PanelSettings.showCaptions, false);
 
             if (loadResult.AnyPanelAdded)
             {

@@ -19,7 +19,7 @@ namespace DevExpress.XtraEditors
 	{
 	}
 
-	public class XtraForm : Form
+	public partial class XtraForm : Form
 	{
 		public FormIconOptions IconOptions => iconOptions ??= new FormIconOptions(this);
 
@@ -28,7 +28,7 @@ namespace DevExpress.XtraEditors
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 
-	public class FormIconOptions
+	public partial class FormIconOptions
 	{
 		private readonly Form form;
 
@@ -41,6 +41,12 @@ namespace DevExpress.XtraEditors
 		{
 			get => form.ShowIcon;
 			set => form.ShowIcon = value;
+		}
+
+		public System.Drawing.Icon Icon
+		{
+			get => form.Icon;
+			set => form.Icon = value;
 		}
 	}
 
@@ -2685,7 +2691,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A user control that takes part in skins (none here).</summary>
-	public class XtraUserControl : UserControl
+	public partial class XtraUserControl : UserControl
 	{
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 	}

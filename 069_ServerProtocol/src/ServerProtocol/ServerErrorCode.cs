@@ -30,5 +30,11 @@ namespace ServerProtocol
         /// The asked file or catalog is not on the server (040's .ddd loader skips such a device).
         /// </summary>
         FileNotExists           = 0xE,
+
+        // the same codes under the names the desktop program's logon reads (the authorization's answer)
+        Success                 = NoError,
+        Auth                    = AuthError,
+        InvalidCredentials      = AuthError,
+        IncorrectLoginPassword  = AuthError,
     }
 }

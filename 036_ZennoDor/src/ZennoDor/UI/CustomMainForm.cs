@@ -52,10 +52,10 @@ namespace ZennoDor.UI
         #endregion
         #region Поля, свойства
 
-        public FormWindowState BeforeMinimizeWindowState { get; protected set; }
-        public FormWindowState SavableWindowState
+        public System.Windows.Forms.FormWindowState BeforeMinimizeWindowState { get; protected set; }
+        public System.Windows.Forms.FormWindowState SavableWindowState
         {
-            get { return WindowState == FormWindowState.Minimized ? BeforeMinimizeWindowState : WindowState; }
+            get { return WindowState == System.Windows.Forms.FormWindowState.Minimized ? BeforeMinimizeWindowState : WindowState; }
         }
 
         internal StoreMultiCaption DesktopCaption { get; set; }
@@ -242,7 +242,7 @@ namespace ZennoDor.UI
         internal string FormatClientCountMessage(int countOLEClients)
         {
             if (countOLEClients != 0)
-                return string.Format("{0}: {1}", CommonFields.str_OLEClientCount, countOLEClients);
+                return string.Format("{0}: {1}", ZennoDor.Classes.GlobalSettings.CommonFields.str_OLEClientCount, countOLEClients);
             else
                 return string.Empty;
         }
@@ -316,6 +316,16 @@ namespace ZennoDor.UI
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Ctrl-режим кончается, когда отпущена одна из его клавиш
+        /// </summary>
+        private void CustomMainForm_KeyUp(object sender, KeyEventArgs e)
+        {
+            if ((GetAsyncKeyState(162) < 0 || GetAsyncKeyState(163) < 0) && GetAsyncKeyState(164) < 0 && GetAsyncKeyState(165) < 0)
+                return;
+            ctrlModeOn = false;
         }
 
         private void CustomMainForm_FormClosed(object sender, FormClosedEventArgs e)

@@ -22,7 +22,7 @@ namespace ZennoDor.UI
 
             foreach (BarItem item in barItems)
             {
-                item.ItemClick -= OnOpenSchemeItemClick;
+                item.ItemClick -= appBtnOpen_ItemClick;
                 barManager.Items.Remove(item);
             }
         }
@@ -138,7 +138,7 @@ namespace ZennoDor.UI
                 while ((recentSchemesMenu.LinksPersistInfo).Count > 0)
                 {
                     recentSchemesMenu.LinksPersistInfo[0].Item.ItemClick -=
-                        OnOpenSchemeItemClick;
+                        appBtnOpen_ItemClick;
                     barManager.Items.Remove(recentSchemesMenu.LinksPersistInfo[0].Item);
                 }
 
@@ -165,11 +165,11 @@ namespace ZennoDor.UI
         {
             var item = new BarCheckItem(barManager);
 
-            item.Hint = global::AppBootstrap.SchemeStorageService.Exists(e.GUID) ? string.Format(global::ResourceStrings.DecryptString("", 61465), CommonFields.str_File, e.GUID, BuildSchemeInfo(e, CommonFields.str_FileCreated, CommonFields.str_FileModified)) : CommonFields.str_FileIsntCreated;
+            item.Hint = global::AppBootstrap.SchemeStorageService.Exists(e.GUID) ? string.Format(global::ResourceStrings.DecryptString("", 61465), ZennoDor.Classes.GlobalSettings.CommonFields.str_File, e.GUID, BuildSchemeInfo(e, ZennoDor.Classes.GlobalSettings.CommonFields.str_FileCreated, ZennoDor.Classes.GlobalSettings.CommonFields.str_FileModified)) : ZennoDor.Classes.GlobalSettings.CommonFields.str_FileIsntCreated;
 
             item.Tag = e;
             item.Caption = e.Caption;
-            item.ItemClick += OnOpenSchemeItemClick;
+            item.ItemClick += appBtnOpen_ItemClick;
             item.GroupIndex = 1;
             if (Equals(e, global::AppBootstrap.AppSettings.CurrentScheme))
             {
@@ -193,9 +193,9 @@ namespace ZennoDor.UI
             var item = new BarButtonItem(barManager, e.Caption)
                         {
                             Hint = string.Format(global::ResourceStrings.DecryptString("", 59391),
-                                CommonFields.str_File, e.GUID,
-                                BuildSchemeInfo(e, CommonFields.str_FileCreated,
-                                    CommonFields.str_FileModified)),
+                                ZennoDor.Classes.GlobalSettings.CommonFields.str_File, e.GUID,
+                                BuildSchemeInfo(e, ZennoDor.Classes.GlobalSettings.CommonFields.str_FileCreated,
+                                    ZennoDor.Classes.GlobalSettings.CommonFields.str_FileModified)),
                             Tag = e,
                             GroupIndex = 1
                         };

@@ -30,6 +30,12 @@ using DryIoc;
 using KML;
 using Polenter.Serialization;
 using IProxyProvider = GarraTix.UI.IProxyProvider;
+using ISignalModuleMap = GarraTix.UI.ISignalModuleMap;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
+using IViewer = GarraTix.IViewer;
+using ITimeSpanSelector = GarraTix.UI.ITimeSpanSelector;
+using IGeoFenceSelector = GarraTix.UI.IGeoFenceSelector;
+using ITripsSelector = GarraTix.UI.ITripsSelector;
 
 namespace ZennoDor.UI.Classes
 {
@@ -93,11 +99,11 @@ namespace ZennoDor.UI.Classes
         {
             get
             {
-                return AppBootstrap.MainWindow.MaximizeActiveDocumentCaption;
+                return AppBootstrap.MainWindow.SavedPanelText;
             }
             set
             {
-                AppBootstrap.MainWindow.MaximizeActiveDocumentCaption = value;
+                AppBootstrap.MainWindow.SavedPanelText = value;
             }
         }
 
@@ -270,7 +276,7 @@ namespace ZennoDor.UI.Classes
             if (captions == null)
                 return false;
             if (0 <= index && index < captions.Length && captions[index] != null)
-                return AppBootstrap.MainWindow.GetPanelVisibility(captions[index], trueForAutoHide);
+                return AppBootstrap.MainWindow.IsModuleVisible(captions[index], trueForAutoHide);
             return false;
         }
 
@@ -280,7 +286,7 @@ namespace ZennoDor.UI.Classes
             if (captions == null)
                 return;
             if (0 <= index && index < captions.Length && captions[index] != null)
-                AppBootstrap.MainWindow.SetPanelVisibility(captions[index], visibility);
+                AppBootstrap.MainWindow.SetPanelVisible(captions[index], visibility);
         }
 
         public void SaveActivePanel()
@@ -305,7 +311,7 @@ namespace ZennoDor.UI.Classes
             if (captions == null)
                 return;
             if (0 <= index && index < captions.Length && captions[index] != null)
-                AppBootstrap.MainWindow.SetPanelVisibility(captions[index], true);
+                AppBootstrap.MainWindow.SetPanelVisible(captions[index], true);
         }
 
         public GarraTix.IAsyncProgressPopup CreateAsyncPopup()

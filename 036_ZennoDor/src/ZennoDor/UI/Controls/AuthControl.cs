@@ -10,11 +10,13 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 
 using ZennoDor.UI.Classes;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Extenders;
 using DryIoc;
 using ServerProtocol.Structure.Version5;
@@ -379,7 +381,7 @@ namespace ZennoDor.UI.Controls
         /// <returns></returns>
         private IUserCredentials CreateCredentials()
         {
-            return UserCredentialsCreator.CreateUserCredentials(winAuthCheckEdit.Checked, UsernameTextBox.Text, PasswordTextBox.Text, false);
+            return UserCredentialsBase.CreateUserCredentials(winAuthCheckEdit.Checked, UsernameTextBox.Text, PasswordTextBox.Text, false);
         }
 
         /// <summary>
