@@ -109,7 +109,6 @@ namespace DevExpress.Utils
 
 	public partial class ToolTipController
 	{
-		public DefaultBoolean CloseOnClick { get; set; }
 		public ToolTipLocation ToolTipLocation { get; set; }
 	}
 
