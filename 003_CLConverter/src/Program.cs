@@ -4,7 +4,6 @@ using AutoGRAPH.Extensions.Models;
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Classes.Storage;
-using ZennoDor.OperationsWithSchemes;
 using CLConverter.SchemaConverter;
 using DryIoc;
 using NLog;

@@ -10,5 +10,19 @@ namespace AutoGRAPH.Extensions
     public static partial class FastReportsExtFunctions
     {
         public static IContainer Container { get; set; } = new Container(scopeContext: new AsyncExecutionFlowScopeContext());
+
+        static bool isRegistered;
+
+        /// <summary>
+        /// RegisterAGSpecific calls it: adds the report functions' category to FastReport once, as 035's twin does. The
+        /// functions of that twin stay out with it (see 035), so none is added to the category here.
+        /// </summary>
+        public static void RegisterFastReportsFunctions()
+        {
+            if (isRegistered)
+                return;
+            FastReport.Utils.RegisteredObjects.AddFunctionCategory("АвтоГРАФ", "Функции АвтоГРАФа");
+            isRegistered = true;
+        }
     }
 }
