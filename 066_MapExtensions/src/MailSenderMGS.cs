@@ -90,6 +90,15 @@ namespace Map.Extensions
                 default:
                     throw new WebDataException("Service {0} not supported", nType);
             }
+            return await Send(chType, targetAddresses, subject, body, attaches, additionalHeaders);
+        }
+
+        /// <summary>
+        /// Sends over the given gateway channel (071's messenger channels name theirs directly).
+        /// </summary>
+        internal async Task<bool> Send(ChannelType chType, string[] targetAddresses, string subject, string body,
+            MailSenderAttach[] attaches = null, System.Collections.Generic.Dictionary<string, string> additionalHeaders = null)
+        {
 
             // All targets go to the gateway as one comma-joined string, so a single request covers
             // every recipient.
@@ -97,7 +106,8 @@ namespace Map.Extensions
             logger.Debug("Sending to {0}/{1}: {2}", chType, addresses, subject ?? "NO SUBJECT");
 
             {//work
-                var url = $"https://gate.notify.example/{Operations.Send.ToString()}";
+                // the setting "mgs-gateway" points the gateway elsewhere (e.g. a stand-in on this machine)
+                var url = $"{System.Configuration.ConfigurationManager.AppSettings["mgs-gateway"] ?? "https://gate.notify.example"}/{Operations.Send.ToString()}";
                 // Body and subject are URL-encoded before posting; an empty or null body is sent
                 // as "-" so the gateway never gets empty text.
                 var request = new SendMessageItem(Token, chType, addresses, HttpUtility.UrlEncode(string.IsNullOrEmpty(body) ? "-" : body))
