@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using DBLayer;
-using DBLayer.Interfaces;
 using DryIoc;
 
 namespace WebMapRSNET.Notify
