@@ -27,7 +27,7 @@ namespace CLConverter
             propertiesAndFields: PropertiesAndFields.Properties(withPrivate: false, withFinal: true, ifUnresolved: IfUnresolved.ReturnDefault)), scopeContext: new AsyncExecutionFlowScopeContext());
     private static void Main(string[] args)
     {
-      string appDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\";
+      string appDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar;
 
 
 
