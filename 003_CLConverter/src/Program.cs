@@ -52,6 +52,7 @@ namespace CLConverter
         30, appDir));
       Registrator.UseInstance<IFileTimeSpanLoader>(container, new FileTimeSpanLoader());
       Registrator.UseInstance<GarraTix.Classes.ITimeZoneProvider>(container, new FixedTimeZoneProvider(TimeZoneInfo.Local));
+      Registrator.UseInstance<GarraTix.IPhotoStorage>(container, new PhotoStorage(null));
 
       container.UsePerformanceCounters();
 
