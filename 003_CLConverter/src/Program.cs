@@ -53,6 +53,8 @@ namespace CLConverter
       Registrator.UseInstance<IFileTimeSpanLoader>(container, new FileTimeSpanLoader());
       Registrator.UseInstance<GarraTix.Classes.ITimeZoneProvider>(container, new FixedTimeZoneProvider(TimeZoneInfo.Local));
       Registrator.UseInstance<GarraTix.IPhotoStorage>(container, new PhotoStorage(null));
+      var db = ConfigurationManager.ConnectionStrings["DBStorage"];
+      container.RegisterDelegate(r => new DBLayer.DBStorageReadonly(db.ConnectionString, (DBLayer.SupportedDBType)Enum.Parse(typeof(DBLayer.SupportedDBType), db.ProviderName)), Reuse.Transient);
 
       container.UsePerformanceCounters();
 
