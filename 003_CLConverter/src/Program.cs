@@ -41,6 +41,7 @@ namespace CLConverter
       // services.
       Registrator.UseInstance<IResolver>(container, container);
       container.UseAGSpecific();
+      Map.Extensions.Services.EncryptorRegister.UseEncryptor(container);
       Registrator.UseInstance<NLog.ILogger>(container, logger);
 
       // Services with no backend here get empty implementations so that resolving them never
