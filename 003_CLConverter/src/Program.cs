@@ -41,6 +41,7 @@ namespace CLConverter
       // services.
       Registrator.UseInstance<IResolver>(container, container);
       container.UseAGSpecific();
+      Map.Extensions.Services.EncryptorRegister.UseEncryptor(container);
       Registrator.UseInstance<NLog.ILogger>(container, logger);
 
       // Services with no backend here get empty implementations so that resolving them never
@@ -52,6 +53,9 @@ namespace CLConverter
         30, appDir));
       Registrator.UseInstance<IFileTimeSpanLoader>(container, new FileTimeSpanLoader());
       Registrator.UseInstance<GarraTix.Classes.ITimeZoneProvider>(container, new FixedTimeZoneProvider(TimeZoneInfo.Local));
+      Registrator.UseInstance<GarraTix.IPhotoStorage>(container, new PhotoStorage(null));
+      var db = ConfigurationManager.ConnectionStrings["DBStorage"];
+      container.RegisterDelegate(r => new DBLayer.DBStorageReadonly(db.ConnectionString, (DBLayer.SupportedDBType)Enum.Parse(typeof(DBLayer.SupportedDBType), db.ProviderName)), Reuse.Transient);
 
       container.UsePerformanceCounters();
 
