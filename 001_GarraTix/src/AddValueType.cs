@@ -39,5 +39,7 @@ namespace GarraTix
 		Last = Second,
 		DiffValue = Third,
 		Diff = Third,
+		// 053's tabular cache: no suffix on the parameter's name
+		ADD_NO = None,
 	}
 }

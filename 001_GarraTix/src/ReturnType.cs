@@ -217,5 +217,16 @@ namespace GarraTix
 		TIMESTAMP = DateTimeString,
 		// 014's implement-by-geofence tabular column (a guid per record)
 		GEOZONES = Guid,
+		// 053's tabular cache packers (by the arrays each one casts: arr.run is double[])
+		TYPE_BOOL = Bool,
+		TYPE_BYTE = Byte,
+		TYPE_INT = Int32,
+		TYPE_LONG = Int64,
+		TYPE_RUN = Double,
+		TYPE_DATETIME = DateTime,
+		TYPE_TIMESPAN = TimeSpan,
+		TYPE_UID = Guid,
+		TYPE_UID_UID_UID_UID = GuidQuadro,
+		TYPE_COORD = Coordinates,
 	}
 }

@@ -183,5 +183,8 @@ namespace GarraTix
 		Implements = Implement,
 		Tasks = Task,
 		GeoFenceStatuses = GeoFence,
+		// 053's stage cache: statuses the parameter holds itself (onStatusesInfo, as 001's Condition), and per geofence set (gfStatuses)
+		STATUSES_DEFINED = Condition,
+		STATUSES_FROM_SET_GEO_STATUS_POINT = GFStates,
 	}
 }
