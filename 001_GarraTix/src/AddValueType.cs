@@ -41,5 +41,6 @@ namespace GarraTix
 		Diff = Third,
 		// 053's tabular cache: no suffix on the parameter's name
 		ADD_NO = None,
+		none = None,
 	}
 }

@@ -228,5 +228,20 @@ namespace GarraTix
 		TYPE_UID = Guid,
 		TYPE_UID_UID_UID_UID = GuidQuadro,
 		TYPE_COORD = Coordinates,
+		// 053's MSSQLv2 and ClickHouse stage columns (by the value each converter casts)
+		BOOLEAN = Bool,
+		BYTE = Byte,
+		INTEGER = Int32,
+		LONG = Int64,
+		NUMERIC = Double,
+		STRING = String,
+		GEO_ELEMENT = Guid,
+		UUID = Guid,
+		GEO_GROUP = GuidQuadro,
+		UUIDS = GuidQuadro,
+		TIME = DateTime,
+		DATETIME = DateTime,
+		PERIOD = TimeSpan,
+		TIMESPAN = TimeSpan,
 	}
 }

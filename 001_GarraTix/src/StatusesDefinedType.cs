@@ -186,5 +186,12 @@ namespace GarraTix
 		// 053's stage cache: statuses the parameter holds itself (onStatusesInfo, as 001's Condition), and per geofence set (gfStatuses)
 		STATUSES_DEFINED = Condition,
 		STATUSES_FROM_SET_GEO_STATUS_POINT = GFStates,
+		// the same two (and none) as 053's MSSQLv2 and ClickHouse stage statuses name them
+		ZONE_CARPARK = Condition,
+		NUM = Condition,
+		GFROUPS = GFStates,
+		GF = GFStates,
+		NONE = None,
+		NAME = None,
 	}
 }

@@ -1,8 +1,6 @@
 namespace CacheDataStore.Clickhouse
 {
-    using BINParser.Compute;
     using DBLayer;
-    using DBLayer.Extensions;
     using DryIoc;
     using GarraTix.Extenders;
     using System;
@@ -16,7 +14,6 @@ namespace CacheDataStore.Clickhouse
     using ClickHouse.Client.Copy;
     using Dapper;
     using GarraTix;
-    using ServiceShared;
     using Shared;
     using GarraTix.Logger;
     using AutoGRAPH.Extensions;
@@ -232,7 +229,7 @@ primary key (DT, IDCAR, Name)";
         {
             // Columns already in the table are found through system.columns, so only new
             // parameters lead to an ALTER.
-            var tabular = await c.QueryAsync<SchemaTableColumn>("select * from system.columns where table='" + tableName + "' and database='" + databaseName + "'");
+            var tabular = await c.QueryAsync<CacheDataStore.SchemaTableColumn>("select * from system.columns where table='" + tableName + "' and database='" + databaseName + "'");
             var dbColumns = tabular.ToDictionary(p => p.name, p => p.type);
 
             var toAdd = parms.Where(p => !dbColumns.ContainsKey(p.Key))
@@ -259,11 +256,6 @@ primary key (DT, IDCAR, Name)";
         {
             using var client = resolver.Resolve<HttpClientWrapper>();
             using var c = new ClickHouseConnection(getConnectionString(), client);
-            using var bc = new ClickHouseBulkCopy(c)
-            {
-                DestinationTableName = TABLE_TABULAR,
-                BatchSize = 10000
-            };
 
             foreach (var item in items.Where(p => p.Data != null))
             {
@@ -303,7 +295,15 @@ primary key (DT, IDCAR, Name)";
                         colNames.Add(p.Key + "_");
                     }
 
-                    await bc.WriteToServerAsync(values.ToArray(), colNames);
+                    // the client takes the columns when the bulk copy is made, so each item gets its own
+                    using var bc = new ClickHouseBulkCopy(c)
+                    {
+                        DestinationTableName = TABLE_TABULAR,
+                        BatchSize = 10000,
+                        ColumnNames = colNames
+                    };
+                    await bc.InitAsync();
+                    await bc.WriteToServerAsync(values.ToArray());
                 }
                 finally
                 {
@@ -370,7 +370,7 @@ primary key (DT, IDCAR, Name)";
                 // addValueType is not NONE, so these names differ from the Tabular ones.
                 var parmNames = data.tripPrmsGroupInfoArray.Flatten()
                     .Where(p => typeMapping.ContainsKey(p.returnType))
-                    .GroupBy(p => BrariNo.Translit.ToTranslit(p.name) + (p.addValueType == AddValueType.NONE ? "" : "_" + p.addValueType.ToString())).ToDictionary(p => p.Key, p => p.First());
+                    .GroupBy(p => Translit.ToTranslit(p.name) + (p.addValueType == AddValueType.NONE ? "" : "_" + p.addValueType.ToString())).ToDictionary(p => p.Key, p => p.First());
 
                 using (var client = resolver.Resolve<HttpClientWrapper>())
                 using (var c = new ClickHouseConnection(getConnectionString(), client))
@@ -417,12 +417,14 @@ primary key (DT, IDCAR, Name)";
                         using var bc = new ClickHouseBulkCopy(c)
                         {
                             DestinationTableName = TABLE_STAGES,
-                            BatchSize = 30000
+                            BatchSize = 30000,
+                            // The eight fixed names line up with the first eight cells of every row
+                            // that convertTrips and convertStages produce.
+                            ColumnNames = STAGE_PREDEFINED_FIELDS.Concat(parmNames.Keys).ToArray()
                         };
 
-                        // The eight fixed names line up with the first eight cells of every row
-                        // that convertTrips and convertStages produce.
-                        await bc.WriteToServerAsync(target, STAGE_PREDEFINED_FIELDS.Concat(parmNames.Keys).ToArray());
+                        await bc.InitAsync();
+                        await bc.WriteToServerAsync(target);
 
                         l.Info("Stage items: {0} ({1} ms)", target.Count, sw.ElapsedMilliseconds);
                     }
@@ -479,10 +481,12 @@ primary key (DT, IDCAR, Name)";
             using var bc = new ClickHouseBulkCopy(c)
             {
                 DestinationTableName = TABLE_STAGES,
-                BatchSize = 30000
+                BatchSize = 30000,
+                ColumnNames = STAGE_PREDEFINED_FIELDS
             };
 
-            await bc.WriteToServerAsync(r, STAGE_PREDEFINED_FIELDS);
+            await bc.InitAsync();
+            await bc.WriteToServerAsync(r);
         }
 
         private (IEnumerable<object[]> Items, DateTime[] NoData) convertTrips(Array[] trip,

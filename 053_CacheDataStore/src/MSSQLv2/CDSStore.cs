@@ -9,19 +9,14 @@ using System.Text;
 using System.Threading.Tasks;
 using GarraTix;
 using GarraTix.Extenders;
-using GarraTix.GeoZones;
-using GarraTix.Interfaces;
 using GarraTix.Logger;
 using AutoGRAPH.Extensions;
 using Dapper;
 using DBLayer;
 using DryIoc;
 using Microsoft.Data.SqlClient;
-using ServiceShared;
 using Shared;
-using Shared.Extenders;
 using BrariNo;
-using LoggerExtenders = GarraTix.Logger.Extenders;
 
 namespace CacheDataStore.MSSQLv2 {
     /// <summary>
