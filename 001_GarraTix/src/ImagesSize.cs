@@ -13,6 +13,8 @@ namespace GarraTix
 		Width120,
 		Width300,
 		Medium,
+		// images at the trips' start positions only (053's cache processor, which reads ranges only)
+		OnlyStartPositions,
 		// the large status images (the device data handler keeps small, medium and large ones)
 		Large = Big,
 		// the parameter tree's images (24 or 25 pixels wide)

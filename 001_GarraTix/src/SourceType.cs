@@ -34,5 +34,7 @@ namespace GarraTix
 		// 014's fields processing: the data of the device's own sources, or of its own and the other sources
 		Outside,
 		InOut,
+		// the same value as 053's cache processor names it (a source with a database guid)
+		Database = DataBase,
 	}
 }

@@ -345,6 +345,8 @@ namespace DBLayer
 		RefreshTime = 0x20,
 		RedirectHost = 0x40,
         CarStateColor = 0x80,
+		// the org's flags (the cache flags among them) come from its group, as 053's cache processor names it
+		StorageFromGroup = Flags,
     }
 	public enum OrgSyncType
 	{
