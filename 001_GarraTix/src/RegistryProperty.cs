@@ -6,7 +6,7 @@ namespace GarraTix
 	/// A property of an element in the properties registry (or a directory that groups them): its
 	/// name, type, value and comment, the directory it is in, and whether it is inherited from the group.
 	/// </summary>
-	public class RegistryProperty
+	public class RegistryProperty : ITreeDataObject
 	{
 		public string name;
 		public PropType type;
@@ -16,6 +16,8 @@ namespace GarraTix
 
 		public Guid ID = Guid.NewGuid();
 		public Guid ParentID;
+		Guid ITreeDataObject.ID => ID;
+		Guid ITreeDataObject.ParentID { get => ParentID; set => ParentID = value; }
 
 		public RegistryNodeType NodeType { get; set; }
 

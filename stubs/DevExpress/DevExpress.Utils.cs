@@ -662,6 +662,9 @@ namespace DevExpress.Utils
 
 		public Image Image { get; set; }
 		public Font Font { get; set; }
+
+		/// <summary>Releases the item (a subclass releases what it holds, such as its image).</summary>
+		public virtual void Dispose() { }
 	}
 
 	public enum ToolTipAnchor { Default, Object, Cursor }
