@@ -145,10 +145,10 @@ internal static partial class AppBootstrap
 
     internal void RefreshCaptions()
     {
-      MainWindow.cxo();
-      MainWindow.cxk();
+      MainWindow.UpdateSchemeItemsState();
+      MainWindow.UpdateSaveItemState();
       MainWindow.UpdateCaptions(this.GlobalSettingsRef.CurrentScheme);
-      MainWindow.cxs();
+      MainWindow.UpdateOpenItemState();
     }
   }
 

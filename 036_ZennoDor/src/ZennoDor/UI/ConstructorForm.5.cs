@@ -239,7 +239,7 @@ namespace ZennoDor.UI
             props.caption = panel.Caption;
             if (panel is ModuleCaption moduleCaption)
             {
-                AppBootstrap.MainWindow.UpdateCaption(moduleCaption, true);
+                AppBootstrap.MainWindow.ApplyItemCaptions(moduleCaption, true);
             }
 
             AppBootstrap.RefreshMainFormState();
@@ -266,7 +266,7 @@ namespace ZennoDor.UI
                     guid = globalSettings.GetCurrentImplementGuid();
                     break;
             }
-            AppBootstrap.MainWindow.OpenOptions(this, modulePanel, guid, new Action<OptionsFormStore>(CopySelectionTo));
+            AppBootstrap.MainWindow.ShowElementForm(this, modulePanel, guid, new Action<OptionsFormStore>(CopySelectionTo));
         }
     }
 }

@@ -82,13 +82,13 @@ namespace ZennoDor.UI
                         globalSettings.activeModule = null;
                     }
                     Module.deleted = true;
-                    AppBootstrap.MainWindow.HideModulePanel(Module);
+                    AppBootstrap.MainWindow.RemoveModuleBar(Module);
                     if (Module.CaptionItems != null)
                     {
                         ModuleCaption[] captions = Module.CaptionItems;
                         foreach (ModuleCaption item3 in captions.Where((ModuleCaption x) => x.Visible))
                         {
-                            AppBootstrap.MainWindow.RemoveCaption(item3);
+                            AppBootstrap.MainWindow.ReleaseModulePanel(item3);
                         }
                         Module.CaptionItems = null;
                     }

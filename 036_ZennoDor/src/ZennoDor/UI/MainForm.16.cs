@@ -453,6 +453,34 @@ namespace ZennoDor.UI
 			stateMachine.Builder.Start(ref stateMachine);
 		}
 
+		/// <summary>The new scheme item: a new scheme is opened and the constructor shown (FormActionState).</summary>
+		private void OnAsyncActionItemClick(object sender, ItemClickEventArgs e)
+		{
+			var stateMachine = new FormActionState { Form = this, Builder = AsyncVoidMethodBuilder.Create(), State = -1 };
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+
+		/// <summary>The classic desktop item: the scheme is opened again in the view it selects (CheckItemClickStateMachine).</summary>
+		private void ShowUpdatesAsync(object sender, ItemClickEventArgs e)
+		{
+			var stateMachine = new CheckItemClickStateMachine { ClickArgs = e, Builder = AsyncVoidMethodBuilder.Create(), State = -1 };
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+
+		/// <summary>The desktop chosen in the desktops' list: the scheme is saved and opened on it (LayoutEditStateMachine).</summary>
+		private void OnDesktopLookupEditValueChanged(object sender, EventArgs e)
+		{
+			var stateMachine = new LayoutEditStateMachine { Item = sender, Builder = AsyncVoidMethodBuilder.Create(), State = -1 };
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+
+		/// <summary>The desktop's delete item: another desktop is opened and the current one removed (DesktopLayoutStateMachine).</summary>
+		private void SaveDesktopAsync(object sender, ItemClickEventArgs e)
+		{
+			var stateMachine = new DesktopLayoutStateMachine { Form = this, Builder = AsyncVoidMethodBuilder.Create(), State = -1 };
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+
 		[StructLayout(LayoutKind.Auto)]
 		private partial struct ShowFormStateMachine
 		{

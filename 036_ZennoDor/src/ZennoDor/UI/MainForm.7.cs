@@ -90,11 +90,11 @@ namespace ZennoDor.UI
             this.discardMenu.Enabled = !AppBootstrap.AppSettings.CurrentScheme.WasModified;
             this.applyItem.Enabled = (!AppBootstrap.AppSettings.CurrentScheme.WasModified || AppBootstrap.AppSettings.IsCurrentStatesChanged());
         }
-        private void UpdateSaveItemState()
+        internal void UpdateSaveItemState()
         {
             this.openSchemeItem.Enabled = AppBootstrap.AppSettings.CurrentScheme.WasModified;
         }
-        private void UpdateOpenItemState()
+        internal void UpdateOpenItemState()
         {
             this.openSchemeMenu.Enabled = !AppBootstrap.AppSettings.CurrentScheme.WasModified;
         }

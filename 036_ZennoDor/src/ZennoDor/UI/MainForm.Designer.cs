@@ -345,7 +345,7 @@ namespace ZennoDor.UI
 			this.passwordRepository.EditValueChangedFiringMode = DevExpress.XtraEditors.Controls.EditValueChangedFiringMode.Buffered;
 			this.passwordRepository.Name = ResourceStrings.DecryptString("", 57915);
 			this.passwordRepository.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.ClearButtonPressed);
-			this.passwordRepository.EditValueChanged += new System.EventHandler(this.RefreshSchemesAsync);
+			this.passwordRepository.EditValueChanged += new System.EventHandler(this.recentSchemesSearchEdit_EditValueChanged);
 			// 
 			// duplicateItem
 			// 
@@ -354,7 +354,7 @@ namespace ZennoDor.UI
 			this.duplicateItem.ImageOptions.SvgImage = global::ZennoDor.UI.Properties.Resources.xax;
 			this.duplicateItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.I);
 			this.duplicateItem.Name = ResourceStrings.DecryptString("", 58581);
-			this.duplicateItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnDuplicateItemClick);
+			this.duplicateItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnImportScheme_ItemClick);
 			// 
 			// aboutItem
 			// 
@@ -388,7 +388,7 @@ namespace ZennoDor.UI
 			this.backupItem.Id = 121;
 			this.backupItem.ImageOptions.SvgImage = global::ZennoDor.UI.Properties.Resources.xfc;
 			this.backupItem.Name = ResourceStrings.DecryptString("", 57519);
-			this.backupItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnBackupItemClick);
+			this.backupItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnOpenSchemeRecoveryWizard_ItemClick);
 			// 
 			// diagnosticsMenu
 			// 
@@ -624,7 +624,7 @@ namespace ZennoDor.UI
 			this.revertItem.Id = 81;
 			this.revertItem.ImageOptions.SvgImage = global::ZennoDor.UI.Properties.Resources.xfc;
 			this.revertItem.Name = ResourceStrings.DecryptString("", 59565);
-			this.revertItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportLayoutAsync);
+			this.revertItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnRestoreCurrentScheme_ItemClick);
 			// 
 			// saveSchemeItem2
 			// 
@@ -829,7 +829,7 @@ namespace ZennoDor.UI
 			this.fontItem.Id = 130;
 			this.fontItem.ImageOptions.SvgImage = global::ZennoDor.UI.Properties.Resources.xip;
 			this.fontItem.Name = ResourceStrings.DecryptString("", 60890);
-			this.fontItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ApplyLayoutAsync);
+			this.fontItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler((sender, e) => this.ShowShellSettings());
 			// 
 			// lockLayoutItem
 			// 

@@ -221,7 +221,7 @@ namespace ZennoDor.UI.Classes
         public void ShowSetupForm(ElementType element, Guid guid)
         {
             if (AppBootstrap.CustomSetupWindow == null)
-                AppBootstrap.MainWindow.ShowSetupForm(AppBootstrap.MainWindow, element, guid, null);
+                AppBootstrap.MainWindow.ShowElementForm(AppBootstrap.MainWindow, element, guid, null);
         }
 
         public ModuleControl[] GetMyPanels()

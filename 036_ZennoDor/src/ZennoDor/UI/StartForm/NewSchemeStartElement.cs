@@ -148,7 +148,7 @@ public partial class NewSchemeStartElement : StartElementBase
             }
 
             AppBootstrap.RefreshMainFormState();
-            AppBootstrap.MainWindow.cxt();
+            AppBootstrap.MainWindow.OpenConstructorForm();
         }
 
         protected virtual void OnSchemeOpening()
