@@ -3,6 +3,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using GarraTix;
+using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.SchemesSynchronization;
 using ZennoDor.SchemeStorage;
@@ -29,6 +30,11 @@ namespace ZennoDor.UI.SchemesSynchronization
         private string _hash;
         private SyncResult _syncResult;
         internal List<SettingsSync> settings = new List<SettingsSync>();
+        /// <summary>
+        /// Геометрия и стиль элемента (KML), как они хранятся в файле элемента
+        /// </summary>
+        protected KMLBaseObject kmlObject;
+        protected KMLStyle kmlStyle;
 
         public new System.Guid Guid
         {
@@ -106,10 +112,10 @@ namespace ZennoDor.UI.SchemesSynchronization
         { 
             get
             {
-                var s = SyncType.Unchanged;
-                if (ServerItem != null) s = s | SyncType.Deleted;
-                if (ServerSyncItem != null) s |= SyncType.LocalDeleted;
-                if (LocalItem != null) s |= SyncType.ServerDeleted;
+                var s = SyncType.None;
+                if (ServerItem != null) s = s | SyncType.Server;
+                if (ServerSyncItem != null) s |= SyncType.Sync;
+                if (LocalItem != null) s |= SyncType.Local;
                 return s;
             }
         }
@@ -414,6 +420,89 @@ namespace ZennoDor.UI.SchemesSynchronization
                 stream.Close();
                 return memory.ToArrayWithoutTime();
             }
+        }
+
+        /// <summary>
+        /// Решает, что делать с элементом: серверная, синхронизированная и локальная копии сравниваются по хэшу;
+        /// изменённая с одной стороны копия переносится на другую, изменённые с обеих сторон настройки объединяются
+        /// </summary>
+        public void Synchronize(GlobalSettings globalSettings, IElementSettingsSerializer serializer = null)
+        {
+            bool hasWriteRight = (Rights & SchemeItemsRights.CanWrite) == SchemeItemsRights.CanWrite;
+            switch (SyncType)
+            {
+                case SyncType.Server:
+                    Content = ServerItem.Content;
+                    SyncResult = SyncResult.SaveToLocal | SyncResult.SaveToSync;
+                    return;
+                case SyncType.Local:
+                    if (!hasWriteRight) return;
+                    Content = LocalItem.Content;
+                    SyncResult = SyncResult.SaveToServer | SyncResult.SaveToSync;
+                    return;
+                case SyncType.Sync:
+                    SyncResult = SyncResult.DeleteFromSync;
+                    return;
+                case SyncType.Server | SyncType.Sync:
+                    if (!hasWriteRight || ServerItem.Hash != ServerSyncItem.Hash)
+                    {
+                        Content = ServerItem.Content;
+                        SyncResult = SyncResult.SaveToLocal | SyncResult.SaveToSync;
+                        return;
+                    }
+                    SyncResult = SyncResult.DeleteFromServer | SyncResult.DeleteFromSync;
+                    return;
+                case SyncType.Local | SyncType.Sync:
+                    if (hasWriteRight && LocalItem.Hash != ServerSyncItem.Hash)
+                    {
+                        Content = LocalItem.Content;
+                        SyncResult = SyncResult.SaveToServer | SyncResult.SaveToSync;
+                        return;
+                    }
+                    SyncResult = SyncResult.DeleteFromLocal | SyncResult.DeleteFromSync;
+                    return;
+                case SyncType.Server | SyncType.Local:
+                case SyncType.Server | SyncType.Local | SyncType.Sync:
+                    if (ServerItem.Hash == LocalItem.Hash)
+                    {
+                        Content = ServerItem.Content;
+                        SyncResult = ServerSyncItem != null && ServerSyncItem.Hash == ServerItem.Hash ? SyncResult.None : SyncResult.SaveToSync;
+                    }
+                    else if (ServerSyncItem != null && ServerItem.Hash == ServerSyncItem.Hash)
+                    {
+                        if (!hasWriteRight) return;
+                        Content = LocalItem.Content;
+                        SyncResult = SyncResult.SaveToServer | SyncResult.SaveToSync;
+                    }
+                    else if ((ServerSyncItem != null && ServerSyncItem.Hash == LocalItem.Hash) || !hasWriteRight)
+                    {
+                        Content = ServerItem.Content;
+                        SyncResult = SyncResult.SaveToLocal | SyncResult.SaveToSync;
+                    }
+                    else
+                    {
+                        var server = Parse(ServerItem);
+                        var local = Parse(LocalItem);
+                        var sync = ServerSyncItem != null ? Parse(ServerSyncItem) : null;
+                        Name = local.Name;
+                        ParentGuid = local.ParentGuid;
+                        IsGroup = local.IsGroup;
+                        kmlObject = local.kmlObject;
+                        kmlStyle = local.kmlStyle;
+                        settings = MergeSettings(server.settings, sync?.settings, local.settings, serializer);
+                        Content = GetGroupBytes();
+                        SyncResult = SyncResult.SaveToServer | SyncResult.SaveToLocal | SyncResult.SaveToSync;
+                    }
+                    return;
+                default:
+                    return;
+            }
+        }
+
+        private static ElementsStoreSync Parse(IServerSyncBasic item)
+        {
+            using (var stream = new System.IO.MemoryStream(item.Content))
+                return new ElementsStoreSync(stream, item.SectionType);
         }
 
         private List<SettingsSync> MergeSettings(List<SettingsSync> settings,

@@ -16,7 +16,6 @@ using ServerProtocol;
 using BrariNo.SystemConfiguration;
 using System.Windows;
 using BrariNo;
-using BrariNo.Extensions;
 using DevExpress.XtraGrid.Columns;
 using Formatting = Newtonsoft.Json.Formatting;
 using System.Net;

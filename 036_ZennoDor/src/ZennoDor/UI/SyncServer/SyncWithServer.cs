@@ -228,7 +228,7 @@ namespace ZennoDor.UI.SyncServer
             cancellationTokenSource.Cancel();
         }
 
-        private void UpdateSyncButtonState(object sender, CellValueChangedEventArgs e, SyncMode mode)
+        private void UpdateSyncButtonState(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e, SyncMode mode)
         {
             bool value = (bool)e.Value;
 
