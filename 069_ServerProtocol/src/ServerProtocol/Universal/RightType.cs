@@ -42,6 +42,13 @@ namespace ServerProtocol.Universal
 		SchemeDelete = 38,
 		SchemeChangeRights = 39,//AKA   SchemeEdit
 		// 036's rights calculator's name of the right to open a scheme
-		SchemeAccess = SchemeRead
+		SchemeAccess = SchemeRead,
+		// 036's scheme sync's names of the rights on a scheme and its items
+		CanReadScheme = SchemeRead,
+		CanUpdateScheme = SchemeWrite,
+		CanDeleteScheme = SchemeDelete,
+		CanAddItemToScheme = SchemeCreate,
+		SchemeItemsRead = SchemeRead,
+		SchemeItemsEdit = SchemeWrite
 	}
 }

@@ -45,5 +45,12 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
 		/// </summary>
 		[EnumMember(Value = "wrong_revision")]
 		WrongRevision = 24,
+		// the names 036's scheme sync gives the same results
+		Allow = Ok,
+		Successful = Ok,
+		Denied = RevisionChanged,
+		DeniedForEditing = AccessDenied,
+		SomeProblem = Failed,
+		SchemeIsProtected = InTransaction,
 	}
 }

@@ -42,7 +42,7 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         }
     }
 
-    public class SchemeSection : SchemeItem
+    public partial class SchemeSection : SchemeItem
     {
         [JsonProperty("guid")]
         public Guid Id { get; set; }
@@ -62,7 +62,7 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         public override string ContentFilename => null;
     }
 
-    public class SchemeFile : SchemeItem
+    public partial class SchemeFile : SchemeItem
     {
         [JsonProperty("name")]
         public string Filename { get; set; }

@@ -27,6 +27,26 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
 		[EnumMember(Value = "implements")]
 		Implements,
 		[EnumMember(Value = "task")]
-		Task
+		Task,
+		// the names 036's scheme store and sync give the same sections
+		Devices = Device,
+		GeoFences = GeoFence,
+		Drivers = Driver,
+		Tasks = Task,
+		Implement = Implements,
+		SecurityStore = Security,
+		SchemeInfo = Info,
+		// the sections 036's scheme store and sync have beside these
+		Groups = 100,
+		Reports,
+		Root,
+		Reference,
+		DriverTemplate,
+		Plugins,
+		Detela,
+		Grafomat,
+		Graflab,
+		Korona,
+		SchemeTemplates
 	}
 }
