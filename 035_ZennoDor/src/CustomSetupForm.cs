@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace ZennoDor
 {
-	public class CustomSetupForm : XtraForm
+	public partial class CustomSetupForm : XtraForm
 	{
 		#region Конструктор
 

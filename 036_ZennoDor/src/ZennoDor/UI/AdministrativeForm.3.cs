@@ -117,9 +117,9 @@ public partial class AdministrativeForm : CustomSetupForm {
 
 	private static SecurityLevel GetDefaultSecurityLevel() {
 		if (AppBootstrap.RightsChanged)
-			return SecurityLevel.Write;
+			return SecurityLevel.ReadWrite;
 
-		return SecurityLevel.Admin;
+		return SecurityLevel.FullAccess;
 	}
 
 	private void EnsureFocusedNodeVisible(object sender, EventArgs e) {

@@ -33,7 +33,7 @@ namespace ZennoDor.UI
 
         private const string adminLiteral = "admin"; // Имя пользовательской роли по умолчанию
 
-        public const SecurityLevel DefaultSecurityLevel = SecurityLevel.Normal; // Уровень безопасности по умолчанию
+        public const SecurityLevel DefaultSecurityLevel = SecurityLevel.ReadWrite; // Уровень безопасности по умолчанию
 
         private const int minimumLevel = 2;
 

@@ -121,7 +121,7 @@ namespace ZennoDor.UI
             e.Cancel = ThreadWorking;
             ((ElementsForm)Owner).CancelImport();
         }
-        internal override void SetProgress2(int progress)
+        internal override void SetProgress(int progress)
         {
             progressBarImport.Position = progress;
             progressBarImport.Update();

@@ -18,7 +18,6 @@ using GarraTix.UI;
 using ZennoDor.Classes;
 using BrariNo;
 using System.Linq;
-using WeakEvents;
 using USBDevices;
 using Microsoft.Win32;
 using ZennoDor.Modules.SerialNumberSelector;

@@ -53,7 +53,7 @@ namespace ZennoDor.UI
                         else
                         {
                             IEnumerable<string> collection = sortedDictionary.Keys;
-                            if (optionsExchangeItem.OptionTabs.Min((string tab) => GlobalSettings.UserRightsChecker.GetSecurityLevel(tab, collection, securityLevels)) >= SecurityLevel.Write)
+                            if (optionsExchangeItem.OptionTabs.Min((string tab) => GlobalSettings.UserRightsChecker.GetSecurityLevel(tab, collection, securityLevels)) >= SecurityLevel.ReadWrite)
                             {
                                 ApplyPastedSettings(elementTreeViewNode, optionsExchangeItem);
                             }
@@ -142,7 +142,7 @@ namespace ZennoDor.UI
             {
                 ElementTreeViewNode elementTreeViewNode = GetElementNode(current);
                 string[] securityOptName = BuildSecurityInfoMap(elementTreeViewNode).Keys.ToArray<string>();
-                if (GetSecurityLevel(installedModule, securityOptName, optType) < SecurityLevel.Write)
+                if (GetSecurityLevel(installedModule, securityOptName, optType) < SecurityLevel.ReadWrite)
                 {
                     return;
                 }
@@ -247,7 +247,7 @@ namespace ZennoDor.UI
                 isChangePending = true;
                 f.Cancel = true;
             }
-            else if (GetSecurityLevel((InstalledModule)FocusedOptionsNode.iModule, ServerSecurityInfo.Keys.ToArray<string>(), FocusedOptionsNode.Type) < SecurityLevel.Write)
+            else if (GetSecurityLevel((InstalledModule)FocusedOptionsNode.iModule, ServerSecurityInfo.Keys.ToArray<string>(), FocusedOptionsNode.Type) < SecurityLevel.ReadWrite)
             {
                 isChangePending = true;
                 f.Cancel = true;

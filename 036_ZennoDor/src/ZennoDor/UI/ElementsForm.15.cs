@@ -39,14 +39,14 @@ namespace ZennoDor.UI
                     TranslateExtendersUi.TranslateFormContents(uc, extenderElement, true);
                 }
 
-                SecurityLevel level = this.administration.IsFullAccess(securityInfos) ? SecurityLevel.ChangeOK : module.GetMinimumSecurityLevel(securityInfos.Keys.ToArray(), this.SelectedElementType, scopeType, uc.GetType());
-                uc.Enabled = level == SecurityLevel.ChangeOK;
+                SecurityLevel level = this.administration.IsFullAccess(securityInfos) ? SecurityLevel.FullAccess : module.GetMinimumSecurityLevel(securityInfos.Keys.ToArray(), this.SelectedElementType, scopeType, uc.GetType());
+                uc.Enabled = level == SecurityLevel.FullAccess;
                 var tabPage = new XtraTabPage
                 {
                     Text = uc.Text,
                     Tag = new global::ControlSettingsPair(uc, scopeType),
                     Padding = new Padding(8),
-                    PageVisible = level >= SecurityLevel.Denied,
+                    PageVisible = level >= SecurityLevel.Deny,
                     ImageIndex = isGlobaldata ? -1 : 0
                 };
                 yield return tabPage;

@@ -18,7 +18,7 @@ namespace ZennoDor.UI
 
         private void treeList1_CellValueChanging(object? sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
-            e.Cancel = !this.SaveNodeSettings(this.bzv.FocusedNode, false, false);
+            e.Cancel = !this.SaveNodeSettings(this.elementTree.FocusedNode, false, false);
         }
 
         /// <summary>
@@ -27,9 +27,9 @@ namespace ZennoDor.UI
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (byo != null))
+            if (disposing && (components != null))
             {
-                byo.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

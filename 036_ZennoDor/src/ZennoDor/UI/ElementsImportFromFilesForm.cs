@@ -34,7 +34,7 @@ namespace ZennoDor.UI
 			((ElementsForm)base.Owner).CancelImport();
 		}
 
-		internal override void SetProgress3(int value)
+		internal override void SetProgress(int value)
 		{
 			progressBar.Position = value;
 			progressBar.Update();

@@ -27,6 +27,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraWaitForm;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace ZennoDor.UI
 {
@@ -795,7 +796,7 @@ namespace ZennoDor.UI
                 foreach (var control in controls.Where(item => item != null))
                 {
                     var minimumSecurityLevel = iModule.GetMinimumSecurityLevel(roles, SelectedElementType, node.Type, control.GetType());
-                    control.Enabled = minimumSecurityLevel == SecurityLevel.Full;
+                    control.Enabled = minimumSecurityLevel == SecurityLevel.FullAccess;
                     if (minimumSecurityLevel <= 0)
                     {
                         continue;

@@ -17,6 +17,7 @@ using ZennoDor.UI.Properties;
 using System.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace ZennoDor.UI.PartialExportScheme
 {

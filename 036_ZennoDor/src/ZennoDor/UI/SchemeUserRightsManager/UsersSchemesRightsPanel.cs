@@ -27,6 +27,7 @@ using DevExpress.XtraTreeList.ViewInfo;
 using Image = System.Drawing.Image;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
+using CustomColumnDisplayTextEventArgs = DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventArgs;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.DataLoaders;
