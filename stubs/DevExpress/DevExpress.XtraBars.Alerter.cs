@@ -122,9 +122,9 @@ namespace DevExpress.XtraBars.Alerter
 		public event AlertFormClosingEventHandler FormClosing;
 	}
 
-	public enum AlertFormDisplaySpeed { Slow, Moderate, Fast, Instant }
+	public enum AlertFormDisplaySpeed { Slow, Moderate, Fast, Instant, Instantly = Instant }
 
-	public class AlertFormLoadEventArgs : EventArgs
+	public partial class AlertFormLoadEventArgs : EventArgs
 	{
 		public AlertFormLoadEventArgs(AlertForm alertForm)
 		{

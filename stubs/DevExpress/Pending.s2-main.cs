@@ -14,3 +14,23 @@ namespace DevExpress.XtraBars.Alerter
 		void RaiseMouseLeave();
 	}
 }
+
+// The alert form's own buttons (close, pin) as the form-load handler sees them: their visibility is kept.
+namespace DevExpress.XtraBars.Alerter
+{
+	public partial class AlertFormLoadEventArgs
+	{
+		public AlertFormButtons Buttons { get; } = new AlertFormButtons();
+	}
+
+	public class AlertFormButtons
+	{
+		public AlertFormButton CloseButton { get; } = new AlertFormButton();
+		public AlertFormButton PinButton { get; } = new AlertFormButton();
+	}
+
+	public class AlertFormButton
+	{
+		public bool Visible { get; set; } = true;
+	}
+}
