@@ -39,7 +39,9 @@ namespace ZennoDor
   public enum ControlOrientation
   {
     Horizontal,
-    Vertical
+    Vertical,
+    horizontal = Horizontal,
+    vertical = Vertical
   }
 
   /// <summary>

@@ -3,7 +3,9 @@ namespace ZennoDor.Classes
   public enum FormViewMode
   {
     Short,
-    Full
+    Full,
+    Simple = Short,
+    Detailed = Full
   }
 
   public static class MetadataNames

@@ -128,7 +128,7 @@ namespace ZennoDor.UI
 						point.Offset(0, (int)sizeF.Height);
 					}
 				}
-				if (GlobalSettings.importFolder == null)
+				if (ZennoDor.Classes.GlobalSettings.importFolder == null)
 				{
 					graphics.DrawRectangle(Pens.Silver, progressFrame);
 				}
