@@ -329,7 +329,7 @@ namespace DevExpress.Utils.Menu
 	}
 
 	/// <summary>A context menu's items (shown as a ContextMenuStrip).</summary>
-	public class DXPopupMenu : System.Windows.Forms.ContextMenuStrip
+	public partial class DXPopupMenu : System.Windows.Forms.ContextMenuStrip
 	{
 		public DXPopupMenu()
 		{
@@ -361,7 +361,7 @@ namespace DevExpress.Utils.Menu
 	}
 
 	/// <summary>A menu item with a submenu of its Items.</summary>
-	public class DXSubMenuItem : DXMenuItem
+	public partial class DXSubMenuItem : DXMenuItem
 	{
 		public DXSubMenuItem()
 		{
@@ -377,7 +377,7 @@ namespace DevExpress.Utils.Menu
 	}
 
 	/// <summary>The menu items of a menu or submenu, kept in the WinForms items they show as.</summary>
-	public class DXMenuItemCollection : System.Collections.Generic.IEnumerable<DXMenuItem>
+	public partial class DXMenuItemCollection : System.Collections.Generic.IEnumerable<DXMenuItem>
 	{
 		private readonly System.Windows.Forms.ToolStripItemCollection items;
 

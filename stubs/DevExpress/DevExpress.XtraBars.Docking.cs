@@ -264,8 +264,8 @@ namespace DevExpress.XtraBars.Docking
 		/// <summary>Whether a floating panel's children stand one above another (kept).</summary>
 		public bool FloatVertical { get; set; }
 
-		/// <summary>Whether the panel is docked as a document of a document manager (never here).</summary>
-		public bool DockedAsTabbedDocument => false;
+		/// <summary>Whether the panel is docked as a document of a document manager (kept; no document manager docks it here).</summary>
+		public bool DockedAsTabbedDocument { get; set; }
 	}
 
 	/// <summary>Holds the dock panels of a form; a new panel is docked to the form.</summary>
@@ -441,7 +441,7 @@ namespace DevExpress.XtraBars.Docking.Helpers
 	public enum HidePanelsImmediatelyMode { Default, Always, Never }
 
 	/// <summary>The layout of a dock panel: its side and size.</summary>
-	public class DockLayout
+	public partial class DockLayout
 	{
 		public DockLayout(DockingStyle dock, DockPanel panel) : this(dock, panel?.Size ?? Size.Empty, panel)
 		{

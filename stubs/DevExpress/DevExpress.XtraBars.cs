@@ -335,7 +335,7 @@ namespace DevExpress.XtraBars
 		}
 	}
 
-	public class BarButtonItem : BarItem
+	public partial class BarButtonItem : BarItem
 	{
 		public BarButtonItem()
 		{

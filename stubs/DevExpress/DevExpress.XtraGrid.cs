@@ -1198,7 +1198,18 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public int GetPrevVisibleRow(int rowVisibleIndex) => rowVisibleIndex > 0 ? rowVisibleIndex - 1 : DevExpress.XtraGrid.GridControl.InvalidRowHandle;
 
-		public string FindFilterText { get; private set; } = string.Empty;
+		private string findFilterText = string.Empty;
+
+		/// <summary>The find panel's text; a grid view shows only the rows that contain it.</summary>
+		public string FindFilterText
+		{
+			get => findFilterText;
+			set
+			{
+				findFilterText = value ?? string.Empty;
+				(this as GridView)?.ApplyFindFilter(findFilterText);
+			}
+		}
 
 		/// <summary>Sorting changes between these calls are applied once at the end.</summary>
 		public void BeginSort() => BeginUpdate();

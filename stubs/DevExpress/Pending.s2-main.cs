@@ -34,3 +34,76 @@ namespace DevExpress.XtraBars.Alerter
 		public bool Visible { get; set; } = true;
 	}
 }
+
+// The copy/paste popup menu (036 CopyPastePopupMenu): a popup menu made on a bar manager, a button made with its image index.
+namespace DevExpress.XtraBars
+{
+	public partial class PopupMenu
+	{
+		public PopupMenu(BarManager manager)
+		{
+			Manager = manager;
+		}
+	}
+
+	public partial class BarButtonItem
+	{
+		public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption)
+		{
+			ImageOptions.ImageIndex = imageIndex;
+		}
+	}
+}
+
+// A dock panel's layout under the names 036's CustomDockLayout uses: its panel, its docking style, and its re-layout.
+namespace DevExpress.XtraBars.Docking.Helpers
+{
+	public partial class DockLayout
+	{
+		public DockPanel Panel => OwnerPanel;
+		public DockingStyle Dock => DockingMode;
+		protected void LayoutChanged() => InvalidateCore();
+	}
+}
+
+// For the event log window (036 EventLogForm): a command item of a context menu, a popup menu seen as the submenu it is
+// in the suite (its items are the menu's), and an item put in at a place.
+namespace DevExpress.Utils.Menu
+{
+	public class CommandMenuItem : DXMenuItem
+	{
+		public CommandMenuItem(string caption) : base(caption)
+		{
+		}
+	}
+
+	public partial class DXSubMenuItem
+	{
+		private DXSubMenuItem(DXMenuItemCollection items)
+		{
+			Items = items;
+		}
+
+		public static explicit operator DXSubMenuItem(DXPopupMenu menu) => new DXSubMenuItem(menu.Items);
+	}
+
+	public partial class DXMenuItemCollection
+	{
+		/// <summary>Puts the item in before the index-th menu item (at the end when there are fewer).</summary>
+		public void Insert(int index, DXMenuItem item)
+		{
+			int at = index < Count ? items.IndexOf(this[index]) : items.Count;
+			items.Insert(at, item);
+		}
+	}
+}
+
+// A tree list's per-cell style event (036 DisableRowTreeList greys its disabled rows): the stand-in paints no cells, so
+// it is never raised.
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
+	}
+}

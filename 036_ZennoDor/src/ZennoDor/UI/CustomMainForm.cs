@@ -179,7 +179,7 @@ namespace ZennoDor.UI
             if (this.DesignMode)
                 return;
             var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "icons/CustomViewShell/MainForm.icons");
-            ShellProvider shellProvider = new ShellProvider();
+            var shellProvider = new ZennoDor.UI.Classes.ShellProvider();
             images = new GarraTix.Extenders.ImageCollection();
             shellProvider.addImages(images, path, null);
             this.ShellImages = GraphicsExtenders.ToDEImageCollection(images);
