@@ -1299,7 +1299,7 @@ namespace ZennoDor.UI
         private DevExpress.XtraBars.BarDockControl groupsListBarDockBottom;
         private DevExpress.XtraBars.BarDockControl groupsListBarDockTop;
         private DevExpress.XtraLayout.SplitterItem groupsListSplitterItem;
-        private DevExpress.XtraLayout.LayoutControlItem groupsListItem;
+        internal DevExpress.XtraLayout.LayoutControlItem groupsListItem;
         private DevExpress.XtraBars.BarManager groupsListBarManager;
         private DevExpress.XtraBars.Bar groupsListBar;
         private DevExpress.XtraBars.BarStaticItem groupsListCaptionItem;
@@ -1323,7 +1323,7 @@ namespace ZennoDor.UI
         private DevExpress.XtraBars.BarDockControl groupsListLeftBarDockRight;
         private DevExpress.XtraBars.BarDockControl groupsListLeftBarDockBottom;
         private DevExpress.XtraBars.BarDockControl groupsListLeftBarDockTop;
-        private DevExpress.XtraLayout.LayoutControlItem groupsListLeftItem;
+        internal DevExpress.XtraLayout.LayoutControlItem groupsListLeftItem;
         private DevExpress.XtraBars.BarManager groupsListLeftBarManager;
         private DevExpress.XtraBars.Bar groupsListLeftBar;
         private DevExpress.XtraBars.BarStaticItem groupsListLeftCaptionItem;

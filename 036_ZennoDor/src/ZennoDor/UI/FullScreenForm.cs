@@ -15,7 +15,7 @@ namespace ZennoDor.UI
     public partial class FullScreenForm: DevExpress.XtraEditors.XtraForm, ILayoutProvider
     {
         #region -- Variables --
-        List<InstalledModule> installedModules;
+        List<ZennoDor.UI.Classes.InstalledModule> installedModules;
         List<DockPanel> maximizedDocuments;
         ClassicMapControl mainMapControl;
         bool classicAutomationsPanelIsVisible;
@@ -44,7 +44,7 @@ namespace ZennoDor.UI
         {
             InitializeComponent();
             this.Icon = AppBootstrap.MainWindow.Icon;
-            classicMapControl.toolbar.Visible = false;
+            classicMapControl.toolBar.Visible = false;
         }
 
         #region -- Public metods --
@@ -212,9 +212,9 @@ namespace ZennoDor.UI
                 classicMapControl.playerPanel.Controls.Add(player);
             }
 
-            classicAutomationsPanelIsVisible = AppBootstrap.MainWindow.ClassicControlHost.automationsItem.Visibility == LayoutVisibility.Always;
-            AppBootstrap.MainWindow.ClassicControlHost.automationsCollapsedItem.Visibility = LayoutVisibility.Never;
-            AppBootstrap.MainWindow.ClassicControlHost.automationsItem.Visibility = LayoutVisibility.Never;
+            classicAutomationsPanelIsVisible = AppBootstrap.MainWindow.ClassicControlHost.groupsListItem.Visibility == LayoutVisibility.Always;
+            AppBootstrap.MainWindow.ClassicControlHost.groupsListLeftItem.Visibility = LayoutVisibility.Never;
+            AppBootstrap.MainWindow.ClassicControlHost.groupsListItem.Visibility = LayoutVisibility.Never;
         }
         #endregion
 
@@ -334,9 +334,9 @@ namespace ZennoDor.UI
                 }
 
                 if (classicAutomationsPanelIsVisible)
-                    AppBootstrap.MainWindow.ClassicControlHost.automationsItem.Visibility = LayoutVisibility.Always;
+                    AppBootstrap.MainWindow.ClassicControlHost.groupsListItem.Visibility = LayoutVisibility.Always;
                 else
-                    AppBootstrap.MainWindow.ClassicControlHost.automationsCollapsedItem.Visibility = LayoutVisibility.Always;
+                    AppBootstrap.MainWindow.ClassicControlHost.groupsListLeftItem.Visibility = LayoutVisibility.Always;
             }
             else
             {

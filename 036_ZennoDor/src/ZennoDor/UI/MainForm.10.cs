@@ -15,6 +15,7 @@ using DryIoc;
 using GarraTix;
 
 namespace ZennoDor.UI;
+using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 
 public partial class MainForm : CustomMainForm, IProgressStatus
 {
@@ -22,7 +23,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
     {
 	    var dragEnabled = dragBarsItem.Checked = PanelSettings.dragControlBars;
 	    barManager.BeginUpdate();
-	    var current = (from z in AppBootstrap.AppSettings.installedModules.Select(m => m.barCommon) where z != null select z).ToList();
+	    var current = (from z in AppBootstrap.AppSettings.installedModules.Cast<InstalledModule>().Select(BarDelegates.Instance.SelectModuleBar) where z != null select z).ToList();
         current.Add(controlBar);
         var list = new List<Tuple<Bar, Bar>>();
         var list2 = new List<Tuple<Bar, Bar>>();

@@ -18,6 +18,7 @@ using DevExpress.XtraEditors;
 using DryIoc;
 
 namespace ZennoDor.UI;
+using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 
 public partial class MainForm : CustomMainForm, IProgressStatus
 {
@@ -159,7 +160,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 				}
 				AppBootstrap.FullScreenWindow.Location = screen.Bounds.Location;
 				AppBootstrap.FullScreenWindow.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-				AppBootstrap.FullScreenWindow.SwitchMapControl(ClassicControlHost.MapControl, otherScreen);
+				AppBootstrap.FullScreenWindow.SwitchMapControl(ClassicControlHost.mapControl, otherScreen);
 			}
 			else
 			{
@@ -169,9 +170,9 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 				AppBootstrap.FullScreenWindow.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 				List<InstalledModule> list = AppBootstrap.AppSettings.installedModules.Cast<InstalledModule>().ToList();
 				List<ModuleCaption> list2 = new List<ModuleCaption>();
-				foreach (InstalledModule item in list.Where((InstalledModule module) => module.IsLoaded))
+				foreach (InstalledModule item in list.Where(BarDelegates.Instance.IsModuleLoaded))
 				{
-					foreach (ModuleCaption item2 in item.CaptionItems.Where((ModuleCaption caption) => caption.ModuleView.WasOpened))
+					foreach (ModuleCaption item2 in item.CaptionItems.Where(BarDelegates.Instance.IsEntryAvailable))
 					{
 						if (item2.ModuleView.ShowInFullScreen)
 						{

@@ -35,6 +35,7 @@ using System.Reflection;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	public partial class MainForm : CustomMainForm, IProgressStatus
 	{
 		private static readonly bool IsTaskbarSupported = TaskbarManager.IsPlatformSupported;

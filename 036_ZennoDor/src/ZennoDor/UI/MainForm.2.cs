@@ -20,6 +20,7 @@ using BrariNo.SystemConfiguration;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     public partial class MainForm : CustomMainForm, IProgressStatus
     {
         private void OnFormLoad(object sender, EventArgs e)
@@ -142,7 +143,7 @@ namespace ZennoDor.UI
 
             if (ClassicControlHost == null)
             {
-                foreach (ModuleCaption ind in AppBootstrap.AppSettings.installedModules.Where(m => m.IsNecessary).SelectMany(m => m.MenuItemArray).Where(m => m.IsNecessary))
+                foreach (ModuleCaption ind in AppBootstrap.AppSettings.installedModules.Cast<InstalledModule>().Where(BarDelegates.Instance.HasCaptionItems).SelectMany(BarDelegates.Instance.SelectModuleItems).Where(BarDelegates.Instance.IsEntryPresent))
                 {
                     ind.ComponentHolder = ind.HostControl is DockPanel ? CreatePanelMenuItem(ind, 0) : null;
                 }
@@ -157,7 +158,7 @@ namespace ZennoDor.UI
                 lists[l] = new List<ModuleCaption>();
             }
 
-            foreach (ModuleCaption ind in AppBootstrap.AppSettings.installedModules.Where(m => !m.IsNecessary).SelectMany(m => m.MenuItemArray).Where(m => !m.IsNecessary))
+            foreach (ModuleCaption ind in AppBootstrap.AppSettings.installedModules.Cast<InstalledModule>().Where(BarDelegates.Instance.HasModuleItems).SelectMany(BarDelegates.Instance.SelectModuleEntries).Where(BarDelegates.Instance.IsEntryNonNull))
             {
                 lists[(int)ClassicControlHost.GetControlType(ind.ModuleView)].Add(ind);
             }

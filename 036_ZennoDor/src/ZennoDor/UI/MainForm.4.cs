@@ -10,6 +10,7 @@ using System.Windows.Forms;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	///<inheritdoc/>
 	public partial class MainForm : CustomMainForm, IProgressStatus
 	{

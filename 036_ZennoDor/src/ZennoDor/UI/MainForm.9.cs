@@ -13,6 +13,7 @@ using BarItem = DevExpress.XtraBars.BarItem;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     /// <summary>Главное окно AutoGraph.</summary>
     public partial class MainForm : CustomMainForm, IProgressStatus
     {
@@ -211,7 +212,7 @@ namespace ZennoDor.UI
             // BeginUpdate/EndUpdate batches the changes to every bar into a single repaint.
             barManager.BeginUpdate();
             // Modules without a bar are skipped.
-            foreach (var bar in global::AppBootstrap.AppSettings.installedModules.Select(m => m.Bar).Where(m => m != null))
+            foreach (var bar in global::AppBootstrap.AppSettings.installedModules.Cast<InstalledModule>().Select(BarDelegates.Instance.SelectModuleBarAlt).Where(BarDelegates.Instance.IsBarNonNull))
             {
                 bar.Visible = visible;
             }
