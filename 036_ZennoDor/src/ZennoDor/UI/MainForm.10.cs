@@ -374,7 +374,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 
 	private void ShowAlerts()
 	{
-		CloseAlerts(css);
+		CloseAlerts(alertControl);
 		ResetAlerts();
 	}
 }

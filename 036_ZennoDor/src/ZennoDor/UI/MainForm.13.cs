@@ -44,14 +44,14 @@ namespace ZennoDor.UI
 
                 string text = string.Format(format, formBinder.ConnectionEndpoint, formBinder.Username);
                 licenseInfoItem.Caption = string.Format(str_SchemeUpdatesSource, text);
-                cur.Visibility = GridLayoutExtenders.ToBarItemVisibility(loaderMissing);
+                updatesItem.Visibility = GridLayoutExtenders.ToBarItemVisibility(loaderMissing);
                 historyItem.Visibility = GridLayoutExtenders.ToBarItemVisibility(!loaderMissing);
                 purgeItem.Visibility = GridLayoutExtenders.ToBarItemVisibility(!loaderMissing);
             }
             else
             {
                 licenseInfoItem.Caption = string.Empty;
-                cur.Visibility = BarItemVisibility.Never;
+                updatesItem.Visibility = BarItemVisibility.Never;
                 historyItem.Visibility = BarItemVisibility.Never;
                 purgeItem.Visibility = BarItemVisibility.Never;
             }
@@ -60,7 +60,7 @@ namespace ZennoDor.UI
         private void OnCheckForUpdatesClick(object sender, ItemClickEventArgs itemClickEventArgs)
         {
             if (formBinder.SaveConnection())
-                RunUpdateAsync(false);
+                CheckForSchemeUpdates(false);
             UpdateSchemeUpdatesMenuState(false);
         }
 
@@ -72,7 +72,7 @@ namespace ZennoDor.UI
 
         private void OnForceUpdateClick(object sender, ItemClickEventArgs itemClickEventArgs)
         {
-            RunUpdateAsync(true);
+            CheckForSchemeUpdates(true);
         }
 
         internal void ApplyCurrentSchemeUpdate()
@@ -87,7 +87,7 @@ namespace ZennoDor.UI
             }
 
             UpdateSchemeUpdatesMenuState(false);
-            RunUpdateAsync(false);
+            CheckForSchemeUpdates(false);
         }
 
         private void OnUpdateCheckRequested(object sender, EventArgs eventArgs)
@@ -202,7 +202,7 @@ namespace ZennoDor.UI
                     splashManager.CloseWaitForm();
                 }
 
-                Invoke(new Action(context.OnDownloadCompleted));
+                Invoke(new Action(context.LoadScheme));
                 return true;
             }
 

@@ -387,7 +387,7 @@ namespace ZennoDor.UI
 
 			internal void RefreshOwner()
 			{
-				Owner.RefreshData(Argument);
+				Owner.CloseSearchUpdatesPopup(Argument);
 			}
 		}
 
@@ -469,7 +469,7 @@ namespace ZennoDor.UI
 
 			internal void ApplyEnabled()
 			{
-				Owner.SetSyncEnabled(Enabled);
+				Owner.EnableMainForm(Enabled);
 			}
 		}
 

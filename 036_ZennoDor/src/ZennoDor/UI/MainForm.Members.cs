@@ -24,6 +24,11 @@ namespace ZennoDor.UI
         /// <summary>Enables or disables the window and its panels (around a scheme update check or sync).</summary>
         internal void EnableMainForm(bool enable)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new System.Action(new ValueClosure { Owner = this, Enabled = enable }.ApplyEnabled));
+                return;
+            }
             if (enable)
                 EnableDockPanels();
             else
@@ -45,6 +50,41 @@ namespace ZennoDor.UI
             item.ItemClick += LanguageItemClick;
             languageMenu.LinksPersistInfo.AddRange(new[] { new LinkPersistInfo(item) });
             return item;
+        }
+
+        /// <summary>Shows a popup alert: the first text is its caption, the second its text; the tag marks it for CloseSearchUpdatesPopup.</summary>
+        internal override void ShowPopup(string message, string caption, System.Drawing.Image image = null, object tag = null)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new System.Action(new PopupClosure { Owner = this, Caption = message, Description = caption, Icon = image, Tag = tag }.ShowPopup2));
+                return;
+            }
+            alertControl.Show(this, message, caption, string.Empty, image, tag);
+        }
+
+        /// <summary>Closes the popup alerts shown with the tag (the scheme updates' "checking" popup).</summary>
+        private void CloseSearchUpdatesPopup(object tag)
+        {
+            if (tag == null)
+                return;
+            if (InvokeRequired)
+            {
+                Invoke(new System.Action(new RefreshClosure { Owner = this, Argument = tag }.RefreshOwner));
+                return;
+            }
+            foreach (DevExpress.XtraBars.Alerter.AlertForm form in alertControl.AlertFormList)
+            {
+                if (tag.Equals(form.Info?.Tag))
+                    form.Close();
+            }
+        }
+
+        /// <summary>Offers the scheme's update from the server (download, synchronize, or synchronize and load: DownloadClosure).</summary>
+        private void SynchronizeScheme(SchemesSynchronization.SchemesSynchronizer synchronizer, ServerProtocol.Universal.ISchemeLoader schemeLoader)
+        {
+            var context = new DownloadClosure { Owner = this, Synchronizer = synchronizer, Loader = schemeLoader };
+            ShowInfoMessage(AppBootstrap.AppSettings.CurrentScheme.Name, strWantToDownload, context.SynchronizeOrDownload);
         }
 
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
