@@ -160,7 +160,7 @@ namespace ZennoDor.UI
 			{
 				return;
 			}
-			ApplyImageOptions(btn, item.ImageOptions);
+			btn.ImageOptions.Image = item.Glyph;
 		}
 		private static void ApplyImageOptions(BarItem btn, AgImageOptions agImageOptions)
 		{

@@ -49,8 +49,8 @@ namespace ZennoDor.UI
 					}
 					// These callbacks let the module later clear or append submenu entries at run
 					// time. Any earlier callbacks on this AGBarMenu are replaced.
-					aGBarMenu.ItemsCleared = new Action<AGBarMenu>(RebuildMenuLinks);
-					aGBarMenu.ItemsAdded = new Action<AGBarMenu, AGBarItem[]>(PopulateMenuItems);
+					aGBarMenu._ClearItems = new Action<AGBarMenu>(RebuildMenuLinks);
+					aGBarMenu._AddItems = new Action<AGBarMenu, AGBarItem[]>(PopulateMenuItems);
 					// Submenus built while barMenu is set show caption and glyph, while top-level
 					// ones show the caption only inside menus.
 					if (barMenu != null) barSubItem.PaintStyle = BarItemPaintStyle.CaptionGlyph;
@@ -93,10 +93,10 @@ namespace ZennoDor.UI
 					aGBarItem.ShellProvider = barMenu.ShellProvider;
 					aGBarItem.Module = barMenu.Module;
 				}
-				aGBarItem.CaptionChanged += new EventHandler(OnItemCaptionChanged);
-				aGBarItem.VisibleChanged += new EventHandler(OnItemVisibilityChanged);
-				aGBarItem.EnabledChanged += new EventHandler(OnItemEnabledChanged);
-				aGBarItem.ImageOptionsChanged += new EventHandler(OnItemImageChanged);
+				aGBarItem.SetCaption = (item, caption) => OnItemCaptionChanged(item, EventArgs.Empty);
+				aGBarItem.SetVisible = (item, visible) => OnItemVisibilityChanged(item, EventArgs.Empty);
+				aGBarItem.SetEnabled = (item, enabled) => OnItemEnabledChanged(item, EventArgs.Empty);
+				aGBarItem.SetGlyph = (item, glyph) => OnItemImageChanged(item, EventArgs.Empty);
 				barItem2.Manager = barManager;
 				// Items inside a submenu show their caption. Items placed directly on the module
 				// bar get it only as a tooltip hint.
@@ -104,7 +104,7 @@ namespace ZennoDor.UI
 					barItem2.Caption = aGBarItem.Caption;
 				else
 					barItem2.Hint = aGBarItem.Caption;
-				ApplyImageOptions(barItem2, aGBarItem.ImageOptions);
+				barItem2.ImageOptions.Image = aGBarItem.Glyph;
 				barItem2.Visibility = aGBarItem.Visible ? BarItemVisibility.Always : BarItemVisibility.Never;
 				barItem2.Enabled = aGBarItem.Enabled;
 				// The Tag links the bar item back to its AGBarItem. The click and change handlers

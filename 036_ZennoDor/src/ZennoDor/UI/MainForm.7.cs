@@ -355,7 +355,7 @@ namespace ZennoDor.UI
         }
         private void OnLookAndFeelChanged(object sender, EventArgs e)
         {
-            InstalledModuleExtenders.InitializePens((UserLookAndFeel)sender);
+            ZennoDor.UI.Extenders.InstalledModuleExtenders.InitializePens((UserLookAndFeel)sender);
         }
     }
 }

@@ -220,7 +220,7 @@ namespace ZennoDor.UI
                 return true;
             }
             
-            if (roles.Any(rols => rols.Value.CanShowAdminElements))
+            if (roles.Any(BarDelegates.Instance.IsSecurityHidden))
             {
                 XtraMessageBox.Show(ZennoDor.Classes.GlobalSettings.CommonFields.str_NotAllowedAdminRequest,
                     Information, MessageBoxButtons.OK, MessageBoxIcon.Error);
