@@ -8,7 +8,7 @@ namespace GarraTix
 	/// <summary>
 	/// The module that handles the data of the devices (parameters, statuses, trips).
 	/// </summary>
-	public interface IDeviceDataHandler : IAutoGRAPHModule
+	public partial interface IDeviceDataHandler : IAutoGRAPHModule
 	{
 		SourceInfo[] GetSourcesInfo(IZennoDor shell, Guid deviceGuid);
 

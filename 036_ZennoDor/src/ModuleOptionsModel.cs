@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ZennoDor;
 using ZennoDor.UI.Classes;
+using InstalledModule = ZennoDor.UI.Classes.InstalledModule;
 
 class ModuleOptionsModel
 {

@@ -7,8 +7,6 @@ using DevExpress.XtraGrid.Columns;
 using GarraTix;
 
 using BrariNo;
-using BrariNo.IO;
-using BrariNo.Linq;
 
 using ZennoDor.Modules.TripsSelector;
 using GarraTix.UI;

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using ZennoDor.UI.Exporters;
 using GarraTix;
 using ZennoDor;
 using ZennoDor.Exporters;

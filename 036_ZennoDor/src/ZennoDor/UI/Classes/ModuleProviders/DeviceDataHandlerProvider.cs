@@ -1,4 +1,3 @@
-using TKDataLoader;
 using ZennoDor;
 using ZennoDor.Classes.ModuleProviders;
 using GarraTix;
@@ -13,6 +12,14 @@ namespace ZennoDor.UI.Classes.ModuleProviders
     public class DeviceDataHandlerProvider : ZennoDor.Classes.ModuleProviders.DeviceDataHandlerProvider, IDeviceDataHandlerProvider
     {
         protected internal DeviceDataHandlerProvider(ShellProvider shell, InstalledModule installedModule) : base(shell, installedModule) { }
+
+        /// <summary>
+        /// The text (and hint) of the device-database line in the Online window, set through the shell.
+        /// </summary>
+        public void SetOnlineText(string text, string hint)
+        {
+            Shell.InCrossWorking(() => ((ShellProvider)Shell).SetOnlineText(text, hint), typeof(GarraTix.IDeviceDataHandler));
+        }
 
         /// <summary>
         /// With no OLE server module configured, the change is not passed on to any OLE server.

@@ -50,6 +50,29 @@ namespace ZennoDor.UI.Classes.ModuleProviders
        }, typeof(IDeviceSelector));
     }
     /// <summary>
+    /// The online information of several devices, from the device data handler.
+    /// </summary>
+    public Dictionary<Guid, OnlineInfo[]> GetOnlineInfoArray(IEnumerable<Guid> guids)
+    {
+      return Shell.InCrossWorking(() =>
+       {
+         var deviceDataHandler = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
+         return deviceDataHandler != null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetOnlineInfoArray(deviceDataHandler.CreateShellProvider(Shell), guids) : null;
+       }, typeof(IDeviceSelector));
+    }
+    /// <summary>
+    /// The online information of a group's children, from the device data handler.
+    /// </summary>
+    public Dictionary<Guid, OnlineInfo[]> GetChildrenOnlineInfoArrays(Guid guid)
+    {
+      return Shell.InCrossWorking(() =>
+       {
+         var deviceDataHandler = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
+         return deviceDataHandler != null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetChildrenOnlineInfoArrays(deviceDataHandler.CreateShellProvider(Shell), guid) : null;
+       }, typeof(IDeviceSelector));
+    }
+    object GarraTix.UI.ModuleProviders.IDeviceSelectorProvider.GetStatusImages(ImagesSize imagesSize) => GetStatusImages(imagesSize);
+    /// <summary>
     /// Возвращает массив уникальная идентификаторов получающих информацию хостов.
     /// </summary>
     /// <returns>массив уникальная идентификаторов получающих информацию хостов.</returns>

@@ -3,6 +3,7 @@ using GarraTix.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZennoDor.Classes.ModuleProviders;
 
 namespace ZennoDor.UI.Classes.ModuleProviders
 {

@@ -57,4 +57,28 @@ public class OleServerProvider : ModuleProvider, IOleServerProvider
             }
         }, typeof(IOLEServer));
     }
+
+    /// <summary>
+    /// The online information of a device, from the device data handler.
+    /// </summary>
+    public OnlineInfo[] GetOnlineInfoArray(Guid guid)
+    {
+        return Shell.InCrossWorking(() =>
+        {
+            var handler = AppBootstrap.Settings.installedModules.FirstOrDefault(m => typeof(IDeviceDataHandler).IsAssignableFrom(m.ModuleInfo.Type));
+            return handler != null ? ((IDeviceDataHandler)handler.Module).GetOnlineInfoArray(handler.CreateShellProvider(Shell), guid) : null;
+        }, typeof(GarraTix.UI.IOLEServer));
+    }
+
+    /// <summary>
+    /// The name of a parameter given by its alias, from the device data handler.
+    /// </summary>
+    public string GetParameterNameByAlias(DataArrays arrays, string alias)
+    {
+        return Shell.InCrossWorking(() =>
+        {
+            var handler = AppBootstrap.Settings.installedModules.FirstOrDefault(m => typeof(IDeviceDataHandler).IsAssignableFrom(m.ModuleInfo.Type));
+            return handler != null ? ((IDeviceDataHandler)handler.Module).GetParameterNameByAlias(arrays, alias) : null;
+        }, typeof(GarraTix.UI.IOLEServer));
+    }
 }

@@ -44,7 +44,7 @@ public class PropertiesRegistryProvider : ZennoDor.Classes.ModuleProviders.Prope
         }
     }
 
-    protected override void SetSchemeModifiedFlag(Dictionary<InstalledModule, string> exceptions)
+    protected override void SetSchemeModifiedFlag(Dictionary<ZennoDor.InstalledModule, string> exceptions)
     {
         AppBootstrap.RefreshMainFormState();
         string text = CommonFields.str_ThereAreExceptions;
@@ -52,7 +52,7 @@ public class PropertiesRegistryProvider : ZennoDor.Classes.ModuleProviders.Prope
         {
             return;
         }
-        foreach (KeyValuePair<InstalledModule, string> exception in exceptions)
+        foreach (KeyValuePair<ZennoDor.InstalledModule, string> exception in exceptions)
         {
             text = string.Concat(text, Environment.NewLine, exception.Key.Caption, " :: ", exception.Value);
         }

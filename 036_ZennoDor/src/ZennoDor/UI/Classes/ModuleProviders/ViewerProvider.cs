@@ -1008,10 +1008,35 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         #region GarraTix.UI.ModuleProviders.IViewerProvider Members
 
         /// <summary>
+        /// The view properties of a group's children: devices through the device selector (with their online
+        /// information), geofences through the geofence selector; other element types have none.
+        /// </summary>
+        public Dictionary<Guid, ViewProperties> GetGroupChildrenProps(ElementType element, Guid guid, Dictionary<Guid, OnlineInfo> onlineInfoDict = null)
+        {
+            return Shell.InCrossWorking(() =>
+            {
+                switch (element)
+                {
+                    case ElementType.Device:
+                        var ds = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceSelector));
+                        if (ds?.Module is GarraTix.Modules.DeviceSelectorModule selector)
+                            return selector.GetGroupChildrenProps(ds.CreateShellProvider(Shell), guid, onlineInfoDict);
+                        break;
+                    case ElementType.GeoFence:
+                        var gs = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IGeoFenceSelector));
+                        if (gs?.Module is GarraTix.UI.IGeoFenceSelector geoFences)
+                            return geoFences.GetGroupChildrenProps((GarraTix.UI.IZennoDor)gs.CreateShellProvider(Shell), guid);
+                        break;
+                }
+                return null;
+            }, typeof(IViewer));
+        }
+
+        /// <summary>
         /// The explicit interface member forwards every argument unchanged to the base
         /// implementation.
         /// </summary>
-        Dictionary<Guid, GarraTix.OnlineInfo> IViewerProvider.GetOnlineInfo(Guid guid, GarraTix.SourceType sourceType, Dictionary<Guid, GarraTix.OnlineInfo> offlineInfoDictionary, Dictionary<Guid, GarraTix.DataArrays> dataArraysDictionary, bool useSensors, int minHistorySeconds, GarraTix.ImagesSize markerIconSize, GarraTix.ImagesSize cameraIconSize, TimeZoneInfo alternateTimeZoneInfo, CancellationToken cancellationToken, GarraTix.ReportProgress reportProgress, bool preloadCasheFiles)
+        public new Dictionary<Guid, GarraTix.OnlineInfo> GetOnlineInfo(Guid guid, GarraTix.SourceType sourceType, Dictionary<Guid, GarraTix.OnlineInfo> offlineInfoDictionary, Dictionary<Guid, GarraTix.DataArrays> dataArraysDictionary, bool useSensors, int minHistorySeconds, GarraTix.ImagesSize markerIconSize, GarraTix.ImagesSize cameraIconSize, TimeZoneInfo alternateTimeZoneInfo, CancellationToken cancellationToken, GarraTix.ReportProgress reportProgress, bool preloadCasheFiles)
         {
             return base.GetOnlineInfo(guid, sourceType, offlineInfoDictionary, dataArraysDictionary, useSensors, minHistorySeconds, markerIconSize, cameraIconSize, alternateTimeZoneInfo, cancellationToken, reportProgress, preloadCasheFiles);
         }

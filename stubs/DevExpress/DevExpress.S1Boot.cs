@@ -1,0 +1,75 @@
+// Stand-in (DevExpress is not served by NuGet here): what the desktop program's own `src/` helpers name and the other
+// files do not: the holder of bar links that menus and sub-menus share (036 AgContextBarItemExtenders) and the banded
+// grid's band view info (036 GridLayoutExtenders). The stand-in paints nothing, so a banded view's info has no bands.
+using System.Collections.ObjectModel;
+using System.Drawing;
+
+namespace DevExpress.XtraBars
+{
+	/// <summary>What holds a list of bar item links: a popup menu, a sub-menu.</summary>
+	public interface BarLinksHolder
+	{
+		BarItemLinkCollection ItemLinks { get; }
+	}
+
+	public partial class BarSubItem : BarLinksHolder
+	{
+	}
+
+	public partial class PopupMenu : BarLinksHolder
+	{
+		private BarItemLinkCollection itemLinks;
+
+		/// <summary>The links added by code; the menu shows them (with their groups) each time it opens.</summary>
+		public BarItemLinkCollection ItemLinks
+		{
+			get
+			{
+				if (itemLinks == null)
+				{
+					itemLinks = new BarItemLinkCollection(() => itemLinks.FillInto(Items));
+					Opening += (sender, e) => { if (itemLinks.Count > 0) itemLinks.FillInto(Items); };
+				}
+				return itemLinks;
+			}
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
+{
+	/// <summary>The view info of a banded grid view: its bands' bounds.</summary>
+	public class BandedGridViewInfo : DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo
+	{
+		public BandedGridViewInfo(BandedGridView view) : base(view)
+		{
+		}
+
+		public GridBandInfoCollection BandsInfo { get; } = new GridBandInfoCollection();
+	}
+
+	/// <summary>The bands of a banded view (or of a band), each with its bounds.</summary>
+	public class GridBandInfoCollection : Collection<GridBandInfoArgs>
+	{
+		public int BandCount => Count;
+	}
+
+	/// <summary>A band's bounds, its caption's bounds and its child bands.</summary>
+	public class GridBandInfoArgs
+	{
+		public GridBand Band { get; set; }
+		public Rectangle Bounds { get; set; }
+		public Rectangle CaptionRect { get; set; }
+		public GridBandInfoCollection Children { get; } = new GridBandInfoCollection();
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class AppearanceObject
+	{
+		/// <summary>The size of the text laid out in the given width with this appearance's font.</summary>
+		public SizeF CalcTextSize(DevExpress.Utils.Drawing.GraphicsCache cache, StringFormat format, string text, int width) =>
+			cache.Graphics.MeasureString(text ?? "", Font ?? System.Windows.Forms.Control.DefaultFont, width, format);
+	}
+}
