@@ -10,7 +10,6 @@ namespace ZennoDor.UI
 	using GarraTix.UI;
 	using UI.Classes;
 	using UI.Extenders;
-	using UI.Interfaces;
 	using DevExpress.XtraBars;
 	using DevExpress.XtraEditors.Repository;
 	using DevExpress.XtraTreeList;

@@ -2,6 +2,7 @@ namespace ZennoDor.UI
 {
     using GarraTix;
     using GarraTix.UI;
+    using ZennoDor.UI.Exporters;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Repository;
