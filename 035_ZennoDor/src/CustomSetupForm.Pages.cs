@@ -2,6 +2,20 @@ namespace ZennoDor
 {
 	public partial class CustomSetupForm
 	{
+		/// <summary>The kind of elements the form edits (set by the main form before it shows the form).</summary>
+		public GarraTix.ElementType SelectedElementType
+		{
+			get => tpElemType;
+			set => tpElemType = value;
+		}
+
+		/// <summary>The form's stored state (size, layout, the selection), handed in by the main form.</summary>
+		public OptionsFormStore OptionsStore
+		{
+			get => opts;
+			set => opts = value;
+		}
+
 		/// <summary>
 		/// Opens the module page at the index, handing it the parameters (the shell's ActivatePage); a setup form
 		/// without module pages has none to open.

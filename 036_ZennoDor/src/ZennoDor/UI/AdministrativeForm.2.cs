@@ -27,14 +27,14 @@ namespace ZennoDor.UI
             // The outgoing role's grid values are written back before the grid is reloaded for the
             // new role.
             if (currentScheme != null)
-                SaveRoleRights(currentScheme.bao);
+                SaveRoleRights(currentScheme.RoleName);
             moduleTree.BeginUpdate();
             // Focus handlers are detached while loading, so the reload does not fire them row by
             // row.
             moduleTree.FocusedNodeChanged -= OnFocusedNodeChanged;
             moduleTree.FocusedColumnChanged -= OnFocusedColumnChanged;
             currentScheme = (LookUpItem)roleEditItem.EditValue;
-            LoadRoleRights(currentScheme.bao);
+            LoadRoleRights(currentScheme.RoleName);
             moduleTree.FocusedNodeChanged += OnFocusedNodeChanged;
             moduleTree.FocusedColumnChanged += OnFocusedColumnChanged;
             moduleTree.EndUpdate();
@@ -56,17 +56,17 @@ namespace ZennoDor.UI
                     ad = (SecurityLevel)ac.GetValue(moduleTree.Columns[n++]);
                     // The role's key is a copy of the item's first key with only the role
                     // replaced. First throws if the item has no entries.
-                    KeyValuePair<SettingsSheetInfo, SecurityLevel> ag = af.baq.First();
+                    KeyValuePair<SettingsSheetInfo, SecurityLevel> ag = af.SheetPermissions.First();
                     SettingsSheetInfo sheet = new(ag.Key) { role = e };
                     // An existing role entry is updated in place. A role seen for the first time
                     // gets a new entry.
-                    if (af.baq.ContainsKey(sheet))
+                    if (af.SheetPermissions.ContainsKey(sheet))
                     {
-                        if (af.baq[sheet] != ad)
-                            af.baq[sheet] = ad;
+                        if (af.SheetPermissions[sheet] != ad)
+                            af.SheetPermissions[sheet] = ad;
                     }
                     else
-                        af.baq.Add(sheet, ad);                  
+                        af.SheetPermissions.Add(sheet, ad);                  
                 }
 
                 // Only top-level nodes and their direct children are visited. Deeper nodes are not
@@ -79,15 +79,15 @@ namespace ZennoDor.UI
                     {
                         n += 2;
                         ad = (SecurityLevel)ak.GetValue(moduleTree.Columns[n++]);
-                        KeyValuePair<SettingsSheetInfo, SecurityLevel> ag = af.baq.First();
+                        KeyValuePair<SettingsSheetInfo, SecurityLevel> ag = af.SheetPermissions.First();
                         SettingsSheetInfo sheet = new(ag.Key) { role = e };
-                        if (af.baq.ContainsKey(sheet))
+                        if (af.SheetPermissions.ContainsKey(sheet))
                         {
-                            if (af.baq[sheet] != ad)
-                                af.baq[sheet] = ad;
+                            if (af.SheetPermissions[sheet] != ad)
+                                af.SheetPermissions[sheet] = ad;
                         }
                         else
-                            af.baq.Add(sheet, ad);
+                            af.SheetPermissions.Add(sheet, ad);
                     }
                 }
             }
@@ -124,18 +124,18 @@ namespace ZennoDor.UI
             {
                 foreach (ModuleItem q in ((Tuple<InstalledModule, List<ModuleItem>>)c.Tag).Item2)
                 {
-                    KeyValuePair<SettingsSheetInfo, SecurityLevel> ag = q.baq.First();
+                    KeyValuePair<SettingsSheetInfo, SecurityLevel> ag = q.SheetPermissions.First();
                     SettingsSheetInfo sheet = new(ag.Key) { role = e };
-                    bool t = q.baq.Remove(sheet);
+                    bool t = q.SheetPermissions.Remove(sheet);
                 }
 
                 foreach (TreeListNode ac in c.Nodes)
                 {                    
                     foreach (ModuleItem da in ((Tuple<InstalledModule, List<ModuleItem>>)ac.Tag).Item2)
                     {
-                        KeyValuePair<SettingsSheetInfo, SecurityLevel> ag = da.baq.First();
+                        KeyValuePair<SettingsSheetInfo, SecurityLevel> ag = da.SheetPermissions.First();
                         SettingsSheetInfo sheet = new(ag.Key) { role = e };
-                        bool t = da.baq.Remove(sheet);
+                        bool t = da.SheetPermissions.Remove(sheet);
                     }
                 }
             }
@@ -202,7 +202,7 @@ namespace ZennoDor.UI
             // flag changes.
             object j = schemeLookUp.DataSource;
             schemeLookUp.DataSource = null;
-            currentScheme.bap = true;
+            currentScheme.IsModified = true;
             schemeLookUp.DataSource = j;
         }
     }

@@ -185,7 +185,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 		void SetInUser(SortedDictionary<SettingsSheetInfo, SecurityLevel> securityLevels, List<ModuleItem> levels) {
 			foreach (var sls in levels)
 			{
-				foreach (var slskvp in sls.SecurityLevels)
+				foreach (var slskvp in sls.SheetPermissions)
 					if (!securityLevels.ContainsKey(slskvp.Key))
 					{
 						securityLevels.Add(slskvp.Key, slskvp.Value);
@@ -200,7 +200,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 
 			while (true)
 			{
-				var slToRemove = securityLevels.Keys.FirstOrDefault(slkvp => levels.Any(slls => slls.SecurityLevels.ContainsKey(slkvp)));
+				var slToRemove = securityLevels.Keys.FirstOrDefault(slkvp => levels.Any(slls => slls.SheetPermissions.ContainsKey(slkvp)));
 				if (slToRemove == null)
 					break;
 				securityLevels.Remove(slToRemove);
