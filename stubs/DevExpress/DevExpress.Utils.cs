@@ -704,7 +704,7 @@ namespace DevExpress.Utils
 			Text = text;
 		}
 
-		public object Object { get; }
+		public object Object { get; set; }
 		public string Text { get; set; }
 		public SuperToolTip SuperTip { get; set; }
 		public ToolTipType ToolTipType { get; set; }

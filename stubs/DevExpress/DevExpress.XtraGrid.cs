@@ -1307,8 +1307,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool InvertSelection { get; set; }
 		public GridMultiSelectMode MultiSelectMode { get; set; }
 
-		public bool ShowCheckBoxSelectorInColumnHeader { get; set; }
-		public bool ShowCheckBoxSelectorInGroupRow { get; set; }
+		public DevExpress.Utils.DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+		public DevExpress.Utils.DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
 	}
 
 	/// <summary>A context menu about to show at a point of a grid view; a handler may fill or cancel it.</summary>
@@ -1731,7 +1731,7 @@ namespace DevExpress.XtraGrid.Columns
 
 		public bool ShowInCustomizationForm { get; set; } = true;
 
-		public bool AllowGroup { get; set; } = true;
+		public DevExpress.Utils.DefaultBoolean AllowGroup { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
 		public bool ShowInExpressionEditor { get; set; } = true;
 	}
 

@@ -42,6 +42,8 @@ namespace ServerClient
 
         public abstract ISchemeTransaction BeginTransaction(Guid schemeId, int revision = 0);
 
+        public string Host => dataLoader.Host;
+
         protected SchemeLoaderBase(IDataLoader dataLoader)
         {
             // A null loader is rejected here because CurrentUser reads its user name later.

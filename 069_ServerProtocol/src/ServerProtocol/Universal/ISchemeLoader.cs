@@ -15,6 +15,11 @@ namespace ServerProtocol.Universal
 	public interface ISchemeLoader
 	{
 		/// <summary>
+		/// The server the schemes are loaded from (its data loader's host)
+		/// </summary>
+		string Host { get; }
+
+		/// <summary>
 		/// The optional reset event is passed through to the request so the caller can supply its
 		/// own wait handle.
 		/// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using GarraTix;
 using GarraTix.UI;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
@@ -199,7 +200,7 @@ namespace ZennoDor.UI.SchemesSynchronization
                 for (; i < itemsArr.Length; ++i)
                 {
                     item = itemsArr[i];
-                    item.Content2.Write(item.TargetPath, false);
+                    item.Content2.Write(item.TargetPath, tryUAC: false);
                 }
             }
             catch (Exception ex)
@@ -213,7 +214,7 @@ namespace ZennoDor.UI.SchemesSynchronization
                     for (int i = 0; i < itemsArr.Length; ++i)
                     {
                         var item = itemsArr[i];
-                        item.Content2.Write(item.TempFilePath, true);
+                        item.Content2.Write(item.TempFilePath, tryUAC: true);
                     }
 
                     if (UACOperations.Move(itemsArr.Select(i => i.ToUacItem()).ToArray()) != UACResult.Success)

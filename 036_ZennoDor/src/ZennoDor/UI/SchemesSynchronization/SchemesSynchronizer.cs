@@ -237,7 +237,7 @@ namespace ZennoDor.UI.SchemesSynchronization
 			GlobalSettings.LogInfo(global::ResourceStrings.DecryptString("", 60198) + Caption + global::ResourceStrings.DecryptString("", 59513) + SchemeGuid + global::ResourceStrings.DecryptString("", 58413) + schemeLoader.Host + global::ResourceStrings.DecryptString("", 60643));
 			ISchemeTransaction schemeTransaction = schemeLoader.BeginTransaction(SchemeGuid, 0);
 			progress?.Invoke(5, str_AddScheme);
-			SchemeAccessResult addSchemeResult = schemeTransaction.AddScheme(localHeader, null, forceReplaceIfExists: false);
+			SchemeAccessResult addSchemeResult = schemeTransaction.AddScheme(localHeader, null);
 			if (addSchemeResult != SchemeAccessResult.Allow)
 			{
 				schemeTransaction.Rollback();

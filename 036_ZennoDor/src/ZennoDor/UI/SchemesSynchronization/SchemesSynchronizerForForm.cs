@@ -1,4 +1,6 @@
+using System;
 using ServerProtocol.Universal;
+using ServerProtocol.Universal.Version5.SchemeItems;
 
 namespace ZennoDor.UI.SchemesSynchronization
 {
@@ -26,6 +28,27 @@ namespace ZennoDor.UI.SchemesSynchronization
             ISchemeLoader schemeLoader) : base(agScheme, globalSettings,schemeItemsStorage)
         {
             this.schemeLoader = schemeLoader;
+        }
+
+        /// <summary>
+        /// Adds a key revision of the server scheme: the scheme's header saved again as a key revision in one transaction
+        /// </summary>
+        internal SchemeAccessResult AddKeyRevison(ISchemeLoader loader, Action<int, string> progress)
+        {
+            if (ServerScheme == null)
+                return SchemeAccessResult.NotFound;
+            progress?.Invoke(10, Caption);
+            var transaction = loader.BeginTransaction(ServerScheme);
+            var result = transaction.AddScheme(ServerScheme.Header, null, isKeyRevision: true);
+            if (result == SchemeAccessResult.Allow)
+            {
+                progress?.Invoke(60, Caption);
+                result = transaction.Commit();
+            }
+            if (result != SchemeAccessResult.Allow)
+                transaction.Rollback();
+            progress?.Invoke(100, Caption);
+            return result;
         }
 
         internal void RefreshAvailability()

@@ -83,6 +83,24 @@ namespace ZennoDor.UI.SchemesSynchronization
 			Content = resultStream.ToArray();
 		}
 
+		/// <summary>
+		/// Читает настройки (NewSettings) из содержимого: тип настроек, длина и имя, затем сами настройки
+		/// </summary>
+		public void Deserialize(IElementSettingsSerializer serializer)
+		{
+			if (Content == null)
+				return;
+			using (var stream = new MemoryStream(Content))
+			{
+				stream.Seek(sizeof(int), SeekOrigin.Begin);
+				var dataSize = new byte[sizeof(int)];
+				if (stream.Read(dataSize, 0, dataSize.Length) < dataSize.Length)
+					throw new Exception("Неожиданный размер данных.");
+				stream.Seek(dataSize.GetIntsFromBytes()[0], SeekOrigin.Current);
+				NewSettings = serializer.Deserialize(stream);
+			}
+		}
+
 		public override string ToString() => $"Id:{Id}) Content:{Content?.Length}";
 	}
 }

@@ -37,6 +37,37 @@ namespace ZennoDor.UI.SchemesSynchronization
     }
 
     /// <summary>
+    /// Элементы синхронизации из элементов сервера: настройки безопасности схемы или элементы схемы
+    /// </summary>
+    public static List<IServerSyncItem> ConvertToSyncElements(this List<ServerSchemeItem> schemeItems)
+    {
+      var syncItems = new List<IServerSyncItem>();
+      foreach (var serverSchemeItem in schemeItems)
+      {
+        var item = serverSchemeItem.CreateEmptyCopy();
+        item.Content = serverSchemeItem.Content;
+        item.Rights = serverSchemeItem.Rights;
+        syncItems.Add(item);
+      }
+      return syncItems;
+    }
+
+    /// <summary>
+    /// Пустой элемент синхронизации того же раздела и с тем же идентификатором
+    /// </summary>
+    public static IServerSyncItem CreateEmptyCopy(this IServerSyncBasic item)
+    {
+      switch (item.SectionType)
+      {
+        case SectionType.Security:
+        case SectionType.Reports:
+          return new SecurityStoreSync(item.Guid);
+        default:
+          return new ElementsStoreSync(item);
+      }
+    }
+
+    /// <summary>
     /// Получение прав родительских групп
     /// </summary>
     /// <param name="item">Элемент синхронизации</param>
@@ -71,7 +102,7 @@ namespace ZennoDor.UI.SchemesSynchronization
     /// </summary>
     /// <param name="syncList">Список всех локальных и удаленных схем</param>
     /// <param name="group">Папка для удаления</param>
-    public static void SetDeleted(List<ElementsStoreSync> syncList, ElementsStoreSync group)
+    public static void SetDeleted(this List<ElementsStoreSync> syncList, ElementsStoreSync group)
     {
       // Where the item has a server copy, its parent is reset to the server parent before marking,
       // so the item no longer points at the deleted folder.

@@ -57,3 +57,12 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         public string Hash { get; set; }
     }
 }
+
+namespace ServerProtocol.Universal.Version5.SchemeItems
+{
+    // The user's right on a scheme, as 036's scheme sync asks it of the scheme's info
+    public static class SchemeInfoRightsExtensions
+    {
+        public static RightStateAdvanced May(this SchemeInfo scheme, RightType rightType) => scheme.Rights.May(rightType);
+    }
+}
