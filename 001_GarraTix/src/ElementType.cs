@@ -222,5 +222,23 @@ namespace GarraTix
 		N_CONTROLLER = Driver,
 		RELAY = Implement,
 		SERVER = Task,
+		// the element editor's lists as 036's ElementsForm names them (devices, geofences, drivers, implements, tasks; the
+		// monitoring object and the geofence zone in its captions; the device list whose serial numbers it checks and the
+		// geofence list whose shapes it caches), and the partial scheme export's lists after its devices list, in its
+		// event's order (geofences, drivers, implements, tasks)
+		SchemeDevice = Device,
+		SchemeGeoFence = GeoFence,
+		SchemeObject = Driver,
+		SchemeImplement = Implement,
+		SchemeTask = Task,
+		MonitObject = Device,
+		GeoZone = GeoFence,
+		MonitTask = Task,
+		ModuleOperation = Device,
+		SchemeInstance = GeoFence,
+		ExpInstances = GeoFence,
+		Messages = Driver,
+		Locations = Implement,
+		Passengers = Task,
 	}
 }

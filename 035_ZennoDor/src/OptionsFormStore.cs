@@ -15,7 +15,7 @@ namespace ZennoDor
         /// <summary>
         /// The current state of the form
         /// </summary>
-        private FormWindowState _formState;
+        private System.Windows.Forms.FormWindowState _formState;
 
         /// <summary>
         /// Size of the window
@@ -64,7 +64,7 @@ namespace ZennoDor
         /// <summary>
         /// Gets or sets the current state of the form
         /// </summary>
-        public FormWindowState formState
+        public System.Windows.Forms.FormWindowState formState
         {
             get { return this._formState; }
             set { _formState = value; }

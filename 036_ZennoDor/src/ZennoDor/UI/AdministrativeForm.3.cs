@@ -132,7 +132,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 	{
 		OptionsFormStore optionsFormStore = OptionsStore;
 		optionsFormStore.formState = base.WindowState;
-		OptionsStore.formSize = ((base.WindowState == FormWindowState.Normal) ? base.Size : base.RestoreBounds.Size);
+		OptionsStore.formSize = ((base.WindowState == System.Windows.Forms.FormWindowState.Normal) ? base.Size : base.RestoreBounds.Size);
 		((AdministrativeFormStore)OptionsStore).roleName = currentScheme.RoleName;
 		OptionsStore.selectedModuleName = null;
 		OptionsStore.leftLayoutWidth = leftLayoutItem.Width;

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using GarraTix;
 using GarraTix.Extenders;
 using ZennoDor.UI.Modules;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace ZennoDor.UI
 {

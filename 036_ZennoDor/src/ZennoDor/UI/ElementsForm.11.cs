@@ -8,6 +8,7 @@ namespace ZennoDor.UI {
 	using ZennoDor.Classes;
 	using ZennoDor.Modules.PropertiesRegistry;
 	using ZennoDor.Modules.ProcessedAreaCalculation;
+	using GrpComSettings = ZennoDor.Modules.PropertiesRegistry.GrpComSettings;
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraTreeList;
 	using DevExpress.XtraTreeList.Nodes;

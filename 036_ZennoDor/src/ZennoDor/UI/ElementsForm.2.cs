@@ -281,7 +281,7 @@ namespace ZennoDor.UI
 			ElementsFormStore formStore = (ElementsFormStore)OptionsStore;
 			formStore.formState = WindowState;
 
-			formStore.formSize = WindowState == FormWindowState.Normal
+			formStore.formSize = WindowState == System.Windows.Forms.FormWindowState.Normal
 				? Size : RestoreBounds.Size;
 
 			formStore.settingsGroupIndex = 0;

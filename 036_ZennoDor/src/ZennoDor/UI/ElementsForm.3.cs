@@ -1,6 +1,8 @@
 using GarraTix;
 using GarraTix.Extenders;
 using GarraTix.UI;
+using IDeviceDataHandler = GarraTix.UI.IDeviceDataHandler;
+using IDeviceSelector = GarraTix.UI.IDeviceSelector;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.UI.Extenders;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using GarraTix;
 using GarraTix.UI;
+using IDeviceDataBase = GarraTix.UI.IDeviceDataBase;
 using ZennoDor.UI.Classes;
 using ZennoDor.UI.Extenders;
 using DevExpress.XtraTab;

@@ -9,6 +9,7 @@ using GarraTix;
 using GarraTix.Classes;
 using GarraTix.Extenders;
 using GarraTix.UI;
+using IAutoGRAPHModule = GarraTix.UI.IAutoGRAPHModule;
 using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
