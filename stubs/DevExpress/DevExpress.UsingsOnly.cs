@@ -11,7 +11,7 @@ namespace DevExpress.Data.Browsing
 namespace DevExpress.XtraBars.Helpers
 {
 	/// <summary>Fills bar menus with skins (named by the code's usings only).</summary>
-	public static class SkinHelper
+	public static partial class SkinHelper
 	{
 	}
 }

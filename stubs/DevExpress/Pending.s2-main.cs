@@ -107,3 +107,14 @@ namespace DevExpress.XtraTreeList
 		public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
 	}
 }
+
+// The skins menu (036 MainForm's module menu): the stand-in has no skins, so the menu gets no skin items.
+namespace DevExpress.XtraBars.Helpers
+{
+	public static partial class SkinHelper
+	{
+		public static void InitSkinPopupMenu(BarLinksHolder menu)
+		{
+		}
+	}
+}
