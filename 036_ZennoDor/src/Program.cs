@@ -92,7 +92,7 @@ internal static partial class AppBootstrap
 
         ConstructorOptions = constructorSettings;
         if (ConstructorOptions.Visible)
-            MainWindow.ShowConstructors();
+            MainWindow.OpenConstructorForm();
 
         TranslatorOptions = translatorSettings;
         if (TranslatorOptions.Visible)
@@ -126,7 +126,7 @@ internal static partial class AppBootstrap
                     AppSettings.progressBar.Text = CommonFields.str_Saving;
                     SaveCurrentScheme(AppSettings, default(SchemeSaveMode));
                 }
-                MainWindow.UpdateSchemeControls();
+                MainWindow.UpdateSchemeState();
             }
         }
 

@@ -419,7 +419,7 @@ internal partial class SchemeOpeningController
             globalSettings.CurrentScheme.WasModified = true;
         }
 
-        mainForm.InitializeSchemeView();
+        mainForm.BuildModuleBars();
         mainForm.UpdateCaptions(globalSettings.CurrentScheme);
         mainForm.ResetState();
 

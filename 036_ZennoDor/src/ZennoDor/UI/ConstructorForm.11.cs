@@ -75,7 +75,7 @@ namespace ZennoDor.UI
 				moduleBar.Offset = offset;
 				AppBootstrap.MainWindow.barManager.EndUpdate();
 			}
-			AppBootstrap.MainWindow.RefreshModulesBarOptions();
+			AppBootstrap.MainWindow.refreshDragControlBars();
 			installedModulesGrid.RefreshDataSource();
 			modulesGridView.FocusedRowHandle = modulesGridView.GetRowHandle(buttonContext.Count);
 			modulesGridView.ClearSelection();

@@ -355,8 +355,8 @@ public partial class ConstructorForm : XtraForm
     internal void DeleteTarget()
     {
       this.context.Constructor.DeleteModule(this.Module);
-      AppBootstrap.MainWindow.ChangedModules.Remove(this.Module);
-      AppBootstrap.MainWindow.AddedModules.Remove(this.Module);
+      AppBootstrap.MainWindow.ModuleSchemeMap.Remove(this.Module);
+      AppBootstrap.MainWindow.ModuleSchemeBackup.Remove(this.Module);
     }
 
     internal bool MatchesTargetClass(InstalledModule e) => (object) e.ModuleInfo == (object) this.Module.ModuleInfo;

@@ -123,7 +123,7 @@ namespace ZennoDor.UI
                 {
                     AppBootstrap.MainWindow.dockManager.EndUpdate();
                 }
-                AppBootstrap.MainWindow.UpdatePanels();
+                AppBootstrap.MainWindow.BuildModuleBars();
                 RefreshLookUpSources();
                 modulesGridView.FocusedRowChanged += new FocusedRowChangedEventHandler(OnFocusedRowChanged);
                 ApplyModuleSelection(true);

@@ -309,7 +309,7 @@ namespace ZennoDor.UI
 
 		internal void ResetState()
 		{
-			ResetSchemeData();
+			RemoveSchemeItems();
 			RebuildRecentSchemesMenu();
 			needsRefresh = false;
 		}

@@ -126,7 +126,7 @@ namespace ZennoDor.UI
         /// <summary>
         /// Заполняет выпадающее меню текущими схемами
         /// </summary>
-        private void RebuildRecentSchemesMenu()
+        internal void RebuildRecentSchemesMenu()
         {
             if (recentSchemesMenu.Visibility != BarItemVisibility.Never)
             {

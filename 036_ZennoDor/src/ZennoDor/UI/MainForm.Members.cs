@@ -87,6 +87,33 @@ namespace ZennoDor.UI
             ShowInfoMessage(AppBootstrap.AppSettings.CurrentScheme.Name, strWantToDownload, context.SynchronizeOrDownload);
         }
 
+        /// <summary>The desktop that was shown when a scheme began to load (Program.LoadSchemeAsync).</summary>
+        internal GarraTix.StoreMultiCaption loadingDesktop;
+
+        /// <summary>The scheme items' state after the scheme changed or was saved (the same three as the captions' refresh).</summary>
+        internal void UpdateSchemeState()
+        {
+            UpdateSchemeItemsState();
+            UpdateSaveItemState();
+            UpdateOpenItemState();
+        }
+
+        /// <summary>A scheme made by a newer version is opened without its save items (Program: the user chose to open it so).</summary>
+        internal void SetNewerSchemeMode(bool newer)
+        {
+            openSchemeItem.Enabled = saveSchemeItem.Enabled = closeSchemeItem2.Enabled = !newer;
+        }
+
+        /// <summary>After a scheme loaded: the scheme updates' source is read again for it.</summary>
+        internal void UpdateAfterSchemeLoaded() => UpdateSchemeUpdatesMenuState(true);
+
+        /// <summary>Opens the translator window when the settings say it was open (Program) and it is not open yet.</summary>
+        internal void ShowTranslators()
+        {
+            if (AppBootstrap.TranslatorWindow is null)
+                ToggleTranslatorForm();
+        }
+
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
         private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
         {

@@ -320,7 +320,7 @@ namespace ZennoDor.UI.Classes
 		public void RefreshLocalSchemesList()
 		{
 			RefreshSchemes();
-			AppBootstrap.MainWindow.RefreshSchemesList();
+			AppBootstrap.MainWindow.RebuildRecentSchemesMenu();
 		}
 
 		internal void RefreshSchemes()

@@ -238,7 +238,7 @@ namespace ZennoDor.UI.Classes
                     newDock.Options.FloatOnDblClick = false;
                     newDock.Options.ShowMaximizeButton = false;
                     newDock.TabsPosition = TabsPosition.Top;
-                    sp.ComponentHolder = AppBootstrap.MainWindow.AddComponentHolder(sp, 0);
+                    sp.ComponentHolder = AppBootstrap.MainWindow.CreatePanelMenuItem(sp, 0);
                     dockPanel.Paint += AppBootstrap.PaintDockPanel;
                 }
             }
