@@ -224,8 +224,8 @@ namespace ZennoDor.UI
             {
                 System.Threading.Thread.Sleep(100);
             }
-            ComLifetimeTracker.ifj = (BackgroundWorkerWithToken)sender;
-            ComLifetimeTracker.ifn();
+            ComLifetimeTracker.Worker = (BackgroundWorkerWithToken)sender;
+            ComLifetimeTracker.Run();
         }
 
         private void bwDraw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
