@@ -114,6 +114,26 @@ namespace ZennoDor.UI
                 ToggleTranslatorForm();
         }
 
+        /// <summary>The program's settings (data folders, checks at start, calculation threads); after them the scheme is
+        /// opened again if a data folder changed (SchemeCheckStateMachine). True when the scheme could stay as it was.</summary>
+        internal System.Threading.Tasks.Task<bool> ShowShellSettingsAsync()
+        {
+            var stateMachine = new SchemeCheckStateMachine { Form = this, Builder = System.Runtime.CompilerServices.AsyncTaskMethodBuilder<bool>.Create(), State = -1 };
+            stateMachine.Builder.Start(ref stateMachine);
+            return stateMachine.Builder.Task;
+        }
+
+        /// <summary>Shows the program's settings; false when a changed data folder needs the scheme opened again.</summary>
+        private bool CheckSchemeState()
+        {
+            using (var shellSettings = new ShellSettingsForm())
+            {
+                Extenders.TranslateExtendersUi.TranslateForm(shellSettings);
+                shellSettings.ShowDialog(this);
+                return !shellSettings.NeedSchemeReopen;
+            }
+        }
+
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
         private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
         {
