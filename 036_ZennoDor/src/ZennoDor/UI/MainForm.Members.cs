@@ -134,6 +134,43 @@ namespace ZennoDor.UI
             }
         }
 
+        /// <summary>
+        /// Imports the scheme archives the user picks (a scheme's backup, .zip/.agzip, as SchemeBackup reads it) into the
+        /// schemes' storage, and reads the list of schemes again; a file that does not import is reported. Returns the ids
+        /// of the imported schemes (the start form and the import item offer to open a single one).
+        /// </summary>
+        internal System.Collections.Generic.IList<System.Guid> ImportSchemeAsync()
+        {
+            var imported = new System.Collections.Generic.List<System.Guid>();
+            using (var dialog = new System.Windows.Forms.OpenFileDialog { Filter = ArchiveOpenFilter, Multiselect = true })
+            {
+                if (dialog.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
+                    return imported;
+                foreach (string file in dialog.FileNames)
+                {
+                    SchemeOpeningResult scheme = null;
+                    try
+                    {
+                        scheme = SchemeRecovery.SchemeBackup.Load(file);
+                    }
+                    catch (System.Exception e)
+                    {
+                        ZennoDor.Classes.GlobalSettings.LogError(str_ImportError + ": " + file, e);
+                    }
+                    if (scheme?.SchemeStore == null || !AppBootstrap.SchemeStorageService.Save(scheme.SchemeStore.GUID, scheme))
+                    {
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, str_ImportError + ": " + file, str_Import,
+                            System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                        continue;
+                    }
+                    imported.Add(scheme.SchemeStore.GUID);
+                }
+            }
+            if (imported.Count > 0)
+                AppBootstrap.AppSettings.RefreshLocalSchemesList();
+            return imported;
+        }
+
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
         private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
         {
