@@ -171,6 +171,21 @@ namespace ZennoDor.UI
             return imported;
         }
 
+        /// <summary>The scheme menu's export item (designer: mergeItem): the current scheme is saved as an archive the user
+        /// names (SaveSchemeToFile, the scheme's backup archive); a failure is reported.</summary>
+        private void OnMergeItemClick(object sender, ItemClickEventArgs e)
+        {
+            AGScheme scheme = AppBootstrap.AppSettings.CurrentScheme;
+            if (scheme == null)
+                return;
+            using (var dialog = new System.Windows.Forms.SaveFileDialog { Filter = ZipOpenFilter, FileName = scheme.Name })
+            {
+                if (dialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK && !SaveSchemeToFile(scheme.GUID, dialog.FileName))
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, str_ExportError, strError,
+                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
+        }
+
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
         private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
         {
