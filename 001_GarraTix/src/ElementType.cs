@@ -240,5 +240,19 @@ namespace GarraTix
 		Messages = Driver,
 		Locations = Implement,
 		Passengers = Task,
+		// 036's main window: the setup items of its elements menu (the options window, the five element lists in the
+		// element editor's order with the current element of each, the administrative window after the login check), the
+		// cases of ShowElementForm that open them, and the classic view's options button
+		SchemeCreate = Form,
+		SchemeSave = Device,
+		SchemeRename = GeoFence,
+		SchemeLoad = Driver,
+		OperationDelete = Implement,
+		ExportProcessGroup = Task,
+		LogIn = Administrative,
+		Detectors = Form,
+		ControlSchedule = Task,
+		Administration = Administrative,
+		OptionsView = Form,
 	}
 }

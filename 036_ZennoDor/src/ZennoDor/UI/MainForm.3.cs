@@ -25,7 +25,7 @@ namespace ZennoDor.UI
 			{
 				case GarraTix.ElementType.Detectors: AppBootstrap.CustomSetupWindow = new OptionsForm(); break;
 				case GarraTix.ElementType.Devices: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
-				case GarraTix.ElementType.Points: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
+				case GarraTix.ElementType.Implements: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
 				case GarraTix.ElementType.ControlSchedule: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
 				case GarraTix.ElementType.GeoFences: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
 				case GarraTix.ElementType.Drivers: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
