@@ -6,6 +6,7 @@ namespace ZennoDor
 	public interface INeedDeviceDataHandler { }
 	public interface INeedDeviceProvider { }
 	public interface INeedDeviceSelector { }
+	public interface INeedDeviceContextMenuItemProvider { }
 	public interface INeedGeoFenceSelector { }
 	public interface INeedDriverSelector { }
 	public interface INeedImplementSelector { }

@@ -18,6 +18,8 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
+using IGeoFenceSelector = GarraTix.IGeoFenceSelector;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 
 namespace ZennoDor.UI.Classes
 {

@@ -6,6 +6,17 @@ using System.Windows.Forms;
 using GarraTix;
 using GarraTix.UI;
 using IZennoDor = GarraTix.UI.IZennoDor;
+using IDeviceDataBase = GarraTix.IDeviceDataBase;
+using IDeviceProvider = GarraTix.IDeviceProvider;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
+using IDeviceSelector = GarraTix.IDeviceSelector;
+using IViewer = GarraTix.IViewer;
+using IGeoFenceSelector = GarraTix.IGeoFenceSelector;
+using IDriverSelector = GarraTix.IDriverSelector;
+using IImplementSelector = GarraTix.IImplementSelector;
+using ITimeSpanSelector = GarraTix.ITimeSpanSelector;
+using ITripsSelector = GarraTix.ITripsSelector;
+using IViewersPlayer = GarraTix.IViewersPlayer;
 using ZennoDor.Classes;
 using DevExpress.XtraBars;
 using GarraTix.Classes;
@@ -13,7 +24,7 @@ using ZennoDor.UI.Extenders;
 
 namespace ZennoDor.UI.Classes
 {
-    public sealed class InstalledModule : ZennoDor.InstalledModule
+    public sealed partial class InstalledModule : ZennoDor.InstalledModule
     {
         internal ModuleCaption[] CaptionItems;
 
@@ -101,17 +112,17 @@ namespace ZennoDor.UI.Classes
             switch (elementType)
             {
                 case ElementType.Device:
-                    return DevicesSetupTimeProvider;
+                    return (IZennoDor)DevicesSetupTimeProvider;
                 case ElementType.Geofence:
-                    return GeoFencesSetupTimeProvider;
+                    return (IZennoDor)GeoFencesSetupTimeProvider;
                 case ElementType.Driver:
-                    return DriversSetupTimeProvider;
+                    return (IZennoDor)DriversSetupTimeProvider;
                 case ElementType.Implement:
-                    return ImplementsSetupTimeProvider;
+                    return (IZennoDor)ImplementsSetupTimeProvider;
                 case ElementType.Task:
-                    return TasksSetupTimeProvider;
+                    return (IZennoDor)TasksSetupTimeProvider;
                 default:
-                    return OptionsSetupTimeProvider;
+                    return (IZennoDor)OptionsSetupTimeProvider;
             }
         }
 

@@ -20,7 +20,7 @@ public class MapAdapter : IMapAdapter
             var sm =
                 ((ShellProvider)shellProvider).settings.installedModules.FirstOrDefault(e => e.Module is ISignalModuleMap);
             if (sm != null)
-                vectorMap = ((ISignalModuleMap)sm.Module).GetVectorMapStreetsPlaton(sm.CreateShellProvider((ShellProvider)shellProvider), cancellationToken);
+                vectorMap = ((ISignalModuleMap)sm.Module).GetVectorMapStreetsPlaton((GarraTix.UI.IZennoDor)sm.CreateShellProvider((ShellProvider)shellProvider), cancellationToken);
         }, typeof(IDeviceDataHandler));
 
         return vectorMap?.HandleVectorMap as IVectorMap;
@@ -34,7 +34,7 @@ public class MapAdapter : IMapAdapter
             var sm =
                 ((ShellProvider)shellProvider).settings.installedModules.FirstOrDefault(e => e.Module is ISignalModuleMap);
             if (sm != null)
-                vectorMaps = ((ISignalModuleMap)sm.Module).GetVectorMapsStreets(sm.CreateShellProvider((ShellProvider)shellProvider), cancellationToken);
+                vectorMaps = ((ISignalModuleMap)sm.Module).GetVectorMapsStreets((GarraTix.UI.IZennoDor)sm.CreateShellProvider((ShellProvider)shellProvider), cancellationToken);
         }, typeof(IDeviceDataHandler));
 
         return vectorMaps?.Select(e => e?.HandleVectorMap as IVectorMap).ToArray();
@@ -48,7 +48,7 @@ public class MapAdapter : IMapAdapter
             var sm =
                 ((ShellProvider)shellProvider).settings.installedModules.FirstOrDefault(e => e.Module is ISignalModuleMap);
             if (sm != null)
-                vectorMap = ((ISignalModuleMap)sm.Module).GetVectorMapStreets(sm.CreateShellProvider((ShellProvider)shellProvider), fileName, cancellationToken);
+                vectorMap = ((ISignalModuleMap)sm.Module).GetVectorMapStreets((GarraTix.UI.IZennoDor)sm.CreateShellProvider((ShellProvider)shellProvider), fileName, cancellationToken);
         }, typeof(IDeviceDataHandler));
 
         return vectorMap?.HandleVectorMap as IVectorMap;

@@ -30,6 +30,12 @@ using DryIoc;
 using KML;
 using Polenter.Serialization;
 using IProxyProvider = GarraTix.UI.IProxyProvider;
+using ViewerProvider = ZennoDor.UI.Classes.ModuleProviders.ViewerProvider;
+using TechControlProvider = ZennoDor.UI.Classes.ModuleProviders.TechControlProvider;
+using DeviceSelectorProvider = ZennoDor.UI.Classes.ModuleProviders.DeviceSelectorProvider;
+using PropertiesRegistryProvider = ZennoDor.UI.Classes.ModuleProviders.PropertiesRegistryProvider;
+using DeviceDataHandlerProvider = ZennoDor.UI.Classes.ModuleProviders.DeviceDataHandlerProvider;
+using TripsSelectorProvider = ZennoDor.UI.Classes.ModuleProviders.TripsSelectorProvider;
 using ISignalModuleMap = GarraTix.UI.ISignalModuleMap;
 using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 using IViewer = GarraTix.IViewer;
@@ -546,6 +552,7 @@ namespace ZennoDor.UI.Classes
         public override void InitializeModuleProviders()
         {
             base.InitializeModuleProviders();
+            var iModule = (InstalledModule)this.iModule;
             Viewers = new ViewersPlayerProvider(this, iModule);
             DevicesProvider = new DevicesProvider(this, iModule);
             Viewer = new ViewerProvider(this, iModule);
@@ -636,7 +643,7 @@ namespace ZennoDor.UI.Classes
                 foreach (InstalledModule iModule in settings.installedModules)
                     try
                     {
-                        (iModule.Module as IAutoGRAPHModule).ServerLog((GarraTix.UI.IZennoDor)iModule.CreateShellProvider(this), serverLog, hostSetting, this.iModule.GUID);
+                        (iModule.Module as GarraTix.UI.IAutoGRAPHModule).ServerLog((GarraTix.UI.IZennoDor)iModule.CreateShellProvider(this), serverLog, hostSetting, this.iModule.GUID);
                     }
                     catch (Exception e)
                     {

@@ -14,6 +14,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using IDeviceDataBase = GarraTix.IDeviceDataBase;
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 
 
 namespace ZennoDor.UI.Extenders

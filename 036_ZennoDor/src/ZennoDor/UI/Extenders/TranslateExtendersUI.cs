@@ -24,6 +24,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraWaitForm;
 using DryIoc;
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 
 namespace ZennoDor.UI.Extenders
 {

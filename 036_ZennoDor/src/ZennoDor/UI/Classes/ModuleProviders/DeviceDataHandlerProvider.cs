@@ -5,6 +5,7 @@ using GarraTix.UI;
 using GarraTix.UI.ModuleProviders;
 using System.Linq;
 using System.Collections.Generic;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 
 
 namespace ZennoDor.UI.Classes.ModuleProviders

@@ -7,6 +7,9 @@ using GarraTix.UI.ModuleProviders;
 using GarraTix.Extenders;
 using ZennoDor;
 using ZennoDor.UI.Extenders;
+using IDeviceSelector = GarraTix.IDeviceSelector;
+using IDeviceDataBase = GarraTix.IDeviceDataBase;
+using IChat = GarraTix.IChat;
 namespace ZennoDor.UI.Classes.ModuleProviders
 {
   /// <summary>
@@ -101,7 +104,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
        {
          foreach (var im in devices)
          {
-           ((GarraTix.UI.IDeviceProvider)im.Module).RequestDataForElements(im.CreateShellProvider(Shell), elements);
+           ((GarraTix.UI.IDeviceProvider)im.Module).RequestDataForElements((GarraTix.UI.IZennoDor)im.CreateShellProvider(Shell), elements);
          }
        }
        else
@@ -145,7 +148,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
               foreach (var provider in providers)
               {
                 if (provider.Module is GarraTix.IDeviceProvider)
-                    ((GarraTix.UI.IDeviceProvider)provider.Module).SetRouteStatus(provider.CreateShellProvider(Shell),id, routeid);
+                    ((GarraTix.UI.IDeviceProvider)provider.Module).SetRouteStatus((GarraTix.UI.IZennoDor)provider.CreateShellProvider(Shell),id, routeid);
               }
             }
           }
@@ -178,7 +181,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
       return Shell.InCrossWorking(() =>
       {
         var deviceDataHandler = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
-        var images = deviceDataHandler != null ? ((GarraTix.UI.IDeviceDataHandler)deviceDataHandler.Module).GetStatusImages(deviceDataHandler.CreateShellProvider(Shell), imagesSize) as ImageCollection : null;
+        var images = deviceDataHandler != null ? ((GarraTix.UI.IDeviceDataHandler)deviceDataHandler.Module).GetStatusImages((GarraTix.UI.IZennoDor)deviceDataHandler.CreateShellProvider(Shell), imagesSize) as ImageCollection : null;
         return images?.createCopy();
       }, typeof(IDeviceSelector));
     }

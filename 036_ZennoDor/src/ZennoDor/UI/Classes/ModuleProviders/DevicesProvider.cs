@@ -22,7 +22,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         {
             return Shell.InCrossWorking(() =>
             {
-                InstalledModule DB = this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
+                InstalledModule DB = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
                 if (DB != null)
                     return ((GarraTix.IDeviceDataBase)DB.Module).GetDataFolder(DB.CreateShellProvider(Shell));
                 else
@@ -35,7 +35,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         {
             return Shell.InCrossWorking(() =>
             {
-                InstalledModule DB = this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
+                InstalledModule DB = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
                 if (DB != null)
                     return ((GarraTix.IDeviceDataBase)DB.Module).GetPhotoFolder(DB.CreateShellProvider(Shell));
                 else
@@ -48,7 +48,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         {
             Shell.InCrossWorking(() =>
             {
-                InstalledModule DB = this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
+                InstalledModule DB = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
                 if (DB != null)
                 {
                     ((GarraTix.UI.IDeviceDataBase)DB.Module).InvalidSources((GarraTix.UI.IZennoDor)DB.CreateShellProvider(Shell), changeType);
@@ -59,10 +59,10 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         {
             Shell.InCrossWorking(() =>
             {
-                InstalledModule DB = this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
+                InstalledModule DB = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
                 if (DB != null)
                 {
-                    InstalledModule DataHandle = DB.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
+                    InstalledModule DataHandle = (ZennoDor.UI.Classes.InstalledModule)DB.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
                     if (DataHandle != null)
                     {
 
@@ -79,10 +79,10 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         {
             return Shell.InCrossWorking(() =>
             {
-                InstalledModule DB = this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
+                InstalledModule DB = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataBase));
                 if (DB != null)
                 {
-                    InstalledModule DataHandle = DB.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
+                    InstalledModule DataHandle = (ZennoDor.UI.Classes.InstalledModule)DB.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
                     if (DataHandle != null)
                     {
 

@@ -16,7 +16,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         {
             Shell.InCrossWorking(() =>
             {
-                InstalledModule TripsSel = this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.ITripsSelector));
+                InstalledModule TripsSel = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.ITripsSelector));
                 if (TripsSel != null)
                 {
                     ((GarraTix.ITripsSelector)TripsSel.Module).InvalidSources(TripsSel.CreateShellProvider(Shell), changeType, this.InstalledModule.GUID);                    

@@ -4,6 +4,7 @@ using GarraTix.UI.ModuleProviders;
 using ZennoDor.Classes.ModuleProviders;
 using System;
 using System.Linq;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 
 namespace ZennoDor.UI.Classes.ModuleProviders;
 

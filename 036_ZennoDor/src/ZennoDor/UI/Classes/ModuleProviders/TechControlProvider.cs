@@ -5,6 +5,7 @@ using System.Linq;
 using System.Collections.Generic;
 using GarraTix.UI;
 using System.Threading;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 
 namespace ZennoDor.UI.Classes.ModuleProviders
 {

@@ -34,7 +34,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                         if (!(module.Module is GarraTix.IDeviceSelector)) continue;
 
                         // The second argument is passed as false for every selector.
-                        var selectedDevices = ((GarraTix.UI.IDeviceSelector)module.Module).GetSelectedDevices(module.CreateShellProvider(Shell), false);
+                        var selectedDevices = ((GarraTix.UI.IDeviceSelector)module.Module).GetSelectedDevices((GarraTix.UI.IZennoDor)module.CreateShellProvider(Shell), false);
 
                         // A selector that returns null contributes nothing and does not stop the
                         // collection.
@@ -117,7 +117,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     if ((module == null) || (!(module.Module is GarraTix.IDeviceSelector)))
                         return null;
 
-                    return ((GarraTix.UI.IDeviceSelector)module.Module).GetDevPrmsRouteInfoArray(module.CreateShellProvider(Shell), guid);
+                    return ((GarraTix.UI.IDeviceSelector)module.Module).GetDevPrmsRouteInfoArray((GarraTix.UI.IZennoDor)module.CreateShellProvider(Shell), guid);
                 }, typeof(GarraTix.ITripsSelector));
         }
 
@@ -135,7 +135,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     if ((module == null) || (!(module.Module is GarraTix.IDeviceSelector)))
                         return;
 
-                    ((GarraTix.UI.IDeviceSelector)module.Module).SetDevPrmsRoutes(module.CreateShellProvider(Shell), guid, routesSettings);
+                    ((GarraTix.UI.IDeviceSelector)module.Module).SetDevPrmsRoutes((GarraTix.UI.IZennoDor)module.CreateShellProvider(Shell), guid, routesSettings);
                 }, typeof(GarraTix.ITripsSelector));
         }
 
@@ -152,7 +152,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     if ((module == null) || (!(module.Module is GarraTix.IDeviceSelector)))
                         return;
 
-                    ((GarraTix.UI.IDeviceSelector)module.Module).DeleteDevPrmsRoutes(module.CreateShellProvider(Shell), guid, routesGuids);
+                    ((GarraTix.UI.IDeviceSelector)module.Module).DeleteDevPrmsRoutes((GarraTix.UI.IZennoDor)module.CreateShellProvider(Shell), guid, routesGuids);
                 }, typeof(GarraTix.ITripsSelector));
         }
 
@@ -172,7 +172,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     if ((module == null) || (!(module.Module is GarraTix.IDeviceSelector)))
                         return null;
 
-                    return ((GarraTix.UI.IDeviceSelector)module.Module).GetStageArray(module.CreateShellProvider(Shell), startPos, endPos, arrays, findUsingValues);
+                    return ((GarraTix.UI.IDeviceSelector)module.Module).GetStageArray((GarraTix.UI.IZennoDor)module.CreateShellProvider(Shell), startPos, endPos, arrays, findUsingValues);
                 }, typeof(GarraTix.ITripsSelector));
         }
 
@@ -194,7 +194,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
                         // The player lookup runs before the viewer is notified, and a viewer with
                         // no linked player adds nothing to the set.
-                        deviceData = module.GetModuleWhichLinkTo(typeof(GarraTix.IViewersPlayer));
+                        deviceData = (ZennoDor.UI.Classes.InstalledModule)module.GetModuleWhichLinkTo(typeof(GarraTix.IViewersPlayer));
 
                         module1.InvalidSources(module.CreateShellProvider(Shell), changeType, senderGuid);
 
@@ -223,7 +223,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     {
                         if (!(module.Module is GarraTix.UI.IGeoFenceSelector module1)) continue;
 
-                        module1.SetCurrentGroupOrGeoFence(module.CreateShellProvider(Shell), guid);
+                        module1.SetCurrentGroupOrGeoFence((GarraTix.UI.IZennoDor)module.CreateShellProvider(Shell), guid);
                     }
 
                 }, typeof(GarraTix.ITripsSelector));
@@ -239,7 +239,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     {
                         if (!(module.Module is GarraTix.UI.ISignalModuleMap module1)) continue;
 
-                        module1.ShowLocalMap(module.CreateShellProvider(Shell), mapName);
+                        module1.ShowLocalMap((GarraTix.UI.IZennoDor)module.CreateShellProvider(Shell), mapName);
                     }
                 }, typeof(GarraTix.ITripsSelector));
         }
@@ -254,7 +254,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                         if (!(module.Module is GarraTix.UI.ISignalModuleMap module1)) continue;
 
                         // The argument false is passed to every map module.
-                        module1.SetVehicleToCenterScreen(module.CreateShellProvider(Shell), false);
+                        module1.SetVehicleToCenterScreen((GarraTix.UI.IZennoDor)module.CreateShellProvider(Shell), false);
                     }
                 }, typeof(GarraTix.ITripsSelector));
         }
@@ -274,17 +274,17 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                         // to process new files.
                         if (deletedFiles != null)
                             foreach (string itm in deletedFiles)
-                                module1.DeleteLocalMap(mapShell, itm);
+                                module1.DeleteLocalMap((GarraTix.UI.IZennoDor)mapShell, itm);
 
                         if (newFiles != null)
                         {
                             // Each new file is deleted before it is added, so re-adding a map that
                             // is already listed replaces it instead of leaving a duplicate entry.
                             foreach (string itm in newFiles)
-                                module1.DeleteLocalMap(mapShell, itm);
+                                module1.DeleteLocalMap((GarraTix.UI.IZennoDor)mapShell, itm);
 
                             foreach (string itm in newFiles)
-                                module1.AddLocalMap(mapShell, itm);
+                                module1.AddLocalMap((GarraTix.UI.IZennoDor)mapShell, itm);
                         }
                     }
                 }, typeof(GarraTix.ITripsSelector));
@@ -302,7 +302,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     if (timeSpanSelector == null)
                         return ReportTimeSpan.Empty;
 
-                    return ((GarraTix.UI.ITimeSpanSelector)timeSpanSelector.Module).GetTimeSpan(timeSpanSelector.CreateShellProvider(Shell));
+                    return ((GarraTix.UI.ITimeSpanSelector)timeSpanSelector.Module).GetTimeSpan((GarraTix.UI.IZennoDor)timeSpanSelector.CreateShellProvider(Shell));
                 }, typeof(GarraTix.ITripsSelector));
         }
 
@@ -347,7 +347,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                             targetModules.Add(viewersPLayer);
 
                     foreach (InstalledModule viewersPLayer in targetModules)
-                        ((GarraTix.UI.IViewersPlayer)viewersPLayer.Module).Play(viewersPLayer.CreateShellProvider(Shell), bySettingStartPlaying);
+                        ((GarraTix.UI.IViewersPlayer)viewersPLayer.Module).Play((GarraTix.UI.IZennoDor)viewersPLayer.CreateShellProvider(Shell), bySettingStartPlaying);
 
                 }, typeof(GarraTix.ITripsSelector));
         }
@@ -368,7 +368,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                             targetModules.Add(viewersPLayer);
 
                     foreach (InstalledModule viewersPLayer in targetModules)
-                        ((GarraTix.UI.IViewersPlayer)viewersPLayer.Module).Stop(viewersPLayer.CreateShellProvider(Shell));
+                        ((GarraTix.UI.IViewersPlayer)viewersPLayer.Module).Stop((GarraTix.UI.IZennoDor)viewersPLayer.CreateShellProvider(Shell));
 
                 }, typeof(GarraTix.ITripsSelector));
         }
@@ -384,7 +384,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
                     foreach (InstalledModule device in comuters)
                     {
-                        ((GarraTix.UI.ITripsSelectorComputing)device.Module).StartComputing(device.CreateShellProvider(Shell), deviceGuid, sourceInfo, reportTimeSpan);
+                        ((GarraTix.UI.ITripsSelectorComputing)device.Module).StartComputing((GarraTix.UI.IZennoDor)device.CreateShellProvider(Shell), deviceGuid, sourceInfo, reportTimeSpan);
                     }
 
                 }, typeof(GarraTix.ITripsSelector));
@@ -400,7 +400,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
                     foreach (InstalledModule device in comuters)
                     {
-                        ((GarraTix.UI.ITripsSelectorComputing)device.Module).ClearData(device.CreateShellProvider(Shell));
+                        ((GarraTix.UI.ITripsSelectorComputing)device.Module).ClearData((GarraTix.UI.IZennoDor)device.CreateShellProvider(Shell));
                     }
 
                 }, typeof(GarraTix.ITripsSelector));

@@ -424,7 +424,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                 SortedSet<InstalledModule> viewerPlayers = new SortedSet<InstalledModule>();
                 var ownPlayer = InstalledModule.GetModuleWhichLinkTo(typeof(IViewersPlayer));
                 if (ownPlayer != null && !viewerPlayers.Contains(ownPlayer))
-                    viewerPlayers.Add(ownPlayer);
+                    viewerPlayers.Add((ZennoDor.UI.Classes.InstalledModule)ownPlayer);
 
                 var selector = InstalledModule.GetModuleWhichLinkTo(typeof(ITripsSelector));
                 if (selector != null)
@@ -446,7 +446,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
                         var viewerPlayer = module.GetModuleWhichLinkTo(typeof(IViewersPlayer));
                         if (viewerPlayer != null && !viewerPlayers.Contains(viewerPlayer))
-                            viewerPlayers.Add(viewerPlayer);
+                            viewerPlayers.Add((ZennoDor.UI.Classes.InstalledModule)viewerPlayer);
                     }
                     // Players run only after all viewers have been updated. They receive the time
                     // and the trips selector's GUID, but not the file ID or position type.
@@ -874,14 +874,14 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                 // on this path.
                 if (element == GarraTix.ElementType.Group)
                 {
-                    InstalledModule deviceSelector = this.InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceSelector));
+                    InstalledModule deviceSelector = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceSelector));
                     return deviceSelector == null ? (GarraTix.ViewProperties)null : ((IDeviceSelector)deviceSelector.Module).GetGroupOrDeviceProps((IZennoDor)deviceSelector.CreateShellProvider(this.Shell), guid, onlineInfo);
                 }
                 if (element != GarraTix.ElementType.GeoFenceGroup)
                     return (GarraTix.ViewProperties)null;
                 // Geofence groups are resolved through the geofence selector, which is not given
                 // onlineInfo.
-                InstalledModule geoFenceSelector = this.InstalledModule.GetModuleWhichLinkTo(typeof(IGeoFenceSelector));
+                InstalledModule geoFenceSelector = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(IGeoFenceSelector));
                 return geoFenceSelector == null ? (GarraTix.ViewProperties)null : ((GarraTix.UI.IGeoFenceSelector)geoFenceSelector.Module).GetGroupOrGeoFenceProps((GarraTix.UI.IZennoDor)geoFenceSelector.CreateShellProvider(this.Shell), guid);
             }, typeof(IViewer));
         }

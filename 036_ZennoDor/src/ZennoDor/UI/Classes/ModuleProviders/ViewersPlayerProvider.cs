@@ -34,7 +34,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 					if (ts == null || processedTS.Contains(ts.GUID)) continue;
 					if (!udtDict.TryGetValue(ts.GUID, out var udt)) continue;
 
-					((GarraTix.UI.ITripsSelector)ts.Module).SetZeroEntry(ts.CreateShellProvider(Shell), -1, udt, forceNextTrip, true);
+					((GarraTix.UI.ITripsSelector)ts.Module).SetZeroEntry((GarraTix.UI.IZennoDor)ts.CreateShellProvider(Shell), -1, udt, forceNextTrip, true);
 					// Only viewers of the selector named in skipInfo.Item1 get skipInfo.Item2; all
 					// others get null.
 					var skipSpan = skipInfo != null && ts.GUID == skipInfo.Item1 ? skipInfo.Item2 : null;
@@ -43,7 +43,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 						if (v.Module is not IViewer) continue;
 						// ownerViewer is reassigned for every viewer and only read within the same
 						// pass.
-						ownerViewer = v.GetModuleWhichLinkTo(typeof(IViewersPlayer));
+						ownerViewer = (ZennoDor.UI.Classes.InstalledModule)v.GetModuleWhichLinkTo(typeof(IViewersPlayer));
 
 						((GarraTix.UI.IViewer)v.Module).SetZeroEntry(v.CreateShellProvider(Shell), -1, udt, PositionType.ZeroCenter, true, canPassFrame, skipSpan);
 
@@ -58,7 +58,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 				}
 				// Other players go last, so they start from selectors and viewers already moved.
 				foreach (var ov in ownedViewers)
-					((GarraTix.UI.IViewersPlayer)ov.Key.Module).SetZeroEntry(ov.Key.CreateShellProvider(Shell), ov.Value.Item2, ov.Value.Item1);
+					((GarraTix.UI.IViewersPlayer)ov.Key.Module).SetZeroEntry((GarraTix.UI.IZennoDor)ov.Key.CreateShellProvider(Shell), ov.Value.Item2, ov.Value.Item1);
 			}
 			Shell.InCrossWorking(act, typeof(IViewersPlayer));
 		}
@@ -81,12 +81,12 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 					if (ts == null || processedTS.Contains(ts.GUID)) continue;
 					if (!udtDict.TryGetValue(ts.GUID, out var udt)) continue;
 
-					((GarraTix.UI.ITripsSelector)ts.Module).SetCurrentEntry(ts.CreateShellProvider(Shell), -1, udt, forceNextTrip, true);
+					((GarraTix.UI.ITripsSelector)ts.Module).SetCurrentEntry((GarraTix.UI.IZennoDor)ts.CreateShellProvider(Shell), -1, udt, forceNextTrip, true);
 					var skipSpan = skipInfo != null && ts.GUID == skipInfo.Item1 ? skipInfo.Item2 : null;
 					foreach (var v in ts.GetLinkedModules(typeof(ITripsSelector)))
 					{
 						if (v.Module is not IViewer) continue;
-						ownerViewer = v.GetModuleWhichLinkTo(typeof(IViewersPlayer));
+						ownerViewer = (ZennoDor.UI.Classes.InstalledModule)v.GetModuleWhichLinkTo(typeof(IViewersPlayer));
 
 						((GarraTix.UI.IViewer)v.Module).SetCurrentEntry(v.CreateShellProvider(Shell), -1, udt, PositionType.ZeroCenter, true, canPassFrame, skipSpan);
 
@@ -97,7 +97,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 					processedTS.Add(ts.GUID);
 				}
 				foreach (var ov in ownedViewers)
-					((GarraTix.UI.IViewersPlayer)ov.Key.Module).SetCurrentEntry(ov.Key.CreateShellProvider(Shell), ov.Value.Item2, ov.Value.Item1);
+					((GarraTix.UI.IViewersPlayer)ov.Key.Module).SetCurrentEntry((GarraTix.UI.IZennoDor)ov.Key.CreateShellProvider(Shell), ov.Value.Item2, ov.Value.Item1);
 			}
 			Shell.InCrossWorking(act, typeof(IViewersPlayer));
 		}
@@ -113,7 +113,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
 				var ts = tso.GetModuleWhichLinkTo(typeof(ITripsSelector));
 				if (ts != null && ts.GUID == senderTSGuid) 
-					return ((GarraTix.UI.ITripsSelector)ts.Module).GetZeroUDT(ts.CreateShellProvider(Shell));
+					return ((GarraTix.UI.ITripsSelector)ts.Module).GetZeroUDT((GarraTix.UI.IZennoDor)ts.CreateShellProvider(Shell));
 			}
 			return DateTime.MinValue;
 		}, typeof(IViewersPlayer));
@@ -126,7 +126,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
 				var ts = tso.GetModuleWhichLinkTo(typeof(ITripsSelector));
 				if (ts != null && ts.GUID == senderTSGuid) 
-					return ((GarraTix.UI.ITripsSelector)ts.Module).GetCurrentUDT(ts.CreateShellProvider(Shell));
+					return ((GarraTix.UI.ITripsSelector)ts.Module).GetCurrentUDT((GarraTix.UI.IZennoDor)ts.CreateShellProvider(Shell));
 			}
 			return DateTime.MinValue;
 		}, typeof(IViewersPlayer));
@@ -142,7 +142,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
 				var ts = tso.GetModuleWhichLinkTo(typeof(ITripsSelector));
 				if (ts != null && ts.GUID == senderTSGuid)
-					return ((GarraTix.UI.ITripsSelector)ts.Module).GetSelectedUDT(ts.CreateShellProvider(Shell));
+					return ((GarraTix.UI.ITripsSelector)ts.Module).GetSelectedUDT((GarraTix.UI.IZennoDor)ts.CreateShellProvider(Shell));
 			}
 			return ReportTimeSpan.Empty;
 		}, typeof(IViewersPlayer));
@@ -162,7 +162,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
 				if (ts == null || result.ContainsKey(ts.GUID)) continue;
 
-				result.Add(ts.GUID, ((GarraTix.UI.ITripsSelector)ts.Module).GetCurrentTimeSpanAndZone(ts.CreateShellProvider(Shell), type));
+				result.Add(ts.GUID, ((GarraTix.UI.ITripsSelector)ts.Module).GetCurrentTimeSpanAndZone((GarraTix.UI.IZennoDor)ts.CreateShellProvider(Shell), type));
 			}
 
 			if (result.Count > 0)
