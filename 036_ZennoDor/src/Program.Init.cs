@@ -22,6 +22,7 @@ using NLog.Layouts;
 using NLog.Targets;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal.DataLoaders;
+using AddressBaseAga2;
 using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 using StorageHelper = ZennoDor.UI.Classes.Storage.StorageHelper;
 
@@ -150,7 +151,7 @@ internal static partial class AppBootstrap
         container.RegisterDelegate<ISchemeSerializer>(DelegateFactories.DelegateSource.CreateSchemeSerializer, Reuse.Singleton);
         container.Register<IElementSerializer, ElementSerializer>(Reuse.Singleton);
 
-        container.RegisterDelegate<ILogger>(r => r.Resolve<ILoggerProvider>().GetLogger("Program"), Reuse.Singleton, serviceKey: "Program");
+        container.RegisterDelegate<ILogger>(r => LogManager.GetLogger("Program"), Reuse.Singleton, serviceKey: "Program");
         container.RegisterDelegate<ISchemeStorage>(DelegateFactories.DelegateSource.CreateSchemeStorage, Reuse.Singleton);
         container.Register<IMapAdapter, MapAdapter>(Reuse.Singleton);
 

@@ -600,7 +600,7 @@ internal partial class SchemeOpeningController
             return new(bounds.IsEmpty
                 ? default
                 : schemeSettingsStore.mainBounds.getCorrectedBounds(BoundsSpecified.Location |
-                BoundsSpecified.Size), schemeSettingsStore.mainState, schemeSettingsStore.bar,
+                BoundsSpecified.Size), (System.Windows.Forms.FormWindowState)schemeSettingsStore.mainState, schemeSettingsStore.bar,
                 schemeSettingsStore.panelsSettings);
         }
         else

@@ -257,11 +257,11 @@ internal static partial class StoreExtensions
         var mainForm = AppBootstrap.MainWindow;
 
         return new SchemeSettingsStore(
-            mainForm.SavableWindowState,
+            (ZennoDor.FormWindowState)mainForm.SavableWindowState,
             GetUsableBounds(mainForm),
             mainForm.PanelSettings,
             mainForm.ControlBarLayout,
-            AppBootstrap.UserSettingsStore);
+            AppBootstrap.OptionsViewSettings);
     }
 
     /// <summary>
@@ -270,7 +270,7 @@ internal static partial class StoreExtensions
     /// </summary>
     private static Rectangle GetUsableBounds(Form form)
     {
-        return form.WindowState == FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
+        return form.WindowState == System.Windows.Forms.FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ using DevExpress.Utils.Drawing;
 
 namespace DevExpress.LookAndFeel
 {
-	public class UserLookAndFeel : ISkinProvider
+	public partial class UserLookAndFeel : ISkinProvider
 	{
 		private string skinName = string.Empty;
 

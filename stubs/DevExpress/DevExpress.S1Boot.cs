@@ -73,3 +73,46 @@ namespace DevExpress.Utils
 			cache.Graphics.MeasureString(text ?? "", Font ?? System.Windows.Forms.Control.DefaultFont, width, format);
 	}
 }
+
+namespace DevExpress.Skins
+{
+	/// <summary>The skins known to the program: assemblies of skins registered with it; forms are drawn by WinForms.</summary>
+	public class SkinManager
+	{
+		private readonly System.Collections.Generic.List<System.Reflection.Assembly> assemblies = new System.Collections.Generic.List<System.Reflection.Assembly>();
+
+		public static SkinManager Default { get; } = new SkinManager();
+
+		public void RegisterAssembly(System.Reflection.Assembly assembly)
+		{
+			if (!assemblies.Contains(assembly))
+				assemblies.Add(assembly);
+		}
+
+		/// <summary>Kept: the stand-in paints no skins on forms.</summary>
+		public static void EnableFormSkins()
+		{
+		}
+
+		/// <summary>Kept: the stand-in paints no skins on MDI forms.</summary>
+		public static void EnableMdiFormSkins()
+		{
+		}
+	}
+}
+
+namespace DevExpress.LookAndFeel
+{
+	public partial class UserLookAndFeel
+	{
+		/// <summary>Whether the system's (XP) theme is used instead of a skin.</summary>
+		public bool UseWindowsXPTheme { get; set; }
+
+		/// <summary>Uses the skin of that name (SkinName).</summary>
+		public void SetSkinStyle(string skinName)
+		{
+			Style = LookAndFeelStyle.Skin;
+			SkinName = skinName;
+		}
+	}
+}

@@ -891,7 +891,7 @@ namespace FastReport.Utils
 	}
 
 	/// <summary>The functions (and their categories) the report expressions can call.</summary>
-	public static class RegisteredObjects
+	public static partial class RegisteredObjects
 	{
 		private static readonly Dictionary<string, string> categories = new Dictionary<string, string>();
 		private static readonly List<KeyValuePair<string, System.Reflection.MethodInfo>> functions = new List<KeyValuePair<string, System.Reflection.MethodInfo>>();

@@ -502,6 +502,13 @@ namespace ZennoDor.UI.Properties {
             }
         }
 
+        public static System.Drawing.Bitmap tree {
+            get {
+                object obj = ResourceManager.GetObject("tree", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         public static System.Drawing.Bitmap TruckDown {
             get {
                 object obj = ResourceManager.GetObject("TruckDown", resourceCulture);
