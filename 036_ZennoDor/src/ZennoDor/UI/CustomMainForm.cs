@@ -179,7 +179,7 @@ namespace ZennoDor.UI
             if (this.DesignMode)
                 return;
             var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "icons/CustomViewShell/MainForm.icons");
-            ShellProvider shellProvider = new ShellProvider();
+            var shellProvider = new ZennoDor.UI.Classes.ShellProvider();
             images = new GarraTix.Extenders.ImageCollection();
             shellProvider.addImages(images, path, null);
             this.ShellImages = GraphicsExtenders.ToDEImageCollection(images);
@@ -224,8 +224,8 @@ namespace ZennoDor.UI
             {
                 System.Threading.Thread.Sleep(100);
             }
-            ComLifetimeTracker.ifj = (BackgroundWorkerWithToken)sender;
-            ComLifetimeTracker.ifn();
+            ComLifetimeTracker.Worker = (BackgroundWorkerWithToken)sender;
+            ComLifetimeTracker.Run();
         }
 
         private void bwDraw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
