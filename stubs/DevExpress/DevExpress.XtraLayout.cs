@@ -13,7 +13,7 @@ using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraLayout
 {
-	public abstract class BaseLayoutItem : Component, ISupportInitialize
+	public abstract partial class BaseLayoutItem : Component, ISupportInitialize
 	{
 		public string Name { get; set; }
 		public string Text { get; set; } = string.Empty;

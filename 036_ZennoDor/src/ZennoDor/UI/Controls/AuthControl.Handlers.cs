@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ServerProtocol.Universal;
+using ZennoDor.Classes;
 
 namespace ZennoDor.UI.Controls
 {
@@ -27,6 +28,11 @@ namespace ZennoDor.UI.Controls
         }
 
         private void uno(string login) => UpdatePassword(login);
+
+        /// <summary>
+        /// The connection as entered (server, login, password)
+        /// </summary>
+        public RecentConnectionInfo ConnectionInfo => CreateRecentInfo();
 
         protected virtual void OnAuthenticated(IDataLoader dataLoader)
         {

@@ -2,7 +2,7 @@ namespace ZennoDor.UI.Properties {
     /// <summary>
     ///   The resources the code of this part reads (strings and images), from Resources.resx.
     /// </summary>
-    public class Resources {
+    public partial class Resources {
 
         private static global::System.Resources.ResourceManager resourceMan;
 

@@ -166,7 +166,7 @@ namespace ZennoDor.UI.StartForm
                 return;
 
             OnSchemeOpening();
-            await AppBootstrap.OpenScheme(customScheme.Id, customScheme.AgScheme == AppBootstrap.AppSettings.CurrentScheme ? LoadMode.Forced : LoadMode.ShowDialogIfNotOpen, AppBootstrap.MainWindow.Owner);
+            await AppBootstrap.OpenScheme(customScheme.Id, customScheme.AgScheme == AppBootstrap.AppSettings.CurrentScheme ? LoadMode.Forced : LoadMode.ShowDialogIfNotOpen, null);
         }
 
         private CustomAgScheme GetSelectedScheme()

@@ -1,5 +1,4 @@
 using System;
-using DryIoc;
 
 namespace ZennoDor.UI.StartForm
 {
@@ -12,9 +11,8 @@ namespace ZennoDor.UI.StartForm
 
         protected override void CallNextForm(ServerProtocol.Universal.IDataLoader dataLoader)
         {
-            ZennoDor.Classes.GlobalSettings.Container.Resolve<IFormCommandHandler>().Execute(new LoginFormCommand(() => dataLoader)).Subscribe(
-                _ => { base.SendMessageUp(new StartElementMessageArgs(this, dataLoader)); },
-                ex => { Utils.MessageForm.Show(ex); });
+            // the next element is the server's schemes list for this logon (036's start form goes on by GoToNextElement)
+            OnGoToNextElement(new StartElementEventArgs(new LoadSchemesStartElement(authControl1.ConnectionInfo, dataLoader, new LocalSchemesProvider())));
         }
     }
 }

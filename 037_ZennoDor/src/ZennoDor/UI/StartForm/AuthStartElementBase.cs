@@ -284,7 +284,7 @@ namespace ZennoDor.UI.StartForm
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
         private DevExpress.XtraWaitForm.ProgressPanel progressPanel1;
         private DevExpress.XtraLayout.LayoutControlItem networkErrorLayout;
-        private UI.Controls.AuthControl authControl1;
+        protected UI.Controls.AuthControl authControl1;
         private DevExpress.XtraLayout.LayoutControlItem authPanelLayout;
         public override bool CanGoBack => true;
 

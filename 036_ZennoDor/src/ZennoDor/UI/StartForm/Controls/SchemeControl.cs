@@ -187,7 +187,7 @@ namespace ZennoDor.UI.StartForm.Controls
 		/// <summary>
 		/// Если пользователь имеет право на изменение схемы, то возвращает true
 		/// </summary>
-		public bool CanWriteScheme => (SchemeInfo.May(RightType.RecordLoadTime) & RightTypeFlags.Modify) != RightTypeFlags.NoAccess;
+		public bool CanWriteScheme => SchemeInfo.May(RightType.SchemeWrite) == RightStateAdvanced.Allow;
 
 
 		/// <summary>
@@ -322,6 +322,11 @@ namespace ZennoDor.UI.StartForm.Controls
 
 			UpdateSchemeInfo();
 			UpdateCommands();
+		}
+
+		private void SchemeControl_Load(object sender, EventArgs e)
+		{
+			UpdateColors();
 		}
 
 		private void SchemeNameControl_StyleChanged(object sender, EventArgs e)
