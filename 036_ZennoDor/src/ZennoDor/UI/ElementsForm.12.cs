@@ -78,7 +78,7 @@ namespace ZennoDor.UI
 				selectedOption.Type != OptionsNodeType.Group;
 
 			copyButton.Enabled = enable && (selectedOption.Use == true || selectedOption.ElementSettings != null);
-			pasteButton.Enabled = Clipboard.ContainsData(CopyPaste<ElementsView>.FORMAT_UNIQUE_ID);
+			pasteButton.Enabled = Clipboard.ContainsData(elementExchangeItemsKey);
 
 			expandAllButton.Enabled =
 				enable &&
@@ -128,7 +128,7 @@ namespace ZennoDor.UI
 		private void CopySelectedElements()
 		{
 			SaveNodeSettings(elementTree.FocusedNode, false, false);
-			CopyPaste<ElementExchangeItem[]>.Copy(CollectSelectedExchangeItems().ToArray(), CopyPaste<ElementsView>.FORMAT_UNIQUE_ID);
+			CopyPaste<ElementExchangeItem[]>.Copy(CollectSelectedExchangeItems().ToArray(), elementExchangeItemsKey);
 		}
 
 		private ElementExchangeItem[] CollectSelectedExchangeItems()
@@ -158,7 +158,7 @@ namespace ZennoDor.UI
 
 		private void OnPasteItemClick(object sender, ItemClickEventArgs e)
 		{
-			var items = CopyPaste<ElementExchangeItem[]>.Paste(CopyPaste<ElementsView>.FORMAT_UNIQUE_ID);
+			var items = CopyPaste<ElementExchangeItem[]>.Paste(elementExchangeItemsKey);
 			PasteElements(items, RootItemOffset: 0, ChildItemOffset: 0, ChildGroupOffset: 0, handlerPrms: null, backgroundWorkerWithToken: null);
 		}
 
@@ -242,7 +242,7 @@ namespace ZennoDor.UI
 			SaveNodeSettings(elementTree.FocusedNode, false, false);
 			OptionsExchangeItem item = new OptionsExchangeItem(GetOptionsNode(optionsTree.FocusedNode));
 			item.OptionTabs = moduleTabs.TabPages.Select(n => n.Tag as ControlSettingsPair).Where(n => n != null).Select(n => n.Control.GetType().Name).ToArray();
-			CopyPaste<OptionsExchangeItem>.Copy(item, CopyPaste<ElementsView>.FORMAT_OPTIONS_ID);
+			CopyPaste<OptionsExchangeItem>.Copy(item, optionsExchangeItemsKey);
 		}
 
 		#endregion

@@ -22,7 +22,7 @@ namespace ZennoDor.UI
         {
             int num3;
             TreeListNode treeListNode;
-            OptionsExchangeItem optionsExchangeItem = CopyPaste<OptionsExchangeItem>.Paste("");
+            OptionsExchangeItem optionsExchangeItem = CopyPaste<OptionsExchangeItem>.Paste(optionsExchangeItemsKey);
             if (optionsExchangeItem == null)
             {
                 XtraMessageBox.Show(str_CantPaste, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
