@@ -49,5 +49,14 @@ namespace ZennoDor.UI
                 devicePropsPanel.Visible = false;
             }
         }
+
+        private sealed partial class ClickArgsHolder
+        {
+            /// <summary>The options window opens on the module class that the clicked options button names in its tag.</summary>
+            internal void ApplyOptions(OptionsFormStore store)
+            {
+                store.selectedClassName = ClickArgs.Item.Tag as string;
+            }
+        }
     }
 }

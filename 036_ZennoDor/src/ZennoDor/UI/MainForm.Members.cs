@@ -186,6 +186,13 @@ namespace ZennoDor.UI
             }
         }
 
+        /// <summary>The texts the main window reads by name (their reader is in no file): each is the placeholder made from
+        /// its name, as the other missing string readers give.</summary>
+        private static class Localization
+        {
+            internal static string Get(string id) => "s" + id;
+        }
+
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
         private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
         {
