@@ -317,10 +317,10 @@ internal static partial class AppBootstrap
         awaiter.GetResult();
         AppSettings.progressBar.OLEText = MainWindow.FormatClientCountMessage(MainWindow.oleClientCount);
         MainWindow.ResetActivePanel();
-        MainWindow.bum = null;
+        MainWindow.DesktopCaption = null;
         MainWindow.ModuleSchemeMap.Clear();
         MainWindow.ModuleSchemeBackup.Clear();
-        MainWindow.cxi();
+        MainWindow.DetachLinkItems();
         MainWindow.dockManager.Clear();
         MainWindow.dockManager.ForceInitialize();
         GC.Collect();

@@ -611,7 +611,7 @@ namespace ZennoDor.UI.Classes
         {
             if (AppBootstrap.MainWindow.ClassicControlHost != null)
             {
-                AppBootstrap.MainWindow.LineControlRemove();
+                AppBootstrap.MainWindow.BuildModuleBars();
                 AppBootstrap.MainWindow.restoreClassicMenu();
             }
         }
