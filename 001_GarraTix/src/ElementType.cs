@@ -222,5 +222,31 @@ namespace GarraTix
 		N_CONTROLLER = Driver,
 		RELAY = Implement,
 		SERVER = Task,
+		// the element lists 036's constructor opens the elements form for (its keys Ctrl+D, G, R, I and O, and the
+		// module's own settings)
+		EM_ProjectSettings = Device,
+		BrotherElement = Device,
+		EM_GraphModule = GeoFence,
+		ChildrenElement = GeoFence,
+		EM_CaptureUpdateCountModule = Driver,
+		ParentElement = Driver,
+		EM_UpdateTimeDataModule = Implement,
+		InfoElement = Implement,
+		ThisElement = Options,
+		EM_ProjectProperty = Module,
+		// the names 036's constructor (a package, a module's properties) and translator (the module's setup levels)
+		// give and no other name here stands for
+		AGPacket = 1000,
+		prop_IsEnabled,
+		module_name,
+		module_description,
+		module_note,
+		module_documentation,
+		Option,
+		Inner,
+		Collection,
+		Sequencer,
+		Composite,
+		Leaf,
 	}
 }

@@ -1,3 +1,4 @@
+using GlobalSettingsConstructor = ZennoDor.UI.Classes.GlobalSettingsConstructor;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;

@@ -62,6 +62,20 @@ namespace ZennoDor.UI
                 Parent = parent;
                 Index = index;
             }
+
+            // the names the tree's callers give: the original element and its translation, the entries counted
+            // when the node was built, those whose translation is missing or empty, the node's title and class
+            public XmlElement SourceElement => Element;
+            public XmlElement origElement => Element;
+            public XmlElement TargetElement => Parent;
+            public XmlElement TranslationElement => Parent;
+            public XmlElement transElement => Parent;
+            public int MissingCount { get; set; }
+            public int EmptyCount { get; set; }
+            public int TranslationCount => Index;
+            public int ModifiedCount => Index - MissingCount;
+            public string Title => Element.Name;
+            public string ClassName => Element.GetAttribute(ctsc.NM);
         }
 
         sealed class AttributeBinding
@@ -81,6 +95,12 @@ namespace ZennoDor.UI
                 AttributeCallback = attributeCallback;
                 ElementCallback = elementCallback;
             }
+
+            // the names the editor's callers give: the attribute edited, its editor, reading and writing it
+            public string AttributeName => Title;
+            public GroupControl Editor => Group;
+            public void LoadValue(XmlAttribute source, XmlAttribute target) => AttributeCallback(source, target);
+            public void SaveValue(string value, XmlElement element) => ElementCallback(value, element);
 
             public delegate void GetValueHandler(XmlAttribute source, XmlAttribute target);
 

@@ -1,3 +1,4 @@
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
