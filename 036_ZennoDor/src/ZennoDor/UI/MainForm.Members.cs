@@ -193,6 +193,41 @@ namespace ZennoDor.UI
             internal static string Get(string id) => "s" + id;
         }
 
+        /// <summary>The partial export's choice (PartialExportSchemeForm.Export): the current scheme with only the chosen
+        /// elements (AppBootstrap.BackupScheme) is saved as an archive the user names; a failure is reported.</summary>
+        private void OnPartialExport(object sender, PartialExportScheme.PartialExportEventArgs e)
+        {
+            AGScheme scheme = AppBootstrap.AppSettings.CurrentScheme;
+            if (scheme == null)
+                return;
+            var owner = sender as System.Windows.Forms.IWin32Window ?? this;
+            using (var dialog = new System.Windows.Forms.SaveFileDialog { Filter = ZipOpenFilter, FileName = scheme.Name })
+            {
+                if (dialog.ShowDialog(owner) != System.Windows.Forms.DialogResult.OK)
+                    return;
+                bool saved = false;
+                try
+                {
+                    using (System.IO.MemoryStream archive = AppBootstrap.BackupScheme(scheme.GUID, new ExportSelection(e.Devices, e.Geofences, e.Drivers, e.Implements, e.Tasks)))
+                    {
+                        if (archive != null)
+                        {
+                            using (System.IO.FileStream file = System.IO.File.Create(dialog.FileName))
+                                archive.CopyTo(file);
+                            saved = true;
+                        }
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    ZennoDor.Classes.GlobalSettings.LogError(str_ExportError, ex);
+                }
+                if (!saved)
+                    DevExpress.XtraEditors.XtraMessageBox.Show(owner, str_ExportError, strError,
+                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
+        }
+
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
         private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
         {
