@@ -388,7 +388,7 @@ namespace DevExpress.Utils.Menu
 
 		public int Count => System.Linq.Enumerable.Count(this);
 
-		public DXMenuItem this[int index] => System.Linq.Enumerable.ElementAt(this, index);
+		public DXMenuItem this[int index] => System.Linq.Enumerable.ElementAtOrDefault(this, index);
 
 		public void Add(DXMenuItem item)
 		{
