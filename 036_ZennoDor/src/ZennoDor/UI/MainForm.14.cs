@@ -263,7 +263,7 @@ namespace ZennoDor.UI
 			/// </summary>
 			internal void ResetFormClosed(object sender, FormClosedEventArgs args)
 			{
-				global::AppBootstrap.CurrentForm = null;
+				global::AppBootstrap.ConstructorWindow = null;
 			}
 
 			/// <summary>

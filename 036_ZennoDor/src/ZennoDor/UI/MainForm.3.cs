@@ -20,7 +20,7 @@ namespace ZennoDor.UI
 		internal void ShowElementForm(Form _parent, GarraTix.ElementType elType, Guid elementGuid = new Guid(), Action<OptionsFormStore> prepareFormAction = null)
 		{
 			AppBootstrap.CurrentElementType = elType;
-			OptionsFormStore _fs = AppBootstrap.UserSettingsStore.GetFormStore(elType);
+			OptionsFormStore _fs = AppBootstrap.OptionsViewSettings.GetFormStore(elType);
 			switch (elType)
 			{
 				case GarraTix.ElementType.Detectors: AppBootstrap.CustomSetupWindow = new OptionsForm(); break;
@@ -111,7 +111,7 @@ namespace ZennoDor.UI
 
 		internal void UpdateStoreCheck()
 		{
-			bool isShow = AppBootstrap.StoreExplorer != null;
+			bool isShow = AppBootstrap.ConstructorWindow != null;
 			lockLayoutItem.Checked = isShow;
 		}
 

@@ -73,7 +73,7 @@ namespace ZennoDor.UI
 
             ShellSettingsStore store = BuildSettings(AppBootstrap.AppSettings, AppBootstrap.AppSettings.SelectedLang,
                 gridLinesCheckItem.Checked ? RightToLeft.Yes : RightToLeft.No, lockLayoutItem.Checked,
-                profileCheckItem.Checked, RecentlyUsedSchemes, AppBootstrap.TranslatorFormSettings);
+                profileCheckItem.Checked, RecentlyUsedSchemes, AppBootstrap.TranslatorOptions);
             AppBootstrap.SaveDesktopFile(AppBootstrap.AppSettings, store);
 
             if (updaterForm is object && updaterForm.HasPendingPackages())
