@@ -19,7 +19,7 @@ using Polenter.Serialization;
 
 namespace ZennoDor.UI.Classes
 {
-	public class GlobalSettings : ZennoDor.Classes.GlobalSettings
+	public partial class GlobalSettings : ZennoDor.Classes.GlobalSettings
 	{
 		public static GarraTix.ModuleControlsFlags moduleControlsFlags;
 
