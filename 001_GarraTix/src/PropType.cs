@@ -63,6 +63,17 @@ namespace GarraTix
 		PropTypeFDayOfWeek,
 		PropTypeElement,
 		PropTypeImplement,
+		// whole numbers of the other widths and a media file, as the properties registry's editors name them
+		Int64,
+		UInt32,
+		Media,
+		// lists of elements (or of an enum's bits) picked in a tree, as the multi-value editors name them
+		DeviceSelectTreeList,
+		GeofenceSelectTreeList,
+		DriversSelectTreeList,
+		ImplementsSelectTreeList,
+		TasksSelectTreeList,
+		EnumBitsTreeList,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,
@@ -93,5 +104,16 @@ namespace GarraTix
 		PropTypeBool = Bool,
 		PropTypeDriver = Driver,
 		PropTypeGeofence = GeoZone,
+		// as the properties registry's value editors (036 RegistryValuePersistentRepository) name them
+		Int = Integer,
+		DateTime = Date,
+		ARGB = Color,
+		Table = TableRegistry,
+		DayOfWeek = PropTypeFDayOfWeek,
+		ElementDevice = PropTypeElement,
+		ElementDriver = Driver,
+		ElementGeofence = GeoZone,
+		ElementImplement = PropTypeImplement,
+		ElementTask = Tasks,
 	}
 }
