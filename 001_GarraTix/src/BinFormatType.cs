@@ -23,5 +23,12 @@ namespace GarraTix
 		// the same two as 004's local disk storage names them (.bin and .sbin)
 		EG = BIN,
 		E4 = RAW,
+		// the local data files as 036's storages read them: .tkds, the server's .bin and .tstr, the archive's records (their format told by their first bytes), retranslated trips and JSON
+		TKDS = 6,
+		TKSERV_1x,
+		TKSERV_NT,
+		AutoDiscriminatable,
+		AgRetranslator,
+		Json,
 	}
 }

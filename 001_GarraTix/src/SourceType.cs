@@ -34,6 +34,13 @@ namespace GarraTix
 		// 014's fields processing: the data of the device's own sources, or of its own and the other sources
 		Outside,
 		InOut,
+		// the sources 036's storages give those files: raw records, XML, an archive, and the cloud's records, JSON and routes
+		Raw,
+		XML,
+		Arc,
+		CloudSource,
+		CloudJson,
+		CloudRoute,
 		// the same value as 053's cache processor names it (a source with a database guid)
 		Database = DataBase,
 	}

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 
 namespace ZennoDor.UI.Classes.Storage
 {
-    public class StorageHelper : ZennoDor.Classes.Storage.StorageHelper
+    public partial class StorageHelper : ZennoDor.Classes.Storage.StorageHelper
     {
         /// <summary>
         /// Быстрый сериализатор-десериализатор
