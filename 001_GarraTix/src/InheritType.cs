@@ -53,5 +53,7 @@ namespace GarraTix
 		DefaultOrMP = None,
 		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)
 		OurDefaults = Inherit,
+		// the main image selector's reading in 036's element editor (up the whole tree)
+		all = All,
 	}
 }

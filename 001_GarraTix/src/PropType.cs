@@ -93,5 +93,7 @@ namespace GarraTix
 		PropTypeBool = Bool,
 		PropTypeDriver = Driver,
 		PropTypeGeofence = GeoZone,
+		// the registry property 036's element editor makes for an element's number
+		PropStr = String,
 	}
 }

@@ -16,5 +16,9 @@ namespace GarraTix
 		// the same result under the names InstalledModuleSettings and InstalledModuleExtenders use
 		SuccessfulOperation = Ok,
 		NoError = Ok,
+		// the names 036's element editor uses: the settings' removal done, and its result before it is tried
+		OK = Ok,
+		SettingsWasRemoved = Ok,
+		PropertyIsLocked = DeleteRoot + 1,
 	}
 }

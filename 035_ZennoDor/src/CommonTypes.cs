@@ -53,7 +53,11 @@ namespace ZennoDor
     age,
     xlsx,
     kml,
-    plt
+    plt,
+    // the names 036's element editor exports under
+    AGe = age,
+    Excel = xlsx,
+    KML = kml,
   }
 
   /// <summary>

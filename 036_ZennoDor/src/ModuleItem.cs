@@ -4,7 +4,7 @@ using GarraTix.UI;
 using ModuleControl = GarraTix.ModuleControl;
 using ZennoDor;
 
-internal sealed class ModuleItem
+internal sealed partial class ModuleItem
 {
 	public SortedDictionary<SettingsSheetInfo, SecurityLevel> SheetPermissions;
 

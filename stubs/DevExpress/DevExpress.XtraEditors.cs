@@ -2262,7 +2262,7 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	/// <summary>An item of a checked list: a value, its caption and its check state.</summary>
-	public class ImageComboBoxItemCollection : ComboBoxItemCollection
+	public partial class ImageComboBoxItemCollection : ComboBoxItemCollection
 	{
 		public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
 

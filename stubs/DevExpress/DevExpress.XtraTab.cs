@@ -169,7 +169,7 @@ namespace DevExpress.XtraTab
 
 	public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
-	public class XtraTabControl : TabControl, ISupportInitialize
+	public partial class XtraTabControl : TabControl, ISupportInitialize
 	{
 		private XtraTabPage lastPage;
 

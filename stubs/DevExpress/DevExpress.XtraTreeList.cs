@@ -611,13 +611,14 @@ namespace DevExpress.XtraTreeList
 		}
 
 		/// <summary>Expands the node's parents and scrolls its row into view.</summary>
-		public void MakeNodeVisible(TreeListNode node)
+		public int MakeNodeVisible(TreeListNode node)
 		{
 			for (var parent = node?.ParentNode; parent != null; parent = parent.ParentNode)
 				parent.Expanded = true;
 			int index = GetVisibleIndexByNode(node);
 			if (index >= 0)
 				Items[index].EnsureVisible();
+			return index;
 		}
 
 		public void MoveFirst() => SetFocusedNode(Nodes.Count > 0 ? Nodes[0] : null);
@@ -1181,7 +1182,7 @@ namespace DevExpress.XtraTreeList.Nodes
 		public void Remove() => Owner?.Remove(this);
 }
 
-	public class TreeListNodes : Collection<TreeListNode>
+	public partial class TreeListNodes : Collection<TreeListNode>
 	{
 		private readonly TreeList treeList;
 		private readonly TreeListNode parent;

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (not served by NuGet here), added by s4-screens for 036's setup screens: a tree list's view
 // info (the bounds of a row's cells, from the row the list shows for the node), a tree list's row filter arguments,
-// a tool tip controller's before-show arguments, and the drawing namespace the rights panel imports.
+// a tool tip controller's before-show arguments, a tree list's selection event and ClearSelection, an empty node added, an image combo box's items typed (its column filter
+// event is never raised: no column filters here), and the drawing namespace the rights panel imports.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -71,6 +72,24 @@ namespace DevExpress.XtraTreeList
 	{
 		/// <summary>What the list shows (its rows' bounds).</summary>
 		public DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo ViewInfo => new DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo(this);
+
+		/// <summary>Raised when the selected rows change (the list's own selection event).</summary>
+		public event EventHandler SelectionChanged
+		{
+			add => SelectedIndexChanged += value;
+			remove => SelectedIndexChanged -= value;
+		}
+
+		/// <summary>Raised when a column's filter changes; the stand-in has no column filters, so it is never raised.</summary>
+		public event EventHandler ColumnFilterChanged;
+
+		/// <summary>Unselects every node.</summary>
+		public void ClearSelection() => Selection.Clear();
+	}
+
+	public partial class TreeListSelection
+	{
+		public void UnselectNode(TreeListNode node) => Remove(node);
 	}
 
 	/// <summary>Asks whether a node's row shows: Visible with Handled set decides it.</summary>
@@ -87,6 +106,41 @@ namespace DevExpress.XtraTreeList
 		public object Row { get; }
 		public bool Visible { get; set; }
 		public bool Handled { get; set; }
+	}
+}
+
+namespace DevExpress.XtraTab
+{
+	public partial class XtraTabControl
+	{
+		/// <summary>The control's padding (a WinForms tab control's own Padding is the tabs' spacing, a point).</summary>
+		public new Padding Padding
+		{
+			get => ((Control)this).Padding;
+			set => ((Control)this).Padding = value;
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+	public partial class TreeListNodes
+	{
+		/// <summary>Adds an empty node (its values set afterwards).</summary>
+		public TreeListNode Add() => Add((object[])null);
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public partial class ImageComboBoxItemCollection
+	{
+		/// <summary>The item at the index, as the image combo box's item it is.</summary>
+		public new ImageComboBoxItem this[int index]
+		{
+			get => (ImageComboBoxItem)base[index];
+			set => base[index] = value;
+		}
 	}
 }
 

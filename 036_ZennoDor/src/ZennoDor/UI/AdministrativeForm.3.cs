@@ -99,8 +99,8 @@ public partial class AdministrativeForm : CustomSetupForm {
 				new SortedDictionary<SettingsSheetInfo, SecurityLevel>();
 			if (dictionary != null) {
 				foreach (var kvp in dictionary.Where(sl =>
-						sl.Key.uiElement == element && sl.Key.uiType == type &&
-						sl.Key.uiModule == uiName))
+						sl.Key.elementType == element && sl.Key.settingsType == type &&
+						sl.Key.sheetName == uiName))
 					sortedDictionary.Add(kvp.Key, kvp.Value);
 			}
 

@@ -35,7 +35,7 @@ namespace ZennoDor.UI
 				this.schemeLookUp.DataSource = null;
 				foreach(var item in dataSource)
 					{
-					item.Selected = false;
+					item.IsModified = false;
 					}
 				this.schemeLookUp.DataSource = dataSource;
 				AppBootstrap.AppSettings.progressBar.Max = 0;
@@ -119,7 +119,7 @@ namespace ZennoDor.UI
 					return;
 					}
 				this.bottomPanel.Controls.Clear();
-				AGUI.ModuleControl bar = item.moduleControl;
+				AGUI.ModuleControl bar = item.Module;
 				
 				try
 					{
@@ -129,7 +129,7 @@ namespace ZennoDor.UI
 				catch(Exception ex)
 					{
 					bar.Dispose();
-					item.moduleControl = null;
+					item.Module = null;
 					this.bottomPanel.Controls.Remove(bar);
 					this.ShowException(ex.Message, ex.StackTrace);
 					item.exceptionMessage = ex.Message;

@@ -84,7 +84,7 @@ namespace ZennoDor.UI
 			// show the changed state.
 			object dataSource = schemeLookUp.DataSource;
 			schemeLookUp.DataSource = null;
-			currentScheme.Dirty = true;
+			currentScheme.IsModified = true;
 			schemeLookUp.DataSource = dataSource;
 		}
 
@@ -131,7 +131,7 @@ namespace ZennoDor.UI
 				index = roles.Count - 1;
 
 			RefreshSchemeControls(roles);
-			RemoveRoleRights(currentScheme.Name);
+			RemoveRoleRights(currentScheme.RoleName);
 			currentScheme = null;
 			roleEditItem.EditValue = roles.ElementAt(index);
 		}

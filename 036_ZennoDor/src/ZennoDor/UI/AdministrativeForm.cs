@@ -337,16 +337,16 @@ namespace ZennoDor.UI
                     while (settingsIterator.MoveNext())
                     {
                         var current1 = settingsIterator.Current;
-                        var securityRoles = current1.AdjustedSecurity.Keys.Select(key => key.SecurityRole);
+                        var securityRoles = current1.SheetPermissions.Keys.Select(key => key.role);
                         foreach (string securityRole in securityRoles)
                         {
                             adminRoles.Add(new LookUpItem(securityRole));
                         }
 
-                        var firstElem = current1.AdjustedSecurity.First();
+                        var firstElem = current1.SheetPermissions.First();
                         SettingsSheetInfo settingsSheetInfo = firstElem.Key;
                         node.SetValue(moduleTree.Columns[columnIndex++], (int)settingsSheetInfo.elementType - 1 << 1 | (settingsSheetInfo.elementType != ElementType.Scheme && settingsSheetInfo.settingsType == SettingsType.Local ? 1 : 0));
-                        node.SetValue(moduleTree.Columns[columnIndex++], current1.InstalledModule.Text);
+                        node.SetValue(moduleTree.Columns[columnIndex++], current1.Module.Text);
                         ++columnIndex;
                     }
                 }
@@ -359,16 +359,16 @@ namespace ZennoDor.UI
                         while (settingsIterator.MoveNext())
                         {
                             var current1 = settingsIterator.Current;
-                            var securityRoles = current1.AdjustedSecurity.Keys.Select(key => key.SecurityRole);
+                            var securityRoles = current1.SheetPermissions.Keys.Select(key => key.role);
                             foreach (string securityRole in securityRoles)
                             {
                                 adminRoles.Add(new LookUpItem(securityRole));
                             }
 
-                            var firstElem = current1.AdjustedSecurity.First();
+                            var firstElem = current1.SheetPermissions.First();
                             SettingsSheetInfo settingsSheetInfo = firstElem.Key;
                             childNode.SetValue(moduleTree.Columns[childColumnIndex++], (int)settingsSheetInfo.elementType - 1 << 1 | (settingsSheetInfo.elementType != ElementType.Scheme && settingsSheetInfo.settingsType == SettingsType.Global ? 1 : 0));
-                            childNode.SetValue(moduleTree.Columns[childColumnIndex++], current1.InstalledModule.Text);
+                            childNode.SetValue(moduleTree.Columns[childColumnIndex++], current1.Module.Text);
                             ++childColumnIndex;
                         }
                     }
@@ -379,7 +379,7 @@ namespace ZennoDor.UI
             moduleTree.FocusedColumnChanged += new FocusedColumnChangedEventHandler(OnFocusedColumnChanged);
             moduleTree.EndSort();
             moduleTree.EndUpdate();
-            LookUpItem currentRole = adminRoles.FirstOrDefault(iterator => iterator.SecurityRole == OptionsStore.selectedRoleName);
+            LookUpItem currentRole = adminRoles.FirstOrDefault(iterator => iterator.RoleName == ((AdministrativeFormStore)OptionsStore).roleName);
 
             if (currentRole == null)
             {

@@ -6,7 +6,7 @@ namespace ZennoDor.UI
 {
     partial class ElementsForm
     {
-        private void treeList1_EditorKeyDown(object? sender, KeyEventArgs e)
+        private void OnFormKeyDown(object? sender, KeyEventArgs e)
         {
             Keys keyCode = e.KeyCode;
             if (keyCode == Keys.W && e.Control)

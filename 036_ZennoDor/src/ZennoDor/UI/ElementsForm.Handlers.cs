@@ -1,0 +1,53 @@
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+
+namespace ZennoDor.UI
+{
+    public partial class ElementsForm
+    {
+        /// <summary>Set by the main form when the form is opened with Shift held: the element that owns the stored options
+        /// node is focused again.</summary>
+        public bool IsDirty { get; set; }
+
+        // The element tree's and the search box's handlers the designer names.
+
+        private void OnExpandAllClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            elementTree.ExpandAll();
+        }
+
+        /// <summary>Each change of the search text starts the search timer again; the search runs when it ticks.</summary>
+        private void OnSearchEditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+        {
+            RestartSearchTimer();
+        }
+
+        /// <summary>The element tree's shortcuts, as its menu items show them: Ctrl+N, Ctrl+C, Ctrl+V and Delete.</summary>
+        private void OnElementTreeKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Control && e.KeyCode == Keys.N)
+                addElementItem.PerformClick();
+            else if (e.Control && e.KeyCode == Keys.C)
+                CopyItem.PerformClick();
+            else if (e.Control && e.KeyCode == Keys.V)
+                PasteItem.PerformClick();
+            else if (!e.Control && e.KeyCode == Keys.Delete)
+                DeleteItem.PerformClick();
+            else
+                return;
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// The serial number is edited in the spin editor where it may be set (canSetSerialNumber), else shown read-only
+        /// (the spin editor's read-only copy made in the constructor).
+        /// </summary>
+        private void OnElementTreeCustomNodeCellEdit(object sender, GetCustomNodeCellEditEventArgs e)
+        {
+            if (e.Column != SerialNoColumn)
+                return;
+            ElementTreeViewNode node = GetElementNode(e.Node);
+            e.RepositoryItem = node != null && canSetSerialNumber(node.SerialNo) ? spinEditRepository : spinEditItem;
+        }
+    }
+}
