@@ -115,5 +115,7 @@ namespace GarraTix
 		ElementGeofence = GeoZone,
 		ElementImplement = PropTypeImplement,
 		ElementTask = Tasks,
+		// the registry property 036's element editor makes for an element's number
+		PropStr = String,
 	}
 }
