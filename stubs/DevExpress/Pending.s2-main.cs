@@ -118,3 +118,34 @@ namespace DevExpress.XtraBars.Helpers
 		}
 	}
 }
+
+// The start path's docking of module panels (036 AppBootstrap.LoadDockManagerOptions): a panel made elsewhere docked to a
+// side of the manager's form, and a panel put in as a tab of another (here docked beside it, on its side).
+namespace DevExpress.XtraBars.Docking
+{
+	public partial class DockManager
+	{
+		public void AddPanel(DockingStyle dock, DockPanel panel)
+		{
+			panel.Parent?.Controls.Remove(panel);
+			panel.DockManager = this;
+			if (!Panels.Contains(panel))
+			{
+				panel.Index = Panels.Count;
+				Panels.Add(panel);
+				RootPanels.Add(panel);
+			}
+			panel.Dock = dock;
+			if (dock != DockingStyle.Float)
+				form?.Controls.Add(panel);
+		}
+	}
+
+	public partial class DockPanel
+	{
+		public void DockAsTab(DockPanel panel)
+		{
+			panel.DockManager?.AddPanel(panel.Dock, this);
+		}
+	}
+}

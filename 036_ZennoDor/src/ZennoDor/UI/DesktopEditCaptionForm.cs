@@ -122,7 +122,7 @@ namespace ZennoDor.UI
 			}
 			CenterToParent();
 			captionTextEdit.Text = multiCaption.IndividualCaption;
-			string[] languages = AppBootstrap.AppState.GetRegisteredLanguages();
+			string[] languages = AppBootstrap.MainWindow.GetLanguages();
 			if (languages == null)
 			{
 				languages = new string[0];

@@ -81,7 +81,7 @@ namespace ZennoDor.UI
             }
             foreach(var panel in emptyPanels)
                 dockManager.RemovePanel(panel);
-            AppBootstrap.AddAdditionalPanels(dockManager, installedModules,
+            AppBootstrap.LoadDockManagerOptions(dockManager, installedModules,
                 AppBootstrap.MainWindow.PanelSettings.showCaptions,  
                 true);
             pinTabbedView();

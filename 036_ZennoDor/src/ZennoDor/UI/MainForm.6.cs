@@ -39,7 +39,7 @@ namespace ZennoDor.UI
 
             if (isClassic)
             {
-                item.Caption = global::AppBootstrap.ModuleHost == null
+                item.Caption = global::AppBootstrap.ConstructorWindow == null
                     ? caption.Caption
                     : caption.Caption + global::ResourceStrings.DecryptString("", 57716) + caption.OwnerModule.Name;
                 item.GroupIndex = groupIndex;
