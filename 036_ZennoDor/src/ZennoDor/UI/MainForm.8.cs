@@ -121,7 +121,7 @@ namespace ZennoDor.UI
                     Visible = translatorVisible
                 };
             }
-            store.pageSettings = AppBootstrap.PageSettings;
+            store.pageSettings = AppBootstrap.PrintPageSettings;
             store.recentlyUsedSchemes = recentlyUsedSchemes;
             return store;
         }
