@@ -310,7 +310,7 @@ namespace ZennoDor.UI
 			SetParametersBeforeClosing();
 
 			AppBootstrap.TranslatorWindow = null;
-			AppBootstrap.MainWindow.UpdateLanguage();
+			AppBootstrap.MainWindow.UpdateProfileCheck();
 			AppBootstrap.PromptRestart(null);
 		}
 

@@ -248,7 +248,7 @@ public partial class TranslatorForm: XtraForm
         if (languageNames != null)
             LanguageCombo.Items.AddRange(languageNames);
 
-        AppBootstrap.MainWindow.RefreshLanguages();
+        AppBootstrap.MainWindow.UpdateProfileCheck();
 
         bindings.Add(new AttributeBinding(ResourceStrings.DecryptString("", 59474), sourceGroup,      BindDefaultValueEditor, SaveDefaultValueEditor));
         bindings.Add(new AttributeBinding(ResourceStrings.DecryptString("", 62563), connectionGroup,  LoadImages,             SaveSecondaryImage));
