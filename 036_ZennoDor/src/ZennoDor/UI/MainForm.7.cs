@@ -54,7 +54,7 @@ namespace ZennoDor.UI
             bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
             {
-                AppBootstrap.ConstructorWindow.RefreshSchemeTree();
+                AppBootstrap.ConstructorWindow.SaveSettingsAndRefreshModules();
             }
         }
         internal void NotifyConstructorThree()
@@ -62,7 +62,7 @@ namespace ZennoDor.UI
             bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
             {
-                AppBootstrap.ConstructorWindow.RefreshSchemeLayout();
+                AppBootstrap.ConstructorWindow.LoadSchemeEditors();
             }
         }
         internal void NotifyConstructorFour()
