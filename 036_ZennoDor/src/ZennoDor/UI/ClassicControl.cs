@@ -323,7 +323,7 @@ namespace ZennoDor.UI
             var mainForm = Parent as MainForm;
             if (mainForm == null)
                 return;
-            mainForm.ShowElementForm(mainForm, ElementType.OptionsView, AppBootstrap.AppSettings.GetElementGuid(), new Action<OptionsFormStore>(holder.ApplyOptions));
+            mainForm.ShowElementForm(mainForm, ElementType.OptionsView, AppBootstrap.AppSettings.GetCurrentDeviceOrGroupGuid(), new Action<OptionsFormStore>(holder.ApplyOptions));
         }
 
         protected override void Dispose(bool disposing)

@@ -88,7 +88,7 @@ namespace ZennoDor.UI
         internal void UpdateSchemeItemsState()
         {
             this.discardMenu.Enabled = !AppBootstrap.AppSettings.CurrentScheme.WasModified;
-            this.applyItem.Enabled = (!AppBootstrap.AppSettings.CurrentScheme.WasModified || AppBootstrap.AppSettings.IsCurrentStatesChanged());
+            this.applyItem.Enabled = (!AppBootstrap.AppSettings.CurrentScheme.WasModified || AppBootstrap.AppSettings.HasOnlyDefaultElements());
         }
         internal void UpdateSaveItemState()
         {
