@@ -133,7 +133,7 @@ public class NetworkSettings: XtraForm
       proxyTargetsCheckedListBoxControl.Items.Add(newItem);
     }
 
-    networkLoginPasswordCredential = Classes.GlobalSettings.LoadNetworkCredential();
+    networkLoginPasswordCredential = Classes.GlobalSettings.LoadUserCredential();
     proxyWinAuthCheckEdit.Checked = networkLoginPasswordCredential.WinAuth;
     proxyLoginTextEdit.Text = networkLoginPasswordCredential.Login;
     proxyPasswordTextEdit.Text = networkLoginPasswordCredential.Password;
@@ -235,7 +235,7 @@ public class NetworkSettings: XtraForm
     if (isSettingsChanged || isCredentialChanged)
     {
       GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 61456) + newNetSettings + ResourceStrings.Decrypt("", 59794) + newCredential.Login, Array.Empty<object>());
-      AppBootstrap.ApplicationHost.NetworkSettingsChangedInvoke(newNetSettings, new NetworkCredential());
+      AppBootstrap.AppSettings.NetworkSettingsChangedInvoke(newNetSettings, new NetworkCredential());
     }
   }
 
