@@ -9,6 +9,7 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using GarraTix.Extenders;
+using AutoGraphReports;
 using FastReport.Dialog;
 
 namespace ZennoDor.UI
