@@ -6,9 +6,9 @@ static class TimeSpanFormatter
     internal static string ToDurationText(this TimeSpan ts)
     {
         StringBuilder sb = new StringBuilder();
-        if (ts.Hours > 0) sb.Append(ts.Hours + " " + CommonFields.str_HoursShort + " ");
-        if (ts.Minutes > 0) sb.Append(ts.Minutes + " " + CommonFields.str_MinutesShort + " ");
-        if (ts.Seconds > 0) sb.Append(ts.Seconds + " " + CommonFields.str_SecondsShort + " ");
+        if (ts.Hours > 0) sb.Append(ts.Hours + " " + ZennoDor.Classes.GlobalSettings.CommonFields.str_HoursShort + " ");
+        if (ts.Minutes > 0) sb.Append(ts.Minutes + " " + ZennoDor.Classes.GlobalSettings.CommonFields.str_MinutesShort + " ");
+        if (ts.Seconds > 0) sb.Append(ts.Seconds + " " + ZennoDor.Classes.GlobalSettings.CommonFields.str_SecondsShort + " ");
         return sb.ToString().Trim();
     }
 }

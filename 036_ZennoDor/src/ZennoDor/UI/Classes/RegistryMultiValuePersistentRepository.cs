@@ -119,10 +119,10 @@ public class RegistryMultiValuePersistentRepository : RegistryValuePersistentRep
                 PropType.ImplementsSelectTreeList => GetCheckedDisplayValue(value as List<Guid>,
                     _implementTreeViewNodes),
                 PropType.TasksSelectTreeList => GetCheckedDisplayValue(value as List<Guid>, _taskTreeViewNodes),
-                PropType.Date => ((DateTime) value).ToString(CommonFields.long_date_format),
-                PropType.DateTime => ((DateTime) value).ToString(CommonFields.time_format),
+                PropType.Date => ((DateTime) value).ToString(ZennoDor.Classes.GlobalSettings.CommonFields.long_date_format),
+                PropType.DateTime => ((DateTime) value).ToString(ZennoDor.Classes.GlobalSettings.CommonFields.time_format),
                 PropType.Color => $"{Color.FromArgb((int) value).R},{Color.FromArgb((int) value).G},{Color.FromArgb((int) value).B}",
-                PropType.Bool => value is bool b && b ? CommonFields.str_true : CommonFields.str_false,
+                PropType.Bool => value is bool b && b ? ZennoDor.Classes.GlobalSettings.CommonFields.str_true : ZennoDor.Classes.GlobalSettings.CommonFields.str_false,
                 PropType.EnumBitsTreeList => getAbbreviatedDayNames((int) value),
                 _ => value.ToString() ?? string.Empty
             };

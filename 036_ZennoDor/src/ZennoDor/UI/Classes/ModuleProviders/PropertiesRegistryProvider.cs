@@ -47,7 +47,7 @@ public class PropertiesRegistryProvider : ZennoDor.Classes.ModuleProviders.Prope
     protected override void SetSchemeModifiedFlag(Dictionary<ZennoDor.InstalledModule, string> exceptions)
     {
         AppBootstrap.RefreshMainFormState();
-        string text = CommonFields.str_ThereAreExceptions;
+        string text = ZennoDor.Classes.GlobalSettings.CommonFields.str_ThereAreExceptions;
         if (exceptions.Count <= 0)
         {
             return;
