@@ -13,6 +13,8 @@ namespace GarraTix
 		Strict,
 		Begin,
 		RouteDistance,
+		// the viewers player: the entry at the middle of the span (its zero entry and its current one)
+		ZeroCenter,
 		// the same positions under the names some callers use
 		Left = LEFT,
 		// the entry in force at the time

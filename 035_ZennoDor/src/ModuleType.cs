@@ -22,6 +22,12 @@ namespace ZennoDor
         ParameterMapping = 0x0400,
         // The callers compare with Command for an ordinary module (shown without brackets): the same as Normal.
         Command = Normal,
+        // The same kinds as 036's plug-in scan names them; AG is an ordinary module (not one of the host's services), as a
+        // new scheme's emptiness check counts them.
+        ProcessedAreaCalculationModule = ProcessedAreaCalculation,
+        InformerModule = Informer,
+        TechControlModule = TechControl,
+        AG = Normal,
 
     }
 

@@ -237,6 +237,7 @@ internal static partial class AppBootstrap
 		SchemeOpened = new SmartWeakEvent.SmartWeakEvent<EventHandler>();
 		SettingsChanged = new SmartWeakEvent.SmartWeakEvent<EventHandler>();
 		SchemeClosed = new SmartWeakEvent.SmartWeakEvent<EventHandler>();
+		StateChanged = new SmartWeakEvent.SmartWeakEvent<EventHandler>();
 		PendingEvents = new Queue<SmartWeakEvent.SmartWeakEvent<EventHandler>>();
 		IsClosing = false;
 		IsRestoring = false;

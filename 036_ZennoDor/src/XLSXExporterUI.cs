@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Collections.Generic;
 using ZennoDor.UI.Exporters;
 using GarraTix;

@@ -9,6 +9,15 @@ namespace GarraTix.Extenders
 	/// </summary>
 	public class ImageCollection
 	{
+		public ImageCollection()
+		{
+		}
+
+		/// <summary>The callers (the shell, the element selectors) pass whether the images follow the screen's DPI: they are kept at ImageSize either way.</summary>
+		public ImageCollection(bool dpiAware)
+		{
+		}
+
 		public Size ImageSize { get; set; } = new Size(16, 16);
 
 		public KeyedImages Images { get; } = new KeyedImages();

@@ -41,7 +41,7 @@ public class OleServerProvider : ModuleProvider, IOleServerProvider
 
     public void OnEndFieldsComputing()
     {
-        AppBootstrap.PendingEvents.Enqueue(AppBootstrap.FieldsComputingEnded);
+        AppBootstrap.PendingEvents.Enqueue(AppBootstrap.StateChanged);
         AppBootstrap.RaiseQueuedEvents();
     }
 
@@ -66,7 +66,7 @@ public class OleServerProvider : ModuleProvider, IOleServerProvider
     {
         return Shell.InCrossWorking(() =>
         {
-            var handler = AppBootstrap.Settings.installedModules.FirstOrDefault(m => typeof(IDeviceDataHandler).IsAssignableFrom(m.ModuleInfo.Type));
+            var handler = AppBootstrap.AppSettings.installedModules.FirstOrDefault(m => typeof(IDeviceDataHandler).IsAssignableFrom(m.ModuleInfo.Type));
             return handler != null ? ((IDeviceDataHandler)handler.Module).GetOnlineInfoArray(handler.CreateShellProvider(Shell), guid) : null;
         }, typeof(GarraTix.UI.IOLEServer));
     }
@@ -78,7 +78,7 @@ public class OleServerProvider : ModuleProvider, IOleServerProvider
     {
         return Shell.InCrossWorking(() =>
         {
-            var handler = AppBootstrap.Settings.installedModules.FirstOrDefault(m => typeof(IDeviceDataHandler).IsAssignableFrom(m.ModuleInfo.Type));
+            var handler = AppBootstrap.AppSettings.installedModules.FirstOrDefault(m => typeof(IDeviceDataHandler).IsAssignableFrom(m.ModuleInfo.Type));
             return handler != null ? ((IDeviceDataHandler)handler.Module).GetParameterNameByAlias(arrays, alias) : null;
         }, typeof(GarraTix.UI.IOLEServer));
     }
