@@ -20,12 +20,12 @@ namespace ZennoDor.UI
 		internal void ShowElementForm(Form _parent, GarraTix.ElementType elType, Guid elementGuid = new Guid(), Action<OptionsFormStore> prepareFormAction = null)
 		{
 			AppBootstrap.CurrentElementType = elType;
-			OptionsFormStore _fs = AppBootstrap.UserSettingsStore.GetFormStore(elType);
+			OptionsFormStore _fs = AppBootstrap.OptionsViewSettings.GetFormStore(elType);
 			switch (elType)
 			{
 				case GarraTix.ElementType.Detectors: AppBootstrap.CustomSetupWindow = new OptionsForm(); break;
 				case GarraTix.ElementType.Devices: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
-				case GarraTix.ElementType.Points: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
+				case GarraTix.ElementType.Implements: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
 				case GarraTix.ElementType.ControlSchedule: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
 				case GarraTix.ElementType.GeoFences: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
 				case GarraTix.ElementType.Drivers: AppBootstrap.CustomSetupWindow = new ElementsForm() { IsDirty = (ModifierKeys.HasFlag(Keys.Shift)) }; break;
@@ -111,7 +111,7 @@ namespace ZennoDor.UI
 
 		internal void UpdateStoreCheck()
 		{
-			bool isShow = AppBootstrap.StoreExplorer != null;
+			bool isShow = AppBootstrap.ConstructorWindow != null;
 			lockLayoutItem.Checked = isShow;
 		}
 
