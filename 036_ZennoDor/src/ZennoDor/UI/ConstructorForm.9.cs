@@ -124,7 +124,7 @@ namespace ZennoDor.UI
                 {
                     AppBootstrap.MainWindow.dockManager.EndUpdate();
                 }
-                AppBootstrap.MainWindow.UpdatePanels();
+                AppBootstrap.MainWindow.BuildModuleBars();
                 RefreshLookUpSources();
                 modulesGridView.FocusedRowChanged += new FocusedRowChangedEventHandler(OnFocusedRowChanged);
                 ApplyModuleSelection(true);

@@ -35,6 +35,7 @@ using System.Reflection;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	public partial class MainForm : CustomMainForm, IProgressStatus
 	{
 		private static readonly bool IsTaskbarSupported = TaskbarManager.IsPlatformSupported;
@@ -386,7 +387,7 @@ namespace ZennoDor.UI
 
 			internal void RefreshOwner()
 			{
-				Owner.RefreshData(Argument);
+				Owner.CloseSearchUpdatesPopup(Argument);
 			}
 		}
 
@@ -468,7 +469,7 @@ namespace ZennoDor.UI
 
 			internal void ApplyEnabled()
 			{
-				Owner.SetSyncEnabled(Enabled);
+				Owner.EnableMainForm(Enabled);
 			}
 		}
 

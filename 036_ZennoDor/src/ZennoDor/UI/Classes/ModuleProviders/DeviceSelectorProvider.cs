@@ -7,6 +7,9 @@ using GarraTix.UI.ModuleProviders;
 using GarraTix.Extenders;
 using ZennoDor;
 using ZennoDor.UI.Extenders;
+using IDeviceSelector = GarraTix.IDeviceSelector;
+using IDeviceDataBase = GarraTix.IDeviceDataBase;
+using IChat = GarraTix.IChat;
 namespace ZennoDor.UI.Classes.ModuleProviders
 {
   /// <summary>
@@ -50,6 +53,29 @@ namespace ZennoDor.UI.Classes.ModuleProviders
        }, typeof(IDeviceSelector));
     }
     /// <summary>
+    /// The online information of several devices, from the device data handler.
+    /// </summary>
+    public Dictionary<Guid, OnlineInfo[]> GetOnlineInfoArray(IEnumerable<Guid> guids)
+    {
+      return Shell.InCrossWorking(() =>
+       {
+         var deviceDataHandler = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
+         return deviceDataHandler != null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetOnlineInfoArray(deviceDataHandler.CreateShellProvider(Shell), guids) : null;
+       }, typeof(IDeviceSelector));
+    }
+    /// <summary>
+    /// The online information of a group's children, from the device data handler.
+    /// </summary>
+    public Dictionary<Guid, OnlineInfo[]> GetChildrenOnlineInfoArrays(Guid guid)
+    {
+      return Shell.InCrossWorking(() =>
+       {
+         var deviceDataHandler = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
+         return deviceDataHandler != null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetChildrenOnlineInfoArrays(deviceDataHandler.CreateShellProvider(Shell), guid) : null;
+       }, typeof(IDeviceSelector));
+    }
+    object GarraTix.UI.ModuleProviders.IDeviceSelectorProvider.GetStatusImages(ImagesSize imagesSize) => GetStatusImages(imagesSize);
+    /// <summary>
     /// Возвращает массив уникальная идентификаторов получающих информацию хостов.
     /// </summary>
     /// <returns>массив уникальная идентификаторов получающих информацию хостов.</returns>
@@ -78,7 +104,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
        {
          foreach (var im in devices)
          {
-           ((GarraTix.UI.IDeviceProvider)im.Module).RequestDataForElements(im.CreateShellProvider(Shell), elements);
+           ((GarraTix.UI.IDeviceProvider)im.Module).RequestDataForElements((GarraTix.UI.IZennoDor)im.CreateShellProvider(Shell), elements);
          }
        }
        else
@@ -122,7 +148,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
               foreach (var provider in providers)
               {
                 if (provider.Module is GarraTix.IDeviceProvider)
-                    ((GarraTix.UI.IDeviceProvider)provider.Module).SetRouteStatus(provider.CreateShellProvider(Shell),id, routeid);
+                    ((GarraTix.UI.IDeviceProvider)provider.Module).SetRouteStatus((GarraTix.UI.IZennoDor)provider.CreateShellProvider(Shell),id, routeid);
               }
             }
           }
@@ -155,7 +181,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
       return Shell.InCrossWorking(() =>
       {
         var deviceDataHandler = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
-        var images = deviceDataHandler != null ? ((GarraTix.UI.IDeviceDataHandler)deviceDataHandler.Module).GetStatusImages(deviceDataHandler.CreateShellProvider(Shell), imagesSize) as ImageCollection : null;
+        var images = deviceDataHandler != null ? ((GarraTix.UI.IDeviceDataHandler)deviceDataHandler.Module).GetStatusImages((GarraTix.UI.IZennoDor)deviceDataHandler.CreateShellProvider(Shell), imagesSize) as ImageCollection : null;
         return images?.createCopy();
       }, typeof(IDeviceSelector));
     }
