@@ -114,6 +114,85 @@ namespace ZennoDor.UI
                 ToggleTranslatorForm();
         }
 
+        /// <summary>The program's settings (data folders, checks at start, calculation threads); after them the scheme is
+        /// opened again if a data folder changed (SchemeCheckStateMachine). True when the scheme could stay as it was.</summary>
+        internal System.Threading.Tasks.Task<bool> ShowShellSettingsAsync()
+        {
+            var stateMachine = new SchemeCheckStateMachine { Form = this, Builder = System.Runtime.CompilerServices.AsyncTaskMethodBuilder<bool>.Create(), State = -1 };
+            stateMachine.Builder.Start(ref stateMachine);
+            return stateMachine.Builder.Task;
+        }
+
+        /// <summary>Shows the program's settings; false when a changed data folder needs the scheme opened again.</summary>
+        private bool CheckSchemeState()
+        {
+            using (var shellSettings = new ShellSettingsForm())
+            {
+                Extenders.TranslateExtendersUi.TranslateForm(shellSettings);
+                shellSettings.ShowDialog(this);
+                return !shellSettings.NeedSchemeReopen;
+            }
+        }
+
+        /// <summary>
+        /// Imports the scheme archives the user picks (a scheme's backup, .zip/.agzip, as SchemeBackup reads it) into the
+        /// schemes' storage, and reads the list of schemes again; a file that does not import is reported. Returns the ids
+        /// of the imported schemes (the start form and the import item offer to open a single one).
+        /// </summary>
+        internal System.Collections.Generic.IList<System.Guid> ImportSchemeAsync()
+        {
+            var imported = new System.Collections.Generic.List<System.Guid>();
+            using (var dialog = new System.Windows.Forms.OpenFileDialog { Filter = ArchiveOpenFilter, Multiselect = true })
+            {
+                if (dialog.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
+                    return imported;
+                foreach (string file in dialog.FileNames)
+                {
+                    SchemeOpeningResult scheme = null;
+                    try
+                    {
+                        scheme = SchemeRecovery.SchemeBackup.Load(file);
+                    }
+                    catch (System.Exception e)
+                    {
+                        ZennoDor.Classes.GlobalSettings.LogError(str_ImportError + ": " + file, e);
+                    }
+                    if (scheme?.SchemeStore == null || !AppBootstrap.SchemeStorageService.Save(scheme.SchemeStore.GUID, scheme))
+                    {
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, str_ImportError + ": " + file, str_Import,
+                            System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                        continue;
+                    }
+                    imported.Add(scheme.SchemeStore.GUID);
+                }
+            }
+            if (imported.Count > 0)
+                AppBootstrap.AppSettings.RefreshLocalSchemesList();
+            return imported;
+        }
+
+        /// <summary>The scheme menu's export item (designer: mergeItem): the current scheme is saved as an archive the user
+        /// names (SaveSchemeToFile, the scheme's backup archive); a failure is reported.</summary>
+        private void OnMergeItemClick(object sender, ItemClickEventArgs e)
+        {
+            AGScheme scheme = AppBootstrap.AppSettings.CurrentScheme;
+            if (scheme == null)
+                return;
+            using (var dialog = new System.Windows.Forms.SaveFileDialog { Filter = ZipOpenFilter, FileName = scheme.Name })
+            {
+                if (dialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK && !SaveSchemeToFile(scheme.GUID, dialog.FileName))
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, str_ExportError, strError,
+                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>The texts the main window reads by name (their reader is in no file): each is the placeholder made from
+        /// its name, as the other missing string readers give.</summary>
+        private static class Localization
+        {
+            internal static string Get(string id) => "s" + id;
+        }
+
         /// <summary>The scheme's save items: the item's Tag picks the mode (0 save, 1 save under a new name, 2 save as a copy with a new GUID).</summary>
         private void OnSchemeFileItemClick(object sender, ItemClickEventArgs e)
         {
