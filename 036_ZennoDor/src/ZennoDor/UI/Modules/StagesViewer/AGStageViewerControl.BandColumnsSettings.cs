@@ -8,6 +8,7 @@ using System.Drawing;
 using DevExpress.XtraGrid.Columns;
 using ZennoDor.UI.Modules.TripsSelector;
 using GarraTix;
+using ZennoDor.Modules.TripsSelector;
 using GarraTix.UI.Extenders;
 using ZennoDor.Modules.StagesViewer;
 using System.Linq;

@@ -1,6 +1,7 @@
 // ReSharper disable InconsistentNaming
 using System;
 using GarraTix;
+using ZennoDor.Modules.TripsSelector;
 using ZennoDor.Classes;
 using ZennoDor.UI.Extenders;
 using ZennoDor.UI.Modules.StagesViewer;

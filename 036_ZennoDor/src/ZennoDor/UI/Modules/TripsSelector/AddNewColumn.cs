@@ -7,6 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.BandedGrid;
 
 using GarraTix;
+using ZennoDor.Modules.TripsSelector;
 
 namespace ZennoDor.UI.Modules.TripsSelector;
 

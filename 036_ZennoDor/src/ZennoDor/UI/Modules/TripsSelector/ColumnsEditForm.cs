@@ -1,5 +1,5 @@
 using GarraTix;
-using ZennoDor.Modules.ElementSelector;
+using ZennoDor.Modules.TripsSelector;
 using ZennoDor.Extenders;
 using DevExpress.Data;
 using DevExpress.Utils;
