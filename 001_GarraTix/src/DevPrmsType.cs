@@ -88,5 +88,10 @@ namespace GarraTix
 		Formula = FormulasAlgs,
 		// the lists the validators look a numeric parameter up in (the mask 19 the calculation settings' validator uses)
 		NUMERIC_LIST = AccessParamList | Area | Final,
+		// the values indicator's lists: the current values of a device, the parameters over the selected time span and
+		// the stages' parameters (from and to the zero point)
+		IndicatorValues = Current,
+		TimeSpan = PrmsTS,
+		StageFromToZeroPoint = stage,
 	}
 }

@@ -27,5 +27,7 @@ namespace GarraTix
 		_16x16 = ImageList16x16,
 		// the 16-pixel images the graphs viewer asks the parameters with
 		BIG_16 = ImageList16x16,
+		// the device icons of the values indicator's tree
+		DeviceIcon16x16 = ImageList16x16,
 	}
 }

@@ -51,9 +51,26 @@ namespace GarraTix
 		// a trips selector's report changed, and its position in it (the viewers player follows both)
 		ReportChanged,
 		ReportPosChanged,
+		// what the values indicator reloads on: its tree's structure, its look (no rebuild), its source list; the current,
+		// temperature and trended values of the device, the active source's, its information and date
+		Structure,
+		Visual,
+		SourcesRefresh,
+		TEMPERATURE,
+		ACTIVE_CURRENT_VALUES,
+		ACTIVE_TEMPERATURE,
+		DEVICE_INFO,
+		DATE_AND_TIME,
+		TRENDED_VALUES_SETTINGS,
+		CURRENT_TRENDED_VALUES,
+		TEMPERATURE_TRENDED_VALUES,
+		TRENDED_VALUES,
+		ACTIVE_TRENDED_VALUES,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
 		// the time span selector's period changed: the viewers show the new one
 		RefreshUserInterface = SelectedPeriod,
+		// the values at the current position (the values indicator refreshes them without rebuilding its tree)
+		CURRENT_VALUES = Values,
 	}
 }

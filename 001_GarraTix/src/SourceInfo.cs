@@ -5,7 +5,7 @@ namespace GarraTix
 	/// <summary>
 	/// Where a device's data comes from: the kind of source and the data base (or file) it is in.
 	/// </summary>
-	public class SourceInfo
+	public partial class SourceInfo
 	{
 		public static readonly SourceInfo Empty = new SourceInfo();
 

@@ -36,5 +36,7 @@ namespace GarraTix
 		InOut,
 		// the same value as 053's cache processor names it (a source with a database guid)
 		Database = DataBase,
+		// the values indicator's "any type" choice: the settings' default, no type asked for
+		Auto = None,
 	}
 }

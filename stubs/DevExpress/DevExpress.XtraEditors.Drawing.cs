@@ -74,7 +74,7 @@ namespace DevExpress.XtraEditors.Drawing
 	}
 
 	/// <summary>Draws a progress bar's text; custom painters draw the bar itself.</summary>
-	public class ProgressBarPainter : BaseEditPainter
+	public partial class ProgressBarPainter : BaseEditPainter
 	{
 		protected void DrawContent(ControlGraphicsInfoArgs info, TextOrientation orientation)
 		{

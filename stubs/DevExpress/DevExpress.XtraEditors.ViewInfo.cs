@@ -6,7 +6,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.ViewInfo
 {
-	public class BaseEditViewInfo
+	public partial class BaseEditViewInfo
 	{
 		public BaseEditViewInfo(RepositoryItem item)
 		{
@@ -76,7 +76,7 @@ namespace DevExpress.XtraEditors.ViewInfo
 		}
 	}
 
-	public class ProgressBarBaseViewInfo : BaseEditViewInfo
+	public partial class ProgressBarBaseViewInfo : BaseEditViewInfo
 	{
 		public ProgressBarBaseViewInfo(RepositoryItem item) : base(item)
 		{

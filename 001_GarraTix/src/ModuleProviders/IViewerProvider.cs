@@ -11,7 +11,7 @@ namespace GarraTix.ModuleProviders
 	/// What a viewer module (report, dashboard, finder…) asks the program for: the selected devices,
 	/// trips and geofences, their parameters and statuses, and the data of reports over a period.
 	/// </summary>
-	public interface IViewerProvider
+	public partial interface IViewerProvider
 	{
 		Guid GetCurrentDSGroupOrDevice();
 		Guid GetCurrentDSGroupOrDevice(out SourceInfo sourceInfo);

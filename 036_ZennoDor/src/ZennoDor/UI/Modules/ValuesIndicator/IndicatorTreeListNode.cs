@@ -4,7 +4,7 @@ using GarraTix;
 
 namespace ZennoDor.UI.Modules.ValuesIndicator
 {
-    internal sealed class IndicatorTreeListNode : CustomTreeListNode {
+    internal sealed partial class IndicatorTreeListNode : CustomTreeListNode {
         // Field
         private object val;
 
