@@ -222,5 +222,8 @@ namespace GarraTix
 		N_CONTROLLER = Driver,
 		RELAY = Implement,
 		SERVER = Task,
+		// the processed-area module's own element: its settings are the application's (GetSettingsObject), and the sheet
+		// stores the implements' total width as a property of it
+		IndexFile = Module,
 	}
 }

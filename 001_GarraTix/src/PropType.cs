@@ -93,5 +93,7 @@ namespace GarraTix
 		PropTypeBool = Bool,
 		PropTypeDriver = Driver,
 		PropTypeGeofence = GeoZone,
+		// a fractional number as the processed-area sheet names it (the implements' total width)
+		Float = Double,
 	}
 }
