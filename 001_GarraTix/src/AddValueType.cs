@@ -25,6 +25,9 @@ namespace GarraTix
 		FixedPeriodBegin,
 		FixedPeriodEnd,
 
+		// the least and the greatest value over the stage (what the stages viewer colours its stages by)
+		Min,
+		Max,
 		// the same values under the names some callers use (new values go above these)
 		NONE = None,
 		Nothing = None,

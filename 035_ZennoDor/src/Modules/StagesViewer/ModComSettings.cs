@@ -29,7 +29,12 @@ public sealed class ModComSettings : IAutoGRAPHSettings
     }
 
 
-    public enum ColorType { Unupdated, Filtered, Holidays, SkippedRows }
+    public enum ColorType
+    {
+        Unupdated, Filtered, Holidays, SkippedRows,
+        // the same four colour slots under the names 036's options sheet gives them
+        BackColor = Unupdated, GridColor = Filtered, LabelBackColor = Holidays, LabelForeColor = SkippedRows
+    }
 
     public const string DEF_GROUP_ID = "!!!GROUP!!!";
 

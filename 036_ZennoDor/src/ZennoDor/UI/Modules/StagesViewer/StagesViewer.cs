@@ -59,7 +59,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             if (type == SettingsType.ModuleIndividual)
             {
                 if (element != ElementType.Application) return null;
-                return new StagesViewerModIndOptTabsSheet[] { new StagesViewerModIndOptTabsSheet() };
+                return new global::ZennoDor.Modules.StagesViewer.StagesViewerModIndOptTabsSheet[] { new global::ZennoDor.Modules.StagesViewer.StagesViewerModIndOptTabsSheet() };
             }
 
             return null;
