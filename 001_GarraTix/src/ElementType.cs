@@ -280,5 +280,8 @@ namespace GarraTix
 		Sequencer,
 		Composite,
 		Leaf,
+		// the processed-area module's own element: its settings are the application's (GetSettingsObject), and the sheet
+		// stores the implements' total width as a property of it
+		IndexFile = Module,
 	}
 }
