@@ -11,6 +11,7 @@ using DevExpress.XtraBars;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     public partial class AdministrativeForm : CustomSetupForm
     {
         void RefreshSchemeControls(SortedSet<LookUpItem> e)

@@ -14,6 +14,7 @@ using ZennoDor.UI.Extenders;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace ZennoDor.UI;
+using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 
 public partial class AdministrativeForm : CustomSetupForm {
 	private void CollectModuleSettings(

@@ -1,5 +1,6 @@
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;

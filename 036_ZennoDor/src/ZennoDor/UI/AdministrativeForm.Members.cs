@@ -9,6 +9,7 @@ using ZennoDor.Classes;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	public partial class AdministrativeForm
 	{
 		// The rights states' colours (denied, partly allowed, allowed): a cell's fill, its line and its focused line.

@@ -24,6 +24,7 @@ using DevExpress.XtraWaitForm;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	///<summary>
 	///Навигатор управления пользовательскими правами
 	///</summary>

@@ -25,6 +25,7 @@ using DevExpress.XtraTab;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	public partial class ElementsForm : CustomSetupForm
 	{
 		#region Buttons

@@ -16,6 +16,7 @@ using ZennoDor.UI.Classes;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     public partial class ElementsForm : CustomSetupForm
     {
         private void OnPasteClick(object e, ItemClickEventArgs f)

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	public partial class ElementsForm : CustomSetupForm
 	{
 		private static readonly char[] SearchSeparators = new char[] { ' ', '\t' };

@@ -19,6 +19,7 @@ using System.Windows.Forms;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     /// <summary>
     /// Elements editor window
     /// </summary>

@@ -20,6 +20,7 @@ using ZennoDor.UI.Classes;
 using ZennoDor.UI.Extenders;
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	public partial class ElementsForm : CustomSetupForm
 	{
 		private TreeListNode FilterOptionsTree(bool isForceEnable = true)

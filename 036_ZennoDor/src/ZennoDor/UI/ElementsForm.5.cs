@@ -12,6 +12,7 @@ using DevExpress.XtraTab;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	/// <inheritdoc cref="ZennoDor.UI.CustomSetupForm" />
 	public partial class ElementsForm : CustomSetupForm
     {

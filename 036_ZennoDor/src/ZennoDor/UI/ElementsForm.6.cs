@@ -11,6 +11,7 @@ using System.Linq;
 using System.Windows.Forms;
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     public partial class ElementsForm : CustomSetupForm
     {
         private bool SaveNodeSettings(TreeListNode oldNode, bool isDelete, bool skipCacheCopy = false)

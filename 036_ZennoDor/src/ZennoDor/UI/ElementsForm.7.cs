@@ -10,6 +10,7 @@ using ZennoDor.Classes;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     public partial class ElementsForm : CustomSetupForm
     {
         #region contextmenu add group

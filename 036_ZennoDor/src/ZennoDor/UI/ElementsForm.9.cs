@@ -12,6 +12,7 @@ using Polenter.Serialization;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     /// <summary>
     ///     Форма информации об элементах
     /// </summary>

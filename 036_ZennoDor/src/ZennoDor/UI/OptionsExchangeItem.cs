@@ -29,8 +29,9 @@ namespace ZennoDor.UI
             NodeId = node.ID;
             Type = node.Type;
             FullName = node.iModule?.ModuleInfo?.TypeFullName;
-            ModuleTypeFullName = node.iModule?.ModuleType?.FullName;
-            ModuleName = node.iModule?.ModuleName;
+            var module = node.iModule as ZennoDor.UI.Classes.InstalledModule;
+            ModuleTypeFullName = module?.ModuleType?.FullName;
+            ModuleName = module?.ModuleName;
             IsIndividualSettings = node.hasElementSettingsOnly;
             Settings = node.Settings;
             ElementSettings = node.ElementSettings;

@@ -32,6 +32,7 @@ using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     #region OptionsForm
 
     /// <summary>
