@@ -240,5 +240,48 @@ namespace GarraTix
 		Messages = Driver,
 		Locations = Implement,
 		Passengers = Task,
+		// 036's main window: the setup items of its elements menu (the options window, the five element lists in the
+		// element editor's order with the current element of each, the administrative window after the login check), the
+		// cases of ShowElementForm that open them, and the classic view's options button
+		SchemeCreate = Form,
+		SchemeSave = Device,
+		SchemeRename = GeoFence,
+		SchemeLoad = Driver,
+		OperationDelete = Implement,
+		ExportProcessGroup = Task,
+		LogIn = Administrative,
+		Detectors = Form,
+		ControlSchedule = Task,
+		Administration = Administrative,
+		OptionsView = Form,
+		// the element lists 036's constructor opens the elements form for (its keys Ctrl+D, G, R, I and O, and the
+		// module's own settings)
+		EM_ProjectSettings = Device,
+		BrotherElement = Device,
+		EM_GraphModule = GeoFence,
+		ChildrenElement = GeoFence,
+		EM_CaptureUpdateCountModule = Driver,
+		ParentElement = Driver,
+		EM_UpdateTimeDataModule = Implement,
+		InfoElement = Implement,
+		ThisElement = Form,
+		EM_ProjectProperty = Module,
+		// the names 036's constructor (a package, a module's properties) and translator (the module's setup levels)
+		// give and no other name here stands for
+		AGPacket = 1000,
+		prop_IsEnabled,
+		module_name,
+		module_description,
+		module_note,
+		module_documentation,
+		Option,
+		Inner,
+		Collection,
+		Sequencer,
+		Composite,
+		Leaf,
+		// the processed-area module's own element: its settings are the application's (GetSettingsObject), and the sheet
+		// stores the implements' total width as a property of it
+		IndexFile = Module,
 	}
 }

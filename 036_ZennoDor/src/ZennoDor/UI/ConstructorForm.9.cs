@@ -1,3 +1,4 @@
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
@@ -123,7 +124,7 @@ namespace ZennoDor.UI
                 {
                     AppBootstrap.MainWindow.dockManager.EndUpdate();
                 }
-                AppBootstrap.MainWindow.UpdatePanels();
+                AppBootstrap.MainWindow.BuildModuleBars();
                 RefreshLookUpSources();
                 modulesGridView.FocusedRowChanged += new FocusedRowChangedEventHandler(OnFocusedRowChanged);
                 ApplyModuleSelection(true);

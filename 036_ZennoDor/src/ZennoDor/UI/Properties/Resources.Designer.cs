@@ -2,7 +2,7 @@ namespace ZennoDor.UI.Properties {
     /// <summary>
     ///   The resources the code of this part reads (strings and images), from Resources.resx.
     /// </summary>
-    public class Resources {
+    public partial class Resources {
 
         private static global::System.Resources.ResourceManager resourceMan;
 
@@ -499,6 +499,13 @@ namespace ZennoDor.UI.Properties {
             get {
                 object obj = ResourceManager.GetObject("toolbar", resourceCulture);
                 return ((DevExpress.Utils.Svg.SvgImage)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap tree {
+            get {
+                object obj = ResourceManager.GetObject("tree", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
