@@ -49,6 +49,7 @@ namespace GarraTix
 		ThisItem = Individual,
 		justThis = Individual,
 		NoInherit = Individual,
+		NotInherited = Individual,
 		// the default reading (036's data base module; its 035 base reads the same settings with none given)
 		DefaultOrMP = None,
 		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)

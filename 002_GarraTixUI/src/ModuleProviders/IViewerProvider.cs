@@ -26,5 +26,8 @@ namespace GarraTix.UI.ModuleProviders
 
 		/// <summary>New chat messages came in: the device selectors mark the devices that have them.</summary>
 		void NewMessage();
+
+		/// <summary>Where the trips selector starts its trip (the stages viewer loads its stages from there).</summary>
+		PositionType GetStartPosition();
 	}
 }
