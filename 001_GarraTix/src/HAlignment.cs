@@ -22,5 +22,7 @@ namespace GarraTix
 		horLeft = Left,
 		horCenter = Center,
 		horRight = Right,
+		// 036's Excel exporter: aligned by the value's kind (images centred, text left, numbers right)
+		ByUsage = Default,
 	}
 }

@@ -71,6 +71,8 @@ namespace GarraTix
 		Address,
 		LocationOnMap,
 		Duration,
+		// a value of an enumeration (shown by its names), as 036's Excel exporter names it
+		ByEnum,
 
 		// the same values under the names some callers use (new values go above these)
 		Boolean = Bool,
@@ -243,5 +245,15 @@ namespace GarraTix
 		DATETIME = DateTime,
 		PERIOD = TimeSpan,
 		TIMESPAN = TimeSpan,
+		// as 036's Excel exporter names them
+		ByByte = Byte,
+		ByInt = Int32,
+		ByLong = Int64,
+		ByFloat = Float,
+		ByBoolean = Bool,
+		ByTimestamp = DateTime,
+		ByTimeSpan = TimeSpan,
+		ByString = String,
+		ByImage = Image,
 	}
 }

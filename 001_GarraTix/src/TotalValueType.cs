@@ -22,5 +22,8 @@ namespace GarraTix
 		MaxValue = Max,
 		FirstValue = First,
 		LastValue = Last,
+		// as 036's Excel exporter names them
+		Minimum = Min,
+		Maximum = Max,
 	}
 }
