@@ -304,6 +304,15 @@ namespace ZennoDor.UI.SchemeStorage
                 }
             }
 
+            // Each group and element of the store as an item of the section (its id, its serialized bytes), serialized
+            // in parallel (as many at once as the setting says, or one per processor when it is not set).
+            IEnumerable<ItemContent> GetElementsStores(ElementsStore store, SectionType sectionType)
+            {
+                var items = (store?.Groups ?? new GroupStore[0]).Concat(store?.Elements ?? new ElementStore[0]);
+                return items.AsParallel().AsOrdered().WithDegreeOfParallelism(SerializationThreadsCount > 0 ? SerializationThreadsCount : Environment.ProcessorCount)
+                    .Select(item => new ItemContent(item.GUID, sectionType, _elementSerializer.Serialize(item))).ToList();
+            }
+
             int GetSize(ElementsStore store)
             {
                 if (store == null) return default;
