@@ -117,5 +117,7 @@ namespace GarraTix
 		ElementTask = Tasks,
 		// the registry property 036's element editor makes for an element's number
 		PropStr = String,
+		// a fractional number as the processed-area sheet names it (the implements' total width)
+		Float = Double,
 	}
 }
