@@ -5,7 +5,11 @@ namespace ZennoDor.Classes
     Short,
     Full,
     Simple = Short,
-    Detailed = Full
+    Detailed = Full,
+    // the names 036's caption editor (Default, Extended) and translator (Short or Brief, the parameters shown) give the same two views
+    Default = Short,
+    Brief = Full,
+    Extended = Full
   }
 
   public static class MetadataNames
