@@ -15,3 +15,12 @@ namespace DevExpress.XtraLayout
 		public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
 	}
 }
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public partial class GridHitInfo
+	{
+		/// <summary>A hit on a column's header.</summary>
+		public bool InColumn => InColumnPanel && Column != null;
+	}
+}

@@ -1,3 +1,4 @@
+using SyncFileType = ZennoDor.Classes.SyncFileType;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

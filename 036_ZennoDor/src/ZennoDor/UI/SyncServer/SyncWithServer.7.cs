@@ -38,7 +38,14 @@ namespace ZennoDor.UI.SyncServer
             None = 0,
             Files = 1,
             Schemes = 2,
-            Rights = 4
+            Rights = 4,
+            // the file lists' check boxes (SyncWithServer.6) name the kinds of files synchronized
+            Maps = 8,
+            Reports = 16,
+            Scripts = 32,
+            Module = 64,
+            Schemas = Schemes,
+            File = Files
         }
 
         #endregion

@@ -162,6 +162,12 @@ namespace ZennoDor.UI.SyncServer
 				gridControl_FileList.Enabled = value != null && value.Any();
 			}
 		}
+		// the sync form's name of the files listed
+		internal SyncFileItem[]? FileItems
+		{
+			get => SyncFiles;
+			set => SyncFiles = value;
+		}
 		public event EventHandler<CellValueChangedEventArgs>? FileListCheckBoxClick;
 	}
 }
