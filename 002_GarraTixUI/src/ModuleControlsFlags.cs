@@ -16,7 +16,13 @@ namespace GarraTix.UI
 		/// <summary>
 		/// необходимость страницы "Настройки безопасности"
 		/// </summary>
-		SecuritySettings = 0x01
+		SecuritySettings = 0x01,
+
+		/// <summary>
+		/// the controls are asked for their pages only (the administrative window reads their rights sheets): the
+		/// module may leave out its event subscriptions
+		/// </summary>
+		SubscribeForEvents = 0x02
 
 	}
 }

@@ -83,6 +83,14 @@ namespace DevExpress.XtraTreeList
 		/// <summary>Raised when a column's filter changes; the stand-in has no column filters, so it is never raised.</summary>
 		public event EventHandler ColumnFilterChanged;
 
+		/// <summary>Adds a node under the node of the id (-1: at the root) with its check state.</summary>
+		public TreeListNode AppendNode(object nodeData, int parentNodeId, CheckState checkState)
+		{
+			var node = AppendNode(nodeData, parentNodeId < 0 ? null : FindNodeByID(parentNodeId));
+			node.CheckState = checkState;
+			return node;
+		}
+
 		/// <summary>Unselects every node.</summary>
 		public void ClearSelection() => Selection.Clear();
 	}

@@ -119,7 +119,7 @@ namespace ZennoDor.UI
 					return;
 					}
 				this.bottomPanel.Controls.Clear();
-				AGUI.ModuleControl bar = item.Module;
+				GarraTix.ModuleControl bar = item.Module;
 				
 				try
 					{

@@ -16,7 +16,6 @@ using ZennoDor.UI.Classes;
 
 namespace ZennoDor.UI
 {
-	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     public partial class ElementsForm : CustomSetupForm
     {
         private void OnPasteClick(object e, ItemClickEventArgs f)
@@ -75,11 +74,11 @@ namespace ZennoDor.UI
             InstalledModule val;
             if (f.Type == SettingsType.GroupCommon)
             {
-                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleType.FullName == f.ModuleTypeFullName);
+                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleInfo.Type.FullName == f.ModuleTypeFullName);
             }
             else if (f.Type == SettingsType.GroupIndividual)
             {
-                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleName == f.ModuleName);
+                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.Name == f.ModuleName);
             }
             else
             {
@@ -98,7 +97,7 @@ namespace ZennoDor.UI
                         return;
                     KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> value = default(KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]>);
                     if (e.ElmComSettings.Settings != null)
-                        value = e.ElmComSettings.Settings.FirstOrDefault((KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> pair) => pair.Key.Type == val.ModuleType && pair.Key.Name == val.ModuleName);
+                        value = e.ElmComSettings.Settings.FirstOrDefault((KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> pair) => pair.Key.Type == val.ModuleInfo.Type && pair.Key.ModuleName == val.ModuleInfo.ModuleName);
                     if (!default(KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]>).Equals(value))
                         e.ElmComSettings.Settings[value.Key] = f.ElementSettings;
                     else
@@ -119,7 +118,7 @@ namespace ZennoDor.UI
                         return;
                     KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> keyValuePair2 = default(KeyValuePair<InstalledModule, IAutoGRAPHSettings[]>);
                     if (e.ElmIndSettings.Settings != null)
-                        keyValuePair2 = e.ElmIndSettings.Settings.FirstOrDefault((KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> pair) => pair.Key.ModuleType == val.ModuleType && pair.Key.ModuleName == val.ModuleName);
+                        keyValuePair2 = e.ElmIndSettings.Settings.FirstOrDefault((KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> pair) => pair.Key.ModuleInfo.Type == val.ModuleInfo.Type && pair.Key.Name == val.Name);
                     if (!default(KeyValuePair<InstalledModule, IAutoGRAPHSettings[]>).Equals(keyValuePair2))
                         e.ElmIndSettings.Settings[keyValuePair2.Key] = f.ElementSettings;
                     else

@@ -16,7 +16,6 @@ using ZennoDor.UI.Extenders;
 
 namespace ZennoDor.UI
 {
-	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	public partial class ElementsForm : CustomSetupForm
 	{
 #region Construction

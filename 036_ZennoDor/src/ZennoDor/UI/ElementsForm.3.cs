@@ -19,7 +19,6 @@ using System.Windows.Forms;
 
 namespace ZennoDor.UI
 {
-	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     /// <summary>
     /// Elements editor window
     /// </summary>

@@ -34,10 +34,10 @@ namespace ZennoDor.UI
                     ? SettingsType.DatabaseSettingsElementOptions
                     : SettingsType.FileSettingsElementOptions;
 
-            var module = option?.iModule;
+            var module = option?.iModule as InstalledModule;
             if (module != null)
             {
-                moduleControls = module.Module.GetModuleControls(module.GetShellProvider(SelectedElementType), type, SelectedElementType,
+                moduleControls = ((GarraTix.UI.IAutoGRAPHModule)module.Module).GetModuleControls(module.GetShellProvider(SelectedElementType), type, SelectedElementType,
                     ZennoDor.UI.Classes.GlobalSettings.moduleControlsFlags, module.CommonSettings, module.IndividualSettings, m_settings,
                     m_individualSettings);
                 if (moduleControls != null)
@@ -45,7 +45,7 @@ namespace ZennoDor.UI
 
                 if (element != null && element.Type == GroupNodeType.Element)
                 {
-                    var array = module.Module.GetModuleControls(module.GetShellProvider(SelectedElementType), elementType, SelectedElementType,
+                    var array = ((GarraTix.UI.IAutoGRAPHModule)module.Module).GetModuleControls(module.GetShellProvider(SelectedElementType), elementType, SelectedElementType,
                         ZennoDor.UI.Classes.GlobalSettings.moduleControlsFlags, module.CommonSettings, module.IndividualSettings,
                         m_settings,
                         m_individualSettings);

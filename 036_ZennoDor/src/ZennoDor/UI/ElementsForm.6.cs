@@ -147,7 +147,7 @@ namespace ZennoDor.UI
                             {
                                 if (FocusedOptionsNode.Settings != null && !isDelete)
                                 {
-                                    Dictionary<InstalledModule, IAutoGRAPHSettings[]> arrSetts = FocusedOptionsNode.SettingsOwnerNode.GrpIndSettings.Settings;
+                                    Dictionary<ZennoDor.InstalledModule, IAutoGRAPHSettings[]> arrSetts = FocusedOptionsNode.SettingsOwnerNode.GrpIndSettings.Settings;
 
                                     if (!arrSetts.TryGetValue(module, out IAutoGRAPHSettings[] settingsInDictionary)) settingsInDictionary = null;
 

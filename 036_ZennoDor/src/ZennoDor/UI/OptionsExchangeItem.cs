@@ -29,9 +29,8 @@ namespace ZennoDor.UI
             NodeId = node.ID;
             Type = node.Type;
             FullName = node.iModule?.ModuleInfo?.TypeFullName;
-            var module = node.iModule as ZennoDor.UI.Classes.InstalledModule;
-            ModuleTypeFullName = module?.ModuleType?.FullName;
-            ModuleName = module?.ModuleName;
+            ModuleTypeFullName = node.iModule?.ModuleInfo?.Type?.FullName;
+            ModuleName = node.iModule?.Name;
             IsIndividualSettings = node.hasElementSettingsOnly;
             Settings = node.Settings;
             ElementSettings = node.ElementSettings;

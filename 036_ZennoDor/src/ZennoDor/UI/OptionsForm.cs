@@ -431,7 +431,7 @@ namespace ZennoDor.UI
         private void SaveFormState()
         {
             OptionsStore.formState = WindowState;
-            OptionsStore.formSize = WindowState != FormWindowState.Normal ? RestoreBounds.Size : Size;
+            OptionsStore.formSize = WindowState != System.Windows.Forms.FormWindowState.Normal ? RestoreBounds.Size : Size;
             OptionsStore.leftLayoutWidth = treeLayoutItem.Width;
             OptionsStore.selectedModuleName = null;
             OptionsStore.selectedClassName = null;

@@ -195,7 +195,7 @@ namespace ZennoDor.UI.PartialExportScheme
                         {
                             lock (image)
                             {
-                                attributes.SetColorMatrix(ColorExtenders.getColorMatrix(node.Color));
+                                attributes.SetColorMatrix(ColorExtenders.getColorMatrix(node.hue));
                                 e.Graphics.DrawImage(image, new Rectangle((int)(e.SelectImageLocation.X + 1.5F),
                                         (int)(e.SelectImageLocation.Y + 2.5F), 13, 13), 0, 0, image.Width,
                                     image.Height, GraphicsUnit.Pixel, attributes);
@@ -210,7 +210,7 @@ namespace ZennoDor.UI.PartialExportScheme
                     {
                         lock (image)
                         {
-                            attributes.SetColorMatrix(ColorExtenders.getColorMatrix(node.Color));
+                            attributes.SetColorMatrix(ColorExtenders.getColorMatrix(node.hue));
                             e.Graphics.DrawImage(image, new Rectangle(e.SelectImageLocation.X, e.SelectImageLocation.Y, 16, 16),
                                 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
                         }
