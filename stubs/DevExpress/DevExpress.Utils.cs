@@ -663,6 +663,9 @@ namespace DevExpress.Utils
 		public Image Image { get; set; }
 		public Font Font { get; set; }
 
+		/// <summary>The space between the image and the text (kept).</summary>
+		public int ImageToTextDistance { get; set; }
+
 		/// <summary>Releases the item (a subclass releases what it holds, such as its image).</summary>
 		public virtual void Dispose() { }
 	}

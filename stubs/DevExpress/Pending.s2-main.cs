@@ -125,6 +125,11 @@ namespace DevExpress.XtraBars.Docking
 {
 	public partial class DockManager
 	{
+		/// <summary>Finishes the manager's set-up (the stand-in's is done at once: nothing to do).</summary>
+		public void ForceInitialize()
+		{
+		}
+
 		public void AddPanel(DockingStyle dock, DockPanel panel)
 		{
 			panel.Parent?.Controls.Remove(panel);
