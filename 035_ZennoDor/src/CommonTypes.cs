@@ -54,10 +54,16 @@ namespace ZennoDor
     xlsx,
     kml,
     plt,
+    // a page of HTML (no exporter of the elements makes one)
+    html,
     // the names 036's element editor exports under
     AGe = age,
     Excel = xlsx,
     KML = kml,
+    // as 036's exporter factory names them
+    AGE = age,
+    XLSX = xlsx,
+    HTML = html,
   }
 
   /// <summary>

@@ -116,3 +116,13 @@ namespace DevExpress.LookAndFeel
 		}
 	}
 }
+
+namespace DevExpress.XtraEditors
+{
+	public static partial class XtraMessageBox
+	{
+		/// <summary>The text in a box owned by the window (the scheme recovery's load errors).</summary>
+		public static System.Windows.Forms.DialogResult Show(System.Windows.Forms.IWin32Window owner, string text) =>
+			System.Windows.Forms.MessageBox.Show(owner, text);
+	}
+}

@@ -1,3 +1,4 @@
+using System.Linq;
 using GarraTix;
 using ZennoDor.Exporters;
 using NLog;

@@ -203,7 +203,7 @@ namespace ZennoDor.UI.SchemeRecovery
 
             var toDelete = new List<string>();
             var count = 0;
-            foreach (var filePath in Directory.GetFiles(schemeFolder).Reverse())
+            foreach (var filePath in Enumerable.Reverse(Directory.GetFiles(schemeFolder)))
             {
                 count++;
 
