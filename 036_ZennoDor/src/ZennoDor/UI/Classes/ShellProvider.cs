@@ -655,12 +655,12 @@ namespace ZennoDor.UI.Classes
 
         public string GetCurrentDeviceInfo(Guid currDeviceGuid)
         {
-            var info = this.GetElementNodeInfo(ElementType.Element, currDeviceGuid);
+            var info = ((GarraTix.IZennoDor)this).GetElementNodeInfo(ElementType.Element, currDeviceGuid);
             if (info == null)
                 return null;
             var regProp = new RegistryProperty("Установленный драйвер");
             this.PropertiesRegistry.GetProps(ElementType.Element, currDeviceGuid, false, new RegistryProperty[] { regProp });
-            var devSn = this.GetSerialNumber(currDeviceGuid);
+            var devSn = ((GarraTix.IZennoDor)this).GetSerialNumber(currDeviceGuid);
             string replaced = (devSn.GetValueOrDefault() == 0 ? "(нет в регистре)" : devSn.Value.ToString());
             string driver = string.Format("Текущий драйвер для устройства {0}: {1}", info.Name, regProp.value?.ToString());
             return replaced + " " + driver;
