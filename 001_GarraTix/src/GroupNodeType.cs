@@ -64,5 +64,7 @@ namespace GarraTix
 		// the graphs viewer's debug overlay: a node with children and a leaf
 		IntermediateNode = Group,
 		BottomNode = Element,
+		// an element, whose own (element) settings 036's element editor edits
+		ElementSettings = Element,
 	}
 }

@@ -9,6 +9,9 @@ namespace GarraTix
 	public enum ModuleControlsFlags
 	{
 		None = 0,
-		SecuritySettings = 0x01
+		SecuritySettings = 0x01,
+		// the controls are asked for their pages only (the administrative window reads their rights sheets): the module
+		// may leave out its event subscriptions
+		SubscribeForEvents = 0x02
 	}
 }

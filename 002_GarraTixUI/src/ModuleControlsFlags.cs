@@ -16,13 +16,7 @@ namespace GarraTix.UI
 		/// <summary>
 		/// необходимость страницы "Настройки безопасности"
 		/// </summary>
-		SecuritySettings = 0x01,
-
-		/// <summary>
-		/// the controls are asked for their pages only (the administrative window reads their rights sheets): the
-		/// module may leave out its event subscriptions
-		/// </summary>
-		SubscribeForEvents = 0x02
+		SecuritySettings = 0x01
 
 	}
 }

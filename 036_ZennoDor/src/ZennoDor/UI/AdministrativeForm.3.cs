@@ -23,8 +23,8 @@ public partial class AdministrativeForm : CustomSetupForm {
 		object classSettings, object moduleDefaults, object shellDefaults,
 		Guid schemeId = default)
 	{
-		var moduleControls = ((GarraTix.UI.IAutoGRAPHModule)im.Module).GetModuleControls(im.ShellProvider, type, element,
-			GarraTix.UI.ModuleControlsFlags.SubscribeForEvents, schemeSettings, classSettings,
+		var moduleControls = ((GarraTix.UI.IAutoGRAPHModule)im.Module).GetModuleControls(im.GetShellProvider(element), type, element,
+			GarraTix.ModuleControlsFlags.SubscribeForEvents, schemeSettings, classSettings,
 			moduleDefaults, shellDefaults);
 		if (moduleControls == null) {
 			return;

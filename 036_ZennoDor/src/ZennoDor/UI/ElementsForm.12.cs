@@ -76,7 +76,7 @@ namespace ZennoDor.UI
 				elementTree.FocusedNode.Visible &&
 				optionsTree.FocusedNode != null &&
 				optionsTree.FocusedNode.Visible &&
-				selectedOption.Type != OptionsNodeType.Group;
+				selectedOption.Type != 0;
 
 			copyButton.Enabled = enable && (selectedOption.Use == true || selectedOption.ElementSettings != null);
 			pasteButton.Enabled = Clipboard.ContainsData(elementExchangeItemsKey);
@@ -185,7 +185,7 @@ namespace ZennoDor.UI
 				try
 				{
 					var nodes = items
-						.SelectMany(n => EnumerateElementNodes(parentID, n))
+						.SelectMany(n => EnumerateElementNodes(parentID, n, null))
 						.ToArray();
 					foreach (var node in nodes)
 					{

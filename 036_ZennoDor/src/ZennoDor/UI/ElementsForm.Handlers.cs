@@ -1,4 +1,7 @@
+using System.Linq;
 using System.Windows.Forms;
+using GarraTix;
+using GarraTix.Classes;
 using DevExpress.XtraTreeList;
 
 namespace ZennoDor.UI
@@ -48,6 +51,19 @@ namespace ZennoDor.UI
                 return;
             ElementTreeViewNode node = GetElementNode(e.Node);
             e.RepositoryItem = node != null && canSetSerialNumber(node.SerialNo) ? spinEditRepository : spinEditItem;
+        }
+
+        /// <summary>
+        /// The roles' level on the module's settings of the type: the lowest over the module pages shown (the tabs'
+        /// controls); as in the form's older twin, there must be a page.
+        /// </summary>
+        private SecurityLevel GetSecurityLevel(ZennoDor.InstalledModule module, string[] roles, SettingsType type)
+        {
+            var installed = (ZennoDor.UI.Classes.InstalledModule)module;
+            return moduleTabs.TabPages
+                .Select(page => page.Tag as global::ControlSettingsPair)
+                .Where(pair => pair?.Control != null)
+                .Min(pair => installed.GetMinimumSecurityLevel(roles, SelectedElementType, type, pair.Control.GetType()));
         }
     }
 }
