@@ -14,7 +14,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
     protected internal ProxyProvider(ILoggerProvider logger) => l = logger;
     
-    public virtual GetProxyResult GetProxy(ProxyTarget channel) => AppBootstrap.Settings.GetProxy(channel);
+    public virtual GetProxyResult GetProxy(ProxyTarget channel) => AppBootstrap.AppSettings.GetProxy(channel);
 
     private static GetProxyResult TryReadSystemProxy()
     {
@@ -212,8 +212,8 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
     public virtual event NetworkSettingsChangedDelegate OnNetworkSettingsChanged
     {
-      add => AppBootstrap.Settings.OnNetworkSettingsChanged += value;
-      remove => AppBootstrap.Settings.OnNetworkSettingsChanged -= value;
+      add => AppBootstrap.AppSettings.OnNetworkSettingsChanged += value;
+      remove => AppBootstrap.AppSettings.OnNetworkSettingsChanged -= value;
     }
   }
 }
