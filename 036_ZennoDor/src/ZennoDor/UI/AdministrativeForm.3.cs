@@ -14,6 +14,7 @@ using ZennoDor.UI.Extenders;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace ZennoDor.UI;
+using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 
 public partial class AdministrativeForm : CustomSetupForm {
 	private void CollectModuleSettings(
@@ -99,8 +100,8 @@ public partial class AdministrativeForm : CustomSetupForm {
 				new SortedDictionary<SettingsSheetInfo, SecurityLevel>();
 			if (dictionary != null) {
 				foreach (var kvp in dictionary.Where(sl =>
-						sl.Key.uiElement == element && sl.Key.uiType == type &&
-						sl.Key.uiModule == uiName))
+						sl.Key.elementType == element && sl.Key.settingsType == type &&
+						sl.Key.sheetName == uiName))
 					sortedDictionary.Add(kvp.Key, kvp.Value);
 			}
 

@@ -1,5 +1,6 @@
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;
@@ -84,7 +85,7 @@ namespace ZennoDor.UI
 			// show the changed state.
 			object dataSource = schemeLookUp.DataSource;
 			schemeLookUp.DataSource = null;
-			currentScheme.Dirty = true;
+			currentScheme.IsModified = true;
 			schemeLookUp.DataSource = dataSource;
 		}
 
@@ -131,7 +132,7 @@ namespace ZennoDor.UI
 				index = roles.Count - 1;
 
 			RefreshSchemeControls(roles);
-			RemoveRoleRights(currentScheme.Name);
+			RemoveRoleRights(currentScheme.RoleName);
 			currentScheme = null;
 			roleEditItem.EditValue = roles.ElementAt(index);
 		}
