@@ -28,6 +28,8 @@ namespace GarraTix
 		// the least and the greatest value over the stage (what the stages viewer colours its stages by)
 		Min,
 		Max,
+		// a value computed by arithmetic over the parameter (its return type is the arithmetic one, DevPrmInfo.arithmReturnTypes)
+		Arithmetic,
 		// the same values under the names some callers use (new values go above these)
 		NONE = None,
 		Nothing = None,
@@ -45,5 +47,10 @@ namespace GarraTix
 		// 053's tabular cache: no suffix on the parameter's name
 		ADD_NO = None,
 		none = None,
+		// the stages viewer: no added value, and a parameter's three added columns in their order (duration, average, integral)
+		Default = None,
+		Duration = First,
+		Average = Second,
+		Integral = Third,
 	}
 }

@@ -13,6 +13,9 @@ namespace GarraTix
 		Strict,
 		Begin,
 		RouteDistance,
+		// the end of a range (a trip's or a chart's), opposite to Start; the entry that holds the position (the stages viewer's search)
+		End,
+		InPosition,
 		// the same positions under the names some callers use
 		Left = LEFT,
 		// the entry in force at the time
@@ -21,5 +24,6 @@ namespace GarraTix
 		StartDate = Last,
 		// 014: the entry in force at the time (its start at or before it)
 		LowerInclusive = Last,
+		NONE = None,
 	}
 }

@@ -7,7 +7,11 @@ namespace ZennoDor.Modules.StagesViewer
   {
     No,
     Expanded,
-    All
+    All,
+    // the same three under the names of 036's menu items (hidden, summary, always), in the same order
+    DontShowAnything = No,
+    Summary = Expanded,
+    Diagram = All
   }
 
   public enum ParametersFilter
