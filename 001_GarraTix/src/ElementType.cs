@@ -225,5 +225,8 @@ namespace GarraTix
 		// the processed-area module's own element: its settings are the application's (GetSettingsObject), and the sheet
 		// stores the implements' total width as a property of it
 		IndexFile = Module,
+		// the stages viewer's column presets: a device (as Object), and all elements
+		OBJECT = Device,
+		etAll = All,
 	}
 }

@@ -54,5 +54,7 @@ namespace GarraTix
 		DefaultOrMP = None,
 		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)
 		OurDefaults = Inherit,
+		// the parent's settings, as the stages viewer's column presets name them
+		PARENT = Parent,
 	}
 }

@@ -292,8 +292,8 @@ namespace ZennoDor.UI.Modules.DataViewer
             {
                 statuses = prm.onStatusesInfo;
             }
-            DevSwitchPrmStatusInfoExtender.updateImageSize(statuses, ref imageSize);
-            DevSwitchPrmStatusInfoExtender.updateImageSize(prm.offStatusInfo, ref imageSize);
+            DevSwitchPrmStatusInfoExtenders.updateImageSize(statuses, ref imageSize);
+            DevSwitchPrmStatusInfoExtenders.updateImageSize(prm.offStatusInfo, ref imageSize);
         }
 
         private string CurrentLocale

@@ -1,5 +1,6 @@
 using System;
 using GarraTix;
+using ZennoDor.Modules.StagesViewer;
 using GarraTix.UI.Extenders;
 using System.IO;
 using System.Linq;

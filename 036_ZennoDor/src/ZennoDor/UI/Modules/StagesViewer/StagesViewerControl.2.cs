@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using ZennoDor.UI.Modules.TripsSelector;
 
 using GarraTix;
+using ZennoDor.Modules.StagesViewer;
 using GarraTix.UI;
 using IZennoDor = GarraTix.UI.IZennoDor;
 using GarraTix.UI.ModuleProviders;
@@ -99,13 +100,13 @@ namespace ZennoDor.UI.Modules.StagesViewer
 
                     if (onStatusInfos != null)
                     {
-                        DevSwitchPrmStatusInfoExtender.updateImageSize(onStatusInfos, ref this.gridSize);
+                        DevSwitchPrmStatusInfoExtenders.updateImageSize(onStatusInfos, ref this.gridSize);
                     }
                     if (this.ShowOffStatus == true)
                     {
                         if (offStatusInfos != null && offStatusInfos.Length != 0)
                         {
-                            DevSwitchPrmStatusInfoExtender.updateImageSize(offStatusInfos, ref this.gridSize);
+                            DevSwitchPrmStatusInfoExtenders.updateImageSize(offStatusInfos, ref this.gridSize);
                         }
                     }
                     if (this.gridSize != System.Drawing.Size.Empty)

@@ -1,4 +1,5 @@
 using GarraTix;
+using ZennoDor.Modules.StagesViewer;
 using GarraTix.UI;
 using ZennoDor.UI.Modules.StagesViewer;
 using ZennoDor.UI.Modules.TripsSelector;
@@ -184,8 +185,8 @@ public partial class StagesViewerControl : UserControl
                 array = devPrmInfo.onStatusesInfo;
             }
 
-            DevSwitchPrmStatusInfoExtender.updateImageSize(array, ref size);
-            DevSwitchPrmStatusInfoExtender.updateImageSize(devPrmInfo.offStatusInfo, ref size);
+            DevSwitchPrmStatusInfoExtenders.updateImageSize(array, ref size);
+            DevSwitchPrmStatusInfoExtenders.updateImageSize(devPrmInfo.offStatusInfo, ref size);
         }
 
         if (bandedGridView != null)
@@ -303,8 +304,8 @@ public partial class StagesViewerControl : UserControl
                         array = devPrmInfo.onStatusesInfo;
                     }
 
-                    DevSwitchPrmStatusInfoExtender.updateImageSize(array, ref imageSize);
-                    DevSwitchPrmStatusInfoExtender.updateImageSize(devPrmInfo.offStatusInfo, ref imageSize);
+                    DevSwitchPrmStatusInfoExtenders.updateImageSize(array, ref imageSize);
+                    DevSwitchPrmStatusInfoExtenders.updateImageSize(devPrmInfo.offStatusInfo, ref imageSize);
                 }
                 else
                 {

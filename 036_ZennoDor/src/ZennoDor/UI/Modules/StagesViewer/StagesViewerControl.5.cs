@@ -206,8 +206,8 @@ namespace ZennoDor.UI.Modules.StagesViewer {
             break;
         }
       }
-      DevSwitchPrmStatusInfoExtender.updateImageSize(devSwitchPrmStatusInfoArray, ref fixedColumnSize);
-      DevSwitchPrmStatusInfoExtender.updateImageSize(prmInfo.offStatusInfo, ref fixedColumnSize);
+      DevSwitchPrmStatusInfoExtenders.updateImageSize(devSwitchPrmStatusInfoArray, ref fixedColumnSize);
+      DevSwitchPrmStatusInfoExtenders.updateImageSize(prmInfo.offStatusInfo, ref fixedColumnSize);
     }
 
     private void OnRowCellCustomDraw(

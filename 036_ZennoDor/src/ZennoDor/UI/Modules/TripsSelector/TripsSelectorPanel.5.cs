@@ -55,8 +55,8 @@ namespace ZennoDor.UI.Modules.TripsSelector
 						devPrmStates = devPrmInfo.onStatusesInfo;
 					}
 
-					DevSwitchPrmStatusInfoExtender.updateImageSize(devPrmStates, ref imageSize);
-					DevSwitchPrmStatusInfoExtender.updateImageSize(devPrmInfo.offStatusInfo, ref imageSize);
+					DevSwitchPrmStatusInfoExtenders.updateImageSize(devPrmStates, ref imageSize);
+					DevSwitchPrmStatusInfoExtenders.updateImageSize(devPrmInfo.offStatusInfo, ref imageSize);
 				}
 			}
 
