@@ -101,9 +101,9 @@ namespace ZennoDor.UI
                                 {
                                     InstalledModule mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
-                                                                                module.fullHandlerClassName ==
+                                                                                module.Name ==
                                                                                 settingsStore.
-                                                                                    storageType);
+                                                                                    ModuleName);
                                     if (mod == null)
                                         continue;
                                     if (settingsStore.NewSettings.Length > 0)
@@ -126,9 +126,9 @@ namespace ZennoDor.UI
                                 {
                                     InstalledModule mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
-                                                                                module.fullHandlerClassName ==
+                                                                                module.ModuleInfo.TypeFullName ==
                                                                                 settingsStore.
-                                                                                    storageType);
+                                                                                    ClassName);
                                     if (mod == null)
                                         continue;
                                     if (settingsStore.NewSettings.Length > 0)
@@ -151,9 +151,9 @@ namespace ZennoDor.UI
                                 {
                                     InstalledModule mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
-                                                                                module.fullHandlerClassName ==
+                                                                                module.Name ==
                                                                                 settingsStore.
-                                                                                    storageType);
+                                                                                    ModuleName);
                                     if (mod == null)
                                         continue;
                                     if (settingsStore.NewSettings.Length > 0)
@@ -176,9 +176,9 @@ namespace ZennoDor.UI
                                 {
                                     InstalledModule mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
-                                                                                module.fullHandlerClassName ==
+                                                                                module.ModuleInfo.TypeFullName ==
                                                                                 settingsStore.
-                                                                                    storageType);
+                                                                                    ClassName);
                                     if (mod == null)
                                         continue;
                                     if (settingsStore.NewSettings.Length > 0)
