@@ -79,7 +79,7 @@ namespace ZennoDor.UI
 				selectedOption.Type != 0;
 
 			copyButton.Enabled = enable && (selectedOption.Use == true || selectedOption.ElementSettings != null);
-			pasteButton.Enabled = Clipboard.ContainsData(elementExchangeItemsKey);
+			pasteButton.Enabled = Clipboard.ContainsData(optionsExchangeItemsKey);
 
 			expandAllButton.Enabled =
 				enable &&

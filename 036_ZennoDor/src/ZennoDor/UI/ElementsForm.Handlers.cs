@@ -25,7 +25,7 @@ namespace ZennoDor.UI
             RestartSearchTimer();
         }
 
-        /// <summary>The element tree's shortcuts, as its menu items show them: Ctrl+N, Ctrl+C, Ctrl+V and Delete.</summary>
+        /// <summary>The element tree's shortcuts, as its menu items show them: Ctrl+N, Ctrl+C and Ctrl+V.</summary>
         private void OnElementTreeKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Control && e.KeyCode == Keys.N)
@@ -34,8 +34,6 @@ namespace ZennoDor.UI
                 CopyItem.PerformClick();
             else if (e.Control && e.KeyCode == Keys.V)
                 PasteItem.PerformClick();
-            else if (!e.Control && e.KeyCode == Keys.Delete)
-                DeleteItem.PerformClick();
             else
                 return;
             e.Handled = true;
