@@ -56,5 +56,7 @@ namespace GarraTix
 		OurDefaults = Inherit,
 		// the main image selector's reading in 036's element editor (up the whole tree)
 		all = All,
+		// the parent's settings, as the stages viewer's column presets name them
+		PARENT = Parent,
 	}
 }
