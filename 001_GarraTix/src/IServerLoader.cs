@@ -1,6 +1,6 @@
 namespace GarraTix
 {
-	public interface IServerLoader
+	public partial interface IServerLoader
 	{
 		/// <summary>The server the loader loads from (038 finds a node's loader by it).</summary>
 		HostEndPoint EndPoint { get; }

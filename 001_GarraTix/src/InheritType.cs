@@ -53,5 +53,7 @@ namespace GarraTix
 		DefaultOrMP = None,
 		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)
 		OurDefaults = Inherit,
+		// the module's settings as the online device provider's loaders read them (037's twin gives none)
+		Last = None,
 	}
 }

@@ -3,7 +3,7 @@ namespace GarraTix
 	/// <summary>
 	/// A device as a data server holds it; GetServersFromNodesResult lists them by server.
 	/// </summary>
-	public class ServerDeviceItem
+	public partial class ServerDeviceItem
 	{
 	}
 }

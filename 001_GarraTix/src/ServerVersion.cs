@@ -18,5 +18,9 @@ namespace GarraTix
 		OnlineDeviceProvider,
 		// the devices of the offline (USB) reader, as 036's offline provider names its host
 		AG1,
+		// the online device provider's two server kinds: the old one (device passwords, 012's basic server) and the
+		// new one (user sign-in, 012's version 4 server)
+		Old = Version1,
+		New = Version2,
 	}
 }

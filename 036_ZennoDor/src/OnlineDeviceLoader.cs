@@ -160,7 +160,7 @@ sealed partial class OnlineDeviceLoader : ServerLoader, IServerLoader
                     for (int i = 0, l = items.Length; i < l; i++)
                     {
                         PDeviceItem item = items[i];
-                        item.State = LoadState.Unknown;
+                        item.State = (int)DeviceItemState.None;
                         this.Context.RefreshItem(item);
                     }
                     if (sync_load)
@@ -258,7 +258,7 @@ sealed partial class OnlineDeviceLoader : ServerLoader, IServerLoader
             foreach (RequestData request in state.requests)
             {
                 PDeviceItem item = this.Context[((IDPassPair)request).ID];
-                item.State = LoadState.Progress;
+                item.State = (int)DeviceItemState.Waiting;
                 item.Recv = 0;
                 this.Context.RefreshItem(item);
             }
@@ -308,7 +308,7 @@ sealed partial class OnlineDeviceLoader : ServerLoader, IServerLoader
             {
                 PDeviceItem item = this.Context[((IDPassPair)request).ID];
                 item.Recv = 0;
-                item.State = LoadState.Progress;
+                item.State = (int)DeviceItemState.Waiting;
                 this.Context.RefreshItem(item);
             }
             this.Context.AddMessage(

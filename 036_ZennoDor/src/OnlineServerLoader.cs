@@ -18,7 +18,7 @@ internal sealed partial class OnlineServerLoader : ServerLoader, IServerLoader
     internal OnlineServerLoader(string name, string writehex, IZennoDor shellProvider, IDeviceLoader loader, ServerDeviceItem[] topLevelDevices, DeviceFieldSet messages, bool sortData, ModIndSettings modSet) : base(name, shellProvider, loader, messages, topLevelDevices)
     {
         this.writeHex = writehex;
-        this.Context.LogList(string.Format(messages.DeviceText11, topLevelDevices.Length), null);
+        this.Context.AddMessage(string.Format(messages.DeviceText11, topLevelDevices.Length), null);
         this.Label2 = this.GetCutoffDate(modSet, false);
     }
 
@@ -27,12 +27,12 @@ internal sealed partial class OnlineServerLoader : ServerLoader, IServerLoader
         PDeviceItem device = this.Context[deviceItem.Serial];
         try
         {
-            string directory = Path.Combine(this.extractedPath, deviceItem.Serial.ToString());
+            string directory = Path.Combine(this.extractedPath, deviceItem.Serial.ToString("D7"));
             if (deviceItem.SortData)
             {
                 directory = this.dataSortHandler.FixDirectoryPath(directory);
             }
-            string srcDirectory = Path.Combine(this.writeHex, deviceItem.Serial.ToString());
+            string srcDirectory = Path.Combine(this.writeHex, deviceItem.Serial.ToString("D7"));
             int handledByte = 0;
             if (Directory.Exists(srcDirectory))
             {
@@ -40,7 +40,7 @@ internal sealed partial class OnlineServerLoader : ServerLoader, IServerLoader
                 {
                     Directory.CreateDirectory(directory);
                 }
-                var filenameTemplate = $"{deviceItem.Serial}_*";
+                var filenameTemplate = $"{deviceItem.Serial:D7}-*";
                 var prevFileName = Directory.EnumerateFiles(directory, $"{filenameTemplate}.bin").Select(Path.GetFileNameWithoutExtension).OrderByDescending(c => c).FirstOrDefault();
                 if (string.IsNullOrEmpty(prevFileName))
                 {
@@ -91,11 +91,11 @@ internal sealed partial class OnlineServerLoader : ServerLoader, IServerLoader
                         device.Recv = (int)src.Length;
                         device.RecvTotal += (int)src.Length;
                         device.Percent = (int)((double)device.RecvTotal / (double)size * 100);
-                        this.Context.IdDownData(device);
+                        this.Context.RefreshItem(device);
                         if (deviceItem.SortData)
                         {
                             GlobalSettings.LogDebug($"Sort file {dstFilename}");
-                            this.dataSortHandler.ResortBinaries(deviceItem.Serial, Path.Combine(this.extractedPath, deviceItem.Serial.ToString()), dstFilename, data);
+                            this.dataSortHandler.ResortBinaries(deviceItem.Serial, Path.Combine(this.extractedPath, deviceItem.Serial.ToString("D7")), dstFilename, data);
                         }
                         if (this.ShutdownEvent.WaitOne(0))
                         {
@@ -103,32 +103,32 @@ internal sealed partial class OnlineServerLoader : ServerLoader, IServerLoader
                         }
                     }
                     device.LastFileName = !string.IsNullOrEmpty(dstFilename) ? Path.GetFileNameWithoutExtension(dstFilename).Substring(8) : string.Empty;
-                    this.Context.IdDownData(device);
+                    this.Context.RefreshItem(device);
                 }
                 else
                 {
                     device.LastFileName = Path.GetFileNameWithoutExtension(prevFileName).Substring(8);
-                    this.Context.IdDownData(device);
+                    this.Context.RefreshItem(device);
                 }
                 Thread.Sleep(20);
             }
             device.State = 4;
-            this.Context.IdDownData(device);
+            this.Context.RefreshItem(device);
             return handledByte > 0;
         }
         catch (Exception ex)
         {
             device.State = 2;
-            this.Context.IdDownData(device);
+            this.Context.RefreshItem(device);
             GlobalSettings.LogWarn("Error while data sorting\r\nMessage: " + ex.Message, ex);
-            this.Context.LogList(ex.Message, null);
+            this.Context.AddMessage(ex.Message, null);
             return false;
         }
     }
 
     public void ApplyModuleSettings(object state)
     {
-        this.Shell.Logger.LogDebug("Loading the module {0}.", this, $"{this.Name}");
+        this.Shell.Logger.LogDebug("Loading the module {0}.", this, $"{this.Key}");
         ((IServerLoader)this).Stop(null);
         var modSet = state as ModIndSettings;
         this.Label2 = this.GetCutoffDate(modSet, false);

@@ -335,6 +335,9 @@ namespace DataLoader
 		SC = 1000,
 		// the first protocol version, as the informer and the online device provider name it
 		v1 = V3,
+		// the old (device passwords) and new (user sign-in) servers, as the online device provider names them
+		Old = V3,
+		New = V4,
 	}
 
 	#region Опции доступа

@@ -14,7 +14,11 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
   {
     None,
     Loading,
-    Failed
+    Failed,
+    // the names 036's loaders and device rows give the same states: a download under way, none, a device row waiting
+    Command = Loading,
+    Empty = None,
+    WaitingConnect = Loading,
   }
 
   public enum ViewMode

@@ -203,7 +203,7 @@ internal abstract class ServerLoader
         // ----------------------------------------------
         Thread.Sleep(0);
         // ----------------------------------------------
-        Context.xnj.UpdateState();
+        Context.Requester.UpdateState();
         // ----------------------------------------------
     }
 
@@ -234,7 +234,7 @@ internal abstract class ServerLoader
         if (!rq.Any())
         {
             // ----------------------------------------------
-            context.uwq(Messages.DeviceText17);
+            context.AddMessage(Messages.DeviceText17, null);
             // ----------------------------------------------
             return new ServerDeviceItem[0];
             // ----------------------------------------------
@@ -246,7 +246,7 @@ internal abstract class ServerLoader
         if (!items.Any())
         {
             // ----------------------------------------------
-            context.uwq(Messages.DeviceText16);
+            context.AddMessage(Messages.DeviceText16, null);
             // ----------------------------------------------
             return new ServerDeviceItem[0];
             // ----------------------------------------------
@@ -266,7 +266,7 @@ internal abstract class ServerLoader
         if (lockStreams.ContainsKey(dev.Serial))
             return true;
         // ----------------------------------------------
-        var deviceFolder = Path.Combine(dataFolder, dev.Serial.ToString("x8"));
+        var deviceFolder = Path.Combine(dataFolder, dev.Serial.ToString("D7"));
         // ----------------------------------------------
         var lockPath = Path.Combine(deviceFolder, ".lock");
         // ----------------------------------------------
