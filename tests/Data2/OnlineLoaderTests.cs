@@ -52,7 +52,7 @@ namespace Tests.Data2
                 var refused = new OnlineDeviceLoader("127.0.0.1", shell, wrongView, listed.Select(s => new ServerDeviceItem(Guid.Empty, s, "", "", "", false)).ToArray(),
                     Texts(), true, new ZennoDor.Modules.OnlineDeviceProvider.ModIndSettings(), wrong);
                 RunOnePass(refused, refused.GetDataImmediately, wrongView);
-                Assert.Contains(wrongView.Messages, m => m.StartsWith("DeviceText03 "));
+                Assert.Contains(wrongView.Messages, m => m.StartsWith("DeviceText03 127.0.0.1:" + server.Port + "/V4: "));
             }
         }
     }
