@@ -55,5 +55,7 @@ namespace GarraTix
 		User = SourceChangeByUser,
 		// the time span selector's period changed: the viewers show the new one
 		RefreshUserInterface = SelectedPeriod,
+		// the devices the data base may read changed (036's data base provider; its 037 twin names it DbChanged)
+		DeviceAccess = DbChanged,
 	}
 }

@@ -5,6 +5,8 @@ using GarraTix;
 using GarraTix.UI;
 using GarraTix.UI.ModuleProviders;
 using System.Linq;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
+using IDeviceProvider = GarraTix.IDeviceProvider;
 
 namespace ZennoDor.UI.Classes.ModuleProviders
 {
@@ -12,7 +14,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
     /// Relays source changes from a device database module to the data handler and device providers
     /// linked to it.
     /// </summary>
-    public class DeviceDataBaseProvider : ModuleProvider, IDeviceDataBaseProvider
+    public partial class DeviceDataBaseProvider : ModuleProvider, IDeviceDataBaseProvider
     {
         internal DeviceDataBaseProvider(ShellProvider shell, InstalledModule installedModule) : base(shell, installedModule) { }
 

@@ -9,8 +9,9 @@ using IDeviceProvider = GarraTix.IDeviceProvider;
 
 namespace ZennoDor.UI.Classes.ModuleProviders
 {
-    public class DeviceDataBaseProvider : ZennoDor.Classes.ModuleProviders.ModuleProvider, GarraTix.UI.ModuleProviders.IDeviceDataBaseProvider
+    public partial class DeviceDataBaseProvider : ZennoDor.Classes.ModuleProviders.ModuleProvider, GarraTix.UI.ModuleProviders.IDeviceDataBaseProvider
     {
+#if ZENNODOR037
         internal DeviceDataBaseProvider(ShellProvider shell, InstalledModule installedModule) : base(shell, installedModule) { }
         /// <summary>
         /// Notifies linked modules that data sources changed. On DbChanged, this module's own
@@ -36,6 +37,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     ((IDeviceProvider)Module.Module).InvalidSources((GarraTix.IZennoDor)Module.CreateShellProvider(Shell), changeType, InstalledModule.GUID);
             }, typeof(GarraTix.IDeviceDataBase));
         }
+#endif
 
         /// <summary>
         /// Collects one entry per linked IDeviceProvider. Providers that return null add nothing,
