@@ -19,6 +19,8 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
     Command = Loading,
     Empty = None,
     WaitingConnect = Loading,
+    // the loader's failure as its host view shows it (036's OnlineDeviceProviderServer)
+    Exception = Failed,
   }
 
   public enum ViewMode

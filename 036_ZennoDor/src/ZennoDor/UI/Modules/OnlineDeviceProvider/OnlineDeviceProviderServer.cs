@@ -61,11 +61,11 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
         PDeviceItem IDeviceLoader.this[int serial] => __devices.TryGetValue(serial, out var item) ? item : new PDeviceItem(0, null, "", 0);
 
-        PDeviceItem[] IDeviceLoader.ToArray() => __devices.Values.ToArray();
+        PDeviceItem[] IDeviceLoader.GetItems() => __devices.Values.ToArray();
 
-        DataRequester IDeviceLoader.View2 { get => __devicesLoder; set => __devicesLoder = value; }
+        DataRequester IDeviceLoader.Requester { get => __devicesLoder; set => __devicesLoder = value; }
 
-        LoaderState IDeviceLoader.CurrentState
+        LoaderState IDeviceLoader.State
         {
             get => __loadState;
             set
@@ -121,7 +121,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             __groupHost.Text = Host;
         }
 
-        void IDeviceLoader.UpdateDevice(PDeviceItem item)
+        void IDeviceLoader.RefreshItem(PDeviceItem item)
         {
             try
             {
@@ -138,7 +138,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             }
         }
 
-        void IDeviceLoader.UpdateDevices(Dictionary<int, PDeviceItem> items)
+        void IDeviceLoader.SetItems(Dictionary<int, PDeviceItem> items)
         {
             try
             {
@@ -255,7 +255,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             }
         }
 
-        void IDeviceLoader.AddToLogMessages(string msg, string color)
+        void IDeviceLoader.AddMessage(string msg, string color)
         {
             try
             {
