@@ -95,3 +95,19 @@ namespace DevExpress.XtraGrid.Views.Printing
 	{
 	}
 }
+
+namespace DevExpress.XtraBars.FluentDesignSystem
+{
+	/// <summary>The fluent design form (named by the code's usings only: 037's offline provider panel).</summary>
+	public class FluentDesignForm : System.Windows.Forms.Form
+	{
+	}
+}
+
+namespace DevExpress.XtraDataLayout
+{
+	/// <summary>The data layout control (named by the code's usings only: 037's offline provider panel).</summary>
+	public class DataLayoutControl : System.Windows.Forms.Panel
+	{
+	}
+}

@@ -2460,8 +2460,13 @@ namespace DevExpress.XtraEditors
 		public new Repository.RepositoryItemZoomTrackBar Properties => (Repository.RepositoryItemZoomTrackBar)RepositoryProperties;
 	}
 
+	/// <summary>The base of the list boxes (the WinForms ListBox).</summary>
+	public class BaseListBoxControl : ListBox
+	{
+	}
+
 	/// <summary>A list box: the WinForms ListBox, with the item value read by index.</summary>
-	public class ListBoxControl : ListBox, System.ComponentModel.ISupportInitialize
+	public class ListBoxControl : BaseListBoxControl, System.ComponentModel.ISupportInitialize
 	{
 		/// <summary>The item at the index (its ValueMember value when one is set), or null outside the list.</summary>
 		public object GetItemValue(int index)

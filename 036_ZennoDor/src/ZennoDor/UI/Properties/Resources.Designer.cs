@@ -1174,6 +1174,13 @@ namespace ZennoDor.UI.Properties {
             }
         }
 
+        public static DevExpress.Utils.Svg.SvgImage xem {
+            get {
+                object obj = ResourceManager.GetObject("xem", resourceCulture);
+                return ((DevExpress.Utils.Svg.SvgImage)(obj));
+            }
+        }
+
         public static DevExpress.Utils.Svg.SvgImage xjn {
             get {
                 object obj = ResourceManager.GetObject("xjn", resourceCulture);

@@ -136,7 +136,7 @@ namespace ZennoDor.UI.Modules.OfflineDeviceProvider
             ModuleControl[] myPanels = args.ShellProvider.GetMyPanels();
             if (myPanels[0] is OfflineDeviceProviderPanel offlineDeviceProviderPanel)
             {
-                offlineDeviceProviderPanel.startButton.PerformClick();
+                offlineDeviceProviderPanel.StartButton.PerformClick();
             }
         }
         private void OnEraseBarItemClick(object sender, AGBarEventArgs args)
@@ -144,7 +144,7 @@ namespace ZennoDor.UI.Modules.OfflineDeviceProvider
             ModuleControl[] myPanels = args.ShellProvider.GetMyPanels();
             if (myPanels[0] is OfflineDeviceProviderPanel offlineDeviceProviderPanel)
             {
-                offlineDeviceProviderPanel.eraseButton.PerformClick();
+                offlineDeviceProviderPanel.EraseButton.PerformClick();
             }
         }
 

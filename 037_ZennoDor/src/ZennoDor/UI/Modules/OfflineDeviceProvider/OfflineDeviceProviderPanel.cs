@@ -23,18 +23,14 @@ using System.Collections.Generic;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using ZennoDor.UI.Classes.ReportBuildHelper.FR;
-using ZennoDor.UI.Modules.AutoTest.Actions;
 using System.Windows.Forms;
 using ZennoDor.Modules.OfflineDeviceProvider;
-using ZennoDor.UI.Modules.Schemes;
-using ZennoDor.UI.TemplatesSelector;
 
 namespace ZennoDor.UI.Modules.OfflineDeviceProvider
 {
     public class OfflineDeviceProviderPanel : ModuleControl, IOfflineInfoProgress
     {
-        private ZennoDor.Modules.OfflineDeviceProvider.OfflineDeviceProvider provider;
+        private OfflineDeviceProvider provider;
 
         public OfflineDeviceProviderPanel()
         {
@@ -88,7 +84,7 @@ namespace ZennoDor.UI.Modules.OfflineDeviceProvider
 
         void IOfflineInfoProgress.Attach(ZennoDor.Modules.OfflineDeviceProvider.OfflineDeviceProvider provider)
         {
-            this.provider = provider;
+            this.provider = (OfflineDeviceProvider)provider;
         }
 
 
@@ -146,7 +142,7 @@ namespace ZennoDor.UI.Modules.OfflineDeviceProvider
             });
         }
 
-        void IOfflineInfoProgress.UpdateInfoProgress(int firmware, int pagesFilled, int pagesTotal)
+        void IOfflineInfoProgress.DataArrived(int pagesFilled, int pagesTotal)
         {
             this.Invoke(() => {
 
@@ -312,7 +308,7 @@ namespace ZennoDor.UI.Modules.OfflineDeviceProvider
             this.EraseButton.Caption = "Erase";
             this.EraseButton.Enabled = false;
             this.EraseButton.Id = 14;
-            this.EraseButton.ImageOptions.SvgImage = Resources.wyk;
+            this.EraseButton.ImageOptions.Image = Resources.wyk;
             this.EraseButton.Name = "EraseBtn";
             this.EraseButton.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
             this.EraseButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.EraseBtn_ItemClick);
