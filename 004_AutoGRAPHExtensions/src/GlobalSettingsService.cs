@@ -1215,7 +1215,8 @@ namespace AutoGRAPH.Extensions {
 				}
 
 				using(var db = Container.Resolve<DBStorageReadonly>()) {
-					var org = db.Orgs.Find(this.ID);
+					// A scheme not loaded from the database (the converter's: ID 0) has no organisation row: its info is an empty organisation's.
+					var org = db.Orgs.Find(this.ID) ?? new DBOrg();
 
 					var orgFull = new SaveSchemeDBInfo {
 						DatabaseUID = Container.Resolve<ISystemParams>().DatabaseUniqueID,

@@ -110,10 +110,10 @@ namespace CLConverter.SchemaConverter
             logger.Info("  Схема \"{0}\" ({1}). Загрузка данных...", schemaName, clFileName);
 
             // Import works on a copy of the node list. The controller is the first top-level
-            // element node, or null if there is none.
+            // group, the root the loaded template always has (a device never stands at the top).
             var nodes = new List<ElementNode>(gs.Devices.Nodes);
             var files = new[] { new ImportFileItem(clFile, null) { UseCardField = useCard } }.ToList();
-            var controller = nodes.FirstOrDefault(p => p.Type == GroupNodeType.Element && p.Parent == null);
+            var controller = nodes.FirstOrDefault(p => p.Type == GroupNodeType.Group && p.Parent == null);
 
             gs.Devices.Set(GlobalSettingsExtenders.importFromFiles(gs, ElementType.Device, files, null, null, null, null, nodes, controller));
 

@@ -47,7 +47,7 @@ namespace CLConverter.SchemaConverter
                 var nodes = new List<ElementNode>(gs.Devices.Nodes);
                 // All files are imported in a single call into one device tree.
                 var files = iniFiles.Select(p => new ImportFileItem(p, null) { UseCardField = useCard }).ToList();
-                var controller = nodes.FirstOrDefault(p => p.Type == GroupNodeType.Element && p.Parent == null);
+                var controller = nodes.FirstOrDefault(p => p.Type == GroupNodeType.Group && p.Parent == null);
 
                 gs.Devices.Set(GlobalSettingsExtenders.importFromFiles(gs, ElementType.Device, files, null, null, null, null, nodes, controller));
 
