@@ -20,6 +20,10 @@ namespace Tests.Part003
     /// </summary>
     internal static class TemplateBundle
     {
+        // 035's element serializer with the settings serializer 004 registers for it (RegisterAGSpecific)
+        internal static ElementSerializer Elements() => new ElementSerializer(new MsgPackElementSettingsSerializer(MessagePackSerializer.Get<AutoGRAPHSettings[]>(
+            new SerializationContext { SerializerOptions = { DisableRuntimeCodeGeneration = true }, SerializationMethod = SerializationMethod.Map })));
+
         internal static void Make(string path)
         {
             var store = new SchemeStore
@@ -28,8 +32,7 @@ namespace Tests.Part003
                 Modules = new[] { "TripsSelector", "DeviceSelector", "DeviceDataBase", "DeviceDataHandler" }
                     .Select(n => new CustomStoreModule { ClassName = n, ModuleName = n, ModuleGuid = Guid.NewGuid() }).ToArray()
             };
-            var context = new SerializationContext { SerializerOptions = { DisableRuntimeCodeGeneration = true }, SerializationMethod = SerializationMethod.Map };
-            var elements = new ElementSerializer(new MsgPackElementSettingsSerializer(MessagePackSerializer.Get<AutoGRAPHSettings[]>(context)));
+            var elements = Elements();
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (var zip = new ZipFile(Encoding.GetEncoding(1251)))
             using (var scheme = new MemoryStream())
