@@ -21,7 +21,7 @@ namespace Tests.Part003
     /// sources renamed or deleted, and a setup file without [Setup] Name refused while the others convert.
     /// </summary>
     [Collection("PostgreSQL")]
-    public class ConverterRunTests
+    public class ConverterRunTests : IDisposable
     {
         private static readonly string Exe = typeof(CLConverter.Arguments).Assembly.Location;
 
@@ -66,6 +66,8 @@ namespace Tests.Part003
                 return log;
             }
         }
+
+        public void Dispose() => Directory.Delete(dir, true);
 
         private string Source(string mask = "*.ini") => "-source=" + Path.Combine(dir, "in", mask);
 
