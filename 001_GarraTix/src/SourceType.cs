@@ -34,6 +34,8 @@ namespace GarraTix
 		// 014's fields processing: the data of the device's own sources, or of its own and the other sources
 		Outside,
 		InOut,
+		// the data of one element (device) of the scheme, as 023's monitor and 071's rule checker load it
+		Element,
 		// the same value as 053's cache processor names it (a source with a database guid)
 		Database = DataBase,
 	}

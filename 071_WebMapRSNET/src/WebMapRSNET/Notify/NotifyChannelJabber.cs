@@ -5,7 +5,7 @@ using agsXMPP;
 using agsXMPP.protocol.client;
 using DryIoc;
 using Registrator = DryIoc.Registrator;
-using AutoGRAPH.Extensions.Notify;
+using DBLayer;
 using AutoGRAPH.Extensions;
 
 

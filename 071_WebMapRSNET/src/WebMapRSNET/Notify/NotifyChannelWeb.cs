@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using DryIoc;
 
 namespace WebMapRSNET.Notify
 {
@@ -50,7 +51,7 @@ namespace WebMapRSNET.Notify
                 // catch turns it into Dropped.
                 var settings = settingsContainer.Get(nc.container.SchemaID);
 
-                var ge = settings.CurrentDataHandler.ShellProvider.GetElementNodeInfo(ElementType.ELEMENT, nc.container.ElementID);
+                var ge = settings.CurrentDataHandler.ShellProvider.GetElementNodeInfo(ElementType.Element, nc.container.ElementID);
                 var si = nc.item.SwitchPoint;
 
                 var carName = ge?.Name ?? "";
@@ -63,9 +64,9 @@ namespace WebMapRSNET.Notify
                     Msg = nc.msg.Message,
                     Sev = nc.rule.Rule.Severity,
                     StatusIcon = nc.item.ValueCurrent.ImageName.FormatImageName(),
-                    Addr = nc.container.oi != null ? nc.container.oi.Addr : "",
+                    Addr = nc.container.OnlineInfo != null ? nc.container.OnlineInfo.Addr : "",
                     S = nc.container.Serial,
-                    Icon = settings.GetImage(ElementType.ELEMENT, nc.container.ElementID).carImage(32, true)
+                    Icon = settings.GetImage(ElementType.Element, nc.container.ElementID).carImage(32, true)
                 };
 
                 // .Result blocks the worker thread until the post completes or HttpClient's
