@@ -98,6 +98,7 @@ namespace agsXMPP
                 client = null;
                 stream = null;
             }
+            setState(XmppConnectionState.Disconnected);
         }
 
         public void Send(Element e) => write(e.ToString());
@@ -126,6 +127,7 @@ namespace agsXMPP
         {
             write($"<?xml version='1.0'?><stream:stream to='{Server}' xmlns='jabber:client' xmlns:stream='{NS_STREAM}' version='1.0'>");
             var reader = XmlReader.Create(stream, new XmlReaderSettings { ConformanceLevel = ConformanceLevel.Fragment, IgnoreWhitespace = true });
+            consumed = false;
             reader.MoveToContent();
             if (reader.LocalName != "stream" || reader.NamespaceURI != NS_STREAM)
                 throw new IOException("Not an XMPP stream: " + reader.Name);
@@ -133,14 +135,30 @@ namespace agsXMPP
             return reader;
         }
 
-        private static XElement next(XmlReader reader)
+        /// <summary>True once the reader stands on the last element read (its end), which is left before the next.</summary>
+        private bool consumed;
+
+        /// <summary>
+        /// The next element of the stream, or null at its end. The element is read as a subtree, so the reader stops at
+        /// its end and does not wait for data the server sends only after an answer.
+        /// </summary>
+        private XElement next(XmlReader reader)
         {
+            if (consumed && !reader.Read())
+                return null;
+            consumed = false;
             while (reader.NodeType != XmlNodeType.Element)
             {
                 if (reader.NodeType == XmlNodeType.EndElement || !reader.Read())
                     return null; // </stream:stream> or the end of the socket
             }
-            return (XElement)XNode.ReadFrom(reader);
+            using (var sub = reader.ReadSubtree())
+            {
+                sub.MoveToContent();
+                var e = XElement.Load(sub);
+                consumed = true;
+                return e;
+            }
         }
 
         private void run()
@@ -169,7 +187,6 @@ namespace agsXMPP
                 {
                     OnAuthError?.Invoke(this, new Element(answer ?? new XElement("failure")));
                     Close();
-                    setState(XmppConnectionState.Disconnected);
                     return;
                 }
                 setState(XmppConnectionState.Authenticated);
@@ -199,7 +216,6 @@ namespace agsXMPP
                     OnSocketError?.Invoke(this, e);
             }
             Close();
-            setState(XmppConnectionState.Disconnected);
         }
     }
 }

@@ -1,0 +1,142 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using AutoGRAPHMonitor;
+using DryIoc;
+using WebMapRSNET;
+using WebMapRSNET.Notify;
+using Xunit;
+
+namespace Tests.Part071
+{
+    /// <summary>
+    /// The notice channels of issue 20: each builds its request through its own code, to a host on this machine.
+    /// </summary>
+    public class ChannelTests
+    {
+        static int freePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            var port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>Answers one request with <paramref name="reply"/> and gives back the query it got.</summary>
+        static async Task<System.Collections.Specialized.NameValueCollection> answerOne(HttpListener listener, string reply)
+        {
+            var ctx = await listener.GetContextAsync();
+            var query = ctx.Request.QueryString;
+            var bytes = Encoding.UTF8.GetBytes(reply);
+            ctx.Response.ContentType = "text/xml";
+            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            ctx.Response.Close();
+            return query;
+        }
+
+        static (NotifyChannelSMS channel, HttpListener listener) smsTraffic()
+        {
+            var port = freePort();
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://localhost:{port}/");
+            listener.Start();
+            var sms = new Config.SMSElement();
+            sms.Type = Config.SMSType.SMSTraffic;
+            sms.Host = "localhost:" + port;
+            sms.Login = "webmaprs";
+            sms.Pass = "secret";
+            return (new NotifyChannelSMS(new Container(), sms), listener);
+        }
+
+        [Fact]
+        public async Task SmsTraffic_sends_the_login_the_digits_of_the_number_and_the_text_and_reads_the_status()
+        {
+            var (channel, listener) = smsTraffic();
+            using (listener)
+            {
+                var got = answerOne(listener, "<doc><status>0</status><message><msg><msg><id>7</id></msg></msg></message></doc>");
+                var result = channel.Send("+7 (900) 111-22-33", new NotifyContainer(new PreparedMessage("Speed", "Speed 95 > 90")));
+                var q = await got;
+
+                Assert.Equal(SendResult.OK, result);
+                Assert.Equal("webmaprs", q["user"]);
+                Assert.Equal("secret", q["password"]);
+                Assert.Equal("SEND_SMS", q["command"]);
+                Assert.Equal(new[] { "79001112233", "Speed 95 > 90" }, new[] { q["MESSAGE"], q["SENDER"] });
+            }
+        }
+
+        [Fact]
+        public async Task SmsTraffic_drops_the_notice_that_the_host_refuses()
+        {
+            var (channel, listener) = smsTraffic();
+            using (listener)
+            {
+                var got = answerOne(listener, "<doc><status>1</status><error_code>3</error_code><error_message>no money</error_message></doc>");
+                Assert.Equal(SendResult.Dropped, channel.Send("79001112233", new NotifyContainer(new PreparedMessage("s", "t"))));
+                await got;
+            }
+        }
+
+        /// <summary>
+        /// The Jabber channel logs in to the XMPP stand-in (stubs/NotifyHosts) through the agsXMPP stand-in and sends the
+        /// notice as a chat message, which the stand-in records.
+        /// </summary>
+        [Fact]
+        public void Jabber_logs_in_and_sends_the_notice_as_a_chat_message()
+        {
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (root != null && !File.Exists(Path.Combine(root, "All.sln")))
+                root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            var folder = Path.Combine(Path.GetTempPath(), "xmpp-" + Guid.NewGuid().ToString("N"));
+            var port = freePort();
+            var host = Process.Start(new ProcessStartInfo("python3",
+                $"{Path.Combine(root, "stubs", "NotifyHosts", "notify_hosts.py")} {folder} {freePort()} {freePort()} {port} webmaprs:secret")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            try
+            {
+                host.StandardOutput.ReadLine(); // the listening line
+                var jabber = new Config.JabberElement();
+                jabber.Host = "localhost";
+                jabber.Port = port;
+                jabber.Login = "webmaprs";
+                jabber.Pass = "secret";
+                // the channel's worker opens its scopes on the program's container
+                var container = new Container();
+                var before = ZennoDor.Classes.GlobalSettings.Container;
+                ZennoDor.Classes.GlobalSettings.Container = container;
+                var channel = new NotifyChannelJabber(container, jabber);
+                channel.Start();
+                try
+                {
+                    Assert.Equal(SendResult.OK, channel.Send("driver@localhost", new NotifyContainer(new PreparedMessage("Speed", "Speed 95 > 90"))));
+                    var records = Path.Combine(folder, "received.jsonl");
+                    for (var i = 0; i < 50 && !(File.Exists(records) && File.ReadAllText(records).Contains("xmpp-message")); i++)
+                        Thread.Sleep(100);
+                    var message = File.ReadAllLines(records).Single(l => l.Contains("xmpp-message"));
+                    Assert.Contains("\"to\": \"driver@localhost\"", message);
+                    Assert.Contains("\"type\": \"chat\"", message);
+                    Assert.Contains("\"body\": \"Speed 95 > 90\"", message);
+                }
+                finally
+                {
+                    channel.Stop();
+                    ZennoDor.Classes.GlobalSettings.Container = before;
+                }
+            }
+            finally
+            {
+                host.Kill();
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+    }
+}
