@@ -50,6 +50,8 @@ namespace agsXMPP
         private TcpClient client;
         private Stream stream;
         private XmppConnectionState state = XmppConnectionState.Disconnected;
+        /// <summary>Set by Close, so the reader's end on the closed socket is no socket error.</summary>
+        private volatile bool closing;
 
         public XmppClientConnection(string server, int port)
         {
@@ -82,12 +84,14 @@ namespace agsXMPP
         {
             Username = username;
             Password = password;
+            closing = false;
             setState(XmppConnectionState.Connecting);
             new Thread(run) { IsBackground = true, Name = "XMPP " + Server }.Start();
         }
 
         public void Close()
         {
+            closing = true;
             lock (sync)
             {
                 if (stream != null)
@@ -212,7 +216,7 @@ namespace agsXMPP
             }
             catch (Exception e) when (e is IOException || e is SocketException || e is XmlException || e is ObjectDisposedException || e is InvalidOperationException)
             {
-                if (state != XmppConnectionState.Disconnected)
+                if (!closing)
                     OnSocketError?.Invoke(this, e);
             }
             Close();

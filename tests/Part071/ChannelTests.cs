@@ -86,6 +86,46 @@ namespace Tests.Part071
         }
 
         /// <summary>
+        /// A messenger channel (Telegram) posts the notice to the message gateway that the appSetting mgs-gateway names,
+        /// with its element's token, the channel and the target, and takes the gateway's item as sent.
+        /// </summary>
+        [Fact]
+        public async Task Telegram_posts_the_notice_with_its_token_to_the_gateway_the_setting_names()
+        {
+            // the gateway the tests' App.config names
+            var port = new Uri(System.Configuration.ConfigurationManager.AppSettings["mgs-gateway"]).Port;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add($"http://localhost:{port}/");
+                listener.Start();
+                var container = new Container();
+                container.RegisterInstance(new Shared.HttpClientWrapper());
+                var telegram = new Config.TelegramElement();
+                telegram.Token = "local-token";
+                var channel = new NotifyChannel_MGS(container, telegram, DBLayer.NotifyType.Telegram, IxdeLin.ChannelType.Telegram);
+
+                var received = Task.Run(async () =>
+                {
+                    var ctx = await listener.GetContextAsync();
+                    var body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    var bytes = Encoding.UTF8.GetBytes("{\"Items\":[{\"ID\":\"1\",\"Target\":\"@driver\"}]}");
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                    return (ctx.Request.Url.AbsolutePath, body);
+                });
+                var result = channel.Send("@driver", new NotifyContainer(new PreparedMessage("Speed", "Speed 95")));
+                var (path, json) = await received;
+
+                Assert.Equal(SendResult.OK, result);
+                Assert.Equal("/Send", path);
+                var request = Newtonsoft.Json.Linq.JObject.Parse(json);
+                Assert.Equal("local-token", (string)request["ID"]);
+                Assert.Equal("@driver", (string)request["Target"]);
+                Assert.Equal("Speed+95", (string)request["Message"]);
+            }
+        }
+
+        /// <summary>
         /// The Jabber channel logs in to the XMPP stand-in (stubs/NotifyHosts) through the agsXMPP stand-in and sends the
         /// notice as a chat message, which the stand-in records.
         /// </summary>
