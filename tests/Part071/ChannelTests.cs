@@ -125,6 +125,56 @@ namespace Tests.Part071
             }
         }
 
+        /// <summary>Starts the hosts' stand-in (stubs/NotifyHosts, python3) on free ports of this machine.</summary>
+        static Process startHosts(string folder, int http, int https, int xmpp)
+        {
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (root != null && !File.Exists(Path.Combine(root, "All.sln")))
+                root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            var host = Process.Start(new ProcessStartInfo("python3",
+                $"{Path.Combine(root, "stubs", "NotifyHosts", "notify_hosts.py")} {folder} {http} {https} {xmpp} webmaprs:secret")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            host.StandardOutput.ReadLine(); // the listening line
+            return host;
+        }
+
+        /// <summary>
+        /// SMS-Profi: an HTTPS GET with the login, key, text and number; its JSON reply's code below 100 is a sent notice.
+        /// The stand-in's self-signed certificate is accepted for this request alone.
+        /// </summary>
+        [Fact]
+        public void SmsProfi_gets_the_send_url_over_https_and_reads_the_json_reply()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "sms-" + Guid.NewGuid().ToString("N"));
+            var port = freePort();
+            var host = startHosts(folder, freePort(), port, freePort());
+            var before = ServicePointManager.ServerCertificateValidationCallback;
+            try
+            {
+                var ours = new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(folder, "localhost.pem"));
+                ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == ours.Thumbprint;
+                var sms = new Config.SMSElement();
+                sms.Type = Config.SMSType.SMSProfi;
+                sms.Host = "localhost:" + port;
+                sms.Login = "webmaprs";
+                sms.Pass = "secret";
+
+                var result = new NotifyChannelSMS(new Container(), sms).Send("+7 900 111-22-33", new NotifyContainer(new PreparedMessage("Speed", "Speed 95")));
+
+                Assert.Equal(SendResult.OK, result);
+                var request = File.ReadAllLines(Path.Combine(folder, "received.jsonl")).Single();
+                Assert.Contains("\"kind\": \"sms-profi\"", request);
+                Assert.Contains("\"login\": \"webmaprs\", \"key\": \"secret\", \"message\": \"Speed 95\", \"phone\": \"79001112233\"", request);
+            }
+            finally
+            {
+                ServicePointManager.ServerCertificateValidationCallback = before;
+                host.Kill();
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>
         /// The Jabber channel logs in to the XMPP stand-in (stubs/NotifyHosts) through the agsXMPP stand-in and sends the
         /// notice as a chat message, which the stand-in records.
@@ -132,17 +182,11 @@ namespace Tests.Part071
         [Fact]
         public void Jabber_logs_in_and_sends_the_notice_as_a_chat_message()
         {
-            var root = AppDomain.CurrentDomain.BaseDirectory;
-            while (root != null && !File.Exists(Path.Combine(root, "All.sln")))
-                root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
             var folder = Path.Combine(Path.GetTempPath(), "xmpp-" + Guid.NewGuid().ToString("N"));
             var port = freePort();
-            var host = Process.Start(new ProcessStartInfo("python3",
-                $"{Path.Combine(root, "stubs", "NotifyHosts", "notify_hosts.py")} {folder} {freePort()} {freePort()} {port} webmaprs:secret")
-            { UseShellExecute = false, RedirectStandardOutput = true });
+            var host = startHosts(folder, freePort(), freePort(), port);
             try
             {
-                host.StandardOutput.ReadLine(); // the listening line
                 var jabber = new Config.JabberElement();
                 jabber.Host = "localhost";
                 jabber.Port = port;
