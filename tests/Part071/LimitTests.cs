@@ -15,6 +15,38 @@ namespace Tests.Part071
     [Collection("PostgreSQL")]
     public class LimitTests
     {
+        static DatabaseMonitor monitorWithLimits(DBStorage db)
+        {
+            var container = new Container();
+            container.RegisterDelegate<GarraTix.IContextLogger>(r => new ZennoDor.ContextLoggerImpl(NLog.LogManager.CreateNullLogger()),
+                Reuse.Singleton, serviceKey: typeof(DatabaseMonitor));
+            var web = new Config.WebElement();
+            web.Host = "http://localhost:1";
+            var monitor = new DatabaseMonitor(container, new Config.GeneralElement(), web);
+            var read = typeof(DatabaseMonitor).GetMethod("readLimits", BindingFlags.Instance | BindingFlags.NonPublic);
+            var limits = read.Invoke(monitor, new object[] { db });
+            typeof(DatabaseMonitor).GetMethod("updateLimitations", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(monitor, new[] { limits });
+            typeof(DatabaseMonitor).GetMethod("updateEnabledChannels", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(monitor, new[] { limits });
+            return monitor;
+        }
+
+        /// <summary>An organisation's channels as its row enables them: mail disabled, SMS enabled.</summary>
+        [PostgresFact]
+        public void An_organisation_with_mail_disabled_gets_no_mail()
+        {
+            MigrationTests.EnsureDatabase();
+            using (var db = new DBStorage(PostgresFactAttribute.ConnectionString, SupportedDBType.Postgres))
+            {
+                var org = new DBOrg { Name = "sms only", State = true, EnabledChannels = NotifyType.SMS, MobileColumns = new MobileColumns(),
+                    GridColumns = new GridColumns(), StatusColumns = new StatusColumns(), ShowProperties = new string[0] };
+                db.Save(org);
+                var monitor = monitorWithLimits(db);
+
+                Assert.False(monitor.IsChannelAllowed(org.ID, NotifyType.Mail));
+                Assert.True(monitor.IsChannelAllowed(org.ID, NotifyType.SMS));
+            }
+        }
+
         [PostgresFact]
         public void A_user_with_a_daily_mail_limit_of_one_gets_no_second_mail_that_day_but_other_channels_go_on()
         {
@@ -29,15 +61,7 @@ namespace Tests.Part071
                 db.Save(new DBUSetting { IDT = SettingType.RuleLimit, IDUSER = user.ID, IDORG = org.ID,
                     Value = new MRuleLimit { LimitType = MRuleLimitType.Day, NMail = 1 }.ToJson() });
 
-                var container = new Container();
-                container.RegisterDelegate<GarraTix.IContextLogger>(r => new ZennoDor.ContextLoggerImpl(NLog.LogManager.CreateNullLogger()),
-                    Reuse.Singleton, serviceKey: typeof(DatabaseMonitor));
-                var web = new Config.WebElement();
-                web.Host = "http://localhost:1";
-                var monitor = new DatabaseMonitor(container, new Config.GeneralElement(), web);
-                var read = typeof(DatabaseMonitor).GetMethod("readLimits", BindingFlags.Instance | BindingFlags.NonPublic);
-                var update = typeof(DatabaseMonitor).GetMethod("updateLimitations", BindingFlags.Instance | BindingFlags.NonPublic);
-                update.Invoke(monitor, new[] { read.Invoke(monitor, new object[] { db }) });
+                var monitor = monitorWithLimits(db);
 
                 Assert.True(monitor.IsLimitAllowed(user.ID, org.ID, NotifyType.Mail, db));
 
