@@ -10,7 +10,8 @@ namespace Tests.Part071
 {
     /// <summary>
     /// The per-day limits of a user's notices in an organisation: DatabaseMonitor reads them from the user's settings and
-    /// counts the notices of the day in MRuleLogDetail (the notifier asks IsLimitAllowed before it sends).
+    /// counts the notices of the day in MRuleLogDetail, and reads the channels each organisation enables (the notifier asks
+    /// IsChannelAllowed and IsLimitAllowed before it sends).
     /// </summary>
     [Collection("PostgreSQL")]
     public class LimitTests
