@@ -58,5 +58,7 @@ namespace GarraTix
 		all = All,
 		// the parent's settings, as the stages viewer's column presets name them
 		PARENT = Parent,
+		// the module's settings as the online device provider's loaders read them (037's twin gives none)
+		Last = None,
 	}
 }
