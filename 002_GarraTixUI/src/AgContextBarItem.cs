@@ -8,6 +8,10 @@ namespace GarraTix.UI
 		public string Caption { get; private set; }
 		public bool BeginGroup { get; private set; }
 
+		/// <summary>Whether the item can be clicked, and whether it is shown (both by default).</summary>
+		public bool Enabled { get; set; } = true;
+		public bool Visible { get; set; } = true;
+
 		public AgContextBarItem(string caption, bool beginGroup)
 		{
 			Caption = caption;
