@@ -245,6 +245,18 @@ namespace ZennoDor.UI
 
         #region MemoEdits
 
+        private void LoadCommentText(XmlAttribute attribute, XmlAttribute baseAttribute)
+        {
+            parametersTextMemo.Text = GetTranslatedValue(attribute);
+            // Loading must not raise OnTextChanged; same pattern as LoadValueText.
+            commentMemo.TextChanged -= this.OnTextChanged;
+            commentMemo.Text = GetAttributeValue(baseAttribute);
+            commentMemo.TextChanged += this.OnTextChanged;
+        }
+
+        // the fonts offered for a language: those that have a regular style
+        private static bool IsSupportedFontFamily(System.Drawing.FontFamily family) => family.IsStyleAvailable(System.Drawing.FontStyle.Regular);
+
         private void LoadRemarksText(XmlAttribute attribute, XmlAttribute baseAttribute)
         {
             remarksMemo.Text = GetTranslatedValue(attribute);
