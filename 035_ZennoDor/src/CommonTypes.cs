@@ -90,6 +90,16 @@ namespace ZennoDor
     Untranslated,
     Translated,
     Text,
-    Differences
+    Differences,
+    // 036's translator: its filter's names (missing attributes, empty ones, a search text, attributes whose digits,
+    // letters or punctuation differ) and its four check boxes, in the same order
+    Undefined = Untranslated,
+    TagsWithEmptyAttributes = Translated,
+    SearchText = Text,
+    TagsWithAttributesWhichContainsSameNumber = Differences,
+    All = Untranslated,
+    Current = Translated,
+    Unmodified = Text,
+    Selected = Differences
   }
 }
