@@ -75,7 +75,7 @@ public partial class ConstructorForm : XtraForm
         if (!ConstructorSettings.Bounds.IsEmpty)
         {
             Bounds = ConstructorSettings.Bounds;
-            WindowState = ConstructorSettings.WindowState;
+            WindowState = (System.Windows.Forms.FormWindowState)ConstructorSettings.WindowState;
         }
         propertiesTabs.SelectedTabPageIndex = ConstructorSettings.ModulePropertiesTabIndex;
 

@@ -97,8 +97,8 @@ namespace ZennoDor.UI
         public virtual void setParametersBeforeClosing()
         {
             //Перезаполнение настроек
-            ConstructorSettings.WindowState = WindowState;
-            ConstructorSettings.Bounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
+            ConstructorSettings.WindowState = (ZennoDor.FormWindowState)WindowState;
+            ConstructorSettings.Bounds = WindowState == System.Windows.Forms.FormWindowState.Normal ? Bounds : RestoreBounds;
             ConstructorSettings.SelectedNodeClassName = classTree.FocusedNode?.Tag is ModuleClassInfo mod ? mod.TypeName : null;
             ConstructorSettings.CurrentRowModuleName = selectedModule?.Name;
             ConstructorSettings.ModulePropertiesTabIndex = propertiesTabs.SelectedTabPageIndex;

@@ -27,7 +27,7 @@ namespace ZennoDor.UI
 			{
 				Bounds = opts.Bounds;
 				mainSplitContainer.SplitterPosition = opts.PanelWidth;
-				WindowState = opts.WindowState;
+				WindowState = (System.Windows.Forms.FormWindowState)opts.WindowState;
 			}
 			#endregion
 
@@ -105,8 +105,8 @@ namespace ZennoDor.UI
 		{
 			// Сохраняем последние установленные формы
 			TranslatorSettings.PanelWidth = mainSplitContainer.SplitterPosition;
-			TranslatorSettings.Bounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
-			TranslatorSettings.WindowState = WindowState;
+			TranslatorSettings.Bounds = WindowState == System.Windows.Forms.FormWindowState.Normal ? Bounds : RestoreBounds;
+			TranslatorSettings.WindowState = (ZennoDor.FormWindowState)WindowState;
 
 			// Сохраняем текущую локализацию и выбранный узел
 			if (CurrentLanguage != null)
