@@ -224,7 +224,7 @@ namespace ZennoDor.UI
 			{
 				if (node.ElmComSettings.Settings.TryGetValue(module.ModuleInfo, out IAutoGRAPHSettings[] settings))
 				{
-					DevComSettings devSettings = Helpers.To<DevComSettings>(settings);
+					DevComSettings devSettings = SettingsExtenders.To<DevComSettings>(settings);
 					if (devSettings != null)
 					{
 						return devSettings.serialNumber;
