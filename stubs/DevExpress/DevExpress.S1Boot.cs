@@ -126,14 +126,3 @@ namespace DevExpress.XtraEditors
 			System.Windows.Forms.MessageBox.Show(owner, text);
 	}
 }
-
-namespace DevExpress.XtraBars.Docking
-{
-	public partial class DockManager
-	{
-		/// <summary>Kept: the stand-in's panels are laid out as they are added, with nothing left to initialize.</summary>
-		public void ForceInitialize()
-		{
-		}
-	}
-}
