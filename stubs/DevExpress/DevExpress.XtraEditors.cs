@@ -2327,6 +2327,8 @@ namespace DevExpress.XtraEditors.Controls
 
 		public int Add(object value, string description) => items.Add(new CheckedListBoxItem(value, description));
 
+		public int Add(object item, bool isChecked) => items.Add(item, isChecked);
+
 		public void AddRange(object[] range) => items.AddRange(range);
 
 		public void Clear() => items.Clear();

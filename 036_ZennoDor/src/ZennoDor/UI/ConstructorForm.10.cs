@@ -33,7 +33,7 @@ namespace ZennoDor.UI
 				{
 					if (!globalSettings.installedModules.Any(c => prop.Property.IsAssignableFrom(c.Module.GetType())))
 					{
-						String? className = null;
+						Tuple<string, string>? className = null;
 						foreach (var item2 in lesserList)
 						{
 							className = item2.Module.RecommendedClassName(prop.Property);
@@ -42,7 +42,9 @@ namespace ZennoDor.UI
 						}
 						if (className != null)
 						{
-							var par = GlobalSettingsConstructor.availableModules.FirstOrDefault(q => q.key == className);
+							// the recommended class: its file (empty for the program's own) and its type's name
+							var par = GlobalSettingsConstructor.availableModules.FirstOrDefault(q => (q.TypeFullName == className.Item2 || q.TypeFullName.EndsWith("." + className.Item2))
+								&& (string.IsNullOrEmpty(className.Item1) || string.Equals(q.FileName, className.Item1, StringComparison.OrdinalIgnoreCase)));
 							if (par != null)
 							{
 								if (prop.Property.IsAssignableFrom(par.Type))
@@ -95,7 +97,7 @@ namespace ZennoDor.UI
 							}
 							catch (Exception exBind)
 							{
-								GlobalSettings.LogFatal(str_since_install_module_1 + frm_SystemArchitecture.ModuleName, exBind, installed);
+								GlobalSettings.LogFatal(installed.Name, exBind, installed);
 								exceptions.Add(installed, exBind.getExMessage());
 							}
 							TreeListNode? cell = (TreeListNode)curr.node;

@@ -206,7 +206,10 @@ namespace ZennoDor.UI
         internal enum WizardQuestion
         {
             FirstQuestion,
-            SecondQuestion
+            SecondQuestion,
+            // the constructor's names of the two questions (the helper modules to link, the properties to link)
+            move_modules_to_prepared_configuration = FirstQuestion,
+            link_modules_masses = SecondQuestion
         }
     }
 }

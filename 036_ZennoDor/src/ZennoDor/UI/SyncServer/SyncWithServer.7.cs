@@ -52,6 +52,15 @@ namespace ZennoDor.UI.SyncServer
 
         #region 15. METHODS
 
+        // the OK button (designer) starts the synchronization; Enter in a connection field connects, as the connect button
+        private void RunSyncAsync(object sender, EventArgs e) => RunSync();
+
+        private void OnEditKeyUp(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter && optionsButton.Enabled)
+                OnSyncClick(sender, e);
+        }
+
         private async void RunSync()
         {
             if (moduleFiles.wvh == null && downloadCandidates.wvh == null && deleteCandidates.wvh == null)

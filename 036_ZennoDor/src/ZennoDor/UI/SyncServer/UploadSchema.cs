@@ -452,6 +452,13 @@ public partial class UploadSchema : XtraForm
 		this.Close();
 	}
 
+	// Enter in a connection field connects, as the connect button
+	private void EditLoginForm_KeyUp(object sender, KeyEventArgs e)
+	{
+		if (e.KeyCode == Keys.Enter)
+			btnAGConnectParam_Click(sender, e);
+	}
+
 	private void btnAGConnectParam_Click(object sender, EventArgs e)
 	{
 		if (this.uploadCts != null)
