@@ -57,7 +57,7 @@ namespace ZennoDor.UI
 			await RunInBackgroundAsync(buttonContext.Run);
 			// The module now at the saved visible index is the neighbour the selected module
 			// traded places with.
-			InstalledModule module = modulesGridView.GetRow(modulesGridView.GetVisibleRowHandle(buttonContext.Id)) as InstalledModule;
+			Classes.InstalledModule module = modulesGridView.GetRow(modulesGridView.GetVisibleRowHandle(buttonContext.Id)) as Classes.InstalledModule;
 			Bar selectedBar = selectedModule.ModuleBar;
 			Bar moduleBar = module.ModuleBar;
 			// Toolbars are swapped only when both exist and sit in the same dock and row;

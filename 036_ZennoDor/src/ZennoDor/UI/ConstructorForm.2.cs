@@ -25,6 +25,8 @@ using DevExpress.Skins;
 using DevExpress.Utils.Drawing;
 
 namespace ZennoDor.UI;
+// the program's modules here are 036's (the core InstalledModule of the enclosing namespace would win over a file-level alias)
+using InstalledModule = ZennoDor.UI.Classes.InstalledModule;
 
 /// <inheritdoc />
 public partial class ConstructorForm : XtraForm

@@ -96,7 +96,7 @@ namespace ZennoDor.UI
         private readonly GlobalSettings globalSettings;
         private readonly GlobalSettingsConstructor settingsBuilder;
         /// <summary> Текущий выбранный модуль </summary>
-        private InstalledModule selectedModule;
+        private Classes.InstalledModule selectedModule;
 
         /// <summary> Изначальные размеры области панелей модулей </summary>
         private RowStyle layoutRowStyle;
