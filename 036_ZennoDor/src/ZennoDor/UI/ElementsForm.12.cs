@@ -79,7 +79,7 @@ namespace ZennoDor.UI
 				selectedOption.Type != 0;
 
 			copyButton.Enabled = enable && (selectedOption.Use == true || selectedOption.ElementSettings != null);
-			pasteButton.Enabled = Clipboard.ContainsData(elementExchangeItemsKey);
+			pasteButton.Enabled = Clipboard.ContainsData(optionsExchangeItemsKey);
 
 			expandAllButton.Enabled =
 				enable &&
@@ -224,7 +224,7 @@ namespace ZennoDor.UI
 			{
 				if (node.ElmComSettings.Settings.TryGetValue(module.ModuleInfo, out IAutoGRAPHSettings[] settings))
 				{
-					DevComSettings devSettings = Helpers.To<DevComSettings>(settings);
+					DevComSettings devSettings = SettingsExtenders.To<DevComSettings>(settings);
 					if (devSettings != null)
 					{
 						return devSettings.serialNumber;
