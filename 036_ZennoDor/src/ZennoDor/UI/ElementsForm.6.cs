@@ -207,7 +207,7 @@ namespace ZennoDor.UI
 
 
                     OptionsTreeViewNode lastCorrectNode = null;
-                    foreach (OptionsTreeViewNode node in optionsNodes.Where(p => p.showInGrid_Value))
+                    foreach (OptionsTreeViewNode node in optionsNodes.Where(p => p.Visible))
                     {
                         if (lastCorrectNode != null && node.Type == lastCorrectNode.Type)
                         {
