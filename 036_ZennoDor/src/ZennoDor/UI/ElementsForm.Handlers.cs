@@ -63,5 +63,39 @@ namespace ZennoDor.UI
                 .Where(pair => pair?.Control != null)
                 .Min(pair => installed.GetMinimumSecurityLevel(roles, SelectedElementType, type, pair.Control.GetType()));
         }
+
+        /// <summary>
+        /// Gives a pasted node the settings the exchange item carries, module by module, as the node built from an
+        /// exchange item takes them: common settings under the module class's key, individual ones under the installed
+        /// module's name; settings of a module not installed here are left out.
+        /// </summary>
+        private static void FillNodeFromExchangeItem(ElementExchangeItem item, ElementTreeViewNode node)
+        {
+            var modules = global::AppBootstrap.AppSettings.installedModules;
+            foreach (var (key, settings) in item.ElmComSettings)
+            {
+                var module = modules.FirstOrDefault(m => m.ModuleInfo.TypeFullName == key);
+                if (module != null)
+                    node.ElmComSettings.addSettings(module, settings, -1);
+            }
+            foreach (var (key, settings) in item.ElmIndSettings)
+            {
+                var module = modules.FirstOrDefault(m => m.Name == key);
+                if (module != null)
+                    node.ElmIndSettings.addSettings(module, settings, -1);
+            }
+            foreach (var (key, settings) in item.GrpComSettings)
+            {
+                var module = modules.FirstOrDefault(m => m.ModuleInfo.TypeFullName == key);
+                if (module != null)
+                    node.GrpComSettings.addSettings(module, settings, -1);
+            }
+            foreach (var (key, settings) in item.GrpIndSettings)
+            {
+                var module = modules.FirstOrDefault(m => m.Name == key);
+                if (module != null)
+                    node.GrpIndSettings.addSettings(module, settings, -1);
+            }
+        }
     }
 }
