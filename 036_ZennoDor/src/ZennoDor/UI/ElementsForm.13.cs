@@ -33,7 +33,7 @@ namespace ZennoDor.UI
                                         select node).FirstOrDefault();
             if (item == null)
                 return;
-            ISecurityLevel[] securityLevels = ((InstalledModule)item.iModule).GetSecurityLevels(optionsExchangeItem.Type);
+            var securityLevels = ((ZennoDor.UI.Classes.InstalledModule)item.iModule).GetSecurityLevels(optionsExchangeItem.Type);
             try
             {
                 TreeListNode[] array = elementTree.Selection.ToArray<TreeListNode>();
@@ -53,7 +53,7 @@ namespace ZennoDor.UI
                         else
                         {
                             IEnumerable<string> collection = sortedDictionary.Keys;
-                            if (optionsExchangeItem.OptionTabs.Min((string tab) => GlobalSettings.UserRightsChecker.GetSecurityLevel(tab, collection, securityLevels)) >= SecurityLevel.ReadWrite)
+                            if (optionsExchangeItem.OptionTabs.Min((string tab) => securityLevels.GetMinimumSecurityLevel(collection.ToArray(), SelectedElementType, optionsExchangeItem.Type, tab)) >= SecurityLevel.ReadWrite)
                             {
                                 ApplyPastedSettings(elementTreeViewNode, optionsExchangeItem);
                             }
