@@ -65,7 +65,7 @@ namespace DevExpress.XtraTreeList
 		}
 
 		public TreeListColumn Column { get; }
-		public object Value { get; }
+		public object Value { get; set; }
 	}
 
 	public class GetNodeDisplayValueEventArgs : NodeEventArgs
