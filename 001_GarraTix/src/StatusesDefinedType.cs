@@ -168,6 +168,21 @@ namespace GarraTix
 		DefinedTank,
 		DefinedSignal,
 
+		// dynamic statuses read from the data by the value's layout (bits in reverse order, unsigned and signed integers of
+		// 1 to 8 bytes, the second-word forms), as the stages viewer names them; the statuses of the devices' properties, their
+		// custom ones and the constructor's common ones
+		BitsReversed,
+		U1,
+		U2,
+		U4,
+		I2,
+		U8,
+		U2_2,
+		U4_2,
+		U8_2,
+		SwitchDevicesPropsStatus,
+		SwitchDevicesPropsCustomStatus,
+		SwitchConstructorUniStatus,
 		// the same values under the names some callers use (new values go above these)
 		none = None,
 		// the statuses defined by elements, as 004's last-online items name them
@@ -193,5 +208,14 @@ namespace GarraTix
 		GF = GFStates,
 		NONE = None,
 		NAME = None,
+		// the statuses the elements' custom properties define (the stages viewer lists the elements of each kind), and the
+		// statuses per geofence set
+		SwitchElemsPropsCustomStatus = Device,
+		SwitchGeoFencePropsCustomStatus = GeoFence,
+		SwitchDriversPropsCustomStatus = Driver,
+		SwitchImplsPropsCustomStatus = Implement,
+		SwitchTasksPropsCustomStatus = Task,
+		Tf = GFStates,
+		Common = GFStates,
 	}
 }
