@@ -8,7 +8,7 @@ namespace ZennoDor.Modules.StagesViewer
     /// Supplies fixed caption and subcaption strings; both default to empty when a constructor does
     /// not set them.
     /// </summary>
-    internal sealed class StagesMultiCaption : MultiCaption
+    public sealed class StagesMultiCaption : MultiCaption
     {
         private readonly string DefCaption = string.Empty;
         private readonly string DefSubCaption = string.Empty;

@@ -2,6 +2,7 @@
 using System;
 using GarraTix;
 using ZennoDor.Modules.TripsSelector;
+using StagesMultiCaption = ZennoDor.Modules.StagesViewer.StagesMultiCaption;
 using ZennoDor.Classes;
 using ZennoDor.UI.Extenders;
 using ZennoDor.UI.Modules.StagesViewer;
