@@ -128,6 +128,15 @@ namespace ZennoDor.UI.Modules.StagesViewer
             Third = 2,
             Fourth = 3,
             Fifth = 4,
+            // the filter each slot sets up (ConfigureFilters): none, the statuses' checked list, the elements' list, a yes/no
+            // value, a range; the stage filter reads the elements' list by their guids and the statuses by their quadros
+            None = First,
+            StatusList = Second,
+            ElementList = Third,
+            Boolean = Fourth,
+            Range = Fifth,
+            Guid = ElementList,
+            Quadro = StatusList,
         }
     }
 }
