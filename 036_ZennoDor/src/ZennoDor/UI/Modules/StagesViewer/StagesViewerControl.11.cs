@@ -22,19 +22,19 @@ namespace ZennoDor.UI.Modules.StagesViewer
         private void HandleGridExportFromDataDataPrinting(Extension exportType)
         {
             PrintableComponentLink link = null;
-            if (ksc?.stage == null) return;
+            if (stageData?.stage == null) return;
 
-            kud.CustomUnboundColumnData += UnboundColumnData;
-            kud.CustomColumnDisplayText += GroupRowDisplayText;
+            bandedGridView.CustomUnboundColumnData += UnboundColumnData;
+            bandedGridView.CustomColumnDisplayText += GroupRowDisplayText;
 
-            foreach (GridColumn c in kud.Columns)
+            foreach (GridColumn c in bandedGridView.Columns)
             {
-                if (kud.VisibleColumns.Contains(c))
+                if (bandedGridView.VisibleColumns.Contains(c))
                     c.UnboundType = UnboundColumnType.Object;
             }
 
             PrintingSystem printingSystem = new PrintingSystem();
-            link = new PrintableComponentLink(printingSystem) { Component = kug };
+            link = new PrintableComponentLink(printingSystem) { Component = gridControl };
             printingSystem.Document.AutoFitToPagesWidth = 1;
             if (AppBootstrap.MCDataPageSettings != null)
             {
@@ -65,8 +65,8 @@ namespace ZennoDor.UI.Modules.StagesViewer
             }
             catch (Exception) { }
 
-            kud.CustomColumnDisplayText -= GroupRowDisplayText;
-            kud.CustomUnboundColumnData -= UnboundColumnData;
+            bandedGridView.CustomColumnDisplayText -= GroupRowDisplayText;
+            bandedGridView.CustomUnboundColumnData -= UnboundColumnData;
         }
 
         private void link_CreateMarginalHeaderArea(object sender, CreateAreaEventArgs e)
@@ -77,7 +77,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             string devName = Shell.GetCurrentDeviceInfo(CurrentGroupOrDevice);
 
             string groupName = null;
-            SwitchTreeListNode nodeToTest = kuq.EditValue as SwitchTreeListNode;
+            SwitchTreeListNode nodeToTest = NodeEditItem.EditValue as SwitchTreeListNode;
             if (nodeToTest != null) groupName = nodeToTest.Description;
 
             string s = groupName + ", Tests: " + DateTime.Now + ", " + devName;
@@ -95,8 +95,8 @@ namespace ZennoDor.UI.Modules.StagesViewer
         private void StageTabsOptionsButton_ItemClick(object sender, ItemClickEventArgs e)
         {
             var f = new StageTabsOptionsForm();
-            krj.TranslateForm(f);
-            f.Shell = krj;
+            Shell.TranslateForm(f);
+            f.Shell = Shell;
             f.Bounds = GraphicsExtenders.getCorrectedBounds(f.Bounds,
                 BoundsSpecified.Location, Screen.GetBounds(this));
             f.ShowDialog(this);
@@ -104,17 +104,17 @@ namespace ZennoDor.UI.Modules.StagesViewer
 
         private void UpdateStageDataAsync()
         {
-            if (ksc?.stage == null) return;
+            if (stageData?.stage == null) return;
 
-            if (krm != null) krm.Cancel();
-            krm = new System.Threading.CancellationTokenSource();
+            if (exportCancellation != null) exportCancellation.Cancel();
+            exportCancellation = new System.Threading.CancellationTokenSource();
 
-            krl = System.Threading.Tasks.Task.Factory.StartNew(ExportToExcel);
+            loadTask = System.Threading.Tasks.Task.Factory.StartNew(ExportToExcel);
         }
 
         private void GetStageData()
         {
-            if (ksc?.stage == null) return;
+            if (stageData?.stage == null) return;
 
             string filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(),
                 DateTime.Now.ToString("yyyy-dd-M--HH-mm-ss") + ".dbf");
@@ -122,7 +122,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             var data = new System.Collections.Generic.List<AGListFields>();
             DataArrays devValues = new DataArrays();
             Shell.Viewer.GetDataArrays(devValues);
-            Shell.Viewer.AddClassicDataEntries2(data, DevPrmsType.Stage, devValues, ksc);
+            Shell.Viewer.AddClassicDataEntries2(data, DevPrmsType.Stage, devValues, stageData);
 
             ToDbfExtenders.ExportToDbf(data, typeof(AGListFields), filePath);
         }
@@ -133,9 +133,9 @@ namespace ZennoDor.UI.Modules.StagesViewer
         /// <param name="disposing">истинно, если управляемый ресурс должен быть удален; иначе ложно.</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (ktx != null))
+            if (disposing && (components != null))
             {
-                ktx.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

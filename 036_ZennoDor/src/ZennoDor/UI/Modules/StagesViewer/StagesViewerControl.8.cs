@@ -119,7 +119,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 
             if (foundNode == null || foundNode.Parent == null)
             {
-                SwitchTreeListNode deviceNode = (SwitchTreeListNode) kuq.EditValue;
+                SwitchTreeListNode deviceNode = (SwitchTreeListNode) NodeEditItem.EditValue;
                 string             nodeName   = deviceNode != null
                     ? (string.IsNullOrEmpty(deviceNode.alias) ? deviceNode.name : deviceNode.alias)
                     : string.Empty;
@@ -191,7 +191,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
         {
             if (ColumnsEditor == null) return;
 
-            AdvBandedGridView gv = kug.GetViewAt(e.Location) as AdvBandedGridView;
+            AdvBandedGridView gv = gridControl.GetViewAt(e.Location) as AdvBandedGridView;
             BandedGridHitInfo bhi = gv?.CalcHitInfo(e.Location);
 
             if (bhi != null && bhi.HitTest == BandedGridHitTest.Column)
@@ -204,13 +204,13 @@ namespace ZennoDor.UI.Modules.StagesViewer
         {
             if (column != null)
                 column.AppearanceHeader.ForeColor = ResetAppearence
-                    ? kud.Appearance.HeaderPanel.ForeColor
+                    ? bandedGridView.Appearance.HeaderPanel.ForeColor
                     : Color.FromArgb(50, Color.Red);
         }
 
         private void _gridView_DragObjectDrop(object sender, DragObjectDropEventArgs e)
         {
-            foreach (GridBand gb in kud.Bands)
+            foreach (GridBand gb in bandedGridView.Bands)
             {
                 if ((!(gb.Tag is AGFixedBandInfo fbi)) || (gb.Tag == null)) continue;
                 AGFixedBandInfo fi = (AGFixedBandInfo)gb.Tag;
@@ -225,7 +225,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
         {
             int FixedColumnWidth = 0;
 
-            foreach (GridBand gb in kud.Bands)
+            foreach (GridBand gb in bandedGridView.Bands)
             {
                 if (!gb.Fixed.Equals(FixedStyle.Left)) continue;
                 FixedColumnWidth += gb.Width;
