@@ -93,5 +93,7 @@ namespace GarraTix
 		IndicatorValues = Current,
 		TimeSpan = PrmsTS,
 		StageFromToZeroPoint = stage,
+		// the stages' parameters, as the stages viewer's export names them
+		Stage = stage,
 	}
 }
