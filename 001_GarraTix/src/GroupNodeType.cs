@@ -39,6 +39,8 @@ namespace GarraTix
 		Physical = 0,
 		// a device's node, as the tachograph tree names it
 		Device = 1,
+		// the same, as 036's forced resort of the data names it
+		DEVICE = 1,
 		// 039's name for the device node, the one that carries a serial number
 		Perspective = 1,
 		// the map module's device page: a group of elements (only a group may be marked a task group)

@@ -9,9 +9,12 @@ namespace GarraTix
 	/// </summary>
 	public class HostEndPoint
 	{
-		public readonly string hostName;
-		public readonly int port;
+		public string hostName;
+		public int port;
 		public readonly ServerVersion version;
+
+		// a new row of the option sheet's host list (036 OnlineDeviceProviderGrpIndOptSheet), filled in by the user
+		public HostEndPoint() { }
 
 		public HostEndPoint(string hostName, int port, ServerVersion version = default)
 		{

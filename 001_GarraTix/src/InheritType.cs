@@ -49,10 +49,14 @@ namespace GarraTix
 		ThisItem = Individual,
 		justThis = Individual,
 		NoInherit = Individual,
+		// the online provider's option sheet reads the settings it edits so (036 OnlineDeviceProviderModIndOptSheet)
+		ConfigOnly = Individual,
 		// the default reading (036's data base module; its 035 base reads the same settings with none given)
 		DefaultOrMP = None,
 		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)
 		OurDefaults = Inherit,
+		// a device's data-sort settings as the forced resort reads them (036 ForceResortData)
+		ALL_BRANCH = Inherit,
 		// the module's settings as the online device provider's loaders read them (037's twin gives none)
 		Last = None,
 	}

@@ -7,7 +7,13 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
   {
     None,
     Server,
-    Folder
+    Folder,
+    // the names 036's option sheet and settings import give them: the server on this machine as the factory set it
+    // (the default), the remote hosts listed, the scheme's own data folder
+    LocalHostFactory = None,
+    RemoteHost = Server,
+    RemotePoint = Server,
+    LocalHostControlCenterSpecified = Folder,
   }
 
   public enum LoaderState

@@ -254,6 +254,11 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             {}
         }
 
+        private void checkEditDataSource_CheckedChanged(object sender, EventArgs e)
+        {
+            gridControlHostEndPointList.Enabled = checkEditRemoteDataSource.Checked;
+        }
+
         private void buttonEditHostEndPoint_ButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             GridViewExtenders.processDeleteButton((GridView)((GridControl)((ButtonEdit)sender).Parent).FocusedView, e.Button.Kind, null);
