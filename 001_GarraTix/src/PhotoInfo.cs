@@ -6,7 +6,7 @@ namespace GarraTix
 	/// A photo file of a device found in the photo storage (DeviceDataBase lists them for a period; written from
 	/// its callers; 012's PhotoFileStore, which imports GarraTix and ServerProtocol.Universal, names the latter's).
 	/// </summary>
-	public class PhotoInfo
+	public partial class PhotoInfo
 	{
 		/// <summary>The device's serial number.</summary>
 		public int SerialNo { get; set; }

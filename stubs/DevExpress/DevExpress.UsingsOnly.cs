@@ -111,3 +111,11 @@ namespace DevExpress.XtraDataLayout
 	{
 	}
 }
+
+namespace DevExpress.XtraPrinting.Drawing
+{
+	/// <summary>A page's watermark (the namespace is named by the code's usings only: 036's photo loader view).</summary>
+	public class Watermark
+	{
+	}
+}

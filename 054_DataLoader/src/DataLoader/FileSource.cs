@@ -21,6 +21,8 @@ namespace DataLoader
         MemoryCartridge = 32,
         ExternalMemory = 64,
         IntrenalMemory = 128,
-        UserRoutes = 256
+        UserRoutes = 256,
+        // a photo the server lists, as 036's photo loader names its catalog (PhotoInfoExt)
+        OnlineDBGet = Photo,
     }
 }

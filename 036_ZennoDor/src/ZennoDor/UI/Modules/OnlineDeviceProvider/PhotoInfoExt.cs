@@ -5,6 +5,8 @@ using System.IO;
 using DataLoader;
 using ServerProtocol.Universal;
 using GarraTix;
+using PhotoInfo = GarraTix.PhotoInfo;
+using IDataLoader = DataLoader.IDataLoader;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 {
