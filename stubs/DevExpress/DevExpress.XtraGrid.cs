@@ -35,6 +35,11 @@ namespace DevExpress.XtraGrid
 		{
 		}
 
+		public GridColumnSummaryItem(DevExpress.Data.SummaryItemType summaryType)
+		{
+			SummaryType = summaryType;
+		}
+
 		public GridColumnSummaryItem(DevExpress.Data.SummaryItemType summaryType, string fieldName, string displayFormat)
 		{
 			SummaryType = summaryType;

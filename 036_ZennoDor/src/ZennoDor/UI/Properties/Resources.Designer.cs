@@ -810,6 +810,13 @@ namespace ZennoDor.UI.Properties {
             }
         }
 
+        public static System.Drawing.Bitmap xdk {
+            get {
+                object obj = ResourceManager.GetObject("xdk", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         public static System.Drawing.Bitmap xee {
             get {
                 object obj = ResourceManager.GetObject("xee", resourceCulture);

@@ -275,7 +275,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             this.columnDevice.AppearanceCell.Options.UseTextOptions = true;
             this.columnDevice.AppearanceCell.TextOptions.Trimming = DevExpress.Utils.Trimming.None;
             this.columnDevice.Caption = "Прибор";
-            this.columnDevice.FieldName = "DeviceName";
+            this.columnDevice.FieldName = "Name";
             this.columnDevice.Name = "bandedGridColumn2";
             this.columnDevice.OptionsColumn.AllowEdit = false;
             this.columnDevice.OptionsColumn.FixedWidth = true;

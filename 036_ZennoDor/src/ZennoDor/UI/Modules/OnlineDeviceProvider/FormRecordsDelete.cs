@@ -25,14 +25,14 @@ public sealed class FRDElement {
         FileInfo[] LocalFiles;
         FileInfo[] ServerFiles;
         if (Directory.Exists(FRSPath)) {
-            LocalFiles = Directory.EnumerateFiles(FRSPath, "*.FRS", SearchOption.TopDirectoryOnly)
+            LocalFiles = Directory.EnumerateFiles(FRSPath, "*.*bin", SearchOption.TopDirectoryOnly)
                 .Select(f => new FileInfo(f)).ToArray();
         } else {
             LocalFiles = new FileInfo[] { };
         }
 
         if (Directory.Exists(FRDPath)) {
-            ServerFiles = Directory.EnumerateFiles(FRDPath, "*.FRS", SearchOption.TopDirectoryOnly)
+            ServerFiles = Directory.EnumerateFiles(FRDPath, "*.*bin", SearchOption.TopDirectoryOnly)
                 .Select(f => new FileInfo(f)).ToArray();
         } else {
             ServerFiles = new FileInfo[] { };
