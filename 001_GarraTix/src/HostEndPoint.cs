@@ -12,6 +12,9 @@ namespace GarraTix
 		public string hostName;
 		public int port;
 		public readonly ServerVersion version;
+		// the same server's other addresses (036's online provider groups a server's points under the first and asks
+		// them all for its devices); not part of the server's identity
+		public HostEndPoint[] Secondary = new HostEndPoint[0];
 
 		// a new row of the option sheet's host list (036 OnlineDeviceProviderGrpIndOptSheet), filled in by the user
 		public HostEndPoint() { }

@@ -32,7 +32,7 @@ internal interface IDeviceLoader
 /// The view of the online device provider that shows its loaders: their state is shown again when it changes,
 /// with the time the last download took.
 /// </summary>
-internal interface DataRequester
+internal partial interface DataRequester
 {
     void UpdateState();
 

@@ -8,7 +8,7 @@ using ZennoDor.UI.Extenders;
 using GarraTix;
 using DataLoader;
 using DataSourceSettings = ZennoDor.Modules.OnlineDeviceProvider.DataSourceSettings;
-using HostEndPoint = ZennoDor.Modules.OnlineDeviceProvider.HostEndPoint;
+using HostEndPoint = GarraTix.HostEndPoint;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 {

@@ -13,7 +13,7 @@ using COMMON = BrariNo.SystemConfiguration;
 
 using ServerProtocol;
 
-using PDeviceItem = ZennoDor.Modules.OnlineDeviceProvider.Server.NetClient.ADataLoader.ADataLoaderContext.PDeviceItem;
+using PDeviceItem = ZennoDor.UI.Modules.OnlineDeviceProvider.PDeviceItem;
 using System.Runtime;
 using DryIoc;
 

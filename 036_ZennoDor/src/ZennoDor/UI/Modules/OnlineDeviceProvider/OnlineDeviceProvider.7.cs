@@ -2,8 +2,8 @@ using ZennoDor.Modules.OnlineDeviceProvider;
 using GarraTix;
 using GarraTix.UI;
 using System.Linq;
-using ResolveResultDictionary = System.Collections.Generic.Dictionary<ZennoDor.Modules.OnlineDeviceProvider.HostEndPoint, GarraTix.ServerAuthenticateResult>;
-using ResolveResult = System.Collections.Generic.KeyValuePair<ZennoDor.Modules.OnlineDeviceProvider.HostEndPoint, GarraTix.ServerAuthenticateResult>;
+using ResolveResultDictionary = System.Collections.Generic.Dictionary<GarraTix.HostEndPoint, GarraTix.ServerAuthenticateResult>;
+using ResolveResult = System.Collections.Generic.KeyValuePair<GarraTix.HostEndPoint, GarraTix.ServerAuthenticateResult>;
 using IServerLoader = GarraTix.IServerLoader;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider

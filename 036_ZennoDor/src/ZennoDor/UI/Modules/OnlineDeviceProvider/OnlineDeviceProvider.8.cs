@@ -4,6 +4,7 @@ using System.Linq;
 using ZennoDor.Classes;
 using ZennoDor.Modules.OnlineDeviceProvider;
 using DataLoader;
+using GarraTix;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 {
