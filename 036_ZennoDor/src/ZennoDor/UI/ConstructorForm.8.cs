@@ -66,7 +66,7 @@ namespace ZennoDor.UI
             catch (Exception ex)
             {
                 GlobalSettings.LogFatal(ResourceStrings.DecryptString("", 61289), ex, module);
-                installResults.Add(module, OtherExtenders.getExMessage(ex));
+                installResults.Add(module, ZennoDor.Extenders.OtherExtenders.getExMessage(ex));
             }
 
             var node = (TreeListNode)moduleClass.node;

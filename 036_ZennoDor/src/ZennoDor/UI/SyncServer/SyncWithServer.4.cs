@@ -71,7 +71,7 @@ namespace ZennoDor.UI.SyncServer {
     void OnUploadCompleted2(object sender, UploadDataCompletedEventArgs e) {
       if (!(!e.Cancelled && !IsDisposed && !Disposing)) return;
       if (e.Error != null) {
-        XtraMessageBox.Show(OtherExtenders.getExMessage(e.Error), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        XtraMessageBox.Show(ZennoDor.Extenders.OtherExtenders.getExMessage(e.Error), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
         SetBusyState(true);
         return;
       }

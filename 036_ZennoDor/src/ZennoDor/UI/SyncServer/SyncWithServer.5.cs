@@ -58,7 +58,7 @@ namespace ZennoDor.UI.SyncServer
 			else
 			{
 				LoginEdit.Text = null;
-				exp.Text = null;
+				PasswordEdit.Text = null;
 				LoginEdit.Properties.Items.Clear();
 				LoginEdit.SelectedIndex = -1;
 			}
@@ -81,7 +81,7 @@ namespace ZennoDor.UI.SyncServer
 			Host = HostEdit.Text, 
 			IsWeb = overwriteCheck.Checked, 
 			Login = LoginEdit.Text, 
-			Password = exp.Text, 
+			Password = PasswordEdit.Text, 
 			Port = (int) PortEdit.Value
 		};
 
@@ -152,13 +152,13 @@ namespace ZennoDor.UI.SyncServer
 			if (connection == null)
 			{
 				PortEdit.Value = isWeb ? 80 : 2230;
-				exp.Text = string.Empty;
+				PasswordEdit.Text = string.Empty;
 				SavePasswordCheck.Checked = false;
 				return;
 			}
 
 			PortEdit.Value = connection.Port;
-			exp.Text = connection.Password;
+			PasswordEdit.Text = connection.Password;
 			SavePasswordCheck.Checked = true;
 		}
 	}
