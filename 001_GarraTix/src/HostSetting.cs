@@ -3,7 +3,7 @@ using System;
 namespace GarraTix
 {
 	/// <summary>A data server's connection settings as a loader hands them out (IServerLoader.GetServerInfo).</summary>
-	public class HostSetting
+	public partial class HostSetting
 	{
 		public string Host { get; set; }
 

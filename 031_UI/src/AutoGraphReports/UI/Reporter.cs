@@ -12,7 +12,7 @@ namespace AutoGraphReports.UI
     /// <summary>
     /// Класс для модуля отчетов для AutoGRAPH
     /// </summary>
-    public class Reporter : AutoGraphReports.Reporter, GarraTix.UI.IAutoGRAPHModule, IBarItems, ITripsSelectorComputing, GarraTix.UI.IViewer
+    public class Reporter : AutoGraphReports.Reporter, GarraTix.UI.IAutoGRAPHModule, IBarItems, ITripsSelectorComputing, GarraTix.UI.IViewer, GarraTix.UI.IReporter
     {
         /// <summary>
         /// Событие в случае изменения панелей на ленточном меню

@@ -44,9 +44,9 @@ namespace ZennoDor.UI.SyncServer
                 case false:
                     cancelSource = new CancellationTokenSource();
                     ct = cancelSource.Token;
-                    dataLoader = ((GarraTix.UI.IZennoDor)zennoDor).ProxyProvider.AttachProxy(DataLoaderFactory.Create(ServerVersion.v_2999, HostEdit.Text, (int)PortEdit.Value, LoginEdit.Text, PasswordEdit.Text, false), ProxyTarget.Syncing);
+                    dataLoader = ((GarraTix.UI.IZennoDor)zennoDor).ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.New, HostEdit.Text, (int)PortEdit.Value, LoginEdit.Text, PasswordEdit.Text, false), ProxyTarget.Syncing);
                     dataLoader.ConnectionTimeout = 3000;
-                    FileSyncManager fileSyncManager = new FileSyncManager(dataLoader, GlobalSettings.schemesFolder, GlobalSettings.olddevicesFolder, GlobalSettings.oldgeoFencesFolder, GlobalSettings.olddriversFolder, GlobalSettings.oldtasksFolder, GlobalSettings.oldimplementsFolder, GlobalSettings.commonDataFolder + GlobalSettings.like_3 + GlobalSettings.DSC, installedModule != null ? (installedModule.Module as IReporter).GetBasicTemplatePath() : string.Empty, GlobalSettings.desktopsFolder, str_Error, this);
+                    FileSyncManager fileSyncManager = new FileSyncManager(dataLoader, GlobalSettings.schemesFolder, GlobalSettings.olddevicesFolder, GlobalSettings.oldgeoFencesFolder, GlobalSettings.olddriversFolder, GlobalSettings.oldtasksFolder, GlobalSettings.oldimplementsFolder, GlobalSettings.commonDataFolder + @"BIN\" + GlobalSettings.DSC, installedModule != null ? (installedModule.Module as GarraTix.UI.IReporter).GetBasicTemplatePath() : string.Empty, GlobalSettings.desktopsFolder, str_Error, this);
                     try
                     {
                         dataLoader.GetServerVersionAsync().ContinueWith(new Action<Task<Version>>(ShowVersionTooltip), TaskScheduler.FromCurrentSynchronizationContext());

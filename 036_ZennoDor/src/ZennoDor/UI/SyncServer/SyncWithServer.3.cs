@@ -29,8 +29,8 @@ public partial class SyncWithServer : XtraForm
         return;
       bool flag = false;
       List<string> source = new List<string>();
-      string tempPath = Path.GetTempPath().GetTempPath();
-      LogTimeSchemeStorage storage = this.CreateSchemeStorage(tempPath);
+      string tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+      LogTimeSchemeStorage storage = CreateSchemeStorage(tempPath);
       try
       {
         List<SchemeOpeningResult> schemeUpdatedResult = (List<SchemeOpeningResult>) null;
@@ -40,7 +40,7 @@ public partial class SyncWithServer : XtraForm
           foreach (GetFileItem getFileItem in array)
           {
             GetFileItem getfileItem = getFileItem;
-            SyncFileItem syncFileItem = ((IEnumerable<SyncFileItem>) toDownload).FirstOrDefault<SyncFileItem>((Func<SyncFileItem, bool>) (cfi => cfi.FileId == getfileItem.ID));
+            SyncFileItem syncFileItem = ((IEnumerable<SyncFileItem>) toDownload).FirstOrDefault<SyncFileItem>((Func<SyncFileItem, bool>) (cfi => cfi.ServerFullName == getfileItem.FileName));
             if (syncFileItem != null)
             {
               string path2 = string.Empty;
@@ -91,7 +91,7 @@ public partial class SyncWithServer : XtraForm
                   if (path.StartsWith(GlobalSettings.schemesFolder))
                     path = Path.Combine(tempPath, "Schemes", path.Substring(GlobalSettings.schemesFolder.Length));
                 }
-                getfileItem.Data.Write(path, true);
+                getfileItem.Data.Write(path, tryUAC: true);
                 if (syncFileItem.ServerDT.HasValue)
                   File.SetLastWriteTime(path, syncFileItem.ServerDT.Value);
                 if (path.EndsWith(".zip", StringComparison.CurrentCultureIgnoreCase))
@@ -126,7 +126,7 @@ public partial class SyncWithServer : XtraForm
           this.Invoke(new Action(this.ResetProgressBar));
           if (schemeUpdatedResult.Any<SchemeOpeningResult>())
           {
-            AppBootstrap.MainWindow.Invoke((Action) (() => schemeUpdatedResult.DoForSchemeUpdated(true)));
+            AppBootstrap.MainWindow.Invoke((Action) (() => new SchemeOpener { Schemes = schemeUpdatedResult, Owner = this }.OpenSchemeAfterSync()));
             return;
           }
           if (flag && this.installedModule != null)
@@ -138,9 +138,9 @@ public partial class SyncWithServer : XtraForm
         catch (DataLoaderException ex)
         {
           DataLoaderException exception = ex;
-          LookUpEditItem item = GlobalSettings.CommonFields.DataLoaderErrors.FirstOrDefault<LookUpEditItem>((Func<LookUpEditItem, bool>) (cbei => cbei.Value == exception.ErrorCode));
+          LookUpEditItem item = GlobalSettings.CommonFields.DataLoaderErrors.FirstOrDefault<LookUpEditItem>((Func<LookUpEditItem, bool>) (cbei => Equals(cbei.Value, exception.ErrorCode)));
           GlobalSettings.LogError(this.str_FileDownloadingError, exception, (InstalledModule) null, exception.ErrorCode.ToString() + ": " + exception.Message, exception);
-          this.Invoke((Action) (() => XtraMessageBox.Show(item?.DisplayValue + ": " + exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand)));
+          this.Invoke((Action) (() => XtraMessageBox.Show(item?.Display + ": " + exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand)));
           this.SetBusyState(true);
         }
         catch (AggregateException ex)

@@ -219,7 +219,7 @@ namespace ZennoDor.UI.SyncServer
 		   ProgressBarControl gv =
 		   Owner.progressBar;
 		   string id =
-		   CommonFields.str_KBSec;
+		   ZennoDor.Classes.GlobalSettings.CommonFields.str_KBSec;
 		   var p =
 		   f / 1024;
 		   gv.ToolTip =
@@ -240,7 +240,7 @@ namespace ZennoDor.UI.SyncServer
 		   g.TotalSeconds >
 		   0
 			  ? string.
-			    Format(CommonFields.str_Remaining,
+			    Format(ZennoDor.Classes.GlobalSettings.CommonFields.str_Remaining,
 					   TimeSpanFormatter.ToDurationText(g))
 			  : string.Empty;
 		}

@@ -171,7 +171,7 @@ namespace ZennoDor.UI.SyncServer
             TranslateExtendersUi.TranslateForm(new OnlineDeviceProviderModIndOptSheet());
 
             zennoDor  = new ShellProvider();
-            installedModule = AppBootstrap.AppSettings.installedModules.FirstOrDefault(el => el.pluginName == "Reports") as InstalledModule;
+            installedModule = AppBootstrap.AppSettings.installedModules.FirstOrDefault(el => el.Module is GarraTix.UI.IReporter) as InstalledModule;
 
             moduleFiles.FileListCheckBoxClick        += OnMapCellChanged;
             downloadCandidates.FileListCheckBoxClick += OnSchemaCellChanged;
@@ -240,11 +240,11 @@ namespace ZennoDor.UI.SyncServer
 
             var fileList = sender as FileList;
 
-            var fileCheck = fileList != null && fileList.FileItems != null && fileList.FileItems.Where((el, index) => index != e.RowHandle).Any(el => el.FileCheck);
-            var moduleFilesCheck = mode != SyncMode.File ? moduleFiles.FileItems != null && moduleFiles.FileItems.Any(el => el.FileCheck) : fileCheck;
-            var downloadCheck = mode != SyncMode.Module ? downloadCandidates.FileItems != null && downloadCandidates.FileItems.Any(el => el.FileCheck) : fileCheck;
-            var mapFilesCheck = mode != SyncMode.Module ? mapFiles.FileItems != null && mapFiles.FileItems.Any(el => el.FileCheck) : fileCheck;
-            var deleteCheck = mode != SyncMode.Module ? deleteCandidates.FileItems != null && deleteCandidates.FileItems.Any(el => el.FileCheck) : fileCheck;
+            var fileCheck = fileList != null && fileList.FileItems != null && fileList.FileItems.Where((el, index) => index != e.RowHandle).Any(el => el.IsChecked);
+            var moduleFilesCheck = mode != SyncMode.File ? moduleFiles.FileItems != null && moduleFiles.FileItems.Any(el => el.IsChecked) : fileCheck;
+            var downloadCheck = mode != SyncMode.Module ? downloadCandidates.FileItems != null && downloadCandidates.FileItems.Any(el => el.IsChecked) : fileCheck;
+            var mapFilesCheck = mode != SyncMode.Module ? mapFiles.FileItems != null && mapFiles.FileItems.Any(el => el.IsChecked) : fileCheck;
+            var deleteCheck = mode != SyncMode.Module ? deleteCandidates.FileItems != null && deleteCandidates.FileItems.Any(el => el.IsChecked) : fileCheck;
 
             syncButton.Enabled = moduleFilesCheck || downloadCheck || mapFilesCheck || deleteCheck;
         }

@@ -104,7 +104,7 @@ namespace ZennoDor.UI.SyncServer
 			//  is_ChecklistItem
 			//  
 			is_ChecklistItem.ColumnEdit = repositoryItemCheckEdit1;
-			is_ChecklistItem.FieldName = nameof(SyncFileItem.IsSelected);
+			is_ChecklistItem.FieldName = nameof(SyncFileItem.IsChecked);
 			is_ChecklistItem.Name = "is_ChecklistItem";
 			is_ChecklistItem.OptionsColumn.AllowMove = false;
 			is_ChecklistItem.OptionsColumn.AllowSize = false;
@@ -130,7 +130,7 @@ namespace ZennoDor.UI.SyncServer
 			gcSRV_NAME.AppearanceHeader.Options.UseTextOptions = true;
 			gcSRV_NAME.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
 			gcSRV_NAME.Caption = "Name";
-			gcSRV_NAME.FieldName = nameof(SyncFileItem.Name);
+			gcSRV_NAME.FieldName = nameof(SyncFileItem.SchemaName);
 			gcSRV_NAME.Name = "gc_SrvName";
 			gcSRV_NAME.OptionsColumn.AllowEdit = false;
 			gcSRV_NAME.OptionsColumn.AllowFocus = false;
@@ -181,7 +181,7 @@ namespace ZennoDor.UI.SyncServer
 			gcSRV_UPLOADED.Caption = "Uploaded";
 			gcSRV_UPLOADED.DisplayFormat.FormatString = "G";
 			gcSRV_UPLOADED.DisplayFormat.FormatType = FormatType.DateTime;
-			gcSRV_UPLOADED.FieldName = nameof(SyncFileItem.UploadDT);
+			gcSRV_UPLOADED.FieldName = nameof(SyncFileItem.UploadedDT);
 			gcSRV_UPLOADED.Name = "gc_SrvUploaded";
 			gcSRV_UPLOADED.OptionsColumn.AllowEdit = false;
 			gcSRV_UPLOADED.OptionsColumn.AllowFocus = false;
