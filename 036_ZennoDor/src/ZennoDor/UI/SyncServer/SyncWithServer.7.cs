@@ -63,7 +63,7 @@ namespace ZennoDor.UI.SyncServer
 
         private async void RunSync()
         {
-            if (moduleFiles.wvh == null && downloadCandidates.wvh == null && deleteCandidates.wvh == null)
+            if (moduleFiles.FileItems == null && downloadCandidates.FileItems == null && deleteCandidates.FileItems == null)
             {
                 return;
             }
@@ -85,14 +85,14 @@ namespace ZennoDor.UI.SyncServer
                 SetBusyState(false);
                 var serverUrl = HttpExtenders.NormalizeServerUrl(HostEdit.Text, (int)PortEdit.Value, "/routes/sync")!;
 
-                var localDirs = moduleFiles.wvh == null ? null : moduleFiles.wvh.Where(f => f.SyncType == SyncCommand.DIR).Select(f => f.SyncItemUrl).Select(s => s.ToGlobalPath()).ToArray();
+                var localDirs = moduleFiles.FileItems == null ? null : moduleFiles.FileItems.Where(f => f.SyncType == SyncCommand.DIR).Select(f => f.SyncItemUrl).Select(s => s.ToGlobalPath()).ToArray();
 
                 if (localDirs == null)
                 {
                     localDirs = new string[0];
                 }
 
-                var localFiles = downloadCandidates.wvh == null ? null : downloadCandidates.wvh.Where(f => f.SyncType != SyncCommand.DIR).Select(f => f.SyncItemUrl).Select(s => s.ToGlobalPath()).ToArray();
+                var localFiles = downloadCandidates.FileItems == null ? null : downloadCandidates.FileItems.Where(f => f.SyncType != SyncCommand.DIR).Select(f => f.SyncItemUrl).Select(s => s.ToGlobalPath()).ToArray();
 
                 if (localFiles == null)
                 {
