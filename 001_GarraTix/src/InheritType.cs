@@ -49,11 +49,16 @@ namespace GarraTix
 		ThisItem = Individual,
 		justThis = Individual,
 		NoInherit = Individual,
+		NotInherited = Individual,
 		// the default reading (036's data base module; its 035 base reads the same settings with none given)
 		DefaultOrMP = None,
 		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)
 		OurDefaults = Inherit,
 		// the module's settings as the online device provider's loaders read them (037's twin gives none)
 		Last = None,
+		// the main image selector's reading in 036's element editor (up the whole tree)
+		all = All,
+		// the parent's settings, as the stages viewer's column presets name them
+		PARENT = Parent,
 	}
 }

@@ -36,7 +36,16 @@ namespace GarraTix
 		InOut,
 		// the data of one element (device) of the scheme, as 023's monitor and 071's rule checker load it
 		Element,
+		// the sources 036's storages give those files: raw records, XML, an archive, and the cloud's records, JSON and routes
+		Raw,
+		XML,
+		Arc,
+		CloudSource,
+		CloudJson,
+		CloudRoute,
 		// the same value as 053's cache processor names it (a source with a database guid)
 		Database = DataBase,
+		// the values indicator's "any type" choice: the settings' default, no type asked for
+		Auto = None,
 	}
 }

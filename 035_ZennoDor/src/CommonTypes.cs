@@ -39,7 +39,9 @@ namespace ZennoDor
   public enum ControlOrientation
   {
     Horizontal,
-    Vertical
+    Vertical,
+    horizontal = Horizontal,
+    vertical = Vertical
   }
 
   /// <summary>
@@ -51,7 +53,17 @@ namespace ZennoDor
     age,
     xlsx,
     kml,
-    plt
+    plt,
+    // a page of HTML (no exporter of the elements makes one)
+    html,
+    // the names 036's element editor exports under
+    AGe = age,
+    Excel = xlsx,
+    KML = kml,
+    // as 036's exporter factory names them
+    AGE = age,
+    XLSX = xlsx,
+    HTML = html,
   }
 
   /// <summary>
@@ -84,6 +96,16 @@ namespace ZennoDor
     Untranslated,
     Translated,
     Text,
-    Differences
+    Differences,
+    // 036's translator: its filter's names (missing attributes, empty ones, a search text, attributes whose digits,
+    // letters or punctuation differ) and its four check boxes, in the same order
+    Undefined = Untranslated,
+    TagsWithEmptyAttributes = Translated,
+    SearchText = Text,
+    TagsWithAttributesWhichContainsSameNumber = Differences,
+    All = Untranslated,
+    Current = Translated,
+    Unmodified = Text,
+    Selected = Differences
   }
 }

@@ -145,10 +145,10 @@ internal static partial class AppBootstrap
 
     internal void RefreshCaptions()
     {
-      MainWindow.cxo();
-      MainWindow.cxk();
+      MainWindow.UpdateSchemeItemsState();
+      MainWindow.UpdateSaveItemState();
       MainWindow.UpdateCaptions(this.GlobalSettingsRef.CurrentScheme);
-      MainWindow.cxs();
+      MainWindow.UpdateOpenItemState();
     }
   }
 
@@ -317,10 +317,10 @@ internal static partial class AppBootstrap
         awaiter.GetResult();
         AppSettings.progressBar.OLEText = MainWindow.FormatClientCountMessage(MainWindow.oleClientCount);
         MainWindow.ResetActivePanel();
-        MainWindow.bum = null;
+        MainWindow.DesktopCaption = null;
         MainWindow.ModuleSchemeMap.Clear();
         MainWindow.ModuleSchemeBackup.Clear();
-        MainWindow.cxi();
+        MainWindow.DetachLinkItems();
         MainWindow.dockManager.Clear();
         MainWindow.dockManager.ForceInitialize();
         GC.Collect();

@@ -419,7 +419,7 @@ internal partial class SchemeOpeningController
             globalSettings.CurrentScheme.WasModified = true;
         }
 
-        mainForm.InitializeSchemeView();
+        mainForm.BuildModuleBars();
         mainForm.UpdateCaptions(globalSettings.CurrentScheme);
         mainForm.ResetState();
 
@@ -600,7 +600,7 @@ internal partial class SchemeOpeningController
             return new(bounds.IsEmpty
                 ? default
                 : schemeSettingsStore.mainBounds.getCorrectedBounds(BoundsSpecified.Location |
-                BoundsSpecified.Size), schemeSettingsStore.mainState, schemeSettingsStore.bar,
+                BoundsSpecified.Size), (System.Windows.Forms.FormWindowState)schemeSettingsStore.mainState, schemeSettingsStore.bar,
                 schemeSettingsStore.panelsSettings);
         }
         else

@@ -1,3 +1,7 @@
+using System.IO;
+using System.Linq;
+using System.Collections.Generic;
+using ZennoDor.UI.Exporters;
 using GarraTix;
 using ZennoDor;
 using ZennoDor.Exporters;

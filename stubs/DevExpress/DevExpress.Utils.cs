@@ -329,7 +329,7 @@ namespace DevExpress.Utils.Menu
 	}
 
 	/// <summary>A context menu's items (shown as a ContextMenuStrip).</summary>
-	public class DXPopupMenu : System.Windows.Forms.ContextMenuStrip
+	public partial class DXPopupMenu : System.Windows.Forms.ContextMenuStrip
 	{
 		public DXPopupMenu()
 		{
@@ -361,7 +361,7 @@ namespace DevExpress.Utils.Menu
 	}
 
 	/// <summary>A menu item with a submenu of its Items.</summary>
-	public class DXSubMenuItem : DXMenuItem
+	public partial class DXSubMenuItem : DXMenuItem
 	{
 		public DXSubMenuItem()
 		{
@@ -377,7 +377,7 @@ namespace DevExpress.Utils.Menu
 	}
 
 	/// <summary>The menu items of a menu or submenu, kept in the WinForms items they show as.</summary>
-	public class DXMenuItemCollection : System.Collections.Generic.IEnumerable<DXMenuItem>
+	public partial class DXMenuItemCollection : System.Collections.Generic.IEnumerable<DXMenuItem>
 	{
 		private readonly System.Windows.Forms.ToolStripItemCollection items;
 
@@ -388,7 +388,7 @@ namespace DevExpress.Utils.Menu
 
 		public int Count => System.Linq.Enumerable.Count(this);
 
-		public DXMenuItem this[int index] => System.Linq.Enumerable.ElementAt(this, index);
+		public DXMenuItem this[int index] => System.Linq.Enumerable.ElementAtOrDefault(this, index);
 
 		public void Add(DXMenuItem item)
 		{
@@ -662,6 +662,12 @@ namespace DevExpress.Utils
 
 		public Image Image { get; set; }
 		public Font Font { get; set; }
+
+		/// <summary>The space between the image and the text (kept).</summary>
+		public int ImageToTextDistance { get; set; }
+
+		/// <summary>Releases the item (a subclass releases what it holds, such as its image).</summary>
+		public virtual void Dispose() { }
 	}
 
 	public enum ToolTipAnchor { Default, Object, Cursor }
@@ -704,7 +710,7 @@ namespace DevExpress.Utils
 			Text = text;
 		}
 
-		public object Object { get; }
+		public object Object { get; set; }
 		public string Text { get; set; }
 		public SuperToolTip SuperTip { get; set; }
 		public ToolTipType ToolTipType { get; set; }

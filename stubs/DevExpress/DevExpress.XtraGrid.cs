@@ -1198,7 +1198,18 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public int GetPrevVisibleRow(int rowVisibleIndex) => rowVisibleIndex > 0 ? rowVisibleIndex - 1 : DevExpress.XtraGrid.GridControl.InvalidRowHandle;
 
-		public string FindFilterText { get; private set; } = string.Empty;
+		private string findFilterText = string.Empty;
+
+		/// <summary>The find panel's text; a grid view shows only the rows that contain it.</summary>
+		public string FindFilterText
+		{
+			get => findFilterText;
+			set
+			{
+				findFilterText = value ?? string.Empty;
+				(this as GridView)?.ApplyFindFilter(findFilterText);
+			}
+		}
 
 		/// <summary>Sorting changes between these calls are applied once at the end.</summary>
 		public void BeginSort() => BeginUpdate();
@@ -1307,8 +1318,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool InvertSelection { get; set; }
 		public GridMultiSelectMode MultiSelectMode { get; set; }
 
-		public bool ShowCheckBoxSelectorInColumnHeader { get; set; }
-		public bool ShowCheckBoxSelectorInGroupRow { get; set; }
+		public DevExpress.Utils.DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+		public DevExpress.Utils.DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
 	}
 
 	/// <summary>A context menu about to show at a point of a grid view; a handler may fill or cancel it.</summary>
@@ -1731,7 +1742,7 @@ namespace DevExpress.XtraGrid.Columns
 
 		public bool ShowInCustomizationForm { get; set; } = true;
 
-		public bool AllowGroup { get; set; } = true;
+		public DevExpress.Utils.DefaultBoolean AllowGroup { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
 		public bool ShowInExpressionEditor { get; set; } = true;
 	}
 

@@ -3,7 +3,13 @@ namespace ZennoDor.Classes
   public enum FormViewMode
   {
     Short,
-    Full
+    Full,
+    Simple = Short,
+    Detailed = Full,
+    // the names 036's caption editor (Default, Extended) and translator (Short or Brief, the parameters shown) give the same two views
+    Default = Short,
+    Brief = Full,
+    Extended = Full
   }
 
   public static class MetadataNames

@@ -14,6 +14,7 @@ using ZennoDor.UI.Extenders;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace ZennoDor.UI;
+using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 
 public partial class AdministrativeForm : CustomSetupForm {
 	private void CollectModuleSettings(
@@ -22,8 +23,8 @@ public partial class AdministrativeForm : CustomSetupForm {
 		object classSettings, object moduleDefaults, object shellDefaults,
 		Guid schemeId = default)
 	{
-		var moduleControls = im.Module.GetModuleControls(im.ShellProvider, type, element,
-			ModuleControlsFlags.SubscribeForEvents, schemeSettings, classSettings,
+		var moduleControls = ((GarraTix.UI.IAutoGRAPHModule)im.Module).GetModuleControls(im.GetShellProvider(element), type, element,
+			GarraTix.ModuleControlsFlags.SubscribeForEvents, schemeSettings, classSettings,
 			moduleDefaults, shellDefaults);
 		if (moduleControls == null) {
 			return;
@@ -99,8 +100,8 @@ public partial class AdministrativeForm : CustomSetupForm {
 				new SortedDictionary<SettingsSheetInfo, SecurityLevel>();
 			if (dictionary != null) {
 				foreach (var kvp in dictionary.Where(sl =>
-						sl.Key.uiElement == element && sl.Key.uiType == type &&
-						sl.Key.uiModule == uiName))
+						sl.Key.elementType == element && sl.Key.settingsType == type &&
+						sl.Key.sheetName == uiName))
 					sortedDictionary.Add(kvp.Key, kvp.Value);
 			}
 
@@ -117,9 +118,9 @@ public partial class AdministrativeForm : CustomSetupForm {
 
 	private static SecurityLevel GetDefaultSecurityLevel() {
 		if (AppBootstrap.RightsChanged)
-			return SecurityLevel.Write;
+			return SecurityLevel.ReadWrite;
 
-		return SecurityLevel.Admin;
+		return SecurityLevel.FullAccess;
 	}
 
 	private void EnsureFocusedNodeVisible(object sender, EventArgs e) {
@@ -132,7 +133,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 	{
 		OptionsFormStore optionsFormStore = OptionsStore;
 		optionsFormStore.formState = base.WindowState;
-		OptionsStore.formSize = ((base.WindowState == FormWindowState.Normal) ? base.Size : base.RestoreBounds.Size);
+		OptionsStore.formSize = ((base.WindowState == System.Windows.Forms.FormWindowState.Normal) ? base.Size : base.RestoreBounds.Size);
 		((AdministrativeFormStore)OptionsStore).roleName = currentScheme.RoleName;
 		OptionsStore.selectedModuleName = null;
 		OptionsStore.leftLayoutWidth = leftLayoutItem.Width;
@@ -185,7 +186,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 		void SetInUser(SortedDictionary<SettingsSheetInfo, SecurityLevel> securityLevels, List<ModuleItem> levels) {
 			foreach (var sls in levels)
 			{
-				foreach (var slskvp in sls.SecurityLevels)
+				foreach (var slskvp in sls.SheetPermissions)
 					if (!securityLevels.ContainsKey(slskvp.Key))
 					{
 						securityLevels.Add(slskvp.Key, slskvp.Value);
@@ -200,7 +201,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 
 			while (true)
 			{
-				var slToRemove = securityLevels.Keys.FirstOrDefault(slkvp => levels.Any(slls => slls.SecurityLevels.ContainsKey(slkvp)));
+				var slToRemove = securityLevels.Keys.FirstOrDefault(slkvp => levels.Any(slls => slls.SheetPermissions.ContainsKey(slkvp)));
 				if (slToRemove == null)
 					break;
 				securityLevels.Remove(slToRemove);

@@ -1,5 +1,6 @@
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;
@@ -10,7 +11,6 @@ namespace ZennoDor.UI
 	using GarraTix.UI;
 	using UI.Classes;
 	using UI.Extenders;
-	using UI.Interfaces;
 	using DevExpress.XtraBars;
 	using DevExpress.XtraEditors.Repository;
 	using DevExpress.XtraTreeList;
@@ -85,7 +85,7 @@ namespace ZennoDor.UI
 			// show the changed state.
 			object dataSource = schemeLookUp.DataSource;
 			schemeLookUp.DataSource = null;
-			currentScheme.Dirty = true;
+			currentScheme.IsModified = true;
 			schemeLookUp.DataSource = dataSource;
 		}
 
@@ -132,7 +132,7 @@ namespace ZennoDor.UI
 				index = roles.Count - 1;
 
 			RefreshSchemeControls(roles);
-			RemoveRoleRights(currentScheme.Name);
+			RemoveRoleRights(currentScheme.RoleName);
 			currentScheme = null;
 			roleEditItem.EditValue = roles.ElementAt(index);
 		}

@@ -1,3 +1,4 @@
+using GlobalSettingsConstructor = ZennoDor.UI.Classes.GlobalSettingsConstructor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -74,7 +75,7 @@ public partial class ConstructorForm : XtraForm
         if (!ConstructorSettings.Bounds.IsEmpty)
         {
             Bounds = ConstructorSettings.Bounds;
-            WindowState = ConstructorSettings.WindowState;
+            WindowState = (System.Windows.Forms.FormWindowState)ConstructorSettings.WindowState;
         }
         propertiesTabs.SelectedTabPageIndex = ConstructorSettings.ModulePropertiesTabIndex;
 

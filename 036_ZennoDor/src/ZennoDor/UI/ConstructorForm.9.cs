@@ -1,3 +1,4 @@
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
@@ -82,13 +83,13 @@ namespace ZennoDor.UI
                         globalSettings.activeModule = null;
                     }
                     Module.deleted = true;
-                    AppBootstrap.MainWindow.HideModulePanel(Module);
+                    AppBootstrap.MainWindow.RemoveModuleBar(Module);
                     if (Module.CaptionItems != null)
                     {
                         ModuleCaption[] captions = Module.CaptionItems;
                         foreach (ModuleCaption item3 in captions.Where((ModuleCaption x) => x.Visible))
                         {
-                            AppBootstrap.MainWindow.RemoveCaption(item3);
+                            AppBootstrap.MainWindow.ReleaseModulePanel(item3);
                         }
                         Module.CaptionItems = null;
                     }
@@ -123,7 +124,7 @@ namespace ZennoDor.UI
                 {
                     AppBootstrap.MainWindow.dockManager.EndUpdate();
                 }
-                AppBootstrap.MainWindow.UpdatePanels();
+                AppBootstrap.MainWindow.BuildModuleBars();
                 RefreshLookUpSources();
                 modulesGridView.FocusedRowChanged += new FocusedRowChangedEventHandler(OnFocusedRowChanged);
                 ApplyModuleSelection(true);

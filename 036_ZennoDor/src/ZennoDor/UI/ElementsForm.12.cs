@@ -18,7 +18,6 @@ using GarraTix.UI;
 using ZennoDor.Classes;
 using BrariNo;
 using System.Linq;
-using WeakEvents;
 using USBDevices;
 using Microsoft.Win32;
 using ZennoDor.Modules.SerialNumberSelector;
@@ -26,6 +25,7 @@ using DevExpress.XtraTab;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
 	public partial class ElementsForm : CustomSetupForm
 	{
 		#region Buttons
@@ -76,10 +76,10 @@ namespace ZennoDor.UI
 				elementTree.FocusedNode.Visible &&
 				optionsTree.FocusedNode != null &&
 				optionsTree.FocusedNode.Visible &&
-				selectedOption.Type != OptionsNodeType.Group;
+				selectedOption.Type != 0;
 
 			copyButton.Enabled = enable && (selectedOption.Use == true || selectedOption.ElementSettings != null);
-			pasteButton.Enabled = Clipboard.ContainsData(CopyPaste<ElementsView>.FORMAT_UNIQUE_ID);
+			pasteButton.Enabled = Clipboard.ContainsData(optionsExchangeItemsKey);
 
 			expandAllButton.Enabled =
 				enable &&
@@ -129,7 +129,7 @@ namespace ZennoDor.UI
 		private void CopySelectedElements()
 		{
 			SaveNodeSettings(elementTree.FocusedNode, false, false);
-			CopyPaste<ElementExchangeItem[]>.Copy(CollectSelectedExchangeItems().ToArray(), CopyPaste<ElementsView>.FORMAT_UNIQUE_ID);
+			CopyPaste<ElementExchangeItem[]>.Copy(CollectSelectedExchangeItems().ToArray(), elementExchangeItemsKey);
 		}
 
 		private ElementExchangeItem[] CollectSelectedExchangeItems()
@@ -159,7 +159,7 @@ namespace ZennoDor.UI
 
 		private void OnPasteItemClick(object sender, ItemClickEventArgs e)
 		{
-			var items = CopyPaste<ElementExchangeItem[]>.Paste(CopyPaste<ElementsView>.FORMAT_UNIQUE_ID);
+			var items = CopyPaste<ElementExchangeItem[]>.Paste(elementExchangeItemsKey);
 			PasteElements(items, RootItemOffset: 0, ChildItemOffset: 0, ChildGroupOffset: 0, handlerPrms: null, backgroundWorkerWithToken: null);
 		}
 
@@ -185,7 +185,7 @@ namespace ZennoDor.UI
 				try
 				{
 					var nodes = items
-						.SelectMany(n => EnumerateElementNodes(parentID, n))
+						.SelectMany(n => EnumerateElementNodes(parentID, n, null))
 						.ToArray();
 					foreach (var node in nodes)
 					{
@@ -224,7 +224,7 @@ namespace ZennoDor.UI
 			{
 				if (node.ElmComSettings.Settings.TryGetValue(module.ModuleInfo, out IAutoGRAPHSettings[] settings))
 				{
-					DevComSettings devSettings = Helpers.To<DevComSettings>(settings);
+					DevComSettings devSettings = SettingsExtenders.To<DevComSettings>(settings);
 					if (devSettings != null)
 					{
 						return devSettings.serialNumber;
@@ -243,7 +243,7 @@ namespace ZennoDor.UI
 			SaveNodeSettings(elementTree.FocusedNode, false, false);
 			OptionsExchangeItem item = new OptionsExchangeItem(GetOptionsNode(optionsTree.FocusedNode));
 			item.OptionTabs = moduleTabs.TabPages.Select(n => n.Tag as ControlSettingsPair).Where(n => n != null).Select(n => n.Control.GetType().Name).ToArray();
-			CopyPaste<OptionsExchangeItem>.Copy(item, CopyPaste<ElementsView>.FORMAT_OPTIONS_ID);
+			CopyPaste<OptionsExchangeItem>.Copy(item, optionsExchangeItemsKey);
 		}
 
 		#endregion

@@ -22,7 +22,7 @@ namespace ZennoDor.UI
         {
             int num3;
             TreeListNode treeListNode;
-            OptionsExchangeItem optionsExchangeItem = CopyPaste<OptionsExchangeItem>.Paste("");
+            OptionsExchangeItem optionsExchangeItem = CopyPaste<OptionsExchangeItem>.Paste(optionsExchangeItemsKey);
             if (optionsExchangeItem == null)
             {
                 XtraMessageBox.Show(str_CantPaste, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -53,7 +53,7 @@ namespace ZennoDor.UI
                         else
                         {
                             IEnumerable<string> collection = sortedDictionary.Keys;
-                            if (optionsExchangeItem.OptionTabs.Min((string tab) => GlobalSettings.UserRightsChecker.GetSecurityLevel(tab, collection, securityLevels)) >= SecurityLevel.Write)
+                            if (optionsExchangeItem.OptionTabs.Min((string tab) => GlobalSettings.UserRightsChecker.GetSecurityLevel(tab, collection, securityLevels)) >= SecurityLevel.ReadWrite)
                             {
                                 ApplyPastedSettings(elementTreeViewNode, optionsExchangeItem);
                             }
@@ -74,11 +74,11 @@ namespace ZennoDor.UI
             InstalledModule val;
             if (f.Type == SettingsType.GroupCommon)
             {
-                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleType.FullName == f.ModuleTypeFullName);
+                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleInfo.Type.FullName == f.ModuleTypeFullName);
             }
             else if (f.Type == SettingsType.GroupIndividual)
             {
-                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleName == f.ModuleName);
+                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.Name == f.ModuleName);
             }
             else
             {
@@ -97,7 +97,7 @@ namespace ZennoDor.UI
                         return;
                     KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> value = default(KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]>);
                     if (e.ElmComSettings.Settings != null)
-                        value = e.ElmComSettings.Settings.FirstOrDefault((KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> pair) => pair.Key.Type == val.ModuleType && pair.Key.Name == val.ModuleName);
+                        value = e.ElmComSettings.Settings.FirstOrDefault((KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> pair) => pair.Key.Type == val.ModuleInfo.Type && pair.Key.ModuleName == val.ModuleInfo.ModuleName);
                     if (!default(KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]>).Equals(value))
                         e.ElmComSettings.Settings[value.Key] = f.ElementSettings;
                     else
@@ -118,7 +118,7 @@ namespace ZennoDor.UI
                         return;
                     KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> keyValuePair2 = default(KeyValuePair<InstalledModule, IAutoGRAPHSettings[]>);
                     if (e.ElmIndSettings.Settings != null)
-                        keyValuePair2 = e.ElmIndSettings.Settings.FirstOrDefault((KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> pair) => pair.Key.ModuleType == val.ModuleType && pair.Key.ModuleName == val.ModuleName);
+                        keyValuePair2 = e.ElmIndSettings.Settings.FirstOrDefault((KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> pair) => pair.Key.ModuleInfo.Type == val.ModuleInfo.Type && pair.Key.Name == val.Name);
                     if (!default(KeyValuePair<InstalledModule, IAutoGRAPHSettings[]>).Equals(keyValuePair2))
                         e.ElmIndSettings.Settings[keyValuePair2.Key] = f.ElementSettings;
                     else
@@ -142,7 +142,7 @@ namespace ZennoDor.UI
             {
                 ElementTreeViewNode elementTreeViewNode = GetElementNode(current);
                 string[] securityOptName = BuildSecurityInfoMap(elementTreeViewNode).Keys.ToArray<string>();
-                if (GetSecurityLevel(installedModule, securityOptName, optType) < SecurityLevel.Write)
+                if (GetSecurityLevel(installedModule, securityOptName, optType) < SecurityLevel.ReadWrite)
                 {
                     return;
                 }
@@ -247,7 +247,7 @@ namespace ZennoDor.UI
                 isChangePending = true;
                 f.Cancel = true;
             }
-            else if (GetSecurityLevel((InstalledModule)FocusedOptionsNode.iModule, ServerSecurityInfo.Keys.ToArray<string>(), FocusedOptionsNode.Type) < SecurityLevel.Write)
+            else if (GetSecurityLevel((InstalledModule)FocusedOptionsNode.iModule, ServerSecurityInfo.Keys.ToArray<string>(), FocusedOptionsNode.Type) < SecurityLevel.ReadWrite)
             {
                 isChangePending = true;
                 f.Cancel = true;

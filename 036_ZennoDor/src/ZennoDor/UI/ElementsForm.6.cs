@@ -11,6 +11,7 @@ using System.Linq;
 using System.Windows.Forms;
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     public partial class ElementsForm : CustomSetupForm
     {
         private bool SaveNodeSettings(TreeListNode oldNode, bool isDelete, bool skipCacheCopy = false)
@@ -146,7 +147,7 @@ namespace ZennoDor.UI
                             {
                                 if (FocusedOptionsNode.Settings != null && !isDelete)
                                 {
-                                    Dictionary<InstalledModule, IAutoGRAPHSettings[]> arrSetts = FocusedOptionsNode.SettingsOwnerNode.GrpIndSettings.Settings;
+                                    Dictionary<ZennoDor.InstalledModule, IAutoGRAPHSettings[]> arrSetts = FocusedOptionsNode.SettingsOwnerNode.GrpIndSettings.Settings;
 
                                     if (!arrSetts.TryGetValue(module, out IAutoGRAPHSettings[] settingsInDictionary)) settingsInDictionary = null;
 

@@ -12,6 +12,7 @@ using Polenter.Serialization;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     /// <summary>
     ///     Форма информации об элементах
     /// </summary>
@@ -100,9 +101,9 @@ namespace ZennoDor.UI
                                 {
                                     InstalledModule mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
-                                                                                module.fullHandlerClassName ==
+                                                                                module.Name ==
                                                                                 settingsStore.
-                                                                                    storageType);
+                                                                                    ModuleName);
                                     if (mod == null)
                                         continue;
                                     if (settingsStore.NewSettings.Length > 0)
@@ -125,9 +126,9 @@ namespace ZennoDor.UI
                                 {
                                     InstalledModule mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
-                                                                                module.fullHandlerClassName ==
+                                                                                module.ModuleInfo.TypeFullName ==
                                                                                 settingsStore.
-                                                                                    storageType);
+                                                                                    ClassName);
                                     if (mod == null)
                                         continue;
                                     if (settingsStore.NewSettings.Length > 0)
@@ -150,9 +151,9 @@ namespace ZennoDor.UI
                                 {
                                     InstalledModule mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
-                                                                                module.fullHandlerClassName ==
+                                                                                module.Name ==
                                                                                 settingsStore.
-                                                                                    storageType);
+                                                                                    ModuleName);
                                     if (mod == null)
                                         continue;
                                     if (settingsStore.NewSettings.Length > 0)
@@ -175,9 +176,9 @@ namespace ZennoDor.UI
                                 {
                                     InstalledModule mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
-                                                                                module.fullHandlerClassName ==
+                                                                                module.ModuleInfo.TypeFullName ==
                                                                                 settingsStore.
-                                                                                    storageType);
+                                                                                    ClassName);
                                     if (mod == null)
                                         continue;
                                     if (settingsStore.NewSettings.Length > 0)

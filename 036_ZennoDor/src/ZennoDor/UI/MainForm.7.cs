@@ -54,7 +54,7 @@ namespace ZennoDor.UI
             bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
             {
-                AppBootstrap.ConstructorWindow.RefreshSchemeTree();
+                AppBootstrap.ConstructorWindow.SaveSettingsAndRefreshModules();
             }
         }
         internal void NotifyConstructorThree()
@@ -62,7 +62,7 @@ namespace ZennoDor.UI
             bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
             {
-                AppBootstrap.ConstructorWindow.RefreshSchemeLayout();
+                AppBootstrap.ConstructorWindow.LoadSchemeEditors();
             }
         }
         internal void NotifyConstructorFour()
@@ -88,13 +88,13 @@ namespace ZennoDor.UI
         internal void UpdateSchemeItemsState()
         {
             this.discardMenu.Enabled = !AppBootstrap.AppSettings.CurrentScheme.WasModified;
-            this.applyItem.Enabled = (!AppBootstrap.AppSettings.CurrentScheme.WasModified || AppBootstrap.AppSettings.IsCurrentStatesChanged());
+            this.applyItem.Enabled = (!AppBootstrap.AppSettings.CurrentScheme.WasModified || AppBootstrap.AppSettings.HasOnlyDefaultElements());
         }
-        private void UpdateSaveItemState()
+        internal void UpdateSaveItemState()
         {
             this.openSchemeItem.Enabled = AppBootstrap.AppSettings.CurrentScheme.WasModified;
         }
-        private void UpdateOpenItemState()
+        internal void UpdateOpenItemState()
         {
             this.openSchemeMenu.Enabled = !AppBootstrap.AppSettings.CurrentScheme.WasModified;
         }
@@ -355,7 +355,7 @@ namespace ZennoDor.UI
         }
         private void OnLookAndFeelChanged(object sender, EventArgs e)
         {
-            InstalledModuleExtenders.InitializePens((UserLookAndFeel)sender);
+            ZennoDor.UI.Extenders.InstalledModuleExtenders.InitializePens((UserLookAndFeel)sender);
         }
     }
 }

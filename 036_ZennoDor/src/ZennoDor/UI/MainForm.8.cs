@@ -73,7 +73,7 @@ namespace ZennoDor.UI
 
             ShellSettingsStore store = BuildSettings(AppBootstrap.AppSettings, AppBootstrap.AppSettings.SelectedLang,
                 gridLinesCheckItem.Checked ? RightToLeft.Yes : RightToLeft.No, lockLayoutItem.Checked,
-                profileCheckItem.Checked, RecentlyUsedSchemes, AppBootstrap.TranslatorFormSettings);
+                profileCheckItem.Checked, RecentlyUsedSchemes, AppBootstrap.TranslatorOptions);
             AppBootstrap.SaveDesktopFile(AppBootstrap.AppSettings, store);
 
             if (updaterForm is object && updaterForm.HasPendingPackages())
@@ -121,7 +121,7 @@ namespace ZennoDor.UI
                     Visible = translatorVisible
                 };
             }
-            store.pageSettings = AppBootstrap.PageSettings;
+            store.pageSettings = AppBootstrap.PrintPageSettings;
             store.recentlyUsedSchemes = recentlyUsedSchemes;
             return store;
         }
@@ -220,7 +220,7 @@ namespace ZennoDor.UI
                 return true;
             }
             
-            if (roles.Any(rols => rols.Value.CanShowAdminElements))
+            if (roles.Any(BarDelegates.Instance.IsSecurityHidden))
             {
                 XtraMessageBox.Show(ZennoDor.Classes.GlobalSettings.CommonFields.str_NotAllowedAdminRequest,
                     Information, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -9,6 +9,7 @@ using GarraTix;
 using GarraTix.Classes;
 using GarraTix.Extenders;
 using GarraTix.UI;
+using IAutoGRAPHModule = GarraTix.UI.IAutoGRAPHModule;
 using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
@@ -27,9 +28,11 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraWaitForm;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace ZennoDor.UI
 {
+	using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     #region OptionsForm
 
     /// <summary>
@@ -428,7 +431,7 @@ namespace ZennoDor.UI
         private void SaveFormState()
         {
             OptionsStore.formState = WindowState;
-            OptionsStore.formSize = WindowState != FormWindowState.Normal ? RestoreBounds.Size : Size;
+            OptionsStore.formSize = WindowState != System.Windows.Forms.FormWindowState.Normal ? RestoreBounds.Size : Size;
             OptionsStore.leftLayoutWidth = treeLayoutItem.Width;
             OptionsStore.selectedModuleName = null;
             OptionsStore.selectedClassName = null;
@@ -795,7 +798,7 @@ namespace ZennoDor.UI
                 foreach (var control in controls.Where(item => item != null))
                 {
                     var minimumSecurityLevel = iModule.GetMinimumSecurityLevel(roles, SelectedElementType, node.Type, control.GetType());
-                    control.Enabled = minimumSecurityLevel == SecurityLevel.Full;
+                    control.Enabled = minimumSecurityLevel == SecurityLevel.FullAccess;
                     if (minimumSecurityLevel <= 0)
                     {
                         continue;

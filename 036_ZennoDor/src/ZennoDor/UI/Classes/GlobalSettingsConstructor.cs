@@ -18,6 +18,8 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
+using IGeoFenceSelector = GarraTix.IGeoFenceSelector;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 
 namespace ZennoDor.UI.Classes
 {
@@ -238,7 +240,7 @@ namespace ZennoDor.UI.Classes
                     newDock.Options.FloatOnDblClick = false;
                     newDock.Options.ShowMaximizeButton = false;
                     newDock.TabsPosition = TabsPosition.Top;
-                    sp.ComponentHolder = AppBootstrap.MainWindow.AddComponentHolder(sp, 0);
+                    sp.ComponentHolder = AppBootstrap.MainWindow.CreatePanelMenuItem(sp, 0);
                     dockPanel.Paint += AppBootstrap.PaintDockPanel;
                 }
             }
@@ -609,7 +611,7 @@ namespace ZennoDor.UI.Classes
         {
             if (AppBootstrap.MainWindow.ClassicControlHost != null)
             {
-                AppBootstrap.MainWindow.LineControlRemove();
+                AppBootstrap.MainWindow.BuildModuleBars();
                 AppBootstrap.MainWindow.restoreClassicMenu();
             }
         }

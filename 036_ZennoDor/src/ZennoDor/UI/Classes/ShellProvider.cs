@@ -30,6 +30,12 @@ using DryIoc;
 using KML;
 using Polenter.Serialization;
 using IProxyProvider = GarraTix.UI.IProxyProvider;
+using ViewerProvider = ZennoDor.UI.Classes.ModuleProviders.ViewerProvider;
+using TechControlProvider = ZennoDor.UI.Classes.ModuleProviders.TechControlProvider;
+using DeviceSelectorProvider = ZennoDor.UI.Classes.ModuleProviders.DeviceSelectorProvider;
+using PropertiesRegistryProvider = ZennoDor.UI.Classes.ModuleProviders.PropertiesRegistryProvider;
+using DeviceDataHandlerProvider = ZennoDor.UI.Classes.ModuleProviders.DeviceDataHandlerProvider;
+using TripsSelectorProvider = ZennoDor.UI.Classes.ModuleProviders.TripsSelectorProvider;
 using ISignalModuleMap = GarraTix.UI.ISignalModuleMap;
 using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 using IViewer = GarraTix.IViewer;
@@ -221,7 +227,7 @@ namespace ZennoDor.UI.Classes
         public void ShowSetupForm(ElementType element, Guid guid)
         {
             if (AppBootstrap.CustomSetupWindow == null)
-                AppBootstrap.MainWindow.ShowSetupForm(AppBootstrap.MainWindow, element, guid, null);
+                AppBootstrap.MainWindow.ShowElementForm(AppBootstrap.MainWindow, element, guid, null);
         }
 
         public ModuleControl[] GetMyPanels()
@@ -546,6 +552,7 @@ namespace ZennoDor.UI.Classes
         public override void InitializeModuleProviders()
         {
             base.InitializeModuleProviders();
+            var iModule = (InstalledModule)this.iModule;
             Viewers = new ViewersPlayerProvider(this, iModule);
             DevicesProvider = new DevicesProvider(this, iModule);
             Viewer = new ViewerProvider(this, iModule);
@@ -636,7 +643,7 @@ namespace ZennoDor.UI.Classes
                 foreach (InstalledModule iModule in settings.installedModules)
                     try
                     {
-                        (iModule.Module as IAutoGRAPHModule).ServerLog((GarraTix.UI.IZennoDor)iModule.CreateShellProvider(this), serverLog, hostSetting, this.iModule.GUID);
+                        (iModule.Module as GarraTix.UI.IAutoGRAPHModule).ServerLog((GarraTix.UI.IZennoDor)iModule.CreateShellProvider(this), serverLog, hostSetting, this.iModule.GUID);
                     }
                     catch (Exception e)
                     {
@@ -648,12 +655,12 @@ namespace ZennoDor.UI.Classes
 
         public string GetCurrentDeviceInfo(Guid currDeviceGuid)
         {
-            var info = this.GetElementNodeInfo(ElementType.Element, currDeviceGuid);
+            var info = ((GarraTix.IZennoDor)this).GetElementNodeInfo(ElementType.Element, currDeviceGuid);
             if (info == null)
                 return null;
             var regProp = new RegistryProperty("Установленный драйвер");
             this.PropertiesRegistry.GetProps(ElementType.Element, currDeviceGuid, false, new RegistryProperty[] { regProp });
-            var devSn = this.GetSerialNumber(currDeviceGuid);
+            var devSn = ((GarraTix.IZennoDor)this).GetSerialNumber(currDeviceGuid);
             string replaced = (devSn.GetValueOrDefault() == 0 ? "(нет в регистре)" : devSn.Value.ToString());
             string driver = string.Format("Текущий драйвер для устройства {0}: {1}", info.Name, regProp.value?.ToString());
             return replaced + " " + driver;

@@ -4,6 +4,7 @@ using GarraTix.UI.ModuleProviders;
 using ZennoDor.Classes.ModuleProviders;
 using System;
 using System.Linq;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 
 namespace ZennoDor.UI.Classes.ModuleProviders;
 
@@ -40,7 +41,7 @@ public class OleServerProvider : ModuleProvider, IOleServerProvider
 
     public void OnEndFieldsComputing()
     {
-        AppBootstrap.PendingEvents.Enqueue(AppBootstrap.FieldsComputingEnded);
+        AppBootstrap.PendingEvents.Enqueue(AppBootstrap.StateChanged);
         AppBootstrap.RaiseQueuedEvents();
     }
 
@@ -56,5 +57,29 @@ public class OleServerProvider : ModuleProvider, IOleServerProvider
                 ((IDeviceDataHandler)installedModule.Module).AddClassicDataEntries2(installedModule.CreateShellProvider(base.Shell), table, type, arrays, stArr, filterByStatus);
             }
         }, typeof(IOLEServer));
+    }
+
+    /// <summary>
+    /// The online information of a device, from the device data handler.
+    /// </summary>
+    public OnlineInfo[] GetOnlineInfoArray(Guid guid)
+    {
+        return Shell.InCrossWorking(() =>
+        {
+            var handler = AppBootstrap.AppSettings.installedModules.FirstOrDefault(m => typeof(IDeviceDataHandler).IsAssignableFrom(m.ModuleInfo.Type));
+            return handler != null ? ((IDeviceDataHandler)handler.Module).GetOnlineInfoArray(handler.CreateShellProvider(Shell), guid) : null;
+        }, typeof(GarraTix.UI.IOLEServer));
+    }
+
+    /// <summary>
+    /// The name of a parameter given by its alias, from the device data handler.
+    /// </summary>
+    public string GetParameterNameByAlias(DataArrays arrays, string alias)
+    {
+        return Shell.InCrossWorking(() =>
+        {
+            var handler = AppBootstrap.AppSettings.installedModules.FirstOrDefault(m => typeof(IDeviceDataHandler).IsAssignableFrom(m.ModuleInfo.Type));
+            return handler != null ? ((IDeviceDataHandler)handler.Module).GetParameterNameByAlias(arrays, alias) : null;
+        }, typeof(GarraTix.UI.IOLEServer));
     }
 }

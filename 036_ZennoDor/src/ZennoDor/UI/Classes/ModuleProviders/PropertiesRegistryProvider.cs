@@ -44,15 +44,15 @@ public class PropertiesRegistryProvider : ZennoDor.Classes.ModuleProviders.Prope
         }
     }
 
-    protected override void SetSchemeModifiedFlag(Dictionary<InstalledModule, string> exceptions)
+    protected override void SetSchemeModifiedFlag(Dictionary<ZennoDor.InstalledModule, string> exceptions)
     {
         AppBootstrap.RefreshMainFormState();
-        string text = CommonFields.str_ThereAreExceptions;
+        string text = ZennoDor.Classes.GlobalSettings.CommonFields.str_ThereAreExceptions;
         if (exceptions.Count <= 0)
         {
             return;
         }
-        foreach (KeyValuePair<InstalledModule, string> exception in exceptions)
+        foreach (KeyValuePair<ZennoDor.InstalledModule, string> exception in exceptions)
         {
             text = string.Concat(text, Environment.NewLine, exception.Key.Caption, " :: ", exception.Value);
         }

@@ -8,6 +8,8 @@ using System.Drawing;
 using DevExpress.XtraGrid.Columns;
 using ZennoDor.UI.Modules.TripsSelector;
 using GarraTix;
+using ColumnsPresets = ZennoDor.Modules.TripsSelector.ColumnsPresets;
+using ApplyPresets = ZennoDor.Modules.TripsSelector.ApplyPresets;
 using GarraTix.UI.Extenders;
 using ZennoDor.Modules.StagesViewer;
 using System.Linq;
