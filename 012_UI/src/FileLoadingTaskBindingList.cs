@@ -10,7 +10,7 @@ using System.ComponentModel;
 /// RequestRestoreTask are moved onto the invoker's thread; every other event reaches subscribers on
 /// whatever thread the provider raised it.
 /// </summary>
-internal class FileLoadingTaskBindingList : IFileLoadingTaskProvider, IFileLoadingNotifier, IDisposable
+internal class FileLoadingTaskProviderEventWrapper : IFileLoadingTaskProvider, IFileLoadingNotifier, IDisposable
 {
 	private readonly IFileLoadingTaskProvider _provider;
 	private readonly ISynchronizeInvoke _invoker;
@@ -106,7 +106,7 @@ internal class FileLoadingTaskBindingList : IFileLoadingTaskProvider, IFileLoadi
 	/// Both arguments are required; the provider's events are subscribed here for the wrapper's
 	/// whole lifetime.
 	/// </summary>
-	public FileLoadingTaskBindingList(IFileLoadingTaskProvider provider, ISynchronizeInvoke invoker)
+	public FileLoadingTaskProviderEventWrapper(IFileLoadingTaskProvider provider, ISynchronizeInvoke invoker)
 	{
 		if (provider == null)
 			throw new ArgumentNullException(nameof(provider));

@@ -16,6 +16,8 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 		Canceled = 16,
 		Failed = 32,
 		Error = 64,
+		// a task that has ended, however it ended (DownloadsQueueForm shows it no cancel button; a pool that has ended is not cancelled again)
+		Stopped = Completed | Canceled | Failed | Error,
 	}
 
 	/// <summary>What a loading task (or a pool of them) reports while it loads files.</summary>
