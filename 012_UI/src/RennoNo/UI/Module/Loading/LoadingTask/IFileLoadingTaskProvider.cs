@@ -5,7 +5,7 @@ using System.ComponentModel;
 namespace RennoNo.UI.Module.Loading.LoadingTask
 {
 	/// <summary>
-	/// The queue of file loading tasks (FileLoadingTaskCollection; FileLoadingTaskBindingList hands it on to the UI
+	/// The queue of file loading tasks (FileLoadingTaskCollection; FileLoadingTaskProviderEventWrapper hands it on to the UI
 	/// thread), written from its implementers and callers: a bindable list of the tasks that adds, cancels and
 	/// snapshots them, the attempts a request gets, whether a user's task runs, the devices being received, and the
 	/// tasks' events.
