@@ -14,8 +14,8 @@ namespace Tests.PluginCores9
             var group = new GroupOrElementInfo(GroupNodeType.Group, "Buses", null);
             var items = new Dictionary<int, GroupOrElementInfo> { [5] = new GroupOrElementInfo(GroupNodeType.Element, "Bus 12", group) };
 
-            var online = new DeviceItem(unchecked((int)0x80000005), items);
-            var unknown = new DeviceItem(7, items);
+            var online = new AlnoVik.DeviceItem(unchecked((int)0x80000005), items);
+            var unknown = new AlnoVik.DeviceItem(7, items);
 
             Assert.Equal(5, online.ID);
             Assert.True(online.State);
