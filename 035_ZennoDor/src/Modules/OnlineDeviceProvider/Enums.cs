@@ -14,7 +14,13 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
   {
     None,
     Loading,
-    Failed
+    Failed,
+    // the names 036's loaders and device rows give the same states: a download under way, none, a device row waiting
+    Command = Loading,
+    Empty = None,
+    WaitingConnect = Loading,
+    // the loader's failure as its host view shows it (036's OnlineDeviceProviderServer)
+    Exception = Failed,
   }
 
   public enum ViewMode
