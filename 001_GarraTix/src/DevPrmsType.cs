@@ -95,5 +95,7 @@ namespace GarraTix
 		StageFromToZeroPoint = stage,
 		// the stages' parameters, as the stages viewer's export names them
 		Stage = stage,
+		// all lists, as the stages viewer's column presets name them
+		ALL = All,
 	}
 }

@@ -29,5 +29,7 @@ namespace GarraTix
 		BIG_16 = ImageList16x16,
 		// the device icons of the values indicator's tree
 		DeviceIcon16x16 = ImageList16x16,
+		// the small images, as the stages viewer's column presets name them
+		SMALL = Small,
 	}
 }

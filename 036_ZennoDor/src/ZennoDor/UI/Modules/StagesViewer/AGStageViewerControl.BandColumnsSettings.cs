@@ -107,7 +107,7 @@ namespace ZennoDor.UI.Modules.StagesViewer {
         }
 
         private void RenamePreset(Guid id, StoreMultiCaption name) {
-            PresetItem preset = Presets.FirstOrDefault((i) => i.Id == id);
+            PresetItem preset = Presets.FirstOrDefault((i) => i.PresetGuid == id);
             if (preset != null) {
                 preset.Description = name;
                 var settings = Shell.GetMySettings(SettingsType.ADMIN, ElementType.OBJECT, Guid.Empty, InheritType.PARENT);
@@ -128,7 +128,7 @@ namespace ZennoDor.UI.Modules.StagesViewer {
         }
 
         private void DeletePreset(Guid id) {
-            PresetItem preset = Presets.FirstOrDefault((i) => i.Id == id);
+            PresetItem preset = Presets.FirstOrDefault((i) => i.PresetGuid == id);
             if (preset != null) {
                 Presets.Remove(preset);
                 var settings = Shell.GetMySettings(SettingsType.ADMIN, ElementType.OBJECT, Guid.Empty, InheritType.PARENT);
@@ -149,7 +149,7 @@ namespace ZennoDor.UI.Modules.StagesViewer {
         }
 
         private void LoadPreset(Guid id) {
-            PresetItem preset = Presets.FirstOrDefault((i) => i.Id == id);
+            PresetItem preset = Presets.FirstOrDefault((i) => i.PresetGuid == id);
             if (preset == null) {
                 return;
             }
