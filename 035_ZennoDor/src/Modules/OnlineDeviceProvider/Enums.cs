@@ -32,6 +32,9 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
   public enum ViewMode
   {
     LeftToRight,
-    Tabbed
+    Tabbed,
+    // the names 036's panel gives them: every server's view side by side in one scrolling page, or one tab a server
+    MultipleTabs = LeftToRight,
+    OneTab = Tabbed,
   }
 }

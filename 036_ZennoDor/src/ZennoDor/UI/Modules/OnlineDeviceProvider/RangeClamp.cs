@@ -13,6 +13,10 @@ using GarraTix;
 /// </summary>
 internal static class RangeClamp
 {
+    /// <summary>A setting's value kept within its bounds (the module's settings check: a bound not given is none).</summary>
+    internal static int mqg(int value, int? min, int? max)
+        => min.HasValue && value < min.Value ? min.Value : max.HasValue && value > max.Value ? max.Value : value;
+
     /// <param name="device">The device (its serial number and password; the request's tag).</param>
     /// <param name="loader">The server's loader that makes the request.</param>
     /// <param name="dataFolder">The program's data folder.</param>
