@@ -158,9 +158,9 @@ namespace ZennoDor.UI
                     continue;
 
                 XtraTabPage tabPage = new XtraTabPage();
-                tabPage.Tag = new ControlSettingsPair(control, settingsType, settingsGroupIndex, elementSettingsGroupIndex);
+                tabPage.Tag = new ControlSettingsPair(control, settingsType);
                 control.Font = ZennoDor.UI.Classes.GlobalSettings.Instance.tabPageFont;
-                tabPage.Text = control.Title;
+                tabPage.Text = control.Text;
 
                 yield return tabPage;
             }
@@ -209,7 +209,7 @@ namespace ZennoDor.UI
                     if (CurrentSettings?.GetType() != settingsClass)
                         CurrentSettings = null;
 
-                    control.GetSettings(option.iModule.GetShellProvider(SelectedElementType), settings, SelectedElementType, element.ID, CurrentSettings);
+                    control.GetSettings(((InstalledModule)option.iModule).GetShellProvider(SelectedElementType), settings, SelectedElementType, element.ID, CurrentSettings);
                     control.bs.DataSource = settings;
                     control.Dock = DockStyle.Fill;
                     control.RightToLeft = RightToLeft;
