@@ -97,5 +97,22 @@ namespace ZennoDor.UI
                     node.GrpIndSettings.addSettings(module, settings, -1);
             }
         }
+
+        /// <summary>
+        /// The name a new group or element gets: its kind's caption (GetGroupCaption), numbered from 2 when a node beside
+        /// it already has that name (as the administrative window numbers a new role).
+        /// </summary>
+        private string addGroupName(DevExpress.XtraTreeList.Nodes.TreeListNode parentNode, GroupNodeType type)
+        {
+            string caption = GetGroupCaption(type);
+            var siblings = parentNode != null ? parentNode.Nodes : elementTree.Nodes;
+            var taken = new System.Collections.Generic.HashSet<string>(siblings
+                .Select(n => GetElementNode(n)?.Name)
+                .Where(name => name != null));
+            string result = caption;
+            for (int number = 2; taken.Contains(result); number++)
+                result = caption + number.ToString();
+            return result;
+        }
     }
 }
