@@ -123,7 +123,7 @@ namespace ZennoDor.UI
 
             SortedDictionary<string, ServerSecurityInfo> ret = new SortedDictionary<string, ServerSecurityInfo>();
 
-            ZennoDor.UI.Classes.InstalledModule[] Config = AppBootstrap.AppSettings.installedModules.Where(x => x.CatCode == ModuleCategories.GeneralInterfaceProvider).Cast<ZennoDor.UI.Classes.InstalledModule>().ToArray();
+            ZennoDor.UI.Classes.InstalledModule[] Config = AppBootstrap.AppSettings.installedModules.Where(m => m.Module is GarraTix.IDeviceDataBase).Cast<ZennoDor.UI.Classes.InstalledModule>().ToArray();
 
             if (node != null)
             {

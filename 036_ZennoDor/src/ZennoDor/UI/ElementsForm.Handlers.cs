@@ -114,5 +114,16 @@ namespace ZennoDor.UI
                 result = caption + number.ToString();
             return result;
         }
+
+        /// <summary>
+        /// A group with no elements under it has no devices whose rights restrict it: it is judged by the user's own
+        /// roles (those Administration.IsFullAccess reads when given none).
+        /// </summary>
+        private void CompleteSecurityInfo(ref System.Collections.Generic.SortedDictionary<string, ServerSecurityInfo> securityInfo)
+        {
+            foreach (var role in global::AppBootstrap.AppSettings.getRoles())
+                if (!securityInfo.ContainsKey(role.Key))
+                    securityInfo.Add(role.Key, role.Value);
+        }
     }
 }
