@@ -72,5 +72,7 @@ namespace GarraTix
 		RefreshUserInterface = SelectedPeriod,
 		// the values at the current position (the values indicator refreshes them without rebuilding its tree)
 		CURRENT_VALUES = Values,
+		// the devices the data base may read changed (036's data base provider; its 037 twin names it DbChanged)
+		DeviceAccess = DbChanged,
 	}
 }

@@ -41,6 +41,8 @@ namespace GarraTix
 		CloudSource,
 		CloudJson,
 		CloudRoute,
+		// the data of one element (device) of the scheme, as 023's monitor and 071's rule checker load it
+		Element,
 		// the same value as 053's cache processor names it (a source with a database guid)
 		Database = DataBase,
 		// the values indicator's "any type" choice: the settings' default, no type asked for
