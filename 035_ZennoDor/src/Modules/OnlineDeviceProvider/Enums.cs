@@ -7,14 +7,26 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
   {
     None,
     Server,
-    Folder
+    Folder,
+    // the names 036's option sheet and settings import give them: the server on this machine as the factory set it
+    // (the default), the remote hosts listed, the scheme's own data folder
+    LocalHostFactory = None,
+    RemoteHost = Server,
+    RemotePoint = Server,
+    LocalHostControlCenterSpecified = Folder,
   }
 
   public enum LoaderState
   {
     None,
     Loading,
-    Failed
+    Failed,
+    // the names 036's loaders and device rows give the same states: a download under way, none, a device row waiting
+    Command = Loading,
+    Empty = None,
+    WaitingConnect = Loading,
+    // the loader's failure as its host view shows it (036's OnlineDeviceProviderServer)
+    Exception = Failed,
   }
 
   public enum ViewMode

@@ -817,6 +817,13 @@ namespace ZennoDor.UI.Properties {
             }
         }
 
+        public static System.Drawing.Bitmap xdk {
+            get {
+                object obj = ResourceManager.GetObject("xdk", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         public static System.Drawing.Bitmap xee {
             get {
                 object obj = ResourceManager.GetObject("xee", resourceCulture);
@@ -1177,6 +1184,13 @@ namespace ZennoDor.UI.Properties {
         public static DevExpress.Utils.Svg.SvgImage xjm {
             get {
                 object obj = ResourceManager.GetObject("xjm", resourceCulture);
+                return ((DevExpress.Utils.Svg.SvgImage)(obj));
+            }
+        }
+
+        public static DevExpress.Utils.Svg.SvgImage xem {
+            get {
+                object obj = ResourceManager.GetObject("xem", resourceCulture);
                 return ((DevExpress.Utils.Svg.SvgImage)(obj));
             }
         }
