@@ -242,10 +242,10 @@ public partial class AdministrativeForm : CustomSetupForm {
 		}
 
 		AppBootstrap.AppSettings.progressBar.Max = 0;
-		AppBootstrap.AppSettings.progressBar.Text = GlobalSettings.CommonFields.str_Ready;
+		AppBootstrap.AppSettings.progressBar.Text = ZennoDor.Classes.GlobalSettings.CommonFields.str_Ready;
 		if (!autosaveCheck.Checked || !AppBootstrap.AppSettings.CurrentScheme.WasModified)
 			return false;
-		AppBootstrap.AppSettings.progressBar.Text = GlobalSettings.CommonFields.str_Saving;
+		AppBootstrap.AppSettings.progressBar.Text = ZennoDor.Classes.GlobalSettings.CommonFields.str_Saving;
 		loadWorker.RunWorkerAsync();
 		return true;
 	}

@@ -145,7 +145,7 @@ namespace ZennoDor.UI
 
         private void OnFormLoad(object sender, EventArgs e)
         {
-            captionLabel.Text = GlobalSettings.CommonFields.str_NoOptions;
+            captionLabel.Text = ZennoDor.Classes.GlobalSettings.CommonFields.str_NoOptions;
 
             if (!OptionsStore.formSize.IsEmpty)
             {

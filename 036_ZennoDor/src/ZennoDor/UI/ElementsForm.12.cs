@@ -219,7 +219,7 @@ namespace ZennoDor.UI
 
 		private static int? GetSerialNumber(ElementTreeViewNode node)
 		{
-			InstalledModule module = AppBootstrap.AppSettings.serialNumberSelectorModule;
+			var module = AppBootstrap.AppSettings.serialNumberSelectorModule;
 			if (module != null && node.Type == GroupNodeType.Element)
 			{
 				if (node.ElmComSettings.Settings.TryGetValue(module.ModuleInfo, out IAutoGRAPHSettings[] settings))

@@ -64,7 +64,7 @@ namespace ZennoDor.UI
             }
             catch (Exception ex)
             {
-                GlobalSettings.LogError(str_CantPaste, ex);
+                ZennoDor.Classes.GlobalSettings.LogError(str_CantPaste, ex);
                 XtraMessageBox.Show(str_CantPaste, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }

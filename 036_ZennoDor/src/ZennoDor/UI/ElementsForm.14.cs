@@ -15,7 +15,7 @@ namespace ZennoDor.UI
 
 		private GarraTix.MainImageProps FindMainImage(GarraTix.ElementType type, Guid elementID)
 		{
-			InstalledModule mainImageSelectorModule = AppBootstrap.AppSettings.mainImageSelectorModule;
+			var mainImageSelectorModule = AppBootstrap.AppSettings.mainImageSelectorModule;
 			if (mainImageSelectorModule != null)
 			{
 				bool inherited;

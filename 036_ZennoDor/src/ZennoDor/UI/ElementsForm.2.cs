@@ -153,7 +153,7 @@ namespace ZennoDor.UI
 
 			ElementTreeViewNode focusedElementNode = GetElementNode(elementTree.FocusedNode);
 
-			GetModuleOptionsResult optionsResult = InstalledModuleExtenders.getOptionsTree(
+			GetModuleOptionsResult optionsResult = ZennoDor.Extenders.InstalledModuleExtenders.getOptionsTree(
 				AppBootstrap.AppSettings.GetModulesIncludesAutoAdded(), type, null,
 				nodesById, OptionsStore, focusedElementNode
 			);

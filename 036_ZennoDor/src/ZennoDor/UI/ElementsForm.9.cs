@@ -99,7 +99,7 @@ namespace ZennoDor.UI
                             {
                                 foreach (var settingsStore in elementSettingsStore.ElmIndSettings)
                                 {
-                                    InstalledModule mod =
+                                    var mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
                                                                                 module.Name ==
                                                                                 settingsStore.
@@ -124,7 +124,7 @@ namespace ZennoDor.UI
                             {
                                 foreach (var settingsStore in elementSettingsStore.ElmComSettings)
                                 {
-                                    InstalledModule mod =
+                                    var mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
                                                                                 module.ModuleInfo.TypeFullName ==
                                                                                 settingsStore.
@@ -149,7 +149,7 @@ namespace ZennoDor.UI
                             {
                                 foreach (var settingsStore in elementSettingsStore.GrpIndSettings)
                                 {
-                                    InstalledModule mod =
+                                    var mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
                                                                                 module.Name ==
                                                                                 settingsStore.
@@ -174,7 +174,7 @@ namespace ZennoDor.UI
                             {
                                 foreach (var settingsStore in elementSettingsStore.GrpComSettings)
                                 {
-                                    InstalledModule mod =
+                                    var mod =
                                         AppBootstrap.AppSettings.installedModules.FirstOrDefault(module =>
                                                                                 module.ModuleInfo.TypeFullName ==
                                                                                 settingsStore.

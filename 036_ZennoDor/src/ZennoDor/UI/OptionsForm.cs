@@ -1000,7 +1000,7 @@ namespace ZennoDor.UI
                     break;
             }
 
-            if (InstalledModuleExtenders.settingsEquals(editedNode.Settings, currentGroupSettings) == false)
+            if (ZennoDor.Extenders.InstalledModuleExtenders.settingsEquals(editedNode.Settings, currentGroupSettings) == false)
             {
                 editedNode.Modified = true;
             }

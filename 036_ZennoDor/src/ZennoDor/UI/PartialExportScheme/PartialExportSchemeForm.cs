@@ -172,7 +172,7 @@ namespace ZennoDor.UI.PartialExportScheme
 
             Dictionary<Guid, ElementTreeViewNode> nodesById = nodes.ToDictionary(n => n.ID);
             GarraTix.Extenders.ImageCollection moduleImages = AppBootstrap.AppSettings.GetModuleImages(tree.ElementType)[1];
-            GarraTix.Extenders.ImageCollection images = moduleImages != null ? OtherExtenders.createCopy(moduleImages) : null;
+            GarraTix.Extenders.ImageCollection images = moduleImages != null ? ZennoDor.UI.Extenders.OtherExtenders.createCopy(moduleImages) : null;
             ElementTreeViewNode.SetImageIndexes(nodes, tree.ElementType,
                 (elementType, id) => GetMainImageProps(nodesById, elementType, id), images);
             tree.SelectImageList = GraphicsExtenders.ToDEImageCollection(images);
@@ -189,7 +189,7 @@ namespace ZennoDor.UI.PartialExportScheme
             if (AppBootstrap.AppSettings.mainImageSelectorModule == null) return null;
 
             bool inherited;
-            IAutoGRAPHSettings[] settings = InstalledModuleExtenders.getGroupableCommonSettings(
+            IAutoGRAPHSettings[] settings = ZennoDor.Extenders.InstalledModuleExtenders.getGroupableCommonSettings(
                 AppBootstrap.AppSettings.mainImageSelectorModule, id, InheritType.Inherited, null, nodesById, true,
                 out inherited);
             if (settings == null || settings.Length < 1) return null;
