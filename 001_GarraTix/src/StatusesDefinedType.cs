@@ -167,6 +167,15 @@ namespace GarraTix
 		// statuses defined by a tank's sensor zones and by signal levels (004's last-online items)
 		DefinedTank,
 		DefinedSignal,
+		// how 066's last-position items show a status parameter (its value, its status, or both), and statuses the system defines (geofence icons)
+		WithStatusOrDefault,
+		WithStatusIndication,
+		WithStatus,
+		WithStatusOrDefaultIcon,
+		StatusOrDefault,
+		Status,
+		WithCommands,
+		System,
 
 		// the same values under the names some callers use (new values go above these)
 		none = None,

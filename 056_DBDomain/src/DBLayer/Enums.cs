@@ -211,6 +211,8 @@ namespace DBLayer
 		Organization = 0,
 		Group = 1,
 		Object = 2,
+		// a car is an object of the tree (066's JCarInfo)
+		Car = Object,
 	}
 	public enum MRuleActionData
 	{
@@ -589,6 +591,10 @@ namespace DBLayer
 		DeleteTask = TaskDelete, DeleteTaskGroup = TaskGDelete,
 		// the right on the map layers (004's Cache), which no value held before
 		ChangeMaps = 0x30d43,
+		// the rights on map notes (066's JMapNoteItem.Load): all notes, an organisation's notes, the owned ones
+		MAPNOTES_GLOBAL_READ_WRITE = 0x30d44,
+		MAPNOTES_GLOBAL_READ_WRITE_FORORG = 0x30d45,
+		MAPNOTES_GLOBAL_READ_OWNED_FORORG = 0x30d46,
 	}
 	public enum RuleParamCondition
 	{

@@ -4,7 +4,6 @@ using GarraTix;
 using GarraTix.Classes;
 using AutoGRAPH.Extensions;
 using DBLayer;
-using Map.Extensions.Caches;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using Shared;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Map.Extensions.Extenders;
 using AutoGRAPH.Extensions;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using DBLayer;
 using DBLayer.Extenders;
 using DBLayer.Interfaces;

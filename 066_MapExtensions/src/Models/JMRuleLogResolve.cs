@@ -1,10 +1,7 @@
 using AutoGRAPH.Extensions;
-using ZennoDor.ObjectModels;
 using DBLayer;
 using DBLayer.Extenders;
 using IxdeLin;
-using static ZennoDor.Modules.DeviceDataHandler.ReportExtenders;
-using static AutoGRAPH.Extensions.Extenders.OtherExtenders;
 
 namespace Map.Extensions.Models
 {
