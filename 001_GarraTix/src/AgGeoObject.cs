@@ -8,6 +8,8 @@ namespace GarraTix
 	public abstract class AgGeoObject
 	{
 		public AgGeoObjectPoint[] Points { get; set; }
+		/// <summary>The shape, from the class (066's FilterByGeo takes polygons only).</summary>
+		public GeoObjectType Type => this is AgGeoObjectPolygon ? GeoObjectType.Polygon : this is AgGeoObjectCircle ? GeoObjectType.Circle : GeoObjectType.Polyline;
 
 		protected static AgGeoObjectPoint[] ToPoints(IEnumerable<KMLSinglePoint> points)
 		{

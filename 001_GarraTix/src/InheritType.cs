@@ -42,6 +42,8 @@ namespace GarraTix
 		FromTop,
 		// 004's settings refresh: the settings as the tree gives them (own or inherited)
 		Normal,
+		// 066's map settings: the node's own settings, its parents read next by the caller
+		FromUpper,
 
 		// the same values under the names some callers use: the element's own settings only (new values go above these)
 		CurrentOnly = Individual,

@@ -1,3 +1,4 @@
+using System.Linq;
 using AddressBaseAga2;
 using GarraTix;
 using NLog;
@@ -48,6 +49,14 @@ namespace AutoGRAPH.Extensions
                 return new GetAddressResult(addrBase.SearchAddressByLocation(lat, lng, maxDistance, out _,
                         out var nearestSquareDistanceSq), nearestSquareDistanceSq);
             }
+        }
+
+        /// <summary>An address as one line: street, house, and the city when asked (066's rule journal, routing).</summary>
+        public static string ToAddressString(this ResultFindAddress a, ILocale locale, bool withCity = false)
+        {
+            if (a == null)
+                return "";
+            return string.Join(", ", new[] { a.Street, a.House, withCity ? a.City : null }.Where(p => !string.IsNullOrEmpty(p)));
         }
     }
 }

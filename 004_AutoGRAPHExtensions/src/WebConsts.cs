@@ -15,6 +15,9 @@ namespace AutoGRAPH.Extensions
 
         public static readonly Dictionary<string, string> MAP_NAMES = new Dictionary<string, string>();
 
+        /// <summary>The sound files the web client may play (066's GetSoundFiles lists them by extension, lower case).</summary>
+        public static readonly string[] SOUND_ALLOWED_EXT = { ".wav", ".mp3", ".ogg" };
+
         /// <summary>The reports built into the server, listed before the report files; none ship with the code.</summary>
         public static readonly DBLayer.Interfaces.ReportFileItem[] PredefinedReports = new DBLayer.Interfaces.ReportFileItem[0];
 

@@ -77,6 +77,10 @@ namespace Shared
         Web = 0,
         AppAndroid = 1,
         AppiOS = 2
+        ,
+        // the names 066's ParseClientType uses
+        Android = AppAndroid,
+        Ios = AppiOS
     }
 
     public interface IPerformanceCountersWeb : IPerformanceCountersCommon

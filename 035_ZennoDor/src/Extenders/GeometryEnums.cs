@@ -19,6 +19,9 @@ namespace ZennoDor.Extenders
     INSIDE,
     OUTSIDE,
     BOUNDARY
+    ,
+    // the name 066's FilterByGeo uses
+    Outside = OUTSIDE
   }
 
   /// <summary>

@@ -105,6 +105,10 @@ namespace DBLayer
 		OK = 1,
 		Warn = 2,
 		Fail = 3,
+		// the names 066's state thresholds give them: fresh data, old, very old
+		New = OK,
+		Old = Warn,
+		VeryOld = Fail,
 	}
 	[System.Flags]
 	public enum CarListFlags
