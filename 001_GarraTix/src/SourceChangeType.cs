@@ -70,9 +70,9 @@ namespace GarraTix
 		User = SourceChangeByUser,
 		// the time span selector's period changed: the viewers show the new one
 		RefreshUserInterface = SelectedPeriod,
-		// the values at the current position (the values indicator refreshes them without rebuilding its tree)
-		CURRENT_VALUES = Values,
 		// the devices the data base may read changed (036's data base provider; its 037 twin names it DbChanged)
 		DeviceAccess = DbChanged,
+		// the values at the current position (the values indicator refreshes them without rebuilding its tree)
+		CURRENT_VALUES = Values,
 	}
 }
