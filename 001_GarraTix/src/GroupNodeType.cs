@@ -68,5 +68,7 @@ namespace GarraTix
 		BottomNode = Element,
 		// an element, whose own (element) settings 036's element editor edits
 		ElementSettings = Element,
+		// a node that is neither a group nor an element: 036's element editor leaves its image to the tree
+		State = None,
 	}
 }

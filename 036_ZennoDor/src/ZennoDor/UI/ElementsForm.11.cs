@@ -188,7 +188,7 @@ namespace ZennoDor.UI {
 
 		private void ApplyAreaProperties(ElementTreeViewNode set) {
 			try {
-				var area = ProcessedAreaCalculationHybrid.CalculateSquarePerimeter(set.GeoCache.GetKMLObject(GlobalSettings.emplyGuidScheme));
+				var area = ProcessedAreaCalculationHybrid.CalculateSquarePerimeter(set.GeoCache.GetKMLObject());
 				if (area.Item1 != 0 || area.Item2 != 0) {
 					AppBootstrap.AppSettings.SetAreaProps(ElementType.Geofences, set.ID, ElementType.Geofences, area, true, new DateTime());
 				}

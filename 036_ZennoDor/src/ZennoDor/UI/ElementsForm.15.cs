@@ -80,7 +80,7 @@ namespace ZennoDor.UI
 
             RegistryProperty registryProperty = new RegistryProperty("Number");
             RegistryProperty registryProperty2 = new RegistryProperty("Identifier");
-            global::AppBootstrap.AppSettings.GetProps(this.SelectedElementType, groupTreeNode.ID, this.SelectedElementType, readOnly: false, new RegistryProperty[2] { registryProperty, registryProperty2 }, default(DateTime));
+            global::AppBootstrap.AppSettings.GetProps(this.SelectedElementType, groupTreeNode.ID, this.SelectedElementType, allInheritedProps: false, new RegistryProperty[2] { registryProperty, registryProperty2 }, default(DateTime));
 
             if (string.IsNullOrEmpty(groupTreeNode.Number))
             {
