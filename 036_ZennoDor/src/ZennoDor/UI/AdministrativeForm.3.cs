@@ -148,7 +148,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 		}
 
 		if (saveOnExit) {
-			AppBootstrap.UserSettingsStore.OptionsFormStore.autosaving = autosaveCheck.Checked;
+			AppBootstrap.OptionsViewSettings.OptionsFormStore.autosaving = autosaveCheck.Checked;
 		}
 	}
 

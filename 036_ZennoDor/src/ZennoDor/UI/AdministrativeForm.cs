@@ -400,7 +400,7 @@ namespace ZennoDor.UI
             }
 
             UpdateCurrentSelection();
-            autosaveCheck.Checked = AppBootstrap.UserSettingsStore.OptionsFormStore.autosaving;
+            autosaveCheck.Checked = AppBootstrap.OptionsViewSettings.OptionsFormStore.autosaving;
         }
         #endregion
     }

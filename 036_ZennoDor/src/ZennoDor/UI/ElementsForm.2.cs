@@ -13,6 +13,7 @@ using DryIoc;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.UI.Extenders;
+using ZennoDor.UI.Exporters;
 
 namespace ZennoDor.UI
 {
@@ -223,7 +224,7 @@ namespace ZennoDor.UI
 			FilterOptionsTree(true);
 
 			enableCheck.Checked = formStore.selectParentNode;
-			autosaveCheck.Checked = AppBootstrap.UserSettingsStore.OptionsFormStore.autosaving;
+			autosaveCheck.Checked = AppBootstrap.OptionsViewSettings.OptionsFormStore.autosaving;
 
 			exporterFactory = GlobalSettings.Container
 				.WithCurrentScope(GlobalSettings.Container.CurrentScope)
@@ -326,7 +327,7 @@ namespace ZennoDor.UI
 			if (closeRequested)
 			{
 				formStore.selectParentNode = enableCheck.Checked;
-				AppBootstrap.UserSettingsStore.OptionsFormStore.autosaving = autosaveCheck.Checked;
+				AppBootstrap.OptionsViewSettings.OptionsFormStore.autosaving = autosaveCheck.Checked;
 			}
 		}
 

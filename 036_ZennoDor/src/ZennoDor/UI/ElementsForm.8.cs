@@ -119,7 +119,7 @@ namespace ZennoDor.UI
                 // проверка на наличие данных и запись в файл
                 if (dataToWriteinFile != null)
                 {
-                    dataToWriteinFile.Write(saveDialog.FileName, true);
+                    dataToWriteinFile.Write(saveDialog.FileName, tryUAC: true);
                 }
             }
             catch (Exception exc)

@@ -334,7 +334,7 @@ namespace ZennoDor.UI
             moduleFilterLookUp.Properties.NullText = ZennoDor.Classes.GlobalSettings.CommonFields.str_All;
             optionsTreeList.FocusedNodeChanged += OnFocusedNodeChanged;
             UpdateSettingsView();
-            autoSaveCheckEdit.Checked = AppBootstrap.UserSettingsStore.OptionsFormStore.autosaving;
+            autoSaveCheckEdit.Checked = AppBootstrap.OptionsViewSettings.OptionsFormStore.autosaving;
         }
 
         private void OnFilterChanged(object sender, EventArgs e)
@@ -454,7 +454,7 @@ namespace ZennoDor.UI
                 OptionsStore.settingsGroupIndex = otn.SettingsGroupIndex;
             }
 
-            if (okPressed) AppBootstrap.UserSettingsStore.OptionsFormStore.autosaving = autoSaveCheckEdit.Checked;
+            if (okPressed) AppBootstrap.OptionsViewSettings.OptionsFormStore.autosaving = autoSaveCheckEdit.Checked;
         }
 
         private void OnBeforeFocusNode(object sender, BeforeFocusNodeEventArgs e)
