@@ -50,14 +50,14 @@ namespace ZennoDor.UI.SyncServer {
 
 
     void LogSyncLists() {
-      LogSyncItems(moduleFiles.FileItems, T.SSD_ToUpload);
-      LogSyncItems(downloadCandidates.FileItems, T.SSD_ToDownload);
-      LogSyncItems(deleteCandidates.FileItems, T.SSD_ToDelete);
+      LogSyncItems(moduleFiles.FileItems, "to upload");
+      LogSyncItems(downloadCandidates.FileItems, "to download");
+      LogSyncItems(deleteCandidates.FileItems, "to delete");
     }
 
     void LogSyncItems(ICollection<SyncFileItem>? files, string message) {
       if (files == null) return;
-      foreach (var file in files.Where(r => !r.isServer))
+      foreach (var file in files.Where(r => r.LocalDT.HasValue))
         GlobalSettings.LogInfo("{0}: {1} {2}", message, file.SchemaName, file.FileName);
     }
 
@@ -97,7 +97,7 @@ namespace ZennoDor.UI.SyncServer {
       }
       ServerSchemaEnumResult? enumResult = op as ServerSchemaEnumResult;
       if (enumResult != null)
-        Invoke(new Action(() => SetWasAfterSyncContent(enumResult)));
+        Invoke(new Action(() => new FileSyncState { Owner = this, EnumResult = enumResult }.ApplyServerItems()));
     }
 
     void OnServerInfoLoaded(Task<FileListResult> task) {
@@ -109,10 +109,10 @@ namespace ZennoDor.UI.SyncServer {
         XtraMessageBox.Show(string.Format(str_Error, ex.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
         return;
       }
-      moduleFiles.FileItems = task.Result.Files.Where(r => r.IsSchema).OrderBy(r => r.SchemaName).Where(r => !string.IsNullOrEmpty(Path.GetExtension(r.FileName))).ToArray();
-      downloadCandidates.FileItems = task.Result.Files.Where(r => r.IsMap).OrderBy(r => r.SchemaName).ToArray();
+      moduleFiles.FileItems = task.Result.Files.Where(r => r.FileType == SyncFileType.Scheme).OrderBy(r => r.SchemaName).Where(r => !string.IsNullOrEmpty(Path.GetExtension(r.FileName))).ToArray();
+      downloadCandidates.FileItems = task.Result.Files.Where(r => r.FileType == SyncFileType.Map).OrderBy(r => r.SchemaName).ToArray();
       mapFiles.FileItems = new SyncFileItem[0];
-      deleteCandidates.FileItems = task.Result.Files.Where(r => r.IsReport).OrderBy(r => r.SchemaName).ToArray();
+      deleteCandidates.FileItems = task.Result.Files.Where(r => r.FileType == SyncFileType.Report).OrderBy(r => r.SchemaName).ToArray();
       UpdateRecentConnections();
     }
 
@@ -141,7 +141,7 @@ namespace ZennoDor.UI.SyncServer {
     }
 
     void OnAddingServerHistory(object sender, AddingMRUItemEventArgs e) {
-      if (recentConnections.Any(recent => e.Item.getRecentConnectionInfo().IsEqual(recent))) e.Cancel = true;
+      if (recentConnections.Any(recent => Equals(e.Item, recent.Host))) e.Cancel = true;
     }
 
     void OnAdvancedCheckChanged(object? sender, EventArgs e) {
@@ -176,7 +176,7 @@ namespace ZennoDor.UI.SyncServer {
         GlobalSettings.oldtasksFolder,
         GlobalSettings.oldimplementsFolder,
         GlobalSettings.commonDataFolder + @"BIN\" + GlobalSettings.DSC,
-        installedModule != null ? (installedModule.Module as IReporter).GetBasicTemplatePath() : string.Empty,
+        installedModule != null ? (installedModule.Module as GarraTix.UI.IReporter).GetBasicTemplatePath() : string.Empty,
         GlobalSettings.desktopsFolder,
         str_Error,
         this);

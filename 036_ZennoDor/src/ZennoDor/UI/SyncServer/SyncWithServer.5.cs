@@ -104,7 +104,9 @@ namespace ZennoDor.UI.SyncServer
 					{
 						CanSaveToSync = false
 					},
+#if OLD_SCHEME_STORAGE // the legacy-format reader stays out (AGScheme has no legacy file names): see README
 					new OldSchemeStorage(logger, serviceProvider.Resolve<GarraTix.IStorage>(), schemeNameGenerator)
+#endif
 				}), schemeNameGenerator));
 			return storage;
 		}
@@ -113,7 +115,7 @@ namespace ZennoDor.UI.SyncServer
 		{
 			var schemeList = storage.GetSchemes().ToList();
 
-			return schemeList.Select(GetUniqSchemeSection).WhereNotNull().ToList(schemeList.Count);
+			return schemeList.Select(s => storage.Load(s.GUID)).WhereNotNull().ToList(schemeList.Count);
 		}
 
 		private bool SaveSchemeResults(List<SchemeOpeningResult> schemeList)
