@@ -32,7 +32,7 @@ partial class UploadSchema
         DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatCondition styleFormatCondition1 = new DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatCondition();
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UploadSchema));
         this.colDevices = new DevExpress.XtraTreeList.Columns.TreeListColumn();
-        this.splashScreenManager1 = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(WaitForm1), true, true);
+        this.splashScreenManager1 = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(ZennoDor.SyncServer.WaitForm1), true, true);
         this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
         this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
         this.btnUpload = new DevExpress.XtraEditors.SimpleButton();
