@@ -286,5 +286,7 @@ namespace GarraTix
 		// the stages viewer's column presets: a device (as Object), and all elements
 		OBJECT = Device,
 		etAll = All,
+		// a module control's view settings on the desktop (036 StoreExtensions; the view settings are asked with None)
+		CanvasElement = None,
 	}
 }

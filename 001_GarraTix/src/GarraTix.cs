@@ -241,7 +241,7 @@ namespace GarraTix
 	} 
 	
 	[System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-	public class GFSCViewOptions
+	public partial class GFSCViewOptions
 	{
 		[System.ComponentModel.Description("Показывать корневой узел")]
 		[System.ComponentModel.Browsable(true)]

@@ -16,6 +16,13 @@ namespace GarraTix
 
 		bool OnlineVisible { set; }
 
+		// the online part's text, its hint and its progress position (036's shell sets them, its main window shows them)
+		string OnlineText { set; }
+
+		string OnlineHint { set; }
+
+		int OnlinePosition { set; }
+
 		int CacheMax { set; }
 
 		int CacheValue { set; }

@@ -6,7 +6,7 @@ namespace GarraTix
 	/// An installed module as another module sees it: its description, its name and caption in the
 	/// scheme, the module itself and the interface it works through.
 	/// </summary>
-	public class ModuleInfo
+	public partial class ModuleInfo
 	{
 		public string ModuleName;
 		public string GroupName;

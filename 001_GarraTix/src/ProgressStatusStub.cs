@@ -16,6 +16,12 @@ namespace GarraTix
 
 		public bool OnlineVisible { set { } }
 
+		public string OnlineText { set { } }
+
+		public string OnlineHint { set { } }
+
+		public int OnlinePosition { set { } }
+
 		public int CacheMax { set { } }
 
 		public int CacheValue { set { } }

@@ -74,5 +74,9 @@ namespace GarraTix
 		CURRENT_VALUES = Values,
 		// the devices the data base may read changed (036's data base provider; its 037 twin names it DbChanged)
 		DeviceAccess = DbChanged,
+		// the viewer's geofences were looked at and none changed: the other viewers check the viewer's sources again
+		Rename = ViewerSourceHaveChanged,
+		// the scheme's groups changed: the device data handlers read their devices' sources again (036 GlobalSettings)
+		Groups = DevicesChanged,
 	}
 }

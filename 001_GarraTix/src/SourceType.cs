@@ -47,5 +47,7 @@ namespace GarraTix
 		Database = DataBase,
 		// the values indicator's "any type" choice: the settings' default, no type asked for
 		Auto = None,
+		// a source read from an outside testing run (the tech control's values skip it)
+		TestingExternal = Element + 1,
 	}
 }

@@ -75,5 +75,7 @@ namespace GarraTix
 		ChnageError = OnTareChange,
 		Red = OnTareChange,
 		StillValueBeingUpdated = OnTareChange,
+		// a value set and saved (the tech control reads the span between the first and last of them)
+		SetSave = Active,
 	}
 }

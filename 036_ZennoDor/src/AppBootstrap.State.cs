@@ -12,6 +12,10 @@ internal static partial class AppBootstrap
     internal static bool ModulesInitialized;
     // whether the open scheme carries security settings (its user rights are checked then)
     internal static bool SecuritySettingsPresent;
+    // the same, as the administration's rights check asks it
+    internal static bool UseSecurity => SecuritySettingsPresent;
+    // the administrative window changed the rights: the levels it offers then default to read-write, not full access
+    internal static bool RightsChanged;
     // the program's version as the main window's caption shows it (SchemeOpeningController)
     internal static string VersionText;
 }

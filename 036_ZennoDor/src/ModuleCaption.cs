@@ -29,6 +29,14 @@ internal sealed class ModuleCaption  : ZennoDor.MultiCaption
     ModuleView = control;
   }
 
+  // the caption as the scheme stores it (StoreExtensions), with the panel's full-screen choice; none when empty
+  public GarraTix.StorePanel GetStoreCaption() => IsEmpty ? null : new GarraTix.StorePanel
+  {
+    UseIndividualCaption = UseIndividualCaption, UseDefaultSubCaption = UseDefaultSubCaption,
+    IndividualCaption = IndividualCaption ?? string.Empty, TranslateTable = TranslateTable?.Count > 0 ? TranslateTable : null,
+    ShowInFullScreen = ModuleView.ShowInFullScreen
+  };
+
   public override string DefaultCaption
   {
     get

@@ -67,6 +67,15 @@ internal static partial class StoreExtensions
         }
     }
 
+    // the module's settings the store keeps, by the kind stored: the class's common settings, the scheme's individual
+    // settings, the desktop's view settings (as GlobalSettingsConstructor reads them back into the module)
+    private static void SetModuleOptions(CustomStoreModuleClass storeObject, InstalledModule module, SettingsType settingsType)
+    {
+        var settings = settingsType == SettingsType.ClassOptions ? module.CommonSettings
+            : settingsType == SettingsType.PlanOptions ? module.IndividualSettings : module.ViewSettings;
+        storeObject.NewSettings = settings?.Select(s => new AutoGRAPHSettings(s)).ToArray();
+    }
+
     public static void ApplyCustomModule(this CustomStoreModule storeObject, InstalledModule module, SettingsType settingsType, SortedDictionary<InstalledModule, Guid[]> moduleControlsID, SortedDictionary<InstalledModule, Guid[]> FSModuleControlID)
     {
         SetModuleOptions((CustomStoreModuleClass)storeObject, module, settingsType);
@@ -78,8 +87,8 @@ internal static partial class StoreExtensions
             storeObject.Bar = new BarStore() { DockStyle = uiModule.ModuleBar.DockStyle, DockCol = uiModule.ModuleBar.DockCol, DockRow = uiModule.ModuleBar.DockRow, Offset = uiModule.ModuleBar.Offset };
 
             // A bar with no dock side is stored as docked at the bottom.
-            if (storeObject.Bar.DockStyle == AGDockStyle.None)
-                storeObject.Bar.DockStyle = AGDockStyle.Bottom;
+            if (storeObject.Bar.DockStyle == BarDockStyle.None)
+                storeObject.Bar.DockStyle = BarDockStyle.Bottom;
         }
 
         // Panel identifiers are recorded only for top-level modules that have caption items.

@@ -12,6 +12,12 @@ namespace DevExpress.XtraBars
 		BarItemLinkCollection ItemLinks { get; }
 	}
 
+	/// <summary>The base of the button and check items: items with the same group index above 0 are exclusive (kept).</summary>
+	public abstract class BarBaseButtonItem : BarItem
+	{
+		public int GroupIndex { get; set; }
+	}
+
 	public partial class BarSubItem : BarLinksHolder
 	{
 	}

@@ -335,7 +335,7 @@ namespace DevExpress.XtraBars
 		}
 	}
 
-	public partial class BarButtonItem : BarItem
+	public partial class BarButtonItem : BarBaseButtonItem
 	{
 		public BarButtonItem()
 		{
@@ -360,11 +360,10 @@ namespace DevExpress.XtraBars
 		public Image LargeGlyph { get; set; }
 
 		public DevExpress.Utils.DefaultBoolean AllowHtmlText { get; set; }
-		public int GroupIndex { get; set; }
 	}
 
 	/// <summary>A menu item that checks and unchecks itself on click.</summary>
-	public partial class BarCheckItem : BarItem
+	public partial class BarCheckItem : BarBaseButtonItem
 	{
 		public BarCheckItem()
 		{
@@ -391,8 +390,6 @@ namespace DevExpress.XtraBars
 		/// <summary>Where the check box shows (kept; the menu item shows its check mark).</summary>
 		public CheckBoxVisibility CheckBoxVisibility { get; set; }
 
-		/// <summary>Items with the same index above 0 are exclusive (kept).</summary>
-		public int GroupIndex { get; set; }
 
 		public BarCheckStyles CheckStyle { get; set; }
 		public int LargeImageIndex { get; set; } = -1;

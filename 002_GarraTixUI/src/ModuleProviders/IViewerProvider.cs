@@ -29,5 +29,10 @@ namespace GarraTix.UI.ModuleProviders
 
 		/// <summary>Where the trips selector starts its trip (the stages viewer loads its stages from there).</summary>
 		PositionType GetStartPosition();
+
+		/// <summary>The viewer's trips selector, and the data bases its data comes from (a source list offers them).</summary>
+		Guid GetTripsSelectorGuid();
+
+		Guid[] GetDataBaseGuidArray();
 	}
 }

@@ -230,7 +230,7 @@ namespace ZennoDor.UI.Classes
                     {
                         dockPanel.Enabled = false;
                     }
-                    dockPanel.Text = AppBootstrap.ApplicationForm != null ? sp.Caption + " - " + iModule.Name : sp.Caption;
+                    dockPanel.Text = AppBootstrap.MainWindow != null ? sp.Caption + " - " + iModule.Name : sp.Caption;
                 }
                 dockPanel.Controls.Add(uiPanel);
                 uiPanel.BringToFront();
@@ -567,7 +567,7 @@ namespace ZennoDor.UI.Classes
                             GlobalSettings.LogWarn(strErr);
                         }
                     }
-                    iModule.ViewSettings = settsValidateResult.settingsArray;
+                    iModule.ViewSettings = (IAutoGRAPHSettings[])settsValidateResult.settingsArray;
                     if (settsValidateResult.needRecompile)
                     {
                         loadingResult.Recompiling = true;

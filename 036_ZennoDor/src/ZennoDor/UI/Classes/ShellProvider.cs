@@ -749,14 +749,14 @@ namespace ZennoDor.UI.Classes
         {
             if (elementInfo is not ElementNode elem)
                 return null;
-            return elem.GetKMLObjectWithStyle(settings, setupMode: setupMode);
+            return elem.GetKMLObjectWithStyle(settings, null, setupMode);
         }
 
         public KMLBaseObject GetKMLObjectWithStyleAndSettings(GroupOrElementInfo elementInfo, ElementType setupMode = ElementType.None)
         {
             if (elementInfo is not ElementNode elem)
                 return null;
-            return elem.GetKMLObjectWithStyleAndSettings(settings, setupMode: setupMode);
+            return elem.GetKMLObjectWithStyleAndSettings(settings, null, setupMode);
         }
 
         public KMLBaseObject GetKMLObjectWithStyle(GroupOrElementInfo elementInfo, KMLStyle kmlStyle, ElementType setupMode = ElementType.None)

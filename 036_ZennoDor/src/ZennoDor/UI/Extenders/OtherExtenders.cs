@@ -42,7 +42,7 @@ namespace ZennoDor.UI.Extenders
             where T : Control
         {
 
-            var containers = iModule.GetModuleControls();
+            var containers = ((ZennoDor.UI.Classes.InstalledModule)iModule).GetModuleControls();
             if (containers == null) return null;
             List<T> lst = new List<T>();
             foreach (ModuleControl c in containers.Where((e)=>e!=null))

@@ -66,7 +66,7 @@ namespace ZennoDor.UI.SchemeRecovery
             {
                 using (var memoryStream = BuildBackupArchive(scheme))
                 {
-                    var timeString = DateTime.Now.ToString(ConstHelper.TimeStampPattern);
+                    var timeString = DateTime.Now.ToString(TimeStampPattern);
                     if (auto)
                     {
                         timeString += " Авторезервнокопия";
@@ -397,7 +397,7 @@ namespace ZennoDor.UI.SchemeRecovery
             using (var zf = ZipFile.Read(fs, new ReadOptions { Encoding = GetEncoding(file) }))
             {
                 return zf.EntryFileNames
-                    .Where(x => x.EndsWith(ConstHelper.QuantFileExtension))
+                    .Where(x => x.EndsWith(QuantBackupFileExtension))
                     .Select(x =>
                     {
                         Guid.TryParse(Path.GetFileNameWithoutExtension(x), out var guid);
@@ -446,7 +446,7 @@ namespace ZennoDor.UI.SchemeRecovery
                 return DateTime.MinValue;
             }
 
-            DateTime.TryParseExact(fileTimestamp.Split('_')[0], ConstHelper.TimeStampPattern,
+            DateTime.TryParseExact(fileTimestamp.Split('_')[0], TimeStampPattern,
                 System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None,
                 out DateTime dateTime);
 

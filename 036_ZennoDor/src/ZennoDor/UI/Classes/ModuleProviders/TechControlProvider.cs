@@ -48,12 +48,12 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     return values;
 
                 var arrays = new DataArrays();  // сами данныые
-                if (module.GetInitComputeInfo(shell, guid, arrays) == null)
+                if (module.GetInitComputeInfo(shell, guid, arrays, null, null, default, default, null, null, null, null, cancel, null, false, null, null, null, false, null, null) == null)
                     return values;
 
                 if (currSourceInfo.dataBaseGuid == Guid.Empty)
                     return values;
-                if (currSourceInfo.sourceType == CommonLoader.LoaderDataType.TestingExternal)   // don't support for external testing
+                if (currSourceInfo.sourceType == SourceType.TestingExternal)   // don't support for external testing
                     return values;
 
                 //поиск загрузчика данных
@@ -69,12 +69,12 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     allSourceInfo.Add(prevSourceInfo);
                 var srcInfos = allSourceInfo.ToArray();
 
-                Shell.Logger.LogDebug(string.Join(",\r\n", srcInfos.Reverse().Select(src => src == currSourceInfo ? $"[{src.fileName}]" : src.fileName)));
+                Shell.Logger.LogDebug(string.Join(",\r\n", Enumerable.Reverse(srcInfos).Select(src => src == currSourceInfo ? $"[{src.fileName}]" : src.fileName)));
 
                 var sourceDictionary = new Dictionary<Guid, DataArrays>();
                 var intervalDictionary = new Dictionary<Guid, ReportTimeSpan>();
                 var sourceInfoDictionary = new Dictionary<Guid, SourceInfo[]>();
-                ReportInfo.GetReportInfo(Shell, sameDataBaseGuid.CreateShellProvider(Shell), sameDataBaseGuid, shell, modApi, null, null, null, null, null, sourceDictionary, sourceInfoDictionary, currSourceInfo.dataBaseGuid, currSourceInfo.sourceType, intervalDictionary, -1, null, null, cancel, reportProgress);
+                ReportInfo.GetReportInfo(Shell, sameDataBaseGuid.CreateShellProvider(Shell), sameDataBaseGuid, shell, modApi, null, null, null, null, null, sourceDictionary, sourceInfoDictionary, currSourceInfo.dataBaseGuid, currSourceInfo.sourceType, intervalDictionary, -1, null, null, cancel, reportProgress, false, false);
 
                 intervalDictionary.Add(guid, ReportTimeSpan.Empty);
                 sourceDictionary.Add(guid, arrays);
@@ -90,9 +90,9 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                 values.reportTimeSpan.startDateTime = udt[startIndex];
                 values.reportTimeSpan.endDateTime = udt[endIndex];
                 if (startDateTime.HasValue)
-                    startIndex = Extenders.OtherExtenders.getIndexByDateTime(udt, startDateTime.Value);
+                    startIndex = ZennoDor.Extenders.OtherExtenders.getIndexByDateTime(udt, startDateTime.Value);
                 if (endDateTime.HasValue)
-                    endIndex = Extenders.OtherExtenders.getIndexByDateTime(udt, endDateTime.Value, PositionType.Last);
+                    endIndex = ZennoDor.Extenders.OtherExtenders.getIndexByDateTime(udt, endDateTime.Value, PositionType.Last);
 
                 foreach (var prm in prms)
                 {

@@ -45,7 +45,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 						// pass.
 						ownerViewer = (ZennoDor.UI.Classes.InstalledModule)v.GetModuleWhichLinkTo(typeof(IViewersPlayer));
 
-						((GarraTix.UI.IViewer)v.Module).SetZeroEntry(v.CreateShellProvider(Shell), -1, udt, PositionType.ZeroCenter, true, canPassFrame, skipSpan);
+						((GarraTix.UI.IViewer)v.Module).SetZeroEntry((GarraTix.UI.IZennoDor)v.CreateShellProvider(Shell), -1, udt, PositionType.ZeroCenter, true, canPassFrame, skipSpan);
 
 						// A player that owns a viewer, other than this one, is notified once,
 						// after the loop, with the first selector and time that reached it;
@@ -88,7 +88,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 						if (v.Module is not IViewer) continue;
 						ownerViewer = (ZennoDor.UI.Classes.InstalledModule)v.GetModuleWhichLinkTo(typeof(IViewersPlayer));
 
-						((GarraTix.UI.IViewer)v.Module).SetCurrentEntry(v.CreateShellProvider(Shell), -1, udt, PositionType.ZeroCenter, true, canPassFrame, skipSpan);
+						((GarraTix.UI.IViewer)v.Module).SetCurrentEntry((GarraTix.UI.IZennoDor)v.CreateShellProvider(Shell), -1, udt, PositionType.ZeroCenter, true, canPassFrame, skipSpan);
 
 						if (ownerViewer != null && ownerViewer != InstalledModule)
 							if (!ownedViewers.ContainsKey(ownerViewer))

@@ -72,7 +72,7 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         public override string ContentFilename => Filename;
     }
 
-    public class SchemeInfo : IUniqueObject, ISchemeRevisionNumberProvider, IHasOwnerName
+    public partial class SchemeInfo : IUniqueObject, ISchemeRevisionNumberProvider, IHasOwnerName
     {
         [JsonProperty("guid")]
         public Guid Id { get; set; }
