@@ -15,6 +15,8 @@ namespace GarraTix
 		public string Description { get; private set; }
 		public string TypeName { get; private set; }
 		public bool IsCommand { get; private set; }
+		// set as a named argument on a module class that the constructor does not offer
+		public bool Hidden { get; set; }
 
 		public ModuleInfoAttribute(string moduleName, string groupName, string description, bool isCommand)
 			: this(moduleName, groupName, description, ToKey(moduleName), isCommand)

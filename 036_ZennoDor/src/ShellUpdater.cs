@@ -15,7 +15,7 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using GarraTix;
 
-internal sealed class ShellUpdater
+internal sealed partial class ShellUpdater
 {
     private readonly IZennoDor app;
     private const string CheckNewVersionText = "Check new version";

@@ -163,7 +163,7 @@ namespace ZennoDor.UI
 							{
 								if (form3.OptionsList.CheckedIndices.Contains(optionIndex))
 								{
-									item.Item2.SetValue(module, item.Item3);
+									if (item.Item4) module.AutoLinkedModules[item.Item1] = item.Item3; else module.LinkedModules[item.Item1] = item.Item3;
 									if (!modifiedModules.Contains(module))
 										modifiedModules.Add(module);
 								}
@@ -194,7 +194,7 @@ namespace ZennoDor.UI
 			}
 			else if (e.KeyCode == Keys.Delete && !(modulesGridView.SelectedRowsCount == 1 && IsRowValid(modulesGridView, modulesGridView.FocusedRowHandle)))
 			{
-				await ToggleBusyAsync(true);
+				await Btn_Remove_ClickAsync(true);
 				e.Handled = true;
 			}
 		}

@@ -28,7 +28,7 @@ namespace ZennoDor.UI
 			if (selectedModule?.LinkedModules != null)
 			{
 				ConfirmState confirmState = new ConfirmState();
-				confirmState.Context = context;
+				confirmState.assignableContext = context;
 				confirmState.Flag = false;
 				// The background step may set Flag; the main form is refreshed only when it did.
 				await RunInBackgroundAsync(confirmState.Run);
@@ -91,7 +91,7 @@ namespace ZennoDor.UI
 		/// </summary>
 		private async void ShowResultMessage()
 		{
-			string message = await BuildResultMessageAsync();
+			string message = await getPossibleLinksForModules();
 			// Nothing is shown for a null, empty or whitespace message.
 			if (!string.IsNullOrWhiteSpace(message))
 				XtraMessageBox.Show(message, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -109,9 +109,9 @@ namespace ZennoDor.UI
 					await HandleButtonAsync(e.Button.Kind);
 					break;
 				case ButtonPredefines.Up:
-					// The Up button does not reorder here; it only calls ToggleBusyAsync with
-					// false.
-					await ToggleBusyAsync(false);
+					// The Up button does not reorder here; it removes the selected modules, after
+					// asking.
+					await Btn_Remove_ClickAsync(false);
 					break;
 			}
 		}

@@ -93,7 +93,7 @@ public partial class ConstructorForm : XtraForm
         installedModulesGrid.DataSource = globalSettings.installedModules;
         moduleLinksGrid.DataSource = moduleLinks;
         modulePanelPropsGrid.DataSource = modulePanelProps;
-        RefreshControlStates();
+        SelectModuleRow();
     }
 
     private void ScrollToFocusedRow(object sender, EventArgs e)
@@ -189,7 +189,7 @@ public partial class ConstructorForm : XtraForm
 
         foreach (var item in GlobalSettingsConstructor.availableModules.Where(f => f.node != null))
         {
-            item.node.Tag = null;
+            ((TreeListNode)item.node).Tag = null;
             item.node = null;
         }
     }
@@ -293,12 +293,12 @@ public partial class ConstructorForm : XtraForm
         ClientRectangle.Width -= 6;
         ClientRectangle.Y += 2;
         ClientRectangle.Height -= 4;
-        Color Activecolor = CommonSkins.GetSkin(classTree.LookAndFeel).Colors[CommonColors.Window].GetAverageColor(e.Appearance.GetForeColor(), 0.7f);
+        Color Activecolor = CommonSkins.GetSkin(classTree.LookAndFeel).Colors[CommonColors.Window].mixedColor(e.Appearance.GetForeColor(), 30);
 
         Rectangle stringNode = e.EditViewInfo.ContentRect;
         stringNode.Width -= 1;
 
-        using (GraphicsPath path = ClientRectangle.GetRoundedRectangle(100))
+        using (GraphicsPath path = GarraTix.UI.Extenders.GraphicsExtenders.GetRoundedRectangle(ClientRectangle, 100))
         {
             GraphicsCache g = e.Cache;
             g.SmoothingMode = SmoothingMode.AntiAlias;

@@ -43,7 +43,7 @@ namespace ZennoDor.UI
 
 			if (!(node is ModuleClassInfo m)) return;
 
-			var count = this.globalSettings.installedModules.Count(mi => mi.ModuleInfo.Id == m.Id);
+			var count = this.globalSettings.installedModules.Count(mi => mi.ModuleInfo.GUID == m.GUID);
 
 			e.DisplayText = count < 2 ? null :
 							count <= 99 ? count.ToString() :
@@ -119,8 +119,7 @@ namespace ZennoDor.UI
 		// Проверяет, является ли модуль модулем по умолчанию
 		private bool IsDefaultModule(InstalledModule module)
 		{
-			return module.ModuleInfo.moduleType == ModuleType.Default ||
-				   module.ModuleInfo.moduleType == ModuleType.System;
+			return module.ModuleInfo.moduleType == ModuleType.Normal;
 		}
 
 		// Процедура обработки показа редактора в пакетах. В зависимости от проверки строки кнопка редактирования блокируется или разблокируется.

@@ -23,7 +23,7 @@ namespace ZennoDor.UI
             TreeListNode currGroupNode = null;
 
             var availableModules = ZennoDor.Classes.GlobalSettingsConstructor.availableModules
-                .Where(m => m.ShowInTree)
+                .Where(FilterCache.Instance.IsVisibleClass)
                 .ToArray();
             var availableModulesOrders = new ModuleEntry[availableModules.Length];
             for (int i = 0; i < availableModules.Length; i++)
@@ -43,7 +43,7 @@ namespace ZennoDor.UI
                     groupNode.SetValue(nameColumn, prevGroup);
                 }
 
-                int imgIndex = globalSettings.installedModules.Any(m => m.TypeName == module.TypeName) ? 2 : 1;
+                int imgIndex = globalSettings.installedModules.Any(m => m.ModuleInfo.TypeName == module.TypeName) ? 2 : 1;
                 var moduleNode = classTree.AppendNode(null, groupNode);
                 module.node = moduleNode;
                 var namePrefix = groupResult.Index == 0 ? "" : $"{groupResult.Index}: ";
@@ -87,8 +87,8 @@ namespace ZennoDor.UI
         {
             setParametersBeforeClosing();
             installedModulesGrid.RefreshDataSource();
-            RefreshInstalledModules();
-            RefreshModuleProperties();
+            SelectModuleRow();
+            RebuildPropertyLinks(true);
         }
 
         /// <summary>

@@ -143,7 +143,7 @@ namespace ZennoDor.UI
                                 continue;
                             moduleLinks.Add(new ModuleLink(tupleLink.propInfo.Property, im));
                         }
-                        else if (selectedModule.LinkedModules.Any(_ => ((InstalledModule)_).GetType() == tupleLink.propInfo.Property.PropertyType))
+                        else if (selectedModule.LinkedModules.Any(_ => _ != null && tupleLink.propInfo.Property.IsAssignableFrom(_.Module.GetType())))
                         {
                             ZennoDor.UI.Classes.InstalledModule im2 = (ZennoDor.UI.Classes.InstalledModule)selectedModule.AutoLinkedModules[k++];
                             moduleLinks.Add(new ModuleLink(tupleLink.propInfo.Property, im2));

@@ -183,18 +183,8 @@ namespace ZennoDor.UI
             return this.globalSettings.installedModules[dataIndex].ModuleInfo.moduleType != default;
         }
 
-        private Task RunInBackgroundAsync(Action action)
-        {
-            // The state machine is built by hand: Start runs the body synchronously until its
-            // first incomplete await, and the returned task finishes when the action's work ends.
-            ActionRunState stateMachine = default(ActionRunState);
-            stateMachine.builder = AsyncTaskMethodBuilder.Create();
-            stateMachine.form = this;
-            stateMachine.modifyCallback = action;
-            stateMachine.state = -1;
-            stateMachine.builder.Start(ref stateMachine);
-            return stateMachine.builder.Task;
-        }
+        // The action runs as a change of the scheme, with the form and the main window shown busy.
+        private Task RunInBackgroundAsync(Action action) => ModifySchemeAsync(action);
 
         internal void BeginBusy()
         {

@@ -182,6 +182,18 @@ public partial class ConstructorForm : XtraForm
   {
     public bool Flag;
     public ConstructorForm.AssignableTypeContext assignableContext;
+
+    /// <summary>
+    /// The background step: the selected module's linked modules go to the context's list; Flag tells that there were any.
+    /// </summary>
+    internal void Run()
+    {
+      foreach (InstalledModule linked in this.assignableContext.owner.selectedModule.LinkedModules.Where(m => m != null))
+      {
+        this.assignableContext.modules.Add(linked);
+        this.Flag = true;
+      }
+    }
   }
 
   private sealed class ParentLinkContext
@@ -330,6 +342,21 @@ public partial class ConstructorForm : XtraForm
     public ButtonPredefines Button;
     public ConstructorForm Owner;
     public int Count;
+
+    /// <summary>
+    /// The background step of a move: the module at the data index Count trades places in the scheme's list with its
+    /// neighbour in the grid (the row above for Glyph, below for Close); Count follows the moved module.
+    /// </summary>
+    internal void Run()
+    {
+      var view = this.Owner.modulesGridView;
+      int neighbour = view.GetDataSourceRowIndex(view.GetVisibleRowHandle(this.Button == ButtonPredefines.Glyph ? this.Id - 1 : this.Id + 1));
+      var modules = this.Owner.globalSettings.installedModules;
+      if (neighbour < 0 || neighbour >= modules.Count || this.Count < 0)
+        return;
+      (modules[this.Count], modules[neighbour]) = (modules[neighbour], modules[this.Count]);
+      this.Count = neighbour;
+    }
   }
 
   private sealed class ConstructorContext

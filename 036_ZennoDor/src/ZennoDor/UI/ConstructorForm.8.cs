@@ -48,7 +48,7 @@ namespace ZennoDor.UI
             {
                 if (module.LinkedModules != null)
                 {
-                    foreach (Classes.InstalledModule linked in module.LinkedModules.Where(HasParentModule))
+                    foreach (Classes.InstalledModule linked in module.LinkedModules.Where(FilterCache.Instance.HasParentModule))
                     {
                         linked.FireChanges(SettingsType.Modules, ElementType.Device);
                         linked.FireChanges(SettingsType.Modules, ElementType.Group);
@@ -96,7 +96,7 @@ namespace ZennoDor.UI
             }
 
             if (ConstructorSettings.ShowWizardAfterAdd)
-                await ShowModuleWizardAsync();
+                ShowResultMessage();
 
             classTree.InvalidateNodes();
         }

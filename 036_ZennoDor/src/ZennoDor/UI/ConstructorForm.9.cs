@@ -44,7 +44,7 @@ namespace ZennoDor.UI
                     if (item2.LinkedModules != null)
                     {
                         InstalledModule[] linked = item2.LinkedModules;
-                        foreach (InstalledModule installedModule in linked.Where((InstalledModule m) => m.Module.IsDesigner))
+                        foreach (InstalledModule installedModule in linked.Where(FilterCache.Instance.HasParentModule))
                         {
                             installedModule.Module.Close(installedModule.ShellProvider);
                         }
@@ -57,7 +57,7 @@ namespace ZennoDor.UI
                     AppBootstrap.MainWindow.dockManager.BeginUpdate();
                 }
                 ModuleConstructor Constructor = new ModuleConstructor(globalSettings, settingsBuilder);
-                foreach (InstalledModule Module in list)
+                foreach (Classes.InstalledModule Module in list)
                 {
                     if (Module.LinkedModules != null)
                     {
@@ -87,7 +87,7 @@ namespace ZennoDor.UI
                     if (Module.CaptionItems != null)
                     {
                         ModuleCaption[] captions = Module.CaptionItems;
-                        foreach (ModuleCaption item3 in captions.Where((ModuleCaption x) => x.Visible))
+                        foreach (ModuleCaption item3 in captions.Where((ModuleCaption x) => x != null))
                         {
                             AppBootstrap.MainWindow.ReleaseModulePanel(item3);
                         }
@@ -104,7 +104,7 @@ namespace ZennoDor.UI
                         }
                         currentModule = (InstalledModule)modulesGridView.GetRow(modulesGridView.GetVisibleRowHandle(nextVisibleRow));
                     }
-                    await RunInBackgroundAsync(() => Constructor.RemoveModule(Module));
+                    await RunInBackgroundAsync(() => Constructor.DeleteModule(Module));
                     linkedModules.Remove(Module);
                     bool noOtherInstances = !globalSettings.installedModules.Any((InstalledModule m) => m.ModuleInfo == Module.ModuleInfo);
                     TreeListNode node = (TreeListNode)Module.ModuleInfo.node;

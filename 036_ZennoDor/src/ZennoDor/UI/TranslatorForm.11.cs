@@ -14,6 +14,8 @@ using ZennoDor.UI.Modules.TechControl.CustomGridControl;
 using DevExpress.XtraEditors;
 using DryIoc;
 using BrariNo;
+using ConditionItem = ZennoDor.Modules.DeviceDataHandler.ConditionItem;
+using StagesViewerModIndOptTabsSheet = ZennoDor.Modules.StagesViewer.StagesViewerModIndOptTabsSheet;
 
 namespace ZennoDor.UI
 {

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using System.Xml;
 using GarraTix.UI;
 using AGBarItem = GarraTix.AGBarItem;
+using AGBarMenu = GarraTix.AGBarMenu;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
