@@ -74,5 +74,9 @@ namespace GarraTix
 		DeviceAccess = DbChanged,
 		// the values at the current position (the values indicator refreshes them without rebuilding its tree)
 		CURRENT_VALUES = Values,
+		// the viewer's geofences were looked at and none changed: the other viewers check the viewer's sources again
+		Rename = ViewerSourceHaveChanged,
+		// the scheme's groups changed: the device data handlers read their devices' sources again (036 GlobalSettings)
+		Groups = DevicesChanged,
 	}
 }
