@@ -179,9 +179,9 @@ namespace ZennoDor.UI
 										string value = ((!lookUpEditItem.Value.GetType().IsEnum) ? ((lookUpEditItem.Value is bool) ? ((!(bool)lookUpEditItem.Value) ? "false" : "true") : lookUpEditItem.Value.ToString()) : ((int)lookUpEditItem.Value).ToString());
 										SetPairAttribute(text4, value, xmlElement7, xmlElement8);
 									}
-									else if (item is ConditionItem { ParameterName: not null } conditionItem)
+									else if (item is ConditionItem { parameter: not null } conditionItem)
 									{
-										SetPairAttribute("Value", conditionItem.ParameterName, xmlElement7, xmlElement8);
+										SetPairAttribute("Value", conditionItem.parameter, xmlElement7, xmlElement8);
 									}
 									else if (item is PrmTotalAddInfo prmTotalAddInfo)
 									{

@@ -1108,7 +1108,7 @@ namespace ZennoDor.UI
 			this.OverrideCheck.Properties.Caption = "+ / - Cumulative History";
 			this.OverrideCheck.Size = new System.Drawing.Size(184, 20);
 			this.OverrideCheck.TabIndex = 2;
-			this.OverrideCheck.CheckedChanged += new System.EventHandler(this.OnOverrideCheckedChanged);
+			this.OverrideCheck.CheckedChanged += new System.EventHandler(this.OnNodeSelected);
 			// 
 			// statusText
 			// 

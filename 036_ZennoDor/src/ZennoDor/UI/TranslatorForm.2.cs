@@ -69,7 +69,7 @@ namespace ZennoDor.UI
 			if (OverrideCheck.Checked)
 			{
 				string[] catchArray = LanguageCombo.Items.OfType<string>().ToArray(LanguageCombo.Items.Count);
-				LanguageCombo.SelectedIndex = catchArray.FindIndex(_ => _ == TranslatorSettings.OriginalLang);
+				LanguageCombo.SelectedIndex = Array.FindIndex(catchArray, _ => _ == TranslatorSettings.OriginalLang);
 			}
 			#endregion
 		}
@@ -322,7 +322,7 @@ namespace ZennoDor.UI
 			if (modulecontrols != null)
 				l.AddRange(modulecontrols.Where(_ =>
 				{
-					if (_.uc is UserControl uc)
+					if (_ is UserControl uc)
 					{
 						uc.Height = 0;
 						uc.Visible = false;

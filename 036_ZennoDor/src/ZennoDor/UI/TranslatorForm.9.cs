@@ -62,7 +62,7 @@ namespace ZennoDor.UI
 
                 var _c = 0;
 
-                var barItems = module_instance is IBarItems ? ((IBarItems)module_instance).GetModuleBarItems(null, ModuleControlsFlags.Default, 0) : null;
+                var barItems = module_instance is IBarItems ? ((IBarItems)module_instance).GetModuleBarItems(null, ModuleControlsFlags.None, 0) : null;
                 if (barItems != null)
                 {
                     if (barItems.Any())
