@@ -117,7 +117,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 	}
 
 	private static SecurityLevel GetDefaultSecurityLevel() {
-		if (AppBootstrap.RightsChanged)
+		if (AppBootstrap.SecuritySettingsPresent)
 			return SecurityLevel.ReadWrite;
 
 		return SecurityLevel.FullAccess;
@@ -237,7 +237,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 
 		if (ret)
 		{
-			AppBootstrap.RightsChanged = true;
+			AppBootstrap.SecuritySettingsPresent = true;
 			AppBootstrap.RefreshMainFormState();
 		}
 

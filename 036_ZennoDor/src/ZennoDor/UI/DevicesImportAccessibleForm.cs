@@ -91,6 +91,11 @@ namespace ZennoDor.UI
             simpleButtonClear.Enabled = selectedCount > 0;
         }
 
+        // The header is drawn by the tree itself, as in 035's twin of this form.
+        private void treeListSelectedObjects_CustomDrawColumnHeader(object sender, CustomDrawColumnHeaderEventArgs e)
+        {
+        }
+
         private void simpleButtonOk_Click(object sender, EventArgs e)
         {
             List<int> checkedDevicePelrimex = new List<int>();

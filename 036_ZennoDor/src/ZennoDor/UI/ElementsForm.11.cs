@@ -80,7 +80,7 @@ namespace ZennoDor.UI {
 		private void HandleFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e) {
 			PopupPending = false;
 			UpdateButtonStates();
-			toggleBtnCutPaste(false, false);
+			FillPropertyNode(false, false);
 		}
 
 
@@ -180,7 +180,7 @@ namespace ZennoDor.UI {
 				addProps(data);
 				elementTree.EndSort();
 			}
-			toggleBtnCutPaste(false, false);
+			FillPropertyNode(false, false);
 			optionsTree.CloseEditor();
 			optionsTree.RefreshCell(e.Node, e.Column);
 		}

@@ -87,7 +87,7 @@ namespace ZennoDor.UI
 			if (isForceEnable)
 			{
 				optionsTree.Refresh();
-				RefreshPropertyGridAndMenuProperties(false, false);
+				FillPropertyNode(false, false);
 			}
 			if (array.Any() && optionsTreeViewNode2 != null)
 			{

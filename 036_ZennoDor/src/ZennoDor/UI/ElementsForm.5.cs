@@ -159,7 +159,7 @@ namespace ZennoDor.UI
 
                 XtraTabPage tabPage = new XtraTabPage();
                 tabPage.Tag = new ControlSettingsPair(control, settingsType);
-                control.Font = ZennoDor.UI.Classes.GlobalSettings.Instance.tabPageFont;
+                control.Font = Font;
                 tabPage.Text = control.Text;
 
                 yield return tabPage;

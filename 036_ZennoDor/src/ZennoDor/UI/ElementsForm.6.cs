@@ -229,7 +229,7 @@ namespace ZennoDor.UI
                         lastCorrectNode = node;
                     }
 
-                    loadTranslation(false, skipCacheCopy);
+                    FillPropertyNode(false, skipCacheCopy);
                 }
             }
             SkipRefresh = false;

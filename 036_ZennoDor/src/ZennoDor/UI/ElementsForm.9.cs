@@ -324,7 +324,7 @@ namespace ZennoDor.UI
                 if (oldNode != null)
                 {
                     SaveNodeSettings(e.OldNode, false, false);
-                    RefreshElementState(false, false);
+                    FillPropertyNode(false, false);
                 }
             }
             PopupPending = false;

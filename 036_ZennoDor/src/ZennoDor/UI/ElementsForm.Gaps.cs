@@ -19,6 +19,21 @@ namespace ZennoDor.UI
         }
 
         /// <summary>
+        /// Shows the module pages of the focused element and option (the 037 twin calls it ShowOptionsPage and
+        /// fillElementState): the loading panel stands until the page timer ticks and OnSearchTimerTick builds the
+        /// pages; immediately builds them as soon as the present event is done (a module's page may be the caller); popup opens the option's menu over the pages afterwards.
+        /// </summary>
+        private void FillPropertyNode(bool popup, bool immediately)
+        {
+            PopupPending = popup;
+            LoadingPanel.Visible = true;
+            if (immediately)
+                BeginInvoke(new System.Action(() => OnSearchTimerTick(this, System.EventArgs.Empty)));
+            else
+                RestartSearchTimer();
+        }
+
+        /// <summary>
         /// A selected node for the export: it is left out when its parent node is selected too.
         /// </summary>
         private sealed class ExportSearchContext

@@ -539,7 +539,7 @@ namespace ZennoDor.UI
                 switch (ow.Type)
                 {
                     case SettingsType.CommonSettings:
-                        model.dot.Add(ow);
+                        model.OptionNodes.Add(ow);
                         break;
 
                     case SettingsType.IndividualSettings:
@@ -558,7 +558,7 @@ namespace ZennoDor.UI
 
             foreach (var @ref in moduleModels)
             {
-                var commonNodes = @ref.dot;
+                var commonNodes = @ref.OptionNodes;
                 var firstNode = commonNodes.FirstOrDefault();
                 IAutoGRAPHSettings[] settings = null;
                 IAutoGRAPHSettings[] settingsCopy = null;
