@@ -49,6 +49,22 @@ namespace ServerProtocol.Universal
 		CanDeleteScheme = SchemeDelete,
 		CanAddItemToScheme = SchemeCreate,
 		SchemeItemsRead = SchemeRead,
-		SchemeItemsEdit = SchemeWrite
+		SchemeItemsEdit = SchemeWrite,
+		// 036's scheme rights panel's names of the rights on a scheme's files: a revision added, read, written,
+		// a version removed, the file's rights managed
+		FileAddingRevision = SchemeCreate,
+		FileReading = SchemeRead,
+		FileWriting = SchemeWrite,
+		FileRemovingVersion = SchemeDelete,
+		FileManaging = SchemeChangeRights,
+		// a key revision added to a scheme's file: no file gives its number, it takes the next after the scheme rights
+		FileAddingKeyRevision = 40,
+		// the same six as 036's rights panel base names them
+		Read = FileReading,
+		Write = FileWriting,
+		Add = FileAddingRevision,
+		Remove = FileRemovingVersion,
+		Manage = FileManaging,
+		AddKeyRev = FileAddingKeyRevision
 	}
 }

@@ -36,6 +36,11 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
 		Implement = Implements,
 		SecurityStore = Security,
 		SchemeInfo = Info,
+		// the names 036's scheme rights panel gives the scheme's three files and the geofences
+		SchemeFile = Scheme,
+		SecurityFile = Security,
+		InfoFile = Info,
+		Geofences = GeoFence,
 		// the sections 036's scheme store and sync have beside these
 		Groups = 100,
 		Reports,
