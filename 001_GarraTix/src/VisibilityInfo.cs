@@ -5,5 +5,25 @@ namespace GarraTix
 	/// </summary>
 	public class VisibilityInfo
 	{
+		public string name;
+		public string description;
+		public bool check;
+		public bool enabled = true;
+		public bool begingroup;
+		public string strGroupInfo;
+		/// <summary>What the viewer shows for the item (not kept in the settings).</summary>
+		[System.NonSerialized] public object Data;
+		[System.NonSerialized] public object Tag;
+
+		public VisibilityInfo()
+		{
+		}
+
+		public VisibilityInfo(string description, string name, bool check)
+		{
+			this.description = description;
+			this.name = name;
+			this.check = check;
+		}
 	}
 }

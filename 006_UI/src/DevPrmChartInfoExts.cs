@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GarraTix;
 using System.Drawing;
-using IxdeLin.Extenders;
 
 /// <summary>
 /// Представление элемента у которого есть абсцисса и область значений

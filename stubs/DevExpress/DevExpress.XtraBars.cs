@@ -542,7 +542,7 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>A bar: a ToolStrip of its linked items, docked on the bar manager's form where DockStyle says.</summary>
-	public class Bar : ToolStrip, DevExpress.XtraBars.Utils.IDockableObject
+	public partial class Bar : ToolStrip, DevExpress.XtraBars.Utils.IDockableObject
 	{
 		private BarDockStyle dockStyle;
 

@@ -26,7 +26,7 @@ namespace DevExpress.XtraCharts
 	public enum SeriesSelectionMode { Series, Point, Argument }
 
 	/// <summary>A line across the chart at an axis value (kept; nothing is drawn).</summary>
-	public class ConstantLine : DevExpress.Charts.Native.IConstantLine, DevExpress.Charts.Native.IAxisValueContainer
+	public partial class ConstantLine : DevExpress.Charts.Native.IConstantLine, DevExpress.Charts.Native.IAxisValueContainer
 	{
 		/// <summary>The axis value as a number (a date as its ticks).</summary>
 		double DevExpress.Charts.Native.IAxisValueContainer.Value => Range.ToInternal(AxisValue);
@@ -46,7 +46,7 @@ namespace DevExpress.XtraCharts
 		public bool Visible { get; set; } = true;
 	}
 
-	public class ConstantLineCollection : Collection<ConstantLine>
+	public partial class ConstantLineCollection : Collection<ConstantLine>
 	{
 		public void AddRange(ConstantLine[] lines)
 		{
@@ -98,7 +98,7 @@ namespace DevExpress.XtraCharts
 		public int Size { get; set; } = 8;
 	}
 
-	public class LineStyle
+	public partial class LineStyle
 	{
 		public System.Drawing.Drawing2D.LineJoin LineJoin { get; set; }
 		public int Thickness { get; set; } = 2;
@@ -132,7 +132,7 @@ namespace DevExpress.XtraCharts
 		public string AxisYName { get; set; }
 	}
 
-	public class SeriesPoint
+	public partial class SeriesPoint : DevExpress.Charts.Native.IDataPoint
 	{
 		public SeriesPoint()
 		{
@@ -141,6 +141,7 @@ namespace DevExpress.XtraCharts
 		public SeriesPoint(object argument, params double[] values)
 		{
 			Argument = argument?.ToString();
+			ArgumentValue = argument;
 			Values = values;
 		}
 
@@ -279,7 +280,7 @@ namespace DevExpress.XtraCharts
 		internal static double ToInternal(object value) => value is DateTime d ? d.Ticks : value == null ? 0 : Convert.ToDouble(value);
 	}
 
-	public abstract class AxisBase
+	public abstract partial class AxisBase
 	{
 		public GridLines GridLines { get; } = new GridLines();
 		public int MinorCount { get; set; } = 2;
@@ -298,11 +299,11 @@ namespace DevExpress.XtraCharts
 		public object GetScaleValueFromInternal(double value) => WholeRange.MinValue is DateTime || VisualRange.MinValue is DateTime ? (object)new DateTime((long)value) : value;
 	}
 
-	public class AxisX : AxisBase
+	public class AxisX : Axis2D
 	{
 	}
 
-	public class AxisY : AxisBase
+	public class AxisY : Axis2D
 	{
 	}
 
@@ -315,10 +316,10 @@ namespace DevExpress.XtraCharts
 	{
 	}
 
-	public class XYDiagram : Diagram
+	public partial class XYDiagram : XYDiagram2D
 	{
-		public AxisX AxisX { get; } = new AxisX();
-		public AxisY AxisY { get; } = new AxisY();
+		public AxisX AxisX { get; protected set; } = new AxisX();
+		public AxisY AxisY { get; protected set; } = new AxisY();
 		public bool Rotated { get; set; }
 		public bool EnableAxisXScrolling { get; set; }
 		public bool EnableAxisXZooming { get; set; }
@@ -354,7 +355,7 @@ namespace DevExpress.XtraCharts
 			double yMin = AxisY.VisualRange.MinValueInternal, yMax = AxisY.VisualRange.MaxValueInternal;
 			double x = xMin + (point.X - bounds.Left) * (xMax - xMin) / bounds.Width;
 			double y = yMax - (point.Y - bounds.Top) * (yMax - yMin) / bounds.Height;
-			return new DiagramCoordinates(AxisX.GetScaleValueFromInternal(x), y);
+			return new DiagramCoordinates(AxisX.GetScaleValueFromInternal(x), y) { AxisX = AxisX };
 		}
 
 		/// <summary>The point of the chart that shows the argument and value, by the visual ranges.</summary>
@@ -370,7 +371,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>Axis values at a point of a diagram (empty when the point is outside it).</summary>
-	public class DiagramCoordinates
+	public partial class DiagramCoordinates
 	{
 		public DiagramCoordinates()
 		{
@@ -390,7 +391,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>A point of the chart control.</summary>
-	public class ControlCoordinates
+	public partial class ControlCoordinates
 	{
 		public ControlCoordinates(Point point)
 		{
