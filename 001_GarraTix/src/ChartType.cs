@@ -26,6 +26,10 @@ namespace GarraTix
 		CTSpLine,
 		Group,
 		Table,
-		OnlyTable
+		OnlyTable,
+		// the names the charts viewer's segments use: a histogram (bars), and the line and step kinds above
+		hystogram,
+		linear = Line,
+		step = Step,
 	}
 }

@@ -22,5 +22,7 @@ namespace GarraTix
 		public double? max;
 		public DevSwitchPrmStatusInfo[] onStatusesInfo;
 		public DevSwitchPrmStatusInfo[] offStatusInfo;
+		/// <summary>The place of the parameter among all charted ones (the charts viewer orders its series by it).</summary>
+		public int ThroughIndex;
 	}
 }

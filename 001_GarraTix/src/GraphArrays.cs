@@ -16,6 +16,9 @@ namespace GarraTix
 		public int[] statuses;
 		public ValueUpdateType[] updated;
 		public string[] captions;
+		/// <summary>The abscissa and the update kinds under the names the charts viewer reads them by.</summary>
+		public Array absciss => abscissa;
+		public ValueUpdateType[] updates => updated;
 
 		public GraphArrays(TimeZoneInfo timeZoneInfo, DateTime[] udt, Array ordinate, Array abscissa, int[] statuses, ValueUpdateType[] updated, string[] captions)
 		{

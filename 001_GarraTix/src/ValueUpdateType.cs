@@ -75,5 +75,8 @@ namespace GarraTix
 		ChnageError = OnTareChange,
 		Red = OnTareChange,
 		StillValueBeingUpdated = OnTareChange,
+		// the charts viewer's names: a value accrued (updated) and one that replaces (overwrites) the one before
+		acr = UUPD,
+		repl = UOVERWRITE,
 	}
 }

@@ -42,16 +42,16 @@ internal sealed class SeriesLayout //开关图
 
         // Only entries carrying switch-status info get a style. Readings with any other key
         // produce no bar, but they still end the run before them.
-        switchPrmStatusTypes = seriesData.wq
-            .Where(o => o.Value is GarraTix.UI.DevSwitchPrmStatusInfo)
+        switchPrmStatusTypes = seriesData.StatusMap
+            .Where(o => o.Value is GarraTix.DevSwitchPrmStatusInfo)
             .ToDictionary(o => o.Key, o =>
             {
                 // Alpha moves halfway towards opaque: A 0 becomes 127 and A 255 stays 255.
                 Color color = Color.FromArgb(o.Value.color);
                 return new SeriesStyle(Color.FromArgb((color.A + 255) / 2, color),
                     centerY,
-                    ((GarraTix.UI.DevSwitchPrmStatusInfo)o.Value).smallImages,
-                    seriesData.wr,
+                    ((GarraTix.DevSwitchPrmStatusInfo)o.Value).smallImages,
+                    seriesData.IsEnabled,
                     o.Value.description);
             });
 

@@ -52,6 +52,13 @@ namespace DevExpress.XtraCharts
 		public string ToolTipHint { get; set; }
 	}
 
+	public partial class Series
+	{
+		/// <summary>The scale of the arguments: as set, or (Auto) a date scale when the first point's argument is a date.</summary>
+		public ScaleType ActualArgumentScaleType => ArgumentScaleType != ScaleType.Auto ? ArgumentScaleType
+			: Points.Count > 0 && Points[0].ArgumentValue is DateTime ? ScaleType.DateTime : ScaleType.Numerical;
+	}
+
 	public abstract partial class AxisBase
 	{
 		public string Name { get; set; }

@@ -159,7 +159,7 @@ namespace DevExpress.XtraCharts
 		}
 	}
 
-	public class Series
+	public partial class Series
 	{
 		public Series()
 		{
