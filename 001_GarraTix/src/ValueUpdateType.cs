@@ -77,5 +77,8 @@ namespace GarraTix
 		StillValueBeingUpdated = OnTareChange,
 		// a value set and saved (the tech control reads the span between the first and last of them)
 		SetSave = Active,
+		// the charts viewer's names: a value accrued (updated) and one that replaces (overwrites) the one before
+		acr = UUPD,
+		repl = UOVERWRITE,
 	}
 }
