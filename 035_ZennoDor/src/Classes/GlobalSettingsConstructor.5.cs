@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Tacho;
 
 namespace ZennoDor.Classes
 {
@@ -21,7 +20,7 @@ namespace ZennoDor.Classes
         {
             // The pattern match both checks that a default entry was found and binds it, so
             // installModuleAsync is never called with a null class info.
-            if (globalSettings.mainImageSelectorModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(RandomImageSelectorModule)) is ModuleClassInfo mainImageModuleClassInfo)
+            if (globalSettings.mainImageSelectorModule == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.MainImageSelector.MainImageSelector)) is ModuleClassInfo mainImageModuleClassInfo)
             {
                 // Each install is awaited before the next check, so modules are installed one at a
                 // time in this fixed order. A later module may therefore rely on settings filled
@@ -30,56 +29,56 @@ namespace ZennoDor.Classes
                 globalSettings.mainImageSelectorModule = await installModuleAsync(globalSettings, mainImageModuleClassInfo, warnings);
             }
 
-            if (globalSettings.serialNumberSelectorModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(DefaultSerialNumberSelectorModule)) is ModuleClassInfo serialNumberModuleClassInfo)
+            if (globalSettings.serialNumberSelectorModule == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.SerialNumberSelector.SerialNumberSelector)) is ModuleClassInfo serialNumberModuleClassInfo)
             {
                 globalSettings.serialNumberSelectorModule = await installModuleAsync(globalSettings, serialNumberModuleClassInfo, warnings);
             }
 
-            if (globalSettings.timeZoneSelectorModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(TimezoneInfoDatabaseHandler)) is ModuleClassInfo timeZoneSelectorModuleClassInfo)
+            if (globalSettings.timeZoneSelectorModule == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.TimeZoneSelector.TimeZoneSelector)) is ModuleClassInfo timeZoneSelectorModuleClassInfo)
             {
                 globalSettings.timeZoneSelectorModule = await installModuleAsync(globalSettings, timeZoneSelectorModuleClassInfo, warnings);
             }
             
-            if (globalSettings.propertiesRegistryModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(DefaultPropertiesRegistryModule)) is ModuleClassInfo propertiesRegistryClassInfo)
+            if (globalSettings.propertiesRegistryModule == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.PropertiesRegistry.PropertiesRegistry)) is ModuleClassInfo propertiesRegistryClassInfo)
             {
                 globalSettings.propertiesRegistryModule = await installModuleAsync(globalSettings, propertiesRegistryClassInfo, warnings);
             }
 
             // A settings logger already stored in the settings keeps its place. The file logger is
             // only a fallback for an empty slot.
-            if (globalSettings.settingsLoggerModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(AutoGRAPHFileLoggerModule)) is ModuleClassInfo settingsLoggerClassInfo)
+            if (globalSettings.settingsLoggerModule == null && availableModules.FirstOrDefault(a => a.moduleType.HasFlag(ModuleType.SettingsLogger)) is ModuleClassInfo settingsLoggerClassInfo)
             {
                 globalSettings.settingsLoggerModule = await installModuleAsync(globalSettings, settingsLoggerClassInfo, warnings);
             }
 
-            if (globalSettings.oleServerModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(AutoGRAPHOLEServerModule)) is ModuleClassInfo oleServerClassInfo)
+            if (globalSettings.oleServerModule == null && availableModules.FirstOrDefault(a => a.moduleType.HasFlag(ModuleType.OLEServer)) is ModuleClassInfo oleServerClassInfo)
             {
                 globalSettings.oleServerModule = await installModuleAsync(globalSettings, oleServerClassInfo, warnings);
             }
 
-            if (globalSettings.processedAreaCalculationModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(ProcessedAreaCalculationDefaultModule)) is ModuleClassInfo processedAreaCalculationModuleClassInfo)
+            if (globalSettings.processedAreaCalculationModule == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.ProcessedAreaCalculation.ProcessedAreaCalculationModule)) is ModuleClassInfo processedAreaCalculationModuleClassInfo)
             {
                 globalSettings.processedAreaCalculationModule = await installModuleAsync(globalSettings, processedAreaCalculationModuleClassInfo, warnings);
             }
 
-            if (globalSettings.informerModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(TKBalloonInformerModule)) is ModuleClassInfo informerClassInfo)
+            if (globalSettings.informerModule == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.Informer.InformerModule)) is ModuleClassInfo informerClassInfo)
             {
                 globalSettings.informerModule = await installModuleAsync(globalSettings, informerClassInfo, warnings);
             }
 
-            if (globalSettings.techControlModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(TKTacholographGraphModule)) is ModuleClassInfo techControlClassInfo)
+            if (globalSettings.techControlModule == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.TechControl.TechControlModule)) is ModuleClassInfo techControlClassInfo)
             {
                 globalSettings.techControlModule = await installModuleAsync(globalSettings, techControlClassInfo, warnings);
             }
 
-            if (globalSettings.deviceDataHandlerModule == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(DefaultDeviceDataHandlerModule)) is ModuleClassInfo deviceDataHandlerClassInfo)
+            if (globalSettings.deviceDataHandlerModule == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.DeviceDataHandler.DeviceDataHandler)) is ModuleClassInfo deviceDataHandlerClassInfo)
             {
                 globalSettings.deviceDataHandlerModule = await installModuleAsync(globalSettings, deviceDataHandlerClassInfo, warnings);
             }
 
             // This property is named without the Module suffix but is filled the same way as the
             // slots above.
-            if (globalSettings.parameterMapping == null && availableModules.FirstOrDefault(a => a.constructorType == typeof(DefaultParameterMappingModule)) is ModuleClassInfo parameterMappingClassInfo)
+            if (globalSettings.parameterMapping == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.ParametersMapping.ParametersMapping)) is ModuleClassInfo parameterMappingClassInfo)
             {
                 globalSettings.parameterMapping = await installModuleAsync(globalSettings, parameterMappingClassInfo, warnings);
             }
