@@ -12,7 +12,7 @@ using ZennoDor.Classes;
 using Res = ZennoDor.Properties.Resources;
 using DevExpress.XtraEditors;
 
-namespace ZennoDor
+namespace ZennoDor.FastReportsExtFunctions
 {
     public class FastReportsExtFunctions
     {
