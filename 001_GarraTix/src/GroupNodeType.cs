@@ -68,5 +68,7 @@ namespace GarraTix
 		BottomNode = Element,
 		// an element, whose own (element) settings 036's element editor edits
 		ElementSettings = Element,
+		// a device's service node (the registry's tree draws it with the services' image)
+		Service = 7,
 	}
 }

@@ -12,6 +12,10 @@ namespace GarraTix
 	{
 		Localization.CommonFields CommonFields { get; }
 
+		// the language file's elements of the forms and user controls, by type name (036 TranslateExtendersUi translates by them)
+		Dictionary<string, System.Xml.XmlElement> FormXmlElements { get; }
+		Dictionary<string, System.Xml.XmlElement> UserControlXmlElements { get; }
+
 		List<MemberClassInfo> BaseMemberClassInfo { get; }
 		List<MemberClassInfo> CrdIndMemberClassInfo { get; }
 		List<MemberClassInfo> CrdDepMemberClassInfo { get; }

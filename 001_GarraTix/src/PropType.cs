@@ -74,6 +74,8 @@ namespace GarraTix
 		ImplementsSelectTreeList,
 		TasksSelectTreeList,
 		EnumBitsTreeList,
+		// a date with its time, which the registry's editors and its multi-value display keep apart from a date
+		DateTime,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,
@@ -106,7 +108,6 @@ namespace GarraTix
 		PropTypeGeofence = GeoZone,
 		// as the properties registry's value editors (036 RegistryValuePersistentRepository) name them
 		Int = Integer,
-		DateTime = Date,
 		ARGB = Color,
 		Table = TableRegistry,
 		DayOfWeek = PropTypeFDayOfWeek,

@@ -6,7 +6,7 @@ namespace GarraTix
 	/// <summary>
 	/// A property whose value changes with time: a table of values, each valid from startDT to endDT.
 	/// </summary>
-	public class PropertyTable : ICloneable
+	public partial class PropertyTable : ICloneable
 	{
 		public PropType type;
 		readonly List<PropertyTableItem> entries = new List<PropertyTableItem>();

@@ -68,7 +68,7 @@ internal static partial class AppBootstrap
         foreach (InstalledModule module in AppSettings.installedModules)
             try
             {
-                foreach (var m in module.LinkedModules?.Where(x => x.Menu != null) ?? Array.Empty<ZennoDor.InstalledModule>()) CloseModule((InstalledModule)m);
+                foreach (var m in module.LinkedModules?.Where(x => (x as InstalledModule)?.ModuleBar != null) ?? Array.Empty<ZennoDor.InstalledModule>()) CloseModule((InstalledModule)m);
                 CloseModule(module);
             }
             catch (Exception ex)

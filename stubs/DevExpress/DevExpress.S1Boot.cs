@@ -132,3 +132,18 @@ namespace DevExpress.XtraEditors
 			System.Windows.Forms.MessageBox.Show(owner, text);
 	}
 }
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>The registry editors' tree look-up (036 Registry*PersistentRepository): the text typed to search (none:
+	/// the stand-in's list has no incremental search), the selected part of the text (kept), and a refresh of the shown
+	/// value.</summary>
+	public partial class TreeListLookUpEdit
+	{
+		public string AutoSearchText => string.Empty;
+
+		public string SelectedText { get; set; } = string.Empty;
+
+		public void RefreshEditValue() => Refresh();
+	}
+}

@@ -483,7 +483,7 @@ namespace DevExpress.XtraTreeList
 		/// <summary>The cell editor open in place: none, as nodes are not edited in place.</summary>
 		public DevExpress.XtraEditors.BaseEdit ActiveEditor => null;
 		public string ActiveFilterString { get; set; } = string.Empty;
-		public string FindFilterText { get; private set; } = string.Empty;
+		public string FindFilterText { get; set; } = string.Empty;
 		public string PreviewFieldName { get; set; }
 		public object RootValue { get; set; }
 		public int TopVisibleNodeIndex { get; set; }

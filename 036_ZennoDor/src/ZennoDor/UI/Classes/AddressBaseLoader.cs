@@ -63,7 +63,7 @@ namespace ZennoDor.UI.Classes
             // collection.
             GlobalSettings.Container.RegisterInstance<IAddressBaseCollectionAdapter>(new AddressBaseCollectionAdapter(
                 addressBasePaths != null
-                    ? BaseLoader.LoadBaseCollectionAga2(
+                    ? BaseLoader.LoadBaseCollectionAga2Web(
                     addressBasePaths, null)
                     : null), IfAlreadyRegistered.Replace);
         }

@@ -31,7 +31,7 @@ namespace ZennoDor.UI.Classes
     /// </summary>
     public LocaleImpl(string locale,System.Windows.Forms.ContainerControl Form, System.Collections.Generic.List<ModuleClassInfo> availableModules)
     {
-      _locale = locale ?? Localization.Default;
+      _locale = locale ?? "en"; // the program's own language (LocalizationStorage loads no dictionary for it)
       _locaStorage = new LocalizationStorage(locale, Form, availableModules);
     }
   }

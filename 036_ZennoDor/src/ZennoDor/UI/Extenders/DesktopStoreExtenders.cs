@@ -45,7 +45,7 @@ namespace ZennoDor.UI.Extenders {
         private static void _SaveDesktopStore(byte[] desktopStoreBytes, string fileName) {
             if (!(System.IO.File.Exists(fileName)
                 && desktopStoreBytes.SequenceEqual(System.IO.File.ReadAllBytes(fileName))))
-                FileExtenders.Write(desktopStoreBytes, fileName, true);
+                GarraTix.FileExtenders.Write(desktopStoreBytes, fileName, tryUAC: true);
         }
 
     }

@@ -66,14 +66,14 @@ namespace ZennoDor.UI.Extenders
         }
         public static LookUpEditItem[] getSourceItems(IZennoDor shellProvider, String currName, String str_Autoselect, ref Int32 currIndex)
         {
-            Guid tripsSelectorGuid = shellProvider.Viewer.GetTripsSelectorGuid();
+            Guid tripsSelectorGuid = ((GarraTix.UI.ModuleProviders.IViewerProvider)shellProvider.Viewer).GetTripsSelectorGuid();
             var addTS = tripsSelectorGuid != Guid.Empty;
             List<SourceModuleInfo> guidList = new List<SourceModuleInfo>();
             if (addTS)
             {
                 guidList.Add(new SourceModuleInfo(SourceModuleInfo.Type.TripsSelector, tripsSelectorGuid));
             }
-            Guid[] dbGuids = shellProvider.Viewer.GetDataBaseGuidArray();
+            Guid[] dbGuids = ((GarraTix.UI.ModuleProviders.IViewerProvider)shellProvider.Viewer).GetDataBaseGuidArray();
             if (dbGuids != null)
             {
                 guidList.AddRange(dbGuids.Select((e) => new SourceModuleInfo(SourceModuleInfo.Type.DataBase, e)));

@@ -547,6 +547,19 @@ namespace ZennoDor.UI.Extenders
                         TranslateListItems(node, lb.Items);
                         break;
                     }
+                    // the grid and the tree before the list view and the data grid, which the DevExpress stand-in's derive from
+                    case GridControl gridControl:
+                    {
+                        Translate(node, gridControl.RepositoryItems);
+                        Translate(node, gridControl.ViewCollection);
+                        break;
+                    }
+                    case TreeList treeList:
+                    {
+                        Translate(node, treeList.Bands);
+                        Translate(node, treeList.Columns);
+                        break;
+                    }
                     case ListView listView:
                     {
                         Translate(node, listView.Columns, listView.Groups);
@@ -577,18 +590,6 @@ namespace ZennoDor.UI.Extenders
                     case DevExpress.XtraEditors.LookUpEdit lookUpEdit:
                     {
                         Translate(node, lookUpEdit.Properties.Columns);
-                        break;
-                    }
-                    case GridControl gridControl:
-                    {
-                        Translate(node, gridControl.RepositoryItems);
-                        Translate(node, gridControl.ViewCollection);
-                        break;
-                    }
-                    case TreeList treeList:
-                    {
-                        Translate(node, treeList.Bands);
-                        Translate(node, treeList.Columns);
                         break;
                     }
                     case DevExpress.XtraEditors.SplitContainerControl splitContainerControl:

@@ -56,7 +56,7 @@ namespace ZennoDor.UI.SchemeStorage
 
                 Logger.Info($"The scheme with GUID = {schemeId} was successfully saved in the backup folder");
 
-                timeLogger.Debug(Str.Backup);
+                timeLogger.Debug("Saving the backup");
                 timeLogger.Restart();
 
                 // Чистим старые бэкапы

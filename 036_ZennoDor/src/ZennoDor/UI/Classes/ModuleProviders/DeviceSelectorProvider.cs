@@ -9,7 +9,7 @@ using ZennoDor;
 using ZennoDor.UI.Extenders;
 using IDeviceSelector = GarraTix.IDeviceSelector;
 using IDeviceDataBase = GarraTix.IDeviceDataBase;
-using IChat = GarraTix.IChat;
+using IChat = GarraTix.UI.IChat;
 namespace ZennoDor.UI.Classes.ModuleProviders
 {
   /// <summary>
@@ -219,7 +219,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
       foreach (var im in InstalledModule.GetLinkedModules(typeof(IDeviceSelector)))
         if (im.Module is IChat messageDataHandler)
         {
-          var items = messageDataHandler.GetMessageArray(im.CreateShellProvider(Shell));
+          var items = messageDataHandler.GetMessageArray((GarraTix.UI.IZennoDor)im.CreateShellProvider(Shell));
           if (items != null)
             result.UnionWith(items);
         }

@@ -51,7 +51,7 @@ public class OleServerProvider : ModuleProvider, IOleServerProvider
         {
             InstalledModule? installedModule = (from e in AppBootstrap.AppSettings.installedModules
                                                 where typeof(IDeviceDataHandler).IsAssignableFrom(e.ModuleInfo.Type)
-                                                select e).FirstOrDefault();
+                                                select e).FirstOrDefault() as InstalledModule;
             if (installedModule != null)
             {
                 ((IDeviceDataHandler)installedModule.Module).AddClassicDataEntries2(installedModule.CreateShellProvider(base.Shell), table, type, arrays, stArr, filterByStatus);
