@@ -42,6 +42,8 @@ namespace GarraTix
 		FromTop,
 		// 004's settings refresh: the settings as the tree gives them (own or inherited)
 		Normal,
+		// 066's map settings: the node's own settings, its parents read next by the caller
+		FromUpper,
 
 		// the same values under the names some callers use: the element's own settings only (new values go above these)
 		CurrentOnly = Individual,
@@ -56,13 +58,13 @@ namespace GarraTix
 		DefaultOrMP = None,
 		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)
 		OurDefaults = Inherit,
-		// the main image selector's reading in 036's element editor (up the whole tree)
-		all = All,
-		// the parent's settings, as the stages viewer's column presets name them
-		PARENT = Parent,
 		// a device's data-sort settings as the forced resort reads them (036 ForceResortData)
 		ALL_BRANCH = Inherit,
 		// the module's settings as the online device provider's loaders read them (037's twin gives none)
 		Last = None,
+		// the main image selector's reading in 036's element editor (up the whole tree)
+		all = All,
+		// the parent's settings, as the stages viewer's column presets name them
+		PARENT = Parent,
 	}
 }

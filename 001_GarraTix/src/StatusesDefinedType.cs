@@ -167,6 +167,15 @@ namespace GarraTix
 		// statuses defined by a tank's sensor zones and by signal levels (004's last-online items)
 		DefinedTank,
 		DefinedSignal,
+		// how 066's last-position items show a status parameter (its value, its status, or both), and statuses the system defines (geofence icons)
+		WithStatusOrDefault,
+		WithStatusIndication,
+		WithStatus,
+		WithStatusOrDefaultIcon,
+		StatusOrDefault,
+		Status,
+		WithCommands,
+		System,
 
 		// dynamic statuses read from the data by the value's layout (bits in reverse order, unsigned and signed integers of
 		// 1 to 8 bytes, the second-word forms), as the stages viewer names them; the statuses of the devices' properties, their
