@@ -155,20 +155,13 @@ namespace DevExpress.XtraBars.Docking
 	}
 }
 
-// For the scheme sync (036 SyncWithServer): a message box under the default look and feel (no skins: a plain box), and
-// the tree lookup's RefreshEditValue (the value is kept as set; there is no text to read it back from).
+// For the scheme sync (036 SyncWithServer): a message box under the default look and feel (no skins: a plain box); the
+// tree lookup's RefreshEditValue is in DevExpress.S1Boot.cs.
 namespace DevExpress.XtraEditors
 {
 	public static partial class XtraMessageBox
 	{
 		public static System.Windows.Forms.DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text) =>
 			System.Windows.Forms.MessageBox.Show(text);
-	}
-
-	public partial class TreeListLookUpEdit
-	{
-		public void RefreshEditValue()
-		{
-		}
 	}
 }
