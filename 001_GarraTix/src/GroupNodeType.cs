@@ -68,6 +68,8 @@ namespace GarraTix
 		BottomNode = Element,
 		// an element, whose own (element) settings 036's element editor edits
 		ElementSettings = Element,
+		// a device's service node (the registry's tree draws it with the services' image)
+		Service = 7,
 		// a node that is neither a group nor an element: 036's element editor leaves its image to the tree
 		State = None,
 	}
