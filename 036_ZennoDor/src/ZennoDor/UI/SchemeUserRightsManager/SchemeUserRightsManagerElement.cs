@@ -206,7 +206,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 				
 				SetStatus(str_StatusInitializing);
 
-				serverVersion = dataLoader.GetServerVersion();
+				serverVersion = dataLoader.GetServerVersion(null);
 				schemeLoader = dataLoader.GetSchemeLoader();
 				userManager = dataLoader.GetUserManager();
 				userGlobalRights = userManager.GetRights();
@@ -318,7 +318,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 		private static List<global::SchemeRevisionItem> LoadSchemes(ISchemeLoader schemeLoader, Action<int, int> status = null)
 		{
 			SchemeList schemeList = schemeLoader.GetSchemeList();
-			if (schemeList.Result != SchemeAccessResult.OK)
+			if (schemeList.Result != SchemeAccessResult.Ok)
 				return null;
 			
 			List<global::SchemeRevisionItem> result = new List<global::SchemeRevisionItem>();
@@ -636,7 +636,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 					SectionRightsList = sectionObjectRights
 				});
 
-				if (setUserRightsResponse.Result != SchemeAccessResult.OK)
+				if (setUserRightsResponse.Result != SchemeAccessResult.Ok)
 					continue;
 				
 				foreach (var mivotixObject in mivotixObjects)

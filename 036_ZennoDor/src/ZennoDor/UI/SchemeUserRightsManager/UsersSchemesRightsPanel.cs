@@ -187,6 +187,13 @@ namespace ZennoDor.UI.SchemeUserRightsManager
         public ShowingRightsState ShowingRightsState
         {
             get { return _showingRightsState; }
+            set
+            {
+                // the cells' editors are chosen again by the rights shown (IsRightStateShown)
+                _showingRightsState = value;
+                treeListRightHolders.Refresh();
+                treeListTreeLikeSchemesList.Refresh();
+            }
         }
 
         internal RightSourceBase RightsService
