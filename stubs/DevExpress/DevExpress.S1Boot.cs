@@ -12,6 +12,12 @@ namespace DevExpress.XtraBars
 		BarItemLinkCollection ItemLinks { get; }
 	}
 
+	/// <summary>The base of the button and check items: items with the same group index above 0 are exclusive (kept).</summary>
+	public abstract class BarBaseButtonItem : BarItem
+	{
+		public int GroupIndex { get; set; }
+	}
+
 	public partial class BarSubItem : BarLinksHolder
 	{
 	}
@@ -124,5 +130,20 @@ namespace DevExpress.XtraEditors
 		/// <summary>The text in a box owned by the window (the scheme recovery's load errors).</summary>
 		public static System.Windows.Forms.DialogResult Show(System.Windows.Forms.IWin32Window owner, string text) =>
 			System.Windows.Forms.MessageBox.Show(owner, text);
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>The registry editors' tree look-up (036 Registry*PersistentRepository): the text typed to search (none:
+	/// the stand-in's list has no incremental search), the selected part of the text (kept), and a refresh of the shown
+	/// value.</summary>
+	public partial class TreeListLookUpEdit
+	{
+		public string AutoSearchText => string.Empty;
+
+		public string SelectedText { get; set; } = string.Empty;
+
+		public void RefreshEditValue() => Refresh();
 	}
 }

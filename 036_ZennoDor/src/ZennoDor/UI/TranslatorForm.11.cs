@@ -14,6 +14,8 @@ using ZennoDor.UI.Modules.TechControl.CustomGridControl;
 using DevExpress.XtraEditors;
 using DryIoc;
 using BrariNo;
+using ConditionItem = ZennoDor.Modules.DeviceDataHandler.ConditionItem;
+using StagesViewerModIndOptTabsSheet = ZennoDor.Modules.StagesViewer.StagesViewerModIndOptTabsSheet;
 
 namespace ZennoDor.UI
 {
@@ -177,9 +179,9 @@ namespace ZennoDor.UI
 										string value = ((!lookUpEditItem.Value.GetType().IsEnum) ? ((lookUpEditItem.Value is bool) ? ((!(bool)lookUpEditItem.Value) ? "false" : "true") : lookUpEditItem.Value.ToString()) : ((int)lookUpEditItem.Value).ToString());
 										SetPairAttribute(text4, value, xmlElement7, xmlElement8);
 									}
-									else if (item is ConditionItem { ParameterName: not null } conditionItem)
+									else if (item is ConditionItem { parameter: not null } conditionItem)
 									{
-										SetPairAttribute("Value", conditionItem.ParameterName, xmlElement7, xmlElement8);
+										SetPairAttribute("Value", conditionItem.parameter, xmlElement7, xmlElement8);
 									}
 									else if (item is PrmTotalAddInfo prmTotalAddInfo)
 									{
