@@ -143,7 +143,5 @@ namespace DevExpress.XtraEditors
 		public string AutoSearchText => string.Empty;
 
 		public string SelectedText { get; set; } = string.Empty;
-
-		public void RefreshEditValue() => Refresh();
 	}
 }
