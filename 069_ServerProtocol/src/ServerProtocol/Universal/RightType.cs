@@ -65,6 +65,8 @@ namespace ServerProtocol.Universal
 		Add = FileAddingRevision,
 		Remove = FileRemovingVersion,
 		Manage = FileManaging,
-		AddKeyRev = FileAddingKeyRevision
+		AddKeyRev = FileAddingKeyRevision,
+		// 036's rights manager's name of the right to list a scheme
+		Select = SchemeRead
 	}
 }
