@@ -117,7 +117,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 	}
 
 	private static SecurityLevel GetDefaultSecurityLevel() {
-		if (AppBootstrap.SecuritySettingsPresent)
+		if (AppBootstrap.RightsChanged)
 			return SecurityLevel.ReadWrite;
 
 		return SecurityLevel.FullAccess;
@@ -237,7 +237,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 
 		if (ret)
 		{
-			AppBootstrap.SecuritySettingsPresent = true;
+			AppBootstrap.RightsChanged = true;
 			AppBootstrap.RefreshMainFormState();
 		}
 
