@@ -362,24 +362,24 @@ namespace ZennoDor.UI.Properties {
             }
         }
 
-        public static System.Drawing.Bitmap RightsAllIcon {
+        public static DevExpress.Utils.Svg.SvgImage RightsAllIcon {
             get {
                 object obj = ResourceManager.GetObject("RightsAllIcon", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((DevExpress.Utils.Svg.SvgImage)(obj));
             }
         }
 
-        public static System.Drawing.Bitmap RightsAllowedIcon {
+        public static DevExpress.Utils.Svg.SvgImage RightsAllowedIcon {
             get {
                 object obj = ResourceManager.GetObject("RightsAllowedIcon", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((DevExpress.Utils.Svg.SvgImage)(obj));
             }
         }
 
-        public static System.Drawing.Bitmap RightsForbiddenIcon {
+        public static DevExpress.Utils.Svg.SvgImage RightsForbiddenIcon {
             get {
                 object obj = ResourceManager.GetObject("RightsForbiddenIcon", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((DevExpress.Utils.Svg.SvgImage)(obj));
             }
         }
 
