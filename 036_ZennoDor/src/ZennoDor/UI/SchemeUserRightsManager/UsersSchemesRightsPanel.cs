@@ -297,8 +297,8 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                     ITreelikeScheme scheme = SelectedTreelikeScheme_SchemeRights;
                     if (scheme != null)
                     {
-                        readingRights.AddRange(RightsService.GetRights(SelectedTreelikeScheme, RightType.FileReading, scheme.Id));
-                        writingRights.AddRange(RightsService.GetRights(SelectedTreelikeScheme, RightType.FileWriting, scheme.Id));
+                        readingRights.AddRange(RightsService.GetElementsInHierarchy(SelectedTreelikeScheme, RightType.FileReading, scheme.Id));
+                        writingRights.AddRange(RightsService.GetElementsInHierarchy(SelectedTreelikeScheme, RightType.FileWriting, scheme.Id));
                     }
                 }
                 RemoveRightsWithoutSource(readingRights);
@@ -1013,7 +1013,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                 return true;
 
             RightStateAdvanced rightState = SchemeItemRightsHolderImplements.May(_selectedUser_DirectRights, RightType.FileManaging)
-                | RightsService.GetRightState(_selectedUser, RightType.FileManaging, schemeId);
+                | RightsService.GetRightStateAdvanced(_selectedUser, RightType.FileManaging, schemeId);
             return (rightState & RightStateAdvanced.Allowed) != 0
                 && (rightState & RightStateAdvanced.Forbidden) == 0;
         }
