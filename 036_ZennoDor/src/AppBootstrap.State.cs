@@ -16,8 +16,6 @@ internal static partial class AppBootstrap
     internal static bool UseSecurity => SecuritySettingsPresent;
     // the administrative window changed the rights: the levels it offers then default to read-write, not full access
     internal static bool RightsChanged;
-    // the user's options (their form store keeps the editors' autosave choice), as the editors name them
-    internal static ZennoDor.OptionsFormViewSettings UserSettingsStore => OptionsViewSettings;
     // the program's version as the main window's caption shows it (SchemeOpeningController)
     internal static string VersionText;
 }

@@ -103,6 +103,8 @@ internal static partial class AppBootstrap
         get { return _optionsViewSettings; }
         set { _optionsViewSettings = value; }
     }
+    // the same, as the editors name it (its form store keeps their autosave choice)
+    internal static OptionsFormViewSettings UserSettingsStore => OptionsViewSettings;
     #endregion
 
     public static byte[] SettingsBytes
