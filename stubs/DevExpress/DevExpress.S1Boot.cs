@@ -136,11 +136,14 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors
 {
 	/// <summary>The registry editors' tree look-up (036 Registry*PersistentRepository): the text typed to search (none:
-	/// the stand-in's list has no incremental search), the selected part of the text (kept); its value refresh is s2's (Pending.s2-main.cs).</summary>
+	/// the stand-in's list has no incremental search), the selected part of the text (kept), and a refresh of the shown
+	/// value.</summary>
 	public partial class TreeListLookUpEdit
 	{
 		public string AutoSearchText => string.Empty;
 
 		public string SelectedText { get; set; } = string.Empty;
+
+		public void RefreshEditValue() => Refresh();
 	}
 }
