@@ -10,19 +10,14 @@ using DryIoc;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor;
 using NLog;
-using JallaDex.Provider;
 using EntityFramework.Extensions;
 using AutoGraphReports;
-using AutoGRAPH.Extensions.Reports;
-using static AutoGraphReports.IReports;
 using Newtonsoft.Json;
 using System.IO;
 using System.Collections.Concurrent;
 using Logger = NLog.Logger;
 using Microsoft.Extensions.DependencyInjection;
 using Shared;
-using Results;
-using LoadedListExtenders = AutoGRAPH.Extensions.Extenders.LoadedListExtenders;
 using System.Net.Sockets;
 
 #nullable enable

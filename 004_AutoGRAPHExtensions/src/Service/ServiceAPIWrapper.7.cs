@@ -3,10 +3,8 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using DBLayer;
-using DBLayer.Entities;
 using GarraTix;
 using AutoGRAPHService;
-using GarraTix.SchemeProvider;
 using ZennoDor.Modules.DeviceDataHandler;
 using AutoGRAPH.Extensions.Extenders;
 

@@ -1,4 +1,3 @@
-using AGWeb.JRPC.Ext;
 using AutoGRAPH.Extensions.Service;
 using AutoGRAPHService;
 using Billing;
