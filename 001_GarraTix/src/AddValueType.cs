@@ -30,6 +30,11 @@ namespace GarraTix
 		Max,
 		// a value computed by arithmetic over the parameter (its return type is the arithmetic one, DevPrmInfo.arithmReturnTypes)
 		Arithmetic,
+		// the suffixes the web service cuts from output parameter names (004 ClassFactory)
+		ADDSPEED,
+		ALARM,
+		MILEAGE,
+		FUEL,
 		// the same values under the names some callers use (new values go above these)
 		NONE = None,
 		Nothing = None,

@@ -286,5 +286,10 @@ namespace GarraTix
 		// the stages viewer's column presets: a device (as Object), and all elements
 		OBJECT = Device,
 		etAll = All,
+		// the web service's names (004 ServiceAPIWrapper, ServiceFilterPropExtenders)
+		NDevice = Device,
+		Null = None,
+		ET_UNKNOWN = Undefined,
+		GeoObject = GeoFence,
 	}
 }

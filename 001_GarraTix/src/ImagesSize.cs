@@ -15,6 +15,8 @@ namespace GarraTix
 		Medium,
 		// images at the trips' start positions only (053's cache processor, which reads ranges only)
 		OnlyStartPositions,
+		// the 225x25 images the web service API asks the viewer for
+		As225x25,
 		// the large status images (the device data handler keeps small, medium and large ones)
 		Large = Big,
 		// the parameter tree's images (24 or 25 pixels wide)

@@ -54,6 +54,7 @@ namespace GarraTix
 		NotInherited = Individual,
 		// the online provider's option sheet reads the settings it edits so (036 OnlineDeviceProviderModIndOptSheet)
 		ConfigOnly = Individual,
+		Exact = Individual,
 		// the default reading (036's data base module; its 035 base reads the same settings with none given)
 		DefaultOrMP = None,
 		// the element's settings, inherited from its groups where it has none of its own (the command sender's channel settings)
@@ -66,5 +67,6 @@ namespace GarraTix
 		all = All,
 		// the parent's settings, as the stages viewer's column presets name them
 		PARENT = Parent,
+		FromParent = Parent,
 	}
 }

@@ -27,5 +27,7 @@ namespace GarraTix
 		// 014: the entry in force at the time (its start at or before it)
 		LowerInclusive = Last,
 		NONE = None,
+		// the entry in force at the time (004 ServiceAPIWrapper)
+		OnTime = Last,
 	}
 }

@@ -119,5 +119,18 @@ namespace GarraTix
 		PropStr = String,
 		// a fractional number as the processed-area sheet names it (the implements' total width)
 		Float = Double,
+		// the web service's names (004 ServiceFilterPropExtenders' allowed types, the task table)
+		PROPTYPE_INT = Integer,
+		PROPTYPE_FLOAT = Double,
+		PROPTYPE_STRING = String,
+		PROPTYPE_TIME = Time,
+		PROPTYPE_TARE = TareTable,
+		PROPTYPE_SELECT_W_REVEAL = Combo,
+		PROPTYPE_SELECT_NO_REVEAL = List,
+		PROPTYPE_DATE = Date,
+		PROPTYPE_DEV = PropTypeElement,
+		PROPTYPE_SCALE_FILL = Progress,
+		PROPTYPE_DEVICE_MAC = Text,
+		pt_task = TaskGuids,
 	}
 }

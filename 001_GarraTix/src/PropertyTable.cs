@@ -57,6 +57,24 @@ namespace GarraTix
 		/// <summary>The entries, under the name some callers use.</summary>
 		public PropertyTableItem[] items => Entries;
 
+		/// <summary>The index of the last entry started at or before the time (an entry without a start counts as
+		/// started); -1 when none has started or the table is empty (the web service's task and property reads).</summary>
+		public int GetCurrentEntryIndex(DateTime time, PositionType position = PositionType.OnTime)
+		{
+			int index = -1;
+			for (int i = 0; i < entries.Count; i++)
+				if (!entries[i].startDT.HasValue || entries[i].startDT.Value <= time)
+					index = i;
+			return index;
+		}
+
+		/// <summary>The entry in force now; null when none has started.</summary>
+		public PropertyTableItem GetCurrentEntry()
+		{
+			int i = GetCurrentEntryIndex(DateTime.UtcNow);
+			return i < 0 ? null : entries[i];
+		}
+
 		/// <summary>The index of the entry in force now (of the first entry when none has started).</summary>
 		public int PrevOrCurrentEntryIndex => GetNearestEntryIndex(DateTime.UtcNow, PositionType.Last);
 

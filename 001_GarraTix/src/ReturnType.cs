@@ -76,6 +76,7 @@ namespace GarraTix
 
 		// the same values under the names some callers use (new values go above these)
 		Boolean = Bool,
+		B = Bool,
 		rBool = Bool,
 		rtBoolean = Bool,
 		NumberBool = Bool,

@@ -47,5 +47,7 @@ namespace GarraTix
 		Database = DataBase,
 		// the values indicator's "any type" choice: the settings' default, no type asked for
 		Auto = None,
+		// the current device's data, as the web service API names it
+		CurrentDevice = Device,
 	}
 }

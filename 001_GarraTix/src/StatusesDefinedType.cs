@@ -226,5 +226,6 @@ namespace GarraTix
 		SwitchTasksPropsCustomStatus = Task,
 		Tf = GFStates,
 		Common = GFStates,
+		MOBILE = Mobile,
 	}
 }

@@ -1,4 +1,3 @@
-using AddressBase.Implements;
 using GarraTix;
 using AutoGRAPH.Extensions.Builders;
 using AutoGRAPH.Extensions.Extenders;
@@ -6,7 +5,6 @@ using AutoGRAPHService;
 using ZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.StagesViewer;
-using Maler.ServerExtenders;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -14,7 +12,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using static GarraTix.Extenders.OtherExtenders;
 
 namespace AutoGRAPH.Extensions
 {

@@ -294,7 +294,7 @@ namespace AutoGRAPH.Extensions
         /// <param name="allInheritedProps">Использование наследованных свойств</param>
         /// <param name="dt">Дата, на которую запрашивается результат</param>
         /// <returns>Словарь, где ключ = Название свойства, значение = Занчение свойства</returns>
-        SortedDictionary<string, object> GetPropValues(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps, DateTime dt = default);
+        SortedDictionary<string, object> GetPropValues(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps = true, DateTime dt = default);
 
         /// <summary>
         /// Возвращает результат изучения таблицы в монопольном виде
@@ -304,7 +304,7 @@ namespace AutoGRAPH.Extensions
         /// <param name="setupMode">Стадия</param>
         /// <param name="allInheritedProps">Использование наследованных свойств</param>
         /// <returns>Словарь свойств. где ключ = название таблицы, значение = Монопольное свойства остальных свойств</returns>
-        SortedDictionary<string, object> GetPropValueTables(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps);
+        SortedDictionary<string, object> GetPropValueTables(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps = true);
 
         /// <summary>
         /// Возвращает типы параметров в монопольном виде
@@ -313,7 +313,7 @@ namespace AutoGRAPH.Extensions
         /// <param name="guid">UID элемента</param>
         /// <param name="setupMode">Стадия</param>
         /// <param name="allInheritedProps">Использование наследованных свойств</param>
-        Dictionary<string, PropType> GetPropTypes(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps);
+        Dictionary<string, PropType> GetPropTypes(ElementType element, Guid guid, ElementType setupMode, bool allInheritedProps = true);
 
         /// <summary>
         /// Возвращает свойства картинки (Нужно для нормальной работы функции GetMySettings с типом ElementImageProps)

@@ -184,8 +184,8 @@ namespace AutoGRAPH.Extensions.Extenders
 			var gfSettings = ExtendersWeb.GetCurrentGFStyle(e, settings);
 			if (gfSettings != null)
 			{
-				result.Fill = gfSettings.FillColor;
-				result.Line = gfSettings.LineColor;
+				result.Fill = gfSettings.FillColor.ToArgb();
+				result.Line = gfSettings.LineColor.ToArgb();
 				result.LineWidth = (int)gfSettings.LineWidth;
 			}
 

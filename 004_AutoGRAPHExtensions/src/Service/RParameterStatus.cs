@@ -8,5 +8,7 @@ namespace AutoGRAPHService
   {
     public int Value { get; set; }
     public string Caption { get; set; }
+    public System.Guid ReferenceID { get; set; }
+    public System.Guid[] ReferencePelriMex { get; set; }
   }
 }

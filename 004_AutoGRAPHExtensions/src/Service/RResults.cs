@@ -42,9 +42,9 @@ namespace AutoGRAPHService
 
     public class RPropertyTareTableItem
     {
-        public double Input { get; set; }
-        public double Output { get; set; }
-        public double Supply { get; set; }
+        public double? Input { get; set; }
+        public double? Output { get; set; }
+        public double? Supply { get; set; }
     }
 
     public class RBaseParameterValue

@@ -58,12 +58,17 @@ namespace DBLayer
 		State = 0,
 		Plan = 1,
 		SIM = 2,
+		// the web service API's names (004 ServiceAPIWrapper's billing updates)
+		SetPlan = Plan,
+		SeState = State,
 	}
 	public enum BillingAccessOperation
 	{
 		Inherited = 0,
 		Off = 1,
 		On = 2,
+		// no state given (a plan change; 004 ServiceAPIWrapper)
+		Undefined = Inherited,
 	}
 	public enum BillingBalanceType
 	{
@@ -599,6 +604,9 @@ namespace DBLayer
 		MAPNOTES_GLOBAL_READ_WRITE = 0x30d44,
 		MAPNOTES_GLOBAL_READ_WRITE_FORORG = 0x30d45,
 		MAPNOTES_GLOBAL_READ_OWNED_FORORG = 0x30d46,
+		// the web service API's names (004 ServiceAPIWrapper): a track, and the trips of a trip report
+		View = CarTrackView,
+		ExtendedTripReport = CarTripsView,
 	}
 	public enum RuleParamCondition
 	{

@@ -23,6 +23,8 @@ namespace ZennoDor.Modules.StagesViewer
     // a stage switched off (004's settings service leaves it out)
     None,
     // a stage over one group of parameters, as 004's settings service names it
-    SingleGroup = Group
+    SingleGroup = Group,
+        // the trip stages over a group, as 004's ClassFactory names them
+        TRIPS = Group
   }
 }
