@@ -257,7 +257,7 @@ namespace AutoGRAPH.Extensions.Service
 
       // The cache key includes the user and the parent pelrimex, so users with different restrictions
       // never share an entry. With no cache setting the lifetime is TimeSpan.Zero.
-      return cacheStore.Get(CreateKey("EnumGeofences",
+      return cacheStore.Get("EnumGeofences".CreateKey(
           settings.UID, currentUser.ID.ToString(), parentPelriMex), () =>
         {
           Guid? pid = null;
@@ -271,7 +271,7 @@ namespace AutoGRAPH.Extensions.Service
         org?.Cache.GeoSubnodes ?? TimeSpan.Zero);
     }
 
-    private REnumGeofences enumGeofences(Guid? parentId)
+    private REnumGeofences enumGeofences(Guid? parentId = null)
     {
       Dictionary<int, SimpleObjectItem> groups;
       SimpleObjectItem[] geofences;
