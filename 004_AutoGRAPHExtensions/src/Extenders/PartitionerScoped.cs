@@ -23,6 +23,10 @@ namespace AutoGRAPH.Extensions.Extenders
                     .ToArray();
 
             }
+
+            /// <summary>The same, each range's result then passed through selector (the web service API's track reads).</summary>
+            public static TR[] Create<T, R, TR>(T[] items, int batchSize, int threads, System.Func<T[], int, int, R> handler, System.Func<R, TR> selector) =>
+                Create(items, batchSize, threads, handler).Select(selector).ToArray();
         }
     
 }

@@ -245,9 +245,12 @@ namespace AutoGRAPHService
         public DateTime? CurrentTaskEnd { get; set; }
     }
 
+    /// <summary>A task to set on a device, and the time it is in force (none: open).</summary>
     public class RTaskInfoSet
     {
         public RTask Task { get; set; }
+        public DateTime? Start { get; set; }
+        public DateTime? End { get; set; }
     }
 
     public class RNote

@@ -95,7 +95,7 @@ namespace AutoGRAPH.Extensions.Service
                         // Items the current settings do not know are dropped, so the result can
                         // hold fewer items than the query returned.
                         if (settings.Implements.TryGetElement(p.UID, out GroupOrElementInfo element))
-                            return CF.RImplementItem(element, settings);
+                            return CF.RImplementItem(element, settings, "Identifier");
                         return null;
                     })
                     .Where(p => p != null).ToArray(),
@@ -129,7 +129,7 @@ namespace AutoGRAPH.Extensions.Service
         {
             using (pc.Measure(settings.UID, "ServiceAPI/EnumStatuses"))
                 return this.settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.TStatusSet, ElementType.Module, this.settings.CurrentDataHandler.GUID, InheritType.FromParent)
-                    .OfType<ModComSettings>().FirstOrDefault()
+                    .OfType<ZennoDor.Modules.DeviceDataHandler.ModComSettings>().FirstOrDefault()
                     .IfNotNull(settings => settings.types.Select(p => new RDeviceStatus() { ID = p.id, Enabled = p.visible, ImageName = p.image, Name = p.caption })
                     .ToArray(), () => new RDeviceStatus[0]);
         }
@@ -216,7 +216,7 @@ namespace AutoGRAPH.Extensions.Service
                 // their requested change is not stored.
                 if (settingFolder != null)
                 {
-                    int tasksSettingsIndex = settingFolder.IndexOf(c => c is TasksSettings);
+                    int tasksSettingsIndex = Array.FindIndex(settingFolder, c => c is TasksSettings);
                     if (tasksSettingsIndex >= 0)
                     {
                         TasksSettings ts = (TasksSettings)settingFolder[tasksSettingsIndex];
@@ -331,7 +331,7 @@ namespace AutoGRAPH.Extensions.Service
                     .SelectMany<ModIndSettings, RDeviceStage>(s1 =>
                     {
                         return s1.listParamTabStages
-                        .Where(p => p.filter != System.Windows.Forms.DataVisualization.Charting.AxisType.Primary)
+                        .Where(p => p.filter != ParametersFilter.Any)
                         .Select(ts => ClassFactory.RDeviceStage(ts));
                     }).ToArray(),
             };

@@ -25,6 +25,7 @@ namespace AutoGRAPH.Extensions.Service
         private const int PARALLEL_THRESHOLD_ONLINE = 30;
         private const int PARALLEL_THRESHOLD_TRACK = 3;
         private const string NOT_ALLOWED = "NOT ALLOWED";
+        private const string AccessDenied = "Access denied";
 
         private IGlobalSettings settings;
         private IUserInfo currentUser;
@@ -73,7 +74,7 @@ namespace AutoGRAPH.Extensions.Service
                     {
                         var r = new RBillingDevice();
                         r.ID = p.Value.UID;
-                        r.State = p.Value.Value;
+                        r.State = p.Value.Value == (int)BillingAccessOperation.On;
                         r.StateFrom = p.Value.ActiveFrom;
                         // Indexing pItems throws KeyNotFoundException if a device has a state
                         // entry but no plan entry. The plan lookup yields null when no plan has
@@ -107,7 +108,7 @@ namespace AutoGRAPH.Extensions.Service
                     int orgId = (dbc.GetOrgsByUID(schemaID).FirstOrDefault() ?? throw new Exception("Organization not found")).ID;
                     // Payments are filtered to this single organization within the sdUTC to edUTC
                     // range.
-                    var payments = dbc.GetPayments(new int[] { orgId }, sdUTC, edUTC);
+                    var payments = dbc.GetPayments(new int[] { orgId }, sdUTC, edUTC, null);
                     return payments.Select(p => new RBillingPayment()
                     {
                         ID = p.UID,
@@ -172,8 +173,8 @@ namespace AutoGRAPH.Extensions.Service
                             IDORG = orgId,
                             IDCAR = car.ID,
                             IDPP = planId,
-                            Action = BillingAccessAction.SetPlan,
-                            Value = BillingAccessOperation.Undefined,
+                            Action = (int)BillingAccessAction.SetPlan,
+                            Value = (int)BillingAccessOperation.Undefined,
                             IDUSER = userID,
                             Comment = comment,
                             DT = dtUtc.HasValue ? dtUtc.Value.ToLocalTime() : DateTime.UtcNow,
@@ -206,8 +207,8 @@ namespace AutoGRAPH.Extensions.Service
                             IDORG = orgId,
                             IDCAR = car.ID,
                             IDPP = null,
-                            Action = BillingAccessAction.SeState,
-                            Value = value,
+                            Action = (int)BillingAccessAction.SeState,
+                            Value = (int)value,
                             IDUSER = userID,
                             Comment = comment,
                             DT = dtUtc.HasValue ? dtUtc.Value.ToLocalTime() : DateTime.UtcNow,
@@ -264,7 +265,7 @@ namespace AutoGRAPH.Extensions.Service
             {
                 // Log entries whose command type is no longer available are mapped to null and
                 // removed below, so the result can be shorter than the log.
-                commands = this.Container.GetService<IDeviceCommandManager>().GetAvailableCommands();
+                commands = this.Container.GetService<IDeviceCommandManager>().GetAvailableCommands(this.Container.GetService<GarraTix.ILocale>());
                 var items = dbc.GetDeviceCommands(this.settings.ID, sdUTC, edUTC);
                 // This returns early with an empty array instead of running the projection.
                 if (!items.Any())
@@ -297,7 +298,7 @@ namespace AutoGRAPH.Extensions.Service
             var dcm = this.Container.GetService<IDeviceCommandManager>();
             // An unknown command throws, whereas an unavailable server or a rejected send returns
             // null. Callers must handle both outcomes.
-            if (!dcm.GetAvailableCommands().TryGetValue(commandType, out DeviceCommand command))
+            if (!dcm.GetAvailableCommands(this.Container.GetService<GarraTix.ILocale>()).TryGetValue(commandType, out DeviceCommand command))
                 throw new InvalidOperationException(string.Format(LOG_CANT_FIND_COMMAND, commandType));
 
             if (!dcm.IsServerAvailable())

@@ -12,5 +12,9 @@ namespace DBLayer
 
         /// <summary>How long a built track is kept in the cache (none when not set).</summary>
         public System.TimeSpan Track { get; set; }
+
+        /// <summary>How long the geofence tree and the device tree the web service API builds are kept (none when not set).</summary>
+        public System.TimeSpan GeoSubnodes { get; set; }
+        public System.TimeSpan CarSubnodes { get; set; }
     }
 }
