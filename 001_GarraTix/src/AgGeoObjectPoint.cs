@@ -19,5 +19,8 @@ namespace GarraTix
 		public double Latitude { get; set; }
 
 		public double Altitude { get; set; }
+
+		/// <summary>The same place: equal longitude, latitude and altitude (004's web service API closing a ring).</summary>
+		public bool IsEqual(AgGeoObjectPoint other) => other != null && Longitude == other.Longitude && Latitude == other.Latitude && Altitude == other.Altitude;
 	}
 }

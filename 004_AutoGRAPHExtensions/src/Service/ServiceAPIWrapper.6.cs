@@ -167,7 +167,7 @@ namespace AutoGRAPH.Extensions.Service
 			if (!settings.GeoFences.ElementGuids.ContainsKey(el.GUID))
 				settings.GeoFences.ElementGuids.Add(el.GUID, el);
 			// Area and perimeter are recalculated from the new geometry on every save.
-			settings.SetAreaProps(ElementType.GeoFence, el.GUID, ElementType.Vehicle, el.geoCache.GetKMLObject("kml").CalculateSquarePerimeter());
+			settings.SetAreaProps(ElementType.GeoFence, el.GUID, ElementType.Vehicle, ProcessedAreaCalculationHybrid.CalculateSquarePerimeter(el.geoCache.GetKMLObject("kml")), true);
 			var mainImagePath = new MainImageProps(obj.ImageName?.Replace("\\", "/")) {opaque = 100, hue = obj.ImageHue};
 			settings.CurrentMainImageSelector?.ShellProvider.SetImageProps(ElementType.GeoObject, mainImagePath, dbGeo.UID);
 			var store = new ElementStore(el);
