@@ -47,7 +47,7 @@ namespace AutoGRAPH.Extensions.Service {
                settings.CurrentDeviceSelector.GUID,
                deviceID, arr,
                new SourceInfo { sourceType = SourceType.CurrentDevice, dataBaseGuid = settings.CurrentDeviceDatabase.GUID },
-               rts, tripSplitterIndex, tzInfo: time.TZInfo);
+               rts, tripSplitterIndex, alternateTimeZoneInfo: time.TZInfo);
             // A span with more than one data point but no trips means the chosen trip splitter
             // found no trips; the data is reloaded with splitter -1 on fresh arrays so stale
             // results from the first pass do not leak into the retry.
@@ -58,7 +58,7 @@ namespace AutoGRAPH.Extensions.Service {
                    settings.CurrentDeviceSelector.GUID,
                    deviceID, arr,
                    new SourceInfo { sourceType = SourceType.CurrentDevice, dataBaseGuid = settings.CurrentDeviceDatabase.GUID },
-                   rts, -1, tzInfo: time.TZInfo);
+                   rts, -1, alternateTimeZoneInfo: time.TZInfo);
             }
 
             var prms = settings.GetDesignerParams(deviceID);
