@@ -5,12 +5,12 @@ namespace AutoGRAPH.Extensions.Extenders
   using ZennoDor;
 
   /// <summary>
-  /// A scheme or element store packed as MessagePack (how an organisation's scheme is kept in its ConfigStore), and
+  /// A scheme, group or element store packed as MessagePack (how an organisation's scheme is kept in its ConfigStore), and
   /// unpacked again.
   /// </summary>
   public static class MsgPackExtenders
   {
-    public static byte[] Serialize<T>(this T store) where T : DesktopStore => MessagePackSerializer.Get<T>().PackSingleObject(store);
+    public static byte[] Serialize<T>(this T store) where T : class => MessagePackSerializer.Get<T>().PackSingleObject(store);
 
     public static T Deserialize<T>(this byte[] buffer) => MessagePackSerializer.Get<T>().UnpackSingleObject(buffer);
   }
