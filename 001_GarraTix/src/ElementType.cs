@@ -288,5 +288,10 @@ namespace GarraTix
 		etAll = All,
 		// a module control's view settings on the desktop (036 StoreExtensions; the view settings are asked with None)
 		CanvasElement = None,
+		// the web service's names (004 ServiceAPIWrapper, ServiceFilterPropExtenders)
+		NDevice = Device,
+		Null = None,
+		ET_UNKNOWN = Undefined,
+		GeoObject = GeoFence,
 	}
 }

@@ -43,11 +43,13 @@ namespace GarraTix
 		CloudSource,
 		CloudJson,
 		CloudRoute,
+		// a source read from an outside testing run (the tech control's values skip it)
+		TestingExternal,
 		// the same value as 053's cache processor names it (a source with a database guid)
 		Database = DataBase,
 		// the values indicator's "any type" choice: the settings' default, no type asked for
 		Auto = None,
-		// a source read from an outside testing run (the tech control's values skip it)
-		TestingExternal = Element + 1,
+		// the current device's data, as the web service API names it
+		CurrentDevice = Device,
 	}
 }

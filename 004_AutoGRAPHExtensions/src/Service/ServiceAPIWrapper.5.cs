@@ -10,19 +10,14 @@ using DryIoc;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor;
 using NLog;
-using JallaDex.Provider;
 using EntityFramework.Extensions;
 using AutoGraphReports;
-using AutoGRAPH.Extensions.Reports;
-using static AutoGraphReports.IReports;
 using Newtonsoft.Json;
 using System.IO;
 using System.Collections.Concurrent;
 using Logger = NLog.Logger;
 using Microsoft.Extensions.DependencyInjection;
 using Shared;
-using Results;
-using LoadedListExtenders = AutoGRAPH.Extensions.Extenders.LoadedListExtenders;
 using System.Net.Sockets;
 
 #nullable enable
@@ -52,7 +47,7 @@ namespace AutoGRAPH.Extensions.Service {
                settings.CurrentDeviceSelector.GUID,
                deviceID, arr,
                new SourceInfo { sourceType = SourceType.CurrentDevice, dataBaseGuid = settings.CurrentDeviceDatabase.GUID },
-               rts, tripSplitterIndex, tzInfo: time.TZInfo);
+               rts, tripSplitterIndex, alternateTimeZoneInfo: time.TZInfo);
             // A span with more than one data point but no trips means the chosen trip splitter
             // found no trips; the data is reloaded with splitter -1 on fresh arrays so stale
             // results from the first pass do not leak into the retry.
@@ -63,7 +58,7 @@ namespace AutoGRAPH.Extensions.Service {
                    settings.CurrentDeviceSelector.GUID,
                    deviceID, arr,
                    new SourceInfo { sourceType = SourceType.CurrentDevice, dataBaseGuid = settings.CurrentDeviceDatabase.GUID },
-                   rts, -1, tzInfo: time.TZInfo);
+                   rts, -1, alternateTimeZoneInfo: time.TZInfo);
             }
 
             var prms = settings.GetDesignerParams(deviceID);

@@ -11,8 +11,6 @@ using DBLayer;
 using DBLayer.Extenders;
 using BrariNo;
 using KML;
-using BINParser.Classes;
-using ClassFactory = GarraTix.Classes.ClassFactory;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.ProcessedAreaCalculation;
 using System.Drawing;
@@ -22,11 +20,8 @@ using AutoGRAPH.Extensions.Extenders;
 using Microsoft.Extensions.DependencyInjection;
 using Shared;
 using System.Runtime.CompilerServices;
-using BrariNo.Database;
 using Billing;
 using DryIoc;
-using BINParser.DataModelAdapters;
-using Maler.Classes;
 using ZennoDor.Modules.StagesViewer;
 using ZennoDor.Modules;
 using DBLayer.Interfaces;
@@ -172,7 +167,7 @@ namespace AutoGRAPH.Extensions.Service
 			if (!settings.GeoFences.ElementGuids.ContainsKey(el.GUID))
 				settings.GeoFences.ElementGuids.Add(el.GUID, el);
 			// Area and perimeter are recalculated from the new geometry on every save.
-			settings.SetAreaProps(ElementType.GeoFence, el.GUID, ElementType.Vehicle, el.geoCache.GetKMLObject("kml").CalculateSquarePerimeter());
+			settings.SetAreaProps(ElementType.GeoFence, el.GUID, ElementType.Vehicle, ProcessedAreaCalculationHybrid.CalculateSquarePerimeter(el.geoCache.GetKMLObject("kml")), true);
 			var mainImagePath = new MainImageProps(obj.ImageName?.Replace("\\", "/")) {opaque = 100, hue = obj.ImageHue};
 			settings.CurrentMainImageSelector?.ShellProvider.SetImageProps(ElementType.GeoObject, mainImagePath, dbGeo.UID);
 			var store = new ElementStore(el);
