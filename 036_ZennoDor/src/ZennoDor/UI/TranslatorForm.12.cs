@@ -39,7 +39,7 @@ namespace ZennoDor.UI
 
                         XmlElement? foundMember = foundElement != null
                             ? (isMethod
-                                ? TranslateExtenders.findRightParametersMethod(foundElement, info)
+                                ? Extenders.TranslateExtendersUi.findRightParametersMethod(foundElement, info)
                                 : foundElement.SelectSingleNode(info.memberType.ToString() + global::ResourceStrings.DecryptString("", 62644) + info.Name + global::ResourceStrings.DecryptString("", 57714)) as XmlElement)
                             : null;
 

@@ -41,7 +41,7 @@ namespace ZennoDor.UI
 
         bool IsCurrentModuleFile(FileInfo file)
         {
-            return string.Compare(Path.GetFileNameWithoutExtension(file.Name), ecu.ModuleName + "", ignoreCase: true) == 0;
+            return string.Compare(Path.GetFileNameWithoutExtension(file.Name), CurrentLanguage.ModuleName + "", ignoreCase: true) == 0;
         }
 
         sealed class NodeTag
