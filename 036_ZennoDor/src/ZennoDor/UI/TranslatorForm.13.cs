@@ -19,7 +19,7 @@ namespace ZennoDor.UI
 			if (node != null)
 			{
 				var tag = (NodeTag)node.Tag;
-				loadLabel.Text = string.Format(global::GarraTix.Resources.FontResource.str_ClassNameValueFormat, tag.Title, str_of, tag.ClassName);
+				loadLabel.Text = string.Format("{0} {1} {2}", tag.Title, str_of, tag.ClassName);
 				foreach (var binding in bindings)
 				{
 					var xaSource = tag.SourceElement.GetAttributeNode(binding.AttributeName);

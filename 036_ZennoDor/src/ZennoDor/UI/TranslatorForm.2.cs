@@ -164,7 +164,7 @@ namespace ZennoDor.UI
 				return;
 			try
 			{
-				TranslationsDocument.Save(GlobalSettings.intLanguagesFolder + str_AddSampleFolder);
+				TranslationsDocument.Save(GlobalSettings.intLanguagesFolder + "Sample.xml");
 			}
 			catch (Exception ex)
 			{

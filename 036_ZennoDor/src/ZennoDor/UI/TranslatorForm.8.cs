@@ -16,7 +16,7 @@ namespace ZennoDor.UI
         {
             int count = 0;
 
-            var types = assembly.GetTypes().Where(ar => ar.IsSubclassOf(typeof(System.Windows.Forms.ContainerControl)) && (ar.GetCustomAttribute(typeof(GarraTix.DesignerHostControl)) as GarraTix.DesignerHostControl != null || ar.IsSubclassOf(typeof(EngineeringConfig.BaseEngineeringNode)))).ToList();
+            var types = assembly.GetTypes().Where(ar => ar.IsSubclassOf(typeof(System.Windows.Forms.UserControl))).ToList();
 
             if (typeFilter != null)
                 types = types.Where(ar => typeFilter(ar)).ToList();

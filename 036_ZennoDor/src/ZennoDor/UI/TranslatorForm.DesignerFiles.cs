@@ -1,0 +1,13 @@
+namespace ZennoDor.UI
+{
+    public partial class TranslatorForm
+    {
+        /// <summary>Where a report's designer keeps its interface translations (modules folder / wizards / translations / language), as 037's twin of LoadTranslationDocument names them.</summary>
+        private static class DesignerFileTypes
+        {
+            public const string wizards = "ws";
+            public const string DesignerInterfaceTranslations = "js";
+            public const string DesignerInterfaceTranslation = ".xml";
+        }
+    }
+}
