@@ -187,34 +187,7 @@ namespace ZennoDor.UI
 
 		private static IEnumerable<LangItem> ReadLanguages(string e)
 		{
-			if (string.IsNullOrEmpty(e))
-			{
-				string[] directories = Directory.GetDirectories(TranslatorSettings.AssemblyPath);
-				for (int i = 0; i < directories.Length; i++)
-				{
-					string path = Path.Combine(directories[i], "languages.xml");
-					if (!File.Exists(path))
-					{
-						continue;
-					}
-					using FileStream stream = new FileStream(path, FileMode.Open);
-					string str = ReadFirstAttributeValue(stream);
-					if (str == null)
-					{
-						continue;
-					}
-					foreach (LangItem item in ReadLanguages(str))
-					{
-						yield return item;
-					}
-				}
-				yield break;
-			}
-			yield return new LangItem
-			{
-				Name = Translator.SystemLanguageDescription,
-				IsDefaultIfExists = true
-			};
+			return new LanguageEnumerator(-2) { CultureName = e };
 		}
 
 		private static string ReadFirstAttributeValue(Stream e)

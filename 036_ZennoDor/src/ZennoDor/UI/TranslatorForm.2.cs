@@ -75,31 +75,13 @@ namespace ZennoDor.UI
 		}
 		private static IEnumerable<LangItem> GetLanguageItems(String CurrentText)
 		{
+			LanguageProjection projection = new LanguageProjection { Language = CurrentText };
 			return GlobalSettingsConstructor.availableModules
-				.Where(_ => _.isLoaded == true)
-				.Select(_ => new
-				{
-					m = _,
-					folder = String.IsNullOrEmpty(GlobalSettings.intLanguagesFolder) ? CurrentText : GlobalSettings.intLanguagesFolder + '.' + _.name
-				})
-				.Select(_ => new
-				{
-					pair = LangItem.FromFolder(_.folder, _.m.isReport),
-					folder = _.folder
-				})
-				.Select(_ =>
-				{
-					// Получаем переводы в приложении
-					_.pair.UpdateLocalization(GlobalSettings.AvailableLanguageNames, GlobalSettings.AvailableLanguageTranslatedNames);
-					return _;
-				})
-				.Select(_ => new
-				{
-					item = _.pair,
-					fileNameNativeCultureInfo = new FileInfo(_.folder + ".pls")
-				})
-				.Select(_ => { _.item.FileModified = _.fileNameNativeCultureInfo.LastAccessTime; return _; })
-				.Select(_ => _.item);
+				.Where(CharCountCache.Shared.IsExternalModule)
+				.Select(CharCountCache.Shared.ToModuleKey)
+				.Select(projection.ToLanguageKey)
+				.Select(CharCountCache.Shared.WrapLanguageFile)
+				.Select(projection.ToLanguageItem);
 		}
 		public void SetParametersBeforeClosing()
 		{
