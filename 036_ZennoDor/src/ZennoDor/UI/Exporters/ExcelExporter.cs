@@ -205,6 +205,48 @@ namespace ZennoDor.UI.Exporters
 			return num;
 		}
 
+		// the band captions, level by level (037's LayoutBandedCaption): each leaf band's visible columns through the column
+		// overload below; returns the number of sheet columns the bands take
+		private int FillHeaders(IList<Array> dataArrays, IXLWorksheet ws, GridBandCollection bands, int row, int column, int bottomRow)
+		{
+			int num = 0;
+			for (int i = 0; i < bands.Count; i++)
+			{
+				GridBand gridBand = bands[i];
+				if (!gridBand.Visible)
+				{
+					continue;
+				}
+				ws.Cell(row, column).Value = gridBand.Caption;
+				int num2;
+				if (gridBand.Children.Count > 0)
+				{
+					num2 = FillHeaders(dataArrays, ws, gridBand.Children, row + 1, column, bottomRow);
+					ws.Range(row, column, row, (column += num2) - 1).Merge();
+				}
+				else
+				{
+					num2 = 0;
+					for (int j = 0; j < gridBand.Columns.Count; j++)
+					{
+						BandedGridColumn bandedGridColumn = gridBand.Columns[j];
+						if (bandedGridColumn.Visible)
+						{
+							num2++;
+							FillHeaders(dataArrays, ws, bandedGridColumn, bottomRow);
+						}
+					}
+					if (num2 == 0)
+					{
+						num2 = 1;
+					}
+					ws.Range(row, column, bottomRow, (column += num2) - 1).Merge();
+				}
+				num += num2;
+			}
+			return num;
+		}
+
 		private static int CalculateHeadersDepth(GridBandCollection bands)
 		{
 			int num = 0;
@@ -305,13 +347,13 @@ namespace ZennoDor.UI.Exporters
 					break;
 				}
 				break;
-			case AddValueType.Range:
+			case AddValueType.First:
 				totalCell.FormulaA1 = iXLColumn.Cell(num).Address.ToString();
 				break;
-			case AddValueType.Function:
+			case AddValueType.Second:
 				totalCell.FormulaA1 = iXLColumn.Cell(num3).Address.ToString();
 				break;
-			case AddValueType.Time:
+			case AddValueType.Third:
 				totalCell.FormulaA1 = ResourceStrings.DecryptString("", 60209) + addressString;
 				break;
 			}
@@ -328,7 +370,7 @@ namespace ZennoDor.UI.Exporters
 		private void GetCellValue(IXLCell cell, object value, DevPrmInfo devPrmInfo, int rowHandle = 0, GridColumn column = null)
 		{
 			AddValueType addValueType = devPrmInfo.addValueType;
-			ReturnType returnType = ((addValueType == AddValueType.Time) ? DevPrmInfo.arithmReturnTypes[(int)devPrmInfo.returnType] : devPrmInfo.returnType);
+			ReturnType returnType = ((addValueType == AddValueType.Third) ? DevPrmInfo.arithmReturnTypes[(int)devPrmInfo.returnType] : devPrmInfo.returnType);
 			if (returnType != ReturnType.ByTimeSpan && !string.IsNullOrEmpty(devPrmInfo.format) && devPrmInfo.format.StartsWith("=\""))
 			{
 				if (column != null)
@@ -370,7 +412,7 @@ namespace ZennoDor.UI.Exporters
 				double num = (double)value;
 				if (double.IsNaN(num) || double.IsInfinity(num))
 				{
-					cell.Clear(XLClearOptions.All & ~XLClearOptions.DataType);
+					cell.Clear(XLClearOptions.All); // ClosedXML 0.105 has no DataType option (the type goes with the value); 037 clears all
 					break;
 				}
 				cell.Value = num;

@@ -213,18 +213,4 @@ namespace ZennoDor.UI.Modules.TripsSelector
             }
         }
     }
-
-    /// <summary>
-    /// Pairs a device parameter with a fixed column so both can be kept together in a single tag.
-    /// </summary>
-    public class TagObject
-    {
-        public DevPrmInfo devPrmInfo;
-        public AGFixedColumnInfo agFixedColumnInfo;
-        public TagObject(DevPrmInfo devPrmInfo, AGFixedColumnInfo agFixedColumnInfo)
-        {
-            this.devPrmInfo = devPrmInfo;
-            this.agFixedColumnInfo = agFixedColumnInfo;
-        }
-    }
 }
