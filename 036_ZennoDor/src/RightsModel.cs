@@ -9,14 +9,16 @@ using T5 = ServerProtocol.Universal.Version5.SchemeItems;
 // rules and UserRightPageUC's RightStateCalculator).
 
 /// <summary>The rights set on a scheme, a section, an object or a right holder (globally).</summary>
-internal class UserRightCollection : List<UserRight>
+internal partial class UserRightCollection : List<UserRight>
 {
 	public UserRightCollection()
 	{
+		ClearDirty();
 	}
 
 	public UserRightCollection(IEnumerable<UserRight> rights) : base(rights ?? new UserRight[0])
 	{
+		ClearDirty();
 	}
 }
 

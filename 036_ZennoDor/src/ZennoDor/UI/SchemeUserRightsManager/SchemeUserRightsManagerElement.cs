@@ -535,7 +535,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 
 			foreach (var item in sections)
 			{
-				if (objectSchemeItem.Sections.TryGetValue(item.Item1, out var section))
+				if (objectSchemeItem.AllItems.TryGetValue(item.Item1, out var section))
 					section.Rights = new global::UserRightCollection(item.Item2);
 			}
 			
@@ -559,7 +559,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 				objectSchemeItem.Rights = new global::UserRightCollection(nodeObjectRightsList);
 
 			foreach (var item in sections)
-				objectSchemeItem.Sections[item.Item1].Rights = new global::UserRightCollection(item.Item2);
+				objectSchemeItem.AllItems[item.Item1].Rights = new global::UserRightCollection(item.Item2);
 			
 			childMivotixObject.SchemeRights.Add(schemeItem.Id, objectSchemeItem);
 			
@@ -624,7 +624,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 				}
 
 				List<MivotixObjectRights> mivotixObjectRights = CollectObjectRights(scheme.Id, mivotixObjects);
-				List<SectionRights> sectionObjectRights = CollectSectionRights(scheme.Id, scheme.Scheme.Sections.Values.Select(e => e.Id), mivotixObjects);
+				List<SectionRights> sectionObjectRights = CollectSectionRights(scheme.Id, scheme.Scheme.AllItems.Values.Select(e => e.Id), mivotixObjects);
 				
 				if (mivotixObjectRights.Any() == false && sectionObjectRights.Any() == false)
 					continue;
@@ -646,7 +646,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 
 					item.Rights.ClearDirty();
 
-					var sections = item.Sections.Values.Where(e => e.Rights.IsDirty);
+					var sections = item.AllItems.Values.Where(e => e.Rights.IsDirty);
 
 					foreach (var section in sections)
 						section.Rights.ClearDirty();
@@ -687,7 +687,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 					if (gv is false)
 						continue;
 					
-					var objectRights = schemeItem.Sections[sectionId].Rights;
+					var objectRights = schemeItem.AllItems[sectionId].Rights;
 					
 					if (objectRights.IsDirty is false)
 						continue;

@@ -510,7 +510,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                 ? null
                 : _schemeRevisions
                     .Select(item => (TreelikeSchemeExpBase)new TreelikeSchemeExp(item.Scheme))
-                    .Union(_schemeRevisions.SelectMany(item => item.Scheme.Sections.Values
+                    .Union(_schemeRevisions.SelectMany(item => item.Scheme.AllItems.Values
                         .Where(section => !IsInfoSection(section))
                         .Select(section => new TreelikeSchemeSectionExp(section))))
                     .ToList();
@@ -1182,7 +1182,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                 SchemeAssignment sectionScheme;
                 if (!holder.SchemeRights.TryGetValue(section.SchemeId, out sectionScheme))
                     return null;
-                return sectionScheme.Sections[section.Id];
+                return sectionScheme.AllItems[section.Id];
             }
 
             Guid schemeId = ((TreelikeSchemeExp)scheme).Id;
