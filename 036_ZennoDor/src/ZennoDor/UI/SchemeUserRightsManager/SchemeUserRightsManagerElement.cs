@@ -431,6 +431,23 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 			return attribute2.Value;
 		}
 
+		private static List<TreeMivotixObjectAdvBase> LoadObjects(IUserManager userManager)
+		{
+			var mivotixObjects = userManager.GetUserList(recursive: true)
+				.Select(e => e.Type == ObjectType.Group ? new global::RightsSubject(e)
+					: e.Type == ObjectType.Organization ? new global::ContainerObject(e)
+					: (TreeMivotixObjectAdvBase)new global::LeafItem(e))
+				.ToList();
+
+			AssignParents(mivotixObjects);
+
+			foreach (TreeMivotixObjectAdvBase mivotixObject in mivotixObjects.Where(IsNestedObject))
+				mivotixObject.Parent = null;
+
+			AssignGroups(userManager, mivotixObjects);
+			return mivotixObjects;
+		}
+
 		private static void AssignGroups(IUserManager userManager, List<TreeMivotixObjectAdvBase> mivotixObjects)
 		{
 			var groups = mivotixObjects.Where(e => e.Type == ObjectType.Group).ToDictionary(e => e.Name);
@@ -912,6 +929,15 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 			return false;
 		}
 		
+		private void OnSaveCompleted(Task task)
+		{
+			if (task.IsFaulted)
+				XtraMessageBox.Show(task.Exception.GetBaseException().Message, str_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+			EnableControls();
+			SetStatus(str_StatusReady);
+		}
+
 		private void SaveData()
 		{
 			DisableControls();

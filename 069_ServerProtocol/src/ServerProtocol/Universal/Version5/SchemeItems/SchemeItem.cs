@@ -120,7 +120,7 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
     /// <summary>
     /// The rights one user or group holds on a scheme or section.
     /// </summary>
-    public class MivotixObjectRights : MivotixObject
+    public partial class MivotixObjectRights : MivotixObject
     {
         [JsonProperty("rights")]
         public List<UserRight> Rights { get; set; } = new List<UserRight>();
