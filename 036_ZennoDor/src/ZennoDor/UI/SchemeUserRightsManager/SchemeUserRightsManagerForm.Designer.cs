@@ -23,6 +23,31 @@ namespace ZennoDor.UI.SchemeUserRightsManager
             e.Cancel = false;
         }
 
+        private void InitializeComponent()
+        {
+            startElementManager = new ZennoDor.UI.StartForm.StartElementManager();
+            SuspendLayout();
+            startElementManager.Dock = System.Windows.Forms.DockStyle.Fill;
+            startElementManager.Location = new System.Drawing.Point(0, 0);
+            startElementManager.Name = "startElementManager";
+            startElementManager.Size = new System.Drawing.Size(851, 541);
+            startElementManager.TabIndex = 0;
+            AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            ClientSize = new System.Drawing.Size(851, 541);
+            Controls.Add(startElementManager);
+            IconOptions.ShowIcon = false;
+            MinimizeBox = false;
+            MinimumSize = new System.Drawing.Size(650, 450);
+            Name = "SchemeUserRightsManagerForm";
+            Text = "Управление правами на схему";
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+            Load += SchemeUserRightsManagerForm_Load;
+            FormClosing += SchemeUserRightsManagerForm_FormClosing;
+            ResumeLayout(false);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

@@ -170,6 +170,15 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 				throw new ArgumentOutOfRangeException(ResourceStrings.DecryptString("", 58516), e, null);
 			}
 		}
+		private void InitializeComponent()
+		{
+			components = new System.ComponentModel.Container();
+			imageCollection_Rights = new DevExpress.Utils.SvgImageCollection(components);
+			imageCollection_Mivotix = new DevExpress.Utils.SvgImageCollection(components);
+			imageCollection_Mod = new DevExpress.Utils.SvgImageCollection(components);
+			Name = "UserSchemeRightsPanelBase";
+			InitializeImageCollectionRights(imageCollection_Rights);
+		}
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)
