@@ -84,6 +84,8 @@ internal abstract class RightSourceBase
 
 	public IEnumerable<RightEntry> GetElementsInHierarchy(TreeMivotixObjectAdvBase target, RightType right, Guid schemeId) => Calculator.EnumerateRights(target, right, schemeId);
 
+	public IEnumerable<RightEntry> GetRights(TreeMivotixObjectAdvBase target, RightType right, Guid schemeId, Guid sectionId) => Calculator.EnumerateRights(target, right, schemeId, sectionId);
+
 	public RightStateAdvanced GetRightStateAdvanced(TreeMivotixObjectAdvBase target, RightType right) => Calculator.GetRightState(target, right);
 
 	public RightStateAdvanced GetRightStateAdvanced(TreeMivotixObjectAdvBase target, RightType right, Guid schemeId) => Calculator.GetRightState(target, right, schemeId);

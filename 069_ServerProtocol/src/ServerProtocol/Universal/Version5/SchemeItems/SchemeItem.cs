@@ -131,7 +131,7 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
     /// </summary>
     public static class SchemeItemRightsHolderImplements
     {
-        public static RightStateAdvanced May(this List<UserRight> rights, RightType rightType)
+        public static RightStateAdvanced May(this IEnumerable<UserRight> rights, RightType rightType)
         {
             UserRight right = rights?.LastOrDefault(r => r.RightType == rightType);
             if (right == null)
