@@ -15,6 +15,12 @@ namespace DevExpress.Utils.Extensions
 		public static Point LeftBottom(this Rectangle rect) => new Point(rect.Left, rect.Bottom);
 
 		public static Point RightBottom(this Rectangle rect) => new Point(rect.Right, rect.Bottom);
+
+		public static Point LeftTop(this Rectangle rect) => new Point(rect.Left, rect.Top);
+
+		public static Point RightTop(this Rectangle rect) => new Point(rect.Right, rect.Top);
+
+		public static Point Center(this Rectangle rect) => new Point(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
 	}
 
 	public static class PointExtensions

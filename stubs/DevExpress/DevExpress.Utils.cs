@@ -776,7 +776,7 @@ namespace DevExpress.Utils.Design
 namespace DevExpress.Utils
 {
 	/// <summary>SVG images by name, in the order added.</summary>
-	public class SvgImageCollection : Component, ISupportInitialize
+	public partial class SvgImageCollection : Component, ISupportInitialize
 	{
 		private readonly List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>> images = new List<KeyValuePair<string, DevExpress.Utils.Svg.SvgImage>>();
 

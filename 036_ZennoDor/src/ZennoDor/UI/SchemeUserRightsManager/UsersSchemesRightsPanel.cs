@@ -10,6 +10,8 @@ using DevExpress.Drawing.Native;
 using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.Utils.Design;
+using DevExpress.Utils.Drawing;
+using DevExpress.Utils.Extensions;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;

@@ -1,0 +1,46 @@
+// Stand-in members of DevExpress.Utils (DevExpress is not served by NuGet here) that 036's scheme rights panel
+// (UsersSchemesRightsPanel) draws its cells with. Only the members the code calls.
+using System;
+using System.Drawing;
+
+namespace DevExpress.Utils.Drawing
+{
+	public partial class GraphicsCache
+	{
+		public void DrawImage(Image image, int x, int y, int width, int height) => Graphics.DrawImage(image, x, y, width, height);
+
+		public void FillRectangle(Color color, Rectangle r)
+		{
+			using (var brush = new SolidBrush(color))
+				Graphics.FillRectangle(brush, r);
+		}
+
+		public void DrawRectangle(Rectangle r, Color color, int width)
+		{
+			using (var pen = new Pen(color, width))
+				Graphics.DrawRectangle(pen, r);
+		}
+	}
+
+	/// <summary>Rectangles centred in bounds.</summary>
+	public static class RectangleHelper
+	{
+		public static Rectangle GetCenteredRectangle(Rectangle bounds, int width, int height)
+			=> new Rectangle(bounds.X + (bounds.Width - width) / 2, bounds.Y + (bounds.Height - height) / 2, width, height);
+
+		public static Rectangle GetCenteredSquare(Rectangle bounds)
+		{
+			int side = Math.Min(bounds.Width, bounds.Height);
+			return GetCenteredRectangle(bounds, side, side);
+		}
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class SvgImageCollection
+	{
+		/// <summary>The image at the index, drawn with the palette.</summary>
+		public Image GetImage(int index, DevExpress.Utils.Design.ISvgPaletteProvider palette) => GetImage(images[index].Key, palette);
+	}
+}
