@@ -202,6 +202,8 @@ namespace DevExpress.Skins
 
 		public const string SkinGridRow = "GridRow";
 
+		public const string OptColorGridLine = "GridLine";
+
 		public static Skin GetSkin(ISkinProvider provider) => CommonSkins.GetSkin(provider);
 	}
 }

@@ -15,6 +15,12 @@ namespace DevExpress.Utils.Drawing
 				Graphics.FillRectangle(brush, r);
 		}
 
+		public void DrawLine(Point a, Point b, Color color, int width)
+		{
+			using (var pen = new Pen(color, width))
+				Graphics.DrawLine(pen, a, b);
+		}
+
 		public void DrawRectangle(Rectangle r, Color color, int width)
 		{
 			using (var pen = new Pen(color, width))

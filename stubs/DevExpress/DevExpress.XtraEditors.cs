@@ -2382,6 +2382,8 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		public Image Image { get; set; }
 
+		public object ImageList { get; set; }
+
 		public int ImageIndex { get; set; } = -1;
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 	}

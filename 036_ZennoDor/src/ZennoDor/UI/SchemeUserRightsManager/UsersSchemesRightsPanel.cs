@@ -9,6 +9,7 @@ using GarraTix.Extenders;
 using DevExpress.Drawing.Native;
 using DevExpress.Skins;
 using DevExpress.Utils;
+using DevExpress.Data;
 using DevExpress.Utils.Design;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Extensions;
@@ -263,8 +264,8 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                                     ((IsStateInherited(i)) ? 
                                         RightStateAdvanced.Inherited : 0));
                 int iconIndex = GetImageIndex(rightType, rightState);
-                ((SimpleButtonImageOptions)buttonEdit.Buttons[0].ImageOptions).ImageList = imageCollection_Rights;
-                ((ImageCollectionImageOptions)buttonEdit.Buttons[0].ImageOptions).ImageIndex = iconIndex;
+                buttonEdit.Buttons[0].ImageOptions.ImageList = imageCollection_Rights;
+                buttonEdit.Buttons[0].ImageOptions.ImageIndex = iconIndex;
                 yield return buttonEdit;
             }
         }
@@ -1265,7 +1266,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
         private Image GetRightSourceImage(RightsSourceBase rightSource)
         {
             int imageIndex;
-            if (rightSource.SourceType == RightSourceType.Schemeless)
+            if (rightSource.SourceType == RightSourceType.Global)
                 imageIndex = 0;
             else if (rightSource.SourceType == RightSourceType.Scheme)
                 imageIndex = 2;
