@@ -67,6 +67,7 @@ internal interface SchemeItem2
 /// <summary>A cell of the rights grid: one right of one holder, its effective state, and the change a click makes.</summary>
 internal interface RightCell
 {
+	RightType Right { get; }
 	IEnumerable<RightEntry> EnumerateRights();
 	RightStateAdvanced GetEffectiveState();
 	bool TryApplyRight();

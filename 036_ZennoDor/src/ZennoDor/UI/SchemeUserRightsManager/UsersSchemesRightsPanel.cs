@@ -812,7 +812,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
             Dictionary<RightType, IList<RepositoryItemButtonEdit>> buttonEdits = e.Column.ParentBand == bandGlobalRights
                 ? RightColumnGroupPropertiesButtonEditsDictionary
                 : RightColumnMembersButtonEditsDictionary;
-            e.RepositoryItem = buttonEdits[rightCell.RightType][GetRepositoryItemIndex(rightState)];
+            e.RepositoryItem = buttonEdits[rightCell.Right][GetRepositoryItemIndex(rightState)];
         }
 
         private void treeListRightHolders_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
@@ -896,7 +896,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                 return;
             }
 
-            e.RepositoryItem = RightColumnMembersButtonEditsDictionary[rightCell.RightType][GetRepositoryItemIndex(rightState)];
+            e.RepositoryItem = RightColumnMembersButtonEditsDictionary[rightCell.Right][GetRepositoryItemIndex(rightState)];
         }
 
         private void treeListTreeLikeSchemesList_CustomUnboundColumnData(object sender, TreeListCustomColumnDataEventArgs e)
