@@ -50,3 +50,20 @@ namespace DevExpress.Utils
 		public Image GetImage(int index, DevExpress.Utils.Design.ISvgPaletteProvider palette) => GetImage(images[index].Key, palette);
 	}
 }
+
+namespace DevExpress.XtraTreeList.ViewInfo
+{
+	/// <summary>What a tool tip over a tree list's cell is about: the cell's node and column.</summary>
+	public class TreeListCellToolTipInfo
+	{
+		public TreeListCellToolTipInfo(Nodes.TreeListNode node, Columns.TreeListColumn column)
+		{
+			Node = node;
+			Column = column;
+		}
+
+		public Nodes.TreeListNode Node { get; }
+
+		public Columns.TreeListColumn Column { get; }
+	}
+}

@@ -115,6 +115,9 @@ namespace DevExpress.XtraTreeList
 		public RowInfo(Nodes.TreeListNode node) => Node = node;
 
 		public Nodes.TreeListNode Node { get; }
+
+		/// <summary>Whether the row's node is selected.</summary>
+		public bool Selected => Node.Selected;
 	}
 
 	public partial class TreeListSelection
