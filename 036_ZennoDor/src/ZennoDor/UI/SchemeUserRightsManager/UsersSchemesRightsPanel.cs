@@ -917,6 +917,12 @@ namespace ZennoDor.UI.SchemeUserRightsManager
             e.Value = FormatSchemeSource(scheme);
         }
 
+        private void FillSchemeRightColumnData(TreeListCustomColumnDataEventArgs e)
+        {
+            if (e.IsGetData)
+                e.Value = CreateSchemeRightCell(SelectedTreelikeScheme, e.Row as ITreelikeSchemeExp, (RightType)e.Column.Tag);
+        }
+
         private bool IsFileSection(SectionType sectionType)
         {
             switch (sectionType)
