@@ -9,14 +9,16 @@ using T5 = ServerProtocol.Universal.Version5.SchemeItems;
 // rules and UserRightPageUC's RightStateCalculator).
 
 /// <summary>The rights set on a scheme, a section, an object or a right holder (globally).</summary>
-internal class UserRightCollection : List<UserRight>
+internal partial class UserRightCollection : List<UserRight>
 {
 	public UserRightCollection()
 	{
+		ClearDirty();
 	}
 
 	public UserRightCollection(IEnumerable<UserRight> rights) : base(rights ?? new UserRight[0])
 	{
+		ClearDirty();
 	}
 }
 
@@ -65,6 +67,7 @@ internal interface SchemeItem2
 /// <summary>A cell of the rights grid: one right of one holder, its effective state, and the change a click makes.</summary>
 internal interface RightCell
 {
+	RightType Right { get; }
 	IEnumerable<RightEntry> EnumerateRights();
 	RightStateAdvanced GetEffectiveState();
 	bool TryApplyRight();
@@ -81,6 +84,8 @@ internal abstract class RightSourceBase
 	public IEnumerable<RightEntry> GetElementsInHierarchy(TreeMivotixObjectAdvBase target, RightType right) => Calculator.EnumerateRights(target, right);
 
 	public IEnumerable<RightEntry> GetElementsInHierarchy(TreeMivotixObjectAdvBase target, RightType right, Guid schemeId) => Calculator.EnumerateRights(target, right, schemeId);
+
+	public IEnumerable<RightEntry> GetRights(TreeMivotixObjectAdvBase target, RightType right, Guid schemeId, Guid sectionId) => Calculator.EnumerateRights(target, right, schemeId, sectionId);
 
 	public RightStateAdvanced GetRightStateAdvanced(TreeMivotixObjectAdvBase target, RightType right) => Calculator.GetRightState(target, right);
 

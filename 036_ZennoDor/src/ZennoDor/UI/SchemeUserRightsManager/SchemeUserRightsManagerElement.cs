@@ -431,6 +431,23 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 			return attribute2.Value;
 		}
 
+		private static List<TreeMivotixObjectAdvBase> LoadObjects(IUserManager userManager)
+		{
+			var mivotixObjects = userManager.GetUserList(recursive: true)
+				.Select(e => e.Type == ObjectType.Group ? new global::RightsSubject(e)
+					: e.Type == ObjectType.Organization ? new global::ContainerObject(e)
+					: (TreeMivotixObjectAdvBase)new global::LeafItem(e))
+				.ToList();
+
+			AssignParents(mivotixObjects);
+
+			foreach (TreeMivotixObjectAdvBase mivotixObject in mivotixObjects.Where(IsNestedObject))
+				mivotixObject.Parent = null;
+
+			AssignGroups(userManager, mivotixObjects);
+			return mivotixObjects;
+		}
+
 		private static void AssignGroups(IUserManager userManager, List<TreeMivotixObjectAdvBase> mivotixObjects)
 		{
 			var groups = mivotixObjects.Where(e => e.Type == ObjectType.Group).ToDictionary(e => e.Name);
@@ -535,7 +552,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 
 			foreach (var item in sections)
 			{
-				if (objectSchemeItem.Sections.TryGetValue(item.Item1, out var section))
+				if (objectSchemeItem.AllItems.TryGetValue(item.Item1, out var section))
 					section.Rights = new global::UserRightCollection(item.Item2);
 			}
 			
@@ -559,7 +576,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 				objectSchemeItem.Rights = new global::UserRightCollection(nodeObjectRightsList);
 
 			foreach (var item in sections)
-				objectSchemeItem.Sections[item.Item1].Rights = new global::UserRightCollection(item.Item2);
+				objectSchemeItem.AllItems[item.Item1].Rights = new global::UserRightCollection(item.Item2);
 			
 			childMivotixObject.SchemeRights.Add(schemeItem.Id, objectSchemeItem);
 			
@@ -624,7 +641,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 				}
 
 				List<MivotixObjectRights> mivotixObjectRights = CollectObjectRights(scheme.Id, mivotixObjects);
-				List<SectionRights> sectionObjectRights = CollectSectionRights(scheme.Id, scheme.Scheme.Sections.Values.Select(e => e.Id), mivotixObjects);
+				List<SectionRights> sectionObjectRights = CollectSectionRights(scheme.Id, scheme.Scheme.AllItems.Values.Select(e => e.Id), mivotixObjects);
 				
 				if (mivotixObjectRights.Any() == false && sectionObjectRights.Any() == false)
 					continue;
@@ -646,7 +663,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 
 					item.Rights.ClearDirty();
 
-					var sections = item.Sections.Values.Where(e => e.Rights.IsDirty);
+					var sections = item.AllItems.Values.Where(e => e.Rights.IsDirty);
 
 					foreach (var section in sections)
 						section.Rights.ClearDirty();
@@ -687,7 +704,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 					if (gv is false)
 						continue;
 					
-					var objectRights = schemeItem.Sections[sectionId].Rights;
+					var objectRights = schemeItem.AllItems[sectionId].Rights;
 					
 					if (objectRights.IsDirty is false)
 						continue;
@@ -912,6 +929,15 @@ namespace ZennoDor.UI.SchemeUserRightsManager
 			return false;
 		}
 		
+		private void OnSaveCompleted(Task task)
+		{
+			if (task.IsFaulted)
+				XtraMessageBox.Show(task.Exception.GetBaseException().Message, str_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+			EnableControls();
+			SetStatus(str_StatusReady);
+		}
+
 		private void SaveData()
 		{
 			DisableControls();

@@ -9,7 +9,10 @@ using GarraTix.Extenders;
 using DevExpress.Drawing.Native;
 using DevExpress.Skins;
 using DevExpress.Utils;
+using DevExpress.Data;
 using DevExpress.Utils.Design;
+using DevExpress.Utils.Drawing;
+using DevExpress.Utils.Extensions;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -261,8 +264,8 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                                     ((IsStateInherited(i)) ? 
                                         RightStateAdvanced.Inherited : 0));
                 int iconIndex = GetImageIndex(rightType, rightState);
-                ((SimpleButtonImageOptions)buttonEdit.Buttons[0].ImageOptions).ImageList = imageCollection_Rights;
-                ((ImageCollectionImageOptions)buttonEdit.Buttons[0].ImageOptions).ImageIndex = iconIndex;
+                buttonEdit.Buttons[0].ImageOptions.ImageList = imageCollection_Rights;
+                buttonEdit.Buttons[0].ImageOptions.ImageIndex = iconIndex;
                 yield return buttonEdit;
             }
         }
@@ -510,7 +513,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                 ? null
                 : _schemeRevisions
                     .Select(item => (TreelikeSchemeExpBase)new TreelikeSchemeExp(item.Scheme))
-                    .Union(_schemeRevisions.SelectMany(item => item.Scheme.Sections.Values
+                    .Union(_schemeRevisions.SelectMany(item => item.Scheme.AllItems.Values
                         .Where(section => !IsInfoSection(section))
                         .Select(section => new TreelikeSchemeSectionExp(section))))
                     .ToList();
@@ -809,7 +812,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
             Dictionary<RightType, IList<RepositoryItemButtonEdit>> buttonEdits = e.Column.ParentBand == bandGlobalRights
                 ? RightColumnGroupPropertiesButtonEditsDictionary
                 : RightColumnMembersButtonEditsDictionary;
-            e.RepositoryItem = buttonEdits[rightCell.RightType][GetRepositoryItemIndex(rightState)];
+            e.RepositoryItem = buttonEdits[rightCell.Right][GetRepositoryItemIndex(rightState)];
         }
 
         private void treeListRightHolders_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
@@ -893,7 +896,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                 return;
             }
 
-            e.RepositoryItem = RightColumnMembersButtonEditsDictionary[rightCell.RightType][GetRepositoryItemIndex(rightState)];
+            e.RepositoryItem = RightColumnMembersButtonEditsDictionary[rightCell.Right][GetRepositoryItemIndex(rightState)];
         }
 
         private void treeListTreeLikeSchemesList_CustomUnboundColumnData(object sender, TreeListCustomColumnDataEventArgs e)
@@ -912,6 +915,12 @@ namespace ZennoDor.UI.SchemeUserRightsManager
         {
             ITreelikeScheme scheme = e.Row as ITreelikeScheme;
             e.Value = FormatSchemeSource(scheme);
+        }
+
+        private void FillSchemeRightColumnData(TreeListCustomColumnDataEventArgs e)
+        {
+            if (e.IsGetData)
+                e.Value = CreateSchemeRightCell(SelectedTreelikeScheme, e.Row as ITreelikeSchemeExp, (RightType)e.Column.Tag);
         }
 
         private bool IsFileSection(SectionType sectionType)
@@ -1182,7 +1191,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
                 SchemeAssignment sectionScheme;
                 if (!holder.SchemeRights.TryGetValue(section.SchemeId, out sectionScheme))
                     return null;
-                return sectionScheme.Sections[section.Id];
+                return sectionScheme.AllItems[section.Id];
             }
 
             Guid schemeId = ((TreelikeSchemeExp)scheme).Id;
@@ -1263,7 +1272,7 @@ namespace ZennoDor.UI.SchemeUserRightsManager
         private Image GetRightSourceImage(RightsSourceBase rightSource)
         {
             int imageIndex;
-            if (rightSource.SourceType == RightSourceType.Schemeless)
+            if (rightSource.SourceType == RightSourceType.Global)
                 imageIndex = 0;
             else if (rightSource.SourceType == RightSourceType.Scheme)
                 imageIndex = 2;
