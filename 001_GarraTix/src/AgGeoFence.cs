@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using KML;
 
 namespace GarraTix
 {
@@ -17,6 +18,28 @@ namespace GarraTix
 		public bool IsEquals(AgGeoFence other)
 		{
 			return other != null && SameObjects(GeoObjects, other.GeoObjects) && SameObjects(Holes, other.Holes);
+		}
+
+		/// <summary>
+		/// Whether the KML object holds the same shapes: the geofence is made from it as the element node makes its own
+		/// (a point is a circle, a polygon's holes are holes); no object and a folder hold none.
+		/// </summary>
+		public bool IsEquals(KMLBaseObject other)
+		{
+			if (other == null || other is KMLFolder)
+				return false;
+			var geoFence = new AgGeoFence();
+			if (other is KMLPoint point)
+				geoFence.GeoObjects.Add(new AgGeoObjectCircle(point));
+			else if (other is KMLPolyline polyline)
+				geoFence.GeoObjects.Add(new AgGeoObjectPolyline(polyline));
+			else if (other is KMLPolygon polygon)
+			{
+				geoFence.GeoObjects.Add(new AgGeoObjectPolygon(polygon));
+				foreach (var hole in polygon.Holes)
+					geoFence.Holes.Add(new AgGeoObjectPolygon(hole));
+			}
+			return IsEquals(geoFence);
 		}
 
 		private static bool SameObjects(List<AgGeoObject> a, List<AgGeoObject> b)

@@ -130,6 +130,12 @@ namespace GarraTix
 		Scheme,
 		// the system level of the administrative window (its system options; the time zone selector's sheet is offered there)
 		System,
+		// the registry's groups, the report groups, the parameter report groups and the properties registry, whose lists the
+		// shell refreshes in every module after a scheme loads (036 GlobalSettingsConstructor.ExtraPartLoadScheme)
+		RegGroup,
+		ReportGroup,
+		ParameterReportGroup,
+		PropertiesRegistry,
 
 		// the same elements under the names some callers use (new values go above these)
 		Vehicle = Device,
@@ -183,6 +189,8 @@ namespace GarraTix
 		GroupsDevices = Device,
 		// a module's own settings (module common/individual settings read with an empty guid: StagesViewer, TripsSelectorPanel, ProcessedAreaCalculation)
 		Application = Module,
+		// the data viewer's own module settings (its common settings read with an empty guid)
+		MySelf = Module,
 		// the names 035's device data handler, exporters and validators use
 		AGDevice = Device,
 		DevicePar = Device,

@@ -16,5 +16,7 @@ namespace GarraTix
 		IEnumerable<AreaInfo> CalculateSquare(Guid[] geoFenceGuids, Guid[] deviceGuids, ReportTimeSpan period, SourceType source, CancellationToken cancellationToken);
 
 		Unit[] GetUnits(Guid id);
+
+		void SetUnits(Guid id, Unit[] units);
 	}
 }

@@ -133,5 +133,6 @@ namespace GarraTix
 		PROPTYPE_SCALE_FILL = Progress,
 		PROPTYPE_DEVICE_MAC = Text,
 		pt_task = TaskGuids,
+		unknown = Unknown,
 	}
 }

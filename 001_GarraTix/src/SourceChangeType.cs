@@ -66,6 +66,12 @@ namespace GarraTix
 		TEMPERATURE_TRENDED_VALUES,
 		TRENDED_VALUES,
 		ACTIVE_TRENDED_VALUES,
+		// what the data viewer reruns on: a source connected, the headers to read again, the current source or the trip
+		// sharer's information changed
+		Connect,
+		RefreshHeaders,
+		CurrentSource,
+		SharerInfo,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
 		// the time span selector's period changed: the viewers show the new one
@@ -78,5 +84,11 @@ namespace GarraTix
 		Rename = ViewerSourceHaveChanged,
 		// the scheme's groups changed: the device data handlers read their devices' sources again (036 GlobalSettings)
 		Groups = DevicesChanged,
+		// the data viewer's names: new data, the period, a full reload, the groups; the OLE server's new online data
+		NewData = NewDataReceived,
+		Interval = SelectedPeriod,
+		Reset = ForceReloadData,
+		GroupChange = DevicesChanged,
+		DataCar = NewDataReceived,
 	}
 }

@@ -61,6 +61,15 @@ namespace AutoGRAPHFieldsProcessing
             return settings.Units;
          return null;
       }
+      /// <summary>
+      /// Sets the implement's units (null clears them, as the shell does once it moved them to the area calculation).
+      /// </summary>
+      public void SetUnits(Guid id, Unit[] units)
+      {
+         var settings = GetImplementSettings(id);
+         if (settings != null)
+            settings.Units = units;
+      }
       GrpComSettings GetImplementSettings(Guid id)
       {
          // Only the first settings object found is used.

@@ -82,7 +82,7 @@ namespace ZennoDor.UI.Classes
                         moduleType |= ModuleType.TechControlModule;
                     if (classType == typeof(ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler))
                         moduleType |= ModuleType.DeviceDataHandler;
-                    if (classType == typeof(ZennoDor.UI.Modules.ParametersMapping.ParameterMapping))
+                    if (classType == typeof(ZennoDor.Modules.ParametersMapping.ParametersMapping))
                     {
                         moduleType |= ModuleType.ParameterMapping;
                     }

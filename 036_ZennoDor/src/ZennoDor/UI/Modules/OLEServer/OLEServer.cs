@@ -27,12 +27,12 @@ namespace ZennoDor.UI.Modules.OLEServer
 
         Tuple<string, string> GarraTix.IAutoGRAPHModule.RecommendedClassName(Type type)
         {
-            if (type == typeof(IDeviceSelector))
+            if (type == typeof(GarraTix.IDeviceSelector))
             {
                 return new Tuple<string, string>(string.Empty, this.GetType().FullName);
             }
 
-            if (type == typeof(ITripsSelector))
+            if (type == typeof(GarraTix.ITripsSelector))
                 return new Tuple<string, string>(string.Empty, this.GetType().FullName);
 
             return null;

@@ -5,9 +5,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 
 using ZennoDor.Modules.PropertiesRegistry;
-using DataLoaderServer;
-using ProcCommandMechanism;
-using AG.UI.Controls;
 using GarraTix;
 using GarraTix.Classes.Properties;
 using GarraTix.UI;

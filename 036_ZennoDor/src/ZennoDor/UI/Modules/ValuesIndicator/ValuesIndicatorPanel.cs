@@ -140,7 +140,7 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
         internal void RefreshSourceItems(IZennoDor zennoDor, SettingsType settingsType)
         {
             int currentSource = 0;
-            LookUpEditItem[] sourceItems = OtherExtenders.getSourceItems(zennoDor, this.sourceModuleName, this.str_Autoselect, ref currentSource);
+            LookUpEditItem[] sourceItems = OtherExtenders.getSourceItems((GarraTix.UI.IZennoDor)zennoDor, this.sourceModuleName, this.str_Autoselect, ref currentSource);
             RepositoryItemLookUpEdit sourceRepository = this.rpilueSource;
             sourceRepository.DataSource = sourceItems;
             sourceRepository.DropDownRows = sourceItems.Length < 16 ? sourceItems.Length : 16;

@@ -28,9 +28,8 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.Utils.Drawing;
-using DevExpress.Utils.Drawing.Helpers;
 using ZennoDor.Classes;
-using ElementNode = GarraTix.ElementNode;
+using ElementNode = ZennoDor.ElementNode;
 using Point = System.Drawing.Point;
 
 namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls;
