@@ -191,6 +191,8 @@ namespace GarraTix
 		Application = Module,
 		// the data viewer's own module settings (its common settings read with an empty guid)
 		MySelf = Module,
+		// the tracker (device) whose properties the tech control's panel clears
+		Tracker = Device,
 		// the names 035's device data handler, exporters and validators use
 		AGDevice = Device,
 		DevicePar = Device,

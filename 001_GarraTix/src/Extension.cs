@@ -19,5 +19,8 @@ namespace GarraTix
 
 		// the same values under the names some callers use (new values go above these)
 		htm = Html,
+		// the tech control's exports (its panel in lower case, its inspection history in upper case)
+		pdf = Pdf, html = Html, xls = Xls, xlsx = Xlsx, csv = Csv, mht = Mht, rtf = Rtf, txt = Txt,
+		PDF = Pdf, HTML = Html, XLS = Xls, XLSX = Xlsx, CSV = Csv, MHT = Mht, RTF = Rtf, TXT = Txt,
 	}
 }

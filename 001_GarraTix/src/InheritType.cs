@@ -68,5 +68,7 @@ namespace GarraTix
 		// the parent's settings, as the stages viewer's column presets name them
 		PARENT = Parent,
 		FromParent = Parent,
+		// the whole tree, as the tech control reads the properties registry's settings of a device
+		Full = full,
 	}
 }

@@ -9,6 +9,8 @@ namespace GarraTix
 	{
 		public string Name;
 
+		public string Description;
+
 		public TechControlParameter[] Parameters = new TechControlParameter[0];
 	}
 }

@@ -8,7 +8,8 @@ namespace GarraTix
 	/// </summary>
 	public partial class PropertyTable : ICloneable
 	{
-		public PropType type;
+		// properties, not fields (and Entries settable): the settings serializer and CloneObject copy public properties only
+		public PropType type { get; set; }
 		readonly List<PropertyTableItem> entries = new List<PropertyTableItem>();
 
 		public PropertyTable()
@@ -23,6 +24,7 @@ namespace GarraTix
 		public PropertyTableItem[] Entries
 		{
 			get { return entries.ToArray(); }
+			set { entries.Clear(); if (value != null) entries.AddRange(value); }
 		}
 
 		public void addEntry(PropertyTableItem entry)

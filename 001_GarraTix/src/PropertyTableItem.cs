@@ -7,10 +7,11 @@ namespace GarraTix
 	/// </summary>
 	public class PropertyTableItem
 	{
-		public DateTime? startDT;
-		public DateTime? endDT;
-		public object value;
-		public string comment;
+		// properties, not fields: the settings serializer (SharpSerializer) and CloneObject copy public properties only
+		public DateTime? startDT { get; set; }
+		public DateTime? endDT { get; set; }
+		public object value { get; set; }
+		public string comment { get; set; }
 
 		public PropertyTableItem()
 		{

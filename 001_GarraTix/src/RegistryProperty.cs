@@ -8,14 +8,15 @@ namespace GarraTix
 	/// </summary>
 	public class RegistryProperty : ITreeDataObject
 	{
-		public string name;
-		public PropType type;
-		public object value;
-		public string comment;
-		public bool inherited;
+		// properties, not fields: the settings serializer (SharpSerializer) and CloneObject copy public properties only
+		public string name { get; set; }
+		public PropType type { get; set; }
+		public object value { get; set; }
+		public string comment { get; set; }
+		public bool inherited { get; set; }
 
-		public Guid ID = Guid.NewGuid();
-		public Guid ParentID;
+		public Guid ID { get; set; } = Guid.NewGuid();
+		public Guid ParentID { get; set; }
 		Guid ITreeDataObject.ID => ID;
 		Guid ITreeDataObject.ParentID { get => ParentID; set => ParentID = value; }
 

@@ -72,6 +72,15 @@ namespace GarraTix
 		RefreshHeaders,
 		CurrentSource,
 		SharerInfo,
+		// what the tech control reacts to: a device added or removed, the scheme loaded or changed, a device's settings
+		// changed (the mileages recalculated), its mileages invalidated and after that
+		DeviceAdded,
+		DeviceRemoved,
+		SchemeLoaded,
+		SchemeChanged,
+		DeviceSettingsChanged,
+		MileagesInvalidated,
+		AfterMileagesInvalidated,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
 		// the time span selector's period changed: the viewers show the new one

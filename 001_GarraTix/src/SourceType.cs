@@ -51,5 +51,7 @@ namespace GarraTix
 		Auto = None,
 		// the current device's data, as the web service API names it
 		CurrentDevice = Device,
+		// the device's record files on the local disk (036's local storage gives them as Raw), whose mileages the tech control keeps
+		LocalFile = Raw,
 	}
 }

@@ -190,7 +190,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		public event DevExpress.XtraGrid.Views.Base.DragObjectDropEventHandler DragObjectDrop;
 		public event DevExpress.XtraGrid.Views.Base.DragObjectOverEventHandler DragObjectOver;
-		public event DevExpress.Data.CustomSummaryEventHandler CustomSummaryCalculate;
 
 		/// <summary>Calculates the group summaries again (no groups here).</summary>
 		public void UpdateGroupSummary() { }

@@ -143,5 +143,11 @@ namespace ZennoDor.Extenders
 
             return neededSourceList.ToArray();
         }
+
+        /// <summary>The device's data sources, from the device data handler (null without one).</summary>
+        public static SourceInfo[] GetSourcesInfo(this IZennoDor shellProvider, Guid device)
+        {
+            return shellProvider.DeviceDataHandler?.GetSourcesInfo(device);
+        }
     }
 }

@@ -82,17 +82,17 @@ namespace ZennoDor.Modules.TechControl
 
         private RegistryProperty CreateDateTimeProperty(Guid device, string paramName, DateTime dt)
         {
-            return CreateDeviceTableProperty(device, paramName, CP, dt, dt, PropType.VT_DATE);
+            return CreateDeviceTableProperty(device, paramName, DT, dt, dt, PropType.VT_DATE);
         }
 
         private RegistryProperty CreateParameterProperty(Guid device, string paramName, string valueName, DateTime dt, double value)
         {
-            return CreateDeviceTableProperty(device, paramName, valueName, dt, value, PropType.VT_FLOAT);
+            return CreateDeviceTableProperty(device, paramName, valueName, dt, (decimal)value, PropType.VT_FLOAT);
         }
 
         private RegistryProperty CreateCorrectionProperty(Guid device, string paramName, double correction)
         {
-            return CreateDeviceProperty(device, CP, paramName, correction, PropType.VT_FLOAT);
+            return CreateDeviceProperty(device, CP, paramName, (decimal)correction, PropType.VT_FLOAT);
         }
 
         public void CreateInitialValueDateTime(Guid device, DateTime dt)

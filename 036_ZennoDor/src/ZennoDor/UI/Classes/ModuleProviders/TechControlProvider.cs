@@ -23,7 +23,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         {
         }
 
-        public TechControlPrmsInfo GetParameterValues(Guid guid, SourceInfo prevSourceInfo, SourceInfo currSourceInfo, SourceInfo nextSourceInfo, DateTime? startDateTime, DateTime? endDateTime, CancellationToken cancel, ReportProgress reportProgress)
+        public TechControlPrmsInfo GetParameterValues(Guid guid, SourceInfo prevSourceInfo, SourceInfo currSourceInfo, SourceInfo nextSourceInfo, DateTime? startDateTime = null, DateTime? endDateTime = null, CancellationToken cancel = default, ReportProgress reportProgress = null)
         {
             return Shell.InCrossWorking(() =>
             {

@@ -239,7 +239,7 @@ namespace ZennoDor.UI.Modules.TechControl
 				};
 			}
 			gridControl1.DataSource = ps;
-			((ContainerControl)layoutControl1).ActiveControl = simpleButton2;
+			ActiveControl = simpleButton2;
 		}
 
 		private void UpdateMileages()
@@ -326,7 +326,7 @@ namespace ZennoDor.UI.Modules.TechControl
 			{
 				return;
 			}
-			string value = (string)((CustomRowCellEventArgs)e).CellValue;
+			string value = (string)e.CellValue;
 			DevPrmInfo devPrmInfo = devPrmInfos.FirstOrDefault((DevPrmInfo p) => p.alias == value);
 			if (devPrmInfo != null)
 			{
@@ -535,18 +535,18 @@ namespace ZennoDor.UI.Modules.TechControl
 			((Control)dateEdit1).Size = new Size(148, 20);
 			((BaseControl)dateEdit1).StyleController = layoutControl1;
 			((Control)dateEdit1).TabIndex = 6;
-			((BaseButton)simpleButton1).DialogResult = DialogResult.Cancel;
+			simpleButton1.DialogResult = DialogResult.Cancel;
 			((Control)simpleButton1).Location = new Point(276, 455);
 			((Control)simpleButton1).Name = "simpleButton1";
 			((Control)simpleButton1).Size = new Size(81, 22);
-			((BaseControl)simpleButton1).StyleController = layoutControl1;
+			simpleButton1.StyleController = layoutControl1;
 			((Control)simpleButton1).TabIndex = 5;
 			((Control)simpleButton1).Text = "Отмена";
-			((BaseButton)simpleButton2).DialogResult = DialogResult.OK;
+			simpleButton2.DialogResult = DialogResult.OK;
 			((Control)simpleButton2).Location = new Point(190, 455);
 			((Control)simpleButton2).Name = "simpleButton2";
 			((Control)simpleButton2).Size = new Size(82, 22);
-			((BaseControl)simpleButton2).StyleController = layoutControl1;
+			simpleButton2.StyleController = layoutControl1;
 			((Control)simpleButton2).TabIndex = 4;
 			((Control)simpleButton2).Text = "Сохранить";
 			((DevExpress.XtraLayout.LayoutGroup)layoutControlGroup1).EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
@@ -638,7 +638,7 @@ namespace ZennoDor.UI.Modules.TechControl
 			((Form)this).StartPosition = FormStartPosition.CenterParent;
 			((Control)this).Text = "Инспекция расхода";
 			((Form)this).FormClosed += new FormClosedEventHandler(InspectionForm_FormClosed);
-			((Control)this).Load += new EventHandler(InspectionForm_Load);
+			((Form)this).Load += new EventHandler(InspectionForm_Load);
 			((System.ComponentModel.ISupportInitialize)memoEdit2.Properties).EndInit();
 			((System.ComponentModel.ISupportInitialize)layoutControl1).EndInit();
 			((Control)layoutControl1).ResumeLayout(false);

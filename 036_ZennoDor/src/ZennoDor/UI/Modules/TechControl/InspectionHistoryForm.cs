@@ -288,9 +288,9 @@ namespace ZennoDor.UI.Modules.TechControl
             cl.Component = gridControl;
             try
             {
-                if (AppBootstrap.wux != null)
+                if (AppBootstrap.PrintPageSettings != null)
                 {
-                    using (var stream = new System.IO.MemoryStream(AppBootstrap.wux))
+                    using (var stream = new System.IO.MemoryStream(AppBootstrap.PrintPageSettings))
                     {
                         ps.PageSettings.RestoreFromStream(stream);
                     }
@@ -315,7 +315,7 @@ namespace ZennoDor.UI.Modules.TechControl
                 using (var stream = new System.IO.MemoryStream())
                 {
                     ps.PageSettings.SaveToStream(stream);
-                    AppBootstrap.wux = stream.ToArray();
+                    AppBootstrap.PrintPageSettings = stream.ToArray();
                 }
             }
             catch (Exception)

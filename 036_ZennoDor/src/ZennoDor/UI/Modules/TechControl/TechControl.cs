@@ -29,7 +29,7 @@ namespace ZennoDor.UI.Modules.TechControl
 				return null;
 
 			ElementSources obj = AppBootstrap.AppSettings.CreateElementSources(ElementType.Device, AppBootstrap.AppSettings);
-			IAutoGRAPHSettings[]? array = e.getGroupableCommonSettings(device, InheritType.Full, obj.ElementGuids, obj.ElementTreeViewNodes, reload: false, out var _);
+			IAutoGRAPHSettings[]? array = e.getGroupableCommonSettings(device, InheritType.Full, obj.ElementGuids, obj.ElementTreeViewNodes, false, out var _);
 			List<IAutoGRAPHSettings[]?> obj2 = new List<IAutoGRAPHSettings[]?> { array };
 			if (obj2.Count != 0)
 			{

@@ -143,7 +143,7 @@ namespace ZennoDor.UI.Modules.TechControl
             {
                 return;
             }
-            if (((GarraTix.UI.IZennoDor)_shell).GetPanelVisibility(0, pById: true))
+            if (((GarraTix.UI.IZennoDor)_shell).GetPanelVisibility(0, true))
             {
                 _panel.UpdateData(currentDSGroupOrDevice);
             }
@@ -249,7 +249,7 @@ namespace ZennoDor.UI.Modules.TechControl
                 {
                     return new Guid[1] { currentDSGroupOrDevice };
                 }
-                GroupOrElementInfo[] elementNodes = _shell.GetElementNodes(ElementType.Device, currentDSGroupOrDevice, pRecursive: false);
+                GroupOrElementInfo[] elementNodes = _shell.GetElementNodes(ElementType.Device, currentDSGroupOrDevice, recursive: false);
                 return elementNodes.Select((GroupOrElementInfo e) => e.GUID).ToArray();
             }
             Guid[] array = new Guid[source.Length];

@@ -141,7 +141,7 @@ namespace ZennoDor.UI.Modules.TechControl
 
         private PrmMileage[] GetPrmMileage( DateTime dateTime, CancellationToken ct )
         {
-            return techControl.GetPrmMileagesOnDate( currentDeviceGuid, dateTime, ct );
+            return ((TechControl)techControl).GetPrmMileagesOnDate( currentDeviceGuid, dateTime, ct );
         }
 
         [ Obsolete( "Please, use constructor with parameters", true ) ]
@@ -218,7 +218,7 @@ namespace ZennoDor.UI.Modules.TechControl
             devPrmInfos = null;
             parameterCorrections.Clear();
 
-            knj();
+            RebuildTable();
         }
 
         /// <summary>
@@ -509,9 +509,9 @@ namespace ZennoDor.UI.Modules.TechControl
 
             try
             {
-                if ( AppBootstrap.wux != null )
+                if ( AppBootstrap.PrintPageSettings != null )
                 {
-                    using ( var ms = new MemoryStream( AppBootstrap.wux ) )
+                    using ( var ms = new MemoryStream( AppBootstrap.PrintPageSettings ) )
                         printingSystem.PageSettings.RestoreFromStream( ms );
                 }
                 else
@@ -537,7 +537,7 @@ namespace ZennoDor.UI.Modules.TechControl
                 using ( var ms = new MemoryStream() )
                 {
                     printingSystem.PageSettings.SaveToStream( ms );
-                    AppBootstrap.wux = ms.ToArray();
+                    AppBootstrap.PrintPageSettings = ms.ToArray();
                 }
             }
             catch ( Exception )
@@ -752,7 +752,7 @@ namespace ZennoDor.UI.Modules.TechControl
 
         public void RemoveUnusedProprs()
         {
-            var oldProperties = techControl.GetAllPropertyTechControl( currentDeviceGuid );
+            var oldProperties = ((TechControl)techControl).GetAllPropertyTechControl( currentDeviceGuid );
 
             if ((oldProperties    != null) && (oldProperties.Length > 0))
             {
@@ -772,7 +772,7 @@ namespace ZennoDor.UI.Modules.TechControl
 
                 agShell.PropertiesRegistry.SetPropsTable( ElementType.Tracker, currentDeviceGuid, clearProperties.ToArray() );
 
-                kok();
+                RebuildTable();
             }
         }
 
@@ -803,7 +803,7 @@ namespace ZennoDor.UI.Modules.TechControl
             }
 
             predictedDates = techControl.GetPredictObjectDates( currentDeviceGuid );
-            knj();
+            RebuildTable();
 
             ZennoDor.Modules.TechControl.InspectionHistory[] ins = techControl.GetInspectionsHistory( currentDeviceGuid );
 

@@ -1,0 +1,33 @@
+// Stand-in for DevExpress (not served by NuGet here), added by t2-gsc for 036's tech control: a grid view's columns made
+// from a given data source (a table's visible columns, or a list's item properties) and its custom summary event (the
+// stand-in computes no footer summaries, so it is never raised; the banded view has it through the grid view).
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public partial class GridView
+	{
+		public event DevExpress.Data.CustomSummaryEventHandler CustomSummaryCalculate;
+
+		/// <summary>Creates the columns for the fields of the data source (a table's hidden columns get none).</summary>
+		public void PopulateColumns(object dataSource)
+		{
+			BeginInit();
+			Columns.Clear();
+			if (dataSource is DataTable table)
+			{
+				foreach (DataColumn column in table.Columns)
+					if (column.ColumnMapping != MappingType.Hidden)
+						Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = column.ColumnName, Caption = column.Caption, Visible = true });
+			}
+			else if (dataSource != null)
+			{
+				foreach (PropertyDescriptor property in ListBindingHelper.GetListItemProperties(dataSource))
+					Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = property.Name, Caption = property.DisplayName, Visible = true });
+			}
+			EndInit();
+		}
+	}
+}
