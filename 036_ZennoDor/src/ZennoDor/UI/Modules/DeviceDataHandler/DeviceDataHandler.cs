@@ -18,6 +18,8 @@ using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.UI.Modules.DeviceDataHandler.Tasks;
 using ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice;
 using Ionic.Zip;
+using Images = GarraTix.Extenders.KeyedImages;
+using ReportDynamicData = GarraTix.ReportDynamicData;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {

@@ -456,8 +456,6 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler {
         private DevExpress.XtraEditors.LabelControl labelControl64;
         private DevExpress.XtraEditors.LabelControl labelControl65;
         private DevExpress.XtraEditors.SimpleButton simpleButton6;
-        [GarraTix.TranslatableAttribute()]
-        public PrmTotalAddInfo[] addGridControlArray;
 
         private ZennoDor.Modules.DeviceDataHandler.AddToTotal AddToTotalMode {
             get {

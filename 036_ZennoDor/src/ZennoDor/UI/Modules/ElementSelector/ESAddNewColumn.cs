@@ -13,6 +13,7 @@ using GarraTix;
 using System.IO;
 using DryIoc;
 using GarraTix.UI.Extenders;
+using FormType = ZennoDor.Modules.TripsSelector.FormType;
 
 namespace ZennoDor.UI.Modules.ElementSelector
 {

@@ -14,6 +14,7 @@ using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ZennoDor.Modules.ElementSelector;
 namespace ZennoDor.UI.Modules.ElementSelector
 {
 	public class ESColumnsEditForm : XtraForm

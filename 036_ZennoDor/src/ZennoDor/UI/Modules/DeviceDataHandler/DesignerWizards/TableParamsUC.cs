@@ -13,8 +13,6 @@ using GarraTix.UI.ModuleProviders;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using static GarraTix.Statics;
-using static BrariNo.CommonTypes.CommonStatic;
 
 public class TableParamsUC : BasicUC
 {

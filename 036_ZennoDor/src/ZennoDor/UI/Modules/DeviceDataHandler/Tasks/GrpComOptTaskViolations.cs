@@ -40,7 +40,7 @@ public partial class GrpComOptTaskViolations : GarraTix.ModuleControl
 		GetControlSettings += GrpComOptTaskViolations_GetControlSettings;
 	}
 
-	private void GrpComOptTaskViolations_GetControlSettings(object sender, AGIUI.ControlSettingsEventArgs e)
+	private void GrpComOptTaskViolations_GetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
 	{
 		//Настройки оптимизации
 		if (e.SettingsObject is not TasksViolationSettingsGrpCom set)
@@ -49,7 +49,7 @@ public partial class GrpComOptTaskViolations : GarraTix.ModuleControl
 			addViolation(s);
 	}
 
-	private void GrpComOptTaskViolations_SetControlSettings(object sender, AGIUI.ControlSettingsEventArgs e)
+	private void GrpComOptTaskViolations_SetControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
 	{
 		//Настройки оптимизации
 		if (e.SettingsObject is not TasksViolationSettingsGrpCom set)

@@ -4,6 +4,7 @@ using DevExpress.XtraEditors.Controls;
 using DryIoc;
 using System;
 using System.ComponentModel;
+using IContainer = System.ComponentModel.IContainer;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
