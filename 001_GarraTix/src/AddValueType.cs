@@ -57,5 +57,8 @@ namespace GarraTix
 		Duration = First,
 		Average = Second,
 		Integral = Third,
+		// as 036's element selector names them: the plain value, the raw (original) value, the computed one
+		FullFunctionAddValue = None, QA_CheckBox = None, GUID = None, Realtime = None, avGet = None, buAvSet = First, VirtualRealtime_Post = Second,
+		Calculated = Arithmetic, OnlyIn = None, Original = RawValue, elementParameterValueHistory = HookValues, uniqueValue = Value,
 	}
 }

@@ -30,5 +30,7 @@ namespace GarraTix
 		AutoDiscriminatable,
 		AgRetranslator,
 		Json,
+		// as 036's element selector names it
+		UNK = Unknown,
 	}
 }

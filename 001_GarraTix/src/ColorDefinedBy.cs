@@ -37,5 +37,9 @@ namespace GarraTix
 		// as 004's track colouring names them
 		OnStatus = ByStatuses,
 		OneValue = ByOneParam,
+		// as 036's element selectors name them: one colour over a parameter's values, the conditions' colours, the states' colours;
+		// the cursor colours sheet: the conditions (Auto), a logical parameter's states (Logic), an integral parameter's values (Integral)
+		OneColor = ByOneParam, conditions = ByFewColors, statuses = ByStatuses, value = ByOneParam,
+		Auto = ByFewColors, Logic = ByStatuses, Integral = ByOneParam,
 	}
 }

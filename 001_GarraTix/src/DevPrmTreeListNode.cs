@@ -31,5 +31,11 @@ namespace GarraTix
 		public string simpleCaption => grpOrPrmInfo?.caption;
 
 		public bool IsGroup => !(grpOrPrmInfo is DevPrmInfo);
+
+		/// <summary>The name of the group or parameter alone (without the added value's).</summary>
+		public string simpleName => grpOrPrmInfo?.name;
+
+		/// <summary>A parameter known by its alias only (a column added by alias has no name).</summary>
+		public bool ByAlias => grpOrPrmInfo is DevPrmInfo prm && string.IsNullOrEmpty(prm.name) && !string.IsNullOrEmpty(prm.alias);
 	}
 }

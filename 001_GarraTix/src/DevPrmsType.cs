@@ -97,5 +97,8 @@ namespace GarraTix
 		Stage = stage,
 		// all lists, as the stages viewer's column presets name them
 		ALL = All,
+		// as 036's element selector asks for them: all the parameters, those shown in the grid, the online ones, those loaded, those
+		// that colour the device
+		prmsAll = All, ViewInGrid = Table, OnlineInfo = Current, Load = Data, DeviceParametersForCalculatingColor = Final,
 	}
 }

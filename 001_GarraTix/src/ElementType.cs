@@ -293,5 +293,11 @@ namespace GarraTix
 		Null = None,
 		ET_UNKNOWN = Undefined,
 		GeoObject = GeoFence,
+		// as 036's element selectors and device data handler name them
+		DeviceInstance = Device, impl = Implement, element = Element, etDevice = Device, Aplication = Application, ModuleByElement = Module,
+		Units = Unit, Data = DataSource, Settings = Options, Table = TextTable, Subject = Implement, Navigation = Map, ETypeElement = Element,
+		TasksElements = Task, AVSTasksElements = Task, AvsElements = Device, AVSPoints = Points, DRIVER = Driver,
+		// kinds the selectors' switches tell apart from a device and a driver: a test method, a chain and an autosampler; a trailer and a passenger
+		TestMethod = 2000, Chain, AUTOSAMPLER, TRAILER, PASSENGER,
 	}
 }

@@ -238,6 +238,13 @@ namespace GarraTix
 		{
 			this.Items = Items;
 		}
+
+		/// <summary>A menu whose glyph is shown at the given size (as AGBarButton's).</summary>
+		public AGBarMenu(string Caption, Image Glyph, Size GlyphSize, AGBarItem[] Items = null, bool Visible = true, bool Enabled = true, bool BeginGroup = false)
+			: this(Caption, Glyph, Items, Visible, Enabled, BeginGroup)
+		{
+			this.GlyphSize = GlyphSize;
+		}
 	} 
 	
 	[System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]

@@ -72,5 +72,11 @@ namespace GarraTix
 		Service = 7,
 		// a node that is neither a group nor an element: 036's element editor leaves its image to the tree
 		State = None,
+		// as 036's element selector and virtual tree editor name them
+		DeviceNode = Device, FOLDER = Group, HasNoSource = RootTerminal, deviceUnit = Element, element = Element, group = Group, none = None,
+		gntRoot = Root, gntDevice = Device, fsgroup = Group, fsdevice = Element,
+		// the nodes their switches tell apart from a group and an element: a source under an element, a dynamic and a static virtual
+		// group, a sub-element, a virtual device, a greyed folder, a source, a property, and the element and group templates
+		SourceElement = 20, Dynamic, Static, SubElement, fsvirtualdevice, GRAY_FOLDER, Source, gntProperty, ElementTemplate, GroupTemplate, UsingGroupTemplate,
 	}
 }

@@ -24,5 +24,8 @@ namespace GarraTix
 		horRight = Right,
 		// 036's Excel exporter: aligned by the value's kind (images centred, text left, numbers right)
 		ByUsage = Default,
+		// as 036's element selector names them
+		HAlignNone = Default, HAlignLeft = Left, HAlignCenter = Center, HAlignRight = Right,
+		haDefault = Default, haLeft = Left, haCenter = Center, haRight = Right, middle = Center,
 	}
 }

@@ -33,5 +33,7 @@ namespace GarraTix
 		DeviceIcon16x16 = ImageList16x16,
 		// the small images, as the stages viewer's column presets name them
 		SMALL = Small,
+		// the sizes under the names 036's element selector and device data handler use
+		Standart = Small, Larg = Large, Size24 = Px24, Thumb = Small, TreeImages16 = ImageList16x16, bigImage = Big,
 	}
 }

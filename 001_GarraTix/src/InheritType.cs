@@ -68,5 +68,7 @@ namespace GarraTix
 		// the parent's settings, as the stages viewer's column presets name them
 		PARENT = Parent,
 		FromParent = Parent,
+		// as 036's element selectors read their settings: as the tree gives them, the whole inherited set, the element's own
+		Reset = Inherit, Full = full, inherit = Inherit, own = Individual,
 	}
 }

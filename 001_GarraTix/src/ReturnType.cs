@@ -256,5 +256,9 @@ namespace GarraTix
 		ByTimeSpan = TimeSpan,
 		ByString = String,
 		ByImage = Image,
+		// as 036's element selector names them
+		Boolean_ = Bool, BooleanArray_ = BoolList, Double_ = Double, Int32_ = Int32, UInt32_ = UInt32, UInt = UInt32, String_ = String,
+		StringArray_ = StringList, IntegralMeasuresArray = DoubleList, DoubleInteger = Int64, LargeInteger = Int64, FullDate = DateTime,
+		ShortDate = DateTime, WBitMask = Int32, rtCheck = Bool, rtText = String,
 	}
 }

@@ -78,5 +78,14 @@ namespace GarraTix
 		Rename = ViewerSourceHaveChanged,
 		// the scheme's groups changed: the device data handlers read their devices' sources again (036 GlobalSettings)
 		Groups = DevicesChanged,
+		// what 036's element selectors invalidate and refresh on: a name, a setting, the virtual trees, the units, the current and
+		// active element, the online state; each selector's filter and selection (by the user or by a client), the inheritance order,
+		// both kinds, a filter added in memory (distinct values: the selectors switch on them)
+		Name = 200, Setting, Virtual, Units, Current, Active, Online,
+		DeviceFilterChanged, DeviceSelectionChanged, DeviceSelectionChanged_Client, DriverFilterChanged, DriverSelectionChanged, DriverSelectionChanged_Client,
+		GeofenceFilterChanged, GeofenceSelectionChanged, GeofenceSelectionChanged_Client, SubjectFilterChanged, SubjectSelectionChanged, SubjectSelectionChanged_Client,
+		INHERIT_ORDER, both, AddMemoryFilter,
+		// the lists of each kind changed, and a device's parameter properties, as 036's selectors name them
+		Devices = DevicesChanged, Drivers = DriversChanged, Geofences = GeoFencesChanged, Implements = ImplementsChanged, PrmProps = DevicePropertiesChanged,
 	}
 }

@@ -51,5 +51,7 @@ namespace GarraTix
 		Auto = None,
 		// the current device's data, as the web service API names it
 		CurrentDevice = Device,
+		// as 036's element selector names them
+		Normal = Default, invalidated = None, BASIC = Default, Local = hdd5, LocalPath = File,
 	}
 }

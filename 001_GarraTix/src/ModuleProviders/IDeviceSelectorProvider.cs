@@ -14,5 +14,13 @@ namespace GarraTix.ModuleProviders
 		AGBandInfo[] GetDevPrmBands(DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth);
 
 		Tuple<Guid[], bool[], Dictionary<PropertyTable, bool>> GetGFSettings(Guid guid);
+
+		// what the element selector's device module asks of it: a device's routes, the stages of a stretch of its data, and the
+		// sources to reload after a change
+		DevPrmsRouteInfo[] GetDevPrmsRouteInfoArray(Guid guid);
+
+		Array[] GetStageArray(int startPos, int endPos, DataArrays arrays, bool findUsingValues);
+
+		void InvalidSources(SourceChangeType changeType, Guid senderGuid);
 	}
 }

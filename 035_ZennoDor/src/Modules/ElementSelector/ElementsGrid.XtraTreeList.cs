@@ -17,6 +17,8 @@ namespace ZennoDor.Modules.ElementSelector
     {
         FixedColumns = 0,
         AllParametertsColumns = 1,
-        Empty = 2
+        Empty = 2,
+        // all the parameters' columns, as the element selector's column editor names it
+        Full = AllParametertsColumns
     }
 }

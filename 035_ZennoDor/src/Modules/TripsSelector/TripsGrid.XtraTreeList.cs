@@ -36,7 +36,9 @@ namespace ZennoDor.Modules.TripsSelector
     public enum FormType
     {
         ft_Add,
-        ft_Edit
+        ft_Edit,
+        // the element selector's add-column dialog names adding so
+        ft_NewColumn = ft_Add
     }
 
     /// <summary>
