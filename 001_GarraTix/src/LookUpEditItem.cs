@@ -27,6 +27,9 @@ namespace GarraTix
 
 		public string Tag { get; set; }
 
+		/// <summary>The name of the item's image in the image collection of the menu that shows the list (the route types' images).</summary>
+		public string Image { get; set; }
+
 		public override string ToString()
 		{
 			return Display;

@@ -32,5 +32,8 @@ namespace GarraTix
 		None,
 		// the same under the name some callers use
 		NotDefined = None,
+		// as 036's element selector's image and cursor colour sheets name them (a defined identifier: any value)
+		Equal_To = Equal, More_Than = Greater, More_Or_Equal = MoreOrEqual, Less_Than = Less, Less_Or_Equal = LessOrEqual, Contains_Id = None,
+		beq = Equal, bneq = NotEqual, bgt = Greater, bgte = MoreOrEqual, blt = Less, blte = LessOrEqual,
 	}
 }

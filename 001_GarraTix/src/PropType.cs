@@ -133,5 +133,11 @@ namespace GarraTix
 		PROPTYPE_SCALE_FILL = Progress,
 		PROPTYPE_DEVICE_MAC = Text,
 		pt_task = TaskGuids,
+		// a decimal value (the geofence tree's square)
+		Decimal = Currency,
+		// the device configuration's property kinds, each with its own image in 036's element selector (distinct values: its switch tells them apart)
+		ptServerInfo = 1000, ptEnableDisableFeature, ptTriggerConfig, ptLoop, ptFeatureDevice, ptDevice, ptDeviceLink, ptDataPort, ptIOTypeInfo,
+		ptJTAGPathAndChain, ptFIPROM, ptThermoConverter, ptIndexRaster, ptIndexRasterConfig, ptCtxAndMaskShifts, ptPeripheralConnection, ptIndices,
+		ptStartCp, ptFinishCp, ptConformXYZ,
 	}
 }

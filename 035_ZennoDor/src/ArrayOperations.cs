@@ -1353,7 +1353,7 @@ namespace ZennoDor {
 		/// Value of a single reading as a double, as getAsDouble counts it: numbers as they are,
 		/// bool as 1 or 0 and TimeSpan in seconds; null and other types give NaN.
 		/// </summary>
-		public static double convertValueToDouble(object value) {
+		public static double convertValueToDouble(this object value) {
 			switch(value) {
 				case bool v: return v ? 1d : 0d;
 				case TimeSpan v: return v.TotalSeconds;

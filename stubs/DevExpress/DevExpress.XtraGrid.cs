@@ -2194,7 +2194,7 @@ namespace DevExpress.XtraGrid.Views.Base
 	public enum ScrollVisibility { Never, Always, Auto }
 
 	/// <summary>The behaviour options of column views.</summary>
-	public class ColumnViewOptionsBehavior
+	public partial class ColumnViewOptionsBehavior
 	{
 	}
 

@@ -151,3 +151,58 @@ namespace DevExpress.XtraEditors.Popup
 		}
 	}
 }
+
+namespace DevExpress.XtraBars
+{
+	/// <summary>The link of a bar edit item; its editor's value already stands in the item (no in-place editor to post).</summary>
+	public class BarEditItemLink : BarItemLink
+	{
+		public BarEditItemLink(BarItem item) : base(item, false)
+		{
+		}
+
+		public void PostEditor()
+		{
+		}
+	}
+
+	public partial class BarManager
+	{
+		private BarEditItemLink activeEditItemLink;
+
+		/// <summary>The link of the edit item being edited (one link kept for the manager: its value is posted as it is typed).</summary>
+		public BarEditItemLink ActiveEditItemLink => activeEditItemLink ??= new BarEditItemLink(null);
+	}
+
+	public partial class LinkPersistInfo
+	{
+		public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width)
+			: this(userDefines, item, caption, beginGroup, mostRecentlyUsed, visible, width, null, BarItemPaintStyle.Standard)
+		{
+		}
+	}
+
+	public partial class PopupMenu
+	{
+		/// <summary>Raised when the menu has closed.</summary>
+		public event EventHandler CloseUp;
+
+		protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
+		{
+			base.OnClosed(e);
+			CloseUp?.Invoke(this, EventArgs.Empty);
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	public partial class ColumnViewOptionsBehavior
+	{
+		/// <summary>How a cell's editor opens (kept: the grid opens it on a click).</summary>
+		public DevExpress.Utils.EditorShowMode EditorShowMode { get; set; }
+
+		/// <summary>Whether Tab leaves the grid (kept).</summary>
+		public bool FocusLeaveOnTab { get; set; }
+	}
+}

@@ -499,15 +499,15 @@ namespace ZennoDor.UI.Modules.ElementSelector
                     {
                         AGBarButton barSubItem = new AGBarButton(routeTypeDescriptions[i].Display, (Image)null, true, true, false) { Tag = routeTypeDescriptions[i].Value };
 
-                        if (global::AppBootstrap.MainWindow.bva != null)
+                        if (global::AppBootstrap.MainWindow.imageCollection != null)
                         {
-                            Image image = global::AppBootstrap.MainWindow.bva.Images[routeTypeDescriptions[i].Image];
+                            Image image = global::AppBootstrap.MainWindow.imageCollection.Images[routeTypeDescriptions[i].Image];
                             if (image != null)
                             {
                                 Image img = image;
                                 lock (img)
                                 {
-                                    barSubItem.ImageOptions.Image = (Image)image.Clone();
+                                    barSubItem.Glyph = (Image)image.Clone();
                                 }
                             }
                         }

@@ -14,6 +14,7 @@ using System.IO;
 using DryIoc;
 using GarraTix.UI.Extenders;
 using FormType = ZennoDor.Modules.TripsSelector.FormType;
+using StagesMultiCaption = ZennoDor.Modules.StagesViewer.StagesMultiCaption;
 
 namespace ZennoDor.UI.Modules.ElementSelector
 {

@@ -1,6 +1,7 @@
 using GarraTix;
 using ZennoDor.UI.Modules.TripsSelector;
 using DevExpress.Utils;
+using UnboundColumnType = DevExpress.Data.UnboundColumnType;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -383,7 +384,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 							break;
 					}
 				}
-				info.HorzAlignment = newColumn.AppearanceCell.TextOptions.HAlignment;
+				info.HorzAlignment = (GarraTix.HAlignment)newColumn.AppearanceCell.TextOptions.HAlignment;
 				newColumn.AppearanceCell.Options.UseTextOptions = true;
 				newColumn.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
 				newColumn.AppearanceHeader.Options.UseTextOptions = true;

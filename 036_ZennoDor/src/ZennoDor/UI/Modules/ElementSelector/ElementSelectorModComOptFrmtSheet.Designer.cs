@@ -212,7 +212,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             grdSources.MainView = grdSourcesGridView;
             ((System.Windows.Forms.Control)grdSources).Margin = new System.Windows.Forms.Padding(0, 0, 0, 8);
             ((System.Windows.Forms.Control)grdSources).Name = ResourceStrings.DecryptString("", 59353);
-            ((DevExpress.XtraEditors.Container.EditorContainer)grdSources).RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[2] { cbSources, cbFormatInFilesMode });
+            grdSources.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[2] { cbSources, cbFormatInFilesMode });
             ((System.Windows.Forms.Control)grdSources).Size = new System.Drawing.Size(360, 132);
             ((System.Windows.Forms.Control)grdSources).TabIndex = 0;
             grdSources.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[1] { grdSourcesGridView });

@@ -27,7 +27,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 MergeWithNextItem.Visibility = MergeFileItem.Visibility = BarItemVisibility.Always;
 
                 var j = from k in ((IDeviceSelectorProvider)Shell.DeviceSelector).GetSourcesInfo(DeviceGuid)
-                        where k.deviceGUID == e.sourceInfo.deviceGUID
+                        where k.dataBaseGuid == e.sourceInfo.dataBaseGuid
                         orderby k.modificationTime
                         select k;
 

@@ -23,6 +23,10 @@ using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 using System.Diagnostics;
 using Keys = System.Windows.Forms.Keys;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
+using IDeviceSelector = GarraTix.UI.IDeviceSelector;
+using IGeoFenceSelector = GarraTix.UI.IGeoFenceSelector;
+using IDriverSelector = GarraTix.UI.IDriverSelector;
+using IImplementSelector = GarraTix.UI.IImplementSelector;
 using System.Windows.Forms;
 using System.IO;
 
@@ -162,7 +166,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             }
 
             List<InstalledModule> modules =
-                AppBootstrap.ModuleRegistry.GetModulesIncludesAutoAdded()
+                AppBootstrap.AppSettings.installedModules
                     .Cast<InstalledModule>()
                     .ToList();
 

@@ -11,6 +11,7 @@ using DevExpress.XtraTreeList.Nodes;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace ZennoDor.UI.Modules.ElementSelector
 {

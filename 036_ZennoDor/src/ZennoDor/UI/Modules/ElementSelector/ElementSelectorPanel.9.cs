@@ -105,10 +105,10 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			{
 				ESEditAlignColumn alignForm = new ESEditAlignColumn();
 				Shell.TranslateForm(alignForm);
-				alignForm.AlignmentType = ActiveColumn.AppearanceCell.TextOptions.HAlignment;
+				alignForm.AlignmentType = (GarraTix.HAlignment)ActiveColumn.AppearanceCell.TextOptions.HAlignment;
 				if (alignForm.ShowDialog() != DialogResult.OK)
 					return;
-				ActiveColumn.AppearanceCell.TextOptions.HAlignment = alignForm.AlignmentType;
+				ActiveColumn.AppearanceCell.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)alignForm.AlignmentType;
 				return;
 			}
 			if (!(ActiveColumn.Tag is AGStatusColumnInfo))

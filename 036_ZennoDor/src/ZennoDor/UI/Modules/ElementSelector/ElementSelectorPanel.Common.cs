@@ -1,6 +1,7 @@
 namespace ZennoDor.UI.Modules.ElementSelector
 {
     using DevExpress.Utils;
+    using UnboundColumnType = DevExpress.Data.UnboundColumnType;
     using DevExpress.XtraBars;
     using DevExpress.XtraGrid;
     using DevExpress.XtraTreeList.Columns;

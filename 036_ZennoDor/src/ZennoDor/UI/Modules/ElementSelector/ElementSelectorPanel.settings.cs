@@ -44,14 +44,14 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 settings.squareColumnWidth = this.SquareColumn.Width;
                 settings.perimeterColumnWidth = this.PerimeterColumn.Width;
 
-                settings.nameColumnAlignment = this.elementNameColumn.AppearanceCell.TextOptions.HAlignment;
-                settings.numberColumnAlignment = this.NumberColumn.AppearanceCell.TextOptions.HAlignment;
-                settings.serialNoColumnAlignment = this.SerialNoColumn.AppearanceCell.TextOptions.HAlignment;
-                settings.receivingColumnAlignment = this.ReceivingColumn.AppearanceCell.TextOptions.HAlignment;
-                settings.messageColumnAlignment = this.MessageColumn.AppearanceCell.TextOptions.HAlignment;
-                settings.identifierColumnAlignment = this.IdentificatorColumn.AppearanceCell.TextOptions.HAlignment;
-                settings.squareColumnAlignment = this.SquareColumn.AppearanceCell.TextOptions.HAlignment;
-                settings.perimeterColumnAlignment = this.PerimeterColumn.AppearanceCell.TextOptions.HAlignment;
+                settings.nameColumnAlignment = (GarraTix.HAlignment)this.elementNameColumn.AppearanceCell.TextOptions.HAlignment;
+                settings.numberColumnAlignment = (GarraTix.HAlignment)this.NumberColumn.AppearanceCell.TextOptions.HAlignment;
+                settings.serialNoColumnAlignment = (GarraTix.HAlignment)this.SerialNoColumn.AppearanceCell.TextOptions.HAlignment;
+                settings.receivingColumnAlignment = (GarraTix.HAlignment)this.ReceivingColumn.AppearanceCell.TextOptions.HAlignment;
+                settings.messageColumnAlignment = (GarraTix.HAlignment)this.MessageColumn.AppearanceCell.TextOptions.HAlignment;
+                settings.identifierColumnAlignment = (GarraTix.HAlignment)this.IdentificatorColumn.AppearanceCell.TextOptions.HAlignment;
+                settings.squareColumnAlignment = (GarraTix.HAlignment)this.SquareColumn.AppearanceCell.TextOptions.HAlignment;
+                settings.perimeterColumnAlignment = (GarraTix.HAlignment)this.PerimeterColumn.AppearanceCell.TextOptions.HAlignment;
 
                 settings.guid = this.DeviceGuid;
 
@@ -182,42 +182,42 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
                 if (settings.nameColumnAlignment != 0)
                 {
-                    this.elementNameColumn.AppearanceCell.TextOptions.HAlignment = settings.nameColumnAlignment;
+                    this.elementNameColumn.AppearanceCell.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)settings.nameColumnAlignment;
                 }
 
                 if (settings.numberColumnAlignment != 0)
                 {
-                    this.NumberColumn.AppearanceCell.TextOptions.HAlignment = settings.numberColumnAlignment;
+                    this.NumberColumn.AppearanceCell.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)settings.numberColumnAlignment;
                 }
 
                 if (settings.serialNoColumnAlignment != 0)
                 {
-                    this.SerialNoColumn.AppearanceCell.TextOptions.HAlignment = settings.serialNoColumnAlignment;
+                    this.SerialNoColumn.AppearanceCell.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)settings.serialNoColumnAlignment;
                 }
 
                 if (settings.receivingColumnAlignment != 0)
                 {
-                    this.ReceivingColumn.AppearanceCell.TextOptions.HAlignment = settings.receivingColumnAlignment;
+                    this.ReceivingColumn.AppearanceCell.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)settings.receivingColumnAlignment;
                 }
 
                 if (settings.messageColumnAlignment != 0)
                 {
-                    this.MessageColumn.AppearanceCell.TextOptions.HAlignment = settings.messageColumnAlignment;
+                    this.MessageColumn.AppearanceCell.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)settings.messageColumnAlignment;
                 }
 
                 if (settings.identifierColumnAlignment != 0)
                 {
-                    this.IdentificatorColumn.AppearanceCell.TextOptions.HAlignment = settings.identifierColumnAlignment;
+                    this.IdentificatorColumn.AppearanceCell.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)settings.identifierColumnAlignment;
                 }
 
                 if (settings.squareColumnAlignment != 0)
                 {
-                    this.SquareColumn.AppearanceCell.TextOptions.HAlignment = settings.squareColumnAlignment;
+                    this.SquareColumn.AppearanceCell.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)settings.squareColumnAlignment;
                 }
 
                 if (settings.perimeterColumnAlignment != 0)
                 {
-                    this.PerimeterColumn.AppearanceCell.TextOptions.HAlignment = settings.perimeterColumnAlignment;
+                    this.PerimeterColumn.AppearanceCell.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)settings.perimeterColumnAlignment;
                 }
 
                 // The selection, backup and cached copies all start from the same saved value.
