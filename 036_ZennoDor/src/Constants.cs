@@ -16,4 +16,6 @@ internal static class Constants
     internal const string SaveException = "Error saving the scheme: ";
     internal const string DesktopStoreSavedSuccessfully = "Desktop store saved: ";
     internal const string DesktopStoreSaveError = "Error saving the desktop store: ";
+    // the header that names the item a route sync asks the scheme server for (SyncWithServer)
+    internal const string SYNC_HTTP_HEADER = "sync-item";
 }

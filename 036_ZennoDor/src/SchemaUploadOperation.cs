@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarraTix.Classes;
 using GarraTix.Logger;
@@ -27,6 +28,93 @@ private readonly ManualResetEvent unitProcessedEvent = new ManualResetEvent(fals
 internal SchemaUploadOperation(string host, int port, string userName, string password)
 	: base(host, port, userName, password)
 {
+}
+
+// The scheme's upload to the web host: its zip is built in the background, then posted in parts of ChunkSize
+// bytes to the multipart address, each under the headers of its offset, its length and the zip's length; the host
+// answers each part with the operation's result.
+internal override Task<UploadOperationBase> ExecuteAsync(string[] args, DesktopStore persistentView, CancellationToken token = default(CancellationToken))
+{
+	UploadContinuation continuation = new UploadContinuation
+	{
+		Owner = this,
+		TargetUri = new Uri(BaseUrl.NormalizeServerUrl(Port, MultipartUploadPath))
+	};
+	ProgressPopup.ButtonVisible = true;
+	ProgressPopup.Show(ContentType, ((MultiCaption)AppBootstrap.AppSettings.CurrentScheme).Caption, RequestMethod);
+	return Task.Factory.StartNew(continuation.CreateZipStream, token)
+		.ContinueWith(task =>
+		{
+			continuation.HandleZipCompleted(task);
+			return (UploadOperationBase)this;
+		}, token);
+}
+
+/// <summary>The zip's length goes with each part; the popup shows the bytes sent and its cancel stops the parts.</summary>
+internal void PrepareUpload(WebClient client, int length)
+{
+	client.Headers[ResourceStrings.DecryptString("", 57430)] = length.ToString();
+	unitProcessedEvent.Reset();
+	ProgressPopup.OnCancelClick += OnUnitProcessed;
+	ProgressPopup.ButtonVisible = true;
+	ProgressPopup.Show(ContentType, ((MultiCaption)AppBootstrap.AppSettings.CurrentScheme).Caption, RequestMethod);
+	ProgressPopup.Maximum = length;
+	ProgressPopup.Value = 0;
+}
+
+/// <summary>Posts the zip part by part; false when the host refuses a part, the post fails or the user cancels.</summary>
+internal bool UploadParts(WebClient client, Uri targetUri, MemoryStream zip)
+{
+	byte[] data = zip.ToArray();
+	try
+	{
+		for (int offset = 0; offset < data.Length; offset += ChunkSize)
+		{
+			if (unitProcessedEvent.WaitOne(0))
+				return false;
+			int length = Math.Min(ChunkSize, data.Length - offset);
+			byte[] part = new byte[length];
+			Buffer.BlockCopy(data, offset, part, 0, length);
+			client.Headers[ResourceStrings.DecryptString("", 60888)] = offset.ToString();
+			client.Headers[ResourceStrings.DecryptString("", 60922)] = length.ToString();
+			byte[] answer = client.UploadData(targetUri, part);
+			SchemaOperationResult result = null;
+			try
+			{
+				string text = Encoding.Default.GetString(Encoding.Convert(Encoding.UTF8, Encoding.Default, answer));
+				result = Serializer.Deserialize(new JsonTextReader(new StringReader(text)), typeof(SchemaOperationResult)) as SchemaOperationResult;
+			}
+			catch (Exception)
+			{
+			}
+			if (result == null || !result.ok)
+			{
+				ShowError(result == null ? ErrorMessagePrefix : result.msg);
+				return false;
+			}
+			ProgressPopup.Value = offset + length;
+		}
+		return true;
+	}
+	catch (Exception e)
+	{
+		ShowError(RequestUrl + Environment.NewLine + e.Message);
+		return false;
+	}
+	finally
+	{
+		ProgressPopup.OnCancelClick -= OnUnitProcessed;
+		ProgressPopup.Hide();
+	}
+}
+
+private static void ShowError(string message)
+{
+	AppBootstrap.MainWindow.Invoke((Action)delegate
+	{
+		DevExpress.XtraEditors.XtraMessageBox.Show(message, System.Windows.Forms.Application.ProductName,
+			System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+	});
 }
 
 private void SendUploadCompleted(WebClient client)

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarraTix;
 using ZennoDor;
@@ -9,6 +11,8 @@ using ZennoDor.Classes;
 using ZennoDor.UI;
 using ZennoDor.UI.Classes;
 using ZennoDor.UI.Extenders;
+using ZennoDor.UI.Classes.Storage;
+using ZennoDor.UI.Properties;
 using ZennoDor.UI.SchemesSynchronization;
 using DataLoader;
 using DevExpress.XtraEditors;
@@ -24,6 +28,27 @@ sealed class SchemeUploader : UploadOperationBase
 	internal SchemeUploader(string host, int port, string userName, string password)
 		: base(host, port, userName, password)
 	{
+	}
+
+	/// <summary>
+	/// Puts the scheme's files (security, info, elements by section, the desktop given, the scheme) into the folders
+	/// of each user named, in the background; the popup shows the bytes sent and its cancel stops the upload.
+	/// </summary>
+	internal override Task<UploadOperationBase> ExecuteAsync(string[] args, DesktopStore persistentView, CancellationToken token = default(CancellationToken))
+	{
+		this.fileGenr = AppBootstrap.FileNameGenerator;
+		FileUploadState state = new FileUploadState
+		{
+			FileNames = args,
+			PutFileRequests = this.GetSchemeForUpload(persistentView, this.fileGenr),
+			ProgressPopup = this.ProgressPopup
+		};
+		this.CompletionEvent.Reset();
+		this.ProgressPopup.OnCancelClick += this.ProgressOperation;
+		this.ProgressPopup.ButtonVisible = true;
+		this.ProgressPopup.Show(this.ContentType, ((MultiCaption)AppBootstrap.AppSettings.CurrentScheme).Caption, this.RequestMethod);
+		this.ProgressPopup.Maximum = state.PutFileRequests.Sum(x => x.Data.Length) * args.Length;
+		return Task.Factory.StartNew(this.Process, state, token);
 	}
 
 	private bool ProgressOperation(int percentProgress)
@@ -42,7 +67,7 @@ sealed class SchemeUploader : UploadOperationBase
 		if (parameters == null)
 			throw new ArgumentNullException("Не определены аргументы для процесса скачивания расписания на сервер.");
 
-		IDataLoader dataLoader = (new ShellProvider()).ProxyProvider.AttachProxy(DataLoaderFactory.Create(ServerVersion.Version5,
+		IDataLoader dataLoader = (new ZennoDor.UI.Classes.ShellProvider()).ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.V5,
 			BaseUrl, Port, UserName, Password, false), ProxyTarget.Network);
 
 		int bytesUploaded = 0;
@@ -125,7 +150,7 @@ sealed class SchemeUploader : UploadOperationBase
 		}
 		catch (DataLoaderException e)
 		{
-			var errorCode = GlobalSettings.CommonFields.DataLoaderErrors
+			var errorCode = ZennoDor.Classes.GlobalSettings.CommonFields.DataLoaderErrors
 				.FirstOrDefault(x => (ServerErrorCode)x.Value == e.ErrorCode);
 
 			try 
@@ -186,7 +211,7 @@ sealed class SchemeUploader : UploadOperationBase
 
 			SectionType sectionType = GetSectionType(item.Path[0]);
 
-			if (sectionType != SectionType.None &&
+			if (sectionType != SectionType.Unknown &&
 				!File.Exists(this.fileGenr.GetElementFileName(schemesDir, schemeGUID,
 				sectionType, Guid.Parse(fileName.Substring(0, fileName.IndexOf('.'))))))
 			{
@@ -201,29 +226,29 @@ sealed class SchemeUploader : UploadOperationBase
 	{
 		switch (folder)
 		{
-			case AutographStorage.AutographUserFolder:
+			case StorageHelper.olddevicesFolder:
 				{
-					return SectionType.Autograph;
+					return SectionType.Device;
 				}
-			case AutographStorage.PrinterUserFolder:
+			case StorageHelper.oldgeoFencesFolder:
 				{
-					return SectionType.Printer;
+					return SectionType.GeoFence;
 				}
-			case AutographStorage.HttpUserFolder:
+			case StorageHelper.olddriversFolder:
 				{
-					return SectionType.Http;
+					return SectionType.Driver;
 				}
-			case AutographStorage.RegistragorUserFolder:
+			case StorageHelper.oldimplementsFolder:
 				{
-					return SectionType.Registrator;
+					return SectionType.Implements;
 				}
-			case AutographStorage.RealtimeUserFolder:
+			case StorageHelper.oldtasksFolder:
 				{
-					return SectionType.Realtime;
+					return SectionType.Task;
 				}
 			default:
 				{
-					return SectionType.None;
+					return SectionType.Unknown;
 				}
 		}
 	}
@@ -246,7 +271,7 @@ sealed class SchemeUploader : UploadOperationBase
 			byte[] schemeSecurityData = File.ReadAllBytes(schemeSecurityFile);
 
 			transferSchemeFiles.Add(new RequestPutFile(Path.Combine(
-				DesktopStore.StorageName, agScheme.Caption, Path.GetFileName(schemeSecurityFile)),
+				StorageHelper.oldSchemesFolder, agScheme.Caption, Path.GetFileName(schemeSecurityFile)),
 				schemeSecurityData, schemeSecurityData.Length > 100000 ?
 				100000 : 0));
 		}
@@ -257,14 +282,14 @@ sealed class SchemeUploader : UploadOperationBase
 		{
 			byte[] infoData = File.ReadAllBytes(schemeInfoFile);
 
-			transferSchemeFiles.Add(new RequestPutFile(Path.Combine(DesktopStore.StorageName,
+			transferSchemeFiles.Add(new RequestPutFile(Path.Combine(StorageHelper.oldSchemesFolder,
 				agScheme.Caption, Path.GetFileName(schemeInfoFile)), infoData,
 				infoData.Length > 100000 ?
 				100000 : 0));
 		}
 
 		string[] elementsFiles = Directory.GetFiles(fileNameGenr.GetElementsDirectory(schemesDir,
-			schemeGUID, SectionType.Autograph));
+			schemeGUID, SectionType.Device));
 
 		for (int i = 0; i < elementsFiles.Length; i++)
 		{
@@ -273,13 +298,13 @@ sealed class SchemeUploader : UploadOperationBase
 			byte[] elementData = File.ReadAllBytes(elementFile);
 
 			transferSchemeFiles.Add(new RequestPutFile(Path.Combine(
-				AutographStorage.AutographFolder, agScheme.Caption, Path.GetFileName(elementFile)),
+				StorageHelper.olddevicesFolder, agScheme.Caption, Path.GetFileName(elementFile)),
 				elementData, elementData.Length > 100000 ?
 				100000 : 0));
 		}
 
 		elementsFiles = Directory.GetFiles(fileNameGenr.GetElementsDirectory(schemesDir,
-			schemeGUID, SectionType.Printer));
+			schemeGUID, SectionType.GeoFence));
 
 		for (int i = 0; i < elementsFiles.Length; i++)
 		{
@@ -288,13 +313,13 @@ sealed class SchemeUploader : UploadOperationBase
 			byte[] elementData = File.ReadAllBytes(elementFile);
 
 			transferSchemeFiles.Add(new RequestPutFile(Path.Combine(
-				AutographStorage.PrinterFolder, agScheme.Caption, Path.GetFileName(elementFile)),
+				StorageHelper.oldgeoFencesFolder, agScheme.Caption, Path.GetFileName(elementFile)),
 				elementData, elementData.Length > 100000 ?
 				100000 : 0));
 		}
 
 		elementsFiles = Directory.GetFiles(fileNameGenr.GetElementsDirectory(schemesDir,
-			schemeGUID, SectionType.Http));
+			schemeGUID, SectionType.Driver));
 
 		for (int i = 0; i < elementsFiles.Length; i++)
 		{
@@ -303,13 +328,13 @@ sealed class SchemeUploader : UploadOperationBase
 			byte[] elementData = File.ReadAllBytes(elementFile);
 
 			transferSchemeFiles.Add(new RequestPutFile(Path.Combine(
-				AutographStorage.HttpFolder, agScheme.Caption, Path.GetFileName(elementFile)),
+				StorageHelper.olddriversFolder, agScheme.Caption, Path.GetFileName(elementFile)),
 				elementData, elementData.Length > 100000 ?
 				100000 : 0));
 		}
 
 		elementsFiles = Directory.GetFiles(fileNameGenr.GetElementsDirectory(schemesDir,
-			schemeGUID, SectionType.Registrator));
+			schemeGUID, SectionType.Implements));
 
 		for (int i = 0; i < elementsFiles.Length; i++)
 		{
@@ -318,13 +343,13 @@ sealed class SchemeUploader : UploadOperationBase
 			byte[] elementData = File.ReadAllBytes(elementFile);
 
 			transferSchemeFiles.Add(new RequestPutFile(Path.Combine(
-				AutographStorage.RegistragorFolder, agScheme.Caption, Path.GetFileName(elementFile)),
+				StorageHelper.oldimplementsFolder, agScheme.Caption, Path.GetFileName(elementFile)),
 				elementData, elementData.Length > 100000 ?
 				100000 : 0));
 		}
 
 		elementsFiles = Directory.GetFiles(fileNameGenr.GetElementsDirectory(schemesDir,
-			schemeGUID, SectionType.Realtime));
+			schemeGUID, SectionType.Task));
 
 		for (int i = 0; i < elementsFiles.Length; i++)
 		{
@@ -333,7 +358,7 @@ sealed class SchemeUploader : UploadOperationBase
 			byte[] elementData = File.ReadAllBytes(elementFile);
 
 			transferSchemeFiles.Add(new RequestPutFile(Path.Combine(
-				AutographStorage.RealtimeFolder, agScheme.Caption, Path.GetFileName(elementFile)),
+				StorageHelper.oldtasksFolder, agScheme.Caption, Path.GetFileName(elementFile)),
 				elementData, elementData.Length > 100000 ?
 				100000 : 0));
 		}
@@ -347,7 +372,7 @@ sealed class SchemeUploader : UploadOperationBase
 				byte[] desktopStoreData = desktopStore.GetBytes();
 
 				transferSchemeFiles.Add(new RequestPutFile(Path.Combine(
-					DesktopStore.StorageName, agScheme.Caption, Path.GetFileName(deskopStoreFile)),
+					StorageHelper.oldSchemesFolder, agScheme.Caption, Path.GetFileName(deskopStoreFile)),
 					desktopStoreData, desktopStoreData.Length > 100000 ?
 					100000 : 0));
 			}
@@ -360,7 +385,7 @@ sealed class SchemeUploader : UploadOperationBase
 			byte[] schemeData = File.ReadAllBytes(schemeFile);
 
 			transferSchemeFiles.Add(new RequestPutFile(Path.Combine(
-				DesktopStore.StorageName, agScheme.Caption, Path.GetFileName(schemeFile)),
+				StorageHelper.oldSchemesFolder, agScheme.Caption, Path.GetFileName(schemeFile)),
 				schemeData, schemeData.Length > 100000 ?
 				100000 : 0));
 		}

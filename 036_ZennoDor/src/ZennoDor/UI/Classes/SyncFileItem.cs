@@ -10,7 +10,7 @@ using GarraTix.Classes;
 
 namespace ZennoDor.UI.Classes
 {
-    public sealed class SyncFileItem
+    public sealed partial class SyncFileItem
     {
         private SyncFileType _fileType;
         private string _schemaName;
@@ -155,6 +155,7 @@ namespace ZennoDor.UI.Classes
             this.SchemaName = Path.GetFileName(from.Name);
             this.ServerLength = from.Length;
             this.FileType = SyncFileType.Devices;
+            this.SyncType = SyncCommand.DIR;
             DateTime? dt = from.Updated.ToLocalTime();
             this.ServerDT = dt;
             this.UploadedDT = dt;

@@ -44,11 +44,11 @@ namespace ZennoDor.UI.SyncServer
                 string path_only = host.Substring(ind_slash + 1);
                 if (path_only.EndsWith("/")) path_only = path_only.TrimEnd('/');
                 if (path_only.EndsWith("\\")) path_only = path_only.TrimEnd('\\');
-                return string.Format("{0}:{1}/{2}/{3}://{0}", host_only, port, path_only, path, (port == 443) ? secure_schemeWithDelim : cur_schemeWithDelim);
+                return string.Format("{4}{0}:{1}/{2}/{3}", host_only, port, path_only, path.TrimStart('/'), (port == 443) ? secure_schemeWithDelim : cur_schemeWithDelim);
             }
             else
             {
-                return string.Format("{0}:{1}/{2}://{0}", host, port, path, (port == 443) ? secure_schemeWithDelim : cur_schemeWithDelim);
+                return string.Format("{3}{0}:{1}/{2}", host, port, path.TrimStart('/'), (port == 443) ? secure_schemeWithDelim : cur_schemeWithDelim);
             }
         }
 
@@ -58,6 +58,21 @@ namespace ZennoDor.UI.SyncServer
             name = name.Replace('*', ' ').Replace('\\', '_');
             char[] except = Path.GetInvalidFileNameChars().Concat(Path.GetInvalidPathChars()).Distinct().ToArray();
             return new string(name.ToCharArray().Where(c => !except.Contains(c)).ToArray());
+        }
+
+        /// <summary>The place of a server item (its name, '/' between folders) in the program's data folder.</summary>
+        public static string ToGlobalPath(this string itemUrl)
+        {
+            return Path.Combine(ZennoDor.Classes.GlobalSettings.commonDataFolder, itemUrl.Replace('/', ZennoDor.Classes.GlobalSettings.DSC));
+        }
+
+        /// <summary>A path in the program's data folder as the server names the item: relative, '/' between folders.</summary>
+        public static string ToLocalPath(this string path)
+        {
+            string root = ZennoDor.Classes.GlobalSettings.commonDataFolder;
+            if (path.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                path = path.Substring(root.Length);
+            return path.TrimStart(ZennoDor.Classes.GlobalSettings.DSC, '/').Replace(ZennoDor.Classes.GlobalSettings.DSC, '/');
         }
     }
 }

@@ -197,7 +197,7 @@ public partial class SyncWithServer : XtraForm
       byte[] lastModified = ude.Result;
       if (lastModified == null)
         return;
-      bool flag2 = ((WebClient) sender).ResponseHeaders["Content-Type"].StartsWith("application/zip");
+      bool flag2 = !((WebClient) sender).ResponseHeaders["Content-Type"].StartsWith("application/zip");
       if (flag2)
       {
         XtraMessageBox.Show(string.Format(this.str_Error, (object) this.str_InvalidResponse), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);

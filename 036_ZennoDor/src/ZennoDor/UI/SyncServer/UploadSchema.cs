@@ -194,9 +194,9 @@ public partial class UploadSchema : XtraForm
 			{
 				XtraMessageBox.Show(obj.TaskException().Message, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			else if (ex2.ErrorCode == ServerErrorCode.YouMustSendIdentityCommand)
+			else if (ex2.ErrorCode == ServerErrorCode.AccessDenied)
 			{
-				if (!adapter.Capabilities.HasFlag(UserRights.ReadUsers) && !adapter.Capabilities.HasFlag(UserRights.EditUsers))
+				if (!adapter.Capabilities.HasFlag(UserRights.AllowAllDevices) && !adapter.Capabilities.HasFlag(UserRights.AllowCreateUser))
 				{
 					return new string[1] { cmbAGLogin.Text };
 				}
@@ -230,7 +230,7 @@ public partial class UploadSchema : XtraForm
 			}
 			catch (Exception ex3)
 			{
-				GlobalSettings.LogError(DataLoader.UserDataLoader.Strings.StrNoAnswer, ex3, null);
+				GlobalSettings.LogError(StrResponseError, ex3, null);
 			}
 		}
 		return array2;
@@ -250,11 +250,11 @@ public partial class UploadSchema : XtraForm
 			{
 				continue;
 			}
-			if (responseUser.Rights.HasFlag(UserRights.Administrator))
+			if (responseUser.Rights.HasFlag(UserRights.ServerAdmin))
 			{
 				userItem.Icon = 2;
 			}
-			else if (responseUser.Rights.HasFlag(UserRights.Manager))
+			else if (responseUser.Rights.HasFlag(UserRights.AllowCreateUser))
 			{
 				userItem.Icon = 1;
 			}
@@ -424,7 +424,7 @@ public partial class UploadSchema : XtraForm
 		this.uploadCts = new CancellationTokenSource();
 		try
 		{
-			uploader.Upload(checkedNodes.Select(GetNodeLogin).ToArray(), desktopStore, default(CancellationToken));
+			uploader.ExecuteAsync(checkedNodes.Select(GetNodeLogin).ToArray(), desktopStore, default(CancellationToken));
 		}
 		catch (Exception ex)
 		{
@@ -486,7 +486,7 @@ public partial class UploadSchema : XtraForm
 		}
 		try
 		{
-			this.adapter = ((GarraTix.UI.IZennoDor)this._zennoDor).ProxyProvider.AttachProxy(DataLoaderFactory.Create(ServerVersion.Current, this.cmbAGLink.Text, (int)this.spinAGPortEdit.Value, this.cmbAGLogin.Text, this.txtAGPassword.Text, false), ProxyTarget.Server);
+			this.adapter = ((GarraTix.UI.IZennoDor)this._zennoDor).ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.New, this.cmbAGLink.Text, (int)this.spinAGPortEdit.Value, this.cmbAGLogin.Text, this.txtAGPassword.Text, false), ProxyTarget.Server);
 			this.adapter.ConnectionTimeout = 3000;
 			this.SetUIState(state: false);
 			foreach (TreeListNode node in this.treeList1.GetAllCheckedNodes())

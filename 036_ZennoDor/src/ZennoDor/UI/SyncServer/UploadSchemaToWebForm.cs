@@ -152,7 +152,7 @@ namespace ZennoDor.UI.SyncServer
 
             cancellationTokenSource = new CancellationTokenSource();
             try {
-                dataLoader.LoadSchema(null, null, default(CancellationToken));
+                dataLoader.ExecuteAsync(null, null, default(CancellationToken));
             }
             catch (Exception exception) {
                 XtraMessageBox.Show(exception.Message);
