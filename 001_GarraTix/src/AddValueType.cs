@@ -35,6 +35,8 @@ namespace GarraTix
 		ALARM,
 		MILEAGE,
 		FUEL,
+		// the average over the stage (036's image rules read a parameter's greatest value, else its average)
+		Avg,
 		// the same values under the names some callers use (new values go above these)
 		NONE = None,
 		Nothing = None,

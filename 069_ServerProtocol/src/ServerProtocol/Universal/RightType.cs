@@ -59,6 +59,10 @@ namespace ServerProtocol.Universal
 		FileManaging = SchemeChangeRights,
 		// a key revision added to a scheme's file: no file gives its number, it takes the next after the scheme rights
 		FileAddingKeyRevision = 40,
+		// 036's scheme rights panel's rights of a holder on all the files (a status holder or an administrator) and
+		// on the scheme list's access: no file gives their numbers, they take the next after the key revision
+		WholeFileManaging = 41,
+		Access = 42,
 		// the same six as 036's rights panel base names them
 		Read = FileReading,
 		Write = FileWriting,

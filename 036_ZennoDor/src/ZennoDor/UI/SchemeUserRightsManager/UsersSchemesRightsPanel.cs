@@ -31,6 +31,7 @@ using Image = System.Drawing.Image;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 using CustomColumnDisplayTextEventArgs = DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventArgs;
+using PopupMenuShowingEventArgs = DevExpress.XtraTreeList.PopupMenuShowingEventArgs;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.DataLoaders;
