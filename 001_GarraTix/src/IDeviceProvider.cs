@@ -13,5 +13,8 @@ namespace GarraTix
 		IDeviceAccessInfo GetDevAccessInfo(IZennoDor shellProvider);
 
 		void InvalidSources(IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid);
+
+		// the devices whose data the provider is receiving now (the device selector marks them)
+		System.Collections.Generic.HashSet<Guid> GetReceivingArray(IZennoDor shellProvider);
 	}
 }

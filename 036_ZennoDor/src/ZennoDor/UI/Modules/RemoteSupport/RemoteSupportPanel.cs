@@ -26,6 +26,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Ionic.Zip;
 using Newtonsoft.Json;
 using ZennoDor.SchemeStorage.ServerInfoProvider;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 
 #pragma warning disable CS1591
 
@@ -82,7 +83,7 @@ namespace ZennoDor.UI.Modules.RemoteSupport
 		private readonly IServerInfoProvider serverInfoProvider;
 		private readonly List<Info> dataSource = new List<Info>();
 		private readonly Pen rowSeparator = new Pen(ColorYellow, 0.5f);
-		private readonly GarraTix.UI.IZennoDor shell = new ShellProvider();
+		private readonly GarraTix.UI.IZennoDor shell = new ZennoDor.UI.Classes.ShellProvider();
 		private bool updateRepositoryIcons = true;
 
 		[Obsolete("Use constructor with parameters", true)]
