@@ -139,5 +139,6 @@ namespace GarraTix
 		ptServerInfo = 1000, ptEnableDisableFeature, ptTriggerConfig, ptLoop, ptFeatureDevice, ptDevice, ptDeviceLink, ptDataPort, ptIOTypeInfo,
 		ptJTAGPathAndChain, ptFIPROM, ptThermoConverter, ptIndexRaster, ptIndexRasterConfig, ptCtxAndMaskShifts, ptPeripheralConnection, ptIndices,
 		ptStartCp, ptFinishCp, ptConformXYZ,
+		unknown = Unknown,
 	}
 }
