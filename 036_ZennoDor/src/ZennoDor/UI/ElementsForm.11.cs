@@ -177,7 +177,7 @@ namespace ZennoDor.UI {
 			if (iModule == AppBootstrap.AppSettings.propertiesRegistryModule) {
 				elementTree.BeginSort();
 				LoadElementNumber(data);
-				addProps(data);
+				NotifyParentsForChangesInChildCollection(data);
 				elementTree.EndSort();
 			}
 			FillPropertyNode(false, false);

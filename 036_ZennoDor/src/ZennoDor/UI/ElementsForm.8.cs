@@ -322,7 +322,7 @@ namespace ZennoDor.UI
                 if (bSettingAdded)
                 {
                     LoadElementNumber(NodeForUpdatesSettng);
-                    CleanElementViolations(NodeForUpdatesSettng);
+                    NotifyParentsForChangesInChildCollection(NodeForUpdatesSettng);
                 }
             }
 

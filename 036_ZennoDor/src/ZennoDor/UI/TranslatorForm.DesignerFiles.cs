@@ -9,5 +9,12 @@ namespace ZennoDor.UI
             public const string DesignerInterfaceTranslations = "js";
             public const string DesignerInterfaceTranslation = ".xml";
         }
+
+        /// <summary>The designer wizards whose translation lies in the languages folder itself, not in a module's folder
+        /// (LoadTranslationDocument); no file gives the name: it is the wizard's own.</summary>
+        private static class DesignerWizardTypes
+        {
+            public const string DataLoaderWizard = "DataLoaderWizard";
+        }
     }
 }
