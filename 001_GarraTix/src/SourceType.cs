@@ -53,5 +53,7 @@ namespace GarraTix
 		CurrentDevice = Device,
 		// the device's record files on the local disk (036's local storage gives them as Raw), whose mileages the tech control keeps
 		LocalFile = Raw,
+		// as 036's element selector names them
+		Normal = Default, invalidated = None, BASIC = Default, Local = hdd5, LocalPath = File,
 	}
 }
