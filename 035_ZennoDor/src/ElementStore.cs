@@ -13,7 +13,7 @@ namespace ZennoDor
     /// shape (GFIndSettings) first in its element settings, the style (GFStyleSettings) fourth in its group settings.
     /// </summary>
     [Serializable]
-    public class ElementStore : GroupStore
+    public partial class ElementStore : GroupStore
     {
         /// <summary>The device data handler's module class name (its TypeFullName; its file is the program's own).</summary>
         private const string DeviceDataHandlerClassName = "DeviceDataHandler";

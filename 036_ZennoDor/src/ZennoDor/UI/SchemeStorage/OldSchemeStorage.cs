@@ -7,21 +7,14 @@ using System.IO;
 using System.Text;
 
 using DataLoader;
-using AGUI.Modules.Device;
 
 using KML;
-using AGDeviceImplements;
 using GarraTix.Extenders;
-using KML.Enum;
 
 using Polenter.Serialization;
-using XMLUtilities;
 
-using cTrackConfiguration;
-using BaseStations;
 
 using BrariNo;
-using UI_Service.AdditionalMenu.TaskXMLCreator;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
 using ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards;
@@ -91,7 +84,7 @@ namespace ZennoDor.UI.SchemeStorage
 
 		private AGScheme LoadScheme(string schemeFileName)
 		{
-			var schemeInfo = Storage.Load<AGSchemeInfo>(schemeFileName, true);
+			var schemeInfo = Storage.Load<AGSchemeInfo>(string.Empty, schemeFileName, true);
 
 			var name = Path.GetFileNameWithoutExtension(schemeFileName);
 
@@ -115,7 +108,7 @@ namespace ZennoDor.UI.SchemeStorage
 			foreach (var item in schemeInfo.LocalizedCaptions)
 			{
 				var countryCode = item.Key.Trim().ToUpper();
-				if (StringExtenders.getCultureInfoByTwoLetter(countryCode) == null || countryCode.Length != 2)
+				if (ZennoDor.Extenders.StringExtenders.getCultureInfoByTwoLetter(countryCode) == null || countryCode.Length != 2)
 					continue;
 
 				if (agScheme.TranslateTable is null || !agScheme.TranslateTable.Any(e => e.Key == countryCode))
@@ -328,7 +321,7 @@ namespace ZennoDor.UI.SchemeStorage
 				{
 					using (var file = new FileStream(fXmlFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
 					{
-						return Storage.AGDLoad<ElementsStore>(string.Empty, file, null, out sourceIsCompatibility, buffWarn);
+						return Storage.AGDLoad<ElementsStore>(string.Empty, file, null, ref sourceIsCompatibility, buffWarn);
 					}
 				}
 				finally
@@ -380,9 +373,79 @@ namespace ZennoDor.UI.SchemeStorage
 
 			foreach (var directoryName in new DirectoryInfo(schemesDir)
 							.GetFiles("*.config", SearchOption.TopDirectoryOnly)
-							.Where(x => !x.Name.EndsWith(SchemeUserRightsManager.SchemeUserRightsManager.SecurityFileSuffix, StringComparison.InvariantCultureIgnoreCase))
+							.Where(x => !x.Name.EndsWith(SecurityFileSuffix, StringComparison.InvariantCultureIgnoreCase))
 							.Select(x => x.FullName))
 				yield return directoryName;
+		}
+
+		// the other half of the class (037's copy): loading a scheme, its removal and its server information
+		public override SchemeOpeningResult Load(Guid schemeId)
+		{
+			var scheme = GetSchemes().FirstOrDefault(e => e.GUID == schemeId);
+			if (scheme == null)
+				return null;
+
+			var result = new SchemeOpeningResult
+			{
+				SchemeStore = LoadSchemeStore(scheme),
+				SecurityStore = LoadSecurityStore(scheme)
+			};
+			LoadStores(scheme, result);
+			result.DesktopViewStore = LoadDesktopStore(scheme);
+
+			return result;
+		}
+
+		public override bool Remove(Guid schemeId)
+		{
+			var scheme = GetSchemes().FirstOrDefault(e => e.GUID == schemeId);
+			if (scheme == null)
+				return false;
+
+			Logger.Info("Удаление схемы {0} ({1})", scheme.GUID, scheme.Caption);
+
+			var files = new List<string>
+			{
+				scheme.OldSchemeFileName,
+				scheme.OldDevicesFileName,
+				scheme.OldDevicesFileName + ".bak",
+				scheme.OldGeoFencesFileName,
+				scheme.OldDriversFileName,
+				scheme.OldImplementsFileName,
+				scheme.OldTasksFileName,
+				scheme.OldDesktopFileName,
+				scheme.OldSecurityFileName
+			};
+			try
+			{
+				foreach (var file in files)
+				{
+					try
+					{
+						File.Delete(file);
+					}
+					catch (UnauthorizedAccessException)
+					{
+						if (UseUac)
+							UACOperations.Delete(new[] { file });
+						throw;
+					}
+				}
+				return true;
+			}
+			catch
+			{
+				return false;
+			}
+		}
+
+		public override void SetServerInfo(Guid schemeId, ServerInfo serverInfo)
+		{
+			var scheme = GetSchemes().FirstOrDefault(e => e.GUID == schemeId);
+			if (scheme == null)
+				return;
+
+			AdsProvider.Set(new FileInfo(scheme.OldSchemeFileName), "ServerInfo", serverInfo);
 		}
 
 		public override ServerInfo GetServerInfo(Guid schemeId)
