@@ -1,3 +1,5 @@
+using System;
+
 namespace GarraTix
 {
 	/// <summary>
@@ -5,5 +7,7 @@ namespace GarraTix
 	/// </summary>
 	public interface IViewersPlayer : IAutoGRAPHModule
 	{
+		// the trips selector's change passed on to the player (after its viewers), with its playing state
+		void InvalidSources(IZennoDor shellProvider, SourceChangeType changeType, Guid senderTSGuid, bool playerSync, bool posAlreadyRestored, bool canPlay);
 	}
 }

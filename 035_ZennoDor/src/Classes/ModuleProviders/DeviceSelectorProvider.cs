@@ -44,6 +44,16 @@ namespace ZennoDor.Classes.ModuleProviders
                     return ((IDeviceDataHandler)deviceHandlerModule.Module).GetDevPrmsRouteInfoArray(deviceHandlerModule.CreateShellProvider(Shell), guid);
                 }, typeof(IDeviceSelector));
         }
+        /// <summary>Hands the device's routes to the linked device data handler (none linked: nothing is set).</summary>
+        public void SetDevPrmsRoutes(Guid guid, DevPrmsRouteInfo[] routesSettings)
+        {
+            Shell.InCrossWorking(() =>
+            {
+                InstalledModule deviceHandlerModule = this.InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
+                if (deviceHandlerModule != null)
+                    ((IDeviceDataHandler)deviceHandlerModule.Module).SetDevPrmsRoutes(deviceHandlerModule.CreateShellProvider(Shell), guid, routesSettings);
+            }, typeof(IDeviceSelector));
+        }
         public void DeleteDevPrmsRoutes(Guid guid, Guid[] routesGuids)
         {
             Shell.InCrossWorking(() =>

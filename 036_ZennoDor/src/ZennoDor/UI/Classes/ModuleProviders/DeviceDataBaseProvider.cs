@@ -28,7 +28,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                 if (changeType == SourceChangeType.DeviceAccess)
                     ((GarraTix.UI.IDeviceDataBase)InstalledModule.Module).UpdateDeviceAccess((GarraTix.UI.IZennoDor)InstalledModule.CreateShellProvider(Shell));
                 //обновление начинегго модуля
-                InstalledModule m = InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
+                InstalledModule m = (InstalledModule)InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
                 // A handler is linked only optionally; with none, only the device providers are
                 // notified.
                 if (m != null)
