@@ -193,6 +193,10 @@ namespace GarraTix
 		MySelf = Module,
 		// the tracker (device) whose properties the tech control's panel clears
 		Tracker = Device,
+		// the properties registry's names: the monitoring objects (devices) and their controller, the general (global) user settings
+		MonitoringObject = Device,
+		Controller = Device,
+		General = Global,
 		// the names 035's device data handler, exporters and validators use
 		AGDevice = Device,
 		DevicePar = Device,

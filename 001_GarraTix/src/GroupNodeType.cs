@@ -78,5 +78,7 @@ namespace GarraTix
 		// the nodes their switches tell apart from a group and an element: a source under an element, a dynamic and a static virtual
 		// group, a sub-element, a virtual device, a greyed folder, a source, a property, and the element and group templates
 		SourceElement = 20, Dynamic, Static, SubElement, fsvirtualdevice, GRAY_FOLDER, Source, gntProperty, ElementTemplate, GroupTemplate, UsingGroupTemplate,
+		// the properties registry's tree: a virtual and a real group, and a group pointer (its group column takes a number)
+		Virtual = 40, Real, GroupPointer,
 	}
 }

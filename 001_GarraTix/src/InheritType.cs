@@ -68,6 +68,9 @@ namespace GarraTix
 		// the parent's settings, as the stages viewer's column presets name them
 		PARENT = Parent,
 		FromParent = Parent,
+		// the properties registry's readings: its user settings down the tree, its table form's own settings
+		Down = DownAll,
+		Single = Individual,
 		// as 036's element selectors read their settings: as the tree gives them, the whole inherited set, the element's own
 		Reset = Inherit, Full = full, inherit = Inherit, own = Individual,
 	}

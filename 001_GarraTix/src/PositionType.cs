@@ -29,5 +29,7 @@ namespace GarraTix
 		NONE = None,
 		// the entry in force at the time (004 ServiceAPIWrapper)
 		OnTime = Last,
+		// the entry in force at the time (the registry's table form focuses it)
+		PreviousContaining = Last,
 	}
 }

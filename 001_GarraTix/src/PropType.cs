@@ -76,6 +76,17 @@ namespace GarraTix
 		EnumBitsTreeList,
 		// a date with its time, which the registry's editors and its multi-value display keep apart from a date
 		DateTime,
+		// the properties registry's kinds (036's module, its sheets and editors): the registry commands' kinds (each with
+		// its own image), prices by time, an element's owner group (of each element kind), the number widths and geometry
+		// kinds its descriptions show, binary data (XML, large, a blob, a picture), contacts and links
+		AN, Directory, EDirectory, AreYouSureFire, AreYouSureJob, WorkingHours, TypeOfEngineHours, DeviceSMSDaySleep,
+		DInputObjInObjStat, DeviceSMSEngineAbsenсeDetailed, DeviceSMSEngine, BinParamType, VeryLongBool, DeviceProtocolOptions,
+		DeviceSMSGetAccessoryStatus,
+		PricesByTimeValue,
+		OwnerGroup, OwnerGroupGeofence, OwnerGroupDriver, OwnerGroupImplement, OwnerGroupTask,
+		Byte, Int16, UInt16, UInt64, Float, Point, Segment, Polyline, Polygon, MultiPolygon,
+		XML, Binary, LargeBinary, Blob, PROP_TYPE_BINARY_PICTURE,
+		Phone, Email, Url,
 
 		// the same property kinds under the names the property card uses (new values go above these)
 		Number = Integer,
@@ -118,8 +129,6 @@ namespace GarraTix
 		ElementTask = Tasks,
 		// the registry property 036's element editor makes for an element's number
 		PropStr = String,
-		// a fractional number as the processed-area sheet names it (the implements' total width)
-		Float = Double,
 		// the web service's names (004 ServiceFilterPropExtenders' allowed types, the task table)
 		PROPTYPE_INT = Integer,
 		PROPTYPE_FLOAT = Double,
@@ -140,5 +149,13 @@ namespace GarraTix
 		ptJTAGPathAndChain, ptFIPROM, ptThermoConverter, ptIndexRaster, ptIndexRasterConfig, ptCtxAndMaskShifts, ptPeripheralConnection, ptIndices,
 		ptStartCp, ptFinishCp, ptConformXYZ,
 		unknown = Unknown,
+		// the registry's names: no type (a record without one, the table editor's fallback), a whole number, a file and a
+		// folder, a tare table and a table of flags (the table form's value kinds)
+		NONE = Unknown,
+		INT = Integer,
+		file = File,
+		folder = Folder,
+		RegistryValueTable = TareTable,
+		RegistryValueLogic = Bool,
 	}
 }

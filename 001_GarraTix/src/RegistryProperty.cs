@@ -77,6 +77,18 @@ namespace GarraTix
 			return !Equals(old, value);
 		}
 
+		/// <summary>A property of the kind in the directory (the registry's new property).</summary>
+		public static RegistryProperty CreateProperty(string name, PropType type, Guid parentID = default(Guid))
+		{
+			return new RegistryProperty(name) { type = type, ParentID = parentID };
+		}
+
+		/// <summary>Whether the name may name a property: not empty nor blank.</summary>
+		public static bool checkPropertyName(string name)
+		{
+			return !string.IsNullOrWhiteSpace(name);
+		}
+
 		public static RegistryProperty CreateDirectory(string name, Guid parentID = default(Guid))
 		{
 			return new RegistryProperty(name) { IsDirectory = true, ParentID = parentID };

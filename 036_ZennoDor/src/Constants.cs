@@ -18,4 +18,6 @@ internal static class Constants
     internal const string DesktopStoreSaveError = "Error saving the desktop store: ";
     // the header that names the item a route sync asks the scheme server for (SyncWithServer)
     internal const string SYNC_HTTP_HEADER = "sync-item";
+    // the separator of the lists the properties registry's descriptions show (element kinds, property kinds)
+    internal const string Comma = ", ";
 }

@@ -8,6 +8,10 @@ namespace GarraTix.Classes
 		None,
 		Deny,
 		ReadWrite,
-		FullAccess
+		FullAccess,
+		// the properties registry's names: no access, the level that may add (and write)
+		AccessDenied = Deny,
+		add = ReadWrite,
+		Write = ReadWrite,
 	}
 }

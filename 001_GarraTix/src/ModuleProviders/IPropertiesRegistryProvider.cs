@@ -35,5 +35,8 @@ namespace GarraTix.ModuleProviders
 		string GetCaptionByName(string propertyName);
 
 		Dictionary<string, Classes.Properties.PropertyRegistrySettings> GetAllPropertiesNamesList();
+
+		// the properties the module lets the main window set on elements of the kind (the registry's menus)
+		List<Classes.Properties.PropertyRegistrySettings> GetAllowedToChangeListByElementType(IZennoDor shellProvider, ElementType elementType);
 	}
 }

@@ -48,5 +48,11 @@ namespace GarraTix.Classes.Properties
 				Description = new StoreMultiCaption();
 			Description.set(PropertyName, value, locale);
 		}
+
+		/// <summary>The description's text for the locale (its translation, else its own text); null without a description.</summary>
+		public string GetCaption(string locale)
+		{
+			return Description?.GetLocalizedCaption(locale);
+		}
 	}
 }

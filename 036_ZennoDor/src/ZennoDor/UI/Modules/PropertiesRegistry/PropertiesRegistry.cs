@@ -103,7 +103,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                 return new ModuleControl[]
                 {
                     new PropertiesRegistryModComOptPrmsSheet(),
-                    new DescriptionsAndUsingsUC {zennoDor = _baseShellProvider}
+                    new DescriptionsAndUsingsUC {zennoDor = (GarraTix.UI.IZennoDor)_baseShellProvider}
                 };
 
             return null;
