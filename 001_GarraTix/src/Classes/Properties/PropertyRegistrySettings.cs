@@ -54,5 +54,12 @@ namespace GarraTix.Classes.Properties
 		{
 			return Description?.GetLocalizedCaption(locale);
 		}
+
+		/// <summary>The description's text for the locale, or the property's name where it has none (the registry's menus).</summary>
+		public string GetCaptionOrPropertName(string locale)
+		{
+			string caption = GetCaption(locale);
+			return string.IsNullOrEmpty(caption) ? PropertyName : caption;
+		}
 	}
 }

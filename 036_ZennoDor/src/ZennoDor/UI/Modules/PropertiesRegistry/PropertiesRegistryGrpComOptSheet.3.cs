@@ -193,7 +193,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                 InheritedRegistryProperty inheritedRegistryProperty = inheritedTree.GetDataRecordByNode(f.Node) as InheritedRegistryProperty;
                 if (inheritedRegistryProperty != null && nodesById.TryGetValue(inheritedRegistryProperty.ParentElementGuid, out ElementTreeViewNode elementTreeViewNode))
                 {
-                    ImageCollection imageCollection = global::AppBootstrap.ModuleRegistry.GetModuleImages(elementType)[1].ToDEImageCollection();
+                    DevExpress.Utils.ImageCollection imageCollection = global::AppBootstrap.ModuleRegistry.GetModuleImages(elementType)[1].ToDEImageCollection();
                     Image image = imageCollection.Images[elementTreeViewNode.ImageIndex];
                     string text = elementTreeViewNode.Name;
                     SizeF size = f.Graphics.MeasureString(text, f.Appearance.Font);

@@ -19,7 +19,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
     {
         private List<NodeSettings> CollectNodeSettings(Guid e)
         {
-            nodesById = new ElementSources(elementType, ((ShellProvider)zennoDor).settings).ElementTreeViewNodes;
+            nodesById = new ElementSources(elementType, (ZennoDor.UI.Classes.GlobalSettings)((ShellProvider)zennoDor).settings).ElementTreeViewNodes;
             List<NodeSettings> result = null;
 
             if (nodesById != null && nodesById.ContainsKey(elementGuid))
@@ -89,7 +89,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                             {
                                 if (!string.IsNullOrWhiteSpace(registryProperty2.name))
                                 {
-                                    InheritedRegistryProperty td = result.FirstOrDefault((InheritedRegistryProperty td) => string.Equals(td.Name, registryProperty2.name, StringComparison.OrdinalIgnoreCase));
+                                    InheritedRegistryProperty td = result.FirstOrDefault((InheritedRegistryProperty td) => string.Equals(td.name, registryProperty2.name, StringComparison.OrdinalIgnoreCase));
                                     if (td != null)
                                     {
                                         parentGuid = td.ID;

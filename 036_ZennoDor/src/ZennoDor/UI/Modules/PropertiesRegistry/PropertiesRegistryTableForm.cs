@@ -104,7 +104,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
 
             bindingSourceGridValue.DataSource = _bindingList;
 
-            GridCopyPasteHelper<PropertyTableItem>.InitializeCopyPaste(GlobalSettings.CommonFields, gridView1, barManager, null, null, false, false);
+            GridCopyPasteHelper<PropertyTableItem>.InitializeCopyPaste(ZennoDor.Classes.GlobalSettings.CommonFields, gridView1, barManager, null, null, false, false);
 
             Text += @". " + _propertyName;
 

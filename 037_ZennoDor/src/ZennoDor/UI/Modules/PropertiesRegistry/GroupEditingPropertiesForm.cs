@@ -94,7 +94,7 @@ public partial class GroupEditingPropertiesForm : XtraForm
         base.Dispose(disposing);
     }
 
-    private void InitializeComponent()
+    protected void InitializeComponent()
     {
         glyphComboBox = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
         readOnlyButtonEdit = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();

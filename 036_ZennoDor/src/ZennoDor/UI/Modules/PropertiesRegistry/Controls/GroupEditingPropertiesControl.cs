@@ -238,7 +238,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
     private List<ElementTreeViewNode> LoadElementNodes(ElementType elementType)
     {
         //Получаем выбранную модель элементов
-        ElementSources elementSource = global::AppBootstrap.AppSettings.CreateElementSources(elementType, (GlobalSettings)global::AppBootstrap.AppSettings);
+        ZennoDor.Classes.ElementSources elementSource = global::AppBootstrap.AppSettings.CreateElementSources(elementType, global::AppBootstrap.AppSettings);
 
         //Если модель содержит данные, возвращаем ее
         if (elementSource?.ElementTreeViewNodes?.Count > 0)
