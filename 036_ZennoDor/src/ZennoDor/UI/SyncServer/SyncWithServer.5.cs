@@ -104,9 +104,7 @@ namespace ZennoDor.UI.SyncServer
 					{
 						CanSaveToSync = false
 					},
-#if OLD_SCHEME_STORAGE // the legacy-format reader stays out (AGScheme has no legacy file names): see README
 					new OldSchemeStorage(logger, serviceProvider.Resolve<GarraTix.IStorage>(), schemeNameGenerator)
-#endif
 				}), schemeNameGenerator));
 			return storage;
 		}
