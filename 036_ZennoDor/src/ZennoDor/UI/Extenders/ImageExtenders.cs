@@ -8,7 +8,7 @@ using GarraTix.Extenders;
 
 namespace ZennoDor.UI.Extenders
 {
-	public static class ImageExtenders
+	public static partial class ImageExtenders
 	{
 		/// <summary>
 		/// Функція додає до обробного списку зображень даного елементу

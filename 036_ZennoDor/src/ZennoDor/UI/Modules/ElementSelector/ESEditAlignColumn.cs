@@ -25,7 +25,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
     #endregion
 
     #region PROPERTIES ----------------------------------------------------------------
-        [Translatable] public string[] arr_AlignmentType = { Messages.AG_ALIGNMENTTYPE_RIGHT, Messages.AG_ALIGNMENTTYPE_LEFT, Messages.AG_ALIGNMENTTYPE_CENTER };
+        [Translatable] public string[] arr_AlignmentType = { Messages.AG_ALIGNMENTTYPE_LEFT, Messages.AG_ALIGNMENTTYPE_CENTER, Messages.AG_ALIGNMENTTYPE_RIGHT };
 
         /// <exclude/>
         public HAlignment AlignmentType
@@ -45,6 +45,15 @@ namespace ZennoDor.UI.Modules.ElementSelector
             }
         }
     #endregion
+
+        // The list is filled once the form is translated (in the order of HAlignment's Left, Center, Right, as AlignmentType
+        // counts its index), then shows the alignment set before it opened.
+        private void frmESEditAlignColumn_Load(object sender, EventArgs e)
+        {
+            cbeAlignment.Properties.Items.Clear();
+            cbeAlignment.Properties.Items.AddRange(arr_AlignmentType);
+            AlignmentType = pvt_AlignmentType;
+        }
 
     #region UI ERROR HANDLING ---------------------------------------------------------
         /// <summary> 

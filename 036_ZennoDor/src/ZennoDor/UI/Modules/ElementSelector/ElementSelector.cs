@@ -109,6 +109,9 @@ internal sealed class NodeKey
 		ExpectedGuid = node.GUID;
 		NodePath = node.path;
 	}
+
+	// whether the node is the one the key was taken from (its element and its place in the tree)
+	public bool NotAllowed(ElementTreeListNode node) => node.GUID == ExpectedGuid && node.path == NodePath;
 }
 #endregion
 #region SourceGroupKey

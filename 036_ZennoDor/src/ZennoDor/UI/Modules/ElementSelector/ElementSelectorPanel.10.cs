@@ -28,7 +28,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
                 var j = from k in ((IDeviceSelectorProvider)Shell.DeviceSelector).GetSourcesInfo(DeviceGuid)
                         where k.dataBaseGuid == e.sourceInfo.dataBaseGuid
-                        orderby k.modificationTime
+                        orderby k.fileWriteDateTime
                         select k;
 
                 var g = j.ToArray();

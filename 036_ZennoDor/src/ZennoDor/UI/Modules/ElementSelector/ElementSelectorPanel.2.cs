@@ -113,7 +113,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ElementTree.FocusedNodeChanged -= OnFocusedNodeChanged;
             ElementTree.BeforeExpand -= OnBeforeExpand;
             ElementTree.AfterCollapse -= OnAfterCollapse;
-            var keyPelrimex = NodeList.Select(node => node.KeyID).ToArray();
+            var keyPelrimex = NodeList.Select(node => node.ID).ToArray();
             for (int index = 0; index < keyPelrimex.Length; index++)
             {
                 var keyId = keyPelrimex[index];
@@ -180,8 +180,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 ? provider.GetChildrenOnlineInfoArrays(fallbackElementId)
                 : provider.GetOnlineInfoArray(ElementTree.Nodes
                     .Select(treeNode => nodes[treeNode.Id])
-                    .Where(node => node.OnlineIsConnected)
-                    .Select(node => node.Guid));
+                    .Where(node => node.Type == GroupNodeType.Element)
+                    .Select(node => node.GUID));
             UpdateOnlineStates(nodes, treeNodes, onlineInfo, ref firstCount, ref secondCount, ref thirdCount, DateTime.UtcNow, e, settings);
             ElementTree.EndUpdate();
             if (sorted)

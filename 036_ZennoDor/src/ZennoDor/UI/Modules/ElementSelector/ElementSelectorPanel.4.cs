@@ -132,15 +132,15 @@ namespace ZennoDor.UI.Modules.ElementSelector
                         onlineInfo = infos
                             .OrderBy(p => p.finalFields.UDT)
                             .ThenByDescending(p => p.sourceType)
-                            .ThenBy(p => p.type)
-                            .ThenByDescending(p => p.guid)
+                            .ThenBy(p => p.binFormatType)
+                            .ThenByDescending(p => p.dataBaseGuid)
                             .LastOrDefault();
 
                         // Only Local sources decide freshness. The chosen onlineInfo may come from
                         // another source type.
                         var sourceInfos = infos
                             .Where(p => p.sourceType == SourceType.Local)
-                            .SelectMany(p => p.sourcesInfo)
+                            .SelectMany(p => p.sourceInfoArray)
                             .ToArray();
 
                         if (sourceInfos.Any())

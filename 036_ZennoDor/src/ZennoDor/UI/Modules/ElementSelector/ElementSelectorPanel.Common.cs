@@ -94,7 +94,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             if (node == Guid.Empty) return;
             var list = ElementTree.DataSource as List<ElementTreeListNode>;
             if (list == null) return;
-            var treenode = list.FirstOrDefault(x => x.ID == node);
+            var treenode = list.FirstOrDefault(x => x.GUID == node);
             if (treenode == null) return;
             TreeListNode TLnode = ElementTree.FindNodeByKeyID(treenode.ID);
             if (TLnode == null) return;

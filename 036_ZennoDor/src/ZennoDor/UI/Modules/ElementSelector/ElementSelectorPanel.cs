@@ -332,7 +332,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                     CollectGroupGuids(nodeSource, nodeCollection, selectedPelrimex);
                     return selectedPelrimex;
                 }
-                return nodeCollection.Select(node => nodeSource[node.Id]).Where(x => x.Type == GroupNodeType.Element).Select(node => node.Guid);
+                return nodeCollection.Select(node => nodeSource[node.Id]).Where(x => x.Type == GroupNodeType.Element).Select(node => node.GUID);
             }
 
             return selectedTask(all);

@@ -441,7 +441,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                         if(!string.IsNullOrEmpty(ancestorLastPath))
                         {
                             // рекурсивно обходим всех дочерних по нашей группе
-                            this.CollectGroupGuids(nodeDataSource, groupNode.Nodes, childGuids = new List<Guid>());
+                            CollectGroupGuids(nodeDataSource, groupNode.Nodes, childGuids = new List<Guid>());
                         }
                     }
                 }
@@ -465,7 +465,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
                         if (groupNode != null)
                         {
-                            this.CollectGroupGuids(nodeDataSource, groupNode.Nodes, childGuids = new List<Guid>());
+                            CollectGroupGuids(nodeDataSource, groupNode.Nodes, childGuids = new List<Guid>());
                         }
                     }
                 }

@@ -222,7 +222,7 @@ public partial class VirtualTreeEditForm : XtraForm
 		GetSerialNo getSerialNo = shell.GetSerialNumber;
 		GetElementNodeInfo getElementNodeInfo = shell.GetElementNodeInfo;
 		GarraTix.Extenders.ImageCollection imageCollection = AppBootstrap.AppSettings.GetModuleImages(elementType)[1];
-		imageCollection = OtherExtenders.createCopy(imageCollection);
+		imageCollection = ZennoDor.UI.Extenders.OtherExtenders.createCopy(imageCollection);
 		imageCollection.ImageSize = new Size(16, 16);
 		treeRight.SelectImageList = GraphicsExtenders.ToDEImageCollection(imageCollection);
 		treeLeft.SelectImageList = GraphicsExtenders.ToDEImageCollection(imageCollection);
