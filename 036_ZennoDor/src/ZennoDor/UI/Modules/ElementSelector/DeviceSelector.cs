@@ -410,7 +410,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ModuleControl[] panels = shellProvider.GetMyPanels();
             if (panels?[0] is ElementSelectorPanel)
             {
-                ((ElementSelectorPanel)panels[0]).setCurrentGroupOrDevice(guid, sourceType);
+                ((ElementSelectorPanel)panels[0]).SelectElement(guid, sourceType);
             }
         }
         public void SetGroupOfCurrentDevice(IZennoDor shellProvider, Guid deviceGuid)

@@ -152,7 +152,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 // Обновление панели модуля
                 // ------------------------
                 // Updating the module panel
-                ((ElementSelectorPanel)panels[0]).tko(types, element, shellProvider, this.imagesContainer, false, false, senderGuid, false);
+                ((ElementSelectorPanel)panels[0]).FireChanges(types, element, shellProvider, this.imagesContainer, false, false, senderGuid, false);
             }
             if (types.HasFlag(SettingsType.ElementFilter))
             {
@@ -297,7 +297,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
         public bool SetCurrentGroupOrDriver(GarraTix.UI.IZennoDor shellProvider, Guid guid)
         {
-            return shellProvider.GetMyPanels()[0] is ElementSelectorPanel panel && panel.tkl(guid, SourceType.None);
+            return shellProvider.GetMyPanels()[0] is ElementSelectorPanel panel && panel.SelectElement(guid, SourceType.None);
         }
 
         public ViewProperties GetGroupOrDriverProps(GarraTix.UI.IZennoDor shellProvider, Guid guid)

@@ -100,7 +100,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         {
             if (MenuLinks != null)
             {
-                foreach (BarItemLink j in MenuLinks.Reverse())
+                foreach (BarItemLink j in MenuLinks.AsEnumerable().Reverse())
                 {
                     contextMenu.ItemLinks.Remove(j);
                     barManager.Items.Remove(j.Item);

@@ -219,7 +219,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         private void OnVirtualTreeGuidChanged(object sender, EventArgs e)
         {
             activeGroupId = comboBarItem.EditValue is Guid guid ? guid : Guid.Empty;
-            SetColorFromVirtualTree(
+            FireChanges(
                 SettingsType.All,
                 elementType,
                 Shell,

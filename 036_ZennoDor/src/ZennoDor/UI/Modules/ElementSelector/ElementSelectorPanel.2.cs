@@ -182,7 +182,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                     .Select(treeNode => nodes[treeNode.Id])
                     .Where(node => node.Type == GroupNodeType.Element)
                     .Select(node => node.GUID));
-            UpdateOnlineStates(nodes, treeNodes, onlineInfo, ref firstCount, ref secondCount, ref thirdCount, DateTime.UtcNow, e, settings);
+            UpdateOnlineStates(nodes, treeNodes, onlineInfo, ref firstCount, ref secondCount, ref thirdCount, DateTime.UtcNow, (GarraTix.UI.IZennoDor)e, settings);
             ElementTree.EndUpdate();
             if (sorted)
             {

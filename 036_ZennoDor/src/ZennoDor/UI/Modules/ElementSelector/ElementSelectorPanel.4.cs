@@ -145,7 +145,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
                         if (sourceInfos.Any())
                         {
-                            var udt = sourceInfos.Max(p => p.UDT);
+                            var udt = sourceInfos.Max(p => p.lastDT);
                             var diffTime = now - udt;
                             // Days is truncated toward zero, so this means under 24 hours. A UDT
                             // in the future gives a negative span and also counts.

@@ -214,7 +214,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			}
 			if( this.GetActiveElementId() != Guid.Empty )
 			{
-				this.ReloadElements(
+				this.FireChanges(
 					SettingsType.DeviceSettings, ElementType.Device, this.Shell, this.Images,
 					false, true, this.Shell.Guid, false
 				);

@@ -278,7 +278,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
         private void OnDeviceDataClick(object sender, ItemClickEventArgs e)
         {
-            saveData(SettingsType.Units, ElementType.Units, Shell, Images, false, true, Shell.Guid, false);
+            FireChanges(SettingsType.Units, ElementType.Units, Shell, Images, false, true, Shell.Guid, false);
         }
 
         internal Guid GetActiveElementId()

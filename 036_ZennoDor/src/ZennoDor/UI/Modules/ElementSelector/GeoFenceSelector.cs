@@ -53,7 +53,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ModuleControl[] myPanels = ((GarraTix.UI.IZennoDor)shellProvider).GetMyPanels();
             if (myPanels != null && myPanels.Length != 0 && myPanels[0] is ElementSelectorPanel)
             {
-                ((ElementSelectorPanel)myPanels[0]).setValues
+                ((ElementSelectorPanel)myPanels[0]).FireChanges
                     (types, element, shellProvider, imageCollections, false, false, senderGuid, false);
             }
             if (types.HasFlag(SettingsType.InheritOrder))
@@ -169,7 +169,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         {
             ModuleControl[] modules = shellProvider.GetMyPanels();
             if (modules != null && modules[0] is ElementSelectorPanel selProvider)
-                return selProvider.treeView_Selected(guid, SourceType.Normal);
+                return selProvider.SelectElement(guid, SourceType.Normal);
             return false;
         }
 

@@ -48,7 +48,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ModuleControl[] mc1 = ((GarraTix.UI.IZennoDor)shellProvider).GetMyPanels();
             if (mc1 != null && mc1.Length > 0 && mc1[0] is ElementSelectorPanel)
             {
-                ((ElementSelectorPanel)mc1[0]).RefreshView(types, element, shellProvider, imagesContainer, false, false, senderGuid, false);
+                ((ElementSelectorPanel)mc1[0]).FireChanges(types, element, shellProvider, imagesContainer, false, false, senderGuid, false);
             }
             if (types.HasFlag(SettingsType.values))
             {
