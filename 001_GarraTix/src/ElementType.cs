@@ -293,5 +293,9 @@ namespace GarraTix
 		Null = None,
 		ET_UNKNOWN = Undefined,
 		GeoObject = GeoFence,
+		// the online device provider's names: its module's common settings (the server list's view), a device's own
+		// source settings (037's twin reads them at Module and Device)
+		Server = Module,
+		OverarchingContainerElement = Device,
 	}
 }

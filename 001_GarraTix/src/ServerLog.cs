@@ -10,5 +10,7 @@ namespace GarraTix
 		Disconnected,
 		// the informer's name: a host's log was disconnected (its loader is dropped)
 		Disconnect = Disconnected,
+		// a user signed in on the host (the online device provider logs it)
+		AuthSucess = On,
 	}
 }

@@ -22,5 +22,11 @@ namespace GarraTix
 		// new one (user sign-in, 012's version 4 server)
 		Old = Version1,
 		New = Version2,
+		// the online device provider's names (036's module class): the old server (device passwords) as the settings
+		// import and the device access check name it, the new server's kinds
+		Version_1 = Old,
+		S1 = Old,
+		Legacy = Old,
+		Online = New,
 	}
 }

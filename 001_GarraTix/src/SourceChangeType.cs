@@ -78,5 +78,7 @@ namespace GarraTix
 		Rename = ViewerSourceHaveChanged,
 		// the scheme's groups changed: the device data handlers read their devices' sources again (036 GlobalSettings)
 		Groups = DevicesChanged,
+		// the online provider's devices changed: the data base reads all its sources again
+		All = ForceReloadData,
 	}
 }

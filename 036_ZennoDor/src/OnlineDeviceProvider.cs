@@ -29,14 +29,15 @@ sealed class DefaultDataRequester : DataRequester {
     }
 }
 sealed class NullServerGroup : IDeviceLoader {
-    void IDeviceLoader.FileDataRecv(string infoFile, string dataFile) { }
+    public void FileDataRecv(string infoFile, string dataFile) { }
     string IDeviceLoader.Host { get => ""; set { } }
-    LoaderState IDeviceLoader.CurrentState { get => default; set { } }
+    LoaderState IDeviceLoader.State { get => default; set { } }
     int IDeviceLoader.Progress { get => 0; set { } }
     bool IDeviceLoader.ShowCaption { get => false; set { } }
     PDeviceItem IDeviceLoader.this[int serial] => new(0, null, "", 0);
-    PDeviceItem[] IDeviceLoader.MarkedItems() => Array.Empty<PDeviceItem>();
+    PDeviceItem[] IDeviceLoader.GetItems() => Array.Empty<PDeviceItem>();
     void IDeviceLoader.SetItems(Dictionary<int, PDeviceItem> items) { }
-    void IDeviceLoader.UpdateItem(PDeviceItem? item) { }
-    DataRequester IDeviceLoader.View2 { get => new DefaultDataRequester(); set { } }
+    void IDeviceLoader.RefreshItem(PDeviceItem? item) { }
+    DataRequester IDeviceLoader.Requester { get => new DefaultDataRequester(); set { } }
+    void IDeviceLoader.AddMessage(string message, string color) { }
 }

@@ -281,6 +281,8 @@ namespace DataLoader
 		SerialNumberError = 12,
 		UnpackError = 13,
 		NoConnect = 100,
+		// the online device provider's name for no error
+		Success = NoError,
 	}
 
 	/// <summary>
@@ -338,6 +340,8 @@ namespace DataLoader
 		// the old (device passwords) and new (user sign-in) servers, as the online device provider names them
 		Old = V3,
 		New = V4,
+		// the device access check's name for the first version (036's online provider)
+		Version_1 = V3,
 	}
 
 	#region Опции доступа
@@ -484,7 +488,9 @@ namespace DataLoader
 		AllowULConf = 0x08000000,             //-> RRightType.FldConfWrite
 		AllowULMessages = 0x10000000,         //-> RRightType.FldMessagesWrite
 		AllowULFromDevFiles = 0x20000000,     //-> RRightType.FldFromDevFilesWrite
-		AllowULForeignUserFiles = 0x40000000  //-> RRightType.FldForeignerUserWrite
+		AllowULForeignUserFiles = 0x40000000, //-> RRightType.FldForeignerUserWrite
+		// the online provider shows the security (users and roles) sheet to a user who may list users of any level
+		Security = ServerAdmin,
 	}
 
 	#endregion

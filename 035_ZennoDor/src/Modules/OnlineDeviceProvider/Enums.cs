@@ -27,6 +27,8 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
     WaitingConnect = Loading,
     // the loader's failure as its host view shows it (036's OnlineDeviceProviderServer)
     Exception = Failed,
+    // a loader at work, as 036's panel asks its host views
+    Running = Loading,
   }
 
   public enum ViewMode

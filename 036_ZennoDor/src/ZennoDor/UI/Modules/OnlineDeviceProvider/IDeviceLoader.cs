@@ -13,6 +13,11 @@ internal interface IDeviceLoader
 {
     PDeviceItem this[int serial] { get; }
 
+    // the server's name on the view's group, and whether the group shows it (the host view and the empty one)
+    string Host { get; set; }
+
+    bool ShowCaption { get; set; }
+
     int Progress { get; set; }
 
     LoaderState State { get; set; }

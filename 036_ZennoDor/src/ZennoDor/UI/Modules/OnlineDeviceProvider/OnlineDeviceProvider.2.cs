@@ -109,8 +109,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 					{ roleName = RoleName, showSecurity = deviceListResult.UserRights.HasFlag(DataLoader.UserRights.Security) }));
 
 				if (String.IsNullOrEmpty(key)) key = "" + point + (!String.IsNullOrEmpty(login) ? $"@{login}" : "");
-				outputCollection[key].__n3750e03a0135a49769112a84(String.Format(str_Auth, deviceListResult.Items.Count), null);
-				outputCollection[key].__n3750e03a0135a49769112a84(str_RoleName + ResourceStrings.DecryptString("", 59453) + (String.IsNullOrEmpty(RoleName) ? str_RoleNotSet : RoleName), null);
+				outputCollection[key].AddMessage(String.Format(str_Auth, deviceListResult.Items.Count), null);
+				outputCollection[key].AddMessage(str_RoleName + ResourceStrings.DecryptString("", 59453) + (String.IsNullOrEmpty(RoleName) ? str_RoleNotSet : RoleName), null);
 				dataLoader.GetServerVersionAsync().ContinueWith(versionTask => ApplyServerVersion(versionTask, login, outputCollection, key));
 				Shell.ServerLog(GarraTix.ServerLog.AuthSucess, new HostSetting()
 				{
@@ -136,7 +136,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 					return serverAuthenticateResult;
 				}
 				string str1 = String.Format(str_Error, dlEx.ErrorCode);
-				outputCollection[key].__n3750e03a0135a49769112a84(str1, null);
+				outputCollection[key].AddMessage(str1, null);
 				Shell.ShowPopup(str_Name, str1, true);
 				return new ServerAuthenticateResult(true, (int)dlEx.ErrorCode, str1);
 			}
@@ -152,7 +152,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			if (exception is AggregateException)
 				exception = ((AggregateException)exception).InnerException;
 			string str = String.Format(str_Error, exception.Message);
-			outputCollection[key].__n3750e03a0135a49769112a84(str, null);
+			outputCollection[key].AddMessage(str, null);
 			if (AppBootstrap.AppSettings.CurrentScheme == null) return new ServerAuthenticateResult(true, (int)ErrorCode.IncorrectClusterName, "");
 			string OfflineStoreFile = OtherExtenders.getOfflineStoreFileName(point, GlobalSettings.userDataFolder, AppBootstrap.AppSettings.CurrentScheme.GUID, login);
 			if (File.Exists(OfflineStoreFile))
@@ -161,7 +161,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 				if (data != null)
 				{
 					str = String.Format(str_Error, str_Offline);
-					outputCollection[key].__n3750e03a0135a49769112a84(str, null);
+					outputCollection[key].AddMessage(str, null);
 					Shell.ShowPopup(str_Name, $"{point}{Environment.NewLine}{str_Offline}", true);
 					return new ServerAuthenticateResult(false, data.deviceList, true) { RoleName = data.roleName, ShowSecurityTab = data.showSecurity };
 				}

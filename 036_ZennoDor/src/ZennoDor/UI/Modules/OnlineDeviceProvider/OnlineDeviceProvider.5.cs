@@ -49,7 +49,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 		/// <returns>Servers.</returns>
 		public IEnumerable<HostSetting> GetServers()
 		{
-			return ServerLoaders.Select((IServerLoader muw) => muw.Settings).ToArray();
+			return ServerLoaders.Select((IServerLoader muw) => muw.GetServerInfo()).ToArray();
 		}
 		/// <summary>
 		/// Gets server loaders.

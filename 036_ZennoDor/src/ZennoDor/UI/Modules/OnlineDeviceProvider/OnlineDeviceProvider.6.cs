@@ -68,6 +68,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
     public OnlineDeviceProvider() { }
 
+#if ONLINE_PROVIDER_MAIN_FOLDERS // another version of the tree (main folders and device groups on the nodes, in no file); the
+    // servers are read from the groups' source settings in OnlineDeviceProvider.Servers.cs
     GetServersFromNodesResult GarraTix.UI.IServerInfo.GetServersFromNodes(IEnumerable<GroupOrElementInfo> items, GetModuleSettings getSettings)
     {
       var comparer = new HostEndPointEqualityComparer();
@@ -116,6 +118,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
       return new GetServersFromNodesResult(availableMf, availableDg);
     }
+#endif
 
     private HostEndPoint GetConnString(HostEndPoint[] childrenList)
     {
@@ -133,7 +136,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
     IEnumerable<HostSetting> GarraTix.UI.IServerInfo.GetServers()
     {
-      lock (ServerLoaders) { return ServerLoaders.Select(i => i.Get()).Where(i => i != null).ToArray(); }
+      lock (ServerLoaders) { return ServerLoaders.Select(i => i.GetServerInfo()).Where(i => i != null).ToArray(); }
     }
 
     IEnumerable<IServerLoader> GarraTix.UI.IServerInfo.GetLoaders()

@@ -155,12 +155,12 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
             internal HostEndPoint GetEndPoint(GSFN_IntermediateItem e)
             {
-                return Owner.GetHPFromRemPoints(e.settingsSource.remotePoints);
+                return Owner.GetConnString(e.settingsSource.remotePoints);
             }
 
             internal HostEndPoint GetRemoteEndPoint(GSFN_IntermediateItem e)
             {
-                return Owner.GetHPFromRemPoints(e.settingsSource.remotePoints);
+                return Owner.GetConnString(e.settingsSource.remotePoints);
             }
 
             internal ServerDeviceItem[] BuildDevicesByEndPoint(IGrouping<HostEndPoint, GSFN_IntermediateItem> e)

@@ -106,7 +106,7 @@ public partial class OnlineDeviceProvider : ZennoDor.Modules.OnlineDeviceProvide
 
 	Tuple<string, string> GarraTix.IAutoGRAPHModule.RecommendedClassName(Type t)
 	{
-		if (t == typeof(IDeviceDataBase))
+		if (t == typeof(GarraTix.IDeviceDataBase))
 		{
 			return new Tuple<string, string>(string.Empty, "PhotoLoader");
 		}
@@ -238,7 +238,7 @@ public partial class OnlineDeviceProvider : ZennoDor.Modules.OnlineDeviceProvide
 				OnlineDeviceProviderGrpIndOptSortSheet onlineDeviceProviderGrpIndOptSortSheet = new OnlineDeviceProviderGrpIndOptSortSheet();
 				onlineDeviceProviderGrpIndOptSortSheet.Shell = Shell;
 				OnlineDeviceProviderGrpIndOptSheet onlineDeviceProviderGrpIndOptSheet = new OnlineDeviceProviderGrpIndOptSheet();
-				onlineDeviceProviderGrpIndOptSheet.Port = GarraTix.Extenders.Helpers.To<ModIndSettings>(modIndSettingsObject).initialPort;
+				onlineDeviceProviderGrpIndOptSheet.Port = GarraTix.Extenders.SettingsExtenders.To<ModIndSettings>(modIndSettingsObject).initialPort;
 				onlineDeviceProviderGrpIndOptSheet.ShellProvider = Shell;
 				return new ModuleControl[2]
 				{

@@ -88,7 +88,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         void DataRequester.SetItems(string host, PDeviceItem[] items)
         {
             IDeviceLoader src = ((DataRequester)this)[host];
-            src.AddRangeToBuffer(items.GroupBy(i => i.Serial).ToDictionary(i => i.Key, i => i.First()));
+            src.SetItems(items.GroupBy(i => i.Serial).ToDictionary(i => i.Key, i => i.First()));
         }
 
         void DataRequester.UpdateState()
@@ -194,7 +194,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
         PDeviceItem DataRequester.this[string host, int serial] => ((DataRequester)this)[host][serial];
 
-        void DataRequester.UpdateItem(string host, PDeviceItem item) => ((DataRequester)this)[host].UpdateDictOnly(item);
+        void DataRequester.UpdateItem(string host, PDeviceItem item) => ((DataRequester)this)[host].RefreshItem(item);
 
         void DataRequester.RequestDataForElements(GroupOrElementInfo[] obj)
         {
