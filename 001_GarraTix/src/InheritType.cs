@@ -72,5 +72,7 @@ namespace GarraTix
 		// up (037's twin reads them with None and Inherit)
 		Default = None,
 		OnlyForwardSearch = Inherit,
+		// as 036's element selectors read their settings: as the tree gives them, the whole inherited set, the element's own
+		Reset = Inherit, Full = full, inherit = Inherit, own = Individual,
 	}
 }

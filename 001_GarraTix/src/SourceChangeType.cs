@@ -66,6 +66,12 @@ namespace GarraTix
 		TEMPERATURE_TRENDED_VALUES,
 		TRENDED_VALUES,
 		ACTIVE_TRENDED_VALUES,
+		// what the data viewer reruns on: a source connected, the headers to read again, the current source or the trip
+		// sharer's information changed
+		Connect,
+		RefreshHeaders,
+		CurrentSource,
+		SharerInfo,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
 		// the time span selector's period changed: the viewers show the new one
@@ -80,5 +86,20 @@ namespace GarraTix
 		Groups = DevicesChanged,
 		// the online provider's devices changed: the data base reads all its sources again
 		All = ForceReloadData,
+		// the data viewer's names: new data, the period, a full reload, the groups; the OLE server's new online data
+		NewData = NewDataReceived,
+		Interval = SelectedPeriod,
+		Reset = ForceReloadData,
+		GroupChange = DevicesChanged,
+		DataCar = NewDataReceived,
+		// what 036's element selectors invalidate and refresh on: a name, a setting, the virtual trees, the units, the current and
+		// active element, the online state; each selector's filter and selection (by the user or by a client), the inheritance order,
+		// both kinds, a filter added in memory (distinct values: the selectors switch on them)
+		Name = 200, Setting, Virtual, Units, Current, Active, Online,
+		DeviceFilterChanged, DeviceSelectionChanged, DeviceSelectionChanged_Client, DriverFilterChanged, DriverSelectionChanged, DriverSelectionChanged_Client,
+		GeofenceFilterChanged, GeofenceSelectionChanged, GeofenceSelectionChanged_Client, SubjectFilterChanged, SubjectSelectionChanged, SubjectSelectionChanged_Client,
+		INHERIT_ORDER, both, AddMemoryFilter,
+		// the lists of each kind changed, and a device's parameter properties, as 036's selectors name them
+		Devices = DevicesChanged, Drivers = DriversChanged, Geofences = GeoFencesChanged, Implements = ImplementsChanged, PrmProps = DevicePropertiesChanged,
 	}
 }
