@@ -303,6 +303,10 @@ namespace GarraTix
 		Null = None,
 		ET_UNKNOWN = Undefined,
 		GeoObject = GeoFence,
+		// the online device provider's names: its module's common settings (the server list's view), a device's own
+		// source settings (037's twin reads them at Module and Device)
+		Server = Module,
+		OverarchingContainerElement = Device,
 		// as 036's element selectors and device data handler name them
 		DeviceInstance = Device, impl = Implement, element = Element, etDevice = Device, Aplication = Application, ModuleByElement = Module,
 		Units = Unit, Data = DataSource, Settings = Options, Table = TextTable, Subject = Implement, Navigation = Map, ETypeElement = Element,
