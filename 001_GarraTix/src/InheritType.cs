@@ -71,6 +71,10 @@ namespace GarraTix
 		// the properties registry's readings: its user settings down the tree, its table form's own settings
 		Down = DownAll,
 		Single = Individual,
+		// the online device provider's names: the module's settings as given (none), a device's settings from its groups
+		// up (037's twin reads them with None and Inherit)
+		Default = None,
+		OnlyForwardSearch = Inherit,
 		// as 036's element selectors read their settings: as the tree gives them, the whole inherited set, the element's own
 		Reset = Inherit, Full = full, inherit = Inherit, own = Individual,
 	}

@@ -93,6 +93,8 @@ namespace GarraTix
 		Rename = ViewerSourceHaveChanged,
 		// the scheme's groups changed: the device data handlers read their devices' sources again (036 GlobalSettings)
 		Groups = DevicesChanged,
+		// the online provider's devices changed: the data base reads all its sources again
+		All = ForceReloadData,
 		// the data viewer's names: new data, the period, a full reload, the groups; the OLE server's new online data
 		NewData = NewDataReceived,
 		Interval = SelectedPeriod,

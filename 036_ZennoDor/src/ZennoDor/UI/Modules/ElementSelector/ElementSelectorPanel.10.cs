@@ -28,7 +28,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
                 var j = from k in ((IDeviceSelectorProvider)Shell.DeviceSelector).GetSourcesInfo(DeviceGuid)
                         where k.dataBaseGuid == e.sourceInfo.dataBaseGuid
-                        orderby k.modificationTime
+                        orderby k.fileWriteDateTime
                         select k;
 
                 var g = j.ToArray();
@@ -100,7 +100,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         {
             if (MenuLinks != null)
             {
-                foreach (BarItemLink j in MenuLinks.Reverse())
+                foreach (BarItemLink j in MenuLinks.AsEnumerable().Reverse())
                 {
                     contextMenu.ItemLinks.Remove(j);
                     barManager.Items.Remove(j.Item);

@@ -132,20 +132,20 @@ namespace ZennoDor.UI.Modules.ElementSelector
                         onlineInfo = infos
                             .OrderBy(p => p.finalFields.UDT)
                             .ThenByDescending(p => p.sourceType)
-                            .ThenBy(p => p.type)
-                            .ThenByDescending(p => p.guid)
+                            .ThenBy(p => p.binFormatType)
+                            .ThenByDescending(p => p.dataBaseGuid)
                             .LastOrDefault();
 
                         // Only Local sources decide freshness. The chosen onlineInfo may come from
                         // another source type.
                         var sourceInfos = infos
                             .Where(p => p.sourceType == SourceType.Local)
-                            .SelectMany(p => p.sourcesInfo)
+                            .SelectMany(p => p.sourceInfoArray)
                             .ToArray();
 
                         if (sourceInfos.Any())
                         {
-                            var udt = sourceInfos.Max(p => p.UDT);
+                            var udt = sourceInfos.Max(p => p.lastDT);
                             var diffTime = now - udt;
                             // Days is truncated toward zero, so this means under 24 hours. A UDT
                             // in the future gives a negative span and also counts.
