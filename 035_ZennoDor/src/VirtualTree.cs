@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace ZennoDor
 {
-  public class VirtualTree
+  public partial class VirtualTree
   {
     private Guid _Guid;
     private List<VirtualTreeItem> _elementsListNode;

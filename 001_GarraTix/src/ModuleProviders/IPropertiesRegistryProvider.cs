@@ -35,5 +35,8 @@ namespace GarraTix.ModuleProviders
 		string GetCaptionByName(string propertyName);
 
 		Dictionary<string, Classes.Properties.PropertyRegistrySettings> GetAllPropertiesNamesList();
+
+		// the properties of the element kind that may be changed from the main window (the element selector's properties menu)
+		List<Classes.Properties.PropertyRegistrySettings> GetAllowedToChangeListByElementType(IZennoDor baseShellProvider, ElementType elementType);
 	}
 }

@@ -48,5 +48,8 @@ namespace GarraTix.Classes.Properties
 				Description = new StoreMultiCaption();
 			Description.set(PropertyName, value, locale);
 		}
+
+		/// <summary>The description's text for the locale (the property's name when it has none).</summary>
+		public string GetCaption(string locale) => Description == null ? PropertyName : Description.get(PropertyName, locale);
 	}
 }

@@ -114,10 +114,10 @@ namespace ZennoDor.UI.Modules.ElementSelector
 					}
 				}
 				DevPrmTreeListNode[] drcTreeNodesInfo = ( ( IDeviceSelectorProvider ) this.Shell.DeviceSelector ).GetDevPrmTreeListNodes(
-					this.DeviceGuid, ( DevPrmsType ) ElementWithType.ParametersForIUSBMaster, ImagesSize.Size16x16
+					this.DeviceGuid, DevPrmsType.prmsAll, ImagesSize.Size16x16
 				);
 				PrmGrpsInfo = this.Shell.DeviceSelector.GetDevPrmsGroupInfoArray(
-					this.DeviceGuid, ( DevPrmsType ) ElementWithType.ParametersForIUSBMaster, ImagesSize.Size16x16
+					this.DeviceGuid, DevPrmsType.prmsAll, ImagesSize.Size16x16
 				);
 				//ShowColumnsEditingForm
 				ColumnsEditForm.ChangeColumns( ElementTree, drcTreeNodesInfo, PrmGrpsInfo, ColumnImages );
@@ -152,7 +152,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 		private void ToggleGroupListEditor( object sender, ItemClickEventArgs e )
 		{
 			DevPrmTreeListNode[] drcTreeNodesInfo = ( ( IDeviceSelectorProvider ) this.Shell.DeviceSelector ).GetDevPrmTreeListNodes(
-				this.GetActiveElementId(), ( DevPrmsType ) ElementWithType.ParametersForIUSBMaster, ImagesSize.Size16x16
+				this.GetActiveElementId(), DevPrmsType.prmsAll, ImagesSize.Size16x16
 			);
 			if( drcTreeNodesInfo is null || !drcTreeNodesInfo.Any() )
 				return;
