@@ -23,6 +23,9 @@ namespace GarraTix.Extenders
 		public KeyedImages Images { get; } = new KeyedImages();
 
 		public void AddImage(Image image, string key) => Images.Add(image, key);
+
+		/// <summary>An image the callers reach by its index only (no key).</summary>
+		public void AddImage(Image image) => Images.Add(image, null);
 	}
 
 	public class KeyedImages : IEnumerable<Image>
@@ -38,6 +41,13 @@ namespace GarraTix.Extenders
 		public Image this[string key] => IndexOf(key) is int index && index >= 0 ? images[index] : null;
 
 		public string KeyOf(int index) => keys[index];
+
+		/// <summary>The image under the key; false (and null) when none is.</summary>
+		public bool TryGetValue(string key, out Image image)
+		{
+			image = this[key];
+			return image != null;
+		}
 
 		// the index of the image added under the key (-1 when none is)
 		public int IndexOf(string key) => keys.IndexOf(key);

@@ -42,7 +42,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     D,
     DM,
-    DMS
+    DMS,
+    // as the device data handler's sheets name them
+    Degrees = D, DegMin = DM, DegMinSec = DMS
   }
 
   public enum CreateResult
@@ -127,7 +129,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     ByMovingTime,
     ByTanks,
     // by the motohours of the second engine
-    ByMotohoursSecondEngine
+    ByMotohoursSecondEngine,
+    // as the engines wizard names them
+    Consumption = ByConsumption, DistanceAndMotohours = ByDistanceAndMotohours, Motohours = ByMotohours, MovingTime = ByMovingTime, Tanks = ByTanks
   }
 
   /// <summary>

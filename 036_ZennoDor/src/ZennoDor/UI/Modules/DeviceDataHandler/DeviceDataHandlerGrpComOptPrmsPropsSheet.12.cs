@@ -1,4 +1,5 @@
 using ZennoDor.Classes;
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.UI.Classes;
 using GarraTix.UI;

@@ -1,4 +1,5 @@
 using ZennoDor.Classes;
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 using ZennoDor.Classes.Exporters;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.UI.Classes;

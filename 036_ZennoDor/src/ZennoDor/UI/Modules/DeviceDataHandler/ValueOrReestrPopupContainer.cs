@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.ViewInfo;
 namespace ZennoDor.UI.Modules.DeviceDataHandler;
 
 [ToolboxItem(true)]
-public class ValueOrReestrPopupContainer : PopupContainerEdit
+public partial class ValueOrReestrPopupContainer : PopupContainerEdit
 {
     private IZennoDor shellProvider;
 

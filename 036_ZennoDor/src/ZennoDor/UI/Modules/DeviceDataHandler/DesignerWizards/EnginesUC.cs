@@ -1,4 +1,5 @@
 using System;
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;

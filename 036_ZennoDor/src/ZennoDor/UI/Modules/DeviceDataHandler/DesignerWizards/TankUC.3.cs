@@ -1,4 +1,5 @@
 using System;
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.UI.Controls;
 using DevExpress.XtraEditors;

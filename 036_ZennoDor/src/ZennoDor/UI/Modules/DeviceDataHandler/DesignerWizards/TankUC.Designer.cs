@@ -1,6 +1,7 @@
 namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 {
 	using System.ComponentModel;
+	using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
