@@ -36,7 +36,7 @@ namespace GarraTix.ModuleProviders
 
 		Dictionary<string, Classes.Properties.PropertyRegistrySettings> GetAllPropertiesNamesList();
 
-		// the properties the module lets the main window set on elements of the kind (the registry's menus)
-		List<Classes.Properties.PropertyRegistrySettings> GetAllowedToChangeListByElementType(IZennoDor shellProvider, ElementType elementType);
+		// the properties of the element kind that may be changed from the main window (the element selector's properties menu)
+		List<Classes.Properties.PropertyRegistrySettings> GetAllowedToChangeListByElementType(IZennoDor baseShellProvider, ElementType elementType);
 	}
 }

@@ -49,11 +49,8 @@ namespace GarraTix.Classes.Properties
 			Description.set(PropertyName, value, locale);
 		}
 
-		/// <summary>The description's text for the locale (its translation, else its own text); null without a description.</summary>
-		public string GetCaption(string locale)
-		{
-			return Description?.GetLocalizedCaption(locale);
-		}
+		/// <summary>The description's text for the locale (the property's name when it has none).</summary>
+		public string GetCaption(string locale) => Description == null ? PropertyName : Description.get(PropertyName, locale);
 
 		/// <summary>The description's text for the locale, or the property's name where it has none (the registry's menus).</summary>
 		public string GetCaptionOrPropertName(string locale)
