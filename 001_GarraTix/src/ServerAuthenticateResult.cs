@@ -16,6 +16,8 @@ namespace GarraTix
 		public string ErrorMessage { get; }
 		public string RoleName { get; set; }
 		public bool ShowSecurityTab { get; set; }
+		// whether the server keeps the user's attributes (the role the settings are stored under)
+		public bool SupportRoles { get; set; }
 
 		public ServerAuthenticateResult(bool authRequired, IEnumerable<int> items, bool isOffline)
 		{

@@ -283,6 +283,8 @@ namespace DataLoader
 		NoConnect = 100,
 		// the online device provider's name for no error
 		Success = NoError,
+		// the server could not be reached: the online provider falls back to the devices it stored for offline use
+		ServerBehind = NoConnect,
 	}
 
 	/// <summary>

@@ -25,7 +25,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			var dataLoader = ((GarraTix.UI.IZennoDor)ModuleShell).ProxyProvider.AttachProxy(
 				DataLoaderFactory.Create(RangeClamp.mqg(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.OnlineDeviceProvider);
 			if (dataLoader != null)
-				dataLoader.PhotoMakeAsync(deviceID.Value, CameraNum, CameraType);
+				dataLoader.PhotoMakeAsync(deviceID.Value, CameraNum, (ServerProtocol.CameraType)CameraType);
 		}
 
 		public void SetRouteStatus(GarraTix.UI.IZennoDor shellProvider, Guid deviceGuid, int Status)
@@ -88,7 +88,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 						return null;
 					}
 				});
-				taskLoadConfiguration = Task.Factory.StartNew(() => dataLoader.GetUserAttributes(
+				taskLoadConfiguration = Task.Factory.StartNew(() => dataLoader.GetAttrValues(login,
 					new[] { "SettingsStorageLocation" }));
 				Task.WaitAll(taskGetDeviceListing, taskLoadConfiguration);
 				if (error != null)

@@ -28,7 +28,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                 Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers{0}loaders.count:{1}", _, ServerLoaders.Count);
 
             if (ServerLoaders.Any())
-                ClearLoaders(true);
+                StopAllLoaders(true);
 
             DeviceFieldSet c = new()
             {
@@ -114,7 +114,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                             ServerLoaders.Add(new OnlineDeviceLoader(serverName, Shell, ip, sDevices, c, syncRes.AuthResult?.IsOffline == true, deviceSettings,
                                 otherServers.ToArray()));
 
-                            ip.ServerDevicesAllowAllNames(sDevices.GroupBy(d => d.Id).ToDictionary(g => g.Key, g => g.ToArray()));
+                            ip.ServerDevicesAllowAllNames(sDevices.GroupBy(d => d.Serial).ToDictionary(g => g.Key, g => g.ToArray()));
                         }
                         else
                             myModuleControl.ServerDelete(serverName);
@@ -127,13 +127,13 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                             var keys = HostFlags.Keys.ToArray();
                             HostFlags.Clear();
 
-                            foreach (var vv in keys.Union(server.Value.Select(dn => dn.id)).GroupBy(o => o).ToDictionary(o => o, o => o.Count() > 1))
+                            foreach (var vv in keys.Union(server.Value.Select(dn => dn.Serial)).GroupBy(o => o).ToDictionary(o => o, o => o.Count() > 1))
                                 HostFlags.Add(vv.Key.Key, vv.Value);
                         }
                     }
-                    else if (key is GarraTix.ServerVersion.Online or GarraTix.ServerVersion.Archive or GarraTix.ServerVersion.Export)
+                    else if (key == GarraTix.ServerVersion.Online)
                     {
-                        var serverRes = CreateAccess(key.To(), myModuleControl, server.Key, viewSettings, string.Empty);
+                        var serverRes = CreateAccess(RangeClamp.mqg(key), myModuleControl, server.Key, viewSettings, string.Empty);
 
                         if (serverRes.Result is null)
                             serverRes.Result = new HashSet<int>();
@@ -146,12 +146,12 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                         var psw = psw1;
 
                         var proxy = Shell.ProxyProvider.AttachProxy(
-                            DataLoaderFactory.Create(key.To(), server.Key.hostName, server.Key.port, psw, serverRes.UserPsw ?? serverRes.ExpertUserPsw, false), ProxyTarget.Server);
+                            DataLoaderFactory.Create(RangeClamp.mqg(key), server.Key.hostName, server.Key.port, psw, serverRes.UserPsw ?? serverRes.ExpertUserPsw, false), ProxyTarget.Server);
 
                         var fullServerName = server.Key?.ToString() + NETPATHSEPARATOR + psw + NETPATHSEPARATOR;
 
                         var tt = server.Key.Secondary.Select(p => new Tuple<IDataLoader, ServerDeviceItem[]>(
-                                DataLoaderFactory.Create(key.To(), p.hostName, p.port, psw, serverRes.UserPsw),
+                                DataLoaderFactory.Create(RangeClamp.mqg(key), p.hostName, p.port, psw, serverRes.UserPsw),
                                 sNodes.ServerItems.GetValueOrDefault(new HostEndPoint(p.hostName, p.port)))).Where(t => t.Item2 is not null).ToList();
 
                         var otherServers = new List<IDataLoader>();
@@ -162,9 +162,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
                         otherServers.Insert(0, proxy);
 
-                        var sDevices = server.Value.Where(d => !d.CanDelete).Select(
-                            d => new ServerDeviceItem(d.name, d.id, d.addr, d.type, d.ex, false, server.Key, this,
-                            d.Other)).ToArray();
+                        var sDevices = server.Value;
 
                         sDevices = sDevices.Union(other.ToArray()).ToArray();
 
@@ -175,7 +173,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                             ServerLoaders.Add(new OnlineDeviceLoader(fullServerName, Shell, ip, sDevices, c, serverRes.AuthResult?.IsOffline == true, deviceSettings,
                                 otherServers.ToArray()));
 
-                            ip.ServerDevicesAllowAllNames(sDevices.GroupBy(d => d.Id).ToDictionary(g => g.Key, g => g.ToArray()));
+                            ip.ServerDevicesAllowAllNames(sDevices.GroupBy(d => d.Serial).ToDictionary(g => g.Key, g => g.ToArray()));
                         }
                         else
                             myModuleControl.ServerDelete(fullServerName);
@@ -197,15 +195,14 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                 var userDataFolder = Shell.UserDataFolder;
 
                 //new server group Local
-                foreach (var df in sNodes.DataFolderItems)
+                foreach (var df in sNodes.AddressItems)
                 {
                     Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers CreateNodes{0} dir: {1}, count: {2}", _, df.Key, df.Value.Length);
 
                     var nbk = myModuleControl[df.Key];
 
                     ServerLoaders.Add(
-                        new OnlineServerLoader(df.Key, Shell.GetAbsoluteFileName(userDataFolder, df.Key, true), Shell, nbk, df.Value.Select(d =>
-                            new ServerDeviceItem(d.name, d.id, null, d.type, d.ex, d.inTime, d.addr, d.Other)).ToArray(), c,
+                        new OnlineServerLoader(df.Key, Shell.GetAbsoluteFileName(userDataFolder, df.Key, true), Shell, nbk, df.Value, c,
                             false, deviceSettings));
 
                     lock (HostFlags)
@@ -213,7 +210,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                         var keys = HostFlags.Keys.ToArray();
                         HostFlags.Clear();
 
-                        foreach (var vv in keys.Union(df.Value.Select(dn => dn.id)).GroupBy(o => o).ToDictionary(o => o, o => o.Count() > 1))
+                        foreach (var vv in keys.Union(df.Value.Select(dn => dn.Serial)).GroupBy(o => o).ToDictionary(o => o, o => o.Count() > 1))
                             HostFlags.Add(vv.Key.Key, vv.Value);
                     }
                 }
@@ -231,7 +228,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
                 Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers loaders started{0}", _);
 
-                Shell.InvokeMethod(new Action(OnServersLoaded));
+                Shell.InvokeMethod(new Action(InvalidateSources));
 
                 Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers end{0}", _);
             }

@@ -23,7 +23,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			IDeviceAccessInfo muv;
 			try
 			{
-				Dictionary<HostEndPoint, HashSet<int>> mux = AuthResults.ToDictionary((KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Key, (KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Value.accessibleDevices);
+				Dictionary<HostEndPoint, HashSet<int>> mux = AuthResults.ToDictionary((KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Key, (KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Value.Items);
 				HashSet<int> muy = new HashSet<int>((from _muz in mux
 													 from muz in _muz.Value
 													 select muz).Distinct());
@@ -32,7 +32,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 				{
 					mux.Add(new HostEndPoint("auxiliary_device", 0, GarraTix.ServerVersion.Version_1), extraDevices);
 				}
-				var mvd = AuthResults.Where((KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Value.accessibleDevices.Count > 0).ToDictionary((KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Key, (KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Value.accessibleDevices.Count);
+				var mvd = AuthResults.Where((KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Value.Items.Count > 0).ToDictionary((KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Key, (KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Value.Items.Count);
 				muv = new ServerDeviceAccessInfo(mux, mvd, AccessInfo);
 			}
 			catch (Exception mep)
@@ -79,11 +79,11 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			{
 				mvf.ConnectionTimeout = 3000;
 				IEnumerable<ResponseDataHeader> datasHeaders =
-					mvf.GetDataHeader(n.GroupBy(device => device.deviceID)
+					mvf.GetDataHeader(n.GroupBy(device => device.Serial)
 						.Select(x => x.First())
 						.Select(device =>
-							new RequestData(null, device.deviceID, "IsAllowed", device.deviceType, device.modificationInd, uint.MaxValue))).Where(muy => muy.ErrorCode == 0);
-				var mvh = new HashSet<int>(datasHeaders.Select(muy => muy.deviceID));
+							mvf.CreateRequest(device.Serial, device.Password ?? "", "", 0, null))).Where(muy => muy.IsSuccess);
+				var mvh = new HashSet<int>(datasHeaders.Select(muy => muy.ID));
 				File.WriteAllBytes(OtherExtenders.getOfflineStoreFileName(f, GlobalSettings.userDataFolder, AppBootstrap.AppSettings.CurrentScheme.GUID, str_Name), new DeviceListEncryptor().OfflineEncrypt(new OfflineData(str_Name, str_Name, mvh)
 				{
 					roleName = "",

@@ -10,6 +10,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 {
     public partial class OnlineDeviceProvider : ZennoDor.Modules.OnlineDeviceProvider.OnlineDeviceProvider
     {
+#if ONLINE_PROVIDER_OTHER_LOGON // the closures of another version of the servers' log-on (its DataLoader/Error/Owner fields and
+        // muw/muy in no file); LoadServersFromNodes logs on through CreateAccess and SyncServerDevices
         private sealed partial class DeviceLoadContext
         {
             internal GetDeviceListResult TryGetDeviceList()
@@ -46,6 +48,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             }
         }
 
+#endif
         private sealed class ProviderContext
         {
             public ModIndSettings DeviceSettings;
@@ -54,6 +57,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             public OnlineDeviceProvider Provider;
         }
 
+#if ONLINE_PROVIDER_OTHER_LOGON
         private sealed class EndPointDevicesContext
         {
             public KeyValuePair<HostEndPoint, ServerDeviceItem[]> EndPointDevices;
@@ -90,6 +94,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             }
         }
 
+#endif
         private sealed class DeviceSourceContext
         {
             public HashSet<int> ExcludedSerials;

@@ -296,7 +296,7 @@ public partial class OnlineDeviceProvider : ZennoDor.Modules.OnlineDeviceProvide
 	{
 		if (ClearCanceledHostsList())
 		{
-			muw();
+			ReloadElementNodes();
 		}
 		ModuleControl[] panels = shellProvider.GetMyPanels();
 		DataRequester dataRequester;

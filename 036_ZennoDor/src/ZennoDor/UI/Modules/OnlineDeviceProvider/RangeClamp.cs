@@ -17,6 +17,11 @@ internal static class RangeClamp
     internal static int mqg(int value, int? min, int? max)
         => min.HasValue && value < min.Value ? min.Value : max.HasValue && value > max.Value ? max.Value : value;
 
+    /// <summary>A server setting's kind as the loader factory takes it: the old server (device passwords) speaks version 3,
+    /// the new one (user sign-in) version 4.</summary>
+    internal static DataLoader.ServerVersion mqg(GarraTix.ServerVersion version)
+        => version == GarraTix.ServerVersion.New ? DataLoader.ServerVersion.New : DataLoader.ServerVersion.Old;
+
     /// <param name="device">The device (its serial number and password; the request's tag).</param>
     /// <param name="loader">The server's loader that makes the request.</param>
     /// <param name="dataFolder">The program's data folder.</param>
