@@ -20,7 +20,9 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                 DefaultSettings = new IAutoGRAPHSettings[] { new DataSortSettings(), new DataSourceSettings() },
                 DefaultViewSettings = new IAutoGRAPHSettings[] { new DevIndSettings() }
             };
-            GSFN_IntermediateItem[] groups = items.Where(i => i.Type == GroupNodeType.Group)
+            // the groups at every level of the tree given (its roots, or all its nodes), each once
+            GSFN_IntermediateItem[] groups = items.SelectMany(i => i.ToList()).Distinct()
+                .Where(i => i.Type == GroupNodeType.Group)
                 .Select(factory.CreateItemWithChildren).Where(i => i.settingsSource != null).ToArray();
             Dictionary<HostEndPoint, ServerDeviceItem[]> servers = groups
                 .Where(i => i.settingsSource.dataSource == DataSource.Server && i.settingsSource.remotePoints?.Any() == true)
