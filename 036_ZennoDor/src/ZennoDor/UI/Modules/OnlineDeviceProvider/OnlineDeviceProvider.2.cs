@@ -62,7 +62,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			Task<Dictionary<string, UserAttributeValue>> taskLoadConfiguration = null;
 			try
 			{
-				if (version == DataLoader.ServerVersion.New)
+				if (version == DataLoader.ServerVersion.SC)
 				{
 					ServerErrorCode result = (ServerErrorCode)AccessInfo.Authenticate(point.hostName, point.port, login, password);
 					return result == ServerErrorCode.Success
