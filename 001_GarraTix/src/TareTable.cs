@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 
@@ -25,6 +26,17 @@ namespace GarraTix
 		public bool dependsOnSupply { get; set; }
 
 		public ApproximationType approximation { get; set; }
+
+		/// <summary>A copy of the table with copies of its points.</summary>
+		public TareTable Clone()
+		{
+			return new TareTable
+			{
+				items = new SortedSet<TareTableItem>(items.Select(i => new TareTableItem { inputVal = i.inputVal, outputVal = i.outputVal, supplyVal = i.supplyVal })),
+				dependsOnSupply = dependsOnSupply,
+				approximation = approximation,
+			};
+		}
 	}
 
 	/// <summary>A point of a calibration table: the reading, the value it stands for, and the supply voltage.</summary>

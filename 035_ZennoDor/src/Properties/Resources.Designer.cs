@@ -220,6 +220,19 @@ namespace ZennoDor.Properties {
             }
         }
 
+        // the properties registry table form's file dialog filters (036; blank placeholders)
+        public static string ImageFileFilter {
+            get {
+                return ResourceManager.GetString("ImageFileFilter", resourceCulture);
+            }
+        }
+
+        public static string AllFilesFileFilter {
+            get {
+                return ResourceManager.GetString("AllFilesFileFilter", resourceCulture);
+            }
+        }
+
         public static string TimeLimitedEnd {
             get {
                 return ResourceManager.GetString("TimeLimitedEnd", resourceCulture);

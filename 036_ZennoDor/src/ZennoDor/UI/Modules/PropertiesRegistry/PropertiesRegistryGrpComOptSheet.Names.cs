@@ -28,3 +28,26 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
         }
     }
 }
+
+namespace ZennoDor.UI.Modules.PropertiesRegistry
+{
+    public partial class PropertiesRegistryGrpComOptSheet
+    {
+        /// <summary>Finds the directory an inherited entry is in (the inherited tree's entry with its parent's id).</summary>
+        private sealed class InheritedDirectoryMatcher
+        {
+            public InheritedRegistryProperty ParentEntry;
+
+            public bool IsParentDirectory(InheritedRegistryProperty entry) => entry.IsDirectory && entry.ID == ParentEntry.ParentID;
+        }
+
+        /// <summary>Finds the sheet's own directory of a name (the case aside).</summary>
+        private sealed class DirectoryNameMatcher
+        {
+            public string DirectoryName;
+
+            public bool IsNamedDirectory(RegistryProperty property) =>
+                property.IsDirectory && string.Equals(property.name, DirectoryName, StringComparison.OrdinalIgnoreCase);
+        }
+    }
+}
