@@ -13,7 +13,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
 
     private void OnRowEnabled(object e, global::ZennoDor.UI.Controls.RowEnabledEventArgs f)
     {
-        var flag = (global::GarraTix.DeviceProperty)gridView.GetRow(f.RowHandle);
+        var flag = (DeviceProperty)gridView.GetRow(f.RowHandle);
         if (flag != null)
         {
             f.Enabled = GetPropertyAvailability(flag) >= global::GarraTix.PropertyAvailability.Full;
@@ -46,7 +46,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
         {
             if (gridView.ActiveEditor.EditValue == null)
             {
-                var globalDateTimes = gridView.GetFocusedRow() as global::TableDeviceProperty;
+                var globalDateTimes = gridView.GetFocusedRow() as TableDeviceProperty;
                 if (globalDateTimes != null && globalDateTimes.DateFrom.HasValue)
                 {
                     var value = globalDateTimes.DateFrom.Value;
@@ -84,7 +84,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
                     return;
                 }
 
-                var obj = (global::TableDeviceProperty)gridView.GetRow(globalHitInfo2.RowHandle);
+                var obj = (TableDeviceProperty)gridView.GetRow(globalHitInfo2.RowHandle);
                 if (obj == null || obj.Type != global::GarraTix.PropType.Blob || !(obj.Value is global::GarraTix.RegistryPropertyBinaryData))
                 {
                     return;
@@ -107,7 +107,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
                 return;
             }
 
-            var globalRecord = (global::ZennoDor.UI.Modules.PropertiesRegistry.TreeDeviceProperty)treeList.GetDataRecordByNode(globalHitInfo.Node);
+            var globalRecord = (global::TreeDeviceProperty)treeList.GetDataRecordByNode(globalHitInfo.Node);
             if (globalRecord == null || globalRecord.Type != global::GarraTix.PropType.Blob || !(globalRecord.Value is global::GarraTix.RegistryPropertyBinaryData))
             {
                 return;
