@@ -95,24 +95,31 @@ namespace DevExpress.XtraBars
 		public void AddRange(LinkPersistInfo[] links)
 		{
 			foreach (var link in links)
+			{
 				Items.Add(link);
+				link.Item.Links.Add(link);
+			}
 			changed?.Invoke();
 		}
 
 		protected override void InsertItem(int index, LinkPersistInfo item)
 		{
 			base.InsertItem(index, item);
+			item.Item.Links.Add(item);
 			changed?.Invoke();
 		}
 
 		protected override void RemoveItem(int index)
 		{
+			this[index].Item.Links.Remove(this[index]);
 			base.RemoveItem(index);
 			changed?.Invoke();
 		}
 
 		protected override void ClearItems()
 		{
+			foreach (var link in this)
+				link.Item.Links.Remove(link);
 			base.ClearItems();
 			changed?.Invoke();
 		}

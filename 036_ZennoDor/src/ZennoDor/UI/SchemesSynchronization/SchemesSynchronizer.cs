@@ -40,11 +40,15 @@ namespace ZennoDor.UI.SchemesSynchronization
 
 		private readonly GlobalSettings settings;
 
-		internal static readonly Guid SettingsSectionGuid = Guid.Parse(global::ResourceStrings.DecryptString("", 59898));
+		// The sections' ids are hidden strings: a text that is no id (the string reader's placeholder) gives an id made
+		// from it (its MD5), so the three stay apart and the same from run to run.
+		private static Guid ParseSectionGuid(string text) =>
+			Guid.TryParse(text, out Guid id) ? id : new Guid(System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text)));
+		internal static readonly Guid SettingsSectionGuid = ParseSectionGuid(global::ResourceStrings.DecryptString("", 59898));
 
-		internal static readonly Guid ItemsSectionGuid = Guid.Parse(global::ResourceStrings.DecryptString("", 62957));
+		internal static readonly Guid ItemsSectionGuid = ParseSectionGuid(global::ResourceStrings.DecryptString("", 62957));
 
-		internal static readonly Guid HeaderSectionGuid = Guid.Parse(global::ResourceStrings.DecryptString("", 58312));
+		internal static readonly Guid HeaderSectionGuid = ParseSectionGuid(global::ResourceStrings.DecryptString("", 58312));
 
 		public static string str_AddScheme = global::ResourceStrings.DecryptString("", 63066);
 
