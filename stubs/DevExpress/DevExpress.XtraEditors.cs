@@ -1264,10 +1264,11 @@ namespace DevExpress.XtraEditors
 
 		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)RepositoryProperties;
 
+		/// <summary>An index outside the list selects nothing (as the editor does), where WinForms would throw.</summary>
 		public int SelectedIndex
 		{
 			get => box.SelectedIndex;
-			set => box.SelectedIndex = value;
+			set => box.SelectedIndex = value >= 0 && value < box.Items.Count ? value : -1;
 		}
 
 		public override object EditValue
