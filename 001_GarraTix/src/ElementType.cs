@@ -191,6 +191,8 @@ namespace GarraTix
 		Application = Module,
 		// the data viewer's own module settings (its common settings read with an empty guid)
 		MySelf = Module,
+		// the tracker (device) whose properties the tech control's panel clears
+		Tracker = Device,
 		// the names 035's device data handler, exporters and validators use
 		AGDevice = Device,
 		DevicePar = Device,
@@ -301,6 +303,10 @@ namespace GarraTix
 		Null = None,
 		ET_UNKNOWN = Undefined,
 		GeoObject = GeoFence,
+		// the online device provider's names: its module's common settings (the server list's view), a device's own
+		// source settings (037's twin reads them at Module and Device)
+		Server = Module,
+		OverarchingContainerElement = Device,
 		// as 036's element selectors and device data handler name them
 		DeviceInstance = Device, impl = Implement, element = Element, etDevice = Device, Aplication = Application, ModuleByElement = Module,
 		Units = Unit, Data = DataSource, Settings = Options, Table = TextTable, Subject = Implement, Navigation = Map, ETypeElement = Element,
