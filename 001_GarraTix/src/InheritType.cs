@@ -68,6 +68,9 @@ namespace GarraTix
 		// the parent's settings, as the stages viewer's column presets name them
 		PARENT = Parent,
 		FromParent = Parent,
+		// the properties registry's readings: its user settings down the tree, its table form's own settings
+		Down = DownAll,
+		Single = Individual,
 		// the online device provider's names: the module's settings as given (none), a device's settings from its groups
 		// up (037's twin reads them with None and Inherit)
 		Default = None,

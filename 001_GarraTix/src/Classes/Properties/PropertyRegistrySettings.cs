@@ -51,5 +51,12 @@ namespace GarraTix.Classes.Properties
 
 		/// <summary>The description's text for the locale (the property's name when it has none).</summary>
 		public string GetCaption(string locale) => Description == null ? PropertyName : Description.get(PropertyName, locale);
+
+		/// <summary>The description's text for the locale, or the property's name where it has none (the registry's menus).</summary>
+		public string GetCaptionOrPropertName(string locale)
+		{
+			string caption = GetCaption(locale);
+			return string.IsNullOrEmpty(caption) ? PropertyName : caption;
+		}
 	}
 }

@@ -25,7 +25,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			var dataLoader = ((GarraTix.UI.IZennoDor)ModuleShell).ProxyProvider.AttachProxy(
 				DataLoaderFactory.Create(RangeClamp.mqg(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.OnlineDeviceProvider);
 			if (dataLoader != null)
-				dataLoader.PhotoMakeAsync(deviceID.Value, CameraNum, CameraType);
+				dataLoader.PhotoMakeAsync(deviceID.Value, CameraNum, (ServerProtocol.CameraType)CameraType);
 		}
 
 		public void SetRouteStatus(GarraTix.UI.IZennoDor shellProvider, Guid deviceGuid, int Status)
@@ -62,7 +62,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			Task<Dictionary<string, UserAttributeValue>> taskLoadConfiguration = null;
 			try
 			{
-				if (version == DataLoader.ServerVersion.New)
+				if (version == DataLoader.ServerVersion.SC)
 				{
 					ServerErrorCode result = (ServerErrorCode)AccessInfo.Authenticate(point.hostName, point.port, login, password);
 					return result == ServerErrorCode.Success
@@ -88,7 +88,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 						return null;
 					}
 				});
-				taskLoadConfiguration = Task.Factory.StartNew(() => dataLoader.GetUserAttributes(
+				taskLoadConfiguration = Task.Factory.StartNew(() => dataLoader.GetAttrValues(login,
 					new[] { "SettingsStorageLocation" }));
 				Task.WaitAll(taskGetDeviceListing, taskLoadConfiguration);
 				if (error != null)
