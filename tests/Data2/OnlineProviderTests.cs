@@ -39,6 +39,8 @@ namespace Tests.Data2
 
             public PDeviceItem this[int serial] => items[serial];
             public int Progress { get; set; }
+            public string Host { get; set; }
+            public bool ShowCaption { get; set; }
             public LoaderState State
             {
                 get => state;
