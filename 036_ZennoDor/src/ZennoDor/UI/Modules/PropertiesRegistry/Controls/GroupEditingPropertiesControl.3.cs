@@ -72,7 +72,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             {
                 return;
             }
-            SecurityLevel securityLevel = GetSecurityLevel(node.GUID);
+            SecurityLevel securityLevel = CheckNodeEditable(node.GUID);
 
             // Only elements at the add level or above may be picked. Lower levels are shown
             // disabled.
@@ -90,7 +90,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             {
                 return;
             }
-            SecurityLevel securityLevel = GetSecurityLevel(node.GUID);
+            SecurityLevel securityLevel = CheckNodeEditable(node.GUID);
 
             // Focus is refused below the add level, so the user cannot start editing such an
             // element.

@@ -32,7 +32,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 
   private void OnFocusedNodeChanged(object sender, EventArgs e)
   {
-    if ((int) this.mke(this.treeList.FocusedNode) < 2)
+    if ((int) this.CheckNodeEditable(this.treeList.FocusedNode) < 2)
       return;
     this.ProcessFocusedProperty();
   }

@@ -144,7 +144,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 			this.treeList.Size = new System.Drawing.Size(834, 383);
 			this.treeList.TabIndex = 0;
 			this.treeList.ToolTipController = this.toolTipController;
-			this.treeList.CheckNodeEnabled += new EventHandler<ZennoDor.UI.Controls.NodeEnabledEventArgs>(this.OnCheckNodeEnabled);
+			this.treeList.CheckNodeEnabled += new EventHandler<ZennoDor.UI.Controls.NodeEnabledEventArgs>(this.TreeNavNodeEnabled);
 			this.treeList.FilterNode += new DevExpress.XtraTreeList.FilterNodeEventHandler(this.OnFilterNode);
 			this.treeList.CustomNodeCellEdit += new DevExpress.XtraTreeList.GetCustomNodeCellEditEventHandler(this.TreeCustomNodeCellEdit);
 			this.treeList.NodeCellStyle += new DevExpress.XtraTreeList.GetCustomNodeCellStyleEventHandler(this.OnCustomNodeCellStyle);
@@ -469,11 +469,11 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 			this.gridView.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(this.GridCustomRowCellEdit);
 			this.gridView.ShownEditor += new EventHandler(this.OnGridFocusedViewChanged);
 			this.gridView.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.OnCellValueChanged2);
-			this.gridView.InvalidRowException += new DevExpress.XtraGrid.Views.Base.InvalidRowExceptionEventHandler(this.OnInvalidRowException);
-			this.gridView.ValidateRow += new DevExpress.XtraGrid.Views.Base.ValidateRowEventHandler(this.OnValidateRow);
+			this.gridView.InvalidRowException += new DevExpress.XtraGrid.Views.Base.InvalidRowExceptionEventHandler(this.TableViewInvalidRowException);
+			this.gridView.ValidateRow += new DevExpress.XtraGrid.Views.Base.ValidateRowEventHandler(this.TableViewRowValidating);
 			this.gridView.CustomColumnDisplayText += new DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventHandler(this.OnGridColumnDisplayText);
-			this.gridView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnGridKeyDown);
-			this.gridView.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(this.OnValidatingEditor);
+			this.gridView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TableViewKeyDown);
+			this.gridView.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(this.TableViewValidatingEditor);
 			this.gridNameColumn.Caption = "SNO";
 			this.gridNameColumn.FieldName="SNO";
 			this.gridNameColumn.MinWidth=100;

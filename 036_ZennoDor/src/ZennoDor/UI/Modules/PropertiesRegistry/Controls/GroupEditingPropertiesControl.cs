@@ -175,7 +175,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
         {
             List<InstalledModule> installedModules = global::AppBootstrap.AppSettings
                     .GetModulesIncludesAutoAdded()
-                    .Where(x => x.GetType() == typeof(PropertiesRegistryModule))
+                    .Where(x => x.Module is global::ZennoDor.UI.Modules.PropertiesRegistry.PropertiesRegistry)
                     .ToList();
 
             DefaultTime = ((ModComSettings)installedModules[0].CommonSettings[0]).defaultTimeStartProp;
@@ -224,7 +224,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
         else if (propertyTabs.SelectedTabPage == advancedTabPage)
         {
             gridView.PostEditor();
-            ApplyTableChanges();
+            SetPropsTable();
         }
     }
     #endregion
@@ -300,7 +300,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
         if (modules == null)
         {
             InstalledModule[] allModules = global::AppBootstrap.AppSettings.installedModules
-                .Where(module => module.GetType() == typeof(PropertiesRegistryModule))
+                .Where(module => module.Module is global::ZennoDor.UI.Modules.PropertiesRegistry.PropertiesRegistry)
                 .Cast<InstalledModule>()
                 .ToArray();
             
