@@ -185,18 +185,18 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 	{
 		if (base.DesignMode)
 			return;
-		((EditorContainer) treeList).ExternalRepository = (PersistentRepository) new RegistryValuePersistentRepository(shell, ((EditorContainer) treeList).LookAndFeel, propTypes.ToArray(), true, new Action<object, ButtonPressedEventArgs>(TreeButtonPressed), true, true, true);
-		((EditorContainer) propertiesGrid).ExternalRepository = (PersistentRepository) new RegistryValuePersistentRepository(shell, ((EditorContainer) treeList).LookAndFeel, propTypes.ToArray(), true, new Action<object, ButtonPressedEventArgs>(GridButtonPressed), false, true, true);
+		treeList.ExternalRepository = (PersistentRepository) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, propTypes.ToArray(), true, new Action<object, ButtonPressedEventArgs>(TreeButtonPressed), true, true, true);
+		propertiesGrid.ExternalRepository = (PersistentRepository) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, propTypes.ToArray(), true, new Action<object, ButtonPressedEventArgs>(GridButtonPressed), false, true, true);
 		gridNameColumn.ColumnEdit = CreateEditorRepositoryItem();
 		gridNameColumn.ColumnEdit.EditValueChanged += new EventHandler(OnLookupEditValueChanged);
-		RepositoryItemImageComboBox repositoryItemImageCombo = ((EditorsRepositoryBase) ((EditorContainer) treeList).ExternalRepository).Items[RepositoryItemName.Combo.ToString()] as RepositoryItemImageComboBox;
+		RepositoryItemImageComboBox repositoryItemImageCombo = ((EditorsRepositoryBase) treeList.ExternalRepository).Items[RepositoryItemName.Combo.ToString()] as RepositoryItemImageComboBox;
 		if (repositoryItemImageCombo == null)
 			return;
 		repositoryItemImageCombo.GlyphAlignment = HorzAlignment.Center;
 		nameColumn2.ColumnEdit = repositoryItemImageCombo;
 		gridEnabledColumn.ColumnEdit = repositoryItemImageCombo;
-		UpdateHighlightColor(((EditorContainer) treeList).LookAndFeel);
-		((EditorContainer) treeList).LookAndFeel.StyleChanged += new EventHandler(OnLookAndFeelChanged);
+		UpdateHighlightColor(treeList.LookAndFeel);
+		treeList.LookAndFeel.StyleChanged += new EventHandler(OnLookAndFeelChanged);
 		ActiveControl = treeList;
 		treeList.RefreshDataSource();
 		((GridView) gridView).RefreshData();
@@ -230,29 +230,29 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 		switch (elementType)
 		{
 			case ElementType.MonitoringObject:
-				RegistryValuePersistentRepository monObjectsRepository = new RegistryValuePersistentRepository(shell, ((EditorContainer) treeList).LookAndFeel, new PropType[1]
+				RegistryValuePersistentRepository monObjectsRepository = new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroup
 				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true);
 				monObjectsRepository.CheckNodeEnabled += new EventHandler<NodeEnabledEventArgs>(TreeNodeEnabled);
 				return ((EditorsRepositoryBase) monObjectsRepository).Items[RepositoryItemName.GroupMonObjects.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.GeoFence:
-				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, ((EditorContainer) treeList).LookAndFeel, new PropType[1]
+				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupGeofence
 				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.GroupGeofence.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.Driver:
-				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, ((EditorContainer) treeList).LookAndFeel, new PropType[1]
+				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupDriver
 				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.GroupDriver.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.Implement:
-				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, ((EditorContainer) treeList).LookAndFeel, new PropType[1]
+				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupImplement
 				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.GroupImplement.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.Task:
-				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, ((EditorContainer) treeList).LookAndFeel, new PropType[1]
+				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupTask
 				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.GroupTask.ToString()] as RepositoryItemTreeListLookUpEdit;
