@@ -1,4 +1,5 @@
 using GarraTix;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix.UI;
 using DevExpress.XtraBars;

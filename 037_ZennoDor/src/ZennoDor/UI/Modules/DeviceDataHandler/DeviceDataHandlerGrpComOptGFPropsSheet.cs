@@ -1,6 +1,8 @@
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
 	using GarraTix;
+	using IDeviceDataHandler = GarraTix.UI.IDeviceDataHandler;
+	using IZennoDor = GarraTix.UI.IZennoDor;
 	using GarraTix.UI;
 	using ZennoDor.Extenders;
 	using ZennoDor.Modules.DeviceDataHandler;

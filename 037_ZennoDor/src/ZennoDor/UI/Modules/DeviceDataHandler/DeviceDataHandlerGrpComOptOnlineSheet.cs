@@ -1,4 +1,5 @@
 using System;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

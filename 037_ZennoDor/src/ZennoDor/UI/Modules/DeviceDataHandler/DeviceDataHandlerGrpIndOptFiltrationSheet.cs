@@ -1,4 +1,6 @@
 using GarraTix.UI;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
+using ModuleControl = GarraTix.ModuleControl;
 using ZennoDor.Modules.DeviceDataHandler;
 using System;
 

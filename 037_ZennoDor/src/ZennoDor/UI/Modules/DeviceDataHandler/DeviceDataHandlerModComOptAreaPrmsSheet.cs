@@ -1,4 +1,5 @@
 using ZennoDor.UI.Classes;
+using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix;
 using GarraTix.UI;
