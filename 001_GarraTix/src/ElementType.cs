@@ -317,5 +317,7 @@ namespace GarraTix
 		TasksElements = Task, AVSTasksElements = Task, AvsElements = Device, AVSPoints = Points, DRIVER = Driver,
 		// kinds the selectors' switches tell apart from a device and a driver: a test method, a chain and an autosampler; a trailer and a passenger
 		TestMethod = 2000, Chain, AUTOSAMPLER, TRAILER, PASSENGER,
+		// the shared (route) images the device data handler asks for
+		RouteGroup = Route,
 	}
 }

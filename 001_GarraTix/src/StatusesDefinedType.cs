@@ -227,5 +227,7 @@ namespace GarraTix
 		Tf = GFStates,
 		Common = GFStates,
 		MOBILE = Mobile,
+		// the statuses whose images the device data handler takes from the device, geofence, implement and task images
+		SA2301_1 = Device, SA2301_2 = GeoFence, TriangleFlags = Implement, AnxietyIndicator = Task,
 	}
 }

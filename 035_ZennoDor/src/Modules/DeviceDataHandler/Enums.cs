@@ -141,7 +141,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     BMP = 1,
     GIF = 2,
-    PNG = 3
+    PNG = 3,
+    // as the device data handler names them
+    Bmp = BMP,
+    Gif = GIF,
+    Png = PNG
   }
 
   public enum InitialValType

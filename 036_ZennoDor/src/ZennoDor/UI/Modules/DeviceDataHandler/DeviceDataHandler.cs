@@ -380,7 +380,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                                 new DeviceDataHandlerGrpComOptOnlineSheet(),
                                 new RoutesListControl() { Shell = baseShellProvider },
                                 new DeviceDataHandlerGrpComOptCorrByPrmsSheet(),
-                                new TaskEditor() { AppShell = baseShellProvider },
+                                new TaskEditor() { ZennoDor = baseShellProvider },
                                 new DeviceDataHandlerGrpComOptStagesCaptionSheet()
                             };
 
@@ -388,7 +388,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                             return new GarraTix.ModuleControl[]
                             {
                                 new DeviceDataHandlerGrpComOptGFFixingSheet(),
-                                new DeviceDataHandlerGrpComOptGFPropsSheet() { gfTypeDescriptions = ((ModComSettings)((IAutoGRAPHSettings[])modComSettingsObject)[0]).types },
+                                new DeviceDataHandlerGrpComOptGFPropsSheet() { GfTypeDescriptions = ((ModComSettings)((IAutoGRAPHSettings[])modComSettingsObject)[0]).types },
                                 new DeviceDataHandlerGrpComOptGFControlSheet(),
                                 new DeviceDataHandlerGrpComOptGFStyleSheet()
                             };
