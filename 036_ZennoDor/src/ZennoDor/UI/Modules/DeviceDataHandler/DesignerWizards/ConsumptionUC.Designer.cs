@@ -41,15 +41,15 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
 		private void ConsumptionUC_Load(object sender, EventArgs e)
 		{
-			this.icSensorSelector.DataSource = Extenders.GetCountersDS(this.paramsList, (GarraTix.IZennoDor)this.baseShellProvider, this.countersFilter);
+			this.icSensorSelector.DataSource = Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid);
 			base.OnSelectBaseParam += new OnSelectBaseParamDelegate(this.ShowHideControls);
 		}
 
 		private void ShowHideControls()
 		{
-			if (this.currParam != null)
+			if (this.CurrParam != null)
 			{
-				this.panelMain.Visible = (this.currParam.paramType == ParamType.BaseParam);
+				this.panelMain.Visible = (this.CurrParam.paramType == ParamType.BaseParam);
 			}
 		}
 
@@ -59,19 +59,19 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			{
 				Operator = (Operators)this.comboOperators.EditValue
 			};
-			if (this.currParam != null)
+			if (this.CurrParam != null)
 			{
-				consumptionSetting.IsBaseParam = this.currParam.paramType;
+				consumptionSetting.IsBaseParam = this.CurrParam.paramType;
 			}
-			if (this.currParam != null)
+			if (this.CurrParam != null)
 			{
-				if (this.currParam.paramType != ParamType.BaseParam)
+				if (this.CurrParam.paramType != ParamType.BaseParam)
 				{
-					consumptionSetting.ExpressionGuid = this.currParam.ParamGuid;
+					consumptionSetting.ExpressionGuid = this.CurrParam.ParamGuid;
 				}
 				else
 				{
-					consumptionSetting.BaseParamField = this.currParam.ParamField;
+					consumptionSetting.BaseParamField = this.CurrParam.ParamField;
 				}
 			}
 			consumptionSetting.ValueOrReestrParam1 = this.valueOrReestrParam1;
@@ -98,21 +98,21 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			DesignerParamExpression currParam;
 			if (holder.Settings.IsBaseParam != ParamType.BaseParam)
 			{
-				currParam = Enumerable.FirstOrDefault<DesignerParamExpression>(Enumerable.OfType<DesignerParamExpression>(Extenders.GetCountersDS(this.paramsList, (GarraTix.IZennoDor)this.baseShellProvider, this.countersFilter)), holder.MatchesExpressionGuid);
+				currParam = Enumerable.FirstOrDefault<DesignerParamExpression>(Enumerable.OfType<DesignerParamExpression>(Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid)), holder.MatchesExpressionGuid);
 			}
 			else
 			{
-				currParam = Enumerable.FirstOrDefault<DesignerParamExpression>(Enumerable.OfType<DesignerParamExpression>(Extenders.GetCountersDS(this.paramsList, (GarraTix.IZennoDor)this.baseShellProvider, this.countersFilter)), holder.MatchesBaseParamField);
+				currParam = Enumerable.FirstOrDefault<DesignerParamExpression>(Enumerable.OfType<DesignerParamExpression>(Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid)), holder.MatchesBaseParamField);
 			}
 			if (currParam != null)
 			{
-				this.currParam = currParam;
+				this.CurrParam = currParam;
 			}
 			this.valueOrReestrParam1 = holder.Settings.ValueOrReestrParam1;
 			this.valueOrReestrParam2 = holder.Settings.ValueOrReestrParam2;
-			if (this.currParam != null)
+			if (this.CurrParam != null)
 			{
-				this.panelMain.Visible = (this.currParam.paramType == ParamType.BaseParam);
+				this.panelMain.Visible = (this.CurrParam.paramType == ParamType.BaseParam);
 			}
 			this.valueOrReestrPopupContainerEdit1.EditValue = holder.Settings.NumberOfImpulsesPerUnitVoRP;
 			this.valueOrReestrPopupContainerEdit1.Refresh();

@@ -120,7 +120,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                             .FirstOrDefault(a => a.ParamField == settings.BaseParamField);
                         if (dspe != null)
                         {
-                            currParam = dspe;
+                            CurrParam = dspe;
                         }
                     }
 
@@ -134,7 +134,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                             .FirstOrDefault(a => a.ParamField == settings.BaseParamField);
                         if (dspe != null)
                         {
-                            currParam = dspe;
+                            CurrParam = dspe;
                         }
                     }
 
@@ -148,7 +148,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                             .FirstOrDefault(a => a.ParamField == settings.BaseParamField);
                         if (dspe != null)
                         {
-                            currParam = dspe;
+                            CurrParam = dspe;
                         }
                     }
 
@@ -166,7 +166,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
         private void ContainerEditParam_EditValueChanged(object sender, EventArgs e)
         {
-            DesignerParamExpression param = currParam;
+            DesignerParamExpression param = CurrParam;
             var paramField = param == null ? null : ((DesignerParam)param).ParamField;
             if (paramField != null)
             {

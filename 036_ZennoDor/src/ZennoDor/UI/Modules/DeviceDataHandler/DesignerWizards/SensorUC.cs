@@ -41,16 +41,16 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             }
             catch { }
 
-            if (currParam != null)
+            if (CurrParam != null)
             {
-                Res.IsBaseParam = currParam.paramType;
-                switch (currParam.paramType)
+                Res.IsBaseParam = CurrParam.paramType;
+                switch (CurrParam.paramType)
                 {          
                     case ParamType.BaseParam:
-                        Res.BaseParamField = currParam.ParamField;
+                        Res.BaseParamField = CurrParam.ParamField;
                         break;
                     default:
-                        Res.ExpressionGuid = currParam.ParamGuid;
+                        Res.ExpressionGuid = CurrParam.ParamGuid;
                         break;
                 }
             }
@@ -71,10 +71,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             ContainerEditParam.EditValue = settings.Operator;
 
             checkEdit1.EditValue = rSettings.SensorOn;
-            DesignerParamExpression foundParam = rSettings.IsBaseParam == ParamType.BaseParam ? paramsList.GetSensorsDS(baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamField == rSettings.BaseParamField) :
-                                                                       paramsList.GetSensorsDS(baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamGuid == rSettings.ExpressionGuid);
+            DesignerParamExpression foundParam = rSettings.IsBaseParam == ParamType.BaseParam ? ParamsList.GetSensorsDS(baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamField == rSettings.BaseParamField) :
+                                                                       ParamsList.GetSensorsDS(baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamGuid == rSettings.ExpressionGuid);
             if (foundParam != null)
-                     currParam = foundParam;
+                     CurrParam = foundParam;
             ReestrParam1EditText = rSettings.ValueOrReestrParam1;
             ReestrParam2EditText = rSettings.ValueOrReestrParam2;
             ComparedEditText = rSettings.ValueOrReestrParamCompared;

@@ -24,7 +24,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			}
 
 			cbbxOperator.EditValue = settings.Operator;
-			var designerParamExpression = tankSettings.IsBaseParam == ParamType.BaseParam ? Extenders.GetTankDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesBaseParamField) : Extenders.GetTankDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesExpressionGuid);
+			var designerParamExpression = tankSettings.IsBaseParam == ParamType.BaseParam ? Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesBaseParamField) : Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesExpressionGuid);
 			if (designerParamExpression != null)
 			{
 				operatorsConstType = designerParamExpression;
@@ -50,11 +50,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			DesignerParamExpression designerParamExpression2;
 			if (tankSettings.AdditionalLimitsExpRaisingIsBaseParam == ParamType.BaseParam)
 			{
-				designerParamExpression2 = Extenders.GetLevelsFiltrationDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesRaisingBaseParamField);
+				designerParamExpression2 = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesRaisingBaseParamField);
 			}
 			else
 			{
-				designerParamExpression2 = Extenders.GetLevelsFiltrationDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesRaisingExpressionGuid);
+				designerParamExpression2 = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesRaisingExpressionGuid);
 			}
 			if (designerParamExpression2 != null)
 			{
@@ -102,11 +102,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			DesignerParamExpression designerParamExpression3;
 			if (tankSettings.AdditionalLimitsExpLoweringIsBaseParam == ParamType.BaseParam)
 			{
-				designerParamExpression3 = Extenders.GetLevelsFiltrationDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesLoweringBaseParamField);
+				designerParamExpression3 = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesLoweringBaseParamField);
 			}
 			else
 			{
-				designerParamExpression3 = Extenders.GetLevelsFiltrationDS(designerItem, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesLoweringExpressionGuid);
+				designerParamExpression3 = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesLoweringExpressionGuid);
 			}
 			if (designerParamExpression3 != null)
 			{
