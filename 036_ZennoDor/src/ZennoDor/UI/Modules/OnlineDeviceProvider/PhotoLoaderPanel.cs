@@ -16,7 +16,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
     internal IZennoDor ShellInterface { set { mainForm = value; if (photoLoaderUC != null) photoLoaderUC.Shell = mainForm; if (photoLoaderUC_Device != null) photoLoaderUC_Device.Shell = mainForm; } }
 
     private IServerInfo mainServerInfo;
-    internal IServerInfo ServerInfoProvider { set { mainServerInfo = value; if (photoLoaderUC != null) photoLoaderUC.MainServerInfo = mainServerInfo; if (photoLoaderUC_Device != null) photoLoaderUC_Device.MainServerInfo = mainServerInfo; } }
+    internal IServerInfo ServerInfoProvider { set { mainServerInfo = value; if (photoLoaderUC != null) photoLoaderUC.ServerInfo = mainServerInfo; if (photoLoaderUC_Device != null) photoLoaderUC_Device.ServerInfo = mainServerInfo; } }
 
     private bool ServerPanelIsGrouped = false;
     private bool DevicePanelIsGrouped = false;
@@ -32,12 +32,12 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
     private void PhotoLoaderPanel_Load(object sender, EventArgs e)
     {
-      photoLoaderUC = new PhotoLoaderUC(LoadMode2.Server) { Shell = mainForm, MainServerInfo = mainServerInfo, isGrouped = ServerPanelIsGrouped };
+      photoLoaderUC = new PhotoLoaderUC(LoadMode2.Server) { Shell = mainForm, ServerInfo = mainServerInfo, isGrouped = ServerPanelIsGrouped };
       photoLoaderUC.Dock = DockStyle.Fill;
       mainForm.TranslateForm(photoLoaderUC);
       tabServer.Controls.Add(photoLoaderUC);
 
-      photoLoaderUC_Device = new PhotoLoaderUC(LoadMode2.Local) { Shell = mainForm, MainServerInfo = mainServerInfo, isGrouped = DevicePanelIsGrouped, IsInfoSelected = IsInfoSelected };
+      photoLoaderUC_Device = new PhotoLoaderUC(LoadMode2.Local) { Shell = mainForm, ServerInfo = mainServerInfo, isGrouped = DevicePanelIsGrouped, IsInfoSelected = IsInfoSelected };
       photoLoaderUC_Device.Dock = DockStyle.Fill;
 
       mainForm.TranslateForm(photoLoaderUC_Device);

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarraTix;
+using ZennoDor.Modules.OnlineDeviceProvider;
 using DataLoader;
 using DevExpress.XtraGrid.Columns;
 using GarraTix.UI;

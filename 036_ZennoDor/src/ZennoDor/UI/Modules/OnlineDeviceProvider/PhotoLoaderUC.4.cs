@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZennoDor.Modules.OnlineDeviceProvider;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 {
