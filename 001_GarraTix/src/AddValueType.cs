@@ -62,5 +62,8 @@ namespace GarraTix
 		// as 036's element selector names them: the plain value, the raw (original) value, the computed one
 		FullFunctionAddValue = None, QA_CheckBox = None, GUID = None, Realtime = None, avGet = None, buAvSet = First, VirtualRealtime_Post = Second,
 		Calculated = Arithmetic, OnlyIn = None, Original = RawValue, elementParameterValueHistory = HookValues, uniqueValue = Value,
+		// the data viewer's bands of a parameter: its value at the beginning, at the end and their difference (004's first, last
+		// and difference)
+		Begin = First, End = Second, Delta = Third,
 	}
 }

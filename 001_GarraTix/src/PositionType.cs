@@ -31,5 +31,7 @@ namespace GarraTix
 		OnTime = Last,
 		// the entry in force at the time (the registry's table form focuses it)
 		PreviousContaining = Last,
+		// the data viewer's row positions: the first and the last rows of the record found, and the row centred in view
+		TopLeft = 100, BottomRight, Center,
 	}
 }

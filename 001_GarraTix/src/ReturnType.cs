@@ -260,5 +260,7 @@ namespace GarraTix
 		Boolean_ = Bool, BooleanArray_ = BoolList, Double_ = Double, Int32_ = Int32, UInt32_ = UInt32, UInt = UInt32, String_ = String,
 		StringArray_ = StringList, IntegralMeasuresArray = DoubleList, DoubleInteger = Int64, LargeInteger = Int64, FullDate = DateTime,
 		ShortDate = DateTime, WBitMask = Int32, rtCheck = Bool, rtText = String,
+		// the data viewer's date kinds (a date with its time, a date or a time)
+		DateAndTime = DateTime, DateOrTime = DateTime,
 	}
 }

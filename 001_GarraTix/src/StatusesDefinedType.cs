@@ -229,5 +229,7 @@ namespace GarraTix
 		MOBILE = Mobile,
 		// the statuses whose images the device data handler takes from the device, geofence, implement and task images
 		SA2301_1 = Device, SA2301_2 = GeoFence, TriangleFlags = Implement, AnxietyIndicator = Task,
+		// statuses set by hand (the data viewer's image of them); a value of its own, apart from the others
+		Manual = 1000,
 	}
 }

@@ -25,5 +25,7 @@ namespace GarraTix
 		// as 036's Excel exporter names them
 		Minimum = Min,
 		Maximum = Max,
+		// no total, as the data viewer names it
+		none = None,
 	}
 }
