@@ -476,7 +476,7 @@ namespace DevExpress.XtraLayout
 	}
 
 	/// <summary>Places the controls of the items of Root (and of its groups) on layout.</summary>
-	public class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl, DevExpress.Utils.Controls.IXtraResizableControl
+	public partial class LayoutControl : Panel, IStyleController, ISupportInitialize, ILayoutControl, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
 
@@ -550,6 +550,7 @@ namespace DevExpress.XtraLayout
 		{
 			base.OnLayout(levent);
 			resizableChanged?.Invoke(this, EventArgs.Empty);
+			Changed?.Invoke(this, EventArgs.Empty);
 			if (root != null)
 				Place(root, Point.Empty);
 		}

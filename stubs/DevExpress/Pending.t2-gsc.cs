@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (not served by NuGet here), added by t2-gsc for 036's tech control: a grid view's columns made
 // from a given data source (a table's visible columns, or a list's item properties) and its custom summary event (the
-// stand-in computes no footer summaries, so it is never raised; the banded view has it through the grid view).
+// stand-in computes no footer summaries, so it is never raised; the banded view has it through the grid view); a layout
+// control's Changed (raised after each layout pass) and an appearance's fore pen.
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -29,5 +30,23 @@ namespace DevExpress.XtraGrid.Views.Grid
 			}
 			EndInit();
 		}
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	public partial class LayoutControl
+	{
+		/// <summary>Raised after each layout pass (the properties registry's interval selector follows its layout).</summary>
+		public event System.EventHandler Changed;
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class AppearanceObject
+	{
+		/// <summary>A pen of the fore colour (the system text colour when none is set).</summary>
+		public System.Drawing.Pen GetForePen(DevExpress.Utils.Drawing.GraphicsCache cache) => new System.Drawing.Pen(GetForeColor());
 	}
 }
