@@ -2771,7 +2771,7 @@ namespace DevExpress.XtraGrid.Columns
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
 	/// <summary>A cell as the view shows it: its column and its bounds in the grid's client area.</summary>
-	public class GridCellInfo
+	public partial class GridCellInfo
 	{
 		public GridCellInfo(DevExpress.XtraGrid.Columns.GridColumn column, Rectangle bounds)
 		{

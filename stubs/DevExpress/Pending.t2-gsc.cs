@@ -1,7 +1,8 @@
 // Stand-in for DevExpress (not served by NuGet here), added by t2-gsc for 036's tech control: a grid view's columns made
 // from a given data source (a table's visible columns, or a list's item properties) and its custom summary event (the
 // stand-in computes no footer summaries, so it is never raised; the banded view has it through the grid view); a layout
-// control's Changed (raised after each layout pass) and an appearance's fore pen.
+// control's Changed (raised after each layout pass), an appearance's fore pen, and a grid cell's row (its handle and
+// record) and appearance.
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -48,5 +49,30 @@ namespace DevExpress.Utils
 	{
 		/// <summary>A pen of the fore colour (the system text colour when none is set).</summary>
 		public System.Drawing.Pen GetForePen(DevExpress.Utils.Drawing.GraphicsCache cache) => new System.Drawing.Pen(GetForeColor());
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public partial class GridCellInfo
+	{
+		/// <summary>The cell's row (its handle and record), where the drawing gives one.</summary>
+		public GridDataRowInfo RowInfo { get; set; }
+
+		/// <summary>The cell's appearance.</summary>
+		public DevExpress.Utils.AppearanceObject Appearance { get; set; } = new DevExpress.Utils.AppearanceObject();
+	}
+
+	/// <summary>A data row being drawn: its handle and its record.</summary>
+	public class GridDataRowInfo
+	{
+		public GridDataRowInfo(int rowHandle, object rowKey)
+		{
+			RowHandle = rowHandle;
+			RowKey = rowKey;
+		}
+
+		public int RowHandle { get; }
+		public object RowKey { get; }
 	}
 }
