@@ -22,6 +22,7 @@ namespace ZennoDor.UI.StartForm
             SuspendLayout();
 
             _textEditSchemeName.Name = "_textEditSchemeName";
+            _textEditSchemeName.Size = new System.Drawing.Size(300, 20);
             _textEditSchemeName.EditValueChanged += TextEditSchemeName_EditValueChanged;
             _textEditSchemeName.KeyDown += NewScriptStartElement_KeyDown;
             _simpleButtonDone.Name = "_simpleButtonDone";
@@ -29,6 +30,7 @@ namespace ZennoDor.UI.StartForm
             _simpleButtonDone.Click += StartElementNewScript_DoneRequested;
 
             _layoutControlName.Name = "_layoutControlName";
+            _layoutControlName.Size = new System.Drawing.Size(300, 30);
             _layoutControlName.Root = _layoutControlGroupName;
             _layoutControlItemSchemeName = _layoutControlName.AddItem(string.Empty, _textEditSchemeName);
 
@@ -40,7 +42,9 @@ namespace ZennoDor.UI.StartForm
 
             Controls.Add(_layoutControlMain);
             Name = "NewSchemeStartElement";
-            VisibleChanged += StartScreenNewScriptTabNgvl_FormVisibleChanged;
+            // the page's set-up (name mask, the schemes whose names are taken, focus) when it is first shown: a page added
+            // to the shown start form gets no VisibleChanged under Mono, but Load
+            Load += StartScreenNewScriptTabNgvl_FormVisibleChanged;
             ResumeLayout(false);
         }
     }
