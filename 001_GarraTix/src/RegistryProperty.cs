@@ -8,14 +8,15 @@ namespace GarraTix
 	/// </summary>
 	public class RegistryProperty : ITreeDataObject
 	{
-		public string name;
-		public PropType type;
-		public object value;
-		public string comment;
-		public bool inherited;
+		// properties, not fields: the settings serializer (SharpSerializer) and CloneObject copy public properties only
+		public string name { get; set; }
+		public PropType type { get; set; }
+		public object value { get; set; }
+		public string comment { get; set; }
+		public bool inherited { get; set; }
 
-		public Guid ID = Guid.NewGuid();
-		public Guid ParentID;
+		public Guid ID { get; set; } = Guid.NewGuid();
+		public Guid ParentID { get; set; }
 		Guid ITreeDataObject.ID => ID;
 		Guid ITreeDataObject.ParentID { get => ParentID; set => ParentID = value; }
 
@@ -74,6 +75,18 @@ namespace GarraTix
 				value = null;
 			}
 			return !Equals(old, value);
+		}
+
+		/// <summary>A property of the kind in the directory (the registry's new property).</summary>
+		public static RegistryProperty CreateProperty(string name, PropType type, Guid parentID = default(Guid))
+		{
+			return new RegistryProperty(name) { type = type, ParentID = parentID };
+		}
+
+		/// <summary>Whether the name may name a property: not empty nor blank.</summary>
+		public static bool checkPropertyName(string name)
+		{
+			return !string.IsNullOrWhiteSpace(name);
 		}
 
 		public static RegistryProperty CreateDirectory(string name, Guid parentID = default(Guid))

@@ -72,6 +72,15 @@ namespace GarraTix
 		RefreshHeaders,
 		CurrentSource,
 		SharerInfo,
+		// what the tech control reacts to: a device added or removed, the scheme loaded or changed, a device's settings
+		// changed (the mileages recalculated), its mileages invalidated and after that
+		DeviceAdded,
+		DeviceRemoved,
+		SchemeLoaded,
+		SchemeChanged,
+		DeviceSettingsChanged,
+		MileagesInvalidated,
+		AfterMileagesInvalidated,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
 		// the time span selector's period changed: the viewers show the new one
@@ -84,6 +93,8 @@ namespace GarraTix
 		Rename = ViewerSourceHaveChanged,
 		// the scheme's groups changed: the device data handlers read their devices' sources again (036 GlobalSettings)
 		Groups = DevicesChanged,
+		// the online provider's devices changed: the data base reads all its sources again
+		All = ForceReloadData,
 		// the data viewer's names: new data, the period, a full reload, the groups; the OLE server's new online data
 		NewData = NewDataReceived,
 		Interval = SelectedPeriod,

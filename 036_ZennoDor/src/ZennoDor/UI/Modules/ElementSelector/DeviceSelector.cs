@@ -410,7 +410,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ModuleControl[] panels = shellProvider.GetMyPanels();
             if (panels?[0] is ElementSelectorPanel)
             {
-                ((ElementSelectorPanel)panels[0]).setCurrentGroupOrDevice(guid, sourceType);
+                ((ElementSelectorPanel)panels[0]).SelectElement(guid, sourceType);
             }
         }
         public void SetGroupOfCurrentDevice(IZennoDor shellProvider, Guid deviceGuid)
@@ -499,15 +499,15 @@ namespace ZennoDor.UI.Modules.ElementSelector
                     {
                         AGBarButton barSubItem = new AGBarButton(routeTypeDescriptions[i].Display, (Image)null, true, true, false) { Tag = routeTypeDescriptions[i].Value };
 
-                        if (global::AppBootstrap.MainWindow.bva != null)
+                        if (global::AppBootstrap.MainWindow.imageCollection != null)
                         {
-                            Image image = global::AppBootstrap.MainWindow.bva.Images[routeTypeDescriptions[i].Image];
+                            Image image = global::AppBootstrap.MainWindow.imageCollection.Images[routeTypeDescriptions[i].Image];
                             if (image != null)
                             {
                                 Image img = image;
                                 lock (img)
                                 {
-                                    barSubItem.ImageOptions.Image = (Image)image.Clone();
+                                    barSubItem.Glyph = (Image)image.Clone();
                                 }
                             }
                         }

@@ -27,8 +27,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 MergeWithNextItem.Visibility = MergeFileItem.Visibility = BarItemVisibility.Always;
 
                 var j = from k in ((IDeviceSelectorProvider)Shell.DeviceSelector).GetSourcesInfo(DeviceGuid)
-                        where k.deviceGUID == e.sourceInfo.deviceGUID
-                        orderby k.modificationTime
+                        where k.dataBaseGuid == e.sourceInfo.dataBaseGuid
+                        orderby k.fileWriteDateTime
                         select k;
 
                 var g = j.ToArray();
@@ -100,7 +100,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         {
             if (MenuLinks != null)
             {
-                foreach (BarItemLink j in MenuLinks.Reverse())
+                foreach (BarItemLink j in MenuLinks.AsEnumerable().Reverse())
                 {
                     contextMenu.ItemLinks.Remove(j);
                     barManager.Items.Remove(j.Item);

@@ -25,7 +25,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			var dataLoader = ((GarraTix.UI.IZennoDor)ModuleShell).ProxyProvider.AttachProxy(
 				DataLoaderFactory.Create(RangeClamp.mqg(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.OnlineDeviceProvider);
 			if (dataLoader != null)
-				dataLoader.PhotoMakeAsync(deviceID.Value, CameraNum, CameraType);
+				dataLoader.PhotoMakeAsync(deviceID.Value, CameraNum, (ServerProtocol.CameraType)CameraType);
 		}
 
 		public void SetRouteStatus(GarraTix.UI.IZennoDor shellProvider, Guid deviceGuid, int Status)
@@ -62,7 +62,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			Task<Dictionary<string, UserAttributeValue>> taskLoadConfiguration = null;
 			try
 			{
-				if (version == DataLoader.ServerVersion.New)
+				if (version == DataLoader.ServerVersion.SC)
 				{
 					ServerErrorCode result = (ServerErrorCode)AccessInfo.Authenticate(point.hostName, point.port, login, password);
 					return result == ServerErrorCode.Success
@@ -88,7 +88,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 						return null;
 					}
 				});
-				taskLoadConfiguration = Task.Factory.StartNew(() => dataLoader.GetUserAttributes(
+				taskLoadConfiguration = Task.Factory.StartNew(() => dataLoader.GetAttrValues(login,
 					new[] { "SettingsStorageLocation" }));
 				Task.WaitAll(taskGetDeviceListing, taskLoadConfiguration);
 				if (error != null)
@@ -109,8 +109,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 					{ roleName = RoleName, showSecurity = deviceListResult.UserRights.HasFlag(DataLoader.UserRights.Security) }));
 
 				if (String.IsNullOrEmpty(key)) key = "" + point + (!String.IsNullOrEmpty(login) ? $"@{login}" : "");
-				outputCollection[key].__n3750e03a0135a49769112a84(String.Format(str_Auth, deviceListResult.Items.Count), null);
-				outputCollection[key].__n3750e03a0135a49769112a84(str_RoleName + ResourceStrings.DecryptString("", 59453) + (String.IsNullOrEmpty(RoleName) ? str_RoleNotSet : RoleName), null);
+				outputCollection[key].AddMessage(String.Format(str_Auth, deviceListResult.Items.Count), null);
+				outputCollection[key].AddMessage(str_RoleName + ResourceStrings.DecryptString("", 59453) + (String.IsNullOrEmpty(RoleName) ? str_RoleNotSet : RoleName), null);
 				dataLoader.GetServerVersionAsync().ContinueWith(versionTask => ApplyServerVersion(versionTask, login, outputCollection, key));
 				Shell.ServerLog(GarraTix.ServerLog.AuthSucess, new HostSetting()
 				{
@@ -136,7 +136,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 					return serverAuthenticateResult;
 				}
 				string str1 = String.Format(str_Error, dlEx.ErrorCode);
-				outputCollection[key].__n3750e03a0135a49769112a84(str1, null);
+				outputCollection[key].AddMessage(str1, null);
 				Shell.ShowPopup(str_Name, str1, true);
 				return new ServerAuthenticateResult(true, (int)dlEx.ErrorCode, str1);
 			}
@@ -152,7 +152,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			if (exception is AggregateException)
 				exception = ((AggregateException)exception).InnerException;
 			string str = String.Format(str_Error, exception.Message);
-			outputCollection[key].__n3750e03a0135a49769112a84(str, null);
+			outputCollection[key].AddMessage(str, null);
 			if (AppBootstrap.AppSettings.CurrentScheme == null) return new ServerAuthenticateResult(true, (int)ErrorCode.IncorrectClusterName, "");
 			string OfflineStoreFile = OtherExtenders.getOfflineStoreFileName(point, GlobalSettings.userDataFolder, AppBootstrap.AppSettings.CurrentScheme.GUID, login);
 			if (File.Exists(OfflineStoreFile))
@@ -161,7 +161,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 				if (data != null)
 				{
 					str = String.Format(str_Error, str_Offline);
-					outputCollection[key].__n3750e03a0135a49769112a84(str, null);
+					outputCollection[key].AddMessage(str, null);
 					Shell.ShowPopup(str_Name, $"{point}{Environment.NewLine}{str_Offline}", true);
 					return new ServerAuthenticateResult(false, data.deviceList, true) { RoleName = data.roleName, ShowSecurityTab = data.showSecurity };
 				}
