@@ -1680,6 +1680,9 @@ namespace DevExpress.XtraEditors.Controls
 				Changed?.Invoke();
 		}
 
+		/// <summary>A list of texts added as items.</summary>
+		public void AddRange(System.Collections.Generic.List<string> items) => AddRange(items.ToArray<object>());
+
 		protected override void InsertItem(int index, object item)
 		{
 			base.InsertItem(index, item);

@@ -131,7 +131,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
 
             ExpressionTitleList = LitresTitleList.Where(IsNotLitresPer100km).ToList();
 
-            gridControl1.DataSource = Extenders.GetTankDS(ParamsList, baseShellProvider, _CurrParam);
+            gridControl1.DataSource = Extenders.GetTankDS(ParamsList, baseShellProvider, CurrParam);
             ContainerEditParam.Properties.CloseOnLostFocus = true;
             ContainerEditParam.Properties.CloseOnOuterMouseClick = true;
             SetBottomPanelVisibility(false);
@@ -145,8 +145,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
             DetectionTypeAltLookUp.Properties.DropDownRows = detectionTypeLookUpEditItems.Length;
             DetectionTypeLookUp_EditValueChanged(DetectionTypeAltLookUp, null);
 
-            AdditionalLimitsExpRaisingEdit.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, _CurrParam).OfType<DesignerParamExpression>();
-            AdditionalLimitsExpLoweringEdit.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, _CurrParam).OfType<DesignerParamExpression>();
+            AdditionalLimitsExpRaisingEdit.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrParam).OfType<DesignerParamExpression>();
+            AdditionalLimitsExpLoweringEdit.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrParam).OfType<DesignerParamExpression>();
 
             TolerantRaisingLookUp.Properties.DataSource = tolerantBackChangeSignForRaisingLookUpEditItems;
             TolerantRaisingLookUp.Properties.DropDownRows = tolerantBackChangeSignForRaisingLookUpEditItems.Length;
@@ -187,13 +187,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
             var showFilterGroup = false;
             var showInflowGroup = false;
             
-            if (currParam != null)
+            if (CurrParam != null)
             {
-                if (currParam.GroupType.HasFlag(GarraTix.AGInfoGroupType.FuelChargeCycle)) 
+                if (CurrParam.GroupType.HasFlag(GarraTix.AGInfoGroupType.FuelChargeCycle)) 
                 {
                     showFilterGroup = true;
                     
-                    if (currParam.ParamField == nameof(FlowParamType.FlowDetectionParam))
+                    if (CurrParam.ParamField == nameof(FlowParamType.FlowDetectionParam))
                     {
                         showInflowGroup = true;
                     }
