@@ -144,6 +144,5 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
       lock (ServerLoaders) { return ServerLoaders; }
     }
     #endregion
-    internal static readonly int[] RefreshIntervals = { 0, 5, 10, 20, 30, 60, 120, 180, 300, 600, 1200, 1800, 3600 };
   }
 }
