@@ -40,9 +40,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             ((ToolStrip)CompletionMenu).ForeColor = ((Control)ExpressionBox).ForeColor;
             ((ToolStrip)CompletionMenu).BackColor = ((Control)ExpressionBox).BackColor;
             CompletionMenu.SelectedColor = ExpressionBox.SelectionColor;
-            FieldPattern = ShellHost.GetBaseMembers(devPrmsType, inclusion: true, MemberTypes.Field).Select((AGBaseMember member) => member.Name).Aggregate((string left, string right) => left + "|" + right);
-            PropertyPattern = ShellHost.GetBaseMembers(devPrmsType, inclusion: true, MemberTypes.Property).Select((AGBaseMember member) => member.Name).Aggregate((string left, string right) => left + "|" + right);
-            MethodPattern = ShellHost.GetBaseMembers(devPrmsType, inclusion: true, MemberTypes.Method).Select((AGBaseMember member) => member.Name).Aggregate((string left, string right) => left + "|" + right);
+            FieldPattern = ShellHost.GetBaseMembers(devPrmsType, inclusion: true, MemberTypes.Field).Select((AGBaseMember member) => member.name).Aggregate((string left, string right) => left + "|" + right);
+            PropertyPattern = ShellHost.GetBaseMembers(devPrmsType, inclusion: true, MemberTypes.Property).Select((AGBaseMember member) => member.name).Aggregate((string left, string right) => left + "|" + right);
+            MethodPattern = ShellHost.GetBaseMembers(devPrmsType, inclusion: true, MemberTypes.Method).Select((AGBaseMember member) => member.name).Aggregate((string left, string right) => left + "|" + right);
         }
 
         private void OnExpressionKeyDown(object e, KeyEventArgs f)

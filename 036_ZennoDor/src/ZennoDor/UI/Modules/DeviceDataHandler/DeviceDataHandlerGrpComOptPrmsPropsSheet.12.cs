@@ -154,7 +154,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 {
                     text += num;
                 }
-                if (Enumerable.FirstOrDefault<DeviceParametersGroup>(e, (DeviceParametersGroup w) => SystemClasses.AreEqual(w.Name, text)) == null)
+                if (Enumerable.FirstOrDefault<DeviceParametersGroup>(e, (DeviceParametersGroup w) => SystemClasses.AreEqual(w.name, text)) == null)
                 {
                     result = text;
                     break;

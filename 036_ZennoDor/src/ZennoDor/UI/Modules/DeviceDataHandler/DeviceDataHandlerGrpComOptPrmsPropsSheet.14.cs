@@ -57,7 +57,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 }
                 else
                 {
-                    ParamExchangeItem curGrp = result.FirstOrDefault(n => n.Parameter.Name == node.ParentNode.GetValue(captionColumn).ToString());
+                    ParamExchangeItem curGrp = result.FirstOrDefault(n => n.Parameter.name == node.ParentNode.GetValue(captionColumn).ToString());
                     if (curGrp == null)
                     {
                         TreeListNode curNode = parametersTree.Nodes.FirstOrDefault(n => n.GetValue(captionColumn).ToString() == node.ParentNode.GetValue(captionColumn).ToString());
@@ -66,7 +66,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         result.Add(new ParamExchangeItem(curNode.Tag as DeviceParametersGroup, new List<DeviceParameter>() { node.Tag as DeviceParameter }, false));
                         continue;
                     }
-                    if (curGrp.Childs.FirstOrDefault(n => n.Name == node.GetValue(captionColumn).ToString()) == null)
+                    if (curGrp.Childs.FirstOrDefault(n => n.name == node.GetValue(captionColumn).ToString()) == null)
                         curGrp.Childs.Add(node.Tag as DeviceParameter);
                 }
             }

@@ -88,13 +88,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             switch (UCType)
             {
                 case Consts.pgtIdentifier:
-                    ContainerEditParam.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetIdentifiersDS(TypeName, baseShellProvider, designerWizardOwner);
+                    ContainerEditParam.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetIdentifiersDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     break;
                 case Consts.pgtDriver:
-                    ContainerEditParam.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetDriversDS(TypeName, baseShellProvider, designerWizardOwner);
+                    ContainerEditParam.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetDriversDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     break;
                 case Consts.pgtImplement:
-                    ContainerEditParam.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetImplementsDS(TypeName, baseShellProvider, designerWizardOwner);
+                    ContainerEditParam.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetImplementsDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     break;
                 default:
                     break;
@@ -112,7 +112,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             switch (UCType)
             {
                 case Consts.pgtIdentifier:
-                    List<DesignerParam> lstIdentifisers = ZennoDor.Modules.DeviceDataHandler.Extenders.GetIdentifiersDS(TypeName, baseShellProvider, designerWizardOwner);
+                    List<DesignerParam> lstIdentifisers = ZennoDor.Modules.DeviceDataHandler.Extenders.GetIdentifiersDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     if (lstIdentifisers != null)
                     {
                         DesignerParamExpression dspe = lstIdentifisers
@@ -126,7 +126,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
                     break;
                 case Consts.pgtDriver:
-                    List<DesignerParam> lstDrivers = ZennoDor.Modules.DeviceDataHandler.Extenders.GetDriversDS(TypeName, baseShellProvider, designerWizardOwner);
+                    List<DesignerParam> lstDrivers = ZennoDor.Modules.DeviceDataHandler.Extenders.GetDriversDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     if (lstDrivers != null)
                     {
                         DesignerParamExpression dspe = lstDrivers
@@ -140,7 +140,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
                     break;
                 case Consts.pgtImplement:
-                    List<DesignerParam> lstImplements = ZennoDor.Modules.DeviceDataHandler.Extenders.GetImplementsDS(TypeName, baseShellProvider, designerWizardOwner);
+                    List<DesignerParam> lstImplements = ZennoDor.Modules.DeviceDataHandler.Extenders.GetImplementsDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     if (lstImplements != null)
                     {
                         DesignerParamExpression dspe = lstImplements

@@ -38,13 +38,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
             tmp.Operator = (Operators)repositoryItemLookUpOperator1.EditValue;
 
-            if (paramExpression != null)
+            if (CurrentParam != null)
             {
-                tmp.IsBaseParam = paramExpression.paramType;
-                if (paramExpression.paramType != ParamType.INNER)
-                    tmp.ExpressionGuid = paramExpression.ParamGuid;
+                tmp.IsBaseParam = CurrentParam.paramType;
+                if (CurrentParam.paramType != ParamType.INNER)
+                    tmp.ExpressionGuid = CurrentParam.ParamGuid;
                 else
-                    tmp.BaseParamField = paramExpression.ParamField; 
+                    tmp.BaseParamField = CurrentParam.ParamField; 
             }
 
             tmp.ValueOrReestrParam1 = spinValue1.Text;
@@ -67,7 +67,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                 Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == tmp.ExpressionGuid);
 
 
-            if (prm != null) paramExpression = prm;
+            if (prm != null) CurrentParam = prm;
 
             spinValue1.Text = tmp.ValueOrReestrParam1;
             spinValue2.Text = tmp.ValueOrReestrParam2;
