@@ -263,7 +263,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             {
                 return;
             }
-            shellProvider = e.ShellProvider;
+            shellProvider = (GarraTix.UI.IZennoDor)e.ShellProvider;
             longitude = settings.longitude;
             latitude = settings.latitude;
             switch (settings.crdFormat)

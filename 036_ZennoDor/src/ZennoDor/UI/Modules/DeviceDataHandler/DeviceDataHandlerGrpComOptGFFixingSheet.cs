@@ -85,7 +85,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 		/// <example>get the value of each config item)</example>
 		void DeviceDataHandlerGrpComOptGFFixingSheet_GetControlSettings(object sender, ControlSettingsEventArgs e)
 		{
-			_shell = e.ShellProvider;
+			_shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
 			_currentElementType = e.Element;
 			_currentElementGuid = e.Guid;
 

@@ -97,7 +97,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
             registerProperties(Controls, ref selected);
 
-            Shell = e.ShellProvider;
+            Shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
             _element = e.Element;
             _guid = e.Guid;
 

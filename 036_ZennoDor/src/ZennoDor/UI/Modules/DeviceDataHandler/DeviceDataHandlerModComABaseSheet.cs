@@ -54,7 +54,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     break;
             }
 
-            IZennoDor host = e.ShellProvider;
+            IZennoDor host = (GarraTix.UI.IZennoDor)e.ShellProvider;
 
             for (int i = 0; i < s.addrSettings.Count; i++)
             {
@@ -82,7 +82,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     AddressDisplayPriority.ByProtocol : s.ADisplayPriority;
 
 
-            IZennoDor host = e.ShellProvider;
+            IZennoDor host = (GarraTix.UI.IZennoDor)e.ShellProvider;
 
             s.addrSettings.Clear();
             for (int i = 0; i < settings.Count; i++)

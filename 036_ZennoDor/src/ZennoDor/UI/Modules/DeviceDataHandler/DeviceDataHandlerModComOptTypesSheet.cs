@@ -1,4 +1,5 @@
 using System;
+using ModComSettings = ZennoDor.Modules.DeviceDataHandler.ModComSettings;
 using System.IO;
 using System.Linq;
 using System.Collections.Generic;

@@ -117,7 +117,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 				text = settings.name;
 			}
 			this.CollectEdits(base.Controls, ref text);
-			this.Shell = e.ShellProvider;
+			this.Shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
 			this.element = e.Element;
 			this.elementGuid = e.Guid;
 			this.Shell.PropertiesRegistry.GetProps(this.element, this.elementGuid, true, this.editProperties.Values.ToArray(), default(DateTime));

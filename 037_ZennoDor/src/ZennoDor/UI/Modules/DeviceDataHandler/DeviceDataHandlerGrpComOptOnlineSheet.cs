@@ -54,7 +54,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             if (e.SettingsObject is not OnlineCalcSettings settings)
                 return;
 
-            shell = e.ShellProvider;
+            shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
 
             switch (settings.previewMode)
             {

@@ -26,7 +26,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         private void DeviceDataHandlerModComOptAreaPrmsSheet_GetControlSettings(object sender, ControlSettingsEventArgs e)
         {
             var settings = e.SettingsObject as ModComSettings; if (settings == null) return;
-            _shell = e.ShellProvider;
+            _shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
             _executableDir = ((IZennoDor)e.ShellProvider).UserDataFolder;
             txtAreasFolder.Text = ((IZennoDor)e.ShellProvider).GetAbsoluteFileName(_executableDir, settings.areasFolder, false);
             lblWorkingFolderPlaceholder.Text = $"{str_RelativeTo}: {_executableDir}";

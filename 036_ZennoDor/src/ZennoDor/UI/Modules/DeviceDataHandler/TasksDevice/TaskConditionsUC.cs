@@ -1,4 +1,5 @@
 using System;
+using ModComSettings = ZennoDor.Modules.DeviceDataHandler.ModComSettings;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
