@@ -41,7 +41,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
 		private void ConsumptionUC_Load(object sender, EventArgs e)
 		{
-			this.icSensorSelector.DataSource = Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid);
+			this.icSensorSelector.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid);
 			base.OnSelectBaseParam += new OnSelectBaseParamDelegate(this.ShowHideControls);
 		}
 
@@ -98,11 +98,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			DesignerParamExpression currParam;
 			if (holder.Settings.IsBaseParam != ParamType.BaseParam)
 			{
-				currParam = Enumerable.FirstOrDefault<DesignerParamExpression>(Enumerable.OfType<DesignerParamExpression>(Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid)), holder.MatchesExpressionGuid);
+				currParam = Enumerable.FirstOrDefault<DesignerParamExpression>(Enumerable.OfType<DesignerParamExpression>(global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid)), holder.MatchesExpressionGuid);
 			}
 			else
 			{
-				currParam = Enumerable.FirstOrDefault<DesignerParamExpression>(Enumerable.OfType<DesignerParamExpression>(Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid)), holder.MatchesBaseParamField);
+				currParam = Enumerable.FirstOrDefault<DesignerParamExpression>(Enumerable.OfType<DesignerParamExpression>(global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid)), holder.MatchesBaseParamField);
 			}
 			if (currParam != null)
 			{

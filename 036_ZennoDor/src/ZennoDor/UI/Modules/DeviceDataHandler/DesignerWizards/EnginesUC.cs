@@ -69,7 +69,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			lueConsumptionType.Properties.DataSource = FuelTypeList;
 			lueConsumptionType.EditValue = FuelConsumptionType.Consumption;
 
-			List<DesignerParam> ParamMhDsList = Extenders.GetEngineMotohoursDS(ParamsList, this.baseShellProvider, this.CurrGuid);
+			List<DesignerParam> ParamMhDsList = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetEngineMotohoursDS(ParamsList, this.baseShellProvider, this.CurrGuid);
 			lueMotohoursDS.Properties.DataSource = ParamMhDsList;
 			if (ParamMhDsList.Count < 7)
 			{
@@ -111,7 +111,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			var rec = lueMotohoursDS.EditValue;
 			if (rec != null)
 			{
-				DesignerParamExpression param = Extenders.GetEngineMotohoursDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == (Guid)lueMotohoursDS.EditValue);
+				DesignerParamExpression param = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetEngineMotohoursDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == (Guid)lueMotohoursDS.EditValue);
 				if (param != null)
 				{
 					engineSettings.MotohoursIsBaseParam = param.paramType;
@@ -192,7 +192,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			{
 				return;
 			}
-			DesignerParamExpression motohoursParam = (engineSettings.MotohoursIsBaseParam == ParamType.BaseParam ? Extenders.GetEngineMotohoursDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == engineSettings.MotohoursSensorBaseParam) : Extenders.GetEngineMotohoursDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == engineSettings.MotohoursSensorParamGuid));
+			DesignerParamExpression motohoursParam = (engineSettings.MotohoursIsBaseParam == ParamType.BaseParam ? global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetEngineMotohoursDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == engineSettings.MotohoursSensorBaseParam) : global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetEngineMotohoursDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == engineSettings.MotohoursSensorParamGuid));
 			if (motohoursParam != null)
 			{
 				lueMotohoursDS.EditValue = motohoursParam.ParamGuid;
@@ -282,7 +282,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			}
 			else
 			{
-				DesignerParamExpression param = Extenders.GetEngineMotohoursDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamGuid == (Guid)lueMotohoursDS.EditValue);
+				DesignerParamExpression param = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetEngineMotohoursDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamGuid == (Guid)lueMotohoursDS.EditValue);
 				checkconsumptiononparks.Enabled = param != null;
 			}
 			rvpDrainNormOnParks.Enabled = checkconsumptiononparks.Checked && checkconsumptiononparks.Enabled;

@@ -60,13 +60,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             List<DesignerParam> listParam = null;
             GarraTix.ParamGroupType pt = UCType;
             if (pt == GarraTix.ParamGroupType.Fuel)
-                listParam = Extenders.GetFuelLevelsDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetFuelLevelsDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
             else if (pt == GarraTix.ParamGroupType.Rotate)
-                listParam = Extenders.GetRotationDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetRotationDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
             else if (pt == GarraTix.ParamGroupType.Pressure)
-                listParam = Extenders.GetPressureDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetPressureDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
             else if (pt == GarraTix.ParamGroupType.Level)
-                listParam = Extenders.GetLevelsDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetLevelsDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
 
             if (listParam != null)
             {

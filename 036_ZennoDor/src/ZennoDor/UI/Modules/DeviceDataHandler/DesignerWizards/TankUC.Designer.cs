@@ -24,7 +24,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			}
 
 			cbbxOperator.EditValue = settings.Operator;
-			var designerParamExpression = tankSettings.IsBaseParam == ParamType.BaseParam ? Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesBaseParamField) : Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesExpressionGuid);
+			var designerParamExpression = tankSettings.IsBaseParam == ParamType.BaseParam ? global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesBaseParamField) : global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesExpressionGuid);
 			if (designerParamExpression != null)
 			{
 				operatorsConstType = designerParamExpression;

@@ -131,7 +131,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
 
             ExpressionTitleList = LitresTitleList.Where(IsNotLitresPer100km).ToList();
 
-            gridControl1.DataSource = Extenders.GetTankDS(ParamsList, baseShellProvider, CurrParam);
+            gridControl1.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrParam);
             ContainerEditParam.Properties.CloseOnLostFocus = true;
             ContainerEditParam.Properties.CloseOnOuterMouseClick = true;
             SetBottomPanelVisibility(false);

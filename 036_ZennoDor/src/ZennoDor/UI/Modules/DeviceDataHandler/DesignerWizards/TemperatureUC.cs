@@ -29,7 +29,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
         private void BasicItemUC_Load(object sender, EventArgs e)
         {
-            contList.DataSource = Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid);
+            contList.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid);
         }
 
         public override BasicSettings GetSettings()
@@ -63,8 +63,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
             DesignerParamExpression prm;
             prm = tmp.IsBaseParam == ParamType.INNER ?
-                Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == tmp.BaseParamField) :
-                Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == tmp.ExpressionGuid);
+                global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == tmp.BaseParamField) :
+                global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == tmp.ExpressionGuid);
 
 
             if (prm != null) CurrentParam = prm;

@@ -28,7 +28,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSett
 		{
 			this.InitializeComponent();
 
-			lookUpEdit_ParamOfConsumptionBase.Properties.DataSource = Extenders.GetCanConsumptionDS(this.ParamsList, _baseShellProvider, null);
+			lookUpEdit_ParamOfConsumptionBase.Properties.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetCanConsumptionDS(this.ParamsList, _baseShellProvider, null);
 
 			m_expList = DesignerParamListExtenders.GetExpressionListByType(this.ParamsList, ParamGroupType.WebArm);
 			lookUpEdit_ParamOfConsumption.Properties.DataSource = m_expList;
