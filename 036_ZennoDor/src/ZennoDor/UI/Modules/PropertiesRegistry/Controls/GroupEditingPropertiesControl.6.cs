@@ -21,7 +21,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             Dictionary<Guid, PropertyTableItem[]> itemsById = new Dictionary<Guid, PropertyTableItem[]>();
             // A device selected in several nodes is processed once, so each device gets one tree
             // entry.
-            foreach (Guid id in elementNodes.Select(node => node.DeviceID).ToList())
+            foreach (Guid id in elementNodes.Select(node => node.ID).ToList())
             {
                 if (itemsById.ContainsKey(id))
                     continue;
@@ -87,7 +87,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                     for (int i = 0; i < group.Value.Length; i++)
                     {
                         RegistryProperty property = group.Value[i];
-                        TreeDeviceProperty treeProperty = new TreeDeviceProperty(elementNodes.FirstOrDefault(node => node.DeviceID == group.Key), property, shell.GetDeviceTimeZone(group.Key));
+                        TreeDeviceProperty treeProperty = new TreeDeviceProperty(elementNodes.FirstOrDefault(node => node.ID == group.Key), property, shell.GetDeviceTimeZone(group.Key));
                         deviceProperties.Add(treeProperty);
                     }
                 }
@@ -99,7 +99,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                     for (int i = 0; i < group.Value.Length; i++)
                     {
                         RegistryProperty property = group.Value[i];
-                        TreeDeviceProperty treeProperty = new TreeDeviceProperty(elementNodes.FirstOrDefault(node => node.DeviceID == group.Key), property, shell.GetDeviceTimeZone(group.Key));
+                        TreeDeviceProperty treeProperty = new TreeDeviceProperty(elementNodes.FirstOrDefault(node => node.ID == group.Key), property, shell.GetDeviceTimeZone(group.Key));
                         deviceProperties.Add(treeProperty);
                     }
                 }
@@ -147,7 +147,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                         // back into a plain value.
                         item = new PropertyTableItem(null, null, property.value);
                         TableDeviceProperty tableProperty;
-                        tableProperty = new TableDeviceProperty(elementNodes.FirstOrDefault(node => node.DeviceID == group.Key), property.type, item, shell.GetDeviceTimeZone(group.Key));
+                        tableProperty = new TableDeviceProperty(elementNodes.FirstOrDefault(node => node.ID == group.Key), property.type, item, shell.GetDeviceTimeZone(group.Key));
                         // Devices marked with type -1 never get a grid row.
                         if (property.type != (PropType)(-1))
                         {
@@ -172,7 +172,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                             foreach (PropertyTableItem entry in table.Entries)
                             {
                                 TableDeviceProperty tableProperty;
-                                tableProperty = new TableDeviceProperty(elementNodes.FirstOrDefault(node => node.DeviceID == group.Key), property.type, entry, shell.GetDeviceTimeZone(group.Key));
+                                tableProperty = new TableDeviceProperty(elementNodes.FirstOrDefault(node => node.ID == group.Key), property.type, entry, shell.GetDeviceTimeZone(group.Key));
                                 if (property.type != (PropType)(-1))
                                 {
                                     tableProperties.Add(tableProperty);

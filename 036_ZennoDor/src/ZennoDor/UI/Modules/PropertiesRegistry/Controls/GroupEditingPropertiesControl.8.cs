@@ -5,7 +5,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
     private void OnTreeColumnDisplayText(object e, global::DevExpress.XtraTreeList.CustomColumnDisplayTextEventArgs f)
     {
         if ((f.Column == valueColumn || f.Column == hiddenColumn || f.Column == descriptionColumn)
-            && GetNodeAvailability(((global::DevExpress.XtraTreeList.NodeEventArgs)f).Node) < global::GarraTix.PropertyAvailability.ReadOnly)
+            && CheckNodeEditable(f.Node) < global::GarraTix.Classes.SecurityLevel.ReadWrite)
         {
             f.DisplayText = StrUnavailableDisplayText;
         }
@@ -16,7 +16,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
         var flag = (DeviceProperty)gridView.GetRow(f.RowHandle);
         if (flag != null)
         {
-            f.Enabled = GetPropertyAvailability(flag) >= global::GarraTix.PropertyAvailability.Full;
+            f.Enabled = CheckNodeEditable(flag) >= global::GarraTix.Classes.SecurityLevel.Write;
         }
     }
 
@@ -28,7 +28,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
         }
 
         var listSourceRowIndex = f.ListSourceRowIndex;
-        if (listSourceRowIndex >= 0 && GetPropertyAvailability(tableProperties[listSourceRowIndex]) < global::GarraTix.PropertyAvailability.ReadOnly)
+        if (listSourceRowIndex >= 0 && CheckNodeEditable(tableProperties[listSourceRowIndex]) < global::GarraTix.Classes.SecurityLevel.ReadWrite)
         {
             f.DisplayText = StrUnavailableDisplayText;
         }
@@ -76,7 +76,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
                 return;
             }
 
-            if (((global::DevExpress.Utils.ToolTipControllerEventArgsBase)f).SelectedControl == propertiesGrid)
+            if (f.SelectedControl == propertiesGrid)
             {
                 var globalHitInfo2 = gridView.CalcHitInfo(f.ControlMousePosition);
                 if (globalHitInfo2.Column != gridOrderColumn || !globalHitInfo2.InRow)
@@ -96,7 +96,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
                 return;
             }
 
-            if (((global::DevExpress.Utils.ToolTipControllerEventArgsBase)f).SelectedControl != treeList)
+            if (f.SelectedControl != treeList)
             {
                 return;
             }
@@ -107,7 +107,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
                 return;
             }
 
-            var globalRecord = (global::TreeDeviceProperty)treeList.GetDataRecordByNode(globalHitInfo.Node);
+            var globalRecord = (TreeDeviceProperty)treeList.GetDataRecordByNode(globalHitInfo.Node);
             if (globalRecord == null || globalRecord.Type != global::GarraTix.PropType.Blob || !(globalRecord.Value is global::GarraTix.RegistryPropertyBinaryData))
             {
                 return;
