@@ -58,7 +58,9 @@ namespace ZennoDor.UI.StartForm
 
         private void StartForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!Visible || e.CloseReason != CloseReason.UserClosing)
+            // a scheme is opening (DialogResult OK): under Mono setting DialogResult raises the closing events at once, while
+            // the form is still shown
+            if (!Visible || e.CloseReason != CloseReason.UserClosing || DialogResult == DialogResult.OK)
                 return;
 
             e.Cancel = !startElementManager.CanClose;
