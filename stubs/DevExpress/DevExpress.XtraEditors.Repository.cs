@@ -17,6 +17,9 @@ namespace DevExpress.XtraEditors.Repository
 
 		public string Name { get; set; }
 
+		/// <summary>Shown when the value is empty (kept; the editors that show it override it).</summary>
+		public virtual string NullText { get; set; }
+
 		/// <summary>The name of the editor these settings are for.</summary>
 		public virtual string EditorTypeName => GetType().Name.StartsWith("RepositoryItem") ? GetType().Name.Substring("RepositoryItem".Length) : GetType().Name;
 
@@ -156,7 +159,7 @@ namespace DevExpress.XtraEditors.Repository
 		public MaskProperties Mask { get; }
 
 		/// <summary>Shown when the value is empty (kept).</summary>
-		public string NullText { get; set; }
+		public override string NullText { get; set; }
 
 		private char passwordChar;
 
@@ -234,7 +237,7 @@ namespace DevExpress.XtraEditors.Repository
 
 		public bool ValidateOnEnterKey { get; set; }
 		public int PopupFormWidth { get; set; }
-		public bool AcceptEditorTextAsNewValue { get; set; }
+		public DevExpress.Utils.DefaultBoolean AcceptEditorTextAsNewValue { get; set; }
 		public bool SuppressMouseEventOnOuterMouseClick { get; set; }
 		public bool CloseOnLostFocus { get; set; } = true;
 		public bool CloseOnOuterMouseClick { get; set; } = true;
@@ -428,7 +431,7 @@ namespace DevExpress.XtraEditors.Repository
 			set { displayMember = value ?? string.Empty; OnPropertiesChanged(); }
 		}
 
-		public string ValueMember
+		public override string ValueMember
 		{
 			get => valueMember;
 			set { valueMember = value ?? string.Empty; OnPropertiesChanged(); }
@@ -640,7 +643,7 @@ namespace DevExpress.XtraEditors.Repository
 		public DefaultBoolean ShowZoomSubMenu { get; set; }
 
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
-		public string NullText { get; set; }
+		public override string NullText { get; set; }
 		public DevExpress.XtraEditors.Controls.CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
 		public bool UseDisabledStatePainter { get; set; } = true;
 	}
@@ -768,6 +771,9 @@ namespace DevExpress.XtraEditors.Repository
 	public abstract class RepositoryItemLookUpEditBase : RepositoryItemPopupBaseAutoSearchEdit
 	{
 		public abstract object DataSource { get; set; }
+
+		/// <summary>The field of the list's rows that gives the editor's value.</summary>
+		public abstract string ValueMember { get; set; }
 	}
 }
 
