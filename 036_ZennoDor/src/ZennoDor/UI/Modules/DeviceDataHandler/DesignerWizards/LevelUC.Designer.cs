@@ -60,20 +60,20 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             List<DesignerParam> listParam = null;
             GarraTix.ParamGroupType pt = UCType;
             if (pt == GarraTix.ParamGroupType.Fuel)
-                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetFuelLevelsDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetFuelLevelsDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
             else if (pt == GarraTix.ParamGroupType.Rotate)
-                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetRotationDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetRotationDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
             else if (pt == GarraTix.ParamGroupType.Pressure)
-                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetPressureDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetPressureDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
             else if (pt == GarraTix.ParamGroupType.Level)
-                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetLevelsDS(rootParamSystem, (GarraTix.IZennoDor)baseShellProvider, deviceGuid);
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetLevelsDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
 
             if (listParam != null)
             {
                 DesignerParamExpression d = s.IsBaseParam == ParamType.Simple ? listParam.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == s.BaseParamField) :
                     listParam.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == s.ExpressionGuid);
                 if (d != null)
-                    valueParam = d;
+                    CurrentParam = d;
             }
             ValueOrReestrParam1 = s.ValueOrReestrParam1;
             ValueOrReestrParam2 = s.ValueOrReestrParam2;
@@ -84,8 +84,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             valueOrReestrParam1.Refresh();
             spinEdit1.EditValue = s.Divisor;
 
-            if (valueParam != null)
-                panel2.Visible = labelControl4.Visible = valueParam.paramType == ParamType.Simple;
+            if (CurrentParam != null)
+                panel2.Visible = labelControl4.Visible = CurrentParam.paramType == ParamType.Simple;
             UpdateControls();
         }
         /// <summary>
@@ -93,8 +93,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
         /// </summary>
         private void DS_Load(object sender, EventArgs e)
         {
-            if (valueParam != null)
-                panel2.Visible = labelControl4.Visible = valueParam.paramType == ParamType.Simple;
+            if (CurrentParam != null)
+                panel2.Visible = labelControl4.Visible = CurrentParam.paramType == ParamType.Simple;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			var designerParamExpression = tankSettings.IsBaseParam == ParamType.BaseParam ? global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesBaseParamField) : global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesExpressionGuid);
 			if (designerParamExpression != null)
 			{
-				operatorsConstType = designerParamExpression;
+				CurrentParam = designerParamExpression;
 			}
 			valueOrReestrParam1 = tankSettings.ValueOrReestrParam1;
 			valueOrReestrParam2 = tankSettings.ValueOrReestrParam2;
@@ -146,13 +146,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 		public override int GetHeight()
 		{
 			int result = 102;
-			if (operatorsConstType != null)
+			if (CurrentParam != null)
 			{
-				if (!operatorsConstType.GroupType.HasFlag(AGInfoGroupType.ParamCalculated))
+				if (!CurrentParam.GroupType.HasFlag(AGInfoGroupType.ParamCalculated))
 				{
 					result += 2 + LoweringGroup.Height + RaisingGroup.Height;
 				}
-				else if (operatorsConstType.ParamField == "RefuelRaising")
+				else if (CurrentParam.ParamField == "RefuelRaising")
 				{
 					result += 24;
 				}
