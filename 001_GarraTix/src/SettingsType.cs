@@ -157,7 +157,6 @@ namespace GarraTix
 		DataProcessingSettings = 1 << 4 | 1 << 25,
 		DataSort = 1 << 4 | 1 << 26,
 		DataSource = 1 << 4 | 1 << 27,
-		DataSourceSettings = 1 << 4 | 1 << 28,
 		Default = 1 << 4 | 1 << 29,
 		DefaultDeviceSettings = 1 << 4 | 1 << 30,
 		Definitions = 1 << 4 | 1 << 31,
@@ -335,7 +334,6 @@ namespace GarraTix
 		Nothing = 1 << 12 | 1 << 23,
 		ObjPropsSheet = 1 << 12 | 1 << 24,
 		Observe = 1 << 12 | 1 << 25,
-		OnlineDeviceProvider = 1 << 12 | 1 << 26,
 		onlineinfo = 1 << 12 | 1 << 27,
 		OnlineSettings = 1 << 12 | 1 << 28,
 		OnlineXlsData = 1 << 12 | 1 << 29,
@@ -495,5 +493,9 @@ namespace GarraTix
 		ImageProps = MainImageProps,
 		SerialNumbers = SerialNumberProps,
 		TimeZoneProps = Timezone,
+		// a group's data sort and source settings (its individual set), as the online provider reads them for a group or
+		// for a device from its groups
+		DataSourceSettings = InIndExElm,
+		OnlineDeviceProvider = InIndExElm,
 	}
 }
