@@ -47,8 +47,13 @@ namespace ZennoDor.UI
         private const int SC_MINIMIZE = 61472;
         #endregion
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = true)]
-        public static extern short GetAsyncKeyState(int vKey);
+        [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = true, EntryPoint = "GetAsyncKeyState")]
+        private static extern short NativeGetAsyncKeyState(int vKey);
+
+        // Off Windows (Mono) there is no user32: the Ctrl (162/163) and Alt (164/165) keys are down as WinForms tells
+        // their modifiers held (it tells no left key from right).
+        public static short GetAsyncKeyState(int vKey) => Environment.OSVersion.Platform == PlatformID.Win32NT ? NativeGetAsyncKeyState(vKey)
+            : (short)(((vKey == 162 || vKey == 163) && (ModifierKeys & Keys.Control) != 0) || ((vKey == 164 || vKey == 165) && (ModifierKeys & Keys.Alt) != 0) ? -32768 : 0);
         #endregion
         #region Поля, свойства
 
