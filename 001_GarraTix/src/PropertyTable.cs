@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GarraTix
 {
@@ -56,8 +57,12 @@ namespace GarraTix
 			return entries.Count == 0 ? null : entries[GetNearestEntryIndex(DateTime.UtcNow, PositionType.Last)];
 		}
 
-		/// <summary>The entries, under the name some callers use.</summary>
-		public PropertyTableItem[] items => Entries;
+		/// <summary>The entries, under the name some callers use (the group editor sets them from a sorted set).</summary>
+		public IEnumerable<PropertyTableItem> items
+		{
+			get { return Entries; }
+			set { Entries = value?.ToArray(); }
+		}
 
 		/// <summary>The index of the last entry started at or before the time (an entry without a start counts as
 		/// started); -1 when none has started or the table is empty (the web service's task and property reads).</summary>

@@ -5,7 +5,7 @@ namespace GarraTix
 	/// <summary>
 	/// A value of a property table and the period (UTC, open where null) it is valid in.
 	/// </summary>
-	public class PropertyTableItem
+	public class PropertyTableItem : IComparable<PropertyTableItem>
 	{
 		// properties, not fields: the settings serializer (SharpSerializer) and CloneObject copy public properties only
 		public DateTime? startDT { get; set; }
@@ -22,6 +22,12 @@ namespace GarraTix
 			this.startDT = startDT;
 			this.endDT = endDT;
 			this.value = value;
+		}
+
+		/// <summary>Items sort by their start (an item without a start first), as a table's sorted set of items needs.</summary>
+		public int CompareTo(PropertyTableItem other)
+		{
+			return other == null ? 1 : Nullable.Compare(startDT, other.startDT);
 		}
 
 		public DateTime? LocalStartDt

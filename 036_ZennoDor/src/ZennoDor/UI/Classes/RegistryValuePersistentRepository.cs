@@ -241,7 +241,7 @@ namespace ZennoDor.UI.Classes
             {
                 new EditorButton(ButtonPredefines.Combo)
             });
-            this._repositoryItemImageComboBoxType.Name = "";
+            this._repositoryItemImageComboBoxType.Name = nameof(RepositoryItemName.RepositoryRegistryType);
             if (!this._showTypeImages)
             {
                 this._repositoryItemImageComboBoxType.QueryCloseUp += this.TypeImageComboBox_QueryCloseUp;

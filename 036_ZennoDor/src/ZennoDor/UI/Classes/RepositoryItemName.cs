@@ -23,6 +23,8 @@ namespace ZennoDor.UI.Classes
         rpei_ElementImplement,
         rpei_ElementTask,
         rpei_field_value_media,
-        rpei_dayofweek
+        rpei_dayofweek,
+        /// <summary>The property type combo (the sheets' type columns).</summary>
+        RepositoryRegistryType
     }
 }

@@ -39,7 +39,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 		}
 		if (type != GroupNodeType.Device)
 			return;
-		ServerSecurityInfo securityInfo = administration.GetServerSecurityInfo(node.SerialNo, installedModules);
+		ServerSecurityInfo securityInfo = administration.GetServerSecurityInfo(node.SerialNo, installedModules.OfType<ZennoDor.UI.Classes.InstalledModule>().ToList());
 		if (securityInfo == null)
 			return;
 		if (srvSecInfos.TryGetValue(securityInfo.roleName, out var oldSecInfo))
@@ -189,7 +189,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 		propertiesGrid.ExternalRepository = (PersistentRepository) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, propTypes.ToArray(), true, new Action<object, ButtonPressedEventArgs>(GridButtonPressed), false, true, true);
 		gridNameColumn.ColumnEdit = CreateEditorRepositoryItem();
 		gridNameColumn.ColumnEdit.EditValueChanged += new EventHandler(OnLookupEditValueChanged);
-		RepositoryItemImageComboBox repositoryItemImageCombo = ((EditorsRepositoryBase) treeList.ExternalRepository).Items[RepositoryItemName.Combo.ToString()] as RepositoryItemImageComboBox;
+		RepositoryItemImageComboBox repositoryItemImageCombo = ((EditorsRepositoryBase) treeList.ExternalRepository).Items[RepositoryItemName.RepositoryRegistryType.ToString()] as RepositoryItemImageComboBox;
 		if (repositoryItemImageCombo == null)
 			return;
 		repositoryItemImageCombo.GlyphAlignment = HorzAlignment.Center;

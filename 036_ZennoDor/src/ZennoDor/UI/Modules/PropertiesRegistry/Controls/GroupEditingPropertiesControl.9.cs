@@ -199,7 +199,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
         }
     }
 
-    public class TableDeviceProperty : DeviceProperty
+    public partial class TableDeviceProperty : DeviceProperty
     {
         public TableDeviceProperty()
         {
