@@ -116,19 +116,19 @@ namespace ZennoDor.UI.Classes
                 _taskTreeList.FocusedNodeChanged += TaskTreeList_FocusedNodeChanged;
             }
 
-            if (types == null || types.Contains(PropType.ElementDevice))
+            if (types == null || types.Contains(PropType.ElementDevice) || types.Contains(PropType.OwnerGroup))
                 LoadElementNodes(ElementType.Device, _devicesTreeViewNodes, DeviceRepositoryItem);
 
-            if (types == null || types.Contains(PropType.ElementGeofence))
+            if (types == null || types.Contains(PropType.ElementGeofence) || types.Contains(PropType.OwnerGroupGeofence))
                 LoadElementNodes(ElementType.Geofence, _geoFencesTreeViewNodes, GeofenceRepositoryItem);
 
-            if (types == null || types.Contains(PropType.ElementDriver))
+            if (types == null || types.Contains(PropType.ElementDriver) || types.Contains(PropType.OwnerGroupDriver))
                 LoadElementNodes(ElementType.Driver, _driversTreeViewNodes, DriverRepositoryItem);
 
-            if (types == null || types.Contains(PropType.ElementImplement))
+            if (types == null || types.Contains(PropType.ElementImplement) || types.Contains(PropType.OwnerGroupImplement))
                 LoadElementNodes(ElementType.Implement, _implementTreeViewNodes, ImplementRepositoryItem);
 
-            if (types == null || types.Contains(PropType.ElementTask))
+            if (types == null || types.Contains(PropType.ElementTask) || types.Contains(PropType.OwnerGroupTask))
                 LoadElementNodes(ElementType.Task, _taskTreeViewNodes, TaskRepositoryItem);
         }
 

@@ -235,27 +235,27 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 		  PropType.OwnerGroup
 				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true);
 				monObjectsRepository.CheckNodeEnabled += new EventHandler<NodeEnabledEventArgs>(TreeNodeEnabled);
-				return ((EditorsRepositoryBase) monObjectsRepository).Items[RepositoryItemName.GroupMonObjects.ToString()] as RepositoryItemTreeListLookUpEdit;
+				return ((EditorsRepositoryBase) monObjectsRepository).Items[RepositoryItemName.rpei_ElementDevice.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.GeoFence:
 				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupGeofence
-				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.GroupGeofence.ToString()] as RepositoryItemTreeListLookUpEdit;
+				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.rpei_ElementGeofence.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.Driver:
 				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupDriver
-				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.GroupDriver.ToString()] as RepositoryItemTreeListLookUpEdit;
+				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.rpei_ElementDriver.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.Implement:
 				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupImplement
-				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.GroupImplement.ToString()] as RepositoryItemTreeListLookUpEdit;
+				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.rpei_ElementImplement.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.Task:
 				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupTask
-				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.GroupTask.ToString()] as RepositoryItemTreeListLookUpEdit;
+				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.rpei_ElementTask.ToString()] as RepositoryItemTreeListLookUpEdit;
 			default:
 				return buttonEditor;
 		}
