@@ -157,5 +157,7 @@ namespace GarraTix
 		folder = Folder,
 		RegistryValueTable = TareTable,
 		RegistryValueLogic = Bool,
+		// as the device data handler's editors name them: a flag, a character (text), an integer, a choice, a number box, a text box
+		PT_BOOL = Bool, PT_CHAR = String, prtInt = Integer, prtEnum = Combo, DigitBox = Double, TextBox = Text, number = Double, text = String,
 	}
 }

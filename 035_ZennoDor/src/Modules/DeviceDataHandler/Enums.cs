@@ -212,7 +212,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Expression,
     BaseParam,
     // a parameter the user chose (the designer takes the user's parameter for it)
-    UserChoice
+    UserChoice,
+    // as the device data handler's wizards name them: a base (registry) parameter kept by its field, and an expression
+    ReestrParameter = BaseParam,
+    Simple = BaseParam,
+    INNER = BaseParam,
+    CommonExpression = Expression
   }
 
   public enum ParametersAddFilter
