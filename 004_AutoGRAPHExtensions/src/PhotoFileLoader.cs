@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using DBLayer;
 using NLog;
-using ZennoDor.Classes.PropertyCard;
 using Shared;
 
 namespace AutoGRAPH.Extensions

@@ -55,17 +55,29 @@ namespace MsgPack.Serialization
 
         public MessagePackSerializer<T> GetSerializer<T>() =>
             (MessagePackSerializer<T>)serializers.GetOrAdd(typeof(T), t => new MessagePackSerializer<T>(this));
+
+        // the untyped form (004's WebStorage packs an object of any type)
+        public MessagePackSerializer GetSerializer(Type type) =>
+            (MessagePackSerializer)serializers.GetOrAdd(type, t => Activator.CreateInstance(typeof(MessagePackSerializer<>).MakeGenericType(t),
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { this }, null));
     }
 
-    public static class MessagePackSerializer
+    public abstract class MessagePackSerializer
     {
+        /// <summary>Packs an object of the serializer's type.</summary>
+        public void Pack(Stream stream, object objectTree) => PackObject(stream, objectTree);
+
+        internal abstract void PackObject(Stream stream, object objectTree);
+
         public static MessagePackSerializer<T> Get<T>() => SerializationContext.Default.GetSerializer<T>();
 
         public static MessagePackSerializer<T> Get<T>(SerializationContext context) => (context ?? SerializationContext.Default).GetSerializer<T>();
     }
 
-    public class MessagePackSerializer<T>
+    public class MessagePackSerializer<T> : MessagePackSerializer
     {
+        internal override void PackObject(Stream stream, object objectTree) => Pack(stream, (T)objectTree);
+
         internal MessagePackSerializer(SerializationContext context)
         {
             Context = context;

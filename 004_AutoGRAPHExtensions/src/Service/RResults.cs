@@ -73,6 +73,8 @@ namespace AutoGRAPHService
         public RParameter[] FinalParams { get; set; }
         public RParameter[] OnlineParams { get; set; }
         public RParameter[] TripsParams { get; set; }
+        // EnumParameters: the device's current (final) parameters
+        public DevPrmInfo[] Values { get; set; }
     }
 
     public class RTrackInfo

@@ -203,7 +203,7 @@ namespace AutoGRAPH.Extensions.Service {
                        SourceType.CurrentDevice,
                        new Dictionary<Guid, OnlineInfo?> { [device.ID] = null },
                        new Dictionary<Guid, DataArrays> { [device.ID] = arr },
-                       true, rts, ImagesSize.As225x25, ImagesSize.As225x25, tzinfo, new GeoFenceArrays(new[] { req.geofencePelriMex.Where(p => settings.GeoFences.ElementGuids.ContainsKey(p)).Select(p => settings.GeoFences.ElementGuids[p]).ToArray(), null, null, null, null }, null, new List<bool> { false }, new List<bool> { false }, new List<bool>(), new List<bool>(), new List<string>(), false, false)
+                       true, rts, ImagesSize.As225x25, ImagesSize.As225x25, tzinfo, new GeoFenceArrays { geoFences = new[] { req.geofencePelriMex.Where(p => settings.GeoFences.ElementGuids.ContainsKey(p)).Select(p => settings.GeoFences.ElementGuids[p]).ToArray(), null, null, null, null }, asAreas = new List<bool> { false }, detectRoutes = new List<bool> { false }, byProperty = new List<bool>(), propertyNames = new List<string>() }
                     )?.FirstOrDefault().Value;
 
 

@@ -1,9 +1,7 @@
 using System;
-using DBLayer.Extensions;
 using DryIoc;
 using Microsoft.Extensions.DependencyInjection;
 using GarraTix;
-using ZennoDor.Filing.Places;
 using ZennoDor.Classes.Storage;
 using Newtonsoft.Json;
 using NLog;

@@ -23,7 +23,7 @@ namespace AutoGRAPH.Extensions.Storage
     /// Storage backend for the web host: loads settings from XML or MsgPack, reads device data
     /// through schema-keyed readers, and leaves most file-path operations as no-ops.
     /// </summary>
-    class WebStorage : IStorage
+    partial class WebStorage : IStorage
     {
         private readonly Dictionary<string, IDataReader> dataReaders = new Dictionary<string, IDataReader>(StringComparer.InvariantCultureIgnoreCase);
         /// <summary>

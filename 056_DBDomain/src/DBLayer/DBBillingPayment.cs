@@ -24,6 +24,9 @@ namespace DBLayer
 
 		public int? IDUSER { get; set; }
 
+		// the payment this one repays (004's UpdateBillingPayment sets it)
+		public int? IDREPAY { get; set; }
+
 		[ConvertKind(DateTimeKind.Utc)]
 		public DateTime Created { get; set; }
 	}

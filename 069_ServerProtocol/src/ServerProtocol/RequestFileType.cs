@@ -12,5 +12,7 @@ namespace ServerProtocol
 
         // 012's name for the default kind, the device data files (the only ones it splits over threads)
         Defaults = Bin,
+        // 004's server data reader's name for the device data files
+        Data = Bin,
     }
 }

@@ -13,5 +13,7 @@ namespace ServerProtocol
         Forced = HeaderWithData,
         CreateTime = HeaderWithData,
         ByDevice = HeaderWithData,
+        // 004's server data reader: the device's history files with their data
+        History = HeaderWithData,
     }
 }

@@ -14,5 +14,8 @@ namespace ServerProtocol.Structure
         Route = 3,
         
         Last = 4,
+
+        // 004's server data reader: the old-format (12-byte record, .bin) files it reads as BinFormatType.Binary
+        OldFormat = Bin,
     }
 }
