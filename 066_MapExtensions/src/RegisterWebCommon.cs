@@ -30,7 +30,9 @@ namespace Map.Extensions
             c.RegisterDelegate<TileMapStore>(r => new TileMapStore(WebConsts.MAP_NAMES), Reuse.Singleton);
             c.Register<IRequestRateLimiter, Map.Extensions.Services.RequestRateLimiter>(Reuse.Singleton);
             c.Register<IExternalSourcesFactory, Map.Extensions.Services.ExternalSourcesFactory>(Reuse.Singleton);
+#if DDD_FILES_SERVICE // the tachograph files service stays out (066 README entry): its card analyses are in no file and nothing calls it
             c.Register<IDDDFilesService, Map.Extensions.Services.DDDFilesService>(Reuse.Singleton);
+#endif
             // Order matters only where a later registration depends on one made above; each Use
             // call returns the same container for chaining.
             c.UseDeviceCommandManager().UseEncryptor().UseBillingMailRenderer().UseAboutInfo().UseReportFactory();
