@@ -53,7 +53,7 @@ namespace WebMapRSNET {
                              .UseMailSender()
                              .UseWebCommon()
                              .UseSettingsContainer()
-                             .UsePerformanceCounters(settings.General.DataDirectory)
+                             .UsePerformanceCounters()
                              .UseBilling();
       c.Register<IGlobalSettingsRefresh, SchemaSettingsFix>(DryIoc.Reuse.Singleton);
 
