@@ -44,8 +44,9 @@ namespace GarraTix
 		TimelinePlayerHost,
 		TripsCollectionHost,
 		Undefined,
-		Unit,
-		grpCom,
+		// the device list under the name 056's DBStorage.GetElements and 036/037's photo loader and tech control use
+		Unit = Device,
+		grpCom = 41,
 		Organisation,
 		User,
 		Host,

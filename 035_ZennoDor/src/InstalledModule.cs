@@ -130,8 +130,8 @@ namespace ZennoDor
             this.Name = name;
             this.Module = module;
             this.GUID = guid;
-            // The providers are created before globalSettings is assigned, so a ShellProvider
-            // constructor cannot yet see this module's settings.
+            // the providers take this module's settings when they are made (ShellProvider's constructors read them)
+            globalSettings = settings;
             ShellProvider = CreateShellProvider();
             OptionsSetupTimeProvider = CreateShellProvider(ElementType.Options);
             GeoFencesSetupTimeProvider = CreateShellProvider(ElementType.GeoFences);
@@ -139,7 +139,6 @@ namespace ZennoDor
             DriversSetupTimeProvider = CreateShellProvider(ElementType.Drivers);
             ImplementsSetupTimeProvider = CreateShellProvider(ElementType.Implements);
             TasksSetupTimeProvider = CreateShellProvider(ElementType.Tasks);
-            globalSettings = settings;
 
             // Slot count is the number of PropertiesList entries whose LinkedBy accepts this
             // module's type. For example, an IViewer module matches the IDeviceSelector,

@@ -106,6 +106,10 @@ namespace ZennoDor.Classes
 					settings.schemeModules.Clear();
 					settings.schemeModules.AddRange(error);
 				});
+				// each installed module takes its links as the scheme stores them (the module settings beside its modules)
+				var firedModules = new List<InstalledModule>();
+				for (int i = 0; modulesSettings != null && i < modules.Length && i < modulesSettings.Length; i++)
+					settings.installedModules.FirstOrDefault(m => m.GUID == modules[i].ModuleGuid)?.LoadLinks(modulesSettings[i], firedModules);
 			}
 			await MergeParameterTypeParameters(settings, dictionary);
 			RestoreClassicMenu();

@@ -202,7 +202,7 @@ namespace WebMapRSNET
         /// </summary>
         public bool OnAfterRefresh(GlobalSettingsService settings, ElementTypes elementTypes = ElementTypes.Station | ElementTypes.Line)
         {
-            var log = Program.container.Resolve<Logger>();
+            var log = Program.container.Resolve<ILogger>();
             foreach (var dev in settings.Devices.Nodes)
             {
                 // Devices with no calculation settings or no table expression yield null and are
