@@ -132,7 +132,8 @@ namespace GarraTix
 		CommonModuleClass_forElement = 1 << 3 | 1 << 27,
 		CommonModuleSettings = 1 << 3 | 1 << 28,
 		CommonOptions = 1 << 3 | 1 << 29,
-		commonSettings = 1 << 3 | 1 << 30,
+		// a module's common settings (035's constructor asks the module for them under this name; modules answer Common)
+		commonSettings = Common,
 		COMPANY = 1 << 3 | 1 << 31,
 		COMPANY_GROUP = 1 << 4 | 1 << 5,
 		Comparisions = 1 << 4 | 1 << 6,
