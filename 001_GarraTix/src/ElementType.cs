@@ -130,8 +130,16 @@ namespace GarraTix
 		Scheme,
 		// the system level of the administrative window (its system options; the time zone selector's sheet is offered there)
 		System,
+		// the elements a switch parameter's statuses may name (023's rule editor lists those of the parameter's kind)
+		control,
+		logicAccount,
+		technologicalTerminal,
+		virtualControl,
+		VarConfig,
 
 		// the same elements under the names some callers use (new values go above these)
+		// the module itself, no element (023's rules sheet reads its module's settings so)
+		Root = None,
 		Vehicle = Device,
 		Car = Device,
 		device = Device,

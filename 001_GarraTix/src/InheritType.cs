@@ -44,6 +44,8 @@ namespace GarraTix
 		Normal,
 		// 066's map settings: the node's own settings, its parents read next by the caller
 		FromUpper,
+		// the module class's own settings (023's rules sheet reads its module's settings so)
+		Class,
 
 		// the same values under the names some callers use: the element's own settings only (new values go above these)
 		CurrentOnly = Individual,

@@ -73,8 +73,21 @@ namespace GarraTix
 		Duration,
 		// a value of an enumeration (shown by its names), as 036's Excel exporter names it
 		ByEnum,
+		// 023's rule editor's kinds that stand apart from the slots above: a configuration flag, a date alone, a
+		// configuration switch parameter
+		cfgLogic,
+		date,
+		cfgSwitchPrm,
 
 		// the same values under the names some callers use (new values go above these)
+		// 023's rule editor's names of the value slots (a switch parameter's value is the GUID of the element it names)
+		logic = Bool,
+		integer = Int32,
+		unSigned32 = UInt32,
+		measure = Double,
+		dateTime = DateTime,
+		timeInterval = TimeSpan,
+		switchPrm = Guid,
 		Boolean = Bool,
 		B = Bool,
 		rBool = Bool,

@@ -192,6 +192,14 @@ namespace GarraTix
 		SwitchDevicesPropsStatus,
 		SwitchDevicesPropsCustomStatus,
 		SwitchConstructorUniStatus,
+		// a switch parameter's statuses are the elements of one kind (023's rule editor), or signals or relays
+		onlyControls,
+		onlyAccounts,
+		onlyTTs,
+		onlyVirtual,
+		onlySignals,
+		onlyRelays,
+		onlyVarConfigs,
 		// the same values under the names some callers use (new values go above these)
 		none = None,
 		// the statuses defined by elements, as 004's last-online items name them

@@ -356,7 +356,7 @@ namespace DevExpress.XtraEditors.Repository
 		public bool AutoComplete { get; set; } = true;
 	}
 
-	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
+	public partial class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
 	{
 		/// <summary>The tree the drop-down would show.</summary>
 		public DevExpress.XtraTreeList.TreeList TreeList { get; set; } = new DevExpress.XtraTreeList.TreeList();
@@ -595,6 +595,9 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
 		public bool AutoWidth { get; set; }
+		/// <summary>The values the checked and unchecked states stand for (kept).</summary>
+		public object ValueChecked { get; set; } = true;
+		public object ValueUnchecked { get; set; } = false;
 		private string caption = "Check";
 
 		public CheckStyles CheckStyle { get; set; }
@@ -758,6 +761,8 @@ namespace DevExpress.XtraEditors.Repository
 		public PopupContainerControl PopupControl { get; set; }
 		public bool ValidateOnEnterKey { get; set; }
 		public bool UseBaseParamsOnly { get; set; }
+		/// <summary>Asked before the popup closes (the stand-in's popups close without asking).</summary>
+		public event System.ComponentModel.CancelEventHandler QueryCloseUp;
 	}
 
 }

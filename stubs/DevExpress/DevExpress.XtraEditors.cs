@@ -967,7 +967,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>Two panels with a splitter between them, on a SplitContainer; Horizontal puts them side by side.</summary>
-	public class SplitContainerControl : Control, ISupportInitialize
+	public partial class SplitContainerControl : Control, ISupportInitialize
 	{
 		private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
 		private SplitFixedPanel fixedPanel;

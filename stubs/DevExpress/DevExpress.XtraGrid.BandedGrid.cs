@@ -15,7 +15,22 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 {
 	public class BandedGridColumn : GridColumn
 	{
-		public GridBand OwnerBand { get; internal set; }
+		private GridBand ownerBand;
+
+		/// <summary>The band the column stands in; setting it moves the column into that band's columns.</summary>
+		public GridBand OwnerBand
+		{
+			get => ownerBand;
+			set
+			{
+				if (ownerBand == value)
+					return;
+				ownerBand?.Columns.Remove(this);
+				ownerBand = value;
+				if (value != null && !value.Columns.Contains(this))
+					value.Columns.Add(this);
+			}
+		}
 
 		/// <summary>The number of rows the column's header spans in its band, and the row it stands in (kept).</summary>
 		public int RowCount { get; set; } = 1;
@@ -41,8 +56,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		protected override void InsertItem(int index, BandedGridColumn item)
 		{
-			item.OwnerBand = band;
 			base.InsertItem(index, item);
+			item.OwnerBand = band;
 		}
 	}
 

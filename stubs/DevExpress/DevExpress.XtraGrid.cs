@@ -1759,6 +1759,7 @@ namespace DevExpress.XtraGrid.Columns
 		public bool AllowFilter { get; set; } = true;
 		public AutoFilterCondition AutoFilterCondition { get; set; }
 		public bool AllowAutoFilter { get; set; } = true;
+		public DevExpress.Utils.DefaultBoolean FilterBySortField { get; set; }
 	}
 
 	/// <summary>A column: shown when Visible, at VisibleIndex (-1 when hidden).</summary>

@@ -953,6 +953,8 @@ namespace DevExpress.XtraTreeList.Columns
 
 		public TreeListColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
 
+		public TreeListColumn ColumnByFieldName(string fieldName) => this[fieldName];
+
 		public TreeListColumn Add()
 		{
 			var column = new TreeListColumn();

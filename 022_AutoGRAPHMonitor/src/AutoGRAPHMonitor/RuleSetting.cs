@@ -38,6 +38,8 @@ namespace AutoGRAPHMonitor
 		public bool IsWEB { get; set; }
 		public bool IsDesktop { get; set; } = true;
 		public bool IsTripParam { get; set; }
+		/// <summary>A rule switched off in the device's rule list: 023's module starts it inactive.</summary>
+		public bool Disabled { get; set; }
 
 		[MessagePackIgnore]
 		public RuleSettingComparers.ComparerDelegate comparerIn;

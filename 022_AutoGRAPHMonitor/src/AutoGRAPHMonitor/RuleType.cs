@@ -13,5 +13,9 @@ namespace AutoGRAPHMonitor
 		Range = 4,
 		List = 5,
 		NotList = 6,
+		// 023's journal grid's names (its RuleExtenders numbers them as above: RT_LESS, RT_MORE, RT_RANGE)
+		Less = LessThan,
+		Greater = MoreThan,
+		Changed = Range,
 	}
 }

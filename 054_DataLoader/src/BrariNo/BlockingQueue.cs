@@ -20,6 +20,9 @@ namespace BrariNo
             waiting = useHashset ? new HashSet<T>() : null;
         }
 
+        /// <summary>The number of items waiting.</summary>
+        public int Count { get { lock (items) return items.Count; } }
+
         public bool Enqueue(T item)
         {
             lock (items)

@@ -215,7 +215,7 @@ namespace AutoGRAPHMonitor.UI
             {
                 var aux = ((IZennoDor)(GarraTix.UI.IZennoDor)_monitorModuleInfo.shellProvider).Viewer.GetReportInfo(Guid.Empty,
                                                             SourceType.Element,
-                                                            new Dictionary<Guid, OnlineInfo>() { { itemContainer.ElementID, itemContainer.oi } },
+                                                            new Dictionary<Guid, OnlineInfo>() { { itemContainer.ElementID, itemContainer.OnlineInfo } },
                                                             dic,
                                                             false,
                                                             ts,

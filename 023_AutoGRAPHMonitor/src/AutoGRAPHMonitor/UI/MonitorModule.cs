@@ -271,7 +271,7 @@ namespace AutoGRAPHMonitor.UI
             fDestroyCurrentDevices();
 
             ModuleInfo[] infos = shellProvider.GetModulesGuidArray(
-                (GarraTix.IAutoGRAPHModule imod) => imod is IDeviceProvider).Select(fGetModulInfo).ToArray();
+                (GarraTix.IAutoGRAPHModule imod) => imod is GarraTix.IDeviceProvider).Select(fGetModulInfo).ToArray();
             if (infos.Any() is false)
             {
                 shellProvider.Logger.LogWarn(str_NoLoaders);
@@ -338,7 +338,7 @@ namespace AutoGRAPHMonitor.UI
         {
             ModuleInfo moduleInfo
                 = shellProvider.GetModuleInfo(shellProvider.GetModulesGuidArray(
-                    (GarraTix.IAutoGRAPHModule imod) => imod is IDeviceSelector).FirstOrDefault());
+                    (GarraTix.IAutoGRAPHModule imod) => imod is GarraTix.IDeviceSelector).FirstOrDefault());
             if (moduleInfo is { })
             { }
             else

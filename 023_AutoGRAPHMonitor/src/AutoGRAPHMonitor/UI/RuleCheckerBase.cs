@@ -53,7 +53,7 @@ namespace AutoGRAPHMonitor.UI
 					var res = GetSwitchIndexes_Extenders.GetSwitchIndexesTabular(
 						ruleST, swIndexesPrms,
 						arr.tabular[al.creationIndex], arr.tabular[al.creationIndex + 1], startFromIndex, new ComparerParams(dt.Value, al, helpers),
-						new ValidatorDelegate[0], false, listenHitPoint: null);
+						new ValidatorDelegate[0], false, current: null);
 
 					if (res == null)
 						continue;
@@ -198,10 +198,10 @@ namespace AutoGRAPHMonitor.UI
 				var tabularRes = GetSwitchIndexes_Extenders.GetSwitchIndexesTabular(
 					ruleST, tabularAcc_,
 					values, keyValues,
-					startItem: 0,
+					startFromIndex: 0,
 					new ComparerParams(dt.Value, al, helpers),
 					new ValidatorDelegate[0],
-					withAccumulator: true, listenHitPoint: null);
+					isFinal: true, current: null);
 
 				if (tabularRes != null && tabularRes.Items.Any())
 				{
@@ -231,7 +231,7 @@ namespace AutoGRAPHMonitor.UI
 				return 0;
 			}
 			var getValueHelpers = new GetValueHelpers(shellProvider: ruleContainer.shellProvider,
-				GetAddress, dataViewerFormatters, computeInfo: arr.computeInfo);
+				GetAddress, dataViewerFormatters, initComputeInfo: arr.computeInfo, addrBase: null);
 
 			// EVENT rules react only to begin points, INTERVAL rules only to time-adjacent events,
 			// ANY to every point.
@@ -311,11 +311,11 @@ namespace AutoGRAPHMonitor.UI
 
 			// Reading valueFactory.Value builds the raw notify info only for points that pass
 			// every filter.
-			return new NotifyInfo(command: res,
-				hitPoint: point,
-				placeholders: new Dictionary<string, string>(),
-				prmArraysLazyX: helpers,
-				valueFactory: valueFactory.Value);
+			return new NotifyInfo(swResult: res,
+				spi: point,
+				parameterReplacements: new Dictionary<string, string>(),
+				helpers: helpers,
+				rawInfo: valueFactory.Value);
 		}
 
 		/// <summary>
@@ -328,7 +328,7 @@ namespace AutoGRAPHMonitor.UI
 		{
 
 			var itemContainer = eventSource.ItemContainer;
-			itemContainer.oi = oi;
+			itemContainer.OnlineInfo = oi;
 
 
 			Log(isDEBUG: true, PROC_DATA,
@@ -341,7 +341,7 @@ namespace AutoGRAPHMonitor.UI
 			/***********************************************************************************************************
 			 * Обработка параметров ВСЕХ форматов
 			 * **/
-			var helpers = new GetValueHelpers(shellProvider, GetAddress, dataViewerFormatters, computeInfo: arr.computeInfo);
+			var helpers = new GetValueHelpers(shellProvider, GetAddress, dataViewerFormatters, initComputeInfo: arr.computeInfo, addrBase: null);
 
 
 			if (oi.final != null && arr.finalPrmsGroupInfoArray != null) // null при получении по FTP
@@ -418,7 +418,7 @@ namespace AutoGRAPHMonitor.UI
 			}
 			// SlidingValues receives the full arrays plus skipStep, so it can tell already-seen
 			// rows from new ones.
-			itemContainer.SlidingValues.Add(arr.tabular, arr.udt, arr.crds, Extenders.OtherExtenders.Flatten(arr.tabularPrmsGroupInfoArray), skipStep);
+			itemContainer.SlidingValues.Add(arr.tabular, arr.udt, arr.crds, arr.tabularPrmsGroupInfoArray.Flatten(), skipStep);
 
 			checkParamTabular(arr, itemContainer, rts, skipStep, helpers, shellProvider.GetFormatters());
 

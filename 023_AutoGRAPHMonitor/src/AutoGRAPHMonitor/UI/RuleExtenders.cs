@@ -113,7 +113,7 @@ namespace AutoGRAPHMonitor.UI
                         if (prmInfo.offStatusInfo != null && prmInfo.offStatusInfo.Length > 0)
                         {
                             GarraTix.DevSwitchPrmStatusInfo si = prmInfo.offStatusInfo[0];
-                            GarraTix.UI.DevSwitchPrmStatusInfo uiSi = si as GarraTix.UI.DevSwitchPrmStatusInfo;
+                            GarraTix.DevSwitchPrmStatusInfo uiSi = si as GarraTix.DevSwitchPrmStatusInfo;
                             if (uiSi != null && uiSi.smallImages != null && uiSi.smallImages.Length > 0)
                             {
                                 imageCollection.AddImage(uiSi.smallImages[0]);
@@ -131,7 +131,7 @@ namespace AutoGRAPHMonitor.UI
                         if (prmInfo.onStatusesInfo != null && prmInfo.onStatusesInfo.Length > 0)
                             foreach (GarraTix.DevSwitchPrmStatusInfo si in prmInfo.onStatusesInfo)
                             {
-                                GarraTix.UI.DevSwitchPrmStatusInfo uiSi = si as GarraTix.UI.DevSwitchPrmStatusInfo;
+                                GarraTix.DevSwitchPrmStatusInfo uiSi = si as GarraTix.DevSwitchPrmStatusInfo;
                                 if (uiSi != null && uiSi.smallImages != null && uiSi.smallImages.Length > 0)
                                 {
                                     imageCollection.AddImage(uiSi.smallImages[0]);

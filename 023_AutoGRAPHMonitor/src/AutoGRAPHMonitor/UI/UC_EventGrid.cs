@@ -745,7 +745,7 @@ namespace AutoGRAPHMonitor.UI
       }
 
       JournalEventItem eventItem = new JournalEventItem { DT = DateTime.UtcNow };
-      eventItem.DeviceName = eventType == EventType.Started ? str_MonitoringStarted : str_MonitoringStopped;
+      eventItem.DeviceName = eventType == EventType.Start ? str_MonitoringStarted : str_MonitoringStopped;
       items.Add(eventItem);
       GVEvents.RefreshDataSource();
     }
