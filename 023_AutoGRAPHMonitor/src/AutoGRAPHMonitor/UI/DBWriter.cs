@@ -154,6 +154,7 @@ create index IX_Journal_RuleID on Journal (RuleID asc);
             // to match them.
             dbCnn = new SQLiteConnection(new SQLiteConnectionStringBuilder() { DataSource = dbFullPath, BinaryGUID = true }.ToString(), true);
 
+            Directory.CreateDirectory(Path.GetDirectoryName(dbFullPath));
             // A zero-length file counts as new and is recreated. A non-empty file is opened as is,
             // without any schema check.
             if (!File.Exists(dbFullPath) || new FileInfo(dbFullPath).Length == 0)

@@ -560,7 +560,7 @@ namespace AutoGRAPHMonitor.UI
             notifyQueue = new BlockingQueue<NotifyItem>(false);
             workThread = new Thread(fWork) { IsBackground = true };
             workThread.Start();
-            dbw = new DBWriter(shellProvider, db);
+            dbw = new DBWriter(shellProvider, db + Path.DirectorySeparatorChar);
             dbw.Start(shellProvider.SchemeGuid.ToString());
             // The file watcher is created last so that change events reach checkDevice only after
             // the journal writer and notify queue are running.
