@@ -80,5 +80,8 @@ namespace GarraTix
 		// the charts viewer's names: a value accrued (updated) and one that replaces (overwrites) the one before
 		acr = UUPD,
 		repl = UOVERWRITE,
+		// the group chart's names of the start and the end of an interval
+		Begin = IntervalStarted,
+		End = IntervalEnded,
 	}
 }

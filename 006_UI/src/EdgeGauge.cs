@@ -182,4 +182,13 @@ internal sealed class AxisScaleRenderer
       /// Containment uses left and right, which include the MinWidth clamp, and is inclusive at
       /// both ends.
       /// </summary>
+      /// <summary>
+      /// The span from the strip's start to a value on its scale (a date, or a number), formatted as RangeText is
+      /// (the group chart's hint at the cursor).
+      /// </summary>
+      internal string CalculateValue(ValueType value)
+        { return scaleType == ScaleType.DateTime
+              ? formatters.ToCustomString((object)((DateTime)value).Subtract(startDate), ResourceText.GetString(13952))
+              : formatters.ToCustomString((object)(Convert.ToDouble(value) - startValue), ResourceText.GetString(13975)); }
+
       internal bool Contains(int x) { return (x >= left) && (x <= right); } }

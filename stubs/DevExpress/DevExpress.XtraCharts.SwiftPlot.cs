@@ -46,8 +46,8 @@ namespace DevExpress.XtraCharts
 		public object ArgumentValue { get; set; }
 		/// <summary>A point without values is empty (a gap in the series).</summary>
 		public bool IsEmpty => Values == null || Values.Length == 0;
-		public DateTime DateTimeArgument => ArgumentValue is DateTime d ? d : DateTime.MinValue;
-		public double NumericalArgument => Range.ToInternal(ArgumentValue);
+		public DateTime DateTimeArgument { get => ArgumentValue is DateTime d ? d : DateTime.MinValue; set => ArgumentValue = value; }
+		public double NumericalArgument { get => Range.ToInternal(ArgumentValue); set => ArgumentValue = value; }
 		public DateTime[] DateTimeValues => (Values ?? new double[0]).Select(v => new DateTime((long)v)).ToArray();
 		public string ToolTipHint { get; set; }
 	}
@@ -82,6 +82,7 @@ namespace DevExpress.XtraCharts
 	{
 		public abstract IEnumerable<XYDiagramPaneBase> GetAllPanes();
 		public abstract IEnumerable<Axis2D> GetAllAxesY();
+		public abstract DiagramCoordinates PointToDiagram(Point point);
 	}
 
 	public partial class XYDiagram
@@ -113,7 +114,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>An axis of a two-dimensional diagram.</summary>
-	public abstract class Axis2D : AxisBase
+	public abstract partial class Axis2D : AxisBase
 	{
 	}
 
@@ -131,10 +132,19 @@ namespace DevExpress.XtraCharts
 
 	public class SwiftPlotDiagramSecondaryAxisY : SwiftPlotDiagramAxisYBase
 	{
+		public SwiftPlotDiagramSecondaryAxisY()
+		{
+		}
+
+		public SwiftPlotDiagramSecondaryAxisY(string name)
+		{
+			Name = name;
+		}
 	}
 
 	public class SwiftPlotDiagramSecondaryAxisYCollection : Collection<SwiftPlotDiagramSecondaryAxisY>
 	{
+		public SwiftPlotDiagramSecondaryAxisY GetAxisByName(string name) => this.FirstOrDefault(a => a.Name == name);
 	}
 
 	/// <summary>A pane of a diagram: where series are shown.</summary>
@@ -144,12 +154,21 @@ namespace DevExpress.XtraCharts
 		public bool Visible { get; set; } = true;
 	}
 
-	public class XYDiagramPane : XYDiagramPaneBase
+	public partial class XYDiagramPane : XYDiagramPaneBase
 	{
+		public XYDiagramPane()
+		{
+		}
+
+		public XYDiagramPane(string name)
+		{
+			Name = name;
+		}
 	}
 
-	public class XYDiagramPaneCollection : Collection<XYDiagramPane>
+	public partial class XYDiagramPaneCollection : Collection<XYDiagramPane>
 	{
+		public XYDiagramPane GetPaneByName(string name) => this.FirstOrDefault(p => p.Name == name);
 	}
 
 	/// <summary>The diagram of swift plot series: its axes, secondary axes and panes.</summary>

@@ -58,6 +58,8 @@ namespace DevExpress.XtraCharts
 	public class AxisLabel
 	{
 		public string TextPattern { get; set; }
+		public Font Font { get; set; }
+		public ResolveOverlappingOptions ResolveOverlappingOptions { get; } = new ResolveOverlappingOptions();
 	}
 
 	public class AxisTitle
@@ -246,7 +248,7 @@ namespace DevExpress.XtraCharts
 		public bool AutoGrid { get; set; } = true;
 		public NumericGridAlignment GridAlignment { get; set; }
 		public double CustomGridAlignment { get; set; }
-		public int GridSpacing { get; set; } = 1;
+		public double GridSpacing { get; set; } = 1;
 	}
 
 	public class DateTimeScaleOptions
@@ -346,7 +348,7 @@ namespace DevExpress.XtraCharts
 		private Rectangle PlotBounds => Chart?.ClientRectangle ?? Rectangle.Empty;
 
 		/// <summary>The axis values at a point of the chart (empty outside the plot area), by the visual ranges.</summary>
-		public DiagramCoordinates PointToDiagram(Point point)
+		public override DiagramCoordinates PointToDiagram(Point point)
 		{
 			var bounds = PlotBounds;
 			if (bounds.Width <= 0 || bounds.Height <= 0 || !bounds.Contains(point))

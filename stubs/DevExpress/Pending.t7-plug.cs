@@ -70,3 +70,69 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public event DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler CustomRowCellEditForEditing;
 	}
 }
+
+// For 006's chart managers: the swift plot series view (its axis and pane), a series made for a view, its legend text, an
+// axis' tick marks, alignment and the panes it shows in, a pane's size mode and pixel size, and label overlap options
+// (all kept; nothing is drawn).
+namespace DevExpress.XtraCharts
+{
+	public enum ViewType { Line, SwiftPlot }
+
+	public enum AxisAlignment { Near, Far, Zero }
+
+	public enum PaneSizeMode { UseWeight, UseSizeInPixels }
+
+	public class ResolveOverlappingOptions
+	{
+		public bool AllowHide { get; set; } = true;
+		public bool AllowRotate { get; set; } = true;
+		public bool AllowStagger { get; set; } = true;
+	}
+
+	public class Tickmarks
+	{
+		public bool Visible { get; set; } = true;
+		public bool MinorVisible { get; set; } = true;
+	}
+
+	public class SwiftPlotSeriesView : SeriesViewBase
+	{
+		public SwiftPlotDiagramAxisYBase AxisY { get; set; }
+		public XYDiagramPaneBase Pane { get; set; }
+		public LineStyle LineStyle { get; } = new LineStyle();
+	}
+
+	public partial class Series
+	{
+		public Series(string name, ViewType viewType) : this(name)
+		{
+			if (viewType == ViewType.SwiftPlot)
+				View = new SwiftPlotSeriesView();
+		}
+
+		public string LegendText { get; set; }
+	}
+
+	public abstract partial class Axis2D
+	{
+		private readonly System.Collections.Generic.Dictionary<XYDiagramPaneBase, bool> paneVisibility = new System.Collections.Generic.Dictionary<XYDiagramPaneBase, bool>();
+
+		public Tickmarks Tickmarks { get; } = new Tickmarks();
+		public AxisAlignment Alignment { get; set; }
+
+		/// <summary>Whether the axis shows in a pane (in every pane until set).</summary>
+		public bool GetVisibilityInPane(XYDiagramPaneBase pane) => pane == null || !paneVisibility.TryGetValue(pane, out var visible) || visible;
+
+		public void SetVisibilityInPane(bool visible, XYDiagramPaneBase pane)
+		{
+			if (pane != null)
+				paneVisibility[pane] = visible;
+		}
+	}
+
+	public partial class XYDiagramPane
+	{
+		public PaneSizeMode SizeMode { get; set; }
+		public int SizeInPixels { get; set; }
+	}
+}
