@@ -1459,5 +1459,12 @@ internal partial class ChartDiagramController {
     public DateTimeGridAlignment GridAlignment;
     public Double GridSpacing;
     public Int32 MinorCount;
+
+    public DateTimeGridStep(Double gridValue, DateTimeGridAlignment gridAlignment, Double gridSpacing, Int32 minorCount) {
+      GridValue = gridValue;
+      GridAlignment = gridAlignment;
+      GridSpacing = gridSpacing;
+      MinorCount = minorCount;
+    }
   }
 }
