@@ -80,14 +80,14 @@ namespace DevExpress.XtraCharts
 	/// <summary>A two-dimensional diagram: its panes and axes.</summary>
 	public abstract class XYDiagram2D : Diagram
 	{
-		public abstract IEnumerable<XYDiagramPaneBase> GetAllPanes();
+		public abstract List<XYDiagramPaneBase> GetAllPanes();
 		public abstract IEnumerable<Axis2D> GetAllAxesY();
 		public abstract DiagramCoordinates PointToDiagram(Point point);
 	}
 
 	public partial class XYDiagram
 	{
-		public override IEnumerable<XYDiagramPaneBase> GetAllPanes() => new XYDiagramPaneBase[] { DefaultPane }.Concat(Panes);
+		public override List<XYDiagramPaneBase> GetAllPanes() => new XYDiagramPaneBase[] { DefaultPane }.Concat(Panes).ToList();
 		public override IEnumerable<Axis2D> GetAllAxesY() => new Axis2D[] { AxisY }.Concat(SecondaryAxesY);
 		public XYDiagramPane DefaultPane { get; } = new XYDiagramPane();
 		public XYDiagramPaneCollection Panes { get; } = new XYDiagramPaneCollection();
@@ -148,7 +148,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>A pane of a diagram: where series are shown.</summary>
-	public abstract class XYDiagramPaneBase
+	public abstract partial class XYDiagramPaneBase
 	{
 		public string Name { get; set; }
 		public bool Visible { get; set; } = true;
@@ -172,7 +172,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>The diagram of swift plot series: its axes, secondary axes and panes.</summary>
-	public class SwiftPlotDiagram : XYDiagram
+	public partial class SwiftPlotDiagram : XYDiagram
 	{
 		public SwiftPlotDiagram()
 		{
@@ -189,9 +189,15 @@ namespace DevExpress.XtraCharts
 	/// <summary>A label of an axis, as a handler draws it.</summary>
 	public class AxisLabelItemBase
 	{
+		public AxisBase Axis { get; protected set; }
+		public object AxisValue { get; protected set; }
+		/// <summary>The value as a number (a date as its ticks).</summary>
+		public double AxisValueInternal => Range.ToInternal(AxisValue);
+		public string Text { get; set; }
+		public Color TextColor { get; set; }
 	}
 
-	public class CustomDrawCrosshairEventArgs : EventArgs
+	public partial class CustomDrawCrosshairEventArgs : EventArgs
 	{
 	}
 

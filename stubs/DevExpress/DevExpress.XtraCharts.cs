@@ -55,20 +55,20 @@ namespace DevExpress.XtraCharts
 		}
 	}
 
-	public class AxisLabel
+	public partial class AxisLabel
 	{
 		public string TextPattern { get; set; }
 		public Font Font { get; set; }
 		public ResolveOverlappingOptions ResolveOverlappingOptions { get; } = new ResolveOverlappingOptions();
 	}
 
-	public class AxisTitle
+	public partial class AxisTitle
 	{
 		public string Text { get; set; }
 		public DefaultBoolean Visibility { get; set; }
 	}
 
-	public class ScrollingOptions
+	public partial class ScrollingOptions
 	{
 		public bool UseMouse { get; set; } = true;
 	}
@@ -183,7 +183,7 @@ namespace DevExpress.XtraCharts
 		public bool Visible { get; set; } = true;
 	}
 
-	public class SeriesCollection : Collection<Series>
+	public partial class SeriesCollection : Collection<Series>
 	{
 		public void AddRange(Series[] series)
 		{
@@ -237,13 +237,13 @@ namespace DevExpress.XtraCharts
 		public string Text { get; set; }
 	}
 
-	public class GridLines
+	public partial class GridLines
 	{
 		public bool Visible { get; set; }
 		public bool MinorVisible { get; set; }
 	}
 
-	public class NumericScaleOptions
+	public partial class NumericScaleOptions
 	{
 		public bool AutoGrid { get; set; } = true;
 		public NumericGridAlignment GridAlignment { get; set; }
@@ -251,7 +251,7 @@ namespace DevExpress.XtraCharts
 		public double GridSpacing { get; set; } = 1;
 	}
 
-	public class DateTimeScaleOptions
+	public partial class DateTimeScaleOptions
 	{
 		public bool AutoGrid { get; set; } = true;
 		public DateTimeGridAlignment GridAlignment { get; set; }
@@ -261,7 +261,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>A range of an axis: its bounds, as set.</summary>
-	public class Range
+	public partial class Range
 	{
 		public object MinValue { get; private set; }
 		public object MaxValue { get; private set; }
@@ -472,7 +472,7 @@ namespace DevExpress.XtraCharts
 	public delegate void HotTrackEventHandler(object sender, HotTrackEventArgs e);
 
 	/// <summary>A label of an axis: the value it marks and its text, which a handler may change.</summary>
-	public class AxisLabelItem
+	public class AxisLabelItem : AxisLabelItemBase
 	{
 		public AxisLabelItem(AxisBase axis, object axisValue, string text)
 		{
@@ -480,10 +480,6 @@ namespace DevExpress.XtraCharts
 			AxisValue = axisValue;
 			Text = text;
 		}
-
-		public AxisBase Axis { get; }
-		public object AxisValue { get; }
-		public string Text { get; set; }
 	}
 
 	public class CustomDrawAxisLabelEventArgs : EventArgs
@@ -503,7 +499,7 @@ namespace DevExpress.XtraCharts
 	/// (with no series point: nothing is drawn to hit); a label's text is asked of CustomDrawAxisLabel
 	/// through GetAxisLabelText.
 	/// </summary>
-	public class ChartControl : Panel, System.ComponentModel.ISupportInitialize
+	public partial class ChartControl : Panel, System.ComponentModel.ISupportInitialize
 	{
 		private static readonly string[] paletteNames = { "Default", "Office", "Grayscale", "Nature Colors", "Pastel Kit" };
 
