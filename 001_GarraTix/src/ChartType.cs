@@ -30,9 +30,8 @@ namespace GarraTix
 		// the names the charts viewer's segments use: a histogram (bars), and the line and step kinds above
 		hystogram,
 		// the kinds of values the charts viewer sorts its parameters by (006): discrete (a flag, a discrete value, a
-		// converter's), numeric (float, double, int, counter), the group rows' kinds (a state, an event, a period; the
-		// status, event and digital kinds whose series the group chart draws) and the values shown from zero or from
-		// their first value
+		// converter's), numeric (float, double, int, counter), the group rows' kinds (a state, an event, a period) and the
+		// values shown from zero or from their first value
 		Bool,
 		Convertor,
 		Float,
@@ -42,12 +41,14 @@ namespace GarraTix
 		State,
 		Event,
 		Period,
-		Status,
-		Digital,
 		From0,
 		FromN,
 		linear = Line,
 		step = Step,
 		Discret = Discrete,
+		// the diagram controller's names of the group chart's kinds (it hands them to the group manager, whose switch
+		// names them State and Period)
+		Status = State,
+		Digital = Period,
 	}
 }

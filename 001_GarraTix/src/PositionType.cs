@@ -29,5 +29,7 @@ namespace GarraTix
 		NONE = None,
 		// the entry in force at the time (004 ServiceAPIWrapper)
 		OnTime = Last,
+		// the start of a range, as the charts viewer's hint names it
+		First = Start,
 	}
 }

@@ -479,7 +479,7 @@ internal partial class ChartDiagramController {
   }
 
   private void ResetCaches() {
-    swiftPlotManager.ResetCache();
+    swiftPlotManager.ClearRegions();
     groupManager.ResetCache();
     ChartExtensions.ClearPaneValues();
   }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 
-internal class GroupChartManager : ChartHostBase
+internal partial class GroupChartManager : ChartHostBase
 {
     static readonly Font AXIS_LABEL_FONT = new Font(ResourceText.GetString(14089), 7, FontStyle.Regular, GraphicsUnit.Point);
 

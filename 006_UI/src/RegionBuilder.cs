@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-internal sealed class RegionBuilder
+internal sealed partial class RegionBuilder
 {
     private const int BarHeight = 16;
     private const int BarOffset = 1;

@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using FillMode = DevExpress.XtraCharts.FillMode;
 using System.Linq;
 using System.Text;
 
@@ -129,7 +130,7 @@ internal partial class SwiftPlotChartManager : ChartHostBase
             gd = new(info, display, ordinate);
             _ = Graphs.Add(gd);
             // DateTime.MinValue or double.MinValue in the abscissa marks a gap.
-            if (gd.AbscissKind == AbscissType.DateTime)
+            if (gd.Abscissa == AbscissType.date)
                 points = ConvertToPoints((DateTime[])display.absciss, ordinate, DateTime.MinValue, info.chartType);
             else
                 points = ConvertToPoints((double[])display.absciss, ordinate, double.MinValue, info.chartType);
@@ -140,7 +141,7 @@ internal partial class SwiftPlotChartManager : ChartHostBase
             var ordinate = ToConvertTimeToDouble(display.ordinate);
             gd = new(info, display, ordinate);
             _ = Graphs.Add(gd);
-            if (gd.AbscissKind == AbscissType.DateTime)
+            if (gd.Abscissa == AbscissType.date)
                 points = ConvertToPoints((DateTime[])display.absciss, ordinate, DateTime.MinValue, info.chartType);
             else
                 points = ConvertToPoints((double[])display.absciss, ordinate, double.MinValue, info.chartType);
@@ -941,7 +942,7 @@ internal partial class SwiftPlotChartManager : ChartHostBase
                 var contolPane = _diagram.FindPaneByName(GraphData.Prefix);
                 // A graph without a matching pane is drawn in the default pane.
                 if (contolPane == null) contolPane = _diagram.DefaultPane;
-                Regions.Add(GraphData, builder = new RegionBuilder(_diagram, contolPane, PlotArea, GraphData.Segments, GraphData.SegmentColors));
+                Regions.Add(GraphData, builder = new RegionBuilder(_diagram, contolPane, PlotArea, GraphData.Segments, GraphData.IsEnabled));
             }
 
             builder.Paint(g, LocationDrawerTextFont, _showMarkers, _showLabels);

@@ -145,6 +145,7 @@ namespace DevExpress.XtraCharts
 
 namespace DevExpress.XtraCharts
 {
+	using System;
 	using System.Collections.Generic;
 	using System.Collections.ObjectModel;
 	using System.Drawing;
@@ -203,6 +204,14 @@ namespace DevExpress.XtraCharts
 
 	public class StripCollection : Collection<Strip>
 	{
+	}
+
+	public partial class SeriesPoint
+	{
+		/// <summary>A point with one value of any kind (a date is kept as its ticks, as DateTimeValues reads it).</summary>
+		public SeriesPoint(object argument, object value) : this(argument, value is DateTime d ? d.Ticks : Convert.ToDouble(value))
+		{
+		}
 	}
 
 	public partial class ConstantLine

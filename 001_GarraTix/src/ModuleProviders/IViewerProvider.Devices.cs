@@ -15,5 +15,8 @@ namespace GarraTix.ModuleProviders
 			IEnumerable<Guid> alternateGroupAndGFGuids, Func<HandlerArrays, Guid, ImplementTimeSpan[]> shareTrips,
 			CancellationToken cancellationToken, ReportProgress reportProgress, bool disableMultithread, bool preloadCasheFiles,
 			Dictionary<Guid, NeedParamsForReport> needParamsForReportDict = null);
+
+		// the parameters' values at a moment (the charts viewer's hint at the cursor); 036's ViewerProvider asks the trips selector
+		SortedDictionary<string, object> GetParams(DateTime dateTime, bool allAsInstant, IDisposable aga2Obj);
 	}
 }

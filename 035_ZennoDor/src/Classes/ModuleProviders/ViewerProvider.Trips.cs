@@ -33,5 +33,10 @@ namespace ZennoDor.Classes.ModuleProviders
         {
             return null;
         }
+
+        public virtual SortedDictionary<string, object> GetParams(DateTime dateTime, bool allAsInstant, IDisposable aga2Obj)
+        {
+            return null;
+        }
     }
 }
