@@ -46,6 +46,8 @@ namespace GarraTix
 		FromUpper,
 		// the module class's own settings (023's rules sheet reads its module's settings so)
 		Class,
+		// the module's global value of a setting (the charts viewer's colour autocorrection)
+		GlobalValue,
 
 		// the same values under the names some callers use: the element's own settings only (new values go above these)
 		CurrentOnly = Individual,

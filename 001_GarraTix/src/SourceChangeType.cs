@@ -66,6 +66,17 @@ namespace GarraTix
 		TEMPERATURE_TRENDED_VALUES,
 		TRENDED_VALUES,
 		ACTIVE_TRENDED_VALUES,
+		// the stages of a source's loading as the charts viewer follows them: connecting, devices found, the source solved,
+		// its cache uploading and done, selecting it, its entries and devices asked and the entries done
+		Connecting,
+		DevicesFound,
+		SourceSolved,
+		SourceRequestUploadingCache,
+		SourceRequestUploadingCacheFinished,
+		SourceSelecting,
+		SourceRequestEntries,
+		SourceRequestEntriesFinished,
+		SourceRequestDevices,
 		// the same change under the name some callers use
 		User = SourceChangeByUser,
 		// the time span selector's period changed: the viewers show the new one

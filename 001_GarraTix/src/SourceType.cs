@@ -45,6 +45,8 @@ namespace GarraTix
 		CloudRoute,
 		// a source read from an outside testing run (the tech control's values skip it)
 		TestingExternal,
+		// the distance abscissa's source, as the charts viewer asks the selectors for its tree's group
+		FDIST,
 		// the same value as 053's cache processor names it (a source with a database guid)
 		Database = DataBase,
 		// the values indicator's "any type" choice: the settings' default, no type asked for

@@ -59,4 +59,10 @@ internal partial class ChartDiagramController {
     DateTime t = TimeZoneInfo.ConvertTimeFromUtc(new DateTime(a.Ticks, DateTimeKind.Utc), DisplayTimeZone ?? TimeZoneInfo.Utc);
     ChartLineHelper.SetConstantLine(diagram, value, t.ToString(dateFormat), LabelFont);
   }
+
+  /// <summary>Keeps the span just shown and draws the chart again (the panel calls it after choosing a start time).</summary>
+  internal void gz() {
+    RefreshVisibleRange();
+    chart.Invalidate();
+  }
 }

@@ -16,6 +16,9 @@ namespace DevExpress.XtraBars
 	public abstract class BarBaseButtonItem : BarItem
 	{
 		public int GroupIndex { get; set; }
+
+		/// <summary>Whether a check button stands pressed (a check item: whether it is checked).</summary>
+		public virtual bool Down { get; set; }
 	}
 
 	public partial class BarSubItem : BarLinksHolder

@@ -351,9 +351,6 @@ namespace DevExpress.XtraBars
 
 		public BarButtonStyle ButtonStyle { get; set; }
 
-		/// <summary>Whether a check button stands pressed.</summary>
-		public bool Down { get; set; }
-
 		public BarShortcut ItemShortcut { get; set; }
 
 		/// <summary>The large image (kept; the stand-in shows Glyph).</summary>

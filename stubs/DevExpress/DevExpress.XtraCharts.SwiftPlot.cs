@@ -217,7 +217,7 @@ namespace DevExpress.Charts.Native
 namespace DevExpress.XtraBars
 {
 	/// <summary>A panel where a bar docks outside the form's edges (the charts panel's tree bar).</summary>
-	public class StandaloneBarDockControl : System.Windows.Forms.Panel
+	public class StandaloneBarDockControl : BarDockControl
 	{
 	}
 

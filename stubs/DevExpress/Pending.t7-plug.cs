@@ -365,3 +365,60 @@ namespace DevExpress.Utils
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 	}
 }
+
+// For 006's charts panel: a check item's pressed state, the bar manager's active edit link (its editor posts as it
+// changes), a chart's layout, border and cache options (kept), and a tree node added from one data object.
+namespace DevExpress.XtraBars
+{
+	public partial class BarCheckItem
+	{
+		public override bool Down { get => Checked; set => Checked = value; }
+	}
+
+	public partial class BarItemLink
+	{
+		/// <summary>Passes the editor's value on (the stand-in's bar editors set their value as they change).</summary>
+		public void PostEditor()
+		{
+		}
+	}
+
+	public partial class BarManager
+	{
+		/// <summary>The link of the bar editor being edited: the first edit item's (the stand-in edits in place).</summary>
+		public BarItemLink ActiveEditItemLink
+		{
+			get
+			{
+				foreach (BarItem item in Items)
+					if (item is BarEditItem)
+						return new BarItemLink(item, false);
+				return null;
+			}
+		}
+	}
+}
+
+namespace DevExpress.XtraCharts
+{
+	public class BorderOptions
+	{
+		public DevExpress.Utils.DefaultBoolean Visibility { get; set; }
+	}
+
+	public partial class ChartControl
+	{
+		public bool AutoLayout { get; set; } = true;
+		public BorderOptions BorderOptions { get; } = new BorderOptions();
+		public bool CacheToMemory { get; set; }
+	}
+}
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+	public partial class TreeListNodes
+	{
+		/// <summary>Adds a node from one data object (its values, when it is an array of them).</summary>
+		public TreeListNode Add(object nodeData) => Add(nodeData as object[] ?? new[] { nodeData });
+	}
+}

@@ -15,7 +15,7 @@ namespace IxdeLin.UI
     /// <summary>
     /// Панель просмотра графиков
     /// </summary>
-    public class ChartsViewerPanel : ModuleControl
+    public partial class ChartsViewerPanel : ModuleControl
     {
         /// <summary>
         /// These are the clamp limits for Y values that CreateSeries applies.
@@ -218,6 +218,7 @@ namespace IxdeLin.UI
             // are added at once, the zone of the last one built wins. The time-range handler later
             // converts with this zone.
             xDateTimeRuler.DisplayTimeZone = ga.timeZoneInfo;
+            lastGraph = ga;
 
             return xDateTimeRuler.CreateSeries(p, ga);
         }

@@ -96,7 +96,7 @@ namespace IxdeLin.UI
                     var vi = node.Tag as VisibilityInfo;
 
                     // Rows without a VisibilityInfo tag count as matching the search.
-                    bool search = vi?.desc.ComplexTextSearching(searchWords) ?? true;
+                    bool search = vi?.description.ComplexTextSearching(searchWords) ?? true;
 
                     // Pinned names stay visible whenever they match the search, even when
                     // condition is false.
@@ -430,16 +430,16 @@ namespace IxdeLin.UI
 
                 var data = info.devPrmInfoArray;
                 var check = true;
-                foreach (var cinfo in data.Where(IsShown))
+                foreach (var pinfo in data.Where(IsShown))
                 {
-                    vi = new VisibilityInfo(cinfo.description, cinfo.name, check);
-                    vi.Data = cinfo;
+                    vi = new VisibilityInfo(pinfo.description, pinfo.name, check);
+                    vi.Data = pinfo;
 
                     var clr = flag
-                        ? ColorExtenders.mixedColor(colorScheme.RowForeColor, Color.FromArgb(cinfo.graphColor), colorScheme.MixRatio)
-                        : Color.FromArgb(cinfo.graphColor);
+                        ? ColorExtenders.mixedColor(colorScheme.RowForeColor, Color.FromArgb(pinfo.graphColor), colorScheme.MixRatio)
+                        : Color.FromArgb(pinfo.graphColor);
 
-                    vi.Tag = new ChartInfoSnapshot(cinfo, clr, clr);
+                    vi.Tag = new ChartInfoSnapshot(pinfo, clr, clr);
                     // Only the first shown member of a group carries the group description; later
                     // members leave strGroupInfo unset.
                     if (check)
@@ -512,7 +512,7 @@ namespace IxdeLin.UI
 
                         var newNode = tlns.Add(info.Data);
                         newNode.Tag = info;
-                        newNode.SetValue(columnNAME, info.desc);
+                        newNode.SetValue(columnNAME, info.description);
                         newNode.SetValue(columnCODE, info.name);
                         newNode.SetValue(columnVIS, visibleNames.Contains(info.name));
                         newNode.Checked = info.check;
@@ -530,7 +530,7 @@ namespace IxdeLin.UI
                     }
                     var n2 = node.Nodes.Add(info.Data);
                     n2.Tag = info;
-                    n2.SetValue(columnNAME, info.desc);
+                    n2.SetValue(columnNAME, info.description);
                     n2.SetValue(columnCODE, info.name);
                     n2.SetValue(columnVIS, visibleNames.Contains(info.name));
                     n2.Checked = info.check;
@@ -753,7 +753,7 @@ namespace IxdeLin.UI
             this.treeList.OptionsView.ShowIndicator = false;
             this.treeList.OptionsView.ShowRoot = false;
             this.treeList.OptionsView.ShowVertLines = false;
-            ((DevExpress.XtraEditors.Container.EditorContainer)this.treeList).RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.treeList.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.CheckEdit});
             this.treeList.Size = new System.Drawing.Size(346, 544);
             this.treeList.StateImageList = this.imageCollection2;

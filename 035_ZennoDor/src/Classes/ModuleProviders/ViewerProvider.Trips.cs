@@ -38,5 +38,25 @@ namespace ZennoDor.Classes.ModuleProviders
         {
             return null;
         }
+
+        public virtual DevPrmsGroupChartInfo[] GetCharts()
+        {
+            return null;
+        }
+
+        public virtual GraphArrays GetCurrentTripGraph(string ordinateName, AbscissType abscissType)
+        {
+            return null;
+        }
+
+        public virtual DateTime GetCurrentUDT()
+        {
+            return DateTime.MinValue;
+        }
+
+        public virtual DateTime GetZeroUDT()
+        {
+            return DateTime.MinValue;
+        }
     }
 }
