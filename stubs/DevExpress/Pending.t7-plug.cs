@@ -418,7 +418,15 @@ namespace DevExpress.XtraTreeList.Nodes
 {
 	public partial class TreeListNodes
 	{
-		/// <summary>Adds a node from one data object (its values, when it is an array of them).</summary>
-		public TreeListNode Add(object nodeData) => Add(nodeData as object[] ?? new[] { nodeData });
+		/// <summary>Adds a node from one data object (its values, when it is an array of them); a node is added as it is.</summary>
+		public TreeListNode Add(object nodeData)
+		{
+			if (nodeData is TreeListNode node)
+			{
+				base.Add(node);
+				return node;
+			}
+			return Add(nodeData as object[] ?? new[] { nodeData });
+		}
 	}
 }
