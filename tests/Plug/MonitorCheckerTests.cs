@@ -13,17 +13,15 @@ namespace Tests.Plug
         private sealed class Checker : RuleCheckerBase
         {
             public readonly List<NotifyInfo> Sent = new List<NotifyInfo>();
-            protected override void Log(bool isDEBUG, string formatString, params object[] values) { }
+            public readonly List<string> Logged = new List<string>();
+            protected override void Log(bool isDEBUG, string formatString, params object[] values) => Logged.Add(string.Format(formatString, values));
             public override string GetAddress(Coordinates c) => "";
             protected override void processNotify(ItemContainer itemContainer, GroupOrElementInfo elementInfo, RuleContainer ruleContainer, NotifyInfo ni) => Sent.Add(ni);
             public bool Check(GarraTix.IZennoDor shell, DataArrays arr, ItemContainer ic) =>
                 processCheckRule(shell, new EventSource(ic), arr, new OnlineInfo(null, null, null, default, default, default, null, false), new ReportTimeSpan(DateTime.Now.AddHours(-1), DateTime.Now), null);
         }
 
-        // The desktop monitor's rule checker: a rule on leaving its condition (End) notifies once, when the
-        // speed falls back, though the search finds the rising point too.
-        [Fact]
-        public void An_end_rule_notifies_only_when_the_value_leaves_its_condition()
+        private static (GarraTix.IZennoDor, ItemContainer, DataArrays, DateTime) Device(RuleSetting rule)
         {
             var device = Guid.NewGuid();
             var shell = Fake<GarraTix.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>
@@ -31,7 +29,6 @@ namespace Tests.Plug
                 ["GetElementGuids"] = a => new Dictionary<Guid, GroupOrElementInfo> { [device] = new GroupOrElementInfo { GUID = device, Name = "Truck" } },
             });
             var speed = new DevPrmInfo { name = "Speed", caption = "Speed", returnType = ReturnType.Double, creationIndex = 0 };
-            var rule = new RuleSetting { Parameter = "Speed", Condition = (int)RuleType.MoreThan, Value1 = 90.0, ExecType = RuleExecuteType.End, Action = new RuleAction() };
             var ic = new ItemContainer(Guid.Empty, "", device, 1001, TimeSpan.FromHours(1), RuleExecuteType.Periodic, new Dictionary<string, object>(), new string[0]);
             ic.RulesTabular.Add(rule.ID, new RuleContainer(rule, shell, speed, null) { State = true });
             var start = DateTime.UtcNow.AddMinutes(-10);
@@ -43,6 +40,29 @@ namespace Tests.Plug
                 tabular = new Array[] { values, Enumerable.Repeat((byte)ValueUpdateType.Active, values.Length).ToArray() },
                 tabularPrmsGroupInfoArray = new DevPrmsGroupInfo[] { speed },
             };
+            return (shell, ic, arr, start);
+        }
+
+        // A rule on a parameter the device's data lacks is skipped with its reason logged, not notified.
+        [Fact]
+        public void A_rule_on_a_parameter_the_device_lacks_is_skipped()
+        {
+            var rule = new RuleSetting { Parameter = "Fuel", Condition = (int)RuleType.MoreThan, Value1 = 90.0, ExecType = RuleExecuteType.Both, Action = new RuleAction() };
+            var (shell, ic, arr, _) = Device(rule);
+            var checker = new Checker();
+
+            Assert.True(checker.Check(shell, arr, ic));
+            Assert.Empty(checker.Sent);
+            Assert.Contains(checker.Logged, l => l.Contains("can't find parameter") && l.Contains("Fuel"));
+        }
+
+        // The desktop monitor's rule checker: a rule on leaving its condition (End) notifies once, when the
+        // speed falls back, though the search finds the rising point too.
+        [Fact]
+        public void An_end_rule_notifies_only_when_the_value_leaves_its_condition()
+        {
+            var rule = new RuleSetting { Parameter = "Speed", Condition = (int)RuleType.MoreThan, Value1 = 90.0, ExecType = RuleExecuteType.End, Action = new RuleAction() };
+            var (shell, ic, arr, start) = Device(rule);
             var checker = new Checker();
 
             Assert.True(checker.Check(shell, arr, ic));
