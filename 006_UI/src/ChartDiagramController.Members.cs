@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraCharts;
+using ChartLineHelper = IxdeLin.UI.ChartLineHelper;
 using GarraTix;
 
 // The controller's members its other parts name and no file holds: key navigation, which kinds the group chart

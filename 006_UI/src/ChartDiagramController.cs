@@ -15,6 +15,7 @@ using GarraTix.UI.ModuleProviders;
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
 using IDataPoint = DevExpress.Charts.Native.IDataPoint;
+using ChartLineHelper = IxdeLin.UI.ChartLineHelper;
 
 #endregion
 

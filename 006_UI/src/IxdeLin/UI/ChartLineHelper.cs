@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace IxdeLin.UI
 {
-    internal static class ChartLineHelper
+    internal static partial class ChartLineHelper
     {
         /// <summary>
         /// The constant's value equals its own name, so it is both the lookup key and the name of
