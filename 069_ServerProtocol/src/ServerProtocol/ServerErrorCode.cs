@@ -36,5 +36,8 @@ namespace ServerProtocol
         Auth                    = AuthError,
         InvalidCredentials      = AuthError,
         IncorrectLoginPassword  = AuthError,
+        // 012's credentials dialog and requester: no error, and the server's refusal of the user's credentials
+        None                    = NoError,
+        WrongUserCredentialsError = AuthError,
     }
 }

@@ -11,5 +11,8 @@ namespace ServerProtocol.Structure
         None = 0,
         NameAlreadyTaken = 1,
         AddressAlreadyTaken = 2,
+        // the names 012's server and user dialogs and device provider use
+        SameNames = NameAlreadyTaken,
+        NoError = None,
     }
 }

@@ -14,5 +14,7 @@ namespace ServerProtocol.Universal
         Device = 1,
         Basic = 2,
         Windows = 4,
+        // the name 012's credentials dialog uses
+        WinAuth = Windows,
     }
 }

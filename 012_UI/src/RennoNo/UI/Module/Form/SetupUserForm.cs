@@ -290,7 +290,7 @@ namespace RennoNo.UI.Module.Form
 			{
 				return null;
 			}
-			return UserCredentialsCreator.CreateUserCredentials
+			return UserCredentialsBase.CreateUserCredentials
 				(
 					winAuthCheckEdit.Checked,
 					userNameComboBoxEdit.Text,
