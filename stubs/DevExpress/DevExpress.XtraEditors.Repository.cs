@@ -299,7 +299,7 @@ namespace DevExpress.XtraEditors.Repository
 	}
 
 	/// <summary>A time-span editor's settings; MinValue and MaxValue bound the span (from DateTime.MinValue).</summary>
-	public class RepositoryItemTimeSpanEdit : RepositoryItemTimeEdit
+	public partial class RepositoryItemTimeSpanEdit : RepositoryItemTimeEdit
 	{
 		public System.DateTime MinValue { get; set; }
 

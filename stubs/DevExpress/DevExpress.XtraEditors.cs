@@ -2081,7 +2081,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A list with a check box per item.</summary>
-	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+	public partial class CheckedListBoxControl : CheckedListBox, ISupportInitialize
 	{
 		public new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection Items { get; }
 
@@ -2184,7 +2184,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>An editor whose drop-down shows Properties.PopupControl, in a window under the editor.</summary>
-	public class PopupContainerEdit : PopupBaseEdit
+	public partial class PopupContainerEdit : PopupBaseEdit
 	{
 		private DevExpress.XtraEditors.Popup.PopupContainerForm form;
 
@@ -2198,6 +2198,7 @@ namespace DevExpress.XtraEditors
 		{
 			get
 			{
+				BeforePopup?.Invoke(this, EventArgs.Empty);
 				var control = Properties.PopupControl;
 				if (control == null)
 					return null;
@@ -2302,7 +2303,7 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	/// <summary>The items of a CheckedListBoxControl, kept in the WinForms list box they show in.</summary>
-	public class CheckedListBoxItemCollection : IEnumerable
+	public class CheckedListBoxItemCollection : IEnumerable, System.Collections.Generic.IEnumerable<CheckedListBoxItem>
 	{
 		private readonly CheckedListBox.ObjectCollection items;
 
@@ -2336,6 +2337,13 @@ namespace DevExpress.XtraEditors.Controls
 		public void Remove(object item) => items.Remove(item);
 
 		public IEnumerator GetEnumerator() => items.GetEnumerator();
+
+		/// <summary>The rows as items (with their marks), for queries over them.</summary>
+		System.Collections.Generic.IEnumerator<CheckedListBoxItem> System.Collections.Generic.IEnumerable<CheckedListBoxItem>.GetEnumerator()
+		{
+			for (int i = 0; i < Count; i++)
+				yield return this[i];
+		}
 	}
 }
 

@@ -430,3 +430,29 @@ namespace DevExpress.XtraTreeList.Nodes
 		}
 	}
 }
+
+// For 011's loading settings form: a checked list's hot tracking and item height (kept), a time span editor's day and
+// second/millisecond limits (kept), and the popup container's BeforePopup (raised before its popup opens).
+namespace DevExpress.XtraEditors
+{
+	public partial class CheckedListBoxControl
+	{
+		public bool HotTrackItems { get; set; }
+		public bool ItemAutoHeight { get; set; }
+	}
+
+	public partial class PopupContainerEdit
+	{
+		public event System.EventHandler BeforePopup;
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItemTimeSpanEdit
+	{
+		public bool AllowEditDays { get; set; } = true;
+		public int MaxSeconds { get; set; }
+		public int MaxMilliseconds { get; set; }
+	}
+}

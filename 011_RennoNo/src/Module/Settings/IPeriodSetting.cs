@@ -5,5 +5,7 @@ namespace RennoNo.Module.Settings
     /// </summary>
     public interface IPeriodSetting
     {
+        /// <summary>The time of day the loading runs (each schedule has it; the settings form sets it).</summary>
+        System.TimeSpan Time { get; set; }
     }
 }
