@@ -3,8 +3,8 @@ using System.Drawing;
 namespace GarraTix.UI
 {
 	/// <summary>
-	/// One image of an element as the program's selectors hand it to the viewers: the image itself beside its key,
-	/// whether it turns with the course, its opacity (percent) and its hue.
+	/// An element's image as the UI draws it: the image itself beside the core's properties (the image's name, turn,
+	/// opacity and hue), as 036's selectors make them and the map and graphs viewers draw them.
 	/// </summary>
 	public class ImageProperties : GarraTix.ImageProperties
 	{
