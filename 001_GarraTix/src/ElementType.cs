@@ -137,8 +137,16 @@ namespace GarraTix
 		ReportGroup,
 		ParameterReportGroup,
 		PropertiesRegistry,
+		// the elements a switch parameter's statuses may name (023's rule editor lists those of the parameter's kind)
+		control,
+		logicAccount,
+		technologicalTerminal,
+		virtualControl,
+		VarConfig,
 
 		// the same elements under the names some callers use (new values go above these)
+		// the module itself, no element (023's rules sheet reads its module's settings so)
+		Root = None,
 		Vehicle = Device,
 		Car = Device,
 		device = Device,

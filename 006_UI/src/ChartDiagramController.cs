@@ -15,6 +15,7 @@ using GarraTix.UI.ModuleProviders;
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
 using IDataPoint = DevExpress.Charts.Native.IDataPoint;
+using ChartLineHelper = IxdeLin.UI.ChartLineHelper;
 
 #endregion
 
@@ -479,7 +480,7 @@ internal partial class ChartDiagramController {
   }
 
   private void ResetCaches() {
-    swiftPlotManager.ResetCache();
+    swiftPlotManager.ClearRegions();
     groupManager.ResetCache();
     ChartExtensions.ClearPaneValues();
   }
@@ -1459,5 +1460,12 @@ internal partial class ChartDiagramController {
     public DateTimeGridAlignment GridAlignment;
     public Double GridSpacing;
     public Int32 MinorCount;
+
+    public DateTimeGridStep(Double gridValue, DateTimeGridAlignment gridAlignment, Double gridSpacing, Int32 minorCount) {
+      GridValue = gridValue;
+      GridAlignment = gridAlignment;
+      GridSpacing = gridSpacing;
+      MinorCount = minorCount;
+    }
   }
 }

@@ -46,8 +46,8 @@ namespace DevExpress.XtraCharts
 		public object ArgumentValue { get; set; }
 		/// <summary>A point without values is empty (a gap in the series).</summary>
 		public bool IsEmpty => Values == null || Values.Length == 0;
-		public DateTime DateTimeArgument => ArgumentValue is DateTime d ? d : DateTime.MinValue;
-		public double NumericalArgument => Range.ToInternal(ArgumentValue);
+		public DateTime DateTimeArgument { get => ArgumentValue is DateTime d ? d : DateTime.MinValue; set => ArgumentValue = value; }
+		public double NumericalArgument { get => Range.ToInternal(ArgumentValue); set => ArgumentValue = value; }
 		public DateTime[] DateTimeValues => (Values ?? new double[0]).Select(v => new DateTime((long)v)).ToArray();
 		public string ToolTipHint { get; set; }
 	}
@@ -80,13 +80,14 @@ namespace DevExpress.XtraCharts
 	/// <summary>A two-dimensional diagram: its panes and axes.</summary>
 	public abstract class XYDiagram2D : Diagram
 	{
-		public abstract IEnumerable<XYDiagramPaneBase> GetAllPanes();
+		public abstract List<XYDiagramPaneBase> GetAllPanes();
 		public abstract IEnumerable<Axis2D> GetAllAxesY();
+		public abstract DiagramCoordinates PointToDiagram(Point point);
 	}
 
 	public partial class XYDiagram
 	{
-		public override IEnumerable<XYDiagramPaneBase> GetAllPanes() => new XYDiagramPaneBase[] { DefaultPane }.Concat(Panes);
+		public override List<XYDiagramPaneBase> GetAllPanes() => new XYDiagramPaneBase[] { DefaultPane }.Concat(Panes).ToList();
 		public override IEnumerable<Axis2D> GetAllAxesY() => new Axis2D[] { AxisY }.Concat(SecondaryAxesY);
 		public XYDiagramPane DefaultPane { get; } = new XYDiagramPane();
 		public XYDiagramPaneCollection Panes { get; } = new XYDiagramPaneCollection();
@@ -113,7 +114,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>An axis of a two-dimensional diagram.</summary>
-	public abstract class Axis2D : AxisBase
+	public abstract partial class Axis2D : AxisBase
 	{
 	}
 
@@ -131,29 +132,47 @@ namespace DevExpress.XtraCharts
 
 	public class SwiftPlotDiagramSecondaryAxisY : SwiftPlotDiagramAxisYBase
 	{
+		public SwiftPlotDiagramSecondaryAxisY()
+		{
+		}
+
+		public SwiftPlotDiagramSecondaryAxisY(string name)
+		{
+			Name = name;
+		}
 	}
 
 	public class SwiftPlotDiagramSecondaryAxisYCollection : Collection<SwiftPlotDiagramSecondaryAxisY>
 	{
+		public SwiftPlotDiagramSecondaryAxisY GetAxisByName(string name) => this.FirstOrDefault(a => a.Name == name);
 	}
 
 	/// <summary>A pane of a diagram: where series are shown.</summary>
-	public abstract class XYDiagramPaneBase
+	public abstract partial class XYDiagramPaneBase
 	{
 		public string Name { get; set; }
 		public bool Visible { get; set; } = true;
 	}
 
-	public class XYDiagramPane : XYDiagramPaneBase
+	public partial class XYDiagramPane : XYDiagramPaneBase
 	{
+		public XYDiagramPane()
+		{
+		}
+
+		public XYDiagramPane(string name)
+		{
+			Name = name;
+		}
 	}
 
-	public class XYDiagramPaneCollection : Collection<XYDiagramPane>
+	public partial class XYDiagramPaneCollection : Collection<XYDiagramPane>
 	{
+		public XYDiagramPane GetPaneByName(string name) => this.FirstOrDefault(p => p.Name == name);
 	}
 
 	/// <summary>The diagram of swift plot series: its axes, secondary axes and panes.</summary>
-	public class SwiftPlotDiagram : XYDiagram
+	public partial class SwiftPlotDiagram : XYDiagram
 	{
 		public SwiftPlotDiagram()
 		{
@@ -170,9 +189,15 @@ namespace DevExpress.XtraCharts
 	/// <summary>A label of an axis, as a handler draws it.</summary>
 	public class AxisLabelItemBase
 	{
+		public AxisBase Axis { get; protected set; }
+		public object AxisValue { get; protected set; }
+		/// <summary>The value as a number (a date as its ticks).</summary>
+		public double AxisValueInternal => Range.ToInternal(AxisValue);
+		public string Text { get; set; }
+		public Color TextColor { get; set; }
 	}
 
-	public class CustomDrawCrosshairEventArgs : EventArgs
+	public partial class CustomDrawCrosshairEventArgs : EventArgs
 	{
 	}
 
@@ -192,7 +217,7 @@ namespace DevExpress.Charts.Native
 namespace DevExpress.XtraBars
 {
 	/// <summary>A panel where a bar docks outside the form's edges (the charts panel's tree bar).</summary>
-	public class StandaloneBarDockControl : System.Windows.Forms.Panel
+	public class StandaloneBarDockControl : BarDockControl
 	{
 	}
 

@@ -302,7 +302,7 @@ namespace DevExpress.XtraEditors.Repository
 	}
 
 	/// <summary>A time-span editor's settings; MinValue and MaxValue bound the span (from DateTime.MinValue).</summary>
-	public class RepositoryItemTimeSpanEdit : RepositoryItemTimeEdit
+	public partial class RepositoryItemTimeSpanEdit : RepositoryItemTimeEdit
 	{
 		public System.DateTime MinValue { get; set; }
 
@@ -359,7 +359,7 @@ namespace DevExpress.XtraEditors.Repository
 		public bool AutoComplete { get; set; } = true;
 	}
 
-	public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
+	public partial class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
 	{
 		/// <summary>The tree the drop-down would show.</summary>
 		public DevExpress.XtraTreeList.TreeList TreeList { get; set; } = new DevExpress.XtraTreeList.TreeList();
@@ -598,6 +598,9 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
 		public bool AutoWidth { get; set; }
+		/// <summary>The values the checked and unchecked states stand for (kept).</summary>
+		public object ValueChecked { get; set; } = true;
+		public object ValueUnchecked { get; set; } = false;
 		private string caption = "Check";
 
 		public CheckStyles CheckStyle { get; set; }
@@ -761,6 +764,8 @@ namespace DevExpress.XtraEditors.Repository
 		public PopupContainerControl PopupControl { get; set; }
 		public bool ValidateOnEnterKey { get; set; }
 		public bool UseBaseParamsOnly { get; set; }
+		/// <summary>Asked before the popup closes (the stand-in's popups close without asking).</summary>
+		public event System.ComponentModel.CancelEventHandler QueryCloseUp;
 	}
 
 }
