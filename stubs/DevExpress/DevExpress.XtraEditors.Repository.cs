@@ -17,6 +17,9 @@ namespace DevExpress.XtraEditors.Repository
 
 		public string Name { get; set; }
 
+		/// <summary>Shown when the value is empty (kept).</summary>
+		public string NullText { get; set; }
+
 		/// <summary>The name of the editor these settings are for.</summary>
 		public virtual string EditorTypeName => GetType().Name.StartsWith("RepositoryItem") ? GetType().Name.Substring("RepositoryItem".Length) : GetType().Name;
 
@@ -154,9 +157,6 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		public MaskProperties Mask { get; }
-
-		/// <summary>Shown when the value is empty (kept).</summary>
-		public string NullText { get; set; }
 
 		private char passwordChar;
 
@@ -422,13 +422,13 @@ namespace DevExpress.XtraEditors.Repository
 			set { dataSource = value; OnPropertiesChanged(); }
 		}
 
-		public string DisplayMember
+		public override string DisplayMember
 		{
 			get => displayMember;
 			set { displayMember = value ?? string.Empty; OnPropertiesChanged(); }
 		}
 
-		public string ValueMember
+		public override string ValueMember
 		{
 			get => valueMember;
 			set { valueMember = value ?? string.Empty; OnPropertiesChanged(); }
@@ -640,7 +640,6 @@ namespace DevExpress.XtraEditors.Repository
 		public DefaultBoolean ShowZoomSubMenu { get; set; }
 
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
-		public string NullText { get; set; }
 		public DevExpress.XtraEditors.Controls.CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
 		public bool UseDisabledStatePainter { get; set; } = true;
 	}
@@ -768,6 +767,8 @@ namespace DevExpress.XtraEditors.Repository
 	public abstract class RepositoryItemLookUpEditBase : RepositoryItemPopupBaseAutoSearchEdit
 	{
 		public abstract object DataSource { get; set; }
+		public abstract string DisplayMember { get; set; }
+		public abstract string ValueMember { get; set; }
 	}
 }
 

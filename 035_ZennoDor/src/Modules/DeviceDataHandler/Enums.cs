@@ -238,7 +238,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
     ByEntriesNumber,
     // the same modes under the names the handler uses: the last hours, and all the entries up to the limits
     LastHours = FixedPeriod,
-    AllAvailable = ByEntriesNumber
+    AllAvailable = ByEntriesNumber,
+    // and under the names of 037's online sheet (its three choices in the same order as 035's sheet)
+    FIXED_PERIOD = FixedPeriod,
+    FROM_0_TO_FIXED_TIME = FromTime,
+    SPECIFIED_PERIOD = ByEntriesNumber
   }
 
   public enum SpecificType

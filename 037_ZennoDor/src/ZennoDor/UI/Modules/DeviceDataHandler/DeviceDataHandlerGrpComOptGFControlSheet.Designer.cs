@@ -300,8 +300,8 @@ public partial class DeviceDataHandlerGrpComOptGFControlSheet
 		base.SettingsGroupIndex = 1;
 		base.Size = new System.Drawing.Size(445, 67);
 		this.Text = "Керування обертами";
-		base.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFControlSheet_SetControlSettings);
-		base.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFControlSheet_GetControlSettings);
+		base.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFControlSheet_SetControlSettings);
+		base.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerGrpComOptGFControlSheet_GetControlSettings);
 		base.Load += new System.EventHandler(this.DeviceDataHandlerGrpComOptGFControlSheet_Load);
 		((System.ComponentModel.ISupportInitialize)(this.GFInputLevel.Properties)).EndInit();
 		((System.ComponentModel.ISupportInitialize)(this.GFKcStrain.Properties)).EndInit();

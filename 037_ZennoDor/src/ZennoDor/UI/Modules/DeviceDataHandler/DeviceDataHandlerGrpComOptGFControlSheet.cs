@@ -1,6 +1,7 @@
 using GarraTix;
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix.UI;
+using IZennoDor = GarraTix.IZennoDor;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -2,6 +2,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
 	using GarraTix;
 	using GarraTix.UI;
+	using IZennoDor = GarraTix.IZennoDor;
+	using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 	using ZennoDor.Extenders;
 	using ZennoDor.Modules.DeviceDataHandler;
 	using DevExpress.XtraEditors;

@@ -12,6 +12,7 @@ using DevExpress.XtraBars;
 
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.IZennoDor;
 using ZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 #nullable enable

@@ -1,6 +1,8 @@
 using GarraTix.UI;
 using ZennoDor.Modules.DeviceDataHandler;
 using System;
+using ModuleControl = GarraTix.ModuleControl;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {

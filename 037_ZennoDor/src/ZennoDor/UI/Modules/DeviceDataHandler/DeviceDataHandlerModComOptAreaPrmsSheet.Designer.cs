@@ -74,7 +74,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             // 
             this.lblWorkingFolderPlaceholder.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.lblWorkingFolderPlaceholder.Appearance.Font = new System.Drawing.Font("Segoe UI", 7F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.lblWorkingFolderPlaceholder.Appearance.Image = global::ZennoDor.UI.Properties.Resources.Info16;
+            this.lblWorkingFolderPlaceholder.Appearance.Image = global::ZennoDor.UI.Properties.Resources.information_16x16;
             this.lblWorkingFolderPlaceholder.Appearance.Options.UseFont = true;
             this.lblWorkingFolderPlaceholder.Appearance.Options.UseImage = true;
             this.lblWorkingFolderPlaceholder.Appearance.Options.UseImageAlign = true;
@@ -99,8 +99,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.SettingsGroupIndex = 4;
             this.Size = new System.Drawing.Size(476, 100);
             this.Text = "Area Options";
-            this.SetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerModComOptAreaPrmsSheet_SetControlSettings);
-            this.GetControlSettings += new GarraTix.UI.ControlSettingsEventHandler(this.DeviceDataHandlerModComOptAreaPrmsSheet_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerModComOptAreaPrmsSheet_SetControlSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.DeviceDataHandlerModComOptAreaPrmsSheet_GetControlSettings);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtAreasFolder.Properties)).EndInit();
             this.ResumeLayout(false);

@@ -2,6 +2,7 @@ using ZennoDor.UI.Classes;
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.IZennoDor;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System;
