@@ -27,8 +27,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
             /// <summary>
             /// Пересечение лимитов
             /// </summary>
-            Intersection
+            Intersection,
 
+            // the same values under the names of 037's driving-quality editor
+            NoErrors = None,
+            InValidMinMaxValues = MinGreaterMax,
+            IntersectionError = Intersection
         }
 
         #endregion
