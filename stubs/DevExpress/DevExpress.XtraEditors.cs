@@ -911,18 +911,30 @@ namespace DevExpress.XtraEditors
 		{
 		}
 
+		// the value as set: the picker cannot show dates before 1753, and the code sets times of day on DateTime.MinValue
+		private DateTime time;
+
 		private TimeEdit(DateTimePicker picker) : base(picker, new RepositoryItemTimeEdit())
 		{
 			this.picker = picker;
-			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+			time = picker.Value;
+			picker.ValueChanged += (s, e) =>
+			{
+				if (picker.Value != Shown(time))
+					time = picker.Value;
+				RaiseEditValueChanged();
+			};
 		}
+
+		private DateTime Shown(DateTime value) =>
+			value < picker.MinDate ? picker.MinDate.Date + value.TimeOfDay : value > picker.MaxDate ? picker.MaxDate : value;
 
 		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)RepositoryProperties;
 
 		public DateTime Time
 		{
-			get => picker.Value;
-			set => picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value;
+			get => time;
+			set { time = value; picker.Value = Shown(value); }
 		}
 
 		public override object EditValue
