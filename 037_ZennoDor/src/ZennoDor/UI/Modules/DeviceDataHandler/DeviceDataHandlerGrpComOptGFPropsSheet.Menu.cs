@@ -4,6 +4,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 	// Edit_ButtonPressed and from RemoveBarButtonItem_ItemClick; 035's copy of the sheet does the same).
 	public partial class DeviceDataHandlerGrpComOptGFPropsSheet
 	{
+		// the geofence types as 036's DeviceDataHandler hands them in (it names them gfTypeDescriptions)
+		internal global::ZennoDor.Modules.DeviceDataHandler.GFTypeDescription[] gfTypeDescriptions
+		{
+			get => this.GfTypeDescriptions;
+			set => this.GfTypeDescriptions = value;
+		}
+
 		// Add: the edited value goes back to the one inherited from the group.
 		private void AddBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
