@@ -293,5 +293,7 @@ namespace GarraTix
 		Null = None,
 		ET_UNKNOWN = Undefined,
 		GeoObject = GeoFence,
+		// the devices whose serials 047's user manager assigns to users
+		AUTOGRAPH = Device,
 	}
 }

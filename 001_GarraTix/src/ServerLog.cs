@@ -10,5 +10,7 @@ namespace GarraTix
 		Disconnected,
 		// the informer's name: a host's log was disconnected (its loader is dropped)
 		Disconnect = Disconnected,
+		// a host's list was refreshed (047's user manager rebuilds the host's tab)
+		Refresh,
 	}
 }

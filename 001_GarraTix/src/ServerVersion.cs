@@ -22,5 +22,7 @@ namespace GarraTix
 		// new one (user sign-in, 012's version 4 server)
 		Old = Version1,
 		New = Version2,
+		// the server whose users 047's user manager edits: users sign in with a password (as Version3)
+		User_Monitor = Version3,
 	}
 }

@@ -8,7 +8,7 @@ namespace AlnoVik
     /// <summary>
     /// Axiliary variables for connected devices managment
     /// </summary>
-    public sealed class DeviceItem
+    public sealed partial class DeviceItem
     {
         /// <summary>
         /// Device identifier
@@ -43,7 +43,7 @@ namespace AlnoVik
             {
                 if (this.Element != null)
                     return this.Element.Name;
-                return "";
+                return this.name ?? "";
             }
         }
         

@@ -17,7 +17,7 @@ using System.Windows.Forms;
 
 namespace AlnoVik
 {
-    public class UserWeeklySchedule : XtraForm
+    public partial class UserWeeklySchedule : XtraForm
     {
         #region [.fields.]
         [Translatable] public string StrHintColumn = "Нажмите  для инвертирования их значений\\coначала для открытия" + Environment.NewLine +

@@ -3,7 +3,7 @@ using DataLoader;
 
 namespace AlnoVik
 {
-    public sealed class UserFileItem
+    public sealed partial class UserFileItem
     {
         public Guid ID { get; set; }
         public Guid? ParentID { get; set; }

@@ -80,7 +80,7 @@ namespace AlnoVik.UI
         {
             switch (serverLog)
             {
-                case GarraTix.UI.ServerLog.Refresh:
+                case GarraTix.ServerLog.Refresh:
                     var panels = shellProvider.GetMyPanels();
                     if (panels == null)
                     {

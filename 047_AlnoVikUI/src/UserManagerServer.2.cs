@@ -120,7 +120,7 @@ namespace AlnoVik.UI {
                 // produced response sequence, so errors reach the catch before the refresh.
                 task.Result.ToArray();
                 // Continuations run off the UI thread, so the refresh is marshalled with Invoke.
-                Invoke(new Action(RefreshAfterUpload));
+                Invoke(new Action(OnSavingCompleted));
             }
             catch (Exception ex)
             {
@@ -133,7 +133,7 @@ namespace AlnoVik.UI {
             try
             {
                 task.Result.ToArray();
-                Invoke(new Action(RefreshAfterDelete));
+                Invoke(new Action(ShowSavingOk));
             }
             catch (Exception ex)
             {

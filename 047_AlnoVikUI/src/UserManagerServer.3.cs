@@ -105,7 +105,7 @@ namespace AlnoVik.UI
 			{
 				serial = s,
 				name = deviceDictionary.ContainsKey(s) ? deviceDictionary[s].FullName : s.ToString(),
-				TypeCode = deviceDictionary.ContainsKey(s) ? deviceDictionary[s].Code : 0,
+				TypeCode = deviceDictionary.ContainsKey(s) ? (int)deviceDictionary[s].type : 0,
 				typeDescription = deviceDictionary.ContainsKey(s) ? deviceDictionary[s].Name : ""
 			}).OrderBy(s => s.TypeCode).ToArray();
 
@@ -117,7 +117,7 @@ namespace AlnoVik.UI
 			deviceGrid.DataSource = (from s in selectedSerials.Where(x => !assignedSerials.ContainsKey(x))
 									   select new DeviceItem() { serial = s,
 										   name = deviceDictionary.ContainsKey(s) ? deviceDictionary[s].FullName : s.ToString(),
-										    TypeCode = deviceDictionary.ContainsKey(s) ? deviceDictionary[s].Code : 0,
+										    TypeCode = deviceDictionary.ContainsKey(s) ? (int)deviceDictionary[s].type : 0,
 															  typeDescription = deviceDictionary.ContainsKey(s) ? deviceDictionary[s].Name : ""} ).OrderBy(s => s.TypeCode).ToArray();
 
 			weekScheduleButton.Tag = u.WeekSchedule;  
@@ -126,7 +126,7 @@ namespace AlnoVik.UI
 			// requests.
 			this.SelectedUser.Serials = u.Serials.Where(s => s > 0).ToArray();
 			// A start time a thousand years back puts no lower limit on the last position.
-			dataLoader.GetLastPositionAsync(SelectedUser.Serials.Select(s=>new DataLoader.RequestLastPosition() { serial = s, t = DateTime.Now.AddYears(-1000) })).ContinueWith(FillPosition);
+			dataLoader.GetLastPositionAsync(SelectedUser.Serials.Select(s => new DataLoader.RequestLastPosition(dataLoader.CurrentVersion, s, null))).ContinueWith(FillPosition);
 
 			LoadFileList((FileSource)fileSourceLookUp.EditValue);
 			exportButton.Enabled = false;
@@ -159,7 +159,7 @@ namespace AlnoVik.UI
 		{
 			// A serial shared by several nodes maps to its first node; grouping avoids
 			// duplicate-key errors.
-			return shellProvider.GetElementNodes(ElementType.AUTOGRAPH,default(Guid), true).Where(s => s.serial!=null).Select(s => new { node = s, serial = s.serial }).Where(s => s.serial != null).GroupBy(s => s.serial.Value).ToDictionary(s => s.Key, s => s.First().node);	
+			return shellProvider.GetElementNodes(ElementType.AUTOGRAPH,default(Guid), true).Select(PairWithSerialNumber).Where(s => s.Second != null).GroupBy(s => s.Second.Value).ToDictionary(s => s.Key, s => s.First().First);	
 		}
 
 
@@ -175,7 +175,7 @@ namespace AlnoVik.UI
 			}
 		}
 
-		void FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
+		void OnUserTreeFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
 		{
 			// Negative pelrimex belong to nodes with no data row, so they cannot index the UserItem
 			// array.
@@ -191,11 +191,11 @@ namespace AlnoVik.UI
 			// Users with an empty login are only selected and reset, never loaded.
 			if (user.Login != "")
 			{
-				dataLoader.GetUserAsync(new[] { user.Login }).ContinueWith(s1 => OnUsersLoaded(user, s1));
+				dataLoader.GetUserAsync(new[] { user.Login }).ContinueWith(new NodeFocusState { Owner = this, User = user }.OnUsersLoaded);
 			}
 		}
 
-		void BeforeFocusNode(object sender, BeforeFocusNodeEventArgs e)
+		void OnUserTreeBeforeFocusNode(object sender, BeforeFocusNodeEventArgs e)
 		{
 			var array = userTree.DataSource as UserItem[];
 			if (array == null) return;			
@@ -206,7 +206,7 @@ namespace AlnoVik.UI
 			
 		}
 
-		void CustomDrawNodeCell(object sender, CustomDrawNodeCellEventArgs e)
+		void OnUserTreeCustomDrawNodeCell(object sender, CustomDrawNodeCellEventArgs e)
 		{
 			var node = e.Node;
 		
@@ -228,7 +228,7 @@ namespace AlnoVik.UI
 			}
 		}
 
-		void GetNodeDisplayValue(object sender, GetNodeDisplayValueEventArgs e)
+		void OnUserTreeGetNodeDisplayValue(object sender, GetNodeDisplayValueEventArgs e)
 		{
 			var compareTo = countColumn;
 			var curCol = e.Column;

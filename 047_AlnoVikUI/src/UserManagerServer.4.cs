@@ -156,11 +156,7 @@ namespace AlnoVik.UI
             // Only the newly assigned devices are sent for last-position lookup; the continuation
             // runs on a thread-pool thread, so the handler must marshal any control updates back
             // to the UI thread.
-            this.dataLoader.GetLastPositionAsync(source.SelectedDevices.Select<DeviceItem, RequestLastPosition>(param => new RequestLastPosition
-            {
-                Id = param.Id,
-                Serial = param.Serial
-            })).ContinueWith(new Action<Task<IEnumerable<ResponseLastPosition>>>(this.li));
+            this.dataLoader.GetLastPositionAsync(source.SelectedDevices.Select<DeviceItem, RequestLastPosition>(param => new RequestLastPosition(this.dataLoader.CurrentVersion, param.Serial, null))).ContinueWith(new Action<Task<IEnumerable<ResponseLastPosition>>>(this.FillPosition));
             this.RefreshButtonStates();
             this.closeButton.Enabled = true;
         }
@@ -226,7 +222,7 @@ namespace AlnoVik.UI
             {
                 item = null;
             }
-            this.lf(new ResponseUser
+            this.FillEditorElements(new ResponseUser
             {
                 Login = ResourceStrings.GetString(20534),
                 Serials = new int[0],

@@ -25,7 +25,7 @@ namespace AlnoVik.UI
 	{
 		private List<UserFileItem> BuildDeviceFileItems(Dictionary<int, GetFileListResult> fileLists)
 		{
-			var groupInfos = lh();
+			var groupInfos = GetDeviceDictionary();
 			var fileItemList = new List<UserFileItem>();
 			// ToArray runs the selector to the end, so fileItemList is filled before it is
 			// appended. The device roots (Type 1) come first and their files (Type 3) follow.
@@ -130,14 +130,14 @@ namespace AlnoVik.UI
 
 		private void OnSavingCompleted()
 		{
-			gj.Enabled = (dl.Enabled = true);
-			he.Visible = false;
-			DevExpress.XtraEditors.XtraMessageBox.Show(StrSavingOK, cz, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			refreshButton.Enabled = (cancelButton.Enabled = true);
+			progressBar.Visible = false;
+			DevExpress.XtraEditors.XtraMessageBox.Show(StrSavingOK, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 
 		private void ShowSavingOk()
 		{
-			DevExpress.XtraEditors.XtraMessageBox.Show(StrSavingOK, cz, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			DevExpress.XtraEditors.XtraMessageBox.Show(StrSavingOK, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 
 		private Pair<GroupOrElementInfo, int?> PairWithSerialNumber(GroupOrElementInfo info)
@@ -147,7 +147,7 @@ namespace AlnoVik.UI
 
 		private DeviceItem GetDeviceRow(int rowHandle)
 		{
-			return ey.GetRow(rowHandle) as DeviceItem;
+			return userFilesView.GetRow(rowHandle) as DeviceItem;
 		}
 	}
 }

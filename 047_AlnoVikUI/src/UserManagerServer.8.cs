@@ -240,11 +240,11 @@ public partial class UserManagerServer : UserControl
 				Type = TagType.DIRECTORY
 			};
 			Owner.fileTree.DataSource = new UserFileItem[] { commonRoot, userRoot }
-				.Concat(Owner.CreateFileItems(commonRoot, (from a in FileListTask.Result.Items
-					where a.Item is GetFileItemIsFolder
+				.Concat(Owner.BuildUserFileTree(commonRoot, (from a in FileListTask.Result.Items
+					where a.User != Owner.SelectedUser?.Login
 					select a).ToArray()))
-				.Concat(Owner.CreateFileItems(userRoot, (from a in FileListTask.Result.Items
-					where a.Item is GetFileItem
+				.Concat(Owner.BuildUserFileTree(userRoot, (from a in FileListTask.Result.Items
+					where a.User == Owner.SelectedUser?.Login
 					select a).ToArray())).ToList();
 			Owner.fileTree.EndUpdate();
 			// ExpandAll comes after EndUpdate, once the new data source has been bound.
@@ -262,7 +262,7 @@ public partial class UserManagerServer : UserControl
 		{
 			Owner.fileTree.BeginUpdate();
 			Owner.fileTree.Nodes.Clear();
-			Owner.fileTree.DataSource = Owner.CreateTreeItems(ResultsTask.Result);
+			Owner.fileTree.DataSource = Owner.BuildDeviceFileItems(ResultsTask.Result);
 			Owner.fileTree.EndUpdate();
 		}
 	}
@@ -313,9 +313,9 @@ public partial class UserManagerServer : UserControl
 				{
 					XtraMessageBox.Show(Lookup.Owner.StrUserNotFound, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
-				Lookup.Owner.ShowUser(responseUser, AttributeValue);
+				Lookup.Owner.FillEditorElements(responseUser, AttributeValue);
 				Lookup.Owner.closeButton.Enabled = false;
-				Lookup.Owner.userLoaded = true;
+				Lookup.Owner.editorLoaded = true;
 			}
 		}
 	}

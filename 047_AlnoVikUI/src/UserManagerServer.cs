@@ -373,12 +373,12 @@ namespace AlnoVik.UI
 
                 // A new loader is built on every load from the current text of the two credential
                 // editors; the proxy provider wraps it for the update server.
-                dataLoader = shellProvider.ProxyProvider.AttachProxy(DataLoaderFactory.Create(ServerVersion.Current, Server.Host, Server.Port, passwordEdit.Text, loginEdit2.Text, false), ProxyTarget.UpdateServer);
+                dataLoader = shellProvider.ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.Current, Server.Host, Server.Port, passwordEdit.Text, loginEdit2.Text, false), ProxyTarget.UpdateServer);
                 var userTask = dataLoader.GetUserAsync(new[] { passwordEdit.Text });
                 Task<IEnumerable<string>> loginTask = dataLoader.GetUsersAsync(CancellationToken.None);
                 // The version request is not awaited; its continuation runs on a pool thread
                 // whenever the server answers, after or during the rest of this method.
-                dataLoader.GetServerVersionAsync().ContinueWith(versionTask => ni(versionTask));
+                dataLoader.GetServerVersionAsync().ContinueWith(versionTask => OnServerVersionReceived(versionTask));
                 // Blocks the calling thread until both the current user and the login list arrive;
                 // if either task faults, WaitAll throws an AggregateException, which the first
                 // catch unwraps to show the inner message.
@@ -446,7 +446,7 @@ namespace AlnoVik.UI
                 // Only reached on success; after an exception ControlState stays false and
                 // refreshButton stays disabled.
                 ControlState = true;
-                vy = false;
+                editorLoaded = false;
             }
             catch (AggregateException ex1)
             {
@@ -480,7 +480,7 @@ namespace AlnoVik.UI
             // here.
             try
             {
-                this.Invoke(new Action(nj));
+                this.Invoke(new Action(userTree.Invalidate));
             }
             catch
             {

@@ -1539,6 +1539,11 @@ namespace DevExpress.XtraEditors.Controls
 			Kind = kind;
 		}
 
+		public EditorButton(ButtonPredefines kind, System.Drawing.Image image, DevExpress.Utils.SuperToolTip superTip) : this(kind)
+		{
+			Image = image;
+		}
+
 		public ButtonPredefines Kind { get; set; }
 		public string Caption { get; set; } = string.Empty;
 		public bool Visible { get; set; } = true;
@@ -1987,6 +1992,17 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 				valid &= ok;
 			}
 			return valid;
+		}
+
+		/// <summary>Checks one editor by its rule (an editor without a rule passes) and marks it when it fails.</summary>
+		public bool Validate(System.Windows.Forms.Control control)
+		{
+			if (control == null || !rules.TryGetValue(control, out var rule))
+				return true;
+			object value = control is BaseEdit edit ? edit.EditValue : control.Text;
+			bool ok = rule.Validate(control, value);
+			marks.SetError(control, ok ? string.Empty : rule.ErrorText ?? string.Empty);
+			return ok;
 		}
 
 		public DXValidationProvider()

@@ -46,6 +46,13 @@ namespace DevExpress.XtraGrid
 			FieldName = fieldName;
 			DisplayFormat = displayFormat;
 		}
+
+		/// <summary>Sets the kind of summary and the text shown for it.</summary>
+		public void SetSummary(DevExpress.Data.SummaryItemType summaryType, string displayFormat)
+		{
+			SummaryType = summaryType;
+			DisplayFormat = displayFormat;
+		}
 	}
 
 	public class GridColumnSummaryItemCollection : System.Collections.ObjectModel.Collection<GridSummaryItem>

@@ -168,6 +168,7 @@ namespace DevExpress.XtraLayout
 		public Image Image { get; set; }
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 		public Size SvgImageSize { get; set; }
+		public ContentAlignment Alignment { get; set; }
 	}
 
 	public partial class LayoutControlItem

@@ -224,6 +224,9 @@ namespace DevExpress.XtraEditors.Repository
 {
 	public partial class RepositoryItemButtonEdit
 	{
+		/// <summary>Raised when an editor of this item is clicked.</summary>
+		public event System.EventHandler Click;
+
 		/// <summary>Raised for each button before the editor shows its buttons (a button made invisible is not shown).</summary>
 		public event DevExpress.XtraEditors.Controls.CustomDrawButtonEventHandler CustomDrawButton;
 

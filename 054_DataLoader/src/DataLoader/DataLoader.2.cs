@@ -338,6 +338,8 @@ namespace DataLoader
 		// the old (device passwords) and new (user sign-in) servers, as the online device provider names them
 		Old = V3,
 		New = V4,
+		// the newest protocol, which 047's user manager signs in with (user, password)
+		Current = V5,
 	}
 
 	#region Опции доступа
@@ -448,7 +450,7 @@ namespace DataLoader
 		AllowAttrChange = 0x00000040,
 
 		/// <summary>
-		/// Bit 7 has no meaning assigned; bits 10–15 and bit 23 have no member either.
+		/// Bit 7 has no meaning assigned; bit 23 has no member either (bits 10–15: the rights boxes below).
 		/// </summary>
 		Bit7Reserved = 0x00000080,
 
@@ -484,7 +486,18 @@ namespace DataLoader
 		AllowULConf = 0x08000000,             //-> RRightType.FldConfWrite
 		AllowULMessages = 0x10000000,         //-> RRightType.FldMessagesWrite
 		AllowULFromDevFiles = 0x20000000,     //-> RRightType.FldFromDevFilesWrite
-		AllowULForeignUserFiles = 0x40000000  //-> RRightType.FldForeignerUserWrite
+		AllowULForeignUserFiles = 0x40000000, //-> RRightType.FldForeignerUserWrite
+
+		/// <summary>
+		/// The six rights boxes of 047's users control, in bits 10–15: it writes them under the first name of each pair
+		/// and reads them under the second.
+		/// </summary>
+		Admin = 0x00000400, ADMINFLOWREGISTERS = Admin,
+		Edit = 0x00000800, FLOW = Edit,
+		Export = 0x00001000, APP = Export,
+		ReadOnly = 0x00002000, PUSH = ReadOnly,
+		Delete = 0x00004000, ENABLE = Delete,
+		Active = 0x00008000, ADMIN = Active
 	}
 
 	#endregion

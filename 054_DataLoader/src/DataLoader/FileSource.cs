@@ -24,5 +24,12 @@ namespace DataLoader
         UserRoutes = 256,
         // a photo the server lists, as 036's photo loader names its catalog (PhotoInfoExt)
         OnlineDBGet = Photo,
+        // the sources 047's user manager lists: the selected user's own files (read by login), and the device
+        // catalogs under its names (outbound and inbound telegrams, photos, configuration)
+        CurrentUserFiles = 512,
+        SentFiles = DevFiles,
+        MergedFiles = FromDevFiles,
+        ViewerFilter = Photo,
+        ProposedFiles = Conf,
     }
 }
