@@ -11,6 +11,7 @@ namespace AlnoVik.UI
 			this.tabControl.Name = "tabControl";
 			this.Controls.Add(this.tabControl);
 			this.Name = "UserManagerPanel";
+			this.Text = "User manager";
 			this.Size = new System.Drawing.Size(687, 405);
 			this.Load += new System.EventHandler(this.UserManagerPanel_Load);
 			this.ResumeLayout(false);
