@@ -328,5 +328,7 @@ namespace GarraTix
 		TestMethod = 2000, Chain, AUTOSAMPLER, TRAILER, PASSENGER,
 		// the shared (route) images the device data handler asks for
 		RouteGroup = Route,
+		// the devices whose serials 047's user manager assigns to users
+		AUTOGRAPH = Device,
 	}
 }

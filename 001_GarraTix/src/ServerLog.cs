@@ -12,5 +12,7 @@ namespace GarraTix
 		Disconnect = Disconnected,
 		// a user signed in on the host (the online device provider logs it)
 		AuthSucess = On,
+		// a host's list was refreshed (047's user manager rebuilds the host's tab)
+		Refresh,
 	}
 }

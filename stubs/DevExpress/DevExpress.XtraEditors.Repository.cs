@@ -425,7 +425,7 @@ namespace DevExpress.XtraEditors.Repository
 			set { dataSource = value; OnPropertiesChanged(); }
 		}
 
-		public string DisplayMember
+		public override string DisplayMember
 		{
 			get => displayMember;
 			set { displayMember = value ?? string.Empty; OnPropertiesChanged(); }
@@ -776,6 +776,7 @@ namespace DevExpress.XtraEditors.Repository
 	public abstract class RepositoryItemLookUpEditBase : RepositoryItemPopupBaseAutoSearchEdit
 	{
 		public abstract object DataSource { get; set; }
+		public abstract string DisplayMember { get; set; }
 
 		/// <summary>The field of the list's rows that gives the editor's value.</summary>
 		public abstract string ValueMember { get; set; }

@@ -911,18 +911,30 @@ namespace DevExpress.XtraEditors
 		{
 		}
 
+		// the value as set: the picker cannot show dates before 1753, and the code sets times of day on DateTime.MinValue
+		private DateTime time;
+
 		private TimeEdit(DateTimePicker picker) : base(picker, new RepositoryItemTimeEdit())
 		{
 			this.picker = picker;
-			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+			time = picker.Value;
+			picker.ValueChanged += (s, e) =>
+			{
+				if (picker.Value != Shown(time))
+					time = picker.Value;
+				RaiseEditValueChanged();
+			};
 		}
+
+		private DateTime Shown(DateTime value) =>
+			value < picker.MinDate ? picker.MinDate.Date + value.TimeOfDay : value > picker.MaxDate ? picker.MaxDate : value;
 
 		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)RepositoryProperties;
 
 		public DateTime Time
 		{
-			get => picker.Value;
-			set => picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value;
+			get => time;
+			set { time = value; picker.Value = Shown(value); }
 		}
 
 		public override object EditValue
@@ -1528,6 +1540,11 @@ namespace DevExpress.XtraEditors.Controls
 			Kind = kind;
 		}
 
+		public EditorButton(ButtonPredefines kind, System.Drawing.Image image, DevExpress.Utils.SuperToolTip superTip) : this(kind)
+		{
+			Image = image;
+		}
+
 		public ButtonPredefines Kind { get; set; }
 		public string Caption { get; set; } = string.Empty;
 		public bool Visible { get; set; } = true;
@@ -1979,6 +1996,17 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 				valid &= ok;
 			}
 			return valid;
+		}
+
+		/// <summary>Checks one editor by its rule (an editor without a rule passes) and marks it when it fails.</summary>
+		public bool Validate(System.Windows.Forms.Control control)
+		{
+			if (control == null || !rules.TryGetValue(control, out var rule))
+				return true;
+			object value = control is BaseEdit edit ? edit.EditValue : control.Text;
+			bool ok = rule.Validate(control, value);
+			marks.SetError(control, ok ? string.Empty : rule.ErrorText ?? string.Empty);
+			return ok;
 		}
 
 		public DXValidationProvider()

@@ -2,6 +2,7 @@ using GarraTix;
 using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix.UI;
+using IZennoDor = GarraTix.IZennoDor;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

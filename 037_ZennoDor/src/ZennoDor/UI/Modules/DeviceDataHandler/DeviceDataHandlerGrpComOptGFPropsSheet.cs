@@ -4,6 +4,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 	using IDeviceDataHandler = GarraTix.UI.IDeviceDataHandler;
 	using IZennoDor = GarraTix.UI.IZennoDor;
 	using GarraTix.UI;
+	using IZennoDor = GarraTix.IZennoDor;
+	using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 	using ZennoDor.Extenders;
 	using ZennoDor.Modules.DeviceDataHandler;
 	using DevExpress.XtraEditors;

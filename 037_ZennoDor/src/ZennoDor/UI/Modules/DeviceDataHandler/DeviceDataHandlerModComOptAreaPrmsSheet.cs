@@ -3,6 +3,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.IZennoDor;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System;
