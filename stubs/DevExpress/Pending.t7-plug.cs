@@ -382,21 +382,6 @@ namespace DevExpress.XtraBars
 		{
 		}
 	}
-
-	public partial class BarManager
-	{
-		/// <summary>The link of the bar editor being edited: the first edit item's (the stand-in edits in place).</summary>
-		public BarItemLink ActiveEditItemLink
-		{
-			get
-			{
-				foreach (BarItem item in Items)
-					if (item is BarEditItem)
-						return new BarItemLink(item, false);
-				return null;
-			}
-		}
-	}
 }
 
 namespace DevExpress.XtraCharts

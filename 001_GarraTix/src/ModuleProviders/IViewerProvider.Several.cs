@@ -7,8 +7,8 @@ namespace GarraTix.ModuleProviders
 {
 	public partial interface IViewerProvider
 	{
-		// the reports of several devices at once (035's ViewerProvider writes it; 037's data viewer and 004's web service
-		// API call it through the interface, the API with the first ten arguments)
+		// the reports of several devices at once (035's ViewerProvider writes it; 023's monitor, 037's data viewer and
+		// 004's web service API call it through the interface, the API with the first ten arguments)
 		Dictionary<Guid, OnlineInfo> GetReportInfo(Guid dataBaseGuid, SourceType sourceType, Dictionary<Guid, OnlineInfo> curOnlineInfoDict,
 			Dictionary<Guid, DataArrays> arraysDict, bool fullUpdate, ReportTimeSpan reportTimeSpan, ImagesSize mainImageSize,
 			ImagesSize statusImagesSize, TimeZoneInfo alternateTimeZoneInfo, GeoFenceArrays alternateGeoFenceArrays,

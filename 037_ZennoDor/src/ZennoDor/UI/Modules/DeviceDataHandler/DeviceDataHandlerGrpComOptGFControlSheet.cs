@@ -1,5 +1,4 @@
 using GarraTix;
-using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix.UI;
 using IZennoDor = GarraTix.IZennoDor;
@@ -76,7 +75,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
       if (settingsObject != null)
         editName = settingsObject.name;
       this.InitializeEditor(this.Controls, ref editName);
-      this._zennoDor = (GarraTix.UI.IZennoDor)e.ShellProvider;
+      this._zennoDor = e.ShellProvider;
       this._elementType = e.Element;
       this._elementGuid = e.Guid;
       this._zennoDor.PropertiesRegistry.GetProps(this._elementType, this._elementGuid, true, ((IEnumerable<RegistryProperty>) this._editToPropDict.Values).ToArray<RegistryProperty>());

@@ -1,8 +1,6 @@
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
 	using GarraTix;
-	using IDeviceDataHandler = GarraTix.UI.IDeviceDataHandler;
-	using IZennoDor = GarraTix.UI.IZennoDor;
 	using GarraTix.UI;
 	using IZennoDor = GarraTix.IZennoDor;
 	using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
@@ -119,7 +117,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 				text = settings.name;
 			}
 			this.CollectEdits(base.Controls, ref text);
-			this.Shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
+			this.Shell = e.ShellProvider;
 			this.element = e.Element;
 			this.elementGuid = e.Guid;
 			this.Shell.PropertiesRegistry.GetProps(this.element, this.elementGuid, true, this.editProperties.Values.ToArray(), default(DateTime));

@@ -1,5 +1,4 @@
 using System;
-using IZennoDor = GarraTix.UI.IZennoDor;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -55,7 +54,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             if (e.SettingsObject is not OnlineCalcSettings settings)
                 return;
 
-            shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
+            shell = e.ShellProvider;
 
             switch (settings.previewMode)
             {

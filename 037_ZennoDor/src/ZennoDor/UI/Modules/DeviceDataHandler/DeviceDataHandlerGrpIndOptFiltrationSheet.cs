@@ -3,8 +3,6 @@ using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 using ModuleControl = GarraTix.ModuleControl;
 using ZennoDor.Modules.DeviceDataHandler;
 using System;
-using ModuleControl = GarraTix.ModuleControl;
-using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {

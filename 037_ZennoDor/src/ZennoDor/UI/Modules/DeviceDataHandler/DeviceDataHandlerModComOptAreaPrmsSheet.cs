@@ -1,5 +1,4 @@
 using ZennoDor.UI.Classes;
-using IZennoDor = GarraTix.UI.IZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 using GarraTix;
 using GarraTix.UI;
@@ -27,7 +26,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         private void DeviceDataHandlerModComOptAreaPrmsSheet_GetControlSettings(object sender, ControlSettingsEventArgs e)
         {
             var settings = e.SettingsObject as ModComSettings; if (settings == null) return;
-            _shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
+            _shell = e.ShellProvider;
             _executableDir = ((IZennoDor)e.ShellProvider).UserDataFolder;
             txtAreasFolder.Text = ((IZennoDor)e.ShellProvider).GetAbsoluteFileName(_executableDir, settings.areasFolder, false);
             lblWorkingFolderPlaceholder.Text = $"{str_RelativeTo}: {_executableDir}";
