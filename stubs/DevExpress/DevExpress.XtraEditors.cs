@@ -911,18 +911,30 @@ namespace DevExpress.XtraEditors
 		{
 		}
 
+		// the value as set: the picker cannot show dates before 1753, and the code sets times of day on DateTime.MinValue
+		private DateTime time;
+
 		private TimeEdit(DateTimePicker picker) : base(picker, new RepositoryItemTimeEdit())
 		{
 			this.picker = picker;
-			picker.ValueChanged += (s, e) => RaiseEditValueChanged();
+			time = picker.Value;
+			picker.ValueChanged += (s, e) =>
+			{
+				if (picker.Value != Shown(time))
+					time = picker.Value;
+				RaiseEditValueChanged();
+			};
 		}
+
+		private DateTime Shown(DateTime value) =>
+			value < picker.MinDate ? picker.MinDate.Date + value.TimeOfDay : value > picker.MaxDate ? picker.MaxDate : value;
 
 		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)RepositoryProperties;
 
 		public DateTime Time
 		{
-			get => picker.Value;
-			set => picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value;
+			get => time;
+			set { time = value; picker.Value = Shown(value); }
 		}
 
 		public override object EditValue
@@ -967,7 +979,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>Two panels with a splitter between them, on a SplitContainer; Horizontal puts them side by side.</summary>
-	public class SplitContainerControl : Control, ISupportInitialize
+	public partial class SplitContainerControl : Control, ISupportInitialize
 	{
 		private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
 		private SplitFixedPanel fixedPanel;
@@ -1528,6 +1540,11 @@ namespace DevExpress.XtraEditors.Controls
 			Kind = kind;
 		}
 
+		public EditorButton(ButtonPredefines kind, System.Drawing.Image image, DevExpress.Utils.SuperToolTip superTip) : this(kind)
+		{
+			Image = image;
+		}
+
 		public ButtonPredefines Kind { get; set; }
 		public string Caption { get; set; } = string.Empty;
 		public bool Visible { get; set; } = true;
@@ -1981,6 +1998,17 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 			return valid;
 		}
 
+		/// <summary>Checks one editor by its rule (an editor without a rule passes) and marks it when it fails.</summary>
+		public bool Validate(System.Windows.Forms.Control control)
+		{
+			if (control == null || !rules.TryGetValue(control, out var rule))
+				return true;
+			object value = control is BaseEdit edit ? edit.EditValue : control.Text;
+			bool ok = rule.Validate(control, value);
+			marks.SetError(control, ok ? string.Empty : rule.ErrorText ?? string.Empty);
+			return ok;
+		}
+
 		public DXValidationProvider()
 		{
 		}
@@ -2085,7 +2113,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A list with a check box per item.</summary>
-	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+	public partial class CheckedListBoxControl : CheckedListBox, ISupportInitialize
 	{
 		public new DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection Items { get; }
 
@@ -2188,7 +2216,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>An editor whose drop-down shows Properties.PopupControl, in a window under the editor.</summary>
-	public class PopupContainerEdit : PopupBaseEdit
+	public partial class PopupContainerEdit : PopupBaseEdit
 	{
 		private DevExpress.XtraEditors.Popup.PopupContainerForm form;
 
@@ -2202,6 +2230,7 @@ namespace DevExpress.XtraEditors
 		{
 			get
 			{
+				BeforePopup?.Invoke(this, EventArgs.Empty);
 				var control = Properties.PopupControl;
 				if (control == null)
 					return null;
@@ -2306,7 +2335,7 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	/// <summary>The items of a CheckedListBoxControl, kept in the WinForms list box they show in.</summary>
-	public class CheckedListBoxItemCollection : IEnumerable
+	public class CheckedListBoxItemCollection : IEnumerable, System.Collections.Generic.IEnumerable<CheckedListBoxItem>
 	{
 		private readonly CheckedListBox.ObjectCollection items;
 
@@ -2340,6 +2369,13 @@ namespace DevExpress.XtraEditors.Controls
 		public void Remove(object item) => items.Remove(item);
 
 		public IEnumerator GetEnumerator() => items.GetEnumerator();
+
+		/// <summary>The rows as items (with their marks), for queries over them.</summary>
+		System.Collections.Generic.IEnumerator<CheckedListBoxItem> System.Collections.Generic.IEnumerable<CheckedListBoxItem>.GetEnumerator()
+		{
+			for (int i = 0; i < Count; i++)
+				yield return this[i];
+		}
 	}
 }
 

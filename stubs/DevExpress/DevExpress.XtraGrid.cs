@@ -46,6 +46,13 @@ namespace DevExpress.XtraGrid
 			FieldName = fieldName;
 			DisplayFormat = displayFormat;
 		}
+
+		/// <summary>Sets the kind of summary and the text shown for it.</summary>
+		public void SetSummary(DevExpress.Data.SummaryItemType summaryType, string displayFormat)
+		{
+			SummaryType = summaryType;
+			DisplayFormat = displayFormat;
+		}
 	}
 
 	public class GridColumnSummaryItemCollection : System.Collections.ObjectModel.Collection<GridSummaryItem>
@@ -1759,6 +1766,7 @@ namespace DevExpress.XtraGrid.Columns
 		public bool AllowFilter { get; set; } = true;
 		public AutoFilterCondition AutoFilterCondition { get; set; }
 		public bool AllowAutoFilter { get; set; } = true;
+		public DevExpress.Utils.DefaultBoolean FilterBySortField { get; set; }
 	}
 
 	/// <summary>A column: shown when Visible, at VisibleIndex (-1 when hidden).</summary>

@@ -1,5 +1,4 @@
 using System;
-using IZennoDor = GarraTix.UI.IZennoDor;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -13,6 +12,7 @@ using DevExpress.XtraBars;
 
 using GarraTix;
 using GarraTix.UI;
+using IZennoDor = GarraTix.IZennoDor;
 using ZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
 #nullable enable
@@ -54,7 +54,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             if (e.SettingsObject is not OnlineCalcSettings settings)
                 return;
 
-            shell = (GarraTix.UI.IZennoDor)e.ShellProvider;
+            shell = e.ShellProvider;
 
             switch (settings.previewMode)
             {
