@@ -44,8 +44,9 @@ namespace GarraTix
 		TimelinePlayerHost,
 		TripsCollectionHost,
 		Undefined,
-		Unit,
-		grpCom,
+		// the device list under the name 056's DBStorage.GetElements and 036/037's photo loader and tech control use
+		Unit = Device,
+		grpCom = 41,
 		Organisation,
 		User,
 		Host,
@@ -136,8 +137,16 @@ namespace GarraTix
 		ReportGroup,
 		ParameterReportGroup,
 		PropertiesRegistry,
+		// the elements a switch parameter's statuses may name (023's rule editor lists those of the parameter's kind)
+		control,
+		logicAccount,
+		technologicalTerminal,
+		virtualControl,
+		VarConfig,
 
 		// the same elements under the names some callers use (new values go above these)
+		// the module itself, no element (023's rules sheet reads its module's settings so)
+		Root = None,
 		Vehicle = Device,
 		Car = Device,
 		device = Device,
@@ -319,5 +328,7 @@ namespace GarraTix
 		TestMethod = 2000, Chain, AUTOSAMPLER, TRAILER, PASSENGER,
 		// the shared (route) images the device data handler asks for
 		RouteGroup = Route,
+		// the devices whose serials 047's user manager assigns to users
+		AUTOGRAPH = Device,
 	}
 }

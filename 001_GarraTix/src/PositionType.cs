@@ -33,5 +33,7 @@ namespace GarraTix
 		PreviousContaining = Last,
 		// the data viewer's row positions: the first and the last rows of the record found, and the row centred in view
 		TopLeft = 100, BottomRight, Center,
+		// the start of a range, as the charts viewer's hint names it
+		First = Start,
 	}
 }

@@ -28,5 +28,7 @@ namespace GarraTix
 		S1 = Old,
 		Legacy = Old,
 		Online = New,
+		// the server whose users 047's user manager edits: users sign in with a password (as Version3)
+		User_Monitor = Version3,
 	}
 }

@@ -55,18 +55,20 @@ namespace DevExpress.XtraCharts
 		}
 	}
 
-	public class AxisLabel
+	public partial class AxisLabel
 	{
 		public string TextPattern { get; set; }
+		public Font Font { get; set; }
+		public ResolveOverlappingOptions ResolveOverlappingOptions { get; } = new ResolveOverlappingOptions();
 	}
 
-	public class AxisTitle
+	public partial class AxisTitle
 	{
 		public string Text { get; set; }
 		public DefaultBoolean Visibility { get; set; }
 	}
 
-	public class ScrollingOptions
+	public partial class ScrollingOptions
 	{
 		public bool UseMouse { get; set; } = true;
 	}
@@ -181,7 +183,7 @@ namespace DevExpress.XtraCharts
 		public bool Visible { get; set; } = true;
 	}
 
-	public class SeriesCollection : Collection<Series>
+	public partial class SeriesCollection : Collection<Series>
 	{
 		public void AddRange(Series[] series)
 		{
@@ -235,21 +237,21 @@ namespace DevExpress.XtraCharts
 		public string Text { get; set; }
 	}
 
-	public class GridLines
+	public partial class GridLines
 	{
 		public bool Visible { get; set; }
 		public bool MinorVisible { get; set; }
 	}
 
-	public class NumericScaleOptions
+	public partial class NumericScaleOptions
 	{
 		public bool AutoGrid { get; set; } = true;
 		public NumericGridAlignment GridAlignment { get; set; }
 		public double CustomGridAlignment { get; set; }
-		public int GridSpacing { get; set; } = 1;
+		public double GridSpacing { get; set; } = 1;
 	}
 
-	public class DateTimeScaleOptions
+	public partial class DateTimeScaleOptions
 	{
 		public bool AutoGrid { get; set; } = true;
 		public DateTimeGridAlignment GridAlignment { get; set; }
@@ -259,7 +261,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>A range of an axis: its bounds, as set.</summary>
-	public class Range
+	public partial class Range
 	{
 		public object MinValue { get; private set; }
 		public object MaxValue { get; private set; }
@@ -346,7 +348,7 @@ namespace DevExpress.XtraCharts
 		private Rectangle PlotBounds => Chart?.ClientRectangle ?? Rectangle.Empty;
 
 		/// <summary>The axis values at a point of the chart (empty outside the plot area), by the visual ranges.</summary>
-		public DiagramCoordinates PointToDiagram(Point point)
+		public override DiagramCoordinates PointToDiagram(Point point)
 		{
 			var bounds = PlotBounds;
 			if (bounds.Width <= 0 || bounds.Height <= 0 || !bounds.Contains(point))
@@ -470,7 +472,7 @@ namespace DevExpress.XtraCharts
 	public delegate void HotTrackEventHandler(object sender, HotTrackEventArgs e);
 
 	/// <summary>A label of an axis: the value it marks and its text, which a handler may change.</summary>
-	public class AxisLabelItem
+	public class AxisLabelItem : AxisLabelItemBase
 	{
 		public AxisLabelItem(AxisBase axis, object axisValue, string text)
 		{
@@ -478,10 +480,6 @@ namespace DevExpress.XtraCharts
 			AxisValue = axisValue;
 			Text = text;
 		}
-
-		public AxisBase Axis { get; }
-		public object AxisValue { get; }
-		public string Text { get; set; }
 	}
 
 	public class CustomDrawAxisLabelEventArgs : EventArgs
@@ -501,7 +499,7 @@ namespace DevExpress.XtraCharts
 	/// (with no series point: nothing is drawn to hit); a label's text is asked of CustomDrawAxisLabel
 	/// through GetAxisLabelText.
 	/// </summary>
-	public class ChartControl : Panel, System.ComponentModel.ISupportInitialize
+	public partial class ChartControl : Panel, System.ComponentModel.ISupportInitialize
 	{
 		private static readonly string[] paletteNames = { "Default", "Office", "Grayscale", "Nature Colors", "Pastel Kit" };
 

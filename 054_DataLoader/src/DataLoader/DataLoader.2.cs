@@ -344,6 +344,8 @@ namespace DataLoader
 		New = V4,
 		// the device access check's name for the first version (036's online provider)
 		Version_1 = V3,
+		// the newest protocol, which 047's user manager signs in with (user, password)
+		Current = V5,
 	}
 
 	#region Опции доступа
@@ -454,7 +456,7 @@ namespace DataLoader
 		AllowAttrChange = 0x00000040,
 
 		/// <summary>
-		/// Bit 7 has no meaning assigned; bits 10–15 and bit 23 have no member either.
+		/// Bit 7 has no meaning assigned; bit 23 has no member either (bits 10–15: the rights boxes below).
 		/// </summary>
 		Bit7Reserved = 0x00000080,
 
@@ -493,6 +495,17 @@ namespace DataLoader
 		AllowULForeignUserFiles = 0x40000000, //-> RRightType.FldForeignerUserWrite
 		// the online provider shows the security (users and roles) sheet to a user who may list users of any level
 		Security = ServerAdmin,
+
+		/// <summary>
+		/// The six rights boxes of 047's users control, in bits 10–15: it writes them under the first name of each pair
+		/// and reads them under the second.
+		/// </summary>
+		Admin = 0x00000400, ADMINFLOWREGISTERS = Admin,
+		Edit = 0x00000800, FLOW = Edit,
+		Export = 0x00001000, APP = Export,
+		ReadOnly = 0x00002000, PUSH = ReadOnly,
+		Delete = 0x00004000, ENABLE = Delete,
+		Active = 0x00008000, ADMIN = Active
 	}
 
 	#endregion
