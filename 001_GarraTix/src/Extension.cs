@@ -16,6 +16,8 @@ namespace GarraTix
 		// 014's report formats
 		Xls,
 		Txt,
+		// the data viewer's Word export
+		Docx,
 
 		// the same values under the names some callers use (new values go above these)
 		htm = Html,

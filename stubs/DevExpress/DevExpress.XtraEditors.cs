@@ -74,7 +74,7 @@ namespace DevExpress.XtraEditors
 	/// mouse and key events pass between the two.
 	/// </summary>
 	/// <summary>The base of the editors: a control with a style controller.</summary>
-	public abstract class BaseControl : Control
+	public abstract partial class BaseControl : Control
 	{
 		public IStyleController StyleController { get; set; }
 

@@ -2,7 +2,7 @@
 // from a given data source (a table's visible columns, or a list's item properties) and its custom summary event (the
 // stand-in computes no footer summaries, so it is never raised; the banded view has it through the grid view); a layout
 // control's Changed (raised after each layout pass), an appearance's fore pen, and a grid cell's row (its handle and
-// record) and appearance.
+// record) and appearance; a control's ShowToolTips (kept only).
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -74,5 +74,14 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
 		public int RowHandle { get; }
 		public object RowKey { get; }
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	// A control's tool tips shown or not (the data viewer's split form turns them off); kept, no tool tips are drawn.
+	public abstract partial class BaseControl
+	{
+		public bool ShowToolTips { get; set; } = true;
 	}
 }

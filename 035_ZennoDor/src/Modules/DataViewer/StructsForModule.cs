@@ -6,7 +6,7 @@ namespace ZennoDor.Modules.DataViewer
 	/// <summary>
 	/// Вспомогательный класс-элемент статистики
 	/// </summary>
-	internal sealed class StatItem
+	public sealed class StatItem
 	{
 		/// <summary>
 		/// Тип статистики

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using GarraTix;
 using FileItem = ZennoDor.Modules.DataViewer.FileItem;
+using StatItem = ZennoDor.Modules.DataViewer.StatItem;
 using GarraTix.UI.ModuleProviders;
 using BINParser;
 

@@ -4,6 +4,7 @@ namespace ZennoDor.UI.Modules.DataViewer
     using System.Windows.Forms;
     using GarraTix;
     using FileItem = ZennoDor.Modules.DataViewer.FileItem;
+    using StatItem = ZennoDor.Modules.DataViewer.StatItem;
     using GarraTix.UI;
     using DevExpress.Data;
     using DevExpress.XtraBars;

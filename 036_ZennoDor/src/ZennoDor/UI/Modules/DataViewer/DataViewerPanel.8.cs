@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using GarraTix.UI;
 using FileItem = ZennoDor.Modules.DataViewer.FileItem;
 using ModuleControl = GarraTix.ModuleControl;
+using SaveEntriesForm = ZennoDor.Modules.DataViewer.SaveEntriesForm;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 namespace ZennoDor.UI.Modules.DataViewer
