@@ -599,7 +599,7 @@ namespace DevExpress.XtraGrid.Views.Base
 	/// <summary>Lets a handler choose the editor of one cell (RepositoryItem).</summary>
 
 	/// <summary>Lets a handler set how one cell looks (Appearance) before it is drawn.</summary>
-	public class RowCellCustomDrawEventArgs : EventArgs
+	public partial class RowCellCustomDrawEventArgs : EventArgs
 	{
 		public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
 		{

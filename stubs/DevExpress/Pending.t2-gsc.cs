@@ -85,3 +85,20 @@ namespace DevExpress.XtraEditors
 		public bool ShowToolTips { get; set; } = true;
 	}
 }
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	// A cell's drawing arguments made by the caller itself (the data viewer and stages viewer read a cell's text so).
+	public partial class RowCellCustomDrawEventArgs
+	{
+		public RowCellCustomDrawEventArgs(DevExpress.Utils.Drawing.GraphicsCache cache, System.Drawing.Rectangle bounds, DevExpress.Utils.AppearanceObject appearance,
+			int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column, object cellValue, string displayText)
+			: this(rowHandle, column, appearance)
+		{
+			Graphics = cache?.Graphics;
+			Bounds = bounds;
+			CellValue = cellValue;
+			DisplayText = displayText;
+		}
+	}
+}

@@ -1,4 +1,9 @@
+using System.Drawing;
+using DevExpress.Utils;
 using DevExpress.XtraBars;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
 using GarraTix;
 
 namespace ZennoDor.UI.Modules.DataViewer
@@ -17,5 +22,14 @@ namespace ZennoDor.UI.Modules.DataViewer
         private void OnExtension7Click(object sender, ItemClickEventArgs e) => ExportPrintable(Extension.Docx);
         private void OnCommandAClick(object sender, ItemClickEventArgs e) => ExportDataArrays();
         private void OnCommandBClick(object sender, ItemClickEventArgs e) => StartLoadingData();
+
+        // The source list keeps the chosen source when it is still offered (as 037's twin panel).
+        private bool MatchesSelectedSource(LookUpEditItem item) =>
+            ((SourceModuleInfo)item.Value).type == ((SourceModuleInfo)SourceItem.EditValue).type &&
+            ((SourceModuleInfo)item.Value).guid == ((SourceModuleInfo)SourceItem.EditValue).guid;
+
+        // A cell's text for the copied rows: the text the cell is drawn with (as 037's twin panel).
+        private string GetCellText(GridView view, GridColumn column, int rowHandle) =>
+            CustomDrawCell(view, new RowCellCustomDrawEventArgs(null, Rectangle.Empty, AppearanceObject.EmptyAppearance, rowHandle, column, null, string.Empty), DataSourceHandle);
     }
 }
