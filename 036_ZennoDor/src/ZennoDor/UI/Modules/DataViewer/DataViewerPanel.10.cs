@@ -13,6 +13,7 @@ using GarraTix;
 using static System.Net.Mime.MediaTypeNames;
 using ZennoDor.Classes;
 using static ZennoDor.Classes.GlobalSettings;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Classes;
 using System.Diagnostics;
 using ZennoDor.Classes.Exporters;

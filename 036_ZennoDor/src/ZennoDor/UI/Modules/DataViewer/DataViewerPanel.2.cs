@@ -9,6 +9,7 @@ using DevExpress.XtraEditors;
 using ZennoDor.Modules.DataViewer;
 using ZennoDor.UI.Extenders;
 using ZennoDor.Extenders;
+using OtherExtenders = ZennoDor.UI.Extenders.OtherExtenders;
 
 
 namespace ZennoDor.UI.Modules.DataViewer

@@ -23,6 +23,14 @@ namespace ZennoDor.UI.Modules.DataViewer
         private void OnCommandAClick(object sender, ItemClickEventArgs e) => ExportDataArrays();
         private void OnCommandBClick(object sender, ItemClickEventArgs e) => StartLoadingData();
 
+        // The page set-up of an export when none is stored (as 037's twin panel): A4 landscape, narrow side margins.
+        private static void ApplyDefaultPageSettings(DevExpress.XtraPrinting.PrintableComponentLink link)
+        {
+            link.Landscape = true;
+            link.Margins = new System.Drawing.Printing.Margins(5, 5, 70, 40);
+            link.PaperKind = System.Drawing.Printing.PaperKind.A4;
+        }
+
         // The source list keeps the chosen source when it is still offered (as 037's twin panel).
         private bool MatchesSelectedSource(LookUpEditItem item) =>
             ((SourceModuleInfo)item.Value).type == ((SourceModuleInfo)SourceItem.EditValue).type &&
