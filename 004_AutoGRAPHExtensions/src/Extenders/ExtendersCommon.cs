@@ -7,7 +7,7 @@ namespace AutoGRAPH.Extensions.Extenders
     /// <summary>
     /// Helpers the server-side parts share: names made fit for file names, and GZip packing of stored buffers.
     /// </summary>
-    public static class ExtendersCommon
+    public static partial class ExtendersCommon
     {
         /// <summary>The name without the characters a file name or path cannot hold (035's rule).</summary>
         public static string FilterInvalidChars(this string name)

@@ -42,11 +42,29 @@ namespace BrariNo
         /// </summary>
         public static KMLFile ImportChpFile(String pathFile)
         {
-            KMLFile kO = new KMLFile(Path.GetFileName(pathFile));
+            StreamReader reader;
             try
             {
                 //"windows-1251"
-                using (StreamReader buf_reader = new StreamReader(new FileStream(pathFile, FileMode.Open, FileAccess.Read, FileShare.Read), Encoding.GetEncoding(1251)))
+                reader = new StreamReader(new FileStream(pathFile, FileMode.Open, FileAccess.Read, FileShare.Read), Encoding.GetEncoding(1251));
+            }
+            catch
+            {
+                return null;
+            }
+            return ImportChp(reader, Path.GetFileName(pathFile));
+        }
+
+        /// <summary>
+        /// The same reading as ImportChpFile, from text already read (063's CHP converters hand in an uploaded file);
+        /// the reader is closed at the end.
+        /// </summary>
+        public static KMLFile ImportChp(TextReader reader, String name)
+        {
+            KMLFile kO = new KMLFile(name);
+            try
+            {
+                using (TextReader buf_reader = reader)
                 {
                     // Считывание первой строки
                     String FileStr = buf_reader.ReadLine();

@@ -1,7 +1,4 @@
 using DBLayer;
-using DBLayer.Elements;
-using DBLayer.Exceptions;
-using DBLayer.Models;
 using KML;
 using System;
 using System.IO;

@@ -10,8 +10,8 @@ namespace Map.Extensions.Services
   {
     /// <summary>
     /// An external source's content, from the database when it is stored there, else from its address; the formats a
-    /// map reads as they are (GeoJSON, TopoJSON, KML, KMZ, GPX, WKT). No converter for the others is in the project:
-    /// they throw NotSupportedException. Expired when the source's update period has passed since its last update.
+    /// map reads as they are (GeoJSON, TopoJSON, KML, KMZ, GPX, WKT), a CHP route file as KML through 063's converter. No
+    /// converter for the others is in the project: they throw NotSupportedException. Expired when the source's update period has passed since its last update.
     /// </summary>
     public async Task<ExternalSourceGetResult> Get(int id, double? lat1, double? lng1, double? lat2, double? lng2, int? zoom)
     {
@@ -28,10 +28,17 @@ namespace Map.Extensions.Services
         case ExternalSourceType.KMZ: mimeType = "application/vnd.google-earth.kmz"; break;
         case ExternalSourceType.GPX: mimeType = "application/gpx+xml"; break;
         case ExternalSourceType.WKT: mimeType = "text/plain"; break;
+        case ExternalSourceType.CHP: mimeType = null; break;
         default: throw new NotSupportedException("External source type " + source.IDT + " has no converter");
       }
 
       var data = source.Content != null && source.Content.Length > 0 ? source.Content : await getOriginalData(source.Url);
+      if (source.IDT == ExternalSourceType.CHP)
+      {
+        var kml = new ImportExport.SourceConverters.ChpToKMLConverter().Convert(data, source);
+        data = kml.Data;
+        mimeType = kml.ContentType;
+      }
       var expired = source.LastUpdated == null || source.LastUpdated.Value.AddMinutes(source.UpdatePeriod) < DateTime.UtcNow;
       return new ExternalSourceGetResult(source.Url, data, mimeType, expired);
     }
