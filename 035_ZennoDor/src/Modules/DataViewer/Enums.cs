@@ -17,6 +17,10 @@ namespace ZennoDor.Modules.DataViewer
   public enum View
   {
     Group,
-    Data
+    Data,
+
+    // the same two values under the names 036's panel saves and restores them by (the header view, the view mode)
+    Source = Group, GridGraphs = Group,
+    Model = Data, Plots = Data
   }
 }

@@ -13,7 +13,11 @@ namespace ZennoDor.Modules.DataViewer
             SkippedRows = 3,
             FilesJoint = 4,
             Raising = 5,
-            Lowering = 6
+            Lowering = 6,
+
+            // the seven slots under the names 036's options sheet gives them, in its order
+            Value = Unupdated, StringLiteral = Filtered, Command = Holidays, SpotWarning = SkippedRows,
+            StopWarning = FilesJoint, Response = Raising, Echo = Lowering
         }
 
         string[] IAutoGRAPHSettings.Descriptions => new[] { "Appearance|Entries list colouring|coloring holydays lines background" };
