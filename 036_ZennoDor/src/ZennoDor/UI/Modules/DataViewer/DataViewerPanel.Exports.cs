@@ -31,6 +31,23 @@ namespace ZennoDor.UI.Modules.DataViewer
             link.PaperKind = System.Drawing.Printing.PaperKind.A4;
         }
 
+        // The entries exported to Excel in the background (as 037's twin panel), each cell with the text it is drawn with.
+        private void ExportToExcel()
+        {
+            try
+            {
+                using var aga2 = ((GarraTix.IZennoDor)Shell).CreateAga2Obj(false);
+                ZennoDor.UI.Exporters.ExcelExporter.ToExcel(CachedArrays, bandedView, GetExportCellText, EntryDescItem.Checked,
+                    IndexesItem.Checked, aga2, LoadCancellation.Token);
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
+        private string GetExportCellText(GridColumn column, int rowHandle, System.IDisposable aga2) =>
+            CustomDrawCell(bandedView, new RowCellCustomDrawEventArgs(null, Rectangle.Empty, AppearanceObject.EmptyAppearance, rowHandle, column, null, string.Empty), aga2);
+
         // The source list keeps the chosen source when it is still offered (as 037's twin panel).
         private bool MatchesSelectedSource(LookUpEditItem item) =>
             ((SourceModuleInfo)item.Value).type == ((SourceModuleInfo)SourceItem.EditValue).type &&
