@@ -48,6 +48,15 @@ namespace ZennoDor.UI.Modules.DataViewer
         private string GetExportCellText(GridColumn column, int rowHandle, System.IDisposable aga2) =>
             CustomDrawCell(bandedView, new RowCellCustomDrawEventArgs(null, Rectangle.Empty, AppearanceObject.EmptyAppearance, rowHandle, column, null, string.Empty), aga2);
 
+        // The parameters' splitter keeps its stored position when resized (as 037's twin panel, and as UnhookSplitter
+        // does for the main splitter).
+        private void OnParamsSplitterResize(object sender, System.EventArgs e)
+        {
+            ParamsSplitter.SplitterPositionChanged -= SaveTotalHeight;
+            ParamsSplitter.SplitterPosition = TotalHeight;
+            ParamsSplitter.SplitterPositionChanged += SaveTotalHeight;
+        }
+
         // The source list keeps the chosen source when it is still offered (as 037's twin panel).
         private bool MatchesSelectedSource(LookUpEditItem item) =>
             ((SourceModuleInfo)item.Value).type == ((SourceModuleInfo)SourceItem.EditValue).type &&
