@@ -3,7 +3,6 @@ namespace Map.Extensions.SerializationConverters
 	using ZennoDor;
 	using DBLayer;
 	using MsgPack.Serialization;
-	using Settings;
 
 	/// <summary>
 	/// Row shape of the geo object table as it was read during the migration, with the raw WKB
