@@ -183,14 +183,14 @@ namespace ZennoDor.UI.Modules.DataViewer
                 case "barToolItemUnfixed":
                     if (band.Fixed == FixedStyle.None)
                         break;
-                    FixedParameters.Remove(FixedParameters.FirstOrDefault(itm => itm.Text == (band.Tag as string)));
+                    FixedParameters.Remove(FixedParameters.FirstOrDefault(itm => itm.PrmOrGroupName == (band.Tag as string)));
                     band.Fixed = FixedStyle.None;
                     SaveFixedBands();
                     break;
                 case "barToolItemFixedLeft":
                     if (band.Fixed == FixedStyle.Left)
                         break;
-                    var leftPrm = FixedParameters.FirstOrDefault(itm => itm.Text == (band.Tag as string));
+                    var leftPrm = FixedParameters.FirstOrDefault(itm => itm.PrmOrGroupName == (band.Tag as string));
                     if (leftPrm != null)
                         leftPrm.FixedStyle = AGFixedStyle.Left;
                     else
@@ -201,7 +201,7 @@ namespace ZennoDor.UI.Modules.DataViewer
                 case "barToolItemFixedRight":
                     if (band.Fixed == FixedStyle.Right)
                         break;
-                    var rightPrm = FixedParameters.FirstOrDefault(itm => itm.Text == (band.Tag as string));
+                    var rightPrm = FixedParameters.FirstOrDefault(itm => itm.PrmOrGroupName == (band.Tag as string));
                     if (rightPrm != null)
                         rightPrm.FixedStyle = AGFixedStyle.Right;
                     else
@@ -255,10 +255,10 @@ namespace ZennoDor.UI.Modules.DataViewer
 
         private void ParseParameterGroup(Dictionary<string, SortedSet<string>> groups, string text)
         {
-            string[] parts = text.Split('\'', StringSplitOptions.None);
+            string[] parts = text.Split(new[] { '\'' }, StringSplitOptions.None);
             for (int partIndex = 1; partIndex < parts.Length; partIndex += 2)
             {
-                string[] names = parts[partIndex].Split('/', StringSplitOptions.None);
+                string[] names = parts[partIndex].Split(new[] { '/' }, StringSplitOptions.None);
                 for (int nameIndex = 0; nameIndex < names.Length; nameIndex++)
                 {
                     string name = names[nameIndex];
