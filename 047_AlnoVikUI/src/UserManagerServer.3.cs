@@ -125,7 +125,7 @@ namespace AlnoVik.UI
 			// Serials of zero or below are dropped before they are used for position and file
 			// requests.
 			this.SelectedUser.Serials = u.Serials.Where(s => s > 0).ToArray();
-			// A start time a thousand years back puts no lower limit on the last position.
+			// 054's request for a last position takes no start time: the last position the server holds is asked for.
 			dataLoader.GetLastPositionAsync(SelectedUser.Serials.Select(s => new DataLoader.RequestLastPosition(dataLoader.CurrentVersion, s, null))).ContinueWith(FillPosition);
 
 			LoadFileList((FileSource)fileSourceLookUp.EditValue);

@@ -218,8 +218,8 @@ public partial class UserManagerServer : UserControl
 		public Task<GetFileListResult> FileListTask;
 
 		/// <summary>
-		/// Rebuilds the tree from two synthetic roots with fresh Guids. Folder entries are placed
-		/// under the common root and file entries under the user root.
+		/// Rebuilds the tree from two synthetic roots with fresh Guids. Other users' entries are placed
+		/// under the common root and the selected user's under the user root.
 		/// </summary>
 		internal void BuildFileTree()
 		{
