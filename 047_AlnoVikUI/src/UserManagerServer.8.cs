@@ -308,7 +308,7 @@ public partial class UserManagerServer : UserControl
 			if (!UsersTask.IsFaulted)
 			{
 				ResponseUser responseUser = UsersTask.Result.FirstOrDefault();
-				// When no user is found, ShowUser is still called with null after the message.
+				// When no user is found, FillEditorElements is still called with null after the message.
 				if (responseUser == null)
 				{
 					XtraMessageBox.Show(Lookup.Owner.StrUserNotFound, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
