@@ -1,7 +1,6 @@
 using GarraTix;
 using GarraTix.UI;
 using System;
-using IZennoDor = GarraTix.UI.IZennoDor;
 
 namespace JallaDex.UI
 {

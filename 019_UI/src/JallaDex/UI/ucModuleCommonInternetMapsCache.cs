@@ -6,7 +6,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using IZennoDor = GarraTix.UI.IZennoDor;
 #endregion
 
 namespace JallaDex.UI

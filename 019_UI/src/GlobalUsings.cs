@@ -1,0 +1,6 @@
+// The module's namespaces, which its global-namespace files (the map overlays, tools and settings) use
+// unnamed; the program's shell and module interfaces are the UI ones (GarraTix.UI extends GarraTix's).
+global using JallaDex;
+global using JallaDex.UI;
+global using IZennoDor = GarraTix.UI.IZennoDor;
+global using IAutoGRAPHModule = GarraTix.UI.IAutoGRAPHModule;
