@@ -4,7 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using GarraTix;
+using System.Threading;
 using GeoClasses;
 using Maler;
 
@@ -30,6 +30,7 @@ namespace InternetMaps
         public bool Reload, RewriteTile;
         public int ReloadTrafficInterval;
         public AbortDelegate ExternalAbortDelegate;
+        public ManualResetEvent abortDrawEvent;
         public object Clone() { return MemberwiseClone(); }
     }
 
@@ -47,9 +48,9 @@ namespace InternetMaps
         double MinLng { get; }
         double MaxLng { get; }
         bool InsideCard(double latitude, double longitude);
-        bool InsideCard(Coordinates coordinates);
+        bool InsideCard(IntermediateCoordinates coordinates);
         void GeoToScreen(double latitude, double longitude, PointDouble point, SettingsInternetMaps settings);
-        void GeoToScreen(Coordinates coordinates, PointDouble point, SettingsInternetMaps settings);
+        void GeoToScreen(IntermediateCoordinates coordinates, PointDouble point, SettingsInternetMaps settings);
         void ScreenToGeo(PointDouble point, double x, double y, SettingsInternetMaps settings);
         int ZoomConverter(double degreesPerPixel);
         int ZoomConverter(double minLat, double maxLat, double height, SettingsInternetMaps settings);
@@ -74,7 +75,7 @@ namespace InternetMaps
         public bool InsideCard(double latitude, double longitude) =>
             latitude >= MinLat && latitude <= MaxLat && longitude >= MinLng && longitude <= MaxLng;
 
-        public bool InsideCard(Coordinates coordinates) => InsideCard(coordinates.latitude, coordinates.longitude);
+        public bool InsideCard(IntermediateCoordinates coordinates) => InsideCard(coordinates.Latitude, coordinates.Longitude);
 
         static double WorldSize(int level) => TileSize * Math.Pow(2d, Math.Max(0, Math.Min(MaxLevel, level)));
 
@@ -92,8 +93,8 @@ namespace InternetMaps
             point.Latitude = MercatorY(latitude) * size + settings.DeltaMouseY;
         }
 
-        public void GeoToScreen(Coordinates coordinates, PointDouble point, SettingsInternetMaps settings) =>
-            GeoToScreen(coordinates.latitude, coordinates.longitude, point, settings);
+        public void GeoToScreen(IntermediateCoordinates coordinates, PointDouble point, SettingsInternetMaps settings) =>
+            GeoToScreen(coordinates.Latitude, coordinates.Longitude, point, settings);
 
         public void ScreenToGeo(PointDouble point, double x, double y, SettingsInternetMaps settings)
         {
