@@ -218,8 +218,8 @@ public partial class UserManagerServer : UserControl
 		public Task<GetFileListResult> FileListTask;
 
 		/// <summary>
-		/// Rebuilds the tree from two synthetic roots with fresh Guids. Folder entries are placed
-		/// under the common root and file entries under the user root.
+		/// Rebuilds the tree from two synthetic roots with fresh Guids. Other users' entries are placed
+		/// under the common root and the selected user's under the user root.
 		/// </summary>
 		internal void BuildFileTree()
 		{
@@ -308,7 +308,7 @@ public partial class UserManagerServer : UserControl
 			if (!UsersTask.IsFaulted)
 			{
 				ResponseUser responseUser = UsersTask.Result.FirstOrDefault();
-				// When no user is found, ShowUser is still called with null after the message.
+				// When no user is found, FillEditorElements is still called with null after the message.
 				if (responseUser == null)
 				{
 					XtraMessageBox.Show(Lookup.Owner.StrUserNotFound, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
