@@ -456,3 +456,47 @@ namespace DevExpress.XtraEditors.Repository
 		public int MaxMilliseconds { get; set; }
 	}
 }
+
+namespace DevExpress.Utils
+{
+	public enum BeakPanelBeakLocation { Default, Top, Bottom, Left, Right }
+
+	public class FlyoutPanelBeakOptions
+	{
+		public BeakPanelBeakLocation BeakLocation { get; set; }
+		public double Opacity { get; set; } = 1d;
+	}
+
+	public class FlyoutPanelButtonOptions
+	{
+		public int ButtonPanelHeight { get; set; }
+	}
+
+	/// <summary>The fly-out panel: a hidden panel on its owner control, shown at a point by ShowBeakForm (no beak drawn).</summary>
+	public class FlyoutPanel : System.Windows.Forms.Panel
+	{
+		public FlyoutPanel() { Visible = false; }
+		public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
+		public FlyoutPanelButtonOptions OptionsButtonPanel { get; } = new FlyoutPanelButtonOptions();
+		public System.Windows.Forms.Control OwnerControl { get; set; }
+
+		public void ShowBeakForm(System.Drawing.Point screenPoint)
+		{
+			System.Windows.Forms.Control owner = OwnerControl ?? Parent;
+			if (owner != null)
+			{
+				if (Parent == null) owner.Controls.Add(this);
+				Location = Parent.PointToClient(screenPoint);
+			}
+			Visible = true;
+			BringToFront();
+		}
+
+		public void HideBeakForm() { Visible = false; }
+	}
+
+	public class FlyoutPanelControl : XtraEditors.PanelControl
+	{
+		public FlyoutPanel FlyoutPanel { get; set; }
+	}
+}
