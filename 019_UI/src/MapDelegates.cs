@@ -21,6 +21,11 @@ internal delegate void EditViewHandler();
 internal delegate void ActionHandler(string text, bool visible, bool userActive, double latitude, double longitude);
 internal delegate void ResultDelegate(GeoCoderResult[] results, string address, bool success, string errorMessage);
 internal delegate void ProgressCallback(bool visible, ProgressKind kind, double distanceMeters, int zoomLevel);
+internal delegate bool ImageLayer();
+internal delegate void GridLayer(ClassWithGeneralInformationMap map);
+internal delegate void ScaleLayer(Entry[] errors);
+internal delegate void PaletteSettings(int index, bool lockedVisible);
+internal delegate void LegendSettings(string pointsShow, bool notEmpty, bool clearItems);
 
 /// <summary>What the route layer is busy with, as the map panel's status shows it.</summary>
 internal enum ProgressKind
