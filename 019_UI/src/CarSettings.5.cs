@@ -25,12 +25,7 @@ partial class CarSettings : MapOverlayBase {
     private KmlSelectionEditor EditState;
     private FlowKeyProvider[] layers;
 
-    internal bool MoveNewChp;
-    internal bool Draft;
-    internal int LineWidth;
-    internal double OpacityPercent;
 
-    private DateTime lastChangeTime;
 
     internal KMLGeoObjectKMLStyle[] LoadKmlStyles(string path, bool regeneratePelrimex) {
         List<KMLGeoObjectKMLStyle> result = new List<KMLGeoObjectKMLStyle>();

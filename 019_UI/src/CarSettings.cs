@@ -26,16 +26,10 @@ internal partial class CarSettings : MapOverlayBase
     internal KeyHandler Completed;
     internal EditViewHandler FillStyle;
     internal ChpEditModeChangedHandler ModeChanged;
-    internal SelectionHandler SelectionChanged;
     internal CountHandler CountChanged;
-    internal BusyHandler BusyChanged;
     internal EditModeHandler ParamModeChanged;
     internal RefreshHandler Refreshed;
     internal ParamNewMode NewMode;
-    private KeyValuePair<PropertyTable, bool>[] pendingProperties;
-    private HitRecord[] HitRecords;
-    private KmlSelectionEditor EditState;
-    private FlowKeyProvider[] layers;
     private FlowKeyProvider[] ShapesBackup;
     private KML.KMLFile kmlFile;
     private bool IsDragging;

@@ -106,9 +106,7 @@ namespace JallaDex.UI
 
 		private GarraTix.AGBarCheck barCheck;
 
-		private System.ComponentModel.IContainer components;
 
-		private DevExpress.XtraBars.BarManager barManager;
 
 		private DevExpress.XtraBars.Bar mainBar;
 
@@ -246,7 +244,6 @@ namespace JallaDex.UI
 
 		private DevExpress.XtraBars.BarCheckItem mapTypeHybridItem;
 
-		private DevExpress.Utils.ToolTipController toolTipController;
 
 		private DevExpress.XtraBars.BarCheckItem convertFormItem;
 
