@@ -2911,7 +2911,7 @@ partial class BackgroundMapPanel
     /// The clone has additional layers and traffic switched off, but it shares the type arrays and
     /// the map instance with this panel.
     /// </summary>
-    internal override MapControl2 CloneMap()
+    internal override MapControl2 CreateCopy()
 
     {
 

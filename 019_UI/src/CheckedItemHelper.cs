@@ -1101,7 +1101,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
     /// Получить копию данного объекта.
     /// </summary>
     /// <returns>копия данного объекта</returns>
-    internal override MapControl2 CloneControl()
+    internal override MapControl2 CreateCopy()
     {
         // Copies zoom, scale and 3D mode, and shares the same map object. lastZoom, lastMode3D and
         // the selection state start at their defaults.
@@ -1837,9 +1837,9 @@ internal sealed partial class CheckedItemHelper : MapControl2
         return false;
     }
 
-    internal override void ReleaseMap()
+    internal override void ReleaseShell()
     {
-        base.ReleaseMap();
+        base.ReleaseShell();
         if (vectorMap != null)
         {
             // Only the reference is dropped; the map object is not disposed here.

@@ -63,7 +63,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
             Mathematics.GetNewGeoPoint(Lat, Lng, R, BottomBound, tmpGeo);
             bottom = tmpGeo.Longitude;
             // cBoundaries holds exactly two handles, both on the centre's latitude, one at each
-            // longitude offset. GetNearestVertex returns the array index and SetSelection uses it,
+            // longitude offset. CreateMarker returns the array index and OnItemChanged uses it,
             // so the order matters.
             cBoundaries = new IntermediateCoordinates[2];
             cBoundaries[0].SetIntermediateCoordinates(Lat, WestPoint.Longitude);
@@ -127,7 +127,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
         g.DrawString(Text, TextDetails.DisplayFont, solidBrush, X, Y);
     }
 
-    internal override SessionState Draw(Graphics g, MapControl2 map, object drawItem, PlacemarkStyle style, ProgressWorker worker)
+    internal override SessionState PrepareState(Graphics g, MapControl2 map, object drawItem, PlacemarkStyle style, ProgressWorker worker)
     {
         // A shared State is reused when a worker is given. Without a worker a new one is created
         // each call, so the caller never sees a stale result.
@@ -472,7 +472,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
         return from.Longitude < leftX && rightX < to.Longitude && from.Latitude < topY && bottomY < to.Latitude;
     }
 
-    internal override HitResult GetNearestVertex(double x, double y, MapControl2 map, object drawItem)
+    internal override HitResult CreateMarker(double x, double y, MapControl2 map, object drawItem)
     {
         PointDouble point = new PointDouble();
         for (int i = 0; i < cBoundaries.Length; i++)
@@ -489,12 +489,12 @@ internal partial class CirclePlacemark : FlowKeyProvider
         return null;
     }
 
-    internal override HitResult GetNearestVertex(int X1, int Y1, int X2, int Y2, MapControl2 map, object drawItem)
+    internal override HitResult CreateMarker(int X1, int Y1, int X2, int Y2, MapControl2 map, object drawItem)
     {
         return null;
     }
 
-    internal override void SetSelection(HitResult hit, bool selected)
+    internal override void OnItemChanged(HitResult hit, bool selected)
     {
         SelectionPoint[] points = hit.Points;
         for (int i = 0; i < points.Length; i++)
@@ -512,7 +512,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
         return false;
     }
 
-    internal override bool IntersectsViewport(MapControl2 map, object drawItem, PlacemarkStyle style)
+    internal override bool IsHit(MapControl2 map, object drawItem, PlacemarkStyle style)
     {
         if (cBoundaries.Length == 0 || !(R > 0d))
             return false;

@@ -196,7 +196,7 @@ internal class ControlIdSource : FlowKeyProvider
     /// <param name="parcPrms">параметры отображения</param>
     /// <param name="worker">если указан, используются сохранённые буферы и проверяется прерывание</param>
     /// <returns></returns>
-    internal override SessionState Draw(Graphics graphic, MapControl2 ps, object obj, PlacemarkStyle parcPrms, ProgressWorker worker)
+    internal override SessionState PrepareState(Graphics graphic, MapControl2 ps, object obj, PlacemarkStyle parcPrms, ProgressWorker worker)
     {
         // Without a worker, a fresh state and fresh screen buffers are used, so a direct draw
         // leaves the cached buffers of the worker pass untouched. With a worker, the cached state
@@ -974,9 +974,9 @@ internal class ControlIdSource : FlowKeyProvider
         }
     }
 
-    internal override bool OverlapsWith(FlowKeyProvider sourceObj)
+    internal override bool CanMergeWith(FlowKeyProvider sourceObj)
     {
-        bool res = base.OverlapsWith(sourceObj);
+        bool res = base.CanMergeWith(sourceObj);
         // The loop body runs at most once, and break means no overlap. Only the outer rings of
         // polygons with three or more points are compared; holes are ignored.
         while (res)

@@ -357,7 +357,7 @@ internal sealed class CursorTool : MapOverlayBase
     ///     Gets the tooltip for the selected point or the measured area.</summary>
     /// <returns>
     ///     When there is no active tooltip to display, <see langword="null" /> is returned.</returns>
-    internal override CodeHelper? GetToolTip(double x, double y, float scale, MapControl2 map, HitKind kind)
+    internal override CodeHelper? HitTest(double x, double y, float scale, MapControl2 map, HitKind kind)
     {
         // Only Default and Point tooltip kinds are served, and only while a handle is grabbed.
         if (kind != HitKind.Default && kind != HitKind.Point)

@@ -353,7 +353,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 		return result;
 	}
 
-	internal override Guid GetSelectedId() {
+	internal override Guid GetEditId() {
 		if (SelectedItems.Count == 1)
 			return SelectedItems[0].GeoObject.ID;
 		return Guid.Empty;
@@ -507,7 +507,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 		return converted;
 	}
 
-	internal override KMLGeoObjectKMLStyle[] SplitAt(SelectionPoint selection) {
+	internal override KMLGeoObjectKMLStyle[] GetStylesAt(SelectionPoint selection) {
 		KMLGeoObjectKMLStyle[] result = null;
 		if (SelectedItems.Count != 1 || selection == null)
 			return result;

@@ -700,7 +700,7 @@ internal sealed class OverviewPanel: MapControl2
         return false;
     }
 
-    internal override MapControl2 CloneMap()
+    internal override MapControl2 CreateCopy()
     {
         // The clone shares the same map instance and copies the current level.
         return new OverviewPanel(this)
@@ -711,9 +711,9 @@ internal sealed class OverviewPanel: MapControl2
         };
     }
 
-    internal override void ReleaseMap()
+    internal override void ReleaseShell()
     {
-        base.ReleaseMap();
+        base.ReleaseShell();
         // After this, IsLoaded returns false.
         if (currentMap is not null)
         {

@@ -158,7 +158,7 @@ internal class PolylineShape : FlowKeyProvider
         return true;
     }
 
-    internal override SessionState Draw(Graphics graphics, MapControl2 map, object context, PlacemarkStyle style, ProgressWorker worker)
+    internal override SessionState PrepareState(Graphics graphics, MapControl2 map, object context, PlacemarkStyle style, ProgressWorker worker)
     {
         // With a worker the cached LastState and ScreenPoints are reused and overwritten, so a
         // background draw mutates shared state; without one fresh objects are made.
@@ -427,7 +427,7 @@ internal class PolylineShape : FlowKeyProvider
         return result;
     }
 
-    internal override bool IsNearSegment(double x, double y, MapControl2 map, object context, PlacemarkStyle style)
+    internal override bool HitTest(double x, double y, MapControl2 map, object context, PlacemarkStyle style)
     {
         if (Points.Length > 1)
         {
@@ -517,7 +517,7 @@ internal class PolylineShape : FlowKeyProvider
         return false;
     }
 
-    internal override bool IsNearSegmentPoint(PointDouble topLeft, PointDouble bottomRight, MapControl2 map, object context, PlacemarkStyle style)
+    internal override bool HitTest(PointDouble topLeft, PointDouble bottomRight, MapControl2 map, object context, PlacemarkStyle style)
     {
         if (Points.Length > 1)
         {
@@ -572,7 +572,7 @@ internal class PolylineShape : FlowKeyProvider
     /// HitPoints is filled as vertices are tested, so the segment pass relies on the vertex loop
     /// having run over every point without a hit.
     /// </summary>
-    internal override HitResult CreateHitResult(double x, double y, MapControl2 map, object context)
+    internal override HitResult CreateMarker(double x, double y, MapControl2 map, object context)
     {
         if (Points.Length != 0)
         {
@@ -668,7 +668,7 @@ internal class PolylineShape : FlowKeyProvider
         return null;
     }
 
-    internal override HitResult CreateHitResultFromPixels(int left, int top, int right, int bottom, MapControl2 map, object context)
+    internal override HitResult CreateMarker(int left, int top, int right, int bottom, MapControl2 map, object context)
     {
         if (Points.Length > 1 && left != right && top != bottom)
         {
@@ -714,7 +714,7 @@ internal class PolylineShape : FlowKeyProvider
         return null;
     }
 
-    internal override void SetSelection(HitResult hit, bool selected)
+    internal override void OnItemChanged(HitResult hit, bool selected)
     {
         SelectionPoint[] selection = hit.SelectionPoints;
 
@@ -792,7 +792,7 @@ internal class PolylineShape : FlowKeyProvider
         return false;
     }
 
-    internal override bool IsInsideBounds(MapControl2 map, object context, PlacemarkStyle style)
+    internal override bool IsHit(MapControl2 map, object context, PlacemarkStyle style)
     {
         if (Points.Length > 1)
         {

@@ -1032,6 +1032,15 @@ namespace JallaDex.UI
 			#endregion
 		}
 
+		/// <summary>
+		/// Whether the other object can be merged with this one: their bounding boxes meet (a kind checks its
+		/// shapes further).
+		/// </summary>
+		internal virtual bool CanMergeWith(FlowKeyProvider other)
+		{
+			return minLongitude <= other.maxLongitude && other.minLongitude <= maxLongitude && minLatitude <= other.maxLatitude && other.minLatitude <= maxLatitude;
+		}
+
 		internal virtual bool IsOverlappingWith(FlowKeyProvider other)
 		{
 			#region 输出
