@@ -923,7 +923,7 @@ partial class BackgroundMapPanel
     }
 
 
-    internal override void SetMapType(object type)
+    internal override void SetMap(object type)
 
     {
 
@@ -1829,7 +1829,7 @@ partial class BackgroundMapPanel
     /// Returns the horizontal distance in Longitude and the vertical one in Latitude. The vertical
     /// distance is scaled from the clamped span to InitialZoom pixels.
     /// </summary>
-    internal override PointDouble GetScaleDistances(float width, float height, object overlay)
+    internal override PointDouble ConvertScreenPoint(float width, float height, object overlay)
 
     {
 

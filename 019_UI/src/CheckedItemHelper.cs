@@ -563,7 +563,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
         return (param0 as MapState).Settings.levelOfDetail;
     }
 
-    internal override Boolean SetDetailLevel(Int32 num)
+    internal override Boolean TrySetIndex(Int32 num)
     {
         base.MinZoom = num;
         return true;
@@ -1413,7 +1413,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
         return new Margins(pointDouble1.Latitude, pointDouble1.Longitude, pointDouble2.Latitude, pointDouble2.Longitude);
     }
 
-    internal override PointDouble GetScaleFactors(Single param0, Single param1, Object param2)
+    internal override PointDouble ConvertScreenPoint(Single param0, Single param1, Object param2)
     {
         PointDouble ret = new PointDouble();
         MapState local = param2 as MapState;

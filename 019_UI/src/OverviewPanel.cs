@@ -282,13 +282,13 @@ internal sealed class OverviewPanel: MapControl2
         return state?.Map.deviationAngleParallel ?? 90;
     }
 
-    internal override double GetMeridianDeviation(object obj)
+    internal override double GetMinLatitude(object obj)
     {
         RasterMapState? state = obj as RasterMapState;
         return state?.Map.deviationAngleMeridian ?? 0;
     }
 
-    internal override PointDouble? GetVisibleDistance(float x, float y, object? obj)
+    internal override PointDouble? ConvertScreenPoint(float x, float y, object? obj)
     {
         double ha, ag, r0, rx, ry;
         PointDouble geo00, geoWH;

@@ -385,7 +385,7 @@ namespace JallaDex.UI
         {
         }
 
-		internal virtual void ApplyTag(object tag)
+		internal virtual void SetMap(object tag)
 		{
 		}
 

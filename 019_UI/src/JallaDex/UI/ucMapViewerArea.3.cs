@@ -143,7 +143,7 @@ namespace JallaDex.UI
             }
 
             // Инициализация текущего семейства карт
-            MapSource.AttachMapStore(storeMaps);
+            MapSource.SetMap(storeMaps);
             ExternalMapInfo = mapInfo;
             backgroundColor = MapSource.GetBackColor();
             HideTooltip();
