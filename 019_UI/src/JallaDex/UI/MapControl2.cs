@@ -415,6 +415,15 @@ namespace JallaDex.UI
         }
 
 		/// <summary>
+		/// Fills the panel's status captions from the loaded map; with no map (the base) nothing is
+		/// filled and the panel shows its no-map text.
+		/// </summary>
+		internal virtual bool UpdateMenuCaptions(ucModulMap module, string[] projectionNames, string[] captions, string[] locations, AGMapType type)
+		{
+			return false;
+		}
+
+		/// <summary>
 		/// The base version enables all three toolbar items, and the ucModulMap argument must not
 		/// be null.
 		/// </summary>
