@@ -1368,7 +1368,7 @@ partial class BackgroundMapPanel
         double y = AreaHeight >> 1;
 
 
-        if (car != null && car.Record != null && internetMaps != null && internetMaps.InsideCard(car.Record.Coordinates))
+        if (car != null && car.Record != null && internetMaps != null && internetMaps.InsideCard(car.Record.Position))
 
         {
 
@@ -1378,7 +1378,7 @@ partial class BackgroundMapPanel
             PointDouble point = new PointDouble();
 
 
-            internetMaps.GeoToScreen(car.Record.Coordinates, point, settings);
+            internetMaps.GeoToScreen(car.Record.Position, point, settings);
 
 
             // The car is used as the pivot only when it lies strictly inside the view.

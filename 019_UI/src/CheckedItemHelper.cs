@@ -529,10 +529,10 @@ internal sealed partial class CheckedItemHelper : MapControl2
             Zoom = zoom
         };
         if (param1 != null && param1.Record != null && this.vectorMap != null
-            && IsOnRoute(param1.Record.dpr))
+            && IsOnRoute(param1.Record.Position))
         {
             PointDouble point = new PointDouble();
-            vectorMap.GeoToScreen(param1.Record.dpr, point, settings);
+            vectorMap.GeoToScreen(param1.Record.Position, point, settings);
 
             // The car becomes the zoom pivot only when it lies strictly inside the visible area;
             // otherwise the area centre is kept.

@@ -137,7 +137,7 @@ internal sealed class OverviewPanel: MapControl2
         double x = AreaWidth / 2;
         double y = AreaHeight / 2;
         if (carInfoForMap is not null && carInfoForMap.Record is not null && currentMap is not null
-                                       && IsOnRoute(carInfoForMap.Record.dpr))
+                                       && IsOnRoute(carInfoForMap.Record.Position))
         {
             SettingsRasterMaps settingsPaint;
 
@@ -150,7 +150,7 @@ internal sealed class OverviewPanel: MapControl2
             // In PointDouble, Latitude holds screen y and Longitude holds screen x. The car is the
             // zoom anchor only when it lies strictly inside the visible area; otherwise the area
             // center is used.
-            currentMap.GeoToScreen(carInfoForMap.Record.dpr, (pt = new PointDouble())!, settingsPaint);
+            currentMap.GeoToScreen(carInfoForMap.Record.Position, (pt = new PointDouble())!, settingsPaint);
             if (pt.Latitude > 0 && pt.Latitude < AreaHeight && pt.Longitude > 0 && pt.Longitude < AreaWidth)
             {
                 x = pt.Longitude;

@@ -72,11 +72,11 @@ namespace JallaDex.UI {
             IsActive = isSmooth;
             if (vp != null) {
                 IsBlinking = vp.blinking;
-                TimeZone = vp.timeZoneInfo;
+                TimeZone = vp.timeZone;
                 Images = MapOverlayBase.ToUiImageProperties(vp.images);
                 Alias = vp.alias;
                 WorkZone = vp.workZone;
-                Number = vp.number;
+                Number = vp.description;
                 // Layer -1 is passed here, matching the field default.
                 ApplyColorScheme(vp.cursorColor, -1);
                 UpdatePosition();
@@ -143,7 +143,7 @@ namespace JallaDex.UI {
             // Position is marked not ready so it is not drawn.
             bool b = WorkZone > 0 && Record != null;
             if (b) {
-                Mathematics.AxesEllipse(Record!.dpr.Latitude, Record.dpr.Longitude, WorkZone, ref Position);
+                Mathematics.AxesEllipse(Record!.Position.Latitude, Record.Position.Longitude, WorkZone, ref Position);
             } else {
                 Position.IsReady = false;
             }
@@ -153,17 +153,17 @@ namespace JallaDex.UI {
         /// </summary>
         internal void SetMarker(LocationRecord? o) {
             if (o != null) {
-                GarraTix.Coordinates coordinates = o.aww;
-                Marker = new MapMarker(coordinates.latitude, coordinates.longitude, o.awy, o.awz, o.axb);
+                GarraTix.Coordinates coordinates = o.Position;
+                Marker = new MapMarker(coordinates.latitude, coordinates.longitude, o.Timestamp, o.Color, o.Accuracy);
                 return;
             }
             // With no explicit record, the marker falls back to the first track point; a null list
             // clears it, but an empty list would fail on index 0.
-            if (Record == null || Record.dpt == null || Record.dpt.trackPoints == null) {
+            if (Record == null || Record.Trip == null || Record.Trip.trackPoints == null) {
                 Marker = null;
                 return;
             }
-            TrackPoint trackPoint = Record.dpt.trackPoints[0];
+            TrackPoint trackPoint = Record.Trip.trackPoints[0];
             Marker = new MapMarker(trackPoint.coordinates!.latitude, trackPoint.coordinates.longitude, trackPoint.udt, trackPoint.cursorColor, trackPoint.run);
         }
         /// <summary>

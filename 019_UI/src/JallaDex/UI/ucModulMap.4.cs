@@ -103,7 +103,7 @@ public partial class ucModulMap : ModuleControl
         // forced redraw.
         if (fileLoaded || hasBitmap || !keepReport || !center || inRange)
         {
-            TripInfo trip = mapViewer.CarLayerValue.xv.Record.dpt;
+            TripInfo trip = mapViewer.CarLayerValue.xv.Record.Trip;
             PointDouble corner = GetCornerPoint();
             // Clamping is allowed only when keepCenter is false.
             bool clamped = TryClampToTrip(position, trip, corner.Longitude, corner.Latitude, !keepCenter);
