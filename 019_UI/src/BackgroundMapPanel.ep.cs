@@ -923,7 +923,7 @@ partial class BackgroundMapPanel
     }
 
 
-    internal override void SetMapType(object type)
+    internal override void SetMap(object type)
 
     {
 
@@ -1368,7 +1368,7 @@ partial class BackgroundMapPanel
         double y = AreaHeight >> 1;
 
 
-        if (car != null && car.Record != null && internetMaps != null && internetMaps.InsideCard(car.Record.Coordinates))
+        if (car != null && car.Record != null && internetMaps != null && internetMaps.InsideCard(car.Record.Position))
 
         {
 
@@ -1378,7 +1378,7 @@ partial class BackgroundMapPanel
             PointDouble point = new PointDouble();
 
 
-            internetMaps.GeoToScreen(car.Record.Coordinates, point, settings);
+            internetMaps.GeoToScreen(car.Record.Position, point, settings);
 
 
             // The car is used as the pivot only when it lies strictly inside the view.
@@ -1829,7 +1829,7 @@ partial class BackgroundMapPanel
     /// Returns the horizontal distance in Longitude and the vertical one in Latitude. The vertical
     /// distance is scaled from the clamped span to InitialZoom pixels.
     /// </summary>
-    internal override PointDouble GetScaleDistances(float width, float height, object overlay)
+    internal override PointDouble ConvertScreenPoint(float width, float height, object overlay)
 
     {
 
@@ -2911,7 +2911,7 @@ partial class BackgroundMapPanel
     /// The clone has additional layers and traffic switched off, but it shares the type arrays and
     /// the map instance with this panel.
     /// </summary>
-    internal override MapControl2 CloneMap()
+    internal override MapControl2 CreateCopy()
 
     {
 

@@ -529,10 +529,10 @@ internal sealed partial class CheckedItemHelper : MapControl2
             Zoom = zoom
         };
         if (param1 != null && param1.Record != null && this.vectorMap != null
-            && IsOnRoute(param1.Record.dpr))
+            && IsOnRoute(param1.Record.Position))
         {
             PointDouble point = new PointDouble();
-            vectorMap.GeoToScreen(param1.Record.dpr, point, settings);
+            vectorMap.GeoToScreen(param1.Record.Position, point, settings);
 
             // The car becomes the zoom pivot only when it lies strictly inside the visible area;
             // otherwise the area centre is kept.
@@ -563,7 +563,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
         return (param0 as MapState).Settings.levelOfDetail;
     }
 
-    internal override Boolean SetDetailLevel(Int32 num)
+    internal override Boolean TrySetIndex(Int32 num)
     {
         base.MinZoom = num;
         return true;
@@ -1101,7 +1101,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
     /// Получить копию данного объекта.
     /// </summary>
     /// <returns>копия данного объекта</returns>
-    internal override MapControl2 CloneControl()
+    internal override MapControl2 CreateCopy()
     {
         // Copies zoom, scale and 3D mode, and shares the same map object. lastZoom, lastMode3D and
         // the selection state start at their defaults.
@@ -1413,7 +1413,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
         return new Margins(pointDouble1.Latitude, pointDouble1.Longitude, pointDouble2.Latitude, pointDouble2.Longitude);
     }
 
-    internal override PointDouble GetScaleFactors(Single param0, Single param1, Object param2)
+    internal override PointDouble ConvertScreenPoint(Single param0, Single param1, Object param2)
     {
         PointDouble ret = new PointDouble();
         MapState local = param2 as MapState;
@@ -1837,9 +1837,9 @@ internal sealed partial class CheckedItemHelper : MapControl2
         return false;
     }
 
-    internal override void ReleaseMap()
+    internal override void ReleaseShell()
     {
-        base.ReleaseMap();
+        base.ReleaseShell();
         if (vectorMap != null)
         {
             // Only the reference is dropped; the map object is not disposed here.

@@ -137,7 +137,7 @@ internal sealed class OverviewPanel: MapControl2
         double x = AreaWidth / 2;
         double y = AreaHeight / 2;
         if (carInfoForMap is not null && carInfoForMap.Record is not null && currentMap is not null
-                                       && IsOnRoute(carInfoForMap.Record.dpr))
+                                       && IsOnRoute(carInfoForMap.Record.Position))
         {
             SettingsRasterMaps settingsPaint;
 
@@ -150,7 +150,7 @@ internal sealed class OverviewPanel: MapControl2
             // In PointDouble, Latitude holds screen y and Longitude holds screen x. The car is the
             // zoom anchor only when it lies strictly inside the visible area; otherwise the area
             // center is used.
-            currentMap.GeoToScreen(carInfoForMap.Record.dpr, (pt = new PointDouble())!, settingsPaint);
+            currentMap.GeoToScreen(carInfoForMap.Record.Position, (pt = new PointDouble())!, settingsPaint);
             if (pt.Latitude > 0 && pt.Latitude < AreaHeight && pt.Longitude > 0 && pt.Longitude < AreaWidth)
             {
                 x = pt.Longitude;
@@ -282,13 +282,13 @@ internal sealed class OverviewPanel: MapControl2
         return state?.Map.deviationAngleParallel ?? 90;
     }
 
-    internal override double GetMeridianDeviation(object obj)
+    internal override double GetMinLatitude(object obj)
     {
         RasterMapState? state = obj as RasterMapState;
         return state?.Map.deviationAngleMeridian ?? 0;
     }
 
-    internal override PointDouble? GetVisibleDistance(float x, float y, object? obj)
+    internal override PointDouble? ConvertScreenPoint(float x, float y, object? obj)
     {
         double ha, ag, r0, rx, ry;
         PointDouble geo00, geoWH;
@@ -700,7 +700,7 @@ internal sealed class OverviewPanel: MapControl2
         return false;
     }
 
-    internal override MapControl2 CloneMap()
+    internal override MapControl2 CreateCopy()
     {
         // The clone shares the same map instance and copies the current level.
         return new OverviewPanel(this)
@@ -711,9 +711,9 @@ internal sealed class OverviewPanel: MapControl2
         };
     }
 
-    internal override void ReleaseMap()
+    internal override void ReleaseShell()
     {
-        base.ReleaseMap();
+        base.ReleaseShell();
         // After this, IsLoaded returns false.
         if (currentMap is not null)
         {
