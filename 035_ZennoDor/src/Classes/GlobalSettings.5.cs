@@ -63,7 +63,8 @@ namespace ZennoDor.Classes
                 return iModule.getElementCommonSettings(guid, sources.ElementGuids, sources.ElementTreeViewNodes, setup);
             if (type == SettingsType.Individual)
                 return iModule.getElementIndividualSettings(guid, sources.ElementGuids, sources.ElementTreeViewNodes, setup);
-            if (type == SettingsType.InIndExElm)
+            // a module's own settings of a node (the data handler's track settings) are its individual ones, the class's processing settings common
+            if (type == SettingsType.InIndExElm || type == SettingsType.ModuleSettings)
                 return iModule.getGroupableIndividualSettings(guid, inherit, sources.ElementGuids, sources.ElementTreeViewNodes, setup, out _);
             return iModule.getGroupableCommonSettings(guid, inherit, sources.ElementGuids, sources.ElementTreeViewNodes, setup, out _);
         }

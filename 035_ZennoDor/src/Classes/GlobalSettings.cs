@@ -20,7 +20,8 @@ namespace ZennoDor.Classes
 {
 	public partial class GlobalSettings : ElementsContainerBase
 	{
-		private readonly ReaderWriterLockSlim schemeLock = new ReaderWriterLockSlim();
+		// cross working nests (a module provider in cross working calls one that enters it again, e.g. the data handler the tech control)
+		private readonly ReaderWriterLockSlim schemeLock = new ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);
 		private readonly ManualResetEventSlim writeIdleEvent = new ManualResetEventSlim(true);
 
 		#region Константы настроек
