@@ -34,8 +34,6 @@ namespace GarraTix
 		// 014's fields processing: the data of the device's own sources, or of its own and the other sources
 		Outside,
 		InOut,
-		// the data of one element (device) of the scheme, as 023's monitor and 071's rule checker load it
-		Element,
 		// the sources 036's storages give those files: raw records, XML, an archive, and the cloud's records, JSON and routes
 		Raw,
 		XML,
@@ -51,5 +49,7 @@ namespace GarraTix
 		Auto = None,
 		// the current device's data, as the web service API names it
 		CurrentDevice = Device,
+		// the data of one element (device) of the scheme, as 023's monitor and 071's rule checker load it: its data files
+		Element = File,
 	}
 }

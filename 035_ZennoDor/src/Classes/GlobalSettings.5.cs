@@ -64,7 +64,7 @@ namespace ZennoDor.Classes
             if (type == SettingsType.Individual)
                 return iModule.getElementIndividualSettings(guid, sources.ElementGuids, sources.ElementTreeViewNodes, setup);
             // a module's own settings of a node (the data handler's track settings) are its individual ones, the class's processing settings common
-            if (type == SettingsType.InIndExElm || type == SettingsType.ModuleSettings)
+            if (type == SettingsType.InIndExElm || type == SettingsType.ModuleSettings || type == SettingsType.Correction)
                 return iModule.getGroupableIndividualSettings(guid, inherit, sources.ElementGuids, sources.ElementTreeViewNodes, setup, out _);
             return iModule.getGroupableCommonSettings(guid, inherit, sources.ElementGuids, sources.ElementTreeViewNodes, setup, out _);
         }

@@ -29,10 +29,10 @@ namespace WebMapRSNET
                     var ic = eventSource.ItemContainer;
                     try
                     {
-                        // the data is loaded through a viewer module of the scheme (the viewer provider serves viewers only), as
-                        // 023's monitor loads it through its own module
+                        // the data is loaded through a viewer module of the scheme linked to a device selector (the viewer provider
+                        // serves viewers only), as 004's report maker takes it
                         var settings = settingsContainer.Get(ic.SchemaID);
-                        var shell = settings.GetModule<IViewer>().ShellProvider;
+                        var shell = settings.GetModule<IViewer>(true, m => m.GetModuleWhichLinkTo(typeof(IDeviceSelector)) != null).ShellProvider;
                         var timeWindow = getTimeWindow(eventSource, ic.GetWindowSize());
                         var arr = new DataArrays();
                         var oi = shell.Viewer.GetReportInfo(settings.CurrentDeviceDatabase.GUID, ic.ElementID, SourceType.Element, ic.OnlineInfo, arr, false,
