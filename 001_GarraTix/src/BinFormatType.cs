@@ -15,9 +15,10 @@ namespace GarraTix
 		// the format whose sources are limited by their samples (the second limit), as the device data handler's provider names it
 		NEW_90_SAMPLES = Srv,
 
-		// the record formats of the server's data files as 004's readers name them: .bin files, and the others (.sbin)
-		BIN = 4,
-		RAW = 5,
+		// the record formats of the server's data files as 004's readers name them: .bin files, and the others (.sbin);
+		// the value is a record's size in bytes (035's report engine counts a file's entries by it; AGBINFile's sizes)
+		BIN = 12,
+		RAW = 16,
 		Binary = BIN,
 		Old = RAW,
 		// the same two as 004's local disk storage names them (.bin and .sbin)
