@@ -59,7 +59,8 @@ namespace ZennoDor.Classes
             if (sources?.ElementGuids == null)
                 sources = CreateElementSources(list, this);
             bool setup = list == setupMode;
-            if (type == SettingsType.Common)
+            // an element's ModCom settings (the data handler's ElmDevComSettings of a device) are its common ones
+            if (type == SettingsType.Common || type == SettingsType.ModCom)
                 return iModule.getElementCommonSettings(guid, sources.ElementGuids, sources.ElementTreeViewNodes, setup);
             if (type == SettingsType.Individual)
                 return iModule.getElementIndividualSettings(guid, sources.ElementGuids, sources.ElementTreeViewNodes, setup);

@@ -46,6 +46,7 @@ namespace WebMapRSNET {
       c.UseInstance<ITimeZoneProvider>(new FixedTimeZoneProvider(TimeZoneInfo.Local));
       // the cache files' time spans the report engine reads a device's data by (as the desktop program registers it)
       c.Register<ZennoDor.Classes.Storage.IFileTimeSpanLoader, FileTimeSpanLoader>(DryIoc.Reuse.Singleton);
+      c.Register<IDeviceComputeCollector, DeviceComputeCollector>(DryIoc.Reuse.Singleton);
       ConfigSection settings = c.Resolve<ConfigSection>();
       // The extension chain runs in this order, and the resource and data-directory values must be
       // loaded before it.
