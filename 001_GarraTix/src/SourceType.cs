@@ -34,8 +34,6 @@ namespace GarraTix
 		// 014's fields processing: the data of the device's own sources, or of its own and the other sources
 		Outside,
 		InOut,
-		// the data of one element (device) of the scheme, as 023's monitor and 071's rule checker load it
-		Element,
 		// the sources 036's storages give those files: raw records, XML, an archive, and the cloud's records, JSON and routes
 		Raw,
 		XML,
@@ -57,5 +55,7 @@ namespace GarraTix
 		LocalFile = Raw,
 		// as 036's element selector names them
 		Normal = Default, invalidated = None, BASIC = Default, Local = hdd5, LocalPath = File,
+		// the data of one element (device) of the scheme, as 023's monitor and 071's rule checker load it: its data files
+		Element = File,
 	}
 }

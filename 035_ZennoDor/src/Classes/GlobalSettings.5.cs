@@ -59,11 +59,13 @@ namespace ZennoDor.Classes
             if (sources?.ElementGuids == null)
                 sources = CreateElementSources(list, this);
             bool setup = list == setupMode;
-            if (type == SettingsType.Common)
+            // an element's ModCom settings (the data handler's ElmDevComSettings of a device) are its common ones
+            if (type == SettingsType.Common || type == SettingsType.ModCom)
                 return iModule.getElementCommonSettings(guid, sources.ElementGuids, sources.ElementTreeViewNodes, setup);
             if (type == SettingsType.Individual)
                 return iModule.getElementIndividualSettings(guid, sources.ElementGuids, sources.ElementTreeViewNodes, setup);
-            if (type == SettingsType.InIndExElm)
+            // a module's own settings of a node (the data handler's track settings) are its individual ones, the class's processing settings common
+            if (type == SettingsType.InIndExElm || type == SettingsType.ModuleSettings || type == SettingsType.Correction)
                 return iModule.getGroupableIndividualSettings(guid, inherit, sources.ElementGuids, sources.ElementTreeViewNodes, setup, out _);
             return iModule.getGroupableCommonSettings(guid, inherit, sources.ElementGuids, sources.ElementTreeViewNodes, setup, out _);
         }
