@@ -1,6 +1,7 @@
 using GarraTix;
 using GarraTix.UI;
 using IZennoDor = GarraTix.IZennoDor;
+using FileExtenders = GarraTix.FileExtenders;
 using ZennoDor.Classes;
 using ZennoDor.UI.Classes.Storage;
 using BINParser;
