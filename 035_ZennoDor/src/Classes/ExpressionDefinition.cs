@@ -64,10 +64,10 @@ namespace ZennoDor.Classes
         internal List<int> ExternalFieldsAndTypes;
         internal bool ExternalFieldsPrepared;
 
-        // A calculation parameter's expression: its name and code, the field set and the value type, the parameter's
-        // type, what an earlier compile found (it reads outside fields, which, prepared), the parameters and classes
+        // A calculation parameter's expression: its name and code, the parameter's type (PrmCompileInfo.Fields), the
+        // value type, the field set its class derives from (PrmCompileInfo.Parameter), what an earlier compile found (it reads outside fields, which, prepared), the parameters and classes
         // it references, and whether the parameters are initialized in the class.
-        internal ExpressionFields(string name, string code, Type ownerType, Type unitExpectedType, Type maneVariableType, bool partialCalc,
+        internal ExpressionFields(string name, string code, Type maneVariableType, Type unitExpectedType, Type ownerType, bool partialCalc,
             List<int> fieldsEntriesTypes, bool prepared, AssemblyCompilerParams prms, Dictionary<string, AssemblyCompilerParams> assemblyParams, bool initParams)
         {
             Name = name;

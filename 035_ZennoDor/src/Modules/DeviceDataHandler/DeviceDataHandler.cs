@@ -31,7 +31,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             get { return dth; }
             set { dth = value; }
         }
-        private AssemblyLoadContext dth;
+        private AssemblyLoadContext dth = new AssemblyLoadContext(nameof(DeviceDataHandler), true);
 
         private IImageReportAdapter icy
         {
