@@ -19,6 +19,8 @@ namespace GarraTix
 
 		// the same kinds under the names some callers use
 		Value = ByOneParam,
+		// as 036's tracks sheet names them (ignoring the state: the parameter's colour)
+		onParamValue = ByOneParam, onStatus = ByStatuses, ignore = Parameter,
 		Proportional = ByOneParam,
 		Range = ByOneParam,
 		Gradient = ByOneParam,

@@ -27,6 +27,15 @@ namespace GarraTix
 		List = 1 << 19,
 		Data = 1 << 20,
 		CarList = 1 << 21,
+		// the parameter sheet's lists (036 DeviceDataHandlerGrpComOptPrmsPropsSheet): constants (the default list), calculated,
+		// measured (the current values the correction and track colouring sheets pick, as their validators check), and its filters
+		Const = Common, Constant = Common, NUMERIC = Common, Range = Common,
+		Calc = Calculated, STRING = Calculated, Ao = Calculated,
+		Refs = Current, Measured = Current, DIGITAL = Current, Ai = Current, VALUE = Current, png = Current,
+		Interval = PrmsTS, Basic = Device, Peripheral = RS485core, ExtProt = Bluetooth, ReadingsValue = Sensor,
+		Scripts = FormulasAlgs, ScriptsContent = FormulasAlgs, InternalValues = Parameter, CommonTable = TableStandart,
+		// the sheet's lists that no other list holds: the graphs', the cursors' and differences' parameters, the calibration tables
+		Graph = 1L << 62, dos_cursors = 1L << 61, dos_multiple = 1L << 60, CalibrationCoeffs = 1L << 59, PlaceCalibrationCoeffs = 1L << 58,
 		All = ~0,
 		// the same tables under the names the reports module uses
 		TripleBase = Trip,

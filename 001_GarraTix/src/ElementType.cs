@@ -148,6 +148,8 @@ namespace GarraTix
 		// the module itself, no element (023's rules sheet reads its module's settings so)
 		Root = None,
 		Vehicle = Device,
+		// the correction settings' element, as 036's parameter sheet reads them (the device's)
+		CORRECTION = Device,
 		Car = Device,
 		device = Device,
 		implement = Implement,

@@ -14,6 +14,8 @@ namespace GarraTix
 		Right,
 		// the same alignments under the names some callers use
 		Auto = Default,
+		// the parameter sheet's "by style" (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2)
+		Style = Default,
 		left = Left,
 		center = Center,
 		right = Right,

@@ -51,6 +51,8 @@ namespace GarraTix
 
 		// the same values under the names some callers use: the element's own settings only (new values go above these)
 		CurrentOnly = Individual,
+		// as 036's parameter and correction sheets read their settings (inherited up the tree)
+		INHERIT = Inherit, INHBRANCHACCESS = Inherit,
 		Self = Individual,
 		ThisItem = Individual,
 		justThis = Individual,

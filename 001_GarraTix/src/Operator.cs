@@ -21,6 +21,12 @@ namespace GarraTix
 		GREATER_OR_EQUAL = MoreOrEqual,
 		LESS_OR_EQUAL = LessOrEqual,
 		GreaterOrEqual = MoreOrEqual,
+		// as 036's correction sheet and tracks sheet name them ("unknown": no comparison)
+		Equ = Equal, Geq = MoreOrEqual, Leq = LessOrEqual, Unequal = NotEqual,
+		none = None, equal = Equal, notEqual = NotEqual, greater = Greater, less = Less, unknown = None,
+		// the parameter sheet's operators of the switch rows (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2): none, a product, a sum,
+		// the rows' values differing, the greater and the lesser of two
+		Null = None, UnconditionalTotal = Addition, WholeStiffDifferent = 20, TheMaximumValue = 21, LowestValue = 22,
 
 		Addition = 6,
 		Subtraction,

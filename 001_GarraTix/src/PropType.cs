@@ -62,6 +62,8 @@ namespace GarraTix
 		PropTypeFunc,
 		PropTypeFDayOfWeek,
 		PropTypeElement,
+		// a reference to a device, as 036's parameter sheet names it (the kind of its value-or-registry editors)
+		Device = PropTypeElement,
 		PropTypeImplement,
 		// whole numbers of the other widths and a media file, as the properties registry's editors name them
 		Int64,

@@ -34,6 +34,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Excessive,
     // the same kinds under the names the device configuration import uses
     Disabled = Off,
+    // the parameter sheet's detection kinds, in the same order (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2/.9)
+    ThroughReference = Off, ToolDeviation = Any, SwitchingToArrayOfReference = Excessive,
+    LastValue = Off, WindowedTimeout = Any, WindowedCounts = Excessive,
     Standard = Any,
     Extended = Excessive
   }
@@ -93,7 +96,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum DistanceCalculation
   {
     Fast,
-    Best
+    Best,
+    // as 036's correction sheet names them (the great-circle formula is the best)
+    Haversine = Best, PointsInPrecise = Fast
   }
 
   /// <summary>
@@ -103,6 +108,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum FDayOfWeek
   {
     None = 0,
+    // as 036's geofence fixing sheet names it
+    NONE = None,
     Sunday = 1,
     Monday = 2,
     Tuesday = 4,
@@ -231,7 +238,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     None,
     Fast,
-    Best
+    Best,
+    // as 036's correction sheet names them
+    Default = None, FirstMatch = Fast, LastMatch = Best
   }
 
   /// <summary>
@@ -290,7 +299,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum TimeShiftType
   {
     Forward,
-    Backward
+    Backward,
+    // as 036's parameter sheet names them, in the same order
+    NoShift = Forward, ChangeSecond = Backward
   }
 
   public enum TolerantBackChangeType
@@ -301,7 +312,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Positive,
     Negative,
     // the same under the name the level detection uses: a tolerated change taken as it is, not negated
-    Undefined = Positive
+    Undefined = Positive,
+    // as 036's parameter sheet names them, in the order of the tank settings' lists
+    DeterminePeak = Back, IgnoreNegativeGradient = Slight
   }
 
   /// <summary>

@@ -12,25 +12,25 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
 	public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : ModuleControl
 	{
-		private void FocusFoundNode()
+		private void ShowOrHideDsBitDialog()
 		{
-			if (pcc.Disposing || pcc.IsDisposed)
+			if (parametersTree.Disposing || parametersTree.IsDisposed)
 			{
 				return;
 			}
 			InitTreeList();
-			if (!string.IsNullOrWhiteSpace(oty))
+			if (!string.IsNullOrWhiteSpace(groupName))
 			{
-				IEnumerable<TreeListNode> enumerable = pcc.Nodes.Concat(pcc.Nodes.SelectMany(DelegateCache.NodeSelectors.GetChildNodes));
-				if (otz == "alias")
+				IEnumerable<TreeListNode> enumerable = parametersTree.Nodes.Concat(parametersTree.Nodes.SelectMany(DelegateCache.NodeSelectors.GetChildNodes));
+				if (infoText == "alias")
 				{
 					enumerable = enumerable.Where(DelegateCache.NodeSelectors.IsAliasNode);
 				}
-				else if (otz == "description")
+				else if (infoText == "description")
 				{
 					enumerable = enumerable.Where(DelegateCache.NodeSelectors.IsDescriptionNode);
 				}
-				else if (otz == "name")
+				else if (infoText == "name")
 				{
 					enumerable = enumerable.Where(DelegateCache.NodeSelectors.IsNameNode);
 				}
@@ -41,25 +41,25 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 				TreeListNode treeListNode = enumerable.FirstOrDefault(IsSelectedGroup);
 				if (treeListNode != null)
 				{
-					pcc.FocusedNodeChanged -= OnFocusedNodeChanged;
-					pcc.Selection.Clear();
-					pcc.FocusedNode = treeListNode;
-					pcc.MakeNodeVisible(pcc.FocusedNode);
-					pcc.FocusedNodeChanged += OnFocusedNodeChanged;
+					parametersTree.FocusedNodeChanged -= OnFocusedNodeChanged;
+					parametersTree.Selection.Clear();
+					parametersTree.FocusedNode = treeListNode;
+					parametersTree.MakeNodeVisible(parametersTree.FocusedNode);
+					parametersTree.FocusedNodeChanged += OnFocusedNodeChanged;
 				}
 			}
 			BindNodeSettings();
 		}
 
-		private void OnTabPageChanged(object sender, TabPageChangedEventArgs e)
+		private void OnSelectedPageChanged(object sender, TabPageChangedEventArgs e)
 		{
-			ouh = pcw.SelectedTabPage;
+			templatesTab = xtraTabControl3.SelectedTabPage;
 		}
 
-		private void ValidateFocusedParameter()
+		private void RefreshPageState()
 		{
-			TreeListNode focusedNode = pcc.FocusedNode;
-			DeviceParameter deviceParameter = ((focusedNode != null && pcc.FocusedNode.Visible) ? ((DeviceParametersGroup)pcc.FocusedNode.Tag) : null) as DeviceParameter;
+			TreeListNode focusedNode = parametersTree.FocusedNode;
+			DeviceParameter deviceParameter = ((focusedNode != null && parametersTree.FocusedNode.Visible) ? ((DeviceParametersGroup)parametersTree.FocusedNode.Tag) : null) as DeviceParameter;
 			if (deviceParameter == null)
 			{
 				return;
@@ -69,11 +69,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 				string text = Synchronizer.nameHasOnlyASCIIChars(deviceParameter.name);
 				if (!string.IsNullOrEmpty(text))
 				{
-					pcc.SetColumnError(pce, text, ErrorType.Warning);
+					parametersTree.SetColumnError(nameColumn, text, ErrorType.Warning);
 				}
 				else
 				{
-					pcc.SetColumnError(pce, null, ErrorType.None);
+					parametersTree.SetColumnError(nameColumn, null, ErrorType.None);
 				}
 			}
 			if (deviceParameter.alias != null)
@@ -81,11 +81,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 				string text2 = Synchronizer.aliasHasOnlyASCIIChars(deviceParameter.alias);
 				if (!string.IsNullOrEmpty(text2))
 				{
-					pcc.SetColumnError(pii, text2, ErrorType.Warning);
+					parametersTree.SetColumnError(aliasColumn, text2, ErrorType.Warning);
 				}
 				else
 				{
-					pcc.SetColumnError(pii, null, ErrorType.None);
+					parametersTree.SetColumnError(aliasColumn, null, ErrorType.None);
 				}
 			}
 		}
