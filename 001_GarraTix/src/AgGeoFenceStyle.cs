@@ -28,6 +28,9 @@ namespace GarraTix
 
 		public double LineWidth { get; set; }
 
+		/// <summary>The style's id, made anew when the geofence style sheet changes the style.</summary>
+		public System.Guid ID { get; set; }
+
 		public bool IsEquals(AgGeoFenceStyle other)
 		{
 			return other != null && FillColor.ToArgb() == other.FillColor.ToArgb() && LineColor.ToArgb() == other.LineColor.ToArgb() && LineWidth == other.LineWidth;

@@ -27,6 +27,8 @@ namespace GarraTix
 		// the parameter sheet's operators of the switch rows (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2): none, a product, a sum,
 		// the rows' values differing, the greater and the lesser of two
 		Null = None, UnconditionalTotal = Addition, WholeStiffDifferent = 20, TheMaximumValue = 21, LowestValue = 22,
+		// the switch rows joined by a logical or (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.9, a new extra row)
+		OR = 23,
 
 		Addition = 6,
 		Subtraction,

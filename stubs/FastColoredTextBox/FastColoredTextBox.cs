@@ -305,6 +305,12 @@ namespace FastColoredTextBoxNS
 
 		public Color SelectedColor { get; set; }
 
+		/// <summary>The characters of the word the items are fitted to (a regex of one character).</summary>
+		public string SearchPattern { get; set; } = @"[\w\.]";
+
+		/// <summary>Whether the Tab key takes the selected item.</summary>
+		public bool AllowTabKey { get; set; }
+
 		/// <summary>Shows the items fitting the word before the caret (all of them when forced and none fits).</summary>
 		public void Show(bool forced)
 		{
@@ -313,7 +319,7 @@ namespace FastColoredTextBoxNS
 				return;
 			int caret = box.SelectionStart;
 			int start = caret;
-			while (start > 0 && (char.IsLetterOrDigit(box.Text[start - 1]) || box.Text[start - 1] == '_'))
+			while (start > 0 && System.Text.RegularExpressions.Regex.IsMatch(box.Text[start - 1].ToString(), SearchPattern))
 				start--;
 			string fragment = box.Text.Substring(start, caret - start);
 			var fitting = Items.Items.Where(i => i.Compare(fragment) != CompareResult.Hidden).ToList();

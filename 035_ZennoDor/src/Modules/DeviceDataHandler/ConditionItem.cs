@@ -11,6 +11,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             this.Description = Description;
         }
+        /// <summary>With the condition's written form (e.g. "any = any"), as 036's correction sheet lists its conditions.</summary>
+        public ConditionItem(string Description, string condition) : this(Description)
+        {
+            Condition = condition;
+        }
+        public string Condition { get; set; }
         [Translatable]
         public string Description { get; set; }
         public string parameter { get; set; }

@@ -11,7 +11,7 @@ namespace ZennoDor.UI.Extenders
 		/// Draws the proportional colouring's preview over the image: the stops' colours from left to right, each at its
 		/// value's place between the least and the greatest value; without stops, the default colour (ARGB) alone.
 		/// </summary>
-		public static void drawGradientPicture(Bitmap image, object defaultColor, ColorProps[] stops)
+		public static void drawGradientPicture(this Bitmap image, object defaultColor, ColorProps[] stops)
 		{
 			if (image == null || image.Width == 0 || image.Height == 0)
 				return;

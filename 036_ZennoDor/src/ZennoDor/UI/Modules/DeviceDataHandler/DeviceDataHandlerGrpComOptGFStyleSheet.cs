@@ -37,11 +37,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 var lineColor = ((System.Drawing.Color)colorpickEditLineColor.EditValue);
                 int lineColorARGB = lineColor.ToArgb();
                 int lineWidth = Convert.ToInt32(spinEditMargin.Value);
-                if ((fillColorARGB != objCSharpToDelphiPoundSettings.Style.FillColor) || (lineColorARGB != objCSharpToDelphiPoundSettings.Style.LineColor) || (lineWidth != objCSharpToDelphiPoundSettings.Style.LineWidth))
+                if ((fillColorARGB != objCSharpToDelphiPoundSettings.Style.FillColor.ToArgb()) || (lineColorARGB != objCSharpToDelphiPoundSettings.Style.LineColor.ToArgb()) || (lineWidth != objCSharpToDelphiPoundSettings.Style.LineWidth))
                 {
                     objCSharpToDelphiPoundSettings.Style.ID = Guid.NewGuid();
-                    objCSharpToDelphiPoundSettings.Style.FillColor = fillColorARGB;
-                    objCSharpToDelphiPoundSettings.Style.LineColor = lineColorARGB;
+                    objCSharpToDelphiPoundSettings.Style.FillColor = fillColor;
+                    objCSharpToDelphiPoundSettings.Style.LineColor = lineColor;
                     objCSharpToDelphiPoundSettings.Style.LineWidth = lineWidth;
                 }
             }
@@ -53,7 +53,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             {
                 colorpickEditLineColor.EditValue = objCSharpToDelphiPoundSettings.Style.LineColor;
                 spinEditMargin.Value = Convert.ToDecimal(objCSharpToDelphiPoundSettings.Style.LineWidth);
-                System.Drawing.Color fillColor = System.Drawing.Color.FromArgb(objCSharpToDelphiPoundSettings.Style.FillColor);
+                System.Drawing.Color fillColor = objCSharpToDelphiPoundSettings.Style.FillColor;
                 trackbarOpacity.Value = fillColor.A;
                 colorpickEditFillColor.EditValue = System.Drawing.Color.FromArgb(255, fillColor);
             }
