@@ -20,5 +20,9 @@ namespace GarraTix
 		HandleSetPanels = 1 << 11,
 		FolderOperations = 1 << 12,
 		FilterReset = 1 << 13,
+		// the designer's tank parameters: a tank truck's, a computed one, a fuel charge cycle's
+		Autocistern = 1 << 14,
+		ParamCalculated = 1 << 15,
+		FuelChargeCycle = 1 << 16,
 	}
 }

@@ -330,5 +330,7 @@ namespace GarraTix
 		RouteGroup = Route,
 		// the devices whose serials 047's user manager assigns to users
 		AUTOGRAPH = Device,
+		// as 036's designer wizards and panel name a device's settings and registry (its calculation and correction settings, its properties)
+		IsAxis = Device, DataProcessing = Device, DevicesConfig = Device, PROPERTY = Device, Sensor = Device, GetIScheme = Device,
 	}
 }

@@ -81,5 +81,7 @@ namespace GarraTix
 		OnlyForwardSearch = Inherit,
 		// as 036's element selectors read their settings: as the tree gives them, the whole inherited set, the element's own
 		Reset = Inherit, Full = full, inherit = Inherit, own = Individual,
+		// the correction settings as 036's designer panel reads them: inherited from the device's groups (037's twin reads Inherit)
+		GetGlobal = Inherit, IsCorrBy = Inherit,
 	}
 }

@@ -10,5 +10,8 @@ namespace GarraTix
 		public Guid Guid { get; set; }
 
 		public string Name { get; set; }
+
+		// the template's description, which a new inspected object takes
+		public string Description { get; set; }
 	}
 }

@@ -159,5 +159,8 @@ namespace GarraTix
 		RegistryValueLogic = Bool,
 		// as the device data handler's editors name them: a flag, a character (text), an integer, a choice, a number box, a text box
 		PT_BOOL = Bool, PT_CHAR = String, prtInt = Integer, prtEnum = Combo, DigitBox = Double, TextBox = Text, number = Double, text = String,
+		// as the designer wizards name them: a temperature limit (037's twin: UInt32), a level's value, the geofence lists a
+		// property may hold (picked in a tree, or a list)
+		Targeted = UInt32, paramGroupItem = Double, PROP_OBJ_ARRAY = GeofenceSelectTreeList, PROP_INT_ARRAY = GeoCodeList,
 	}
 }

@@ -78,6 +78,9 @@ namespace GarraTix
 		cfgLogic,
 		date,
 		cfgSwitchPrm,
+		// the designer wizards' argument kinds that no value editor takes (036 BasicItemUC tells them apart): an operator, a
+		// unit, a group of trips, of locomotives, of cars, of passenger cars
+		Operator, Unit, TripsGroup, LocoGroup, CarsGroup, PassCarsGroup,
 
 		// the same values under the names some callers use (new values go above these)
 		// 023's rule editor's names of the value slots (a switch parameter's value is the GUID of the element it names)
@@ -275,5 +278,7 @@ namespace GarraTix
 		ShortDate = DateTime, WBitMask = Int32, rtCheck = Bool, rtText = String,
 		// the data viewer's date kinds (a date with its time, a date or a time)
 		DateAndTime = DateTime, DateOrTime = DateTime,
+		// as 036's designer wizards name them: a value of an enumeration, a whole number not below zero
+		Enumerator = ByEnum, NotNegativeInteger = UInt32,
 	}
 }

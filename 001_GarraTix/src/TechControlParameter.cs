@@ -13,10 +13,10 @@ namespace GarraTix
 		public double reminder;
 		public double alert;
 
-		public double Interval => interval;
+		public double Interval { get => interval; set => interval = value; }
 
-		public double Reminder => reminder;
+		public double Reminder { get => reminder; set => reminder = value; }
 
-		public double Alert => alert;
+		public double Alert { get => alert; set => alert = value; }
 	}
 }

@@ -904,7 +904,7 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors.Repository
 {
 	/// <summary>The settings of a grid look-up editor: a look-up's, with the grid view its drop-down shows.</summary>
-	public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
+	public partial class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
 	{
 		public DevExpress.XtraGrid.Views.Grid.GridView View { get; set; } = new DevExpress.XtraGrid.Views.Grid.GridView();
 	}

@@ -35,7 +35,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     // the same kinds under the names the device configuration import uses
     Disabled = Off,
     Standard = Any,
-    Extended = Excessive
+    Extended = Excessive,
+    // as 036's tank wizard lists them (in the same order), and its fallback when nothing is chosen
+    ByEquipmentDischarge = Off, ByLevelChange = Any, ByRefuelingDischarge = Excessive, DifValue = Off
   }
 
   public enum CrdFormat
@@ -217,7 +219,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
     ReestrParameter = BaseParam,
     Simple = BaseParam,
     INNER = BaseParam,
-    CommonExpression = Expression
+    CommonExpression = Expression,
+    // as 036's wizards name a base parameter (035's twin compares with BaseParam where 036 names Operator)
+    Param = BaseParam,
+    Operator = BaseParam
   }
 
   public enum ParametersAddFilter
@@ -301,7 +306,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Positive,
     Negative,
     // the same under the name the level detection uses: a tolerated change taken as it is, not negated
-    Undefined = Positive
+    Undefined = Positive,
+    // as 036's tank wizard lists them (any change, or a slight one on a rise or a fall)
+    Always = Back, OnLevelIncreasing = Slight, OnLevelLowering = Slight
   }
 
   /// <summary>

@@ -71,5 +71,20 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         public static List<DesignerParam> GetImplementsDS(this List<DesignerParam> paramsList, IZennoDor shell, Guid? current = null)
             => getDS(paramsList, current, null, ParamGroupType.Implements);
+
+        // the engines wizard's rotation sources are the rotations list
+        public static List<DesignerParam> GetEngineRotationDS(this List<DesignerParam> paramsList, IZennoDor shell, Guid? current = null)
+            => GetRotationDS(paramsList, shell, current);
+
+        // the conditions a level (or a tank's additional limit, a temperature) is filtered or nulled by: the logical sensors
+        // (LevelMainSettings joins them into its filtration and nullification expressions)
+        public static List<DesignerParam> GetLevelsFiltrationDS(this List<DesignerParam> paramsList, IZennoDor shell, Guid? current = null)
+            => getDS(paramsList, current, null, ParamGroupType.Sensors);
+
+        public static List<DesignerParam> GetLevelsNullificationDS(this List<DesignerParam> paramsList, IZennoDor shell, Guid? current = null)
+            => getDS(paramsList, current, null, ParamGroupType.Sensors);
+
+        // the separator of the guids a checked combo's edit value lists (DevExpress' default)
+        public const char SettingsArraySeparator = ',';
     }
 }

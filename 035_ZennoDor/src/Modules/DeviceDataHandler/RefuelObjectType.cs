@@ -6,6 +6,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     public enum RefuelObjectType : int
     {
         Refueller = 0,
-        Vehicle = 1
+        Vehicle = 1,
+        // as 036's tank wizard lists them, in the same order
+        Fuel = Refueller,
+        DryBulk = Vehicle
     }
 }

@@ -9,6 +9,10 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
     ByFlowmeter,
     ByTank,
     ByExpression,
-    ByFuelCalcs
+    ByFuelCalcs,
+    // as 036's consumption settings name the first three choices (in 035's order)
+    ChangeConstructiv = ByCan,
+    Constructiv = ByFlowmeter,
+    CanByTank = ByTank
   }
 }

@@ -131,7 +131,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         return;
                     var baseParam = DesignerParamListExtenders.GetParamByType(designerParams, focusedParam.ParamGroupType);
                     var prefix = DesignerParamListExtenders.GetNewNamePrefix(GlobalSettings.CommonFields, baseParam.ParamGroupType);
-                    var index = DesignerParam.FindNewIndex(designerParams, Synchronizer, baseParam.ParamGroupType, prefix);
+                    var index = DesignerParam.FindNewIndex(designerParams, Synchronizer.grpsAndPrms, baseParam.ParamGroupType, prefix);
 
                     designerParams.Add(new DesignerParamExpression(
                         baseParam.ParamGuid,

@@ -149,7 +149,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             };
             Func<DeviceParametersGroup, bool> alreadyExistG = (f) =>
             {
-                return ffos.ParamGuid == f.guid;
+                return ffos.ParamField == f.name; // the designer's parameters stand under its field
             };
 
             var d = prms.GetParamByType(prm.ParamGroupType);
@@ -177,7 +177,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 {
                     if (block == null) continue;
 
-                    var grp = grps.OfType<DeviceParameter>().FirstOrDefault(f => f.guid == block.guid);
+                    var grp = grps.OfType<DeviceParameter>().FirstOrDefault(f => f.name == block.name);
                     if (grp != null)
                     {
                         var ind = grps.IndexOf(grp);
@@ -225,7 +225,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         }
                     }
 
-                    var grp = grps.OfType<DeviceParameter>().FirstOrDefault(f => f.guid == block.guid);
+                    var grp = grps.OfType<DeviceParameter>().FirstOrDefault(f => f.name == block.name);
                     if (grp != null)
                     {
                         var ind = grps.IndexOf(grp);

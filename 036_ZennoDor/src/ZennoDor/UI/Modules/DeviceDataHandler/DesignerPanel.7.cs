@@ -25,7 +25,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         #region [CopyDataFromDesignerPanelCode]
         private string GetParamAlias(CopyDesignerItem e)
         {
-            return e.DesignerParam.GetAlias(oak);
+            return e.DesignerParam.GetAlias(designerParams);
         }
 
         #region [Classes]

@@ -1,6 +1,7 @@
 using GarraTix;
 using GarraTix.UI;
 using ZennoDor.Modules.DeviceDataHandler;
+using ZennoDor.Modules.DeviceDataHandler.DesignerWizards;
 using ZennoDor.Properties;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -41,7 +42,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
 		private void ConsumptionUC_Load(object sender, EventArgs e)
 		{
-			this.icSensorSelector.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid);
+			this.paramTreeList.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetCountersDS(this.ParamsList, (GarraTix.IZennoDor)this.baseShellProvider, this.CurrParam?.ParamGuid);
 			base.OnSelectBaseParam += new OnSelectBaseParamDelegate(this.ShowHideControls);
 		}
 
@@ -57,7 +58,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 		{
 			ConsumptionSettings consumptionSetting = new ConsumptionSettings
 			{
-				Operator = (Operators)this.comboOperators.EditValue
+				Operator = (Operators)this.cboOperator.EditValue
 			};
 			if (this.CurrParam != null)
 			{
@@ -74,11 +75,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 					consumptionSetting.BaseParamField = this.CurrParam.ParamField;
 				}
 			}
-			consumptionSetting.ValueOrReestrParam1 = this.valueOrReestrParam1;
+			consumptionSetting.ValueOrReestrParam1 = this.firstValueParam;
 			consumptionSetting.NumberOfImpulsesPerUnitVoRP = (ValueOrReestrParam)this.valueOrReestrPopupContainerEdit1.EditValue;
 			consumptionSetting.CoefficientVoRP = (ValueOrReestrParam)this.valueOrReestrPopupContainerEdit2.EditValue;
 			this.valueOrReestrPopupContainerEdit2.Refresh();
-			consumptionSetting.ValueOrReestrParam2 = this.valueOrReestrParam2;
+			consumptionSetting.ValueOrReestrParam2 = this.secondValueParam;
 			return consumptionSetting;
 		}
 
@@ -94,7 +95,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			{
 				return;
 			}
-			this.comboOperators.EditValue = settings.Operator;
+			this.cboOperator.EditValue = settings.Operator;
 			DesignerParamExpression currParam;
 			if (holder.Settings.IsBaseParam != ParamType.BaseParam)
 			{
@@ -108,8 +109,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			{
 				this.CurrParam = currParam;
 			}
-			this.valueOrReestrParam1 = holder.Settings.ValueOrReestrParam1;
-			this.valueOrReestrParam2 = holder.Settings.ValueOrReestrParam2;
+			this.firstValueParam = holder.Settings.ValueOrReestrParam1;
+			this.secondValueParam = holder.Settings.ValueOrReestrParam2;
 			if (this.CurrParam != null)
 			{
 				this.panelMain.Visible = (this.CurrParam.paramType == ParamType.BaseParam);
@@ -118,7 +119,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			this.valueOrReestrPopupContainerEdit1.Refresh();
 			this.valueOrReestrPopupContainerEdit2.EditValue = holder.Settings.CoefficientVoRP;
 			this.valueOrReestrPopupContainerEdit2.Refresh();
-			this.OnBasePramSelect();
+			this.UpdateParamDisplay();
 		}
 
 		protected override void Dispose(bool disposing)

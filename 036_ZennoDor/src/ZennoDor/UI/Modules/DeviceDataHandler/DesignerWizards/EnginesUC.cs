@@ -14,6 +14,8 @@ using DevExpress.XtraEditors.Repository;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 {
+    // the designer's parameter lists (035), not the module's image helpers
+    using Extenders = global::ZennoDor.Modules.DeviceDataHandler.Extenders;
 	public class EnginesUC : BasicItemUC
 	{
 		private readonly List<DesignerParamExpression> ParamsListFuelParams;

@@ -87,14 +87,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
         {
             switch (UCType)
             {
-                case Consts.pgtIdentifier:
-                    ContainerEditParam.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetIdentifiersDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
+                case ParamGroupType.Identifiers:
+                    paramTreeList.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetIdentifiersDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     break;
-                case Consts.pgtDriver:
-                    ContainerEditParam.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetDriversDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
+                case ParamGroupType.Drivers:
+                    paramTreeList.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetDriversDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     break;
-                case Consts.pgtImplement:
-                    ContainerEditParam.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetImplementsDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
+                case ParamGroupType.Implements:
+                    paramTreeList.DataSource = ZennoDor.Modules.DeviceDataHandler.Extenders.GetImplementsDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     break;
                 default:
                     break;
@@ -111,7 +111,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
             switch (UCType)
             {
-                case Consts.pgtIdentifier:
+                case ParamGroupType.Identifiers:
                     List<DesignerParam> lstIdentifisers = ZennoDor.Modules.DeviceDataHandler.Extenders.GetIdentifiersDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     if (lstIdentifisers != null)
                     {
@@ -125,7 +125,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                     }
 
                     break;
-                case Consts.pgtDriver:
+                case ParamGroupType.Drivers:
                     List<DesignerParam> lstDrivers = ZennoDor.Modules.DeviceDataHandler.Extenders.GetDriversDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     if (lstDrivers != null)
                     {
@@ -139,7 +139,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                     }
 
                     break;
-                case Consts.pgtImplement:
+                case ParamGroupType.Implements:
                     List<DesignerParam> lstImplements = ZennoDor.Modules.DeviceDataHandler.Extenders.GetImplementsDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
                     if (lstImplements != null)
                     {
@@ -157,10 +157,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
                     break;
             }
-            ValueOrReestrParam1 = settings.ValueOrReestrParam1;
-            ValueOrReestrParam2 = settings.ValueOrReestrParam2;
+            firstValueParam = settings.ValueOrReestrParam1;
+            secondValueParam = settings.ValueOrReestrParam2;
             chbUseRFIDFiltration.Checked = identificatorsSettings.rfidFiltration;
-            UpdateParamState();
+            UpdateParamDisplay();
         }
 
 
@@ -171,10 +171,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             if (paramField != null)
             {
                 chbUseRFIDFiltration.Visible =
-                        paramField.Contains(AGConsts.DBIdentifSur)
-                     || paramField.Contains(AGConsts.DBIdentifSurMTSS)
-                     || paramField.Contains(AGConsts.DBIdentifSurMTSSNew)
-                     || paramField.Contains(AGConsts.DBIdentifSurDX);
+                        paramField.Contains("Balance.Fact.Value") || paramField.Contains("Balance.Limit.Value") || paramField.Contains("Balance.Balance.Value"); // the fields 037's twin names (AGConsts is in no file)
             }
             else
             {

@@ -54,7 +54,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             if (s == null)
                 return;
 
-            lkbOperator.EditValue = settings.Operator;
+            cboOperator.EditValue = settings.Operator;
             // data source 
             UCType = s.paramGroupType;
             List<DesignerParam> listParam = null;
@@ -75,8 +75,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                 if (d != null)
                     CurrentParam = d;
             }
-            ValueOrReestrParam1 = s.ValueOrReestrParam1;
-            ValueOrReestrParam2 = s.ValueOrReestrParam2;
+            firstValueParam = s.ValueOrReestrParam1;
+            secondValueParam = s.ValueOrReestrParam2;
             DS_Load(this, EventArgs.Empty);
             valueOrReestrParam2.EditValue = ((LevelSettings)s).OffsetVoRP;
             valueOrReestrParam2.Refresh();
@@ -86,7 +86,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
             if (CurrentParam != null)
                 panel2.Visible = labelControl4.Visible = CurrentParam.paramType == ParamType.Simple;
-            UpdateControls();
+            UpdateParamDisplay();
         }
         /// <summary>
         /// Shows the coefficient controls only for a simple parameter

@@ -55,11 +55,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                 }
             }
 
-            Res.ValueOrReestrParam1 = ReestrParam1EditText;
-            Res.ValueOrReestrParam2 = ReestrParam2EditText;
-            Res.ValueOrReestrParamCompared = ComparedEditText;
-            Res.IsCompared = IsComparedParamUse;
-            Res.CompareOperator = comboCompareOperator;
+            Res.ValueOrReestrParam1 = firstValueParam;
+            Res.ValueOrReestrParam2 = secondValueParam;
+            Res.ValueOrReestrParamCompared = thirdValueParam;
+            Res.IsCompared = isExpressionVisible;
+            Res.CompareOperator = selectedOperator;
             return Res;
         }
 
@@ -75,12 +75,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                                                                        ParamsList.GetSensorsDS(baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamGuid == rSettings.ExpressionGuid);
             if (foundParam != null)
                      CurrParam = foundParam;
-            ReestrParam1EditText = rSettings.ValueOrReestrParam1;
-            ReestrParam2EditText = rSettings.ValueOrReestrParam2;
-            ComparedEditText = rSettings.ValueOrReestrParamCompared;
-            IsComparedParamUse = rSettings.IsCompared;
-            comboCompareOperator = rSettings.CompareOperator; 
-            UpdateControlsState();
+            firstValueParam = rSettings.ValueOrReestrParam1;
+            secondValueParam = rSettings.ValueOrReestrParam2;
+            thirdValueParam = rSettings.ValueOrReestrParamCompared;
+            isExpressionVisible = rSettings.IsCompared;
+            selectedOperator = rSettings.CompareOperator; 
+            UpdateParamDisplay();
         }
 
         protected override void Dispose(bool disposing)

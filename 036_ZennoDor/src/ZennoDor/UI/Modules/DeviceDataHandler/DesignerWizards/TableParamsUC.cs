@@ -27,6 +27,9 @@ public class TableParamsUC : BasicUC
    private SimpleButton templatesSelectButton;
    private CheckedComboBoxEdit checkedComboboxCams;
    private CheckEdit checkEditShowStatusArea;
+   // the device's registry property (a check list) of the templates the mobile CHP detection uses; no file names it, so it
+   // stands under this field's name
+   private const string allTemplates = nameof(allTemplates);
 
    private readonly List<int> allCamerasIndexes = new ()
                                                   {
@@ -125,7 +128,7 @@ public class TableParamsUC : BasicUC
                            };
 
 
-      baseShellProvider.PropertiesRegistry.ShowGroupPropertyEditor(ElementType.Sensor, CurrGuid, p, false, false);
+      ((IPropertiesRegistryProvider)baseShellProvider.PropertiesRegistry).ShowGroupPropertyEditor(ElementType.Sensor, CurrGuid, p, false, false);
    }
 
    private void SetCheckedCameras(IEnumerable<int> sel_values)

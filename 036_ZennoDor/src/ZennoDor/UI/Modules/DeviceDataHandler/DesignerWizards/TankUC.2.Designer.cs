@@ -550,7 +550,7 @@ public partial class TankUC : BasicItemUC
         ((RepositoryItemLookUpEditBase)DetectionTypeLookUp.Properties).ValueMember = "Value";
         ((Control)DetectionTypeLookUp).Size = new System.Drawing.Size(723, 20);
         ((Control)DetectionTypeLookUp).TabIndex = 3;
-        ((BaseEdit)DetectionTypeLookUp).EditValueChanged += new System.EventHandler(OnDetectionTypeValueChanged);
+        ((BaseEdit)DetectionTypeLookUp).EditValueChanged += new System.EventHandler(OnTypeLookUpChanged);
         // 
         // CalibrationSpin
         // 
@@ -948,7 +948,7 @@ public partial class TankUC : BasicItemUC
         ((RepositoryItemLookUpEditBase)DetectionTypeAltLookUp.Properties).ValueMember = "Value";
         ((Control)DetectionTypeAltLookUp).Size = new System.Drawing.Size(723, 20);
         ((Control)DetectionTypeAltLookUp).TabIndex = 3;
-        ((BaseEdit)DetectionTypeAltLookUp).EditValueChanged += new System.EventHandler(OnDetectionTypeValueChanged);
+        ((BaseEdit)DetectionTypeAltLookUp).EditValueChanged += new System.EventHandler(OnTypeLookUpChanged);
         // 
         // DetectionTypeLabel
         // 

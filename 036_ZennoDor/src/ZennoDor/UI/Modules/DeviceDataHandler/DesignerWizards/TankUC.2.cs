@@ -12,6 +12,8 @@ using DevExpress.XtraLayout;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 {
+    // the designer's parameter lists (035), not the module's image helpers
+    using Extenders = global::ZennoDor.Modules.DeviceDataHandler.Extenders;
     public partial class TankUC : BasicItemUC
     {
         /// <summary>
@@ -54,8 +56,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             #endregion Фиксируем параметры датчика
 
 
-            settings.ValueOrReestrParam1 = this.ValueOrReestrParam1;
-            settings.ValueOrReestrParam2 = this.ValueOrReestrParam2;
+            settings.ValueOrReestrParam1 = this.firstValueParam;
+            settings.ValueOrReestrParam2 = this.secondValueParam;
 
             // This cast throws if the popup's value is not a ValueOrReestrParam. A null value
             // passes through as null.
@@ -98,7 +100,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                 // The expression is looked up again from the filtration data source rather than
                 // read from the editor. If nothing matches, all three additional-limit fields keep
                 // their defaults.
-                var param = Extenders.GetLevelsFiltrationDS(this.FiltrationSource, (IZennoDor)this.baseShellProvider, this.FiltrationContext)
+                var param = Extenders.GetLevelsFiltrationDS(this.ParamsList, (IZennoDor)this.baseShellProvider, this.CurrGuid)
                     .OfType<DesignerParamExpression>().FirstOrDefault(this.MatchesConsumptionParam);
                 if (param != null)
                 {
@@ -147,7 +149,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             settings.OnLimitOnParkRaising = (int)(decimal)this.OnLimitOnParkRaisingEdit.EditValue;
 
             settings.TolerantBackChangeTime = (int)(decimal)this.LoweringSpin.EditValue;
-            settings.RasingContrast = this.RaisingContrastCheck.Checked;
+            settings.RasingContrast = this.TolerantCheck.Checked;
             #endregion Роструст
 
             #region Роспуск
@@ -166,7 +168,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
             if (this.AdditionalLimitsExpLoweringEdit.EditValue != null)
             {
-                var param = Extenders.GetLevelsFiltrationDS(this.FiltrationSource, (IZennoDor)this.baseShellProvider, this.FiltrationContext)
+                var param = Extenders.GetLevelsFiltrationDS(this.ParamsList, (IZennoDor)this.baseShellProvider, this.CurrGuid)
                     .OfType<DesignerParamExpression>().FirstOrDefault(this.MatchesExpressionParam);
                 if (param != null)
                 {

@@ -23,16 +23,16 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 				return;
 			}
 
-			cbbxOperator.EditValue = settings.Operator;
+			cboOperator.EditValue = settings.Operator;
 			var designerParamExpression = tankSettings.IsBaseParam == ParamType.BaseParam ? global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesBaseParamField) : global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesExpressionGuid);
 			if (designerParamExpression != null)
 			{
 				CurrentParam = designerParamExpression;
 			}
-			valueOrReestrParam1 = tankSettings.ValueOrReestrParam1;
-			valueOrReestrParam2 = tankSettings.ValueOrReestrParam2;
+			firstValueParam = tankSettings.ValueOrReestrParam1;
+			secondValueParam = tankSettings.ValueOrReestrParam2;
 			UpdateControlsVisibility();
-			UpdateEditors();
+			UpdateParamDisplay();
 			AltSignCheck.Checked = tankSettings.PresentDataAsFuelUp;
 			SignCheck.Checked = !tankSettings.PresentDataAsFuelUp;
 			RefuelObjectEdit.EditValue = tankSettings.RefuelObject;

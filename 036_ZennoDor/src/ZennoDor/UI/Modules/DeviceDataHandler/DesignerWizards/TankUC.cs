@@ -8,6 +8,8 @@ using GarraTix;
 using GarraTix.UI;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
+    // the designer's parameter lists (035), not the module's image helpers
+    using Extenders = global::ZennoDor.Modules.DeviceDataHandler.Extenders;
     public partial class TankUC : BasicItemUC {
         private readonly XtraScrollableControl ParentScrollPanel;
 
@@ -131,7 +133,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
 
             ExpressionTitleList = LitresTitleList.Where(IsNotLitresPer100km).ToList();
 
-            gridControl1.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrParam);
+            paramTreeList.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid);
             ContainerEditParam.Properties.CloseOnLostFocus = true;
             ContainerEditParam.Properties.CloseOnOuterMouseClick = true;
             SetBottomPanelVisibility(false);
@@ -139,14 +141,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
             SetRightPanelVisibility(false);
             DetectionTypeLookUp.Properties.DataSource = detectionTypeLookUpEditItems;
             DetectionTypeLookUp.Properties.DropDownRows = detectionTypeLookUpEditItems.Length;
-            DetectionTypeLookUp_EditValueChanged(DetectionTypeLookUp, null);
+            OnTypeLookUpChanged(DetectionTypeLookUp, null);
 
             DetectionTypeAltLookUp.Properties.DataSource = detectionTypeLookUpEditItems;
             DetectionTypeAltLookUp.Properties.DropDownRows = detectionTypeLookUpEditItems.Length;
-            DetectionTypeLookUp_EditValueChanged(DetectionTypeAltLookUp, null);
+            OnTypeLookUpChanged(DetectionTypeAltLookUp, null);
 
-            AdditionalLimitsExpRaisingEdit.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrParam).OfType<DesignerParamExpression>();
-            AdditionalLimitsExpLoweringEdit.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrParam).OfType<DesignerParamExpression>();
+            AdditionalLimitsExpRaisingEdit.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid).OfType<DesignerParamExpression>();
+            AdditionalLimitsExpLoweringEdit.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrParam?.ParamGuid).OfType<DesignerParamExpression>();
 
             TolerantRaisingLookUp.Properties.DataSource = tolerantBackChangeSignForRaisingLookUpEditItems;
             TolerantRaisingLookUp.Properties.DropDownRows = tolerantBackChangeSignForRaisingLookUpEditItems.Length;
@@ -170,7 +172,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
             ExpressionAltCombo.Properties.Items.AddRange(ExpressionTitleList);
             ExpressionAltCombo.SelectedIndex = 0;
 
-            OnSelectBaseParam += OnDetectionTypeChanged;
+            OnSelectBaseParam += () => OnDetectionTypeChanged(this, EventArgs.Empty);
         }
 
         private void OnDetectionTypeChanged(object sender, EventArgs e)

@@ -29,14 +29,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
         private void BasicItemUC_Load(object sender, EventArgs e)
         {
-            contList.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid);
+            paramTreeList.DataSource = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTemperatureDS(this.ParamsList, base.baseShellProvider, this.CurrGuid);
         }
 
         public override BasicSettings GetSettings()
         {
             TemperatureSettings tmp = new TemperatureSettings();
 
-            tmp.Operator = (Operators)repositoryItemLookUpOperator1.EditValue;
+            tmp.Operator = (Operators)cboOperator.EditValue;
 
             if (CurrentParam != null)
             {
@@ -47,8 +47,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                     tmp.BaseParamField = CurrentParam.ParamField; 
             }
 
-            tmp.ValueOrReestrParam1 = spinValue1.Text;
-            tmp.ValueOrReestrParam2 = spinValue2.Text;
+            tmp.ValueOrReestrParam1 = firstValueParam;
+            tmp.ValueOrReestrParam2 = secondValueParam;
             tmp.Divisor = (decimal)(spinPrecision.EditValue ?? decimal.One);
 
             return tmp;
@@ -59,20 +59,20 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             TemperatureSettings tmp = settings as TemperatureSettings;
             if (tmp == null) return;
 
-            repositoryItemLookUpOperator1.EditValue = settings.Operator;
+            cboOperator.EditValue = settings.Operator;
 
             DesignerParamExpression prm;
             prm = tmp.IsBaseParam == ParamType.INNER ?
-                global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == tmp.BaseParamField) :
-                global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTemperatureDS(this.BasicExpression, base.baseShellProvider, this.CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == tmp.ExpressionGuid);
+                global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTemperatureDS(this.ParamsList, base.baseShellProvider, this.CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == tmp.BaseParamField) :
+                global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTemperatureDS(this.ParamsList, base.baseShellProvider, this.CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == tmp.ExpressionGuid);
 
 
             if (prm != null) CurrentParam = prm;
 
-            spinValue1.Text = tmp.ValueOrReestrParam1;
-            spinValue2.Text = tmp.ValueOrReestrParam2;
+            firstValueParam = tmp.ValueOrReestrParam1;
+            secondValueParam = tmp.ValueOrReestrParam2;
             spinPrecision.EditValue = tmp.Divisor;
-            this.RefreshControls();
+            this.UpdateParamDisplay();
         }
 
         protected override void Dispose(bool disposing)

@@ -11,6 +11,8 @@ using System.Drawing;
 using ZennoDor.UI.Extenders;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings {
+    // the designer's parameter lists (035), not the module's image helpers
+    using Extenders = global::ZennoDor.Modules.DeviceDataHandler.Extenders;
     /// <summary>
     /// Класс UC параметров температуры
     /// </summary>
