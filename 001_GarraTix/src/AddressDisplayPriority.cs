@@ -13,5 +13,10 @@ namespace GarraTix
 		SecondEveryTime,
 		// the nearest of them
 		Near,
+		// the first four as 036's address base sheet names its four choices, in the order it shows them
+		ByName = RegionFirst,
+		ByModel = GeoFencesFirst,
+		ByAddress = GeoFencesOnly,
+		ByProtocol = SecondEveryTime,
 	}
 }

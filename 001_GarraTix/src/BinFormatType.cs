@@ -33,5 +33,8 @@ namespace GarraTix
 		Json,
 		// as 036's element selector names it
 		UNK = Unknown,
+		// the same two as 036's data handler names them when it times the online refresh (primary and secondary data)
+		Format12 = BIN,
+		Format16 = RAW,
 	}
 }

@@ -100,5 +100,7 @@ namespace GarraTix
 		// as 036's element selector asks for them: all the parameters, those shown in the grid, the online ones, those loaded, those
 		// that colour the device
 		prmsAll = All, ViewInGrid = Table, OnlineInfo = Current, Load = Data, DeviceParametersForCalculatingColor = Final,
+		// the inputs' parameters, as 037's task editor lists them beside the sensors (035's twin names them INPUT)
+		Number = INPUT,
 	}
 }

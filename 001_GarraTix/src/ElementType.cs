@@ -330,5 +330,9 @@ namespace GarraTix
 		RouteGroup = Route,
 		// the devices whose serials 047's user manager assigns to users
 		AUTOGRAPH = Device,
+		// the data handler's type sheet's lists: the geofence types, the status (route) types, the implement types
+		slave = GeoFence, channel = Device, moduleCom = Implement,
+		// the data handler's own settings (its module settings, as the task condition editor reads them)
+		DeviceDataHandler = Module,
 	}
 }

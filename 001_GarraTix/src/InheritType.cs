@@ -81,5 +81,7 @@ namespace GarraTix
 		OnlyForwardSearch = Inherit,
 		// as 036's element selectors read their settings: as the tree gives them, the whole inherited set, the element's own
 		Reset = Inherit, Full = full, inherit = Inherit, own = Individual,
+		// the device parameters as 037's task editor reads them: the element's, inherited from its groups
+		ElementBranch = Inherit,
 	}
 }

@@ -159,5 +159,7 @@ namespace GarraTix
 		RegistryValueLogic = Bool,
 		// as the device data handler's editors name them: a flag, a character (text), an integer, a choice, a number box, a text box
 		PT_BOOL = Bool, PT_CHAR = String, prtInt = Integer, prtEnum = Combo, DigitBox = Double, TextBox = Text, number = Double, text = String,
+		// a geofence (or its group) picked in the geofence tree, as the data handler's task editors name it
+		GeozoneGroup = GeoZone, GeoFence = GeoZone,
 	}
 }

@@ -401,7 +401,6 @@ namespace GarraTix
 		SortingMask = 1 << 16 | 1 << 24,
 		States = 1 << 16 | 1 << 25,
 		StaticProperties = 1 << 16 | 1 << 26,
-		StControlSettings = 1 << 16 | 1 << 27,
 		Store = 1 << 16 | 1 << 28,
 		SubConversions = 1 << 16 | 1 << 29,
 		SubmoduleSheet = 1 << 16 | 1 << 30,
@@ -498,5 +497,9 @@ namespace GarraTix
 		// for a device from its groups
 		DataSourceSettings = InIndExElm,
 		OnlineDeviceProvider = InIndExElm,
+		// the data handler's module settings, as 036's task condition editor reads its geofence types from them
+		StControlSettings = ModCom,
+		// a device's parameters (CalcPrmsSettings first), as 037's task editor reads them: the data handler's group settings
+		DevicePrms = GrpCom,
 	}
 }

@@ -17,6 +17,8 @@ namespace GarraTix
 		public StatusPoint[] statuses;
 		public TimeSpan totalDuration;
 		public double totalDistance;
+		/// <summary>The images of the marks (found by their names in the status image sets; null until then).</summary>
+		public Image[] images;
 
 		public TrackStatuses(bool onState, string description, Color color, string[] imageNames,
 			Alignment2D imageAlignment, StatusPoint[] statuses, TimeSpan totalDuration, double totalDistance)

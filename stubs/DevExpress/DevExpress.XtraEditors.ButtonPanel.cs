@@ -61,7 +61,7 @@ namespace DevExpress.XtraEditors.ButtonPanel
 namespace DevExpress.XtraEditors.ButtonsPanelControl
 {
 	/// <summary>A button shown in a group's header.</summary>
-	public class ButtonControl : DevExpress.XtraEditors.ButtonPanel.BaseButton
+	public partial class ButtonControl : DevExpress.XtraEditors.ButtonPanel.BaseButton
 	{
 		public ButtonControl()
 		{

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraEditors.Popup
 {
 	/// <summary>An editor's drop-down window; ResultValue is the value it gives back when closed.</summary>
-	public partial class PopupBaseForm : Form
+	public partial class PopupBaseForm : XtraForm
 	{
 		public PopupBaseForm(PopupBaseEdit ownerEdit)
 		{

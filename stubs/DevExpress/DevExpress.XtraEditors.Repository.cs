@@ -11,7 +11,7 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Repository
 {
-	public class RepositoryItem : Component, ISupportInitialize
+	public partial class RepositoryItem : Component, ISupportInitialize
 	{
 		private int initLevel;
 
@@ -470,8 +470,6 @@ namespace DevExpress.XtraEditors.Repository
 		public string KeyMember { get; set; } = string.Empty;
 		public int ActionButtonIndex { get; set; }
 
-		public void BeginUpdate() => BeginInit();
-		public void EndUpdate() => EndInit();
 
 		/// <summary>The display value of the row whose key (ValueMember) is the given value.</summary>
 		public object GetDisplayValueByKeyValue(object keyValue)

@@ -1383,8 +1383,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AllowIncrementalSearch { get; set; }
 		public bool FocusLeaveOnTab { get; set; }
 		public EditorShowMode EditorShowMode { get; set; }
-		public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
-		public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
 		public bool AutoPopulateColumns { get; set; } = true;
 		public GridEditingMode EditingMode { get; set; }
 

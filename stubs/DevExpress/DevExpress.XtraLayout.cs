@@ -180,7 +180,7 @@ namespace DevExpress.XtraLayout
 
 	public class OptionsCustomizationForm
 	{
-		public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+		public Rectangle? DesignTimeCustomizationFormPositionAndSize { get; set; }
 
 		public bool ShowLayoutTreeView { get; set; } = true;
 		public bool ShowLoadButton { get; set; } = true;

@@ -8,7 +8,7 @@ namespace GarraTix.Extenders
     /// (letters A-Z, digits and '_', as a property name is checked when saved) whose value is the
     /// address.
     /// </summary>
-    public static class StringExtenders
+    public static partial class StringExtenders
     {
         private static readonly Regex email = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
         private static readonly Regex jabber = new Regex(@"^[^@\s/]+@[^@\s/]+(/\S+)?$");

@@ -2,7 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Text;
 
 namespace ZennoDor.Classes
 {
@@ -16,6 +18,7 @@ namespace ZennoDor.Classes
 		public const string UAC_ARGUMENT = "/uac";
 		const string OP_MOVE = "move";
 		const string OP_DELETE = "delete";
+		const string OP_EXTRACT = "extract";
 
 		/// <summary>
 		/// The program file that is started elevated; set by Main.
@@ -48,6 +51,20 @@ namespace ZennoDor.Classes
 						else
 							File.Delete(args[i + 1]);
 						i += 2;
+						continue;
+					}
+					if (args[i] == OP_EXTRACT && i + 2 < args.Length)
+					{
+						// the archive's names are in the DOS code page, as the data handler reads its status archives
+						using (var zip = new ZipArchive(File.OpenRead(args[i + 1]), ZipArchiveMode.Read, false, Encoding.GetEncoding(866)))
+							foreach (var entry in zip.Entries)
+							{
+								var target = Path.Combine(args[i + 2], entry.FullName);
+								Directory.CreateDirectory(entry.Name.Length == 0 ? target : Path.GetDirectoryName(target));
+								if (entry.Name.Length > 0)
+									entry.ExtractToFile(target, true);
+							}
+						i += 3;
 						continue;
 					}
 					if (args[i] != OP_MOVE || i + 2 >= args.Length)
@@ -115,6 +132,14 @@ namespace ZennoDor.Classes
 			return RunElevated(paths.SelectMany(p => new[] { OP_DELETE, Path.GetFullPath(p) }).ToArray());
 		}
 
+		/// <summary>
+		/// Extracts the whole archive into the folder through the elevated program, each file overwritten or added.
+		/// </summary>
+		public static UACResult Extract(UACOperationType type, string zipFile, string folder)
+		{
+			return RunElevated(OP_EXTRACT, Path.GetFullPath(zipFile), Path.GetFullPath(folder));
+		}
+
 		static UACResult RunElevated(params string[] operation)
 		{
 			if (string.IsNullOrEmpty(AG_EXE_FILE) || !File.Exists(AG_EXE_FILE))
@@ -135,6 +160,15 @@ namespace ZennoDor.Classes
 				return UACResult.UACDeclined;
 			}
 		}
+	}
+
+	/// <summary>
+	/// How an archive is extracted through the elevated program (each way extracts every file, overwriting the old ones).
+	/// </summary>
+	public enum UACOperationType
+	{
+		UnzipElevated,
+		ExtractAndOverwriteOrAddIfNotExists
 	}
 
 	/// <summary>

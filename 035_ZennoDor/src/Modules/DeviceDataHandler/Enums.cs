@@ -145,7 +145,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
     // as the device data handler names them
     Bmp = BMP,
     Gif = GIF,
-    Png = PNG
+    Png = PNG,
+    // the area format sheet's choices: JPEG, and the plain image file (the bitmap)
+    JPEG = 4,
+    ImageFile = BMP
   }
 
   public enum InitialValType
@@ -166,7 +169,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum OperatorType
   {
     Logical,
-    Math
+    Math,
+    // the task conditions' operators (035's task editor gives its conditions the logical ones) as 036/037's task
+    // sheets name them: the beginning, the ending (a group), a violation, the task editor's conditions
+    Start = Logical,
+    Group = Logical,
+    Lambda = Logical,
+    And = Logical,
+    Or = Logical
   }
 
   public enum Operators
@@ -273,7 +283,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Sensor,
     Numeric,
     // the same under the name the tasks validator uses (it then checks the geofence)
-    None = GeoFence
+    None = GeoFence,
+    // the lists of 037's task editor: geofences, sensors, numeric parameters
+    GeoFencesList = GeoFence,
+    SensorsList = Sensor,
+    NumberList = Numeric
   }
 
   /// <summary>

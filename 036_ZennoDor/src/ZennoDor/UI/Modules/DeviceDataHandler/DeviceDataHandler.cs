@@ -978,22 +978,22 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
         public override DevSwitchPrmStatusInfo CreateDevSwitchPrmStatusInfo(string description, int color, StatusesDefinedType statusType, Operator oper, double value, string imageName, int imageHue)
         {
-            return new GarraTix.UI.DevSwitchPrmStatusInfo(description, color, statusType, oper, value, imageName, imageHue);
+            return new GarraTix.DevSwitchPrmStatusInfo(description, color, statusType, oper, value, imageName, imageHue);
         }
 
         public override DevSwitchPrmStatusInfo CreateDevSwitchPrmStatusInfo(string description, int color, StatusesDefinedType statusType, List<string> imageNames, List<int> imageHues)
         {
-            return new GarraTix.UI.DevSwitchPrmStatusInfo(description, color, statusType, imageNames, imageHues);
+            return new GarraTix.DevSwitchPrmStatusInfo(description, color, statusType, imageNames, imageHues);
         }
 
         public override DevSwitchPrmStatusInfo CreateDevSwitchPrmStatusInfo(string description, int color, StatusesDefinedType statusType)
         {
-            return new GarraTix.UI.DevSwitchPrmStatusInfo(description, color, statusType);
+            return new GarraTix.DevSwitchPrmStatusInfo(description, color, statusType);
         }
 
         public override TrackStatuses CreateTrackStatuses(bool onState, string description, Color color, string[] imageNames, Alignment2D imageAlignment, StatusPoint[] statuses, TimeSpan totalDuration, double totalDistance)
         {
-            return new GarraTix.UI.TrackStatuses(onState, description, color, imageNames, imageAlignment, statuses, totalDuration, totalDistance);
+            return new GarraTix.TrackStatuses(onState, description, color, imageNames, imageAlignment, statuses, totalDuration, totalDistance);
         }
 
         private void updateImagesCommon(DevPrmsGroupInfo[] devPrmsGroupInfos, StatusImageSet imageSet)
@@ -1136,7 +1136,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
                     largeImages.Add(bImg);
 
-                    var statusInfo2 = (GarraTix.UI.DevSwitchPrmStatusInfo)statusInfo;
+                    var statusInfo2 = (GarraTix.DevSwitchPrmStatusInfo)statusInfo;
 
                     statusInfo2.smallImages = smallImages.ToArray();
 
@@ -1174,7 +1174,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     largeImages.Add(bImg);
                 }
 
-                var statusInfo2 = (GarraTix.UI.DevSwitchPrmStatusInfo)statusInfo;
+                var statusInfo2 = (GarraTix.DevSwitchPrmStatusInfo)statusInfo;
 
                 statusInfo2.smallImages = smallImages.ToArray();
 
@@ -1239,7 +1239,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 var trackStatus = trackStatuses[statusIndex];
 
                 if ((trackStatus.imageNames == null)
-                 || (((GarraTix.UI.TrackStatuses)trackStatus).images != null))
+                 || (((GarraTix.TrackStatuses)trackStatus).images != null))
                     continue;
 
                 var imageNames = new List<Image>(trackStatus.imageNames.Length);
@@ -1258,7 +1258,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         imageNames.Add(sImg);
                 }
 
-                ((GarraTix.UI.TrackStatuses)trackStatus).images = imageNames.ToArray();
+                ((GarraTix.TrackStatuses)trackStatus).images = imageNames.ToArray();
             }
         }
 
@@ -1331,7 +1331,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
         public override object GetImageForStages(DevSwitchPrmStatusInfo statusInfoCore)
         {
-            var statusInfo = (GarraTix.UI.DevSwitchPrmStatusInfo)statusInfoCore;
+            var statusInfo = (GarraTix.DevSwitchPrmStatusInfo)statusInfoCore;
 
             var statusImages = statusInfo.smallImages;
 

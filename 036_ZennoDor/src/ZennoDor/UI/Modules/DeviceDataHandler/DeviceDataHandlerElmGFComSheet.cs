@@ -6,6 +6,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
     public partial class DeviceDataHandlerElmGFComSheet : ModuleControl
     {
+        // the bar manager the designer initializes (its InitializeComponent uses it, makes it not)
+        private DevExpress.XtraBars.BarManager barManager1 = new DevExpress.XtraBars.BarManager();
+
         public DeviceDataHandlerElmGFComSheet()
         {
             InitializeComponent();

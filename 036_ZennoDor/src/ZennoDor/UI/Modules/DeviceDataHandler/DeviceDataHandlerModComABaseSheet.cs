@@ -25,6 +25,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         #region Переменные
 
         private List<AddrSettings> settings = new List<AddrSettings>();
+        // the source the designer binds the polling check and the channel count to (its InitializeComponent uses it, makes it not)
+        private BindingSource aGSettingsBindingSource = new BindingSource();
 
         #endregion
         #region Обработчики

@@ -211,6 +211,20 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 this.FgeoFences.FocusedNode = this.FgeoFences.FindNodeByKeyID(insertedNodes[0].ID);
             foreach (var inserted in insertedNodes) this.FgeoFences.Selection.Add(this.FgeoFences.FindNodeByKeyID(inserted.ID));
         }
+        // the route's geofences in its order, each a copy of its node in the geofence tree (numbered from 0)
+        private List<ElementTreeListNode> GetGeoFencesNodes(IEnumerable<Guid> geoFences)
+        {
+            var nodes = this.geoFencesTree.DataSource as List<ElementTreeListNode> ?? new List<ElementTreeListNode>();
+            var result = new List<ElementTreeListNode>();
+            foreach (var guid in geoFences)
+            {
+                var node = nodes.FirstOrDefault(n => n.GUID == guid);
+                if (node != null)
+                    result.Add(this.CloneGeoFenceNode(node, result.Count));
+            }
+            return result;
+        }
+
         private ElementTreeListNode CloneGeoFenceNode(ElementTreeListNode st, int id)
         {
             var clonedStruct = st.CloneObject();

@@ -47,7 +47,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         #region Setting values
 
         public static void SetNamesAndNumbers
-            (List<ElementTreeListNode> treeViewNodes, ElementType element, GetModuleSettings getMySettings, GetElementProps getElementProps, GetSerialNo getSerialNumber, GetElementNodeInfo? getElementNodeInfo)
+            (this List<ElementTreeListNode> treeViewNodes, ElementType element, GetModuleSettings getMySettings, GetElementProps getElementProps, GetSerialNo getSerialNumber, GetElementNodeInfo? getElementNodeInfo)
         {
             // Check for missing list
             if(treeViewNodes is null) { return; }
@@ -99,7 +99,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 node.Perimeter = perimeter.IsReadOnly == false && perimeter.value is not null && perimeter.type == PropType.Decimal ? (decimal)perimeter.value : 0M;
             }
         }
-        public static void SetImageIndexes(List<ElementTreeListNode> treeViewNodes, ElementType element, GetImageProps getImageProps, ImageCollection images)
+        public static void SetImageIndexes(this List<ElementTreeListNode> treeViewNodes, ElementType element, GetImageProps getImageProps, ImageCollection images)
         {
             // Check for missing list
             if(treeViewNodes is null) { return; }

@@ -77,11 +77,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             RepositoryItemTreeListLookUpEdit lookUpEdit = default(RepositoryItemTreeListLookUpEdit);
             this.shellProvider = _baseShellProvider;
             this.currentGuid = _currGuid;
-            ((EditorContainer) this.gridControl).ExternalRepository = new RegistryValuePersistentRepository(this.shellProvider, ((EditorContainer) this.gridControl).LookAndFeel, new PropType[1]
+            this.gridControl.ExternalRepository = new RegistryValuePersistentRepository(this.shellProvider, this.gridControl.LookAndFeel, new PropType[1]
             {
                 PropType.GeozoneGroup
             }, true, null, false, false, true);
-            this.colGeoFence.ColumnEdit = ((RegistryValuePersistentRepository) ((EditorContainer) this.gridControl).ExternalRepository).GetRepositoryItem(PropType.GeozoneGroup, null);
+            this.colGeoFence.ColumnEdit = ((RegistryValuePersistentRepository) this.gridControl.ExternalRepository).GetRepositoryItem(PropType.GeozoneGroup, null);
             lookUpEdit = (this.colGeoFence.ColumnEdit as RepositoryItemTreeListLookUpEdit);
             if (lookUpEdit != null)
             {
@@ -249,7 +249,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.gridControl.Location = new Point(0, 24);
             this.gridControl.MainView = this.gridView;
             this.gridControl.Name = global::ResourceStrings.DecryptString("", 63482);
-            ((EditorContainer) this.gridControl).RepositoryItems.AddRange(new RepositoryItem[2]
+            this.gridControl.RepositoryItems.AddRange(new RepositoryItem[2]
             {
                 this.repositoryItemTimeSpanEdit,
                 this.repositoryItemButtonEdit

@@ -139,6 +139,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.luGFType.EditValue = 0M;
         }
 
+        private void TaskConditionUC_Load(object sender, EventArgs e) => SetColumnCaptions();
+
         private void SetColumnCaptions()
         {
             this.tlcParameterCaption.Caption = columnCaption;

@@ -53,9 +53,21 @@ public class TaskViolationUC : UserControl
       if (settings == null) return;
 
       textBox_Caption.Text = settings.ViolationCaption;
-      textBox_ViolationText.Text = settings.ViolationMessage;
+      textBox_ViolationText.Text = settings.ShellText;
       _basicTaskContainer.RestoreSettings(settings.ConditionsList);
       checkEdit_BreakOnViolation.Checked = settings.BreakTaskOnViolation;
+   }
+
+   // the violation as edited: its caption, the message shown, its conditions and whether it ends the task
+   public TaskViolationSettings GetSettings()
+   {
+      return new TaskViolationSettings
+      {
+         ViolationCaption = textBox_Caption.Text,
+         ShellText = textBox_ViolationText.Text,
+         ConditionsList = _basicTaskContainer?.GetSettings(),
+         BreakTaskOnViolation = checkEdit_BreakOnViolation.Checked
+      };
    }
 
    private void textBox_Caption_EditValueChanged(object sender, EventArgs e)

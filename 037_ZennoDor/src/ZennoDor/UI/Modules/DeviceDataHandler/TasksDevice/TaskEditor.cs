@@ -815,6 +815,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             return result;
         }
 
+        // a numeric parameter (a whole or real number) of the inputs or sensors, not one of the hidden ones
+        private static bool IsNumberParameter(DeviceParameter p)
+        {
+            return (p.returnType == ReturnType.Int32 || p.returnType == ReturnType.Int64 || p.returnType == ReturnType.Double)
+                && (p.list == DevPrmsType.Number || p.list == DevPrmsType.Sensor)
+                && !p.name.StartsWith(global::ResourceStrings.Decrypt("", 61240));
+        }
+
         private void BodyEditColumnItem_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             if (e.Button.Kind == ButtonPredefines.Ellipsis)
@@ -1049,7 +1057,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
 
             DevExpress.XtraEditors.ButtonsPanelControl.ButtonControl btnClose = new DevExpress.XtraEditors.ButtonsPanelControl.ButtonControl();
             btnClose.UseCaption = false;
-            btnClose.ImageOptions.SvgImage = ZennoDor.UI.Properties.Resources.wyk;
+            btnClose.ImageOptions.SvgImage = global::ZennoDor.UI.Properties.Resources.wyj;
             group.CustomHeaderButtons.Add(btnClose);
             group.CustomButtonClick += new BaseButtonEventHandler(RemoveViolation_ButtonClick);
 
