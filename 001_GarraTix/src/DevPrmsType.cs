@@ -111,5 +111,7 @@ namespace GarraTix
 		prmsAll = All, ViewInGrid = Table, OnlineInfo = Current, Load = Data, DeviceParametersForCalculatingColor = Final,
 		// the designer's name check looks in every list
 		Designer = All,
+		// the inputs' parameters, as 037's task editor lists them beside the sensors (035's twin names them INPUT)
+		Number = INPUT,
 	}
 }

@@ -334,5 +334,9 @@ namespace GarraTix
 		AUTOGRAPH = Device,
 		// as 036's designer wizards and panel name a device's settings and registry (its calculation and correction settings, its properties)
 		IsAxis = Device, DataProcessing = Device, DevicesConfig = Device, PROPERTY = Device, Sensor = Device, GetIScheme = Device,
+		// the data handler's type sheet's lists: the geofence types, the status (route) types, the implement types
+		slave = GeoFence, channel = Device, moduleCom = Implement,
+		// the data handler's own settings (its module settings, as the task condition editor reads them)
+		DeviceDataHandler = Module,
 	}
 }
