@@ -12,7 +12,7 @@ using DevExpress.XtraTab.ViewInfo;
 
 namespace DevExpress.XtraTab
 {
-	public class XtraTabPage : TabPage
+	public partial class XtraTabPage : TabPage
 	{
 		private bool pageVisible = true;
 

@@ -14,6 +14,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [MessagePackIgnore, JsonIgnore]
         public HashSet<string> UsedParams;
         public string name { get; set; }
+        /// <summary>The parameter's list (a group is in none), as 036's and 037's parameter sheets read it over the groups and parameters.</summary>
+        [MsgPack.Serialization.MessagePackIgnore]
+        [Polenter.Serialization.ExcludeFromSerialization]
+        [Newtonsoft.Json.JsonIgnore]
+        public GarraTix.DevPrmsType list => this is DeviceParameter parameter ? parameter.list : default;
 
         /// <summary>Whether the group is used (shown); a group is used unless marked otherwise.</summary>
         public bool @using { get; set; } = true;

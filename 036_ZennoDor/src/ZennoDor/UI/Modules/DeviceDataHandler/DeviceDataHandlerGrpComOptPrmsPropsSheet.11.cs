@@ -38,10 +38,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			((GarraTix.UI.IZennoDor)ShellHost).TranslateForm(deviceDataHandlerNamesPrmsForm);
 			deviceDataHandlerNamesPrmsForm.BaseParameterNames = ShellHost.GetReservedNames();
 			// The dialog edits a copy, so Cancel leaves the synchronizer's list untouched.
-			deviceDataHandlerNamesPrmsForm.parametersBindingSource.DataSource = Synchronizer.namedPrms.CloneObject();
+			deviceDataHandlerNamesPrmsForm.parametersSource.DataSource = Synchronizer.namedPrms.CloneObject();
 			if (deviceDataHandlerNamesPrmsForm.ShowDialog(this) == DialogResult.OK)
 			{
-				Synchronizer.namedPrms = deviceDataHandlerNamesPrmsForm.parametersBindingSource.DataSource as List<DeviceNamedParameter>;
+				Synchronizer.namedPrms = deviceDataHandlerNamesPrmsForm.parametersSource.DataSource as List<DeviceNamedParameter>;
 			}
 			// The size is saved whether the dialog was confirmed or cancelled.
 			viewSettings2.namedPrmsFormSize = deviceDataHandlerNamesPrmsForm.Size;
@@ -212,7 +212,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 		private void OnNodeChanged(object sender, NodeEventArgs e)
 		{
 			parametersTree.BeginUpdate();
-			pnu();
+			PostSetSelectedNode();
 			parametersTree.EndUpdate();
 		}
 

@@ -23,7 +23,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 return;
             }
             TreeList treeList = (TreeList)e;
-            TreeListNode treeListNode = this.pnr(treeList);
+            TreeListNode treeListNode = this.GetNodeUnderMouse(treeList);
             if (treeListNode == null)
             {
                 f.Effect = DragDropEffects.None;

@@ -6,6 +6,7 @@ using ZennoDor.UI.Classes;
 using ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards;
 using GarraTix;
 using GarraTix.UI;
+using IDeviceDataHandler = GarraTix.IDeviceDataHandler;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -162,7 +163,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 vs = new ViewSettings();
 
             var previewForm = new DeviceDataHandlerPreviewForm();
-            if (vs.previewFormSize != Size.Empty)
+            if (vs.previewFormSize != System.Drawing.Size.Empty)
                 previewForm.Size = vs.previewFormSize;
 
             previewForm.RightToLeft = RightToLeft;

@@ -49,7 +49,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     DeviceParameter grp = node.Tag as DeviceParameter;
                     if (grp == null)
                     {
-                        List<DeviceParameter> childs = Synchronizer.grpsAndPrms.OfType<DeviceParameter>().Where(n => n.parentGUID == node.GetValue(captionColumn).ToString()).ToList();
+                        List<DeviceParameter> childs = Synchronizer.grpsAndPrms.OfType<DeviceParameter>().Where(n => n.groupName == node.GetValue(captionColumn).ToString()).ToList();
                         result.Add(new ParamExchangeItem(node.Tag as DeviceParametersGroup, childs, true));
                     }
                     else

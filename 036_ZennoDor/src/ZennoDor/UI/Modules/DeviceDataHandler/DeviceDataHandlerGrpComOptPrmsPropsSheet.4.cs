@@ -112,7 +112,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             parametersTree.ClearNodes();
             foreach (var param in Synchronizer.grpsAndPrms)
             {
-                var paramTag = new { Parameter = param as DeviceParameter, IsGroupOfParameter = new Func<TreeListNode, bool>(node => node.Tag == param.groupTag) };
+                var paramTag = new { Parameter = param as DeviceParameter, IsGroupOfParameter = new Func<TreeListNode, bool>(node => node.Tag is DeviceParametersGroup group && !(group is DeviceParameter) && group.name == (param as DeviceParameter)?.groupName) };
                
                 if (paramTag.Parameter != null)
                 {

@@ -40,7 +40,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			DeviceParameter parameter = group as DeviceParameter;
 			bool editable = parameter == null || !parameter.byDesigner;
 			bool enabled = editable && this.OrdinateCheck.Checked;
-			((Control)this.pid).Enabled = enabled;
+			((Control)this.OrdinateTextEdit).Enabled = enabled;
 			((Control)this.OrdinateLabel).Enabled = enabled;
 			((Control)this.OrdinateCheck).Enabled = editable;
 		}
@@ -80,8 +80,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 				this.UnitCaptionEdit.EditValueChanged -= this.OnUnitCaptionChanged;
 				this.UnitCaptionEdit.EditValue = MultiCaptionExtenders.get(deviceParameter.unit, string.Empty, Resolver.Resolve<ILocale>(GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope), IfUnresolved.Throw).Locale);
 				this.UnitCaptionEdit.EditValueChanged += this.OnUnitCaptionChanged;
-				this.ppf(this.CaptionTextEdit, EventArgs.Empty);
-				this.ppg(this.OrdinateTextEdit, EventArgs.Empty);
+				this.OnCaptionTextValidated(this.CaptionTextEdit, EventArgs.Empty);
+				this.OnOrdinateTextValidated(this.OrdinateTextEdit, EventArgs.Empty);
 			}
 		}
 
@@ -162,7 +162,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
 		private void OnFocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
 		{
-			this.UpdateDeleteButtonState(this.MainGridView);
+			UpdateDeleteButtonState(this.MainGridView);
 		}
 	}
 }

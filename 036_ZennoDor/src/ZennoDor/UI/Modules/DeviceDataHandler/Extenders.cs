@@ -5,7 +5,7 @@ using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler {
-    public static class Extenders {
+    public static partial class Extenders {
         public static void addImages(this UserLookAndFeel lookAndFeel, ImageCollection kindCollection, ImageCollection imageAlignmentCollection) {
             Color defaultWindowColor = CommonSkins.GetSkin(lookAndFeel).Colors[CommonColors.Window];
             if (defaultWindowColor.R < 128 || defaultWindowColor.G < 128 || defaultWindowColor.B < 128) {

@@ -1,0 +1,109 @@
+// Stand-in for DevExpress (not served by NuGet here), added by u3-ddh-sheets for 036's data handler sheets: a tree's
+// column errors (kept per column; the error text of the column's header), a control's look-and-feel, a look-and-feel's
+// system colours (the plain ones: the stand-in paints no skins), and a tab control's header view info (each page's header
+// rectangle, as WinForms lays the tabs out).
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraTab.ViewInfo;
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		private readonly Dictionary<Columns.TreeListColumn, string> columnErrorTexts = new Dictionary<Columns.TreeListColumn, string>();
+
+		/// <summary>Gives a column an error text of the focused node (ErrorType.None or an empty text clears it).</summary>
+		public void SetColumnError(Columns.TreeListColumn column, string errorText, ErrorType errorType = ErrorType.Default)
+		{
+			if (column == null)
+				return;
+			if (string.IsNullOrEmpty(errorText) || errorType == ErrorType.None)
+				columnErrorTexts.Remove(column);
+			else
+				columnErrorTexts[column] = errorText;
+		}
+
+		public string GetColumnError(Columns.TreeListColumn column) =>
+			column != null && columnErrorTexts.TryGetValue(column, out var text) ? text : string.Empty;
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public abstract partial class BaseControl
+	{
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+	}
+}
+
+namespace DevExpress.LookAndFeel
+{
+	public static class LookAndFeelHelper
+	{
+		/// <summary>A system colour as the look-and-feel paints it: the system colour itself (the stand-in has no skins).</summary>
+		public static Color GetSystemColor(UserLookAndFeel lookAndFeel, Color color) => color;
+	}
+}
+
+namespace DevExpress.XtraTab
+{
+	/// <summary>A tab control with its header view info.</summary>
+	public interface IXtraTab
+	{
+		BaseTabControlViewInfo ViewInfo { get; }
+	}
+
+	public partial class XtraTabControl : IXtraTab
+	{
+		BaseTabControlViewInfo IXtraTab.ViewInfo
+		{
+			get
+			{
+				var pages = new List<BaseTabPageViewInfo>();
+				for (int i = 0; i < TabPages.Count; i++)
+					pages.Add(new BaseTabPageViewInfo((XtraTabPage)TabPages[i], GetTabRect(i)));
+				return new BaseTabControlViewInfo(new BaseTabHeaderViewInfo(pages));
+			}
+		}
+	}
+
+	public partial class XtraTabPage
+	{
+		// the page's header (read by reflection, as DevExpress keeps it non-public)
+		internal BaseTabPageViewInfo HeaderBounds =>
+			new BaseTabPageViewInfo(this, Parent is TabControl tabs && tabs.TabPages.IndexOf(this) is int index && index >= 0 ? tabs.GetTabRect(index) : Rectangle.Empty);
+	}
+}
+
+namespace DevExpress.XtraTab.ViewInfo
+{
+	public class BaseTabControlViewInfo
+	{
+		public BaseTabControlViewInfo(BaseTabHeaderViewInfo headerInfo) => HeaderInfo = headerInfo;
+
+		public BaseTabHeaderViewInfo HeaderInfo { get; }
+	}
+
+	public class BaseTabHeaderViewInfo
+	{
+		public BaseTabHeaderViewInfo(List<BaseTabPageViewInfo> allPages) => AllPages = allPages;
+
+		/// <summary>The pages' headers, in the pages' order.</summary>
+		public List<BaseTabPageViewInfo> AllPages { get; }
+	}
+
+	public class BaseTabPageViewInfo
+	{
+		public BaseTabPageViewInfo(XtraTabPage page, Rectangle bounds)
+		{
+			Page = page;
+			Bounds = bounds;
+		}
+
+		public XtraTabPage Page { get; }
+
+		public Rectangle Bounds { get; }
+	}
+}
