@@ -203,8 +203,8 @@ namespace GarraTix
 		// the same values under the names some callers use (new values go above these)
 		none = None,
 		// the parameter sheet's ways of defining a parameter's states (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2)
-		StandardIndication = 1000, Independent = 1001, FormalContact = 1002, RelativeSet = 1003, Flowmeter = 1004, FormalContactWS = 1005,
-		Relay = 1006, BistableRelay = 1007, CheckingAForm = 1008, HartDevice = 1009, VKG_FI_IP_2_MA = 1010, ControlPosition = 1011,
+		StandardIndication = 2000, Independent = 2001, FormalContact = 2002, RelativeSet = 2003, Flowmeter = 2004, FormalContactWS = 2005,
+		Relay = 2006, BistableRelay = 2007, CheckingAForm = 2008, HartDevice = 2009, VKG_FI_IP_2_MA = 2010, ControlPosition = 2011,
 		// the statuses defined by elements, as 004's last-online items name them
 		DefinedFence = GeoFence,
 		// statuses per geofence (the data's gfStatuses), as 004's track colouring names them
