@@ -144,7 +144,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.commentColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.commentColumn.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
             this.commentColumn.Caption = "Комментарий";
-            this.commentColumn.FieldName = "comment";
+            this.commentColumn.FieldName = "_description";
             this.commentColumn.Name = "comment";
             this.commentColumn.OptionsColumn.AllowSize = false;
             this.commentColumn.Visible = true;
@@ -157,7 +157,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.typeColumn.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
             this.typeColumn.Caption = "Тип";
             this.typeColumn.ColumnEdit = this.typeLookUpEdit;
-            this.typeColumn.FieldName = "typeText";
+            this.typeColumn.FieldName = "returnType";
             this.typeColumn.Name = "typeText";
             this.typeColumn.OptionsColumn.AllowSize = false;
             this.typeColumn.OptionsColumn.FixedWidth = true;

@@ -39,7 +39,34 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         }
 
         #endregion
-        
+
+        // the list the parameters sheet hands in and takes back (the designer's binding source)
+        internal BindingSource parametersBindingSource => parametersSource;
+
+        // the types a named parameter takes (the calculations declare it as a real, a whole number or a flag)
+        private void OnFormLoad(object sender, EventArgs e)
+        {
+            typeLookUpEdit.DataSource = new[] { ReturnType.FLOAT, ReturnType.INT, ReturnType.BOOL }
+                .Select(type => new { type, typeText = type.ToString() }).ToList();
+        }
+
+        // the name's button: the parameter's caption in each language, in the caption form (as the designer panel edits
+        // an expression's description)
+        private void OnNameButtonPressed(object sender, ButtonPressedEventArgs e)
+        {
+            var parameter = (DeviceNamedParameter)((ColumnView)this.gridView).GetFocusedRow();
+            if (parameter == null)
+                return;
+            var multiCaption = new DeviceMultiCaption(parameter.name);
+            multiCaption.LoadMultiCaption(parameter.description);
+            var form = new ConstructorEditCaptionForm { RightToLeft = RightToLeft };
+            form.TranslateForm();
+            form.multiCaption = multiCaption;
+            form.ShowDialog(this);
+            if (form.modified)
+                parameter.description = multiCaption.CreateStore();
+        }
+
         /// <summary>
         /// Срабатывает на нажатии клавиш в таблице на этой форме.
         /// </summary>
