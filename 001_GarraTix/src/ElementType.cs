@@ -148,6 +148,8 @@ namespace GarraTix
 		// the module itself, no element (023's rules sheet reads its module's settings so)
 		Root = None,
 		Vehicle = Device,
+		// the correction settings' element, as 036's parameter sheet reads them (the device's)
+		CORRECTION = Device,
 		Car = Device,
 		device = Device,
 		implement = Implement,
@@ -332,5 +334,9 @@ namespace GarraTix
 		AUTOGRAPH = Device,
 		// as 036's designer wizards and panel name a device's settings and registry (its calculation and correction settings, its properties)
 		IsAxis = Device, DataProcessing = Device, DevicesConfig = Device, PROPERTY = Device, Sensor = Device, GetIScheme = Device,
+		// the data handler's type sheet's lists: the geofence types, the status (route) types, the implement types
+		slave = GeoFence, channel = Device, moduleCom = Implement,
+		// the data handler's own settings (its module settings, as the task condition editor reads them)
+		DeviceDataHandler = Module,
 	}
 }
