@@ -164,6 +164,8 @@ namespace GarraTix
 		// as the designer wizards name them: a temperature limit (037's twin: UInt32), a level's value, the geofence lists a
 		// property may hold (picked in a tree, or a list)
 		Targeted = UInt32, paramGroupItem = Double, PROP_OBJ_ARRAY = GeofenceSelectTreeList, PROP_INT_ARRAY = GeoCodeList,
+		// the table wizard's list of templates (the items checked in a list)
+		CheckList = List,
 		// a geofence (or its group) picked in the geofence tree, as the data handler's task editors name it
 		GeozoneGroup = GeoZone, GeoFence = GeoZone,
 	}
