@@ -1,7 +1,7 @@
 // Stand-in for DevExpress (not served by NuGet here), added by u3-ddh-sheets for 036's data handler sheets: a tree's
 // column errors (kept per column; the error text of the column's header), a control's look-and-feel, a look-and-feel's
 // system colours (the plain ones: the stand-in paints no skins), and a tab control's header view info (each page's header
-// rectangle, as WinForms lays the tabs out).
+// rectangle, as WinForms lays the tabs out; another control put on it stands on its parent, over it).
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -57,6 +57,29 @@ namespace DevExpress.XtraTab
 
 	public partial class XtraTabControl : IXtraTab
 	{
+		// DevExpress's tab control hosts other controls beside its pages (an editor over a page's header); WinForms' takes
+		// pages only, so another control is put on the tab control's parent, over it
+		protected override Control.ControlCollection CreateControlsInstance() => new PagesAndOverlays(this);
+
+		private sealed class PagesAndOverlays : TabControl.ControlCollection
+		{
+			private readonly XtraTabControl owner;
+
+			public PagesAndOverlays(XtraTabControl owner) : base(owner) => this.owner = owner;
+
+			public override void Add(Control value)
+			{
+				if (value is TabPage || owner.Parent == null)
+				{
+					if (value is TabPage)
+						base.Add(value);
+					return;
+				}
+				owner.Parent.Controls.Add(value);
+				value.BringToFront();
+			}
+		}
+
 		BaseTabControlViewInfo IXtraTab.ViewInfo
 		{
 			get

@@ -63,6 +63,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             Controls.Add(movementRegisterCondition);
             Controls.Add(registerMovementMaintenance);
             Size = new Size(420, 110);
+            // the sheet's caption, as 037's copy of the sheet reads it
+            Text = global::ResourceStrings.DecryptString("", 60921);
             Load += DeviceDataHandlerGrpComOptCorrByPrmsSheet_Load;
             GetControlSettings += DeviceDataHandlerGrpComOptCorrByPrmsSheet_GetControlSettings;
             SetControlSettings += DeviceDataHandlerGrpComOptCorrByPrmsSheet_SetControlSettings;

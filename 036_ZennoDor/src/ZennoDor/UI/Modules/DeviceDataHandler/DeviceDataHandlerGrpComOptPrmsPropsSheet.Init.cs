@@ -446,6 +446,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             Controls.Add(xtraTabControl3);
             Controls.Add(parametersTree);
             Size = new System.Drawing.Size(900, 600);
+            Text = string.Empty;
             Load += PopulateLookUpEditors;
             VisibleChanged += OnLoadRefreshCopyPaste;
             GetControlSettings += HandleSettingsObjectChanged;
