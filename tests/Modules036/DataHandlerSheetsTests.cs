@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GarraTix.ModuleProviders;
 using GarraTix;
 using Xunit;
 using ZennoDor.Modules.DeviceDataHandler;
@@ -27,6 +32,46 @@ namespace Tests.Modules036
 				Assert.Equal(Color.Blue.ToArgb(), other.Style.LineColor.ToArgb());
 				Assert.Equal(3, other.Style.LineWidth);
 				Assert.NotEqual(id, other.Style.ID);
+			}
+		}
+
+		// the implements' types sheet: a key pressed in an editor holding an inherited value takes the value as the implement's
+		// own (the copy item): the editor becomes editable and the property is written as the implement's own
+		[Fact]
+		public void TypesSheetCopiesAnInheritedValueAsTheImplementsOwn()
+		{
+			RegistryProperty[] written = null;
+			var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetProps"] = args =>
+				{
+					foreach (var property in (RegistryProperty[])args[3])
+					{
+						property.value = 2m;
+						property.inherited = true;
+					}
+					return null;
+				},
+				["SetProps"] = args => { written = (RegistryProperty[])args[2]; return null; },
+			});
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["get_PropertiesRegistry"] = args => registry,
+				["GetElementNodeInfo"] = args => new GroupOrElementInfo { Parent = new GroupOrElementInfo() },
+			});
+			using (var sheet = new DeviceDataHandlerGrpComOptImplTypesSheet())
+			{
+				sheet.GetSettings(shell, new ImplTypeSettings(), ElementType.Implement, Guid.NewGuid());
+				var edit = sheet.Controls.OfType<DevExpress.XtraEditors.BaseEdit>().Concat(sheet.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<DevExpress.XtraEditors.BaseEdit>()))
+					.First(e => e.Tag is string);
+				Assert.True(edit.Properties.ReadOnly);
+
+				typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { new KeyPressEventArgs('c') });
+
+				Assert.False(edit.Properties.ReadOnly);
+				var own = Assert.Single(written);
+				Assert.Equal((string)edit.Tag, own.name);
+				Assert.False(own.inherited);
 			}
 		}
 
