@@ -218,7 +218,7 @@ internal static partial class StoreExtensions
 
         // ClassesSettings is matched by index to uniqueModules, one entry per distinct ModuleInfo
         // instance.
-        for (int i = 0; i < storeObject.ClassesSettings.Length; i++)
+        for (int i = 0; i < storeObject.ClassesSettings?.Length; i++)
         {
             SetModuleOptions(storeObject.ClassesSettings[i], uniqueModules[i], SettingsType.ClassOptions);
         }

@@ -238,6 +238,14 @@ namespace DevExpress.XtraBars
 				itemShortcut = value;
 				var keys = value?.Key ?? Keys.None;
 				ShortcutKeys = ToolStripManager.IsValidShortcut(keys) ? keys : Keys.None;
+				// Mono's menus answer only the shortcuts their items had when added to a menu: an item already in one is added again
+				if (Owner != null && ShortcutKeys != Keys.None)
+				{
+					var items = Owner.Items;
+					int index = items.IndexOf(this);
+					items.RemoveAt(index);
+					items.Insert(index, this);
+				}
 			}
 		}
 
@@ -357,8 +365,6 @@ namespace DevExpress.XtraBars
 		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
 
 		public BarButtonStyle ButtonStyle { get; set; }
-
-		public BarShortcut ItemShortcut { get; set; }
 
 		/// <summary>The large image (kept; the stand-in shows Glyph).</summary>
 		public Image LargeGlyph { get; set; }

@@ -79,6 +79,9 @@ namespace ZennoDor.UI
                 return;
             }
             Enabled = true;
+            // Mono never enables the own window of the form that Application.Run runs again (Enabled reaches only its
+            // controls, whose clicks then go to the disabled window): its window driver is told, as Enabled tells it elsewhere
+            typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")?.GetMethod("EnableWindow", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)?.Invoke(null, new object[] { Handle, true });
             foreach (DockPanel p in this.dockManager.Panels)
             {
                 p.Enabled = true;

@@ -342,7 +342,7 @@ namespace ZennoDor.UI.SchemeStorage
         /// </summary>
         protected virtual void Save(Guid schemeId, List<ItemContent> savingItems, List<ItemContent> removingItems, TimeLogger timeLogger)
         {
-            _schemeContentStorage.SaveItems(schemeId, savingItems);
+            SaveItems(_schemeContentStorage, schemeId, savingItems);
             _schemeContentStorage.RemoveItems(schemeId, removingItems);
             timeLogger.Debug("Items saved");
             timeLogger.Restart();
@@ -350,7 +350,7 @@ namespace ZennoDor.UI.SchemeStorage
             {
                 try
                 {
-                    _syncSchemeContentStorage.SaveItems(schemeId, savingItems);
+                    SaveItems(_syncSchemeContentStorage, schemeId, savingItems);
                 }
                 catch (Exception ex)
                 {
@@ -359,6 +359,20 @@ namespace ZennoDor.UI.SchemeStorage
                 timeLogger.Debug("Items saved to the sync store");
                 timeLogger.Restart();
             }
+        }
+
+        // the scheme, its info and its security go to their own files (where GetSchemeContent/GetInfoContent read them),
+        // the elements one file each
+        static void SaveItems(ISchemeContentStorage storage, Guid schemeId, List<ItemContent> items)
+        {
+            foreach (var item in items.Where(e => e.Content != null))
+                switch (item.SectionType)
+                {
+                    case SectionType.Scheme: storage.SaveSchemeContent(schemeId, item.Content); break;
+                    case SectionType.Info: storage.SaveInfoContent(schemeId, item.Content); break;
+                    case SectionType.Security: storage.SaveSecurityContent(schemeId, item.Content); break;
+                }
+            storage.SaveItems(schemeId, items.Where(e => e.SectionType != SectionType.Scheme && e.SectionType != SectionType.Info && e.SectionType != SectionType.Security));
         }
 
         public override bool Save(Guid schemeId, DesktopStore desktopStore)
