@@ -35,7 +35,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
       // The focus handler is detached while the list and tree are reordered, so refocusing the
       // moved node does not run the focus-change logic partway through the swap.
-      paramTree.FocusedNodeChanged -= OnFocusedNodeChanged;
+      paramTree.FocusedNodeChanged -= OnParamTreeFocusedNodeChanged;
       designerParams.Remove(selected);
       designerParams.Remove(target);
       // Both entries were removed first, so the lower index is filled before the higher one;
@@ -50,7 +50,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
       // list, so other views see the new order.
       Synchronizer.designerParamsList = designerParams;
       ZennoDor.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer.mergeLists(Synchronizer.designerParamsList, Synchronizer.grpsAndPrms, Shell);
-      paramTree.FocusedNodeChanged += OnFocusedNodeChanged;
+      paramTree.FocusedNodeChanged += OnParamTreeFocusedNodeChanged;
     }
     private void MoveSelectedParamDown() {
       DesignerParam selected = GetParamForNode(paramTree.FocusedNode);
@@ -64,7 +64,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
       DesignerParam target = designerParams[targetIndex];
       if (!(target is DesignerParamExpression)) return;
 
-      paramTree.FocusedNodeChanged -= OnFocusedNodeChanged;
+      paramTree.FocusedNodeChanged -= OnParamTreeFocusedNodeChanged;
       designerParams.Remove(selected);
       designerParams.Remove(target);
       // The target sits below the selection here, so the selection's old slot is filled first and
@@ -77,7 +77,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
       paramTree.FocusedNode = node;
       Synchronizer.designerParamsList = designerParams;
       ZennoDor.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer.mergeLists(Synchronizer.designerParamsList, Synchronizer.grpsAndPrms, Shell);
-      paramTree.FocusedNodeChanged += OnFocusedNodeChanged;
+      paramTree.FocusedNodeChanged += OnParamTreeFocusedNodeChanged;
     }
     private void ShowParameterKinds(object sender, EventArgs e) {
       // The focused node's settings are saved first, so the kinds are worked out from the values

@@ -339,7 +339,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             paramTree.TabIndex = 1;
             paramTree.TreeLevelWidth = 21;
             paramTree.CustomNodeCellEdit += OnGetCustomNodeCellEdit;
-            paramTree.FocusedNodeChanged += OnFocusedNodeChanged;
+            paramTree.FocusedNodeChanged += OnParamTreeFocusedNodeChanged;
             paramTree.CustomDrawNodeCell += CustomDrawNodeCell;
             paramTree.NodesReloaded += RestoreTreeState;
             paramTree.KeyDown += OnTreeKeyDown;
