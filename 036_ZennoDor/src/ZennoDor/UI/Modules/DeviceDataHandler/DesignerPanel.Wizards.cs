@@ -122,7 +122,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     unitsShown = mainSettings is LevelMainSettingsUC || mainSettings is ConsumptionMainSettingsUC;
                     NameEdit.EditValue = expression.UnitsCaption;
                     ordinateCaptionEdit.EditValue = expression.OrdinateCaption;
-                    ThicknessEdit.EditValue = expression.Thickness;
+                    ThicknessEdit.EditValue = (decimal)expression.Thickness;
                     if (wizard != null)
                     {
                         wizard.OnChangeUnitsEvent += SetDefaultName;
