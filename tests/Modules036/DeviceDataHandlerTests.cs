@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GarraTix;
+using Xunit;
+using ZennoDor.Modules.DeviceDataHandler;
+using ZennoDor.UI.Modules.DeviceDataHandler;
+
+namespace Tests.Modules036
+{
+	public class DeviceDataHandlerTests
+	{
+		private static GarraTix.UI.IZennoDor Shell() => Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+		{
+			["get_CommonDataFolder"] = a => "/data",
+			["GetAbsoluteFileName"] = a => Path.Combine((string)a[0], (string)a[1]),
+			["GetRelativeFileName"] = a => ((string)a[1]).Substring(((string)a[0]).Length + 1),
+		});
+
+		// the address base sheet shows the saved way of showing addresses and the bases (absolute), and stores them back
+		// (the bases relative to the common data folder)
+		[Fact]
+		public void AddressBaseSheetKeepsThePriorityAndTheBases()
+		{
+			var shell = Shell();
+			var sheet = new DeviceDataHandlerModComABaseSheet();
+			var saved = new ModComSettings { ADisplayPriority = AddressDisplayPriority.GeoFencesOnly, addrSettings = new List<AddrSettings> { new AddrSettings("Addr/a.aga2") } };
+
+			sheet.GetSettings(shell, saved, ElementType.Module, Guid.Empty);
+			var edited = new ModComSettings();
+			sheet.SetSettings(shell, edited, ElementType.Module, Guid.Empty);
+
+			Assert.Equal(AddressDisplayPriority.GeoFencesOnly, edited.ADisplayPriority);
+			Assert.Equal("Addr/a.aga2", Assert.Single(edited.addrSettings).Aga2Location);
+		}
+	}
+}
