@@ -38,7 +38,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     ThroughReference = Off, ToolDeviation = Any, SwitchingToArrayOfReference = Excessive,
     LastValue = Off, WindowedTimeout = Any, WindowedCounts = Excessive,
     Standard = Any,
-    Extended = Excessive
+    Extended = Excessive,
+    // as 036's tank wizard lists them (in the same order), and its fallback when nothing is chosen
+    ByEquipmentDischarge = Off, ByLevelChange = Any, ByRefuelingDischarge = Excessive, DifValue = Off
   }
 
   public enum CrdFormat
@@ -234,7 +236,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
     ReestrParameter = BaseParam,
     Simple = BaseParam,
     INNER = BaseParam,
-    CommonExpression = Expression
+    CommonExpression = Expression,
+    // as 036's wizards name a base parameter (035's twin compares with BaseParam where 036 names Operator)
+    Param = BaseParam,
+    Operator = BaseParam
   }
 
   public enum ParametersAddFilter
@@ -327,6 +332,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Negative,
     // the same under the name the level detection uses: a tolerated change taken as it is, not negated
     Undefined = Positive,
+    // as 036's tank wizard lists them (any change, or a slight one on a rise or a fall)
+    Always = Back, OnLevelIncreasing = Slight, OnLevelLowering = Slight,
     // as 036's parameter sheet names them, in the order of the tank settings' lists
     DeterminePeak = Back, IgnoreNegativeGradient = Slight
   }
