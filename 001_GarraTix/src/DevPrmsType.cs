@@ -100,5 +100,7 @@ namespace GarraTix
 		// as 036's element selector asks for them: all the parameters, those shown in the grid, the online ones, those loaded, those
 		// that colour the device
 		prmsAll = All, ViewInGrid = Table, OnlineInfo = Current, Load = Data, DeviceParametersForCalculatingColor = Final,
+		// the tabular parameters, as 036's data viewer names them (its table's export and its members' help page)
+		Pressure = Table,
 	}
 }

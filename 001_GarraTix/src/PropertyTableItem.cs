@@ -5,7 +5,7 @@ namespace GarraTix
 	/// <summary>
 	/// A value of a property table and the period (UTC, open where null) it is valid in.
 	/// </summary>
-	public class PropertyTableItem : IComparable<PropertyTableItem>
+	public partial class PropertyTableItem : IComparable<PropertyTableItem>
 	{
 		// properties, not fields: the settings serializer (SharpSerializer) and CloneObject copy public properties only
 		public DateTime? startDT { get; set; }

@@ -299,7 +299,7 @@ namespace DevExpress.XtraBars
 
 		public BarItemLink Insert(int index, BarItem barItem)
 		{
-			var link = new BarItemLink(barItem, false);
+			var link = barItem is BarBaseButtonItem ? new BarBaseButtonItemLink(barItem, false) : new BarItemLink(barItem, false);
 			Insert(index, link);
 			return link;
 		}

@@ -34,5 +34,20 @@ namespace GarraTix.UI.ModuleProviders
 		Guid GetTripsSelectorGuid();
 
 		Guid[] GetDataBaseGuidArray();
+
+		// what the data viewer asks (036's ViewerProvider answers): the trips selector's sources and current place, the sources
+		// of a device in a data base, the trips selector's current data and its table entries
+		Tuple<SourceInfo[], SourceInfo[]> GetSourceInfoArray();
+		Tuple<SourceInfo[], SourceInfo[], ReportTimeSpan> GetSourceInfoArray(Guid dataBaseGuid, Guid guid, SourceType sourceType, int entriesLimit);
+		int GetCurrentFileID();
+		void SetCurrentEntry(int fileID, DateTime udt, PositionType type);
+		OnlineInfo GetDataArrays(DataArrays arrays);
+		void AddClassicDataEntries2(object table, DevPrmsType type, DataArrays arrays, StageArrays stArr = null);
+
+		// a data base's files of a device: entries erased, saved to a new file, a file split in two, whether a file is there
+		bool EraseItem(Guid dataBaseGuid, Guid guid, Dictionary<string, int[]> fileEntries);
+		bool SaveEntriesToFile(Guid dataBaseGuid, Guid guid, Dictionary<string, int[]> fileEntries, string fileName);
+		bool SplitFile(Guid dataBaseGuid, Guid guid, string fileName, int pos, string newFileName1, string newFileName2);
+		bool FileExists(Guid dataBaseGuid, Guid guid, string fileName);
 	}
 }

@@ -6,7 +6,7 @@ namespace BINParser
 	/// A device record with its raw fields: the attribute, the two data words and the flags, as read from the
 	/// device's binary data; its type, whether its checksum and time are valid, and the device's inputs.
 	/// </summary>
-	public class DeviceRecord : DeviceRecordLite
+	public partial class DeviceRecord : DeviceRecordLite
 	{
 		public int ATTR;
 		public long DATA_1;

@@ -16,7 +16,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
     /// <summary>
     /// Провайдер модуля просмотра под WinForms
     /// </summary>
-    public class ViewerProvider : ZennoDor.Classes.ModuleProviders.ViewerProvider, IViewerProvider
+    public partial class ViewerProvider : ZennoDor.Classes.ModuleProviders.ViewerProvider, IViewerProvider
     {
         internal ViewerProvider(ZennoDor.ShellProvider shellProvider, ZennoDor.InstalledModule installedModule)
             : base(shellProvider, installedModule)

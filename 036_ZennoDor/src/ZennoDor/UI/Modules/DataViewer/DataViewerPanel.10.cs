@@ -9,6 +9,7 @@ using System.Reflection;
 using DevExpress.XtraTreeList;
 using System.IO;
 using GarraTix.UI;
+using GarraTix.UI.ModuleProviders;
 using GarraTix;
 using static System.Net.Mime.MediaTypeNames;
 using ZennoDor.Classes;
@@ -40,7 +41,7 @@ namespace ZennoDor.UI.Modules.DataViewer
             string htmlFile = GlobalSettings.temporaryFolder + "AutoGRAPH_" + ((ShellProvider)Shell).settings.Lang.ToLower() + ".html";
 
             MemberTypes needed = MemberTypes.Field | MemberTypes.Method | MemberTypes.Property;
-            IEnumerable<AGBaseMember> baseMembers = Shell.GetBaseMembers(DevPrmsType.Pressure, needed: needed);
+            IEnumerable<AGBaseMember> baseMembers = Shell.GetBaseMembers(DevPrmsType.Pressure, false, needed, default(AGInfoGroupType));
             List<AGBaseMemberExample> ebms = new List<AGBaseMemberExample>();
             foreach (AGBaseMember item in baseMembers)
                 if (pms.TryGetValue(item.name, out SortedSet<string> vls))

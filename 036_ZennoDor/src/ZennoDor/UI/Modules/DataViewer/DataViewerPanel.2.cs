@@ -240,7 +240,7 @@ namespace ZennoDor.UI.Modules.DataViewer
             int autoselectIndex = 0;
 
 
-            dataSource = OtherExtenders.getSourceItems (moduleProvider, Title, str_Autoselect, ref autoselectIndex);
+            dataSource = OtherExtenders.getSourceItems ((GarraTix.UI.IZennoDor)moduleProvider, Title, str_Autoselect, ref autoselectIndex);
 
             SourceLookUp.DataSource = dataSource;
 
@@ -282,13 +282,13 @@ namespace ZennoDor.UI.Modules.DataViewer
 
             bool isSourceTypeDB = false;
             if (SourceItem.EditValue != null)
-                if (((SourceModuleInfo)SourceItem.EditValue).type == MetaInfoType.DataBase)
+                if (((SourceModuleInfo)SourceItem.EditValue).type == SourceModuleInfo.Type.AutoSelect)
                     isSourceTypeDB = true;
 
             // The selector is hidden when there is at most one source to choose from.
             SourceItem.Visibility = dataSource.Length > 1 ? BarItemVisibility.Always : BarItemVisibility.Never;
 
-            // A database source always re-runs the selection handler, even when unchanged. Other
+            // The automatic choice always re-runs the selection handler, even when unchanged. Other
             // sources re-run it only when the value changed.
             if (isSourceTypeDB || SourceItem.EditValue != value)
                 OnTypeSelectionChanged (SourceItem, EventArgs.Empty);
@@ -306,8 +306,8 @@ namespace ZennoDor.UI.Modules.DataViewer
             index = (int) EntriesMaxItem.EditValue;
 
 
-            // Sources that are not databases are returned exactly as the bar items hold them.
-            if (info.type != MetaInfoType.DataBase) return;
+            // Sources other than the automatic choice are returned exactly as the bar items hold them.
+            if (info.type != SourceModuleInfo.Type.AutoSelect) return;
 
 
             LookUpEditItem[] stash;
@@ -318,14 +318,14 @@ namespace ZennoDor.UI.Modules.DataViewer
             {
                 Guid groupGuid = moduleProvider.Viewer.GetCurrentDSGroupOrDevice (out SourceInfo sourceInfo);
 
-                // The file-system source is chosen when a TS group or device is current and either
-                // a DS source info came back or no DS group is current. Otherwise the online
-                // source of the chosen device is looked up.
+                // The trips selector's source is chosen when a TS group or device is current and either
+                // a DS source info came back or no DS group is current. Otherwise the data base of the
+                // chosen device's newest online data is looked up.
                 if (moduleProvider.Viewer.GetCurrentTSGroupOrDevice() != Guid.Empty &&
                     (sourceInfo != null || groupGuid == Guid.Empty))
                 {
                     info = stash.Select (sms => (SourceModuleInfo)sms.Value)
-                                .FirstOrDefault (sms => sms.type == MetaInfoType.FileSystem);
+                                .FirstOrDefault (sms => sms.type == SourceModuleInfo.Type.TripsSelector);
                 }
                 else
                 {
@@ -335,21 +335,21 @@ namespace ZennoDor.UI.Modules.DataViewer
                         // Ascending timestamp order with LastOrDefault picks the newest entry.
                         // Among entries with equal timestamps it takes the lowest SourceType, then
                         // the highest BinFormatType, then the lowest DeviceGuid.
-                        OnlineInfo onlineInfo = onlineInfoArray.OrderBy(oli => oli.timestampValue)
-                                                               .ThenByDescending(oli => oli.SourceType)
-                                                               .ThenBy(oli => oli.BinFormatType)
-                                                               .ThenByDescending(oli => oli.DeviceGuid)
+                        OnlineInfo onlineInfo = onlineInfoArray.OrderBy(oli => oli.finalFields.LastUDT)
+                                                               .ThenByDescending(oli => oli.sourceType)
+                                                               .ThenBy(oli => oli.binFormatType)
+                                                               .ThenByDescending(oli => oli.dataBaseGuid)
                                                                .LastOrDefault();
                         if (onlineInfo != null)
                             info = stash.Select(sms => (SourceModuleInfo)sms.Value)
-                                        .FirstOrDefault(sms => sms.type == MetaInfoType.Online && sms.guid == onlineInfo.DeviceGuid);
+                                        .FirstOrDefault(sms => sms.type == SourceModuleInfo.Type.DataBase && sms.guid == onlineInfo.dataBaseGuid);
                     }
                 }
             }
 
-            // For a database source the type is always forced to offline and the index to 0,
-            // whatever the selectors hold.
-            type = SourceType.OffLine;
+            // For the automatic choice the source type is the newest source's (NotSet) and the entries
+            // limit 0 (chosen by the provider), whatever the selectors hold.
+            type = SourceType.NotSet;
             index = 0;
         }
 

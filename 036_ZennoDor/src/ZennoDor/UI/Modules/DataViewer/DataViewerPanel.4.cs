@@ -90,7 +90,7 @@ namespace ZennoDor.UI.Modules.DataViewer
                                 GridBand fixedBand = view.Bands.FirstOrDefault(holder.MatchesGroup);
                                 if (fixedBand != null)
                                 {
-                                    fixedBand.Fixed = holder.Prm.FixedStyle;
+                                    fixedBand.Fixed = (DevExpress.XtraGrid.Columns.FixedStyle)holder.Prm.FixedStyle;
                                 }
                             }
                         }
@@ -307,7 +307,7 @@ namespace ZennoDor.UI.Modules.DataViewer
         private void OnTypeSelectionChanged(object sender, EventArgs e)
         {
             BarItemVisibility visibility = BarItemVisibility.Never;
-            if (this.SourceItem.EditValue != null && ((SourceModuleInfo)this.SourceItem.EditValue).type == SourceModuleInfo.Type.Records)
+            if (this.SourceItem.EditValue != null && ((SourceModuleInfo)this.SourceItem.EditValue).type == SourceModuleInfo.Type.DataBase)
             {
                 visibility = BarItemVisibility.Always;
             }
@@ -323,7 +323,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 
         private void OnCellCustomDrawWithImages(object sender, RowCellCustomDrawEventArgs e)
         {
-            CustomDrawCellWithImages(sender, e, this.ParamArrays, this.SelectedParam, this.ParamSelected, this.MinimumSize, this.DataSourceHandle);
+            ssb(sender, e, this.ParamArrays, this.SelectedParam, this.ParamSelected, this.MinimumSize, this.DataSourceHandle);
         }
 
         private void OnLookAndFeelChanged(object sender, EventArgs e)

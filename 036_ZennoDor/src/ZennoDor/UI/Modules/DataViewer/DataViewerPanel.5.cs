@@ -73,7 +73,7 @@ namespace ZennoDor.UI.Modules.DataViewer
             GridPen = new Pen(Color.FromArgb(96, gk));
             CurrentColor = gk.mixedColor(color1, 40);
             NextColor = gk.mixedColor(color2, 40);
-            sms = new Pen(gk.mixedColor(color4, 40)) { DashStyle = DashStyle.Dot };
+            PreviousPen = new Pen(gk.mixedColor(color4, 40)) { DashStyle = DashStyle.Dot };
             ErrorPen = new Pen(gk.mixedColor(color5, 40)) { DashStyle = DashStyle.Custom, DashPattern = new float[] { 6f, 6f } };
             HeaderLinePen = new Pen(gk.mixedColor(color6, 40));
             ColumnLinePen = new Pen(gk.mixedColor(color7, 40));

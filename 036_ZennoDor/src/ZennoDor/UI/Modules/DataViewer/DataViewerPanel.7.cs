@@ -70,11 +70,11 @@ namespace ZennoDor.UI.Modules.DataViewer
             AdvancedGrid.SelectRow(rowHandle);
             AdvancedGrid.MakeRowVisible(rowHandle);
 
-            GetCurrentSource(Shell, out GarraTix.SourceModuleInfo source, out SourceType sourceType, out int sourceIndex);
+            GetCurrentSource(Shell, out SourceModuleInfo source, out SourceType sourceType, out int sourceIndex);
             if (source.guid == Guid.Empty)
                 return;
 
-            if (source.type == GarraTix.SourceModuleInfo.Type.TripsSelector && !HasRowData(view.FocusedRowHandle))
+            if (source.type == SourceModuleInfo.Type.TripsSelector && !HasRowData(view.FocusedRowHandle))
             {
                 XtraMessageBox.Show(str_EntryOutOfTrips, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;

@@ -66,7 +66,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 			if (form.CreateFile1)
 			{
 				// Надо ли переписывать файл-фрагмент?
-				if (Shell.Viewer.FileExists(fileItem.dataBaseGuid, DeviceGuid, fileName1))
+				if (((GarraTix.UI.ModuleProviders.IViewerProvider)Shell.Viewer).FileExists(fileItem.dataBaseGuid, DeviceGuid, fileName1))
 				{
 					// Пользователь получает предупреждение о перезаписи.
 					string message1 = String.Format("{0}{1}{2}", fileName1, Environment.NewLine, FileOverwriteQuestion);
@@ -79,7 +79,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 			// Создаётся ли второй фрагмент?
 			if (form.CreateFile2)
 			{
-				if (Shell.Viewer.FileExists(fileItem.dataBaseGuid, DeviceGuid, fileName2))
+				if (((GarraTix.UI.ModuleProviders.IViewerProvider)Shell.Viewer).FileExists(fileItem.dataBaseGuid, DeviceGuid, fileName2))
 				{
 					// Пользователь получает предупреждение о перезаписи.
 					string message2 = String.Format("{0}{1}{2}", fileName2, Environment.NewLine, FileOverwriteQuestion);
@@ -87,7 +87,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 						return;
 				}
 			}
-			Shell.Viewer.SplitFile(fileItem.dataBaseGuid, DeviceGuid, fileItem.fileName, itemIndex, form.CreateFile1 ? fileName1 : null, form.CreateFile2 ? fileName2 : null);
+			((GarraTix.UI.ModuleProviders.IViewerProvider)Shell.Viewer).SplitFile(fileItem.dataBaseGuid, DeviceGuid, fileItem.fileName, itemIndex, form.CreateFile1 ? fileName1 : null, form.CreateFile2 ? fileName2 : null);
 		}
 		private void SaveSelectedEntries(object sender, ItemClickEventArgs e)
 		{
@@ -110,7 +110,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 			Dictionary<string, int[]> entries = BuildEntryMap();
 			if (entries.Any() == false)
 				return;
-			Shell.Viewer.SaveEntriesToFile(fileItem.dataBaseGuid, DeviceGuid, entries, fileName);
+			((GarraTix.UI.ModuleProviders.IViewerProvider)Shell.Viewer).SaveEntriesToFile(fileItem.dataBaseGuid, DeviceGuid, entries, fileName);
 		}
 		private int GetSelectedDataIndex()
 		{
@@ -127,7 +127,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 			Dictionary<string, int[]> entries = BuildEntryMap();
 			if (entries.Any() == false)
 				return;
-			Shell.Viewer.EraseItem(fileItem.dataBaseGuid, DeviceGuid, entries);
+			((GarraTix.UI.ModuleProviders.IViewerProvider)Shell.Viewer).EraseItem(fileItem.dataBaseGuid, DeviceGuid, entries);
 		}
 		private Dictionary<string, int[]> BuildEntryMap()
 		{

@@ -214,13 +214,13 @@ namespace ZennoDor.UI.Modules.DataViewer
 
         private void SaveFixedBands()
         {
-            var settings = Shell.GetMySettings(SettingsType.clientModule, ElementType.instrument);
+            var settings = Shell.GetMySettings(SettingsType.ControlSettings, ElementType.Module);
             if (settings == null || settings.Length < 1)
                 return;
             if (settings[0] is not ModIndSettings modSettings)
                 return;
             modSettings.fixedBands = FixedParameters.CloneObject();
-            Shell.SetMySettings(settings, SettingsType.clientModule, ElementType.instrument);
+            Shell.SetMySettings(settings, SettingsType.ControlSettings, ElementType.Module);
         }
 
         private void StartLoadingData()

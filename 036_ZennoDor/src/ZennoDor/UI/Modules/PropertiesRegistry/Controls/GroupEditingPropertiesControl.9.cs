@@ -216,6 +216,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
         {
             this._type = type;
             this.tableItem = tableItem;
+            AddColumn(ID);
         }
 
         public override PropType Type
