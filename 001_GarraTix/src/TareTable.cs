@@ -13,13 +13,15 @@ namespace GarraTix
 		Piecewise = Linear,
 		/// <summary>The Lagrange polynomial through all the points.</summary>
 		Lagrange = 2,
+		/// <summary>Each point's value held up to the next point (the stairs the taring form's preview draws).</summary>
+		Step = 3,
 	}
 
 	/// <summary>
 	/// A calibration (tare) table: the points that turn a sensor's reading (and, where the table
 	/// depends on it, the supply voltage) into the measured value, kept in order of the reading.
 	/// </summary>
-	public class TareTable
+	public partial class TareTable
 	{
 		public SortedSet<TareTableItem> items { get; set; } = new SortedSet<TareTableItem>();
 
@@ -35,6 +37,7 @@ namespace GarraTix
 				items = new SortedSet<TareTableItem>(items.Select(i => new TareTableItem { inputVal = i.inputVal, outputVal = i.outputVal, supplyVal = i.supplyVal })),
 				dependsOnSupply = dependsOnSupply,
 				approximation = approximation,
+				AutoTaringSettings = AutoTaringSettings == null ? null : new AutoTaringSettings { DeviceInput = AutoTaringSettings.DeviceInput, TaringPeriodStart = AutoTaringSettings.TaringPeriodStart, TaringPeriodEnd = AutoTaringSettings.TaringPeriodEnd },
 			};
 		}
 	}
@@ -42,11 +45,12 @@ namespace GarraTix
 	/// <summary>A point of a calibration table: the reading, the value it stands for, and the supply voltage.</summary>
 	public class TareTableItem : IComparable<TareTableItem>
 	{
-		public double? inputVal { get; set; }
+		// virtual: the taring form's chart points (036) keep their constant lines in step with them
+		public virtual double? inputVal { get; set; }
 
-		public double? outputVal { get; set; }
+		public virtual double? outputVal { get; set; }
 
-		public double? supplyVal { get; set; }
+		public virtual double? supplyVal { get; set; }
 
 		public int CompareTo(TareTableItem other)
 		{

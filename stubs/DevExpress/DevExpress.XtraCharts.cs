@@ -124,7 +124,7 @@ namespace DevExpress.XtraCharts
 	{
 	}
 
-	public class LineSeriesView : SeriesViewBase
+	public partial class LineSeriesView : SeriesViewBase
 	{
 		public SeriesAggregateFunction AggregateFunction { get; set; }
 		public MarkerOptions LineMarkerOptions { get; } = new MarkerOptions();
@@ -263,8 +263,8 @@ namespace DevExpress.XtraCharts
 	/// <summary>A range of an axis: its bounds, as set.</summary>
 	public partial class Range
 	{
-		public object MinValue { get; private set; }
-		public object MaxValue { get; private set; }
+		public object MinValue { get; set; }
+		public object MaxValue { get; set; }
 		public double SideMarginsValue { get; set; }
 		public bool AutoSideMargins { get; set; } = true;
 
@@ -357,7 +357,7 @@ namespace DevExpress.XtraCharts
 			double yMin = AxisY.VisualRange.MinValueInternal, yMax = AxisY.VisualRange.MaxValueInternal;
 			double x = xMin + (point.X - bounds.Left) * (xMax - xMin) / bounds.Width;
 			double y = yMax - (point.Y - bounds.Top) * (yMax - yMin) / bounds.Height;
-			return new DiagramCoordinates(AxisX.GetScaleValueFromInternal(x), y) { AxisX = AxisX };
+			return new DiagramCoordinates(AxisX.GetScaleValueFromInternal(x), y) { AxisX = AxisX, Pane = DefaultPane };
 		}
 
 		/// <summary>The point of the chart that shows the argument and value, by the visual ranges.</summary>

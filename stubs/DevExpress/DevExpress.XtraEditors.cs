@@ -82,7 +82,7 @@ namespace DevExpress.XtraEditors
 		public virtual string ToolTip { get; set; }
 	}
 
-	public abstract class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
+	public abstract partial class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		private string toolTip;
 		private System.Windows.Forms.ToolTip toolTipControl;

@@ -2397,7 +2397,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	[Flags]
 	public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2, GridFocused = 4, Dirty = 8, FocusedAndGridFocused = 16, Even = 32, Odd = 64 }
 
-	public class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
+	public partial class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
 	{
 		public RowIndicatorCustomDrawEventArgs(GraphicsCache cache, int rowHandle, Rectangle bounds, AppearanceObject appearance) : base(cache, rowHandle, bounds, appearance)
 		{

@@ -301,7 +301,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>A crosshair label of a series (the stand-in draws no crosshair; its elements are kept).</summary>
-	public class CrosshairElement
+	public partial class CrosshairElement
 	{
 		public bool Visible { get; set; } = true;
 	}

@@ -28,7 +28,7 @@ namespace ZennoDor.Modules.PropertiesRegistry
 		/// </para>
 		/// </summary>
 		[JsonIgnore]
-		public FormWindowState TaringFormState { get; set; }
+		public System.Windows.Forms.FormWindowState TaringFormState { get; set; }
 
 		/// <summary>
 		/// Размер формы таринга

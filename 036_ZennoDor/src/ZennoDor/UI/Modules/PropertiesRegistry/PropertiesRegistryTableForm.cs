@@ -236,7 +236,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             tForm.tareTable = tableTare;
             tForm.ShowDialog(this);
 
-            settingsView.taringFormSize = (tForm.WindowState == FormWindowState.Maximized) ? tForm.RestoreBounds.Size : tForm.Size;
+            settingsView.taringFormSize = (tForm.WindowState == System.Windows.Forms.FormWindowState.Maximized) ? tForm.RestoreBounds.Size : tForm.Size;
             settingsView.TaringFormState = tForm.WindowState;
         }
 

@@ -3,7 +3,6 @@ using GarraTix.UI;
 using ZennoDor.Modules;
 using DevExpress.Utils.MVVM;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
+using System.Drawing.Drawing2D;
 using DevExpress.Charts.Native;
 using DevExpress.Utils;
 using DevExpress.XtraBars;

@@ -1,17 +1,16 @@
 using GarraTix;
-using AutoGRAPHSheel.Logic.ExchangeProtocols;
 using ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 using DevExpress.XtraGrid.Columns;
 using NLog;
 using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using STATION = AutoGRAPHSheel.Model.Devices.STATION;
 using ZennoDor.UI.Modules.PropertiesRegistry;
 
 #nullable enable

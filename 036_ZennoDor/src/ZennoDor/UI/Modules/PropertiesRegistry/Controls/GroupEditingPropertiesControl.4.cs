@@ -22,7 +22,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
             var j = new PropertiesRegistryTaringForm((IZennoDor)shell, f) { ViewSettings = v, RightToLeft = RightToLeft, tareTable = e };
             TranslateExtendersUi.TranslateForm(j);
             j.ShowDialog(this);
-            v.taringFormSize = j.WindowState != FormWindowState.Maximized ? j.Size : j.RestoreBounds.Size;
+            v.taringFormSize = j.WindowState != System.Windows.Forms.FormWindowState.Maximized ? j.Size : j.RestoreBounds.Size;
             v.TaringFormState = j.WindowState;
         }
         private bool LoadBinaryFromFile(DeviceProperty e) {
