@@ -62,6 +62,8 @@ namespace GarraTix
 		PropTypeFunc,
 		PropTypeFDayOfWeek,
 		PropTypeElement,
+		// a reference to a device, as 036's parameter sheet names it (the kind of its value-or-registry editors)
+		Device = PropTypeElement,
 		PropTypeImplement,
 		// whole numbers of the other widths and a media file, as the properties registry's editors name them
 		Int64,
@@ -159,5 +161,10 @@ namespace GarraTix
 		RegistryValueLogic = Bool,
 		// as the device data handler's editors name them: a flag, a character (text), an integer, a choice, a number box, a text box
 		PT_BOOL = Bool, PT_CHAR = String, prtInt = Integer, prtEnum = Combo, DigitBox = Double, TextBox = Text, number = Double, text = String,
+		// as the designer wizards name them: a temperature limit (037's twin: UInt32), a level's value, the geofence lists a
+		// property may hold (picked in a tree, or a list)
+		Targeted = UInt32, paramGroupItem = Double, PROP_OBJ_ARRAY = GeofenceSelectTreeList, PROP_INT_ARRAY = GeoCodeList,
+		// a geofence (or its group) picked in the geofence tree, as the data handler's task editors name it
+		GeozoneGroup = GeoZone, GeoFence = GeoZone,
 	}
 }

@@ -11,7 +11,7 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Repository
 {
-	public class RepositoryItem : Component, ISupportInitialize
+	public partial class RepositoryItem : Component, ISupportInitialize
 	{
 		private int initLevel;
 
@@ -470,8 +470,6 @@ namespace DevExpress.XtraEditors.Repository
 		public string KeyMember { get; set; } = string.Empty;
 		public int ActionButtonIndex { get; set; }
 
-		public void BeginUpdate() => BeginInit();
-		public void EndUpdate() => EndInit();
 
 		/// <summary>The display value of the row whose key (ValueMember) is the given value.</summary>
 		public object GetDisplayValueByKeyValue(object keyValue)
@@ -904,7 +902,7 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors.Repository
 {
 	/// <summary>The settings of a grid look-up editor: a look-up's, with the grid view its drop-down shows.</summary>
-	public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
+	public partial class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
 	{
 		public DevExpress.XtraGrid.Views.Grid.GridView View { get; set; } = new DevExpress.XtraGrid.Views.Grid.GridView();
 	}
