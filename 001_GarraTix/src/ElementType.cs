@@ -330,5 +330,7 @@ namespace GarraTix
 		RouteGroup = Route,
 		// the devices whose serials 047's user manager assigns to users
 		AUTOGRAPH = Device,
+		// a device whose photos 036's photo loader lists (its node info and registry properties)
+		DosimetrRadiometr = Unit, DataModule = Unit,
 	}
 }

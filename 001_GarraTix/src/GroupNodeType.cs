@@ -80,5 +80,7 @@ namespace GarraTix
 		SourceElement = 20, Dynamic, Static, SubElement, fsvirtualdevice, GRAY_FOLDER, Source, gntProperty, ElementTemplate, GroupTemplate, UsingGroupTemplate,
 		// the properties registry's tree: a virtual and a real group, and a group pointer (its group column takes a number)
 		Virtual = 40, Real, GroupPointer,
+		// a node under a device: 036's photo loader takes its parent, the device
+		PseudoGroup = SourceElement,
 	}
 }

@@ -2164,6 +2164,12 @@ namespace DevExpress.XtraGrid
 			foreach (var item in items)
 				Add(item);
 		}
+
+		public void AddRange(GridSummaryItem[] items)
+		{
+			foreach (var item in items)
+				Add((GridGroupSummaryItem)item);
+		}
 	}
 }
 

@@ -228,6 +228,10 @@ namespace DataLoader
 		Completed = 4,
 		DeviceWaiting = 5,
 		ConnectionBroken = 6,
+		// the names 036's photo loader reads: removed, loading the list, the list ready, loading the photos, done,
+		// setting the device up, no connection with the device
+		Cancelled = RequestNotFound, AwaitingStartList = LoadingList, AwaitingFiles = ApproveWaiting, AwaitingStartRetr = LoadingFiles,
+		AwaitingDecision = Completed, AwaitingCommand = DeviceWaiting, AwaitingContinue = ConnectionBroken,
 	}
 
 	/// <summary>
@@ -244,6 +248,9 @@ namespace DataLoader
 		Terminate = 3,
 		GetStatus = 4,
 		MakePhoto = 5,
+		// the names 036's photo loader sends: the status asked (after creating, while it runs), the photos of the range
+		// approved, the request ended
+		BasicCompensation = GetStatus, Continue = GetStatus, All = Approve, DoNotGetPhotos = Terminate, Preserve = Terminate,
 	}
 
 	/// <summary>

@@ -31,5 +31,7 @@ namespace DataLoader
         MergedFiles = FromDevFiles,
         ViewerFilter = Photo,
         ProposedFiles = Conf,
+        // the photos a server holds, as 036's photo loader asks for their list
+        OfflineServerR9x = Photo,
     }
 }

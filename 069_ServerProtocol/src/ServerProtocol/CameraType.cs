@@ -8,5 +8,9 @@ namespace ServerProtocol
         Remote = 0,
 
         Local = 1,
+
+        // 036's photo loader: the device's own photos ("Device info") and those sent over GSM
+        CameraNormal = Local,
+        CameraSlow = Remote,
     }
 }

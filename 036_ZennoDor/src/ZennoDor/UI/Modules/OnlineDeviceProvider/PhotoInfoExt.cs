@@ -113,5 +113,10 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
       this.deviceNumber = deviceNumber;
       Loader = loader;
     }
+
+    // the names the photo loader view's device requests read: the rows marked, by device, by time taken
+    public bool Visible => Selected;
+    public int DFID => SerialNo;
+    public DateTime CreatedUTC => DT;
   }
 }

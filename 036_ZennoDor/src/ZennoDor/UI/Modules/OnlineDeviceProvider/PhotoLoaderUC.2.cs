@@ -101,15 +101,7 @@ public partial class PhotoLoaderUC : UserControl
                         string text4 = text3 + " >> " + (string.IsNullOrEmpty(originalDeviceName) ? "" : originalDeviceName);
                         List<PhotoInfoExt> list = (from x in entries
                             where x.Size != 0L
-                            select new PhotoInfoExt
-                            {
-                                Length = x.Size,
-                                ModificationDate = x.DateTime,
-                                FileName = x.FileName,
-                                FullFileName = x.FileName,
-                                SerialNumber = x.SerialNumber,
-                                PhysicalDeviceName = x.PhysicalDeviceName
-                            }).ToList();
+                            select new PhotoInfoExt(x, f, text3, originalDeviceName, g, result) { Status = PhotoStatuses.OnDevice }).ToList();
                         if (list.Count > 0)
                         {
                             AppendLog(string.Format(str_ListOfPhotosFromDeviceLoaded, text4, list.Count));
@@ -270,15 +262,7 @@ public partial class PhotoLoaderUC : UserControl
                     }
 
                     string text4 = text2 + " >> " + (string.IsNullOrEmpty(text3) ? "" : text3);
-                    List<PhotoInfoExt> list2 = list.Select((ResponseFileItem x) => new PhotoInfoExt
-                    {
-                        Length = x.Size,
-                        ModificationDate = x.DateTime,
-                        FileName = x.FileName,
-                        FullFileName = x.FileName,
-                        SerialNumber = x.SerialNumber,
-                        PhysicalDeviceName = x.PhysicalDeviceName
-                    }).ToList();
+                    List<PhotoInfoExt> list2 = list.Select((ResponseFileItem x) => new PhotoInfoExt(x, item.Key, text2, text3, g) { Status = PhotoStatuses.OnServer }).ToList();
 
                     if (list2.Count > 0)
                     {

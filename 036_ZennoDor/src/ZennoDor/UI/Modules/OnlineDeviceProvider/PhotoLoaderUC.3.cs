@@ -28,8 +28,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
         void RequestPhotoLoads(List<PhotoInfoExt> srv, Dictionary<int, Guid> dfidtopguid)
         {
-            var LstDataLoaders = srv.Where(x => x.Status == PhotoStatuses.OnDevice && x.PhotoRequestResult?.Owner != null)
-                .GroupBy(x => x.PhotoRequestResult.Owner)
+            var LstDataLoaders = srv.Where(x => x.Status == PhotoStatuses.OnDevice && x.Loader != null)
+                .GroupBy(x => x.Loader)
                 .ToDictionary(x => x.Key, x => x.ToList());
             var visible = srv.Where(x => x.Visible);
 

@@ -11,7 +11,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         //Получаем имя хоста и порт устройства; если чего-то нет - возвращаем null
         private Tuple<string, int> ResolveHost(Guid deviceGUID)
         {
-            int? port = nmx(deviceGUID);
+            int? port = GetSerialNumber(deviceGUID);
             string hostName = GetHostName(deviceGUID);
 
             if (!port.HasValue || string.IsNullOrEmpty(hostName))

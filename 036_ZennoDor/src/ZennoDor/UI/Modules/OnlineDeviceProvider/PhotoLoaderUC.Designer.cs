@@ -112,9 +112,9 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             set
             {
                 isGroupedField = value;
-                getlistofphotos.ImageIndex = isGroupedField ? 2 : 1;
-                getlistofphotos.Hint = isGroupedField ? str_UnGroup : str_Group;
-                nphotoncolumn.GroupIndex = isGroupedField ? 0 : -1;
+                barButtonItem1.ImageIndex = isGroupedField ? 2 : 1;
+                barButtonItem1.Hint = isGroupedField ? str_UnGroup : str_Group;
+                RecordingNo.GroupIndex = isGroupedField ? 0 : -1;
             }
 
         }
@@ -123,29 +123,29 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         {
             get
             {
-                return (string)infoselector.EditValue == str_Info;
+                return (string)requestTypeEditItem.EditValue == str_Info;
             }
             set
             {
-                infoselector.EditValue = value ? str_Info : str_GSM;
+                requestTypeEditItem.EditValue = value ? str_Info : str_GSM;
                 isinfoselected = value;
             }
         }
 
 
-        private bool processing
+        private bool IsBusy
         {
             set
             {
                 Action act = () =>
                 {
-                    bool p = !value && nphotosview.DataRowCount > 0;
-                    loadphotos.Enabled = deletephoto.Enabled = fromgoogle.Enabled = p;
-                    infoselector.Enabled = getlistfromdevice.Enabled = getlistofphotos.Enabled = !value;
-                    cancelloading.Enabled = value;
-                    progressItem.Visibility = value ? BarItemVisibility.Always : BarItemVisibility.Never;
-                    nphotosview.OptionsBehavior.Editable = !value;
-                    nphotosgrid.Cursor = value ? Cursors.AppStarting : Cursors.Default;
+                    bool p = !value && gridView.DataRowCount > 0;
+                    CancelFileTransferBtn.Enabled = DeleteFilesBtn.Enabled = RefreshFileListBtn.Enabled = p;
+                    requestTypeEditItem.Enabled = LoadPhotoBtn.Enabled = barButtonItem1.Enabled = !value;
+                    barButtonItem11.Enabled = value;
+                    ProgressBar.Visibility = value ? BarItemVisibility.Always : BarItemVisibility.Never;
+                    gridView.OptionsBehavior.Editable = !value;
+                    gridControl.Cursor = value ? Cursors.AppStarting : Cursors.Default;
                 };
                 if (this.Disposing || !this.IsHandleCreated)
                     return;
@@ -158,14 +158,14 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             }
         }
 
-        List<PhotoInfoExt> nphotos = new List<PhotoInfoExt>();
-        private readonly List<Tuple<IDataLoader, PhotoRequestResult>> nresults = new List<Tuple<IDataLoader, PhotoRequestResult>>();
-        private readonly ManualResetEvent nResultsCameEvent = new ManualResetEvent(false);
-        private readonly TimeSpan nResultsUpdateTimeout = TimeSpan.FromMilliseconds(200);
-        private readonly RepositoryItem nksvHelper = new RepositoryItem();
-        private readonly Brush nchBrush = new SolidBrush(Color.FromArgb(90, Color.Silver));
+        List<PhotoInfoExt> loadedPhotos = new List<PhotoInfoExt>();
+        private readonly List<Tuple<IDataLoader, PhotoRequestResult>> pendingRequests = new List<Tuple<IDataLoader, PhotoRequestResult>>();
+        private readonly ManualResetEvent cancelSignal = new ManualResetEvent(false);
+        private readonly TimeSpan retryDelay = TimeSpan.FromMilliseconds(200);
+        private readonly RepositoryItem loadedRepositoryItem = new RepositoryItem();
+        private readonly Brush progressBrush = new SolidBrush(Color.FromArgb(90, Color.Silver));
 
-        internal string PhotoFolder
+        internal string photosFolder
         {
             get
             {
@@ -186,19 +186,19 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             LoadMode = mode;
         }
 
-        private void ApplyViewSettings(object sender, EventArgs e)
+        private void PhotoLoaderUC_Load(object sender, EventArgs e)
         {
-            getlistofphotos.ImageIndex = isGroupedField ? 2 : 1;
-            getlistofphotos.Hint = isGroupedField ? str_UnGroup : str_Group;
-            nphotoncolumn.GroupIndex = isGroupedField ? 0 : -1;
+            barButtonItem1.ImageIndex = isGroupedField ? 2 : 1;
+            barButtonItem1.Hint = isGroupedField ? str_UnGroup : str_Group;
+            RecordingNo.GroupIndex = isGroupedField ? 0 : -1;
 
-            infoselector.Visibility = LoadMode == LoadMode2.Device ? BarItemVisibility.Always : BarItemVisibility.Never;
-            RepositoryItemComboBox rIC = infoselector.Edit as RepositoryItemComboBox;
+            requestTypeEditItem.Visibility = LoadMode == LoadMode2.Device ? BarItemVisibility.Always : BarItemVisibility.Never;
+            RepositoryItemComboBox rIC = requestTypeEditItem.Edit as RepositoryItemComboBox;
             if (rIC!=null)
             {
                 rIC.Items.Clear();
                 rIC.Items.AddRange(new object[] { str_GSM, str_Info });
-                infoselector.EditValue = isinfoselected ? str_Info : str_GSM;
+                requestTypeEditItem.EditValue = isinfoselected ? str_Info : str_GSM;
             }
         }
 

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using CameraType = ServerProtocol.CameraType;
 
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 {
@@ -60,7 +61,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
       Dictionary<int, Guid> result = new Dictionary<int, Guid>();
       foreach (var deviceUID in elementsList)
       {
-        var logicalDeviceId = GetLogicalDeviceId(deviceUID);
+        var logicalDeviceId = GetSerialNumber(deviceUID);
         if (logicalDeviceId != null)
         {
           if (!result.ContainsKey(logicalDeviceId.Value))
@@ -98,7 +99,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
       var refresher = new InvokeRefresher();
       refresher.Owner = this;
       cancelSignal.Reset();
-      UpdateState(0);
+      SetProgress(0);
       this.loadedPhotos = null;
       this.gridControl.DataSource = null;
       this.gridControl.RefreshDataSource();
