@@ -338,5 +338,7 @@ namespace GarraTix
 		slave = GeoFence, channel = Device, moduleCom = Implement,
 		// the data handler's own settings (its module settings, as the task condition editor reads them)
 		DeviceDataHandler = Module,
+		// a device whose photos 036's photo loader lists (its node info and registry properties)
+		DosimetrRadiometr = Unit, DataModule = Unit,
 	}
 }
