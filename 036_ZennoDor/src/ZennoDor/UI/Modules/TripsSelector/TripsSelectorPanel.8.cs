@@ -1,5 +1,6 @@
 using System;
-using ZennoDor.Modules.ElementSelector;
+using ColumnsPresets = ZennoDor.Modules.TripsSelector.ColumnsPresets;
+using OnChangePresetsDelegate = ZennoDor.Modules.TripsSelector.OnChangePresetsDelegate;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;

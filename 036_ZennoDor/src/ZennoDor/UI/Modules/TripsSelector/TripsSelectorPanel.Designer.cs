@@ -26,8 +26,8 @@ namespace ZennoDor.UI.Modules.TripsSelector {
         private GarraTix.SharedTripInfo[] sharedTrips;
         private System.Array TripArray;
         private string[,] GridValues;
-        private GarraTix.ImplementInfo[] Implements;
-        private GarraTix.ImplementInfo[] FilteredImplements;
+        private ImplementInfo[] Implements;
+        private ImplementInfo[] FilteredImplements;
         private string[] FileNames;
         private GarraTix.DevPrmInfo DeviceParameter;
         private bool[] FlagArray;

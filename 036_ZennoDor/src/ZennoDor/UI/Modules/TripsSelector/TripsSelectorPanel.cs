@@ -365,7 +365,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
                 GarraTix.SharedTripInfo trip = new GarraTix.SharedTripInfo(this.sharedTrips[rowHandle]);
                 if (this.AreaGroupingEnabled) {
                     if ((null != trip.rangeInfo)) {
-                        GarraTix.ImplementInfo implement = this.SourceTreeList.GetFocusedRow() as GarraTix.ImplementInfo;
+                        ImplementInfo implement = this.SourceTreeList.GetFocusedRow() as ImplementInfo;
                         if ((null != implement)) {
                             trip.rangeInfo.trackPolygonsForArea = implement.trackPolygonsForArea;
                         }

@@ -1,0 +1,17 @@
+// Stand-in for DevExpress (not served by NuGet here), added by u8-stages for 036's trips selector: the LINQ server-mode
+// namespaces that its sharer sheet imports and calls nothing from (one type each, so that the using directives resolve).
+namespace DevExpress.Data.Linq
+{
+	/// <summary>A data source that queries a LINQ provider on demand (named by the code's usings only).</summary>
+	public class LinqServerModeSource : System.ComponentModel.Component
+	{
+	}
+}
+
+namespace DevExpress.Data.Linq.Helpers
+{
+	/// <summary>Turns criteria into LINQ expressions (named by the code's usings only).</summary>
+	public static class CriteriaToExpressionConverter
+	{
+	}
+}
