@@ -1697,8 +1697,8 @@ namespace DevExpress.XtraEditors.Controls
 				Changed?.Invoke();
 		}
 
-		/// <summary>A list of texts added as items.</summary>
-		public void AddRange(System.Collections.Generic.List<string> items) => AddRange(items.ToArray<object>());
+		/// <summary>A list of items (texts, bands...) added as items.</summary>
+		public void AddRange(System.Collections.ICollection items) => AddRange(items.Cast<object>().ToArray());
 
 		protected override void InsertItem(int index, object item)
 		{

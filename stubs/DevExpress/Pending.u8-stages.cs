@@ -15,3 +15,19 @@ namespace DevExpress.Data.Linq.Helpers
 	{
 	}
 }
+
+namespace DevExpress.Data.Mask.Internal
+{
+	/// <summary>A mask's settings seen with its kind of mask (the designer's cast of an editor's MaskSettings): its values
+	/// are the editor's.</summary>
+	public sealed class MaskSettings<TMaskType>
+	{
+		private readonly DevExpress.XtraEditors.Repository.MaskSettings settings;
+
+		private MaskSettings(DevExpress.XtraEditors.Repository.MaskSettings settings) => this.settings = settings;
+
+		public static explicit operator MaskSettings<TMaskType>(DevExpress.XtraEditors.Repository.MaskSettings settings) => new MaskSettings<TMaskType>(settings);
+
+		public void Set(string name, object value) => settings.Set(name, value);
+	}
+}

@@ -331,7 +331,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                     if (node.grpOrPrmInfo.description != null)
                         agBandInfo.description = new StoreMultiCaption(node.grpOrPrmInfo.description);
                     else
-                        agBandInfo.description = new MultiCaption(null, node.caption, null).CreateStore();
+                        agBandInfo.description = new MultiCaption(null, node.simpleCaption, null).CreateStore();
                     agBandInfo.description = multiArr_AddValueType[(int)node.addValueType].CombinePostfix(agBandInfo.description);
                 }
                 newBand.Tag = agBandInfo;

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DryIoc;
 using ZennoDor.Classes;
+using FormType = ZennoDor.Modules.TripsSelector.FormType;
 
 namespace ZennoDor.UI.Modules.TripsSelector;
 
