@@ -102,5 +102,7 @@ namespace GarraTix
 		prmsAll = All, ViewInGrid = Table, OnlineInfo = Current, Load = Data, DeviceParametersForCalculatingColor = Final,
 		// the tabular parameters, as 036's data viewer names them (its table's export and its members' help page)
 		Pressure = Table,
+		// the designer's name check looks in every list
+		Designer = All,
 	}
 }
