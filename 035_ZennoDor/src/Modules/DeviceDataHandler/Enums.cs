@@ -34,6 +34,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Excessive,
     // the same kinds under the names the device configuration import uses
     Disabled = Off,
+    // the parameter sheet's detection kinds, in the same order (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2/.9)
+    ThroughReference = Off, ToolDeviation = Any, SwitchingToArrayOfReference = Excessive,
+    LastValue = Off, WindowedTimeout = Any, WindowedCounts = Excessive,
     Standard = Any,
     Extended = Excessive,
     // as 036's tank wizard lists them (in the same order), and its fallback when nothing is chosen
@@ -95,7 +98,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum DistanceCalculation
   {
     Fast,
-    Best
+    Best,
+    // as 036's correction sheet names them (the great-circle formula is the best)
+    Haversine = Best, PointsInPrecise = Fast
   }
 
   /// <summary>
@@ -105,6 +110,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum FDayOfWeek
   {
     None = 0,
+    // as 036's geofence fixing sheet names it
+    NONE = None,
     Sunday = 1,
     Monday = 2,
     Tuesday = 4,
@@ -236,7 +243,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     None,
     Fast,
-    Best
+    Best,
+    // as 036's correction sheet names them
+    Default = None, FirstMatch = Fast, LastMatch = Best
   }
 
   /// <summary>
@@ -295,7 +304,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum TimeShiftType
   {
     Forward,
-    Backward
+    Backward,
+    // as 036's parameter sheet names them, in the same order
+    NoShift = Forward, ChangeSecond = Backward
   }
 
   public enum TolerantBackChangeType
@@ -307,6 +318,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Negative,
     // the same under the name the level detection uses: a tolerated change taken as it is, not negated
     Undefined = Positive,
+    // as 036's parameter sheet names them, in the order of the tank settings' lists
+    DeterminePeak = Back, IgnoreNegativeGradient = Slight,
     // as 036's tank wizard lists them (any change, or a slight one on a rise or a fall)
     Always = Back, OnLevelIncreasing = Slight, OnLevelLowering = Slight
   }
