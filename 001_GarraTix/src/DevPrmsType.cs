@@ -113,5 +113,7 @@ namespace GarraTix
 		Pressure = Table,
 		// the designer's name check looks in every list
 		Designer = All,
+		// the inputs' parameters, as 037's task editor lists them beside the sensors (035's twin names them INPUT)
+		Number = INPUT,
 	}
 }

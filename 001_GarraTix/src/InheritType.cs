@@ -85,5 +85,7 @@ namespace GarraTix
 		Reset = Inherit, Full = full, inherit = Inherit, own = Individual,
 		// the correction settings as 036's designer panel reads them: inherited from the device's groups (037's twin reads Inherit)
 		GetGlobal = Inherit, IsCorrBy = Inherit,
+		// the device parameters as 037's task editor reads them: the element's, inherited from its groups
+		ElementBranch = Inherit,
 	}
 }
