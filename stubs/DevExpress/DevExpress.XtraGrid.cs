@@ -2162,6 +2162,12 @@ namespace DevExpress.XtraGrid
 			foreach (var item in items)
 				Add(item);
 		}
+
+		public void AddRange(GridSummaryItem[] items)
+		{
+			foreach (var item in items)
+				Add((GridGroupSummaryItem)item);
+		}
 	}
 }
 
