@@ -14,6 +14,9 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
         {
             InitializeComponent();
             ChartItems = new ChartBindingList(lineChart, ChartDiagram.AxisX.ConstantLines);
+            // the table's approximation kinds, each once (their captions are the translator's)
+            approximationLookUpEditItems ??= Enum.GetValues(typeof(ApproximationType)).Cast<ApproximationType>().Distinct()
+                .Select(kind => new LookUpEditItem(kind, kind.ToString())).ToArray();
         }
 
         /// <summary>An input of the device's look-up: its name and value.</summary>
