@@ -16,8 +16,10 @@ namespace GarraTix
 		// them all for its devices); not part of the server's identity
 		public HostEndPoint[] Secondary = new HostEndPoint[0];
 
-		// a new row of the option sheet's host list (036 OnlineDeviceProviderGrpIndOptSheet), filled in by the user
-		public HostEndPoint() { }
+		// a new row of the option sheet's host list (036 OnlineDeviceProviderGrpIndOptSheet), filled in by the user: the sheet
+		// offers no server kind, so it is the old server (device passwords), the kind the module's settings import gives too
+		// (a point of no kind the module loads from no server)
+		public HostEndPoint() { version = ServerVersion.Old; }
 
 		public HostEndPoint(string hostName, int port, ServerVersion version = default)
 		{

@@ -58,9 +58,9 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                 GetServersFromNodesResult sNodes = ((IServerInfo)this).GetServersFromNodes(groups, Shell.GetMySettings);
 
                 var viewSettings = GarraTix.Extenders.SettingsExtenders.To<ModIndViewSettings>(
-                    Shell.GetMySettings(SettingsType.View, ElementType.Module, Guid.Empty, InheritType.Inherit));
+                    Shell.GetMySettings(SettingsType.ViewSettings, ElementType.Module, Guid.Empty, InheritType.Inherit));
                 var deviceSettings = GarraTix.Extenders.SettingsExtenders.To<ModIndSettings>(
-                    Shell.GetMySettings(SettingsType.Module, ElementType.Module, Guid.Empty, InheritType.Inherit));
+                    Shell.GetMySettings(SettingsType.Individual, ElementType.Module, Guid.Empty, InheritType.Inherit));
 
                 var panels = Shell.GetMyPanels();
 

@@ -81,7 +81,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         public bool ClearCanceledHostsList()
         {
             bool result = false;
-            var s = Shell.GetMySettings(SettingsType.ModuleIndividualView, ElementType.Server, Guid.Empty, InheritType.Default).To<ModIndViewSettings>();
+            var s = Shell.GetMySettings(SettingsType.ViewSettings, ElementType.Server, Guid.Empty, InheritType.Default).To<ModIndViewSettings>();
             if (s != null)
             {
                 result = s.Canceled.Any();

@@ -115,6 +115,7 @@ public partial class OnlineDeviceProvider : ZennoDor.Modules.OnlineDeviceProvide
 
 	IAutoGRAPHSettings[] GarraTix.IAutoGRAPHModule.GetSettingsObject(GarraTix.IZennoDor shellProvider, SettingsType type, ElementType element)
 	{
+		ModuleKind(ref type, ref element);
 		switch (type)
 		{
 		case SettingsType.Device:
@@ -184,6 +185,7 @@ public partial class OnlineDeviceProvider : ZennoDor.Modules.OnlineDeviceProvide
 		{
 			ModuleShell = baseShellProvider;
 		}
+		ModuleKind(ref type, ref element);
 		switch (type)
 		{
 		case SettingsType.Group:
