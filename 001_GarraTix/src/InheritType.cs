@@ -51,6 +51,8 @@ namespace GarraTix
 
 		// the same values under the names some callers use: the element's own settings only (new values go above these)
 		CurrentOnly = Individual,
+		// as 036's parameter and correction sheets read their settings (inherited up the tree)
+		INHERIT = Inherit, INHBRANCHACCESS = Inherit,
 		Self = Individual,
 		ThisItem = Individual,
 		justThis = Individual,
@@ -81,5 +83,9 @@ namespace GarraTix
 		OnlyForwardSearch = Inherit,
 		// as 036's element selectors read their settings: as the tree gives them, the whole inherited set, the element's own
 		Reset = Inherit, Full = full, inherit = Inherit, own = Individual,
+		// the correction settings as 036's designer panel reads them: inherited from the device's groups (037's twin reads Inherit)
+		GetGlobal = Inherit, IsCorrBy = Inherit,
+		// the device parameters as 037's task editor reads them: the element's, inherited from its groups
+		ElementBranch = Inherit,
 	}
 }

@@ -1383,8 +1383,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AllowIncrementalSearch { get; set; }
 		public bool FocusLeaveOnTab { get; set; }
 		public EditorShowMode EditorShowMode { get; set; }
-		public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
-		public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
 		public bool AutoPopulateColumns { get; set; } = true;
 		public GridEditingMode EditingMode { get; set; }
 
@@ -2403,7 +2401,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	[Flags]
 	public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2, GridFocused = 4, Dirty = 8, FocusedAndGridFocused = 16, Even = 32, Odd = 64 }
 
-	public class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
+	public partial class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
 	{
 		public RowIndicatorCustomDrawEventArgs(GraphicsCache cache, int rowHandle, Rectangle bounds, AppearanceObject appearance) : base(cache, rowHandle, bounds, appearance)
 		{
