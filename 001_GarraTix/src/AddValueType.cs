@@ -65,5 +65,7 @@ namespace GarraTix
 		// the data viewer's bands of a parameter: its value at the beginning, at the end and their difference (004's first, last
 		// and difference)
 		Begin = First, End = Second, Delta = Third,
+		// as 036's trips selector names them: a parameter's three added values in their columns (the first, the difference, the percent of the difference), no suffix, the arithmetic one; and as its options sheet lists them (a count, a time, a percent)
+		Percentage = First, Difference = Second, PrecentOfDifference = Third, NoSuffix = None, Arithm = Arithmetic, Count = First, Milliseconds = Second, Percent = Third,
 	}
 }

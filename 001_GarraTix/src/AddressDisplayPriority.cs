@@ -18,5 +18,7 @@ namespace GarraTix
 		ByModel = GeoFencesFirst,
 		ByAddress = GeoFencesOnly,
 		ByProtocol = SecondEveryTime,
+		// as 036's trips selector names them: the addresses of a trip's start and finish (the default), the address first
+		StartFinish = None, Address = RegionFirst,
 	}
 }

@@ -36,5 +36,7 @@ namespace GarraTix
 		// the same two as 036's data handler names them when it times the online refresh (primary and secondary data)
 		Format12 = BIN,
 		Format16 = RAW,
+		// a source read over the selected period (036's trips selector then asks for its span)
+		actual = Srv,
 	}
 }

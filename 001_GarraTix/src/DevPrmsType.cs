@@ -115,5 +115,7 @@ namespace GarraTix
 		Designer = All,
 		// the inputs' parameters, as 037's task editor lists them beside the sensors (035's twin names them INPUT)
 		Number = INPUT,
+		// the trips' (stage) parameters and those shown, as 036's stages viewer and trips selector ask for them
+		Trippings = Trip, ShownParam = Table,
 	}
 }

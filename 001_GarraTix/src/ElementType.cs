@@ -340,5 +340,7 @@ namespace GarraTix
 		DeviceDataHandler = Module,
 		// a device whose photos 036's photo loader lists (its node info and registry properties)
 		DosimetrRadiometr = Unit, DataModule = Unit,
+		// as 036's trips selector and stages viewer name them: their module's own settings and images, the track's images, the area detectors (geofences)
+		Other = Module, TripsSelectorElement = Module, Track = track, Detector = GeoFence,
 	}
 }

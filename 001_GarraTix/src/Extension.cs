@@ -24,5 +24,7 @@ namespace GarraTix
 		// the tech control's exports (its panel in lower case, its inspection history in upper case)
 		pdf = Pdf, html = Html, xls = Xls, xlsx = Xlsx, csv = Csv, mht = Mht, rtf = Rtf, txt = Txt,
 		PDF = Pdf, HTML = Html, XLS = Xls, XLSX = Xlsx, CSV = Csv, MHT = Mht, RTF = Rtf, TXT = Txt,
+		// as 036's trips selector names them
+		PNG = Png, ExcelXLSX = Xlsx,
 	}
 }

@@ -82,5 +82,7 @@ namespace GarraTix
 		Virtual = 40, Real, GroupPointer,
 		// a node under a device: 036's photo loader takes its parent, the device
 		PseudoGroup = SourceElement,
+		// as 036's trips selector names a node: a group (detector), an element in one (channel)
+		Channel = Element, Detector = Group,
 	}
 }

@@ -29,5 +29,7 @@ namespace GarraTix
 		// as 036's element selector names them
 		HAlignNone = Default, HAlignLeft = Left, HAlignCenter = Center, HAlignRight = Right,
 		haDefault = Default, haLeft = Left, haCenter = Center, haRight = Right, middle = Center,
+		// as 036's stages viewer names them
+		HALeft = Left, HACenter = Center, HARight = Right,
 	}
 }

@@ -35,5 +35,7 @@ namespace GarraTix
 		SMALL = Small,
 		// the sizes under the names 036's element selector and device data handler use
 		Standart = Small, Larg = Large, Size24 = Px24, Thumb = Small, TreeImages16 = ImageList16x16, bigImage = Big,
+		// as 036's stages viewer and trips selector ask for images
+		DefaultSize = Small, Size16 = ImageList16x16,
 	}
 }

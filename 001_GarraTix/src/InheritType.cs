@@ -87,5 +87,7 @@ namespace GarraTix
 		GetGlobal = Inherit, IsCorrBy = Inherit,
 		// the device parameters as 037's task editor reads them: the element's, inherited from its groups
 		ElementBranch = Inherit,
+		// as 036's trips selector reads its settings: the element's own, else inherited; its own only; none
+		CurrentAndBelow = Inherit, NotInherit = Individual, NONE = None,
 	}
 }

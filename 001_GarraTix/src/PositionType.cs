@@ -35,5 +35,7 @@ namespace GarraTix
 		TopLeft = 100, BottomRight, Center,
 		// the start of a range, as the charts viewer's hint names it
 		First = Start,
+		// as 036's trips selector and stages viewer find an entry: the first at or after the time (based on first), the last at or before it (based on last, nearest), an exact one, any; a trip's start (its top level) or end (its lowest level)
+		basedOnFirst = Start, basedOnLast = NearestStartPoint, Nearest = NearestStartPoint, Exact = Strict, Any = None, HighestLevel = Start, LowestLevel = End,
 	}
 }

@@ -286,5 +286,7 @@ namespace GarraTix
 		DateAndTime = DateTime, DateOrTime = DateTime,
 		// as 036's designer wizards name them: a value of an enumeration, a whole number not below zero
 		Enumerator = ByEnum, NotNegativeInteger = UInt32,
+		// as 036's stages viewer and trips selector name them: a switch's state, an unsigned integer, UTC date-times and time stamps, the device's clock, the enumerations' kinds, no filter; the graph's abscissa (a double) and an x-y pair
+		SwitchState = cfgSwitchPrm, UnsignedInteger = UInt32, UtcDateTime = DateTime, UtcTimeStampWith10FS = DateTime, InternalClock = Timer, e_Bool = Bool, e_String = String, e_Enum = ByEnum, Enum = ByEnum, Raw = None, Асcupr = Bool, Forma = String, Camma = ByEnum, doubleFloatPoint = Double, xyData = Coordinates,
 	}
 }

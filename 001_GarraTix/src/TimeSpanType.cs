@@ -13,5 +13,7 @@ namespace GarraTix
 		// the trip-by-trip range under the names 036's panel writes (Track, "by point") and 037's player reads (Trip)
 		Trip = Record,
 		Track = Record,
+		// the whole span, as 036's trips selector names it
+		full = IntervalUTC,
 	}
 }

@@ -13,5 +13,7 @@ namespace GarraTix.Classes
 		AccessDenied = Deny,
 		add = ReadWrite,
 		Write = ReadWrite,
+		// as 036's stages viewer's tabs options check them
+		Denied = Deny, Allowed = FullAccess,
 	}
 }

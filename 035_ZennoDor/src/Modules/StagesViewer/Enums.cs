@@ -25,6 +25,8 @@ namespace ZennoDor.Modules.StagesViewer
     // a stage over one group of parameters, as 004's settings service names it
     SingleGroup = Group,
         // the trip stages over a group, as 004's ClassFactory names them
-        TRIPS = Group
+        TRIPS = Group,
+        // as 036's stages viewer names them: the controlled parameters (all of them, with their statuses, with their variables); a tab's stages matched by GUID, by name, by parameter, or any other; shown if they coincide
+        AlwaysControlled = Any, AlwaysControlledAndStatuses = Parameter, AlwaysControlledAndVariables = Alias, ByGUID = Group, ByName = Alias, ByParameter = Parameter, Other = Any, ShowIfCoincide = Parameter,
   }
 }

@@ -4,7 +4,9 @@ namespace ZennoDor.Modules.TripsSelector
   {
     None,
     Left,
-    Right
+    Right,
+    // not fixed, as 036's trips selector names it
+    Default = None,
   }
 
   /// <summary>
@@ -16,14 +18,18 @@ namespace ZennoDor.Modules.TripsSelector
     NoGFSelector,
     NoGeoFences,
     NoOption,
-    NoImplements
+    NoImplements,
+    // as 036's trips selector names them: computed; no geofence selector linked, its map in error; no geofences chosen (no maps); no option; no implements (no area); the areas could not be made
+    ok = None, GFAddressNotSelected = NoGFSelector, mapError = NoGFSelector, GFAreaNotSeleted = NoGeoFences, noMaps = NoGeoFences, OptionNotSeleted = NoOption, ImplementsNotSelected = NoImplements, noArea = NoImplements, error = 5,
   }
 
   public enum AreaGrouping
   {
     None,
     ByArea,
-    ByDevice
+    ByDevice,
+    // as 036's trips selector's area menu names them: by the processed area (product), by the device (equipment)
+    Product = ByArea, Equipment = ByDevice,
   }
 
   public enum GFShareCondition

@@ -20,7 +20,9 @@ namespace ZennoDor.Modules.TripsSelector
     {
       Unupdated,
       Filtered,
-      Holidays
+      Holidays,
+      // the three colours as 036's trips selector's options sheet names them: a trip's start, its end, the current trip
+      Start = Unupdated, End = Filtered, Current = Holidays,
     }
 
     /// <summary>

@@ -14,7 +14,9 @@ namespace ZennoDor.Modules.TripsSelector
       First,
       Last,
       LastEntry,
-      Auto
+      Auto,
+      // as 036's trips selector names the start position: the first trip (one trip), the last (the bottom one), the last entry (both ends), the current (dynamic); the default is the first
+      start = First, Start = First, Single = First, Default = First, end = Last, End = Last, Bottom = Last, middle = LastEntry, Both = LastEntry, current = Auto, Dynamic = Auto,
     }
 
     /// <summary>

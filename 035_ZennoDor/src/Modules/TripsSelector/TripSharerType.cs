@@ -29,5 +29,7 @@ namespace ZennoDor.Modules.TripsSelector
         DateTim = ByDateTime,
         GeoAreaSensor = ByAreas,
         ImplementSensor = ByImplements,
+        // the areas' sharer, as 036's trips selector names it (a sharer over several sources)
+        MulSource = ByAreas,
     }
 }
