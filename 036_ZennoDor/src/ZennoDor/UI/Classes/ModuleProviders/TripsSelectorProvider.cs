@@ -6,7 +6,7 @@ using GarraTix;
 
 namespace ZennoDor.UI.Classes.ModuleProviders
 {
-    public class TripsSelectorProvider : ZennoDor.Classes.ModuleProviders.TripsSelectorProvider, GarraTix.ModuleProviders.ITripsSelectorProvider
+    public partial class TripsSelectorProvider : ZennoDor.Classes.ModuleProviders.TripsSelectorProvider, GarraTix.ModuleProviders.ITripsSelectorProvider
     {
         internal TripsSelectorProvider(
             ZennoDor.ShellProvider shell,
