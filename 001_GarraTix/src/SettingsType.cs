@@ -157,7 +157,6 @@ namespace GarraTix
 		DataElaboration = 1 << 4 | 1 << 24,
 		DataProcessingSettings = 1 << 4 | 1 << 25,
 		DataSort = 1 << 4 | 1 << 26,
-		DataSource = 1 << 4 | 1 << 27,
 		Default = 1 << 4 | 1 << 29,
 		DefaultDeviceSettings = 1 << 4 | 1 << 30,
 		Definitions = 1 << 4 | 1 << 31,
@@ -497,6 +496,8 @@ namespace GarraTix
 		// for a device from its groups
 		DataSourceSettings = InIndExElm,
 		OnlineDeviceProvider = InIndExElm,
+		// the same, as 036's photo loader reads a device's server from it
+		DataSource = InIndExElm,
 		// the data handler's module settings, as 036's task condition editor reads its geofence types from them
 		StControlSettings = ModCom,
 		// a device's parameters (CalcPrmsSettings first), as 037's task editor reads them: the data handler's group settings
