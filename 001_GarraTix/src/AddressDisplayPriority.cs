@@ -13,5 +13,12 @@ namespace GarraTix
 		SecondEveryTime,
 		// the nearest of them
 		Near,
+		// the first four as 036's address base sheet names its four choices, in the order it shows them
+		ByName = RegionFirst,
+		ByModel = GeoFencesFirst,
+		ByAddress = GeoFencesOnly,
+		ByProtocol = SecondEveryTime,
+		// as 036's trips selector names them: the addresses of a trip's start and finish (the default), the address first
+		StartFinish = None, Address = RegionFirst,
 	}
 }

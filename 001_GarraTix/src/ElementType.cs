@@ -148,6 +148,8 @@ namespace GarraTix
 		// the module itself, no element (023's rules sheet reads its module's settings so)
 		Root = None,
 		Vehicle = Device,
+		// the correction settings' element, as 036's parameter sheet reads them (the device's)
+		CORRECTION = Device,
 		Car = Device,
 		device = Device,
 		implement = Implement,
@@ -330,5 +332,15 @@ namespace GarraTix
 		RouteGroup = Route,
 		// the devices whose serials 047's user manager assigns to users
 		AUTOGRAPH = Device,
+		// as 036's designer wizards and panel name a device's settings and registry (its calculation and correction settings, its properties)
+		IsAxis = Device, DataProcessing = Device, DevicesConfig = Device, PROPERTY = Device, Sensor = Device, GetIScheme = Device,
+		// the data handler's type sheet's lists: the geofence types, the status (route) types, the implement types
+		slave = GeoFence, channel = Device, moduleCom = Implement,
+		// the data handler's own settings (its module settings, as the task condition editor reads them)
+		DeviceDataHandler = Module,
+		// a device whose photos 036's photo loader lists (its node info and registry properties)
+		DosimetrRadiometr = Unit, DataModule = Unit,
+		// as 036's trips selector and stages viewer name them: their module's own settings and images, the track's images, the area detectors (geofences)
+		Other = Module, TripsSelectorElement = Module, Track = track, Detector = GeoFence,
 	}
 }

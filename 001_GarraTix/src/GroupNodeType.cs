@@ -80,5 +80,9 @@ namespace GarraTix
 		SourceElement = 20, Dynamic, Static, SubElement, fsvirtualdevice, GRAY_FOLDER, Source, gntProperty, ElementTemplate, GroupTemplate, UsingGroupTemplate,
 		// the properties registry's tree: a virtual and a real group, and a group pointer (its group column takes a number)
 		Virtual = 40, Real, GroupPointer,
+		// a node under a device: 036's photo loader takes its parent, the device
+		PseudoGroup = SourceElement,
+		// as 036's trips selector names a node: a group (detector), an element in one (channel)
+		Channel = Element, Detector = Group,
 	}
 }

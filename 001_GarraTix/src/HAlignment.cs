@@ -14,6 +14,8 @@ namespace GarraTix
 		Right,
 		// the same alignments under the names some callers use
 		Auto = Default,
+		// the parameter sheet's "by style" (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2)
+		Style = Default,
 		left = Left,
 		center = Center,
 		right = Right,
@@ -27,5 +29,7 @@ namespace GarraTix
 		// as 036's element selector names them
 		HAlignNone = Default, HAlignLeft = Left, HAlignCenter = Center, HAlignRight = Right,
 		haDefault = Default, haLeft = Left, haCenter = Center, haRight = Right, middle = Center,
+		// as 036's stages viewer names them
+		HALeft = Left, HACenter = Center, HARight = Right,
 	}
 }

@@ -78,6 +78,9 @@ namespace GarraTix
 		cfgLogic,
 		date,
 		cfgSwitchPrm,
+		// the designer wizards' argument kinds that no value editor takes (036 BasicItemUC tells them apart): an operator, a
+		// unit, a group of trips, of locomotives, of cars, of passenger cars
+		Operator, Unit, TripsGroup, LocoGroup, CarsGroup, PassCarsGroup,
 
 		// the same values under the names some callers use (new values go above these)
 		// 023's rule editor's names of the value slots (a switch parameter's value is the GUID of the element it names)
@@ -250,6 +253,12 @@ namespace GarraTix
 		INTEGER = Int32,
 		LONG = Int64,
 		NUMERIC = Double,
+		// the parameter sheet's unit headers by value type (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2; each a key of its own)
+		ForIntType = Int32, ForFloatType = Float, ForDoubleType = Double, ForDecimalType = NumberDecimal, ForStringType = String,
+		ForByteType = Byte, ForDateTimeType = DateTime, ForBooleanType = Bool, ForLongType = Int64, ForShortType = Int16,
+		ForUShortType = 1000, ForSByteType = 1001, NotGuide = 1002, stringC = String,
+		// the tracks sheet's colouring parameters by type letter (036 DeviceDataHandlerGrpIndOptTracksSheet)
+		d = Double, c = String, bit = Bool, sh = Int16, l = Int64, o = _Object, i = Int32, f = Float, n = None, link = Guid,
 		STRING = String,
 		GEO_ELEMENT = Guid,
 		UUID = Guid,
@@ -275,5 +284,9 @@ namespace GarraTix
 		ShortDate = DateTime, WBitMask = Int32, rtCheck = Bool, rtText = String,
 		// the data viewer's date kinds (a date with its time, a date or a time)
 		DateAndTime = DateTime, DateOrTime = DateTime,
+		// as 036's designer wizards name them: a value of an enumeration, a whole number not below zero
+		Enumerator = ByEnum, NotNegativeInteger = UInt32,
+		// as 036's stages viewer and trips selector name them: a switch's state, an unsigned integer, UTC date-times and time stamps, the device's clock, the enumerations' kinds, no filter; the graph's abscissa (a double) and an x-y pair
+		SwitchState = cfgSwitchPrm, UnsignedInteger = UInt32, UtcDateTime = DateTime, UtcTimeStampWith10FS = DateTime, InternalClock = Timer, e_Bool = Bool, e_String = String, e_Enum = ByEnum, Enum = ByEnum, Raw = None, Асcupr = Bool, Forma = String, Camma = ByEnum, doubleFloatPoint = Double, xyData = Coordinates,
 	}
 }

@@ -34,8 +34,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Excessive,
     // the same kinds under the names the device configuration import uses
     Disabled = Off,
+    // the parameter sheet's detection kinds, in the same order (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2/.9)
+    ThroughReference = Off, ToolDeviation = Any, SwitchingToArrayOfReference = Excessive,
+    LastValue = Off, WindowedTimeout = Any, WindowedCounts = Excessive,
     Standard = Any,
-    Extended = Excessive
+    Extended = Excessive,
+    // as 036's tank wizard lists them (in the same order), and its fallback when nothing is chosen
+    ByEquipmentDischarge = Off, ByLevelChange = Any, ByRefuelingDischarge = Excessive, DifValue = Off
   }
 
   public enum CrdFormat
@@ -93,7 +98,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum DistanceCalculation
   {
     Fast,
-    Best
+    Best,
+    // as 036's correction sheet names them (the great-circle formula is the best)
+    Haversine = Best, PointsInPrecise = Fast
   }
 
   /// <summary>
@@ -103,6 +110,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum FDayOfWeek
   {
     None = 0,
+    // as 036's geofence fixing sheet names it
+    NONE = None,
     Sunday = 1,
     Monday = 2,
     Tuesday = 4,
@@ -145,7 +154,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
     // as the device data handler names them
     Bmp = BMP,
     Gif = GIF,
-    Png = PNG
+    Png = PNG,
+    // the area format sheet's choices: JPEG, and the plain image file (the bitmap)
+    JPEG = 4,
+    ImageFile = BMP
   }
 
   public enum InitialValType
@@ -166,7 +178,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum OperatorType
   {
     Logical,
-    Math
+    Math,
+    // the task conditions' operators (035's task editor gives its conditions the logical ones) as 036/037's task
+    // sheets name them: the beginning, the ending (a group), a violation, the task editor's conditions
+    Start = Logical,
+    Group = Logical,
+    Lambda = Logical,
+    And = Logical,
+    Or = Logical
   }
 
   public enum Operators
@@ -217,7 +236,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
     ReestrParameter = BaseParam,
     Simple = BaseParam,
     INNER = BaseParam,
-    CommonExpression = Expression
+    CommonExpression = Expression,
+    // as 036's wizards name a base parameter (035's twin compares with BaseParam where 036 names Operator)
+    Param = BaseParam,
+    Operator = BaseParam
   }
 
   public enum ParametersAddFilter
@@ -231,7 +253,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   {
     None,
     Fast,
-    Best
+    Best,
+    // as 036's correction sheet names them
+    Default = None, FirstMatch = Fast, LastMatch = Best
   }
 
   /// <summary>
@@ -273,7 +297,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Sensor,
     Numeric,
     // the same under the name the tasks validator uses (it then checks the geofence)
-    None = GeoFence
+    None = GeoFence,
+    // the lists of 037's task editor: geofences, sensors, numeric parameters
+    GeoFencesList = GeoFence,
+    SensorsList = Sensor,
+    NumberList = Numeric
   }
 
   /// <summary>
@@ -290,7 +318,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
   public enum TimeShiftType
   {
     Forward,
-    Backward
+    Backward,
+    // as 036's parameter sheet names them, in the same order
+    NoShift = Forward, ChangeSecond = Backward
   }
 
   public enum TolerantBackChangeType
@@ -301,7 +331,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Positive,
     Negative,
     // the same under the name the level detection uses: a tolerated change taken as it is, not negated
-    Undefined = Positive
+    Undefined = Positive,
+    // as 036's tank wizard lists them (any change, or a slight one on a rise or a fall)
+    Always = Back, OnLevelIncreasing = Slight, OnLevelLowering = Slight,
+    // as 036's parameter sheet names them, in the order of the tank settings' lists
+    DeterminePeak = Back, IgnoreNegativeGradient = Slight
   }
 
   /// <summary>
