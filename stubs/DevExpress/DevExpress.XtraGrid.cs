@@ -884,10 +884,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			return e.RepositoryItem;
 		}
 
+		// what a CustomDrawCell handler draws on goes nowhere (the stand-in paints no cells)
+		private static readonly Graphics scratchGraphics = Graphics.FromImage(new Bitmap(1, 1));
+
 		/// <summary>How a cell looks: what a CustomDrawCell handler sets.</summary>
 		internal AppearanceObject RaiseCustomDrawCell(int rowHandle, GridColumn column)
 		{
-			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject());
+			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject()) { Graphics = scratchGraphics };
 			CustomDrawCell?.Invoke(this, e);
 			return e.Appearance;
 		}
