@@ -1064,7 +1064,10 @@ namespace DevExpress.XtraGrid.Views.Base
 		public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
 		public event InvalidRowExceptionEventHandler InvalidRowException;
 		public event EventHandler RowCountChanged;
-		public event EventHandler LayoutChanged;
+		public event EventHandler Layout;
+
+		/// <summary>The view's layout changed (columns, bands, their widths): Layout is raised.</summary>
+		public void LayoutChanged() => RaiseLayoutChanged();
 		public event KeyEventHandler KeyUp;
 		public event EventHandler GotFocus;
 		public event CustomColumnSortEventHandler CustomColumnSort;
@@ -1090,7 +1093,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal void RaiseKeyUp(KeyEventArgs e) => KeyUp?.Invoke(this, e);
 		internal void RaiseGotFocus(EventArgs e) => GotFocus?.Invoke(this, e);
 		internal void RaiseRowCountChanged() => RowCountChanged?.Invoke(this, EventArgs.Empty);
-		internal void RaiseLayoutChanged() => LayoutChanged?.Invoke(this, EventArgs.Empty);
+		internal void RaiseLayoutChanged() => Layout?.Invoke(this, EventArgs.Empty);
 
 		internal void RaiseInvalidRowException(InvalidRowExceptionEventArgs e) => InvalidRowException?.Invoke(this, e);
 

@@ -139,5 +139,26 @@ namespace ZennoDor.UI.Modules.TripsSelector
             this.currMultiTripInfo = currMultiTripInfo;
             this.sourceInfo = sourceInfo;
         }
+
+        /// <summary>
+        /// Copies what a computation was asked for and what it gave (the shell, the selector, the device and its source,
+        /// the period, the sharers, the slave devices, the areas, the arrays and the trips) from one set to another; the
+        /// counters and the flags stay (the callers set them).
+        /// </summary>
+        public static void CopyPrms(HandlerThreadPrms from, HandlerThreadPrms to)
+        {
+            to.shellProvider = from.shellProvider;
+            to.mainSelectorModuleGuid = from.mainSelectorModuleGuid;
+            to.currMultiTripInfo = from.currMultiTripInfo;
+            to.deviceGuid = from.deviceGuid;
+            to.sourceInfo = from.sourceInfo;
+            to.reportTimeSpan = from.reportTimeSpan;
+            to.splittersIndex = from.splittersIndex;
+            to.splitTripsArray = from.splitTripsArray;
+            to.slaveGuidsArray = from.slaveGuidsArray;
+            to.areaGuidsArray = from.areaGuidsArray;
+            to.areaMode = from.areaMode;
+            to.arrays = from.arrays;
+        }
     }
 }

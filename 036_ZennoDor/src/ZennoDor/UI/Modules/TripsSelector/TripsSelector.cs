@@ -275,7 +275,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
                 if (newArrays != null)
                 {
-                    tripsSelectorPanel.RefreshPanel(shellProvider
+                    tripsSelectorPanel.RefreshPanel((GarraTix.UI.IZennoDor)shellProvider
                         , outOfMemory
                         , areaMode
                         , areaCalcResult
@@ -302,7 +302,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                 }
                 else
                 {
-                    tripsSelectorPanel.RefreshPanel(shellProvider
+                    tripsSelectorPanel.RefreshPanel((GarraTix.UI.IZennoDor)shellProvider
                         , outOfMemory
                         , areaMode
                         , areaCalcResult
@@ -706,8 +706,8 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         Guid GarraTix.UI.ITripsSelector.GetCurrentGroupOrDevice(GarraTix.UI.IZennoDor shellProvider, out Dictionary<GroupOrElementInfo, bool> geoFenceInfo, out Dictionary<PropertyTable, bool> visibleGFTables)
         {
-            geoFenceInfo = currArrays != null && currArrays.computeInfo != null ? currArrays.computeInfo.geoFenceInfo : null;
-            visibleGFTables = currArrays != null && currArrays.computeInfo != null ? currArrays.computeInfo.visibleGFTables : null;
+            geoFenceInfo = currArrays != null && currArrays.computeInfo != null ? currArrays.computeInfo.groupsAndElements : null;
+            visibleGFTables = currArrays != null && currArrays.computeInfo != null ? currArrays.computeInfo.checkBoxGuids : null;
 
             return _currPrms.deviceGuid;
         }
