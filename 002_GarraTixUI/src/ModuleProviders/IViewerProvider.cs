@@ -43,6 +43,8 @@ namespace GarraTix.UI.ModuleProviders
 		void SetCurrentEntry(int fileID, DateTime udt, PositionType type);
 		OnlineInfo GetDataArrays(DataArrays arrays);
 		void AddClassicDataEntries2(object table, DevPrmsType type, DataArrays arrays, StageArrays stArr = null);
+		// the stages of the trips selector's current trip for a parameter (what the stages viewer shows)
+		StageDataArrays GetCurrentTripStages(string name);
 
 		// a data base's files of a device: entries erased, saved to a new file, a file split in two, whether a file is there
 		bool EraseItem(Guid dataBaseGuid, Guid guid, Dictionary<string, int[]> fileEntries);

@@ -19,7 +19,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 {
     public partial class StagesViewerControl : UserControl
     {
-        private void HandleGridExportFromDataDataPrinting(Extension exportType)
+        private void PrintStages(Extension exportType)
         {
             PrintableComponentLink link = null;
             if (stageData?.stage == null) return;
@@ -92,7 +92,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                 link.SetMarginalFooterArea(e, strPage + " [Page #] " + strOf + " [Pages #]");
         }
 
-        private void StageTabsOptionsButton_ItemClick(object sender, ItemClickEventArgs e)
+        private void ShowStageTabsOptions(object sender, ItemClickEventArgs e)
         {
             var f = new StageTabsOptionsForm();
             Shell.TranslateForm(f);
@@ -102,7 +102,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             f.ShowDialog(this);
         }
 
-        private void UpdateStageDataAsync()
+        private void ReloadStagesAsync()
         {
             if (stageData?.stage == null) return;
 
@@ -112,7 +112,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             loadTask = System.Threading.Tasks.Task.Factory.StartNew(ExportToExcel);
         }
 
-        private void GetStageData()
+        private void ExportStagesToFile()
         {
             if (stageData?.stage == null) return;
 
@@ -121,8 +121,8 @@ namespace ZennoDor.UI.Modules.StagesViewer
 
             var data = new System.Collections.Generic.List<AGListFields>();
             DataArrays devValues = new DataArrays();
-            Shell.Viewer.GetDataArrays(devValues);
-            Shell.Viewer.AddClassicDataEntries2(data, DevPrmsType.Stage, devValues, stageData);
+            ((GarraTix.UI.ModuleProviders.IViewerProvider)Shell.Viewer).GetDataArrays(devValues);
+            ((GarraTix.UI.ModuleProviders.IViewerProvider)Shell.Viewer).AddClassicDataEntries2(data, DevPrmsType.Stage, devValues, stageData);
 
             ToDbfExtenders.ExportToDbf(data, typeof(AGListFields), filePath);
         }

@@ -116,7 +116,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                         {
                             for (int i = 0, n = 1; i < onStatusInfos.Length; i++, n++)
                             {
-                                Image[] smallImages = (onStatusInfos[i] as GarraTix.UI.DevSwitchPrmStatusInfo)?.smallImages;
+                                Image[] smallImages = (onStatusInfos[i] as GarraTix.DevSwitchPrmStatusInfo)?.smallImages;
                                 if (smallImages != null && smallImages.Length == 1)
                                 {
                                     imageComboItems.Add(new ImageComboBoxItem(string.Empty, n, imageComboItems.Count));
@@ -132,7 +132,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                         {
                             if (offStatusInfos != null && offStatusInfos.Length != 0)
                             {
-                                Image[] smallImages = (offStatusInfos[0] as GarraTix.UI.DevSwitchPrmStatusInfo)?.smallImages;
+                                Image[] smallImages = (offStatusInfos[0] as GarraTix.DevSwitchPrmStatusInfo)?.smallImages;
                                 if (smallImages != null && smallImages.Length == 1)
                                 {
                                     imageComboItems.Add(new ImageComboBoxItem(string.Empty, 0, imageComboItems.Count));

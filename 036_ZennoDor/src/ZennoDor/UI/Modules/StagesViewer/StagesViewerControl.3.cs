@@ -311,7 +311,7 @@ public partial class StagesViewerControl : UserControl
         {
             var node = (SwitchTreeListNode)this.NodeEditItem.EditValue;
             var actualDeviceId = node is not null ? node.name : string.Empty;
-            FixedBands = LoadFixedBandInfo(CurrentGroupOrDevice, actualDeviceId);
+            FixedBands = GetFixedColumnsInfo(CurrentGroupOrDevice, actualDeviceId);
         }
         else
         {

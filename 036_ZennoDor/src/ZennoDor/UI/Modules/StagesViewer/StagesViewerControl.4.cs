@@ -315,7 +315,7 @@ public partial class StagesViewerControl : UserControl
 
             if (item.description == null || !item.description.UseIndividualCaption)
             {
-                gridBand.Caption = ComposeBandCaption(gridBand, item.description?.UseDefaultSubCaption ?? false);
+                gridBand.Caption = BuildBandCaption(gridBand, item.description?.UseDefaultSubCaption ?? false);
             }
         }
     }

@@ -18,7 +18,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
         /// <summary>
         /// Заполнить параметры в табличном представлении
         /// </summary>
-        private void FillTableParameters(ParamTabStages tab, DevPrmsGroupInfo[] groups, List<SwitchTreeListNode> nodes, ref int index, int parentIndex)
+        private void CollectTreeNodes(ParamTabStages tab, DevPrmsGroupInfo[] groups, List<SwitchTreeListNode> nodes, ref int index, int parentIndex)
         {
             ParametersFilter filter = tab.filter;
             switch (filter)
@@ -220,12 +220,12 @@ namespace ZennoDor.UI.Modules.StagesViewer
         /// Обработка события изменения фокусного
         /// узла в TreeList
         /// </summary>
-        private void TreeList_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
+        private void OnStagesTreeFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
             NodeEditItem.EditValue = ((TreeList)sender).GetDataRecordByNode(e.Node);
         }
 
-        private void NodeEdit_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
+        private void OnNodeEditorCustomDisplayText(object sender, CustomDisplayTextEventArgs e)
         {
             SwitchTreeListNode node = e.Value as SwitchTreeListNode;
 
@@ -240,7 +240,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             e.DisplayText = text;
         } 
 
-        private void OnRefreshSettingsChanged(object sender, EventArgs e)
+        private void OnNodeEditValueChanged(object sender, EventArgs e)
         {
             InitRefreshTimer();
         }

@@ -15,7 +15,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 {
     public partial class StagesViewerControl : UserControl
     {
-        private AGFixedColumnInfo getFixedInfo(BandedGridColumn bgc)
+        private AGFixedColumnInfo ColumnToFixedInfo(BandedGridColumn bgc)
         {
             AGFixedColumnInfo agfci = new AGFixedColumnInfo();
 
@@ -187,7 +187,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                     devList.Remove(res.Key);
         }
 
-        private void _gridViewControl_MouseDown(object sender, MouseEventArgs e)
+        private void OnGridMouseMove(object sender, MouseEventArgs e)
         {
             if (ColumnsEditor == null) return;
 
@@ -208,7 +208,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                     : Color.FromArgb(50, Color.Red);
         }
 
-        private void _gridView_DragObjectDrop(object sender, DragObjectDropEventArgs e)
+        private void OnGridDragObjectDrop(object sender, DragObjectDropEventArgs e)
         {
             foreach (GridBand gb in bandedGridView.Bands)
             {
@@ -221,7 +221,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             UpdateColumnsLayout();
         }
 
-        private void _gridView_DragObjectOver(object sender, DragObjectOverEventArgs e)
+        private void OnGridDragObjectOver(object sender, DragObjectOverEventArgs e)
         {
             int FixedColumnWidth = 0;
 

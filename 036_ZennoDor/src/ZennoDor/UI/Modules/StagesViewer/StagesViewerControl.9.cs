@@ -8,6 +8,7 @@ using DevExpress.XtraTreeList;
 using GarraTix;
 using DevExpress.XtraTreeList.Nodes;
 using ZennoDor.UI.Modules.TripsSelector;
+using ZennoDor.Modules.TripsSelector;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;
@@ -37,7 +38,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                 AddNewBand m_new_band = null;
                 AGFixedBandInfo m_bandInfo = currentBand.Tag as AGFixedBandInfo;
                 if (m_bandInfo != null)
-                    m_new_band = new AddNewBand(m_bandInfo.description, getFreeIndex(currentBand, false), getFreeIndex(currentBand, true));
+                    m_new_band = new AddNewBand(m_bandInfo.description, BuildBandCaption(currentBand, false), BuildBandCaption(currentBand, true));
                 if (m_new_band == null) return;
                 Shell.TranslateForm(m_new_band);
                 m_new_band.ShowDialog();
@@ -46,7 +47,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                     m_bandInfo.description = m_new_band.BandMultiCaption.IsEmpty() ? null : m_new_band.BandMultiCaption;
                     currentBand.Caption = m_bandInfo.description?.UseIndividualCaption == true
                         ? m_bandInfo.caption
-                        : getFreeIndex(currentBand, m_bandInfo.description?.UseDefaultSubCaption ?? false);
+                        : BuildBandCaption(currentBand, m_bandInfo.description?.UseDefaultSubCaption ?? false);
                     bandedGridView.BandPanelRowHeight = GridLayoutExtenders.CalcBandPanelHeight(bandedGridView, AutoBandHeight);
                 }
                 return;
@@ -186,7 +187,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 
             if (m_band != null)
             {
-                foreach (var col in getBandedColumns(currentBand))
+                foreach (var col in Flatten(currentBand))
                 {
                     bandedGridView.Columns.Remove(col);
                 }
