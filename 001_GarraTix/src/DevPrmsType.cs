@@ -109,9 +109,13 @@ namespace GarraTix
 		// as 036's element selector asks for them: all the parameters, those shown in the grid, the online ones, those loaded, those
 		// that colour the device
 		prmsAll = All, ViewInGrid = Table, OnlineInfo = Current, Load = Data, DeviceParametersForCalculatingColor = Final,
+		// the tabular parameters, as 036's data viewer names them (its table's export and its members' help page)
+		Pressure = Table,
 		// the designer's name check looks in every list
 		Designer = All,
 		// the inputs' parameters, as 037's task editor lists them beside the sensors (035's twin names them INPUT)
 		Number = INPUT,
+		// the trips' (stage) parameters and those shown, as 036's stages viewer and trips selector ask for them
+		Trippings = Trip, ShownParam = Table,
 	}
 }

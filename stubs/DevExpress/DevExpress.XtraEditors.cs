@@ -82,7 +82,7 @@ namespace DevExpress.XtraEditors
 		public virtual string ToolTip { get; set; }
 	}
 
-	public abstract class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
+	public abstract partial class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
 	{
 		private string toolTip;
 		private System.Windows.Forms.ToolTip toolTipControl;
@@ -1697,8 +1697,8 @@ namespace DevExpress.XtraEditors.Controls
 				Changed?.Invoke();
 		}
 
-		/// <summary>A list of texts added as items.</summary>
-		public void AddRange(System.Collections.Generic.List<string> items) => AddRange(items.ToArray<object>());
+		/// <summary>A list of items (texts, bands...) added as items.</summary>
+		public void AddRange(System.Collections.ICollection items) => AddRange(items.Cast<object>().ToArray());
 
 		protected override void InsertItem(int index, object item)
 		{

@@ -884,10 +884,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			return e.RepositoryItem;
 		}
 
+		// what a CustomDrawCell handler draws on goes nowhere (the stand-in paints no cells)
+		private static readonly Graphics scratchGraphics = Graphics.FromImage(new Bitmap(1, 1));
+
 		/// <summary>How a cell looks: what a CustomDrawCell handler sets.</summary>
 		internal AppearanceObject RaiseCustomDrawCell(int rowHandle, GridColumn column)
 		{
-			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject());
+			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject()) { Graphics = scratchGraphics };
 			CustomDrawCell?.Invoke(this, e);
 			return e.Appearance;
 		}
@@ -1064,7 +1067,10 @@ namespace DevExpress.XtraGrid.Views.Base
 		public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
 		public event InvalidRowExceptionEventHandler InvalidRowException;
 		public event EventHandler RowCountChanged;
-		public event EventHandler LayoutChanged;
+		public event EventHandler Layout;
+
+		/// <summary>The view's layout changed (columns, bands, their widths): Layout is raised.</summary>
+		public void LayoutChanged() => RaiseLayoutChanged();
 		public event KeyEventHandler KeyUp;
 		public event EventHandler GotFocus;
 		public event CustomColumnSortEventHandler CustomColumnSort;
@@ -1090,7 +1096,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal void RaiseKeyUp(KeyEventArgs e) => KeyUp?.Invoke(this, e);
 		internal void RaiseGotFocus(EventArgs e) => GotFocus?.Invoke(this, e);
 		internal void RaiseRowCountChanged() => RowCountChanged?.Invoke(this, EventArgs.Empty);
-		internal void RaiseLayoutChanged() => LayoutChanged?.Invoke(this, EventArgs.Empty);
+		internal void RaiseLayoutChanged() => Layout?.Invoke(this, EventArgs.Empty);
 
 		internal void RaiseInvalidRowException(InvalidRowExceptionEventArgs e) => InvalidRowException?.Invoke(this, e);
 
@@ -2162,6 +2168,12 @@ namespace DevExpress.XtraGrid
 			foreach (var item in items)
 				Add(item);
 		}
+
+		public void AddRange(GridSummaryItem[] items)
+		{
+			foreach (var item in items)
+				Add((GridGroupSummaryItem)item);
+		}
 	}
 }
 
@@ -2395,7 +2407,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	[Flags]
 	public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2, GridFocused = 4, Dirty = 8, FocusedAndGridFocused = 16, Even = 32, Odd = 64 }
 
-	public class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
+	public partial class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
 	{
 		public RowIndicatorCustomDrawEventArgs(GraphicsCache cache, int rowHandle, Rectangle bounds, AppearanceObject appearance) : base(cache, rowHandle, bounds, appearance)
 		{
