@@ -9,8 +9,9 @@ namespace GarraTix
 	/// </summary>
 	public class HostEndPoint
 	{
-		public string hostName;
-		public int port;
+		// properties, as the option sheet's grid binds its host and port columns by them (the settings store keeps them so too)
+		public string hostName { get; set; }
+		public int port { get; set; }
 		public readonly ServerVersion version;
 		// the same server's other addresses (036's online provider groups a server's points under the first and asks
 		// them all for its devices); not part of the server's identity
