@@ -32,7 +32,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
         return;
       this.lookUpRequestPeriod.Properties.DataSource = (object) this.requestPeriodComboBoxItems;
       this.lookUpRequestPeriod.Properties.DropDownRows = this.requestPeriodComboBoxItems.Length;
-      IAutoGRAPHSettings[] autoGraphSettingsArray = this.Shell.GetMySettings(SettingsType.Local, ElementType.Device, new Guid(), InheritType.ConfigOnly);
+      IAutoGRAPHSettings[] autoGraphSettingsArray = this.Shell.GetMySettings(SettingsType.ViewSettings, ElementType.Module, new Guid(), InheritType.ConfigOnly);
       ModIndViewSettings modIndViewSettings = autoGraphSettingsArray == null || autoGraphSettingsArray.Length < 1 ? (ModIndViewSettings) null : autoGraphSettingsArray[0] as ModIndViewSettings;
       if (modIndViewSettings == null)
         return;
@@ -48,7 +48,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
 
     private void SaveHostSettings()
     {
-      IAutoGRAPHSettings[] autoGraphSettingsArray = this.Shell.GetMySettings(SettingsType.Local, ElementType.Device, new Guid(), InheritType.ConfigOnly);
+      IAutoGRAPHSettings[] autoGraphSettingsArray = this.Shell.GetMySettings(SettingsType.ViewSettings, ElementType.Module, new Guid(), InheritType.ConfigOnly);
       ModIndViewSettings modIndViewSettings = autoGraphSettingsArray == null || autoGraphSettingsArray.Length < 1 ? (ModIndViewSettings) null : autoGraphSettingsArray[0] as ModIndViewSettings;
       if (modIndViewSettings == null)
         return;
