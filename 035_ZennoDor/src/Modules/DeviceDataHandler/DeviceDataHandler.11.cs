@@ -116,6 +116,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             #region Координаты
 
+                            case RecordType.Main:
                             case RecordType.DeviceData:
                                 {
                                     if (dtFiltrationArray[ind1] > DTFiltration.OK)
@@ -451,6 +452,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     if (cancellationToken.IsCancellationRequested) return;
                     handlerArrays.crdPos = crdPosArray;
                     arrays.crds = crdsArray = new Coordinates[recCount_lessFiltration];
+                    for (int crd = 0; crd < crdsArray.Length; crd++) crdsArray[crd] = new Coordinates(); // a class here: each fix gets its own, which the loop below fills
                     double actualAlt = 0;
                     int speedRestColRecNumFirst = 0;
                     int speedRestColRecNumLast = 0;
@@ -468,6 +470,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             {
                                 default:
                                     continue;
+                                case RecordType.Main:
                                 case RecordType.DeviceData:
                                     {
                                         if (crdFilterArray[radNaviPos] != CrdFiltration.OK)

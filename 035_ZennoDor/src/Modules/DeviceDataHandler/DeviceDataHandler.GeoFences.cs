@@ -46,7 +46,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 result.supportOverlays |= settings?.supportOverlays ?? false;
             }
             result.geoFences[levels - 1] = gfGuidsAsAreas == null ? null : geoFenceElements(shell, gfGuidsAsAreas, found);
-            result.asAreas.Add(gfGuidsAsAreas != null);
+            // the last level is the areas' one, given or not (the trips read four geofence levels before it)
+            result.asAreas.Add(true);
             result.detectRoutes.Add(false);
             result.byProperty.Add(false);
             result.propertyNames.Add(null);

@@ -31,7 +31,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 for (int row = first; row < end; row++)
                 {
                     calculator.setValues(row);
-                    if (partially && row > first && calculator.checkChangesFlags(row, first) == 0)
+                    bool entryChanged = expression is CrdDependentFields entry && setEntry(entry, row);
+                    if (partially && row > first && !entryChanged && calculator.checkChangesFlags(row, first) == 0)
                     {
                         column.set(column.get(row - 1), row);
                         continue;
@@ -40,6 +41,28 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     flags[row] |= calculator.checkChangesFlags(row, first);
                     calculator.tickCount++;
                 }
+            }
+
+            /// <summary>
+            /// The entry's own fields that a per-entry expression reads (CrdDependentFields): its time, position, distance
+            /// run and the speed to the next fix, from the data and the handler's coordinate arrays (the fix at or before it);
+            /// true when any of them changed (a partial run then computes the entry).
+            /// </summary>
+            bool setEntry(CrdDependentFields entry, int row)
+            {
+                var before = (entry.DT, entry.Lat, entry.Lon, entry.Distance, entry.NextSpeed);
+                entry.DT = data.udt[row];
+                int fix = handlers.ciArr != null && row < handlers.ciArr.Length ? handlers.ciArr[row] : -1;
+                if (fix >= 0 && data.crds != null && fix < data.crds.Length)
+                {
+                    entry.Lat = data.crds[fix].latitude;
+                    entry.Lon = data.crds[fix].longitude;
+                }
+                if (data.run != null && row < data.run.Length)
+                    entry.Distance = data.run[row];
+                if (fix >= 0 && handlers.speed != null && fix < handlers.speed.Length)
+                    entry.NextSpeed = handlers.speed[fix];
+                return before != (entry.DT, entry.Lat, entry.Lon, entry.Distance, entry.NextSpeed);
             }
         }
     }

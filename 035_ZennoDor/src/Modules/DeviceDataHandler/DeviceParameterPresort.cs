@@ -87,12 +87,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         /// <summary>
-        /// The parameter and those of the list that need it, directly or through others, not yet marked used; they are marked used.
+        /// A task parameter and those of the list that need it, directly or through others, not yet marked used; they are
+        /// marked used. Any other parameter gives none (a coordinate parameter is not computed with the tasks' fields).
         /// </summary>
         public static List<DeviceParameterPresort> getDependencesOfPrm(List<DeviceParameterPresort> prms, DeviceParameterPresort prm)
         {
             var result = new List<DeviceParameterPresort>();
-            if (prm == null || prm.used)
+            if (prm == null || prm.used || prm.prm.crdDependency != PrmDependency.Task)
             {
                 return result;
             }
