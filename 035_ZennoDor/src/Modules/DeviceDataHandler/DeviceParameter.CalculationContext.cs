@@ -38,7 +38,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         continue;
                     }
                     expression.___Invoke(values, row, null);
-                    flags[row] |= calculator.checkChangesFlags(row, first);
+                    flags[row] |= calculator.checkChangesFlags(row, first) | ValueUpdateType.IsValue;
                     calculator.tickCount++;
                 }
             }
