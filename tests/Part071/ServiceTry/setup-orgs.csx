@@ -1,0 +1,29 @@
+// The service try's organisations (issue 19): two, each with a device group, a device and a speed rule with a mail action;
+// "Fleet" (device 1001) enables mail, "Quiet fleet" (device 1002) only SMS. Run by try.sh with csharp in 071's bin folder.
+using System; using System.IO; using System.Linq; using DBLayer; using GarraTix; using ZennoDor; using ZennoDor.Classes;
+var cs = "Host=localhost;Database=agsvc;Username=agtest;Password=agtest";
+var store = new SchemeStore { GUID = Guid.NewGuid(), Modules = new[] { "TripsSelector", "DeviceSelector", "DeviceDataBase", "DeviceDataHandler", "PropertiesRegistry", "TechnicalControl", "SerialNumber", "Basic.Monitor" }.Select(n => new CustomStoreModule { ClassName = n, ModuleName = n.Split('.').Last(), ModuleGuid = Guid.NewGuid(), FileName = n == "Basic.Monitor" ? "AutoGRAPH_022_AutoGRAPHMonitor.dll" : null }).ToArray() };
+var links = new System.Collections.Generic.Dictionary<string, string[][]> {
+  ["DeviceSelector"] = new[] { new[] { "IDeviceDataHandler", "DeviceDataHandler" }, new[] { "ITripsSelector", "TripsSelector" } },
+  ["DeviceDataBase"] = new[] { new[] { "IDeviceDataHandler", "DeviceDataHandler" } },
+  ["Monitor"] = new[] { new[] { "IDeviceSelector", "DeviceSelector" }, new[] { "ITripsSelector", "TripsSelector" } } };
+store.ModulesSettings = store.Modules.Select(m => new SchemeStoreModule { Links = links.TryGetValue(m.ModuleName, out var l) ? l.Select(x => new SchemeStoreLinkTo(x[0], x[1])).ToArray() : new SchemeStoreLinkTo[0] }).ToArray();
+store.ClassesSettings = new[] { new CustomStoreModuleClass { ClassName = "PropertiesRegistry", NewSettings = new[] { new AutoGRAPHSettings(new ZennoDor.Modules.PropertiesRegistry.ModComSettings()) } } };
+var ms = new MemoryStream(); new Polenter.Serialization.SharpSerializer(GlobalSettings.getSerializerXmlSettings()).Serialize(store, ms);
+using (var db = new DBStorage(cs, SupportedDBType.Postgres)) {
+  foreach (var spec in new[] { new { Name = "Fleet", Channels = NotifyType.Mail, Serial = 1001, To = "dispatcher@fleet.example.org" }, new { Name = "Quiet fleet", Channels = NotifyType.SMS, Serial = 1002, To = "quiet@fleet.example.org" } }) {
+    var org = new DBOrg { UID = Guid.NewGuid(), Name = spec.Name, State = true, EnabledChannels = spec.Channels, MobileColumns = new MobileColumns(), GridColumns = new GridColumns(), StatusColumns = new StatusColumns(), ShowProperties = new string[0], ConfigStore = ms.ToArray() };
+    db.Save(org);
+    var grp = new DBCar { UID = Guid.NewGuid(), Name = "Devices", IDC = org.ID, Type = GroupNodeType.Group, GridColumns = new MobileColumns() };
+    db.Save(grp);
+    var car = new DBCar { UID = Guid.NewGuid(), Name = "Truck " + spec.Serial, IDC = org.ID, IDG = grp.ID, Type = GroupNodeType.Element, IDDEV = spec.Serial, GridColumns = new MobileColumns() };
+    db.Save(car);
+    var action = MRuleAction.Default();
+    action.Items[NotifyType.Mail] = new MRuleActionItem(MultiLangText.LangDefault, spec.To, true);
+    var rule = new DBMRule { UID = Guid.NewGuid(), IDC = org.ID, IDCAR = grp.ID, Name = "Speeding", State = true, ExecType = MRuleExecuteType.Start, MinDuration = 1,
+      Condition = new RuleCondition(default(RuleParamCondition), new RuleParamItem { Parameter = Environment.GetEnvironmentVariable("PARM") ?? "Speed", ParameterType = MRuleParameterType.Final, Condition = MRuleType.MoreThan, Value = "60", ValueType = "System.Double", ValueTo = "", ValueToType = "System.Double" }),
+      MsgTemplate = MultiLangText.ConvertText("Truck ElementName (ItemSerial): ParameterName ValueCurrent km/h, limit ValueModel, at OnlyDate OnlyTime"), MsgSubject = MultiLangText.ConvertText("Speeding: ElementName"), Action = action };
+    db.Save(rule);
+    Console.WriteLine("org {0} {1}, group {2}, car {3} ({4}), rule {5}", org.ID, org.UID, grp.ID, car.ID, car.UID, rule.ID);
+  }
+}

@@ -1,0 +1,30 @@
+#!/bin/bash
+# The notification service's try (issue 19). Makes the PostgreSQL database agsvc as 056 migrates it (organisations of earlier
+# tries are switched off), the organisations, schemes and rules of setup-orgs.csx/setup-scheme.csx, starts 071 under
+# mono-service, writes device data at 40, 80, 90 and 50 km/h (rule: Speed more than 60) for 1001 (mail on) and 1002 (mail off),
+# stops the service and prints its checks, the mails the SMTP server got and MRuleLog.
+# Needs: 071 built; PostgreSQL (agtest/agtest) on localhost; an SMTP server on localhost:8025 writing to $SMTPLOG, e.g.
+#   python3 -m aiosmtpd -n -l localhost:8025 > /tmp/smtp.log &
+# Usage: SMTPLOG=/tmp/smtp.log bash tests/Part071/ServiceTry/try.sh <log file>
+here=$(cd "$(dirname "$0")" && pwd); log=$(realpath -m "${1:-/tmp/webmaprs-try.log}"); smtplog=${SMTPLOG:-/tmp/smtp.log}
+cd "$here/../../../071_WebMapRSNET/bin/Debug" || exit 1
+export PGPASSWORD=agtest; db="psql -h localhost -U agtest agsvc -q -t -c"
+refs="-r:GarraTix.dll -r:035_ZennoDor.dll -r:056_DBDomain.dll -r:058_BrariNo.dll -r:SharpSerializer.dll -r:Shared.dll -r:MsgPack.dll"
+psql -h localhost -U agtest agtest -q -t -c "select 1 from pg_database where datname='agsvc'" | grep -q 1 || psql -h localhost -U agtest agtest -q -c "create database agsvc"
+csharp -r:DryIoc.dll -r:NLog.dll -r:056_DBDomain.dll -r:066_MapExtensions.dll -e 'var c = new DryIoc.Container(); DryIoc.Registrator.RegisterInstance<NLog.ILogger>(c, NLog.LogManager.GetLogger("db")); DryIoc.Registrator.RegisterInstance<DBLayer.ISystemPaths>(c, new DBLayer.SystemPaths(".", ".", ".")); DryIoc.Registrator.RegisterInstance(c, new DBLayer.Interfaces.TileMapStore(new System.Collections.Generic.Dictionary<string, string>())); using (var a = (DBLayer.IDatabaseAdapterAdmin)System.Activator.CreateInstance(typeof(DBLayer.DBStorage).Assembly.GetType("DBLayer.AdapterPostgresAdmin"), c, default(DBLayer.AdminOperationFlags), new Map.Extensions.SerializationConverters.SerializationConverterFactoryStub())) a.WithConnectionString("Host=localhost;Database=agsvc;Username=agtest;Password=agtest").Create(true, System.Console.WriteLine);' 2>&1 | tail -1
+csharp $refs "$here/setup-orgs.csx" 2>&1 | grep -v warning
+csharp $refs "$here/setup-scheme.csx" 2>&1 | grep -v warning | tail -2
+$db "update \"SysParam\" set \"Value\"='$PWD/data' where \"ID\"=2"
+$db "update \"Org\" set \"State\"=false where \"ID\" < (select max(\"ID\")-1 from \"Org\")"
+rm -rf data/000100* data/*.txt logs/*; rm -f /tmp/webmaprs.lock
+mails=$(wc -c < "$smtplog" 2>/dev/null || echo 0)
+: > "$log"; MONO_IOMAP=all mono-service --no-daemon -l:/tmp/webmaprs.lock 071_WebMapRSNET.exe > "$log" 2>&1 & svc=$!
+for i in $(seq 60); do grep -q "updateRules completed" "$log" && break; sleep 1; done
+for speed in 40 80 90 50; do
+  for serial in 1001 1002; do DATA=$PWD/data SERIAL=$serial SPEED=$speed MINUTES=2 csharp -r:GarraTix.dll -r:058_BrariNo.dll -r:Shared.dll "$here/gen.csx" 2>&1 | grep -v warning; done
+  sleep 12
+done
+kill $svc; wait $svc 2>/dev/null
+grep -a -E "processCheckRule|checkRules: |EventNotifier: .*(Disabled|Sent)|ERROR" "$log" | grep -v -E "JABBER|has not property" | cut -c1-220
+echo "--- mails:"; tail -c +$((mails + 1)) "$smtplog" | grep -a -E "^(To|Subject):|^Truck"
+echo "--- MRuleLog:"; $db "select o.\"Name\", l.\"Parameter\", l.\"Message\", d.\"Target\" from \"MRuleLog\" l join \"Org\" o on o.\"ID\" = l.\"IDC\" left join \"MRuleLogDetail\" d on d.\"IDMRL\" = l.\"ID\" where o.\"State\" order by l.\"ID\""
