@@ -58,6 +58,47 @@ namespace Tests.Part071
         }
 
         [Fact]
+        public void A_tabular_series_fires_where_it_enters_the_rule_and_notes_where_it_leaves_skipping_entries_without_a_value()
+        {
+            // RuleChecker.checkParamTabular: the batch's tabular column of the parameter with its update flags
+            var rule = new RuleSetting { Parameter = "Speed", Condition = (int)RuleType.MoreThan, Value1 = 60.0 };
+            var start = DateTime.UtcNow.AddMinutes(-5);
+            var values = new[] { 40.0, 80.0, 0.0, 90.0, 50.0 };
+            var flags = new[] { ValueUpdateType.Active, ValueUpdateType.Active, ValueUpdateType.NoValueUpdate, ValueUpdateType.Active, ValueUpdateType.Active };
+            var data = new DataArrays
+            {
+                udt = values.Select((v, i) => start.AddSeconds(30 * i)).ToArray(),
+                crds = values.Select(v => new Coordinates(37.6, 55.75, 0)).ToArray(),
+                tabular = new Array[] { values, flags },
+                tabularPrmsGroupInfoArray = new DevPrmsGroupInfo[] { speed },
+            };
+            var result = rule.GetSwitchIndexesTabular(new SwitchIndexesParams(new RuleValueAccumulator(), data, false), values, flags, 0,
+                new ComparerParams(new RuleContainer(rule, null, speed, null), speed, new GetValueHelpers(null, c => "", null, null, null)),
+                Array.Empty<ValidatorDelegate>(), false, null);
+
+            Assert.Equal(new[] { (1, SwitchPointType.ValueStarted), (4, SwitchPointType.ValueChanged) }, result.Items.Select(p => (p.Index, p.PointType)));
+            Assert.Equal(TimeSpan.FromSeconds(90), result.Items[1].Duration);
+        }
+
+        [Fact]
+        public void A_coordinate_dependent_speed_parameter_is_computed_with_the_entries_fields_not_with_the_tasks()
+        {
+            // the final Speed of the service's rule: a tabular parameter over the entries' NextSpeed, split as the data
+            // handler compiles its parameters (a task parameter, and what reads it, go with the tasks)
+            var speedPrm = new ZennoDor.Modules.DeviceDataHandler.DeviceParameter { name = "Speed", list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double, expression = "NextSpeed" };
+            var taskPrm = new ZennoDor.Modules.DeviceDataHandler.DeviceParameter { name = "Late", list = DevPrmsType.tskIndepTabPrm, returnType = ReturnType.Double };
+            var afterTask = new ZennoDor.Modules.DeviceDataHandler.DeviceParameter { name = "LateSpeed", list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double };
+            afterTask.Dependencies.Add("Late");
+            var settings = new ZennoDor.Modules.DeviceDataHandler.CalcPrmsSettings { parameters = new ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup[] { speedPrm, taskPrm, afterTask } };
+
+            settings.separateParameters(out var crdIndependent, out var crdDependent, out var taskDependent, out _, out _, true);
+
+            Assert.Empty(crdIndependent);
+            Assert.Equal(new[] { "Speed" }, crdDependent.Select(p => p.name));
+            Assert.Equal(new[] { "Late", "LateSpeed" }, taskDependent.Select(p => p.name));
+        }
+
+        [Fact]
         public void A_rule_that_fired_is_held_back_for_its_ignore_period()
         {
             var device = new ItemContainer(Guid.NewGuid(), "org", Guid.NewGuid(), 1234567, TimeSpan.FromMinutes(15),
