@@ -2,11 +2,14 @@
 # The notification service's try (issue 19). Makes the PostgreSQL database agsvc as 056 migrates it (organisations of earlier
 # tries are switched off), the organisations, schemes and rules of setup-orgs.csx/setup-scheme.csx, starts 071 under
 # mono-service, writes device data at 40, 80, 90 and 50 km/h (rule: Speed more than 60) for 1001 (mail on) and 1002 (mail off),
-# stops the service and prints its checks, the mails the SMTP server got and MRuleLog.
-# Needs: 071 built; PostgreSQL (agtest/agtest) on localhost; an SMTP server on localhost:8025 writing to $SMTPLOG, e.g.
+# and 1003 (every channel, issue 20), stops the service and prints its checks, the mails the SMTP server got, what the other
+# channels' hosts got, the file action's file and MRuleLog.
+# Needs: 071 built; PostgreSQL (agtest/agtest) on localhost; an SMTP server on localhost:8025 writing to $SMTPLOG and the
+# channels' hosts recording in $HOSTS, e.g.
 #   python3 -m aiosmtpd -n -l localhost:8025 > /tmp/smtp.log &
-# Usage: SMTPLOG=/tmp/smtp.log bash tests/Part071/ServiceTry/try.sh <log file>
-here=$(cd "$(dirname "$0")" && pwd); log=$(realpath -m "${1:-/tmp/webmaprs-try.log}"); smtplog=${SMTPLOG:-/tmp/smtp.log}
+#   python3 stubs/NotifyHosts/notify_hosts.py /tmp/notify-hosts 8088 8443 5222 webmaprs:secret driver:secret &
+# Usage: SMTPLOG=/tmp/smtp.log HOSTS=/tmp/notify-hosts bash tests/Part071/ServiceTry/try.sh <log file>
+here=$(cd "$(dirname "$0")" && pwd); log=$(realpath -m "${1:-/tmp/webmaprs-try.log}"); smtplog=${SMTPLOG:-/tmp/smtp.log}; hosts=${HOSTS:-/tmp/notify-hosts}
 cd "$here/../../../071_WebMapRSNET/bin/Debug" || exit 1
 export PGPASSWORD=agtest; db="psql -h localhost -U agtest agsvc -q -t -c"
 refs="-r:GarraTix.dll -r:035_ZennoDor.dll -r:056_DBDomain.dll -r:058_BrariNo.dll -r:SharpSerializer.dll -r:Shared.dll -r:MsgPack.dll"
@@ -15,16 +18,21 @@ csharp -r:DryIoc.dll -r:NLog.dll -r:056_DBDomain.dll -r:066_MapExtensions.dll -e
 csharp $refs "$here/setup-orgs.csx" 2>&1 | grep -v warning
 csharp $refs "$here/setup-scheme.csx" 2>&1 | grep -v warning | tail -2
 $db "update \"SysParam\" set \"Value\"='$PWD/data' where \"ID\"=2"
-$db "update \"Org\" set \"State\"=false where \"ID\" < (select max(\"ID\")-1 from \"Org\")"
+$db "update \"Org\" set \"State\"=false where \"ID\" < (select max(\"ID\")-2 from \"Org\")"
+# the user "driver" of the last organisation, in a role there (the service reads an organisation's users through their roles)
+$db "with r as (insert into \"Roles\" (\"Name\", \"Data\", \"IsGlobal\", \"_Created\") values ('Dispatcher', '', false, now()) returning \"ID\")
+  insert into \"OrgRole\" (\"IDROLE\", \"IDUSER\", \"IDC\", \"_Created\") select r.\"ID\", (select max(\"ID\") from \"Users\"), (select max(\"ID\") from \"Org\"), now() from r"
 rm -rf data/000100* data/*.txt logs/*; rm -f /tmp/webmaprs.lock
-mails=$(wc -c < "$smtplog" 2>/dev/null || echo 0)
+mails=$(wc -c < "$smtplog" 2>/dev/null || echo 0); got=$(wc -l < "$hosts/received.jsonl" 2>/dev/null || echo 0); rm -f notices.txt data/notices.txt
 : > "$log"; MONO_IOMAP=all mono-service --no-daemon -l:/tmp/webmaprs.lock 071_WebMapRSNET.exe > "$log" 2>&1 & svc=$!
 for i in $(seq 60); do grep -q "updateRules completed" "$log" && break; sleep 1; done
 for speed in 40 80 90 50; do
-  for serial in 1001 1002; do DATA=$PWD/data SERIAL=$serial SPEED=$speed MINUTES=2 csharp -r:GarraTix.dll -r:058_BrariNo.dll -r:Shared.dll "$here/gen.csx" 2>&1 | grep -v warning; done
+  for serial in 1001 1002 1003; do DATA=$PWD/data SERIAL=$serial SPEED=$speed MINUTES=2 csharp -r:GarraTix.dll -r:058_BrariNo.dll -r:Shared.dll "$here/gen.csx" 2>&1 | grep -v warning; done
   sleep 12
 done
 kill $svc; wait $svc 2>/dev/null
 grep -a -E "processCheckRule|checkRules: |EventNotifier: .*(Disabled|Sent)|ERROR" "$log" | grep -v -E "JABBER|has not property" | cut -c1-220
 echo "--- mails:"; tail -c +$((mails + 1)) "$smtplog" | grep -a -E "^(To|Subject):|^Truck"
-echo "--- MRuleLog:"; $db "select o.\"Name\", l.\"Parameter\", l.\"Message\", d.\"Target\" from \"MRuleLog\" l join \"Org\" o on o.\"ID\" = l.\"IDC\" left join \"MRuleLogDetail\" d on d.\"IDMRL\" = l.\"ID\" where o.\"State\" order by l.\"ID\""
+echo "--- the channels' hosts:"; tail -n +$((got + 1)) "$hosts/received.jsonl" | cut -c1-300
+echo "--- file action:"; find . -name notices.txt -exec sh -c 'echo "$1:"; cat "$1"' _ {} \;
+echo "--- MRuleLog:"; $db "select o.\"Name\", l.\"Parameter\", left(l.\"Message\", 60), d.\"Target\", d.\"NotifyType\" from \"MRuleLog\" l join \"Org\" o on o.\"ID\" = l.\"IDC\" left join \"MRuleLogDetail\" d on d.\"IDMRL\" = l.\"ID\" where o.\"State\" order by l.\"ID\""

@@ -51,7 +51,7 @@ namespace WebMapRSNET.Notify
                 // catch turns it into Dropped.
                 var settings = settingsContainer.Get(nc.container.SchemaID);
 
-                var ge = settings.CurrentDataHandler.ShellProvider.GetElementNodeInfo(ElementType.Element, nc.container.ElementID);
+                var ge = settings.CurrentDataHandler.ShellProvider.GetElementNodeInfo(ElementType.Device, nc.container.ElementID);
                 var si = nc.item.SwitchPoint;
 
                 var carName = ge?.Name ?? "";
@@ -66,7 +66,7 @@ namespace WebMapRSNET.Notify
                     StatusIcon = nc.item.ValueCurrent.ImageName.FormatImageName(),
                     Addr = nc.container.OnlineInfo != null ? nc.container.OnlineInfo.Addr : "",
                     S = nc.container.Serial,
-                    Icon = settings.GetImage(ElementType.Element, nc.container.ElementID).carImage(32, true)
+                    Icon = settings.GetImage(ElementType.Device, nc.container.ElementID).carImage(32, true)
                 };
 
                 // .Result blocks the worker thread until the post completes or HttpClient's
