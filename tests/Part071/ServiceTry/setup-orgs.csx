@@ -30,7 +30,7 @@ using (var db = new DBStorage(cs, SupportedDBType.Postgres)) {
           (NotifyType.Skype, "driver.skype"), (NotifyType.WebService, "http://localhost:8088/alerts"), (NotifyType.FileAction, "notices.txt") })
         action.Items[item.Item1] = new MRuleActionItem(MultiLangText.LangDefault, item.Item2, true);
       action.Items[NotifyType.Push] = new MRuleActionItem(MultiLangText.LangDefault, "", true);
-      action.AppID = 1; action.AppDataName = "speeding";
+      action.AppID = 1; action.AppDataName = "speeding"; action.Method = MRuleWSMethod.POST;
       byUser = new[] { new MRuleUserNotify(user.ID, NotifyType.Push | NotifyType.Popup), new MRuleUserNotify(user.ID, NotifyType.Whatsapp, "+79001234569") };
     }
     var rule = new DBMRule { UID = Guid.NewGuid(), IDC = org.ID, IDCAR = grp.ID, Name = "Speeding", State = true, ExecType = MRuleExecuteType.Start, MinDuration = 1,
