@@ -9,6 +9,8 @@
 #   python3 -m aiosmtpd -n -l localhost:8025 > /tmp/smtp.log &
 #   python3 stubs/NotifyHosts/notify_hosts.py /tmp/notify-hosts 8088 8443 5222 webmaprs:secret driver:secret &
 # Usage: SMTPLOG=/tmp/smtp.log HOSTS=/tmp/notify-hosts bash tests/Part071/ServiceTry/try.sh <log file>
+# SMS=SMSProfi sends the SMS to the SMS-Profi stand-in over https (port 8443; Mono trusts its certificate after
+# cert-sync --user $HOSTS/localhost.pem) instead of SMS-Traffic; the program's config is put back afterwards.
 here=$(cd "$(dirname "$0")" && pwd); log=$(realpath -m "${1:-/tmp/webmaprs-try.log}"); smtplog=${SMTPLOG:-/tmp/smtp.log}; hosts=${HOSTS:-/tmp/notify-hosts}
 cd "$here/../../../071_WebMapRSNET/bin/Debug" || exit 1
 export PGPASSWORD=agtest; db="psql -h localhost -U agtest agsvc -q -t -c"
@@ -24,13 +26,15 @@ $db "with r as (insert into \"Roles\" (\"Name\", \"Data\", \"IsGlobal\", \"_Crea
   insert into \"OrgRole\" (\"IDROLE\", \"IDUSER\", \"IDC\", \"_Created\") select r.\"ID\", (select max(\"ID\") from \"Users\"), (select max(\"ID\") from \"Org\"), now() from r"
 rm -rf data/000100* data/*.txt logs/*; rm -f /tmp/webmaprs.lock
 mails=$(wc -c < "$smtplog" 2>/dev/null || echo 0); got=$(wc -l < "$hosts/received.jsonl" 2>/dev/null || echo 0); rm -f notices.txt data/notices.txt
+cp 071_WebMapRSNET.exe.config "$log.config"
+[ "$SMS" = SMSProfi ] && sed -i 's|type="SMSTraffic" host="localhost:8088"|type="SMSProfi" host="localhost:8443"|' 071_WebMapRSNET.exe.config
 : > "$log"; MONO_IOMAP=all mono-service --no-daemon -l:/tmp/webmaprs.lock 071_WebMapRSNET.exe > "$log" 2>&1 & svc=$!
 for i in $(seq 60); do grep -q "updateRules completed" "$log" && break; sleep 1; done
 for speed in 40 80 90 50; do
   for serial in 1001 1002 1003; do DATA=$PWD/data SERIAL=$serial SPEED=$speed MINUTES=2 csharp -r:GarraTix.dll -r:058_BrariNo.dll -r:Shared.dll "$here/gen.csx" 2>&1 | grep -v warning; done
   sleep 12
 done
-kill $svc; wait $svc 2>/dev/null
+kill $svc; wait $svc 2>/dev/null; mv "$log.config" 071_WebMapRSNET.exe.config
 grep -a -E "processCheckRule|checkRules: |EventNotifier: .*(Disabled|Sent)|ERROR" "$log" | grep -v -E "JABBER|has not property" | cut -c1-220
 echo "--- mails:"; tail -c +$((mails + 1)) "$smtplog" | grep -a -E "^(To|Subject):|^Truck"
 echo "--- the channels' hosts:"; tail -n +$((got + 1)) "$hosts/received.jsonl" | cut -c1-300
