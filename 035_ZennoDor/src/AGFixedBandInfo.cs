@@ -220,5 +220,36 @@ namespace ZennoDor
 
             current.columns.Add(fpi);
         }
+
+        /// <summary>
+        /// The bands of all the parameters (the "all parameters" preset of the trips selector and the stages viewer): a
+        /// parameter at the top level gets its band, a group a band whose sub-bands are its parameters' (addPrmToGroup: the
+        /// added values of a parameter share the band of its first one); h holds the captions of the added values.
+        /// </summary>
+        public static List<AGFixedBandInfo> createFixedColumns(DevPrmsGroupInfo[] groups, MultiCaption[] h)
+        {
+            var result = new List<AGFixedBandInfo>();
+            if (groups == null)
+                return result;
+            AddValueType vt = AddValueType.None;
+            string groupName = null;
+            AGFixedBandInfo current = null;
+            foreach (DevPrmsGroupInfo group in groups)
+            {
+                if (group is DevPrmInfo prmInfo)
+                    addPrmToGroup(prmInfo, result, ref vt, ref groupName, ref current, h);
+                else if (group.devPrmInfoArray != null)
+                {
+                    var band = new AGFixedBandInfo(group);
+                    result.Add(band);
+                    AddValueType childVt = AddValueType.None;
+                    string childName = null;
+                    AGFixedBandInfo childCurrent = null;
+                    foreach (DevPrmInfo child in group.devPrmInfoArray)
+                        addPrmToGroup(child, band.children, ref childVt, ref childName, ref childCurrent, h);
+                }
+            }
+            return result;
+        }
     }
 }

@@ -187,6 +187,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		internal override GridOptionsCustomization CreateOptionsCustomization() => new BandedGridOptionsCustomization();
 
+		public new BandedGridOptionsCustomization OptionsCustomization => (BandedGridOptionsCustomization)base.OptionsCustomization;
+
 		internal override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
 
 		public new BandedGridHitInfo CalcHitInfo(Point point) => new BandedGridHitInfo(base.CalcHitInfo(point));

@@ -5,6 +5,7 @@ using ZennoDor.Modules.StagesViewer;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZennoDor.UI.Classes;
+using GlobalSettings = ZennoDor.UI.Classes.GlobalSettings;
 using GarraTix;
 using GarraTix.Classes;
 using GarraTix.UI;

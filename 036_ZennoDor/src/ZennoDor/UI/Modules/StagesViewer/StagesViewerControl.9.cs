@@ -214,7 +214,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             ColumnsEditor.OnSave -= new OnSaveDelegate(SaveColumnPresets);
             ColumnsEditor.OnHighlight -= new OnHighlightDelegate(HighlightColumn);
             ColumnsEditor.OnChangeColumn -= new OnChangeColumnDelegate(ReloadColumns);
-            ColumnsEditor.OnNewPreset -= new OnNewPresetDelegate(columnsEditForm1_OnNewPreset);
+            ColumnsEditor.OnNewPreset -= new OnNewPresetDelegate(CreatePreset);
             ColumnsEditor.OnRenamePreset -= new OnRenamePresetDelegate(RenamePreset);
             ColumnsEditor.OnLoadPreset -= new OnLoadPresetDelegate(LoadPreset);
             ColumnsEditor.OnDeletePreset -= new OnDeletePresetDelegate(DeletePreset);

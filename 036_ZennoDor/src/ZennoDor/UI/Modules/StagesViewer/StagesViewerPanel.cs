@@ -151,7 +151,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             {
                 var page = tabPages[numIndx];
                 page.Text = stagesInfo[numIndx].caption;
-                page.ImageIndex = AppBootstrap.MainWindow.ImageCollection != null ? AppBootstrap.MainWindow.ImageCollection.Images.Keys.IndexOf(stagesInfo[numIndx].imageName) : -1;
+                page.ImageIndex = AppBootstrap.MainWindow.imageCollection != null ? AppBootstrap.MainWindow.imageCollection.Images.Keys.IndexOf(stagesInfo[numIndx].imageName) : -1;
 
                 BarCheckItem barItem = (barStages.LinksPersistInfo[numIndx].Item as BarCheckItem);
                 barStages.LinksPersistInfo[numIndx].Link.BeginGroup = true;
@@ -447,10 +447,10 @@ namespace ZennoDor.UI.Modules.StagesViewer
 
         private void StagesViewerPanel_Load(object sender, EventArgs e)
         {
-            if (AppBootstrap.MainWindow.ImageCollection != null)
+            if (AppBootstrap.MainWindow.imageCollection != null)
             {
-                xtraTabControlStagesPanel.Images = AppBootstrap.MainWindow.ImageCollection;
-                barManagerControl.Images = AppBootstrap.MainWindow.ImageCollection;
+                xtraTabControlStagesPanel.Images = AppBootstrap.MainWindow.imageCollection;
+                barManagerControl.Images = AppBootstrap.MainWindow.imageCollection;
             }
             Load -= StagesViewerPanel_Load;
         }
