@@ -46,7 +46,7 @@ class ImageCellPainter : ImageCellPainterBase
 	public ImageCellPainter(Image e) : base(e) { }
 
 	protected override void DrawContent(RowCellCustomDrawEventArgs e)
-		=> e.Graphics.DrawImageWithAlign(e.Appearance.TextOptions.HAlignment, e.Bounds, Image);
+		=> ZennoDor.UI.Extenders.ImageExtenders.DrawImageWithAlign(e.Graphics, e.Appearance.TextOptions.HAlignment, e.Bounds, Image);
 }
 
 class RectangleBorderPainter : CellPaintHandler
