@@ -558,7 +558,8 @@ namespace DevExpress.XtraEditors
 		public int ItemIndex
 		{
 			get => box.SelectedIndex;
-			set => box.SelectedIndex = value;
+			// an index outside the list selects nothing
+			set => box.SelectedIndex = value >= 0 && value < box.Items.Count ? value : -1;
 		}
 
 		public object GetSelectedDataRow() => box.SelectedIndex < 0 ? null : rows[box.SelectedIndex];

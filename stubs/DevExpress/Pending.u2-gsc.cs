@@ -181,3 +181,41 @@ namespace DevExpress.XtraCharts
 		bool DevExpress.LookAndFeel.ISupportLookAndFeel.IgnoreChildren => false;
 	}
 }
+
+// the chart parts and editors the taring form's designer initializes (DevExpress's are ISupportInitialize; nothing to do
+// between BeginInit and EndInit here)
+namespace DevExpress.XtraCharts
+{
+	public partial class XYDiagram : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+
+	public abstract partial class AxisBase : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+
+	public partial class Series : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+
+	public partial class LineSeriesView : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public partial class BaseEdit : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+}

@@ -602,7 +602,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             this.SecondaryColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.SecondaryColumn.Caption = "Точка";
             this.SecondaryColumn.ColumnEdit = this.tareCountSpin;
-            this.SecondaryColumn.FieldName = "Point";
+            this.SecondaryColumn.FieldName = "outputVal";
             this.SecondaryColumn.Name = "SecondaryColumn";
             this.SecondaryColumn.SortMode = DevExpress.XtraGrid.ColumnSortMode.Value;
             this.SecondaryColumn.Visible = true;
@@ -632,7 +632,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             this.PrimaryColumn.ColumnEdit = this.chartScaleSpin;
             this.PrimaryColumn.DisplayFormat.FormatString = "N";
             this.PrimaryColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.PrimaryColumn.FieldName = "Value";
+            this.PrimaryColumn.FieldName = "inputVal";
             this.PrimaryColumn.Name = "PrimaryColumn";
             this.PrimaryColumn.SortMode = DevExpress.XtraGrid.ColumnSortMode.Value;
             this.PrimaryColumn.Visible = true;
@@ -658,7 +658,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             this.SupplyColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.SupplyColumn.Caption = "Значение, hex";
             this.SupplyColumn.ColumnEdit = this.tareCountSpinB;
-            this.SupplyColumn.FieldName = "ValueHex";
+            this.SupplyColumn.FieldName = "supplyVal";
             this.SupplyColumn.Name = "SupplyColumn";
             this.SupplyColumn.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
             this.SupplyColumn.Visible = true;
