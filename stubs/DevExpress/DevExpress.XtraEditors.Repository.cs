@@ -129,7 +129,8 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>Makes an editor of the kind these settings are for (a registered custom editor, else the editor of that name).</summary>
 		public DevExpress.XtraEditors.BaseEdit CreateEditor()
 		{
-			var info = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[EditorTypeName];
+			var editors = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors;
+			var info = editors[EditorTypeName] ?? System.Linq.Enumerable.FirstOrDefault(editors, i => i.PropertiesType == GetType());
 			var type = info?.EditorType ?? typeof(DevExpress.XtraEditors.BaseEdit).Assembly.GetType("DevExpress.XtraEditors." + EditorTypeName);
 			var editor = type == null ? new DevExpress.XtraEditors.TextEdit() : (DevExpress.XtraEditors.BaseEdit)Activator.CreateInstance(type);
 			editor.Properties.Assign(this);

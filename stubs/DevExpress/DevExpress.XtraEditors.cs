@@ -141,7 +141,10 @@ namespace DevExpress.XtraEditors
 		/// <summary>For a registered custom editor, its own settings type (taking the given settings), else the given settings.</summary>
 		private RepositoryItem RegisteredProperties(RepositoryItem properties)
 		{
-			var info = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[EditorTypeName];
+			// a registration is also found by its editor class: a name the code hides reads as its placeholder, which differs
+			// between the editor, its settings and its registration
+			var editors = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors;
+			var info = editors[EditorTypeName] ?? System.Linq.Enumerable.FirstOrDefault(editors, i => i.EditorType == GetType());
 			if (info?.PropertiesType == null || info.PropertiesType == properties.GetType() || !properties.GetType().IsAssignableFrom(info.PropertiesType))
 				return properties;
 			var item = info.CreateRepositoryItem();
