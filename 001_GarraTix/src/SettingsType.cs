@@ -150,7 +150,6 @@ namespace GarraTix
 		Curves = 1 << 4 | 1 << 17,
 		CustomObjects = 1 << 4 | 1 << 18,
 		Data = 1 << 4 | 1 << 19,
-		DATA_SORT = 1 << 4 | 1 << 20,
 		DataArray = 1 << 4 | 1 << 21,
 		DatabaseSettingsElement = 1 << 4 | 1 << 22,
 		DatabaseSettingsElementOptions = 1 << 4 | 1 << 23,
@@ -181,7 +180,6 @@ namespace GarraTix
 		DeviceSettings = 1 << 5 | 1 << 24,
 		DevicesTree = 1 << 5 | 1 << 25,
 		DeviceView = 1 << 5 | 1 << 26,
-		DevInd = 1 << 5 | 1 << 27,
 		DevIndSettings = 1 << 5 | 1 << 28,
 		DevPrm = 1 << 5 | 1 << 29,
 		DevPrmsSettingsArray = 1 << 5 | 1 << 30,
@@ -336,7 +334,6 @@ namespace GarraTix
 		Observe = 1 << 12 | 1 << 25,
 		onlineinfo = 1 << 12 | 1 << 27,
 		OnlineSettings = 1 << 12 | 1 << 28,
-		OnlineXlsData = 1 << 12 | 1 << 29,
 		OpinionsExpression = 1 << 12 | 1 << 30,
 		OrderChanged = 1 << 12 | 1 << 31,
 		ownSets = 1 << 13 | 1 << 14,
@@ -498,6 +495,11 @@ namespace GarraTix
 		OnlineDeviceProvider = InIndExElm,
 		// the same, as 036's photo loader reads a device's server from it
 		DataSource = InIndExElm,
+		// and as its forced resort reads a device's sort settings from it
+		DATA_SORT = InIndExElm,
+		// the online provider's names of its own individual settings (its loaders) and of a device's (the group factory)
+		OnlineXlsData = Individual,
+		DevInd = Individual,
 		// the data handler's module settings, as 036's task condition editor reads its geofence types from them
 		StControlSettings = ModCom,
 		// a device's parameters (CalcPrmsSettings first), as 037's task editor reads them: the data handler's group settings

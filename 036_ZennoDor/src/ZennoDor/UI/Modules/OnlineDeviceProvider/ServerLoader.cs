@@ -311,7 +311,7 @@ internal abstract class ServerLoader
     private GSFN_IntermediateItem CreateIntermediateItem(GroupOrElementInfo ge)
     {
         var serialNumber    = Shell.GetSerialNumber(ge.GUID);
-        var dataSettings    = Shell.GetMySettings(SettingsType.Device, ElementType.Device, ge.GUID, InheritType.Inherit);
+        var dataSettings    = Shell.GetMySettings(SettingsType.DataSourceSettings, ElementType.Device, ge.GUID, InheritType.Inherit);
         // ----------------------------------------------
         return new GSFN_IntermediateItem(ge,
             serialNumber, dataSettings, default);
