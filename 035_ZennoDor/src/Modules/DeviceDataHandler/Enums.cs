@@ -332,10 +332,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Negative,
     // the same under the name the level detection uses: a tolerated change taken as it is, not negated
     Undefined = Positive,
-    // as 036's parameter sheet names them, in the order of the tank settings' lists
-    DeterminePeak = Back, IgnoreNegativeGradient = Slight,
     // as 036's tank wizard lists them (any change, or a slight one on a rise or a fall)
-    Always = Back, OnLevelIncreasing = Slight, OnLevelLowering = Slight
+    Always = Back, OnLevelIncreasing = Slight, OnLevelLowering = Slight,
+    // as 036's parameter sheet names them, in the order of the tank settings' lists
+    DeterminePeak = Back, IgnoreNegativeGradient = Slight
   }
 
   /// <summary>
