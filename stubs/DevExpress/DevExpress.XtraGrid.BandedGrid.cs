@@ -162,6 +162,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		public new BandedGridColumn AddField(string fieldName) => (BandedGridColumn)base.AddField(fieldName);
 
+		/// <summary>A new column with no field (an unbound one).</summary>
+		public BandedGridColumn Add() => AddField(string.Empty);
+
 		public new BandedGridColumn AddVisible(string fieldName) => (BandedGridColumn)base.AddVisible(fieldName);
 
 		internal override GridColumn CreateColumn() => new BandedGridColumn();

@@ -2153,7 +2153,7 @@ namespace DevExpress.XtraGrid
 
 	public class GridGroupSummaryItemCollection : Collection<GridGroupSummaryItem>
 	{
-		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat)
+		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat = null)
 		{
 			var item = new GridGroupSummaryItem(summaryType, fieldName, showInGroupColumnFooter, displayFormat);
 			Add(item);

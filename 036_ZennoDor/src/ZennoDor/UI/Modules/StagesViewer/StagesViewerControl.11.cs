@@ -36,11 +36,11 @@ namespace ZennoDor.UI.Modules.StagesViewer
             PrintingSystem printingSystem = new PrintingSystem();
             link = new PrintableComponentLink(printingSystem) { Component = gridControl };
             printingSystem.Document.AutoFitToPagesWidth = 1;
-            if (AppBootstrap.MCDataPageSettings != null)
+            if (AppBootstrap.PrintPageSettings != null)
             {
                 try
                 {
-                    using (var m = new MemoryStream(AppBootstrap.MCDataPageSettings))
+                    using (var m = new MemoryStream(AppBootstrap.PrintPageSettings))
                         printingSystem.PageSettings.RestoreFromStream(m);
                 }
                 catch { ApplyDefaultPageSettings(link); }
@@ -60,7 +60,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                 using (var m = new MemoryStream())
                 {
                     printingSystem.PageSettings.SaveToStream(m);
-                    AppBootstrap.MCDataPageSettings = m.ToArray();
+                    AppBootstrap.PrintPageSettings = m.ToArray();
                 }
             }
             catch (Exception) { }

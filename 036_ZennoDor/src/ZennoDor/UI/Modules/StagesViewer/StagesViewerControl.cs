@@ -288,7 +288,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 
 		internal void ConnectShell(GarraTix.IZennoDor iAGShell)
 		{
-			LoadColorSettings(gridControl.LookAndFeel, iAGShell);
+			LoadColorSettings(gridControl.LookAndFeel, (GarraTix.UI.IZennoDor)iAGShell);
 
 			HasDisplayError = false;
 			RefreshColumns(groupInfos, true, default(PositionType), true);

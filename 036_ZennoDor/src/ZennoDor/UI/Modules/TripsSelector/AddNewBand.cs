@@ -67,6 +67,22 @@ namespace ZennoDor.UI.Modules.TripsSelector {
 			}
 		}
 
+		/// <summary>
+		/// Edits a band's caption: a copy of it (Cancel leaves the caller's untouched; none starts empty), shown with the
+		/// band's default caption and sub-caption.
+		/// </summary>
+		public AddNewBand(StoreMultiCaption bandMultiCaption, string defaultCaption, string defaultSubCaption) {
+			InitializeComponent();
+
+			if (DesignMode) return;
+
+			defCaption = defaultCaption;
+			defSubCaption = defaultSubCaption;
+			BandMultiCaption = bandMultiCaption ?? new StoreMultiCaption();
+			_bandMultiCaption = new StoreMultiCaption(BandMultiCaption);
+			_formType = FormType.ft_Edit;
+		}
+
 		protected override void Dispose(bool disposing) {
 			if (disposing && components != null) {
 				components.Dispose();

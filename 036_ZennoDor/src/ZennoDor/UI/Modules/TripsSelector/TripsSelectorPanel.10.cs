@@ -225,11 +225,11 @@ public partial class TripsSelectorPanel : ModuleControl
 		{
 			link.Component = gridControl;
 		}
-		if (AppBootstrap.PageSettingsBuffer != null)
+		if (AppBootstrap.PrintPageSettings != null)
 		{
 			try
 			{
-				using (MemoryStream memoryStream = new MemoryStream(AppBootstrap.PageSettingsBuffer))
+				using (MemoryStream memoryStream = new MemoryStream(AppBootstrap.PrintPageSettings))
 				{
 					printingSystem.PageSettings.RestoreFromStream(memoryStream);
 				}
@@ -253,7 +253,7 @@ public partial class TripsSelectorPanel : ModuleControl
 			using (MemoryStream memoryStream2 = new MemoryStream())
 			{
 				printingSystem.PageSettings.SaveToStream(memoryStream2);
-				AppBootstrap.PageSettingsBuffer = memoryStream2.ToArray();
+				AppBootstrap.PrintPageSettings = memoryStream2.ToArray();
 			}
 		}
 		catch (Exception)
