@@ -884,10 +884,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			return e.RepositoryItem;
 		}
 
+		// what a CustomDrawCell handler draws on goes nowhere (the stand-in paints no cells)
+		private static readonly Graphics scratchGraphics = Graphics.FromImage(new Bitmap(1, 1));
+
 		/// <summary>How a cell looks: what a CustomDrawCell handler sets.</summary>
 		internal AppearanceObject RaiseCustomDrawCell(int rowHandle, GridColumn column)
 		{
-			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject());
+			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject()) { Graphics = scratchGraphics };
 			CustomDrawCell?.Invoke(this, e);
 			return e.Appearance;
 		}
@@ -2404,7 +2407,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	[Flags]
 	public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2, GridFocused = 4, Dirty = 8, FocusedAndGridFocused = 16, Even = 32, Odd = 64 }
 
-	public class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
+	public partial class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
 	{
 		public RowIndicatorCustomDrawEventArgs(GraphicsCache cache, int rowHandle, Rectangle bounds, AppearanceObject appearance) : base(cache, rowHandle, bounds, appearance)
 		{
