@@ -288,5 +288,7 @@ namespace GarraTix
 		Enumerator = ByEnum, NotNegativeInteger = UInt32,
 		// as 036's stages viewer and trips selector name them: a switch's state, an unsigned integer, UTC date-times and time stamps, the device's clock, the enumerations' kinds, no filter; the graph's abscissa (a double) and an x-y pair
 		SwitchState = cfgSwitchPrm, UnsignedInteger = UInt32, UtcDateTime = DateTime, UtcTimeStampWith10FS = DateTime, InternalClock = Timer, e_Bool = Bool, e_String = String, e_Enum = ByEnum, Enum = ByEnum, Raw = None, Асcupr = Bool, Forma = String, Camma = ByEnum, doubleFloatPoint = Double, xyData = Coordinates,
+		// as 036's trips selector aligns its cells: a centred kind (the logical values) and the left-aligned ones (texts, enumerations)
+		HEXunsignedByte = Bool, ERT_DATA_TIME = Bool, ERT_BOOLEAN = String, ERT_INT128 = ByEnum,
 	}
 }

@@ -242,5 +242,7 @@ namespace GarraTix
 		SA2301_1 = Device, SA2301_2 = GeoFence, TriangleFlags = Implement, AnxietyIndicator = Task,
 		// statuses set by hand (the data viewer's image of them); a value of its own, apart from the others
 		Manual = 1000,
+		// as 036's trips selector tells a parameter's status lists apart: those that come with the data, found by the parameter's name (the values, drivers, implements, routes, geofence types, status types, bits, tasks, devices, conditions), and the geofences' (the default statuses)
+		_1config = Value, _3config = Driver, _5config = Implement, _6config = Route, _7config = GeoFenceType, _8config = StatusType, _9config = Bits, _10config = Task, _11config = Device, _12config = Condition, OnCommon = Value, OnDeviceNodesList = Driver, OnConstant = Implement, OnDevice = Route, OnPart = GeoFenceType, OnDevicesGroupNodesList = StatusType, OnDeviceGroupingFunction = Bits, OnUSS_FromGlobal = Task, OnGlobalMathForFullDataPack = Device, OnGlobalMathForFullDataPackVectorUSS = Condition, _2enum = GeoFence, OnSelect = GeoFence, ProtocolSpecified = GeoFence,
 	}
 }

@@ -2365,6 +2365,8 @@ namespace DevExpress.XtraEditors.Controls
 
 		public int Add(object item, bool isChecked) => items.Add(item, isChecked);
 
+		public int Add(object item, CheckState state) => items.Add(item, state);
+
 		public void AddRange(object[] range) => items.AddRange(range);
 
 		public void Clear() => items.Clear();

@@ -192,6 +192,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 		public new BandedGridOptionsCustomization OptionsCustomization => (BandedGridOptionsCustomization)base.OptionsCustomization;
 
+		internal override GridOptionsView CreateOptionsView(System.Action changed) => new BandedGridOptionsView(changed);
+
 		internal override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
 
 		public new BandedGridHitInfo CalcHitInfo(Point point) => new BandedGridHitInfo(base.CalcHitInfo(point));

@@ -1403,7 +1403,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private readonly Action changed;
 		private NewItemRowPosition newItemRowPosition;
 
-		internal GridOptionsView(Action changed)
+		protected internal GridOptionsView(Action changed)
 		{
 			this.changed = changed;
 		}
@@ -1516,7 +1516,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public GridView()
 		{
-			OptionsView = new GridOptionsView(OnColumnsChanged);
+			OptionsView = CreateOptionsView(OnColumnsChanged);
 			OptionsBehavior = new GridOptionsBehavior(OnColumnsChanged);
 			OptionsSelection = new GridOptionsSelection(OnColumnsChanged);
 		}
@@ -1527,6 +1527,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private GridOptionsCustomization optionsCustomization;
 
 		internal virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
+
+		internal virtual GridOptionsView CreateOptionsView(Action changed) => new GridOptionsView(changed);
 		public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
 		public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
 		public GridOptionsSelection OptionsSelection { get; }

@@ -31,3 +31,14 @@ namespace DevExpress.Data.Mask.Internal
 		public void Set(string name, object value) => settings.Set(name, value);
 	}
 }
+
+namespace DevExpress.XtraGrid.Views.BandedGrid
+{
+	/// <summary>A banded view's display options (the grid view's; a banded view makes this kind).</summary>
+	public class BandedGridOptionsView : DevExpress.XtraGrid.Views.Grid.GridOptionsView
+	{
+		internal BandedGridOptionsView(System.Action changed) : base(changed)
+		{
+		}
+	}
+}

@@ -34,7 +34,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
             int statusCode = ((int[])sourceArrays[prmInfo.creationIndex + 5])[rowIndex];
             if (statusCode == 0)
             {
-                if (prmInfo.offStatusInfo != null && prmInfo.offStatusInfo[0] is GarraTix.UI.DevSwitchPrmStatusInfo offItem)
+                if (prmInfo.offStatusInfo != null && prmInfo.offStatusInfo[0] is GarraTix.DevSwitchPrmStatusInfo offItem)
                 {
                     outImages = offItem.smallImages;
                     outImageHues = offItem.imageHues;
@@ -65,7 +65,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                     return;
 
                 // Entries that are not the UI subtype carry no images and are left null.
-                if (definedStatuses[statusCode - 1] is GarraTix.UI.DevSwitchPrmStatusInfo definedStatus)
+                if (definedStatuses[statusCode - 1] is GarraTix.DevSwitchPrmStatusInfo definedStatus)
                 {
                     outImages = definedStatus.smallImages;
                     outImageHues = definedStatus.imageHues;
@@ -76,7 +76,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
             if (prmInfo.onStatusesInfo == null || statusCode > prmInfo.onStatusesInfo.Length)
                 return;
 
-            if (prmInfo.onStatusesInfo[statusCode - 1] is GarraTix.UI.DevSwitchPrmStatusInfo item)
+            if (prmInfo.onStatusesInfo[statusCode - 1] is GarraTix.DevSwitchPrmStatusInfo item)
             {
                 outImages = item.smallImages;
                 outImageHues = item.imageHues;

@@ -11,6 +11,8 @@ using DevExpress.XtraEditors.Controls;
 using DryIoc;
 using ZennoDor.Classes;
 using FormType = ZennoDor.Modules.TripsSelector.FormType;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
+using StagesMultiCaption = ZennoDor.Modules.StagesViewer.StagesMultiCaption;
 
 namespace ZennoDor.UI.Modules.TripsSelector;
 

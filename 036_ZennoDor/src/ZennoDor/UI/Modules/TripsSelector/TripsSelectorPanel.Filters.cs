@@ -1,0 +1,78 @@
+using System;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.BandedGrid;
+using GarraTix;
+using ZennoDor.Modules.TripsSelector;
+
+namespace ZennoDor.UI.Modules.TripsSelector
+{
+    public partial class TripsSelectorPanel
+    {
+        /// <summary>
+        /// The tests and conversions the panel hands to its searches (as 037's twin keeps them): a sharer's row of the area
+        /// list, an implement with images, a parameter column (tagged with its parameter), a checked row and its text.
+        /// </summary>
+        internal sealed class FilterDelegates
+        {
+            public static readonly FilterDelegates Instance = new FilterDelegates();
+
+            public static Func<TripSharer, SharerInfo> SharerFactory;
+
+            internal SharerInfo CreateSharerInfo(TripSharer sharer) => new SharerInfo(((CustomTripSharer)sharer).caption, sharer.width, sharer.color, sharer.visible);
+
+            internal bool HasImageProps(ImplementInfo implement) => implement.ImageProps != null;
+
+            internal bool IsTagged(GridColumn column) => column.Tag is TagObject;
+
+            internal bool IsBandedTagged(BandedGridColumn column) => column.Tag is TagObject;
+
+            internal bool IsChecked(CheckedListBoxItem item) => item.CheckState == System.Windows.Forms.CheckState.Checked;
+
+            internal string GetCustomSharerDescription(CheckedListBoxItem item) => (item.Value as SharerInfo)?.description ?? Convert.ToString(item.Value);
+        }
+
+        /// <summary>The preset a new or replaced one is looked for by (its GUID).</summary>
+        private sealed class PresetCreateContext
+        {
+            public Guid TargetGuid;
+
+            public bool MatchesPreset(PresetItem preset) => preset.PresetGuid == TargetGuid;
+        }
+
+        /// <summary>The preset to delete (by its GUID).</summary>
+        private sealed class PresetDeleteContext
+        {
+            public Guid TargetGuid;
+
+            public bool MatchesPreset(PresetItem preset) => preset.PresetGuid == TargetGuid;
+        }
+
+        /// <summary>A preset renamed, and the presets saved where CreatePreset and DeletePreset keep them.</summary>
+        private void RenamePreset(Guid presetGuid, StoreMultiCaption presetName)
+        {
+            PresetItem preset = Presets.Find(p => p.PresetGuid == presetGuid);
+            if (preset == null)
+                return;
+            preset.Description = presetName;
+            IAutoGRAPHSettings[] settings = ZennoDor.GetMySettings(SettingsType.SchemeUserRights, ElementType.Scheme, default(Guid), InheritType.NotInherit);
+            if (settings != null && settings.Length >= 1 && settings[0] is ModComSettings data)
+            {
+                data.bandsPresetsList = Presets;
+                ZennoDor.SetMySettings(settings, SettingsType.SchemeUserRights, ElementType.Scheme, default(Guid));
+                AppBootstrap.RefreshMainFormState();
+            }
+        }
+
+        /// <summary>A preset's bands shown (as a built-in preset is, ChangePresetColumns).</summary>
+        private void LoadPreset(Guid presetGuid)
+        {
+            PresetItem preset = Presets.Find(p => p.PresetGuid == presetGuid);
+            if (preset == null)
+                return;
+            fixedBands = preset.BandsList;
+            SkipNextReload = true;
+            RefreshPanel(ZennoDor, AreaGroupingEnabled, AreaFilterEnabled, areaResult, DevPrmGroups, _currentShowArrayData, switchStatusByName, defaultStatuses, AddressPriority, IsFiltered, SelectedSharerId, sharers, sourceArrays, ArrayBuffer, sharedTrips, TripArray, GridValues, Implements, FilteredImplements, FileNames, true, ModIndSettings.Position.Default, true, false);
+        }
+    }
+}
