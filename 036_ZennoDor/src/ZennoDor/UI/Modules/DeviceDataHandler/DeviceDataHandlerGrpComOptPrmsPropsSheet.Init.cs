@@ -4,7 +4,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
     // component made; the parameters' tree (its columns) on the left, the settings' tab control (all its pages, each tagged
     // with its name, as the settings remember the selected page) filling the rest; the grids joined to their views in the
     // order they are declared; the buttons the sheet addresses by index; the sheet's handlers of loading, of the settings
-    // and of the tree's and tabs' focus. No layout beyond that (a plain stand-in of the lost designer layout).
+    // and of the tree's and tabs' focus, the add button (above). No layout beyond that (a plain stand-in of the lost designer layout).
     public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet
     {
         private void InitializeComponent()
@@ -443,8 +443,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             repositoryButtonEdit3.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Up));
             repositoryButtonEdit3.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Down));
             repositoryButtonEdit3.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Delete));
+            // the add button adds a parameter beside the focused one (AddParameterNode tells it by its sender)
+            AddButton.Dock = System.Windows.Forms.DockStyle.Top;
+            AddButton.Click += AddParameterNode;
             Controls.Add(xtraTabControl3);
             Controls.Add(parametersTree);
+            Controls.Add(AddButton);
             Size = new System.Drawing.Size(900, 600);
             Text = string.Empty;
             Load += PopulateLookUpEditors;
