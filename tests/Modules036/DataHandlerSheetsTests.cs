@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GarraTix.ModuleProviders;
+using DryIoc;
 using GarraTix;
 using Xunit;
 using ZennoDor.Modules.DeviceDataHandler;
@@ -12,8 +13,67 @@ using ZennoDor.UI.Modules.DeviceDataHandler;
 
 namespace Tests.Modules036
 {
-	public class DataHandlerSheetsTests
+	public class DataHandlerSheetsTests : IDisposable
 	{
+		private readonly IContainer before = ZennoDor.Classes.GlobalSettings.Container;
+
+		public DataHandlerSheetsTests()
+		{
+			// the fixing sheet lays out its week days by the program's language, which the scheme opening registers
+			var container = new Container();
+			container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ZennoDor.ModuleClassInfo>()));
+			ZennoDor.Classes.GlobalSettings.Container = container;
+		}
+
+		public void Dispose() => ZennoDor.Classes.GlobalSettings.Container = before;
+
+		// the geofence fixing sheet shows the week days the registry holds and writes back the days changed (only those)
+		[Fact]
+		public void FixingSheetWritesTheChangedWeekDays()
+		{
+			var written = new List<RegistryProperty>();
+			var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetProps"] = args =>
+				{
+					if (args[3] is RegistryProperty property && property.name == PropNames.WorkingTimeFixingSheet.Group)
+					{
+						property.type = PropType.prtEnum;
+						property.value = FDayOfWeek.Monday | FDayOfWeek.Friday;
+					}
+					else if (args[3] is RegistryProperty other)
+					{
+						other.type = PropType.prtInt;
+						other.value = 5m;
+					}
+					return null;
+				},
+				["SetProps"] = args => { written.Add((RegistryProperty)args[2]); return null; },
+			});
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["get_PropertiesRegistry"] = args => registry,
+				["GetElementNodeInfo"] = args => new GroupOrElementInfo(),
+			});
+			using (var sheet = new DeviceDataHandlerGrpComOptGFFixingSheet())
+			{
+				sheet.GetSettings(shell, new GFFixingSettings(), ElementType.Group, Guid.NewGuid());
+				var sunday = (DevExpress.XtraEditors.CheckEdit)typeof(DeviceDataHandlerGrpComOptGFFixingSheet)
+					.GetField("chbIsEnable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+				var monday = (DevExpress.XtraEditors.CheckEdit)typeof(DeviceDataHandlerGrpComOptGFFixingSheet)
+					.GetField("chbMon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+				Assert.True(monday.Checked);
+				Assert.False(sunday.Checked);
+
+				sunday.Checked = true;
+				sheet.SetSettings(shell, new GFFixingSettings(), ElementType.Group, Guid.Empty);
+
+				var days = Assert.Single(written);
+				Assert.Equal(PropNames.WorkingTimeFixingSheet.Group, days.name);
+				Assert.Equal(FDayOfWeek.Sunday | FDayOfWeek.Monday | FDayOfWeek.Friday, days.value);
+			}
+		}
+
 		private static GFStyleSettings Style(Color fill, Color line, double width) => new GFStyleSettings(new AgGeoFenceStyle(fill, line, width));
 
 		// the geofence style sheet writes what it shows into a style that differs from it, which then gets a new id
