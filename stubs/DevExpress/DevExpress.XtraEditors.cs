@@ -214,7 +214,9 @@ namespace DevExpress.XtraEditors
 		protected override void OnBackColorChanged(EventArgs e)
 		{
 			base.OnBackColorChanged(e);
-			Inner.BackColor = BackColor;
+			// the WinForms box takes no transparency: a tint shows blended over the window colour
+			var c = BackColor; var w = System.Drawing.SystemColors.Window;
+			Inner.BackColor = c.A == 255 ? c : System.Drawing.Color.FromArgb((c.R * c.A + w.R * (255 - c.A)) / 255, (c.G * c.A + w.G * (255 - c.A)) / 255, (c.B * c.A + w.B * (255 - c.A)) / 255);
 		}
 
 		protected override void OnForeColorChanged(EventArgs e)
@@ -859,8 +861,8 @@ namespace DevExpress.XtraEditors
 
 		public override object EditValue
 		{
-			get => Color;
-			set => Color = value is Color c ? c : Color.Empty;
+			get => Properties.StoreColorAsInteger ? (object)Color.ToArgb() : Color;
+			set => Color = value is int argb ? Color.FromArgb(argb) : value is Color c ? c : Color.Empty;
 		}
 
 		public event EventHandler ColorChanged;

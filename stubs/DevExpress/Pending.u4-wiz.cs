@@ -34,3 +34,30 @@ namespace DevExpress.XtraGrid.Columns
 		public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
 	}
 }
+
+namespace DevExpress.XtraEditors
+{
+	public abstract partial class BaseControl
+	{
+		/// <summary>An editor takes a background colour with transparency (the wizards tint their image boxes so).</summary>
+		protected BaseControl() => SetStyle(System.Windows.Forms.ControlStyles.SupportsTransparentBackColor, true);
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItemButtonEdit
+	{
+		/// <summary>Takes the other item's settings and copies of its buttons (a copy's button changes leave the other's alone).</summary>
+		public override void Assign(RepositoryItem item)
+		{
+			base.Assign(item);
+			if (!(item is RepositoryItemButtonEdit other) || other == this)
+				return;
+			Buttons.Clear();
+			Buttons.Default = null;
+			foreach (DevExpress.XtraEditors.Controls.EditorButton b in other.Buttons)
+				Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(b.Kind) { Caption = b.Caption, Visible = b.Visible, Enabled = b.Enabled, Tag = b.Tag, Image = b.Image, ToolTip = b.ToolTip });
+		}
+	}
+}

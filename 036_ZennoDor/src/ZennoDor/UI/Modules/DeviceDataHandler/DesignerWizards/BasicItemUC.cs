@@ -876,7 +876,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 		private DevExpress.XtraEditors.PanelControl panelOperator;
 		private DevExpress.XtraEditors.LabelControl operatorLabel;
 		private ValueOrReestrPopupContainer popupContainerEdit3;
-		internal DevExpress.XtraEditors.LookUpEdit cboOperator;
+		private DevExpress.XtraEditors.LookUpEdit cboOperator;
 		private DevExpress.XtraTreeList.Columns.TreeListColumn xtraTreeList1SortColumn1;
 		internal DevExpress.XtraTreeList.TreeList paramTreeList;
 		public DevExpress.XtraEditors.LabelControl lblDataSource;

@@ -58,7 +58,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 		{
 			ConsumptionSettings consumptionSetting = new ConsumptionSettings
 			{
-				Operator = (Operators)this.cboOperator.EditValue
+				Operator = (Operators)this.LookUpEditor.EditValue
 			};
 			if (this.CurrParam != null)
 			{
@@ -95,7 +95,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 			{
 				return;
 			}
-			this.cboOperator.EditValue = settings.Operator;
+			this.LookUpEditor.EditValue = settings.Operator;
 			DesignerParamExpression currParam;
 			if (holder.Settings.IsBaseParam != ParamType.BaseParam)
 			{

@@ -54,7 +54,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             if (s == null)
                 return;
 
-            cboOperator.EditValue = settings.Operator;
+            LookUpEditor.EditValue = settings.Operator;
             // data source 
             UCType = s.paramGroupType;
             List<DesignerParam> listParam = null;

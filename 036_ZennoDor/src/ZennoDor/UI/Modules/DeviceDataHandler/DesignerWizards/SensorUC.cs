@@ -34,7 +34,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
         {
             SensorSettings Res = new SensorSettings();
 
-            Res.Operator = (Operators)ContainerEditParam.EditValue;
+            Res.Operator = (Operators)LookUpEditor.EditValue;
             try
             {
                 Res.SensorOn = (bool)checkEdit1.EditValue;
@@ -68,7 +68,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             SensorSettings rSettings = settings as SensorSettings;
             if (rSettings == null)
                 return;
-            ContainerEditParam.EditValue = settings.Operator;
+            LookUpEditor.EditValue = settings.Operator;
 
             checkEdit1.EditValue = rSettings.SensorOn;
             DesignerParamExpression foundParam = rSettings.IsBaseParam == ParamType.BaseParam ? ParamsList.GetSensorsDS(baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamField == rSettings.BaseParamField) :

@@ -23,7 +23,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 				return;
 			}
 
-			cboOperator.EditValue = settings.Operator;
+			LookUpEditor.EditValue = settings.Operator;
 			var designerParamExpression = tankSettings.IsBaseParam == ParamType.BaseParam ? global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesBaseParamField) : global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(matcher.MatchesExpressionGuid);
 			if (designerParamExpression != null)
 			{

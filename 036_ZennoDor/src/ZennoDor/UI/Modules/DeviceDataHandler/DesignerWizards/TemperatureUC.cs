@@ -36,7 +36,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
         {
             TemperatureSettings tmp = new TemperatureSettings();
 
-            tmp.Operator = (Operators)cboOperator.EditValue;
+            tmp.Operator = (Operators)LookUpEditor.EditValue;
 
             if (CurrentParam != null)
             {
@@ -59,7 +59,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             TemperatureSettings tmp = settings as TemperatureSettings;
             if (tmp == null) return;
 
-            cboOperator.EditValue = settings.Operator;
+            LookUpEditor.EditValue = settings.Operator;
 
             DesignerParamExpression prm;
             prm = tmp.IsBaseParam == ParamType.INNER ?
