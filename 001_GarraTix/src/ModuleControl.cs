@@ -35,7 +35,7 @@ namespace GarraTix {
         [System.ComponentModel.Browsable(true), System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible), System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Always)]
         public override string Text {
             get; set;
-        }
+        } = string.Empty; // a sheet whose designer sets none has an empty caption (Mono's window creation fails on a null one)
 
         /// <summary>
         /// Keys.None, the default, means no show/hide shortcut has been assigned.

@@ -122,8 +122,8 @@ namespace DevExpress.XtraGrid
 			};
 			HandleCreated += (s, e) => Load?.Invoke(this, EventArgs.Empty);
 			GotFocus += (s, e) => (mainView as ColumnView)?.RaiseGotFocus(e);
-			RowsAdded += (s, e) => (mainView as ColumnView)?.RaiseRowCountChanged();
-			RowsRemoved += (s, e) => (mainView as ColumnView)?.RaiseRowCountChanged();
+			RowsAdded += (s, e) => { if (!syncingColumns) (mainView as ColumnView)?.RaiseRowCountChanged(); };
+			RowsRemoved += (s, e) => { if (!syncingColumns) (mainView as ColumnView)?.RaiseRowCountChanged(); };
 			ColumnWidthChanged += (s, e) => (mainView as ColumnView)?.RaiseLayoutChanged();
 			RowPrePaint += (s, e) =>
 			{
@@ -226,6 +226,8 @@ namespace DevExpress.XtraGrid
 			AutoGenerateColumns = view.Columns.Count == 0 && (gridView == null || gridView.OptionsBehavior.AutoPopulateColumns);
 			if (AutoGenerateColumns)
 				return;
+			// the rows the grid drops and takes again while its columns are rebuilt are no change of the view's row count
+			syncingColumns = true;
 			Columns.Clear();
 			foreach (var column in view.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
 			{
@@ -256,7 +258,10 @@ namespace DevExpress.XtraGrid
 				DataSource = null;
 				DataSource = source;
 			}
+			syncingColumns = false;
 		}
+
+		private bool syncingColumns;
 
 		/// <summary>A press of a button of a column's button editor focuses the row and raises the editor's ButtonClick.</summary>
 		protected override void OnCellContentClick(DataGridViewCellEventArgs e)
