@@ -889,10 +889,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			return e.RepositoryItem;
 		}
 
+		// what a CustomDrawCell handler draws on goes nowhere (the stand-in paints no cells)
+		private static readonly Graphics scratchGraphics = Graphics.FromImage(new Bitmap(1, 1));
+
 		/// <summary>How a cell looks: what a CustomDrawCell handler sets.</summary>
 		internal AppearanceObject RaiseCustomDrawCell(int rowHandle, GridColumn column)
 		{
-			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject());
+			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject()) { Graphics = scratchGraphics };
 			CustomDrawCell?.Invoke(this, e);
 			return e.Appearance;
 		}
@@ -1069,7 +1072,10 @@ namespace DevExpress.XtraGrid.Views.Base
 		public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
 		public event InvalidRowExceptionEventHandler InvalidRowException;
 		public event EventHandler RowCountChanged;
-		public event EventHandler LayoutChanged;
+		public event EventHandler Layout;
+
+		/// <summary>The view's layout changed (columns, bands, their widths): Layout is raised.</summary>
+		public void LayoutChanged() => RaiseLayoutChanged();
 		public event KeyEventHandler KeyUp;
 		public event EventHandler GotFocus;
 		public event CustomColumnSortEventHandler CustomColumnSort;
@@ -1095,7 +1101,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal void RaiseKeyUp(KeyEventArgs e) => KeyUp?.Invoke(this, e);
 		internal void RaiseGotFocus(EventArgs e) => GotFocus?.Invoke(this, e);
 		internal void RaiseRowCountChanged() => RowCountChanged?.Invoke(this, EventArgs.Empty);
-		internal void RaiseLayoutChanged() => LayoutChanged?.Invoke(this, EventArgs.Empty);
+		internal void RaiseLayoutChanged() => Layout?.Invoke(this, EventArgs.Empty);
 
 		internal void RaiseInvalidRowException(InvalidRowExceptionEventArgs e) => InvalidRowException?.Invoke(this, e);
 
