@@ -563,7 +563,8 @@ namespace DevExpress.XtraEditors
 		public int ItemIndex
 		{
 			get => box.SelectedIndex;
-			set => box.SelectedIndex = value;
+			// an index outside the list selects nothing
+			set => box.SelectedIndex = value >= 0 && value < box.Items.Count ? value : -1;
 		}
 
 		public object GetSelectedDataRow() => box.SelectedIndex < 0 ? null : rows[box.SelectedIndex];
@@ -2366,6 +2367,8 @@ namespace DevExpress.XtraEditors.Controls
 		public int Add(object value, string description) => items.Add(new CheckedListBoxItem(value, description));
 
 		public int Add(object item, bool isChecked) => items.Add(item, isChecked);
+
+		public int Add(object item, CheckState state) => items.Add(item, state);
 
 		public void AddRange(object[] range) => items.AddRange(range);
 
