@@ -31,6 +31,8 @@ namespace ZennoDor
         public string ImgFileName;
         public IUnitPolygon[] trackPolygonsForArea;
         public MainImageProps ImageProps;
+        // the index of its image among the trips selector's images (set when the panel adds it)
+        public int ImageIndex = -1;
         public int ID;
         public int ParentID;
 

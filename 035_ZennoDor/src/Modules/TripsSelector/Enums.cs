@@ -30,6 +30,8 @@ namespace ZennoDor.Modules.TripsSelector
     ByDevice,
     // as 036's trips selector's area menu names them: by the processed area (product), by the device (equipment)
     Product = ByArea, Equipment = ByDevice,
+    // as 036's trips selector's grouping list names them: by implement (the device's equipment), by geofence (the area)
+    ByImplement = ByDevice, ByGeoFence = ByArea,
   }
 
   public enum GFShareCondition
@@ -45,7 +47,9 @@ namespace ZennoDor.Modules.TripsSelector
   {
     Short,
     Normal,
-    Detail
+    Detail,
+    // as 036's trips selector names its group rows' views: rows only (short), rows and cards (normal), cards (detail)
+    Rows = Short, RowsAndCards = Normal, Cards = Detail,
   }
 
   /// <summary>

@@ -72,7 +72,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                 if (band.Fixed == FixedStyle.None)
                     return;
 
-                FixedBands.Remove(FixedBands.FirstOrDefault(x => x.ColumnName == band.Caption));
+                FixedBands.Remove(FixedBands.FirstOrDefault(x => x.PrmOrGroupName == band.Caption));
                 band.Fixed = FixedStyle.None;
                 SaveFixedBands();
                 return;
@@ -83,7 +83,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                 if (band.Fixed == FixedStyle.Left)
                     return;
 
-                var saver = FixedBands.FirstOrDefault(x => x.ColumnName == band.Caption);
+                var saver = FixedBands.FirstOrDefault(x => x.PrmOrGroupName == band.Caption);
                 if (saver != null)
                 {
                     saver.FixedStyle = AGFixedStyle.Left;
@@ -103,7 +103,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                 if (band.Fixed == FixedStyle.Right)
                     return;
 
-                var saver = FixedBands.FirstOrDefault(x => x.ColumnName == band.Caption);
+                var saver = FixedBands.FirstOrDefault(x => x.PrmOrGroupName == band.Caption);
                 if (saver != null)
                 {
                     saver.FixedStyle = AGFixedStyle.Right;
@@ -141,7 +141,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                 return;
 
             var dataForDbf = new List<AGListFields>();
-            ZennoDor.TripsSelector.AddClassicDataEntries2(dataForDbf, _currentDataArrays);
+            ZennoDor.TripsSelector.AddClassicDataEntries2(dataForDbf, dataArrays);
             var exportedFileName = String.Format(@"{0}Сигнал Имплементы_Классические on Дата = {1:dd.MM.yyy hh.mm.ss}.dbf", Path.GetTempPath(), DateTime.Now);
             dataForDbf.ExportToDbf(typeof(AGListFields), exportedFileName);
         }

@@ -190,7 +190,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                     break;
             }
             SkipNextReload = true;
-            RefreshPanel(ZennoDor, AreaGroupingEnabled, AreaFilterEnabled, areaResult, DevPrmGroups, _currentShowArrayData, switchStatusByName, defaultStatuses, AddressPriority, IsFiltered, SelectedSharerId, sharers, sourceArrays, ArrayBuffer, sharedTrips, TripArray, GridValues, Implements, FilteredImplements, FileNames, true, ModIndSettings.Position.Default, true, false);
+            RefreshPanel(ZennoDor, AreaGroupingEnabled, AreaFilterEnabled, areaResult, DevPrmGroups, dataArrays, switchStatusByName, defaultStatuses, AddressPriority, IsFiltered, SelectedSharerId, sharers, sourceArrays, ArrayBuffer, sharedTrips, TripArray, GridValues, Implements, FilteredImplements, FileNames, true, ModIndSettings.Position.Default, true, false);
         }
 
         void RefreshColumns()
@@ -206,7 +206,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
         private void OnEditFormVisibleChanged(object sender, EventArgs e)
         {
             BandedModeItem.Checked = ((Control)columnsEditForm).Visible;
-            RefreshPanel(ZennoDor, AreaGroupingEnabled, AreaFilterEnabled, areaResult, DevPrmGroups, _currentShowArrayData, switchStatusByName, defaultStatuses, AddressPriority, IsFiltered, SelectedSharerId, sharers, sourceArrays, ArrayBuffer, sharedTrips, TripArray, GridValues, Implements, FilteredImplements, FileNames, true, ModIndSettings.Position.Default, true, false);
+            RefreshPanel(ZennoDor, AreaGroupingEnabled, AreaFilterEnabled, areaResult, DevPrmGroups, dataArrays, switchStatusByName, defaultStatuses, AddressPriority, IsFiltered, SelectedSharerId, sharers, sourceArrays, ArrayBuffer, sharedTrips, TripArray, GridValues, Implements, FilteredImplements, FileNames, true, ModIndSettings.Position.Default, true, false);
         }
 
         void SavePresets(ApplyPresets _applyPreset)

@@ -220,8 +220,8 @@ namespace ZennoDor.UI.Modules.TripsSelector {
         public string str_SetImplement = string.Concat(ResourceStrings.DecryptString("", 57358), System.Environment.NewLine, ResourceStrings.DecryptString("", 59503));
         [GarraTix.Translatable]
         public GarraTix.LookUpEditItem[] repositoryAreaGroupByComboBoxItems = new GarraTix.LookUpEditItem[] {
-            new GarraTix.LookUpEditItem(ZennoDor.Modules.TripsSelector.AreaGrouping.ByImplement, ResourceStrings.DecryptString("", 61319)),
-            new GarraTix.LookUpEditItem(ZennoDor.Modules.TripsSelector.AreaGrouping.ByGeoFence, ResourceStrings.DecryptString("", 57482))
+            new GarraTix.LookUpEditItem(global::ZennoDor.Modules.TripsSelector.AreaGrouping.ByImplement, ResourceStrings.DecryptString("", 61319)),
+            new GarraTix.LookUpEditItem(global::ZennoDor.Modules.TripsSelector.AreaGrouping.ByGeoFence, ResourceStrings.DecryptString("", 57482))
         };
         private string[] defaultColumnNames = new string[] { string.Empty, ResourceStrings.DecryptString("", 61451), ResourceStrings.DecryptString("", 60974), ResourceStrings.DecryptString("", 60857) };
         private System.Collections.Generic.Dictionary<System.Guid, System.Guid> deviceSplitterPelrimex = new System.Collections.Generic.Dictionary<System.Guid, System.Guid>();

@@ -48,6 +48,28 @@ namespace ZennoDor.UI.Modules.TripsSelector
             public bool MatchesPreset(PresetItem preset) => preset.PresetGuid == TargetGuid;
         }
 
+        /// <summary>Both none, or the same sharers in the same order (caption, width, colour, shown).</summary>
+        private static bool IsSameSharers(SharerInfo[] first, SharerInfo[] second)
+        {
+            if (first == null || second == null)
+                return first == second;
+            if (first.Length != second.Length)
+                return false;
+            for (int i = 0; i < first.Length; i++)
+                if (first[i].description != second[i].description || first[i].width != second[i].width || first[i].color != second[i].color || first[i].visible != second[i].visible)
+                    return false;
+            return true;
+        }
+
+        /// <summary>The row of the splitter list (in the list of splitter sets) with that id, -1 if it is no longer there.</summary>
+        private int FindSplitterIndex(Guid splittersGuid)
+        {
+            for (int i = 0; i < bandListBox.Items.Count; i++)
+                if (bandListBox.Items[i] is TripSplitters splitters && splitters.Id == splittersGuid)
+                    return i;
+            return -1;
+        }
+
         /// <summary>A preset renamed, and the presets saved where CreatePreset and DeletePreset keep them.</summary>
         private void RenamePreset(Guid presetGuid, StoreMultiCaption presetName)
         {
@@ -72,7 +94,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                 return;
             fixedBands = preset.BandsList;
             SkipNextReload = true;
-            RefreshPanel(ZennoDor, AreaGroupingEnabled, AreaFilterEnabled, areaResult, DevPrmGroups, _currentShowArrayData, switchStatusByName, defaultStatuses, AddressPriority, IsFiltered, SelectedSharerId, sharers, sourceArrays, ArrayBuffer, sharedTrips, TripArray, GridValues, Implements, FilteredImplements, FileNames, true, ModIndSettings.Position.Default, true, false);
+            RefreshPanel(ZennoDor, AreaGroupingEnabled, AreaFilterEnabled, areaResult, DevPrmGroups, dataArrays, switchStatusByName, defaultStatuses, AddressPriority, IsFiltered, SelectedSharerId, sharers, sourceArrays, ArrayBuffer, sharedTrips, TripArray, GridValues, Implements, FilteredImplements, FileNames, true, ModIndSettings.Position.Default, true, false);
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace ZennoDor.UI.Modules.TripsSelector {
     
-    using ZennoDor.Modules.TripsSelector;
+    using global::ZennoDor.Modules.TripsSelector;
     using DevExpress.XtraBars;
     using DevExpress.XtraBars.Docking;
     using DevExpress.XtraEditors;
@@ -33,10 +33,10 @@ namespace ZennoDor.UI.Modules.TripsSelector {
             // is unless forceReload is set.
             if ((forceReload || !this.HaveSameSettingsOwner(previousDeviceId, deviceId))) {
                 GarraTix.IAutoGRAPHSettings[] settings = ((GarraTix.IZennoDor)(this.ZennoDor)).GetMySettings(GarraTix.SettingsType.Property, GarraTix.ElementType.Device, deviceId, GarraTix.InheritType.Object);
-                ZennoDor.Modules.TripsSelector.GrpDevIndSettings deviceSettings = ((settings == null) 
+                global::ZennoDor.Modules.TripsSelector.GrpDevIndSettings deviceSettings = ((settings == null) 
                             || (settings.Length < 1)) 
                              ? null 
-                             : (settings[0] as ZennoDor.Modules.TripsSelector.GrpDevIndSettings);
+                             : (settings[0] as global::ZennoDor.Modules.TripsSelector.GrpDevIndSettings);
                 // Missing settings or a null splitters array leave the current list untouched. The
                 // sharer list is not cleared or rebuilt here either.
                 if (((deviceSettings == null) 
@@ -46,7 +46,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
                 TripSplitters[] current = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<TripSplitters>(bandListBox.Items));
                 // Skipping a reload when contents match keeps the current selection and avoids
                 // rebuilding the sharer checklist.
-                if (ZennoDor.Extenders.InstalledModuleExtenders.settingsEquals(deviceSettings.splittersArray, current)) {
+                if (global::ZennoDor.Extenders.InstalledModuleExtenders.settingsEquals(deviceSettings.splittersArray, current)) {
                     return;
                 }
                 this.bandListBox.Items.Clear();
@@ -125,7 +125,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
         /// are ignored.
         /// </summary>
         private void SaveViewSettings(object sender, GarraTix.ControlSettingsEventArgs args) {
-            ZennoDor.Modules.TripsSelector.ViewSettings settings = args.SettingsObject as ZennoDor.Modules.TripsSelector.ViewSettings;
+            global::ZennoDor.Modules.TripsSelector.ViewSettings settings = args.SettingsObject as global::ZennoDor.Modules.TripsSelector.ViewSettings;
             if ((null == settings)) {
                 return;
             }
@@ -148,21 +148,21 @@ namespace ZennoDor.UI.Modules.TripsSelector {
             settings.shareTrips = this.AreaToggleItem.Checked;
             settings.multiTrips = this.SelectToggleItem.Checked;
             settings.areaMode = this.allTripsItem.Checked;
-            settings.areaGrouping = ((ZennoDor.Modules.TripsSelector.AreaGrouping)(this.OptionEditItem.EditValue));
+            settings.areaGrouping = ((global::ZennoDor.Modules.TripsSelector.AreaGrouping)(this.OptionEditItem.EditValue));
             settings.fixedColumns = this.GroupToggleItem.Checked;
             settings.groupTrips = this.ShowAllItem.Checked;
             // When none of the three view items is checked, groupItemView keeps whatever value it
             // already had.
             if (this.ShortViewItem.Checked) {
-                settings.groupItemView = ZennoDor.Modules.TripsSelector.GroupItemView.RowsAndCards;
+                settings.groupItemView = global::ZennoDor.Modules.TripsSelector.GroupItemView.RowsAndCards;
             }
             else {
                 if (this.NormalViewItem.Checked) {
-                    settings.groupItemView = ZennoDor.Modules.TripsSelector.GroupItemView.Cards;
+                    settings.groupItemView = global::ZennoDor.Modules.TripsSelector.GroupItemView.Cards;
                 }
                 else {
                     if (this.DetailViewItem.Checked) {
-                        settings.groupItemView = ZennoDor.Modules.TripsSelector.GroupItemView.Rows;
+                        settings.groupItemView = global::ZennoDor.Modules.TripsSelector.GroupItemView.Rows;
                     }
                 }
             }
@@ -201,7 +201,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
         /// items. Clicking, rather than setting Checked, runs each item's own handlers.
         /// </summary>
         private void ApplyViewSettings(object sender, GarraTix.ControlSettingsEventArgs args) {
-            ZennoDor.Modules.TripsSelector.ViewSettings settings = args.SettingsObject as ZennoDor.Modules.TripsSelector.ViewSettings;
+            global::ZennoDor.Modules.TripsSelector.ViewSettings settings = args.SettingsObject as global::ZennoDor.Modules.TripsSelector.ViewSettings;
             this.columnsEditForm = new ColumnsEditForm() {
                     baseShellProvider = args.ShellProvider};
             args.ShellProvider.TranslateForm(this.columnsEditForm);
@@ -210,11 +210,11 @@ namespace ZennoDor.UI.Modules.TripsSelector {
             GarraTix.IAutoGRAPHSettings[] appSettings = ((GarraTix.IZennoDor)(this.ZennoDor)).GetMySettings(GarraTix.SettingsType.UserInterface, GarraTix.ElementType.Application, System.Guid.Empty, GarraTix.InheritType.Object);
             if (((null != appSettings) 
                         && (0 < appSettings.Length))) {
-                ZennoDor.Modules.TripsSelector.ModIndSettings moduleSettings = (appSettings[0] as ZennoDor.Modules.TripsSelector.ModIndSettings);
+                global::ZennoDor.Modules.TripsSelector.ModIndSettings moduleSettings = (appSettings[0] as global::ZennoDor.Modules.TripsSelector.ModIndSettings);
                 if ((null != moduleSettings)) {
                     // Fixed bands come from application-wide UI settings and are cloned, so later
                     // edits do not change the shared settings object.
-                    this.FixedBands = ZennoDor.Extenders.GlobalSettingsExtenders.CloneObject(moduleSettings.FixedBands);
+                    this.FixedBands = global::ZennoDor.Extenders.GlobalSettingsExtenders.CloneObject(moduleSettings.FixedBands);
                 }
             }
             if ((null != settings)) {
@@ -248,13 +248,13 @@ namespace ZennoDor.UI.Modules.TripsSelector {
                 // The view items are clicked unconditionally, which suggests they act as a group
                 // where clicking selects one. An unknown value leaves the current view.
                 switch (settings.groupItemView) {
-                    case ZennoDor.Modules.TripsSelector.GroupItemView.RowsAndCards:
+                    case global::ZennoDor.Modules.TripsSelector.GroupItemView.RowsAndCards:
                         this.ShortViewItem.PerformClick();
                         break;
-                    case ZennoDor.Modules.TripsSelector.GroupItemView.Cards:
+                    case global::ZennoDor.Modules.TripsSelector.GroupItemView.Cards:
                         this.NormalViewItem.PerformClick();
                         break;
-                    case ZennoDor.Modules.TripsSelector.GroupItemView.Rows:
+                    case global::ZennoDor.Modules.TripsSelector.GroupItemView.Rows:
                         this.DetailViewItem.PerformClick();
                         break;
                 }
