@@ -1291,11 +1291,15 @@ namespace DevExpress.XtraEditors
 			get => box.SelectedIndex >= 0 ? box.SelectedItem : box.Text;
 			set
 			{
-				int index = box.Items.IndexOf(value);
+				// null clears the box (WinForms' list refuses to look a null up)
+				int index = value == null ? -1 : box.Items.IndexOf(value);
 				if (index >= 0)
 					box.SelectedIndex = index;
 				else
+				{
+					box.SelectedIndex = -1;
 					box.Text = value?.ToString() ?? string.Empty;
+				}
 			}
 		}
 
