@@ -135,6 +135,30 @@ namespace Tests.Modules036
 			}
 		}
 
+		// the parameter sheet's add button adds a parameter to the tree, under a name no node holds
+		[Fact]
+		public void ParameterSheetAddsAParameterUnderANewName()
+		{
+			var sheet = new DeviceDataHandlerGrpComOptPrmsPropsSheet { Synchronizer = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler()) };
+			sheet.ApplyImageCollections(new GarraTix.Extenders.ImageCollection(), new GarraTix.Extenders.ImageCollection());
+			using (var form = new Form())
+			{
+				sheet.Dock = DockStyle.Fill;
+				form.Controls.Add(sheet);
+				form.Show();
+				Application.DoEvents();
+				var tree = (DevExpress.XtraTreeList.TreeList)typeof(DeviceDataHandlerGrpComOptPrmsPropsSheet).GetField("parametersTree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+				var add = (DevExpress.XtraEditors.SimpleButton)typeof(DeviceDataHandlerGrpComOptPrmsPropsSheet).GetField("AddButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+
+				add.PerformClick();
+				add.PerformClick();
+
+				var names = tree.Nodes.Select(n => ((DeviceParameter)n.Tag).name).ToList();
+				Assert.Equal(2, names.Count);
+				Assert.Equal(2, names.Distinct().Count());
+			}
+		}
+
 		// a style the sheet shows unchanged keeps its id
 		[Fact]
 		public void StyleSheetLeavesAnUnchangedStyleItsId()
