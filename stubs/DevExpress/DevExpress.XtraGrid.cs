@@ -1403,7 +1403,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private readonly Action changed;
 		private NewItemRowPosition newItemRowPosition;
 
-		internal GridOptionsView(Action changed)
+		protected internal GridOptionsView(Action changed)
 		{
 			this.changed = changed;
 		}
@@ -1516,7 +1516,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public GridView()
 		{
-			OptionsView = new GridOptionsView(OnColumnsChanged);
+			OptionsView = CreateOptionsView(OnColumnsChanged);
 			OptionsBehavior = new GridOptionsBehavior(OnColumnsChanged);
 			OptionsSelection = new GridOptionsSelection(OnColumnsChanged);
 		}
@@ -1527,6 +1527,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private GridOptionsCustomization optionsCustomization;
 
 		internal virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
+
+		internal virtual GridOptionsView CreateOptionsView(Action changed) => new GridOptionsView(changed);
 		public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
 		public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
 		public GridOptionsSelection OptionsSelection { get; }
@@ -2156,7 +2158,7 @@ namespace DevExpress.XtraGrid
 
 	public class GridGroupSummaryItemCollection : Collection<GridGroupSummaryItem>
 	{
-		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat)
+		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat = null)
 		{
 			var item = new GridGroupSummaryItem(summaryType, fieldName, showInGroupColumnFooter, displayFormat);
 			Add(item);
