@@ -10,7 +10,8 @@
 #   python3 stubs/NotifyHosts/notify_hosts.py /tmp/notify-hosts 8088 8443 5222 webmaprs:secret driver:secret &
 # Usage: SMTPLOG=/tmp/smtp.log HOSTS=/tmp/notify-hosts bash tests/Part071/ServiceTry/try.sh <log file>
 # SMS=SMSProfi sends the SMS to the SMS-Profi stand-in over https (port 8443; Mono trusts its certificate after
-# cert-sync --user $HOSTS/localhost.pem) instead of SMS-Traffic; the program's config is put back afterwards.
+# cert-sync --user $HOSTS/localhost.pem) instead of SMS-Traffic; DISABLE=<element> (e.g. viber) turns that channel's
+# element off (use="false"); the program's config is put back afterwards.
 here=$(cd "$(dirname "$0")" && pwd); log=$(realpath -m "${1:-/tmp/webmaprs-try.log}"); smtplog=${SMTPLOG:-/tmp/smtp.log}; hosts=${HOSTS:-/tmp/notify-hosts}
 cd "$here/../../../071_WebMapRSNET/bin/Debug" || exit 1
 export PGPASSWORD=agtest; db="psql -h localhost -U agtest agsvc -q -t -c"
@@ -27,6 +28,7 @@ $db "with r as (insert into \"Roles\" (\"Name\", \"Data\", \"IsGlobal\", \"_Crea
 rm -rf data/000100* data/*.txt logs/*; rm -f /tmp/webmaprs.lock
 mails=$(wc -c < "$smtplog" 2>/dev/null || echo 0); got=$(wc -l < "$hosts/received.jsonl" 2>/dev/null || echo 0); rm -f notices.txt data/notices.txt
 cp 071_WebMapRSNET.exe.config "$log.config"
+[ -n "$DISABLE" ] && sed -i "s|<$DISABLE use=\"true\"|<$DISABLE use=\"false\"|" 071_WebMapRSNET.exe.config
 [ "$SMS" = SMSProfi ] && sed -i 's|type="SMSTraffic" host="localhost:8088"|type="SMSProfi" host="localhost:8443"|' 071_WebMapRSNET.exe.config
 : > "$log"; MONO_IOMAP=all mono-service --no-daemon -l:/tmp/webmaprs.lock 071_WebMapRSNET.exe > "$log" 2>&1 & svc=$!
 for i in $(seq 60); do grep -q "updateRules completed" "$log" && break; sleep 1; done
