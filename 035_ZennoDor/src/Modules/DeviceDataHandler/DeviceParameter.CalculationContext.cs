@@ -18,7 +18,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             /// <summary>
             /// Each record's inputs are pushed into the calculation, its value computed into the parameter's column, and
-            /// the update kind of the inputs it read added to the record's flags.
+            /// the update kind of the inputs it read added to the record's flags, with IsValue (the record holds a value).
             /// </summary>
             void run(int loader, bool partially)
             {
