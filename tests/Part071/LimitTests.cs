@@ -16,7 +16,7 @@ namespace Tests.Part071
     [Collection("PostgreSQL")]
     public class LimitTests
     {
-        static DatabaseMonitor monitorWithLimits(DBStorage db)
+        static IDatabaseMonitor monitorWithLimits(DBStorage db)
         {
             var container = new Container();
             container.RegisterDelegate<GarraTix.IContextLogger>(r => new ZennoDor.ContextLoggerImpl(NLog.LogManager.CreateNullLogger()),
@@ -64,7 +64,7 @@ namespace Tests.Part071
 
                 var monitor = monitorWithLimits(db);
 
-                Assert.True(monitor.IsLimitAllowed(user.ID, org.ID, NotifyType.Mail, db));
+                Assert.True(monitor.IsLimitAllowed(org.ID, user.ID, NotifyType.Mail, db));
 
                 var car = new DBCar { Name = "Truck", IDC = org.ID, IDDEV = 4712 };
                 db.Save(car);
@@ -77,8 +77,8 @@ namespace Tests.Part071
                 db.Save(new DBMRuleLogDetail { IDMRL = log.ID, IDUSER = user.ID, DT = DateTime.UtcNow, NotifyType = NotifyType.Mail,
                     Target = "driver@example.org" });
 
-                Assert.False(monitor.IsLimitAllowed(user.ID, org.ID, NotifyType.Mail, db));
-                Assert.True(monitor.IsLimitAllowed(user.ID, org.ID, NotifyType.SMS, db));
+                Assert.False(monitor.IsLimitAllowed(org.ID, user.ID, NotifyType.Mail, db));
+                Assert.True(monitor.IsLimitAllowed(org.ID, user.ID, NotifyType.SMS, db));
             }
         }
     }

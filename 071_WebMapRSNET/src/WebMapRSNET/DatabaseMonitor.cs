@@ -674,7 +674,7 @@ namespace WebMapRSNET {
         /// querying the log. Otherwise only this user's notifications of this channel type in this
         /// organization, within the current period, are counted.
         /// </summary>
-        public bool IsLimitAllowed(int iduser, int idc, NotifyType nType, DBStorage stg) {
+        public bool IsLimitAllowed(int idc, int iduser, NotifyType nType, DBStorage stg) {
 
             var limit = this.limits.Read(o => o.TryGetValue(iduser, out var u) ? u : null);
             if(limit == null) {

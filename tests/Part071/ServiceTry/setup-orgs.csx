@@ -1,6 +1,7 @@
 // The service try's organisations (issue 19): two, each with a device group, a device and a speed rule with a mail action;
 // "Fleet" (device 1001) enables mail, "Quiet fleet" (device 1002) only SMS; "All channels" (device 1003, issue 20) enables every
-// channel, its rule names them all (Push, Popup and WhatsApp through its user "driver"). Run by try.sh with csharp in 071's bin folder.
+// channel, its rule names them all (Push, Popup, WhatsApp and a second Telegram target through its user "driver", whose limit is one
+// Telegram message a day). Run by try.sh with csharp in 071's bin folder.
 using System; using System.IO; using System.Linq; using DBLayer; using GarraTix; using ZennoDor; using ZennoDor.Classes;
 var cs = "Host=localhost;Database=agsvc;Username=agtest;Password=agtest";
 var store = new SchemeStore { GUID = Guid.NewGuid(), Modules = new[] { "TripsSelector", "DeviceSelector", "DeviceDataBase", "DeviceDataHandler", "PropertiesRegistry", "TechnicalControl", "SerialNumber", "Basic.Monitor" }.Select(n => new CustomStoreModule { ClassName = n, ModuleName = n.Split('.').Last(), ModuleGuid = Guid.NewGuid(), FileName = n == "Basic.Monitor" ? "AutoGRAPH_022_AutoGRAPHMonitor.dll" : null }).ToArray() };
@@ -25,13 +26,17 @@ using (var db = new DBStorage(cs, SupportedDBType.Postgres)) {
     MRuleUserNotify[] byUser = null;
     if (spec.Serial == 1003) {
       var user = new DBUser { Login = "driver-" + Guid.NewGuid().ToString("N").Substring(0, 6), FIO = "Driver", State = true, InterfaceTheme = "", Action = new UserActionItems() };
+      user.Action[NotifyType.Telegram] = "@dispatcher"; // the user's own Telegram, which the rule's user entry sends to
       db.Save(user);
       foreach (var item in new[] { (NotifyType.SMS, "+79001234567"), (NotifyType.Jabber, "driver@localhost"), (NotifyType.Telegram, "@driver"), (NotifyType.Viber, "+79001234568"),
           (NotifyType.Skype, "driver.skype"), (NotifyType.WebService, "http://localhost:8088/alerts"), (NotifyType.FileAction, "notices.txt") })
         action.Items[item.Item1] = new MRuleActionItem(MultiLangText.LangDefault, item.Item2, true);
       action.Items[NotifyType.Push] = new MRuleActionItem(MultiLangText.LangDefault, "", true);
       action.AppID = 1; action.AppDataName = "speeding"; action.Method = MRuleWSMethod.POST;
-      byUser = new[] { new MRuleUserNotify(user.ID, NotifyType.Push | NotifyType.Popup), new MRuleUserNotify(user.ID, NotifyType.Whatsapp, "+79001234569") };
+      byUser = new[] { new MRuleUserNotify(user.ID, NotifyType.Push | NotifyType.Popup), new MRuleUserNotify(user.ID, NotifyType.Whatsapp, "+79001234569"),
+        new MRuleUserNotify(user.ID, NotifyType.Telegram) };
+      // the user's limit: one Telegram message a day
+      db.Save(new DBUSetting { IDT = SettingType.RuleLimit, IDUSER = user.ID, IDORG = org.ID, Value = new MRuleLimit { LimitType = MRuleLimitType.Day, NTelegram = 1 }.ToJson() });
     }
     var rule = new DBMRule { UID = Guid.NewGuid(), IDC = org.ID, IDCAR = grp.ID, Name = "Speeding", State = true, ExecType = MRuleExecuteType.Start, MinDuration = 1,
       Condition = new RuleCondition(default(RuleParamCondition), new RuleParamItem { Parameter = Environment.GetEnvironmentVariable("PARM") ?? "Speed", ParameterType = MRuleParameterType.Final, Condition = MRuleType.MoreThan, Value = "60", ValueType = "System.Double", ValueTo = "", ValueToType = "System.Double" }),
