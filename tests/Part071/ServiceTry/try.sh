@@ -1,7 +1,7 @@
 #!/bin/bash
 # The notification service's try (issue 19). Makes the PostgreSQL database agsvc as 056 migrates it (organisations of earlier
 # tries are switched off), the organisations, schemes and rules of setup-orgs.csx/setup-scheme.csx, starts 071 under
-# mono-service, writes device data at 40, 80, 90 and 50 km/h (rule: Speed more than 60) for 1001 (mail on) and 1002 (mail off),
+# mono-service, writes device data at 40, 80, 90, 50 and 80 km/h (rule: Speed more than 60) for 1001 (mail on) and 1002 (mail off),
 # and 1003 (every channel, issue 20), stops the service and prints its checks, the mails the SMTP server got, what the other
 # channels' hosts got, the file action's file and MRuleLog.
 # Needs: 071 built; PostgreSQL (agtest/agtest) on localhost; an SMTP server on localhost:8025 writing to $SMTPLOG and the
@@ -10,7 +10,8 @@
 #   python3 stubs/NotifyHosts/notify_hosts.py /tmp/notify-hosts 8088 8443 5222 webmaprs:secret driver:secret &
 # Usage: SMTPLOG=/tmp/smtp.log HOSTS=/tmp/notify-hosts bash tests/Part071/ServiceTry/try.sh <log file>
 # SMS=SMSProfi sends the SMS to the SMS-Profi stand-in over https (port 8443; Mono trusts its certificate after
-# cert-sync --user $HOSTS/localhost.pem) instead of SMS-Traffic; the program's config is put back afterwards.
+# cert-sync --user $HOSTS/localhost.pem) instead of SMS-Traffic; DISABLE=<element> (e.g. viber) turns that channel's
+# element off (use="false"); the program's config is put back afterwards.
 here=$(cd "$(dirname "$0")" && pwd); log=$(realpath -m "${1:-/tmp/webmaprs-try.log}"); smtplog=${SMTPLOG:-/tmp/smtp.log}; hosts=${HOSTS:-/tmp/notify-hosts}
 cd "$here/../../../071_WebMapRSNET/bin/Debug" || exit 1
 export PGPASSWORD=agtest; db="psql -h localhost -U agtest agsvc -q -t -c"
@@ -27,10 +28,11 @@ $db "with r as (insert into \"Roles\" (\"Name\", \"Data\", \"IsGlobal\", \"_Crea
 rm -rf data/000100* data/*.txt logs/*; rm -f /tmp/webmaprs.lock
 mails=$(wc -c < "$smtplog" 2>/dev/null || echo 0); got=$(wc -l < "$hosts/received.jsonl" 2>/dev/null || echo 0); rm -f notices.txt data/notices.txt
 cp 071_WebMapRSNET.exe.config "$log.config"
+[ -n "$DISABLE" ] && sed -i "s|<$DISABLE use=\"true\"|<$DISABLE use=\"false\"|" 071_WebMapRSNET.exe.config
 [ "$SMS" = SMSProfi ] && sed -i 's|type="SMSTraffic" host="localhost:8088"|type="SMSProfi" host="localhost:8443"|' 071_WebMapRSNET.exe.config
 : > "$log"; MONO_IOMAP=all mono-service --no-daemon -l:/tmp/webmaprs.lock 071_WebMapRSNET.exe > "$log" 2>&1 & svc=$!
 for i in $(seq 60); do grep -q "updateRules completed" "$log" && break; sleep 1; done
-for speed in 40 80 90 50; do
+for speed in 40 80 90 50 80; do
   for serial in 1001 1002 1003; do DATA=$PWD/data SERIAL=$serial SPEED=$speed MINUTES=2 csharp -r:GarraTix.dll -r:058_BrariNo.dll -r:Shared.dll "$here/gen.csx" 2>&1 | grep -v warning; done
   sleep 12
 done
