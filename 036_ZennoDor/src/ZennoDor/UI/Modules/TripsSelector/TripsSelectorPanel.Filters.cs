@@ -70,6 +70,34 @@ namespace ZennoDor.UI.Modules.TripsSelector
             return -1;
         }
 
+        /// <summary>A parameter's cell text: its value in the trip's row (the row is the trip's index) in its format.</summary>
+        private string FormatParameterCell(DevPrmInfo prmInfo, int rowHandle, IDisposable context)
+        {
+            Array values = sourceArrays != null && prmInfo.creationIndex < sourceArrays.Length ? sourceArrays[prmInfo.creationIndex] : null;
+            if (values == null || rowHandle < 0 || rowHandle >= values.Length)
+                return string.Empty;
+            return ZennoDor.GetFormatters().ToCustomString(values.GetValue(rowHandle), prmInfo.format);
+        }
+
+        /// <summary>An unbound cell's value while no group texts are asked for: a parameter's own value (it sorts as a value), else the cell's text.</summary>
+        private object GetUnboundValue(DevExpress.XtraGrid.Views.Base.ColumnView view, DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs e, IDisposable context)
+        {
+            if (e.Column.Tag is TagObject tag && tag.devPrmInfo != null && sourceArrays != null && tag.devPrmInfo.creationIndex >= 0 && tag.devPrmInfo.creationIndex < sourceArrays.Length)
+            {
+                Array values = sourceArrays[tag.devPrmInfo.creationIndex];
+                return values != null && e.ListSourceRowIndex < values.Length ? values.GetValue(e.ListSourceRowIndex) : null;
+            }
+            return ResolveCellText(e.Column, e.ListSourceRowIndex, context);
+        }
+
+        // The page set-up of an export when none is stored (as the data viewer's): A4 landscape, narrow side margins.
+        private static void SetPageHeaderAndFooter(DevExpress.XtraPrinting.PrintableComponentLink link)
+        {
+            link.Landscape = true;
+            link.Margins = new System.Drawing.Printing.Margins(5, 5, 70, 40);
+            link.PaperKind = System.Drawing.Printing.PaperKind.A4;
+        }
+
         /// <summary>A preset renamed, and the presets saved where CreatePreset and DeletePreset keep them.</summary>
         private void RenamePreset(Guid presetGuid, StoreMultiCaption presetName)
         {
