@@ -124,7 +124,8 @@ namespace Tests.Part071
                 var received = listener.GetContextAsync();
                 var result = Task.Run(() => channel.Send("driver", nc, 7));
                 var ctx = await received;
-                var form = System.Web.HttpUtility.ParseQueryString(new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd());
+                var form = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd().Split('&').Select(p => p.Split('='))
+                    .ToDictionary(p => p[0], p => Uri.UnescapeDataString(p[1].Replace('+', ' ')));
                 ctx.Response.Close();
 
                 Assert.Equal(SendResult.OK, await result);
