@@ -6,7 +6,7 @@
 # channels' hosts got, the file action's file and MRuleLog.
 # Needs: 071 built; PostgreSQL (agtest/agtest) on localhost; an SMTP server on localhost:8025 writing to $SMTPLOG and the
 # channels' hosts recording in $HOSTS, e.g.
-#   python3 -m aiosmtpd -n -l localhost:8025 > /tmp/smtp.log &
+#   /usr/bin/python3 -m aiosmtpd -n -l localhost:8025 > /tmp/smtp.log &
 #   python3 stubs/NotifyHosts/notify_hosts.py /tmp/notify-hosts 8088 8443 5222 webmaprs:secret driver:secret &
 # Usage: SMTPLOG=/tmp/smtp.log HOSTS=/tmp/notify-hosts bash tests/Part071/ServiceTry/try.sh <log file>
 # SMS=SMSProfi sends the SMS to the SMS-Profi stand-in over https (port 8443; Mono trusts its certificate after
