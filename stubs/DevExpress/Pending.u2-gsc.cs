@@ -219,3 +219,31 @@ namespace DevExpress.XtraEditors
 		void System.ComponentModel.ISupportInitialize.EndInit() { }
 	}
 }
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		/// <summary>A double click on a node with children expands or collapses it (the tree's expand button).</summary>
+		protected override void OnMouseDoubleClick(System.Windows.Forms.MouseEventArgs e)
+		{
+			if (GetItemAt(e.X, e.Y)?.Tag is DevExpress.XtraTreeList.Nodes.TreeListNode node && node.HasChildren)
+				node.Expanded = !node.Expanded;
+			base.OnMouseDoubleClick(e);
+		}
+
+		/// <summary>Right (or +) expands the focused node, Left (or -) collapses it.</summary>
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
+		{
+			var node = FocusedNode;
+			if (node != null && node.HasChildren)
+			{
+				if (e.KeyCode == System.Windows.Forms.Keys.Right || e.KeyCode == System.Windows.Forms.Keys.Add)
+					node.Expanded = true;
+				else if (e.KeyCode == System.Windows.Forms.Keys.Left || e.KeyCode == System.Windows.Forms.Keys.Subtract)
+					node.Expanded = false;
+			}
+			base.OnKeyDown(e);
+		}
+	}
+}
