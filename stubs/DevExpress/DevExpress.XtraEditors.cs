@@ -141,7 +141,10 @@ namespace DevExpress.XtraEditors
 		/// <summary>For a registered custom editor, its own settings type (taking the given settings), else the given settings.</summary>
 		private RepositoryItem RegisteredProperties(RepositoryItem properties)
 		{
-			var info = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[EditorTypeName];
+			// a registration is also found by its editor class: a name the code hides reads as its placeholder, which differs
+			// between the editor, its settings and its registration
+			var editors = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors;
+			var info = editors[EditorTypeName] ?? System.Linq.Enumerable.FirstOrDefault(editors, i => i.EditorType == GetType());
 			if (info?.PropertiesType == null || info.PropertiesType == properties.GetType() || !properties.GetType().IsAssignableFrom(info.PropertiesType))
 				return properties;
 			var item = info.CreateRepositoryItem();
@@ -558,7 +561,8 @@ namespace DevExpress.XtraEditors
 		public int ItemIndex
 		{
 			get => box.SelectedIndex;
-			set => box.SelectedIndex = value;
+			// an index outside the list selects nothing
+			set => box.SelectedIndex = value >= 0 && value < box.Items.Count ? value : -1;
 		}
 
 		public object GetSelectedDataRow() => box.SelectedIndex < 0 ? null : rows[box.SelectedIndex];
@@ -2361,6 +2365,8 @@ namespace DevExpress.XtraEditors.Controls
 		public int Add(object value, string description) => items.Add(new CheckedListBoxItem(value, description));
 
 		public int Add(object item, bool isChecked) => items.Add(item, isChecked);
+
+		public int Add(object item, CheckState state) => items.Add(item, state);
 
 		public void AddRange(object[] range) => items.AddRange(range);
 

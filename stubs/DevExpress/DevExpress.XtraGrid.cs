@@ -889,10 +889,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			return e.RepositoryItem;
 		}
 
+		// what a CustomDrawCell handler draws on goes nowhere (the stand-in paints no cells)
+		private static readonly Graphics scratchGraphics = Graphics.FromImage(new Bitmap(1, 1));
+
 		/// <summary>How a cell looks: what a CustomDrawCell handler sets.</summary>
 		internal AppearanceObject RaiseCustomDrawCell(int rowHandle, GridColumn column)
 		{
-			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject());
+			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject()) { Graphics = scratchGraphics };
 			CustomDrawCell?.Invoke(this, e);
 			return e.Appearance;
 		}
@@ -1069,7 +1072,10 @@ namespace DevExpress.XtraGrid.Views.Base
 		public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
 		public event InvalidRowExceptionEventHandler InvalidRowException;
 		public event EventHandler RowCountChanged;
-		public event EventHandler LayoutChanged;
+		public event EventHandler Layout;
+
+		/// <summary>The view's layout changed (columns, bands, their widths): Layout is raised.</summary>
+		public void LayoutChanged() => RaiseLayoutChanged();
 		public event KeyEventHandler KeyUp;
 		public event EventHandler GotFocus;
 		public event CustomColumnSortEventHandler CustomColumnSort;
@@ -1095,7 +1101,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal void RaiseKeyUp(KeyEventArgs e) => KeyUp?.Invoke(this, e);
 		internal void RaiseGotFocus(EventArgs e) => GotFocus?.Invoke(this, e);
 		internal void RaiseRowCountChanged() => RowCountChanged?.Invoke(this, EventArgs.Empty);
-		internal void RaiseLayoutChanged() => LayoutChanged?.Invoke(this, EventArgs.Empty);
+		internal void RaiseLayoutChanged() => Layout?.Invoke(this, EventArgs.Empty);
 
 		internal void RaiseInvalidRowException(InvalidRowExceptionEventArgs e) => InvalidRowException?.Invoke(this, e);
 
@@ -1402,7 +1408,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private readonly Action changed;
 		private NewItemRowPosition newItemRowPosition;
 
-		internal GridOptionsView(Action changed)
+		protected internal GridOptionsView(Action changed)
 		{
 			this.changed = changed;
 		}
@@ -1515,7 +1521,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public GridView()
 		{
-			OptionsView = new GridOptionsView(OnColumnsChanged);
+			OptionsView = CreateOptionsView(OnColumnsChanged);
 			OptionsBehavior = new GridOptionsBehavior(OnColumnsChanged);
 			OptionsSelection = new GridOptionsSelection(OnColumnsChanged);
 		}
@@ -1526,6 +1532,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private GridOptionsCustomization optionsCustomization;
 
 		internal virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
+
+		internal virtual GridOptionsView CreateOptionsView(Action changed) => new GridOptionsView(changed);
 		public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
 		public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
 		public GridOptionsSelection OptionsSelection { get; }
@@ -2155,7 +2163,7 @@ namespace DevExpress.XtraGrid
 
 	public class GridGroupSummaryItemCollection : Collection<GridGroupSummaryItem>
 	{
-		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat)
+		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat = null)
 		{
 			var item = new GridGroupSummaryItem(summaryType, fieldName, showInGroupColumnFooter, displayFormat);
 			Add(item);
