@@ -30,7 +30,7 @@ namespace Tests.Data2
         internal static readonly DateTime Day1 = new DateTime(2024, 3, 14, 0, 0, 0, DateTimeKind.Utc);
 
         // the loader's view: its rows and messages, and the end of each pass
-        internal sealed class View : IDeviceLoader, DataRequester
+        internal sealed class View : IDeviceLoader
         {
             private Dictionary<int, PDeviceItem> items = new Dictionary<int, PDeviceItem>();
             public readonly List<string> Messages = new List<string>();
@@ -46,13 +46,11 @@ namespace Tests.Data2
                 get => state;
                 set { if ((state = value) == LoaderState.Empty) PassDone.Set(); }
             }
-            public DataRequester Requester { get => this; set { } }
+            public DataRequester Requester { get; set; } = new DefaultDataRequester();
             public void AddMessage(string message, string color) { lock (Messages) Messages.Add(message); }
             public PDeviceItem[] GetItems() => items.Values.ToArray();
             public void SetItems(Dictionary<int, PDeviceItem> items) => this.items = items;
             public void RefreshItem(PDeviceItem item) { }
-            public void UpdateState() { }
-            public TimeSpan Time { set { } }
         }
 
         internal static void WriteDay(string folder, int serial, DateTime day, int count)
