@@ -115,6 +115,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 	{
 		private readonly GridBand owner;
 
+		/// <summary>Puts the band at that place among its siblings.</summary>
+		public void MoveTo(int newIndex, GridBand band)
+		{
+			if (Remove(band))
+				Insert(System.Math.Min(newIndex, Count), band);
+		}
+
 		public GridBandCollection()
 		{
 		}

@@ -560,6 +560,8 @@ namespace DevExpress.XtraGrid.Views.Base
 		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
 		public AppearanceObject Row { get; } = new AppearanceObject();
 		public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+		public AppearanceObject SelectedRow { get; } = new AppearanceObject();
+		public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
 
 		public AppearanceObject Empty { get; } = new AppearanceObject();
 		public AppearanceObject FooterPanel { get; } = new AppearanceObject();

@@ -42,3 +42,12 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		}
 	}
 }
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public partial class GridView
+	{
+		/// <summary>The appearances the view paints with (its own; no skin here).</summary>
+		public DevExpress.XtraGrid.Views.Base.ViewAppearances PaintAppearance => Appearance;
+	}
+}

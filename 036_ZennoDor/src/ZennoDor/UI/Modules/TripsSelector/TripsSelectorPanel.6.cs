@@ -314,7 +314,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                     return;
             }
             {
-                var lookAndFeel1 = ((EditorContainer)curBandedGridView.GridControl).LookAndFeel;
+                var lookAndFeel1 = curBandedGridView.GridControl.LookAndFeel;
 
                 Skin skin1 = CommonSkins.GetSkin(lookAndFeel1);
 

@@ -227,7 +227,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
         {
             AGFixedBandInfo bandInfo = new AGFixedBandInfo();
 
-            if (_band.Caption != XmlDataConst._MainBand)
+            if (_band.Caption != Strings.NB)
                 bandInfo.caption = _band.Caption;
 
             if (_band.Tag is AGFixedBandInfo && ((AGFixedBandInfo)(object)_band.Tag).description != null)
