@@ -1,7 +1,8 @@
 // Stand-in for DevExpress (not served by NuGet here), added by u3-ddh-sheets for 036's data handler sheets: a tree's
 // column errors (kept per column; the error text of the column's header), a control's look-and-feel, a look-and-feel's
 // system colours (the plain ones: the stand-in paints no skins), and a tab control's header view info (each page's header
-// rectangle, as WinForms lays the tabs out; another control put on it stands on its parent, over it).
+// rectangle, as WinForms lays the tabs out; another control put on it stands on its parent, over it; its header
+// buttons in a menu on the tabs' right click).
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -57,6 +58,27 @@ namespace DevExpress.XtraTab
 
 	public partial class XtraTabControl : IXtraTab
 	{
+		// the header buttons (DevExpress draws them at the right of the tabs): here a menu on the tabs' right click, each
+		// item a button, which raises CustomHeaderButtonClick for the selected page as a click on the button does
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if (e.Button != MouseButtons.Right || CustomHeaderButtons.Count == 0)
+				return;
+			var menu = new ContextMenuStrip();
+			foreach (var button in CustomHeaderButtons)
+			{
+				var headerButton = button;
+				menu.Items.Add(string.IsNullOrEmpty(headerButton.Caption) ? headerButton.Kind.ToString() : headerButton.Caption, null,
+					(s, a) => PerformHeaderButtonClick(headerButton));
+			}
+			menu.Show(this, e.Location);
+		}
+
+		/// <summary>Raises CustomHeaderButtonClick for the selected page, as a click on the header button does.</summary>
+		public void PerformHeaderButtonClick(DevExpress.XtraTab.Buttons.CustomHeaderButton button) =>
+			CustomHeaderButtonClick?.Invoke(this, new CustomHeaderButtonEventArgs(button, SelectedTabPage));
+
 		// DevExpress's tab control hosts other controls beside its pages (an editor over a page's header); WinForms' takes
 		// pages only, so another control is put on the tab control's parent, over it
 		protected override Control.ControlCollection CreateControlsInstance() => new PagesAndOverlays(this);

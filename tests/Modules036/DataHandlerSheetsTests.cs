@@ -159,6 +159,36 @@ namespace Tests.Modules036
 			}
 		}
 
+		// the tracks sheet's plus button adds a colouring: its card fills the empty last tab, and a new empty tab follows
+		[Fact]
+		public void TracksSheetPlusButtonAddsAColouring()
+		{
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetMySettings"] = args => new IAutoGRAPHSettings[] { new CalcPrmsSettings { parameters = new DeviceParametersGroup[0] } },
+			});
+			var sheet = new DeviceDataHandlerGrpIndOptTracksSheet(shell);
+			using (var form = new Form())
+			{
+				sheet.Dock = DockStyle.Fill;
+				form.Controls.Add(sheet);
+				form.Show();
+				Application.DoEvents();
+				sheet.GetSettings(shell, new TrackColoringSettings { onlineTrack = new ConditionProps() }, ElementType.Device, Guid.NewGuid());
+				var tabs = (DevExpress.XtraTab.XtraTabControl)typeof(DeviceDataHandlerGrpIndOptTracksSheet)
+					.GetField("mainXtraTabControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+
+				var pages = tabs.TabPages.Count;
+
+				tabs.PerformHeaderButtonClick(tabs.CustomHeaderButtons.First(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Plus));
+
+				// the colouring's card on its tab, a new empty tab after it
+				Assert.Equal(pages + 1, tabs.TabPages.Count);
+				Assert.IsType<DeviceDataHandlerGrpIndOptTrackControl>(Assert.Single(tabs.TabPages[pages - 1].Controls.Cast<Control>()));
+				Assert.Empty(tabs.TabPages[pages].Controls);
+			}
+		}
+
 		// a style the sheet shows unchanged keeps its id
 		[Fact]
 		public void StyleSheetLeavesAnUnchangedStyleItsId()
