@@ -189,6 +189,31 @@ namespace Tests.Modules036
 			}
 		}
 
+		// the correction-by-parameters sheet gives back the two conditions (calibration track, movement) it was given
+		[Fact]
+		public void CorrectionByParametersSheetKeepsItsConditions()
+		{
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetMySettings"] = args => new IAutoGRAPHSettings[] { new CalcPrmsSettings { parameters = new DeviceParametersGroup[0] } },
+			});
+			using (var sheet = new DeviceDataHandlerGrpComOptCorrByPrmsSheet())
+			{
+				var given = new CorrByPrmsSettings
+				{
+					alineTrack = new ConditionProps { parameter = "speed", oper = Operator.Less, value = 3 },
+					registerMovement = new ConditionProps { parameter = "ignition", oper = Operator.NotEqual, value = 0 },
+				};
+				sheet.GetSettings(shell, given, ElementType.Group, Guid.NewGuid());
+				var saved = new CorrByPrmsSettings();
+
+				sheet.SetSettings(shell, saved, ElementType.Group, Guid.Empty);
+
+				Assert.Equal(("speed", Operator.Less, 3.0), (saved.alineTrack.parameter, saved.alineTrack.oper, saved.alineTrack.value));
+				Assert.Equal(("ignition", Operator.NotEqual, 0.0), (saved.registerMovement.parameter, saved.registerMovement.oper, saved.registerMovement.value));
+			}
+		}
+
 		// a style the sheet shows unchanged keeps its id
 		[Fact]
 		public void StyleSheetLeavesAnUnchangedStyleItsId()
