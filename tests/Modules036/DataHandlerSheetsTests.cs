@@ -214,6 +214,26 @@ namespace Tests.Modules036
 			}
 		}
 
+		// the correction sheet shows the cut range settings only for a park search other than the default one
+		[Fact]
+		public void CorrectionSheetShowsTheCutRangeForAChosenParkSearch()
+		{
+			var sheet = new DeviceDataHandlerGrpIndOptCorrectionSheet();
+			using (var form = new Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				Application.DoEvents();
+				var mode = (DevExpress.XtraEditors.LookUpEdit)typeof(DeviceDataHandlerGrpIndOptCorrectionSheet).GetField("cbParkSearchMode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+				var cutRange = (Control)typeof(DeviceDataHandlerGrpIndOptCorrectionSheet).GetField("gcCutRange", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+
+				mode.EditValue = ParksSearch.LastMatch;
+				Assert.True(cutRange.Visible);
+				mode.EditValue = ParksSearch.Default;
+				Assert.False(cutRange.Visible);
+			}
+		}
+
 		// a style the sheet shows unchanged keeps its id
 		[Fact]
 		public void StyleSheetLeavesAnUnchangedStyleItsId()
