@@ -443,6 +443,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             repositoryButtonEdit3.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Up));
             repositoryButtonEdit3.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Down));
             repositoryButtonEdit3.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Delete));
+            // the look-up editors list the sheet's LookUpEditItem arrays: the item's text shown, its value edited
+            foreach (var item in new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit[] { lookUpEdit1.Properties, alignmentEdit.Properties, lookUpEdit3.Properties, lookUpEdit4.Properties, DetectionTypeLookUp.Properties, DetectionValueLookUp.Properties, lookUpEdit7.Properties, lookUpEdit8.Properties, lookUpEdit9.Properties, lookUpEdit10.Properties, lookUpEdit11.Properties, lookUpEdit12.Properties, lookUpEdit13.Properties, lookUpEdit14.Properties, repositoryLookUpEdit1, repositoryLookUpEdit2, repositoryLookUpEdit3, TypeEditor, ListEditor, repositoryLookUpEdit6, repositoryLookUpEdit7, repositoryLookUpEdit8 })
+            {
+                item.DisplayMember = nameof(GarraTix.LookUpEditItem.Display);
+                item.ValueMember = nameof(GarraTix.LookUpEditItem.Value);
+            }
             // the add button adds a parameter beside the focused one (AddParameterNode tells it by its sender)
             AddButton.Dock = System.Windows.Forms.DockStyle.Top;
             AddButton.Click += AddParameterNode;
