@@ -135,6 +135,34 @@ namespace Tests.Modules036
 			}
 		}
 
+		// the parameter sheet shows a device's groups with their parameters in its tree
+		[Fact]
+		public void ParameterSheetShowsTheGroupsAndTheirParameters()
+		{
+			var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetPropTypes"] = args => new Dictionary<string, PropType>(),
+			});
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>> { ["get_PropertiesRegistry"] = args => registry });
+			var sheet = new DeviceDataHandlerGrpComOptPrmsPropsSheet { Synchronizer = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler()) };
+			sheet.ApplyImageCollections(new GarraTix.Extenders.ImageCollection(), new GarraTix.Extenders.ImageCollection());
+			var parameter = new DeviceParameter();
+			((DeviceParametersGroup)parameter).name = "p1";
+			parameter.groupName = "engine";
+			sheet.GetSettings(shell, new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { new DeviceParametersGroup { name = "engine" }, parameter } }, ElementType.Device, Guid.NewGuid());
+			using (var form = new Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				Application.DoEvents();
+				var tree = (DevExpress.XtraTreeList.TreeList)typeof(DeviceDataHandlerGrpComOptPrmsPropsSheet).GetField("parametersTree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+
+				var group = Assert.Single(tree.Nodes);
+				Assert.Equal("engine", ((DeviceParametersGroup)group.Tag).name);
+				Assert.Equal("p1", ((DeviceParametersGroup)Assert.Single(group.Nodes).Tag).name);
+			}
+		}
+
 		// the parameter sheet's add button adds a parameter to the tree, under a name no node holds
 		[Fact]
 		public void ParameterSheetAddsAParameterUnderANewName()

@@ -153,7 +153,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             var findText = ValueEdit.Text.Trim().Replace('Ё', 'Е').Replace('ё', 'е').Split(SeparatorChars, StringSplitOptions.RemoveEmptyEntries);
             TreeListNode found = null;
             foreach (var node in parametersTree.Nodes.Concat(parametersTree.Nodes.SelectMany(x => x.Nodes))
-                .Where(node => !(node.Tag is DesignerParam))) //отбираем только настройки, включая вложенные
+                .Where(node => node.Tag is DeviceParameter)) //отбираем только настройки, включая вложенные
             {
                 var prm = (DeviceParameter)node.Tag;
                 var listPrm = prm.list;
