@@ -77,6 +77,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         case ParamGroupType.Pressure:
                         case ParamGroupType.Pressures:
                         case ParamGroupType.Rotation:
+                        case ParamGroupType.Rotations:
                         case ParamGroupType.RPM:
                             (wizard, mainSettings) = MakeLevelWizard(expression, 0m, null);
                             break;
@@ -90,6 +91,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                             wizard = new TankUC(scrollPanel, Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                             break;
                         case ParamGroupType.Engine:
+                        case ParamGroupType.Engines:
                             wizard = new EnginesUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                             break;
                         case ParamGroupType.Consumption:
