@@ -194,7 +194,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             => (new BasicContainer(panelForUC, typeof(LevelUC), OperatorType.Math, Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Top, UCType = expression.ParamGroupType },
                 new LevelMainSettingsUC(Shell, CurrentElementGuid, designerParams, lower, upper) { Dock = DockStyle.Top });
 
-        /// <summary>The wizard of a common expression, by its kind (none for the speed, which no wizard edits here).</summary>
+        /// <summary>The wizard of a common expression, by its kind (none for the speed and the tachograph, which no wizard edits here).</summary>
         private BasicUC MakeCommonWizard(DesignerParamExpression expression)
         {
             switch (expression.CommonChildType)
@@ -203,14 +203,17 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 case CommonChildType.AreaCalculation:
                     return new AreasUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                 case CommonChildType.WorkingTimeControl:
+                case CommonChildType.TimeCalculation:
                     return new WorkingTimeControlUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                 case CommonChildType.TableParams:
                 case CommonChildType.TableValue:
                     return new TableParamsUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                 case CommonChildType.FinalParams:
+                case CommonChildType.FinalParam:
                 case CommonChildType.FuelRate:
                     return new FinalParamsUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                 case CommonChildType.PunchList:
+                case CommonChildType.DrivingQuality:
                 case CommonChildType.DrivingQualityControl:
                 case CommonChildType.DriverQualityRate:
                     return new DrivingQualityUC(Shell, CurrentElementGuid, designerParams, expression, Synchronizer, SavedIndex) { Dock = DockStyle.Fill };
