@@ -189,6 +189,51 @@ namespace Tests.Modules036
 			}
 		}
 
+		// the correction-by-parameters sheet gives back the two conditions (calibration track, movement) it was given
+		[Fact]
+		public void CorrectionByParametersSheetKeepsItsConditions()
+		{
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetMySettings"] = args => new IAutoGRAPHSettings[] { new CalcPrmsSettings { parameters = new DeviceParametersGroup[0] } },
+			});
+			using (var sheet = new DeviceDataHandlerGrpComOptCorrByPrmsSheet())
+			{
+				var given = new CorrByPrmsSettings
+				{
+					alineTrack = new ConditionProps { parameter = "speed", oper = Operator.Less, value = 3 },
+					registerMovement = new ConditionProps { parameter = "ignition", oper = Operator.NotEqual, value = 0 },
+				};
+				sheet.GetSettings(shell, given, ElementType.Group, Guid.NewGuid());
+				var saved = new CorrByPrmsSettings();
+
+				sheet.SetSettings(shell, saved, ElementType.Group, Guid.Empty);
+
+				Assert.Equal(("speed", Operator.Less, 3.0), (saved.alineTrack.parameter, saved.alineTrack.oper, saved.alineTrack.value));
+				Assert.Equal(("ignition", Operator.NotEqual, 0.0), (saved.registerMovement.parameter, saved.registerMovement.oper, saved.registerMovement.value));
+			}
+		}
+
+		// the correction sheet shows the cut range settings only for a park search other than the default one
+		[Fact]
+		public void CorrectionSheetShowsTheCutRangeForAChosenParkSearch()
+		{
+			var sheet = new DeviceDataHandlerGrpIndOptCorrectionSheet();
+			using (var form = new Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				Application.DoEvents();
+				var mode = (DevExpress.XtraEditors.LookUpEdit)typeof(DeviceDataHandlerGrpIndOptCorrectionSheet).GetField("cbParkSearchMode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+				var cutRange = (Control)typeof(DeviceDataHandlerGrpIndOptCorrectionSheet).GetField("gcCutRange", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+
+				mode.EditValue = ParksSearch.LastMatch;
+				Assert.True(cutRange.Visible);
+				mode.EditValue = ParksSearch.Default;
+				Assert.False(cutRange.Visible);
+			}
+		}
+
 		// a style the sheet shows unchanged keeps its id
 		[Fact]
 		public void StyleSheetLeavesAnUnchangedStyleItsId()
