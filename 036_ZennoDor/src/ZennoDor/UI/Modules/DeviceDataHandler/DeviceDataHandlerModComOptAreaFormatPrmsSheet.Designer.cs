@@ -52,7 +52,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.areaImageFileFormatLookUpEdit.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.areaImageFileFormatLookUpEdit.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("EditValue", this.bs, "imageFormat", true)});
+            new System.Windows.Forms.Binding("EditValue", this.bs, "areaImageFileFormat", true)});
             this.areaImageFileFormatLookUpEdit.Enabled = false;
             this.areaImageFileFormatLookUpEdit.Location = new System.Drawing.Point(136, 23);
             this.areaImageFileFormatLookUpEdit.Margin = new System.Windows.Forms.Padding(0);
@@ -73,7 +73,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             // createImageCheckBox
             // 
             this.createImageCheckBox.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("EditValue", this.bs, "createMaps", true)});
+            new System.Windows.Forms.Binding("EditValue", this.bs, "createAreaMaps", true)});
             this.createImageCheckBox.Location = new System.Drawing.Point(0, 0);
             this.createImageCheckBox.Margin = new System.Windows.Forms.Padding(0, 0, 0, 4);
             this.createImageCheckBox.Name = "createImageCheckBox";
