@@ -141,20 +141,6 @@ namespace DevExpress.XtraTab
 
 	public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
 
-	public class CustomHeaderButtonEventArgs : EventArgs
-	{
-		public CustomHeaderButtonEventArgs(CustomHeaderButton button, XtraTabPage activePage)
-		{
-			Button = button;
-			ActivePage = activePage;
-		}
-
-		public CustomHeaderButton Button { get; }
-		public XtraTabPage ActivePage { get; }
-	}
-
-	public delegate void CustomHeaderButtonEventHandler(object sender, CustomHeaderButtonEventArgs e);
-
 	public class TabPageChangedEventArgs : System.EventArgs
 	{
 		public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
@@ -187,7 +173,7 @@ namespace DevExpress.XtraTab
 
 		public event TabPageChangingEventHandler SelectedPageChanging;
 		public event TabPageChangedEventHandler TabPageChanged;
-		public event CustomHeaderButtonEventHandler CustomHeaderButtonClick;
+		public event DevExpress.XtraTab.ViewInfo.CustomHeaderButtonEventHandler CustomHeaderButtonClick;
 
 		/// <summary>Puts a page among the tabs (at its place among the pages) or takes it out.</summary>
 		internal void ShowPage(XtraTabPage page, bool show)
@@ -290,6 +276,21 @@ namespace DevExpress.XtraTab.Buttons
 
 namespace DevExpress.XtraTab.ViewInfo
 {
+	// a header button's click (in this namespace, as the code names it)
+	public class CustomHeaderButtonEventArgs : System.EventArgs
+	{
+		public CustomHeaderButtonEventArgs(DevExpress.XtraTab.Buttons.CustomHeaderButton button, XtraTabPage activePage)
+		{
+			Button = button;
+			ActivePage = activePage;
+		}
+
+		public DevExpress.XtraTab.Buttons.CustomHeaderButton Button { get; }
+		public XtraTabPage ActivePage { get; }
+	}
+
+	public delegate void CustomHeaderButtonEventHandler(object sender, CustomHeaderButtonEventArgs e);
+
 	public enum XtraTabHitTest { None, PageHeader, PageClient, PageHeaderButtons }
 
 	public class XtraTabHitInfo
