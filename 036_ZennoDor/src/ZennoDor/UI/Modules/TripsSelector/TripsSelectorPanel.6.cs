@@ -301,7 +301,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         private void OnLookAndFeelChanged(object sender, System.EventArgs e)
         {
-            _showAppearance((UserLookAndFeel)sender, ZennoDor);
+            ApplyLookAndFeel((UserLookAndFeel)sender, ZennoDor);
             ApplySkinColors(bandedGridView);
             UpdateHighlight(true);
         }
