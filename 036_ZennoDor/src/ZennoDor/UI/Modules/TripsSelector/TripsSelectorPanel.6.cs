@@ -301,7 +301,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         private void OnLookAndFeelChanged(object sender, System.EventArgs e)
         {
-            _showAppearance((UserLookAndFeel)sender, ZennoDor);
+            ApplyLookAndFeel((UserLookAndFeel)sender, ZennoDor);
             ApplySkinColors(bandedGridView);
             UpdateHighlight(true);
         }
@@ -314,7 +314,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                     return;
             }
             {
-                var lookAndFeel1 = ((EditorContainer)curBandedGridView.GridControl).LookAndFeel;
+                var lookAndFeel1 = curBandedGridView.GridControl.LookAndFeel;
 
                 Skin skin1 = CommonSkins.GetSkin(lookAndFeel1);
 
