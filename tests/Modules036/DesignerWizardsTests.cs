@@ -76,5 +76,19 @@ namespace Tests.Modules036
 			var group = container.GetSettings().childList.Single();
 			Assert.Single(group.childList);
 		}
+
+		// a sensor row keeps the operator that joins it to the next row (the container's operator list, not the comparison's)
+		[Fact]
+		public void SensorRowKeepsItsJoiningOperator()
+		{
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
+			var container = new BasicContainer(new Panel(), typeof(SensorUC), OperatorType.Logical, shell, Guid.NewGuid(), new List<DesignerParam>(), null);
+			var given = new BasicSettings();
+			given.childList.Add(new SensorSettings { Operator = Operators.XOR });
+
+			container.RestoreSettings(given);
+
+			Assert.Equal(Operators.XOR, container.GetSettings().childList.Single().Operator);
+		}
 	}
 }
