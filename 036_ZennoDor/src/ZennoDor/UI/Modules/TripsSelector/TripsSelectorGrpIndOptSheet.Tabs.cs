@@ -5,6 +5,13 @@ namespace ZennoDor.UI.Modules.TripsSelector
 {
     public partial class TripsSelectorGrpIndOptSheet
     {
+        /// <summary>A tab for each splitter set (each one turns the last, "+", tab into its own and adds a new "+").</summary>
+        private void CreateSplitters()
+        {
+            for (int i = 0; i < splitters.Count; i++)
+                CreateSplitters(xtraTabControl1, i);
+        }
+
         /// <summary>
         /// A splitter set's tab dragged onto another's: the set and its tab move to that place (the others shift), the tabs
         /// are numbered again, the moved one stays selected. The point the drop is over does not matter.

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using GarraTix;
 using GarraTix.UI;
 using ZennoDor.Modules.TripsSelector;
+using FixedCaptionModule = ZennoDor.Modules.StagesViewer.StagesMultiCaption;
 using ZennoDor.UI.Extenders;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
