@@ -135,6 +135,34 @@ namespace Tests.Modules036
 			}
 		}
 
+		// the parameter sheet shows a device's groups with their parameters in its tree
+		[Fact]
+		public void ParameterSheetShowsTheGroupsAndTheirParameters()
+		{
+			var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetPropTypes"] = args => new Dictionary<string, PropType>(),
+			});
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>> { ["get_PropertiesRegistry"] = args => registry });
+			var sheet = new DeviceDataHandlerGrpComOptPrmsPropsSheet { Synchronizer = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler()) };
+			sheet.ApplyImageCollections(new GarraTix.Extenders.ImageCollection(), new GarraTix.Extenders.ImageCollection());
+			var parameter = new DeviceParameter();
+			((DeviceParametersGroup)parameter).name = "p1";
+			parameter.groupName = "engine";
+			sheet.GetSettings(shell, new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { new DeviceParametersGroup { name = "engine" }, parameter } }, ElementType.Device, Guid.NewGuid());
+			using (var form = new Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				Application.DoEvents();
+				var tree = (DevExpress.XtraTreeList.TreeList)typeof(DeviceDataHandlerGrpComOptPrmsPropsSheet).GetField("parametersTree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+
+				var group = Assert.Single(tree.Nodes);
+				Assert.Equal("engine", ((DeviceParametersGroup)group.Tag).name);
+				Assert.Equal("p1", ((DeviceParametersGroup)Assert.Single(group.Nodes).Tag).name);
+			}
+		}
+
 		// the parameter sheet's add button adds a parameter to the tree, under a name no node holds
 		[Fact]
 		public void ParameterSheetAddsAParameterUnderANewName()
@@ -156,6 +184,81 @@ namespace Tests.Modules036
 				var names = tree.Nodes.Select(n => ((DeviceParameter)n.Tag).name).ToList();
 				Assert.Equal(2, names.Count);
 				Assert.Equal(2, names.Distinct().Count());
+			}
+		}
+
+		// the tracks sheet's plus button adds a colouring: its card fills the empty last tab, and a new empty tab follows
+		[Fact]
+		public void TracksSheetPlusButtonAddsAColouring()
+		{
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetMySettings"] = args => new IAutoGRAPHSettings[] { new CalcPrmsSettings { parameters = new DeviceParametersGroup[0] } },
+			});
+			var sheet = new DeviceDataHandlerGrpIndOptTracksSheet(shell);
+			using (var form = new Form())
+			{
+				sheet.Dock = DockStyle.Fill;
+				form.Controls.Add(sheet);
+				form.Show();
+				Application.DoEvents();
+				sheet.GetSettings(shell, new TrackColoringSettings { onlineTrack = new ConditionProps() }, ElementType.Device, Guid.NewGuid());
+				var tabs = (DevExpress.XtraTab.XtraTabControl)typeof(DeviceDataHandlerGrpIndOptTracksSheet)
+					.GetField("mainXtraTabControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+
+				var pages = tabs.TabPages.Count;
+
+				tabs.PerformHeaderButtonClick(tabs.CustomHeaderButtons.First(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Plus));
+
+				// the colouring's card on its tab, a new empty tab after it
+				Assert.Equal(pages + 1, tabs.TabPages.Count);
+				Assert.IsType<DeviceDataHandlerGrpIndOptTrackControl>(Assert.Single(tabs.TabPages[pages - 1].Controls.Cast<Control>()));
+				Assert.Empty(tabs.TabPages[pages].Controls);
+			}
+		}
+
+		// the correction-by-parameters sheet gives back the two conditions (calibration track, movement) it was given
+		[Fact]
+		public void CorrectionByParametersSheetKeepsItsConditions()
+		{
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetMySettings"] = args => new IAutoGRAPHSettings[] { new CalcPrmsSettings { parameters = new DeviceParametersGroup[0] } },
+			});
+			using (var sheet = new DeviceDataHandlerGrpComOptCorrByPrmsSheet())
+			{
+				var given = new CorrByPrmsSettings
+				{
+					alineTrack = new ConditionProps { parameter = "speed", oper = Operator.Less, value = 3 },
+					registerMovement = new ConditionProps { parameter = "ignition", oper = Operator.NotEqual, value = 0 },
+				};
+				sheet.GetSettings(shell, given, ElementType.Group, Guid.NewGuid());
+				var saved = new CorrByPrmsSettings();
+
+				sheet.SetSettings(shell, saved, ElementType.Group, Guid.Empty);
+
+				Assert.Equal(("speed", Operator.Less, 3.0), (saved.alineTrack.parameter, saved.alineTrack.oper, saved.alineTrack.value));
+				Assert.Equal(("ignition", Operator.NotEqual, 0.0), (saved.registerMovement.parameter, saved.registerMovement.oper, saved.registerMovement.value));
+			}
+		}
+
+		// the correction sheet shows the cut range settings only for a park search other than the default one
+		[Fact]
+		public void CorrectionSheetShowsTheCutRangeForAChosenParkSearch()
+		{
+			var sheet = new DeviceDataHandlerGrpIndOptCorrectionSheet();
+			using (var form = new Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				Application.DoEvents();
+				var mode = (DevExpress.XtraEditors.LookUpEdit)typeof(DeviceDataHandlerGrpIndOptCorrectionSheet).GetField("cbParkSearchMode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+				var cutRange = (Control)typeof(DeviceDataHandlerGrpIndOptCorrectionSheet).GetField("gcCutRange", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+
+				mode.EditValue = ParksSearch.LastMatch;
+				Assert.True(cutRange.Visible);
+				mode.EditValue = ParksSearch.Default;
+				Assert.False(cutRange.Visible);
 			}
 		}
 

@@ -77,6 +77,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         case ParamGroupType.Pressure:
                         case ParamGroupType.Pressures:
                         case ParamGroupType.Rotation:
+                        case ParamGroupType.Rotations:
                         case ParamGroupType.RPM:
                             (wizard, mainSettings) = MakeLevelWizard(expression, 0m, null);
                             break;
@@ -90,6 +91,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                             wizard = new TankUC(scrollPanel, Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                             break;
                         case ParamGroupType.Engine:
+                        case ParamGroupType.Engines:
                             wizard = new EnginesUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                             break;
                         case ParamGroupType.Consumption:
@@ -192,7 +194,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             => (new BasicContainer(panelForUC, typeof(LevelUC), OperatorType.Math, Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Top, UCType = expression.ParamGroupType },
                 new LevelMainSettingsUC(Shell, CurrentElementGuid, designerParams, lower, upper) { Dock = DockStyle.Top });
 
-        /// <summary>The wizard of a common expression, by its kind (none for the speed, which no wizard edits here).</summary>
+        /// <summary>The wizard of a common expression, by its kind (none for the speed and the tachograph, which no wizard edits here).</summary>
         private BasicUC MakeCommonWizard(DesignerParamExpression expression)
         {
             switch (expression.CommonChildType)
@@ -201,14 +203,17 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 case CommonChildType.AreaCalculation:
                     return new AreasUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                 case CommonChildType.WorkingTimeControl:
+                case CommonChildType.TimeCalculation:
                     return new WorkingTimeControlUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                 case CommonChildType.TableParams:
                 case CommonChildType.TableValue:
                     return new TableParamsUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                 case CommonChildType.FinalParams:
+                case CommonChildType.FinalParam:
                 case CommonChildType.FuelRate:
                     return new FinalParamsUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                 case CommonChildType.PunchList:
+                case CommonChildType.DrivingQuality:
                 case CommonChildType.DrivingQualityControl:
                 case CommonChildType.DriverQualityRate:
                     return new DrivingQualityUC(Shell, CurrentElementGuid, designerParams, expression, Synchronizer, SavedIndex) { Dock = DockStyle.Fill };
