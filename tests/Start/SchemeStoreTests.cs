@@ -61,6 +61,19 @@ namespace Tests.Start
             Assert.Equal("Fleet", listed.Caption);
             Assert.True(storage.Exists(scheme.GUID));
             Assert.Equal(scheme.GUID, storage.Load(scheme.GUID).SchemeStore.GUID);
+
+            // "-filepath;fleet" on the command line: the start opens the stored scheme of that name (case aside)
+            DryIoc.Registrator.RegisterInstance<ISchemeStorage>(ZennoDor.Classes.GlobalSettings.Container, storage, DryIoc.IfAlreadyRegistered.Replace);
+            ZennoDor.UI.Classes.GlobalSettings.CommandLineSchema = "fleet";
+            try
+            {
+                new SchemeOpeningController(null, null, null, null, null, null).ResolveSchemeGuid(null, out Guid opened);
+                Assert.Equal(scheme.GUID, opened);
+            }
+            finally
+            {
+                ZennoDor.UI.Classes.GlobalSettings.CommandLineSchema = "";
+            }
         }
     }
 }
