@@ -322,7 +322,6 @@ namespace GarraTix
 		MStatisticsVisible = 1 << 12 | 1 << 13,
 		MyGroupSet = 1 << 12 | 1 << 14,
 		MyModule = 1 << 12 | 1 << 15,
-		MyPanel = 1 << 12 | 1 << 16,
 		Name = 1 << 12 | 1 << 17,
 		Names = 1 << 12 | 1 << 18,
 		NAVIGATION = 1 << 12 | 1 << 19,
@@ -337,7 +336,6 @@ namespace GarraTix
 		OpinionsExpression = 1 << 12 | 1 << 30,
 		OrderChanged = 1 << 12 | 1 << 31,
 		ownSets = 1 << 13 | 1 << 14,
-		Panel = 1 << 13 | 1 << 15,
 		Parameters = 1 << 13 | 1 << 16,
 		PlanOptions = 1 << 13 | 1 << 17,
 		Portable = 1 << 13 | 1 << 18,
@@ -379,7 +377,6 @@ namespace GarraTix
 		SelfMobileAppSettings = 1 << 15 | 1 << 21,
 		SelfSettings = 1 << 15 | 1 << 22,
 		SensorsAndGroupNames = 1 << 15 | 1 << 23,
-		SERIAL_DATA = 1 << 15 | 1 << 24,
 		SerialNoSelector = 1 << 15 | 1 << 25,
 		SerialNumber = 1 << 15 | 1 << 26,
 		SerialNumberCard = 1 << 15 | 1 << 27,
@@ -504,5 +501,10 @@ namespace GarraTix
 		StControlSettings = ModCom,
 		// a device's parameters (CalcPrmsSettings first), as 037's task editor reads them: the data handler's group settings
 		DevicePrms = GrpCom,
+		// a module's panel, as the modules' GetModuleControls answer it (DataViewer, ValuesIndicator, the viewers player,
+		// graphs and stages viewers, 008's chat): the host asks for it as AGDocument at Device (036 GlobalSettingsConstructor)
+		MyPanel = AGDocument,
+		Panel = AGDocument,
+		SERIAL_DATA = AGDocument,
 	}
 }
