@@ -32,13 +32,13 @@ internal partial class SchemaUploader : UploadOperation
 	{
 	}
 
-	internal override Task<UploadOperation> PerformAsync(string[] invisibleButtons, DesktopStore desktopStore, CancellationToken cancellationToken = default(CancellationToken))
+	internal override Task<UploadOperation> StartAsync(string[] invisibleButtons, DesktopStore desktopStore, CancellationToken cancellationToken = default(CancellationToken))
 	{
 		GlobalSettings.LogInfo(string.Format(ResourceStrings.Decrypt("", 58473),
 			AppBootstrap.Settings.CurrentScheme.Name,
 			AppBootstrap.Settings.CurrentScheme.GUID.ToString(),
 			AppBootstrap.Settings.GetElementsCountsForLogger()));
-		Uri multipart = new Uri(HttpExtenders.Concat(Host, Port, "Api/SchemaUploadMultipart"));
+		Uri multipart = new Uri(Host.NormalizeServerUrl(Port, "Api/SchemaUploadMultipart"));
 		ProgressPopup.ButtonVisible = true;
 		ProgressPopup.Show(ResourceStrings.Decrypt("", 63001), ResourceStrings.Decrypt("", 60399), ProgressTitle);
 

@@ -8,6 +8,7 @@ using ServerProtocol.Structure.Version5;
 using ServerProtocol.Universal.DataLoaders;
 using ZennoDor.Classes;
 using ZennoDor.UI.Classes;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Controls;
 using ZennoDor.UI.Extenders;
 using ZennoDor.UI.SchemesSynchronization;
@@ -102,7 +103,7 @@ class SchemeConnectionManager
         {
             var port = lastLogin.Port == 0 ? 2231 : lastLogin.Port;
             var serverAddress = new NetServerAddress(lastLogin.Host, port);
-            IUserCredentials credentials = UserCredentialsCreator.CreateUserCredentials(lastLogin.WinAuth, lastLogin.Login, lastLogin.Password, false);
+            IUserCredentials credentials = UserCredentialsBase.CreateUserCredentials(lastLogin.WinAuth, lastLogin.Login, lastLogin.Password, false);
 
             IDataLoader socksDataLoader = loader.Create(new ServerV5
                                                         {

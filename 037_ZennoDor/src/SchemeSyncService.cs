@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.UI.Classes;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 using ZennoDor.UI.Extenders;
 using DataLoader;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-using ZennoDor.Classes.GlobalSettings;
+using static ZennoDor.Classes.GlobalSettings;
 
 static class TimeSpanExtensions
 {

@@ -39,5 +39,7 @@ namespace ServerProtocol
         // 012's credentials dialog and requester: no error, and the server's refusal of the user's credentials
         None                    = NoError,
         WrongUserCredentialsError = AuthError,
+        // 037's connection manager: the server refuses a client that speaks an older protocol
+        ClientNotSupported      = RequestInOldFormat,
     }
 }
