@@ -44,6 +44,7 @@ internal sealed class RoleDefinition : IComparer<RoleDefinition>, IComparable<Ro
 }
 #endregion
 
+#if ZENNODOR037 // 036 holds these (its AppConfig, DevList, FileNamesComparer, SourceModuleInfo): built from there
 namespace ZennoDor.UI
 {
     public static class AppConfig
@@ -132,3 +133,4 @@ namespace ZennoDor.UI
     }
     #endregion
 }
+#endif

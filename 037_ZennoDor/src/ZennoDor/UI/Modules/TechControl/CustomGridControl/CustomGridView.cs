@@ -1,10 +1,13 @@
+#if ZENNODOR037 // namespaces of 037 modules in no part, used by 037's CustomGridView only
 using ZennoDor.UI.Modules.ActivationTracking;
 using ZennoDor.UI.Modules.StagesViewer;
+#endif
 using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using System;
 
+#if ZENNODOR037 // 036 holds CustomGridView: built from there
 namespace ZennoDor.UI.Modules.TechControl.CustomGridControl
 {
     public class CustomGridView : GridView
@@ -52,6 +55,7 @@ namespace ZennoDor.UI.Modules.TechControl.CustomGridControl
         }
     }
 }
+#endif
 
 class CustomGridViewRegistrator : GridInfoRegistrator
 {
