@@ -59,7 +59,7 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
             foreach (var segment in segments)
             {
                 if (level < passed + segment.Count)
-                    return segment.Color;
+                    return ((SolidBrush)segment.Brush).Color;
                 passed += segment.Count;
             }
             return Color.Gray;

@@ -28,6 +28,7 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
 		public int Count;
 	}
 
+#if ZENNODOR037 // 036 holds RepositoryItemLeveledProgressBar: built from there
 	[UserRepositoryItem( "Register" )]
 	public class RepositoryItemLeveledProgressBar : RepositoryItemProgressBar
 	{
@@ -143,7 +144,9 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
 			}
 		}
 	}
+#endif
 
+#if ZENNODOR037 // 036 holds LeveledProgressBar: built from there
 	public class LeveledProgressBar : ProgressBarControl
 	{
 		static LeveledProgressBar()
@@ -168,7 +171,9 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
 			}
 		}
 	}
+#endif
 
+#if ZENNODOR037 // 036 holds LeveledProgressBarPainter: built from there
 	public partial class LeveledProgressBarPainter : ProgressBarPainter
 	{
 		private const float LineHalfWidth = 1.0F; // Ширина линии, от центра
@@ -269,7 +274,9 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
 			}
 		}
 	}
+#endif
 
+#if ZENNODOR037 // 036 holds ValuesIndicator: built from there
 	public sealed class ValuesIndicator : ZennoDor.Modules.ValuesIndicator.ValuesIndicator, IViewer
 	{
 		private ValuesIndicatorPanel _MainControl;
@@ -384,4 +391,5 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
 			return Guid.Empty;
 		}
 	}
+#endif
 }
