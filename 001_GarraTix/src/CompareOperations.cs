@@ -15,6 +15,9 @@ namespace GarraTix
 			(v, t) => v < t,	// Less
 			(v, t) => v >= t,	// MoreOrEqual
 			(v, t) => v <= t,	// LessOrEqual
+			null, null, null, null, null, null,	// the arithmetic operators join values, they compare none
+			(v, t) => true,	// None (any value)
+			(v, t) => ((long)v & (long)t) != 0,	// BitMask
 		};
 	}
 }

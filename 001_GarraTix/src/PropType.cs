@@ -168,5 +168,7 @@ namespace GarraTix
 		CheckList = List,
 		// a geofence (or its group) picked in the geofence tree, as the data handler's task editors name it
 		GeozoneGroup = GeoZone, GeoFence = GeoZone,
+		// a geofence node, as 036's sharer sheet names its geofence column's editor
+		GFNode = GeoZone,
 	}
 }

@@ -436,6 +436,15 @@ namespace DevExpress.XtraGrid
 		/// <summary>The view that has the focus: the main view (no detail views are shown).</summary>
 		public BaseView FocusedView => mainView;
 
+		/// <summary>Raised after the grid is painted, on its graphics.</summary>
+		public event DevExpress.XtraGrid.Views.Base.PaintExEventHandler PaintEx;
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			PaintEx?.Invoke(this, new DevExpress.XtraGrid.Views.Base.PaintExEventArgs(new DevExpress.Utils.Drawing.GraphicsCache(e.Graphics)));
+		}
+
 		/// <summary>The view at a point: the main view when the point is in the grid.</summary>
 		public BaseView GetViewAt(Point point) => ClientRectangle.Contains(point) ? mainView : null;
 
@@ -2282,6 +2291,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public GraphicsCache Cache { get; }
 	}
+
+	public delegate void PaintExEventHandler(object sender, PaintExEventArgs e);
 
 	public delegate void CustomDrawEventHandler(object sender, CustomDrawEventArgs e);
 

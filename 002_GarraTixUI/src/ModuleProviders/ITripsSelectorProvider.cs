@@ -20,6 +20,7 @@ namespace GarraTix.UI.ModuleProviders
 		void SetDevPrmsRoutes(Guid selectorGuid, Guid guid, DevPrmsRouteInfo[] routesSettings);
 		void DeleteDevPrmsRoutes(Guid selectorGuid, Guid guid, Guid[] routesGuids);
 		ReportTimeSpan GetTimeSpan();
+		LookUpEditItem[] GetGFTypeDescriptions();
 		void InvalidSources(SourceChangeType changeType, Guid senderGuid, bool playerSync, bool posAlreadyRestored, bool canPlay);
 		void SetCurrentEntry(int fileID, DateTime udt, PositionType type);
 		void SetCurrentGSGroupOrGeoFence(Guid guid);
@@ -58,6 +59,7 @@ namespace GarraTix.UI
 		public static void DeleteDevPrmsRoutes(this GarraTix.ModuleProviders.ITripsSelectorProvider p, Guid selectorGuid, Guid guid, Guid[] routesGuids)
 			=> UI(p).DeleteDevPrmsRoutes(selectorGuid, guid, routesGuids);
 		public static ReportTimeSpan GetTimeSpan(this GarraTix.ModuleProviders.ITripsSelectorProvider p) => UI(p).GetTimeSpan();
+		public static LookUpEditItem[] GetGFTypeDescriptions(this GarraTix.ModuleProviders.ITripsSelectorProvider p) => UI(p).GetGFTypeDescriptions();
 		public static void InvalidSources(this GarraTix.ModuleProviders.ITripsSelectorProvider p, SourceChangeType changeType, Guid senderGuid, bool playerSync, bool posAlreadyRestored, bool canPlay)
 			=> UI(p).InvalidSources(changeType, senderGuid, playerSync, posAlreadyRestored, canPlay);
 		public static void UpdateMapList(this GarraTix.ModuleProviders.ITripsSelectorProvider p, string[] deletedFiles, string[] newFiles) => UI(p).UpdateMapList(deletedFiles, newFiles);

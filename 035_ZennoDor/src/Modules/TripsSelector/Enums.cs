@@ -40,7 +40,9 @@ namespace ZennoDor.Modules.TripsSelector
     Arrival,
     Departure,
     Inside,
-    Outside
+    Outside,
+    // as 036's sharer sheet names them, in the same order
+    Status = None, SourceOfControl = Arrival, HMI = Departure, Limit = Inside, Trip = Outside,
   }
 
   public enum GroupItemView
@@ -58,6 +60,8 @@ namespace ZennoDor.Modules.TripsSelector
   public enum TripJoinTo
   {
     Prev,
-    Next
+    Next,
+    // as 036's sharer sheet names them, in the same order
+    Channels = Prev, Default = Next,
   }
 }

@@ -12,6 +12,8 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using FixedCaptionModule = ZennoDor.Modules.StagesViewer.StagesMultiCaption;
+using static GarraTix.UI.TripsSelectorProviderExtenders;
 
 namespace ZennoDor.UI.Modules.TripsSelector;
 
@@ -151,12 +153,12 @@ public partial class TripsSelectorGrpIndOptSheetControl : UserControl
 	{
 		GridView gridView = (GridView)((GridControl)((ButtonEdit)sender).Parent).FocusedView;
 		ButtonPredefines kind = e.Button.Kind;
-		if ((uint)((int)kind + 2) <= 1u)
+		if (kind == ButtonPredefines.Up || kind == ButtonPredefines.Down)
 		{
 			HandleMoveButtonClick(gridView, e.Button.Kind);
 			return;
 		}
-		if ((int)kind != 2)
+		if (kind != ButtonPredefines.Delete)
 		{
 			return;
 		}
@@ -177,7 +179,7 @@ public partial class TripsSelectorGrpIndOptSheetControl : UserControl
 	private void OnCaptionButtonPressed(object sender, ButtonPressedEventArgs e)
 	{
 		ButtonPredefines kind = e.Button.Kind;
-		if ((int)kind != 1)
+		if (kind != ButtonPredefines.OK)
 		{
 			return;
 		}

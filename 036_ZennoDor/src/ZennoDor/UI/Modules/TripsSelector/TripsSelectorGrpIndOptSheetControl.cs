@@ -20,6 +20,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Menu;
 
 using ClosedXML.Excel;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 
 
 namespace ZennoDor.UI.Modules.TripsSelector
