@@ -33,6 +33,13 @@ namespace Shared
         PassExpired,
         IPRestricted,
         InvalidAuthType,
-        CantConnect
+        CantConnect,
+        // the names 004's BillingMessageExtenders gives the same results
+        InvalidPassword = PassInvalid,
+        OutOfTimeRange = PeriodInvalid,
+        CredentialsExpired = PassExpired,
+        InvalidIPAddress = IPRestricted,
+        InvalidAuthentication = CantConnect,
+        InvalidAccountType = InvalidAuthType,
     }
 }

@@ -960,8 +960,16 @@ namespace FastReport.Data
 		public string Expression { get; set; } = string.Empty;
 	}
 
+	/// <summary>A column of a data source (a data source is a column too): its name, its value type and its own columns.</summary>
+	public class Column : Base
+	{
+		public Type DataType { get; set; } = typeof(object);
+
+		public List<Column> Columns { get; } = new List<Column>();
+	}
+
 	/// <summary>A data source of the report, known by its alias; Init reads its rows, First/Next walk them.</summary>
-	public abstract class DataSourceBase : Base
+	public abstract class DataSourceBase : Column
 	{
 		private IList rows = new object[0];
 		private int current;
@@ -985,6 +993,15 @@ namespace FastReport.Data
 		public bool HasMoreRows => current < rows.Count;
 
 		public object CurrentRow => HasMoreRows ? rows[current] : null;
+
+		public int RowCount => rows.Count;
+
+		/// <summary>The index of the current row; setting it moves the cursor.</summary>
+		public int CurrentRowNo
+		{
+			get => current;
+			set => current = value;
+		}
 	}
 
 	/// <summary>An object (usually a list) registered with the report.</summary>

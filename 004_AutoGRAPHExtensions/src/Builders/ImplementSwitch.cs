@@ -62,7 +62,7 @@ namespace AutoGRAPH.Extensions.Builders
             Name = from.Name;
             Width = from.Width;
             Offset = from.Offset;
-            var color = System.Drawing.Color.FromArgb(from.TrackColor);
+            var color = System.Drawing.Color.FromArgb(from.TrackColor.ToArgb());
             // HTML color plus alpha as two hex digits appended at the end, e.g. alpha 255 adds
             // "FF".
             Color = BrariNo.Helpers.ToHtml(color, true) + color.A.ToString("X2");
