@@ -39,7 +39,7 @@ namespace Tests.Modules036
 		public void ModeInTheSettingsSetsItsPeriod()
 		{
 			var (module, panel, shell) = Open();
-			panel.GetSettings(shell, new ViewSettings { mode = (GarraTix.TimeSpanMode)10 }, ElementType.None, Guid.Empty);
+			panel.GetSettings(shell, new ViewSettings { mode = (ZennoDor.Modules.TimeSpanSelector.TimeSpanMode)10 }, ElementType.None, Guid.Empty);
 
 			ReportTimeSpan span = module.GetTimeSpan(shell);
 
@@ -52,7 +52,7 @@ namespace Tests.Modules036
 		public void PeriodSetFromOutsideIsKeptAsItsOwnPeriod()
 		{
 			var (module, panel, shell) = Open();
-			panel.GetSettings(shell, new ViewSettings { mode = (GarraTix.TimeSpanMode)10 }, ElementType.None, Guid.Empty);
+			panel.GetSettings(shell, new ViewSettings { mode = (ZennoDor.Modules.TimeSpanSelector.TimeSpanMode)10 }, ElementType.None, Guid.Empty);
 			var period = new ReportTimeSpan(new DateTime(2026, 3, 1, 8, 0, 0), new DateTime(2026, 3, 2, 17, 30, 0));
 
 			module.SetTimeSpan(shell, period);
@@ -60,7 +60,7 @@ namespace Tests.Modules036
 			panel.SetSettings(shell, saved, ElementType.None, Guid.Empty);
 
 			Assert.Equal(period, module.GetTimeSpan(shell));
-			Assert.Equal(GarraTix.TimeSpanMode.Fixed, saved.mode);
+			Assert.Equal(ZennoDor.Modules.TimeSpanSelector.TimeSpanMode.Fixed, saved.mode);
 			Assert.Equal(period.startDateTime, saved.startDateTime);
 			Assert.Equal(period.endDateTime, saved.endDateTime);
 		}

@@ -122,7 +122,7 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
             ViewSettings viewSettings = e.SettingsObject as ViewSettings;
             if (viewSettings != null)
             {
-                viewSettings.mode = (GarraTix.TimeSpanMode)timeSpanComboBox.EditValue;
+                viewSettings.mode = (ZennoDor.Modules.TimeSpanSelector.TimeSpanMode)timeSpanComboBox.EditValue;
                 if ((TimeSpanMode)viewSettings.mode == TimeSpanMode.Period)
                 {
                     viewSettings.startDateTime = reportTimeSpan.startDateTime;
