@@ -16,6 +16,7 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using BrariNo;
 
+#if ZENNODOR037 // 037's copy of TripsSelectorPanel (036 holds it; TagObject is 036's too) with its closures: out with it
 namespace ZennoDor.UI.Modules.TripsSelector
 {
     public partial class TripsSelectorPanel : ModuleControl
@@ -651,6 +652,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
         }
     }
 }
+#endif
 
 /// <summary>
 /// PrimaryIndex and SecondaryIndex start at 0 until set.
