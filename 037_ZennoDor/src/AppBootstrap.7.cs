@@ -149,7 +149,7 @@ internal static partial class AppBootstrap
 			{
 				((ZennoDor.UI.Classes.InstalledModule)installedModule).ClearReferences();
 			}
-			wuz = false;
+			ModulesInitialized = false;
 			Settings.installedModules.Clear();
 			Settings.deviceDataHandlerModule = null;
 			Settings.techControlModule = null;
@@ -162,7 +162,7 @@ internal static partial class AppBootstrap
 			Settings.serialNumberSelectorModule = null;
 			Settings.mainImageSelectorModule = null;
 			Settings.activeModule = null;
-			eventsEnabled = false;
+			IsLoading = false;
 		}
 
 		internal bool HasParentModule(ZennoDor.InstalledModule e)
@@ -216,7 +216,7 @@ internal static partial class AppBootstrap
 
 		internal void ReleaseResources()
 		{
-			FullScreenWindow.cnn();
+			FullScreenWindow.CopyLayoutFromFullScreen();
 		}
 	}
 	private sealed class SaveContext
@@ -252,6 +252,7 @@ internal static partial class AppBootstrap
 			RenameForm.ShowDialog(MainWindow);
 		}
 	}
+#if ZENNODOR037 // 036 holds AssemblyNameMatcher: built from there
 	private sealed class AssemblyNameMatcher
 	{
 		public string AssemblyName;
@@ -261,11 +262,12 @@ internal static partial class AppBootstrap
 			return e.GetName().Name.Equals(AssemblyName, StringComparison.OrdinalIgnoreCase);
 		}
 	}
+#endif
 	private sealed class AsyncModuleRegistrar
 	{
 		public Guid ModuleGuid;
 
-		public SchemeLoadMode ModuleDescriptor;
+		public LoadMode ModuleDescriptor;
 
 		[StructLayout(LayoutKind.Auto)]
 		internal struct RegistrationStateMachine : IAsyncStateMachine
@@ -287,7 +289,7 @@ internal static partial class AppBootstrap
 					TaskAwaiter taskAwaiter;
 					if (num != 0)
 					{
-						taskAwaiter = LoadSchemeAsync(registrar.ModuleGuid, registrar.ModuleDescriptor, null).GetAwaiter();
+						taskAwaiter = OpenScheme(registrar.ModuleGuid, registrar.ModuleDescriptor, null).GetAwaiter();
 						if (!taskAwaiter.IsCompleted)
 						{
 							num = (State = 0);
@@ -321,6 +323,7 @@ internal static partial class AppBootstrap
 			}
 		}
 	}
+#if ZENNODOR037 // 036 holds ControlSelector: built from there
 	private sealed class ControlSelector
 	{
 		public bool UseAlternateControl;
@@ -336,6 +339,7 @@ internal static partial class AppBootstrap
 			return e.PanelControl;
 		}
 	}
+#endif
 	private sealed class FloatPanelMatcher
 	{
 		public DevExpress.XtraBars.Docking.DockPanel FloatPanel;
@@ -355,7 +359,7 @@ internal static partial class AppBootstrap
 		{
 			if (!UseSecondaryControl)
 			{
-				return e.CaptionControl;
+				return e.HostControl;
 			}
 			return e.PanelControl;
 		}
@@ -374,6 +378,7 @@ internal static partial class AppBootstrap
 			return AllowedGuids.Contains(((ZennoDor.GroupStore)e).GUID);
 		}
 	}
+#if ZENNODOR037 // half a state machine: its MoveNext (the async method it runs) is in no file
 	[StructLayout(LayoutKind.Auto)]
 	private partial struct PendingStateMachine : IAsyncStateMachine
 	{
@@ -383,4 +388,5 @@ internal static partial class AppBootstrap
 
 		private TaskAwaiter Awaiter;
 	}
+#endif
 }
