@@ -15,6 +15,7 @@ using ServerProtocol.Universal.Version5.SchemeItems;
 
 namespace ZennoDor.UI
 {
+    using InstalledModule = global::ZennoDor.UI.Classes.InstalledModule;
     public partial class MainForm : CustomMainForm, IProgressStatus
     {
         [Serializable]
@@ -46,12 +47,12 @@ namespace ZennoDor.UI
 
             internal bool CheckModuleHasLayouts(InstalledModule module)
             {
-                return module.ModuleCaptions != null;
+                return module.CaptionItems != null;
             }
 
             internal IEnumerable<ModuleCaption> GetModuleLayouts(InstalledModule module)
             {
-                return module.ModuleCaptions;
+                return module.CaptionItems;
             }
 
             internal bool CheckItemNotNull(ModuleCaption item)
@@ -61,12 +62,12 @@ namespace ZennoDor.UI
 
             internal bool CheckModuleLayoutsPresent(InstalledModule module)
             {
-                return module.ModuleCaptions != null;
+                return module.CaptionItems != null;
             }
 
             internal IEnumerable<ModuleCaption> GetModuleLayoutsSecond(InstalledModule module)
             {
-                return module.ModuleCaptions;
+                return module.CaptionItems;
             }
 
             internal bool CheckItemPresent(ModuleCaption item)
@@ -76,7 +77,7 @@ namespace ZennoDor.UI
 
             internal void ClearActiveForm(object sender, FormClosedEventArgs e)
             {
-                AppBootstrap.ActiveForm = null;
+                AppBootstrap.ConstructorWindow = null;
             }
 
             internal bool CheckSecurityHidden(KeyValuePair<string, ServerSecurityInfo> entry)
@@ -86,7 +87,7 @@ namespace ZennoDor.UI
 
             internal Bar GetModuleBar(InstalledModule module)
             {
-                return module.ShellBar;
+                return module.ModuleBar;
             }
 
             internal bool CheckBarNotNull(Bar bar)
@@ -96,7 +97,7 @@ namespace ZennoDor.UI
 
             internal Bar GetModuleBarSecond(InstalledModule module)
             {
-                return module.ShellBar;
+                return module.ModuleBar;
             }
 
             internal bool CheckBarPresent(Bar bar)
@@ -136,7 +137,7 @@ namespace ZennoDor.UI
 
             internal bool CheckModuleHasLayoutsDirect(InstalledModule module)
             {
-                return module.ModuleCaptions != null;
+                return module.CaptionItems != null;
             }
 
             internal bool CheckItemNotNullSecond(ModuleCaption item)
@@ -157,7 +158,7 @@ namespace ZennoDor.UI
 
             internal void FocusAfterTask(Task task)
             {
-                mainForm.accountEditItem.Links[0].Focus();
+                mainForm.clearEditItem.Links[0].Focus();
                 editor.Focus();
             }
         }
@@ -183,10 +184,11 @@ namespace ZennoDor.UI
 
             internal void InvokeWithArgument()
             {
-                Owner.CloseAlertsForTag(Argument);
+                Owner.CloseSearchUpdatesPopup(Argument);
             }
         }
 
+#if ZENNODOR037 // 036 holds ClassicPanelMatcher: built from there
         private sealed class ClassicPanelMatcher
         {
             public ModuleCaption Target;
@@ -196,6 +198,7 @@ namespace ZennoDor.UI
                 return store.moduleName == Target.OwnerModule.Name && store.index == Target.DisplayOrder;
             }
         }
+#endif
 
         private sealed class LayoutCaptionMatcher
         {
@@ -207,6 +210,7 @@ namespace ZennoDor.UI
             }
         }
 
+#if ZENNODOR037 // 036 holds CaptionMatcher: built from there
         private sealed class CaptionMatcher
         {
             public string Caption;
@@ -216,7 +220,9 @@ namespace ZennoDor.UI
                 return layout.LayoutCaption.IndividualCaption.Equals(Caption);
             }
         }
+#endif
 
+#if ZENNODOR037 // 036 holds SchemeIdMatcher: built from there
         private sealed class SchemeIdMatcher
         {
             public Guid SchemeId;
@@ -226,6 +232,7 @@ namespace ZennoDor.UI
                 return scheme.GUID == SchemeId;
             }
         }
+#endif
 
         private sealed class DesktopNameHolder
         {
@@ -244,7 +251,7 @@ namespace ZennoDor.UI
 
             internal void ApplyState()
             {
-                Owner.RunSchemeUpdateCheck(State);
+                Owner.CheckForSchemeUpdates(State);
             }
         }
 
@@ -255,10 +262,11 @@ namespace ZennoDor.UI
 
             internal void ApplyWaitState()
             {
-                Owner.SetProgressIndicator(Busy);
+                Owner.EnableMainForm(Busy);
             }
         }
 
+#if ZENNODOR037 // 036 holds SchemeSyncContext: built from there
         private sealed class SchemeSyncContext
         {
             public AGScheme Scheme;
@@ -286,6 +294,7 @@ namespace ZennoDor.UI
                 await AppBootstrap.LoadSchemeAsync(Synchronizer.SchemeGuid, SchemeLoadMode.AfterSynchronization, null);
             }
         }
+#endif
 
         private sealed class SyncFlowContext
         {
@@ -301,12 +310,12 @@ namespace ZennoDor.UI
                 {
                     return;
                 }
-                Owner.downloadButton.Visibility = BarItemVisibility.Never;
+                Owner.FirstFocusButton.Visibility = BarItemVisibility.Never;
                 result.Succeeded = true;
                 switch (mode)
                 {
                     case 0:
-                        GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 57693));
+                        ZennoDor.Classes.GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 57693));
                         try
                         {
                             Owner.splashManager.ShowWaitForm();
@@ -321,10 +330,10 @@ namespace ZennoDor.UI
                         Owner.Invoke(new Action(result.ConfirmBeforeSync));
                         if (!result.Succeeded)
                         {
-                            Task.Factory.StartNew(new Action(Owner.CheckSchemeUpdates));
+                            Task.Factory.StartNew(new Action(Owner.CheckForUpdatesSilently));
                             return;
                         }
-                        GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 62081));
+                        ZennoDor.Classes.GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 62081));
                         try
                         {
                             Owner.splashManager.ShowWaitForm();
@@ -339,10 +348,10 @@ namespace ZennoDor.UI
                         Owner.Invoke(new Action(result.ConfirmBeforeFullSync));
                         if (!result.Succeeded)
                         {
-                            Task.Factory.StartNew(new Action(Owner.CheckSchemeUpdates));
+                            Task.Factory.StartNew(new Action(Owner.CheckForUpdatesSilently));
                             return;
                         }
-                        GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 58096));
+                        ZennoDor.Classes.GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 58096));
                         try
                         {
                             Owner.splashManager.ShowWaitForm();
@@ -358,12 +367,12 @@ namespace ZennoDor.UI
                 {
                     Owner.Invoke(CachedRetryAction ?? (CachedRetryAction = new Action(RunSyncFlowAsync)));
                 }
-                Owner.SetProgressIndicator(true);
+                Owner.EnableMainForm(true);
             }
 
             internal async void RunSyncFlowAsync()
             {
-                await AppBootstrap.LoadSchemeAsync(Synchronizer.SchemeGuid, SchemeLoadMode.AfterSynchronization, null);
+                await AppBootstrap.OpenScheme(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
             }
         }
 
@@ -373,12 +382,12 @@ namespace ZennoDor.UI
 
             internal void ConfirmBeforeSync()
             {
-                Succeeded = AppBootstrap.ConfirmDiscardChanges(AppBootstrap.Settings, SchemeLoadMode.Normal);
+                Succeeded = AppBootstrap.ConfirmSchemeClose(AppBootstrap.AppSettings, LoadMode.Normal);
             }
 
             internal void ConfirmBeforeFullSync()
             {
-                Succeeded = AppBootstrap.ConfirmDiscardChanges(AppBootstrap.Settings, SchemeLoadMode.Normal);
+                Succeeded = AppBootstrap.ConfirmSchemeClose(AppBootstrap.AppSettings, LoadMode.Normal);
             }
         }
 
@@ -395,8 +404,8 @@ namespace ZennoDor.UI
                 {
                     return;
                 }
-                Owner.downloadButton.Visibility = BarItemVisibility.Never;
-                GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 62583));
+                Owner.FirstFocusButton.Visibility = BarItemVisibility.Never;
+                ZennoDor.Classes.GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 62583));
                 try
                 {
                     Owner.splashManager.ShowWaitForm();
@@ -407,12 +416,12 @@ namespace ZennoDor.UI
                     Owner.splashManager.CloseWaitForm();
                 }
                 Owner.Invoke(CachedFlowAction ?? (CachedFlowAction = new Action(RunDownloadFlowAsync)));
-                Owner.SetProgressIndicator(true);
+                Owner.EnableMainForm(true);
             }
 
             internal async void RunDownloadFlowAsync()
             {
-                await AppBootstrap.LoadSchemeAsync(Synchronizer.SchemeGuid, SchemeLoadMode.AfterSynchronization, null);
+                await AppBootstrap.OpenScheme(Synchronizer.SchemeGuid, LoadMode.Synchronization, null);
             }
         }
 
@@ -425,7 +434,7 @@ namespace ZennoDor.UI
 
             internal void InvokeDeferred()
             {
-                Owner.RequestConfirmation(Title, Detail, Callback);
+                Owner.ShowInfoMessage(Title, Detail, Callback);
             }
         }
 
@@ -438,7 +447,7 @@ namespace ZennoDor.UI
 
             internal void InvokeDeferredAction()
             {
-                Owner.RequestChoice(Title, Detail, Callback);
+                Owner.ShowWarningMessage(Title, Detail, Callback);
             }
         }
 
@@ -449,8 +458,8 @@ namespace ZennoDor.UI
 
             internal void UpdateBarCaption()
             {
-                Owner.StatusTextItem.Caption = Caption;
-                Owner.StatusTextItem.Refresh();
+                Owner.statusInfoItem.Caption = Caption;
+                Owner.statusInfoItem.Refresh();
             }
         }
 
@@ -461,15 +470,17 @@ namespace ZennoDor.UI
 
             internal void ApplyName()
             {
-                Owner.SetOleStatusText(Name);
+                Owner.SetOleTextCaption(Name);
             }
         }
 
+#if ZENNODOR037 // 036 holds MaxState: built from there
         private sealed partial class MaxState
         {
             public MainForm Form;
             public Action<int> OnProgress;
             public int Percent;
         }
+#endif
     }
 }
