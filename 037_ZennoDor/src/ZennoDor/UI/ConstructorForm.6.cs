@@ -20,8 +20,8 @@ namespace ZennoDor.UI
         private bool IsModuleAssignableTo(Type element)
         {
             // True when the selected module's type derives from or implements the given type.
-            // Needs currentModule set.
-            return element.IsAssignableFrom(currentModule.ModuleInfo.Type);
+            // Needs selectedModule set.
+            return element.IsAssignableFrom(selectedModule.ModuleInfo.Type);
         }
 
         private class ModuleGroup : IComparable
@@ -62,12 +62,12 @@ namespace ZennoDor.UI
         private void ApplySelectedModule(OptionsFormStore store)
         {
             // With no module selected the store keeps its previous class and module names.
-            if (currentModule == null)
+            if (selectedModule == null)
                 return;
 
-            store.selectedClassName = currentModule.ModuleInfo.TypeName;
+            store.selectedClassName = selectedModule.ModuleInfo.TypeName;
 
-            store.selectedModuleName = currentModule.Name;
+            store.selectedModuleName = selectedModule.Name;
         }
         #endregion ConstructorForm
     }
