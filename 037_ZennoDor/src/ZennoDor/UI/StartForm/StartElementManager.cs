@@ -17,6 +17,7 @@ namespace ZennoDor.UI.StartForm
     /// <inheritdoc />
     public partial class StartElementManager: UserControl
     {
+#if ZENNODOR037 // 037's copy of StartElementManager (036 holds it): only its NavigationButtonControl builds
         #region Private Data
         /// <summary>
         /// Padding button element UI
@@ -858,6 +859,7 @@ namespace ZennoDor.UI.StartForm
         }
         #endregion
 
+#endif
         /// <summary>
         /// Class for drawers navigations buttons UI element
         /// </summary>
@@ -894,5 +896,7 @@ namespace ZennoDor.UI.StartForm
             private void EventUpdateElement(object sender, EventArgs arg2) =>
                 _tsButton.PerformClick();
         }
+#if ZENNODOR037 // 037's copy of StartElementManager (036 holds it): only its NavigationButtonControl builds
+#endif
     }
 }

@@ -32,6 +32,7 @@ namespace ZennoDor.UI.Modules.RemoteSupport
 {
     public partial class RemoteSupportPanel : XtraForm
     {
+#if ZENNODOR037 // 037's copy of RemoteSupportPanel (036 holds it): only its DownloadSource builds
         private const string devSetupFileName = "AGSupportTV.exe";
         private const string partnerSetupFileName = "AGSupportAA.exe";
         private const string devSetopFileUrl = "http://downloads.vendor.example/soft/AGSupport/";
@@ -1023,6 +1024,7 @@ namespace ZennoDor.UI.Modules.RemoteSupport
 
         private static readonly Color linkColor = Color.FromArgb(0xFF, 0xCC, 0);
 
+#endif
         private class DownloadSource
         {
             private readonly Uri downloadUri;
@@ -1044,5 +1046,7 @@ namespace ZennoDor.UI.Modules.RemoteSupport
                 this.versionUri = versionUri;
             }
         }
+#if ZENNODOR037 // 037's copy of RemoteSupportPanel (036 holds it): only its DownloadSource builds
+#endif
     }
 }
