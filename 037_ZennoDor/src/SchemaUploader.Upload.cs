@@ -60,7 +60,7 @@ internal partial class SchemaUploader
 		}
 		catch (Exception e)
 		{
-			ShowFailure(multipart + Environment.NewLine + e.Message);
+			ShowFailure(ResultPrefix + Environment.NewLine + e.Message);
 			return false;
 		}
 		finally
