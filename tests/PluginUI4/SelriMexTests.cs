@@ -1,5 +1,5 @@
 // Part 021: the synchronizer's connection sheet, as the program gets it from the module, tests the connection
-// its settings give (window under Xvfb; the database server can't be had, see stubs/Oracle.ManagedDataAccess).
+// its settings give (window under Xvfb; a login the database server refuses, see stubs/Oracle.ManagedDataAccess).
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
