@@ -465,7 +465,7 @@ namespace AutoGRAPHDashboard.UI
 					{
 						continue;
 					}
-					GaugeSettings gaugeSettings = default(GaugeSettings);
+					GaugeSettings gaugeSettings = new GaugeSettings();
 					using (MemoryStream memoryStream = new MemoryStream())
 					{
 						using (GZipStream gZipStream = new GZipStream(memoryStream, CompressionMode.Compress))

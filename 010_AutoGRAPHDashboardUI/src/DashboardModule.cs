@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using GarraTix;
+
+namespace AutoGRAPHDashboard.UI
+{
+	/// <summary>
+	/// The dashboard's module class (the code holds the panel and its settings, not the class the program
+	/// finds them through): a viewer whose panel shows the gauges of the current device. A change of the
+	/// sources makes the panel read the parameters again (and the group's dashboard when the group changed);
+	/// a new current entry shows the values at that entry. Its settings are the group's dashboard.
+	/// </summary>
+	[ModuleInfo("Dashboard", "Basic", "Gauges showing the current values of the parameters", "Dashboard", false)]
+	public class DashboardModule : GarraTix.UI.IViewer
+	{
+		private DashboardPanel panel;
+
+		public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor shellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags,
+			object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
+		{
+			if (type != SettingsType.Viewer)
+				return null;
+			// Each request makes a new panel; later notifications go to the newest one.
+			panel = new DashboardPanel(shellProvider);
+			return new ModuleControl[] { panel };
+		}
+
+		IAutoGRAPHSettings[] GarraTix.IAutoGRAPHModule.GetSettingsObject(GarraTix.IZennoDor shellProvider, SettingsType type, ElementType element)
+		{
+			// The panel keeps a group's dashboard as the group's module independent settings.
+			return type == SettingsType.ModuleIndependent && element == ElementType.Group ? new IAutoGRAPHSettings[] { new ModIndSettings() } : null;
+		}
+
+		void GarraTix.IViewer.InvalidSources(GarraTix.IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid)
+		{
+			OnPanel(() =>
+			{
+				panel.RefreshParameters();
+				panel.UpdateGaugeParameters();
+			});
+		}
+
+		void GarraTix.UI.IViewer.SetZeroEntry(GarraTix.UI.IZennoDor shellProvider, int fileID, DateTime udt, PositionType type, bool playerSync, bool canPassUpdates,
+			ReportTimeSpanAndType skipTSandType)
+		{
+			OnPanel(() => panel.UpdateGaugeParameters());
+		}
+
+		void GarraTix.UI.IViewer.SetCurrentEntry(GarraTix.UI.IZennoDor shellProvider, int fileID, DateTime udt, PositionType type, bool playerSync, bool canPassUpdates,
+			ReportTimeSpanAndType skipTSandType)
+		{
+			OnPanel(() => panel.UpdateGaugeParameters());
+		}
+
+		/// <summary>Runs the action on the panel's thread, if a panel is shown.</summary>
+		private void OnPanel(Action action)
+		{
+			DashboardPanel shown = panel;
+			if (shown == null || shown.IsDisposed)
+				return;
+			if (shown.InvokeRequired)
+				shown.BeginInvoke(action);
+			else
+				action();
+		}
+
+		Guid GarraTix.UI.IViewer.GetCurrentGroupOrDevice(GarraTix.UI.IZennoDor shellProvider) => Guid.Empty;
+
+		Guid GarraTix.UI.IViewer.GetCurrentGroupOrGeoFence(GarraTix.UI.IZennoDor shellProvider) => Guid.Empty;
+
+		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
+		{
+		}
+
+		void GarraTix.IAutoGRAPHModule.Initialize(GarraTix.IZennoDor shellProvider)
+		{
+		}
+
+		Tuple<string, string> GarraTix.IAutoGRAPHModule.RecommendedClassName(Type iType) => null;
+
+		SettingsValidateResult GarraTix.IAutoGRAPHModule.SettingsObjectValidate(GarraTix.IZennoDor shellProvider, object settingsObject, List<string> validatingLog, Guid guid)
+			=> new SettingsValidateResult(false, settingsObject);
+
+		void GarraTix.IAutoGRAPHModule.FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
+		{
+		}
+
+		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, string> dict, object modComSettingsObject, object modIndSettingsObject,
+			ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
+		{
+		}
+
+		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, Dictionary<string, ElementImportData>> dict, object modComSettingsObject,
+			object modIndSettingsObject, ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
+		{
+		}
+
+		void GarraTix.IAutoGRAPHModule.Close(GarraTix.IZennoDor shellProvider)
+		{
+		}
+
+		IEnumerable<IAutoGRAPHSettings> GarraTix.IAutoGRAPHModule.GetAffectCalculationSettings(GarraTix.IZennoDor shellProvider, Guid guid)
+		{
+			yield break;
+		}
+	}
+}
