@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using GarraTix;
+
+namespace AutoGRAPHVehicleCard.UI
+{
+	/// <summary>
+	/// The vehicle card's module class (the code holds the card sheet and its settings, not the class the program finds
+	/// them through, which sets the sheet's internal modes): an element's common settings get the card sheet in its
+	/// compact, editable form, bound to that element's registry properties; the viewer gets it read-only, and a change of
+	/// the sources binds it to the device or group the viewer shows.
+	/// </summary>
+	[ModuleInfo("Vehicle card", "Basic", "The vehicle's card: its registry properties (OBD, licence, production)", "VehicleCard", false)]
+	public class VehicleCardModule : GarraTix.UI.IViewer
+	{
+		private VehicleCardElmDevComOptCertSheet viewerSheet;
+
+		public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor shellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags,
+			object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
+		{
+			if (type == SettingsType.ElmCom && element == ElementType.Device)
+				return new ModuleControl[] { new VehicleCardElmDevComOptCertSheet { IsCompact = true } };
+			if (type == SettingsType.Viewer)
+			{
+				viewerSheet = new VehicleCardElmDevComOptCertSheet { IsViewOnly = true };
+				return new ModuleControl[] { viewerSheet };
+			}
+			return null;
+		}
+
+		IAutoGRAPHSettings[] GarraTix.IAutoGRAPHModule.GetSettingsObject(GarraTix.IZennoDor shellProvider, SettingsType type, ElementType element)
+		{
+			// The card sheet keeps the field that was focused when it was left.
+			return type == SettingsType.ElmCom && element == ElementType.Device ? new IAutoGRAPHSettings[] { new ElmDevComSettings() } : null;
+		}
+
+		void GarraTix.IViewer.InvalidSources(GarraTix.IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid)
+		{
+			VehicleCardElmDevComOptCertSheet sheet = viewerSheet;
+			if (sheet == null || sheet.IsDisposed)
+				return;
+			if (sheet.InvokeRequired)
+				sheet.BeginInvoke(new Action(() => sheet.BindShell(shellProvider)));
+			else
+				sheet.BindShell(shellProvider);
+		}
+
+		void GarraTix.UI.IViewer.SetZeroEntry(GarraTix.UI.IZennoDor shellProvider, int fileID, DateTime udt, PositionType type, bool playerSync, bool canPassUpdates,
+			ReportTimeSpanAndType skipTSandType)
+		{
+		}
+
+		void GarraTix.UI.IViewer.SetCurrentEntry(GarraTix.UI.IZennoDor shellProvider, int fileID, DateTime udt, PositionType type, bool playerSync, bool canPassUpdates,
+			ReportTimeSpanAndType skipTSandType)
+		{
+		}
+
+		Guid GarraTix.UI.IViewer.GetCurrentGroupOrDevice(GarraTix.UI.IZennoDor shellProvider) => viewerSheet?.selectedGroupId ?? Guid.Empty;
+
+		Guid GarraTix.UI.IViewer.GetCurrentGroupOrGeoFence(GarraTix.UI.IZennoDor shellProvider) => Guid.Empty;
+
+		void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
+		{
+		}
+
+		void GarraTix.IAutoGRAPHModule.Initialize(GarraTix.IZennoDor shellProvider)
+		{
+		}
+
+		Tuple<string, string> GarraTix.IAutoGRAPHModule.RecommendedClassName(Type iType) => null;
+
+		SettingsValidateResult GarraTix.IAutoGRAPHModule.SettingsObjectValidate(GarraTix.IZennoDor shellProvider, object settingsObject, List<string> validatingLog, Guid guid)
+			=> new SettingsValidateResult(false, settingsObject);
+
+		void GarraTix.IAutoGRAPHModule.FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
+		{
+		}
+
+		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, string> dict, object modComSettingsObject, object modIndSettingsObject,
+			ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
+		{
+		}
+
+		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, Dictionary<string, ElementImportData>> dict, object modComSettingsObject,
+			object modIndSettingsObject, ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
+		{
+		}
+
+		void GarraTix.IAutoGRAPHModule.Close(GarraTix.IZennoDor shellProvider)
+		{
+		}
+
+		IEnumerable<IAutoGRAPHSettings> GarraTix.IAutoGRAPHModule.GetAffectCalculationSettings(GarraTix.IZennoDor shellProvider, Guid guid)
+		{
+			yield break;
+		}
+	}
+}
