@@ -118,7 +118,15 @@ namespace AutoGRAPHMsgManager
 
         internal void DeattachLoader(IDataLoader loader)
         {
-            var result = _loaders.TryTake(out loader);
+            // TryTake takes from the head only: the other loaders taken go back in their order.
+            var kept = new List<IDataLoader>();
+            while (_loaders.TryTake(out var taken))
+            {
+                if (taken != loader)
+                    kept.Add(taken);
+            }
+            foreach (var other in kept)
+                _loaders.Add(other);
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 // Part 024: the message manager module hands its panel a loader for each server the program signs in to (through the
-// program's proxy, for the message manager) and takes it off again when the server disconnects.
+// program's proxy, for the message manager) and takes that server's loader off again when it disconnects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,19 +27,22 @@ namespace Tests.Plugins2
 			IDataLoader Loader(string host) =>
 				(IDataLoader)typeof(MsgManagementPanel).GetMethod("VerifyConnection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { host });
 			var host = new HostSetting { Host = "127.0.0.1", Port = 5155, Login = "ivan", Password = "secret" };
+			var other = new HostSetting { Host = "localhost", Port = 5156, Login = "olga", Password = "secret" };
 
 			using (panel)
 			{
 				module.ServerLog(shell, ServerLog.AuthSucess, host, Guid.Empty);
+				module.ServerLog(shell, ServerLog.AuthSucess, other, Guid.Empty);
 				module.ServerLog(shell, ServerLog.AuthSucess, host, Guid.Empty);
 
 				Assert.Equal("ivan", Loader("127.0.0.1").UserLogin);
-				Assert.Equal(new[] { ProxyTarget.MsgManager }, targets.ToArray());
+				Assert.Equal(new[] { ProxyTarget.MsgManager, ProxyTarget.MsgManager }, targets.ToArray());
 				Assert.Null(Loader("10.0.0.1"));
 
-				module.ServerLog(shell, ServerLog.Disconnect, host, Guid.Empty);
+				module.ServerLog(shell, ServerLog.Disconnect, other, Guid.Empty);
 
-				Assert.Null(Loader("127.0.0.1"));
+				Assert.Null(Loader("localhost"));
+				Assert.Equal("ivan", Loader("127.0.0.1").UserLogin);
 			}
 		}
 	}
