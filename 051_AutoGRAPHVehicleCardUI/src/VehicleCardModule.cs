@@ -23,6 +23,9 @@ namespace AutoGRAPHVehicleCard.UI
 			if (type == SettingsType.Viewer)
 			{
 				viewerSheet = new VehicleCardElmDevComOptCertSheet { IsViewOnly = true };
+				// The host raises no settings event on a panel: the sheet is given its settings here, which makes its
+				// fields' properties (read from the viewer's device by BindShell).
+				viewerSheet.GetSettings(shellProvider, new ElmDevComSettings(), ElementType.Device, Guid.Empty);
 				return new ModuleControl[] { viewerSheet };
 			}
 			return null;

@@ -52,5 +52,41 @@ namespace Tests.Plugins2
 				Assert.True(Field<BaseEdit>("deviceCode_Edit").Properties.ReadOnly);
 			}
 		}
+
+		[Fact]
+		public void ViewerCardShowsTheViewedDeviceReadOnlyAfterTheSourcesChange()
+		{
+			var device = Guid.NewGuid();
+			Guid? asked = null;
+			var registry = Fake<GarraTix.ModuleProviders.IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetProps"] = a =>
+				{
+					asked = (Guid)a[1];
+					foreach (var p in (RegistryProperty[])a[3])
+						if (p.name == "s23716") p.value = "AB 123";
+					return null;
+				},
+			});
+			var viewer = Fake<GarraTix.UI.ModuleProviders.IViewerProvider>.Create(new Dictionary<string, Func<object[], object>> { ["GetCurrentDSGroupOrDevice"] = _ => device });
+			var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["get_PropertiesRegistry"] = _ => registry,
+				["get_Viewer"] = _ => viewer,
+			});
+			GarraTix.UI.IAutoGRAPHModule module = new VehicleCardModule();
+			var sheet = (VehicleCardElmDevComOptCertSheet)module.GetModuleControls(shell, SettingsType.Viewer, ElementType.Device, default, null, null, null, null).Single();
+			using (var form = new Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				((GarraTix.IViewer)module).InvalidSources(shell, default, Guid.Empty);
+
+				var plate = (BaseEdit)typeof(VehicleCardElmDevComOptCertSheet).GetField("licencePlate_But", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+				Assert.Equal(device, asked);
+				Assert.Equal("AB 123", plate.EditValue);
+				Assert.True(plate.Properties.ReadOnly);
+			}
+		}
 	}
 }
