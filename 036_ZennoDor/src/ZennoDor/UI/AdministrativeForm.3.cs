@@ -23,7 +23,7 @@ public partial class AdministrativeForm : CustomSetupForm {
 		object classSettings, object moduleDefaults, object shellDefaults,
 		Guid schemeId = default)
 	{
-		var moduleControls = ((GarraTix.UI.IAutoGRAPHModule)im.Module).GetModuleControls(im.GetShellProvider(element), type, element,
+		var moduleControls = (im.Module as GarraTix.UI.IAutoGRAPHModule)?.GetModuleControls(im.GetShellProvider(element), type, element,
 			GarraTix.ModuleControlsFlags.SubscribeForEvents, schemeSettings, classSettings,
 			moduleDefaults, shellDefaults);
 		if (moduleControls == null) {

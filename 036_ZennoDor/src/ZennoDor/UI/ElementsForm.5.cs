@@ -37,7 +37,7 @@ namespace ZennoDor.UI
             var module = option?.iModule as InstalledModule;
             if (module != null)
             {
-                moduleControls = ((GarraTix.UI.IAutoGRAPHModule)module.Module).GetModuleControls(module.GetShellProvider(SelectedElementType), type, SelectedElementType,
+                moduleControls = (module.Module as GarraTix.UI.IAutoGRAPHModule)?.GetModuleControls(module.GetShellProvider(SelectedElementType), type, SelectedElementType,
                     ZennoDor.UI.Classes.GlobalSettings.moduleControlsFlags, module.CommonSettings, module.IndividualSettings, m_settings,
                     m_individualSettings);
                 if (moduleControls != null)
@@ -45,7 +45,7 @@ namespace ZennoDor.UI
 
                 if (element != null && element.Type == GroupNodeType.Element)
                 {
-                    var array = ((GarraTix.UI.IAutoGRAPHModule)module.Module).GetModuleControls(module.GetShellProvider(SelectedElementType), elementType, SelectedElementType,
+                    var array = (module.Module as GarraTix.UI.IAutoGRAPHModule)?.GetModuleControls(module.GetShellProvider(SelectedElementType), elementType, SelectedElementType,
                         ZennoDor.UI.Classes.GlobalSettings.moduleControlsFlags, module.CommonSettings, module.IndividualSettings,
                         m_settings,
                         m_individualSettings);

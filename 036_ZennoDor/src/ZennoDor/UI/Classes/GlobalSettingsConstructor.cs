@@ -37,7 +37,7 @@ namespace ZennoDor.UI.Classes
         {
             List<ModuleClassInfo> moduleInfoList = new List<ModuleClassInfo>();
             GlobalSettings.LogDebug("Заполнение из ассамблеи: " + assembly.FullName);
-            foreach (var classType in assembly.GetTypes().Where(e => typeof(GarraTix.UI.IAutoGRAPHModule).IsAssignableFrom(e)))
+            foreach (var classType in assembly.GetTypes().Where(e => !e.IsAbstract && typeof(GarraTix.IAutoGRAPHModule).IsAssignableFrom(e)))
             {
                 try
                 {
@@ -101,7 +101,7 @@ namespace ZennoDor.UI.Classes
         #region Методы для модулей API интерфейса
         protected override ZennoDor.InstalledModule CreateInstanceModule(string name, System.Guid moduleGuid, ModuleClassInfo moduleInfo, ZennoDor.InstalledModule parentModule, CustomSecurityStoreModule securityStore, ZennoDor.Classes.GlobalSettings globalSettings)
         {
-            GarraTix.UI.IAutoGRAPHModule module = (GarraTix.UI.IAutoGRAPHModule)Activator.CreateInstance(moduleInfo.Type);
+            GarraTix.IAutoGRAPHModule module = (GarraTix.IAutoGRAPHModule)Activator.CreateInstance(moduleInfo.Type);
             return new InstalledModule(name, moduleGuid, module, moduleInfo, parentModule, securityStore, globalSettings);
         }
         #endregion
