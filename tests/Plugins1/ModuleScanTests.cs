@@ -1,0 +1,24 @@
+using System.Linq;
+using System.Runtime.Serialization;
+using Xunit;
+
+namespace Tests.Plugins1
+{
+    public class ModuleScanTests
+    {
+        // The program's scan of a plug-in assembly takes each module class with a full [ModuleInfo], a core one
+        // (018's map viewer, 011's data loader, 040's tacho viewer) as well as a UI one, and skips the plug-in's other classes.
+        [Fact]
+        public void ProgramScanFindsThePlugInsCoreModuleClasses()
+        {
+            var host = (ZennoDor.UI.Classes.GlobalSettingsConstructor)FormatterServices.GetUninitializedObject(typeof(ZennoDor.UI.Classes.GlobalSettingsConstructor));
+
+            var map = Assert.Single(host.GetAvailableModulesFromAssembly(typeof(JallaDex.MapsViewer).Assembly));
+            Assert.Equal(("MapsViewer", "Basic"), (map.Type.Name, map.GroupName));
+            Assert.Equal(typeof(RennoNo.Module.DeviceDataLoaderModule),
+                Assert.Single(host.GetAvailableModulesFromAssembly(typeof(RennoNo.Module.DeviceDataLoaderModule).Assembly)).Type);
+            Assert.Equal(new[] { "TachoViewer" },
+                host.GetAvailableModulesFromAssembly(typeof(TeltaTix.TachoViewer).Assembly).Select(m => m.Type.Name).ToArray());
+        }
+    }
+}
