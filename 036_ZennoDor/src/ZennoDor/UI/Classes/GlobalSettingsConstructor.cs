@@ -87,6 +87,11 @@ namespace ZennoDor.UI.Classes
                         moduleType |= ModuleType.ParameterMapping;
                     }
 
+                    // A module class yields to a subclass of it (a plug-in's UI module over its core one), whichever comes first.
+                    if (moduleInfoList.Concat(availableModules).Any(m => classType.IsAssignableFrom(m.Type)))
+                        continue;
+                    moduleInfoList.RemoveAll(m => m.Type.IsAssignableFrom(classType));
+                    availableModules.RemoveAll(m => m.Type.IsAssignableFrom(classType));
                     moduleInfoList.Add(new ModuleClassInfo(createInfo, moduleType, classType, assembly, Assembly.GetExecutingAssembly()));
                 }
                 catch (Exception exc)
