@@ -870,7 +870,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A date editor on a DateTimePicker; the date shows in Properties.DisplayFormat.FormatString when set.</summary>
-	public class DateEdit : ButtonEdit
+	public partial class DateEdit : ButtonEdit
 	{
 		private readonly DateTimePicker picker;
 
