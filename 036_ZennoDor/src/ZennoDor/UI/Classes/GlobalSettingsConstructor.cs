@@ -120,7 +120,7 @@ namespace ZennoDor.UI.Classes
             ModuleControl[] mcs = null;
             try
             {
-                mcs = ((GarraTix.UI.IAutoGRAPHModule)iModule.Module).GetModuleControls((GarraTix.UI.IZennoDor)iModule.ShellProvider, SettingsType.AGDocument, ElementType.Device, GlobalSettings.moduleControlsFlags, iModule.CommonSettings, iModule.IndividualSettings, null, null);
+                mcs = (iModule.Module as GarraTix.UI.IAutoGRAPHModule)?.GetModuleControls((GarraTix.UI.IZennoDor)iModule.ShellProvider, SettingsType.AGDocument, ElementType.Device, GlobalSettings.moduleControlsFlags, iModule.CommonSettings, iModule.IndividualSettings, null, null);
             }
             catch (Exception exc)
             {
