@@ -296,11 +296,11 @@ namespace ZennoDor.UI
 			AppBootstrap.PromptRestart(null);
 		}
 
-		private void AddModuleControls(GarraTix.UI.IAutoGRAPHModule m, List<ModuleControl> l, ElementType t, SettingsType s,
+		private void AddModuleControls(GarraTix.IAutoGRAPHModule m, List<ModuleControl> l, ElementType t, SettingsType s,
 			object o1, object o2, object o3, object o4)
 		{
 			// Получаем контролы модуля 2-й раз
-			var modulecontrols = m.GetModuleControls(null, s, t, ModuleControlsFlags.None, o1, o2, o3, o4);
+			var modulecontrols = (m as GarraTix.UI.IAutoGRAPHModule)?.GetModuleControls(null, s, t, ModuleControlsFlags.None, o1, o2, o3, o4);
 			if (modulecontrols != null)
 				l.AddRange(modulecontrols.Where(_ =>
 				{

@@ -38,7 +38,7 @@ namespace ZennoDor.UI
 
             foreach (var module in moduleClassList)
             {
-                var module_instance = (GarraTix.UI.IAutoGRAPHModule)Activator.CreateInstance(module.Type);
+                var module_instance = (GarraTix.IAutoGRAPHModule)Activator.CreateInstance(module.Type);
                 var settingsSource = (GarraTix.IAutoGRAPHModule)module_instance;
 
                 var optionDesc = settingsSource.GetSettingsObject(null, SettingsType.Description, ElementType.Option);
