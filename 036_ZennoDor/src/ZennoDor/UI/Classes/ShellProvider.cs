@@ -643,7 +643,7 @@ namespace ZennoDor.UI.Classes
                 foreach (InstalledModule iModule in settings.installedModules)
                     try
                     {
-                        (iModule.Module as GarraTix.UI.IAutoGRAPHModule).ServerLog((GarraTix.UI.IZennoDor)iModule.CreateShellProvider(this), serverLog, hostSetting, this.iModule.GUID);
+                        (iModule.Module as GarraTix.UI.IAutoGRAPHModule)?.ServerLog((GarraTix.UI.IZennoDor)iModule.CreateShellProvider(this), serverLog, hostSetting, this.iModule.GUID);
                     }
                     catch (Exception e)
                     {
