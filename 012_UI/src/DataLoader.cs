@@ -77,7 +77,7 @@ internal class LastTachoLoadingStore : TaskRunContext
     set => this.zennoDor = value;
   }
 
-  public DateTime LastTachoLoadingDateTime
+  public DateTime LastRunDateTime
   {
     get
     {
@@ -103,7 +103,7 @@ internal class DisabledTachoLoadingStore : TaskRunContext
     set => this.zennoDor = value;
   }
 
-  public DateTime LastLoadingDateTime
+  public DateTime LastRunDateTime
   {
     // Always reports DateTime.MinValue and ignores writes, so no last loading time is kept.
     get => DateTime.MinValue;

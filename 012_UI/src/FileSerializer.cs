@@ -28,4 +28,26 @@ internal class FileSerializer
 	{
 		return (T)CreateSerializer().Deserialize(stream);
 	}
+
+	/// <summary>
+	/// Writes the value to the file encrypted (Rijndael, 001's AesCryptographer) with a key made from the shell's
+	/// scheme, so only the same scheme reads it back.
+	/// </summary>
+	public void SaveEncrypted<T>(string path, T value, bool flag)
+	{
+		var stream = new MemoryStream();
+		SerializeProtoStreamFromInstance(stream, value, flag);
+		File.WriteAllBytes(path, GarraTix.Classes.AesCryptographer.Encrypt(stream.ToArray(), SchemeKey(), new byte[32]));
+	}
+
+	/// <summary>Reads back what SaveEncrypted wrote; no file reads as nothing saved.</summary>
+	public T ReadEncrypted<T>(string path, bool flag)
+	{
+		if (!File.Exists(path))
+			return default;
+		var data = GarraTix.Classes.AesCryptographer.Decrypt(File.ReadAllBytes(path), SchemeKey(), new byte[32]);
+		return DeserializeProtoStreamToInstance<T>(new MemoryStream(data), flag);
+	}
+
+	private byte[] SchemeKey() => System.Security.Cryptography.SHA256.Create().ComputeHash(shell.SchemeGuid.ToByteArray());
 }

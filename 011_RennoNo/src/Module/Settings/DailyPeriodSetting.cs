@@ -22,5 +22,8 @@ namespace RennoNo.Module.Settings
 			get => _periodicity;
 			set => _periodicity = value;
 		}
+
+		/// <summary>The run Periodicity days after the day of <paramref name="prev"/>, at Time.</summary>
+		public DateTime CalcNextRunDateTime(DateTime prev) => prev.Date.AddDays(_periodicity).Add(_time);
 	}
 }

@@ -7,5 +7,8 @@ namespace RennoNo.Module.Settings
     {
         /// <summary>The time of day the loading runs (each schedule has it; the settings form sets it).</summary>
         System.TimeSpan Time { get; set; }
+
+        /// <summary>The next run after the run at <paramref name="prev"/> (the periodic loading task reschedules by it).</summary>
+        System.DateTime CalcNextRunDateTime(System.DateTime prev);
     }
 }
