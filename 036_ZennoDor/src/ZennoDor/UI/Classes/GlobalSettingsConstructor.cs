@@ -37,7 +37,7 @@ namespace ZennoDor.UI.Classes
         {
             List<ModuleClassInfo> moduleInfoList = new List<ModuleClassInfo>();
             GlobalSettings.LogDebug("Заполнение из ассамблеи: " + assembly.FullName);
-            foreach (var classType in assembly.GetTypes().Where(e => typeof(GarraTix.UI.IAutoGRAPHModule).IsAssignableFrom(e)))
+            foreach (var classType in assembly.GetTypes().Where(e => !e.IsAbstract && typeof(GarraTix.IAutoGRAPHModule).IsAssignableFrom(e)))
             {
                 try
                 {
@@ -87,6 +87,11 @@ namespace ZennoDor.UI.Classes
                         moduleType |= ModuleType.ParameterMapping;
                     }
 
+                    // A module class yields to a subclass of it (a plug-in's UI module over its core one), whichever comes first.
+                    if (moduleInfoList.Concat(availableModules).Any(m => classType.IsAssignableFrom(m.Type)))
+                        continue;
+                    moduleInfoList.RemoveAll(m => m.Type.IsAssignableFrom(classType));
+                    availableModules.RemoveAll(m => m.Type.IsAssignableFrom(classType));
                     moduleInfoList.Add(new ModuleClassInfo(createInfo, moduleType, classType, assembly, Assembly.GetExecutingAssembly()));
                 }
                 catch (Exception exc)
@@ -101,7 +106,7 @@ namespace ZennoDor.UI.Classes
         #region Методы для модулей API интерфейса
         protected override ZennoDor.InstalledModule CreateInstanceModule(string name, System.Guid moduleGuid, ModuleClassInfo moduleInfo, ZennoDor.InstalledModule parentModule, CustomSecurityStoreModule securityStore, ZennoDor.Classes.GlobalSettings globalSettings)
         {
-            GarraTix.UI.IAutoGRAPHModule module = (GarraTix.UI.IAutoGRAPHModule)Activator.CreateInstance(moduleInfo.Type);
+            GarraTix.IAutoGRAPHModule module = (GarraTix.IAutoGRAPHModule)Activator.CreateInstance(moduleInfo.Type);
             return new InstalledModule(name, moduleGuid, module, moduleInfo, parentModule, securityStore, globalSettings);
         }
         #endregion
@@ -115,7 +120,7 @@ namespace ZennoDor.UI.Classes
             ModuleControl[] mcs = null;
             try
             {
-                mcs = ((GarraTix.UI.IAutoGRAPHModule)iModule.Module).GetModuleControls((GarraTix.UI.IZennoDor)iModule.ShellProvider, SettingsType.AGDocument, ElementType.Device, GlobalSettings.moduleControlsFlags, iModule.CommonSettings, iModule.IndividualSettings, null, null);
+                mcs = (iModule.Module as GarraTix.UI.IAutoGRAPHModule)?.GetModuleControls((GarraTix.UI.IZennoDor)iModule.ShellProvider, SettingsType.AGDocument, ElementType.Device, GlobalSettings.moduleControlsFlags, iModule.CommonSettings, iModule.IndividualSettings, null, null);
             }
             catch (Exception exc)
             {
