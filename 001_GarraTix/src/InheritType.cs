@@ -89,5 +89,8 @@ namespace GarraTix
 		ElementBranch = Inherit,
 		// as 036's trips selector reads its settings: the element's own, else inherited; its own only; none
 		CurrentAndBelow = Inherit, NotInherit = Individual, NONE = None,
+		// 066's group settings and templates
+		Override = 1000,
+		Group = FromGroup,
 	}
 }

@@ -168,5 +168,11 @@ namespace GarraTix
 		CheckList = List,
 		// a geofence (or its group) picked in the geofence tree, as the data handler's task editors name it
 		GeozoneGroup = GeoZone, GeoFence = GeoZone,
+		// the kinds 066's grouping and property converter name
+		Bolean = Bool,
+		Numeric = Double,
+		Enum = Combo,
+		ppString = String,
+		Address = 1100,
 	}
 }

@@ -244,5 +244,7 @@ namespace GarraTix
 		Manual = 1000,
 		// as 036's trips selector tells a parameter's status lists apart: those that come with the data, found by the parameter's name (the values, drivers, implements, routes, geofence types, status types, bits, tasks, devices, conditions), and the geofences' (the default statuses)
 		_1config = Value, _3config = Driver, _5config = Implement, _6config = Route, _7config = GeoFenceType, _8config = StatusType, _9config = Bits, _10config = Task, _11config = Device, _12config = Condition, OnCommon = Value, OnDeviceNodesList = Driver, OnConstant = Implement, OnDevice = Route, OnPart = GeoFenceType, OnDevicesGroupNodesList = StatusType, OnDeviceGroupingFunction = Bits, OnUSS_FromGlobal = Task, OnGlobalMathForFullDataPack = Device, OnGlobalMathForFullDataPackVectorUSS = Condition, _2enum = GeoFence, OnSelect = GeoFence, ProtocolSpecified = GeoFence,
+		// 066's JObjectImage: a parameter's status
+		Param = 1001,
 	}
 }

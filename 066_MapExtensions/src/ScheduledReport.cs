@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using AutoGRAPH.Extensions;
 using AutoGRAPH.Extensions.Extenders;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using ZennoDor.Classes;
 using DBLayer;
 using DBLayer.Extenders;

@@ -1,5 +1,5 @@
 using System.Linq;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using ZennoDor.Classes;
 using DBLayer;
 using DBLayer.Extenders.Properties;

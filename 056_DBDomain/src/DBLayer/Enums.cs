@@ -83,6 +83,10 @@ namespace DBLayer
 		Correct = 2,
 		Promise = 3,
 		Repay = 4,
+		// 066's payment models: a payment, its return, the balance carried over
+		Payment = Normal,
+		Returned = Repay,
+		PreviousBalance = 5,
 	}
 	public enum BillingPercent
 	{
@@ -100,6 +104,8 @@ namespace DBLayer
 		Builtin = 2,
 		AGServerHttp = 3,
 		Windows = 4,
+		// 066's billing settings
+		Sub = Builtin,
 	}
 	/// <summary>
 	/// NoData is 100, not 0, so a default value of 0 does not match any state.
@@ -157,6 +163,8 @@ namespace DBLayer
 		WMS = 10,
 		SHP = 11,
 		OSMQuery = 100,
+		// 066's SourceSaveModel
+		MTSMapTilePack = 12,
 	}
 	public enum GeoShowMode
 	{
@@ -222,6 +230,9 @@ namespace DBLayer
 		Object = 2,
 		// a car is an object of the tree (066's JCarInfo)
 		Car = Object,
+		// 066's virtual tree nodes
+		group = Group,
+		atom = Object,
 	}
 	public enum MRuleActionData
 	{
@@ -327,6 +338,8 @@ namespace DBLayer
 		VkMessage = 0x80000,
 		GoogleMessage = 0x100000,
 		MSMail = 0x200000,
+		// 066's rule actions
+		File = FileAction,
 	}
 	[System.Obsolete]
 	public enum OnlinePaymentType
@@ -406,6 +419,8 @@ namespace DBLayer
         PrevMonth = 12,
         SinceStartDecade = 13,
         PrevDecade = 14,
+        // 066's schedule items
+        StaticPeriod = UserDefined,
     }
 	[System.Flags]
 	public enum RScheduleInheritance
@@ -424,6 +439,8 @@ namespace DBLayer
 	{
 		UserList = 0,
 		MailList = 1,
+		// 066's report journal
+		Email = MailList,
 	}
 	[System.Flags]
 	public enum ReportTemplateFlags
@@ -607,6 +624,16 @@ namespace DBLayer
 		// the web service API's names (004 ServiceAPIWrapper): a track, and the trips of a trip report
 		View = CarTrackView,
 		ExtendedTripReport = CarTripsView,
+		// rights 066's models check (messages, sources, subscribers, admin and scheduled reports, billing)
+		MESSAGE_EDIT = MessageChange,
+		ExternalSources = 0x30d47,
+		Subscribers = 0x30d48,
+		SystemAdmin_port = 0x30d49,
+		SuperuserReports_port = 0x30d4a,
+		ScheduledReports = ReportScheduleView,
+		Billing = BillingAccess,
+		// 066's grouping settings
+		settings_edit = OtherSettingsUISave,
 	}
 	public enum RuleParamCondition
 	{
@@ -658,12 +685,28 @@ namespace DBLayer
         TimeShowPopup = 56,
         // a user's notice limits per organisation (071 reads them; the value is a JSON MRuleLimit)
         RuleLimit = 57,
+		// the names 066's user settings and mobile map read
+		GraphBusy = 58,
+		CarClusterize = CarClustering,
+		GeoClusterize = GeoClustering,
+		PanelTitleShow = PanelTitleBarVisibility,
+		TreeTemlateMode = TreeTemplateMode,
+		PanelDragDrop = DragDropPanel,
 	}
 	public enum SortType
 	{
 		Name = 0,
 		Serial = 1,
 		Property = 100,
+		// the names 066's tree and rule builders sort by
+		ByName = Name,
+		BySerial = Serial,
+		ByProperty = Property,
+		NAME = Name,
+		SERIAL_NO = Serial,
+		SerialNumber = Serial,
+		VRN = 2,
+		ByUserOrderHierarchical = 3,
 	}
     public enum StreetViewType
     {
@@ -805,6 +848,9 @@ namespace DBLayer
 		VK = 6,
 		AGServer = 99,
 		Windows = 100,
+		// 066's OpenID_Model
+		FB = Facebook,
+		no = Normal,
 	}
 	public enum UserEnableType
 	{
@@ -817,6 +863,8 @@ namespace DBLayer
 		UseOrgSelectPage = 0x1,
 		RestrictionCarInverse = 0x2,
 		RestrictionGFInverse = 0x4,
+		// 066's JUserInfo
+		ShowOrgSelectPage = UseOrgSelectPage,
 	}
 	public enum UserInterfaceType
 	{

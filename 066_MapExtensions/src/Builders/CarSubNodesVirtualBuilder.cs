@@ -6,7 +6,7 @@ using System.Linq.Expressions;
 using GarraTix;
 using AutoGRAPH.Extensions;
 using AutoGRAPH.Extensions.Extenders;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using Billing;
 using DBLayer;
 using DBLayer.Extenders;

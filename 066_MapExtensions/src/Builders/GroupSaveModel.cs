@@ -38,7 +38,7 @@ namespace Map.Extensions.Builders
 					// Throws with a localised message when no organisation has this settings UID.
 					var org = stg.Orgs.FirstOrDefault(p => p.UID == settings.UID).ThrowIfNull(Localizer.Common.CantFindOrg);
 
-					org.ConfigStore = settings.SaveSchemeOnly().Scheme;
+					org.ConfigStore = settings.SaveSchemeOnly(false).Scheme;
 					stg.Save(org);
 			});
 		}

@@ -1,6 +1,6 @@
 using System.Linq;
 using AutoGRAPH.Extensions;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using DBLayer;
 using Shared;
 

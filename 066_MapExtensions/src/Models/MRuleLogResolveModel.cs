@@ -1,5 +1,5 @@
 using AutoGRAPH.Extensions;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using DBLayer;
 using DBLayer.Interfaces;
 using Shared;

@@ -4,7 +4,7 @@ using GarraTix.Extenders;
 using DBLayer;
 using Map.Extensions.Extenders;
 using System.Linq;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using AutoGRAPH.Extensions;
 
 namespace Map.Extensions.Models

@@ -4,7 +4,7 @@ using System.Linq;
 using Newtonsoft.Json;
 using System;
 using System.Globalization;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using AutoGRAPH.Extensions.Extenders;
 
 namespace Map.Extensions.Models

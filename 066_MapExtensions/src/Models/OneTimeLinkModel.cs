@@ -1,6 +1,6 @@
 using AutoGRAPH.Extensions;
 using AutoGRAPH.Extensions.Extenders;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using Map.Extensions.Builders;
 using Map.Extensions.Extenders;
 using GarraTix;

@@ -1,6 +1,6 @@
 using System.Linq;
 using AutoGRAPH.Extensions;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 
 namespace Map.Extensions.Models {
 	public class OrgEditStageModule: OrgEditStageBase {

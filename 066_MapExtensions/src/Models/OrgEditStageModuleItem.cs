@@ -1,5 +1,5 @@
 using AutoGRAPH.Extensions;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 
 namespace Map.Extensions.Models {
 	public class OrgEditStageModuleItem : OrgEditStageBase {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using AutoGRAPH.Extensions;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using DBLayer;
 using DBLayer.Interfaces;
 using Map.Extensions.Extenders;

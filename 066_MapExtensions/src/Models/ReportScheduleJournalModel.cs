@@ -64,7 +64,7 @@ namespace Map.Extensions.Models
             var item = stg.ReportSchedules.Find(idrs).ThrowIfNull(Localizer.Common.CantFindObject);
             // Throws when the user lacks the scheduled-report right for the schedule's
             // organization.
-            CurrentUser.HasRight(RoleRights.ScheduledReports, item.IDC, raiseIfFalse: true);
+            CurrentUser.HasRight(RoleRights.ScheduledReports, item.IDC, throwIfNoRights: true);
 
             Items = stg.ReportLogs
                 .Where(p => p.IDRS == idrs)

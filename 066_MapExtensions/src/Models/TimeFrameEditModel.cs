@@ -7,7 +7,7 @@ using Map.Extensions.Extenders;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using DBLayer.Interfaces;
 using Shared;
 

@@ -1,6 +1,6 @@
 using GarraTix;
 using AutoGRAPH.Extensions;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using AddressBaseAga2;
 using DBLayer;
 using DBLayer.Interfaces;

@@ -13,7 +13,7 @@ using static GarraTix.GroupNodeType;
 using NLog;
 using System;
 using static BrariNo.Helpers;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using static Shared.Processors;
 using EntityFramework.Extensions;
 

@@ -3,7 +3,7 @@ using DBLayer;
 using DBLayer.Extenders;
 using DryIoc;
 using Shared;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using DBLayer.Interfaces;
 using Map.Extensions.Models;
 using System.Linq;

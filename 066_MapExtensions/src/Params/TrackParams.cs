@@ -6,7 +6,7 @@ using DryIoc;
 using ZennoDor;
 using GarraTix;
 using System.Linq;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using AutoGRAPH.Extensions.Extenders;
 using AutoGRAPH.Extensions;
 using DBLayer.Interfaces;

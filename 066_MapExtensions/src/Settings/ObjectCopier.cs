@@ -81,7 +81,7 @@ namespace Map.Extensions.Settings
                         p.UID = new_obj.UID;
                         p.ID = 0;
                         p.IDC = targetOrgID;
-                        p.Created = p.Updated = DateTime.UtcNow;
+                        p._Created = p._Updated = DateTime.UtcNow;
                     }
                     stg.Save(ps);
                 }

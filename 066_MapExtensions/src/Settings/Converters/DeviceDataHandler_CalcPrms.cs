@@ -12,7 +12,7 @@ using Map.Extensions.Models;
 using DBLayer;
 using DryIoc;
 using ZennoDor.Classes;
-using AutoGRAPH.Extensions.Localizer;
+using static AutoGRAPH.Extensions.Localizer;
 using Modules = ZennoDor.Modules;
 
 namespace Map.Extensions.Settings.Converters
