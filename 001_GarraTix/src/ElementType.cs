@@ -349,5 +349,7 @@ namespace GarraTix
 		// 066's grouping and virtual tree read the devices' properties and guids
 		ElementProp = Device,
 		ElGuidOnDevices = Device,
+		// 066's tree items read the geofences' guids on the map
+		ElgfGuidOnMap = GeoFence,
 	}
 }

@@ -92,5 +92,7 @@ namespace GarraTix
 		// 066's group settings and templates
 		Override = 1000,
 		Group = FromGroup,
+		// 066's trip parameters: the own setting, else the parent's
+		ParentOrSource = Inherit,
 	}
 }

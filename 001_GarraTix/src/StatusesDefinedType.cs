@@ -246,5 +246,9 @@ namespace GarraTix
 		_1config = Value, _3config = Driver, _5config = Implement, _6config = Route, _7config = GeoFenceType, _8config = StatusType, _9config = Bits, _10config = Task, _11config = Device, _12config = Condition, OnCommon = Value, OnDeviceNodesList = Driver, OnConstant = Implement, OnDevice = Route, OnPart = GeoFenceType, OnDevicesGroupNodesList = StatusType, OnDeviceGroupingFunction = Bits, OnUSS_FromGlobal = Task, OnGlobalMathForFullDataPack = Device, OnGlobalMathForFullDataPackVectorUSS = Condition, _2enum = GeoFence, OnSelect = GeoFence, ProtocolSpecified = GeoFence,
 		// 066's JObjectImage: a parameter's status
 		Param = 1001,
+		// 066's trip parameters: a route type's image
+		RouteType = 1002,
+		// 066's stages: the customer's own status types are the route types of the custom object settings
+		Customer = RouteType,
 	}
 }

@@ -256,6 +256,8 @@ namespace DBLayer
 	{
 		Day = 0,
 		Month = 2,
+		// 066's rule limits: no period, a limit in all
+		All = 3,
 	}
 	public enum MRuleParameterType
 	{
@@ -340,6 +342,8 @@ namespace DBLayer
 		MSMail = 0x200000,
 		// 066's rule actions
 		File = FileAction,
+		// no channel (066's rule limits)
+		Nothing = None,
 	}
 	[System.Obsolete]
 	public enum OnlinePaymentType
@@ -371,6 +375,8 @@ namespace DBLayer
         CarStateColor = 0x80,
 		// the org's flags (the cache flags among them) come from its group, as 053's cache processor names it
 		StorageFromGroup = Flags,
+		// 066's rule limits read the inherited channels
+		Channels = RestrictChannels,
     }
 	public enum OrgSyncType
 	{

@@ -1,4 +1,5 @@
 using GarraTix;
+using AutoGRAPH.Extensions;
 using AutoGRAPH.Extensions.Extenders;
 using DBLayer;
 using DeviceCommands;
