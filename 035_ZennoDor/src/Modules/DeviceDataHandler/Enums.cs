@@ -239,7 +239,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
     CommonExpression = Expression,
     // as 036's wizards name a base parameter (035's twin compares with BaseParam where 036 names Operator)
     Param = BaseParam,
-    Operator = BaseParam
+    Operator = BaseParam,
+    // as 004's lookups for the web pages name it
+    Base = BaseParam
   }
 
   public enum ParametersAddFilter
