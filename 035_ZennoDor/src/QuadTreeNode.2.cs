@@ -93,8 +93,8 @@ namespace ZennoDor
 
             double deltaX = boundingBox.DeltaLng / 2;
             double deltaY = boundingBox.DeltaLat / 2;
-            var p0 = boundingBox.minCoords;
-            var p1 = boundingBox.maxCoords;
+            var p0 = boundingBox.MinCoords;
+            var p1 = boundingBox.MaxCoords;
 
             // Longitude is halved only when it is clearly the longer side; with a half width of
             // 1.0 and a half height of 0.8, 0.7 is less than 0.8, so latitude is halved.
