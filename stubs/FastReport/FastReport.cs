@@ -980,10 +980,14 @@ namespace FastReport.Data
 		/// <summary>The source's rows.</summary>
 		protected virtual IList LoadRows() => new object[0];
 
+		/// <summary>Reads the rows; a source with no columns yet takes the first row's properties as its columns.</summary>
 		public void Init()
 		{
 			rows = LoadRows() ?? new object[0];
 			current = 0;
+			if (Columns.Count == 0 && rows.Count > 0 && rows[0] != null)
+				foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(rows[0]))
+					Columns.Add(new Column { Name = property.Name, DataType = property.PropertyType });
 		}
 
 		public void First() => current = 0;
