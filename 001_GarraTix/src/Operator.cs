@@ -45,5 +45,13 @@ namespace GarraTix
 		beq = Equal, bneq = NotEqual, bgt = Greater, bgte = MoreOrEqual, blt = Less, blte = LessOrEqual,
 		// as 036's trip sharer sheet names them: any value, and a value that has any of the given bits
 		NoMatter = None, BitMask = 13,
+		// the names 066's setting templates give the comparisons
+		LessThanOrEqual = LessOrEqual,
+		MoreThan = Greater,
+		MoreThanOrEqual = MoreOrEqual,
+		LessThan = Less,
+		More = Greater,
+		EqualsTo = Equal,
+		NotEqualsTo = NotEqual,
 	}
 }

@@ -170,5 +170,11 @@ namespace GarraTix
 		GeozoneGroup = GeoZone, GeoFence = GeoZone,
 		// a geofence node, as 036's sharer sheet names its geofence column's editor
 		GFNode = GeoZone,
+		// the kinds 066's grouping and property converter name
+		Bolean = Bool,
+		Numeric = Double,
+		Enum = Combo,
+		ppString = String,
+		Address = 1100,
 	}
 }
