@@ -119,6 +119,8 @@ namespace GarraTix
 		PropTypeBool = Bool,
 		PropTypeDriver = Driver,
 		PropTypeGeofence = GeoZone,
+		// a geofence node, as 036's sharer sheet names its geofence column's editor
+		GFNode = GeoZone,
 		// as the properties registry's value editors (036 RegistryValuePersistentRepository) name them
 		Int = Integer,
 		ARGB = Color,
@@ -168,7 +170,5 @@ namespace GarraTix
 		CheckList = List,
 		// a geofence (or its group) picked in the geofence tree, as the data handler's task editors name it
 		GeozoneGroup = GeoZone, GeoFence = GeoZone,
-		// a geofence node, as 036's sharer sheet names its geofence column's editor
-		GFNode = GeoZone,
 	}
 }
