@@ -282,7 +282,8 @@ namespace GarraTix
 		Local = 1 << 10 | 1 << 12,
 		LocalMap = 1 << 10 | 1 << 13,
 		LocalSettings = 1 << 10 | 1 << 14,
-		Main = 1 << 10 | 1 << 15,
+		// the trips selector's panel, as its GetModuleControls answers it: the host asks for it as AGDocument (see MyPanel below)
+		Main = AGDocument,
 		main = 1 << 10 | 1 << 16,
 		MainWindowForm = 1 << 10 | 1 << 17,
 		Map = 1 << 10 | 1 << 18,
