@@ -282,8 +282,7 @@ namespace GarraTix
 		Local = 1 << 10 | 1 << 12,
 		LocalMap = 1 << 10 | 1 << 13,
 		LocalSettings = 1 << 10 | 1 << 14,
-		// the trips selector's panel, as its GetModuleControls answers it: the host asks for it as AGDocument (see MyPanel below)
-		Main = AGDocument,
+		Main = 1 << 10 | 1 << 15,
 		main = 1 << 10 | 1 << 16,
 		MainWindowForm = 1 << 10 | 1 << 17,
 		Map = 1 << 10 | 1 << 18,
