@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraBars.Docking (DevExpress is not served by NuGet here): a dock manager
-// holds dock panels, each a WinForms Panel docked to a side of the manager's form (or floating as a
-// hidden panel), shown, hidden or auto-hidden by its Visibility. No skins or painting; only the
+// holds dock panels, each a WinForms Panel docked to a side of the manager's form (or floating: a
+// panel the manager adds floating fills a float form of its own, owned by the manager's form, at its
+// float location and size), shown, hidden or auto-hidden by its Visibility. No skins or painting; only the
 // members the code calls.
 using System;
 using System.Collections.Generic;
@@ -127,6 +128,7 @@ namespace DevExpress.XtraBars.Docking
 	{
 		private DockVisibility visibility = DockVisibility.Visible;
 		private DockingStyle dock;
+		private Form floatForm;
 
 		public DockPanel() : this(true, DockingStyle.Float, null)
 		{
@@ -153,11 +155,62 @@ namespace DevExpress.XtraBars.Docking
 		public Image Image { get; set; }
 		public int ImageIndex { get; set; } = -1;
 		public string Hint { get; set; }
-		public Point FloatLocation { get; set; }
-		public Size FloatSize { get; set; }
+		public Point FloatLocation
+		{
+			get => floatForm?.Location ?? floatLocation;
+			set { floatLocation = value; if (floatForm != null) floatForm.Location = value; }
+		}
+		private Point floatLocation;
+		public Size FloatSize
+		{
+			get => floatForm?.Size ?? floatSize;
+			set { floatSize = value; if (floatForm != null) floatForm.Size = value; }
+		}
+		private Size floatSize;
 		public DockPanel ParentPanel => Parent as DockPanel;
 		public DockPanel RootPanel => ParentPanel?.RootPanel ?? this;
-		public Form FloatForm => Dock == DockingStyle.Float ? FindForm() : null;
+		public Form FloatForm => Dock == DockingStyle.Float ? floatForm ?? FindForm() : null;
+
+		/// <summary>Puts the panel in a float form of its own, owned by the form of the manager; it shows with that form.</summary>
+		internal void MakeFloatForm(Control managerForm)
+		{
+			var owner = managerForm?.FindForm();
+			floatForm = new Form { FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Text = Text };
+			floatForm.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Close(); } };
+			floatForm.Controls.Add(this);
+			base.Dock = DockStyle.Fill;
+			if (owner == null)
+				return;
+			floatForm.Owner = owner;
+			if (owner.Visible)
+				ShowFloatForm();
+			else
+				owner.VisibleChanged += (s, e) => { if (owner.Visible) ShowFloatForm(); };
+		}
+
+		/// <summary>Takes the panel out of its float form, which goes.</summary>
+		internal void DropFloatForm()
+		{
+			var form = floatForm;
+			floatForm = null;
+			if (form == null)
+				return;
+			form.Controls.Remove(this);
+			form.Dispose();
+		}
+
+		private void ShowFloatForm()
+		{
+			if (floatForm != null && Visibility != DockVisibility.Hidden && floatForm.Owner?.Visible != false)
+				floatForm.Show();
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			if (floatForm != null)
+				floatForm.Text = Text;
+		}
 		public TabsPosition TabsPosition { get; set; }
 
 		/// <summary>Whether the panel is auto-hidden (its Visibility is AutoHide).</summary>
@@ -191,6 +244,8 @@ namespace DevExpress.XtraBars.Docking
 			set
 			{
 				dock = value;
+				if (value != DockingStyle.Float)
+					DropFloatForm();
 				if (Layout != null)
 					Layout.DockingMode = value;
 				base.Dock = value switch
@@ -216,6 +271,10 @@ namespace DevExpress.XtraBars.Docking
 				var old = visibility;
 				visibility = value;
 				base.Visible = value != DockVisibility.Hidden;
+				if (value == DockVisibility.Hidden)
+					floatForm?.Hide();
+				else
+					ShowFloatForm();
 				DockManager?.RaiseVisibilityChanged(new VisibilityChangedEventArgs(this, value, old));
 			}
 		}
@@ -374,6 +433,8 @@ namespace DevExpress.XtraBars.Docking
 			RootPanels.Add(panel);
 			if (dock != DockingStyle.Float)
 				form?.Controls.Add(panel);
+			else
+				panel.MakeFloatForm(form);
 			RegisterDockPanel?.Invoke(this, new DockPanelEventArgs(panel));
 			return panel;
 		}
@@ -385,6 +446,7 @@ namespace DevExpress.XtraBars.Docking
 			if (activePanel == panel)
 				ActivePanel = null;
 			panel.Parent?.Controls.Remove(panel);
+			panel.DropFloatForm();
 		}
 
 		public void Clear()
@@ -393,10 +455,23 @@ namespace DevExpress.XtraBars.Docking
 				RemovePanel(panel);
 		}
 
-		/// <summary>The form's client area in screen coordinates (where panels dock).</summary>
+		/// <summary>The form's client area less its bars and docked panels, in screen coordinates (where panels dock).</summary>
 		protected Rectangle GetScreenDockingBounds()
 		{
-			return form == null ? Rectangle.Empty : form.RectangleToScreen(form.ClientRectangle);
+			if (form == null)
+				return Rectangle.Empty;
+			var r = form.ClientRectangle;
+			int left = r.Left, top = r.Top, right = r.Right, bottom = r.Bottom;
+			foreach (Control c in form.Controls)
+			{
+				if (!c.Visible)
+					continue;
+				if (c.Dock == DockStyle.Top) top = Math.Max(top, c.Bottom);
+				else if (c.Dock == DockStyle.Bottom) bottom = Math.Min(bottom, c.Top);
+				else if (c.Dock == DockStyle.Left) left = Math.Max(left, c.Right);
+				else if (c.Dock == DockStyle.Right) right = Math.Min(right, c.Left);
+			}
+			return form.RectangleToScreen(Rectangle.FromLTRB(left, top, Math.Max(left, right), Math.Max(top, bottom)));
 		}
 
 		public void BeginUpdate() => form?.SuspendLayout();
