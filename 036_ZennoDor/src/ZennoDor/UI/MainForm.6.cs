@@ -48,7 +48,7 @@ namespace ZennoDor.UI
             {
                 panel = caption.HostControl as DockPanel;
                 item.Caption = panel.Text;
-                panel.Tag = new Tuple<InstalledModule, object>(caption.OwnerModule, item);
+                panel.Tag = new Tuple<Classes.InstalledModule, object>(caption.OwnerModule, item);
             }
 
             item.Tag = caption;
