@@ -320,6 +320,14 @@ namespace ZennoDor.Classes
 			ModuleConstructor mc = new ModuleConstructor(globalSettings);
 			/* second stage - create module */
 			IAutoGRAPHModule module = mc.Create(moduleInfo.Type, moduleConstructorParams);
+			// an ordinary top module (the flag above) gets its bar items and panels as LoadModuleAsync gives a scheme's module them
+			if (module != null && parentModule == null && dockControl == null && (bool)moduleConstructorParams[2])
+			{
+				CreateBarItems(mc.Module, ref exceptions, null);
+				object[] modulePanels = GetPanels(mc.Module, exceptions);
+				if (modulePanels != null && modulePanels.Length != 0)
+					await SomeAction_Panels(globalSettings, exceptions, null, schemeSchemeStoreClasses, moduleDesktopStores, moduleDesktopViewStores, null, null, mc.Module, modulePanels, null, prevCommonSettings, loadingResult);
+			}
 			if (module != null)
 			{
 				ModuleNotificationInfoArgs moduleInitResult = null;
