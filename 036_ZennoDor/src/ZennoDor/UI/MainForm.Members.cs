@@ -16,10 +16,11 @@ namespace ZennoDor.UI
 
         internal void EndLoading() => EnableDockPanels();
 
-        /// <summary>Shows the wait cursor while the constructor modifies or refreshes the scheme.</summary>
+        /// <summary>Shows the wait cursor while the constructor modifies or refreshes the scheme; the end enables the
+        /// panels it added (as a scheme's load ends).</summary>
         internal void BeginWaiting() => UseWaitCursor = true;
 
-        internal void EndWaiting() => UseWaitCursor = false;
+        internal void EndWaiting() => EnableDockPanels();
 
         /// <summary>Enables or disables the window and its panels (around a scheme update check or sync).</summary>
         internal void EnableMainForm(bool enable)
