@@ -74,6 +74,8 @@ internal static partial class AppBootstrap
         UI.Classes.GlobalSettings.ConfigureDataFolders(null, null);
         UI.Classes.GlobalSettings.ReadCommandLineArgs();
         UI.Classes.GlobalSettings.CreateUserDataFolder();
+        UI.Classes.GlobalSettings.ConfigureLogging();
+        ConfigureLogging();
 
         Classes.GlobalSettings.LogInfo("SettingsBase.CommonDataFolder: " + Classes.GlobalSettings.commonDataFolder);
         Classes.GlobalSettings.LogInfo("SettingsBase.UserDataFolder: " + Classes.GlobalSettings.userDataFolder);

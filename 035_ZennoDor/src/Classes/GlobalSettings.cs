@@ -332,13 +332,19 @@ namespace ZennoDor.Classes
 			};
 		}
 
-		// The shell's central log: a message from a module carries the module's name.
-		private static readonly NLog.Logger log = NLog.LogManager.GetLogger("ZennoDor");
+		// The shell's central log, to the loggers 036's ConfigureLogging gives targets: each message to the event log's
+		// memory logger and to the file logger of its level (info, warn, error); a message from a module carries its name.
+		private static readonly NLog.Logger memoryLog = NLog.LogManager.GetLogger("memory");
+		private static readonly NLog.Logger infoLog = NLog.LogManager.GetLogger("fileInfo");
+		private static readonly NLog.Logger warnLog = NLog.LogManager.GetLogger("fileWarn");
+		private static readonly NLog.Logger errorLog = NLog.LogManager.GetLogger("fileError");
 
 		private static void Log(NLog.LogLevel level, string message, Exception ex, InstalledModule module, object[] args)
 		{
 			string text = args != null && args.Length > 0 ? string.Format(message, args) : message;
-			log.Log(level, ex, module == null ? text : module.Name + ": " + text);
+			text = module == null ? text : module.Name + ": " + text;
+			memoryLog.Log(level, ex, text);
+			(level >= NLog.LogLevel.Error ? errorLog : level == NLog.LogLevel.Warn ? warnLog : infoLog).Log(level, ex, text);
 		}
 
 		public static void LogTrace(string message, params object[] args) => Log(NLog.LogLevel.Trace, message, null, null, args);
