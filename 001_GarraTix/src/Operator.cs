@@ -40,10 +40,10 @@ namespace GarraTix
 		None,
 		// the same under the name some callers use
 		NotDefined = None,
+		// as 036's trip sharer sheet names them: any value, and a value that has any of the given bits
+		NoMatter = None, BitMask = 13,
 		// as 036's element selector's image and cursor colour sheets name them (a defined identifier: any value)
 		Equal_To = Equal, More_Than = Greater, More_Or_Equal = MoreOrEqual, Less_Than = Less, Less_Or_Equal = LessOrEqual, Contains_Id = None,
 		beq = Equal, bneq = NotEqual, bgt = Greater, bgte = MoreOrEqual, blt = Less, blte = LessOrEqual,
-		// as 036's trip sharer sheet names them: any value, and a value that has any of the given bits
-		NoMatter = None, BitMask = 13,
 	}
 }
