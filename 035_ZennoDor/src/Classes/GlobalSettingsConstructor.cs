@@ -325,8 +325,17 @@ namespace ZennoDor.Classes
 			{
 				CreateBarItems(mc.Module, ref exceptions, null);
 				object[] modulePanels = GetPanels(mc.Module, exceptions);
-				if (modulePanels != null && modulePanels.Length != 0)
-					await SomeAction_Panels(globalSettings, exceptions, null, schemeSchemeStoreClasses, moduleDesktopStores, moduleDesktopViewStores, null, null, mc.Module, modulePanels, null, prevCommonSettings, loadingResult);
+				LoadViewSettings(mc.Module, mc.Module.Name, loadingResult, null, exceptions, false);
+				try
+				{
+					if (modulePanels != null && modulePanels.Length != 0)
+						await SomeAction_Panels(globalSettings, exceptions, null, schemeSchemeStoreClasses, moduleDesktopStores, moduleDesktopViewStores, null, null, mc.Module, modulePanels, null, prevCommonSettings, loadingResult);
+				}
+				catch (Exception ex)
+				{
+					GlobalSettings.LogFatal("Module panels failed", ex, mc.Module);
+					exceptions[mc.Module] = ZennoDor.Extenders.OtherExtenders.getExMessage(ex);
+				}
 			}
 			if (module != null)
 			{
