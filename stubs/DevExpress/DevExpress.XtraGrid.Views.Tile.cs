@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraGrid.Views.Tile (DevExpress is not served by NuGet here): the tile view
 // lists its rows as the grid view does (a row a tile) and keeps its tile options, tile template, tile
-// table and context buttons (none are drawn); a double click on a row raises ItemDoubleClick. Also the
+// table and context buttons (none are drawn); a double click on a row focuses it and raises ItemDoubleClick. Also the
 // tile view's column (DevExpress.XtraGrid.Columns) and hit info (Tile.ViewInfo). Only the members the code calls.
 using System;
 using System.Collections.ObjectModel;
@@ -59,8 +59,10 @@ namespace DevExpress.XtraGrid.Views.Tile
 			GridControl.MouseDoubleClick += (s, e) =>
 			{
 				var hit = CalcHitInfo(e.Location);
-				if (hit.InItem)
-					itemDoubleClick?.Invoke(this, new TileViewItemClickEventArgs(new TileViewItem(hit.RowHandle)));
+				if (!hit.InItem)
+					return;
+				FocusedRowHandle = hit.RowHandle;
+				itemDoubleClick?.Invoke(this, new TileViewItemClickEventArgs(new TileViewItem(hit.RowHandle)));
 			};
 		}
 
