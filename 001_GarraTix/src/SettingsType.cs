@@ -28,7 +28,6 @@ namespace GarraTix
 		ViewSetting = 1 << 0 | 1 << 15,
 		bounds = 1 << 0 | 1 << 17,
 		modIndividual = 1 << 0 | 1 << 18,
-		view = 1 << 0 | 1 << 19,
 		Common = 1 << 0 | 1 << 20,
 		PhotoViewer = 1 << 0 | 1 << 21,
 		DevColorSetter = 1 << 0 | 1 << 22,
@@ -244,6 +243,7 @@ namespace GarraTix
 		Ind = 1 << 8 | 1 << 21,
 		Ind_Calculation = 1 << 8 | 1 << 22,
 		Independent = 1 << 8 | 1 << 23,
+		independent = 1 << 8 | 1 << 24,
 		IndFil = 1 << 8 | 1 << 25,
 		Indication = 1 << 8 | 1 << 26,
 		INDIVIDUAL = 1 << 8 | 1 << 27,
@@ -497,11 +497,10 @@ namespace GarraTix
 		Panel = AGDocument,
 		SERIAL_DATA = AGDocument,
 		// the same, under the names the other modules answer it by and use for nothing else: the element selectors
-		// (ModuleUserLevel, ModuleMain, independent), the trips selector (Main), the tech control and 006/027/030's viewers
+		// (ModuleUserLevel, ModuleMain), the trips selector (Main), the tech control and 006/027/030's viewers
 		// (Viewer), 014 (ModuleTabs), 016 (iAGShell), 033 (ViewItem), 039 (Show), 031 (Tab)
 		ModuleUserLevel = AGDocument,
 		ModuleMain = AGDocument,
-		independent = AGDocument,
 		Main = AGDocument,
 		Viewer = AGDocument,
 		ModuleTabs = AGDocument,
@@ -509,5 +508,9 @@ namespace GarraTix
 		ViewItem = AGDocument,
 		Show = AGDocument,
 		Tab = AGDocument,
+		// the view settings of that panel, as the host asks a module for them (036 LoadViewSettings: AGDocument at
+		// Device) and the selectors, 013 and the time span selector answer them (view, View); the implement selector's
+		// panel kind (independent) stays its own, as its switch holds both
+		view = AGDocument,
 	}
 }
