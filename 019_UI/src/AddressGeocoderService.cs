@@ -167,6 +167,20 @@ internal sealed partial class AddressGeocoderService
             this.ResultCallback(prms.Results, prms.Address, prms.Success, prms.ErrorMessage);
     }
 
+    /// <summary>
+    /// The worker's job: geocodes the request's address with its provider, in the program's
+    /// language, and hands the request back as the result with the hits, success and error text.
+    /// </summary>
+    private void OnDoWork(object sender, DoWorkEventArgs e)
+    {
+        var prms = (LoadRequest)e.Argument;
+        var response = Geocode(this.Shell, prms.Mode, prms.Address, CultureInfo.CurrentUICulture.Name.Replace('-', '_'));
+        prms.Results = response.Results;
+        prms.Success = !response.HasError;
+        prms.ErrorMessage = response.ErrorText;
+        e.Result = prms;
+    }
+
     private static System.Net.WebProxy GetProxy(GarraTix.IZennoDor shell)
     {
         // The shell passed in must also implement the UI shell interface, or this cast throws.

@@ -28,6 +28,12 @@ namespace AddressBaseAga2
                 onError?.Invoke(new NotSupportedException("The address base reader is not available: " + file));
             return null;
         }
+
+        // The converter of an address list (CSV) to a base file is not in the code either: nothing is
+        // converted or saved, and the caller is told so (false).
+        public static bool LoadCSVFileAndSave(string source, string target, System.Globalization.CultureInfo culture) => false;
+
+        public static bool LoadCSVFileAndSave(System.IO.Stream stream, string target, string tempName, System.Globalization.CultureInfo culture) => false;
     }
 
     public interface IAddressBaseCollectionAdapter
