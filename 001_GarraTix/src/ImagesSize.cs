@@ -39,5 +39,7 @@ namespace GarraTix
 		DefaultSize = Small, Size16 = ImageList16x16,
 		// 066's StatusPropertyBuilder
 		_16X16 = ImageList16x16,
+		// 066's tree columns
+		SMALL_IMAGE = Small,
 	}
 }

@@ -640,6 +640,8 @@ namespace DBLayer
 		Billing = BillingAccess,
 		// 066's grouping settings
 		settings_edit = OtherSettingsUISave,
+		// 066's one-time links: seeing the organisation's users
+		Users = UserView,
 	}
 	public enum RuleParamCondition
 	{

@@ -4,18 +4,20 @@ namespace DBLayer
 {
     /// <summary>
     /// A status column of an organisation's vehicle list (StatusColumns.Statuses): the parameter it shows by name or
-    /// alias, how its value is added, its caption, alignment, width and icon.
+    /// alias, how its value is added, its caption, alignment, width, icon and parameter group.
     /// </summary>
     public class StatusColumnItem
     {
         public string Name { get; set; }
         public string Alias { get; set; }
         public AddValueType AddValueType { get; set; }
-        public string Description { get; set; }
-        public HAlignment HorzAlignment { get; set; }
+        public string Caption { get; set; }
+        public HAlignment Align { get; set; }
         public int Width { get; set; }
         public string Icon { get; set; }
         public bool ShowText { get; set; }
+        /// <summary>The group of parameters the column's parameter belongs to (its caption).</summary>
+        public string Group { get; set; }
 
         public StatusColumnItem() { }
 
@@ -24,8 +26,8 @@ namespace DBLayer
             Name = name;
             Alias = alias;
             AddValueType = addValueType;
-            Description = description;
-            HorzAlignment = horzAlignment;
+            Caption = description;
+            Align = horzAlignment;
         }
     }
 }

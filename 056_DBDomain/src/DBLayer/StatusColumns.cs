@@ -2,11 +2,17 @@ namespace DBLayer
 {
     /// <summary>
     /// Status columns of an organisation, stored as JSON; CarProps are the vehicle property
-    /// columns.
+    /// columns, GeoProps, ImplementProps, DriverProps and TaskProps those of the other trees, TextWidths the width of
+    /// each tree's text column (by tree name).
     /// </summary>
     public class StatusColumns
     {
         public PropColumnItem[] CarProps { get; set; }
+        public PropColumnItem[] GeoProps { get; set; }
+        public PropColumnItem[] ImplementProps { get; set; }
+        public PropColumnItem[] DriverProps { get; set; }
+        public PropColumnItem[] TaskProps { get; set; }
+        public System.Collections.Generic.Dictionary<string, int> TextWidths { get; set; }
 
         public StatusColumnItem[] Statuses { get; set; }
 

@@ -199,7 +199,7 @@ namespace Map.Extensions.Models
 				// The icon of the second row comes only from its first element.
 				DBCar p2 = item2.First();
 				list.Add(new JTokenTarget((item2.Length <= 3) ? string.Join(", ", from e in item2
-																				 select e.Name) : string.Format(Localizer.Common.TokenCars, item2.Length), ImageUrl.CarImage((settingsContainer.Get(org.UID).GetImage(ElementType.Object, p2.UID)), 32, withData: true)));
+																				 select e.Name) : string.Format(Localizer.Common.TokenCars, item2.Length), ImageUrl.CarImage((settingsContainer.Get(org.UID).GetImage(ElementType.Object, p2.UID)), 32, withReplaceToTransparent: true)));
 			}
 			t.Targets = list.ToArray();
 			return t;
