@@ -67,10 +67,11 @@ namespace GarraTix
 		Begin = First, End = Second, Delta = Third,
 		// as 036's trips selector names them: a parameter's three added values in their columns (the first, the difference, the percent of the difference), no suffix, the arithmetic one; and as its options sheet lists them (a count, a time, a percent)
 		Percentage = First, Difference = Second, PrecentOfDifference = Third, NoSuffix = None, Arithm = Arithmetic, Count = First, Milliseconds = Second, Percent = Third,
-		// 066's status bands (full or short text) and trip values
+		// 066's status bands: full or short text
 		Full = 1000,
 		Short = 1001,
-		first = First,
-		last = Second,
+		// 066's mobile columns: a stage's start and finish time
+		DateStart = 1002,
+		DateFinish = 1003,
 	}
 }

@@ -117,7 +117,5 @@ namespace GarraTix
 		Number = INPUT,
 		// the trips' (stage) parameters and those shown, as 036's stages viewer and trips selector ask for them
 		Trippings = Trip, ShownParam = Table,
-		// the parameters 066's tree columns show as statuses (the final values)
-		DEVPRMS_STATUS = Final,
 	}
 }

@@ -342,14 +342,5 @@ namespace GarraTix
 		DosimetrRadiometr = Unit, DataModule = Unit,
 		// as 036's trips selector and stages viewer name them: their module's own settings and images, the track's images, the area detectors (geofences)
 		Other = Module, TripsSelectorElement = Module, Track = track, Detector = GeoFence,
-		// 066's builders and setting templates
-		CAR = Device,
-		UNDEFINED = Undefined,
-		Registry = PropertiesRegistry,
-		// 066's grouping and virtual tree read the devices' properties and guids
-		ElementProp = Device,
-		ElGuidOnDevices = Device,
-		// 066's tree items read the geofences' guids on the map
-		ElgfGuidOnMap = GeoFence,
 	}
 }

@@ -84,10 +84,5 @@ namespace GarraTix
 		PseudoGroup = SourceElement,
 		// as 036's trips selector names a node: a group (detector), an element in one (channel)
 		Channel = Element, Detector = Group,
-		// a car is an element (066's tree builders)
-		Car = Element,
-		// 066's virtual tree: a group and an element of it
-		ElGroup = Group,
-		ElAtom = Element,
 	}
 }

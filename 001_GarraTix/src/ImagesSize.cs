@@ -37,9 +37,5 @@ namespace GarraTix
 		Standart = Small, Larg = Large, Size24 = Px24, Thumb = Small, TreeImages16 = ImageList16x16, bigImage = Big,
 		// as 036's stages viewer and trips selector ask for images
 		DefaultSize = Small, Size16 = ImageList16x16,
-		// 066's StatusPropertyBuilder
-		_16X16 = ImageList16x16,
-		// 066's tree columns
-		SMALL_IMAGE = Small,
 	}
 }

@@ -91,8 +91,5 @@ namespace GarraTix
 		CurrentAndBelow = Inherit, NotInherit = Individual, NONE = None,
 		// 066's group settings and templates
 		Override = 1000,
-		Group = FromGroup,
-		// 066's trip parameters: the own setting, else the parent's
-		ParentOrSource = Inherit,
 	}
 }

@@ -43,13 +43,5 @@ namespace GarraTix
 		// as 036's element selector's image and cursor colour sheets name them (a defined identifier: any value)
 		Equal_To = Equal, More_Than = Greater, More_Or_Equal = MoreOrEqual, Less_Than = Less, Less_Or_Equal = LessOrEqual, Contains_Id = None,
 		beq = Equal, bneq = NotEqual, bgt = Greater, bgte = MoreOrEqual, blt = Less, blte = LessOrEqual,
-		// the names 066's setting templates give the comparisons
-		LessThanOrEqual = LessOrEqual,
-		MoreThan = Greater,
-		MoreThanOrEqual = MoreOrEqual,
-		LessThan = Less,
-		More = Greater,
-		EqualsTo = Equal,
-		NotEqualsTo = NotEqual,
 	}
 }

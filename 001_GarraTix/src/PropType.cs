@@ -168,11 +168,7 @@ namespace GarraTix
 		CheckList = List,
 		// a geofence (or its group) picked in the geofence tree, as the data handler's task editors name it
 		GeozoneGroup = GeoZone, GeoFence = GeoZone,
-		// the kinds 066's grouping and property converter name
-		Bolean = Bool,
-		Numeric = Double,
-		Enum = Combo,
-		ppString = String,
+		// 066's grouping and property converter: an address
 		Address = 1100,
 	}
 }

@@ -248,7 +248,5 @@ namespace GarraTix
 		Param = 1001,
 		// 066's trip parameters: a route type's image
 		RouteType = 1002,
-		// 066's stages: the customer's own status types are the route types of the custom object settings
-		Customer = RouteType,
 	}
 }

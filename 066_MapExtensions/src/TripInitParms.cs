@@ -55,14 +55,14 @@ namespace Map.Extensions {
 
             // Geofence types, route types and route captions all depend on the user's
             // custom-object settings; without them all three lookups stay empty.
-            var m = settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.CustomObjects, ElementType.User, Guid.Empty, InheritType.ParentOrSource).OfType<ModComSettings>().FirstOrDefault();
+            var m = settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.CustomObjects, ElementType.User, Guid.Empty, InheritType.Inherit).OfType<ModComSettings>().FirstOrDefault();
             if (m != null) {
                 // Only visible types are kept, so GetImage returns null for a hidden type id just
                 // as for an unknown one.
                 this.gfTypes = m.types.Where(p => p.visible).GroupToDictionary(p => p.id, p => new JObjectImage(p, StatusesDefinedType.GeoFenceType));
                 this.statusTypes = m.routeTypes.Where(p => p.visible).GroupToDictionary(p => p.id, p => new JObjectImage(p, StatusesDefinedType.RouteType));
 
-                var db = settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.Common, ElementType.Car, r.Car.UID, InheritType.ParentOrSource).OfType<RoutesSettings>().FirstOrDefault();
+                var db = settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.Common, ElementType.Car, r.Car.UID, InheritType.Inherit).OfType<RoutesSettings>().FirstOrDefault();
                 // Route captions come from the car's own settings (inherited from parent or
                 // source), not the user's; missing RoutesSettings gives an empty map.
                 this.routes = db?.RoutesList.GroupToDictionary(p => p.RouteGuid, p => p.caption) ?? new Dictionary<Guid, string>();

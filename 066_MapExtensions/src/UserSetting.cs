@@ -87,7 +87,7 @@ namespace Map.Extensions {
                 this.TreeCarMode = hi2;
             }
             // The setting key keeps its own spelling; it feeds TreeTemplateMode.
-            if (settings.TryGetValue(SettingType.TreeTemlateMode, out var ht3) && int.TryParse(ht3, out var hi3)) {
+            if (settings.TryGetValue(SettingType.TreeTemplateMode, out var ht3) && int.TryParse(ht3, out var hi3)) {
                 this.TreeTemplateMode = hi3;
             }
             if (settings.TryGetValue(SettingType.TripsTimeFix, out var ht4) && int.TryParse(ht4, out var hi4)) {
@@ -96,10 +96,10 @@ namespace Map.Extensions {
             if (settings.TryGetValue(SettingType.HideMoreThan, out var ht5) && int.TryParse(ht5, out var hi5)) {
                 this.HideMoreThan = hi5;
             }
-            if (settings.TryGetValue(SettingType.PanelDragDrop, out var ht6) && int.TryParse(ht6, out var hi6)) {
+            if (settings.TryGetValue(SettingType.DragDropPanel, out var ht6) && int.TryParse(ht6, out var hi6)) {
                 this.PanelDragDrop = hi6 > 0;
             }
-            if (settings.TryGetValue(SettingType.PanelTitleShow, out var ht7) && int.TryParse(ht7, out var hi7)) {
+            if (settings.TryGetValue(SettingType.PanelTitleBarVisibility, out var ht7) && int.TryParse(ht7, out var hi7)) {
                 this.PanelTitleShow = hi7 > 0;
             }
         }

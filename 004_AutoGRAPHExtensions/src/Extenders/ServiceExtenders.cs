@@ -2,7 +2,7 @@ using System.Linq;
 
 namespace AutoGRAPH.Extensions.Extenders
 {
-    public static class ServiceExtenders
+    public static partial class ServiceExtenders
     {
         /// <summary>
         /// How the service's answers convert values (set once from the system settings at start).

@@ -21,6 +21,12 @@ namespace DBLayer
     [ConvertJson(false)]
     public MobileColumns GridColumns { get; set; }
 
+    /// <summary>
+    /// The element's own mobile columns per stage (the column MobileColumns of "Cars"), stored as JSON.
+    /// </summary>
+    [ConvertJson(false)]
+    public MobileColumns MobileColumns { get; set; }
+
     [ForeignKey("IDG"), JsonIgnore, MessagePackIgnore]
     public DBCar Parent { get; set; }
 

@@ -83,9 +83,7 @@ namespace DBLayer
 		Correct = 2,
 		Promise = 3,
 		Repay = 4,
-		// 066's payment models: a payment, its return, the balance carried over
-		Payment = Normal,
-		Returned = Repay,
+		// 066's payment models: the balance carried over
 		PreviousBalance = 5,
 	}
 	public enum BillingPercent
@@ -104,8 +102,6 @@ namespace DBLayer
 		Builtin = 2,
 		AGServerHttp = 3,
 		Windows = 4,
-		// 066's billing settings
-		Sub = Builtin,
 	}
 	/// <summary>
 	/// NoData is 100, not 0, so a default value of 0 does not match any state.
@@ -230,9 +226,6 @@ namespace DBLayer
 		Object = 2,
 		// a car is an object of the tree (066's JCarInfo)
 		Car = Object,
-		// 066's virtual tree nodes
-		group = Group,
-		atom = Object,
 	}
 	public enum MRuleActionData
 	{
@@ -340,10 +333,6 @@ namespace DBLayer
 		VkMessage = 0x80000,
 		GoogleMessage = 0x100000,
 		MSMail = 0x200000,
-		// 066's rule actions
-		File = FileAction,
-		// no channel (066's rule limits)
-		Nothing = None,
 	}
 	[System.Obsolete]
 	public enum OnlinePaymentType
@@ -375,8 +364,6 @@ namespace DBLayer
         CarStateColor = 0x80,
 		// the org's flags (the cache flags among them) come from its group, as 053's cache processor names it
 		StorageFromGroup = Flags,
-		// 066's rule limits read the inherited channels
-		Channels = RestrictChannels,
     }
 	public enum OrgSyncType
 	{
@@ -425,8 +412,6 @@ namespace DBLayer
         PrevMonth = 12,
         SinceStartDecade = 13,
         PrevDecade = 14,
-        // 066's schedule items
-        StaticPeriod = UserDefined,
     }
 	[System.Flags]
 	public enum RScheduleInheritance
@@ -445,8 +430,6 @@ namespace DBLayer
 	{
 		UserList = 0,
 		MailList = 1,
-		// 066's report journal
-		Email = MailList,
 	}
 	[System.Flags]
 	public enum ReportTemplateFlags
@@ -630,18 +613,13 @@ namespace DBLayer
 		// the web service API's names (004 ServiceAPIWrapper): a track, and the trips of a trip report
 		View = CarTrackView,
 		ExtendedTripReport = CarTripsView,
-		// rights 066's models check (messages, sources, subscribers, admin and scheduled reports, billing)
-		MESSAGE_EDIT = MessageChange,
+		// rights 066's models check (sources, subscribers, admin and superuser reports)
 		ExternalSources = 0x30d47,
 		Subscribers = 0x30d48,
 		SystemAdmin_port = 0x30d49,
 		SuperuserReports_port = 0x30d4a,
-		ScheduledReports = ReportScheduleView,
-		Billing = BillingAccess,
-		// 066's grouping settings
-		settings_edit = OtherSettingsUISave,
-		// 066's one-time links: seeing the organisation's users
-		Users = UserView,
+		// 066's organisation list: watching all organisations online
+		Monitoring = 0x30d4b,
 	}
 	public enum RuleParamCondition
 	{
@@ -693,26 +671,17 @@ namespace DBLayer
         TimeShowPopup = 56,
         // a user's notice limits per organisation (071 reads them; the value is a JSON MRuleLimit)
         RuleLimit = 57,
-		// the names 066's user settings and mobile map read
+		// 066's mobile map: the graph's busy setting
 		GraphBusy = 58,
-		CarClusterize = CarClustering,
-		GeoClusterize = GeoClustering,
-		PanelTitleShow = PanelTitleBarVisibility,
-		TreeTemlateMode = TreeTemplateMode,
-		PanelDragDrop = DragDropPanel,
+		// 066's organisation list: the user's online filter
+		Online = 59,
 	}
 	public enum SortType
 	{
 		Name = 0,
 		Serial = 1,
 		Property = 100,
-		// the names 066's tree and rule builders sort by
-		ByName = Name,
-		BySerial = Serial,
-		ByProperty = Property,
-		NAME = Name,
-		SERIAL_NO = Serial,
-		SerialNumber = Serial,
+		// 066's tree and rule builders also sort by the number plate and by the user's order
 		VRN = 2,
 		ByUserOrderHierarchical = 3,
 	}
@@ -856,9 +825,6 @@ namespace DBLayer
 		VK = 6,
 		AGServer = 99,
 		Windows = 100,
-		// 066's OpenID_Model
-		FB = Facebook,
-		no = Normal,
 	}
 	public enum UserEnableType
 	{
@@ -871,8 +837,6 @@ namespace DBLayer
 		UseOrgSelectPage = 0x1,
 		RestrictionCarInverse = 0x2,
 		RestrictionGFInverse = 0x4,
-		// 066's JUserInfo
-		ShowOrgSelectPage = UseOrgSelectPage,
 	}
 	public enum UserInterfaceType
 	{

@@ -91,7 +91,7 @@ namespace Map.Extensions.Builders
       // Only Type 0 rows referenced by the group are added as subgroup nodes here; Type 1 rows are
       // listed as vehicles by getDBCars.
       SimpleObjectItem[] simpleObjectItemArray = stg.Cars.Where<DBCar>((Expression<Func<DBCar, bool>>) (p => ((IEnumerable<int>) virtualItemPelriMex).Contains<int>(p.ID) && (int) p.Type == 0)).Convert<DBCar>();
-      Dictionary<int, int> dictionary1 = settings.HierarchyElementCount(stg, ElementType.CAR, simpleObjectItemArray.ToPelriMex<SimpleObjectItem>(null), null);
+      Dictionary<int, int> dictionary1 = settings.HierarchyElementCount(stg, ElementType.Device, simpleObjectItemArray.ToPelriMex<SimpleObjectItem>(null), null);
       foreach (SimpleObjectItem simpleObjectItem in simpleObjectItemArray)
       {
         int num1;

@@ -24,7 +24,7 @@ namespace Map.Extensions.Builders
 		/// Only these property types are offered for grouping; File, Image and Integer are left
 		/// out.
 		/// </summary>
-		private static readonly HashSet<PropType> allowedGroupingProps = new HashSet<PropType> { PropType.Unknown, PropType.String, PropType.Bolean, PropType.Numeric, PropType.DateTime, PropType.Time, PropType.Phone, PropType.Color, PropType.Enum, PropType.Address };
+		private static readonly HashSet<PropType> allowedGroupingProps = new HashSet<PropType> { PropType.Unknown, PropType.String, PropType.Bool, PropType.Double, PropType.DateTime, PropType.Time, PropType.Phone, PropType.Color, PropType.Combo, PropType.Address };
 
 		public GroupingHelper(IGlobalSettingsContainer settingsContainer, IUserInfo currentUser)
 		{
@@ -38,7 +38,7 @@ namespace Map.Extensions.Builders
 		/// </summary>
 		public GroupEditItem[] GetSettings(int idorg, Func<string, CarParameterItem> getParamCaption = null)
 		{
-			var org = currentUser.AllowedOrg(RoleRights.settings_edit, idorg, false);
+			var org = currentUser.AllowedOrg(RoleRights.OtherSettingsUISave, idorg, false);
 			if (org == null)
 				return new GroupEditItem[0];
 			var settings = settingsContainer.Get(org.UID);
@@ -53,7 +53,7 @@ namespace Map.Extensions.Builders
 
 		public Dictionary<string, CarParameterItem[]> GetParameters(int idorg)
 		{
-			var org = currentUser.AllowedOrg(RoleRights.settings_edit, idorg, false);
+			var org = currentUser.AllowedOrg(RoleRights.OtherSettingsUISave, idorg, false);
 			if (org == null)
 				return new Dictionary<string, CarParameterItem[]>();
 			var settings = settingsContainer.Get(org.UID);
@@ -87,10 +87,10 @@ namespace Map.Extensions.Builders
 		/// </summary>
 		public JCarPropItem[] GetProperties(int id)
 		{
-			var org = currentUser.AllowedOrg(RoleRights.settings_edit, id, true);
+			var org = currentUser.AllowedOrg(RoleRights.OtherSettingsUISave, id, true);
 			var settings = settingsContainer.Get(org.UID);
 			var props = settings.Devices.ElementGuids.ToDictionary(p => p.Key, p =>
-				 settings.GetPropTypes(ElementType.ElementProp, p.Key, ElementType.Unknown, true)?.Where(pt => allowedGroupingProps.Contains(pt.Value))
+				 settings.GetPropTypes(ElementType.Device, p.Key, ElementType.Unknown, true)?.Where(pt => allowedGroupingProps.Contains(pt.Value))
 				.Select(pt => pt.Key).ToArray() ?? new string[0]);
 			return props.SelectMany(p => p.Value).GroupBy(p => p, p => p)
 				.Select(p => new JCarPropItem { id = p.Key, count = props.Count(qq => qq.Value.Contains(p.Key)) })

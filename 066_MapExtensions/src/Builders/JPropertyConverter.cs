@@ -42,7 +42,7 @@ namespace Map.Extensions.Builders
 				case PropType.String:
 				case PropType.DateTime:
 				case PropType.Time:
-				case PropType.Numeric:
+				case PropType.Double:
 				case PropType.Phone:
 				case PropType.Address:
 					return new JPropertyValue(prop.Name, prop.IDT) { value = prop.ValueString ?? "" };
@@ -50,7 +50,7 @@ namespace Map.Extensions.Builders
 					// The stored int is read as ARGB and written as an HTML colour; the alpha byte
 					// is dropped.
 					return new JPropertyValue(prop.Name, prop.IDT) { value = prop.ValueInt == null ? "" : ColorTranslator.ToHtml(Color.FromArgb((int)prop.ValueInt.Value)) };
-				case PropType.Bolean:
+				case PropType.Bool:
 					// Only a positive value gives "1"; zero, negative or missing values give an
 					// empty string.
 					return new JPropertyValue(prop.Name, prop.IDT) { value = (int)(prop.ValueInt ?? 0) > 0 ? "1" : "" };
@@ -78,7 +78,7 @@ namespace Map.Extensions.Builders
 							filename = ""
 						})
 					};
-			case PropType.Enum:
+			case PropType.Combo:
 				// The value is the numeric enum code and the caption is its stored text.
 				return new JPropertyValue(prop.Name, prop.IDT) { value = ((int)(prop.ValueInt ?? 0)).ToString(), caption = prop.ValueString };
 			}

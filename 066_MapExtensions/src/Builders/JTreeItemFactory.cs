@@ -13,9 +13,9 @@ namespace Map.Extensions.Builders
         {
             switch (sortType)
             {
-                case SortType.NAME:
+                case SortType.Name:
                     return new JTreeItemComparerName();
-                case SortType.SERIAL_NO:
+                case SortType.Serial:
                     return new JTreeItemComparerSerial();
                 case SortType.VRN:
                     return new JTreeItemComparerVRN();

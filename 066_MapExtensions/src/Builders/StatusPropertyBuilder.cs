@@ -42,7 +42,7 @@ namespace Map.Extensions.Builders
             foreach (var ui in nodes.ToArray())
             {
                 var groups = settings.CurrentDeviceSelector.ShellProvider.DeviceSelector
-                            .GetDevPrmsGroupInfoArray(ui.GUID, DevPrmsType.ALL, ImagesSize._16X16);
+                            .GetDevPrmsGroupInfoArray(ui.GUID, DevPrmsType.ALL, ImagesSize.ImageList16x16);
 
 
                 foreach (var group in groups)
@@ -109,7 +109,7 @@ namespace Map.Extensions.Builders
 
             foreach (var el in settings.GetElements(elementType, true).ElementGuids)
             {
-                var props = settings.GetPropTypes(elementType, el.Key, ElementType.UNDEFINED, true);
+                var props = settings.GetPropTypes(elementType, el.Key, ElementType.Undefined, true);
                 if (props != null)
                     foreach (var p in props)
                     {

@@ -61,7 +61,7 @@ namespace Map.Extensions.Builders
 				return null;
 			//settings for certain organization
 			var settings = settingsContainer.Get(org.UID);
-			var requestedProps = org.Columns[ElementType.CAR].Select(q => q.Name).ToArray();
+			var requestedProps = org.Columns[ElementType.Device].Select(q => q.Name).ToArray();
 			if (props != null)
 				requestedProps = requestedProps.Concat(props).Distinct().ToArray();
 			// Organisations flagged to show only serials never get the registration number
@@ -71,7 +71,7 @@ namespace Map.Extensions.Builders
 
 			var cuids = carByOrg.ToUIDs();
 			var vals = stg.GetProperties(orgId, cuids, requestedProps)
-				.CombineWith(ElementType.CAR, settings, cuids, requestedProps)
+				.CombineWith(ElementType.Device, settings, cuids, requestedProps)
 				.AsStrings(settings);
 			var filteredCars = currentUser.Restrictions.VisibleCars(carByOrg);
 
@@ -96,7 +96,7 @@ namespace Map.Extensions.Builders
 			// each treated as StatusLike.
 			if (this.statuses != null)
 				statuses = statuses.Union(this.statuses.Select(p => new StatusColumnItem(p.Name, p.Alias, AddValueType.StatusLike, p.Name))).ToArray();
-			var visiProps = from.Org.Columns[ElementType.CAR].Select(p => p.Name).ToArray();
+			var visiProps = from.Org.Columns[ElementType.Device].Select(p => p.Name).ToArray();
 			var carStates = from.Org.CarStates;
 			var resp = new List<JCarNode>();
 
@@ -129,7 +129,7 @@ namespace Map.Extensions.Builders
 				}
 			}
 			// Images are set after all groups, so cars from failed groups never reach this step.
-			resp = resp.ToArray().updateImages(p => settings.GetImage(ElementType.CAR, p)).ToList();
+			resp = resp.ToArray().updateImages(p => settings.GetImage(ElementType.Device, p)).ToList();
 			return resp.ToArray().AsJson(this.timeZone);
 		}
 	}

@@ -36,7 +36,7 @@ namespace Map.Extensions.Builders
 		public StatusColumns SetColumns(DBStorage stg, JStatusColumnInfo[] statuses, JPropColumnInfo[] props)
 		{
 			var jstatuses = new List<StatusColumnItem>();
-			if (elementType == ElementType.CAR)
+			if (elementType == ElementType.Device)
 			{
 				foreach (var status in statuses)
 				{
@@ -59,7 +59,7 @@ namespace Map.Extensions.Builders
 				// the registration number.
 				var cols = org.StatusColumns ?? StatusColumns.Predefined(Localizer.Orgs.VehicleRegNumber);
 				cols[elementType] = updateWidth(cols[elementType], jprops);
-				if (elementType == ElementType.CAR)
+				if (elementType == ElementType.Device)
 					cols.Statuses = updateWidth(cols.Statuses, jstatuses.ToArray());
 				org.StatusColumns = cols;
 				tr.Save(org, true);
@@ -87,8 +87,8 @@ namespace Map.Extensions.Builders
 
 		public GetTreeColumnsResult GetColumns(IGlobalSettings settings, AllowedOrgItem org, VirtualPropBuilderFactory propBuilderFactory)
 		{
-			var statusBuilder = new StatusPropertyBuilder(settings, propBuilderFactory.Get(elementType), elementType, elementType == ElementType.CAR);
-			var allStatuses = elementType == ElementType.CAR ? statusBuilder.AllStatuses() : new JStatusColumnInfo[] { };
+			var statusBuilder = new StatusPropertyBuilder(settings, propBuilderFactory.Get(elementType), elementType, elementType == ElementType.Device);
+			var allStatuses = elementType == ElementType.Device ? statusBuilder.AllStatuses() : new JStatusColumnInfo[] { };
 			var curColumns = org.Columns;
 			// Works on a copy so group filling does not change the organisation's columns.
 			var checkedColumns = curColumns.Statuses.CloneObject();

@@ -30,7 +30,7 @@ namespace Map.Extensions.Builders
                 registryProperty = new RegistryProperty("VehicleRegNumber");
 #pragma warning disable CS0618 // Type or member is obsolete
                 // GetProps fills registryProperty in place, so its value is read after this call.
-                settings.GetProps(ElementType.ElGuidOnDevices, uid, ElementType.ElGuidOnDevices, true, registryProperty);
+                settings.GetProps(ElementType.Device, uid, ElementType.Device, true, registryProperty);
 #pragma warning restore CS0618 // Type or member is obsolete
             }
 
@@ -58,12 +58,12 @@ namespace Map.Extensions.Builders
             }
 
             // With onlyGroups, atoms are left out but their groups are still walked.
-            if ((onlyGroups && startFromNode.Type == GroupNodeType.ElGroup) || !onlyGroups)
+            if ((onlyGroups && startFromNode.Type == GroupNodeType.Group) || !onlyGroups)
             {
                 data.Add(new MRuleTargetEx(startFromNode.GUID.ToString(),
                                                startFromNode.Name,
-                                               (startFromNode.Type == GroupNodeType.ElGroup),
-                                               startFromNode.Type == GroupNodeType.ElGroup ? string.Empty : urlFactory.GetImage(elementType, st.GetImage(elementType, startFromNode.GUID), 100) ?? string.Empty)
+                                               (startFromNode.Type == GroupNodeType.Group),
+                                               startFromNode.Type == GroupNodeType.Group ? string.Empty : urlFactory.GetImage(elementType, st.GetImage(elementType, startFromNode.GUID), 100) ?? string.Empty)
                 {
                     parentId = startFromNode.Parent?.GUID.ToString(),
                     data = getData?.Invoke(startFromNode)
@@ -75,7 +75,7 @@ namespace Map.Extensions.Builders
                 foreach (var child in startFromNode.Children)
                 {
                     // Atoms outside onlyPelriMex are skipped before recursing into them.
-                    if (child.Type == GroupNodeType.ElAtom && onlyPelriMex != null)
+                    if (child.Type == GroupNodeType.Element && onlyPelriMex != null)
                     {
                         if (!onlyPelriMex.Contains(child.GUID))
                         {
@@ -160,7 +160,7 @@ namespace Map.Extensions.Builders
                 // Parents of individually chosen geofences, deduplicated by GUID, so each such
                 // group is expanded once.
                 var listGroupDictionary = new Dictionary<Guid, GroupOrElementInfo>();
-                foreach (var element in list.Where(p => p.Type == GroupNodeType.ElAtom))
+                foreach (var element in list.Where(p => p.Type == GroupNodeType.Element))
                 {
                     if (element.Parent != null && !listGroupDictionary.ContainsKey(element.Parent.GUID))
                     {
@@ -169,16 +169,16 @@ namespace Map.Extensions.Builders
                 }
 
                 var allowedElementPelriMex = new HashSet<string>(from p in list
-                                                       where p.Type == GroupNodeType.ElAtom
+                                                       where p.Type == GroupNodeType.Element
                                                        select p.GUID.ToString());
 
                 var globalGroupID = Guid.Empty.ToString();
 
                 // Chosen groups come in whole; parents of single picks come in filtered. A group
                 // both chosen and a parent is filtered too, since the dictionary is checked.
-                foreach (var nodeInfo in list.Where(p => p.Type == GroupNodeType.ElGroup).Concat(listGroupDictionary.Values).ToArray())
+                foreach (var nodeInfo in list.Where(p => p.Type == GroupNodeType.Group).Concat(listGroupDictionary.Values).ToArray())
                 {
-                    var resNodesItems = settings.TreeObjectsEx<TreePropertiesItem>(urlFactory, nodeInfo, ElementType.ElgfGuidOnMap);
+                    var resNodesItems = settings.TreeObjectsEx<TreePropertiesItem>(urlFactory, nodeInfo, ElementType.GeoFence);
 
 
                     //root element
@@ -196,7 +196,7 @@ namespace Map.Extensions.Builders
                     if (listGroupDictionary.ContainsKey(nodeInfo.GUID))
                     {
                         // Keeps the groups but only the geofences explicitly chosen.
-                        resNodesItems = resNodesItems.Where(treeItem => treeItem.type == JSTreeNodeType.group ||
+                        resNodesItems = resNodesItems.Where(treeItem => treeItem.type == JSTreeNodeType.Group ||
                                                                         allowedElementPelriMex.Contains(treeItem.id))
                                                                    .ToArray();
                     }
@@ -216,8 +216,8 @@ namespace Map.Extensions.Builders
             // node without children gets null items and n 0.
             var data = new MRuleTarget(parentElement.GUID.ToString(), parentElement.Name)
             {
-                items = parentElement.Children?.Where(c => c.Type == GroupNodeType.ElGroup).Select(p => p.TreeGroups()).OrderBy(p => p, MRuleTargetComparer).ToArray(),
-                n = parentElement.Children?.Count(p => p.Type == GroupNodeType.ElAtom) ?? 0
+                items = parentElement.Children?.Where(c => c.Type == GroupNodeType.Group).Select(p => p.TreeGroups()).OrderBy(p => p, MRuleTargetComparer).ToArray(),
+                n = parentElement.Children?.Count(p => p.Type == GroupNodeType.Element) ?? 0
             };
             
             return data;

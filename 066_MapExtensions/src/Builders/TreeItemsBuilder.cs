@@ -60,7 +60,7 @@ namespace Map.Extensions.Builders
 				return items.ToArray();
 
 			foreach (var subItem in subItems)
-				if (subItem.Type != GroupNodeType.Car || userRestrictions == null || userRestrictions.IsVisible(subItem.ID))
+				if (subItem.Type != GroupNodeType.Element || userRestrictions == null || userRestrictions.IsVisible(subItem.ID))
 				{
 					var subJitems = build(subItem.ID, onlyGroups, userRestrictions);
 					// this block prevents adding empty group nodes and also empty child groups

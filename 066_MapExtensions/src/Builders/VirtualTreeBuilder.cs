@@ -65,17 +65,17 @@ namespace Map.Extensions.Builders
 
                 // A linked node takes the real object's UID as id, replacing the virtual UID.
                 treeItemModel.id = db.UID.ToString();
-                if (db.Type == GarraTix.GroupNodeType.ElAtom)
+                if (db.Type == GarraTix.GroupNodeType.Element)
                 {
-                    treeItemModel.imageUrl = this.settings.GetImage(ElementType.ElGuidOnDevices, db.UID, this.urlFactory);
+                    treeItemModel.imageUrl = this.settings.GetImage(ElementType.Device, db.UID, this.urlFactory);
                     treeItemModel.data = this.getProperties(db.UID);
-                    treeItemModel.type = DBLayer.JSTreeNodeType.atom;
+                    treeItemModel.type = DBLayer.JSTreeNodeType.Object;
                 }
                 else
                 {
                     treeItemModel.isGroup = true;
                     treeItemModel.items = buildChilds(db).OrNull();
-                    treeItemModel.type = DBLayer.JSTreeNodeType.group;
+                    treeItemModel.type = DBLayer.JSTreeNodeType.Group;
                 }
             }
             else
@@ -104,10 +104,10 @@ namespace Map.Extensions.Builders
             return this.dbObjectsByGroups[item.ID].OrderBy(p => p.Type).ThenBy(p => p.Name).Select(p => new VirtualTreeItemModel(p.UID.ToString(), p.Name)
             {
                 virt = false,
-                isGroup = p.Type == GroupNodeType.ElGroup,
-                imageUrl = p.Type != GroupNodeType.ElAtom ? null :
-                    this.settings.GetImage(ElementType.ElGuidOnDevices, p.UID, this.urlFactory),
-                data = p.Type == GroupNodeType.ElAtom ? 
+                isGroup = p.Type == GroupNodeType.Group,
+                imageUrl = p.Type != GroupNodeType.Element ? null :
+                    this.settings.GetImage(ElementType.Device, p.UID, this.urlFactory),
+                data = p.Type == GroupNodeType.Element ? 
                     this.getProperties(p.UID) : null                
             }).ToArray();
         }

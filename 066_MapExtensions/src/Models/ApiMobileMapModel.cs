@@ -66,8 +66,8 @@ namespace Map.Extensions.Models
             lattitude = lat ?? 0;
             longitude = lng ?? 0;
             ChartNodes = currentUser.Settings.Get(SettingType.GraphBusy, org.ID, "[]")?.FromJson<string[]>();
-            CarClusterize = currentUser.Settings.Get(SettingType.CarClusterize, org.ID, 1) > 0;
-            GeoClusterize = currentUser.Settings.Get(SettingType.GeoClusterize, org.ID, 0) > 0;
+            CarClusterize = currentUser.Settings.Get(SettingType.CarClustering, org.ID, 1) > 0;
+            GeoClusterize = currentUser.Settings.Get(SettingType.GeoClustering, org.ID, 0) > 0;
             this.currentUser = currentUser;
             var timer = org.RefreshTime > 0 ? org.RefreshTime : 0;
             refreshTimer = timer > 0 ? System.Math.Max(timer, 5) : systemParams.DefaultRefreshTime;

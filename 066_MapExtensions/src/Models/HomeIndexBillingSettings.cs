@@ -13,7 +13,7 @@ namespace Map.Extensions.Models
 
 		public HomeIndexBillingSettings(BillingType type, AllowedOrgItem org)
 		{
-			Enabled = type == BillingType.Sub;
+			Enabled = type == BillingType.Builtin;
 			Type = type;
 			if (org == null)
 			{

@@ -89,8 +89,8 @@ namespace Map.Extensions.Models
             MapDisplayObjects = currentUser.Settings.Get(SettingType.MapShowObjects, orgId, "[\"TrackLine\", \"TrackArrow\"]").FromJson<string[]>();
             MapStatuses = currentUser.Settings.Get(SettingType.MapDisplayStatuses, orgId, "[]").FromJson<string[]>();
             ChartNodes = currentUser.Settings.Get(SettingType.GraphBusy, orgId, "[]").FromJson<string[]>();
-            CarClusterize = currentUser.Settings.Get(SettingType.CarClusterize, orgId, 1) > 0;
-            GeoClusterize = currentUser.Settings.Get(SettingType.GeoClusterize, orgId, 0) > 0;
+            CarClusterize = currentUser.Settings.Get(SettingType.CarClustering, orgId, 1) > 0;
+            GeoClusterize = currentUser.Settings.Get(SettingType.GeoClustering, orgId, 0) > 0;
             GeoShowMode = currentUser.Settings.Get(SettingType.MapDisplayGeoObjectsMode, orgId, 0);
             FooterHidden = currentUser.Settings.Get(SettingType.JSON_HiddenLogs_Reports, "{}").FromJson<JFooterState>() ?? new JFooterState { Hidden = new Dictionary<string, bool>() };
             FooterHidden.Hidden ??= new Dictionary<string, bool>();

@@ -15,11 +15,11 @@ namespace Map.Extensions.Models
 		{
 			switch (sortType)
 			{
-				case SortType.ByName:
+				case SortType.Name:
 					return new JCarNameComparer();
-				case SortType.BySerial:
+				case SortType.Serial:
 					return new JCarSerialComparer();
-				case SortType.ByProperty:
+				case SortType.Property:
 					return new JCarPropertyComparer(sortBy);
 			}
 			throw new NotSupportedException("SortType not supported: " + sortType);

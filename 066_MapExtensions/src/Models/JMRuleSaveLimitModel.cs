@@ -84,11 +84,11 @@ namespace Map.Extensions.Models
 
 			var users = stg.GetUsers(id).ToArray();
 
-			var disabled = org.GetInherited(OrgInheritance.Channels, o => o.EnabledChannels);
+			var disabled = org.GetInherited(OrgInheritance.RestrictChannels, o => o.EnabledChannels);
 
 			foreach (NotifyType val in Enum.GetValues(typeof(NotifyType)))
 			{
-				DisabledChannels |= SystemParams.DisabledChannels.HasFlag(val) || !disabled.HasFlag(val) ? val : NotifyType.Nothing;
+				DisabledChannels |= SystemParams.DisabledChannels.HasFlag(val) || !disabled.HasFlag(val) ? val : NotifyType.None;
 			}
 
 			ID = id;

@@ -25,7 +25,7 @@ namespace Map.Extensions.Models
             this.items = items;
             this.groups = groups;
             // ToDictionary throws if two items share an ID.
-            this.allowedDownload = items.ToDictionary(p => p.ID, p => currentUser.HasRight(RoleRights.Download, p.ID));
+            this.allowedDownload = items.ToDictionary(p => p.ID, p => currentUser.HasRight(RoleRights.SchemaDownload, p.ID));
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace Map.Extensions.Models
 
             // Balances are filled only under prepaid billing and are queried only for
             // organizations with billing enabled.
-            if (systemParams.Billing.Type == BillingType.Prepaid)
+            if (systemParams.Billing.Type == BillingType.Builtin)
             {
                 var checkAccoutsOrgs = stg.GetBalanceInfo(DateTime.UtcNow, orgs.Where(p => p.Billing.IsEnabled).ToPelriMex()).ToDictionary(p => p.ID);
 

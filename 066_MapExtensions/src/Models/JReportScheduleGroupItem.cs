@@ -168,7 +168,7 @@ namespace Map.Extensions.Models
 
             // For a static period, the suffix shows the day range as negative offsets, e.g. From 7
             // and To 0 gives " (-7...0 d)" with the localised day unit.
-            if (from.DataPeriod == RPeriodType.StaticPeriod)
+            if (from.DataPeriod == RPeriodType.UserDefined)
             {
                 res += String.Format(" (-{0}...{1} {2})",
                                  from.DataPeriodFrom,

@@ -115,7 +115,7 @@ namespace Map.Extensions.Models
             {
                 switch (stagePrmInfo.onStatusesDefined)
                 {
-                    case StatusesDefinedType.Customer:
+                    case StatusesDefinedType.RouteType:
                         return new GetImageResult("Geo zone 2.png", false);
                     case StatusesDefinedType.Driver:
                         return new GetImageResult("Driver check 1.png", false);

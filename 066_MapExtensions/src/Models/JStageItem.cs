@@ -223,9 +223,9 @@ namespace Map.Extensions.Models
             State = status.description;
             // Customer stages take their image from the trip settings as "name/color". Other
             // stages take the status's first image name.
-            if (statusesDefinedType == StatusesDefinedType.Customer)
+            if (statusesDefinedType == StatusesDefinedType.RouteType)
             {
-                var objectImage = tip.GetImage(StatusesDefinedType.Customer, statusValue);
+                var objectImage = tip.GetImage(StatusesDefinedType.RouteType, statusValue);
                 if (objectImage != null)
                 { Image = objectImage.img.FormatImageName() + "/" + objectImage.color; }
             }

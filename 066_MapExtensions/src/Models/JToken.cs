@@ -121,7 +121,7 @@ namespace Map.Extensions.Models
 		/// </summary>
 		public static JToken[] Load(DBStorage stg, int id, DateTime sdUTC, DateTime edUTC, TimeSpan UTCOffset, IUrlFactory urlFactory, IApplicationHostSettings applicationHostSettings, IUserInfo CurrentUser, IGlobalSettingsContainer settingsContainer, ILocale locale)
 		{
-			AllowedOrgItem @org = CurrentUser.AllowedOrg(RoleRights.Users, id);
+			AllowedOrgItem @org = CurrentUser.AllowedOrg(RoleRights.UserView, id);
 			if (@org == null)
 			{
 				return new JToken[0];

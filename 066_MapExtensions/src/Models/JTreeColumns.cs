@@ -29,19 +29,19 @@ namespace Map.Extensions.Models
                 Params = this.convertStatuses(from.Statuses, settings);
 
             CarProps = from.CarProps?.Select(
-                p => new JPropColumnInfo(p.Name, PropType.ppString, p)).ToArray();
+                p => new JPropColumnInfo(p.Name, PropType.String, p)).ToArray();
 
             GeoProps = from.GeoProps?.Select(
-                p => new JPropColumnInfo(p.Name, PropType.ppString, p)).ToArray();
+                p => new JPropColumnInfo(p.Name, PropType.String, p)).ToArray();
 
             ImplementProps = from.ImplementProps?.Select(
-                p => new JPropColumnInfo(p.Name, PropType.ppString, p)).ToArray();
+                p => new JPropColumnInfo(p.Name, PropType.String, p)).ToArray();
 
             DriverProps = from.DriverProps?.Select(
-                p => new JPropColumnInfo(p.Name, PropType.ppString, p)).ToArray();
+                p => new JPropColumnInfo(p.Name, PropType.String, p)).ToArray();
 
             TaskProps = from.TaskProps?.Select(
-                p => new JPropColumnInfo(p.Name, PropType.ppString, p)).ToArray();
+                p => new JPropColumnInfo(p.Name, PropType.String, p)).ToArray();
 
             // TextWidths is never null after construction, so readers need no null check; the
             // property lists may still be null.
@@ -70,7 +70,7 @@ namespace Map.Extensions.Models
                 // group; later devices are not searched.
                 foreach (var devKey in settings.Devices.ElementGuids.Keys)
                 {
-                    var parms = sel.GetDevPrmsGroupInfoArray(devKey, DevPrmsType.DEVPRMS_STATUS, ImagesSize.SMALL_IMAGE);
+                    var parms = sel.GetDevPrmsGroupInfoArray(devKey, DevPrmsType.Final, ImagesSize.Small);
                     if (parms == null)
                         continue;
 

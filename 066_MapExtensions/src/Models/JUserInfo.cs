@@ -31,7 +31,7 @@ namespace Map.Extensions.Models
             UType = from.UType;
             AuthType = from.AuthType;
             // Only the ShowOrgSelectPage bit of Flags is kept; other flags are dropped.
-            OrgSelectPage = from.Flags.HasFlag(UserFlags.ShowOrgSelectPage);
+            OrgSelectPage = from.Flags.HasFlag(UserFlags.UseOrgSelectPage);
         }
     }
 }

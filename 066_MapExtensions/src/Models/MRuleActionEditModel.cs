@@ -93,7 +93,7 @@ namespace Map.Extensions.Models
                     [NotifyType.Viber] = new MRuleActionItem(LangViber ?? "default",  filter(this.Vibers, StringExtenders.IsValidPhone),  this.onViber),
                     [NotifyType.ViberBot] = new MRuleActionItem(LangViberBot ?? "default",  filter(this.ViberBots, StringExtenders.IsValidViberBot),  this.onViberBot),
                     [NotifyType.Whatsapp] = new MRuleActionItem(LangWhatsapp ?? "default",  filter(this.Whatsapps, StringExtenders.IsValidPhone),  this.onWhatsapp),
-                    [NotifyType.File] = new MRuleActionItem("default",  this.FileValue,  this.File),
+                    [NotifyType.FileAction] = new MRuleActionItem("default",  this.FileValue,  this.File),
                     [NotifyType.WebService] = new MRuleActionItem("default", this.WSURL,    this.WS),
                 },
                 Journal = putToJournal,
@@ -190,8 +190,8 @@ namespace Map.Extensions.Models
             WSURL = action.Items[NotifyType.WebService].Text ?? "";
 
             FileOperation = (int)action.Operation;
-            File = action[NotifyType.File].State;
-            FileValue = action[NotifyType.File].Text;
+            File = action[NotifyType.FileAction].State;
+            FileValue = action[NotifyType.FileAction].Text;
 
             PlaySound = action.SoundState;
             PlaySoundValue = action.SoundFile ?? "";

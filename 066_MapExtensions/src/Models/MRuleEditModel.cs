@@ -100,7 +100,7 @@ namespace Map.Extensions.Models
 			NotifyType cur;
 			// When channels are inherited from a group, the group's channels apply. A missing
 			// group enables no channel at all.
-			if (curq.Inheritance.HasFlag(OrgInheritance.Channels) && curq.IDG.HasValue)
+			if (curq.Inheritance.HasFlag(OrgInheritance.RestrictChannels) && curq.IDG.HasValue)
 			{
 				var cgr = stg.OrgGroups.Find(curq.IDG.Value);
 				cur = cgr == null ? 0 : cgr.EnabledChannels;

@@ -18,7 +18,7 @@ namespace Map.Extensions.Models
 			{
 				case SortType.Name:
 					return new MRuleTargetComparerName();
-				case SortType.SerialNumber:
+				case SortType.Serial:
 					return new MRuleTargetComparerSerial();
 				case SortType.VRN:
 					return new MRuleTargetComparerVRN();

@@ -35,7 +35,7 @@ namespace Map.Extensions.Models
 
 			_Orgs = new[] { new NameItem(-1, $"({Localizer.Common.All})") }
 									.Concat(
-										CurrentUser.AllowedOrgs(RoleRights.MESSAGE_EDIT)
+										CurrentUser.AllowedOrgs(RoleRights.MessageChange)
 													.OrderBy(p => p.Name)
 													.ToNameItems()
 									).ToArray();

@@ -143,8 +143,8 @@ namespace Map.Extensions.Models
         private void updateTripFuelLevels(Array[] trip, string tankFieldName, DevPrmInfo[] parmsTrip, string strLitres)
         {
             var fieldNameLevel = tankFieldName + F_LEVEL;
-            var fuelLevelFirst = parmsTrip.FirstOrDefault(c => c.name == fieldNameLevel && c.addValueType == AddValueType.first);
-            var fuelLevelLast = parmsTrip.FirstOrDefault(c => c.name == fieldNameLevel && c.addValueType == AddValueType.last);
+            var fuelLevelFirst = parmsTrip.FirstOrDefault(c => c.name == fieldNameLevel && c.addValueType == AddValueType.First);
+            var fuelLevelLast = parmsTrip.FirstOrDefault(c => c.name == fieldNameLevel && c.addValueType == AddValueType.Second);
             FirstLevel = fuelLevelFirst.IsValid() && trip != null ? new MobileStageFuelInfo(fuelLevelFirst.caption, Common.ValueFirst, (double)trip[fuelLevelFirst.creationIndex].GetValue(0), strLitres) : null;
             LastLevel = fuelLevelLast.IsValid() && trip != null ? new MobileStageFuelInfo(fuelLevelLast.caption, Common.ValueLast, (double)trip[fuelLevelLast.creationIndex].GetValue(0), strLitres) : null;
         }

@@ -41,15 +41,15 @@ namespace Map.Extensions.Models
 
         public OneTimeLinkModel(DBStorage stg, int idorg, int tokenId, TimeSpan UTCOffset, IUserInfo CurrentUser, IGlobalSettingsContainer settingsContainer, IUrlFactory urlFactory, IApplicationHostSettings applicationHostSettings)
         {
-            var org = CurrentUser.AllowedOrg(RoleRights.Can_CREATE_TOKEN, idorg, true);
+            var org = CurrentUser.AllowedOrg(RoleRights.CarOneTimeLink, idorg, true);
             var settings = settingsContainer.Get(org.UID);
             var ss = settings.GetStageModules(false);
             OrgID = idorg;
             Statuses = ss.Where(p => p.Items is null).Concat(ss.Where(p => p.Items is not null).SelectMany(p => p.Items)).Select(p => new OneTimeLinkStatus(p)).ToArray();
             Cars = new TreeItemsBuilder<DBCar>(stg, idorg, it => Map.Extensions.Extenders.ImageUrl.CarImage(settings.GetImage(ElementType.Car, it.UID), 24, true),
-                it => it.Type == GroupNodeType.Node ? TreeItemsBuilder_Extenders.TreePropertiesDevice<TreePropertiesItem>(settings, it.UID, org.Flags.HasFlag(BCFlags.Silent)) : null,
+                it => it.Type == GroupNodeType.Node ? TreeItemsBuilder_Extenders.TreePropertiesDevice<TreePropertiesItem>(settings, it.UID, org.Flags.HasFlag(BCFlags.HideNumber)) : null,
                 JTreeItemFactory.GetComparer(CurrentUser.SortType)).Build(false, CurrentUser.Restrictions.PeriodOn ? CurrentUser.Restrictions.AllowedCars : null);
-            GFs = new TreeItemsBuilder<DBGeoObject>(stg, idorg, it => settings.GetImage(ElementType.Geo, it.UID, urlFactory, 100), null, null).Build(false, CurrentUser.Restrictions.PeriodOn ? CurrentUser.Restrictions.AllowedGeos : null);
+            GFs = new TreeItemsBuilder<DBGeoObject>(stg, idorg, it => settings.GetImage(ElementType.GeoFence, it.UID, urlFactory, 100), null, null).Build(false, CurrentUser.Restrictions.PeriodOn ? CurrentUser.Restrictions.AllowedGeos : null);
             Users = stg.GetSafeUsers(idorg, (user, role) => new OneTimeLinkUser(user, role?.Name ?? "-"));
             Edit = true;
             var t = Validators.ThrowIfNull(stg.Tokens.Find(tokenId), Common.PageNotFound);
@@ -60,7 +60,7 @@ namespace Map.Extensions.Models
                 tokenGuid = t.UID,
                 id = tcont.IDORG.ToString(),
                 iduser = t.IDUSER,
-                objTrack = tcont.TrackType != TrackType.None,
+                objTrack = tcont.TrackType != TokenTrackType.None,
                 geoFilterPelriMex = tcont.GFFilters?.Keys.ToArray() ?? new int[0],
                 geoViewPelriMex = tcont.GFShows?.Keys.ToArray() ?? new int[0],
                 geoViewIcons = tcont.GFShowIcons,

@@ -38,7 +38,7 @@ namespace Map.Extensions.Models
         public UserAuthType GetAuthType()
         {
             var p = Provider.ToLower(CultureInfo.InvariantCulture);
-            return p.Contains("vk.com") ? UserAuthType.VK : p.Contains("google.com") ? UserAuthType.Google : (p.Contains("facebook.com") || p.Contains("fb.com")) ? UserAuthType.FB : (p.Contains("yandex.ru") || p.Contains("ya.ru")) ? UserAuthType.Yandex : UserAuthType.no;
+            return p.Contains("vk.com") ? UserAuthType.VK : p.Contains("google.com") ? UserAuthType.Google : (p.Contains("facebook.com") || p.Contains("fb.com")) ? UserAuthType.Facebook : (p.Contains("yandex.ru") || p.Contains("ya.ru")) ? UserAuthType.Yandex : UserAuthType.Normal;
         }
     }
 

@@ -21,10 +21,10 @@ namespace Map.Extensions.Models
         {
             // Loads the payment being edited; an unknown id starts a new payment for the current
             // user and org idc, or org 0 when idc is null.
-            Item = stg.BillingPayments.Find(id) ?? new DBBillingPayment() { DT = DateTime.Now, IDT = BillingPaymentType.Payment, IDUSER = CurrentUser.ID, UID = System.Guid.NewGuid(), Created = DateTime.UtcNow, IDORG = idc ?? 0 };
+            Item = stg.BillingPayments.Find(id) ?? new DBBillingPayment() { DT = DateTime.Now, IDT = BillingPaymentType.Normal, IDUSER = CurrentUser.ID, UID = System.Guid.NewGuid(), Created = DateTime.UtcNow, IDORG = idc ?? 0 };
             // PreviousBalance is left out of the choices, so it cannot be picked when editing.
             PaymentTypes = billingTypes.Where(p => p.Key != BillingPaymentType.PreviousBalance).Select(p => new GarraTix.Classes.NameItem((int)p.Key, p.Value)).ToArray();
-            Orgs = CurrentUser.AllowedOrgs(RoleRights.Billing).ToNameItems();
+            Orgs = CurrentUser.AllowedOrgs(RoleRights.BillingAccess).ToNameItems();
             Item.Comment ??= "";
             DT = Item.DT.ToShortDateTimeString();
         }

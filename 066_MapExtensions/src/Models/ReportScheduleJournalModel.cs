@@ -38,7 +38,7 @@ namespace Map.Extensions.Models
 
                         string mails = "";
                         // Email targets already hold addresses; other targets hold user PelriMex.
-                        if (rsItem.TargetType == RTargetType.Email)
+                        if (rsItem.TargetType == RTargetType.MailList)
                             mails = rsItem.Target;
                         else
                         {
@@ -64,7 +64,7 @@ namespace Map.Extensions.Models
             var item = stg.ReportSchedules.Find(idrs).ThrowIfNull(Localizer.Common.CantFindObject);
             // Throws when the user lacks the scheduled-report right for the schedule's
             // organization.
-            CurrentUser.HasRight(RoleRights.ScheduledReports, item.IDC, throwIfNoRights: true);
+            CurrentUser.HasRight(RoleRights.ReportScheduleView, item.IDC, throwIfNoRights: true);
 
             Items = stg.ReportLogs
                 .Where(p => p.IDRS == idrs)

@@ -47,7 +47,7 @@ namespace Map.Extensions.Models
             // AllowedCars only when the user's period restriction is on, otherwise null is passed.
             Cars = new TreeItemsBuilder<DBCar>(stg, id
                 , it => Map.Extensions.Extenders.ImageUrl.CarImage(settings.GetImage(GarraTix.ElementType.Car, it.UID), 24)
-                , it => it.Type == GarraTix.GroupNodeType.Car ? settings.TreePropertiesDevice<TreePropertiesItem>(it.UID, hideNumber) : null
+                , it => it.Type == GarraTix.GroupNodeType.Element ? settings.TreePropertiesDevice<TreePropertiesItem>(it.UID, hideNumber) : null
                 , JTreeItemFactory.GetComparer(currentUser.SortType)
             ).Build(allow: currentUser.Restrictions.PeriodOn ? currentUser.Restrictions.AllowedCars : null);
         }

@@ -51,7 +51,7 @@ namespace Map.Extensions.Models
                 urlFactory: urlFactory,
                 allowed: null, // this is for general tree, allow all
                 elementType: ElementType.Device,
-                choose: e => TreePropertiesDevice<TreePropertiesItem>(settings, e.GUID, org.Flags.HasFlag(BCFlags.CanActRequest)),
+                choose: e => TreePropertiesDevice<TreePropertiesItem>(settings, e.GUID, org.Flags.HasFlag(BCFlags.HideNumber)),
                 optimize: false, // only full devices collection must be optimized
                 hash: currentUser.Restrictions.PeriodOn ? new HashSet<Guid>(currentUser.Restrictions.AllowedCars.UIDs.Keys) : null,
                 comparer: MRuleTargetFactory.GetComparer(currentUser.SortType));
@@ -60,7 +60,7 @@ namespace Map.Extensions.Models
             // Only cars of the requested organization are indexed by ID, so stored tree items that
             // point at other organizations' cars cannot be resolved by the builder.
             var carsVtree = stg.Cars.Where(p => p.IDC == idorg).ToDictionary(p => p.ID);
-            var builder = new VirtualTreeBuilderCar(settings, urlFactory, carsVtree, org.Flags.HasFlag(BCFlags.CanActRequest));
+            var builder = new VirtualTreeBuilderCar(settings, urlFactory, carsVtree, org.Flags.HasFlag(BCFlags.HideNumber));
 
             // With no stored items, Target holds a single empty root named after the first
             // parentless device node. First throws if no such node exists.

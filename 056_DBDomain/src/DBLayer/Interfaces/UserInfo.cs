@@ -43,9 +43,9 @@ namespace DBLayer.Interfaces
         bool HasGlobalRight(RoleRights rr, bool throwIfNoRights = false);
         string[] AllowedReports(int idc);
         /// <summary>
-        /// Orgs where the user holds the given right.
+        /// Orgs where the user holds the given right (by default, those the user may see).
         /// </summary>
-        AllowedOrgItem[] AllowedOrgs(RoleRights rr);
+        AllowedOrgItem[] AllowedOrgs(RoleRights rr = RoleRights.OrgView);
         AllowedOrgItem AllowedOrg(RoleRights rr, int idc, bool throwIfNoRights = false);
         Shared.NameItemString[] GetMaps(int orgID);
         string AsString();

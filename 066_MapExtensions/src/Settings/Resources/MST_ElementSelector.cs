@@ -26,11 +26,11 @@ namespace Map.Extensions.Settings.Resources
         {"operatorLookUpEditItems", new CLIDText[]{
           new CLIDText(Operator.NotEqual, "≠"),
           new CLIDText(Operator.Equal, "="),
-          new CLIDText(Operator.LessThanOrEqual, "≤"),
+          new CLIDText(Operator.LessOrEqual, "≤"),
 
-          new CLIDText(Operator.MoreThan, ">"),
-          new CLIDText(Operator.MoreThanOrEqual, "≥"),
-          new CLIDText(Operator.LessThan, "<"),
+          new CLIDText(Operator.Greater, ">"),
+          new CLIDText(Operator.MoreOrEqual, "≥"),
+          new CLIDText(Operator.Less, "<"),
         }}
       };
     }

@@ -37,7 +37,7 @@ namespace Map.Extensions.Settings.Resources
     {
       // Assumes the shell returns at least one settings object; a non-ModComSettings result throws
       // on the cast, while a null one leaves "geofenceTypes" null.
-      var x = (ModComSettings)settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.CurrentCommonSetings, ElementType.Group, Guid.Empty, InheritType.Group)[0];
+      var x = (ModComSettings)settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.CurrentCommonSetings, ElementType.Group, Guid.Empty, InheritType.FromGroup)[0];
       var loc = locale.LocalizationStorage.CommonFields;
       return new Dictionary<string,object>
       {

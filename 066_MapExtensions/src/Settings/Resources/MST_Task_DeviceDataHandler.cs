@@ -63,10 +63,10 @@ namespace Map.Extensions.Settings.Resources
                 {
                 new (Operator.MoreOrEqual, ">"),
                 new (Operator.LessOrEqual, "<"),
-                new (Operator.More,"≥"),
+                new (Operator.Greater,"≥"),
                 new (Operator.Less,"≤"),
-                new (Operator.EqualsTo, "="),
-                new (Operator.NotEqualsTo,"≠"),
+                new (Operator.Equal, "="),
+                new (Operator.NotEqual,"≠"),
                 }.ToNameItems(),
                     ["conditions"] = new NameItem[] { new (0, "OFF -> ON"), new (1, "ON -> OFF"), new (2, "ON"), new (3, "OFF") },
                 };

@@ -21,7 +21,7 @@ namespace Map.Extensions.Settings.Resources
         typeof(ZennoDor.Modules.PropertiesRegistry.PropertiesRegistry), new TypedModuleSettingsTemplates (){
           { ElementType.Device, new MST_PropertyRegistry() },
           { ElementType.Geofence, new MST_PropertyRegistry() },
-          { ElementType.Registry, new MST_PropertyRegistry() },
+          { ElementType.PropertiesRegistry, new MST_PropertyRegistry() },
           { ElementType.Zone, new MST_PropertyRegistry() },
           { ElementType.Task, new MST_PropertyRegistry() }
       }
@@ -43,7 +43,7 @@ namespace Map.Extensions.Settings.Resources
         typeof(ZennoDor.Modules.ElementSelector.DeviceSelector), new TypedModuleSettingsTemplates (){
           { ElementType.Device, new MST_ElementSelector() },
           { ElementType.Geofence, new MST_ElementSelector() },
-          { ElementType.Registry, new MST_ElementSelector() },
+          { ElementType.PropertiesRegistry, new MST_ElementSelector() },
           { ElementType.Zone, new MST_ElementSelector() },
           { ElementType.Task, new MST_ElementSelector() }
       }
@@ -52,7 +52,7 @@ namespace Map.Extensions.Settings.Resources
         typeof(BeldaNo.PropertyCard), new TypedModuleSettingsTemplates (){
           { ElementType.Device, new MST_PropertyCard() },
           { ElementType.Geofence, new MST_PropertyCard() },
-          { ElementType.Registry, new MST_PropertyCard() },
+          { ElementType.PropertiesRegistry, new MST_PropertyCard() },
           { ElementType.Zone, new MST_PropertyCard() },
           { ElementType.Task, new MST_PropertyCard() }
       }

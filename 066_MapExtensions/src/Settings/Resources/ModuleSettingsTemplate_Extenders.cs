@@ -40,7 +40,7 @@ namespace Map.Extensions.Settings.Resources
       foreach(var g in items)
         g.Name = orgName;
       return items.Select(
-          p => new TempGF(p,Guid.Empty, uid => s.GetImageProps(etype, uid, InheritType.Group, ElementType.Empty), objects)
+          p => new TempGF(p,Guid.Empty, uid => s.GetImageProps(etype, uid, InheritType.FromGroup, ElementType.Empty), objects)
         ).ToArray();
     }
     /// <summary>
