@@ -49,7 +49,7 @@ namespace Map.Extensions.Models
                 , it => Map.Extensions.Extenders.ImageUrl.CarImage(settings.GetImage(GarraTix.ElementType.Car, it.UID), 24)
                 , it => it.Type == GarraTix.GroupNodeType.Element ? settings.TreePropertiesDevice<TreePropertiesItem>(it.UID, hideNumber) : null
                 , JTreeItemFactory.GetComparer(currentUser.SortType)
-            ).Build(allow: currentUser.Restrictions.PeriodOn ? currentUser.Restrictions.AllowedCars : null);
+            ).Build(userRestrictions: currentUser.Restrictions.PeriodOn ? currentUser.Restrictions.AllowedCars : null);
         }
     }
 }
