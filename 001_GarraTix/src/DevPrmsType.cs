@@ -117,5 +117,8 @@ namespace GarraTix
 		Number = INPUT,
 		// the trips' (stage) parameters and those shown, as 036's stages viewer and trips selector ask for them
 		Trippings = Trip, ShownParam = Table,
+		// 066's stage modules: the virtual and the custom parameters, lists of their own
+		Virtual = 1L << 57,
+		Custom = 1L << 56,
 	}
 }

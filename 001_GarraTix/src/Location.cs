@@ -19,6 +19,9 @@ namespace GarraTix
 		/// <summary>True when an address (or a nearest geofence zone) was found for the point.</summary>
 		public bool HasAddress => addr.HasAddress;
 
+		/// <summary>True when the point is in a geofence (one of gf1..gf4 is set).</summary>
+		public bool HasGeoFences => gf1 > 0 || gf2 > 0 || gf3 > 0 || gf4 > 0;
+
 		/// <summary>
 		/// The texts of the geofence statuses the point is in (gf1..gf4 index the statuses; 0 is none), joined by
 		/// commas; null when it is in none.

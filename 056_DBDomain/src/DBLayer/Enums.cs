@@ -675,6 +675,8 @@ namespace DBLayer
 		GraphBusy = 58,
 		// 066's organisation list: the user's online filter
 		Online = 59,
+		// 066's stage modules: the public set of stage modules
+		StageModulesPublic = 60,
 	}
 	public enum SortType
 	{

@@ -1,4 +1,3 @@
-using AutoGRAPH.Extensions.Logging;
 using DBLayer;
 using DBLayer.Interfaces;
 using ImportExport;

@@ -8,7 +8,6 @@ namespace Map.Extensions.Models
     using Map.Extensions.Extenders;
     using NLog;
     using Shared;
-    using Shared.Extensions;
     using System;
     using System.Drawing;
     using System.IO;
