@@ -2,6 +2,7 @@ namespace Map.Extensions.Models
 {
     using GarraTix;
     using AutoGRAPH;
+    using AutoGRAPH.Extensions;
     using DBLayer;
     using Map.Extensions.Extenders;
     using System;
@@ -106,7 +107,7 @@ namespace Map.Extensions.Models
                         this.AxisXMax = (int)maxudt.Subtract(sendutc).TotalSeconds;
                         #endregion
                         break;
-                    case AbscissType.Distance:
+                    case AbscissType.RunString:
                         #region
                         // The largest last abscissa value among the series, with 0 appended so Max
                         // never runs on an empty sequence.
@@ -158,7 +159,7 @@ namespace Map.Extensions.Models
                         }
 
                         break;
-                    case AbscissType.Distance:
+                    case AbscissType.RunString:
                         switch (parm.chartType)
                         {
                             case ChartType.Group:
