@@ -354,7 +354,7 @@ namespace ZennoDor
 
         public string[] getSettingsDescriptions(ElementType elementType, SettingsType settingsType)
         {
-            if (!this.CaptionCData[elementType].TryGetValue(settingsType, out MultiCaption CaptionCData))
+            if (!this.CaptionCData.TryGetValue(elementType, out var captions) || !captions.TryGetValue(settingsType, out MultiCaption CaptionCData))
                 return null;
             
             if (CaptionCData == null)

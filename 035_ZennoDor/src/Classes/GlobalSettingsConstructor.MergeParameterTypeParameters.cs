@@ -7,12 +7,12 @@ namespace ZennoDor.Classes
     {
         /// <summary>
         /// The step LoadSchemeModulesAsync takes after the scheme's modules are installed (its warnings go to the same
-        /// dictionary). What it merges is in no file (createDefaultSettingsAsync has the same signature but installs the
-        /// default modules, whose classes are in no file): the modules keep the parameters they were loaded with.
+        /// dictionary): createDefaultSettingsAsync, which installs each default module (image selector, data handler...)
+        /// the scheme lacks.
         /// </summary>
         private Task MergeParameterTypeParameters(GlobalSettings settings, Dictionary<InstalledModule, string> warnings)
         {
-            return Task.CompletedTask;
+            return createDefaultSettingsAsync(settings, warnings);
         }
     }
 }
