@@ -75,6 +75,13 @@ namespace DevExpress.XtraGrid
 	public class GridControl : DataGridView
 	{
 		public const int InvalidRowHandle = int.MinValue;
+
+		/// <summary>The rows' source; a type (as a designer sets it, for its columns) binds no rows.</summary>
+		public new object DataSource
+		{
+			get => base.DataSource;
+			set => base.DataSource = value is Type ? null : value;
+		}
 		public const int NewItemRowHandle = int.MinValue + 1;
 
 		private BaseView mainView;
