@@ -27,7 +27,14 @@ namespace DevExpress.XtraLayout
 
 		/// <summary>With Custom, the item keeps to MinSize and MaxSize (kept; the layout places items at their size).</summary>
 		public SizeConstraintsType SizeConstraintsType { get; set; }
-		public Size MinSize { get; set; }
+		private Size minSize;
+		/// <summary>A group's, when none is set, reaches to the far edges of its visible items (a form sizes itself to its root's).</summary>
+		public Size MinSize
+		{
+			get => !minSize.IsEmpty || !(this is LayoutGroup group) ? minSize
+				: group.Items.Where(i => i.Visibility != Utils.LayoutVisibility.Never).Aggregate(Size.Empty, (e, i) => new Size(Math.Max(e.Width, i.Location.X + Math.Max(i.MinSize.Width, i.Size.Width)), Math.Max(e.Height, i.Location.Y + Math.Max(i.MinSize.Height, i.Size.Height))));
+			set => minSize = value;
+		}
 		public Size MaxSize { get; set; }
 
 		/// <summary>An image shown in the item (kept).</summary>
