@@ -90,7 +90,7 @@ namespace ZennoDor.UI
 					PrevSettingsDelegatesShell prevSettings = new PrevSettingsDelegatesShell(iModule,
 						iModule.CommonSettings, iModule.IndividualSettings, AppBootstrap.AppSettings,
 						Devices, DevicesGuids, GeoFences, GeoFencesGuids, Drivers, DriversGuids, Implements, ImplementsGuids, Tasks, TasksGuids);
-					iModule.Module.FireChanges(iModule.ShellProvider, settingsType, elType, null, Guid.Empty);
+					iModule.Module.FireChanges(iModule.ShellProvider, settingsType, elType, prevSettings, Guid.Empty);
 				}
 				catch (Exception ex)
 				{

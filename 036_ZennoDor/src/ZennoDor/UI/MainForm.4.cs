@@ -269,7 +269,7 @@ namespace ZennoDor.UI
         {
             // The tag pairs the owning module with the panel's menu check item. Panels with no tag
             // are skipped, but their children are still visited.
-            Tuple<InstalledModule, Object> tmpTag = (Tuple<InstalledModule, Object>)e.Tag;
+            Tuple<ZennoDor.InstalledModule, Object> tmpTag = (Tuple<ZennoDor.InstalledModule, Object>)e.Tag;
             if (tmpTag != null)
             {
                 BarCheckItem barCheckItem = (BarCheckItem)tmpTag.Item2;

@@ -53,7 +53,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                 hasHosts = HostFlags.Any();
 
             GroupOrElementInfo[] nodes = s.GetElementNodes(ElementType.Device, Guid.Empty, true);
-            if (e == ElementType.Device && (y & (SettingsType.DeviceIndividual | SettingsType.DeviceProperties | SettingsType.Groups | SettingsType.Elements)) != 0)
+            if (e == ElementType.Device && (y.HasFlag(SettingsType.DeviceIndividual) || y.HasFlag(SettingsType.DeviceProperties) || y.HasFlag(SettingsType.Groups) || y.HasFlag(SettingsType.Elements)))
             {
                 if (ElementNodesChanged(pr.getMyPrevSettings, pr.getPrevElementNodes, nodes) || !hasHosts)
                 {
