@@ -247,7 +247,6 @@ namespace GarraTix
 		IMGCard = 1 << 8 | 1 << 20,
 		Ind = 1 << 8 | 1 << 21,
 		Ind_Calculation = 1 << 8 | 1 << 22,
-		Independent = 1 << 8 | 1 << 23,
 		independent = 1 << 8 | 1 << 24,
 		IndFil = 1 << 8 | 1 << 25,
 		Indication = 1 << 8 | 1 << 26,
@@ -506,5 +505,8 @@ namespace GarraTix
 		MyPanel = AGDocument,
 		Panel = AGDocument,
 		SERIAL_DATA = AGDocument,
+		// the data base module's name of its own individual settings (its data folder): the host asks for them and announces
+		// them as the module's Individual (035 ModuleConstructor, GlobalSettingsConstructor's first FireChanges)
+		Independent = Individual,
 	}
 }

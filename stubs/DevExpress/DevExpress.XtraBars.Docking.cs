@@ -157,7 +157,14 @@ namespace DevExpress.XtraBars.Docking
 		public Size FloatSize { get; set; }
 		public DockPanel ParentPanel => Parent as DockPanel;
 		public DockPanel RootPanel => ParentPanel?.RootPanel ?? this;
-		public Form FloatForm => Dock == DockingStyle.Float ? FindForm() : null;
+		// a floating panel stands in a small form of its own (made when first asked for, at the panel's float bounds)
+		public Form FloatForm => Dock == DockingStyle.Float ? FindForm() ?? NewFloatForm() : null;
+		private Form NewFloatForm()
+		{
+			var form = new Form { FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Location = FloatLocation, ClientSize = FloatSize, Text = Text };
+			form.Controls.Add(this);
+			return form;
+		}
 		public TabsPosition TabsPosition { get; set; }
 
 		/// <summary>Whether the panel is auto-hidden (its Visibility is AutoHide).</summary>

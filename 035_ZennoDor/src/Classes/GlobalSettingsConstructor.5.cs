@@ -29,7 +29,7 @@ namespace ZennoDor.Classes
                 globalSettings.mainImageSelectorModule = await installModuleAsync(globalSettings, mainImageModuleClassInfo, warnings);
             }
 
-            if (globalSettings.serialNumberSelectorModule == null && availableModules.FirstOrDefault(a => a.Type == typeof(Modules.SerialNumberSelector.SerialNumberSelector)) is ModuleClassInfo serialNumberModuleClassInfo)
+            if (globalSettings.serialNumberSelectorModule == null && availableModules.FirstOrDefault(a => typeof(Modules.SerialNumberSelector.SerialNumberSelector).IsAssignableFrom(a.Type)) is ModuleClassInfo serialNumberModuleClassInfo)
             {
                 globalSettings.serialNumberSelectorModule = await installModuleAsync(globalSettings, serialNumberModuleClassInfo, warnings);
             }

@@ -111,7 +111,7 @@ namespace ZennoDor.Classes
 				for (int i = 0; modulesSettings != null && i < modules.Length && i < modulesSettings.Length; i++)
 					settings.installedModules.FirstOrDefault(m => m.GUID == modules[i].ModuleGuid)?.LoadLinks(modulesSettings[i], firedModules);
 			}
-			await MergeParameterTypeParameters(settings, dictionary);
+			await createDefaultSettingsAsync(settings, dictionary);
 			RestoreClassicMenu();
 			settings.installedModules.Find(aw => aw is OLEModule && !((OLEModule)aw).InlineRun);
 			Stopwatch stopwatch = new Stopwatch();
