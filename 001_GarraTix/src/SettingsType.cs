@@ -505,8 +505,8 @@ namespace GarraTix
 		MyPanel = AGDocument,
 		Panel = AGDocument,
 		SERIAL_DATA = AGDocument,
-		// the data base module's name of its own individual settings (its data folder): the host asks for them and announces
-		// them as the module's Individual (035 ModuleConstructor, GlobalSettingsConstructor's first FireChanges)
-		Independent = Individual,
+		// the data base module's name of its own individual settings (its data folder): the host asks a module without stored
+		// ones for them and announces them under individualSettings (035 GlobalSettingsConstructor's LoadModuleAsync)
+		Independent = individualSettings,
 	}
 }

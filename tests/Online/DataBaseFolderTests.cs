@@ -8,8 +8,8 @@ namespace Tests.Online
 {
     /// <summary>
     /// The data base module's data folder as the running program hands it (the online provider's loaders write into it):
-    /// the host asks a new module for its settings as the module's Individual (035 ModuleConstructor) and announces them
-    /// after the install (GlobalSettingsConstructor's first FireChanges), where the module names them Independent.
+    /// the host asks a module without stored settings for them as individualSettings and announces them so after the
+    /// install (035 GlobalSettingsConstructor's LoadModuleAsync), where the module names them Independent.
     /// </summary>
     public class DataBaseFolderTests
     {
@@ -17,7 +17,7 @@ namespace Tests.Online
         public void TheHostsIndividualSettings_GiveTheDataBaseItsFolder()
         {
             IAutoGRAPHModule db = new ZennoDor.Modules.DeviceDataBase.DeviceDataBase();
-            var settings = db.GetSettingsObject(null, SettingsType.Individual, ElementType.Module);
+            var settings = db.GetSettingsObject(null, SettingsType.individualSettings, ElementType.module);
             Assert.IsType<ModIndSettings>(Assert.Single(settings));
             var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
             {
@@ -26,7 +26,7 @@ namespace Tests.Online
                 ["GetAbsoluteFileName"] = a => (string)a[0] + "/" + ((string)a[1]).TrimStart('.', '\\'),
             });
 
-            db.FireChanges(shell, SettingsType.none | SettingsType.commonSettings | SettingsType.individualSettings, ElementType.module,
+            db.FireChanges(shell, SettingsType.none | SettingsType.individualSettings, ElementType.module,
                 new PrevSettingsDelegates { getMyPrevSettings = (t, e, g, i) => null }, Guid.Empty);
 
             Assert.Equal("/home/user/Data", ((IDeviceDataBase)db).GetDataFolder(shell));
