@@ -25,18 +25,14 @@ namespace GarraTix
 		Module = 1 << 0 | 1 << 11,
 		ModuleSettings = 1 << 0 | 1 << 12,
 		PerformanceSet = 1 << 0 | 1 << 13,
-		ViewItem = 1 << 0 | 1 << 14,
 		ViewSetting = 1 << 0 | 1 << 15,
-		Viewer = 1 << 0 | 1 << 16,
 		bounds = 1 << 0 | 1 << 17,
 		modIndividual = 1 << 0 | 1 << 18,
-		view = 1 << 0 | 1 << 19,
 		Common = 1 << 0 | 1 << 20,
 		PhotoViewer = 1 << 0 | 1 << 21,
 		DevColorSetter = 1 << 0 | 1 << 22,
 		CategoryDevice = 1 << 0 | 1 << 23,
 		Control = 1 << 0 | 1 << 24,
-		iAGShell = 1 << 0 | 1 << 25,
 		iAGShellPanels = 1 << 0 | 1 << 26,
 		iAGEditor = 1 << 0 | 1 << 27,
 		iAGDrillDown = 1 << 0 | 1 << 28,
@@ -49,7 +45,6 @@ namespace GarraTix
 		Analysis = 1 << 1 | 1 << 5,
 		IndAppearance = 1 << 1 | 1 << 6,
 		Properties = 1 << 1 | 1 << 7,
-		Tab = 1 << 1 | 1 << 8,
 		ColorScheme = 1 << 1 | 1 << 9,
 		DeviceCommonSettings = 1 << 1 | 1 << 10,
 		// a module's settings objects of a kind (038 hands its GrpComSettings for devices under it)
@@ -281,7 +276,6 @@ namespace GarraTix
 		Local = 1 << 10 | 1 << 12,
 		LocalMap = 1 << 10 | 1 << 13,
 		LocalSettings = 1 << 10 | 1 << 14,
-		Main = 1 << 10 | 1 << 15,
 		main = 1 << 10 | 1 << 16,
 		MainWindowForm = 1 << 10 | 1 << 17,
 		Map = 1 << 10 | 1 << 18,
@@ -311,12 +305,9 @@ namespace GarraTix
 		ModuleIndividualSettings = 1 << 11 | 1 << 22,
 		ModuleIndividualView = 1 << 11 | 1 << 23,
 		ModuleLinks = 1 << 11 | 1 << 24,
-		ModuleMain = 1 << 11 | 1 << 25,
 		Modules = 1 << 11 | 1 << 26,
 		ModuleSettingsGroup = 1 << 11 | 1 << 27,
 		ModuleSettingsIndividual = 1 << 11 | 1 << 28,
-		ModuleTabs = 1 << 11 | 1 << 29,
-		ModuleUserLevel = 1 << 11 | 1 << 30,
 		MSexchangeVariables = 1 << 11 | 1 << 31,
 		MStatisticsVisible = 1 << 12 | 1 << 13,
 		MyGroupSet = 1 << 12 | 1 << 14,
@@ -386,7 +377,6 @@ namespace GarraTix
 		Share = 1 << 16 | 1 << 17,
 		Shared = 1 << 16 | 1 << 18,
 		sharedSets = 1 << 16 | 1 << 19,
-		Show = 1 << 16 | 1 << 20,
 		SimpleConversions = 1 << 16 | 1 << 21,
 		Site = 1 << 16 | 1 << 22,
 		Slot = 1 << 16 | 1 << 23,
@@ -508,5 +498,21 @@ namespace GarraTix
 		// the data base module's name of its own individual settings (its data folder): the host asks a module without stored
 		// ones for them and announces them under individualSettings (035 GlobalSettingsConstructor's LoadModuleAsync)
 		Independent = individualSettings,
+		// the same, under the names the other modules answer it by and use for nothing else: the element selectors
+		// (ModuleUserLevel, ModuleMain), the trips selector (Main), the tech control and 006/027/030's viewers
+		// (Viewer), 014 (ModuleTabs), 016 (iAGShell), 033 (ViewItem), 039 (Show), 031 (Tab)
+		ModuleUserLevel = AGDocument,
+		ModuleMain = AGDocument,
+		Main = AGDocument,
+		Viewer = AGDocument,
+		ModuleTabs = AGDocument,
+		iAGShell = AGDocument,
+		ViewItem = AGDocument,
+		Show = AGDocument,
+		Tab = AGDocument,
+		// the view settings of that panel, as the host asks a module for them (036 LoadViewSettings: AGDocument at
+		// Device) and the selectors, 013 and the time span selector answer them (view, View); the implement selector's
+		// panel kind (independent) stays its own, as its switch holds both
+		view = AGDocument,
 	}
 }
