@@ -242,7 +242,6 @@ namespace GarraTix
 		IMGCard = 1 << 8 | 1 << 20,
 		Ind = 1 << 8 | 1 << 21,
 		Ind_Calculation = 1 << 8 | 1 << 22,
-		Independent = 1 << 8 | 1 << 23,
 		independent = 1 << 8 | 1 << 24,
 		IndFil = 1 << 8 | 1 << 25,
 		Indication = 1 << 8 | 1 << 26,
@@ -496,6 +495,9 @@ namespace GarraTix
 		MyPanel = AGDocument,
 		Panel = AGDocument,
 		SERIAL_DATA = AGDocument,
+		// the data base module's name of its own individual settings (its data folder): the host asks a module without stored
+		// ones for them and announces them under individualSettings (035 GlobalSettingsConstructor's LoadModuleAsync)
+		Independent = individualSettings,
 		// the same, under the names the other modules answer it by and use for nothing else: the element selectors
 		// (ModuleUserLevel, ModuleMain), the trips selector (Main), the tech control and 006/027/030's viewers
 		// (Viewer), 014 (ModuleTabs), 016 (iAGShell), 033 (ViewItem), 039 (Show), 031 (Tab)
