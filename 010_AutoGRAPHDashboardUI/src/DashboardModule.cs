@@ -11,7 +11,7 @@ namespace AutoGRAPHDashboard.UI
 	/// a new current entry shows the values at that entry. Its settings are the group's dashboard.
 	/// </summary>
 	[ModuleInfo("Dashboard", "Basic", "Gauges showing the current values of the parameters", "Dashboard", false)]
-	public class DashboardModule : GarraTix.UI.IViewer
+	public class DashboardModule : GarraTix.Modules.SimpleModule, GarraTix.UI.IViewer
 	{
 		private DashboardPanel panel;
 
@@ -72,36 +72,12 @@ namespace AutoGRAPHDashboard.UI
 		{
 		}
 
-		void GarraTix.IAutoGRAPHModule.Initialize(GarraTix.IZennoDor shellProvider)
-		{
-		}
 
-		Tuple<string, string> GarraTix.IAutoGRAPHModule.RecommendedClassName(Type iType) => null;
 
-		SettingsValidateResult GarraTix.IAutoGRAPHModule.SettingsObjectValidate(GarraTix.IZennoDor shellProvider, object settingsObject, List<string> validatingLog, Guid guid)
-			=> new SettingsValidateResult(false, settingsObject);
 
-		void GarraTix.IAutoGRAPHModule.FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
-		{
-		}
 
-		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, string> dict, object modComSettingsObject, object modIndSettingsObject,
-			ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
-		{
-		}
 
-		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, Dictionary<string, ElementImportData>> dict, object modComSettingsObject,
-			object modIndSettingsObject, ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
-		{
-		}
 
-		void GarraTix.IAutoGRAPHModule.Close(GarraTix.IZennoDor shellProvider)
-		{
-		}
 
-		IEnumerable<IAutoGRAPHSettings> GarraTix.IAutoGRAPHModule.GetAffectCalculationSettings(GarraTix.IZennoDor shellProvider, Guid guid)
-		{
-			yield break;
-		}
 	}
 }

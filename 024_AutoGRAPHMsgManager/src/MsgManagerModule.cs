@@ -12,7 +12,7 @@ namespace AutoGRAPHMsgManager
 	/// attached to the panel, and a server's disconnection takes its loader off.
 	/// </summary>
 	[ModuleInfo("Message manager", "Basic", "Messages for the drivers' displays on the servers", "MsgManager", false)]
-	public class MsgManagerModule : GarraTix.UI.IAutoGRAPHModule
+	public class MsgManagerModule : GarraTix.Modules.SimpleModule, GarraTix.UI.IAutoGRAPHModule
 	{
 		private MsgManagementPanel panel;
 
@@ -37,11 +37,11 @@ namespace AutoGRAPHMsgManager
 			IDataLoader same = panel.VerifyConnection(hostSetting.Host);
 			if (same != null)
 			{
-				if (serverLog == ServerLog.Disconnect)
+				if (serverLog == GarraTix.ServerLog.Disconnect)
 					panel.DeattachLoader(same);
 				return;
 			}
-			if (serverLog != ServerLog.AuthSucess)
+			if (serverLog != GarraTix.ServerLog.AuthSucess)
 				return;
 			IDataLoader loader = shellProvider.ProxyProvider.AttachProxy(
 				DataLoaderFactory.Create(DataLoader.ServerVersion.V4, hostSetting.Host, hostSetting.Port, hostSetting.Login, hostSetting.Password, false),
@@ -50,36 +50,12 @@ namespace AutoGRAPHMsgManager
 				panel.AttachLoader(loader);
 		}
 
-		void GarraTix.IAutoGRAPHModule.Initialize(GarraTix.IZennoDor shellProvider)
-		{
-		}
 
-		Tuple<string, string> GarraTix.IAutoGRAPHModule.RecommendedClassName(Type iType) => null;
 
-		SettingsValidateResult GarraTix.IAutoGRAPHModule.SettingsObjectValidate(GarraTix.IZennoDor shellProvider, object settingsObject, List<string> validatingLog, Guid guid)
-			=> new SettingsValidateResult(false, settingsObject);
 
-		void GarraTix.IAutoGRAPHModule.FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
-		{
-		}
 
-		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, string> dict, object modComSettingsObject, object modIndSettingsObject,
-			ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
-		{
-		}
 
-		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, Dictionary<string, ElementImportData>> dict, object modComSettingsObject,
-			object modIndSettingsObject, ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
-		{
-		}
 
-		void GarraTix.IAutoGRAPHModule.Close(GarraTix.IZennoDor shellProvider)
-		{
-		}
 
-		IEnumerable<IAutoGRAPHSettings> GarraTix.IAutoGRAPHModule.GetAffectCalculationSettings(GarraTix.IZennoDor shellProvider, Guid guid)
-		{
-			yield break;
-		}
 	}
 }

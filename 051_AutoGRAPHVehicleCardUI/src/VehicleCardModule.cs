@@ -11,7 +11,7 @@ namespace AutoGRAPHVehicleCard.UI
 	/// the sources binds it to the device or group the viewer shows.
 	/// </summary>
 	[ModuleInfo("Vehicle card", "Basic", "The vehicle's card: its registry properties (OBD, licence, production)", "VehicleCard", false)]
-	public class VehicleCardModule : GarraTix.UI.IViewer
+	public class VehicleCardModule : GarraTix.Modules.SimpleModule, GarraTix.UI.IViewer
 	{
 		private VehicleCardElmDevComOptCertSheet viewerSheet;
 
@@ -66,36 +66,12 @@ namespace AutoGRAPHVehicleCard.UI
 		{
 		}
 
-		void GarraTix.IAutoGRAPHModule.Initialize(GarraTix.IZennoDor shellProvider)
-		{
-		}
 
-		Tuple<string, string> GarraTix.IAutoGRAPHModule.RecommendedClassName(Type iType) => null;
 
-		SettingsValidateResult GarraTix.IAutoGRAPHModule.SettingsObjectValidate(GarraTix.IZennoDor shellProvider, object settingsObject, List<string> validatingLog, Guid guid)
-			=> new SettingsValidateResult(false, settingsObject);
 
-		void GarraTix.IAutoGRAPHModule.FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
-		{
-		}
 
-		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, string> dict, object modComSettingsObject, object modIndSettingsObject,
-			ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
-		{
-		}
 
-		void GarraTix.IAutoGRAPHModule.ImportSettings(ElementType element, string fileType, Dictionary<string, Dictionary<string, ElementImportData>> dict, object modComSettingsObject,
-			object modIndSettingsObject, ref object grpComSettingsObject, ref object grpIndSettingsObject, ref object elmComSettingsObject, ref object elmIndSettingsObject, int serialNo)
-		{
-		}
 
-		void GarraTix.IAutoGRAPHModule.Close(GarraTix.IZennoDor shellProvider)
-		{
-		}
 
-		IEnumerable<IAutoGRAPHSettings> GarraTix.IAutoGRAPHModule.GetAffectCalculationSettings(GarraTix.IZennoDor shellProvider, Guid guid)
-		{
-			yield break;
-		}
 	}
 }
