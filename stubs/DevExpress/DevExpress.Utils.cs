@@ -21,7 +21,7 @@ namespace DevExpress.Utils
 	public enum FormatType { None, Numeric, DateTime, Custom }
 
 	/// <summary>How a value is shown: FormatString applied as string.Format's format for the value's type.</summary>
-	public class FormatInfo
+	public partial class FormatInfo
 	{
 		public string FormatString { get; set; } = string.Empty;
 		public FormatType FormatType { get; set; }
@@ -143,10 +143,11 @@ namespace DevExpress.Utils
 			}
 		}
 
-		public void Add(Image image, string key = null)
+		public int Add(Image image, string key = null)
 		{
 			images.Add(image);
 			Keys.Add(key ?? string.Empty);
+			return images.Count - 1;
 		}
 
 		/// <summary>Puts the image in at the index (at the end when past it).</summary>

@@ -2307,7 +2307,12 @@ namespace DevExpress.XtraEditors.Controls
 	/// <summary>An item of a checked list: a value, its caption and its check state.</summary>
 	public partial class ImageComboBoxItemCollection : ComboBoxItemCollection
 	{
-		public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
+		public ImageComboBoxItem Add(string description, object value, int imageIndex)
+		{
+			var item = new ImageComboBoxItem(description, value, imageIndex);
+			Add(item);
+			return item;
+		}
 
 		public void BeginUpdate() { }
 		public void EndUpdate() => Changed?.Invoke();

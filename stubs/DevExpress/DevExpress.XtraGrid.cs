@@ -1769,7 +1769,7 @@ namespace DevExpress.XtraGrid.Views.Base
 namespace DevExpress.XtraGrid.Columns
 {
 
-	public class OptionsColumn
+	public partial class OptionsColumn
 	{
 		public bool AllowFocus { get; set; } = true;
 		public bool AllowMove { get; set; } = true;
@@ -1832,7 +1832,7 @@ namespace DevExpress.XtraGrid.Columns
 		public int Width
 		{
 			get => width;
-			set { width = value; View?.OnColumnsChanged(); }
+			set { width = value; View?.OnColumnsChanged(); (View as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnWidthChanged(this); }
 		}
 
 		public bool Visible
@@ -1849,7 +1849,7 @@ namespace DevExpress.XtraGrid.Columns
 		public int VisibleIndex
 		{
 			get => visibleIndex;
-			set { visibleIndex = value < 0 ? -1 : value; View?.OnColumnsChanged(); }
+			set { visibleIndex = value < 0 ? -1 : value; View?.OnColumnsChanged(); (View as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnPositionChanged(); }
 		}
 
 		/// <summary>Kept; the header shows no image here.</summary>

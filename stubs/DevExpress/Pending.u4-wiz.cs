@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraGrid.Columns
 {
 	/// <summary>How a column stands in the edit form: StartNewRow puts its editor on a new row.</summary>
-	public class OptionsColumnEditForm
+	public partial class OptionsColumnEditForm
 	{
 		public bool StartNewRow { get; set; }
 	}

@@ -9,5 +9,10 @@ namespace ServerProtocol
         Off = 0,
 
         On = 1,
+
+        // the names 011's online server view gives them
+        Enabled = On,
+
+        DisabledByBillingSystem = Off,
     }
 }

@@ -585,7 +585,7 @@ namespace RennoNo.Module.Form
             // Every module implementing IDeviceSelector is asked to select the device, not just
             // the first one.
             foreach (var module in ShellProvider.GetModulesGuidArray(m => m is IDeviceSelector))
-                ShellProvider.ExecuteByAnotherProvider(m => { return ((IDeviceSelector)m).SelectDevice(deviceGuid); }, module);
+                ShellProvider.ExecuteByAnotherProvider(m => { ((IDeviceSelector)m).SelectDevice(deviceGuid); return null; }, module);
         }
 
         private void OnlineDeviceProviderServer_Load(object sender, EventArgs e)
@@ -1435,7 +1435,7 @@ namespace RennoNo.Module.Form
             // mixingPercent, so they appear faded.
             if (item.IsObsolete)
             {
-                e.Appearance.ForeColor = DataViewerFormatters.mixedColor(e.Appearance.ForeColor, e.Appearance.BackColor, mixingPercent);
+                e.Appearance.ForeColor = GarraTix.Extenders.ColorExtenders.mixedColor(e.Appearance.ForeColor, e.Appearance.BackColor, mixingPercent);
             }
         }
     }

@@ -2,6 +2,7 @@ using GarraTix;
 using GarraTix.Extenders;
 using GarraTix.UI;
 using RennoNo.UI.Module.Form;
+using RennoNo.UI.Module.Loading.LoadingTask;
 using ZennoDor.Modules.OnlineDeviceProvider;
 using ServerProtocol;
 using ServerProtocol.Structure;
