@@ -14,5 +14,8 @@ namespace GarraTix
 		AuthSucess = On,
 		// a host's list was refreshed (047's user manager rebuilds the host's tab)
 		Refresh,
+		// 012's provider: a host's setting changed (its list is rebuilt), a host removed (its loader dropped)
+		ServerUpdate = Refresh,
+		ServerRemove = Disconnected,
 	}
 }

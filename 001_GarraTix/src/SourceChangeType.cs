@@ -123,5 +123,7 @@ namespace GarraTix
 		Devices = DevicesChanged, Drivers = DriversChanged, Geofences = GeoFencesChanged, Implements = ImplementsChanged, PrmProps = DevicePropertiesChanged,
 		// what 036's trips selector tells apart when its sources change (its InvalidSources switch): the main selector's device, the active module chosen or refreshed, its files or server loaders, its counters' graph, the compute settings, the devices' (full) init info, the time zone; the trips selector itself, a selection of implements
 		SelectedDevice = 300, ChangeActiveModule, RefreshActiveModule, BinFiles, SrvLoaders, CountGraph, ComputeSettings, FullInitInfo, TimeZone, DevicesInitInfo, TripsSelector, Selection, Implements_Click,
+		// 012's provider: the devices its signed-in servers give changed (the shell's device list is filtered again)
+		DeviceDataLoader = DevicesChanged,
 	}
 }

@@ -14,4 +14,7 @@ internal static class Log2
 	public static void WriteLineIf(bool condition, string message) => jl(condition, message);
 
 	public static void Trace(bool condition, string message) => jl(condition, message);
+
+	/// <summary>The background runner's check: the message is written when the condition fails.</summary>
+	public static void ExtendedDebugAssert(bool condition, string message) => jl(!condition, message);
 }

@@ -24,7 +24,7 @@ namespace RennoNo.Module
 		/// <param name="guid">The GUID</param>
 		/// <param name="name">The name.</param>
 		/// <param name="groupName">Name of the group.</param>
-		internal PDeviceItem(int serial, string regNumber, Guid guid, string name, string groupName)
+		public PDeviceItem(int serial, string regNumber, Guid guid, string name, string groupName)
 		{
 			Serial = serial;
 			RegNumber = regNumber;

@@ -14,5 +14,8 @@ namespace ServerProtocol
         Enabled = On,
 
         DisabledByBillingSystem = Off,
+
+        // 012's provider keeps a device's billed copy over another of the same serial
+        Active = On,
     }
 }

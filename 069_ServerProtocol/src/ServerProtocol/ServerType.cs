@@ -25,5 +25,8 @@ namespace ServerProtocol
         Announced = Version4,
 
         IpScanned = Version5,
+
+        // 012's provider: the network server whose basic user signs in, whose host setting it hands the shell
+        Net = Version4,
     }
 }

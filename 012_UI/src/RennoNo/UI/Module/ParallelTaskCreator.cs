@@ -2,7 +2,7 @@ using GarraTix;
 using RennoNo.Module.Settings;
 using RennoNo.UI.Module.Loading.LoadingTask;
 using NLog;
-using ServerDeviceProvider;
+using static RennoNo.UI.Module.ServerDeviceProvider;
 using ServerProtocol;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
