@@ -131,7 +131,13 @@ namespace DevExpress.XtraGrid
 			GotFocus += (s, e) => (mainView as ColumnView)?.RaiseGotFocus(e);
 			RowsAdded += (s, e) => { if (!syncingColumns) (mainView as ColumnView)?.RaiseRowCountChanged(); };
 			RowsRemoved += (s, e) => { if (!syncingColumns) (mainView as ColumnView)?.RaiseRowCountChanged(); };
-			ColumnWidthChanged += (s, e) => (mainView as ColumnView)?.RaiseLayoutChanged();
+			ColumnWidthChanged += (s, e) =>
+			{
+				if (!syncingColumns && e.Column.Tag is DevExpress.XtraGrid.Columns.GridColumn column)
+					column.WidthChangedOnGrid(e.Column.Width);
+				(mainView as ColumnView)?.RaiseLayoutChanged();
+			};
+			ColumnDisplayIndexChanged += (s, e) => { if (!syncingColumns) (mainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnPositionChanged(); };
 			RowPrePaint += (s, e) =>
 			{
 				if (!(mainView is ColumnView view) || e.RowIndex < 0)
@@ -1832,7 +1838,7 @@ namespace DevExpress.XtraGrid.Columns
 		public int Width
 		{
 			get => width;
-			set { width = value; View?.OnColumnsChanged(); (View as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnWidthChanged(this); }
+			set { width = value; View?.OnColumnsChanged(); }
 		}
 
 		public bool Visible
@@ -1849,7 +1855,7 @@ namespace DevExpress.XtraGrid.Columns
 		public int VisibleIndex
 		{
 			get => visibleIndex;
-			set { visibleIndex = value < 0 ? -1 : value; View?.OnColumnsChanged(); (View as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnPositionChanged(); }
+			set { visibleIndex = value < 0 ? -1 : value; View?.OnColumnsChanged(); }
 		}
 
 		/// <summary>Kept; the header shows no image here.</summary>

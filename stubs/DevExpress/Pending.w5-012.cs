@@ -1,5 +1,5 @@
 // Stand-in (DevExpress) for what 011's online server view (OnlineDeviceProviderServer) calls: a grid column's width
-// and position changes as the view reports them (raised when a column's Width or VisibleIndex is set), the row under
+// and position changes as the view reports them (raised when the user drags a column's width or place on the grid), the row under
 // a point, a column's show/hide and edit-form options (kept), a format applied to a value, and a split container's
 // splitter moved by the user.
 namespace DevExpress.XtraGrid.Views.Base
@@ -40,6 +40,18 @@ namespace DevExpress.XtraGrid.Columns
 	public partial class OptionsColumnEditForm
 	{
 		public DevExpress.Utils.DefaultBoolean Visible { get; set; }
+	}
+
+	public partial class GridColumn
+	{
+		/// <summary>The width the user dragged the grid's column to: kept, and reported by the view.</summary>
+		internal void WidthChangedOnGrid(int newWidth)
+		{
+			if (width == newWidth)
+				return;
+			width = newWidth;
+			(View as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnWidthChanged(this);
+		}
 	}
 
 	public partial class OptionsColumn
