@@ -137,7 +137,13 @@ namespace DevExpress.XtraGrid
 					column.WidthChangedOnGrid(e.Column.Width);
 				(mainView as ColumnView)?.RaiseLayoutChanged();
 			};
-			ColumnDisplayIndexChanged += (s, e) => { if (!syncingColumns) (mainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnPositionChanged(); };
+			ColumnDisplayIndexChanged += (s, e) =>
+			{
+				if (syncingColumns || !(e.Column.Tag is DevExpress.XtraGrid.Columns.GridColumn column))
+					return;
+				column.PlaceChangedOnGrid(e.Column.DisplayIndex);
+				(mainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnPositionChanged();
+			};
 			RowPrePaint += (s, e) =>
 			{
 				if (!(mainView is ColumnView view) || e.RowIndex < 0)

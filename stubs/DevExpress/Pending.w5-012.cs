@@ -52,6 +52,9 @@ namespace DevExpress.XtraGrid.Columns
 			width = newWidth;
 			(View as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnWidthChanged(this);
 		}
+
+		/// <summary>The place the user dragged the grid's column to: kept as its visible index.</summary>
+		internal void PlaceChangedOnGrid(int newIndex) => visibleIndex = newIndex;
 	}
 
 	public partial class OptionsColumn
