@@ -131,7 +131,19 @@ namespace DevExpress.XtraGrid
 			GotFocus += (s, e) => (mainView as ColumnView)?.RaiseGotFocus(e);
 			RowsAdded += (s, e) => { if (!syncingColumns) (mainView as ColumnView)?.RaiseRowCountChanged(); };
 			RowsRemoved += (s, e) => { if (!syncingColumns) (mainView as ColumnView)?.RaiseRowCountChanged(); };
-			ColumnWidthChanged += (s, e) => (mainView as ColumnView)?.RaiseLayoutChanged();
+			ColumnWidthChanged += (s, e) =>
+			{
+				if (!syncingColumns && e.Column.Tag is DevExpress.XtraGrid.Columns.GridColumn column)
+					column.WidthChangedOnGrid(e.Column.Width);
+				(mainView as ColumnView)?.RaiseLayoutChanged();
+			};
+			ColumnDisplayIndexChanged += (s, e) =>
+			{
+				if (syncingColumns || !(e.Column.Tag is DevExpress.XtraGrid.Columns.GridColumn column))
+					return;
+				column.PlaceChangedOnGrid(e.Column.DisplayIndex);
+				(mainView as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnPositionChanged();
+			};
 			RowPrePaint += (s, e) =>
 			{
 				if (!(mainView is ColumnView view) || e.RowIndex < 0)
@@ -1769,7 +1781,7 @@ namespace DevExpress.XtraGrid.Views.Base
 namespace DevExpress.XtraGrid.Columns
 {
 
-	public class OptionsColumn
+	public partial class OptionsColumn
 	{
 		public bool AllowFocus { get; set; } = true;
 		public bool AllowMove { get; set; } = true;

@@ -9,5 +9,13 @@ namespace ServerProtocol
         Off = 0,
 
         On = 1,
+
+        // the names 011's online server view gives them
+        Enabled = On,
+
+        DisabledByBillingSystem = Off,
+
+        // 012's provider keeps a device's billed copy over another of the same serial
+        Active = On,
     }
 }
