@@ -28,6 +28,10 @@ namespace ZennoDor
         InformerModule = Informer,
         TechControlModule = TechControl,
         AG = Normal,
+        // The kinds the web service's parameter settings page leaves out of its module list (PreloadObjectResult); bits of
+        // their own, which no module of this program is given.
+        Map = 0x0800, Notification = 0x1000, ParametersSprite = 0x2000, PropertyCard = 0x4000, RtMonitor = 0x8000,
+        System = 0x10000, ReportTool = 0x20000, Tacho = 0x40000, Toolbar = 0x80000, None = 0x100000, Unknown = 0x200000,
 
     }
 

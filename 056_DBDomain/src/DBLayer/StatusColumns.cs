@@ -17,6 +17,19 @@ namespace DBLayer
         public StatusColumnItem[] Statuses { get; set; }
 
         /// <summary>
+        /// The property columns of a tree: the vehicles', geofences', implements', drivers' or tasks' (null for another element).
+        /// </summary>
+        public PropColumnItem[] this[GarraTix.ElementType tree] => tree switch
+        {
+            GarraTix.ElementType.Device => CarProps,
+            GarraTix.ElementType.GeoFence => GeoProps,
+            GarraTix.ElementType.Implement => ImplementProps,
+            GarraTix.ElementType.Driver => DriverProps,
+            GarraTix.ElementType.Task => TaskProps,
+            _ => null,
+        };
+
+        /// <summary>
         /// The set an organisation starts with: one property column (the named property) and no status columns.
         /// </summary>
         public static StatusColumns Predefined(string propName) => new StatusColumns { CarProps = PropColumnItem.Default(propName), Statuses = new StatusColumnItem[0] };

@@ -8,6 +8,8 @@ namespace Shared
         public string ID { get; set; }
         public string Name { get; set; }
 
+        public NameItemString() { }
+
         public NameItemString(string id, string name)
         {
             ID = id;

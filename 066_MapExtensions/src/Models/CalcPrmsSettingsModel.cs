@@ -21,7 +21,7 @@ namespace Map.Extensions.Models
         internal CalcPrmsSettings_BooleanExpressions(List<DesignerParam> plist, IZennoDor shellProvider, GarraTix.Localization.CommonFields f)
         {
             this.sensors = plist.GetSensorsDS(shellProvider).OfType<DesignerParamExpression>().ToLookups();
-            this.operators = new OperatorsList(f).GetOperatorsListByType(OperatorType.Boolean).Select(p => new LookUpEditItem((int)p.Value, p.Display)).ToArray();
+            this.operators = new OperatorsList(f).GetOperatorsListByType(OperatorType.Logical).Select(p => new LookUpEditItem((int)p.Value, p.Caption)).ToArray();
             // The states are ordered Off (false) then On (true).
             this.states = new LookUpEditItem[] { new LookUpEditItem(false, f.str_Off), new LookUpEditItem(true, f.str_On) };
         }
@@ -31,7 +31,7 @@ namespace Map.Extensions.Models
         internal CalcPrmsSettings_TemperatureExpressions(List<DesignerParam> plist, IZennoDor shellProvider, GarraTix.Localization.CommonFields f)
         {
             this.sensors = plist.GetTemperatureDS(shellProvider).ToLookups();
-            this.operators = new OperatorsList(f).GetOperatorsListByType(OperatorType.Temperature).Select(p => new LookUpEditItem((int)p.Value, p.Display)).ToArray();
+            this.operators = new OperatorsList(f).GetOperatorsListByType(OperatorType.Math).Select(p => new LookUpEditItem((int)p.Value, p.Caption)).ToArray();
         }
     }
     public class CalcPrmsSettings_IdentifierExpressions
@@ -61,7 +61,7 @@ namespace Map.Extensions.Models
         {
             // One motohours list is built per engine expression. When there are no engine
             // expressions, the unfiltered engine motohours list is used instead.
-            LookUpEditItemEx[][] motoHours = plist.GetExpressionListByType(ParamGroupType.Engine).Select(p => plist.GetEngineMotohoursDS(shellProvider, p).ToLookups()).ToArray();
+            LookUpEditItemEx[][] motoHours = plist.GetExpressionListByType(ParamGroupType.Engine).Select(p => plist.GetEngineMotohoursDS(shellProvider, p.ParamGuid).ToLookups()).ToArray();
             if (!motoHours.Any())
             {
                 motoHours = new LookUpEditItemEx[][] { plist.GetEngineMotohoursDS(shellProvider).ToLookups() };
@@ -75,7 +75,7 @@ namespace Map.Extensions.Models
             this.geofences = plist.GetExpressionListByType(ParamGroupType.Area).ToLookups();
             // A null result from GetPropTypes is treated as no properties. Only Int-typed
             // properties are offered as tares, ordered by name.
-            var props = (((GlobalSettings)r.Settings).GetPropTypes(r.ElementType, r.Item.UID) ?? new Dictionary<string, PropType>()).Where((KeyValuePair<string, PropType> p) => p.Value == PropType.Int).OrderBy(p => p.Key);
+            var props = (((GlobalSettings)r.Settings).GetPropTypes(r.ElementType, r.Item.UID, ElementType.ET_UNKNOWN, true) ?? new Dictionary<string, PropType>()).Where((KeyValuePair<string, PropType> p) => p.Value == PropType.Int).OrderBy(p => p.Key);
             // The leading "-" entry with a null value lets the user pick no tare. It always sits
             // at index 0.
             var tares = new LookUpEditItem[] { new LookUpEditItem(null, "-") }.Concat(props.Select(p => new LookUpEditItem(p.Key, p.Key))).ToArray();
@@ -120,19 +120,19 @@ namespace Map.Extensions.Models
             this.rootParms = new { };
             this.rootGroups = new Dictionary<int, string>()
             {
-                [(int)DesignerResultGroupType.Common] = f.str_Common,
-                [(int)DesignerResultGroupType.Area] = f.str_GeoFences,
-                [(int)DesignerResultGroupType.Sensor] = f.str_Sensors,
-                [(int)DesignerResultGroupType.FuelLevel] = f.str_FuelLevels,
-                [(int)DesignerResultGroupType.Tank] = f.str_Tanks,
-                [(int)DesignerResultGroupType.Rotation] = f.str_Rotations,
-                [(int)DesignerResultGroupType.Consumption] = f.str_Consumptions,
-                [(int)DesignerResultGroupType.Engine] = f.str_Engines,
-                [(int)DesignerResultGroupType.Thermal] = f.str_Temperatures,
-                [(int)DesignerResultGroupType.Pressure] = f.str_Pressures,
-                [(int)DesignerResultGroupType.Mileage] = f.str_Distances,
-                [(int)DesignerResultGroupType.Weight] = f.str_Levels,
-                [(int)DesignerResultGroupType.ID] = f.str_PelriMex,
+                [(int)ParamGroupType.CalculableParams] = f.str_Common,
+                [(int)ParamGroupType.GeoFences] = f.str_GeoFences,
+                [(int)ParamGroupType.Sensors] = f.str_Sensors,
+                [(int)ParamGroupType.FuelLevels] = f.str_FuelLevels,
+                [(int)ParamGroupType.Tanks] = f.str_Tanks,
+                [(int)ParamGroupType.RPM] = f.str_Rotations,
+                [(int)ParamGroupType.Consumptions] = f.str_Consumptions,
+                [(int)ParamGroupType.Engine] = f.str_Engines,
+                [(int)ParamGroupType.Temperatures] = f.str_Temperatures,
+                [(int)ParamGroupType.Pressures] = f.str_Pressures,
+                [(int)ParamGroupType.Distances] = f.str_Distances,
+                [(int)ParamGroupType.Levels] = f.str_Levels,
+                [(int)ParamGroupType.PelriMex] = f.str_PelriMex,
             };
             this.additional = new CalcPrmsSettings_Additional(new AdditionalParamList(f));
 
@@ -193,7 +193,7 @@ namespace Map.Extensions.Models
         public readonly GlobalSettingsService Settings;
         public readonly ElementType ElementType;
 
-        private static readonly ModuleType[] excludedModules = { ModuleType.Map, ModuleType.None, ModuleType.Notification, ModuleType.ParametersSprite, ModuleType.PropertyCard, ModuleType.RtMonitor, ModuleType.System, ModuleType.Unknown, ModuleType.SerialNumber, ModuleType.ReportTool, ModuleType.Tacho, ModuleType.Toolbar };
+        private static readonly ModuleType[] excludedModules = { ModuleType.Map, ModuleType.None, ModuleType.Notification, ModuleType.ParametersSprite, ModuleType.PropertyCard, ModuleType.RtMonitor, ModuleType.System, ModuleType.Unknown, ModuleType.SerialNumberSelector, ModuleType.ReportTool, ModuleType.Tacho, ModuleType.Toolbar };
 
         public PreloadObjectResult(AllowedOrgItem org, BaseOrganizationItem[] items, ElementType elementType)
         {
@@ -222,7 +222,7 @@ namespace Map.Extensions.Models
             // below.
             var modules = optionsTree.Where(p => p.ParentID == 0 && allowedInstalledModule(p.iModule)).Select(node => new JModuleSetting(node, ElementType, node.Use ?? false ? null : optionsTree.Where(ch => ch.ParentID == node.ID && (!ch.hasElementSettingsOnly || (ch.hasElementSettingsOnly && ch.ElementSettings != null)) && allowedInstalledModule(ch.iModule)).Select((OptionsTreeViewNode nodeChild) => new JModuleSetting(nodeChild, ElementType)).OrderBy(ch => ch.Caption).ToArray())).OrderBy(p => p.Caption).ToList();
 
-            if (ElementType == ElementType.List)
+            if (ElementType == ElementType.Device)
             {
                 var serialNumberSelectorModule = ((GlobalSettings)Settings).serialNumberSelectorModule;
                 // This entry is inserted at index 0 after sorting, so it always stays first. It is
@@ -240,7 +240,7 @@ namespace Map.Extensions.Models
                         m.Name = "";
                     }
                     break;
-                case ElementType.List:
+                case ElementType.Device:
                 case ElementType.Geofences:
                 case ElementType.Implements:
                 case ElementType.Drivers:
@@ -283,7 +283,7 @@ namespace Map.Extensions.Models
 
         static readonly Dictionary<string, ElementType> treeNames = new Dictionary<string, ElementType>()
         {
-            ["cars"] = ElementType.List,
+            ["cars"] = ElementType.Device,
             ["geofences"] = ElementType.Geofences,
             ["implements"] = ElementType.Implements,
             ["drivers"] = ElementType.Drivers,

@@ -66,7 +66,7 @@ namespace Map.Extensions.Models
             rotationSensors = plist.GetRotationDS(shellProvider).ToLookups();
             // Only operators valid for double values are offered; their enum value becomes the
             // lookup ID.
-            operators = new OperatorsList(f).GetOperatorsListByType(OperatorType.Double).Select(p => new LookUpEditItem((int)p.Value, p.Display)).ToArray();
+            operators = new OperatorsList(f).GetOperatorsListByType(OperatorType.Math).Select(p => new LookUpEditItem((int)p.Value, p.Caption)).ToArray();
         }
     }
 
@@ -105,11 +105,11 @@ namespace Map.Extensions.Models
         {
             // Lookup PelriMex are the enum values, so this display order does not affect stored values.
             fuelConsumption = new LookUpEditItem[] {
-                    new LookUpEditItem((int)EngineConsumptionType.ByConsumption,     cf.str_ByConsumption),
-                    new LookUpEditItem((int)EngineConsumptionType.ByDistanceThenTime, cf.str_ByDistanceAndMotohours),
-                    new LookUpEditItem((int)EngineConsumptionType.ByTime,            cf.str_ByMotohours),
-                    new LookUpEditItem((int)EngineConsumptionType.ByMovingTimeThenTime, cf.str_ByMovingTime),
-                    new LookUpEditItem((int)EngineConsumptionType.ByTanks,              cf.str_ByTanks) };
+                    new LookUpEditItem((int)FuelConsumptionType.ByConsumption,     cf.str_ByConsumption),
+                    new LookUpEditItem((int)FuelConsumptionType.ByDistanceAndMotohours, cf.str_ByDistanceAndMotohours),
+                    new LookUpEditItem((int)FuelConsumptionType.ByMotohours, cf.str_ByMotohours),
+                    new LookUpEditItem((int)FuelConsumptionType.ByMovingTime, cf.str_ByMovingTime),
+                    new LookUpEditItem((int)FuelConsumptionType.ByTanks,              cf.str_ByTanks) };
         }
     }
 
@@ -128,7 +128,7 @@ namespace Map.Extensions.Models
         {
             sensors = plist.GetCountersDS(shellProvider).ToLookups();
             // Same double-type operator list as used for level expressions.
-            operators = new OperatorsList(f).GetOperatorsListByType(OperatorType.Double).Select(p => new LookUpEditItem((int)p.Value, p.Display)).ToArray();
+            operators = new OperatorsList(f).GetOperatorsListByType(OperatorType.Math).Select(p => new LookUpEditItem((int)p.Value, p.Caption)).ToArray();
         }
     }
 }
