@@ -2,7 +2,7 @@ using GarraTix;
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
-using ZennoDor.Interfaces;
+using AutoGRAPH.Extensions;
 using ZennoDor.Modules.DeviceDataHandler;
 using DBLayer;
 using Map.Extensions.Models;
@@ -21,7 +21,7 @@ namespace Map.Extensions.Settings.Converters
         {
             // Takes the first CalcPrmsSettings stored on this object itself, not inherited ones;
             // the next line clones it so the synchronizer works on a copy.
-            CalcPrmsSettings prmsSettings = module.ShellProvider.GetMySettings(SettingsType.DeviceSettings, r.ElementType, r.Item.UID, InheritType.This).OfType<CalcPrmsSettings>().FirstOrDefault();
+            CalcPrmsSettings prmsSettings = module.ShellProvider.GetMySettings(SettingsType.DeviceSettings, r.ElementType, r.Item.UID, InheritType.Individual).OfType<CalcPrmsSettings>().FirstOrDefault();
 
             DeviceDataHandlerSynchronizer handlerSynchronizer = new DeviceDataHandlerSynchronizer((DeviceDataHandler)module.Module).Init(GlobalSettings.CommonFields, prmsSettings.CloneObject());
 

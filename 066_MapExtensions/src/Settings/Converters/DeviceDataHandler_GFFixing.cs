@@ -1,7 +1,7 @@
 using GarraTix;
 using ZennoDor;
 using ZennoDor.Classes;
-using ZennoDor.Interfaces;
+using AutoGRAPH.Extensions;
 using ZennoDor.Modules.DeviceDataHandler;
 using DBLayer;
 using EntityFramework.Extensions;
@@ -63,7 +63,7 @@ namespace Map.Extensions.Settings.Converters
             // and ValueString "30".
             stg.Save(new DBElementProperty[]
             {
-                new DBElementProperty{ UID = item.UID, IDT = PropType.DaysOfWeek, IDC = settings.ID, Name = "FixingDays", ValueInt = ((int)setting.checkDays), ValueString = ((int)setting.checkDays).ToString() },
+                new DBElementProperty{ UID = item.UID, IDT = PropType.PropTypeFDayOfWeek, IDC = settings.ID, Name = "FixingDays", ValueInt = ((int)setting.checkDays), ValueString = ((int)setting.checkDays).ToString() },
                 new DBElementProperty{ UID = item.UID, IDT = PropType.Int, IDC = settings.ID, Name = "FixingTime", ValueInt = setting.fixationTime, ValueString = setting.fixationTime.ToString() },
             });
 
@@ -79,7 +79,7 @@ namespace Map.Extensions.Settings.Converters
 
             // Mirrors the saved rows into the in-memory settings so readers see the change without
             // reloading.
-            settings.SetProps(parms.ElementType, item.UID, ElementType.Null, new RegistryProperty[] { new RegistryProperty("FixingDays") { value = setting.checkDays, type = PropType.DaysOfWeek }, new RegistryProperty("FixingTime") { value = setting.fixationTime, type = PropType.Int } });
+            settings.SetProps(parms.ElementType, item.UID, ElementType.Null, new RegistryProperty[] { new RegistryProperty("FixingDays") { value = setting.checkDays, type = PropType.PropTypeFDayOfWeek }, new RegistryProperty("FixingTime") { value = setting.fixationTime, type = PropType.Int } }, false);
 
             return true;
         }

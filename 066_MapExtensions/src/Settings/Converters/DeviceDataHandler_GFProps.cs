@@ -3,7 +3,6 @@ using AutoGRAPH.Extensions;
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
-using ZennoDor.Interfaces;
 using ZennoDor.Modules.DeviceDataHandler;
 using DBLayer;
 using EntityFramework.Extensions;
@@ -50,7 +49,7 @@ namespace Map.Extensions.Settings.Converters
                 return false;
             }
 
-            settings.SetProps(parms.ElementType, item.UID, ElementType.Null, new RegistryProperty[] { new RegistryProperty("Type") { value = gfpropsSetting.type, type = PropType.Int } });
+            settings.SetProps(parms.ElementType, item.UID, ElementType.Null, new RegistryProperty[] { new RegistryProperty("Type") { value = gfpropsSetting.type, type = PropType.Int } }, false);
 
             return true;
         }

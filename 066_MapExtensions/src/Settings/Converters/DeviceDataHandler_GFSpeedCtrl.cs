@@ -2,7 +2,7 @@ using GarraTix;
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
-using ZennoDor.Interfaces;
+using AutoGRAPH.Extensions;
 using ZennoDor.Modules.DeviceDataHandler;
 using DBLayer;
 using EntityFramework.Extensions;
@@ -92,7 +92,7 @@ namespace Map.Extensions.Settings.Converters
             }
 
             // Null bounds are passed through so the in-memory copy also loses a cleared limit.
-            settings.SetProps(parms.ElementType, item.UID, ElementType.Null, new RegistryProperty[] { new RegistryProperty("SpeedMin") { value = settingValue.minSpeed, type = PropType.Int }, new RegistryProperty("SpeedMax") { value = settingValue.maxSpeed, type = PropType.Int } });
+            settings.SetProps(parms.ElementType, item.UID, ElementType.Null, new RegistryProperty[] { new RegistryProperty("SpeedMin") { value = settingValue.minSpeed, type = PropType.Int }, new RegistryProperty("SpeedMax") { value = settingValue.maxSpeed, type = PropType.Int } }, false);
 
             return true;
         }

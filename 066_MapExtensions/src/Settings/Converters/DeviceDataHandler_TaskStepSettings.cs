@@ -1,7 +1,7 @@
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
-using ZennoDor.Interfaces;
+using AutoGRAPH.Extensions;
 using ZennoDor.Modules.DeviceDataHandler;
 using DBLayer;
 using Map.Extensions.Models;

@@ -1,7 +1,7 @@
 using GarraTix;
 using ZennoDor;
 using ZennoDor.Classes;
-using ZennoDor.Interfaces;
+using AutoGRAPH.Extensions;
 using ZennoDor.Modules.DeviceDataHandler;
 using DBLayer;
 using Map.Extensions.Models;

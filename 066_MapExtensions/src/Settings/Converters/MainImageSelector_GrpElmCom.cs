@@ -6,7 +6,6 @@ using AutoGRAPH.Extensions.Models;
 using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.Extenders;
-using ZennoDor.Interfaces;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.MainImageSelector;
 using DBLayer;
@@ -54,11 +53,11 @@ namespace Map.Extensions.Settings.Converters
             AgGeoFenceStyle curStyle = node.GetCurrentGFStyle(r.Settings);
             if (curStyle != null)
             {
-                converted.fillColor = curStyle.FillColor;
-                converted.lineColor = curStyle.LineColor;
+                converted.fillColor = curStyle.FillColor.ToArgb();
+                converted.lineColor = curStyle.LineColor.ToArgb();
                 converted.lineWidth = (int)curStyle.LineWidth;
                 // Opacity comes from the fill colour's alpha, e.g. alpha 128 gives 128/255 ≈ 0.50.
-                converted.opacity = Color.FromArgb(curStyle.FillColor).A / 255d;
+                converted.opacity = curStyle.FillColor.A / 255d;
             }
 
             return converted;

@@ -2,7 +2,6 @@ using GarraTix;
 using AutoGRAPH.Extensions;
 using ZennoDor;
 using ZennoDor.Classes;
-using ZennoDor.Interfaces;
 using ZennoDor.Modules;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.ProcessedAreaCalculation;
@@ -63,9 +62,9 @@ namespace Map.Extensions.Settings.Converters
                 return false;
             }
 
-            // Written under ElementType.Agro regardless of parms.ElementType, marked read-only and
+            // Written under the implement (ElementType.Implement) regardless of parms.ElementType, marked read-only and
             // stamped with local time.
-            settings.SetProps(ElementType.Agro, item.UID, ElementType.Null, new RegistryProperty("WorkWidth")
+            settings.SetProps(ElementType.Implement, item.UID, ElementType.Null, new RegistryProperty("WorkWidth")
             {
                 type = PropType.Int,
                 value = ImplementHelper.GetWorkWidth(setting.Units, false),

@@ -32,7 +32,7 @@ namespace Map.Extensions.Settings.Converters
 			{ typeof(ZennoDor.Modules.PropertiesRegistry.GrpComSettings), new PropertyRegistry_GrpCom() },
 			{ typeof(DevComSettings), new SerialNumberSelector_DevCom() },
 			{ typeof(ZennoDor.Modules.ProcessedAreaCalculation.GrpComSettings), new ProcessedAreaCalculation_GrpCom() },
-			{ typeof(GrpDevIndSettings), new TripSelector_GrpInd() },
+			{ typeof(ZennoDor.Modules.TripsSelector.GrpDevIndSettings), new TripSelector_GrpInd() },
 			{ typeof(GrpElmComSettings), new MainImageSelector_GrpElmCom() },
 			{ typeof(AutoGRAPH.Extensions.MainImageSelector.GrpElmComSettingsEx), new MainImageSelector_GrpElmCom() }
 		};

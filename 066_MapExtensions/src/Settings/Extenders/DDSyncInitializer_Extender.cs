@@ -70,7 +70,7 @@ namespace Map.Extensions.Settings.Extenders
             List<string> log = new List<string>();
             // The log is filled by createValuators and then copied into the result, so the caller
             // can write out each message.
-            return new DDSetSettingsResult(settings.createValuators(null, corrByPrmsSettings, false, log, false, true, false), log);
+            return new DDSetSettingsResult(settings.createValuators(null, null, corrByPrmsSettings, false, log, false, true, false), log);
         }
 
         /// <summary>
