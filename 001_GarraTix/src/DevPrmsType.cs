@@ -120,5 +120,9 @@ namespace GarraTix
 		// 066's stage modules: the virtual and the custom parameters, lists of their own
 		Virtual = 1L << 57,
 		Custom = 1L << 56,
+		// 066's calculation settings converter: the status bits' and the track's parameters (lists of their own; a parameter
+		// in any other list is a history one)
+		StatusBits = 1L << 55,
+		TrackParams = 1L << 54,
 	}
 }

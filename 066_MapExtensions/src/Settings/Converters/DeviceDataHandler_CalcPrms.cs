@@ -14,6 +14,7 @@ using DryIoc;
 using ZennoDor.Classes;
 using static AutoGRAPH.Extensions.Localizer;
 using Modules = ZennoDor.Modules;
+using DesignerMainSettings = ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
 
 namespace Map.Extensions.Settings.Converters
 {
@@ -47,7 +48,7 @@ namespace Map.Extensions.Settings.Converters
             CalcPrmsSettings_Property[] properties;
             using (DBStorageReadonly stg = GlobalSettings.Container.Resolve<DBStorageReadonly>())
             {
-                properties = stg.GetPropertiesAll(r.Org.ID, r.Item.UID)
+                properties = stg.GetPropertiesAll(r.Org.ID, new[] { r.Item.UID })
                     .Select(p => new CalcPrmsSettings_Property
                     {
                         Name = p.AsString(r.Settings),
@@ -212,14 +213,14 @@ namespace Map.Extensions.Settings.Converters
             ddsync.designerParamsList = calcSettings.designerParamsList;
             DeviceDataHandlerSynchronizer.mergeLists(ddsync.designerParamsList, ddsync.grpsAndPrms, settings.CurrentDataHandler.ShellProvider);
 
-            var corrByPrmsSettings = ddsyncProvider.ShellProvider.GetMySettings(parms.SettingType, GarraTix.ElementType.Org, item.UID, GarraTix.InheritType.Org).OfType<CorrByPrmsSettings>().FirstOrDefault();
+            var corrByPrmsSettings = ddsyncProvider.ShellProvider.GetMySettings(parms.SettingType, GarraTix.ElementType.Organisation, item.UID, GarraTix.InheritType.Inherit).OfType<CorrByPrmsSettings>().FirstOrDefault();
             var result = ddsync.SetSettings(calcSettings, corrByPrmsSettings);
             GlobalSettings.LogDebug("{0}: {1}", "DeviceDataHandler.Update", result.Result);
             foreach (var msgFromResult in result.Log)
                 GlobalSettings.LogDebug("{0}: {1}", "DeviceDataHandler.Update", msgFromResult);
 
-            // Only Valid or Modified valuator results let the update proceed.
-            return result.Result == CreateResult.Valid || result.Result == CreateResult.Modified;
+            // Only Ok or Recompiled valuator results let the update proceed.
+            return result.Result == CreateResult.Ok || result.Result == CreateResult.Recompiled;
         }
 
         public bool AfterUpdate(IGlobalSettings settings, BaseOrganizationItem item, ModifySettingParams parms, object settingsObject, object originalSettingsObject)
