@@ -3,7 +3,7 @@ namespace DBLayer
     /// <summary>
     /// One property column of the vehicle list: the property's name, and the caption, alignment and width the user gave it.
     /// </summary>
-    public class PropColumnItem
+    public class PropColumnItem : INameWidthColumn
     {
         public string Name { get; set; }
         public string Caption { get; set; }

@@ -6,7 +6,7 @@ namespace DBLayer
     /// A status column of an organisation's vehicle list (StatusColumns.Statuses): the parameter it shows by name or
     /// alias, how its value is added, its caption, alignment, width, icon and parameter group.
     /// </summary>
-    public class StatusColumnItem
+    public class StatusColumnItem : INameWidthColumn
     {
         public string Name { get; set; }
         public string Alias { get; set; }

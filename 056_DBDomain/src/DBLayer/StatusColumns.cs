@@ -17,17 +17,31 @@ namespace DBLayer
         public StatusColumnItem[] Statuses { get; set; }
 
         /// <summary>
-        /// The property columns of a tree: the vehicles', geofences', implements', drivers' or tasks' (null for another element).
+        /// The property columns of a tree: the vehicles', geofences', implements', drivers' or tasks' (null for another element; setting another element's keeps nothing).
         /// </summary>
-        public PropColumnItem[] this[GarraTix.ElementType tree] => tree switch
+        public PropColumnItem[] this[GarraTix.ElementType tree]
         {
-            GarraTix.ElementType.Device => CarProps,
-            GarraTix.ElementType.GeoFence => GeoProps,
-            GarraTix.ElementType.Implement => ImplementProps,
-            GarraTix.ElementType.Driver => DriverProps,
-            GarraTix.ElementType.Task => TaskProps,
-            _ => null,
-        };
+            get => tree switch
+            {
+                GarraTix.ElementType.Device => CarProps,
+                GarraTix.ElementType.GeoFence => GeoProps,
+                GarraTix.ElementType.Implement => ImplementProps,
+                GarraTix.ElementType.Driver => DriverProps,
+                GarraTix.ElementType.Task => TaskProps,
+                _ => null,
+            };
+            set
+            {
+                switch (tree)
+                {
+                    case GarraTix.ElementType.Device: CarProps = value; break;
+                    case GarraTix.ElementType.GeoFence: GeoProps = value; break;
+                    case GarraTix.ElementType.Implement: ImplementProps = value; break;
+                    case GarraTix.ElementType.Driver: DriverProps = value; break;
+                    case GarraTix.ElementType.Task: TaskProps = value; break;
+                }
+            }
+        }
 
         /// <summary>
         /// The set an organisation starts with: one property column (the named property) and no status columns.

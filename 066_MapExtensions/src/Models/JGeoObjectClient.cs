@@ -1,4 +1,5 @@
 using GarraTix;
+using ZennoDor;
 using System.Collections.Generic;
 using System.Linq;
 
