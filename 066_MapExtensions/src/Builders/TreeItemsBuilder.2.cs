@@ -13,7 +13,7 @@ using BrariNo;
 
 namespace Map.Extensions.Builders
 {
-    public static class TreeItemsBuilder_Extenders
+    public static partial class TreeItemsBuilder_Extenders
     {
         #region Device tree properties
         /// <summary>

@@ -3,7 +3,6 @@ namespace Map.Extensions.Builders
   using System;
   using System.Collections.Generic;
   using System.Linq;
-  using AG.ServiceInterface;
   using GarraTix;
   using AutoGRAPH.Extensions;
   using AutoGRAPH.Extensions.Extenders;
@@ -46,7 +45,7 @@ namespace Map.Extensions.Builders
         {
           model.imageUrl = settings.GetImage(ElementType.Car, objItem.UID, urlFactory, 100);
           model.data = getProperties(objItem.UID);
-          model.type = JSTreeNodeType.Node;
+          model.type = JSTreeNodeType.Object;
         }
         else
         {

@@ -51,7 +51,7 @@ namespace Map.Extensions.Models
                 urlFactory: urlFactory,
                 allowed: null, // this is for general tree, allow all
                 elementType: ElementType.Device,
-                choose: e => TreePropertiesDevice<TreePropertiesItem>(settings, e.GUID, org.Flags.HasFlag(BCFlags.HideNumber)),
+                choose: e => settings.TreePropertiesDevice<TreePropertiesItem>(e.GUID, org.Flags.HasFlag(BCFlags.HideNumber)),
                 optimize: false, // only full devices collection must be optimized
                 hash: currentUser.Restrictions.PeriodOn ? new HashSet<Guid>(currentUser.Restrictions.AllowedCars.UIDs.Keys) : null,
                 comparer: MRuleTargetFactory.GetComparer(currentUser.SortType));
