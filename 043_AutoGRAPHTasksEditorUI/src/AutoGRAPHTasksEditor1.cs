@@ -43,7 +43,7 @@ namespace AutoGRAPHTasksEditor.UI
         /// </summary>
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {
-            if (type == SettingsType.Program)
+            if (type == SettingsType.AGDocument)
             {
                 var OLSystemUserControl = new ucMainForm();
                 OLSystemUserControl.Shell = baseShellProvider;

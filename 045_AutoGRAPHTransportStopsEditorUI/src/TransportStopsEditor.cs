@@ -173,7 +173,7 @@ namespace AutoGRAPHTransportStopsEditor.UI
         /// </summary>
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor shellprovider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {
-            if (type != SettingsType.Program)
+            if (type != SettingsType.AGDocument)
                 return null;
             var panel = new ucMainForm();
             panel.shell = shellprovider;

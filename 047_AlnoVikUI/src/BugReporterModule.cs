@@ -15,7 +15,7 @@ namespace AlnoVik.UI
         /// </summary>
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object devComSettingsObject)
         {
-            if (type == SettingsType.Global)
+            if (type == SettingsType.AGDocument)
             {
                 UserManagerPanel panel = new()
                 {

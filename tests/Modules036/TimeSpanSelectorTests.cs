@@ -25,7 +25,7 @@ namespace Tests.Modules036
 		{
 			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
 			var module = new UiTimeSpanSelector();
-			var panel = module.GetModuleControls(shell, SettingsType.Element, ElementType.None, ModuleControlsFlags.None, null, null, null, null)[0];
+			var panel = module.GetModuleControls(shell, SettingsType.AGDocument, ElementType.Device, ModuleControlsFlags.None, null, null, null, null)[0];
 			// shown as the program shows it (the panel fills its list of periods when it loads)
 			var form = new System.Windows.Forms.Form();
 			form.Controls.Add(panel);

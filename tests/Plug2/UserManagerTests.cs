@@ -27,8 +27,8 @@ namespace Tests.Plug2
 		public void GlobalPanelGetsNoTabForAServerThatIsNoUserServer()
 		{
 			var module = new AlnoVik.UI.BugReporterModule();
-			Assert.Null(module.GetModuleControls(null, SettingsType.Show, ElementType.Module, default, null, null, null, null));
-			var panel = module.GetModuleControls(null, SettingsType.Global, ElementType.Module, default, null, null, null, null).Single();
+			Assert.Null(module.GetModuleControls(null, SettingsType.Global, ElementType.Module, default, null, null, null, null));
+			var panel = module.GetModuleControls(null, SettingsType.AGDocument, ElementType.Device, default, null, null, null, null).Single();
 			var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["GetMyPanels"] = a => new[] { panel } });
 			using (var form = new Form())
 			{

@@ -74,7 +74,7 @@ namespace AutoGRAPHKPI
 			// Element-level and any other settings type get null.
 			switch (settingsType)
 			{
-				case SettingsType.Module:
+				case SettingsType.AGDocument:
 					return new ModuleControl[] {new MainPanel {Shell = shell}};                                                                                                                             
 				case SettingsType.Element:
 					return null;

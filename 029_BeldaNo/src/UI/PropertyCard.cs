@@ -29,7 +29,7 @@ namespace BeldaNo.UI
             var kind = type;
             switch (kind)
             {
-                case GarraTix.SettingsType.Element:
+                case GarraTix.SettingsType.AGDocument:
                     // With no shell the settings can't be read, so one untitled panel with an icon
                     // is returned instead.
                     if (baseShellProvider is null == false)

@@ -40,7 +40,7 @@ namespace ZennoDor.Modules.ElementSelector
 		}
 
 		/// <summary>
-		/// As the driver and implement selectors: the view settings, and for devices the common and the appearance settings.
+		/// The view settings, and the module's common and individual settings, as the host asks them (Common, Individual at Module).
 		/// </summary>
 		IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType types, ElementType element)
 		{
@@ -48,12 +48,12 @@ namespace ZennoDor.Modules.ElementSelector
 			{
 				case SettingsType.View:
 					return new IAutoGRAPHSettings[] { new ViewDevSettings() };
-				case SettingsType.Properties:
-					if (element == ElementType.Device)
+				case SettingsType.Common:
+					if (element == ElementType.Module)
 						return new IAutoGRAPHSettings[] { new ModDevComSettings() };
 					return null;
-				case SettingsType.IndAppearance:
-					if (element == ElementType.Device)
+				case SettingsType.Individual:
+					if (element == ElementType.Module)
 						return new IAutoGRAPHSettings[] { new ModDevIndSettings() };
 					return null;
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GarraTix;
 
 namespace ZennoDor.Modules.ElementSelector
@@ -26,7 +27,8 @@ namespace ZennoDor.Modules.ElementSelector
             new SourceParams("{0} - {1}", "USB - {0}", true),
         };
 
-        private static SourceType[] sources = (SourceType[])Enum.GetValues(typeof(SourceType));
+        // the source kinds that have a default format above (GarraTix.SourceType holds many more kinds, and names shared by several)
+        private static SourceType[] sources = Enumerable.Range(0, defaultSourcesParams.Length).Select(i => (SourceType)i).ToArray();
 
         public ModDevComSettings()
         {

@@ -40,7 +40,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             {
                 case SettingsType.ModuleUserLevel:
                     {
-                        ElementSelectorPanel elementSelectorPanel = new ElementSelectorPanel(ElementType.Group)
+                        ElementSelectorPanel elementSelectorPanel = new ElementSelectorPanel(ElementType.Device)
                         {
                             Shell = baseShellProvider,
                             ShellSelectedCallback = focusedNodeChangedAction
@@ -428,7 +428,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ElementSelectorPanel elementSelectorPanel = panels?[0] as ElementSelectorPanel;
             if (elementSelectorPanel != null)
             {
-                GroupOrElementInfo nodeInfo = ((GarraTix.IZennoDor)shellProvider).GetElementNodeInfo(ElementType.Group, elementSelectorPanel.GetActiveElementId());
+                GroupOrElementInfo nodeInfo = ((GarraTix.IZennoDor)shellProvider).GetElementNodeInfo(ElementType.Device, elementSelectorPanel.GetActiveElementId());
                 bool isGroup = nodeInfo != null && nodeInfo.Type == GroupNodeType.Group;
                 if (StatusMenu != null)
                 {

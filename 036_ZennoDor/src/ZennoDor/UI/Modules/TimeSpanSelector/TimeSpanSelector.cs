@@ -28,7 +28,7 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
             // Return null for module level settings. We don't use them.
             switch (type)
             {
-                case SettingsType.Element:
+                case SettingsType.AGDocument:
                     panel = new TimeSpanSelectorPanel() { ShellHost=shellProvider };
                     return new ModuleControl[] { panel };
             }
