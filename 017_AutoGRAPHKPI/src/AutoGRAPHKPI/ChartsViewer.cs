@@ -70,8 +70,8 @@ namespace AutoGRAPHKPI
 
 		ModuleControl[] GarraTix.UI.IAutoGRAPHModule.GetModuleControls(GarraTix.UI.IZennoDor shell, SettingsType settingsType, ElementType elementType, ModuleControlsFlags flags, object firstArg, object secondArg, object thirdArg, object fourthArg)
 		{
-			// Only module-level requests get a panel, and it is built already holding the shell.
-			// Element-level and any other settings type get null.
+			// Only the host's panel request (AGDocument) gets a panel, and it is built already holding the shell.
+			// Any other settings type gets null.
 			switch (settingsType)
 			{
 				case SettingsType.AGDocument:

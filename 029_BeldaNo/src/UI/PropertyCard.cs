@@ -21,7 +21,7 @@ namespace BeldaNo.UI
         }
 
         /// <summary>
-        /// Returns null when the settings type or element gets no panel. Element panels hide their
+        /// Returns null when the settings type or element gets no panel. The host's panel request (AGDocument) gives a card that hides its
         /// icon, while module panels and the fallback panel draw it.
         /// </summary>
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
