@@ -45,14 +45,14 @@ namespace Tests.Part035
             Assert.Equal(defaults.Length, longer.colors.Length);
         }
 
-        // Which settings the geo-fence selector offers: its view settings, and for geo-fences only their properties.
+        // Which settings the geo-fence selector offers: its view settings, and its module settings where the host asks them.
         [Fact]
-        public void GeoFenceSelectorOffersPropertiesOfGeoFencesOnly()
+        public void GeoFenceSelectorOffersItsModuleSettingsWhereTheHostAsks()
         {
             IAutoGRAPHModule selector = new GeoFenceSelector();
 
-            Assert.IsType<ModComSettings>(Assert.Single(selector.GetSettingsObject(null, SettingsType.Properties, ElementType.GeoFence)));
-            Assert.Null(selector.GetSettingsObject(null, SettingsType.Properties, ElementType.Device));
+            Assert.IsType<ModComSettings>(Assert.Single(selector.GetSettingsObject(null, SettingsType.Common, ElementType.Module)));
+            Assert.Null(selector.GetSettingsObject(null, SettingsType.Properties, ElementType.GeoFence));
             Assert.IsType<ViewSettings>(Assert.Single(selector.GetSettingsObject(null, SettingsType.View, ElementType.Module)));
         }
     }

@@ -26,7 +26,7 @@ namespace ZennoDor.Modules.ElementSelector
 		}		
 
 		/// <summary>
-		/// As the driver and implement selectors: the view settings, and for geo-fences the common and the appearance settings.
+		/// The view settings, and the module's common and individual settings, as the host asks them (Common, Individual at Module).
 		/// </summary>
 		IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType types, ElementType element)
 		{
@@ -34,12 +34,12 @@ namespace ZennoDor.Modules.ElementSelector
 			{
 				case SettingsType.View:
 					return new IAutoGRAPHSettings[] { new ViewSettings() };
-				case SettingsType.Properties:
-					if (element == ElementType.GeoFence)
+				case SettingsType.Common:
+					if (element == ElementType.Module)
 						return new IAutoGRAPHSettings[] { new ModComSettings() };
 					return null;
-				case SettingsType.IndAppearance:
-					if (element == ElementType.GeoFence)
+				case SettingsType.Individual:
+					if (element == ElementType.Module)
 						return new IAutoGRAPHSettings[] { new ModIndSettings() };
 					return null;
 			}

@@ -47,12 +47,12 @@ namespace ZennoDor.Modules.ElementSelector
             {
                 case SettingsType.View:
                     return new IAutoGRAPHSettings[] { new ViewSettings() };
-                case SettingsType.Properties:
-                    if (element == ElementType.Implement)
+                case SettingsType.Common:
+                    if (element == ElementType.Module)
                         return new IAutoGRAPHSettings[] { new ModComSettings() };
                     return null;
-                case SettingsType.IndAppearance:
-                    if (element == ElementType.Implement)
+                case SettingsType.Individual:
+                    if (element == ElementType.Module)
                         return new IAutoGRAPHSettings[] { new ModImpIndSettings() };
                     return null;
             }
