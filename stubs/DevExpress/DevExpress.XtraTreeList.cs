@@ -317,15 +317,26 @@ namespace DevExpress.XtraTreeList
 		private object dataSource;
 		private TreeListNode focusedNode;
 
-		/// <summary>A list whose records become the nodes (a node's Id is its record's index), nested by KeyFieldName/ParentFieldName.</summary>
+		/// <summary>A list whose records become the nodes (a node's Id is its record's index), nested by KeyFieldName/ParentFieldName;
+		/// a binding list's added, removed or moved records make the nodes again.</summary>
 		public object DataSource
 		{
 			get => dataSource;
 			set
 			{
+				if (dataSource is IBindingList oldList)
+					oldList.ListChanged -= OnDataSourceListChanged;
 				dataSource = value;
+				if (dataSource is IBindingList list)
+					list.ListChanged += OnDataSourceListChanged;
 				RefreshDataSource();
 			}
+		}
+
+		private void OnDataSourceListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (e.ListChangedType != ListChangedType.ItemChanged)
+				RefreshDataSource();
 		}
 
 		/// <summary>Makes the nodes again from the data source's records.</summary>
@@ -393,6 +404,9 @@ namespace DevExpress.XtraTreeList
 				return;
 			var old = focusedNode;
 			focusedNode = node;
+			// a focused node is shown: its parents are expanded
+			for (var parent = node?.ParentNode; parent != null; parent = parent.ParentNode)
+				parent.Expanded = true;
 			foreach (ListViewItem item in Items)
 				item.Selected = item.Tag == node;
 			FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
@@ -551,9 +565,6 @@ namespace DevExpress.XtraTreeList
 		}
 
 		public void BestFit() => BestFitColumns();
-		public void CloseEditor() { }
-		public void HideEditor() { }
-		public void ShowEditor() { }
 		public void ForceInitialize() => RefreshRows();
 		public void RefreshNode(TreeListNode node) => RefreshRows();
 		public void RefreshCell(TreeListNode node, TreeListColumn column) => RefreshRows();

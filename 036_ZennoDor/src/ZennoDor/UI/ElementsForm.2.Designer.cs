@@ -134,7 +134,7 @@ namespace ZennoDor.UI
             this.addElementItem.ImageOptions.ImageIndex = 0;
             this.addElementItem.Name = "menuLoadFromClipboard";
             this.addElementItem.ShortcutKeyDisplayString = "Ctrl+N";
-            this.addElementItem.Tag = "[Ctrl+N]";
+            this.addElementItem.Tag = "Group";
             this.addElementItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddGroupItemClick);
             // 
             // deleteElementItem
@@ -144,7 +144,7 @@ namespace ZennoDor.UI
             this.deleteElementItem.ImageOptions.ImageIndex = 2;
             this.deleteElementItem.Name = "menuSaveToClipboard";
             this.deleteElementItem.ShortcutKeyDisplayString = "Shift+C";
-            this.deleteElementItem.Tag = "[Shift+C]";
+            this.deleteElementItem.Tag = "Element";
             this.deleteElementItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddGroupItemClick);
             // 
             // redoItem
@@ -594,7 +594,7 @@ namespace ZennoDor.UI
             // 
             this.nameColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.nameColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
-            this.nameColumn.FieldName = "Text";
+            this.nameColumn.FieldName = "Name";
             this.nameColumn.MinWidth = 34;
             this.nameColumn.Name = "treeListColumn1";
             this.nameColumn.OptionsColumn.AllowMove = false;
@@ -613,7 +613,7 @@ namespace ZennoDor.UI
             this.LabelColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.LabelColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.LabelColumn.Caption = "Value";
-            this.LabelColumn.FieldName = "Value";
+            this.LabelColumn.FieldName = "Number";
             this.LabelColumn.Name = "treeListColumn2";
             this.LabelColumn.OptionsColumn.AllowMove = false;
             this.LabelColumn.OptionsFilter.AllowAutoFilter = false;
@@ -629,7 +629,7 @@ namespace ZennoDor.UI
             this.DescriptionColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.DescriptionColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.DescriptionColumn.Caption = "Units";
-            this.DescriptionColumn.FieldName = "Units";
+            this.DescriptionColumn.FieldName = "Identifier";
             this.DescriptionColumn.Name = "treeListColumn4";
             this.DescriptionColumn.OptionsColumn.AllowMove = false;
             this.DescriptionColumn.OptionsColumn.AllowSize = false;
@@ -643,7 +643,7 @@ namespace ZennoDor.UI
             // 
             this.SerialNoColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.SerialNoColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
-            this.SerialNoColumn.FieldName = "Angle";
+            this.SerialNoColumn.FieldName = "SerialNo";
             this.SerialNoColumn.MaxWidth = 68;
             this.SerialNoColumn.MinWidth = 68;
             this.SerialNoColumn.Name = "treeListColumn5";
