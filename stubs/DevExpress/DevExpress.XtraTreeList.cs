@@ -406,7 +406,8 @@ namespace DevExpress.XtraTreeList
 			focusedNode = node;
 			// a focused node is shown: its parents are expanded
 			for (var parent = node?.ParentNode; parent != null; parent = parent.ParentNode)
-				parent.Expanded = true;
+				if (!parent.Expanded)
+					parent.Expanded = true;
 			foreach (ListViewItem item in Items)
 				item.Selected = item.Tag == node;
 			FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
