@@ -227,9 +227,9 @@ namespace DevExpress.XtraBars
 			Caption = caption;
 		}
 
-		private BarShortcut itemShortcut;
+		private BarShortcut itemShortcut = new BarShortcut(Keys.None);
 
-		/// <summary>The item's shortcut, shown on its menu item.</summary>
+		/// <summary>The item's shortcut, shown on its menu item (none by default, never null).</summary>
 		public BarShortcut ItemShortcut
 		{
 			get => itemShortcut;

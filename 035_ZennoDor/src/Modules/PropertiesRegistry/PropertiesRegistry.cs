@@ -32,7 +32,8 @@ namespace ZennoDor.Modules.PropertiesRegistry
         {
             if (settingsType == SettingsType.Application)
                 return new IAutoGRAPHSettings[] { new ViewSettings() };
-            if (settingsType == SettingsType.Device && elementType == ElementType.Module)
+            // the host asks a module for its own settings as Common at Module (035 ModuleConstructor)
+            if ((settingsType == SettingsType.Device || settingsType == SettingsType.Common) && elementType == ElementType.Module)
                 return new IAutoGRAPHSettings[] { new ModComSettings() };
             if ((settingsType == SettingsType.ChildElement)
                 && (elementType == ElementType.Template || elementType == ElementType.Dataset || elementType == ElementType.Graph
