@@ -13,7 +13,8 @@ namespace ZennoDor.Classes
       return stored?.Select(s => s?.Settings).ToArray();
     }
 
-    // Checks the settings that the module keeps in the elements of every list (devices, geofences, drivers, implements, tasks):
+    // Adds the settings that the module keeps in the elements of every list (devices, geofences, drivers, implements, tasks)
+    // where they are missing and checks them:
     // the elements whose settings it changed go to the changed lists and make needRecompile true; what it reports goes to the log.
     public void LoadModuleElementsSettings(GlobalSettings settings, InstalledModule module, ref bool needRecompile,
       List<CompileValidateResult> compileLog, ChangedElementsContainer changed)
@@ -31,6 +32,8 @@ namespace ZennoDor.Classes
       {
         if (list.elements?.Nodes == null)
           continue;
+        // the module's settings of the list's root group and of its PID elements first, where they are missing
+        fillSettingsLists(settings, list.elements.Nodes, module, list.type, ref needRecompile, compileLog, list.changedGuids);
         foreach (ElementNode node in list.elements.Nodes)
         {
           var result = node.validateSettings(modules, settings, list.type);

@@ -7,8 +7,9 @@ namespace ZennoDor.Classes
     {
         /// <summary>
         /// Opens a scheme into the settings (036's SchemeOpeningController, 004's settings service): the scheme itself
-        /// (identity and dates from its store, when the settings hold none yet), its modules (LoadSchemeModulesAsync),
-        /// then its devices, geofences, drivers, implements and tasks from their stores.
+        /// (identity and dates from its store, when the settings hold none yet), its modules and then its devices,
+        /// geofences, drivers, implements and tasks from their stores (LoadSchemeModulesAsync, which gives the
+        /// elements the modules' settings: setting the lists again here dropped those).
         /// </summary>
         public async Task<SchemeLoadingResult> LoadSchemeAsync(GlobalSettings settings, SchemeOpeningResult scheme)
         {
@@ -24,11 +25,6 @@ namespace ZennoDor.Classes
 
             var result = await LoadSchemeModulesAsync(settings, scheme);
 
-            settings.Devices.Set(scheme.DevicesStore.ToElementNodeList(ElementType.Device, settings));
-            LoadGeofences(settings, scheme.GeoFencesStore);
-            settings.Drivers.Set(scheme.DriversStore.ToElementNodeList(ElementType.Driver, settings));
-            settings.Implements.Set(scheme.ImplementsStore.ToElementNodeList(ElementType.Implement, settings));
-            settings.Tasks.Set(scheme.TasksStore.ToElementNodeList(ElementType.Task, settings));
             return result;
         }
     }
