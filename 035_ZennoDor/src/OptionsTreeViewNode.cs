@@ -228,9 +228,11 @@ namespace ZennoDor
             if (firstNodeInTreeView == null)
                 return;
 
+            // the options tree makes a group's nodes as CommonSettings/IndividualSettings (InstalledModuleExtenders.getOptionsTree)
             switch (this.Type)
             {
                 case SettingsType.Common:
+                case SettingsType.CommonSettings:
                     {
                         IAutoGRAPHSettings[] _tempCommonSettings = null;
                         // Common settings are keyed by the module's ModuleInfo, while individual
@@ -323,6 +325,7 @@ namespace ZennoDor
                     return;
 
                 case SettingsType.Individual:
+                case SettingsType.IndividualSettings:
                     {
                         IAutoGRAPHSettings[] _tempIndividualSettings = null;
                         if (firstNodeInTreeView.GrpIndSettings.Settings != null)

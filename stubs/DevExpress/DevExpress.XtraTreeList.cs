@@ -277,6 +277,8 @@ namespace DevExpress.XtraTreeList
 		{
 			foreach (var node in nodes)
 			{
+				if (!node.Visible)
+					continue; // a node the code hides (a filter) is not shown, nor its children
 				var texts = columns.Select(c => node.GetDisplayText(c)).DefaultIfEmpty(string.Empty).ToArray();
 				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node, Checked = node.Checked });
 				if (node.Expanded)

@@ -448,7 +448,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             // 
             this.checkEditLocalDataSource.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.checkEditLocalDataSource.DataBindings.Add(new System.Windows.Forms.Binding("ShellProvider", this.bs, null, true));
+            // (the designer bound a property that no check edit has, "ShellProvider", to the whole settings object: the
+            // binding threw and the sheet never showed; the check stays off and disabled, as the designer sets it)
             this.checkEditLocalDataSource.Enabled = false;
             this.checkEditLocalDataSource.Location = new System.Drawing.Point(0, 477);
             this.checkEditLocalDataSource.Margin = new System.Windows.Forms.Padding(0);
