@@ -200,7 +200,9 @@ namespace ZennoDor.UI
                 try
                 {
                     IAutoGRAPHSettings settings;
-                    if (settingsType == SettingsType.DatabaseSettingsElement || settingsType == SettingsType.FileSettingsElement)
+                    // a group's pages: the options tree names their kinds CommonSettings/IndividualSettings (035 getOptionsTree)
+                    if (settingsType == SettingsType.DatabaseSettingsElement || settingsType == SettingsType.FileSettingsElement
+                        || settingsType == SettingsType.CommonSettings || settingsType == SettingsType.IndividualSettings)
                         settings = option.Settings[option.SettingsArrayIndex];
                     else
                         settings = option.ElementSettings[0];
