@@ -30,7 +30,7 @@ namespace ZennoDor.UI
 
             OptionsTreeViewNode settingsOwnerData = optionsTree.GetDataRecordByNode(optionsTree.FocusedNode) as OptionsTreeViewNode;
 
-            if (optionsTree.FocusedNode == null && moduleTabs.TabPages.Count > 0 && FocusedElementNode == nodeData && FocusedOptionsNode == settingsOwnerData)
+            if (optionsTree.FocusedNode != null && moduleTabs.TabPages.Count > 0 && FocusedElementNode == nodeData && FocusedOptionsNode == settingsOwnerData)
             {
                 try
                 {
@@ -43,14 +43,16 @@ namespace ZennoDor.UI
 
                             switch (((ControlSettingsPair)UIpage.Tag).Settings)
                             {
-                                case SettingsType.GroupComputed:
-                                case SettingsType.GroupIndependent:
+                                case SettingsType.GroupCommon:
+                                case SettingsType.GroupIndividual:
                                     if (isDelete) { continue; }
                                     ui.bs.EndEdit();
                                     ui.SetSettings(((InstalledModule)FocusedOptionsNode.iModule).GetShellProvider(SelectedElementType), CurrentSettings = FocusedOptionsNode.Settings[FocusedOptionsNode.SettingsArrayIndex], SelectedElementType, FocusedElementNode.ID);
                                     continue;
-                                case SettingsType.ElementComputed:
-                                case SettingsType.ElementIndependent:
+                                case SettingsType.ElementCommon:
+                                case SettingsType.ElementIndividual:
+                                case SettingsType.DatabaseSettingsElementOptions: // an element's pages, as BuildTabPages names them
+                                case SettingsType.FileSettingsElementOptions:
                                     ui.bs.EndEdit();
                                     ui.SetSettings(((InstalledModule)FocusedOptionsNode.iModule).GetShellProvider(SelectedElementType), CurrentSettings = FocusedOptionsNode.ElementSettings != null ? FocusedOptionsNode.ElementSettings[0] : null, SelectedElementType, FocusedElementNode.ID);
                                     continue;
@@ -80,7 +82,7 @@ namespace ZennoDor.UI
                 {
                     switch (FocusedOptionsNode.Type)
                     {
-                        case SettingsType.GroupComputed:
+                        case SettingsType.GroupCommon:
                             {
                                 if (FocusedOptionsNode.Settings != null && !isDelete)
                                 {
@@ -90,7 +92,7 @@ namespace ZennoDor.UI
                                     {
                                         FocusedOptionsNode.SettingsOwnerNode.GrpComSettings.Settings = new Dictionary<ModuleClassInfo, IAutoGRAPHSettings[]>() { { module.ModuleInfo, null } };
 
-                                        FocusedOptionsNode.SettingsOwnerNode.fixModifiedSettings(SettingsType.GroupComputed, module);
+                                        FocusedOptionsNode.SettingsOwnerNode.fixModifiedSettings(SettingsType.GroupCommon, module);
                                         settingsChanged = true;
                                     }
                                     else
@@ -127,7 +129,7 @@ namespace ZennoDor.UI
                                                 }
                                             }
 
-                                            FocusedOptionsNode.SettingsOwnerNode.fixModifiedSettings(SettingsType.GroupComputed, module);
+                                            FocusedOptionsNode.SettingsOwnerNode.fixModifiedSettings(SettingsType.GroupCommon, module);
                                             settingsChanged = true;
                                         }
                                     }
@@ -137,13 +139,13 @@ namespace ZennoDor.UI
                                 {
                                     FocusedElementNode.ElmComSettings.Settings[module.ModuleInfo] = FocusedOptionsNode.ElementSettings.CloneObject();
 
-                                    FocusedElementNode.fixModifiedSettings(SettingsType.ElementComputed, module);
+                                    FocusedElementNode.fixModifiedSettings(SettingsType.ElementCommon, module);
                                     settingsChanged = true;
                                 }
                                 break;
                             }
 
-                        case SettingsType.GroupIndependent:
+                        case SettingsType.GroupIndividual:
                             {
                                 if (FocusedOptionsNode.Settings != null && !isDelete)
                                 {
@@ -176,7 +178,7 @@ namespace ZennoDor.UI
                                             arrSetts[module] = destinationArr_Cache;
                                         }
 
-                                        FocusedOptionsNode.SettingsOwnerNode.fixModifiedSettings(SettingsType.GroupIndependent, module);
+                                        FocusedOptionsNode.SettingsOwnerNode.fixModifiedSettings(SettingsType.GroupIndividual, module);
                                         settingsChanged = true;
                                     }
                                 }
@@ -185,7 +187,7 @@ namespace ZennoDor.UI
                                 {
                                     FocusedElementNode.ElmIndSettings.Settings[module] = FocusedOptionsNode.ElementSettings.CloneObject();
 
-                                    FocusedElementNode.fixModifiedSettings(SettingsType.ElementIndependent, module);
+                                    FocusedElementNode.fixModifiedSettings(SettingsType.ElementIndividual, module);
                                     settingsChanged = true;
                                 }
                                 break;
