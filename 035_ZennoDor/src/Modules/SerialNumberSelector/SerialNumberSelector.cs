@@ -10,6 +10,7 @@ namespace ZennoDor.Modules.SerialNumberSelector {
 		IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shell, SettingsType settingsType, ElementType elementType) {
 			switch (settingsType) {
 			case SettingsType.Import:
+			case SettingsType.CommonSettings: // the host's request for a device list's group settings (035 fillSettingsLists), where SetSerialNo/GetSerialNumber keep the number
 				if (elementType == ElementType.Device) {
 					return new IAutoGRAPHSettings[] {
 						new DevComSettings()
