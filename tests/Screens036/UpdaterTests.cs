@@ -35,7 +35,7 @@ namespace Tests.Screens036
 				var installed = new[] { new VersionApplicationPackage("AutoUpdater.zip", "2.0.0.0", "", ""), new VersionApplicationPackage("AutoGRAPH_7.zip", "1.0.0.0", "", "") };
 				foreach (var package in installed)
 					package.FindRemotePackage(remote);
-				var offered = remote.Where(p => p.IsNewerThan(p.remotePackage)).ToArray();
+				var offered = remote.Where(p => PackageVersionExtensions.IsNewerThan(p, p.remotePackage)).ToArray(); // as the program calls it (037's VersionComparison holds an IsNewerThan too)
 				Assert.Equal("AutoUpdater.zip", Assert.Single(offered).Href);
 
 				bool? completed = null;

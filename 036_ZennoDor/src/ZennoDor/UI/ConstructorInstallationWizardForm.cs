@@ -12,7 +12,7 @@ namespace ZennoDor.UI
     /// <summary>
     /// Форма "Мастер установки конфигуратора"
     /// </summary>
-    public class ConstructorInstallationWizardForm : XtraForm
+    public partial class ConstructorInstallationWizardForm : XtraForm
     {
         #region ===== Fields =====
 

@@ -7,6 +7,7 @@ namespace ZennoDor.UI;
 
 public partial class ConstructorInstallationWizardForm : XtraForm
 {
+#if ZENNODOR037 // 037's members of this form: the program builds 036's (ConstructorInstallationWizardForm.cs), the one ConstructorForm opens
     internal QuestionKind questionIndex;
 
     public ConstructorSettings ConstructorSettings { get; set; }
@@ -43,6 +44,7 @@ public partial class ConstructorInstallationWizardForm : XtraForm
         btnOK.Enabled = optionsList.CheckedItemsCount > 0;
     }
 
+#endif
     internal enum QuestionKind
     {
         FirstQuestion = 0,

@@ -19,7 +19,7 @@ using System.Windows.Input;
 
 namespace ZennoDor.UI.Classes;
 
-public class RegistryMultiValuePersistentRepository : RegistryValuePersistentRepository
+public partial class RegistryMultiValuePersistentRepository : RegistryValuePersistentRepository
 {
     [Obsolete("Use constructor with parameters", true)]
     public RegistryMultiValuePersistentRepository()

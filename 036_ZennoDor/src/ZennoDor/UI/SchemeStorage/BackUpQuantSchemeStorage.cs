@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 
 namespace ZennoDor.UI.SchemeStorage
 {
-    public class BackUpQuantSchemeStorage : QuantSchemeStorage
+    public partial class BackUpQuantSchemeStorage : QuantSchemeStorage
     {
         #region class DatedBackUpStorage
 

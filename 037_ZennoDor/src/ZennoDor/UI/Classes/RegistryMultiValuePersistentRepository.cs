@@ -11,7 +11,9 @@ using DevExpress.XtraTreeList.Nodes;
 
 using GarraTix;
 using GarraTix.UI;
+#if ZENNODOR037 // GlobalSettings is a class (CS0138), used only by the members above
 using ZennoDor.Classes.GlobalSettings;
+#endif
 using System;
 using ZennoDor.Modules.ElementSelector;
 using System.Drawing;
@@ -23,7 +25,9 @@ using ZennoDor.Classes;
 using DevExpress.Utils.Menu;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
+#if ZENNODOR037 // a namespace in no part, used only by the members above
 using ZennoDor.Modules.KeyEdit;
+#endif
 
 namespace ZennoDor.UI.Classes
 {
@@ -36,6 +40,7 @@ namespace ZennoDor.UI.Classes
             public static NodeEventHandler AfterCheckNodeHandler;
         }
 
+#if ZENNODOR037 // 037's members of this repository item: the program builds 036's (RegistryMultiValuePersistentRepository.cs)
         [Obsolete("Use constructor with parameters", true)]
         public RegistryMultiValuePersistentRepository(){}
 
@@ -245,5 +250,6 @@ namespace ZennoDor.UI.Classes
         }
 
         #endregion       
+#endif
     }
 }

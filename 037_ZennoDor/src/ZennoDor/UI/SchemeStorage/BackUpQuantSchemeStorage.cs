@@ -9,8 +9,9 @@ using ZennoDor.SchemeStorage;
 
 namespace ZennoDor.UI.SchemeStorage
 {
-    public class BackUpQuantSchemeStorage : QuantSchemeStorage
+    public partial class BackUpQuantSchemeStorage : QuantSchemeStorage
     {
+#if ZENNODOR037 // 037's members of this store: the program builds 036's (its backup by DatedBackUpStorage)
         public BackUpQuantSchemeStorage(ILogger logger, IFullSchemeFileNameGenerator fullSchemeFileNameGenerator,
             ISchemeContentStorage schemeContentStorage, ISchemeContentStorage syncSchemeContentStorage,
             ISchemeSerializer schemeSerializer, IElementSerializer elementSerializer) :
@@ -32,6 +33,7 @@ namespace ZennoDor.UI.SchemeStorage
             }
         }
 
+#endif
         private class DatedZipSchemeContentStorage : ZipFilesSchemeContentStorage
         {
             private const string FILE_NAME_FORMAT = "yyyyMMddHHmmss";

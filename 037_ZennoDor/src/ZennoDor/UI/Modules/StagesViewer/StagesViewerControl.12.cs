@@ -14,6 +14,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 {
 	public partial class StagesViewerControl : UserControl
 	{
+#if ZENNODOR037 // 037's names of the handlers and export that 036's StagesViewerControl.12.cs holds
 		private bool MatchesGroupAndAddValueType(LookUpEditItem e)
 		{
 			// Both name and addValueType must match, and Value must be a DevPrmInfo or the cast
@@ -115,6 +116,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 			// this.aga2Object, so the whole export uses one object created and disposed per run.
 			return this.FormatCellText(this.bandedGridView, new RowCellCustomDrawEventArgs((GraphicsCache)null, Rectangle.Empty, AppearanceObject.EmptyAppearance, rowHandle, column, null, string.Empty), state);
 		}
+#endif
 
 		private enum StagesDisplayMode
 		{

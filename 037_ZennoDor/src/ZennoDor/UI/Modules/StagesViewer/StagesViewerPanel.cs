@@ -21,6 +21,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 {
     public partial class StagesViewerPanel : ModuleControl
     {
+#if ZENNODOR037 // 037's members of this panel: the program builds 036's (StagesViewerPanel*.cs)
         internal GarraTix.UI.IZennoDor zennoDor;
         internal Guid activeSchemeId;
         internal Dictionary<Guid, Dictionary<string, List<AGFixedBandInfo>>> fixedBandInfos;
@@ -600,6 +601,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             base.ResumeLayout(false);
             base.PerformLayout();
         }
+#endif
 
         private sealed class StageTabState
         {

@@ -36,6 +36,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         #region attributing trips to sharers
 
+#if ZENNODOR037 // 036's TripsSelectorGrpIndOptSheetControl holds CreateTripSharer
         /// <summary>
         /// Create a trip sharer and give it its initial settings
         /// </summary>
@@ -48,6 +49,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
             InitializeNewSharer(newSharer);
             return newSharer;
         }
+#endif
 
         #endregion
 
@@ -139,7 +141,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
             internal bool HasSupportedReturnType2(GarraTix.DevPrmInfo e)
             {
-                return TripsSelectorGrpIndOptSheetControl.IsExcludedReturnType(e.returnType);
+                return TripsSelectorGrpIndOptSheetControl.IsAllowedReturnType(e.returnType);
             }
 
             internal GarraTix.LookUpEditItem CreateLookUpItem(System.Collections.Generic.KeyValuePair<string, string> e)
