@@ -23,7 +23,7 @@ using ReportDynamicData = GarraTix.ReportDynamicData;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
-    public sealed class DeviceDataHandler : ZennoDor.Modules.DeviceDataHandler.DeviceDataHandler, GarraTix.UI.IDeviceDataHandler, GarraTix.UI.IAutoGRAPHModule, GarraTix.IAutoGRAPHModule
+    public sealed partial class DeviceDataHandler : ZennoDor.Modules.DeviceDataHandler.DeviceDataHandler, GarraTix.UI.IDeviceDataHandler, GarraTix.UI.IAutoGRAPHModule, GarraTix.IAutoGRAPHModule
     {
         #region Поля
 

@@ -21,12 +21,14 @@ using Ionic.Zip;
 using IZennoDor = GarraTix.IZennoDor;
 using DevSwitchPrmStatusInfo = GarraTix.DevSwitchPrmStatusInfo;
 using TrackStatuses = GarraTix.TrackStatuses;
+using Images = GarraTix.Extenders.KeyedImages; // the image set of ImageCollection.Images, as 036's copy names it
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
     // DeviceDataHandler Module
-    public sealed class DeviceDataHandler : global::ZennoDor.Modules.DeviceDataHandler.DeviceDataHandler, GarraTix.UI.IDeviceDataHandler
+    public sealed partial class DeviceDataHandler : global::ZennoDor.Modules.DeviceDataHandler.DeviceDataHandler, GarraTix.UI.IDeviceDataHandler
     {
+#if ZENNODOR037 // 037's members of the handler: the program builds 036's DeviceDataHandler
         #region Статусы
 
         // Словарь, хранящий пиктограмму для заданного статуса
@@ -617,7 +619,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
         #endregion Предварительно сгенерированные параметры
 
+#endif
         #region Статусы параметров
+#if ZENNODOR037 // 037's members of the handler: the program builds 036's DeviceDataHandler
 
         public override Bitmap GetMapFrame(TripInfo tripInfo, TrackStatusesInfo[] trackStatusesInfos, ExportTrackSettings exportTrackSettings, double? cLat = null, double? cLng = null)
         {
@@ -679,6 +683,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             return mapFrame;
         }
 
+#endif
         private class ModuleImageSets
         {
             public Images ElementTwoSmallImages;
@@ -732,6 +737,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             }
         }
 
+#if ZENNODOR037 // 037's members of the handler: the program builds 036's DeviceDataHandler
         #region Статусы одномерного параметра
 
         private void setStatusImagesInfo(DevPrmsGroupInfo[] prmGroupInfoArr, ModuleImageSets imageSets)
@@ -990,7 +996,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             return result;
         }
         #endregion Встраиваемый рисунок
+#endif
         #endregion Статусы параметров
+#if ZENNODOR037 // 037's members of the handler: the program builds 036's DeviceDataHandler
 
         #region Картинки статусов
 
@@ -1516,5 +1524,6 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             uiShell.SetOnlinePosition(0);
         }
         #endregion Работа с сервером
+#endif
     }
 }
