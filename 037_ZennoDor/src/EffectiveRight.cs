@@ -21,9 +21,9 @@ internal class EffectiveRight : RightEntry
     public EffectiveRight(
         TreeMivotixObjectAdvBase node, RightSourceType type, Guid sourceId, SectionType sectionType,
         Guid parentItemId,  RightType rightType, RightState state, bool isRevoked = false)
-        : base(node, type, sourceId, sectionType, parentItemId)
+        : base(node, type, sourceId, sectionType, parentItemId, rightType, state, isRevoked) // 036's RightEntry: the same entry
     {
-        this.IsRevoked = isRevoked;
+        this.IsEnabled = isRevoked;
         this.rightType = rightType;
         this.state = state;
     }

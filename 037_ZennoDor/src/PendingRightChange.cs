@@ -1,6 +1,8 @@
 using System;
 using ServerProtocol.Universal.Version5;
 using ServerProtocol.Universal.Version5.SchemeItems;
+using ServerProtocol.Universal.Version5.Scheme;
+using SchemeRoot = SchemeAssignment; // 037's scheme in the rights tree is 036's SchemeAssignment
 
 /// <summary>
 /// Элемент для отображения в списке выбора схемы пользователя

@@ -7,7 +7,7 @@ using ServerProtocol.Universal.Version5.SchemeItems;
 /// <summary>
 /// Источник, указывающий на конфликт вложенности нод
 /// </summary>
-internal class RightGroup : RightEntry
+internal class RightGroup : RightsSourceBase // 037's RightEntry (the source) is 036's RightsSourceBase
 {
     private readonly Dictionary<RightType, RightState> conflictedRights;
     public Dictionary<RightType, RightState> ConflictedRights => this.conflictedRights;
@@ -21,6 +21,6 @@ internal class RightGroup : RightEntry
         : base(node, type, sourceId, sectionType, parentItemId)
     {
         this.conflictedRights = new Dictionary<RightType, RightState>();
-        this.IsRevoked = isRevoked;
+        this.IsEnabled = isRevoked;
     }
 }
