@@ -279,14 +279,12 @@ namespace DevExpress.XtraTab.ViewInfo
 	// a header button's click (in this namespace, as the code names it)
 	public class CustomHeaderButtonEventArgs : System.EventArgs
 	{
-		public CustomHeaderButtonEventArgs(DevExpress.XtraTab.Buttons.CustomHeaderButton button, XtraTabPage activePage)
+		public CustomHeaderButtonEventArgs(DevExpress.XtraTab.Buttons.CustomHeaderButton button)
 		{
 			Button = button;
-			ActivePage = activePage;
 		}
 
 		public DevExpress.XtraTab.Buttons.CustomHeaderButton Button { get; }
-		public XtraTabPage ActivePage { get; }
 	}
 
 	public delegate void CustomHeaderButtonEventHandler(object sender, CustomHeaderButtonEventArgs e);

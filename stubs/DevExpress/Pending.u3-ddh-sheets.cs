@@ -1,5 +1,5 @@
 // Stand-in for DevExpress (not served by NuGet here), added by u3-ddh-sheets for 036's data handler sheets: a tree's
-// column errors (kept per column; the error text of the column's header), a control's look-and-feel, a look-and-feel's
+// column errors (taken, not shown), a control's look-and-feel, a look-and-feel's
 // system colours (the plain ones: the stand-in paints no skins), and a tab control's header view info (each page's header
 // rectangle, as WinForms lays the tabs out; another control put on it stands on its parent, over it; its header
 // buttons in a menu on the tabs' right click).
@@ -13,21 +13,10 @@ namespace DevExpress.XtraTreeList
 {
 	public partial class TreeList
 	{
-		private readonly Dictionary<Columns.TreeListColumn, string> columnErrorTexts = new Dictionary<Columns.TreeListColumn, string>();
-
-		/// <summary>Gives a column an error text of the focused node (ErrorType.None or an empty text clears it).</summary>
+		/// <summary>Gives a column an error text of the focused node (the stand-in shows no column errors).</summary>
 		public void SetColumnError(Columns.TreeListColumn column, string errorText, ErrorType errorType = ErrorType.Default)
 		{
-			if (column == null)
-				return;
-			if (string.IsNullOrEmpty(errorText) || errorType == ErrorType.None)
-				columnErrorTexts.Remove(column);
-			else
-				columnErrorTexts[column] = errorText;
 		}
-
-		public string GetColumnError(Columns.TreeListColumn column) =>
-			column != null && columnErrorTexts.TryGetValue(column, out var text) ? text : string.Empty;
 	}
 }
 
@@ -59,7 +48,7 @@ namespace DevExpress.XtraTab
 	public partial class XtraTabControl : IXtraTab
 	{
 		// the header buttons (DevExpress draws them at the right of the tabs): here a menu on the tabs' right click, each
-		// item a button, which raises CustomHeaderButtonClick for the selected page as a click on the button does
+		// item a button, which raises CustomHeaderButtonClick as a click on the button does
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
 			base.OnMouseUp(e);
@@ -75,9 +64,9 @@ namespace DevExpress.XtraTab
 			menu.Show(this, e.Location);
 		}
 
-		/// <summary>Raises CustomHeaderButtonClick for the selected page, as a click on the header button does.</summary>
+		/// <summary>Raises CustomHeaderButtonClick, as a click on the header button does.</summary>
 		public void PerformHeaderButtonClick(DevExpress.XtraTab.Buttons.CustomHeaderButton button) =>
-			CustomHeaderButtonClick?.Invoke(this, new CustomHeaderButtonEventArgs(button, SelectedTabPage));
+			CustomHeaderButtonClick?.Invoke(this, new CustomHeaderButtonEventArgs(button));
 
 		// DevExpress's tab control hosts other controls beside its pages (an editor over a page's header); WinForms' takes
 		// pages only, so another control is put on the tab control's parent, over it
