@@ -4,6 +4,7 @@ namespace AutoGRAPHChat
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
+    using AutoGRAPHChat.UI;
 
     /// <summary>
     /// The history viewer's loader: the stored chat of one server, login and device, read from the

@@ -4,6 +4,7 @@ namespace AutoGRAPHChat
     using System.IO;
     using System.Linq;
     using NHibernate.Linq;
+    using AutoGRAPHChat.UI;
 
     /// <summary>
     /// Wraps one NHibernate session over a local history file; the session stays open for the

@@ -1,3 +1,5 @@
+using AutoGRAPHChat.UI;
+
 namespace AutoGRAPHChat
 {
     public partial class HistoryViewer

@@ -6,6 +6,7 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
+using AutoGRAPHChat.UI;
 
 namespace AutoGRAPHChat
 {

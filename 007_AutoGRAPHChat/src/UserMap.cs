@@ -1,6 +1,6 @@
 using FluentNHibernate.Mapping;
 
-namespace AutoGRAPHChat
+namespace AutoGRAPHChat.UI
 {
     /// <summary>
     /// FluentNHibernate Fluent Mappings for chat user

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoGRAPHChat;
+using AutoGRAPHChat.UI;
 using Xunit;
 
 namespace Tests.PluginCores

@@ -1,7 +1,0 @@
-namespace AutoGRAPHChat
-{
-    /// <summary>
-    /// A text received from the driver.
-    /// </summary>
-    public class ReceivedMessage : ChatMessage { }
-}
