@@ -1,4 +1,9 @@
 // Stand-in for DevExpress.Data (DevExpress is not served by NuGet here): only the types the code calls.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace DevExpress.Data.Filtering
 {
 	/// <summary>A filter criterion.</summary>
@@ -78,5 +83,29 @@ namespace DevExpress.Data
 		public object Value { get; set; }
 		public bool IsGetData { get; }
 		public bool IsSetData => !IsGetData;
+	}
+}
+
+namespace DevExpress.Data.Mask.Internal
+{
+	/// <summary>A mask's settings seen with its kind of mask (the designer's cast of an editor's MaskSettings): its values
+	/// are the editor's.</summary>
+	public sealed class MaskSettings<TMaskType>
+	{
+		private readonly DevExpress.XtraEditors.Repository.MaskSettings settings;
+
+		private MaskSettings(DevExpress.XtraEditors.Repository.MaskSettings settings) => this.settings = settings;
+
+		public static explicit operator MaskSettings<TMaskType>(DevExpress.XtraEditors.Repository.MaskSettings settings) => new MaskSettings<TMaskType>(settings);
+
+		public void Set(string name, object value) => settings.Set(name, value);
+	}
+}
+
+namespace DevExpress.Data.Mask
+{
+	/// <summary>The manager of a regular-expression mask (named as the mask's kind in its settings).</summary>
+	public class RegExpMaskManager
+	{
 	}
 }

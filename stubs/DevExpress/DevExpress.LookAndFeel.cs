@@ -5,6 +5,10 @@ using System.Collections.Generic;
 using DevExpress.Skins;
 using DevExpress.Utils.Design;
 using DevExpress.Utils.Drawing;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraTab.ViewInfo;
 
 namespace DevExpress.LookAndFeel
 {
@@ -55,6 +59,26 @@ namespace DevExpress.LookAndFeel
 		}
 
 		public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
+	}
+}
+
+namespace DevExpress.LookAndFeel
+{
+	public enum ActiveLookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
+
+	public partial class UserLookAndFeel
+	{
+		/// <summary>The style in effect: the active look and feel's.</summary>
+		public ActiveLookAndFeelStyle ActiveStyle => (ActiveLookAndFeelStyle)(int)ActiveLookAndFeel.Style;
+	}
+}
+
+namespace DevExpress.LookAndFeel
+{
+	public static class LookAndFeelHelper
+	{
+		/// <summary>A system colour as the look-and-feel paints it: the system colour itself (the stand-in has no skins).</summary>
+		public static Color GetSystemColor(UserLookAndFeel lookAndFeel, Color color) => color;
 	}
 }
 

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress namespaces that the code only imports (DevExpress is not served by NuGet here):
-// each holds one type of the namespace, so that the using directives resolve; the code calls none of them.
+// each holds one type of the namespace, so that the using directives resolve; the code calls none of them (but the skins
+// menu's SkinHelper.InitSkinPopupMenu).
 namespace DevExpress.Data.Browsing
 {
 	/// <summary>The data context of bound data (named by the code's usings only).</summary>
@@ -13,6 +14,17 @@ namespace DevExpress.XtraBars.Helpers
 	/// <summary>Fills bar menus with skins (named by the code's usings only).</summary>
 	public static partial class SkinHelper
 	{
+	}
+}
+
+// The skins menu (036 MainForm's module menu): the stand-in has no skins, so the menu gets no skin items.
+namespace DevExpress.XtraBars.Helpers
+{
+	public static partial class SkinHelper
+	{
+		public static void InitSkinPopupMenu(BarLinksHolder menu)
+		{
+		}
 	}
 }
 
@@ -116,6 +128,62 @@ namespace DevExpress.XtraPrinting.Drawing
 {
 	/// <summary>A page's watermark (the namespace is named by the code's usings only: 036's photo loader view).</summary>
 	public class Watermark
+	{
+	}
+}
+
+namespace DevExpress.XtraTreeList.Utils
+{
+	/// <summary>The tree list's helpers (named by the code's usings only).</summary>
+	public static class TreeListUtils
+	{
+	}
+}
+
+namespace DevExpress.XtraPrintingLinks
+{
+	/// <summary>A link that prints several links one after another (named by the code's usings only).</summary>
+	public class CompositeLink
+	{
+	}
+}
+
+namespace DevExpress.XtraPrinting.Preview
+{
+	/// <summary>The print preview form (named by the code's usings only).</summary>
+	public class PrintPreviewFormEx : System.Windows.Forms.Form
+	{
+	}
+}
+
+namespace DevExpress.Drawing.Native
+{
+	/// <summary>The drawing helpers (named by the code's usings only).</summary>
+	public static class DXNativeDrawing
+	{
+	}
+}
+
+namespace DevExpress.Export
+{
+	/// <summary>Export options of the controls (named by the code's usings only).</summary>
+	public static class ExportSettings
+	{
+	}
+}
+
+namespace DevExpress.Data.Linq
+{
+	/// <summary>A data source that queries a LINQ provider on demand (named by the code's usings only).</summary>
+	public class LinqServerModeSource : System.ComponentModel.Component
+	{
+	}
+}
+
+namespace DevExpress.Data.Linq.Helpers
+{
+	/// <summary>Turns criteria into LINQ expressions (named by the code's usings only).</summary>
+	public static class CriteriaToExpressionConverter
 	{
 	}
 }

@@ -2,6 +2,9 @@
 // (UsersSchemesRightsPanel) draws its cells with. Only the members the code calls.
 using System;
 using System.Drawing;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.Utils.Drawing
 {
@@ -65,5 +68,63 @@ namespace DevExpress.XtraTreeList.ViewInfo
 		public Nodes.TreeListNode Node { get; }
 
 		public Columns.TreeListColumn Column { get; }
+	}
+}
+
+namespace DevExpress.XtraTreeList.ViewInfo
+{
+	/// <summary>What a tree list shows: its rows by node.</summary>
+	public class TreeListViewInfo
+	{
+		private readonly TreeList treeList;
+
+		public TreeListViewInfo(TreeList treeList)
+		{
+			this.treeList = treeList;
+		}
+
+		public RowsInfoCollection RowsInfo => new RowsInfoCollection(treeList);
+	}
+
+	/// <summary>The rows shown: a node's row, or null when the node is not shown.</summary>
+	public class RowsInfoCollection
+	{
+		private readonly TreeList treeList;
+
+		public RowsInfoCollection(TreeList treeList)
+		{
+			this.treeList = treeList;
+		}
+
+		public RowInfo this[TreeListNode node]
+		{
+			get
+			{
+				foreach (ListViewItem item in treeList.Items)
+					if (item.Tag == node)
+						return new RowInfo(item);
+				return null;
+			}
+		}
+	}
+
+	/// <summary>A shown row: its bounds and its cells' bounds.</summary>
+	public class RowInfo
+	{
+		public RowInfo(ListViewItem item)
+		{
+			Bounds = item.Bounds;
+			Cells = new List<CellInfo>();
+			foreach (ListViewItem.ListViewSubItem subItem in item.SubItems)
+				Cells.Add(new CellInfo { Bounds = subItem.Bounds });
+		}
+
+		public Rectangle Bounds { get; }
+		public List<CellInfo> Cells { get; }
+	}
+
+	public class CellInfo
+	{
+		public Rectangle Bounds { get; set; }
 	}
 }

@@ -7,6 +7,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Docking;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraTreeList.Nodes;
+using System.Data;
+using DevExpress.XtraEditors.Popup;
 
 namespace DevExpress.Utils
 {
@@ -406,6 +412,38 @@ namespace DevExpress.Utils.Menu
 			=> System.Linq.Enumerable.OfType<DXMenuItem>(items).GetEnumerator();
 
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+	}
+}
+
+// For the event log window (036 EventLogForm): a command item of a context menu, a popup menu seen as the submenu it is
+// in the suite (its items are the menu's), and an item put in at a place.
+namespace DevExpress.Utils.Menu
+{
+	public class CommandMenuItem : DXMenuItem
+	{
+		public CommandMenuItem(string caption) : base(caption)
+		{
+		}
+	}
+
+	public partial class DXSubMenuItem
+	{
+		private DXSubMenuItem(DXMenuItemCollection items)
+		{
+			Items = items;
+		}
+
+		public static explicit operator DXSubMenuItem(DXPopupMenu menu) => new DXSubMenuItem(menu.Items);
+	}
+
+	public partial class DXMenuItemCollection
+	{
+		/// <summary>Puts the item in before the index-th menu item (at the end when there are fewer).</summary>
+		public void Insert(int index, DXMenuItem item)
+		{
+			int at = index < Count ? items.IndexOf(this[index]) : items.Count;
+			items.Insert(at, item);
+		}
 	}
 }
 
@@ -849,6 +887,25 @@ namespace DevExpress.Utils.Drawing
 	}
 }
 
+namespace DevExpress.Utils.Drawing
+{
+	public enum Office2003Color { Window, Text, Border, Header }
+
+	/// <summary>The Office 2003 colour table: the system colours of each slot.</summary>
+	public class Office2003Colors
+	{
+		public static Office2003Colors Default { get; } = new Office2003Colors();
+
+		public Color this[Office2003Color color] => color switch
+		{
+			Office2003Color.Text => SystemColors.ControlText,
+			Office2003Color.Border => SystemColors.ControlDark,
+			Office2003Color.Header => SystemColors.Control,
+			_ => SystemColors.Window,
+		};
+	}
+}
+
 namespace DevExpress.Utils.Paint
 {
 	/// <summary>Draws focus frames as WinForms does.</summary>
@@ -927,4 +984,203 @@ namespace DevExpress.Utils
 	}
 
 	public delegate void ContextItemClickEventHandler(object sender, ContextItemClickEventArgs e);
+}
+
+// For the event log window (037's EventLogControl): the tooltip controller's close-on-click and location (kept), a
+// grid row's visibility (whether the grid shows it now), mouse arguments taken from any event, and a hit on a data row.
+namespace DevExpress.Utils
+{
+	public enum ToolTipLocation { Default, Fixed, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
+
+	public partial class ToolTipController
+	{
+		public ToolTipLocation ToolTipLocation { get; set; }
+	}
+
+	public partial class DXMouseEventArgs
+	{
+		/// <summary>The event's own mouse arguments, or the mouse's place over the control now.</summary>
+		public static DXMouseEventArgs GetMouseArgs(Control control, EventArgs e)
+		{
+			if (e is DXMouseEventArgs dx)
+				return dx;
+			if (e is MouseEventArgs m)
+				return new DXMouseEventArgs(m.Button, m.Clicks, m.X, m.Y, m.Delta);
+			var point = control.PointToClient(Control.MousePosition);
+			return new DXMouseEventArgs(Control.MouseButtons, 0, point.X, point.Y, 0);
+		}
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class DXMouseEventArgs
+	{
+		/// <summary>The event's own arguments when they are DevExpress', else the same values in new ones.</summary>
+		public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e) => e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class AppearanceObject
+	{
+		public Brush GetBackBrush(GraphicsCache cache, Rectangle bounds) => GetBackBrush(cache);
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>The tool tip about to show: its text and the bounds of the object it is for.</summary>
+	public class ToolTipControllerShowEventArgs : EventArgs
+	{
+		public string ToolTip { get; set; }
+		public string Title { get; set; }
+		public Rectangle ObjectBounds { get; set; }
+		public object SelectedObject { get; set; }
+		public SuperToolTip SuperTip { get; set; }
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class AppearanceObject
+	{
+		/// <summary>A pen of the fore colour (the system text colour when none is set).</summary>
+		public System.Drawing.Pen GetForePen(DevExpress.Utils.Drawing.GraphicsCache cache) => new System.Drawing.Pen(GetForeColor());
+	}
+}
+
+namespace DevExpress.Utils
+{
+	/// <summary>The default colours of an element: its text and its background.</summary>
+	public class AppearanceDefault
+	{
+		public AppearanceDefault(Color foreColor, Color backColor)
+		{
+			ForeColor = foreColor;
+			BackColor = backColor;
+		}
+
+		public Color ForeColor { get; set; }
+
+		public Color BackColor { get; set; }
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class ToolTipController
+	{
+		public void ShowHint(string toolTip, ToolTipLocation location, System.Drawing.Point screenPoint) => ShowHint(toolTip, null, screenPoint);
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class ToolTipController
+	{
+		/// <summary>The look of the hints: their font.</summary>
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public enum BeakPanelBeakLocation { Default, Top, Bottom, Left, Right }
+
+	public class FlyoutPanelBeakOptions
+	{
+		public BeakPanelBeakLocation BeakLocation { get; set; }
+		public double Opacity { get; set; } = 1d;
+	}
+
+	public class FlyoutPanelButtonOptions
+	{
+		public int ButtonPanelHeight { get; set; }
+	}
+
+	/// <summary>The fly-out panel: a hidden panel on its owner control, shown at a point by ShowBeakForm (no beak drawn).</summary>
+	public class FlyoutPanel : System.Windows.Forms.Panel
+	{
+		public FlyoutPanel() { Visible = false; }
+		public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
+		public FlyoutPanelButtonOptions OptionsButtonPanel { get; } = new FlyoutPanelButtonOptions();
+		public System.Windows.Forms.Control OwnerControl { get; set; }
+
+		public void ShowBeakForm(System.Drawing.Point screenPoint)
+		{
+			System.Windows.Forms.Control owner = OwnerControl ?? Parent;
+			if (owner != null)
+			{
+				if (Parent == null) owner.Controls.Add(this);
+				Location = Parent.PointToClient(screenPoint);
+			}
+			Visible = true;
+			BringToFront();
+		}
+
+		public void HideBeakForm() { Visible = false; }
+	}
+
+	public class FlyoutPanelControl : XtraEditors.PanelControl
+	{
+		public FlyoutPanel FlyoutPanel { get; set; }
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class FormatInfo
+	{
+		/// <summary>The value as its format shows it (FormatString as string.Format's format), or its plain text.</summary>
+		public string GetDisplayText(object value) =>
+			string.IsNullOrEmpty(FormatString) ? System.Convert.ToString(value)
+			: FormatString.Contains("{") ? string.Format(FormatString, value)
+			: string.Format("{0:" + FormatString + "}", value);
+	}
+}
+
+namespace DevExpress.Utils.DPI
+{
+	/// <summary>Whether the process follows each monitor's DPI: not here (WinForms under Mono has one DPI).</summary>
+	public class DpiAwarenessHelper
+	{
+		public static DpiAwarenessHelper Default { get; } = new DpiAwarenessHelper();
+
+		public bool IsPerMonitor() => false;
+	}
+
+	public class DpiUtilities
+	{
+		public static DpiUtilities Default { get; } = new DpiUtilities();
+
+		/// <summary>Makes the control's window handle (at the one DPI there is).</summary>
+		public void ForceCreateHandle(Control control)
+		{
+			if (!control.IsHandleCreated)
+				control.CreateControl();
+		}
+	}
+}
+
+namespace DevExpress.Utils.Behaviors
+{
+	/// <summary>The manager of a form's attached behaviours; none are attached here, so it keeps nothing.</summary>
+	public class BehaviorManager : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
+	{
+		public BehaviorManager()
+		{
+		}
+
+		public BehaviorManager(System.ComponentModel.IContainer container) => container?.Add(this);
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
 }

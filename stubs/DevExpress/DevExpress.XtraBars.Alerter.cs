@@ -7,6 +7,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Skins;
 using DevExpress.Utils.Drawing;
+using System.Linq;
+using DevExpress.XtraBars.Docking;
 
 namespace DevExpress.XtraBars.Alerter
 {
@@ -234,5 +236,49 @@ namespace DevExpress.XtraBars.Alerter
 				cache.Graphics.DrawString(info.Text ?? "", Owner.Font, SystemBrushes.ControlText, new RectangleF(8, 26, Owner.ClientSize.Width - 16, Owner.ClientSize.Height - 32));
 			}
 		}
+	}
+}
+
+namespace DevExpress.XtraBars.Alerter
+{
+	public partial class AlertControl
+	{
+		public void Show(Form owner, string caption, string text, string hotTrackedText, Image image, object tag)
+		{
+			Show(owner, new AlertInfo(caption, text, hotTrackedText, image, tag));
+		}
+	}
+}
+
+namespace DevExpress.XtraBars.Alerter
+{
+	public interface IMouseEventRaiser
+	{
+		void RaiseMouseUp(MouseEventArgs e);
+		void RaiseMouseDown(MouseEventArgs e);
+		void RaiseMouseClick(MouseEventArgs e);
+		void RaiseMouseMove(MouseEventArgs e);
+		void RaiseMouseEnter();
+		void RaiseMouseLeave();
+	}
+}
+
+// The alert form's own buttons (close, pin) as the form-load handler sees them: their visibility is kept.
+namespace DevExpress.XtraBars.Alerter
+{
+	public partial class AlertFormLoadEventArgs
+	{
+		public AlertFormButtons Buttons { get; } = new AlertFormButtons();
+	}
+
+	public class AlertFormButtons
+	{
+		public AlertFormButton CloseButton { get; } = new AlertFormButton();
+		public AlertFormButton PinButton { get; } = new AlertFormButton();
+	}
+
+	public class AlertFormButton
+	{
+		public bool Visible { get; set; } = true;
 	}
 }

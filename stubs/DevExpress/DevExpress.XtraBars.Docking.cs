@@ -11,6 +11,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking.Helpers;
+using DevExpress.XtraBars.Docking;
 
 namespace DevExpress.XtraBars.Docking
 {
@@ -511,6 +512,66 @@ namespace DevExpress.XtraBars.Docking
 	}
 }
 
+namespace DevExpress.XtraBars.Docking
+{
+	public class DockManagerSerializationOptions
+	{
+		public bool RestoreDockPanelsText { get; set; } = true;
+	}
+
+	public partial class DockPanel
+	{
+		/// <summary>The index-th of the panels inside (as Count counts them).</summary>
+		public DockPanel this[int index] => Controls.OfType<DockPanel>().ElementAt(index);
+	}
+
+	public partial class DockManager
+	{
+		public int AutoHideSpeed { get; set; } = 1;
+		public DockManagerSerializationOptions SerializationOptions { get; } = new DockManagerSerializationOptions();
+		public bool ValidateFloatFormChildrenOnDeactivate { get; set; } = true;
+
+		/// <summary>Raised when a panel starts to be dragged for docking (no drag docking here).</summary>
+		public event DockPanelCancelEventHandler StartDocking;
+	}
+}
+
+// The start path's docking of module panels (036 AppBootstrap.LoadDockManagerOptions): a panel made elsewhere docked to a
+// side of the manager's form, and a panel put in as a tab of another (here docked beside it, on its side).
+namespace DevExpress.XtraBars.Docking
+{
+	public partial class DockManager
+	{
+		/// <summary>Finishes the manager's set-up (the stand-in's is done at once: nothing to do).</summary>
+		public void ForceInitialize()
+		{
+		}
+
+		public void AddPanel(DockingStyle dock, DockPanel panel)
+		{
+			panel.Parent?.Controls.Remove(panel);
+			panel.DockManager = this;
+			if (!Panels.Contains(panel))
+			{
+				panel.Index = Panels.Count;
+				Panels.Add(panel);
+				RootPanels.Add(panel);
+			}
+			panel.Dock = dock;
+			if (dock != DockingStyle.Float)
+				form?.Controls.Add(panel);
+		}
+	}
+
+	public partial class DockPanel
+	{
+		public void DockAsTab(DockPanel panel)
+		{
+			panel.DockManager?.AddPanel(panel.Dock, this);
+		}
+	}
+}
+
 namespace DevExpress.XtraBars.Docking.Helpers
 {
 	public enum HidePanelsImmediatelyMode { Default, Always, Never }
@@ -542,5 +603,16 @@ namespace DevExpress.XtraBars.Docking.Helpers
 			OwnerPanel?.PerformLayout();
 			OwnerPanel?.Invalidate();
 		}
+	}
+}
+
+// A dock panel's layout under the names 036's CustomDockLayout uses: its panel, its docking style, and its re-layout.
+namespace DevExpress.XtraBars.Docking.Helpers
+{
+	public partial class DockLayout
+	{
+		public DockPanel Panel => OwnerPanel;
+		public DockingStyle Dock => DockingMode;
+		protected void LayoutChanged() => InvalidateCore();
 	}
 }

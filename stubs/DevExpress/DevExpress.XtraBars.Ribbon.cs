@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Popup;
 
 namespace DevExpress.XtraBars.Ribbon
 {
@@ -188,6 +190,30 @@ namespace DevExpress.XtraBars.Ribbon
 
 		/// <summary>Raises ItemClick for the item (as a click on it).</summary>
 		internal void PerformItemClick(GalleryItem item) => ItemClick?.Invoke(this, new GalleryItemEventArgs(this, item));
+	}
+}
+
+namespace DevExpress.XtraBars.Ribbon
+{
+	public partial class BaseGallery : System.ComponentModel.ISupportInitialize
+	{
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		/// <summary>The first checked item (null when none is).</summary>
+		public GalleryItem GetCheckedItem() => GetAllItems().FirstOrDefault(i => i.Checked);
+	}
+
+	public partial class GalleryItem
+	{
+		public void MakeVisible()
+		{
+		}
 	}
 }
 

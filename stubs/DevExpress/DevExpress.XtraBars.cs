@@ -6,6 +6,9 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Linq;
+using DevExpress.XtraBars.Docking;
+using System.Collections.Generic;
 
 namespace DevExpress.XtraBars
 {
@@ -1003,4 +1006,160 @@ namespace DevExpress.XtraBars
 	public enum CheckBoxVisibility { None, BeforeText, AfterText }
 
 	public enum BarStaticItemSize { None, Content, Spring }
+}
+
+namespace DevExpress.XtraBars
+{
+	public partial class BarItemLink
+	{
+		/// <summary>Whether the link is one of the menu's recently used (kept; all are shown).</summary>
+		public bool MostRecentlyUsed { get; set; } = true;
+
+		public void Focus() => Item.Select();
+
+		/// <summary>The width of an editor's link in its bar (kept).</summary>
+		public int Width { get; set; }
+	}
+
+	public partial class LinkPersistInfo
+	{
+		public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, string keyTip, BarItemPaintStyle paintStyle, string keyTipLink, string dropDownKeyTip)
+			: this(userDefines, item, caption, beginGroup, mostRecentlyUsed, visible, width, keyTip, paintStyle)
+		{
+		}
+	}
+
+	public partial class BarCheckItem
+	{
+		public BarCheckItem(BarManager manager) : this()
+		{
+			Attach(manager, null);
+		}
+	}
+
+	public partial class BarSubItem
+	{
+		/// <summary>Raised when the submenu closes.</summary>
+		public event EventHandler CloseUp
+		{
+			add => DropDownClosed += value;
+			remove => DropDownClosed -= value;
+		}
+	}
+
+	public partial class BarManager
+	{
+		public bool ShowFullMenus { get; set; }
+		public bool ShowScreenTipsInMenus { get; set; }
+		public bool UseAltKeyForMenu { get; set; } = true;
+		public DockManager DockManager { get; set; }
+	}
+}
+
+// The copy/paste popup menu (036 CopyPastePopupMenu): a popup menu made on a bar manager, a button made with its image index.
+namespace DevExpress.XtraBars
+{
+	public partial class PopupMenu
+	{
+		public PopupMenu(BarManager manager)
+		{
+			Manager = manager;
+		}
+	}
+
+	public partial class BarButtonItem
+	{
+		public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption)
+		{
+			ImageOptions.ImageIndex = imageIndex;
+		}
+	}
+}
+
+namespace DevExpress.XtraBars
+{
+	/// <summary>The link of a bar edit item; its editor's value already stands in the item (no in-place editor to post).</summary>
+	public class BarEditItemLink : BarItemLink
+	{
+		public BarEditItemLink(BarItem item) : base(item, false)
+		{
+		}
+
+		public void PostEditor()
+		{
+		}
+	}
+
+	public partial class BarManager
+	{
+		private BarEditItemLink activeEditItemLink;
+
+		/// <summary>The link of the edit item being edited (one link kept for the manager: its value is posted as it is typed).</summary>
+		public BarEditItemLink ActiveEditItemLink => activeEditItemLink ??= new BarEditItemLink(null);
+	}
+
+	public partial class LinkPersistInfo
+	{
+		public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width)
+			: this(userDefines, item, caption, beginGroup, mostRecentlyUsed, visible, width, null, BarItemPaintStyle.Standard)
+		{
+		}
+	}
+
+	public partial class PopupMenu
+	{
+		/// <summary>Raised when the menu has closed.</summary>
+		public event EventHandler CloseUp;
+
+		protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
+		{
+			base.OnClosed(e);
+			CloseUp?.Invoke(this, EventArgs.Empty);
+		}
+	}
+}
+
+// For 006's charts panel: a check item's pressed state, the bar manager's active edit link (its editor posts as it
+// changes), a chart's layout, border and cache options (kept), and a tree node added from one data object.
+namespace DevExpress.XtraBars
+{
+	public partial class BarCheckItem
+	{
+		public override bool Down { get => Checked; set => Checked = value; }
+	}
+
+	public partial class BarItemLink
+	{
+		/// <summary>Passes the editor's value on (the stand-in's bar editors set their value as they change).</summary>
+		public void PostEditor()
+		{
+		}
+	}
+}
+
+namespace DevExpress.XtraBars
+{
+	public partial class BarSubItem
+	{
+		/// <summary>Raised before the submenu opens, so its handler can set its items' states.</summary>
+		public event EventHandler GetItemData
+		{
+			add => Popup += value;
+			remove => Popup -= value;
+		}
+	}
+
+	public partial class BarItemLink
+	{
+		/// <summary>The menu the link's item is shown in (a submenu's item: the submenu item); null while it is in none.</summary>
+		public object LinkedObject => Item.Owner is ToolStripDropDown dropDown && dropDown.OwnerItem != null ? dropDown.OwnerItem : (object)Item.Owner;
+	}
+
+	/// <summary>The link of a button or check item.</summary>
+	public class BarBaseButtonItemLink : BarItemLink
+	{
+		public BarBaseButtonItemLink(BarItem item, bool beginGroup) : base(item, beginGroup)
+		{
+		}
+	}
 }

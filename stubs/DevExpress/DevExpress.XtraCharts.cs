@@ -606,6 +606,417 @@ namespace DevExpress.XtraCharts
 	}
 }
 
+// For 006's chart managers and diagram controller: the swift plot series view (its axis and pane), a series made for a view, its legend text, an
+// axis' tick marks, alignment and the panes it shows in, a pane's size mode and pixel size, and label overlap options
+// (all kept; nothing is drawn).
+namespace DevExpress.XtraCharts
+{
+	public enum ViewType { Line, SwiftPlot }
+
+	public enum AxisAlignment { Near, Far, Zero }
+
+	public enum PaneSizeMode { UseWeight, UseSizeInPixels }
+
+	public class ResolveOverlappingOptions
+	{
+		public bool AllowHide { get; set; } = true;
+		public bool AllowRotate { get; set; } = true;
+		public bool AllowStagger { get; set; } = true;
+	}
+
+	public class Tickmarks
+	{
+		public bool Visible { get; set; } = true;
+		public bool MinorVisible { get; set; } = true;
+	}
+
+	public class SwiftPlotSeriesView : SeriesViewBase
+	{
+		public SwiftPlotDiagramAxisYBase AxisY { get; set; }
+		public XYDiagramPaneBase Pane { get; set; }
+		public LineStyle LineStyle { get; } = new LineStyle();
+		public bool Antialiasing { get; set; }
+	}
+
+	public partial class Series
+	{
+		public Series(string name, ViewType viewType) : this(name)
+		{
+			if (viewType == ViewType.SwiftPlot)
+				View = new SwiftPlotSeriesView();
+		}
+
+		public string LegendText { get; set; }
+		public ScaleType ValueScaleType { get; set; }
+
+		public void Dispose() => Points.Clear();
+	}
+
+	public abstract partial class Axis2D
+	{
+		private readonly System.Collections.Generic.Dictionary<XYDiagramPaneBase, bool> paneVisibility = new System.Collections.Generic.Dictionary<XYDiagramPaneBase, bool>();
+
+		public Tickmarks Tickmarks { get; } = new Tickmarks();
+		public AxisAlignment Alignment { get; set; }
+		public System.Drawing.Color Color { get; set; }
+		public StripCollection Strips { get; } = new StripCollection();
+
+		/// <summary>Whether the axis shows in a pane (in every pane until set).</summary>
+		public bool GetVisibilityInPane(XYDiagramPaneBase pane) => pane == null || !paneVisibility.TryGetValue(pane, out var visible) || visible;
+
+		public void SetVisibilityInPane(bool visible, XYDiagramPaneBase pane)
+		{
+			if (pane != null)
+				paneVisibility[pane] = visible;
+		}
+	}
+
+	public partial class XYDiagramPane
+	{
+		public PaneSizeMode SizeMode { get; set; }
+		public int SizeInPixels { get; set; }
+	}
+}
+
+namespace DevExpress.XtraCharts
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Collections.ObjectModel;
+	using System.Drawing;
+	using System.Linq;
+
+	public enum FillMode { Empty, Solid, Gradient, Hatch }
+
+	public class FillOptionsBase
+	{
+	}
+
+	public class SolidFillOptions : FillOptionsBase
+	{
+	}
+
+	public class HatchFillOptions : FillOptionsBase
+	{
+		public System.Drawing.Drawing2D.HatchStyle HatchStyle { get; set; }
+		public Color Color2 { get; set; }
+	}
+
+	/// <summary>How an area is filled: its mode and the options of that mode (kept).</summary>
+	public class RectangleFillStyle
+	{
+		private FillMode fillMode;
+
+		public FillMode FillMode
+		{
+			get => fillMode;
+			set
+			{
+				fillMode = value;
+				Options = value == FillMode.Hatch ? new HatchFillOptions() : value == FillMode.Solid ? new SolidFillOptions() : new FillOptionsBase();
+			}
+		}
+
+		public FillOptionsBase Options { get; private set; } = new FillOptionsBase();
+	}
+
+	/// <summary>A band of an axis between two values.</summary>
+	public class Strip
+	{
+		public Strip(string name, object minValue, object maxValue)
+		{
+			Name = name;
+			MinLimit = minValue;
+			MaxLimit = maxValue;
+		}
+
+		public string Name { get; set; }
+		public object MinLimit { get; set; }
+		public object MaxLimit { get; set; }
+		public Color Color { get; set; }
+		public RectangleFillStyle FillStyle { get; } = new RectangleFillStyle();
+	}
+
+	public class StripCollection : Collection<Strip>
+	{
+	}
+
+	public partial class SeriesPoint
+	{
+		/// <summary>A point with one value of any kind (a date is kept as its ticks, as DateTimeValues reads it).</summary>
+		public SeriesPoint(object argument, object value) : this(argument, value is DateTime d ? d.Ticks : Convert.ToDouble(value))
+		{
+		}
+	}
+
+	public partial class ConstantLine
+	{
+		public ConstantLine(string name, object axisValue) : this(name)
+		{
+			AxisValue = axisValue;
+		}
+	}
+
+	public partial class AxisLabel
+	{
+		public Color TextColor { get; set; }
+	}
+
+	public partial class AxisTitle
+	{
+		public Color TextColor { get; set; }
+		public DevExpress.Utils.DefaultBoolean EnableAntialiasing { get; set; }
+	}
+
+	public partial class GridLines
+	{
+		public Color Color { get; set; }
+	}
+
+	public partial class ScrollingOptions
+	{
+		public bool UseTouchDevice { get; set; } = true;
+		public bool UseKeyboard { get; set; } = true;
+		public bool UseScrollBars { get; set; } = true;
+	}
+
+	public partial class NumericScaleOptions
+	{
+		public double GridOffset { get; set; }
+	}
+
+	public partial class DateTimeScaleOptions
+	{
+		public double GridSpacing { get; set; } = 1;
+		public double GridOffset { get; set; }
+	}
+
+	public partial class Range
+	{
+		/// <summary>Whether the range follows the data (kept).</summary>
+		public bool Auto { get; set; } = true;
+	}
+
+	public partial class SeriesCollection
+	{
+		/// <summary>Lets the series go (the stand-in's series hold nothing to free).</summary>
+		public void Dispose() => Clear();
+	}
+
+	public class ScrollBarOptions
+	{
+		public bool XAxisScrollBarVisible { get; set; } = true;
+		public bool YAxisScrollBarVisible { get; set; }
+	}
+
+	public partial class XYDiagramPaneBase
+	{
+		public ScrollBarOptions ScrollBarOptions { get; } = new ScrollBarOptions();
+		public Color BackColor { get; set; }
+		public Color BorderColor { get; set; }
+	}
+
+	public class SwiftPlotDiagramSecondaryAxisX : SwiftPlotDiagramAxisX
+	{
+	}
+
+	public class SwiftPlotDiagramSecondaryAxisXCollection : Collection<SwiftPlotDiagramSecondaryAxisX>
+	{
+	}
+
+	public partial class SwiftPlotDiagram
+	{
+		public SwiftPlotDiagramSecondaryAxisXCollection SecondaryAxesX { get; } = new SwiftPlotDiagramSecondaryAxisXCollection();
+		/// <summary>The pixels between panes (kept).</summary>
+		public int PaneDistance { get; set; } = 10;
+
+		public List<Axis2D> GetAllAxesX() => new Axis2D[] { AxisX }.Concat(SecondaryAxesX).ToList();
+		public XYDiagramPane FindPaneByName(string name) => Panes.GetPaneByName(name);
+		public SwiftPlotDiagramAxisYBase FindAxisYByName(string name) => AxisY.Name == name ? AxisY : SecondaryAxesY.GetAxisByName(name);
+	}
+
+	/// <summary>A crosshair label of a series (the stand-in draws no crosshair; its elements are kept).</summary>
+	public partial class CrosshairElement
+	{
+		public bool Visible { get; set; } = true;
+	}
+
+	public class CrosshairGroupHeaderElement
+	{
+		public bool Visible { get; set; } = true;
+	}
+
+	public class CrosshairElementGroup
+	{
+		public CrosshairGroupHeaderElement HeaderElement { get; } = new CrosshairGroupHeaderElement();
+		public List<CrosshairElement> CrosshairElements { get; } = new List<CrosshairElement>();
+	}
+
+	public partial class CustomDrawCrosshairEventArgs
+	{
+		public List<CrosshairElementGroup> CrosshairElementGroups { get; } = new List<CrosshairElementGroup>();
+	}
+
+	public delegate void CustomDrawCrosshairEventHandler(object sender, CustomDrawCrosshairEventArgs e);
+
+	public delegate void ChartScrollEventHandler(object sender, ChartScrollEventArgs e);
+
+	/// <summary>A colour of the chart's palette.</summary>
+	public class PaletteEntry
+	{
+		public PaletteEntry(Color color)
+		{
+			Color = color;
+		}
+
+		public Color Color { get; }
+	}
+
+	public partial class ChartControl
+	{
+		private static readonly Color[] paletteColors = { Color.FromArgb(79, 129, 189), Color.FromArgb(192, 80, 77), Color.FromArgb(155, 187, 89), Color.FromArgb(128, 100, 162), Color.FromArgb(75, 172, 198), Color.FromArgb(247, 150, 70) };
+
+		/// <summary>The hints shown over the chart.</summary>
+		public DevExpress.Utils.ToolTipController ToolTipController { get; set; } = new DevExpress.Utils.ToolTipController();
+
+		public Series GetSeriesByName(string name) => Series.FirstOrDefault(s => s.Name == name);
+
+		/// <summary>The first colours of the palette (one set whatever PaletteName is).</summary>
+		public PaletteEntry[] GetPaletteEntries(int count) => Enumerable.Range(0, count).Select(i => new PaletteEntry(paletteColors[i % paletteColors.Length])).ToArray();
+
+		/// <summary>Asked before the crosshair is drawn (never: the stand-in draws none).</summary>
+		public event CustomDrawCrosshairEventHandler CustomDrawCrosshair;
+
+		/// <summary>Raised when the diagram is scrolled (the stand-in scrolls by code: never raised).</summary>
+		public new event ChartScrollEventHandler Scroll;
+	}
+}
+
+namespace DevExpress.XtraCharts
+{
+	public class BorderOptions
+	{
+		public DevExpress.Utils.DefaultBoolean Visibility { get; set; }
+	}
+
+	public partial class ChartControl
+	{
+		public bool AutoLayout { get; set; } = true;
+		public BorderOptions BorderOptions { get; } = new BorderOptions();
+		public bool CacheToMemory { get; set; }
+	}
+}
+
+// for 036's taring form: a chart's data source (its series' points made from the source's items by their argument and
+// value members), its series template and selection mode (kept), a line view's Y axis, a crosshair label's footer, the
+// pane a diagram point is in, a grid's row indicator (its text), an editor's error icon, a layout item's print options
+namespace DevExpress.XtraCharts
+{
+	public partial class ChartControl
+	{
+		private object dataSource;
+
+		/// <summary>The items the series show: each series with an argument member gets a point an item (its value members' values).</summary>
+		public object DataSource
+		{
+			get => dataSource;
+			set
+			{
+				dataSource = value;
+				foreach (Series series in Series)
+				{
+					if (string.IsNullOrEmpty(series.ArgumentDataMember) || string.IsNullOrEmpty(series.ValueDataMembersSerializable))
+						continue;
+					series.Points.Clear();
+					if (!(value is System.Collections.IEnumerable items))
+						continue;
+					string[] valueMembers = series.ValueDataMembersSerializable.Split(';');
+					foreach (object item in items)
+					{
+						object argument = item?.GetType().GetProperty(series.ArgumentDataMember)?.GetValue(item);
+						var values = new double[valueMembers.Length];
+						bool complete = argument != null;
+						for (int i = 0; i < valueMembers.Length && complete; i++)
+						{
+							object v = item.GetType().GetProperty(valueMembers[i])?.GetValue(item);
+							complete = v != null;
+							if (complete)
+								values[i] = System.Convert.ToDouble(v);
+						}
+						if (complete)
+							series.Points.Add(new SeriesPoint(argument, values));
+					}
+				}
+				Invalidate();
+			}
+		}
+
+		public SeriesSelectionMode SeriesSelectionMode { get; set; }
+		public Series SeriesTemplate { get; } = new Series();
+	}
+
+	public partial class LineSeriesView
+	{
+		/// <summary>The Y axis the view is drawn against (kept; AxisYName names it in the diagram).</summary>
+		public Axis2D AxisY { get; set; } = new SecondaryAxisY();
+	}
+
+	public class CrosshairLabelElement
+	{
+		public string HeaderText { get; set; }
+		public string FooterText { get; set; }
+	}
+
+	public partial class CrosshairElement
+	{
+		public CrosshairLabelElement LabelElement { get; } = new CrosshairLabelElement();
+	}
+
+	public partial class DiagramCoordinates
+	{
+		/// <summary>The pane the point is in (null outside the diagram).</summary>
+		public XYDiagramPaneBase Pane { get; internal set; }
+	}
+}
+
+namespace DevExpress.XtraCharts
+{
+	/// <summary>A chart supports a look and feel (its own; its children have none of their own to take it).</summary>
+	public partial class ChartControl : DevExpress.LookAndFeel.ISupportLookAndFeel
+	{
+		bool DevExpress.LookAndFeel.ISupportLookAndFeel.IgnoreChildren => false;
+	}
+}
+
+// the chart parts and editors the taring form's designer initializes (DevExpress's are ISupportInitialize; nothing to do
+// between BeginInit and EndInit here)
+namespace DevExpress.XtraCharts
+{
+	public partial class XYDiagram : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+
+	public abstract partial class AxisBase : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+
+	public partial class Series : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+
+	public partial class LineSeriesView : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+}
+
 namespace DevExpress.Charts.Native
 {
 	/// <summary>A constant line of an axis.</summary>

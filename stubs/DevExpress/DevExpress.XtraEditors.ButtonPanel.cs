@@ -74,3 +74,18 @@ namespace DevExpress.XtraEditors.ButtonsPanelControl
 		}
 	}
 }
+
+namespace DevExpress.XtraEditors.ButtonsPanelControl
+{
+	/// <summary>The image settings of a panel button (kept; an SVG picture is not drawn).</summary>
+	public class ButtonImageOptions
+	{
+		public Image Image { get; set; }
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+	}
+
+	public partial class ButtonControl
+	{
+		public ButtonImageOptions ImageOptions { get; } = new ButtonImageOptions();
+	}
+}

@@ -81,3 +81,12 @@ namespace DevExpress.XtraEditors.Drawing
 		}
 	}
 }
+
+namespace DevExpress.XtraEditors.Drawing
+{
+	public partial class ProgressBarPainter
+	{
+		/// <summary>Draws the bar's text (the same as the content's text drawing).</summary>
+		protected void DrawString(ControlGraphicsInfoArgs info, DevExpress.Utils.Drawing.TextOrientation orientation) => DrawContent(info, orientation);
+	}
+}

@@ -8,6 +8,9 @@ using System.ComponentModel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Popup;
+using System.Drawing;
 
 namespace DevExpress.XtraEditors.Repository
 {
@@ -906,5 +909,99 @@ namespace DevExpress.XtraEditors.Repository
 	public partial class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
 	{
 		public DevExpress.XtraGrid.Views.Grid.GridView View { get; set; } = new DevExpress.XtraGrid.Views.Grid.GridView();
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public class RepositoryItemMarqueeProgressBar : RepositoryItem
+	{
+		public int MarqueeAnimationSpeed { get; set; } = 100;
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItemButtonEdit
+	{
+		/// <summary>Raised when an editor of this item is clicked.</summary>
+		public event System.EventHandler Click;
+
+		/// <summary>Raised for each button before the editor shows its buttons (a button made invisible is not shown).</summary>
+		public event DevExpress.XtraEditors.Controls.CustomDrawButtonEventHandler CustomDrawButton;
+
+		/// <summary>Asks the handlers of CustomDrawButton about each button.</summary>
+		public void RaiseCustomDrawButtons()
+		{
+			foreach (DevExpress.XtraEditors.Controls.EditorButton button in Buttons)
+				CustomDrawButton?.Invoke(this, new DevExpress.XtraEditors.Controls.CustomDrawButtonEventArgs(button));
+		}
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItemTreeListLookUpEdit
+	{
+		/// <summary>Whether the list drops down on a read-only editor (kept).</summary>
+		public DevExpress.Utils.DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItemTimeSpanEdit
+	{
+		public bool AllowEditDays { get; set; } = true;
+		public int MaxSeconds { get; set; }
+		public int MaxMilliseconds { get; set; }
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItemGridLookUpEdit
+	{
+		/// <summary>The grid view the drop-down shows (the same view as View).</summary>
+		public DevExpress.XtraGrid.Views.Grid.GridView PopupView
+		{
+			get => View;
+			set => View = value;
+		}
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItemButtonEdit
+	{
+		/// <summary>Takes the other item's settings and copies of its buttons (a copy's button changes leave the other's alone).</summary>
+		public override void Assign(RepositoryItem item)
+		{
+			base.Assign(item);
+			if (!(item is RepositoryItemButtonEdit other) || other == this)
+				return;
+			Buttons.Clear();
+			Buttons.Default = null;
+			foreach (DevExpress.XtraEditors.Controls.EditorButton b in other.Buttons)
+				Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(b.Kind) { Caption = b.Caption, Visible = b.Visible, Enabled = b.Enabled, Tag = b.Tag, Image = b.Image, ToolTip = b.ToolTip });
+		}
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItem
+	{
+		public void BeginUpdate() => BeginInit();
+		public void EndUpdate() => EndInit();
+	}
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItem
+	{
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 	}
 }

@@ -3,6 +3,9 @@
 using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraEditors.ViewInfo
 {
@@ -101,5 +104,46 @@ namespace DevExpress.XtraEditors.ViewInfo
 		public ProgressBarViewInfo(RepositoryItem item) : base(item)
 		{
 		}
+	}
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+	public partial class BaseEditViewInfo
+	{
+		/// <summary>Takes the appearance to paint with; the stand-in's painters draw straight on the args' graphics.</summary>
+		public void BeginPaint() => UpdatePaintAppearance();
+
+		public void EndPaint()
+		{
+		}
+	}
+
+	/// <summary>How far a progress bar is filled: its position within the range, from 0 to 1.</summary>
+	public class ProgressInfo
+	{
+		public ProgressInfo(float percent)
+		{
+			Percent = percent;
+		}
+
+		public float Percent { get; }
+	}
+
+	public partial class ProgressBarBaseViewInfo
+	{
+		/// <summary>Where the bar is drawn: the client rectangle.</summary>
+		public System.Drawing.Rectangle ProgressBounds => ClientRectangle;
+
+		public ProgressInfo ProgressInfo => new ProgressInfo(Position);
+	}
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+	public partial class BaseEditViewInfo
+	{
+		/// <summary>Where the content goes: the client rectangle.</summary>
+		public Rectangle ContentRect => ClientRectangle;
 	}
 }

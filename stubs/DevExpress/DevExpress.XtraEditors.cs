@@ -12,6 +12,12 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraEditors.Popup;
+using DevExpress.XtraTreeList.Nodes;
+using System.Data;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraTab.ViewInfo;
 
 namespace DevExpress.XtraEditors
 {
@@ -2032,6 +2038,25 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	}
 }
 
+// for 036's taring form: a row's errors, as a grid asks its rows for them (this grid shows none), and the chart's
+// native drawing namespace the form imports
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+	/// <summary>A row that tells its errors, each property's and the row's.</summary>
+	public interface IDXDataErrorInfo
+	{
+		void GetPropertyError(string propertyName, ErrorInfo info);
+		void GetError(ErrorInfo info);
+	}
+
+	/// <summary>An error's text and kind (Default: none).</summary>
+	public class ErrorInfo
+	{
+		public string ErrorText { get; set; } = string.Empty;
+		public ErrorType ErrorType { get; set; } = ErrorType.Default;
+	}
+}
+
 // Editors and containers that part 035 uses (same stand-in rules as above).
 namespace DevExpress.XtraEditors
 {
@@ -2907,6 +2932,55 @@ namespace DevExpress.XtraEditors.Controls
 	}
 }
 
+namespace DevExpress.XtraEditors.Controls
+{
+	/// <summary>The drawing of an editor's button: the button drawn (hiding it leaves it out).</summary>
+	public class CustomDrawButtonEventArgs : System.EventArgs
+	{
+		public CustomDrawButtonEventArgs(EditorButton button) => Info = new EditorButtonObjectInfoArgs(button);
+
+		public EditorButtonObjectInfoArgs Info { get; }
+
+		public bool Handled { get; set; }
+	}
+
+	/// <summary>What is known of a button being drawn.</summary>
+	public class EditorButtonObjectInfoArgs
+	{
+		public EditorButtonObjectInfoArgs(EditorButton button) => Button = button;
+
+		public EditorButton Button { get; }
+	}
+
+	public delegate void CustomDrawButtonEventHandler(object sender, CustomDrawButtonEventArgs e);
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public static class PendingHModulesComboBoxItemCollectionExtensions
+	{
+		public static void AddRange(this ComboBoxItemCollection collection, ICollection items)
+		{
+			object[] array = new object[items.Count];
+			items.CopyTo(array, 0);
+			collection.AddRange(array);
+		}
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public partial class ImageComboBoxItemCollection
+	{
+		/// <summary>The item at the index, as the image combo box's item it is.</summary>
+		public new ImageComboBoxItem this[int index]
+		{
+			get => (ImageComboBoxItem)base[index];
+			set => base[index] = value;
+		}
+	}
+}
+
 namespace DevExpress.XtraEditors
 {
 	public partial class TreeListLookUpEdit
@@ -2969,6 +3043,176 @@ namespace DevExpress.XtraEditors
 				if (e.Button is DevExpress.XtraEditors.Repository.ClearButton)
 					Text = string.Empty;
 			};
+		}
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public partial class XtraForm
+	{
+		/// <summary>The form's look and feel (kept; raises StyleChanged when its skin changes).</summary>
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+	}
+}
+
+// For the main window's update alert (036 SchemeUpdatedNotificationControl): a user control's appearance (kept) and a
+// layout item's image options (kept; the item shows its caption).
+namespace DevExpress.XtraEditors
+{
+	public partial class XtraUserControl
+	{
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public partial class PopupGalleryEdit
+	{
+		private PopupGalleryForm popupForm;
+
+		/// <summary>Raised when the drop-down list opens.</summary>
+		public event EventHandler Popup
+		{
+			add => ((ComboBox)Inner).DropDown += value;
+			remove => ((ComboBox)Inner).DropDown -= value;
+		}
+
+		/// <summary>The drop-down form, which holds the gallery control of this editor.</summary>
+		public PopupBaseForm GetPopupEditForm() => popupForm ??= new PopupGalleryForm(this);
+	}
+
+	/// <summary>The control of a popup gallery editor's drop-down: it shows the editor's gallery.</summary>
+	public class PopupGalleryEditControl : Control
+	{
+		public PopupGalleryEditControl(PopupGalleryEditGallery gallery) => Gallery = gallery;
+
+		public PopupGalleryEditGallery Gallery { get; }
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public static partial class XtraMessageBox
+	{
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
+	}
+}
+
+// For the scheme sync (036 SyncWithServer): a message box under the default look and feel (no skins: a plain box); the
+// tree lookup's RefreshEditValue is in DevExpress.S1Boot.cs.
+namespace DevExpress.XtraEditors
+{
+	public static partial class XtraMessageBox
+	{
+		public static System.Windows.Forms.DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text) =>
+			System.Windows.Forms.MessageBox.Show(text);
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	// A control's tool tips shown or not (the data viewer's split form turns them off); kept, no tool tips are drawn.
+	public abstract partial class BaseControl
+	{
+		public bool ShowToolTips { get; set; } = true;
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public enum SplitCollapsePanel { None, Panel1, Panel2 }
+
+	public partial class SplitContainerControl
+	{
+		private bool collapsed;
+		private SplitCollapsePanel collapsePanel;
+
+		public SplitCollapsePanel CollapsePanel
+		{
+			get => collapsePanel;
+			set
+			{
+				collapsePanel = value;
+				Collapsed = collapsed;
+			}
+		}
+
+		public bool Collapsed
+		{
+			get => collapsed;
+			set
+			{
+				collapsed = value;
+				split.Panel1Collapsed = value && collapsePanel == SplitCollapsePanel.Panel1;
+				split.Panel2Collapsed = value && collapsePanel == SplitCollapsePanel.Panel2;
+			}
+		}
+	}
+}
+
+// For 011's loading settings form: a checked list's hot tracking and item height (kept), a time span editor's day and
+// second/millisecond limits (kept), and the popup container's BeforePopup (raised before its popup opens).
+namespace DevExpress.XtraEditors
+{
+	public partial class CheckedListBoxControl
+	{
+		public bool HotTrackItems { get; set; }
+		public bool ItemAutoHeight { get; set; }
+	}
+
+	public partial class PopupContainerEdit
+	{
+		public event System.EventHandler BeforePopup;
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public partial class BaseEdit
+	{
+		/// <summary>The icon an editor shows beside an error.</summary>
+		public static System.Drawing.Image DefaultErrorIcon => System.Drawing.SystemIcons.Error.ToBitmap();
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public partial class BaseEdit : System.ComponentModel.ISupportInitialize
+	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public abstract partial class BaseControl
+	{
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public abstract partial class BaseControl
+	{
+		/// <summary>An editor takes a background colour with transparency (the wizards tint their image boxes so).</summary>
+		protected BaseControl() => SetStyle(System.Windows.Forms.ControlStyles.SupportsTransparentBackColor, true);
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public partial class SplitContainerControl
+	{
+		/// <summary>Raised when the user moves the splitter (as SplitterPositionChanged).</summary>
+		public event System.EventHandler SplitterMoved
+		{
+			add => SplitterPositionChanged += value;
+			remove => SplitterPositionChanged -= value;
 		}
 	}
 }

@@ -229,6 +229,17 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 	}
 }
 
+namespace DevExpress.XtraGrid.Views.BandedGrid
+{
+	/// <summary>A banded view's display options (the grid view's; a banded view makes this kind).</summary>
+	public class BandedGridOptionsView : DevExpress.XtraGrid.Views.Grid.GridOptionsView
+	{
+		internal BandedGridOptionsView(System.Action changed) : base(changed)
+		{
+		}
+	}
+}
+
 namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 {
 	public enum BandedGridHitTest { None, Band, BandEdge, BandPanel, Column, ColumnEdge, ColumnButton, ColumnPanel, RowCell, Row, RowIndicator, EmptyRow }

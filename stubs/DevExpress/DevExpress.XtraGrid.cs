@@ -18,6 +18,10 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraTreeList.Nodes;
+using System.Data;
 
 namespace DevExpress.XtraGrid
 {
@@ -2437,6 +2441,64 @@ namespace DevExpress.XtraGrid.Views.Base
 	public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
 }
 
+namespace DevExpress.XtraGrid.Views.Base
+{
+	// A cell's drawing arguments made by the caller itself (the data viewer and stages viewer read a cell's text so).
+	public partial class RowCellCustomDrawEventArgs
+	{
+		public RowCellCustomDrawEventArgs(DevExpress.Utils.Drawing.GraphicsCache cache, System.Drawing.Rectangle bounds, DevExpress.Utils.AppearanceObject appearance,
+			int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column, object cellValue, string displayText)
+			: this(rowHandle, column, appearance)
+		{
+			Graphics = cache?.Graphics;
+			Bounds = bounds;
+			CellValue = cellValue;
+			DisplayText = displayText;
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	public partial class ColumnViewOptionsBehavior
+	{
+		/// <summary>How a cell's editor opens (kept: the grid opens it on a click).</summary>
+		public DevExpress.Utils.EditorShowMode EditorShowMode { get; set; }
+
+		/// <summary>Whether Tab leaves the grid (kept).</summary>
+		public bool FocusLeaveOnTab { get; set; }
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	public static class ViewAppearancesIndicator
+	{
+		/// <summary>The row indicators' look: the header panel's, as the stand-in draws them alike.</summary>
+		public static DevExpress.Utils.AppearanceObject GetIndicatorAppearance(this ViewAppearances appearances) => appearances.HeaderPanel;
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	public partial class ColumnViewOptionsBehavior
+	{
+		public DevExpress.Utils.DefaultBoolean AllowAddRows { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+		public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	public class ColumnEventArgs : System.EventArgs
+	{
+		public ColumnEventArgs(DevExpress.XtraGrid.Columns.GridColumn column) { Column = column; }
+		public DevExpress.XtraGrid.Columns.GridColumn Column { get; }
+	}
+
+	public delegate void ColumnEventHandler(object sender, ColumnEventArgs e);
+}
+
 namespace DevExpress.XtraGrid.Views.Grid
 {
 	public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
@@ -2633,6 +2695,100 @@ namespace DevExpress.XtraGrid.Views.Grid
 	}
 }
 
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public enum RowVisibleState { Hidden, Visible, Partially }
+
+	public partial class GridView
+	{
+		public RowVisibleState IsRowVisible(int rowHandle)
+		{
+			if (GridControl == null || rowHandle < 0 || rowHandle >= GridControl.Rows.Count || !GridControl.Rows[rowHandle].Displayed)
+				return RowVisibleState.Hidden;
+			var rect = GridControl.GetRowDisplayRectangle(rowHandle, false);
+			return rect.Height == GridControl.GetRowDisplayRectangle(rowHandle, true).Height ? RowVisibleState.Visible : RowVisibleState.Partially;
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public partial class GridView
+	{
+		public event DevExpress.Data.CustomSummaryEventHandler CustomSummaryCalculate;
+
+		/// <summary>Creates the columns for the fields of the data source (a table's hidden columns get none).</summary>
+		public void PopulateColumns(object dataSource)
+		{
+			BeginInit();
+			Columns.Clear();
+			if (dataSource is DataTable table)
+			{
+				foreach (DataColumn column in table.Columns)
+					if (column.ColumnMapping != MappingType.Hidden)
+						Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = column.ColumnName, Caption = column.Caption, Visible = true });
+			}
+			else if (dataSource != null)
+			{
+				foreach (PropertyDescriptor property in ListBindingHelper.GetListItemProperties(dataSource))
+					Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = property.Name, Caption = property.DisplayName, Visible = true });
+			}
+			EndInit();
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public partial class GridView
+	{
+		/// <summary>The value being edited: the focused cell's (the stand-in edits in the cell itself).</summary>
+		public object EditingValue => FocusedValue;
+
+		/// <summary>Asks the editor a cell is edited with (the stand-in edits with the one CustomRowCellEdit gives).</summary>
+		public event DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public partial class RowIndicatorCustomDrawEventArgs
+	{
+		public new DevExpress.XtraGrid.Views.Grid.ViewInfo.IndicatorObjectInfoArgs Info { get; } = new DevExpress.XtraGrid.Views.Grid.ViewInfo.IndicatorObjectInfoArgs();
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public partial class GridView
+	{
+		/// <summary>The appearances the view paints with (its own; no skin here).</summary>
+		public DevExpress.XtraGrid.Views.Base.ViewAppearances PaintAppearance => Appearance;
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public partial class GridView
+	{
+		public event DevExpress.XtraGrid.Views.Base.ColumnEventHandler ColumnWidthChanged;
+
+		public event System.EventHandler ColumnPositionChanged;
+
+		internal void RaiseColumnWidthChanged(DevExpress.XtraGrid.Columns.GridColumn column) =>
+			ColumnWidthChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.ColumnEventArgs(column));
+
+		internal void RaiseColumnPositionChanged() => ColumnPositionChanged?.Invoke(this, System.EventArgs.Empty);
+
+		/// <summary>The row object under a point of the grid (client coordinates), or null.</summary>
+		public object GetRowByPoint(System.Drawing.Point point)
+		{
+			var info = CalcHitInfo(point);
+			return info.InRowCell ? GetRow(info.RowHandle) : null;
+		}
+	}
+}
+
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
 	/// <summary>What a grid view shows: its row height, from the grid's rows.</summary>
@@ -2825,6 +2981,48 @@ namespace DevExpress.XtraGrid.Columns
 	}
 }
 
+namespace DevExpress.XtraGrid.Columns
+{
+	/// <summary>How a column stands in the edit form: StartNewRow puts its editor on a new row.</summary>
+	public partial class OptionsColumnEditForm
+	{
+		public bool StartNewRow { get; set; }
+	}
+
+	public partial class GridColumn
+	{
+		public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
+	}
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+	public partial class OptionsColumnEditForm
+	{
+		public DevExpress.Utils.DefaultBoolean Visible { get; set; }
+	}
+
+	public partial class GridColumn
+	{
+		/// <summary>The width the user dragged the grid's column to: kept, and reported by the view.</summary>
+		internal void WidthChangedOnGrid(int newWidth)
+		{
+			if (width == newWidth)
+				return;
+			width = newWidth;
+			(View as DevExpress.XtraGrid.Views.Grid.GridView)?.RaiseColumnWidthChanged(this);
+		}
+
+		/// <summary>The place the user dragged the grid's column to: kept as its visible index.</summary>
+		internal void PlaceChangedOnGrid(int newIndex) => visibleIndex = newIndex;
+	}
+
+	public partial class OptionsColumn
+	{
+		public bool AllowShowHide { get; set; } = true;
+	}
+}
+
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
 	/// <summary>A cell as the view shows it: its column and its bounds in the grid's client area.</summary>
@@ -2855,5 +3053,57 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 				return null;
 			return new GridCellInfo(column, grid.GetCellDisplayRectangle(shown.Index, rowHandle, false));
 		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public partial class GridHitInfo
+	{
+		public bool InDataRow => InRow;
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public partial class GridHitInfo
+	{
+		/// <summary>A hit on a column's header.</summary>
+		public bool InColumn => InColumnPanel && Column != null;
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public partial class GridCellInfo
+	{
+		/// <summary>The cell's row (its handle and record), where the drawing gives one.</summary>
+		public GridDataRowInfo RowInfo { get; set; }
+
+		/// <summary>The cell's appearance.</summary>
+		public DevExpress.Utils.AppearanceObject Appearance { get; set; } = new DevExpress.Utils.AppearanceObject();
+	}
+
+	/// <summary>A data row being drawn: its handle and its record.</summary>
+	public class GridDataRowInfo
+	{
+		public GridDataRowInfo(int rowHandle, object rowKey)
+		{
+			RowHandle = rowHandle;
+			RowKey = rowKey;
+		}
+
+		public int RowHandle { get; }
+		public object RowKey { get; }
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	/// <summary>What a row indicator cell shows: whether it is a row's, and its text.</summary>
+	public class IndicatorObjectInfoArgs
+	{
+		public bool IsRowIndicator { get; set; }
+		public string DisplayText { get; set; }
 	}
 }

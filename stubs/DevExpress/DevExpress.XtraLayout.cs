@@ -10,6 +10,12 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using DevExpress.XtraBars.Docking;
+using System.Collections;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraTreeList.Nodes;
+using System.Data;
 
 namespace DevExpress.XtraLayout
 {
@@ -968,6 +974,90 @@ namespace DevExpress.XtraLayout
 		public bool AllowFocusControlOnLabelClick { get; set; }
 
 		public bool EnableAutoTabOrder { get; set; } = true;
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	public class LayoutControlItemImageOptions
+	{
+		public Image Image { get; set; }
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+		public Size SvgImageSize { get; set; }
+		public ContentAlignment Alignment { get; set; }
+	}
+
+	public partial class LayoutControlItem
+	{
+		public LayoutControlItemImageOptions ImageOptions { get; } = new LayoutControlItemImageOptions();
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	public static class PendingHModulesLayoutControlGroupExtensions
+	{
+		/// <summary>Moves the item into the group, below the group's items (035's bug reporter moves its file items).</summary>
+		public static BaseLayoutItem AddItem(this LayoutControlGroup group, BaseLayoutItem item)
+		{
+			item.Parent?.Items.Remove(item);
+			int bottom = 0;
+			foreach (var other in group.Items)
+				bottom = System.Math.Max(bottom, other.Y + other.Height);
+			item.Location = new System.Drawing.Point(0, bottom);
+			group.Items.Add(item);
+			group.OwnerControl?.PerformLayout();
+			return item;
+		}
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	/// <summary>The cell a layout item takes in a table layout group: its row, column and column span.</summary>
+	public class OptionsTableLayoutItem
+	{
+		public int RowIndex { get; set; }
+		public int ColumnIndex { get; set; }
+		public int ColumnSpan { get; set; } = 1;
+		public int RowSpan { get; set; } = 1;
+	}
+
+	public abstract partial class BaseLayoutItem
+	{
+		public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	public partial class LayoutControl
+	{
+		/// <summary>Raised after each layout pass (the properties registry's interval selector follows its layout).</summary>
+		public event System.EventHandler Changed;
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	public class BaseLayoutItemOptionsPrint
+	{
+		public DevExpress.Utils.AppearanceObject AppearanceItem { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject AppearanceItemCaption { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+
+	public partial class LayoutControlItem
+	{
+		/// <summary>How the item prints (kept; the stand-in prints a picture of the control).</summary>
+		public BaseLayoutItemOptionsPrint OptionsPrint { get; } = new BaseLayoutItemOptionsPrint();
+	}
+}
+
+namespace DevExpress.XtraLayout
+{
+	public static class PendingU5LayoutControlGroupExtensions
+	{
+		public static LayoutControlItem AddItem(this LayoutControlGroup group) => group.AddItem(string.Empty, null);
 	}
 }
 

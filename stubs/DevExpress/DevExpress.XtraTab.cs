@@ -9,6 +9,8 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTab.Buttons;
 using DevExpress.XtraTab.ViewInfo;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace DevExpress.XtraTab
 {
@@ -250,6 +252,93 @@ namespace DevExpress.XtraTab
 	}
 }
 
+namespace DevExpress.XtraTab
+{
+	public partial class XtraTabControl
+	{
+		/// <summary>The control's padding (a WinForms tab control's own Padding is the tabs' spacing, a point).</summary>
+		public new Padding Padding
+		{
+			get => ((Control)this).Padding;
+			set => ((Control)this).Padding = value;
+		}
+	}
+}
+
+namespace DevExpress.XtraTab
+{
+	/// <summary>A tab control with its header view info.</summary>
+	public interface IXtraTab
+	{
+		BaseTabControlViewInfo ViewInfo { get; }
+	}
+
+	public partial class XtraTabControl : IXtraTab
+	{
+		// the header buttons (DevExpress draws them at the right of the tabs): here a menu on the tabs' right click, each
+		// item a button, which raises CustomHeaderButtonClick as a click on the button does
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if (e.Button != MouseButtons.Right || CustomHeaderButtons.Count == 0)
+				return;
+			var menu = new ContextMenuStrip();
+			foreach (var button in CustomHeaderButtons)
+			{
+				var headerButton = button;
+				menu.Items.Add(string.IsNullOrEmpty(headerButton.Caption) ? headerButton.Kind.ToString() : headerButton.Caption, null,
+					(s, a) => PerformHeaderButtonClick(headerButton));
+			}
+			menu.Show(this, e.Location);
+		}
+
+		/// <summary>Raises CustomHeaderButtonClick, as a click on the header button does.</summary>
+		public void PerformHeaderButtonClick(DevExpress.XtraTab.Buttons.CustomHeaderButton button) =>
+			CustomHeaderButtonClick?.Invoke(this, new CustomHeaderButtonEventArgs(button));
+
+		// DevExpress's tab control hosts other controls beside its pages (an editor over a page's header); WinForms' takes
+		// pages only, so another control is put on the tab control's parent, over it
+		protected override Control.ControlCollection CreateControlsInstance() => new PagesAndOverlays(this);
+
+		private sealed class PagesAndOverlays : TabControl.ControlCollection
+		{
+			private readonly XtraTabControl owner;
+
+			public PagesAndOverlays(XtraTabControl owner) : base(owner) => this.owner = owner;
+
+			public override void Add(Control value)
+			{
+				if (value is TabPage || owner.Parent == null)
+				{
+					if (value is TabPage)
+						base.Add(value);
+					return;
+				}
+				owner.Parent.Controls.Add(value);
+				value.BringToFront();
+			}
+		}
+
+		BaseTabControlViewInfo IXtraTab.ViewInfo
+		{
+			get
+			{
+				var pages = new List<BaseTabPageViewInfo>();
+				for (int i = 0; i < TabPages.Count; i++)
+					pages.Add(new BaseTabPageViewInfo((XtraTabPage)TabPages[i], GetTabRect(i)));
+				return new BaseTabControlViewInfo(new BaseTabHeaderViewInfo(pages));
+			}
+		}
+	}
+
+	public partial class XtraTabPage
+	{
+		// the page's header (read by reflection, as DevExpress keeps it non-public)
+		internal BaseTabPageViewInfo HeaderBounds =>
+			new BaseTabPageViewInfo(this, Parent is TabControl tabs && tabs.TabPages.IndexOf(this) is int index && index >= 0 ? tabs.GetTabRect(index) : Rectangle.Empty);
+	}
+}
+
 namespace DevExpress.XtraTab.Buttons
 {
 	/// <summary>A button in the tab headers' row (kind, caption, visibility as an editor button's).</summary>
@@ -303,5 +392,36 @@ namespace DevExpress.XtraTab.ViewInfo
 		public XtraTabPage Page { get; }
 
 		public Point HitPoint { get; set; }
+	}
+}
+
+namespace DevExpress.XtraTab.ViewInfo
+{
+	public class BaseTabControlViewInfo
+	{
+		public BaseTabControlViewInfo(BaseTabHeaderViewInfo headerInfo) => HeaderInfo = headerInfo;
+
+		public BaseTabHeaderViewInfo HeaderInfo { get; }
+	}
+
+	public class BaseTabHeaderViewInfo
+	{
+		public BaseTabHeaderViewInfo(List<BaseTabPageViewInfo> allPages) => AllPages = allPages;
+
+		/// <summary>The pages' headers, in the pages' order.</summary>
+		public List<BaseTabPageViewInfo> AllPages { get; }
+	}
+
+	public class BaseTabPageViewInfo
+	{
+		public BaseTabPageViewInfo(XtraTabPage page, Rectangle bounds)
+		{
+			Page = page;
+			Bounds = bounds;
+		}
+
+		public XtraTabPage Page { get; }
+
+		public Rectangle Bounds { get; }
 	}
 }

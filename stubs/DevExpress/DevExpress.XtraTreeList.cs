@@ -11,6 +11,12 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
+using DevExpress.XtraEditors.Popup;
+using System.Drawing;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraTab.ViewInfo;
 
 namespace DevExpress.XtraTreeList
 {
@@ -1244,6 +1250,32 @@ namespace DevExpress.XtraTreeList.Nodes
 	}
 }
 
+namespace DevExpress.XtraTreeList.Nodes
+{
+	public partial class TreeListNodes
+	{
+		/// <summary>Adds an empty node (its values set afterwards).</summary>
+		public TreeListNode Add() => Add((object[])null);
+	}
+}
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+	public partial class TreeListNodes
+	{
+		/// <summary>Adds a node from one data object (its values, when it is an array of them); a node is added as it is.</summary>
+		public TreeListNode Add(object nodeData)
+		{
+			if (nodeData is TreeListNode node)
+			{
+				base.Add(node);
+				return node;
+			}
+			return Add(nodeData as object[] ?? new[] { nodeData });
+		}
+	}
+}
+
 namespace DevExpress.XtraTreeList
 {
 	public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
@@ -1630,6 +1662,330 @@ namespace DevExpress.XtraTreeList
 	public delegate void CustomDrawNodeImagesEventHandler(object sender, CustomDrawNodeImagesEventArgs e);
 }
 
+namespace DevExpress.XtraTreeList
+{
+	public partial class CustomDrawRowEventArgs
+	{
+		/// <summary>The row being drawn (its node).</summary>
+		public RowInfo RowInfo => new RowInfo(Node);
+
+		/// <summary>Draws the row as the tree would (the list draws its rows itself here).</summary>
+		public void DefaultDraw()
+		{
+		}
+	}
+
+	/// <summary>A drawn row of the tree list.</summary>
+	public class RowInfo
+	{
+		public RowInfo(Nodes.TreeListNode node) => Node = node;
+
+		public Nodes.TreeListNode Node { get; }
+
+		/// <summary>Whether the row's node is selected.</summary>
+		public bool Selected => Node.Selected;
+	}
+
+	public partial class TreeListSelection
+	{
+		public void Add(System.Collections.Generic.IEnumerable<Nodes.TreeListNode> nodes)
+		{
+			foreach (var node in nodes)
+				Add(node);
+		}
+	}
+
+	/// <summary>Where a dragged node would go: before, after or into the node under the mouse.</summary>
+	public enum DragInsertPosition
+	{
+		None,
+		AsChild,
+		Before,
+		After
+	}
+
+	/// <summary>A drag over the tree: the node under the mouse and where the dragged node would go.</summary>
+	public class DXDragEventArgs : System.EventArgs
+	{
+		public DXDragEventArgs(Nodes.TreeListNode targetNode, DragInsertPosition position)
+		{
+			TargetNode = targetNode;
+			DragInsertPosition = position;
+		}
+
+		public Nodes.TreeListNode TargetNode { get; }
+
+		public DragInsertPosition DragInsertPosition { get; }
+	}
+
+	public partial class TreeList
+	{
+		/// <summary>The node under the mouse of the drag and the place the dragged node would take there (into it, in
+		/// the middle of its row; before or after it, near the row's top or bottom).</summary>
+		public DXDragEventArgs GetDXDragEventArgs(System.Windows.Forms.DragEventArgs e)
+		{
+			var point = PointToClient(new System.Drawing.Point(e.X, e.Y));
+			var item = GetItemAt(point.X, point.Y);
+			var node = item?.Tag as Nodes.TreeListNode;
+			if (node == null)
+				return new DXDragEventArgs(null, DragInsertPosition.None);
+			int offset = point.Y - item.Bounds.Top, height = System.Math.Max(1, item.Bounds.Height);
+			var position = offset < height / 4 ? DragInsertPosition.Before : offset > height * 3 / 4 ? DragInsertPosition.After : DragInsertPosition.AsChild;
+			return new DXDragEventArgs(node, position);
+		}
+	}
+}
+
+// A tree list's per-cell style event (036 DisableRowTreeList greys its disabled rows): the stand-in paints no cells, so
+// it is never raised.
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		/// <summary>A parent id below 0 appends at the root.</summary>
+		public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, parentNodeId < 0 ? null : FindNodeByID(parentNodeId));
+	}
+
+	public partial class CustomDrawNodeCellEventArgs
+	{
+		/// <summary>The cell's editor view info: its bounds are the cell's.</summary>
+		public BaseEditViewInfo EditViewInfo => new BaseEditViewInfo(null) { Bounds = Bounds };
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		/// <summary>What the list shows (its rows' bounds).</summary>
+		public DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo ViewInfo => new DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo(this);
+
+		/// <summary>Raised when the selected rows change (the list's own selection event).</summary>
+		public event EventHandler SelectionChanged
+		{
+			add => SelectedIndexChanged += value;
+			remove => SelectedIndexChanged -= value;
+		}
+
+		/// <summary>Raised when a column's filter changes; the stand-in has no column filters, so it is never raised.</summary>
+		public event EventHandler ColumnFilterChanged;
+
+		/// <summary>Adds a node under the node of the id (-1: at the root) with its check state.</summary>
+		public TreeListNode AppendNode(object nodeData, int parentNodeId, CheckState checkState)
+		{
+			var node = AppendNode(nodeData, parentNodeId < 0 ? null : FindNodeByID(parentNodeId));
+			node.CheckState = checkState;
+			return node;
+		}
+
+		/// <summary>Unselects every node.</summary>
+		public void ClearSelection() => Selection.Clear();
+	}
+
+	public partial class TreeListSelection
+	{
+		public void UnselectNode(TreeListNode node) => Remove(node);
+	}
+
+	/// <summary>Asks whether a node's row shows: Visible with Handled set decides it.</summary>
+	public class CustomRowFilterEventArgs : EventArgs
+	{
+		public CustomRowFilterEventArgs(TreeListNode node, object row)
+		{
+			Node = node;
+			Row = row;
+			Visible = true;
+		}
+
+		public TreeListNode Node { get; }
+		public object Row { get; }
+		public bool Visible { get; set; }
+		public bool Handled { get; set; }
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	/// <summary>A tree list's context menu about to show at a point; a handler may fill or cancel it.</summary>
+	public class PopupMenuShowingEventArgs : System.EventArgs
+	{
+		public PopupMenuShowingEventArgs(DevExpress.XtraTreeList.Menu.TreeListMenu menu, System.Drawing.Point point)
+		{
+			Menu = menu;
+			Point = point;
+		}
+
+		public DevExpress.XtraTreeList.Menu.TreeListMenu Menu { get; }
+		public System.Drawing.Point Point { get; }
+		public bool Allow { get; set; } = true;
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeListOptionsBehavior
+	{
+		/// <summary>Whether columns are made for the data's service fields (kept: the stand-in makes none).</summary>
+		public bool PopulateServiceColumns { get; set; }
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		/// <summary>A double click on a node with children expands or collapses it (the tree's expand button).</summary>
+		protected override void OnMouseDoubleClick(System.Windows.Forms.MouseEventArgs e)
+		{
+			if (GetItemAt(e.X, e.Y)?.Tag is DevExpress.XtraTreeList.Nodes.TreeListNode node && node.HasChildren)
+				node.Expanded = !node.Expanded;
+			base.OnMouseDoubleClick(e);
+		}
+
+		/// <summary>Right (or +) expands the focused node, Left (or -) collapses it.</summary>
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
+		{
+			var node = FocusedNode;
+			if (node != null && node.HasChildren)
+			{
+				if (e.KeyCode == System.Windows.Forms.Keys.Right || e.KeyCode == System.Windows.Forms.Keys.Add)
+					node.Expanded = true;
+				else if (e.KeyCode == System.Windows.Forms.Keys.Left || e.KeyCode == System.Windows.Forms.Keys.Subtract)
+					node.Expanded = false;
+			}
+			base.OnKeyDown(e);
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		/// <summary>Gives a column an error text of the focused node (the stand-in shows no column errors).</summary>
+		public void SetColumnError(Columns.TreeListColumn column, string errorText, ErrorType errorType = ErrorType.Default)
+		{
+		}
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		private TextBox cellEditor;
+		private TreeListNode editedNode;
+		private TreeListColumn editedColumn;
+		private DevExpress.XtraEditors.Repository.RepositoryItem editedItem;
+
+		private TreeListNode clickedNode;
+
+		/// <summary>A click on a cell focuses its column; a second click on the same node's cell edits it.</summary>
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if (e.Button != MouseButtons.Left)
+				return;
+			var hit = CalcHitInfo(e.Location);
+			if (hit.Node == null || hit.Column == null)
+				return;
+			FocusedColumn = hit.Column;
+			if (hit.Node == clickedNode && hit.Node == FocusedNode)
+				ShowEditor();
+			clickedNode = hit.Node;
+		}
+
+		/// <summary>Opens the focused cell's editor, unless the tree, the column or the cell's editor is read-only.</summary>
+		public void ShowEditor()
+		{
+			HideEditor();
+			TreeListNode node = FocusedNode;
+			TreeListColumn column = FocusedColumn;
+			if (node == null || column == null || !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly)
+				return;
+			var args = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
+			CustomNodeCellEdit?.Invoke(this, args);
+			int row = GetVisibleIndexByNode(node);
+			int cell = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList().IndexOf(column);
+			if (args.RepositoryItem?.ReadOnly == true || row < 0 || cell < 0 || cell >= Items[row].SubItems.Count)
+				return;
+			var showing = new CancelEventArgs();
+			ShowingEditor?.Invoke(this, showing);
+			if (showing.Cancel)
+				return;
+			editedNode = node;
+			editedColumn = column;
+			editedItem = args.RepositoryItem;
+			cellEditor = new TextBox { Bounds = Items[row].SubItems[cell].Bounds, Text = node.GetValue(column)?.ToString() ?? string.Empty };
+			cellEditor.KeyDown += (s, e) =>
+			{
+				if (e.KeyCode == Keys.Enter)
+					CloseEditor();
+				else if (e.KeyCode == Keys.Escape)
+					HideEditor();
+			};
+			cellEditor.LostFocus += (s, e) => CloseEditor();
+			Controls.Add(cellEditor);
+			cellEditor.Focus();
+			ShownEditor?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>Ends the edit with its value: a valid value is written to the node's record and CellValueChanged raised.</summary>
+		public void CloseEditor()
+		{
+			if (cellEditor == null)
+				return;
+			string text = cellEditor.Text;
+			object value = text;
+			if (editedItem is DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit)
+				value = decimal.TryParse(text, out decimal number) ? number : (object)null;
+			var validate = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
+			ValidatingEditor?.Invoke(this, validate);
+			if (!validate.Valid)
+			{
+				cellEditor.Focus();
+				return;
+			}
+			TreeListNode node = editedNode;
+			TreeListColumn column = editedColumn;
+			HideEditor();
+			WriteField(node.DataRecord, column.FieldName, validate.Value);
+			RefreshRows();
+			CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(node, column, validate.Value));
+		}
+
+		/// <summary>Ends the edit and drops its value.</summary>
+		public void HideEditor()
+		{
+			if (cellEditor == null)
+				return;
+			TextBox editor = cellEditor;
+			cellEditor = null;
+			editedNode = null;
+			editedColumn = null;
+			Controls.Remove(editor);
+			editor.Dispose();
+		}
+
+		private static void WriteField(object record, string fieldName, object value)
+		{
+			PropertyDescriptor property = record == null || string.IsNullOrEmpty(fieldName) ? null : TypeDescriptor.GetProperties(record).Find(fieldName, false);
+			if (property == null || property.IsReadOnly)
+				return;
+			Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+			property.SetValue(record, value == null ? null : Convert.ChangeType(value, type));
+		}
+	}
+}
+
 namespace DevExpress.XtraTreeList.Columns
 {
 	public enum FixedStyle { None, Left, Right }
@@ -1741,6 +2097,25 @@ namespace DevExpress.XtraTreeList.Nodes.Operations
 	}
 }
 
+namespace DevExpress.XtraTreeList.Nodes.Operations
+{
+	public partial class TreeListNodesIterator
+	{
+		/// <summary>Every node of the tree, each before its children.</summary>
+		public System.Collections.Generic.IEnumerable<TreeListNode> All => Walk(treeList.Nodes);
+
+		private static System.Collections.Generic.IEnumerable<TreeListNode> Walk(TreeListNodes nodes)
+		{
+			foreach (TreeListNode node in nodes)
+			{
+				yield return node;
+				foreach (var child in Walk(node.Nodes))
+					yield return child;
+			}
+		}
+	}
+}
+
 namespace DevExpress.XtraTreeList.StyleFormatConditions
 {
 	/// <summary>A condition on a column's value and the appearance of the cells that meet it (kept).</summary>
@@ -1763,6 +2138,15 @@ namespace DevExpress.XtraTreeList.Menu
 {
 	/// <summary>The kinds of a tree list's context menus.</summary>
 	public enum TreeListMenuType { Column, Summary, Node, User }
+}
+
+namespace DevExpress.XtraTreeList.Menu
+{
+	/// <summary>A tree list's context menu and the kind of it.</summary>
+	public class TreeListMenu : DevExpress.Utils.Menu.DXPopupMenu
+	{
+		public TreeListMenuType MenuType { get; set; }
+	}
 }
 
 namespace DevExpress.XtraTreeList.Data
