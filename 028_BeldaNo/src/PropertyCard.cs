@@ -30,20 +30,20 @@ public class PropertyCard : IViewer, IAutoGRAPHModule, IPropertyCard
 	{
 		switch (type)
 		{
-			case SettingsType.PerformanceSet:
+			case SettingsType.Common:
 				switch (element)
 				{
-					case ElementType.SettingsTypeHost:
-						return [new PropertyControls { ApplyTo = ElementType.MainCollectionHost }];
-					case ElementType.MainCollectionHost:
-					case ElementType.DevicesCollectionHost:
-					case ElementType.GeoFenceLibrariesHost:
-					case ElementType.TripsCollectionHost:
-					case ElementType.TimelinePlayerHost:
+					case ElementType.Module:
+						return [new PropertyControls { ApplyTo = ElementType.Device }];
+					case ElementType.Device:
+					case ElementType.GeoFence:
+					case ElementType.Driver:
+					case ElementType.Implement:
+					case ElementType.Task:
 						if (baseShellProvider == null)
 							return [new ElmIndSettings()];
 
-						IAutoGRAPHSettings[] s = baseShellProvider.GetMySettings(SettingsType.PerformanceSet, ElementType.SettingsTypeHost, Guid.Empty, InheritType.RequestedDataOnly);
+						IAutoGRAPHSettings[] s = baseShellProvider.GetMySettings(SettingsType.Common, ElementType.Module, Guid.Empty, InheritType.RequestedDataOnly);
 						if (s == null || s.Length < 1 || s[0] is not PropertyControls)
 							s = [new PropertyControls()];
 
