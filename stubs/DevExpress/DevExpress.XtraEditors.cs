@@ -2133,7 +2133,10 @@ namespace DevExpress.XtraEditors
 			base.ItemCheck += (s, e) =>
 			{
 				ItemChecking?.Invoke(this, e);
-				ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, e.NewValue));
+				// WinForms raises this before the item takes its new state, the suite after: the count counts it
+				raising = e;
+				try { ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, e.NewValue)); }
+				finally { raising = null; }
 			};
 		}
 
@@ -2154,7 +2157,10 @@ namespace DevExpress.XtraEditors
 		{
 		}
 
-		public int CheckedItemsCount => CheckedIndices.Count;
+		private System.Windows.Forms.ItemCheckEventArgs raising;
+
+		public int CheckedItemsCount => CheckedIndices.Count + (raising == null ? 0
+			: (raising.NewValue == CheckState.Checked ? 1 : 0) - (raising.CurrentValue == CheckState.Checked ? 1 : 0));
 
 		/// <summary>The suite's box takes multiple selection; the WinForms box under it refuses it, so a multiple mode is kept
 		/// and the box selects one row.</summary>
