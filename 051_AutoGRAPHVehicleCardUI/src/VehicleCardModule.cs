@@ -22,10 +22,9 @@ namespace AutoGRAPHVehicleCard.UI
 				return new ModuleControl[] { new VehicleCardElmDevComOptCertSheet { IsCompact = true } };
 			if (type == SettingsType.Viewer)
 			{
+				// the host gives the panel its settings (GetSettings), which makes its fields' properties (read from the
+				// viewer's device by BindShell)
 				viewerSheet = new VehicleCardElmDevComOptCertSheet { IsViewOnly = true };
-				// The host raises no settings event on a panel: the sheet is given its settings here, which makes its
-				// fields' properties (read from the viewer's device by BindShell).
-				viewerSheet.GetSettings(shellProvider, new ElmDevComSettings(), ElementType.Device, Guid.Empty);
 				return new ModuleControl[] { viewerSheet };
 			}
 			return null;

@@ -79,6 +79,8 @@ namespace Tests.Plugins2
 			using (var form = new Form())
 			{
 				form.Controls.Add(sheet);
+				// the host gives each panel its view settings once, before it shows it (036 GetPanels, 035 SomeAction_Panels)
+				sheet.GetSettings(shell, null, ElementType.Scheme, Guid.Empty);
 				form.Show();
 				((GarraTix.IViewer)module).InvalidSources(shell, default, Guid.Empty);
 
