@@ -6,6 +6,7 @@ namespace GeoClasses
 		public double Latitude;
 		public double Longitude;
 		public bool IsReady;
+		public bool IsSelect;
 
 		public void SetIntermediateCoordinates(double latitude, double longitude)
 		{

@@ -4,5 +4,8 @@ namespace GeoClasses
 	public class RoutingPointDouble : PointDouble
 	{
 		public double Distance { get; set; }
+
+		/// <summary>The point as a way point.</summary>
+		public IntermediateCoordinates intermediateCoordinates => new IntermediateCoordinates { Latitude = Latitude, Longitude = Longitude, IsReady = true };
 	}
 }

@@ -5,6 +5,8 @@ namespace Maler
 	{
 		Shortest,
 		Fastest,
+		RouteForWay = Shortest,
+		RouteForTime = Fastest,
 	}
 
 	/// <summary>How a route is found on the map.</summary>
