@@ -26,6 +26,16 @@ internal partial class CirclePlacemark : FlowKeyProvider
     private IntermediateCoordinates NorthPoint;
     private IntermediateCoordinates WestPoint;
 
+    /// <summary>A copy keeps the source circle's radius and edge points.</summary>
+    private void SetDetailLevels(CirclePlacemark source)
+    {
+        if (source == null)
+            return;
+        R = source.R;
+        NorthPoint = source.NorthPoint;
+        WestPoint = source.WestPoint;
+    }
+
     internal CirclePlacemark(KMLGeoObject obj, KMLStyle Style, ItemIndex index) : base(obj, Style, index)
     {
         KMLPoint kMLPoint = obj as KMLPoint;
@@ -166,7 +176,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
         if (leftX < style.ClipRight && rightX > style.ClipLeft && style.ClipBottom > topY && style.ClipTop < topY + height)
         {
             int iconSize = 10;
-            bool hasIcon = TryGetIconSize(ref iconSize, style);
+            bool hasIcon = TryGetImageWidth(ref iconSize, style);
 
             // Circles 10 px or smaller are only drawn while editing. Otherwise they fall through
             // to the icon-only state.
@@ -420,7 +430,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
             return false;
 
         int iconSize = 10;
-        bool hasIcon = TryGetIconSize(ref iconSize, style);
+        bool hasIcon = TryGetImageWidth(ref iconSize, style);
         // Hit areas have a floor of 10 px. A circle smaller than the icon is tested against the
         // icon instead of the ellipse.
         if (iconSize < 10)
@@ -436,7 +446,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
         }
 
         if (hasIcon)
-            return IsOverIcon(centrePoint.Longitude, centrePoint.Latitude, x, y);
+            return Intersects(centrePoint.Longitude, centrePoint.Latitude, x, y);
 
         return false;
     }

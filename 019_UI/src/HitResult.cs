@@ -64,6 +64,11 @@ internal class HitResult {
 
 	internal SelectionPoint[] Stops;
 
+	// The editors and shapes read the stops under these names.
+	internal SelectionPoint[] Points => Stops;
+	internal SelectionPoint[] Vertices => Stops;
+	internal SelectionPoint[] SelectionPoints => Stops;
+
 	internal PointF Location;
 
 	internal bool IsOpen;

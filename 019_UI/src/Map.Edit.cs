@@ -277,7 +277,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 		state.IsCurrent = SelectedItems.Count > 0 && !noPolylines;
 		state.IsValid = ReferenceSelection != null;
 		state.IsClosed = !allPoints && ReferenceSelection == null && SelectedItems.Count > 0;
-		state.IsTemporary = SelectedItems.Count == 1 && allPolylines && ReferenceSelection != null && ReferenceSelection.IsActive();
+		state.IsTemporary = SelectedItems.Count == 1 && allPolylines && ReferenceSelection != null && ReferenceSelection.IsSingleStop();
 		state.IsFiltered = !allPoints && SelectedItems.Count > 0;
 		state.IsHighlighted = SelectedItems.Count > 0;
 		state.IsAnchored = !allPoints && SelectedItems.Count > 0;

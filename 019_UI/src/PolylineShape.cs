@@ -214,7 +214,7 @@ internal class PolylineShape : FlowKeyProvider
                 double distance = Mathematics.GetDistance(Points[lastIndex].Latitude, Points[lastIndex].Longitude,
                                     PendingPoint.Latitude, PendingPoint.Longitude);
 
-                DrawDistanceLabel(graphics, style, distance, fromX, fromY, toX, toY, true, left, top, right, bottom);
+                DrawDistanceLabels(graphics, style, distance, fromX, fromY, toX, toY, true, left, top, right, bottom);
             }
 
             return result;
@@ -226,7 +226,7 @@ internal class PolylineShape : FlowKeyProvider
 
         int iconSize = 10;
 
-        bool iconMode = ResolveIconSize(ref iconSize, style);
+        bool iconMode = TryGetImageWidth(ref iconSize, style);
 
         double width = upper.Longitude - lower.Longitude;
         double height = lower.Latitude - upper.Latitude;
@@ -401,7 +401,7 @@ internal class PolylineShape : FlowKeyProvider
             {
                 // A true result from DrawSegmentLabels ends drawing early, before the pending
                 // distance label, and the returned state keeps IsVisible false.
-                if (DrawSegmentLabels(graphics, screenPoints, SegmentLabels, style, left, top, right, bottom, worker, true))
+                if (DrawPolyline(graphics, screenPoints, SegmentLabels, style, left, top, right, bottom, worker, true))
                     return result;
 
                 if (PendingPoint != null)
@@ -411,7 +411,7 @@ internal class PolylineShape : FlowKeyProvider
                     double distance = Mathematics.GetDistance(Points[lastIndex].Latitude, Points[lastIndex].Longitude,
                                         PendingPoint.Latitude, PendingPoint.Longitude);
 
-                    DrawDistanceLabel(graphics, style, distance, screenPoints[lastIndex].X, screenPoints[lastIndex].Y, pendingX, pendingY, true, left, top, right, bottom);
+                    DrawDistanceLabels(graphics, style, distance, screenPoints[lastIndex].X, screenPoints[lastIndex].Y, pendingX, pendingY, true, left, top, right, bottom);
                 }
             }
         }
@@ -446,7 +446,7 @@ internal class PolylineShape : FlowKeyProvider
             {
                 int iconSize = 10;
 
-                bool iconMode = ResolveIconSize(ref iconSize, style);
+                bool iconMode = TryGetImageWidth(ref iconSize, style);
 
                 // Hit testing uses an icon size of at least 10, so very small lines still take the
                 // segment path once they are over 10 pixels.
@@ -509,7 +509,7 @@ internal class PolylineShape : FlowKeyProvider
                 }
 
                 if (iconMode)
-                    return IsNearIcon((upper.Longitude + lower.Longitude) / 2, (upper.Latitude + lower.Latitude) / 2,
+                    return Intersects((upper.Longitude + lower.Longitude) / 2, (upper.Latitude + lower.Latitude) / 2,
                         x, y);
             }
         }

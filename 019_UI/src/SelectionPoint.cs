@@ -18,4 +18,12 @@ internal class SelectionPoint {
 	internal bool IsIntermediate;
 
 	internal int Rank;
+
+	// The editors read the point's vertex, ring and position under these names.
+	internal int PointIndex => StopId;
+	internal int Index => StopId;
+	internal int VertexIndex => StopId;
+	internal bool IsHole => IsIntermediate;
+	internal int HoleIndex => Rank;
+	internal IntermediateCoordinates dst => Coordinates;
 }

@@ -106,6 +106,38 @@ namespace JallaDex.UI
 		/// 每个测量点的距离
 		/// </summary>
 		protected double[] segmentDistances;
+
+		// The shapes (PolylineShape, CirclePlacemark) read the fields above under these names.
+		protected IntermediateCoordinates[] Points { get => intermediatePoints; set => intermediatePoints = value; }
+		protected IntermediateCoordinates[] cBoundaries { get => intermediatePoints; set => intermediatePoints = value; }
+		protected PointF[] ScreenPoints => screenPoints;
+		protected PointF[] HitPoints => textPoints;
+		protected double[] SegmentLabels => segmentDistances;
+		protected SessionState State => state;
+		protected SessionState LastState => state;
+		protected PointDouble PendingPoint => anchorPoint;
+		protected PointDouble UserLocation => anchorPoint;
+		protected double CenterLatitude { get => rotation; set => rotation = value; }
+		protected double CenterLongitude { get => originOffset; set => originOffset = value; }
+		protected double Lat { get => rotation; set => rotation = value; }
+		protected double Lng { get => originOffset; set => originOffset = value; }
+		protected double MinLatitude => minLatitude;
+		protected double MinLongitude => minLongitude;
+		protected double MaxLatitude => maxLatitude;
+		protected double MaxLongitude => maxLongitude;
+		protected double top { get => maxLatitude; set => maxLatitude = value; }
+		protected double left { get => minLatitude; set => minLatitude = value; }
+		protected double right { get => maxLongitude; set => maxLongitude = value; }
+		protected double bottom { get => minLongitude; set => minLongitude = value; }
+		protected float LineWidth => lineWidth;
+		protected Color LineColor => hoverColor;
+		protected Color FillColor => strokeColor;
+		protected Color SelectionColor => selectedColor;
+		protected Color OutlineColor => selectedColor;
+		protected Color ZoneColor => fenceColor;
+		protected bool IsEditing => isClosed;
+		protected bool IsSelected => showLabels;
+		protected bool IsHighlighted => showLabels;
 		#endregion
 
 		#region 构造
@@ -1418,6 +1450,35 @@ namespace JallaDex.UI
 			/// 图片渲染器
 			/// </summary>
 			internal ImageAttributes imageAttributes = new ImageAttributes();
+
+			/// <summary>The pen of a shape's position zone.</summary>
+			internal Pen ZonePen = new Pen(Color.Red, 1f);
+
+			// The shapes read the fields above under these names.
+			internal int ClipLeft => markerX;
+			internal int ClipTop => markerY;
+			internal int ClipRight => markerWidth;
+			internal int ClipBottom => markerHeight;
+			internal PointDouble LowerPoint => topLeft;
+			internal PointDouble UpperPoint => bottomRight;
+			internal PointDouble EdgePoint => topLeft;
+			internal PointDouble SidePoint => bottomRight;
+			internal PointDouble CentrePoint => centerPoint;
+			internal Pen OutlinePen => borderPen;
+			internal Pen LinePen => activePen;
+			internal Image PointImage => normalImage;
+			internal Image VertexImage => normalImage;
+			internal Image SelectedPointImage => hoverImage;
+			internal Image SelectedVertexImage => hoverImage;
+			internal SolidBrush TextBrush => textBrush;
+			internal Color TextColour => outlineColor;
+			internal Font DisplayFont => labelFont;
+			internal string KilometerUnits => distanceUnitLong;
+			internal string MeterUnits => distanceUnitShort;
+			internal bool ShowDistance => showShadow;
+			internal bool ShowLabels => showImage;
+			internal bool ForceDetails => showOutline;
+			internal bool ShowPositionZone => isFlipped;
 			#endregion
 
 			#region 构造
@@ -1441,6 +1502,7 @@ namespace JallaDex.UI
 				#region 画笔
 				borderPen.StartCap = borderPen.EndCap = LineCap.Round;
 				activePen.StartCap = activePen.EndCap = LineCap.Round;
+				ZonePen.StartCap = ZonePen.EndCap = LineCap.Round;
 				#endregion
 
 				#region 图片
