@@ -342,5 +342,9 @@ namespace GarraTix
 		DosimetrRadiometr = Unit, DataModule = Unit,
 		// as 036's trips selector and stages viewer name them: their module's own settings and images, the track's images, the area detectors (geofences)
 		Other = Module, TripsSelectorElement = Module, Track = track, Detector = GeoFence,
+		// 019's map: the program's global element, the administrative element, an edited map object's setup (a geofence)
+		AtGRAPH = Global,
+		Admin = Administrative,
+		Annotation = GeoFence,
 	}
 }

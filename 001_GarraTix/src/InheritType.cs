@@ -91,5 +91,8 @@ namespace GarraTix
 		CurrentAndBelow = Inherit, NotInherit = Individual, NONE = None,
 		// 066's group settings and templates
 		Override = 1000,
+		// 019's map: the global element's settings, and the module's settings as its parents give them
+		AtGRAPH = GlobalValue,
+		ParentCache = Inherit,
 	}
 }

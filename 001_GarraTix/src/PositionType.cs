@@ -37,5 +37,9 @@ namespace GarraTix
 		First = Start,
 		// as 036's trips selector and stages viewer find an entry: the first at or after the time (based on first), the last at or before it (based on last, nearest), an exact one, any; a trip's start (its top level) or end (its lowest level)
 		basedOnFirst = Start, basedOnLast = NearestStartPoint, Nearest = NearestStartPoint, Exact = Strict, Any = None, HighestLevel = Start, LowestLevel = End,
+		// 019's map: an entry found by its time, a track record by its place, a track's start
+		Time = OnTime,
+		Index = InPosition,
+		StartTrack = Start,
 	}
 }

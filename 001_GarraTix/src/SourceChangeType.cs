@@ -125,5 +125,16 @@ namespace GarraTix
 		SelectedDevice = 300, ChangeActiveModule, RefreshActiveModule, BinFiles, SrvLoaders, CountGraph, ComputeSettings, FullInitInfo, TimeZone, DevicesInitInfo, TripsSelector, Selection, Implements_Click,
 		// 012's provider: the devices its signed-in servers give changed (the shell's device list is filtered again)
 		DeviceDataLoader = DevicesChanged,
+		// the changes 019's map module tells apart: the selected devices, a device's settings, the data source's table, the
+		// grouping (as the host names them); the others no host raises yet
+		SelectedDevices = SelectedDevice,
+		DeviceSettings = DeviceSettingsChanged,
+		DataSourceChange = DataSourceTableChanged,
+		Grouping = GroupChange,
+		GroupModuleSetting = 2000,
+		InitTask,
+		CoordsChange,
+		ContainerListChange,
+		SelectedGeoFences,
 	}
 }

@@ -74,6 +74,11 @@ internal class CarPosition {
 
 	internal IntermediateCoordinates Position;
 
+	// The map view reads the car's place and time under these names.
+	internal IntermediateCoordinates Coordinates => Position;
+	internal IntermediateCoordinates Location => Position;
+	internal DateTime Timestamp => StartTime;
+
 	internal TimeSpan Duration;
 
 	internal TripInfo Trip;

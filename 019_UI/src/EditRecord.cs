@@ -24,4 +24,9 @@ internal class EditRecord {
 	internal KMLGeoObject GeoObject;
 
 	internal KMLStyle Style;
+
+	// The editors read the record's element and its copies from when it was taken under these names.
+	internal int ElementIndex => Index;
+	internal KMLGeoObject OriginalGeoObject => ClonedGeoObject;
+	internal KMLStyle OriginalStyle => StyleCopy;
 }

@@ -19,7 +19,14 @@ internal sealed class LocationRecord {
 	internal System.DateTime Timestamp;
 	internal System.Drawing.Color Color;
 	internal double Bearing;
-	internal double Accuracy; }
+	internal double Accuracy;
+
+	// The map view reads the location under these names.
+	internal GarraTix.Coordinates Point => Position;
+	internal GarraTix.Coordinates GeoPosition => Position;
+	internal double Course => Bearing;
+	internal double Altitude => Position.altitude;
+	internal int Satellites => SatelliteCount; }
 
 /// <summary>
 /// Pairs a vehicle with one of its photos. Both references are stored as given, without null

@@ -18,6 +18,12 @@ class MapWorkArgs
    /// </summary>
    internal DateTime StartedAt = DateTime.Now;
 
+   // The cache job reads its shell, state, log and data under these names.
+   internal IZennoDor bis => Shell;
+   internal bool biv => IsActive;
+   internal string biu => Log;
+   internal Stream DataStream { get => cacheStream; set => cacheStream = value; }
+
    internal MapWorkArgs(string pCacheFilename, IZennoDor pParent)
    {
       Name = pCacheFilename;
