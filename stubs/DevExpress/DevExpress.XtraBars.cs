@@ -743,7 +743,7 @@ namespace DevExpress.XtraBars
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
 	/// <summary>The base of the bar manager's popup menus: its manager and its links.</summary>
-	public class PopupMenuBase : ContextMenuStrip
+	public partial class PopupMenuBase : ContextMenuStrip
 	{
 		public PopupMenuBase()
 		{

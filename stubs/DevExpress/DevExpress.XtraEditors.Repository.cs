@@ -282,7 +282,7 @@ namespace DevExpress.XtraEditors.Repository
 		}
 	}
 
-	public class RepositoryItemColorEdit : RepositoryItemPopupBase
+	public partial class RepositoryItemColorEdit : RepositoryItemPopupBase
 	{
 		public bool ShowSystemColors { get; set; } = true;
 		public bool ShowWebColors { get; set; } = true;
@@ -342,7 +342,7 @@ namespace DevExpress.XtraEditors.Repository
 	{
 	}
 
-	public class RepositoryItemComboBox : RepositoryItemPopupBaseAutoSearchEdit
+	public partial class RepositoryItemComboBox : RepositoryItemPopupBaseAutoSearchEdit
 	{
 		private TextEditStyles textEditStyle;
 

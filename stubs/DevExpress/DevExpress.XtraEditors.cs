@@ -828,7 +828,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A colour editor: a swatch that opens the colour dialog when clicked; EditValue is the Color.</summary>
-	public class ColorEdit : ButtonEdit
+	public partial class ColorEdit : ButtonEdit
 	{
 		private readonly Panel swatch;
 
@@ -841,6 +841,8 @@ namespace DevExpress.XtraEditors
 			this.swatch = swatch;
 			swatch.Click += (s, e) =>
 			{
+				if (!Properties.RaiseQueryPopUp(this))
+					return;
 				using (var dialog = new ColorDialog { Color = Color })
 					if (dialog.ShowDialog(this) == DialogResult.OK)
 						Color = dialog.Color;
@@ -2527,7 +2529,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A list box: the WinForms ListBox, with the item value read by index.</summary>
-	public class ListBoxControl : BaseListBoxControl, System.ComponentModel.ISupportInitialize
+	public partial class ListBoxControl : BaseListBoxControl, System.ComponentModel.ISupportInitialize
 	{
 		/// <summary>The item at the index (its ValueMember value when one is set), or null outside the list.</summary>
 		public object GetItemValue(int index)
