@@ -89,7 +89,7 @@ partial class CarSettings : MapOverlayBase {
     internal bool CanSelect(Guid classId, MapControl2 map) {
         if (IsActive && EditState != null) {
             if (classId != Guid.Empty) {
-                if (EditState.GetClassId() == classId) {
+                if (EditState.GetEditId() == classId) {
                     // Selection is refused only when this overlay is active, the editor holds the
                     // same class, and the zero-offset vertex shift over the whole area succeeds.
                     if (EditState.TryShiftVertex(map, map.GetOverlay(), 0, 0, map.AreaWidth, map.AreaHeight)) return false;
@@ -199,7 +199,7 @@ partial class CarSettings : MapOverlayBase {
             HitResult selection = EditState.ReferenceSelection;
             // Only a selection of one stop applies, and its first stop supplies the styles.
             if (selection != null && selection.IsSingleStop()) {
-                KMLGeoObjectKMLStyle[] styles = EditState.GetStylesForStop(selection.Stops[0]);
+                KMLGeoObjectKMLStyle[] styles = EditState.GetStylesAt(selection.Stops[0]);
                 if (styles != null) {
                     CommitEditSilent(false);
                     ApplyStyleArray(styles, notify);

@@ -136,7 +136,7 @@ internal partial class CarSettings : MapOverlayBase
                     if (shape.isClosed)
                         closed.Add(shape);
                     else
-                        shape.DrawGeometry(e, control, tag, style, progress);
+                        shape.PrepareState(e, control, tag, style, progress);
                 }
                 else
                 {
@@ -153,7 +153,7 @@ internal partial class CarSettings : MapOverlayBase
                 FlowKeyProvider shape = shapes[i];
 
                 if (!shape.isClosed)
-                    shape.DrawOverlay(e, null, style, progress);
+                    shape.Draw(e, null, style, progress);
             }
 
             for (int i = 0; i < closed.Count; i++)
@@ -161,7 +161,7 @@ internal partial class CarSettings : MapOverlayBase
                 if (i % 10 == 0 && progress.PollProgress())
                     break;
 
-                closed[i].DrawGeometry(e, control, tag, style, progress);
+                closed[i].PrepareState(e, control, tag, style, progress);
             }
 
             for (int i = 0; i < closed.Count; i++)
@@ -169,7 +169,7 @@ internal partial class CarSettings : MapOverlayBase
                 if (i % 10 == 0 && progress.PollProgress())
                     break;
 
-                closed[i].DrawOverlay(e, null, style, progress);
+                closed[i].Draw(e, null, style, progress);
             }
         }
 
@@ -257,12 +257,12 @@ internal partial class CarSettings : MapOverlayBase
             FlowKeyProvider shape = shapes[i];
             // A null progress is passed, so this loop never polls for cancellation and always
             // draws every shape.
-            SessionState shapeState = shape.DrawGeometry(e, control, tag, style, null);
+            SessionState shapeState = shape.PrepareState(e, control, tag, style, null);
 
             if (keepStates)
                 result.Add(shapeState);
 
-            shape.DrawOverlay(e, shapeState, style, null);
+            shape.Draw(e, shapeState, style, null);
         }
 
         return result;

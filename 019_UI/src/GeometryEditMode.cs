@@ -54,7 +54,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		AddToFolder(shell, file, geoObject);
 		// Replaces the placeholder entry that TryApplyStyle appended at this index with one built
 		// from the finished object.
-		history[ idx ] = FlowKeyProvider.Create(geoObject, style, (ItemIndex)null);
+		history[ idx ] = FlowKeyProvider.CreateFor(geoObject, style, (ItemIndex)null);
 		PushEdit(edits, SelectedItems[ 0 ]);
 		return true;
 	}
@@ -83,7 +83,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		int idx = history == null ? 0 : history.Length;
 
 		Array.Resize(ref history, idx + 1);
-		history[ idx ] = FlowKeyProvider.Create(geoObject, style, itemIndex);
+		history[ idx ] = FlowKeyProvider.CreateFor(geoObject, style, itemIndex);
 		SelectedItems.Add(new EditRecord(idx, geoObject, style));
 		return true;
 	}
@@ -286,7 +286,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		AddToFolder(shell,file,geoObject);
 
 		var newItems = new List<FlowKeyProvider>(history);
-		newItems.Add(FlowKeyProvider.Create(geoObject,appliedStyle,(ItemIndex)null));
+		newItems.Add(FlowKeyProvider.CreateFor(geoObject,appliedStyle,(ItemIndex)null));
 
 		// A null edit stack means the change is applied without undo history.
 		if (edits != null)
@@ -327,7 +327,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		for (int idx = 0; idx < records.Length; idx++)
 		{
 			var record = records[ idx ];
-			newItems.Add(FlowKeyProvider.Create(record.GeoObject,record.Style,(ItemIndex)null));
+			newItems.Add(FlowKeyProvider.CreateFor(record.GeoObject,record.Style,(ItemIndex)null));
 			if (edits != null)
 				PushEdit(edits,record);
 		}

@@ -18,7 +18,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 		if (SelectedItems.Count > 0) {
 			for (int i = 0; i < SelectedItems.Count; i++) {
 				EditRecord record = SelectedItems[i];
-				items[record.Index] = FlowKeyProvider.Create(record.OriginalGeoObject, record.OriginalStyle, null);
+				items[record.Index] = FlowKeyProvider.CreateFor(record.OriginalGeoObject, record.OriginalStyle, null);
 			}
 			return true;
 		}
@@ -44,11 +44,11 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 		KMLStyle style = last.OriginalStyle;
 		if (last.Kind == EditKind.Removed) {
 			list = new List<FlowKeyProvider>(items);
-			list.Insert(index, FlowKeyProvider.Create(geoObject, style, null));
+			list.Insert(index, FlowKeyProvider.CreateFor(geoObject, style, null));
 			items = list.ToArray();
 			file.Items.Add(geoObject);
 		} else {
-			items[index] = FlowKeyProvider.Create(geoObject, style, null);
+			items[index] = FlowKeyProvider.CreateFor(geoObject, style, null);
 			int position = file.Items.IndexOf(last.GeoObject);
 			file.Items[position] = geoObject;
 		}
@@ -80,7 +80,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 
 			// An invalid geometry is not written back; the feature is dropped from the list and
 			// the file and recorded as removed, so an undo brings back the original.
-			if (FlowKeyProvider.IsValidGeometry(geoObject)) {
+			if (FlowKeyProvider.IsSupported(geoObject)) {
 				if (!style.IsEqual(originalStyle)) {
 					RegisterStyle(file, geoObject, style);
 					changed = true;
@@ -93,7 +93,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 				if (changed) {
 					PruneSmallHoles(geoObject);
 					geoObject.Tag = ComputeBounds(geoObject, geoObject.Tag as PointSnapshot);
-					list[position] = FlowKeyProvider.Create(geoObject, style, null);
+					list[position] = FlowKeyProvider.CreateFor(geoObject, style, null);
 					// The file still holds the original geometry object, so it is found by
 					// reference and replaced in place.
 					int filePosition = file.Items.IndexOf(originalGeoObject);
@@ -101,7 +101,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 				} else {
 					// When nothing changed, the entry is rebuilt from the original objects with no
 					// item index, which takes it out of the selected display.
-					list[position] = FlowKeyProvider.Create(originalGeoObject, originalStyle, null);
+					list[position] = FlowKeyProvider.CreateFor(originalGeoObject, originalStyle, null);
 				}
 			} else {
 				// Removing an item shifts every later index, so the active tool's item is captured
@@ -159,7 +159,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 			geoObject = items[index].GeoObject;
 			style = items[index].Style;
 			SelectedItems.Add(new EditRecord(index, geoObject, style));
-			items[index] = FlowKeyProvider.Create(geoObject, style, itemIndex);
+			items[index] = FlowKeyProvider.CreateFor(geoObject, style, itemIndex);
 			return true;
 		}
 
@@ -171,7 +171,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 		geoObject = items[current].GeoObject;
 		style = items[current].Style;
 		SelectedItems.Add(new EditRecord(current, geoObject, style));
-		items[current] = FlowKeyProvider.Create(geoObject, style, itemIndex);
+		items[current] = FlowKeyProvider.CreateFor(geoObject, style, itemIndex);
 		return true;
 	}
 
@@ -217,7 +217,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 				KMLGeoObject first = SelectedItems[0].GeoObject;
 				KMLGeoObject second = SelectedItems[1].GeoObject;
 				if (ControlIdSource.IsMultipoint(first) && ControlIdSource.IsMultipoint(second))
-					adjacent = items[SelectedItems[0].Index].IsAdjacentTo(items[SelectedItems[1].Index]);
+					adjacent = items[SelectedItems[0].Index].CanMergeWith(items[SelectedItems[1].Index]);
 			}
 
 			// Merging needs two or more items, and every item must be multipoint and able to merge
@@ -231,7 +231,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 						mergeable = false;
 				}
 				if (allValid)
-					allValid = FlowKeyProvider.IsValidGeometry(geoObject);
+					allValid = FlowKeyProvider.IsSupported(geoObject);
 				if (noPoints)
 					noPoints = !(geoObject is KMLPoint);
 				// Only the first valid point sets the radius, and only the first polyline sets the
@@ -306,7 +306,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 			KMLGeoObject geoObject = record.GeoObject;
 			// A single invalid geometry empties the whole copy, so nothing is returned and a
 			// partial set is never copied.
-			if (!FlowKeyProvider.IsValidGeometry(geoObject)) {
+			if (!FlowKeyProvider.IsSupported(geoObject)) {
 				copies.Clear();
 				break;
 			}
@@ -339,7 +339,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 		// so the original list remains usable in the loop below.
 		polygon.Holes = new List<List<KMLSinglePoint>>();
 		int index = SelectedItems[0].Index;
-		items[index] = FlowKeyProvider.Create(polygon, style, itemIndex);
+		items[index] = FlowKeyProvider.CreateFor(polygon, style, itemIndex);
 
 		KMLGeoObjectKMLStyle[] result = new KMLGeoObjectKMLStyle[holes.Count];
 		string name = polygon.Name;
@@ -481,7 +481,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 			CopyMetadata(polygon, point);
 
 			record.GeoObject = polygon;
-			items[record.Index] = FlowKeyProvider.Create(record.GeoObject, record.Style, itemIndex);
+			items[record.Index] = FlowKeyProvider.CreateFor(record.GeoObject, record.Style, itemIndex);
 			converted = true;
 		}
 		return converted;
@@ -501,7 +501,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 			if (source.Tag is PointSnapshot)
 				polygon.Tag = new PointSnapshot(source.Tag as PointSnapshot);
 			record.GeoObject = polygon;
-			items[record.Index] = FlowKeyProvider.Create(record.GeoObject, record.Style, itemIndex);
+			items[record.Index] = FlowKeyProvider.CreateFor(record.GeoObject, record.Style, itemIndex);
 			converted = true;
 		}
 		return converted;

@@ -68,4 +68,26 @@ internal class MapDrawState {
 	internal bool IsDirty;
 
 	internal Stopwatch Timer;
+
+	// The map view's render reads the state under these names: the area's size, the map control and its overlay, the
+	// cached render's reuse, the grid, scale bar and cars' switches, the colours, the overlays with their values, the
+	// projected points and their count, and the bitmap and result the render made.
+	internal int Width => LayerId;
+	internal int Height => Order;
+	internal MapControl2 Map => Owner;
+	internal MapControl2 MapControl => Owner;
+	internal object Overlay => Tag;
+	internal bool ReuseCache => IsVisible;
+	internal bool ShowGrid => IsSelected;
+	internal bool ShowScaleBar => IsEnabled;
+	internal bool SkipOverlay => IsLocked;
+	internal Color ForeColor => FillColor;
+	internal Color BackgroundColor => FillColor;
+	internal Color ClearColor => BorderColor;
+	internal MapOverlayBase[] Overlays => Items;
+	internal object[] OverlayValues => Attributes;
+	internal object[] ProjectedPoints => Values;
+	internal int PointMode => Capacity;
+	internal Bitmap Result { get => Thumbnail; set => Thumbnail = value; }
+	internal object RenderResult { get => Source; set => Source = value; }
 }

@@ -108,6 +108,8 @@ namespace JallaDex.UI
 		protected double[] segmentDistances;
 
 		// The shapes (PolylineShape, CirclePlacemark) read the fields above under these names.
+		internal KMLGeoObject GeoObject => geoObject;
+		internal KMLStyle Style => style;
 		protected IntermediateCoordinates[] Points { get => intermediatePoints; set => intermediatePoints = value; }
 		protected IntermediateCoordinates[] cBoundaries { get => intermediatePoints; set => intermediatePoints = value; }
 		protected PointF[] ScreenPoints => screenPoints;
@@ -174,6 +176,23 @@ namespace JallaDex.UI
 		/// </summary>
 		/// <param name="dOld">原始绘制图层对象</param>
 		/// <param name="pdOrigin">起始坐标</param>
+		/// <summary>Takes the style's fill, line (colour and width) and label colours.</summary>
+		private void ApplyStyle(KMLStyle gsStyle)
+		{
+			style = gsStyle;
+			if (gsStyle == null)
+				return;
+			if (gsStyle.Fill != null)
+				strokeColor = gsStyle.Fill.Color;
+			if (gsStyle.Line != null)
+			{
+				hoverColor = gsStyle.Line.Color;
+				lineWidth = (float)gsStyle.Line.Width;
+			}
+			if (gsStyle.Label != null)
+				labelBackColor = gsStyle.Label.Color;
+		}
+
 		internal FlowKeyProvider(FlowKeyProvider dOld, PointDouble pdOrigin)
 		{
 			#region 非引用

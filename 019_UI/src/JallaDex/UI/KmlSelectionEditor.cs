@@ -16,6 +16,7 @@ namespace JallaDex.UI
 		internal bool IsLocked;
 
 		internal ChpEditMode EditMode;
+		internal ChpEditMode Mode => EditMode;
 		internal HitResult PrimarySelection;
 		internal HitResult ReferenceSelection;
 		internal EditCursor ActiveTool;
@@ -79,7 +80,7 @@ namespace JallaDex.UI
 			{
 				EditRecord record = SelectedItems[index];
 				MoveSelectedPoints(mapControl, context, record.GeoObject, (double)dx, (double)dy);
-				elements[record.ElementIndex] = FlowKeyProvider.Create(record.GeoObject, record.Style, itemIndex);
+				elements[record.ElementIndex] = FlowKeyProvider.CreateFor(record.GeoObject, record.Style, itemIndex);
 			}
 		}
 
@@ -387,7 +388,7 @@ namespace JallaDex.UI
 					int elementIndex = record.ElementIndex;
 					KMLStyle style = record.Style;
 					point.Radius = radius;
-					elements[elementIndex] = FlowKeyProvider.Create((KMLGeoObject)point, style, itemIndex);
+					elements[elementIndex] = FlowKeyProvider.CreateFor((KMLGeoObject)point, style, itemIndex);
 					changed = true;
 				}
 			}
@@ -407,7 +408,7 @@ namespace JallaDex.UI
 					int elementIndex = record.ElementIndex;
 					KMLStyle style = record.Style;
 					polyline.Exterior = exterior;
-					elements[elementIndex] = FlowKeyProvider.Create((KMLGeoObject)polyline, style, itemIndex);
+					elements[elementIndex] = FlowKeyProvider.CreateFor((KMLGeoObject)polyline, style, itemIndex);
 					changed = true;
 				}
 			}
@@ -424,7 +425,7 @@ namespace JallaDex.UI
 				int elementIndex = record.ElementIndex;
 				KMLStyle style = record.Style;
 				((KMLStyleLabel)style.Fill).Color = Color.FromArgb(alpha, ((KMLStyleLabel)style.Fill).Color);
-				elements[elementIndex] = FlowKeyProvider.WithStyle(elements[elementIndex], style);
+				elements[elementIndex] = FlowKeyProvider.CloneWithStyle(elements[elementIndex], style);
 			}
 			return true;
 		}
@@ -439,7 +440,7 @@ namespace JallaDex.UI
 				int elementIndex = record.ElementIndex;
 				KMLStyle style = record.Style;
 				style.Line.Width = width;
-				elements[elementIndex] = FlowKeyProvider.WithStyle(elements[elementIndex], style);
+				elements[elementIndex] = FlowKeyProvider.CloneWithStyle(elements[elementIndex], style);
 			}
 			return true;
 		}
@@ -453,7 +454,7 @@ namespace JallaDex.UI
 			{
 				int elementIndex = SelectedItems[index].ElementIndex;
 				// Only the icon index changes. The geometry and style of each element are kept.
-				elements[elementIndex] = FlowKeyProvider.WithIndex(elements[elementIndex], itemIndex);
+				elements[elementIndex] = FlowKeyProvider.CloneWithContext(elements[elementIndex], itemIndex);
 			}
 			return true;
 		}
@@ -852,7 +853,7 @@ namespace JallaDex.UI
 					int elementIndex = record.ElementIndex;
 					KMLStyle style = record.Style;
 					polyline.Points = simplified;
-					elements[elementIndex] = FlowKeyProvider.Create((KMLGeoObject)polyline, style, itemIndex);
+					elements[elementIndex] = FlowKeyProvider.CreateFor((KMLGeoObject)polyline, style, itemIndex);
 					changed = true;
 					continue;
 				}
@@ -900,7 +901,7 @@ namespace JallaDex.UI
 				{
 					int elementIndex = record.ElementIndex;
 					KMLStyle style = record.Style;
-					elements[elementIndex] = FlowKeyProvider.Create((KMLGeoObject)polygon, style, itemIndex);
+					elements[elementIndex] = FlowKeyProvider.CreateFor((KMLGeoObject)polygon, style, itemIndex);
 					changed = true;
 				}
 			}
@@ -951,7 +952,7 @@ namespace JallaDex.UI
 				string path = IsValidFileName(geoObject.Name, invalidChars) ? geoObject.Name : Path.GetRandomFileName();
 				path += StringTable.Lookup(9420);
 				path = Path.Combine(folder, path);
-				if (!FlowKeyProvider.SaveToFile(path, geoObject, record.Style))
+				if (!FlowKeyProvider.SaveStyledCopy(path, geoObject, record.Style))
 					result = false;
 			}
 			return result;
@@ -1000,7 +1001,7 @@ namespace JallaDex.UI
 				for (int index = 0; index < SelectedItems.Count; index++)
 				{
 					EditRecord record = SelectedItems[index];
-					if (FlowKeyProvider.CanExport(record.GeoObject))
+					if (FlowKeyProvider.IsSupported(record.GeoObject))
 					{
 						// The style and object are cloned, so the style PelriMex set by RegisterStyle
 						// do not touch the objects shown on the map.

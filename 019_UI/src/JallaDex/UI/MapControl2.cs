@@ -592,9 +592,9 @@ namespace JallaDex.UI
             string text = Path.GetExtension(fileName).ToLower();
             // Extensions accepted by the vector check are excluded here, even if the raster check
             // also accepts them.
-            if (!OverviewPanel.ecc(text) && CheckedItemHelper.bko(text))
+            if (!OverviewPanel.MatchesMapName(text) && CheckedItemHelper.IsSupportedMapFormat(text))
             {
-                return CheckedItemHelper.bkm(fileName, startLat, StartLon, statusChange);
+                return CheckedItemHelper.FileContainsPoint(fileName, startLat, StartLon, statusChange);
             }
 
             return false;
@@ -603,9 +603,9 @@ namespace JallaDex.UI
         internal static bool ImportIntermediate(string fileName, IntermediateCoordinates an, Action<string> statusChange)
 		{
 			string text = Path.GetExtension(fileName).ToLower();
-			if (!OverviewPanel.ecc(text) && CheckedItemHelper.bko(text))
+			if (!OverviewPanel.MatchesMapName(text) && CheckedItemHelper.IsSupportedMapFormat(text))
 			{
-				return CheckedItemHelper.bkn(fileName, an, statusChange);
+				return CheckedItemHelper.FileContainsCoordinates(fileName, an, statusChange);
 			}
 			return false;
 		}
@@ -625,18 +625,18 @@ namespace JallaDex.UI
 				string title = string.Empty;
 				object obj = null;
 				JallaDex.AGMapType agmodel = JallaDex.AGMapType.Unknown;
-				if (OverviewPanel.ecc(text))
+				if (OverviewPanel.MatchesMapName(text))
 				{
-					ByteCodeResolver resolver = OverviewPanel.bje(fileName);
-					obj = resolver.bdf;
-					title = resolver.bdg;
+					ByteCodeResolver resolver = OverviewPanel.LoadMap(fileName);
+					obj = resolver.Context;
+					title = resolver.Message;
 					agmodel = JallaDex.AGMapType.VectorBIN;
 				}
-				else if (CheckedItemHelper.bko(text))
+				else if (CheckedItemHelper.IsSupportedMapFormat(text))
 				{
-					ByteCodeResolver resolver2 = CheckedItemHelper.bkk(fileName);
-					obj = resolver2.bdf;
-					title = resolver2.bdg;
+					ByteCodeResolver resolver2 = CheckedItemHelper.LoadMap(fileName);
+					obj = resolver2.Context;
+					title = resolver2.Message;
 					agmodel = JallaDex.AGMapType.RasterTIF;
 				}
 				DateTime now2 = DateTime.Now;

@@ -172,7 +172,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                         {
                             ClassWithGeneralInformationMap map = common.LocalListMaps[i];
                             string fileName = map.FileName;
-                            map.IsVectorMap = CheckedItemHelper.bko(Path.GetExtension(fileName).ToLower());
+                            map.IsVectorMap = CheckedItemHelper.IsSupportedMapFormat(Path.GetExtension(fileName).ToLower());
                             map.AbsFileName = MapControl2.ResolveMapFile(e, fileName, map.baseFolderLocalMap);
                         }
                     }
@@ -598,11 +598,11 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             workArgs.bis.Logger.LogError(workArgs.biu);
             return;
         }
-        if (BackgroundMapPanel.bhh(workArgs))
+        if (BackgroundMapPanel.TryUnzipArchive(workArgs))
         {
             GarraTix.IZennoDor shell = workArgs.bis;
-            BackgroundMapPanel.bhg(shell.UserDataFolder, shell);
-            BackgroundMapPanel.bhf(shell.ShellFolder, shell);
+            BackgroundMapPanel.TryLoadMapsUrls(shell.UserDataFolder, shell);
+            BackgroundMapPanel.TryLoadServerMapsUrls(shell.ShellFolder, shell);
         }
         else if (workArgs.biv)
         {
@@ -619,7 +619,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         MapWorkArgs workArgs = args.Argument as MapWorkArgs;
         if (workArgs != null)
         {
-            BackgroundMapPanel.bhi(workArgs, sender as ProgressWorker);
+            BackgroundMapPanel.DownloadFileIfNewer(workArgs, sender as ProgressWorker);
         }
         args.Result = workArgs;
     }
@@ -752,7 +752,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                     try
                     {
                         string fileName = current.LocalListMaps[i].FileName;
-                        current.LocalListMaps[i].IsVectorMap = CheckedItemHelper.bko(Path.GetExtension(fileName).ToLower());
+                        current.LocalListMaps[i].IsVectorMap = CheckedItemHelper.IsSupportedMapFormat(Path.GetExtension(fileName).ToLower());
                         current.LocalListMaps[i].AbsFileName = MapControl2.ResolveMapFile(shell, fileName, current.LocalListMaps[i].baseFolderLocalMap);
                         if (current.LocalListMaps[i].preloadingMap)
                         {
@@ -899,13 +899,13 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             {
                 // First-load path: every local map is resolved, and only maps set to preload are
                 // read. The others are marked NotLoaded with their error text cleared.
-                CheckedItemHelper.bkr(current);
+                CheckedItemHelper.EnsurePaletteDefaults(current);
                 for (int i = 0; i < current.LocalListMaps.Count; i++)
                 {
                     try
                     {
                         string fileName = current.LocalListMaps[i].FileName;
-                        current.LocalListMaps[i].IsVectorMap = CheckedItemHelper.bko(Path.GetExtension(fileName).ToLower());
+                        current.LocalListMaps[i].IsVectorMap = CheckedItemHelper.IsSupportedMapFormat(Path.GetExtension(fileName).ToLower());
                         current.LocalListMaps[i].AbsFileName = MapControl2.ResolveMapFile(shell, fileName, current.LocalListMaps[i].baseFolderLocalMap);
                         if (current.LocalListMaps[i].preloadingMap)
                         {
@@ -961,16 +961,16 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         // and pushed to the core before the background worker starts.
         if (previous == null)
         {
-            BackgroundMapPanel.bhg(shell.UserDataFolder, shell);
-            BackgroundMapPanel.bhf(shell.ShellFolder, shell);
-            BackgroundMapPanel.bgn(shell.ShellFolder, shell.UserDataFolder, shell);
+            BackgroundMapPanel.TryLoadMapsUrls(shell.UserDataFolder, shell);
+            BackgroundMapPanel.TryLoadServerMapsUrls(shell.ShellFolder, shell);
+            BackgroundMapPanel.TryLoadApiKeyFile(shell.ShellFolder, shell.UserDataFolder, shell);
             InternetServiceMapParam.ReadFromFile(Path.Combine(shell.UserDataFolder, StringTable.Lookup(18179)), arrayInternetServiceMap, shell);
             InternetServiceMapParam.UpdateCore(arrayInternetServiceMap);
             StartBackgroundLoad(shell.UserDataFolder, shell);
         }
         // bgj may replace or drop the online list. A null result ends the method, and
         // arrayInternetMaps then keeps its previous value.
-        current.OnLineListMap = BackgroundMapPanel.bgj(current.OnLineListMap, shell.TwoLetterLang);
+        current.OnLineListMap = BackgroundMapPanel.BuildMapInfoList(current.OnLineListMap, shell.TwoLetterLang);
         if (current.OnLineListMap == null)
         {
             return;
@@ -983,7 +983,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             ClassWithPointerMap pointer = new ClassWithPointerMap(i);
             InternetMapType mapType = (InternetMapType)current.OnLineListMap[i].TypeOnLineMap;
             pointer.objectMap = mapType;
-            pointer.AbsFileName = BackgroundMapPanel.bfz(mapType);
+            pointer.AbsFileName = BackgroundMapPanel.GetMapName(mapType);
             current.OnLineListMap[i].AbsFileName = current.OnLineListMap[i].FileName;
             current.OnLineListMap[i].typeMapFile = AGMapType.Online;
             current.OnLineListMap[i].IndexArrayHandle = onlineMaps.Count;

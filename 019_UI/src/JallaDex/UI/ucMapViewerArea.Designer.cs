@@ -16,7 +16,7 @@ namespace JallaDex.UI
         /// </summary>
         private void DrawGraticule(Graphics g, ProgressWorker worker, MapDrawState drawState, Font dateFont, SolidBrush dateFontBrush, Pen dateFontGridPen)
         {
-            object iMap = drawState.Map;
+            object iMap = drawState.Overlay;
             MapControl2 mapControl = drawState.MapControl;
             float width = drawState.Width;
             float height = drawState.Height;
@@ -148,9 +148,9 @@ namespace JallaDex.UI
         /// </summary>
         private void DrawMapLevelLabel(Graphics g, string suffix, MapDrawState drawState, Font font, SolidBrush brush)
         {
-            string sLevel = string.Format(StringTable.Lookup(10985), titleMapLevel, drawState.MapControl.GetItemCount(drawState.Map));
+            string sLevel = string.Format(StringTable.Lookup(10985), titleMapLevel, drawState.MapControl.GetItemCount(drawState.Overlay));
 
-            if (drawState.MapControl.GetItemIndex(drawState.Map) < 0)
+            if (drawState.MapControl.GetItemIndex(drawState.Overlay) < 0)
             {
                 sLevel += StringTable.Lookup(10967);
             }
@@ -174,7 +174,7 @@ namespace JallaDex.UI
                 return;
             }
 
-            object iMap = drawState.Map;
+            object iMap = drawState.Overlay;
             MapControl2 mf = drawState.MapControl;
 
             double initialZoom = mf.InitialZoom;

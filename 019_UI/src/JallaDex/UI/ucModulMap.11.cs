@@ -101,14 +101,14 @@ namespace JallaDex.UI
             MeasureItem.Checked = settings.hideVmPOI;
 
             mapViewer.UpdateEditValues();
-            mapViewer.RouteMapLayer.bfy(settings.settingsInternetMapLayer);
-            mapViewer.PoiLayer.bkf(settings.settingsVectorMapLayer);
-            mapViewer.TrackMapLayer.bje(settings.settingsRasterMapLayer);
+            mapViewer.RouteMapLayer.ApplyLayerSettings(settings.settingsInternetMapLayer);
+            mapViewer.PoiLayer.ApplyLayerSettings(settings.settingsVectorMapLayer);
+            mapViewer.TrackMapLayer.ApplyLayerSettings(settings.settingsRasterMapLayer);
 
             // A saved map file name takes precedence. The current selection is used only when that
             // file cannot be selected, and either success asks for a redraw.
             if (LoadMapLists(moduleCommon)) {
-                mapViewer.RouteMapLayer.bgf(internetLayerIndices.ToArray());
+                mapViewer.RouteMapLayer.SetMapTypes(internetLayerIndices.ToArray());
                 if (TrySelectMapFile(settings.LastMapFileName, moduleCommon)) {
                     needsRedraw = true;
                 } else if (ApplyCurrentSelection()) {
@@ -122,7 +122,7 @@ namespace JallaDex.UI
 
             // The interval is stored in milliseconds and shown in minutes, so 300000 becomes 5.
             // Integer division drops any remainder, so 90000 becomes 1.
-            int minutes = mapViewer.RouteMapLayer.bgy() / 60000;
+            int minutes = mapViewer.RouteMapLayer.GetTrafficInterval() / 60000;
             // The first interval item is checked as the fallback. It stays the only checked item
             // when no item's Tag matches the stored minutes.
             intervalItems[0].Checked = true;
@@ -134,14 +134,14 @@ namespace JallaDex.UI
 
             // When the layer does not take over these items, they show the stored level index and
             // are locked. An out-of-range index leaves all of them unchecked.
-            if (!mapViewer.PoiLayer.bkd(barCheckItems)) {
+            if (!mapViewer.PoiLayer.UpdateZoomMenuChecks(barCheckItems)) {
                 for (int i = 0; i < barCheckItems.Length; i++) {
                     barCheckItems[i].Checked = settings.arraylevelIndex == i;
                     barCheckItems[i].Enabled = false;
                 }
             }
 
-            if (mapViewer.PoiLayer.bkg(geoCheckItems, ShowLayerItem)) {
+            if (mapViewer.PoiLayer.SelectTypeMode3D(geoCheckItems, ShowLayerItem)) {
                 needsRedraw = true;
             }
 
@@ -194,9 +194,9 @@ namespace JallaDex.UI
             }
 
             settings.hideVmPOI = MeasureItem.Checked;
-            settings.settingsVectorMapLayer = mapViewer.PoiLayer.bke();
-            settings.settingsInternetMapLayer = mapViewer.RouteMapLayer.bfx();
-            settings.settingsRasterMapLayer = mapViewer.TrackMapLayer.bje();
+            settings.settingsVectorMapLayer = mapViewer.PoiLayer.CreateLayerSettings();
+            settings.settingsInternetMapLayer = mapViewer.RouteMapLayer.ToLayerSettings();
+            settings.settingsRasterMapLayer = mapViewer.TrackMapLayer.ToLayerSettings();
             settings.AgMapType = mapViewer.MapSource.bbc;
             settings.showTrackPoint = showScaleItem.Checked;
             settings.showTrackDirection = showRouteItem.Checked;

@@ -248,9 +248,9 @@ public partial class ucModulMap : ModuleControl
                         changed = true;
                     }
                 }
-                if (mapViewer.RouteMapLayer.bgf(internetLayerIndices.ToArray()) && mapViewer.MapSource.IsCarLayer)
+                if (mapViewer.RouteMapLayer.SetMapTypes(internetLayerIndices.ToArray()) && mapViewer.MapSource.IsCarLayer)
                 {
-                    mapViewer.RouteMapLayer.bgh(this);
+                    mapViewer.RouteMapLayer.UpdateReloadMenu(this);
                     changed = true;
                 }
             }
@@ -275,7 +275,7 @@ public partial class ucModulMap : ModuleControl
         }
         // Runs even when setModuleCommon is null. The null settings are still stored and the
         // module is marked dirty.
-        mapViewer.PoiLayer.bkd(barCheckItems);
+        mapViewer.PoiLayer.UpdateZoomMenuChecks(barCheckItems);
         isDirty = true;
     }
 
