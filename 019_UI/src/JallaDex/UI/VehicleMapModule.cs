@@ -109,7 +109,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             var panel = GetMapPanel(e);
             if (panel != null)
             {
-                panel.cog(individual);
+                panel.ApplyIndividualSettings(individual);
             }
         }
         if (elementType == ElementType.Global && settingsType.HasFlag(SettingsType.Global))
@@ -124,7 +124,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             var panel = GetMapPanel(e);
             if (panel != null)
             {
-                panel.cof(current, PalettesChanged(current, previous));
+                panel.ApplyCommonSettings(current, PalettesChanged(current, previous));
             }
         }
     }
@@ -155,13 +155,13 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         {
             case SettingsType.Module:
                 var panel = new ucModulMap();
-                panel.ces = arrayTypeProjectionVectorMap;
-                panel.cnz(arrayTypeLevel);
-                panel.coa(arrayInternetServiceMap);
-                panel.coe(e);
-                panel.cor(mapBarCheck);
+                panel.ClassIndexEntries = arrayTypeProjectionVectorMap;
+                panel.SetIndexNames(arrayTypeLevel);
+                panel.SetInternetServiceParams(arrayInternetServiceMap);
+                panel.InitializeShell(e);
+                panel.BindBarCheck(mapBarCheck);
                 var settings = individualSettings as IAutoGRAPHSettings[];
-                panel.cog(settings != null && settings.Length != 0 ? settings[0] as setModuleIndividual : null);
+                panel.ApplyIndividualSettings(settings != null && settings.Length != 0 ? settings[0] as setModuleIndividual : null);
                 settings = commonSettings as IAutoGRAPHSettings[];
                 var common = settings != null && settings.Length != 0 ? settings[0] as setModuleCommon : null;
                 if (common != null)
@@ -185,16 +185,16 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                         }
                     }
                 }
-                panel.cof(common, false);
-                panel.cen = new ucModulMap.dw(mode => vehicleMode = mode);
-                panel.cep = new ucModulMap.dv(grouping => groupingMode = grouping);
-                panel.ceq = new ucModulMap.dy(() =>
+                panel.ApplyCommonSettings(common, false);
+                panel.VehicleModeChanged = new ucModulMap.MapLayerOptions(mode => vehicleMode = mode);
+                panel.CheckChanged = new ucModulMap.CheckChangedHandler(grouping => groupingMode = grouping);
+                panel.ResetRequested = new ucModulMap.MapLayerSlot(() =>
                 {
                     bool nothingSelected = RefreshCurrentSource(e);
                     RefreshVehicles(e, true, true, true, nothingSelected);
                 });
-                panel.ceo = new ucModulMap.dx(mode => geoFenceMode = mode);
-                panel.cer = new ucModulMap.dy(() => RefreshGeoFences(e, true, false, !((IViewerProvider)e.Viewer).IsDSPresent()));
+                panel.GeoFenceModeChanged = new ucModulMap.GeoFenceModeChangedHandler(mode => geoFenceMode = mode);
+                panel.GeoFenceModeSettled = new ucModulMap.MapLayerSlot(() => RefreshGeoFences(e, true, false, !((IViewerProvider)e.Viewer).IsDSPresent()));
                 return new GarraTix.ModuleControl[] { panel };
             case SettingsType.DefaultDeviceSettings:
                 if (elementType == ElementType.Device)
@@ -333,7 +333,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.cob(time);
+            panel.UpdateCarPosition(time);
         }
     }
 
@@ -342,7 +342,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.coc(time, isFirst, isLast, timeSpan);
+            panel.UpdateTimeSpan(time, isFirst, isLast, timeSpan);
         }
     }
 
@@ -351,7 +351,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.cny();
+            return panel.GetMapId();
         }
         return Guid.Empty;
     }
@@ -434,7 +434,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.cov();
+            panel.PerformRefreshClick();
         }
     }
 
@@ -449,7 +449,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.con(options, coordinates, radius);
+            return panel.GetSpeedLines(options, coordinates, radius);
         }
         return null;
     }
@@ -459,7 +459,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.com(options, coordinates, radius);
+            panel.UpdateTrackPoints(options, coordinates, radius);
         }
     }
 
@@ -468,7 +468,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.coo(token);
+            return panel.GetVectorStreets(token);
         }
         return null;
     }
@@ -478,7 +478,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.coq(fileName, token);
+            return panel.GetVectorStreetsByName(fileName, token);
         }
         return null;
     }
@@ -488,7 +488,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.cop(token);
+            return panel.GetAllVectorStreets(token);
         }
         return null;
     }
@@ -498,7 +498,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.cok();
+            return panel.GetExternalMapOptions();
         }
         return null;
     }
@@ -510,7 +510,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         {
             // Frames are rendered with fixed options: the -1 and the flags after it are passed
             // through to the panel unchanged.
-            return panel.col(options, width, height, -1, frameSettings, false, true, false, false, true);
+            return panel.RenderMapBitmap(options, width, height, -1, frameSettings, false, true, false, false, true);
         }
         return null;
     }
@@ -526,7 +526,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.cpc();
+            return panel.GetCoordinatesFromMap();
         }
         // With no panel, the -777 triple is returned in all three coordinates in place of a
         // location.
@@ -538,7 +538,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.cpd(address);
+            return panel.GeocodeAddress(address);
         }
         return new Coordinates(-777d, -777d, -777d);
     }
@@ -558,7 +558,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.cpa(options, coordinates, radius, cancellation);
+            return panel.BuildStreetsReport(options, coordinates, radius, cancellation);
         }
         return null;
     }
@@ -1241,7 +1241,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.coi(cars, activeCar, bounds, tripMode, tripInfo, visibilityInfos, visibilityChanged, currentSource, multiTripInfo, hasBlinkingCars);
+            panel.ShowTripsOnMap(cars, activeCar, bounds, tripMode, tripInfo, visibilityInfos, visibilityChanged, currentSource, multiTripInfo, hasBlinkingCars);
         }
     }
 
@@ -1596,7 +1596,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         // The view fits the geofence bounds only after a reload that found at least one fence, and
         // only when noFit is not set.
         ViewBounds bounds = !geoFenceBounds.IsVisible && reload && !noFit ? geoFenceBounds : null;
-        panel.coj(geoFenceFile, currentGeoFence, reload, geoFenceMode == ModeViewGeoFence.Trip ? tripPropertyTables : null, bounds, redraw);
+        panel.ShowKmlObject(geoFenceFile, currentGeoFence, reload, geoFenceMode == ModeViewGeoFence.Trip ? tripPropertyTables : null, bounds, redraw);
     }
 
     /// <summary>
