@@ -126,7 +126,7 @@ namespace JallaDex.UI
         else if (hit.Kind == HitKind.Track)
         {
           TrackWindow track = (TrackWindow) hit.Data;
-          LocationRecord record = this.TrackLayerValue.FindRecord(track.EndTime);
+          LocationRecord record = this.TrackLayerValue.GetPositionAt(track.EndTime);
           if (record == null)
             return;
           Coordinates cartographicPoint = record.Point;
@@ -139,7 +139,7 @@ namespace JallaDex.UI
           }
           else
           {
-            this.TrackLayerValue.SelectRecord(track.EndTime, PositionType.Index);
+            this.TrackLayerValue.SetCarPositions(track.EndTime, PositionType.Index);
             this.CarLayerValue.ShowPointInfo(cartographicPoint.latitude, cartographicPoint.longitude, record.Speed, record.Course, track.EndTime, record.Satellites, record.Mileage, record.Altitude, record.Address);
             this.IsTimeInRange(false);
             this.shell.Viewer.SetCurrentEntry(-1, track.EndTime, PositionType.Time);
@@ -389,7 +389,7 @@ namespace JallaDex.UI
     {
       if (this.dataSaveDialog.ShowDialog() != DialogResult.OK)
         return;
-      this.TrackLayerValue.ExportTo(this.dataSaveDialog.FileName, this.CarSettingsValue.SelectedIndex);
+      this.TrackLayerValue.SaveKmlDocument(this.dataSaveDialog.FileName, this.CarSettingsValue.SelectedIndex);
     }
 
     private void HandleExportTempFileClick(object sender, ItemClickEventArgs e)
@@ -397,7 +397,7 @@ namespace JallaDex.UI
       // The file name is a timestamp in a looked-up format plus a looked-up extension. Two exports
       // that format to the same text target the same file.
       string str2 = Path.Combine(Path.GetTempPath(), DateTime.Now.ToString(StringTable.Lookup(11086)) + StringTable.Lookup(11065));
-      if (this.TrackLayerValue.ExportTo(str2, this.CarSettingsValue.SelectedIndex))
+      if (this.TrackLayerValue.SaveKmlDocument(str2, this.CarSettingsValue.SelectedIndex))
       {
         // The file is opened only when the export reports success. Errors from opening it are
         // shown to the user and do not propagate.
@@ -416,13 +416,13 @@ namespace JallaDex.UI
     {
       if (this.imageSaveDialog.ShowDialog() != DialogResult.OK)
         return;
-      this.TrackLayerValue.SaveTo(this.imageSaveDialog.FileName);
+      this.TrackLayerValue.ExportTrackReport(this.imageSaveDialog.FileName);
     }
 
     private void HandleExportTempFileNoAdlClick(object sender, ItemClickEventArgs e)
     {
       string str2 = Path.Combine(Path.GetTempPath(), DateTime.Now.ToString(StringTable.Lookup(11068)) + StringTable.Lookup(11055));
-      if (this.TrackLayerValue.SaveTo(str2))
+      if (this.TrackLayerValue.ExportTrackReport(str2))
       {
         try
         {
@@ -541,7 +541,7 @@ namespace JallaDex.UI
 
     private void HandleColorEditValueChanged(object sender, EventArgs e)
     {
-      this.TrackLayerValue.TrackColor = (Color) this.colorEditItem.EditValue;
+      this.TrackLayerValue.DefaultTrackColor = (Color) this.colorEditItem.EditValue;
     }
   }
 }

@@ -81,9 +81,9 @@
 					CarLayerValue.ToTitle = titleTo;
 					CarLayerValue.AfterTitle = titleAfter;
 					CarLayerValue.DistanceUnitTitle = titleKiloMeter;
-					TrackLayerValue.StopStartTitle = titleStStart + StringTable.Lookup(11013);
-					TrackLayerValue.StopEndTitle = titleStEnd + StringTable.Lookup(11013);
-					TrackLayerValue.StopDurationTitle = titleStDuration + StringTable.Lookup(11013);
+					TrackLayerValue.StartTimeLabel = titleStStart + StringTable.Lookup(11013);
+					TrackLayerValue.EndTimeLabel = titleStEnd + StringTable.Lookup(11013);
+					TrackLayerValue.DurationLabel = titleStDuration + StringTable.Lookup(11013);
 					CarSettingsValue.MeterTitle = titleMeter;
 					CarSettingsValue.KilometerTitle = titleKiloMeter;
 					RouteSettingsValue.KilometerTitle = titleKiloMeter;

@@ -57,7 +57,7 @@ public partial class ucModulMap : ModuleControl
         {
             return;
         }
-        LocationRecord cb = mapViewer.TrackLayerValue.atr(e);
+        LocationRecord cb = mapViewer.TrackLayerValue.GetPositionAt(e);
         // With no record for this time the marker stays where it was.
         if (cb == null)
         {
@@ -81,12 +81,12 @@ public partial class ucModulMap : ModuleControl
         {
             mapViewer.GenerateReport();
         }
-        LocationRecord cb = mapViewer.TrackLayerValue.atr(e);
+        LocationRecord cb = mapViewer.TrackLayerValue.GetPositionAt(e);
         if (cb == null)
         {
             return;
         }
-        mapViewer.TrackLayerValue.atr(e, PositionType.None);
+        mapViewer.TrackLayerValue.SetCarPositions(e, PositionType.None);
         GarraTix.Coordinates position = cb.Position;
         mapViewer.CarLayerValue.yu(position.latitude, position.longitude, cb.Speed, cb.Timestamp, e, cb.Bearing, cb.Accuracy, cb.Color, cb.SatelliteCount);
         bool inRange = mapViewer.IsTimeInRange(false);
@@ -97,7 +97,7 @@ public partial class ucModulMap : ModuleControl
             mapViewer.ClearMapBitmaps();
         }
         bool hasBitmap = mapViewer.HasBitmap();
-        bool keepCenter = isDoNotCenterMultitrackMode && mapViewer.TrackLayerValue.ats();
+        bool keepCenter = isDoNotCenterMultitrackMode && mapViewer.TrackLayerValue.HasMultipleCarEntries();
         // The else branch runs only when no file was loaded, no bitmap exists, the report is kept,
         // centring is requested and IsTimeInRange returned false. It then skips clamping and the
         // forced redraw.
@@ -319,7 +319,7 @@ public partial class ucModulMap : ModuleControl
         mapViewer.TrackLayerValue.asu = e.enableDate;
         mapViewer.TrackLayerValue.asv = e.enableDuration;
         mapViewer.TrackLayerValue.asw = e.displayDurationIndexOneLine;
-        mapViewer.TrackLayerValue.asx = e.levelBackgroundTransparence;
+        mapViewer.TrackLayerValue.MaxAlpha = e.levelBackgroundTransparence;
         mapViewer.TrackLayerValue.__nbd7333b06d436e7cae2560e0();
         mapViewer.CarSettingsValue.adp = e.geoFenceNameStatus;
         mapViewer.CarSettingsValue.adg = e.IsChpTextTopMost;

@@ -52,7 +52,7 @@ namespace JallaDex.UI
 					mapViewer.CarLayerValue.DrawMode = DrawModeCar.Simple;
 
 					mapViewer.TrackLayerValue.SecondaryStyle = HitKind.Track;
-					mapViewer.TrackLayerValue.DrawMode = DrawModeCar.Simple;
+					mapViewer.TrackLayerValue.CarDrawMode = DrawModeCar.Simple;
 
 					carInfoList.Clear();
 
@@ -131,14 +131,14 @@ namespace JallaDex.UI
 							}
 						}
 
-						mapViewer.TrackLayerValue.SetInfo(car, trip.trackPoints, trip.circles, trip.photoPoints,
+						mapViewer.TrackLayerValue.LoadCarData(car, trip.trackPoints, trip.circles, trip.photoPoints,
 																trip.trackPolygonsForArea,
 																trip.defaultTrackColor, trip.lines, trip.trackStatuses,
 																source, onlyFirstPositions);
 
-						mapViewer.TrackLayerValue.SetVisibility(tsInfo);
+						mapViewer.TrackLayerValue.ApplyVisibility(tsInfo);
 
-						mapViewer.TrackLayerValue.FindLastTrackPoint();
+						mapViewer.TrackLayerValue.GetLastTrackPointCount();
 
 						LocationRecord record = null;
 						bool needFit = true;
@@ -226,7 +226,7 @@ namespace JallaDex.UI
 
 							if (onlyFirstPositions != null)
 							{
-								mapViewer.TrackLayerValue.SetCenter(udt, startPosition);
+								mapViewer.TrackLayerValue.SetCarPositions(udt, startPosition);
 
 								for (int i = 0; i < onlyFirstPositions.Length; i++)
 								{
@@ -284,7 +284,7 @@ namespace JallaDex.UI
 					}
 					else
 					{
-						mapViewer.TrackLayerValue.SetInfo(null, null, null, null, null, Color.Red, null, null, null, null);
+						mapViewer.TrackLayerValue.LoadCarData(null, null, null, null, null, Color.Red, null, null, null, null);
 
 						mapViewer.CarLayerValue.SetInfo(null, null);
 					}
@@ -323,7 +323,7 @@ namespace JallaDex.UI
 					mapViewer.CarLayerValue.DrawMode = DrawModeCar.NoStyle;
 
 					mapViewer.TrackLayerValue.SecondaryStyle = HitKind.None;
-					mapViewer.TrackLayerValue.DrawMode = DrawModeCar.NoStyle;
+					mapViewer.TrackLayerValue.CarDrawMode = DrawModeCar.NoStyle;
 
 					mapViewer.CarLayerValue.SetInfo(cars.ToArray(), car);
 
@@ -332,7 +332,7 @@ namespace JallaDex.UI
 						LoadSelectedFile();
 					}
 
-					mapViewer.TrackLayerValue.SetInfo(null, null, null, null, null, Color.Red, null, null, null, null);
+					mapViewer.TrackLayerValue.LoadCarData(null, null, null, null, null, Color.Red, null, null, null, null);
 
 					if (car != null && car.Record != null)
 					{
@@ -345,13 +345,13 @@ namespace JallaDex.UI
 
 						if (s.Trip != null)
 						{
-							mapViewer.TrackLayerValue.SetInfo(car, s.Trip.trackPoints, s.Trip.circles,
+							mapViewer.TrackLayerValue.LoadCarData(car, s.Trip.trackPoints, s.Trip.circles,
 								s.Trip.photoPoints, s.Trip.trackPolygonsForArea,
 								s.Trip.defaultTrackColor, s.Trip.lines, s.Trip.trackStatuses, null, null);
 
-							mapViewer.TrackLayerValue.SetVisibility(tsInfo);
+							mapViewer.TrackLayerValue.ApplyVisibility(tsInfo);
 
-							mapViewer.TrackLayerValue.FindLastTrackPoint();
+							mapViewer.TrackLayerValue.GetLastTrackPointCount();
 						}
 					}
 

@@ -158,7 +158,7 @@ namespace JallaDex.UI
                 alwaysCenterCheck.Enabled = true;
                 mapMenu.Enabled = false;
                 followItem.Enabled = false;
-                autoSaveItem.Enabled = mapViewer.TrackLayerValue.HasTrack();
+                autoSaveItem.Enabled = mapViewer.TrackLayerValue.HasMultipleTrackPoints();
             }
             else
             {

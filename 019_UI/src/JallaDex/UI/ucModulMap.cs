@@ -139,8 +139,8 @@ namespace JallaDex.UI
             }
             tag_i.check = link.Checked;
             // The named entry is updated first, then visibility is recomputed for the whole layer.
-            this.mapViewer.TrackLayerValue.UpdateVisibility(tag_i.name, tag_i.check);
-            this.mapViewer.TrackLayerValue.UpdateVisibility();
+            this.mapViewer.TrackLayerValue.SetStatusSelection(tag_i.name, tag_i.check);
+            this.mapViewer.TrackLayerValue.FinalizeStatusLists();
             this.mapViewer.ClearPendingSelection();
             this.mapViewer.Invalidate();
         }
