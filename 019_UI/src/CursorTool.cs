@@ -575,7 +575,7 @@ internal sealed class CursorTool : MapOverlayBase
         // The result is compared with the enum's default value. A hit inside the polygon returns a
         // handle with no point, which makes GetToolTip show the area result.
         if (mode == EditMode.Area && points.Count > 2 &&
-            JallaDex.Mathematics.pointInsidePoligon(x, y, hitScreenPoints) == default(JallaDex.ePointToPoly))
+            JallaDex.Mathematics.pointInsidePoligon(x, y, hitScreenPoints) == default(ePointToPoly))
             return new HitHandle(new System.Drawing.PointF(x, y), new System.Drawing.PointF(0f, 0f), null);
 
         return new HitHandle(System.Drawing.PointF.Empty, System.Drawing.PointF.Empty, null);

@@ -6,3 +6,4 @@ global using JallaDex.UI;
 global using IZennoDor = GarraTix.UI.IZennoDor;
 global using IAutoGRAPHModule = GarraTix.UI.IAutoGRAPHModule;
 global using ModuleControl = GarraTix.ModuleControl;
+global using ePointToPoly = ZennoDor.Extenders.ePointToPoly;

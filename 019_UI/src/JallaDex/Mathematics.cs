@@ -1,8 +1,8 @@
 // The map module's geodesy helpers (in no file): written from their callers (the car's work zone, the
 // shapes' edges and radii, the track's headings and hit tests). Distances are in metres on the sphere of
 // the Earth's mean radius; bearings in degrees clockwise from north; the segment distance is in squared
-// screen units (its callers compare it with a squared snap distance). The polygon and palette helpers
-// the other callers name are not written yet (their files are out of the build).
+// screen units (its callers compare it with a squared snap distance). The polygon, line and colour helpers are in
+// Mathematics.Polygons.cs.
 using System;
 using GeoClasses;
 

@@ -21,7 +21,9 @@ namespace ZennoDor.Extenders
     BOUNDARY
     ,
     // the name 066's FilterByGeo uses
-    Outside = OUTSIDE
+    Outside = OUTSIDE,
+    // the name 019's map shapes use
+    Inside = INSIDE
   }
 
   /// <summary>
