@@ -91,7 +91,7 @@ internal partial class CarSettings : MapOverlayBase
             CountChanged?.Invoke(0);
             BusyChanged?.Invoke(false);
 
-            if (EditState.TryApplyChanges(ref layers, kmlFile, undoStack, AppShell))
+            if (EditState.TryStoreSelection(ref layers, kmlFile, undoStack, AppShell))
             {
                 Selection?.Invoke();
             }
@@ -200,7 +200,7 @@ internal partial class CarSettings : MapOverlayBase
     {
         if (EditState != null)
         {
-            if (EditState.TryApplyChanges(ref layers, kmlFile, undoStack, AppShell))
+            if (EditState.TryStoreSelection(ref layers, kmlFile, undoStack, AppShell))
             {
                 CloseSession();
 
@@ -260,7 +260,7 @@ internal partial class CarSettings : MapOverlayBase
     {
         if (EditState != null && EditState.GetCount() != 0)
         {
-            if (EditState.HasEditableItems())
+            if (EditState.CanApply())
                 return true;
         }
         return false;

@@ -351,7 +351,7 @@ internal partial class CarSettings
         }
         if (BusyChanged != null)
         {
-            BusyChanged(EditState.IsBusy());
+            BusyChanged(EditState.CanApply());
         }
         return true;
     }
@@ -393,13 +393,13 @@ internal partial class CarSettings
         }
         if (BusyChanged != null)
         {
-            BusyChanged(EditState.IsBusy());
+            BusyChanged(EditState.CanApply());
         }
         return true;
     }
 
     internal bool IsEngineReady()
     {
-        return EditState != null && EditState.IsReady();
+        return EditState != null && EditState.CanSimplify();
     }
 }

@@ -109,7 +109,7 @@ internal partial class CarSettings : MapOverlayBase
                 provider.OnItemChanged(hit, true);
                 layers[index] = provider;
                 SelectionChanged?.Invoke(EditState.ComputeLengthAndArea(EditState.PrimaryGeoObject, AppShell));
-                BusyChanged?.Invoke(EditState.IsBusy());
+                BusyChanged?.Invoke(EditState.CanApply());
                 return true;
             }
         }
@@ -122,7 +122,7 @@ internal partial class CarSettings : MapOverlayBase
             FlowKeyProvider provider2 = FlowKeyProvider.CreateFor(EditState.PrimaryGeoObject, EditState.PrimaryStyle, new ItemIndex(LineWidth));
             layers[index] = provider2;
             SelectionChanged?.Invoke(EditState.ComputeLengthAndArea(EditState.PrimaryGeoObject, AppShell));
-            BusyChanged?.Invoke(EditState.IsBusy());
+            BusyChanged?.Invoke(EditState.CanApply());
             return true;
         }
 
@@ -136,7 +136,7 @@ internal partial class CarSettings : MapOverlayBase
         {
             // Listeners get null when the selection is not a single object.
             SelectionChanged?.Invoke((EditState.GetSingleId() != -1) ? EditState.ComputeLengthAndArea(EditState.PrimaryGeoObject, AppShell) : null);
-            BusyChanged?.Invoke(EditState.IsBusy());
+            BusyChanged?.Invoke(EditState.CanApply());
             Selection?.Invoke();
         }
     }
@@ -146,7 +146,7 @@ internal partial class CarSettings : MapOverlayBase
         if (EditState != null && EditState.ApplyPolylineStyle(layers, position, LineWidth))
         {
             SelectionChanged?.Invoke((EditState.GetSingleId() != -1) ? EditState.ComputeLengthAndArea(EditState.PrimaryGeoObject, AppShell) : null);
-            BusyChanged?.Invoke(EditState.IsBusy());
+            BusyChanged?.Invoke(EditState.CanApply());
             Selection?.Invoke();
         }
     }

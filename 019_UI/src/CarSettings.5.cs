@@ -152,7 +152,7 @@ partial class CarSettings : MapOverlayBase {
                 if (EditState.SimplifyLines(layers, LineWidth, OpacityPercent / 100)) {
                     // Listeners get null when there is no single id.
                     if (SelectionChanged != null) SelectionChanged((EditState.GetSingleId() != -1) ? EditState.ComputeLengthAndArea(EditState.PrimaryGeoObject, AppShell) : null);
-                    if (BusyChanged != null) BusyChanged(EditState.IsBusy());
+                    if (BusyChanged != null) BusyChanged(EditState.CanApply());
                     if (Selection != null) Selection();
                     return true;
                 }

@@ -31,7 +31,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		IsDirty = true;
 	}
 
-	internal override bool TryDiscard(ref FlowKeyProvider[] history, KMLFile file, Stack<EditRecord> edits, IZennoDor shell)
+	internal override bool TryRestoreSelection(ref FlowKeyProvider[] history, KMLFile file, Stack<EditRecord> edits, IZennoDor shell)
 	{
 		int idx = SelectedItems[ 0 ].Index;
 		// Truncating to the selected record's index drops that entry and every later one, so it
@@ -43,7 +43,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 	internal override bool TryRevertFromFile(ref FlowKeyProvider[] history, KMLFile file, Stack<EditRecord> edits, IZennoDor shell)
 	{
 		// An incomplete shape is refused here, so nothing is written to the file.
-		if (!HasEnoughPoints())
+		if (!CanSimplify())
 			return false;
 
 		int idx = SelectedItems[ 0 ].Index;
@@ -59,7 +59,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		return true;
 	}
 
-	internal override bool HasEnoughPoints()
+	internal override bool CanSimplify()
 	{
 		var geoObject = SelectedItems[ 0 ].GeoObject;
 
@@ -350,7 +350,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		return true;
 	}
 
-	internal override bool CanCommit()
+	internal override bool CanApply()
 	{
 		return CanMerge();
 	}

@@ -12,7 +12,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 		IsDirty = true;
 	}
 
-	internal override bool Undo(ref FlowKeyProvider[] items, KMLFile file, Stack<EditRecord> history, IZennoDor shell) {
+	internal override bool TryRestoreSelection(ref FlowKeyProvider[] items, KMLFile file, Stack<EditRecord> history, IZennoDor shell) {
 		// While a selection is open, undo restores every selected item to its state from when it
 		// was selected, and the history stack is left untouched.
 		if (SelectedItems.Count > 0) {
@@ -318,7 +318,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 		return copies.ToArray();
 	}
 
-	internal override bool HasSelection() {
+	internal override bool CanApply() {
 		return SelectedItems.Count > 0;
 	}
 

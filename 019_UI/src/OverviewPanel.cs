@@ -227,7 +227,7 @@ internal sealed class OverviewPanel: MapControl2
         return Size.Empty;
     }
 
-    internal override bool IsInitialView()
+    internal override bool IsComplete()
     {
         int x = LastX;
         int y = PlacementX;
