@@ -42,7 +42,7 @@ namespace JallaDex.UI
       }
       // When the map source consumes the move, cached bitmaps are dropped so the next paint
       // rebuilds them.
-      if (this.MapSource.ProcessMouseMove(sender, e))
+      if (this.MapSource.OnMouseMove(sender, e))
       {
         this.ClearMapBitmaps();
         this.lastMousePoint = Point.Empty;
@@ -171,7 +171,7 @@ namespace JallaDex.UI
         string key;
         // When no object lookup succeeds, the current hint stays as it is and the map is not
         // redrawn.
-        if (!this.MapSource.TryGetObjectAt(sender, e, out key))
+        if (!this.MapSource.TryGetTooltip(sender, e, out key))
           return;
         if (!string.IsNullOrEmpty(key))
         {

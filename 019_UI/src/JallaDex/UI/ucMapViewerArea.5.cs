@@ -112,7 +112,7 @@
 				}
 				MapSource.UpdateCenteredPosition();
 				MapSource.Refresh();
-				changed = MapSource.HasChanges();
+				changed = MapSource.IsComplete();
 				// The cached grid bitmap is reused only when the source reports changes, a render
 				// has already run, and the control did not grow.
 				if (changed && isDirty && yc) {

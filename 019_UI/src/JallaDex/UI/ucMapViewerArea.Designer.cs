@@ -178,7 +178,7 @@ namespace JallaDex.UI
             MapControl2 mf = drawState.MapControl;
 
             double initialZoom = mf.InitialZoom;
-            PointDouble pt = mf.GetScreenExtent(drawState.Width, drawState.Height, iMap);
+            PointDouble pt = mf.ConvertScreenPoint(drawState.Width, drawState.Height, iMap);
             double lng1 = pt.Longitude;
             double lat1 = pt.Latitude;
 

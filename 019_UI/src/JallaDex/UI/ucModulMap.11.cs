@@ -197,7 +197,7 @@ namespace JallaDex.UI
             settings.settingsVectorMapLayer = mapViewer.PoiLayer.CreateLayerSettings();
             settings.settingsInternetMapLayer = mapViewer.RouteMapLayer.ToLayerSettings();
             settings.settingsRasterMapLayer = mapViewer.TrackMapLayer.ToLayerSettings();
-            settings.AgMapType = mapViewer.MapSource.bbc;
+            settings.AgMapType = mapViewer.MapSource.MapType;
             settings.showTrackPoint = showScaleItem.Checked;
             settings.showTrackDirection = showRouteItem.Checked;
             settings.showTrackStopRadius = autoRefreshItem.Checked;
