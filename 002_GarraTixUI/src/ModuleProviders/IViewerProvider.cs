@@ -51,5 +51,17 @@ namespace GarraTix.UI.ModuleProviders
 		bool SaveEntriesToFile(Guid dataBaseGuid, Guid guid, Dictionary<string, int[]> fileEntries, string fileName);
 		bool SplitFile(Guid dataBaseGuid, Guid guid, string fileName, int pos, string newFileName1, string newFileName2);
 		bool FileExists(Guid dataBaseGuid, Guid guid, string fileName);
+
+		// what 019's map module asks (036's ViewerProvider answers): whether a device or geofence selector is linked and
+		// the device selector groups, the grouped devices, the trips selector's current trip(s), a group's children's
+		// online data, and the selected geofence set
+		bool IsDSPresent();
+		bool IsGSPresent();
+		bool IsDSGrouping();
+		IEnumerable<Guid> GetGroupedDSDevices(bool includeSubGroups);
+		TripInfo GetCurrentTripInfo();
+		Dictionary<Guid, TripInfo> GetCurrentMultiTripInfo();
+		Dictionary<Guid, OnlineInfo[]> GetChildrenOnlineInfoArrays(Guid guid);
+		void SetCurrentGSGroupOrGeoFence(Guid guid);
 	}
 }
