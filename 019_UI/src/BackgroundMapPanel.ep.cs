@@ -2348,7 +2348,7 @@ partial class BackgroundMapPanel
     }
 
 
-    internal static bool TrySaveApiKeyFile(string folder, IZennoDor shell)
+    internal static bool TrySaveApiKeyFile(string folder, GarraTix.IZennoDor shell)
 
     {
 
@@ -2381,7 +2381,7 @@ partial class BackgroundMapPanel
     /// <summary>
     /// A user-folder key file takes precedence over the default one.
     /// </summary>
-    internal static bool TryLoadApiKeyFile(string defaultFolder, string userFolder, IZennoDor shell)
+    internal static bool TryLoadApiKeyFile(string defaultFolder, string userFolder, GarraTix.IZennoDor shell)
 
     {
 
@@ -2932,7 +2932,7 @@ partial class BackgroundMapPanel
     /// <summary>
     /// Falls back to a plain request when the proxy provider throws or returns null.
     /// </summary>
-    private static HttpWebRequest CreateWebRequest(string url, IZennoDor shell)
+    private static HttpWebRequest CreateWebRequest(string url, GarraTix.IZennoDor shell)
 
     {
 
@@ -3289,7 +3289,7 @@ partial class BackgroundMapPanel
     }
 
 
-    internal static bool TryLoadMapsUrls(string folder, IZennoDor shell)
+    internal static bool TryLoadMapsUrls(string folder, GarraTix.IZennoDor shell)
 
     {
 
@@ -3319,7 +3319,7 @@ partial class BackgroundMapPanel
     }
 
 
-    internal static bool TryLoadServerMapsUrls(string folder, IZennoDor shell)
+    internal static bool TryLoadServerMapsUrls(string folder, GarraTix.IZennoDor shell)
 
     {
 

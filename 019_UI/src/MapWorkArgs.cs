@@ -6,7 +6,7 @@ using GarraTix;
 class MapWorkArgs
 {
    internal string Name;
-   internal IZennoDor Shell;
+   internal GarraTix.IZennoDor Shell;
    /// <summary>
    /// Null until assigned; the constructor never sets it.
    /// </summary>
@@ -19,12 +19,12 @@ class MapWorkArgs
    internal DateTime StartedAt = DateTime.Now;
 
    // The cache job reads its shell, state, log and data under these names.
-   internal IZennoDor bis => Shell;
+   internal GarraTix.IZennoDor bis => Shell;
    internal bool biv => IsActive;
    internal string biu => Log;
    internal Stream DataStream { get => cacheStream; set => cacheStream = value; }
 
-   internal MapWorkArgs(string pCacheFilename, IZennoDor pParent)
+   internal MapWorkArgs(string pCacheFilename, GarraTix.IZennoDor pParent)
    {
       Name = pCacheFilename;
       Shell = pParent;

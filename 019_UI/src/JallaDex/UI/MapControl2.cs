@@ -19,7 +19,7 @@ namespace JallaDex.UI
 		/// <summary>
 		/// Интерфейс взаимодействия с Платформой
 		/// </summary>
-		internal IZennoDor Shell;
+		internal GarraTix.IZennoDor Shell;
 
 		/// <summary>
 		/// Ширина компонента (представления) отображения карты
@@ -688,7 +688,7 @@ namespace JallaDex.UI
 			return false;
         }
 
-		public static string ResolveMapFile(IZennoDor ats, string file, BaseFolderLocalMap root)
+		public static string ResolveMapFile(GarraTix.IZennoDor ats, string file, BaseFolderLocalMap root)
 		{
 			// ShellFolder selects the shell folder; any other value uses the common data folder.
 			return ats.GetAbsoluteFileName((root == BaseFolderLocalMap.ShellFolder) ? ats.ShellFolder : ats.CommonDataFolder, file, true);
