@@ -124,5 +124,7 @@ namespace GarraTix
 		// in any other list is a history one)
 		StatusBits = 1L << 55,
 		TrackParams = 1L << 54,
+		// 019's map: a device's statuses (the status bits' list)
+		Statuses = StatusBits,
 	}
 }

@@ -8,5 +8,9 @@ namespace GarraTix
 	public class ExternalMapOptions
 	{
 		public string FileName { get; set; }
+
+		/// <summary>Whether the map is a vector map, and its caption (019's panel lists its maps so).</summary>
+		public bool IsVectorMap { get; set; }
+		public string CaptionMap { get; set; }
 	}
 }

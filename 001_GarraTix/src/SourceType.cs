@@ -57,5 +57,7 @@ namespace GarraTix
 		Normal = Default, invalidated = None, BASIC = Default, Local = hdd5, LocalPath = File,
 		// the data of one element (device) of the scheme, as 023's monitor and 071's rule checker load it: its data files
 		Element = File,
+		// a selection made on 019's map (none of the data sources)
+		Map = 1000,
 	}
 }

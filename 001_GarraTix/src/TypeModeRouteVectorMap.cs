@@ -5,5 +5,8 @@ namespace GarraTix
 	{
 		Shortest,
 		Fastest,
+		// 019's map names them so
+		RouteForWay = Shortest,
+		RouteForTime = Fastest,
 	}
 }

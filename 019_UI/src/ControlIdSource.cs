@@ -1153,6 +1153,12 @@ internal class ControlIdSource : FlowKeyProvider
         return (prms.markerX < br.Longitude) && (tl.Longitude < prms.markerWidth) && (prms.markerY < tl.Latitude) && (br.Latitude < prms.markerHeight);
     }
 
+    /// <summary>Whether the object is made of points (a line or a polygon), as the merge commands need.</summary>
+    internal static bool IsMultipoint(KMLGeoObject e)
+    {
+        return e is KMLMultipointObject;
+    }
+
     internal static bool HasEnoughPoints(KMLGeoObject e)
     {
         KMLPolygon poly = e as KMLPolygon;

@@ -859,7 +859,7 @@ internal sealed partial class PanTool : MapOverlayBase
             singlePoints[i] = new KMLSinglePoint(point.coordinates.latitude, point.coordinates.longitude, point.coordinates.altitude);
         }
         polyline.Points.AddRange(singlePoints);
-        polyline.AltitudeMode = KMLAltitudeMode.ClampToGround;
+        polyline.AltitudeMode = KMLAltitudeMode.clampToGround;
         if (polyline.Points.Count <= 1)
             return null;
         return polyline;

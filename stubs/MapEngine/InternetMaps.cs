@@ -31,6 +31,12 @@ namespace InternetMaps
         public int ReloadTrafficInterval;
         public AbortDelegate ExternalAbortDelegate;
         public ManualResetEvent abortDrawEvent;
+        /// <summary>How tiles are had (from the cache, the internet or both), the tiles already had, the labels'
+        /// language, and how a tile's request is made (the program's proxy).</summary>
+        public ModeLoadTile modeLoadTile;
+        public MapBlocks[] externalArrayMapBlocks;
+        public MapLanguage mapLanguage;
+        public Func<string, System.Net.HttpWebRequest> ExternalGetHttpWebRequestDelegate;
         public object Clone() { return MemberwiseClone(); }
     }
 

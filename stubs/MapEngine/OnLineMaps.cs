@@ -19,6 +19,7 @@ namespace InternetMaps
         public bool publicEnabledEditLicense;
         public string publicApiKey = string.Empty, strLicense = string.Empty, publicUrl = string.Empty;
         public object publicImageMap;
+        public string companySite = string.Empty;
     }
 
     public enum StatusMapsUrlsOperation

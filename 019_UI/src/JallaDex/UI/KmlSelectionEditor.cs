@@ -135,7 +135,7 @@ namespace JallaDex.UI
 
 		internal virtual int CloneHoleRings()
 		{
-			if (!ControlIdSource.IsPolygon(SelectedItems[0].GeoObject))
+			if (!ControlIdSource.HasEnoughPoints(SelectedItems[0].GeoObject))
 				return -1;
 			KMLPolygon target = SelectedItems[0].GeoObject as KMLPolygon;
 			int targetIndex = SelectedItems[0].ElementIndex;
@@ -144,7 +144,7 @@ namespace JallaDex.UI
 			for (int index = 1; index < SelectedItems.Count; index++)
 			{
 				EditRecord record = SelectedItems[index];
-				if (ControlIdSource.IsPolygon(record.GeoObject))
+				if (ControlIdSource.HasEnoughPoints(record.GeoObject))
 				{
 					List<KMLSinglePoint> points = (record.GeoObject as KMLPolygon).Points;
 					KMLSinglePoint[] copy = new KMLSinglePoint[points.Count];

@@ -132,7 +132,7 @@ namespace JallaDex.UI
 
 		protected int LastX = -1;
 
-		protected bool IsReady = true;
+		internal bool IsReady = true;
 
 
 		internal MapControl2(int width, int height)
