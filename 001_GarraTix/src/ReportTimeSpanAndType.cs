@@ -10,6 +10,8 @@ namespace GarraTix
 	{
 		public ReportTimeSpan span;
 		public TimeZoneInfo zone;
+		/// <summary>The span's kind (019's map shows the report info by it).</summary>
+		public ReportTimeSpanType type;
 
 		public ReportTimeSpanAndType(ReportTimeSpan span, TimeZoneInfo zone)
 		{

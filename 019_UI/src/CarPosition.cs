@@ -78,6 +78,7 @@ internal class CarPosition {
 	internal IntermediateCoordinates Coordinates => Position;
 	internal IntermediateCoordinates Location => Position;
 	internal DateTime Timestamp => StartTime;
+	internal DateTime Time => StartTime;
 
 	internal TimeSpan Duration;
 

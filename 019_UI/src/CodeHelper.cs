@@ -18,4 +18,8 @@ internal class CodeHelper {
 	internal PointF Anchor;
 
 	internal HitKind Style;
+
+	// The map view reads the hit's kind and object under these names.
+	internal HitKind Kind => Style;
+	internal object Data => Target;
 }

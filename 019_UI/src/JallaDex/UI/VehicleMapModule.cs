@@ -88,7 +88,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             var panel = GetMapPanel(e);
             if (panel != null)
             {
-                panel.cod();
+                panel.RefreshPanel();
             }
         }
         if (elementType == ElementType.Device && settingsType.HasFlag(SettingsType.DeviceSettings) && groupingMode)
@@ -99,7 +99,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             var panel = GetMapPanel(e);
             if (panel != null)
             {
-                panel.cod();
+                panel.RefreshPanel();
             }
         }
         if (elementType == ElementType.Global && settingsType.HasFlag(SettingsType.Individual))
@@ -370,7 +370,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.cnv(map);
+            panel.HandleGeneralInformation(map);
         }
     }
 
@@ -441,7 +441,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
     bool GarraTix.UI.ISignalModuleMap.SetVehicleToCenterScreen(GarraTix.UI.IZennoDor e, bool center)
     {
         var panel = GetMapPanel(e);
-        return panel != null && panel.coy(center);
+        return panel != null && panel.ToggleMapMode(center);
     }
 
     int[] GarraTix.UI.ISignalModuleMap.GetArraySpeedLimit(GarraTix.UI.IZennoDor e, ExternalMapOptions options, Coordinates[] coordinates, double radius)
@@ -518,7 +518,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
     bool GarraTix.UI.ISignalModuleMap.IsReportPlaton(GarraTix.UI.IZennoDor e)
     {
         var panel = GetMapPanel(e);
-        return panel != null && panel.cpb();
+        return panel != null && panel.IsFindMapActive();
     }
 
     Coordinates GarraTix.UI.ISignalModuleMap.GetGeoLocationCenterScreen(GarraTix.UI.IZennoDor e)
