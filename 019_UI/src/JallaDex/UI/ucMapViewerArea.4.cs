@@ -208,7 +208,7 @@ public partial class ucMapViewerArea : UserControl
 		settings.enabledMapPoi = PoiLayer.ShowGrid;
 		settings.backgroundMapColor = backgroundColor2;
 		settings.arrayExternalVectorMap = ((!iteratorMaps.IsDrawBorder) ? null : cachedItems);
-		settings.objectAdditionalMaps = ((!iteratorMaps.IsDrawOverlay) ? null : RouteMapLayer.GetAdditionalMaps());
+		settings.objectAdditionalMaps = ((!iteratorMaps.IsDrawOverlay) ? null : RouteMapLayer.GetActiveMapTypes());
 	}
 
 	internal Bitmap RenderMapBitmap(DrawFrameMapOptions settings, double topLeftLon, double topLeftLat, int cgi_width, int cgi_height, int zoomLevel, double pch, bool drawMapsWhenTheyAreOutOfMaps, MapSettings iteratorMaps)
@@ -237,7 +237,7 @@ public partial class ucMapViewerArea : UserControl
 		// layer (coVar); a failed render disposes the image so the method returns null.
 		if (agMapType == AGMapType.BINARY)
 		{
-			mapObject = CheckedItemHelper.RenderVectorMap(image, obj, topLeftLon, topLeftLat, pch, drawMapsWhenTheyAreOutOfMaps, autoScalingBorder, out color, isDrawLabels, zoomLevel, settings.enabledMapPoi);
+			mapObject = CheckedItemHelper.ExportMapImage(image, obj, topLeftLon, topLeftLat, pch, drawMapsWhenTheyAreOutOfMaps, autoScalingBorder, out color, isDrawLabels, zoomLevel, settings.enabledMapPoi);
 			if (mapObject != null)
 			{
 				coVar = PoiLayer;
@@ -250,7 +250,7 @@ public partial class ucMapViewerArea : UserControl
 		}
 		else if (agMapType == AGMapType.BASIC)
 		{
-			mapObject = OverviewPanel.RenderRasterMap(image, obj, topLeftLon, topLeftLat, pch, drawMapsWhenTheyAreOutOfMaps, autoScalingBorder, out color, isDrawLabels);
+			mapObject = OverviewPanel.CreateRenderState(image, obj, topLeftLon, topLeftLat, pch, drawMapsWhenTheyAreOutOfMaps, autoScalingBorder, out color, isDrawLabels);
 			if (mapObject != null)
 			{
 				coVar = TrackMapLayer;
@@ -272,7 +272,7 @@ public partial class ucMapViewerArea : UserControl
 		{
 			string cachePath = settings.cachePath;
 			object[] additionalMaps = settings.objectAdditionalMaps;
-			mapObject = BackgroundMapPanel.RenderTileMap(image, obj, additionalMaps, cachePath, topLeftLon, topLeftLat, pch, drawMapsWhenTheyAreOutOfMaps, autoScalingBorder, out color, isDrawLabels);
+			mapObject = BackgroundMapPanel.RenderMapImage(image, obj, additionalMaps, cachePath, topLeftLon, topLeftLat, pch, drawMapsWhenTheyAreOutOfMaps, autoScalingBorder, out color, isDrawLabels);
 			if (mapObject != null)
 			{
 				coVar = RouteMapLayer;
@@ -358,7 +358,7 @@ public partial class ucMapViewerArea : UserControl
 		{
 			return;
 		}
-		CheckedItemHelper.DrawTrack(obj, trackPoints, zl, pxm, pym, cgi_width, cgi_height, breakPlease);
+		CheckedItemHelper.MapMatchTrack(obj, trackPoints, zl, pxm, pym, cgi_width, cgi_height, breakPlease);
 	}
 
 	internal void DrawStreetsMap(DrawFrameMapOptions settings, GeoClasses.TrackPointDouble[] trackPoints, double zl, double pxm, double pym, double cgi_width, double cgi_height, List<ReportStreetsMap> localizeStreets, CancellationPending breakPlease)
@@ -368,7 +368,7 @@ public partial class ucMapViewerArea : UserControl
 		{
 			return;
 		}
-		CheckedItemHelper.DrawStreets(obj, trackPoints, zl, pxm, pym, cgi_width, cgi_height, localizeStreets, breakPlease);
+		CheckedItemHelper.MatchStreetsToTrack(obj, trackPoints, zl, pxm, pym, cgi_width, cgi_height, localizeStreets, breakPlease);
 	}
 
 	internal VectorMapStreets GetVectorMapStreets(DrawFrameMapOptions settings)
@@ -378,7 +378,7 @@ public partial class ucMapViewerArea : UserControl
 		{
 			return null;
 		}
-		return CheckedItemHelper.GetStreets(obj);
+		return CheckedItemHelper.WrapVectorMap(obj);
 	}
 
 	internal RoutingPointDouble[] GetRoutingPoints(DrawFrameMapOptions settings, double startPointLat, double startPointLon, double finalPointLat, double finalPointLon, SettingsRouteVectorMap settingsVctRoute, CancellationPending breakPlease)

@@ -394,8 +394,8 @@ namespace JallaDex.UI
 			MapSource = new MapControl2(base.Width, base.Height);
 			PoiLayer = new CheckedItemHelper(base.Width, base.Height);
 			RouteMapLayer = new BackgroundMapPanel(base.Width, base.Height);
-			RouteMapLayer.beb = new ActionHandler(ShowMapSelectInfo);
-			RouteMapLayer.bec = new Action<ResourceLookup>(OnBackgroundPanelChanged);
+			RouteMapLayer.ObjectSelectedCallback = new ActionHandler(ShowMapSelectInfo);
+			RouteMapLayer.ResultCallback = new Action<ResourceLookup>(OnBackgroundPanelChanged);
 			TrackMapLayer = new OverviewPanel(base.Width, base.Height);
 			RouteMapLayer.Theme = new ActionCallback(ClearDirtyFlag);
 			CarSettingsValue.Selection = new ActionCallback(RefreshView);

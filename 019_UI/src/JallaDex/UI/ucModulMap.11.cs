@@ -118,7 +118,7 @@ namespace JallaDex.UI
 
             ImportMapItem.Checked = mapViewer.RouteMapLayer.bbm;
             ImportRouteItem.Checked = mapViewer.RouteMapLayer.bbn;
-            mapTypeItems[mapViewer.RouteMapLayer.bhb()].Checked = true;
+            mapTypeItems[mapViewer.RouteMapLayer.GetLoadTileMode()].Checked = true;
 
             // The interval is stored in milliseconds and shown in minutes, so 300000 becomes 5.
             // Integer division drops any remainder, so 90000 becomes 1.
