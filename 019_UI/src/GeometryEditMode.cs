@@ -31,7 +31,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		IsDirty = true;
 	}
 
-	internal override bool TryDiscard(ref FlowKeyProvider[] history, KMLFile file, Stack<EditRecord> edits, IZennoDor shell)
+	internal override bool TryRestoreSelection(ref FlowKeyProvider[] history, KMLFile file, Stack<EditRecord> edits, IZennoDor shell)
 	{
 		int idx = SelectedItems[ 0 ].Index;
 		// Truncating to the selected record's index drops that entry and every later one, so it
@@ -43,7 +43,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 	internal override bool TryRevertFromFile(ref FlowKeyProvider[] history, KMLFile file, Stack<EditRecord> edits, IZennoDor shell)
 	{
 		// An incomplete shape is refused here, so nothing is written to the file.
-		if (!HasEnoughPoints())
+		if (!CanSimplify())
 			return false;
 
 		int idx = SelectedItems[ 0 ].Index;
@@ -54,12 +54,12 @@ internal class GeometryEditMode : KmlSelectionEditor
 		AddToFolder(shell, file, geoObject);
 		// Replaces the placeholder entry that TryApplyStyle appended at this index with one built
 		// from the finished object.
-		history[ idx ] = FlowKeyProvider.Create(geoObject, style, (ItemIndex)null);
+		history[ idx ] = FlowKeyProvider.CreateFor(geoObject, style, (ItemIndex)null);
 		PushEdit(edits, SelectedItems[ 0 ]);
 		return true;
 	}
 
-	internal override bool HasEnoughPoints()
+	internal override bool CanSimplify()
 	{
 		var geoObject = SelectedItems[ 0 ].GeoObject;
 
@@ -83,7 +83,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		int idx = history == null ? 0 : history.Length;
 
 		Array.Resize(ref history, idx + 1);
-		history[ idx ] = FlowKeyProvider.Create(geoObject, style, itemIndex);
+		history[ idx ] = FlowKeyProvider.CreateFor(geoObject, style, itemIndex);
 		SelectedItems.Add(new EditRecord(idx, geoObject, style));
 		return true;
 	}
@@ -286,7 +286,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		AddToFolder(shell,file,geoObject);
 
 		var newItems = new List<FlowKeyProvider>(history);
-		newItems.Add(FlowKeyProvider.Create(geoObject,appliedStyle,(ItemIndex)null));
+		newItems.Add(FlowKeyProvider.CreateFor(geoObject,appliedStyle,(ItemIndex)null));
 
 		// A null edit stack means the change is applied without undo history.
 		if (edits != null)
@@ -327,7 +327,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		for (int idx = 0; idx < records.Length; idx++)
 		{
 			var record = records[ idx ];
-			newItems.Add(FlowKeyProvider.Create(record.GeoObject,record.Style,(ItemIndex)null));
+			newItems.Add(FlowKeyProvider.CreateFor(record.GeoObject,record.Style,(ItemIndex)null));
 			if (edits != null)
 				PushEdit(edits,record);
 		}
@@ -350,7 +350,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		return true;
 	}
 
-	internal override bool CanCommit()
+	internal override bool CanApply()
 	{
 		return CanMerge();
 	}

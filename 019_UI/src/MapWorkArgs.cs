@@ -6,7 +6,7 @@ using GarraTix;
 class MapWorkArgs
 {
    internal string Name;
-   internal IZennoDor Shell;
+   internal GarraTix.IZennoDor Shell;
    /// <summary>
    /// Null until assigned; the constructor never sets it.
    /// </summary>
@@ -18,7 +18,13 @@ class MapWorkArgs
    /// </summary>
    internal DateTime StartedAt = DateTime.Now;
 
-   internal MapWorkArgs(string pCacheFilename, IZennoDor pParent)
+   // The cache job reads its shell, state, log and data under these names.
+   internal GarraTix.IZennoDor bis => Shell;
+   internal bool biv => IsActive;
+   internal string biu => Log;
+   internal Stream DataStream { get => cacheStream; set => cacheStream = value; }
+
+   internal MapWorkArgs(string pCacheFilename, GarraTix.IZennoDor pParent)
    {
       Name = pCacheFilename;
       Shell = pParent;

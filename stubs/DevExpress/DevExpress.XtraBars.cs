@@ -746,7 +746,7 @@ namespace DevExpress.XtraBars
 
 	/// <summary>A context menu built from its links each time it is shown.</summary>
 	/// <summary>The base of the bar manager's popup menus: its manager and its links.</summary>
-	public class PopupMenuBase : ContextMenuStrip
+	public partial class PopupMenuBase : ContextMenuStrip
 	{
 		public PopupMenuBase()
 		{
@@ -1079,7 +1079,7 @@ namespace DevExpress.XtraBars
 namespace DevExpress.XtraBars
 {
 	/// <summary>The link of a bar edit item; its editor's value already stands in the item (no in-place editor to post).</summary>
-	public class BarEditItemLink : BarItemLink
+	public partial class BarEditItemLink : BarItemLink
 	{
 		public BarEditItemLink(BarItem item) : base(item, false)
 		{

@@ -285,7 +285,7 @@ namespace DevExpress.XtraEditors.Repository
 		}
 	}
 
-	public class RepositoryItemColorEdit : RepositoryItemPopupBase
+	public partial class RepositoryItemColorEdit : RepositoryItemPopupBase
 	{
 		public bool ShowSystemColors { get; set; } = true;
 		public bool ShowWebColors { get; set; } = true;
@@ -345,7 +345,7 @@ namespace DevExpress.XtraEditors.Repository
 	{
 	}
 
-	public class RepositoryItemComboBox : RepositoryItemPopupBaseAutoSearchEdit
+	public partial class RepositoryItemComboBox : RepositoryItemPopupBaseAutoSearchEdit
 	{
 		private TextEditStyles textEditStyle;
 
@@ -914,7 +914,7 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors.Repository
 {
-	public class RepositoryItemMarqueeProgressBar : RepositoryItem
+	public partial class RepositoryItemMarqueeProgressBar : RepositoryItem
 	{
 		public int MarqueeAnimationSpeed { get; set; } = 100;
 	}
