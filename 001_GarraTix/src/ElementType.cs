@@ -342,5 +342,7 @@ namespace GarraTix
 		DosimetrRadiometr = Unit, DataModule = Unit,
 		// as 036's trips selector and stages viewer name them: their module's own settings and images, the track's images, the area detectors (geofences)
 		Other = Module, TripsSelectorElement = Module, Track = track, Detector = GeoFence,
+		// 012's task creator's name for a device
+		enDevice = Device,
 	}
 }

@@ -84,5 +84,7 @@ namespace GarraTix
 		PseudoGroup = SourceElement,
 		// as 036's trips selector names a node: a group (detector), an element in one (channel)
 		Channel = Element, Detector = Group,
+		// 012's task creator's name for an element (a device node)
+		enElement = Element,
 	}
 }

@@ -91,5 +91,7 @@ namespace GarraTix
 		CurrentAndBelow = Inherit, NotInherit = Individual, NONE = None,
 		// 066's group settings and templates
 		Override = 1000,
+		// 012's task creator reads a device's settings inherited from its groups
+		enInherit = Inherit,
 	}
 }

@@ -28,3 +28,14 @@ internal abstract class FileLoadingTaskSnapshotBase : IFileLoadingTaskSnapshot
     public abstract IFileLoadingTask RestoreTask(ServerDeviceProvider deviceProvider, IFileProvider fileProvider,
         ILoadedFileHandler fileHandler, IDirectoryLocker directoryLocker, bool isCompletlyOnServer, int maxAttempts);
 }
+
+/// <summary>
+/// RestoreTask as its callers (the module, the pool's snapshot) ask it of 011's IFileLoadingTaskSnapshot, which has no
+/// members: a snapshot made by 012's tasks restores itself; any other gives null, which they drop.
+/// </summary>
+internal static class FileLoadingTaskSnapshotExtensions
+{
+    public static IFileLoadingTask RestoreTask(this IFileLoadingTaskSnapshot snapshot, ServerDeviceProvider deviceProvider,
+        IFileProvider fileProvider, ILoadedFileHandler fileHandler, IDirectoryLocker directoryLocker, bool isCompletlyOnServer, int maxAttempts)
+        => (snapshot as FileLoadingTaskSnapshotBase)?.RestoreTask(deviceProvider, fileProvider, fileHandler, directoryLocker, isCompletlyOnServer, maxAttempts);
+}

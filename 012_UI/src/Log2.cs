@@ -15,6 +15,16 @@ internal static class Log2
 
 	public static void Trace(bool condition, string message) => jl(condition, message);
 
+	/// <summary>Write/WriteLine: jl under the names the module, its task queue and loaders call.</summary>
+	public static void Write(string message) => jl(message);
+
+	public static void Write(bool condition, string message) => jl(condition, message);
+
+	public static void WriteLine(bool condition, string message) => jl(condition, message);
+
+	/// <summary>The format their messages are put in (the message alone).</summary>
+	public const string MessageFormat = "{0}";
+
 	/// <summary>The background runner's check: the message is written when the condition fails.</summary>
 	public static void ExtendedDebugAssert(bool condition, string message) => jl(!condition, message);
 }

@@ -7,7 +7,7 @@ using System.Timers;
 using GarraTix;
 using RennoNo.Module.Settings;
 using RennoNo.UI.Module.Loading;
-using RennoNo.UI.Module.Sorting;
+using RennoNo.Module.Sorting;
 using BINParser;
 using DevExpress.Utils.Extensions;
 using ServerProtocol;

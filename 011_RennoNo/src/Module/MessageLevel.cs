@@ -8,5 +8,7 @@ namespace RennoNo.Module
         Information,
         Warning,
         Error,
+        // a message the online panel leaves out of a server's log
+        None,
     }
 }

@@ -17,5 +17,8 @@ namespace ServerProtocol
 
         // 012's provider keeps a device's billed copy over another of the same serial
         Active = On,
+    
+        // 012's unfinished tasks' snapshot: a restored device is billed
+        Ok = On,
     }
 }

@@ -14,5 +14,9 @@ namespace ServerProtocol
         Defaults = Bin,
         // 004's server data reader's name for the device data files
         Data = Bin,
+    
+        // 012's last data loader: the device data files and the route files
+        Binary = Bin,
+        Text = Route,
     }
 }

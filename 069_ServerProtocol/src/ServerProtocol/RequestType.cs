@@ -15,5 +15,8 @@ namespace ServerProtocol
         ByDevice = HeaderWithData,
         // 004's server data reader: the device's history files with their data
         History = HeaderWithData,
+    
+        // 012's selected files' task: the files the user picked, with their data
+        NotSet = HeaderWithData,
     }
 }

@@ -28,5 +28,8 @@ namespace ServerProtocol
 
         // 012's provider: the network server whose basic user signs in, whose host setting it hands the shell
         Net = Version4,
+    
+        // 012's unfinished tasks' snapshot: the server whose devices sign in by their passwords (DeviceV3)
+        MIVOTIXServer = Version3,
     }
 }

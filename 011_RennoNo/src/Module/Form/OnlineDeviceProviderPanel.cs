@@ -20,6 +20,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 
 using ServerProtocol;
+// built in 012 (its module shows it): the server/device provider and loaders it drives are 012's
+using RennoNo.UI.Module;
+using RennoNo.UI.Module.Loading.LoadingTask;
+using ImageCollection = DevExpress.Utils.ImageCollection;
+using LogLevel = RennoNo.Module.MessageLevel;
 #endregion
 
 namespace RennoNo.Module.Form
@@ -920,7 +925,7 @@ namespace RennoNo.Module.Form
 		{
 			// Only binary files are shown as device progress; other file types are dropped before
 			// any thread switch.
-			if (e.FileType != FileType.Bin)
+			if (e.FileType != RequestFileType.Bin)
 			{
 				return;
 			}
@@ -958,7 +963,7 @@ namespace RennoNo.Module.Form
 				+= (e.Received
 					- (e.Received < deviceItem.Received ? 0 : deviceItem.Received));
 			deviceItem.Received = e.Received;
-			deviceItem.Expected = e.Expected;
+			deviceItem.Expected = e.TotalSize;
 			deviceItem.IsObsolete = false;
 		}
 
@@ -1091,7 +1096,7 @@ namespace RennoNo.Module.Form
 						var barItem = new BarButtonItem
 						{
 							ImageOptions = { ImageIndex = 3 },
-							Caption = serverKit.UserCredentials.UserName,
+							Caption = serverKit.UserCredentials.Username,
 							Tag = serverKit
 						};
 						barItem.ItemClick += this.XtraButtonChangeUser_ItemClick;

@@ -22,5 +22,10 @@ namespace RennoNo.Module.Form
 	public interface IOnlineDeviceProviderServer
 	{
 		string Host { get; }
+
+		// the panel shows a device's loading on its row and a task's messages in the server's log
+		PDeviceItem this[int serial] { get; }
+
+		void AddLog(RennoNo.Module.Loading.LoadingTask.MainLogMessageEventArgsBase message);
 	}
 }

@@ -4,7 +4,7 @@ namespace RennoNo.Module.Sorting {
     /// <summary>
     /// Holds a date and size pair; the parameterless constructor leaves both at defaults.
     /// </summary>
-    class LastInfo {
+    public class LastInfo {
         public LastInfo() {
         }
 

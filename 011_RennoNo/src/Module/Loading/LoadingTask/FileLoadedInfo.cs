@@ -28,6 +28,14 @@ namespace RennoNo.Module.Loading.LoadingTask
       {
       }
 
+      /// <summary>
+      /// A photo taken from the device (012's photo tasks report it so): its shot time, file name and size.
+      /// </summary>
+      public FileLoadedInfo(ServerProtocol.Universal.PhotoInfo photoInfo, LogFileType type)
+         : this(photoInfo.DeviceSerial, photoInfo.ShotDateTime, photoInfo.GetFilename(), photoInfo.Size, photoInfo.Size, photoInfo.Data?.Length ?? 0, type)
+      {
+      }
+
       public Int32 DeviceSerialNumber { get; private set; }
       public DateTime Date { get; private set; }
       public LogFileType Type { get; private set; }

@@ -23,8 +23,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using HostEndPoint = ZennoDor.Modules.OnlineDeviceProvider.HostEndPoint;
-using ServerDeviceItem = ZennoDor.Modules.OnlineDeviceProvider.ServerDeviceItem;
+using HostEndPoint = GarraTix.HostEndPoint;
+using ServerDeviceItem = GarraTix.ServerDeviceItem;
 
 namespace RennoNo.UI.Module;
 
@@ -128,7 +128,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 
 	private string _dataFolder;
 
-	private RennoNo.UI.Module.Form.OnlineDeviceProviderPanel _onlineDeviceProviderPanel;
+	private RennoNo.Module.Form.OnlineDeviceProviderPanel _onlineDeviceProviderPanel;
 
 	[Translatable]
 	public string str_LogLoadingTaskName;
@@ -176,7 +176,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 
 	private const string LogoutItemName = "Logout";
 
-	private GarraTix.UI.AGBarMenu _userMenu;
+	private GarraTix.AGBarMenu _userMenu;
 
 	private GarraTix.AGBarButton _loginButton;
 
@@ -236,7 +236,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		((ISettingsEventNotifier)(GarraTix.UI.IZennoDor)shellProvider).SettingsApplied += OnSettingsApplied;
 	}
 
-	public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, GarraTix.HostSetting hostSetting, System.Guid senderGuid)
+	public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, GarraTix.HostSetting hostSetting, System.Guid senderGuid)
 	{
 	}
 
@@ -431,7 +431,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 
 	private void ApplyPanelSettings(GarraTix.UI.IZennoDor shell, ModIndSettings settings)
 	{
-		RennoNo.UI.Module.Form.OnlineDeviceProviderPanel panel = ModuleControlArrayExtensions.FirstOrDefaultModuleControl<RennoNo.UI.Module.Form.OnlineDeviceProviderPanel>(shell.GetMyPanels());
+		RennoNo.Module.Form.OnlineDeviceProviderPanel panel = ModuleControlArrayExtensions.FirstOrDefaultModuleControl<RennoNo.Module.Form.OnlineDeviceProviderPanel>(shell.GetMyPanels());
 		if (panel != null)
 		{
 			panel.ViewMode = settings.PanelViewMode;
@@ -874,7 +874,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		CurrentShell.InvokeMethod(new Action(UpdateUserMenu));
 	}
 
-	public GarraTix.UI.AGBarItem[] GetModuleBarItems(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ModuleControlsFlags flags, int maxGroupIndex)
+	public GarraTix.AGBarItem[] GetModuleBarItems(GarraTix.UI.IZennoDor shellProvider, GarraTix.ModuleControlsFlags flags, int maxGroupIndex)
 	{
 		// The bar items are created once and reused; UpdateUserMenu needs both the login button
 		// and the menu to exist.
@@ -882,7 +882,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		{
 			_loginButton = new GarraTix.AGBarButton(str_LoginButtonCaption, Resources.Login, new System.Drawing.Size(16, 16), true, true, false);
 			_loginButton.ItemClick += OnLogin;
-			_userMenu = new GarraTix.UI.AGBarMenu(str_UserManagementCaption, Resources.Users, new System.Drawing.Size(32, 32), (GarraTix.UI.AGBarItem[])null, true, true, false);
+			_userMenu = new GarraTix.AGBarMenu(str_UserManagementCaption, Resources.Users, new System.Drawing.Size(32, 32), (GarraTix.AGBarItem[])null, true, true, false);
 			UpdateUserMenu();
 		}
 		if (_downloadTachoButton == null)
@@ -893,7 +893,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 			};
 			_downloadTachoButton.ItemClick += OnDownloadTachoFiles;
 		}
-		return new GarraTix.UI.AGBarItem[2] { _userMenu, _downloadTachoButton };
+		return new GarraTix.AGBarItem[2] { _userMenu, _downloadTachoButton };
 	}
 
 	private void UpdateUserMenu()
@@ -901,10 +901,10 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		// The login button is rebuilt first, then one item per logged-in kit is added after a
 		// separator.
 		_loginButton.Enabled = _serverSettingsProvider.AnyActiveServersWithUsers();
-		GarraTix.UI.AGBarItem[] userItems = _serverDeviceProvider.ServerKits.Where((ServerDeviceProvider.ServerKit p) => p.UserCredentials != null).Select<ServerDeviceProvider.ServerKit, GarraTix.UI.AGBarItem>(CreateUserBarItem).ToArray();
+		GarraTix.AGBarItem[] userItems = _serverDeviceProvider.ServerKits.Where((ServerDeviceProvider.ServerKit p) => p.UserCredentials != null).Select<ServerDeviceProvider.ServerKit, GarraTix.AGBarItem>(CreateUserBarItem).ToArray();
 		_userMenu.ClearItems();
 		_loginButton.Caption = str_LoginButtonCaption;
-		_userMenu.AddItems(new GarraTix.UI.AGBarItem[1] { _loginButton });
+		_userMenu.AddItems(new GarraTix.AGBarItem[1] { _loginButton });
 		if (userItems.Any())
 		{
 			userItems[0].BeginGroup = true;
@@ -914,7 +914,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 
 	private void OnChangeUser(object sender, GarraTix.AGBarEventArgs e)
 	{
-		if (sender is GarraTix.UI.AGBarItem aGBarItem && aGBarItem.Tag is ServerDeviceProvider.ServerKit serverKit)
+		if (sender is GarraTix.AGBarItem aGBarItem && aGBarItem.Tag is ServerDeviceProvider.ServerKit serverKit)
 		{
 			_serverDeviceProvider.ChangeUser(serverKit);
 		}
@@ -922,7 +922,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 
 	private void OnLogout(object sender, GarraTix.AGBarEventArgs e)
 	{
-		if (sender is GarraTix.UI.AGBarItem aGBarItem && aGBarItem.Tag is ServerDeviceProvider.ServerKit serverKit)
+		if (sender is GarraTix.AGBarItem aGBarItem && aGBarItem.Tag is ServerDeviceProvider.ServerKit serverKit)
 		{
 			_serverDeviceProvider.Logout(serverKit);
 		}

@@ -13,7 +13,7 @@ namespace RennoNo.UI.Module
     /// <summary>
     /// Основной рабочий таймер.
     /// </summary>
-    private Timer timer;
+    private System.Windows.Forms.Timer timer;
 
     /// <summary>
     /// Предоставляет информацию о Серверах и локальном сервере.
@@ -109,7 +109,7 @@ namespace RennoNo.UI.Module
 
       // The timer starts disabled because IsDebugMode is false. Only setting Interval or Enabled
       // turns it on.
-      timer = new Timer { Enabled = IsDebugMode };
+      timer = new System.Windows.Forms.Timer { Enabled = IsDebugMode };
       timer.Tick += Timer_Tick;
     }
 

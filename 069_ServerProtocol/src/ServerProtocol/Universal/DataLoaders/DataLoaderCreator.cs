@@ -11,6 +11,7 @@ namespace ServerProtocol.Universal.DataLoaders
     {
         private readonly IAccessTokenRepository accessTokenRepository;
         private readonly IProxyClient proxyClient;
+        private readonly Version3.IDevicePasswordProvider[] passwordProviders = new Version3.IDevicePasswordProvider[0];
 
         public DataLoaderCreator(IAccessTokenRepository accessTokenRepository)
             : this(accessTokenRepository, null)
@@ -23,10 +24,17 @@ namespace ServerProtocol.Universal.DataLoaders
             this.proxyClient = proxyClient;
         }
 
+        /// <summary>passwordProviders: the devices' passwords a version 3 server's loader authenticates them with.</summary>
+        public DataLoaderCreator(IAccessTokenRepository accessTokenRepository, IProxyClient proxyClient, params Version3.IDevicePasswordProvider[] passwordProviders)
+            : this(accessTokenRepository, proxyClient)
+        {
+            this.passwordProviders = passwordProviders;
+        }
+
         /// <summary>limit: no loader here takes one (the callers pass -1).</summary>
         public IDataLoader Create(IServer server, IUserCredentials userCredentials, int timeout, int limit)
         {
-            return server.CreateDataLoader(proxyClient, userCredentials, timeout);
+            return server.CreateDataLoader(proxyClient, userCredentials, timeout, passwordProviders);
         }
     }
 }

@@ -7,11 +7,11 @@ using RennoNo.Module.Settings;
 using NLog;
 using GarraTix.Extenders;
 using GarraTix;
-using RennoNo.UI.Module.Sorting;
+using RennoNo.Module.Sorting;
 using ServerProtocol;
 using ServerProtocol.Structure;
-using BrariNo.Extenders;
 using File = System.IO.File;
+using FileType = ServerProtocol.Structure.FileType;
 
 namespace RennoNo.UI.Module.Loading
 {

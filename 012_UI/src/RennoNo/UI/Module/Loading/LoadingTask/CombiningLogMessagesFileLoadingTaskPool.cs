@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using RennoNo.UI.Module.Loading.LoadingTask.LogMessageEventArgs;
-using RennoNo.UI.Module.Loading.LoadingTask.LogMessageEventArgs.AGReaderDll;
 
 #nullable enable
 

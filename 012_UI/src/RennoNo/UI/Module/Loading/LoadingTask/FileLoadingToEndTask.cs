@@ -154,6 +154,6 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         #endregion
 
 
-        protected override IFileLoadingTaskSnapshot GetTaskSnapshot() => new FileLoadingToEndSnapshot(DataLoader.Host, FileType, _devices);
+        protected override IFileLoadingTaskSnapshot GetTaskSnapshot() => new FileLoadingToEndSnapshot(DataLoader.Host, FileType, _devices.Select(d => d.SerialNumber));
     }
 }

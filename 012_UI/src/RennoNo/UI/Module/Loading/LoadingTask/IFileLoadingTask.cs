@@ -70,6 +70,8 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
 		Task PauseAsync();
 
+		void Pause();
+
 		IFileLoadingTaskSnapshot GetSnapshot();
 
 		int[] GetReceivingArray();

@@ -7,7 +7,6 @@ using NLog;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Requests;
-using BrariNo.Extension;
 using TKHelpers;
 using LogLevel = NLog.LogLevel;
 
@@ -35,7 +34,7 @@ public class PhotoLoadingToEndTask : PhotoLoadingTaskBase
         // disallowed, otherwise 2, so with N = 2 on the 20th it starts on the 6th.
         var fromDateTime = DateTime.UtcNow.Date.AddDays(-7 * (_disallowDownloadOldData ? _ageOfOldData : 2));
         var toDateTime = DateTime.UtcNow;
-        return PhotoLoader.GetPhotoList(Devices.Select(i => new PhotoRequest(i, PhotoSource.SdCard, fromDateTime, toDateTime)), ResetEvent);
+        return PhotoLoader.GetPhotoList(Devices.Select(i => new PhotoRequest(i, PhotoSource.Local, fromDateTime, toDateTime)), ResetEvent);
     }
 
     protected override IFileLoadingTaskSnapshot GetTaskSnapshot() => null;
@@ -69,7 +68,7 @@ public class PhotoLoadingPeriodTask : PhotoLoadingTaskBase
     /// </summary>
     protected override IEnumerable<PhotoInfo> PreparePhotoInfos()
     {
-        return PhotoLoader.GetPhotoList(Devices.Select(i => new PhotoRequest(i, PhotoSource.SdCard, _fromDateTime, _toDateTime)), ResetEvent);
+        return PhotoLoader.GetPhotoList(Devices.Select(i => new PhotoRequest(i, PhotoSource.Local, _fromDateTime, _toDateTime)), ResetEvent);
     }
 
     /// <summary>

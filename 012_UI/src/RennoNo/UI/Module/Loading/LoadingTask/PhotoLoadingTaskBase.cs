@@ -1,12 +1,9 @@
-using GarraTix.Models.LogMessages;
-using RennoNo.UI.Providers;
-using ServerProtocol.Universal.Loaders;
 using ServerProtocol;
 using GarraTix;
 using NLog;
 using ServerProtocol.Universal;
-using RennoNo.UI.Module.LogMessages;
-using GarraTix.Models;
+
+using PhotoInfo = ServerProtocol.Universal.PhotoInfo;
 
 namespace RennoNo.UI.Module.Loading.LoadingTask
 {

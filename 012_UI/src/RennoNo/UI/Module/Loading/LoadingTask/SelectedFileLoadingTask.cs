@@ -7,9 +7,7 @@ using NLog;
 using ServerProtocol;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
-using ServerProtocol.Universal.Events;
 using ServerProtocol.Universal.Requests;
-using BrariNo.Extension;
 using TKHelpers;
 
 namespace RennoNo.UI.Module.Loading.LoadingTask;
