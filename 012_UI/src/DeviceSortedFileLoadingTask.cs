@@ -9,7 +9,7 @@ using RennoNo.UI.Module;
 using BINParser;
 
 
-internal class DeviceRecordSorter : IDataSortHandler
+internal partial class DeviceRecordSorter : IDataSortHandler
 {
     private const string c_strFileIndexFormat = "000000";
     private const string c_strInvalidExt = ".invalid";

@@ -29,6 +29,17 @@ internal class FileSerializer
 		return (T)CreateSerializer().Deserialize(stream);
 	}
 
+	/// <summary>Serialize/Deserialize: the same, as the sorting watcher calls them (a file that is not there reads as nothing).</summary>
+	public void Serialize(Stream stream, object instance, bool flag) => SerializeProtoStreamFromInstance(stream, instance, flag);
+
+	public T Deserialize<T>(string path, bool flag)
+	{
+		if (!File.Exists(path))
+			return default;
+		using (var stream = File.OpenRead(path))
+			return DeserializeProtoStreamToInstance<T>(stream, flag);
+	}
+
 	/// <summary>
 	/// Writes the value to the file encrypted (Rijndael, 001's AesCryptographer) with a key made from the shell's
 	/// scheme, so only the same scheme reads it back.

@@ -6,9 +6,9 @@ using System.Diagnostics;
 /// </summary>
 internal static class Log2
 {
-	public static void jl(string message) => Debug.WriteLine(message);
+	public static void jl(string message) => System.Diagnostics.Debug.WriteLine(message);
 
-	public static void jl(bool condition, string message) => Debug.WriteLineIf(condition, message);
+	public static void jl(bool condition, string message) => System.Diagnostics.Debug.WriteLineIf(condition, message);
 
 	/// <summary>jl under the names the loading tasks call.</summary>
 	public static void WriteLineIf(bool condition, string message) => jl(condition, message);
@@ -21,6 +21,10 @@ internal static class Log2
 	public static void Write(bool condition, string message) => jl(condition, message);
 
 	public static void WriteLine(bool condition, string message) => jl(condition, message);
+
+	public static void Debug(string message) => jl(message);
+
+	public static void Debug(bool condition, string message) => jl(condition, message);
 
 	/// <summary>The format their messages are put in (the message alone).</summary>
 	public const string MessageFormat = "{0}";

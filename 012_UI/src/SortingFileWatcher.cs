@@ -321,7 +321,7 @@ internal class SortingFileWatcher : IDisposable
         // The path relative to the watched root must be exactly three parts: a device folder, a
         // fixed subfolder and the file name; anything deeper or shallower is ignored.
         var relativePath = e.FullPath.Substring(_watcher.Path.Length + 1);
-        var parts = relativePath.Split(Path.DirectorySeparatorChar, StringSplitOptions.None);
+        var parts = relativePath.Split(new[] { Path.DirectorySeparatorChar }, StringSplitOptions.None);
 
         if(parts.Length != 3)
             return;

@@ -94,6 +94,22 @@ namespace ServerProtocol
         }
 
         /// <summary>
+        /// The kind of request that loads a file of this type (012's local store and sorting watcher ask it): the record
+        /// files (.bin, .sbin) are the device data.
+        /// </summary>
+        public static RequestFileType ToRequestFileType(this ServerProtocol.Structure.FileType fileType)
+        {
+            switch (fileType)
+            {
+                case ServerProtocol.Structure.FileType.Bin:
+                case ServerProtocol.Structure.FileType.SBin: return RequestFileType.Bin;
+                case ServerProtocol.Structure.FileType.Route: return RequestFileType.Route;
+                case ServerProtocol.Structure.FileType.Last: return RequestFileType.Last;
+                default: throw new ArgumentOutOfRangeException(nameof(fileType), fileType, null);
+            }
+        }
+
+        /// <summary>
         /// The extensions (with the dot) of the files that hold data of the requested kind: bin
         /// data is kept in .bin and .sbin files.
         /// </summary>

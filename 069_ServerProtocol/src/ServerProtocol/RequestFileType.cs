@@ -18,5 +18,9 @@ namespace ServerProtocol
         // 012's last data loader: the device data files and the route files
         Binary = Bin,
         Text = Route,
+
+        // 012's local store and sorting watcher: the file being written now, and a request of no particular kind (both the data files)
+        LatestLog = Bin,
+        Unknown = Bin,
     }
 }

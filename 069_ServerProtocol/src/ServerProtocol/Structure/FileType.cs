@@ -17,5 +17,11 @@ namespace ServerProtocol.Structure
 
         // 004's server data reader: the old-format (12-byte record, .bin) files it reads as BinFormatType.Binary
         OldFormat = Bin,
+
+        // the four kinds of file 012's local store reads back (by the extension each is written with)
+        TechData = Bin,
+        ErrorsCount = SBin,
+        LoggingCommon = Route,
+        LoggingDeviceIo = Last,
     }
 }

@@ -22,6 +22,9 @@ namespace RennoNo.UI.Module.Loading
 		string GetDirectoryPath(int deviceNumber, bool unsortedRequired);
 
 		string GetFullFileName(IBinaryFile binaryFile);
+
+		/// <summary>The device's files of the kinds in the folder (the sorting watcher compares them; includeInvalid: those marked invalid too).</summary>
+		System.Collections.Generic.IEnumerable<string> GetFileNames(int deviceNumber, string directory, bool includeInvalid, params FileType[] fileTypes);
 	}
 
 	/// <summary>What is done with a file a loading task has received (stored, and sorted when the loading is full).</summary>
