@@ -15,3 +15,5 @@ global using System.Collections.Generic;
 global using System.Linq;
 global using System.Threading;
 global using System.Threading.Tasks;
+// The log loading task checks its cancel event through the protocol's extension class, which it names so.
+global using ManualResetEventExtensionMethods = ServerProtocol.ProtocolExtensions;

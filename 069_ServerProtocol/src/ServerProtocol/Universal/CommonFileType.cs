@@ -33,5 +33,10 @@ namespace ServerProtocol.Universal
         ExternalFlash   = 5,
         InternalFlash   = 6,
         UserRoutes      = 7,
+
+        // the device files 012's additional loading tasks fetch: tachograph files and device logs
+        Tacho           = 8,
+
+        Log             = 9,
     }
 }

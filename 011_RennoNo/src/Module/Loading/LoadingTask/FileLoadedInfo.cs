@@ -36,6 +36,15 @@ namespace RennoNo.Module.Loading.LoadingTask
       {
       }
 
+      /// <summary>
+      /// A device's log or tachograph file (012's additional loading tasks report it so): it names no device, so the
+      /// serial number stays 0, as the loaded-file message of such a file keeps it.
+      /// </summary>
+      public FileLoadedInfo(ServerProtocol.Universal.ICommonFile commonFile, LogFileType type)
+         : this(0, commonFile.ModificationDateTime, commonFile.Name, 0, commonFile.Size, commonFile.Content?.Length ?? 0, type)
+      {
+      }
+
       public Int32 DeviceSerialNumber { get; private set; }
       public DateTime Date { get; private set; }
       public LogFileType Type { get; private set; }

@@ -1,11 +1,8 @@
-using GarraTix.ServiceProtocols.Universal.Extensions;
-using AutoGRAPH6All.Module.ShellModule;
 using NLog;
 using ServerProtocol;
 using ServerProtocol.Universal;
 using System.Runtime.CompilerServices;
 using System.Text;
-using TKHelpers.Collections;
 
 namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading;
 
@@ -15,12 +12,12 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading;
 /// </summary>
 public abstract class LogLoadingTaskBase : FileLoadingTaskBase
 {
-	protected const CommonFileType CommonFileType = CommonFileType.Log;
+	protected const CommonFileType CommonFileType = ServerProtocol.Universal.CommonFileType.Log;
 	protected internal const string Directory = "log\\";
 	protected internal const string FileExtension = ".txt";
 
 	private const bool ShouldUpdateRequests = true;
-	private const LogFileType LogFileType = GarraTix.ServiceProtocols.Universal.Extensions.LogFileType.Log;
+	private const LogFileType LogFileType = RennoNo.Module.LogFileType.Log;
 
 	protected readonly IFileManager FileManager;
 	protected readonly ICommonFileProvider FileProvider;
@@ -250,7 +247,7 @@ public abstract class LogLoadingTaskBase : FileLoadingTaskBase
 			}
 		}
 
-		CommonFile? commonFile;
+		ICommonFile? commonFile;
 
 		using var enumerator = commonFiles.GetEnumerator();
 		while (enumerator.MoveNext())

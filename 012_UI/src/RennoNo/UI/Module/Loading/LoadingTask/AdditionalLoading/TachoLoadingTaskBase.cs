@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using ServerProtocol;
 using ServerProtocol.Universal;
-using RennoNo.UI.Module.Loading.LoadingTask.MainLoading;
 
 public abstract class TachoLoadingTaskBase : FileLoadingTaskBase
 {
