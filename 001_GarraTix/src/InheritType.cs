@@ -93,5 +93,7 @@ namespace GarraTix
 		Override = 1000,
 		// 012's task creator reads a device's settings inherited from its groups
 		enInherit = Inherit,
+		// 012's module reads its own settings only (not inherited)
+		NotAllowed = SelfOnly,
 	}
 }

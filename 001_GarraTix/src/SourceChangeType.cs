@@ -125,5 +125,7 @@ namespace GarraTix
 		SelectedDevice = 300, ChangeActiveModule, RefreshActiveModule, BinFiles, SrvLoaders, CountGraph, ComputeSettings, FullInitInfo, TimeZone, DevicesInitInfo, TripsSelector, Selection, Implements_Click,
 		// 012's provider: the devices its signed-in servers give changed (the shell's device list is filtered again)
 		DeviceDataLoader = DevicesChanged,
+		// 012's module: its data folder changed
+		DataFolder = DbChanged,
 	}
 }

@@ -159,3 +159,12 @@ class CommonFileStore: ICommonFileProvider, ICommonFileSaver
         }
     }
 }
+
+/// <summary>
+/// What the compressor's result is compared with (in no file): 012's compressor (IFileCompressor) returns an error code,
+/// 0 when the file was compressed as asked.
+/// </summary>
+internal static class UsedFileCompressionTypes
+{
+    public const int None = 0;
+}

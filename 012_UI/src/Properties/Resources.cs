@@ -10,5 +10,12 @@ namespace RennoNo.UI.Properties
 			=> resourceMan ??= new global::System.Resources.ResourceManager("RennoNo.UI.Properties.Resources", typeof(Resources).Assembly);
 
 		internal static global::System.Drawing.Bitmap Information => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Information");
+
+		// the module's bar: the sign-in button (16x16), the users' menu and the tachograph loading button (32x32)
+		internal static global::System.Drawing.Bitmap Login => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Login");
+
+		internal static global::System.Drawing.Bitmap Users => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Users");
+
+		internal static global::System.Drawing.Bitmap TachoLoad => (global::System.Drawing.Bitmap)ResourceManager.GetObject("TachoLoad");
 	}
 }

@@ -71,6 +71,8 @@ namespace ServerProtocol.Universal
 		Manage = FileManaging,
 		AddKeyRev = FileAddingKeyRevision,
 		// 036's rights manager's name of the right to list a scheme
-		Select = SchemeRead
+		Select = SchemeRead,
+		// 012's module shows a signed-in user the server's security tab when the user may manage its users
+		ViewSecuritySettings = EditUsers
 	}
 }

@@ -422,7 +422,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		_taskProvider.RequestAttempts = newSettings.RequestAttempts;
 		_parallelTaskCreator.UpdateModuleSettings(newSettings);
 		// The background runner interval is always 60 and does not follow any setting.
-		_backgroundTaskRunner.Interval = 60;
+		_backgroundTaskRunner.IntervalSeconds = 60;
 		_periodicLastDataLoader.Interval = newSettings.LoadingPeriodLength;
 		_tachoLoader.LoadingSetting = newSettings.TachoLoadingSetting;
 		_commonFileStore.FolderPath = CurrentShell.GetAbsoluteFileName(CurrentShell.UserDataFolder, newSettings.LogPath, true);
@@ -766,7 +766,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		}
 		bool succeeded = false;
 		bool failed = false;
-		// Servers are tried in turn until one returns 0. A NotSupportedException counts as no
+		// Servers are tried in turn until one succeeds. A NotSupportedException counts as no
 		// support and not as a failure, so the popup tells whether the command failed or no server
 		// supported it.
 		foreach (ServerProtocol.Universal.IDataLoader dataLoader in list)
@@ -774,12 +774,10 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 			try
 			{
 				string devicePassword = _serverDeviceProvider.GetDevicePassword(dataLoader.Host, serialNumber);
-				if (dataLoader.SetRouteStatus(serialNumber, status, devicePassword, null) == 0)
-				{
-					succeeded = true;
-					break;
-				}
-				failed = true;
+				// IDataLoader.SetRouteStatus returns nothing: a call that does not throw has succeeded.
+				dataLoader.SetRouteStatus(serialNumber, status, devicePassword, null);
+				succeeded = true;
+				break;
 			}
 			catch (NotSupportedException)
 			{

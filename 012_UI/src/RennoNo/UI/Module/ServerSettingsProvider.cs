@@ -14,7 +14,7 @@ using ServerProtocol.Structure;
 
 namespace RennoNo.UI.Module
 {
-    public sealed class ServerSettingsProvider : IList<Server>
+    public sealed partial class ServerSettingsProvider : IList<Server>
     {
         #region Constants
 

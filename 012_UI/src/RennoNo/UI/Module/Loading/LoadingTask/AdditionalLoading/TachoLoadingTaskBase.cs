@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using ServerProtocol;
 using ServerProtocol.Universal;
 
-public abstract class TachoLoadingTaskBase : FileLoadingTaskBase
+public abstract partial class TachoLoadingTaskBase : FileLoadingTaskBase
 {
     private const bool downloadableFilesOnly = true;
 
