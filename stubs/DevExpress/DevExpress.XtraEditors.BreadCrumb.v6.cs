@@ -6,7 +6,7 @@ namespace DevExpress.XtraEditors
 	/// PopulateOnDemand its children are asked for when it is opened. Properties are the settings of the editor
 	/// that holds it (null until it is added to one).
 	/// </summary>
-	public class BreadCrumbNode
+	public partial class BreadCrumbNode
 	{
 		public string Caption { get; set; }
 		public object Value { get; set; }
@@ -19,7 +19,7 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors.Repository
 {
 	/// <summary>The settings of a bread crumb editor (its owner editor is the base item's).</summary>
-	public class RepositoryItemBreadCrumbEdit : RepositoryItem
+	public partial class RepositoryItemBreadCrumbEdit : RepositoryItem
 	{
 	}
 }

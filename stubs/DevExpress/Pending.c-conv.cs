@@ -2,7 +2,7 @@
 // editor of a running task's endless progress bar (its speed is kept; nothing is painted).
 namespace DevExpress.XtraEditors.Repository
 {
-	public class RepositoryItemMarqueeProgressBar : RepositoryItem
+	public partial class RepositoryItemMarqueeProgressBar : RepositoryItem
 	{
 		public int MarqueeAnimationSpeed { get; set; } = 100;
 	}
