@@ -346,5 +346,7 @@ namespace GarraTix
 		AtGRAPH = Global,
 		Admin = Administrative,
 		Annotation = GeoFence,
+		// 012's task creator's name for a device
+		enDevice = Device,
 	}
 }

@@ -136,5 +136,7 @@ namespace GarraTix
 		CoordsChange,
 		ContainerListChange,
 		SelectedGeoFences,
+		// 012's module: its data folder changed
+		DataFolder = DbChanged,
 	}
 }

@@ -28,6 +28,23 @@ namespace RennoNo.Module.Loading.LoadingTask
       {
       }
 
+      /// <summary>
+      /// A photo taken from the device (012's photo tasks report it so): its shot time, file name and size.
+      /// </summary>
+      public FileLoadedInfo(ServerProtocol.Universal.PhotoInfo photoInfo, LogFileType type)
+         : this(photoInfo.DeviceSerial, photoInfo.ShotDateTime, photoInfo.GetFilename(), photoInfo.Size, photoInfo.Size, photoInfo.Data?.Length ?? 0, type)
+      {
+      }
+
+      /// <summary>
+      /// A device's log or tachograph file (012's additional loading tasks report it so): it names no device, so the
+      /// serial number stays 0, as the loaded-file message of such a file keeps it.
+      /// </summary>
+      public FileLoadedInfo(ServerProtocol.Universal.ICommonFile commonFile, LogFileType type)
+         : this(0, commonFile.ModificationDateTime, commonFile.Name, 0, commonFile.Size, commonFile.Content?.Length ?? 0, type)
+      {
+      }
+
       public Int32 DeviceSerialNumber { get; private set; }
       public DateTime Date { get; private set; }
       public LogFileType Type { get; private set; }
