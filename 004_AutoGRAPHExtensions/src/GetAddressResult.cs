@@ -38,8 +38,9 @@ namespace AutoGRAPH.Extensions
             return GetAddress(addrBase, c.latitude, c.longitude, maxDistance);
         }
 
+        /// <summary>Without a distance the search uses the address module's default threshold (ModComSettings: 200).</summary>
         public static GetAddressResult GetAddress(this SettingsFindAddressCollection addrBase, double lat, double lng,
-            int maxDistance)
+            int maxDistance = 200)
         {
             if (addrBase == null || (lat == 0.0 && lng == 0.0))
                 return new GetAddressResult();
