@@ -5,9 +5,7 @@ using Shared;
 
 using D = DBLayer;
 using AM = AutoGRAPHMonitor;
-using F = DBLayer.AMConditionFlag;
 using Newtonsoft.Json.Linq;
-using E = AutoGRAPH.Extensions.Localizer.MRules.Editor;
 using NLog;
 using Newtonsoft.Json;
 using GarraTix;
