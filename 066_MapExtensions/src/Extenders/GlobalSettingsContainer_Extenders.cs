@@ -5,9 +5,7 @@ using DBLayer;
 using DBLayer.Interfaces;
 using BrariNo;
 using AutoGRAPH.Extensions;
-using AutoGRAPH.Monitor;
 using Map.Extensions.Models;
-using Map.Extensions.Models.Extenders;
 
 namespace Map.Extensions.Extenders
 {
@@ -15,9 +13,9 @@ namespace Map.Extensions.Extenders
     {
         public static StageModuleInfo[] GetSchemaSettings( this IGlobalSettingsContainer settingsContainer, ISystemParams systemParams, int orgId, IUserInfo currentUser)
         {
-            // Without schema-tree rights for the organization, the caller gets an empty array
+            // Without the right to view stages in the organization, the caller gets an empty array
             // rather than null.
-            var allowedOrg = currentUser.AllowedOrg(RoleRights.SchemaTree, orgId, false);
+            var allowedOrg = currentUser.AllowedOrg(RoleRights.CarStagesView, orgId, false);
             if (allowedOrg == null)
                 return new StageModuleInfo[0];
 
@@ -31,7 +29,7 @@ namespace Map.Extensions.Extenders
             {
                 // The summary entry is put first among the first stage's items unless the system
                 // flags hide it.
-                if (!systemParams.Flags.HasFlag( SystemParamFlags.HideSummaryPage))
+                if (!systemParams.Flags.HasFlag( SystemParamFlags.HideStageSummary))
                     sIter[0].Items = new[] { new StageModuleInfo(Guid.Empty, @"__SUMMARY__", "Status ready.png", AutoGRAPH.Extensions.Localizer.Common.Summary) {IsGroup = false, IsMask = true, Parameter = "__SUMMARY__", Items = null }
                         }.Concat(sIter[0].Items).ToArray();
 

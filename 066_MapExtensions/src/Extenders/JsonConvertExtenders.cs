@@ -1,11 +1,9 @@
-using AutoGRAPH.Monitor;
 using DBLayer;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using GarraTix;
 using Map.Extensions.Models;
-using Map.Extensions.Models.Extenders;
 
 namespace Map.Extensions.Extenders
 {

@@ -3,7 +3,6 @@ using GarraTix.Classes;
 using AutoGRAPH.Extensions.Extenders;
 using AutoGRAPHMonitor;
 
-using DBLayer.Classes;
 using DBLayer;
 using Map.Extensions.Builders;
 
@@ -16,26 +15,24 @@ using System.Xml.Linq;
 
 namespace Map.Extensions.Models
 {
-	public static class Extenders
+	public static class MRulesExtenders
 	{
 		/// <summary>
 		/// Picks the value editor from the return type. The editor id selects the client-side
 		/// widget; null means the parameter cannot be edited.
 		/// </summary>
-		internal static MRuleEditor getValueEditor(this DevPrmInfo parm, MRuleTargetEx[] objects)
+		internal static MRuleEditor getValueEditor(this DevPrmInfo parm, MRuleTargetEx[] objects = null)
 		{
 			switch (parm.returnType)
 			{
 				default:
 					return null;
 				case ReturnType.Boolean:
-				case ReturnType.SDouble:
 				case ReturnType.Double:
 				case ReturnType.Float:
 				case ReturnType.Int:
 					{
-						// Without status lists, plain numbers get typed editors. SDouble falls
-						// through to null here, so it gets no editor.
+						// Without status lists, plain numbers get typed editors.
 						if ((parm.onStatusesInfo == null || parm.onStatusesInfo.Length == 0) && (parm.offStatusInfo == null || parm.offStatusInfo.Length == 0))
 						{
 							if (parm.returnType == ReturnType.Boolean)
@@ -70,7 +67,7 @@ namespace Map.Extensions.Models
 						{
 							DevSwitchPrmStatusInfo devSwitchPrmStatusInfo = parm.offStatusInfo[0];
 							string image = devSwitchPrmStatusInfo.imageNames?.FirstOrDefault();
-							list.Add(new MRuleTargetEx("0", devSwitchPrmStatusInfo.description, allowInvalid: false, image));
+							list.Add(new MRuleTargetEx("0", devSwitchPrmStatusInfo.description, isGroup: false, image));
 						}
 						int num = 1;
 						if (parm.onStatusesInfo != null && parm.onStatusesInfo.Length != 0)
@@ -78,7 +75,7 @@ namespace Map.Extensions.Models
 							DevSwitchPrmStatusInfo[] array = parm.onStatusesInfo;
 							foreach (DevSwitchPrmStatusInfo devSwitchPrmStatusInfo2 in array)
 							{
-								list.Add(new MRuleTargetEx(text: devSwitchPrmStatusInfo2.description, value: num.ToString(), allowInvalid: false, imageUrl: devSwitchPrmStatusInfo2.imageNames?.FirstOrDefault()));
+								list.Add(new MRuleTargetEx(text: devSwitchPrmStatusInfo2.description, id: num.ToString(), isGroup: false, imageUrl: devSwitchPrmStatusInfo2.imageNames?.FirstOrDefault()));
 								num++;
 							}
 						}
@@ -121,8 +118,8 @@ namespace Map.Extensions.Models
 						id = 6,
 						unit = parm.unit
 					};
-				case ReturnType.Places:
-				case ReturnType.GeoZones:
+				case ReturnType.GeoFence:
+				case ReturnType.GeoFences:
 					{
 						StatusesDefinedType onStatusesDefined = parm.onStatusesDefined;
 						// Unsigned subtraction covers onStatusesDefined values 2 through 5 in one
@@ -145,37 +142,37 @@ namespace Map.Extensions.Models
 		/// </summary>
 		internal static MRuleBase[] getConditionEditor(this DevPrmInfo parm)
 		{
-			if (parm.returnType == ReturnType.GeoZones || parm.returnType == ReturnType.Places)
+			if (parm.returnType == ReturnType.GeoFences || parm.returnType == ReturnType.GeoFence)
 			{
 				return new MRuleValue[4]
 				{
-					new MRuleValue(RuleType.EQuals, "=", "equals"),
-					new MRuleValue(RuleType.NotEquals, "≠", "not-equal"),
-					new MRuleValue(RuleType.InWList, Localizer.MRules.ConditionInList),
-					new MRuleValue(RuleType.NotInWList, Localizer.MRules.ConditionNotInList)
+					new MRuleValue(RuleType.Equal, "=", "equals"),
+					new MRuleValue(RuleType.NotEqual, "≠", "not-equal"),
+					new MRuleValue(RuleType.List, Localizer.MRules.ConditionInList),
+					new MRuleValue(RuleType.NotList, Localizer.MRules.ConditionNotInList)
 				};
 			}
 			if ((parm.onStatusesInfo != null && parm.onStatusesInfo.Length != 0) || (parm.offStatusInfo != null && parm.offStatusInfo.Length != 0))
 			{
 				return new MRuleValue[2]
 				{
-					new MRuleValue(RuleType.EQuals, "=", "equals"),
-					new MRuleValue(RuleType.NotEquals, "≠", "not-equal")
+					new MRuleValue(RuleType.Equal, "=", "equals"),
+					new MRuleValue(RuleType.NotEqual, "≠", "not-equal")
 				};
 			}
 			if (parm.returnType == ReturnType.Boolean && (parm.onStatusesInfo == null || parm.onStatusesInfo.Length == 0) && (parm.offStatusInfo == null || parm.offStatusInfo.Length == 0))
 			{
 				return new MRuleValue[1]
 				{
-					new MRuleValue(RuleType.EQuals, "=", "equals")
+					new MRuleValue(RuleType.Equal, "=", "equals")
 				};
 			}
 			return new MRuleValue[4]
 			{
-				new MRuleValue(RuleType.EQuals, "=", "equals"),
-				new MRuleValue(RuleType.NotEquals, "≠", "not-equal"),
+				new MRuleValue(RuleType.Equal, "=", "equals"),
+				new MRuleValue(RuleType.NotEqual, "≠", "not-equal"),
 				new MRuleValue(RuleType.Less, "<", "less-than"),
-				new MRuleValue(RuleType.More, ">", "greater-than")
+				new MRuleValue(RuleType.MoreThan, ">", "greater-than")
 			};
 		}
 	}
