@@ -1,4 +1,3 @@
-using GarraTix.Interfaces;
 using AutoGRAPH.Extensions;
 using DBLayer;
 using DBLayer.Interfaces;
@@ -36,8 +35,8 @@ namespace Map.Extensions.Models
             IDCAR ??= new int[0];
             IDGEO ??= new int[0];
             var tu = stg.Users.Find(ID).ThrowIfNull(Localizer.Common.CantFindObject);
-            if (!CurrentUser.HasRight(RoleRights.Edit | RoleRights.View, IDC) || ID == CurrentUser.ID && !CurrentUser.HasGlobalRight(RoleRights.View))
-                throwIfCantModified(stg, CurrentUser, tu, RoleRights.Edit | RoleRights.View);
+            if (!CurrentUser.HasRight(RoleRights.UserChange, IDC) || ID == CurrentUser.ID && !CurrentUser.HasGlobalRight(RoleRights.View))
+                throwIfCantModified(stg, CurrentUser, tu, RoleRights.UserChange);
 
             var user = tu;
             user.SDUTC = !string.IsNullOrEmpty(SD) && SD != "null" ? DateTime.ParseExact(SD, DT_FORMAT, System.Globalization.CultureInfo.InvariantCulture).Subtract(UTCOffset) : (DateTime?)null;
@@ -47,9 +46,9 @@ namespace Map.Extensions.Models
             user.PeriodOn = State;
             user.EnabledType = (UserEnableType)EnabledType;
             user.EnabledSchedule = Schedule != null ? Schedule.Shift(-UTCOffset.Hours) : ((DailyScheduleItem[])null).OrDefault();
-            user.Flags = (user.Flags & ~(UserFlags.RCarInverse | UserFlags.RGFInverse))
-                                        | (RCarInverse ? UserFlags.RCarInverse : 0)
-                                        | (RGFInverse ? UserFlags.RGFInverse : 0);
+            user.Flags = (user.Flags & ~(UserFlags.RestrictionCarInverse | UserFlags.RestrictionGFInverse))
+                                        | (RCarInverse ? UserFlags.RestrictionCarInverse : 0)
+                                        | (RGFInverse ? UserFlags.RestrictionGFInverse : 0);
             user.NotifyAboutDeletion = NotifyAboutDeletion;
             user.DeleteExpired = DeleteExpired;
             stg.InTransaction(tr =>
