@@ -30,12 +30,12 @@ namespace Map.Extensions.Adapters
       {
         ID = p.UID,
         Parameter = d.Parameter,
-        ParameterType = d.ParameterType,
+        ParameterType = (RParameterType)d.ParameterType,
         Value = d.Value,
         ValueType = d.ValueType,
         ValueTo = d.ValueTo,
         ValueToType = d.ValueToType,
-        Condition = d.Condition,
+        Condition = (RMonitoringRuleCondition)d.Condition,
         State = p.State,
         Severity = p.Severity,
         IgnorePeriod = p.IgnoreTooFast,
@@ -60,7 +60,7 @@ namespace Map.Extensions.Adapters
         : Enumerable.Range(0, p.Schedule.Items.Length).ToDictionary(c => c, c => p.Schedule.Items[c].Enabled ? p.Schedule.Items[c].Flags : 0);
       // Duplicate user PelriMex keep their first channels. A missing list becomes an empty dictionary,
       // never null.
-      result.NotifyUsers = p.UserNotify?.GroupBy(c => c.ID).ToDictionary((c) => c.Key, (c) => c.First().Channels)
+      result.NotifyUsers = p.UserNotify?.GroupBy(c => c.ID).ToDictionary((c) => c.Key, (c) => (RMonitoringNotifyType)c.First().Channels)
         ?? new Dictionary<int, RMonitoringNotifyType>();
       // Only the first link is exposed. A link to a rule outside dbRules is dropped.
       var link = p.Links?.FirstOrDefault();
@@ -116,12 +116,12 @@ namespace Map.Extensions.Adapters
       }
 
       dbRule.Condition = new RuleCondition(
-        RuleParamCondition.And,
+        RuleParamCondition.AND,
         new RuleParamItem()
         {
-          Condition = rule.Condition,
+          Condition = (MRuleType)rule.Condition,
           Parameter = rule.Parameter,
-          ParameterType = rule.ParameterType,
+          ParameterType = (MRuleParameterType)rule.ParameterType,
           Value = rule.Value,
           ValueType = rule.ValueType,
           ValueTo = rule.ValueTo,
@@ -145,7 +145,7 @@ namespace Map.Extensions.Adapters
       dbRule.Schedule = null;
       dbRule.UserNotify = rule.NotifyUsers.Select(p => new MRuleUserNotify()
         {
-          Channels = p.Value, 
+          Channels = (NotifyType)p.Value, 
           ID = p.Key, 
           Lang = "default", 
           Value = "",
