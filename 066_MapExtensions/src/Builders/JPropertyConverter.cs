@@ -59,7 +59,7 @@ namespace Map.Extensions.Builders
 				case PropType.File:
 					return new JPropertyValue(prop.Name, prop.IDT)
 					{
-						value = urlFactory.Action(nameof(Controllers.PropertiesController.GetFile), nameof(Controllers.PropertiesController).Replace("Controller", ""), new
+						value = urlFactory.Action("GetFile", "Properties", new
 						{
 							id = prop.ID,
 							hash = prop.ValueString,
@@ -71,7 +71,7 @@ namespace Map.Extensions.Builders
 				case PropType.Image:
 					return new JPropertyValue(prop.Name, prop.IDT)
 					{
-						value = urlFactory.Action(nameof(Controllers.PropertiesController.GetImage), nameof(Controllers.PropertiesController).Replace("Controller", ""), new
+						value = urlFactory.Action("GetImage", "Properties", new
 						{
 							id = prop.ID,
 							hash = prop.ValueString,
