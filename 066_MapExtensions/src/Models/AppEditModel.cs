@@ -30,8 +30,8 @@ namespace Map.Extensions.Models
     public class AppEditModel
     {
         public AppEditItem Item { get; set; }
-        public DBLayer.NameItemString[] Templates { get; set; }
-        public DBLayer.NameItemString[] Settings { get; set; }
+        public NameItemString[] Templates { get; set; }
+        public NameItemString[] Settings { get; set; }
         public OneTimeLinkUser[] Users { get; set; }
         public NameItem[] ShowModes { get; set; }
         public int CurrentIDC { get; set; }
@@ -111,7 +111,7 @@ namespace Map.Extensions.Models
             var g = stg.OrgGroupRoles.Where(p => p.IDUSER == currentUser.ID).ToArray().Select(p => new UserRoleModel(p.IDROLE, -p.IDG, 0, p.ID)).Concat(
                stg.OrgRoles.Where(p => p.IDUSER == currentUser.ID && p.IDC != null && p.Role.IsGlobal == false).Select(p => new { p.ID, IDROLE = p.IDROLE, p.IDC }).ToArray().Select(p => new UserRoleModel(p.IDROLE, p.IDC.Value, 0, p.ID))).ToArray();
 
-            var orgs = currentUser.AllowedOrgs(RoleRights.INavigation);
+            var orgs = currentUser.AllowedOrgs(RoleRights.OrgView);
 
             // Organizations the user holds a role in but that are not among the navigable ones;
             // these are added with the last flag set to true.
@@ -158,7 +158,7 @@ namespace Map.Extensions.Models
             // Blank keys are dropped and duplicate keys keep their first value, so ToDictionary
             // cannot throw on them.
             dbItem.Settings = new AppSettings() {
-                Items = (this.Settings ?? new DBLayer.NameItemString[0]).Where(p => string.IsNullOrEmpty(p.ID) == false).GroupBy(p => p.ID).ToDictionary(p => p.Key, p => p.First().Name),
+                Items = (this.Settings ?? new NameItemString[0]).Where(p => string.IsNullOrEmpty(p.ID) == false).GroupBy(p => p.ID).ToDictionary(p => p.Key, p => p.First().Name),
                 IncludeFont = IncludeFont,
                 IncludeMapProviders = IncludeMapProviders,
             };
