@@ -1,4 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
+using MsgPack.Serialization;
+using Newtonsoft.Json;
 
 namespace DBLayer
 {
@@ -10,5 +12,9 @@ namespace DBLayer
     {
         public int IDG { get; set; }
         public int IDAPP { get; set; }
+
+        // the group (066 lists the apps its organisations get)
+        [ForeignKey("IDG"), JsonIgnore, MessagePackIgnore]
+        public DBOrgGroup Group { get; set; }
     }
 }

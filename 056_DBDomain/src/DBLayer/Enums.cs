@@ -677,6 +677,9 @@ namespace DBLayer
 		Online = 59,
 		// 066's stage modules: the public set of stage modules
 		StageModulesPublic = 60,
+		// 066's user settings save: the monitor's block (one value for all organisations) and its language
+		MonitorBlock = 61,
+		MonitorLanguage = 62,
 	}
 	public enum SortType
 	{

@@ -26,7 +26,7 @@ namespace Map.Extensions.Extenders
         public static AllowedAppsResult GetAllowedApps(this DBStorage stg, int orgId, IUrlFactory urlFactory)
         {
             var apps = stg.getAllowedApps(orgId);
-            return new AllowedAppsResult(apps.Where(p => p.State && p.ShowMode == AppShowMode.Button)
+            return new AllowedAppsResult(apps.Where(p => p.State && p.ShowMode == AppShowMode.Toolbar)
                 .Select(p => new AppButtonModel(p, urlFactory)).ToArray(),
                 apps.Where(p => p.State && p.ShowMode == AppShowMode.Window)
                 .Select(p => new AppButtonModel(p, urlFactory)).ToArray(), apps.ToPelriMex());
@@ -56,12 +56,12 @@ namespace Map.Extensions.Extenders
             return new AppOrgPelriMexResult(app.item, app.orgPelriMex.Concat(app.orgPelriMexFromGroups).Distinct().ToArray());
         }
         public static JMessageItem[] GetMessages(this DBStorage stg, int orgId, IUserInfo currentUser, TimeSpan UTCOffset,
-            AllowedOrgItem org = null, BillingType billingType = BillingType.None)
+            AllowedOrgItem org = null, BillingType billingType = BillingType.Disabled)
         {
             var utcNow = DateTime.UtcNow;
             List<JMessageItem> list;
             // Without the view right, only billing warnings can be returned.
-            if (!currentUser.HasRight(RoleRights.Messages_View, orgId))
+            if (!currentUser.HasRight(RoleRights.MessageView, orgId))
                 list = new List<JMessageItem>();
             else
             {
@@ -77,17 +77,17 @@ namespace Map.Extensions.Extenders
                 }).ToArray().Select(p => new JMessageItem(p.item, p.userName, UTCOffset, true, p.orgName)).ToList();
             }
             var _list = list;
-            if (billingType == BillingType.Service && org != null && org.Billing.IsEnabled)
+            if (billingType == BillingType.Builtin && org != null && org.Billing.IsEnabled)
                 switch (org.Billing.BalanceType)
                 {
-                    case BillingBalanceType.None:
+                    case BillingBalanceType.Normal:
                         break;
                     case BillingBalanceType.Warning:
                         // The billing warning is put first, ahead of the dated messages.
                         _list.Insert(0, new JMessageItem(org, String.Format(Localizer.Billing.MessageBalanceWarning,
                             org.Billing.Balance, org.Billing.WarningBalance), false, UTCOffset));
                         break;
-                    case BillingBalanceType.Credit:
+                    case BillingBalanceType.MaxReached:
                         _list.Insert(0, new JMessageItem(org, String.Format(Localizer.Billing.MessageMaxCreditReached,
                             org.Billing.Balance, org.Billing.MaxCredit), true, UTCOffset));
                         break;
@@ -149,7 +149,7 @@ namespace Map.Extensions.Extenders
                             _lang = -1;
                         setting.Value = _lang.ToString();
                         break;
-                    case SettingType.Stage:
+                    case SettingType.StageTabs:
                         // If the stored value is missing or will not parse as JSON, the merge
                         // starts from an empty dictionary and the bad value is dropped.
                         var old = setting.Value.Exec(v => v.FromJson<Dictionary<string, string[]>>(), e => { }) ?? new Dictionary<string, string[]>();
