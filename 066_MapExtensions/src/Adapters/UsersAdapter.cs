@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoGRAPHService;
 using DBLayer;
+using DBLayer.Extenders;
 using DBLayer.Interfaces;
 using EntityFramework.Extensions;
 using Microsoft.EntityFrameworkCore;
@@ -27,7 +28,7 @@ namespace Map.Extensions.Adapters
 
         public RUser[] EnumAll(IUserInfoService user)
         {
-            if (!user.HasGlobalRight(RoleRights.MapUsersRights))
+            if (!user.HasGlobalRight(RoleRights.UserView))
                 return new RUser[0];
 
             return db.Users.Include(p => p.OrgRoles).ThenInclude(p => p.Role).ToArray().Select(p => buildRUser(p)).ToArray();
@@ -95,7 +96,7 @@ namespace Map.Extensions.Adapters
             DBUser dbuser = db.Users.FirstOrDefault(p => p.UID == item.ID) ?? new DBUser()
             {
                 InterfaceTheme = "default",
-                AuthType = UserAuthType.Plain,
+                AuthType = UserAuthType.Normal,
                 FIO = item.Login,
                 UID = Guid.NewGuid()
             };
