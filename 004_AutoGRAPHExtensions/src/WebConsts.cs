@@ -21,6 +21,38 @@ namespace AutoGRAPH.Extensions
         /// <summary>The reports built into the server, listed before the report files; none ship with the code.</summary>
         public static readonly DBLayer.Interfaces.ReportFileItem[] PredefinedReports = new DBLayer.Interfaces.ReportFileItem[0];
 
+        /// <summary>
+        /// The languages the web pages are offered in (066's report schedule editor lists the active ones): those whose
+        /// localization the Localizer loaded, by locale, with their own names.
+        /// </summary>
+        public static Dictionary<string, WebLanguage> KnownLangs =>
+            Localizer.AvailableLocales().Distinct(System.StringComparer.OrdinalIgnoreCase)
+                .ToDictionary(p => p.ToLower(), p => new WebLanguage(p, true));
+
         private static int[] versionOf(System.Version v) => new[] { v.Major, v.Minor, v.Build, v.Revision }.Select(p => System.Math.Max(p, 0)).ToArray();
+    }
+
+    /// <summary>
+    /// A language of the web pages: its two-letter culture and its name in that language.
+    /// </summary>
+    public class WebLanguage
+    {
+        public string TwoLetterISOCulture { get; }
+        public string Name { get; }
+        public bool Active { get; }
+
+        public WebLanguage(string twoLetterISOCulture, bool active)
+        {
+            TwoLetterISOCulture = twoLetterISOCulture;
+            Active = active;
+            try
+            {
+                Name = System.Globalization.CultureInfo.GetCultureInfo(twoLetterISOCulture).NativeName;
+            }
+            catch (System.Globalization.CultureNotFoundException)
+            {
+                Name = twoLetterISOCulture;
+            }
+        }
     }
 }

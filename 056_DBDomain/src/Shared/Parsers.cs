@@ -28,5 +28,16 @@ namespace Shared
             if (string.IsNullOrWhiteSpace(value)) return null;
             return value.Split(separator).Select(p => p.Trim()).Where(p => p.Length > 0).ToArray();
         }
+
+        /// <summary>
+        /// The integer items of a separated list (066's report schedule recipients, the last positions' devices); items
+        /// that are no integer are left out, empty text gives none.
+        /// </summary>
+        public static int[] ParseInts(this string value, char separator = ',')
+        {
+            return (ParseStrings(value, separator) ?? new string[0])
+                .Select(p => int.TryParse(p, NumberStyles.Integer, CultureInfo.InvariantCulture, out var n) ? (int?)n : null)
+                .Where(p => p.HasValue).Select(p => p.Value).ToArray();
+        }
     }
 }

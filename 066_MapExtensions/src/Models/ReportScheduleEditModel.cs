@@ -79,7 +79,7 @@ namespace Map.Extensions.Models
 
             // Users without the global scheduler right are limited to reports allowed for this
             // org.
-            if (!CurrentUser.HasGlobalRight(RoleRights.ReportsScheduler, false))
+            if (!CurrentUser.HasGlobalRight(RoleRights.ReportScheduleChange, false))
             {
                 // A new schedule (ID 0) only offers the allowed reports to pick from.
                 if (Item.ID == 0)
@@ -99,14 +99,14 @@ namespace Map.Extensions.Models
 
             // Recipient user PelriMex are only read from Target when the target type is User;
             // duplicates collapse in the set.
-            var checkedUsers = new HashSet<int>(Item.TargetType != RTargetType.User ? new int[] { } : Shared.Parsers.ParseInts(Item.Target).Distinct());
+            var checkedUsers = new HashSet<int>(Item.TargetType != RTargetType.UserList ? new int[] { } : Shared.Parsers.ParseInts(Item.Target).Distinct());
             // Negative data period bounds are clamped to zero.
             if (Item.DataPeriodFrom < 0) Item.DataPeriodFrom = 0;
             if (Item.DataPeriodTo < 0) Item.DataPeriodTo = 0;
 
             // The user list is only loaded for those with the users-edit right on this org; others
             // get an empty list.
-            var usr = CurrentUser.HasRight(RoleRights.UsersEdit, idc, false) ? stg.Users.Where(p => p.OrgRoles.Any(c => c.IDC == idc)).ToArray() : new DBUser[] { };
+            var usr = CurrentUser.HasRight(RoleRights.UserChange, idc, false) ? stg.Users.Where(p => p.OrgRoles.Any(c => c.IDC == idc)).ToArray() : new DBUser[] { };
             // Users with empty logins are dropped; the final order is by display name.
             _Users = usr.Where(p => !string.IsNullOrEmpty(p.Login)).OrderBy(p => p.Login).ThenBy(p => p._Created).ToArray().Select(p => new ReportScheduleUser(p, checkedUsers.Contains(p.ID))).OrderBy(p => p.Name).ToArray();
         }
