@@ -8,7 +8,6 @@ using static AutoGRAPH.Extensions.Localizer;
 using ZennoDor.Classes;
 using DBLayer;
 using DBLayer.Extenders;
-using DBLayer.Extenders.User;
 using DBLayer.Interfaces;
 using DryIoc;
 using Map.Extensions;
@@ -122,7 +121,7 @@ namespace Map.Extensions {
                                          .FirstOrDefault()
                                          .ThrowIfNull(Common.AccessDenied)
                                          .GetInherited(
-                                             OrgInheritance.MaxDaysReport, 
+                                             OrgInheritance.RestrictView, 
                                              o => o.MaxDaysReport);
 
 
@@ -130,7 +129,7 @@ namespace Map.Extensions {
                 // Only the end date is clipped to the org's maximum report length; the start date
                 // stays as given.
                 if (reportPeriod.RestrictWithDays(orgMaxDaysReport)) {
-                    period.ED = reportPeriod.ED;
+                    period.ED = reportPeriod.EndDate;
                 }
 
                 trackers = CarList.GetCars(db).UIDs;
@@ -147,13 +146,13 @@ namespace Map.Extensions {
                     if (report == null) continue;
 
                     var reportResult = globalSettings.GetReport(
-                        report: report,
-                        trackers: trackers,
+                        reportItem: report,
+                        cars: trackers,
                         geofences: geofences,
-                        persPoi: null,
-                        period: new TimeParm(period.SD, period.ED, TimeZone).Validate(Common.InvalidPeriod),
-                        splitRanges: Item.SplitToTrips ? 0 : -1,
-                        outFormat: Item.OutFormat
+                        mobileCheckpoints: null,
+                        time: new TimeParm(period.SD, period.ED, TimeZone).Validate(Common.InvalidPeriod),
+                        tripSplitterIndex: Item.SplitToTrips ? 0 : -1,
+                        format: Item.OutFormat
                     );
 
                     res.Add(reportResult);
@@ -256,7 +255,7 @@ namespace Map.Extensions {
                 var mailSubject = formatter.Format(Item.Subject ?? reportNames, Item.Name, CarList.Name, period);
                 // The unsubscribe link is added only when the system flag is set; otherwise the
                 // body is empty.
-                var unsubscribe = GlobalSettings.Container.Resolve<ISystemParams>().Flags.HasFlag(SystemParamFlags.AvailableRUGD)
+                var unsubscribe = GlobalSettings.Container.Resolve<ISystemParams>().Flags.HasFlag(SystemParamFlags.UnsubscribeReports)
                     ? $"<a href='{externalUrl}Reports/Unsubscribe/{Item.UID}'>{Localizer.Reports.Unsubscribe}</a>"
                     : "";
                 mailSender.Send(sendTo, mailSubject, unsubscribe, reportResults.Select(p => new MailSenderAttach(p.FileName, p.Data, p.MimeType)).ToArray(), new Dictionary<string, string> {

@@ -2,7 +2,7 @@ using System.Linq;
 using static AutoGRAPH.Extensions.Localizer;
 using ZennoDor.Classes;
 using DBLayer;
-using DBLayer.Extenders.Properties;
+using static DBLayer.DBStorage_Properties_Extenders;
 using DBLayer.Interfaces;
 using DryIoc;
 using Microsoft.EntityFrameworkCore;

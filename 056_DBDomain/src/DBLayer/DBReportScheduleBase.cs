@@ -13,7 +13,7 @@ namespace DBLayer
     /// Shared timing and data-period fields for single schedules and schedule groups; the protected
     /// CopyTo copies only these, and each subclass copies its own fields and the start/end dates.
     /// </summary>
-    public abstract class DBReportScheduleBase : BaseLoggableEntity, INameItem
+    public abstract partial class DBReportScheduleBase : BaseLoggableEntity, INameItem
     {
         public int IDC { get; set; }
 

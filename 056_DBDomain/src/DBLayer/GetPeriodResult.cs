@@ -9,5 +9,7 @@ namespace DBLayer
     {
         public DateTime SD { get; set; }
         public DateTime ED { get; set; }
+        /// <summary>The period as report file names show it (e.g. a zip of several reports).</summary>
+        public string Value { get; set; }
     }
 }
