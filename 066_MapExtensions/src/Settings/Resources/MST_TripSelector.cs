@@ -25,17 +25,17 @@ namespace Map.Extensions.Settings.Resources
             {
                 return new Localization.LIDText[]
                 {
-                new Localization.LIDText(TripSharerType.DateTime, Localizer.Settings.TSByDateTime),
+                new Localization.LIDText(TripSharerType.ByDateTime, Localizer.Settings.TSByDateTime),
                 new Localization.LIDText(TripSharerType.DayOfYear, Localizer.Settings.TSByDayOfYear),
                 new Localization.LIDText(TripSharerType.DayOfMonth, Localizer.Settings.TSByDayOfMonth),
                 new Localization.LIDText(TripSharerType.DayOfWeek, Localizer.Settings.TSByDayOfWeek),
                 new Localization.LIDText(TripSharerType.TimeOfDay, Localizer.Settings.TSByTimeOfDay),
-                new Localization.LIDText(TripSharerType.Condition, Localizer.Settings.TSByCondition),
-                new Localization.LIDText(TripSharerType.Status, Localizer.Settings.TSByChangeYesNo),
-                new Localization.LIDText(TripSharerType.StatusChanges, Localizer.Settings.TSByChangeStatus),
-                new Localization.LIDText(TripSharerType.GeoFence, Localizer.Settings.TSByGeoFence),
-                new Localization.LIDText(TripSharerType.Areas, Localizer.Settings.TSByAreas),
-                new Localization.LIDText(TripSharerType.Implement, Localizer.Settings.TSByImplement),
+                new Localization.LIDText(TripSharerType.ByCondition, Localizer.Settings.TSByCondition),
+                new Localization.LIDText(TripSharerType.ByChangeNoYes, Localizer.Settings.TSByChangeYesNo),
+                new Localization.LIDText(TripSharerType.ByChangeStatus, Localizer.Settings.TSByChangeStatus),
+                new Localization.LIDText(TripSharerType.ByGeoFence, Localizer.Settings.TSByGeoFence),
+                new Localization.LIDText(TripSharerType.ByAreas, Localizer.Settings.TSByAreas),
+                new Localization.LIDText(TripSharerType.ByImplements, Localizer.Settings.TSByImplement),
                 };
             }
         }
@@ -53,7 +53,7 @@ namespace Map.Extensions.Settings.Resources
                 // it is returned with the item list.
                 var sharer = new TripSharer()
                 {
-                    description = getDescription<TripSharerByDateTime>(TripSharerType.DateTime)
+                    description = getDescription<TripSharerByDateTime>(TripSharerType.ByDateTime)
                 };
                 sharer.validateSettings();
 
@@ -62,7 +62,7 @@ namespace Map.Extensions.Settings.Resources
                 var s = new TripSharerItem[11];
                 s[0] = new TripSharerByDateTime()
                 {
-                    description = getDescription<TripSharerByDateTime>(TripSharerType.DateTime)
+                    description = getDescription<TripSharerByDateTime>(TripSharerType.ByDateTime)
                 };
                 s[1] = new TripSharerByDayOfYear()
                 {
@@ -82,29 +82,29 @@ namespace Map.Extensions.Settings.Resources
                 };
                 s[5] = new TripSharerByCondition()
                 {
-                    description = getDescription<TripSharerByCondition>(TripSharerType.Condition)
+                    description = getDescription<TripSharerByCondition>(TripSharerType.ByCondition)
                 };
                 // Status, StatusChanges and Implement reuse TripSharerByCondition. They pass their
                 // type to the constructor so each gets its own defaults and description.
-                s[6] = new TripSharerByCondition(TripSharerType.Status)
+                s[6] = new TripSharerByCondition(TripSharerType.ByChangeNoYes)
                 {
-                    description = getDescription<TripSharerByCondition>(TripSharerType.Status)
+                    description = getDescription<TripSharerByCondition>(TripSharerType.ByChangeNoYes)
                 };
-                s[7] = new TripSharerByCondition(TripSharerType.StatusChanges)
+                s[7] = new TripSharerByCondition(TripSharerType.ByChangeStatus)
                 {
-                    description = getDescription<TripSharerByCondition>(TripSharerType.StatusChanges)
+                    description = getDescription<TripSharerByCondition>(TripSharerType.ByChangeStatus)
                 };
                 s[8] = new TripSharerByGeoFence()
                 {
-                    description = getDescription<TripSharerByGeoFence>(TripSharerType.GeoFence)
+                    description = getDescription<TripSharerByGeoFence>(TripSharerType.ByGeoFence)
                 };
                 s[9] = new TripSharerByAreas()
                 {
-                    description = getDescription<TripSharerByAreas>(TripSharerType.Areas)
+                    description = getDescription<TripSharerByAreas>(TripSharerType.ByAreas)
                 };
-                s[10] = new TripSharerByCondition(TripSharerType.Implement)
+                s[10] = new TripSharerByCondition(TripSharerType.ByImplements)
                 {
-                    description = getDescription<TripSharerByCondition>(TripSharerType.Implement)
+                    description = getDescription<TripSharerByCondition>(TripSharerType.ByImplements)
                 };
 
                 // The anonymous shape { sharer, items } is what the caller receives as the
@@ -124,7 +124,7 @@ namespace Map.Extensions.Settings.Resources
         /// </summary>
         private StoreMultiCaption getDescription<T>(TripSharerType type) where T : TripSharerItem
         {
-            return ((CustomTripSharer)TripSharer.getDefaultSettings(type).First()).description;
+            return ((CustomTripSharer)((System.Collections.IEnumerable)TripSharer.getDefaultSettings(type)).Cast<object>().First()).description;
         }
 
         public Dictionary<string, object> GetResources(IGlobalSettings settings, ILocale locale, IUrlFactory urlFactory)
