@@ -9,6 +9,7 @@ using AutoGRAPH.Extensions;
 using ZennoDor.Extenders;
 using ZennoDor.Modules.DeviceDataHandler;
 using ZennoDor.Modules.DeviceDataHandler.DesignerWizards;
+using DesignerMainSettings = ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
 using Localization;
 
 namespace Map.Extensions.Settings.Resources
@@ -332,7 +333,7 @@ namespace Map.Extensions.Settings.Resources
                 SettingsType.ModCom,
                 ElementType.Module,
                 Guid.Empty,
-                InheritType.Module)[0];
+                InheritType.Maximum)[0];
             
             CommonFields c = locale.LocalizationStorage.CommonFields;
             
