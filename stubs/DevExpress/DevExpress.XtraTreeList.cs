@@ -1394,7 +1394,9 @@ namespace DevExpress.XtraTreeList
 
 	public enum ScrollVisibility { Never, Always, Auto }
 
-	public enum HitInfoType { None, Empty, Column, ColumnEdge, ColumnFilterButton, Band, BandEdge, Row, RowIndent, RowPreview, Cell, Button, StateImage, SelectImage, RowIndicator, SummaryFooter, ColumnButton, Check }
+	// callers take a row's kinds by number (036/037 ElementsForm, ConstructorForm: 12, 13, 15 and Empty 1 open the node's menu): a row,
+	// its cell and the node's image there, so those take the numbers 12, 13 and 15
+	public enum HitInfoType { None, Empty, Column, ColumnEdge, ColumnFilterButton, Band, BandEdge, RowIndicator, RowIndent, RowPreview, Button, SummaryFooter, Row, Cell, StateImage, SelectImage, ColumnButton, Check }
 
 	/// <summary>What is at a point of a tree list.</summary>
 	public partial class TreeListHitInfo

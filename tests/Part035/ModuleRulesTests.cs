@@ -32,15 +32,15 @@ namespace Tests.Part035
             Assert.Equal("12,5", parameter.GetStringValue(12.5));
         }
 
-        // The command sender keeps its command menu in a channel's analysis settings, and nowhere else.
+        // The command sender keeps its command menu in a device's common settings (as the host asks them), and nowhere else.
         [Fact]
-        public void CommandSenderSettingsBelongToChannelAnalysis()
+        public void CommandSenderSettingsBelongToDeviceCommonSettings()
         {
             var sender = new ZennoDor.Modules.DeviceCommandSender.DeviceCommandSender();
 
             Assert.IsType<ZennoDor.Modules.DeviceCommandSender.Settings.DeviceCommandsSettings>(
-                Assert.Single(sender.GetSettingsObject(null, SettingsType.Analysis, ElementType.Channel)));
-            Assert.Null(sender.GetSettingsObject(null, SettingsType.Analysis, ElementType.Device));
+                Assert.Single(sender.GetSettingsObject(null, SettingsType.CommonSettings, ElementType.Device)));
+            Assert.Null(sender.GetSettingsObject(null, SettingsType.Common, ElementType.Module));
         }
 
         // The properties registry's "last hour" preset: the hour up to now, told in the clock time of the zone asked.

@@ -27,12 +27,12 @@ namespace ZennoDor.Modules.DeviceCommandSender
         }
         /// <summary>
         /// IAutoGRAPHModule interface.
-        /// The command menu settings belong to a channel's analysis settings (where the settings form is shown and
-        /// the context bar reads them); there are none elsewhere.
+        /// The command menu settings are a device's common (group) settings, where the host asks them (035
+        /// GlobalSettingsConstructor.2), the elements form shows the settings form and the context bar reads them; none elsewhere.
         /// </summary>
         public IAutoGRAPHSettings[] GetSettingsObject(IZennoDor shellProvider, SettingsType type, ElementType element)
         {
-            if (type == SettingsType.Analysis && element == ElementType.Channel)
+            if (type == SettingsType.CommonSettings && element == ElementType.Device)
             {
                 return new IAutoGRAPHSettings[] { new Settings.DeviceCommandsSettings() };
             }

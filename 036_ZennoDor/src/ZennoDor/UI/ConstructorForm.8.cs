@@ -66,7 +66,7 @@ namespace ZennoDor.UI
             catch (Exception ex)
             {
                 GlobalSettings.LogFatal(ResourceStrings.DecryptString("", 61289), ex, module);
-                installResults.Add(module, ZennoDor.Extenders.OtherExtenders.getExMessage(ex));
+                installResults[module] = installResults.TryGetValue(module, out var failed) ? failed + Environment.NewLine + ZennoDor.Extenders.OtherExtenders.getExMessage(ex) : ZennoDor.Extenders.OtherExtenders.getExMessage(ex);
             }
 
             var node = (TreeListNode)moduleClass.node;

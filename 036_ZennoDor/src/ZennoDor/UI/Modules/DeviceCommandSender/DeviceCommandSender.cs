@@ -39,12 +39,12 @@ using IZennoDor = GarraTix.UI.IZennoDor;
                 return null;
             }
 
-            if (type != SettingsType.Analysis)
+            if (type != SettingsType.CommonSettings)
             {
                 return null;
             }
 
-            if (element != ElementType.Channel)
+            if (element != ElementType.Device)
             {
                 return null;
             }
@@ -56,7 +56,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
             IList<AgContextBarItem> contextBarItems = null;
 
             // Получаем элемент из которого пришел запрос. Узнаем: узел или элемент
-            var elmInfo = _shellProvider.GetElementNodeInfo(ElementType.Channel, elementId);
+            var elmInfo = _shellProvider.GetElementNodeInfo(ElementType.Device, elementId);
 
             if (elmInfo == null)
             {
@@ -73,8 +73,8 @@ using IZennoDor = GarraTix.UI.IZennoDor;
             if (elmInfo.Type == GroupNodeType.Element)
             {
                 var settings = _shellProvider.GetMySettings(
-                    SettingsType.Analysis,
-                    ElementType.Channel,
+                    SettingsType.CommonSettings,
+                    ElementType.Device,
                     elementId,
                     InheritType.OurDefaults).To<DeviceCommandsSettings>();
 

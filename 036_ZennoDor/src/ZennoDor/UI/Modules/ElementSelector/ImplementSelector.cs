@@ -23,6 +23,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
             switch (type)
             {
                 case SettingsType.independent:
+                // the panel, where the host asks for it (AGDocument at Device, as the other selectors answer ModuleMain)
+                case SettingsType.ModuleMain when element != ElementType.module:
                     ElementSelectorPanel v = new ElementSelectorPanel(ElementType.impl);
                     v.Shell = baseShellProvider;
                     v.ApplyIndicatorSettings(modIndSettingsObject == null ? null : ((IAutoGRAPHSettings[])modIndSettingsObject)[0] as ModIndSettings);
