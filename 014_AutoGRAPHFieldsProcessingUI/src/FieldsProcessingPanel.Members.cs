@@ -14,6 +14,8 @@ namespace AutoGRAPHFieldsProcessing.UI
         private void InitializeControls()
         {
             this.barStaticItem.Caption = string.Empty;
+            // the status item stands on no bar in the designer: it is shown at the end of the panel's only bar
+            this.toolBar.LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo(this.barStaticItem));
         }
 
         /// <summary>Shows the text (none when null) in the status line; callable from the worker thread.</summary>

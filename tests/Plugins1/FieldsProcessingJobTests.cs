@@ -98,5 +98,32 @@ namespace Tests.Plugins1
             Assert.InRange(result.ComplSquare, 850, 1150);
             Assert.Equal(device, Assert.Single(result.DevicesImplements).Guid);
         }
+
+        // 014: a calculation asked for with no device selected is refused, and the panel says so where its user sees it
+        // (the status item on the panel's bar).
+        [Fact]
+        public void CalculationWithNoDeviceSelectedIsRefusedOnThePanelsBar()
+        {
+            var viewer = Fake<IViewerProvider>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetSelectedDSDevices"] = a => new Guid[0],
+            });
+            var shell = Fake<IZennoDor>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_Viewer"] = a => viewer,
+                ["get_CommonDataFolder"] = a => System.IO.Path.GetTempPath(),
+            });
+            using var panel = new FieldsProcessingPanel(shell, new ModIndSettings());
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            object worker = typeof(FieldsProcessingPanel).GetField("calculationWorker", Private).GetValue(panel);
+
+            typeof(FieldsProcessingPanel).GetMethod("CalculationThreadWork", Private)
+                .Invoke(panel, new[] { worker, new System.ComponentModel.DoWorkEventArgs(null) });
+
+            var status = (DevExpress.XtraBars.BarStaticItem)typeof(FieldsProcessingPanel).GetField("barStaticItem", Private).GetValue(panel);
+            var bar = (DevExpress.XtraBars.Bar)typeof(FieldsProcessingPanel).GetField("toolBar", Private).GetValue(panel);
+            Assert.Equal(panel.StrDevicesNotSelected, status.Caption);
+            Assert.Contains(status, bar.Items.Cast<object>());
+        }
     }
 }
