@@ -1032,7 +1032,7 @@ namespace DevExpress.Utils
 namespace DevExpress.Utils
 {
 	/// <summary>The tool tip about to show: its text and the bounds of the object it is for.</summary>
-	public class ToolTipControllerShowEventArgs : EventArgs
+	public partial class ToolTipControllerShowEventArgs : EventArgs
 	{
 		public string ToolTip { get; set; }
 		public string Title { get; set; }

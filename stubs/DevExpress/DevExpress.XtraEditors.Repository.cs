@@ -914,7 +914,7 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors.Repository
 {
-	public class RepositoryItemMarqueeProgressBar : RepositoryItem
+	public partial class RepositoryItemMarqueeProgressBar : RepositoryItem
 	{
 		public int MarqueeAnimationSpeed { get; set; } = 100;
 	}
