@@ -10,5 +10,9 @@ public class GrpComSettings : IAutoGRAPHSettings
 
 	public string StationPassword { get; set; }
 
+	// the satellite gateway the station's messages are posted to (039's panel); by default the stand-in on this
+	// machine (stubs/SkywaveGateway)
+	public string Gateway { get; set; } = "http://localhost:8079/";
+
 	public string Comments { get; set; }
 }

@@ -371,7 +371,7 @@ MsgText:
 
             // The built request goes to the gateway as the POST body, and the request is kept in
             // the tuple so HandleRequest can read IsDirty after the background task ends.
-            return new Tuple<ElementContext, string>(param, SendMsgToSkywave(format, sb.ToString()));
+            return new Tuple<ElementContext, string>(param, SendMsgToSkywave(param.Settings.Gateway, sb.ToString()));
 
         }
 
