@@ -119,8 +119,9 @@ namespace AutoGRAPHUserPanel.UI
             }
 
             // Before settings arrive and with no element nodes, a single empty-caption placeholder
-            // button is returned.
-            if (!shellProvider.GetElementNodes(ElementType.Element).Any())
+            // button is returned. (The scheme's elements are its device list: the host lists only the
+            // device, geofence, driver and implement lists and refuses other kinds.)
+            if (!shellProvider.GetElementNodes(ElementType.Device).Any())
             {
                 return new AGBarItem[] { new AGBarButton(string.Empty, null, true, true, false) };
             }
