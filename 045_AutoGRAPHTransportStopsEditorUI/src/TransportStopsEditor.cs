@@ -30,7 +30,7 @@ namespace AutoGRAPHTransportStopsEditor.UI
             if (kmlFileGeoFence.Items.Count <= 0)
                 return bresult;
             groupGuid = ((IViewerProvider)shellprovider.Viewer).GetCurrentGSGroupOrGeoFence();
-            tinfoGE = shellprovider.GetElementNodeInfo(ElementType.VehicleGroup, groupGuid);
+            tinfoGE = shellprovider.GetElementNodeInfo(ElementType.GeoFence, groupGuid);
             Guid guid;
             if (tinfoGE == null)
                 return bresult;
@@ -73,7 +73,7 @@ namespace AutoGRAPHTransportStopsEditor.UI
                 kmlFileGeoFence.Items.Clear();
                 kmlFileGeoFence.Styles.Clear();
                 Guid groupGuid = ((IViewerProvider)shellprovider.Viewer).GetCurrentGSGroupOrGeoFence();
-                GroupOrElementInfo tinfoGE = shellprovider.GetElementNodeInfo(ElementType.VehicleGroup, groupGuid);
+                GroupOrElementInfo tinfoGE = shellprovider.GetElementNodeInfo(ElementType.GeoFence, groupGuid);
                 if (tinfoGE != null)
                 {
                     Guid guid = Guid.Empty;
@@ -91,10 +91,10 @@ namespace AutoGRAPHTransportStopsEditor.UI
                     if (guid != Guid.Empty)
                     {
                         kmlFileGeoFence.ID = guid;
-                        var arrInfo = shellprovider.GetElementNodeInfo(ElementType.VehicleGroup, guid).Children;
+                        var arrInfo = shellprovider.GetElementNodeInfo(ElementType.GeoFence, guid).Children;
                         if (arrInfo != null)
                         {
-                            var arrProps = ((IViewerProvider)shellprovider.Viewer).GetGroupChildrenProps(ElementType.VehicleGroup, guid);
+                            var arrProps = ((IViewerProvider)shellprovider.Viewer).GetGroupChildrenProps(ElementType.GeoFence, guid);
                             for (int index = 0; index < arrInfo.Length; index++)
                             {
                                 var childInfo = arrInfo[index];

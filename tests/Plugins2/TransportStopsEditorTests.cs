@@ -27,7 +27,9 @@ namespace Tests.Plugins2
 			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
 			{
 				["get_Viewer"] = _ => viewer,
-				["GetElementNodeInfo"] = a => (Guid)a[1] == route.GUID ? route : stop,
+				// the host lists the device, geofence, driver and implement nodes and refuses other kinds
+				["GetElementNodeInfo"] = a => (ElementType)a[0] != ElementType.GeoFence ? throw new System.ComponentModel.InvalidEnumArgumentException()
+					: (Guid)a[1] == route.GUID ? route : stop,
 				["GetKMLObjectWithStyle"] = _ => point,
 				["GetMyPanels"] = _ => new[] { panel },
 				["ApplyNodeChanges"] = a => { applied = (List<KMLBaseObject>)a[1]; return null; },
