@@ -110,7 +110,9 @@ namespace ZennoDor.Classes
 
         public GroupOrElementInfo GetElementInfo(ElementType element, Guid guid, ElementType setupMode, ElementSources sources)
         {
-            return ResolveElementInfo(element, guid, setupMode, sources);
+            // another kind (a group...) names the node of the list that holds it, as the settings lookups take it
+            ElementType list = ElementListOf(element, guid);
+            return ResolveElementInfo(list == ElementType.None ? element : list, guid, setupMode, sources);
         }
 
         /// <summary>
