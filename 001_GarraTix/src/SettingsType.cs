@@ -146,8 +146,6 @@ namespace GarraTix
 		CustomObjects = 1 << 4 | 1 << 18,
 		Data = 1 << 4 | 1 << 19,
 		DataArray = 1 << 4 | 1 << 21,
-		DatabaseSettingsElement = 1 << 4 | 1 << 22,
-		DatabaseSettingsElementOptions = 1 << 4 | 1 << 23,
 		DataElaboration = 1 << 4 | 1 << 24,
 		DataProcessingSettings = 1 << 4 | 1 << 25,
 		DataSort = 1 << 4 | 1 << 26,
@@ -184,11 +182,9 @@ namespace GarraTix
 		element = 1 << 6 | 1 << 9,
 		ElementAdded = 1 << 6 | 1 << 10,
 		elementCommon = 1 << 6 | 1 << 11,
-		ElementComputed = 1 << 6 | 1 << 12,
 		ElementFilter = 1 << 6 | 1 << 13,
 		ElementGlobal = 1 << 6 | 1 << 14,
 		elementIndependent = 1 << 6 | 1 << 15,
-		ElementIndependent = 1 << 6 | 1 << 16,
 		ElementLocal = 1 << 6 | 1 << 17,
 		ElementName = 1 << 6 | 1 << 18,
 		ElementProperties = 1 << 6 | 1 << 19,
@@ -208,16 +204,12 @@ namespace GarraTix
 		ExplorerSettings = 1 << 7 | 1 << 9,
 		ExtraData = 1 << 7 | 1 << 10,
 		File = 1 << 7 | 1 << 11,
-		FileSettingsElement = 1 << 7 | 1 << 12,
-		FileSettingsElementOptions = 1 << 7 | 1 << 13,
 		FilterMask = 1 << 7 | 1 << 14,
 		flat = 1 << 7 | 1 << 15,
 		Global = 1 << 7 | 1 << 16,
 		Globaldata = 1 << 7 | 1 << 17,
 		GROUP = 1 << 7 | 1 << 18,
 		GroupComponentsOptionsSheet = 1 << 7 | 1 << 19,
-		GroupComputed = 1 << 7 | 1 << 20,
-		GroupIndependent = 1 << 7 | 1 << 21,
 		GroupName = 1 << 7 | 1 << 22,
 		GroupNames = 1 << 7 | 1 << 23,
 		Groups = 1 << 7 | 1 << 24,
@@ -514,5 +506,15 @@ namespace GarraTix
 		// Device) and the selectors, 013 and the time span selector answer them (view, View); the implement selector's
 		// panel kind (independent) stays its own, as its switch holds both
 		view = AGDocument,
+		// 036's elements form: the page kinds of a node's group settings (common, individual) and of its own settings
+		// (common, individual), as it builds, loads and saves the pages of the option it shows
+		FileSettingsElement = InElement,
+		DatabaseSettingsElement = InIndExElm,
+		GroupComputed = InElement,
+		GroupIndependent = InIndExElm,
+		FileSettingsElementOptions = Common,
+		DatabaseSettingsElementOptions = Individual,
+		ElementComputed = Common,
+		ElementIndependent = Individual,
 	}
 }

@@ -228,9 +228,11 @@ namespace ZennoDor
             if (firstNodeInTreeView == null)
                 return;
 
+            // the option nodes are made with the group kinds (CommonSettings/IndividualSettings, as InstalledModuleExtenders
+            // and the options forms build them)
             switch (this.Type)
             {
-                case SettingsType.Common:
+                case SettingsType.CommonSettings:
                     {
                         IAutoGRAPHSettings[] _tempCommonSettings = null;
                         // Common settings are keyed by the module's ModuleInfo, while individual
@@ -322,7 +324,7 @@ namespace ZennoDor
 
                     return;
 
-                case SettingsType.Individual:
+                case SettingsType.IndividualSettings:
                     {
                         IAutoGRAPHSettings[] _tempIndividualSettings = null;
                         if (firstNodeInTreeView.GrpIndSettings.Settings != null)

@@ -533,14 +533,18 @@ namespace DevExpress.XtraEditors
 			{
 				int index = rows.FindIndex(row => Equals(MemberOf(row, Properties.ValueMember), value));
 				box.SelectedIndex = index;
+				// a value given before its row is listed is kept and selected once the data source lists it
+				pending = index < 0 ? value : null;
 			}
 		}
+
+		private object pending;
 
 		protected internal override void OnPropertiesChanged()
 		{
 			if (box == null)
 				return;
-			object value = EditValue;
+			object value = EditValue ?? pending;
 			rows.Clear();
 			box.Items.Clear();
 			if (Properties.DataSource != null)

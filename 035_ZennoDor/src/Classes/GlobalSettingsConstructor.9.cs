@@ -13,7 +13,8 @@ namespace ZennoDor.Classes
       return stored?.Select(s => s?.Settings).ToArray();
     }
 
-    // Checks the settings that the module keeps in the elements of every list (devices, geofences, drivers, implements, tasks):
+    // Gives the module's group settings to the root of every list (devices, geofences, drivers, implements, tasks) and its
+    // element settings to the elements that take them (fillSettingsLists), then checks the settings the module keeps there:
     // the elements whose settings it changed go to the changed lists and make needRecompile true; what it reports goes to the log.
     public void LoadModuleElementsSettings(GlobalSettings settings, InstalledModule module, ref bool needRecompile,
       List<CompileValidateResult> compileLog, ChangedElementsContainer changed)
@@ -31,6 +32,7 @@ namespace ZennoDor.Classes
       {
         if (list.elements?.Nodes == null)
           continue;
+        fillSettingsLists(settings, list.elements.Nodes, module, list.type, ref needRecompile, compileLog, list.changedGuids);
         foreach (ElementNode node in list.elements.Nodes)
         {
           var result = node.validateSettings(modules, settings, list.type);

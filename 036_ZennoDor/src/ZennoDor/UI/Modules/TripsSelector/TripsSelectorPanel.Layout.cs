@@ -417,8 +417,8 @@ namespace ZennoDor.UI.Modules.TripsSelector
             this.Name = "TripsSelectorPanel";
             this.Size = new System.Drawing.Size(600, 400);
             this.Load += new System.EventHandler(this.OnPanelLoad);
-            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.SaveViewSettings);
-            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ApplyViewSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ApplyViewSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.SaveViewSettings);
             ((System.ComponentModel.ISupportInitialize)(this.barManager)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.SourceTreeList)).EndInit();
