@@ -528,12 +528,12 @@ namespace DevExpress.XtraEditors
 
 		public override object EditValue
 		{
-			get => box.SelectedIndex < 0 ? null : MemberOf(rows[box.SelectedIndex], Properties.ValueMember);
+			get => box.SelectedIndex < 0 ? pending : MemberOf(rows[box.SelectedIndex], Properties.ValueMember);
 			set
 			{
 				int index = rows.FindIndex(row => Equals(MemberOf(row, Properties.ValueMember), value));
 				box.SelectedIndex = index;
-				// a value given before its row is listed is kept and selected once the data source lists it
+				// a value given before its row is listed is kept (the edit's value) and selected once the data source lists it
 				pending = index < 0 ? value : null;
 			}
 		}

@@ -6,6 +6,7 @@ using Xunit;
 using ZennoDor.Modules.ElementSelector;
 using ZennoDor.UI.Modules.ElementSelector;
 using DeviceSelectorProvider = GarraTix.UI.ModuleProviders.IDeviceSelectorProvider;
+using TimeSpanViewSettings = ZennoDor.Modules.TimeSpanSelector.ViewSettings;
 
 namespace Tests.Mods2
 {
@@ -47,6 +48,50 @@ namespace Tests.Mods2
 				Assert.Equal(car2.GUID, panel.GetActiveElementId());
 				Assert.Contains(Tuple.Create(SourceChangeType.DeviceSelectionChanged, moduleGuid), changes);
 			}
+		}
+		// the command sender's sheet is a device's group (common) settings page, where the elements form asks for it; it is no panel
+		[Fact]
+		public void CommandSenderGivesItsSheetWhereTheElementsFormAsks()
+		{
+			GarraTix.UI.IAutoGRAPHModule module = new ZennoDor.UI.Modules.DeviceCommandSender.DeviceCommandSender();
+
+			var sheet = Assert.Single(module.GetModuleControls(null, SettingsType.CommonSettings, ElementType.Device, default, null, null, null, null));
+			Assert.IsType<ZennoDor.UI.Modules.DeviceCommandSender.Controls.CommandsSettingsForm>(sheet).Dispose();
+			Assert.Null(module.GetModuleControls(null, SettingsType.AGDocument, ElementType.Device, default, null, null, null, null));
+		}
+
+		// the implement selector answers the host's panel request (AGDocument at Device) with its implement list
+		[Fact]
+		public void ImplementSelectorGivesItsPanelWhereTheHostAsks()
+		{
+			GarraTix.UI.IAutoGRAPHModule module = new ZennoDor.UI.Modules.ElementSelector.ImplementSelector();
+
+			var panel = Assert.Single(module.GetModuleControls(null, SettingsType.AGDocument, ElementType.Device, default, null, null, null, null));
+			Assert.IsType<ElementSelectorPanel>(panel).Dispose();
+		}
+
+		// the time span panel keeps the period it is given, which the viewers read through the module, and the view settings the
+		// host loads into it before it is shown are what it saves back (the host saves them with the scheme)
+		[Fact]
+		public void TimeSpanPanelKeepsThePeriodAndSavesItsSettings()
+		{
+			var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
+			var module = new ZennoDor.UI.Modules.TimeSpanSelector.TimeSpanSelector();
+			var panel = Assert.Single(((GarraTix.UI.IAutoGRAPHModule)module).GetModuleControls(shell, SettingsType.AGDocument, ElementType.Device, default, null, null, null, null));
+			var start = new DateTime(2026, 12, 1, 8, 0, 0);
+			var end = new DateTime(2026, 12, 3, 18, 30, 0);
+
+			panel.GetSettings(shell, new TimeSpanViewSettings { mode = ZennoDor.Modules.TimeSpanSelector.TimeSpanMode.Fixed, startDateTime = start, endDateTime = end }, ElementType.Scheme, Guid.Empty);
+			module.SetTimeSpan(shell, new ReportTimeSpan(start, end));
+			var saved = new TimeSpanViewSettings();
+			panel.SetSettings(shell, saved, ElementType.CanvasElement, Guid.Empty);
+
+			var period = module.GetTimeSpan(shell);
+			Assert.Equal(start, period.startDateTime);
+			Assert.Equal(end, period.endDateTime);
+			Assert.Equal(ZennoDor.Modules.TimeSpanSelector.TimeSpanMode.Fixed, saved.mode);
+			Assert.Equal(end, saved.endDateTime);
+			panel.Dispose();
 		}
 	}
 }
