@@ -534,19 +534,23 @@ namespace DevExpress.XtraEditors
 
 		public override object EditValue
 		{
-			get => box.SelectedIndex < 0 ? null : MemberOf(rows[box.SelectedIndex], Properties.ValueMember);
+			get => box.SelectedIndex < 0 ? pending : MemberOf(rows[box.SelectedIndex], Properties.ValueMember);
 			set
 			{
 				int index = rows.FindIndex(row => Equals(MemberOf(row, Properties.ValueMember), value));
 				box.SelectedIndex = index;
+				// a value given before its row is listed is kept (the edit's value) and selected once the data source lists it
+				pending = index < 0 ? value : null;
 			}
 		}
+
+		private object pending;
 
 		protected internal override void OnPropertiesChanged()
 		{
 			if (box == null)
 				return;
-			object value = EditValue;
+			object value = EditValue ?? pending;
 			rows.Clear();
 			box.Items.Clear();
 			if (Properties.DataSource != null)
