@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading.Tasks;
 using RennoNo.Module.Loading.LoadingTask;
 using RennoNo.UI.Module.Loading.LoadingTask;
@@ -15,11 +16,12 @@ namespace Tests.PluginUI8
         private sealed class Job : IFileLoadingTask
         {
             public int Starts;
+            public bool Failed;
             public string Name { get; set; }
             public int Priority { get; set; }
             public FileLoadingTaskStatus Status => Starts > 0 ? FileLoadingTaskStatus.Running : FileLoadingTaskStatus.Ready;
             public int RequestAttempts { get; set; }
-            public bool WasError => false;
+            public bool WasError => Failed;
             public event EventHandler<BillingStateEventArgs> BillingStateReceived;
             public event EventHandler<FileLoadingProgressEventArgs> FileLoadingProgress;
             public event EventHandler<FileLoadedEventArgs> FileLoaded;
@@ -62,6 +64,31 @@ namespace Tests.PluginUI8
             second.Complete();
             Assert.Equal(0, queue.Count);
             Assert.False(queue.IsUserTaskRunning);
+        }
+
+        // 012's task pool (what the last data loader and the task creator queue): it runs at most its limit of tasks
+        // at once, starts a queued one as each ends, and ends, failed if one of them failed, once all have.
+        [Fact]
+        public void PoolRunsItsLimitAtOnceAndEndsWhenAllHave()
+        {
+            var jobs = new[] { new Job(), new Job(), new Job() };
+            var pool = new FileLoadingTaskPool(2, jobs);
+            var ended = 0;
+            pool.LoadingCompleted += (s, e) => ended++;
+
+            pool.StartOrResume();
+            Assert.Equal(new[] { 1, 1, 0 }, jobs.Select(j => j.Starts));
+
+            jobs[0].Failed = true;
+            jobs[0].Complete();
+            Assert.Equal(1, jobs[2].Starts);
+            jobs[1].Complete();
+            Assert.Equal(0, ended);
+
+            jobs[2].Complete();
+            Assert.Equal(1, ended);
+            Assert.Equal(FileLoadingTaskStatus.Completed, pool.Status);
+            Assert.True(pool.WasError);
         }
     }
 }
