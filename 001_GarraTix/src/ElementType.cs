@@ -344,5 +344,7 @@ namespace GarraTix
 		Other = Module, TripsSelectorElement = Module, Track = track, Detector = GeoFence,
 		// 012's task creator's name for a device
 		enDevice = Device,
+		// 012's photo tab reads the device tree's nodes
+		DevicesGroupTree = Device,
 	}
 }

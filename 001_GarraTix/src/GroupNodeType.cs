@@ -86,5 +86,7 @@ namespace GarraTix
 		Channel = Element, Detector = Group,
 		// 012's task creator's name for an element (a device node)
 		enElement = Element,
+		// 012's photo tab: a node under a device (it takes the device)
+		DeviceModule = PseudoGroup,
 	}
 }

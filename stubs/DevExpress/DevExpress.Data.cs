@@ -36,7 +36,7 @@ namespace DevExpress.Data
 	public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
 	/// <summary>A step of a custom summary's calculation: Start, Calculate for each row, Finalize.</summary>
-	public class CustomSummaryEventArgs : System.EventArgs
+	public partial class CustomSummaryEventArgs : System.EventArgs
 	{
 		public CustomSummaryEventArgs(object item, CustomSummaryProcess summaryProcess, int rowHandle, object fieldValue, bool isTotalSummary, int groupRowHandle, int groupLevel)
 		{

@@ -594,7 +594,7 @@ namespace DevExpress.XtraEditors.Repository
 		}
 	}
 
-	public class RepositoryItemCheckEdit : RepositoryItem
+	public partial class RepositoryItemCheckEdit : RepositoryItem
 	{
 		public bool AutoWidth { get; set; }
 		/// <summary>The values the checked and unchecked states stand for (kept).</summary>

@@ -72,7 +72,7 @@ namespace DevExpress.XtraGrid
 		}
 	}
 
-	public class GridControl : DataGridView
+	public partial class GridControl : DataGridView
 	{
 		public const int InvalidRowHandle = int.MinValue;
 

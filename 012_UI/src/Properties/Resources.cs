@@ -17,5 +17,18 @@ namespace RennoNo.UI.Properties
 		internal static global::System.Drawing.Bitmap Users => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Users");
 
 		internal static global::System.Drawing.Bitmap TachoLoad => (global::System.Drawing.Bitmap)ResourceManager.GetObject("TachoLoad");
+
+		// the photo tab's bar buttons (16x16; list, download and stop are vector images)
+		internal static global::DevExpress.Utils.Svg.SvgImage RefreshBlack => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("RefreshBlack")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage Download => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("Download")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage Stop => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("Stop")));
+
+		internal static global::System.Drawing.Bitmap CheckAll => (global::System.Drawing.Bitmap)ResourceManager.GetObject("CheckAll");
+
+		internal static global::System.Drawing.Bitmap UncheckAll => (global::System.Drawing.Bitmap)ResourceManager.GetObject("UncheckAll");
+
+		internal static global::System.Drawing.Bitmap Ok => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Ok");
 	}
 }

@@ -22,6 +22,14 @@ namespace ServerProtocol.Universal
 		/// <summary>
 		/// Loaded has no EnumMember value, so it serializes under its member name.
 		/// </summary>
-		Loaded
+		Loaded,
+		// the states 012's photo tab shows a photo in: not yet asked for, coming from the server, saved, failed to be
+		// found; being saved and paused (the tab's own)
+		Before = NotLoaded,
+		Downloading = LoadingFromServer,
+		Completed = Loaded,
+		Error = NotFound,
+		Saving,
+		Paused,
 	}
 }

@@ -73,6 +73,9 @@ namespace ServerProtocol.Universal
 		// 036's rights manager's name of the right to list a scheme
 		Select = SchemeRead,
 		// 012's module shows a signed-in user the server's security tab when the user may manage its users
-		ViewSecuritySettings = EditUsers
+		ViewSecuritySettings = EditUsers,
+		// 012's photo tab lists the photos of the servers whose user may read the cameras' photos and load them
+		PhotoView = ReadCamPhoto,
+		PhotoLoad = WriteCamPhoto
 	}
 }

@@ -72,7 +72,8 @@ public partial class DeviceDataLoaderModule
 	}
 
 	/// <summary>
-	/// The module's panel (the host asks it as a panel), with its settings button opening the servers' explorer; its
+	/// The module's panels (the host asks them as panels): the online panel, whose settings button opens the servers'
+	/// explorer, and the photo loader (as the host's older online provider gives both); its
 	/// settings sheets: the panel's view, the loading schedule and the extra folders for the module; a device's sorting
 	/// and additional loading.
 	/// </summary>
@@ -86,7 +87,7 @@ public partial class DeviceDataLoaderModule
 					_onlineDeviceProviderPanel = new RennoNo.Module.Form.OnlineDeviceProviderPanel(shellProvider, _periodicLastDataLoader, _serverDeviceProvider, _serverSettingsProvider, _taskProvider, _logMessageTranslator);
 					_onlineDeviceProviderPanel.SettingsRequested += OnShowExplorer;
 				}
-				return new GarraTix.ModuleControl[] { _onlineDeviceProviderPanel };
+				return new GarraTix.ModuleControl[] { _onlineDeviceProviderPanel, new RennoNo.UI.Module.Form.PhotoLoaderPanel { Shell = shellProvider, DeviceProvider = _serverDeviceProvider } };
 			case GarraTix.SettingsType.LoadingIndSettings:
 				return element == GarraTix.ElementType.Module
 					? new GarraTix.ModuleControl[] { new PanelViewModeForm(), new RennoNo.Module.Form.Settings.LoadingSettingsForm(), new AdditionalPathsSettingsForm() }

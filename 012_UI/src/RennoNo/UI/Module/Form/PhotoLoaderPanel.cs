@@ -5,7 +5,6 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using GarraTix;
-using GarraTix.Exceptions;
 using GarraTix.Extenders;
 using GarraTix.UI;
 using RennoNo.Module.Settings;

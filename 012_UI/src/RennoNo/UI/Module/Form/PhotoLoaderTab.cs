@@ -17,6 +17,8 @@ using ServerProtocol;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Requests;
 
+using PhotoInfo = ServerProtocol.Universal.PhotoInfo;
+
 namespace RennoNo.UI.Module.Form;
 
 public partial class PhotoLoaderTab : System.Windows.Forms.UserControl, IPhotoLoaderView
@@ -140,7 +142,7 @@ public partial class PhotoLoaderTab : System.Windows.Forms.UserControl, IPhotoLo
     private Dictionary<int, string>? deviceAliases;
 
     private readonly SynchronizedBindingList<PhotoInfoExt> photos;
-    private readonly PhotoInfoStore selectedPhotosDbManager;
+    private readonly PhotoFileStore selectedPhotosDbManager;
 
     private readonly IErrorLogger errorLogger;
     private Task<int>? calculateTask;
@@ -1226,7 +1228,7 @@ public partial class PhotoLoaderTab : System.Windows.Forms.UserControl, IPhotoLo
 
         public override DateTime ShotDateTime => photoInfo.ShotDateTime;
 
-        public override string ShotNumber => photoInfo.ShotNumber;
+        public override int ShotNumber => photoInfo.ShotNumber;
 
         public override int Size => photoInfo.Size;
 
