@@ -29,7 +29,7 @@ namespace ServerProtocol.Universal
 		Downloading = LoadingFromServer,
 		Completed = Loaded,
 		Error = NotFound,
-		Saving,
-		Paused,
+		Saving = Loaded + 1,
+		Paused = Loaded + 2,
 	}
 }

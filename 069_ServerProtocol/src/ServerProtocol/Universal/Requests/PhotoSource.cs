@@ -16,7 +16,7 @@ namespace ServerProtocol.Universal.Requests
 		Local,
 		[EnumMember(Value = "devremote")]
 		Remote,
-		// 012's photo tab of the program's camera parameters: the photos the server holds
-		ProgramEqualCamera = Server,
+		// the source 012's photo tab of the program's camera parameters asks (no wire name is known: it is sent by its name)
+		ProgramEqualCamera,
 	}
 }
