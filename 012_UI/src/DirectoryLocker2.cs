@@ -10,12 +10,12 @@ using ServerProtocol;
 /// <summary>
 /// The lock of the devices' data folders the module hands its loading tasks (IDirectoryLocker; in no file, written from
 /// its callers and its sibling DeviceDirectoryCache, the photo folders' lock): one task at a time writes a device's
-/// files, whatever their kind; a second asker gets no key (at once, or after trying every interval until the timeout
-/// or its cancel event).
+/// files of a kind (the record files' loading and their sorting exclude each other, the routes' loading runs beside
+/// them); a second asker gets no key (at once, or after trying every interval until the timeout or its cancel event).
 /// </summary>
 internal class DirectoryLocker2 : IDirectoryLocker, IDisposable
 {
-    private readonly Dictionary<object, int> lockedHandles = new Dictionary<object, int>();
+    private readonly Dictionary<object, (int serial, RequestFileType fileType)> lockedHandles = new Dictionary<object, (int serial, RequestFileType fileType)>();
 
     public GarraTix.IZennoDor? Shell { get; set; }
 
@@ -23,10 +23,10 @@ internal class DirectoryLocker2 : IDirectoryLocker, IDisposable
     {
         lock (lockedHandles)
         {
-            if (lockedHandles.ContainsValue(deviceSerialNumber))
+            if (lockedHandles.ContainsValue((deviceSerialNumber, fileType)))
                 return null;
             var key = new object();
-            lockedHandles.Add(key, deviceSerialNumber);
+            lockedHandles.Add(key, (deviceSerialNumber, fileType));
             return key;
         }
     }
