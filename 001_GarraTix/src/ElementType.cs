@@ -348,5 +348,7 @@ namespace GarraTix
 		Annotation = GeoFence,
 		// 012's task creator's name for a device
 		enDevice = Device,
+		// 012's photo tab reads the device tree's nodes
+		DevicesGroupTree = Device,
 	}
 }

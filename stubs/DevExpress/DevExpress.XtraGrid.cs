@@ -76,7 +76,7 @@ namespace DevExpress.XtraGrid
 		}
 	}
 
-	public class GridControl : DataGridView
+	public partial class GridControl : DataGridView
 	{
 		public const int InvalidRowHandle = int.MinValue;
 
