@@ -91,5 +91,12 @@ namespace GarraTix
 		CurrentAndBelow = Inherit, NotInherit = Individual, NONE = None,
 		// 066's group settings and templates
 		Override = 1000,
+		// 019's map: the global element's settings, and the module's settings as its parents give them
+		AtGRAPH = GlobalValue,
+		ParentCache = Inherit,
+		// 012's task creator reads a device's settings inherited from its groups
+		enInherit = Inherit,
+		// 012's module reads its own settings only (not inherited)
+		NotAllowed = SelfOnly,
 	}
 }

@@ -10,5 +10,25 @@ namespace RennoNo.UI.Properties
 			=> resourceMan ??= new global::System.Resources.ResourceManager("RennoNo.UI.Properties.Resources", typeof(Resources).Assembly);
 
 		internal static global::System.Drawing.Bitmap Information => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Information");
+
+		// the module's bar: the sign-in button (16x16), the users' menu and the tachograph loading button (32x32)
+		internal static global::System.Drawing.Bitmap Login => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Login");
+
+		internal static global::System.Drawing.Bitmap Users => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Users");
+
+		internal static global::System.Drawing.Bitmap TachoLoad => (global::System.Drawing.Bitmap)ResourceManager.GetObject("TachoLoad");
+
+		// the photo tab's bar buttons (16x16; list, download and stop are vector images)
+		internal static global::DevExpress.Utils.Svg.SvgImage RefreshBlack => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("RefreshBlack")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage Download => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("Download")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage Stop => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("Stop")));
+
+		internal static global::System.Drawing.Bitmap CheckAll => (global::System.Drawing.Bitmap)ResourceManager.GetObject("CheckAll");
+
+		internal static global::System.Drawing.Bitmap UncheckAll => (global::System.Drawing.Bitmap)ResourceManager.GetObject("UncheckAll");
+
+		internal static global::System.Drawing.Bitmap Ok => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Ok");
 	}
 }

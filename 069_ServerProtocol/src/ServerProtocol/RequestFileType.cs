@@ -14,5 +14,13 @@ namespace ServerProtocol
         Defaults = Bin,
         // 004's server data reader's name for the device data files
         Data = Bin,
+    
+        // 012's last data loader: the device data files and the route files
+        Binary = Bin,
+        Text = Route,
+
+        // 012's local store and sorting watcher: the file being written now, and a request of no particular kind (both the data files)
+        LatestLog = Bin,
+        Unknown = Bin,
     }
 }
