@@ -10,7 +10,7 @@ using static AutoGRAPH.Extensions.Localizer;
 using Billing;
 using DBLayer;
 using DBLayer.Extenders;
-using DBLayer.Formatters;
+using static DBLayer.Formatters;
 using DBLayer.Interfaces;
 using EntityFramework.Extensions;
 using Map.Extensions.Models;

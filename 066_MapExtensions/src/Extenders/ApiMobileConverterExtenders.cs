@@ -10,7 +10,6 @@ namespace Map.Extensions.Extenders
     using static AutoGRAPHMonitor.Extenders;
     using DBLayer;
     using Map.Extensions.Models;
-    using static AutoGRAPH.Extensions.Localizer.Common;
 
     public static class ApiMobileConverterExtenders
     {
@@ -119,13 +118,13 @@ namespace Map.Extensions.Extenders
                 Properties = from.Props ?? new string[0],
 
                 LastState = lastPnt is null ? null : lastPnt.Speed > 1 ?
-                    Speed + ": " + lastPnt.Speed.ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + " " + cf.str_Kilometers :
+                    AutoGRAPH.Extensions.Localizer.Common.Speed + ": " + lastPnt.Speed.ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + " " + cf.str_Kilometers :
                     AutoGRAPH.Extensions.Localizer.Common.Stopped,
                 LastSpeed = lastPnt is null || lastPnt.Speed < 1 ? "" : ((int)lastPnt.Speed).ToString(),
                 LastAddress = from?.LastAddr ?? "",
                 LastCoords = lastPnt is object ? new JNodeLastCoords(lastPnt) : null,
                 LastDate = lastPnt?.DT.Add(UTCOffset).ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture),
-                LastDT = lastPnt?.DT.Add(UTCOffset).ToString(AutoGRAPH.Extensions.Localizer.Common.FMT_DateTime) ?? NoData,
+                LastDT = lastPnt?.DT.Add(UTCOffset).ToString(AutoGRAPH.Extensions.Localizer.Common.FMT_DateTime) ?? AutoGRAPH.Extensions.Localizer.Common.NoData,
             };
             return res;
         }

@@ -12,7 +12,7 @@ using static AutoGRAPH.Extensions.Extenders.ServiceExtenders;
 using Map.Extensions.Builders;
 using Map.Extensions.Extenders;
 using static Map.Extensions.Extenders.OtherExtenders;
-using static ZennoDor.Modules.DeviceDataHandler;
+using ZennoDor.Modules.DeviceDataHandler;
 using static AutoGRAPHMonitor.Extenders;
 using EntityFramework.Extensions;
 

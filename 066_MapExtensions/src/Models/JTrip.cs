@@ -1,5 +1,4 @@
 using GarraTix;
-using GarraTix.Globalization;
 using AutoGRAPH.Extensions;
 using AutoGRAPH.Extensions.Builders;
 using AutoGRAPH.Extensions.Extenders;

@@ -8,9 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using D = DBLayer;
-using E = AutoGRAPH.Extensions.Localizer.MRules.Editor;
 using M = AutoGRAPHMonitor;
-using MRuleData = Map.Extensions.Builders.MRuleData;
 
 namespace Map.Extensions.Models
 {

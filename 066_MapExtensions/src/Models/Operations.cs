@@ -4,7 +4,7 @@ namespace Map.Extensions.Models
     using GarraTix.Classes;
 
     using AutoGRAPH.Extensions;
-    using AutoGRAPH.Extensions.Localizer;
+    using static AutoGRAPH.Extensions.Localizer;
 
     using Billing;
 

@@ -1,5 +1,4 @@
 using GarraTix;
-using GarraTix.Schema;
 using AutoGRAPH.Extensions;
 using JallaDex;
 using ZennoDor;

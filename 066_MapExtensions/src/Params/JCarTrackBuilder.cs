@@ -71,7 +71,7 @@ public class JCarTrackBuilder(CarTrackResult r, CarImageDelegate getImage, IUser
     /// Returns an empty table when there is no last position, so none of the age, speed or property
     /// rows appear.
     /// </summary>
-    string[][] getInfo(JCarTrack item, Localization.CommonFields commonFields)
+    string[][] getInfo(JCarTrack item, GarraTix.Localization.CommonFields commonFields)
     {
         return item.LastPosition.IfNotNull<PNT, string[][]>(lp =>
         [

@@ -1,4 +1,5 @@
 using GarraTix.Localization;
+using GarraTix;
 using DBLayer;
 using DBLayer.Extenders;
 using DryIoc;

@@ -23,7 +23,7 @@ public class TrackParams : BaseParams
     public readonly Guid[] OtherCarPelriMex = [];
     public TimeParm Period;
     public Dictionary<string, GridFilter> GridFilters;
-    public TrackParams(IResolver resolver, IUserInfo currentUser, Localization.CommonFields commonFields, IDataViewerFormatters dataViewerFormatters, int id, string geoData, string otherPelriMex) : base(resolver, currentUser, commonFields, dataViewerFormatters)
+    public TrackParams(IResolver resolver, IUserInfo currentUser, GarraTix.Localization.CommonFields commonFields, IDataViewerFormatters dataViewerFormatters, int id, string geoData, string otherPelriMex) : base(resolver, currentUser, commonFields, dataViewerFormatters)
     {
         using var stg = resolver.Resolve<DBStorageReadonly>();
         AreaPelriMex = getGeoData(stg, geoData);
