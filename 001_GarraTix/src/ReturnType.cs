@@ -81,6 +81,8 @@ namespace GarraTix
 		// the designer wizards' argument kinds that no value editor takes (036 BasicItemUC tells them apart): an operator, a
 		// unit, a group of trips, of locomotives, of cars, of passenger cars
 		Operator, Unit, TripsGroup, LocoGroup, CarsGroup, PassCarsGroup,
+		// a mileage counter (066's rule editor groups it with the fuel and duration counters)
+		Mileage,
 
 		// the same values under the names some callers use (new values go above these)
 		// 023's rule editor's names of the value slots (a switch parameter's value is the GUID of the element it names)

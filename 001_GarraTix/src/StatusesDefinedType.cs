@@ -248,5 +248,8 @@ namespace GarraTix
 		Param = 1001,
 		// 066's trip parameters: a route type's image
 		RouteType = 1002,
+		// 066's rule editor: statuses that are the events of the geofences and those that are rules
+		EventInfo = 1003,
+		Rule = 1004,
 	}
 }

@@ -256,6 +256,8 @@ namespace DBLayer
 	{
 		Tabular = 0,
 		Final = 2,
+		// 066's rule editor: a device's status parameters (071 checks the tabular and final ones only)
+		Status = 1,
 	}
 	public enum MRuleScheduleMode
 	{

@@ -29,6 +29,19 @@ namespace Map.Extensions.Builders
 		private readonly ReturnType[] excludedTypes;
 		private readonly string[] excludedNames;
 
+		/// <summary>
+		/// No file lists statuses, value types or names the editor leaves out, so none are.
+		/// </summary>
+		public NodeParamsLoader(IGlobalSettings settings, IUrlFactory urlFactory, ICacheStore cache)
+		{
+			this.settings = settings;
+			this.urlFactory = urlFactory;
+			this.cache = cache;
+			excludedStatuses = new StatusesDefinedType[0];
+			excludedTypes = new ReturnType[0];
+			excludedNames = new string[0];
+		}
+
 		public GetNodeParamItem[] Get(Guid nodeUID)
 		{
 			var parms = new Dictionary<string, GetNodeParamItem>();
@@ -75,13 +88,13 @@ namespace Map.Extensions.Builders
 				if (excludedTypes.Contains(prms.returnType))
 					continue;
 
-				paramKey = ((int)MRuleParameterType.Sensor).ToString() + ":" + prms.name;
+				paramKey = ((int)MRuleParameterType.Tabular).ToString() + ":" + prms.name;
 
 				if (onlyParamKey != null) {
 					if (string.Compare(onlyParamKey, paramKey, true, System.Globalization.CultureInfo.InvariantCulture) != 0)
 						continue;
 
-					return convertParamCached(prms.name, prms, MRuleParameterType.Sensor, node, isOwn);
+					return convertParamCached(prms.name, prms, MRuleParameterType.Tabular, node, isOwn);
 				}
 
 				// A parameter seen on several nodes keeps the first node's item and only increases
@@ -89,14 +102,14 @@ namespace Map.Extensions.Builders
 				if (target.TryGetValue(paramKey, out paramItem))
 					paramItem.count++;
 				else {
-					paramItem = convertParamCached(prms.name, prms, MRuleParameterType.Sensor, node, isOwn);
+					paramItem = convertParamCached(prms.name, prms, MRuleParameterType.Tabular, node, isOwn);
 					// paramItem.id is built in the same "type:name" format as paramKey, so later
 					// lookups hit this entry.
 					target.Add(paramItem.id, paramItem);
 				}
 			}
 
-			parms = settings.GetParams(node.GUID, DevPrmsType.Status)?.Flatten();
+			parms = settings.GetParams(node.GUID, DevPrmsType.StatusBits)?.Flatten();
 
 			if (parms != null)
 			foreach (var prms in parms.Where(delegate (DevPrmInfo p) { return !excludedNames.Contains(p.name); })) {
@@ -168,10 +181,10 @@ namespace Map.Extensions.Builders
 			// from 1 and 2.
 			if (p.onStatusesDefined == StatusesDefinedType.EventInfo)
 				item.groupType = 0;
-			else if (p.returnType == ReturnType.Bool && type == MRuleParameterType.Sensor && !p.name.StartsWith("Task"))
+			else if (p.returnType == ReturnType.Bool && type == MRuleParameterType.Tabular && !p.name.StartsWith("Task"))
 				item.groupType = 1;
-			else if ((p.returnType == ReturnType.FuelCounter || p.returnType == ReturnType.Duration || p.returnType == ReturnType.Mileage)
-				&& type == MRuleParameterType.Sensor && !p.name.StartsWith("Task"))
+			else if ((p.returnType == ReturnType.DoubleFuel || p.returnType == ReturnType.Duration || p.returnType == ReturnType.Mileage)
+				&& type == MRuleParameterType.Tabular && !p.name.StartsWith("Task"))
 				item.groupType = 2;
 			else
 				item.groupType = -1;
@@ -194,14 +207,14 @@ namespace Map.Extensions.Builders
 						break;
 					}
 				case StatusesDefinedType.Zone:
-				case StatusesDefinedType.Geofence:
+				case StatusesDefinedType.GeoFence:
 				case StatusesDefinedType.Rule:
 					{
-						var statuses = settings.TreeObjectsEx<TreePropertiesItem>(urlFactory, null, p.onStatusesDefined.ToElementType(), null, false);
+						var statuses = settings.TreeObjectsEx<TreePropertiesItem>(urlFactory, null, AutoGRAPHMonitor.Extenders.ToElementType(p.onStatusesDefined), null, false);
 						item.source = p.getValueEditor(statuses);
 						break;
 					}
-				case StatusesDefinedType.TaskItem:
+				case StatusesDefinedType.Task:
 					{
 						item = statusByTask(node, item);
 						break;

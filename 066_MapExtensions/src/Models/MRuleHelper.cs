@@ -2,6 +2,7 @@ using AutoGRAPH.Extensions;
 using ZennoDor.Classes;
 using DBLayer;
 using DryIoc;
+using GarraTix;
 using Map.Extensions.Builders;
 using Shared;
 using System;
@@ -37,7 +38,7 @@ namespace Map.Extensions.Models
         IGlobalSettings getSettings(int idc)
         {
             var org = this.currentUser != null
-                ? this.currentUser.AllowedOrg(RoleRights.ChangeRules, idc)
+                ? this.currentUser.AllowedOrg(RoleRights.MRuleChange, idc)
                 : this.allowedOrgStore.Get(idc).FirstOrDefault();
 
             org.ThrowIfNull(Localizer.Common.AccessDenied);
