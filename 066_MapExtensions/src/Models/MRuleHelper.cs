@@ -32,6 +32,23 @@ namespace Map.Extensions.Models
         readonly HashSet<AutoGRAPHService.RPropType> includeProps;
 
         /// <summary>
+        /// The services come from the resolver; no file lists the property types the editor shows, so none are (only the
+        /// organisation's properties are).
+        /// </summary>
+        public MRuleHelper(DBStorage stg, IResolverContext resolver, DBLayer.Interfaces.IUserInfo currentUser, IUrlFactory urlFactory, TimeZoneInfo timeZoneInfo)
+        {
+            this.stg = stg;
+            this.currentUser = currentUser;
+            this.urlFactory = urlFactory;
+            timeZone = timeZoneInfo;
+            settingsContainer = resolver.Resolve<IGlobalSettingsContainer>();
+            cache = resolver.Resolve<ICacheStore>();
+            allowedOrgStore = resolver.Resolve<DBLayer.Interfaces.IAllowedOrgStore>();
+            logger = NLog.LogManager.GetCurrentClassLogger();
+            includeProps = new HashSet<AutoGRAPHService.RPropType>();
+        }
+
+        /// <summary>
         /// With a current user, the org must grant ChangeRules; without one, the first org from the
         /// store for idc is used. A missing org throws AccessDenied.
         /// </summary>
