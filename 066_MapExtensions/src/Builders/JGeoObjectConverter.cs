@@ -103,8 +103,8 @@ namespace Map.Extensions.Builders
                     ColorTranslator.ToHtml(System.Drawing.Color.Green)
                 }, 1, new[] { 0.2, 0.4 }, 1000);
             }
-            var fillColor = System.Drawing.Color.FromArgb(obj.FillColor);
-            var lineColor = System.Drawing.Color.FromArgb(obj.LineColor);
+            var fillColor = System.Drawing.Color.FromArgb(obj.FillColor.ToArgb());
+            var lineColor = System.Drawing.Color.FromArgb(obj.LineColor.ToArgb());
             return (
                 new[] {
                     ColorTranslator.ToHtml(fillColor),
@@ -255,36 +255,36 @@ namespace Map.Extensions.Builders
         private SimpleObjectItem[] getObjectUIDs(DBStorage stg, AllowedOrgItem org, JSTreeNodeType type, GeoShowMode showMode, int[] pelrimex, int[] restrictionPelriMex)
         {
             IQueryable<DBGeoObject> query = restrictionPelriMex.Any()
-                ? stg.Geos.Where(p => p.IDC == org.ID && p.Type == DBGeoObjectType.Polygon && restrictionPelriMex.Contains(p.ID))
-                : stg.Geos.Where(p => p.IDC == org.ID && p.Type == DBGeoObjectType.Polygon);
+                ? stg.Geos.Where(p => p.IDC == org.ID && p.Type == GroupNodeType.Element && restrictionPelriMex.Contains(p.ID))
+                : stg.Geos.Where(p => p.IDC == org.ID && p.Type == GroupNodeType.Element);
             if (showMode != GeoShowMode.All)
             {
                 switch (type)
                 {
-                    case JSTreeNodeType.Element:
+                    case JSTreeNodeType.Object:
                         query = query.Where(p => pelrimex.Contains(p.ID));
                         break;
                     case JSTreeNodeType.Group:
-                        if (showMode == GeoShowMode.CurrentGroup)
+                        if (showMode == GeoShowMode.Group)
                         {
                             query = query.Where(p => p.IDG.HasValue && pelrimex.Contains(p.IDG.Value));
                         }
                         else
                         {
-                            var innerGroupPelriMex = pelrimex.SelectMany(p => stg.Geos.HierarchyKeys(p, c => c.Type == DBGeoObjectType.Group)).ToArray();
+                            var innerGroupPelriMex = pelrimex.SelectMany(p => stg.Geos.HierarchyKeys(p, c => c.Type == GroupNodeType.Group)).ToArray();
                             query = query.Where(p => p.IDG.HasValue && innerGroupPelriMex.Contains(p.IDG.Value));
                         }
 
                         break;
                     case JSTreeNodeType.Organization:
-                        if (showMode == GeoShowMode.CurrentGroup)
+                        if (showMode == GeoShowMode.Group)
                         {
                             var rootGroupID = org.RootGroups[(int)ElementType.GeoFence];
                             query = query.Where(p => p.IDG == rootGroupID);
                         }
                         else
                         {
-                            pelrimex = pelrimex.Where(p => currentUser.AllowedOrg(RoleRights.LocationInformation, p) != null)
+                            pelrimex = pelrimex.Where(p => currentUser.AllowedOrg(RoleRights.GeoView, p) != null)
                              .ToArray();
                             query = query.Where(p => pelrimex.Contains(p.IDC));
                         }
