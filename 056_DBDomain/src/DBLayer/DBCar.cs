@@ -11,7 +11,7 @@ namespace DBLayer
   /// tracker's serial number.
   /// </summary>
   [Table("Cars")]
-  public class DBCar : BaseOrganizationItem
+  public class DBCar : BaseOrganizationItem, IBillingDevice
   {
     public int IDDEV { get; set; }
 

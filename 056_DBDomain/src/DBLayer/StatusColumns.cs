@@ -16,6 +16,10 @@ namespace DBLayer
 
         public StatusColumnItem[] Statuses { get; set; }
 
+        /// <summary>The final and the tabular parameters the hints show (066's organisation editor; none: all).</summary>
+        public HintItem[] HintFinalItems { get; set; }
+        public HintItem[] HintTabularItems { get; set; }
+
         /// <summary>
         /// The property columns of a tree: the vehicles', geofences', implements', drivers' or tasks' (null for another element; setting another element's keeps nothing).
         /// </summary>

@@ -42,7 +42,7 @@ namespace Map.Extensions.Builders {
 			GetLastOnlineResult lastOnline;
 			using (var st = resolver.Resolve<DBStorageReadonly>()) {
 				car = st.Cars.Find(id).ThrowIfNull(Localizer.Common.AccessDenied + " (idorg=" + id + ")");
-				orgItem = currentUser.AllowedOrg(RoleRights.Read, car.IDC, true);
+				orgItem = currentUser.AllowedOrg(RoleRights.CarView, car.IDC, true);
 
 				var org = st.Orgs
 					.Select(p => new {p.ID, p.StatusColumns})
@@ -65,18 +65,18 @@ namespace Map.Extensions.Builders {
 
 				settings = settingsContainer.Get(orgItem.UID);
 				UIDs = new[] {car.UID};
-				// With NoRegField set, the registration number is neither loaded nor shown among
+				// With HideNumber set, the registration number is neither loaded nor shown among
 				// the chosen properties.
-				vehicleRegNumber = orgItem.Flags.HasFlag(BCFlags.NoRegField)
+				vehicleRegNumber = orgItem.Flags.HasFlag(BCFlags.HideNumber)
 					? new Dictionary<string, string>()
 					: st.GetProperties(orgItem.ID, UIDs, new[] {"VehicleRegNumber"}).AsStringFirst(settings);
 
-				var showProps = orgItem.Flags.HasFlag(BCFlags.NoRegField)
+				var showProps = orgItem.Flags.HasFlag(BCFlags.HideNumber)
 					? orgItem.ShowProperties.Where(p => p != "VehicleRegNumber").ToArray()
 					: orgItem.ShowProperties;
 
 				device = showProps.Any()
-					? st.GetProperties(orgItem.ID, UIDs, showProps).CombineWith(ElementType.ItemStatuses, settings, UIDs, showProps).AsStringFirst(settings)
+					? st.GetProperties(orgItem.ID, UIDs, showProps).CombineWith(ElementType.Device, settings, UIDs, showProps).AsStringFirst(settings)
 					: new Dictionary<string, string>();
 			}
 
