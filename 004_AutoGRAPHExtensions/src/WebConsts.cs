@@ -29,6 +29,19 @@ namespace AutoGRAPH.Extensions
             Localizer.AvailableLocales().Distinct(System.StringComparer.OrdinalIgnoreCase)
                 .ToDictionary(p => p.ToLower(), p => new WebLanguage(p, true));
 
+        /// <summary>The notification channels an organisation may enable (066's organisation editor), by bit and name.</summary>
+        public static GarraTix.Classes.NameItem[] NotifyChannels => enumItems<DBLayer.NotifyType>(p => p != DBLayer.NotifyType.None);
+
+        /// <summary>The organisation's switches (066's organisation editor), by bit and name.</summary>
+        public static GarraTix.Classes.NameItem[] Flags => enumItems<DBLayer.BCFlags>(p => true);
+
+        /// <summary>The values of an enumeration that are not obsolete, each once, under its first name.</summary>
+        private static GarraTix.Classes.NameItem[] enumItems<T>(System.Func<T, bool> filter) where T : struct =>
+            typeof(T).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+                .Where(p => !p.IsDefined(typeof(System.ObsoleteAttribute), false))
+                .Select(p => (T)p.GetValue(null)).Where(filter).Distinct()
+                .Select(p => new GarraTix.Classes.NameItem(System.Convert.ToInt32(p), p.ToString())).ToArray();
+
         private static int[] versionOf(System.Version v) => new[] { v.Major, v.Minor, v.Build, v.Revision }.Select(p => System.Math.Max(p, 0)).ToArray();
     }
 

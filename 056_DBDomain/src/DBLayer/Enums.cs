@@ -366,6 +366,9 @@ namespace DBLayer
         CarStateColor = 0x80,
 		// the org's flags (the cache flags among them) come from its group, as 053's cache processor names it
 		StorageFromGroup = Flags,
+		// 066's organisation editor: nothing from the group, everything from it
+		None = 0,
+		ALL = RestrictView | RestrictMaps | RestrictChannels | Cache | Flags | RefreshTime | RedirectHost | CarStateColor,
     }
 	public enum OrgSyncType
 	{

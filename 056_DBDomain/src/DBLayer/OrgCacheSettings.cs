@@ -10,6 +10,13 @@ namespace DBLayer
         /// </summary>
         public static OrgCacheSettings Load(OrgCacheSettings stored) => stored ?? new OrgCacheSettings();
 
+        /// <summary>New settings: nothing is kept in the cache.</summary>
+        public static OrgCacheSettings Default() => new OrgCacheSettings();
+
+        /// <summary>How long the last positions and the refreshed times (066's organisation editor) are kept (none when not set).</summary>
+        public System.TimeSpan LastPosition { get; set; }
+        public System.TimeSpan TimeRefresh { get; set; }
+
         /// <summary>How long a built track is kept in the cache (none when not set).</summary>
         public System.TimeSpan Track { get; set; }
 

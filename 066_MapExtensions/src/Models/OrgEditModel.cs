@@ -87,7 +87,7 @@ namespace Map.Extensions.Models
 
             // An org without a group has nothing to inherit from, so every FromGroup flag is
             // cleared regardless of the stored Inheritance value.
-            mapFlags(Item.IDG == null ? OrgInheritance.NA : Item.Inheritance);
+            mapFlags(Item.IDG == null ? OrgInheritance.None : Item.Inheritance);
             // Must run after idgroup is resolved above, so group properties come from the org's
             // actual group.
             Props = getProperties(stg, idgroup);
@@ -164,15 +164,15 @@ namespace Map.Extensions.Models
 
         private void mapFlags(OrgInheritance inheritance)
         {
-            RViewFromGroup = inheritance.HasFlag(OrgInheritance.RVIEW);
-            RMapsFromGroup = inheritance.HasFlag(OrgInheritance.RMAPS);
-            RChannelsFromGroup = inheritance.HasFlag(OrgInheritance.RCHANNELS);
-            CacheFromGroup = inheritance.HasFlag(OrgInheritance.CACHE);
-            FlagsFromGroup = inheritance.HasFlag(OrgInheritance.REPORTS);
-            RedirectFromGroup = inheritance.HasFlag(OrgInheritance.REDIRECT);
-            RefreshTime = inheritance.HasFlag(OrgInheritance.REFRESH);
+            RViewFromGroup = inheritance.HasFlag(OrgInheritance.RestrictView);
+            RMapsFromGroup = inheritance.HasFlag(OrgInheritance.RestrictMaps);
+            RChannelsFromGroup = inheritance.HasFlag(OrgInheritance.RestrictChannels);
+            CacheFromGroup = inheritance.HasFlag(OrgInheritance.Cache);
+            FlagsFromGroup = inheritance.HasFlag(OrgInheritance.Flags);
+            RedirectFromGroup = inheritance.HasFlag(OrgInheritance.RedirectHost);
+            RefreshTime = inheritance.HasFlag(OrgInheritance.RefreshTime);
 
-            CarStateColorFromGroup = inheritance.HasFlag(OrgInheritance.CARSTATES);
+            CarStateColorFromGroup = inheritance.HasFlag(OrgInheritance.CarStateColor);
         }
     }
 
@@ -196,7 +196,7 @@ namespace Map.Extensions.Models
         {
             // Falls back to a fresh ModComSettings when there are no settings or no common
             // data-handler settings, so the address fields and type lists read defaults.
-            var cs = (settings?.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.Common, ElementType.DataHandler, settings.CurrentDataHandler.GUID, InheritType.G)?.OfType<ModComSettings>().FirstOrDefault())
+            var cs = (settings?.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.Common, ElementType.Module, settings.CurrentDataHandler.GUID, InheritType.GlobalValue)?.OfType<ModComSettings>().FirstOrDefault())
                 ?? new ModComSettings();
 
             var vm = (settings?.CurrentMapViewer?.IndividualSettings?.OfType<setModuleIndividual>().FirstOrDefault())
@@ -226,7 +226,7 @@ namespace Map.Extensions.Models
         /// </summary>
         public void Save(IGlobalSettings target, DBStorage db, bool isNew, string locale)
         {
-            var cs = target.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.Common, ElementType.DataHandler, target.CurrentDataHandler.GUID, InheritType.G)?.OfType<ModComSettings>().FirstOrDefault();
+            var cs = target.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.Common, ElementType.Module, target.CurrentDataHandler.GUID, InheritType.GlobalValue)?.OfType<ModComSettings>().FirstOrDefault();
             var addressChanged = false;
 
             if (cs != null && (cs.ADisplayPriority != (AddressDisplayPriority)AddressPriority || cs.AddDistanceToAddress != AddressAddDistance || cs.ABaseThreshold != AddressBaseDistance))
@@ -362,7 +362,7 @@ namespace Map.Extensions.Models
             return new OrgEditParameters
             {
                 HintFinalParms = settings.GetStatuses<JHintItemInfo>(
-                    GarraTix.DevPrmsType.HintParms, r =>
+                    GarraTix.DevPrmsType.Final, r =>
                 {
                     // Groups are always shown expanded; only leaf parameters are ticked, and only
                     // when they match a stored column by name, alias and value type.
@@ -380,7 +380,7 @@ namespace Map.Extensions.Models
                     return r;
                 }),
                 HintTabularParms = settings.GetStatuses<JHintItemInfo>(
-                    GarraTix.DevPrmsType.TableHintParms, r =>
+                    GarraTix.DevPrmsType.Table, r =>
                 {
                     if (r.IsGroup)
                     {

@@ -40,12 +40,12 @@ namespace Map.Extensions.Models {
 			}
 
 			var grp = stg.OrgGroups.Find(Item.ID) ?? new DBOrgGroup();
-			// An ID above zero means edit and needs EditOrgGroups; zero or less means add and
-			// needs AddOrgGroups.
+			// An ID above zero means edit and needs GlobalOrgChange; zero or less means add and
+			// needs GlobalOrgCreate.
 			if (Item.ID > 0) {
-				if (!currentUser.HasGlobalRight(RoleRights.EditOrgGroups))
+				if (!currentUser.HasGlobalRight(RoleRights.GlobalOrgChange))
 					throw new WebAccessException(Common.AccessDenied);
-			} else if (!currentUser.HasGlobalRight(RoleRights.AddOrgGroups))
+			} else if (!currentUser.HasGlobalRight(RoleRights.GlobalOrgCreate))
 				throw new WebAccessException(Common.AccessDenied);
 
 
