@@ -5,7 +5,6 @@ using GarraTix;
 using DBLayer;
 using DBLayer.Extenders;
 using Map.Extensions.Models;
-using ServiceShared.Classes.InputParameters;
 using Shared;
 
 namespace Map.Extensions.Models
