@@ -251,5 +251,11 @@ namespace GarraTix
 		// 066's rule editor: statuses that are the events of the geofences and those that are rules
 		EventInfo = 1003,
 		Rule = 1004,
+		// 066's rule view: statuses whose values are groups (of organisations, of devices, of the device tree, of monitoring, of drivers)
+		OrganizationGroupSensorParameters = 1005,
+		CarGroupSensorParameters = 1006,
+		CarTreeGroupSensorParameters = 1007,
+		MonitoringGroupSensorParameters = 1008,
+		DriverGroupSensorParameters = 1009,
 	}
 }

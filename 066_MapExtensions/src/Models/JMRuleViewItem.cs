@@ -63,7 +63,7 @@ namespace Map.Extensions.Models
 			// A rule with no condition items gets an empty RuleParamItem, so the rest of the
 			// constructor never sees a null parameter.
 			var param = (p.Condition?.Items?.FirstOrDefault() ?? new RuleParamItem());
-			IsFinal = param.ParameterType == MRuleParameterType.CarParameter;
+			IsFinal = param.ParameterType == MRuleParameterType.Final;
 
 			TargetName = p.TargetName;
 			// The target kind follows the first id that is set: IDCAR, then IDCL, otherwise a
@@ -101,14 +101,14 @@ namespace Map.Extensions.Models
 			// as a car parameter. With no TargetUID no lookup is made, and the unresolved branch
 			// below is used.
 			GarraTix.DevPrmInfo parameter = p.TargetUID == null ? null : getElementParm( p.TargetUID.Value, param.Parameter, param.ParameterType )
-				?? getElementParm( p.TargetUID.Value, param.Parameter, MRuleParameterType.CarParameter );
+				?? getElementParm( p.TargetUID.Value, param.Parameter, MRuleParameterType.Final );
 			if ( parameter != null )
 			{
 				Parameter = parameter.getFullName();
 
 				// For list conditions only the count of non-empty entries is shown. For example
 				// "a,,b" gives "2 " followed by the list-elements label.
-				Value1 = param.Condition == MRuleType.InList || param.Condition == MRuleType.NotInList ?
+				Value1 = param.Condition == MRuleType.List || param.Condition == MRuleType.NotList ?
 					new JMRuleViewItemParam() 
 					{
 						Value = (param.Value ?? "").Split( new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries ).Length.ToString() + " " + Localizer.MRules.ListElements
@@ -119,10 +119,10 @@ namespace Map.Extensions.Models
 				{
 					case MRuleType.Equal: Condition = "fa-equals"; break;
 					case MRuleType.NotEqual: Condition = "fa-not-equal"; break;
-					case MRuleType.LessThen: Condition = "fa-less-than"; break;
-					case MRuleType.MoreThen: Condition = "fa-greater-than"; break;
-					case MRuleType.InList: Condition = "fa-list-ul"; break;
-					case MRuleType.NotInList: Condition = "fa-minus"; break;
+					case MRuleType.LessThan: Condition = "fa-less-than"; break;
+					case MRuleType.MoreThan: Condition = "fa-greater-than"; break;
+					case MRuleType.List: Condition = "fa-list-ul"; break;
+					case MRuleType.NotList: Condition = "fa-minus"; break;
 					case MRuleType.Range: 
 						Condition = "fa-tasks";
 						Value2 = getParm( param.ValueTo, param.ValueToType, p.TargetUID ?? Guid.Empty, parameter, urlFactory, settings, helpers );
@@ -170,8 +170,8 @@ namespace Map.Extensions.Models
 				rv.Value = parsedValue?.ToString() ?? "";
 			switch (r.definedBy)
 			{
-				case GarraTix.StatusesDefinedType.RoutePointStatus:
-					var tElement = helpers.GetElementInfo( GarraTix.ElementType.Car, targetUID );
+				case GarraTix.StatusesDefinedType.Route:
+					var tElement = helpers.ShellProvider.GetElementNodeInfo( GarraTix.ElementType.Car, targetUID );
 					if ( tElement != null )
 					{
 						var cSettings = tElement.getSettings<RoutesSettings>( settings, prms => prms.RoutesList != null );
@@ -195,7 +195,7 @@ namespace Map.Extensions.Models
 				case GarraTix.StatusesDefinedType.DriverGroupSensorParameters:
 
 					var elementType = r.definedBy.ToElementType();
-					var obj = helpers.GetImageProps( elementType, r.ID ?? Guid.Empty );
+					var obj = helpers.ShellProvider.GetImageProps( elementType, r.ID ?? Guid.Empty );
 					// "GRP" is the fallback when the group has no image properties.
 					rv.Icon = obj == null ? "GRP" : urlFactory.GetImage( elementType, obj, 100 );
 					break;

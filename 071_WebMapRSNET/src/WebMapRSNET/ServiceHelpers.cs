@@ -15,25 +15,6 @@ namespace WebMapRSNET
         internal const string DEFAULT_LANGUAGE = MultiLangText.LangDefault;
     }
 
-    internal static class ExtendersParsers
-    {
-        /// <summary>
-        /// A rule's value as its stored type (invariant culture); without a type, the text itself.
-        /// </summary>
-        internal static object ParseObject(string value, Type type)
-        {
-            if (type == null || type == typeof(string))
-                return value;
-            if (type == typeof(TimeSpan))
-                return TimeSpan.Parse(value, CultureInfo.InvariantCulture);
-            if (type == typeof(Guid))
-                return Guid.Parse(value);
-            if (type.IsEnum)
-                return Enum.Parse(type, value);
-            return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
-        }
-    }
-
     internal static class RuleExtenders
     {
         /// <summary>
