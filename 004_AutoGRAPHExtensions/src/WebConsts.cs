@@ -29,6 +29,10 @@ namespace AutoGRAPH.Extensions
             Localizer.AvailableLocales().Distinct(System.StringComparer.OrdinalIgnoreCase)
                 .ToDictionary(p => p.ToLower(), p => new WebLanguage(p, true));
 
+        /// <summary>The languages by two-letter culture and name (066's rule editor lists them after the default one).</summary>
+        public static Shared.NameItemString[] LangNames => KnownLangs.Values.Where(p => p.Active)
+            .Select(p => new Shared.NameItemString(p.TwoLetterISOCulture, p.Name)).ToArray();
+
         /// <summary>The notification channels an organisation may enable (066's organisation editor), by bit and name.</summary>
         public static GarraTix.Classes.NameItem[] NotifyChannels => enumItems<DBLayer.NotifyType>(p => p != DBLayer.NotifyType.None);
 

@@ -23,5 +23,11 @@ namespace AutoGRAPHMonitor
                 return Enum.Parse(type, value);
             return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         }
+
+        /// <summary>A stored date and time (invariant culture).</summary>
+        public static DateTime ParseDateTime(string value) => DateTime.Parse(value, CultureInfo.InvariantCulture);
+
+        /// <summary>A stored time span, e.g. a time of day "08:30" (invariant culture).</summary>
+        public static TimeSpan ParseTimeSpan(string value) => TimeSpan.Parse(value, CultureInfo.InvariantCulture);
     }
 }

@@ -122,6 +122,9 @@ namespace DBLayer
 	{
 		Reports = 0x1,
 		MRules = 0x2,
+		// 066's rule editor offers the lists that show only the cars' names or group them by the users' groups
+		OnlyNameCars = 0x4,
+		GroupByUserGroups = 0x8,
 	}
 	public enum DCStatus
 	{

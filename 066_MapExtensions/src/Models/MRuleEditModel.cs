@@ -107,8 +107,8 @@ namespace Map.Extensions.Models
 			}
 			else
 				cur = curq.EnabledChannels;
-			Targets = new Builders.TreeItemsBuilder<DBCar>(stg, org.ID, it => Extenders.ImageUrl.CarImage(settings.GetImage(GarraTix.ElementType.Entity, it.UID), 24, true),
-				it => it.Type == GroupNodeType.Entity ? settings.TreePropertiesDevice<TreePropertiesItem>(it.UID, org.Flags.HasFlag(BCFlags.HideVRN)) : null, Builders.JTreeItemFactory.GetComparer(currentUser.SortType))
+			Targets = new Builders.TreeItemsBuilder<DBCar>(stg, org.ID, it => Extenders.ImageUrl.CarImage(settings.GetImage(GarraTix.ElementType.Car, it.UID), 24, true),
+				it => it.Type == GroupNodeType.Element ? settings.TreePropertiesDevice<TreePropertiesItem>(it.UID, org.Flags.HasFlag(BCFlags.HideNumber)) : null, Builders.JTreeItemFactory.GetComparer(currentUser.SortType))
 				.Build(false, currentUser.Restrictions.PeriodOn ? currentUser.Restrictions.AllowedCars : null);
 			TargetLists = stg.CarLists.Where(p => p.CarListItems.Any()).ToArray().Where(p => p.IDC == item.IDC).OrderBy(p => p.Name).ToArray().Where(p => p.Flags.HasFlag(CarListFlags.OnlyNameCars) || p.Flags.HasFlag(CarListFlags.GroupByUserGroups)).Select(p => new Builders.JTreeItem(p.ID, p.Name, false, "fa-file-alt")
 			{ data = new TreePropertiesItem() })
@@ -121,7 +121,7 @@ namespace Map.Extensions.Models
 			};
 			SoundFiles = resolverContext.GetService<ISystemPaths>().GetSoundFiles();
 			Apps = stg.Apps.Where(p => p.Orgs.Any(c => c.ID == org.ID)).ToArray().ToNameItems();
-			HideVRN = org.Flags.HasFlag(BCFlags.HideVRN);
+			HideVRN = org.Flags.HasFlag(BCFlags.HideNumber);
 			NotifyUsers.DisabledChannels = NotifyType.None;
 			var sp = resolverContext.GetService<ISystemParams>();
 			foreach (NotifyType item2 in Enum.GetValues(typeof(NotifyType)).Cast<NotifyType>())
@@ -171,12 +171,12 @@ namespace Map.Extensions.Models
 		}
 		/// <summary>
 		/// Splits on the first colon. With no colon, or a prefix that is not a valid enum name or
-		/// number, the type falls back to Telemetry. "3:a:b" gives Parameter "a:b".
+		/// number, the type falls back to Tabular. "3:a:b" gives Parameter "a:b".
 		/// </summary>
 		private (MRuleParameterType ParameterType, string Parameter) parseParameter(string from)
 		{
 			var pos = from.IndexOf(':');
-			return pos < 0 ? (MRuleParameterType.Telemetry, from) : (Enum.TryParse<MRuleParameterType>(from.Substring(0, pos), out var ss) ? ss : MRuleParameterType.Telemetry, from.Substring(pos + 1));
+			return pos < 0 ? (MRuleParameterType.Tabular, from) : (Enum.TryParse<MRuleParameterType>(from.Substring(0, pos), out var ss) ? ss : MRuleParameterType.Tabular, from.Substring(pos + 1));
 		}
 		/// <summary>
 		/// Returns true when a new rule was created. ID is updated afterwards, so later saves
@@ -232,7 +232,7 @@ namespace Map.Extensions.Models
 			item.ExecType = (MRuleExecuteType)ExecType;
 			item.WindowSize = WindowSize <= 0 ? null : (TimeSpan?)TimeSpan.FromMinutes(WindowSize);
 			(p1.ParameterType, p1.Parameter) = parseParameter(Param);
-			item.Condition = new RuleCondition(RuleParamCondition.And, new RuleParamItem[] { p1 });
+			item.Condition = new RuleCondition(RuleParamCondition.AND, new RuleParamItem[] { p1 });
 			item.Schedule = new MRuleSchedule()
 			{
 				Enabled = Schedule.Enabled,
