@@ -9,9 +9,13 @@ namespace DBLayer
     {
         public BillingType Type { get; }
 
+        /// <summary>The Windows domain the billing imports its users from (the WindowsDomainName row; null when not set).</summary>
+        public string Domain { get; }
+
         public SystemParamBilling(Dictionary<SysParamType, string> o)
         {
             Type = (BillingType)number(o, SysParamType.BillingType);
+            Domain = o.TryGetValue(SysParamType.WindowsDomainName, out var domain) ? domain : null;
         }
 
         /// <summary>
