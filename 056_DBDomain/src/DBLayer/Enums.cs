@@ -122,6 +122,9 @@ namespace DBLayer
 	{
 		Reports = 0x1,
 		MRules = 0x2,
+		// 066's rule editor offers the lists that show only the cars' names or group them by the users' groups
+		OnlyNameCars = 0x4,
+		GroupByUserGroups = 0x8,
 	}
 	public enum DCStatus
 	{
@@ -256,6 +259,8 @@ namespace DBLayer
 	{
 		Tabular = 0,
 		Final = 2,
+		// 066's rule editor: a device's status parameters (071 checks the tabular and final ones only)
+		Status = 1,
 	}
 	public enum MRuleScheduleMode
 	{
@@ -364,6 +369,9 @@ namespace DBLayer
         CarStateColor = 0x80,
 		// the org's flags (the cache flags among them) come from its group, as 053's cache processor names it
 		StorageFromGroup = Flags,
+		// 066's organisation editor: nothing from the group, everything from it
+		None = 0,
+		ALL = RestrictView | RestrictMaps | RestrictChannels | Cache | Flags | RefreshTime | RedirectHost | CarStateColor,
     }
 	public enum OrgSyncType
 	{

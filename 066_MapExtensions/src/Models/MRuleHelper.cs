@@ -2,15 +2,14 @@ using AutoGRAPH.Extensions;
 using ZennoDor.Classes;
 using DBLayer;
 using DryIoc;
+using GarraTix;
 using Map.Extensions.Builders;
 using Shared;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using D = DBLayer;
-using E = AutoGRAPH.Extensions.Localizer.MRules.Editor;
 using M = AutoGRAPHMonitor;
-using MRuleData = Map.Extensions.Builders.MRuleData;
 
 namespace Map.Extensions.Models
 {
@@ -33,13 +32,30 @@ namespace Map.Extensions.Models
         readonly HashSet<AutoGRAPHService.RPropType> includeProps;
 
         /// <summary>
+        /// The services come from the resolver; no file lists the property types the editor shows, so none are (only the
+        /// organisation's properties are).
+        /// </summary>
+        public MRuleHelper(DBStorage stg, IResolverContext resolver, DBLayer.Interfaces.IUserInfo currentUser, IUrlFactory urlFactory, TimeZoneInfo timeZoneInfo)
+        {
+            this.stg = stg;
+            this.currentUser = currentUser;
+            this.urlFactory = urlFactory;
+            timeZone = timeZoneInfo;
+            settingsContainer = resolver.Resolve<IGlobalSettingsContainer>();
+            cache = resolver.Resolve<ICacheStore>();
+            allowedOrgStore = resolver.Resolve<DBLayer.Interfaces.IAllowedOrgStore>();
+            logger = NLog.LogManager.GetCurrentClassLogger();
+            includeProps = new HashSet<AutoGRAPHService.RPropType>();
+        }
+
+        /// <summary>
         /// With a current user, the org must grant ChangeRules; without one, the first org from the
         /// store for idc is used. A missing org throws AccessDenied.
         /// </summary>
         IGlobalSettings getSettings(int idc)
         {
             var org = this.currentUser != null
-                ? this.currentUser.AllowedOrg(RoleRights.ChangeRules, idc)
+                ? this.currentUser.AllowedOrg(RoleRights.MRuleChange, idc)
                 : this.allowedOrgStore.Get(idc).FirstOrDefault();
 
             org.ThrowIfNull(Localizer.Common.AccessDenied);
