@@ -1,5 +1,6 @@
 using GarraTix;
 using AutoGRAPH.Extensions.Extenders;
+using Map.Extensions;
 using AutoGRAPHDBAdapters;
 using ZennoDor.Classes;
 using DBLayer;
