@@ -2,6 +2,7 @@ using GarraTix;
 using AutoGRAPHDBAdapters;
 using ZennoDor.Classes;
 using AutoGRAPH.Extensions.Extenders;
+using Map.Extensions;
 using DBLayer;
 using DBLayer.Interfaces;
 using Dapper;
@@ -57,7 +58,7 @@ namespace ZennoDor {
             try {
                 var files = c.Query<DBBinaryFileCache>("select * from \"BinaryFileCache\"", transaction: tr);
                 foreach (var file in files) {
-                    file.Data = Extenders.pack(file.Data.GZipUnpack());
+                    file.Data = Map.Extensions.Extenders.pack(file.Data.GZipUnpack());
                     c.Execute("update \"BinaryFileCache\" set \"Data\" = @Data where \"ID\" = @ID", new { file.ID, file.Data }, transaction: tr);
                 }
             }
@@ -83,11 +84,11 @@ namespace ZennoDor {
                 // An unreadable scheme drops into the template fallback. If no template file
                 // exists, the organisation is disabled instead. Either way the "!" marker shows up
                 // in the progress line.
-                org.ConfigStore = Extenders.serializeToXLZ(deserializeGZipPreferred(org.ConfigStore).deserializeFromXLZ<SchemeStore>(false), true);
+                org.ConfigStore = Map.Extensions.Extenders.serializeToXLZ(deserializeGZipPreferred(org.ConfigStore).deserializeFromXLZ<SchemeStore>(false), true);
             }
             catch (Exception) {
                 if (File.Exists(templateFileName))
-                    org.ConfigStore = Extenders.serializeToXLZ(File.ReadAllBytes(templateFileName).deserializeFromXLZ<SchemeStore>(false), true);
+                    org.ConfigStore = Map.Extensions.Extenders.serializeToXLZ(File.ReadAllBytes(templateFileName).deserializeFromXLZ<SchemeStore>(false), true);
                 else 
                     org.State = false;
                 ret = "!";
@@ -170,7 +171,7 @@ namespace ZennoDor {
                         // GZip data is repacked directly. Anything else is treated as MessagePack
                         // and re-encoded as XLZ, using the group or element type that matches the
                         // node.
-                        it.ConfigStore = Extenders.pack(it.ConfigStore.GZipUnpack());
+                        it.ConfigStore = Map.Extensions.Extenders.pack(it.ConfigStore.GZipUnpack());
                     }
                     catch (Exception) {
                         try {

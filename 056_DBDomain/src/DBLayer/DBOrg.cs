@@ -11,7 +11,7 @@ namespace DBLayer
     /// through IDG.
     /// </summary>
     [Table("Org")]
-    public class DBOrg : BaseConfigurableItem, IOrgInheritableSettings
+    public partial class DBOrg : BaseConfigurableItem, IOrgInheritableSettings
     {
         /// <summary>
         /// Доступность
