@@ -31,7 +31,7 @@ namespace ImportExport.SourceConverters {
                             using (MemoryStream stm = new MemoryStream()) {
                                 entry.Extract(stm);
                                 stm.Position = 0;
-                                KMLFile file = new KMLFile(stm);
+                                KMLFile file = new KMLFile(stm, 0 /* no default point radius */);
                                 if (file.Styles != null)
                                     styles.AddRange(file.Styles.Select(p => p.Value));
                                 objects.AddRange(((KMLFolder)file).Flatten());
@@ -42,7 +42,7 @@ namespace ImportExport.SourceConverters {
                                 entry.Extract(stm);
                                 var plt = (new PltToKMLConverter()).Convert(stm.ToArray(), dbitem);
                                 if (plt != null) {
-                                    var pltFile = new KMLFile(new MemoryStream(plt.Data));
+                                    var pltFile = new KMLFile(new MemoryStream(plt.Data), 0 /* no default point radius */);
                                     if (pltFile.Styles != null)
                                         styles.AddRange(pltFile.Styles.Select(p => p.Value));
                                     objects.AddRange(((KMLFolder)pltFile).Flatten());
