@@ -172,5 +172,22 @@ namespace GarraTix
 		GeozoneGroup = GeoZone, GeoFence = GeoZone,
 		// 066's grouping and property converter: an address
 		Address = 1100,
+		// the web properties registry's kinds (063's PropertyImporter): a flag, a date, a text and an html text, a file and an
+		// image, a number, a time, a colour or a table of colours, a choice, a progress bar, a multi-line text, a code, the
+		// Modbus/Ethernet/class paths (guids) and a device's week schedule
+		checkbox = Bool,
+		date = Date,
+		html = Text,
+		image = Image,
+		time = Time,
+		table = TableRegistry,
+		radio = Combo,
+		progress = Progress,
+		multitext = Memo,
+		code = ptCODE,
+		modbusPath = 1101,
+		ethernetPath = 1102,
+		classPath = 1103,
+		DeviceSchedule = PropTypeFDayOfWeek,
 	}
 }

@@ -136,7 +136,7 @@ namespace ImportExport
         }
     }
 
-    static class Extenders
+    static partial class Extenders
     {
         [DebuggerStepThrough]
         internal static byte[] fromZip(this ZipEntry entry)
@@ -182,7 +182,7 @@ namespace ImportExport
             }
             catch (Exception ex)
             {
-                throw new WebException($"Can't deserialize [E]: {currentElement?.Id} [parentId={currentElement?.ParentId}]: {ex.Message}", ex);
+                throw new WebException($"Can't deserialize [E]: {currentElement?.ContentId} [parentId={currentElement?.ParentId}]: {ex.Message}", ex);
             }
         }
 

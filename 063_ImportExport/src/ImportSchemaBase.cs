@@ -1,5 +1,6 @@
 using GarraTix;
 using AutoGRAPH.Extensions;
+using AutoGRAPH.Extensions.Extenders;
 using AutoGRAPHMonitor;
 using ZennoDor;
 using ZennoDor.Classes;
@@ -52,7 +53,7 @@ namespace ImportExport
 			// Orphans are removed only after the groups, items and properties are saved, so
 			// anything the import touched is kept.
 			parms.dropOrphaned(logger, (s, item) => s.DeleteItem(item));
-			var foe = new ImportResult(dbSet.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Leaf), dbSet.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Node));
+			var foe = new ImportResult(dbSet.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Leaf), dbSet.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Group));
 			// The root group is renamed to match the organization name after each import.
 			stg.GetRootGroup<T>(org.ID).IfNotNull(p => stg.Rename(p, org.Name).SaveChanges());
 			logger.Info("Import/{0} [{1}]: completed, {2} ms", typeof(T).Name, org.ID, (int)DateTime.Now.Subtract(start).TotalMilliseconds);
@@ -69,7 +70,7 @@ namespace ImportExport
 		{
 			if (!nodesByGroup.TryGetValue(parentObject.UID, out var items)) return;
 			foreach (var item in items)
-				if (item.Type == GroupNodeType.Node)
+				if (item.Type == GroupNodeType.Group)
 					ImportNode(parms, importGeoGroup(parms, parentObject, item), nodesByGroup);
 				else if (item.Type == GroupNodeType.Leaf)
 					importGeoItem(parms, parentObject, item);
@@ -80,7 +81,7 @@ namespace ImportExport
 		private DBGeoObject importGeoGroup(Params<DBGeoObject> parms, DBGeoObject parentObject, ElementNode node)
 		{
 			var group = new DBGeoObject {
-				Type = GroupNodeType.Node,
+				Type = GroupNodeType.Group,
 				UID = node.GUID,
 				IDC = parentObject.IDC,
 				IDG = parentObject.ID,
@@ -128,7 +129,7 @@ namespace ImportExport
 
 			if (!parms.objects.TryGetValue(group.GUID, out var g2))
 				g2 = new T() {
-					Type = GroupNodeType.Node,
+					Type = GroupNodeType.Group,
 					UID = group.GUID,
 					IDC = parms.orgId
 				};
@@ -231,7 +232,7 @@ namespace ImportExport
 			updateModuleMonitor(parms);
 			updateProperties(parms);
 			parms.dropOrphaned(logger, (s, item) => s.DeleteItem(item));
-			var foe = new ImportResult(stg.Cars.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Leaf), stg.Cars.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Node));
+			var foe = new ImportResult(stg.Cars.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Leaf), stg.Cars.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Group));
 			stg.GetRootGroup<DBCar>(org.ID).IfNotNull(item => stg.Rename(item, org.Name).SaveChanges());
 			logger.Info("Import/{0} [{1}]: completed, {2} ms", nameof(DBCar), org.ID, (int)DateTime.Now.Subtract(start).TotalMilliseconds);
 
@@ -429,7 +430,7 @@ namespace ImportExport
 						ValueToType = value2?.ValueType ?? value1.ValueType
 					});
 					dbrule.MinDuration = rule.MinDuration;
-					dbrule.ExecType = rule.ExecType;
+					dbrule.ExecType = (MRuleExecuteType)rule.ExecType;
 					updateModuleMonitorRuleAction(rule, dbrule);
 					dbrule.Schedule = rule.Schedule?.Items == null ? MRuleSchedule.Default(): new MRuleSchedule {
 						Enabled = rule.Schedule.Enabled,

@@ -17,29 +17,17 @@ using Ionic.Zip;
 using EntityFramework.Extensions;
 using AutoGRAPH.Extensions;
 using AutoGRAPH.Extensions.Extenders;
-using AutoGRAPH.Extensions.EventInterceptor;
 using GarraTix;
-using GarraTix.DBLayer;
-using Protocol.Data;
-using AutoGRAPH.Extensions.SmtpMailer;
 using ZennoDor.Classes;
 using ZennoDor.Modules.DeviceDataHandler;
 using AG = ZennoDor.Modules.DeviceDataHandler;
-using Shared.API;
-using AutoGRAPH.Extensions.CommonExtenders;
 using System.Diagnostics;
-using AutoGRAPH.Extensions.SqlExtenders;
 using BrariNo;
-using BrariNo.Converters;
-using BrariNo.GlobalAPI;
-using BrariNo.Swiss.Modules;
 using System.Xml.Serialization;
 using MsgPack;
-using DBAG = DBLayer.Tables;
 using System.ComponentModel;
 using System.Data;
 using DBLayer;
-using DBLayer.Settings;
 using DBLayer.Interfaces;
 using System.Data.Common;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
@@ -129,7 +117,7 @@ namespace ImportExport
             dst.dropOrphaned(logger, DBStorage_Objects_Extenders.DeleteItem, () => new HashSet<Guid>(alFile.FlattenWithGroups().Select(p => p.ID).Distinct()));
 
             var ret = new ImportResult(stg.Geos.Count(p => p.IDC == org.ID && p.Type == GarraTix.GroupNodeType.Node), stg.Geos.Count(p => p.IDC == org.ID && p.Type == GarraTix.GroupNodeType.Group));
-            stg.GetRootGroup(org.ID).IfNotNull(item => stg.Rename(item, org.Name).SaveChanges());
+            stg.GetRootGroup<DBGeoObject>(org.ID).IfNotNull(item => stg.Rename(item, org.Name).SaveChanges());
             logger.Debug("Import/{0} [{1}]: completed, {2} ms", typeof(DBGeoObject).Name, org.ID, (int) DateTime.Now.Subtract(start).TotalMilliseconds);
             return ret;
         }

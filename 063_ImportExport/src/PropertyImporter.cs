@@ -10,6 +10,8 @@ using DBLayer;
 using DBLayer.DBExtenders;
 using ZennoDor;
 using ZennoDor.Modules;
+using PropertiesRegistry = ZennoDor.Modules.PropertiesRegistry;
+using DeviceDataHandler = ZennoDor.Modules.DeviceDataHandler;
 using Microsoft.EntityFrameworkCore;
 using AutoGRAPH.Extensions.Extenders;
 using Shared;
