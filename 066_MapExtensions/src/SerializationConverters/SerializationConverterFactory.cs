@@ -1,4 +1,5 @@
 using DBLayer.Interfaces;
+using ZennoDor;
 
 namespace Map.Extensions.SerializationConverters
 {
