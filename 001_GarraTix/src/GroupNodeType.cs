@@ -84,7 +84,5 @@ namespace GarraTix
 		PseudoGroup = SourceElement,
 		// as 036's trips selector names a node: a group (detector), an element in one (channel)
 		Channel = Element, Detector = Group,
-		// an element, as 063's scheme import names it (a leaf of the tree)
-		Leaf = Element,
 	}
 }

@@ -209,7 +209,7 @@ namespace ImportExport
                 {
                     // A Schema section is required; without it the import throws before anything
                     // is written.
-                    SchemeSection SchemeSection = sections.FirstOrDefault(p => p.SectionType == SectionType.Schema).ThrowIfNull("Section Schema not found");
+                    SchemeSection SchemeSection = sections.FirstOrDefault(p => p.SectionType == SectionType.Scheme).ThrowIfNull("Section Schema not found");
                     // The base record must exist first, because every later import attaches to it.
                     DBOrg baseRecord = importSchema(tr, idgroup, SchemeSection.Content, targetUID);
 
@@ -217,7 +217,7 @@ namespace ImportExport
                     importDevices(tr, baseRecord, convertItems(sections, items, SectionType.Device));
 
                     //NOW, WHEN WE ARE SURE WE ARE OPERATING WITH CORRECT SERIALNUMBER, COMPLETING RECORD
-                    importElements<DBGeoObject>(tr, baseRecord, convertItems(sections, items, SectionType.GeoObject));
+                    importElements<DBGeoObject>(tr, baseRecord, convertItems(sections, items, SectionType.GeoFence));
                     importElements<DBImplement>(tr, baseRecord, convertItems(sections, items, SectionType.Implement));
                     importElements<DBDriver>(tr, baseRecord, convertItems(sections, items, SectionType.Driver));
                     importElements<DBTask>(tr, baseRecord, convertItems(sections, items, SectionType.Task));

@@ -53,7 +53,7 @@ namespace ImportExport
 			// Orphans are removed only after the groups, items and properties are saved, so
 			// anything the import touched is kept.
 			parms.dropOrphaned(logger, (s, item) => s.DeleteItem(item));
-			var foe = new ImportResult(dbSet.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Leaf), dbSet.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Group));
+			var foe = new ImportResult(dbSet.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Element), dbSet.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Group));
 			// The root group is renamed to match the organization name after each import.
 			stg.GetRootGroup<T>(org.ID).IfNotNull(p => stg.Rename(p, org.Name).SaveChanges());
 			logger.Info("Import/{0} [{1}]: completed, {2} ms", typeof(T).Name, org.ID, (int)DateTime.Now.Subtract(start).TotalMilliseconds);
@@ -72,7 +72,7 @@ namespace ImportExport
 			foreach (var item in items)
 				if (item.Type == GroupNodeType.Group)
 					ImportNode(parms, importGeoGroup(parms, parentObject, item), nodesByGroup);
-				else if (item.Type == GroupNodeType.Leaf)
+				else if (item.Type == GroupNodeType.Element)
 					importGeoItem(parms, parentObject, item);
 		}
 		#endregion
@@ -101,7 +101,7 @@ namespace ImportExport
 		private DBGeoObject importGeoItem(Params<DBGeoObject> parms, DBGeoObject parentObject, ElementNode node)
 		{
 			var item = new DBGeoObject {
-				Type = GroupNodeType.Leaf,
+				Type = GroupNodeType.Element,
 				UID = node.GUID,
 				IDC = parentObject.IDC,
 				IDG = parentObject.ID,
@@ -172,7 +172,7 @@ namespace ImportExport
 
 			if (!parms.objects.TryGetValue(item.GUID, out var g2))
 				g2 = new T() {
-					Type = GroupNodeType.Leaf,
+					Type = GroupNodeType.Element,
 					UID = item.GUID,
 					IDC = parms.orgId
 				};
@@ -232,7 +232,7 @@ namespace ImportExport
 			updateModuleMonitor(parms);
 			updateProperties(parms);
 			parms.dropOrphaned(logger, (s, item) => s.DeleteItem(item));
-			var foe = new ImportResult(stg.Cars.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Leaf), stg.Cars.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Group));
+			var foe = new ImportResult(stg.Cars.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Element), stg.Cars.Count(p => p.IDC == org.ID && p.Type == GroupNodeType.Group));
 			stg.GetRootGroup<DBCar>(org.ID).IfNotNull(item => stg.Rename(item, org.Name).SaveChanges());
 			logger.Info("Import/{0} [{1}]: completed, {2} ms", nameof(DBCar), org.ID, (int)DateTime.Now.Subtract(start).TotalMilliseconds);
 
@@ -268,7 +268,7 @@ namespace ImportExport
 					// Defaults are set only for a new organization. The channels, columns, group
 					// and maps of an existing one are left unchanged.
 					org = new DBOrg {
-						EnabledChannels = NotifyType.All,
+						EnabledChannels = (NotifyType)int.MaxValue,
 						MobileColumns = MobileColumns.Default,
 						StatusColumns = StatusColumns.Predefined(Localizer.Orgs.VehicleRegNumber),
 						IDG = idgroup,
@@ -424,7 +424,7 @@ namespace ImportExport
 					dbrule.IDCAR = car.ID;
 					dbrule.Condition = new RuleCondition(0, new RuleParamItem {
 						Condition = (MRuleType)rule.Condition, Parameter = rule.Parameter,
-						ParameterType = rule.IsTripParam ? MRuleParameterType.TripParameter : MRuleParameterType.StatusParameter,
+						ParameterType = rule.IsTripParam ? MRuleParameterType.Final : MRuleParameterType.Tabular,
 						Value = value1.Value, ValueType = value1.ValueType,
 						ValueTo = value2?.Value ?? value1.Value,
 						ValueToType = value2?.ValueType ?? value1.ValueType
@@ -438,7 +438,7 @@ namespace ImportExport
 					};
 					// Console notifications for every organization user are set only on newly
 					// created rules, so edits to existing rules are kept.
-					if (dbrule.ID == 0) dbrule.SetUserNotifies(users.Select(p => new MRuleUserNotify(p.ID, NotifyType.MarkConsole)).ToArray());
+					if (dbrule.ID == 0) dbrule.SetUserNotifies(users.Select(p => new MRuleUserNotify(p.ID, NotifyType.Popup)).ToArray());
 					parms.stg.Save(dbrule, false);
 				}
 			}
@@ -464,7 +464,7 @@ namespace ImportExport
 				// An existing action is reused, so channels not set here keep their values.
 				var action = dbRule.Action ?? MRuleAction.Default();
 				action.Journal = rule.Action.IsJournal;
-				action.Items[NotifyType.MarkConsole] = new MRuleActionItem("default", "", rule.Action.IsPopup);
+				action.Items[NotifyType.Popup] = new MRuleActionItem("default", "", rule.Action.IsPopup);
 				action.Items[NotifyType.Mail] = new MRuleActionItem("default", rule.Action.Mail, rule.Action.IsMail);
 				action.Items[NotifyType.Jabber] = new MRuleActionItem("default", rule.Action.Jabber, rule.Action.IsJabber);
 				action.Items[NotifyType.SMS] = new MRuleActionItem("default", rule.Action.SMS, rule.Action.IsSMS);
@@ -473,7 +473,7 @@ namespace ImportExport
 				action.Items[NotifyType.Viber] = new MRuleActionItem("default", rule.Action.Viber, rule.Action.IsViber);
 				action.Items[NotifyType.ViberBot] = new MRuleActionItem("default", rule.Action.ViberBot, rule.Action.IsViberBot);
 				action.Items[NotifyType.Whatsapp] = new MRuleActionItem("default", rule.Action.Whatsapp, rule.Action.IsWhatsapp);
-				action.Items[NotifyType.File] = new MRuleActionItem("default", rule.Action.FileName, rule.Action.IsFile);
+				action.Items[NotifyType.FileAction] = new MRuleActionItem("default", rule.Action.FileName, rule.Action.IsFile);
 				action.Operation = (MRuleActionFile)rule.Action.FileAction;
 				dbRule.Action = action;
 

@@ -256,9 +256,6 @@ namespace DBLayer
 	{
 		Tabular = 0,
 		Final = 2,
-		// as 063's scheme import names them: a rule on a trip's parameter (final) or on a status (tabular)
-		TripParameter = Final,
-		StatusParameter = Tabular,
 	}
 	public enum MRuleScheduleMode
 	{
@@ -336,11 +333,6 @@ namespace DBLayer
 		VkMessage = 0x80000,
 		GoogleMessage = 0x100000,
 		MSMail = 0x200000,
-		// as 063's scheme import names them: every channel (066's organisation editor sets int.MaxValue), the console's
-		// mark (the popup) and the file action
-		All = int.MaxValue,
-		MarkConsole = Popup,
-		File = FileAction,
 	}
 	[System.Obsolete]
 	public enum OnlinePaymentType

@@ -52,9 +52,6 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
 		Grafomat,
 		Graflab,
 		Korona,
-		SchemeTemplates,
-		// as 063's scheme import names the scheme's and the geofences' sections
-		Schema = Scheme,
-		GeoObject = GeoFence,
+		SchemeTemplates
 	}
 }
