@@ -4,15 +4,20 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
+using AutoGRAPH.Extensions;
+using DryIoc;
+using MsgPack.Serialization;
 using Npgsql;
+using Polenter.Serialization;
 using Tests.Data;
 using Xunit;
+using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 
 namespace Tests.Part069
 {
     /// <summary>
-    /// Part 055: the conversion step to the LZ4 format (Converter_ToLZ4) on the file cache, in temporary
-    /// tables of this machine's PostgreSQL.
+    /// Part 055: the conversion steps to the LZ4 format (Converter_ToLZ4, on the file cache) and to MessagePack
+    /// (Converter_ToMsgPack, on a device row), in temporary tables of this machine's PostgreSQL.
     /// </summary>
     [Collection("PostgreSQL")]
     public class Converter055Tests
@@ -72,6 +77,60 @@ namespace Tests.Part069
             var unpacked = new byte[length];
             LZ4.LZ4Codec.Decode(data, 4, data.Length - 4, unpacked, 0, length, true);
             Assert.Equal(text, Encoding.UTF8.GetString(unpacked));
+        }
+
+        [PostgresFact]
+        public void DeviceStoredAsXlz_IsStoredAsMessagePack()
+        {
+            MigrationTests.EnsureDatabase();
+            var before = GlobalSettings.Container;
+            var container = new Container();
+            GlobalSettings.Container = container;
+            try
+            {
+                container.UseAGSpecific();
+                var element = new ZennoDor.ElementStore { GUID = Guid.NewGuid() };
+                // the XLZ format: the store as SharpSerializer XML, then its length and one LZ4 block
+                byte[] xml;
+                using (var ms = new MemoryStream())
+                {
+                    new SharpSerializer(GlobalSettings.getSerializerXmlSettings()).Serialize(element, ms);
+                    xml = ms.ToArray();
+                }
+                byte[] xlz = BitConverter.GetBytes(xml.Length).Concat(LZ4.LZ4Codec.Encode(xml, 0, xml.Length)).ToArray();
+
+                byte[] converted;
+                using (var c = new NpgsqlConnection(PostgresFactAttribute.ConnectionString))
+                {
+                    c.Open();
+                    using (var tr = c.BeginTransaction())
+                    {
+                        using (var cmd = new NpgsqlCommand("create function getutcdate() returns timestamp as 'select now() at time zone ''utc''' language sql;"
+                            + "create temp table \"Org\" (\"ID\" int); create temp table \"MRuleLog\" (id int, \"Content\" bytea, \"PreviousData\" bytea);"
+                            + "create temp table \"BinaryFileCache\" (\"ID\" int, \"Data\" bytea);"
+                            + "create temp table \"GeoObject\" (id int, \"Type\" int, \"ConfigStore\" bytea, \"_Updated\" timestamp, value bytea, valuebuffer bytea);"
+                            + string.Concat(new[] { "Cars", "Implement", "Driver" }.Select(t => $"create temp table \"{t}\" (id int, \"Type\" int, \"ConfigStore\" bytea, \"_Updated\" timestamp);"))
+                            + "insert into \"Cars\" values (1, 1, @store, null)", c, tr))
+                        {
+                            cmd.Parameters.AddWithValue("store", xlz);
+                            cmd.ExecuteNonQuery();
+                        }
+
+                        new ZennoDor.Converter_ToMsgPack(Path.GetTempPath()).Convert(tr, _ => { });
+
+                        using (var cmd = new NpgsqlCommand("select \"ConfigStore\" from \"Cars\"", c, tr))
+                            converted = (byte[])cmd.ExecuteScalar();
+                        tr.Rollback();
+                    }
+                }
+
+                var back = MessagePackSerializer.Get<ZennoDor.ElementStore>(container.Resolve<SerializationContext>()).UnpackSingleObject(converted);
+                Assert.Equal(element.GUID, back.GUID);
+            }
+            finally
+            {
+                GlobalSettings.Container = before;
+            }
         }
 
         [PostgresFact]
