@@ -10,19 +10,19 @@ namespace Map.Extensions.SerializationConverters
 			// Conversions without a case get the stub converter instead of an exception.
 			switch(to)
 			{
-				case ConversionType.xml2data:
+				case ConversionType.SharpSerializerLZ4:
 					return new Converter_ToLZ4(templatePath);
 
-				case ConversionType.xml2msgPack:
+				case ConversionType.MsgPack:
 					return new Converter_ToMsgPack(templatePath);
 				
-				case ConversionType.kml2kmlback:
+				case ConversionType.FromKML:
 					return new Converter_FromKML();
 
-				case ConversionType.clearAssemblies:
+				case ConversionType.ClearAssemblies:
 					return new Converter_ClearAssemblies();
 
-				case ConversionType.calcPrms_Geo_FlatGeofences:
+				case ConversionType.FlatGeofences:
 					return new Converter_CalcPrms_FlatGeofences();
 
 				default:

@@ -14,7 +14,7 @@ namespace DBDomain.Migrate
             
             // The converter runs on the migration's own connection and transaction, so its changes
             // go through the same session.
-            this.Execute.WithConnection((c, tr) => converter.Convert(tr, Options.Progress));
+            this.Execute.WithConnection((c, tr) => inTransaction(c, tr, t => converter.Convert(t, Options.Progress)));
         }
     }
 }

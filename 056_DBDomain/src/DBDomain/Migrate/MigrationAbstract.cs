@@ -53,7 +53,7 @@ namespace DBDomain.Migrate
     /// Base for forward-only migrations; they cannot be rolled back, so a change is undone by a new
     /// migration.
     /// </summary>
-    public abstract class MigrationAbstract : ForwardOnlyMigration
+    public abstract partial class MigrationAbstract : ForwardOnlyMigration
     {
         public const string MSSQL = "SqlServer2012";
         public const string POSTGRES = "Postgres";

@@ -16,7 +16,7 @@ namespace DBDomain.Migrate
             {
                 // All conversion work happens inside the supplied transaction and reports through
                 // Options.Progress.
-                converter.Convert(tr, Options.Progress);
+                inTransaction(c, tr, t => converter.Convert(t, Options.Progress));
             });
         }
     }

@@ -15,7 +15,7 @@ namespace DBDomain.Migrate
             Execute.WithConnection((c, tr) =>
             {
                 // This runs in the migration's transaction and reports through Options.Progress.
-                converter.Convert(tr, Options.Progress);
+                inTransaction(c, tr, t => converter.Convert(t, Options.Progress));
             });
         }
     }

@@ -16,11 +16,5 @@ namespace DBLayer.Interfaces
 		FromKML = 5,
         ClearAssemblies = 6,
         FlatGeofences = 7,
-        // as 066's converter factory names them
-        xml2data = SharpSerializerLZ4,
-        xml2msgPack = MsgPack,
-        kml2kmlback = FromKML,
-        clearAssemblies = ClearAssemblies,
-        calcPrms_Geo_FlatGeofences = FlatGeofences,
     }
 }
