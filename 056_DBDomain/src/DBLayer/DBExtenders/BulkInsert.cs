@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -41,6 +42,9 @@ namespace DBLayer.DBExtenders
             var sql = new StringBuilder("INSERT INTO ").Append(tableName ?? h.DelimitIdentifier(entityType.GetTableName(), entityType.GetSchema()))
                 .Append(" (").Append(string.Join(", ", columns.Select(p => h.DelimitIdentifier(p.GetColumnName())))).Append(") VALUES ");
             var parameters = new DynamicParameters();
+            // SQL Server takes at most 2100 parameters a command, and a command of thousands is slow to prepare: at most
+            // about 500 parameters go at once
+            count = Math.Min(count, Math.Max(1, 500 / columns.Length));
             for (int n = 0; n < count && rows.Count > 0; n++)
             {
                 var row = rows.Dequeue();
