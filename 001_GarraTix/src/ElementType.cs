@@ -231,11 +231,12 @@ namespace GarraTix
 		IMPLEMENTS = Implement,
 		TASKS = Task,
 		// the names 014's fields processing uses: the field (element and whole-field divider), the implement, and the
-		// dividers of its panel (the whole field; each device's track strip; each implement's pieces)
+		// dividers of its panel (the whole field; each device, also the device list its settings editor opens on; each
+		// implement's pieces)
 		FIELD = Field,
 		DEVPARAM = Implement,
 		Re = Field,
-		Dg = Zone,
+		Dg = Device,
 		Wr = Piece,
 		// the module's own settings, as 036's data base and offline provider modules name them (their 035/037 twins read
 		// the same settings at Module)

@@ -84,6 +84,7 @@ namespace AutoGRAPHFieldsProcessing.UI
       {
         case ElementType.Piece:
           return ComputeFieldsByLine(geoFenceImplementsArray, sqFilterIndex, createFiles, cancel, progress);
+        case ElementType.Dg:
         case ElementType.Zone:
           return ComputeFieldsByStrip(geoFenceImplementsArray, sqFilterIndex, createFiles, cancel, progress);
         case ElementType.Field:
@@ -95,7 +96,7 @@ namespace AutoGRAPHFieldsProcessing.UI
     }
 
     // Each divider starts the calculation that gives its results: the whole field with every device on one grid
-    // (Field), one result per device (Zone), one per device and implement (Piece).
+    // (Field), one result per device (Dg, the panel's divider, or Zone), one per device and implement (Piece).
     private IEnumerable<ProcessedField> ComputeFieldsByCell(ICollection<GeoFenceImplements> geoFencesImplements, int sqFilterIndex, bool createFiles, CancellationToken cancel, ReportProgress progress)
     {
       return new FieldsByLineIterator(-2) { Owner = this, GeoFences2 = geoFencesImplements, CutoffInput = sqFilterIndex, IncludeAll = createFiles, CancelToken2 = cancel, Progress = progress };
