@@ -121,9 +121,10 @@ namespace ZennoDor.Classes
             return ResolveElementInfos(element, parentGuid, setupMode, sources, !recursive);
         }
 
-        internal GroupOrElementInfo[] GetNodeInfos(bool setup, Guid guid, ElementSources sources, bool first)
+        // an ElementNode array, as the properties registry's editors take the shell's nodes (GetElementNodes ... as ElementNode[])
+        internal ElementNode[] GetNodeInfos(bool setup, Guid guid, ElementSources sources, bool first)
         {
-            List<GroupOrElementInfo> result = new List<GroupOrElementInfo>();
+            List<ElementNode> result = new List<ElementNode>();
             if (setup)
             {
                 var children = sources.ElementTreeViewNodes.Values.Where(n => n.ParentID == guid).ToArray();
