@@ -193,17 +193,47 @@ namespace DevExpress.Skins
 
 		public SkinColor Color { get; } = new SkinColor();
 
-		/// <summary>The element's image (none: skins have no images here).</summary>
-		public SkinImage Image { get; } = new SkinImage();
+		/// <summary>The element's image (none: skins have no images here, but the check box's states, below).</summary>
+		public SkinImage Image => image ??= new SkinImage(Name);
+		private SkinImage image;
 	}
 
 	/// <summary>A skin element's image; the stand-in's skins hold none.</summary>
 	public class SkinImage
 	{
+		private readonly string element;
+
+		public SkinImage(string element = null)
+		{
+			this.element = element;
+		}
+
 		public System.Drawing.Image Image => null;
 
-		/// <summary>The element's images (none).</summary>
-		public DevExpress.Utils.ImageCollection GetImages() => new DevExpress.Utils.ImageCollection();
+		/// <summary>
+		/// The element's images: for the check box its states as the editors take them (unchecked, checked, indeterminate,
+		/// each normal, hot, pressed, disabled), drawn by WinForms; none for the other elements.
+		/// </summary>
+		public DevExpress.Utils.ImageCollection GetImages()
+		{
+			var images = new DevExpress.Utils.ImageCollection();
+			if (element != EditorsSkins.SkinCheckBox)
+				return images;
+			foreach (var state in new[] { System.Windows.Forms.ButtonState.Normal, System.Windows.Forms.ButtonState.Checked })
+				for (int i = 0; i < 4; i++)
+					images.Images.Add(CheckBoxGlyph(state | (i == 3 ? System.Windows.Forms.ButtonState.Inactive : i == 2 ? System.Windows.Forms.ButtonState.Pushed : 0)));
+			for (int i = 0; i < 4; i++)
+				images.Images.Add(CheckBoxGlyph(System.Windows.Forms.ButtonState.Checked | System.Windows.Forms.ButtonState.Inactive));
+			return images;
+		}
+
+		private static System.Drawing.Image CheckBoxGlyph(System.Windows.Forms.ButtonState state)
+		{
+			var bitmap = new System.Drawing.Bitmap(16, 16);
+			using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+				System.Windows.Forms.ControlPaint.DrawCheckBox(graphics, 1, 1, 14, 14, state);
+			return bitmap;
+		}
 	}
 
 	public class SkinColor

@@ -556,9 +556,10 @@ namespace DevExpress.XtraEditors.Repository
 			EndUpdate();
 		}
 
-		public void Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
+		public void Add(object value, string description) => base.Add(new CheckedListBoxItem(value, description));
 
-		public void Add(object value) => Add(new CheckedListBoxItem(value));
+		// an item is added as it is (this overload is the one a call with an item reaches, the collection's own Add being hidden)
+		public void Add(object value) => base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
 
 		/// <summary>Whether an item stands for the value.</summary>
 		public bool Contains(object value) => IndexOf(value) >= 0;

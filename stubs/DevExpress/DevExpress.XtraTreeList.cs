@@ -406,8 +406,10 @@ namespace DevExpress.XtraTreeList
 		{
 			if (node == focusedNode)
 				return;
+			// the handlers are asked about a node to focus, not about no node (the focus then only leaves the old one)
 			var before = new BeforeFocusNodeEventArgs(focusedNode, node);
-			BeforeFocusNode?.Invoke(this, before);
+			if (node != null)
+				BeforeFocusNode?.Invoke(this, before);
 			if (!before.CanFocus)
 				return;
 			var old = focusedNode;
