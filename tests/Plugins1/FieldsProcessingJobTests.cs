@@ -38,9 +38,12 @@ namespace Tests.Plugins1
         private static Coordinates At(double eastM, double northM) => new Coordinates(Lng0 + eastM * LngPerM, Lat0 + northM * LatPerM, 0);
 
         // 014: a field (100 m square) crossed once by a device whose 10 m implement works along a straight track through
-        // its middle: the whole field's area is the field's, the processed part is the implement's swath within it.
-        [Fact]
-        public void FieldsProcessedAreaIsTheImplementsSwathWithinTheField()
+        // its middle: the whole field's area is the field's, the processed part is the implement's swath within it; so for
+        // the panel's whole-field divider and for its per-device one.
+        [Theory]
+        [InlineData(ElementType.Re)]
+        [InlineData(ElementType.Dg)]
+        public void FieldsProcessedAreaIsTheImplementsSwathWithinTheField(ElementType divider)
         {
             Guid device = Guid.NewGuid(), field = Guid.NewGuid(), implement = Guid.NewGuid();
             var start = new DateTime(2026, 5, 1, 8, 0, 0, DateTimeKind.Utc);
@@ -91,7 +94,7 @@ namespace Tests.Plugins1
             });
 
             var fields = new FieldsProcessing(shell).FieldsComputing(new[] { field }, new[] { device },
-                new ReportTimeSpan(start.AddHours(-1), start.AddHours(1)), SourceType.Default, ElementType.Re).ToList();
+                new ReportTimeSpan(start.AddHours(-1), start.AddHours(1)), SourceType.Default, divider).ToList();
 
             var result = Assert.Single(fields);
             Assert.InRange(result.TotalSquare, 9500, 10500);
