@@ -353,7 +353,7 @@ namespace JallaDex.UI
                             continue;
                         case AGMapType.Vector:
                             mapObject = modules.arrayVectorMaps[mapInfo.IndexArrayHandle].objectMap;
-                            if (!vectorEnabled || !PoiLayer.HasMapAt(mapObject, mapInfo.IndexBorderMap == 2, coordinates))
+                            if (!vectorEnabled || !PoiLayer.IsIntermediateInMap(mapObject, mapInfo.IndexBorderMap == 2, coordinates))
                                 continue;
                             break;
                         case AGMapType.Internet:
@@ -363,7 +363,7 @@ namespace JallaDex.UI
                             break;
                         case AGMapType.Raster:
                             mapObject = modules.arrayRasterMaps[mapInfo.IndexArrayHandle].objectMap;
-                            if (!rasterEnabled || !TrackMapLayer.HasMapAt(mapObject, mapInfo.IndexBorderMap == 2, coordinates))
+                            if (!rasterEnabled || !TrackMapLayer.IsInsideBorder(mapObject, mapInfo.IndexBorderMap == 2, coordinates))
                                 continue;
                             break;
                         default:

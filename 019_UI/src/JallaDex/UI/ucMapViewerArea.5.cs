@@ -142,7 +142,7 @@
 				g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
 				CarLayerValue.Draw(g, lineScale, activeMapPanel, lastClickedObject);
 				Graphics f = base.CreateGraphics();
-				mapSettings.DrawBitmap(new HandleRef(f, f.GetHdc()), bmp);
+				mapSettings.RenderBitmap(new HandleRef(f, f.GetHdc()), bmp);
 				return;
 			}
 			/// <summary>
@@ -221,7 +221,7 @@
 							CarLayerValue.Draw(gb, lineScale, btm.Map, btm.Overlay);
 						}
 						Graphics f = base.CreateGraphics();
-						mapSettings.DrawBitmap(new HandleRef(f, f.GetHdc()), bmp);
+						mapSettings.RenderBitmap(new HandleRef(f, f.GetHdc()), bmp);
 					}
 					// After a cancel a fresh render is started through PaintMap, since the worker
 					// field was cleared above and PaintMap starts a new one when it is null.
@@ -263,7 +263,7 @@
 					CarLayerValue.Draw(g, lineScale, activeMapPanel, lastClickedObject);
 				}
 				Graphics cwy = base.CreateGraphics();
-				mapSettings.DrawBitmap(new HandleRef(cwy, cwy.GetHdc()), gridBitmap);
+				mapSettings.RenderBitmap(new HandleRef(cwy, cwy.GetHdc()), gridBitmap);
 				if (!btm.SkipOverlay)
 				{
 					frameTimer = Stopwatch.StartNew();

@@ -43,7 +43,7 @@ namespace JallaDex.UI
             displayCheckItems[(int)geoFenceMode].Checked = true;
 
             RouteMode routeMode = settings.routeMode;
-            mapViewer.TrackSettingsValue.als = routeMode;
+            mapViewer.TrackSettingsValue.RouteMode = routeMode;
             // A route mode past the end of the menu leaves every route item unchecked rather than
             // throwing.
             if ((int)routeMode < routeModeItems.Length) {
@@ -212,7 +212,7 @@ namespace JallaDex.UI
             settings.settingsRouteLayer = mapViewer.TrackSettingsValue.GetTag();
             settings.visibleChp = mapViewer.CarSettingsValue.IsVisible;
             settings.IsEnabledImageChp = mapViewer.CarSettingsValue.AllowEditing;
-            settings.routeMode = mapViewer.TrackSettingsValue.als;
+            settings.routeMode = mapViewer.TrackSettingsValue.RouteMode;
             settings.IsVehicleAlwaysCenter = alwaysCenterCheck.Checked;
             settings.modeViewVehicle = mapViewer.CarLayerValue.xf;
             settings.modeViewGeoFence = mapViewer.CarSettingsValue.ViewMode;

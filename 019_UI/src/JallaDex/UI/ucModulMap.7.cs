@@ -277,7 +277,7 @@ namespace JallaDex.UI
 
             mapViewer.UpdateView();
             mapViewer.Invalidate();
-            mapViewer.PoiLayer.ApplyCheckItems(barCheckItems);
+            mapViewer.PoiLayer.UpdateZoomMenuChecks(barCheckItems);
         }
 
         private void UpdateArrayMaps(setModuleCommon setData)

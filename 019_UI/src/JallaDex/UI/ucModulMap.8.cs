@@ -288,7 +288,7 @@ namespace JallaDex.UI
             ShowMap(e.typeMapFile, e, moduleCommon);
             mapViewer.RefreshMap();
             mapViewer.Invalidate();
-            mapViewer.PoiLayer.UpdateCategories(barCheckItems);
+            mapViewer.PoiLayer.UpdateZoomMenuChecks(barCheckItems);
         }
 
         private PointDouble GetCornerPoint()

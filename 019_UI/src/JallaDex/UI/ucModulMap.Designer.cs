@@ -565,7 +565,7 @@ namespace JallaDex.UI
 			mapViewer.RouteMapLayer.Palette = new PaletteSettings(SetRouteIndexState);
 			mapViewer.RouteMapLayer.Legend = new LegendSettings(UpdateRouteList);
 			mapViewer.RouteSettingsValue.StatusHandler = new Action<string>(SetStatusCaption);
-			mapViewer.TrackSettingsValue.ProgressHandler = new ProgressCallback(UpdateRouteStatus);
+			mapViewer.TrackSettingsValue.progressCallback = new ProgressCallback(UpdateRouteStatus);
 			addressSettings.ResultCallback = new ResultDelegate(ShowAddressSuggestions);
 			addressSettings.StatusCallback = new StatusDelegate(SetProgressVisible);
 			mapViewer.imageLayer = new ImageLayer(LoadSelectedFile);
@@ -657,7 +657,7 @@ namespace JallaDex.UI
 				{
 					ShowLayerItem.PerformClick();
 				}
-				if (!mapViewer.PoiLayer.IsInclude(geoCheckItems, ShowLayerItem))
+				if (!mapViewer.PoiLayer.SelectTypeMode3D(geoCheckItems, ShowLayerItem))
 				{
 					return;
 				}
@@ -672,7 +672,7 @@ namespace JallaDex.UI
 		{
 			for (DevExpress.XtraBars.BarItemLink barItemLink = e.Link; barItemLink != null; barItemLink = null)
 			{
-				if (mapViewer.PoiLayer.IsInclude(geoCheckItems, ShowLayerItem) && mapViewer.MapSource.IsRouteLayer)
+				if (mapViewer.PoiLayer.SelectTypeMode3D(geoCheckItems, ShowLayerItem) && mapViewer.MapSource.IsRouteLayer)
 				{
 					((System.Windows.Forms.Control)mapViewer).Invalidate();
 				}
