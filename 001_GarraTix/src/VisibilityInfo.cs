@@ -7,6 +7,8 @@ namespace GarraTix
 	{
 		public string name;
 		public string description;
+		/// <summary>The description under the name 019's map reads it by.</summary>
+		public string desc => description;
 		public bool check;
 		public bool enabled = true;
 		public bool begingroup;

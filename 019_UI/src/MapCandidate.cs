@@ -10,6 +10,10 @@ class MapCandidate
     internal int Index = 0;
     internal List<JallaDex.ClassWithGeneralInformationMap> Classes = null;
 
+    // The panel reads the candidate's maps and the chosen one under these names.
+    internal List<JallaDex.ClassWithGeneralInformationMap> MapInfos => Classes;
+    internal int CurrentIndex => Index;
+
     internal MapCandidate(string? file, int index, string? shortName, List<JallaDex.ClassWithGeneralInformationMap>? classes, string? mapType, string? description)
     {
         AbsFileName = file;

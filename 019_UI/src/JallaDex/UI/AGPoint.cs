@@ -7,6 +7,8 @@ namespace JallaDex.UI
         /// </summary>
         internal Entry[] Entries;
         internal bool alladdedmatchonffgs;
+        /// <summary>The check's outcome (every figure matched) under the name the map view reads.</summary>
+        internal bool Succeeded => alladdedmatchonffgs;
         internal Table(Entry[] tmw, bool al)
         {
             Entries = tmw;

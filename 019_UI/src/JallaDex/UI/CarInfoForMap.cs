@@ -23,6 +23,7 @@ namespace JallaDex.UI {
         internal Guid CarGuid;
         internal Guid DriverGuid;
         internal Guid DeviceGuid;
+        internal Guid DeviceID => DeviceGuid;
         internal int timetable_color;
         internal object? Number;
         internal Color BaseColor;
