@@ -246,7 +246,7 @@ namespace JallaDex.UI
 
                 ShowMap(newInformationMap.typeMapFile, newInformationMap, moduleCommon);
 
-                mapViewer.UpdateMapView();
+                mapViewer.ForceRedraw();
 
                 return true;
             }

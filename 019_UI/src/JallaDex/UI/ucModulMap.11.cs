@@ -148,7 +148,7 @@ namespace JallaDex.UI
             // Redrawing happens once, at the end, and only when a map selection or layer change
             // asked for it.
             if (needsRedraw) {
-                mapViewer.ddh();
+                mapViewer.ForceRedraw();
                 mapViewer.Invalidate();
             }
         }

@@ -636,7 +636,7 @@ namespace JallaDex.UI
             this.chk112.Id = 112;
             this.chk112.Name = global::StringTable.Lookup(16204);
             this.chk112.Tag = 1;
-            this.chk112.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub111Item_ItemClick);
+            this.chk112.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnIntervalClicked);
             // 
             // chk113
             // 
@@ -646,7 +646,7 @@ namespace JallaDex.UI
             this.chk113.Id = 113;
             this.chk113.Name = global::StringTable.Lookup(16166);
             this.chk113.Tag = 2;
-            this.chk113.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub111Item_ItemClick);
+            this.chk113.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnIntervalClicked);
             // 
             // chk114
             // 
@@ -656,7 +656,7 @@ namespace JallaDex.UI
             this.chk114.Id = 114;
             this.chk114.Name = global::StringTable.Lookup(16152);
             this.chk114.Tag = 5;
-            this.chk114.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub111Item_ItemClick);
+            this.chk114.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnIntervalClicked);
             // 
             // chk115
             // 
@@ -666,7 +666,7 @@ namespace JallaDex.UI
             this.chk115.Id = 115;
             this.chk115.Name = global::StringTable.Lookup(16113);
             this.chk115.Tag = 10;
-            this.chk115.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub111Item_ItemClick);
+            this.chk115.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnIntervalClicked);
             // 
             // btn116
             // 
@@ -695,7 +695,7 @@ namespace JallaDex.UI
             this.chk118.Id = 118;
             this.chk118.Name = global::StringTable.Lookup(16043);
             this.chk118.Tag = 0;
-            this.chk118.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub117Item_ItemClick);
+            this.chk118.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteFilterClicked);
             // 
             // chk119
             // 
@@ -705,7 +705,7 @@ namespace JallaDex.UI
             this.chk119.Id = 119;
             this.chk119.Name = global::StringTable.Lookup(14190);
             this.chk119.Tag = 1;
-            this.chk119.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub117Item_ItemClick);
+            this.chk119.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteFilterClicked);
             // 
             // chk120
             // 
@@ -715,7 +715,7 @@ namespace JallaDex.UI
             this.chk120.Id = 120;
             this.chk120.Name = global::StringTable.Lookup(14155);
             this.chk120.Tag = 2;
-            this.chk120.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub117Item_ItemClick);
+            this.chk120.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteFilterClicked);
             // 
             // sub161
             // 

@@ -155,7 +155,7 @@ namespace JallaDex.UI
 			// The non-short-circuit | makes sure the current state is queried every time.
 			if (mapViewer.HasExternalVectorMaps() | flag)
 			{
-				mapViewer.ddh();
+				mapViewer.ForceRedraw();
 				mapViewer.Invalidate();
 			}
 		}

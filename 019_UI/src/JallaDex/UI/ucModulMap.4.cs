@@ -269,7 +269,7 @@ public partial class ucModulMap : ModuleControl
             // All changes above collapse into a single ddh call and repaint.
             if (changed)
             {
-                mapViewer.ddh();
+                mapViewer.ForceRedraw();
                 mapViewer.Invalidate();
             }
         }
@@ -335,7 +335,7 @@ public partial class ucModulMap : ModuleControl
         else if (mapViewer.backgroundColor2 != background)
         {
             mapViewer.SetBackgroundColor(background);
-            mapViewer.ddh();
+            mapViewer.ForceRedraw();
         }
         else
         {

@@ -275,7 +275,7 @@ namespace JallaDex.UI
             // new map.
             ShowMap(openMapInfo.typeMapFile, openMapInfo, moduleCommon);
 
-            mapViewer.UpdateView();
+            mapViewer.ForceRedraw();
             mapViewer.Invalidate();
             mapViewer.PoiLayer.UpdateZoomMenuChecks(barCheckItems);
         }

@@ -278,7 +278,7 @@ namespace JallaDex.UI
             {
                 if (mapViewer.HasExternalVectorMaps() && ContainsMapFile(e))
                 {
-                    mapViewer.RefreshMap();
+                    mapViewer.ForceRedraw();
                     mapViewer.Invalidate();
                 }
 
@@ -286,7 +286,7 @@ namespace JallaDex.UI
             }
 
             ShowMap(e.typeMapFile, e, moduleCommon);
-            mapViewer.RefreshMap();
+            mapViewer.ForceRedraw();
             mapViewer.Invalidate();
             mapViewer.PoiLayer.UpdateZoomMenuChecks(barCheckItems);
         }
