@@ -220,9 +220,9 @@ namespace JallaDex.UI
             PointerUnderlineCheckEdit.Checked = cpvm.olfUnderline;
             PointerUnderlineCheckEdit.CheckedChanged += new EventHandler(OnPointerUnderlineChanged);
 
-            PointerLookUpEdit.EditValueChanged -= new EventHandler(OnPointerFontChanged);
+            PointerLookUpEdit.EditValueChanged -= new EventHandler(OnPointerLookUpChanged);
             PointerLookUpEdit.EditValue = cpvm.olfTypeFont;
-            PointerLookUpEdit.EditValueChanged += new EventHandler(OnPointerFontChanged);
+            PointerLookUpEdit.EditValueChanged += new EventHandler(OnPointerLookUpChanged);
 
             FontSizeEdit.EditValueChanged -= new EventHandler(OnFontSizeChanged);
             FontSizeEdit.Value = (decimal)cpvm.oTextSize;

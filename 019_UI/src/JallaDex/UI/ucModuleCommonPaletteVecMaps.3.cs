@@ -33,9 +33,9 @@ namespace JallaDex.UI
             PolygonTwoColorEdit.Color = Color.FromArgb(e.oTwoColor);
             PolygonTwoColorEdit.EditValueChanged += new EventHandler(OnPolygonTwoColorChanged);
 
-            PointerSizeEdit.EditValueChanged -= new EventHandler(WidthChanged);
+            PointerSizeEdit.EditValueChanged -= new EventHandler(OnPointerSizeChanged);
             PointerSizeEdit.Value = e.oWidth;
-            PointerSizeEdit.EditValueChanged += new EventHandler(WidthChanged);
+            PointerSizeEdit.EditValueChanged += new EventHandler(OnPointerSizeChanged);
 
             PolygonWidthEdit.EditValueChanged -= new EventHandler(SecondWidthChanged);
             PolygonWidthEdit.Value = e.oTwoWidth;
@@ -52,29 +52,29 @@ namespace JallaDex.UI
             PolylineTypeComboBox.SelectedIndex = Array.IndexOf(DashStyles, e.oTwoTypeLine);
             PolylineTypeComboBox.SelectedIndexChanged += new EventHandler(TwoLineTypeChanged);
 
-            FontWidthEdit.EditValueChanged -= new EventHandler(PolygonTextSizeChanged);
+            FontWidthEdit.EditValueChanged -= new EventHandler(FontWidthChanged);
             FontWidthEdit.Value = e.oTextSize;
-            FontWidthEdit.EditValueChanged += new EventHandler(PolygonTextSizeChanged);
+            FontWidthEdit.EditValueChanged += new EventHandler(FontWidthChanged);
 
-            PolygonFontColorEdit.EditValueChanged -= new EventHandler(PolygonFontColorChanged);
+            PolygonFontColorEdit.EditValueChanged -= new EventHandler(OnPolygonFontColorChanged);
             PolygonFontColorEdit.Color = Color.FromArgb(e.oFontColor);
-            PolygonFontColorEdit.EditValueChanged += new EventHandler(PolygonFontColorChanged);
+            PolygonFontColorEdit.EditValueChanged += new EventHandler(OnPolygonFontColorChanged);
 
-            PolygonUnderlineCheckEdit.CheckedChanged -= new EventHandler(PolygonBoldChanged);
+            PolygonUnderlineCheckEdit.CheckedChanged -= new EventHandler(OnPolygonBoldChanged);
             PolygonUnderlineCheckEdit.Checked = e.olfWeight;
-            PolygonUnderlineCheckEdit.CheckedChanged += new EventHandler(PolygonBoldChanged);
+            PolygonUnderlineCheckEdit.CheckedChanged += new EventHandler(OnPolygonBoldChanged);
 
             PolygonItalicCheckEdit.CheckedChanged -= new EventHandler(ItalicChanged);
             PolygonItalicCheckEdit.Checked = e.olfItalic;
             PolygonItalicCheckEdit.CheckedChanged += new EventHandler(ItalicChanged);
 
-            PolygonBoldCheckEdit.CheckedChanged -= new EventHandler(PolygonUnderlineChanged);
+            PolygonBoldCheckEdit.CheckedChanged -= new EventHandler(OnPolygonUnderlineChanged);
             PolygonBoldCheckEdit.Checked = e.olfUnderline;
-            PolygonBoldCheckEdit.CheckedChanged += new EventHandler(PolygonUnderlineChanged);
+            PolygonBoldCheckEdit.CheckedChanged += new EventHandler(OnPolygonUnderlineChanged);
 
-            PolygonLookUpEdit.EditValueChanged -= new EventHandler(PolygonTypeFontChanged);
+            PolygonLookUpEdit.EditValueChanged -= new EventHandler(OnPolygonLookUpChanged);
             PolygonLookUpEdit.EditValue = e.olfTypeFont;
-            PolygonLookUpEdit.EditValueChanged += new EventHandler(PolygonTypeFontChanged);
+            PolygonLookUpEdit.EditValueChanged += new EventHandler(OnPolygonLookUpChanged);
 
             PolylineVisibleCheckEdit.CheckedChanged -= new EventHandler(YesNoToggled);
             PolylineVisibleCheckEdit.Checked = e.oYesNo;
