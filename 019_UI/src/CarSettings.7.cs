@@ -35,6 +35,9 @@ internal partial class CarSettings : MapOverlayBase
 
     internal string DefaultTitle = StringTable.Lookup(16765);
     internal string DefaultDescription = StringTable.Lookup(16738);
+    // The map view sets the distance units above under these names (the style's long and short units).
+    internal string KilometerTitle { get => DefaultTitle; set => DefaultTitle = value; }
+    internal string MeterTitle { get => DefaultDescription; set => DefaultDescription = value; }
 
     DateTime lastChangeTime = DateTime.UtcNow;
 

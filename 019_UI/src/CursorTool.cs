@@ -45,6 +45,15 @@ internal sealed class CursorTool : MapOverlayBase
     internal string LongitudeLabel = StringTable.Lookup(16587);
     internal string EccentricityLabel = StringTable.Lookup(16584);
 
+    // The map view sets the captions above under these names: the distance units (km, m, cm: FormatDistance's
+    // unit symbol, short and long units) and the area label's perimeter and area captions and hectare unit.
+    internal string KilometerTitle { get => UnitSymbol; set => UnitSymbol = value; }
+    internal string MeterTitle { get => ShortUnit; set => ShortUnit = value; }
+    internal string CentimeterTitle { get => LongUnit; set => LongUnit = value; }
+    internal string PerimeterTitle { get => LatitudeLabel; set => LatitudeLabel = value; }
+    internal string AreaTitle { get => LongitudeLabel; set => LongitudeLabel = value; }
+    internal string HectareTitle { get => EccentricityLabel; set => EccentricityLabel = value; }
+
     /// <summary>
     ///     Initializes a new instance of the <see cref="CursorTool" /> class.</summary>
     internal CursorTool()

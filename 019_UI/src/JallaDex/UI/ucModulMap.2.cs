@@ -249,7 +249,7 @@ public partial class ucModulMap : ModuleControl
     {
         var item = (BarCheckItem)args.Item;
         EditMode editMode = (EditMode)(item.Tag);
-        if (this.mapViewer.RouteSettingsValue.ToggleEditMode(editMode) == true)
+        if (this.mapViewer.RouteSettingsValue.SetMode(editMode) == true)
         {
             mapViewer.ClearPendingSelection();
             mapViewer.Invalidate();

@@ -564,7 +564,7 @@ namespace JallaDex.UI
 			addressModeItems = new DevExpress.XtraBars.BarCheckItem[4] { helpContentsItem, helpIndexItem, helpSearchItem, helpUpdateItem };
 			mapViewer.RouteMapLayer.Palette = new PaletteSettings(SetRouteIndexState);
 			mapViewer.RouteMapLayer.Legend = new LegendSettings(UpdateRouteList);
-			mapViewer.RouteSettingsValue.StatusHandler = new Action<string>(SetStatusCaption);
+			mapViewer.RouteSettingsValue.StatusReporter = new Action<string>(SetStatusCaption);
 			mapViewer.TrackSettingsValue.progressCallback = new ProgressCallback(UpdateRouteStatus);
 			addressSettings.ResultCallback = new ResultDelegate(ShowAddressSuggestions);
 			addressSettings.StatusCallback = new StatusDelegate(SetProgressVisible);
