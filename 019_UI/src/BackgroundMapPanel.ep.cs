@@ -3451,7 +3451,7 @@ partial class BackgroundMapPanel
 
         // The trailing separator prevents a sibling folder sharing the prefix from passing. For
         // example, a "maps2" entry does not match base "maps\".
-        if (!Path.EndsInDirectorySeparator(basePath))
+        if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) && !basePath.EndsWith(Path.AltDirectorySeparatorChar.ToString()))
 
         {
 

@@ -123,9 +123,9 @@ public partial class ucMapViewerArea : UserControl
 
 	internal void SetRouteMapValue(int visibility)
 	{
-		if (RouteMapLayer.GetVisibility() != visibility)
+		if (RouteMapLayer.GetTrafficInterval() != visibility)
 		{
-			RouteMapLayer.SetVisibility(visibility);
+			RouteMapLayer.SetTrafficInterval(visibility);
 		}
 	}
 
@@ -136,9 +136,9 @@ public partial class ucMapViewerArea : UserControl
 
 	internal void UpdateRouteMapSetting(int alpha)
 	{
-		if (RouteMapLayer.GetAlpha() != alpha)
+		if (RouteMapLayer.GetLoadTileMode() != alpha)
 		{
-			RouteMapLayer.SetAlpha(alpha);
+			RouteMapLayer.SetLoadTileMode(alpha);
 			isDirty = false;
 			Invalidate();
 		}
