@@ -107,7 +107,7 @@ internal class MapOverlayBase
             title = AppShell.GetApplicationName(StringTable.Lookup(17381));
         // An empty name, or one holding a comma, newline, carriage return or tab, is replaced by
         // the fixed fallback string, so the returned title never contains these characters.
-        if (string.IsNullOrEmpty(title) || title.Contains(',') || title.Contains('\n') || title.Contains('\r') || title.Contains('\t'))
+        if (string.IsNullOrEmpty(title) || title.IndexOfAny(new[] { ',', '\n', '\r', '\t' }) >= 0)
             title = StringTable.Lookup(17386);
         return title;
         }

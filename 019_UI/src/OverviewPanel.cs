@@ -37,12 +37,12 @@ internal sealed class OverviewPanel: MapControl2
 
     internal OverviewPanel(int zoom, int typeProvider) : base(zoom, typeProvider)
     {
-        MapType = NONE4;
+        MapType = AGMapType.Raster;
     }
 
     internal OverviewPanel(MapControl2 sourceMap) : base(sourceMap)
     {
-        MapType = NONE4;
+        MapType = AGMapType.Raster;
     }
 
     internal override object GetOverlay()

@@ -262,7 +262,7 @@ namespace JallaDex
 
         /// <summary>The part of the segment inside the rectangle (both ends, clipped); the segment as it is when it
         /// lies wholly outside.</summary>
-        internal static PointF[] TrimmingSegmentBoundaries(long left, long top, long right, long bottom, float x1, float y1, float x2, float y2)
+        internal static PointF[] TrimmingSegmentBoundaries(long left, long top, long right, long bottom, double x1, double y1, double x2, double y2)
         {
             double t0 = 0d, t1 = 1d, dx = x2 - x1, dy = y2 - y1;
             double[] p = { -dx, dx, -dy, dy };
@@ -272,7 +272,7 @@ namespace JallaDex
                 if (p[i] == 0d)
                 {
                     if (q[i] < 0d)
-                        return new[] { new PointF(x1, y1), new PointF(x2, y2) };
+                        return new[] { new PointF((float)x1, (float)y1), new PointF((float)x2, (float)y2) };
                     continue;
                 }
                 double t = q[i] / p[i];
@@ -282,7 +282,7 @@ namespace JallaDex
                     t1 = Math.Min(t1, t);
             }
             if (t0 > t1)
-                return new[] { new PointF(x1, y1), new PointF(x2, y2) };
+                return new[] { new PointF((float)x1, (float)y1), new PointF((float)x2, (float)y2) };
             return new[]
             {
                 new PointF((float)(x1 + t0 * dx), (float)(y1 + t0 * dy)),
