@@ -18,6 +18,11 @@ namespace BrariNo.GeoRouting
 		GraphHopper,
 		OSRM,
 		Yandex,
+		// the engines 019's route layer names (TomTom online, the local map graph, the bicycle router): none is in
+		// the code, so Route reports them as not implemented
+		TomtomOnline2,
+		LocalAGIS,
+		Bicycle,
 	}
 
 	public abstract class GRFactory
