@@ -63,5 +63,7 @@ namespace GarraTix.UI.ModuleProviders
 		Dictionary<Guid, TripInfo> GetCurrentMultiTripInfo();
 		Dictionary<Guid, OnlineInfo[]> GetChildrenOnlineInfoArrays(Guid guid);
 		void SetCurrentGSGroupOrGeoFence(Guid guid);
+		void SetCurrentDSGroupOrDevice(Guid guid, SourceType sourceType);
+		void SetDSGroupOfCurrentDevice(Guid deviceGuid);
 	}
 }

@@ -103,7 +103,7 @@ namespace JallaDex.UI
             if (this.MapSource.EnsureVisible(car.Record.Location))
               base.Invalidate();
             if (this.CarLayerValue.DrawMode == DrawModeCar.Current)
-              this.shell.Viewer.SetCurrentDSGroupOrDevice(car.CarGuid, SourceType.Device);
+              ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetCurrentDSGroupOrDevice(car.CarGuid, SourceType.Device);
           }
           else
           {
@@ -116,10 +116,10 @@ namespace JallaDex.UI
             }
             if (this.CarLayerValue.DrawMode != DrawModeCar.Current)
               return;
-            if (this.shell.Viewer.IsDSGrouping())
-              this.shell.Viewer.SetDSGroupOfCurrentDevice(car.CarGuid);
+            if (((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).IsDSGrouping())
+              ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetDSGroupOfCurrentDevice(car.CarGuid);
             else
-              this.shell.Viewer.SetCurrentDSGroupOrDevice(car.DriverGuid, SourceType.Device);
+              ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetCurrentDSGroupOrDevice(car.DriverGuid, SourceType.Device);
           }
           return;
         }
@@ -142,7 +142,7 @@ namespace JallaDex.UI
             this.TrackLayerValue.SetCarPositions(track.EndTime, PositionType.Index);
             this.CarLayerValue.ShowPointInfo(cartographicPoint.latitude, cartographicPoint.longitude, record.Speed, record.Course, track.EndTime, record.Satellites, record.Mileage, record.Altitude, record.Address);
             this.IsTimeInRange(false);
-            this.shell.Viewer.SetCurrentEntry(-1, track.EndTime, PositionType.Time);
+            ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetCurrentEntry(-1, track.EndTime, PositionType.Time);
             // This reads SelectedCar without a null check, so a car must already be selected
             // whenever this delegate returns true.
             if (this.imageLayer != null && this.imageLayer())
@@ -162,7 +162,7 @@ namespace JallaDex.UI
           MapItemRecord zone = hit.Data as MapItemRecord;
           if (zone == null)
             return;
-          this.shell.Viewer.SetCurrentGSGroupOrGeoFence(zone.ParentId);
+          ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetCurrentGSGroupOrGeoFence(zone.ParentId);
           return;
         }
       }
