@@ -1299,6 +1299,22 @@ internal sealed partial class CheckedItemHelper : MapControl2
         return vectorMap.TypeFormatProjection;
     }
 
+    /// <summary>
+    /// The centre of the frame at the zoom: both latitudes are projected at the middle longitude and averaged on the
+    /// screen before converting back (as the raster overview's ComputeCenterPoint does).
+    /// </summary>
+    private static PointDouble CalculateCenter(IVectorMap map, Double minLat, Double maxLat, Double minLng, Double maxLng, Double zoom)
+    {
+        Double middleLng = (minLng + maxLng) / 2;
+        SettingsVectorMaps settings = new SettingsVectorMaps { Zoom = zoom, DeltaMouseX = 0, DeltaMouseY = 0 };
+        PointDouble point = new PointDouble();
+        map.GeoToScreen(maxLat, middleLng, point, settings);
+        Double top = point.Latitude;
+        map.GeoToScreen(minLat, middleLng, point, settings);
+        map.ScreenToGeo(point, point.Longitude, (point.Latitude + top) / 2, settings);
+        return point;
+    }
+
     private static Double CalculateFitZoom(IVectorMap objMap, Double minLat, Double maxLat, Double height, Double minLng, Double maxLng, Double width)
     {
         // One zoom per axis; an empty range gives MaxValue so that the other axis decides. The
