@@ -989,7 +989,7 @@ internal sealed partial class PanTool : MapOverlayBase
                 continue;
             for (int j = trackStatuses.Length - 1; j > -1; j--)
             {
-                GarraTix.UI.TrackStatuses uiStatuses = trackStatuses[j] as GarraTix.UI.TrackStatuses;
+                GarraTix.TrackStatuses uiStatuses = trackStatuses[j] as GarraTix.TrackStatuses;
                 if (uiStatuses == null)
                     continue;
                 Image[] images = uiStatuses.images;
@@ -1621,7 +1621,7 @@ internal sealed partial class PanTool : MapOverlayBase
             {
                 if (j % 2 == 0 && worker != null && worker.PollProgress())
                     return;
-                GarraTix.UI.TrackStatuses uiStatuses = trackStatuses[j] as GarraTix.UI.TrackStatuses;
+                GarraTix.TrackStatuses uiStatuses = trackStatuses[j] as GarraTix.TrackStatuses;
                 if (uiStatuses == null)
                     continue;
                 Image[] images = uiStatuses.images;

@@ -1293,8 +1293,8 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                 FinalFields fields = info.finalFields;
                 double course = fields.Course;
                 car.Photos = info.finalStatuses == null ? null : info.finalStatuses.Values
-                    .Where(status => status is GarraTix.UI.DevSwitchPrmStatusInfo uiStatus && uiStatus.smallImages != null)
-                    .SelectMany(status => ((GarraTix.UI.DevSwitchPrmStatusInfo)status).smallImages)
+                    .Where(status => status is GarraTix.DevSwitchPrmStatusInfo uiStatus && uiStatus.smallImages != null)
+                    .SelectMany(status => ((GarraTix.DevSwitchPrmStatusInfo)status).smallImages)
                     .ToArray();
                 car.BuildRoute(fields.TrailCoords);
                 car.Distances = fields.TrailCourse;
@@ -1822,8 +1822,8 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                         if (info.finalStatuses != null)
                         {
                             images = info.finalStatuses.Values
-                                .Where(status => status is GarraTix.UI.DevSwitchPrmStatusInfo uiStatus && uiStatus.smallImages != null)
-                                .SelectMany(status => ((GarraTix.UI.DevSwitchPrmStatusInfo)status).smallImages)
+                                .Where(status => status is GarraTix.DevSwitchPrmStatusInfo uiStatus && uiStatus.smallImages != null)
+                                .SelectMany(status => ((GarraTix.DevSwitchPrmStatusInfo)status).smallImages)
                                 .ToArray();
                         }
                         FinalFields fields = info.finalFields;
@@ -1987,8 +1987,8 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                     if (info.finalStatuses != null)
                     {
                         images = info.finalStatuses.Values
-                            .Where(status => status is GarraTix.UI.DevSwitchPrmStatusInfo uiStatus && uiStatus.smallImages != null)
-                            .SelectMany(status => ((GarraTix.UI.DevSwitchPrmStatusInfo)status).smallImages)
+                            .Where(status => status is GarraTix.DevSwitchPrmStatusInfo uiStatus && uiStatus.smallImages != null)
+                            .SelectMany(status => ((GarraTix.DevSwitchPrmStatusInfo)status).smallImages)
                             .ToArray();
                     }
                     FinalFields fields = info.finalFields;
