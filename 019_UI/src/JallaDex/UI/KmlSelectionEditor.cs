@@ -445,6 +445,38 @@ namespace JallaDex.UI
 			return true;
 		}
 
+		/// <summary>The selected objects' line colour (the style's line), as ApplyLineWidth sets the width.</summary>
+		internal bool ChangeLineColor(FlowKeyProvider[] elements, Color color)
+		{
+			if (SelectedItems.Count <= 0)
+				return false;
+			for (int index = 0; index < SelectedItems.Count; index++)
+			{
+				EditRecord record = SelectedItems[index];
+				int elementIndex = record.ElementIndex;
+				KMLStyle style = record.Style;
+				style.Line.Color = color;
+				elements[elementIndex] = FlowKeyProvider.CloneWithStyle(elements[elementIndex], style);
+			}
+			return true;
+		}
+
+		/// <summary>The selected objects' fill colour, keeping the fill's alpha (which ApplyFillColor sets).</summary>
+		internal bool ChangeFillColor(FlowKeyProvider[] elements, Color color)
+		{
+			if (SelectedItems.Count <= 0)
+				return false;
+			for (int index = 0; index < SelectedItems.Count; index++)
+			{
+				EditRecord record = SelectedItems[index];
+				int elementIndex = record.ElementIndex;
+				KMLStyle style = record.Style;
+				((KMLStyleLabel)style.Fill).Color = Color.FromArgb(((KMLStyleLabel)style.Fill).Color.A, color);
+				elements[elementIndex] = FlowKeyProvider.CloneWithStyle(elements[elementIndex], style);
+			}
+			return true;
+		}
+
 		internal bool ApplyIconStyle(FlowKeyProvider[] elements, int iconIndex)
 		{
 			if (SelectedItems.Count <= 0)
@@ -935,7 +967,7 @@ namespace JallaDex.UI
 				string polygonPath = IsValidFileName(polygon.Name, invalidChars) ? polygon.Name : Path.GetRandomFileName();
 				polygonPath += StringTable.Lookup(9417);
 				polygonPath = Path.Combine(folder, polygonPath);
-				if (!ControlIdSource.ExportPolygonToFile(polygonPath, polygon, record.Style))
+				if (!ControlIdSource.SaveAsKml(polygonPath, polygon, record.Style))
 					result = false;
 			}
 			return result;
