@@ -2176,7 +2176,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>An editor with a drop-down window (PopupForm) under it; closing it takes the window's ResultValue.</summary>
-	public class PopupBaseEdit : ButtonEdit
+	public partial class PopupBaseEdit : ButtonEdit
 	{
 		private DevExpress.XtraEditors.Popup.PopupBaseForm shownForm;
 
@@ -2320,7 +2320,7 @@ namespace DevExpress.XtraEditors.Controls
 		public void EndUpdate() => Changed?.Invoke();
 	}
 
-	public class CheckedListBoxItem
+	public partial class CheckedListBoxItem
 	{
 		public CheckedListBoxItem() { }
 
