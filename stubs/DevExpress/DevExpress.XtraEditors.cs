@@ -1208,7 +1208,6 @@ namespace DevExpress.XtraEditors
 
 	public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
 
-	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
 
 	/// <summary>A label.</summary>
 	public partial class LabelControl : Label
@@ -1419,7 +1418,7 @@ namespace DevExpress.XtraEditors
 		protected virtual DevExpress.XtraEditors.Drawing.BaseControlPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.BaseButtonPainter();
 
 		public DevExpress.Utils.DefaultBoolean ShowFocusRectangle { get; set; }
-		public ToolTipIconType ToolTipIconType { get; set; }
+		public DevExpress.Utils.ToolTipIconType ToolTipIconType { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>

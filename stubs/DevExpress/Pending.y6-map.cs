@@ -139,6 +139,9 @@ namespace DevExpress.Utils
 
 	public enum ToolTipIconSize { Small, Large }
 
+	/// <summary>The icon a tool tip shows (DevExpress keeps it in DevExpress.Utils; moved here from XtraEditors).</summary>
+	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+
 	public partial class ToolTipControllerShowEventArgs
 	{
 		public ToolTipControllerShowEventArgs()
@@ -146,7 +149,7 @@ namespace DevExpress.Utils
 		}
 
 		public ToolTipControllerShowEventArgs(object selectedControl, object selectedObject, string toolTip, string title, ToolTipLocation toolTipLocation,
-			bool showBeak, bool rounded, int roundRadius, ToolTipStyle toolTipStyle, DevExpress.XtraEditors.ToolTipIconType iconType,
+			bool showBeak, bool rounded, int roundRadius, ToolTipStyle toolTipStyle, ToolTipIconType iconType,
 			ToolTipIconSize iconSize, Image image, int imageIndex, AppearanceObject appearance, AppearanceObject appearanceTitle)
 		{
 			SelectedObject = selectedObject;
