@@ -401,8 +401,8 @@ namespace JallaDex.UI
 			CarSettingsValue.Selection = new ActionCallback(RefreshView);
 			CarSettingsValue.Renderer = new ClickHandler(ApplyViewState);
 			CarSettingsValue.Symbology = new MapSymbology(SetWaitCursor);
-			CarSettingsValue.ads = new KeyHandler(SetAbortButtonState);
-			CarSettingsValue.adq = new DragHandler(ShowConstructionError);
+			CarSettingsValue.Completed = new KeyHandler(SetAbortButtonState);
+			CarSettingsValue.ErrorRaised = new DragHandler(ShowConstructionError);
 			// Called only after the delegates above are assigned and after InitializeComponent has
 			// created mainPopupMenu and barManager.
 			CarSettingsValue.__n5af0acca57065538ce20fc86(mainPopupMenu, this, barManager);

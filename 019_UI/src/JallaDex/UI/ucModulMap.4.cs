@@ -321,7 +321,7 @@ public partial class ucModulMap : ModuleControl
         mapViewer.TrackLayerValue.asw = e.displayDurationIndexOneLine;
         mapViewer.TrackLayerValue.MaxAlpha = e.levelBackgroundTransparence;
         mapViewer.TrackLayerValue.__nbd7333b06d436e7cae2560e0();
-        mapViewer.CarSettingsValue.adp = e.geoFenceNameStatus;
+        mapViewer.CarSettingsValue.FenceNameStatus = e.geoFenceNameStatus;
         mapViewer.CarSettingsValue.adg = e.IsChpTextTopMost;
         mapViewer.CarSettingsValue.adc = e.IsDisableOptimalDrawingGfLine;
         mapViewer.CarSettingsValue.acz = e.chpSizeFontName;
