@@ -534,9 +534,9 @@ namespace JallaDex.UI
 
     private void HandleAtjCheckedChanged(object sender, ItemClickEventArgs e)
     {
-      this.TrackLayerValue.ShowLabels = this.showLabelsItem.Checked;
+      this.TrackLayerValue.UseTrackColor = this.showLabelsItem.Checked;
       // The color editor is enabled only while labels are hidden.
-      this.colorEditItem.Enabled = !this.TrackLayerValue.ShowLabels;
+      this.colorEditItem.Enabled = !this.TrackLayerValue.UseTrackColor;
     }
 
     private void HandleColorEditValueChanged(object sender, EventArgs e)

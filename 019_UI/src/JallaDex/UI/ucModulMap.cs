@@ -110,7 +110,7 @@ namespace JallaDex.UI
 
         private void OnLayerToggled(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            this.mapViewer.TrackLayerValue.ShowLayer = (sender as BarCheckItem).Checked;
+            this.mapViewer.TrackLayerValue.IsVisible = (sender as BarCheckItem).Checked;
             this.mapViewer.TrackLayerValue.CanZoom();
             this.mapViewer.ClearPendingSelection();
             this.mapViewer.Invalidate();
