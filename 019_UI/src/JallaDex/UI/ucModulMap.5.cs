@@ -258,7 +258,7 @@ namespace JallaDex.UI
 							if (autoFitTrack)
 							{
 								Geo::PointDouble point =
-									mapViewer.MapSource.FindDeviationCenterRectangle(trip.minCoords.latitude,
+									mapViewer.MapSource.ProjectPoint(trip.minCoords.latitude,
 																			trip.maxCoords.latitude,
 																			lat,
 																			trip.minCoords.longitude,
@@ -364,7 +364,7 @@ namespace JallaDex.UI
 
 						if (autoFitArea)
 						{
-							Geo::PointDouble polyRect = mapViewer.MapSource.FindDeviationCenterRectangle(bounds.MinLongitude,
+							Geo::PointDouble polyRect = mapViewer.MapSource.ProjectPoint(bounds.MinLongitude,
 																								bounds.MinLatitude,
 																								yOffset,
 																								bounds.MaxLongitude,
@@ -446,7 +446,7 @@ namespace JallaDex.UI
 						double yOffset = mapViewer.Height - mapViewer.Height * 0.4;
 						double xOffset = mapViewer.Width - mapViewer.Width * 0.4;
 
-						Geo::PointDouble polyRect = mapViewer.MapSource.FindDeviationCenterRectangle(p.Anchor.Lat, p.Pivot.Lat, yOffset,
+						Geo::PointDouble polyRect = mapViewer.MapSource.ProjectPoint(p.Anchor.Lat, p.Pivot.Lat, yOffset,
 																					p.Anchor.Lng, p.Pivot.Lng, xOffset);
 
 						if (polyRect != null)
@@ -477,7 +477,7 @@ namespace JallaDex.UI
 				double yOffset = mapViewer.Height - mapViewer.Height * 0.4;
 				double xOffset = mapViewer.Width - mapViewer.Width * 0.4;
 
-				Geo::PointDouble polyRect = mapViewer.MapSource.FindDeviationCenterRectangle(bounds.MinLongitude,
+				Geo::PointDouble polyRect = mapViewer.MapSource.ProjectPoint(bounds.MinLongitude,
 																	   bounds.MinLatitude,
 																	   yOffset,
 																	   bounds.MaxLongitude,

@@ -322,7 +322,7 @@ namespace JallaDex.UI
             // view centres on the given coordinates as they are.
             if (trip != null && !displayToggled)
             {
-                point = mapViewer.MapSource.FitPointInBounds(trip.minCoords.latitude, trip.maxCoords.latitude, latitudeOffset,
+                point = mapViewer.MapSource.UnprojectPoint(trip.minCoords.latitude, trip.maxCoords.latitude, latitudeOffset,
                     trip.minCoords.longitude, trip.maxCoords.longitude, longitudeOffset);
             }
 
