@@ -19,7 +19,7 @@ namespace JallaDex.UI
     {
       // This flag is set on every move, before any overlay or map-source check.
       this.isPanning = true;
-      if (this.MapSource.CanInteract())
+      if (this.MapSource.CanPan())
       {
         // Overlays are walked from last to first so the topmost slot sees the event first. An
         // active slot ends the walk even when it declines the event, so slots beneath it get
@@ -63,7 +63,7 @@ namespace JallaDex.UI
       this.lastMousePoint = Point.Empty;
       this.hoverTimer.Enabled = false;
       CodeHelper hit = null;
-      if (this.MapSource.CanInteract())
+      if (this.MapSource.CanPan())
       {
         for (int i = this.mapSlots.Length - 1; i > -1; i--)
         {
@@ -100,7 +100,7 @@ namespace JallaDex.UI
           // scroll was needed.
           if (this.CarLayerValue.SelectedCar == null || this.CarLayerValue.SelectedCar.CarGuid != car.CarGuid)
           {
-            if (this.MapSource.EnsureVisible(car.Record.Location))
+            if (this.MapSource.IsNearPoint(car.Record.Location))
               base.Invalidate();
             if (this.CarLayerValue.DrawMode == DrawModeCar.Current)
               ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetCurrentDSGroupOrDevice(car.CarGuid, SourceType.Device);
@@ -109,7 +109,7 @@ namespace JallaDex.UI
           {
             // If the view had to scroll, this click only redraws. The group change waits for a
             // later click on the same car.
-            if (this.MapSource.EnsureVisible(car.Record.Location))
+            if (this.MapSource.IsNearPoint(car.Record.Location))
             {
               base.Invalidate();
               return;
@@ -148,7 +148,7 @@ namespace JallaDex.UI
             if (this.imageLayer != null && this.imageLayer())
             {
               CarPosition position = this.CarLayerValue.SelectedCar.Record;
-              this.MapSource.EnsureVisible(position.Location);
+              this.MapSource.IsNearPoint(position.Location);
             }
           }
           this.ClearPendingSelection();

@@ -267,7 +267,7 @@ namespace JallaDex.UI
 
 								if (point != null)
 								{
-									mapViewer.MapSource.SetCenter(point.Latitude, point.Longitude);
+									mapViewer.MapSource.IsInsideRegion(point.Latitude, point.Longitude);
 								}
 							}
 							else
@@ -340,7 +340,7 @@ namespace JallaDex.UI
 
 						if (mapViewer.IsMapLocked())
 						{
-							mapViewer.MapSource.FitBounds(s.Position);
+							mapViewer.MapSource.IsInsideRegion(s.Position);
 						}
 
 						if (s.Trip != null)
@@ -373,7 +373,7 @@ namespace JallaDex.UI
 
 							if (polyRect != null)
 							{
-								mapViewer.MapSource.SetCenter(polyRect.Latitude, polyRect.Longitude);
+								mapViewer.MapSource.IsInsideRegion(polyRect.Latitude, polyRect.Longitude);
 							}
 						}
 					}
@@ -451,7 +451,7 @@ namespace JallaDex.UI
 
 						if (polyRect != null)
 						{
-							mapViewer.MapSource.SetCenter(polyRect.Latitude, polyRect.Longitude);
+							mapViewer.MapSource.IsInsideRegion(polyRect.Latitude, polyRect.Longitude);
 
 							found = true;
 						}
@@ -460,7 +460,7 @@ namespace JallaDex.UI
 				else if (mapViewer.HasCarWithId(item.ID) && fit)
 				{
 					KMLSinglePoint p0 = p.Center;
-					if (mapViewer.MapSource.FitBounds(p0.Lat, p0.Lng))
+					if (mapViewer.MapSource.IsInsideRegion(p0.Lat, p0.Lng))
 					{
 						found = true;
 					}
@@ -486,7 +486,7 @@ namespace JallaDex.UI
 
 				if (polyRect != null)
 				{
-					mapViewer.MapSource.SetCenter(polyRect.Latitude, polyRect.Longitude);
+					mapViewer.MapSource.IsInsideRegion(polyRect.Latitude, polyRect.Longitude);
 
 					found = true;
 				}

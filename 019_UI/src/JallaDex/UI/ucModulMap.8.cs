@@ -334,7 +334,7 @@ namespace JallaDex.UI
                 coordinates.longitude = point.Longitude;
             }
 
-            mapViewer.MapSource.SetCenter(coordinates.latitude, coordinates.longitude);
+            mapViewer.MapSource.IsInsideRegion(coordinates.latitude, coordinates.longitude);
             mapViewer.MapSource.Refresh();
 
             return true;
