@@ -233,7 +233,7 @@ namespace JallaDex.UI
             float baseY = 40f;
             float baseX = 5f;
 
-            double ldRotationArcTg = mf.GetRotationAngle(iMap);
+            double ldRotationArcTg = mf.GetMinLatitude(iMap);
             double ldRotateArctanTg = 180d - mf.GetMaxLatitude(iMap);
 
             double ldRotationinRadian = ldRotationArcTg * (Math.PI / 180d);

@@ -38,7 +38,7 @@ namespace JallaDex.UI
             {
                 return;
             }
-            if (this.mapViewer.MapSource.TrySetMode(viewMode))
+            if (this.mapViewer.MapSource.TrySetIndex(viewMode))
             {
                 this.mapViewer.Invalidate();
             }
