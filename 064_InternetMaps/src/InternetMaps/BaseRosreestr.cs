@@ -81,6 +81,8 @@ namespace InternetMaps
     {
         public PointDouble pointClick;
         public Boolean isData;
+        /// <summary>The search failed; the object's text (ToString) tells why (019's internet layer shows it).</summary>
+        public Boolean isError;
     }
 
     /// <summary>

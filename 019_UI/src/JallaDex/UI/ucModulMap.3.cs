@@ -226,7 +226,7 @@ namespace JallaDex.UI
 			if (ate != @checked)
 			{
 				mapViewer.TrackLayerValue.ate = autoRefreshItem.Checked;
-				mapViewer.TrackLayerValue.__nbd7333b06d436e7cae2560e0();
+				mapViewer.TrackLayerValue.CanZoom();
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
 			}
@@ -239,7 +239,7 @@ namespace JallaDex.UI
 			if (atf != @checked)
 			{
 				mapViewer.TrackLayerValue.atf = autoSaveItem.Checked;
-				mapViewer.TrackLayerValue.__nbd7333b06d436e7cae2560e0();
+				mapViewer.TrackLayerValue.CanZoom();
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
 			}
@@ -252,7 +252,7 @@ namespace JallaDex.UI
 			if (atg != @checked)
 			{
 				mapViewer.TrackLayerValue.atg = autoCenterItem2.Checked;
-				mapViewer.TrackLayerValue.__nbd7333b06d436e7cae2560e0();
+				mapViewer.TrackLayerValue.CanZoom();
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
 			}

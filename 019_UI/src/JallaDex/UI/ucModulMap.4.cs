@@ -320,7 +320,7 @@ public partial class ucModulMap : ModuleControl
         mapViewer.TrackLayerValue.asv = e.enableDuration;
         mapViewer.TrackLayerValue.asw = e.displayDurationIndexOneLine;
         mapViewer.TrackLayerValue.MaxAlpha = e.levelBackgroundTransparence;
-        mapViewer.TrackLayerValue.__nbd7333b06d436e7cae2560e0();
+        mapViewer.TrackLayerValue.CanZoom();
         mapViewer.CarSettingsValue.FenceNameStatus = e.geoFenceNameStatus;
         mapViewer.CarSettingsValue.adg = e.IsChpTextTopMost;
         mapViewer.CarSettingsValue.adc = e.IsDisableOptimalDrawingGfLine;
