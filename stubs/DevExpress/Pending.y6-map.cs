@@ -167,5 +167,8 @@ namespace DevExpress.Utils
 	{
 		/// <summary>Shows the tool tip the arguments describe at the screen point.</summary>
 		public void ShowHint(ToolTipControllerShowEventArgs args, Point screenPoint) => ShowHint(args.ToolTip, args.Title, screenPoint);
+
+		/// <summary>Shows the tool tip with its title at the mouse.</summary>
+		public void ShowHint(string toolTip, string title) => ShowHint(toolTip, title, System.Windows.Forms.Control.MousePosition);
 	}
 }

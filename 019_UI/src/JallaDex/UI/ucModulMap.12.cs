@@ -118,7 +118,7 @@ namespace JallaDex.UI
 		/// </summary>
 		/// <param name="module">AutoGRAPH module</param>
 		/// <returns>True if it is an ISignalModuleMap that is not the current module</returns>
-		private bool IsForeignSignalModule(IAutoGRAPHModule module)
+		private bool IsForeignSignalModule(GarraTix.IAutoGRAPHModule module)
 		{
 			if (module is GarraTix.UI.ISignalModuleMap && ((GarraTix.IZennoDor)this.mapViewer.shell).module != module)
 				return true;

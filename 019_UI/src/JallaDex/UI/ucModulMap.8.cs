@@ -309,7 +309,7 @@ namespace JallaDex.UI
         {
             // The view moves only when allowMove is set and either the display was toggled or the
             // point is off-screen.
-            bool mustMove = (displayToggled || !mapViewer.MapSource.IsVisible(coordinates.latitude, coordinates.longitude)) && allowMove;
+            bool mustMove = (displayToggled || !mapViewer.MapSource.IsWithinBounds(coordinates.latitude, coordinates.longitude)) && allowMove;
 
             if (!mustMove)
             {

@@ -54,7 +54,7 @@ namespace JallaDex.UI
             this.mapViewer.SetZoomLevel(-1);
             // The first repeat waits for the system keyboard delay. KeyboardDelay runs 0 to 3,
             // giving 250 to 1000 ms; a setting of 1 gives 500 ms.
-            this.animationTimer.Interval = System.Windows.SystemParameters.KeyboardDelay * 250 + 250;
+            this.animationTimer.Interval = System.Windows.Forms.SystemInformation.KeyboardDelay * 250 + 250;
             this.animationTimer.Enabled = true;
         }
 
@@ -71,7 +71,7 @@ namespace JallaDex.UI
             this.mapViewer.SetZoomLevel(-1);
             // After the first step the timer switches to the system repeat rate. KeyboardSpeed
             // runs 0 to 31, giving 400 down to 28 ms; a setting of 31 gives 400 - 372 = 28 ms.
-            this.animationTimer.Interval = 400 - System.Windows.SystemParameters.KeyboardSpeed * 12;
+            this.animationTimer.Interval = 400 - System.Windows.Forms.SystemInformation.KeyboardSpeed * 12;
         }
 
         private void OnZoomInStop(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -88,7 +88,7 @@ namespace JallaDex.UI
                 return;
             }
             this.mapViewer.SetZoomLevel(1);
-            this.refreshTimer.Interval = 400 - System.Windows.SystemParameters.KeyboardSpeed * 12;
+            this.refreshTimer.Interval = 400 - System.Windows.Forms.SystemInformation.KeyboardSpeed * 12;
         }
 
         private void OnOptionToggled(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
