@@ -259,12 +259,12 @@ namespace JallaDex.UI
 
     private void HandleAgaItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.AddObject(this.TrackSettingsValue.GetGeoObjectAt(this.CarSettingsValue.SelectedIndex), (string) this.nameItemSecondary.EditValue, this.TrackSettingsValue.GetDefaultStyle(), true);
+      this.CarSettingsValue.RenameObject(this.TrackSettingsValue.GetGeoObjectAt(this.CarSettingsValue.SelectedIndex), (string) this.nameItemSecondary.EditValue, this.TrackSettingsValue.GetDefaultStyle(), true);
     }
 
     private void HandleAgcItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.RenameObject((string) this.nameItemPrimary.EditValue);
+      this.CarSettingsValue.SetName((string) this.nameItemPrimary.EditValue);
     }
 
     private void HandleTaggedItemClick(object sender, ItemClickEventArgs e)
