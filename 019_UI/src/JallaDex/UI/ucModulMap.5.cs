@@ -159,7 +159,7 @@ namespace JallaDex.UI
 
 								if (selectedCar.Marker != null)
 								{
-									markerRecord = mapViewer.TrackLayerValue.FindTrackPoint(selectedCar.Marker.Key);
+									markerRecord = mapViewer.TrackLayerValue.GetPositionAt(selectedCar.Marker.Timestamp);
 								}
 
 								needFit = false;
@@ -175,7 +175,7 @@ namespace JallaDex.UI
 										: trip.trackPoints[trip.trackPoints.Length - 1].udt;
 							}
 
-							record = mapViewer.TrackLayerValue.CalcPosition(udt);
+							record = mapViewer.TrackLayerValue.GetPositionAt(udt);
 
 							if (record != null)
 							{
