@@ -1,6 +1,7 @@
 // The panel's jobs run on the shell's thread (InvokeMethod) that no file holds, written from the panel's calls:
-// the map's centre read for GetCoordinatesFromMap, and the follow timer's tick that redraws the view (the cars layer
-// draws the followed car where it is now).
+// the map's centre read for GetCoordinatesFromMap, the external map options GetExternalMapOptions hands out (built
+// from the panel's map rows), and the follow timer's tick that redraws the view (the cars layer draws the followed
+// car where it is now).
 using System;
 using System.Windows.Forms;
 using GarraTix;
@@ -21,6 +22,18 @@ public partial class ucModulMap
             PointDouble center = owner.mapViewer.MapSource.GetCenter();
             if (center != null)
                 coordinates = new Coordinates(center.Longitude, center.Latitude, 0d);
+        }
+    }
+
+    /// <summary>Builds the options of the maps the panel lists.</summary>
+    private sealed class ExternalOptionsHolder
+    {
+        internal ucModulMap owner;
+        internal ExternalMapOptions[] externalOptions;
+
+        internal void LoadExternalOptions()
+        {
+            externalOptions = owner.BuildExternalMapOptions();
         }
     }
 
