@@ -65,6 +65,7 @@ namespace InternetMaps
         Color GetColorLabels(SettingsInternetMaps settings);
         ResultDrawInternetMap DrawMap(Bitmap bitmap, double screenX, double screenY, SettingsInternetMaps settings);
         MapBlocks DownloadCashe(MapBlocks block, SettingsInternetMaps settings);
+        void WriteCashe(MapBlocks block);
     }
 
     /// <summary>A blank internet map on the Web Mercator grid (levels 0 to 19).</summary>
@@ -143,6 +144,11 @@ namespace InternetMaps
 
         /// <summary>No tile server can be had: the tile is not loaded (null).</summary>
         public MapBlocks DownloadCashe(MapBlocks block, SettingsInternetMaps settings) => null;
+
+        /// <summary>Writes a downloaded tile to the cache: the blank map downloads none, so there is no tile to write.</summary>
+        public void WriteCashe(MapBlocks block)
+        {
+        }
     }
 
     /// <summary>The engine's maps by server name: each is the blank Web Mercator map.</summary>
