@@ -1048,13 +1048,13 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                 }
             }
             // A device missing from a grouped view with no data source is passed to the panel by
-            // name through cox.
+            // name (SetVehicleWarning shows it as not included).
             if (result & grouped & noSource)
             {
                 var panel = GetMapPanel(e);
                 if (panel != null)
                 {
-                    panel.cox(node.Name);
+                    panel.SetVehicleWarning(node.Name);
                 }
             }
         }
