@@ -1218,7 +1218,6 @@ namespace DevExpress.XtraEditors
 
 	public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
 
-	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
 
 	/// <summary>A label.</summary>
 	public partial class LabelControl : Label
@@ -1429,7 +1428,7 @@ namespace DevExpress.XtraEditors
 		protected virtual DevExpress.XtraEditors.Drawing.BaseControlPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.BaseButtonPainter();
 
 		public DevExpress.Utils.DefaultBoolean ShowFocusRectangle { get; set; }
-		public ToolTipIconType ToolTipIconType { get; set; }
+		public DevExpress.Utils.ToolTipIconType ToolTipIconType { get; set; }
 	}
 
 	/// <summary>A panel (BeginInit/EndInit do nothing).</summary>
@@ -2211,7 +2210,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>An editor with a drop-down window (PopupForm) under it; closing it takes the window's ResultValue.</summary>
-	public class PopupBaseEdit : ButtonEdit
+	public partial class PopupBaseEdit : ButtonEdit
 	{
 		private DevExpress.XtraEditors.Popup.PopupBaseForm shownForm;
 
@@ -2355,7 +2354,7 @@ namespace DevExpress.XtraEditors.Controls
 		public void EndUpdate() => Changed?.Invoke();
 	}
 
-	public class CheckedListBoxItem
+	public partial class CheckedListBoxItem
 	{
 		public CheckedListBoxItem() { }
 

@@ -80,12 +80,36 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	public partial class PopupBaseEdit
+	{
+		/// <summary>Selects the text from the start for the length (the caret at the start when the length is 0).</summary>
+		public void Select(int start, int length)
+		{
+			if (Inner is TextBoxBase box)
+				box.Select(start, length);
+		}
+	}
+
 	public partial class ListBoxControl
 	{
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 
 		/// <summary>Whether each item is as tall as its text needs (kept).</summary>
 		public bool ItemAutoHeight { get; set; }
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public partial class CheckedListBoxItem
+	{
+		public CheckedListBoxItem(object value, string description, CheckState state, bool enabled) : this(value, description, state)
+		{
+			Enabled = enabled;
+		}
+
+		/// <summary>Whether the item can be checked (kept).</summary>
+		public bool Enabled { get; set; } = true;
 	}
 }
 
@@ -115,6 +139,9 @@ namespace DevExpress.Utils
 
 	public enum ToolTipIconSize { Small, Large }
 
+	/// <summary>The icon a tool tip shows (DevExpress keeps it in DevExpress.Utils; moved here from XtraEditors).</summary>
+	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+
 	public partial class ToolTipControllerShowEventArgs
 	{
 		public ToolTipControllerShowEventArgs()
@@ -122,7 +149,7 @@ namespace DevExpress.Utils
 		}
 
 		public ToolTipControllerShowEventArgs(object selectedControl, object selectedObject, string toolTip, string title, ToolTipLocation toolTipLocation,
-			bool showBeak, bool rounded, int roundRadius, ToolTipStyle toolTipStyle, DevExpress.XtraEditors.ToolTipIconType iconType,
+			bool showBeak, bool rounded, int roundRadius, ToolTipStyle toolTipStyle, ToolTipIconType iconType,
 			ToolTipIconSize iconSize, Image image, int imageIndex, AppearanceObject appearance, AppearanceObject appearanceTitle)
 		{
 			SelectedObject = selectedObject;
@@ -140,5 +167,8 @@ namespace DevExpress.Utils
 	{
 		/// <summary>Shows the tool tip the arguments describe at the screen point.</summary>
 		public void ShowHint(ToolTipControllerShowEventArgs args, Point screenPoint) => ShowHint(args.ToolTip, args.Title, screenPoint);
+
+		/// <summary>Shows the tool tip with its title at the mouse.</summary>
+		public void ShowHint(string toolTip, string title) => ShowHint(toolTip, title, System.Windows.Forms.Control.MousePosition);
 	}
 }

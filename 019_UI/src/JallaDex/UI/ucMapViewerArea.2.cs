@@ -19,7 +19,7 @@ namespace JallaDex.UI
     {
       // This flag is set on every move, before any overlay or map-source check.
       this.isPanning = true;
-      if (this.MapSource.CanInteract())
+      if (this.MapSource.CanPan())
       {
         // Overlays are walked from last to first so the topmost slot sees the event first. An
         // active slot ends the walk even when it declines the event, so slots beneath it get
@@ -63,7 +63,7 @@ namespace JallaDex.UI
       this.lastMousePoint = Point.Empty;
       this.hoverTimer.Enabled = false;
       CodeHelper hit = null;
-      if (this.MapSource.CanInteract())
+      if (this.MapSource.CanPan())
       {
         for (int i = this.mapSlots.Length - 1; i > -1; i--)
         {
@@ -100,26 +100,26 @@ namespace JallaDex.UI
           // scroll was needed.
           if (this.CarLayerValue.SelectedCar == null || this.CarLayerValue.SelectedCar.CarGuid != car.CarGuid)
           {
-            if (this.MapSource.EnsureVisible(car.Record.Location))
+            if (this.MapSource.IsNearPoint(car.Record.Location))
               base.Invalidate();
             if (this.CarLayerValue.DrawMode == DrawModeCar.Current)
-              this.shell.Viewer.SetCurrentDSGroupOrDevice(car.CarGuid, SourceType.Device);
+              ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetCurrentDSGroupOrDevice(car.CarGuid, SourceType.Device);
           }
           else
           {
             // If the view had to scroll, this click only redraws. The group change waits for a
             // later click on the same car.
-            if (this.MapSource.EnsureVisible(car.Record.Location))
+            if (this.MapSource.IsNearPoint(car.Record.Location))
             {
               base.Invalidate();
               return;
             }
             if (this.CarLayerValue.DrawMode != DrawModeCar.Current)
               return;
-            if (this.shell.Viewer.IsDSGrouping())
-              this.shell.Viewer.SetDSGroupOfCurrentDevice(car.CarGuid);
+            if (((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).IsDSGrouping())
+              ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetDSGroupOfCurrentDevice(car.CarGuid);
             else
-              this.shell.Viewer.SetCurrentDSGroupOrDevice(car.DriverGuid, SourceType.Device);
+              ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetCurrentDSGroupOrDevice(car.DriverGuid, SourceType.Device);
           }
           return;
         }
@@ -142,13 +142,13 @@ namespace JallaDex.UI
             this.TrackLayerValue.SetCarPositions(track.EndTime, PositionType.Index);
             this.CarLayerValue.ShowPointInfo(cartographicPoint.latitude, cartographicPoint.longitude, record.Speed, record.Course, track.EndTime, record.Satellites, record.Mileage, record.Altitude, record.Address);
             this.IsTimeInRange(false);
-            this.shell.Viewer.SetCurrentEntry(-1, track.EndTime, PositionType.Time);
+            ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetCurrentEntry(-1, track.EndTime, PositionType.Time);
             // This reads SelectedCar without a null check, so a car must already be selected
             // whenever this delegate returns true.
             if (this.imageLayer != null && this.imageLayer())
             {
               CarPosition position = this.CarLayerValue.SelectedCar.Record;
-              this.MapSource.EnsureVisible(position.Location);
+              this.MapSource.IsNearPoint(position.Location);
             }
           }
           this.ClearPendingSelection();
@@ -162,7 +162,7 @@ namespace JallaDex.UI
           MapItemRecord zone = hit.Data as MapItemRecord;
           if (zone == null)
             return;
-          this.shell.Viewer.SetCurrentGSGroupOrGeoFence(zone.ParentId);
+          ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetCurrentGSGroupOrGeoFence(zone.ParentId);
           return;
         }
       }
@@ -259,12 +259,12 @@ namespace JallaDex.UI
 
     private void HandleAgaItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.AddObject(this.TrackSettingsValue.GetGeoObjectAt(this.CarSettingsValue.SelectedIndex), (string) this.nameItemSecondary.EditValue, this.TrackSettingsValue.GetDefaultStyle(), true);
+      this.CarSettingsValue.RenameObject(this.TrackSettingsValue.GetGeoObjectAt(this.CarSettingsValue.SelectedIndex), (string) this.nameItemSecondary.EditValue, this.TrackSettingsValue.GetDefaultStyle(), true);
     }
 
     private void HandleAgcItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.RenameObject((string) this.nameItemPrimary.EditValue);
+      this.CarSettingsValue.SetName((string) this.nameItemPrimary.EditValue);
     }
 
     private void HandleTaggedItemClick(object sender, ItemClickEventArgs e)
@@ -534,9 +534,9 @@ namespace JallaDex.UI
 
     private void HandleAtjCheckedChanged(object sender, ItemClickEventArgs e)
     {
-      this.TrackLayerValue.ShowLabels = this.showLabelsItem.Checked;
+      this.TrackLayerValue.UseTrackColor = this.showLabelsItem.Checked;
       // The color editor is enabled only while labels are hidden.
-      this.colorEditItem.Enabled = !this.TrackLayerValue.ShowLabels;
+      this.colorEditItem.Enabled = !this.TrackLayerValue.UseTrackColor;
     }
 
     private void HandleColorEditValueChanged(object sender, EventArgs e)

@@ -269,7 +269,7 @@ public partial class ucModulMap : ModuleControl
             // All changes above collapse into a single ddh call and repaint.
             if (changed)
             {
-                mapViewer.ddh();
+                mapViewer.ForceRedraw();
                 mapViewer.Invalidate();
             }
         }
@@ -320,8 +320,8 @@ public partial class ucModulMap : ModuleControl
         mapViewer.TrackLayerValue.asv = e.enableDuration;
         mapViewer.TrackLayerValue.asw = e.displayDurationIndexOneLine;
         mapViewer.TrackLayerValue.MaxAlpha = e.levelBackgroundTransparence;
-        mapViewer.TrackLayerValue.__nbd7333b06d436e7cae2560e0();
-        mapViewer.CarSettingsValue.adp = e.geoFenceNameStatus;
+        mapViewer.TrackLayerValue.CanZoom();
+        mapViewer.CarSettingsValue.FenceNameStatus = e.geoFenceNameStatus;
         mapViewer.CarSettingsValue.adg = e.IsChpTextTopMost;
         mapViewer.CarSettingsValue.adc = e.IsDisableOptimalDrawingGfLine;
         mapViewer.CarSettingsValue.acz = e.chpSizeFontName;
@@ -335,7 +335,7 @@ public partial class ucModulMap : ModuleControl
         else if (mapViewer.backgroundColor2 != background)
         {
             mapViewer.SetBackgroundColor(background);
-            mapViewer.ddh();
+            mapViewer.ForceRedraw();
         }
         else
         {

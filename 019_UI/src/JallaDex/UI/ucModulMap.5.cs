@@ -159,7 +159,7 @@ namespace JallaDex.UI
 
 								if (selectedCar.Marker != null)
 								{
-									markerRecord = mapViewer.TrackLayerValue.FindTrackPoint(selectedCar.Marker.Key);
+									markerRecord = mapViewer.TrackLayerValue.GetPositionAt(selectedCar.Marker.Timestamp);
 								}
 
 								needFit = false;
@@ -175,7 +175,7 @@ namespace JallaDex.UI
 										: trip.trackPoints[trip.trackPoints.Length - 1].udt;
 							}
 
-							record = mapViewer.TrackLayerValue.CalcPosition(udt);
+							record = mapViewer.TrackLayerValue.GetPositionAt(udt);
 
 							if (record != null)
 							{
@@ -258,7 +258,7 @@ namespace JallaDex.UI
 							if (autoFitTrack)
 							{
 								Geo::PointDouble point =
-									mapViewer.MapSource.FindDeviationCenterRectangle(trip.minCoords.latitude,
+									mapViewer.MapSource.ProjectPoint(trip.minCoords.latitude,
 																			trip.maxCoords.latitude,
 																			lat,
 																			trip.minCoords.longitude,
@@ -267,7 +267,7 @@ namespace JallaDex.UI
 
 								if (point != null)
 								{
-									mapViewer.MapSource.SetCenter(point.Latitude, point.Longitude);
+									mapViewer.MapSource.IsInsideRegion(point.Latitude, point.Longitude);
 								}
 							}
 							else
@@ -340,7 +340,7 @@ namespace JallaDex.UI
 
 						if (mapViewer.IsMapLocked())
 						{
-							mapViewer.MapSource.FitBounds(s.Position);
+							mapViewer.MapSource.IsInsideRegion(s.Position);
 						}
 
 						if (s.Trip != null)
@@ -364,7 +364,7 @@ namespace JallaDex.UI
 
 						if (autoFitArea)
 						{
-							Geo::PointDouble polyRect = mapViewer.MapSource.FindDeviationCenterRectangle(bounds.MinLongitude,
+							Geo::PointDouble polyRect = mapViewer.MapSource.ProjectPoint(bounds.MinLongitude,
 																								bounds.MinLatitude,
 																								yOffset,
 																								bounds.MaxLongitude,
@@ -373,7 +373,7 @@ namespace JallaDex.UI
 
 							if (polyRect != null)
 							{
-								mapViewer.MapSource.SetCenter(polyRect.Latitude, polyRect.Longitude);
+								mapViewer.MapSource.IsInsideRegion(polyRect.Latitude, polyRect.Longitude);
 							}
 						}
 					}
@@ -446,12 +446,12 @@ namespace JallaDex.UI
 						double yOffset = mapViewer.Height - mapViewer.Height * 0.4;
 						double xOffset = mapViewer.Width - mapViewer.Width * 0.4;
 
-						Geo::PointDouble polyRect = mapViewer.MapSource.FindDeviationCenterRectangle(p.Anchor.Lat, p.Pivot.Lat, yOffset,
+						Geo::PointDouble polyRect = mapViewer.MapSource.ProjectPoint(p.Anchor.Lat, p.Pivot.Lat, yOffset,
 																					p.Anchor.Lng, p.Pivot.Lng, xOffset);
 
 						if (polyRect != null)
 						{
-							mapViewer.MapSource.SetCenter(polyRect.Latitude, polyRect.Longitude);
+							mapViewer.MapSource.IsInsideRegion(polyRect.Latitude, polyRect.Longitude);
 
 							found = true;
 						}
@@ -460,7 +460,7 @@ namespace JallaDex.UI
 				else if (mapViewer.HasCarWithId(item.ID) && fit)
 				{
 					KMLSinglePoint p0 = p.Center;
-					if (mapViewer.MapSource.FitBounds(p0.Lat, p0.Lng))
+					if (mapViewer.MapSource.IsInsideRegion(p0.Lat, p0.Lng))
 					{
 						found = true;
 					}
@@ -477,7 +477,7 @@ namespace JallaDex.UI
 				double yOffset = mapViewer.Height - mapViewer.Height * 0.4;
 				double xOffset = mapViewer.Width - mapViewer.Width * 0.4;
 
-				Geo::PointDouble polyRect = mapViewer.MapSource.FindDeviationCenterRectangle(bounds.MinLongitude,
+				Geo::PointDouble polyRect = mapViewer.MapSource.ProjectPoint(bounds.MinLongitude,
 																	   bounds.MinLatitude,
 																	   yOffset,
 																	   bounds.MaxLongitude,
@@ -486,7 +486,7 @@ namespace JallaDex.UI
 
 				if (polyRect != null)
 				{
-					mapViewer.MapSource.SetCenter(polyRect.Latitude, polyRect.Longitude);
+					mapViewer.MapSource.IsInsideRegion(polyRect.Latitude, polyRect.Longitude);
 
 					found = true;
 				}

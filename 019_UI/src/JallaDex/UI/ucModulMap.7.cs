@@ -275,9 +275,9 @@ namespace JallaDex.UI
             // new map.
             ShowMap(openMapInfo.typeMapFile, openMapInfo, moduleCommon);
 
-            mapViewer.UpdateView();
+            mapViewer.ForceRedraw();
             mapViewer.Invalidate();
-            mapViewer.PoiLayer.ApplyCheckItems(barCheckItems);
+            mapViewer.PoiLayer.UpdateZoomMenuChecks(barCheckItems);
         }
 
         private void UpdateArrayMaps(setModuleCommon setData)

@@ -278,7 +278,7 @@ namespace JallaDex.UI
             {
                 if (mapViewer.HasExternalVectorMaps() && ContainsMapFile(e))
                 {
-                    mapViewer.RefreshMap();
+                    mapViewer.ForceRedraw();
                     mapViewer.Invalidate();
                 }
 
@@ -286,9 +286,9 @@ namespace JallaDex.UI
             }
 
             ShowMap(e.typeMapFile, e, moduleCommon);
-            mapViewer.RefreshMap();
+            mapViewer.ForceRedraw();
             mapViewer.Invalidate();
-            mapViewer.PoiLayer.UpdateCategories(barCheckItems);
+            mapViewer.PoiLayer.UpdateZoomMenuChecks(barCheckItems);
         }
 
         private PointDouble GetCornerPoint()
@@ -309,7 +309,7 @@ namespace JallaDex.UI
         {
             // The view moves only when allowMove is set and either the display was toggled or the
             // point is off-screen.
-            bool mustMove = (displayToggled || !mapViewer.MapSource.IsVisible(coordinates.latitude, coordinates.longitude)) && allowMove;
+            bool mustMove = (displayToggled || !mapViewer.MapSource.IsWithinBounds(coordinates.latitude, coordinates.longitude)) && allowMove;
 
             if (!mustMove)
             {
@@ -322,7 +322,7 @@ namespace JallaDex.UI
             // view centres on the given coordinates as they are.
             if (trip != null && !displayToggled)
             {
-                point = mapViewer.MapSource.FitPointInBounds(trip.minCoords.latitude, trip.maxCoords.latitude, latitudeOffset,
+                point = mapViewer.MapSource.UnprojectPoint(trip.minCoords.latitude, trip.maxCoords.latitude, latitudeOffset,
                     trip.minCoords.longitude, trip.maxCoords.longitude, longitudeOffset);
             }
 
@@ -334,7 +334,7 @@ namespace JallaDex.UI
                 coordinates.longitude = point.Longitude;
             }
 
-            mapViewer.MapSource.SetCenter(coordinates.latitude, coordinates.longitude);
+            mapViewer.MapSource.IsInsideRegion(coordinates.latitude, coordinates.longitude);
             mapViewer.MapSource.Refresh();
 
             return true;
