@@ -81,9 +81,9 @@
 					CarLayerValue.ToTitle = titleTo;
 					CarLayerValue.AfterTitle = titleAfter;
 					CarLayerValue.DistanceUnitTitle = titleKiloMeter;
-					TrackLayerValue.StopStartTitle = titleStStart + StringTable.Lookup(11013);
-					TrackLayerValue.StopEndTitle = titleStEnd + StringTable.Lookup(11013);
-					TrackLayerValue.StopDurationTitle = titleStDuration + StringTable.Lookup(11013);
+					TrackLayerValue.StartTimeLabel = titleStStart + StringTable.Lookup(11013);
+					TrackLayerValue.EndTimeLabel = titleStEnd + StringTable.Lookup(11013);
+					TrackLayerValue.DurationLabel = titleStDuration + StringTable.Lookup(11013);
 					CarSettingsValue.MeterTitle = titleMeter;
 					CarSettingsValue.KilometerTitle = titleKiloMeter;
 					RouteSettingsValue.KilometerTitle = titleKiloMeter;
@@ -112,7 +112,7 @@
 				}
 				MapSource.UpdateCenteredPosition();
 				MapSource.Refresh();
-				changed = MapSource.HasChanges();
+				changed = MapSource.IsComplete();
 				// The cached grid bitmap is reused only when the source reports changes, a render
 				// has already run, and the control did not grow.
 				if (changed && isDirty && yc) {

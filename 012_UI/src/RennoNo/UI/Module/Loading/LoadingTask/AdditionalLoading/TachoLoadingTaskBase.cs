@@ -7,9 +7,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using ServerProtocol;
 using ServerProtocol.Universal;
-using RennoNo.UI.Module.Loading.LoadingTask.MainLoading;
 
-public abstract class TachoLoadingTaskBase : FileLoadingTaskBase
+public abstract partial class TachoLoadingTaskBase : FileLoadingTaskBase
 {
     private const bool downloadableFilesOnly = true;
 
