@@ -1184,3 +1184,44 @@ namespace DevExpress.Utils.Behaviors
 		}
 	}
 }
+
+// the map module (019)
+namespace DevExpress.Utils
+{
+	public enum ToolTipStyle { Default, Windows7, WindowsXP }
+
+	public enum ToolTipIconSize { Small, Large }
+
+	/// <summary>The icon a tool tip shows (DevExpress keeps it in DevExpress.Utils; moved here from XtraEditors).</summary>
+	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+
+	public partial class ToolTipControllerShowEventArgs
+	{
+		public ToolTipControllerShowEventArgs()
+		{
+		}
+
+		public ToolTipControllerShowEventArgs(object selectedControl, object selectedObject, string toolTip, string title, ToolTipLocation toolTipLocation,
+			bool showBeak, bool rounded, int roundRadius, ToolTipStyle toolTipStyle, ToolTipIconType iconType,
+			ToolTipIconSize iconSize, Image image, int imageIndex, AppearanceObject appearance, AppearanceObject appearanceTitle)
+		{
+			SelectedObject = selectedObject;
+			ToolTip = toolTip;
+			Title = title;
+			ToolTipLocation = toolTipLocation;
+			ShowBeak = showBeak;
+		}
+
+		public ToolTipLocation ToolTipLocation { get; set; }
+		public bool ShowBeak { get; set; }
+	}
+
+	public partial class ToolTipController
+	{
+		/// <summary>Shows the tool tip the arguments describe at the screen point.</summary>
+		public void ShowHint(ToolTipControllerShowEventArgs args, Point screenPoint) => ShowHint(args.ToolTip, args.Title, screenPoint);
+
+		/// <summary>Shows the tool tip with its title at the mouse.</summary>
+		public void ShowHint(string toolTip, string title) => ShowHint(toolTip, title, System.Windows.Forms.Control.MousePosition);
+	}
+}

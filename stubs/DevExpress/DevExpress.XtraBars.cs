@@ -1163,3 +1163,68 @@ namespace DevExpress.XtraBars
 		}
 	}
 }
+
+// the map module (019)
+namespace DevExpress.XtraBars
+{
+	public partial class Bar
+	{
+		/// <summary>The control the bar is drawn on (the bar itself).</summary>
+		public Control GetBarControl() => this;
+	}
+
+	public partial class BarButtonItem
+	{
+		/// <summary>Raised when the button is pressed down (before its click).</summary>
+		public event ItemClickEventHandler ItemPress;
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			if (e.Button == MouseButtons.Left)
+				ItemPress?.Invoke(this, new ItemClickEventArgs(this, null));
+		}
+	}
+
+	public partial class BarItemLink
+	{
+		/// <summary>The item's bounds on the screen (empty while it is not shown).</summary>
+		public Rectangle ScreenBounds => Item?.Owner == null ? Rectangle.Empty : Item.Owner.RectangleToScreen(Item.Bounds);
+	}
+
+	public partial class BarEditItemLink
+	{
+		/// <summary>The in-place editor of the item while it is being edited.</summary>
+		public DevExpress.XtraEditors.BaseEdit ActiveEditor { get; private set; }
+
+		/// <summary>Makes the in-place editor from the item's settings, holding the item's value.</summary>
+		public void ShowEditor()
+		{
+			if (ActiveEditor != null || !(Item is BarEditItem edit) || edit.Edit == null)
+				return;
+			ActiveEditor = edit.Edit.CreateEditor();
+			ActiveEditor.EditValue = edit.EditValue;
+		}
+
+		/// <summary>Ends editing: the editor's value goes back to the item.</summary>
+		public void CloseEditor()
+		{
+			if (ActiveEditor == null)
+				return;
+			if (Item is BarEditItem edit)
+				edit.EditValue = ActiveEditor.EditValue;
+			ActiveEditor.Dispose();
+			ActiveEditor = null;
+		}
+	}
+
+	public partial class BarManager
+	{
+		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+	}
+
+	public partial class PopupMenuBase
+	{
+		public void ShowPopup(Point screenPoint) => Show(screenPoint);
+	}
+}

@@ -1006,3 +1006,24 @@ namespace DevExpress.XtraEditors.Repository
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 	}
 }
+
+// the map module (019)
+namespace DevExpress.XtraEditors.Repository
+{
+	public partial class RepositoryItemColorEdit
+	{
+		/// <summary>The colours of the custom palette.</summary>
+		public Color[] CustomColors { get; } = new Color[16];
+	}
+
+	public partial class RepositoryItemComboBox
+	{
+		/// <summary>Raised before the drop-down closes; a handler may keep it open.</summary>
+		public event CancelEventHandler QueryCloseUp;
+	}
+
+	public partial class RepositoryItemMarqueeProgressBar
+	{
+		public bool ShowTitle { get; set; }
+	}
+}

@@ -3246,3 +3246,50 @@ namespace DevExpress.XtraEditors.Repository
 		}
 	}
 }
+
+// the map module (019)
+namespace DevExpress.XtraEditors
+{
+	public partial class ColorEdit
+	{
+		/// <summary>Raised before the colour dialog opens; a handler may cancel it.</summary>
+		public event CancelEventHandler QueryPopUp
+		{
+			add => Properties.QueryPopUp += value;
+			remove => Properties.QueryPopUp -= value;
+		}
+	}
+
+	public partial class PopupBaseEdit
+	{
+		/// <summary>Selects the text from the start for the length (the caret at the start when the length is 0).</summary>
+		public void Select(int start, int length)
+		{
+			if (Inner is TextBoxBase box)
+				box.Select(start, length);
+		}
+	}
+
+	public partial class ListBoxControl
+	{
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
+		/// <summary>Whether each item is as tall as its text needs (kept).</summary>
+		public bool ItemAutoHeight { get; set; }
+	}
+}
+
+// the map module (019)
+namespace DevExpress.XtraEditors.Controls
+{
+	public partial class CheckedListBoxItem
+	{
+		public CheckedListBoxItem(object value, string description, CheckState state, bool enabled) : this(value, description, state)
+		{
+			Enabled = enabled;
+		}
+
+		/// <summary>Whether the item can be checked (kept).</summary>
+		public bool Enabled { get; set; } = true;
+	}
+}
