@@ -2,7 +2,7 @@
 // port of its own choosing and answers the version 3 or version 4 binary requests of 069's
 // clients (ServerProtocol.Universal: DataLoaderV3/V4) from the devices, files and users handed to
 // it. The packet layout is the one stated at the top of 069's DataTranslatorV3.cs and
-// DataTranslatorV4.cs. One request per connection, as the clients connect for each request.
+// DataTranslatorV4.cs (054's DataLoader3 / RequestData read and write the same). One request per connection, as the clients connect for each request.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -89,7 +89,7 @@ namespace TrackingServer
         /// <summary>
         /// The devices of a data folder as the program's loader writes it (054's DataDiskWriter): a folder per device named
         /// by its serial number (seven digits), holding its day files "serial-yyMMdd.bin"; each becomes a device (no
-        /// password) with those days. Returns the serial numbers.
+        /// password: version 3 takes an empty one) with those days. Returns the serial numbers.
         /// </summary>
         public int[] AddFolder(string folder)
         {
@@ -169,9 +169,9 @@ namespace TrackingServer
                 for (int i = 0; i < count; i++)
                 {
                     int serial = request.ReadInt32();
-                    string password = Ascii(request.ReadBytes(12));
+                    string password = Ascii(request.ReadBytes(8));
                     int status = request.ReadInt32();
-                    if (_devices.TryGetValue(serial, out var device) && device.Password == password)
+                    if (_devices.TryGetValue(serial, out var device) && (device.Password ?? "") == password)
                         RouteStatuses[serial] = status;
                 }
             }
@@ -180,13 +180,17 @@ namespace TrackingServer
                 bool route = type == V3RouteHeader || type == V3Route, withData = type == V3Bin || type == V3Route;
                 for (int i = 0; i < count; i++)
                 {
+                    request.ReadInt32();
                     int serial = request.ReadInt32();
-                    string password = Ascii(request.ReadBytes(12));
+                    string password = Ascii(request.ReadBytes(8));
                     string name = Ascii(request.ReadBytes(6));
                     int size = request.ReadInt32();
-                    bool allowed = _devices.TryGetValue(serial, out var device) && device.Password == password;
+                    bool allowed = _devices.TryGetValue(serial, out var device) && (device.Password ?? "") == password;
                     AddAnswer(records, serial, allowed, name, size, route, withData);
                 }
+                // 054's version 3 reader takes any flag of a record for more files to come: a
+                // device that gets no file is left out of the reply (the clients count it failed).
+                records.RemoveAll(r => (r.Item1.Flags & (NotAvailableToUser | UnknownPosition)) != 0);
             }
             var reply = new MemoryStream();
             var writer = new BinaryWriter(reply);
@@ -216,10 +220,10 @@ namespace TrackingServer
                 var records = new List<Tuple<Record, byte[]>>();
                 for (int i = 0; i < count; i++)
                 {
+                    request.ReadInt32();
                     int serial = request.ReadInt32();
                     string name = Ascii(request.ReadBytes(6));
                     int size = request.ReadInt32();
-                    request.ReadInt32();
                     AddAnswer(records, serial, user.Devices.Contains(serial) && _devices.ContainsKey(serial), name, size, route, withData);
                 }
                 WriteRecords(writer, records);
@@ -346,12 +350,13 @@ namespace TrackingServer
         {
             foreach (var r in records)
             {
+                writer.Write(24);
                 writer.Write(r.Item1.Serial);
                 writer.Write(Fixed(Encoding.ASCII.GetBytes(r.Item1.Name), 6));
-                writer.Write(r.Item1.Flags);
                 writer.Write(r.Item1.SizeOld);
                 writer.Write(r.Item1.SizeNew);
-                writer.Write(0);
+                writer.Write((byte)r.Item1.Flags);
+                writer.Write((byte)0);
             }
             foreach (var r in records.Where(r => r.Item2 != null))
                 writer.Write(r.Item2);

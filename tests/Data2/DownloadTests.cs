@@ -78,5 +78,44 @@ namespace Tests.Data2
                 Assert.Throws<ServerProtocol.Universal.DataLoaderException>(() => wrong.GetDataAsync(new[] { wrong.CreateRequest(1002, null) }, null, null, false).Result.ToList());
             }
         }
+
+        [Fact]
+        public void V3_TheOldServersLayout_DevicesWithTheirPasswords_AreDownloadedFileByFile_OthersFail()
+        {
+            Directory.CreateDirectory(root);
+            DateTime day1 = new DateTime(2024, 3, 14), day2 = day1.AddDays(1);
+            byte[] Day(DateTime day, int count)
+            {
+                using (var ms = new MemoryStream())
+                {
+                    for (int i = 0; i < count; i++) Main(day.AddHours(8), i).WriteEntireRecord(ms);
+                    return ms.ToArray();
+                }
+            }
+            using (var server = new TrackingServer.TrackingServer(TrackingProtocol.Version3))
+            {
+                server.AddDevice(1001, "pw");
+                server.AddFile(1001, day1, Day(day1, 3));
+                server.AddFile(1001, day2, Day(day2, 2));
+                server.AddDevice(1002, "pw");
+                server.AddFile(1002, day1, Day(day1, 1));
+                var loader = DataLoaderFactory.Create(ServerVersion.V3, "127.0.0.1", server.Port, null, (string)null);
+
+                var got = loader.GetDataAsync(new[] { loader.CreateRequest(1001, "pw"), loader.CreateRequest(1002, "bad"), loader.CreateRequest(1009, "pw") },
+                    null, null, false).Result.ToDictionary(r => r.ID);
+                Assert.True(got[1001].IsSuccess);
+                Assert.Equal("140324", got[1001].FileName);
+                Assert.Equal(Day(day1, 3), got[1001].Data);
+                Assert.True(got[1001].Flags.HasFlag(ServerFlags.MoreFilesExists));
+                // a wrong device password and a serial number the server doesn't hold get no record: the loader fails them
+                Assert.Equal(ServerFlags.UnableProcessRequest, got[1002].Flags);
+                Assert.Equal(ServerFlags.UnableProcessRequest, got[1009].Flags);
+
+                var next = loader.GetDataAsync(new[] { got[1001].Continue() }, null, null, false).Result.Single();
+                Assert.Equal("150324", next.FileName);
+                Assert.Equal(Day(day2, 2), next.Data);
+                Assert.False(next.Flags.HasFlag(ServerFlags.MoreFilesExists));
+            }
+        }
     }
 }

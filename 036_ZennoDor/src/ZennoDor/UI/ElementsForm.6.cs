@@ -51,8 +51,6 @@ namespace ZennoDor.UI
                                     continue;
                                 case SettingsType.ElementCommon:
                                 case SettingsType.ElementIndividual:
-                                case SettingsType.DatabaseSettingsElementOptions: // an element's pages, as BuildTabPages names them
-                                case SettingsType.FileSettingsElementOptions:
                                     ui.bs.EndEdit();
                                     ui.SetSettings(((InstalledModule)FocusedOptionsNode.iModule).GetShellProvider(SelectedElementType), CurrentSettings = FocusedOptionsNode.ElementSettings != null ? FocusedOptionsNode.ElementSettings[0] : null, SelectedElementType, FocusedElementNode.ID);
                                     continue;

@@ -1,18 +1,20 @@
-// Wire layout of the version 3 binary protocol. No file of the project gives the request side;
-// it is the plainest layout that fits the structures present (RequestTypeV3, ResponseFlags, the
-// reply packet that PacketReader checks, 054's Version3 sizes REQUEST_SIZE 26 / RESPONSE_SIZE 24).
+// Wire layout of the version 3 binary protocol, the one 054's version 3 loader (DataLoader3,
+// RequestData, Version3.Consts REQUEST_SIZE 26 / RESPONSE_SIZE 24) writes and reads; the route
+// status record, which 054 doesn't send, takes the same serial number and password fields.
 // All numbers are little-endian, all names ASCII.
 //   request : int32 packet length (header included), uint16 RequestTypeV3, int32 record count,
 //             then the records:
-//             data record (26 bytes): int32 serial number, 12-byte password (zero-padded),
-//                                     6-byte file name (ddMMyy), int32 bytes the client holds;
-//             route status record (20 bytes): int32 serial number, 12-byte password, int32 status.
+//             data record (26 bytes): int32 record length (26), int32 serial number,
+//                                     8-byte password (zero-padded), 6-byte file name (ddMMyy),
+//                                     int32 bytes the client holds;
+//             route status record (16 bytes): int32 serial number, 8-byte password, int32 status.
 //   reply   : int32 packet length (header included), uint16 RequestTypeV3 (0xFFFF = error),
-//             int32 record count, then count records of 24 bytes: int32 serial number,
-//             6-byte file name, uint16 ResponseFlags, int32 size on the client, int32 size on the
-//             server, int32 reserved (0); after all records, for the data types (Bin, Route), the
-//             missing bytes of each record (size on server - size on client, when above 0) in
-//             record order.
+//             int32 record count, then count records of 24 bytes: int32 record length (24),
+//             int32 serial number, 6-byte file name, int32 size on the client, int32 size on the
+//             server, byte flags (ResponseFlags' low byte; HasNext: more files follow), byte
+//             format (not 0: an SBin file); after all records, for the data types (Bin, Route),
+//             the missing bytes of each record (size on server - size on client, when above 0) in
+//             record order. A device the server gives nothing gets no record.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,8 +31,9 @@ namespace ServerProtocol.Universal.Version3
     internal class DataTranslatorV3
     {
         internal const int HeaderLength = 10;
+        internal const int RequestRecordLength = 26;
         internal const int RecordLength = 24;
-        internal const int PasswordLength = 12;
+        internal const int PasswordLength = 8;
         internal const int NameLength = 6;
 
         private readonly ProgressDelegate _progress;
@@ -58,6 +61,7 @@ namespace ServerProtocol.Universal.Version3
         {
             var stream = new MemoryStream();
             var writer = new BinaryWriter(stream);
+            writer.Write(RequestRecordLength);
             writer.Write(request.SerialNumber);
             writer.Write(GetFixedAscii(request.Password, PasswordLength));
             writer.Write(GetFixedAscii(request.LastFile, NameLength));
@@ -103,16 +107,19 @@ namespace ServerProtocol.Universal.Version3
         }
 
         /// <summary>
-        /// Reads one 24-byte reply record. A Bin record flagged Sbin is an incomplete (SBin) file.
+        /// Reads one 24-byte reply record. A Bin record of the SBin format is an incomplete (SBin) file.
         /// </summary>
         internal static FileEntry ReadEntry(BinaryReader reader, FileType type)
         {
+            if (reader.ReadInt32() != RecordLength)
+                throw new DataLoaderException(ServerErrorCode.MalformedPacket);
             int serialNumber = reader.ReadInt32();
             string filename = Encoding.ASCII.GetString(reader.ReadBytes(NameLength)).TrimEnd('\0');
-            var flags = (ResponseFlags)reader.ReadUInt16();
             int sizeOld = reader.ReadInt32();
             int sizeNew = reader.ReadInt32();
-            reader.ReadInt32();
+            var flags = (ResponseFlags)reader.ReadByte();
+            if (reader.ReadByte() != 0)
+                flags |= ResponseFlags.Sbin;
             if (type == FileType.Bin && (flags & ResponseFlags.Sbin) != 0)
                 type = FileType.SBin;
             return new FileEntry(serialNumber, filename, sizeOld, sizeNew, flags, type);

@@ -1,14 +1,15 @@
 // Wire layout of the version 4 binary protocol. The replies follow the readers present in
 // ServerClient (ResponseHeader, the two-pass record/data order of ProtocolCodec, FileRecord,
-// PhotoListResponse, ProtocolCodec.ParseAttributes); the requests, which no file gives, take the
-// plainest layout that fits them and 054's Version4 sizes (data request 18 bytes, reply record 24).
+// PhotoListResponse, ProtocolCodec.ParseAttributes); the data record is the one 054's RequestData
+// writes for version 4 (Version4.Consts REQUEST_DATA_SIZE 18), the other requests, which no file
+// gives, take the plainest layout that fits them.
 // All numbers little-endian; a string is int16 byte count + UTF-16LE; a file name is a fixed
 // 256-byte UTF-16LE field, zero-padded.
 //   request : int32 packet length (header included), byte RequestTypeV4, byte RequestV4Attributes,
 //             string user name, string password, int32 record count, the records, then the
 //             content blocks of an upload in record order.
-//             data record (18 bytes): int32 serial number, 6-byte ASCII file name (ddMMyy),
-//                                     int32 bytes the client holds, int32 reserved (0);
+//             data record (18 bytes): int32 record length (18), int32 serial number,
+//                                     6-byte ASCII file name (ddMMyy), int32 bytes the client holds;
 //             version record: empty;
 //             file record: int32 serial number, byte catalog, string user name, file name,
 //                          int32 offset, int32 length, int16 flags (1 = last part of an upload);
@@ -44,6 +45,7 @@ namespace ServerProtocol.Universal.Version4
     internal class DataTranslatorV4
     {
         internal const int FilenameLength = 256;
+        internal const int DataRecordLength = 18;
 
         private static readonly Encoding Unicode = Encoding.Unicode;
         private readonly ProgressDelegate _progress;
@@ -85,10 +87,10 @@ namespace ServerProtocol.Universal.Version4
         {
             return Build(writer =>
             {
+                writer.Write(DataRecordLength);
                 writer.Write(request.SerialNumber);
                 writer.Write(DataTranslatorV3.GetFixedAscii(request.LastFile, DataTranslatorV3.NameLength));
                 writer.Write(request.LastFileSize);
-                writer.Write(0);
             });
         }
 
