@@ -308,6 +308,42 @@ namespace DevExpress.XtraGrid
 			public EditorButton Button { get; }
 		}
 
+		private bool addingRow;
+
+		/// <summary>In a bound grid a key typed into the new item row adds the data row (Mono's grid adds one each time the
+		/// new row is entered, and again as it follows the list to the added item); the key then edits the added row.</summary>
+		protected override bool ProcessKeyEventArgs(ref Message m)
+		{
+			if (CurrentCell != null && CurrentCell.RowIndex == NewRowIndex && !IsCurrentCellInEditMode
+				&& CurrentCell.KeyEntersEditMode(new KeyEventArgs((Keys)(int)m.WParam | ModifierKeys))
+				&& DataSource != null && BindingContext?[DataSource, DataMember] is CurrencyManager manager)
+			{
+				var row = Rows[NewRowIndex];
+				// off the new row first (to the row above, whose column the grid keeps as it moves to the added row; with no
+				// row above, the first column): Mono's grid ends the adding when it removes the row under the current cell
+				CurrentCell = NewRowIndex > 0 ? Rows[NewRowIndex - 1].Cells[CurrentCell.ColumnIndex] : null;
+				addingRow = true;
+				try
+				{
+					base.OnUserAddedRow(new DataGridViewRowEventArgs(row));
+				}
+				finally
+				{
+					addingRow = false;
+				}
+				if (manager.Position >= 0)
+					(mainView as GridView)?.RaiseInitNewRow(manager.Position);
+			}
+			return base.ProcessKeyEventArgs(ref m);
+		}
+
+		/// <summary>Entering the new item row of a bound grid adds no data row (a typed key does, above).</summary>
+		protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+		{
+			if (addingRow || DataSource == null)
+				base.OnUserAddedRow(e);
+		}
+
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			mainView?.RaiseKeyDown(e);
