@@ -74,5 +74,28 @@ namespace AlnoVik.UI
                 return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
             }
         }
+
+#if USERMANAGER_TWIN // a twin of UserManagerServer.5.cs GetChildItems, which is built (one copy is built)
+        /// <summary>
+        /// Yields only files, depth first. Folders are descended into but never returned. The
+        /// parent links must form a tree, because a cycle would recurse without end.
+        /// </summary>
+        private IEnumerable<UserFileItem> GetChildItems(IEnumerable<UserFileItem> xx, Guid parent)
+        {
+            var filter = new ParentIdFilter { ParentId = parent };
+            foreach (var x in xx.Where(filter.IsChildOfId))
+            {
+                if (x.Type == UserFileItem.FileType.File)
+                {
+                    yield return x;
+                    continue;
+                }
+
+                // Each level scans the whole list again.
+                foreach (var child in GetChildItems(xx, x.ID))
+                    yield return child;
+            }
+        }
+#endif
     }
 }
