@@ -262,10 +262,13 @@ namespace DevExpress.XtraEditors.Repository
 		public event ButtonPressedEventHandler ButtonPressed;
 
 		/// <summary>Raises ButtonPressed and ButtonClick for a press of one of the buttons.</summary>
-		public void RaiseButtonClick(ButtonPressedEventArgs e)
+		public void RaiseButtonClick(ButtonPressedEventArgs e) => RaiseButtonClick(OwnerEdit ?? (object)this, e);
+
+		/// <summary>The same for a press in an editor of these settings that does not own them (a grid cell's in-place editor).</summary>
+		public void RaiseButtonClick(object editor, ButtonPressedEventArgs e)
 		{
-			ButtonPressed?.Invoke(OwnerEdit ?? (object)this, e);
-			ButtonClick?.Invoke(OwnerEdit ?? (object)this, e);
+			ButtonPressed?.Invoke(editor, e);
+			ButtonClick?.Invoke(editor, e);
 		}
 
 		public DefaultBoolean AllowHtmlDraw { get; set; }

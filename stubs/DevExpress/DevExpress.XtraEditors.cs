@@ -630,13 +630,13 @@ namespace DevExpress.XtraEditors
 
 		public event EventHandler CheckedChanged;
 
-		/// <summary>A radio-style editor checked unchecks the others of its RadioGroupIndex beside it.</summary>
+		/// <summary>An editor of a radio group (RadioGroupIndex 0 or more, whatever its CheckStyle) checked unchecks the others of
+		/// that group beside it.</summary>
 		protected virtual void OnCheckedChanged(EventArgs e)
 		{
-			if (Checked && Properties.CheckStyle == CheckStyles.Radio && Parent != null)
+			if (Checked && Properties.RadioGroupIndex >= 0 && Parent != null)
 				foreach (Control sibling in Parent.Controls)
-					if (sibling != this && sibling is CheckEdit other && other.Properties.CheckStyle == CheckStyles.Radio
-						&& other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
+					if (sibling != this && sibling is CheckEdit other && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
 						other.Checked = false;
 			CheckedChanged?.Invoke(this, e);
 			Properties.RaiseCheckedChanged(this);

@@ -293,8 +293,17 @@ namespace DevExpress.XtraGrid
 			if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(Columns[e.ColumnIndex].Tag is EditorButtonColumn pressed))
 				return;
 			CurrentCell = Rows[e.RowIndex].Cells[e.ColumnIndex];
-			pressed.Item.RaiseButtonClick(new ButtonPressedEventArgs(pressed.Button));
+			// as DevExpress, the handlers get the cell's in-place editor, a ButtonEdit on the grid (its Parent), holding the cell's value
+			if (inPlaceButtonEdit == null)
+				Controls.Add(inPlaceButtonEdit = new DevExpress.XtraEditors.ButtonEdit { Visible = false });
+			int valueColumn = e.ColumnIndex;
+			while (valueColumn > 0 && Columns[valueColumn].Tag is EditorButtonColumn)
+				valueColumn--;
+			inPlaceButtonEdit.EditValue = Rows[e.RowIndex].Cells[valueColumn].Value;
+			pressed.Item.RaiseButtonClick(inPlaceButtonEdit, new ButtonPressedEventArgs(pressed.Button));
 		}
+
+		private DevExpress.XtraEditors.ButtonEdit inPlaceButtonEdit;
 
 		private sealed class EditorButtonColumn
 		{
@@ -319,9 +328,10 @@ namespace DevExpress.XtraGrid
 				&& DataSource != null && BindingContext?[DataSource, DataMember] is CurrencyManager manager)
 			{
 				var row = Rows[NewRowIndex];
+				int column = CurrentCell.ColumnIndex;
 				// off the new row first (to the row above, whose column the grid keeps as it moves to the added row; with no
-				// row above, the first column): Mono's grid ends the adding when it removes the row under the current cell
-				CurrentCell = NewRowIndex > 0 ? Rows[NewRowIndex - 1].Cells[CurrentCell.ColumnIndex] : null;
+				// row above, below): Mono's grid ends the adding when it removes the row under the current cell
+				CurrentCell = NewRowIndex > 0 ? Rows[NewRowIndex - 1].Cells[column] : null;
 				addingRow = true;
 				try
 				{
@@ -333,6 +343,14 @@ namespace DevExpress.XtraGrid
 				}
 				if (manager.Position >= 0)
 					(mainView as GridView)?.RaiseInitNewRow(manager.Position);
+				// with no row above Mono's grid follows the list to the added row in its first column, and any move off that
+				// cell cancels the adding: the row is committed first (that cell edited unchanged), then the typed column made current
+				if (manager.Position >= 0 && CurrentCell != null && CurrentCell.ColumnIndex != column)
+				{
+					BeginEdit(false);
+					EndEdit();
+					CurrentCell = Rows[manager.Position].Cells[column];
+				}
 			}
 			return base.ProcessKeyEventArgs(ref m);
 		}
