@@ -67,25 +67,25 @@ public partial class GlobalSettingsConstructor
             for (int propInd = 0; propInd < props.Length; propInd++)
             {
                 PropertyLinkInfo prop = props[propInd];
-                if (prop.LinkedBy.Any(type => type.IsSubclassOf(tp) || type == tp))
+                if (prop.LinkedBy.Any(type => type.IsAssignableFrom(tp)))
                 {
                     if (wannabeListener.LinkedModules[index1] == null)
                     {
-                        if (globalSettings.installedModules.Count(modp => { return prop.LinkedBy.Any(type => type.IsAssignableFrom(modp.ModuleInfo.Type)); }) == 1)
+                        if (globalSettings.installedModules.Count(modp => { return prop.Property.IsAssignableFrom(modp.ModuleInfo.Type); }) == 1)
                         {
-                            linktoThis.Add(new(index1, prop, globalSettings.installedModules.First(modp => prop.LinkedBy.Any(type => type.IsAssignableFrom(modp.ModuleInfo.Type))), false));
+                            linktoThis.Add(new(index1, prop, globalSettings.installedModules.First(modp => prop.Property.IsAssignableFrom(modp.ModuleInfo.Type)), false));
                         }
                     }
                     index1++;
                     continue;
                 }
-                if (wannabeListener.LinkedModules.Any(mod => mod != null && prop.LinkedBy.Any(type => type.IsAssignableFrom(mod.ModuleInfo.Type))))
+                if (wannabeListener.LinkedModules.Any(mod => mod?.parentModule != null && prop.LinkedBy.Any(type => type.IsAssignableFrom(mod.ModuleInfo.Type))))
                 {
                     if (wannabeListener.AutoLinkedModules[index2] == null)
                     {
-                        if (globalSettings.installedModules.Count(modp => { return prop.LinkedBy.Any(type => type.IsAssignableFrom(modp.ModuleInfo.Type)); }) == 1)
+                        if (globalSettings.installedModules.Count(modp => { return prop.Property.IsAssignableFrom(modp.ModuleInfo.Type); }) == 1)
                         {
-                            linktoThis.Add(new(index2, prop, globalSettings.installedModules.First(modp => prop.LinkedBy.Any(type => type.IsAssignableFrom(modp.ModuleInfo.Type))), true));
+                            linktoThis.Add(new(index2, prop, globalSettings.installedModules.First(modp => prop.Property.IsAssignableFrom(modp.ModuleInfo.Type)), true));
                         }
                     }
                     index2++;

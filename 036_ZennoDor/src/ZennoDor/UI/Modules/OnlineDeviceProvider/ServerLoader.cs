@@ -56,7 +56,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         {
             return new ServerDeviceItem(id,
                 serial ?? 0, name, group,
-                settingsDevice is null ? "" : settingsDevice.password,
+                settingsDevice?.password ?? "",
                 settingsSource is not null && settingsSort.sortData);
         }
     }
