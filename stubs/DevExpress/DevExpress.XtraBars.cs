@@ -707,9 +707,7 @@ namespace DevExpress.XtraBars
 		{
 		}
 
-		public void EndInit()
-		{
-		}
+		public void EndInit() => PlaceBarsInDockControls();
 
 		/// <summary>Raised before a bar item's shortcut runs it; Cancel stops it.</summary>
 		public event ShortcutItemClickEventHandler ShortcutItemClick;

@@ -228,6 +228,7 @@ namespace DevExpress.XtraTreeList
 		{
 			View = View.Details;
 			FullRowSelect = true;
+			HideSelection = false; // the focused row stays marked when the tree has no focus, as DevExpress draws it
 			Columns = new TreeListColumnCollection(this);
 			Nodes = new TreeListNodes(this, null);
 		}
@@ -286,7 +287,7 @@ namespace DevExpress.XtraTreeList
 				if (!node.Visible)
 					continue; // a node the code hides (a filter) is not shown, nor its children
 				var texts = columns.Select(c => node.GetDisplayText(c)).DefaultIfEmpty(string.Empty).ToArray();
-				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node, Checked = node.Checked });
+				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node, Checked = node.Checked, Selected = node == focusedNode });
 				if (node.Expanded)
 					AddRows(node.Nodes, columns);
 			}

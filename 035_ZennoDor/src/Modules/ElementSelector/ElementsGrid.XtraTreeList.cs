@@ -18,7 +18,7 @@ namespace ZennoDor.Modules.ElementSelector
         FixedColumns = 0,
         AllParametertsColumns = 1,
         Empty = 2,
-        // all the parameters' columns, as the element selector's column editor names it
-        Full = AllParametertsColumns
+        // the default (fixed) columns: the element selector's panel reads the column editor's "Default" preset under this name
+        Full = FixedColumns
     }
 }
