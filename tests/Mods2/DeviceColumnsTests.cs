@@ -65,5 +65,28 @@ namespace Tests.Mods2
 			editItem.Checked = false;
 			panel.Dispose();
 		}
+
+		// the panel saves its column layout (gui) and reads its view options (ModuleSettingsIndividual) at no element: the
+		// host takes both names for the module's individual settings, kept with the scheme (gui gave the common ones, so an
+		// added column was lost)
+		[Fact]
+		public void PanelsColumnLayoutIsTheModulesIndividualSettings()
+		{
+			var type = typeof(ZennoDor.UI.Modules.ElementSelector.DeviceSelector);
+			var info = new ModuleClassInfo(type.GetCustomAttribute<ModuleInfoAttribute>(), ModuleType.Normal, type, type.Assembly, type.Assembly);
+			var host = new ZennoDor.Classes.GlobalSettings();
+			var module = new InstalledModule("Monitoring objects", Guid.NewGuid(), new ZennoDor.UI.Modules.ElementSelector.DeviceSelector(), info, null, null, host)
+			{
+				CommonSettings = new IAutoGRAPHSettings[] { new ModDevComSettings() },
+				IndividualSettings = new IAutoGRAPHSettings[] { new ModDevIndSettings() },
+			};
+			var layout = new IAutoGRAPHSettings[] { new ModDevIndSettings { bands = new List<AGStatusColumnInfo>() } };
+
+			host.SetMySettings(layout, SettingsType.gui, ElementType.element, Guid.Empty, module);
+
+			Assert.Same(layout, module.IndividualSettings);
+			Assert.Same(layout, host.GetMySettings(SettingsType.gui, ElementType.element, Guid.Empty, InheritType.inherit, module));
+			Assert.Same(layout, host.GetMySettings(SettingsType.ModuleSettingsIndividual, ElementType.Module, Guid.Empty, InheritType.inherit, module));
+		}
 	}
 }

@@ -37,7 +37,9 @@ namespace ZennoDor.Classes
         private static bool IsModuleIndividual(SettingsType type) =>
             type == SettingsType.individualSettings || type == SettingsType.Individual || type == SettingsType.InIndExElm
             || type == SettingsType.ModIndSetting || type == SettingsType.ModuleIndividual || type == SettingsType.ModuleIndividualSettings
-            || type == SettingsType.MdlIndSettings;
+            || type == SettingsType.MdlIndSettings
+            // the device selector's panel: its column layout saved (gui) and its view options read (ModuleSettingsIndividual)
+            || type == SettingsType.gui || type == SettingsType.ModuleSettingsIndividual;
 
         public IAutoGRAPHSettings[] GetMySettings(SettingsType type, ElementType element, Guid guid, InheritType inherit, InstalledModule iModule, ElementType setupMode = ElementType.None)
         {
