@@ -272,8 +272,9 @@ namespace DevExpress.XtraTreeList
 			CheckBoxes = OptionsView.ShowCheckBoxes;
 			HeaderStyle = OptionsView.ShowColumns ? ColumnHeaderStyle.Clickable : ColumnHeaderStyle.None;
 			base.Columns.Clear();
-			foreach (var column in columns)
-				base.Columns.Add(column.Caption, column.Width);
+			var widths = FitColumnWidths(columns);
+			for (int i = 0; i < columns.Count; i++)
+				base.Columns.Add(columns[i].Caption, widths[i]);
 			Items.Clear();
 			AddRows(Nodes, columns);
 			base.EndUpdate();
@@ -1904,6 +1905,8 @@ namespace DevExpress.XtraTreeList
 			if (hit.Node == null || hit.Column == null)
 				return;
 			FocusedColumn = hit.Column;
+			if (hit.Node == FocusedNode && ToggleCheckCell(hit.Node, hit.Column))
+				return;
 			if (hit.Node == clickedNode && hit.Node == FocusedNode)
 				ShowEditor();
 			clickedNode = hit.Node;

@@ -60,6 +60,18 @@ namespace Tests.Mods2
 			Assert.Null(module.GetModuleControls(null, SettingsType.AGDocument, ElementType.Device, default, null, null, null, null));
 		}
 
+		// the properties registry's device sheet edits the group settings the host keeps for an element list (CommonSettings at
+		// the list, 035 fillSettingsLists)
+		[Fact]
+		public void PropertiesRegistryAnswersTheElementListsGroupSettings()
+		{
+			var registry = new ZennoDor.Modules.PropertiesRegistry.PropertiesRegistry();
+
+			var settings = ((IAutoGRAPHModule)registry).GetSettingsObject(null, SettingsType.CommonSettings, ElementType.Device);
+
+			Assert.IsType<ZennoDor.Modules.PropertiesRegistry.GrpComSettings>(Assert.Single(settings));
+		}
+
 		// the implement selector answers the host's panel request (AGDocument at Device) with its implement list
 		[Fact]
 		public void ImplementSelectorGivesItsPanelWhereTheHostAsks()

@@ -35,9 +35,10 @@ namespace ZennoDor.Modules.PropertiesRegistry
             // the host asks a module for its own settings as Common at Module (035 ModuleConstructor)
             if ((settingsType == SettingsType.Device || settingsType == SettingsType.Common) && elementType == ElementType.Module)
                 return new IAutoGRAPHSettings[] { new ModComSettings() };
-            if ((settingsType == SettingsType.ChildElement)
-                && (elementType == ElementType.Template || elementType == ElementType.Dataset || elementType == ElementType.Graph
-                    || elementType == ElementType.Map || elementType == ElementType.Digitizer))
+            // an element list's group settings, where the host asks them (035 fillSettingsLists: CommonSettings at each list)
+            if ((settingsType == SettingsType.CommonSettings)
+                && (elementType == ElementType.Device || elementType == ElementType.GeoFence || elementType == ElementType.Driver
+                    || elementType == ElementType.Implement || elementType == ElementType.Task))
                 return new IAutoGRAPHSettings[] { new GrpComSettings() };
             return null;
         }
@@ -452,11 +453,11 @@ namespace ZennoDor.Modules.PropertiesRegistry
         {
             switch (elementType)
             {
-                case ElementType.Template:
-                case ElementType.Dataset:
-                case ElementType.Graph:
-                case ElementType.Map:
-                case ElementType.Digitizer:
+                case ElementType.Device:
+                case ElementType.GeoFence:
+                case ElementType.Driver:
+                case ElementType.Implement:
+                case ElementType.Task:
                     return new ISettingsValidator[] { new GrpComSettingsValidator(validatorPrm) };
             }
             return Enumerable.Empty<ISettingsValidator>();

@@ -383,7 +383,7 @@ namespace ZennoDor.UI
             this.OptionsColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.OptionsColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.OptionsColumn.ColumnEdit = this.checkEditRepository;
-            this.OptionsColumn.FieldName = "Reverse";
+            this.OptionsColumn.FieldName = "Use";
             this.OptionsColumn.Name = "treeListColumn7";
             this.OptionsColumn.OptionsColumn.AllowMove = false;
             this.OptionsColumn.OptionsColumn.AllowSize = false;

@@ -58,12 +58,16 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             this.barManager.Items.AddRange(new DevExpress.XtraBars.BarItem[] { this.deleteItemButton });
             this.topDock.Dock = System.Windows.Forms.DockStyle.Top;
             this.topDock.Manager = this.barManager;
+            this.topDock.Size = new System.Drawing.Size(763, 0);
             this.bottomDock.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.bottomDock.Manager = this.barManager;
+            this.bottomDock.Size = new System.Drawing.Size(763, 0);
             this.leftDock.Dock = System.Windows.Forms.DockStyle.Left;
             this.leftDock.Manager = this.barManager;
+            this.leftDock.Size = new System.Drawing.Size(0, 542);
             this.rightDock.Dock = System.Windows.Forms.DockStyle.Right;
             this.rightDock.Manager = this.barManager;
+            this.rightDock.Size = new System.Drawing.Size(0, 542);
             // deleteItemButton: takes the selected inherited properties into the sheet
             this.deleteItemButton.Caption = "Open Editor";
             this.deleteItemButton.Name = "deleteItemButton";
@@ -161,6 +165,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             this.toolPanel.Controls.Add(this.dropDownAddButton);
             this.toolPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.toolPanel.Name = "toolPanel";
+            this.toolPanel.Size = new System.Drawing.Size(755, 36);
             this.confirmButton.Dock = System.Windows.Forms.DockStyle.Right;
             this.confirmButton.Name = "confirmButton";
             this.confirmButton.Text = global::ResourceStrings.DecryptString("", 62502);
@@ -226,9 +231,12 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             this.rootLayoutGroup.Name = "rootLayoutGroup";
             this.treeItem.Control = this.mainGroup;
             this.treeItem.Name = "treeItem";
+            this.treeItem.Size = new System.Drawing.Size(763, 270);
             this.treeItem.TextVisible = false;
             this.buttonsItem.Control = this.inheritedGroup;
+            this.buttonsItem.Location = new System.Drawing.Point(0, 280);
             this.buttonsItem.Name = "buttonsItem";
+            this.buttonsItem.Size = new System.Drawing.Size(763, 262);
             this.buttonsItem.TextVisible = false;
             this.splitterItem.Name = "splitterItem";
             // contextMenu (the inherited tree's, set in ConfigureControls)
