@@ -346,6 +346,8 @@ namespace DevExpress.XtraTreeList
 		{
 			if (e.ListChangedType != ListChangedType.ItemChanged)
 				RefreshDataSource();
+			else
+				RefreshRows(); // a record's changed value is shown
 		}
 
 		/// <summary>Makes the nodes again from the data source's records.</summary>
@@ -396,10 +398,11 @@ namespace DevExpress.XtraTreeList
 				node.CheckState = e.Item.Checked ? CheckState.Checked : CheckState.Unchecked;
 		}
 
+		/// <summary>The focused node; a tree that holds nodes keeps one focused (no node given keeps the focused one).</summary>
 		public TreeListNode FocusedNode
 		{
 			get => focusedNode;
-			set => SetFocusedNode(value);
+			set => SetFocusedNode(value ?? (Nodes.Count > 0 ? focusedNode : null));
 		}
 
 		/// <summary>Focuses the node (if BeforeFocusNode allows), selects its row and raises FocusedNodeChanged.</summary>

@@ -72,6 +72,29 @@ namespace Tests.Mods2
 			Assert.IsType<ZennoDor.Modules.PropertiesRegistry.GrpComSettings>(Assert.Single(settings));
 		}
 
+		// the command sender's sheet lists a device's command menu items by their captions (the list's column reads Caption)
+		[Fact]
+		public void CommandSenderSheetListsTheCommandsByCaption()
+		{
+			var settings = new ZennoDor.Modules.DeviceCommandSender.Settings.DeviceCommandsSettings
+			{
+				ContextBarItems = new ZennoDor.Modules.DeviceCommandSender.Settings.IContextBarItem[]
+				{
+					new ZennoDor.Modules.DeviceCommandSender.Settings.ContextBarButton { Caption = "Stop engine", Commands = "ENGINE=0" },
+				},
+			};
+			using (var sheet = new ZennoDor.UI.Modules.DeviceCommandSender.Controls.CommandsSettingsForm())
+			{
+				sheet.GetSettings(null, settings, ElementType.Device, Guid.Empty);
+
+				var tree = Descendants(sheet).OfType<DevExpress.XtraTreeList.TreeList>().Single();
+				Assert.Equal("Stop engine", tree.GetRowCellDisplayText(tree.Nodes.Single(), tree.Columns[0]));
+			}
+		}
+
+		private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control) =>
+			control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
 		// the implement selector answers the host's panel request (AGDocument at Device) with its implement list
 		[Fact]
 		public void ImplementSelectorGivesItsPanelWhereTheHostAsks()

@@ -345,7 +345,7 @@ namespace ZennoDor.UI.Modules.DeviceCommandSender.Controls
             // 
             // colName
             // 
-            this.colName.FieldName = "Name";
+            this.colName.FieldName = "Caption";
             this.colName.Name = "colName";
             this.colName.OptionsColumn.AllowEdit = false;
             this.colName.OptionsColumn.ReadOnly = true;
