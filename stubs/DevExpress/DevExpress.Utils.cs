@@ -50,7 +50,10 @@ namespace DevExpress.Utils
 	/// <summary>Font and colours kept for an element; nothing paints with them.</summary>
 	public partial class AppearanceObject
 	{
-		public Font Font { get; set; }
+		private Font font;
+
+		/// <summary>The font set on the element, or the default font when none is (never null, as DevExpress's).</summary>
+		public Font Font { get => font ?? DefaultFont; set => font = value; }
 		public Color ForeColor { get; set; }
 		public Color BackColor { get; set; }
 		public Color BackColor2 { get; set; }
