@@ -12,7 +12,7 @@ using System.Windows.Forms;
   /// <summary>
 	/// A base class for bindable collections of <see cref="ExplorerItem2"/> instances whose items are loaded in the background.
 	/// </summary>
-	internal abstract class DeviceItem : ExplorerItem2, INotifyPropertyChanged, IBindingList, ICollection, IEnumerable, IList, IEnumerable<ExplorerItem2>, ITypedList
+	internal abstract partial class DeviceItem : ExplorerItem2, INotifyPropertyChanged, IBindingList, ICollection, IEnumerable, IList, IEnumerable<ExplorerItem2>, ITypedList
   {
 		/// <summary>
 		/// An object used to prevent multi-threaded race hazards when signalling waiters.
@@ -190,7 +190,7 @@ using System.Windows.Forms;
 	  /// <summary>
 	  /// Gets the cached name of this <see cref="DeviceItem"/> object.
 	  /// </summary>
-    public virtual string UniqueName => Name;
+    public override string UniqueName => Name;
 
     /// <summary>
     /// Gets and sets the indication of whether this directory is loaded, loading or failed.
@@ -525,7 +525,7 @@ using System.Windows.Forms;
 		/// <summary>
 		/// Gets and sets the name of this <see cref="DeviceItem"/> object.
 		/// </summary>
-		public abstract string Name { get; set; }
+		public abstract override string Name { get; set; }
 
 		/// <summary>
 		/// Returns the number of objects in this collection.

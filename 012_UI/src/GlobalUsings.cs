@@ -17,3 +17,6 @@ global using System.Threading;
 global using System.Threading.Tasks;
 // The log loading task checks its cancel event through the protocol's extension class, which it names so.
 global using ManualResetEventExtensionMethods = ServerProtocol.ProtocolExtensions;
+// The servers' explorer (Form/Settings/ExplorerForm*.cs) marks its items active through the protocol's IActivatable
+// (011's RennoNo.IActivatable, of the same shape, is named by none of 012's files).
+global using IActivatable = ServerProtocol.Structure.IActivatable;

@@ -81,7 +81,7 @@ internal class ServerList : DeviceItem
         {
             // Writes go through GuardForClear like the other mutators; a non-ServerEntry value
             // throws on the cast rather than being ignored.
-            GuardForClear();
+            EnsureWritable();
             Items[index] = (ServerEntry)value;
         }
     }
@@ -89,16 +89,21 @@ internal class ServerList : DeviceItem
     public ServerList()
       : base(typeof(ServerEntry))
     {
-        DirectoryCollectionState = DirectoryCollectionState.Loaded;
-        Items.ListChanged += new ListChangedEventHandler(Items_ListChanged);
+        LoadState = DirectoryCollectionState.Loaded;
+        Items.ListChanged += new ListChangedEventHandler(HandleListChanged);
     }
 
     public override void NotifyReset(ISynchronizeInvoke sender)
     {
-        RaiseListChanged(new ListChangedEventArgs(ListChangedType.Reset, 0));
+        OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, 0));
     }
 
     public override void OnLoaded()
+    {
+    }
+
+    // the servers come from the settings (LoadItems): nothing is loaded in the background
+    protected override void StartLoading(ISynchronizeInvoke syncInvoke)
     {
     }
 
@@ -118,7 +123,7 @@ internal class ServerList : DeviceItem
         Items.Clear();
     }
 
-    protected override void AttachWaitHandle(ISynchronizeInvoke syncInvoke, ManualResetEventSlim loadingEvent)
+    protected override void WaitForSignal(ISynchronizeInvoke syncInvoke, ManualResetEventSlim loadingEvent)
     {
     }
 
@@ -126,7 +131,7 @@ internal class ServerList : DeviceItem
 
     public override int IndexOf(object value)
     {
-        GuardForRead();
+        EnsureLoaded();
 
         if (!(value is ServerEntry serverEntry))
             return -1;
@@ -137,7 +142,7 @@ internal class ServerList : DeviceItem
 
     public override int Add(object value)
     {
-        GuardForClear();
+        EnsureWritable();
 
         if (!(value is ServerEntry serverEntry))
             return -1;
@@ -161,7 +166,7 @@ internal class ServerList : DeviceItem
 
     public override void Insert(int index, object value)
     {
-        GuardForClear();
+        EnsureWritable();
 
         if (!(value is ServerEntry serverEntry))
             return;
@@ -175,7 +180,7 @@ internal class ServerList : DeviceItem
 
     public override void Remove(object value)
     {
-        GuardForClear();
+        EnsureWritable();
 
         if (!(value is ServerEntry serverEntry))
             return;
@@ -186,7 +191,7 @@ internal class ServerList : DeviceItem
 
     public override void RemoveAt(int index)
     {
-        GuardForClear();
+        EnsureWritable();
 
         lock (SyncRoot)
             Items.RemoveAt(index);
@@ -194,13 +199,13 @@ internal class ServerList : DeviceItem
 
     public override void Clear()
     {
-        GuardForClear();
+        EnsureWritable();
         ClearImpl(syncInvoke: null);
     }
 
     public override bool Contains(object value)
     {
-        GuardForRead();
+        EnsureLoaded();
 
         if (!(value is ServerEntry serverEntry))
             return false;
@@ -213,7 +218,7 @@ internal class ServerList : DeviceItem
     {
         // The Loading state covers the bulk refill; each entry is added before it gets its shell
         // and is refreshed.
-        DirectoryCollectionState = DirectoryCollectionState.Loading;
+        LoadState = DirectoryCollectionState.Loading;
         // Bulk loading replaces the contents and skips the name and address clash check done by
         // Add.
         Items.Clear();
@@ -226,7 +231,7 @@ internal class ServerList : DeviceItem
             current.Refresh();
         }
 
-        DirectoryCollectionState = DirectoryCollectionState.Loaded;
+        LoadState = DirectoryCollectionState.Loaded;
     }
 
     public IEnumerable<Server> EnumerateServers()

@@ -45,23 +45,23 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 		}
 	}
 
-	public override Control HostControl
+	public override Control Host
 	{
 		get
 		{
-			return base.HostControl;
+			return base.Host;
 		}
 		set
 		{
-			if (base.HostControl == value)
+			if (base.Host == value)
 			{
 				return;
 			}
-			base.HostControl = value;
+			base.Host = value;
 			using IEnumerator<UserItem> iEnumerator = usersCollection.GetEnumerator();
 			while (iEnumerator.MoveNext())
 			{
-				iEnumerator.Current.HostControl = base.HostControl;
+				iEnumerator.Current.Host = base.Host;
 			}
 		}
 	}
@@ -77,7 +77,7 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 		set
 		{
 			// Unlike Add and Insert, the setter does not set the new item's Shell or Parent.
-			SystemIsNotLocked();
+			EnsureWritable();
 			UserItem item = (UserItem)value;
 			usersCollection[index] = item;
 		}
@@ -96,22 +96,22 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 		}
 		// All users come straight from the server settings, so the collection counts as loaded as
 		// soon as it is built.
-		myLoadingState = DirectoryCollectionState.Loaded;
+		LoadState = DirectoryCollectionState.Loaded;
 		// Subscribed after the initial fill, so loading the server's users raises no ListChanged
 		// notifications.
-		usersCollection.ListChanged += OnItemsListChanged;
+		usersCollection.ListChanged += HandleListChanged;
 	}
 
-	public override void RaiseResetEvent(ISynchronizeInvoke synchronizingObject)
+	public override void NotifyReset(ISynchronizeInvoke synchronizingObject)
 	{
-		OnContainerContentReplaced(new ListChangedEventArgs(ListChangedType.Reset, 0));
+		OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, 0));
 	}
 
-	public override void OnDetached()
+	public override void OnLoaded()
 	{
 	}
 
-	protected override void RaiseClearCollectionHandle(ISynchronizeInvoke synchronizingObject)
+	protected override void ClearImpl(ISynchronizeInvoke synchronizingObject)
 	{
 		if (synchronizingObject != null && synchronizingObject.InvokeRequired)
 		{
@@ -126,7 +126,7 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 		}
 	}
 
-	protected override void OnWaitComplete(ISynchronizeInvoke e, ManualResetEventSlim sync)
+	protected override void WaitForSignal(ISynchronizeInvoke e, ManualResetEventSlim sync)
 	{
 	}
 
@@ -137,7 +137,7 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 
 	public override int IndexOf(object value)
 	{
-		SystemIsReadable();
+		EnsureLoaded();
 		if (!(value is UserItem))
 		{
 			return -1;
@@ -163,7 +163,7 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 
 	public override int Add(object value)
 	{
-		SystemIsNotLocked();
+		EnsureWritable();
 		if (!(value is UserItem))
 		{
 			return -1;
@@ -197,7 +197,7 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 
 	public override void Insert(int index, object value)
 	{
-		SystemIsNotLocked();
+		EnsureWritable();
 		// A null or non-UserItem value is ignored without error.
 		UserItem iUser = value as UserItem;
 		if (iUser == null)
@@ -224,7 +224,7 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 
 	public override void Remove(object value)
 	{
-		SystemIsNotLocked();
+		EnsureWritable();
 		if (!(value is UserItem))
 		{
 			return;
@@ -248,7 +248,7 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 
 	public override void RemoveAt(int index)
 	{
-		SystemIsNotLocked();
+		EnsureWritable();
 		object syncRoot = SyncRoot;
 		bool lockTaken = false;
 		try
@@ -267,13 +267,13 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 
 	public override void Clear()
 	{
-		SystemIsNotLocked();
-		RaiseClearCollectionHandle(null);
+		EnsureWritable();
+		ClearImpl(null);
 	}
 
 	public override bool Contains(object value)
 	{
-		SystemIsReadable();
+		EnsureLoaded();
 		if (!(value is UserItem))
 		{
 			return false;

@@ -18,5 +18,9 @@ namespace ServerProtocol.Structure
         /// Размер по умолчанию, если не удается определить статус файла.
         /// </summary>
         Default = 100,
+        // the names 012's servers' explorer gives the status filter's items (its status column's images)
+        None = Same,
+        Ready = Default,
+        Normal = Different,
     }
 }

@@ -14,5 +14,9 @@ namespace ServerProtocol.Structure
         // the names 012's server and user dialogs and device provider use
         SameNames = NameAlreadyTaken,
         NoError = None,
+        // the names 012's servers' explorer lists use (ServerList, ServerUsersCollection)
+        Name = NameAlreadyTaken,
+        Address = AddressAlreadyTaken,
+        NameDuplicate = NameAlreadyTaken,
     }
 }

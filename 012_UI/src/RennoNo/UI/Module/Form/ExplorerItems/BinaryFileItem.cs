@@ -30,7 +30,7 @@ namespace RennoNo.UI.Module.Form.ExplorerItems
 
 		#region IBinaryFile members ----------------------------------
 
-		public string Name
+		public override string Name
 		{
 			get { return this.BinaryFile.Name; }
 			// The setter ignores the value, so the name always comes from the wrapped file.
@@ -40,7 +40,7 @@ namespace RennoNo.UI.Module.Form.ExplorerItems
 		/// <summary>
 		/// The unique name is the file name, so two files with the same name share one.
 		/// </summary>
-		public string UniqueName => this.Name;
+		public override string UniqueName => this.Name;
 
 		public FileType Type
 		{

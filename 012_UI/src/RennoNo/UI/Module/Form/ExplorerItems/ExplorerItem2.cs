@@ -5,6 +5,11 @@ namespace RennoNo.UI.Module.Form.ExplorerItems
 	/// </summary>
 	public abstract class ExplorerItem2
 	{
+		/// <summary>The name the explorer shows (its name column, crumbs and sorting).</summary>
+		public abstract string Name { get; set; }
+
+		/// <summary>The name a crumb path and a row are found by.</summary>
+		public virtual string UniqueName => Name;
 	}
 
 	/// <summary>

@@ -7,6 +7,7 @@ namespace RennoNo.UI.Module.Form.Settings {
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using RennoNo.UI.Module.Loading;
+	using RennoNo.UI.Module.Loading.LoadingTask;
 	using RennoNo.Module;
 	using RennoNo.Module.Settings;
 

@@ -3,6 +3,7 @@
 using GarraTix;
 using GarraTix.Extenders;
 using GarraTix.UI;
+using RennoNo.UI.Module.Form.ExplorerItems;
 using DevExpress.XtraGrid.Columns;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 namespace RennoNo.UI.Module.Form.Settings
 {
     using GarraTix.UI;
+    using ModuleControl = GarraTix.ModuleControl;
     using RennoNo.UI.Module.Form.ExplorerItems;
     using ServerProtocol;
     using System;

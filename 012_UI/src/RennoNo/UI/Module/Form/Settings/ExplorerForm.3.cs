@@ -1,3 +1,5 @@
+using ModuleControl = GarraTix.ModuleControl;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

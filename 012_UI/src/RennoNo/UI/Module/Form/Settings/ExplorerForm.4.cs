@@ -1,3 +1,4 @@
+using ModuleControl = GarraTix.ModuleControl;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;

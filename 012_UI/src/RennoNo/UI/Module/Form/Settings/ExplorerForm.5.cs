@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GarraTix;
 using GarraTix.Extenders;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 using GarraTix.UI;
 using RennoNo.UI.Module.Form.ExplorerItems;
 using DevExpress.Utils;

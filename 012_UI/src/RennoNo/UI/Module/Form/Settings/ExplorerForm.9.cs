@@ -1,3 +1,4 @@
+using ModuleControl = GarraTix.ModuleControl;
 using GarraTix.UI;
 using RennoNo.UI.Controls;
 using System;
