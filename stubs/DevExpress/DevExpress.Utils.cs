@@ -129,7 +129,7 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>The images of an ImageCollection with their keys, in order.</summary>
-	public class Images : IEnumerable<Image>
+	public partial class Images : IEnumerable<Image>
 	{
 		private readonly List<Image> images = new List<Image>();
 
@@ -657,6 +657,9 @@ namespace DevExpress.Utils
 		{
 			Key = key;
 		}
+
+		/// <summary>No shortcut (an editor button's default).</summary>
+		public static readonly KeyShortcut Empty = new KeyShortcut(System.Windows.Forms.Keys.None);
 
 		public System.Windows.Forms.Keys Key { get; }
 	}

@@ -44,7 +44,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>The nodes under a node (or the editor's root nodes); a node added takes its parent and the editor's settings.</summary>
-	public class BreadCrumbNodeCollection : Collection<BreadCrumbNode>
+	public partial class BreadCrumbNodeCollection : Collection<BreadCrumbNode>
 	{
 		private readonly BreadCrumbNode owner;
 		private readonly RepositoryItemBreadCrumbEdit properties;

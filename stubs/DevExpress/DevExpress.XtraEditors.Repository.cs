@@ -318,7 +318,7 @@ namespace DevExpress.XtraEditors.Repository
 		public int MaxMinutes { get; set; }
 	}
 
-	public class RepositoryItemDateEdit : RepositoryItemPopupBase
+	public partial class RepositoryItemDateEdit : RepositoryItemPopupBase
 	{
 
 		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();

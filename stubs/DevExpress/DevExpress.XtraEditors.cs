@@ -767,7 +767,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>Radio buttons, one per item of Properties.Items; EditValue is the checked item's value.</summary>
-	public class RadioGroup : BaseEdit
+	public partial class RadioGroup : BaseEdit
 	{
 		private readonly FlowLayoutPanel panel;
 
@@ -1540,7 +1540,7 @@ namespace DevExpress.XtraEditors.Controls
 		Combo, DropDown, Ellipsis, Separator, SpinUp, SpinDown, SpinRight, SpinLeft
 	}
 
-	public class EditorButton
+	public partial class EditorButton
 	{
 		public EditorButton() : this(ButtonPredefines.Ellipsis)
 		{
@@ -2869,7 +2869,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>Settings of the list box item being drawn.</summary>
-	public class ListBoxDrawItemEventArgs : EventArgs
+	public partial class ListBoxDrawItemEventArgs : EventArgs
 	{
 		public ListBoxDrawItemEventArgs(object item, int index, Rectangle bounds)
 		{

@@ -741,7 +741,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public delegate void RowFilterEventHandler(object sender, RowFilterEventArgs e);
 
-	public abstract class BaseView : Component, ISupportInitialize
+	public abstract partial class BaseView : Component, ISupportInitialize
 	{
 		private GridControl gridControl;
 
@@ -1416,7 +1416,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	}
 
 	/// <summary>A context menu about to show at a point of a grid view; a handler may fill or cancel it.</summary>
-	public class PopupMenuShowingEventArgs : EventArgs
+	public partial class PopupMenuShowingEventArgs : EventArgs
 	{
 		public PopupMenuShowingEventArgs(DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo, System.Drawing.Point point)
 		{
@@ -1473,7 +1473,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AutoSelectAllInEditor { get; set; } = true;
 	}
 
-	public class GridOptionsView
+	public partial class GridOptionsView
 	{
 		private readonly Action changed;
 		private NewItemRowPosition newItemRowPosition;
@@ -1571,7 +1571,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// <summary>What is at a point of the grid (client coordinates): a column header or a cell, with its column and row.</summary>
 		public ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
 		{
-			var info = new ViewInfo.GridHitInfo();
+			var info = new ViewInfo.GridHitInfo { HitPoint = point };
 			var grid = GridControl;
 			if (grid == null)
 				return info;
@@ -2022,20 +2022,20 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 {
 	public enum WinExplorerViewStyle { Default, ExtraLarge, Large, Medium, Small, List, Tiles, Content }
 
-	public enum SelectionDrawMode { Default, Classic, Modern }
+	public enum SelectionDrawMode { Default, Classic, Modern, Item }
 
-	public class WinExplorerViewStyleOptions
+	public partial class WinExplorerViewStyleOptions
 	{
 		public Size ImageSize { get; set; }
 		public SelectionDrawMode SelectionDrawMode { get; set; }
 	}
 
-	public class WinExplorerViewOptionsViewStyles
+	public partial class WinExplorerViewOptionsViewStyles
 	{
 		public WinExplorerViewStyleOptions Medium { get; } = new WinExplorerViewStyleOptions();
 	}
 
-	public class WinExplorerViewOptionsView
+	public partial class WinExplorerViewOptionsView
 	{
 		public WinExplorerViewStyle Style { get; set; }
 	}
@@ -2105,7 +2105,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 	/// Shows the data source's rows as items of OptionsViewStyles.Medium.ImageSize, laid row by row over
 	/// the grid's width; a click selects the item under it. It paints nothing.
 	/// </summary>
-	public class WinExplorerView : DevExpress.XtraGrid.Views.Base.ColumnView
+	public partial class WinExplorerView : DevExpress.XtraGrid.Views.Base.ColumnView
 	{
 		private EventHandler doubleClick;
 		private bool hooked;
@@ -2599,7 +2599,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	}
 
 	/// <summary>The text of a footer cell being drawn.</summary>
-	public class FooterCellInfo
+	public partial class FooterCellInfo
 	{
 		public string DisplayText { get; set; }
 	}

@@ -30,5 +30,40 @@ namespace RennoNo.UI.Properties
 		internal static global::System.Drawing.Bitmap UncheckAll => (global::System.Drawing.Bitmap)ResourceManager.GetObject("UncheckAll");
 
 		internal static global::System.Drawing.Bitmap Ok => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Ok");
+
+		// the servers' explorer: its tree's icons (16x16) and its status and navigation buttons' vector images
+		internal static global::System.Drawing.Icon ExplorerServers => (global::System.Drawing.Icon)ResourceManager.GetObject("ExplorerServers");
+
+		internal static global::System.Drawing.Icon ExplorerServer => (global::System.Drawing.Icon)ResourceManager.GetObject("ExplorerServer");
+
+		internal static global::System.Drawing.Icon ExplorerUser => (global::System.Drawing.Icon)ResourceManager.GetObject("ExplorerUser");
+
+		internal static global::System.Drawing.Icon ExplorerDevice => (global::System.Drawing.Icon)ResourceManager.GetObject("ExplorerDevice");
+
+		internal static global::System.Drawing.Icon ExplorerFolder => (global::System.Drawing.Icon)ResourceManager.GetObject("ExplorerFolder");
+
+		internal static global::System.Drawing.Icon ExplorerFile => (global::System.Drawing.Icon)ResourceManager.GetObject("ExplorerFile");
+
+		internal static global::System.Drawing.Icon ExplorerTick => (global::System.Drawing.Icon)ResourceManager.GetObject("ExplorerTick");
+
+		internal static global::System.Drawing.Icon ExplorerCross => (global::System.Drawing.Icon)ResourceManager.GetObject("ExplorerCross");
+
+		internal static global::System.Drawing.Icon ExplorerWarning => (global::System.Drawing.Icon)ResourceManager.GetObject("ExplorerWarning");
+
+		internal static global::DevExpress.Utils.Svg.SvgImage StatusRed => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("StatusRed")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage StatusGreen => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("StatusGreen")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage StatusGrey => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("StatusGrey")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage Back => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("Back")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage Forward => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("Forward")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage Up => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("Up")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage Refresh => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("Refresh")));
+
+		internal static global::DevExpress.Utils.Svg.SvgImage Cancel => global::DevExpress.Utils.Svg.SvgImage.FromStream(new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("Cancel")));
 	}
 }

@@ -22,5 +22,10 @@ namespace ServerProtocol
         // 012's local store and sorting watcher: the file being written now, and a request of no particular kind (both the data files)
         LatestLog = Bin,
         Unknown = Bin,
+
+        // 012's download dialog asks a period's files of three kinds: the records log, the route set-up and the last-state report
+        Log = Bin,
+        Setup = Route,
+        Report = Last,
     }
 }

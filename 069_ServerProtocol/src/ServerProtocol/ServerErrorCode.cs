@@ -41,5 +41,8 @@ namespace ServerProtocol
         WrongUserCredentialsError = AuthError,
         // 037's connection manager: the server refuses a client that speaks an older protocol
         ClientNotSupported      = RequestInOldFormat,
+        // 012's servers' explorer: the server refused the credentials, or could not be reached
+        AuthorizationError      = AuthError,
+        ConnectionError         = NoConnect,
     }
 }

@@ -31,5 +31,10 @@ namespace ServerProtocol
     
         // 012's unfinished tasks' snapshot: the server whose devices sign in by their passwords (DeviceV3)
         MIVOTIXServer = Version3,
+        // 012's server dialog's protocols: Tcp3 a ServerV3, Tcp4 a ServerV4, Udp2 a ServerV5, a shared folder a ServerSmb
+        Tcp3 = Version3,
+        Tcp4 = Version4,
+        Udp2 = Version5,
+        IntegratedWindows = Smb,
     }
 }

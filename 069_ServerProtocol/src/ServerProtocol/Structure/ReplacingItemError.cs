@@ -18,5 +18,8 @@ namespace ServerProtocol.Structure
         Name = NameAlreadyTaken,
         Address = AddressAlreadyTaken,
         NameDuplicate = NameAlreadyTaken,
+        // 012's server dialog: the name, and the address or folder, another server has
+        NameAlreadyExists = NameAlreadyTaken,
+        Alternative = AddressAlreadyTaken,
     }
 }

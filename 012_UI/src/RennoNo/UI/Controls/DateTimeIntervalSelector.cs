@@ -112,6 +112,8 @@ namespace RennoNo.UI.Controls
     /// </summary>
     public DateTime DateTimeFrom
     {
+      // the date of the date editor at the time of the time editor (the download dialog reads the period so)
+      get => this.dateFrom.DateTime.Date + this.timeEdit3.Time.TimeOfDay;
       set
       {
         this.dateFrom.DateTime = value.Date;
@@ -126,6 +128,7 @@ namespace RennoNo.UI.Controls
     /// </summary>
     public DateTime DateTimeTo
     {
+      get => this.dateTo.DateTime.Date + this.timeEdit4.Time.TimeOfDay;
       set
       {
         this.dateTo.DateTime = value.Date;

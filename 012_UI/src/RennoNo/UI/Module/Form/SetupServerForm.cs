@@ -15,6 +15,8 @@ using ServerProtocol.Structure.Version3;
 using ServerProtocol.Structure.Version4;
 using ServerProtocol.Structure.Version5;
 using IZennoDor = GarraTix.UI.IZennoDor;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
+using Padding = System.Windows.Forms.Padding;
 
 namespace RennoNo.UI.Module.Form
 {
@@ -595,8 +597,8 @@ namespace RennoNo.UI.Module.Form
             luProtocol.Location = new System.Drawing.Point(46, 27);
             luProtocol.Name = "luProtocol";
             luProtocol.Properties.Buttons.AddRange(new[] { new EditorButton(ButtonPredefines.Combo) });
-            luProtocol.Properties.Columns.AddRange(new[] { new LookUpColumnInfo(nameof(LookUpEditItem.Title), ResourceStrings.GetString(41159)) });
-            luProtocol.Properties.DisplayMember = nameof(LookUpEditItem.Title);
+            luProtocol.Properties.Columns.AddRange(new[] { new LookUpColumnInfo(nameof(LookUpEditItem.Display), ResourceStrings.GetString(41159)) });
+            luProtocol.Properties.DisplayMember = nameof(LookUpEditItem.Display);
             luProtocol.Properties.ShowFooter = false;
             luProtocol.Properties.ShowHeader = false;
             luProtocol.Properties.ShowLines = false;

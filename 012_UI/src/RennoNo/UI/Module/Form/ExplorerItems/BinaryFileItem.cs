@@ -8,7 +8,7 @@ namespace RennoNo.UI.Module.Form.ExplorerItems
 	/// <summary>
 	/// Wraps a binary file for the explorer; most members read and write straight through to it.
 	/// </summary>
-	public class BinaryFileItem : ExplorerItem2, System.ComponentModel.INotifyPropertyChanged, IBinaryFile
+	public partial class BinaryFileItem : ExplorerItem2, System.ComponentModel.INotifyPropertyChanged, IBinaryFile
 	{
 		#region Variables ------------------------------------------------------
 

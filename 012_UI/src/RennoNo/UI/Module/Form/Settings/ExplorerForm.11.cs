@@ -261,6 +261,13 @@ namespace RennoNo.UI.Module.Form.Settings
             Idle = 0,
             Running = 1,
             Stopped = 2,
+            // the names the explorer's files give them: no columns, a device's files, a user's or server's devices
+            None = Idle,
+            Default = Idle,
+            FileList = Running,
+            Billing = Running,
+            SizeComparison = Stopped,
+            Devices = Stopped,
         }
     }
 }

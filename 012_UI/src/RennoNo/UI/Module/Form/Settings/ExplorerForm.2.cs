@@ -228,9 +228,9 @@ namespace RennoNo.UI.Module.Form.Settings
             {
                 return;
             }
-            item.Name = entry.Name;
-            item.RegNumber = entry.RegNumber;
-            item.GroupName = entry.GroupName;
+            item.Name = entry.DeviceName;
+            item.RegNumber = entry.RegistrationNumber;
+            item.GroupName = entry.LineName;
         }
 
         /// <summary>
@@ -239,10 +239,10 @@ namespace RennoNo.UI.Module.Form.Settings
         /// </summary>
         private ElementEntry FindElementById(int serialNumber)
         {
-            if (this.can != null)
+            if (this.elements != null)
             {
                 ElementEntry result;
-                this.can.TryGetValue(serialNumber, out result);
+                this.elements.TryGetValue(serialNumber, out result);
                 return result;
             }
             return null;

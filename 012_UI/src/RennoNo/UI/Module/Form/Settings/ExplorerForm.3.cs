@@ -114,9 +114,9 @@ namespace RennoNo.UI.Module.Form.Settings
 
         private static void UpdateDeviceState(UserItem device, ReadOnlyCollection<ServerDeviceProvider.ServerKit> serverKits)
         {
-            // A device counts as local only when a kit matches both its server and its serial
-            // number; a matching serial number on another server does not count.
-            device.ExistsLocally = serverKits.Any(s => s.Server.Equals(device.Server) && s.Device.SerialNumber == device.SerialNumber);
+            // A user counts as local only when a kit matches both its server and its credentials;
+            // the same credentials on another server do not count.
+            device.ExistsLocally = serverKits.Any(s => s.Server.Equals(device.Server) && s.UserCredentials.Equals(device.UserCredentials));
         }
 
         private static void UpdateServerState(ServerEntry server, ReadOnlyCollection<ServerDeviceProvider.ServerKit> serverKits)
@@ -254,7 +254,7 @@ namespace RennoNo.UI.Module.Form.Settings
             else
                 explorerItems.LoadItems(servers.Select(CreateServerItem));
             disallowDownloadOldData = settingsObject.DisallowDownloadOldData;
-            ageOfOldData = settingsObject.AgeOfOldData;
+            oldDataAge = settingsObject.AgeOfOldData;
         }
 
         private void SaveSettings(object sender, ControlSettingsEventArgs e)

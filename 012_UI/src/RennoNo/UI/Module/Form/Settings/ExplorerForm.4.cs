@@ -103,7 +103,7 @@ namespace RennoNo.UI.Module.Form.Settings
             // While loading, the reload action becomes a stop: OnLoaded ends the load in its
             // current state instead of starting a new one, so one button serves as both reload and
             // cancel.
-            if (this.DataSourceItems.State == DirectoryCollectionState.Loading)
+            if (this.DataSourceItems.LoadState == DirectoryCollectionState.Loading)
             {
                 this.DataSourceItems.OnLoaded();
                 return;
@@ -139,7 +139,7 @@ namespace RennoNo.UI.Module.Form.Settings
                     return serverEntry;
                 }
 
-                node = node.Parent;
+                node = node.ParentNode;
             }
 
             return null;
@@ -160,7 +160,7 @@ namespace RennoNo.UI.Module.Form.Settings
                     return userItem;
                 }
 
-                node = node.Parent;
+                node = node.ParentNode;
             }
 
             return null;
@@ -181,7 +181,7 @@ namespace RennoNo.UI.Module.Form.Settings
                     return billingItem;
                 }
 
-                node = node.Parent;
+                node = node.ParentNode;
             }
 
             return null;
@@ -251,7 +251,7 @@ namespace RennoNo.UI.Module.Form.Settings
         {
             // History paths are matched against the loaded rows, so nothing can be selected until
             // the collection has finished loading.
-            if (this.DataSourceItems.State != DirectoryCollectionState.Loaded)
+            if (this.DataSourceItems.LoadState != DirectoryCollectionState.Loaded)
             {
                 return;
             }

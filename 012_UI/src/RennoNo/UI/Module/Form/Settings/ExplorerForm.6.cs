@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using GarraTix.Extenders;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 using ServerProtocol.Structure;
 using DevExpress.Skins;
 using GarraTix;
@@ -143,7 +144,7 @@ namespace RennoNo.UI.Module.Form.Settings
             }
         }
 
-        private static DXMenuItem FindMenuItem(DXPopupMenu menu, GridStringId id)
+        private DXMenuItem FindMenuItem(DXPopupMenu menu, GridStringId id)
         {
             var filter = new MenuItemFilter();
             filter.StringId = id;
@@ -162,7 +163,7 @@ namespace RennoNo.UI.Module.Form.Settings
             // loading, and the empty message is shown in every other state.
             if (DataSourceItems == null)
                 return;
-            e.Cache.DrawString(DataSourceItems.SubState == DirectoryCollectionState.Loading ? str_Loading : str_ListIsEmpty, e.Appearance.Font, e.Appearance.GetForeBrush(e.Cache), e.Bounds, new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
+            e.Cache.DrawString(DataSourceItems.LoadState == DirectoryCollectionState.Loading ? str_Loading : str_ListIsEmpty, e.Appearance.Font, e.Appearance.GetForeBrush(e.Cache), e.Bounds, new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
         }
 
         private void ShowContextMenu(Point point)
@@ -178,7 +179,7 @@ namespace RennoNo.UI.Module.Form.Settings
         /// pair that is not two files, fall back to the name. A tie of zero leaves Handled false,
         /// so the grid's own comparison decides.
         /// </summary>
-        private static void CompareItemsByName(CustomColumnSortEventArgs e, ExplorerItem2 first, ExplorerItem2 second)
+        private void CompareItemsByName(CustomColumnSortEventArgs e, ExplorerItem2 first, ExplorerItem2 second)
         {
             if (first is BinaryFileItem firstFile && second is BinaryFileItem secondFile)
             {
@@ -200,7 +201,7 @@ namespace RennoNo.UI.Module.Form.Settings
         /// device versus file gives 0 - 1 = -1. Two items of the same kind tie and are left
         /// unhandled.
         /// </summary>
-        private static void CompareDirectoriesFirst(CustomColumnSortEventArgs e, ExplorerItem2 first, ExplorerItem2 second)
+        private void CompareDirectoriesFirst(CustomColumnSortEventArgs e, ExplorerItem2 first, ExplorerItem2 second)
         {
             e.Result = (first as DeviceItem == null ? 1 : 0) - (second as DeviceItem == null ? 1 : 0);
             if (e.Result != 0)
@@ -211,7 +212,7 @@ namespace RennoNo.UI.Module.Form.Settings
         /// This applies only when both rows are billing items; any other pair keeps the default
         /// order. A non-default state scores 1 and the default scores 0.
         /// </summary>
-        private static void CompareByBillingState(CustomColumnSortEventArgs e, ExplorerItem2 first, ExplorerItem2 second)
+        private void CompareByBillingState(CustomColumnSortEventArgs e, ExplorerItem2 first, ExplorerItem2 second)
         {
             if (!(first is BillingItem firstBilling))
                 return;

@@ -140,7 +140,7 @@ namespace RennoNo.UI.Module.Form.Settings
         private void OnEnableAllUsersClick(object sender, ItemClickEventArgs e)
         {
             // Covers every user under every user collection in the list, ignoring any filter.
-            var users = this.explorerItems.OfType<ServerUsersCollection>().SelectMany(x => x.NodeCollection);
+            var users = this.explorerItems.OfType<ServerUsersCollection>().SelectMany(x => x.OfType<UserItem>());
 
             foreach (var user in users)
             {
@@ -160,7 +160,7 @@ namespace RennoNo.UI.Module.Form.Settings
             }
 
             // Reads users after filtering; only inactive ones are switched on.
-            var users = collections.SelectMany(x => x.NodeCollection).Where(x => !x.IsActive);
+            var users = collections.SelectMany(x => x.OfType<UserItem>()).Where(x => !x.IsActive);
 
             foreach (var user in users)
             {
@@ -178,7 +178,7 @@ namespace RennoNo.UI.Module.Form.Settings
             }
 
             // Reads users after filtering; only active ones are switched off.
-            var users = collections.SelectMany(x => x.NodeCollection).Where(x => x.IsActive);
+            var users = collections.SelectMany(x => x.OfType<UserItem>()).Where(x => x.IsActive);
 
             foreach (var user in users)
             {
@@ -188,7 +188,7 @@ namespace RennoNo.UI.Module.Form.Settings
 
         private void OnDisableAllUsersClick(object sender, ItemClickEventArgs e)
         {
-            var users = this.explorerItems.OfType<ServerUsersCollection>().SelectMany(x => x.NodeCollection);
+            var users = this.explorerItems.OfType<ServerUsersCollection>().SelectMany(x => x.OfType<UserItem>());
 
             foreach (var user in users)
             {
@@ -265,7 +265,7 @@ namespace RennoNo.UI.Module.Form.Settings
 
         #endregion
 
-        private static bool IsExactModifierState(System.Windows.Forms.Keys key)
+        private bool IsExactModifierState(System.Windows.Forms.Keys key)
         {
             return (System.Windows.Forms.Control.ModifierKeys == key);
         }
@@ -275,7 +275,7 @@ namespace RennoNo.UI.Module.Form.Settings
             return ((System.Windows.Forms.Control.ModifierKeys & key) != 0);
         }
 
-        private static IEnumerable<Image> GetItemImages(ExplorerItem2 item, ImageCollection imageCollection)
+        private IEnumerable<Image> GetItemImages(ExplorerItem2 item, ImageCollection imageCollection)
         {
             // Looks up one image per name by key in the image collection, in the order the names
             // are given.
@@ -330,7 +330,7 @@ namespace RennoNo.UI.Module.Form.Settings
             if (this.DataSourceItems != null)
             {
                 this.DataSourceItems.RefreshFailed -= this.ShowRefreshError;
-                this.DataSourceItems.ItemsChanged -= this.OnItemsChanged;
+                this.DataSourceItems.StateChanged -= this.OnItemsChanged;
                 this.DataSourceItems.ListChanged -= this.HandleListChanged;
                 // The data source is refreshed only after the handlers are detached, so this
                 // refresh does not reach this form.

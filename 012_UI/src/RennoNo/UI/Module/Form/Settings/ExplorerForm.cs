@@ -183,8 +183,8 @@ namespace RennoNo.UI.Module.Form.Settings
 					// The outgoing collection is told it has been left before its handlers are
 					// removed.
 					previousItems.OnLoaded();
-					previousItems.RefreshExceptionOccurred -= ShowRefreshError;
-					previousItems.RefreshComplete -= OnItemsChanged;
+					previousItems.RefreshFailed -= ShowRefreshError;
+					previousItems.StateChanged -= OnItemsChanged;
 					previousItems.ListChanged -= HandleListChanged;
 				}
 				gridControl.DataSource = value;
@@ -206,8 +206,8 @@ namespace RennoNo.UI.Module.Form.Settings
 				}
 				ApplyColumnVisibility(mode);
 
-				value.RefreshExceptionOccurred += ShowRefreshError;
-				value.RefreshComplete += OnItemsChanged;
+				value.RefreshFailed += ShowRefreshError;
+				value.StateChanged += OnItemsChanged;
 				value.ListChanged += HandleListChanged;
 				// Runs once immediately so the view reflects the new source before any refresh
 				// event arrives.
@@ -215,7 +215,7 @@ namespace RennoNo.UI.Module.Form.Settings
 				// A collection that has not finished loading is asked to reset and reload; a
 				// loaded one is replayed to the list-changed handler as a Reset so the grid
 				// rebuilds from its current contents without another load.
-				if (value.State != DirectoryCollectionState.Loaded)
+				if (value.LoadState != DirectoryCollectionState.Loaded)
 				{
 					value.NotifyReset(this);
 				}
