@@ -94,6 +94,8 @@ namespace RennoNo.Module
 			switch (type)
 			{
 				case SettingsType.ViewSetting:
+				// the panels' view settings, as the program asks a module for them (AGDocument at Device)
+				case SettingsType.view:
 					return new IAutoGRAPHSettings[] { new ViewSettings() };
 				case SettingsType.LoadingIndSettings:
 					if (element == ElementType.Module) return new IAutoGRAPHSettings[] { new ModIndSettings() };

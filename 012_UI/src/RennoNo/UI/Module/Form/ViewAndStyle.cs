@@ -34,13 +34,18 @@ namespace RennoNo.UI.Module.Form
                 case ExplorerViewStyle.SmallList:
                     return new ViewAndStyle(style, WinExplorerViewStyle.Small, GridMainView.WinExplorerView);
                 case ExplorerViewStyle.Tile:
+                // the explorer's larger tile and larger icon entries show as the largest the view draws
+                case ExplorerViewStyle.TileLarge:
                     return new ViewAndStyle(style, WinExplorerViewStyle.Tiles, GridMainView.WinExplorerView);
                 case ExplorerViewStyle.Content:
                     return new ViewAndStyle(style, WinExplorerViewStyle.Content, GridMainView.WinExplorerView);
                 // Details is shown as the WinExplorer List style, not as a grid.
                 case ExplorerViewStyle.Details:
+                case ExplorerViewStyle.List:
                     return new ViewAndStyle(style, WinExplorerViewStyle.List, GridMainView.WinExplorerView);
                 case ExplorerViewStyle.ExtraLarge:
+                case ExplorerViewStyle.VeryExtraLarge:
+                case ExplorerViewStyle.ExtraExtraLarge:
                     return new ViewAndStyle(style, WinExplorerViewStyle.ExtraLarge, GridMainView.WinExplorerView);
                 case ExplorerViewStyle.Large:
                     return new ViewAndStyle(style, WinExplorerViewStyle.Large, GridMainView.WinExplorerView);

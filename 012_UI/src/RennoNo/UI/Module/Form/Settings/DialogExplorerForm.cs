@@ -89,7 +89,7 @@ namespace RennoNo.UI.Module.Form.Settings {
 			GarraTix.IZennoDor shell = this.DialogExplorerForm_ShellProvider;
 			// Guid.Empty and ElementType.Module make the explorer read module-wide explorer
 			// settings, the same scope that the closed handler writes back to.
-			this.DialogExplorerForm_ExplorerForm.GetSettings(shell, SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(shell.GetMySettings(GarraTix.SettingsType.ExplorerSettings, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)), GarraTix.ElementType.Module, Guid.Empty, null);
+			this.DialogExplorerForm_ExplorerForm.GetSettings(shell, SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(shell.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)), GarraTix.ElementType.Module, Guid.Empty, null);
 		}
 
 		/// <summary>
@@ -105,7 +105,7 @@ namespace RennoNo.UI.Module.Form.Settings {
 				return;
 			}
 			GarraTix.IZennoDor shell = this.DialogExplorerForm_ShellProvider;
-			var settings = shell.GetMySettings(GarraTix.SettingsType.ExplorerSettings, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit);
+			var settings = shell.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit);
 			var explorerSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(settings);
 			// Capture the current server list before SetSettings can change explorerSettings, so
 			// there is something to compare against afterwards.
@@ -115,7 +115,7 @@ namespace RennoNo.UI.Module.Form.Settings {
 			// other explorer changes made in this dialog are written to the shell only together
 			// with a server change.
 			if (!oldServers.ListEquals(explorerSettings.ServersOnly, new ServerEqualityComparer())) {
-				shell.SetMySettings(settings, GarraTix.SettingsType.ExplorerSettings, GarraTix.ElementType.Module, default(Guid));
+				shell.SetMySettings(settings, GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Module, default(Guid));
 			}
 		}
 

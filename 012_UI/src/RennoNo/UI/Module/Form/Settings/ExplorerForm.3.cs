@@ -212,7 +212,7 @@ namespace RennoNo.UI.Module.Form.Settings
             {
                 // Any failure reading the stored view settings leaves the style lookup at its
                 // current value.
-                ExplorerViewSettings explorerViewSettings = shell.GetMySettings(GarraTix.SettingsType.View, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)
+                ExplorerViewSettings explorerViewSettings = shell.GetMySettings(GarraTix.SettingsType.ViewSettings, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)
                     .FirstOrDefaultSetting<ViewSettings>().ExplorerViewSettings;
                 styleLookUp.EditValue = ViewAndStyle.GetViewAndStyle(explorerViewSettings.ViewStyle);
             }
@@ -227,7 +227,7 @@ namespace RennoNo.UI.Module.Form.Settings
             {
                 // The view style is written into the shared settings object returned by the shell;
                 // failures are ignored so saving the other settings still completes.
-                shell.GetMySettings(GarraTix.SettingsType.View, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)
+                shell.GetMySettings(GarraTix.SettingsType.ViewSettings, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)
                     .FirstOrDefaultSetting<ViewSettings>().ExplorerViewSettings.ViewStyle = ((ViewAndStyle)styleLookUp.EditValue).ViewStyle;
             }
             catch (Exception)
