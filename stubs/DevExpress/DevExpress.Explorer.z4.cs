@@ -189,6 +189,16 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	public partial class XtraForm
+	{
+		/// <summary>
+		/// A form is kept no smaller than its minimum size, as Windows keeps it (a dialog that restores a saved size of none, as
+		/// 012's server and user dialogs do the first time, opens at its minimum size; Mono's form took the empty size).
+		/// </summary>
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+			=> base.SetBoundsCore(x, y, Math.Max(width, MinimumSize.Width), Math.Max(height, MinimumSize.Height), specified);
+	}
+
 	public partial class ListBoxControl
 	{
 		public IStyleController StyleController { get; set; }

@@ -95,7 +95,7 @@ namespace RennoNo.UI.Module.Form
             if (shellProvider == null) return;
             // Both restore and save read the user-level module settings with inheritance;
             // subclasses change the returned SetupWindowsSettings in place.
-            var module = SettingsArrayExtensions.FirstOrDefaultSetting<ViewSettings>(shellProvider.GetMySettings(SettingsType.User, ElementType.Module, default, InheritType.Inherit));
+            var module = SettingsArrayExtensions.FirstOrDefaultSetting<ViewSettings>(shellProvider.GetMySettings(SettingsType.ViewSettings, ElementType.Module, default, InheritType.Inherit));
             var setupWindowsSettings = module.SetupWindowsSettings;
             RestoreViewSettings(setupWindowsSettings);
         }
@@ -103,7 +103,7 @@ namespace RennoNo.UI.Module.Form
         private void SaveMyWindow()
         {
             if (shellProvider == null) return;
-            var module = SettingsArrayExtensions.FirstOrDefaultSetting<ViewSettings>(shellProvider.GetMySettings(SettingsType.User, ElementType.Module, default, InheritType.Inherit));
+            var module = SettingsArrayExtensions.FirstOrDefaultSetting<ViewSettings>(shellProvider.GetMySettings(SettingsType.ViewSettings, ElementType.Module, default, InheritType.Inherit));
             var setupWindowsSettings = module.SetupWindowsSettings;
             SaveViewSettings(setupWindowsSettings);
         }
