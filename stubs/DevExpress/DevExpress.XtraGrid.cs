@@ -482,7 +482,8 @@ namespace DevExpress.XtraGrid
 		protected override void OnDoubleClick(EventArgs e)
 		{
 			base.OnDoubleClick(e);
-			mainView?.RaiseDoubleClick(e);
+			// the view's double click carries the mouse's data (DXMouseEventArgs), as the suite's does
+			mainView?.RaiseDoubleClick(e is MouseEventArgs m ? new DevExpress.Utils.DXMouseEventArgs(m.Button, m.Clicks, m.X, m.Y, m.Delta) : e);
 		}
 
 		public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
