@@ -202,6 +202,13 @@ namespace GarraTix
 			this.Checked = Checked;
 			this.GroupIndex = GroupIndex;
 		}
+
+		/// <summary>A check whose glyph is shown at the size given (019's map check, 037's trip checks).</summary>
+		public AGBarCheck(string Caption, Image Glyph, Size GlyphSize, bool Checked, int GroupIndex, bool Visible, bool Enabled, bool BeginGroup)
+			: this(Caption, Glyph, Checked, GroupIndex, Visible, Enabled, BeginGroup)
+		{
+			this.GlyphSize = GlyphSize;
+		}
 	}
 
 	public sealed class AGBarMenu : AGBarButton
