@@ -65,5 +65,9 @@ namespace GarraTix.UI.ModuleProviders
 		void SetCurrentGSGroupOrGeoFence(Guid guid);
 		void SetCurrentDSGroupOrDevice(Guid guid, SourceType sourceType);
 		void SetDSGroupOfCurrentDevice(Guid deviceGuid);
+		// the trips selector's current device with its geofences and geofence tables, and a group's children's view
+		// properties (of the checked children) with theirs
+		Guid GetCurrentTSGroupOrDevice(out Dictionary<GroupOrElementInfo, bool> geoFenceInfo, out Dictionary<PropertyTable, bool> visibleGFTables);
+		Dictionary<Guid, ViewProperties> GetGroupChildrenProps(Guid guid, Dictionary<Guid, OnlineInfo> onlineInfoDict, HashSet<Guid> checkedChildren, out Dictionary<GroupOrElementInfo, bool> geoFenceInfo, out Dictionary<PropertyTable, bool> visibleGFTables);
 	}
 }
