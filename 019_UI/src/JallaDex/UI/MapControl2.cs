@@ -429,9 +429,9 @@ namespace JallaDex.UI
 		/// </summary>
 		internal virtual void EnableToolbarItems(ucModulMap ucModulMap)
 		{
-			ucModulMap.cfh.Enabled = true;
-			ucModulMap.cfj.Enabled = true;
-			ucModulMap.cfo.Enabled = true;
+			ucModulMap.ShowLayerItem.Enabled = true;
+			ucModulMap.LayersMenu.Enabled = true;
+			ucModulMap.ViewMenu.Enabled = true;
 		}
 
 		internal virtual void DrawObject(double newPosLon, double newPosLat, PointDouble point, object zag)

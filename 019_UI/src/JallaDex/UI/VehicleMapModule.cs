@@ -212,7 +212,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                 {
                     return new GarraTix.ModuleControl[]
                     {
-                        new ucModuleCommonVecMaps() { bve = arrayTypeLevel, bvf = arrayTypeProjectionVectorMap },
+                        new ucModuleCommonVecMaps() { indexNameItems = arrayTypeLevel, secondaryIndexNames = arrayTypeProjectionVectorMap },
                         new ucModuleCommonInternetMaps(),
                         new ucModuleCommonInternetMapsCache(),
                         new ucModuleCommonPaletteVecMaps(),
@@ -256,7 +256,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.coh();
+            panel.CloseWindows();
         }
         StopBackgroundLoad();
         mapBarCheck = null;
@@ -379,7 +379,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.cnw(map);
+            panel.NotifyLayerChanged(map);
         }
     }
 
@@ -388,7 +388,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.cnx();
+            panel.ShowAllGeoFences();
         }
     }
 
@@ -397,7 +397,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.cos(fileName);
+            panel.SetMapTitle(fileName);
         }
     }
 
@@ -406,7 +406,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.cot(fileName);
+            panel.DeleteLocalMap(fileName);
         }
     }
 
@@ -415,7 +415,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.cou(fileName);
+            panel.SetMapNote(fileName);
         }
     }
 
@@ -424,8 +424,8 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            panel.cos(fileName);
-            panel.cou(fileName);
+            panel.SetMapTitle(fileName);
+            panel.SetMapNote(fileName);
         }
     }
 
@@ -548,7 +548,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         var panel = GetMapPanel(e);
         if (panel != null)
         {
-            return panel.coz();
+            return panel.GetReportPlatonOptions();
         }
         return new ReportPlatonOptions();
     }

@@ -413,7 +413,7 @@ namespace JallaDex.UI
             this.cmbAreasListItemList.NullText = global::StringTable.Lookup(15826);
             this.cmbAreasListItemList.PopupSizeable = false;
             this.cmbAreasListItemList.ValueMember = global::StringTable.Lookup(15883);
-            this.cmbAreasListItemList.EditValueChanged += new System.EventHandler(this.cmbAreasListItemList_EditValueChanged);
+            this.cmbAreasListItemList.EditValueChanged += new System.EventHandler(this.OnMapLookUpChanged);
             // 
             // chk47
             // 
@@ -421,7 +421,7 @@ namespace JallaDex.UI
             this.chk47.Id = 47;
             this.chk47.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg19;
             this.chk47.Name = global::StringTable.Lookup(15863);
-            this.chk47.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk47_ItemClick);
+            this.chk47.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSecondaryBarToggled);
             // 
             // sub107
             // 
@@ -439,14 +439,14 @@ namespace JallaDex.UI
             new DevExpress.XtraBars.LinkPersistInfo(this.btn125)});
             this.sub107.Name = global::StringTable.Lookup(15898);
             this.sub107.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
-            this.sub107.Popup += new System.EventHandler(this.sub107_Popup);
+            this.sub107.Popup += new System.EventHandler(this.OnMenuPopup);
             // 
             // btn144
             // 
             this.btn144.Caption = global::StringTable.Lookup(15930);
             this.btn144.Id = 144;
             this.btn144.Name = global::StringTable.Lookup(15986);
-            this.btn144.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btn144_ItemClick);
+            this.btn144.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowCommonSettings);
             // 
             // sub108
             // 
@@ -462,14 +462,14 @@ namespace JallaDex.UI
             this.btn109.Caption = global::StringTable.Lookup(1199);
             this.btn109.Id = 109;
             this.btn109.Name = global::StringTable.Lookup(1170);
-            this.btn109.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btn109_ItemClick);
+            this.btn109.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshClicked);
             // 
             // btn110
             // 
             this.btn110.Caption = global::StringTable.Lookup(1154);
             this.btn110.Id = 110;
             this.btn110.Name = global::StringTable.Lookup(1160);
-            this.btn110.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btn110_ItemClick);
+            this.btn110.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnOpenFileClicked);
             // 
             // sub146
             // 
@@ -499,7 +499,7 @@ namespace JallaDex.UI
             this.btn163.Id = 163;
             this.btn163.Name = global::StringTable.Lookup(1062);
             this.btn163.Tag = 0;
-            this.btn163.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn163.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn147
             // 
@@ -507,7 +507,7 @@ namespace JallaDex.UI
             this.btn147.Id = 147;
             this.btn147.Name = global::StringTable.Lookup(1055);
             this.btn147.Tag = 1;
-            this.btn147.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn147.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn148
             // 
@@ -515,7 +515,7 @@ namespace JallaDex.UI
             this.btn148.Id = 148;
             this.btn148.Name = global::StringTable.Lookup(15344);
             this.btn148.Tag = 2;
-            this.btn148.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn148.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn164
             // 
@@ -523,7 +523,7 @@ namespace JallaDex.UI
             this.btn164.Id = 164;
             this.btn164.Name = global::StringTable.Lookup(15337);
             this.btn164.Tag = 3;
-            this.btn164.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn164.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn149
             // 
@@ -531,7 +531,7 @@ namespace JallaDex.UI
             this.btn149.Id = 149;
             this.btn149.Name = global::StringTable.Lookup(15298);
             this.btn149.Tag = 4;
-            this.btn149.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn149.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn150
             // 
@@ -539,7 +539,7 @@ namespace JallaDex.UI
             this.btn150.Id = 150;
             this.btn150.Name = global::StringTable.Lookup(15291);
             this.btn150.Tag = 5;
-            this.btn150.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn150.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn165
             // 
@@ -547,7 +547,7 @@ namespace JallaDex.UI
             this.btn165.Id = 165;
             this.btn165.Name = global::StringTable.Lookup(15276);
             this.btn165.Tag = 6;
-            this.btn165.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn165.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn151
             // 
@@ -555,7 +555,7 @@ namespace JallaDex.UI
             this.btn151.Id = 151;
             this.btn151.Name = global::StringTable.Lookup(12331);
             this.btn151.Tag = 7;
-            this.btn151.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn151.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn152
             // 
@@ -563,7 +563,7 @@ namespace JallaDex.UI
             this.btn152.Id = 152;
             this.btn152.Name = global::StringTable.Lookup(12316);
             this.btn152.Tag = 8;
-            this.btn152.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn152.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn166
             // 
@@ -571,7 +571,7 @@ namespace JallaDex.UI
             this.btn166.Id = 166;
             this.btn166.Name = global::StringTable.Lookup(14325);
             this.btn166.Tag = 9;
-            this.btn166.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn166.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn153
             // 
@@ -579,7 +579,7 @@ namespace JallaDex.UI
             this.btn153.Id = 153;
             this.btn153.Name = global::StringTable.Lookup(14318);
             this.btn153.Tag = 10;
-            this.btn153.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn153.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn154
             // 
@@ -587,7 +587,7 @@ namespace JallaDex.UI
             this.btn154.Id = 154;
             this.btn154.Name = global::StringTable.Lookup(14279);
             this.btn154.Tag = 11;
-            this.btn154.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn154.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn167
             // 
@@ -596,7 +596,7 @@ namespace JallaDex.UI
             this.btn167.Name = global::StringTable.Lookup(14264);
             this.btn167.Tag = 12;
             this.btn167.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-            this.btn167.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn167.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn155
             // 
@@ -604,7 +604,7 @@ namespace JallaDex.UI
             this.btn155.Id = 155;
             this.btn155.Name = global::StringTable.Lookup(14225);
             this.btn155.Tag = 13;
-            this.btn155.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn155.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // btn156
             // 
@@ -612,7 +612,7 @@ namespace JallaDex.UI
             this.btn156.Id = 156;
             this.btn156.Name = global::StringTable.Lookup(14218);
             this.btn156.Tag = 14;
-            this.btn156.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub146Item_ItemClick);
+            this.btn156.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToFile);
             // 
             // sub111
             // 
@@ -673,7 +673,7 @@ namespace JallaDex.UI
             this.btn116.Caption = global::StringTable.Lookup(16096);
             this.btn116.Id = 116;
             this.btn116.Name = global::StringTable.Lookup(16082);
-            this.btn116.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btn116_ItemClick);
+            this.btn116.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnResetClicked);
             // 
             // sub117
             // 
@@ -695,7 +695,7 @@ namespace JallaDex.UI
             this.chk118.Id = 118;
             this.chk118.Name = global::StringTable.Lookup(16043);
             this.chk118.Tag = 0;
-            this.chk118.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteFilterClicked);
+            this.chk118.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnZoomLevelClicked);
             // 
             // chk119
             // 
@@ -705,7 +705,7 @@ namespace JallaDex.UI
             this.chk119.Id = 119;
             this.chk119.Name = global::StringTable.Lookup(14190);
             this.chk119.Tag = 1;
-            this.chk119.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteFilterClicked);
+            this.chk119.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnZoomLevelClicked);
             // 
             // chk120
             // 
@@ -715,7 +715,7 @@ namespace JallaDex.UI
             this.chk120.Id = 120;
             this.chk120.Name = global::StringTable.Lookup(14155);
             this.chk120.Tag = 2;
-            this.chk120.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteFilterClicked);
+            this.chk120.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnZoomLevelClicked);
             // 
             // sub161
             // 
@@ -744,7 +744,7 @@ namespace JallaDex.UI
             this.repo143.PopupSizeable = false;
             this.repo143.SelectAllItemVisible = false;
             this.repo143.ValueMember = global::StringTable.Lookup(15883);
-            this.repo143.EditValueChanged += new System.EventHandler(this.repo143_EditValueChanged);
+            this.repo143.EditValueChanged += new System.EventHandler(this.RefreshLayerSelection);
             // 
             // edt162
             // 
@@ -753,7 +753,7 @@ namespace JallaDex.UI
             this.edt162.EditValue = 0;
             this.edt162.Id = 162;
             this.edt162.Name = global::StringTable.Lookup(14068);
-            this.edt162.EditValueChanged += new System.EventHandler(this.edt162_EditValueChanged);
+            this.edt162.EditValueChanged += new System.EventHandler(this.ApplyLevel);
             // 
             // repo162
             // 
@@ -771,7 +771,7 @@ namespace JallaDex.UI
             this.chk121.CloseSubMenuOnClickMode = DevExpress.Utils.DefaultBoolean.False;
             this.chk121.Id = 121;
             this.chk121.Name = global::StringTable.Lookup(14896);
-            this.chk121.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk121_ItemClick);
+            this.chk121.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnTrackToggled);
             // 
             // chk122
             // 
@@ -781,14 +781,14 @@ namespace JallaDex.UI
             this.chk122.CloseSubMenuOnClickMode = DevExpress.Utils.DefaultBoolean.False;
             this.chk122.Id = 122;
             this.chk122.Name = global::StringTable.Lookup(14875);
-            this.chk122.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk122_ItemClick);
+            this.chk122.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnElevationToggled);
             // 
             // btn125
             // 
             this.btn125.Caption = global::StringTable.Lookup(14852);
             this.btn125.Id = 125;
             this.btn125.Name = global::StringTable.Lookup(14832);
-            this.btn125.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btn125_ItemClick);
+            this.btn125.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCommandClicked);
             // 
             // edt171
             // 
@@ -810,7 +810,7 @@ namespace JallaDex.UI
             this.chk79.Id = 79;
             this.chk79.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg04;
             this.chk79.Name = global::StringTable.Lookup(14744);
-            this.chk79.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk79_ItemClick);
+            this.chk79.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGeoFenceEditClick);
             // 
             // chk88
             // 
@@ -818,7 +818,7 @@ namespace JallaDex.UI
             this.chk88.Id = 88;
             this.chk88.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg22;
             this.chk88.Name = global::StringTable.Lookup(14707);
-            this.chk88.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk88_ItemClick);
+            this.chk88.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnConvertMapClicked);
             // 
             // chk137
             // 
@@ -826,7 +826,7 @@ namespace JallaDex.UI
             this.chk137.Id = 137;
             this.chk137.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg10;
             this.chk137.Name = global::StringTable.Lookup(14663);
-            this.chk137.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk137_ItemClick);
+            this.chk137.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnDownloadMapClicked);
             // 
             // chk75
             // 
@@ -834,7 +834,7 @@ namespace JallaDex.UI
             this.chk75.Id = 75;
             this.chk75.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg29;
             this.chk75.Name = global::StringTable.Lookup(14637);
-            this.chk75.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk75_ItemClick);
+            this.chk75.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGeoFenceToggled);
             // 
             // sub175
             // 
@@ -855,7 +855,7 @@ namespace JallaDex.UI
             this.chk176.Id = 176;
             this.chk176.Name = global::StringTable.Lookup(12714);
             this.chk176.Tag = 0;
-            this.chk176.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub175Item_ItemClick);
+            this.chk176.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteFilterClicked);
             // 
             // chk177
             // 
@@ -865,7 +865,7 @@ namespace JallaDex.UI
             this.chk177.Id = 177;
             this.chk177.Name = global::StringTable.Lookup(12659);
             this.chk177.Tag = 1;
-            this.chk177.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub175Item_ItemClick);
+            this.chk177.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteFilterClicked);
             // 
             // lbl76
             // 
@@ -881,7 +881,7 @@ namespace JallaDex.UI
             this.chk92.Id = 92;
             this.chk92.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg27;
             this.chk92.Name = global::StringTable.Lookup(12639);
-            this.chk92.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk92_ItemClick);
+            this.chk92.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteEditClicked);
             // 
             // sub96
             // 
@@ -904,7 +904,7 @@ namespace JallaDex.UI
             this.chk97.Id = 97;
             this.chk97.Name = global::StringTable.Lookup(12577);
             this.chk97.Tag = 0;
-            this.chk97.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub96Item_ItemClick);
+            this.chk97.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteModeClicked);
             // 
             // chk98
             // 
@@ -914,7 +914,7 @@ namespace JallaDex.UI
             this.chk98.Id = 98;
             this.chk98.Name = global::StringTable.Lookup(12551);
             this.chk98.Tag = 1;
-            this.chk98.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub96Item_ItemClick);
+            this.chk98.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteModeClicked);
             // 
             // chk99
             // 
@@ -924,7 +924,7 @@ namespace JallaDex.UI
             this.chk99.Id = 99;
             this.chk99.Name = global::StringTable.Lookup(15388);
             this.chk99.Tag = 2;
-            this.chk99.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub96Item_ItemClick);
+            this.chk99.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteModeClicked);
             // 
             // chk157
             // 
@@ -934,7 +934,7 @@ namespace JallaDex.UI
             this.chk157.Id = 157;
             this.chk157.Name = global::StringTable.Lookup(13282);
             this.chk157.Tag = 3;
-            this.chk157.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub96Item_ItemClick);
+            this.chk157.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRouteModeClicked);
             // 
             // lbl93
             // 
@@ -981,7 +981,7 @@ namespace JallaDex.UI
             this.chk127.Name = global::StringTable.Lookup(13152);
             this.chk127.Tag = 0;
             this.chk127.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-            this.chk127.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub126Item_ItemClick);
+            this.chk127.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ApplyModeSelection);
             // 
             // chk128
             // 
@@ -993,7 +993,7 @@ namespace JallaDex.UI
             this.chk128.Id = 128;
             this.chk128.Name = global::StringTable.Lookup(15119);
             this.chk128.Tag = 1;
-            this.chk128.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub126Item_ItemClick);
+            this.chk128.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ApplyModeSelection);
             // 
             // chk129
             // 
@@ -1003,7 +1003,7 @@ namespace JallaDex.UI
             this.chk129.Id = 129;
             this.chk129.Name = global::StringTable.Lookup(15087);
             this.chk129.Tag = 2;
-            this.chk129.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub126Item_ItemClick);
+            this.chk129.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ApplyModeSelection);
             // 
             // chk130
             // 
@@ -1013,7 +1013,7 @@ namespace JallaDex.UI
             this.chk130.Id = 130;
             this.chk130.Name = global::StringTable.Lookup(15050);
             this.chk130.Tag = 3;
-            this.chk130.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub126Item_ItemClick);
+            this.chk130.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ApplyModeSelection);
             // 
             // edt124
             // 
@@ -1030,9 +1030,9 @@ namespace JallaDex.UI
             this.repo124.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.repo124.Name = global::StringTable.Lookup(15009);
-            this.repo124.QueryCloseUp += new System.ComponentModel.CancelEventHandler(this.repo124_QueryCloseUp);
-            this.repo124.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.repo124_EditValueChanging);
-            this.repo124.KeyDown += new System.Windows.Forms.KeyEventHandler(this.repo124_KeyDown);
+            this.repo124.QueryCloseUp += new System.ComponentModel.CancelEventHandler(this.ProcessClosing);
+            this.repo124.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.OnRouteNameChanging);
+            this.repo124.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleKeyDown);
             // 
             // lbl131
             // 
@@ -1060,7 +1060,7 @@ namespace JallaDex.UI
             this.chk83.Id = 83;
             this.chk83.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg03;
             this.chk83.Name = global::StringTable.Lookup(14942);
-            this.chk83.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk83_ItemClick);
+            this.chk83.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnShowLabelsClicked);
             // 
             // sub84
             // 
@@ -1080,7 +1080,7 @@ namespace JallaDex.UI
             this.chk85.CloseSubMenuOnClickMode = DevExpress.Utils.DefaultBoolean.False;
             this.chk85.Id = 85;
             this.chk85.Name = global::StringTable.Lookup(12404);
-            this.chk85.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub84Item_ItemClick);
+            this.chk85.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnMapTypeClicked);
             // 
             // chk86
             // 
@@ -1090,7 +1090,7 @@ namespace JallaDex.UI
             this.chk86.CloseSubMenuOnClickMode = DevExpress.Utils.DefaultBoolean.False;
             this.chk86.Id = 86;
             this.chk86.Name = global::StringTable.Lookup(12354);
-            this.chk86.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub84Item_ItemClick);
+            this.chk86.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnMapTypeClicked);
             // 
             // chk87
             // 
@@ -1100,7 +1100,7 @@ namespace JallaDex.UI
             this.chk87.CloseSubMenuOnClickMode = DevExpress.Utils.DefaultBoolean.False;
             this.chk87.Id = 87;
             this.chk87.Name = global::StringTable.Lookup(12437);
-            this.chk87.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub84Item_ItemClick);
+            this.chk87.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnMapTypeClicked);
             // 
             // edt82
             // 
@@ -1116,7 +1116,7 @@ namespace JallaDex.UI
             // 
             this.repo82.Middle = 5;
             this.repo82.Name = global::StringTable.Lookup(12468);
-            this.repo82.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.repo82_EditValueChanging);
+            this.repo82.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.OnZoomChanging);
             // 
             // barBottom
             // 
@@ -1163,7 +1163,7 @@ namespace JallaDex.UI
             this.chk5.Id = 5;
             this.chk5.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg17;
             this.chk5.Name = global::StringTable.Lookup(15823);
-            this.chk5.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.chk5_CheckedChanged);
+            this.chk5.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnOptionToggled);
             // 
             // chk69
             // 
@@ -1181,7 +1181,7 @@ namespace JallaDex.UI
             this.chk81.Id = 81;
             this.chk81.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg18;
             this.chk81.Name = global::StringTable.Lookup(15769);
-            this.chk81.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk81_ItemClick);
+            this.chk81.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnHideMarkersToggled);
             // 
             // chk4
             // 
@@ -1189,7 +1189,7 @@ namespace JallaDex.UI
             this.chk4.Id = 4;
             this.chk4.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg23;
             this.chk4.Name = global::StringTable.Lookup(15742);
-            this.chk4.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk4_ItemClick);
+            this.chk4.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
             // sub8
             // 
@@ -1209,7 +1209,7 @@ namespace JallaDex.UI
             this.chk9.Id = 9;
             this.chk9.Name = global::StringTable.Lookup(15683);
             this.chk9.Tag = 1;
-            this.chk9.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub8Item_ItemClick);
+            this.chk9.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnShowLayerItemClick);
             // 
             // chk10
             // 
@@ -1219,7 +1219,7 @@ namespace JallaDex.UI
             this.chk10.Id = 10;
             this.chk10.Name = global::StringTable.Lookup(15669);
             this.chk10.Tag = 2;
-            this.chk10.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub8Item_ItemClick);
+            this.chk10.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnShowLayerItemClick);
             // 
             // btn136
             // 
@@ -1227,8 +1227,8 @@ namespace JallaDex.UI
             this.btn136.Id = 136;
             this.btn136.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg13;
             this.btn136.Name = global::StringTable.Lookup(15662);
-            this.btn136.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btn136_ItemClick);
-            this.btn136.ItemPress += new DevExpress.XtraBars.ItemClickEventHandler(this.btn136_ItemPress);
+            this.btn136.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.StopRefreshTimer);
+            this.btn136.ItemPress += new DevExpress.XtraBars.ItemClickEventHandler(this.StartRefreshTimer);
             // 
             // chk160
             // 
@@ -1261,7 +1261,7 @@ namespace JallaDex.UI
             this.chk133.Id = 133;
             this.chk133.Name = global::StringTable.Lookup(13042);
             this.chk133.Tag = 0;
-            this.chk133.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub132Item_ItemClick);
+            this.chk133.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVehicleModeClicked);
             // 
             // chk135
             // 
@@ -1271,7 +1271,7 @@ namespace JallaDex.UI
             this.chk135.Id = 135;
             this.chk135.Name = global::StringTable.Lookup(12994);
             this.chk135.Tag = 1;
-            this.chk135.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub132Item_ItemClick);
+            this.chk135.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVehicleModeClicked);
             // 
             // chk145
             // 
@@ -1281,7 +1281,7 @@ namespace JallaDex.UI
             this.chk145.Id = 145;
             this.chk145.Name = global::StringTable.Lookup(12946);
             this.chk145.Tag = 3;
-            this.chk145.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub132Item_ItemClick);
+            this.chk145.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVehicleModeClicked);
             // 
             // chk134
             // 
@@ -1291,7 +1291,7 @@ namespace JallaDex.UI
             this.chk134.Id = 134;
             this.chk134.Name = global::StringTable.Lookup(12913);
             this.chk134.Tag = 2;
-            this.chk134.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub132Item_ItemClick);
+            this.chk134.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVehicleModeClicked);
             // 
             // chk140
             // 
@@ -1299,7 +1299,7 @@ namespace JallaDex.UI
             this.chk140.CloseSubMenuOnClickMode = DevExpress.Utils.DefaultBoolean.False;
             this.chk140.Id = 140;
             this.chk140.Name = global::StringTable.Lookup(12884);
-            this.chk140.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk140_ItemClick);
+            this.chk140.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.RaiseCheckChanged);
             // 
             // chk28
             // 
@@ -1309,7 +1309,7 @@ namespace JallaDex.UI
             this.chk28.Id = 28;
             this.chk28.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg16;
             this.chk28.Name = global::StringTable.Lookup(1477);
-            this.chk28.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk28_ItemClick);
+            this.chk28.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnDrawModeClicked);
             // 
             // sub103
             // 
@@ -1321,7 +1321,7 @@ namespace JallaDex.UI
             new DevExpress.XtraBars.LinkPersistInfo(this.chk158),
             new DevExpress.XtraBars.LinkPersistInfo(this.chk105)});
             this.sub103.Name = global::StringTable.Lookup(1458);
-            this.sub103.Popup += new System.EventHandler(this.sub103_Popup);
+            this.sub103.Popup += new System.EventHandler(this.UpdateEditItemsState);
             // 
             // chk104
             // 
@@ -1333,7 +1333,7 @@ namespace JallaDex.UI
             this.chk104.Id = 104;
             this.chk104.Name = global::StringTable.Lookup(1412);
             this.chk104.Tag = 0;
-            this.chk104.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub103Item_ItemClick);
+            this.chk104.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGeoFenceClicked);
             // 
             // chk141
             // 
@@ -1343,7 +1343,7 @@ namespace JallaDex.UI
             this.chk141.Id = 141;
             this.chk141.Name = global::StringTable.Lookup(1349);
             this.chk141.Tag = 3;
-            this.chk141.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub103Item_ItemClick);
+            this.chk141.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGeoFenceClicked);
             // 
             // chk106
             // 
@@ -1353,7 +1353,7 @@ namespace JallaDex.UI
             this.chk106.Id = 106;
             this.chk106.Name = global::StringTable.Lookup(1282);
             this.chk106.Tag = 2;
-            this.chk106.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub103Item_ItemClick);
+            this.chk106.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGeoFenceClicked);
             // 
             // chk158
             // 
@@ -1363,7 +1363,7 @@ namespace JallaDex.UI
             this.chk158.Id = 158;
             this.chk158.Name = global::StringTable.Lookup(1256);
             this.chk158.Tag = 4;
-            this.chk158.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub103Item_ItemClick);
+            this.chk158.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGeoFenceClicked);
             // 
             // chk105
             // 
@@ -1373,7 +1373,7 @@ namespace JallaDex.UI
             this.chk105.Id = 105;
             this.chk105.Name = global::StringTable.Lookup(1216);
             this.chk105.Tag = 1;
-            this.chk105.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub103Item_ItemClick);
+            this.chk105.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGeoFenceClicked);
             // 
             // chk139
             // 
@@ -1391,7 +1391,7 @@ namespace JallaDex.UI
             this.chk101.Id = 101;
             this.chk101.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg35;
             this.chk101.Name = global::StringTable.Lookup(14528);
-            this.chk101.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk101_ItemClick);
+            this.chk101.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnDisplayToggled);
             // 
             // chk169
             // 
@@ -1400,7 +1400,7 @@ namespace JallaDex.UI
             this.chk169.Id = 169;
             this.chk169.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg07;
             this.chk169.Name = global::StringTable.Lookup(14495);
-            this.chk169.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk169_ItemClick);
+            this.chk169.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ToggleSecondFlag);
             // 
             // chk30
             // 
@@ -1408,7 +1408,7 @@ namespace JallaDex.UI
             this.chk30.Id = 30;
             this.chk30.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg06;
             this.chk30.Name = global::StringTable.Lookup(14457);
-            this.chk30.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.chk30_CheckedChanged);
+            this.chk30.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnInverseToggled);
             // 
             // chk172
             // 
@@ -1416,7 +1416,7 @@ namespace JallaDex.UI
             this.chk172.Id = 172;
             this.chk172.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg33;
             this.chk172.Name = global::StringTable.Lookup(14425);
-            this.chk172.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk172_ItemClick);
+            this.chk172.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ToggleFourthFlag);
             // 
             // btnToolbarZoomToolCap
             // 
@@ -1464,7 +1464,7 @@ namespace JallaDex.UI
             this.chk168.Id = 168;
             this.chk168.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg32;
             this.chk168.Name = global::StringTable.Lookup(15558);
-            this.chk168.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk168_ItemClick);
+            this.chk168.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ToggleFirstFlag);
             // 
             // chk170
             // 
@@ -1472,7 +1472,7 @@ namespace JallaDex.UI
             this.chk170.Id = 170;
             this.chk170.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg31;
             this.chk170.Name = global::StringTable.Lookup(15531);
-            this.chk170.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.chk170_ItemClick);
+            this.chk170.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ToggleThirdFlag);
             // 
             // chk34
             // 
@@ -1494,7 +1494,7 @@ namespace JallaDex.UI
             this.btn13.Id = 13;
             this.btn13.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg38;
             this.btn13.Name = global::StringTable.Lookup(15441);
-            this.btn13.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btn13_ItemClick);
+            this.btn13.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnZoomInStop);
             this.btn13.ItemPress += new DevExpress.XtraBars.ItemClickEventHandler(this.btn13_ItemPress);
             // 
             // btn14
@@ -1504,8 +1504,8 @@ namespace JallaDex.UI
             this.btn14.Id = 14;
             this.btn14.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg37;
             this.btn14.Name = global::StringTable.Lookup(15428);
-            this.btn14.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btn14_ItemClick);
-            this.btn14.ItemPress += new DevExpress.XtraBars.ItemClickEventHandler(this.btn14_ItemPress);
+            this.btn14.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnZoomOutStop);
+            this.btn14.ItemPress += new DevExpress.XtraBars.ItemClickEventHandler(this.OnZoomOutStart);
             // 
             // sub16
             // 
@@ -1534,7 +1534,7 @@ namespace JallaDex.UI
             this.chk17.Id = 17;
             this.chk17.Name = global::StringTable.Lookup(12878);
             this.chk17.Tag = 0;
-            this.chk17.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk17.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk18
             // 
@@ -1544,7 +1544,7 @@ namespace JallaDex.UI
             this.chk18.Id = 18;
             this.chk18.Name = global::StringTable.Lookup(12835);
             this.chk18.Tag = 1;
-            this.chk18.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk18.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk19
             // 
@@ -1554,7 +1554,7 @@ namespace JallaDex.UI
             this.chk19.Id = 19;
             this.chk19.Name = global::StringTable.Lookup(12816);
             this.chk19.Tag = 2;
-            this.chk19.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk19.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk20
             // 
@@ -1564,7 +1564,7 @@ namespace JallaDex.UI
             this.chk20.Id = 20;
             this.chk20.Name = global::StringTable.Lookup(12805);
             this.chk20.Tag = 3;
-            this.chk20.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk20.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk21
             // 
@@ -1574,7 +1574,7 @@ namespace JallaDex.UI
             this.chk21.Id = 21;
             this.chk21.Name = global::StringTable.Lookup(12794);
             this.chk21.Tag = 4;
-            this.chk21.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk21.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk22
             // 
@@ -1584,7 +1584,7 @@ namespace JallaDex.UI
             this.chk22.Id = 22;
             this.chk22.Name = global::StringTable.Lookup(12783);
             this.chk22.Tag = 5;
-            this.chk22.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk22.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk23
             // 
@@ -1594,7 +1594,7 @@ namespace JallaDex.UI
             this.chk23.Id = 23;
             this.chk23.Name = global::StringTable.Lookup(12764);
             this.chk23.Tag = 6;
-            this.chk23.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk23.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk24
             // 
@@ -1604,7 +1604,7 @@ namespace JallaDex.UI
             this.chk24.Id = 24;
             this.chk24.Name = global::StringTable.Lookup(16329);
             this.chk24.Tag = 7;
-            this.chk24.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk24.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk25
             // 
@@ -1614,7 +1614,7 @@ namespace JallaDex.UI
             this.chk25.Id = 25;
             this.chk25.Name = global::StringTable.Lookup(16318);
             this.chk25.Tag = 8;
-            this.chk25.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk25.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk26
             // 
@@ -1624,7 +1624,7 @@ namespace JallaDex.UI
             this.chk26.Id = 26;
             this.chk26.Name = global::StringTable.Lookup(16274);
             this.chk26.Tag = 9;
-            this.chk26.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk26.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // chk27
             // 
@@ -1635,7 +1635,7 @@ namespace JallaDex.UI
             this.chk27.Id = 27;
             this.chk27.Name = global::StringTable.Lookup(16260);
             this.chk27.Tag = -1;
-            this.chk27.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.sub16Item_ItemClick);
+            this.chk27.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnModeItemClick);
             // 
             // btn33
             // 
@@ -1644,7 +1644,7 @@ namespace JallaDex.UI
             this.btn33.Id = 33;
             this.btn33.ImageOptions.SvgImage = global::JallaDex.UI.Properties.Resources.ResourceSvg14;
             this.btn33.Name = global::StringTable.Lookup(16226);
-            this.btn33.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btn33_ItemClick);
+            this.btn33.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnClearItemClick);
             // 
             // barStatusBar
             // 
@@ -1838,12 +1838,12 @@ namespace JallaDex.UI
             // timerSlow
             // 
             this.timerSlow.Interval = 2000;
-            this.timerSlow.Tick += new System.EventHandler(this.timerSlow_Tick);
+            this.timerSlow.Tick += new System.EventHandler(this.OnZoomInTick);
             // 
             // timerFast
             // 
             this.timerFast.Interval = 1000;
-            this.timerFast.Tick += new System.EventHandler(this.timerFast_Tick);
+            this.timerFast.Tick += new System.EventHandler(this.OnZoomOutTick);
             // 
             // openImageCache
             // 
@@ -1902,8 +1902,8 @@ namespace JallaDex.UI
             this.ShowInFullScreen = true;
             this.Size = new System.Drawing.Size(1180, 413);
             this.Text = global::StringTable.Lookup(13750);
-            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ucModulMap_SetControlSettings);
-            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.ucModulMap_GetControlSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.LoadSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.SaveSettings);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.barManager)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbAreasListItemList)).EndInit();

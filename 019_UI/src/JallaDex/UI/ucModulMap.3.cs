@@ -220,12 +220,12 @@ namespace JallaDex.UI
 
 		private void ToggleFirstFlag(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			bool ate = mapViewer.TrackLayerValue.ate;
+			bool ate = mapViewer.TrackLayerValue.ShowTrackLine;
 			bool @checked = autoRefreshItem.Checked;
 			// Redraws only when the check state really differs from the layer setting.
 			if (ate != @checked)
 			{
-				mapViewer.TrackLayerValue.ate = autoRefreshItem.Checked;
+				mapViewer.TrackLayerValue.ShowTrackLine = autoRefreshItem.Checked;
 				mapViewer.TrackLayerValue.CanZoom();
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
@@ -234,11 +234,11 @@ namespace JallaDex.UI
 
 		private void ToggleSecondFlag(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			bool atf = mapViewer.TrackLayerValue.atf;
+			bool atf = mapViewer.TrackLayerValue.ShowArrows;
 			bool @checked = autoSaveItem.Checked;
 			if (atf != @checked)
 			{
-				mapViewer.TrackLayerValue.atf = autoSaveItem.Checked;
+				mapViewer.TrackLayerValue.ShowArrows = autoSaveItem.Checked;
 				mapViewer.TrackLayerValue.CanZoom();
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
@@ -247,11 +247,11 @@ namespace JallaDex.UI
 
 		private void ToggleThirdFlag(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			bool atg = mapViewer.TrackLayerValue.atg;
+			bool atg = mapViewer.TrackLayerValue.ShowPhotoFrames;
 			bool @checked = autoCenterItem2.Checked;
 			if (atg != @checked)
 			{
-				mapViewer.TrackLayerValue.atg = autoCenterItem2.Checked;
+				mapViewer.TrackLayerValue.ShowPhotoFrames = autoCenterItem2.Checked;
 				mapViewer.TrackLayerValue.CanZoom();
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
@@ -260,9 +260,9 @@ namespace JallaDex.UI
 
 		private void ToggleFourthFlag(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (mapViewer.TrackLayerValue.ath != fourthFlagItem.Checked)
+			if (mapViewer.TrackLayerValue.UseCustomOpacity != fourthFlagItem.Checked)
 			{
-				mapViewer.TrackLayerValue.ath = fourthFlagItem.Checked;
+				mapViewer.TrackLayerValue.UseCustomOpacity = fourthFlagItem.Checked;
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
 			}

@@ -313,12 +313,12 @@ public partial class ucModulMap : ModuleControl
         mapViewer.CarLayerValue.xw = e.enabledStatuses;
         mapViewer.CarLayerValue.xg = e.enableSerialNumberCar;
         RefreshMapView(e.IsEnabledVehicleFlashing);
-        mapViewer.TrackLayerValue.ata = e.iThicknessTrack;
-        mapViewer.TrackLayerValue.atb = e.DrawContour;
-        mapViewer.TrackLayerValue.ast = e.enableIndex;
-        mapViewer.TrackLayerValue.asu = e.enableDate;
-        mapViewer.TrackLayerValue.asv = e.enableDuration;
-        mapViewer.TrackLayerValue.asw = e.displayDurationIndexOneLine;
+        mapViewer.TrackLayerValue.MarkerSize = e.iThicknessTrack;
+        mapViewer.TrackLayerValue.UseShadowedText = e.DrawContour;
+        mapViewer.TrackLayerValue.ShowIcons = e.enableIndex;
+        mapViewer.TrackLayerValue.ShowTrackCircles = e.enableDate;
+        mapViewer.TrackLayerValue.ShowPhotoMarkers = e.enableDuration;
+        mapViewer.TrackLayerValue.ShowPolygonAreas = e.displayDurationIndexOneLine;
         mapViewer.TrackLayerValue.MaxAlpha = e.levelBackgroundTransparence;
         mapViewer.TrackLayerValue.CanZoom();
         mapViewer.CarSettingsValue.FenceNameStatus = e.geoFenceNameStatus;

@@ -552,6 +552,7 @@ namespace JallaDex.UI
 				return;
 			}
 			InitializeComponent();
+			JoinDesignerItems();
 			geoCheckItems = new DevExpress.XtraBars.BarCheckItem[2] { showLabelsItem, showNamesItem };
 			barCheckItems = new DevExpress.XtraBars.BarCheckItem[11] { showCarsItem, showTrafficItem, showSatelliteItem, showRoadsItem, showTerrainItem, showBorderItem, showCitiesItem, showRailItem, showWaterItem, showForestItem, showAirportsItem };
 			layerMenuItems = new DevExpress.XtraBars.BarItem[5] { hideTrackCheck, showScaleItem, showRouteItem, showLegendItem, displayMenu };
@@ -635,7 +636,7 @@ namespace JallaDex.UI
 				mapViewer.LogError(state.title);
 			}
 			ApplyMapSelection(notifier.currentMap);
-			Guid[] moduleGuids = ((GarraTix.IZennoDor)mapViewer.shell).GetModulesGuidArray(new Func<IAutoGRAPHModule, bool>(notifier.IsForeignSignalModule));
+			Guid[] moduleGuids = ((GarraTix.IZennoDor)mapViewer.shell).GetModulesGuidArray(new Func<GarraTix.IAutoGRAPHModule, bool>(notifier.IsForeignSignalModule));
 			for (int i = 0; i < moduleGuids.Length; i++)
 			{
 				((GarraTix.IZennoDor)mapViewer.shell).ExecuteByAnotherProvider(new Func<GarraTix.IZennoDor, object>(notifier.NotifyEndLoadMap), moduleGuids[i]);
