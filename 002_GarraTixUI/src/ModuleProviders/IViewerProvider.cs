@@ -69,5 +69,7 @@ namespace GarraTix.UI.ModuleProviders
 		// properties (of the checked children) with theirs
 		Guid GetCurrentTSGroupOrDevice(out Dictionary<GroupOrElementInfo, bool> geoFenceInfo, out Dictionary<PropertyTable, bool> visibleGFTables);
 		Dictionary<Guid, ViewProperties> GetGroupChildrenProps(Guid guid, Dictionary<Guid, OnlineInfo> onlineInfoDict, HashSet<Guid> checkedChildren, out Dictionary<GroupOrElementInfo, bool> geoFenceInfo, out Dictionary<PropertyTable, bool> visibleGFTables);
+		// the trips selector's zero entry set at a time of a file (a Ctrl+click on a track point)
+		void SetZeroEntry(int fileID, DateTime udt, PositionType type);
 	}
 }

@@ -4,8 +4,8 @@ using GarraTix;
 
 namespace ZennoDor.UI.Classes.ModuleProviders
 {
-    // What 019's map module asks of the viewer provider besides (037's twin holds the same): a group's children's view
-    // properties with the geofences and geofence tables shown with them.
+    // What 019's map module asks of the viewer provider besides (037's twin holds the first): a group's children's view
+    // properties with the geofences and geofence tables shown with them, and the zero entry set at a track's point.
     public partial class ViewerProvider
     {
         /// <summary>
@@ -27,6 +27,17 @@ namespace ZennoDor.UI.Classes.ModuleProviders
             geoFenceInfo = geoFenceInfo_g;
             visibleGFTables = visibleGFTables_g;
             return result;
+        }
+
+        /// <summary>The trips selector's zero entry (where its relative values start) set at a time of a file (-1: the current).</summary>
+        public void SetZeroEntry(int fileID, DateTime udt, PositionType type)
+        {
+            Shell.InCrossWorking(() =>
+            {
+                var selector = InstalledModule.GetModuleWhichLinkTo(typeof(ITripsSelector));
+                if (selector?.Module is GarraTix.UI.ITripsSelector tripsSelector)
+                    tripsSelector.SetZeroEntry((GarraTix.UI.IZennoDor)selector.CreateShellProvider(Shell), fileID, udt, false, false);
+            }, typeof(IViewer));
         }
     }
 }
