@@ -3275,7 +3275,8 @@ partial class BackgroundMapPanel
                 {
 
                     // Tiles are written to the cache only after drawing.
-                    maps.WriteCashe(loadedBlocks[i]);
+                    if (WriteToCache)
+                        maps.WriteCashe(loadedBlocks[i]);
 
                 }
 

@@ -7,6 +7,8 @@ using KML;
 
 // The module's geofence jobs its source-change and vehicle code call, which no file holds: the geofence selector's
 // selection taken over, and the geofences and geofence tables of several groups joined.
+namespace JallaDex.UI;
+
 internal partial class VehicleMapModule
 {
     /// <summary>

@@ -548,7 +548,7 @@ namespace JallaDex.UI
             new DevExpress.XtraBars.LinkPersistInfo(this.showLabelsItem, true),
             new DevExpress.XtraBars.LinkPersistInfo(this.colorEditItem)});
             this.copySubItem.Name = StringTable.Lookup(8987);
-            this.copySubItem.Popup += new System.EventHandler(this.OnCopySubItemPopup);
+            this.copySubItem.Popup += new System.EventHandler(this.UpdateCopyDetailsItem);
             //this.copyCoordinatesItem
             this.copyCoordinatesItem.Caption = StringTable.Lookup(8966);
             this.copyCoordinatesItem.Id = 44;

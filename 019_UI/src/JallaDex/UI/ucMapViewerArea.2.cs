@@ -135,7 +135,7 @@ namespace JallaDex.UI
           if ((ModifierKeys & Keys.Control) == Keys.Control)
           {
             this.CarLayerValue.ShowPointInfo(cartographicPoint.latitude, cartographicPoint.longitude, record.Course, record.Altitude, record.Mileage);
-            this.shell.Viewer.SetZeroEntry(-1, track.EndTime, PositionType.Time);
+            ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetZeroEntry(-1, track.EndTime, PositionType.Time);
           }
           else
           {
@@ -249,7 +249,7 @@ namespace JallaDex.UI
 
     private void HandleAfvItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowTrackDetails(true, true);
+      this.CarSettingsValue.ApplyStyles(true, true);
     }
 
     private void HandleAfnItemClick(object sender, ItemClickEventArgs e)
@@ -279,7 +279,7 @@ namespace JallaDex.UI
 
     private void HandleAmqItemClick(object sender, ItemClickEventArgs e)
     {
-      this.TrackSettingsValue.UpdateLayers(this.MapSource);
+      this.TrackSettingsValue.StartRouting(this.MapSource);
     }
 
     private void HandleAghItemClick(object sender, ItemClickEventArgs e)
@@ -293,7 +293,7 @@ namespace JallaDex.UI
       if (!(this.panToolItem.Tag is PointDouble tag))
         return;
       // Longitude is passed before latitude.
-      this.CarSettingsValue.GoToPoint(true, this.MapSource, tag.Longitude, tag.Latitude);
+      this.CarSettingsValue.TryCreateObject(true, this.MapSource, tag.Longitude, tag.Latitude);
     }
 
     private void HandleAgdItemClick(object sender, ItemClickEventArgs e)
@@ -319,7 +319,7 @@ namespace JallaDex.UI
 
     private void HandleAlrEditValueChanged(object sender, EventArgs e)
     {
-      this.TrackSettingsValue.Opacity = Convert.ToInt32(this.opacityEditItem.EditValue);
+      this.TrackSettingsValue.routeWidth = Convert.ToInt32(this.opacityEditItem.EditValue);
     }
 
     private void HandleAgiItemClick(object sender, ItemClickEventArgs e)
@@ -355,7 +355,7 @@ namespace JallaDex.UI
         lon += lonMinutes / 60.0;
       }
       // The selection is cleared and the map redrawn only when SetCenter accepts the point.
-      if (!this.CarSettingsValue.SetCenter(lat, lon))
+      if (!this.CarSettingsValue.TryAddPointAt(lat, lon))
         return;
       this.ClearPendingSelection();
       base.Invalidate();
@@ -382,7 +382,7 @@ namespace JallaDex.UI
     {
       // The unboxing throws if the Tag is null or not a Guid.
       Guid gid = (Guid) this.fullExtentItem.Tag;
-      this.CarSettingsValue.ZoomToObject(gid);
+      this.CarSettingsValue.TryUpdateObject(gid);
     }
 
     private void HandleOpenFileItemClick(object sender, ItemClickEventArgs e)
@@ -529,7 +529,7 @@ namespace JallaDex.UI
     private void HandleGoToDefaultPointClick(object sender, ItemClickEventArgs e)
     {
       // -1.0 is passed for both coordinates instead of a stored point.
-      this.CarSettingsValue.GoToPoint(true, this.MapSource, -1.0, -1.0);
+      this.CarSettingsValue.TryCreateObject(true, this.MapSource, -1.0, -1.0);
     }
 
     private void HandleAtjCheckedChanged(object sender, ItemClickEventArgs e)

@@ -405,10 +405,10 @@ namespace JallaDex.UI
 			CarSettingsValue.ErrorRaised = new DragHandler(ShowConstructionError);
 			// Called only after the delegates above are assigned and after InitializeComponent has
 			// created mainPopupMenu and barManager.
-			CarSettingsValue.__n5af0acca57065538ce20fc86(mainPopupMenu, this, barManager);
+			CarSettingsValue.ShowContextMenu(mainPopupMenu, this, barManager);
 			TrackSettingsValue.Selection = new ActionCallback(RedrawView);
 			TrackSettingsValue.Renderer = new ClickHandler(ApplyMenuState);
-			TrackSettingsValue.__n5af0acca57065538ce20fc86(contextPopupMenu, this, barManager);
+			TrackSettingsValue.ShowContextMenu(contextPopupMenu, this, barManager);
 			TrackSettingsValue.routeCompletedCallback = new RouteCompletedCallback(UpdateTitleText);
 			// The order of this array is the dispatch priority for mouse events, because the
 			// handlers walk it from the end. RouteSettingsValue is asked first and
@@ -471,7 +471,7 @@ namespace JallaDex.UI
 		{
 			// The wheel is passed to the overlays only when MapSource accepts it. Otherwise the
 			// bitmaps, tooltip and paint state stay untouched.
-			if (!MapSource.__n3750e03a0135a49769112a84(sender, e))
+			if (!MapSource.ContainsPoint(Math.Sign(e.Delta), e.X, e.Y, false))
 			{
 				return;
 			}
@@ -560,7 +560,7 @@ namespace JallaDex.UI
 					MapOverlayBase overlay = mapSlots[i];
 					// A consuming overlay returns before both the menu and the hover-timer restart
 					// below.
-					if (overlay.__n5f4ccc7f5a249fe3e80d6add(e, MapSource))
+					if (overlay.OnMouseUp(e, MapSource))
 					{
 						ClearPendingSelection();
 						base.Invalidate();

@@ -300,7 +300,7 @@ namespace JallaDex.UI
 
       // The period is sent first to navigation modules, then the device selection goes to tracker
       // services.
-      Guid[] vs = shell.GetModulesGuidArray(imo => imo is IAutoGRAPHModuleNavigation);
+      Guid[] vs = shell.GetModulesGuidArray(imo => imo is GarraTix.ITimeSpanSelector);
 
       for (int j = 0; j < vs.Length; j++)
       {
@@ -308,7 +308,7 @@ namespace JallaDex.UI
           (request.SetTimeSpan2, vs[j]);
       }
 
-      vs = shell.GetModulesGuidArray(imo => imo is INavigationTrackerService);
+      vs = shell.GetModulesGuidArray(imo => imo is GarraTix.IDeviceSelector);
 
       for (int j = 0; j < vs.Length; j++)
       {

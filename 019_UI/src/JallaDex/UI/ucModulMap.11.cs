@@ -116,8 +116,8 @@ namespace JallaDex.UI
                 }
             }
 
-            ImportMapItem.Checked = mapViewer.RouteMapLayer.bbm;
-            ImportRouteItem.Checked = mapViewer.RouteMapLayer.bbn;
+            ImportMapItem.Checked = mapViewer.RouteMapLayer.AutoFit;
+            ImportRouteItem.Checked = mapViewer.RouteMapLayer.IsVisible;
             mapTypeItems[mapViewer.RouteMapLayer.GetLoadTileMode()].Checked = true;
 
             // The interval is stored in milliseconds and shown in minutes, so 300000 becomes 5.

@@ -130,7 +130,7 @@ namespace JallaDex.UI
 			// Captured before reloading, so a redraw still happens when the last external vector
 			// map was just unloaded.
 			bool flag = mapViewer.HasExternalVectorMaps();
-			CheckedListBoxItemCollection items = checkedListEdit.Items;
+			var items = checkedListEdit.Items;
 			for (int i = 0; i < AllMapRows.Count; i++)
 			{
 				// Rows and list items are matched by index, so checkedListEdit.Items must list

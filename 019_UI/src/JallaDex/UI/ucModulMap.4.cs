@@ -208,12 +208,12 @@ public partial class ucModulMap : ModuleControl
                 // The path is stored back in relative form even if creating the folder failed.
                 setModuleCommon.cachePath = shell.GetRelativeFileName(shell.UserDataFolder, cachePath, true);
             }
-            if (mapViewer.RouteMapLayer.bga(cachePath))
+            if (mapViewer.RouteMapLayer.LoadMapsForServer(cachePath))
             {
                 changed = true;
             }
-            mapViewer.RouteMapLayer.bcf(setModuleCommon.numberOfThreadsDownload);
-            mapViewer.RouteMapLayer.bcg(setModuleCommon.IsEnabledWriteToHdd);
+            mapViewer.RouteMapLayer.Precision = setModuleCommon.numberOfThreadsDownload;
+            BackgroundMapPanel.WriteToCache = setModuleCommon.IsEnabledWriteToHdd;
             mapViewer.MapSource.Scale = setModuleCommon.directionMouseWheel;
             mapViewer.MapSource.ZoomLevel = setModuleCommon.stepVectorZoom;
             currentView = setModuleCommon.viewLookUp;

@@ -260,7 +260,7 @@ namespace JallaDex.UI
         private void LoadSelectedMap(MapCandidate data)
         {
             // Track settings are reset before the new map is shown.
-            mapViewer.TrackSettingsValue.Reset();
+            mapViewer.TrackSettingsValue.CanZoom();
 
             ClassWithGeneralInformationMap openMapInfo = data.Classes[data.Index];
 
