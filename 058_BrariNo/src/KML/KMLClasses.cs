@@ -168,7 +168,7 @@ namespace KML
     /// <summary>
     /// Base KML Multipoint objects: KMLPolyline, KMLPolygon
     /// </summary>
-    public abstract class KMLMultipointObject : KMLGeoObject, IXElement
+    public abstract class KMLMultipointObject : KMLPlacemark, IXElement
     {
         public List<KMLSinglePoint> Points;
 
@@ -262,7 +262,7 @@ namespace KML
     /// <summary>
     /// Single point KML object
     /// </summary>
-    public sealed class KMLPoint : KMLGeoObject, IXElement
+    public sealed class KMLPoint : KMLPlacemark, IXElement
     {
         const string NAME_RADIUS = "RADIUS";
 
