@@ -49,7 +49,7 @@ internal sealed partial class GraphicsHelper
     internal PointMapper OffsetMapper;
     internal PointMapper LocalMapper;
 
-    private const float ArrowWidth = 6f; private const float ArrowLength = 15f; private const float ArrowBack = 14f;
+    internal float ArrowWidth = 6f; internal float ArrowLength = 15f; private const float ArrowBack = 14f;
 
     internal static double Diagonal;
     internal const float UnitSize = 6f; private const float FrameInset = 6f; private const float FrameLength = 12f; private const float FrameWidth = 12f; private const float FrameSide = 6f;

@@ -42,6 +42,11 @@ namespace JallaDex.UI
 		{
 			return false;
 		}
+		// The check of the edited figures (a table of the faults found); an editor that checks nothing gives none.
+		internal virtual Table GetTable()
+		{
+			return null;
+		}
 
 		internal virtual bool TryApplyStyle(ref FlowKeyProvider[] elements, KMLFile file, Stack<EditRecord> history, IZennoDor shell, bool apply, KMLGeoObject geoObject, KMLStyle style, ItemIndex itemIndex)
 		{

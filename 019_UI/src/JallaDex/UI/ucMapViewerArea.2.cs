@@ -234,17 +234,17 @@ namespace JallaDex.UI
 
     private void HandleAflItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowCarInfo(true);
+      this.CarSettingsValue.UpdateHandles(true);
     }
 
     private void HandleAfmItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowCarHistory(true);
+      this.CarSettingsValue.SetDirty(true);
     }
 
     private void HandleAfuItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowTrackInfo(true);
+      this.CarSettingsValue.LoadLayersDeferred(true);
     }
 
     private void HandleAfvItemClick(object sender, ItemClickEventArgs e)
@@ -254,7 +254,7 @@ namespace JallaDex.UI
 
     private void HandleAfnItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowCarSettings(true);
+      this.CarSettingsValue.LoadLayers(true);
     }
 
     private void HandleAgaItemClick(object sender, ItemClickEventArgs e)
@@ -284,7 +284,7 @@ namespace JallaDex.UI
 
     private void HandleAghItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowProperties(true);
+      this.CarSettingsValue.ChangeSelection(true);
     }
 
     private void HandleGoToPointClick(object sender, ItemClickEventArgs e)
@@ -298,23 +298,23 @@ namespace JallaDex.UI
 
     private void HandleAgdItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.CopyCoordinates();
+      this.CarSettingsValue.RebuildAll();
     }
 
     private void HandleAgeItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.PasteCoordinates();
+      this.CarSettingsValue.RebuildGeometry();
     }
 
     private void HandleAdjEditValueChanged(object sender, EventArgs e)
     {
       // Convert.ToInt32 turns a null edit value into 0 and throws on text that is not a number.
-      this.CarSettingsValue.CarLimit = Convert.ToInt32(this.carsItem.EditValue);
+      this.CarSettingsValue.CountVertex = Convert.ToInt32(this.carsItem.EditValue);
     }
 
     private void HandleAgkItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowStatistics(true);
+      this.CarSettingsValue.RefreshPrimaryStyle(true);
     }
 
     private void HandleAlrEditValueChanged(object sender, EventArgs e)
@@ -324,12 +324,12 @@ namespace JallaDex.UI
 
     private void HandleAgiItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowEvents(true);
+      this.CarSettingsValue.UpdatePoint(true);
     }
 
     private void HandleAgmItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowMessages(true);
+      this.CarSettingsValue.RefreshSecondaryStyle(true);
     }
 
     private void HandleGeoCoordinatesEdited(object sender, EventArgs e)
@@ -364,25 +364,25 @@ namespace JallaDex.UI
     private void HandleAgrValueChanged(object sender, EventArgs e)
     {
       int int32 = Convert.ToInt32(this.bufferEditItem.EditValue);
-      this.CarSettingsValue.SetBuffer(int32);
+      this.CarSettingsValue.SetContext(int32);
     }
 
     private void HandleAgsValueChanged(object sender, EventArgs e)
     {
       int int32 = Convert.ToInt32(this.bookmarkEditItem.EditValue);
-      this.CarSettingsValue.SetBookmark(int32);
+      this.CarSettingsValue.SetVertexCount(int32);
     }
 
     private void HandleAhbItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowLegend(true);
+      this.CarSettingsValue.TryExecuteCommand(true);
     }
 
     private void HandleAhfItemClick(object sender, ItemClickEventArgs e)
     {
       // The unboxing throws if the Tag is null or not a Guid.
       Guid gid = (Guid) this.fullExtentItem.Tag;
-      this.CarSettingsValue.TryUpdateObject(gid);
+      this.CarSettingsValue.ShowSetupFor(gid);
     }
 
     private void HandleOpenFileItemClick(object sender, ItemClickEventArgs e)
@@ -438,7 +438,7 @@ namespace JallaDex.UI
     private void HandlePanelStatusItemClick(object sender, ItemClickEventArgs e)
     {
       // The popup appears only when CheckChanges returns false and panel 0 is visible.
-      if (this.CarSettingsValue.CheckChanges() || !this.shell.GetPanelVisibility(0, false))
+      if (this.CarSettingsValue.ExecuteAndNotify() || !this.shell.GetPanelVisibility(0, false))
         return;
       this.ShowObjectPopup(this.strNoChange, this.saveImageItem.Caption);
     }
@@ -450,21 +450,21 @@ namespace JallaDex.UI
 
     private void HandleAhcItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowReport(true);
+      this.CarSettingsValue.ApplyStylesToSelection(true);
     }
 
     private void HandleChooseFolderAhhClick(object sender, ItemClickEventArgs e)
     {
       if (this.folderDialog.ShowDialog() != DialogResult.OK)
         return;
-      this.CarSettingsValue.ExportToFolder(this.folderDialog.SelectedPath);
+      this.CarSettingsValue.IsPropertyEnabled(this.folderDialog.SelectedPath);
     }
 
     private void HandleChooseFolderAhiClick(object sender, ItemClickEventArgs e)
     {
       if (this.folderDialog.ShowDialog() != DialogResult.OK)
         return;
-      this.CarSettingsValue.ImportFromFolder(this.folderDialog.SelectedPath);
+      this.CarSettingsValue.ApplyFolderNodes(this.folderDialog.SelectedPath);
     }
 
     private void HandleValidateFileItemClick(object sender, ItemClickEventArgs e)
@@ -472,7 +472,7 @@ namespace JallaDex.UI
       DialogResult result = this.dataSaveDialog.ShowDialog();
       // The error is shown only when a file was chosen and validation fails. A cancelled dialog is
       // silent.
-      if (result != DialogResult.OK || this.CarSettingsValue.ValidateFile(this.dataSaveDialog.FileName))
+      if (result != DialogResult.OK || this.CarSettingsValue.IsStyleAvailable(this.dataSaveDialog.FileName))
         return;
       XtraMessageBox.Show(this, this.titleError);
     }
@@ -509,7 +509,7 @@ namespace JallaDex.UI
 
     private void HandleCheckGeofenceItemClick(object sender, ItemClickEventArgs e)
     {
-      Table result = this.CarSettingsValue.CheckGeofences();
+      Table result = this.CarSettingsValue.GetActiveView();
       // A null result is passed to the callback as a null array. The callback runs before the
       // success test, so it also sees failed checks.
       Entry[] entries = result == null ? null : result.Entries;

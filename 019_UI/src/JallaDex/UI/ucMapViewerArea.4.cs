@@ -38,7 +38,7 @@ public partial class ucMapViewerArea : UserControl
 
 	internal void UpdateEditValues()
 	{
-		carsItem.EditValue = CarSettingsValue.CarsEditValue;
+		carsItem.EditValue = CarSettingsValue.CountVertex;
 		opacityEditItem.EditValue = TrackSettingsValue.routeWidth;
 	}
 
@@ -417,7 +417,7 @@ public partial class ucMapViewerArea : UserControl
 
 	internal bool HasCarWithId(Guid csnUID)
 	{
-		return CarSettingsValue.ContainsCar(csnUID, MapSource);
+		return CarSettingsValue.CanSelect(csnUID, MapSource);
 	}
 
 	internal void SetExternalVectorMaps(object[] arrayExternalVectorMap)
@@ -455,11 +455,11 @@ public partial class ucMapViewerArea : UserControl
 		{
 			// With no car found, the current UTC time is checked instead of the selected car's
 			// record time.
-			return CarSettingsValue.IsInTimeRange(DateTime.UtcNow);
+			return CarSettingsValue.SetChangeTime(DateTime.UtcNow);
 		}
 		if (CarLayerValue.selectedCar != null && CarLayerValue.selectedCar.Record != null)
 		{
-			return CarSettingsValue.IsInTimeRange(CarLayerValue.selectedCar.Record.Time);
+			return CarSettingsValue.SetChangeTime(CarLayerValue.selectedCar.Record.Time);
 		}
 		return false;
 	}

@@ -322,9 +322,9 @@ public partial class ucModulMap : ModuleControl
         mapViewer.TrackLayerValue.MaxAlpha = e.levelBackgroundTransparence;
         mapViewer.TrackLayerValue.CanZoom();
         mapViewer.CarSettingsValue.FenceNameStatus = e.geoFenceNameStatus;
-        mapViewer.CarSettingsValue.adg = e.IsChpTextTopMost;
-        mapViewer.CarSettingsValue.adc = e.IsDisableOptimalDrawingGfLine;
-        mapViewer.CarSettingsValue.acz = e.chpSizeFontName;
+        mapViewer.CarSettingsValue.IsSelectable = e.IsChpTextTopMost;
+        mapViewer.CarSettingsValue.IsLocked = e.IsDisableOptimalDrawingGfLine;
+        mapViewer.CarSettingsValue.MapScale = e.chpSizeFontName;
         Color background = Color.FromArgb(e.backgroundColorInt);
         // With no map loaded the colour is only stored. With a map loaded, only an actual change
         // triggers ddh.
