@@ -26,7 +26,10 @@ internal sealed class LocationRecord {
 	internal GarraTix.Coordinates GeoPosition => Position;
 	internal double Course => Bearing;
 	internal double Altitude => Position.altitude;
-	internal int Satellites => SatelliteCount; }
+	internal int Satellites => SatelliteCount;
+	// The track layer hands the run (mileage) in the eighth place; the point's address is found by no reader here.
+	internal double Mileage => Accuracy;
+	internal string Address; }
 
 /// <summary>
 /// Pairs a vehicle with one of its photos. Both references are stored as given, without null

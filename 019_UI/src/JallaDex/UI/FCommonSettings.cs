@@ -56,7 +56,7 @@ public partial class FCommonSettings : DevExpress.XtraEditors.XtraForm {
 		this.internetMapsSettings.GetSettings( ZennoDor, settings[0], GarraTix.ElementType.AtGRAPH, System.Guid.Empty, null );
 		this.internetMapsSettings.Dock = System.Windows.Forms.DockStyle.Fill;
 		// Only Panel1 of the control's split container is shown in this dialog.
-		this.internetMapsSettings.SplitContainer.PanelVisibility = DevExpress.XtraEditors.SplitPanelVisibility.Panel1;
+		this.internetMapsSettings.splitContainer.PanelVisibility = DevExpress.XtraEditors.SplitPanelVisibility.Panel1;
 		this.InternetMap.Controls.Add( this.internetMapsSettings );
 		this.InternetMap.PageVisible = internetMapsLevel != GarraTix.Classes.SecurityLevel.None;
 

@@ -581,7 +581,7 @@ namespace JallaDex.UI
 			{
 				// Both copy entries share one enabled state, taken from TrackLayerValue at the
 				// moment the menu opens.
-				bool canCopy = TrackLayerValue.ebt();
+				bool canCopy = TrackLayerValue.HasMultipleTrackPoints();
 				copySubItem.Enabled = canCopy;
 				copyToClipboardItem.Enabled = canCopy;
 				rightClickPopupMenu.ShowPopup(base.PointToScreen(e.Location));

@@ -323,7 +323,7 @@ namespace JallaDex.UI
                 return;
             }
             // Markers are shown while MeasureItem is unchecked.
-            this.mapViewer.PoiLayer.ShowMarkers = !this.MeasureItem.Checked;
+            this.mapViewer.PoiLayer.ShowGrid = !this.MeasureItem.Checked;
             if (this.mapViewer.MapSource.IsReady)
             {
                 this.mapViewer.Invalidate();

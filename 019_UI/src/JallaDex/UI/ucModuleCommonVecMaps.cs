@@ -13,7 +13,7 @@ namespace JallaDex.UI
   /// <summary>
   /// User control for selecting vector map used for backgrounds
   /// </summary>
-  public class ucModuleCommonVecMaps : GarraTix.ModuleControl
+  public partial class ucModuleCommonVecMaps : GarraTix.ModuleControl
   {
     private setModuleCommon mySettings = new setModuleCommon();
     [Translatable]
@@ -383,7 +383,7 @@ namespace JallaDex.UI
       if (ctrlSettings == null)
         return;
 
-      shellProvider = e.ShellProvider;
+      shellProvider = (GarraTix.UI.IZennoDor)e.ShellProvider;
       // The control works on a new setModuleCommon built from the incoming object. Paths are
       // resolved only for a non-empty list.
       mySettings = new setModuleCommon(ctrlSettings);
