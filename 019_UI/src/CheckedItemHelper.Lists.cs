@@ -39,3 +39,36 @@ internal sealed partial class CheckedItemHelper
         map.DrawMap(bitmap, (int)(bitmap.Width / 2 - centre.Longitude), (int)(bitmap.Height / 2 - centre.Latitude), settings);
     }
 }
+
+internal sealed partial class CheckedItemHelper
+{
+    /// <summary>The module's palette written into the engine's object types (matched by position and type).</summary>
+    internal static void CopyPaletteArray(PaletteInfo[] target, JallaDex.classPaletteVectorMaps[] source)
+    {
+        if (target == null || source == null)
+            return;
+        for (int i = 0; i < target.Length && i < source.Length; i++)
+        {
+            PaletteInfo info = target[i];
+            JallaDex.classPaletteVectorMaps palette = source[i];
+            if (info == null || palette == null || info.objectTypeInt != palette.oTypeInt)
+                continue;
+            info.objectColor = palette.oColor;
+            info.objectTwoColor = palette.oTwoColor;
+            info.objectWidth = palette.oWidth;
+            info.objectTwoWidth = palette.oTwoWidth;
+            info.objectLayerPriority = palette.oLayerPriority;
+            info.objectFontColor = palette.oFontColor;
+            info.objectlfWeight = palette.olfWeight;
+            info.objectlfItalic = palette.olfItalic;
+            info.objectlfUnderline = palette.olfUnderline;
+            info.objectlfTypeFont = palette.olfTypeFont;
+            info.objectTextSize = palette.oTextSize;
+            info.objectTypeLine = palette.oTypeLine;
+            info.objectTwoTypeLine = palette.oTwoTypeLine;
+            info.objectYesNo = palette.oYesNo;
+            info.objectZoomType = palette.oZoomType;
+            info.objectVisibly = palette.oVisibly;
+        }
+    }
+}

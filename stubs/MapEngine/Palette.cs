@@ -44,6 +44,23 @@ namespace Maler
         public static PaletteInfo[] PolygonePalItems = new PaletteInfo[0];
         public static PaletteInfo[] PolylinePalItems = new PaletteInfo[0];
         public static PaletteInfo[] PointPalItems = new PaletteInfo[0];
+
+        // The fonts the engine draws labels with: the stand-in draws with the system's fonts.
+        public static int VHLFontsLength => System.Drawing.FontFamily.Families.Length;
+
+        public static string GetItemVHLFonts(int index) => System.Drawing.FontFamily.Families[index].Name;
+
+        // The engine's kinds of zoom dependence of an object (Russian and English names); the engine is not in the
+        // code, so it has none.
+        public static MalerZoomType[] arrayMalerZoomType = new MalerZoomType[0];
+        public static MalerZoomType[] arrayMalerZoomTypeEngl = new MalerZoomType[0];
+    }
+
+    /// <summary>A kind of zoom dependence of a map object: its number and its name.</summary>
+    public class MalerZoomType
+    {
+        public int Index;
+        public string Name;
     }
 }
 

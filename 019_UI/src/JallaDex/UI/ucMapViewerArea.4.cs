@@ -3,7 +3,6 @@ using GarraTix.UI;
 using GarraTix.UI.ModuleProviders;
 using GeoClasses;
 using Maler;
-using RoutingLibrary;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

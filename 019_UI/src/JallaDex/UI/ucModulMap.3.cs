@@ -11,7 +11,6 @@ using GeoClasses;
 using InternetMaps;
 using Maler;
 using RasterMaps;
-using RoutingLibrary;
 using System;
 using System.ComponentModel;
 using System.Drawing;

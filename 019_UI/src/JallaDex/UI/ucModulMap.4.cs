@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using JallaDex.UI.Classes;
-using JallaDex.UI.Classes.XMLClasses;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using GeoClasses;

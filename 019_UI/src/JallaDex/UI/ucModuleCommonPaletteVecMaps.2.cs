@@ -21,7 +21,7 @@ namespace JallaDex.UI
         {
             classPaletteVectorMaps cpvm = GetFocusedPalette(PolylineGridView);
             cpvm.oTwoWidth = Convert.ToInt32(PolygonWidthEdit.Value);
-            DrawPolylinePreview(cpvm);
+            DrawLinePreview(cpvm);
         }
 
         private void ColorEditCustomColorsChanged(object o, System.ComponentModel.CancelEventArgs cea)
@@ -44,7 +44,7 @@ namespace JallaDex.UI
             // must be in the same order as the DashStyles array. An index of -1 (no selection)
             // would throw.
             cpvm.oTypeLine = DashStyles[PolygonTypeComboBox.SelectedIndex];
-            DrawPolylinePreview(cpvm);
+            DrawLinePreview(cpvm);
         }
 
         private void TwoLineTypeChanged(object obj, EventArgs ea)
@@ -53,7 +53,7 @@ namespace JallaDex.UI
             // Follows the same index-to-DashStyles mapping as the first line type, applied here to
             // the second line.
             cpvm.oTwoTypeLine = DashStyles[PolylineTypeComboBox.SelectedIndex];
-            DrawPolylinePreview(cpvm);
+            DrawLinePreview(cpvm);
         }
 
         private void ItalicChanged(object sender, EventArgs e)
@@ -196,9 +196,9 @@ namespace JallaDex.UI
             PolylineColorEdit.Color = Color.FromArgb(cpvm.oColor);
             PolylineColorEdit.EditValueChanged += new EventHandler(OnPolylineColorChanged);
 
-            PolylineSecondColorEdit.EditValueChanged -= new EventHandler(OnPolylineSecondColorChanged);
-            PolylineSecondColorEdit.Color = Color.FromArgb(cpvm.oTwoColor);
-            PolylineSecondColorEdit.EditValueChanged += new EventHandler(OnPolylineSecondColorChanged);
+            PolylineTwoColorEdit.EditValueChanged -= new EventHandler(OnPolylineTwoColorChanged);
+            PolylineTwoColorEdit.Color = Color.FromArgb(cpvm.oTwoColor);
+            PolylineTwoColorEdit.EditValueChanged += new EventHandler(OnPolylineTwoColorChanged);
 
             PolylineWidthEdit.EditValueChanged -= new EventHandler(OnPolylineWidthChanged);
             PolylineWidthEdit.Value = (decimal)cpvm.oWidth;

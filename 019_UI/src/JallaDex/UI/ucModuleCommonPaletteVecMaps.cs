@@ -448,14 +448,14 @@ namespace JallaDex.UI
 		{
 			classPaletteVectorMaps palette = GetFocusedPalette(PolylineGridView);
 			palette.oColor = PolygonColorEdit.Color.ToArgb();
-			DrawPolygonPreview(palette);
+			DrawLinePreview(palette);
 		}
 
 		private void OnPolygonTwoColorChanged(object sender, EventArgs e)
 		{
 			classPaletteVectorMaps palette = GetFocusedPalette(PolylineGridView);
 			palette.oTwoColor = PolygonTwoColorEdit.Color.ToArgb();
-			DrawPolygonPreview(palette);
+			DrawLinePreview(palette);
 		}
 	}
 }
