@@ -1101,9 +1101,12 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>The fly-out panel: a hidden panel on its owner control, shown at a point by ShowBeakForm (no beak drawn).</summary>
-	public class FlyoutPanel : System.Windows.Forms.Panel
+	public class FlyoutPanel : System.Windows.Forms.Panel, System.ComponentModel.ISupportInitialize
 	{
 		public FlyoutPanel() { Visible = false; }
+		// The designer brackets the panel's set-up (019's map panel); the stand-in applies each value at once.
+		public void BeginInit() { }
+		public void EndInit() { }
 		public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
 		public FlyoutPanelButtonOptions OptionsButtonPanel { get; } = new FlyoutPanelButtonOptions();
 		public System.Windows.Forms.Control OwnerControl { get; set; }
