@@ -145,7 +145,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
     }
 
     /// <summary>
-    /// The Module case gives the panel its choice lists and settings. Local maps are resolved to
+    /// The panel (asked as AGDocument, as the host asks every module's panel) gets its choice lists and settings. Local maps are resolved to
     /// absolute paths, and online maps use their file name as their path. The callbacks then store
     /// the modes and refresh the vehicles or geofences.
     /// </summary>
@@ -153,7 +153,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
     {
         switch (settingsType)
         {
-            case SettingsType.Module:
+            case SettingsType.AGDocument:
                 var panel = new ucModulMap();
                 panel.ClassIndexEntries = arrayTypeProjectionVectorMap;
                 panel.SetIndexNames(arrayTypeLevel);
