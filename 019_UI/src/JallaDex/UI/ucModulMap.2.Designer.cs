@@ -1902,8 +1902,8 @@ namespace JallaDex.UI
             this.ShowInFullScreen = true;
             this.Size = new System.Drawing.Size(1180, 413);
             this.Text = global::StringTable.Lookup(13750);
-            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.LoadSettings);
-            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.SaveSettings);
+            this.SetControlSettings += new GarraTix.ControlSettingsEventHandler(this.SaveSettings);
+            this.GetControlSettings += new GarraTix.ControlSettingsEventHandler(this.LoadSettings);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.barManager)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbAreasListItemList)).EndInit();
