@@ -11,7 +11,6 @@ using GeoClasses;
 using InternetMaps;
 using Maler;
 using RasterMaps;
-using RoutingLibrary;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -130,7 +129,7 @@ namespace JallaDex.UI
 			// Captured before reloading, so a redraw still happens when the last external vector
 			// map was just unloaded.
 			bool flag = mapViewer.HasExternalVectorMaps();
-			CheckedListBoxItemCollection items = checkedListEdit.Items;
+			var items = checkedListEdit.Items;
 			for (int i = 0; i < AllMapRows.Count; i++)
 			{
 				// Rows and list items are matched by index, so checkedListEdit.Items must list
@@ -220,12 +219,12 @@ namespace JallaDex.UI
 
 		private void ToggleFirstFlag(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			bool ate = mapViewer.TrackLayerValue.ate;
+			bool ate = mapViewer.TrackLayerValue.ShowTrackLine;
 			bool @checked = autoRefreshItem.Checked;
 			// Redraws only when the check state really differs from the layer setting.
 			if (ate != @checked)
 			{
-				mapViewer.TrackLayerValue.ate = autoRefreshItem.Checked;
+				mapViewer.TrackLayerValue.ShowTrackLine = autoRefreshItem.Checked;
 				mapViewer.TrackLayerValue.CanZoom();
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
@@ -234,11 +233,11 @@ namespace JallaDex.UI
 
 		private void ToggleSecondFlag(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			bool atf = mapViewer.TrackLayerValue.atf;
+			bool atf = mapViewer.TrackLayerValue.ShowArrows;
 			bool @checked = autoSaveItem.Checked;
 			if (atf != @checked)
 			{
-				mapViewer.TrackLayerValue.atf = autoSaveItem.Checked;
+				mapViewer.TrackLayerValue.ShowArrows = autoSaveItem.Checked;
 				mapViewer.TrackLayerValue.CanZoom();
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
@@ -247,11 +246,11 @@ namespace JallaDex.UI
 
 		private void ToggleThirdFlag(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			bool atg = mapViewer.TrackLayerValue.atg;
+			bool atg = mapViewer.TrackLayerValue.ShowPhotoFrames;
 			bool @checked = autoCenterItem2.Checked;
 			if (atg != @checked)
 			{
-				mapViewer.TrackLayerValue.atg = autoCenterItem2.Checked;
+				mapViewer.TrackLayerValue.ShowPhotoFrames = autoCenterItem2.Checked;
 				mapViewer.TrackLayerValue.CanZoom();
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
@@ -260,9 +259,9 @@ namespace JallaDex.UI
 
 		private void ToggleFourthFlag(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (mapViewer.TrackLayerValue.ath != fourthFlagItem.Checked)
+			if (mapViewer.TrackLayerValue.UseCustomOpacity != fourthFlagItem.Checked)
 			{
-				mapViewer.TrackLayerValue.ath = fourthFlagItem.Checked;
+				mapViewer.TrackLayerValue.UseCustomOpacity = fourthFlagItem.Checked;
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
 			}
