@@ -787,6 +787,9 @@ namespace DBLayer
 		Login_AllowToChangePassword = 73,
 		Member_AllowToDownloadArchive = 74,
 		Member_AllowMobileViewNetscan = 75,
+		// the demo account the sign-in page offers (066's LoginModel), which no row held before
+		DemoLogin = 76,
+		DemoPassword = 77,
 	}
 	/// <summary>
 	/// Bit flags for system switches, exposed through ISystemParams.Flags.

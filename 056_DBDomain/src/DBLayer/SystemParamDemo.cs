@@ -8,10 +8,14 @@ namespace DBLayer
     public class SystemParamDemo
     {
         public bool Enabled { get; }
+        public string Login { get; }
+        public string Password { get; }
 
         public SystemParamDemo(Dictionary<SysParamType, string> o)
         {
             Enabled = number(o, SysParamType.ShowDemoLogin) > 0;
+            Login = o.TryGetValue(SysParamType.DemoLogin, out var l) ? l : "";
+            Password = o.TryGetValue(SysParamType.DemoPassword, out var pw) ? pw : "";
         }
 
         /// <summary>
