@@ -43,7 +43,7 @@ namespace Map.Extensions.Settings.Converters
 					{
 						pt = new PropertyTable(t.type) {items = new SortedSet<PropertyTableItem>() };
 						if (t.value != null || t.comment != null)
-							pt.items.Add(new PropertyTableItem(null, null, t.value??string.Empty) {comment = t.comment});
+							pt.addEntry(new PropertyTableItem(null, null, t.value??string.Empty) {comment = t.comment});
 						t.value = pt;
 					}
 				}
