@@ -212,6 +212,28 @@ namespace Map.Extensions.Extenders
             return result;
         }
 
+        /// <summary>The settings of the class of that full type name, as GetSettingsIndex matches it; null when none.</summary>
+        public static IAutoGRAPHSettings To( this IAutoGRAPHSettings[] settings, string name )
+        {
+            return settings?.FirstOrDefault(p => p != null && p.GetType().FullName == name);
+        }
+
+        /// <summary>
+        /// A node of an organisation tree and every node under it (children by IDG, level by level).
+        /// </summary>
+        public static IEnumerable<T> Hierarchy<T>( this IQueryable<T> set, int id ) where T : BaseOrganizationItem
+        {
+            var result = set.Where(p => p.ID == id).ToList();
+            var level = result.Select(p => p.ID).ToArray();
+            while (level.Length > 0)
+            {
+                var children = set.Where(p => p.IDG.HasValue && level.Contains(p.IDG.Value)).ToList();
+                result.AddRange(children);
+                level = children.Select(p => p.ID).ToArray();
+            }
+            return result;
+        }
+
         /// <summary>Return custom URLs or null</summary>
         public static Dictionary<string, string> GetCustomMapUrls( [NotNull] this ISystemPaths systemPaths )
         {

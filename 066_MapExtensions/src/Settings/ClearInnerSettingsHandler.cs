@@ -48,7 +48,7 @@ namespace Map.Extensions.Settings {
             ModifySettingParams msparms = new ModifySettingParams(r.Item.UID, settingsType, moduleGuid, r.ElementType, name, null, this.timeZone, this.locale, moduleSettings.GetSettingsIndex(name));
             r.Settings.InChange(() => {
                                     // delete on db
-                                    return stg.InTransaction(tr => {
+                                    stg.InTransaction(tr => {
                                         var objects = this.getObjects(tr, r.ElementType, r.Item.ID);
                                         var groups = objects.Item1;
                                         var elements = objects.Item2;
@@ -71,7 +71,7 @@ namespace Map.Extensions.Settings {
 
                                             var na = module.ShellProvider.SetMySettings(modSettings, settingsType, r.ElementType, item.UID);
                                             switch (na) {
-                                            case SetSettingsResult.Saved:
+                                            case SetSettingsResult.Ok:
                                             case SetSettingsResult.NoChange:
                                                 break;
                                             default:
@@ -122,7 +122,7 @@ namespace Map.Extensions.Settings {
 
                 var na = module.ShellProvider.SetMySettings(modSettings, parms.SettingType, parms.ElementType, item.UID);
                 switch (na) {
-                case SetSettingsResult.Saved:
+                case SetSettingsResult.Ok:
                 case SetSettingsResult.NoChange:
                     break;
                 default:

@@ -36,8 +36,8 @@ namespace Map.Extensions.Settings
         /// </summary>
         public ModifySettingParams Execute(DBStorage stg, Guid moduleGuid, SettingsType settingsType, string name)
         {
-            var obj = ThrowIfNull(r.Settings.GetModule(moduleGuid, true), Localizer.Common.CantFindObject);
-            var settingsObject = ThrowIfNull(obj.Module.GetSettingsObject(obj.ShellProvider, settingsType, r.ElementType), "Can't find GetSettingsObject: {0}", settingsType);
+            var obj = Validators.ThrowIfNull(r.Settings.GetModule(moduleGuid, true), Localizer.Common.CantFindObject);
+            var settingsObject = Validators.ThrowIfNull(obj.Module.GetSettingsObject(obj.ShellProvider, settingsType, r.ElementType), "Can't find GetSettingsObject: {0}", settingsType);
 
             var msparms = new ModifySettingParams(r.Item.UID, settingsType, moduleGuid, r.ElementType, name, null, timeZone, locale,
                 settingsObject.GetSettingsIndex(name));
@@ -63,11 +63,11 @@ namespace Map.Extensions.Settings
             if (obj == null)
                 return;
 
-            var settingsObject = ThrowIfNull(obj.Module.GetSettingsObject(obj.ShellProvider, parms.SettingType, parms.ElementType), "Can't find GetSettingsObject: {0}", parms.SettingType);
+            var settingsObject = Validators.ThrowIfNull(obj.Module.GetSettingsObject(obj.ShellProvider, parms.SettingType, parms.ElementType), "Can't find GetSettingsObject: {0}", parms.SettingType);
 
             // With no own (non-inherited) settings, an empty array the size of the settings object
             // is used, so the indexed write below stays in range.
-            var settings = r.Settings.GetMySettings(parms.SettingType, parms.ElementType, parms.ElementUID, InheritType.No, obj) ?? new IAutoGRAPHSettings[settingsObject.Length];
+            var settings = r.Settings.GetMySettings(parms.SettingType, parms.ElementType, parms.ElementUID, InheritType.Individual, obj) ?? new IAutoGRAPHSettings[settingsObject.Length];
 
             if (r.Item != null)
             {
@@ -87,11 +87,10 @@ namespace Map.Extensions.Settings
             var result = obj.ShellProvider.SetMySettings(settings, parms.SettingType, parms.ElementType, parms.ElementUID);
             switch (result)
             {
-                case SetSettingsResult.Changed:
-                case SetSettingsResult.Settings:
+                case SetSettingsResult.Ok:
                     break;
                 default:
-                    // Any result other than Changed or Settings is only logged; the stored
+                    // Any result other than Ok is only logged; the stored
                     // configuration is still rebuilt below.
                     logger.Warn(LOG_CANT_SETSETTINGS, M_CLEAR);
                     break;
@@ -115,9 +114,9 @@ namespace Map.Extensions.Settings
             if (r.Settings.GetElements(parms.ElementType, true).TryGetElement(parms.ElementUID, out var node))
             {
                 var currentNode = (ElementNode)node;
-                r.Item.ConfigStore = r.Item.Type == GroupNodeType.ND_TYPE_GROUP
-                   ? ExtendersWebPublic.Serialize(new GroupStore(currentNode))
-                   : ExtendersWebPublic.Serialize(new ElementStore(currentNode));
+                r.Item.ConfigStore = r.Item.Type == GroupNodeType.Group
+                   ? MsgPackExtenders.Serialize(new GroupStore(currentNode))
+                   : MsgPackExtenders.Serialize(new ElementStore(currentNode));
 
                 stg.Update(r.Item);
                 stg.SaveChanges();

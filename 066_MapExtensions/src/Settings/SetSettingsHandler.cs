@@ -49,12 +49,12 @@ namespace Map.Extensions.Settings
             r.Settings.InChange(() =>
             {
                 var result = setSettingsInternal(stg, msparms);
-                var node = ThrowIfNull(result.Node, Localizer.Common.CantFindObject);
+                var node = Validators.ThrowIfNull(result.Node, Localizer.Common.CantFindObject);
                 ValidateLog.AddRange(result.Log);
 
                 // The store type follows the item type: ElementStore for elements, GroupStore for
                 // groups.
-                var gstore = r.Item.Type == GroupNodeType.ND_TYPE_ELEMENT ? (GroupStore) new ElementStore(node) : new GroupStore(node);
+                var gstore = r.Item.Type == GroupNodeType.Element ? (GroupStore) new ElementStore(node) : new GroupStore(node);
 
                 if (msparms.ElementType != ElementType.GeoFence)
                 {
@@ -67,9 +67,9 @@ namespace Map.Extensions.Settings
                     }
                 }
 
-                r.Item.ConfigStore = r.Item.Type == GroupNodeType.ND_TYPE_ELEMENT
-                       ? ExtendersWebPublic.Serialize((ElementStore)gstore)
-                       : ExtendersWebPublic.Serialize(gstore);
+                r.Item.ConfigStore = r.Item.Type == GroupNodeType.Element
+                       ? MsgPackExtenders.Serialize((ElementStore)gstore)
+                       : MsgPackExtenders.Serialize(gstore);
                 stg.Save(r.Item);
             }, e =>
             {
@@ -97,10 +97,10 @@ namespace Map.Extensions.Settings
                 _ => parms.SettingType
             };
 
-            var settingsObject = ThrowIfNull(module.Module.GetSettingsObject(module.ShellProvider, settingsType, parms.ElementType), "Can't find GetSettingsObject: {0}", settingsType);
+            var settingsObject = Validators.ThrowIfNull(module.Module.GetSettingsObject(module.ShellProvider, settingsType, parms.ElementType), "Can't find GetSettingsObject: {0}", settingsType);
             int index = settingsObject.GetSettingsIndex(parms.SettingClassName);
             var type = settingsObject[index].GetType();
-            var settings = r.Settings.GetMySettings(settingsType, parms.ElementType, parms.ElementUID, InheritType.No, module) ?? new IAutoGRAPHSettings[settingsObject.Length];
+            var settings = r.Settings.GetMySettings(settingsType, parms.ElementType, parms.ElementUID, InheritType.Individual, module) ?? new IAutoGRAPHSettings[settingsObject.Length];
 
             object obj = null;
             // Geofence image settings may arrive in the extended form; if that parse throws, the
@@ -154,8 +154,7 @@ namespace Map.Extensions.Settings
             var result = module.ShellProvider.SetMySettings(settings, settingsType, parms.ElementType, parms.ElementUID);
             switch (result)
             {
-                case SetSettingsResult.Changed:
-                case SetSettingsResult.Settings:
+                case SetSettingsResult.Ok:
                     break;
                 default:
                     logger.Warn("{0}: Can't change settings {1}/{2}: {3}", M_SET, parms.ElementType, parms.ElementUID, result);
