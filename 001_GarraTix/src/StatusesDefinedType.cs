@@ -257,5 +257,15 @@ namespace GarraTix
 		CarTreeGroupSensorParameters = 1007,
 		MonitoringGroupSensorParameters = 1008,
 		DriverGroupSensorParameters = 1009,
+		// 066's trip stage values: dates with their time (to the second, to the minute, as formatted), a parameter that sets
+		// the sensors' status, a device's programmable sensor, a switch parameter, a relay's and a licence's sensor
+		DateTimeHMS = 1010,
+		DateTimeHM = 1011,
+		DateTime = 1012,
+		setSensorsStatus = 1013,
+		DeviceProgrammableSensor = 1014,
+		SwitchPrm = 1015,
+		DeviceRelaiSensor = 1016,
+		DeviceLicflsSensor = 1017,
 	}
 }

@@ -16,10 +16,10 @@ namespace Map.Extensions.Extenders
 			var ret = new object[parms.columns.ColumnsCount];
 			foreach (var p in parms.columns.Items)
 				if (p.Index >= 0)
-					ret[p.Index] = ServiceExtenders.IsValid(p.From) ? getValue(p.From, from[p.From.creationIndex].GetValue(index), index > 0 ? from[p.From.creationIndex].GetValue(index - 1) : null, parms, addrBase) : "";
+					ret[p.Index] = ExtendersCommon.IsValid(p.From) ? getValue(p.From, from[p.From.creationIndex].GetValue(index), index > 0 ? from[p.From.creationIndex].GetValue(index - 1) : null, parms, addrBase) : "";
 				else
 					foreach (var c in p.ChildColumns)
-						ret[c.Index] = ServiceExtenders.IsValid(c.From) ? getValue(c.From, from[c.From.creationIndex].GetValue(index), index > 0 ? from[c.From.creationIndex].GetValue(index - 1) : null, parms, addrBase) : "";
+						ret[c.Index] = ExtendersCommon.IsValid(c.From) ? getValue(c.From, from[c.From.creationIndex].GetValue(index), index > 0 ? from[c.From.creationIndex].GetValue(index - 1) : null, parms, addrBase) : "";
 			return ret;
 		}
 		public static object[] ConvertValues(this Array from, TripInitParms parms, SettingsFindAddressCollection addrBase)
@@ -27,10 +27,10 @@ namespace Map.Extensions.Extenders
 			var ret = new object[parms.columns.ColumnsCount];
 			foreach (var p in parms.columns.Items)
 				if (p.Index >= 0)
-					ret[p.Index] = ServiceExtenders.IsValid(p.From) ? getValue(p.From, from.GetValue(p.From.creationIndex), null, parms, addrBase) : "";
+					ret[p.Index] = ExtendersCommon.IsValid(p.From) ? getValue(p.From, from.GetValue(p.From.creationIndex), null, parms, addrBase) : "";
 				else
 					foreach (var c in p.ChildColumns)
-						ret[c.Index] = ServiceExtenders.IsValid(c.From) ? getValue(c.From, from.GetValue(c.From.creationIndex), null, parms, addrBase) : "";
+						ret[c.Index] = ExtendersCommon.IsValid(c.From) ? getValue(c.From, from.GetValue(c.From.creationIndex), null, parms, addrBase) : "";
 			return ret;
 		}
 
@@ -135,6 +135,26 @@ namespace Map.Extensions.Extenders
 						var im = parms.settings.GetStatusImage(from.onStatusesDefined, p);
 						return im ?? (parms.dynamicStatuses.TryGetValue(from.name, out var arr) ? arr?.FirstOrDefault(s => s.ID.q1 == p)?.description is string desc && !string.IsNullOrEmpty(desc) ? new Models.JObjectImage(desc) : null : null);
 					}).Where(p => p != null).ToArray();
+		}
+
+		/// <summary>
+		/// The image of the element a status of an element kind names (its name, colour and main image); null for the other
+		/// kinds and for an element the lists do not hold.
+		/// </summary>
+		internal static Models.JObjectImage GetStatusImage(this IGlobalSettings settings, StatusesDefinedType type, Guid uid)
+		{
+			ElementType et;
+			switch (type)
+			{
+				case StatusesDefinedType.Device: et = ElementType.Car; break;
+				case StatusesDefinedType.GeoFence: et = ElementType.GeoObject; break;
+				case StatusesDefinedType.Driver: et = ElementType.Driver; break;
+				case StatusesDefinedType.Implement: et = ElementType.Implement; break;
+				case StatusesDefinedType.Task: et = ElementType.Task; break;
+				default: return null;
+			}
+			var list = settings.GetElements(et);
+			return list != null && list.ElementGuids.TryGetValue(uid, out var n) ? new Models.JObjectImage(n, type, settings.GetImage(et, uid)) : null;
 		}
 
 		public static object[] ConvertColumnValues(this Array[] from, int index)
