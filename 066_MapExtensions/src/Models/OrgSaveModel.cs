@@ -74,22 +74,22 @@ namespace Map.Extensions.Models {
 			// Edit needs the right on this organization; add needs the global right. Any other ID
 			// is refused.
 			Shared.Validators.ThrowIfNot(
-				Item.ID > 0 && currentUser.HasRight(RoleRights.EditOrganizations, Item.ID) ||
-				Item.ID == 0 && currentUser.HasGlobalRight(RoleRights.AddOrganizations),
+				Item.ID > 0 && currentUser.HasRight(RoleRights.OrgChange, Item.ID) ||
+				Item.ID == 0 && currentUser.HasGlobalRight(RoleRights.GlobalOrgCreate),
 					Common.AccessDenied);
 
-			Item.CopyTo(item,(BillingType)systemParams.Billing.Type == BillingType.Node);
+			Item.CopyTo(item,(BillingType)systemParams.Billing.Type == BillingType.Builtin);
 			
 			item.Maps = new OrgMapSettings(Maps, systemParams.TileMaps.Select(p => p.ID).ToArray(), VectorMaps);
 
 			// Each FromGroup flag adds one inheritance bit; all false yields None.
 			item.Inheritance =
-					(RViewFromGroup ? OrgInheritance.RView : OrgInheritance.None)
-					| (RMapsFromGroup ? OrgInheritance.RMaps : OrgInheritance.None)
-					| (RChannelsFromGroup ? OrgInheritance.RChannels : OrgInheritance.None)
+					(RViewFromGroup ? OrgInheritance.RestrictView : OrgInheritance.None)
+					| (RMapsFromGroup ? OrgInheritance.RestrictMaps : OrgInheritance.None)
+					| (RChannelsFromGroup ? OrgInheritance.RestrictChannels : OrgInheritance.None)
 					| (CacheFromGroup ? OrgInheritance.Cache : OrgInheritance.None)
 					| (FlagsFromGroup ? OrgInheritance.Flags : OrgInheritance.None)
-					| (RedirectFromGroup ? OrgInheritance.RedirUrl : OrgInheritance.None)
+					| (RedirectFromGroup ? OrgInheritance.RedirectHost : OrgInheritance.None)
 					| (RefreshTimeFromGroup ? OrgInheritance.RefreshTime : OrgInheritance.None)
 					| (CarStateColorFromGroup ? OrgInheritance.CarStateColor : OrgInheritance.None);
 
@@ -154,7 +154,7 @@ namespace Map.Extensions.Models {
 					// The creator also gets the first of their non-global roles that can edit
 					// organizations, tied to the new organization.
 					var role = currentUser.Roles.Where(p => !tr.Roles.Find(p).IsGlobal).Where(p =>
-							tr.Roles.Find(p).Rights.Contains(RoleRights.EditOrganizations))
+							tr.Roles.Find(p).Rights.Contains(RoleRights.OrgChange))
 						.Select(roleID => new DBOrgRole {
 							IDC = item.ID,
 							IDROLE = roleID,
