@@ -135,12 +135,12 @@ namespace Map.Extensions.Models
             ID = u.ID;
             State = u.State;
             FIO = u.FIO;
-            Is2FA = u.Enable2FA != UserEnable2faType.None;
+            Is2FA = u.Enable2FA != TwoFA.Off;
             // Billing participation is shown only when the user authenticates by billing and the
             // system uses internal billing.
-            IsAG = u.AuthType == UserAuthType.Billing && AGBillingEnabled;
+            IsAG = u.AuthType == UserAuthType.AGServer && AGBillingEnabled;
             Mail = u.Mail ?? "";
-            Phone = u.Action[NotifyType.Phone];
+            Phone = u.Action[NotifyType.SMS];
             Login = u.Login ?? "";
             AuthType = (int)u.AuthType;
 
@@ -193,7 +193,7 @@ namespace Map.Extensions.Models
                 return;
             }
 
-            if (u.EnabledType == UserEnableType.Manual)
+            if (u.EnabledType == UserEnableType.Fixed)
             {
                 // A missing start or end date leaves that side of the period open.
                 DateTime start = u.SDUTC ?? DateTime.MinValue,
@@ -251,45 +251,45 @@ namespace Map.Extensions.Models
             {
                 case 0:
                     {
-                        // With id 0, listing all users needs the global VIEW_USERS right,
+                        // With id 0, listing all users needs the global UserView right,
                         // otherwise an empty list is returned.
-                        if (!currentUser.HasGlobalRight(RoleRights.VIEW_USERS, false)) return new JUserListItem[0];
+                        if (!currentUser.HasGlobalRight(RoleRights.UserView, false)) return new JUserListItem[0];
 
-                        q = stg.Users.GetUsers(0);
+                        q = stg.GetUsers(0);
                         break;
                     }
-                // int.MinValue selects users for administration. A global ADMIN_USERS right sees
+                // int.MinValue selects users for administration. A global UserChange right sees
                 // every user. Otherwise the list is limited to the groups where the viewer has
-                // ADMIN_NODES.
+                // UserChange.
                 case int.MinValue:
-                    q = !currentUser.HasGlobalRight(RoleRights.ADMIN_USERS, false)
-                        ? stg.Users.GetUsers(int.MinValue, currentUser.AllowedOrgs(RoleRights.ADMIN_NODES).ToPelriMex())
+                    q = !currentUser.HasGlobalRight(RoleRights.UserChange, false)
+                        ? stg.GetUsers(int.MinValue, currentUser.AllowedOrgs(RoleRights.UserChange).ToPelriMex())
                         : stg.Users;
                     break;
                 default:
                     {
-                        if (!currentUser.HasGlobalRight(RoleRights.VIEW_USERS, false))
+                        if (!currentUser.HasGlobalRight(RoleRights.UserView, false))
                         {
-                            // Without the global VIEW_USERS right, a negative id is read as a
+                            // Without the global UserView right, a negative id is read as a
                             // group ID negated, for example -15 means group 15. The viewer's own
-                            // role in that group must grant VIEW_NODES.
+                            // role in that group must grant UserView.
                             if (id < 0)
                             {
                                 int roleId = stg.OrgGroupRoles.Where(p => p.IDG == -id && p.IDUSER == currentUser.ID).Select(p => p.IDROLE).FirstOrDefault();
 
                                 // If the viewer has no role in the group, roleId is 0. Find then
                                 // returns null and the list is empty.
-                                if (!(stg.Roles.Find(roleId)?.Rights.Contains(RoleRights.VIEW_NODES) ?? false)) return new JUserListItem[0];
+                                if (!(stg.Roles.Find(roleId)?.Rights.Contains(RoleRights.UserView) ?? false)) return new JUserListItem[0];
                             }
                             else
                             {
-                                // A positive id is a group, and the viewer needs ADMIN_NODES on
+                                // A positive id is a group, and the viewer needs UserChange on
                                 // it.
-                                if (!currentUser.HasRight(RoleRights.ADMIN_NODES, id, false)) return new JUserListItem[0];
+                                if (!currentUser.HasRight(RoleRights.UserChange, id, false)) return new JUserListItem[0];
                             }
                         }
 
-                        q = stg.Users.GetUsers(id);
+                        q = stg.GetUsers(id);
                         break;
                     }
             }
@@ -337,7 +337,7 @@ namespace Map.Extensions.Models
             // user's groups counts once. A user with no entry gets 0. Sorting is done in memory by
             // Login, then FIO, and Login is never null here.
             return users
-                .Select(p => new JUserListItem(p.item, UTCOffset, billingType == BillingType.Internal, p.roles, p.oroles, p.hasVTC, p.hasGR, onlineUsers, locale.LocalizationStorage.CommonFields, userProps) { _RSCount = userReportSchedules.TryGetValue(p.item.ID, out List<int> rlist) ? rlist.Distinct().Count() : 0 })
+                .Select(p => new JUserListItem(p.item, UTCOffset, billingType == BillingType.Builtin, p.roles, p.oroles, p.hasVTC, p.hasGR, onlineUsers, locale.LocalizationStorage.CommonFields, userProps) { _RSCount = userReportSchedules.TryGetValue(p.item.ID, out List<int> rlist) ? rlist.Distinct().Count() : 0 })
                 .OrderBy(p => p.Login)
                 .ThenBy(p => p.FIO)
                 .ToArray();
@@ -354,7 +354,7 @@ namespace Map.Extensions.Models
 
             // Only schedules aimed at users and belonging to one of the given groups are read. An
             // empty orgPelriMex array matches nothing and yields an empty dictionary.
-            foreach (var v in stg.ReportSchedules.Where(p => orgPelriMex.Contains(p.IDC) && p.TargetType == ReportScheduleTargetType.User).Select(p => new { p.ID, Target = p.Target }).ToArray())
+            foreach (var v in stg.ReportSchedules.Where(p => orgPelriMex.Contains(p.IDC) && p.TargetType == RTargetType.UserList).Select(p => new { p.ID, Target = p.Target }).ToArray())
             {
                 // Target holds a list of user PelriMex. The same schedule ID may be added to a user's
                 // list more than once, which is why the caller counts distinct values.
