@@ -126,5 +126,8 @@ namespace GarraTix
 		TrackParams = 1L << 54,
 		// 019's map: a device's statuses (the status bits' list)
 		Statuses = StatusBits,
+		// 066's parameter paste: the boolean and the enumeration parameters, lists of their own
+		Boolean = 1L << 53,
+		Enum = 1L << 52,
 	}
 }

@@ -39,22 +39,22 @@ namespace Map.Extensions.Builders
       // organization, so a merger never exists without a source.
       var objFrom = stg.Cars.Find(nodeId).ThrowIfNull(Localizer.Common.CantFindObject);
       var accessFrom = currentUser.AllowedOrg(RoleRights.View, objFrom.IDC, false).ThrowIfNull(Localizer.Common.AccessDenied);
-      this.objectFrom = new PreloadObjectResult(accessFrom, new BaseOrganizationItem[] { objFrom }, ElementType.DeviceTracker);
+      this.objectFrom = new PreloadObjectResult(accessFrom, new BaseOrganizationItem[] { objFrom }, ElementType.Car);
 
       var targetCars = stg.Cars.Where(p => targetPelriMex.Contains(p.ID)).ToArray();
       // Targets in organizations without edit rights are dropped silently rather than failing the
       // whole paste.
       var editableOrgs = targetCars.Select(p => p.IDC).Distinct()
-        .Where(idc => currentUser.AllowedOrg(RoleRights.Edit, idc, true) != null).ToArray();
+        .Where(idc => currentUser.AllowedOrg(RoleRights.CarChange, idc, true) != null).ToArray();
       targetCars = targetCars.Where(p => editableOrgs.Contains(p.IDC)).ToArray();
       // When no target survives, objectTo stays null and Execute returns an empty array.
       if (targetCars.Any())
       {
         // Access is taken from the first target's organization only, so all targets are handled
         // under that organization's settings.
-        var accessTo = currentUser.AllowedOrg(RoleRights.Edit, targetCars.First().IDC, true);
+        var accessTo = currentUser.AllowedOrg(RoleRights.CarChange, targetCars.First().IDC, true);
 
-        this.objectTo = new PreloadObjectResult(accessTo, targetCars, ElementType.DeviceTracker);
+        this.objectTo = new PreloadObjectResult(accessTo, targetCars, ElementType.Car);
       }
     }
 
@@ -64,7 +64,7 @@ namespace Map.Extensions.Builders
       var currentProvider = settings.CurrentDataHandler.ShellProvider;
 
       //allow multiple device objects
-      var targetSettings = currentProvider.GetMySettings(SettingsType.DataArray, ElementType.DeviceTracker, target.UID)
+      var targetSettings = currentProvider.GetMySettings(SettingsType.DataArray, ElementType.Car, target.UID)
         ?? new IAutoGRAPHSettings[defaultSettings.Length];
 
       // An empty slot falls back to the default object, which is then modified and stored for this
@@ -77,14 +77,14 @@ namespace Map.Extensions.Builders
 
       // A failed save is only logged; validation and serialization still run and the vehicle is
       // still returned.
-      var ssr = currentProvider.SetMySettings(targetSettings, SettingsType.DataArray, ElementType.DeviceTracker, target.UID);
+      var ssr = currentProvider.SetMySettings(targetSettings, SettingsType.DataArray, ElementType.Car, target.UID);
       switch (ssr)
       {
       case SetSettingsResult.Ok:
-      case SetSettingsResult.NoChanges:
+      case SetSettingsResult.NoChange:
         break;
       default:
-        logger.Warn("{0}: Can't change settings {1}/{2}: {3}", "PasteParameters", ElementType.DeviceTracker, target.UID, ssr);
+        logger.Warn("{0}: Can't change settings {1}/{2}: {3}", "PasteParameters", ElementType.Car, target.UID, ssr);
         break;
       }
       var errors = new List<string>();
@@ -96,7 +96,7 @@ namespace Map.Extensions.Builders
       {
         logger.Debug("{0}: SettingsObjectValidate: {1}", "PasteParameters", e);
       }
-      var currentNode = (settings.GetElements(ElementType.DeviceTracker, true)
+      var currentNode = (settings.GetElements(ElementType.Car, true)
         .TryGetElement(target.UID, out var el) ? (ElementNode)el : null)
         .ThrowIfNull("Can't find element: " + target.UID);
 
@@ -160,11 +160,11 @@ namespace Map.Extensions.Builders
       case DevPrmsType.Virtual:
       case DevPrmsType.Custom:
       case DevPrmsType.Number | DevPrmsType.Virtual | DevPrmsType.Custom:
-        return parmItem.Type == (int)DevPrmsType.Number;
+        return (DevPrmsType)parmItem.Type == DevPrmsType.Number;
       case DevPrmsType.Boolean:
-        return parmItem.Type == (int)deviceParameter.list;
+        return (DevPrmsType)parmItem.Type == deviceParameter.list;
       case DevPrmsType.Enum:
-        return parmItem.Type == (int)deviceParameter.list;
+        return (DevPrmsType)parmItem.Type == deviceParameter.list;
       default: return false;
       }
     }
@@ -206,7 +206,7 @@ namespace Map.Extensions.Builders
     public DBCar[] Execute(PasteParameterItem[] parmList)
     {
       IGlobalSettings frmSettings = settingsContainer.Get(objectFrom.Org.UID);
-      var fromSttngs = frmSettings.CurrentDataHandler.GetModuleSettings(SettingsType.DataArray, ElementType.DeviceTracker, objectFrom.Item.UID, true)
+      var fromSttngs = frmSettings.CurrentDataHandler.GetModuleSettings(SettingsType.DataArray, ElementType.Car, objectFrom.Item.UID, true)
         .OfType<CalcPrmsSettings>().FirstOrDefault()?.parameters;
 
       // Nothing is pasted when the source has no calculated-parameter settings or no target is
@@ -222,7 +222,7 @@ namespace Map.Extensions.Builders
 
       var toSettings = settingsContainer.Get(objectTo.Org.UID);
       var defaulSetts = toSettings.CurrentDataHandler.Module.GetSettingsObject(toSettings.CurrentDataHandler.ShellProvider,
-        SettingsType.DataArray, ElementType.DeviceTracker).ThrowIfNull("Can't find GetSettingsObject: {0}", SettingsType.DataArray);
+        SettingsType.DataArray, ElementType.Car).ThrowIfNull("Can't find GetSettingsObject: {0}", SettingsType.DataArray);
 
       // All targets share one settings index, taken from the defaults of the target organization.
       var settingIndex = defaulSetts.GetSettingsIndex(SETTINGS_NAME);
