@@ -66,7 +66,7 @@ namespace Map.Extensions.Builders
 				requestedProps = requestedProps.Concat(props).Distinct().ToArray();
 			// Organisations flagged to show only serials never get the registration number
 			// requested.
-			if (org.Flags.HasFlag(BCFlags.DEVICE_DISPLAY_ONLY_SERIAL))
+			if (org.Flags.HasFlag(BCFlags.HideNumber))
 				requestedProps = requestedProps.Where(prop => prop != "VehicleRegNumber").ToArray();
 
 			var cuids = carByOrg.ToUIDs();
@@ -82,9 +82,9 @@ namespace Map.Extensions.Builders
 		{
 			if (from == null || !from.FilteredCars.Any())
 				return new JNodeEx[0];
-			// The organisation counts as enabled only while its billing state is RESTRICTED_OFF.
-			bool orgEnabled = billingManager.GetOrgState(from.Org.ID) == BObjectState.RESTRICTED_OFF;
-			var useAnyDateTime = from.Org.Flags.HasFlag(BCFlags.STATUS_ANYDATETIME);
+			// The organisation counts as enabled only while its billing state is Active.
+			bool orgEnabled = billingManager.GetOrgState(from.Org.ID) == BObjectState.Active;
+			var useAnyDateTime = from.Org.Flags.HasFlag(BCFlags.UseDTLastRecord);
 			//settings for certain organization
 			var settings = settingsContainer.Get(from.Org.UID);
 			// Last positions are capped at the user's ViewTo only when a period restriction is on;
@@ -95,7 +95,7 @@ namespace Map.Extensions.Builders
 			// Statuses requested by the caller are added to the organisation's own status columns,
 			// each treated as StatusLike.
 			if (this.statuses != null)
-				statuses = statuses.Union(this.statuses.Select(p => new StatusColumnItem(p.Name, p.Alias, AddValueType.StatusLike, p.Name))).ToArray();
+				statuses = statuses.Union(this.statuses.Select(p => new StatusColumnItem(p.Name, p.Alias, AddValueType.STATUS, p.Name))).ToArray();
 			var visiProps = from.Org.Columns[ElementType.Device].Select(p => p.Name).ToArray();
 			var carStates = from.Org.CarStates;
 			var resp = new List<JCarNode>();
@@ -109,13 +109,13 @@ namespace Map.Extensions.Builders
 				try
 				{
 					// leave only devices that are NOT full blocked (depending on device state)
-					var allowedCars = devs.Where(p => billingManager.GetDeviceState(currentUser, p) == BObjectState.RESTRICTED_OFF).ToUIDs();
+					var allowedCars = devs.Where(p => billingManager.GetDeviceState(currentUser, p) == BObjectState.Active).ToUIDs();
 					// Positions are read only for devices billing has not restricted; restricted
 					// cars still get a node, with no online info.
 					var onlines = settings.GetLastPositions(allowedCars, false, timeZone, viewTo);
 					var nodes = devs.Select(p => new JCarNode(
 						p, carStates, onlines.TryGetValue(p.UID, out var info) ? info?.OnlineInfo : null, useAnyDateTime,
-						partialBlock: !orgEnabled || billingManager.GetDeviceState(currentUser, p) != BObjectState.RESTRICTED_OFF,
+						restricted: !orgEnabled || billingManager.GetDeviceState(currentUser, p) != BObjectState.Active,
 						from.PropertyValues, visiProps)).ToArray();
 					// Status icons use half the requested image size, e.g. 32 becomes 16; a null
 					// size stays null.
