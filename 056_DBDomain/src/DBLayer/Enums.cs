@@ -116,6 +116,8 @@ namespace DBLayer
 		New = OK,
 		Old = Warn,
 		VeryOld = Fail,
+		// the mobile node's parked state (066's ApiMobileConverterExtenders shows the time since as a parking)
+		Parking = 4,
 	}
 	[System.Flags]
 	public enum CarListFlags

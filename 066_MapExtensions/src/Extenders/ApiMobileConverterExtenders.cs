@@ -30,7 +30,7 @@ namespace Map.Extensions.Extenders
 
         static string toStringDefault(object o, DevPrmInfo p, InitComputeInfo ici, ConvertToStringParams parms)
         {
-            if (p.returnType == ReturnType.AutoAddress)
+            if (p.returnType == ReturnType.Address)
             {
                 string res;
                 if (o is Location l)
@@ -53,7 +53,7 @@ namespace Map.Extensions.Extenders
                 {
                     res = parms.dataViewerFormatters.ToCustomString(o, p.format);
                 }
-                if (parms.transliterate) res = BrariNo.Translit.ToTranslit(res);
+                if (parms.transliterate) res = GarraTix.Translit.ToTranslit(res);
                 return res;
             }
             var val = parms.dataViewerFormatters.ToCustomString(o, p.format);
@@ -67,11 +67,11 @@ namespace Map.Extensions.Extenders
             if (o == null) return "";
             switch (p.onStatusesDefined)
             {
-                case StatusesDefinedType.zone:
-                case StatusesDefinedType.fuel:
-                case StatusesDefinedType.driver:
-                case StatusesDefinedType.digital:
-                case StatusesDefinedType.sensor:
+                case StatusesDefinedType.GeoFence:
+                case StatusesDefinedType.DefinedTank:
+                case StatusesDefinedType.Driver:
+                case StatusesDefinedType.Digital:
+                case StatusesDefinedType.SensorStatuses:
                     if (o is SwitchPrm sp) o = sp.value;
                     var id = Guid.Empty;
                     // An ID is taken from a Guid or from the first part of a non-empty Quadro.
@@ -82,7 +82,7 @@ namespace Map.Extensions.Extenders
                     // An empty or unknown element ID shows nothing.
                     return id != Guid.Empty && parms.settings.GetElements(p.onStatusesDefined.ToElementType(), true).TryGetElement(id, out var elem) ? elem.Name : "";
 
-                case StatusesDefinedType.route:
+                case StatusesDefinedType.Route:
                     if (o is SwitchPrm swr) o = swr.value;
                     // A route not found in parms.routes shows as empty.
                     if (!(o is Guid _id && parms.routes.TryGetValue(_id, out var routeName))) return "";
@@ -105,7 +105,7 @@ namespace Map.Extensions.Extenders
 
             // создаем объект
             var res = new JNode(from.Item, org.Name, from.ForceName ?? from.Item.Name,
-                                 lastPnt is null ? "" : DateTime.UtcNow.Subtract(lastPnt.DT).Elapse(translate: cf, parking: from.State == CarLAState.Parking))
+                                 lastPnt is null ? "" : DateTime.UtcNow.Subtract(lastPnt.DT).Elapse(cf, from.State == CarLAState.Parking))
             {
                 State = (int)from.State,
                 StateColor = stateColor ?? "silver",
