@@ -267,5 +267,7 @@ namespace GarraTix
 		SwitchPrm = 1015,
 		DeviceRelaiSensor = 1016,
 		DeviceLicflsSensor = 1017,
+		// 066's mobile stages: statuses a device model's algorithm gives (the parameter's own list, else the data's list of it)
+		byModelAlgorithm = 1018,
 	}
 }

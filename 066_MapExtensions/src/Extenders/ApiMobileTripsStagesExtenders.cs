@@ -37,7 +37,7 @@ namespace Map.Extensions.Extenders
                 {
                     // Non-basic value types get their type name appended to the caption so that,
                     // for example, the start and end of one parameter stay distinct.
-                    string postfix = child.caption + (child.addValueType == AddValueType.Basic ? "" : " " + Extenders_Columns.ValueTypeToString(child.addValueType));
+                    string postfix = child.caption + (child.addValueType == AddValueType.None ? "" : " " + Extenders_Columns.ValueTypeToString(child.addValueType));
                     // A match needs the value type to agree as well as the name or alias. Adding
                     // the same parameter twice throws, because these are dictionaries.
                     if (required.Any(p=>(p.Name == child.name || p.Name == child.alias) && p.ValueType == child.addValueType))
@@ -51,8 +51,8 @@ namespace Map.Extensions.Extenders
                 }
             }
 
-            ParmSD = source.Find(p => p.name == PARM_DATETIME && p.addValueType == AddValueType.Begin);
-            ParmED = source.Find(p => p.name == PARM_DATETIME && p.addValueType == AddValueType.End);
+            ParmSD = source.Flatten().FirstOrDefault(p => p.name == PARM_DATETIME && p.addValueType == AddValueType.Begin);
+            ParmED = source.Flatten().FirstOrDefault(p => p.name == PARM_DATETIME && p.addValueType == AddValueType.End);
         }
     }
     
@@ -202,7 +202,7 @@ namespace Map.Extensions.Extenders
 
                             switch (parmStage.onStatusesDefined)
                             {
-                                case StatusesDefinedType.DISCRET:
+                                case StatusesDefinedType.Condition:
                                     // Status values from 1 up map to onStatusesInfo[Status-1].
                                     // Zero and below use the first off status. An index out of
                                     // range gives no icon and leaves the name empty.
@@ -221,7 +221,7 @@ namespace Map.Extensions.Extenders
                                         stageRes.Name = discrInfo.description ?? "";
                                     }
                                     break;
-                                case StatusesDefinedType.GEOFENCE:
+                                case StatusesDefinedType.GeoFence:
                                 {  
                                     string url2 = null;
                                     DevSwitchPrmStatusInfo gfInfo = null;
@@ -263,8 +263,8 @@ namespace Map.Extensions.Extenders
                 {
                     tripRes.Add(new MobileStageTripResultEx(rangeIndex,
                         tr.Splitters,
-                        ServiceExtenders.IsValid(splitted.ParmSD) ? new MobileStagePointEx(((DateTime)arr.trip[splitted.ParmSD.creationIndex].GetValue(rangeIndex)).Add(parms.UTCOffset), arr.crds[tr.Range.startPos]) : null,
-                        ServiceExtenders.IsValid(splitted.ParmED) ? new MobileStagePointEx(((DateTime)arr.trip[splitted.ParmED.creationIndex].GetValue(rangeIndex)).Add(parms.UTCOffset), arr.crds[tr.Range.endPos]) : null,
+                        ExtendersCommon.IsValid(splitted.ParmSD) ? new MobileStagePointEx(((DateTime)arr.trip[splitted.ParmSD.creationIndex].GetValue(rangeIndex)).Add(parms.UTCOffset), arr.crds[tr.Range.startPos]) : null,
+                        ExtendersCommon.IsValid(splitted.ParmED) ? new MobileStagePointEx(((DateTime)arr.trip[splitted.ParmED.creationIndex].GetValue(rangeIndex)).Add(parms.UTCOffset), arr.crds[tr.Range.endPos]) : null,
                         stageResStripped.OrderBy(p=>p.FirstLocation?.DT ?? DateTime.MinValue).ToArray()));
                 }
             }

@@ -89,7 +89,7 @@ namespace Map.Extensions.Models
                         var statusItem = statusIconGetter(data.computeInfo?.initInfo, data.valArrays, parmStage, parmStage, stage.Status);
                         if (statusItem != null)
                         {
-                            colorizedResult.Icon = stripImageName(statusItem.imageNames?.FirstOrDefault(), parmStage?.onStatusesDefined ?? StatusesDefinedType.byTeltonikaIcon);
+                            colorizedResult.Icon = stripImageName(statusItem.imageNames?.FirstOrDefault(), parmStage?.onStatusesDefined ?? StatusesDefinedType.Condition);
                             colorizedResult.Name = statusItem.description;
                         }
                         if (!String.IsNullOrEmpty(statusName))
@@ -118,11 +118,11 @@ namespace Map.Extensions.Models
             status--;
             switch (parmStage.onStatusesDefined)
             {
-                case StatusesDefinedType.byGeoFences:
+                case StatusesDefinedType.GeoFence:
                     if (ebinfo.gfArray == null || status >= ebinfo.gfArray.Length)
                         return null;
                     return ebinfo.gfArray[status];
-                case StatusesDefinedType.byTeltonikaIcon:
+                case StatusesDefinedType.Condition:
                 case StatusesDefinedType.byModelAlgorithm:
                     var statusesInfo = parmStage.onStatusesInfo;
                     // Falls back to the per-parameter status table when the stage defines none.
@@ -151,11 +151,11 @@ namespace Map.Extensions.Models
                 src = src.Substring(0, i);
             switch (definedBy)
             {
-                case StatusesDefinedType.byTeltonikaIcon:
+                case StatusesDefinedType.Condition:
                 case StatusesDefinedType.byModelAlgorithm:
                     src = "StatusIcons/" + src;
                     break;
-                case StatusesDefinedType.byGeoFences:
+                case StatusesDefinedType.GeoFence:
                     // Geofence names look like "name/num/num"; only the name is kept and ".png" is
                     // added if missing, e.g. "zone/1/2" gives "GeoFenceIcons/zone.png". This path
                     // is never transliterated.
@@ -163,10 +163,10 @@ namespace Map.Extensions.Models
                     return match.Success
                         ? "GeoFenceIcons/" + match.Groups[1].Value + (match.Groups[1].Value.EndsWith(".png", true, System.Globalization.CultureInfo.InvariantCulture) ? "" : ".png")
                         : src;
-                case StatusesDefinedType.byDriver:
+                case StatusesDefinedType.Driver:
                     src = "DriverIcons/" + src;
                     break;
-                case StatusesDefinedType.byImplement:
+                case StatusesDefinedType.Implement:
                     src = "ImplementIcons/" + src;
                     break;
             }
