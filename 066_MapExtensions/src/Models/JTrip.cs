@@ -295,8 +295,8 @@ namespace Map.Extensions.Models
     }
     public static JRoleItem[] Load(DBStorage stg, DBLayer.Interfaces.IUserInfo currentUser)
     {
-      // Without the global Manage_Users right the caller gets an empty list rather than an error.
-      if (!currentUser.HasGlobalRight(RoleRights.Manage_Users, false))
+      // Without the global GlobalRoleView right the caller gets an empty list rather than an error.
+      if (!currentUser.HasGlobalRight(RoleRights.GlobalRoleView, false))
         return new JRoleItem[0];
       // The counts are built in the query, then materialised with ToArray before the constructor
       // runs, since JRoleItem cannot be built inside the database query.
