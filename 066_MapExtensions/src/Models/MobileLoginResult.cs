@@ -51,8 +51,8 @@ namespace Map.Extensions.Models
 			UserName = currentUser.FIO ?? currentUser.Login;
 			DefaultOrgID = activeOrg?.ID ?? 0;
 			DefaultOrgName = activeOrg?.Name ?? "-";
-			// Content-server organisations are hidden from the mobile list.
-			Orgs = allowedOrgs.Where(p => !p.Flags.HasFlag(BCFlags.ContentServer)).Select(p => new MobileOrgItem(p)).OrderBy(p=>p.Name).ToArray();
+			// Organisations flagged HideInMobileApp are hidden from the mobile list.
+			Orgs = allowedOrgs.Where(p => !p.Flags.HasFlag(BCFlags.HideInMobileApp)).Select(p => new MobileOrgItem(p)).OrderBy(p=>p.Name).ToArray();
 			Maps = enabledMaps.Select(p => p.ID).ToArray();
 			MapNames = enabledMaps.Select(p => new MobileMapName(p.ID, p.Name)).ToArray();
 			Version = WebConsts.CurrentVersionText;
