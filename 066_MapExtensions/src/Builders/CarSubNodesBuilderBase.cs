@@ -53,19 +53,19 @@ namespace Map.Extensions.Builders
             logger.Warn("Track/getCarObjects: CObject {0}/{1} not found", type, id);
             return new GetObjectsResult(Common.AccessDenied);
           }
-          if (!currentUser.HasRight(RoleRights.viewOrg, simpleObjectItem1.IDC, false))
+          if (!currentUser.HasRight(RoleRights.OrgView, simpleObjectItem1.IDC, false))
           {
             logger.Warn("Track/getCarObjects: {0}", (object) Common.AccessDenied);
             return new GetObjectsResult(Common.AccessDenied);
           }
           AllowedOrgItem org1;
-          if ((org1 = currentUser.AllowedOrg(RoleRights.viewOrg, simpleObjectItem1.IDC, false)) == null)
+          if ((org1 = currentUser.AllowedOrg(RoleRights.OrgView, simpleObjectItem1.IDC, false)) == null)
           {
             logger.Warn("Track/getCarObjects: CObject {0}/{1} not found", type, id);
             return new GetObjectsResult(Account.NoOrganizations);
           }
-          // Any organization state other than Undefined blocks the whole node.
-          if (this.billingManager.GetOrgState(((BaseEntity) org1).ID) != BObjectState.Undefined)
+          // Any organization state other than Active blocks the whole node.
+          if (this.billingManager.GetOrgState(((BaseEntity) org1).ID) != BObjectState.Active)
           {
             logger.Warn("Track/getCarObjects: {0}", (object) (Common.DisabledByBilling + " [" + Common.Organization + "]"));
             return new GetObjectsResult(Common.DisabledByBilling + " [" + Common.Organization + "]");
@@ -77,25 +77,25 @@ namespace Map.Extensions.Builders
           SimpleObjectItem[] array = ((IEnumerable<SimpleObjectItem>) currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) source1)).ToArray<SimpleObjectItem>();
           if (!((IEnumerable<SimpleObjectItem>) array).Any<SimpleObjectItem>())
             return new GetObjectsResult(Common.NothingFound);
-          // The value is true only when the device billing state is Undefined; disabled vehicles
+          // The value is true only when the device billing state is Active; disabled vehicles
           // stay in the result but are marked false. Duplicate items would make ToDictionary
           // throw.
-          Dictionary<SimpleObjectItem, bool> dictionary1 = ((IEnumerable<SimpleObjectItem>) array).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => this.billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Undefined));
+          Dictionary<SimpleObjectItem, bool> dictionary1 = ((IEnumerable<SimpleObjectItem>) array).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => this.billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Active));
           // array is known to be non-empty here, so this always returns the successful result.
           return ((IEnumerable<SimpleObjectItem>) array).Any<SimpleObjectItem>() ? new GetObjectsResult(org1, dictionary1) : new GetObjectsResult(Common.DisabledByBilling);
-        case JSTreeNodeType.Org:
-          if (!currentUser.HasRight(RoleRights.viewOrg, id, false))
+        case JSTreeNodeType.Organization:
+          if (!currentUser.HasRight(RoleRights.OrgView, id, false))
           {
             logger.Warn("Track/getCarObjects: {0}", (object) Common.AccessDenied);
             return new GetObjectsResult(Common.AccessDenied);
           }
           AllowedOrgItem org2;
-          if ((org2 = currentUser.AllowedOrg(RoleRights.viewOrg, id, false)) == null)
+          if ((org2 = currentUser.AllowedOrg(RoleRights.OrgView, id, false)) == null)
           {
             logger.Warn("Track/getCarObjects: CObject {0}/{1} not found", type, id);
             return new GetObjectsResult(Account.NoOrganizations);
           }
-          if (this.billingManager.GetOrgState(((BaseEntity) org2).ID) != BObjectState.Undefined)
+          if (this.billingManager.GetOrgState(((BaseEntity) org2).ID) != BObjectState.Active)
             return new GetObjectsResult(Common.DisabledByBilling + " [" + Common.Organization + "]");
           // An organization node takes every car whose IDC equals the organization id, loaded in
           // one query with no batching.
@@ -103,7 +103,7 @@ namespace Map.Extensions.Builders
           SimpleObjectItem[] array2 = currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) array1).ToArray<SimpleObjectItem>();
           if (!((IEnumerable<SimpleObjectItem>) array2).Any<SimpleObjectItem>())
             return new GetObjectsResult("No cars (VisibleCars)");
-          Dictionary<SimpleObjectItem, bool> dictionary2 = ((IEnumerable<SimpleObjectItem>) array2).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => this.billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Undefined));
+          Dictionary<SimpleObjectItem, bool> dictionary2 = ((IEnumerable<SimpleObjectItem>) array2).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => this.billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Active));
           return new GetObjectsResult(org2, dictionary2);
         case JSTreeNodeType.Car:
           SimpleObjectItem simpleObjectItem2 = stg.Cars.Where(p => p.ID == id).Convert().FirstOrDefault<SimpleObjectItem>();
@@ -112,15 +112,15 @@ namespace Map.Extensions.Builders
             logger.Warn("Track/getCarObjects: CObject {0}/{1} not found", type, id);
             return new GetObjectsResult(Common.AccessDenied);
           }
-          // A single vehicle needs viewTrWithoutKin rather than viewOrg, and both a failed right
+          // A single vehicle needs CarTrackView rather than OrgView, and both a failed right
           // and a missing organization give the same NoOrganizations message.
-          AllowedOrgItem org3 = currentUser.AllowedOrg(RoleRights.viewOrg, simpleObjectItem2.IDC, false);
-          if (!currentUser.HasRight(RoleRights.viewTrWithoutKin, simpleObjectItem2.IDC, false) || org3 == null)
+          AllowedOrgItem org3 = currentUser.AllowedOrg(RoleRights.OrgView, simpleObjectItem2.IDC, false);
+          if (!currentUser.HasRight(RoleRights.CarTrackView, simpleObjectItem2.IDC, false) || org3 == null)
           {
             logger.Warn("Track/getCarObjects: {0}", (object) Account.NoOrganizations);
             return new GetObjectsResult(Account.NoOrganizations);
           }
-          if (this.billingManager.GetOrgState(((BaseEntity) org3).ID) != BObjectState.Undefined)
+          if (this.billingManager.GetOrgState(((BaseEntity) org3).ID) != BObjectState.Active)
             return new GetObjectsResult(Common.DisabledByBilling + " [" + Common.Organization + "]");
           // Wraps the vehicle in a one-element array so the same visibility rules as the list
           // cases apply.
@@ -130,7 +130,7 @@ namespace Map.Extensions.Builders
           });
           if (!((IEnumerable<SimpleObjectItem>) array3).Any<SimpleObjectItem>())
             return new GetObjectsResult("No cars (VisibleCars)");
-          Dictionary<SimpleObjectItem, bool> dictionary3 = ((IEnumerable<SimpleObjectItem>) array3).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => this.billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Undefined));
+          Dictionary<SimpleObjectItem, bool> dictionary3 = ((IEnumerable<SimpleObjectItem>) array3).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => this.billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Active));
           if (!((IEnumerable<SimpleObjectItem>) array3).Any<SimpleObjectItem>())
           {
             logger.Warn("Track/getCarObjects: {0}", (object) Common.DisabledByBilling);
@@ -149,9 +149,9 @@ namespace Map.Extensions.Builders
     public GetObjectsResult GetObjects(DBStorage stg, int[] idcars)
     {
       SimpleObjectItem[] simpleObjectItemArray = ((IEnumerable<int>) idcars).Any<int>() ? stg.Cars.Where(p => ((IEnumerable<int>) idcars).Contains<int>(p.ID)).Convert().ToArray<SimpleObjectItem>() : new SimpleObjectItem[0];
-      // Each car is kept only when the user holds viewTrWithoutKin on its organization and that
+      // Each car is kept only when the user holds CarTrackView on its organization and that
       // organization is allowed.
-      simpleObjectItemArray = ((IEnumerable<SimpleObjectItem>) simpleObjectItemArray).Where<SimpleObjectItem>((Func<SimpleObjectItem, bool>) (p => currentUser.HasRight(RoleRights.viewTrWithoutKin, p.IDC, false) && currentUser.AllowedOrg(RoleRights.viewOrg, p.IDC, false) != null)).ToArray<SimpleObjectItem>();
+      simpleObjectItemArray = ((IEnumerable<SimpleObjectItem>) simpleObjectItemArray).Where<SimpleObjectItem>((Func<SimpleObjectItem, bool>) (p => currentUser.HasRight(RoleRights.CarTrackView, p.IDC, false) && currentUser.AllowedOrg(RoleRights.OrgView, p.IDC, false) != null)).ToArray<SimpleObjectItem>();
       if (!((IEnumerable<SimpleObjectItem>) simpleObjectItemArray).Any<SimpleObjectItem>())
       {
         logger.Warn("Track/getCarObjects: {0}", (object) Account.NoOrganizations);
@@ -159,8 +159,8 @@ namespace Map.Extensions.Builders
       }
       // The organization of the first remaining car labels the whole result, even when the cars
       // belong to several organizations.
-      AllowedOrgItem org = currentUser.AllowedOrg(RoleRights.viewOrg, simpleObjectItemArray[0].IDC, false);
-      if (!currentUser.HasRight(RoleRights.viewTrWithoutKin, simpleObjectItemArray[0].IDC, false) || org == null)
+      AllowedOrgItem org = currentUser.AllowedOrg(RoleRights.OrgView, simpleObjectItemArray[0].IDC, false);
+      if (!currentUser.HasRight(RoleRights.CarTrackView, simpleObjectItemArray[0].IDC, false) || org == null)
       {
         logger.Warn("Track/getCarObjects: {0}", (object) Account.NoOrganizations);
         return new GetObjectsResult(Account.NoOrganizations);

@@ -52,5 +52,7 @@ namespace Web.Localization
         public string RestrictionFuture = "Restriction starts {0}";
         [Translatable]
         public string LimitedSchedule = "Limited schedule";
+        [Translatable]
+        public string NoOrganizations = "No organizations available";
     }
 }
