@@ -4,13 +4,11 @@ namespace DBLayer
 {
     /// <summary>
     /// A status column of an organisation's vehicle list (StatusColumns.Statuses): the parameter it shows by name or
-    /// alias, how its value is added, its caption, alignment, width, icon and parameter group.
+    /// alias, how its value is added (a HintItem, as 066's node builders read it), its caption, alignment, width, icon and
+    /// parameter group.
     /// </summary>
-    public class StatusColumnItem : INameWidthColumn
+    public class StatusColumnItem : HintItem, INameWidthColumn
     {
-        public string Name { get; set; }
-        public string Alias { get; set; }
-        public AddValueType AddValueType { get; set; }
         public string Caption { get; set; }
         public HAlignment Align { get; set; }
         public int Width { get; set; }

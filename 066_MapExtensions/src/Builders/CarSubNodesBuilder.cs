@@ -59,12 +59,12 @@ namespace Map.Extensions.Builders
 
             // The org lookup requires view rights on idorg; every later step uses its columns,
             // flags and settings.
-            org = currentUser.AllowedOrg(RoleRights.VIEW_ORG, idorg, true);
+            org = currentUser.AllowedOrg(RoleRights.OrgView, idorg, true);
 
-            propertyList = org.Columns[ElementType.PropSettings].Select(p => p.Name).ToArray();
+            propertyList = org.Columns[ElementType.Device].Select(p => p.Name).ToArray();
             // With this flag the registration number is left out of the property columns; the
             // mobile name below still uses it when a value is present.
-            if (org.Flags.HasFlag(BCFlags.SHOW_ONLY_CAR_PROPERTY))
+            if (org.Flags.HasFlag(BCFlags.HideNumber))
             {
                 propertyList = propertyList.Where(p => p != "VehicleRegNumber").ToArray();
             }
@@ -88,12 +88,12 @@ namespace Map.Extensions.Builders
 
             switch (mode)
             {
-                case SubNodesMode.OnlyCars:
+                case SubNodesMode.Linear:
                 case SubNodesMode.StatusTree:
                     {
                         // These modes list every physical car of the organisation regardless of
                         // group, so groupId is ignored here.
-                        var query = stg.Cars.Where(p => p.IDC == IDORG && p.Type == CarObjType.PHYSIC);
+                        var query = stg.Cars.Where(p => p.IDC == IDORG && p.Type == CarType.Device);
                         if (currentUser.Restrictions.PeriodOn)
                         {
                             var pelrimex = currentUser.Restrictions.AllowedCars.PelriMex.Keys.ToArray();
@@ -111,11 +111,11 @@ namespace Map.Extensions.Builders
                             // matches any organisation. Outside a viewing period the storage query
                             // below handles the same selection.
                             return stg.Cars.Where(p => pelrimex.Contains(p.ID) && (IDORG < 0 || p.IDC == IDORG)
-                                && (groupId < 0 && !p.IDG.HasValue || p.IDG == groupId) && p.Type == CarObjType.PHYSIC).Convert();
+                                && (groupId < 0 && !p.IDG.HasValue || p.IDG == groupId) && p.Type == CarType.Device).Convert();
                         }
                         else
                         {
-                            return stg.GetObjects<DBCar>(IDORG, groupId, GroupNodeType.NODE).Convert();
+                            return stg.GetObjects<DBCar>(IDORG, groupId, GroupNodeType.Node).Convert();
                         }
                     }
                 default:
@@ -130,17 +130,17 @@ namespace Map.Extensions.Builders
         {
             // Without the subgroup right for this organisation, no subgroups are returned at all,
             // which leaves only the cars.
-            if (currentUser == null || !currentUser.HasRight(RoleRights.OP_ADD_SUBGROUP, IDORG))
+            if (currentUser == null || !currentUser.HasRight(RoleRights.CarGView, IDORG))
             {
                 return new Dictionary<SimpleObjectItem, int>();
             }
 
-            var data = stg.GetObjects<DBCar>(IDORG, groupId, GroupNodeType.SUBTREE).Convert();
+            var data = stg.GetObjects<DBCar>(IDORG, groupId, GroupNodeType.Group).Convert();
             if (currentUser.Restrictions.PeriodOn)
             {
                 var hs = new HashSet<Guid>(currentUser.Restrictions.AllowedCars.UIDs.Keys);
 
-                var filteredChildCounts = settings.HierarchyElementCount(stg, ElementType.PropSettings, data.ToPelriMex(), p => hs.Contains(p.GUID));
+                var filteredChildCounts = settings.HierarchyElementCount(stg, ElementType.Device, data.ToPelriMex(), p => hs.Contains(p.GUID));
 
                 var groups = new Dictionary<SimpleObjectItem, int>(data.Length);
                 foreach (var it in data)
@@ -155,7 +155,7 @@ namespace Map.Extensions.Builders
                 return groups;
             }
 
-            var childCount = settings.HierarchyElementCount(stg, ElementType.PropSettings, data.ToPelriMex());
+            var childCount = settings.HierarchyElementCount(stg, ElementType.Device, data.ToPelriMex());
             // Subgroups missing from the count result get zero rather than being dropped.
             var vcount = data.ToDictionary(p => p, p => childCount.TryGetValue(p.ID, out var ccount) ? ccount : 0);
             return vcount;
@@ -180,7 +180,7 @@ namespace Map.Extensions.Builders
                 return new JCarNode[0];
             }
 
-            var orgEnabled = billingManager.GetOrgState(IDORG) == BObjectState.ACTIVE;
+            var orgEnabled = billingManager.GetOrgState(IDORG) == BObjectState.Active;
             if (!orgEnabled)
             {
                 flags |= SubNodesFlags.NoLastPosition;
@@ -215,7 +215,7 @@ namespace Map.Extensions.Builders
             });
 
             var propList = propertyList ?? new string[0];
-            var props = stg.GetProperties(org.ID, carUIDs, propList).CombineWith(ElementType.PropSettings, settings, carUIDs, propList).AsStrings(settings);
+            var props = stg.GetProperties(org.ID, carUIDs, propList).CombineWith(ElementType.Device, settings, carUIDs, propList).AsStrings(settings);
 
             // The serial is added only where it is not already there, and it becomes the first
             // column ahead of the configured properties.
@@ -242,7 +242,7 @@ namespace Map.Extensions.Builders
                 propList = new string[] { "__SERIAL" }.Concat(propList).ToArray();
             }
 
-            var useAnyDateTime = org.Flags.HasFlag(BCFlags.SHOW_ANY_TIME);
+            var useAnyDateTime = org.Flags.HasFlag(BCFlags.UseDTLastRecord);
 
             IComparer<JCarNode> jcomparer = JCarComparerFactory.GetComparer(currentUser.SortType, currentUser.SortBy);
             var carStates = org.CarStates;
@@ -250,7 +250,7 @@ namespace Map.Extensions.Builders
             {
                 // A car is shown but marked invalid when the restrictions hide it, when the
                 // organisation is not active, or when its own device is not active in billing.
-                var isInvalid = restrictedCarUIDs.ContainsKey(p.Key.UID) || !orgEnabled || billingManager.GetDeviceState(currentUser, p.Key) != BObjectState.ACTIVE;
+                var isInvalid = restrictedCarUIDs.ContainsKey(p.Key.UID) || !orgEnabled || billingManager.GetDeviceState(currentUser, p.Key) != BObjectState.Active;
                 var jj = new JCarNode(p.Key, carStates, p.Value?.OnlineInfo, useAnyDateTime, isInvalid, props, propList)
                 {
                     TSCount = settings.GetTripSelectorSettings(p.Key.UID)?.splittersArray?.Length ?? 0
@@ -263,7 +263,7 @@ namespace Map.Extensions.Builders
                 }
                 return jj;
             }).OrderBy(p => p, jcomparer).ToArray().updateImages(uid =>
-                settings.GetImage(GarraTix.ElementType.PropSettings, uid)
+                settings.GetImage(GarraTix.ElementType.Device, uid)
             );
         }
 
@@ -300,7 +300,7 @@ namespace Map.Extensions.Builders
                                 dataViewerFormatters,
                                 TZInfo));
                         }
-                    case SubNodesMode.OnlyCars:
+                    case SubNodesMode.Linear:
                     case SubNodesMode.StatusTree:
                         {
                             var flags = (SubNodesFlags)(withLastPosition ? 0 : ((uint)SubNodesFlags.NoLastPosition));
@@ -321,7 +321,7 @@ namespace Map.Extensions.Builders
             var availStatuses = org.Columns.Statuses;
             if (requestStatuses != null)
             {
-                availStatuses = availStatuses.Concat(requestStatuses.Select(p => new StatusColumnItem(p.Name, p.Alias, AddValueType.STANDARD, p.Name))).ToArray();
+                availStatuses = availStatuses.Concat(requestStatuses.Select(p => new StatusColumnItem(p.Name, p.Alias, AddValueType.None, p.Name))).ToArray();
             }
             // Statuses are de-duplicated by name, alias and value type, keeping the first, so a
             // column already configured for the organisation wins over the same column passed in
@@ -333,7 +333,7 @@ namespace Map.Extensions.Builders
             var lastUpdater = new LastStatusesUpdater<JCarNode>(urlFactory, r.DataViewerFormatters);
 
             var cars = r.Cars.updateImages(uid =>
-                settings.GetImage(GarraTix.ElementType.PropSettings, uid)
+                settings.GetImage(GarraTix.ElementType.Device, uid)
             );
 
             var availStats = availStatuses;
