@@ -52,6 +52,8 @@ namespace DBLayer
 		MinimalClustering = 0x8000000,
 		UseDTLastRecord = 0x10000000,
 		HideLastPositions = 0x20000000,
+		// 066's virtual device tree: a group in it stands for its own devices only, not those of its subgroups
+		INNERPROCESS = 0x40000000,
 	}
 	public enum BillingAccessAction
 	{

@@ -138,7 +138,7 @@ namespace Map.Extensions.Builders
       // The tree lookup and org rights check run before the id > 0 branch, so requests for real
       // groups still fail with AccessDenied when the virtual tree does not exist.
       DBVirtualTreeCar dbVirtualTreeCar = stg.VirtualTreeCars.Find((object) virtualTreeId).ThrowIfNull<DBVirtualTreeCar>(Common.AccessDenied);
-      AllowedOrgItem org = this.currentUser.AllowedOrg(RoleRights.DVIEW, dbVirtualTreeCar.IDC, true);
+      AllowedOrgItem org = this.currentUser.AllowedOrg(RoleRights.CarView, dbVirtualTreeCar.IDC, true);
       if (id > 0)
         return this.GetObjects(stg, id, type);
       id = -id;
@@ -167,13 +167,13 @@ namespace Map.Extensions.Builders
         return ((IEnumerable<SimpleObjectItem>) this.currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) source)).Select(p => new
         {
           item = p,
-          state = (this.billingManager.GetDeviceState(this.currentUser, (IBillingDevice) p) == BObjectState.ACTIVE)
+          state = (this.billingManager.GetDeviceState(this.currentUser, (IBillingDevice) p) == BObjectState.Active)
         }).ToArray();
       }).ToArray();
       var objArray2 = ((IEnumerable<SimpleObjectItem>) this.currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) array2)).Select(p => new
       {
         item = p,
-        state = (this.billingManager.GetDeviceState(this.currentUser, (IBillingDevice) p) == BObjectState.ACTIVE)
+        state = (this.billingManager.GetDeviceState(this.currentUser, (IBillingDevice) p) == BObjectState.Active)
       }).ToArray();
       // A vehicle reachable both directly and through a group appears once. Direct entries are
       // concatenated first, so their state is the one kept.
@@ -206,7 +206,7 @@ namespace Map.Extensions.Builders
       IBillingManager billingManager)
     {
       int[] carPelriMex = stg.Cars.HierarchyKeys<DBCar, int>(carGroupID, (Expression<Func<DBCar, bool>>) (p => (int) p.Type == 1));
-      return ((IEnumerable<SimpleObjectItem>) stg.Cars.Where<DBCar>((Expression<Func<DBCar, bool>>) (p => ((IEnumerable<int>) carPelriMex).Contains<int>(p.ID))).Convert<DBCar>().Where<SimpleObjectItem>((Func<SimpleObjectItem, bool>) (p => billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.ACTIVE))).ToArray<SimpleObjectItem>();
+      return ((IEnumerable<SimpleObjectItem>) stg.Cars.Where<DBCar>((Expression<Func<DBCar, bool>>) (p => ((IEnumerable<int>) carPelriMex).Contains<int>(p.ID))).Convert<DBCar>().Where<SimpleObjectItem>((Func<SimpleObjectItem, bool>) (p => billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Active))).ToArray<SimpleObjectItem>();
     }
 
     private static void getVirtualTreeObjects(
@@ -234,7 +234,7 @@ namespace Map.Extensions.Builders
           {
             // A referenced group expands into its active vehicles, while a directly referenced
             // vehicle is added regardless of billing state.
-            if (simpleObjectItem.Type == GroupNodeType.OBJECT)
+            if (simpleObjectItem.Type == GroupNodeType.Object)
               targetObjects.Add(simpleObjectItem);
             else
               targetObjects.AddRange((IEnumerable<SimpleObjectItem>) CarSubNodesVirtualBuilder.getInnerCars(stg, simpleObjectItem.ID, currentUser, billingManager));

@@ -218,39 +218,6 @@ namespace Map.Extensions.Extenders
             return settings?.FirstOrDefault(p => p != null && p.GetType().FullName == name);
         }
 
-        /// <summary>
-        /// A node of an organisation tree and every node under it (children by IDG, level by level).
-        /// </summary>
-        public static IEnumerable<T> Hierarchy<T>( this IQueryable<T> set, int id ) where T : BaseOrganizationItem
-        {
-            var result = set.Where(p => p.ID == id).ToList();
-            var level = result.Select(p => p.ID).ToArray();
-            while (level.Length > 0)
-            {
-                var children = set.Where(p => p.IDG.HasValue && level.Contains(p.IDG.Value)).ToList();
-                result.AddRange(children);
-                level = children.Select(p => p.ID).ToArray();
-            }
-            return result;
-        }
-
-        /// <summary>
-        /// The number of elements under each of the groups (the whole branch, as the settings' tree holds it), counting only
-        /// those that pass the filter (all when it is null); a group the tree does not hold counts none.
-        /// </summary>
-        public static Dictionary<int, int> HierarchyElementCount( this IGlobalSettings settings, DBStorage stg, ElementType elementType, int[] groupIds, Func<GroupOrElementInfo, bool> filter = null )
-        {
-            IQueryable<BaseOrganizationItem> rows =
-                elementType == ElementType.Device ? stg.Cars :
-                elementType == ElementType.GeoFence ? stg.Geos :
-                elementType == ElementType.Driver ? stg.Drivers :
-                elementType == ElementType.Implement ? stg.Implements :
-                throw new NotSupportedException(elementType.ToString());
-            var uids = rows.Where(p => groupIds.Contains(p.ID)).Select(p => new { p.ID, p.UID }).ToArray();
-            var tree = settings.GetElements(elementType).ElementGuids;
-            return uids.ToDictionary(p => p.ID, p => tree.TryGetValue(p.UID, out var node) ? node.Flatten(filter).Count() : 0);
-        }
-
         /// <summary>Return custom URLs or null</summary>
         public static Dictionary<string, string> GetCustomMapUrls( [NotNull] this ISystemPaths systemPaths )
         {

@@ -6,10 +6,20 @@ using System.Linq.Expressions;
 namespace EntityFramework.Extensions
 {
     /// <summary>
-    /// Trees stored in one table: "ID" is the key and "IDG" the parent's key (null at the top).
+    /// Trees stored in one table: "ID" is the key and "IDG" the parent's key (null at the top); a virtual tree's items
+    /// name their parent "IDP".
     /// </summary>
     public static class Hierarchy_Extensions
     {
+        /// <summary>
+        /// The row id and all rows below it (as HierarchyKeys finds them).
+        /// </summary>
+        public static IQueryable<T> Hierarchy<T, TKey>(this IQueryable<T> set, TKey id)
+            where T : class where TKey : struct
+        {
+            return set.Where(keyIn<T, TKey>(new[] { id }.Concat(set.HierarchyKeys(id)).ToArray()));
+        }
+
         /// <summary>
         /// Keys of all rows below id (not id itself), level by level, one query a level; with a
         /// filter only the rows below that match it. A loop in the parent links ends the walk.
@@ -81,7 +91,7 @@ namespace EntityFramework.Extensions
             var p = Expression.Parameter(typeof(T), "p");
             var parents = keys.Select(k => (TKey?)k).ToArray();
             return Expression.Lambda<Func<T, bool>>(
-                Expression.Call(typeof(Enumerable), nameof(Enumerable.Contains), new[] { typeof(TKey?) }, Expression.Constant(parents), Expression.Property(p, "IDG")), p);
+                Expression.Call(typeof(Enumerable), nameof(Enumerable.Contains), new[] { typeof(TKey?) }, Expression.Constant(parents), Expression.Property(p, typeof(T).GetProperty("IDG") != null ? "IDG" : "IDP")), p);
         }
     }
 }
