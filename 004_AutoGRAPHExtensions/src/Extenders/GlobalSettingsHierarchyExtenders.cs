@@ -13,10 +13,10 @@ namespace AutoGRAPH.Extensions.Extenders
   public static class GlobalSettingsHierarchyExtenders
   {
     /// <summary>
-    /// The number of elements under each of the groups (the whole branch, as the settings' tree holds it), counting only
-    /// those that pass the filter (all when it is null); a group the tree does not hold counts none.
+    /// The elements under each of the groups (the whole branch, as the settings' tree holds it) that pass the filter (all
+    /// when it is null); a group the tree does not hold has none.
     /// </summary>
-    public static Dictionary<int, int> HierarchyElementCount( this IGlobalSettings settings, DBStorage stg, ElementType elementType, int[] groupIds, Func<GroupOrElementInfo, bool> filter = null )
+    public static Dictionary<int, Guid[]> HierarchyElementUIDs( this IGlobalSettings settings, DBStorage stg, ElementType elementType, int[] groupIds, Func<GroupOrElementInfo, bool> filter = null )
     {
         IQueryable<BaseOrganizationItem> rows =
             elementType == ElementType.Device ? stg.Cars :
@@ -26,7 +26,15 @@ namespace AutoGRAPH.Extensions.Extenders
             throw new NotSupportedException(elementType.ToString());
         var uids = rows.Where(p => groupIds.Contains(p.ID)).Select(p => new { p.ID, p.UID }).ToArray();
         var tree = settings.GetElements(elementType).ElementGuids;
-        return uids.ToDictionary(p => p.ID, p => tree.TryGetValue(p.UID, out var node) ? node.Flatten(filter).Count() : 0);
+        return uids.ToDictionary(p => p.ID, p => tree.TryGetValue(p.UID, out var node) ? node.Flatten(filter).Select(n => n.GUID).ToArray() : new Guid[0]);
+    }
+
+    /// <summary>
+    /// The number of the elements HierarchyElementUIDs gives under each of the groups.
+    /// </summary>
+    public static Dictionary<int, int> HierarchyElementCount( this IGlobalSettings settings, DBStorage stg, ElementType elementType, int[] groupIds, Func<GroupOrElementInfo, bool> filter = null )
+    {
+        return settings.HierarchyElementUIDs(stg, elementType, groupIds, filter).ToDictionary(p => p.Key, p => p.Value.Length);
     }
   }
 }

@@ -45,16 +45,16 @@ namespace Map.Extensions.Params
 		{
 			switch (type)
 			{
-				case JSTreeNodeType.GroupGeoObject:
+				case JSTreeNodeType.Object:
 					var obj = stg.Geos.Find(id);
-					return If(obj == null || obj.Type != Element || currentUser.AllowedOrg(RoleRights.TracksWatch, obj.IDC, false) == null, () => { logger.Warn(LOG_GOBJECTS_NOTFOUND, type, id); return null; }, () => new[] { obj.UID });
+					return BrariNo.Helpers.If(obj == null || obj.Type != Element || currentUser.AllowedOrg(RoleRights.CarTrackView, obj.IDC, false) == null, () => { logger.Warn(LOG_GOBJECTS_NOTFOUND, type, id); return null; }, () => new[] { obj.UID });
 				case JSTreeNodeType.Organization:
-					return IfNotNull(currentUser.AllowedOrg(RoleRights.TracksWatch, id, false), org => DryIoc.Resolver.Resolve<IGlobalSettingsContainer>(GlobalSettings.Container).Get(org.UID).GetElements(ElementType.Zone, true).Nodes.Where(p => p.Type == Element).Select(p => p.GUID).ToArray(),
+					return BrariNo.Helpers.IfNotNull(currentUser.AllowedOrg(RoleRights.CarTrackView, id, false), org => DryIoc.Resolver.Resolve<IGlobalSettingsContainer>(GlobalSettings.Container).Get(org.UID).GetElements(ElementType.GeoFence, true).Nodes.Where(p => p.Type == Element).Select(p => p.GUID).ToArray(),
 						() => { logger.Warn(LOG_GOBJECTS_NOTFOUND, type, id); return null; });
 				case JSTreeNodeType.Group:
 					obj = stg.Geos.Find(id);
-					return IfNotNull(currentUser.AllowedOrg(RoleRights.TracksWatch, obj.IDC, false), org1 =>
-						DryIoc.Resolver.Resolve<IGlobalSettingsContainer>(GlobalSettings.Container).Get(org1.UID).HierarchyElementUIDs(stg, ElementType.Zone, new[] { obj.ID }).FirstOrDefault().Value, () => { logger.Warn(LOG_GOBJECTS_NOTFOUND, type, id); return null; });
+					return BrariNo.Helpers.IfNotNull(currentUser.AllowedOrg(RoleRights.CarTrackView, obj.IDC, false), org1 =>
+						DryIoc.Resolver.Resolve<IGlobalSettingsContainer>(GlobalSettings.Container).Get(org1.UID).HierarchyElementUIDs(stg, ElementType.GeoFence, new[] { obj.ID }).FirstOrDefault().Value, () => { logger.Warn(LOG_GOBJECTS_NOTFOUND, type, id); return null; });
 				default:
 					throw new NotImplementedException(string.Format(LOG_TYPE_NOT_FOUND, type, id));
 			}
