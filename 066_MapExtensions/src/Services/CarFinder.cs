@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AG.MapFilters;
 using GarraTix.Logger;
 using GarraTix;
 using AutoGRAPH.Extensions.Extenders;
@@ -57,7 +56,7 @@ namespace Map.Extensions.Services {
 
         /// <summary>
         /// Returns an empty array, never null, when the organization is not allowed, billing is not
-        /// Enabled or rights are missing.
+        /// Active or rights are missing.
         /// </summary>
         public JCarNode[] Find(int idorg, string _value, int? virtualTreeId, bool isMobileApplication) {
             var orgItem = currentUser.AllowedOrg(RoleRights.CarView, idorg);
@@ -65,8 +64,8 @@ namespace Map.Extensions.Services {
                 return new JCarNode[0];
             }
             var state = billingManager.GetOrgState(idorg);
-            // Any billing state other than Enabled, including unknown ones, blocks the search.
-            if (state != BObjectState.Enabled) {
+            // Any billing state other than Active, including unknown ones, blocks the search.
+            if (state != BObjectState.Active) {
                 logger.Warn("Find: Disabled by billing, IDORG={0}", idorg);
                 return new JCarNode[0];
             }
@@ -81,7 +80,7 @@ namespace Map.Extensions.Services {
             // images are loaded, so at most maxResults cars are looked up further.
             carItems = carItems.Where(p => findedUIDs.Contains(p.UID) || p.Name.IndexOf(value, StringComparison.CurrentCultureIgnoreCase) >= 0 || p.IDDEV.ToString() is var c && (string.Compare(c, value) == 0 || c.StartsWith(value))).Take(maxResults).ToArray();
             var settings = settingsContainer.Get(orgItem.UID);
-            var useAnyDT = orgItem.Flags.HasFlag(BCFlags.AG_UseAnyDataTime);
+            var useAnyDT = orgItem.Flags.HasFlag(BCFlags.UseDTLastRecord);
 
 
             var carItemsArray = carItems.ToArray();
