@@ -8,8 +8,6 @@ using DBLayer.Interfaces;
 using DryIoc;
 using EntityFramework.Extensions;
 using Map.Extensions.Models;
-using Map.Extensions.Settings.Modules;
-using Map.Extensions.Settings.Templates;
 using Microsoft.EntityFrameworkCore;
 using Shared;
 using System;
@@ -57,7 +55,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
     protected void groupChange<T>(int newGroupID) where T : BaseOrganizationItem {
       if (!r.Items.Any()) return;
       ElementTypeOption et = ChangeObjects.ByElement[r.ElementType];
-      et.HasRight(r.Item.Type, ActionType.Update, r.Item.IDC, currentUser);
+      et.HasRight(r.Item.Type, ActionType.Change, r.Item.IDC, currentUser);
       // Runs before any item is changed, so a move that would create a ring throws with nothing
       // saved.
       checkRings<T>(newGroupID);
@@ -88,7 +86,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
     public void Rename(string newName) {
       if (!r.Items.Any()) return;
       ElementTypeOption et = ChangeObjects.ByElement[r.ElementType];
-      et.HasRight(r.Item.Type, ActionType.Update,r.Org.ID, currentUser);
+      et.HasRight(r.Item.Type, ActionType.Change,r.Org.ID, currentUser);
 
       // The projection sets Name on each item while it is enumerated, just before stg.Rename is
       // called.

@@ -40,7 +40,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
       GroupOrElementInfo parentdevNode = (r.Item != null) ? (r.Settings.Devices.TryGetElement(r.Item.UID, out var value) ? value : null) : null;
       JNodeEx result;
       switch (nodeType) {
-        case JSTreeNodeType.Item:
+        case JSTreeNodeType.Object:
           result = createItem(r.Item, parentdevNode);
           break;
         case JSTreeNodeType.Group:
@@ -50,8 +50,8 @@ namespace Map.Extensions.Settings.ObjectOperations {
           throw new NotSupportedException(nodeType.ToString());
       }
       Cache.Remove("USER");
-      Bus.Send(new Map.Extensions.Services.EventObjectListChanged(ChangedListType.Vehicles, r.Org));
-      Bus.Send(new EventOrgChanged(ActionType.Update, cascade: false, new[] { r.Org.ID }));
+      Bus.Send(new Map.Extensions.Services.EventObjectListChanged(ChangedListType.DeviceListChanged, r.Org));
+      Bus.Send(new EventOrgChanged(ActionType.Change, majorChange: false, new[] { r.Org.ID }));
 
       return result;
     }
@@ -91,7 +91,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
 
       stg.Save(entity, true);
 
-      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes( ElementType.Vehicle,elementNode);
+      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Vehicle, new GroupOrElementInfo[] { elementNode });
       
       return new JNodeEx(entity.Convert(), "", new Dictionary<string, string>());
     }
@@ -124,7 +124,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
 
       stg.Save(entity, true);
 
-      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes( ElementType.Vehicle,elementNode);
+      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Vehicle, new GroupOrElementInfo[] { elementNode });
 
       return new JNodeEx(entity.Convert(), "", new Dictionary<string, string>());
     }

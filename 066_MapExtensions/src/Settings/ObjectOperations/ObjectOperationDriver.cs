@@ -36,7 +36,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
       GroupOrElementInfo parentNode = (r.Item != null) ? (r.Settings.Drivers.TryGetElement(r.Item.UID, out var value) ? value : null) : null;
       DBDriver entity;
       switch (nType) {
-        case JSTreeNodeType.Item:
+        case JSTreeNodeType.Object:
           entity = createItem(r.Item, parentNode);
           break;
         case JSTreeNodeType.Group:
@@ -46,8 +46,8 @@ namespace Map.Extensions.Settings.ObjectOperations {
           throw new NotSupportedException(nType.ToString());
       }
       Cache.Remove("USER");
-      Bus.Send(new Map.Extensions.Services.EventObjectListChanged(ChangedListType.Drivers, r.Org));
-      Bus.Send(new EventOrgChanged(ActionType.Update, cascade: false, new[] { r.Org.ID }));
+      Bus.Send(new Map.Extensions.Services.EventObjectListChanged(ChangedListType.DriverListChanged, r.Org));
+      Bus.Send(new EventOrgChanged(ActionType.Change, majorChange: false, new[] { r.Org.ID }));
 
       string image = r.Settings.GetImage(r.ElementType,entity.UID, UrlFactory, 100);
       return new JNodeEx(entity.Convert(), image, new Dictionary<Guid, Dictionary<string, string>>());
@@ -79,7 +79,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
 
       stg.Save(entity, true);
 
-      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Driver,elementNode );
+      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Driver, new GroupOrElementInfo[] { elementNode });
       
       return entity;
     }
@@ -107,7 +107,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
 
       stg.Save(entity, true);
 
-      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Driver,elementNode);
+      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Driver, new GroupOrElementInfo[] { elementNode });
 
       return entity;
     }

@@ -29,8 +29,8 @@ namespace Map.Extensions.Settings.ObjectOperations {
     /// </summary>
     private void invalidate() {
       Cache.Remove("USER", "GEONODES");
-      Bus.Send(new Map.Extensions.Services.EventObjectListChanged(ChangedListType.Geofences, r.Org));
-      Bus.Send(new EventOrgChanged(ActionType.Update, cascade: false, new[] { r.Org.ID }));
+      Bus.Send(new Map.Extensions.Services.EventObjectListChanged(ChangedListType.GeoListChanged, r.Org));
+      Bus.Send(new EventOrgChanged(ActionType.Change, majorChange: false, new[] { r.Org.ID }));
     }
 
     public override void GroupChange(int newGroupID) {
@@ -45,7 +45,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
 
     public override JNodeEx Create(JSTreeNodeType nType) {
      // Geofence items cannot be created from the tree; only groups can.
-     if (nType == JSTreeNodeType.Item)
+     if (nType == JSTreeNodeType.Object)
         throw new WebAccessException(Localizer.Settings.ClickOnMap);
       GroupOrElementInfo parentNode = (r.Item != null) ? (r.Settings.GeoFences.TryGetElement(r.Item.UID, out var value) ? value : null) : null;
       JNodeEx node = createGroup(r.Item, nType, parentNode);
@@ -83,7 +83,7 @@ namespace Map.Extensions.Settings.ObjectOperations {
       };
 
       stg.Save(entity, true);
-      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Geofence,elementNode );
+      r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Geofence, new GroupOrElementInfo[] { elementNode });
       return new JNodeEx(entity.Convert(), "", new Dictionary<string, string>());
     }
 

@@ -39,16 +39,16 @@ namespace Map.Extensions.Settings.ObjectOperations
             GroupOrElementInfo oParent = (r.Item != null && r.Settings.Implements.TryGetElement(r.Item.UID, out GroupOrElementInfo ee)) ? ee : null;
             // Any node type other than Item or Group throws before anything is saved, so no cache
             // or event is touched for it.
-            DBImplement dbElement = nType == JSTreeNodeType.Item ? createItem(r.Item, oParent)
+            DBImplement dbElement = nType == JSTreeNodeType.Object ? createItem(r.Item, oParent)
                                   : nType == JSTreeNodeType.Group ? createGroup(r.Item, oParent)
                                   : throw new NotSupportedException(nType.ToString());
 
             // The cache entry is dropped only after the element is saved, so the next read
             // rebuilds it with the new element.
             Cache.Remove("USER");
-            Bus.Send(new EventObjectListChanged(ChangedListType.ImplementList, r.Org));
+            Bus.Send(new EventObjectListChanged(ChangedListType.ImplementListChanged, r.Org));
 
-            Bus.Send(new EventOrgChanged(ActionType.Update, false, r.Org.ID));
+            Bus.Send(new EventOrgChanged(ActionType.Change, false, r.Org.ID));
 
             // The image is resolved from the saved element's UID, which equals the new node's
             // GUID.
@@ -83,7 +83,7 @@ namespace Map.Extensions.Settings.ObjectOperations
             // The node GUID becomes the row UID, so the saved row and the shell node stay linked
             // by the same key.
             stg.Save(dbElement, true);
-            r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Implement, oNode);
+            r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Implement, new GroupOrElementInfo[] { oNode });
 
             return dbElement;
         }
@@ -93,14 +93,14 @@ namespace Map.Extensions.Settings.ObjectOperations
             // Unlike groups, a parent with ID zero still gets a numbered name here; only a null
             // parent falls back to the organization name.
             var oNode = new ElementNode(dbParentGroup == null ? r.Org.Name : $"{Localizer.Common.NewObject} {stg.Implements.Count(p => p.IDG == dbParentGroup.ID) + 1}")
-                            { Children = [], Type = GroupNodeType.GroupOrElement, Parent = parentNode };
+                            { Children = [], Type = GroupNodeType.Element, Parent = parentNode };
             // Fills in default settings for the new implement before they are serialized into
             // ConfigStore.
             oNode.AddMissedSettings(true, r.Settings, ElementType.Implement);
 
             var dbElement = new DBImplement
             {
-                Type = GroupNodeType.GroupOrElement,
+                Type = GroupNodeType.Element,
                 IDC = r.Org.ID,
                 UID = oNode.GUID,
                 ConfigStore = new ElementStore(oNode) { ParentGUID = parentNode != null ? parentNode.GUID : Guid.Empty }.Serialize(),
@@ -108,7 +108,7 @@ namespace Map.Extensions.Settings.ObjectOperations
                 IDG = dbParentGroup?.ID
             };
             stg.Save(dbElement, true);
-            r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Implement, oNode);
+            r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Implement, new GroupOrElementInfo[] { oNode });
 
             return dbElement;
         }

@@ -29,7 +29,7 @@ namespace Map.Extensions.Settings.ObjectOperations
         {
             // Nothing is removed from storage in this method; listeners are only told the map
             // layer list changed.
-            Bus.Send(new EventObjectListChanged(ChangedListType.MapLayerList, r.Org));
+            Bus.Send(new EventObjectListChanged(ChangedListType.MapLayerListChanged, r.Org));
         }
         public override JNodeEx Create(JSTreeNodeType nType)
         {

@@ -38,16 +38,16 @@ namespace Map.Extensions.Settings.ObjectOperations
             GroupOrElementInfo oParent = (r.Item != null && r.Settings.Tasks.TryGetElement(r.Item.UID, out GroupOrElementInfo ee)) ? ee : null;
             // Any node type other than Item or Group throws before saving, leaving the cache and
             // listeners untouched.
-            DBTask dbElement = nType == JSTreeNodeType.Item ? createItem(r.Item, oParent)
+            DBTask dbElement = nType == JSTreeNodeType.Object ? createItem(r.Item, oParent)
                                   : nType == JSTreeNodeType.Group ? createGroup(r.Item, oParent)
                                   : throw new NotSupportedException(nType.ToString());
 
             // The cache entry is dropped only after the save, so the next read includes the new
             // task.
             Cache.Remove("USER");
-            Bus.Send(new EventObjectListChanged(ChangedListType.TaskList, r.Org));
+            Bus.Send(new EventObjectListChanged(ChangedListType.TaskListChanged, r.Org));
 
-            Bus.Send(new EventOrgChanged(ActionType.Update, false, r.Org.ID));
+            Bus.Send(new EventOrgChanged(ActionType.Change, false, r.Org.ID));
 
             string sImage = ServiceExtenders.GetImage(r.Settings, r.ElementType, dbElement.UID, UrlFactory);
 
@@ -79,7 +79,7 @@ namespace Map.Extensions.Settings.ObjectOperations
             // The row UID equals the node GUID, which keeps the stored task and the shell node
             // matched.
             stg.Save(dbElement, true);
-            r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Task, oNode);
+            r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Task, new GroupOrElementInfo[] { oNode });
 
             return dbElement;
         }
@@ -89,13 +89,13 @@ namespace Map.Extensions.Settings.ObjectOperations
             // A parent with ID zero still gets a numbered name here; only a null parent uses the
             // organization name.
             var oNode = new ElementNode(dbParentGroup == null ? r.Org.Name : $"{Localizer.Common.NewObject} {stg.Tasks.Count(p => p.IDG == dbParentGroup.ID) + 1}")
-                            { Children = [], Type = GroupNodeType.GroupOrElement, Parent = parentNode };
+                            { Children = [], Type = GroupNodeType.Element, Parent = parentNode };
             // Default task settings are added before the node is serialized into ConfigStore.
             oNode.AddMissedSettings(true, r.Settings, ElementType.Task);
 
             var dbElement = new DBTask
             {
-                Type = GroupNodeType.GroupOrElement,
+                Type = GroupNodeType.Element,
                 IDC = r.Org.ID,
                 UID = oNode.GUID,
                 ConfigStore = new ElementStore(oNode) { ParentGUID = parentNode != null ? parentNode.GUID : Guid.Empty }.Serialize(),
@@ -103,7 +103,7 @@ namespace Map.Extensions.Settings.ObjectOperations
                 IDG = dbParentGroup?.ID
             };
             stg.Save(dbElement, true);
-            r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Task, oNode);
+            r.Settings.CurrentDataHandler.ShellProvider.SetElementNodes(ElementType.Task, new GroupOrElementInfo[] { oNode });
 
             return dbElement;
         }
