@@ -31,7 +31,7 @@ namespace Map.Extensions.Builders {
 				this.logger.Error("DriversListBuilder[{0}]: RoleRights.DriverGView - NO RIGHTS, idc='{1}', idp={2}", this.currentUser.AsString(), this.idc, this.idg);
 				return new JNodeEx[0];
 			}
-			return this.getGroups<DBDriver>(org.UID, GarraTix.ElementType.EDriver, searchValue);
+			return this.getGroups<DBDriver>(org.UID, GarraTix.ElementType.Driver, searchValue);
 		}
 
 		/// <inheritdoc cref="VehiclesListBuilder.Items"/>
@@ -45,7 +45,7 @@ namespace Map.Extensions.Builders {
 			}
 			// Search and property loading come from the base builder, keyed by the organisation
 			// UID the rights check returned.
-			return this.getItems<DBDriver>(org.UID, GarraTix.ElementType.EDriver, props, searchValue);
+			return this.getItems<DBDriver>(org.UID, GarraTix.ElementType.Driver, props, searchValue);
 		}
 	}
 }

@@ -75,10 +75,10 @@ namespace Map.Extensions.Builders {
 			// Properties are loaded once for all remaining items and then matched to each node,
 			// avoiding a query per item.
 			var itemUIDs = objects.ToUIDs();
-			var propValues = stg.GetProperties(settings.ID, itemUIDs, this.propertyVirtualBuilder.SplitProps(props).Natural).CombineWith(GarraTix.ElementType.EGeoZoneObject, settings, itemUIDs, this.propertyVirtualBuilder.SplitProps(props).Natural).AsStrings(settings);
+			var propValues = stg.GetProperties(settings.ID, itemUIDs, this.propertyVirtualBuilder.SplitProps(props).Natural).CombineWith(GarraTix.ElementType.GeoFence, settings, itemUIDs, this.propertyVirtualBuilder.SplitProps(props).Natural).AsStrings(settings);
 
 			return objects.OrderBy(p => p.Name)
-				.Select(p => new JNodeEx(p, settings.GetImage(GarraTix.ElementType.EGeoZoneObject, p.UID).GeoImage(100), propValues))
+				.Select(p => new JNodeEx(p, settings.GetImage(GarraTix.ElementType.GeoFence, p.UID).GeoImage(100), propValues))
 				.ToArray();
 		}
 
@@ -147,13 +147,13 @@ namespace Map.Extensions.Builders {
 				var groups = objects.ToPelriMex();
 				var hs = new HashSet<Guid>(this.currentUser.Restrictions.AllowedGeos.UIDs.Keys);
 
-				childCount = settings.HierarchyElementCount(this.stg, GarraTix.ElementType.EGeoZoneObject, groups, e => hs.Contains(e.GUID));
+				childCount = settings.HierarchyElementCount(this.stg, GarraTix.ElementType.GeoFence, groups, e => hs.Contains(e.GUID));
 				objects = objects.Where(p => {
 							Int32 cnt;
 							return childCount.TryGetValue(p.ID, out cnt) && cnt > 0;
 						}).ToArray();
 			} else {
-				childCount = settings.HierarchyElementCount(this.stg, GarraTix.ElementType.EGeoZoneObject, objects.ToPelriMex());
+				childCount = settings.HierarchyElementCount(this.stg, GarraTix.ElementType.GeoFence, objects.ToPelriMex());
 			}
 
 			// Virtual folders and search results are already at the right level or flattened, so
