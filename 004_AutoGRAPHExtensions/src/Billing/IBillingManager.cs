@@ -13,5 +13,8 @@ namespace Billing
         BObjectState GetOrgState(int idOrg);
 
         BObjectState GetDeviceState(IUserInfo currentUser, IBillingDevice device);
+
+        /// <summary>Whether the user may work now from that address (066's track checks it before the device).</summary>
+        BUserResult ValidateUser(IUserInfo currentUser, string userHostAddress);
     }
 }

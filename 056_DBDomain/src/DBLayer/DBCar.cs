@@ -27,6 +27,12 @@ namespace DBLayer
     [ConvertJson(false)]
     public MobileColumns MobileColumns { get; set; }
 
+    /// <summary>
+    /// The element's grid filters per stage (the column GridFilters of "Cars"), stored as JSON.
+    /// </summary>
+    [ConvertJson(false)]
+    public GridFilters GridFilters { get; set; }
+
     [ForeignKey("IDG"), JsonIgnore, MessagePackIgnore]
     public DBCar Parent { get; set; }
 

@@ -54,6 +54,8 @@ namespace DBLayer
 		HideLastPositions = 0x20000000,
 		// 066's virtual device tree: a group in it stands for its own devices only, not those of its subgroups
 		INNERPROCESS = 0x40000000,
+		// 066's track: positions older than the organisation allows are not shown
+		BlockOutdatedPositions = 0x40000,
 	}
 	public enum BillingAccessAction
 	{
@@ -632,6 +634,9 @@ namespace DBLayer
 		SuperuserReports_port = 0x30d4a,
 		// 066's organisation list: watching all organisations online
 		Monitoring = 0x30d4b,
+		// 066's track: deleting a car's tracks and managing its channels
+		CanManageTracks = 0x30d4c,
+		CanManageChannels = 0x30d4d,
 	}
 	public enum RuleParamCondition
 	{
@@ -809,6 +814,8 @@ namespace DBLayer
 		HideStageSummary = 0x20,
 		AlwaysShowCommands = 0x40,
 		FullDeniedReason = 0x80,
+		// 066's track: the coordinates shown are checked, and their address found
+		ValidateViewCoords = 0x100,
 	}
 	public enum TControlType
 	{

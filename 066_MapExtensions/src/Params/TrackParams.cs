@@ -40,7 +40,7 @@ public class TrackParams : BaseParams
         // The car itself is dropped from its path, leaving only its parent groups.
         Groups = stg.Cars.GetPath(id).Where(p => p.ID != id).ToNameItems();
         // A car without an Alias property gets an empty alias, never null.
-        CarAlias = stg.Properties.GetProperties(Car.IDC, [Car.UID], ["Alias"]).IfFound(Car.UID, k => k["Alias"]?.ValueString) ?? "";
+        CarAlias = stg.GetProperties(Car.IDC, [Car.UID], ["Alias"]).IfFound(Car.UID, k => k["Alias"]?.ValueString) ?? "";
     }
 
     /// <summary>
@@ -49,25 +49,25 @@ public class TrackParams : BaseParams
     /// </summary>
     public TrackParams Validate(TimeParm time, TimeZoneInfo TZInfo, string userHostAddress, bool isMobileDevice)
     {
-        Validators.ThrowIfNot(billingManager.GetOrgState(Car.IDC) == BObjectState.Enabled, Localizer.Common.AccessDenied + " - " + Localizer.Common.DisabledByBilling + " [" + Localizer.Common.Organization + "]");
+        Validators.ThrowIfNot(billingManager.GetOrgState(Car.IDC) == BObjectState.Active, Localizer.Common.AccessDenied + " - " + Localizer.Common.DisabledByBilling + " [" + Localizer.Common.Organization + "]");
 
         var buser = billingManager.ValidateUser(currentUser, userHostAddress);
         Validators.ThrowIfNot(buser == BUserResult.OK, Localizer.Common.AccessDenied + " - " + buser.ToString());
 
-        Validators.ThrowIfNot(billingManager.GetDeviceState(currentUser, Car) == BObjectState.Enabled, Localizer.Common.AccessDenied + " - " + Localizer.Common.DisabledByBilling + " [org]");
+        Validators.ThrowIfNot(billingManager.GetDeviceState(currentUser, Car) == BObjectState.Active, Localizer.Common.AccessDenied + " - " + Localizer.Common.DisabledByBilling + " [org]");
 
         // The organisation must be active and visible with order-viewing rights before report
         // rights are asked for.
-        var org = currentUser.AllowedOrgs(RoleRights.ViewOrders).FirstOrDefault(p => p.ID == Car.IDC && p.State).ThrowIfNull(Localizer.Common.CantFindOrg + " (getTrack)");
-        Org = currentUser.AllowedOrg(RoleRights.Reports, org.ID, true);
+        var org = currentUser.AllowedOrgs(RoleRights.OrgView).FirstOrDefault(p => p.ID == Car.IDC && p.State).ThrowIfNull(Localizer.Common.CantFindOrg + " (getTrack)");
+        Org = currentUser.AllowedOrg(RoleRights.ReportView, org.ID, true);
         // Any positive day limit raises the restriction notice, which Build then keeps in place of
         // the no-data text.
         Message = Org.MaxDaysView > 0 ? Localizer.Common.RestrictionOn : null;
         Flags =
             (org.Flags.HasFlag(BCFlags.BlockOutdatedPositions) ? CarTrackFlags.BlockOutdated : 0) |
-            (currentUser.HasRight(RoleRights.CanViewTracks, Car.IDC) ? CarTrackFlags.SeeRoutes : CarTrackFlags.NoRoutes) |
+            (currentUser.HasRight(RoleRights.CarTrackView, Car.IDC) ? CarTrackFlags.SeeRoutes : CarTrackFlags.NoRoutes) |
             (currentUser.HasRight(RoleRights.CanManageTracks, Car.IDC) ? CarTrackFlags.CanDeleteTracks : CarTrackFlags.None) |
-            (currentUser.HasRight(RoleRights.CanManage, Car.IDC) ? CarTrackFlags.CanManageCars : CarTrackFlags.None) |
+            (currentUser.HasRight(RoleRights.CarChange, Car.IDC) ? CarTrackFlags.CanManageCars : CarTrackFlags.None) |
             (currentUser.HasRight(RoleRights.CanManageChannels, Car.IDC) ? CarTrackFlags.CanManageChannels : CarTrackFlags.None) |
             (systemParams.Flags.HasFlag(SystemParamFlags.ValidateViewCoords) ? CarTrackFlags.GetAddress : CarTrackFlags.None) |
             (isMobileDevice ? CarTrackFlags.MobileDevice : CarTrackFlags.None);
@@ -75,7 +75,7 @@ public class TrackParams : BaseParams
         // organisation's day limit, and is only then checked for validity.
         var period = currentUser.Restrictions.RestrictWithViewLimit(new ViewPeriod(time.SD, time.ED), Car.ID).Period;
         period.RestrictWithDays(Org.MaxDaysView);
-        Period = new TimeParm(period.SD, period.ED, TZInfo).Validate(Localizer.Common.InvalidPeriod);
+        Period = new TimeParm(period.StartDate, period.EndDate, TZInfo).Validate(Localizer.Common.InvalidPeriod);
 
         GridFilters = getGridFilters(Car.GridFilters);
         return this;
