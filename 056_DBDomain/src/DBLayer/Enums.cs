@@ -836,6 +836,9 @@ namespace DBLayer
 		SMS = 2,
         Mail = 3,
         FIDO = 4,
+		// 066's user editor: the code by SMS or by push, and by both
+		SMSORPush = 5,
+		SMSandPush = 6,
 		GoogleAuth = 5,
     }
 	public enum UIType

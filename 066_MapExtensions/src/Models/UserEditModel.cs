@@ -48,8 +48,8 @@ namespace Map.Extensions.Models
                 UID = Guid.NewGuid(),
                 PassChanged = DateTime.UtcNow
             };
-            Validators.ThrowIfNot(IDC > 0 ? (item.ID == 0 && currentUser.HasRight(RoleRights.UsersCreate, IDC) ||
-                item.ID > 0 && currentUser.HasRight(RoleRights.UsersManage, IDC)) || editSelf : currentUser.HasGlobalRight(RoleRights.UsersGlobalManage), Localizer.Common.AccessDenied);
+            Validators.ThrowIfNot(IDC > 0 ? (item.ID == 0 && currentUser.HasRight(RoleRights.UserCreate, IDC) ||
+                item.ID > 0 && currentUser.HasRight(RoleRights.UserChange, IDC)) || editSelf : currentUser.HasGlobalRight(RoleRights.UserChange), Localizer.Common.AccessDenied);
 
             if (OrgRoles.Length == 0 && editSelf)
             {
@@ -86,7 +86,7 @@ namespace Map.Extensions.Models
                 item.Options2FA = null;
                 item.Enable2FA = 0;
             }
-            item.Flags = UseOrgSelect ? UserFlags.UseOrgSelect : 0;
+            item.Flags = UseOrgSelect ? UserFlags.UseOrgSelectPage : 0;
             User.CopyTo(item);
             db.Save(item, true);
             User.ID = item.ID;
@@ -129,9 +129,9 @@ namespace Map.Extensions.Models
                 }
             });
             ExtendersDB.SettingSave(db, currentUser, null, item.ID, SettingType.MarkerType, null, markerType.ToString());
-            ExtendersDB.SettingSave(db, currentUser, null, item.ID, SettingType.TrackBorder, null, trackBorder ? "1" : "0");
-            ExtendersDB.SettingSave(db, currentUser, null, item.ID, SettingType.VehicleCursorSize, null, cursorSize == 0 ? "32" : cursorSize.ToString());
-            ExtendersDB.SettingSave(db, currentUser, null, item.ID, SettingType.LabelDefaults, null, showLabel  == false ? "1" : "0");
+            ExtendersDB.SettingSave(db, currentUser, null, item.ID, SettingType.HasBorderTrack, null, trackBorder ? "1" : "0");
+            ExtendersDB.SettingSave(db, currentUser, null, item.ID, SettingType.CursorSize, null, cursorSize == 0 ? "32" : cursorSize.ToString());
+            ExtendersDB.SettingSave(db, currentUser, null, item.ID, SettingType.HideCarLabel, null, showLabel  == false ? "1" : "0");
         }
 
         private void validateTwoFA()
@@ -143,8 +143,8 @@ namespace Map.Extensions.Models
                         throw new WebAccessException(Localizer.Common.TwoFAFieldEmpty);
                     break;
 
-                case TwoFA.Email:
-                    if (String.IsNullOrEmpty(User.Action.Items[NotifyType.Email]))
+                case TwoFA.Mail:
+                    if (String.IsNullOrEmpty(User.Action.Items[NotifyType.Mail]))
                         throw new WebAccessException(Localizer.Common.TwoFAFieldEmpty);
                     break;
 
@@ -160,17 +160,17 @@ namespace Map.Extensions.Models
         private void validateChangePassword(DBUser item, bool editSelf, ICacheStore cache, DBLayer.Interfaces.IUserInfo currentUser)
         {
             if (String.IsNullOrEmpty(User.Pass)) return;
-            bool haveRight = IDC <= 0 ? currentUser.HasGlobalRight(RoleRights.UsersGlobalManage) :
-                    (item.ID == 0 && (currentUser.HasGlobalRight(RoleRights.UsersGlobalManage) || currentUser.HasRight(RoleRights.UsersCreate, IDC)) ||
-                    item.ID > 0 && currentUser.HasRight(RoleRights.UsersManage, IDC)) ||
-                    editSelf && currentUser.HasRight(RoleRights.UsersChangePassword, IDC);
+            bool haveRight = IDC <= 0 ? currentUser.HasGlobalRight(RoleRights.UserChange) :
+                    (item.ID == 0 && (currentUser.HasGlobalRight(RoleRights.UserChange) || currentUser.HasRight(RoleRights.UserCreate, IDC)) ||
+                    item.ID > 0 && currentUser.HasRight(RoleRights.UserChange, IDC)) ||
+                    editSelf && currentUser.HasRight(RoleRights.UserPassChange, IDC);
             cache.Remove(new[] { CacheStoreExtenders.CreateKey("USER", item.ID) });
             Validators.ThrowIfNot(haveRight, Localizer.Common.AccessDenied);
         }
 
         private void validateAddGlobalRoles(DBStorage db, DBUser item, DBLayer.Interfaces.IUserInfo currentUser)
         {
-            if (currentUser.HasGlobalRight(RoleRights.ManageGlobalRoles)) return;
+            if (currentUser.HasGlobalRight(RoleRights.GlobalRoleChange)) return;
             var userRolePelriMex = db.OrgRoles.Where(p => p.IDUSER == item.ID).ToArray();
             var currentGlobalRolePelriMex = userRolePelriMex.Where(p => db.Roles.Find(p.IDROLE).IsGlobal).Select(p => p.IDROLE).ToArray();
             if (GlobalRoles != null && GlobalRoles.Any(r => !currentGlobalRolePelriMex.Contains(r.ID))) throw new WebAccessException(Localizer.Common.AccessDenied);
@@ -181,10 +181,10 @@ namespace Map.Extensions.Models
 
         private void validateChangeRoles(DBStorage db, DBUser item, DBLayer.Interfaces.IUserInfo currentUser)
         {
-            if (currentUser.HasGlobalRight(RoleRights.UsersGlobalManage) || OrgRoles == null) return;
+            if (currentUser.HasGlobalRight(RoleRights.UserChange) || OrgRoles == null) return;
             if (item.ID == 0)
             {
-                Validators.ThrowIfNot(OrgRoles.All(p => currentUser.HasRight(RoleRights.UsersCreate, p.IDC)), Localizer.Common.AccessDenied);
+                Validators.ThrowIfNot(OrgRoles.All(p => currentUser.HasRight(RoleRights.UserCreate, p.IDC)), Localizer.Common.AccessDenied);
             }
             else if (item.ID > 0)
             {
@@ -196,12 +196,12 @@ namespace Map.Extensions.Models
                     .Select(p => new UserRoleModel(p.IDROLE, p.IDC.Value, p.IDVTC.GetValueOrDefault(), p.ID))).ToArray();
 
                 Validators.ThrowIfNot(oldOrgRoles.Where(p => !OrgRoles.Select(c => c.IDC).Contains(p.IDC))
-                    .All(p => currentUser.HasRight(RoleRights.UsersDelete, p.IDC)), Localizer.Common.AccessDenied);
+                    .All(p => currentUser.HasRight(RoleRights.UserDelete, p.IDC)), Localizer.Common.AccessDenied);
                 Validators.ThrowIfNot(OrgRoles.Where(p => !oldOrgRoles.Select(c => c.IDC).Contains(p.IDC))
-                    .All(p => currentUser.HasRight(RoleRights.UsersCreate, p.IDC)), Localizer.Common.AccessDenied);
+                    .All(p => currentUser.HasRight(RoleRights.UserCreate, p.IDC)), Localizer.Common.AccessDenied);
 
                 Validators.ThrowIfNot(oldOrgRoles.Where(p => OrgRoles.Select(c => c.IDC).Contains(p.IDC) && !OrgRoles.Select(c => (c.IDC, c.IDROLE, c.IDVT)).Contains((p.IDC, p.IDROLE, p.IDVT)))
-                    .All(p => currentUser.HasRight(RoleRights.UsersManage, p.IDC)), Localizer.Common.AccessDenied);
+                    .All(p => currentUser.HasRight(RoleRights.UserChange, p.IDC)), Localizer.Common.AccessDenied);
 
                 Validators.ThrowIfNot(db.OrgRoles.Where(p => p.IDUSER == item.ID).All(c => c.IDC.HasValue), Localizer.Common.AccessDenied);
             }
@@ -209,7 +209,7 @@ namespace Map.Extensions.Models
 
         private void updateUserSettings(DBStorage db)
         {
-            var setting = db.USettings.FirstOrDefault(p => p.IDUSER == User.ID && p.IDT == SettingType.POPUPSHOWTIME);
+            var setting = db.USettings.FirstOrDefault(p => p.IDUSER == User.ID && p.IDT == SettingType.TimeShowPopup);
             if(setting == null)
             {
                 if(timeShowPopup * 1000 != 5000)
@@ -217,7 +217,7 @@ namespace Map.Extensions.Models
                     db.USettings.Add(new DBUSetting()
                     {
                         IDUSER = User.ID,
-                        IDT = SettingType.POPUPSHOWTIME,
+                        IDT = SettingType.TimeShowPopup,
                         Value = (timeShowPopup * 1000).ToString()
                     });
                 }
@@ -276,10 +276,10 @@ namespace Map.Extensions.Models
 
                 item.AuthType = systemParams.Billing.Type switch
                 {
-                    BillingType.GeoRepera => UserAuthType.Facebook,
-                    BillingType.Liam247 => UserAuthType.RemoteAPI,
-                    BillingType.FIDOIDGlobal => 0,
-                    BillingType.AnyState => 0,
+                    BillingType.Windows => UserAuthType.Facebook,
+                    BillingType.AGServerHttp => UserAuthType.AGServer,
+                    BillingType.Disabled => 0,
+                    BillingType.Builtin => 0,
                     _ => throw new NotSupportedException("Billing type " + systemParams.Billing.Type.ToString() + " not supported")
                 };
             }
