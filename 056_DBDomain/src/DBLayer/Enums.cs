@@ -56,6 +56,8 @@ namespace DBLayer
 		INNERPROCESS = 0x40000000,
 		// 066's track: positions older than the organisation allows are not shown
 		BlockOutdatedPositions = 0x40000,
+		// 066's track: the car's properties are not shown with it
+		HideProperties = 0x80000,
 	}
 	public enum BillingAccessAction
 	{

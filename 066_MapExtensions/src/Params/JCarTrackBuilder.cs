@@ -61,9 +61,9 @@ public class JCarTrackBuilder(CarTrackResult r, CarImageDelegate getImage, IUser
             ImageName = getImage(mip, 40 * (isMobileDevice ? 2 : 1)),
             ImagePrefix = "portrait",
             Color = mip.ToHtmlColor(true),
-            MarkerType = currentUser.Settings.Get(SettingType.CMapIcon).GetMarkerType(),
-            CursorSize = int.TryParse(currentUser.Settings.Get(SettingType.CCursorSize, "32"), out int cs) ? cs : 32,
-            ShowLabel = currentUser.Settings.Get(SettingType.UI_HideMapIconsLabels) != "1",
+            MarkerType = currentUser.Settings.Get(SettingType.MarkerType, "").GetMarkerType(),
+            CursorSize = int.TryParse(currentUser.Settings.Get(SettingType.CursorSize, "32"), out int cs) ? cs : 32,
+            ShowLabel = currentUser.Settings.Get(SettingType.HideCarLabel, "") != "1",
             Properties = showProps ? props.IfNotNull(pr => pr.Select(p => p.Value).ToArray(), () => []) : [],
         };
     }
@@ -75,10 +75,10 @@ public class JCarTrackBuilder(CarTrackResult r, CarImageDelegate getImage, IUser
     {
         return item.LastPosition.IfNotNull<PNT, string[][]>(lp =>
         [
-            [Localizer.Common.LastData, item.LastDT == DateTime.MinValue ? "-" : Formatters.ToCustomString(DateTime.UtcNow.Subtract(item.LastDT), commonFields) + " " + Localizer.Common.Ago],
-            [Localizer.Common.LastCoords, item.lastCrdDT == DateTime.MinValue ? "-" : Formatters.ToCustomString(DateTime.UtcNow.Subtract(item.lastCrdDT), commonFields) + " " + Localizer.Common.Ago],
+            [Localizer.Common.LastData, item.LastDT == DateTime.MinValue ? "-" : DBLayer.Formatters.ToCustomString(DateTime.UtcNow.Subtract(item.LastDT), commonFields) + " " + Localizer.Common.Ago],
+            [Localizer.Common.LastCoords, item.lastCrdDT == DateTime.MinValue ? "-" : DBLayer.Formatters.ToCustomString(DateTime.UtcNow.Subtract(item.lastCrdDT), commonFields) + " " + Localizer.Common.Ago],
             [Localizer.Common.Speed, item.LastSpeed < 0 ? Localizer.Common.Stopped : item.LastSpeed.ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + " " + Localizer.Common.KMH],
-            .. (r.PropsTable ?? []).Select(p => new string[] { p.Key, p.Value })
+            .. (r.PropsTable ?? new Dictionary<string, string>()).Select(p => new string[] { p.Key, p.Value })
         ], () => []);
     }
 }
