@@ -46,7 +46,7 @@ namespace Map.Extensions.Models {
 			DBLayer.DBUser user = stg.Users.Find( id ) .ThrowIfNull( Common.AccessDenied );
 			( !( ( IUserInfo ) new UserInfo( stg    , allowedOrgStore, systemParams,
                           user   , false, null   ) )
-			    .HasGlobalRight( RoleRights.GlobalAdmin, false ) )         .ThrowIfNot( Common.AccessDenied );
+			    .HasGlobalRight( RoleRights.SystemAdmin_port, false ) )         .ThrowIfNot( Common.AccessDenied );
 
 			Item = user;
 			IDC  = idc;
@@ -62,8 +62,8 @@ namespace Map.Extensions.Models {
 
 			Cars = new JTreeItem[0];
 			Geos = new JTreeItem[0];
-			InvertedCars = user.Flags.HasFlag( UserFlags.AlwaysShowUserCarsFromETME );
-			InvertedGeos = user.Flags.HasFlag( UserFlags.AlwaysShowUserGFsFromETME   );
+			InvertedCars = user.Flags.HasFlag( UserFlags.RestrictionCarInverse );
+			InvertedGeos = user.Flags.HasFlag( UserFlags.RestrictionGFInverse   );
 
 			// An idc of zero or less means every organisation the user holds a role in; a positive
 			// idc limits the trees to that one organisation.
@@ -94,7 +94,7 @@ namespace Map.Extensions.Models {
 						.FirstOrDefault() );
 					// This is reassigned on every pass, so after the loop it reflects only the
 					// last organisation read.
-					hasRightCreate = role != null && role.Rights.Contains( RoleRights.RightCreateSelfTimeFrame );
+					hasRightCreate = role != null && role.Rights.Contains( RoleRights.UserTFChange );
 
 					// The query does not depend on the current organisation, so every pass yields
 					// the same value.
@@ -104,10 +104,10 @@ namespace Map.Extensions.Models {
 						p.IDVTC.HasValue
 					);
 
-					// The current user must be allowed to browse maps in each organisation,
+					// The current user must be allowed to see each organisation,
 					// otherwise the whole model fails with AccessDenied.
 					AllowedOrgItem orgInfo = currentUser.AllowedOrg(
-							RoleRights.BrowseMaps, org.ID, false )
+							RoleRights.OrgView, org.ID, false )
 						.ThrowIfNull( Common.AccessDenied );
 					IGlobalSettings settings = settingsContainer.Get( orgInfo.UID );
 
@@ -117,7 +117,7 @@ namespace Map.Extensions.Models {
 						it => settings.GetImage( GarraTix.ElementType.Car, it.UID ).CarImage( 24, true ),
 						new TreeItemConverter( it => {
 							TreePropertiesItemCheckable item = TreeItemsBuilder_Extenders.TreePropertiesDevice<TreePropertiesItemCheckable>(
-								settings, it.UID, org.Flags.HasFlag( BCFlags.HideDEBUGData ) );
+								settings, it.UID, org.Flags.HasFlag( BCFlags.HideNumber ) );
 							item.state = allowedCarPelriMex.Contains( it.ID );
 							return item;
 						} ),
