@@ -31,7 +31,8 @@ namespace Map.Extensions.Models
 			Theme = new ThemeItem(string.IsNullOrEmpty(user.InterfaceTheme) ? "default" : user.InterfaceTheme);
 
 			var orgRoles = stg.OrgRoles.Where(p => p.IDUSER == user.ID).ToArray();
-			var roles = stg.Roles.Where(p => orgRoles.Select(r => r.IDROLE).Contains(p.ID)).ToDictionary(p => p.ID);
+			var roleIds = orgRoles.Select(p => p.IDROLE).Distinct().ToArray();
+			var roles = stg.Roles.Where(p => roleIds.Contains(p.ID)).ToDictionary(p => p.ID);
 			Roles = roles.Keys.ToArray();
 			Rights = new Dictionary<int, UOrgRightInfo>();
 			GlobalRights = new HashSet<RoleRights>();
