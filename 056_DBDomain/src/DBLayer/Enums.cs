@@ -58,6 +58,8 @@ namespace DBLayer
 		BlockOutdatedPositions = 0x40000,
 		// 066's track: the car's properties are not shown with it
 		HideProperties = 0x80000,
+		// 066's multitrack: the statuses are decoded from the history
+		HistoryStatusDecode = 0x100000,
 	}
 	public enum BillingAccessAction
 	{
@@ -639,6 +641,10 @@ namespace DBLayer
 		// 066's track: deleting a car's tracks and managing its channels
 		CanManageTracks = 0x30d4c,
 		CanManageChannels = 0x30d4d,
+		// 066's multitrack: analog values highlighted, the extended object information and check points
+		AnalogHighlight = 0x30d4e,
+		ExtendedObjectInfo = 0x30d4f,
+		ExtendedCheckPoint = 0x30d50,
 	}
 	public enum RuleParamCondition
 	{
@@ -818,6 +824,8 @@ namespace DBLayer
 		FullDeniedReason = 0x80,
 		// 066's track: the coordinates shown are checked, and their address found
 		ValidateViewCoords = 0x100,
+		// 066's multitrack: positions by the base stations are used
+		UseBaseStation = 0x200,
 	}
 	public enum TControlType
 	{

@@ -3,7 +3,7 @@ namespace Map.Extensions.Models
     using System;
 
     /// <summary>
-    /// Bit flags; each added option must use the next free power of two, 32768.
+    /// Bit flags; each added option must use the next free power of two, 4194304.
     /// </summary>
     [Flags]
     public enum CarTrackFlags
@@ -24,6 +24,15 @@ namespace Map.Extensions.Models
         CanManageCars = 4096,
         CanManageChannels = 8192,
         GetAddress = 16384,
+        // what MultitrackParams works out: statuses decoded from the history, the commands hidden or shown, analog values
+        // highlighted, the extended object information and check points, the base stations' positions
+        UseDecodedStatus = 32768,
+        HideCommand = 65536,
+        ShowCommand = 131072,
+        Highlight = 262144,
+        ObjectInfo = 524288,
+        CheckPoint = 1048576,
+        CacheDecrypt = 2097152,
         None = 0
     }
 }

@@ -26,19 +26,19 @@ namespace Map.Extensions.Params
 				cars = stg.Cars.Where(p => pelrimex.Contains(p.ID)).Convert().ToArray();
 			if (cars.Length == 0)
 				throw new WebAccessException(LOG_MTRACK_EMPTY, "Track/MultiTrack", "no cars found");
-			Org = currentUser.AllowedOrg(RoleRights.MultiTrackCarRead, cars.First().IDC, true);
-			Cars = cars.Where(p => billingManager.GetOrgState(p.IDC) == BObjectState.Unlocked && billingManager.GetDeviceState(currentUser, p) == BObjectState.Unlocked).ToArray();
+			Org = currentUser.AllowedOrg(RoleRights.CarTrackView, cars.First().IDC, true);
+			Cars = cars.Where(p => billingManager.GetOrgState(p.IDC) == BObjectState.Active && billingManager.GetDeviceState(currentUser, p) == BObjectState.Active).ToArray();
 			if (!Cars.Any())
 				throw new WebAccessException("Track/MultiTrack: {0}", Common.DisabledByBilling);
 			Message = period.RestrictWithDays(Org.MaxDaysView) ? Common.RestrictionOn : "";
 			currentUser.Restrictions.RestrictWithViewLimit(period);
 			Flags = (Org.Flags.HasFlag(BCFlags.HistoryStatusDecode) ? CarTrackFlags.UseDecodedStatus : CarTrackFlags.None) |
-				(!currentUser.HasRight(RoleRights.MaskCommands, Org.ID, false) ? CarTrackFlags.HideCommand : CarTrackFlags.ShowCommand) |
+				(!currentUser.HasRight(RoleRights.ViewDeviceCommands, Org.ID, false) ? CarTrackFlags.HideCommand : CarTrackFlags.ShowCommand) |
 				(currentUser.HasRight(RoleRights.AnalogHighlight, Org.ID, false) ? CarTrackFlags.Highlight : CarTrackFlags.None) |
 				(currentUser.HasRight(RoleRights.ExtendedObjectInfo, Org.ID, false) ? CarTrackFlags.ObjectInfo : CarTrackFlags.None) |
 				(currentUser.HasRight(RoleRights.ExtendedCheckPoint, Org.ID, false) ? CarTrackFlags.CheckPoint : CarTrackFlags.None) |
 				(systemParams.Flags.HasFlag(SystemParamFlags.UseBaseStation) ? CarTrackFlags.CacheDecrypt : CarTrackFlags.None) |
-				(isMobileDevice ? CarTrackFlags.IsMobile : CarTrackFlags.None);
+				(isMobileDevice ? CarTrackFlags.MobileDevice : CarTrackFlags.None);
 
 			if (string.IsNullOrEmpty(geoData))
 				return;
