@@ -18,6 +18,15 @@ namespace AutoGRAPH.Extensions
         /// <summary>The sound files the web client may play (066's GetSoundFiles lists them by extension, lower case).</summary>
         public static readonly string[] SOUND_ALLOWED_EXT = { ".wav", ".mp3", ".ogg" };
 
+        /// <summary>
+        /// The interface themes a user may choose (066's user editor lists them), by name: the one a user is given by
+        /// default (the Users' InterfaceTheme column's default).
+        /// </summary>
+        public static readonly Dictionary<string, DBLayer.Interfaces.ThemeItem> AllowedThemes = new Dictionary<string, DBLayer.Interfaces.ThemeItem>
+        {
+            ["default"] = new DBLayer.Interfaces.ThemeItem("default"),
+        };
+
         /// <summary>The reports built into the server, listed before the report files; none ship with the code.</summary>
         public static readonly DBLayer.Interfaces.ReportFileItem[] PredefinedReports = new DBLayer.Interfaces.ReportFileItem[0];
 

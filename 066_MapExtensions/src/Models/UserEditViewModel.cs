@@ -61,9 +61,9 @@ namespace Map.Extensions.Models
 			// ModifyUser or ModifyGlobalUser. Without an organization, the global
 			// ConfigureUserGlobal right is required instead.
 			if (!(idc > 0
-				? (User.ID == 0 && currentUser.HasRight(RoleRights.ConfigureUser, idc, false)) ||
-				  (User.ID > 0 && (currentUser.HasRight(RoleRights.ModifyUser, idc, false) || currentUser.HasRight(RoleRights.ModifyGlobalUser, idc, false)))
-				: currentUser.HasGlobalRight(RoleRights.ConfigureUserGlobal, false)))
+				? (User.ID == 0 && currentUser.HasRight(RoleRights.UserCreate, idc, false)) ||
+				  (User.ID > 0 && (currentUser.HasRight(RoleRights.UserChange, idc, false) || currentUser.HasRight(RoleRights.UserChange, idc, false)))
+				: currentUser.HasGlobalRight(RoleRights.UserCreate, false)))
 			{
 				throw new WebAccessException(Localizer.Common.AccessDenied);
 			}
@@ -75,9 +75,9 @@ namespace Map.Extensions.Models
 			var bt = systemParams.Billing.Type;
 			// Only billing types other than None and Suinit count as external billing. Types
 			// without a listed name get an empty name.
-			ExtBillingEnabled = bt != BillingType.None && bt != BillingType.Suinit;
+			ExtBillingEnabled = bt != BillingType.Disabled && bt != BillingType.Builtin;
 			ExtBillingName =
-				bt == BillingType.AGServer ? "AutoGRAPH Server user" :
+				bt == BillingType.AGServerHttp ? "AutoGRAPH Server user" :
 				bt == BillingType.Windows ? "Windows user" :
 				"";
 
@@ -85,22 +85,22 @@ namespace Map.Extensions.Models
 			// Marker type defaults to 2 when no organization-independent setting exists. A
 			// non-numeric stored value makes int.Parse throw.
 			markerType = st != null ? int.Parse(st.Value) : 2;
-			var st1 = options.FirstOrDefault(p => p.IDT == SettingType.TrackBorder && !p.IDORG.HasValue);
+			var st1 = options.FirstOrDefault(p => p.IDT == SettingType.HasBorderTrack && !p.IDORG.HasValue);
 			// Track border is on unless a setting exists with a value other than "1".
 			trackBorder = st1 == null || st1.Value == "1";
 			var cursorSizeString = options.FirstOrDefault(p => p.IDT == SettingType.CursorSize && !p.IDORG.HasValue)?.Value;
 			cursorSize = String.IsNullOrEmpty(cursorSizeString) ? 32 : int.Parse(cursorSizeString);
-			var ss = options.FirstOrDefault(p => p.IDT == SettingType.ShowLabel && !p.IDORG.HasValue)?.Value;
+			var ss = options.FirstOrDefault(p => p.IDT == SettingType.HideCarLabel && !p.IDORG.HasValue)?.Value;
 			// The flag is inverted: a stored "1" turns the label off, and a missing setting leaves
 			// it on.
 			showLabel = ss != "1";
 
-			ExtUser = User.AuthType != AuthType.Local;
+			ExtUser = User.AuthType != UserAuthType.Normal;
 			Enable2FA = (int)User.Enable2FA;
 
-			UseOrgSelect = User.Flags.HasFlag(UserFlags.UseOrgSelect);
-			ShowUserSettings = currentUser.HasRight(RoleRights.ActionUserConfigureWithOptions, idc, false) ||
-							   currentUser.HasRight(RoleRights.ActionUserConfigure, idc, false);
+			UseOrgSelect = User.Flags.HasFlag(UserFlags.UseOrgSelectPage);
+			ShowUserSettings = currentUser.HasRight(RoleRights.UserChange, idc, false) ||
+							   currentUser.HasRight(RoleRights.UserChange, idc, false);
 
 			IsOwn = User.ID == currentUser.ID;
 
@@ -114,7 +114,7 @@ namespace Map.Extensions.Models
 
 			AllowedIP = User.AllowedIP != null ? string.Join(",", User.AllowedIP.Select(p => p.ToString())) : "";
 
-			var k = stg.USettings.Where(p => p.IDUSER == User.ID && p.IDT == SettingType.LoginPopupTime).Select(p => p.Value).FirstOrDefault();
+			var k = stg.USettings.Where(p => p.IDUSER == User.ID && p.IDT == SettingType.TimeShowPopup).Select(p => p.Value).FirstOrDefault();
 			// The popup time is stored in milliseconds and shown in seconds, with integer
 			// division. The default 5000 gives 5, and a stored 2500 gives 2.
 			timeShowPopup = (string.IsNullOrEmpty(k) ? 5000 : int.Parse(k)) / 1000;
@@ -122,7 +122,7 @@ namespace Map.Extensions.Models
 			var r = stg.Roles.ToArray();
 			Roles = r.Where(p => !p.IsGlobal).OrderBy(p => p.ID).ToNameItems();
 			GlobalRoles = r.Where(p => p.IsGlobal).ToNameItems();
-			var orgs = currentUser.AllowedOrgs(RoleRights.QueryOrg);
+			var orgs = currentUser.AllowedOrgs(RoleRights.OrgView);
 			var orgPelriMex = orgs.ToPelriMex();
 			var virtualTrees = stg.VirtualTreeCars.Where(p => orgPelriMex.Contains(p.IDC)).ToArray().GroupToArray(p => p.IDC, p => p.OrderBy(c => c.Name).ToNameItems());
 
@@ -162,7 +162,7 @@ namespace Map.Extensions.Models
 			// Organization groups get negated PelriMex so they share one ID space with real
 			// organizations; this matches the -IDG values that group roles get above.
 			// Organizations outside the editor's query rights come last, flagged with true.
-			Orgs = stg.OrgGroups.OrderBy(p => p.Name).ToArray().Select(p => new JUserOrgItem(-p.ID, p.Name, true))
+			Orgs = stg.OrgGroups.OrderBy(p => p.Name).ToArray().Select(p => new JUserOrgItem(-p.ID, p.Name, true, null))
 				.Concat(orgs.OrderBy(p => p.Name).Select(p => new JUserOrgItem(p.ID, p.Name, p.State, p.group, virtualTrees.TryGetValue(p.ID, out var ts) ? ts : null)))
 				.Concat(orgRolesElse.Select(p => new JUserOrgItem(p.ID, p.Name, p.State,
 				  p.Group != null ? new NameItem(p.Group.ID, p.Group.Name) : null, virtualTrees.TryGetValue(p.ID, out var ts) ? ts : null, true)))
@@ -179,7 +179,7 @@ namespace Map.Extensions.Models
 				PushLastDeviceTime = (lpush._Updated + UTCOffset).ToShortDateString() + " " + (lpush._Updated + UTCOffset).ToShortTimeString();
 			}
 
-			var lpopup = stg.Histories.Where(p => p.IDUSER == User.ID && p.Event == HistoryEvents.AuthSuccess).OrderByDescending(p => p.DT).FirstOrDefault();
+			var lpopup = stg.Histories.Where(p => p.IDUSER == User.ID && p.Event == HEvent.Login).OrderByDescending(p => p.DT).FirstOrDefault();
 			if (lpopup != null)
 			{
 				// The ellipsis is always appended, even when the agent string is short.
