@@ -212,6 +212,12 @@ namespace Map.Extensions.Extenders
             return result;
         }
 
+        /// <summary>The settings of the class of that full type name, as GetSettingsIndex matches it; null when none.</summary>
+        public static IAutoGRAPHSettings To( this IAutoGRAPHSettings[] settings, string name )
+        {
+            return settings?.FirstOrDefault(p => p != null && p.GetType().FullName == name);
+        }
+
         /// <summary>Return custom URLs or null</summary>
         public static Dictionary<string, string> GetCustomMapUrls( [NotNull] this ISystemPaths systemPaths )
         {
