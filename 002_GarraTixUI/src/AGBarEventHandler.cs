@@ -1,4 +1,4 @@
-namespace GarraTix.UI
+namespace GarraTix
 {
 	/// <summary>
 	/// Delegate for context-bar events that carry AGBarEventArgs.

@@ -1,6 +1,6 @@
 using System;
 
-namespace GarraTix.UI
+namespace GarraTix
 {
 	/// <summary>
 	/// Flags can be combined; None means no flags.
@@ -16,7 +16,10 @@ namespace GarraTix.UI
 		/// <summary>
 		/// необходимость страницы "Настройки безопасности"
 		/// </summary>
-		SecuritySettings = 0x01
+		SecuritySettings = 0x01,
+		// the controls are asked for their pages only (the administrative window reads their rights sheets): the module
+		// may leave out its event subscriptions
+		SubscribeForEvents = 0x02
 
 	}
 }
