@@ -27,13 +27,16 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using Ionic.Zip;
+#if ZENNODOR035
 using AG = ZennoDor.Classes.ZennoDor;
+#endif
 
-namespace ZennoDor.Modules.RemoteSupport
+namespace ZennoDor.UI.Modules.RemoteSupport
 {
-	public class RemoteSupportPanel
+	public partial class RemoteSupportPanel
 		: XtraForm
 	{
+#if ZENNODOR035 // 035's members of this panel (an older twin): the program builds 036's (RemoteSupportPanel*.cs)
 		private const string _agsupportFileNameTV = "AGSupportTV.exe";
 
 		private const string _agsupportFileNameAA = "AGSupportAA.exe";
@@ -900,6 +903,7 @@ namespace ZennoDor.Modules.RemoteSupport
 			this.ResumeLayout(false);
 		}
 
+#endif
 		private class SupportDownload
 		{
 			private readonly Uri _downloadUri;

@@ -17,14 +17,16 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
 using GarraTix;
 using ZennoDor.Modules.TripsSelector;
+using ZennoDor.Modules.StagesViewer;
 
-namespace ZennoDor.Modules.StagesViewer
+namespace ZennoDor.UI.Modules.StagesViewer
 {
     /// <summary>
     /// Панель вывода данных о формировании этапов задачи.
     /// </summary>
-    public class StagesViewerPanel : ModuleControl
+    public partial class StagesViewerPanel : ModuleControl
     {
+#if ZENNODOR035 // 035's members of this panel (an older twin): the program builds 036's (StagesViewerPanel*.cs)
         /// <summary>
         /// Интерфейс управляющего модуля.
         /// </summary>
@@ -82,6 +84,7 @@ namespace ZennoDor.Modules.StagesViewer
             Localizer.Localize(this);
         }
 
+#endif
         private sealed class TabPageItemExt
         {
             // ==============================
@@ -119,6 +122,7 @@ namespace ZennoDor.Modules.StagesViewer
             }
         }
 
+#if ZENNODOR035
         /// <summary>
         /// Перечень пресетов настроек вывода вкладок.
         /// </summary>
@@ -935,5 +939,6 @@ namespace ZennoDor.Modules.StagesViewer
             ((System.ComponentModel.ISupportInitialize)(this.tabsbarFunctionManager)).EndInit();
             this.ResumeLayout(false);
         }
+#endif
     }
 }
