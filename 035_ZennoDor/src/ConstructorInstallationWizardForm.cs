@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using GarraTix;
 
-namespace ZennoDor
+namespace ZennoDor.UI
 {
 	public partial class ConstructorInstallationWizardForm : DevExpress.XtraEditors.XtraForm
 	{
@@ -13,6 +13,7 @@ namespace ZennoDor
 			ClickAnyElement			= 1
 		}
 
+#if ZENNODOR035 // 035's members of this form (an older twin): the program builds 036's, the one ConstructorForm opens
 		internal WizardStep						wizardStep;
 
 		public											ConstructorInstallationWizardForm( )
@@ -58,5 +59,6 @@ namespace ZennoDor
 		}
 
 		#endregion
+#endif
 	}
 }

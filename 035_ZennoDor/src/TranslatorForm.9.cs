@@ -11,10 +11,11 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
 
-namespace ZennoDor
+namespace ZennoDor.UI
 {
     public partial class TranslatorForm : XtraForm
     {
+#if ZENNODOR035 // 035's members of this form (an older twin): the program builds 036's (TranslatorForm*.cs)
         bool ShouldTranslate(FileInfo file)
         {
             return string.Equals(Path.GetFileNameWithoutExtension(file.Name), wvj.ModuleName);
@@ -25,6 +26,7 @@ namespace ZennoDor
             return wwh.IsAssignableFrom(type) && !wwi.IsAssignableFrom(type) && !type.HasNonTranslatableAttribute();
         }
 
+#endif
         sealed class ConvertTreeContext
         {
             public readonly XmlElement fileElement;
@@ -61,6 +63,7 @@ namespace ZennoDor
             public delegate void MissingAttributeHandler(string attributeName, XmlElement translElement);
         }
     }
+#if ZENNODOR035 // 035's LangItem: the program builds 036's (TranslatorForm.19.cs)
 
     /// <summary>
     /// Класс, для хранения информации об одном из языков. Используется для сохранения и загрузки конкретного языка в панели перевода.
@@ -129,5 +132,6 @@ namespace ZennoDor
         }
 
     }
+#endif
 
 }
