@@ -24,11 +24,14 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using CellValueChangedEventArgs = DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs; // the file lists' event (FileList is a grid)
+using ZennoDor.UI.Classes;
 
-namespace ZennoDor
+namespace ZennoDor.UI.SyncServer
 {
 	public partial class SyncWithServer : XtraForm
 	{
+#if ZENNODOR035 // 035's members of this form (an older twin): the program builds 036's (SyncServer/SyncWithServer*.cs)
 		private const string ZipExtension = ".zip";
 
 		private const string SchemaDownloadApi = "Api/SchemaDownload";
@@ -1343,6 +1346,7 @@ namespace ZennoDor
 			return false;
 		}
 
+#endif
 		private sealed class TimeoutWebClient : WebClient
 		{
 			public TimeoutWebClient()
