@@ -1,4 +1,4 @@
-namespace ZennoDor.Modules.DeviceDataHandler.Tasks
+namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
 {
     /// <summary>
     /// Passes the control whose text changes along with the new text.
