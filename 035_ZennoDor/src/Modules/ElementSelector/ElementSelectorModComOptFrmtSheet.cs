@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 namespace ZennoDor.Modules.ElementSelector
 {
+#if ZENNODOR035_SHEET // 035's older copy of the sheet: the program builds 036's (ZennoDor.UI); its rows below are the ones 036's sheet lists
     public class ElementSelectorModComOptFrmtSheet : GarraTix.ModuleControl
     {
         public ElementSelectorModComOptFrmtSheet()
@@ -341,5 +342,26 @@ namespace ZennoDor.Modules.ElementSelector
         private DevExpress.XtraEditors.ComboBoxEdit cbeFormatInPeriodMode;
         private DevExpress.XtraEditors.LabelControl lblNote;
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBoxFormatInFilesMode;
+    }
+#endif
+
+    /// <summary>
+    /// This is one grid row. The property names must match the column FieldNames ("Name",
+    /// "FormatInFilesMode", "FormatInPeriodMode", "Show"), or the cells stay empty.
+    /// </summary>
+    public sealed class SourceParamsSource
+    {
+        public SourceParamsSource(string Name, string FormatInFilesMode, string FormatInPeriodMode, bool Show)
+        {
+            this.Name = Name;
+            this.FormatInFilesMode = FormatInFilesMode;
+            this.FormatInPeriodMode = FormatInPeriodMode;
+            this.Show = Show;
+        }
+
+        public string Name { get; set; }
+        public string FormatInFilesMode { get; set; }
+        public string FormatInPeriodMode { get; set; }
+        public bool Show { get; set; }
     }
 }
