@@ -50,7 +50,13 @@ namespace DevExpress.Utils
 	/// <summary>Font and colours kept for an element; nothing paints with them.</summary>
 	public partial class AppearanceObject
 	{
-		public Font Font { get; set; }
+		private Font font;
+
+		/// <summary>The font set on the element, else the default font (as DevExpress answers: never null).</summary>
+		public Font Font { get => font ?? DefaultFont; set => font = value; }
+
+		/// <summary>Whether a font was set on this appearance (the grid and layout apply only those).</summary>
+		internal bool HasFont => font != null;
 		public Color ForeColor { get; set; }
 		public Color BackColor { get; set; }
 		public Color BackColor2 { get; set; }
@@ -75,7 +81,7 @@ namespace DevExpress.Utils
 		{
 			if (source == null)
 				return;
-			Font = source.Font;
+			font = source.font;
 			ForeColor = source.ForeColor;
 			BackColor = source.BackColor;
 			BackColor2 = source.BackColor2;

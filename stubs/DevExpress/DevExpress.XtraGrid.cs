@@ -158,7 +158,7 @@ namespace DevExpress.XtraGrid
 					style.BackColor = appearance.BackColor;
 				if (appearance.ForeColor != Color.Empty)
 					style.ForeColor = appearance.ForeColor;
-				if (appearance.Font != null)
+				if (appearance.HasFont)
 					style.Font = appearance.Font;
 			};
 		}
@@ -422,7 +422,7 @@ namespace DevExpress.XtraGrid
 					e.CellStyle.BackColor = style.BackColor;
 				if (!style.ForeColor.IsEmpty)
 					e.CellStyle.ForeColor = style.ForeColor;
-				if (style.Font != null)
+				if (style.HasFont)
 					e.CellStyle.Font = style.Font;
 			}
 			string text = view.RaiseCustomColumnDisplayText(e.RowIndex, column, e.Value, Convert.ToString(e.Value));

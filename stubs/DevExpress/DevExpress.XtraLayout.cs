@@ -601,7 +601,7 @@ namespace DevExpress.XtraLayout
 			if (!shown)
 				return bounds;
 			label.Text = item.Text;
-			if (item.AppearanceItemCaption.Options.UseFont && item.AppearanceItemCaption.Font != null)
+			if (item.AppearanceItemCaption.Options.UseFont && item.AppearanceItemCaption.HasFont)
 				label.Font = item.AppearanceItemCaption.Font;
 			var size = item.TextSize;
 			switch (item.TextLocation)
