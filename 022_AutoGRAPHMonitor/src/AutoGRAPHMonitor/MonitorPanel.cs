@@ -1,4 +1,6 @@
+#if ZENNODOR022
 using A;
+#endif
 using GarraTix;
 using GarraTix.Classes;
 using DevExpress.XtraBars;
@@ -7,8 +9,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace AutoGRAPHMonitor {
-	public partial class MonitorPanel  : ModuleControl {
+namespace AutoGRAPHMonitor.UI {
+	public partial class MonitorPanel {
+#if ZENNODOR022 // 022's members of this panel (an older twin): the program builds 023's (AutoGRAPHMonitor.UI)
 		internal IZennoDor shell;
 		internal MonitorModule module;
 		[Translatable]
@@ -140,7 +143,9 @@ namespace AutoGRAPHMonitor {
 			}
 		}
 		#endregion
+#endif
 		#region Añadir una notificación
+#if ZENNODOR022
 		/// <summary>
 		/// May be called from any thread; the notification is marshalled onto the UI thread through
 		/// the first open form.
@@ -162,6 +167,7 @@ namespace AutoGRAPHMonitor {
 				// Ignored
 			}
 		}
+#endif
 		private sealed partial class PendingNotification {
 			public MonitorPanel Panel;
 			public JournalItem Item;
@@ -170,6 +176,7 @@ namespace AutoGRAPHMonitor {
 			public PreparedMessage Message;
 		}
 		#endregion
+#if ZENNODOR022
 		private void ActionButton_ItemClick(object sender, ItemClickEventArgs e) {
 		}
 		#region Reservado
@@ -582,5 +589,6 @@ namespace AutoGRAPHMonitor {
 			this.PerformLayout();
 		}
 		#endregion
+#endif
 	}
 }

@@ -17,7 +17,7 @@ namespace AutoGRAPHMonitor.UI
     /// <summary>
     /// Panel che gestisce il catturatore di eventi
     /// </summary>
-    public class MonitorPanel : ModuleControl
+    public partial class MonitorPanel : ModuleControl
     {
         #region Resources
 
