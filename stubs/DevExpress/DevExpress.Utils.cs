@@ -52,8 +52,11 @@ namespace DevExpress.Utils
 	{
 		private Font font;
 
-		/// <summary>The font set on the element, or the default font when none is (never null, as DevExpress's).</summary>
+		/// <summary>The font set on the element, else the default font (as DevExpress answers: never null).</summary>
 		public Font Font { get => font ?? DefaultFont; set => font = value; }
+
+		/// <summary>Whether a font was set on this appearance (the grid and layout apply only those).</summary>
+		internal bool HasFont => font != null;
 		public Color ForeColor { get; set; }
 		public Color BackColor { get; set; }
 		public Color BackColor2 { get; set; }
@@ -78,7 +81,7 @@ namespace DevExpress.Utils
 		{
 			if (source == null)
 				return;
-			Font = source.Font;
+			font = source.font;
 			ForeColor = source.ForeColor;
 			BackColor = source.BackColor;
 			BackColor2 = source.BackColor2;
@@ -132,7 +135,7 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>The images of an ImageCollection with their keys, in order.</summary>
-	public partial class Images : IEnumerable<Image>
+	public class Images : IEnumerable<Image>
 	{
 		private readonly List<Image> images = new List<Image>();
 
@@ -661,9 +664,6 @@ namespace DevExpress.Utils
 			Key = key;
 		}
 
-		/// <summary>No shortcut (an editor button's default).</summary>
-		public static readonly KeyShortcut Empty = new KeyShortcut(System.Windows.Forms.Keys.None);
-
 		public System.Windows.Forms.Keys Key { get; }
 	}
 }
@@ -1107,12 +1107,9 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>The fly-out panel: a hidden panel on its owner control, shown at a point by ShowBeakForm (no beak drawn).</summary>
-	public class FlyoutPanel : System.Windows.Forms.Panel, System.ComponentModel.ISupportInitialize
+	public class FlyoutPanel : System.Windows.Forms.Panel
 	{
 		public FlyoutPanel() { Visible = false; }
-		// The designer brackets the panel's set-up (019's map panel); the stand-in applies each value at once.
-		public void BeginInit() { }
-		public void EndInit() { }
 		public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
 		public FlyoutPanelButtonOptions OptionsButtonPanel { get; } = new FlyoutPanelButtonOptions();
 		public System.Windows.Forms.Control OwnerControl { get; set; }
