@@ -50,6 +50,8 @@ namespace TrackingServer
         private readonly Dictionary<int, Device> _devices = new Dictionary<int, Device>();
         private readonly Dictionary<string, User> _users = new Dictionary<string, User>();
         private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
+        private readonly Dictionary<string, DateTime> _fileTimes = new Dictionary<string, DateTime>();
+        private string _usersFolder;
         private readonly object _sync = new object();
 
         public TrackingServer(TrackingProtocol protocol, int port = 0)
@@ -89,11 +91,20 @@ namespace TrackingServer
         /// <summary>
         /// The devices of a data folder as the program's loader writes it (054's DataDiskWriter): a folder per device named
         /// by its serial number (seven digits), holding its day files "serial-yyMMdd.bin"; each becomes a device (no
-        /// password: version 3 takes an empty one) with those days. Returns the serial numbers.
+        /// password: version 3 takes an empty one) with those days. Its folder "Users" holds a folder per user with the
+        /// user's common files, where the files users put are written. Returns the serial numbers.
         /// </summary>
         public int[] AddFolder(string folder)
         {
             var serials = new List<int>();
+            _usersFolder = Path.Combine(folder, "Users");
+            if (Directory.Exists(_usersFolder))
+                foreach (var file in Directory.GetFiles(_usersFolder, "*", SearchOption.AllDirectories))
+                {
+                    string key = FileKey(0, 0, Path.GetFileName(Path.GetDirectoryName(file)) + "/" + Path.GetFileName(file));
+                    _files[key] = File.ReadAllBytes(file);
+                    _fileTimes[key] = File.GetLastWriteTimeUtc(file);
+                }
             foreach (var dir in Directory.GetDirectories(folder))
             {
                 if (!int.TryParse(Path.GetFileName(dir), out int serial)) continue;
@@ -260,12 +271,20 @@ namespace TrackingServer
                         _files.TryGetValue(key, out var old);
                         data = (old ?? new byte[0]).Take(r.Item5).Concat(content).ToArray();
                         _files[key] = data;
+                        _fileTimes[key] = DateTime.UtcNow;
+                        if (r.Item1 == 0 && _usersFolder != null && r.Item3 != "")
+                        {
+                            Directory.CreateDirectory(Path.Combine(_usersFolder, r.Item3));
+                            File.WriteAllBytes(Path.Combine(_usersFolder, r.Item3, r.Item4), data);
+                        }
                         WriteFileRecord(writer, r.Item1, r.Item3, r.Item4, r.Item5, r.Item6, null);
                     }
                     else
                     {
                         if (r.Item1 == 0 && r.Item4 == "devlist")
                             data = Encoding.ASCII.GetBytes(string.Concat(user.Devices.Select(d => d + "\r\n")));
+                        else if (r.Item1 == 0 && r.Item4 == "filelist")
+                            data = FileList(r.Item3);
                         else if (!_files.TryGetValue(key, out data))
                             data = new byte[0];
                         var part = data.Skip(r.Item5).Take(r.Item6 > 0 ? r.Item6 : int.MaxValue).ToArray();
@@ -344,6 +363,22 @@ namespace TrackingServer
                 SizeNew = file.Value.Length
             };
             records.Add(Tuple.Create(record, withData ? file.Value.Skip(sizeOld).ToArray() : null));
+        }
+
+        /// <summary>
+        /// A user's common files as 069's FileManagerV4 reads the list: UTF-16 lines "name:ddMMyyHHmmss:size:hash:owner"
+        /// (the time in UTC, the hash the MD5 of the content).
+        /// </summary>
+        private byte[] FileList(string owner)
+        {
+            string prefix = FileKey(0, 0, owner + "/");
+            var lines = new StringBuilder();
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                foreach (var file in _files.Where(f => f.Key.StartsWith(prefix)))
+                    lines.Append(file.Key.Substring(prefix.Length)).Append(':')
+                        .Append(_fileTimes[file.Key].ToString("ddMMyyHHmmss")).Append(':').Append(file.Value.Length).Append(':')
+                        .Append(BitConverter.ToString(md5.ComputeHash(file.Value)).Replace("-", "")).Append(':').Append(owner).Append("\r\n");
+            return Encoding.Unicode.GetBytes(lines.ToString());
         }
 
         private static void WriteRecords(BinaryWriter writer, List<Tuple<Record, byte[]>> records)

@@ -5,6 +5,7 @@ using System.Linq;
 using ServerProtocol;
 using ServerProtocol.Structure;
 using ServerProtocol.Structure.Version4;
+using ServerProtocol.Universal;
 using ServerProtocol.Universal.Requests;
 using Socks;
 
@@ -112,5 +113,42 @@ namespace DataLoader
         public override Version GetServerVersion() { return client().GetServerVersion(null); }
 
         public override void SetRouteStatus(int deviceId, int Status) { client().SetRouteStatus(deviceId, Status, null, null); }
+
+        /// <summary>
+        /// A version 4 server has no user list request (069's UserManagerV4): the list is the signed-in user, once the
+        /// server gives its permissions (a refused login throws).
+        /// </summary>
+        public override IEnumerable<string> GetUsers()
+        {
+            client().GetUserManager().GetRights();
+            return new[] { userName };
+        }
+
+        /// <summary>Each user's common files as the server lists them (069's file manager, the user's "filelist").</summary>
+        public override Dictionary<string, GetFileListResult> GetFileList(params string[] users)
+        {
+            var manager = client().GetFileManager();
+            return users.Distinct().ToDictionary(u => u, u => new GetFileListResult(manager.GetUserFileList(new MivotixObject(u, ObjectType.User))
+                .Select(f => new RUserFile { FileName = f.Name, Length = f.Size, Hash = f.Hash, DT = new DateTimeOffset(f.ModificationDateTime, TimeSpan.Zero), InheritedName = f.Parent?.Name })
+                .ToArray(), u));
+        }
+
+        /// <summary>The named common files of each item's user, with their content.</summary>
+        public override IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progressDelegate = null)
+        {
+            var manager = client().GetFileManager();
+            return items.GroupBy(p => p.User).SelectMany(g => manager.GetUserFiles(new MivotixObject(g.Key, ObjectType.User), g.Select(p => p.FileName).ToArray())
+                .Select(f => new GetFileItem(new RUserFile { FileName = f.Name, Length = f.Size, Content = f.Content, InheritedName = f.Parent?.Name },
+                    g.First(p => p.FileName == f.Name), g.Key))).ToList();
+        }
+
+        /// <summary>Each file's data (the whole file) into its user's common files.</summary>
+        public override IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] files, FileGetPutDelegate progressDelegate = null)
+        {
+            var manager = client().GetFileManager();
+            foreach (var g in files.GroupBy(p => p.User))
+                manager.AddUserFiles(new MivotixObject(g.Key, ObjectType.User), g.Select(p => new CommonFile(p.FileName, p.Data)).ToList());
+            return files.Select(p => new ResponsePutFile(p)).ToList();
+        }
     }
 }

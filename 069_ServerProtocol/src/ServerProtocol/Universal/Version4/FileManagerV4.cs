@@ -33,7 +33,7 @@ namespace ServerProtocol.Universal.Version4
 
         public override void AddUserFiles(IMivotixObject obj, IEnumerable<CommonFile> files)
         {
-            PutFiles(0, DownloadFilesV2CatalogType.None, files);
+            PutFiles(0, DownloadFilesV2CatalogType.None, files, obj.Name);
         }
 
         public override void DeleteUserFiles(IMivotixObject obj, IEnumerable<string> files)
@@ -132,7 +132,7 @@ namespace ServerProtocol.Universal.Version4
             });
         }
 
-        private void PutFiles(int deviceSerialNumber, DownloadFilesV2CatalogType catalogType, IEnumerable<CommonFile> files)
+        private void PutFiles(int deviceSerialNumber, DownloadFilesV2CatalogType catalogType, IEnumerable<CommonFile> files, string username = null)
         {
             if (files == null) return;
             var requests = new List<CommonFileRequestV4>();
@@ -155,7 +155,7 @@ namespace ServerProtocol.Universal.Version4
                     var request = new CommonFileRequestV4
                     {
                         SerialNumber = deviceSerialNumber,
-                        Username = file.ParentName,
+                        Username = username ?? file.ParentName,
                         CatalogType = catalogType,
                         Filename = file.Name,
                         Offset = offset,
