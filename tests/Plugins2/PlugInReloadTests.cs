@@ -1,5 +1,5 @@
 // Part 036: a scheme's plug-in is found again when the scheme is loaded: the scheme keeps the module's file as 035's
-// ModuleClassInfo names it (the .dll as .py), the modules folder holds the .dll.
+// ModuleClassInfo names it, the modules folder holds the .dll.
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;

@@ -101,7 +101,6 @@ public partial class GlobalSettingsConstructor
         /*Полное имя библиотеки (предварительно полагаемое)*/
         ref string fullName)
     {
-        fileName = Path.ChangeExtension(fileName, ".dll"); // a plug-in's file is stored as .py (ModuleClassInfo); the modules folder holds its .dll
         var altName = Path.Combine(GlobalSettings.shellFolder, Path.GetFileName(fileName));
 
         fullName = altName;

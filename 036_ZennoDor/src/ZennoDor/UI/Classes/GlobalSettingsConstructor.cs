@@ -690,7 +690,6 @@ namespace ZennoDor.UI.Classes
         }
         protected override bool FileModuleNotExist(string fileName, CustomStoreModule desktopStoreModule, ref Assembly asm, ref string fullName)
         {
-            fileName = Path.ChangeExtension(fileName, ".dll"); // a plug-in's file is stored as .py (ModuleClassInfo); the modules folder holds its .dll
             string asAbsolutePath = fileName.getAbsoluteFileName(GlobalSettings.shellFolder, false);
             if (File.Exists(asAbsolutePath))
             {
