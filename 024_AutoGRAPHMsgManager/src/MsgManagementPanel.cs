@@ -26,7 +26,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
 
 namespace AutoGRAPHMsgManager
 {
-    public class MsgManagementPanel : ModuleControl
+    public partial class MsgManagementPanel : ModuleControl
     {
         #region transFildsStatus
         

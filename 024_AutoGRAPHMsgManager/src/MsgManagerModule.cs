@@ -9,12 +9,23 @@ namespace AutoGRAPHMsgManager
 	/// The message manager's module class (the code holds its panel and view settings, not the class the program finds
 	/// them through, which calls the panel's internal loader list): a view item gets the message panel; each server the
 	/// program signs in to gets a loader of its own (version 4, through the proxy, as the panel makes one for another login)
-	/// attached to the panel, and a server's disconnection takes its loader off.
+	/// attached to the panel, and a server's disconnection takes its loader off; the panel's server list then follows
+	/// (its Start, which its Load calls before any server is signed in to).
 	/// </summary>
 	[ModuleInfo("Message manager", "Basic", "Messages for the drivers' displays on the servers", "MsgManager", false)]
-	public class MsgManagerModule : GarraTix.Modules.SimpleModule, GarraTix.UI.IAutoGRAPHModule
+	public class MsgManagerModule : GarraTix.Modules.SimpleModule, GarraTix.UI.IAutoGRAPHModule, GarraTix.UI.IBarItems
 	{
 		private MsgManagementPanel panel;
+
+		public event EventHandler BarItemsChanged;
+
+		/// <summary>A bar button that opens the message editor (MsgCreator) on the panel's server.</summary>
+		public AGBarItem[] GetModuleBarItems(GarraTix.UI.IZennoDor shellProvider, ModuleControlsFlags flags, int maxGroupIndex)
+		{
+			var button = new AGBarButton("New message");
+			button.ItemClick += (sender, e) => panel?.ShowCreator();
+			return new AGBarItem[] { button };
+		}
 
 		public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor shellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags,
 			object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
@@ -38,7 +49,10 @@ namespace AutoGRAPHMsgManager
 			if (same != null)
 			{
 				if (serverLog == GarraTix.ServerLog.Disconnect)
+				{
 					panel.DeattachLoader(same);
+					panel.Start();
+				}
 				return;
 			}
 			if (serverLog != GarraTix.ServerLog.AuthSucess)
@@ -47,7 +61,10 @@ namespace AutoGRAPHMsgManager
 				DataLoaderFactory.Create(DataLoader.ServerVersion.V4, hostSetting.Host, hostSetting.Port, hostSetting.Login, hostSetting.Password, false),
 				ProxyTarget.MsgManager);
 			if (loader != null)
+			{
 				panel.AttachLoader(loader);
+				panel.Start();
+			}
 		}
 
 
