@@ -428,8 +428,8 @@ namespace GarraTix
 		LoadingIndSettings = Individual,
 		TachoLoading = Individual,
 		LoadingComSettings = Common,
-		// the same settings under the names the reports module (031) uses: its core (030) hands out
-		// the module's common settings under Calculation
+		// the names the reports module (031) asks its module's common settings by, at Module (where the host gives a
+		// module's common settings for any kind but the individual ones; its core, 030, hands them out as Common)
 		ModuleCommonSettings = Calculation,
 		ModuleCommonSetting = Calculation,
 		MComUserSetting = Calculation,

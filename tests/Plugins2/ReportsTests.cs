@@ -1,5 +1,6 @@
 // Parts 030/031: the reports list is the template folders (groups and reports, a taken name refused, only user
-// templates deleted from disk); the running task list runs a due task and moves its next run on.
+// templates deleted from disk); the running task list runs a due task and moves its next run on; the module gives its
+// common settings (the template folder the panel's load reads) where the host asks for a module's, Common at Module.
 using System;
 using System.IO;
 using System.Linq;
@@ -72,6 +73,15 @@ namespace Tests.Plugins2
 			{
 				if (Directory.Exists(export)) Directory.Delete(export, true);
 			}
+		}
+
+		[Fact]
+		public void TheModuleGivesItsCommonSettingsWhereTheHostAsks()
+		{
+			GarraTix.IAutoGRAPHModule module = new AutoGraphReports.UI.Reporter();
+			var settings = Assert.Single(module.GetSettingsObject(null, GarraTix.SettingsType.Common, GarraTix.ElementType.Module));
+			Assert.Equal("Templates", Assert.IsType<ModComSettings>(settings).UserTemplatesPath);
+			Assert.Null(module.GetSettingsObject(null, GarraTix.SettingsType.Common, GarraTix.ElementType.Device));
 		}
 	}
 }

@@ -104,8 +104,8 @@ namespace AutoGraphReports
 		}
 
         /// <summary>
-        /// Viewer settings are supplied for any element type, but calculation settings only for the
-        /// root group; every other combination returns null.
+        /// Viewer settings are supplied for any element type, the module's common settings (ModComSettings) where the
+        /// host asks for them, Common at Module; every other combination returns null.
         /// </summary>
         IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType types, ElementType element)
         {
@@ -113,10 +113,10 @@ namespace AutoGraphReports
             {
                 case SettingsType.Viewer:
                     return new IAutoGRAPHSettings[] { new ViewSettings() };
-                case SettingsType.Calculation:
-                        // Element types other than RootGroup fall through to the break and get
+                case SettingsType.Common:
+                        // Element types other than Module fall through to the break and get
                         // null.
-                        if (element == ElementType.RootGroup)
+                        if (element == ElementType.Module)
                         return new IAutoGRAPHSettings[] { new ModComSettings() };
                     break;
             }

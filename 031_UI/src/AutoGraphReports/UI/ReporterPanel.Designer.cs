@@ -167,7 +167,7 @@ public partial class ReporterPanel : GarraTix.ModuleControl
             editableColumn,
             actionColumn});
         tlReportsList.Dock = DockStyle.Fill;
-        tlReportsList.KeyFieldName = "Key";
+        tlReportsList.KeyFieldName = "ReportID";
         tlReportsList.Location = new Point(2, 47);
         tlReportsList.Margin = new Padding(4, 3, 4, 3);
         tlReportsList.MinWidth = 23;
@@ -201,7 +201,7 @@ public partial class ReporterPanel : GarraTix.ModuleControl
         // 
         // reportIdColumn
         // 
-        reportIdColumn.FieldName = "Key";
+        reportIdColumn.FieldName = "ReportID";
         reportIdColumn.MinWidth = 23;
         reportIdColumn.Name = "tcKey";
         reportIdColumn.Width = 87;
@@ -209,7 +209,7 @@ public partial class ReporterPanel : GarraTix.ModuleControl
         // nameColumn
         // 
         nameColumn.Caption = "Header";
-        nameColumn.FieldName = "Header";
+        nameColumn.FieldName = "ReportName";
         nameColumn.MinWidth = 23;
         nameColumn.Name = "tvcType";
         nameColumn.OptionsColumn.AllowEdit = false;

@@ -184,7 +184,7 @@ namespace AutoGraphReports.UI
 
 		internal static ExportTrackSettings exportSettings;
 
-		private ReportTimeSpan timeSpan;
+		private ReportTimeSpan timeSpan = new ReportTimeSpan();
 
 		private Color groupColor = Color.Green;
 
