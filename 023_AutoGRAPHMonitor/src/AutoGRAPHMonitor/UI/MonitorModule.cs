@@ -69,7 +69,7 @@ namespace AutoGRAPHMonitor.UI
         {
             switch (type)
             {
-                case SettingsType.Module:
+                case SettingsType.AGDocument: // the host's request for a module's panels (it answered Module, which the host never asks)
                     panels = new MonitorPanel[]
                     {
                         new MonitorPanel
