@@ -69,6 +69,9 @@ namespace ZennoDor
             {
                 this.FileName = Assembly.Location;
 
+                if (this.FileName.EndsWith(".dll", StringComparison.InvariantCultureIgnoreCase))
+                    this.FileName = this.FileName.Substring(0, this.FileName.Length - 4) + ".py";
+
                 this.FileName = ZennoDor.Extenders.OtherExtenders.getRelativeFileName(this.FileName, GlobalSettings.shellFolder, true);
             }
 

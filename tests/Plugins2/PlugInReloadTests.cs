@@ -1,5 +1,6 @@
-// Part 036: a scheme's plug-in is found again when the scheme is loaded: the scheme keeps the module's file as 035's
-// ModuleClassInfo names it, the modules folder holds the .dll.
+// Part 035/036: a scheme's plug-in is found again when the scheme is loaded: the scheme keeps the module's file as 035's
+// ModuleClassInfo names it (the .dll as .py), the modules folder holds the .dll; the load finds it, a missing file skips it.
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -22,16 +23,17 @@ namespace Tests.Plugins2
 			GlobalSettings.shellFolder = Path.GetDirectoryName(GlobalSettings.modulesFolder);
 			try
 			{
-				var stored = new ModuleClassInfo(type.GetCustomAttribute<ModuleInfoAttribute>(), ModuleType.Normal, type,
-					type.Assembly, typeof(GlobalSettings).Assembly).FileName;
+				var info = new ModuleClassInfo(type.GetCustomAttribute<ModuleInfoAttribute>(), ModuleType.Normal, type,
+					type.Assembly, typeof(GlobalSettings).Assembly);
+				var settings = (GlobalSettings)FormatterServices.GetUninitializedObject(typeof(ZennoDor.UI.Classes.GlobalSettings));
+				settings.installedModules = new List<InstalledModule>();
 				var constructor = FormatterServices.GetUninitializedObject(typeof(ZennoDor.UI.Classes.GlobalSettingsConstructor));
-				var args = new object[] { stored, new CustomStoreModule { ModuleName = "Skywave" }, null, null };
+				bool Skipped(string file) => (bool)typeof(GlobalSettingsConstructor).GetMethod("moduleIsUnnecessary", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(constructor, new object[] { settings, new CustomStoreModule { ModuleName = "Skywave", FileName = file }, info });
 
-				var missing = (bool)typeof(ZennoDor.UI.Classes.GlobalSettingsConstructor)
-					.GetMethod("FileModuleNotExist", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(constructor, args);
-
-				Assert.False(missing);
-				Assert.Equal(type.Assembly.Location, ((Assembly)args[2]).Location);
+				Assert.EndsWith(".py", info.FileName);
+				Assert.False(Skipped(info.FileName));
+				Assert.True(Skipped(Path.Combine(Path.GetDirectoryName(info.FileName), "AutoGRAPH_999_Missing.py")));
 			}
 			finally
 			{

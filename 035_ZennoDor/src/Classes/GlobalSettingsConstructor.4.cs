@@ -44,7 +44,8 @@ public partial class GlobalSettingsConstructor
             var fullName = string.Empty;
             try
             {
-                if (FileModuleNotExist(fileName, desktopStoreModule, ref asm, ref fullName))
+                // a plug-in's file is stored as .py (ModuleClassInfo); the modules folder holds its .dll
+                if (FileModuleNotExist(Path.ChangeExtension(fileName, ".dll"), desktopStoreModule, ref asm, ref fullName))
                 {
                     return true;
                 }
