@@ -1,5 +1,6 @@
 // Part 021: the synchronizer's connection sheet tests the TELSAFEN database its settings name and shows the
-// server's version lines (the Oracle stand-in runs the query on this machine's PostgreSQL, given telsafen.sql).
+// server's version lines (the Oracle stand-in runs the query on this machine's PostgreSQL, given telsafen.sql); the
+// module gives its settings (the connection the sheet tests) where the host asks for a module's, Common at Module.
 using System;
 using System.IO;
 using System.Linq;
@@ -59,6 +60,14 @@ namespace Tests.Plugins2
 				Assert.Contains("TELSAFEN database", shown);
 				Assert.Contains("TNS for Linux: local", shown);
 			}
+		}
+
+		[Fact]
+		public void TheModuleGivesItsSettingsWhereTheHostAsks()
+		{
+			GarraTix.IAutoGRAPHModule module = new SelriMex.UI.TELSAFENSynchronizer();
+			Assert.IsType<ModComSettings>(Assert.Single(module.GetSettingsObject(null, SettingsType.Common, ElementType.Module)));
+			Assert.Null(module.GetSettingsObject(null, SettingsType.Common, ElementType.Device));
 		}
 	}
 }

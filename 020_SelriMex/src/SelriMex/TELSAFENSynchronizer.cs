@@ -185,17 +185,18 @@ public class TELSAFENSynchronizer : IViewer, IAutoGRAPHModule
     }
 
     /// <summary>
-    /// Returns settings only for global module settings; every other settings or element type gets
-    /// null.
+    /// Returns settings only for the module's own settings, where the host asks for them (Common at Module; the module's
+    /// sheets read them as ModuleSettings at Global, which the host answers with the same); every other settings or
+    /// element type gets null.
     /// </summary>
     IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor as_shell, SettingsType st, ElementType et)
     {
         switch (st)
         {
-            case SettingsType.ModuleSettings:
+            case SettingsType.Common:
                 switch (et)
                 {
-                    case ElementType.Global:
+                    case ElementType.Module:
                         // A new ModComSettings is created on each call, so these are the
                         // constructor defaults, not stored values.
                         return new IAutoGRAPHSettings[1] { new ModComSettings() };
