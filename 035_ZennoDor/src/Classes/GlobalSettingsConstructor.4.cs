@@ -44,7 +44,8 @@ public partial class GlobalSettingsConstructor
             var fullName = string.Empty;
             try
             {
-                if (FileModuleNotExist(fileName, desktopStoreModule, ref asm, ref fullName))
+                // a plug-in's file is stored as .py (ModuleClassInfo); the modules folder holds its .dll
+                if (FileModuleNotExist(Path.ChangeExtension(fileName, ".dll"), desktopStoreModule, ref asm, ref fullName))
                 {
                     return true;
                 }
@@ -101,7 +102,6 @@ public partial class GlobalSettingsConstructor
         /*Полное имя библиотеки (предварительно полагаемое)*/
         ref string fullName)
     {
-        fileName = Path.ChangeExtension(fileName, ".dll"); // a plug-in's file is stored as .py (ModuleClassInfo); the modules folder holds its .dll
         var altName = Path.Combine(GlobalSettings.shellFolder, Path.GetFileName(fileName));
 
         fullName = altName;
