@@ -135,7 +135,7 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>The images of an ImageCollection with their keys, in order.</summary>
-	public class Images : IEnumerable<Image>
+	public partial class Images : IEnumerable<Image>
 	{
 		private readonly List<Image> images = new List<Image>();
 
@@ -664,6 +664,9 @@ namespace DevExpress.Utils
 			Key = key;
 		}
 
+		/// <summary>No shortcut (an editor button's default).</summary>
+		public static readonly KeyShortcut Empty = new KeyShortcut(System.Windows.Forms.Keys.None);
+
 		public System.Windows.Forms.Keys Key { get; }
 	}
 }
@@ -1107,9 +1110,12 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>The fly-out panel: a hidden panel on its owner control, shown at a point by ShowBeakForm (no beak drawn).</summary>
-	public class FlyoutPanel : System.Windows.Forms.Panel
+	public class FlyoutPanel : System.Windows.Forms.Panel, System.ComponentModel.ISupportInitialize
 	{
 		public FlyoutPanel() { Visible = false; }
+		// The designer brackets the panel's set-up (019's map panel); the stand-in applies each value at once.
+		public void BeginInit() { }
+		public void EndInit() { }
 		public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
 		public FlyoutPanelButtonOptions OptionsButtonPanel { get; } = new FlyoutPanelButtonOptions();
 		public System.Windows.Forms.Control OwnerControl { get; set; }
