@@ -28,8 +28,10 @@ namespace Tests.Map
 					var item = new DownloadItem(DownloadManager.BaseMap, file, DownloadState.None, null, Guid.Empty);
 					list.ShowListing(new MapJobResult(DownloadManager.BaseMap, new[] { item }, string.Empty, null));
 
+					// Mono's WinForms context posts to the thread that first made a window (an earlier test's): the
+					// worker's end comes back on the thread pool here
+					SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
 					typeof(ucDownloadFileFromServer).GetMethod("DownloadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { item });
-					// the worker's end comes back through the window's message loop
 					for (int i = 0; i < 100 && item.category == FileCategory.Downloading; i++)
 					{
 						Thread.Sleep(100);
