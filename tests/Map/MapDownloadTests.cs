@@ -28,13 +28,19 @@ namespace Tests.Map
 					var item = new DownloadItem(DownloadManager.BaseMap, file, DownloadState.None, null, Guid.Empty);
 					list.ShowListing(new MapJobResult(DownloadManager.BaseMap, new[] { item }, string.Empty, null));
 
-					typeof(ucDownloadFileFromServer).GetMethod("DownloadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { item });
-					// the worker's end comes back through the window's message loop
-					for (int i = 0; i < 100 && item.category == FileCategory.Downloading; i++)
+					// the worker reports its end on the pool (no window's message loop runs here)
+					SynchronizationContext kept = SynchronizationContext.Current;
+					SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+					try
 					{
-						Thread.Sleep(100);
-						System.Windows.Forms.Application.DoEvents();
+						typeof(ucDownloadFileFromServer).GetMethod("DownloadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { item });
 					}
+					finally
+					{
+						SynchronizationContext.SetSynchronizationContext(kept);
+					}
+					for (int i = 0; i < 100 && item.category == FileCategory.Downloading; i++)
+						Thread.Sleep(100);
 
 					Assert.Equal(FileCategory.Downloaded, item.category);
 					Assert.Equal(new[] { Path.Combine(local, "region.map") }, item.Sources);
