@@ -10,7 +10,7 @@ using KML;
 
 namespace JallaDex.UI
 {
-	internal class KmlSelectionEditor
+	internal partial class KmlSelectionEditor
 	{
 		internal bool IsDirty;
 		internal bool IsLocked;
@@ -42,10 +42,26 @@ namespace JallaDex.UI
 		{
 			return false;
 		}
-		// The check of the edited figures (a table of the faults found); an editor that checks nothing gives none.
+		// The check of the edited figures (the view's check command; its faults are listed in the check window): a
+		// point repeated at once, a line or outline crossing itself, two outlines crossing. Succeeded: none found.
 		internal virtual Table GetTable()
 		{
-			return null;
+			var entries = new List<Entry>();
+			var outlines = new List<KMLMultipointObject>();
+			foreach (EditRecord record in SelectedItems)
+			{
+				var figure = record.GeoObject as KMLMultipointObject;
+				if (figure?.Points == null)
+					continue;
+				CheckFigure(figure, figure is KMLPolygon, entries);
+				if (figure is KMLPolygon)
+					outlines.Add(figure);
+			}
+			for (int i = 0; i < outlines.Count; i++)
+				for (int j = i + 1; j < outlines.Count; j++)
+					if (JallaDex.Mathematics.IsCrossPolygone(outlines[i].Points, outlines[j].Points))
+						entries.Add(new Entry(outlines[i].Name, TypeErrorCheckFigure.CrossPolygones, outlines[j].Points[0]));
+			return new Table(entries.ToArray(), entries.Count == 0);
 		}
 
 		internal virtual bool TryApplyStyle(ref FlowKeyProvider[] elements, KMLFile file, Stack<EditRecord> history, IZennoDor shell, bool apply, KMLGeoObject geoObject, KMLStyle style, ItemIndex itemIndex)
