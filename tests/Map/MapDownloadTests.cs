@@ -28,15 +28,19 @@ namespace Tests.Map
 					var item = new DownloadItem(DownloadManager.BaseMap, file, DownloadState.None, null, Guid.Empty);
 					list.ShowListing(new MapJobResult(DownloadManager.BaseMap, new[] { item }, string.Empty, null));
 
-					// Mono's WinForms context posts to the thread that first made a window (an earlier test's): the
-					// worker's end comes back on the thread pool here
+					// the worker reports its end on the pool (no window's message loop runs here)
+					SynchronizationContext kept = SynchronizationContext.Current;
 					SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
-					typeof(ucDownloadFileFromServer).GetMethod("DownloadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { item });
-					for (int i = 0; i < 100 && item.category == FileCategory.Downloading; i++)
+					try
 					{
-						Thread.Sleep(100);
-						System.Windows.Forms.Application.DoEvents();
+						typeof(ucDownloadFileFromServer).GetMethod("DownloadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { item });
 					}
+					finally
+					{
+						SynchronizationContext.SetSynchronizationContext(kept);
+					}
+					for (int i = 0; i < 100 && item.category == FileCategory.Downloading; i++)
+						Thread.Sleep(100);
 
 					Assert.Equal(FileCategory.Downloaded, item.category);
 					Assert.Equal(new[] { Path.Combine(local, "region.map") }, item.Sources);
