@@ -189,9 +189,8 @@ namespace GarraTix
 		ethernetPath = 1102,
 		classPath = 1103,
 		DeviceSchedule = PropTypeFDayOfWeek,
-		// the web registry's kinds 066's PropertyRegistry_GrpCom names: binary data, and the guid-valued ones (a guid, a single
-		// and a multiple pick, a popup pick)
-		@byte = Byte,
+		// the web registry's guid-valued kinds 066's PropertyRegistry_GrpCom names (a guid, a single and a multiple pick, a
+		// popup pick)
 		guid = 1104,
 		spradio = 1105,
 		mpradio = 1106,

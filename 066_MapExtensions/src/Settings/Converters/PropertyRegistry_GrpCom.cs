@@ -53,7 +53,7 @@ namespace Map.Extensions.Settings.Converters
 
 			// Byte and image items always leave here with binary data holding a non-null content
 			// array, empty when nothing was stored.
-			var bindataProps = template.properties.Where(p => p.type == PropType.@byte || p.type == PropType.image);
+			var bindataProps = template.properties.Where(p => p.type == PropType.Byte || p.type == PropType.image);
 			foreach (var p in bindataProps)
 			{
 				var t = p.value as PropertyTable;
