@@ -29,5 +29,15 @@ namespace DBLayer
 
 		[ConvertKind(DateTimeKind.Utc)]
 		public DateTime Created { get; set; }
+
+		// an online payment's system and the amount it reported (the columns OPSType and OPSAmount the migrations add)
+		public OnlinePaymentType? OPSType { get; set; }
+
+		[ConvertFromDecimal]
+		public double? OPSAmount { get; set; }
+
+		/// <summary>A payment entered here may be edited; one an online payment system made may not.</summary>
+		[NotMapped]
+		public bool CanEdit => OPSType.GetValueOrDefault() == OnlinePaymentType.Disabled;
 	}
 }

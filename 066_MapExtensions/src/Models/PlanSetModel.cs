@@ -31,7 +31,7 @@ namespace Map.Extensions.Models
 			// "(daily) Name". Sorting uses that prefixed name, which groups the plans by period
 			// first.
 			Plans = stg.BillingPlans.Where(p => p.State).ToArray()
-				.Select(p => new NameItem(p.ID, "(" + (p.BillingPeriod == DBLayer.BillingPeriod.Daily ? Billing.PeriodDaily : Billing.PeriodMonthly) + ") " + p.Name))
+				.Select(p => new NameItem(p.ID, "(" + (p.BillingPeriod == DBLayer.BillingPeriod.Day ? Localizer.Billing.PeriodDaily : Localizer.Billing.PeriodMonthly) + ") " + p.Name))
 				.OrderBy(p => p.Name)
 				.ToArray();
 			// When one ID is given, the single object's name is shown. This expects idcars to be
@@ -94,8 +94,8 @@ namespace Map.Extensions.Models
 				.ToArray();
 			BillingTypes = new NameItem[]
 			{
-				new NameItem((int)BillingPeriod.Daily, Billing.PeriodDaily),
-				new NameItem((int)BillingPeriod.Monthly, Billing.PeriodMonthly),
+				new NameItem((int)BillingPeriod.Day, Localizer.Billing.PeriodDaily),
+				new NameItem((int)BillingPeriod.Month, Localizer.Billing.PeriodMonthly),
 			};
 		}
 	}
@@ -133,15 +133,15 @@ namespace Map.Extensions.Models
 			CanEdit = p.CanEdit;
 			OPSAmount = p.OPSAmount;
 			switch (p.IDT) {
-			case BillingPaymentType.Online:
+			case BillingPaymentType.Normal:
 				APLUS = p.Amount;
-				OPSIcon = p.OPSType != OnlinePaymentType.Sim ? p.OPSType.ToString() : null;
-				OPSName = p.OPSType != OnlinePaymentType.Sim ? p.OPSType.ToString() : null;
+				OPSIcon = p.OPSType != OnlinePaymentType.Disabled ? p.OPSType.ToString() : null;
+				OPSName = p.OPSType != OnlinePaymentType.Disabled ? p.OPSType.ToString() : null;
 				break;
-			case BillingPaymentType.Withdrawal:
+			case BillingPaymentType.Device:
 				AMINUS = p.Amount;
 				break;
-			case BillingPaymentType.Transfer:
+			case BillingPaymentType.Correct:
 				// A transfer's sign decides its column: a positive amount goes in APLUS, and a
 				// negative one is shown as a positive AMINUS. For example, -50 gives AMINUS=50.
 				if (p.Amount > 0)
@@ -149,10 +149,10 @@ namespace Map.Extensions.Models
 				else
 					AMINUS = -p.Amount;
 				break;
-			case BillingPaymentType.Financial:
+			case BillingPaymentType.Repay:
 				APLUS = p.Amount;
 				break;
-			case BillingPaymentType.Promised:
+			case BillingPaymentType.Promise:
 				// A promised payment is shown on both sides with the same amount.
 				APLUS = AMINUS = p.Amount;
 				break;
@@ -215,25 +215,25 @@ namespace Map.Extensions.Models
 					}
 				}
 			}
-			switch (item.Action) {
+			switch ((BillingAccessAction)item.Action) {
 			case BillingAccessAction.SetPlan:
 				Type = Localizer.Account.SetPlan;
 				if (item.IDPP.HasValue) {
 					// The indexer throws if the journal refers to a plan that is no longer in
 					// BillingPlans.
 					var plan = plans[item.IDPP.Value];
-					A = plan.Name + ", " + (plan.BillingPeriod == BillingPeriod.Daily ? "PPD" : "PPM") + "=" + plan.PPD.ToString("F2", CultureInfo.InvariantCulture);
+					A = plan.Name + ", " + (plan.BillingPeriod == BillingPeriod.Day ? "PPD" : "PPM") + "=" + plan.PPD.ToString("F2", CultureInfo.InvariantCulture);
 				}
 				break;
-			case BillingAccessAction.ChangeState:
+			case BillingAccessAction.State:
 				Type = Localizer.Account.ChangeState;
 				switch ((BillingAccessOperation)item.Value) {
-				case BillingAccessOperation.Inherit: A = Localizer.Account.SetToParent; break;
-				case BillingAccessOperation.Disable: A = Localizer.Common.Disabled; break;
-				case BillingAccessOperation.Enable: A = Localizer.Common.Enabled; break;
+				case BillingAccessOperation.Inherited: A = Localizer.Account.SetToParent; break;
+				case BillingAccessOperation.Off: A = Localizer.Common.Disabled; break;
+				case BillingAccessOperation.On: A = Localizer.Common.Enabled; break;
 				}
 				break;
-			case BillingAccessAction.ChangeSIM:
+			case BillingAccessAction.SIM:
 				Type = "SIM";
 				break;
 			}
@@ -310,8 +310,8 @@ namespace Map.Extensions.Models
 			Comment = from.Comment ?? "";
 			ValidUntil = from.ValidUntil?.ToShortDateTimeString() ?? "";
 			switch (from.BillingPeriod) {
-			case BillingPeriod.Daily: Period = Localizer.Billing.PeriodDaily; break;
-			case BillingPeriod.Monthly: Period = Localizer.Billing.PeriodMonthly; break;
+			case BillingPeriod.Day: Period = Localizer.Billing.PeriodDaily; break;
+			case BillingPeriod.Month: Period = Localizer.Billing.PeriodMonthly; break;
 			default: Period = from.BillingPeriod.ToString(); break;
 			}
 		}
@@ -321,7 +321,7 @@ namespace Map.Extensions.Models
 			// are skipped.
 			var planItems = stg.GetDevicePlanItems(idorg).Where(p => p.Value.IDPP.HasValue)
 				.GroupBy(p => p.Value.IDPP.Value)
-				.ToDictionary(p => p.Key, p => new ar<int, int>(p.Count(c => c.Value.IsOwn), p.Count(c => !c.Value.IsOwn)));
+				.ToDictionary(p => p.Key, p => (Own: p.Count(c => c.Value.IsOwn), NonOwn: p.Count(c => !c.Value.IsOwn)));
 			// Each plan's own-device count goes to AffectedImp and its non-own count to
 			// AffectedExp. Plans with no devices get 0 for both.
 			return stg.BillingPlans
