@@ -18,15 +18,19 @@ namespace AutoGRAPH.Extensions.Extenders
     /// </summary>
     public static Dictionary<int, Guid[]> HierarchyElementUIDs( this IGlobalSettings settings, DBStorage stg, ElementType elementType, int[] groupIds, Func<GroupOrElementInfo, bool> filter = null )
     {
-        IQueryable<BaseOrganizationItem> rows =
-            elementType == ElementType.Device ? stg.Cars :
-            elementType == ElementType.GeoFence ? stg.Geos :
-            elementType == ElementType.Driver ? stg.Drivers :
-            elementType == ElementType.Implement ? stg.Implements :
+        var uids =
+            elementType == ElementType.Device ? uidsOf(stg.Cars, groupIds) :
+            elementType == ElementType.GeoFence ? uidsOf(stg.Geos, groupIds) :
+            elementType == ElementType.Driver ? uidsOf(stg.Drivers, groupIds) :
+            elementType == ElementType.Implement ? uidsOf(stg.Implements, groupIds) :
             throw new NotSupportedException(elementType.ToString());
-        var uids = rows.Where(p => groupIds.Contains(p.ID)).Select(p => new { p.ID, p.UID }).ToArray();
         var tree = settings.GetElements(elementType).ElementGuids;
-        return uids.ToDictionary(p => p.ID, p => tree.TryGetValue(p.UID, out var node) ? node.Flatten(filter).Select(n => n.GUID).ToArray() : new Guid[0]);
+        return uids.ToDictionary(p => p.Key, p => tree.TryGetValue(p.Value, out var node) ? node.Flatten(filter).Select(n => n.GUID).ToArray() : new Guid[0]);
+    }
+
+    private static Dictionary<int, Guid> uidsOf<T>(IQueryable<T> set, int[] ids) where T : BaseOrganizationItem
+    {
+        return set.Where(p => ids.Contains(p.ID)).Select(p => new { p.ID, p.UID }).ToArray().ToDictionary(p => p.ID, p => p.UID);
     }
 
     /// <summary>
