@@ -19,10 +19,11 @@ namespace AutoGRAPHMsgManager
 
 		public event EventHandler BarItemsChanged;
 
-		/// <summary>A bar button that opens the message editor (MsgCreator) on the panel's server.</summary>
+		/// <summary>A bar button that opens the message editor (MsgCreator) on the panel's server; the host shows a bar
+		/// button by its glyph (a blank one here, the caption its hint).</summary>
 		public AGBarItem[] GetModuleBarItems(GarraTix.UI.IZennoDor shellProvider, ModuleControlsFlags flags, int maxGroupIndex)
 		{
-			var button = new AGBarButton("New message");
+			var button = new AGBarButton("New message", new System.Drawing.Bitmap(16, 16));
 			button.ItemClick += (sender, e) => panel?.ShowCreator();
 			return new AGBarItem[] { button };
 		}
