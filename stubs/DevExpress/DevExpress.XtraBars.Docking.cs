@@ -185,8 +185,8 @@ namespace DevExpress.XtraBars.Docking
 			floatForm.Owner = owner;
 			if (owner.Visible)
 				ShowFloatForm();
-			else
-				owner.VisibleChanged += (s, e) => { if (owner.Visible) ShowFloatForm(); };
+			// it shows and hides with the manager's form
+			owner.VisibleChanged += (s, e) => { if (owner.Visible) ShowFloatForm(); else floatForm?.Hide(); };
 		}
 
 		/// <summary>Takes the panel out of its float form, which goes.</summary>
