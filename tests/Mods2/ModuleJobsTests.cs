@@ -72,6 +72,21 @@ namespace Tests.Mods2
 			Assert.IsType<ZennoDor.Modules.PropertiesRegistry.GrpComSettings>(Assert.Single(settings));
 		}
 
+		// the registry's sheet lists each element list's nodes for its look-ups, the tasks too (the shell refused them and the
+		// sheet threw on load)
+		[Fact]
+		public void ShellListsTaskNodesAsTheOtherLists()
+		{
+			var settings = new ZennoDor.Classes.GlobalSettings();
+			var plan = new ZennoDor.ElementNode(GroupNodeType.Group, "Plan", null);
+			var harvest = new ZennoDor.ElementNode(GroupNodeType.Element, "Harvest", plan);
+			settings.Tasks.Set(new[] { plan, harvest });
+
+			var nodes = settings.GetElementNodes(ElementType.Task, Guid.Empty, ElementType.None, null, true);
+
+			Assert.Equal(new[] { "Plan", "Harvest" }, nodes.Select(n => n.Name));
+		}
+
 		// the command sender's sheet lists a device's command menu items by their captions (the list's column reads Caption)
 		[Fact]
 		public void CommandSenderSheetListsTheCommandsByCaption()
