@@ -273,8 +273,8 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		{
 		case GarraTix.ElementType.Module:
 		{
-			ModIndSettings moduleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(shellProvider.GetMySettings(GarraTix.SettingsType.Module, element, default(System.Guid), GarraTix.InheritType.NotAllowed));
-			if (types.HasFlag(GarraTix.SettingsType.Module))
+			ModIndSettings moduleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(shellProvider.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, element, default(System.Guid), GarraTix.InheritType.NotAllowed));
+			if (types.HasFlag(GarraTix.SettingsType.individualSettings))
 			{
 				// With no device nodes the server list comes from module settings, loaded on the
 				// first Module change only.
@@ -283,7 +283,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 					_serversLoaded = true;
 					LoadServers(moduleSettings);
 				}
-				ModIndSettings prevModuleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(previousSettings.getMyPrevSettings(GarraTix.SettingsType.Module, element, default(System.Guid), GarraTix.InheritType.NotAllowed));
+				ModIndSettings prevModuleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(previousSettings.getMyPrevSettings(GarraTix.SettingsType.LoadingIndSettings, element, default(System.Guid), GarraTix.InheritType.NotAllowed));
 				ApplyModuleSettings(moduleSettings, prevModuleSettings);
 				return;
 			}
@@ -324,7 +324,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 
 	private void RestoreTasks()
 	{
-		ModIndSettings moduleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(CurrentShell.GetMySettings(GarraTix.SettingsType.Module, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.NotAllowed));
+		ModIndSettings moduleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(CurrentShell.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.NotAllowed));
 		List<IFileLoadingTaskSnapshot> snapshots = _snapshotStore.LoadSnapshots();
 		// Snapshots that fail to restore return null and are dropped; a null snapshot list means
 		// no tasks are restored. Restored tasks read the current old-data limits, so they follow
@@ -356,8 +356,8 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 														   where dn.Type == GroupNodeType.Element
 														   select dn).ToList())
 		{
-			DevIndSettings prevSettings = SettingsArrayExtensions.FirstOrDefaultSetting<DevIndSettings>(previousSettings.getMyPrevSettings(GarraTix.SettingsType.Module, GarraTix.ElementType.Device, groupOrElementInfo.GUID, GarraTix.InheritType.NotAllowed));
-			DevIndSettings newSettings = SettingsArrayExtensions.FirstOrDefaultSetting<DevIndSettings>(shell.GetMySettings(GarraTix.SettingsType.Module, GarraTix.ElementType.Device, groupOrElementInfo.GUID, GarraTix.InheritType.NotAllowed));
+			DevIndSettings prevSettings = SettingsArrayExtensions.FirstOrDefaultSetting<DevIndSettings>(previousSettings.getMyPrevSettings(GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Device, groupOrElementInfo.GUID, GarraTix.InheritType.NotAllowed));
+			DevIndSettings newSettings = SettingsArrayExtensions.FirstOrDefaultSetting<DevIndSettings>(shell.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Device, groupOrElementInfo.GUID, GarraTix.InheritType.NotAllowed));
 			if (prevSettings != null)
 			{
 				if (newSettings == null)
@@ -514,7 +514,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 			_lastDataLoader.LoadLastDataAsync();
 			return;
 		}
-		ModIndSettings moduleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(CurrentShell.GetMySettings(GarraTix.SettingsType.Module, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.NotAllowed));
+		ModIndSettings moduleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(CurrentShell.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.NotAllowed));
 		IFileLoadingTask restoredTask = e.Snapshot.RestoreTask(_serverDeviceProvider, _localFileProvider, _loadedFileHandler, _directoryLocker, moduleSettings.DisallowDownloadOldData, moduleSettings.AgeOfOldData);
 		_taskProvider.Add(restoredTask);
 	}
@@ -638,7 +638,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		{
 			return;
 		}
-		string logPath = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(CurrentShell.GetMySettings(GarraTix.SettingsType.Module, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.NotAllowed)).LogPath;
+		string logPath = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(CurrentShell.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.NotAllowed)).LogPath;
 		string absoluteFileName = CurrentShell.GetAbsoluteFileName(CurrentShell.UserDataFolder, logPath, true);
 		if (node.Type == GroupNodeType.Group)
 		{
