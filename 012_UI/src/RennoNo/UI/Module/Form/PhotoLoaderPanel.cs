@@ -85,10 +85,12 @@ namespace RennoNo.UI.Module.Form
 
             this.bulkTab = this.CreateTab(PhotoLoaderTabType.Bulk, this.bulkMode);
 
+            // The tabs are listed before they are added: laying them out changes their column widths, whose handler
+            // passes each width on to every listed tab.
+            this.tabs = new PhotoLoaderTab[] { this.manualTab, this.bulkTab };
+
             this.tpManualFileLoading.Controls.Add(this.manualTab);
             this.tpBulkFileLoading.Controls.Add(this.bulkTab);
-
-            this.tabs = new PhotoLoaderTab[] { this.manualTab, this.bulkTab };
 
             this.SyncTabs();
         }
