@@ -50,7 +50,13 @@ namespace DevExpress.Utils
 	/// <summary>Font and colours kept for an element; nothing paints with them.</summary>
 	public partial class AppearanceObject
 	{
-		public Font Font { get; set; }
+		private Font font;
+
+		/// <summary>The font set on the element, else the default font (as DevExpress answers: never null).</summary>
+		public Font Font { get => font ?? DefaultFont; set => font = value; }
+
+		/// <summary>Whether a font was set on this appearance (the grid and layout apply only those).</summary>
+		internal bool HasFont => font != null;
 		public Color ForeColor { get; set; }
 		public Color BackColor { get; set; }
 		public Color BackColor2 { get; set; }
@@ -75,7 +81,7 @@ namespace DevExpress.Utils
 		{
 			if (source == null)
 				return;
-			Font = source.Font;
+			font = source.font;
 			ForeColor = source.ForeColor;
 			BackColor = source.BackColor;
 			BackColor2 = source.BackColor2;
@@ -1104,9 +1110,12 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>The fly-out panel: a hidden panel on its owner control, shown at a point by ShowBeakForm (no beak drawn).</summary>
-	public class FlyoutPanel : System.Windows.Forms.Panel
+	public class FlyoutPanel : System.Windows.Forms.Panel, System.ComponentModel.ISupportInitialize
 	{
 		public FlyoutPanel() { Visible = false; }
+		// The designer brackets the panel's set-up (019's map panel); the stand-in applies each value at once.
+		public void BeginInit() { }
+		public void EndInit() { }
 		public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
 		public FlyoutPanelButtonOptions OptionsButtonPanel { get; } = new FlyoutPanelButtonOptions();
 		public System.Windows.Forms.Control OwnerControl { get; set; }

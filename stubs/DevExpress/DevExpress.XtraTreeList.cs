@@ -228,6 +228,7 @@ namespace DevExpress.XtraTreeList
 		{
 			View = View.Details;
 			FullRowSelect = true;
+			HideSelection = false; // the focused row stays marked when the tree has no focus, as DevExpress draws it
 			Columns = new TreeListColumnCollection(this);
 			Nodes = new TreeListNodes(this, null);
 		}
@@ -272,8 +273,9 @@ namespace DevExpress.XtraTreeList
 			CheckBoxes = OptionsView.ShowCheckBoxes;
 			HeaderStyle = OptionsView.ShowColumns ? ColumnHeaderStyle.Clickable : ColumnHeaderStyle.None;
 			base.Columns.Clear();
-			foreach (var column in columns)
-				base.Columns.Add(column.Caption, column.Width);
+			var widths = FitColumnWidths(columns);
+			for (int i = 0; i < columns.Count; i++)
+				base.Columns.Add(columns[i].Caption, widths[i]);
 			Items.Clear();
 			AddRows(Nodes, columns);
 			base.EndUpdate();
@@ -286,7 +288,7 @@ namespace DevExpress.XtraTreeList
 				if (!node.Visible)
 					continue; // a node the code hides (a filter) is not shown, nor its children
 				var texts = columns.Select(c => node.GetDisplayText(c)).DefaultIfEmpty(string.Empty).ToArray();
-				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node, Checked = node.Checked });
+				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node, Checked = node.Checked, Selected = node == focusedNode });
 				if (node.Expanded)
 					AddRows(node.Nodes, columns);
 			}
@@ -345,6 +347,8 @@ namespace DevExpress.XtraTreeList
 		{
 			if (e.ListChangedType != ListChangedType.ItemChanged)
 				RefreshDataSource();
+			else
+				RefreshRows(); // a record's changed value is shown
 		}
 
 		/// <summary>Makes the nodes again from the data source's records.</summary>
@@ -395,10 +399,11 @@ namespace DevExpress.XtraTreeList
 				node.CheckState = e.Item.Checked ? CheckState.Checked : CheckState.Unchecked;
 		}
 
+		/// <summary>The focused node; a tree that holds nodes keeps one focused (no node given keeps the focused one).</summary>
 		public TreeListNode FocusedNode
 		{
 			get => focusedNode;
-			set => SetFocusedNode(value);
+			set => SetFocusedNode(value ?? (Nodes.Count > 0 ? focusedNode : null));
 		}
 
 		/// <summary>Focuses the node (if BeforeFocusNode allows), selects its row and raises FocusedNodeChanged.</summary>
@@ -1904,6 +1909,8 @@ namespace DevExpress.XtraTreeList
 			if (hit.Node == null || hit.Column == null)
 				return;
 			FocusedColumn = hit.Column;
+			if (hit.Node == FocusedNode && ToggleCheckCell(hit.Node, hit.Column))
+				return;
 			if (hit.Node == clickedNode && hit.Node == FocusedNode)
 				ShowEditor();
 			clickedNode = hit.Node;

@@ -135,7 +135,7 @@ namespace JallaDex.UI
           if ((ModifierKeys & Keys.Control) == Keys.Control)
           {
             this.CarLayerValue.ShowPointInfo(cartographicPoint.latitude, cartographicPoint.longitude, record.Course, record.Altitude, record.Mileage);
-            this.shell.Viewer.SetZeroEntry(-1, track.EndTime, PositionType.Time);
+            ((GarraTix.UI.ModuleProviders.IViewerProvider)this.shell.Viewer).SetZeroEntry(-1, track.EndTime, PositionType.Time);
           }
           else
           {
@@ -234,27 +234,27 @@ namespace JallaDex.UI
 
     private void HandleAflItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowCarInfo(true);
+      this.CarSettingsValue.UpdateHandles(true);
     }
 
     private void HandleAfmItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowCarHistory(true);
+      this.CarSettingsValue.SetDirty(true);
     }
 
     private void HandleAfuItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowTrackInfo(true);
+      this.CarSettingsValue.LoadLayersDeferred(true);
     }
 
     private void HandleAfvItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowTrackDetails(true, true);
+      this.CarSettingsValue.ApplyStyles(true, true);
     }
 
     private void HandleAfnItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowCarSettings(true);
+      this.CarSettingsValue.LoadLayers(true);
     }
 
     private void HandleAgaItemClick(object sender, ItemClickEventArgs e)
@@ -279,12 +279,12 @@ namespace JallaDex.UI
 
     private void HandleAmqItemClick(object sender, ItemClickEventArgs e)
     {
-      this.TrackSettingsValue.UpdateLayers(this.MapSource);
+      this.TrackSettingsValue.StartRouting(this.MapSource);
     }
 
     private void HandleAghItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowProperties(true);
+      this.CarSettingsValue.ChangeSelection(true);
     }
 
     private void HandleGoToPointClick(object sender, ItemClickEventArgs e)
@@ -293,43 +293,43 @@ namespace JallaDex.UI
       if (!(this.panToolItem.Tag is PointDouble tag))
         return;
       // Longitude is passed before latitude.
-      this.CarSettingsValue.GoToPoint(true, this.MapSource, tag.Longitude, tag.Latitude);
+      this.CarSettingsValue.TryCreateObject(true, this.MapSource, tag.Longitude, tag.Latitude);
     }
 
     private void HandleAgdItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.CopyCoordinates();
+      this.CarSettingsValue.RebuildAll();
     }
 
     private void HandleAgeItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.PasteCoordinates();
+      this.CarSettingsValue.RebuildGeometry();
     }
 
     private void HandleAdjEditValueChanged(object sender, EventArgs e)
     {
       // Convert.ToInt32 turns a null edit value into 0 and throws on text that is not a number.
-      this.CarSettingsValue.CarLimit = Convert.ToInt32(this.carsItem.EditValue);
+      this.CarSettingsValue.CountVertex = Convert.ToInt32(this.carsItem.EditValue);
     }
 
     private void HandleAgkItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowStatistics(true);
+      this.CarSettingsValue.RefreshPrimaryStyle(true);
     }
 
     private void HandleAlrEditValueChanged(object sender, EventArgs e)
     {
-      this.TrackSettingsValue.Opacity = Convert.ToInt32(this.opacityEditItem.EditValue);
+      this.TrackSettingsValue.routeWidth = Convert.ToInt32(this.opacityEditItem.EditValue);
     }
 
     private void HandleAgiItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowEvents(true);
+      this.CarSettingsValue.UpdatePoint(true);
     }
 
     private void HandleAgmItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowMessages(true);
+      this.CarSettingsValue.RefreshSecondaryStyle(true);
     }
 
     private void HandleGeoCoordinatesEdited(object sender, EventArgs e)
@@ -355,7 +355,7 @@ namespace JallaDex.UI
         lon += lonMinutes / 60.0;
       }
       // The selection is cleared and the map redrawn only when SetCenter accepts the point.
-      if (!this.CarSettingsValue.SetCenter(lat, lon))
+      if (!this.CarSettingsValue.TryAddPointAt(lat, lon))
         return;
       this.ClearPendingSelection();
       base.Invalidate();
@@ -364,25 +364,25 @@ namespace JallaDex.UI
     private void HandleAgrValueChanged(object sender, EventArgs e)
     {
       int int32 = Convert.ToInt32(this.bufferEditItem.EditValue);
-      this.CarSettingsValue.SetBuffer(int32);
+      this.CarSettingsValue.SetContext(int32);
     }
 
     private void HandleAgsValueChanged(object sender, EventArgs e)
     {
       int int32 = Convert.ToInt32(this.bookmarkEditItem.EditValue);
-      this.CarSettingsValue.SetBookmark(int32);
+      this.CarSettingsValue.SetVertexCount(int32);
     }
 
     private void HandleAhbItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowLegend(true);
+      this.CarSettingsValue.TryExecuteCommand(true);
     }
 
     private void HandleAhfItemClick(object sender, ItemClickEventArgs e)
     {
       // The unboxing throws if the Tag is null or not a Guid.
       Guid gid = (Guid) this.fullExtentItem.Tag;
-      this.CarSettingsValue.ZoomToObject(gid);
+      this.CarSettingsValue.ShowSetupFor(gid);
     }
 
     private void HandleOpenFileItemClick(object sender, ItemClickEventArgs e)
@@ -438,7 +438,7 @@ namespace JallaDex.UI
     private void HandlePanelStatusItemClick(object sender, ItemClickEventArgs e)
     {
       // The popup appears only when CheckChanges returns false and panel 0 is visible.
-      if (this.CarSettingsValue.CheckChanges() || !this.shell.GetPanelVisibility(0, false))
+      if (this.CarSettingsValue.ExecuteAndNotify() || !this.shell.GetPanelVisibility(0, false))
         return;
       this.ShowObjectPopup(this.strNoChange, this.saveImageItem.Caption);
     }
@@ -450,21 +450,21 @@ namespace JallaDex.UI
 
     private void HandleAhcItemClick(object sender, ItemClickEventArgs e)
     {
-      this.CarSettingsValue.ShowReport(true);
+      this.CarSettingsValue.ApplyStylesToSelection(true);
     }
 
     private void HandleChooseFolderAhhClick(object sender, ItemClickEventArgs e)
     {
       if (this.folderDialog.ShowDialog() != DialogResult.OK)
         return;
-      this.CarSettingsValue.ExportToFolder(this.folderDialog.SelectedPath);
+      this.CarSettingsValue.IsPropertyEnabled(this.folderDialog.SelectedPath);
     }
 
     private void HandleChooseFolderAhiClick(object sender, ItemClickEventArgs e)
     {
       if (this.folderDialog.ShowDialog() != DialogResult.OK)
         return;
-      this.CarSettingsValue.ImportFromFolder(this.folderDialog.SelectedPath);
+      this.CarSettingsValue.ApplyFolderNodes(this.folderDialog.SelectedPath);
     }
 
     private void HandleValidateFileItemClick(object sender, ItemClickEventArgs e)
@@ -472,7 +472,7 @@ namespace JallaDex.UI
       DialogResult result = this.dataSaveDialog.ShowDialog();
       // The error is shown only when a file was chosen and validation fails. A cancelled dialog is
       // silent.
-      if (result != DialogResult.OK || this.CarSettingsValue.ValidateFile(this.dataSaveDialog.FileName))
+      if (result != DialogResult.OK || this.CarSettingsValue.IsStyleAvailable(this.dataSaveDialog.FileName))
         return;
       XtraMessageBox.Show(this, this.titleError);
     }
@@ -509,7 +509,7 @@ namespace JallaDex.UI
 
     private void HandleCheckGeofenceItemClick(object sender, ItemClickEventArgs e)
     {
-      Table result = this.CarSettingsValue.CheckGeofences();
+      Table result = this.CarSettingsValue.GetActiveView();
       // A null result is passed to the callback as a null array. The callback runs before the
       // success test, so it also sees failed checks.
       Entry[] entries = result == null ? null : result.Entries;
@@ -529,7 +529,7 @@ namespace JallaDex.UI
     private void HandleGoToDefaultPointClick(object sender, ItemClickEventArgs e)
     {
       // -1.0 is passed for both coordinates instead of a stored point.
-      this.CarSettingsValue.GoToPoint(true, this.MapSource, -1.0, -1.0);
+      this.CarSettingsValue.TryCreateObject(true, this.MapSource, -1.0, -1.0);
     }
 
     private void HandleAtjCheckedChanged(object sender, ItemClickEventArgs e)

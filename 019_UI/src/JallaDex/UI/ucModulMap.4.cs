@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using JallaDex.UI.Classes;
-using JallaDex.UI.Classes.XMLClasses;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using GeoClasses;
@@ -208,12 +207,12 @@ public partial class ucModulMap : ModuleControl
                 // The path is stored back in relative form even if creating the folder failed.
                 setModuleCommon.cachePath = shell.GetRelativeFileName(shell.UserDataFolder, cachePath, true);
             }
-            if (mapViewer.RouteMapLayer.bga(cachePath))
+            if (mapViewer.RouteMapLayer.LoadMapsForServer(cachePath))
             {
                 changed = true;
             }
-            mapViewer.RouteMapLayer.bcf(setModuleCommon.numberOfThreadsDownload);
-            mapViewer.RouteMapLayer.bcg(setModuleCommon.IsEnabledWriteToHdd);
+            mapViewer.RouteMapLayer.Precision = setModuleCommon.numberOfThreadsDownload;
+            BackgroundMapPanel.WriteToCache = setModuleCommon.IsEnabledWriteToHdd;
             mapViewer.MapSource.Scale = setModuleCommon.directionMouseWheel;
             mapViewer.MapSource.ZoomLevel = setModuleCommon.stepVectorZoom;
             currentView = setModuleCommon.viewLookUp;
@@ -313,18 +312,18 @@ public partial class ucModulMap : ModuleControl
         mapViewer.CarLayerValue.xw = e.enabledStatuses;
         mapViewer.CarLayerValue.xg = e.enableSerialNumberCar;
         RefreshMapView(e.IsEnabledVehicleFlashing);
-        mapViewer.TrackLayerValue.ata = e.iThicknessTrack;
-        mapViewer.TrackLayerValue.atb = e.DrawContour;
-        mapViewer.TrackLayerValue.ast = e.enableIndex;
-        mapViewer.TrackLayerValue.asu = e.enableDate;
-        mapViewer.TrackLayerValue.asv = e.enableDuration;
-        mapViewer.TrackLayerValue.asw = e.displayDurationIndexOneLine;
+        mapViewer.TrackLayerValue.MarkerSize = e.iThicknessTrack;
+        mapViewer.TrackLayerValue.UseShadowedText = e.DrawContour;
+        mapViewer.TrackLayerValue.ShowIcons = e.enableIndex;
+        mapViewer.TrackLayerValue.ShowTrackCircles = e.enableDate;
+        mapViewer.TrackLayerValue.ShowPhotoMarkers = e.enableDuration;
+        mapViewer.TrackLayerValue.ShowPolygonAreas = e.displayDurationIndexOneLine;
         mapViewer.TrackLayerValue.MaxAlpha = e.levelBackgroundTransparence;
         mapViewer.TrackLayerValue.CanZoom();
         mapViewer.CarSettingsValue.FenceNameStatus = e.geoFenceNameStatus;
-        mapViewer.CarSettingsValue.adg = e.IsChpTextTopMost;
-        mapViewer.CarSettingsValue.adc = e.IsDisableOptimalDrawingGfLine;
-        mapViewer.CarSettingsValue.acz = e.chpSizeFontName;
+        mapViewer.CarSettingsValue.IsSelectable = e.IsChpTextTopMost;
+        mapViewer.CarSettingsValue.IsLocked = e.IsDisableOptimalDrawingGfLine;
+        mapViewer.CarSettingsValue.MapScale = e.chpSizeFontName;
         Color background = Color.FromArgb(e.backgroundColorInt);
         // With no map loaded the colour is only stored. With a map loaded, only an actual change
         // triggers ddh.
