@@ -4,9 +4,11 @@ using System.Windows.Forms;
 using GarraTix.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using ModuleControl = GarraTix.ModuleControl;
 
 namespace RennoNo.UI.Module.Form.Settings
 {
+#if DEVDATASORT_TWIN // a twin of 011's DevDataSortSettingsForm, which is built (the module shows 011's; one copy is built)
     /// <summary>
     /// Settings panel with one check box bound to the "Enable" property of the inherited binding
     /// source; ticking it switches on per-device grouping of downloaded data.
@@ -72,6 +74,7 @@ namespace RennoNo.UI.Module.Form.Settings
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraEditors.CheckEdit chkEdtDevDataSort;
     }
+#endif
 
     /// <summary>
     /// Settings panel whose text field is bound to "StoreNotFoundFieldValue" on the inherited
@@ -110,14 +113,14 @@ namespace RennoNo.UI.Module.Form.Settings
         {
             txtEdtPassword = new DevExpress.XtraEditors.TextEdit();
             lblEditNotFindedMsg = new DevExpress.XtraEditors.LabelControl();
-            ((System.ComponentModel.ISupportInitialize)bindingSource).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)bs).BeginInit();
             ((System.ComponentModel.ISupportInitialize)txtEdtPassword.Properties).BeginInit();
             SuspendLayout();
             // 
             // txtEdtPassword
             // 
             txtEdtPassword.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            txtEdtPassword.DataBindings.Add(new Binding("EditValue", bindingSource, "StoreNotFoundFieldValue", true));
+            txtEdtPassword.DataBindings.Add(new Binding("EditValue", bs, "StoreNotFoundFieldValue", true));
             txtEdtPassword.EditValue = "";
             txtEdtPassword.Location = new Point(234, 0);
             txtEdtPassword.Name = "txtEdtPassword";
@@ -145,7 +148,7 @@ namespace RennoNo.UI.Module.Form.Settings
             Size = new Size(323, 82);
             SettingsGroupIndex = 1;
             Text = "保存場所";
-            ((System.ComponentModel.ISupportInitialize)bindingSource).EndInit();
+            ((System.ComponentModel.ISupportInitialize)bs).EndInit();
             ((System.ComponentModel.ISupportInitialize)txtEdtPassword.Properties).EndInit();
             ResumeLayout(false);
         }
