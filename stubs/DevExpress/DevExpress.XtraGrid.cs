@@ -158,7 +158,7 @@ namespace DevExpress.XtraGrid
 					style.BackColor = appearance.BackColor;
 				if (appearance.ForeColor != Color.Empty)
 					style.ForeColor = appearance.ForeColor;
-				if (appearance.Font != null)
+				if (appearance.HasFont)
 					style.Font = appearance.Font;
 			};
 		}
@@ -440,7 +440,7 @@ namespace DevExpress.XtraGrid
 					e.CellStyle.BackColor = style.BackColor;
 				if (!style.ForeColor.IsEmpty)
 					e.CellStyle.ForeColor = style.ForeColor;
-				if (style.Font != null)
+				if (style.HasFont)
 					e.CellStyle.Font = style.Font;
 			}
 			string text = view.RaiseCustomColumnDisplayText(e.RowIndex, column, e.Value, Convert.ToString(e.Value));
@@ -500,7 +500,8 @@ namespace DevExpress.XtraGrid
 		protected override void OnDoubleClick(EventArgs e)
 		{
 			base.OnDoubleClick(e);
-			mainView?.RaiseDoubleClick(e);
+			// the view's double click carries the mouse's data (DXMouseEventArgs), as the suite's does
+			mainView?.RaiseDoubleClick(e is MouseEventArgs m ? new DevExpress.Utils.DXMouseEventArgs(m.Button, m.Clicks, m.X, m.Y, m.Delta) : e);
 		}
 
 		public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
@@ -759,7 +760,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public delegate void RowFilterEventHandler(object sender, RowFilterEventArgs e);
 
-	public abstract class BaseView : Component, ISupportInitialize
+	public abstract partial class BaseView : Component, ISupportInitialize
 	{
 		private GridControl gridControl;
 
@@ -1434,7 +1435,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	}
 
 	/// <summary>A context menu about to show at a point of a grid view; a handler may fill or cancel it.</summary>
-	public class PopupMenuShowingEventArgs : EventArgs
+	public partial class PopupMenuShowingEventArgs : EventArgs
 	{
 		public PopupMenuShowingEventArgs(DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo, System.Drawing.Point point)
 		{
@@ -1491,7 +1492,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AutoSelectAllInEditor { get; set; } = true;
 	}
 
-	public class GridOptionsView
+	public partial class GridOptionsView
 	{
 		private readonly Action changed;
 		private NewItemRowPosition newItemRowPosition;
@@ -1589,7 +1590,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// <summary>What is at a point of the grid (client coordinates): a column header or a cell, with its column and row.</summary>
 		public ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
 		{
-			var info = new ViewInfo.GridHitInfo();
+			var info = new ViewInfo.GridHitInfo { HitPoint = point };
 			var grid = GridControl;
 			if (grid == null)
 				return info;
@@ -2040,20 +2041,20 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 {
 	public enum WinExplorerViewStyle { Default, ExtraLarge, Large, Medium, Small, List, Tiles, Content }
 
-	public enum SelectionDrawMode { Default, Classic, Modern }
+	public enum SelectionDrawMode { Default, Classic, Modern, Item }
 
-	public class WinExplorerViewStyleOptions
+	public partial class WinExplorerViewStyleOptions
 	{
 		public Size ImageSize { get; set; }
 		public SelectionDrawMode SelectionDrawMode { get; set; }
 	}
 
-	public class WinExplorerViewOptionsViewStyles
+	public partial class WinExplorerViewOptionsViewStyles
 	{
 		public WinExplorerViewStyleOptions Medium { get; } = new WinExplorerViewStyleOptions();
 	}
 
-	public class WinExplorerViewOptionsView
+	public partial class WinExplorerViewOptionsView
 	{
 		public WinExplorerViewStyle Style { get; set; }
 	}
@@ -2123,7 +2124,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 	/// Shows the data source's rows as items of OptionsViewStyles.Medium.ImageSize, laid row by row over
 	/// the grid's width; a click selects the item under it. It paints nothing.
 	/// </summary>
-	public class WinExplorerView : DevExpress.XtraGrid.Views.Base.ColumnView
+	public partial class WinExplorerView : DevExpress.XtraGrid.Views.Base.ColumnView
 	{
 		private EventHandler doubleClick;
 		private bool hooked;
@@ -2617,7 +2618,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	}
 
 	/// <summary>The text of a footer cell being drawn.</summary>
-	public class FooterCellInfo
+	public partial class FooterCellInfo
 	{
 		public string DisplayText { get; set; }
 	}

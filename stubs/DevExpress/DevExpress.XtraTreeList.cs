@@ -273,8 +273,9 @@ namespace DevExpress.XtraTreeList
 			CheckBoxes = OptionsView.ShowCheckBoxes;
 			HeaderStyle = OptionsView.ShowColumns ? ColumnHeaderStyle.Clickable : ColumnHeaderStyle.None;
 			base.Columns.Clear();
-			foreach (var column in columns)
-				base.Columns.Add(column.Caption, column.Width);
+			var widths = FitColumnWidths(columns);
+			for (int i = 0; i < columns.Count; i++)
+				base.Columns.Add(columns[i].Caption, widths[i]);
 			Items.Clear();
 			AddRows(Nodes, columns);
 			base.EndUpdate();
@@ -346,6 +347,8 @@ namespace DevExpress.XtraTreeList
 		{
 			if (e.ListChangedType != ListChangedType.ItemChanged)
 				RefreshDataSource();
+			else
+				RefreshRows(); // a record's changed value is shown
 		}
 
 		/// <summary>Makes the nodes again from the data source's records.</summary>
@@ -396,10 +399,11 @@ namespace DevExpress.XtraTreeList
 				node.CheckState = e.Item.Checked ? CheckState.Checked : CheckState.Unchecked;
 		}
 
+		/// <summary>The focused node; a tree that holds nodes keeps one focused (no node given keeps the focused one).</summary>
 		public TreeListNode FocusedNode
 		{
 			get => focusedNode;
-			set => SetFocusedNode(value);
+			set => SetFocusedNode(value ?? (Nodes.Count > 0 ? focusedNode : null));
 		}
 
 		/// <summary>Focuses the node (if BeforeFocusNode allows), selects its row and raises FocusedNodeChanged.</summary>
@@ -1905,6 +1909,8 @@ namespace DevExpress.XtraTreeList
 			if (hit.Node == null || hit.Column == null)
 				return;
 			FocusedColumn = hit.Column;
+			if (hit.Node == FocusedNode && ToggleCheckCell(hit.Node, hit.Column))
+				return;
 			if (hit.Node == clickedNode && hit.Node == FocusedNode)
 				ShowEditor();
 			clickedNode = hit.Node;
