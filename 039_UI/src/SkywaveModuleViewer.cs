@@ -24,10 +24,10 @@ internal sealed class SkywaveModuleViewer
         {
             case SettingsType.Show:
                 return new[] { new AutoGRAPHSkywave.UI.SkywavePanel() };
-            case SettingsType.ChannelInfoChanged:
-                // The command settings sheet is offered only for groups; other element types get
-                // no controls.
-                return elementType == ElementType.Group ? new[] { new AutoGRAPHSkywave.UI.GrpComSheet() } : null;
+            case SettingsType.CommonSettings:
+                // The command settings sheet is offered only for the device list's group settings;
+                // other element types get no controls.
+                return elementType == ElementType.Device ? new[] { new AutoGRAPHSkywave.UI.GrpComSheet() } : null;
         }
 
         return null;
@@ -35,18 +35,18 @@ internal sealed class SkywaveModuleViewer
 
     public override void FireChanges(GarraTix.IZennoDor shell, SettingsType settingsType, ElementType elementType, PrevSettingsDelegates previousDelegates, Guid guid)
     {
-        // Base handling always runs first; non-group changes stop after it.
+        // Base handling always runs first; changes of other lists stop after it.
         base.FireChanges(shell, settingsType, elementType, previousDelegates, guid);
-        if (elementType != ElementType.Group) return;
+        if (elementType != ElementType.Device) return;
         // settingsType can combine flags, and either one alone triggers a refresh.
-        if (settingsType.HasFlag(SettingsType.ChannelInfoChanged) || settingsType.HasFlag(SettingsType.GrpComGroup))
+        if (settingsType.HasFlag(SettingsType.CommonSettings) || settingsType.HasFlag(SettingsType.GrpComGroup))
             RefreshSettings(shell);
     }
 
     public override void InvalidSources(GarraTix.IZennoDor shell, SourceChangeType sourceChangeType, Guid guid)
     {
         base.InvalidSources(shell, sourceChangeType, guid);
-        if (sourceChangeType == SourceChangeType.DetailReports)
+        if (sourceChangeType == SourceChangeType.DeviceSelectionChanged)
             RefreshSettings(shell);
     }
 
@@ -84,7 +84,7 @@ internal sealed class SkywaveModuleViewer
             return;
         }
 
-        var settings = shell.GetMySettings(SettingsType.ChannelInfoChanged, ElementType.Group, currentGroupGuid);
+        var settings = shell.GetMySettings(SettingsType.CommonSettings, ElementType.Device, currentGroupGuid);
 
         var seting = settings == null || settings.Length < 1
             ? null

@@ -19,8 +19,8 @@ namespace Tests.PluginUI8
 		public void GroupSheetShowsAndSavesTheGroupsMessages()
 		{
 			var module = NewModule();
-			Assert.Null(module.GetModuleControls(null, SettingsType.ChannelInfoChanged, ElementType.Device, default, null, null, null, null));
-			var sheet = (AutoGRAPHSkywave.UI.GrpComSheet)module.GetModuleControls(null, SettingsType.ChannelInfoChanged, ElementType.Group, default, null, null, null, null).Single();
+			Assert.Null(module.GetModuleControls(null, SettingsType.CommonSettings, ElementType.Group, default, null, null, null, null));
+			var sheet = (AutoGRAPHSkywave.UI.GrpComSheet)module.GetModuleControls(null, SettingsType.CommonSettings, ElementType.Device, default, null, null, null, null).Single();
 			var messages = new[] { new MessageItem { ID = Guid.NewGuid(), Name = "Alarm", Content = "Stop" }, new MessageItem { ID = Guid.NewGuid(), Name = "Info", Content = "Go" } };
 			using (var form = new Form())
 			{
@@ -56,11 +56,11 @@ namespace Tests.PluginUI8
 				form.Show();
 				var target = (Control)panel.Controls.Find("TargetDeviceShowTextEdit", true).Single();
 
-				((AutoGRAPHSkywave.PropertyCard)module).FireChanges(shell, SettingsType.ChannelInfoChanged, ElementType.Group, null, Guid.Empty);
+				((AutoGRAPHSkywave.PropertyCard)module).FireChanges(shell, SettingsType.CommonSettings, ElementType.Device, null, Guid.Empty);
 				Assert.Equal(device.FullName, target.Text);
 
 				current = group.GUID;
-				((AutoGRAPHSkywave.PropertyCard)module).InvalidSources(shell, SourceChangeType.DetailReports, Guid.Empty);
+				((AutoGRAPHSkywave.PropertyCard)module).InvalidSources(shell, SourceChangeType.DeviceSelectionChanged, Guid.Empty);
 				Assert.Null(panel.Controls.Find("MessageTypeList", true).OfType<DevExpress.XtraEditors.LookUpEdit>().Single().Properties.DataSource);
 			}
 		}

@@ -52,6 +52,7 @@ namespace AutoGRAPHSkywave.UI
         public GrpComSheet()
         {
             InitializeComponent();
+            AddStationEditors();
         }
 
         /// <summary>
@@ -68,6 +69,7 @@ namespace AutoGRAPHSkywave.UI
             // ToList gives the grid a list it can add rows to; when Messages is null the grid
             // starts with an empty list instead of failing.
             settingsBindingSource.DataSource = (settings.Messages ?? new MessageItem[0]).ToList();
+            LoadStation(settings);
         }
 
         /// <summary>
@@ -84,6 +86,7 @@ namespace AutoGRAPHSkywave.UI
             // This reads back the list set when settings were loaded, including rows added in the
             // grid. If the source is not a List<MessageItem>, an empty array is saved.
             settings.Messages = (settingsBindingSource.DataSource as List<MessageItem> ?? new List<MessageItem>()).ToArray();
+            SaveStation(settings);
         }
 
         /// <summary>
