@@ -18,7 +18,8 @@ namespace AutoGRAPHVehicleCard.UI
 		public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor shellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags,
 			object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
 		{
-			if (type == SettingsType.ElmCom && element == ElementType.Device)
+			// the elements form asks a device's own page as Common (FileSettingsElementOptions) and makes its settings as ElmCom
+			if ((type == SettingsType.ElmCom || type == SettingsType.Common) && element == ElementType.Device)
 				return new ModuleControl[] { new VehicleCardElmDevComOptCertSheet { IsCompact = true } };
 			if (type == SettingsType.Viewer)
 			{
@@ -33,7 +34,8 @@ namespace AutoGRAPHVehicleCard.UI
 		IAutoGRAPHSettings[] GarraTix.IAutoGRAPHModule.GetSettingsObject(GarraTix.IZennoDor shellProvider, SettingsType type, ElementType element)
 		{
 			// The card sheet keeps the field that was focused when it was left.
-			return type == SettingsType.ElmCom && element == ElementType.Device ? new IAutoGRAPHSettings[] { new ElmDevComSettings() } : null;
+			// the options tree lists a device's own settings by the descriptions it gets for Common (CommonOptionSettings)
+			return (type == SettingsType.ElmCom || type == SettingsType.Common) && element == ElementType.Device ? new IAutoGRAPHSettings[] { new ElmDevComSettings() } : null;
 		}
 
 		void GarraTix.IViewer.InvalidSources(GarraTix.IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid)

@@ -1,4 +1,4 @@
-// Part 051: the vehicle card module gives a device's common settings the card sheet, which shows the device's registry
+// Part 051: the vehicle card module gives a device's own common settings (listed in the elements form) the card sheet, which shows the device's registry
 // properties: its own values editable, inherited ones read-only.
 using System;
 using System.Collections.Generic;
@@ -36,8 +36,10 @@ namespace Tests.Plugins2
 			});
 			var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_PropertiesRegistry"] = _ => registry });
 			GarraTix.UI.IAutoGRAPHModule module = new VehicleCardModule();
-			var sheet = (VehicleCardElmDevComOptCertSheet)module.GetModuleControls(shell, SettingsType.ElmCom, ElementType.Device, default, null, null, null, null).Single();
-			var settings = module.GetSettingsObject(shell, SettingsType.ElmCom, ElementType.Device).Single();
+			// as the elements form lists a device's own options (CommonOptionSettings) and asks their page (FileSettingsElementOptions)
+			var sheet = (VehicleCardElmDevComOptCertSheet)module.GetModuleControls(shell, SettingsType.FileSettingsElementOptions, ElementType.Device, default, null, null, null, null).Single();
+			var settings = module.GetSettingsObject(shell, SettingsType.CommonOptionSettings, ElementType.Device).Single();
+			Assert.NotEmpty(settings.Descriptions);
 			using (var form = new Form())
 			{
 				form.Controls.Add(sheet);
