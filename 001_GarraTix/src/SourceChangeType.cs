@@ -30,7 +30,7 @@ namespace GarraTix
 		DriverPropertiesChanged,
 		ImplementsChanged,
 		ImplementPropertiesChanged,
-		// the module's detail settings changed (039 rebinds its panel)
+		// the module's detail settings changed
 		DetailReports,
 
 		// what the device data handler invalidates in its sources, and what the stages viewer reloads on
