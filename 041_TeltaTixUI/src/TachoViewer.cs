@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors.Repository;
 using GarraTix.UI;
 using DataLoader;
-using Tachograph.Card;
 using Tachograph;
 using System.Security.Cryptography;
 
