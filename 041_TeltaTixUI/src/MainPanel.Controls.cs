@@ -9,7 +9,6 @@ namespace TeltaTix.UI
 		private System.Drawing.SizeF AutoScaleDimensions;
 		private DevExpress.Utils.ToolTipController ChartToolTip;
 		private DevExpress.XtraGrid.GridControl DayGrid;
-		private DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView DayGridView;
 		private DevExpress.XtraBars.BarButtonItem DownloadButton;
 		private DevExpress.XtraBars.BarToggleSwitchItem EnableSwitchItem;
 		private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit FileLookUp;
@@ -28,7 +27,6 @@ namespace TeltaTix.UI
 		private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn detailCountColumn;
 		private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn detailDisableColumn;
 		private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn detailErrorColumn;
-		private DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView detailGridView;
 		private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn detailModeColumn;
 		private DevExpress.XtraGrid.Views.BandedGrid.GridBand detailNumberBand;
 		private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn detailNumberColumn;

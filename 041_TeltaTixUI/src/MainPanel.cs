@@ -88,7 +88,7 @@ namespace TeltaTix.UI
 
       private GridControl gridControlDays;
 
-      private AdvBandedGridView gridViewDays;
+      private AdvBandedGridView DayGridView;
 
       private BandedGridColumn bandedGridColumn1;
 
@@ -106,7 +106,7 @@ namespace TeltaTix.UI
 
       private BandedGridColumn bandedGridColumn4;
 
-      private AdvBandedGridView gridViewDetails;
+      private AdvBandedGridView detailGridView;
 
       private BandedGridColumn bandedGridColumn5;
 
@@ -329,7 +329,7 @@ namespace TeltaTix.UI
       /// </summary>
       private readonly string detectedRequestsText = StringResources.GetString(32405) + Environment.NewLine;
 
-      private string dataFolder = StringResources.GetString(32394);
+      private string DataFolder = StringResources.GetString(32394);
 
       private readonly Dictionary<TA_ActivityType, string> activityCaptions = new Dictionary<TA_ActivityType, string>();
 
@@ -340,7 +340,7 @@ namespace TeltaTix.UI
 
       private readonly ManualResetEvent requestEvent = new ManualResetEvent(initialState: false);
 
-      private readonly PaletteEntry[] activityPalette = new PaletteEntry[4]
+      private readonly PaletteEntry[] ActivityPalette = new PaletteEntry[4]
       {
         new PaletteEntry(Color.DodgerBlue, Color.DodgerBlue.darker(DarkerFactor, null)),
         new PaletteEntry(Color.MediumPurple, Color.MediumPurple.darker(DarkerFactor, null)),
@@ -372,7 +372,7 @@ namespace TeltaTix.UI
          InitializeComponent();
       }
 
-      private void MainPanel_Load(object? sender, EventArgs e)
+      private void OnPanelLoad(object? sender, EventArgs e)
       {
          // Nothing below may run in the designer: it uses Shell, the file system and background
          // reader tasks.
@@ -382,7 +382,7 @@ namespace TeltaTix.UI
          }
          // Detaching keeps the setup below to a single run; Dictionary.Add would throw on the
          // second set of captions if Load fired again.
-         base.Load -= new EventHandler(MainPanel_Load);
+         base.Load -= new EventHandler(OnPanelLoad);
          // Chart captions are taken from the grid column headers, so both show the same text for
          // an activity.
          activityCaptions.Add(TA_ActivityType.Driving, colDriving.Caption);
@@ -406,20 +406,20 @@ namespace TeltaTix.UI
          repositoryItemLookUpEditFiles.Columns[3].Caption = str_CardID;
          // Plain concatenation, not Path.Combine, so any separator must already be part of one of
          // the two strings.
-         dataFolder = Shell.UserDataFolder + dataFolder;
+         DataFolder = Shell.UserDataFolder + DataFolder;
 
-         bool flag = !Directory.Exists(dataFolder);
+         bool flag = !Directory.Exists(DataFolder);
          if (flag)
          {
             try
             {
-               Directory.CreateDirectory(dataFolder);
+               Directory.CreateDirectory(DataFolder);
             }
             catch
             {
                // On failure the method returns before any task starts, so no file list is read and
                // no reader is watched for this panel.
-               Shell.Logger.LogWarn(StringResources.GetString(32433) + dataFolder);
+               Shell.Logger.LogWarn(StringResources.GetString(32433) + DataFolder);
                return;
             }
          }
@@ -454,7 +454,7 @@ namespace TeltaTix.UI
          Invoke(new Action(applier.ApplyFileList));
       }
 
-      private void gridViewDays_CustomColumnDisplayText(object? sender, CustomColumnDisplayTextEventArgs e)
+      private void OnDayColumnDisplayText(object? sender, CustomColumnDisplayTextEventArgs e)
       {
          TimeSpan? timeSpan = null;
          if (e.Column == colDriving || e.Column == colOnDutyReady || e.Column == colRestRelax || e.Column == colActiveTaskWork)
@@ -472,9 +472,9 @@ namespace TeltaTix.UI
          e.DisplayText = (!timeSpan.HasValue || timeSpan.Value == TimeSpan.Zero) ? "" : today.Date.Add(timeSpan.Value).ToString(StringResources.GetString(32607));
       }
 
-      private void gridViewDays_MasterRowGetChildList(object? sender, MasterRowGetChildListEventArgs e)
+      private void OnMasterRowGetChildList(object? sender, MasterRowGetChildListEventArgs e)
       {
-         DFileItemDay dFileItemDay = ((BaseView)gridViewDays).GetRow(((CustomMasterRowEventArgs)e).RowHandle) as DFileItemDay;
+         DFileItemDay dFileItemDay = ((BaseView)DayGridView).GetRow(((CustomMasterRowEventArgs)e).RowHandle) as DFileItemDay;
          MasterRowGetChildListEventArgs masterRowGetChildListEventArgs = e;
          int num;
          if (dFileItemDay != null)
@@ -490,33 +490,33 @@ namespace TeltaTix.UI
          masterRowGetChildListEventArgs.ChildList = ((num != 0) ? null : dFileItemDay.From.Items);
       }
 
-      private void gridViewDays_MasterRowGetRelationCount(object? sender, MasterRowGetRelationCountEventArgs e)
+      private void OnMasterRowGetRelationCount(object? sender, MasterRowGetRelationCountEventArgs e)
       {
          // Every row reports one relation, so an expander appears even where the child list is
          // null.
          e.RelationCount = 1;
       }
 
-      private void gridViewDays_MasterRowGetLevelDefaultView(object? sender, MasterRowGetLevelDefaultViewEventArgs e)
+      private void OnMasterRowGetLevelDefaultView(object? sender, MasterRowGetLevelDefaultViewEventArgs e)
       {
-         e.DefaultView = gridViewDetails;
+         e.DefaultView = detailGridView;
       }
 
-      private void gridViewDays_MasterRowGetRelationName(object? sender, MasterRowGetRelationNameEventArgs e)
+      private void OnMasterRowGetRelationName(object? sender, MasterRowGetRelationNameEventArgs e)
       {
          // The relation name is an internal key; the translated text users see is set in the
          // display-caption handler.
          e.RelationName = StringResources.GetString(32597);
       }
 
-      private void gridViewDays_MasterRowGetRelationDisplayCaption(object? sender, MasterRowGetRelationNameEventArgs e)
+      private void OnMasterRowGetRelationDisplayCaption(object? sender, MasterRowGetRelationNameEventArgs e)
       {
          e.RelationName = str_ViewName;
       }
 
-      private void gridViewDetails_CustomColumnDisplayText(object? sender, CustomColumnDisplayTextEventArgs e)
+      private void OnDetailColumnDisplayText(object? sender, CustomColumnDisplayTextEventArgs e)
       {
-         // Detail rows are drawn by copies of gridViewDetails, so their columns are not the
+         // Detail rows are drawn by copies of detailGridView, so their columns are not the
          // designer instances; matching by FieldName is what makes the formatting apply inside
          // every expanded day.
          string fieldName = e.Column.FieldName;
@@ -533,9 +533,9 @@ namespace TeltaTix.UI
          e.DisplayText = (!timeSpan.HasValue || timeSpan.Value == TimeSpan.Zero) ? "" : today.Date.Add(timeSpan.Value).ToString(StringResources.GetString(32595));
       }
 
-      private void gridViewDays_FocusedRowChanged(object? sender, FocusedRowChangedEventArgs e)
+      private void OnDayFocusedRowChanged(object? sender, FocusedRowChangedEventArgs e)
       {
-         DFileItemDay dFileItemDay = ((BaseView)gridViewDays).GetRow(e.FocusedRowHandle) as DFileItemDay;
+         DFileItemDay dFileItemDay = ((BaseView)DayGridView).GetRow(e.FocusedRowHandle) as DFileItemDay;
          if (dFileItemDay == null)
          {
             return;

@@ -869,7 +869,15 @@ namespace DevExpress.XtraCharts
 			Color = color;
 		}
 
+		public PaletteEntry(Color color, Color color2) : this(color)
+		{
+			Color2 = color2;
+		}
+
 		public Color Color { get; }
+
+		/// <summary>The gradient's second colour.</summary>
+		public Color Color2 { get; }
 	}
 
 	public partial class ChartControl
