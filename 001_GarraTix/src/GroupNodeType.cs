@@ -88,5 +88,6 @@ namespace GarraTix
 		enElement = Element,
 		// 012's photo tab: a node under a device (it takes the device)
 		DeviceModule = PseudoGroup,
+		Unit = Element,
 	}
 }

@@ -85,7 +85,7 @@ namespace GarraTix.UI
         /// Shows a non-modal notification; IsAlert defaults to false, so callers must pass true to
         /// get the alert style.
         /// </summary>
-        void ShowPopup(string caption, string message, bool IsAlert = false);
+        void ShowPopup(string caption, string message, bool isError = false);
 
         /// <summary>
         /// Each call gives a new popup object, which the caller owns and must close.

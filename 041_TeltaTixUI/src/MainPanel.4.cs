@@ -162,7 +162,7 @@ namespace TeltaTix.UI
             // is on disk.
             File.WriteAllBytes(Path.Combine(DataFolder, context.FileName), result.Result.Blocks.ToDDDFile());
             Task.Factory.StartNew<DownloadOutcome>(context.Resolve)
-              .ContinueWith(new Action<Task<DownloadOutcome>>(ShowDownloadOutcome));
+              .ContinueWith(new Action<Task<DownloadOutcome>>(ApplyFileListResult));
             break;
           }
       }

@@ -512,7 +512,7 @@ namespace TeltaTix.UI
 				if (XtraMessageBox.Show(UserLookAndFeel.Default, Owner.Owner.str_NewFilesArrived, string.Concat(Owner.Loader.Host, StringResources.GetString(26922), Owner.Loader.Port.ToString()), MessageBoxButtons.YesNo) != DialogResult.Yes)
 					return;
 				ResponseFileItem[] files = FilesByKey.Values.SelectMany(items => items).ToArray();
-				Owner.Owner.statusItem.Caption = string.Format(Owner.Owner.str_Downloading, files.Length, files.Sum(item => item.Length));
+				Owner.Owner.statusTextItem.Caption = string.Format(Owner.Owner.str_Downloading, files.Length, files.Sum(item => item.Length));
 				// A null progress delegate means this background fetch reports no per-file
 				// progress.
 				Task<IEnumerable<GetFileItem>> fetchTask = Owner.Loader.GetFileAsync(files, (FileProgressDelegate)null);
@@ -526,7 +526,7 @@ namespace TeltaTix.UI
 
 			internal void ShowLastRequestStatus()
 			{
-				Owner.Owner.statusItem.Caption = string.Format(Owner.Owner.str_LastRequest, Transferring ? Owner.Owner.str_Transferring : Owner.Owner.str_NoNewFiles);
+				Owner.Owner.statusTextItem.Caption = string.Format(Owner.Owner.str_LastRequest, Transferring ? Owner.Owner.str_Transferring : Owner.Owner.str_NoNewFiles);
 			}
 		}
 
@@ -537,7 +537,7 @@ namespace TeltaTix.UI
 
 			internal void ShowRequestError()
 			{
-				Owner.Owner.statusItem.Caption = string.Format(Owner.Owner.str_LastRequest, Error.Message);
+				Owner.Owner.statusTextItem.Caption = string.Format(Owner.Owner.str_LastRequest, Error.Message);
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace TeltaTix.UI
                 var processFiles = Directory.EnumerateFiles(Owner.DataFolder, MainPanel.SearchPattern).ToArray();
                 // Preselects the first file of the batch; with an empty batch the preselection is
                 // null.
-                return Owner.showTachoFilesSelect(processFiles, Files.Select(f => f.FileName).FirstOrDefault());
+                return Owner.loadDDDFiles(processFiles, Files.Select(f => f.FileName).FirstOrDefault());
             }
         }
 
@@ -102,7 +102,7 @@ namespace TeltaTix.UI
             {
                 // Offers every matching file in the data folder, preselecting this download's file
                 // name.
-                return Owner.showTachoFilesSelect(Directory.EnumerateFiles(Owner.DataFolder, MainPanel.SearchPattern).ToArray(), FileName);
+                return Owner.loadDDDFiles(Directory.EnumerateFiles(Owner.DataFolder, MainPanel.SearchPattern).ToArray(), FileName);
             }
         }
     }

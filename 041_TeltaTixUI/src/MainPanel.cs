@@ -48,7 +48,7 @@ namespace TeltaTix.UI
       /// </summary>
       private const double SecondsPerDay = 86400.0;
 
-      private Task? downloadTask;
+      private Task? loadTask;
 
       private const double DarkerFactor = 0.65;
 
@@ -56,9 +56,9 @@ namespace TeltaTix.UI
 
       private ISCardMonitor? cardMonitor;
 
-      private DDDFileDownloader? downloader;
+      private DDDFileDownloader? Downloader;
 
-      private EnterPinCode? enterPinCode;
+      private EnterPinCode? fm;
 
       private IContainer components;
 
@@ -331,14 +331,14 @@ namespace TeltaTix.UI
 
       private string DataFolder = StringResources.GetString(32394);
 
-      private readonly Dictionary<TA_ActivityType, string> activityCaptions = new Dictionary<TA_ActivityType, string>();
+      private readonly Dictionary<TA_ActivityType, string> ActivityColors = new Dictionary<TA_ActivityType, string>();
 
       /// <summary>
       /// Both events start non-signalled: a wait blocks until Set, and stays released until Reset.
       /// </summary>
-      private readonly ManualResetEvent readerEvent = new ManualResetEvent(initialState: false);
+      private readonly ManualResetEvent readersGate = new ManualResetEvent(initialState: false);
 
-      private readonly ManualResetEvent requestEvent = new ManualResetEvent(initialState: false);
+      private readonly ManualResetEvent fileListGate = new ManualResetEvent(initialState: false);
 
       private readonly PaletteEntry[] ActivityPalette = new PaletteEntry[4]
       {
@@ -348,7 +348,7 @@ namespace TeltaTix.UI
         new PaletteEntry(Color.Red, Color.Red.darker(DarkerFactor, null))
       };
 
-      private readonly TA_ActivityType[] activityOrder = new TA_ActivityType[4]
+      private readonly TA_ActivityType[] ActivityTypes = new TA_ActivityType[4]
       {
         TA_ActivityType.Driving,
         TA_ActivityType.RestRelax,
@@ -365,7 +365,7 @@ namespace TeltaTix.UI
       /// <summary>
       /// Starts empty rather than null, so it can be enumerated before the first file list arrives.
       /// </summary>
-      private string[] fileNames = new string[0];
+      private string[] FileNames = new string[0];
 
       public MainPanel()
       {
@@ -385,10 +385,10 @@ namespace TeltaTix.UI
          base.Load -= new EventHandler(OnPanelLoad);
          // Chart captions are taken from the grid column headers, so both show the same text for
          // an activity.
-         activityCaptions.Add(TA_ActivityType.Driving, colDriving.Caption);
-         activityCaptions.Add(TA_ActivityType.RestRelax, colRestRelax.Caption);
-         activityCaptions.Add(TA_ActivityType.ActiveTaskWork, colActiveTaskWork.Caption);
-         activityCaptions.Add(TA_ActivityType.OnDutyReady, colOnDutyReady.Caption);
+         ActivityColors.Add(TA_ActivityType.Driving, colDriving.Caption);
+         ActivityColors.Add(TA_ActivityType.RestRelax, colRestRelax.Caption);
+         ActivityColors.Add(TA_ActivityType.ActiveTaskWork, colActiveTaskWork.Caption);
+         ActivityColors.Add(TA_ActivityType.OnDutyReady, colOnDutyReady.Caption);
          // Index 0 and 1 of each image combo must already exist from the designer; 0 is driver,
          // single or card inserted, 1 the alternative.
          repositoryItemSlot.Items[0].Description = str_SlotDriver;
@@ -433,7 +433,7 @@ namespace TeltaTix.UI
          Task.Factory.StartNew(WatchReaderList, TaskCreationOptions.LongRunning);
       }
 
-      private DownloadOutcome AnalyzeFiles(string[] files, string source)
+      private DownloadOutcome loadDDDFiles(string[] files, string source)
       {
          IEnumerable<DDDFile> parsedFiles = files.Select(ParseDddFile);
          // Select is lazy, so parsing happens here during enumeration. The first ToArray fixes the
@@ -545,7 +545,7 @@ namespace TeltaTix.UI
          // previously focused day.
          if (btnShowCharts.Down)
          {
-            FillActivityChart(dFileItemDay.From.Items, false);
+            ShowData(dFileItemDay.From.Items, false);
             FillPieChart(dFileItemDay.From.Items);
          }
       }
