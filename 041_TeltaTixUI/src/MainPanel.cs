@@ -194,11 +194,11 @@ namespace TeltaTix.UI
 
       private GridView gridView2;
 
-      private GridColumn gridColumn1;
+      private BandedGridColumn gridColumn1;
 
-      private GridColumn gridColumn2;
+      private BandedGridColumn gridColumn2;
 
-      private GridColumn gridColumn3;
+      private BandedGridColumn gridColumn3;
 
       private GridColumn gridColumn4;
 

@@ -549,6 +549,7 @@ namespace DevExpress.XtraBars
 		public bool MultiLine { get; set; }
 		public bool DisableClose { get; set; }
 		public bool DisableCustomization { get; set; }
+		public bool AllowRename { get; set; }
 	}
 
 	/// <summary>A bar: a ToolStrip of its linked items, docked on the bar manager's form where DockStyle says.</summary>

@@ -9,7 +9,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
 {
-	public enum NumericGridAlignment { Ones, Tens, Hundreds, Thousands, Millions, Billions, Custom }
+	public enum NumericGridAlignment { Ones, Tens, Hundreds, Thousands, Millions, Billions, Custom, CustomInterval = Custom }
 
 	public enum DateTimeGridAlignment { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
 
@@ -611,7 +611,7 @@ namespace DevExpress.XtraCharts
 // (all kept; nothing is drawn).
 namespace DevExpress.XtraCharts
 {
-	public enum ViewType { Line, SwiftPlot }
+	public enum ViewType { Line, SwiftPlot, Pie }
 
 	public enum AxisAlignment { Near, Far, Zero }
 
@@ -644,6 +644,8 @@ namespace DevExpress.XtraCharts
 		{
 			if (viewType == ViewType.SwiftPlot)
 				View = new SwiftPlotSeriesView();
+			else if (viewType == ViewType.Pie)
+				View = new PieSeriesView();
 		}
 
 		public string LegendText { get; set; }
