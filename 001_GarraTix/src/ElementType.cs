@@ -351,5 +351,7 @@ namespace GarraTix
 		enDevice = Device,
 		// 012's photo tab reads the device tree's nodes
 		DevicesGroupTree = Device,
+		// 041's server download form: the tachograph element type
+		Tacho = 3000,
 	}
 }

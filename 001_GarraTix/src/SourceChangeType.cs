@@ -138,7 +138,7 @@ namespace GarraTix
 		SelectedGeoFences,
 		// 012's module: its data folder changed
 		DataFolder = DbChanged,
-		ClearElement,
+		ClearElement = 3000,
 		CalculationSettingsChange,
 	}
 }

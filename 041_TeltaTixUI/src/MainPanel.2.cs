@@ -235,7 +235,7 @@ namespace TeltaTix.UI
             // With the toggle down, items from every listed day are used; otherwise only the
             // focused day's source items are used.
             var arrCheckedCalculatedDriverActivity = FileToggleItem.Down
-                ? arrDays.SelectMany(j => j.Items).ToArray()
+                ? arrDays.SelectMany(j => j.From.Items).ToArray()
                 : (DayGridView.GetFocusedRow() as DFileItemDay)?.From.Items;
             if (arrCheckedCalculatedDriverActivity == null)
                 return;

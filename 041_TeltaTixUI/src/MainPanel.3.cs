@@ -25,7 +25,7 @@ public partial class MainPanel : ModuleControl
 {
    private void OnLoadFromServerClick(object? sender, ItemClickEventArgs e)
    {
-      Guid moduleGuid = Shell.GetModulesGuidArray(p => p.ModuleType == ModuleType.Server).FirstOrDefault();
+      Guid moduleGuid = Shell.GetModulesGuidArray(DelegateCache.Instance.IsServerInfoModule).FirstOrDefault();
       if (moduleGuid == Guid.Empty)
       {
          XtraMessageBox.Show(UserLookAndFeel.Default, str_NoModule);
@@ -67,9 +67,9 @@ public partial class MainPanel : ModuleControl
          HostSetting serverInfo = item.Key.GetServerInfo();
          {
             IAsyncProgressPopup popup = Shell.CreateAsyncPopup();
-            // PutData is taken to be a ResponseFileItem array on every node, and the arrays of all
+            // Each node's Files (the list the form read from the server), and the arrays of all
             // nodes for one loader are joined into a single download.
-            ResponseFileItem[] files = [.. item.Value.SelectMany(p => (p.PutData as ResponseFileItem[])!)];
+            ResponseFileItem[] files = [.. item.Value.SelectMany(DelegateCache.Instance.GetNodeFiles)];
             // Each file's Tag holds its position in the flat array, so the progress callback can
             // move the popup straight to that index without a lookup.
             for (int i = 0; i < files.Length; ++i)
@@ -79,7 +79,7 @@ public partial class MainPanel : ModuleControl
             popup.Show(serverInfo.Host + ":" + serverInfo.Port, string.Format(
                str_Downloading,
                files.Length,
-               (files.Sum((ResponseFileItem p) => p.SizeOriginal) / 1024.0).ToString("F2", CultureInfo.InvariantCulture)),
+               (files.Sum(DelegateCache.Instance.GetFileSize) / 1024.0).ToString("F2", CultureInfo.InvariantCulture)),
                ((BarItem)loadButtonItem).Caption
             );
             LoaderHelper.CreateDataLoader(serverInfo, Shell.ProxyProvider!)
@@ -146,9 +146,9 @@ public partial class MainPanel : ModuleControl
             // The gate is released only once the put has finished without a fault, which ends any
             // running file list poll before the new download starts.
             ReleaseFileListGate();
-            // Any response marked Sended is reported as an error with its result, and the download
+            // Any response with a nonzero Result is reported as an error with its result, and the download
             // is then not started.
-            ResponsePutFile? responsePutFile = array.FirstOrDefault(p => p.Sended);
+            ResponsePutFile? responsePutFile = array.FirstOrDefault(DelegateCache.Instance.IsPutFileSuccess);
             if (responsePutFile != null)
             {
                Shell.ShowPopup(text, string.Format(str_LastRequest, responsePutFile.Result), isError: true);

@@ -118,7 +118,7 @@ namespace TeltaTix.UI
       context.IssueDate = creationDateTime;
       context.DriverName = holderFirstName;
       // Invoke blocks the calling worker thread until the UI thread returns the name.
-      return base.Invoke<string>(new Func<string>(context.RequestPin));
+      return (string)base.Invoke(new Func<string>(context.RequestPin));
     }
 
     private void HandleDownloadResult(Task<DDDFileDownloadResult> result)

@@ -339,12 +339,12 @@ namespace TeltaTix.UI
 					// Runs on the UI thread. Any exception, including one rethrown from a faulted
 					// FileListTask through Result, is swallowed, so a failed scan leaves the list
 					// empty instead of crashing the panel.
-					Owner.fileSelectionGroup.Visibility = BarItemVisibility.Never;
+					Owner.marqueeProgressItem.Visibility = BarItemVisibility.Never;
 					// The data source is cleared before the new array is assigned so the lookup
 					// rebinds even if the same array instance comes back.
 					Owner.FileLookUpEdit.DataSource = null;
 					Owner.FileLookUpEdit.DataSource = FileListTask.Result.Files;
-					Owner.memoryTabs.SelectedTabPageIndex = 0;
+					Owner.infoTabbedGroup.SelectedTabPageIndex = 0;
 					// A requested file is matched by name without extension and ignoring case, so
 					// "A.DDD" selects a parsed file named "a.ddd". If nothing matches,
 					// FirstOrDefault leaves the selector empty instead of falling back to the

@@ -327,7 +327,7 @@ namespace TeltaTix.UI
       /// <summary>
       /// The trailing newline makes text appended after this start on its own line.
       /// </summary>
-      private readonly string detectedRequestsText = StringResources.GetString(32405) + Environment.NewLine;
+      private readonly string requestTag = StringResources.GetString(32405) + Environment.NewLine;
 
       private string DataFolder = StringResources.GetString(32394);
 

@@ -132,6 +132,8 @@ namespace DevExpress.Utils
 		public bool UseImage { get; set; }
 		public bool UseImageAlign { get; set; }
 		public bool UseBorderColor { get; set; }
+		public bool UseImageIndex { get; set; }
+		public bool UseImageList { get; set; }
 	}
 
 	/// <summary>The images of an ImageCollection with their keys, in order.</summary>

@@ -1,6 +1,6 @@
-// Stand-in (DevExpress.XtraCharts) for 041's tachograph panel: the pie view, a series' bound value and colour members,
+// Stand-in (DevExpress) for 041's tachograph panel and server form: the pie view, a series' bound value and colour members,
 // its point and legend label options, a point's own colour, the chart's crosshair switch (all kept; nothing is drawn);
-// and a repository item's Enabled.
+// and a repository item's Enabled, an appearance's image, a label's HTML images, the tree's editing-editor event, a message box with a caption.
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -59,5 +59,42 @@ namespace DevExpress.XtraEditors.Repository
 	public partial class RepositoryItem
 	{
 		public bool Enabled { get; set; } = true;
+	}
+}
+
+namespace DevExpress.Utils
+{
+	public partial class AppearanceObject
+	{
+		/// <summary>The image of ImageList shown beside the text (kept).</summary>
+		public int ImageIndex { get; set; } = -1;
+		public object ImageList { get; set; }
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public partial class LabelControl
+	{
+		/// <summary>The images an HTML text may name (kept).</summary>
+		public object HtmlImages { get; set; }
+	}
+}
+
+namespace DevExpress.XtraTreeList
+{
+	public partial class TreeList
+	{
+		/// <summary>Raised as the focused cell's editor opens, after CustomNodeCellEdit, with the same arguments.</summary>
+		public event GetCustomNodeCellEditEventHandler CustomNodeCellEditForEditing;
+	}
+}
+
+namespace DevExpress.XtraEditors
+{
+	public static partial class XtraMessageBox
+	{
+		public static System.Windows.Forms.DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption) =>
+			System.Windows.Forms.MessageBox.Show(text, caption);
 	}
 }

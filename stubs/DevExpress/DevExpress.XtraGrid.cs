@@ -2694,6 +2694,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool ShowDetailTabs { get; set; } = true;
 		public bool AllowZoomDetail { get; set; } = true;
 		public bool SmartDetailExpand { get; set; } = true;
+		public bool SmartDetailHeight { get; set; }
 		public bool AllowExpandEmptyDetails { get; set; }
 
 		public DevExpress.XtraGrid.Views.Grid.DetailMode DetailMode { get; set; }

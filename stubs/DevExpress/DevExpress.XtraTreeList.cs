@@ -1926,6 +1926,7 @@ namespace DevExpress.XtraTreeList
 				return;
 			var args = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
 			CustomNodeCellEdit?.Invoke(this, args);
+			CustomNodeCellEditForEditing?.Invoke(this, args);
 			int row = GetVisibleIndexByNode(node);
 			int cell = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList().IndexOf(column);
 			if (args.RepositoryItem?.ReadOnly == true || row < 0 || cell < 0 || cell >= Items[row].SubItems.Count)

@@ -33,5 +33,10 @@ namespace DataLoader
         ProposedFiles = Conf,
         // the photos a server holds, as 036's photo loader asks for their list
         OfflineServerR9x = Photo,
+        // 041's tachograph panel and server form: all files, the file catalog, the server's data base, the tachograph files
+        AllFiles = 1024,
+        File = 2048,
+        InDataBase = 4096,
+        Tachograph = 8192,
     }
 }
