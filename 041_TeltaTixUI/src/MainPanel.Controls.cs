@@ -20,7 +20,6 @@ namespace TeltaTix.UI
 		private DevExpress.XtraCharts.ChartControl PieChart;
 		private DevExpress.XtraBars.BarEditItem ProgressItem;
 		private System.Drawing.Size Size;
-		private DevExpress.XtraBars.BarButtonItem barGraph;
 		private DevExpress.XtraEditors.SplitContainerControl bottomSplitContainer;
 		private DevExpress.XtraLayout.LayoutControlItem chartLayoutItem;
 		private DevExpress.XtraGrid.Views.BandedGrid.GridBand detailAttributesBand;

@@ -82,7 +82,7 @@ namespace TeltaTix.UI
 
       private OpenFileDialog openFileDialog;
 
-      private BarButtonItem btnShowCharts;
+      private BarButtonItem barGraph;
 
       private BarButtonItem barButtonItem3;
 
@@ -541,9 +541,9 @@ namespace TeltaTix.UI
             return;
          }
 
-         // Charts are refilled only while btnShowCharts is down; otherwise they keep the
+         // Charts are refilled only while barGraph is down; otherwise they keep the
          // previously focused day.
-         if (btnShowCharts.Down)
+         if (barGraph.Down)
          {
             ShowData(dFileItemDay.From.Items, false);
             FillPieChart(dFileItemDay.From.Items);

@@ -45,6 +45,11 @@ namespace DevExpress.XtraCharts
 
 	public partial class SeriesPoint
 	{
+		/// <summary>A point spanning dates (a Gantt bar), kept as their ticks, as DateTimeValues reads them.</summary>
+		public SeriesPoint(object argument, System.DateTime[] dateTimeValues) : this(argument, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(dateTimeValues, d => (double)d.Ticks)))
+		{
+		}
+
 		public Color Color { get; set; }
 	}
 
