@@ -414,7 +414,7 @@ namespace GarraTix
 		UserSettings = 1 << 19 | 1 << 25,
 		UserSettingsExternal = 1 << 19 | 1 << 26,
 		values = 1 << 19 | 1 << 27,
-		ViewerPanel = 1 << 19 | 1 << 28,
+		ViewerPanel = AGDocument, // a viewer's panel (041's TachoViewer): the host asks for it as AGDocument, as MyPanel below
 		ViewProperties = 1 << 19 | 1 << 29,
 		ViewSettings = 1 << 19 | 1 << 30,
 		ViewTabular = 1 << 19 | 1 << 31,
