@@ -118,7 +118,7 @@ namespace TeltaTix.UI
       context.IssueDate = creationDateTime;
       context.DriverName = holderFirstName;
       // Invoke blocks the calling worker thread until the UI thread returns the name.
-      return base.Invoke<string>(new Func<string>(context.RequestPin));
+      return (string)base.Invoke(new Func<string>(context.RequestPin));
     }
 
     private void HandleDownloadResult(Task<DDDFileDownloadResult> result)
@@ -162,7 +162,7 @@ namespace TeltaTix.UI
             // is on disk.
             File.WriteAllBytes(Path.Combine(DataFolder, context.FileName), result.Result.Blocks.ToDDDFile());
             Task.Factory.StartNew<DownloadOutcome>(context.Resolve)
-              .ContinueWith(new Action<Task<DownloadOutcome>>(ShowDownloadOutcome));
+              .ContinueWith(new Action<Task<DownloadOutcome>>(ApplyFileListResult));
             break;
           }
       }

@@ -48,7 +48,7 @@ namespace TeltaTix.UI
       /// </summary>
       private const double SecondsPerDay = 86400.0;
 
-      private Task? downloadTask;
+      private Task? loadTask;
 
       private const double DarkerFactor = 0.65;
 
@@ -56,9 +56,9 @@ namespace TeltaTix.UI
 
       private ISCardMonitor? cardMonitor;
 
-      private DDDFileDownloader? downloader;
+      private DDDFileDownloader? Downloader;
 
-      private EnterPinCode? enterPinCode;
+      private EnterPinCode? fm;
 
       private IContainer components;
 
@@ -82,13 +82,13 @@ namespace TeltaTix.UI
 
       private OpenFileDialog openFileDialog;
 
-      private BarButtonItem btnShowCharts;
+      private BarButtonItem barGraph;
 
       private BarButtonItem barButtonItem3;
 
       private GridControl gridControlDays;
 
-      private AdvBandedGridView gridViewDays;
+      private AdvBandedGridView DayGridView;
 
       private BandedGridColumn bandedGridColumn1;
 
@@ -106,7 +106,7 @@ namespace TeltaTix.UI
 
       private BandedGridColumn bandedGridColumn4;
 
-      private AdvBandedGridView gridViewDetails;
+      private AdvBandedGridView detailGridView;
 
       private BandedGridColumn bandedGridColumn5;
 
@@ -194,11 +194,11 @@ namespace TeltaTix.UI
 
       private GridView gridView2;
 
-      private GridColumn gridColumn1;
+      private BandedGridColumn gridColumn1;
 
-      private GridColumn gridColumn2;
+      private BandedGridColumn gridColumn2;
 
-      private GridColumn gridColumn3;
+      private BandedGridColumn gridColumn3;
 
       private GridColumn gridColumn4;
 
@@ -327,20 +327,20 @@ namespace TeltaTix.UI
       /// <summary>
       /// The trailing newline makes text appended after this start on its own line.
       /// </summary>
-      private readonly string detectedRequestsText = StringResources.GetString(32405) + Environment.NewLine;
+      private readonly string requestTag = StringResources.GetString(32405) + Environment.NewLine;
 
-      private string dataFolder = StringResources.GetString(32394);
+      private string DataFolder = StringResources.GetString(32394);
 
-      private readonly Dictionary<TA_ActivityType, string> activityCaptions = new Dictionary<TA_ActivityType, string>();
+      private readonly Dictionary<TA_ActivityType, string> ActivityColors = new Dictionary<TA_ActivityType, string>();
 
       /// <summary>
       /// Both events start non-signalled: a wait blocks until Set, and stays released until Reset.
       /// </summary>
-      private readonly ManualResetEvent readerEvent = new ManualResetEvent(initialState: false);
+      private readonly ManualResetEvent readersGate = new ManualResetEvent(initialState: false);
 
-      private readonly ManualResetEvent requestEvent = new ManualResetEvent(initialState: false);
+      private readonly ManualResetEvent fileListGate = new ManualResetEvent(initialState: false);
 
-      private readonly PaletteEntry[] activityPalette = new PaletteEntry[4]
+      private readonly PaletteEntry[] ActivityPalette = new PaletteEntry[4]
       {
         new PaletteEntry(Color.DodgerBlue, Color.DodgerBlue.darker(DarkerFactor, null)),
         new PaletteEntry(Color.MediumPurple, Color.MediumPurple.darker(DarkerFactor, null)),
@@ -348,7 +348,7 @@ namespace TeltaTix.UI
         new PaletteEntry(Color.Red, Color.Red.darker(DarkerFactor, null))
       };
 
-      private readonly TA_ActivityType[] activityOrder = new TA_ActivityType[4]
+      private readonly TA_ActivityType[] ActivityTypes = new TA_ActivityType[4]
       {
         TA_ActivityType.Driving,
         TA_ActivityType.RestRelax,
@@ -365,14 +365,14 @@ namespace TeltaTix.UI
       /// <summary>
       /// Starts empty rather than null, so it can be enumerated before the first file list arrives.
       /// </summary>
-      private string[] fileNames = new string[0];
+      private string[] FileNames = new string[0];
 
       public MainPanel()
       {
          InitializeComponent();
       }
 
-      private void MainPanel_Load(object? sender, EventArgs e)
+      private void OnPanelLoad(object? sender, EventArgs e)
       {
          // Nothing below may run in the designer: it uses Shell, the file system and background
          // reader tasks.
@@ -382,13 +382,13 @@ namespace TeltaTix.UI
          }
          // Detaching keeps the setup below to a single run; Dictionary.Add would throw on the
          // second set of captions if Load fired again.
-         base.Load -= new EventHandler(MainPanel_Load);
+         base.Load -= new EventHandler(OnPanelLoad);
          // Chart captions are taken from the grid column headers, so both show the same text for
          // an activity.
-         activityCaptions.Add(TA_ActivityType.Driving, colDriving.Caption);
-         activityCaptions.Add(TA_ActivityType.RestRelax, colRestRelax.Caption);
-         activityCaptions.Add(TA_ActivityType.ActiveTaskWork, colActiveTaskWork.Caption);
-         activityCaptions.Add(TA_ActivityType.OnDutyReady, colOnDutyReady.Caption);
+         ActivityColors.Add(TA_ActivityType.Driving, colDriving.Caption);
+         ActivityColors.Add(TA_ActivityType.RestRelax, colRestRelax.Caption);
+         ActivityColors.Add(TA_ActivityType.ActiveTaskWork, colActiveTaskWork.Caption);
+         ActivityColors.Add(TA_ActivityType.OnDutyReady, colOnDutyReady.Caption);
          // Index 0 and 1 of each image combo must already exist from the designer; 0 is driver,
          // single or card inserted, 1 the alternative.
          repositoryItemSlot.Items[0].Description = str_SlotDriver;
@@ -406,20 +406,20 @@ namespace TeltaTix.UI
          repositoryItemLookUpEditFiles.Columns[3].Caption = str_CardID;
          // Plain concatenation, not Path.Combine, so any separator must already be part of one of
          // the two strings.
-         dataFolder = Shell.UserDataFolder + dataFolder;
+         DataFolder = Shell.UserDataFolder + DataFolder;
 
-         bool flag = !Directory.Exists(dataFolder);
+         bool flag = !Directory.Exists(DataFolder);
          if (flag)
          {
             try
             {
-               Directory.CreateDirectory(dataFolder);
+               Directory.CreateDirectory(DataFolder);
             }
             catch
             {
                // On failure the method returns before any task starts, so no file list is read and
                // no reader is watched for this panel.
-               Shell.Logger.LogWarn(StringResources.GetString(32433) + dataFolder);
+               Shell.Logger.LogWarn(StringResources.GetString(32433) + DataFolder);
                return;
             }
          }
@@ -433,7 +433,7 @@ namespace TeltaTix.UI
          Task.Factory.StartNew(WatchReaderList, TaskCreationOptions.LongRunning);
       }
 
-      private DownloadOutcome AnalyzeFiles(string[] files, string source)
+      private DownloadOutcome loadDDDFiles(string[] files, string source)
       {
          IEnumerable<DDDFile> parsedFiles = files.Select(ParseDddFile);
          // Select is lazy, so parsing happens here during enumeration. The first ToArray fixes the
@@ -454,7 +454,7 @@ namespace TeltaTix.UI
          Invoke(new Action(applier.ApplyFileList));
       }
 
-      private void gridViewDays_CustomColumnDisplayText(object? sender, CustomColumnDisplayTextEventArgs e)
+      private void OnDayColumnDisplayText(object? sender, CustomColumnDisplayTextEventArgs e)
       {
          TimeSpan? timeSpan = null;
          if (e.Column == colDriving || e.Column == colOnDutyReady || e.Column == colRestRelax || e.Column == colActiveTaskWork)
@@ -472,9 +472,9 @@ namespace TeltaTix.UI
          e.DisplayText = (!timeSpan.HasValue || timeSpan.Value == TimeSpan.Zero) ? "" : today.Date.Add(timeSpan.Value).ToString(StringResources.GetString(32607));
       }
 
-      private void gridViewDays_MasterRowGetChildList(object? sender, MasterRowGetChildListEventArgs e)
+      private void OnMasterRowGetChildList(object? sender, MasterRowGetChildListEventArgs e)
       {
-         DFileItemDay dFileItemDay = ((BaseView)gridViewDays).GetRow(((CustomMasterRowEventArgs)e).RowHandle) as DFileItemDay;
+         DFileItemDay dFileItemDay = ((BaseView)DayGridView).GetRow(((CustomMasterRowEventArgs)e).RowHandle) as DFileItemDay;
          MasterRowGetChildListEventArgs masterRowGetChildListEventArgs = e;
          int num;
          if (dFileItemDay != null)
@@ -490,33 +490,33 @@ namespace TeltaTix.UI
          masterRowGetChildListEventArgs.ChildList = ((num != 0) ? null : dFileItemDay.From.Items);
       }
 
-      private void gridViewDays_MasterRowGetRelationCount(object? sender, MasterRowGetRelationCountEventArgs e)
+      private void OnMasterRowGetRelationCount(object? sender, MasterRowGetRelationCountEventArgs e)
       {
          // Every row reports one relation, so an expander appears even where the child list is
          // null.
          e.RelationCount = 1;
       }
 
-      private void gridViewDays_MasterRowGetLevelDefaultView(object? sender, MasterRowGetLevelDefaultViewEventArgs e)
+      private void OnMasterRowGetLevelDefaultView(object? sender, MasterRowGetLevelDefaultViewEventArgs e)
       {
-         e.DefaultView = gridViewDetails;
+         e.DefaultView = detailGridView;
       }
 
-      private void gridViewDays_MasterRowGetRelationName(object? sender, MasterRowGetRelationNameEventArgs e)
+      private void OnMasterRowGetRelationName(object? sender, MasterRowGetRelationNameEventArgs e)
       {
          // The relation name is an internal key; the translated text users see is set in the
          // display-caption handler.
          e.RelationName = StringResources.GetString(32597);
       }
 
-      private void gridViewDays_MasterRowGetRelationDisplayCaption(object? sender, MasterRowGetRelationNameEventArgs e)
+      private void OnMasterRowGetRelationDisplayCaption(object? sender, MasterRowGetRelationNameEventArgs e)
       {
          e.RelationName = str_ViewName;
       }
 
-      private void gridViewDetails_CustomColumnDisplayText(object? sender, CustomColumnDisplayTextEventArgs e)
+      private void OnDetailColumnDisplayText(object? sender, CustomColumnDisplayTextEventArgs e)
       {
-         // Detail rows are drawn by copies of gridViewDetails, so their columns are not the
+         // Detail rows are drawn by copies of detailGridView, so their columns are not the
          // designer instances; matching by FieldName is what makes the formatting apply inside
          // every expanded day.
          string fieldName = e.Column.FieldName;
@@ -533,19 +533,19 @@ namespace TeltaTix.UI
          e.DisplayText = (!timeSpan.HasValue || timeSpan.Value == TimeSpan.Zero) ? "" : today.Date.Add(timeSpan.Value).ToString(StringResources.GetString(32595));
       }
 
-      private void gridViewDays_FocusedRowChanged(object? sender, FocusedRowChangedEventArgs e)
+      private void OnDayFocusedRowChanged(object? sender, FocusedRowChangedEventArgs e)
       {
-         DFileItemDay dFileItemDay = ((BaseView)gridViewDays).GetRow(e.FocusedRowHandle) as DFileItemDay;
+         DFileItemDay dFileItemDay = ((BaseView)DayGridView).GetRow(e.FocusedRowHandle) as DFileItemDay;
          if (dFileItemDay == null)
          {
             return;
          }
 
-         // Charts are refilled only while btnShowCharts is down; otherwise they keep the
+         // Charts are refilled only while barGraph is down; otherwise they keep the
          // previously focused day.
-         if (btnShowCharts.Down)
+         if (barGraph.Down)
          {
-            FillActivityChart(dFileItemDay.From.Items, false);
+            ShowData(dFileItemDay.From.Items, false);
             FillPieChart(dFileItemDay.From.Items);
          }
       }
