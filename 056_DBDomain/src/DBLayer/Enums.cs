@@ -52,6 +52,14 @@ namespace DBLayer
 		MinimalClustering = 0x8000000,
 		UseDTLastRecord = 0x10000000,
 		HideLastPositions = 0x20000000,
+		// 066's virtual device tree: a group in it stands for its own devices only, not those of its subgroups
+		INNERPROCESS = 0x40000000,
+		// 066's track: positions older than the organisation allows are not shown
+		BlockOutdatedPositions = 0x40000,
+		// 066's track: the car's properties are not shown with it
+		HideProperties = 0x80000,
+		// 066's multitrack: the statuses are decoded from the history
+		HistoryStatusDecode = 0x100000,
 	}
 	public enum BillingAccessAction
 	{
@@ -116,6 +124,8 @@ namespace DBLayer
 		New = OK,
 		Old = Warn,
 		VeryOld = Fail,
+		// the mobile node's parked state (066's ApiMobileConverterExtenders shows the time since as a parking)
+		Parking = 4,
 	}
 	[System.Flags]
 	public enum CarListFlags
@@ -628,6 +638,13 @@ namespace DBLayer
 		SuperuserReports_port = 0x30d4a,
 		// 066's organisation list: watching all organisations online
 		Monitoring = 0x30d4b,
+		// 066's track: deleting a car's tracks and managing its channels
+		CanManageTracks = 0x30d4c,
+		CanManageChannels = 0x30d4d,
+		// 066's multitrack: analog values highlighted, the extended object information and check points
+		AnalogHighlight = 0x30d4e,
+		ExtendedObjectInfo = 0x30d4f,
+		ExtendedCheckPoint = 0x30d50,
 	}
 	public enum RuleParamCondition
 	{
@@ -787,6 +804,9 @@ namespace DBLayer
 		Login_AllowToChangePassword = 73,
 		Member_AllowToDownloadArchive = 74,
 		Member_AllowMobileViewNetscan = 75,
+		// the demo account the sign-in page offers (066's LoginModel), which no row held before
+		DemoLogin = 76,
+		DemoPassword = 77,
 	}
 	/// <summary>
 	/// Bit flags for system switches, exposed through ISystemParams.Flags.
@@ -802,6 +822,10 @@ namespace DBLayer
 		HideStageSummary = 0x20,
 		AlwaysShowCommands = 0x40,
 		FullDeniedReason = 0x80,
+		// 066's track: the coordinates shown are checked, and their address found
+		ValidateViewCoords = 0x100,
+		// 066's multitrack: positions by the base stations are used
+		UseBaseStation = 0x200,
 	}
 	public enum TControlType
 	{
@@ -822,6 +846,9 @@ namespace DBLayer
 		SMS = 2,
         Mail = 3,
         FIDO = 4,
+		// 066's user editor: the code by SMS or by push, and by both
+		SMSORPush = 5,
+		SMSandPush = 6,
 		GoogleAuth = 5,
     }
 	public enum UIType

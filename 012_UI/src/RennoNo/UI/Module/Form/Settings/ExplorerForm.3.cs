@@ -1,3 +1,5 @@
+using ModuleControl = GarraTix.ModuleControl;
+using ControlSettingsEventArgs = GarraTix.ControlSettingsEventArgs;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -112,9 +114,9 @@ namespace RennoNo.UI.Module.Form.Settings
 
         private static void UpdateDeviceState(UserItem device, ReadOnlyCollection<ServerDeviceProvider.ServerKit> serverKits)
         {
-            // A device counts as local only when a kit matches both its server and its serial
-            // number; a matching serial number on another server does not count.
-            device.ExistsLocally = serverKits.Any(s => s.Server.Equals(device.Server) && s.Device.SerialNumber == device.SerialNumber);
+            // A user counts as local only when a kit matches both its server and its credentials;
+            // the same credentials on another server do not count.
+            device.ExistsLocally = serverKits.Any(s => s.Server.Equals(device.Server) && s.UserCredentials.Equals(device.UserCredentials));
         }
 
         private static void UpdateServerState(ServerEntry server, ReadOnlyCollection<ServerDeviceProvider.ServerKit> serverKits)
@@ -210,7 +212,7 @@ namespace RennoNo.UI.Module.Form.Settings
             {
                 // Any failure reading the stored view settings leaves the style lookup at its
                 // current value.
-                ExplorerViewSettings explorerViewSettings = shell.GetMySettings(GarraTix.SettingsType.View, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)
+                ExplorerViewSettings explorerViewSettings = shell.GetMySettings(GarraTix.SettingsType.ViewSettings, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)
                     .FirstOrDefaultSetting<ViewSettings>().ExplorerViewSettings;
                 styleLookUp.EditValue = ViewAndStyle.GetViewAndStyle(explorerViewSettings.ViewStyle);
             }
@@ -225,7 +227,7 @@ namespace RennoNo.UI.Module.Form.Settings
             {
                 // The view style is written into the shared settings object returned by the shell;
                 // failures are ignored so saving the other settings still completes.
-                shell.GetMySettings(GarraTix.SettingsType.View, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)
+                shell.GetMySettings(GarraTix.SettingsType.ViewSettings, GarraTix.ElementType.Module, default(Guid), GarraTix.InheritType.Inherit)
                     .FirstOrDefaultSetting<ViewSettings>().ExplorerViewSettings.ViewStyle = ((ViewAndStyle)styleLookUp.EditValue).ViewStyle;
             }
             catch (Exception)
@@ -252,7 +254,7 @@ namespace RennoNo.UI.Module.Form.Settings
             else
                 explorerItems.LoadItems(servers.Select(CreateServerItem));
             disallowDownloadOldData = settingsObject.DisallowDownloadOldData;
-            ageOfOldData = settingsObject.AgeOfOldData;
+            oldDataAge = settingsObject.AgeOfOldData;
         }
 
         private void SaveSettings(object sender, ControlSettingsEventArgs e)
