@@ -131,7 +131,6 @@ namespace GarraTix
 		commonSettings = Common,
 		COMPANY = 1 << 3 | 1 << 31,
 		COMPANY_GROUP = 1 << 4 | 1 << 5,
-		Comparisions = 1 << 4 | 1 << 6,
 		Components = 1 << 4 | 1 << 7,
 		ConnectionFSI = 1 << 4 | 1 << 8,
 		Content = 1 << 4 | 1 << 9,
@@ -280,7 +279,6 @@ namespace GarraTix
 		ModCom = 1 << 10 | 1 << 25,
 		modCommonSettings = 1 << 10 | 1 << 26,
 		ModCommonSettings = 1 << 10 | 1 << 27,
-		ModComSet = 1 << 10 | 1 << 28,
 		modComSets = 1 << 10 | 1 << 29,
 		ModComSettings = 1 << 10 | 1 << 30,
 		ModDev = 1 << 10 | 1 << 31,
@@ -417,7 +415,6 @@ namespace GarraTix
 		ViewerPanel = 1 << 19 | 1 << 28,
 		ViewProperties = 1 << 19 | 1 << 29,
 		ViewSettings = 1 << 19 | 1 << 30,
-		ViewTabular = 1 << 19 | 1 << 31,
 		Visibilities = 1 << 20 | 1 << 21,
 
 		// the same settings under the names some callers use
@@ -516,5 +513,10 @@ namespace GarraTix
 		DatabaseSettingsElementOptions = Individual,
 		ElementComputed = Common,
 		ElementIndependent = Individual,
+		// the records list's view settings (035 DataViewer answers them by this name), as the host asks for them
+		ViewTabular = AGDocument,
+		// its common settings, as its panel and its change handler read them (the host keeps them as Common)
+		Comparisions = Common,
+		ModComSet = Common,
 	}
 }

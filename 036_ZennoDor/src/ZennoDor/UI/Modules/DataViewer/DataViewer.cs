@@ -17,7 +17,7 @@ namespace ZennoDor.UI.Modules.DataViewer
     /// <summary>
     /// Модуль "Просмотр данных"
     /// </summary>
-    public sealed class DataViewer : ZennoDor.Modules.DataViewer.DataViewer,
+    public sealed partial class DataViewer : ZennoDor.Modules.DataViewer.DataViewer,
         GarraTix.UI.IViewer, GarraTix.UI.IAutoGRAPHModule
     {
         private bool computeSettingsChanged;
