@@ -630,13 +630,13 @@ namespace DevExpress.XtraEditors
 
 		public event EventHandler CheckedChanged;
 
-		/// <summary>A radio-style editor checked unchecks the others of its RadioGroupIndex beside it.</summary>
+		/// <summary>An editor of a radio group (RadioGroupIndex 0 or more, whatever its CheckStyle) checked unchecks the others of
+		/// that group beside it.</summary>
 		protected virtual void OnCheckedChanged(EventArgs e)
 		{
-			if (Checked && Properties.CheckStyle == CheckStyles.Radio && Parent != null)
+			if (Checked && Properties.RadioGroupIndex >= 0 && Parent != null)
 				foreach (Control sibling in Parent.Controls)
-					if (sibling != this && sibling is CheckEdit other && other.Properties.CheckStyle == CheckStyles.Radio
-						&& other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
+					if (sibling != this && sibling is CheckEdit other && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
 						other.Checked = false;
 			CheckedChanged?.Invoke(this, e);
 			Properties.RaiseCheckedChanged(this);
@@ -767,7 +767,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>Radio buttons, one per item of Properties.Items; EditValue is the checked item's value.</summary>
-	public class RadioGroup : BaseEdit
+	public partial class RadioGroup : BaseEdit
 	{
 		private readonly FlowLayoutPanel panel;
 
@@ -1540,7 +1540,7 @@ namespace DevExpress.XtraEditors.Controls
 		Combo, DropDown, Ellipsis, Separator, SpinUp, SpinDown, SpinRight, SpinLeft
 	}
 
-	public class EditorButton
+	public partial class EditorButton
 	{
 		public EditorButton() : this(ButtonPredefines.Ellipsis)
 		{
@@ -2869,7 +2869,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>Settings of the list box item being drawn.</summary>
-	public class ListBoxDrawItemEventArgs : EventArgs
+	public partial class ListBoxDrawItemEventArgs : EventArgs
 	{
 		public ListBoxDrawItemEventArgs(object item, int index, Rectangle bounds)
 		{

@@ -158,7 +158,7 @@ namespace DevExpress.XtraGrid
 					style.BackColor = appearance.BackColor;
 				if (appearance.ForeColor != Color.Empty)
 					style.ForeColor = appearance.ForeColor;
-				if (appearance.Font != null)
+				if (appearance.HasFont)
 					style.Font = appearance.Font;
 			};
 		}
@@ -293,8 +293,17 @@ namespace DevExpress.XtraGrid
 			if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(Columns[e.ColumnIndex].Tag is EditorButtonColumn pressed))
 				return;
 			CurrentCell = Rows[e.RowIndex].Cells[e.ColumnIndex];
-			pressed.Item.RaiseButtonClick(new ButtonPressedEventArgs(pressed.Button));
+			// as DevExpress, the handlers get the cell's in-place editor, a ButtonEdit on the grid (its Parent), holding the cell's value
+			if (inPlaceButtonEdit == null)
+				Controls.Add(inPlaceButtonEdit = new DevExpress.XtraEditors.ButtonEdit { Visible = false });
+			int valueColumn = e.ColumnIndex;
+			while (valueColumn > 0 && Columns[valueColumn].Tag is EditorButtonColumn)
+				valueColumn--;
+			inPlaceButtonEdit.EditValue = Rows[e.RowIndex].Cells[valueColumn].Value;
+			pressed.Item.RaiseButtonClick(inPlaceButtonEdit, new ButtonPressedEventArgs(pressed.Button));
 		}
+
+		private DevExpress.XtraEditors.ButtonEdit inPlaceButtonEdit;
 
 		private sealed class EditorButtonColumn
 		{
@@ -319,9 +328,10 @@ namespace DevExpress.XtraGrid
 				&& DataSource != null && BindingContext?[DataSource, DataMember] is CurrencyManager manager)
 			{
 				var row = Rows[NewRowIndex];
+				int column = CurrentCell.ColumnIndex;
 				// off the new row first (to the row above, whose column the grid keeps as it moves to the added row; with no
-				// row above, the first column): Mono's grid ends the adding when it removes the row under the current cell
-				CurrentCell = NewRowIndex > 0 ? Rows[NewRowIndex - 1].Cells[CurrentCell.ColumnIndex] : null;
+				// row above, below): Mono's grid ends the adding when it removes the row under the current cell
+				CurrentCell = NewRowIndex > 0 ? Rows[NewRowIndex - 1].Cells[column] : null;
 				addingRow = true;
 				try
 				{
@@ -333,6 +343,14 @@ namespace DevExpress.XtraGrid
 				}
 				if (manager.Position >= 0)
 					(mainView as GridView)?.RaiseInitNewRow(manager.Position);
+				// with no row above Mono's grid follows the list to the added row in its first column, and any move off that
+				// cell cancels the adding: the row is committed first (that cell edited unchanged), then the typed column made current
+				if (manager.Position >= 0 && CurrentCell != null && CurrentCell.ColumnIndex != column)
+				{
+					BeginEdit(false);
+					EndEdit();
+					CurrentCell = Rows[manager.Position].Cells[column];
+				}
 			}
 			return base.ProcessKeyEventArgs(ref m);
 		}
@@ -422,7 +440,7 @@ namespace DevExpress.XtraGrid
 					e.CellStyle.BackColor = style.BackColor;
 				if (!style.ForeColor.IsEmpty)
 					e.CellStyle.ForeColor = style.ForeColor;
-				if (style.Font != null)
+				if (style.HasFont)
 					e.CellStyle.Font = style.Font;
 			}
 			string text = view.RaiseCustomColumnDisplayText(e.RowIndex, column, e.Value, Convert.ToString(e.Value));
@@ -482,7 +500,8 @@ namespace DevExpress.XtraGrid
 		protected override void OnDoubleClick(EventArgs e)
 		{
 			base.OnDoubleClick(e);
-			mainView?.RaiseDoubleClick(e);
+			// the view's double click carries the mouse's data (DXMouseEventArgs), as the suite's does
+			mainView?.RaiseDoubleClick(e is MouseEventArgs m ? new DevExpress.Utils.DXMouseEventArgs(m.Button, m.Clicks, m.X, m.Y, m.Delta) : e);
 		}
 
 		public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
@@ -741,7 +760,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public delegate void RowFilterEventHandler(object sender, RowFilterEventArgs e);
 
-	public abstract class BaseView : Component, ISupportInitialize
+	public abstract partial class BaseView : Component, ISupportInitialize
 	{
 		private GridControl gridControl;
 
@@ -1416,7 +1435,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	}
 
 	/// <summary>A context menu about to show at a point of a grid view; a handler may fill or cancel it.</summary>
-	public class PopupMenuShowingEventArgs : EventArgs
+	public partial class PopupMenuShowingEventArgs : EventArgs
 	{
 		public PopupMenuShowingEventArgs(DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo, System.Drawing.Point point)
 		{
@@ -1473,7 +1492,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AutoSelectAllInEditor { get; set; } = true;
 	}
 
-	public class GridOptionsView
+	public partial class GridOptionsView
 	{
 		private readonly Action changed;
 		private NewItemRowPosition newItemRowPosition;
@@ -1571,7 +1590,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// <summary>What is at a point of the grid (client coordinates): a column header or a cell, with its column and row.</summary>
 		public ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
 		{
-			var info = new ViewInfo.GridHitInfo();
+			var info = new ViewInfo.GridHitInfo { HitPoint = point };
 			var grid = GridControl;
 			if (grid == null)
 				return info;
@@ -2022,20 +2041,20 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 {
 	public enum WinExplorerViewStyle { Default, ExtraLarge, Large, Medium, Small, List, Tiles, Content }
 
-	public enum SelectionDrawMode { Default, Classic, Modern }
+	public enum SelectionDrawMode { Default, Classic, Modern, Item }
 
-	public class WinExplorerViewStyleOptions
+	public partial class WinExplorerViewStyleOptions
 	{
 		public Size ImageSize { get; set; }
 		public SelectionDrawMode SelectionDrawMode { get; set; }
 	}
 
-	public class WinExplorerViewOptionsViewStyles
+	public partial class WinExplorerViewOptionsViewStyles
 	{
 		public WinExplorerViewStyleOptions Medium { get; } = new WinExplorerViewStyleOptions();
 	}
 
-	public class WinExplorerViewOptionsView
+	public partial class WinExplorerViewOptionsView
 	{
 		public WinExplorerViewStyle Style { get; set; }
 	}
@@ -2105,7 +2124,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 	/// Shows the data source's rows as items of OptionsViewStyles.Medium.ImageSize, laid row by row over
 	/// the grid's width; a click selects the item under it. It paints nothing.
 	/// </summary>
-	public class WinExplorerView : DevExpress.XtraGrid.Views.Base.ColumnView
+	public partial class WinExplorerView : DevExpress.XtraGrid.Views.Base.ColumnView
 	{
 		private EventHandler doubleClick;
 		private bool hooked;
@@ -2599,7 +2618,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	}
 
 	/// <summary>The text of a footer cell being drawn.</summary>
-	public class FooterCellInfo
+	public partial class FooterCellInfo
 	{
 		public string DisplayText { get; set; }
 	}
