@@ -18,8 +18,9 @@ namespace GarraTix
 		Extensometer,
 		GeoFence,
 		GeoFenceLibrariesHost,
-		Global,
-		Implement,
+		// the module level, as 019, 021, 006 and 035's data handler name it (they read and answer their module's own settings there)
+		Global = Module,
+		Implement = GeoFenceLibrariesHost + 2,
 		IndepModule,
 		Indicator,
 		InductiveSensor,
@@ -76,9 +77,10 @@ namespace GarraTix
 		GeoFenceGroup,
 		// the report's settings (the main form opens the options form for them; the time zone selector offers none there)
 		Report,
-		// the options window and the administrative window (OptionsFormViewSettings keeps a store for each)
-		Form,
-		Administrative,
+		// the options window and the administrative window (OptionsFormViewSettings keeps a store for each); the options window
+		// shows the modules' own settings: it is the module level (035's administrative form counts the levels from it)
+		Form = Module,
+		Administrative = Report + 2,
 		// the data viewer's own settings (its common and its indication settings)
 		Site,
 		// no element list (the shell reads the module's own settings, and no list is in its setup mode)

@@ -273,14 +273,11 @@ namespace GarraTix
 		Map = 1 << 10 | 1 << 18,
 		Markers = 1 << 10 | 1 << 19,
 		MdlComputeSettings = 1 << 10 | 1 << 20,
-		MdlComSettings = 1 << 10 | 1 << 21,
-		MdlIndSettings = 1 << 10 | 1 << 22,
 		MobileAppSettings = 1 << 10 | 1 << 23,
 		Modbus = 1 << 10 | 1 << 24,
 		ModCom = 1 << 10 | 1 << 25,
 		modCommonSettings = 1 << 10 | 1 << 26,
 		ModCommonSettings = 1 << 10 | 1 << 27,
-		ModComSet = 1 << 10 | 1 << 28,
 		modComSets = 1 << 10 | 1 << 29,
 		ModComSettings = 1 << 10 | 1 << 30,
 		ModDev = 1 << 10 | 1 << 31,
@@ -298,8 +295,6 @@ namespace GarraTix
 		ModuleIndividualView = 1 << 11 | 1 << 23,
 		ModuleLinks = 1 << 11 | 1 << 24,
 		Modules = 1 << 11 | 1 << 26,
-		ModuleSettingsGroup = 1 << 11 | 1 << 27,
-		ModuleSettingsIndividual = 1 << 11 | 1 << 28,
 		MSexchangeVariables = 1 << 11 | 1 << 31,
 		MStatisticsVisible = 1 << 12 | 1 << 13,
 		MyGroupSet = 1 << 12 | 1 << 14,
@@ -516,5 +511,12 @@ namespace GarraTix
 		DatabaseSettingsElementOptions = Individual,
 		ElementComputed = Common,
 		ElementIndependent = Individual,
+		// the options window's pages of a module's own common and individual settings (it asks CommonSettings and
+		// IndividualSettings at the module level), as the device selector, the data viewer and the trips selector answer them
+		ModuleSettingsGroup = CommonSettings,
+		ModuleSettingsIndividual = IndividualSettings,
+		ModComSet = CommonSettings,
+		MdlComSettings = CommonSettings,
+		MdlIndSettings = IndividualSettings,
 	}
 }

@@ -102,7 +102,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                 panel.RefreshPanel();
             }
         }
-        if (elementType == ElementType.Global && settingsType.HasFlag(SettingsType.Individual))
+        if (elementType == ElementType.Global && (settingsType.HasFlag(SettingsType.Individual) || settingsType.HasFlag(SettingsType.IndividualSettings)))
         {
             IAutoGRAPHSettings[] settings = e.GetMySettings(SettingsType.Individual, ElementType.Global, default(Guid), InheritType.ParentCache);
             setModuleIndividual individual = settings != null && settings.Length != 0 ? settings[0] as setModuleIndividual : null;
@@ -112,7 +112,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                 panel.ApplyIndividualSettings(individual);
             }
         }
-        if (elementType == ElementType.Global && settingsType.HasFlag(SettingsType.Global))
+        if (elementType == ElementType.Global && (settingsType.HasFlag(SettingsType.Global) || settingsType.HasFlag(SettingsType.CommonSettings)))
         {
             // The previous global settings must be read before the current ones so LoadMaps can
             // reuse maps already loaded.
@@ -207,6 +207,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                     };
                 }
                 return null;
+            case SettingsType.CommonSettings:
             case SettingsType.Global:
                 if (elementType == ElementType.Global)
                 {
@@ -221,6 +222,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                     };
                 }
                 return null;
+            case SettingsType.IndividualSettings:
             case SettingsType.Individual:
                 if (elementType == ElementType.Global)
                 {
