@@ -325,6 +325,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
             switch (type)
             {
+                case SettingsType.CommonSettings when element == ElementType.Module:
                 case SettingsType.ModCom:
                     switch (element)
                     {
