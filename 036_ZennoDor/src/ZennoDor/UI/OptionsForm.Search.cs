@@ -13,6 +13,8 @@ namespace ZennoDor.UI
         /// </summary>
         private void UpdateSettingsView()
         {
+            // the node being edited: its pages write back (CommitCurrentPage) only once they are the ones shown
+            editedNode = optionsTreeList.FocusedNode == null ? null : nodes[optionsTreeList.FocusedNode.Id];
             StartRefreshTimer();
         }
 
@@ -22,6 +24,7 @@ namespace ZennoDor.UI
             var focusedNode = optionsTreeList.FocusedNode;
             var node = focusedNode == null ? null : nodes[focusedNode.Id];
             ShowNodeControls(node, pendingActivateParameters, userRoles);
+            displayedNode = node;
         }
 
         private void OnSearchButtonClick(object sender, ButtonPressedEventArgs e)
