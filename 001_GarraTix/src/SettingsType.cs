@@ -272,8 +272,6 @@ namespace GarraTix
 		Map = 1 << 10 | 1 << 18,
 		Markers = 1 << 10 | 1 << 19,
 		MdlComputeSettings = 1 << 10 | 1 << 20,
-		MdlComSettings = 1 << 10 | 1 << 21,
-		MdlIndSettings = 1 << 10 | 1 << 22,
 		MobileAppSettings = 1 << 10 | 1 << 23,
 		Modbus = 1 << 10 | 1 << 24,
 		ModCom = 1 << 10 | 1 << 25,
@@ -296,8 +294,6 @@ namespace GarraTix
 		ModuleIndividualView = 1 << 11 | 1 << 23,
 		ModuleLinks = 1 << 11 | 1 << 24,
 		Modules = 1 << 11 | 1 << 26,
-		ModuleSettingsGroup = 1 << 11 | 1 << 27,
-		ModuleSettingsIndividual = 1 << 11 | 1 << 28,
 		MSexchangeVariables = 1 << 11 | 1 << 31,
 		MStatisticsVisible = 1 << 12 | 1 << 13,
 		MyGroupSet = 1 << 12 | 1 << 14,
@@ -518,5 +514,11 @@ namespace GarraTix
 		// its common settings, as its panel and its change handler read them (the host keeps them as Common)
 		Comparisions = Common,
 		ModComSet = Common,
+		// the options window's pages of a module's own common and individual settings (it asks CommonSettings and
+		// IndividualSettings at the module level), as the device selector and the trips selector answer them
+		ModuleSettingsGroup = CommonSettings,
+		ModuleSettingsIndividual = IndividualSettings,
+		MdlComSettings = CommonSettings,
+		MdlIndSettings = IndividualSettings,
 	}
 }

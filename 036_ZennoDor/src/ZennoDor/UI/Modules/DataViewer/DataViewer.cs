@@ -57,6 +57,7 @@ namespace ZennoDor.UI.Modules.DataViewer
                         new DataViewerPanel() { Shell = baseShellProvider,
                             recreateThread = this.RecreateThread }
                     };
+                case SettingsType.CommonSettings: // the options window's request for the same page
                 case SettingsType.ModComSet:
                     if (element == ElementType.MySelf)
                         return new ModuleControl[] {new DataViewerModComOptSheet()};
