@@ -8,7 +8,8 @@ namespace ZennoDor.Modules.MainImageSelector
     /// </summary>
     public sealed class GrpElmComSettings : IAutoGRAPHSettings
     {
-        string[] IAutoGRAPHSettings.Descriptions => null;
+        // its page in the elements form (a group's option, as the time zone's "Properties|Time zone")
+        string[] IAutoGRAPHSettings.Descriptions => new[] { "Properties|Main image" };
 
         public MainImageProps mainImage { get; set; }
     }

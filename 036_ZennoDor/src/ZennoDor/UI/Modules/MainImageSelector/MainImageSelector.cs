@@ -134,7 +134,7 @@ namespace ZennoDor.UI.Modules.MainImageSelector
                     if(element == ElementType.Common)
                         return new ModuleControl[] { new MainImageSelectorModComOptSizesSheet() };
                     break;
-                case SettingsType.GrpCom:
+                case SettingsType.CommonSettings: // the elements form's group page (its option type, as 035 fillSettingsLists gives it)
                     if (element >= ElementType.Device && element <= ElementType.Task)
                         return new ModuleControl[]
                         {
