@@ -143,5 +143,18 @@ namespace Tests.Mods2
 			Assert.Equal(end, saved.endDateTime);
 			panel.Dispose();
 		}
+
+		// the main image selector's sheet is a group's page in the elements form: its settings are listed there (they carry a
+		// description) and the sheet comes for the form's request, CommonSettings at the element list
+		[Fact]
+		public void MainImageGivesItsSheetWhereTheElementsFormAsks()
+		{
+			GarraTix.UI.IAutoGRAPHModule module = new ZennoDor.UI.Modules.MainImageSelector.MainImageSelector();
+
+			var settings = Assert.Single(module.GetSettingsObject(null, SettingsType.CommonSettings, ElementType.Device));
+			Assert.NotEmpty(settings.Descriptions);
+			var sheet = Assert.Single(module.GetModuleControls(null, SettingsType.CommonSettings, ElementType.Device, default, null, null, null, null));
+			Assert.IsType<ZennoDor.UI.Modules.MainImageSelector.MainImageSelectorGrpComOptSheet>(sheet).Dispose();
+		}
 	}
 }
