@@ -156,5 +156,17 @@ namespace Tests.Mods2
 			var sheet = Assert.Single(module.GetModuleControls(null, SettingsType.CommonSettings, ElementType.Device, default, null, null, null, null));
 			Assert.IsType<ZennoDor.UI.Modules.MainImageSelector.MainImageSelectorGrpComOptSheet>(sheet).Dispose();
 		}
+
+		// technical control is one of a scheme's own modules (installed with every scheme, not offered in the constructor's
+		// list); its panel comes for the host's panel request
+		[Fact]
+		public void TechControlGivesItsPanelWhereTheHostAsks()
+		{
+			var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
+			GarraTix.UI.IAutoGRAPHModule module = new ZennoDor.UI.Modules.TechControl.TechControlModule();
+
+			var panel = Assert.Single(module.GetModuleControls(shell, SettingsType.AGDocument, ElementType.Device, default, null, null, null, null));
+			Assert.IsType<ZennoDor.UI.Modules.TechControl.TechControlPanel>(panel).Dispose();
+		}
 	}
 }
