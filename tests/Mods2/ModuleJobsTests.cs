@@ -144,17 +144,15 @@ namespace Tests.Mods2
 			panel.Dispose();
 		}
 
-		// the main image selector's sheet is a group's page in the elements form: its settings are listed there (they carry a
-		// description) and the sheet comes for the form's request, CommonSettings at the element list
+		// the main image selector's group settings are an option of the elements form, which lists only settings with a
+		// description (its sheet for the form's request: tests/Modules036/MainImageSelectorTests)
 		[Fact]
-		public void MainImageGivesItsSheetWhereTheElementsFormAsks()
+		public void MainImageIsListedInTheElementsForm()
 		{
 			GarraTix.UI.IAutoGRAPHModule module = new ZennoDor.UI.Modules.MainImageSelector.MainImageSelector();
 
 			var settings = Assert.Single(module.GetSettingsObject(null, SettingsType.CommonSettings, ElementType.Device));
 			Assert.NotEmpty(settings.Descriptions);
-			var sheet = Assert.Single(module.GetModuleControls(null, SettingsType.CommonSettings, ElementType.Device, default, null, null, null, null));
-			Assert.IsType<ZennoDor.UI.Modules.MainImageSelector.MainImageSelectorGrpComOptSheet>(sheet).Dispose();
 		}
 
 		// technical control is one of a scheme's own modules (installed with every scheme, not offered in the constructor's
