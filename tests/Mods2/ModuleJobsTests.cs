@@ -143,5 +143,28 @@ namespace Tests.Mods2
 			Assert.Equal(end, saved.endDateTime);
 			panel.Dispose();
 		}
+
+		// the main image selector's group settings are an option of the elements form, which lists only settings with a
+		// description (its sheet for the form's request: tests/Modules036/MainImageSelectorTests)
+		[Fact]
+		public void MainImageIsListedInTheElementsForm()
+		{
+			GarraTix.UI.IAutoGRAPHModule module = new ZennoDor.UI.Modules.MainImageSelector.MainImageSelector();
+
+			var settings = Assert.Single(module.GetSettingsObject(null, SettingsType.CommonSettings, ElementType.Device));
+			Assert.NotEmpty(settings.Descriptions);
+		}
+
+		// technical control is one of a scheme's own modules (installed with every scheme, not offered in the constructor's
+		// list); its panel comes for the host's panel request
+		[Fact]
+		public void TechControlGivesItsPanelWhereTheHostAsks()
+		{
+			var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
+			GarraTix.UI.IAutoGRAPHModule module = new ZennoDor.UI.Modules.TechControl.TechControlModule();
+
+			var panel = Assert.Single(module.GetModuleControls(shell, SettingsType.AGDocument, ElementType.Device, default, null, null, null, null));
+			Assert.IsType<ZennoDor.UI.Modules.TechControl.TechControlPanel>(panel).Dispose();
+		}
 	}
 }
