@@ -932,8 +932,9 @@ namespace DevExpress.XtraGrid.Views.Base
 			if (grid == null)
 				return new int[0];
 			var rows = grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToList();
-			if (rows.Count == 0 && grid.CurrentCell != null)
-				rows.Add(grid.CurrentCell.RowIndex);
+			// a grid that lists rows has a focused one (the first until one is chosen), as DevExpress's
+			if (rows.Count == 0 && (grid.CurrentCell != null || grid.Rows.Count > 0))
+				rows.Add(grid.CurrentCell?.RowIndex ?? 0);
 			return rows.ToArray();
 		}
 
