@@ -176,7 +176,7 @@ namespace DevExpress.XtraBars.Docking
 		internal void MakeFloatForm(Control managerForm)
 		{
 			var owner = managerForm?.FindForm();
-			floatForm = new Form { FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Text = Text };
+			floatForm = new FloatPanelForm { FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Text = Text };
 			floatForm.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Close(); } };
 			floatForm.Controls.Add(this);
 			base.Dock = DockStyle.Fill;

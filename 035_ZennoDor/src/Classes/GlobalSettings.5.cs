@@ -112,9 +112,10 @@ namespace ZennoDor.Classes
 
         public GroupOrElementInfo GetElementInfo(ElementType element, Guid guid, ElementType setupMode, ElementSources sources)
         {
-            // another kind (a group...) names the node of the list that holds it, as the settings lookups take it
+            // another kind (a group, an element...) names the node of the list that holds it, as the settings lookups take it;
+            // a guid no list holds (an empty one: none picked) names no node
             ElementType list = ElementListOf(element, guid);
-            return ResolveElementInfo(list == ElementType.None ? element : list, guid, setupMode, sources);
+            return list == ElementType.None ? null : ResolveElementInfo(list, guid, setupMode, sources);
         }
 
         /// <summary>
