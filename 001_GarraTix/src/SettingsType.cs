@@ -47,7 +47,7 @@ namespace GarraTix
 		Properties = 1 << 1 | 1 << 7,
 		ColorScheme = 1 << 1 | 1 << 9,
 		DeviceCommonSettings = 1 << 1 | 1 << 10,
-		// a module's settings objects of a kind (038 hands its GrpComSettings for devices under it)
+		// a module's settings objects of a kind (037's loader reads its module settings under it)
 		Settings = 1 << 1 | 1 << 11,
 		// the core's (035) settings kinds: a group's common and individual settings of a node, the settings
 		// a module announces as changed, and the captions a module class describes

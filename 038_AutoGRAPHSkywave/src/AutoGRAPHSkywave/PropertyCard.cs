@@ -27,7 +27,7 @@ namespace AutoGRAPHSkywave
 
         IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType types, ElementType eTypeElement)
         {
-            if (types == SettingsType.Settings)
+            if (types == SettingsType.CommonSettings)
             {
                 if (eTypeElement == ElementType.Devices)
                     return new IAutoGRAPHSettings[] { new GrpComSettings() };
