@@ -17,7 +17,7 @@ namespace Tests.PluginUI4
 		{
 			var settings = new ModComSettings { ConnectionString = "(DESCRIPTION=(ADDRESS=(HOST=localhost)))", Login = "ag", Password = "pw" };
 			GarraTix.UI.IAutoGRAPHModule module = new SelriMex.UI.TELSAFENSynchronizer();
-			var sheet = module.GetModuleControls(null, SettingsType.ModuleSettings, ElementType.Global, default, settings, null, null, null).OfType<ModComConnectionSheet>().Single();
+			var sheet = module.GetModuleControls(null, SettingsType.CommonSettings, ElementType.Module, default, settings, null, null, null).OfType<ModComConnectionSheet>().Single();
 			using (var form = new Form())
 			using (var timer = new Timer { Interval = 100 })
 			{

@@ -35,7 +35,7 @@ namespace Tests.Plugins2
 
 			var settings = new ModComSettings { ConnectionString = $"{pg.Host}:{pg.Port}/{pg.Database}", Login = pg.Username, Password = pg.Password };
 			GarraTix.UI.IAutoGRAPHModule module = new SelriMex.UI.TELSAFENSynchronizer();
-			var sheet = module.GetModuleControls(null, SettingsType.ModuleSettings, ElementType.Global, default, settings, null, null, null).OfType<ModComConnectionSheet>().Single();
+			var sheet = module.GetModuleControls(null, SettingsType.CommonSettings, ElementType.Module, default, settings, null, null, null).OfType<ModComConnectionSheet>().Single();
 			using (var form = new Form())
 			using (var timer = new Timer { Interval = 100 })
 			{

@@ -6,7 +6,7 @@ using SelriMex.Settings;
 namespace SelriMex.UI
 {
     /// <summary>
-    /// The synchronizer module of the program: its global module settings get the connection sheet
+    /// The synchronizer module of the program: its module settings (the options window's CommonSettings) get the connection sheet
     /// and the import sheet, both bound to the module's ModComSettings.
     /// </summary>
     public class TELSAFENSynchronizer : SelriMex.TELSAFENSynchronizer, GarraTix.UI.IAutoGRAPHModule
@@ -14,7 +14,7 @@ namespace SelriMex.UI
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor shellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags,
             object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {
-            if (type == SettingsType.ModuleSettings && element == ElementType.Global)
+            if (type == SettingsType.CommonSettings && element == ElementType.Global)
                 return new ModuleControl[] { new ModComConnectionSheet(), new ModComImportSheet() };
             return null;
         }
