@@ -66,7 +66,8 @@ namespace ZennoDor
                 CustomStoreModuleClass store = srcSettings[mc];
                 if (store != null && store.NewSettings != null)
                 {
-                    string exeAssembly = string.IsNullOrWhiteSpace(store.FileName) ? executingAssembly.Location : ModuleFileNameFormatter.GetAbsoluteModulePath(store.FileName);
+                    // a plug-in's file is stored as .py (ModuleClassInfo); the modules folder holds its .dll
+                    string exeAssembly = string.IsNullOrWhiteSpace(store.FileName) ? executingAssembly.Location : System.IO.Path.ChangeExtension(ModuleFileNameFormatter.GetAbsoluteModulePath(store.FileName), ".dll");
                     ModuleClassInfo classInfo = availableModules.FirstOrDefault(a => a.TypeFullName == store.ClassName && a.Assembly.Location == exeAssembly);
                     if (classInfo != null && modulesIncludesAutoAdded.FirstOrDefault(x => x.ModuleInfo == classInfo) != null)
                     {

@@ -69,7 +69,7 @@ namespace ZennoDor.Extenders
                 for (var j = i; j < t2.Length; ++j)
                     res += "..".ToString() + ((j + 1 < t2.Length) ? Path.DirectorySeparatorChar.ToString() : "");
             else
-                res = "..";
+                res = ".";
 
             for (; i < t.Length; ++i)
                 res += Path.DirectorySeparatorChar.ToString() + t[i];
