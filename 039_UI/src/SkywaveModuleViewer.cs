@@ -66,7 +66,7 @@ internal sealed class SkywaveModuleViewer
             return;
 
         var currentGroupGuid = shell.Viewer.GetCurrentDSGroupOrDevice();
-        node = shell.GetElementNodes(ElementType.Device).FirstOrDefault(d => d.GUID == currentGroupGuid);
+        node = shell.GetElementNodes(ElementType.Device, recursive: true).FirstOrDefault(d => d.GUID == currentGroupGuid);
 
         // Only perspective group nodes carry a serial number; any other selection clears the
         // panel.
