@@ -11,8 +11,11 @@ using FastReport.Utils;
 using ZennoDor.Classes;
 using Res = ZennoDor.Properties.Resources;
 using DevExpress.XtraEditors;
+using ZennoDor.FastReportsExtFunctions;
+using GarraTix.UI;
+using AutoGraphReports;
 
-namespace ZennoDor.FastReportsExtFunctions
+namespace ZennoDor.UI.FastReportsExtFunctions
 {
     public class FastReportsExtFunctions
     {
@@ -44,7 +47,7 @@ namespace ZennoDor.FastReportsExtFunctions
             // The same prop instance is passed to every pass, so the first element type that fills
             // Value wins and the loop stops there; later types are never queried once a value is
             // found.
-            RegistryProperty prop = d000.mmcPropFindByUniName(name);
+            RegistryProperty prop = new RegistryProperty(name);
             foreach (ElementType et in Enum.GetValues(typeof(ElementType)))
             {
                 // None and Global are skipped, so an account-wide value is reached here only if
@@ -55,7 +58,7 @@ namespace ZennoDor.FastReportsExtFunctions
                 // before setup throws; the Prm* wrappers with try blocks turn that into their
                 // default value.
                 getProps(et, guid, ElementType.House, true, new[] { prop }, dt);
-                if (prop.Value != null)
+                if (prop.value != null)
                     break;
             }
             return prop;
@@ -68,15 +71,15 @@ namespace ZennoDor.FastReportsExtFunctions
         /// <returns>Список PropertyTableItemFR</returns>
         public static List<PropertyTableItemFR> GetPropTable(string name, Guid guid)
         {
-            RegistryProperty prop = d000.mmcPropFindByUniName(name);
+            RegistryProperty prop = new RegistryProperty(name);
             foreach (ElementType et in Enum.GetValues(typeof(ElementType)))
             {
                 if (et == ElementType.None || et == ElementType.Global)
                     continue;
                 getPropsTable(et, guid, ElementType.House, true, prop);
-                if (prop.Value != null)
-                    if (prop.Value is PropertyTable)
-                        return (prop.Value as PropertyTable).Select(p => (PropertyTableItemFR)(p)).ToList();
+                if (prop.value != null)
+                    if (prop.value is PropertyTable)
+                        return (prop.value as PropertyTable).Entries.Select(p => (PropertyTableItemFR)(p)).ToList();
             }
             return null;
         }
@@ -89,8 +92,8 @@ namespace ZennoDor.FastReportsExtFunctions
         public static bool PrmBool(string name, Guid guid)
         {
             RegistryProperty prop = FindProp(name, guid);
-            if (prop.Value is bool)
-                return (bool)prop.Value;
+            if (prop.value is bool)
+                return (bool)prop.value;
             else
                 return false;
         }
@@ -105,7 +108,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid);
-                return prop.Value == null ? 0 : Convert.ToInt32(prop.Value);
+                return prop.value == null ? 0 : Convert.ToInt32(prop.value);
             }
             catch (Exception)
             {
@@ -124,7 +127,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid);
-                return prop.Value == null ? 0 : Convert.ToDouble(prop.Value);
+                return prop.value == null ? 0 : Convert.ToDouble(prop.value);
             }
             catch (Exception)
             {
@@ -143,7 +146,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid, default(DateTime));
-                return prop.Value is DateTime ? (DateTime)prop.Value : DateTime.MinValue;
+                return prop.value is DateTime ? (DateTime)prop.value : DateTime.MinValue;
             }
             catch (Exception)
             {
@@ -162,8 +165,8 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid);
-                var dt = (DateTime)prop.Value;
-                return prop.Value is DateTime ? dt.TimeOfDay : TimeSpan.MinValue;
+                var dt = (DateTime)prop.value;
+                return prop.value is DateTime ? dt.TimeOfDay : TimeSpan.MinValue;
             }
             catch (Exception)
             {
@@ -182,7 +185,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid);
-                return prop.Value is Color ? (Color)prop.Value : Color.Empty;
+                return prop.value is Color ? (Color)prop.value : Color.Empty;
             }
             catch (Exception)
             {
@@ -201,7 +204,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid);
-                return prop.Value is string ? (string)prop.Value : String.Empty;
+                return prop.value is string ? (string)prop.value : String.Empty;
             }
             catch (Exception)
             {
@@ -223,10 +226,10 @@ namespace ZennoDor.FastReportsExtFunctions
                 // This placeholder is returned unchanged unless the value is
                 // RegistryPropertyBinaryData.
                 Bitmap img = new Bitmap(10, 10);
-                var rpbd = prop.Value as RegistryPropertyBinaryData;
+                var rpbd = prop.value as RegistryPropertyBinaryData;
                 if (rpbd != null)
                 {
-                    using (var stream = new MemoryStream(rpbd.GetData()))
+                    using (var stream = new MemoryStream(rpbd.content))
                     {
                         img = new Bitmap(stream);
                     }
@@ -252,8 +255,8 @@ namespace ZennoDor.FastReportsExtFunctions
         {
 
             RegistryProperty prop = FindProp(name, guid, dt);
-            if (prop.Value is bool)
-                return (bool)prop.Value;
+            if (prop.value is bool)
+                return (bool)prop.value;
             else
                 return false;
         }
@@ -269,7 +272,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid, dt);
-                return prop.Value == null ? 0 : Convert.ToInt32(prop.Value);
+                return prop.value == null ? 0 : Convert.ToInt32(prop.value);
             }
             catch (Exception)
             {
@@ -289,7 +292,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid, dt);
-                return prop.Value == null ? 0 : Convert.ToDouble(prop.Value);
+                return prop.value == null ? 0 : Convert.ToDouble(prop.value);
             }
             catch (Exception)
             {
@@ -309,7 +312,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid, dt);
-                return prop.Value is DateTime ? (DateTime)prop.Value : DateTime.MinValue;
+                return prop.value is DateTime ? (DateTime)prop.value : DateTime.MinValue;
             }
             catch (Exception)
             {
@@ -329,9 +332,9 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid, dt);
-                if (prop.Value is DateTime)
+                if (prop.value is DateTime)
                 {
-                    var dtt = (DateTime)prop.Value;
+                    var dtt = (DateTime)prop.value;
                     return dtt.TimeOfDay;
                 }
                 return TimeSpan.MinValue;
@@ -354,7 +357,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid, dt);
-                return prop.Value is Color ? (Color)prop.Value : Color.Empty;
+                return prop.value is Color ? (Color)prop.value : Color.Empty;
             }
             catch (Exception)
             {
@@ -374,7 +377,7 @@ namespace ZennoDor.FastReportsExtFunctions
             try
             {
                 RegistryProperty prop = FindProp(name, guid, dt);
-                return prop.Value is string ? (string)prop.Value : string.Empty;
+                return prop.value is string ? (string)prop.value : string.Empty;
             }
             catch (Exception)
             {
@@ -395,9 +398,9 @@ namespace ZennoDor.FastReportsExtFunctions
             {
                 RegistryProperty prop = FindProp(name, guid, dt);
                 Bitmap img = new Bitmap(10, 10);
-                if (prop.Value is RegistryPropertyBinaryData)
+                if (prop.value is RegistryPropertyBinaryData)
                 {
-                    using (var stream = new MemoryStream((prop.Value as RegistryPropertyBinaryData).GetData()))
+                    using (var stream = new MemoryStream((prop.value as RegistryPropertyBinaryData).content))
                     {
                         img = new Bitmap(stream);
                     }
@@ -424,21 +427,21 @@ namespace ZennoDor.FastReportsExtFunctions
                 // If no element matches, this stays Guid.Empty and the property lookup below still
                 // runs with it.
                 Guid ServiceGuid = Guid.Empty;
-                foreach (ElementNode en in currentSettings.Elements)
+                foreach (ElementNode en in currentSettings.Devices.ElementGuids.Values)
                 {
-                    int? ser = getSerialNo(null, en.GUID, null, null, null, ElementType.House, currentSettings.Elements, currentSettings.deviceGuids, null, null);
+                    int? ser = getSerialNo(en.GUID, ElementType.House);
                     if (ser != null && ser.Value == sernum)
                     {
                         ServiceGuid = en.GUID;
                         break;
                     }
                 }
-                RegistryProperty prop = d000.mmcPropFindByUniName(ParamName);
+                RegistryProperty prop = new RegistryProperty(ParamName);
                 // Only the Device element type is queried here, unlike FindProp, which tries every
                 // type.
-                getProps(ElementType.Device, ServiceGuid, ElementType.House, true, new RegistryProperty[] { prop });
+                getProps(ElementType.Device, ServiceGuid, ElementType.House, true, new RegistryProperty[] { prop }, default(DateTime));
                 // Convert.ToString formats numbers and dates with the current culture.
-                return prop.Value == null ? string.Empty : Convert.ToString(prop.Value);
+                return prop.value == null ? string.Empty : Convert.ToString(prop.value);
             }
             catch (Exception)
             {
@@ -455,9 +458,9 @@ namespace ZennoDor.FastReportsExtFunctions
         {
             try
             {
-                var prop = d000.mmcPropFindByUniName(ParamName);
-                getProps(ElementType.Device, currentSettings.Elements[0].GUID, ElementType.House, true, new RegistryProperty[] { prop });
-                return prop.Value == null ? string.Empty : Convert.ToString(prop.Value);
+                var prop = new RegistryProperty(ParamName);
+                getProps(ElementType.Device, currentSettings.Devices.ElementGuids.Values.First(p => p.Parent == null).GUID, ElementType.House, true, new RegistryProperty[] { prop }, default(DateTime));
+                return prop.value == null ? string.Empty : Convert.ToString(prop.value);
             }
             catch (Exception)
             {
@@ -472,7 +475,7 @@ namespace ZennoDor.FastReportsExtFunctions
         /// </summary>
         public static string GetDeviceTimeZone(Guid guid)
         {
-            var reporter = ShellUtility.CurrentShellInfo.installedModules
+            var reporter = currentSettings.installedModules
                 .FirstOrDefault(p => p.Module is IReporter);
             if (reporter != null)
             {
@@ -490,23 +493,23 @@ namespace ZennoDor.FastReportsExtFunctions
         public static List<CarGRParams> GetCheckedCars()
         {
             List<CarGRParams> cars = new List<CarGRParams>();
-            var reporter = ShellUtility.CurrentShellInfo.installedModules
+            var reporter = currentSettings.installedModules
                 .FirstOrDefault(p => p.Module is IReporter);
             if (reporter != null)
             {
                 var shellProvider = reporter.ShellProvider;
-                foreach (Guid guid in shellProvider.GetMainGroup().GetGroupElementsList(true))
+                foreach (Guid guid in shellProvider.GetElementNodes(ElementType.Device, default(Guid), true).Select(n => n.GUID))
                 {
-                    GroupOrElementInfo info = shellProvider.GetGroupElementInfo(ElementType.Device, guid);
+                    GroupOrElementInfo info = shellProvider.GetElementNodeInfo(ElementType.Device, guid);
                     if (info != null)
                     {
                         // The name property is looked up again for each element, so every car gets
                         // its own RegistryProperty to fill.
-                        RegistryProperty car = d000.mmcPropFindByUniName("ТС_Наименование");
-                        shellProvider.GetProperty(ElementType.Device, guid, false, new[] { car });
+                        RegistryProperty car = new RegistryProperty("ТС_Наименование");
+                        shellProvider.PropertiesRegistry.GetProps(ElementType.Device, guid, false, new[] { car });
                         string name = info.Name;
                         // Null when the property is unset or is not a string.
-                        string description = car.Value as string;
+                        string description = car.value as string;
                         // An element with no group index is given 0.
                         int groupIndex = shellProvider.GetGroupIndex(guid) ?? 0;
                         // info.Name is passed both as the element name and as name. The last
@@ -563,51 +566,27 @@ namespace ZennoDor.FastReportsExtFunctions
             if (isRegistered)
                 return;
             RegisteredObjects.AddFunctionCategory(CAT_NAME, CAT_DESC);
-            // Functions are chosen by reflection on parameter names. Renaming the name, guid,
-            // sernum or dt parameters, or reordering methods, changes which methods First picks.
-            MethodInfo[] miArray = typeof(FastReportsExtFunctions).GetMethods();
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == ""), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == "sernum"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == ""), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == "guid"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == ""), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == "guid"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == ""), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == "guid"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == ""), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == ""), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == ""), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == ""), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == "guid"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == "guid"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == "guid"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == "guid"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == "guid"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[1].Name == "guid"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == "dt"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == "dt"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == "dt"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == "dt"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == "dt"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == "dt"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == "dt"), CAT_NAME);
-            RegisteredObjects.AddFunction(miArray.First(p => p.GetParameters()[0].Name == "name" && p.GetParameters()[2].Name == "dt"), CAT_NAME);
+            // Every report function here whose first parameter is the property's name (FindProp, GetPropTable, the
+            // Prm* and Prm*OnDate readers) is added.
+            foreach (MethodInfo mi in typeof(FastReportsExtFunctions).GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly)
+                .Where(p => p.GetParameters().Length > 0 && p.GetParameters()[0].Name == "name"))
+                RegisteredObjects.AddFunction(mi, CAT_NAME);
             isRegistered = true;
         }
 
         /// <summary>
-        /// Must be set before ExCarValue or ExCmnValue is called. Both read Elements from it.
+        /// The running settings the program hands FastReportsContainer; ExCarValue and ExCmnValue read its devices.
         /// </summary>
-        public static GlobalSettings currentSettings;
+        public static GlobalSettings currentSettings => FastReportsContainer.CurrentSettings;
         #region FastReport
         /// <summary>
-        /// These delegates are assigned from outside this class. Every property lookup here goes
+        /// The delegates the program sets on FastReportsContainer. Every property lookup here goes
         /// through them, so they must be set before a report runs.
         /// </summary>
-        internal static GetPropsDelegate getProps = null;
-        internal static GetPropTableDelegate getPropsTable = null;
-        internal static GetMySettingsDelegate getMySettings = null;
-        internal static GetSerialNoDelegate getSerialNo = null;
+        internal static GetPropsDelegate getProps => FastReportsContainer.GetPropsDelegate;
+        internal static GetPropsTableDelegate getPropsTable => FastReportsContainer.GetPropsTableDelegate;
+        internal static GetMySettingsDelegate getMySettings => FastReportsContainer.GetMySettingsDelegate;
+        internal static GetSerialNumber getSerialNo => FastReportsContainer.GetSerialNumberDelegate;
         #endregion
     }
 }

@@ -3,6 +3,7 @@ using ZennoDor;
 using ZennoDor.Classes;
 using ZennoDor.FastReportsExtFunctions;
 using ZennoDor.UI;
+using ZennoDor.UI.FastReportsExtFunctions;
 using ZennoDor.UI.Properties;
 using DevExpress.Skins;
 using DryIoc;

@@ -57,23 +57,3 @@ internal static partial class AppBootstrap
             MainWindow.Worker.CancelAsync();
     }
 }
-
-namespace ZennoDor.FastReportsExtFunctions
-{
-    /// <summary>
-    /// The desktop program's report functions: their category is added to FastReport once (035's twin, which holds
-    /// the functions, stays out; see 035's project file).
-    /// </summary>
-    internal static class FastReportsExtFunctions
-    {
-        private static bool isRegistered;
-
-        public static void RegisterFastReportsFunctions()
-        {
-            if (isRegistered)
-                return;
-            FastReport.Utils.RegisteredObjects.AddFunctionCategory("АвтоГРАФ", "Функции АвтоГРАФа");
-            isRegistered = true;
-        }
-    }
-}
