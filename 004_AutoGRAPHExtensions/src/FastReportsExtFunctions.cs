@@ -15,7 +15,8 @@ namespace AutoGRAPH.Extensions
 
         /// <summary>
         /// RegisterAGSpecific calls it: adds the report functions' category to FastReport once, as 035's twin does. The
-        /// functions of that twin stay out with it (see 035), so none is added to the category here.
+        /// functions of that twin build in the desktop program (036), which this part does not reach, so none is added
+        /// to the category here.
         /// </summary>
         public static void RegisterFastReportsFunctions()
         {
