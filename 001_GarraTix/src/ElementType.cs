@@ -355,7 +355,5 @@ namespace GarraTix
 		DevicesGroupTree = Device,
 		// 041's server download form: the tachograph element type
 		Tacho = 3000,
-		// the report functions (FastReportsExtFunctions): the setup mode of no element list (props as the program reads them)
-		House = None,
 	}
 }

@@ -57,7 +57,7 @@ namespace ZennoDor.UI.FastReportsExtFunctions
                 // getProps is a static delegate that stays null until assigned, so calling this
                 // before setup throws; the Prm* wrappers with try blocks turn that into their
                 // default value.
-                getProps(et, guid, ElementType.House, true, new[] { prop }, dt);
+                getProps(et, guid, ElementType.NoSetup, true, new[] { prop }, dt);
                 if (prop.value != null)
                     break;
             }
@@ -76,7 +76,7 @@ namespace ZennoDor.UI.FastReportsExtFunctions
             {
                 if (et == ElementType.None || et == ElementType.Global)
                     continue;
-                getPropsTable(et, guid, ElementType.House, true, prop);
+                getPropsTable(et, guid, ElementType.NoSetup, true, prop);
                 if (prop.value != null)
                     if (prop.value is PropertyTable)
                         return (prop.value as PropertyTable).Entries.Select(p => (PropertyTableItemFR)(p)).ToList();
@@ -429,7 +429,7 @@ namespace ZennoDor.UI.FastReportsExtFunctions
                 Guid ServiceGuid = Guid.Empty;
                 foreach (ElementNode en in currentSettings.Devices.ElementGuids.Values)
                 {
-                    int? ser = getSerialNo(en.GUID, ElementType.House);
+                    int? ser = getSerialNo(en.GUID, ElementType.NoSetup);
                     if (ser != null && ser.Value == sernum)
                     {
                         ServiceGuid = en.GUID;
@@ -439,7 +439,7 @@ namespace ZennoDor.UI.FastReportsExtFunctions
                 RegistryProperty prop = new RegistryProperty(ParamName);
                 // Only the Device element type is queried here, unlike FindProp, which tries every
                 // type.
-                getProps(ElementType.Device, ServiceGuid, ElementType.House, true, new RegistryProperty[] { prop }, default(DateTime));
+                getProps(ElementType.Device, ServiceGuid, ElementType.NoSetup, true, new RegistryProperty[] { prop }, default(DateTime));
                 // Convert.ToString formats numbers and dates with the current culture.
                 return prop.value == null ? string.Empty : Convert.ToString(prop.value);
             }
@@ -459,7 +459,7 @@ namespace ZennoDor.UI.FastReportsExtFunctions
             try
             {
                 var prop = new RegistryProperty(ParamName);
-                getProps(ElementType.Device, currentSettings.Devices.ElementGuids.Values.First(p => p.Parent == null).GUID, ElementType.House, true, new RegistryProperty[] { prop }, default(DateTime));
+                getProps(ElementType.Device, currentSettings.Devices.ElementGuids.Values.First(p => p.Parent == null).GUID, ElementType.NoSetup, true, new RegistryProperty[] { prop }, default(DateTime));
                 return prop.value == null ? string.Empty : Convert.ToString(prop.value);
             }
             catch (Exception)
