@@ -915,7 +915,9 @@ namespace DevExpress.XtraEditors
 			if (picker != null && !string.IsNullOrEmpty(Properties.DisplayFormat.FormatString))
 			{
 				picker.Format = DateTimePickerFormat.Custom;
-				picker.CustomFormat = Properties.DisplayFormat.FormatString;
+				string format = Properties.DisplayFormat.FormatString;
+				// a one-letter format is a standard one ("d" the short date), which the picker would read as a custom one (the day)
+				picker.CustomFormat = format.Length == 1 ? System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAllDateTimePatterns(format[0])[0] : format;
 			}
 		}
 	}

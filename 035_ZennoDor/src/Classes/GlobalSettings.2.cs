@@ -197,7 +197,7 @@ namespace ZennoDor.Classes
             bool devMode = type == context;
             if (settings == null) settings = CreateElementSources(type, this);
 
-            if (type == ElementType.Device || type == ElementType.GeoFence || type == ElementType.Driver || type == ElementType.Implement)
+            if (type == ElementType.Device || type == ElementType.GeoFence || type == ElementType.Driver || type == ElementType.Implement || type == ElementType.Task)
                 return settings.GetElementNodeInfo(devMode, guid);
             throw new InvalidEnumArgumentException(string.Format("Argument=gss(SettingsType): {0}", SettingsType.ElementSupport, type));
         }

@@ -136,8 +136,8 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
             new global::DevExpress.XtraEditors.Controls.EditorButton(global::DevExpress.XtraEditors.Controls.ButtonPredefines.SpinUp, "", -1, true, true, false, editorButtonImageOptions1, new global::DevExpress.Utils.KeyShortcut(global::System.Windows.Forms.Keys.None), serializableAppearanceObject1, serializableAppearanceObject2, serializableAppearanceObject3, serializableAppearanceObject4, "", null, null, global::DevExpress.Utils.ToolTipAnchor.Default),
             new global::DevExpress.XtraEditors.Controls.EditorButton(global::DevExpress.XtraEditors.Controls.ButtonPredefines.SpinDown, "", -1, true, true, false, editorButtonImageOptions2, new global::DevExpress.Utils.KeyShortcut(global::System.Windows.Forms.Keys.None), serializableAppearanceObject5, serializableAppearanceObject6, serializableAppearanceObject7, serializableAppearanceObject8, "", null, null, global::DevExpress.Utils.ToolTipAnchor.Default)});
             this.timeSpanComboBox.Properties.Columns.AddRange(new global::DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
-            new global::DevExpress.XtraEditors.Controls.LookUpColumnInfo("Mode", "Временной диапазон", 23, global::DevExpress.Utils.FormatType.None, "", true, global::DevExpress.Utils.HorzAlignment.Default, global::DevExpress.Data.ColumnSortOrder.None, global::DevExpress.Utils.DefaultBoolean.Default)});
-            this.timeSpanComboBox.Properties.DisplayMember = "Mode";
+            new global::DevExpress.XtraEditors.Controls.LookUpColumnInfo("Display", "Временной диапазон", 23, global::DevExpress.Utils.FormatType.None, "", true, global::DevExpress.Utils.HorzAlignment.Default, global::DevExpress.Data.ColumnSortOrder.None, global::DevExpress.Utils.DefaultBoolean.Default)});
+            this.timeSpanComboBox.Properties.DisplayMember = "Display";
             this.timeSpanComboBox.Properties.NullText = "";
             this.timeSpanComboBox.Properties.ValueMember = "Value";
             this.timeSpanComboBox.Size = new global::System.Drawing.Size(191, 20);

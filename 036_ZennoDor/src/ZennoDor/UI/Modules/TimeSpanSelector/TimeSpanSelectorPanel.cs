@@ -21,19 +21,19 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
         [Translatable]
         public LookUpEditItem[] timeSpanComboBoxItems =
         {
-            new LookUpEditItem(TimeSpanMode.Period, "Последние 24 часа"),
-            new LookUpEditItem(TimeSpanMode.CurrentHour, "Текущий день"),
-            new LookUpEditItem(TimeSpanMode.CurrentDay, "Текущая неделя"),
-            new LookUpEditItem(TimeSpanMode.CurrentWeek, "Текущий месяц"),
-            new LookUpEditItem(TimeSpanMode.CurrentMonth, "Предшествующий день"),
-            new LookUpEditItem(TimeSpanMode.Last30Minutes, "Предшествующая неделя"),
-            new LookUpEditItem(TimeSpanMode.Last24Hours, "Предшествующий месяц"),
-            new LookUpEditItem(TimeSpanMode.Last20Minutes, "Период"),
-            new LookUpEditItem(TimeSpanMode.Last10Minutes, "Последние 30 минут"),
-            new LookUpEditItem(TimeSpanMode.Last5Minutes, "Последние 20 минут"),
-            new LookUpEditItem(TimeSpanMode.LastDay, "Последние 10 минут"),
-            new LookUpEditItem(TimeSpanMode.LastWeek, "Последние 5 минут"),
-            new LookUpEditItem(TimeSpanMode.LastMonth, "Последняя 1 минута")
+            new LookUpEditItem(TimeSpanMode.Last24Hours, "Последние 24 часа"),
+            new LookUpEditItem(TimeSpanMode.CurrentDay, "Текущий день"),
+            new LookUpEditItem(TimeSpanMode.CurrentWeek, "Текущая неделя"),
+            new LookUpEditItem(TimeSpanMode.CurrentMonth, "Текущий месяц"),
+            new LookUpEditItem(TimeSpanMode.LastDay, "Предшествующий день"),
+            new LookUpEditItem(TimeSpanMode.LastWeek, "Предшествующая неделя"),
+            new LookUpEditItem(TimeSpanMode.LastMonth, "Предшествующий месяц"),
+            new LookUpEditItem(TimeSpanMode.Period, "Период"),
+            new LookUpEditItem(TimeSpanMode.Last30Minutes, "Последние 30 минут"),
+            new LookUpEditItem(TimeSpanMode.Last20Minutes, "Последние 20 минут"),
+            new LookUpEditItem(TimeSpanMode.Last10Minutes, "Последние 10 минут"),
+            new LookUpEditItem(TimeSpanMode.Last5Minutes, "Последние 5 минут"),
+            new LookUpEditItem(TimeSpanMode.CurrentHour, "Последняя 1 минута")
         };
 
         internal GarraTix.IZennoDor ShellHost;

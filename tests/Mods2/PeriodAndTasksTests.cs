@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using GarraTix;
+using Xunit;
+
+namespace Tests.Mods2
+{
+	// issue 15 (z20-modules): the time span panel's list of periods, and the node of a task list's group (the main image sheet)
+	public class PeriodAndTasksTests
+	{
+		private static IEnumerable<Control> All(Control control) =>
+			control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+		// the list shows each period's text, and the one picked sets its own period (it listed blank rows, bound to "Mode",
+		// and "Previous day" set the current month)
+		[Fact]
+		public void PeriodPickedFromTheListSetsThatPeriod()
+		{
+			var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
+			var module = new ZennoDor.UI.Modules.TimeSpanSelector.TimeSpanSelector();
+			var panel = ((GarraTix.UI.IAutoGRAPHModule)module).GetModuleControls(shell, SettingsType.AGDocument, ElementType.Device, default, null, null, null, null)[0];
+			using (var form = new Form())
+			{
+				form.Controls.Add(panel);
+				form.Show();
+				var list = All(panel).OfType<DevExpress.XtraEditors.LookUpEdit>().Single();
+				var box = All(list).OfType<ComboBox>().Single();
+
+				box.SelectedIndex = box.Items.IndexOf("Предшествующий день");
+				ReportTimeSpan span = module.GetTimeSpan(shell);
+				module.Close(shell);
+
+				Assert.Equal(DateTime.Today.AddDays(-1), span.startDateTime);
+				Assert.Equal(DateTime.Today, span.endDateTime);
+			}
+		}
+
+		// a group of the task list names its node (the lookup refused the task list, and the main image sheet threw on it)
+		[Fact]
+		public void TaskGroupNamesItsNode()
+		{
+			var settings = new ZennoDor.Classes.GlobalSettings();
+			var group = new ZennoDor.ElementNode(GroupNodeType.Elements, "Tasks1", null);
+			settings.Tasks.Set(new[] { group });
+
+			Assert.Equal("Tasks1", settings.GetElementInfo(ElementType.Task, group.GUID, ElementType.None, null)?.Name);
+		}
+	}
+}
