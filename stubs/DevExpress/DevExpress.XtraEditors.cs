@@ -917,7 +917,7 @@ namespace DevExpress.XtraEditors
 				picker.Format = DateTimePickerFormat.Custom;
 				string format = Properties.DisplayFormat.FormatString;
 				// a one-letter format is a standard one ("d" the short date), which the picker would read as a custom one (the day)
-				picker.CustomFormat = format.Length == 1 ? System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAllDateTimePatterns(format[0])[0] : format;
+				picker.CustomFormat = format.Length == 1 && "dDfFgGmMtTyY".IndexOf(format[0]) >= 0 ? System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAllDateTimePatterns(format[0])[0] : format;
 			}
 		}
 	}
