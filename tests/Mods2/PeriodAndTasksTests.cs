@@ -7,7 +7,8 @@ using Xunit;
 
 namespace Tests.Mods2
 {
-	// issue 15 (z20-modules): the time span panel's list of periods, and the node of a task list's group (the main image sheet)
+	// issue 15 (z20-modules): the time span panel's list of periods, the node of a task list's group (the main image sheet)
+	// and the main image's icon sets
 	public class PeriodAndTasksTests
 	{
 		private static IEnumerable<Control> All(Control control) =>
@@ -35,6 +36,25 @@ namespace Tests.Mods2
 				Assert.Equal(DateTime.Today.AddDays(-1), span.startDateTime);
 				Assert.Equal(DateTime.Today, span.endDateTime);
 			}
+		}
+
+		// the host's load fires a module's own settings as Common at Module: the main image module then loads its icon
+		// folders through the shell (it heard only ModCom at Common, which nothing sends, and its gallery stayed empty)
+		[Fact]
+		public void MainImageLoadsItsIconFoldersWhenTheHostFiresItsSettings()
+		{
+			var folders = new List<string>();
+			var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetMySettings"] = args => new IAutoGRAPHSettings[] { new ZennoDor.Modules.MainImageSelector.ModComSettings() },
+				["updateImageCollections"] = args => { folders.Add((string)args[0]); return null; },
+			});
+			var previous = new PrevSettingsDelegates { getMyPrevSettings = (type, element, guid, inherit) => null };
+
+			new ZennoDor.UI.Modules.MainImageSelector.MainImageSelector().FireChanges(shell, SettingsType.Common | SettingsType.Individual, ElementType.Module, previous, Guid.Empty);
+
+			Assert.Contains("Devices", folders);
+			Assert.Contains("Tasks", folders);
 		}
 
 		// a group of the task list names its node (the lookup refused the task list, and the main image sheet threw on it)

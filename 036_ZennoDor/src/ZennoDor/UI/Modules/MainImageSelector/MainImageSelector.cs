@@ -160,7 +160,8 @@ namespace ZennoDor.UI.Modules.MainImageSelector
             switch (element)
             {
                 case ElementType.Common:
-                    if (types.HasFlag(SettingsType.ModCom))
+                case ElementType.Module: // the host fires a module's own settings as Common at Module (037's twin reads them so)
+                    if (types.HasFlag(SettingsType.ModCom) || types.HasFlag(SettingsType.Common))
                     {
                         var prevSet = previousSettings.getMyPrevSettings(SettingsType.ModCom, ElementType.Common);
                         UpdateImages(shellProvider, prevSet != null && prevSet.Length >= 1 ? prevSet[0] as ModComSettings : null, (ModComSettings)shellProvider.GetMySettings(SettingsType.ModCom, ElementType.Common)[0]);
