@@ -2852,13 +2852,9 @@ namespace DevExpress.XtraEditors
 		/// <summary>The list shows the gallery's item values; choosing one is a click on its item.</summary>
 		private PopupGalleryEdit(ComboBox box) : base(box, new RepositoryItemPopupGalleryEdit())
 		{
-			box.DropDown += (s, e) =>
-			{
-				var value = EditValue;
-				Properties.Items.Clear();
-				Properties.Items.AddRange(Properties.Gallery.GetAllItems().Where(i => i.Visible).Select(i => i.Value).ToArray());
-				EditValue = value;
-			};
+			box.DropDown += (s, e) => { ListGallery(EditValue); Popup?.Invoke(this, e); };
+			// the list is filled before it drops (an empty one does not drop under Mono) and before a value is shown
+			box.Enter += (s, e) => ListGallery(EditValue);
 			box.SelectionChangeCommitted += (s, e) =>
 			{
 				var item = Properties.Gallery.GetItemByValue(box.SelectedItem);
@@ -2868,6 +2864,19 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemPopupGalleryEdit Properties => (RepositoryItemPopupGalleryEdit)RepositoryProperties;
+
+		public override object EditValue
+		{
+			get => base.EditValue;
+			set => ListGallery(value);
+		}
+
+		private void ListGallery(object value)
+		{
+			Properties.Items.Clear();
+			Properties.Items.AddRange(Properties.Gallery.GetAllItems().Where(i => i.Visible).Select(i => i.Value).ToArray());
+			base.EditValue = value;
+		}
 	}
 
 	/// <summary>Settings of the list box item being drawn.</summary>
@@ -3085,12 +3094,8 @@ namespace DevExpress.XtraEditors
 	{
 		private PopupGalleryForm popupForm;
 
-		/// <summary>Raised when the drop-down list opens.</summary>
-		public event EventHandler Popup
-		{
-			add => ((ComboBox)Inner).DropDown += value;
-			remove => ((ComboBox)Inner).DropDown -= value;
-		}
+		/// <summary>Raised, by the editor, when the drop-down list opens.</summary>
+		public event EventHandler Popup;
 
 		/// <summary>The drop-down form, which holds the gallery control of this editor.</summary>
 		public PopupBaseForm GetPopupEditForm() => popupForm ??= new PopupGalleryForm(this);
