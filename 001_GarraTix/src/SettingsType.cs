@@ -135,7 +135,6 @@ namespace GarraTix
 		ConnectionFSI = 1 << 4 | 1 << 8,
 		Content = 1 << 4 | 1 << 9,
 		ControlSettings = 1 << 4 | 1 << 10,
-		Conversions = 1 << 4 | 1 << 11,
 		Copy = 1 << 4 | 1 << 12,
 		Correction = 1 << 4 | 1 << 13,
 		CurrentCommonSetings = 1 << 4 | 1 << 14,
@@ -221,7 +220,6 @@ namespace GarraTix
 		GrpImg = 1 << 7 | 1 << 31,
 		GrpInd = 1 << 8 | 1 << 9,
 		GrpIndSettings = 1 << 8 | 1 << 10,
-		GrpList = 1 << 8 | 1 << 11,
 		GrpProps = 1 << 8 | 1 << 12,
 		GrpStyle = 1 << 8 | 1 << 13,
 		gui = 1 << 8 | 1 << 14,
@@ -520,5 +518,10 @@ namespace GarraTix
 		ModuleSettingsIndividual = IndividualSettings,
 		MdlComSettings = CommonSettings,
 		MdlIndSettings = IndividualSettings,
+		// the scheme's elements read again (036 GlobalSettingsConstructor fires UpdateElements at each element list on a
+		// scheme's load): 035's device data handler takes it as a change of its sources at any element (Conversions), and
+		// 036's handler then builds its devices' online info (GrpList, at the device list)
+		Conversions = UpdateElements,
+		GrpList = UpdateElements,
 	}
 }
