@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using GarraTix;
+using Xunit;
+
+namespace Tests.Online
+{
+    /// <summary>
+    /// The time span panel announces its period as RefreshUserInterface, which its provider hands to the trips selector:
+    /// the trips selector reruns on the period under the name TimeZone (no sender check: the time span module is no
+    /// device selector). After a run the trips selector tells its viewers DevicesInitInfo, and the records list reruns on
+    /// a run done as Connect. Both pairs were distinct values, so a period never reached the trips selector's run nor the
+    /// records list.
+    /// </summary>
+    public class PeriodReachesRecordsTests
+    {
+        [Fact]
+        public void ThePeriod_MakesTheTripsSelectorRunForTheCurrentDevice()
+        {
+            var asked = new List<string>();
+            var providerFake = Fake<GarraTix.UI.ModuleProviders.ITripsSelectorProvider>.Create(new Dictionary<string, Func<object[], object>>
+                { ["GetCurrentDeviceAndSourceInfo"] = a => { asked.Add("device"); return Guid.Empty; } });
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_TripsSelector"] = a => providerFake });
+            var module = new ZennoDor.UI.Modules.TripsSelector.TripsSelector();
+            typeof(ZennoDor.UI.Modules.TripsSelector.TripsSelector).GetField("schemeLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(module, true);
+            try { module.InvalidSources(shell, SourceChangeType.RefreshUserInterface, Guid.NewGuid()); }
+            catch (NullReferenceException) { } // the rest of the run needs the host's data handler
+            Assert.Contains("device", asked);
+        }
+
+        [Fact]
+        public void TheTripsSelectorsRun_MakesTheRecordsListRerun()
+        {
+            var asked = new List<string>();
+            var viewer = Fake<GarraTix.UI.ModuleProviders.IViewerProvider>.Create(new Dictionary<string, Func<object[], object>>
+                { ["GetCurrentTSGroupOrDevice"] = a => { asked.Add("device"); return Guid.Empty; } });
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_Viewer"] = a => viewer });
+            var module = new ZennoDor.UI.Modules.DataViewer.DataViewer();
+            try { module.InvalidSources(shell, SourceChangeType.DevicesInitInfo, Guid.Empty); }
+            catch (NullReferenceException) { } // showing the (empty) result needs the module's panel
+            Assert.Contains("device", asked);
+        }
+    }
+}
