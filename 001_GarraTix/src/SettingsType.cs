@@ -167,7 +167,6 @@ namespace GarraTix
 		deviceGroup = 1 << 5 | 1 << 20,
 		DeviceIndividual = 1 << 5 | 1 << 21,
 		DeviceProperties = 1 << 5 | 1 << 22,
-		Devices = 1 << 5 | 1 << 23,
 		DeviceSettings = 1 << 5 | 1 << 24,
 		DevicesTree = 1 << 5 | 1 << 25,
 		DeviceView = 1 << 5 | 1 << 26,
@@ -523,5 +522,7 @@ namespace GarraTix
 		// 036's handler then builds its devices' online info (GrpList, at the device list)
 		Conversions = UpdateElements,
 		GrpList = UpdateElements,
+		// and the trips selector then reads its device selectors again and reruns
+		Devices = UpdateElements,
 	}
 }

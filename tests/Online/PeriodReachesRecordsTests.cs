@@ -29,6 +29,21 @@ namespace Tests.Online
         }
 
         [Fact]
+        public void TheSchemesLoad_StartsTheTripsSelectorsRuns()
+        {
+            // the host's last step of a scheme's load is AfterLink at the device list; the trips selector waited for
+            // SchemeLoaded at Module, which nothing fires, so it never ran
+            var asked = new List<string>();
+            var providerFake = Fake<GarraTix.UI.ModuleProviders.ITripsSelectorProvider>.Create(new Dictionary<string, Func<object[], object>>
+                { ["GetCurrentDeviceAndSourceInfo"] = a => { asked.Add("device"); return Guid.Empty; } });
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_TripsSelector"] = a => providerFake });
+            var module = new ZennoDor.UI.Modules.TripsSelector.TripsSelector();
+            try { module.FireChanges(shell, SettingsType.AfterLink, ElementType.Device, null, Guid.Empty); }
+            catch (NullReferenceException) { } // the rest of the run needs the host's data handler
+            Assert.Contains("device", asked);
+        }
+
+        [Fact]
         public void TheTripsSelectorsRun_MakesTheRecordsListRerun()
         {
             var asked = new List<string>();

@@ -121,7 +121,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         public override void FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
         {
-            if (element == ElementType.Module && types.HasFlag(SettingsType.SchemeLoaded))
+            if (element == ElementType.Device && types.HasFlag(SettingsType.AfterLink)) // the host's last step of a scheme's load (036 GlobalSettingsConstructor)
             {
                 schemeLoaded = true;
                 recreateThread(shellProvider, true, false, false);
