@@ -242,7 +242,6 @@ namespace GarraTix
 		IndividualElementOptions = 1 << 9 | 1 << 11,
 		IndividualModuleOption = 1 << 9 | 1 << 12,
 		IndividualOptions = 1 << 9 | 1 << 13,
-		individualSettings = 1 << 9 | 1 << 14,
 		InheritOrder = 1 << 9 | 1 << 15,
 		InitializationFinished = 1 << 9 | 1 << 16,
 		Initializer = 1 << 9 | 1 << 17,
@@ -278,9 +277,7 @@ namespace GarraTix
 		ModComSettings = 1 << 10 | 1 << 30,
 		ModDev = 1 << 10 | 1 << 31,
 		ModFil = 1 << 11 | 1 << 12,
-		ModGrp = 1 << 11 | 1 << 13,
 		Modify = 1 << 11 | 1 << 14,
-		ModInd = 1 << 11 | 1 << 15,
 		ModInd_ViewOptions = 1 << 11 | 1 << 16,
 		ModTripSelect = 1 << 11 | 1 << 17,
 		ModuleBase = 1 << 11 | 1 << 18,
@@ -524,5 +521,12 @@ namespace GarraTix
 		GrpList = UpdateElements,
 		// and the trips selector then reads its device selectors again and reruns
 		Devices = UpdateElements,
+		// the trips selector's common and individual settings (035 TripsSelector answers them by these names), as the host
+		// asks a module for them and keeps them (Common/Individual at Module); its run read a null individual set and threw
+		ModGrp = Common,
+		ModInd = Individual,
+		// a module's individual settings as the host's scheme load asks them of a module with none stored (035
+		// GlobalSettingsConstructor), where its install asks Individual (035 ModuleConstructor), as commonSettings is Common
+		individualSettings = Individual,
 	}
 }
