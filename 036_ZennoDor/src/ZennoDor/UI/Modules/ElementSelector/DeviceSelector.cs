@@ -15,7 +15,7 @@ using Resources = ZennoDor.UI.Properties.Resources;
 
 namespace ZennoDor.UI.Modules.ElementSelector
 {
-    public sealed class DeviceSelector : global::ZennoDor.Modules.ElementSelector.DeviceSelector, GarraTix.UI.IDeviceSelector, GarraTix.UI.IAutoGRAPHModule, GarraTix.IAutoGRAPHModule, GarraTix.UI.IBarItems
+    public sealed partial class DeviceSelector : global::ZennoDor.Modules.ElementSelector.DeviceSelector, GarraTix.UI.IDeviceSelector, GarraTix.UI.IAutoGRAPHModule, GarraTix.IAutoGRAPHModule, GarraTix.UI.IBarItems
     {
         protected GarraTix.IZennoDor baseShellProvider;
 
