@@ -291,7 +291,6 @@ namespace GarraTix
 		MSexchangeVariables = 1 << 11 | 1 << 31,
 		MStatisticsVisible = 1 << 12 | 1 << 13,
 		MyGroupSet = 1 << 12 | 1 << 14,
-		MyModule = 1 << 12 | 1 << 15,
 		Name = 1 << 12 | 1 << 17,
 		Names = 1 << 12 | 1 << 18,
 		NAVIGATION = 1 << 12 | 1 << 19,
@@ -528,5 +527,8 @@ namespace GarraTix
 		// a module's individual settings as the host's scheme load asks them of a module with none stored (035
 		// GlobalSettingsConstructor), where its install asks Individual (035 ModuleConstructor), as commonSettings is Common
 		individualSettings = Individual,
+		// a module's links changed (036's constructor fires ModuleLinks at Module): the records list reads its files and its
+		// list of source modules (the linked data bases and trips selectors) again
+		MyModule = ModuleLinks,
 	}
 }

@@ -44,6 +44,17 @@ namespace Tests.Online
         }
 
         [Fact]
+        public void ALinkChange_MakesTheRecordsListReadItsSourcesAgain()
+        {
+            // the constructor fires ModuleLinks at Module when a module's links change; the records list filled its list
+            // of sources (which its run reads) on MyModule, which nothing fires, so its source stayed empty
+            int asked = 0;
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["GetMyPanels"] = a => { asked++; return null; } });
+            new ZennoDor.UI.Modules.DataViewer.DataViewer().FireChanges(shell, SettingsType.ModuleLinks, ElementType.Module, null, Guid.Empty);
+            Assert.Equal(2, asked); // its files and its source list
+        }
+
+        [Fact]
         public void TheTripsSelectorsRun_MakesTheRecordsListRerun()
         {
             var asked = new List<string>();
