@@ -135,7 +135,6 @@ namespace GarraTix
 		ConnectionFSI = 1 << 4 | 1 << 8,
 		Content = 1 << 4 | 1 << 9,
 		ControlSettings = 1 << 4 | 1 << 10,
-		Conversions = 1 << 4 | 1 << 11,
 		Copy = 1 << 4 | 1 << 12,
 		Correction = 1 << 4 | 1 << 13,
 		CurrentCommonSetings = 1 << 4 | 1 << 14,
@@ -168,7 +167,6 @@ namespace GarraTix
 		deviceGroup = 1 << 5 | 1 << 20,
 		DeviceIndividual = 1 << 5 | 1 << 21,
 		DeviceProperties = 1 << 5 | 1 << 22,
-		Devices = 1 << 5 | 1 << 23,
 		DeviceSettings = 1 << 5 | 1 << 24,
 		DevicesTree = 1 << 5 | 1 << 25,
 		DeviceView = 1 << 5 | 1 << 26,
@@ -221,7 +219,6 @@ namespace GarraTix
 		GrpImg = 1 << 7 | 1 << 31,
 		GrpInd = 1 << 8 | 1 << 9,
 		GrpIndSettings = 1 << 8 | 1 << 10,
-		GrpList = 1 << 8 | 1 << 11,
 		GrpProps = 1 << 8 | 1 << 12,
 		GrpStyle = 1 << 8 | 1 << 13,
 		gui = 1 << 8 | 1 << 14,
@@ -245,7 +242,6 @@ namespace GarraTix
 		IndividualElementOptions = 1 << 9 | 1 << 11,
 		IndividualModuleOption = 1 << 9 | 1 << 12,
 		IndividualOptions = 1 << 9 | 1 << 13,
-		individualSettings = 1 << 9 | 1 << 14,
 		InheritOrder = 1 << 9 | 1 << 15,
 		InitializationFinished = 1 << 9 | 1 << 16,
 		Initializer = 1 << 9 | 1 << 17,
@@ -281,9 +277,7 @@ namespace GarraTix
 		ModComSettings = 1 << 10 | 1 << 30,
 		ModDev = 1 << 10 | 1 << 31,
 		ModFil = 1 << 11 | 1 << 12,
-		ModGrp = 1 << 11 | 1 << 13,
 		Modify = 1 << 11 | 1 << 14,
-		ModInd = 1 << 11 | 1 << 15,
 		ModInd_ViewOptions = 1 << 11 | 1 << 16,
 		ModTripSelect = 1 << 11 | 1 << 17,
 		ModuleBase = 1 << 11 | 1 << 18,
@@ -297,7 +291,6 @@ namespace GarraTix
 		MSexchangeVariables = 1 << 11 | 1 << 31,
 		MStatisticsVisible = 1 << 12 | 1 << 13,
 		MyGroupSet = 1 << 12 | 1 << 14,
-		MyModule = 1 << 12 | 1 << 15,
 		Name = 1 << 12 | 1 << 17,
 		Names = 1 << 12 | 1 << 18,
 		NAVIGATION = 1 << 12 | 1 << 19,
@@ -520,5 +513,22 @@ namespace GarraTix
 		ModuleSettingsIndividual = IndividualSettings,
 		MdlComSettings = CommonSettings,
 		MdlIndSettings = IndividualSettings,
+		// the scheme's elements read again (036 GlobalSettingsConstructor fires UpdateElements at each element list on a
+		// scheme's load): 035's device data handler takes it as a change of its sources at any element (Conversions), and
+		// 036's handler then builds its devices' online info (GrpList, at the device list)
+		Conversions = UpdateElements,
+		GrpList = UpdateElements,
+		// and the trips selector then reads its device selectors again and reruns
+		Devices = UpdateElements,
+		// the trips selector's common and individual settings (035 TripsSelector answers them by these names), as the host
+		// asks a module for them and keeps them (Common/Individual at Module); its run read a null individual set and threw
+		ModGrp = Common,
+		ModInd = Individual,
+		// a module's individual settings as the host's scheme load asks them of a module with none stored (035
+		// GlobalSettingsConstructor), where its install asks Individual (035 ModuleConstructor), as commonSettings is Common
+		individualSettings = Individual,
+		// a module's links changed (036's constructor fires ModuleLinks at Module): the records list reads its files and its
+		// list of source modules (the linked data bases and trips selectors) again
+		MyModule = ModuleLinks,
 	}
 }
