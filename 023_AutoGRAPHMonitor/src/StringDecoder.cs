@@ -31,7 +31,11 @@ internal sealed class StringDecoder
 		{
 			// This runs once, on first use of Instance, and any read failure surfaces as a type
 			// initializer exception.
-			global::System.IO.Stream stream = global::StreamCrypto.DecryptStream(global::System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(global::StringDecoder.ResourceTable.decodeFunc(0)));
+			global::System.IO.Stream table = global::System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(global::StringDecoder.ResourceTable.decodeFunc(0));
+			// The table is not in the code: its entries stay null and each number reads as its placeholder.
+			if (table == null)
+				return;
+			global::System.IO.Stream stream = global::StreamCrypto.DecryptStream(table);
 			this.entries = new global::System.Collections.Generic.Dictionary<int, string>();
 			global::System.IO.BinaryReader binaryReader = new global::System.IO.BinaryReader(stream);
 			long length = stream.Length;
@@ -46,7 +50,7 @@ internal sealed class StringDecoder
 		public string GetEntry(int c)
 		{
 			// An unknown key throws KeyNotFoundException rather than returning null.
-			return this.entries[c];
+			return this.entries == null ? "s" + c : this.entries[c];
 		}
 	}
 

@@ -73,6 +73,8 @@ namespace AutoGraphReports.UI
             {
                 case ViewSettings settingFromAssemblyFactory:
                 {
+                    // The two option checks are bound to the view settings through the binding source.
+                    this.dxErrorHelper.DataSource = settingFromAssemblyFactory;
                     this.visibleReports = settingFromAssemblyFactory.VisibleList;
                     this.elementGuid = settingFromAssemblyFactory.FocusedGuid;
                     this.modeEdit.EditValue = settingFromAssemblyFactory.Mode;

@@ -12,7 +12,8 @@ namespace AutoGraphReports.UI
     // The reports panel's members that its designer and its other files call and no file holds.
     public partial class ReporterPanel
     {
-        /// <summary>The binding source the designer binds two check boxes to (and begins/ends the init of).</summary>
+        /// <summary>The binding source the designer binds two check boxes to (and begins/ends the init of): the
+        /// panel's view settings, handed in when they are restored.</summary>
         private BindingSource dxErrorHelper = new BindingSource();
 
         /// <summary>The data sources the panel offers, in the order of the settings' SourcesVisibility:
