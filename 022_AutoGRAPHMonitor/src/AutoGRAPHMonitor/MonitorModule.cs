@@ -148,8 +148,8 @@ public class MonitorModule: IViewer, IAutoGRAPHModule
     switch (t)
     {
       // Module settings are produced only for the module element; every other element asking for
-      // module settings gets null.
-      case SettingsType.ModuleSettings when element == ElementType.Module:
+      // module settings gets null. The host asks them as its individual settings (the UI module reads them so).
+      case SettingsType.ModuleSettings or SettingsType.Individual or SettingsType.individualSettings when element == ElementType.Module:
         return new []{new ModIndSettings
         {
           TemplateGFIn = str_DefaultGFIn,
@@ -185,7 +185,8 @@ public class MonitorModule: IViewer, IAutoGRAPHModule
 
     // Element settings start with an empty rule list rather than null, so validation can iterate
     // rules without a null check on fresh settings.
-    if (t == SettingsType.ElementSettings && element == ElementType.Element)
+    // a device's rules: the elements form asks a device's individual options (the UI module reads them so)
+    if ((t == SettingsType.ElementSettings || t == SettingsType.Individual) && (element == ElementType.Element || element == ElementType.Device))
     {
       return new []{new ElmIndSettings()
       {

@@ -259,7 +259,7 @@ namespace AutoGRAPHMonitor.UI
 			this.buffer = null;
 			// This expects the module settings call to return at least one entry and the first one
 			// to be a ModIndSettings.
-			this.modsettings = (this.Shell.GetMySettings(SettingsType.Module, ElementType.Root, Guid.Empty, InheritType.Class)[0] as ModIndSettings);
+			this.modsettings = (this.Shell.GetMySettings(SettingsType.Individual, ElementType.Root, Guid.Empty, InheritType.Class)[0] as ModIndSettings);
 			this.Shell.TranslateForm(this.actionEditorControl1);
 			this.actionEditorControl1.InitializeShell(this.Shell, this.LookUpItems);
 			this.repositoryItemTreeListLookUpEditSensor.TreeList.OptionsBehavior.AutoPopulateColumns = false;
@@ -293,7 +293,7 @@ namespace AutoGRAPHMonitor.UI
 					KeyValuePair<Guid, GroupOrElementInfo> device = enumerator.Current;
 					// InheritType.None reads only each device's own rules, not rules inherited
 					// from a group.
-					IAutoGRAPHSettings[] mySettings = this.Shell.GetMySettings(SettingsType.Element, ElementType.Device, device.Key, InheritType.None);
+					IAutoGRAPHSettings[] mySettings = this.Shell.GetMySettings(SettingsType.Individual, ElementType.Device, device.Key, InheritType.None);
 					List<RuleSetting> rules;
 					if (mySettings == null)
 					{

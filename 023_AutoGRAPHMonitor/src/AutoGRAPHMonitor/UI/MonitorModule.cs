@@ -356,7 +356,7 @@ namespace AutoGRAPHMonitor.UI
                 .Select(c => new
                 {
                     Info = c,
-                    Settings = shellProvider.GetMySettings(SettingsType.Element, ElementType.Device, c.Key.GUID).To<ElmIndSettings>(),
+                    Settings = shellProvider.GetMySettings(SettingsType.Individual, ElementType.Device, c.Key.GUID).To<ElmIndSettings>(),
                     SerNo = shellProvider.GetSerialNumber(c.Key.GUID) ?? 0
                 })
                 .ToArray();
