@@ -27,8 +27,10 @@ namespace AutoGRAPHDashboard.UI
 
 		IAutoGRAPHSettings[] GarraTix.IAutoGRAPHModule.GetSettingsObject(GarraTix.IZennoDor shellProvider, SettingsType type, ElementType element)
 		{
-			// The panel keeps a group's dashboard as the group's module independent settings.
-			return type == SettingsType.ModuleIndependent && element == ElementType.Group ? new IAutoGRAPHSettings[] { new ModIndSettings() } : null;
+			// The panel keeps a group's dashboard as the group's module independent settings, which the host reads from the
+			// group settings it fills for the devices' root (CommonSettings at Device): a new root gets the first dashboard.
+			return type == SettingsType.ModuleIndependent && element == ElementType.Group || type == SettingsType.CommonSettings && element == ElementType.Device
+				? new IAutoGRAPHSettings[] { new ModIndSettings() } : null;
 		}
 
 		void GarraTix.IViewer.InvalidSources(GarraTix.IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid)
