@@ -385,25 +385,25 @@ namespace TeltaTix.UI
          base.Load -= new EventHandler(OnPanelLoad);
          // Chart captions are taken from the grid column headers, so both show the same text for
          // an activity.
-         ActivityColors.Add(TA_ActivityType.Driving, colDriving.Caption);
-         ActivityColors.Add(TA_ActivityType.RestRelax, colRestRelax.Caption);
-         ActivityColors.Add(TA_ActivityType.ActiveTaskWork, colActiveTaskWork.Caption);
-         ActivityColors.Add(TA_ActivityType.OnDutyReady, colOnDutyReady.Caption);
+         ActivityColors.Add(TA_ActivityType.Driving, gridColumnError.Caption);
+         ActivityColors.Add(TA_ActivityType.RestRelax, gridColumnCount.Caption);
+         ActivityColors.Add(TA_ActivityType.ActiveTaskWork, gridColumnSumm.Caption);
+         ActivityColors.Add(TA_ActivityType.OnDutyReady, gridColumnTime.Caption);
          // Index 0 and 1 of each image combo must already exist from the designer; 0 is driver,
          // single or card inserted, 1 the alternative.
-         repositoryItemSlot.Items[0].Description = str_SlotDriver;
-         repositoryItemSlot.Items[1].Description = str_SlotCoDriver;
-         repositoryItemCrewStatus.Items[0].Description = str_StatusSingle;
-         repositoryItemCrewStatus.Items[1].Description = str_StatusCrew;
-         repositoryItemCardStatus.Items[0].Description = str_StatusCardInserted;
-         repositoryItemCardStatus.Items[1].Description = str_StatusCardAbsent;
-         chartControl1.EmptyChartText.Text = chartControl2.EmptyChartText.Text = str_NoData;
+         repositoryWeight.Items[0].Description = str_SlotDriver;
+         repositoryWeight.Items[1].Description = str_SlotCoDriver;
+         repositoryItemComboBox1.Items[0].Description = str_StatusSingle;
+         repositoryItemComboBox1.Items[1].Description = str_StatusCrew;
+         repositoryItemImageComboBox.Items[0].Description = str_StatusCardInserted;
+         repositoryItemImageComboBox.Items[1].Description = str_StatusCardAbsent;
+         PieChart.EmptyChartText.Text = GanttChart.EmptyChartText.Text = str_NoData;
          // SearchPattern is static and has to be assigned before any panel loads.
          openFileDialog.Filter = str_FilesDDD + StringResources.GetString(32443) + SearchPattern + StringResources.GetString(32436) + SearchPattern;
-         repositoryItemLookUpEditFiles.Columns[0].Caption = str_ColumnDriverName;
-         repositoryItemLookUpEditFiles.Columns[1].Caption = str_ColumnFileDate;
-         repositoryItemLookUpEditFiles.Columns[2].Caption = str_ColumnActivity;
-         repositoryItemLookUpEditFiles.Columns[3].Caption = str_CardID;
+         FileLookUpEdit.Columns[0].Caption = str_ColumnDriverName;
+         FileLookUpEdit.Columns[1].Caption = str_ColumnFileDate;
+         FileLookUpEdit.Columns[2].Caption = str_ColumnActivity;
+         FileLookUpEdit.Columns[3].Caption = str_CardID;
          // Plain concatenation, not Path.Combine, so any separator must already be part of one of
          // the two strings.
          DataFolder = Shell.UserDataFolder + DataFolder;
@@ -457,11 +457,11 @@ namespace TeltaTix.UI
       private void OnDayColumnDisplayText(object? sender, CustomColumnDisplayTextEventArgs e)
       {
          TimeSpan? timeSpan = null;
-         if (e.Column == colDriving || e.Column == colOnDutyReady || e.Column == colRestRelax || e.Column == colActiveTaskWork)
+         if (e.Column == gridColumnError || e.Column == gridColumnTime || e.Column == gridColumnCount || e.Column == gridColumnSumm)
          {
             timeSpan = e.Value as TimeSpan?;
          }
-         else if (e.Column != bandedGridColumn3)
+         else if (e.Column != ActivityColumn)
          {
             return;
          }
@@ -520,11 +520,11 @@ namespace TeltaTix.UI
          // designer instances; matching by FieldName is what makes the formatting apply inside
          // every expanded day.
          string fieldName = e.Column.FieldName;
-         if (fieldName != bandedGridColumn10.FieldName
-            && fieldName != bandedGridColumn8.FieldName
-            && fieldName != bandedGridColumn9.FieldName
-            && fieldName != bandedGridColumn11.FieldName
-            && fieldName != bandedGridColumn6.FieldName)
+         if (fieldName != detailCountColumn.FieldName
+            && fieldName != detailTimeColumn.FieldName
+            && fieldName != detailSummColumn.FieldName
+            && fieldName != detailErrorColumn.FieldName
+            && fieldName != detailTotalColumn.FieldName)
          {
             return;
          }
