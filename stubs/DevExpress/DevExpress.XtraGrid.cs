@@ -428,7 +428,7 @@ namespace DevExpress.XtraGrid
 				e.Value = view.RaiseCustomUnboundColumnData(column, e.RowIndex);
 				e.FormattingApplied = false;
 			}
-			var appearance = view.RaiseCustomDrawCell(e.RowIndex, column);
+			var appearance = view.RaiseCustomDrawCell(e.RowIndex, column, GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false));
 			if (!appearance.BackColor.IsEmpty)
 				e.CellStyle.BackColor = appearance.BackColor;
 			if (!appearance.ForeColor.IsEmpty)
@@ -983,9 +983,9 @@ namespace DevExpress.XtraGrid.Views.Base
 		private static readonly Graphics scratchGraphics = Graphics.FromImage(new Bitmap(1, 1));
 
 		/// <summary>How a cell looks: what a CustomDrawCell handler sets.</summary>
-		internal AppearanceObject RaiseCustomDrawCell(int rowHandle, GridColumn column)
+		internal AppearanceObject RaiseCustomDrawCell(int rowHandle, GridColumn column, Rectangle bounds = default)
 		{
-			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject()) { Graphics = scratchGraphics };
+			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject()) { Graphics = scratchGraphics, Bounds = bounds };
 			CustomDrawCell?.Invoke(this, e);
 			return e.Appearance;
 		}
