@@ -257,7 +257,6 @@ namespace GarraTix
 		IsEmptySchemeDefinition = 1 << 9 | 1 << 23,
 		Json = 1 << 9 | 1 << 24,
 		Layer = 1 << 9 | 1 << 25,
-		Layout = 1 << 9 | 1 << 26,
 		Link = 1 << 9 | 1 << 27,
 		ListOfCertainInGroupCommon = 1 << 9 | 1 << 28,
 		ListOfCertainInGroupInd = 1 << 9 | 1 << 29,
@@ -520,5 +519,7 @@ namespace GarraTix
 		ModuleSettingsIndividual = IndividualSettings,
 		MdlComSettings = CommonSettings,
 		MdlIndSettings = IndividualSettings,
+		// 034's schedule panel, as the host asks a module for its panels (AGDocument at Device)
+		Layout = AGDocument,
 	}
 }
