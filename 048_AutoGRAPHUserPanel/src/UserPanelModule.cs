@@ -62,12 +62,12 @@ public class UserPanelModule : IAutoGRAPHModule
         SettingsType type,
         ElementType element = ElementType.Calculation)
     {
-        // Only module-level settings are exposed: one ModIndSettings instance, and only for the
-        // Calculation element type; other element types get null.
+        // Only the module's individual settings are exposed (as the host asks them, at Module): one
+        // ModIndSettings instance; other element types get null.
         switch (type)
         {
-            case SettingsType.Module:
-                if (element == ElementType.Calculation)
+            case SettingsType.Individual:
+                if (element == ElementType.Module)
                     return new IAutoGRAPHSettings[] { new ModIndSettings() };
                 return null;
             case SettingsType.Group:

@@ -21,14 +21,14 @@ namespace Tests.Plugins2
 			var logger = Fake<ILoggerProvider>.Create(new Dictionary<string, Func<object[], object>> { ["LogError"] = a => { logged = (string)a[0]; return null; } });
 			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
 			{
-				["GetMySettings"] = a => (SettingsType)a[0] == SettingsType.MachIndividual ? new IAutoGRAPHSettings[] { settings } : null,
+				["GetMySettings"] = a => (SettingsType)a[0] == SettingsType.IndividualSettings ? new IAutoGRAPHSettings[] { settings } : null,
 				["get_Logger"] = _ => logger,
 			});
 			var module = new AutoGRAPHUserPanel.UI.UserPanelModule();
 			var changed = 0;
 			module.BarItemsChanged += (s, e) => changed++;
 
-			module.FireChanges(shell, SettingsType.MachIndividual, ElementType.Machine, null, Guid.Empty);
+			module.FireChanges(shell, SettingsType.IndividualSettings, ElementType.Module, null, Guid.Empty);
 
 			Assert.Equal(1, changed);
 			var button = Assert.IsType<AGBarButton>(Assert.Single(module.GetModuleBarItems(shell, default, 0)));

@@ -7,7 +7,8 @@ namespace AutoGRAPHUserPanel.Settings;
 /// <summary>The user panel's settings: its items (menus and buttons), in order.</summary>
 public class ModIndSettings : IAutoGRAPHSettings
 {
-    public string[] Descriptions => null;
+    /// <summary>The options form lists the module's individual settings under this caption (the module's name).</summary>
+    public string[] Descriptions => new[] { "User toolbar" };
 
     /// <summary>Menus and buttons: each element's runtime type is stored with it.</summary>
     [MessagePackRuntimeCollectionItemType]

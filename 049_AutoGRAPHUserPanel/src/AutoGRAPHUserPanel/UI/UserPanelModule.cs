@@ -33,15 +33,15 @@ namespace AutoGRAPHUserPanel.UI
         }
 
         /// <summary>
-        /// Only the machine-individual settings page for a machine element gets a form; every other
+        /// Only the module's individual settings page (as the options form asks it) gets a form; every other
         /// combination returns null.
         /// </summary>
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor shellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {
             switch (type)
             {
-                case SettingsType.MachIndividual:
-                    if (element == ElementType.Machine)
+                case SettingsType.IndividualSettings:
+                    if (element == ElementType.Module)
                     {
                         return new ModuleControl[] { new UserPanelSettingsForm(shellProvider) };
                     }
@@ -59,14 +59,13 @@ namespace AutoGRAPHUserPanel.UI
 
             this.ShellProvider = shellProvider;
 
-            // Module-common changes also reload, but always from the machine-individual settings
-            // of the machine element.
-            if ((types == SettingsType.MachIndividual && element == ElementType.Machine) || types == SettingsType.ModuleCommon)
+            // Module-common changes also reload, but always from the module's individual settings.
+            if ((types == SettingsType.IndividualSettings && element == ElementType.Module) || types == SettingsType.ModuleCommon)
             {
                 // Set before LoadSettings so it raises BarItemsChanged and so GetModuleBarItems
                 // returns the loaded array from then on.
                 this.settingsLoaded = true;
-                var settings = this.ShellProvider.GetMySettings(SettingsType.MachIndividual, ElementType.Machine).To<ModIndSettings>();
+                var settings = this.ShellProvider.GetMySettings(SettingsType.IndividualSettings, ElementType.Module).To<ModIndSettings>();
                 this.LoadSettings(settings);
             }
         }
