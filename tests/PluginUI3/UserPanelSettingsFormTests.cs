@@ -28,9 +28,9 @@ namespace Tests.PluginUI3
 
             using (var form = new UserPanelSettingsForm(null))
             {
-                form.SetSettings(null, settings, ElementType.Machine, Guid.Empty);
+                form.GetSettings(null, settings, ElementType.Module, Guid.Empty);
                 var saved = new ModIndSettings();
-                form.GetSettings(null, saved, ElementType.Machine, Guid.Empty);
+                form.SetSettings(null, saved, ElementType.Module, Guid.Empty);
 
                 Assert.Equal(2, saved.Items.Count);
                 var menu = Assert.IsType<MenuItemSettings>(saved.Items[0]);

@@ -164,8 +164,9 @@ namespace AutoGRAPHUserPanel.UI.Form
             Controls.Add(barDockControlTop);
             Name = "UserPanelSettingsForm";
             Size = new Size(690, 400);
-            SetControlSettings += OnSettingsLoad;
-            GetControlSettings += OnSettingsSave;
+            // as 048's designer of this screen wires them: the host loads a page with GetSettings and commits it with SetSettings
+            SetControlSettings += OnSettingsSave;
+            GetControlSettings += OnSettingsLoad;
             ResumeLayout(false);
         }
     }
