@@ -929,9 +929,38 @@ namespace DevExpress.Utils.Paint
 
 namespace DevExpress.Utils
 {
-	/// <summary>A natural-order string comparer: the code only makes one and keeps it, so it has no members.</summary>
-	public class NaturalStringComparer
+	/// <summary>A natural-order string comparer: runs of digits compare by their number ("Car2" before "Car10"), the rest
+	/// without case; a null string sorts first.</summary>
+	public class NaturalStringComparer : System.Collections.Generic.IComparer<string>
 	{
+		public int Compare(string x, string y)
+		{
+			if (x == null || y == null)
+				return x == null ? (y == null ? 0 : -1) : 1;
+			int i = 0, j = 0;
+			while (i < x.Length && j < y.Length)
+			{
+				if (char.IsDigit(x[i]) && char.IsDigit(y[j]))
+				{
+					int si = i, sj = j;
+					while (i < x.Length && char.IsDigit(x[i])) i++;
+					while (j < y.Length && char.IsDigit(y[j])) j++;
+					string a = x.Substring(si, i - si).TrimStart('0'), b = y.Substring(sj, j - sj).TrimStart('0');
+					int c = a.Length != b.Length ? a.Length.CompareTo(b.Length) : string.CompareOrdinal(a, b);
+					if (c != 0)
+						return c;
+				}
+				else
+				{
+					int c = char.ToUpperInvariant(x[i]).CompareTo(char.ToUpperInvariant(y[j]));
+					if (c != 0)
+						return c;
+					i++;
+					j++;
+				}
+			}
+			return (x.Length - i).CompareTo(y.Length - j);
+		}
 	}
 }
 

@@ -121,9 +121,9 @@ namespace RennoNo.UI.Module.Form.Settings
 		private IProxyDataLoaderCreator proxyDataLoaderCreator;
 		private List<Server> servers;
 		private LoadingSettingsForm loadingSettingsForm;
-		private static readonly IComparer<string> SortComparer;
-		private static readonly IComparer<string> NameComparer;
-		private static readonly StringFormat CenteredFormat;
+		private static readonly IComparer<string> SortComparer = new NaturalStringComparer();
+		private static readonly IComparer<string> NameComparer = new NaturalStringComparer();
+		private static readonly StringFormat CenteredFormat = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
 		/// <summary>
 		/// Maps an item path to its grid row handle; handles change whenever the grid reloads, so
 		/// entries are only valid for the current data source.
