@@ -213,6 +213,8 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 			_lastTachoLoadingStore.Shell = _shell;
 			_deviceRecordSorter.Shell = _shell;
 			_resourceBundle.Shell = _shell;
+			// the credential requests wait until the shell that shows their dialogs is bound
+			_resourceBundle.IsSignaled = true;
 			_devicePasswordProvider.InnerDevicePasswordProvider = new ZennoDorDevicePasswordProvider(_shell);
 			_sortingFileWatcher.Shell = _shell;
 			_serverDeviceProvider.ShellProvider = _shell;
