@@ -1371,8 +1371,9 @@ namespace DevExpress.XtraEditors
 			get => caption;
 			set
 			{
-				caption = value;
-				base.Text = showCaption ? value : string.Empty;
+				// as a control's text: null reads back empty (Mono's group box paints the text's length)
+				caption = value ?? string.Empty;
+				base.Text = showCaption ? caption : string.Empty;
 			}
 		}
 
