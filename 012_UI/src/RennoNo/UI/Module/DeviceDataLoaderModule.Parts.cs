@@ -86,6 +86,10 @@ public partial class DeviceDataLoaderModule
 				{
 					_onlineDeviceProviderPanel = new RennoNo.Module.Form.OnlineDeviceProviderPanel(shellProvider, _periodicLastDataLoader, _serverDeviceProvider, _serverSettingsProvider, _taskProvider, _logMessageTranslator);
 					_onlineDeviceProviderPanel.SettingsRequested += OnShowExplorer;
+					// its servers' layout as the module's settings select (ApplyPanelSettings takes later changes): the
+					// tabbed and side-by-side containers fill the panel, the designer leaves both shown
+					ModIndSettings settings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(shellProvider.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.NotAllowed));
+					_onlineDeviceProviderPanel.ViewMode = settings?.PanelViewMode ?? default;
 				}
 				return new GarraTix.ModuleControl[] { _onlineDeviceProviderPanel, new RennoNo.UI.Module.Form.PhotoLoaderPanel { Shell = shellProvider, DeviceProvider = _serverDeviceProvider } };
 			case GarraTix.SettingsType.LoadingIndSettings:
