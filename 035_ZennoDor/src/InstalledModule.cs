@@ -473,8 +473,9 @@ namespace ZennoDor
         }
 
         /// <summary>
-        /// Whether a module of type <paramref name="type"/> can be linked into a module of type <paramref name="moduleType"/>:
-        /// some entry of <see cref="PropertiesList"/> that <paramref name="type"/> provides is taken by <paramref name="moduleType"/>.
+        /// Whether a module of type <paramref name="moduleType"/> can be linked into a module of type <paramref name="type"/>
+        /// (<see cref="CanLinkTo"/>: the host puts a device selector into a viewer's panel when the viewer takes one):
+        /// some entry of <see cref="PropertiesList"/> that <paramref name="moduleType"/> provides is taken by <paramref name="type"/>.
         /// </summary>
         // The name a new module of the kind gets: its key, or the key with the first free number ("Key_2", "Key_3"...)
         // when a module already has it; null for a kind without a key.
@@ -490,7 +491,7 @@ namespace ZennoDor
 
         static bool CanLinkedBy(Type type, Type moduleType)
         {
-            return PropertiesList.Any(a => a.Property.IsAssignableFrom(type) && a.LinkedBy.Any(b => b.IsAssignableFrom(moduleType)));
+            return PropertiesList.Any(a => a.Property.IsAssignableFrom(moduleType) && a.LinkedBy.Any(b => b.IsAssignableFrom(type)));
         }
 
         bool CanAutoLinkTo(PropertyLinkInfo a)

@@ -337,6 +337,13 @@ namespace ZennoDor.Classes
 					exceptions[mc.Module] = ZennoDor.Extenders.OtherExtenders.getExMessage(ex);
 				}
 			}
+			// a module installed into its parent's panel (the place of a viewer's device or geofence selector) gets its panels there
+			else if (module != null && parentModule != null && dockControl != null)
+			{
+				object[] modulePanels = GetPanels(mc.Module, exceptions);
+				if (modulePanels != null && modulePanels.Length != 0)
+					await SomeAction_Panels(globalSettings, exceptions, null, schemeSchemeStoreClasses, moduleDesktopStores, moduleDesktopViewStores, dockControl, null, mc.Module, modulePanels, null, prevCommonSettings, loadingResult);
+			}
 			if (module != null)
 			{
 				ModuleNotificationInfoArgs moduleInitResult = null;

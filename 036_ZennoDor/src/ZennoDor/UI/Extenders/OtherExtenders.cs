@@ -45,9 +45,11 @@ namespace ZennoDor.UI.Extenders
             var containers = ((ZennoDor.UI.Classes.InstalledModule)iModule).GetModuleControls();
             if (containers == null) return null;
             List<T> lst = new List<T>();
+            // the containers are controls on the module's panels (a panel's device or geofence selector place)
+            void find(Control control) { if (control is T tc) lst.Add(tc); foreach (Control child in control.Controls) find(child); }
             foreach (ModuleControl c in containers.Where((e)=>e!=null))
             {
-                if (c is T tc) lst.Add(tc);
+                find(c);
             }
             return lst.Count > 0 ? lst.ToArray() : null;
             
