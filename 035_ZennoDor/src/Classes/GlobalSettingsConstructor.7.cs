@@ -45,7 +45,8 @@ namespace ZennoDor.Classes
 						schemeModule = modulesSettings[i];
 					}
 					ModuleClassInfo item = availableModules.FirstOrDefault(info => info.TypeFullName == module.ClassName);
-					if (item != null && !moduleIsUnnecessary(settings, module, item))
+					// a module stored with its parent (a viewer's selector) is made again as the parent's panels are made
+					if (item != null && module.ParentName == null && !moduleIsUnnecessary(settings, module, item))
 					{
 						InstalledModule installedModule = await AddModuleAsync(settings, item, dictionary, module, schemeModule, ClassesSetting, schemeOpeningResult.DesktopStore?.Modules, schemeOpeningResult.DesktopViewStore?.Modules, schemeOpeningResult.SecurityStore?.ModulesSettings, null, null, null, modules, schemeLoadingResult, true);
 						if (installedModule != null)
