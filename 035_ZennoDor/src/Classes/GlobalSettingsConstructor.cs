@@ -320,6 +320,9 @@ namespace ZennoDor.Classes
 			ModuleConstructor mc = new ModuleConstructor(globalSettings);
 			/* second stage - create module */
 			IAutoGRAPHModule module = mc.Create(moduleInfo.Type, moduleConstructorParams);
+			// a module put into its parent's panel takes the view the parent's place asks (e.g. a device selector's check boxes)
+			if (module != null && parentModule != null && parentIndSettings != null)
+				mc.Module.IndividualSettings = parentIndSettings;
 			// an ordinary top module (the flag above) gets its bar items and panels as LoadModuleAsync gives a scheme's module them
 			if (module != null && parentModule == null && dockControl == null && (bool)moduleConstructorParams[2])
 			{

@@ -405,6 +405,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ModuleControl[] panels = shellProvider.GetMyPanels();
             return panels?[0] is ElementSelectorPanel ? ((ElementSelectorPanel)panels[0]).GetElementPelrimex(alphabetic) : null;
         }
+        // asked through the core interface (the core viewer provider a plug-in's panel uses): the checked devices as above
+        public override IEnumerable<Guid> GetSelectedDevices(GarraTix.IZennoDor shellProvider, bool alphabetic)
+            => shellProvider is IZennoDor shell ? GetSelectedDevices(shell, alphabetic) : base.GetSelectedDevices(shellProvider, alphabetic);
         public void SetCurrentGroupOrDevice(IZennoDor shellProvider, Guid guid, SourceType sourceType)
         {
             ModuleControl[] panels = shellProvider.GetMyPanels();

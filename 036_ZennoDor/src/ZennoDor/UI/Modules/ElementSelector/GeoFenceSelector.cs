@@ -165,6 +165,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 return selProvider.GetElementPelrimex(alphabetic);
             return null;
         }
+        // asked through the core interface (the core viewer provider a plug-in's panel uses): the checked geofences as above
+        public override IEnumerable<Guid> GetSelectedGeoFences(GarraTix.IZennoDor shellProvider, bool alphabetic)
+            => shellProvider is GarraTix.UI.IZennoDor shell ? GetSelectedGeoFences(shell, alphabetic) : base.GetSelectedGeoFences(shellProvider, alphabetic);
         public bool SetCurrentGroupOrGeoFence(GarraTix.UI.IZennoDor shellProvider, Guid guid)
         {
             ModuleControl[] modules = shellProvider.GetMyPanels();
