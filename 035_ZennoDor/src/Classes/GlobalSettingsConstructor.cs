@@ -320,6 +320,9 @@ namespace ZennoDor.Classes
 			ModuleConstructor mc = new ModuleConstructor(globalSettings);
 			/* second stage - create module */
 			IAutoGRAPHModule module = mc.Create(moduleInfo.Type, moduleConstructorParams);
+			// a module put into its parent's panel takes the view the parent's place asks (e.g. a device selector's check boxes)
+			if (module != null && parentModule != null && parentIndSettings != null)
+				mc.Module.IndividualSettings = parentIndSettings;
 			// an ordinary top module (the flag above) gets its bar items and panels as LoadModuleAsync gives a scheme's module them
 			if (module != null && parentModule == null && dockControl == null && (bool)moduleConstructorParams[2])
 			{
@@ -336,6 +339,13 @@ namespace ZennoDor.Classes
 					GlobalSettings.LogFatal("Module panels failed", ex, mc.Module);
 					exceptions[mc.Module] = ZennoDor.Extenders.OtherExtenders.getExMessage(ex);
 				}
+			}
+			// a module installed into its parent's panel (the place of a viewer's device or geofence selector) gets its panels there
+			else if (module != null && parentModule != null && dockControl != null)
+			{
+				object[] modulePanels = GetPanels(mc.Module, exceptions);
+				if (modulePanels != null && modulePanels.Length != 0)
+					await SomeAction_Panels(globalSettings, exceptions, null, schemeSchemeStoreClasses, moduleDesktopStores, moduleDesktopViewStores, dockControl, null, mc.Module, modulePanels, null, prevCommonSettings, loadingResult);
 			}
 			if (module != null)
 			{
