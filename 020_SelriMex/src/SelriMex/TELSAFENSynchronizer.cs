@@ -9,7 +9,7 @@ namespace SelriMex;
 /// Declares the module to the host under the name, category and description shown here.
 /// </summary>
 [ModuleInfo("TELSAFEN synchronizer", "Integration", "Synchronizing data with TELSAFEN database", "TELSAFENSynchronizer", true)]
-public class TELSAFENSynchronizer : IViewer, IAutoGRAPHModule
+public partial class TELSAFENSynchronizer : IViewer, IAutoGRAPHModule
 {
     /// <summary>
     /// Allowed sync periods in ascending order; validation relies only on the first and last

@@ -7,7 +7,7 @@ namespace SelriMex.UI
 {
     /// <summary>
     /// The synchronizer module of the program: its module settings (the options window's CommonSettings) get the connection sheet
-    /// and the import sheet, both bound to the module's ModComSettings.
+    /// and the import sheet, both bound to the module's ModComSettings; its panel is the synchronizer's.
     /// </summary>
     public class TELSAFENSynchronizer : SelriMex.TELSAFENSynchronizer, GarraTix.UI.IAutoGRAPHModule
     {
@@ -16,6 +16,9 @@ namespace SelriMex.UI
         {
             if (type == SettingsType.CommonSettings && element == ElementType.Global)
                 return new ModuleControl[] { new ModComConnectionSheet(), new ModComImportSheet() };
+            // The host asks a module's panels as its document (Panel): the synchronizer's log with its start and stop.
+            if (type == SettingsType.Panel)
+                return new ModuleControl[] { CreatePanel(shellProvider) };
             return null;
         }
 

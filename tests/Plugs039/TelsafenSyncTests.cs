@@ -1,0 +1,74 @@
+// Part 020/021: the synchronizer's panel (given where the host asks a module's panels) starts the sync: the module's
+// settings name the TELSAFEN database (the Oracle stand-in on this machine's PostgreSQL, given telsafen.sql), its
+// route lists, stops and vehicles are loaded and pulled into the scheme's geofences and vehicles.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using GarraTix;
+using GarraTix.ModuleProviders;
+using Npgsql;
+using SelriMex;
+using Tests.Data;
+using Xunit;
+
+namespace Tests.Plugs039
+{
+	[Collection("PostgreSQL")]
+	public class TelsafenSyncTests
+	{
+		[PostgresFact]
+		public void TheStartButtonPullsTheDatabasesRoutesAndVehiclesIntoTheScheme()
+		{
+			MigrationTests.EnsureDatabase();
+			var root = AppDomain.CurrentDomain.BaseDirectory;
+			while (root != null && !File.Exists(Path.Combine(root, "All.sln")))
+				root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+			var pg = new NpgsqlConnectionStringBuilder(PostgresFactAttribute.ConnectionString);
+			using (var c = new NpgsqlConnection(pg.ConnectionString))
+			{
+				c.Open();
+				using (var cmd = new NpgsqlCommand(File.ReadAllText(Path.Combine(root, "stubs", "Oracle.ManagedDataAccess", "telsafen.sql")), c))
+					cmd.ExecuteNonQuery();
+			}
+			var settings = new ModComSettings { ConnectionString = $"{pg.Host}:{pg.Port}/{pg.Database}", Login = pg.Username, Password = pg.Password };
+
+			var vehicleRoot = new GroupOrElementInfo(GroupNodeType.Group, "Vehicles", null);
+			var gfRoot = new GroupOrElementInfo(GroupNodeType.Group, "Geofences", null);
+			var set = new Dictionary<ElementType, GroupOrElementInfo[]>();
+			var done = new ManualResetEventSlim();
+			var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>());
+			var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetMySettings"] = a => (SettingsType)a[0] == SettingsType.Common && (ElementType)a[1] == ElementType.Module ? new IAutoGRAPHSettings[] { settings } : null,
+				["GetElementNodes"] = a => new[] { (ElementType)a[0] == ElementType.Vehicle ? vehicleRoot : gfRoot },
+				["GetElementNodeInfo"] = a => (ElementType)a[0] == ElementType.Vehicle ? vehicleRoot : gfRoot,
+				["get_PropertiesRegistry"] = a => registry,
+				["SetElementNodes"] = a => { set[(ElementType)a[0]] = (GroupOrElementInfo[])a[1]; return true; },
+				["DeleteElementNodes"] = a => { if ((ElementType)a[0] == ElementType.Vehicle) done.Set(); return true; },
+			});
+
+			GarraTix.UI.IAutoGRAPHModule module = new SelriMex.UI.TELSAFENSynchronizer();
+			var panel = Assert.IsType<SynchronizerPanel>(Assert.Single(module.GetModuleControls(shell, SettingsType.Panel, ElementType.Device, default, null, null, null, null)));
+			panel.startSync();
+
+			var log = (List<SyncMessage>)typeof(SynchronizerPanel).GetField("messages", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(panel);
+			// the worker reports to the panel's thread, as in the program: its messages are pumped here
+			var until = DateTime.Now.AddSeconds(30);
+			while (!done.IsSet && DateTime.Now < until)
+			{
+				System.Windows.Forms.Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			Assert.True(done.IsSet, string.Join("\n", log.Select(m => m.message)));
+			var geofences = set[ElementType.Geofence];
+			var route = geofences.Single(n => n.Name == "Route 1" && n.Type == GroupNodeType.Group);
+			Assert.Contains(geofences, n => n.Name == "Depot - Market" && n.Parent?.Parent == route);
+			Assert.Contains(geofences, n => n.Name == "Depot stop" && n.Type == GroupNodeType.Item);
+			var vehicles = set[ElementType.Vehicle];
+			Assert.Equal(route.Name, vehicles.Single(n => n.Name == "BUS-101").Parent.Name);
+			Assert.Contains(vehicles, n => n.Name == "BUS-102" && n.Type == GroupNodeType.Item);
+		}
+	}
+}
