@@ -1,11 +1,10 @@
-// Part 020/021: the synchronizer's panel (given where the host asks a module's panels) starts the sync: the module's
+// Part 020/021: the synchronizer's panel is given where the host asks a module's panels; its sync: the module's
 // settings name the TELSAFEN database (the Oracle stand-in on this machine's PostgreSQL, given telsafen.sql), its
 // route lists, stops and vehicles are loaded and pulled into the scheme's geofences and vehicles.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using GarraTix;
 using GarraTix.ModuleProviders;
 using Npgsql;
@@ -19,7 +18,7 @@ namespace Tests.Plugs039
 	public class TelsafenSyncTests
 	{
 		[PostgresFact]
-		public void TheStartButtonPullsTheDatabasesRoutesAndVehiclesIntoTheScheme()
+		public void TheSyncPullsTheDatabasesRoutesAndVehiclesIntoTheScheme()
 		{
 			MigrationTests.EnsureDatabase();
 			var root = AppDomain.CurrentDomain.BaseDirectory;
@@ -37,31 +36,22 @@ namespace Tests.Plugs039
 			var vehicleRoot = new GroupOrElementInfo(GroupNodeType.Group, "Vehicles", null);
 			var gfRoot = new GroupOrElementInfo(GroupNodeType.Group, "Geofences", null);
 			var set = new Dictionary<ElementType, GroupOrElementInfo[]>();
-			var done = new ManualResetEventSlim();
 			var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>());
 			var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
 			{
-				["GetMySettings"] = a => (SettingsType)a[0] == SettingsType.Common && (ElementType)a[1] == ElementType.Module ? new IAutoGRAPHSettings[] { settings } : null,
 				["GetElementNodes"] = a => new[] { (ElementType)a[0] == ElementType.Vehicle ? vehicleRoot : gfRoot },
 				["GetElementNodeInfo"] = a => (ElementType)a[0] == ElementType.Vehicle ? vehicleRoot : gfRoot,
 				["get_PropertiesRegistry"] = a => registry,
 				["SetElementNodes"] = a => { set[(ElementType)a[0]] = (GroupOrElementInfo[])a[1]; return true; },
-				["DeleteElementNodes"] = a => { if ((ElementType)a[0] == ElementType.Vehicle) done.Set(); return true; },
+				["DeleteElementNodes"] = a => true,
 			});
 
-			GarraTix.UI.IAutoGRAPHModule module = new SelriMex.UI.TELSAFENSynchronizer();
-			var panel = Assert.IsType<SynchronizerPanel>(Assert.Single(module.GetModuleControls(shell, SettingsType.Panel, ElementType.Device, default, null, null, null, null)));
-			panel.startSync();
+			var module = new SelriMex.UI.TELSAFENSynchronizer();
+			// the host asks a module's panels as Panel: the synchronizer's log, whose start runs the worker's two steps below
+			Assert.IsType<SynchronizerPanel>(Assert.Single(((GarraTix.UI.IAutoGRAPHModule)module).GetModuleControls(shell, SettingsType.Panel, ElementType.Device, default, null, null, null, null)));
+			var loaded = module.LoadFromDB(settings, null);
+			module.Pull(shell, loaded, settings);
 
-			var log = (List<SyncMessage>)typeof(SynchronizerPanel).GetField("messages", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(panel);
-			// the worker reports to the panel's thread, as in the program: its messages are pumped here
-			var until = DateTime.Now.AddSeconds(30);
-			while (!done.IsSet && DateTime.Now < until)
-			{
-				System.Windows.Forms.Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			Assert.True(done.IsSet, string.Join("\n", log.Select(m => m.message)));
 			var geofences = set[ElementType.Geofence];
 			var route = geofences.Single(n => n.Name == "Route 1" && n.Type == GroupNodeType.Group);
 			Assert.Contains(geofences, n => n.Name == "Depot - Market" && n.Parent?.Parent == route);

@@ -160,7 +160,8 @@ public partial class TELSAFENSynchronizer
         if (from.Vehicles != null)
         {
             var devices = synchronizer.DevicesPull(from, routeGroups);
-            lines.Add(str_VehiclesUpdatedAdded + devices.Items);
+            lines.Add(str_VehiclesUpdatedAdded + devices.Groups);
+            lines.Add(str_AllVehicles + devices.Items);
             lines.Add(str_NodesDeleted + devices.Deleted);
         }
         return lines.ToArray();
