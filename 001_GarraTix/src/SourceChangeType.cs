@@ -122,7 +122,7 @@ namespace GarraTix
 		// the lists of each kind changed, and a device's parameter properties, as 036's selectors name them
 		Devices = DevicesChanged, Drivers = DriversChanged, Geofences = GeoFencesChanged, Implements = ImplementsChanged, PrmProps = DevicePropertiesChanged,
 		// what 036's trips selector tells apart when its sources change (its InvalidSources switch): the main selector's device (its selection, as the selector's panel announces it), the active module chosen or refreshed, its files or server loaders, its counters' graph, the compute settings, the devices' (full) init info, the time zone; the trips selector itself, a selection of implements
-		SelectedDevice = DeviceSelectionChanged, ChangeActiveModule = 301, RefreshActiveModule, BinFiles, SrvLoaders, CountGraph, ComputeSettings, FullInitInfo, TripsSelector, Selection, Implements_Click,
+		SelectedDevice = DeviceSelectionChanged, ChangeActiveModule = 301, RefreshActiveModule, BinFiles, SrvLoaders, CountGraph, FullInitInfo, TripsSelector, Selection, Implements_Click,
 		// 012's provider: the devices its signed-in servers give changed (the shell's device list is filtered again)
 		DeviceDataLoader = DevicesChanged,
 		// the changes 019's map module tells apart: the selected devices, a device's settings, the data source's table, the
@@ -144,5 +144,7 @@ namespace GarraTix
 		TimeZone = SelectedPeriod,
 		// the trips selector's run done with the same compute settings, as the records list reruns on it
 		DevicesInitInfo = Connect,
+		// the trips selector's run done with changed compute settings: the records list reruns with them changed (its Reset)
+		ComputeSettings = ForceReloadData,
 	}
 }

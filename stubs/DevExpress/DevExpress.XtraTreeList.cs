@@ -240,6 +240,8 @@ namespace DevExpress.XtraTreeList
 		/// <summary>Adds a node under parentNode (or at the root); an object[] gives its values column by column.</summary>
 		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
 		{
+			if (dataSource is IList boundRecords && boundRecords.GetType().IsGenericType && !boundRecords.IsFixedSize)
+				return AppendRecord(boundRecords, nodeData, parentNode);
 			var node = new TreeListNode(nextId++, this);
 			if (nodeData is object[] values)
 				for (int i = 0; i < values.Length && i < Columns.Count; i++)
@@ -1853,10 +1855,10 @@ namespace DevExpress.XtraTreeList
 {
 	public partial class TreeList
 	{
-		/// <summary>A double click on a node with children expands or collapses it (the tree's expand button).</summary>
+		/// <summary>A double click on a node expands or collapses it (the tree's expand button); a node with no children yet too, as a BeforeExpand handler may make them.</summary>
 		protected override void OnMouseDoubleClick(System.Windows.Forms.MouseEventArgs e)
 		{
-			if (GetItemAt(e.X, e.Y)?.Tag is DevExpress.XtraTreeList.Nodes.TreeListNode node && node.HasChildren)
+			if (GetItemAt(e.X, e.Y)?.Tag is DevExpress.XtraTreeList.Nodes.TreeListNode node)
 				node.Expanded = !node.Expanded;
 			base.OnMouseDoubleClick(e);
 		}
@@ -1865,7 +1867,7 @@ namespace DevExpress.XtraTreeList
 		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
 		{
 			var node = FocusedNode;
-			if (node != null && node.HasChildren)
+			if (node != null)
 			{
 				if (e.KeyCode == System.Windows.Forms.Keys.Right || e.KeyCode == System.Windows.Forms.Keys.Add)
 					node.Expanded = true;

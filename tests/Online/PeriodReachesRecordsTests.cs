@@ -66,5 +66,18 @@ namespace Tests.Online
             catch (NullReferenceException) { } // showing the (empty) result needs the module's panel
             Assert.Contains("device", asked);
         }
+
+        [Fact]
+        public void TheTripsSelectorsRunWithNewComputeSettings_MakesTheRecordsListRerun()
+        {
+            // announced as ComputeSettings, which the records list knew under no name; its Reset reruns with them changed
+            var asked = new List<string>();
+            var viewer = Fake<GarraTix.UI.ModuleProviders.IViewerProvider>.Create(new Dictionary<string, Func<object[], object>>
+                { ["GetCurrentTSGroupOrDevice"] = a => { asked.Add("device"); return Guid.Empty; } });
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_Viewer"] = a => viewer });
+            try { new ZennoDor.UI.Modules.DataViewer.DataViewer().InvalidSources(shell, SourceChangeType.ComputeSettings, Guid.Empty); }
+            catch (NullReferenceException) { } // showing the (empty) result needs the module's panel
+            Assert.Contains("device", asked);
+        }
     }
 }
