@@ -281,6 +281,7 @@ namespace DevExpress.XtraTreeList
 			Items.Clear();
 			AddRows(Nodes, columns);
 			base.EndUpdate();
+			KeepFocusedItem();
 		}
 
 		private void AddRows(TreeListNodes nodes, List<TreeListColumn> columns)

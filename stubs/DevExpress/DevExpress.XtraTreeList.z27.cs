@@ -30,5 +30,17 @@ namespace DevExpress.XtraTreeList
 			(parentNode?.Nodes ?? Nodes).Add(node);
 			return node;
 		}
+
+		/// <summary>The rows made again keep the focused node's row as the list's focused item, so the arrow keys go on from it
+		/// (the list's focus otherwise falls back to its first row).</summary>
+		private void KeepFocusedItem()
+		{
+			foreach (System.Windows.Forms.ListViewItem item in Items)
+				if (item.Tag == focusedNode)
+				{
+					FocusedItem = item;
+					return;
+				}
+		}
 	}
 }
