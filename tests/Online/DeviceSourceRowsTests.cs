@@ -49,6 +49,7 @@ namespace Tests.Online
                 var sourceRow = rows[sourceNode.Id];
                 Assert.Same(source, sourceRow.sourceInfo);
                 Assert.Equal(GroupNodeType.SourceElement, sourceRow.Type);
+                Assert.Same(sourceRow, tree.GetDataRecordByNode(sourceNode)); // the row's record is in the data list
                 Assert.Single(rows, r => r.sourceInfo == source); // no other row took it
             }
         }
