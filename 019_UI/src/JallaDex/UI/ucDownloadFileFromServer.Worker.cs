@@ -35,8 +35,11 @@ namespace JallaDex.UI
                     using (var client = new WebClient())
                     {
                         client.Headers.Add(HttpRequestHeader.UserAgent, strUserAgent);
-                        client.DownloadProgressChanged += (s, a) => worker.ReportProgress(a.ProgressPercentage, item);
+                        // the client posts its progress on the pool, where a late one may come after this job has ended
+                        bool done = false;
+                        client.DownloadProgressChanged += (s, a) => { lock (job) if (!done) worker.ReportProgress(a.ProgressPercentage, item); };
                         client.DownloadFileTaskAsync(new Uri(new Uri(job.BaseUrl), item.Url), target).Wait();
+                        lock (job) done = true;
                     }
                 }
                 paths = new[] { target };
