@@ -1,6 +1,7 @@
 // Part 019: a map file of the download window's list is downloaded from the server's address into the local folder,
 // and its row ends as downloaded with the file's path (here the "server" is a folder reached by a file: address).
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -28,9 +29,10 @@ namespace Tests.Map
 					var item = new DownloadItem(DownloadManager.BaseMap, file, DownloadState.None, null, Guid.Empty);
 					list.ShowListing(new MapJobResult(DownloadManager.BaseMap, new[] { item }, string.Empty, null));
 
-					// the worker reports its end on the pool (no window's message loop runs here)
+					// the worker's progress and end are posted here and run on this thread, in order, before the list is disposed
+					var posted = new BlockingCollection<Action>();
 					SynchronizationContext kept = SynchronizationContext.Current;
-					SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+					SynchronizationContext.SetSynchronizationContext(new PumpedContext(posted));
 					try
 					{
 						typeof(ucDownloadFileFromServer).GetMethod("DownloadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { item });
@@ -39,8 +41,8 @@ namespace Tests.Map
 					{
 						SynchronizationContext.SetSynchronizationContext(kept);
 					}
-					for (int i = 0; i < 100 && item.category == FileCategory.Downloading; i++)
-						Thread.Sleep(100);
+					while (item.category == FileCategory.Downloading && posted.TryTake(out Action run, 10000))
+						run();
 
 					Assert.Equal(FileCategory.Downloaded, item.category);
 					Assert.Equal(new[] { Path.Combine(local, "region.map") }, item.Sources);
@@ -51,6 +53,13 @@ namespace Tests.Map
 			{
 				Directory.Delete(root, true);
 			}
+		}
+
+		private sealed class PumpedContext(BlockingCollection<Action> posted) : SynchronizationContext
+		{
+			public override void Post(SendOrPostCallback d, object state) => posted.Add(() => d(state));
+
+			public override SynchronizationContext CreateCopy() => this;
 		}
 	}
 }
