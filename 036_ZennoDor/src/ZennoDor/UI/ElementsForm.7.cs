@@ -262,7 +262,7 @@ namespace ZennoDor.UI
                     break;
                
                 case ElementType.GeoZone:
-                    fileDialog.Filter = str_allFiles + "|" + str_allSupported + "|" + str_CheckPointsFiles + "|" + str_GoogleEarthFiles + "|" + str_PLTFiles + "|" + str_ExcelWorkbooks + "|" + str_AgeFiles;
+                    fileDialog.Filter = str_allFiles + "|*.*|" + str_allSupported + "|*.agp;*.kml;*.kmz;*.plt;*.xlsx;*.age|" + str_CheckPointsFiles + "|*.agp|" + str_GoogleEarthFiles + "|*.kml;*.kmz|" + str_PLTFiles + "|*.plt|" + str_ExcelWorkbooks + "|*.xlsx|" + str_AgeFiles + "|*.age";
                     break;
                 
                 case ElementType.Driver:
