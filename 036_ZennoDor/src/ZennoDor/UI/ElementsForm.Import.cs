@@ -52,8 +52,9 @@ namespace ZennoDor.UI
                     return;
                 if (item is KML.KMLFolder folder)
                     ImportKmlItems(prms, worker, folder.Items, string.IsNullOrEmpty(path) ? folder.Name : path + "\\" + folder.Name);
-                else
-                    ImportKmlElement(prms, new Dictionary<string, string> { ["Name"] = item.Name }, path, null, "Name", null, null, null, 0, 0, 0, 0, null, null, -1, null, "KML");
+                else // the element gets the item's outline, as a geofence holds it (ElementTreeViewNode.SetKMLObject)
+                    nodesById[ImportKmlElement(prms, new Dictionary<string, string> { ["Name"] = item.Name }, path, null, "Name", null, null, null, 0, 0, 0, 0, null, null, -1, null, "KML")]
+                        .SetKMLObject(item, new KML.KMLStyle(), AppBootstrap.AppSettings);
             }
         }
 
