@@ -78,7 +78,7 @@ namespace ZennoDor.Modules.Informer{
 				if (!item.FileName.StartsWith("msg_"))
 					continue;
 
-				var declared = Regex.Matches(item.FileName, @"(?<=\_)\d{17}(?=\.dat)");
+				var declared = Regex.Matches(item.FileName, @"(?<=_)\d{17}(?=_|\.dat)");
 				if (declared.Count != 2)
 					continue;
 
