@@ -124,8 +124,8 @@ namespace DataLoader
             return new[] { userName };
         }
 
-        /// <summary>One user's common files (the single-user request of the updater and the informer).</summary>
-        public override GetFileListResult GetFileList(string userName) { return GetFileList(new[] { userName })[userName]; }
+        /// <summary>One user's common files (the updater's, the informer's and the sync's request; no user: the signed-in one).</summary>
+        public override GetFileListResult GetFileList(string user) { user = user ?? userName; return GetFileList(new[] { user })[user]; }
 
         /// <summary>Each user's common files as the server lists them (069's file manager, the user's "filelist").</summary>
         public override Dictionary<string, GetFileListResult> GetFileList(params string[] users)

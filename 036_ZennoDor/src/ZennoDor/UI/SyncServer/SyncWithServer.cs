@@ -170,7 +170,7 @@ namespace ZennoDor.UI.SyncServer
 
             TranslateExtendersUi.TranslateForm(new OnlineDeviceProviderModIndOptSheet());
 
-            zennoDor  = new ShellProvider();
+            zennoDor  = new ZennoDor.UI.Classes.ShellProvider();
             installedModule = AppBootstrap.AppSettings.installedModules.FirstOrDefault(el => el.Module is GarraTix.UI.IReporter) as InstalledModule;
 
             moduleFiles.FileListCheckBoxClick        += OnMapCellChanged;

@@ -73,7 +73,7 @@ public partial class UploadSchema : XtraForm
 
 	private IDataLoader adapter;
 
-	private readonly GarraTix.IZennoDor _zennoDor = new ShellProvider();
+	private readonly GarraTix.IZennoDor _zennoDor = new ZennoDor.UI.Classes.ShellProvider();
 
 	private readonly ManualResetEvent mreStopEvent = new ManualResetEvent(false);
 
