@@ -28,8 +28,8 @@ namespace AutoGRAPHRSSReader
         /// <param name="shellProvider">IShellProvider</param>
         IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType stype, ElementType etype)
         {
-            // Only view-item settings and indicator element settings get an object; every other
-            // combination falls through to null.
+            // Only view-item settings and the module's individual settings (the feed: the host asks them at
+            // Module on install, the options window shows them) get an object; every other combination falls through to null.
             switch (stype)
             {
                 case SettingsType.ViewItem:
@@ -37,10 +37,10 @@ namespace AutoGRAPHRSSReader
                     // defaults.
                     return new IAutoGRAPHSettings[] { new ViewSettings() };
 
-                case SettingsType.ElementSettings:
-                    // Element settings for anything other than an indicator break out and return
+                case SettingsType.Individual:
+                    // Individual settings of anything other than the module break out and return
                     // null.
-                    if (etype == ElementType.Indicator)
+                    if (etype == ElementType.Module)
                         return new IAutoGRAPHSettings[] { new ModIndSettings() };
                     break;
             }

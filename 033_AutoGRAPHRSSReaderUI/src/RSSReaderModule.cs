@@ -7,8 +7,8 @@ namespace AutoGRAPHRSSReader.UI
 {
     /// <summary>
     /// The reader module of the program: a view item gets the reader panel, showing the feed of
-    /// the indicator's settings (read again every check interval, new items shown as alerts); an
-    /// indicator's element settings get the options sheet.
+    /// the module's individual settings (read again every check interval, new items shown as alerts); those
+    /// settings get the options sheet in the options window (asked at the module level).
     /// </summary>
     public class RSSReaderModule : AutoGRAPHRSSReader.RSSReaderModule, GarraTix.UI.IAutoGRAPHModule
     {
@@ -36,8 +36,8 @@ namespace AutoGRAPHRSSReader.UI
                     panel.Disposed += (s, e) => timer.Dispose();
                     return new ModuleControl[] { panel };
 
-                case SettingsType.ElementSettings:
-                    if (element == ElementType.Indicator)
+                case SettingsType.ModuleSettingsIndividual:
+                    if (element == ElementType.Module)
                         return new ModuleControl[] { new RSSReaderModIndOptSheet() };
                     break;
             }
