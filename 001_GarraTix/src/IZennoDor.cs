@@ -49,7 +49,7 @@ namespace GarraTix
 		void FireSetSettings(SettingsType type, ElementType element, IAutoGRAPHSettings[] prevCommonSettings, IAutoGRAPHSettings[] prevIndividualSettings);
 
 		GroupOrElementInfo GetElementNodeInfo(ElementType element, Guid guid);
-		GroupOrElementInfo[] GetElementNodes(ElementType element, Guid parentGuid = default(Guid), bool recursive = false);
+		GroupOrElementInfo[] GetElementNodes(ElementType element, Guid parentGuid = default(Guid), bool recursive = true);
 		Dictionary<Guid, GroupOrElementInfo> GetElementGuids(ElementType element);
 		Dictionary<string, PropertyTable> GetElementStrPelriMex(ElementType element);
 		GroupOrElementInfo[] GetAccessibleDeviceNodes();

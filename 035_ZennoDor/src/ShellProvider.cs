@@ -823,7 +823,7 @@ namespace ZennoDor
             //-----Если удален модуль - все его объекты просто будут проигнорированы
             using (var mstr = new MemoryStream())
             {
-                foreach(GroupOrElementMI g in b.Where(a => a.Type == GroupNodeType.Element))
+                foreach(GroupOrElementMI g in b.Where(a => a.Type == GroupNodeType.Element || a.Type == GroupNodeType.Group))
                 {
                     if(gs.TryGetValue(g.GUID, out GroupOrElementMI d))
                     {
