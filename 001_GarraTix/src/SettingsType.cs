@@ -293,7 +293,6 @@ namespace GarraTix
 		Name = 1 << 12 | 1 << 17,
 		Names = 1 << 12 | 1 << 18,
 		NAVIGATION = 1 << 12 | 1 << 19,
-		none = 1 << 12 | 1 << 20,
 		NonSpecific = 1 << 12 | 1 << 21,
 		NonStandardBlockedConditions = 1 << 12 | 1 << 22,
 		Nothing = 1 << 12 | 1 << 23,
@@ -531,5 +530,8 @@ namespace GarraTix
 		MyModule = ModuleLinks,
 		// 034's schedule panel, as the host asks a module for its panels (AGDocument at Device)
 		Layout = AGDocument,
+		// no kind: 035's scheme load starts its kinds from none, adds the module's common and individual settings with | and
+		// fires them only if it is not none still
+		none = None,
 	}
 }

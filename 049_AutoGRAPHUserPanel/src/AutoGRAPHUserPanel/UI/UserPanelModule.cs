@@ -59,8 +59,9 @@ namespace AutoGRAPHUserPanel.UI
 
             this.ShellProvider = shellProvider;
 
-            // Module-common changes also reload, but always from the module's individual settings.
-            if ((types == SettingsType.IndividualSettings && element == ElementType.Module) || types == SettingsType.ModuleCommon)
+            // Module-common changes also reload, but always from the module's individual settings. The host names the
+            // module's individual settings individualSettings when a scheme loads, IndividualSettings when the options form saves.
+            if (((types == SettingsType.IndividualSettings || types == SettingsType.individualSettings) && element == ElementType.Module) || types == SettingsType.ModuleCommon)
             {
                 // Set before LoadSettings so it raises BarItemsChanged and so GetModuleBarItems
                 // returns the loaded array from then on.
