@@ -201,7 +201,7 @@ namespace ZennoDor
 		
 		public void setCachedInformation()
 		{
-			var settings = ElmComSettings?.Settings?.Keys?.FirstOrDefault(a => a.TypeFullName == "GeoFence");
+			var settings = ElmComSettings?.Settings?.Keys?.FirstOrDefault(a => typeof(Modules.DeviceDataHandler.DeviceDataHandler).IsAssignableFrom(a.Type)); // where SetKMLObject stores it
 			if (settings != null && ElmComSettings.Settings[settings] != null && ElmComSettings.Settings[settings].Length > 0)
 			{
 				var gfindSettings = ElmComSettings.Settings[settings][0] as GFIndSettings;
