@@ -579,7 +579,7 @@ namespace ZennoDor
         {
             if (ElmComSettings?.Settings is null)
                 return;
-            var geofenceType = ElmComSettings.Settings.Keys.FirstOrDefault(a => a.TypeFullName == "ZennoDor.Modules.DeviceDataHandler.GFIndSettings");
+            var geofenceType = ElmComSettings.Settings.Keys.FirstOrDefault(a => typeof(Modules.DeviceDataHandler.DeviceDataHandler).IsAssignableFrom(a.Type)); // where SetKMLObject stores it
             if (geofenceType is not null)
             {
                 if (ElmComSettings.Settings[geofenceType] is IAutoGRAPHSettings[] { Length: > 0 } geofence)

@@ -14,12 +14,17 @@ namespace Tests.Plugs2
     /// </summary>
     public class GeofenceCacheTests
     {
+        private static ModuleClassInfo Handler()
+        {
+            var type = typeof(ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler);
+            return new ModuleClassInfo((ModuleInfoAttribute)Attribute.GetCustomAttribute(type, typeof(ModuleInfoAttribute), true),
+                default(ModuleType), type, type.Assembly, type.Assembly);
+        }
+
         [Fact]
         public void LoadedGeofence_GetsItsOutlineFromTheDeviceDataHandlerSettings()
         {
-            var type = typeof(ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler);
-            var handler = new ModuleClassInfo((ModuleInfoAttribute)Attribute.GetCustomAttribute(type, typeof(ModuleInfoAttribute), true),
-                default(ModuleType), type, type.Assembly, type.Assembly);
+            var handler = Handler();
             var shape = new GFIndSettings();
             var depot = new ElementNode("Depot");
             depot.ElmComSettings.Settings = new Dictionary<ModuleClassInfo, IAutoGRAPHSettings[]> { [handler] = new IAutoGRAPHSettings[] { shape, null } };
@@ -27,6 +32,19 @@ namespace Tests.Plugs2
             depot.setCachedInformation();
 
             Assert.Same(shape.GeoFence, depot.geoCache?.GeoFence);
+        }
+
+        /// <summary>The elements form's node of a geofence (its own lookup named a settings class, not a module).</summary>
+        [Fact]
+        public void ElementsFormNode_GetsItsOutlineFromTheDeviceDataHandlerSettings()
+        {
+            var shape = new GFIndSettings();
+            var node = new ElementTreeViewNode();
+            node.ElmComSettings.Settings = new Dictionary<ModuleClassInfo, IAutoGRAPHSettings[]> { [Handler()] = new IAutoGRAPHSettings[] { shape, null } };
+
+            node.setCachedInformation();
+
+            Assert.Same(shape.GeoFence, node.GeoCache?.GeoFence);
         }
     }
 }
