@@ -253,7 +253,6 @@ namespace GarraTix
 		IsEmptySchemeDefinition = 1 << 9 | 1 << 23,
 		Json = 1 << 9 | 1 << 24,
 		Layer = 1 << 9 | 1 << 25,
-		Layout = 1 << 9 | 1 << 26,
 		Link = 1 << 9 | 1 << 27,
 		ListOfCertainInGroupCommon = 1 << 9 | 1 << 28,
 		ListOfCertainInGroupInd = 1 << 9 | 1 << 29,
@@ -530,5 +529,7 @@ namespace GarraTix
 		// a module's links changed (036's constructor fires ModuleLinks at Module): the records list reads its files and its
 		// list of source modules (the linked data bases and trips selectors) again
 		MyModule = ModuleLinks,
+		// 034's schedule panel, as the host asks a module for its panels (AGDocument at Device)
+		Layout = AGDocument,
 	}
 }
