@@ -108,9 +108,23 @@ namespace ZennoDor.Classes
 					settings.schemeModules.AddRange(error);
 				});
 				// each installed module takes its links as the scheme stores them (the module settings beside its modules)
-				var firedModules = new List<InstalledModule>();
+				// the modules whose links were set are the list the last load step tells of its link (ExtraPartLoadScheme)
+				var firedModules = installedModulesError;
 				for (int i = 0; modulesSettings != null && i < modules.Length && i < modulesSettings.Length; i++)
 					settings.installedModules.FirstOrDefault(m => m.GUID == modules[i].ModuleGuid)?.LoadLinks(modulesSettings[i], firedModules);
+				// and, as the constructor tells a link it makes, each reads its links again (the records list its sources)
+				foreach (InstalledModule linked in firedModules)
+				{
+					try
+					{
+						linked.Module.FireChanges(linked.ShellProvider, SettingsType.ModuleLinks, ElementType.Module, new PrevSettingsDelegatesShell(linked, linked.CommonSettings, linked.IndividualSettings, settings), Guid.Empty);
+					}
+					catch (Exception ex)
+					{
+						GlobalSettings.LogFatal("Module links", ex, linked);
+						dictionary[linked] = dictionary.TryGetValue(linked, out var failed) ? failed + Environment.NewLine + ZennoDor.Extenders.OtherExtenders.getExMessage(ex) : ZennoDor.Extenders.OtherExtenders.getExMessage(ex);
+					}
+				}
 			}
 			await MergeParameterTypeParameters(settings, dictionary);
 			RestoreClassicMenu();

@@ -25,8 +25,8 @@ namespace ZennoDor.UI.Modules.DataViewer
         private bool newResult;
         private bool isExit;
         private readonly BackgroundWorkerWithToken worker;
-        private SourceInfo[] sources;
-        private SourceInfo[] sharersInfo;
+        private SourceInfo[] sources = new SourceInfo[0];
+        private SourceInfo[] sharersInfo = new SourceInfo[0];
         private SourceModuleInfo srcModInfolastSource;
         private Guid tsDeviceGuid, dsDeviceGuid;
         private int entriesLimit;
