@@ -15,7 +15,6 @@ namespace GarraTix
 		Version4,
 		DirectCustom,
 		RemCustom,
-		OnlineDeviceProvider,
 		// the devices of the offline (USB) reader, as 036's offline provider names its host
 		AG1,
 		// the online device provider's two server kinds: the old one (device passwords, 012's basic server) and the
@@ -30,5 +29,9 @@ namespace GarraTix
 		Online = New,
 		// the server whose users 047's user manager edits: users sign in with a password (as Version3)
 		User_Monitor = Version3,
+		// the user sign-in server 008's chat makes its DataLoader4 loaders for: the online provider's new server, and the
+		// network server whose user 012's provider signs in, as it hands the shell its host setting
+		DataLoader4 = New,
+		OnlineDeviceProvider = New,
 	}
 }

@@ -124,7 +124,7 @@ namespace GarraTix
 		// a user signed in on the host (the online device provider logs it)
 		AuthSucess = On,
 		// a host's list was refreshed (047's user manager rebuilds the host's tab)
-		Refresh,
+		Refresh = Disconnected + 1,
 		// 012's provider: a host's setting changed (its list is rebuilt), a host removed (its loader dropped)
 		ServerUpdate = Refresh,
 		ServerRemove = Disconnected,

@@ -210,7 +210,7 @@ namespace AutoGRAPHChat.UI
 			if (this.Loaders.Select(x => x.Value.Host).Contains(hostSettings.Host)) return;
 
 			// Only DataLoader4 servers are supported; other versions are skipped without an error.
-			if (hostSettings.Version != GarraTix.ServerVersion.Version4) return;
+			if (hostSettings.Version != GarraTix.ServerVersion.DataLoader4) return;
 
 			var dataLoader4 = shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(global::DataLoader.ServerVersion.V4,
 									  hostSettings.Host,
