@@ -4,17 +4,18 @@ namespace ZennoDor
 {
     /// <summary>
     /// How the main window shows its panels and bars (captions, dragging, hiding, status bar, control bars).
+    /// Properties, not fields: the scheme serializer (SharpSerializer) and CloneObject keep public properties only.
     /// </summary>
     [Serializable]
     public class PanelsSettings
     {
-        public bool showCaptions;
-        public bool dragAndDrop;
-        public bool hiding;
-        public bool autoHiding;
-        public bool showStatusBar;
-        public bool showControlBars;
-        public bool dragControlBars;
+        public bool showCaptions { get; set; }
+        public bool dragAndDrop { get; set; }
+        public bool hiding { get; set; }
+        public bool autoHiding { get; set; }
+        public bool showStatusBar { get; set; }
+        public bool showControlBars { get; set; }
+        public bool dragControlBars { get; set; }
 
         public PanelsSettings() { }
 
