@@ -5,7 +5,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
 {
     /// <summary>
     /// The current element as the core IDeviceSelector is asked for it (the trips selector's provider asks so): the
-    /// panel's answer, which this class gives under the UI shell; 035's base answers no element.
+    /// panel's answer, which this class gives under the UI shell; 035's base answers no element. The same for an element's
+    /// online info (the viewers ask so): the data handler's, not the base's empty array.
     /// </summary>
     public sealed partial class DeviceSelector
     {
@@ -13,5 +14,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
         public override Guid GetCurrentGroupOrDevice(GarraTix.IZennoDor shellProvider, out SourceInfo sourceInfo) =>
             GetCurrentGroupOrDevice((GarraTix.UI.IZennoDor)shellProvider, out sourceInfo);
+
+        public override OnlineInfo[] GetOnlineInfoArray(GarraTix.IZennoDor shellProvider, Guid guid) => GetOnlineInfoArray((GarraTix.UI.IZennoDor)shellProvider, guid);
     }
 }
