@@ -22,5 +22,16 @@ namespace Tests.Online
             selector.GetCurrentGroupOrDevice(shell, out SourceInfo _);
             Assert.Contains("panels", asked);
         }
+
+        [Fact]
+        public void TheCoreSetCurrent_AsksTheSelectorsPanel()
+        {
+            var asked = new List<string>();
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>
+                { ["GetMyPanels"] = a => { asked.Add("panels"); return null; } });
+            IDeviceSelector selector = new ZennoDor.UI.Modules.ElementSelector.DeviceSelector();
+            selector.SetCurrentGroupOrDevice(shell, Guid.NewGuid());
+            Assert.Contains("panels", asked);
+        }
     }
 }

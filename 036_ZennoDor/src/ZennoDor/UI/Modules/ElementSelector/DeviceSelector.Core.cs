@@ -6,7 +6,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
     /// <summary>
     /// The current element as the core IDeviceSelector is asked for it (the trips selector's provider asks so): the
     /// panel's answer, which this class gives under the UI shell; 035's base answers no element. The same for an element's
-    /// online info (the viewers ask so): the data handler's, not the base's empty array.
+    /// online info (the viewers ask so): the data handler's, not the base's empty array; and for making an element
+    /// current (the stages viewer asks so), which the base ignored.
     /// </summary>
     public sealed partial class DeviceSelector
     {
@@ -16,5 +17,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
             GetCurrentGroupOrDevice((GarraTix.UI.IZennoDor)shellProvider, out sourceInfo);
 
         public override OnlineInfo[] GetOnlineInfoArray(GarraTix.IZennoDor shellProvider, Guid guid) => GetOnlineInfoArray((GarraTix.UI.IZennoDor)shellProvider, guid);
+
+        public override void SetCurrentGroupOrDevice(GarraTix.IZennoDor shellProvider, Guid guid, SourceType sourceType = SourceType.None) =>
+            SetCurrentGroupOrDevice((GarraTix.UI.IZennoDor)shellProvider, guid, sourceType);
     }
 }
