@@ -43,5 +43,7 @@ namespace GarraTix
 		// the cursor colours sheet: the conditions (Auto), a logical parameter's states (Logic), an integral parameter's values (Integral)
 		OneColor = ByOneParam, conditions = ByFewColors, statuses = ByStatuses, value = ByOneParam,
 		Auto = ByFewColors, Logic = ByStatuses, Integral = ByOneParam,
+		// as 035's online track sheet names them: the conditions' colours, the parameter's colour, the stops between values
+		ByTrackCondition = ByFewColors, ByTrackSpeed = Parameter, ByTrackAltitude = ByOneParam,
 	}
 }

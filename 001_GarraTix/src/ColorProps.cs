@@ -14,20 +14,27 @@ namespace GarraTix
 		/// <summary>Saturated colours for graphs and the rows of a colouring.</summary>
 		public static readonly Color[] normalColorArray =
 		{
-			Color.Red, Color.Blue, Color.Green, Color.Orange, Color.Magenta,
-			Color.Cyan, Color.Brown, Color.Purple, Color.Olive, Color.Navy
+			System.Drawing.Color.Red, System.Drawing.Color.Blue, System.Drawing.Color.Green, System.Drawing.Color.Orange, System.Drawing.Color.Magenta,
+			System.Drawing.Color.Cyan, System.Drawing.Color.Brown, System.Drawing.Color.Purple, System.Drawing.Color.Olive, System.Drawing.Color.Navy
 		};
+
+		/// <summary>The same under the name 035's sheets read it by.</summary>
+		public static readonly Color[] normalClorArray = normalColorArray;
 
 		/// <summary>Light colours for the statuses of a switch.</summary>
 		public static readonly Color[] lightColorArray =
 		{
-			Color.LightPink, Color.LightBlue, Color.LightGreen, Color.LightSalmon, Color.Plum,
-			Color.LightCyan, Color.Wheat, Color.Thistle, Color.PaleGoldenrod, Color.LightSteelBlue
+			System.Drawing.Color.LightPink, System.Drawing.Color.LightBlue, System.Drawing.Color.LightGreen, System.Drawing.Color.LightSalmon, System.Drawing.Color.Plum,
+			System.Drawing.Color.LightCyan, System.Drawing.Color.Wheat, System.Drawing.Color.Thistle, System.Drawing.Color.PaleGoldenrod, System.Drawing.Color.LightSteelBlue
 		};
 
 		public int color { get; set; }
 
 		public double value { get; set; }
+
+		// the colour under the name 035's online track sheet uses (stored once, as color)
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		public int Color { get => color; set => color = value; }
 
 		/// <summary>
 		/// The first colour of the palette that none of the given colours (ARGB) is; when all are

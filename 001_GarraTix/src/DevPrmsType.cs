@@ -129,5 +129,7 @@ namespace GarraTix
 		// 066's parameter paste: the boolean and the enumeration parameters, lists of their own
 		Boolean = 1L << 53,
 		Enum = 1L << 52,
+		// as 035's online track sheet names the measured list (036's tracks sheet: png)
+		UnitProperty = Current,
 	}
 }

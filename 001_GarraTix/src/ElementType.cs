@@ -355,5 +355,7 @@ namespace GarraTix
 		DevicesGroupTree = Device,
 		// 041's server download form: the tachograph element type
 		Tacho = 3000,
+		// as 035's online track sheet names a group of units
+		UnitGroup = Group,
 	}
 }

@@ -111,6 +111,11 @@ namespace GarraTix {
         [System.ComponentModel.Browsable(true), System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Always)]
         public event ControlSettingsEventHandler GetControlSettings;
 
+        /// <summary>The same two events under the names 035's older option sheets subscribe by: the host's SetSettings has the
+        /// control save its edits (as 036's sheets and panels collect them there), its GetSettings has it load the settings.</summary>
+        public event ControlSettingsEventHandler SaveSettings { add => SetControlSettings += value; remove => SetControlSettings -= value; }
+        public event ControlSettingsEventHandler LoadSettings { add => GetControlSettings += value; remove => GetControlSettings -= value; }
+
         /// <summary>
         /// Called to retrieve the settings object from the control.
         /// </summary>
@@ -225,6 +230,10 @@ namespace GarraTix {
         /// Gets current device's GUID.
         /// </summary>
         public System.Guid Guid { get; private set; }
+        /// <summary>The same under the names 035's online track sheet reads them by: the settings, the program, the element's GUID.</summary>
+        public object NewSettings => SettingsObject;
+        public IZennoDor Binding => ShellProvider;
+        public System.Guid ElementId => Guid;
 
 
         /// <summary>

@@ -292,5 +292,7 @@ namespace GarraTix
 		SwitchState = cfgSwitchPrm, UnsignedInteger = UInt32, UtcDateTime = DateTime, UtcTimeStampWith10FS = DateTime, InternalClock = Timer, e_Bool = Bool, e_String = String, e_Enum = ByEnum, Enum = ByEnum, Raw = None, Асcupr = Bool, Forma = String, Camma = ByEnum, doubleFloatPoint = Double, xyData = Coordinates,
 		// as 036's trips selector aligns its cells: a centred kind (the logical values) and the left-aligned ones (texts, enumerations)
 		HEXunsignedByte = Bool, ERT_DATA_TIME = Bool, ERT_BOOLEAN = String, ERT_INT128 = ByEnum,
+		// as 035's online track sheet names the unsigned short and the signed byte
+		UInt16 = ForUShortType, SByte = ForSByteType,
 	}
 }

@@ -240,3 +240,18 @@ internal sealed class MalerStrings
     public string Trails => Strings.Get(nameof(Trails));
     public string mBar => Strings.Get(nameof(mBar));
 }
+
+namespace ZennoDor
+{
+    // The user-facing property names 0Extenders compares with: read as its twin (PropertiesRegistry/Extenders) reads them.
+    internal static class Variables
+    {
+        internal static readonly string deviceNumberString = A.aa.tl(55308), worknumberString = A.aa.tl(65603), aliasString = A.aa.tl(65624), workzoneString = A.aa.tl(65637);
+    }
+
+    // The localized texts 0Extenders reads by name: the placeholder made from its name, as Strings.Get.
+    internal static class Localizer
+    {
+        internal static string GetString(string id) => Strings.Get(id);
+    }
+}

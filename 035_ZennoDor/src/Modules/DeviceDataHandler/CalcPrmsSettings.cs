@@ -64,6 +64,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				selectedGuid = value;
 			}
 		}
+		/// <summary>The groups under the name 035's online track sheet reads them by.</summary>
+		[JsonIgnore]
+		public DeviceParametersGroup[] DeviceParameters => parameters;
+
+		/// <summary>The settings of kind T that the program gives for the element (035's online track sheet).</summary>
+		public static T[] Create<T>(IZennoDor shell, SettingsType type, ElementType element, Guid guid, InheritType inherit) =>
+			System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<T>(shell.GetMySettings(type, element, guid, inherit)));
+
 		/// <summary>
 		/// Список групп параметров
 		/// </summary>

@@ -109,6 +109,14 @@ namespace ZennoDor.Modules.DeviceDataHandler;
         }
     }
 
+    /// <summary>The list, the return type and the name under the names 035's online track sheet reads them by; a number: a
+    /// value of one of the number types.</summary>
+    [Newtonsoft.Json.JsonIgnore] public GarraTix.DevPrmsType ParameterType => list;
+    [Newtonsoft.Json.JsonIgnore] public GarraTix.ReturnType JudgedReturnType => returnType;
+    [Newtonsoft.Json.JsonIgnore] public string Name => name;
+    [Newtonsoft.Json.JsonIgnore] public bool IsNumericType => returnType is GarraTix.ReturnType.Single or GarraTix.ReturnType.Float or GarraTix.ReturnType.Double or GarraTix.ReturnType.Int32
+        or GarraTix.ReturnType.UInt32 or GarraTix.ReturnType.Int16 or GarraTix.ReturnType.UInt16 or GarraTix.ReturnType.Byte or GarraTix.ReturnType.SByte or GarraTix.ReturnType.Int64;
+
     /// <summary>
     /// Тип сгруппированных данных
     /// </summary>

@@ -13,6 +13,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         public int trackMaxDuration { get; set; }
         public ConditionProps onlineTrack { get; set; }
+        /// <summary>The online track's condition and colouring under the names 035's online track sheet edits them by.</summary>
+        [MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, JsonIgnore]
+        public ConditionProps Condition { get => onlineTrack; set => onlineTrack = value; }
+        [MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, JsonIgnore, Obsolete]
+        public ColoringSettings ColoringSettings { get => onlineTrackColoring; set => onlineTrackColoring = value; }
         /// <summary>
         /// Массив раскрасок
         /// </summary>
