@@ -33,7 +33,7 @@ namespace GarraTix
 		public double value { get; set; }
 
 		// the colour under the name 035's online track sheet uses (stored once, as color)
-		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
 		public int Color { get => color; set => color = value; }
 
 		/// <summary>

@@ -23,15 +23,15 @@ namespace GarraTix
 
 		// the same under the names 035's online track sheet uses (stored once, under the names above); its Opacity is the
 		// colour edit whose value draws the stops' preview where 036's track control draws it with the default colour
-		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
 		public ColorDefinedBy ColorDefinedBy { get => definedBy; set => definedBy = value; }
-		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
 		public string Parameter { get => parameter; set => parameter = value; }
-		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
 		public int Opacity { get => defaultColor; set => defaultColor = value; }
-		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
 		public ColorConditionProps[] Conditions { get => fewColors; set => fewColors = value; }
-		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
 		public ColorProps[] Colors { get => oneColors; set => oneColors = value; }
 
 		/// <summary>The names of the parameters the colouring reads (its own and its conditions').</summary>

@@ -13,11 +13,11 @@ namespace GarraTix
 		public double value { get; set; }
 
 		// the same under the names 035's online track sheet uses (stored once, under the names above)
-		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
 		public string Parameter { get => parameter; set => parameter = value; }
-		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
 		public Operator Operator { get => oper; set => oper = value; }
-		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization]
+		[MsgPack.Serialization.MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
 		public double Value { get => value; set => this.value = value; }
 
 		public ConditionProps()
