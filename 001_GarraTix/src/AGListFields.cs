@@ -7,6 +7,10 @@ namespace GarraTix
 	/// </summary>
 	public class AGListFields
 	{
+		// the planned times of a trip's start and end, its planned duration and its end's channel (the start's is S_CHANNEL), as
+		// the OLE server reads them: fields, so the list's exports, which take the properties, keep their columns; nothing fills them yet
+		public string FlsStPlanTime, FlsEndPlanTime, FlsPlanCont, FlsEndChannel;
+
 		public int SERNUM { get; set; }
 		public string GROUP_NAME { get; set; }
 		public string MODEL { get; set; }

@@ -89,5 +89,7 @@ namespace GarraTix
 		// 012's photo tab: a node under a device (it takes the device)
 		DeviceModule = PseudoGroup,
 		Unit = Element,
+		// the OLE server's name for a group of the devices list (its groups, whose elements are its cars)
+		Server = Group,
 	}
 }

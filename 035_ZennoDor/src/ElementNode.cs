@@ -24,6 +24,9 @@ namespace ZennoDor
 
 		public GeoCache geoCache;
 
+		// the centre and radius of a point geofence (the OLE server reads its checkpoints so); default for other shapes
+		public Circle Circle => kmlObject is KMLPoint p ? new Circle { centr = new Coordinates(p.Lng, p.Lat, p.Altitude), radius = p.Radius } : default;
+
 		protected ElementNode() { }
 
 		public ElementNode(String Name)

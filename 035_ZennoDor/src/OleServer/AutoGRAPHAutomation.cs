@@ -8,7 +8,8 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using GarraTix;
-using ZennoDor.Forms;
+using ZennoDor.Classes.Exporters;
+using ZennoDor.UI.OleServer;
 using DataLoader;
 using KML;
 
@@ -121,17 +122,19 @@ namespace ZennoDor.OleServer
 
 		#region local auxiliary member variables
 
-		private readonly IZennoDor _shellProvider;
+		private readonly GarraTix.UI.IZennoDor _shellProvider;
 
 		private OneLevelGroupOrElement[] _deviceNodes;
 		private ElementNode[] _geoFences;
 
-		private readonly RegistryProperty _addressProp;
-		private readonly RegistryProperty _contactsProp;
-		private readonly RegistryProperty _fileNameProp;
-		private readonly RegistryProperty _numberProp;
-		private readonly RegistryProperty _aliasProp;
-		private readonly RegistryProperty _phoneNoProp;
+		// the registry properties read for a group and a car; their names are not in the code (empty, as the device data
+		// handler's number, alias and phone), so the reads leave the values null
+		private readonly RegistryProperty _addressProp = new RegistryProperty("");
+		private readonly RegistryProperty _contactsProp = new RegistryProperty("");
+		private readonly RegistryProperty _fileNameProp = new RegistryProperty("");
+		private readonly RegistryProperty _numberProp = new RegistryProperty("");
+		private readonly RegistryProperty _aliasProp = new RegistryProperty("");
+		private readonly RegistryProperty _phoneNoProp = new RegistryProperty("");
 
 		/// <summary>
 		/// Set by the CarIndex setter. It is the only device that Computing loads.
@@ -196,19 +199,24 @@ namespace ZennoDor.OleServer
 		/// </summary>
 		public AutoGRAPHAutomation()
 		{
-			_shellProvider = MF.Ap != null ? MF.Ap.Shell : null;
+			_shellProvider = (GarraTix.UI.IZennoDor)AppBootstrap.AppSettings?.oleServerModule?.CreateShellProvider();
 
 			_deviceNodes = CreateDeviceNodes();
 
-			MF.CarsListsChanged.Subscribe(new EventHandler((sender, e) => OnChangeCarsLists?.Invoke()));
-			MF.OnlineDataReceived.Subscribe(new EventHandler((sender, e) => OnReceiveOnlineData?.Invoke()));
-			MF.ServerClosing.Subscribe(new EventHandler((sender, e) => OnCloseServer?.Invoke()));
-			MF.ComputingComplete.Subscribe(new EventHandler((sender, e) => OnEndComputing?.Invoke()));
+			AppBootstrap.LayoutChanged.Add(new EventHandler((sender, e) => OnChangeCarsLists?.Invoke()));
+			AppBootstrap.SchemeSaved.Add(new EventHandler((sender, e) => OnReceiveOnlineData?.Invoke()));
+			AppBootstrap.DesktopChanged.Add(new EventHandler((sender, e) => OnCloseServer?.Invoke()));
+			AppBootstrap.SettingsChanged.Add(new EventHandler((sender, e) => OnEndComputing?.Invoke()));
 		}
 
 		#endregion
 
 		#region private methods
+
+		/// <summary>
+		/// The trip list keeps its coordinates as the formatter's text; -777 (the missing-position mark) when it is no number.
+		/// </summary>
+		private static double ParseCrd(string text) => double.TryParse(text, out var value) ? value : -777d;
 
 		/// <summary>
 		/// Returns null when a time or the source is empty or fails to parse. The continuation then
@@ -247,9 +255,10 @@ namespace ZennoDor.OleServer
 			// Only one device GUID is passed, so Item2 holds at most one DataArrays; the
 			// continuation takes the first. The progress callback writes ComputingPercents from
 			// the worker thread.
-			return DataLoading.Load(_shellProvider.FinalFieldsProvider, _dataSetNames, new[] {_deviceGuid}, src,
-				new ReportTimeSpan(firstTime, lastTime), null, acceptedTripType, null, null, null, null, null,
-				cancellationPending, new ReportProgress((progress, state) => ComputingPercents = progress), true, true);
+			var lists = _shellProvider.Viewer.GetClassicDataLists(_dataSetNames, new[] {_deviceGuid}, src,
+				new ReportTimeSpan(firstTime, lastTime), null, acceptedTripType, cancel: _computingCts.Token,
+				reportProgress: new ReportProgress((progress, state) => ComputingPercents = progress), needDataArrays: true, disableMultithread: true);
+			return lists == null ? null : Tuple.Create(lists.Item1, lists.Item2);
 		}
 
 		/// <summary>
@@ -269,7 +278,7 @@ namespace ZennoDor.OleServer
 
 				foreach (var oneLevelGroupOrElement in elementsList)
 				{
-					if ((_shellProvider.GetDevice(oneLevelGroupOrElement.GUID) ?? 0) == device)
+					if ((_shellProvider.GetSerialNumber(oneLevelGroupOrElement.GUID) ?? 0) == device)
 					{
 						return elementNode.Name;
 					}
@@ -286,9 +295,9 @@ namespace ZennoDor.OleServer
 		/// </summary>
 		private OneLevelGroupOrElement[] CreateDeviceNodes()
 		{
-			var groupsList = _shellProvider.GetGroupsAndElements(MF.Ap.CustomizedServerGroupPath, Guid.Empty, true);
+			var groupsList = _shellProvider.GetElementNodes(ElementType.Device, Guid.Empty, true);
 			return (from n in groupsList where n.Type == GroupNodeType.Server select new OneLevelGroupOrElement(
-				n.GUID, string.IsNullOrEmpty(n.Path) ? n.Name : string.Concat(n.Path, Tokens.t58, n.Name),
+				n.GUID, string.IsNullOrEmpty(n.GroupPath) ? n.Name : string.Concat(n.GroupPath, Tokens.t58, n.Name),
 				n.Children)).ToArray();
 		}
 
@@ -346,13 +355,13 @@ namespace ZennoDor.OleServer
 				// values must be read before the next registry call reuses them.
 				var entriesArr = new[] {_addressProp, _contactsProp, _fileNameProp};
 
-				_shellProvider.PropertiesRegistryProvider.GetElementRegPropValues(
+				_shellProvider.PropertiesRegistry.GetProps(
 					ElementType.Car, elementNode.GUID, false, entriesArr, new DateTime());
-				GroupAddress = _addressProp.Get() as string;
-				GroupContacts = _contactsProp.Get() as string;
+				GroupAddress = _addressProp.value as string;
+				GroupContacts = _contactsProp.value as string;
 
 				// set group fixed (server) properties
-				GroupName = _fileNameProp.Get() as string;
+				GroupName = _fileNameProp.value as string;
 				// Reports 0 when the group has no element list.
 				GroupCarsNum = elementNode.Elements != null ? elementNode.Elements.Length : 0;
 			}
@@ -413,43 +422,43 @@ namespace ZennoDor.OleServer
 				_deviceGuid = elementNode.GUID;
 
 				OnlineInfo lastOnlineInfo = null;
-				var onlinesList = _shellProvider.OnlinesProvider.Get(elementNode.GUID);
+				var onlinesList = _shellProvider.OleServer.GetOnlineInfoArray(elementNode.GUID);
 
 				if (onlinesList != null)
 				{
-					// The newest record by FlsGetTime wins, because LastOrDefault takes the end of
+					// The newest record by UDT wins, because LastOrDefault takes the end of
 					// the sort. Among equal times, the last one has the lowest sourceType, the
 					// highest binFormatType and the lowest dataBaseGuid.
 					lastOnlineInfo =
-						onlinesList.OrderBy(p => p.finalFields.FlsGetTime)
+						onlinesList.OrderBy(p => p.finalFields.UDT)
 						           .ThenByDescending(s => s.sourceType)
 						           .ThenBy(s => s.binFormatType)
 						           .ThenByDescending(s => s.dataBaseGuid)
 						           .LastOrDefault();
 				}
 
-				int? device = _shellProvider.GetDevice(elementNode.GUID);
+				int? device = _shellProvider.GetSerialNumber(elementNode.GUID);
 				// A car without a device number reports 0.
 				CurrentCarDevice = device.HasValue ? device.Value : 0;
 				CarModel = elementNode.Name;
 
 				var carEntriesArr = new[] {_numberProp, _aliasProp, _phoneNoProp};
 
-				_shellProvider.PropertiesRegistryProvider.GetElementRegPropValues(
+				_shellProvider.PropertiesRegistry.GetProps(
 					ElementType.Car, elementNode.GUID, false, carEntriesArr, new DateTime());
-				CarNumber = _numberProp.Get() as string;
-				CarAlias = _aliasProp.Get() as string;
-				CarTelNum = _phoneNoProp.Get() as string;
+				CarNumber = _numberProp.value as string;
+				CarAlias = _aliasProp.value as string;
+				CarTelNum = _phoneNoProp.value as string;
 
 				if (lastOnlineInfo != null)
 				{
 					var ff = lastOnlineInfo.finalFields;
-					if (ff.FlsIsValidCrds)
+					if (ff.IsTrueCoords)
 					{
-						CarLatitude = ff.FlsGetCrds.latitude;
-						CarLongitude = ff.FlsGetCrds.longitude;
-						CarCourse = ff.FlsGetAzimuth;
-						CarSpeed = ff.FlsGetSpeed;
+						CarLatitude = ff.Coords.latitude;
+						CarLongitude = ff.Coords.longitude;
+						CarCourse = ff.Course;
+						CarSpeed = ff.Speed;
 					}
 					else
 					{
@@ -464,12 +473,12 @@ namespace ZennoDor.OleServer
 
 					// A moving car reports TimeSpan.FromDays(1) minus one second as its park time,
 					// which prints as "23:59:59".
-					CarParkTime = (ff.FlsIsMoving
+					CarParkTime = (ff.MoveTime > TimeSpan.Zero
 						               ? TimeSpan.FromDays(1d).Subtract(TimeSpan.FromSeconds(1d))
-						               : ff.FlsGetParkTime).ToString();
+						               : ff.ParkTime).ToString();
 					// Invariant culture keeps the date text the same whatever the host locale is.
-					CarLastTime = ff.FlsGetTime.ToString(CultureInfo.InvariantCulture);
-					CarLastATime = ff.FlsGetAccessTime.ToString(CultureInfo.InvariantCulture);
+					CarLastTime = ff.UDT.ToString(CultureInfo.InvariantCulture);
+					CarLastATime = ff.LastUDT.ToString(CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -578,7 +587,7 @@ namespace ZennoDor.OleServer
 
 		public void ShowApplication()
 		{
-			MF.TheMainForm.Invoke(new Action(() => MF.TheMainForm.RestoreFromTray()));
+			AppBootstrap.MainWindow.Invoke(new Action(() => AppBootstrap.MainWindow.RestoreFromTray()));
 		}
 
 		#endregion
@@ -587,7 +596,7 @@ namespace ZennoDor.OleServer
 
 		public void HideApplication()
 		{
-			MF.TheMainForm.Invoke(new Action(() => MF.TheMainForm.MinimizeToTray()));
+			AppBootstrap.MainWindow.Invoke(new Action(() => AppBootstrap.MainWindow.MinimizeToTray()));
 		}
 
 		#endregion
@@ -622,7 +631,7 @@ namespace ZennoDor.OleServer
 		{
 			get
 			{
-				_geoFences = _shellProvider.GetGroupsAndElements(ElementType.GeoFence, Guid.Empty, true).Where(
+				_geoFences = _shellProvider.GetElementNodes(ElementType.GeoFence, Guid.Empty, true).Where(
 					n => n.Type == GroupNodeType.Element).Select(g => g as ElementNode).ToArray();
 
 				return _geoFences == null ? 0 : _geoFences.Length;
@@ -651,9 +660,9 @@ namespace ZennoDor.OleServer
 
 				var idProp = new RegistryProperty(Tokens.t161);
 
-				_shellProvider.PropertiesRegistryProvider.GetElementRegPropValue(
+				_shellProvider.PropertiesRegistry.GetProps(
 					ElementType.GeoFence, cpNode.GUID, false, idProp, new DateTime());
-				CheckPointID = idProp.Get() as string;
+				CheckPointID = idProp.value as string;
 
 				CheckPointLatitude = cpNode.Circle.centr.latitude;
 				CheckPointLongitude = cpNode.Circle.centr.longitude;
@@ -752,8 +761,8 @@ namespace ZennoDor.OleServer
 		{
 			// Создаем новый пункт мониторинга
 			var point = new KMLPoint {Lat = Latitude, Lng = Longitude};
-			point.SetRadius(Radius);
-			var style = KMLFormEditor.MakeStyle(MF.CheckPointFillColor, MF.CheckPointColor, 1d);
+			point.Radius = Radius;
+			var style = new KMLStyle(AppBootstrap.CheckPointFillColor, AppBootstrap.CheckPointColor, 1d);
 			point.StyleID = style.ID;
 			point.Name = Name;
 
@@ -761,15 +770,15 @@ namespace ZennoDor.OleServer
 			{
 				kmlStyle = style,
 				kmlObject = point,
-				Parent = _shellProvider.GetGroupsAndElements(ElementType.GeoFence, Guid.Empty, true)[0]
+				Parent = _shellProvider.GetElementNodes(ElementType.GeoFence, Guid.Empty, true)[0]
 			};
 			// ObjectGuid ties the KML point to its node. It is read from the node once the node
 			// exists.
-			point.ObjectGuid = node.GUID;
+			point.ID = node.GUID;
 
-			_shellProvider.Invoke(new Action(() =>
+			_shellProvider.InvokeMethod(new Action(() =>
 			{
-				bool ok = _shellProvider.SaveNodes(ElementType.GeoFence, new GroupOrElementInfo[] {node});
+				bool ok = _shellProvider.AddNewElementNodes(ElementType.GeoFence, new GroupOrElementInfo[] {node});
 			}));
 		}
 
@@ -788,7 +797,7 @@ namespace ZennoDor.OleServer
 
 		#region WorkDirectory
 
-		public string WorkDirectory => _shellProvider.WorkDirectory;
+		public string WorkDirectory => _shellProvider.GetDataFolder();
 
 		#endregion
 
@@ -804,7 +813,7 @@ namespace ZennoDor.OleServer
 
 			var cpNode = _geoFences[_checkPointIndex];
 
-			bool ok = _shellProvider.DeleteNodes(ElementType.GeoFence, new[] {cpNode.GUID});
+			bool ok = _shellProvider.DeleteElementNodes(ElementType.GeoFence, new[] {cpNode.GUID});
 		}
 
 		#endregion
@@ -930,74 +939,74 @@ namespace ZennoDor.OleServer
 				if (entryList == null || entryList.Count < value) return;
 				var fls = entryList[value - 1];
 
-				TripCase = fls.FlsCase;
-				TripStartRegTime = fls.FlsStRegTime;
-				TripEndRegTime = fls.FlsEndRegTime;
-				TripRegCont = fls.FlsRegCont;
-				TripRouteName = fls.FlsRouteName;
-				TripDriverName = fls.FlsDriverName;
-				TripStartName = fls.FlsStName;
-				TripStartAddress = fls.FlsStAddr;
-				TripStartIDP = fls.FlsStIDP;
-				TripStartLongitude = fls.FlsStLon;
-				TripDriverID = fls.FlsDriverID;
-				TripStartLatitude = fls.FlsStLat;
-				TripStartRealTime = fls.FlsStRealTime;
-				TripEndName = fls.FlsEndName;
-				TripEndAddress = fls.FlsEndAddr;
-				TripImplementNames = fls.FlsImplementNames;
-				TripEndIDP = fls.FlsEndIDP;
-				TripEndLatitude = fls.FlsEndLat;
-				TripImplementPelriMex = fls.FlsImplementPelriMex;
-				TripEndRealTime = fls.FlsEndRealTime;
-				TripDistance = fls.FlsDistance;
-				TripOverCntrMax = fls.FlsParkCntr;
-				TripRealCont = fls.FlsRealCont;
-				TripTank1StartLevel = fls.FlsTank1StLevel;
-				TripTank1EndLevel = fls.FlsTank1EndLevel;
-				TripTank2StartLevel = fls.FlsTank2StLevel;
-				TripTank2EndLevel = fls.FlsTank2EndLevel;
-				TripTank3StartLevel = fls.FlsTank3StLevel;
-				TripTank3EndLevel = fls.FlsTank3EndLevel;
-				TripTank4StartLevel = fls.FlsTank4StLevel;
-				TripTank4EndLevel = fls.FlsTank4EndLevel;
-				TripMoveCont = fls.FlsMoveCont;
-				TripParkCont = fls.FlsParkCont;
-				TripMaxSpeed = fls.FlsMaxSpeed;
-				TripAverSpeed = fls.FlsAverSpeed;
-				TripMotor1Hours = fls.FlsMotor1Hours;
-				TripMotor1MoveHours = fls.FlsMotor1MoveHours;
-				TripMotor1ParkHours = fls.FlsMotor1ParkHours;
-				TripMotor1Fuel = fls.FlsMotor1Fuel;
-				TripMotor2Hours = fls.FlsMotor2Hours;
-				TripMotor2MoveHours = fls.FlsMotor2MoveHours;
-				TripMotor2ParkHours = fls.FlsMotor2ParkHours;
-				TripMotor2Fuel = fls.FlsMotor2Fuel;
-				TripSensor1Cntr = fls.FlsSensor1Cntr;
-				TripSensor1Distance = fls.FlsSensor1Distance;
-				TripSensor1Cont = fls.FlsSensor1Cont;
-				TripSensor2Cntr = fls.FlsSensor2Cntr;
-				TripSensor2Distance = fls.FlsSensor2Distance;
-				TripSensor2Cont = fls.FlsSensor2Cont;
-				TripSensor3Cntr = fls.FlsSensor3Cntr;
-				TripSensor3Distance = fls.FlsSensor3Distance;
-				TripSensor3Cont = fls.FlsSensor3Cont;
-				TripSensor4Cntr = fls.FlsSensor4Cntr;
-				TripSensor4Distance = fls.FlsSensor4Distance;
-				TripSensor4Cont = fls.FlsSensor4Cont;
-				TripSensor5Cntr = fls.FlsSensor5Cntr;
-				TripSensor5Distance = fls.FlsSensor5Distance;
-				TripSensor5Cont = fls.FlsSensor5Cont;
-				TripSensor6Cntr = fls.FlsSensor6Cntr;
-				TripSensor6Distance = fls.FlsSensor6Distance;
-				TripSensor6Cont = fls.FlsSensor6Cont;
-				TripSensor7Cntr = fls.FlsSensor7Cntr;
-				TripSensor7Distance = fls.FlsSensor7Distance;
-				TripSensor7Cont = fls.FlsSensor7Cont;
-				TripSensor8Cntr = fls.FlsSensor8Cntr;
-				TripSensor8Distance = fls.FlsSensor8Distance;
-				TripSensor8Cont = fls.FlsSensor8Cont;
-				TripTotalArea = fls.FlsTotalArea;
+				TripCase = fls.SHIFT_ID;
+				TripStartRegTime = fls.S_REG_TIME;
+				TripEndRegTime = fls.E_REG_TIME;
+				TripRegCont = fls.REG_CONT;
+				TripRouteName = fls.ROUTE_NAME;
+				TripDriverName = fls.DRIVER_NAME;
+				TripStartName = fls.S_NAME;
+				TripStartAddress = fls.S_ADDRESS;
+				TripStartIDP = fls.S_ID;
+				TripStartLongitude = ParseCrd(fls.S_LONGITUDE);
+				TripDriverID = fls.DRIVER_ID;
+				TripStartLatitude = ParseCrd(fls.S_LATITUDE);
+				TripStartRealTime = fls.S_REAL_TIME;
+				TripEndName = fls.E_NAME;
+				TripEndAddress = fls.E_ADDRESS;
+				TripImplementNames = fls.IMPL_NAMES;
+				TripEndIDP = fls.E_ID;
+				TripEndLatitude = ParseCrd(fls.E_LATITUDE);
+				TripImplementPelriMex = fls.IMPL_PELRIMEX;
+				TripEndRealTime = fls.E_REAL_TIME;
+				TripDistance = fls.DISTANCE;
+				TripOverCntrMax = fls.PARK_CNTR;
+				TripRealCont = fls.REAL_CONT;
+				TripTank1StartLevel = fls.T1_S_LEVEL;
+				TripTank1EndLevel = fls.T1_E_LEVEL;
+				TripTank2StartLevel = fls.T2_S_LEVEL;
+				TripTank2EndLevel = fls.T2_E_LEVEL;
+				TripTank3StartLevel = fls.T3_S_LEVEL;
+				TripTank3EndLevel = fls.T3_E_LEVEL;
+				TripTank4StartLevel = fls.T4_S_LEVEL;
+				TripTank4EndLevel = fls.T4_E_LEVEL;
+				TripMoveCont = fls.MOVE_CONT;
+				TripParkCont = fls.PARK_CONT;
+				TripMaxSpeed = fls.MAX_SPEED;
+				TripAverSpeed = fls.AVER_SPEED;
+				TripMotor1Hours = fls.M1_HOURS;
+				TripMotor1MoveHours = fls.M1_M_HOURS;
+				TripMotor1ParkHours = fls.M1_P_HOURS;
+				TripMotor1Fuel = fls.M1_FUEL;
+				TripMotor2Hours = fls.M2_HOURS;
+				TripMotor2MoveHours = fls.M2_M_HOURS;
+				TripMotor2ParkHours = fls.M2_P_HOURS;
+				TripMotor2Fuel = fls.M2_FUEL;
+				TripSensor1Cntr = fls.I1_COUNTER;
+				TripSensor1Distance = fls.I1_DISTANCE;
+				TripSensor1Cont = fls.I1_CONT;
+				TripSensor2Cntr = fls.I2_COUNTER;
+				TripSensor2Distance = fls.I2_DISTANCE;
+				TripSensor2Cont = fls.I2_CONT;
+				TripSensor3Cntr = fls.I3_COUNTER;
+				TripSensor3Distance = fls.I3_DISTANCE;
+				TripSensor3Cont = fls.I3_CONT;
+				TripSensor4Cntr = fls.I4_COUNTER;
+				TripSensor4Distance = fls.I4_DISTANCE;
+				TripSensor4Cont = fls.I4_CONT;
+				TripSensor5Cntr = fls.I5_COUNTER;
+				TripSensor5Distance = fls.I5_DISTANCE;
+				TripSensor5Cont = fls.I5_CONT;
+				TripSensor6Cntr = fls.I6_COUNTER;
+				TripSensor6Distance = fls.I6_DISTANCE;
+				TripSensor6Cont = fls.I6_CONT;
+				TripSensor7Cntr = fls.I7_COUNTER;
+				TripSensor7Distance = fls.I7_DISTANCE;
+				TripSensor7Cont = fls.I7_CONT;
+				TripSensor8Cntr = fls.I8_COUNTER;
+				TripSensor8Distance = fls.I8_DISTANCE;
+				TripSensor8Cont = fls.I8_CONT;
+				TripTotalArea = fls.TOTL_SQUARE;
 			}
 		}
 
@@ -1205,45 +1214,45 @@ namespace ZennoDor.OleServer
 				var fields = _entriesList[value - 1];
 				if (fields == null) return;
 
-				EntryID = fields.FlsEntryID;
-				EntryStartName = fields.FlsStName;
-				EntryStartAddress = fields.FlsStAddr;
-				EntryStartIDP = fields.FlsStIDP;
-				EntryStartLongitude = fields.FlsStLon;
-				EntryStartLatitude = fields.FlsStLat;
-				EntryStartRealTime = fields.FlsStRealTime;
-				EntryEndName = fields.FlsEndName;
-				EntryEndAddress = fields.FlsEndAddr;
-				EntryEndIDP = fields.FlsEndIDP;
-				EntryEndLongitude = fields.FlsEndLon;
-				EntryEndLatitude = fields.FlsEndLat;
-				EntryEndRealTime = fields.FlsEndRealTime;
-				EntryDistance = fields.FlsDistance;
-				EntryParkCntr = fields.FlsParkCntr;
-				EntryRealCont = fields.FlsRealCont;
-				EntryMoveCont = fields.FlsMoveCont;
-				EntryParkCont = fields.FlsParkCont;
-				EntryMaxSpeed = fields.FlsMaxSpeed;
-				EntryAverSpeed = fields.FlsAverSpeed;
-				EntryMotor1Hours = fields.FlsMotor1Hours;
-				EntryMotor1MoveHours = fields.FlsMotor1MoveHours;
-				EntryMotor1ParkHours = fields.FlsMaxSpeed;
-				EntryMotor1Fuel = fields.FlsMotor1Fuel;
-				EntryStartChannel = fields.FlsStChannel.ToString();
-				EntryStartType = fields.FlsStType;
+				EntryID = fields.ID;
+				EntryStartName = fields.S_NAME;
+				EntryStartAddress = fields.S_ADDRESS;
+				EntryStartIDP = fields.S_ID;
+				EntryStartLongitude = ParseCrd(fields.S_LONGITUDE);
+				EntryStartLatitude = ParseCrd(fields.S_LATITUDE);
+				EntryStartRealTime = fields.S_REAL_TIME;
+				EntryEndName = fields.E_NAME;
+				EntryEndAddress = fields.E_ADDRESS;
+				EntryEndIDP = fields.E_ID;
+				EntryEndLongitude = ParseCrd(fields.E_LONGITUDE);
+				EntryEndLatitude = ParseCrd(fields.E_LATITUDE);
+				EntryEndRealTime = fields.E_REAL_TIME;
+				EntryDistance = fields.DISTANCE;
+				EntryParkCntr = fields.PARK_CNTR;
+				EntryRealCont = fields.REAL_CONT;
+				EntryMoveCont = fields.MOVE_CONT;
+				EntryParkCont = fields.PARK_CONT;
+				EntryMaxSpeed = fields.MAX_SPEED;
+				EntryAverSpeed = fields.AVER_SPEED;
+				EntryMotor1Hours = fields.M1_HOURS;
+				EntryMotor1MoveHours = fields.M1_M_HOURS;
+				EntryMotor1ParkHours = fields.MAX_SPEED;
+				EntryMotor1Fuel = fields.M1_FUEL;
+				EntryStartChannel = fields.S_CHANNEL.ToString();
+				EntryStartType = fields.S_TYPE.ToString();
 				EntryStartPlanTime = fields.FlsStPlanTime;
 				EntryEndChannel = fields.FlsEndChannel.ToString();
-				EntryEndType = fields.FlsEndType;
+				EntryEndType = fields.E_TYPE.ToString();
 				EntryEndPlanTime = fields.FlsEndPlanTime;
 				EntryPlanCont = fields.FlsPlanCont;
-				EntryTank1StartLevel = fields.FlsTank1StLevel;
-				EntryTank1EndLevel = fields.FlsTank1EndLevel;
-				EntryTank2StartLevel = fields.FlsTank2StLevel;
-				EntryTank2EndLevel = fields.FlsTank2EndLevel;
-				EntryTank3StartLevel = fields.FlsTank3StLevel;
-				EntryTank3EndLevel = fields.FlsTank3EndLevel;
-				EntryTank4StartLevel = fields.FlsTank4StLevel;
-				EntryTank4EndLevel = fields.FlsTank4EndLevel;
+				EntryTank1StartLevel = fields.T1_S_LEVEL;
+				EntryTank1EndLevel = fields.T1_E_LEVEL;
+				EntryTank2StartLevel = fields.T2_S_LEVEL;
+				EntryTank2EndLevel = fields.T2_E_LEVEL;
+				EntryTank3StartLevel = fields.T3_S_LEVEL;
+				EntryTank3EndLevel = fields.T3_E_LEVEL;
+				EntryTank4StartLevel = fields.T4_S_LEVEL;
+				EntryTank4EndLevel = fields.T4_E_LEVEL;
 			}
 		}
 
@@ -1489,7 +1498,7 @@ namespace ZennoDor.OleServer
 				// The event is raised only after the result fields and ComputingBusy are updated,
 				// so handlers that read TripsNum see the new data. It fires on the continuation's
 				// thread, not the caller's.
-				MF.ComputingComplete.Raise(this, EventArgs.Empty);
+				AppBootstrap.SettingsChanged.Raise(this, EventArgs.Empty);
 			});
 
 			if (isWaitForComputing)
@@ -1717,7 +1726,7 @@ namespace ZennoDor.OleServer
 		{
 			if (_tripInfoList == null) return;
 
-			_tripInfoList.OfType<List<AGListFields>>().ExportFld(typeof (AGDataFields), FileName);
+			_tripInfoList.OfType<List<AGListFields>>().SelectMany(l => l).ExportToDbf(typeof (AGDataFields), FileName);
 		}
 
 		#endregion
@@ -1941,7 +1950,7 @@ namespace ZennoDor.OleServer
 		/// </summary>
 		public void WaitForInitializing()
 		{
-			while (!MF.Initialized) Thread.Sleep(100);
+			while (!AppBootstrap.IsLoading) Thread.Sleep(100);
 		}
 
 		#endregion
@@ -1967,7 +1976,7 @@ namespace ZennoDor.OleServer
 
 			for (int num = 1; num <= group.Elements.Length; ++num)
 			{
-				if ((_shellProvider.GetDevice(group.Elements[num - 1].GUID) ?? 0) != CarDevice) continue;
+				if ((_shellProvider.GetSerialNumber(group.Elements[num - 1].GUID) ?? 0) != CarDevice) continue;
 				CarIndex = num;
 				return;
 			}
@@ -2039,7 +2048,7 @@ namespace ZennoDor.OleServer
 				{
 					if (this._tripsInfo != null && this._tripsInfo.Any())
 					{
-						DataLoading.GetSelectedStage(_tripsInfo[TripIndex - 1].rangeStages, prmData.Name, out stageArrays);
+						_tripsInfo[TripIndex - 1].rangeStages?.TryGetValue(prmData.Name, out stageArrays);
 					}
 				}
 			}
@@ -2050,16 +2059,16 @@ namespace ZennoDor.OleServer
 
 			if (stageArrays?.stage == null) return;
 
-			// Entries are collected into a temporary list first, so the FlsCase filter below can
+			// Entries are collected into a temporary list first, so the SHIFT_ID (status) filter below can
 			// be applied before they become visible.
 			var tempEntriesList = new List<AGListFields>();
 
-			DataLoading.IncludeFlsTrips(_shellProvider.OnlinesProvider, tempEntriesList, DevPrmsType.Work, _dataArrays, stageArrays, prmData.StatusFilter);
+			_shellProvider.OleServer.AddClassicDataEntries(tempEntriesList, DevPrmsType.Trip, _dataArrays, stageArrays, prmData.StatusFilter);
 
-			// For the Tokens.t129 stage with status filter -1, entries with FlsCase 0 are dropped.
-			if (prmData.Name.ICaseEqual(Tokens.t129) && prmData.StatusFilter == -1)
+			// For the Tokens.t129 stage with status filter -1, entries with SHIFT_ID (status) 0 are dropped.
+			if (string.Equals(prmData.Name, Tokens.t129, StringComparison.OrdinalIgnoreCase) && prmData.StatusFilter == -1)
 			{
-				_entriesList.AddRange(tempEntriesList.Where(e => e.FlsCase != 0));
+				_entriesList.AddRange(tempEntriesList.Where(e => e.SHIFT_ID != 0));
 			}
 			else
 			{
@@ -2081,18 +2090,18 @@ namespace ZennoDor.OleServer
 
 			if (listKind == Tokens.t150)
 			{
-				return new PrmData(_shellProvider.OnlinesProvider.GetParamListName(_dataArrays, Tokens.t152), -1);
+				return new PrmData(_shellProvider.OleServer.GetParameterNameByAlias(_dataArrays, Tokens.t152), -1);
 			}
 
 			if (listKind == Tokens.t144)
 			{
 				if (listType == Tokens.t145)
 				{
-					return new PrmData(_shellProvider.OnlinesProvider.GetParamListName(_dataArrays, Tokens.t153), -1);
+					return new PrmData(_shellProvider.OleServer.GetParameterNameByAlias(_dataArrays, Tokens.t153), -1);
 				}
 				if (listType == Tokens.t146)
 				{
-					return new PrmData(_shellProvider.OnlinesProvider.GetParamListName(_dataArrays, Tokens.t153), 0);
+					return new PrmData(_shellProvider.OleServer.GetParameterNameByAlias(_dataArrays, Tokens.t153), 0);
 				}
 
 				return PrmData.Empty;
@@ -2102,11 +2111,11 @@ namespace ZennoDor.OleServer
 			{
 				if (listType == Tokens.t148)
 				{
-					return new PrmData(_shellProvider.OnlinesProvider.GetParamListName(_dataArrays, Tokens.t154), -1);
+					return new PrmData(_shellProvider.OleServer.GetParameterNameByAlias(_dataArrays, Tokens.t154), -1);
 				}
 				if (listType == Tokens.t146)
 				{
-					return new PrmData(_shellProvider.OnlinesProvider.GetParamListName(_dataArrays, Tokens.t154), 0);
+					return new PrmData(_shellProvider.OleServer.GetParameterNameByAlias(_dataArrays, Tokens.t154), 0);
 				}
 
 				return PrmData.Empty;
@@ -2121,14 +2130,14 @@ namespace ZennoDor.OleServer
 			{
 				string num = GetNum(listType);
 				if (string.IsNullOrEmpty(num)) return PrmData.Empty;
-				return new PrmData(_shellProvider.OnlinesProvider.GetParamListName(_dataArrays, Tokens.t158 + num), 1);
+				return new PrmData(_shellProvider.OleServer.GetParameterNameByAlias(_dataArrays, Tokens.t158 + num), 1);
 			}
 
 			if (listKind == Tokens.t149)
 			{
 				string num = GetNum(listType);
 				if (string.IsNullOrEmpty(num)) return PrmData.Empty;
-				return new PrmData(_shellProvider.OnlinesProvider.GetParamListName(_dataArrays, Tokens.t159 + num), 1);
+				return new PrmData(_shellProvider.OleServer.GetParameterNameByAlias(_dataArrays, Tokens.t159 + num), 1);
 			}
 
 			return PrmData.Empty;
@@ -2950,22 +2959,22 @@ namespace ZennoDor.OleServer
 		public string AddTrashPointByAddress(string Name, string Id, int Radius, string Address)
 		{
 			Coordinates crds = Coordinates.Empty;
-			GroupOrElementInfo parentNode = _shellProvider.GetGroupsAndElements(ElementType.GeoFence, Guid.Empty, true)[0];
+			GroupOrElementInfo parentNode = _shellProvider.GetElementNodes(ElementType.GeoFence, Guid.Empty, true)[0];
 
-			_shellProvider.Invoke(new Action(() =>
+			_shellProvider.InvokeMethod(new Action(() =>
 			{
-				crds = _shellProvider.GetCoordinatesByAddress(Address);
+				crds = _shellProvider.GetGeoLocationFromAddress(Address);
 				// A geocoded position outside ±180 longitude or ±90 latitude is replaced by
 				// WorkPlacement.
 				if (!(-180d <= crds.longitude && crds.longitude <= 180d && -90d <= crds.latitude && crds.latitude <= 90d))
 				{
-					crds = _shellProvider.WorkPlacement;
+					crds = _shellProvider.GetGeoLocationCenterScreen();
 				}
 
-				Guid selectedGuid = _shellProvider.CurrentCheckPointGuid;
+				Guid selectedGuid = _shellProvider.GetCurrentGSGroupOrGeoFence();
 				if (selectedGuid != Guid.Empty)
 				{
-					var selection = _shellProvider.GetNode(ElementType.GeoFence, selectedGuid);
+					var selection = _shellProvider.GetElementNodeInfo(ElementType.GeoFence, selectedGuid);
 					if (selection != null)
 					{
 						if (selection.Type == GroupNodeType.Element) selection = selection.Parent;
@@ -2977,29 +2986,29 @@ namespace ZennoDor.OleServer
 			}));
 
 			var point = new KMLPoint {Lat = crds.latitude, Lng = crds.longitude};
-			point.SetRadius(Radius);
+			point.Radius = Radius;
 			// An alpha of 64 out of 255 gives a fill about one quarter opaque.
-			var style = KMLFormEditor.MakeStyle(Color.FromArgb(64, MF.CheckPointColor), MF.TrashPointLineColor, 1d);
+			var style = new KMLStyle(Color.FromArgb(64, AppBootstrap.CheckPointColor), AppBootstrap.TrashPointLineColor, 1d);
 			point.StyleID = style.ID;
 			point.Name = Name;
 
 			var elementNode = new ElementNode(Name) {kmlStyle = style, kmlObject = point, Parent = parentNode};
-			point.ObjectGuid = elementNode.GUID;
+			point.ID = elementNode.GUID;
 
 			Guid result = Guid.Empty;
-			_shellProvider.Invoke(new Action(() =>
+			_shellProvider.InvokeMethod(new Action(() =>
 			{
 				// The ID is written only after a successful save and only when it is not empty.
 				// The GUID is returned even if no ID is set.
-				if (!_shellProvider.SaveNodes(ElementType.GeoFence, new GroupOrElementInfo[] {elementNode})) return;
+				if (!_shellProvider.AddNewElementNodes(ElementType.GeoFence, new GroupOrElementInfo[] {elementNode})) return;
 
 				result = elementNode.GUID;
 				if (string.IsNullOrEmpty(Id)) return;
 
 				var idProp = new RegistryProperty(Tokens.t161);
-				idProp.PropertyType = PropType.VARCHAR;
-				idProp.Set(Id);
-				_shellProvider.PropertiesRegistryProvider.UpdateElementRegPropValue(
+				idProp.type = PropType.String;
+				idProp.value = Id;
+				_shellProvider.PropertiesRegistry.SetProps(
 					ElementType.GeoFence, elementNode.GUID, idProp, false, new DateTime());
 			}));
 
@@ -3016,14 +3025,14 @@ namespace ZennoDor.OleServer
 		/// </summary>
 		public string AddTrashPointByCoords(string Name, string Id, int Radius, double Lon, double Lat)
 		{
-			GroupOrElementInfo parentNode = _shellProvider.GetGroupsAndElements(ElementType.GeoFence, Guid.Empty, true)[0];
+			GroupOrElementInfo parentNode = _shellProvider.GetElementNodes(ElementType.GeoFence, Guid.Empty, true)[0];
 
-			_shellProvider.Invoke(new Action(() =>
+			_shellProvider.InvokeMethod(new Action(() =>
 			{
-				Guid selectedGuid = _shellProvider.CurrentCheckPointGuid;
+				Guid selectedGuid = _shellProvider.GetCurrentGSGroupOrGeoFence();
 				if (selectedGuid != Guid.Empty)
 				{
-					var selection = _shellProvider.GetNode(ElementType.GeoFence, selectedGuid);
+					var selection = _shellProvider.GetElementNodeInfo(ElementType.GeoFence, selectedGuid);
 					if (selection != null)
 					{
 						if (selection.Type == GroupNodeType.Element) selection = selection.Parent;
@@ -3033,26 +3042,26 @@ namespace ZennoDor.OleServer
 			}));
 
 			var point = new KMLPoint {Lat = Lat, Lng = Lon};
-			point.SetRadius(Radius);
-			var style = KMLFormEditor.MakeStyle(Color.FromArgb(64, MF.CheckPointColor), MF.TrashPointLineColor, 1d);
+			point.Radius = Radius;
+			var style = new KMLStyle(Color.FromArgb(64, AppBootstrap.CheckPointColor), AppBootstrap.TrashPointLineColor, 1d);
 			point.StyleID = style.ID;
 			point.Name = Name;
 
 			var elementNode = new ElementNode(Name) {kmlStyle = style, kmlObject = point, Parent = parentNode};
-			point.ObjectGuid = elementNode.GUID;
+			point.ID = elementNode.GUID;
 
 			Guid result = Guid.Empty;
-			_shellProvider.Invoke(new Action(() =>
+			_shellProvider.InvokeMethod(new Action(() =>
 			{
-				if (!_shellProvider.SaveNodes(ElementType.GeoFence, new GroupOrElementInfo[] {elementNode})) return;
+				if (!_shellProvider.AddNewElementNodes(ElementType.GeoFence, new GroupOrElementInfo[] {elementNode})) return;
 
 				result = elementNode.GUID;
 				if (string.IsNullOrEmpty(Id)) return;
 
 				var idProp = new RegistryProperty(Tokens.t161);
-				idProp.PropertyType = PropType.VARCHAR;
-				idProp.Set(Id);
-				_shellProvider.PropertiesRegistryProvider.UpdateElementRegPropValue(
+				idProp.type = PropType.String;
+				idProp.value = Id;
+				_shellProvider.PropertiesRegistry.SetProps(
 					ElementType.GeoFence, elementNode.GUID, idProp, false, new DateTime());
 			}));
 
@@ -3076,36 +3085,36 @@ namespace ZennoDor.OleServer
 			if (guid == Guid.Empty) return false;
 
 			GroupOrElementInfo node = null;
-			_shellProvider.Invoke(new Action(() =>
+			_shellProvider.InvokeMethod(new Action(() =>
 			{
-				var found = _shellProvider.GetNode(ElementType.GeoFence, guid);
+				var found = _shellProvider.GetElementNodeInfo(ElementType.GeoFence, guid);
 				if (found != null && found.Type == GroupNodeType.Element) node = found;
 			}));
 			if (node == null) return false;
 
 			if (node.Name != Name)
 			{
-				_shellProvider.Invoke(new Action(() =>
+				_shellProvider.InvokeMethod(new Action(() =>
 				{
-					var renamed = ElementNode.FromInfo(node, ElementType.GeoFence, MF.Core);
+					var renamed = new ElementNode(node, ElementType.GeoFence, AppBootstrap.AppSettings);
 					renamed.Name = Name;
 					// The copy keeps the existing GUID, so the saved node keeps the same identity.
 					renamed.GUID = node.GUID;
-					bool ok = _shellProvider.SaveNodes(ElementType.GeoFence, new GroupOrElementInfo[] {renamed});
+					bool ok = _shellProvider.SetElementNodes(ElementType.GeoFence, new GroupOrElementInfo[] {renamed});
 				}));
 			}
 
 			var idProp = new RegistryProperty(Tokens.t161);
-			_shellProvider.PropertiesRegistryProvider.GetElementRegPropValues(
+			_shellProvider.PropertiesRegistry.GetProps(
 				ElementType.GeoFence, guid, false, new[] {idProp}, new DateTime());
-			var value = idProp.Get();
+			var value = idProp.value;
 			var regId = (value == null ? null : value.ToString()) ?? string.Empty;
 
 			if (regId != Id)
 			{
-				idProp.PropertyType = PropType.VARCHAR;
-				idProp.Set(Id);
-				_shellProvider.PropertiesRegistryProvider.UpdateElementRegPropValue(
+				idProp.type = PropType.String;
+				idProp.value = Id;
+				_shellProvider.PropertiesRegistry.SetProps(
 					ElementType.GeoFence, guid, idProp, false, new DateTime());
 			}
 
@@ -3131,7 +3140,7 @@ namespace ZennoDor.OleServer
 
 			while (true)
 			{
-				if (_shellProvider.GoToNode(guid)) return true;
+				if (_shellProvider.SetCurrentGSGroupOrGeoFence(guid)) return true;
 
 				if (Environment.TickCount - start > 3000) break;
 
@@ -3151,7 +3160,7 @@ namespace ZennoDor.OleServer
 			if (!Guid.TryParse(guidStr, out guid)) return string.Empty;
 			if (guid == Guid.Empty) return string.Empty;
 
-			return _shellProvider.GetNode(ElementType.GeoFence, guid)?.Name ?? string.Empty;
+			return _shellProvider.GetElementNodeInfo(ElementType.GeoFence, guid)?.Name ?? string.Empty;
 		}
 
 		#endregion
@@ -3165,9 +3174,9 @@ namespace ZennoDor.OleServer
 			if (guid == Guid.Empty) return string.Empty;
 
 			var idProp = new RegistryProperty(Tokens.t161);
-			_shellProvider.PropertiesRegistryProvider.GetElementRegPropValues(
+			_shellProvider.PropertiesRegistry.GetProps(
 				ElementType.GeoFence, guid, false, new[] {idProp}, new DateTime());
-			var value = idProp.Get();
+			var value = idProp.value;
 			return (value == null ? null : value.ToString()) ?? string.Empty;
 		}
 
@@ -3181,7 +3190,7 @@ namespace ZennoDor.OleServer
 			if (!Guid.TryParse(guidStr, out guid)) return string.Empty;
 			if (guid == Guid.Empty) return string.Empty;
 
-			var node = _shellProvider.GetNode(ElementType.GeoFence, guid);
+			var node = _shellProvider.GetElementNodeInfo(ElementType.GeoFence, guid);
 			// Returns the parent GUID as text, or empty when the node or its parent is missing.
 			return node?.Parent?.GUID.ToString() ?? string.Empty;
 		}
@@ -3198,7 +3207,7 @@ namespace ZennoDor.OleServer
 			if (!Guid.TryParse(guidStr, out guid)) return -777d;
 			if (guid == Guid.Empty) return -777d;
 
-			var node = _shellProvider.GetNode(ElementType.GeoFence, guid);
+			var node = _shellProvider.GetElementNodeInfo(ElementType.GeoFence, guid);
 			var kmlPoint = node?.kmlObject as KMLPoint;
 			return kmlPoint == null ? -777d : kmlPoint.Lat;
 		}
@@ -3213,7 +3222,7 @@ namespace ZennoDor.OleServer
 			if (!Guid.TryParse(guidStr, out guid)) return -777d;
 			if (guid == Guid.Empty) return -777d;
 
-			var node = _shellProvider.GetNode(ElementType.GeoFence, guid);
+			var node = _shellProvider.GetElementNodeInfo(ElementType.GeoFence, guid);
 			var kmlPoint = node?.kmlObject as KMLPoint;
 			return kmlPoint == null ? -777d : kmlPoint.Lng;
 		}
@@ -3228,9 +3237,9 @@ namespace ZennoDor.OleServer
 			if (!Guid.TryParse(guidStr, out guid)) return 0;
 			if (guid == Guid.Empty) return 0;
 
-			var node = _shellProvider.GetNode(ElementType.GeoFence, guid);
+			var node = _shellProvider.GetElementNodeInfo(ElementType.GeoFence, guid);
 			var kmlPoint = node?.kmlObject as KMLPoint;
-			return kmlPoint == null ? 0 : kmlPoint.GetRadius();
+			return kmlPoint == null ? 0 : kmlPoint.Radius;
 		}
 
 		#endregion
@@ -3249,9 +3258,9 @@ namespace ZennoDor.OleServer
 			if (guid == Guid.Empty) return false;
 
 			GroupOrElementInfo node = null;
-			_shellProvider.Invoke(new Action(() =>
+			_shellProvider.InvokeMethod(new Action(() =>
 			{
-				var found = _shellProvider.GetNode(ElementType.GeoFence, guid);
+				var found = _shellProvider.GetElementNodeInfo(ElementType.GeoFence, guid);
 				if (found != null && found.Type == GroupNodeType.Element) node = found;
 			}));
 			if (node == null) return false;
@@ -3259,7 +3268,7 @@ namespace ZennoDor.OleServer
 			var kmlPoint = node.kmlObject as KMLPoint;
 			if (kmlPoint == null) return false;
 
-			if (kmlPoint.GetRadius() != Radius)
+			if (kmlPoint.Radius != Radius)
 			{
 				// a new primitive of the same type with the new radius
 				var newPoint = new KMLPoint
@@ -3269,14 +3278,14 @@ namespace ZennoDor.OleServer
 					Lng = kmlPoint.Lng,
 					StyleID = kmlPoint.StyleID
 				};
-				newPoint.SetRadius(Radius);
+				newPoint.Radius = Radius;
 
-				_shellProvider.Invoke(new Action(() =>
+				_shellProvider.InvokeMethod(new Action(() =>
 				{
-					var updated = ElementNode.FromInfo(node, ElementType.GeoFence, MF.Core);
+					var updated = new ElementNode(node, ElementType.GeoFence, AppBootstrap.AppSettings);
 					updated.GUID = node.GUID;
 					updated.kmlObject = newPoint;
-					bool ok = _shellProvider.SaveNodes(ElementType.GeoFence, new GroupOrElementInfo[] {updated});
+					bool ok = _shellProvider.SetElementNodes(ElementType.GeoFence, new GroupOrElementInfo[] {updated});
 				}));
 			}
 

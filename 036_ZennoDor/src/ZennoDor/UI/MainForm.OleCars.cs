@@ -15,6 +15,21 @@ public partial class MainForm
 	/// <summary>Loads <see cref="OleCars"/> off the window's thread (the OLE module starts it unless OLE is off).</summary>
 	internal readonly BackgroundWorker bwCarsLoader = CreateCarsLoader();
 
+	/// <summary>The OLE server's ShowApplication: the window shown again (the program has no tray icon; hidden is its tray).</summary>
+	internal void RestoreFromTray()
+	{
+		Show();
+		if (WindowState == System.Windows.Forms.FormWindowState.Minimized) WindowState = System.Windows.Forms.FormWindowState.Normal;
+		Activate();
+	}
+
+	/// <summary>The OLE server's HideApplication: the window minimized and hidden until RestoreFromTray.</summary>
+	internal void MinimizeToTray()
+	{
+		WindowState = System.Windows.Forms.FormWindowState.Minimized;
+		Hide();
+	}
+
 	private static BackgroundWorker CreateCarsLoader()
 	{
 		var worker = new BackgroundWorker();
