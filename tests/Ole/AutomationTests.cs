@@ -27,6 +27,11 @@ namespace Tests.Ole
 			var devices = new[] { root, depot, bus100, bus101 };
 			devices.FillChildrens(); // as the scheme's load links its nodes
 			settings.Devices.Set(devices);
+			var fences = new ElementNode(GroupNodeType.Group, "Fences", null);
+			var gate = new ElementNode(GroupNodeType.Element, "Gate", fences) { kmlObject = new KML.KMLPoint { Lat = 55.75, Lng = 37.61, Radius = 150 } };
+			var geoFences = new[] { fences, gate };
+			geoFences.FillChildrens();
+			settings.GeoFences.Set(geoFences);
 			settings.oleServerModule = new ZennoDor.UI.Classes.InstalledModule("OLE", Guid.NewGuid(), new ZennoDor.UI.Modules.OLEServer.OLEServer(), info, null, null, settings);
 			AppBootstrap.AppSettings = settings;
 			return new AutoGRAPHAutomation();
@@ -53,6 +58,19 @@ namespace Tests.Ole
 			Assert.Equal(2, ole.GroupsNum);
 			ole.GroupIndex = 1;
 			Assert.Throws<ArgumentOutOfRangeException>(() => ole.CarIndex = 1);
+		}
+
+		[Fact]
+		public void ACheckpointIsReadFromItsPoint()
+		{
+			var ole = Create();
+
+			Assert.Equal(1, ole.CheckPointsNum);
+			ole.CheckPointIndex = 1;
+			Assert.Equal("Gate", ole.CheckPointName);
+			Assert.Equal(55.75, ole.CheckPointLatitude);
+			Assert.Equal(37.61, ole.CheckPointLongitude);
+			Assert.Equal(150, ole.CheckPointRadius);
 		}
 	}
 }
