@@ -56,7 +56,7 @@ namespace AutoGRAPHMsgManager
 				}
 				return;
 			}
-			if (serverLog != GarraTix.ServerLog.AuthSucess)
+			if (serverLog == GarraTix.ServerLog.Disconnect)
 				return;
 			IDataLoader loader = shellProvider.ProxyProvider.AttachProxy(
 				DataLoaderFactory.Create(DataLoader.ServerVersion.V4, hostSetting.Host, hostSetting.Port, hostSetting.Login, hostSetting.Password, false),
