@@ -92,8 +92,8 @@ namespace GarraTix
 		SourceRequestEntries,
 		SourceRequestEntriesFinished,
 		SourceRequestDevices,
-		// the same change under the name some callers use
-		User = SourceChangeByUser,
+		// the user's pick in the geofence selector (its panel announces it so), under the name 043/045 read
+		User = GeofenceSelectionChanged,
 		// the time span selector's period changed: the viewers show the new one
 		RefreshUserInterface = SelectedPeriod,
 		// the devices the data base may read changed (036's data base provider; its 037 twin names it DbChanged)
