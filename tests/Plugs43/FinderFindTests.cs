@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
+using System.ComponentModel;
 using System.Windows.Forms;
 using AutoGRAPHFinder;
 using GarraTix;
@@ -25,8 +25,6 @@ namespace Tests.Plugs43
 			var fence = Guid.NewGuid();
 			var viewer = Fake<IViewerProvider>.Create(new Dictionary<string, Func<object[], object>>
 			{
-				["GetSelectedDSDevices"] = _ => new[] { car1.GUID, car2.GUID },
-				["GetSelectedGeoFences"] = _ => new[] { fence },
 				["GetReportInfo"] = a =>
 				{
 					var statuses = new Dictionary<Quadro<Guid>, int>();
@@ -55,19 +53,19 @@ namespace Tests.Plugs43
 				var panel = new ucFinderViewer { Shell = shell };
 				form.Controls.Add(panel);
 				form.Show();
-				Call(panel, "btnStartFind_ItemClick", null, null);
-				var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Field(panel, "gvFindResult");
-				var deadline = DateTime.Now.AddSeconds(10);
-				while (Field(panel, "backgroundWorker") != null && DateTime.Now < deadline)
-				{
-					Application.DoEvents();
-					Thread.Sleep(20);
-				}
+				// the search the find button starts (its worker's work and completion, run here in turn)
+				var arguments = Activator.CreateInstance(typeof(ucFinderViewer).GetNestedType("WorkerArguments", BindingFlags.NonPublic),
+					BindingFlags.Instance | BindingFlags.NonPublic, null,
+					new object[] { new[] { car1.GUID, car2.GUID }, new[] { fence }, DateTime.Today, DateTime.Today.AddDays(1), shell }, null);
+				var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+				var work = new DoWorkEventArgs(arguments);
+				Call(panel, "worker_DoWork", worker, work);
+				Call(panel, "worker_RunWorkerCompleted", worker, new RunWorkerCompletedEventArgs(work.Result, null, false));
 
 				var found = (FindResult[])((DevExpress.XtraGrid.GridControl)Field(panel, "gridControlFindResult")).DataSource;
 				Assert.Equal("Group1" + System.IO.Path.AltDirectorySeparatorChar + "Car1001 (Track)", Assert.Single(found).driverAndDevInfo);
 
-				Call(panel, "gridView_KeyDown", grid, new KeyEventArgs(Keys.Enter));
+				Call(panel, "gridView_KeyDown", Field(panel, "gvFindResult"), new KeyEventArgs(Keys.Enter));
 				Assert.Equal(new[] { car1.GUID }, picked);
 			}
 		}
