@@ -35,11 +35,12 @@ namespace Tests.Plugs43
 				form.Controls.Add(editor);
 				form.Show();
 				var shown = new List<string>();
+				var before = Application.OpenForms.Cast<Form>().ToList(); // forms other tests left open
 				using (var timer = new Timer { Interval = 100 })
 				{
 					timer.Tick += (s, e) =>
 					{
-						foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+						foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && !before.Contains(f)).ToList())
 						{
 							shown.Add(dialog.GetType().Name);
 							dialog.Close();
