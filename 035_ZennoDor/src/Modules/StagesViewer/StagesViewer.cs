@@ -17,6 +17,7 @@ public class StagesViewer : IViewer, IAutoGRAPHModule
 
     IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor shellProvider, SettingsType type, ElementType element)
     {
+        if (type == SettingsType.view) return new IAutoGRAPHSettings[] { new ViewSettings() };
         if (element != ElementType.Application) return null;
         return type == SettingsType.ModuleCommon ? new IAutoGRAPHSettings[] { new ModComSettings() } :
                type == SettingsType.ModuleIndividual ? new IAutoGRAPHSettings[] { new ModIndSettings() } : null;
