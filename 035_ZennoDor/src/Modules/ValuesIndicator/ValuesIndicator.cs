@@ -14,7 +14,7 @@ namespace ZennoDor.Modules.ValuesIndicator
             type == typeof(IViewersPlayer) ? new Tuple<string, string>(string.Empty, "Player") : null;
 
         IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor asp, SettingsType sTypes, ElementType elementType) => 
-            (sTypes == SettingsType.ElementSettings) ? new IAutoGRAPHSettings[]
+            (sTypes == SettingsType.ElementSettings || sTypes == SettingsType.view) ? new IAutoGRAPHSettings[]
             {
                 new ViewSettings()
             } : null;

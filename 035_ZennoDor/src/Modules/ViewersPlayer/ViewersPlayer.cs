@@ -33,7 +33,7 @@ namespace ZennoDor.Modules.ViewersPlayer
         Tuple<string, string> IAutoGRAPHModule.RecommendedClassName(Type t) => null;
 
         IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IZennoDor asp, SettingsType sTypes, ElementType elementType) => 
-            sTypes == SettingsType.ElementSettings ? new IAutoGRAPHSettings[]
+            sTypes == SettingsType.ElementSettings || sTypes == SettingsType.view ? new IAutoGRAPHSettings[]
             {
                 new ViewSettings()
             } :
