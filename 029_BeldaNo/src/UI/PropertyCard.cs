@@ -26,6 +26,7 @@ namespace BeldaNo.UI
         /// </summary>
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {
+            HostKind(ref type, ref element);
             var kind = type;
             switch (kind)
             {
@@ -76,6 +77,7 @@ namespace BeldaNo.UI
         /// </summary>
         public override void FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
         {
+            HostKind(ref types, ref element);
             var colorChanged = types.HasFlag(SettingsType.DevColorSetter);
             if (colorChanged)
             {
@@ -94,6 +96,17 @@ namespace BeldaNo.UI
 
             if (types.HasFlag(GarraTix.SettingsType.Module) && element == ElementType.Host)
                 this.RefreshPanels(shellProvider, true);
+        }
+
+        // The options window asks a module for the page of its own settings, and tells it of their change, as CommonSettings at
+        // Module (036 OptionsForm); the card names them Module at Host.
+        private static void HostKind(ref SettingsType type, ref ElementType element)
+        {
+            if (element == ElementType.Module && type.HasFlag(SettingsType.CommonSettings))
+            {
+                type = SettingsType.Module;
+                element = ElementType.Host;
+            }
         }
 
         public override void InvalidSources(GarraTix.IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid)
