@@ -410,6 +410,9 @@ namespace DevExpress.XtraLayout
 			item.Location = new Point(0, bottom);
 			item.Size = new Size(Math.Max(Width, 100), height);
 			Items.Add(item);
+			// the item's control is the layout control's child from now on, as in DevExpress (not from its next layout on)
+			if (item is LayoutControlItem controlItem && controlItem.Control != null && OwnerControl != null && controlItem.Control.Parent != OwnerControl)
+				OwnerControl.Controls.Add(controlItem.Control);
 			for (var group = (LayoutGroup)this; group != null && group.Parent != null; group = group.Parent)
 				group.Height = Math.Max(group.Height, item.Y + item.Height);
 			OwnerControl?.PerformLayout();

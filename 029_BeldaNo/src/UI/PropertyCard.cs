@@ -119,6 +119,16 @@ namespace BeldaNo.UI
             if (settings is null)
                 settings = new PropertyControls();
             var current = settings;
+            // a pick in an element selector is announced as its SelectionChanged (036 ElementSelectorPanel), which the card names
+            // the kind's Changed
+            changeType = changeType switch
+            {
+                SourceChangeType.DeviceSelectionChanged => SourceChangeType.DevicesChanged,
+                SourceChangeType.GeofenceSelectionChanged => SourceChangeType.GeoFencesChanged,
+                SourceChangeType.DriverSelectionChanged => SourceChangeType.DriversChanged,
+                SourceChangeType.SubjectSelectionChanged => SourceChangeType.ImplementsChanged,
+                _ => changeType,
+            };
             // Each data change refreshes only if it concerns the configured kind. Task changes are
             // not listed here, so task cards never refresh from this path.
             switch (changeType)
