@@ -26,6 +26,7 @@ namespace BeldaNo.UI
         /// </summary>
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {
+            HostKind(ref type, ref element);
             var kind = type;
             switch (kind)
             {
@@ -76,6 +77,7 @@ namespace BeldaNo.UI
         /// </summary>
         public override void FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
         {
+            HostKind(ref types, ref element);
             var colorChanged = types.HasFlag(SettingsType.DevColorSetter);
             if (colorChanged)
             {
@@ -96,6 +98,17 @@ namespace BeldaNo.UI
                 this.RefreshPanels(shellProvider, true);
         }
 
+        // The options window asks a module for the page of its own settings, and tells it of their change, as CommonSettings at
+        // Module (036 OptionsForm); the card names them Module at Host.
+        private static void HostKind(ref SettingsType type, ref ElementType element)
+        {
+            if (element == ElementType.Module && type.HasFlag(SettingsType.CommonSettings))
+            {
+                type = SettingsType.Module;
+                element = ElementType.Host;
+            }
+        }
+
         public override void InvalidSources(GarraTix.IZennoDor shellProvider, SourceChangeType changeType, Guid senderGuid)
         {
             // The base handling runs before the filtered refresh so its state is current when the
@@ -106,6 +119,16 @@ namespace BeldaNo.UI
             if (settings is null)
                 settings = new PropertyControls();
             var current = settings;
+            // a pick in an element selector is announced as its SelectionChanged (036 ElementSelectorPanel), which the card names
+            // the kind's Changed
+            changeType = changeType switch
+            {
+                SourceChangeType.DeviceSelectionChanged => SourceChangeType.DevicesChanged,
+                SourceChangeType.GeofenceSelectionChanged => SourceChangeType.GeoFencesChanged,
+                SourceChangeType.DriverSelectionChanged => SourceChangeType.DriversChanged,
+                SourceChangeType.SubjectSelectionChanged => SourceChangeType.ImplementsChanged,
+                _ => changeType,
+            };
             // Each data change refreshes only if it concerns the configured kind. Task changes are
             // not listed here, so task cards never refresh from this path.
             switch (changeType)
