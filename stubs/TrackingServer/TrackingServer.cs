@@ -272,6 +272,7 @@ namespace TrackingServer
                         data = (old ?? new byte[0]).Take(r.Item5).Concat(content).ToArray();
                         _files[key] = data;
                         _fileTimes[key] = DateTime.UtcNow;
+                        Console.WriteLine($"put {r.Item1}/{r.Item2}/{r.Item4}: {data.Length} bytes");
                         if (r.Item1 == 0 && _usersFolder != null && r.Item3 != "")
                         {
                             Directory.CreateDirectory(Path.Combine(_usersFolder, r.Item3));
