@@ -87,7 +87,6 @@ namespace GarraTix
 		DevicesFound,
 		SourceSolved,
 		SourceRequestUploadingCache,
-		SourceRequestUploadingCacheFinished,
 		SourceSelecting,
 		SourceRequestEntries,
 		SourceRequestEntriesFinished,
@@ -146,5 +145,7 @@ namespace GarraTix
 		DevicesInitInfo = Connect,
 		// the trips selector's run done with changed compute settings: the records list reruns with them changed (its Reset)
 		ComputeSettings = ForceReloadData,
+		// the trips selector's run done (DevicesInitInfo), as the charts viewer takes its source's data as loaded
+		SourceRequestUploadingCacheFinished = DevicesInitInfo,
 	}
 }
