@@ -145,13 +145,25 @@ namespace DataLoader
                     g.First(p => p.FileName == f.Name), g.Key))).ToList();
         }
 
-        /// <summary>Each file's data (the whole file) into its user's common files.</summary>
+        /// <summary>Each file's data (the whole file) into its user's common files, a device's into the device's catalog of its source.</summary>
         public override IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] files, FileGetPutDelegate progressDelegate = null)
         {
             var manager = client().GetFileManager();
-            foreach (var g in files.GroupBy(p => p.User))
+            foreach (var g in files.Where(p => p.DeviceID == 0).GroupBy(p => p.User))
                 manager.AddUserFiles(new MivotixObject(g.Key, ObjectType.User), g.Select(p => new CommonFile(p.FileName, p.Data)).ToList());
+            foreach (var g in files.Where(p => p.DeviceID != 0).GroupBy(p => new { p.DeviceID, p.Source }))
+                manager.AddDeviceFiles(g.Key.DeviceID, DeviceCatalog(g.Key.Source), g.Select(p => new CommonFile(p.FileName, p.Data)).ToList());
             return files.Select(p => new ResponsePutFile(p)).ToList();
         }
+
+        /// <summary>A device catalog as 069's file manager names it (its GetCatalogType the other way).</summary>
+        static CommonFileType DeviceCatalog(FileSource source) => source switch
+        {
+            FileSource.DevFiles => CommonFileType.DeviceIn,
+            FileSource.FromDevFiles => CommonFileType.DeviceOut,
+            FileSource.Conf => CommonFileType.DeviceConf,
+            FileSource.Messages => CommonFileType.DeviceMessage,
+            _ => throw new ArgumentOutOfRangeException(nameof(source), source, null),
+        };
     }
 }
