@@ -585,7 +585,7 @@ namespace RennoNo.Module.Form
             // Every module implementing IDeviceSelector is asked to select the device, not just
             // the first one.
             foreach (var module in ShellProvider.GetModulesGuidArray(m => m is IDeviceSelector))
-                ShellProvider.ExecuteByAnotherProvider(m => { ((IDeviceSelector)m).SelectDevice(deviceGuid); return null; }, module);
+                ShellProvider.ExecuteByAnotherProvider(m => { ((IDeviceSelector)m.module).SelectDevice(deviceGuid); return null; }, module);
         }
 
         private void OnlineDeviceProviderServer_Load(object sender, EventArgs e)
