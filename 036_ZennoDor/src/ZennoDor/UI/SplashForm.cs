@@ -108,7 +108,7 @@ namespace ZennoDor.UI
 				graphics.DrawImageUnscaledAndClipped(picture, new Rectangle((base.Width - picture.Width) / 2, 300 - picture.Height, picture.Width, picture.Height));
 				currentLines = ((!manufacturerMode) ? ((!designerMode) ? producerLines : designerLines) : manufacturerLines);
 				Point point = textOrigin;
-				StringFormat stringFormat = StringFormat.GenericDefault;
+				StringFormat stringFormat = new StringFormat(StringFormat.GenericDefault);
 				stringFormat.Alignment |= StringAlignment.Far;
 				lock (currentLines)
 				{
