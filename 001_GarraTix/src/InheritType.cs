@@ -54,7 +54,6 @@ namespace GarraTix
 		// as 036's parameter and correction sheets read their settings (inherited up the tree)
 		INHERIT = Inherit, INHBRANCHACCESS = Inherit,
 		Self = Individual,
-		ThisItem = Individual,
 		justThis = Individual,
 		NoInherit = Individual,
 		NotInherited = Individual,
@@ -98,5 +97,8 @@ namespace GarraTix
 		enInherit = Inherit,
 		// 012's module reads its own settings only (not inherited)
 		NotAllowed = SelfOnly,
+		// the device selector's reading of a device's cursor colouring and view (its group settings: the viewers skip a
+		// device without them, and the host keeps them at the list's root), inherited from the device's groups
+		ThisItem = Inherit,
 	}
 }

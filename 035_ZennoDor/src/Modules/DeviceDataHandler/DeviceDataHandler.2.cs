@@ -79,6 +79,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				case SettingsType.Slot:
 					return new IAutoGRAPHSettings[] { new ViewSettings() };
 				case SettingsType.Processing:
+				// the host asks a node's group settings as CommonSettings/IndividualSettings (035 fillSettingsLists)
+				case SettingsType.CommonSettings:
 					switch (elmType)
 					{
 						case ElementType.Device:
@@ -93,6 +95,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 							return null;
 					}
 				case SettingsType.Track:
+				case SettingsType.IndividualSettings:
 					if (elmType == ElementType.Device)
 						return new IAutoGRAPHSettings[] { new FltrCorrSettings(), new TrackColoringSettings() };
 					return null;

@@ -56,6 +56,10 @@ namespace ZennoDor.Modules.ElementSelector
 					if (element == ElementType.Module)
 						return new IAutoGRAPHSettings[] { new ModDevIndSettings() };
 					return null;
+				// a device's group settings as the host asks them (035 fillSettingsLists), in the order the cursor coloring and
+				// the cursor images read them: the images, the cursor colouring (the validator's GrpElmComSettings conversion)
+				case SettingsType.CommonSettings:
+					return element == ElementType.Device ? new GrpElmComSettings().createNewSettings() : null;
 			}
 			return null;
 		}

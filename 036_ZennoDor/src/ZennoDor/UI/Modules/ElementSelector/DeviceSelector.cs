@@ -150,11 +150,12 @@ namespace ZennoDor.UI.Modules.ElementSelector
         {
             if (element == ElementType.Module)
             {
-                if (types.HasFlag(SettingsType.ModuleSettingsGroup) || types.HasFlag(SettingsType.UnitRoutes) || types.HasFlag(SettingsType.ElementSettings))
+                // the host announces the module's common settings as commonSettings at Module (a scheme's load, 035 LoadModuleAsync)
+                if (types.HasFlag(SettingsType.ModuleSettingsGroup) || types.HasFlag(SettingsType.commonSettings) || types.HasFlag(SettingsType.UnitRoutes) || types.HasFlag(SettingsType.ElementSettings))
                 {
                     var prevSettings = previousSettings.getMyPrevSettings(SettingsType.ModuleSettingsGroup, ElementType.Module, Guid.Empty, InheritType.Reset);
                     var prevComSettings = prevSettings != null && prevSettings.Length >= 1 ? prevSettings[0] as ModDevComSettings : null;
-                    UpdateImages(shellProvider, ElementType.Group, prevComSettings);
+                    UpdateImages(shellProvider, ElementType.Device, prevComSettings); // the devices' images (Group has none: 037's twin asks Device)
                 }
             }
 
