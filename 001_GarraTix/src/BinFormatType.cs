@@ -26,8 +26,7 @@ namespace GarraTix
 		E4 = RAW,
 		// the local data files as 036's storages read them: .tkds, the server's .bin and .tstr, the archive's records (their format told by their first bytes), retranslated trips and JSON
 		TKDS = 6,
-		TKSERV_1x,
-		TKSERV_NT,
+		TKSERV_NT = 8,
 		AutoDiscriminatable,
 		AgRetranslator,
 		Json,
@@ -38,5 +37,8 @@ namespace GarraTix
 		Format16 = RAW,
 		// a source read over the selected period (036's trips selector then asks for its span)
 		actual = Srv,
+		// the server's .bin files as 036's local disk storage names them: 004's storages name them BIN (12-byte records,
+		// which 035's report engine counts a file's entries by)
+		TKSERV_1x = BIN,
 	}
 }

@@ -331,8 +331,6 @@ namespace GarraTix
 		TasksElements = Task, AVSTasksElements = Task, AvsElements = Device, AVSPoints = Points, DRIVER = Driver,
 		// kinds the selectors' switches tell apart from a device and a driver: a test method, a chain and an autosampler; a trailer and a passenger
 		TestMethod = 2000, Chain, AUTOSAMPLER, TRAILER, PASSENGER,
-		// the shared (route) images the device data handler asks for
-		RouteGroup = Route,
 		// the devices whose serials 047's user manager assigns to users
 		AUTOGRAPH = Device,
 		// as 036's designer wizards and panel name a device's settings and registry (its calculation and correction settings, its properties)
@@ -355,5 +353,8 @@ namespace GarraTix
 		DevicesGroupTree = Device,
 		// 041's server download form: the tachograph element type
 		Tacho = 3000,
+		// the third image set the device data handler asks for (its status images: devices, geofences, this, implements,
+		// tasks), the drivers' in the main image selector's order of the same lists (Route has none: three nulls)
+		RouteGroup = Driver,
 	}
 }

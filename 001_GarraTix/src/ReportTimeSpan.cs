@@ -4,18 +4,15 @@ namespace GarraTix
 {
 	/// <summary>
 	/// A period of time a report or a data request covers, from startDateTime to endDateTime.
-	/// Two periods are equal when their bounds are; Empty has both bounds at DateTime.MinValue.
+	/// Two periods are equal when their bounds are; Empty has both bounds at DateTime.MinValue. A value: 035's report
+	/// engine copies a period and widens the copy (ReportInfo.4), which must leave the original and Empty as they are.
 	/// </summary>
-	public class ReportTimeSpan
+	public struct ReportTimeSpan
 	{
 		public static readonly ReportTimeSpan Empty = new ReportTimeSpan();
 
 		public DateTime startDateTime;
 		public DateTime endDateTime;
-
-		public ReportTimeSpan()
-		{
-		}
 
 		public ReportTimeSpan(DateTime startDateTime, DateTime endDateTime)
 		{
@@ -35,8 +32,7 @@ namespace GarraTix
 
 		public override bool Equals(object obj)
 		{
-			var other = obj as ReportTimeSpan;
-			return other is object && startDateTime == other.startDateTime && endDateTime == other.endDateTime;
+			return obj is ReportTimeSpan other && startDateTime == other.startDateTime && endDateTime == other.endDateTime;
 		}
 
 		public override int GetHashCode()
@@ -46,7 +42,7 @@ namespace GarraTix
 
 		public static bool operator ==(ReportTimeSpan a, ReportTimeSpan b)
 		{
-			return a is null ? b is null : a.Equals(b);
+			return a.Equals(b);
 		}
 
 		public static bool operator !=(ReportTimeSpan a, ReportTimeSpan b)

@@ -33,11 +33,17 @@ namespace ZennoDor
             DateTime end, ref SearchSourceInfo endSource, ref int endRecord, CancellationToken cancellationToken, ReportProgressPercent progress,
             ref int searchStep, int searchStepsMax)
         {
-            // The end in UTC, as LoadCasheFilesTimeInfo takes the start.
-            end = new DateTime(end.Ticks, DateTimeKind.Unspecified);
-            if (timeZoneInfo.IsInvalidTime(end))
-                end = end.Date.AddHours(end.Hour + 1);
-            end = TimeZoneInfo.ConvertTimeToUtc(end, timeZoneInfo);
+            // The end in UTC, as LoadCasheFilesTimeInfo takes the start; an empty period (an online request's
+            // ReportTimeSpan.Empty, whose start the start search takes as the oldest record) has no end: the newest record.
+            if (end == DateTime.MinValue)
+                end = DateTime.MaxValue;
+            else
+            {
+                end = new DateTime(end.Ticks, DateTimeKind.Unspecified);
+                if (timeZoneInfo.IsInvalidTime(end))
+                    end = end.Date.AddHours(end.Hour + 1);
+                end = TimeZoneInfo.ConvertTimeToUtc(end, timeZoneInfo);
+            }
 
             while (sources.Count > 0)
             {

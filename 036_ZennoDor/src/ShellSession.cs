@@ -8,7 +8,7 @@ internal sealed class ShellSession {
     public Guid SessionId;
     public SourceInfo Source;
 
-    public ReportTimeSpan ReportPeriod = null;
+    public ReportTimeSpan ReportPeriod = default;
     public IDisposable Subscription = null;
 
     public SortedDictionary<string, Object> ExtraValues = null;

@@ -49,14 +49,14 @@ namespace GarraTix.ModuleProviders
 			bool preloadCasheFiles = false, NeedParamsForReport needParamsReport = null, bool getonlySensors = false, bool getonlyTabular = false);
 
 		Tuple<object[], DataArrays[], ReportTimeSpan> GetClassicDataLists(string[] dataSetNames, Guid[] guidArray = null, SourceType sourceType = SourceType.None,
-			ReportTimeSpan reportTimeSpan = null, SourceInfo sourceInfo = null, int splittersIndex = -1, Func<HandlerArrays, Guid, ImplementTimeSpan[]> shareTrips = null,
+			ReportTimeSpan reportTimeSpan = default, SourceInfo sourceInfo = null, int splittersIndex = -1, Func<HandlerArrays, Guid, ImplementTimeSpan[]> shareTrips = null,
 			ExportTrackSettings exportTrackSettings = null, TimeZoneInfo alternateTimeZoneInfo = null, GeoFenceArrays alternateGeoFenceArrays = null,
 			IEnumerable<Guid> gfList = null, IEnumerable<Guid> mchpList = null, CancellationToken cancel = default(CancellationToken),
 			ReportProgress reportProgress = null, bool needDataArrays = false, bool disableMultithread = false, bool preloadCasheFiles = false,
 			NeedParamsForReport needParamsReport = null, bool getonlySensors = false, bool getonlyTabular = false);
 
 		ReportDataStorage GetDataStorageForReportAreaMode(Guid[] guidArray = null, IEnumerable<Guid> areaGuids = null, SourceType sourceType = SourceType.None,
-			ReportTimeSpan reportTimeSpan = null, bool needAreaImages = false, bool groupingByArea = true, ImagesSize mainImageSize = ImagesSize.Big,
+			ReportTimeSpan reportTimeSpan = default, bool needAreaImages = false, bool groupingByArea = true, ImagesSize mainImageSize = ImagesSize.Big,
 			ImagesSize statusImagesSize = ImagesSize.Small, TimeZoneInfo alternateTimeZoneInfo = null, CancellationToken cancel = default(CancellationToken),
 			ReportProgress reportProgress = null, bool disableMultithread = true, NeedParamsForReport needParamsReport = null, bool getonlySensors = false);
 	}

@@ -41,7 +41,7 @@ namespace ZennoDor.Modules.TimeSpanSelector
     /// <summary>
     /// The period selected; Empty until one is set.
     /// </summary>
-    public virtual ReportTimeSpan GetTimeSpan(IZennoDor shellProvider) => timeSpan ?? ReportTimeSpan.Empty;
+    public virtual ReportTimeSpan GetTimeSpan(IZennoDor shellProvider) => timeSpan;
 
     public virtual void SetTimeSpan(IZennoDor shellProvider, ReportTimeSpan timeSpan) => this.timeSpan = timeSpan;
 

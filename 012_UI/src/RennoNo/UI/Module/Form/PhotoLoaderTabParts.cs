@@ -69,8 +69,8 @@ public partial class PhotoLoaderTab
     {
         dateTimeFrom = null;
         dateTimeTo = null;
-        ReportTimeSpan timeSpan = shell?.GetTimeSpan();
-        if (timeSpan == null || timeSpan == ReportTimeSpan.Empty)
+        ReportTimeSpan timeSpan = shell?.GetTimeSpan() ?? ReportTimeSpan.Empty;
+        if (timeSpan == ReportTimeSpan.Empty)
             return;
         DateTime start = timeSpan.startDateTime.ToUniversalTime(), end = timeSpan.endDateTime.ToUniversalTime();
         if (start >= end)
