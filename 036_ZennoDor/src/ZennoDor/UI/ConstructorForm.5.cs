@@ -143,7 +143,7 @@ namespace ZennoDor.UI
                                 continue;
                             moduleLinks.Add(new ModuleLink(tupleLink.propInfo.Property, im));
                         }
-                        else if (selectedModule.LinkedModules.Any(_ => _ != null && tupleLink.propInfo.Property.IsAssignableFrom(_.Module.GetType())))
+                        else if (selectedModule.LinkedModules.Any(_ => _?.parentModule != null && tupleLink.propInfo.LinkedBy.Any(t => t.IsAssignableFrom(_.ModuleInfo.Type))))
                         {
                             ZennoDor.UI.Classes.InstalledModule im2 = (ZennoDor.UI.Classes.InstalledModule)selectedModule.AutoLinkedModules[k++];
                             moduleLinks.Add(new ModuleLink(tupleLink.propInfo.Property, im2));
