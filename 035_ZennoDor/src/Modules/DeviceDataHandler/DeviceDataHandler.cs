@@ -121,6 +121,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [TranslatableAttribute]
         public string[] arr_columnNameAdd = new string[]
         {
+            string.Empty, // AddValueType.None: no suffix (the twins' tables, 036 DataViewerPanel/TripsSelectorPanel); First/Last/Diff follow
             Strings.WarningColumnParameter,
             Strings.RepeatingParameterName,
             Strings.NameContainsNIS
