@@ -349,6 +349,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     }
                     break;
 
+                // the elements form asks a node's group pages as CommonSettings/IndividualSettings (as GetSettingsObject answers them)
+                case SettingsType.CommonSettings:
                 case SettingsType.GrpCom:
                     switch (element)
                     {
@@ -405,6 +407,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     }
                     break;
 
+                case SettingsType.IndividualSettings:
                 case SettingsType.Ind:
                     switch (element)
                     {
