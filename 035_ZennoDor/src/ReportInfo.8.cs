@@ -101,6 +101,8 @@ namespace ZennoDor
             bool preloadCasheFiles)
         {
             CalculationModuleState[] cmsArray = requests.Select(x => new CalculationModuleState(x.cmArguments)).ToArray();
+            // the requests' progress reports carry the asking module's shell (the records list's progress handler reads its panels from it)
+            foreach (var cms in cmsArray) cms.reportProgressInfo.shellProvider = shellProvider;
 
             Dictionary<CalculationModuleState, BaseCacheInfo> calculationCashInfos =
                 CalculateRouteReport(
