@@ -277,6 +277,8 @@ namespace ZennoDor
                                         // Implement data is cleared and sorted right after the
                                         // tabular values, before trips are split from them.
                                         clearAndSortImplData(resInfo, itemsArrays, onInfo);
+                                        // the records' counts by type (the records list's rows and statistics), which nothing started
+                                        SumDevRecsByTypes(resInfo, itemsArrays, onInfo);
                                         progressPercent.completed |= ReportOperations.TabularValues;
                                     }
 
