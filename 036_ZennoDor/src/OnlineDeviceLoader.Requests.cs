@@ -92,6 +92,7 @@ sealed partial class OnlineDeviceLoader
 
     private sealed partial class BatchState
     {
+        /// <summary>A chunk's file progress (037's twin, root ServerLoader.cs, holds it as its batched pass's lambda).</summary>
         internal bool ReportChunkProgress(string fileName, int id, int received, int total, object tag)
         {
             PDeviceItem item = this.owner.Context[id];
