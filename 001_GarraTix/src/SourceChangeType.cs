@@ -45,8 +45,7 @@ namespace GarraTix
 		Data,
 		SelectedPeriod,
 		VisibleRegion,
-		// a source was added to a device, a source's state changed (008's chat refreshes its devices)
-		SourceAdded,
+		// a source's state changed (008's chat refreshes its devices; no host raises it)
 		SourceState,
 		// a trips selector's report changed, and its position in it (the viewers player follows both)
 		ReportChanged,
@@ -147,5 +146,7 @@ namespace GarraTix
 		ComputeSettings = ForceReloadData,
 		// the trips selector's run done (DevicesInitInfo), as the charts viewer takes its source's data as loaded
 		SourceRequestUploadingCacheFinished = DevicesInitInfo,
+		// 008's chat shows the device the main selector picked (its panel announces the pick so)
+		SourceAdded = DeviceSelectionChanged,
 	}
 }
