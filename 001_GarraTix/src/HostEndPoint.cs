@@ -12,14 +12,17 @@ namespace GarraTix
 		// properties, as the option sheet's grid binds its host and port columns by them (the settings store keeps them so too)
 		public string hostName { get; set; }
 		public int port { get; set; }
-		public readonly ServerVersion version;
+		public ServerVersion version;
+		// the option sheet's "Authentication" column binds a point's server kind by this name: the loader version its list
+		// offers (054's numbers: 1 = V4, 2 to 4 = HTTP); a point with one is a user sign-in server (New), else the old one
+		public int authType { get => auth; set { auth = value; version = value > 0 ? ServerVersion.New : ServerVersion.Old; } }
+		private int auth;
 		// the same server's other addresses (036's online provider groups a server's points under the first and asks
 		// them all for its devices); not part of the server's identity
 		public HostEndPoint[] Secondary = new HostEndPoint[0];
 
-		// a new row of the option sheet's host list (036 OnlineDeviceProviderGrpIndOptSheet), filled in by the user: the sheet
-		// offers no server kind, so it is the old server (device passwords), the kind the module's settings import gives too
-		// (a point of no kind the module loads from no server)
+		// a new row of the option sheet's host list (036 OnlineDeviceProviderGrpIndOptSheet), filled in by the user: the old
+		// server (device passwords) until its "Authentication" column names a kind (a point of no kind the module loads from no server)
 		public HostEndPoint() { version = ServerVersion.Old; }
 
 		public HostEndPoint(string hostName, int port, ServerVersion version = default)

@@ -22,6 +22,10 @@ internal static class RangeClamp
     internal static DataLoader.ServerVersion mqg(GarraTix.ServerVersion version)
         => version == GarraTix.ServerVersion.New ? DataLoader.ServerVersion.New : DataLoader.ServerVersion.Old;
 
+    /// <summary>A server point's kind as the loader factory takes it: the loader version chosen in its "Authentication" column, else its kind's.</summary>
+    internal static DataLoader.ServerVersion mqg(HostEndPoint point)
+        => point.authType > 0 ? (DataLoader.ServerVersion)point.authType : mqg(point.version);
+
     /// <param name="device">The device (its serial number and password; the request's tag).</param>
     /// <param name="loader">The server's loader that makes the request.</param>
     /// <param name="dataFolder">The program's data folder.</param>
