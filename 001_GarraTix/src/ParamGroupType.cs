@@ -158,7 +158,6 @@ namespace GarraTix
 		GyroscopePlatformWorld,
 		DataRS485,
 		DataBluetooth,
-		Root,
 		Rotation,
 		Temperature,
 		ID,
@@ -202,6 +201,8 @@ namespace GarraTix
 		Geofence,
 		RotationFunction,
 		PressureFunction,
-		FuelLevelFunction
+		FuelLevelFunction,
+		// the common group, as 035's designer list names it (036 and 066 read its expressions as Common)
+		Root = Common
 	}
 }

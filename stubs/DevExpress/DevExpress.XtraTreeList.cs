@@ -282,6 +282,7 @@ namespace DevExpress.XtraTreeList
 			AddRows(Nodes, columns);
 			base.EndUpdate();
 			KeepFocusedItem();
+			ShowCellButtons();
 		}
 
 		private void AddRows(TreeListNodes nodes, List<TreeListColumn> columns)
@@ -381,6 +382,7 @@ namespace DevExpress.XtraTreeList
 			EndUpdate();
 			focusedNode = null;
 			SetFocusedNode(FindNodeByID(focusedId) ?? (Nodes.Count > 0 ? Nodes[0] : null));
+			NodesReloaded?.Invoke(this, EventArgs.Empty);
 		}
 
 		internal object ReadField(object record, string fieldName)
@@ -429,6 +431,7 @@ namespace DevExpress.XtraTreeList
 			foreach (ListViewItem item in Items)
 				item.Selected = item.Tag == node;
 			FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
+			ShowCellButtons();
 		}
 
 		protected override void OnSelectedIndexChanged(EventArgs e)

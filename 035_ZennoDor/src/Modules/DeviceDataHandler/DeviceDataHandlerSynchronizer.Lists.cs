@@ -75,8 +75,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 return;
             List<DeviceParameter> previous = grpsAndPrms.OfType<DeviceParameter>().Where(p => p.byDesigner).ToList();
             grpsAndPrms.RemoveAll(p => p is DeviceParameter dp && dp.byDesigner);
+            // the common group's expressions (speed, areas, tabular and final lists...) are edited by their wizards, with no name
+            // of their own (036's designer hides it): no parameter of theirs
             List<ParamGroupType> types = designerParams.OfType<DesignerParamExpression>()
-                .Where(e => e.paramType == ParamType.Expression).Select(e => e.ParamGroupType).Distinct().ToList();
+                .Where(e => e.paramType == ParamType.Expression && e.ParamGroupType != ParamGroupType.Common).Select(e => e.ParamGroupType).Distinct().ToList();
             foreach (ParamGroupType type in types)
             {
                 DesignerParam group = designerParams.GetGroupParamByType(type);

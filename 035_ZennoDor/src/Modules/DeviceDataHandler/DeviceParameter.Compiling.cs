@@ -89,6 +89,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (string.IsNullOrWhiteSpace(expression))
                 return expressions;
             bool compound = IsCompoundExpression(expression);
+            asm.key = ""; // the own expression's key among the parameter's (a compile error is kept under it), as the filtered one's
             asm.postfix = string.Concat(row.Device.name, "_", row.Parameter.Name);
             if (force || !asm.matched)
             {

@@ -316,7 +316,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             // 
             paramTree.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] { NameColumn, valueColumn, unitColumn, GuidColumn, TypeColumn });
             paramTree.Dock = System.Windows.Forms.DockStyle.Fill;
-            paramTree.KeyFieldName = "ID";
+            paramTree.KeyFieldName = "ParamGuid";
             paramTree.Location = new System.Drawing.Point(0, 0);
             paramTree.Margin = new System.Windows.Forms.Padding(0);
             paramTree.MinWidth = 23;
@@ -332,7 +332,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             paramTree.OptionsView.ShowHorzLines = false;
             paramTree.OptionsView.ShowIndicator = false;
             paramTree.OptionsView.ShowVertLines = false;
-            paramTree.ParentFieldName = "ParentID";
+            paramTree.ParentFieldName = "ParentGuid";
             paramTree.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] { actionButtonEdit, focusedNodeButtonEdit });
             paramTree.ShowButtonMode = DevExpress.XtraTreeList.ShowButtonModeEnum.ShowAlways;
             paramTree.Size = new System.Drawing.Size(270, 473);
@@ -350,7 +350,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             NameColumn.AppearanceHeader.Options.UseTextOptions = true;
             NameColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             NameColumn.Caption = "Folder";
-            NameColumn.FieldName = "Name";
+            NameColumn.FieldName = "ExpressionTitle";
             NameColumn.MinWidth = 23;
             NameColumn.Name = "treeListColumn5";
             NameColumn.OptionsColumn.AllowMove = false;
@@ -366,7 +366,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             valueColumn.AppearanceHeader.Options.UseTextOptions = true;
             valueColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             valueColumn.Caption = "Marker load";
-            valueColumn.FieldName = "MarkerLoad";
+            valueColumn.FieldName = "ParamField";
             valueColumn.MinWidth = 23;
             valueColumn.Name = "treeListColumn6";
             valueColumn.OptionsColumn.AllowEdit = false;
@@ -387,14 +387,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             // 
             // GuidColumn
             // 
-            GuidColumn.FieldName = "MarkerStore";
+            GuidColumn.FieldName = "ParamGuid";
             GuidColumn.MinWidth = 23;
             GuidColumn.Name = "treeListColumn8";
             GuidColumn.Width = 87;
             // 
             // TypeColumn
             // 
-            TypeColumn.FieldName = "MarkerStoreGap";
+            TypeColumn.FieldName = "paramType";
             TypeColumn.MinWidth = 23;
             TypeColumn.Name = "treeListColumn9";
             TypeColumn.Width = 87;
@@ -402,7 +402,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             // actionButtonEdit
             // 
             actionButtonEdit.AutoHeight = false;
-            actionButtonEdit.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis) });
+            actionButtonEdit.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus) });
             actionButtonEdit.Name = "repositoryItemButtonEdit3";
             actionButtonEdit.ButtonPressed += OnParamButtonClick;
             actionButtonEdit.DoubleClick += ToggleFocusedNodeExpanded;
