@@ -112,3 +112,29 @@ namespace Tests.Designer53
         }
     }
 }
+
+namespace Tests.Designer53
+{
+    /// <summary>
+    /// The designer's level and sensor settings list the handler's status images (036 DeviceDataHandler.smallStatusImages, which
+    /// DesignerPanel.SmallImages takes); the handler makes them when the module's own settings are announced, which the host does
+    /// at the module's load as commonSettings at the module level (035 GlobalSettingsConstructor).
+    /// </summary>
+    public class DesignerStatusImagesTests
+    {
+        [Fact]
+        public void TheModulesSettingsAnnouncedAtItsLoadMakeTheStatusImages()
+        {
+            bool made = false;
+            var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetModuleImages"] = a => new[] { new GarraTix.Extenders.ImageCollection(), new GarraTix.Extenders.ImageCollection(), new GarraTix.Extenders.ImageCollection() },
+                ["updateImageCollections"] = a => { made = true; return null; },
+            });
+            var handler = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler();
+            handler.FireChanges(shell, SettingsType.commonSettings, ElementType.module,
+                new PrevSettingsDelegates { getMyPrevSettings = (t, e, g, i) => null }, Guid.Empty);
+            Assert.True(made);
+        }
+    }
+}

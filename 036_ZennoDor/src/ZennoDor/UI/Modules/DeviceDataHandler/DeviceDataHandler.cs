@@ -523,7 +523,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
         public override void FireChanges(IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
         {
-            if (((element == ElementType.Module) && types.HasFlag(SettingsType.ModCom)) || types.HasFlag(SettingsType.ModFil))
+            // the host announces the module's own settings at its load as commonSettings (035 GlobalSettingsConstructor)
+            if (((element == ElementType.Module) && (types.HasFlag(SettingsType.ModCom) || types.HasFlag(SettingsType.commonSettings))) || types.HasFlag(SettingsType.ModFil))
             {
                 var prevSettings = previousSettings.getMyPrevSettings(SettingsType.ModCom, ElementType.Module, Guid.Empty, InheritType.None);
 
