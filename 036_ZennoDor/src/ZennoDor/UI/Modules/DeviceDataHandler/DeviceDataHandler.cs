@@ -1294,7 +1294,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 if (moduleImages == null)
                     return initComputeInfo;
 
-                var mainImages = moduleImages[(int)mainImageSize - 1];
+                // the collections are the small, medium and large ones (as StatusImageSet reads them); 001's ImagesSize numbers carry no order
+                var mainImages = moduleImages[mainImageSize switch { ImagesSize.Small => 0, ImagesSize.Medium => 1, ImagesSize.Large => 2, _ => -1 }];
 
                 if (mainImages != null)
                 {
