@@ -564,7 +564,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             {
                 switch (imagesSize)
                 {
-                    case ImagesSize.Size16x16: // the trips selector's provider asks the small (16x16) set so
+                    case ImagesSize.Size16x16: // the small (16x16) set, as the trips selector's provider asks it
                     case ImagesSize.Standart:
                         if (imagesContainer.smallBackImages == null || imagesContainer.smallForeImages == null)
                         {
