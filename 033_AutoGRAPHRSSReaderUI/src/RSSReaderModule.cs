@@ -22,7 +22,8 @@ namespace AutoGRAPHRSSReader.UI
                         ?? (modIndSettingsObject as IAutoGRAPHSettings[])?.OfType<ModIndSettings>().FirstOrDefault()
                         ?? new ModIndSettings();
                     var panel = new RSSReaderPanel();
-                    panel.ChangePubDateFormat(settings.ExactTime);
+                    // Exact time shows the publication date; otherwise the age against the current time ("2 Hours ago").
+                    panel.ChangePubDateFormat(!settings.ExactTime);
                     // The feed is read off the UI thread (RefreshNews waits for the panel's window);
                     // each later read alerts the items newer than the last check.
                     bool firstRead = true;

@@ -439,7 +439,7 @@ namespace AutoGRAPHRSSReader.UI
             // colPubDateFull
             // 
             colPubDateFull.Caption = "PubDateTime";
-            colPubDateFull.FieldName = "PubDateTime";
+            colPubDateFull.FieldName = "ApproximatePubDate";
             colPubDateFull.Name = "colPubDateFull";
             // 
             // layoutControlGroup1
