@@ -401,7 +401,7 @@ namespace AutoGraphReports
             // 
             // numLeft
             // 
-            this.numLeft.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "MarginLeft", true));
+            this.numLeft.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "LeftMargin", true));
             this.numLeft.EditValue = new decimal(new int[] {
             1,
             0,
@@ -435,7 +435,7 @@ namespace AutoGraphReports
             // 
             // numRight
             // 
-            this.numRight.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "MarginRight", true));
+            this.numRight.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "RightMargin", true));
             this.numRight.EditValue = new decimal(new int[] {
             1,
             0,
@@ -469,7 +469,7 @@ namespace AutoGraphReports
             // 
             // numTop
             // 
-            this.numTop.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "MarginTop", true));
+            this.numTop.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "TopMargin", true));
             this.numTop.EditValue = new decimal(new int[] {
             1,
             0,
@@ -503,7 +503,7 @@ namespace AutoGraphReports
             // 
             // numBottom
             // 
-            this.numBottom.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "MarginBottom", true));
+            this.numBottom.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "BottomMargin", true));
             this.numBottom.EditValue = new decimal(new int[] {
             1,
             0,

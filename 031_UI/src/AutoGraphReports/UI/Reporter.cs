@@ -170,7 +170,7 @@ namespace AutoGraphReports.UI
                     operativeReportPanel.ReportTemplateWasChanged += ReportTemplateWasChanged;
                     return new ModuleControl[] { reporterPanel, operativeReportPanel  };
 
-                case SettingsType.ModuleCommonSettings:
+                case SettingsType.CommonSettings: // the options window's request for a module's pages (ModuleCommonSettings, Calculation, is where the panels read the settings)
                     if (element==ElementType.Module)
                     {
                         return new ModuleControl[]
