@@ -80,11 +80,22 @@ namespace DevExpress.XtraGrid
 	{
 		public const int InvalidRowHandle = int.MinValue;
 
-		/// <summary>The rows' source; a type (as a designer sets it, for its columns) binds no rows.</summary>
+		/// <summary>The rows' source; a type (as a designer sets it, for its columns) binds no rows; a plain sequence (a
+		/// query, which DevExpress binds as it binds a list) binds as a list of its item type, read when it is set.</summary>
 		public new object DataSource
 		{
 			get => base.DataSource;
-			set => base.DataSource = value is Type ? null : value;
+			set => base.DataSource = value is Type ? null
+				: value is IEnumerable sequence && !(value is IList || value is IListSource || value is string) ? ToList(sequence) : value;
+		}
+
+		private static IList ToList(IEnumerable sequence)
+		{
+			var item = sequence.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))?.GetGenericArguments()[0];
+			var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(item ?? typeof(object)));
+			foreach (var row in sequence)
+				list.Add(row);
+			return list;
 		}
 		public const int NewItemRowHandle = int.MinValue + 1;
 

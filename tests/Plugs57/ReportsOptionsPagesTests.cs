@@ -60,5 +60,32 @@ namespace Tests.Plugs57
 				Assert.Equal(1.5m, Convert.ToDecimal(((DevExpress.XtraEditors.SpinEdit)page.Controls.Find("numBottom", true).Single()).EditValue));
 			}
 		}
+
+		[Fact]
+		public void TheSchedulesPageListsTheTasksOfTheSettings()
+		{
+			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>> 
+			{
+				["get_UserDataFolder"] = a => Path.GetTempPath(),
+				["GetMySettings"] = a => new IAutoGRAPHSettings[1], // the page's report list is not asked for here
+			});
+			var settings = new ModComSettings();
+			var task = new AutoGraphReports.SheduleTask { TaskName = "Nightly", SheduleDTType = AutoGraphReports.SheduleDTTypes.ByRepeatRate, RepeatRate = 1 };
+			task.SheduledTimes.Add(new TimeSpan(3, 0, 0));
+			settings.SheduledTasksList.TasksList.Add(task);
+			GarraTix.UI.IAutoGRAPHModule module = new AutoGraphReports.UI.Reporter();
+			var pages = module.GetModuleControls(shell, SettingsType.CommonSettings, ElementType.Form, default, settings, null, null, null);
+			var page = pages.OfType<SheduledTasksForm>().Single();
+			using (var form = new Form())
+			{
+				form.Controls.Add(page);
+				form.Show();
+				page.GetSettings(shell, settings, ElementType.Form, Guid.Empty);
+				var grid = page.Controls.Find("gridControl1", true).OfType<DevExpress.XtraGrid.GridControl>().Single();
+				Assert.Equal(new[] { "Nightly" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((AutoGraphReports.SheduleTask)r.DataBoundItem).TaskName));
+			}
+			foreach (var control in pages)
+				control.Dispose();
+		}
 	}
 }
