@@ -81,6 +81,14 @@ namespace Tests.Designer53
         }
 
         [Fact]
+        public void ThePageOfADeviceWithoutParametersIsSaved()
+        {
+            var saved = new CalcPrmsSettings();
+            panel.SetSettings(shell, saved, ElementType.Device, Guid.NewGuid()); // as the elements form does when another node is picked
+            Assert.Null(saved.parameters); // the synchronizer's "nothing configured"
+        }
+
+        [Fact]
         public void AGroupsButtonAddsAParameterThatTheSavedSettingsHold()
         {
             var sensors = Group(ParamGroupType.Sensors);

@@ -24,7 +24,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                                                        out DeviceParameter[] finalPrms,
                                                                        bool force = false)
         {
-            IEnumerable<DeviceParameter> prms = parameters.OfType<DeviceParameter>();
+            // null is "nothing configured" (the synchronizer's setSettings stores no parameters so)
+            IEnumerable<DeviceParameter> prms = (parameters ?? new DeviceParametersGroup[0]).OfType<DeviceParameter>();
             // While every parameter still has the default sepList, the groups are built directly
             // from configuration and ordered by the order field. A non-numeric order makes
             // int.Parse throw here.

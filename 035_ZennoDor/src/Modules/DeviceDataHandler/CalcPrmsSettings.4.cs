@@ -240,7 +240,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 parameter.ClassDependencies.Clear();
             }
 
-            foreach (var parameter in parameters.OfType<DeviceParameter>())
+            foreach (var parameter in (parameters ?? new DeviceParametersGroup[0]).OfType<DeviceParameter>())
             {
                 HashSet<string> deps = parameter.GetListDependencies(designerParamsList);
                 if (deps.Any())
