@@ -45,24 +45,31 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             /// <summary>
             /// The entry's own fields that a per-entry expression reads (CrdDependentFields): its time, position, distance
-            /// run and the speed to the next fix, from the data and the handler's coordinate arrays (the fix at or before it);
-            /// true when any of them changed (a partial run then computes the entry).
+            /// run, inputs and motion (the data's and the handler's arrays by record), the distance from the fix before and
+            /// the speed to the next fix (the handler's arrays by fix, that at or before the entry); true when any of them
+            /// changed (a partial run then computes the entry).
             /// </summary>
             bool setEntry(CrdDependentFields entry, int row)
             {
-                var before = (entry.DT, entry.Lat, entry.Lon, entry.Distance, entry.NextSpeed);
+                var before = (entry.DT, entry.Lat, entry.Lon, entry.Distance, entry.NextSpeed, entry.PrevDist, entry.Inputs, entry.Motion);
                 entry.DT = data.udt[row];
                 int fix = handlers.ciArr != null && row < handlers.ciArr.Length ? handlers.ciArr[row] : -1;
-                if (fix >= 0 && data.crds != null && fix < data.crds.Length)
+                if (data.crds != null && row < data.crds.Length)
                 {
-                    entry.Lat = data.crds[fix].latitude;
-                    entry.Lon = data.crds[fix].longitude;
+                    entry.Lat = data.crds[row].latitude;
+                    entry.Lon = data.crds[row].longitude;
                 }
                 if (data.run != null && row < data.run.Length)
                     entry.Distance = data.run[row];
+                if (data.flags != null && row < data.flags.Length)
+                    entry.Inputs = (int)data.flags[row];
+                if (handlers.motion != null && row < handlers.motion.Length)
+                    entry.Motion = handlers.motion[row];
+                if (fix >= 0 && handlers.dist != null && fix < handlers.dist.Length)
+                    entry.PrevDist = handlers.dist[fix];
                 if (fix >= 0 && handlers.speed != null && fix < handlers.speed.Length)
                     entry.NextSpeed = handlers.speed[fix];
-                return before != (entry.DT, entry.Lat, entry.Lon, entry.Distance, entry.NextSpeed);
+                return before != (entry.DT, entry.Lat, entry.Lon, entry.Distance, entry.NextSpeed, entry.PrevDist, entry.Inputs, entry.Motion);
             }
         }
     }

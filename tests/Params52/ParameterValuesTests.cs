@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Loader;
+using System.Threading;
+using BINParser;
+using DryIoc;
+using GarraTix;
+using NLog;
+using Xunit;
+using ZennoDor;
+using ZennoDor.Classes;
+using ZennoDor.Modules.DeviceDataHandler;
+
+namespace Tests.Params52
+{
+    /// <summary>
+    /// A device's computed parameter as the data handler computes it for the downloaded records: its calculation settings
+    /// compile it (CalcPrmsSettings.createValuators), and DeviceParameter.calculate runs each record of the loaders through
+    /// the compiled expression, with the entry's fields set from the data and the handler's per-fix arrays.
+    /// </summary>
+    public class ParameterValuesTests
+    {
+        private sealed class Formatters : IDataViewerFormatters
+        {
+            public string ToCustomString(object value, string format) => Convert.ToString(value);
+            public string CrdsToString(Coordinates crds) => crds.ToString();
+        }
+
+        static ParameterValuesTests()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "params52-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(typeof(ExpressionBase).Assembly.Location, Path.Combine(dir, "GarraTix.dll"));
+            File.Copy(typeof(object).Assembly.Location, Path.Combine(dir, "mscorlib.dll"));
+            AssemblyCompiler.AssembliesDirectory = dir;
+            var container = new Container();
+            container.RegisterInstance<ILogger>(LogManager.GetLogger("tests"));
+            container.RegisterInstance<IDataViewerFormatters>(new Formatters());
+            GlobalSettings.Container = container;
+        }
+
+        // the parameter's column over the records, after its settings compiled it and the handler computed it
+        static (T[] values, ValueUpdateType[] flags) compute<T>(string expression, ReturnType type, HandlerArrays handlers, List<DeviceRecord> records,
+            Coordinates[] crds = null)
+        {
+            var prm = new DeviceParameter { name = "P52", list = DevPrmsType.crdDependTabPrm, returnType = type, expression = expression };
+            prm.validateSettings();
+            var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { prm } };
+            settings.createValuators(new AssemblyLoadContext("P52"), null, new CorrByPrmsSettings(), true, new List<string>());
+            int n = records.Count;
+            var values = new T[n];
+            var flags = new ValueUpdateType[n];
+            var data = new DataArrays
+            {
+                udt = Enumerable.Range(0, n).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddSeconds(30 * i)).ToArray(),
+                crds = crds ?? Enumerable.Range(0, n).Select(i => new Coordinates(37.6 + i / 1000.0, 55.75, 0)).ToArray(),
+                flags = records.Select(r => (InputFlags)r.Inputs).ToArray(),
+                tabular = new Array[] { values, flags },
+                loadersInfo = new[] { new LoaderInfo(1001, null, 0, n, records) },
+                computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } },
+            };
+            CrdIndependentFields fields = null;
+            DeviceParameter.calculate(null, prm, data, handlers, 0, ref fields, CancellationToken.None, new ValInfoLists(), new ValInfoLists(), false, true);
+            return (values, flags);
+        }
+
+        static List<DeviceRecord> records(int n) => Enumerable.Range(0, n).Select(i => new DeviceRecord { TypeId = RecordType.Main }).ToList();
+
+        [Fact]
+        public void A_speed_parameter_gets_each_records_speed_to_the_next_fix()
+        {
+            var handlers = new HandlerArrays(3) { ciArr = new[] { 0, 1, 2 }, speed = new[] { 12.5, 40, 0 } };
+
+            var (values, flags) = compute<double>("NextSpeed", ReturnType.Double, handlers, records(3));
+
+            Assert.Equal(new[] { 12.5, 40, 0 }, values);
+            Assert.All(flags, f => Assert.True(f.HasFlag(ValueUpdateType.IsValue)));
+        }
+    
+        // the handler's arrays after its coordinates pass (processDevice, FillCoordinateIndexes): record 1 has no fix of its own
+        // (filtered), so the fixes are records 0, 2, 3; the positions, distance run and motion are by record, the speeds and
+        // distances by fix, and ciArr gives each record its fix (that at or before it)
+        static HandlerArrays withoutFixAtRecord1() => new HandlerArrays(4)
+        {
+            crdPos = new[] { 0, 2, 3, 4 },
+            ciArr = new[] { 0, 0, 1, 2 },
+            speed = new[] { 36.0, 72, 72 },
+            dist = new[] { 0.0, 600, 600, 0 },
+            motion = new byte[] { 1, 1, 1, 0 },
+        };
+
+        [Fact]
+        public void An_entrys_position_is_its_records_not_that_of_the_record_numbered_as_its_fix()
+        {
+            // the handler's positions by record (the fix's, and between fixes the line between them)
+            var crds = new[] { new Coordinates(37.600, 55.75, 0), new Coordinates(37.603, 55.75, 0), new Coordinates(37.606, 55.75, 0), new Coordinates(37.612, 55.75, 0) };
+
+            var (values, _) = compute<double>("Lon", ReturnType.Double, withoutFixAtRecord1(), records(4), crds);
+
+            Assert.Equal(new[] { 37.600, 37.603, 37.606, 37.612 }, values);
+        }
+
+        [Fact]
+        public void An_entrys_inputs_motion_and_distance_from_the_fix_before_are_set_from_the_data()
+        {
+            var recs = records(4);
+            for (int i = 0; i < recs.Count; i++)
+                recs[i].Inputs = (uint)(1 << i);
+
+            var (values, _) = compute<double>("Inputs + 100 * Motion + PrevDist", ReturnType.Double, withoutFixAtRecord1(), recs);
+
+            Assert.Equal(new[] { 101.0, 102, 704, 608 }, values);
+        }
+    }
+}
