@@ -113,5 +113,40 @@ namespace Tests.Params52
 
             Assert.Equal(new[] { 101.0, 102, 704, 608 }, values);
         }
+    
+        [Fact]
+        public void A_tabular_parameter_added_to_the_final_with_its_last_value_gives_the_online_info_that_value()
+        {
+            // SetFinalValues sizes the final arrays by the parameters that give the final their last value, makes them, and
+            // CalcStatistics writes each one's last value there
+            var speed = new DeviceParameter { name = "Speed", list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double, expression = "NextSpeed" };
+            speed.validateSettings();
+            speed.settings.usingInTotal = true;
+            speed.settings.addToFinal = AddToTotal.LastVal;
+            var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
+            var info = new DevPrmInfoExpData(null, null, null, null, null, null, null, null)
+            {
+                tabularCrdIndParameters = new DeviceParameter[0], tabularCrdDepParameters = new[] { speed }, tabularTskDepParameters = new DeviceParameter[0],
+                finalParameters = new DeviceParameter[0], calcPrmsSettings = settings,
+            };
+            var tabular = new Array[speed.length];
+            tabular[0] = new[] { 12.5, 40, 36 };
+            tabular[1] = new[] { ValueUpdateType.IsValue, ValueUpdateType.IsValue, ValueUpdateType.IsValue };
+            var arrays = new DataArrays
+            {
+                udt = Enumerable.Range(0, 3).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddSeconds(30 * i)).ToArray(),
+                tabular = tabular,
+                // the lists DeviceParameter.calculate adds the parameter's value and update columns to
+                tabularValLists = new ValInfoLists { u = { 0 } },
+                tabularUpdLists = new ValInfoLists { u = { 1 } },
+                computeInfo = new InitComputeInfo { prmsInfo = info, initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } },
+            };
+            var online = new OnlineInfo(null, null, TimeZoneInfo.Utc, DateTime.MinValue, default(InspectionCalcStatus), default(InspectionNotification), null, false);
+            var handler = (DeviceDataHandler)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DeviceDataHandler));
+
+            handler.SetFinalValues(null, arrays, new HandlerArrays(3) { firstIndex = 0, lastIndex = 2 }, online, null, null, false, CancellationToken.None, null, true);
+
+            Assert.Equal(36.0, ((double[])arrays.final[0])[0]);
+        }
     }
 }

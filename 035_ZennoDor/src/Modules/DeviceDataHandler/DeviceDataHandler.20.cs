@@ -362,23 +362,8 @@ internal static int getParamsNumber( DeviceParameter[] infoArray, ParametersAddF
 
             return fieldsLength;
         
-        case ParametersAddFilter.UsingInFinal:
-            return infoArray.Where( inf =>
-                                    {
-                                        switch ( inf.checkboxInProject )
-                                        {
-                                            case CheckboxState.On4:
-                                                return false;
-                                            case CheckboxState.On:
-                                            case CheckboxState.On5:
-                                            case CheckboxState.On3:
-                                                return inf.isAddedToFinal( AddToTotal.FirstVal );
-                                            case CheckboxState.On2:
-                                                return inf.isAddedToFinal( AddToTotal.LastVal );
-                                            default:
-                                                return inf.isAddedToFinal( AddToTotal.DiffVal );
-                                        }
-                                    } ).Sum( inf => inf.length );
+        case ParametersAddFilter.UsingInFinal: //Последние значения - их одни пишет CalcStatistics в окончательные
+            return infoArray.Where( inf => inf.isAddedToFinal( AddToTotal.LastVal ) ).Sum( inf => inf.length );
         
         default:
             return infoArray.Sum( inf => inf.length );
@@ -571,7 +556,7 @@ private static void addArrays( DeviceParameter[] infoArray, Array[] result, Insp
             break;
         
         case ParametersAddFilter.UsingInFinal:
-            foreach ( DeviceParameter p in infoArray.Where( inf => inf.isAddedToFinal( AddToTotal.FirstVal ) ) )
+            foreach ( DeviceParameter p in infoArray.Where( inf => inf.isAddedToFinal( AddToTotal.LastVal ) ) )
             {
                 result[ crd_index++ ] = Array.CreateInstance( DevPrmInfo.returnTypes[ ( int ) p.returnType ],
                                                                 capacity );

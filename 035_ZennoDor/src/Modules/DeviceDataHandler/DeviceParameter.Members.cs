@@ -62,10 +62,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [MessagePackIgnore]
         public bool isChild { get; set; }
 
-        /// <summary>Which value of the parameter the project's final table takes.</summary>
-        [MessagePackIgnore]
-        public CheckboxState checkboxInProject { get; set; }
-
         /// <summary>The expressions of the initial and final values of a trip or final field.</summary>
         [MessagePackIgnore]
         public string initial { get; set; }

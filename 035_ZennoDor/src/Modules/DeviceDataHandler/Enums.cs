@@ -14,19 +14,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
     DiffVal = 4
   }
 
-  /// <summary>
-  /// Whether a parameter is summed into the final table; 0 is unchecked. On4 keeps it out, On2 gives its last value, On, On3
-  /// and On5 its first value, any other state its difference.
-  /// </summary>
-  public enum CheckboxState
-  {
-    On = 1,
-    On2,
-    On3,
-    On4,
-    On5
-  }
-
   public enum ChangesDetectionType
   {
     Off,
