@@ -84,8 +84,8 @@ namespace GarraTix
 		// the same lists under the names the data handler and the calculation settings use
 		TaskDependent = TskDependent,
 		FinalPrms = Final,
-		TabularPrms = Table,
-		TripPrms = Trip,
+		TabularPrms = NKD, // the device data arrays' parameter tables, as the handler's inspect reads its lists
+		TripPrms = Cumulative,
 		crdIndepTabPrm = CrdIndependent,
 		crdDependTabPrm = CrdDependent,
 		tskIndepTabPrm = TskDependent,

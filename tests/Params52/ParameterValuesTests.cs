@@ -20,8 +20,9 @@ namespace Tests.Params52
     /// compile it (CalcPrmsSettings.createValuators), and DeviceParameter.calculate runs each record of the loaders through
     /// the compiled expression, with the entry's fields set from the data and the handler's per-fix arrays.
     /// </summary>
-    public class ParameterValuesTests
+    public class ParameterValuesTests : IDisposable
     {
+        private readonly IContainer before = GlobalSettings.Container;
         private sealed class Formatters : IDataViewerFormatters
         {
             public string ToCustomString(object value, string format) => Convert.ToString(value);
@@ -35,11 +36,19 @@ namespace Tests.Params52
             File.Copy(typeof(ExpressionBase).Assembly.Location, Path.Combine(dir, "GarraTix.dll"));
             File.Copy(typeof(object).Assembly.Location, Path.Combine(dir, "mscorlib.dll"));
             AssemblyCompiler.AssembliesDirectory = dir;
+        }
+
+        public ParameterValuesTests()
+        {
             var container = new Container();
             container.RegisterInstance<ILogger>(LogManager.GetLogger("tests"));
             container.RegisterInstance<IDataViewerFormatters>(new Formatters());
+            // the parameters' captions read the program's language, which the scheme opening registers
+            container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ModuleClassInfo>()));
             GlobalSettings.Container = container;
         }
+
+        public void Dispose() => GlobalSettings.Container = before;
 
         // the parameter's column over the records, after its settings compiled it and the handler computed it
         static (T[] values, ValueUpdateType[] flags) compute<T>(string expression, ReturnType type, HandlerArrays handlers, List<DeviceRecord> records,
@@ -147,6 +156,22 @@ namespace Tests.Params52
             handler.SetFinalValues(null, arrays, new HandlerArrays(3) { firstIndex = 0, lastIndex = 2 }, online, null, null, false, CancellationToken.None, null, true);
 
             Assert.Equal(36.0, ((double[])arrays.final[0])[0]);
+        }
+    
+        [Fact]
+        public void The_data_arrays_parameter_tables_list_the_tabular_parameter_and_its_trip_value()
+        {
+            // GetInitComputeInfo gives the data arrays the handler's tables under the names TabularPrms and TripPrms
+            var speed = new DeviceParameter { name = "Speed", list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double, expression = "NextSpeed", order = "1",
+                settings = new DisplaySettings { usingInTotal = true, addToTrip = AddToTotal.DiffVal } };
+            var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
+            var inspect = typeof(DeviceDataHandler).GetMethod("inspect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            string[] listed(DevPrmsType kind) => (((Tuple<DevPrmsGroupInfo[], DevPrmTreeListNode[]>)inspect.Invoke(new DeviceDataHandler(),
+                new object[] { Guid.NewGuid(), kind, new ModComSettings(), settings, null }))?.Item1 ?? new DevPrmsGroupInfo[0])
+                .SelectMany(g => g is DevPrmInfo p ? new[] { p } : g.devPrmInfoArray).Select(p => p.name).ToArray();
+
+            Assert.Equal(new[] { "Speed" }, listed(DevPrmsType.TabularPrms));
+            Assert.Equal(new[] { "Speed" }, listed(DevPrmsType.TripPrms));
         }
     }
 }
