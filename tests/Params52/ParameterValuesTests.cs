@@ -123,11 +123,9 @@ namespace Tests.Params52
             Assert.Equal(new[] { 101.0, 102, 704, 608 }, values);
         }
     
-        [Fact]
-        public void A_tabular_parameter_added_to_the_final_with_its_last_value_gives_the_online_info_that_value()
+        // SetFinalValues over three records of a device with one tabular parameter Speed added to the final with its last value
+        static (DataArrays arrays, OnlineInfo online) setFinalValues(TimeZoneInfo timeZone)
         {
-            // SetFinalValues sizes the final arrays by the parameters that give the final their last value, makes them, and
-            // CalcStatistics writes each one's last value there
             var speed = new DeviceParameter { name = "Speed", list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double, expression = "NextSpeed" };
             speed.validateSettings();
             speed.settings.usingInTotal = true;
@@ -143,21 +141,39 @@ namespace Tests.Params52
             tabular[1] = new[] { ValueUpdateType.IsValue, ValueUpdateType.IsValue, ValueUpdateType.IsValue };
             var arrays = new DataArrays
             {
-                udt = Enumerable.Range(0, 3).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddSeconds(30 * i)).ToArray(),
+                udt = Enumerable.Range(0, 3).Select(i => new DateTime(2026, 12, 14, 10, 0, 0, DateTimeKind.Utc).AddSeconds(30 * i)).ToArray(),
                 tabular = tabular,
                 // the lists DeviceParameter.calculate adds the parameter's value and update columns to
                 tabularValLists = new ValInfoLists { u = { 0 } },
                 tabularUpdLists = new ValInfoLists { u = { 1 } },
-                computeInfo = new InitComputeInfo { prmsInfo = info, initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } },
+                computeInfo = new InitComputeInfo { prmsInfo = info, initInfo = new ExpressionBaseInitInfo { timeZoneInfo = timeZone } },
             };
-            var online = new OnlineInfo(null, null, TimeZoneInfo.Utc, DateTime.MinValue, default(InspectionCalcStatus), default(InspectionNotification), null, false);
+            var online = new OnlineInfo(null, null, timeZone, DateTime.MinValue, default(InspectionCalcStatus), default(InspectionNotification), null, false);
             var handler = (DeviceDataHandler)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DeviceDataHandler));
-
             handler.SetFinalValues(null, arrays, new HandlerArrays(3) { firstIndex = 0, lastIndex = 2 }, online, null, null, false, CancellationToken.None, null, true);
+            return (arrays, online);
+        }
+
+        [Fact]
+        public void A_tabular_parameter_added_to_the_final_with_its_last_value_gives_the_online_info_that_value()
+        {
+            // SetFinalValues sizes the final arrays by the parameters that give the final their last value, makes them, and
+            // CalcStatistics writes each one's last value there
+            var (arrays, _) = setFinalValues(TimeZoneInfo.Utc);
 
             Assert.Equal(36.0, ((double[])arrays.final[0])[0]);
         }
-    
+
+        [Fact]
+        public void The_final_fields_give_the_first_and_last_records_time_in_the_devices_time_zone()
+        {
+            // the records list compares LastDT with its (local) period
+            var (_, online) = setFinalValues(TimeZoneInfo.CreateCustomTimeZone("z52", TimeSpan.FromHours(3), "z52", "z52"));
+
+            Assert.Equal(new DateTime(2026, 12, 14, 13, 0, 0), online.finalFields.FirstDT);
+            Assert.Equal(new DateTime(2026, 12, 14, 13, 1, 0), online.finalFields.LastDT);
+        }
+
         [Fact]
         public void The_data_arrays_parameter_tables_list_the_tabular_parameter_and_its_trip_value()
         {

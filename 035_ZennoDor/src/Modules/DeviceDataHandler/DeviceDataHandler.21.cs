@@ -100,6 +100,10 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 				var udt = arrays.udt;
 				finalFields.FirstUDT = udt[harrays.firstIndex];
 				finalFields.LastUDT = udt[harrays.lastIndex];
+				// the same times in the device's time zone, which the viewers compare with their (local) periods
+				var timeZone = arrays.computeInfo.initInfo.timeZoneInfo;
+				finalFields.FirstDT = TimeZoneInfo.ConvertTimeFromUtc(finalFields.FirstUDT, timeZone);
+				finalFields.LastDT = TimeZoneInfo.ConvertTimeFromUtc(finalFields.LastUDT, timeZone);
 				var crdPos = harrays.crdPos;
 				if (crdPos != null)
 				{
@@ -109,6 +113,8 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 					var lastItemIndex = harrays.crdItemsNum - 1;
 					finalFields.FirstCrdUDT = udt[crdPos[0]];
 					finalFields.LastCrdUDT = udt[crdPos[lastItemIndex]];
+					finalFields.FirstCrdDT = TimeZoneInfo.ConvertTimeFromUtc(finalFields.FirstCrdUDT, timeZone);
+					finalFields.LastCrdDT = TimeZoneInfo.ConvertTimeFromUtc(finalFields.LastCrdUDT, timeZone);
 					var crds = arrays.crds;
 					var crs = harrays.course;
 
