@@ -68,6 +68,15 @@ namespace Tests.Data2
         }
 
         [Fact]
+        public void ABinDaysMainRecord_IsAFix()
+        {
+            // a .bin record has no ATTR, so no HDOP of its own; the data handler drops a main record of HDOP 0 as no fix
+            var path = Path.Combine(dir, "0001001-140324.bin");
+            Write(path, new[] { Rec(RecordType.Main, new DateTime(2024, 3, 14, 8, 0, 0, DateTimeKind.Utc), 55750000, 37616667) });
+            Assert.True(Assert.IsType<DeviceMainRecord>(AbstractLoader.LoaderByFileName(path).Items.Single()).HDOP > 0);
+        }
+
+        [Fact]
         public void BrokenRecord_IsMarked_AndLeftOutWhenAsked_DraftReadsFromTheOffset()
         {
             var t = new DateTime(2024, 3, 14, 8, 0, 0, DateTimeKind.Utc);

@@ -18,7 +18,8 @@
 // The typed records take their fields from the raw ones (sN: the field read as a signed N-bit number; "all ones" marks
 // a missing value):
 //   Main: Latitude = s28(DATA_1) / 1e6, Longitude = s29(DATA_2) / 1e6 (degrees), HDOP = ATTR & 0x7F,
-//     PossibleSpeedError = ATTR bit 7, Inputs = FLAGS.
+//     PossibleSpeedError = ATTR bit 7, Inputs = FLAGS; a BIN record has no ATTR: its HDOP is 1 (the data handler takes
+//     a main record as a fix where its HDOP is above 0).
 //   LLS (LLSData, DeviceLLSRec, DeviceTrasmitterLLS/2): four 14-bit levels (DATA_1 bits 0-13, 14-27, DATA_2 bits 0-13,
 //     14-27), sensor ids 1-4, valid unless all ones.
 //   LLS extended (LLSExtData, DeviceLLSExtData, DeviceLLSExtRec, DeviceTransmitterLLSExtended) and LS1 extended
@@ -200,7 +201,7 @@ namespace BINParser
 			var type = (RecordType)((int)(w & 0x3F) - 4);
 			long d1 = (long)(w >> 6) & Mask28, d2 = (long)(w >> 34) & Mask29;
 			int attr = sbin ? b[12] : 0, flags = sbin ? b[13] : 0;
-			var r = Create(type, attr, flags, d1, d2);
+			var r = Create(type, sbin, attr, flags, d1, d2);
 			r.DT = Epoch.AddSeconds(seconds);
 			r.TypeId = type;
 			r.ATTR = attr;
@@ -224,13 +225,13 @@ namespace BINParser
 
 		private static bool AllOnes(long v, int at, int bits) => Field(v, at, bits) == (1L << bits) - 1;
 
-		private static DeviceRecord Create(RecordType type, int attr, int flags, long d1, long d2)
+		private static DeviceRecord Create(RecordType type, bool sbin, int attr, int flags, long d1, long d2)
 		{
 			long Half(int n) => n < 2 ? d1 : d2;
 			switch (type)
 			{
 				case RecordType.Main:
-					return new DeviceMainRecord { Latitude = Signed(d1, 0, 28) / 1e6, Longitude = Signed(d2, 0, 29) / 1e6, HDOP = attr & 0x7F, PossibleSpeedError = Bit(attr, 7), Inputs = (uint)flags };
+					return new DeviceMainRecord { Latitude = Signed(d1, 0, 28) / 1e6, Longitude = Signed(d2, 0, 29) / 1e6, HDOP = sbin ? attr & 0x7F : 1, PossibleSpeedError = Bit(attr, 7), Inputs = (uint)flags };
 				case RecordType.LLSData:
 				case RecordType.DeviceLLSRec:
 				case RecordType.DeviceTrasmitterLLS:
