@@ -133,7 +133,7 @@ namespace ZennoDor.Modules.DeviceDataBase
                 {
                     schemeLoaded = true;
                 }
-                if (types.HasFlag(SettingsType.Independent))
+                if (types.HasFlag(SettingsType.Independent) || types.HasFlag(SettingsType.IndividualSettings)) // IndividualSettings: the options window's change
                 {
                     IAutoGRAPHSettings[] prev = previousSettings.getMyPrevSettings(SettingsType.Independent, ElementType.Module);
                     ModIndSettings prevSettings = prev?.Length >= 1

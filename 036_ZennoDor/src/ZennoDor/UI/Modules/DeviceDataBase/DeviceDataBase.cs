@@ -35,7 +35,7 @@ namespace ZennoDor.UI.Modules.DeviceDataBase
             {
                 this.baseShellProvider = baseShellProvider;
             }
-            if (type == SettingsType.ModIndSetting)
+            if (type == SettingsType.ModIndSetting || type == SettingsType.IndividualSettings) // the options window asks IndividualSettings at Module (= Local)
             {
                 if (element == ElementType.Local)
                 {
@@ -387,7 +387,7 @@ namespace ZennoDor.UI.Modules.DeviceDataBase
         {
             base.FireChanges(shellProvider, types, element, previousSettings, senderGuid);
 
-            if (types.HasFlag(SettingsType.ModIndSetting) && element == ElementType.Local)
+            if ((types.HasFlag(SettingsType.ModIndSetting) || types.HasFlag(SettingsType.IndividualSettings)) && element == ElementType.Local) // the options window's change
             {
                 IAutoGRAPHSettings[] prevs = previousSettings.getMyPrevSettings(SettingsType.ModIndSetting, ElementType.Local, Guid.Empty, InheritType.DefaultOrMP);
 
