@@ -93,6 +93,7 @@ public partial class DeviceDataLoaderModule
 				}
 				return new GarraTix.ModuleControl[] { _onlineDeviceProviderPanel, new RennoNo.UI.Module.Form.PhotoLoaderPanel { Shell = shellProvider, DeviceProvider = _serverDeviceProvider } };
 			case GarraTix.SettingsType.LoadingIndSettings:
+			case GarraTix.SettingsType.IndividualSettings: // the options window's request for the module's pages, at Module
 				return element == GarraTix.ElementType.Module
 					? new GarraTix.ModuleControl[] { new PanelViewModeForm(), new RennoNo.Module.Form.Settings.LoadingSettingsForm(), new AdditionalPathsSettingsForm() }
 					: null;

@@ -276,7 +276,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		case GarraTix.ElementType.Module:
 		{
 			ModIndSettings moduleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(shellProvider.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, element, default(System.Guid), GarraTix.InheritType.NotAllowed));
-			if (types.HasFlag(GarraTix.SettingsType.individualSettings))
+			if (types.HasFlag(GarraTix.SettingsType.individualSettings) || types.HasFlag(GarraTix.SettingsType.IndividualSettings)) // IndividualSettings: the options window's change
 			{
 				// With no device nodes the server list comes from module settings, loaded on the
 				// first Module change only.
