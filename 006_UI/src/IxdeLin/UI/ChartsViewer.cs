@@ -39,6 +39,8 @@ namespace IxdeLin.UI
 		/// Or <see langword="null"/> in other cases.</returns>
 		public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object devComSettingsObject)
 		{
+			if (type == SettingsType.IndividualSettings && element == ElementType.Module) // the options window asks the module's own pages so
+				(type, element) = (SettingsType.ModuleIndividual, ElementType.Device);
 			switch (type)
 			{
 				case SettingsType.Viewer:
@@ -89,6 +91,8 @@ namespace IxdeLin.UI
 			// The base class handles the change first; the panel is touched only if a viewer panel
 			// has already been created.
 			base.FireChanges(shellProvider, types, element, previousSettings, senderGuid);
+			if (types.HasFlag(SettingsType.IndividualSettings) && element == ElementType.Module) // the options window's change of them
+				(types, element) = (types | SettingsType.ModuleIndividual, ElementType.Device);
 
 			if (viewerPanel == null)
 				return;

@@ -1,0 +1,30 @@
+// Part 036 (the options window, Ctrl+O) asks a module's own pages as the node's kind at the window's element type
+// (IndividualSettings at Detectors = Module): the online device provider (036) and the charts viewer (006) give theirs.
+using System.Linq;
+using GarraTix;
+using Xunit;
+
+namespace Tests.Options64
+{
+	public class ModulePagesTests
+	{
+		[Fact]
+		public void The_options_window_gets_the_online_providers_downloading_and_accounts_page()
+		{
+			var pages = new ZennoDor.UI.Modules.OnlineDeviceProvider.OnlineDeviceProvider().GetModuleControls(null, SettingsType.IndividualSettings, ElementType.Detectors, default, null, null, null, null);
+
+			Assert.Equal("OnlineDeviceProviderModIndOptSheet", Assert.Single(pages).GetType().Name);
+			pages[0].Dispose();
+		}
+
+		[Fact]
+		public void The_options_window_gets_the_charts_viewers_appearance_pages()
+		{
+			var pages = new IxdeLin.UI.ChartsViewer().GetModuleControls(null, SettingsType.IndividualSettings, ElementType.Detectors, default, null, null, null, null);
+
+			Assert.Equal(new[] { "ChartsAppearanceModIndOptSheet", "ChartsTechModIndOptSheet" }, pages.Select(page => page.GetType().Name));
+			foreach (var page in pages)
+				page.Dispose();
+		}
+	}
+}
