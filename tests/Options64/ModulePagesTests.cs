@@ -1,5 +1,5 @@
 // Part 036 (the options window, Ctrl+O) asks a module's own pages as the node's kind at the window's element type
-// (IndividualSettings at Detectors = Module): the online device provider (036) and the charts viewer (006) give theirs.
+// (IndividualSettings at Detectors = Module): the charts viewer (006) gives its appearance pages.
 using System.Linq;
 using GarraTix;
 using Xunit;
@@ -8,15 +8,6 @@ namespace Tests.Options64
 {
 	public class ModulePagesTests
 	{
-		[Fact]
-		public void The_options_window_gets_the_online_providers_downloading_and_accounts_page()
-		{
-			var pages = new ZennoDor.UI.Modules.OnlineDeviceProvider.OnlineDeviceProvider().GetModuleControls(null, SettingsType.IndividualSettings, ElementType.Detectors, default, null, null, null, null);
-
-			Assert.Equal("OnlineDeviceProviderModIndOptSheet", Assert.Single(pages).GetType().Name);
-			pages[0].Dispose();
-		}
-
 		[Fact]
 		public void The_options_window_gets_the_charts_viewers_appearance_pages()
 		{

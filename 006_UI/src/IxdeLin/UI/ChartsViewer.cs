@@ -91,8 +91,6 @@ namespace IxdeLin.UI
 			// The base class handles the change first; the panel is touched only if a viewer panel
 			// has already been created.
 			base.FireChanges(shellProvider, types, element, previousSettings, senderGuid);
-			if (types.HasFlag(SettingsType.IndividualSettings) && element == ElementType.Module) // the options window's change of them
-				(types, element) = (types | SettingsType.ModuleIndividual, ElementType.Device);
 
 			if (viewerPanel == null)
 				return;

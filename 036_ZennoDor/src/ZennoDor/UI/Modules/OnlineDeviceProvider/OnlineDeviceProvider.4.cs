@@ -65,7 +65,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
             if (e != ElementType.Server)
                 return;
-            if (!y.HasFlag(SettingsType.ModuleIndividual) && !y.HasFlag(SettingsType.IndividualSettings)) // IndividualSettings: the options window's change
+            if (!y.HasFlag(SettingsType.ModuleIndividual))
                 return;
             if (nodes == null)
                 return;
