@@ -161,7 +161,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         // yet visited. The first occurrence of each duplicate is kept, because a
                         // later copy is removed while the count is still above one. For example,
                         // [A, B, A] becomes [A, B].
-                        List<DeviceParametersGroup> list = new List<DeviceParametersGroup>(calcSettings.parameters);
+                        // null is "nothing configured" (the synchronizer stores no parameters so): none
+                        List<DeviceParametersGroup> list = new List<DeviceParametersGroup>(calcSettings.parameters ??= new DeviceParametersGroup[0]);
                         for (int i = list.Count - 1; i >= 0; i--)
                         {
                             String gName = list[i].name;

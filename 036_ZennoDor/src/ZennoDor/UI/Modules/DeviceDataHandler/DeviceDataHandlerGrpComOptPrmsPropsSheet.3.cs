@@ -75,7 +75,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             {
                 templatesTab = xtraTabControl3.TabPages.FirstOrDefault(matcher.IsPageOfSelectedTab);
                 currentIndex = matcher.SelectedSettings.prmsTreeHeight;
-                if (matcher.TabSettings.parameters.Any(matcher.IsGroupNamedSelected))
+                if ((matcher.TabSettings.parameters ?? new DeviceParametersGroup[0]).Any(matcher.IsGroupNamedSelected))
                 {
                     groupName = matcher.SelectedSettings.selParameterName;
                     infoText = matcher.SelectedSettings.selParameterList;
