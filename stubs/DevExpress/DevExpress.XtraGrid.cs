@@ -439,7 +439,14 @@ namespace DevExpress.XtraGrid
 				e.Value = view.RaiseCustomUnboundColumnData(column, e.RowIndex);
 				e.FormattingApplied = false;
 			}
-			var appearance = view.RaiseCustomDrawCell(e.RowIndex, column, GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false));
+			var draw = view.RaiseCustomDrawCell(e.RowIndex, column, GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false));
+			var appearance = draw.Appearance;
+			// a handler that draws the cell itself (Handled) shows its DisplayText
+			if (draw.Handled && draw.DisplayText != null)
+			{
+				e.Value = draw.DisplayText;
+				e.FormattingApplied = true;
+			}
 			if (!appearance.BackColor.IsEmpty)
 				e.CellStyle.BackColor = appearance.BackColor;
 			if (!appearance.ForeColor.IsEmpty)
@@ -993,12 +1000,12 @@ namespace DevExpress.XtraGrid.Views.Base
 		// what a CustomDrawCell handler draws on goes nowhere (the stand-in paints no cells)
 		private static readonly Graphics scratchGraphics = Graphics.FromImage(new Bitmap(1, 1));
 
-		/// <summary>How a cell looks: what a CustomDrawCell handler sets.</summary>
-		internal AppearanceObject RaiseCustomDrawCell(int rowHandle, GridColumn column, Rectangle bounds = default)
+		/// <summary>How a cell looks and what it shows: what a CustomDrawCell handler sets.</summary>
+		internal RowCellCustomDrawEventArgs RaiseCustomDrawCell(int rowHandle, GridColumn column, Rectangle bounds = default)
 		{
 			var e = new RowCellCustomDrawEventArgs(rowHandle, column, new AppearanceObject()) { Graphics = scratchGraphics, Bounds = bounds };
 			CustomDrawCell?.Invoke(this, e);
-			return e.Appearance;
+			return e;
 		}
 
 		/// <summary>Whether a row of the data source shows: false when a CustomRowFilter handler hides it.</summary>

@@ -54,7 +54,7 @@ namespace ZennoDor.UI.Modules.DataViewer
                     var onlineInfos = new Dictionary<System.Guid, OnlineInfo> { { prms.dsDeviceGuid, prms.currOnlineInfo } };
                     var arrays = new Dictionary<System.Guid, DataArrays> { { prms.dsDeviceGuid, prms.arrays } };
                     devices?.GetOnlineInfo(prms.sourceModuleInfo.guid, prms.sourceType, onlineInfos, arrays,
-                        prms.viewSettingsChanged || prms.computeSettingsChanged, prms.entriesLimit, ImagesSize.ImageList16x16, ImagesSize.ImageList16x16,
+                        prms.viewSettingsChanged || prms.computeSettingsChanged, prms.entriesLimit, ImagesSize.Small, ImagesSize.Small,
                         null, thread.CancellationToken, (percent, state) => thread.ReportProgress(percent, state), false)?.TryGetValue(prms.dsDeviceGuid, out onlineInfo);
                     // with no entries limit and a period that holds the last record, the period's report replaces the online result
                     if (onlineInfo != null && prms.entriesLimit == 0 && prms.reportTimeSpan != ReportTimeSpan.Empty
@@ -63,7 +63,7 @@ namespace ZennoDor.UI.Modules.DataViewer
                         var reportArrays = new DataArrays();
                         devices.GetReportInfo(prms.sourceModuleInfo.guid, prms.sourceType, onlineInfos,
                             new Dictionary<System.Guid, DataArrays> { { prms.dsDeviceGuid, reportArrays } }, prms.viewSettingsChanged || prms.computeSettingsChanged,
-                            prms.reportTimeSpan, ImagesSize.ImageList16x16, ImagesSize.ImageList16x16, null, null, null, null, thread.CancellationToken,
+                            prms.reportTimeSpan, ImagesSize.Small, ImagesSize.Small, null, null, null, null, thread.CancellationToken,
                             (percent, state) => thread.ReportProgress(percent, state), false, false)?.TryGetValue(prms.dsDeviceGuid, out onlineInfo);
                         prms.arrays = reportArrays;
                     }
