@@ -568,17 +568,24 @@ namespace DevExpress.XtraLayout
 			resizableChanged?.Invoke(this, EventArgs.Empty);
 			Changed?.Invoke(this, EventArgs.Empty);
 			if (root != null)
-				Place(root, Point.Empty);
+				Place(root, Point.Empty, new Size(Math.Max(0, ClientSize.Width - root.Size.Width), Math.Max(0, ClientSize.Height - root.Size.Height)));
 		}
 
-		private void Place(LayoutGroup group, Point origin)
+		/// <summary>Items reaching the group's right or bottom edge grow with the control (as Dock = Fill grows it); a bottom
+		/// row of one line's height (buttons, edits) moves down instead, and the items ending on it grow.</summary>
+		private void Place(LayoutGroup group, Point origin, Size grow)
 		{
 			var inner = new Point(origin.X + group.Padding.Left, origin.Y + group.Padding.Top);
+			if (group.Size.Width <= 0 || group.Size.Height <= 0)
+				grow = Size.Empty;
+			int band = group.Items.Where(i => i.Visibility != Utils.LayoutVisibility.Never && i.Location.Y + i.Size.Height >= group.Size.Height && i.Size.Height <= 30)
+				.Select(i => i.Location.Y).DefaultIfEmpty(group.Size.Height).Min();
 			foreach (var item in group.Items)
 			{
-				var bounds = new Rectangle(new Point(inner.X + item.Location.X, inner.Y + item.Location.Y), item.Size);
+				var itemGrow = new Size(item.Location.X + item.Size.Width >= group.Size.Width ? grow.Width : 0, item.Location.Y < band && item.Location.Y + item.Size.Height >= band ? grow.Height : 0);
+				var bounds = new Rectangle(new Point(inner.X + item.Location.X, inner.Y + item.Location.Y + (item.Location.Y >= band ? grow.Height : 0)), item.Size + itemGrow);
 				if (item is LayoutGroup subGroup)
-					Place(subGroup, bounds.Location);
+					Place(subGroup, bounds.Location, itemGrow);
 				else if (item is LayoutControlItem controlItem && controlItem.Control != null)
 				{
 					if (controlItem.Control.Parent != this)
