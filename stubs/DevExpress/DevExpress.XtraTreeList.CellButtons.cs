@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraTreeList (see DevExpress.XtraTreeList.cs): where the tree or a column shows its editors'
-// buttons always, the focused node's cells whose editor (the column's, or CustomNodeCellEdit's) is a button editor show its
-// buttons at their right; a press raises the editor's ButtonPressed and ButtonClick.
+// buttons always (or for the focused row; by default for the focused cell), the focused node's cells whose editor (the column's, or CustomNodeCellEdit's) is a button editor show its
+// buttons at their right (a spin editor's after its first); a press raises the editor's ButtonPressed and ButtonClick.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -29,15 +29,18 @@ namespace DevExpress.XtraTreeList
 			var columns = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
 			for (int cell = 0; cell < columns.Count && cell < Items[row].SubItems.Count; cell++)
 			{
-				if (ShowButtonMode != ShowButtonModeEnum.ShowAlways && columns[cell].ShowButtonMode != ShowButtonModeEnum.ShowAlways)
+				var mode = columns[cell].ShowButtonMode != ShowButtonModeEnum.Default ? columns[cell].ShowButtonMode : ShowButtonMode;
+				if (mode != ShowButtonModeEnum.ShowAlways && mode != ShowButtonModeEnum.ShowForFocusedRow
+					&& !(columns[cell] == FocusedColumn && (mode == ShowButtonModeEnum.Default || mode == ShowButtonModeEnum.ShowForFocusedCell)))
 					continue;
 				var args = new GetCustomNodeCellEditEventArgs(node, columns[cell], columns[cell].ColumnEdit);
 				CustomNodeCellEdit?.Invoke(this, args);
-				if (!(args.RepositoryItem is RepositoryItemButtonEdit item) || item is RepositoryItemSpinEdit)
+				if (!(args.RepositoryItem is RepositoryItemButtonEdit item))
 					continue;
 				var bounds = Items[row].SubItems[cell].Bounds;
 				int right = bounds.Right;
-				foreach (var button in item.Buttons.Where(b => b.Visible).Reverse())
+				// a spin editor's first button is its up/down pair, drawn by no button here
+				foreach (var button in item.Buttons.Skip(item is RepositoryItemSpinEdit ? 1 : 0).Where(b => b.Visible).Reverse())
 				{
 					var shown = new Button { Bounds = new Rectangle(right -= 20, bounds.Top, 20, bounds.Height), Tag = button, FlatStyle = FlatStyle.Flat, Padding = Padding.Empty,
 						Text = !string.IsNullOrEmpty(button.Caption) ? button.Caption : button.Kind == ButtonPredefines.Plus ? "+" : button.Kind == ButtonPredefines.Minus ? "-"

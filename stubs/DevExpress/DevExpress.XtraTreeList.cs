@@ -553,6 +553,7 @@ namespace DevExpress.XtraTreeList
 				var old = focusedColumn;
 				focusedColumn = value;
 				FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(old, value));
+				ShowCellButtons();
 			}
 		}
 
