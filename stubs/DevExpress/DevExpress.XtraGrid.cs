@@ -486,6 +486,14 @@ namespace DevExpress.XtraGrid
 			if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column)
 			{
 				var args = new CellValueChangedEventArgs(e.RowIndex, column, Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+				if (column.UnboundType != UnboundColumnType.Bound)
+				{
+					// an unbound cell's edit goes to the handler, a date typed as text as a date
+					object value = args.Value;
+					if (column.UnboundType == UnboundColumnType.DateTime && value is string text)
+						value = DateTime.TryParse(text, out DateTime date) ? date : (object)null;
+					(mainView as ColumnView)?.RaiseCustomUnboundColumnData(column, e.RowIndex, value, false);
+				}
 				(mainView as ColumnView)?.RaiseCellValueChanging(args);
 				(mainView as ColumnView)?.RaiseCellValueChanged(args);
 			}
@@ -917,9 +925,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public event FocusedRowChangedEventHandler FocusedRowChanged;
 
-		internal object RaiseCustomUnboundColumnData(GridColumn column, int listSourceRowIndex)
+		/// <summary>Asks (or, with a value, gives) an unbound column's cell value for the row's data object.</summary>
+		internal object RaiseCustomUnboundColumnData(GridColumn column, int listSourceRowIndex, object value = null, bool isGetData = true)
 		{
-			var e = new CustomColumnDataEventArgs(column, listSourceRowIndex, null, true);
+			var e = new CustomColumnDataEventArgs(column, listSourceRowIndex, value, isGetData) { Row = GetRow(listSourceRowIndex) };
 			CustomUnboundColumnData?.Invoke(this, e);
 			return e.Value;
 		}
