@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraGrid.Views.BandedGrid (DevExpress is not served by NuGet here): a banded
 // view is a grid view whose columns are also grouped under bands (captions over them); the grid shows
-// its columns as a plain grid does. Only the members the code calls.
+// its columns as a plain grid does (a hidden band hides its columns; with column headers off a column
+// shows its band's caption as header). Only the members the code calls.
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Linq;
@@ -29,6 +30,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 				ownerBand = value;
 				if (value != null && !value.Columns.Contains(this))
 					value.Columns.Add(this);
+				View?.OnColumnsChanged();
 			}
 		}
 
@@ -36,6 +38,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public int RowCount { get; set; } = 1;
 		public int RowIndex { get; set; }
 		public bool AutoFillDown { get; set; }
+
+		internal static bool BandShown(GridBand band) => band == null || band.Visible && BandShown(band.ParentBand);
 	}
 
 	/// <summary>The columns of a band.</summary>
@@ -73,7 +77,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public string Name { get; set; }
 		public string Caption { get; set; }
 		public int Width { get; set; }
-		public bool Visible { get; set; } = true;
+		private bool visible = true;
+
+		/// <summary>Shows or hides the band's columns.</summary>
+		public bool Visible
+		{
+			get => visible;
+			set { visible = value; Columns.FirstOrDefault()?.View?.OnColumnsChanged(); }
+		}
+
 		public int VisibleIndex { get; set; }
 		public GridBandColumnCollection Columns { get; }
 		public GridBandCollection Children { get; }

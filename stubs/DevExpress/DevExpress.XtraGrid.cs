@@ -251,7 +251,8 @@ namespace DevExpress.XtraGrid
 			AllowUserToAddRows = gridView != null && gridView.OptionsView.NewItemRowPosition != NewItemRowPosition.None;
 			if (gridView != null)
 			{
-				ColumnHeadersVisible = gridView.OptionsView.ShowColumnHeaders;
+				// a banded view's band captions stand over its columns (the only header when column headers are off)
+				ColumnHeadersVisible = gridView.OptionsView.ShowColumnHeaders || gridView is DevExpress.XtraGrid.Views.BandedGrid.BandedGridView;
 				RowHeadersVisible = gridView.OptionsView.ShowIndicator;
 				ReadOnly = gridView.OptionsBehavior.ReadOnly || !gridView.OptionsBehavior.Editable;
 				MultiSelect = gridView.OptionsSelection.MultiSelect;
@@ -263,12 +264,13 @@ namespace DevExpress.XtraGrid
 			// the rows the grid drops and takes again while its columns are rebuilt are no change of the view's row count
 			syncingColumns = true;
 			Columns.Clear();
-			foreach (var column in view.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
+			// a column of a hidden band is hidden with it
+			foreach (var column in view.Columns.Where(c => c.Visible && (!(c is DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn b) || DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn.BandShown(b.OwnerBand))).OrderBy(c => c.VisibleIndex))
 			{
 				Columns.Add(new DataGridViewTextBoxColumn
 				{
 					Name = column.Name ?? column.FieldName,
-					HeaderText = column.Caption,
+					HeaderText = gridView?.OptionsView.ShowColumnHeaders == false && column is DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn banded ? banded.OwnerBand?.Caption : column.Caption,
 					DataPropertyName = column.UnboundType == UnboundColumnType.Bound ? column.FieldName : null,
 					Width = column.Width,
 					ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit,
