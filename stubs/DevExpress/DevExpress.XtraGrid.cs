@@ -494,7 +494,9 @@ namespace DevExpress.XtraGrid
 			base.OnCellValueChanged(e);
 			if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn column)
 			{
-				var args = new CellValueChangedEventArgs(e.RowIndex, column, Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+				// a cell of the new item row reads as blank (Mono's grid gives its default value): the value typed is its editor's
+				bool typedInNewRow = e.RowIndex == NewRowIndex && IsCurrentCellInEditMode && CurrentCell?.ColumnIndex == e.ColumnIndex && EditingControl != null;
+				var args = new CellValueChangedEventArgs(e.RowIndex, column, typedInNewRow ? EditingControl.Text : Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
 				if (column.UnboundType != UnboundColumnType.Bound)
 				{
 					// an unbound cell's edit goes to the handler, a date typed as text as a date
