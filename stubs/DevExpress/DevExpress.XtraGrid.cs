@@ -368,6 +368,35 @@ namespace DevExpress.XtraGrid
 			return base.ProcessKeyEventArgs(ref m);
 		}
 
+		private bool validatingRow;
+
+		/// <summary>Mono's grid raises no RowValidating/RowValidated: a click on another row raises them for the row left (its
+		/// edit ended first); a refusal keeps the focus in that row. A click on the new item row's current cell of a bound grid
+		/// opens no editor (Mono's grid would take the typed value into a row with no data row): a typed key adds the row (above).</summary>
+		protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+		{
+			var left = CurrentCell;
+			if (throughMouseClick && left != null && left.RowIndex == NewRowIndex && rowIndex == NewRowIndex && left.ColumnIndex == columnIndex && DataSource != null)
+				return true;
+			bool leaving = throughMouseClick && left != null && rowIndex != left.RowIndex && !validatingRow;
+			if (leaving)
+			{
+				if (IsCurrentCellInEditMode && !EndEdit())
+					return false;
+				var e = new DataGridViewCellCancelEventArgs(left.ColumnIndex, left.RowIndex);
+				validatingRow = true;
+				try { OnRowValidating(e); }
+				finally { validatingRow = false; }
+				if (e.Cancel)
+					return false;
+			}
+			if (!base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
+				return false;
+			if (leaving)
+				OnRowValidated(new DataGridViewCellEventArgs(left.ColumnIndex, left.RowIndex));
+			return true;
+		}
+
 		/// <summary>Entering the new item row of a bound grid adds no data row (a typed key does, above).</summary>
 		protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
 		{

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraTreeList (see DevExpress.XtraTreeList.cs): where the tree or a column shows its editors'
 // buttons always (or for the focused row; by default for the focused cell), the focused node's cells whose editor (the column's, or CustomNodeCellEdit's) is a button editor show its
 // buttons at their right (a spin editor's after its first); a press raises the editor's ButtonPressed and ButtonClick.
+// The buttons take no focus (as an editor's buttons): a press leaves the focus where it is, so nothing lists the rows under it.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -42,7 +43,7 @@ namespace DevExpress.XtraTreeList
 				// a spin editor's first button is its up/down pair, drawn by no button here
 				foreach (var button in item.Buttons.Skip(item is RepositoryItemSpinEdit ? 1 : 0).Where(b => b.Visible).Reverse())
 				{
-					var shown = new Button { Bounds = new Rectangle(right -= 20, bounds.Top, 20, bounds.Height), Tag = button, FlatStyle = FlatStyle.Flat, Padding = Padding.Empty,
+					var shown = new CellButton { Bounds = new Rectangle(right -= 20, bounds.Top, 20, bounds.Height), Tag = button, FlatStyle = FlatStyle.Flat, Padding = Padding.Empty,
 						Text = !string.IsNullOrEmpty(button.Caption) ? button.Caption : button.Kind == ButtonPredefines.Plus ? "+" : button.Kind == ButtonPredefines.Minus ? "-"
 							: button.Kind == ButtonPredefines.Delete ? "x" : button.Kind == ButtonPredefines.Ellipsis ? "..." : button.Kind.ToString() };
 					// raised after the click: its handlers may list the rows again, which takes these buttons away
@@ -51,6 +52,11 @@ namespace DevExpress.XtraTreeList
 					Controls.Add(shown);
 				}
 			}
+		}
+
+		private sealed class CellButton : Button
+		{
+			public CellButton() => SetStyle(ControlStyles.Selectable, false);
 		}
 	}
 }
