@@ -18,7 +18,6 @@ namespace GarraTix
 		RawValue,
 		HookValues,
 		STATUS,
-		PropValueState,
 		AddValue_WithValueImage_WithCBTipImage_WithIndicatorTipImage,
 		AddValue_WithValueImage_WithCBText_WithValueTipImage,
 		// the value at the beginning and at the end of a fixed period (the fixed columns of the module's tables)
@@ -54,6 +53,8 @@ namespace GarraTix
 		// 053's tabular cache: no suffix on the parameter's name
 		ADD_NO = None,
 		none = None,
+		// 035's final parameters' values (no added value: the handler's final list gives them None)
+		PropValueState = None,
 		// the stages viewer: no added value, and a parameter's three added columns in their order (duration, average, integral)
 		Default = None,
 		Duration = First,

@@ -2,9 +2,9 @@ namespace GarraTix
 {
 	/// <summary>
 	/// The fields an expression of a final (task) parameter reads besides the FinalFields it is given:
-	/// the device's current location.
+	/// the device's current location; on the entry fields, which 035's handler takes a final parameter's instance as.
 	/// </summary>
-	public abstract class TskDependentFields : ExpressionBase
+	public abstract class TskDependentFields : CrdDependentFields
 	{
 		public Location Location;
 

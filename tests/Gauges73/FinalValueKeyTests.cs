@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Loader;
+using System.Threading;
+using DryIoc;
+using GarraTix;
+using NLog;
+using Xunit;
+using ZennoDor;
+using ZennoDor.Classes;
+using ZennoDor.Modules.DeviceDataHandler;
+
+namespace Tests.Gauges73
+{
+    /// <summary>
+    /// A final parameter's value as the handler keys it in the online info (035 DeviceParameter.ComputeParameterStatuses) and
+    /// as the readers of the handler's final list look it up (036 GraphsViewer, the dashboard's gauges: "name addValueType").
+    /// </summary>
+    public class FinalValueKeyTests : IDisposable
+    {
+        private readonly IContainer before = GlobalSettings.Container;
+        private sealed class Formatters : IDataViewerFormatters
+        {
+            public string ToCustomString(object value, string format) => Convert.ToString(value);
+            public string CrdsToString(Coordinates crds) => crds.ToString();
+        }
+
+        static FinalValueKeyTests()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "gauges73-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(typeof(ExpressionBase).Assembly.Location, Path.Combine(dir, "GarraTix.dll"));
+            File.Copy(typeof(object).Assembly.Location, Path.Combine(dir, "mscorlib.dll"));
+            AssemblyCompiler.AssembliesDirectory = dir;
+        }
+
+        public FinalValueKeyTests()
+        {
+            var container = new Container();
+            container.RegisterInstance<ILogger>(LogManager.GetLogger("tests"));
+            container.RegisterInstance<IDataViewerFormatters>(new Formatters());
+            container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ModuleClassInfo>()));
+            GlobalSettings.Container = container;
+        }
+
+        public void Dispose() => GlobalSettings.Container = before;
+
+        // the fields of the last entry, as the tabular pass leaves them for the final values
+        private sealed class LastEntry : CrdDependentFields
+        {
+            public LastEntry() : base(new ExpressionBaseInitInfo(), null, null) => NextSpeed = 36;
+        }
+
+        [Fact]
+        public void A_final_parameters_value_is_found_under_the_key_its_final_list_entry_gives()
+        {
+            var speed = new DeviceParameter { name = "Speed", list = DevPrmsType.depTripPrm, returnType = ReturnType.Double, expression = "NextSpeed", order = "1", forceToDB = true };
+            speed.validateSettings();
+            var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
+            settings.createValuators(new AssemblyLoadContext("G73"), null, new CorrByPrmsSettings(), true, new List<string>());
+            var none = new DeviceParameter[0];
+            var info = new DevPrmInfoExpData(null, null, null, null, null, null, null, null)
+            {
+                tabularCrdIndParameters = none, tabularCrdDepParameters = none, tabularTskDepParameters = none,
+                finalParameters = new[] { speed }, calcPrmsSettings = settings,
+            };
+            var arrays = new DataArrays
+            {
+                udt = Enumerable.Range(0, 3).Select(i => new DateTime(2026, 12, 14, 10, 0, 0, DateTimeKind.Utc).AddSeconds(30 * i)).ToArray(),
+                tabular = new Array[0], tabularValLists = new ValInfoLists(), tabularUpdLists = new ValInfoLists(),
+                computeInfo = new InitComputeInfo { prmsInfo = info, initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } },
+            };
+            var online = new OnlineInfo(null, null, TimeZoneInfo.Utc, DateTime.MinValue, default(InspectionCalcStatus), default(InspectionNotification), null, false);
+            var handler = new DeviceDataHandler();
+            handler.SetFinalValues(null, arrays, new HandlerArrays(3) { firstIndex = 0, lastIndex = 2 }, online, null, new LastEntry(), false, CancellationToken.None, null, true);
+
+            var inspect = typeof(DeviceDataHandler).GetMethod("inspect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var listed = ((Tuple<DevPrmsGroupInfo[], DevPrmTreeListNode[]>)inspect.Invoke(handler, new object[] { Guid.NewGuid(), DevPrmsType.Final, new ModComSettings(), settings, null }))
+                .Item1.SelectMany(g => g is DevPrmInfo p ? new[] { p } : g.devPrmInfoArray).Single();
+
+            Assert.Equal(36.0, online.finalParams[listed.name + " " + listed.addValueType]);
+        }
+    }
+}
