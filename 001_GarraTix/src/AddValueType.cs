@@ -17,7 +17,6 @@ namespace GarraTix
 		Value,
 		RawValue,
 		HookValues,
-		STATUS,
 		AddValue_WithValueImage_WithCBTipImage_WithIndicatorTipImage,
 		AddValue_WithValueImage_WithCBText_WithValueTipImage,
 		// the value at the beginning and at the end of a fixed period (the fixed columns of the module's tables)
@@ -53,8 +52,9 @@ namespace GarraTix
 		// 053's tabular cache: no suffix on the parameter's name
 		ADD_NO = None,
 		none = None,
-		// 035's final parameters' values (no added value: the handler's final list gives them None)
-		PropValueState = None,
+		// 035's final parameters' values (no added value: the handler's final list gives them None), and the last value a
+		// tabular parameter gives the final (the list gives it Last), as the readers of the final values print them
+		PropValueState = None, STATUS = Second,
 		// the stages viewer: no added value, and a parameter's three added columns in their order (duration, average, integral)
 		Default = None,
 		Duration = First,

@@ -82,5 +82,39 @@ namespace Tests.Gauges73
 
             Assert.Equal(36.0, online.finalParams[listed.name + " " + listed.addValueType]);
         }
+
+        [Fact]
+        public void A_tabular_parameters_last_value_in_the_final_is_found_under_the_key_its_final_list_entry_gives()
+        {
+            var speed = new DeviceParameter { name = "Speed", list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double, expression = "NextSpeed", order = "1" };
+            speed.validateSettings();
+            speed.settings.usingInTotal = true;
+            speed.settings.addToFinal = AddToTotal.LastVal;
+            var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
+            var none = new DeviceParameter[0];
+            var info = new DevPrmInfoExpData(null, null, null, null, null, null, null, null)
+            {
+                tabularCrdIndParameters = none, tabularCrdDepParameters = new[] { speed }, tabularTskDepParameters = none,
+                finalParameters = none, calcPrmsSettings = settings,
+            };
+            var tabular = new Array[speed.length];
+            tabular[0] = new[] { 12.5, 40, 36 };
+            tabular[1] = new[] { ValueUpdateType.IsValue, ValueUpdateType.IsValue, ValueUpdateType.ValueResetted };
+            var arrays = new DataArrays
+            {
+                udt = Enumerable.Range(0, 3).Select(i => new DateTime(2026, 12, 14, 10, 0, 0, DateTimeKind.Utc).AddSeconds(30 * i)).ToArray(),
+                tabular = tabular, tabularValLists = new ValInfoLists { u = { 0 } }, tabularUpdLists = new ValInfoLists { u = { 1 } },
+                computeInfo = new InitComputeInfo { prmsInfo = info, initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } },
+            };
+            var online = new OnlineInfo(null, null, TimeZoneInfo.Utc, DateTime.MinValue, default(InspectionCalcStatus), default(InspectionNotification), null, false);
+            var handler = new DeviceDataHandler();
+            handler.SetFinalValues(null, arrays, new HandlerArrays(3) { firstIndex = 0, lastIndex = 2 }, online, null, null, false, CancellationToken.None, null, true);
+
+            var inspect = typeof(DeviceDataHandler).GetMethod("inspect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var listed = ((Tuple<DevPrmsGroupInfo[], DevPrmTreeListNode[]>)inspect.Invoke(handler, new object[] { Guid.NewGuid(), DevPrmsType.Final, new ModComSettings(), settings, null }))
+                .Item1.SelectMany(g => g is DevPrmInfo p ? new[] { p } : g.devPrmInfoArray).Single();
+
+            Assert.Equal(36.0, online.finalParams[listed.name + " " + listed.addValueType]);
+        }
     }
 }
