@@ -17,8 +17,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// <summary>
         /// The tree's focus moved (as 037's twin does it): the node left keeps what its wizard holds, and the focused
         /// expression gets its name, texts, extra types and the wizard of its kind (with the main settings of the kinds
-        /// that have them), filled from its settings. The kinds stand under the names the core's lists give them and under
-        /// those 035's and 037's designers switch on.
+        /// that have them), filled from its settings. The kinds stand under the names the designer's groups load by (001 holds
+        /// the names 035's and 037's designers switch on as their aliases).
         /// </summary>
         private void OnParamTreeFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
@@ -56,66 +56,50 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     switch (expression.ParamGroupType)
                     {
                         case ParamGroupType.Calculation:
-                        case ParamGroupType.CalculableParams:
                         case ParamGroupType.Common:
                             wizard = MakeCommonWizard(expression);
                             visibility = LayoutVisibility.Never;
                             break;
-                        case ParamGroupType.Sensor:
                         case ParamGroupType.Sensors:
                             wizard = new BasicContainer(panelForUC, typeof(SensorUC), OperatorType.Logical, Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Top };
                             mainSettings = new SensorMainSettingsUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Top };
                             break;
-                        case ParamGroupType.Level:
                         case ParamGroupType.Levels:
                             (wizard, mainSettings) = MakeLevelWizard(expression, null, null);
                             break;
-                        case ParamGroupType.FuelLevel:
                         case ParamGroupType.FuelLevels:
                             (wizard, mainSettings) = MakeLevelWizard(expression, 0m, 4095m);
                             break;
-                        case ParamGroupType.Pressure:
                         case ParamGroupType.Pressures:
-                        case ParamGroupType.Rotation:
                         case ParamGroupType.Rotations:
-                        case ParamGroupType.RPM:
                             (wizard, mainSettings) = MakeLevelWizard(expression, 0m, null);
                             break;
-                        case ParamGroupType.Temperature:
                         case ParamGroupType.Temperatures:
                             wizard = new BasicContainer(panelForUC, typeof(TemperatureUC), OperatorType.Math, Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Top };
                             mainSettings = new TemperatureMainSettingsUC(Shell, CurrentElementGuid, designerParams) { Dock = DockStyle.Top };
                             break;
-                        case ParamGroupType.Tank:
                         case ParamGroupType.Tanks:
                             wizard = new TankUC(scrollPanel, Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                             break;
-                        case ParamGroupType.Engine:
                         case ParamGroupType.Engines:
                             wizard = new EnginesUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                             break;
-                        case ParamGroupType.Consumption:
                         case ParamGroupType.Consumptions:
                             wizard = new BasicContainer(panelForUC, typeof(ConsumptionUC), OperatorType.Math, Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Top };
                             var consumption = new ConsumptionMainSettingsUC(Shell, CurrentElementGuid, designerParams) { Dock = DockStyle.Top };
                             consumption.OnChangeConsumptionType += SetPanelVisible;
                             mainSettings = consumption;
                             break;
-                        case ParamGroupType.GeoFence:
                         case ParamGroupType.GeoFences:
                             wizard = new GeoFencesUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                             break;
-                        case ParamGroupType.Distance:
                         case ParamGroupType.Distances:
                             wizard = new DistanceUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill };
                             break;
-                        case ParamGroupType.ID:
                         case ParamGroupType.Identifiers:
                         case ParamGroupType.Identificators:
-                        case ParamGroupType.Driver:
                         case ParamGroupType.Drivers:
                         case ParamGroupType.Implement:
-                        case ParamGroupType.Implements:
                         case ParamGroupType.PelriMex:
                             wizard = new IdentificatorsUC(Shell, CurrentElementGuid, designerParams, expression) { Dock = DockStyle.Fill, UCType = expression.ParamGroupType };
                             break;

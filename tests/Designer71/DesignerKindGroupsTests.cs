@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList;
+using DryIoc;
+using GarraTix;
+using Xunit;
+using ZennoDor.Classes;
+using ZennoDor.Modules.DeviceDataHandler;
+using ZennoDor.UI.Modules.DeviceDataHandler;
+
+namespace Tests.Designer71
+{
+    /// <summary>
+    /// A new device's designer (036 DesignerPanel) makes a group for each value of 001's ParamGroupType and stands it at the
+    /// index of its value, so the designer's kinds (Common, GeoFences, Sensors...) are the enum's first values; a group's "+"
+    /// names the new parameter by its kind under the singular name 035's prefixes switch on (Level for the Levels group).
+    /// </summary>
+    public class DesignerKindGroupsTests : IDisposable
+    {
+        private readonly IContainer before = GlobalSettings.Container;
+        private readonly DevExpress.Utils.ImageCollection imagesBefore = DesignerPanel.SmallImages;
+        private readonly ModuleControl[] pages;
+        private readonly DesignerPanel panel;
+
+        public DesignerKindGroupsTests()
+        {
+            var container = new Container();
+            container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ZennoDor.ModuleClassInfo>()));
+            GlobalSettings.Container = container;
+            var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
+            pages = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler()
+                .GetModuleControls(shell, SettingsType.CommonSettings, ElementType.Device, default, null, null, null, null);
+            panel = pages.OfType<DesignerPanel>().Single();
+            DesignerPanel.SmallImages = new DevExpress.Utils.ImageCollection();
+            panel.GetSettings(shell, new CalcPrmsSettings(), ElementType.Device, Guid.NewGuid()); // a new scheme's root
+        }
+
+        public void Dispose()
+        {
+            foreach (var page in pages)
+                page.Dispose();
+            GlobalSettings.Container = before;
+            DesignerPanel.SmallImages = imagesBefore;
+        }
+
+        private T Field<T>(string name) => (T)typeof(DesignerPanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+
+        [Fact]
+        public void TheKindGroupsLeadTheTreeAndAGroupsPlusNamesItsKind()
+        {
+            var tree = Field<TreeList>("paramTree");
+            var guid = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>("GuidColumn");
+            var list = Field<List<DesignerParam>>("designerParams");
+            var kinds = tree.Nodes.Take(3).Select(n => list.GetParamByGuid((Guid)n.GetValue(guid)).ParamGroupType).ToArray();
+            Assert.Equal(new[] { ParamGroupType.Common, ParamGroupType.GeoFences, ParamGroupType.Sensors }, kinds);
+
+            var levels = list.Single(p => p.IsGroup && p.ParamGroupType == ParamGroupType.Levels);
+            tree.FocusedNode = tree.FindNodeByKeyID(levels.ParamGuid);
+            var groupEditor = Field<RepositoryItemButtonEdit>("actionButtonEdit");
+            groupEditor.RaiseButtonClick(new ButtonPressedEventArgs(groupEditor.Buttons.Single()));
+            var added = list.OfType<DesignerParamExpression>().Single(p => p.ParentGuid == levels.ParamGuid);
+            Assert.Equal("level_1", added.Description.IndividualCaption);
+        }
+    }
+}
