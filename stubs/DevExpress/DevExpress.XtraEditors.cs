@@ -2248,6 +2248,14 @@ namespace DevExpress.XtraEditors
 
 		private void OnPopupDeactivate(object sender, EventArgs e) => ClosePopup();
 
+		/// <summary>F4 or Alt+Down opens the drop-down, as a combo box's (the stand-in draws no editor buttons to click).</summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			if (e.KeyCode == Keys.F4 || e.Alt && e.KeyCode == Keys.Down)
+				ShowPopup();
+		}
+
 		/// <summary>Hides the window and takes its result as the value (a CloseUp handler may refuse it).</summary>
 		public void ClosePopup()
 		{
