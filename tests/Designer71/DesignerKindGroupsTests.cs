@@ -29,7 +29,10 @@ namespace Tests.Designer71
         public DesignerKindGroupsTests()
         {
             var container = new Container();
-            container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ZennoDor.ModuleClassInfo>()));
+            var locale = new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ZennoDor.ModuleClassInfo>());
+            container.UseInstance<ILocale>(locale);
+            GlobalSettings.Container = container; // the record fields' lists (the wizards' sources) are made with the locale's texts
+            container.UseInstance(new BaseMemberStorage(NLog.LogManager.GetLogger("Designer71"), locale.LocalizationStorage));
             GlobalSettings.Container = container;
             var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
             pages = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler()
@@ -65,5 +68,28 @@ namespace Tests.Designer71
             var added = list.OfType<DesignerParamExpression>().Single(p => p.ParentGuid == levels.ParamGuid);
             Assert.Equal("level_1", added.Description.IndividualCaption);
         }
+
+        [Fact]
+        public void ALevelsSourceListOffersTheOtherLevels()
+        {
+            var tree = Field<TreeList>("paramTree");
+            var list = Field<List<DesignerParam>>("designerParams");
+            var levels = list.Single(p => p.IsGroup && p.ParamGroupType == ParamGroupType.Levels);
+            var groupEditor = Field<RepositoryItemButtonEdit>("actionButtonEdit");
+            for (int i = 0; i < 2; i++) // two levels; the second is focused with its wizard
+            {
+                tree.FocusedNode = tree.FindNodeByKeyID(levels.ParamGuid);
+                groupEditor.RaiseButtonClick(new ButtonPressedEventArgs(groupEditor.Buttons.Single()));
+            }
+            var first = list.OfType<DesignerParamExpression>().First(p => p.ParentGuid == levels.ParamGuid);
+
+            var level = Controls(panel.panelForUC).OfType<ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards.LevelUC>().First();
+            typeof(System.Windows.Forms.UserControl).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(level, new object[] { EventArgs.Empty });
+            var sources = (IEnumerable<DesignerParam>)level.paramTreeList.DataSource;
+            Assert.Contains(first, sources);
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent) =>
+            parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
     }
 }

@@ -57,16 +57,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             LookUpEditor.EditValue = settings.Operator;
             // data source 
             UCType = s.paramGroupType;
-            List<DesignerParam> listParam = null;
-            GarraTix.ParamGroupType pt = UCType;
-            if (pt == GarraTix.ParamGroupType.Fuel)
-                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetFuelLevelsDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
-            else if (pt == GarraTix.ParamGroupType.Rotate)
-                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetRotationDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
-            else if (pt == GarraTix.ParamGroupType.Pressure)
-                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetPressureDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
-            else if (pt == GarraTix.ParamGroupType.Level)
-                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetLevelsDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
+            List<DesignerParam> listParam = SourceList();
 
             if (listParam != null)
             {
@@ -88,11 +79,29 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                 panel2.Visible = labelControl4.Visible = CurrentParam.paramType == ParamType.Simple;
             UpdateParamDisplay();
         }
+        /// <summary>The parameters a level of its kind may take its value from.</summary>
+        private List<DesignerParam> SourceList()
+        {
+            List<DesignerParam> listParam = null;
+            GarraTix.ParamGroupType pt = UCType;
+            if (pt == GarraTix.ParamGroupType.Fuel)
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetFuelLevelsDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
+            else if (pt == GarraTix.ParamGroupType.Rotate)
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetRotationDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
+            else if (pt == GarraTix.ParamGroupType.Pressure)
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetPressureDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
+            else if (pt == GarraTix.ParamGroupType.Level)
+                listParam = global::ZennoDor.Modules.DeviceDataHandler.Extenders.GetLevelsDS(ParamsList, (GarraTix.IZennoDor)baseShellProvider, CurrParam?.ParamGuid);
+            return listParam;
+        }
+
         /// <summary>
         /// Shows the coefficient controls only for a simple parameter
         /// </summary>
         private void DS_Load(object sender, EventArgs e)
         {
+            // the source tree lists the parameters of the level's kind (as 037's twin gives it them at its load)
+            paramTreeList.DataSource ??= SourceList();
             if (CurrentParam != null)
                 panel2.Visible = labelControl4.Visible = CurrentParam.paramType == ParamType.Simple;
         }
