@@ -26,6 +26,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
             var focusedGuid = !resetSelection && ElementTree.FocusedNode != null && ElementTree.DataSource is List<ElementTreeListNode> oldNodes
                 ? oldNodes[ElementTree.FocusedNode.Id].GUID
                 : Guid.Empty;
+            // checked elements stay checked through the rebuild; the first rebuild after a settings load checks the saved ones
+            var checkedGuids = SelectedElementPelrimex ?? GetElementPelrimex(false) as HashSet<Guid>;
 
             var settings = shell.GetMySettings(SettingsType.ModuleSettingsIndividual, ElementType.Module, Guid.Empty)?.OfType<ModIndSettings>().FirstOrDefault();
             var elements = shell.GetElementNodes(elementType, Guid.Empty, true) ?? new GroupOrElementInfo[0];
@@ -43,6 +45,10 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ElementTree.BeginUpdate();
             ElementTree.DataSource = nodes;
             ElementTree.EndUpdate();
+            if (checkedGuids?.Count > 0)
+                ApplySelection(checkedGuids);
+            if (nodes.Count > 0)
+                SelectedElementPelrimex = null;
 
             var guid = selectedGuid != Guid.Empty && nodes.Any(node => node.GUID == selectedGuid) ? selectedGuid : focusedGuid;
             if (guid != Guid.Empty)
