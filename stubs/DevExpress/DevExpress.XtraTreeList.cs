@@ -1868,6 +1868,14 @@ namespace DevExpress.XtraTreeList
 			base.OnMouseDoubleClick(e);
 		}
 
+		/// <summary>A click gives the tree the keyboard, as the real tree takes it (Mono's list view left it on the float window).</summary>
+		protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
+		{
+			if (!Focused)
+				Focus();
+			base.OnMouseDown(e);
+		}
+
 		/// <summary>Right (or +) expands the focused node, Left (or -) collapses it.</summary>
 		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
 		{
