@@ -45,5 +45,37 @@ namespace Tests.Plugs75
                 Assert.Equal(new[] { car2.GUID }, panel.GetElementPelrimex(false));
             }
         }
+
+        /// <summary>The host's changes rebuild the tree (a click in it brings one): a group opened stays open.</summary>
+        [Fact]
+        public void OpenedGroup_StaysOpenAfterARebuild()
+        {
+            var root = new GroupOrElementInfo(GroupNodeType.Group, "", null);
+            var group = new GroupOrElementInfo(GroupNodeType.Group, "Group1", root);
+            var car = new GroupOrElementInfo(GroupNodeType.Element, "Car1001", group);
+            var all = new[] { root, group, car };
+            var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetElementNodes"] = args => all,
+                ["GetElementNodeInfo"] = args => all.Single(n => n.GUID == (Guid)args[1]),
+                ["get_Guid"] = args => Guid.NewGuid(),
+                ["GetMySettings"] = args => new IAutoGRAPHSettings[] { new ModComSettings() },
+                ["get_PropertiesRegistry"] = args => Fake<GarraTix.UI.ModuleProviders.IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>()),
+                ["get_DeviceSelector"] = args => Fake<GarraTix.UI.ModuleProviders.IDeviceSelectorProvider>.Create(new Dictionary<string, Func<object[], object>>()),
+            });
+            using (var panel = new ElementSelectorPanel(ElementType.Device) { Shell = shell })
+            {
+                panel.GetSettings(shell, new ViewSettings(), ElementType.Device, Guid.Empty);
+                panel.FireChanges(SettingsType.All, ElementType.Device, shell, null, false, false, Guid.Empty, true);
+                var tree = panel.Controls.OfType<DevExpress.XtraTreeList.TreeList>().Single();
+                tree.Nodes[0].Expanded = true;
+                tree.Nodes[0].Nodes[0].Expanded = true;
+
+                panel.FireChanges(SettingsType.All, ElementType.Device, shell, null, false, false, Guid.Empty, false);
+
+                Assert.True(tree.Nodes[0].Expanded);
+                Assert.True(tree.Nodes[0].Nodes[0].Expanded);
+            }
+        }
     }
 }

@@ -28,6 +28,10 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 : Guid.Empty;
             // checked elements stay checked through the rebuild; the first rebuild after a settings load checks the saved ones
             var checkedGuids = SelectedElementPelrimex ?? GetElementPelrimex(false) as HashSet<Guid>;
+            // expanded groups and devices stay expanded too (a host's change rebuilt the tree at each click, folding it up)
+            var expanded = ElementTree.DataSource is List<ElementTreeListNode> shown
+                ? ElementTree.GetNodeList().Where(node => node.Expanded).Select(node => (shown[node.Id].GUID, shown[node.Id].Type)).ToList()
+                : new List<(Guid, GroupNodeType)>();
 
             var settings = shell.GetMySettings(SettingsType.ModuleSettingsIndividual, ElementType.Module, Guid.Empty)?.OfType<ModIndSettings>().FirstOrDefault();
             var elements = shell.GetElementNodes(elementType, Guid.Empty, true) ?? new GroupOrElementInfo[0];
@@ -45,6 +49,12 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ElementTree.BeginUpdate();
             ElementTree.DataSource = nodes;
             ElementTree.EndUpdate();
+            foreach (var key in expanded) // parents first, as listed; a device's expansion adds its source rows
+            {
+                var node = ElementTree.GetNodeList().FirstOrDefault(n => ElementTree.DataSource is List<ElementTreeListNode> rows && (rows[n.Id].GUID, rows[n.Id].Type) == key);
+                if (node != null)
+                    node.Expanded = true;
+            }
             if (checkedGuids?.Count > 0)
                 ApplySelection(checkedGuids);
             if (nodes.Count > 0)
