@@ -35,8 +35,9 @@ namespace GarraTix
 		// the same two as 036's data handler names them when it times the online refresh (primary and secondary data)
 		Format12 = BIN,
 		Format16 = RAW,
-		// a source read over the selected period (036's trips selector then asks for its span)
-		actual = Srv,
+		// a source read over the selected period, the server's .bin files (036's trips selector then asks for its span, as
+		// 037's twin does for BIN)
+		actual = BIN,
 		// the server's .bin files as 036's local disk storage names them: 004's storages name them BIN (12-byte records,
 		// which 035's report engine counts a file's entries by)
 		TKSERV_1x = BIN,

@@ -47,9 +47,8 @@ namespace GarraTix
 		VisibleRegion,
 		// a source's state changed (008's chat refreshes its devices; no host raises it)
 		SourceState,
-		// a trips selector's report changed, and its position in it (the viewers player follows both)
+		// a trips selector's report changed (the viewers player follows it)
 		ReportChanged,
-		ReportPosChanged,
 		// what the values indicator reloads on: its tree's structure, its look (no rebuild), its source list; the current,
 		// temperature and trended values of the device, the active source's, its information and date
 		Structure,
@@ -148,5 +147,8 @@ namespace GarraTix
 		SourceRequestUploadingCacheFinished = DevicesInitInfo,
 		// 008's chat shows the device the main selector picked (its panel announces the pick so)
 		SourceAdded = DeviceSelectionChanged,
+		// the trips selector's position in its report (its panel sends TripsSelector once it has set its current and
+		// reference times, which the viewers player then reads as the sender's current and zero times)
+		ReportPosChanged = TripsSelector,
 	}
 }

@@ -112,7 +112,7 @@ namespace ZennoDor.Extenders
 
         /// <summary>
         /// The sources (ordered oldest first, as GetSNAndSourceInfo gives them) that hold the last entriesLimit entries,
-        /// newest first, as the report engine reads them.
+        /// oldest first, as the report engine reads them (one after another, their times rising).
         /// </summary>
         public static SourceInfo[] GetNeededSourceInfoArray(this SourceInfo[] orderedSourcesInfo, int entriesLimit)
         {
@@ -126,6 +126,7 @@ namespace ZennoDor.Extenders
                 if (entrySize > 0)
                     entries += sourceInfo.fileLength / entrySize;
             }
+            neededSourceList.Reverse();
             return neededSourceList.ToArray();
         }
 
