@@ -1,5 +1,6 @@
 // Stand-in (DevExpress is not served by NuGet here): what the desktop program's own `src/` helpers name and the other
-// files do not: the holder of bar links that menus and sub-menus share (036 AgContextBarItemExtenders) and the banded
+// files do not: the holder of bar links that menus and sub-menus share (036 AgContextBarItemExtenders; a popup menu
+// shows the links added by code after its own, z74) and the banded
 // grid's band view info (036 GridLayoutExtenders). The stand-in paints nothing, so a banded view's info has no bands.
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -29,17 +30,30 @@ namespace DevExpress.XtraBars
 	{
 		private BarItemLinkCollection itemLinks;
 
-		/// <summary>The links added by code; the menu shows them (with their groups) each time it opens.</summary>
+		/// <summary>The links added by code; the menu shows them (with their groups) after its own links each time it opens.</summary>
 		public BarItemLinkCollection ItemLinks
 		{
 			get
 			{
 				if (itemLinks == null)
 				{
-					itemLinks = new BarItemLinkCollection(() => itemLinks.FillInto(Items));
-					Opening += (sender, e) => { if (itemLinks.Count > 0) itemLinks.FillInto(Items); };
+					itemLinks = new BarItemLinkCollection(FillAllLinks);
+					Opening += (sender, e) => { if (itemLinks.Count > 0) FillAllLinks(); };
 				}
 				return itemLinks;
+			}
+		}
+
+		// the menu's own links (LinksPersistInfo) and then those added by code: one list of links in DevExpress
+		private void FillAllLinks()
+		{
+			LinksPersistInfo.FillInto(Items);
+			foreach (var link in itemLinks)
+			{
+				if (link.BeginGroup && Items.Count > 0)
+					Items.Add(new System.Windows.Forms.ToolStripSeparator());
+				link.Item.CurrentLink = link;
+				Items.Add(link.Item);
 			}
 		}
 	}
