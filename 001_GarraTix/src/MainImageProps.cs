@@ -5,7 +5,7 @@ namespace GarraTix
 	/// </summary>
 	public class MainImageProps : ElementImageProps
 	{
-		public int hue;
+		public int hue { get; set; }
 
 		public MainImageProps()
 		{
