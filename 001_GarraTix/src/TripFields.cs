@@ -9,7 +9,9 @@ namespace GarraTix
 	public abstract class TripFields : ExpressionBase
 	{
 		public DateTime UDT;
-		// distance covered up to this end (m)
+		// distance covered up to this end (m); the distance wizard's source (036 DistanceUC picks "Distance" from the
+		// GTIOddsMethods members)
+		[AGInfo(nameof(Distance), null, type: AGInfoGroupType.GTIOddsMethods)]
 		public double Distance;
 		public Location Location;
 		/// <summary>The expression read the fields.</summary>
