@@ -17,7 +17,7 @@ namespace Tests.Designer79
 {
     /// <summary>
     /// A new scheme's designer (036 DesignerPanel): the Distances group's "+" opens the distance wizard, whose source list
-    /// (035 BaseMemberStorage.DistancesBaseMembersList, the GTIOddsMethods members) offers the record field Distance.
+    /// (035 BaseMemberStorage.DistancesBaseMembersList, the GTIOddsMethods members) offers the record field Distance, shown by its field.
     /// </summary>
     public class DistanceSourceTests : IDisposable
     {
@@ -62,8 +62,10 @@ namespace Tests.Designer79
             groupEditor.RaiseButtonClick(new ButtonPressedEventArgs(groupEditor.Buttons.Single()));
 
             var wizard = panel.panelForUC.Controls.OfType<DistanceUC>().Single();
-            var sources = (IEnumerable<DesignerParam>)Field<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUp_DateParam").Properties.DataSource;
-            Assert.Contains(sources, p => p.ParamField == "Distance");
+            var source = Field<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUp_DateParam").Properties;
+            var distance = ((IEnumerable<DesignerParam>)source.DataSource).FirstOrDefault(p => p.ParamField == "Distance");
+            Assert.NotNull(distance);
+            Assert.Equal("Distance", source.GetDisplayValueByKeyValue(distance.ParamGuid)); // shown by its field
         }
     }
 }

@@ -186,6 +186,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
         public Guid Guid => ParamGuid;
 
+        /// <summary>The expression's field (its ParamField): the distance wizard's source lists show it.</summary>
+        [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
+        public string Field => ParamField;
+
         /// <summary>The expression's name, unique among the parameters (its field).</summary>
         [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
         public string uniqueName => ParamField;
