@@ -177,7 +177,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         BasicSettings _basicSettings;
-        [MessagePackRuntimeType]
         /// <summary>The settings of the item (its Settings).</summary>
         [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
         public BasicSettings ItemSettings => Settings;
@@ -198,6 +197,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
         public bool DependsOnEngine => Settings is EngineSettings;
 
+        [MessagePackRuntimeType]
         public BasicSettings Settings
         {
             get
