@@ -177,7 +177,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         BasicSettings _basicSettings;
-        [MessagePackRuntimeType]
         /// <summary>The settings of the item (its Settings).</summary>
         [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
         public BasicSettings ItemSettings => Settings;
@@ -185,6 +184,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// <summary>The expression's guid (its ParamGuid).</summary>
         [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
         public Guid Guid => ParamGuid;
+
+        /// <summary>The expression's field (its ParamField): the distance wizard's source lists show it.</summary>
+        [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
+        public string Field => ParamField;
 
         /// <summary>The expression's name, unique among the parameters (its field).</summary>
         [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
@@ -194,6 +197,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [MessagePackIgnore, Polenter.Serialization.ExcludeFromSerialization, Newtonsoft.Json.JsonIgnore]
         public bool DependsOnEngine => Settings is EngineSettings;
 
+        [MessagePackRuntimeType]
         public BasicSettings Settings
         {
             get
