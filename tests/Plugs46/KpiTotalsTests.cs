@@ -1,4 +1,5 @@
-// Part 017: the KPI bar chart totals a trip parameter over the trips of the period for each device, and refuses
+// Part 017: the KPI bar chart totals a trip parameter over the trips of the period for each device (the handler's trip
+// arrays, where its Speed list's creation indexes point; not the final values), and refuses
 // parameters of two value kinds (one value axis) with its message, as its CheckParams does.
 using System;
 using System.Collections.Generic;
@@ -21,7 +22,8 @@ namespace Tests.Plugs46
 			var data = new Dictionary<GroupOrElementInfo, DataArrays>
 			{
 				[new GroupOrElementInfo { GUID = Guid.NewGuid(), Name = "Car1001", Type = GroupNodeType.Element }] =
-					new DataArrays { final = new Array[] { new[] { 10.5, 4.5 }, new[] { TimeSpan.FromMinutes(20), TimeSpan.FromMinutes(5) } } },
+					new DataArrays { trip = new Array[] { new[] { 10.5, 4.5 }, new[] { TimeSpan.FromMinutes(20), TimeSpan.FromMinutes(5) } },
+						final = new Array[] { new[] { 99.0 }, new[] { TimeSpan.Zero } } },
 			};
 			var chart = (ChartControl)Field(bar, "chartControl");
 			// the parameters checked in the chart's list (its selection handler, as ShowData calls it)

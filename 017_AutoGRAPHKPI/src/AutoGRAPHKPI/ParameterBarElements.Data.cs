@@ -18,7 +18,7 @@ namespace AutoGRAPHKPI
         }
 
         /// <summary>
-        /// One bar series per parameter: the parameter's total over the trips (the final arrays) of each
+        /// One bar series per parameter: the parameter's total over the trips (the trip arrays) of each
         /// element, or of each day of the trips (by their start, the first time of their rows) when
         /// grouped by day.
         /// </summary>
@@ -39,7 +39,7 @@ namespace AutoGRAPHKPI
             var groups = new Dictionary<string, GroupItem>();
             foreach (var element in data)
             {
-                var trips = element.Value.final;
+                var trips = element.Value.trip;
                 if (trips == null || trips.Length == 0 || trips[0] == null)
                     continue;
                 for (int trip = 0; trip < trips[0].Length; trip++)
