@@ -54,8 +54,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 if (classicChartGroupList[index].trends == null) classicChartGroupList.RemoveAt(index);
             }
+            // one entry per group (holding its trends) and one per trend that stands in no group
             DevPrmsGroupChartInfo[] devPrmChartInfoArr = new DevPrmsGroupChartInfo[
-                classicChartGroupList.Sum(p => p.trends.Count)];
+                classicChartGroupList.Sum(p => p.devParam != null ? 1 : p.trends.Count)];
             DateTime lastDT = arrays.udt != null ? arrays.udt.Last() : DateTime.UtcNow;
             int chartIndex = 0;
             foreach (ClassicChartGroup eachClassChartGr in classicChartGroupList)

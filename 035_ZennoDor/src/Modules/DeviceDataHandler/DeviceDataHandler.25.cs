@@ -174,7 +174,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				outGIs.RemoveAt(i);
 			}
 
-			DevPrmsGroupInfo[] outDPGIArr= new DevPrmsGroupInfo[outGIs.Sum(g=>g==null? 0: g.rows.Count)];
+			// one entry per group (holding its rows) and one per row that stands in no group
+			DevPrmsGroupInfo[] outDPGIArr= new DevPrmsGroupInfo[outGIs.Sum(g=>g==null? 0: g.group!=null? 1: g.rows.Count)];
 			var outPTNAr= new List<DevPrmTreeListNode>();
 
 			DateTime calcPrmMinMaxValsTime= DateTime.UtcNow;
