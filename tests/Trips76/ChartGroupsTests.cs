@@ -14,6 +14,8 @@ namespace Tests.Trips76
     /// The data handler's chart list and parameter lists of a run (the trips selector's and the online info's): a group of
     /// parameters is one entry holding its trends or rows; the lists were sized by the trends or rows, so a group of two
     /// left a null entry and the handler's status images (SetImages, every run) threw on it: the run ended with no trips.
+    /// A listed parameter's creation index is its place in the value arrays (the second parameter's column read the first
+    /// one's update flags).
     /// </summary>
     public class ChartGroupsTests : IDisposable
     {
@@ -51,8 +53,10 @@ namespace Tests.Trips76
                 .Invoke(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler(), new object[] { Guid.NewGuid(), DevPrmsType.Cumulative, new ModComSettings(), TwoInAGroup(), null });
 
             var main = Assert.Single(((Tuple<DevPrmsGroupInfo[], DevPrmTreeListNode[]>)result).Item1);
-            // each one's first value and difference per trip
+            // each one's first value and difference per trip, at their places in the trip arrays (a value array and its added ones each)
             Assert.Equal(new[] { "Speed", "Speed", "Dist", "Dist" }, Array.ConvertAll(main.devPrmInfoArray, p => p.name));
+            int length = ((DeviceParameter)TwoInAGroup().parameters[1]).length;
+            Assert.Equal(new[] { 0, length, 2 * length, 3 * length }, Array.ConvertAll(main.devPrmInfoArray, p => p.creationIndex));
         }
 
         [Fact]

@@ -355,10 +355,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			}
 		}
 
-		/// <summary>The creation index of a row: its place in the tree.</summary>
+		/// <summary>The creation index of a row: its place in the value arrays, where each row before it takes its parameter's length.</summary>
 		private static int dfindex(List<TmpInfoOfCurTreeList> treeList, TmpInfoOfCurTreeList row)
 		{
-			return treeList.IndexOf(row);
+			return treeList.TakeWhile(t=>t!=row).Sum(t=>t.parameter.length);
 		}
 	}
 }
