@@ -27,7 +27,10 @@ namespace ZennoDor.UI.Modules.TripsSelector
                     continue;
                 foreach (AGFixedColumnInfo columnInfo in bandInfo.columns)
                 {
-                    DevPrmInfo prmInfo = columnInfo.prmInfo;
+                    // a preset's column names its parameter (by name or alias and value kind) among the trip parameters
+                    DevPrmInfo prmInfo = columnInfo.prmInfo ?? (string.IsNullOrEmpty(columnInfo.alias)
+                        ? DevPrmsGroupInfo.getPrmInfoByName(string.Empty, columnInfo.name, columnInfo.addValueType, DevPrmGroups, out _)
+                        : DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, columnInfo.alias, columnInfo.addValueType, DevPrmGroups, out _));
                     BandedGridColumn column = columns.AddField((prmInfo != null ? prmInfo.name : columnInfo.name) + "_" + columnInfo.addValueType);
                     column.UnboundType = UnboundColumnType.Object;
                     column.Caption = (string.IsNullOrWhiteSpace(columnInfo.alias) ? columnInfo.name : "[" + columnInfo.alias + "] ")
