@@ -174,7 +174,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				outGIs.RemoveAt(i);
 			}
 
-			DevPrmsGroupInfo[] outDPGIArr= new DevPrmsGroupInfo[outGIs.Sum(g=>g==null? 0: g.rows.Count)];
+			// one entry per group (holding its rows) and one per row that stands in no group
+			DevPrmsGroupInfo[] outDPGIArr= new DevPrmsGroupInfo[outGIs.Sum(g=>g==null? 0: g.group!=null? 1: g.rows.Count)];
 			var outPTNAr= new List<DevPrmTreeListNode>();
 
 			DateTime calcPrmMinMaxValsTime= DateTime.UtcNow;
@@ -354,10 +355,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			}
 		}
 
-		/// <summary>The creation index of a row: its place in the tree.</summary>
+		/// <summary>The creation index of a row: its place in the value arrays, where each row before it takes its parameter's length.</summary>
 		private static int dfindex(List<TmpInfoOfCurTreeList> treeList, TmpInfoOfCurTreeList row)
 		{
-			return treeList.IndexOf(row);
+			return treeList.TakeWhile(t=>t!=row).Sum(t=>t.parameter.length);
 		}
 	}
 }
