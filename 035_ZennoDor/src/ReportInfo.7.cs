@@ -71,7 +71,7 @@ namespace ZennoDor
       SourceInfo[] sources = bundle.sources;
       ReportTimeSpan range = bundle.range;
       bool loadNotIn = bundle.loadNotIn;
-      if (sources.Length == 0)
+      if (sources == null || sources.Length == 0)
       {
         return null;
       }
