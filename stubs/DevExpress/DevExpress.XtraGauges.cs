@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraGauges (DevExpress is not served by NuGet here): the gauge control is a
 // plain WinForms control that holds its gauges (circular, linear, digital, state indicator) with their
 // scales, ranges, labels and indicators, keeps their values and saves/restores them (layout: the model;
-// style: the colour scheme and text brushes) as XML. No painting. Only the members the code calls.
+// style: the colour scheme and text brushes) as XML. It paints plainly what it holds (a dial with a needle, a bar, a text)
+// with the value as text. Only the members the code calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,6 +39,15 @@ namespace DevExpress.XtraGauges.Core.Base
 	/// <summary>A list of a gauge's elements that callers add to and remove from.</summary>
 	public class GaugeElementCollection<T> : Collection<T>
 	{
+		internal DevExpress.XtraGauges.Win.Base.GaugeBase Gauge;
+
+		// a scale redraws its gauge's control when its value changes
+		protected override void InsertItem(int index, T item)
+		{
+			base.InsertItem(index, item);
+			if (item is DevExpress.XtraGauges.Core.Model.ScaleComponentBase scale)
+				scale.Gauge = Gauge;
+		}
 	}
 
 	public struct PointF2D
@@ -111,6 +121,7 @@ namespace DevExpress.XtraGauges.Core.Model
 	public abstract class ScaleComponentBase
 	{
 		private float value;
+		internal DevExpress.XtraGauges.Win.Base.GaugeBase Gauge;
 
 		public string Name { get; set; }
 		public float MinValue { get; set; }
@@ -120,7 +131,11 @@ namespace DevExpress.XtraGauges.Core.Model
 		public float Value
 		{
 			get => value;
-			set => this.value = Math.Max(MinValue, Math.Min(MaxValue, value));
+			set
+			{
+				this.value = Math.Max(MinValue, Math.Min(MaxValue, value));
+				Gauge?.Owner?.Invalidate();
+			}
 		}
 
 		public int MajorTickCount { get; set; } = 11;
@@ -242,6 +257,8 @@ namespace DevExpress.XtraGauges.Win.Gauges.Circular
 
 	public class CircularGauge : GaugeBase
 	{
+		public CircularGauge() => Scales.Gauge = this;
+
 		public GaugeElementCollection<ArcScaleComponent> Scales { get; } = new GaugeElementCollection<ArcScaleComponent>();
 		public GaugeElementCollection<ImageIndicatorComponent> Images { get; } = new GaugeElementCollection<ImageIndicatorComponent>();
 
@@ -278,6 +295,8 @@ namespace DevExpress.XtraGauges.Win.Gauges.Linear
 
 	public class LinearGauge : GaugeBase
 	{
+		public LinearGauge() => Scales.Gauge = this;
+
 		public GaugeElementCollection<LinearScaleComponent> Scales { get; } = new GaugeElementCollection<LinearScaleComponent>();
 	}
 }
@@ -288,7 +307,17 @@ namespace DevExpress.XtraGauges.Win.Gauges.Digital
 
 	public class DigitalGauge : GaugeBase
 	{
-		public string Text { get; set; } = string.Empty;
+		private string text = string.Empty;
+
+		public string Text
+		{
+			get => text;
+			set
+			{
+				text = value;
+				Owner?.Invalidate();
+			}
+		}
 		public DigitalGaugeDisplayMode DisplayMode { get; set; }
 		public int DigitCount { get; set; } = 5;
 	}
@@ -340,6 +369,48 @@ namespace DevExpress.XtraGauges.Win
 		}
 
 		public GaugeCollection Gauges { get; }
+
+		// a new gauge control has a size to show its gauge in (a layout item takes its height)
+		protected override Size DefaultSize => new Size(250, 250);
+
+		/// <summary>The plainest picture of each gauge, one below the other: a circular one a dial with its needle, a linear one
+		/// a filled bar, each with its value (a digital one its text, a state indicator its state) as text below.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (Gauges.Count == 0 || Width < 8 || Height < 8)
+				return;
+			Color color = ColorScheme.Color.IsEmpty || ColorScheme.Color.A == 0 ? ForeColor : ColorScheme.Color;
+			int height = Height / Gauges.Count;
+			using (var pen = new Pen(color, 2))
+			using (var brush = new SolidBrush(color))
+				for (int i = 0; i < Gauges.Count; i++)
+				{
+					var box = new Rectangle(0, i * height, Width, height);
+					var scale = Gauges[i] is CircularGauge c && c.Scales.Count > 0 ? c.Scales[0]
+						: Gauges[i] is LinearGauge l && l.Scales.Count > 0 ? (ScaleComponentBase)l.Scales[0] : null;
+					float share = scale == null || scale.MaxValue <= scale.MinValue ? 0 : (scale.Value - scale.MinValue) / (scale.MaxValue - scale.MinValue);
+					int size = Math.Max(4, Math.Min(box.Width, box.Height - Font.Height) - 8);
+					if (Gauges[i] is CircularGauge)
+					{
+						var dial = new Rectangle(box.X + (box.Width - size) / 2, box.Y + 4, size, size);
+						e.Graphics.DrawArc(pen, dial, 135, 270);
+						double angle = (135 + 270 * share) * Math.PI / 180;
+						var centre = new PointF(dial.X + size / 2f, dial.Y + size / 2f);
+						e.Graphics.DrawLine(pen, centre, new PointF(centre.X + (float)Math.Cos(angle) * size * 0.4f, centre.Y + (float)Math.Sin(angle) * size * 0.4f));
+					}
+					else if (Gauges[i] is LinearGauge)
+					{
+						var bar = new Rectangle(box.X + 4, box.Y + 4, box.Width - 8, Math.Min(20, size));
+						e.Graphics.DrawRectangle(pen, bar);
+						e.Graphics.FillRectangle(brush, bar.X, bar.Y, bar.Width * share, bar.Height);
+					}
+					string text = scale != null ? scale.Value.ToString("0.##", CultureInfo.CurrentCulture)
+						: Gauges[i] is DigitalGauge d ? d.Text : Gauges[i] is StateIndicatorGauge s && s.Indicators.Count > 0 ? "State " + s.Indicators[0].StateIndex : string.Empty;
+					TextRenderer.DrawText(e.Graphics, text, Font, new Rectangle(box.X, box.Bottom - Font.Height - 4, box.Width, Font.Height + 4), color,
+						TextFormatFlags.HorizontalCenter | TextFormatFlags.Bottom);
+				}
+		}
 
 		public CircularGauge AddCircularGauge()
 		{

@@ -112,19 +112,6 @@ namespace ZennoDor.Classes
 				var firedModules = installedModulesError;
 				for (int i = 0; modulesSettings != null && i < modules.Length && i < modulesSettings.Length; i++)
 					settings.installedModules.FirstOrDefault(m => m.GUID == modules[i].ModuleGuid)?.LoadLinks(modulesSettings[i], firedModules);
-				// and, as the constructor tells a link it makes, each reads its links again (the records list its sources)
-				foreach (InstalledModule linked in firedModules)
-				{
-					try
-					{
-						linked.Module.FireChanges(linked.ShellProvider, SettingsType.ModuleLinks, ElementType.Module, new PrevSettingsDelegatesShell(linked, linked.CommonSettings, linked.IndividualSettings, settings), Guid.Empty);
-					}
-					catch (Exception ex)
-					{
-						GlobalSettings.LogFatal("Module links", ex, linked);
-						dictionary[linked] = dictionary.TryGetValue(linked, out var failed) ? failed + Environment.NewLine + ZennoDor.Extenders.OtherExtenders.getExMessage(ex) : ZennoDor.Extenders.OtherExtenders.getExMessage(ex);
-					}
-				}
 			}
 			await MergeParameterTypeParameters(settings, dictionary);
 			RestoreClassicMenu();
@@ -174,6 +161,20 @@ namespace ZennoDor.Classes
 			OutputRecompLog(results);
 			schemeLoadingResult.Recompiling |= flag2;
 			results = null;
+			// and, as the constructor tells a link it makes, each reads its links again (the records list its sources), once the
+			// elements and their settings are loaded (a viewer told before read no group's settings)
+			foreach (InstalledModule linked in installedModulesError)
+			{
+				try
+				{
+					linked.Module.FireChanges(linked.ShellProvider, SettingsType.ModuleLinks, ElementType.Module, new PrevSettingsDelegatesShell(linked, linked.CommonSettings, linked.IndividualSettings, settings), Guid.Empty);
+				}
+				catch (Exception ex)
+				{
+					GlobalSettings.LogFatal("Module links", ex, linked);
+					dictionary[linked] = dictionary.TryGetValue(linked, out var failed) ? failed + Environment.NewLine + ZennoDor.Extenders.OtherExtenders.getExMessage(ex) : ZennoDor.Extenders.OtherExtenders.getExMessage(ex);
+				}
+			}
 			ExtraPartLoadScheme(settings, schemeLoadingResult, dictionary, installedModulesError, changedDevices);
 			stopwatch.Stop();
 			GlobalSettings.LogInfo("Время выполнения загрузки модулей из схемы: " + stopwatch.Elapsed);
