@@ -36,11 +36,12 @@ namespace GarraTix
 		Changed = Active,
 		Modified = Active,
 		Exists = Active,
-		IsValue = Active,
 		Value = Active,
 		Calculated = Active,
 		Doubleval = Active,
 		valid = ValueResetted,
+		// a computed value (the calculation's mark; the value gaps are filled between them, the final takes the last)
+		IsValue = ValueResetted,
 		Valid = ValueResetted,
 		Initial = Activated,
 		init = Activated,
