@@ -158,7 +158,8 @@ namespace ZennoDor.UI.Modules.DataViewer
                 case SourceChangeType.Connect:
                 case SourceChangeType.NewData:
                 case SourceChangeType.RefreshHeaders:
-                    // New data and header refreshes keep the compute settings. Interval and reset
+                case SourceChangeType.SelectedDevice:
+                    // New data, header refreshes and a pick in the selector keep the compute settings. Interval and reset
                     // changes mark them changed, which bypasses the skip check in RecreateThread.
                     RecreateThread(shell, false); break;
                 case SourceChangeType.Interval:
