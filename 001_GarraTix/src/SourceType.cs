@@ -21,8 +21,7 @@ namespace GarraTix
 		Srv,
 		DataBase,
 		NetDataBase,
-		NotSet,
-		Photo,
+		Photo = NetDataBase + 2,
 		GPS,
 		// 004's data readers: a data file, a route file, a file on the tracking server
 		File,
@@ -53,6 +52,8 @@ namespace GarraTix
 		CurrentDevice = Device,
 		// the device's record files on the local disk (036's local storage gives them as Raw), whose mileages the tech control keeps
 		LocalFile = Raw,
+		// the automatic kind (the newest source's, 035 GetOrderedSourcesAndRoutesInfo): the records list's first ("Auto") type item
+		NotSet = None,
 		// as 036's element selector names them
 		Normal = Default, invalidated = None, BASIC = Default, Local = hdd5, LocalPath = File,
 		// the data of one element (device) of the scheme, as 023's monitor and 071's rule checker load it: its data files
