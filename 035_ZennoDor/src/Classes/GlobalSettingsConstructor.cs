@@ -358,6 +358,18 @@ namespace ZennoDor.Classes
 				{
 					Task<ModuleNotificationInfoArgs> notificationTask = module.InitializeModuleAsync();
 					moduleInitResult = await notificationTask;
+					// the module's own settings are announced to it as LoadModuleAsync does (the data base takes its folder from them)
+					SettingsType settingsType = (mc.Module.CommonSettings != null ? SettingsType.commonSettings : SettingsType.none) | (mc.Module.IndividualSettings != null ? SettingsType.individualSettings : SettingsType.none);
+					try
+					{
+						if (settingsType != SettingsType.none)
+							module.FireChanges(mc.Module.ShellProvider, settingsType, ElementType.module, new PrevSettingsDelegatesShell(mc.Module, prevCommonSettings, null, globalSettings), Guid.Empty);
+					}
+					catch (Exception ex)
+					{
+						GlobalSettings.LogFatal("Module will not work correctly, because it can not start.", ex, mc.Module);
+						exceptions[mc.Module] = ZennoDor.Extenders.OtherExtenders.getExMessage(ex);
+					}
 				}
 
 				GlobalSettings.LogInfo($"moduleInitResult == {moduleInitResult?.ToString() ?? "null"}");
