@@ -1967,7 +1967,8 @@ namespace DevExpress.XtraTreeList
 			ShownEditor?.Invoke(this, EventArgs.Empty);
 		}
 
-		/// <summary>Ends the edit with its value: a valid value is written to the node's record and CellValueChanged raised.</summary>
+		/// <summary>Ends the edit with its value: a valid value is written to the node's record (an unbound node keeps it as its
+		/// cell's value) and CellValueChanged raised.</summary>
 		public void CloseEditor()
 		{
 			if (cellEditor == null)
@@ -1986,6 +1987,8 @@ namespace DevExpress.XtraTreeList
 			TreeListNode node = editedNode;
 			TreeListColumn column = editedColumn;
 			HideEditor();
+			if (node.DataRecord == null)
+				node.SetValue(column, validate.Value);
 			WriteField(node.DataRecord, column.FieldName, validate.Value);
 			RefreshRows();
 			CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(node, column, validate.Value));

@@ -4,7 +4,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
     // component made; the parameters' tree (its columns) on the left, the settings' tab control (all its pages, each tagged
     // with its name, as the settings remember the selected page) filling the rest; the grids joined to their views in the
     // order they are declared; the buttons the sheet addresses by index; the sheet's handlers of loading, of the settings
-    // and of the tree's and tabs' focus, the add button (above). No layout beyond that (a plain stand-in of the lost designer layout).
+    // and of the tree's and tabs' focus, of a cell's edit in the tree (its caption, name, alias, expression), the add button
+    // and the value type's editor (above). No layout beyond that (a plain stand-in of the lost designer layout).
     public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet
     {
         private void InitializeComponent()
@@ -404,6 +405,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             parametersTree.Dock = System.Windows.Forms.DockStyle.Left;
             parametersTree.Width = 300;
             parametersTree.FocusedNodeChanged += OnFocusedNodeChanged;
+            parametersTree.ValidatingEditor += OnCellValidating;
+            parametersTree.CellValueChanged += OnTreeCellValueChanged;
             gridControl1.MainView = MainGridView;
             MainGridView.GridControl = gridControl1;
             gridControl2.MainView = NewRowGridView;
@@ -452,8 +455,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             // the add button adds a parameter beside the focused one (AddParameterNode tells it by its sender)
             AddButton.Dock = System.Windows.Forms.DockStyle.Top;
             AddButton.Click += AddParameterNode;
+            // the focused parameter's value type (BindNodeSettings shows it, OnReturnTypeChanged sets it), under the add button
+            lookUpEdit1.Dock = System.Windows.Forms.DockStyle.Top;
+            lookUpEdit1.Height = 20;
             Controls.Add(xtraTabControl3);
             Controls.Add(parametersTree);
+            Controls.Add(lookUpEdit1);
             Controls.Add(AddButton);
             Size = new System.Drawing.Size(900, 600);
             Text = string.Empty;
