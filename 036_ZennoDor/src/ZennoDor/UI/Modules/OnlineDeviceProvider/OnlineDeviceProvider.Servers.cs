@@ -61,9 +61,12 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             public int GetHashCode(HostEndPoint point) => point?.GetHashCode() ?? 0;
         }
 
-        // the panel's start (the loaders of the scheme's devices made and started again) and stop
+        // the panel's start (the loaders of the scheme's devices made and started, unless made for the panel's views
+        // already: each announcement to the module attaches the panel again, as the start button checks) and stop
         internal void Process(bool start = true)
         {
+            if (start && ServerLoaders.Any() && (ServerLoaders.First() as ServerLoader)?.Context is not NullServerGroup)
+                return;
             if (start)
                 LoadServersFromNodes(((GarraTix.IZennoDor)Shell).GetElementNodes(ElementType.Device, Guid.Empty, true));
             else
