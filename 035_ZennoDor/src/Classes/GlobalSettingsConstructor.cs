@@ -323,8 +323,9 @@ namespace ZennoDor.Classes
 			// a module put into its parent's panel takes the view the parent's place asks (e.g. a device selector's check boxes)
 			if (module != null && parentModule != null && parentIndSettings != null)
 				mc.Module.IndividualSettings = parentIndSettings;
-			// an ordinary top module (the flag above) gets its bar items and panels as LoadModuleAsync gives a scheme's module them
-			if (module != null && parentModule == null && dockControl == null && (bool)moduleConstructorParams[2])
+			// a top module gets its bar items and panels as LoadModuleAsync gives a scheme's module them (a new scheme's default
+			// modules too: the technical control makes its data with its panel, which the data handler's runs read)
+			if (module != null && parentModule == null && dockControl == null)
 			{
 				CreateBarItems(mc.Module, ref exceptions, null);
 				object[] modulePanels = GetPanels(mc.Module, exceptions);
