@@ -292,6 +292,8 @@ namespace DevExpress.XtraTreeList
 				if (!node.Visible)
 					continue; // a node the code hides (a filter) is not shown, nor its children
 				var texts = columns.Select(c => node.GetDisplayText(c)).DefaultIfEmpty(string.Empty).ToArray();
+				if (OptionsView.ShowButtons && node.HasChildren)
+					texts[0] = (node.Expanded ? "- " : "+ ") + texts[0]; // the node's expand button: a collapsed node with children shows "+"
 				Items.Add(new ListViewItem(texts) { IndentCount = node.Level, Tag = node, Checked = node.Checked, Selected = node == focusedNode });
 				if (node.Expanded)
 					AddRows(node.Nodes, columns);

@@ -452,6 +452,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 item.DisplayMember = nameof(GarraTix.LookUpEditItem.Display);
                 item.ValueMember = nameof(GarraTix.LookUpEditItem.Value);
             }
+            // the tree's list filters (FilterTree: common, calculated, current parameters) start on, so a saved parameter is listed
+            EnableCheck.Checked = SingleValueCheck.Checked = MultiValueCheck.Checked = true;
             // the add button adds a parameter beside the focused one (AddParameterNode tells it by its sender)
             AddButton.Dock = System.Windows.Forms.DockStyle.Top;
             AddButton.Click += AddParameterNode;
