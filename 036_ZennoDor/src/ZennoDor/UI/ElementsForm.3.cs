@@ -254,6 +254,8 @@ namespace ZennoDor.UI
             ElementNode[] elems = ElementNodeExtenders.ToElementNodeList(nodesById, new SharpSerializer(GlobalSettings.serializerXmlSettings), new MemoryStream(), true);
             GlobalSettings.LogInfo(ResourceStrings.DecryptString("", 60620), SelectedElementType.ToString(), elems.Length);
             ((ElementsContainerBase)AppBootstrap.AppSettings).GetElements(SelectedElementType, true).Set(elems);
+            // validated as the load validates set nodes (their settings copies carry no compiled parameters)
+            AppBootstrap.AppSettings.ValidateSettingsSync(elems, SelectedElementType, new List<CompileValidateResult>());
         }
 
         /// <summary>
