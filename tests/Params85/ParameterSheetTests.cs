@@ -1,13 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DryIoc;
 using GarraTix;
 using GarraTix.ModuleProviders;
+using MsgPack.Serialization;
 using Xunit;
+using ZennoDor;
 using ZennoDor.Modules.DeviceDataHandler;
+using ZennoDor.SchemeStorage;
 using ZennoDor.UI.Modules.DeviceDataHandler;
 
 namespace Tests.Params85
@@ -34,7 +38,14 @@ namespace Tests.Params85
 		private static T Field<T>(object sheet, string name) =>
 			(T)typeof(DeviceDataHandlerGrpComOptPrmsPropsSheet).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
 
-		private static void WithNewParameter(Action<DeviceDataHandlerGrpComOptPrmsPropsSheet, Func<DeviceParameter>> test)
+		private static void WithNewParameter(Action<DeviceDataHandlerGrpComOptPrmsPropsSheet, Func<DeviceParameter>> test) =>
+			WithSheet(new CalcPrmsSettings { parameters = new DeviceParametersGroup[0] }, (sheet, save) =>
+			{
+				Field<DevExpress.XtraEditors.SimpleButton>(sheet, "AddButton").PerformClick();
+				test(sheet, save);
+			});
+
+		private static void WithSheet(CalcPrmsSettings settings, Action<DeviceDataHandlerGrpComOptPrmsPropsSheet, Func<DeviceParameter>> test)
 		{
 			var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
 			{
@@ -48,14 +59,13 @@ namespace Tests.Params85
 			var sheet = new DeviceDataHandlerGrpComOptPrmsPropsSheet { Synchronizer = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler()), ShellHost = shell };
 			sheet.ApplyImageCollections(new GarraTix.Extenders.ImageCollection(), new GarraTix.Extenders.ImageCollection());
 			var guid = Guid.NewGuid();
-			sheet.GetSettings(shell, new CalcPrmsSettings { parameters = new DeviceParametersGroup[0] }, ElementType.Device, guid);
+			sheet.GetSettings(shell, settings, ElementType.Device, guid);
 			using (var form = new Form())
 			{
 				sheet.Dock = DockStyle.Fill;
 				form.Controls.Add(sheet);
 				form.Show();
 				Application.DoEvents();
-				Field<DevExpress.XtraEditors.SimpleButton>(sheet, "AddButton").PerformClick();
 				test(sheet, () =>
 				{
 					// "Печать..." in the elements form: the sheet's save into the group's settings
@@ -97,6 +107,30 @@ namespace Tests.Params85
 				returnType.EditValue = ReturnType.Double;
 
 				Assert.Equal(ReturnType.Double, save().returnType);
+			});
+		}
+
+		// a reopened scheme (z89): the group's parameter, saved and read back by the element serializer as the scheme storage
+		// does, is listed in the sheet's tree (its list filters start on)
+		[Fact]
+		public void ASavedParameter_IsListedInTheSheetOfTheReopenedScheme()
+		{
+			var serializer = new ElementSerializer(new MsgPackElementSettingsSerializer(MessagePackSerializer.Get<AutoGRAPHSettings[]>(new SerializationContext
+			{
+				SerializerOptions = { DisableRuntimeCodeGeneration = true },
+				DefaultDateTimeConversionMethod = DateTimeConversionMethod.Native,
+				SerializationMethod = SerializationMethod.Map
+			})));
+			var parameter = new DeviceParameter { name = "spd", list = DevPrmsType.Const, expression = "NextSpeed", returnType = ReturnType.Double };
+			var root = new GroupStore { Name = "", GUID = Guid.NewGuid(), GrpComSettings = new[] { new CustomStoreModuleClass("DeviceDataHandler", new[] { new AutoGRAPHSettings(new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { parameter } }) }) } };
+			GroupStore loaded;
+			using (var ms = new MemoryStream(serializer.Serialize(root)))
+				loaded = serializer.Deserialize(ms);
+
+			WithSheet((CalcPrmsSettings)loaded.GrpComSettings.Single().NewSettings.Single().Settings, (sheet, save) =>
+			{
+				var node = Assert.Single(Field<DevExpress.XtraTreeList.TreeList>(sheet, "parametersTree").Nodes.Where(n => (n.Tag as DeviceParameter)?.name == "spd"));
+				Assert.True(node.Visible);
 			});
 		}
 	}
