@@ -17,7 +17,8 @@ namespace Tests.Designer71
     /// <summary>
     /// A new device's designer (036 DesignerPanel) makes a group for each value of 001's ParamGroupType and stands it at the
     /// index of its value, so the designer's kinds (Common, GeoFences, Sensors...) are the enum's first values; a group's "+"
-    /// names the new parameter by its kind under the singular name 035's prefixes switch on (Level for the Levels group).
+    /// names the new parameter by its kind under the singular name 035's prefixes switch on (Level for the Levels group); the
+    /// wizards' source lists.
     /// </summary>
     public class DesignerKindGroupsTests : IDisposable
     {
@@ -87,6 +88,25 @@ namespace Tests.Designer71
             typeof(System.Windows.Forms.UserControl).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(level, new object[] { EventArgs.Empty });
             var sources = (IEnumerable<DesignerParam>)level.paramTreeList.DataSource;
             Assert.Contains(first, sources);
+        }
+
+        // the Distances group's "+" opens the distance wizard, whose source list (035 BaseMemberStorage.DistancesBaseMembersList,
+        // the GTIOddsMethods members) offers the record field Distance, shown by its field (z79)
+        [Fact]
+        public void TheDistanceWizardOffersTheRecordsDistance()
+        {
+            var list = Field<List<DesignerParam>>("designerParams");
+            var distances = list.Single(p => p.IsGroup && p.ParamGroupType == ParamGroupType.Distances);
+            var tree = Field<TreeList>("paramTree");
+            tree.FocusedNode = tree.FindNodeByKeyID(distances.ParamGuid);
+            var groupEditor = Field<RepositoryItemButtonEdit>("actionButtonEdit");
+            groupEditor.RaiseButtonClick(new ButtonPressedEventArgs(groupEditor.Buttons.Single()));
+
+            var wizard = panel.panelForUC.Controls.OfType<ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards.DistanceUC>().Single();
+            var source = ((DevExpress.XtraEditors.LookUpEdit)wizard.GetType().GetField("lookUp_DateParam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard)).Properties;
+            var distance = ((IEnumerable<DesignerParam>)source.DataSource).FirstOrDefault(p => p.ParamField == "Distance");
+            Assert.NotNull(distance);
+            Assert.Equal("Distance", source.GetDisplayValueByKeyValue(distance.ParamGuid)); // shown by its field
         }
 
         private static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent) =>

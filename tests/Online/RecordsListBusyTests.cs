@@ -10,12 +10,16 @@ namespace Tests.Online
     /// <summary>
     /// A request that reaches the records list while its run is busy (a scheme's load tells it its links, then the trips
     /// selector's run tells it Connect) compares the run's source arrays, which were null until a first run had ended:
-    /// it threw. The arrays start empty, as after each run, so the request marks the run for a restart.
+    /// it threw. The arrays start empty, as after each run, so the request marks the run for a restart. Monitoring objects'
+    /// pick reaches the list as SelectedDevice (035 DeviceSelectorProvider.InvalidSources hands it to the linked viewers), on
+    /// which the list did not rerun (z80: in a scheme without a trips selector a pick never reran it); it reruns on it too.
     /// </summary>
     public class RecordsListBusyTests
     {
-        [Fact]
-        public void ARequestDuringTheFirstRun_RestartsItWithoutThrowing()
+        [Theory]
+        [InlineData(SourceChangeType.Connect)]
+        [InlineData(SourceChangeType.SelectedDevice)]
+        public void ARequestDuringTheFirstRun_RestartsItWithoutThrowing(SourceChangeType request)
         {
             var module = new ZennoDor.UI.Modules.DataViewer.DataViewer();
             var worker = (BackgroundWorker)typeof(ZennoDor.UI.Modules.DataViewer.DataViewer)
@@ -28,7 +32,7 @@ namespace Tests.Online
                 worker.DoWork += (s, e) => release.Wait(5000);
                 worker.RunWorkerAsync();
                 module.InvalidSources(Fake<GarraTix.UI.IZennoDor>.Create(new System.Collections.Generic.Dictionary<string, Func<object[], object>>()),
-                    SourceChangeType.Connect, Guid.Empty);
+                    request, Guid.Empty);
                 Assert.True(worker.CancellationPending);
                 release.Set();
             }
