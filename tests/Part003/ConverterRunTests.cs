@@ -8,7 +8,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Ionic.Zip;
 using SchemeUploadHost;
-using Tests.Data;
+using Tests.Common;
 using Xunit;
 using ZennoDor;
 
@@ -42,7 +42,7 @@ namespace Tests.Part003
         // come from the tests' folder (MONO_PATH). Its console log comes back.
         private string Convert(int port, params string[] args)
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             string exe = Path.Combine(bin, Path.GetFileName(Exe));
             File.Copy(Exe, exe, true);
             File.Copy(Path.Combine(Path.GetDirectoryName(Exe), "NLog.config"), Path.Combine(bin, "NLog.config"), true);

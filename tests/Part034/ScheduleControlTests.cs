@@ -5,7 +5,7 @@ using AutoGRAPHScheduleControl;
 using AutoGRAPHScheduleControl.UI;
 using GarraTix;
 using GarraTix.ModuleProviders;
-using Tests.PluginUI;
+using Tests.Common;
 using Xunit;
 
 namespace Tests.Part034

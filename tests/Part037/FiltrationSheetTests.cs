@@ -14,7 +14,7 @@ namespace Tests.Part037
 		[Fact]
 		public void FiltrationSheetWritesTheTimeFiltrationFlags()
 		{
-			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
+			var shell = Tests.Common.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
 			using var sheet = new DeviceDataHandlerGrpIndOptFiltrationSheet();
 			var shown = new FltrCorrSettings { timeFiltrationSettings = new TimeFiltrationSettings { timeFiltrationByFCT = true, experimentalFiltration = true } };
 

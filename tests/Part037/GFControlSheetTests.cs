@@ -25,7 +25,7 @@ namespace Tests.Part037
 				["GetProps"] = args => { foreach (var p in (RegistryProperty[])args[3]) { p.value = 4m; p.inherited = true; } return null; },
 				["SetProps"] = args => { saved = (RegistryProperty[])args[2]; return null; },
 			});
-			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			var shell = Tests.Common.FakeShell.Create(new Dictionary<string, Func<object[], object>>
 			{
 				["get_PropertiesRegistry"] = _ => registry,
 				["GetElementNodeInfo"] = _ => new GroupOrElementInfo { Parent = new GroupOrElementInfo() },

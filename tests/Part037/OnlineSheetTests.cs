@@ -18,7 +18,7 @@ namespace Tests.Part037
 		public void OnlineSheetKeepsTheRecentDataMode(RecentDataPreviewMode mode)
 		{
 			var formatters = Fake<IDataViewerFormatters>.Create(new Dictionary<string, Func<object[], object>>());
-			var shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>> { ["GetFormatters"] = _ => formatters });
+			var shell = Tests.Common.FakeShell.Create(new Dictionary<string, Func<object[], object>> { ["GetFormatters"] = _ => formatters });
 			using var sheet = new DeviceDataHandlerGrpComOptOnlineSheet();
 
 			sheet.GetSettings(shell, new OnlineCalcSettings { previewMode = mode, fromTime = TimeSpan.FromHours(7) }, ElementType.None, Guid.Empty);

@@ -5,7 +5,7 @@ using DBLayer;
 using DryIoc;
 using GarraTix;
 using NLog;
-using Tests.Data;
+using Tests.Common;
 using Xunit;
 
 namespace Tests.Part053
@@ -18,7 +18,7 @@ namespace Tests.Part053
         [PostgresFact]
         public void Find_GivesBackTheCarsStagesOfTheAskedStatusWithTheTripValuesKeptForThem()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             var depot = Guid.NewGuid();
             var sd = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
             var parms = new[]

@@ -6,7 +6,7 @@ using ImportExport;
 using Ionic.Zip;
 using MsgPack.Serialization;
 using NLog;
-using Tests.Data;
+using Tests.Common;
 using Xunit;
 
 namespace Tests.Part063
@@ -17,7 +17,7 @@ namespace Tests.Part063
         [PostgresFact]
         public void Export_WritesEachTableAsAPackedEntryThatReadsBackToItsRows()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             var item = new DBESGeo { Service = "export", Name = "Depot", Lat = 55.75, Lng = 37.62, _Updated = DateTime.UtcNow };
             using (var db = new DBStorage(PostgresFactAttribute.ConnectionString, SupportedDBType.Postgres))
                 db.Save(item);

@@ -3,7 +3,7 @@ using System.Linq;
 using DBLayer;
 using GarraTix;
 using ImportExport;
-using Tests.Data;
+using Tests.Common;
 using Xunit;
 using ZennoDor;
 using Registry = ZennoDor.Modules.PropertiesRegistry;
@@ -17,7 +17,7 @@ namespace Tests.Part063
         [PostgresFact]
         public void UpdateProperties_WritesARowPerPropertyWithItsValue()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             using (var db = new DBStorage(PostgresFactAttribute.ConnectionString, SupportedDBType.Postgres))
             {
                 var org = new DBOrg { Name = "properties", State = true, MobileColumns = new MobileColumns(),

@@ -10,7 +10,7 @@ using GarraTix;
 using ImportExport;
 using Ionic.Zip;
 using NLog;
-using Tests.Data;
+using Tests.Common;
 using Xunit;
 using ZennoDor;
 using GlobalSettings = ZennoDor.Classes.GlobalSettings;
@@ -24,7 +24,7 @@ namespace Tests.Part063
         [PostgresFact]
         public void Import_ASchemeZip_MakesAnOrganisationThatHoldsTheSchemeUnderItsUid()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             var before = GlobalSettings.Container;
             var logger = LogManager.GetLogger("import-test");
             var c = new Container();

@@ -5,7 +5,7 @@ using System.Xml.Linq;
 using DBLayer;
 using DryIoc;
 using Ionic.Zip;
-using Tests.Data;
+using Tests.Common;
 using Xunit;
 
 namespace Tests.Part063
@@ -20,7 +20,7 @@ namespace Tests.Part063
         [PostgresFact]
         public void Get_ZipSource_PutsTheObjectsOfEachFileIntoOneKml()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             var plt = "OziExplorer Track Point File Version 2.1\r\nWGS 84\r\nAltitude is in Feet\r\nReserved 3\r\n"
                 + "0,2,255,Morning run,0,0,2,8421376\r\n4\r\n"
                 + "  53.900000,  27.500000,1, -777.0,0.0,,\r\n  53.910000,  27.510000,0, -777.0,0.0,,\r\n"

@@ -4,7 +4,7 @@ using DBLayer;
 using GarraTix;
 using Map.Extensions.Models;
 using Newtonsoft.Json;
-using Tests.Data;
+using Tests.Common;
 using Xunit;
 
 namespace Tests.Part066
@@ -30,7 +30,7 @@ namespace Tests.Part066
         [PostgresFact]
         public void A_saved_app_keeps_its_settings_and_links_its_organisation_and_group()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             var org = new DBOrg { Name = "apps org", State = true, MobileColumns = new MobileColumns(),
                 GridColumns = new GridColumns(), StatusColumns = new StatusColumns(), ShowProperties = new string[0] };
             var group = new DBOrgGroup { Name = "apps group" };

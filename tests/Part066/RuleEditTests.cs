@@ -4,7 +4,7 @@ using System.Linq;
 using DBLayer;
 using Map.Extensions.Models;
 using Newtonsoft.Json;
-using Tests.Data;
+using Tests.Common;
 using WebMapRSNET;
 using Xunit;
 
@@ -19,7 +19,7 @@ namespace Tests.Part066
         [PostgresFact]
         public void A_rule_saved_by_the_editor_is_checked_by_the_service_on_its_parameter_and_value()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             var org = new DBOrg { Name = "editor org", State = true, EnabledChannels = NotifyType.Mail, MobileColumns = new MobileColumns(),
                 GridColumns = new GridColumns(), StatusColumns = new StatusColumns(), ShowProperties = new string[0] };
             using (var db = new DBStorage(PostgresFactAttribute.ConnectionString, SupportedDBType.Postgres))

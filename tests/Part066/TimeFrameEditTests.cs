@@ -3,7 +3,7 @@ using AutoGRAPH.Extensions.Extenders;
 using DBLayer;
 using Map.Extensions.Models;
 using Shared;
-using Tests.Data;
+using Tests.Common;
 using Xunit;
 
 namespace Tests.Part066
@@ -26,7 +26,7 @@ namespace Tests.Part066
         [PostgresFact]
         public void A_global_admin_is_refused_and_another_user_shows_its_period_and_inverted_restrictions()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             int admin, dispatcher;
             using (var db = new DBStorage(PostgresFactAttribute.ConnectionString, SupportedDBType.Postgres))
             {

@@ -1,6 +1,6 @@
 using DBLayer;
 using Map.Extensions.Models;
-using Tests.Data;
+using Tests.Common;
 using Xunit;
 
 namespace Tests.Part066
@@ -11,7 +11,7 @@ namespace Tests.Part066
         [PostgresFact]
         public void Saving_the_widths_of_a_tree_changes_that_trees_property_columns_and_its_text_width()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             DBOrg org;
             using (var db = new DBStorage(PostgresFactAttribute.ConnectionString, SupportedDBType.Postgres))
             {

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests.Part071
 {
     /// <summary>
-    /// The notice channels of issue 20: each builds its request through its own code, to a host on this machine.
+    /// The service's notice channels: each builds its request through its own code, to a host on this machine.
     /// </summary>
     public class ChannelTests
     {

@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using DBLayer;
 using DryIoc;
-using Tests.Data;
+using Tests.Common;
 using WebMapRSNET;
 using Xunit;
 
@@ -35,7 +35,7 @@ namespace Tests.Part071
         [PostgresFact]
         public void An_organisation_with_mail_disabled_gets_no_mail()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             using (var db = new DBStorage(PostgresFactAttribute.ConnectionString, SupportedDBType.Postgres))
             {
                 var org = new DBOrg { Name = "sms only", State = true, EnabledChannels = NotifyType.SMS, MobileColumns = new MobileColumns(),
@@ -51,7 +51,7 @@ namespace Tests.Part071
         [PostgresFact]
         public void A_user_with_a_daily_mail_limit_of_one_gets_no_second_mail_that_day_but_other_channels_go_on()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             using (var db = new DBStorage(PostgresFactAttribute.ConnectionString, SupportedDBType.Postgres))
             {
                 var org = new DBOrg { Name = "limits org", State = true, EnabledChannels = NotifyType.Mail, MobileColumns = new MobileColumns(),

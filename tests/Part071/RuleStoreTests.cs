@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DBLayer;
-using Tests.Data;
+using Tests.Common;
 using WebMapRSNET;
 using Xunit;
 
@@ -17,7 +17,7 @@ namespace Tests.Part071
         [PostgresFact]
         public void A_stored_rule_keeps_its_condition_and_mail_action_for_the_service()
         {
-            MigrationTests.EnsureDatabase();
+            MigratedDatabase.EnsureDatabase();
             var org = new DBOrg { Name = "rules org", State = true, EnabledChannels = NotifyType.Mail, MobileColumns = new MobileColumns(),
                 GridColumns = new GridColumns(), StatusColumns = new StatusColumns(), ShowProperties = new string[0] };
             var action = MRuleAction.Default();

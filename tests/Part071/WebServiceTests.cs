@@ -19,7 +19,7 @@ using Xunit;
 namespace Tests.Part071
 {
     /// <summary>
-    /// The web channels of issue 20: the web service channel sends the notice to the rule's own URL by the rule's method
+    /// The service's web channels: the web service channel sends the notice to the rule's own URL by the rule's method
     /// and data type; the web channel posts the alert to the web application.
     /// </summary>
     public class WebServiceTests

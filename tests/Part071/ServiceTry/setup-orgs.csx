@@ -1,5 +1,5 @@
-// The service try's organisations (issue 19): two, each with a device group, a device and a speed rule with a mail action;
-// "Fleet" (device 1001) enables mail, "Quiet fleet" (device 1002) only SMS; "All channels" (device 1003, issue 20) enables every
+// The organisations of the service run (try.sh): two, each with a device group, a device and a speed rule with a mail action;
+// "Fleet" (device 1001) enables mail, "Quiet fleet" (device 1002) only SMS; "All channels" (device 1003) enables every
 // channel, its rule names them all (Push, Popup, WhatsApp and a second Telegram target through its user "driver", whose limit is one
 // Telegram message a day). Run by try.sh with csharp in 071's bin folder.
 using System; using System.IO; using System.Linq; using DBLayer; using GarraTix; using ZennoDor; using ZennoDor.Classes;

@@ -1,4 +1,4 @@
-// The service try's schemes and settings (issue 19): each group's and device's module settings, with a tabular parameter Speed
+// The schemes and settings of the service run (try.sh): each group's and device's module settings, with a tabular parameter Speed
 // (coordinate-dependent, expression NextSpeed) that goes into the final values (usingInTotal, first, last, difference).
 using System; using System.IO; using System.Linq; using DBLayer; using GarraTix; using ZennoDor; using ZennoDor.Classes; using ZennoDor.Modules.DeviceDataHandler; using MsgPack.Serialization;
 var cs = "Host=localhost;Database=agsvc;Username=agtest;Password=agtest";

@@ -1,8 +1,8 @@
 #!/bin/bash
-# The notification service's try (issue 19). Makes the PostgreSQL database agsvc as 056 migrates it (organisations of earlier
-# tries are switched off), the organisations, schemes and rules of setup-orgs.csx/setup-scheme.csx, starts 071 under
+# Runs the notification service end to end. Makes the PostgreSQL database agsvc as 056 migrates it (organisations of earlier
+# runs are switched off), the organisations, schemes and rules of setup-orgs.csx/setup-scheme.csx, starts 071 under
 # mono-service, writes device data at 40, 80, 90, 50 and 80 km/h (rule: Speed more than 60) for 1001 (mail on) and 1002 (mail off),
-# and 1003 (every channel, issue 20), stops the service and prints its checks, the mails the SMTP server got, what the other
+# and 1003 (every channel), stops the service and prints its checks, the mails the SMTP server got, what the other
 # channels' hosts got, the file action's file and MRuleLog.
 # Needs: 071 built; PostgreSQL (agtest/agtest) on localhost; an SMTP server on localhost:8025 writing to $SMTPLOG and the
 # channels' hosts recording in $HOSTS, e.g.

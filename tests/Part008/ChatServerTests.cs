@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using AutoGRAPHChat.UI;
+using GarraTix;
+using RennoNo.UI.Module;
+using ServerProtocol.Structure;
+using Xunit;
+
+namespace Tests.Part008
+{
+    public class ChatServerTests
+    {
+        // 008 + 012: the network server whose user 012's provider signs in, as the provider announces it to the shell,
+        // gives the chat a loader (its DataLoader4 server) until it is removed; the online provider's old server (device passwords) gives none.
+        [Fact]
+        public void ChatTakesTheServerTheDeviceLoaderAnnounces()
+        {
+            var kit = Fake<ServerDeviceProvider.IServerKit>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_Server"] = _ => new ServerProtocol.Structure.Version4.ServerV4 { Address = new NetServerAddress("127.0.0.1:5170", 5170) },
+                ["get_UserCredentials"] = _ => new BasicUserCredentials("ivan", "secret", true),
+            });
+            var announced = (HostSetting)typeof(ServerDeviceProvider).GetMethod("GetDeviceServerHostSetting", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { kit });
+            var old = new HostSetting { Host = "10.0.0.9", Port = 5110, Login = "", Password = "", Version = ServerVersion.Old };
+
+            var proxies = Fake<GarraTix.UI.IProxyProvider>.Create(new Dictionary<string, Func<object[], object>> { ["AttachProxy"] = a => a[0] });
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_ProxyProvider"] = _ => proxies });
+            var module = new ChatModule();
+            var chat = (Chat)typeof(ChatModule).GetField("_chat", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(module);
+
+            ((GarraTix.UI.IAutoGRAPHModule)module).ServerLog(shell, ServerLog.ServerUpdate, old, Guid.Empty);
+            Assert.False(chat.IsLoadersExists());
+            ((GarraTix.UI.IAutoGRAPHModule)module).ServerLog(shell, ServerLog.ServerUpdate, announced, Guid.Empty);
+            Assert.True(chat.IsLoadersExists());
+            ((GarraTix.UI.IAutoGRAPHModule)module).ServerLog(shell, ServerLog.ServerRemove, announced, Guid.Empty);
+            Assert.False(chat.IsLoadersExists());
+        }
+    }
+}

@@ -1,0 +1,39 @@
+// Part 019: the geofence layer's check of the edited figures (the map view's check command) finds an outline that
+// crosses itself, at the crossing point, and passes an outline that doesn't.
+using System.Collections.Generic;
+using System.Reflection;
+using JallaDex;
+using JallaDex.UI;
+using KML;
+using Xunit;
+
+namespace Tests.Part019
+{
+	public class GeofenceCheckTests
+	{
+		private static Table Check(params KMLSinglePoint[] outline)
+		{
+			var polygon = new KMLPolygon { Name = "zone", Points = new List<KMLSinglePoint>(outline) };
+			var editor = new GeometryEditMode();
+			var selected = (List<EditRecord>)typeof(KmlSelectionEditor).GetField("SelectedItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+			selected.Add(new EditRecord(0, polygon, new KMLStyle()));
+			var layer = new CarSettings();
+			typeof(CarSettings).GetField("EditState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(layer, editor);
+			return layer.GetActiveView();
+		}
+
+		[Fact]
+		public void AnOutlineCrossingItselfIsReportedAtTheCrossing()
+		{
+			Table bowTie = Check(new KMLSinglePoint(0, 0), new KMLSinglePoint(0, 1), new KMLSinglePoint(1, 0), new KMLSinglePoint(1, 1));
+
+			Assert.False(bowTie.Succeeded);
+			Entry fault = Assert.Single(bowTie.Entries);
+			Assert.Equal(("zone: Intersection", 0.5, 0.5), (fault.ToString(), fault.Point.Lat, fault.Point.Lng));
+
+			Table square = Check(new KMLSinglePoint(0, 0), new KMLSinglePoint(0, 1), new KMLSinglePoint(1, 1), new KMLSinglePoint(1, 0));
+			Assert.True(square.Succeeded);
+			Assert.Empty(square.Entries);
+		}
+	}
+}

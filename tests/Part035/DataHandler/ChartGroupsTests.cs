@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using DryIoc;
+using GarraTix;
+using NLog;
+using Xunit;
+using ZennoDor;
+using ZennoDor.Classes;
+using ZennoDor.Modules.DeviceDataHandler;
+
+namespace Tests.Part035.DataHandler
+{
+    /// <summary>
+    /// The data handler's chart list and parameter lists of a run (the trips selector's and the online info's): a group of
+    /// parameters is one entry holding its trends or rows; the lists were sized by the trends or rows, so a group of two
+    /// left a null entry and the handler's status images (SetImages, every run) threw on it: the run ended with no trips.
+    /// A listed parameter's creation index is its place in the value arrays (the second parameter's column read the first
+    /// one's update flags).
+    /// </summary>
+    public class ChartGroupsTests : IDisposable
+    {
+        private readonly IContainer before = GlobalSettings.Container;
+
+        public ChartGroupsTests()
+        {
+            var container = new Container();
+            container.RegisterInstance<ILogger>(LogManager.GetLogger("tests"));
+            container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ModuleClassInfo>()));
+            GlobalSettings.Container = container;
+        }
+
+        public void Dispose() => GlobalSettings.Container = before;
+
+        // group Main with two trip parameters (their first, last and difference go into the trips)
+        static CalcPrmsSettings TwoInAGroup()
+        {
+            DeviceParameter Prm(string name)
+            {
+                var p = new DeviceParameter { name = name, list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double, expression = "NextSpeed", groupName = "Main" };
+                p.validateSettings();
+                p.settings.usingInTotal = true;
+                p.settings.addToTrip = AddToTotal.FirstVal | AddToTotal.LastVal | AddToTotal.DiffVal;
+                return p;
+            }
+            return new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { new DeviceParametersGroup { name = "Main" }, Prm("Speed"), Prm("Dist") } };
+        }
+
+        [Fact]
+        public void TheTripParametersOfAGroupAreOneEntry()
+        {
+            var result = typeof(ZennoDor.Modules.DeviceDataHandler.DeviceDataHandler)
+                .GetMethod("inspect", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler(), new object[] { Guid.NewGuid(), DevPrmsType.Cumulative, new ModComSettings(), TwoInAGroup(), null });
+
+            var main = Assert.Single(((Tuple<DevPrmsGroupInfo[], DevPrmTreeListNode[]>)result).Item1);
+            // each one's first value and difference per trip, at their places in the trip arrays (a value array and its added ones each)
+            Assert.Equal(new[] { "Speed", "Speed", "Dist", "Dist" }, Array.ConvertAll(main.devPrmInfoArray, p => p.name));
+            int length = ((DeviceParameter)TwoInAGroup().parameters[1]).length;
+            Assert.Equal(new[] { 0, length, 2 * length, 3 * length }, Array.ConvertAll(main.devPrmInfoArray, p => p.creationIndex));
+        }
+
+        [Fact]
+        public void AGroupOfTwoParametersIsOneEntry()
+        {
+            var calc = TwoInAGroup();
+            var arrays = new DataArrays
+            {
+                computeInfo = new InitComputeInfo
+                {
+                    initInfo = new ExpressionBaseInitInfo(),
+                    prmsInfo = new DevPrmInfoExpData(new ModComSettings(), calc, null, null, null, null, null, new ElmDevComSettings()),
+                },
+            };
+            var charts = (DevPrmsGroupChartInfo[])typeof(ZennoDor.Modules.DeviceDataHandler.DeviceDataHandler)
+                .GetMethod("getDevPrmsChartInfoArray", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler(), new object[] { arrays });
+
+            var main = Assert.Single(charts);
+            Assert.Equal(new[] { "Speed", "Dist" }, Array.ConvertAll(main.devPrmInfoArray, p => p.name));
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using GarraTix;
+using GarraTix.Localization;
+using ZennoDor.Modules.DeviceDataHandler;
+using Xunit;
+
+namespace Tests.Part035.DataHandler
+{
+    // The rules the device-data designer builds its parameters with: the penalty expression of a
+    // driving-quality check from its bands, the operators a container offers, and the colour a new
+    // row or parameter takes.
+    public class DesignerRulesTests
+    {
+        [Fact]
+        public void DrivingQuality_PenaltyExpression_SumsTheTermsOfItsBands()
+        {
+            var settings = new DrivingQualityNumericSettings(60, 0,
+                new List<ViolationLimit> { new ViolationLimit(null, 0, 1), new ViolationLimit(0, 20, 2) });
+            Assert.Equal("TRNLR((V&LE(#,0)&MUL(#,300),1,0)+TRNLR((0&GE(#,V)&V&LE(#,20)&MUL(#,300),2,0)",
+                settings.CheckViolation("V"));
+            // a band whose maximum is zero leaves zero out when asked to
+            Assert.StartsWith("TRNLR((V&GE(#,0)", settings.CheckViolation("V", excludeZero: true));
+        }
+
+        [Fact]
+        public void DrivingQuality_WithoutBands_GivesNoExpression()
+        {
+            var settings = new DrivingQualityNumericSettings(60, 0, null);
+            Assert.Equal("", settings.CheckViolation("V"));
+            Assert.Equal("", settings.GetExpression("V", "T"));
+        }
+
+        [Fact]
+        public void Operators_AreOfferedByTheContainersType_WithTheLanguagesCaptions()
+        {
+            var f = new CommonFields { str_LogicalAND = "and", str_LogicalOR = "or", str_LogicalXOR = "xor", str_Sum = "sum", str_Diff = "diff" };
+            var list = new OperatorsList(f);
+            var logical = list.GetOperatorsListByType(OperatorType.Logical);
+            var math = list.GetOperatorsListByType(OperatorType.Math);
+            Assert.Equal(new[] { Operators.AND, Operators.OR, Operators.XOR }, logical.Select(i => i.Value).ToArray());
+            Assert.Equal(new[] { "and", "or", "xor" }, logical.Select(i => i.Caption).ToArray());
+            Assert.Equal(new[] { Operators.SUM, Operators.DIFF }, math.Select(i => i.Value).ToArray());
+        }
+
+        [Fact]
+        public void NewRow_TakesTheFirstColourNotInUse_AndGoesRoundWhenAllAre()
+        {
+            var palette = new[] { Color.Red, Color.Blue, Color.Green };
+            var rows = new List<ColorConditionProps> { new ColorConditionProps { color = Color.Red.ToArgb() } };
+            Assert.Equal(Color.Blue.ToArgb(), ColorProps.getUniqueColor(rows, palette));
+            var taken = palette.Select(c => c.ToArgb()).Concat(new[] { Color.White.ToArgb() });
+            Assert.Equal(Color.Blue.ToArgb(), ColorProps.getUniqueColor(taken, palette));
+        }
+    }
+}

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Loader;
+using System.Threading;
+using BINParser;
+using DryIoc;
+using GarraTix;
+using NLog;
+using Xunit;
+using ZennoDor;
+using ZennoDor.Classes;
+using ZennoDor.Modules.DeviceDataHandler;
+
+namespace Tests.Part035.DataHandler
+{
+    /// <summary>
+    /// A device's computed parameter as the data handler computes it for the downloaded records: its calculation settings
+    /// compile it (CalcPrmsSettings.createValuators), and DeviceParameter.calculate runs each record of the loaders through
+    /// the compiled expression, with the entry's fields set from the data and the handler's per-fix arrays.
+    /// </summary>
+    public class ParameterValuesTests : IDisposable
+    {
+        private readonly IContainer before = GlobalSettings.Container;
+        private sealed class Formatters : IDataViewerFormatters
+        {
+            public string ToCustomString(object value, string format) => Convert.ToString(value);
+            public string CrdsToString(Coordinates crds) => crds.ToString();
+        }
+
+        static ParameterValuesTests()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "params52-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(typeof(ExpressionBase).Assembly.Location, Path.Combine(dir, "GarraTix.dll"));
+            File.Copy(typeof(object).Assembly.Location, Path.Combine(dir, "mscorlib.dll"));
+            AssemblyCompiler.AssembliesDirectory = dir;
+        }
+
+        public ParameterValuesTests()
+        {
+            var container = new Container();
+            container.RegisterInstance<ILogger>(LogManager.GetLogger("tests"));
+            container.RegisterInstance<IDataViewerFormatters>(new Formatters());
+            // the parameters' captions read the program's language, which the scheme opening registers
+            container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ModuleClassInfo>()));
+            GlobalSettings.Container = container;
+        }
+
+        public void Dispose() => GlobalSettings.Container = before;
+
+        // the parameter's column over the records, after its settings compiled it and the handler computed it
+        static (T[] values, ValueUpdateType[] flags) compute<T>(string expression, ReturnType type, HandlerArrays handlers, List<DeviceRecord> records,
+            Coordinates[] crds = null)
+        {
+            var prm = new DeviceParameter { name = "P52", list = DevPrmsType.crdDependTabPrm, returnType = type, expression = expression };
+            prm.validateSettings();
+            var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { prm } };
+            settings.createValuators(new AssemblyLoadContext("P52"), null, new CorrByPrmsSettings(), true, new List<string>());
+            int n = records.Count;
+            var values = new T[n];
+            var flags = new ValueUpdateType[n];
+            var data = new DataArrays
+            {
+                udt = Enumerable.Range(0, n).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddSeconds(30 * i)).ToArray(),
+                crds = crds ?? Enumerable.Range(0, n).Select(i => new Coordinates(37.6 + i / 1000.0, 55.75, 0)).ToArray(),
+                flags = records.Select(r => (InputFlags)r.Inputs).ToArray(),
+                tabular = new Array[] { values, flags },
+                loadersInfo = new[] { new LoaderInfo(1001, null, 0, n, records) },
+                computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } },
+            };
+            CrdIndependentFields fields = null;
+            DeviceParameter.calculate(null, prm, data, handlers, 0, ref fields, CancellationToken.None, new ValInfoLists(), new ValInfoLists(), false, true);
+            return (values, flags);
+        }
+
+        static List<DeviceRecord> records(int n) => Enumerable.Range(0, n).Select(i => new DeviceRecord { TypeId = RecordType.Main }).ToList();
+
+        [Fact]
+        public void A_speed_parameter_gets_each_records_speed_to_the_next_fix()
+        {
+            var handlers = new HandlerArrays(3) { ciArr = new[] { 0, 1, 2 }, speed = new[] { 12.5, 40, 0 } };
+
+            var (values, flags) = compute<double>("NextSpeed", ReturnType.Double, handlers, records(3));
+
+            Assert.Equal(new[] { 12.5, 40, 0 }, values);
+            Assert.All(flags, f => Assert.True(f.HasFlag(ValueUpdateType.IsValue)));
+        }
+    
+        // the handler's arrays after its coordinates pass (processDevice, FillCoordinateIndexes): record 1 has no fix of its own
+        // (filtered), so the fixes are records 0, 2, 3; the positions, distance run and motion are by record, the speeds and
+        // distances by fix, and ciArr gives each record its fix (that at or before it)
+        static HandlerArrays withoutFixAtRecord1() => new HandlerArrays(4)
+        {
+            crdPos = new[] { 0, 2, 3, 4 },
+            ciArr = new[] { 0, 0, 1, 2 },
+            speed = new[] { 36.0, 72, 72 },
+            dist = new[] { 0.0, 600, 600, 0 },
+            motion = new byte[] { 1, 1, 1, 0 },
+        };
+
+        [Fact]
+        public void An_entrys_position_is_its_records_not_that_of_the_record_numbered_as_its_fix()
+        {
+            // the handler's positions by record (the fix's, and between fixes the line between them)
+            var crds = new[] { new Coordinates(37.600, 55.75, 0), new Coordinates(37.603, 55.75, 0), new Coordinates(37.606, 55.75, 0), new Coordinates(37.612, 55.75, 0) };
+
+            var (values, _) = compute<double>("Lon", ReturnType.Double, withoutFixAtRecord1(), records(4), crds);
+
+            Assert.Equal(new[] { 37.600, 37.603, 37.606, 37.612 }, values);
+        }
+
+        [Fact]
+        public void An_entrys_inputs_motion_and_distance_from_the_fix_before_are_set_from_the_data()
+        {
+            var recs = records(4);
+            for (int i = 0; i < recs.Count; i++)
+                recs[i].Inputs = (uint)(1 << i);
+
+            var (values, _) = compute<double>("Inputs + 100 * Motion + PrevDist", ReturnType.Double, withoutFixAtRecord1(), recs);
+
+            Assert.Equal(new[] { 101.0, 102, 704, 608 }, values);
+        }
+    
+        // SetFinalValues over three records of a device with one tabular parameter Speed added to the final with its last value
+        static (DataArrays arrays, OnlineInfo online) setFinalValues(TimeZoneInfo timeZone)
+        {
+            var speed = new DeviceParameter { name = "Speed", list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double, expression = "NextSpeed" };
+            speed.validateSettings();
+            speed.settings.usingInTotal = true;
+            speed.settings.addToFinal = AddToTotal.LastVal;
+            var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
+            var info = new DevPrmInfoExpData(null, null, null, null, null, null, null, null)
+            {
+                tabularCrdIndParameters = new DeviceParameter[0], tabularCrdDepParameters = new[] { speed }, tabularTskDepParameters = new DeviceParameter[0],
+                finalParameters = new DeviceParameter[0], calcPrmsSettings = settings,
+            };
+            var tabular = new Array[speed.length];
+            tabular[0] = new[] { 12.5, 40, 36 };
+            tabular[1] = new[] { ValueUpdateType.IsValue, ValueUpdateType.IsValue, ValueUpdateType.IsValue };
+            var arrays = new DataArrays
+            {
+                udt = Enumerable.Range(0, 3).Select(i => new DateTime(2026, 12, 14, 10, 0, 0, DateTimeKind.Utc).AddSeconds(30 * i)).ToArray(),
+                tabular = tabular,
+                // the lists DeviceParameter.calculate adds the parameter's value and update columns to
+                tabularValLists = new ValInfoLists { u = { 0 } },
+                tabularUpdLists = new ValInfoLists { u = { 1 } },
+                computeInfo = new InitComputeInfo { prmsInfo = info, initInfo = new ExpressionBaseInitInfo { timeZoneInfo = timeZone } },
+            };
+            var online = new OnlineInfo(null, null, timeZone, DateTime.MinValue, default(InspectionCalcStatus), default(InspectionNotification), null, false);
+            var handler = (DeviceDataHandler)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DeviceDataHandler));
+            handler.SetFinalValues(null, arrays, new HandlerArrays(3) { firstIndex = 0, lastIndex = 2 }, online, null, null, false, CancellationToken.None, null, true);
+            return (arrays, online);
+        }
+
+        [Fact]
+        public void A_tabular_parameter_added_to_the_final_with_its_last_value_gives_the_online_info_that_value()
+        {
+            // SetFinalValues sizes the final arrays by the parameters that give the final their last value, makes them, and
+            // CalcStatistics writes each one's last value there
+            var (arrays, _) = setFinalValues(TimeZoneInfo.Utc);
+
+            Assert.Equal(36.0, ((double[])arrays.final[0])[0]);
+        }
+
+        [Fact]
+        public void The_final_fields_give_the_first_and_last_records_time_in_the_devices_time_zone()
+        {
+            // the records list compares LastDT with its (local) period
+            var (_, online) = setFinalValues(TimeZoneInfo.CreateCustomTimeZone("UTC+3", TimeSpan.FromHours(3), "UTC+3", "UTC+3"));
+
+            Assert.Equal(new DateTime(2026, 12, 14, 13, 0, 0), online.finalFields.FirstDT);
+            Assert.Equal(new DateTime(2026, 12, 14, 13, 1, 0), online.finalFields.LastDT);
+        }
+
+        [Fact]
+        public void The_data_arrays_parameter_tables_list_the_tabular_parameter_and_its_trip_value()
+        {
+            // GetInitComputeInfo gives the data arrays the handler's tables under the names TabularPrms and TripPrms
+            var speed = new DeviceParameter { name = "Speed", list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double, expression = "NextSpeed", order = "1",
+                settings = new DisplaySettings { usingInTotal = true, addToTrip = AddToTotal.DiffVal } };
+            var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
+            var inspect = typeof(DeviceDataHandler).GetMethod("inspect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            string[] listed(DevPrmsType kind) => (((Tuple<DevPrmsGroupInfo[], DevPrmTreeListNode[]>)inspect.Invoke(new DeviceDataHandler(),
+                new object[] { Guid.NewGuid(), kind, new ModComSettings(), settings, null }))?.Item1 ?? new DevPrmsGroupInfo[0])
+                .SelectMany(g => g is DevPrmInfo p ? new[] { p } : g.devPrmInfoArray).Select(p => p.name).ToArray();
+
+            Assert.Equal(new[] { "Speed" }, listed(DevPrmsType.TabularPrms));
+            Assert.Equal(new[] { "Speed" }, listed(DevPrmsType.TripPrms));
+        }
+    }
+}
