@@ -1,6 +1,6 @@
 // Stand-in (DevExpress is not served by NuGet here): what the desktop program's own `src/` helpers name and the other
 // files do not: the holder of bar links that menus and sub-menus share (036 AgContextBarItemExtenders; a popup menu
-// shows the links added by code after its own, z74) and the banded
+// shows the links added by code after its own) and the banded
 // grid's band view info (036 GridLayoutExtenders). The stand-in paints nothing, so a banded view's info has no bands.
 using System.Collections.ObjectModel;
 using System.Drawing;

@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the hosts that 071's notification channels talk to (issue 20), all on this machine.
+"""Stand-in for the hosts that 071's notification channels talk to, all on this machine.
 
 Not the real services: each listener takes what the channel sends, records it (one JSON line per request in
 <folder>/received.jsonl, and on the console) and answers in the shape the channel's code reads:
