@@ -111,7 +111,10 @@ namespace AutoGRAPHMonitor
                 // lastValue or the stored previous value.
                 if (validators.Any(s => !s(parms.qq, i))) continue;
 
-                var dtCheck = parms.Tabular.Key[i];
+                // A final series is [previous, current], not the records: its current value is the
+                // last record's, at that record's time and place.
+                var row = isFinal ? parms.Tabular.Key.Length - 1 : i;
+                var dtCheck = parms.Tabular.Key[row];
                 var val = values.GetValue(i).DBNullToNull();
 
                 if (s.comparerIn(val, lastValue, comparerParams))
@@ -135,7 +138,7 @@ namespace AutoGRAPHMonitor
                     // there is no earlier point.
                     var duration = dtCheck - current?.DTEvent;
 
-                    current = new(i, dtCheck, lastValue, val, parms.Tabular.Value[i], comparerParams.Helpers.GetAddress(parms.Tabular.Value[i]), ps, psPrev, psClc.Value, psp, SwitchPointType.ValueStarted, duration);
+                    current = new(i, dtCheck, lastValue, val, parms.Tabular.Value[row], comparerParams.Helpers.GetAddress(parms.Tabular.Value[row]), ps, psPrev, psClc.Value, psp, SwitchPointType.ValueStarted, duration);
 
                     points.Add(current);
                 }
@@ -163,7 +166,7 @@ namespace AutoGRAPHMonitor
 
                     // A leaving point carries the time since the last recorded point, measured
                     // before current is replaced; null when there is no earlier point.
-                    current = new(i, dtCheck, lastValue, val, parms.Tabular.Value[i], comparerParams.Helpers.GetAddress(parms.Tabular.Value[i]), ps, psPrev, psClc.Value, psp, SwitchPointType.ValueChanged, duration);
+                    current = new(i, dtCheck, lastValue, val, parms.Tabular.Value[row], comparerParams.Helpers.GetAddress(parms.Tabular.Value[row]), ps, psPrev, psClc.Value, psp, SwitchPointType.ValueChanged, duration);
 
                     points.Add(current);
                 }

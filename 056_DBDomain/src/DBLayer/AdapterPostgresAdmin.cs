@@ -54,6 +54,8 @@ namespace DBLayer
                 {
                     cnn.Open();
                     cnn.Close();
+                    // the pooled session would stay open on the database and block a drop of it
+                    NpgsqlConnection.ClearPool(cnn);
                     return true;
                 }
             }

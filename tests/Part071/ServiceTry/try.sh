@@ -2,8 +2,9 @@
 # The notification service's try (issue 19). Makes the PostgreSQL database agsvc as 056 migrates it (organisations of earlier
 # tries are switched off), the organisations, schemes and rules of setup-orgs.csx/setup-scheme.csx, starts 071 under
 # mono-service, writes device data at 40, 80, 90, 50 and 80 km/h (rule: Speed more than 60) for 1001 (mail on) and 1002 (mail off),
-# and 1003 (every channel, issue 20), stops the service and prints its checks, the mails the SMTP server got, what the other
-# channels' hosts got, the file action's file and MRuleLog.
+# and 1003 (every channel, issue 20; 2.5 minutes of records each, from 15 minutes back, so that none is ahead of the clock: the
+# service drops a final point whose time is still to come, as shorter than the rule's least duration), stops the service and
+# prints its checks, the mails the SMTP server got, what the other channels' hosts got, the file action's file and MRuleLog.
 # Needs: 071 built; PostgreSQL (agtest/agtest) on localhost; an SMTP server on localhost:8025 writing to $SMTPLOG and the
 # channels' hosts recording in $HOSTS, e.g.
 #   /usr/bin/python3 -m aiosmtpd -n -l localhost:8025 > /tmp/smtp.log &
@@ -33,7 +34,7 @@ cp 071_WebMapRSNET.exe.config "$log.config"
 : > "$log"; MONO_IOMAP=all mono-service --no-daemon -l:/tmp/webmaprs.lock 071_WebMapRSNET.exe > "$log" 2>&1 & svc=$!
 for i in $(seq 60); do grep -q "updateRules completed" "$log" && break; sleep 1; done
 for speed in 40 80 90 50 80; do
-  for serial in 1001 1002 1003; do DATA=$PWD/data SERIAL=$serial SPEED=$speed MINUTES=2 csharp -r:GarraTix.dll -r:058_BrariNo.dll -r:Shared.dll "$here/gen.csx" 2>&1 | grep -v warning; done
+  for serial in 1001 1002 1003; do DATA=$PWD/data SERIAL=$serial SPEED=$speed MINUTES=2 BACK=15 csharp -r:GarraTix.dll -r:058_BrariNo.dll -r:Shared.dll "$here/gen.csx" 2>&1 | grep -v warning; done
   sleep 12
 done
 kill $svc; wait $svc 2>/dev/null; mv "$log.config" 071_WebMapRSNET.exe.config

@@ -18,7 +18,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             /// <summary>
             /// Each record's inputs are pushed into the calculation, its value computed into the parameter's column, and
-            /// the update kind of the inputs it read added to the record's flags, with IsValue (the record holds a value).
+            /// the update kind of the inputs it read added to the record's flags, with IsValue (the record holds a value: the
+            /// final's last value takes it) and Calculated (the Active bit, which the rule check takes).
             /// </summary>
             void run(int loader, bool partially)
             {
@@ -38,7 +39,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         continue;
                     }
                     expression.___Invoke(values, row, null);
-                    flags[row] |= calculator.checkChangesFlags(row, first) | ValueUpdateType.IsValue;
+                    flags[row] |= calculator.checkChangesFlags(row, first) | ValueUpdateType.IsValue | ValueUpdateType.Calculated;
                     calculator.tickCount++;
                 }
             }
