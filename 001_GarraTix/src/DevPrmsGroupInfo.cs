@@ -5,7 +5,7 @@ namespace GarraTix
 	/// </summary>
 	public partial class DevPrmsGroupInfo
 	{
-		public string name;
+		public string name { get; set; } // a property: lists show a parameter by its name (010's gauge parameter list)
 		public string caption;
 		public StoreMultiCaption description;
 		public DevPrmInfo[] devPrmInfoArray;

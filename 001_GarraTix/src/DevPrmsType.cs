@@ -21,7 +21,7 @@ namespace GarraTix
 		TableStandart = 1 << 13,
 		Trip = 1 << 14,
 		Undefined = 1 << 15,
-		Device = 1 << 16,
+		Device = TabularPrms | TripPrms | FinalPrms, // a device's parameters (010's gauge list, 004's report and grid columns): the handler's lists
 		Group = Final, // 010's device values (the online info's final ones), the handler's final list
 		SinglePrm = 1 << 18,
 		List = 1 << 19,

@@ -528,15 +528,24 @@ namespace DevExpress.XtraEditors
 		{
 			this.box = box;
 			box.SelectedIndexChanged += (s, e) => RaiseEditValueChanged();
+			box.DropDown += (s, e) => Relist();
 		}
 
 		public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)RepositoryProperties;
+
+		// a list filled or changed after it was bound is listed again when it drops down or a row is picked
+		private void Relist()
+		{
+			if (Properties.DataSource != null && !rows.SequenceEqual((ListBindingHelper.GetList(Properties.DataSource) as IEnumerable ?? new object[0]).Cast<object>()))
+				OnPropertiesChanged();
+		}
 
 		public override object EditValue
 		{
 			get => box.SelectedIndex < 0 ? pending : MemberOf(rows[box.SelectedIndex], Properties.ValueMember);
 			set
 			{
+				Relist();
 				int index = rows.FindIndex(row => Equals(MemberOf(row, Properties.ValueMember), value));
 				box.SelectedIndex = index;
 				// a value given before its row is listed is kept (the edit's value) and selected once the data source lists it
@@ -574,7 +583,11 @@ namespace DevExpress.XtraEditors
 		{
 			get => box.SelectedIndex;
 			// an index outside the list selects nothing
-			set => box.SelectedIndex = value >= 0 && value < box.Items.Count ? value : -1;
+			set
+			{
+				Relist();
+				box.SelectedIndex = value >= 0 && value < box.Items.Count ? value : -1;
+			}
 		}
 
 		public object GetSelectedDataRow() => box.SelectedIndex < 0 ? null : rows[box.SelectedIndex];
