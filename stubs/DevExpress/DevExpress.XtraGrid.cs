@@ -267,15 +267,21 @@ namespace DevExpress.XtraGrid
 			// a column of a hidden band is hidden with it
 			foreach (var column in view.Columns.Where(c => c.Visible && (!(c is DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn b) || DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn.BandShown(b.OwnerBand))).OrderBy(c => c.VisibleIndex))
 			{
-				Columns.Add(new DataGridViewTextBoxColumn
+				// a column edited by a picture editor draws its values as images (a null value as nothing)
+				var picture = column.ColumnEdit as RepositoryItemPictureEdit;
+				DataGridViewColumn shown = picture == null ? new DataGridViewTextBoxColumn() : new DataGridViewImageColumn
 				{
-					Name = column.Name ?? column.FieldName,
-					HeaderText = gridView?.OptionsView.ShowColumnHeaders == false && column is DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn banded ? banded.OwnerBand?.Caption : column.Caption,
-					DataPropertyName = column.UnboundType == UnboundColumnType.Bound ? column.FieldName : null,
-					Width = column.Width,
-					ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit,
-					Tag = column,
-				});
+					ImageLayout = picture.SizeMode == PictureSizeMode.Clip ? DataGridViewImageCellLayout.Normal
+						: picture.SizeMode == PictureSizeMode.Zoom || picture.SizeMode == PictureSizeMode.Squeeze ? DataGridViewImageCellLayout.Zoom : DataGridViewImageCellLayout.Stretch,
+					DefaultCellStyle = { NullValue = null },
+				};
+				shown.Name = column.Name ?? column.FieldName;
+				shown.HeaderText = gridView?.OptionsView.ShowColumnHeaders == false && column is DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn banded ? banded.OwnerBand?.Caption : column.Caption;
+				shown.DataPropertyName = column.UnboundType == UnboundColumnType.Bound ? column.FieldName : null;
+				shown.Width = column.Width;
+				shown.ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit;
+				shown.Tag = column;
+				Columns.Add(shown);
 				if (column.ColumnEdit is RepositoryItemButtonEdit buttonEdit && !(buttonEdit is RepositoryItemSpinEdit))
 					foreach (var button in buttonEdit.Buttons.Where(b => b.Visible))
 						Columns.Add(new DataGridViewButtonColumn
