@@ -21,11 +21,12 @@ namespace GarraTix
 		{
 		}
 
-		public VisibilityInfo(string description, string name, bool check)
+		/// <summary>An item listed unchecked; <paramref name="begingroup"/> marks the first item of a group (or one standing alone).</summary>
+		public VisibilityInfo(string description, string name, bool begingroup)
 		{
 			this.description = description;
 			this.name = name;
-			this.check = check;
+			this.begingroup = begingroup;
 		}
 	}
 }

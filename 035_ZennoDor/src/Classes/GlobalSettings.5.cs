@@ -39,7 +39,9 @@ namespace ZennoDor.Classes
             || type == SettingsType.ModIndSetting || type == SettingsType.ModuleIndividual || type == SettingsType.ModuleIndividualSettings
             || type == SettingsType.MdlIndSettings
             // the device selector's panel: its column layout saved (gui) and its view options read (ModuleSettingsIndividual)
-            || type == SettingsType.gui || type == SettingsType.ModuleSettingsIndividual;
+            || type == SettingsType.gui || type == SettingsType.ModuleSettingsIndividual
+            // the charts' parameters tree reads its colours option so
+            || type == SettingsType.PrecisionInfo;
 
         public IAutoGRAPHSettings[] GetMySettings(SettingsType type, ElementType element, Guid guid, InheritType inherit, InstalledModule iModule, ElementType setupMode = ElementType.None)
         {
