@@ -28,7 +28,7 @@ namespace Tests.Part006
 			var viewer = Fake<GarraTix.UI.ModuleProviders.IViewerProvider>.Create(new Dictionary<string, Func<object[], object>>
 				{ ["GetCharts"] = a => charts, ["GetCurrentTSGroupOrDevice"] = a => Guid.NewGuid() });
 			GarraTix.UI.IZennoDor shell = null;
-			shell = Tests.PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			shell = Tests.Common.FakeShell.Create(new Dictionary<string, Func<object[], object>>
 			{
 				["get_Viewer"] = a => viewer,
 				["GetMySettings"] = a => settings.GetMySettings((SettingsType)a[0], (ElementType)a[1], (Guid)a[2], (InheritType)a[3], module),
