@@ -18,7 +18,7 @@ namespace Tests.Part008
         [Fact]
         public void APickInTheDeviceSelector_IsShownByTheChatPanel()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "chat56-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "chatpick-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             var car = Guid.NewGuid();
             var current = Guid.Empty;

@@ -23,7 +23,7 @@ namespace Tests.Part008
         [Fact]
         public void AMessageToADevice_IsPutInTheDevicesMessageCatalog()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "chat44-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "chatdev-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             try
             {

@@ -20,7 +20,7 @@ namespace Tests.Part041
 		[Fact]
 		public void A_file_that_is_no_card_is_dropped_with_a_warning_and_the_card_beside_it_is_listed()
 		{
-			var folder = Path.Combine(Path.GetTempPath(), "plugs58-" + Guid.NewGuid().ToString("N"));
+			var folder = Path.Combine(Path.GetTempPath(), "tachofile-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			try
 			{

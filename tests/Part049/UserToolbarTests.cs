@@ -1,5 +1,6 @@
 // Parts 048/049: the user toolbar makes the machine's toolbar from its settings; a button whose program cannot be
-// started reports that to the program's log instead of throwing.
+// started reports that to the program's log instead of throwing; with 035's scheme load the toolbar shows its saved
+// buttons once the scheme is loaded.
 using System;
 using System.Collections.Generic;
 using AutoGRAPHUserPanel.Settings;
@@ -36,6 +37,29 @@ namespace Tests.Part049
 			// a button given no program: the start fails and the module logs it
 			button.OnItemClick();
 			Assert.NotNull(logged);
+		}
+
+		[Fact]
+		public void The_schemes_load_gives_the_toolbar_its_saved_button()
+		{
+			var saved = new ModIndSettings { Items = new List<ItemSettingsBase> { new ButtonItemSettings(null, "Route sheet", false, null) } };
+			var shell = Tests.Common.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetMySettings"] = a => new IAutoGRAPHSettings[] { saved },
+				["GetElementNodes"] = a => new GroupOrElementInfo[0],
+			});
+			var module = new AutoGRAPHUserPanel.UI.UserPanelModule();
+			var changed = 0;
+			module.BarItemsChanged += (s, e) => changed++;
+
+			// 035 GlobalSettingsConstructor.LoadModuleAsync: kinds from none, | individualSettings for stored settings, at module
+			var kinds = SettingsType.none;
+			kinds |= SettingsType.individualSettings;
+			module.FireChanges(shell, kinds, ElementType.module, null, Guid.Empty);
+
+			Assert.Equal(1, changed);
+			var button = Assert.IsType<AGBarButton>(Assert.Single(module.GetModuleBarItems(shell, default, 0)));
+			Assert.Equal("Route sheet", button.Caption);
 		}
 	}
 }

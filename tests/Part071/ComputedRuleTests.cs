@@ -63,7 +63,7 @@ namespace Tests.Part071
             speed.settings.usingInTotal = true;
             speed.settings.addToFinal = AddToTotal.LastVal;
             var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
-            settings.createValuators(new AssemblyLoadContext("R71"), null, new CorrByPrmsSettings(), true, new List<string>());
+            settings.createValuators(new AssemblyLoadContext("Rules"), null, new CorrByPrmsSettings(), true, new List<string>());
             var none = new DeviceParameter[0];
             var arrays = new DataArrays
             {

@@ -30,7 +30,7 @@ namespace Tests.Part035.DataHandler
 
         static FinalValueKeyTests()
         {
-            var dir = Path.Combine(Path.GetTempPath(), "gauges73-" + Guid.NewGuid().ToString("N"));
+            var dir = Path.Combine(Path.GetTempPath(), "finalkey-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             File.Copy(typeof(ExpressionBase).Assembly.Location, Path.Combine(dir, "GarraTix.dll"));
             File.Copy(typeof(object).Assembly.Location, Path.Combine(dir, "mscorlib.dll"));
@@ -60,7 +60,7 @@ namespace Tests.Part035.DataHandler
             var speed = new DeviceParameter { name = "Speed", list = DevPrmsType.depTripPrm, returnType = ReturnType.Double, expression = "NextSpeed", order = "1", forceToDB = true };
             speed.validateSettings();
             var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
-            settings.createValuators(new AssemblyLoadContext("G73"), null, new CorrByPrmsSettings(), true, new List<string>());
+            settings.createValuators(new AssemblyLoadContext("FinalKey"), null, new CorrByPrmsSettings(), true, new List<string>());
             var none = new DeviceParameter[0];
             var info = new DevPrmInfoExpData(null, null, null, null, null, null, null, null)
             {
@@ -128,7 +128,7 @@ namespace Tests.Part035.DataHandler
             speed.settings.usingInTotal = true;
             speed.settings.addToFinal = AddToTotal.LastVal;
             var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
-            settings.createValuators(new AssemblyLoadContext("G81"), null, new CorrByPrmsSettings(), true, new List<string>());
+            settings.createValuators(new AssemblyLoadContext("ComputedLast"), null, new CorrByPrmsSettings(), true, new List<string>());
             var none = new DeviceParameter[0];
             var records = Enumerable.Range(0, 3).Select(i => new DeviceRecord { TypeId = RecordType.Main }).ToList();
             var arrays = new DataArrays

@@ -31,7 +31,7 @@ namespace Tests.Part035.DataHandler
 
         static ParameterValuesTests()
         {
-            var dir = Path.Combine(Path.GetTempPath(), "params52-" + Guid.NewGuid().ToString("N"));
+            var dir = Path.Combine(Path.GetTempPath(), "params-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             File.Copy(typeof(ExpressionBase).Assembly.Location, Path.Combine(dir, "GarraTix.dll"));
             File.Copy(typeof(object).Assembly.Location, Path.Combine(dir, "mscorlib.dll"));
@@ -54,10 +54,10 @@ namespace Tests.Part035.DataHandler
         static (T[] values, ValueUpdateType[] flags) compute<T>(string expression, ReturnType type, HandlerArrays handlers, List<DeviceRecord> records,
             Coordinates[] crds = null)
         {
-            var prm = new DeviceParameter { name = "P52", list = DevPrmsType.crdDependTabPrm, returnType = type, expression = expression };
+            var prm = new DeviceParameter { name = "Prm", list = DevPrmsType.crdDependTabPrm, returnType = type, expression = expression };
             prm.validateSettings();
             var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { prm } };
-            settings.createValuators(new AssemblyLoadContext("P52"), null, new CorrByPrmsSettings(), true, new List<string>());
+            settings.createValuators(new AssemblyLoadContext("Prm"), null, new CorrByPrmsSettings(), true, new List<string>());
             int n = records.Count;
             var values = new T[n];
             var flags = new ValueUpdateType[n];

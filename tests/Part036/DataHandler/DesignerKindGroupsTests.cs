@@ -33,7 +33,7 @@ namespace Tests.Part036.DataHandler
             var locale = new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ZennoDor.ModuleClassInfo>());
             container.UseInstance<ILocale>(locale);
             GlobalSettings.Container = container; // the record fields' lists (the wizards' sources) are made with the locale's texts
-            container.UseInstance(new BaseMemberStorage(NLog.LogManager.GetLogger("Designer71"), locale.LocalizationStorage));
+            container.UseInstance(new BaseMemberStorage(NLog.LogManager.GetLogger("Designer"), locale.LocalizationStorage));
             GlobalSettings.Container = container;
             var shell = Tests.Common.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
             pages = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler()

@@ -36,7 +36,7 @@ namespace Tests.Part036.DataHandler
         {
             var container = new Container();
             container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ZennoDor.ModuleClassInfo>()));
-            container.UseInstance<NLog.ILogger>(NLog.LogManager.GetLogger("Designer53")); // the compile of the parameters logs
+            container.UseInstance<NLog.ILogger>(NLog.LogManager.GetLogger("Designer")); // the compile of the parameters logs
             GlobalSettings.Container = container;
             pages = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler()
                 .GetModuleControls(shell, SettingsType.CommonSettings, ElementType.Device, default, null, null, null, null);
@@ -100,7 +100,7 @@ namespace Tests.Part036.DataHandler
             Assert.Equal(added.ParamGuid, Tree.FocusedNode.GetValue(Field<TreeListColumn>("GuidColumn")));
 
             // the parameters are compiled against the program's GarraTix.dll and mscorlib.dll
-            var dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "designer53-" + Guid.NewGuid().ToString("N"));
+            var dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "designer-" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(dir);
             System.IO.File.Copy(typeof(ParamGroupType).Assembly.Location, System.IO.Path.Combine(dir, "GarraTix.dll"));
             System.IO.File.Copy(typeof(object).Assembly.Location, System.IO.Path.Combine(dir, "mscorlib.dll"));

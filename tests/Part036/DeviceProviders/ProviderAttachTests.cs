@@ -15,7 +15,7 @@ namespace Tests.Part036.DeviceProviders
     /// </summary>
     public class ProviderAttachTests : IDisposable
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "walk88_" + Guid.NewGuid().ToString("N"));
+        private readonly string root = Path.Combine(Path.GetTempPath(), "attach_" + Guid.NewGuid().ToString("N"));
 
         public void Dispose() { if (Directory.Exists(root)) Directory.Delete(root, true); }
 

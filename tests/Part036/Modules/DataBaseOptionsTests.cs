@@ -30,12 +30,12 @@ namespace Tests.Part036.Modules
 		[Fact]
 		public void A_data_folder_changed_in_the_options_window_is_watched_and_the_sources_read_again()
 		{
-			var root = Path.Combine(Path.GetTempPath(), "options61_" + Guid.NewGuid().ToString("N"));
+			var root = Path.Combine(Path.GetTempPath(), "dbopts_" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(root);
 			try
 			{
 				var before = new ModIndSettings();
-				var after = new ModIndSettings { dataFolder = "Data61" };
+				var after = new ModIndSettings { dataFolder = "DataMoved" };
 				var changes = new List<SourceChangeType>();
 				var dataBase = Fake<GarraTix.UI.ModuleProviders.IDeviceDataBaseProvider>.Create(new Dictionary<string, Func<object[], object>>
 				{
@@ -52,7 +52,7 @@ namespace Tests.Part036.Modules
 
 				new DataBaseModule().FireChanges(shell, SettingsType.IndividualSettings, ElementType.Detectors, previous, Guid.Empty);
 
-				Assert.True(Directory.Exists(Path.Combine(root, "Data61"))); // the watch is started on the new folder (made when missing)
+				Assert.True(Directory.Exists(Path.Combine(root, "DataMoved"))); // the watch is started on the new folder (made when missing)
 				Assert.Equal(SourceChangeType.ExternalChange, Assert.Single(changes));
 			}
 			finally
