@@ -3,8 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using AutoGRAPHChat;
 using AutoGRAPHChat.UI;
 using DataLoader;
@@ -14,27 +12,10 @@ namespace Tests.Part008
 {
     public class ChatSendTests
     {
-        // An interface whose calls go to handlers by method name (others give defaults).
-        private sealed class Fake<T> : RealProxy
-        {
-            private readonly Dictionary<string, Func<object>> handlers;
-            private Fake(Dictionary<string, Func<object>> handlers) : base(typeof(T)) => this.handlers = handlers;
-            public static T Create(Dictionary<string, Func<object>> handlers) => (T)new Fake<T>(handlers).GetTransparentProxy();
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                var type = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = handlers.TryGetValue(call.MethodName, out var handler) ? handler()
-                    : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-                return new ReturnMessage(result, call.Args, call.ArgCount, call.LogicalCallContext, call);
-            }
-        }
-
         private static Chat NewChat(string folder, IDataLoader loader)
         {
             var chat = new Chat();
-            chat.SetShell(Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object>> { ["get_UserDataFolder"] = () => folder }));
+            chat.SetShell(Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_UserDataFolder"] = _ => folder }));
             var loaders = (ConcurrentDictionary<string, IDataLoader>)typeof(Chat).GetField("Loaders", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(chat);
             loaders["srv"] = loader;
             return chat;
@@ -50,11 +31,11 @@ namespace Tests.Part008
             try
             {
                 var puts = new List<string>();
-                var loader = Fake<IDataLoader>.Create(new Dictionary<string, Func<object>>
+                var loader = Fake<IDataLoader>.Create(new Dictionary<string, Func<object[], object>>
                 {
-                    ["get_Host"] = () => "srv",
-                    ["get_UserLogin"] = () => "operator",
-                    ["PutFile"] = () => { puts.Add("put"); return new[] { new ResponsePutFile() }; },
+                    ["get_Host"] = _ => "srv",
+                    ["get_UserLogin"] = _ => "operator",
+                    ["PutFile"] = _ => { puts.Add("put"); return new[] { new ResponsePutFile() }; },
                 });
                 var device = new DeviceInfo(Guid.NewGuid(), 4711, "car", "", "", "srv");
                 using (var chat = NewChat(folder, loader))

@@ -24,35 +24,8 @@ namespace Tests.Part071
     /// DeviceParameter.calculate) and takes its last value into the final (SetFinalValues), and the service's rule checker
     /// compares that final value with the one it saw before (071 RuleChecker.checkParamFinal) and queues the notice.
     /// </summary>
-    public class ComputedRuleTests : IDisposable
+    public class ComputedRuleTests : Tests.Common.ComputedParameters
     {
-        private readonly IContainer before = GlobalSettings.Container;
-        private sealed class Formatters : IDataViewerFormatters
-        {
-            public string ToCustomString(object value, string format) => Convert.ToString(value);
-            public string CrdsToString(Coordinates crds) => crds.ToString();
-        }
-
-        static ComputedRuleTests()
-        {
-            var dir = Path.Combine(Path.GetTempPath(), "rules071-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.Copy(typeof(ExpressionBase).Assembly.Location, Path.Combine(dir, "GarraTix.dll"));
-            File.Copy(typeof(object).Assembly.Location, Path.Combine(dir, "mscorlib.dll"));
-            AssemblyCompiler.AssembliesDirectory = dir;
-        }
-
-        public ComputedRuleTests()
-        {
-            var container = new Container();
-            container.RegisterInstance<ILogger>(LogManager.GetLogger("tests"));
-            container.RegisterInstance<IDataViewerFormatters>(new Formatters());
-            container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ModuleClassInfo>()));
-            GlobalSettings.Container = container;
-        }
-
-        public void Dispose() => GlobalSettings.Container = before;
-
         // the handler's pass over a file's records, 30 s apart from start: Speed = NextSpeed (the handler's speed to the next
         // fix, one fix a record) computed for each record, its last value taken into the final
         static (DataArrays arrays, OnlineInfo online) pass(double[] speeds, DateTime start)

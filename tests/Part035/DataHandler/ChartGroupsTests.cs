@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DryIoc;
 using GarraTix;
-using NLog;
 using Xunit;
 using ZennoDor;
 using ZennoDor.Classes;
@@ -17,20 +15,8 @@ namespace Tests.Part035.DataHandler
     /// A listed parameter's creation index is its place in the value arrays (the second parameter's column read the first
     /// one's update flags).
     /// </summary>
-    public class ChartGroupsTests : IDisposable
+    public class ChartGroupsTests : Tests.Common.ComputedParameters
     {
-        private readonly IContainer before = GlobalSettings.Container;
-
-        public ChartGroupsTests()
-        {
-            var container = new Container();
-            container.RegisterInstance<ILogger>(LogManager.GetLogger("tests"));
-            container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ModuleClassInfo>()));
-            GlobalSettings.Container = container;
-        }
-
-        public void Dispose() => GlobalSettings.Container = before;
-
         // group Main with two trip parameters (their first, last and difference go into the trips)
         static CalcPrmsSettings TwoInAGroup()
         {
