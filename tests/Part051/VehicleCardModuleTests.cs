@@ -1,12 +1,15 @@
 // Part 051: the vehicle card module gives a device's own common settings (listed in the elements form) the card sheet, which shows the device's registry
-// properties: its own values editable, inherited ones read-only.
+// properties: its own values editable, inherited ones read-only; the viewer's card shows the viewed device; a field's drop-down on the sheet offers what
+// fits the field (a local value for an inherited field, inherit and clear for a local one).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AutoGRAPHVehicleCard.UI;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using GarraTix;
 using Xunit;
 
@@ -14,6 +17,12 @@ namespace Tests.Part051
 {
 	public class VehicleCardModuleTests
 	{
+		static object Call(object target, string method, params object[] args) =>
+			target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+
+		static T Field<T>(object target, string name) =>
+			(T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
 		[Fact]
 		public void DeviceSettingsSheetShowsTheDevicesPropertiesWithInheritedOnesReadOnly()
 		{
@@ -90,6 +99,28 @@ namespace Tests.Part051
 				Assert.Equal(device, asked);
 				Assert.Equal("AB 123", plate.EditValue);
 				Assert.True(plate.Properties.ReadOnly);
+			}
+		}
+
+		/// <summary>051: a field's drop-down offers a local value for an inherited field, inherit and clear for a local one.</summary>
+		[Fact]
+		public void The_vehicle_card_field_menu_offers_what_fits_the_field()
+		{
+			using (var form = new Form())
+			{
+				var sheet = new AutoGRAPHVehicleCard.UI.VehicleCardElmDevComOptCertSheet();
+				form.Controls.Add(sheet);
+				form.Show();
+				var field = Field<ButtonEdit>(sheet, "licencePlate_But");
+				var menu = new[] { "selectAll", "copy", "paste" };
+
+				field.Properties.ReadOnly = true;
+				Call(sheet, "control_ButtonPressed", field, new ButtonPressedEventArgs(new EditorButton(ButtonPredefines.Combo)));
+				Assert.Equal(new[] { false, true, false }, menu.Select(m => Field<BarButtonItem>(sheet, m).Enabled));
+
+				field.Properties.ReadOnly = false;
+				Call(sheet, "control_ButtonPressed", field, new ButtonPressedEventArgs(new EditorButton(ButtonPredefines.Combo)));
+				Assert.Equal(new[] { true, false, true }, menu.Select(m => Field<BarButtonItem>(sheet, m).Enabled));
 			}
 		}
 	}

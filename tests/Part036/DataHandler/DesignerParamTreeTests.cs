@@ -18,7 +18,10 @@ namespace Tests.Part036.DataHandler
     /// <summary>
     /// A device's parameters are given on the data handler's designer page (036 DesignerPanel), which the elements form shows
     /// for a device's "Parameters processing": its tree lists the handler's designer list (035 DesignerParam), a group's
-    /// button adds an expression to it, and the page's settings (CalcPrmsSettings) carry the list the scheme stores.
+    /// button adds an expression to it, and the page's settings (CalcPrmsSettings) carry the list the scheme stores. A new
+    /// device's designer makes a group for each value of 001's ParamGroupType and stands it at the index of its value, so the
+    /// designer's kinds (Common, GeoFences, Sensors...) are the enum's first values; a group's "+" names the new parameter by
+    /// its kind under the singular name 035's prefixes switch on (Level for the Levels group); the wizards' source lists.
     /// </summary>
     public class DesignerParamTreeTests : IDisposable
     {
@@ -35,9 +38,11 @@ namespace Tests.Part036.DataHandler
         public DesignerParamTreeTests()
         {
             var container = new Container();
-            container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ZennoDor.ModuleClassInfo>()));
+            var locale = new ZennoDor.UI.Classes.LocaleImpl("en", null, new List<ZennoDor.ModuleClassInfo>());
+            container.UseInstance<ILocale>(locale);
             container.UseInstance<NLog.ILogger>(NLog.LogManager.GetLogger("Designer")); // the compile of the parameters logs
-            GlobalSettings.Container = container;
+            GlobalSettings.Container = container; // the record fields' lists (the wizards' sources) are made with the locale's texts
+            container.UseInstance(new BaseMemberStorage(NLog.LogManager.GetLogger("Designer"), locale.LocalizationStorage));
             pages = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler()
                 .GetModuleControls(shell, SettingsType.CommonSettings, ElementType.Device, default, null, null, null, null);
             panel = pages.OfType<DesignerPanel>().Single();
@@ -118,6 +123,65 @@ namespace Tests.Part036.DataHandler
             Assert.Contains(saved.designerParamsList, p => p.ParamGuid == added.ParamGuid);
             Assert.Contains(saved.parameters, p => p.name == added.ParamField);
         }
+
+        [Fact]
+        public void TheKindGroupsLeadTheTreeAndAGroupsPlusNamesItsKind()
+        {
+            var tree = Field<TreeList>("paramTree");
+            var guid = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>("GuidColumn");
+            var list = Field<List<DesignerParam>>("designerParams");
+            var kinds = tree.Nodes.Take(3).Select(n => list.GetParamByGuid((Guid)n.GetValue(guid)).ParamGroupType).ToArray();
+            Assert.Equal(new[] { ParamGroupType.Common, ParamGroupType.GeoFences, ParamGroupType.Sensors }, kinds);
+
+            var levels = list.Single(p => p.IsGroup && p.ParamGroupType == ParamGroupType.Levels);
+            tree.FocusedNode = tree.FindNodeByKeyID(levels.ParamGuid);
+            var groupEditor = Field<RepositoryItemButtonEdit>("actionButtonEdit");
+            groupEditor.RaiseButtonClick(new ButtonPressedEventArgs(groupEditor.Buttons.Single()));
+            var added = list.OfType<DesignerParamExpression>().Single(p => p.ParentGuid == levels.ParamGuid);
+            Assert.Equal("level_1", added.Description.IndividualCaption);
+        }
+
+        [Fact]
+        public void ALevelsSourceListOffersTheOtherLevels()
+        {
+            var tree = Field<TreeList>("paramTree");
+            var list = Field<List<DesignerParam>>("designerParams");
+            var levels = list.Single(p => p.IsGroup && p.ParamGroupType == ParamGroupType.Levels);
+            var groupEditor = Field<RepositoryItemButtonEdit>("actionButtonEdit");
+            for (int i = 0; i < 2; i++) // two levels; the second is focused with its wizard
+            {
+                tree.FocusedNode = tree.FindNodeByKeyID(levels.ParamGuid);
+                groupEditor.RaiseButtonClick(new ButtonPressedEventArgs(groupEditor.Buttons.Single()));
+            }
+            var first = list.OfType<DesignerParamExpression>().First(p => p.ParentGuid == levels.ParamGuid);
+
+            var level = Controls(panel.panelForUC).OfType<ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards.LevelUC>().First();
+            typeof(System.Windows.Forms.UserControl).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(level, new object[] { EventArgs.Empty });
+            var sources = (IEnumerable<DesignerParam>)level.paramTreeList.DataSource;
+            Assert.Contains(first, sources);
+        }
+
+        // the Distances group's "+" opens the distance wizard, whose source list (035 BaseMemberStorage.DistancesBaseMembersList,
+        // the GTIOddsMethods members) offers the record field Distance, shown by its field
+        [Fact]
+        public void TheDistanceWizardOffersTheRecordsDistance()
+        {
+            var list = Field<List<DesignerParam>>("designerParams");
+            var distances = list.Single(p => p.IsGroup && p.ParamGroupType == ParamGroupType.Distances);
+            var tree = Field<TreeList>("paramTree");
+            tree.FocusedNode = tree.FindNodeByKeyID(distances.ParamGuid);
+            var groupEditor = Field<RepositoryItemButtonEdit>("actionButtonEdit");
+            groupEditor.RaiseButtonClick(new ButtonPressedEventArgs(groupEditor.Buttons.Single()));
+
+            var wizard = panel.panelForUC.Controls.OfType<ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards.DistanceUC>().Single();
+            var source = ((DevExpress.XtraEditors.LookUpEdit)wizard.GetType().GetField("lookUp_DateParam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard)).Properties;
+            var distance = ((IEnumerable<DesignerParam>)source.DataSource).FirstOrDefault(p => p.ParamField == "Distance");
+            Assert.NotNull(distance);
+            Assert.Equal("Distance", source.GetDisplayValueByKeyValue(distance.ParamGuid)); // shown by its field
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent) =>
+            parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
     }
 }
 
