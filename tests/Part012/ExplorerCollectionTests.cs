@@ -7,14 +7,20 @@ using Xunit;
 
 namespace Tests.Part012
 {
+    /// <summary>
+    /// 012's explorer items (RennoNo.UI.Module.Form.ExplorerItems): a server's or folder's collection (its edits refused until
+    /// it is loaded) and the explorer path node of a server or folder (its caption follows the item's name).
+    /// </summary>
     public class ExplorerCollectionTests
     {
-        // 012's explorer collection as its servers and folders derive it: loading is theirs, the edit rules the base's.
+        // 012's explorer collection as its servers and folders derive it: loading is theirs, the edit rules the base's; its name
+        // tells its listeners when it changes.
         private sealed class Folder : DeviceItem
         {
             public Folder() : base(typeof(BinaryFileItem)) { }
+            private string name = "srv";
             public void Loaded() => LoadState = DirectoryCollectionState.Loaded;
-            public override string Name { get; set; } = "folder";
+            public override string Name { get => name; set { name = value; OnPropertyChanged(nameof(Name)); } }
             public override int Count => 0;
             public override object this[int index] { get => null; set { } }
             protected override void StartLoading(ISynchronizeInvoke DataSynchronizingObject) { }
@@ -41,6 +47,20 @@ namespace Tests.Part012
             folder.Loaded();
             Assert.Equal(1, refreshes);
             folder.Insert(0, null);
+        }
+
+        // 012's explorer path node of a server or folder: it starts under the item's unique name, its caption then
+        // follows the item's name while its value keeps the unique name; a node of no item is refused.
+        [Fact]
+        public void CrumbCaptionFollowsTheItemsName()
+        {
+            var folder = new Folder();
+            var node = new DeviceCrumbNode(folder);
+            Assert.Equal(("srv", "srv"), (node.Caption, node.Value));
+
+            folder.Name = "Main server";
+            Assert.Equal(("Main server", "srv"), (node.Caption, node.Value));
+            Assert.Throws<NullReferenceException>(() => new DeviceCrumbNode(null));
         }
     }
 }

@@ -1,5 +1,8 @@
 // Part 039 (Skywave UI): the group's message list sheet and the module binding its panel to the
-// selected device, as the program gets them from the module (windows under Xvfb).
+// selected device, as the program gets them from the module (windows under Xvfb); the panel binds a device picked inside
+// a group (the module looks for the picked node among all the device list's nodes; the top nodes alone hold only the root
+// group); the group's sheet edits the station's login and the gateway the panel posts to (GrpComSettings), which the send
+// reads and no editor set; a station number that does not parse keeps the one the settings hold.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,6 +65,57 @@ namespace Tests.Part039
 				current = group.GUID;
 				((AutoGRAPHSkywave.PropertyCard)module).InvalidSources(shell, SourceChangeType.DeviceSelectionChanged, Guid.Empty);
 				Assert.Null(panel.Controls.Find("MessageTypeList", true).OfType<DevExpress.XtraEditors.LookUpEdit>().Single().Properties.DataSource);
+			}
+		}
+
+		[Fact]
+		public void ADeviceInTheRootGroupIsBound()
+		{
+			var module = NewModule();
+			var panel = (AutoGRAPHSkywave.UI.SkywavePanel)module.GetModuleControls(null, SettingsType.Show, ElementType.Device, default, null, null, null, null).Single();
+			var root = new GroupOrElementInfo(GroupNodeType.Group, Guid.NewGuid(), "");
+			var device = new GroupOrElementInfo(GroupNodeType.Perspective, Guid.NewGuid(), "Car1001");
+			var viewer = Fake<GarraTix.ModuleProviders.IViewerProvider>.Create(new Dictionary<string, Func<object[], object>> { ["GetCurrentDSGroupOrDevice"] = a => device.GUID });
+			var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetMyPanels"] = a => new ModuleControl[] { panel },
+				["get_Viewer"] = a => viewer,
+				// the top nodes, or all of them when asked recursively
+				["GetElementNodes"] = a => (bool)a[2] ? new[] { root, device } : new[] { root },
+				["GetSerialNumber"] = a => (int?)1001,
+				["GetMySettings"] = a => new IAutoGRAPHSettings[] { new GrpComSettings { Messages = new[] { new MessageItem { ID = Guid.NewGuid(), Name = "Alarm" } } } },
+			});
+			using (var form = new Form())
+			{
+				form.Controls.Add(panel);
+				form.Show();
+				((AutoGRAPHSkywave.PropertyCard)module).InvalidSources(shell, SourceChangeType.DeviceSelectionChanged, Guid.Empty);
+				Assert.Equal(device.FullName, panel.Controls.Find("TargetDeviceShowTextEdit", true).Single().Text);
+			}
+		}
+
+		[Fact]
+		public void TheSheetSavesTheStationAndGatewayTypedIntoIt()
+		{
+			var module = NewModule();
+			var sheet = (AutoGRAPHSkywave.UI.GrpComSheet)module.GetModuleControls(null, SettingsType.CommonSettings, ElementType.Device, default, null, null, null, null).Single();
+			using (var form = new Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				sheet.GetSettings(null, new GrpComSettings { StationID = 1234, StationPassword = "secret" }, ElementType.Device, Guid.Empty);
+				Control Editor(string name) => sheet.Controls.Find(name, true).Single();
+				Assert.Equal("1234", Editor("textStationId").Text);
+
+				Editor("textStationId").Text = "77x";
+				Editor("textStationPassword").Text = "other";
+				Editor("textGateway").Text = "http://localhost:8089/";
+				var saved = new GrpComSettings { StationID = 1234 };
+				sheet.SetSettings(null, saved, ElementType.Device, Guid.Empty);
+
+				Assert.Equal(1234, saved.StationID);
+				Assert.Equal("other", saved.StationPassword);
+				Assert.Equal("http://localhost:8089/", saved.Gateway);
 			}
 		}
 	}
