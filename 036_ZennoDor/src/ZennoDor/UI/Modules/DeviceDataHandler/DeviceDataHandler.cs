@@ -1295,8 +1295,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 if (moduleImages == null)
                     return initComputeInfo;
 
-                // the collections are the small, medium and large ones (as StatusImageSet reads them); 001's ImagesSize numbers carry no order
-                var mainImages = moduleImages[mainImageSize switch { ImagesSize.Small => 0, ImagesSize.Medium => 1, ImagesSize.Large => 2, _ => -1 }];
+                // the collections are the small, medium and large ones (as StatusImageSet reads them); 001's ImagesSize numbers carry no order;
+                // Px24 (the KPI run's) is the one whose images are 24 pixels wide (none when no size is set so)
+                var mainImages = mainImageSize == ImagesSize.Px24
+                    ? moduleImages.FirstOrDefault(c => c?.ImageSize.Width == 24)
+                    : moduleImages[mainImageSize switch { ImagesSize.Small => 0, ImagesSize.Medium => 1, ImagesSize.Large => 2, _ => -1 }];
 
                 if (mainImages != null)
                 {

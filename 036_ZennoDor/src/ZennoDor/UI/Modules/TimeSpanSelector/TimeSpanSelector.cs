@@ -51,6 +51,9 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
 			return ReportTimeSpan.Empty;
 		}
 
+		// the core interface's request (017's run asks GarraTix.ITimeSpanSelector) reads the panel's period as the host's does
+		public override ReportTimeSpan GetTimeSpan(GarraTix.IZennoDor shellProvider) => panel != null ? panel.TimeSpan : base.GetTimeSpan(shellProvider);
+
 		public void SetTimeSpan(GarraTix.UI.IZennoDor shellProvider, ReportTimeSpan timeSpan)
 		{
 			if (panel != null)
