@@ -58,6 +58,8 @@ namespace Tests.Part017
 			module.SetTimeSpan(shell, period);
 
 			var read = ((GarraTix.ITimeSpanSelector)module).GetTimeSpan(shell);
+			// the panel's refresh timer stops with the module, as the program's close does
+			module.Close(shell);
 
 			Assert.Equal((period.startDateTime, period.endDateTime), (read.startDateTime, read.endDateTime));
 		}
