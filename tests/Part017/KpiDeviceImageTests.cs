@@ -25,7 +25,7 @@ namespace Tests.Part017
 				return c;
 			}
 			var collections = new[] { Images(16), Images(24), Images(32) };
-			var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>
+			var shell = Common.FakeShell.Create(new Dictionary<string, Func<object[], object>>
 			{
 				["GetMySettings"] = a => (SettingsType)a[0] == SettingsType.ModCom ? new IAutoGRAPHSettings[] { new ZennoDor.Modules.DeviceDataHandler.ModComSettings() } : null,
 				["GetModuleImages"] = a => collections,
@@ -52,7 +52,7 @@ namespace Tests.Part017
 		public void TheCoreRequest_ReadsThePanelsPeriod()
 		{
 			var module = new ZennoDor.UI.Modules.TimeSpanSelector.TimeSpanSelector();
-			var shell = PluginUI.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
+			var shell = Common.FakeShell.Create(new Dictionary<string, Func<object[], object>>());
 			module.GetModuleControls(shell, SettingsType.AGDocument, ElementType.Device, default, null, null, null, null);
 			var period = new ReportTimeSpan(new DateTime(2026, 12, 13), new DateTime(2026, 12, 15));
 			module.SetTimeSpan(shell, period);
