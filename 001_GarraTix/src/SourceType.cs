@@ -11,8 +11,8 @@ namespace GarraTix
 		Device,
 		Logs,
 		Operative,
-		Original,
-		ST_Archive,
+		// 7 is left free (Original names the Raw files, below), so the numbers from here on stay fixed (Photo = 18)
+		ST_Archive = Operative + 2,
 		Track,
 		Online,
 		Archive,
@@ -52,6 +52,8 @@ namespace GarraTix
 		CurrentDevice = Device,
 		// the device's record files on the local disk (036's local storage gives them as Raw), whose mileages the tech control keeps
 		LocalFile = Raw,
+		// the device's own downloaded records, the data base's files as 017's KPI run asks for them
+		Original = Raw,
 		// the automatic kind (the newest source's, 035 GetOrderedSourcesAndRoutesInfo): the records list's first ("Auto") type item
 		NotSet = None,
 		// as 036's element selector names them
