@@ -9,10 +9,10 @@ namespace GarraTix
 		RunString,
 		Progressive,
 		TimeStampProgressivo,
-		// the charts viewer's abscissa choices: linear (its "interpolable" button) and none asked (its button for the
-		// distance, whose source the selectors are given)
-		Linear,
-		Null,
+		// the charts viewer's abscissa choices, the trips selector's graphs: over time (its "linear" button) and over the
+		// distance (its button for the distance)
+		Linear = TimeStampProgressivo,
+		Null = Progressive,
 
 		// 006's names: a segment over time, and one over a run of values (the mileage)
 		date = Time,

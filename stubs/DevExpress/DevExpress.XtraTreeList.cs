@@ -398,12 +398,19 @@ namespace DevExpress.XtraTreeList
 
 		public List<TreeListNode> GetAllCheckedNodes() => AllNodes(Nodes).Where(n => n.Checked).ToList();
 
-		/// <summary>A row's check box checks its node.</summary>
+		/// <summary>A row's check box checks its node: BeforeCheckNode may change the state it takes, AfterCheckNode follows.</summary>
 		protected override void OnItemChecked(ItemCheckedEventArgs e)
 		{
 			base.OnItemChecked(e);
-			if (e.Item.Tag is TreeListNode node)
-				node.CheckState = e.Item.Checked ? CheckState.Checked : CheckState.Unchecked;
+			if (!(e.Item.Tag is TreeListNode node))
+				return;
+			var state = e.Item.Checked ? CheckState.Checked : CheckState.Unchecked;
+			if (node.CheckState == state)
+				return; // a row listed as its node stands
+			var args = new CheckNodeEventArgs(node, node.CheckState, state);
+			BeforeCheckNode?.Invoke(this, args);
+			node.CheckState = args.State;
+			AfterCheckNode?.Invoke(this, new NodeEventArgs(node));
 		}
 
 		/// <summary>The focused node; a tree that holds nodes keeps one focused (no node given keeps the focused one).</summary>

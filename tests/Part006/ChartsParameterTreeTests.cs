@@ -1,6 +1,6 @@
 // Part 006 through the host's settings (035 GlobalSettings, as the shell hands them): after the trips selector's run the
 // charts' parameters tree reads the trips selector's charts and its colours option (the module's individual settings)
-// and lists a parameter standing alone as its own row.
+// and lists a parameter standing alone as its own row, which the shown panel gives a check box.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,6 +41,13 @@ namespace Tests.Part006
 			var tree = All(panel).OfType<DevExpress.XtraTreeList.TreeList>().Single();
 			var row = Assert.Single(tree.Nodes);
 			Assert.Equal("spd", row.GetValue(tree.Columns[0]));
+			// shown, the panel's load (after its tree's own) gives the rows their check boxes
+			using (var form = new Form())
+			{
+				form.Controls.Add(panel);
+				form.Show();
+				Assert.True(tree.OptionsView.ShowCheckBoxes);
+			}
 		}
 	}
 }

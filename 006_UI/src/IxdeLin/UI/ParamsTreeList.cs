@@ -50,7 +50,8 @@ namespace IxdeLin.UI
 
         internal event NodesCheckedHandler CheckedNodesChanged;
 
-        internal bool ShowCheckBoxes { get => showCheckBoxes; set => showCheckBoxes = value; }
+        // The tree takes the option when it is set too: the panel sets it in its own Load, which comes after this control's.
+        internal bool ShowCheckBoxes { get => showCheckBoxes; set => treeList.OptionsView.ShowCheckBoxes = showCheckBoxes = value; }
 
         internal VisibilitySettingStore VisibilitySettings => visibilitySettings;
 

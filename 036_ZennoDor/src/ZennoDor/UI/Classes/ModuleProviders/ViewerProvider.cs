@@ -550,6 +550,18 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         }
 
 
+        // a parameter's graph over the current trip as the charts viewer asks it (through the core interface): the trips selector's
+        public override GarraTix.GraphArrays GetCurrentTripGraph(string ordinateName, AbscissType abscissType)
+        {
+            return Shell.InCrossWorking(() =>
+            {
+                var selector = InstalledModule.GetModuleWhichLinkTo(typeof(ITripsSelector));
+                if (selector != null)
+                    return ((GarraTix.UI.ITripsSelector)selector.Module).GetCurrentTripGraph((GarraTix.UI.IZennoDor)selector.CreateShellProvider(Shell), ordinateName, abscissType);
+                return null;
+            }, typeof(IViewer));
+        }
+
         public GarraTix.GraphArrays GetCurrentTripGraph(string ordinateName, string abscissName)
         {
             return Shell.InCrossWorking(() =>
