@@ -1,3 +1,4 @@
+// Stand-in for DevExpress.XtraTreeList (see DevExpress.XtraTreeList.cs): a bound tree's appended nodes as records of its data source.
 using System;
 using System.Collections;
 using System.ComponentModel;
