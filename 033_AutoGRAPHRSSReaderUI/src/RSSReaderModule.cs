@@ -34,7 +34,15 @@ namespace AutoGRAPHRSSReader.UI
                         if (!panel.IsDisposed)
                             panel.RefreshNews(settings.Url, showAlert);
                     }, null, TimeSpan.Zero, TimeSpan.FromSeconds(settings.CheckInterval));
-                    panel.Disposed += (s, e) => timer.Dispose();
+                    // A feed changed in the options window is read at once, and then every (new) check interval.
+                    Action<ModIndSettings> changed = newSettings =>
+                    {
+                        settings = newSettings;
+                        panel.ChangePubDateFormat(!settings.ExactTime);
+                        timer.Change(TimeSpan.Zero, TimeSpan.FromSeconds(settings.CheckInterval));
+                    };
+                    SettingsChanged += changed;
+                    panel.Disposed += (s, e) => { timer.Dispose(); SettingsChanged -= changed; };
                     return new ModuleControl[] { panel };
 
                 case SettingsType.ModuleSettingsIndividual:
@@ -43,6 +51,17 @@ namespace AutoGRAPHRSSReader.UI
                     break;
             }
             return null;
+        }
+
+        private event Action<ModIndSettings> SettingsChanged;
+
+        /// <summary>The options window applied the module's individual settings: the open panels read the feed they name.</summary>
+        public override void FireChanges(GarraTix.IZennoDor shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
+        {
+            var settings = types.HasFlag(SettingsType.IndividualSettings)
+                ? shellProvider.GetMySettings(SettingsType.Individual, ElementType.Module)?.OfType<ModIndSettings>().FirstOrDefault() : null;
+            if (settings != null)
+                SettingsChanged?.Invoke(settings);
         }
 
         void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
