@@ -104,7 +104,8 @@ namespace Tests.Part036.DataHandler
 				Assert.True(returnType.Visible && returnType.Height >= returnType.Font.Height);
 				Assert.Equal(ReturnType.Bool, returnType.EditValue);
 
-				returnType.EditValue = ReturnType.Double;
+				// the user picks Double's row (each type listed once, in the order of their values)
+				returnType.ItemIndex = (int)ReturnType.Double;
 
 				Assert.Equal(ReturnType.Double, save().returnType);
 			});

@@ -129,7 +129,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             lookUpEdit4.Properties.DataSource = totalLookUpEditItems;
             lookUpEdit4.Properties.DropDownRows = totalLookUpEditItems.Length;
 
-            var returnTypes = ((ReturnType[])Enum.GetValues(typeof(ReturnType)))
+            var returnTypes = ((ReturnType[])Enum.GetValues(typeof(ReturnType))).Distinct()
                               .Select(DelegateCache.NodeSelectors.CreateReturnTypeItem).ToArray();
             lookUpEdit1.Properties.DataSource = returnTypes;
             lookUpEdit1.Properties.DropDownRows = returnTypes.Length;
