@@ -28,6 +28,14 @@ namespace DevExpress.XtraTab
 
 		public Image Image { get; set; }
 
+		/// <summary>A page whose text was never set shows its tag (the designer's page name) in its header, so the header
+		/// has room to be clicked.</summary>
+		public override string Text
+		{
+			get => string.IsNullOrEmpty(base.Text) && Tag is string name ? name : base.Text;
+			set => base.Text = value;
+		}
+
 		/// <summary>The control the page belongs to (it stays its owner while hidden).</summary>
 		public XtraTabControl TabControl { get; internal set; }
 
