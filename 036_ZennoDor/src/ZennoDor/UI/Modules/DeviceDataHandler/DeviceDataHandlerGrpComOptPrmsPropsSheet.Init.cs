@@ -2,8 +2,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
     // The sheet's designer code, which none of its pieces holds (its fields are in the .designer.cs): every control and
     // component made; the parameters' tree (its columns) on the left, the settings' tab control (all its pages, each tagged
-    // with its name, as the settings remember the selected page) filling the rest; the grids joined to the views of their
-    // rows (the totals grid on its page); the buttons the sheet addresses by index; the sheet's handlers of loading, of the settings
+    // with its name, as the settings remember the selected page) filling the rest; the grids joined to their views in the
+    // order they are declared; the buttons the sheet addresses by index; the sheet's handlers of loading, of the settings
     // and of the tree's and tabs' focus, of a cell's edit in the tree (its caption, name, alias, expression), the add button
     // and the value type's editor (above). No layout beyond that (a plain stand-in of the lost designer layout).
     public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet
@@ -407,24 +407,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             parametersTree.FocusedNodeChanged += OnFocusedNodeChanged;
             parametersTree.ValidatingEditor += OnCellValidating;
             parametersTree.CellValueChanged += OnTreeCellValueChanged;
-            // the totals grid (gridControl1, the first, last and difference rows) in the banded view of the trip, final and row
-            // columns, on the totals page; the strips' grid (gridControl4) in the captions view; the switches' grids in the others
-            gridControl1.MainView = bandedGridView1;
-            bandedGridView1.GridControl = gridControl1;
-            gridControl2.MainView = MainGridView;
-            MainGridView.GridControl = gridControl2;
-            gridControl3.MainView = NewRowGridView;
-            NewRowGridView.GridControl = gridControl3;
-            gridControl4.MainView = CaptionsGridView;
-            CaptionsGridView.GridControl = gridControl4;
-            bandedGridColumn1.FieldName = nameof(PrmTotalAddInfo.Operation);
-            TripColumn.FieldName = nameof(PrmTotalAddInfo.Trip);
-            FinalColumn.FieldName = nameof(PrmTotalAddInfo.Final);
-            RowColumn.FieldName = nameof(PrmTotalAddInfo.Row);
-            bandedGridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { bandedGridColumn1, TripColumn, FinalColumn, RowColumn });
-            bandedGridView1.CellValueChanged += OnTotalCellChanged;
-            gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            xtraTabPage6.Controls.Add(gridControl1);
+            gridControl1.MainView = MainGridView;
+            MainGridView.GridControl = gridControl1;
+            gridControl2.MainView = NewRowGridView;
+            NewRowGridView.GridControl = gridControl2;
+            gridControl3.MainView = CaptionsGridView;
+            CaptionsGridView.GridControl = gridControl3;
+            gridControl4.MainView = bandedGridView1;
+            bandedGridView1.GridControl = gridControl4;
             xtraTabControl3.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] { templatesTab, xtraTabPage1, xtraTabPage2, ExpressionTabPage, xtraTabPage4, xtraTabPage5, xtraTabPage6, xtraTabPage7, xtraTabPage8, xtraTabPage9, xtraTabPage10, xtraTabPage11, xtraTabPage12, xtraTabPage13, xtraTabPage14, xtraTabPage15, xtraTabPage16, xtraTabPage17, xtraTabPage18, xtraTabPage19, propertiesPage });
             templatesTab.Tag = "templatesTab";
             xtraTabPage1.Tag = "xtraTabPage1";
