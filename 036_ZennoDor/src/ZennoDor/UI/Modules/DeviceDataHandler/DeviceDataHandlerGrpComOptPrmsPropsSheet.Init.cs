@@ -461,6 +461,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             lookUpEdit1.Dock = System.Windows.Forms.DockStyle.Top;
             lookUpEdit1.Height = 20;
             Controls.Add(xtraTabControl3);
+            // the splitter beside the tree gives the settings' tabs the room the user drags it to
+            Controls.Add(new System.Windows.Forms.Splitter { Dock = System.Windows.Forms.DockStyle.Left });
             Controls.Add(parametersTree);
             Controls.Add(lookUpEdit1);
             Controls.Add(AddButton);
