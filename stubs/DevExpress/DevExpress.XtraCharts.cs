@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraCharts (DevExpress is not served by NuGet here): a chart control is a
-// panel that keeps its series, titles, diagram and options and raises its events; it draws nothing.
+// panel that keeps its series, titles, diagram and options and raises its events; it paints its series plainly.
 // Only the members the code calls.
 using System;
 using System.Collections.ObjectModel;
@@ -89,10 +89,15 @@ namespace DevExpress.XtraCharts
 		}
 	}
 
-	/// <summary>How a series is drawn (kept; nothing is drawn).</summary>
+	/// <summary>How a series is drawn: the chart paints a bar view as bars, any other as a line.</summary>
 	public abstract class SeriesViewBase
 	{
 		public Color Color { get; set; }
+	}
+
+	/// <summary>Bars side by side: a series' view until another is set.</summary>
+	public class SideBySideBarSeriesView : SeriesViewBase
+	{
 	}
 
 	public class MarkerOptions
@@ -179,7 +184,7 @@ namespace DevExpress.XtraCharts
 		public ScaleType ArgumentScaleType { get; set; }
 		public string LegendName { get; set; }
 		public string ValueDataMembersSerializable { get; set; }
-		public SeriesViewBase View { get; set; } = new LineSeriesView();
+		public SeriesViewBase View { get; set; } = new SideBySideBarSeriesView();
 		public bool Visible { get; set; } = true;
 	}
 
@@ -496,7 +501,7 @@ namespace DevExpress.XtraCharts
 
 	/// <summary>
 	/// A chart: keeps its series, titles, diagram and options. Moving the mouse raises ObjectHotTracked
-	/// (with no series point: nothing is drawn to hit); a label's text is asked of CustomDrawAxisLabel
+	/// (with no series point: the plain paint is not hit-tested); a label's text is asked of CustomDrawAxisLabel
 	/// through GetAxisLabelText.
 	/// </summary>
 	public partial class ChartControl : Panel, System.ComponentModel.ISupportInitialize
@@ -532,6 +537,8 @@ namespace DevExpress.XtraCharts
 		public ChartControl()
 		{
 			Diagram = new XYDiagram();
+			Series.Owner = this;
+			ResizeRedraw = true;
 		}
 
 		public Diagram Diagram
@@ -560,6 +567,7 @@ namespace DevExpress.XtraCharts
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
+			PaintSeries(e.Graphics);
 			CustomPaint?.Invoke(this, new CustomPaintEventArgs(e.Graphics));
 		}
 
@@ -608,7 +616,7 @@ namespace DevExpress.XtraCharts
 
 // For 006's chart managers and diagram controller: the swift plot series view (its axis and pane), a series made for a view, its legend text, an
 // axis' tick marks, alignment and the panes it shows in, a pane's size mode and pixel size, and label overlap options
-// (all kept; nothing is drawn).
+// (all kept; a swift plot series is painted as a line).
 namespace DevExpress.XtraCharts
 {
 	public enum ViewType { Line, SwiftPlot, Pie }
@@ -642,7 +650,9 @@ namespace DevExpress.XtraCharts
 	{
 		public Series(string name, ViewType viewType) : this(name)
 		{
-			if (viewType == ViewType.SwiftPlot)
+			if (viewType == ViewType.Line)
+				View = new LineSeriesView();
+			else if (viewType == ViewType.SwiftPlot)
 				View = new SwiftPlotSeriesView();
 			else if (viewType == ViewType.Pie)
 				View = new PieSeriesView();
@@ -803,6 +813,21 @@ namespace DevExpress.XtraCharts
 	{
 		/// <summary>Lets the series go (the stand-in's series hold nothing to free).</summary>
 		public void Dispose() => Clear();
+
+		/// <summary>The chart that shows the series: painted again when a series comes or all go.</summary>
+		internal System.Windows.Forms.Control Owner;
+
+		protected override void InsertItem(int index, Series item)
+		{
+			base.InsertItem(index, item);
+			Owner?.Invalidate();
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			Owner?.Invalidate();
+		}
 	}
 
 	public class ScrollBarOptions
@@ -890,6 +915,55 @@ namespace DevExpress.XtraCharts
 		public DevExpress.Utils.ToolTipController ToolTipController { get; set; } = new DevExpress.Utils.ToolTipController();
 
 		public Series GetSeriesByName(string name) => Series.FirstOrDefault(s => s.Name == name);
+
+		/// <summary>
+		/// Paints the visible series plainly: each argument a slot across the client area, values scaled from the least
+		/// (zero at most) to the greatest (zero at least); a bar view's points as bars side by side with their values over
+		/// them (from the first value to the last), any other view's as a line; the series' names along the top and the
+		/// arguments below. With no points the empty chart's text is shown.
+		/// </summary>
+		private void PaintSeries(Graphics g)
+		{
+			var shown = Series.Where(s => s.Visible && s.Points.Any(p => p.Values?.Length > 0)).ToList();
+			var arguments = shown.SelectMany(s => s.Points).Select(p => p.Argument).Distinct().ToList();
+			if (shown.Count == 0)
+			{
+				g.DrawString(EmptyChartText.Text, Font, Brushes.Gray, 4, 4);
+				return;
+			}
+			var values = shown.SelectMany(s => s.Points).Where(p => p.Values?.Length > 0).SelectMany(p => p.Values).ToList();
+			double min = Math.Min(0, values.Min()), max = Math.Max(0, values.Max());
+			var area = Rectangle.FromLTRB(4, 4 + 2 * Font.Height, ClientSize.Width - 4, ClientSize.Height - 4 - Font.Height);
+			float Y(double v) => max == min ? area.Bottom : (float)(area.Bottom - (v - min) * area.Height / (max - min));
+			float slot = (float)area.Width / arguments.Count, legendX = 4;
+			var bars = shown.Where(s => s.View is SideBySideBarSeriesView).ToList();
+			for (int i = 0; i < arguments.Count; i++)
+				g.DrawString(arguments[i], Font, Brushes.Black, area.Left + slot * i, area.Bottom + 2);
+			for (int i = 0; i < shown.Count; i++)
+			{
+				var color = shown[i].View?.Color.IsEmpty == false ? shown[i].View.Color : paletteColors[i % paletteColors.Length];
+				using (var brush = new SolidBrush(color))
+				using (var pen = new Pen(color, 2))
+				{
+					g.DrawString(shown[i].Name, Font, brush, legendX, 4);
+					legendX += g.MeasureString(shown[i].Name + "  ", Font).Width;
+					var points = shown[i].Points.Where(p => p.Values?.Length > 0).ToList();
+					float bar = slot * 0.8f / Math.Max(bars.Count, 1), x0 = slot * 0.1f + bars.IndexOf(shown[i]) * bar;
+					if (!bars.Contains(shown[i]))
+					{
+						if (points.Count > 1)
+							g.DrawLines(pen, points.Select(p => new PointF(area.Left + slot * (arguments.IndexOf(p.Argument) + 0.5f), Y(p.Values[0]))).ToArray());
+						continue;
+					}
+					foreach (var p in points)
+					{
+						float x = area.Left + slot * arguments.IndexOf(p.Argument) + x0, from = Y(p.Values.Length > 1 ? p.Values[0] : 0), to = Y(p.Values[p.Values.Length - 1]);
+						g.FillRectangle(brush, x, Math.Min(from, to), bar, Math.Abs(from - to));
+						g.DrawString(p.Values[p.Values.Length - 1].ToString("0.##"), Font, Brushes.Black, x, Math.Min(from, to) - Font.Height);
+					}
+				}
+			}
+		}
 
 		/// <summary>The first colours of the palette (one set whatever PaletteName is).</summary>
 		public PaletteEntry[] GetPaletteEntries(int count) => Enumerable.Range(0, count).Select(i => new PaletteEntry(paletteColors[i % paletteColors.Length])).ToArray();
