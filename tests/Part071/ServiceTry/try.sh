@@ -26,8 +26,8 @@ $db "update \"Org\" set \"State\"=false where \"ID\" < (select max(\"ID\")-2 fro
 # the user "driver" of the last organisation, in a role there (the service reads an organisation's users through their roles)
 $db "with r as (insert into \"Roles\" (\"Name\", \"Data\", \"IsGlobal\", \"_Created\") values ('Dispatcher', '', false, now()) returning \"ID\")
   insert into \"OrgRole\" (\"IDROLE\", \"IDUSER\", \"IDC\", \"_Created\") select r.\"ID\", (select max(\"ID\") from \"Users\"), (select max(\"ID\") from \"Org\"), now() from r"
-rm -rf data/000100* data/*.txt logs/*; rm -f /tmp/webmaprs.lock
-mails=$(wc -c < "$smtplog" 2>/dev/null || echo 0); got=$(wc -l < "$hosts/received.jsonl" 2>/dev/null || echo 0); rm -f notices.txt data/notices.txt
+rm -rf data/000100* data/*.txt logs/*; rm -f /tmp/webmaprs.lock; mkdir -p data  # the folder the service watches, there before it starts
+mails=$( (wc -c < "$smtplog") 2>/dev/null || echo 0); got=$( (wc -l < "$hosts/received.jsonl") 2>/dev/null || echo 0); rm -f notices.txt data/notices.txt
 cp 071_WebMapRSNET.exe.config "$log.config"
 [ -n "$DISABLE" ] && sed -i "s|<$DISABLE use=\"true\"|<$DISABLE use=\"false\"|" 071_WebMapRSNET.exe.config
 [ "$SMS" = SMSProfi ] && sed -i 's|type="SMSTraffic" host="localhost:8088"|type="SMSProfi" host="localhost:8443"|' 071_WebMapRSNET.exe.config
