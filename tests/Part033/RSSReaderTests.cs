@@ -1,6 +1,12 @@
-// Part 033: the RSS reader's view panel, as the program gets it from the module (window under Xvfb).
+// Parts 032/033: the RSS reader as the program gets it from the module (windows under Xvfb): the view panel shows the feed of
+// its settings newest first, each item's icon as an image (a picture editor's column), its age when "Use exact time" is
+// unchecked (RssItem.ApproximatePubDate, in the column the panel's designer binds to it); a feed set in the options window
+// reaches the open panel (the host's FireChanges, individual settings); the options window's sheet sets the feed address of
+// the module's individual settings (asked at Module on install, its sheet at the module level).
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,35 +19,92 @@ namespace Tests.Part033
 {
 	public class RSSReaderTests
 	{
-		[Fact]
-		public void ViewPanelShowsTheFeedOfItsSettingsNewestFirst()
+		private static string Item(string title, int link, string published) =>
+			$@"<item><title>{title}</title><link>http://localhost/{link}</link><description>a</description><pubDate>{published}</pubDate></item>";
+
+		/// <summary>Shows the module's view panel for the settings in a form, runs <paramref name="start"/>, waits until its grid
+		/// holds <paramref name="rows"/> rows (20 s at most) and hands the grid to <paramref name="check"/>; the feed file holds the items.</summary>
+		private static void WithPanel(string items, Func<string, ModIndSettings> settings, int rows, Action<DataGridView> check, Action<AutoGRAPHRSSReader.UI.RSSReaderModule, string> start = null)
 		{
 			string feed = Path.GetTempFileName();
-			File.WriteAllText(feed, @"<?xml version=""1.0""?><rss version=""2.0""><channel><title>Depot</title><description>News</description>
-<item><title>Old</title><link>http://localhost/1</link><description>a</description><pubDate>Mon, 01 Jan 2024 10:00:00 GMT</pubDate></item>
-<item><title>New</title><link>http://localhost/2</link><description>b</description><pubDate>Tue, 02 Jan 2024 10:00:00 GMT</pubDate></item>
-</channel></rss>");
+			File.WriteAllText(feed, @"<?xml version=""1.0""?><rss version=""2.0""><channel><title>Depot</title><description>News</description>" + items + "</channel></rss>");
 			try
 			{
-				var settings = new ModIndSettings { Url = feed };
-				GarraTix.UI.IAutoGRAPHModule module = new AutoGRAPHRSSReader.UI.RSSReaderModule();
-				var panel = (RSSReaderPanel)module.GetModuleControls(null, SettingsType.ViewItem, ElementType.Indicator, default, null, settings, null, null).Single();
+				var module = new AutoGRAPHRSSReader.UI.RSSReaderModule();
+				var panel = (RSSReaderPanel)((GarraTix.UI.IAutoGRAPHModule)module).GetModuleControls(null, SettingsType.ViewItem, ElementType.Indicator, default, null, settings(feed), null, null).Single();
 				using (var form = new Form())
 				{
 					form.Controls.Add(panel);
 					form.Show();
 					var grid = panel.Controls.OfType<DevExpress.XtraLayout.LayoutControl>().Single().Controls.OfType<DevExpress.XtraGrid.GridControl>().Single();
+					start?.Invoke(module, feed);
 					var clock = Stopwatch.StartNew();
-					while (grid.Rows.Count < 2 && clock.Elapsed < TimeSpan.FromSeconds(20))
+					while (grid.Rows.Count < rows && clock.Elapsed < TimeSpan.FromSeconds(20))
 						Application.DoEvents();
 
-					Assert.Equal(new[] { "New", "Old" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((RssItem)r.DataBoundItem).Title));
+					check(grid);
 				}
 			}
 			finally
 			{
 				File.Delete(feed);
 			}
+		}
+
+		[Fact]
+		public void ViewPanelShowsTheFeedOfItsSettingsNewestFirst()
+		{
+			WithPanel(Item("Old", 1, "Mon, 01 Jan 2024 10:00:00 GMT") + Item("New", 2, "Tue, 02 Jan 2024 10:00:00 GMT"), feed => new ModIndSettings { Url = feed }, 2, grid =>
+			{
+				Assert.Equal(new[] { "New", "Old" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((RssItem)r.DataBoundItem).Title));
+				// the icon column (a picture editor, unbound, given the module's bitmap) shows the bitmap as an image, not its type's name
+				Assert.IsAssignableFrom<Image>(grid.Rows[0].Cells["colIcon"].FormattedValue);
+			});
+		}
+
+		[Fact]
+		public void WithoutExactTimeTheListShowsEachItemsAge()
+		{
+			WithPanel(Item("Bypass", 1, DateTime.UtcNow.AddDays(-10).ToString("R")), feed => new ModIndSettings { Url = feed, ExactTime = false }, 1, grid =>
+			{
+				Assert.False(grid.Columns.Contains("colPubDateShort"));
+				Assert.EndsWith("Days ago", (string)grid.Rows[0].Cells["colPubDateFull"].Value);
+			});
+		}
+
+		[Fact]
+		public void TheOpenPanelReadsTheFeedSetInTheOptionsWindow()
+		{
+			WithPanel(Item("Bypass", 1, DateTime.UtcNow.ToString("R")), feed => new ModIndSettings { Url = "" }, 1, grid => Assert.Equal(1, grid.Rows.Count), (module, feed) =>
+			{
+				var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>
+				{
+					["GetMySettings"] = _ => new IAutoGRAPHSettings[] { new ModIndSettings { Url = feed } },
+				});
+				module.FireChanges(shell, SettingsType.IndividualSettings, ElementType.Module, new PrevSettingsDelegates(), Guid.Empty);
+			});
+		}
+
+		[Fact]
+		public void OptionsWindowSheetSetsTheFeedOfTheModulesIndividualSettings()
+		{
+			GarraTix.UI.IAutoGRAPHModule module = new AutoGRAPHRSSReader.UI.RSSReaderModule();
+			var settings = (ModIndSettings)((GarraTix.IAutoGRAPHModule)module).GetSettingsObject(null, SettingsType.Individual, ElementType.Module).Single();
+			var sheet = (RSSReaderModIndOptSheet)module.GetModuleControls(null, SettingsType.IndividualSettings, ElementType.Form, default, settings, null, null, null).Single();
+			using (var form = new Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				sheet.GetSettings(null, settings, ElementType.Form, Guid.Empty);
+				var url = sheet.Controls.Find("URLText", true).Single();
+				Assert.Equal("http://4pda.ru/feed/", url.Text);
+
+				url.Text = "http://127.0.0.1:8039/feed.xml";
+				sheet.SetSettings(null, settings, ElementType.Form, Guid.Empty);
+			}
+
+			Assert.Equal("http://127.0.0.1:8039/feed.xml", settings.Url);
+			Assert.Equal(7200, settings.CheckInterval);
 		}
 	}
 }
