@@ -5,8 +5,8 @@ namespace GarraTix
 	public enum SourceChangeType
 	{
 		ForceReloadData,
-		SourceSettingAdded,
-		SourceSettingRemoved,
+		// 1 is left free (SourceSettingAdded names DevicesInitInfo, below), so the numbers from here on stay fixed
+		SourceSettingRemoved = ForceReloadData + 2,
 		CollapsedUDT,
 		DataSourceTableChanged,
 		NewDataReceived,
@@ -145,6 +145,8 @@ namespace GarraTix
 		ComputeSettings = ForceReloadData,
 		// the trips selector's run done (DevicesInitInfo), as the charts viewer takes its source's data as loaded
 		SourceRequestUploadingCacheFinished = DevicesInitInfo,
+		// a viewer's source set (the trips selector's device) and its data computed: the charts viewer binds its parameter lists
+		SourceSettingAdded = DevicesInitInfo,
 		// 008's chat shows the device the main selector picked (its panel announces the pick so)
 		SourceAdded = DeviceSelectionChanged,
 		// the trips selector's position in its report (its panel sends TripsSelector once it has set its current and
