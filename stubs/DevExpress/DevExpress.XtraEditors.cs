@@ -874,11 +874,15 @@ namespace DevExpress.XtraEditors
 
 		public new RepositoryItemColorEdit Properties => (RepositoryItemColorEdit)RepositoryProperties;
 
+		private Color color;
+
+		/// <summary>The colour given (Color.Empty kept as empty: the swatch then shows the control colour).</summary>
 		public Color Color
 		{
-			get => swatch.BackColor;
+			get => color;
 			set
 			{
+				color = value;
 				swatch.BackColor = value;
 				RaiseEditValueChanged();
 				ColorChanged?.Invoke(this, EventArgs.Empty);
