@@ -32,10 +32,12 @@ namespace GarraTix
 		Const = Common, Constant = Common, NUMERIC = Common, Range = Common,
 		Calc = Calculated, STRING = Calculated, Ao = Calculated,
 		Refs = Current, Measured = Current, DIGITAL = Current, Ai = Current, VALUE = Current, png = Current,
+		// the list the multi-value filter shows (its parameters take the totals page and the graph's editors)
+		dos_multiple = Current,
 		Interval = PrmsTS, Basic = Device, Peripheral = RS485core, ExtProt = Bluetooth, ReadingsValue = Sensor,
 		Scripts = FormulasAlgs, ScriptsContent = FormulasAlgs, InternalValues = Parameter, CommonTable = TableStandart,
-		// the sheet's lists that no other list holds: the graphs', the cursors' and differences' parameters, the calibration tables
-		Graph = 1L << 62, dos_cursors = 1L << 61, dos_multiple = 1L << 60, CalibrationCoeffs = 1L << 59, PlaceCalibrationCoeffs = 1L << 58,
+		// the sheet's lists that no other list holds: the graphs', the cursors' parameters, the calibration tables
+		Graph = 1L << 62, dos_cursors = 1L << 61, CalibrationCoeffs = 1L << 59, PlaceCalibrationCoeffs = 1L << 58,
 		All = ~0,
 		// the same tables under the names the reports module uses
 		TripleBase = Trip,

@@ -267,9 +267,9 @@ namespace DevExpress.XtraGrid
 			// a column of a hidden band is hidden with it
 			foreach (var column in view.Columns.Where(c => c.Visible && (!(c is DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn b) || DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn.BandShown(b.OwnerBand))).OrderBy(c => c.VisibleIndex))
 			{
-				// a column edited by a picture editor draws its values as images (a null value as nothing)
+				// a column edited by a picture editor draws its values as images (a null value as nothing), by a check editor as check boxes
 				var picture = column.ColumnEdit as RepositoryItemPictureEdit;
-				DataGridViewColumn shown = picture == null ? new DataGridViewTextBoxColumn() : new DataGridViewImageColumn
+				DataGridViewColumn shown = picture == null ? column.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn() : new DataGridViewImageColumn
 				{
 					ImageLayout = picture.SizeMode == PictureSizeMode.Clip ? DataGridViewImageCellLayout.Normal
 						: picture.SizeMode == PictureSizeMode.Zoom || picture.SizeMode == PictureSizeMode.Squeeze ? DataGridViewImageCellLayout.Zoom : DataGridViewImageCellLayout.Stretch,
@@ -522,6 +522,14 @@ namespace DevExpress.XtraGrid
 			foreach (DataGridViewRow row in Rows)
 				if (!row.IsNewRow && row.Index != CurrentCell?.RowIndex)
 					row.Visible = view.RaiseCustomRowFilter(row.Index);
+		}
+
+		/// <summary>A check box's click is the cell's new value at once (the grid would take it when the cell is left).</summary>
+		protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
+		{
+			base.OnCurrentCellDirtyStateChanged(e);
+			if (IsCurrentCellDirty && CurrentCell is DataGridViewCheckBoxCell)
+				CommitEdit(DataGridViewDataErrorContexts.Commit);
 		}
 
 		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)

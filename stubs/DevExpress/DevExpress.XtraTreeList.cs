@@ -1916,7 +1916,7 @@ namespace DevExpress.XtraTreeList
 {
 	public partial class TreeList
 	{
-		private TextBox cellEditor;
+		private Control cellEditor;
 		private TreeListNode editedNode;
 		private TreeListColumn editedColumn;
 		private DevExpress.XtraEditors.Repository.RepositoryItem editedItem;
@@ -1962,7 +1962,19 @@ namespace DevExpress.XtraTreeList
 			editedNode = node;
 			editedColumn = column;
 			editedItem = args.RepositoryItem;
-			cellEditor = new TextBox { Bounds = Items[row].SubItems[cell].Bounds, Text = node.GetValue(column)?.ToString() ?? string.Empty };
+			// a look-up cell lists its item's rows (their display texts) and takes the picked row's value; another cell is typed in
+			if (args.RepositoryItem is DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit lookUp && ListBindingHelper.GetList(lookUp.DataSource) is IList rows)
+			{
+				var combo = new ComboBox { Bounds = Items[row].SubItems[cell].Bounds, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = lookUp.DisplayMember };
+				foreach (object item in rows)
+					combo.Items.Add(item);
+				for (int i = 0; i < rows.Count; i++)
+					if (Equals(lookUp.GetDataSourceValue(lookUp.ValueMember, i), node.GetValue(column)))
+						combo.SelectedIndex = i;
+				cellEditor = combo;
+			}
+			else
+				cellEditor = new TextBox { Bounds = Items[row].SubItems[cell].Bounds, Text = node.GetValue(column)?.ToString() ?? string.Empty };
 			cellEditor.KeyDown += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Enter)
@@ -1986,6 +1998,20 @@ namespace DevExpress.XtraTreeList
 			object value = text;
 			if (editedItem is DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit)
 				value = decimal.TryParse(text, out decimal number) ? number : (object)null;
+			if (cellEditor is ComboBox combo && editedItem is DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit lookUp)
+			{
+				// the item's handlers may refuse a new value (the cell keeps its own); the editor is closed to them meanwhile
+				value = lookUp.GetDataSourceValue(lookUp.ValueMember, combo.SelectedIndex);
+				object old = editedNode.GetValue(editedColumn);
+				cellEditor = null;
+				bool taken = Equals(value, old) || lookUp.RaiseEditValueChanging(combo, new DevExpress.XtraEditors.Controls.ChangingEventArgs(old, value));
+				cellEditor = combo;
+				if (!taken)
+				{
+					HideEditor();
+					return;
+				}
+			}
 			var validate = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
 			ValidatingEditor?.Invoke(this, validate);
 			if (!validate.Valid)
@@ -2008,7 +2034,7 @@ namespace DevExpress.XtraTreeList
 		{
 			if (cellEditor == null)
 				return;
-			TextBox editor = cellEditor;
+			Control editor = cellEditor;
 			cellEditor = null;
 			editedNode = null;
 			editedColumn = null;

@@ -111,6 +111,33 @@ namespace Tests.Part036.DataHandler
 			});
 		}
 
+		// a parameter put in the references list (the multi-value filter's) in its tree cell takes the totals page: its use in totals
+		// and the trip's difference ticked there are saved in its settings (the data handler adds the difference to its trips)
+		[Fact]
+		public void TotalsTickedForAParameterOfTheReferencesList_AreSavedWithIt()
+		{
+			WithNewParameter((sheet, save) =>
+			{
+				var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "parametersTree");
+				tree.HideEditor();
+				tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "listColumn");
+				tree.ShowEditor();
+				tree.Controls.OfType<ComboBox>().Single().SelectedIndex = 2;
+				tree.CloseEditor();
+				Field<DevExpress.XtraTab.XtraTabControl>(sheet, "xtraTabControl3").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(sheet, "xtraTabPage6");
+				Application.DoEvents();
+				var use = Field<DevExpress.XtraEditors.CheckEdit>(sheet, "checkEdit9");
+				Assert.True(use.Enabled);
+				use.Checked = true;
+				Field<DevExpress.XtraGrid.Views.BandedGrid.BandedGridView>(sheet, "bandedGridView1").SetRowCellValue(2, Field<DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn>(sheet, "TripColumn"), true);
+
+				var saved = save();
+				Assert.Equal(DevPrmsType.Refs, saved.list);
+				Assert.True(saved.settings.usingInTotal);
+				Assert.Equal(AddToTotal.DiffVal, saved.settings.addToTrip);
+			});
+		}
+
 		// a reopened scheme: the group's parameter, saved and read back by the element serializer as the scheme storage
 		// does, is listed in the sheet's tree (its list filters start on)
 		[Fact]

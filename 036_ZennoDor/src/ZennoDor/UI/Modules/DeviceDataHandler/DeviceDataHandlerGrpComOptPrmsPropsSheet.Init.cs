@@ -2,10 +2,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
     // The sheet's designer code, which none of its pieces holds (its fields are in the .designer.cs): every control and
     // component made; the parameters' tree (its columns) on the left, the settings' tab control (all its pages, each tagged
-    // with its name, as the settings remember the selected page) filling the rest; the grids joined to their views in the
-    // order they are declared; the buttons the sheet addresses by index; the sheet's handlers of loading, of the settings
-    // and of the tree's and tabs' focus, of a cell's edit in the tree (its caption, name, alias, expression), the add button
-    // and the value type's editor (above). No layout beyond that (a plain stand-in of the lost designer layout).
+    // with its name, as the settings remember the selected page) filling the rest; the grids joined to the views the sheet
+    // reads them with; the buttons the sheet addresses by index; the sheet's handlers of loading, of the settings and of the
+    // tree's and tabs' focus, of a cell's edit in the tree (its caption, name, alias, expression, type, list), the add button
+    // and the value type's editor (above); the totals page. No layout beyond that (a plain stand-in of the lost designer layout).
     public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet
     {
         private void InitializeComponent()
@@ -407,14 +407,48 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             parametersTree.FocusedNodeChanged += OnFocusedNodeChanged;
             parametersTree.ValidatingEditor += OnCellValidating;
             parametersTree.CellValueChanged += OnTreeCellValueChanged;
-            gridControl1.MainView = MainGridView;
-            MainGridView.GridControl = gridControl1;
-            gridControl2.MainView = NewRowGridView;
-            NewRowGridView.GridControl = gridControl2;
-            gridControl3.MainView = CaptionsGridView;
-            CaptionsGridView.GridControl = gridControl3;
-            gridControl4.MainView = bandedGridView1;
-            bandedGridView1.GridControl = gridControl4;
+            parametersTree.CustomNodeCellEdit += OnGetCustomNodeCellEdit;
+            TypeEditor.EditValueChanging += OnTypeChanging;
+            ListEditor.EditValueChanging += OnListChanging;
+            // the grids and their views as the sheet reads them: the totals' rows (banded), the switch's on and off statuses, the strips
+            gridControl1.MainView = bandedGridView1;
+            bandedGridView1.GridControl = gridControl1;
+            gridControl2.MainView = MainGridView;
+            MainGridView.GridControl = gridControl2;
+            gridControl3.MainView = NewRowGridView;
+            NewRowGridView.GridControl = gridControl3;
+            gridControl4.MainView = CaptionsGridView;
+            CaptionsGridView.GridControl = gridControl4;
+            // the totals page: the use in totals (the parameter's settings) over the first, last and difference values' rows, each
+            // added to the trip and the final row (OnTotalCellChanged keeps them in the settings)
+            bandedGridColumn1.FieldName = nameof(PrmTotalAddInfo.Operation);
+            bandedGridColumn1.OptionsColumn.ReadOnly = true;
+            TripColumn.FieldName = nameof(PrmTotalAddInfo.Trip);
+            FinalColumn.FieldName = nameof(PrmTotalAddInfo.Final);
+            RowColumn.FieldName = nameof(PrmTotalAddInfo.Row);
+            TripColumn.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            FinalColumn.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            bandedGridView1.Columns.AddRange(new[] { bandedGridColumn1, TripColumn, FinalColumn, RowColumn });
+            for (int i = 0; i < bandedGridView1.Columns.Count; i++)
+            {
+                bandedGridView1.Columns[i].Visible = true;
+                bandedGridView1.Columns[i].VisibleIndex = i;
+            }
+            bandedGridView1.CellValueChanged += OnTotalCellChanged;
+            // the check shows and sets the use in totals of the settings the page shows (a binding of a list empty at first takes no
+            // later source under Mono)
+            TotalsBindingSource.DataSourceChanged += (sender, e) => checkEdit9.Checked = (TotalsBindingSource.DataSource as ZennoDor.Modules.DeviceDataHandler.TotalSettings)?.usingInTotal == true;
+            checkEdit9.CheckedChanged += (sender, e) =>
+            {
+                if (TotalsBindingSource.DataSource is ZennoDor.Modules.DeviceDataHandler.TotalSettings totals)
+                    totals.usingInTotal = checkEdit9.Checked;
+            };
+            checkEdit9.CheckedChanged += UpdateGridEnabled;
+            checkEdit9.Dock = System.Windows.Forms.DockStyle.Top;
+            checkEdit9.Height = 20;
+            gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            xtraTabPage6.Controls.Add(gridControl1);
+            xtraTabPage6.Controls.Add(checkEdit9);
             xtraTabControl3.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] { templatesTab, xtraTabPage1, xtraTabPage2, ExpressionTabPage, xtraTabPage4, xtraTabPage5, xtraTabPage6, xtraTabPage7, xtraTabPage8, xtraTabPage9, xtraTabPage10, xtraTabPage11, xtraTabPage12, xtraTabPage13, xtraTabPage14, xtraTabPage15, xtraTabPage16, xtraTabPage17, xtraTabPage18, xtraTabPage19, propertiesPage });
             templatesTab.Tag = "templatesTab";
             xtraTabPage1.Tag = "xtraTabPage1";
