@@ -23,6 +23,23 @@ namespace Tests.Part014
 
         private static Coordinates At(double eastM, double northM) => new Coordinates(Lng0 + eastM * LngPerM, Lat0 + northM * LatPerM, 0);
 
+        // the host's viewer: the device's n records, a second apart, every 5 m along y = 50 from x = 0, all in the field
+        private static IViewerProvider TrackViewer(DateTime start, int n, Guid field) => Fake<IViewerProvider>.Create(new Dictionary<string, Func<object[], object>>
+        {
+            ["GetReportInfo"] = a =>
+            {
+                var data = (DataArrays)a[4];
+                data.udt = Enumerable.Range(0, n).Select(i => start.AddSeconds(i)).ToArray();
+                data.crds = Enumerable.Range(0, n).Select(i => At(i * 5.0, 50)).ToArray();
+                data.llf = new CrdFiltration[n];
+                data.gfRaw = new Guid[1, n];
+                for (int i = 0; i < n; i++)
+                    data.gfRaw[0, i] = field;
+                data.computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } };
+                return null;
+            },
+        });
+
         // 014: a field (100 m square) crossed once by a device whose 10 m implement works along a straight track through
         // its middle: the whole field's area is the field's, the processed part is the implement's swath within it; so for
         // the panel's whole-field divider and for its per-device one.
@@ -41,21 +58,7 @@ namespace Tests.Part014
             {
                 ["GetUnits"] = a => new[] { new Unit { Name = "bar", Width = 10, Offset = 0 } },
             });
-            var viewer = Fake<IViewerProvider>.Create(new Dictionary<string, Func<object[], object>>
-            {
-                ["GetReportInfo"] = a =>
-                {
-                    var data = (DataArrays)a[4];
-                    data.udt = Enumerable.Range(0, n).Select(i => start.AddSeconds(i)).ToArray();
-                    data.crds = Enumerable.Range(0, n).Select(i => At(i * 5.0, 50)).ToArray();
-                    data.llf = new CrdFiltration[n];
-                    data.gfRaw = new Guid[1, n];
-                    for (int i = 0; i < n; i++)
-                        data.gfRaw[0, i] = field;
-                    data.computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } };
-                    return null;
-                },
-            });
+            var viewer = TrackViewer(start, n, field);
             var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
             {
                 // the device's telemetry log: the implement is attached all along
@@ -131,21 +134,7 @@ namespace Tests.Part014
             {
                 ["GetUnits"] = x => new[] { new Unit { Name = "bar", Width = (Guid)x[0] == a ? 10 : 20, Offset = 0 } },
             });
-            var viewer = Fake<IViewerProvider>.Create(new Dictionary<string, Func<object[], object>>
-            {
-                ["GetReportInfo"] = x =>
-                {
-                    var data = (DataArrays)x[4];
-                    data.udt = Enumerable.Range(0, n).Select(i => start.AddSeconds(i)).ToArray();
-                    data.crds = Enumerable.Range(0, n).Select(i => At(i * 5.0, 50)).ToArray();
-                    data.llf = new CrdFiltration[n];
-                    data.gfRaw = new Guid[1, n];
-                    for (int i = 0; i < n; i++)
-                        data.gfRaw[0, i] = field;
-                    data.computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } };
-                    return null;
-                },
-            });
+            var viewer = TrackViewer(start, n, field);
             var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
             {
                 ["GetPropsTable"] = x =>

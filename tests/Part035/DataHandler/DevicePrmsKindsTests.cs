@@ -29,14 +29,6 @@ namespace Tests.Part035.DataHandler
 
         public void Dispose() => GlobalSettings.Container = before;
 
-        static InstalledModule Install(IAutoGRAPHModule module, GlobalSettings settings)
-        {
-            var type = module.GetType();
-            var attribute = (ModuleInfoAttribute)Attribute.GetCustomAttribute(type, typeof(ModuleInfoAttribute), true);
-            var info = new ModuleClassInfo(attribute, ModuleType.Normal, type, type.Assembly, type.Assembly);
-            return new InstalledModule(type.Name, Guid.NewGuid(), module, info, null, null, settings);
-        }
-
         static string[] Listed(DevPrmsType kind)
         {
             var settings = new GlobalSettings();
@@ -44,7 +36,7 @@ namespace Tests.Part035.DataHandler
             var car = new ElementNode(GroupNodeType.Element, "Car1001", root);
             settings.Devices.Set(new[] { root, car });
             var module = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler();
-            var handler = Install(module, settings);
+            var handler = Common.InstalledModules.Install(module, settings);
             handler.CommonSettings = ((IAutoGRAPHModule)module).GetSettingsObject(null, SettingsType.Common, ElementType.AInter);
             root.GrpComSettings.addNewSettings(handler, SettingsType.CommonSettings, ElementType.Device, true);
             var calc = (CalcPrmsSettings)handler.ShellProvider.GetMySettings(SettingsType.CalcPrms, ElementType.Device, car.GUID, InheritType.Maximum)[0];

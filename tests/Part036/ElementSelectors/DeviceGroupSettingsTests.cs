@@ -15,14 +15,6 @@ namespace Tests.Part036.ElementSelectors
     /// </summary>
     public class DeviceGroupSettingsTests
     {
-        static InstalledModule Install(IAutoGRAPHModule module, GlobalSettings settings)
-        {
-            var type = module.GetType();
-            var attribute = (ModuleInfoAttribute)Attribute.GetCustomAttribute(type, typeof(ModuleInfoAttribute), true);
-            var info = new ModuleClassInfo(attribute, ModuleType.Normal, type, type.Assembly, type.Assembly);
-            return new InstalledModule(type.Name, Guid.NewGuid(), module, info, null, null, settings);
-        }
-
         [Fact]
         public void ADeviceUnderTheRoot_GetsTheCursorColouringAndTheProcessingSettings()
         {
@@ -31,8 +23,8 @@ namespace Tests.Part036.ElementSelectors
             var car = new ElementNode(GroupNodeType.Element, "Car1001", root);
             settings.Devices.Set(new[] { root, car });
             var selectorModule = new ZennoDor.UI.Modules.ElementSelector.DeviceSelector();
-            var selector = Install(selectorModule, settings);
-            var handler = Install(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler(), settings);
+            var selector = Common.InstalledModules.Install(selectorModule, settings);
+            var handler = Common.InstalledModules.Install(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler(), settings);
             root.GrpComSettings.addNewSettings(selector, SettingsType.CommonSettings, ElementType.Device, true);
             root.GrpComSettings.addNewSettings(handler, SettingsType.CommonSettings, ElementType.Device, true);
 

@@ -16,14 +16,6 @@ namespace Tests.Part036.ElementSelectors
     /// </summary>
     public class TripsCursorImagesTests
     {
-        static InstalledModule Install(IAutoGRAPHModule module, GlobalSettings settings)
-        {
-            var type = module.GetType();
-            var attribute = (ModuleInfoAttribute)Attribute.GetCustomAttribute(type, typeof(ModuleInfoAttribute), true);
-            var info = new ModuleClassInfo(attribute, ModuleType.Normal, type, type.Assembly, type.Assembly);
-            return new InstalledModule(type.Name, Guid.NewGuid(), module, info, null, null, settings);
-        }
-
         [Fact]
         public void TheTripsProvidersSmallImages_AreTheSelectorsStandartOnes()
         {
@@ -32,7 +24,7 @@ namespace Tests.Part036.ElementSelectors
             var car = new ElementNode(GroupNodeType.Element, "Car1001", root);
             settings.Devices.Set(new[] { root, car });
             var selectorModule = new DeviceSelector();
-            var selector = Install(selectorModule, settings);
+            var selector = Common.InstalledModules.Install(selectorModule, settings);
             // as the host's install gives a module its own common settings (035 ModuleConstructor)
             selector.CommonSettings = selector.Module.GetSettingsObject(selector.ShellProvider, SettingsType.Common, ElementType.Module);
             root.GrpComSettings.addNewSettings(selector, SettingsType.CommonSettings, ElementType.Device, true);
