@@ -52,6 +52,13 @@ namespace DevExpress.XtraTab
 			}
 		}
 
+		/// <summary>The page's own visibility (Mono's tab page ignores a set): a page made visible creates its controls.</summary>
+		public new bool Visible
+		{
+			get => base.Visible;
+			set => ((Control)this).Visible = value;
+		}
+
 		/// <summary>A disabled page cannot be selected; its controls are disabled.</summary>
 		public bool PageEnabled
 		{
