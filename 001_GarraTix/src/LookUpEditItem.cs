@@ -8,6 +8,8 @@ namespace GarraTix
 	{
 		public object Value { get; set; }
 		public string Display { get; set; }
+		// the text a list shows, under the name the lists' designers bind it by (017's parameter lists: DisplayMember "Text")
+		public string Text { get => Display; set => Display = value; }
 
 		public LookUpEditItem()
 		{

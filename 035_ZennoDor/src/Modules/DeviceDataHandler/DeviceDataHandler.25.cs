@@ -55,7 +55,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					if(dp.isAddedToTrip(AddToTotal.FirstVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.First));
 
-					if(dp.isAddedToFinal(AddToTotal.LastVal))
+					if(dp.isAddedToTrip(AddToTotal.LastVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.Last));
 
 					if(dp.isAddedToTrip(AddToTotal.DiffVal))
@@ -66,7 +66,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					if(dp.isAddedToTrip(AddToTotal.FirstVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.First));
 
-					if(dp.isAddedToFinal(AddToTotal.LastVal))
+					if(dp.isAddedToTrip(AddToTotal.LastVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.Last));
 
 					if(dp.isAddedToTrip(AddToTotal.DiffVal))
@@ -77,7 +77,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					if(dp.isAddedToTrip(AddToTotal.FirstVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.First));
 
-					if(dp.isAddedToFinal(AddToTotal.LastVal))
+					if(dp.isAddedToTrip(AddToTotal.LastVal))
 						treeList.Add(new TmpInfoOfCurTreeList(dp, ParametersAddFilter.UsingInTrip, AddValueType.Last));
 
 					if(dp.isAddedToTrip(AddToTotal.DiffVal))
