@@ -111,8 +111,9 @@ namespace ZennoDor.Extenders
         }
 
         /// <summary>
-        /// The sources (ordered oldest first, as GetSNAndSourceInfo gives them) that hold the last entriesLimit entries,
-        /// oldest first, as the report engine reads them (one after another, their times rising).
+        /// The sources (ordered oldest first, as GetOrderedSourcesAndRoutesInfo gives them) that hold the last entriesLimit
+        /// entries, newest first, as the report engine searches them (ReportInfo.QuietLoad: the period's end source before its
+        /// start source; its loaders reversed to run oldest first).
         /// </summary>
         public static SourceInfo[] GetNeededSourceInfoArray(this SourceInfo[] orderedSourcesInfo, int entriesLimit)
         {
@@ -126,7 +127,6 @@ namespace ZennoDor.Extenders
                 if (entrySize > 0)
                     entries += sourceInfo.fileLength / entrySize;
             }
-            neededSourceList.Reverse();
             return neededSourceList.ToArray();
         }
 

@@ -12,7 +12,7 @@ namespace ZennoDor.Modules.DeviceDataBase
     {
         /// <summary>
         /// An <see cref="AddSourceInfoDelegate"/>: adds to the list the description of one file of a device's data or routes.
-        /// The storages pass the file's name or its full path.
+        /// The storages pass the file's name or its full path, and its time, by which the readers order a device's sources.
         /// </summary>
         public static void AddSourceInfo(List<SourceInfo> sources, string fileName, long size, DateTime date, int serialNumber,
             BinFormatType format, SourceType sourceType, IZennoDor shell)
@@ -24,6 +24,7 @@ namespace ZennoDor.Modules.DeviceDataBase
                 fullFileName = fileName,
                 fileLength = size,
                 fileWriteDateTime = date,
+                dateTime = date,
                 binFormatType = format
             });
         }
