@@ -6,7 +6,9 @@
 // reads them (the shell's GetDeviceDataHandlersDevPrmInfo, kind Speed) and totals each checked one's trip column (its
 // creation index); the dashboard's speed gauge shows the device's final "Speed Last" of that run. The handler's trip list
 // gave Speed, whose last value goes to the final only, a trip row: the KPI listed Speed, and the rows after it pointed one
-// column on (Dist's at TotalDistance's, TotalDistance's past the arrays).
+// column on (Dist's at TotalDistance's, TotalDistance's past the arrays). A device's two days are both read: the report
+// engine takes its sources newest first (035 GetNeededSourceInfoArray gave them oldest first, and the data base's sources had no
+// time to order them by: the folder's listing order decided which days a device kept).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -40,15 +42,24 @@ namespace Tests.Part017
 		private static readonly DateTime Day = new DateTime(2024, 3, 14, 0, 0, 0, DateTimeKind.Utc);
 
 		// a sample day (as stubs/TrackingServer/sample_days.py writes it): 12 records from 01:00 every 5 minutes, each
-		// 0.001 degrees north and east of the one before
-		private static (double lat, double lon)[] WriteDay(string folder, int serial, double lat, double lon)
+		// 0.001 degrees north and east of the one before; the device's days written newest first, each file's time its day's
+		private static (double lat, double lon)[] WriteDays(string folder, int serial, double lat, double lon, int days)
+		{
+			(double lat, double lon)[] fixes = null;
+			for (int day = days - 1; day >= 0; day--)
+				fixes = WriteDay(folder, serial, lat, lon, Day.AddDays(day));
+			return fixes;
+		}
+
+		private static (double lat, double lon)[] WriteDay(string folder, int serial, double lat, double lon, DateTime day)
 		{
 			var dir = Path.Combine(folder, serial.ToString("D7"));
 			Directory.CreateDirectory(dir);
 			var fixes = Enumerable.Range(0, 12).Select(i => (lat + i / 1000.0, lon + i / 1000.0)).ToArray();
-			using (var fs = File.Create(Path.Combine(dir, serial.ToString("D7") + "-" + Day.ToString("yyMMdd") + ".bin")))
+			using (var fs = File.Create(Path.Combine(dir, serial.ToString("D7") + "-" + day.ToString("yyMMdd") + ".bin")))
 				for (int i = 0; i < fixes.Length; i++)
-					new DeviceRecord { TypeId = RecordType.Main, DT = Day.AddHours(1).AddMinutes(5 * i), DATA_1 = (long)Math.Round(fixes[i].Item1 * 1e6), DATA_2 = (long)Math.Round(fixes[i].Item2 * 1e6) }.WriteEntireRecord(fs);
+					new DeviceRecord { TypeId = RecordType.Main, DT = day.AddHours(1).AddMinutes(5 * i), DATA_1 = (long)Math.Round(fixes[i].Item1 * 1e6), DATA_2 = (long)Math.Round(fixes[i].Item2 * 1e6) }.WriteEntireRecord(fs);
+			File.SetLastWriteTimeUtc(Path.Combine(dir, serial.ToString("D7") + "-" + day.ToString("yyMMdd") + ".bin"), day.AddDays(1));
 			return fixes;
 		}
 
@@ -61,8 +72,8 @@ namespace Tests.Part017
 		[Fact]
 		public void ThePickedDevicesDays_GiveTheKpiBarItsDistanceAndTheDashboardItsLastSpeed()
 		{
-			var fixes = WriteDay(data, 1001, 55.75, 37.61);
-			WriteDay(data, 1002, 59.93, 30.31);
+			var fixes = WriteDays(data, 1001, 55.75, 37.61, 4);
+			WriteDays(data, 1002, 59.93, 30.31, 4);
 			// the program's services the run resolves (036 RegisterServices), the device's time zone UTC
 			var container = GlobalSettings.Container;
 			container.RegisterInstance(new MsgPack.Serialization.SerializationContext());
@@ -132,13 +143,13 @@ namespace Tests.Part017
 			calc.parameters = new DeviceParametersGroup[] { new DeviceParametersGroup { name = "Main" }, speed, dist, Prm("TotalDistance", DevPrmsType.indepTripPrm, "Distance") };
 			calc.createValuators(new System.Runtime.Loader.AssemblyLoadContext("KpiTrips"), null, new CorrByPrmsSettings(), true, new List<string>());
 
-			// the KPI run for the picked device 1001 over the day
+			// the KPI run for the picked device 1001 over its four days
 			var kpiShell = (GarraTix.UI.IZennoDor)kpi.ShellProvider;
 			var device = kpiShell.GetElementNodes(ElementType.Device, Guid.Empty, true).First(n => n.GUID == cars[0].GUID);
 			var arrays = new DataArrays();
 			var run = trips.ShellProvider.TripsSelector.GetReportInfo(selector.GUID, device.GUID, null, true, arrays,
-				new SourceInfo { sourceType = SourceType.Original, dataBaseGuid = dataBase.GUID }, new ReportTimeSpan(Day, Day.AddDays(1)), -1, null,
-				h => new[] { new ImplementTimeSpan(Day, Day.AddDays(1)) }, ImagesSize.Px24, ImagesSize.Px24, null, null, null, null, null, null, false, null, false);
+				new SourceInfo { sourceType = SourceType.Original, dataBaseGuid = dataBase.GUID }, new ReportTimeSpan(Day, Day.AddDays(4)), -1, null,
+				h => new[] { new ImplementTimeSpan(Day, Day.AddDays(4)) }, ImagesSize.Px24, ImagesSize.Px24, null, null, null, null, null, null, false, null, false);
 
 			// the chart's list, as the panel's binding loads it, and its bars for both ticked: each one's trip column
 			var bar = new AutoGRAPHKPI.ParameterBarElements();
@@ -151,13 +162,14 @@ namespace Tests.Part017
 			bar.ShowData(new Dictionary<GroupOrElementInfo, DataArrays> { [device] = arrays }, AutoGRAPHKPI.ByType.ByDevice);
 			var series = ((ChartControl)typeof(AutoGRAPHKPI.ParameterBarElements).GetField("chartControl", flags).GetValue(bar)).Series;
 			Assert.Equal(new[] { "Dist", "TotalDistance" }, series.Select(s => s.Name));
-			// the day's distance from the fixes written (the haversine on a 6371 km sphere)
-			double distance = Enumerable.Range(1, fixes.Length - 1).Sum(i => Metres(fixes[i - 1], fixes[i]));
+			// the distance of the four days, one trip over the period's one span (the haversine on a 6371 km sphere): each
+			// day's, and the way back to the start between days
+			double distance = 4 * Enumerable.Range(1, fixes.Length - 1).Sum(i => Metres(fixes[i - 1], fixes[i])) + 3 * Metres(fixes[11], fixes[0]);
 			Assert.All(series, s =>
 			{
 				var point = Assert.Single(s.Points);
 				Assert.Equal("Car1001", point.Argument);
-				Assert.InRange(point.Values[0], distance - 0.1, distance + 0.1);
+				Assert.InRange(point.Values[0], distance - 0.5, distance + 0.5);
 			});
 
 			// the dashboard with the device current in the device list: its speed gauge shows the device's final "Speed Last"

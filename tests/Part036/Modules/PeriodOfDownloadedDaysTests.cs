@@ -52,10 +52,11 @@ namespace Tests.Part036.Modules
         }
 
         [Fact]
-        public void TheNeededDaysAreReadOldestFirst()
+        public void TheNeededDaysAreGivenNewestFirst()
         {
-            // the report engine reads the sources one after another; given newest first, a day read after a later one
-            // had its records' times held at the later day's last time
+            // the report engine searches the sources newest first (035 ReportInfo.QuietLoad: the period's end source before its
+            // start source), then runs its loaders oldest first; given oldest first, it took the last day for the period's
+            // start and read the earlier one after it, whose records' times were held at the later day's last time
             var days = new[]
             {
                 new SourceInfo { fileName = "0001001-261212.bin", fileLength = 144, binFormatType = BinFormatType.TKSERV_1x, dateTime = new DateTime(2026, 12, 12) },
@@ -63,7 +64,7 @@ namespace Tests.Part036.Modules
                 new SourceInfo { fileName = "0001001-261214.bin", fileLength = 144, binFormatType = BinFormatType.TKSERV_1x, dateTime = new DateTime(2026, 12, 14) },
             };
             var needed = ZennoDor.Extenders.IZennoDorExtenders.GetNeededSourceInfoArray(days, 13); // the last 13 records: two days
-            Assert.Equal(new[] { "0001001-261213.bin", "0001001-261214.bin" }, Array.ConvertAll(needed, s => s.fileName));
+            Assert.Equal(new[] { "0001001-261214.bin", "0001001-261213.bin" }, Array.ConvertAll(needed, s => s.fileName));
         }
 
         [Fact]
