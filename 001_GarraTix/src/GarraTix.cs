@@ -586,8 +586,18 @@ namespace GarraTix
 			fs.BeginWrite(buff, 0, buff.Length, delegate(IAsyncResult asyncResult)
 			{
 				var myStream = (FileStream)asyncResult.AsyncState;
-				fs.EndWrite(asyncResult);
-				myStream.Close();
+				try
+				{
+					fs.EndWrite(asyncResult);
+				}
+				catch (IOException)
+				{
+					return;
+				}
+				finally
+				{
+					myStream.Close();
+				}
 				if (afterWriteHandler != null)
 				{
 					afterWriteHandler(new FileInfo(fileName));
