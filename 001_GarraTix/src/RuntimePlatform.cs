@@ -40,6 +40,7 @@ namespace GarraTix
 				int num = frameworkDescription.LastIndexOf(' ');
 				switch (str.Substring(0, num))
 				{
+					case ".NET":
 					case ".NET Core":
 					{
 						RuntimePlatform.Kind = RuntimePlatformKind.Core;
