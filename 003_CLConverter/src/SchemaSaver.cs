@@ -139,17 +139,18 @@ namespace CLConverter
             if (result.ok)
               logger.Info("Scheme '{0}' saved. ID = {1}, UID = {2}, Remote scheme version = {3}", schemaName, result.ID, result.UID, result.ServerVersion);
             else
-              logger.Error("Scheme '{0}' saved with error '{1}'", schemaName, result.msg);
+              throw new InvalidOperationException(result.msg);
           }
           else
-            logger.Error("Scheme '{0}' saved with error '{1}'", schemaName, header.msg ?? "Unknown");
+            throw new InvalidOperationException(header.msg ?? "Unknown");
         }
         catch (Exception exc)
         {
-          // Errors are logged, not rethrown, so a failed upload does not stop processing of the
-          // remaining schemes. The inner exception's message is preferred when there is one.
+          // Errors are logged and rethrown, so the caller does not treat a failed upload as
+          // saved. The inner exception's message is preferred when there is one.
           exc = exc.InnerException ?? exc;
           logger.Error("Scheme '{0}' saved with error '{1}'", schemaName, exc.Message);
+          throw;
         }
       }
     }
