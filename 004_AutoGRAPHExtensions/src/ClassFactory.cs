@@ -473,6 +473,7 @@ namespace AutoGRAPH.Extensions
 						l[k] = (bool)values.GetValue(indexFrom) ? 1 : 0;
 						indexFrom++;
 					}
+					return l;
 				}
 				else return null;
 			}
@@ -538,6 +539,7 @@ namespace AutoGRAPH.Extensions
 						continue;
 					h = nh;
 				}
+				else h = getRecordHash(r.DT[index], r.Values, index);
 				c = r.DT[index];
 				dts.Add(r.DT[index]);
 				for (int i = 0; i < ls.Length; i++) ls[i].Add(r.Values[i].Values[index]);
