@@ -14,6 +14,8 @@ namespace AutoGRAPH.Extensions.Extenders
                 // Splits 0..Length into half-open ranges of batchSize and runs handler(items,
                 // from, to) on each in parallel. Results are fully buffered; their order is not
                 // guaranteed.
+                if (items.Length == 0)
+                    return new R[0];
                 return Partitioner.Create(0, items.Length, batchSize)
                     .AsParallel()
                     .WithDegreeOfParallelism(threads)
