@@ -77,7 +77,8 @@ namespace AutoGRAPH.Extensions
     private DateTime getLastDirectoryChanged()
     {
       // Only files inside subdirectories count; files directly in the root are not scanned. An
-      // empty tree yields DateTime.MinValue.
+      // empty tree or a missing root yields DateTime.MinValue.
+      if (Directory.Exists(systemPaths.Reports) == false) { return DateTime.MinValue; }
       return Directory.GetDirectories(systemPaths.Reports, "*.*", SearchOption.AllDirectories)
         .SelectMany(p => new DirectoryInfo(p).EnumerateFiles().Select(d => d.LastWriteTime))
         .OrderByDescending(p => p)
@@ -87,7 +88,7 @@ namespace AutoGRAPH.Extensions
     private void reloadFiles()
     {
       // When the root is missing, the previous maps and LastDirChanged stay as they are.
-      // getLastDirectoryChanged will throw on the next lookup.
+      // getLastDirectoryChanged reports DateTime.MinValue while the root is missing.
       if (Directory.Exists(systemPaths.Reports) == false)
       {
         this.logger.Warn("Directory {0} not exists, no reports available", systemPaths.Reports);
