@@ -48,7 +48,7 @@ namespace AutoGRAPH.Extensions.Service
         if (names != null && names.Any())
         {
           var masks = names.Select(p => new MaskFinder(p)).ToArray();
-          lambaSerials = (RDeviceItem p) => masks.Any(MaskFinderExtenders.Accept);
+          lambaSerials = (RDeviceItem p) => masks.Any(m => m.FindMask(p.Name));
         }
 
         var list = new List<RFindDevice>();

@@ -40,10 +40,4 @@ namespace GarraTix
 
         public bool IsMatch(string name) => FindMask(name);
     }
-
-    public static class MaskFinderExtenders
-    {
-        /// <summary>A mask that has something to match (not empty).</summary>
-        public static bool Accept(this MaskFinder mask) => mask != null && mask.Mask.Length > 0;
-    }
 }
