@@ -223,8 +223,12 @@ namespace AutoGRAPH.Extensions.Service
                                // Batches may run in parallel above PARALLEL_THRESHOLD_ONLINE while
                                // all of them add to the one shared dictionary, and a duplicate key
                                // makes Add throw.
-                               foreach (var kItem in getOnlineInfo(addrBase, batch, withMCHP, dvf))
-                                   items.Add(kItem.Key, kItem.Value?.filterByParams(finalParams));
+                               var batchItems = getOnlineInfo(addrBase, batch, withMCHP, dvf);
+                               lock (items)
+                               {
+                                   foreach (var kItem in batchItems)
+                                       items.Add(kItem.Key, kItem.Value?.filterByParams(finalParams));
+                               }
                                return batch;
                            }
                        },
@@ -326,7 +330,7 @@ namespace AutoGRAPH.Extensions.Service
             {
                 // Device pelrimex are split across at most MaxCPU workers, and each worker loads its
                 // slice of the range from..to one device at a time.
-                return PartitionerScoped.Create(devicePelriMex,
+                return PartitionerScoped.Create(devicePelriMex.Distinct().ToArray(),
                                                 3,
                                                 Container.Resolve<ISystemSettings>().ResourceSettings.MaxCPU,
                                                 (items, from, to) =>
