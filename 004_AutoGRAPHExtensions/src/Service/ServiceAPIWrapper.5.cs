@@ -154,9 +154,11 @@ namespace AutoGRAPH.Extensions.Service {
                                 for (int i = from; i < to; i++) {
                                     var req = requests[i];
                                     // processTrips returns null when the parameter check fails;
-                                    // that null goes into the result list unchanged.
+                                    // such requests are left out of the result list.
                                     var trip = this.processTrips(parms, req, groupedDevices, slavePelriMex, addrBase);
-                                    result.Add(trip);
+                                    if (trip != null) {
+                                        result.Add(trip);
+                                    }
                                 }
                                 return result;
                             }
