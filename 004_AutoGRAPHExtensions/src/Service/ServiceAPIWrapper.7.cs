@@ -187,12 +187,15 @@ namespace AutoGRAPH.Extensions.Service
 
 			foreach (var device in devices)
 			{
-				var propValue = device.Properties?.FirstOrDefault(p => p.Name.ToLowerInvariant() == p.Name)?.Value?.ToString();
+				if (masks.Any(c =>
+				{
+					var propValue = device.Properties?.FirstOrDefault(p => p.Name.ToLowerInvariant() == c.prop)?.Value?.ToString();
 
-				// Devices lacking a value for the property are skipped rather than matched.
-				if (propValue is null) continue;
+					// Devices lacking a value for the property are skipped rather than matched.
+					if (propValue is null) return false;
 
-				if (masks.Any(c => c.finder.FindMask(propValue.ToLowerInvariant())))
+					return c.finder.FindMask(propValue.ToLowerInvariant());
+				}))
 				{
 					res.Add(device.Serial);
 				}
@@ -247,7 +250,7 @@ namespace AutoGRAPH.Extensions.Service
 			{
 				// Serials are checked one at a time, and the first one that is not found throws.
 				var car = stg.Cars.GetCars(p => p.IDC == org.ID && p.Serial == serial).FetchNotNull();
-				if (car is null)
+				if (car is null || !car.Any())
 				{
 					throw new DeviceNotFoundException(serial);
 				}
