@@ -130,8 +130,8 @@ namespace AutoGRAPH.Extensions.Storage
 					{
 						addSourceInfo(sourceInfos, file.Name, file.SizeOnServer, file.Date, devices.Key,
 							file.Type == ServerProtocol.Structure.FileType.OldFormat ?
-							GarraTix.BinFormatType.Binary :
-							GarraTix.BinFormatType.Old,
+							GarraTix.BinFormatType.Old :
+							GarraTix.BinFormatType.Binary,
 							SourceType.Remote, shellProvider);
 					}
 

@@ -15,8 +15,8 @@ namespace ServerProtocol.Structure
         
         Last = 4,
 
-        // 004's server data reader: the old-format (12-byte record, .bin) files it reads as BinFormatType.Binary
-        OldFormat = Bin,
+        // 004's server data reader: the old-format (16-byte record, .sbin) files it reads as BinFormatType.Old
+        OldFormat = SBin,
 
         // the four kinds of file 012's local store reads back (by the extension each is written with)
         TechData = Bin,
