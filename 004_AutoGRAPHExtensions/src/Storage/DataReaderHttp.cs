@@ -95,14 +95,22 @@ namespace AutoGRAPH.Extensions.Storage
                         // Without Content-Range the total length falls back to the requested
                         // length; if the header has no total the length becomes 0.
                         totalLength = headers.ContentRange == null ? length : (int)headers.ContentRange.Length.GetValueOrDefault();
-                        byte[] bin = r.Result.Content.ReadAsByteArrayAsync().Result;
-                        return new RecordContainer(AbstractLoader
-                            .LoaderByFileName(fileName, new MemoryStream(bin), true)
-                            .Items, totalLength, lastModifiedUtc)
+                        try
                         {
-                            // Request is set so ReadRecords can key the result by it.
-                            Request = rrr
-                        };
+                            byte[] bin = r.Result.Content.ReadAsByteArrayAsync().Result;
+                            return new RecordContainer(AbstractLoader
+                                .LoaderByFileName(fileName, new MemoryStream(bin), true)
+                                .Items, totalLength, lastModifiedUtc)
+                            {
+                                // Request is set so ReadRecords can key the result by it.
+                                Request = rrr
+                            };
+                        }
+                        catch (Exception e)
+                        {
+                            logger.Error("ReadRecords[{0}]: can't read content: {1}", url, (e.InnerException ?? e).Message);
+                            return null;
+                        }
                     }
                 );
             t.ConfigureAwait(false);
@@ -211,6 +219,12 @@ namespace AutoGRAPH.Extensions.Storage
         {
             // Transport errors and non-success status codes both return true, so the caller treats
             // the request as having no data.
+            if (r.IsCanceled)
+            {
+                logger.Error("{0}[{1}]: request cancelled or timed out", taskName, url);
+                return true;
+            }
+
             if (r.Exception != null)
             {
                 logger.Error("{0}[{1}]: can't read list: {2}", taskName, url, (r.Exception.InnerException ?? r.Exception).Message);
