@@ -34,9 +34,8 @@ internal sealed class ChartColorScheme
         OriginalTextColor = TextColor;
         if (!myAxes.IsEmpty)
             TextColor = myAxes.getInverted();
-        // The background counts as dark when its inverted colour is exactly black, i.e. only a
-        // pure white background inverts to black.
-        IsDarkBackground = uncheckedColor.getInverted() == Color.Black;
+        // The background counts as dark when its brightness is below the middle of the range.
+        IsDarkBackground = uncheckedColor.GetBrightness() < 0.5f;
         // Selection and hover colours are blended toward DeepSkyBlue using MixRatio 40.
         SelectionColor = selection.mixedColor(Color.DeepSkyBlue, MixRatio);
         HoverColor = RowForeColor.mixedColor(Color.DeepSkyBlue, MixRatio);
