@@ -1184,7 +1184,7 @@ internal partial class ChartDiagramController {
     }
 
     // The Graphics object is used only to measure text widths for aligning hint columns.
-    Graphics p = target.CreateGraphics();
+    using Graphics p = target.CreateGraphics();
 
     Font font = chart.ToolTipController.Appearance.Font;
     Single bl = MeasureLabelWidth(p, font);
