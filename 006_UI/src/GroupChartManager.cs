@@ -287,13 +287,13 @@ internal partial class GroupChartManager : ChartHostBase
     }
 
     /// <summary>
-    /// Expects index &gt;= 2 when dates[index - 1] is a gap, or the result is -1.
+    /// When index is 1 and dates[0] is a gap, the result is 0.
     /// </summary>
     private static int GetPreviousValidIndex(DateTime[] dates, int index)
     {
         if (dates[index - 1] != DateTime.MinValue)
             return index - 1;
-        return index - 2;
+        return Math.Max(index - 2, 0);
     }
 
     /// <summary>
@@ -314,9 +314,9 @@ internal partial class GroupChartManager : ChartHostBase
             if (hints != null)
                 point.ToolTipHint = hints[index];
             points.Add(point);
-            // When the following sample is a gap, the one after it is used. This reads past the
-            // end of the array if the gap is the last sample.
-            int next = times[index + 1] == DateTime.MinValue ? index + 2 : index + 1;
+            // When the following sample is a gap, the one after it is used. If the gap is the last
+            // sample, the gap itself is used.
+            int next = times[index + 1] == DateTime.MinValue ? Math.Min(index + 2, times.Length - 1) : index + 1;
             point = new SeriesPoint(time, new double[] { values[next] });
             if (hints != null)
                 point.ToolTipHint = hints[index];
@@ -344,7 +344,7 @@ internal partial class GroupChartManager : ChartHostBase
                 point.ToolTipHint = hints[index];
             point.DateTimeValues[0] = dates[index];
             points.Add(point);
-            int next = dates[index + 1] == DateTime.MinValue ? index + 2 : index + 1;
+            int next = dates[index + 1] == DateTime.MinValue ? Math.Min(index + 2, dates.Length - 1) : index + 1;
             point = new SeriesPoint(argument, new double[] { values[next] });
             if (hints != null)
                 point.ToolTipHint = hints[index];
