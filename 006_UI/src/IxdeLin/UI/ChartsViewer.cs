@@ -114,11 +114,12 @@ namespace IxdeLin.UI
 				// here; only a changed colors autocorrection value triggers it.
 				var prevModIndSettings = previousSettings.getMyPrevSettings(SettingsType.ModuleIndividual, ElementType.Device, Guid.Empty, InheritType.Inherited);
 				var prevSettings = prevModIndSettings != null && prevModIndSettings.Length >= 1 ? prevModIndSettings[0] as IxdeLin.ModIndSettings : null;
-				// Unlike the later block, this indexes the current settings without a null or
-				// empty check and casts without "as".
-				var currentSettings = (IxdeLin.ModIndSettings)shellProvider.GetMySettings(SettingsType.ModuleIndividual, ElementType.Device, Guid.Empty, InheritType.Inherited)[0];
+				// Like the previous settings, the current settings may be null, empty or not a
+				// ModIndSettings, in which case the tree is not reattached here.
+				var currentModIndSettings = shellProvider.GetMySettings(SettingsType.ModuleIndividual, ElementType.Device, Guid.Empty, InheritType.Inherited);
+				var currentSettings = currentModIndSettings != null && currentModIndSettings.Length >= 1 ? currentModIndSettings[0] as IxdeLin.ModIndSettings : null;
 
-				if (prevSettings != null && prevSettings.ColorsAutocorrection != currentSettings.ColorsAutocorrection)
+				if (prevSettings != null && currentSettings != null && prevSettings.ColorsAutocorrection != currentSettings.ColorsAutocorrection)
 					viewerPanel.AttachTreeShell(shellProvider, true);
 			}
 
