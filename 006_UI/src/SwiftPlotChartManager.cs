@@ -285,7 +285,7 @@ internal partial class SwiftPlotChartManager : ChartHostBase
             // A sample whose argument equals the error value becomes a value-less point at the
             // previous argument. This breaks the line without putting arguments out of order.
             points[i] = EqualityComparer<T0>.Default.Equals(absciss[i], error)
-                ? new SeriesPoint(absciss[i - 1])
+                ? new SeriesPoint(absciss[Math.Max(i - 1, 0)])
                 : new SeriesPoint(absciss[i], ordinate[i]);
         }
         return points;
@@ -303,6 +303,7 @@ internal partial class SwiftPlotChartManager : ChartHostBase
     {
         int last = 0;
 
+        if (absciss.Length == 0) return new SeriesPoint[0];
         // A single sample gives a single point.
         if (absciss.Length < 2)
         {
@@ -351,6 +352,7 @@ internal partial class SwiftPlotChartManager : ChartHostBase
     {
         int last = absciss.Length - 1;
 
+        if (absciss.Length == 0) return new SeriesPoint[0];
         if (absciss.Length < 2)
         {
             return new[]
@@ -620,7 +622,7 @@ internal partial class SwiftPlotChartManager : ChartHostBase
         pane = new XYDiagramPane(name);
         // The pane is recorded so that ClearExtraPanes removes only panes created here.
         contolPanes.Add(pane);
-        _diagram.Panes.Insert(_diagram.Panes.Count - 1, pane);
+        _diagram.Panes.Insert(Math.Max(_diagram.Panes.Count - 1, 0), pane);
         return pane;
     }
     private static Axis2D GetSeriesAxis(SwiftPlotDiagram diagram, DataSeries group)
@@ -1110,10 +1112,10 @@ internal partial class SwiftPlotChartManager : ChartHostBase
         if (notUsing)
         {
             if (!TryRenderSecond(g, px, tipPostion, strText, py, width, out tipRect)
-                && !TryRenderFirst(g, px, tipPostion, strText, py, height, out tipRect))
+                && !TryRenderFirst(g, px, tipPostion, strText, py, width, out tipRect))
                 RenderFoolback(g, px, tipPostion, strText, py, width, height, out tipRect);
         }
-        else if (!TryRenderFirst(g, px, tipPostion, strText, py, height, out tipRect)
+        else if (!TryRenderFirst(g, px, tipPostion, strText, py, width, out tipRect)
             && !TryRenderSecond(g, px, tipPostion, strText, py, width, out tipRect))
         {
             RenderFoolback(g, px, tipPostion, strText, py, width, height, out tipRect);
@@ -1165,9 +1167,9 @@ internal partial class SwiftPlotChartManager : ChartHostBase
     private static bool RenderFoolback(Graphics g, int px, int tipPosition, string strText, IEnumerable<int> py, int width, int height, out RectangleF tipRect)
     {
         var textSize = g.MeasureString(strText, LocationDrawerTextFont);
-        // The left edge comes from the panel width rather than the cursor, so the box starts 23
-        // pixels past width.
-        var textureX = width + TipDistance + TipMargin;
+        // The left edge comes from the panel width rather than the cursor, so the box ends 3
+        // pixels inside the panel's right edge.
+        var textureX = width - TipMargin - textSize.Width - TipPadding;
         var rect = GetTipPosition(tipPosition, textSize, textureX);
         tipRect = rect;
         foreach (var point in py)
