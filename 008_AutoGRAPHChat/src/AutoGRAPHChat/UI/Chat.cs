@@ -276,6 +276,7 @@ namespace AutoGRAPHChat.UI
 		{
 			// Created disarmed and then started with a single immediate run; periodic behaviour
 			// comes only from TimerTick re-arming itself.
+			this.Unloaded = false;
 			this.timer = new Timer(this.TimerTick, null, Timeout.Infinite, Timeout.Infinite);
 			this.timer.Change(0, Timeout.Infinite);
 		}
@@ -287,10 +288,11 @@ namespace AutoGRAPHChat.UI
 		{
 			if (this.timer == null) return;
 
-			this.timer.Dispose();
-			// Set after disposing so an in-flight tick sees it and neither re-arms the disposed
+			// Set before disposing so an in-flight tick sees it and neither re-arms the disposed
 			// timer nor continues processing.
 			this.Unloaded = true;
+			this.timer.Dispose();
+			this.timer = null;
 		}
 
 		private static bool IsBaseFile(string fileName)
@@ -380,8 +382,7 @@ namespace AutoGRAPHChat.UI
 
 			var msgDateTime = DateTime.UtcNow;
 			var notNumberString = new StringBuilder();
-			// Empty lines are dropped; a message made only of newlines leaves an empty array,
-			// which the plain-text path cannot aggregate.
+			// Empty lines are dropped; a message made only of newlines leaves an empty array.
 			var messageText = message.Split(new[] {Environment.NewLine}, StringSplitOptions.RemoveEmptyEntries);
 
 			var fileGuid = Guid.NewGuid();
@@ -410,8 +411,8 @@ namespace AutoGRAPHChat.UI
 		{
 			// Lines are joined with ';' and then every ';' becomes a space, so the device receives
 			// a single line prefixed "md" and ended with CRLF; e.g. {"a","b"} gives "mda b\r\n".
-			// An empty line array makes Aggregate throw.
-			var aggregate = "md" + text.Aggregate((a, b) => a + ";" + b).Replace(';', ' ') + "\r\n";
+			// An empty line array gives "md\r\n".
+			var aggregate = "md" + string.Join(";", text).Replace(';', ' ') + "\r\n";
 
 			// Code page 1251 must be available through Encoding.GetEncoding; on .NET 6 that
 			// requires the code-pages provider to be registered elsewhere.
@@ -787,7 +788,15 @@ namespace AutoGRAPHChat.UI
 
 			// Если перед этим не было остановки таймера - инициализируем его снова.
 			if (!this.Unloaded)
-				this.timer.Change(this.GetPeriodCalculate(), Timeout.Infinite);
+			{
+				try
+				{
+					this.timer?.Change(this.GetPeriodCalculate(), Timeout.Infinite);
+				}
+				catch (ObjectDisposedException)
+				{
+				}
+			}
 		}
 
 		private void ShowMessages()
@@ -975,7 +984,7 @@ namespace AutoGRAPHChat.UI
 			{
 				case 0:
 					// Нам пришло сообщение от какого-то устройства
-					var data = message.message.Aggregate((a, b) => a + Environment.NewLine + b);
+					var data = string.Join(Environment.NewLine, message.message);
 					this.RaiseMessageAdding(message.guid, message.dateTime, deviceName, data);
 					this.UpdateDeviceChat(this.currentDevice, message.guid, message.dateTime, data);
 					// Remembered so a later batch that still contains this message does not show
@@ -1209,6 +1218,7 @@ namespace AutoGRAPHChat.UI
 
 		public void Dispose()
 		{
+			this.Unloaded = true;
 			this.timer?.Dispose();
 
 			this.simpleSoundPlayer?.Dispose();
