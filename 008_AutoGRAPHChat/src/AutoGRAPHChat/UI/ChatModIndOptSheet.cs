@@ -35,7 +35,7 @@ namespace AutoGRAPHChat.UI
         public LookUpEditItem[] CheckPeriodComboBoxItems = new LookUpEditItem[] { 
             new LookUpEditItem(1, "Tout l'historique"),
             new LookUpEditItem(2, "Tous en execution"),
-            new LookUpEditItem(2, "Toutes les &tâches terminées"),
+            new LookUpEditItem(3, "Toutes les &tâches terminées"),
             new LookUpEditItem(4, "&Une seule tâche terminée"),
             new LookUpEditItem(5, "&Examen en un jour"),
             new LookUpEditItem(6, "&Examen en une semaine"),
