@@ -154,6 +154,7 @@ namespace AutoGRAPHDashboard
       selectedLabelItem = item as SimpleLabelItem;
       if (selectedLabelItem != null)
       {
+        selectedGauge = null;
         ShowLabelSettings(selectedLabelItem);
         return;
       }
@@ -889,7 +890,7 @@ namespace AutoGRAPHDashboard
     void OnDigitCountChanged(object sender, EventArgs e)
     {
       // The sender check lets the same handler work only when fired by a spinner.
-      if (selectedIGauge is DigitalGauge digital)
+      if (selectedGauge != null && selectedIGauge is DigitalGauge digital)
       {
         if (sender is SpinEdit edit)
         {
@@ -899,7 +900,7 @@ namespace AutoGRAPHDashboard
     }
     void OnDisplayModeChanged(object sender, EventArgs e)
     {
-      if (selectedIGauge is DigitalGauge digital)
+      if (selectedGauge != null && selectedIGauge is DigitalGauge digital)
       {
         if (sender is LookUpEdit edit)
         {
@@ -972,7 +973,8 @@ namespace AutoGRAPHDashboard
         ImageIndicatorComponent img = cg.Images.FirstOrDefault();
         if (img == null)
           return;
-        img.Image = new System.Drawing.Bitmap(s);
+        using (var loaded = new System.Drawing.Bitmap(s))
+          img.Image = new System.Drawing.Bitmap(loaded);
         if (sender is ButtonEdit btn)
         {
           btn.Text = openFileDialog.FileName;
