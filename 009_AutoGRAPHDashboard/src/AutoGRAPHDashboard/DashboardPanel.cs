@@ -726,7 +726,7 @@ namespace AutoGRAPHDashboard
 
         private static void ChangeRangeValue(BaseReadOnlyList<IRange> ranges, float min, float max)
         {
-            if (!ranges.Any())
+            if (ranges.Count() < 3)
                 return;
 
             var value = (max - min) / 3;
