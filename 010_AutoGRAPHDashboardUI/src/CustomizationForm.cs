@@ -181,6 +181,7 @@ namespace AutoGRAPHDashboard.UI
             // currentLayoutItem itself is kept.
             if (currentItem == null || !currentItem.Selected) {
                 this.currentGaugeControl = null;
+                this.currentGauge = null;
                 return;
             }
 
@@ -197,8 +198,10 @@ namespace AutoGRAPHDashboard.UI
             if (currentItem.Control != null)
                 currentItem.Control.SizeChanged += this.ChClientSizeChanged;
 
-            // A label item takes the label path and never sets currentGaugeControl here.
+            // A label item takes the label path and drops any previous gauge.
             if ((this.currentLabelItem = currentItem as SimpleLabelItem) != null) {
+                this.currentGaugeControl = null;
+                this.currentGauge = null;
                 this.ShowLabelItem(this.currentLabelItem);
                 return;
             }
