@@ -390,7 +390,7 @@ namespace AutoGRAPHDashboard.UI
 								count = gZipStream.Read(array, 0, array.Length);
 								stream.Write(array, 0, count);
 							}
-							while (count >= array.Length);
+							while (count > 0);
 							stream.Position = 0L;
 							gaugeControl.RestoreLayoutFromStream(stream);
 						}
@@ -405,7 +405,7 @@ namespace AutoGRAPHDashboard.UI
 								count2 = gZipStream2.Read(buffer, 0, buffer.Length);
 								memoryStream3.Write(buffer, 0, count2);
 							}
-							while (count2 >= buffer.Length);
+							while (count2 > 0);
 							memoryStream3.Position = 0L;
 							gaugeControl.RestoreStyleFromStream(memoryStream3);
 						}
