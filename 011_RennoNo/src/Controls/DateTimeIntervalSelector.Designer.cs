@@ -179,9 +179,8 @@ namespace RennoNo.Controls
                 var t = this.timeEdit_EndTime.Time;
                 var date = new System.DateTime(d.Year, d.Month, d.Day, t.Hour, t.Minute, t.Second, t.Millisecond, this.__dateTimeKind);
 
-                // if DateTimeTo is exclusive, return as is
-                // else if DateTimeTo is inclusive, return previous millisecond
-                return this.ExcludePeriodEnd ? date : date.AddMilliseconds(-1);
+                // the stored value already reflects whether DateTimeTo is exclusive, return as is
+                return date;
             }
             set {
                 dateEdit_EndDate.DateTime = value.Date;
@@ -534,7 +533,7 @@ namespace RennoNo.Controls
             this.layoutControlItem_EndDate.Location = new System.Drawing.Point(0, 24);
             this.layoutControlItem_EndDate.Name = "layoutControlItem_EndDate";
             this.layoutControlItem_EndDate.Size = new System.Drawing.Size(157, 24);
-            this.layoutControlItem_EndDate.Text = "Start:";
+            this.layoutControlItem_EndDate.Text = "End:";
             this.layoutControlItem_EndDate.TextSize = new System.Drawing.Size(28, 13);
             // 
             // layoutControlItem_StartDate
