@@ -252,7 +252,8 @@ namespace RennoNo.Module.Form
 		/// </summary>
 		private void OnFormClosing(object lSender, FormClosingEventArgs lEvent)
 		{
-			DownloadSettingsFormSettings lDownloadSettingsFormSettings = mMainProgramShell.GetMySettings(SettingsType.Module, ElementType.Common).SafeCast<ViewSettings>().DownloadSettingsFormSettings;
+			ViewSettings lViewSettings = mMainProgramShell.GetMySettings(SettingsType.Module, ElementType.Common).SafeCast<ViewSettings>();
+			DownloadSettingsFormSettings lDownloadSettingsFormSettings = (lViewSettings == null) ? null : lViewSettings.DownloadSettingsFormSettings;
 			if (lDownloadSettingsFormSettings != null)
 			{
 				// These values are written back into the shell's settings object in place, so the
