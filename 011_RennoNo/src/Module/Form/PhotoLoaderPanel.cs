@@ -205,10 +205,11 @@ namespace RennoNo.Module.Form
         private void SetSplitterPosition(int splitterPosition)
         {
             // A stored position of -1 is replaced by the first tab's current splitter position,
-            // but the loop below still applies the argument passed in, so a -1 argument reaches
-            // every tab on this call.
+            // and a -1 argument is replaced by that stored value before it reaches the tabs.
             if (_splitterPosition == -1)
                 _splitterPosition = _loaders[0].SplitterPosition;
+            if (splitterPosition == -1)
+                splitterPosition = _splitterPosition;
             foreach (var p in _loaders)
             {
                 p.SplitterPosition = splitterPosition;
