@@ -632,7 +632,7 @@ namespace RennoNo.Module.Form.Settings
 				// Only the UI thread may touch the grid, so the work is posted back to it with
 				// BeginInvoke. BeginInvoke returns at once and does not wait for the handler to
 				// finish.
-				var invokeResult = BeginInvoke(new Action(ShowActiveDeviceConfiguration));
+				var invokeResult = BeginInvoke(new Action(delegate { ServerDeviceProviderServerListChanged(sender, e); }));
 				return;
 			}
 
