@@ -248,9 +248,9 @@ namespace RennoNo.Module.Form.Settings
             IPeriodSetting periodSetting;
             if (EveryTimeCheckEdit.Checked)
             {
-                // EditValue holds a boxed decimal, so it must be unboxed as decimal before
-                // converting to uint. The spin edit keeps the value between 1 and 14.
-                var periodicity = (uint)(decimal)_periodLengthSpinEdit.EditValue;
+                // EditValue may hold a boxed decimal or a boxed uint, so it is converted to decimal
+                // before converting to uint. The spin edit keeps the value between 1 and 14.
+                var periodicity = (uint)Convert.ToDecimal(_periodLengthSpinEdit.EditValue);
                 periodSetting = new DailyPeriodSetting { Periodicity = periodicity };
             }
             else if (PeriodInWeekCheckEdit.Checked)
