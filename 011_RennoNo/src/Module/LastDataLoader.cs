@@ -346,13 +346,16 @@ namespace RennoNo.Module
                 changed = true;
             }
 
+            bool raise;
             lock (_sync)
             {
                 // StateChanged is raised only when the all-devices pool finishes or the last
                 // pending pool is gone, not after every pool.
-                if (!_fileLoadingTasks.Any() || changed)
-                    OnStateChanged();
+                raise = !_fileLoadingTasks.Any() || changed;
             }
+
+            if (raise)
+                OnStateChanged();
         }
 
         protected virtual void OnStateChanged()
