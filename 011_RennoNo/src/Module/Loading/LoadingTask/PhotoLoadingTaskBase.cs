@@ -31,7 +31,7 @@ namespace RennoNo.Module.Loading.LoadingTask
         private Task task;
         private int savedCount;
         private string name;
-        private readonly bool wasError;
+        private bool wasError;
 
         protected abstract IEnumerable<PhotoInfo> PreparePhotoInfos();
 
@@ -80,7 +80,7 @@ namespace RennoNo.Module.Loading.LoadingTask
             // The trailing empty continuations let the one of these two that never runs end as
             // cancelled, so the WaitAll below can still finish.
             var loadedTask = firstTask.ContinueWith(t => OnLoadingCompleted(), TaskContinuationOptions.NotOnFaulted).ContinueWith(t => { });
-            var errorTask = firstTask.ContinueWith(t => OnError(t.Exception), TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t => { });
+            var errorTask = firstTask.ContinueWith(t => { wasError = true; OnError(t.Exception); }, TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t => { });
             task = firstTask.ContinueWith(t => Task.WaitAll(loadedTask, errorTask));
         }
 
@@ -201,25 +201,34 @@ namespace RennoNo.Module.Loading.LoadingTask
         /// </summary>
         void LoadAndSavePhotos(IEnumerable<PhotoInfo> downloads) {
             semaphore.Wait();
-            ThrowIfCancellationRequested();
-            foreach (var file in downloads) {
-                Logger.Trace(GetType().Name + " saving ");
-
-
-                Handle(file);
-
-                savedCount++;
-                var releaseResult = semaphore.Release();
-
-                // Photos without data are still saved and counted but not reported.
-                if (file.Data != null) {
-                    OnFileLoaded(new FileLoadedEventArgs(PhotoLoader.DataLoader.Host, new FileLoadedInfo(file, LogFileType.Photo)));
-
-                    OnLogMessageAppeared(new FileLoadedLogMessageEventArgs(PhotoLoader.DataLoader.Host, LogFileType.Photo, file));
-                }
-
+            var held = true;
+            try {
                 ThrowIfCancellationRequested();
-                semaphore.Wait();
+                foreach (var file in downloads) {
+                    Logger.Trace(GetType().Name + " saving ");
+
+
+                    Handle(file);
+
+                    savedCount++;
+                    var releaseResult = semaphore.Release();
+                    held = false;
+
+                    // Photos without data are still saved and counted but not reported.
+                    if (file.Data != null) {
+                        OnFileLoaded(new FileLoadedEventArgs(PhotoLoader.DataLoader.Host, new FileLoadedInfo(file, LogFileType.Photo)));
+
+                        OnLogMessageAppeared(new FileLoadedLogMessageEventArgs(PhotoLoader.DataLoader.Host, LogFileType.Photo, file));
+                    }
+
+                    ThrowIfCancellationRequested();
+                    semaphore.Wait();
+                    held = true;
+                }
+            } finally {
+                if (held) {
+                    semaphore.Release();
+                }
             }
         }
 
