@@ -31,7 +31,7 @@ namespace RennoNo.Module.Loading.LoadingTask
         private Task task;
         private int savedCount;
         private string name;
-        private readonly bool wasError;
+        private volatile bool wasError;
 
         protected abstract Dictionary<int, List<ICommonFile>> Prepare();
 
@@ -81,7 +81,7 @@ namespace RennoNo.Module.Loading.LoadingTask
             // The trailing empty continuations let the one of these two that never runs end as
             // cancelled, so the WaitAll below can still finish.
             var loadedTask = firstTask.ContinueWith(t => OnLoadingCompleted(), TaskContinuationOptions.NotOnFaulted).ContinueWith(t => { });
-            var errorTask = firstTask.ContinueWith(t => OnError(t.Exception), TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t => { });
+            var errorTask = firstTask.ContinueWith(t => { wasError = true; OnError(t.Exception); }, TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t => { });
             // The stored task ends only after the completion or error handler has run, which is
             // what cancelling waits for.
             task = firstTask.ContinueWith(t => Task.WaitAll(loadedTask, errorTask));
