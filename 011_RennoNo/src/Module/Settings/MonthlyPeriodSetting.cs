@@ -78,7 +78,7 @@ namespace RennoNo.Module.Settings
                     dts = dts.AddDays(result - 1);
                     return dts.Add(Time);
                 }
-                else if (LastDay && srcDay == DateTime.DaysInMonth(dts.Year, dts.Month) || srcDay == 0)
+                else if (LastDay && srcDay < dim)
                 {
                     // dim - 1 days after the first of the month is its last day. For example, dim
                     // 30 gives day 30.
