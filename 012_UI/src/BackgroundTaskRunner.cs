@@ -70,7 +70,7 @@ internal class BackgroundTaskRunner : IDisposable
 
         // A tick that arrives while the previous update is still running is skipped, so at most
         // one update runs at a time.
-        if (_updateTask != null)
+        if (_updateTask != null && !_updateTask.IsCompleted)
         {
             return;
         }
@@ -108,7 +108,13 @@ internal class BackgroundTaskRunner : IDisposable
 
     private void _updateDeviceList_Handler()
     {
-        _deviceProvider.UpdateAccessibleDeviceList(_cancelSource.Token);
-        _updateTask = null;
+        try
+        {
+            _deviceProvider.UpdateAccessibleDeviceList(_cancelSource.Token);
+        }
+        finally
+        {
+            _updateTask = null;
+        }
     }
 }
