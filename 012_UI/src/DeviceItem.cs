@@ -244,7 +244,7 @@ using System.Windows.Forms;
     /// <summary>
     /// A property used by the <see cref="BindingList{T}"/> to know if this collection supports searching.
     /// </summary>
-    public bool SupportsSearching => true;
+    public bool SupportsSearching => false;
 
     /// <summary>
     /// A property used by the <see cref="BindingList{T}"/> object, indicating whether sorting is supported.  Always returns <c>false</c>.
