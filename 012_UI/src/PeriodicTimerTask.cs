@@ -77,18 +77,24 @@ internal abstract class PeriodicTimerTask : PeriodicTaskBase
     // Negative when the run is overdue. Example: due in 3 s gives 3 s, under 5 s, so the task runs
     // now.
     TimeSpan delay = this.periodSetting.CalcNextRunDateTime(this.context.LastRunDateTime) - DateTime.Now;
-    if (delay < TimeSpan.FromMilliseconds(ShortPollInterval))
+    try
     {
-      // The run time is stored before Execute, so the next delay is computed from this run even if
-      // Execute throws.
-      this.context.LastRunDateTime = DateTime.Now;
-      this.Execute();
+      if (delay < TimeSpan.FromMilliseconds(ShortPollInterval))
+      {
+        // The run time is stored before Execute, so the next delay is computed from this run even if
+        // Execute throws.
+        this.context.LastRunDateTime = DateTime.Now;
+        this.Execute();
+      }
     }
-    // The delay was taken before the run, so right after a run the timer polls again in 5 s.
-    // Example: 90 s left polls in 60 s, 30 s left polls in 5 s.
-    bool longDelay = delay > TimeSpan.FromMilliseconds(LongPollInterval);
-    int interval = longDelay ? LongPollInterval : ShortPollInterval;
-    this.timer.Interval = (double) interval;
-    this.timer.Start();
+    finally
+    {
+      // The delay was taken before the run, so right after a run the timer polls again in 5 s.
+      // Example: 90 s left polls in 60 s, 30 s left polls in 5 s.
+      bool longDelay = delay > TimeSpan.FromMilliseconds(LongPollInterval);
+      int interval = longDelay ? LongPollInterval : ShortPollInterval;
+      this.timer.Interval = (double) interval;
+      this.timer.Start();
+    }
   }
 }
