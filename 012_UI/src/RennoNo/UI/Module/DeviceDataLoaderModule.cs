@@ -518,7 +518,10 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		}
 		ModIndSettings moduleSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(CurrentShell.GetMySettings(GarraTix.SettingsType.LoadingIndSettings, GarraTix.ElementType.Module, default(System.Guid), GarraTix.InheritType.NotAllowed));
 		IFileLoadingTask restoredTask = e.Snapshot.RestoreTask(_serverDeviceProvider, _localFileProvider, _loadedFileHandler, _directoryLocker, moduleSettings.DisallowDownloadOldData, moduleSettings.AgeOfOldData);
-		_taskProvider.Add(restoredTask);
+		if (restoredTask != null)
+		{
+			_taskProvider.Add(restoredTask);
+		}
 	}
 
 	private void UpdateDataFolder()
@@ -844,7 +847,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		// none of the devices are omitted. Two kits with the same key would make ToDictionary
 		// throw.
 		Dictionary<HostEndPoint, ServerDeviceItem[]> endpointItems = _serverDeviceProvider.ServerKits.Where((ServerDeviceProvider.ServerKit p) => !(p.Server is ServerProtocol.Structure.ServerSmb))
-			.Select((ServerDeviceProvider.ServerKit p) => new System.Tuple<HostEndPoint, ServerDeviceItem[]>(ServerExtensions.ToHostEndPoint(p.Server, p.UserCredentials.Username), _serverDeviceProvider.GetServerDeviceItems(p.Host, users)))
+			.Select((ServerDeviceProvider.ServerKit p) => new System.Tuple<HostEndPoint, ServerDeviceItem[]>(ServerExtensions.ToHostEndPoint(p.Server, p.UserCredentials?.Username), _serverDeviceProvider.GetServerDeviceItems(p.Host, users)))
 			.Where((System.Tuple<HostEndPoint, ServerDeviceItem[]> p) => p.Item2.Any())
 			.ToDictionary((System.Tuple<HostEndPoint, ServerDeviceItem[]> p) => p.Item1, (System.Tuple<HostEndPoint, ServerDeviceItem[]> p) => p.Item2);
 		Dictionary<string, ServerDeviceItem[]> addressItems = _serverDeviceProvider.ServerKits.Where((ServerDeviceProvider.ServerKit p) => p.Server is ServerProtocol.Structure.ServerSmb)
