@@ -236,7 +236,7 @@ namespace RennoNo.UI.Module.Form
 
         private void DownloadParamForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            DownloadSettingsFormSettings settings = SettingsArrayExtensions.FirstOrDefaultSetting<ViewSettings>(this.shell.GetMySettings(SettingsType.View, ElementType.General)).DownloadSettingsFormSettings;
+            DownloadSettingsFormSettings settings = SettingsArrayExtensions.FirstOrDefaultSetting<ViewSettings>(this.shell.GetMySettings(SettingsType.View, ElementType.General))?.DownloadSettingsFormSettings;
 
             // Nothing is persisted when the view settings carry no form settings.
             if (settings == null)
