@@ -202,6 +202,11 @@ namespace RennoNo.UI.Module.Form
 
         private void SetColumnsWidths(Dictionary<string, int> widths)
         {
+            if (widths == null)
+            {
+                return;
+            }
+
             foreach (KeyValuePair<string, int> kvp in widths)
             {
                 this.SetColumnWidth(kvp.Key, kvp.Value);
