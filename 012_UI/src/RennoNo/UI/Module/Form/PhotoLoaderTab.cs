@@ -607,6 +607,13 @@ public partial class PhotoLoaderTab : System.Windows.Forms.UserControl, IPhotoLo
     {
         IsLoading = false;
         calculateTask = null;
+        if (task.IsFaulted)
+        {
+            var photoListException = task.Exception?.GetBaseException().ToString();
+            Info(new ErrorHasOccuredLogMessageEventArgs(photoListException));
+            return;
+        }
+
         Info(new PhotoListLoadedLogMessageEventArgs(task.Result, photos.Count));
     }
 
@@ -1114,6 +1121,12 @@ public partial class PhotoLoaderTab : System.Windows.Forms.UserControl, IPhotoLo
         /// </summary>
         public void ReplaceAll(IEnumerable<T> items)
         {
+            if (synchronizer.InvokeRequired)
+            {
+                synchronizer.Invoke(new Action(() => ReplaceAll(items)), null);
+                return;
+            }
+
             bool raiseListChangedEvents = RaiseListChangedEvents;
             try
             {
