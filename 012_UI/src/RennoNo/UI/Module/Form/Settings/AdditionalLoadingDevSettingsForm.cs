@@ -38,7 +38,7 @@ namespace RennoNo.UI.Module.Form.Settings
             // UseLogMessagesFromParsedFiles
             // 
             this.UseLogMessagesFromParsedFiles.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.UseLogMessagesFromParsedFiles.DataBindings.Add(new Binding("DataSource", this.bs, "UseLogMessagesFromParsedFiles", true));
+            this.UseLogMessagesFromParsedFiles.DataBindings.Add(new Binding("EditValue", this.bs, "UseLogMessagesFromParsedFiles", true));
             this.UseLogMessagesFromParsedFiles.Location = new Point(0, 0);
             this.UseLogMessagesFromParsedFiles.Name = "UseLogMessagesFromParsedFiles";
             this.UseLogMessagesFromParsedFiles.Properties.Caption = "Use log messages from parsed files";
@@ -48,7 +48,7 @@ namespace RennoNo.UI.Module.Form.Settings
             // AutoCombineBatchAndLogMessagesAfterParsing
             // 
             this.AutoCombineBatchAndLogMessagesAfterParsing.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.AutoCombineBatchAndLogMessagesAfterParsing.DataBindings.Add(new Binding("DataSource", this.bs, "AutoCombineBatchAndLogMessagesAfterParsing", true));
+            this.AutoCombineBatchAndLogMessagesAfterParsing.DataBindings.Add(new Binding("EditValue", this.bs, "AutoCombineBatchAndLogMessagesAfterParsing", true));
             this.AutoCombineBatchAndLogMessagesAfterParsing.Location = new Point(0, 25);
             this.AutoCombineBatchAndLogMessagesAfterParsing.Name = "AutoCombineBatchAndLogMessagesAfterParsing";
             this.AutoCombineBatchAndLogMessagesAfterParsing.Properties.Caption = "Auto combine batches and log messages after parsing";
