@@ -308,9 +308,11 @@ namespace RennoNo.UI.Module.Form.Settings
 
         private void unselectAllCheckBox_simpleButton_Click(object sender, EventArgs e)
         {
-            // This clears only the list. EditValue changes only when the ItemCheck handler runs.
+            // This clears the list and then calls the ItemCheck handler so EditValue matches it.
             foreach (CheckedListBoxItem item in monthDays_checkedListBoxControl.Items)
                 item.CheckState = CheckState.Unchecked;
+
+            monthDays_checkedListBoxControl_ItemCheck(null, null);
         }
     }
 }
