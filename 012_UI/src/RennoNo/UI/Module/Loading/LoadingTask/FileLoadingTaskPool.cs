@@ -235,6 +235,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
         protected virtual void TaskOnLoadingCompleted(object sender, EventArgs e)
         {
+            var completed = false;
             lock (SyncCollections)
             {
                 // Disposing the sender here means a finished child is always removed from both
@@ -260,11 +261,12 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
                 {
                     Log2.jl(ConsoleDebug, GetType().Name + ResourceStrings.GetString(47486));
                     Status = FileLoadingTaskStatus.Completed;
+                    completed = true;
                 }
             }
             // The completion event is raised outside the lock so that subscribers cannot deadlock
             // against the collection lock.
-            if (Status == FileLoadingTaskStatus.Completed)
+            if (completed)
             {
                 OnLoadingCompleted();
             }
