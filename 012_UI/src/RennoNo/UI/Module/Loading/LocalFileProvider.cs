@@ -128,7 +128,7 @@ namespace RennoNo.UI.Module.Loading
             if (CompressCompletedFiles && IsActualFile(binaryFile) && GetLastFileInfo(
                 binaryFile.DeviceSerialNumber, binaryFile.Type.ToRequestFileType()) is { } lastFile)
             {
-                if (lastFile.Date < binaryFile.Date)
+                if (lastFile.Date > binaryFile.Date)
                 {
                     CreateFileInternal(binaryFile, FileMode.Create, true);
                     return;
@@ -161,11 +161,11 @@ namespace RennoNo.UI.Module.Loading
         public IEnumerable<string> GetFileNames(int deviceNumber, string directory, bool includeInvalid,
             params FileType[] fileTypes) =>
             GetFileNames(deviceNumber, directory, includeInvalid,
-                fileTypes.Select(e => InvalidSuffix + e.ToFileExtension()).ToArray());
+                fileTypes.Select(e => e.ToFileExtension()).ToArray());
 
         public IEnumerable<string> GetFileNames(int deviceNumber, string directory, bool includeInvalid,
             params RequestFileType[] fileTypes) => GetFileNames(deviceNumber, directory, includeInvalid,
-            fileTypes.Select(e => e.ToFileExtensions()).SelectMany(e => e).Select(e => InvalidSuffix + e).ToArray());
+            fileTypes.Select(e => e.ToFileExtensions()).SelectMany(e => e).ToArray());
 
         public IEnumerable<string> GetFileNames(int deviceNumber, string directory, params FileType[] fileTypes) =>
             GetFileNames(deviceNumber, directory, false, fileTypes);
