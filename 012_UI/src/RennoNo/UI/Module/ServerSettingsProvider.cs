@@ -219,13 +219,19 @@ namespace RennoNo.UI.Module
         {
             var memoryStream = new MemoryStream();
             RwLock.EnterReadLock();
-            var obj = this.OfType<ServerWithUsers>()
-                .Where(e => e.Users.Any()).ToDictionary(
-                    e => e.Address.ToString(),
-                    e => e.Users);
-            _ser.SerializeProtoStreamFromInstance(memoryStream,
-                obj, true);
-            RwLock.ExitReadLock();
+            try
+            {
+                var obj = this.OfType<ServerWithUsers>()
+                    .Where(e => e.Users.Any()).ToDictionary(
+                        e => e.Address.ToString(),
+                        e => e.Users);
+                _ser.SerializeProtoStreamFromInstance(memoryStream,
+                    obj, true);
+            }
+            finally
+            {
+                RwLock.ExitReadLock();
+            }
             return memoryStream.ToArray();
         }
 
