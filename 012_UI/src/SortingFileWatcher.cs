@@ -329,7 +329,7 @@ internal class SortingFileWatcher : IDisposable
         if(!parts[1].Equals(ResourceStrings.GetString(35904)))
             return;
 
-        var extension = Path.GetExtension(relativePath).Substring(1);
+        var extension = Path.GetExtension(relativePath).TrimStart('.');
 
         if(!_sortTypeController.ShouldBeSorted(extension))
             return;
@@ -342,7 +342,8 @@ internal class SortingFileWatcher : IDisposable
 
         // The file name is expected as "<deviceId>-<date>"; the id must also round-trip to the
         // folder name, so a file placed in another device's folder is ignored.
-        var deviceId = int.Parse(fileName.Substring(0, separatorIndex));
+        if(!int.TryParse(fileName.Substring(0, separatorIndex), out var deviceId))
+            return;
 
         if(!deviceId.ToString(ResourceStrings.GetString(35935)).Equals(parts[0]))
             return;
@@ -610,6 +611,7 @@ internal class SortingFileWatcher : IDisposable
 
             // Sizes are stored as int, so a file larger than int.MaxValue bytes would be recorded
             // with a wrong size.
+            fileStream.SetLength(0);
             _serializer.Serialize(fileStream, snapshot, true);
 
             Shell?.Logger.LogInfo(ResourceStrings.GetString(36385), deviceId);
@@ -701,20 +703,22 @@ internal class SortingFileWatcher : IDisposable
             .OrderByDescending(Path.GetFileName);
 
         var bs = new MemoryStream(bytesCount);
+        var chunks = new List<byte[]>();
 
         foreach(var fileStr in unsortedEnum)
         {
-            // Each chunk is the end of an earlier file, while the chunks are appended newest
-            // first, so across file boundaries the assembled bytes are not in file order.
+            // Each chunk is the end of an earlier file, so chunks are put in front of the newer
+            // ones to keep the assembled bytes in file order.
             var newBytes = _readFileBack(fileStr, (int)(bs.Capacity - bs.Length));
 
             bs.Write(newBytes, 0, newBytes.Length);
+            chunks.Insert(0, newBytes);
 
             if(bs.Length == bs.Capacity)
                 break;
         }
 
-        return bs.ToArray();
+        return chunks.SelectMany(chunk => chunk).ToArray();
     }
 
     /// <summary>Read given amount of bytes from end of file.</summary>
