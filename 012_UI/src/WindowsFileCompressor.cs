@@ -40,7 +40,7 @@ internal class WindowsFileCompressor : IFileCompressor
         // Sends the 2-byte compression state, taken straight from the enum value, to the file
         // system.
         var success = DeviceIoControl(fileHandle.DangerousGetHandle(), FSCTL_SET_COMPRESSION,
-            ref state, 2, IntPtr.Zero, 2,
+            ref state, 2, IntPtr.Zero, 0,
             ref bytesReturned, IntPtr.Zero);
 
         // Returns the Win32 error code instead of throwing; 0 means success.
