@@ -15,7 +15,7 @@ namespace AutoGRAPHFieldsProcessing.UI
             // widths[0] ends up as the largest LeftWidth among the units, or 0 when none is
             // positive.
             var widths = new double[1];
-            foreach (var width in units.Select(u => u.LeftWidth).Where(x => x > widths[0]))
+            foreach (var width in (units ?? new List<UnitHelper>()).Select(u => u.LeftWidth).Where(x => x > widths[0]))
                 widths[0] = width;
 
 
@@ -27,7 +27,8 @@ namespace AutoGRAPHFieldsProcessing.UI
             var unit_max_width = w / 3.0 - w / 10.0;
             while (widths[0] * unit_width > unit_max_width) unit_width -= 0.5;
 
-            ApplyUnitWidths(units, unit_width);
+            if (units != null)
+                ApplyUnitWidths(units, unit_width);
 
 
             // Every pixel starts at the mid value 128, which serves as background for anything not
@@ -54,7 +55,7 @@ namespace AutoGRAPHFieldsProcessing.UI
             {
                 var pt1 = points[p];
                 count = AppendAreaPoint(points, count, pt1, vector, -1);
-                ProcessSegmentEdges(contour, points, vector, ref penMask, ref areaOfField, ref trackLength, boolMatr, count, pt1, units, true, 0d, 0d);
+                ProcessSegmentEdges(contour, points, vector, ref penMask, ref areaOfField, ref trackLength, boolMatr, count, pt1, units ?? new List<UnitHelper>(), true, 0d, 0d);
             }
 
             // With no units only the track raster is returned, without the last edge or a unit
