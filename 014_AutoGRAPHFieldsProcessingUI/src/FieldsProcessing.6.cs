@@ -103,9 +103,9 @@ public partial class FieldsProcessing {
                                 ? endUtc
                                 : (DateTime)entry.endDT;
 
-            // Entries inside a multi-entry interval are assumed to hold a Guid; any other value
-            // throws on this cast.
-            var guId = (Guid)entry.value!;
+            // Entries inside a multi-entry interval are recorded only when they hold a Guid; any
+            // other value is skipped.
+            if (entry.value is not Guid guId) continue;
             var timeSpan = new ReportTimeSpan(targetTime, limitTime);
             // The same Guid can recur across entries, so its spans accumulate in log order.
             if (result.TryGetValue(guId, out var value)) value.Add(timeSpan);
