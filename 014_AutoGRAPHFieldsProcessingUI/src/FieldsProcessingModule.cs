@@ -37,9 +37,10 @@ namespace AutoGRAPHFieldsProcessing.UI
                     if (modIndSettingsObject != null)
                         mis = (ModIndSettings)((IAutoGRAPHSettings[])modIndSettingsObject)[0];
 
+                    fpp = new FieldsProcessingPanel((GarraTix.IZennoDor)baseShellProvider, mis);
                     return new ModuleControl[]
                     {
-                        new FieldsProcessingPanel((GarraTix.IZennoDor)baseShellProvider, mis),
+                        fpp,
                     };
 
                 case SettingsType.ModuleIndividual:
@@ -93,7 +94,7 @@ namespace AutoGRAPHFieldsProcessing.UI
         }
         private void Li_ItemClick(object sender, AGBarEventArgs e)
         {
-            // The panel is shown only after FireChanges has linked one. Until then, clicks do
+            // The panel is shown only after one has been created or linked. Until then, clicks do
             // nothing.
             if (fpp != null)
                 ((GarraTix.UI.IZennoDor)e.ShellProvider).SetPanelVisibility(0, true);
