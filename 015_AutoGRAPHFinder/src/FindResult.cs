@@ -11,7 +11,7 @@ namespace AutoGRAPHFinder
         internal SourceType sourceType;
         internal ReportTimeSpan timeSpan;
         /// <summary>
-        /// The position in the period the selectors are moved to, in seconds from its start.
+        /// The position in the period the selectors are moved to, in milliseconds from its start.
         /// </summary>
         internal int ms;
 

@@ -221,7 +221,7 @@ namespace AutoGRAPHFinder
                 Enumerable.Range(0, modules.Length)
                           .ToList()
                           .ForEach(x => zennoDor.ExecuteByAnotherProvider(shell => { ((ITimeSpanSelector)shell.module)
-                                                                             .SetCurrentTimeSpan(new TimeSpan(0, 0, 0, FindResult.ms), 0); return null; }, modules[x]));
+                                                                             .SetCurrentTimeSpan(new TimeSpan(0, 0, 0, 0, FindResult.ms), 0); return null; }, modules[x]));
 
                 // All geofences are shown on every map module.
                 modules = zennoDor.GetModulesGuidArray(m => m is ISignalModuleMap);
@@ -307,6 +307,11 @@ namespace AutoGRAPHFinder
             if (backgroundWorkerLocal.CancellationPending)
             {
                 gridControlFindResult.DataSource = null;
+            }
+            else if (e.Error != null)
+            {
+                gridControlFindResult.DataSource = null;
+                showMessage(e.Error.Message);
             }
             else
             {
