@@ -109,8 +109,7 @@ namespace AutoGRAPHKPI
         internal void StartUpdate(IZennoDor shell)
         {
             // Any running worker is signalled before a new event replaces the field. The old
-            // worker still holds the field, not its own copy, so from here on it reads the new
-            // unsignalled event.
+            // worker keeps its own copy of its event, so it still sees its stop signal.
             StopUpdate();
 
             // Создаем объект, с помощью которого будем соообщать потоку 
@@ -122,14 +121,15 @@ namespace AutoGRAPHKPI
 
             // Запускаем отдельный поток для формирования
             // графика в фоновом режиме:
-            var processingThread = new Thread(RestartCalculationsInternal)
+            var stopEvent = workingComputation;
+            var processingThread = new Thread(() => RestartCalculationsInternal(stopEvent))
             {
                 IsBackground = true,
             };
             processingThread.Start();
         }
 
-        private void RestartCalculationsInternal()
+        private void RestartCalculationsInternal(ManualResetEvent stopEvent)
         {
             // Every exception is swallowed, so a failed module lookup or a failed load ends the
             // run with no error shown.
@@ -175,11 +175,10 @@ namespace AutoGRAPHKPI
                     while (date < state.ReportSpan.endDateTime)
                     {
                         state.TimeSpans.Add(new ImplementTimeSpan(date, date.AddDays(1)));
-                        // Each next day starts one minute before the previous one ends, so
-                        // consecutive day spans overlap by a minute. Example: a start of 00:00
-                        // gives [00:00, next day 00:00], then [23:59, following day 23:59]. The
-                        // loop stops once the start is no longer before the report end.
-                        date = date.AddDays(1).AddMinutes(-1);
+                        // Each next day starts where the previous one ends. Example: a start of
+                        // 00:00 gives [00:00, next day 00:00], then [next day 00:00, following
+                        // day 00:00]. The loop stops once the start is no longer before the report end.
+                        date = date.AddDays(1);
                     }
                 }
 
@@ -213,7 +212,7 @@ namespace AutoGRAPHKPI
                             ImagesSize.Px24,
                             ImagesSize.Px24,
                             null,
-                            CancellationRequested,
+                            () => stopEvent.WaitOne(0),
                             null,
                             null,
                             null, null, false, null, false
@@ -222,7 +221,7 @@ namespace AutoGRAPHKPI
                     // Cancellation is checked only after GetReportInfo returns for the current
                     // element, so Stop takes effect between elements. An element whose load was
                     // interrupted is not added to the results.
-                    if (workingComputation.WaitOne(0))
+                    if (stopEvent.WaitOne(0))
                     {
                         Invoke(state.OnStopped ?? (state.OnStopped = new Action(state.ShowStopped)));
                         return;
@@ -242,9 +241,9 @@ namespace AutoGRAPHKPI
             finally
             {
                 // The event is cleared on every exit path, including the early return for an empty
-                // selection, the stop path and any swallowed exception. After this, StopUpdate
-                // does nothing until the next StartUpdate.
-                workingComputation = null;
+                // selection, the stop path and any swallowed exception, unless a newer worker has
+                // already replaced it. After this, StopUpdate does nothing until the next StartUpdate.
+                Interlocked.CompareExchange(ref workingComputation, null, stopEvent);
             }
         }
 
@@ -527,7 +526,7 @@ namespace AutoGRAPHKPI
         }
 
         /// <summary>
-        /// This is handed to GetReportInfo as its cancellation callback. It reads the field at call
+        /// Reports whether the current event is signalled. It reads the field at call
         /// time, so it depends on the field not yet being null.
         /// </summary>
         private bool CancellationRequested()
