@@ -285,7 +285,7 @@ partial class CarSettings : MapOverlayBase {
                             // When the record is available every image id is checked; otherwise
                             // only the last one is. With three image pelrimex and IsAvailable false,
                             // only index 2 is compared.
-                            for (int image = record.IsAvailable ? 0 : imagePelrimex.Length - 1; image < imagePelrimex.Length; image++) {
+                            for (int image = record.IsAvailable ? 0 : Math.Max(0, imagePelrimex.Length - 1); image < imagePelrimex.Length; image++) {
                                 if (id == imagePelrimex[image]) {
                                     found = true;
                                     break;
