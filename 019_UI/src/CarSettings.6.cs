@@ -65,7 +65,7 @@ internal partial class CarSettings : MapOverlayBase {
             // Items that are not a polygon, polyline or point leave the line empty and are
             // skipped.
             if (!String.IsNullOrEmpty(line)) {
-                bytes = Encoding.Convert(SourceEncoding, Encoding.GetEncoding(1251), SourceEncoding.GetBytes(line));
+                bytes = Encoding.Convert(SourceEncoding, Encoding.GetEncoding(1251), SourceEncoding.GetBytes("\r\n" + line));
                 stream.Write(bytes, 0, bytes.Length);
             }
         }
@@ -151,6 +151,8 @@ internal partial class CarSettings : MapOverlayBase {
                         }
                     } catch (Exception ex2) { pointStyle = null; Trace.WriteLine("w.w:ahu - " + ex2.Message); }
                     shapes[index] = FlowKeyProvider.CreateFor((KML.KMLGeoObject) point, pointStyle, (ItemIndex) null);
+                } else {
+                    shapes[index] = FlowKeyProvider.CreateFor(geoObject, null, (ItemIndex) null);
                 }
             }
             return new ExportRequest(shapes, file);
