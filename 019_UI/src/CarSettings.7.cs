@@ -229,7 +229,7 @@ internal partial class CarSettings : MapOverlayBase
     private void OnWorkCompleted(object sender, RunWorkerCompletedEventArgs args)
     {
         ProgressWorker progressWorker = sender as ProgressWorker;
-        ExportJob job = args.Result as ExportJob;
+        ExportJob job = args.Error == null && !args.Cancelled ? args.Result as ExportJob : null;
         // The worker reference is cleared and LabelStyle and Completed are raised before the
         // cancel and error checks, so the UI is reset on every outcome.
         this.worker = null;
@@ -238,6 +238,8 @@ internal partial class CarSettings : MapOverlayBase
         if (this.Completed != null)
             this.Completed(false);
         if (progressWorker.CancelRequested)
+            return;
+        if (job == null)
             return;
         JallaDex.PointsPolygone result = job.Result;
         // Any non-default error value means construction failed. The error is reported and no
