@@ -376,7 +376,7 @@ internal partial class CarSettings : MapOverlayBase
             {
                 EditState.ActiveTool = FindHit(e.X, e.Y, control, overlay);
 
-                if (reference != null)
+                if (reference != null && id != -1)
                 {
                     layers[id] = FlowKeyProvider.CreateFor(EditState.PrimaryGeoObject, EditState.PrimaryStyle, new ItemIndex(LineWidth));
                     handled = true;
