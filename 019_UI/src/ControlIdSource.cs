@@ -505,7 +505,7 @@ internal class ControlIdSource : FlowKeyProvider
                         {
                             for (int h = 0; h < holesPolUsed.Length; ++h)
                             {
-                                if (DrawPolyline(graphic, holesPolUsed[h], distances[h], parcPrms, Lft, Up, Rht, Dwn, worker, false))
+                                if ((holesPolygone.Length > 2) && hlhvrd[h] && DrawPolyline(graphic, holesPolUsed[h], distances[h], parcPrms, Lft, Up, Rht, Dwn, worker, false))
                                 {
                                     return ptPrm;
                                 }
