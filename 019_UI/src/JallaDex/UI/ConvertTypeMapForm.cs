@@ -39,9 +39,9 @@ namespace JallaDex.UI
         public string columnType = "Объект";
         [Translatable]
         public NameTypeGeoObject[] arrayNameTypeGeoObject = new NameTypeGeoObject[] {
-            new NameTypeGeoObject(){name = "точка",typeGeoObject = Maler.TypeGeoObject.Polyline},
-            new NameTypeGeoObject(){name = "линия",typeGeoObject = Maler.TypeGeoObject.Polygon},
-            new NameTypeGeoObject(){name = "текст",typeGeoObject = Maler.TypeGeoObject.Point}
+            new NameTypeGeoObject(){name = "точка",typeGeoObject = Maler.TypeGeoObject.Point},
+            new NameTypeGeoObject(){name = "линия",typeGeoObject = Maler.TypeGeoObject.Polyline},
+            new NameTypeGeoObject(){name = "полигон",typeGeoObject = Maler.TypeGeoObject.Polygon}
         };
         /// <summary>
         /// Must be set before the form loads. Load, the error paths and the field window all use it
