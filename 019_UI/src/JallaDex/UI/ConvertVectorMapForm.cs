@@ -753,7 +753,7 @@ namespace JallaDex.UI
                 {
                     // FileMode.Open throws if the file is gone or locked. The exception is caught
                     // so the failure becomes a progress message instead of a worker error.
-                    fsOpen = new FileStream(d.SourcePath, FileMode.Open);
+                    fsOpen = new FileStream(d.SourcePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 }
                 catch
                 {
