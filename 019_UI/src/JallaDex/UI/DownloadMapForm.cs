@@ -45,7 +45,7 @@ namespace JallaDex.UI
             string pnFolder=Path.Combine(_Parent.CommonDataFolder , StringTable.Lookup(21004));
             ucDownloadFileFromServer1.SetLocalFolder(baseMapFolder , true);
             ucDownloadFileFromServer2.SetLocalFolder(pnFolder , false);
-            StartProcessDownloadFilesFromServer();
+            StartProcessDownloadFilesFromServer(baseMapFolder , pnFolder);
         }
         internal void SetSelectedTabIndex(int n)
         {
@@ -97,7 +97,7 @@ namespace JallaDex.UI
             if(t==null)return new WebClient();
             return t;
         }
-        void StartProcessDownloadFilesFromServer()
+        void StartProcessDownloadFilesFromServer(string baseMapFolder , string pnFolder)
         {
             ProcessDownload=new ProgressWorker();
             ProcessDownload.WorkerSupportsCancellation=true;
@@ -110,8 +110,8 @@ namespace JallaDex.UI
             // Centres the wait panel in the form. For example, (570 - 180) >> 1 = 195.
             waitPanel.Location=new Point((Width-waitPanel.Width)>>1,(Height-waitPanel.Height)>>1);
             waitPanel.Visible=true;
-            ProcessDownload.StartWork(new MapJobArguments(DownloadManager.BaseMap , StringTable.Lookup(20872) , ucDownloadFileFromServer1.ServerAddress , ProxyPort) , 0);
-            ProcessPNDownload.StartWork(new MapJobArguments(DownloadManager.PNFile , StringTable.Lookup(20911) , ucDownloadFileFromServer2.ServerAddress , ProxyPort) , 0);
+            ProcessDownload.StartWork(new MapJobArguments(DownloadManager.BaseMap , StringTable.Lookup(20872) , baseMapFolder , ProxyPort) , 0);
+            ProcessPNDownload.StartWork(new MapJobArguments(DownloadManager.PNFile , StringTable.Lookup(20911) , pnFolder , ProxyPort) , 0);
         }
 
         void ProcessDownloadPNFile(List<DownloadItem> Source , string ServerURL , string MyMapsFolder)
