@@ -965,6 +965,7 @@ namespace JallaDex.UI
 		{
 			bool result = true;
 			char[] invalidChars = Path.GetInvalidFileNameChars();
+			HashSet<string> usedPaths = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 			for (int index = 0; index < SelectedItems.Count; index++)
 			{
 				EditRecord record = SelectedItems[index];
@@ -976,6 +977,8 @@ namespace JallaDex.UI
 					string polylinePath = IsValidFileName(polyline.Name, invalidChars) ? polyline.Name : Path.GetRandomFileName();
 					polylinePath += StringTable.Lookup(9417);
 					polylinePath = Path.Combine(folder, polylinePath);
+					while (!usedPaths.Add(polylinePath))
+						polylinePath = Path.Combine(folder, Path.GetRandomFileName() + StringTable.Lookup(9417));
 					// A failed export marks the result false but does not stop the remaining
 					// shapes. Objects that are neither lines nor polygons are skipped.
 					if (!PolylineShape.ExportPolylineToFile(polylinePath, polyline, record.Style))
@@ -988,6 +991,8 @@ namespace JallaDex.UI
 				string polygonPath = IsValidFileName(polygon.Name, invalidChars) ? polygon.Name : Path.GetRandomFileName();
 				polygonPath += StringTable.Lookup(9417);
 				polygonPath = Path.Combine(folder, polygonPath);
+				while (!usedPaths.Add(polygonPath))
+					polygonPath = Path.Combine(folder, Path.GetRandomFileName() + StringTable.Lookup(9417));
 				if (!ControlIdSource.SaveAsKml(polygonPath, polygon, record.Style))
 					result = false;
 			}
