@@ -1185,6 +1185,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
             // Without reload, only a switch from a device to a non-device counts as a group
             // change.
             Guid currentId = ((IViewerProvider)e.Viewer).GetCurrentDSGroupOrDevice(out currentSource);
+            ResetSourceIfTripSelected(e);
             GroupOrElementInfo currentNode = e.GetElementNodeInfo(ElementType.Device, currentId);
             notDevice = currentNode == null || currentNode.Type != GroupNodeType.Element;
             if (deviceSelected & notDevice)
