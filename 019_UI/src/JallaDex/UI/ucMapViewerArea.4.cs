@@ -96,7 +96,7 @@ public partial class ucMapViewerArea : UserControl
 		{
 			try
 			{
-				// Clipboard and file errors are ignored; a copy or save that fails leaves no
+				// Clipboard errors are ignored; a copy that fails leaves no
 				// trace.
 				Clipboard.SetImage(gridBitmap);
 			}
@@ -114,8 +114,9 @@ public partial class ucMapViewerArea : UserControl
 			{
 				gridBitmap.Save(fileName, ImageFormat.Png);
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(this, ex.Message);
 			}
 		}
 	}
