@@ -200,6 +200,11 @@ namespace JallaDex.UI
 			backgroundWorker = null;
 			convertMenuItem.Enabled = true;
 			exportItem2.Visibility = BarItemVisibility.Never;
+			ExternalMapState externalMapState = (e.Error == null && !e.Cancelled) ? e.Result as ExternalMapState : null;
+			if (externalMapState != null && !string.IsNullOrEmpty(externalMapState.label))
+			{
+				MessageBox.Show(this, externalMapState.label);
+			}
 		}
 
 		private void ExportToFile(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
