@@ -62,7 +62,7 @@ namespace JallaDex.UI
 
 		private void GetControlSettings(object sender, ControlSettingsEventArgs e)
 		{
-			bool success = InternetServiceMapParam.ReadFromFile(Path.Combine(((IZennoDor)e.ShellProvider).UserDataFolder, "InetServParams.fltx"), ServiceMapParams, (IZennoDor)e.ShellProvider);
+			bool success = InternetServiceMapParam.ReadFromFile(Path.Combine(((IZennoDor)e.ShellProvider).UserDataFolder, "InetServParamsStore.xml"), ServiceMapParams, (IZennoDor)e.ShellProvider);
 			if (!success)
 			{
 				XtraMessageBox.Show(strReadError);
