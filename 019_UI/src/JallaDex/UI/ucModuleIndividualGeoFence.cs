@@ -57,6 +57,12 @@ public class ucModuleIndividualGeoFence : ModuleControl
 			// Works on a copy so preview edits never touch the caller's object; settings of any
 			// other type are ignored.
 			st = new setModuleIndividual(setModuleIndividual2);
+			lishb.SelectedIndex = (int)st.geoFenceNameStatus;
+			chbHideText.Checked = st.IsChpTextTopMost;
+			lisDAGF.SelectedIndex = (st.EnableAdjustScaleGeoFence ? 1 : (st.EnableAdjustScaleGeoFences ? 2 : 0));
+			chbDisableOptDraw.Checked = st.IsDisableOptimalDrawingGfLine;
+			tbChangeFont.EditValue = st.chpSizeFontName;
+			chbLastView.Checked = st.IsPreviousViewGeoFence;
 		}
 	}
 
