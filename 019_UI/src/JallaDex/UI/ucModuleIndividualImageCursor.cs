@@ -70,9 +70,8 @@ namespace JallaDex.UI
             // radios.
             c.indexSelectCrIm = settModule.indexSelectCrIm;
             c.bEnableImageRotation = checkEditEnableImageRotation.Checked;
-            // Assumes the lookup holds an index value; an empty selection would fail on this
-            // unboxing cast.
-            c.indexOffsetImage = (int)lookUpEditPos.EditValue;
+            // An empty selection keeps the offset held in settModule.
+            c.indexOffsetImage = lookUpEditPos.EditValue is int offset ? offset : settModule.indexOffsetImage;
         }
 
         private System.ComponentModel.IContainer components = null;
