@@ -126,7 +126,7 @@ namespace JallaDex.UI
 
 			checkEdit2.Location = new System.Drawing.Point(3, 47);
 			checkEdit2.Name = "checkEdit2";
-			checkEdit2.Properties.Caption = "Duration";
+			checkEdit2.Properties.Caption = "Date";
 			checkEdit2.Size = new System.Drawing.Size(147, 20);
 			checkEdit2.TabIndex = 2;
 
@@ -137,7 +137,7 @@ namespace JallaDex.UI
 			checkEdit4.TabIndex = 4;
 			checkEdit3.Location = new System.Drawing.Point(3, 72);
 			checkEdit3.Name = "checkEdit3";
-			checkEdit3.Properties.Caption = "Date";
+			checkEdit3.Properties.Caption = "Duration";
 			checkEdit3.Size = new System.Drawing.Size(147, 20);
 			checkEdit3.TabIndex = 3;
 			checkEdit3.CheckedChanged += new System.EventHandler(this_SettingsChanged);
