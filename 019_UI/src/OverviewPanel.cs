@@ -303,18 +303,18 @@ internal sealed class OverviewPanel: MapControl2
         r0 = state!.Map.deviationAngleMeridian * 0.017453292519943295;
         rx = ha + InitialZoom * Math.Cos(r0);
         ry = ag - InitialZoom * Math.Sin(r0);
-        currentMap!.ScreenToGeo((geo00 = new PointDouble())!, rx, ry, state.Settings);
+        state.Map.ScreenToGeo((geo00 = new PointDouble())!, rx, ry, state.Settings);
         rx = ha - InitialZoom * Math.Cos(r0);
         ry = ag + InitialZoom * Math.Sin(r0);
-        currentMap.ScreenToGeo((geoWH = new PointDouble())!, rx, ry, state.Settings);
+        state.Map.ScreenToGeo((geoWH = new PointDouble())!, rx, ry, state.Settings);
         geoWidth = GetDistance(geo00.Latitude, geo00.Longitude, geoWH.Latitude, geoWH.Longitude) / 2f;
         r0 += state.Map.deviationAngleParallel * 0.017453292519943295;
         rx = ha - InitialZoom * Math.Cos(r0);
         ry = ag + InitialZoom * Math.Sin(r0);
-        currentMap.ScreenToGeo(geo00, rx, ry, state.Settings);
+        state.Map.ScreenToGeo(geo00, rx, ry, state.Settings);
         rx = ha + InitialZoom * Math.Cos(r0);
         ry = ag - InitialZoom * Math.Sin(r0);
-        currentMap.ScreenToGeo(geoWH, rx, ry, state.Settings);
+        state.Map.ScreenToGeo(geoWH, rx, ry, state.Settings);
         geoHeight = GetDistance(geo00.Latitude, geo00.Longitude, geoWH.Latitude, geoWH.Longitude) / 2f;
 
         // Width goes in Latitude and height in Longitude.
