@@ -499,7 +499,7 @@ internal sealed partial class PanTool : MapOverlayBase
             if (track == null)
                 continue;
             TrackPoint[] points = track.TrackPoints;
-            if (points == null)
+            if (points == null || points.Length == 0)
                 continue;
             LocationRecord location = InterpolatePosition(time, points);
             CarInfoForMap car = track.CarInfo;
