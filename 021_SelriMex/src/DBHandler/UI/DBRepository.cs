@@ -336,9 +336,12 @@ end;
                         {
                             intersects.Add(tmp, bb);
                         }
-                        // A matched item is removed from insertion whether or not it was queued
-                        // for the delete.
-                        src.RemoveAt(0);
+                        // A matched item queued for the delete stays for insertion; otherwise it
+                        // is removed.
+                        else
+                        {
+                            src.RemoveAt(0);
+                        }
                     }
                 }
 
@@ -355,10 +358,9 @@ end;
                         i.Value.End_Date == null ? "<NO END DATE>" : ((DateTime)i.Value.End_Date).ToString("dd.MM.yyyy HH:mm:ss"),
                         i.Key.AreaID, i.Key.GFID, i.Key.FirstLocation, i.Key.LastLocation, VehicleID, BortName);
                     const string sql = @"delete from V_AREAS_VEHICLES_STATUS where AREA_ID = :AID and ID_VEHICLE = (select ID_VEHICLE from buses where bort_id = :VID)
-and begin_date = :Begin_Date and  end_date = :End_Date";
-                    // The row is found by the stored begin date, but its end_date is compared with
-                    // the new item's ED, not the stored End_Date.
-                    db.Execute(sql, new { i.Value.Begin_Date, VID = i.Value.Bort_ID, AID = i.Value.Area_ID, End_Date = i.Key.ED });
+and begin_date = :Begin_Date and  (end_date = :End_Date or (end_date is null and :End_Date is null))";
+                    // The row is found by the stored begin date and the stored End_Date.
+                    db.Execute(sql, new { i.Value.Begin_Date, VID = i.Value.Bort_ID, AID = i.Value.Area_ID, End_Date = i.Value.End_Date });
                 }
             }
 
