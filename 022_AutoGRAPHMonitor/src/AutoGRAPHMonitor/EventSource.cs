@@ -29,10 +29,11 @@ namespace AutoGRAPHMonitor
 
     /// <summary>
     /// Equal only when both sides are final-only, with the same serial and the same rule ID, or
-    /// both rules null; so a non-final source is not even equal to itself.
+    /// both rules null; so a non-final source is equal only to itself.
     /// </summary>
     public override bool Equals( object obj )
     {
+      if( ReferenceEquals( this, obj )) return true;
       if( !( obj is EventSource t )) return false;
 
       if( !IsFinalOnly || !t.IsFinalOnly || ItemContainer.Serial != t.ItemContainer.Serial ) return false;
