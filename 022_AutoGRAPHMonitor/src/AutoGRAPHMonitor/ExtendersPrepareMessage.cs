@@ -335,10 +335,9 @@ namespace AutoGRAPHMonitor
                     : m.Value);
 
             #region Параметры подстановки для свойств пользовательского объекта и снимков значений параметров 
-            // Keys are replaced in dictionary enumeration order with plain string replacement, so
-            // a key that is a prefix of another key can consume part of the longer placeholder
-            // before the longer one is reached.
-            foreach (var item in values)
+            // Keys are replaced longest first with plain string replacement, so a key that is a
+            // prefix of another key cannot consume part of the longer placeholder.
+            foreach (var item in values.OrderByDescending(v => v.Key.Length))
             {
                 s = s.Replace(item.Key, item.Value);
             }
@@ -470,8 +469,8 @@ namespace AutoGRAPHMonitor
         {
             // This pattern is used with the property prefix when placeholders are replaced, so
             // group 1 has to contain both the prefix and the suffix for the trimming to work.
-            PropertyPlaceholderRegex = new Regex(@"{number_hour\.([\+\-]?;\;+(\.\;\;+)?(;[eE][\+\-]?;)?)}", RegexOptions.None);
-            ValuePlaceholderRegex = new Regex(@"\{value_current\.([^\}]+)\}", RegexOptions.None);
+            PropertyPlaceholderRegex = new Regex(@"(\{property\.[^\}]+\})", RegexOptions.None);
+            ValuePlaceholderRegex = new Regex(@"(\{value_current\.[^\}]+\})", RegexOptions.None);
             // The combined-button GUID tag is matched case-insensitively letter by letter; the
             // text after the closing bracket up to the brace is captured as group 3.
             ParamValuesRegex = new Regex(@"{param_values\[GUID_[Cc][Oo][Mm][Бб][Ии]_[Кк][Нн][Оо][Пп][Кк][Аа]:([0-9A-Fa-f\-]+),[ ]*param:([^\]]*)]([^}]*)}", RegexOptions.None);
