@@ -38,7 +38,7 @@ namespace AutoGRAPHMonitor
                             new[] { arr.crds[^1] },
                             arr.tabularPrmsGroupInfoArray,
                             arr.tabular
-                        ).qo, oi.final, comparerParams.Helpers, arr.udt.Length - 1);
+                        ).qo, arr.tabular, comparerParams.Helpers, arr.udt.Length - 1);
 
 
             var gsir = new GetSwitchIndexesResult(new[] {
