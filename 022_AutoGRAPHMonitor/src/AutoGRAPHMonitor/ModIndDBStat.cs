@@ -62,7 +62,8 @@ namespace AutoGRAPHMonitor
     try
         {
         
-        System.Data.SQLite.SQLiteConnection cn = new System.Data.SQLite.SQLiteConnection();
+        using (System.Data.SQLite.SQLiteConnection cn = new System.Data.SQLite.SQLiteConnection())
+        {
         System.Data.SQLite.SQLiteConnectionStringBuilder scsb = new System.Data.SQLite.SQLiteConnectionStringBuilder {DataSource = fn};
         cn.ConnectionString = scsb.ToString();
         cn.Open();
@@ -133,6 +134,7 @@ namespace AutoGRAPHMonitor
             }));
         
 
+        }
         }
     catch (Exception ex)
         {
