@@ -154,7 +154,7 @@ namespace AutoGRAPHMonitor
 					AllowNullInput = DefaultBoolean.False
 				};
 			case ReturnType.rtString:
-				return new RepositoryItemTimeEdit()
+				return new RepositoryItemTextEdit()
 				{
 					AllowNullInput = DefaultBoolean.False
 				};
