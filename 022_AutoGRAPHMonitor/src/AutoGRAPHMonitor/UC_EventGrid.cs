@@ -579,15 +579,15 @@ namespace AutoGRAPHMonitor
 			// int, so only digits and commas reach the query. Example: Normal|Error gives
 			// "J.Severity in (0,2)".
 			var command = new SQLiteCommand(
-				 @"SELECT J.ID AS [ID], J.DateTime AS [DT], J.ModuleGUID AS [ModuleGUID], 
-                          J.ValueText AS [ValueText], J.ValueGUID AS [ValueGUID], 
-                          J.ValuePrevText AS [ValuePrevText], J.ValuePrevGUID AS [ValuePrevGUID], 
+				 @"SELECT J.ID AS [ID], J.DateTime AS [DT], J.ModuleGUID AS [DeviceID], 
+                          J.ValueText AS [ValueText], J.ValueGUID AS [ValueUID], 
+                          J.ValuePrevText AS [ValuePrevText], J.ValuePrevGUID AS [ValuePrevUID], 
                           J.Value AS [Value], J.ValuePrev AS [ValuePrev],
                           J.ParamCaption AS [ParamCaption], J.ParamName AS [ParamName],
 						  J.RuleID, J.RuleType, J.Severity, J.EventDT, J.Counter, J.DieValue, J.CustomData, 
 						  S.Latitude, S.Longitude
                    FROM JournalItems J
-                   LEFT OUTER JOIN StatePoints S ON S.ModuleGUID = J.ModuleGUID AND S.Parameter = J.ParamName AND S.[DateTime] = date((SELECT MAX(S2.[DateTime]) FROM StatePoints S2 WHERE S2.DateTime <= J.DateTime AND S2.ModuleGUID = J.ModuleGUID AND S2.Parameter = J.ParamName))
+                   LEFT OUTER JOIN StatePoints S ON S.ModuleGUID = J.ModuleGUID AND S.Parameter = J.ParamName AND S.[DateTime] = (SELECT MAX(S2.[DateTime]) FROM StatePoints S2 WHERE S2.DateTime <= J.DateTime AND S2.ModuleGUID = J.ModuleGUID AND S2.Parameter = J.ParamName)
                    WHERE J.Severity in (" + severityes.Select(i => i.ToString()).Aggregate((s1, s2) => s1 + "," + s2) + 
 				   	 ") AND ((J.DateTime >= @FromDateTime) AND (J.DateTime <= @ToDateTime)) ORDER BY J.DateTime")
 			{
