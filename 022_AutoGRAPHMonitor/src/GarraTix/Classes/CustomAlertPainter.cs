@@ -22,13 +22,13 @@ namespace GarraTix.Classes
         /// </summary>
         protected override void DrawContent(GraphicsCache cache, Skin skin)
         {
-            // Skin content is drawn first; the custom fill is painted over it.
-            base.DrawContent(cache, skin);
+            // The custom fill is painted first; skin content is drawn over it.
 
             var info = Owner.Info as CustomAlertInfo;
             // Plain AlertInfo, or an empty BackColor, keeps the standard skin look.
             if (info == null || info.BackColor == System.Drawing.Color.Empty)
             {
+                base.DrawContent(cache, skin);
                 return;
             }
 
@@ -41,6 +41,7 @@ namespace GarraTix.Classes
                 : new System.Drawing.Drawing2D.LinearGradientBrush(rc, info.BackColor, info.BackColor2, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
 
             cache.Graphics.FillRectangle(brush, rc);
+            base.DrawContent(cache, skin);
             if (info.StatusImage != null)
             {
                 //Для исключения ошибки GdiPlusError... при отображении картинки,
