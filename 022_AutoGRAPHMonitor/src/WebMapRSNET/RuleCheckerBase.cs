@@ -131,7 +131,7 @@ namespace WebMapRSNET
                     // A failure in one rule is logged and the loop goes on with the remaining
                     // rules.
                     Log(false, "checkRules [{4}]: {0} - {1}, items={2}, lastDT={3}",
-                        kv.Key, kv.Value, kv.Value.Rule.Value1, exc.Message);
+                        kv.Key, kv.Value, kv.Value.Rule.Value1, exc.Message, ID);
                 }
             }
             return counter;
