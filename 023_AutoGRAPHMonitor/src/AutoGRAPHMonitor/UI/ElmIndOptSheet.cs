@@ -197,18 +197,21 @@ namespace AutoGRAPHMonitor.UI
 				return;
 			}
 			this.container = ShellExtensions.BuildParameterTree(this.Shell, e.Guid);
-			this.repositoryItemTreeListLookUpEditSensor.DataSource = this.container.TreeNodes;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Kind").OptionsColumn.FixedWidth = true;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Kind").AppearanceCell.TextOptions.HAlignment = HorzAlignment.Center;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Kind").Caption = this.columnKind;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Kind").Width = 32;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Type").OptionsColumn.FixedWidth = true;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Type").Caption = this.columnType;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Type").Width = 50;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Unit").OptionsColumn.FixedWidth = true;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Unit").Caption = this.columnUnit;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Unit").Width = 40;
-			this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Name").Caption = this.columnName;
+			this.repositoryItemTreeListLookUpEditSensor.DataSource = ((this.container != null) ? this.container.TreeNodes : null);
+			if (this.container != null)
+			{
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Kind").OptionsColumn.FixedWidth = true;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Kind").AppearanceCell.TextOptions.HAlignment = HorzAlignment.Center;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Kind").Caption = this.columnKind;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Kind").Width = 32;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Type").OptionsColumn.FixedWidth = true;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Type").Caption = this.columnType;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Type").Width = 50;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Unit").OptionsColumn.FixedWidth = true;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Unit").Caption = this.columnUnit;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Unit").Width = 40;
+				this.repositoryItemTreeListLookUpEditSensor.TreeList.Columns.ColumnByFieldName("Name").Caption = this.columnName;
+			}
 			if (elmIndSettings.Rules != null)
 			{
 				// Rules saved without an ID get a fresh Guid here, before filtering. Link lookups
