@@ -676,7 +676,7 @@ namespace AutoGRAPHMonitor.UI
 
             // The panel array comes from GetModuleControls; a local copy keeps the loop on one
             // array if the field is replaced meanwhile.
-            MonitorPanel[] panels = this.panels;
+            MonitorPanel[] panels = this.panels ?? Array.Empty<MonitorPanel>();
             for (int f = 0; f < panels.Length; f++)
             {
                 panels[f].AddItem(vJI, rc, Message);
