@@ -182,8 +182,8 @@ namespace AutoGRAPHMonitor.UI
         /// </summary>
         private void DateFilterValueChanged(object sender, EventArgs e)
         {
-            if (Module.controller != null)
-                gridHistory.ReloadJournal((DateTime)dateFrom.EditValue, (DateTime)dateTo.EditValue, m_eventSeverity, Module.controller);
+            if (Module.controller != null && dateFrom.EditValue is DateTime from && dateTo.EditValue is DateTime to)
+                gridHistory.ReloadJournal(from, to, m_eventSeverity, Module.controller);
         }
 
         /// <summary>
