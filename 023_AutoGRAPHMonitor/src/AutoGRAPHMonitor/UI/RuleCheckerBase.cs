@@ -65,7 +65,7 @@ namespace AutoGRAPHMonitor.UI
 				}
 				catch (Exception e_)
 				{
-					Log(debug_mode, "Rule={0}, {1}/{2}/{3}, Exception occurs: {4}", dt.Key, dt.Value, dt.Value.Rule.Value1, e_.Message);
+					Log(debug_mode, "Rule={0}, {1}/{2}, Exception occurs: {3}", dt.Key, dt.Value, dt.Value.Rule.Value1, e_.Message);
 				}
 			}
 
@@ -84,7 +84,7 @@ namespace AutoGRAPHMonitor.UI
 				{
 					Log(true, "RuleCheckerBase::getDevPrmInfo, " +
 						"empty condition or condition without switch off, this rule skipped [{0}], execType={1}",
-						pcr);
+						pcr, pcr.ExecType);
 					return null;
 				}
 			}
@@ -162,6 +162,8 @@ namespace AutoGRAPHMonitor.UI
 			}
 
 			// WARNING: temporary
+			var savedCrds = arr.crds;
+			var savedUdt = arr.udt;
 			arr.crds = new Coordinates[2] { itemContainer.LastCoords,
 				oi.finalFields.Coords == Coordinates.Empty ? itemContainer.LastCoords : oi.finalFields.Coords };
 			arr.udt = new DateTime[2] { itemContainer.LastUDT, oi.finalFields.LastUDT };
@@ -213,6 +215,8 @@ namespace AutoGRAPHMonitor.UI
 			// the old LastUDT and LastCoords.
 			itemContainer.LastUDT = oi.finalFields.LastUDT;
 			itemContainer.LastCoords = oi.finalFields.Coords;
+			arr.crds = savedCrds;
+			arr.udt = savedUdt;
 			return tuplesResult;
 		}
 
