@@ -182,9 +182,9 @@ namespace AutoGRAPHMonitor.UI
                     repoItem1.EditMask = "dd.MM.yyyy HH:mm:ss";
                     repoItem1.Mask.UseMaskAsDisplayFormat = true;
                     return repoItem1;
-                // Date parameters use a time editor, the same editor used for time intervals.
+                // Date parameters use a date editor with a calendar.
                 case ReturnType.date:
-                    RepositoryItemTimeEdit repoItem2 = new RepositoryItemTimeEdit();
+                    RepositoryItemDateEdit repoItem2 = new RepositoryItemDateEdit();
                     repoItem2.AllowNullInput = DefaultBoolean.True;
                     return repoItem2;
                 case ReturnType.timeInterval:
