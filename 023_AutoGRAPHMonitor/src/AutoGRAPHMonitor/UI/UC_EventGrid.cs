@@ -566,7 +566,7 @@ namespace AutoGRAPHMonitor.UI
       // Builds one tooltip line per custom parameter. A parameter without a known caption falls
       // back to its raw key wrapped in decorations. This cast assumes every allParms value is a
       // DevPrmsGroupInfo.
-      List<string> lines = item.CustomData.Parms
+      List<string> lines = item.CustomData.Parms == null ? new List<string>() : item.CustomData.Parms
         .Select(parm => new
         {
           Name = parm.Key,
