@@ -359,11 +359,11 @@ internal static class ShellExtensions
 		                                  		
 		                                  		if (imageProps != null)
 		                                  		{
-		                                  			// Each ApplyHueToImage call is passed the other
+		                                  			// Each ApplyHueToImage call is passed its own
 		                                  			// size's rectangle as its source area.
 		                                  			return new ElementImage(imageProps.image, imageProps.hue, 
-		                                  			                        imageProps.ApplyHueToImage(imageAttributes, rect16Image.Images[imageProps.image], image16, rect24), 
-		                                  			                        imageProps.ApplyHueToImage(imageAttributes, rect24Image.Images[imageProps.image], image24, rect16));
+		                                  			                        imageProps.ApplyHueToImage(imageAttributes, rect16Image.Images[imageProps.image], image16, rect16), 
+		                                  			                        imageProps.ApplyHueToImage(imageAttributes, rect24Image.Images[imageProps.image], image24, rect24));
 		                                  		}
 		                                  		
 		                                  		return new ElementImage("", 0, image16, image24);
