@@ -207,7 +207,7 @@ namespace AutoGRAPHPhotoViewer
         {
             if ((!string.IsNullOrEmpty(this.ImagePath) && System.IO.File.Exists(this.ImagePath)) && System.IO.File.Exists(this.ImagePath))
             {
-                Process process = Process.Start("IEXPLORE.EXE", "/n,/select," + "\"" + this.ImagePath + "\"");
+                Process process = Process.Start("explorer.exe", "/n,/select," + "\"" + this.ImagePath + "\"");
             }
         }
 
@@ -215,7 +215,7 @@ namespace AutoGRAPHPhotoViewer
         {
             if (!string.IsNullOrEmpty(this.ImagePath) && System.IO.File.Exists(this.ImagePath))
             {
-                Process.Start(this.ImagePath);
+                Process.Start(System.IO.Path.GetDirectoryName(this.ImagePath));
             }
         }
 
