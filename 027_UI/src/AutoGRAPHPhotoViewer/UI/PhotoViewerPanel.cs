@@ -248,6 +248,7 @@ public partial class PhotoViewerPanel:ModuleControl
     }
     internal void SetSessionId(Guid newClientId)
     {
+        clientId = newClientId;
         foreach(CameraViewUC cameraVWUC in lytCtrllCameraLayout.Items.OfType<LayoutControlItem>()
                                                             .Select(item => item.Control)
                                                             .OfType<CameraViewUC>())
