@@ -72,8 +72,8 @@ internal sealed class PhotoViewerModule : PhotoViewer, GarraTix.UI.IViewer, Garr
   {
     ModuleControl[] panels;
     panels = shell.GetMyPanels();
-    // No null or empty check here, so the shell must always return at least one panel.
-    if (panels[0] is PhotoViewerPanel)
+    // Only null is checked here, so an empty array would throw on index 0.
+    if (panels != null && panels[0] is PhotoViewerPanel)
     {
       ((PhotoViewerPanel)panels[0]).SetReferenceTime(time);
     }
@@ -88,7 +88,7 @@ internal sealed class PhotoViewerModule : PhotoViewer, GarraTix.UI.IViewer, Garr
   {
     ModuleControl[] panels;
     panels = shell.GetMyPanels();
-    if (panels[0] is PhotoViewerPanel)
+    if (panels != null && panels[0] is PhotoViewerPanel)
     {
       ((PhotoViewerPanel)panels[0]).SetReferenceTime(time);
     }
