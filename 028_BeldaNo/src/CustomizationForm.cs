@@ -53,12 +53,12 @@ namespace BeldaNo
 
         private void OwnerControl_ItemSelectionChanged(object sender, EventArgs e)
         {
-            if (!(sender is LayoutControlItem item))
+            if (!(sender is LayoutControlItem item) || !(item.Control is BaseEdit baseEdit))
             {
                 TurnOff();
                 return;
             }
-            TurnOn(item.Control as BaseEdit);
+            TurnOn(baseEdit);
             Focus();
             txtName.Focus();
         }
@@ -261,6 +261,7 @@ namespace BeldaNo
             {
                 case DevExpress.XtraEditors.Controls.ButtonPredefines.Delete:
                     gridView.DeleteRow(gridView.FocusedRowHandle);
+                    UpdateValues();
                     break;
                 case DevExpress.XtraEditors.Controls.ButtonPredefines.Down:
                     int newId = id + 1;
