@@ -291,7 +291,7 @@ namespace BeldaNo.UI
 			control.Name = item.name;
 
 			control.Tag = item.propertyName;
-			fields.Add(item.propertyName.ToUpper());
+			if (item.propertyName != null) fields.Add(item.propertyName.ToUpper());
 			fieldNames.Add(item.name.ToUpper());
 
 			// A field with no property name is tinted pink and gets no tooltip.
@@ -306,7 +306,7 @@ namespace BeldaNo.UI
 			else if (control is SpinEdit s)
 			{
 				s.Properties.IsFloatValue = item.isfloat;
-				s.Properties.EditMask = item.isfloat ? "d" : null;
+				s.Properties.EditMask = item.isfloat ? null : "d";
 				// Equal min and max mean no range was set, e.g. 0 and 0, so the editor's own
 				// limits are kept.
 				if (item.min != item.max)
@@ -596,6 +596,8 @@ namespace BeldaNo.UI
 
 					propertyCardPanel.BeginUpdate();					
 					
+					try
+					{
 					// Both the control name and the property name get millisecond suffixes until
 					// they no longer clash, as in AddItem.
 					while (fieldNames.Contains(prop.name.ToUpper()))
@@ -608,7 +610,11 @@ namespace BeldaNo.UI
 					fieldNames.Add(prop.propertyName.ToUpper());
 					AddGroupItem(parent, prop);
 					
-					propertyCardPanel.EndUpdate();
+					}
+					finally
+					{
+						propertyCardPanel.EndUpdate();
+					}
 				}
 				finally
 				{
