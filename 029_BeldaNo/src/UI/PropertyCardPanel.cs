@@ -437,7 +437,7 @@ namespace BeldaNo.UI
 			else if (ctrl is SpinEdit spin)
 			{
 				spin.Properties.IsFloatValue = controlItem.isfloat;
-				spin.Properties.EditMask = controlItem.isfloat ? "n0" : "n";
+				spin.Properties.EditMask = controlItem.isfloat ? "n" : "n0";
 				if (controlItem.min != controlItem.max)
 				{
 					spin.Properties.MinValue = controlItem.min;
@@ -641,7 +641,7 @@ namespace BeldaNo.UI
 				if (string.IsNullOrEmpty(ctrl.Text))
 					return null;
 
-				return ctrl.Text;
+				return ctrl is RadioGroup ? ctrl.EditValue : ctrl.Text;
 			}
 
 			if (ctrl is SpinEdit)
