@@ -259,6 +259,8 @@ namespace AutoGraphReports
                 if (re_Daily.Checked)
                 {
                     CurrentTask.SheduleDTType = SheduleDTTypes.SDT_Daily;
+                    if (!isFilling)
+                        CurrentTask.RepeatRate = (int)se_TimeRepeat.Value;
                 }
                 if (re_Weekly.Checked)
                 {
@@ -301,6 +303,7 @@ namespace AutoGraphReports
                     // CreateDirectory also succeeds when the folder already exists, so this step
                     // only checks that the path can be made.
                     var dirInfo = System.IO.Directory.CreateDirectory((be_Arch.Text));
+                    CurrentTask.ExportDirectory = be_Arch.Text;
                 }
                 catch (System.Exception )
                 {
