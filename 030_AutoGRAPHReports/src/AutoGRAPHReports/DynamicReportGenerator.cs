@@ -699,8 +699,10 @@ namespace AutoGraphReports
 
                 #endregion //создание групп
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                baseShellProvider.Logger.LogError(e.Message + "\n\r" + e.StackTrace);
+                throw;
             }
         }
 
@@ -709,7 +711,7 @@ namespace AutoGraphReports
             ReturnType type = item2.prmInfo.returnType;
             // A Boolean whose format starts with "[" is shown through a different expression
             // wrapper. CreateReportTextElement also gives such formats no CustomFormat.
-            if (type == ReturnType.Boolean && item2.prmInfo.format.StartsWith("["))
+            if (type == ReturnType.Boolean && !string.IsNullOrEmpty(item2.prmInfo.format) && item2.prmInfo.format.StartsWith("["))
             {
                 return ResourceStrings.GetString(33271) + item2.fieldName + ResourceStrings.GetString(33276);
             }
