@@ -84,6 +84,8 @@ namespace AutoGraphReports
                 case "CheckedListBoxControl":
                     if (eventInfo.Name == "ItemCheck")
                         return (dialogControl as CheckedListBoxControl).ItemCheckEvent;
+                    if (eventInfo.Name == "SelectedIndexChanged")
+                        return (dialogControl as ListBoxBaseControl).SelectedIndexChangedEvent;
                     break;
                 case "ListBoxControl":
                     // The cast goes to ListBoxBaseControl, the type that holds
