@@ -65,7 +65,8 @@ namespace AutoGraphReports
         public int MailPort
         {
             get { 
-                return string.IsNullOrEmpty(mailPort.Text) ? 25 : int.Parse(mailPort.Text);
+                int port;
+                return int.TryParse(mailPort.Text, out port) ? port : 25;
             }
             set { 
                 mailPort.Text=value.ToString();
