@@ -387,7 +387,7 @@ namespace AutoGraphReports
 
         public void SetSubColor(System.Drawing.Color value)
         {
-            GetStyleByName(Styles, $"Фон серии").Fill = new SolidFill(value);
+            GetStyleByName(Styles, $"Подложка").Fill = new SolidFill(value);
         }
 
         public System.Drawing.Color GetMainColor()
