@@ -185,10 +185,10 @@ namespace AutoGRAPHReports
 				bool isSumAllZones = true;
 				// The zone data is requested without the caller's parameter delegate.
 				needParamsReport = null;
-				using (Parameter sumAllZonesParam = workReport.GetParameter(ReportValues.SumAllZonesParam))
+				Parameter sumAllZonesParam = workReport.GetParameter(ReportValues.SumAllZonesParam);
 				{
-					if (sumAllZonesParam != null)
-						bool.TryParse(sumAllZonesParam.Expression, out isSumAllZones);
+					if (sumAllZonesParam != null && bool.TryParse(sumAllZonesParam.Expression, out bool parsedSumAllZones))
+						isSumAllZones = parsedSumAllZones;
 					var data_allzone = baseShellProvider.Viewer.GetDataStorageForReportAreaMode(GUIDArray.ToArray(), gfList, sourceType,
 					currTimeSpan, exportTrackSettings.NeedMaps, isSumAllZones, ImagesSize.Big, ImagesSize.Small, null,
 					cancel: cancel, reportProgress: reportProgress, getonlySensors: true, needParamsReport: needParamsReport);
