@@ -43,8 +43,8 @@ namespace AutoGraphReports
         public GarraTix.LookUpEditItem[] formatComboBoxItems = new GarraTix.LookUpEditItem[]
         {
             new GarraTix.LookUpEditItem(new PointF(297/10f*2, 210/10f*2), "A2"),
-            new GarraTix.LookUpEditItem(new PointF(420/10f, 297/10f), "A4"),
-            new GarraTix.LookUpEditItem(new PointF(297/10f, 210/10f), "A5"),
+            new GarraTix.LookUpEditItem(new PointF(297/10f, 210/10f), "A4"),
+            new GarraTix.LookUpEditItem(new PointF(210/10f, 148/10f), "A5"),
         };
         public UCDyncSettings()
         {
