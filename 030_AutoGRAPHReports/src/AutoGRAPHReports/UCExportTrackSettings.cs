@@ -214,7 +214,7 @@ namespace AutoGraphReports
             this.lueMapFile.Properties.NullText = "";
             this.lueMapFile.Properties.ShowFooter = false;
             this.lueMapFile.Properties.ShowHeader = false;
-            this.lueMapFile.Properties.ValueMember = "Id";
+            this.lueMapFile.Properties.ValueMember = "FileName";
             this.lueMapFile.Size = new Size(0x17f, 20);
             this.lueMapFile.TabIndex = 1;
             this.cbxShowDirectionTrack.Location = new Point(3, 0x1d);
