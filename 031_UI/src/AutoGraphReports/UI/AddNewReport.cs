@@ -190,10 +190,10 @@ namespace AutoGraphReports.UI
                         // Trip-splitter code: -1 when "Fix trip splitter" is off, 0 when it is on
                         // without "Fix first trip", otherwise the spinner value (1 to 10). For
                         // example, both boxes checked with the spinner at 3 gives 3. The spinner's
-                        // designer value is a boxed decimal, so it is unboxed as decimal before
-                        // narrowing to int.
+                        // value may be a boxed decimal or int, or null when cleared (shown as the
+                        // minimum), so it is converted to decimal before narrowing to int.
                         int additionalRepSetTrip1Ind = CheckEditFixTrip1.Checked ? CheckEditFixFirstTrip.Checked ? 
-                            (int)(decimal)spinEditTrip1Limit.EditValue : 0 : -1;
+                            (int)(spinEditTrip1Limit.EditValue == null ? spinEditTrip1Limit.Properties.MinValue : Convert.ToDecimal(spinEditTrip1Limit.EditValue)) : 0 : -1;
                         // Map code: -1 when "Fix loaded maps" is off, 0 when it is on, 1 when "Fix
                         // latest map" is also checked.
                         int additionalRepSetFixedMaps = CheckEditFixMaps.Checked ? (CheckEditFixLatestMap.Checked ? 1 : 0) : -1;
