@@ -386,9 +386,11 @@ public partial class AddSheduledReportForm
                 seShiftStart.Enabled = true;
                 seShiftEnd.Enabled = true;
                 // Choosing Arbitrary resets the shifts to 60 and 0. The editors' change handlers
-                // are suppressed here, so the report's shift fields are not written by this.
+                // are suppressed here, so the report's shift fields are written directly.
                 seShiftStart.Value = 60;
                 seShiftEnd.Value = 0;
+                _sheduledReport.ShiftTimeS = 60;
+                _sheduledReport.ShiftTimeE = 0;
                 break;
             case 1:
                 _sheduledReport.ReportPeriodType = ReportPeriodTypes.CurrentDay;
@@ -464,6 +466,8 @@ public partial class AddSheduledReportForm
 
     private void rgExportFormat_SelectedIndexChanged(object sender, EventArgs e)
     {
+        if (_suppressEvents)
+            return;
         _sheduledReport.ExportFormat = (ReportExportFormat)rgExportFormat.EditValue;
     }
 
