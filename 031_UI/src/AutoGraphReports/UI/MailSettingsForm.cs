@@ -68,8 +68,8 @@ namespace AutoGraphReports.UI
 
         public int MailPort
         {
-            // An empty field reads as port 25.
-            get => string.IsNullOrEmpty( edMailPort.Text ) ? 25 : int.Parse( edMailPort.Text );
+            // An empty or unreadable field reads as port 25.
+            get => int.TryParse( edMailPort.Text, out int port ) ? port : 25;
             set => edMailPort.Text = value.ToString();
         }
 
