@@ -106,7 +106,7 @@ public partial class OperativeReportPanel : ModuleControl
         chkPrintTrip.CheckedChanged += chkPrintTrip_CheckedChanged;
         numPrintTrip.Enabled = chkPrintTrip.Checked;
         numPrintTrip.EditValueChanged -= numPrintTrip_EditValueChanged;
-        numPrintTrip.EditValue = stgs.OperativeTripsSeparateIndex;
+        numPrintTrip.EditValue = (decimal)stgs.OperativeTripsSeparateIndex;
         numPrintTrip.EditValueChanged += numPrintTrip_EditValueChanged;
         chkMaps.CheckedChanged -= chkMaps_CheckedChanged;
         chkMaps.Checked = stgs.OperativeLoadMaps;
