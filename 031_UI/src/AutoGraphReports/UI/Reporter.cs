@@ -284,8 +284,13 @@ namespace AutoGraphReports.UI
                         if (myPanels[1] is OperativeReportPanel)
                             ((OperativeReportPanel)myPanels[1]).SetBarSettings(modComSettings);
                     }          
-                    // When the scheduler is disabled, any timer started by an earlier change keeps
-                    // running with its old task list.
+                    // When the scheduler is disabled, any timer started by an earlier change is
+                    // stopped and dropped.
+                    if (!modComSettings.EnableSheduler && ReportsTasks != null)
+                    {
+                        ReportsTasks.Stop();
+                        ReportsTasks = null;
+                    }
                     if (modComSettings.EnableSheduler)
                     {
                         // The task list is rebuilt from settings on every common-settings change,
@@ -342,9 +347,11 @@ namespace AutoGraphReports.UI
             // The timer is stopped while Process runs so that a slow pass cannot overlap the next
             // 3-second tick; Start re-arms it only after the pass returns. If Process throws,
             // Start is skipped and the timer stays stopped.
-            ReportsTasks.Stop();
+            System.Timers.Timer timer = (System.Timers.Timer)sender;
+            timer.Stop();
             this.SheduledTasksList.Process();
-            ReportsTasks.Start();
+            if (timer == ReportsTasks)
+                timer.Start();
         }
 
         /// <summary>
