@@ -66,7 +66,8 @@ namespace AutoGraphReports.UI
 			Report.SetParameterValue("PrintedBy", outputFolder);
 			Report.SetParameterValue("PrintVssErrors", true);
 			Report.SetParameterValue("CourseReportStartDate", timeSpan.startDateTime);
-			Report.SetParameterValue("StartDateTime", timeSpan.endDateTime);
+			Report.SetParameterValue("StartDateTime", timeSpan.startDateTime);
+			Report.SetParameterValue("EndDateTime", timeSpan.endDateTime);
 			e.Result = StartReport(
 				Shell,
 				reportItem,
