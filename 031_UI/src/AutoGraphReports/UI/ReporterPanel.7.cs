@@ -112,10 +112,11 @@ namespace AutoGraphReports.UI
             exportSubItem.BeginUpdate();
             // Each removal drops the first link, so the loop ends when the list is empty; the
             // handler is detached first so removed items keep no reference to this panel.
-            while (exportSubItem.LinksPersistInfo.Count > 0)
+            while (exportSubItem.ItemLinks.Count > 0)
             {
-                BarItem item = exportSubItem.LinksPersistInfo[0].Item;
+                BarItem item = exportSubItem.ItemLinks[0].Item;
                 item.ItemClick -= btnTypeClick;
+                exportSubItem.ItemLinks.RemoveAt(0);
                 barManager.Items.Remove(item);
             }
 
