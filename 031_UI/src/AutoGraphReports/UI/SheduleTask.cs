@@ -176,13 +176,13 @@ namespace AutoGraphReports.UI
                         {
                             foreach (TimeSpan timeOfDay in SheduledTimes)
                             {
-                                // Interval mode after a previous run: if a slot today is at or
-                                // after the previous run's time of day, it is used today.
+                                // Interval mode after a previous run: if a slot is after the
+                                // previous run's time of day, it is used on the previous run's date.
                                 // Otherwise the run moves RepeatRate days past the previous run's
                                 // date.
-                                if (PrevSheduledTime.Value.TimeOfDay <= timeOfDay)
+                                if (PrevSheduledTime.Value.TimeOfDay < timeOfDay)
                                 {
-                                    NextSheduledTime = currTime.Date + timeOfDay;
+                                    NextSheduledTime = PrevSheduledTime.Value.Date + timeOfDay;
                                     calculatedSuccessfully = true;
                                     return calculatedSuccessfully; ;
                                 }
@@ -281,7 +281,7 @@ namespace AutoGraphReports.UI
 
                         // If the last-day flag is set and no earlier day matched, the run falls on
                         // the final date of the current month at the earliest scheduled time.
-                        if (currDay != daysInCurrMonth && DaysOfMonth[31])
+                        if (currDay != daysInCurrMonth - 1 && DaysOfMonth[31])
                         {
                             NextSheduledTime = new DateTime(currTime.Year, currTime.Month, daysInCurrMonth) + this.SheduledTimes[0];
                             calculatedSuccessfully = true;
