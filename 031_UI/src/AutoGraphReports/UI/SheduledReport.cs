@@ -266,7 +266,7 @@ namespace AutoGraphReports.UI
         }
 
         /// <summary>
-        /// Hides only the first dialog page because of the break. Failures while adding references,
+        /// Hides every dialog page. Failures while adding references,
         /// preparing or raising the event are ignored so the scheduled run continues without the
         /// dialog.
         /// </summary>
@@ -280,7 +280,6 @@ namespace AutoGraphReports.UI
                 foreach (var page in report.AllObjects.OfType<DialogPage>().Select(dialog => dialog))
                 {
                     page.Visible = false;
-                    break;
                 }
                 try
                 {
