@@ -439,7 +439,7 @@ namespace AutoGraphReports.UI
       this.btn_EditTask.Size = new Size(24, 24);
       this.btn_EditTask.TabIndex = 5;
       this.btn_EditTask.ToolTip = "Repair selected task";
-      this.btn_EditTask.Click += new EventHandler(this.appendToolStripMenuItem_Click);
+      this.btn_EditTask.Click += new EventHandler(this.repairTaskToolStripMenuItem_Click);
       this.btn_AddTask.Anchor = AnchorStyles.None;
       this.btn_AddTask.ImageOptions.ImageIndex = 2;
       this.btn_AddTask.ImageOptions.ImageList = (object) this.imageCollection1;
@@ -449,7 +449,7 @@ namespace AutoGraphReports.UI
       this.btn_AddTask.Size = new Size(24, 24);
       this.btn_AddTask.TabIndex = 6;
       this.btn_AddTask.ToolTip = "Append new task";
-      this.btn_AddTask.Click += new EventHandler(this.repairTaskToolStripMenuItem_Click);
+      this.btn_AddTask.Click += new EventHandler(this.appendToolStripMenuItem_Click);
       this.panelControl2.BorderStyle = BorderStyles.NoBorder;
       this.panelControl2.Controls.Add((Control) this.gridControl1);
       this.panelControl2.Controls.Add((Control) this.panelControl1);
