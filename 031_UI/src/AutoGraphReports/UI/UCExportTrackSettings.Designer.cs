@@ -66,10 +66,10 @@ namespace AutoGraphReports.UI
             {
                 lk_ExternalMapOptions.EditValue = value.MapFileName;
                 ce_ShowDirectionTrack.Checked = value.ShowDirectionTrack;
-                se_TrackPictureHeight.EditValue = value.TrackPictureHeight;
-                se_TrackPictureWidth.EditValue = value.TrackPictureWidth;
-                se_StatusPictureHeight.EditValue = value.StatusPictureHeight;
-                se_StatusPictureWidth.EditValue = value.StatusPictureWidth;
+                se_TrackPictureHeight.EditValue = (decimal)value.TrackPictureHeight;
+                se_TrackPictureWidth.EditValue = (decimal)value.TrackPictureWidth;
+                se_StatusPictureHeight.EditValue = (decimal)value.StatusPictureHeight;
+                se_StatusPictureWidth.EditValue = (decimal)value.StatusPictureWidth;
                 cb_StatusLevels.SelectedIndex = value.StatusLevelNum >= 0 ? value.StatusLevelNum : 14;
                 ce_DrawGeoFences.Checked = value.DrawGeoFences;
             }
