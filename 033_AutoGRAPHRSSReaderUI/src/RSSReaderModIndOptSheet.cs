@@ -38,9 +38,12 @@ namespace AutoGRAPHRSSReader.UI
             // One dropdown row per entry, so the whole list shows without scrolling.
             checkIntervalLookUp.Properties.DropDownRows = CheckIntervalComboBoxItems.Length;
 
-            // Preselects the value at data source index 1, the 2-hour entry, before any stored
-            // settings are applied.
-            checkIntervalLookUp.EditValue = checkIntervalLookUp.Properties.GetDataSourceValue(checkIntervalLookUp.Properties.ValueMember, 1);
+            // Preselects the value at data source index 1, the 2-hour entry, unless stored settings
+            // were applied before Load (the options window applies them before it shows the sheet).
+            if (checkIntervalLookUp.EditValue == null)
+            {
+                checkIntervalLookUp.EditValue = checkIntervalLookUp.Properties.GetDataSourceValue(checkIntervalLookUp.Properties.ValueMember, 1);
+            }
         }
 
         private void RSSReader_GetControlSettings(object sender, ControlSettingsEventArgs e)
@@ -52,6 +55,7 @@ namespace AutoGRAPHRSSReader.UI
             }
 
             URLText.Text = modIndSettings.Url;
+            checkIntervalLookUp.EditValue = modIndSettings.CheckInterval;
             ExactTimeCheckBox.Checked = modIndSettings.ExactTime;
         }
 
