@@ -32,9 +32,9 @@ namespace AutoGRAPHRSSReader.UI
             {
                 Link = firstLink.Uri.ToString();
             }
-            // DateTime drops the feed's UTC offset, so the age is computed against local Now as if
-            // both shared a zone.
-            PubDate = item.PublishDate.DateTime;
+            // LocalDateTime applies the feed's UTC offset, so the age is computed against local Now
+            // in the same zone.
+            PubDate = item.PublishDate.LocalDateTime;
 
             ApproximatePubDate = CalculateApproximatePubDate(PubDate);
         }
@@ -61,9 +61,9 @@ namespace AutoGRAPHRSSReader.UI
                 return months + " " + forTranslate.MonthsAgo;
             }
 
-            // Every month is taken as 30 days, so the day count is approximate across months of
-            // other lengths.
-            int days = months * 30 + now.Day - pubDate.Day;
+            // Days are counted between calendar dates, so months of any length are handled
+            // exactly.
+            int days = (now.Date - pubDate.Date).Days;
             // Integer division truncates, e.g. 20 days gives 2 weeks.
             int weeks = days / 7;
             if (weeks >= 2)
