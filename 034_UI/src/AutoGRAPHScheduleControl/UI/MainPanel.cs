@@ -293,7 +293,7 @@ namespace AutoGRAPHScheduleControl.UI
 		internal void LoadSettings()
 		{
 			var settings = shell.GetMySettings(SettingsType.Observe, ElementType.Observe, Guid.Empty, InheritType.MyElements);
-			this.indicatorSettings = settings != null && settings.Length >= 1 ? settings[0] as ModIndSettings : null;
+			this.indicatorSettings = (settings != null && settings.Length >= 1 ? settings[0] as ModIndSettings : null) ?? new ModIndSettings();
 		}
 
 		internal void LoadDeviceNodes()
