@@ -152,7 +152,7 @@ public class RuleChecker
         }
 
         freeRuns = new List<GuidRun>(list);
-        foreach (var rule in rules.Where(x => !x.StartDate.HasValue || !x.EndDate.HasValue))
+        foreach (var rule in rules.Where(x => x.StartDate.HasValue != x.EndDate.HasValue))
         {
             rule.ClearState();
             // A comparison with a missing date is false, so only the date that is present can
