@@ -31,14 +31,13 @@ namespace AutoGRAPHScheduleControl.UI
                 }
                 else
                 {
-                    // Nulls sort first, so if the earliest is null the last is checked: it is the
-                    // only candidate that can hold a time, and it is null only when every rule is
-                    // untimed. Example: null, 10:00, 09:00 sorts to null, 09:00, 10:00 and returns
-                    // 10:00.
+                    // Nulls sort first, so if the earliest is null the earliest non-null time is
+                    // taken instead; it is null only when every rule is untimed. Example: null,
+                    // 10:00, 09:00 sorts to null, 09:00, 10:00 and returns 09:00.
                     var of=Rules.OrderBy(r => r.TriggerTime);
                     if(of.First().TriggerTime==null)
                     {
-                        return of.Last().TriggerTime;
+                        return Rules.Min(r => r.TriggerTime);
                     }
                     else
                     {
