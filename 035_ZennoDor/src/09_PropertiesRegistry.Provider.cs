@@ -231,7 +231,7 @@ namespace ZennoDor
             // element, and any module that fails is added to failingModules with its error text.
             worker.PerformActionWithModules(element, SettingsType.Common, () => { }, failingModules);
             // The current form is closed whether or not any module failed.
-            worker.SplashForm.CloseCurrentForm();
+            worker.SplashForm?.CloseCurrentForm();
             if (failingModules.Count > 0)
             {
                 var message = worker.Lang.str_ThereAreExceptions;
