@@ -226,7 +226,6 @@ namespace ZennoDor
 				// adjacent after sorting, so they all go under the same root node.
 				if (currentModuleInfo != module.ModuleInfo)
 				{
-					currentModuleInfo = module.ModuleInfo;
 					List<RoleControl> commonControls = new List<RoleControl>();
 					AddRoleControls(module, ref commonControls, ElementType.Form, SettingsType.Common, commonShell, individualShell, null, null);
 					AddRoleControls(module, ref commonControls, ElementType.Module, SettingsType.System, commonShell, individualShell, programShell, programModule, programOptionsId);
@@ -244,6 +243,7 @@ namespace ZennoDor
 					// commonOptionsNode.
 					if (!commonControls.Any() && !roleControls.Any())
 						continue;
+					currentModuleInfo = module.ModuleInfo;
 					commonOptionsNode = modulesTree.Nodes.Add(new object[0]);
 					commonOptionsNode.Tag = Tuple.Create(module, commonControls);
 					commonOptionsNode.ImageIndex = 0;
@@ -892,6 +892,15 @@ namespace ZennoDor
 
 		void SaveWorker_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				saveRequested = false;
+				closing = false;
+				ShellApp.main.progressBar.Value = 0;
+				ShellApp.main.progressBar.Text = e.Error.Message;
+				XtraMessageBox.Show(e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 			// A queued apply runs first. If it starts another save, cleanup and closing wait for
 			// that save to complete.
 			if (saveRequested)
