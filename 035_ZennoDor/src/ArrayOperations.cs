@@ -639,7 +639,7 @@ namespace ZennoDor {
 				delegate(Array a, int i, object v) { return ((long)v).Equals(((TimeSpan[])a)[i].Ticks); },
 				delegate(Array a, int i, object v) { return ((Guid)v).Equals(((Guid[])a)[i]); },
 				delegate(Array a, int i, object v) { return ((Quadro<Guid>)v).Equals(((Quadro<Guid>[])a)[i]); },
-				delegate(Array a, int i, object v) { return (string)v == ((string[])a)[i] || ((string)v).Equals(((string[])a)[i]); },
+				delegate(Array a, int i, object v) { return string.Equals((string)v, ((string[])a)[i]); },
 				delegate(Array a, int i, object v) { return (Image)v == ((Image[])a)[i] || ((Image)v).Equals(((Image[])a)[i]); },
 				delegate(Array a, int i, object v) { return ((Coordinates)v).Equals(((Coordinates[])a)[i]); },
 				delegate(Array a, int i, object v) { return ((Location)v).Equals(((Location[])a)[i]); }
