@@ -232,8 +232,8 @@ namespace ZennoDor.Classes
 
 			// This method is an iterator, so nothing is read from the file until the results are
 			// enumerated.
-			HashSet<long> found = new HashSet<long>();
-			for (int i = 0; i < lastStreet; i++)
+			HashSet<Tuple<int, int, int>> found = new HashSet<Tuple<int, int, int>>();
+			for (int i = 0; i <= lastStreet; i++)
 			{
 				Object street = GetStreet(i);
 				if (!f2(street.Name, tokens)) continue;
@@ -252,8 +252,8 @@ namespace ZennoDor.Classes
 							.Select(r => new HousePoint { Record = r, House = h }));
 					foreach (HousePoint p in points)
 					{
-						// The street id fills the low 32 bits and the house id the high 32 bits.
-						long key = street.Id | (long)p.House.Id << 32;
+						// The key combines the city index, the street id and the house id.
+						Tuple<int, int, int> key = Tuple.Create(cityIndex, street.Id, p.House.Id);
 						if (found.Contains(key))
 						{
 							break;
@@ -435,7 +435,7 @@ namespace ZennoDor.Classes
 			internal readonly int BucketId;
 			internal readonly int SubBucketId;
 
-			private static readonly Encoding TextEncoding = Encoding.Default;
+			private static readonly Encoding TextEncoding = Encoding.UTF8;
 
 			internal Object(byte[] data, int bucketId, int subBucketId)
 			{
@@ -448,7 +448,7 @@ namespace ZennoDor.Classes
 					data[i] ^= (byte)XOR_KEY[j % XOR_KEY.Length];
 				}
 				data = Encoding.Convert(Encoding.UTF8, TextEncoding, data, 1, data[0]);
-				// The UTF-8 name is converted to the system default code page. Trailing NUL
+				// The UTF-8 name is decoded as UTF-8. Trailing NUL
 				// padding is trimmed.
 				Name = TextEncoding.GetString(data, 0, data.Length).TrimEnd(new char[1]);
 
