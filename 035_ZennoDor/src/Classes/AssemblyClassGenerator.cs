@@ -37,7 +37,7 @@ namespace ZennoDor.Classes
             int i = 0, j = 0;
             var startSetterBody = @"public static object ";
             var tabularSetter = "switch (index){";
-            var endSetterBody = "}} /> default: { throw (new System.IndexOutOfRangeException(\"Not found \" + System.Environment.NewLine + Environment.StackTrace)); } }} }";
+            var endSetterBody = "}} default: { throw (new System.IndexOutOfRangeException(\"Not found \" + System.Environment.NewLine + Environment.StackTrace)); } }} }";
             foreach (var f in fields)
             {
                 if (f.Value != null)
@@ -64,10 +64,10 @@ namespace ZennoDor.Classes
                         val = f.Value.AsString();
                     // Switches the setter template once the tabular fields begin. j restarts so
                     // that case labels count from zero again.
-                    if (i == fields.tabularCount)
+                    if (i >= fields.tabularCount && endSetterBody != "}}")
                     {
                         //Добавились табличные поля
-                        j = 0;
+                        j = i - fields.tabularCount;
                         startSetterBody = @"public static ";
                         tabularSetter = "return oParameters[index];";
                         endSetterBody = "}}";
