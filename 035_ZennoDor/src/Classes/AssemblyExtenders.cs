@@ -28,7 +28,7 @@ namespace ZennoDor.Classes
                 if (v[v.Length - 1] != '<')
                     v += ", ";
                 var ut = Nullable.GetUnderlyingType(tt);
-                v += ut != null ? ut.FullName + "?" : tt.FullName;
+                v += ut != null ? ut.TypeName() + "?" : tt.TypeName();
             }
             v += ">";
             return v;
