@@ -24,8 +24,10 @@ public partial class GlobalSettingsConstructor
         // given, this is an update, so the scheme is left unchanged.
         if (first != null && installedModule == null)
             await settings.ModifySchemeAsync(() =>
-                moduleConstructor.SchemeData.Modules.Insert(
-                    moduleConstructor.SchemeData.Modules.IndexOf(first.ModuleData), first.ModuleData));
+            {
+                if (!moduleConstructor.SchemeData.Modules.Contains(first.ModuleData))
+                    moduleConstructor.SchemeData.Modules.Add(first.ModuleData);
+            });
 
         return first;
     }
