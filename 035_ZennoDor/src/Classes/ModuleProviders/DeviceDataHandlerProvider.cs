@@ -113,10 +113,11 @@ namespace ZennoDor.Classes.ModuleProviders
                 IZennoDor shell = InstalledModule.CreateShellProvider(Shell);
                 IDeviceDataHandler deviceDataHandler = (IDeviceDataHandler)InstalledModule.Module;
                 Guid[] elementGuids = shell.GetElementGuids(ElementType.All).Where(a => a.Value.Type == GroupNodeType.Element).Select(a => a.Key).ToArray();
-                // Takes the first linked module that implements IDeviceSelector. There is no null
-                // check here, unlike in GetOnlineInfo, so this method depends on such a module
-                // being linked.
+                // Takes the first linked module that implements IDeviceSelector. As in
+                // GetOnlineInfo, when no such module is linked no element arrays are collected.
                 InstalledModule selectorModule = InstalledModule.GetLinkedModules(typeof(IDeviceDataHandler)).FirstOrDefault(a => a.Module is IDeviceSelector);
+                if (selectorModule == null)
+                    return;
                 IZennoDor selectorShell = selectorModule.CreateShellProvider(Shell);
                 IDeviceSelector deviceSelector = (IDeviceSelector)selectorModule.Module;
                 foreach (var guid in elementGuids)
