@@ -27,13 +27,12 @@ namespace ZennoDor.Classes.Storage
             using MemoryStream ms = new MemoryStream();
             byte[] buffer = new byte[4096];
             int len;
-            // The loop stops on the first short read; a GZip read that returns fewer than 4096
-            // bytes before the end would truncate the data.
+            // The loop reads until the GZip stream reports its end by returning zero bytes.
             do
             {
                 len = gzip.Read(buffer, 0, buffer.Length);
                 ms.Write(buffer, 0, len);
-            } while (len == buffer.Length);
+            } while (len > 0);
             ms.Position = 0;
             buffer = new byte[4];
             _ = ms.Read(buffer, 0, buffer.Length);
@@ -164,7 +163,7 @@ namespace ZennoDor.Classes.Storage
             {
                 len = gzip.Read(buffer, 0, buffer.Length);
                 ms.Write(buffer, 0, len);
-            } while (len == buffer.Length);
+            } while (len > 0);
             _ = ms.Seek(0, SeekOrigin.Begin);
             return FromFileStream0(ms, out count);
         }
