@@ -309,9 +309,12 @@ namespace ZennoDor {
 			if (store.MPPosition != (this.mpByZones.belowCheckItem.Checked 
 					? ControlOrientation.Horizontal
 					: ControlOrientation.Vertical)) {
-				// The left check item is clicked on any mismatch, so this relies on the two
-				// positions acting as a toggle pair inside the map control.
-				this.mpByZones.leftCheckItem.PerformClick();
+				// The check item matching the stored position is clicked, so the map moves there.
+				if (store.MPPosition == ControlOrientation.Horizontal) {
+					this.mpByZones.belowCheckItem.PerformClick();
+				} else {
+					this.mpByZones.leftCheckItem.PerformClick();
+				}
 			}
 			if (store.DPPanelVisible != this.dataItem.IsVisible) {
 				(store.DPPanelVisible ? this.showDataButton : this.hideDataButton).PerformClick();
@@ -479,11 +482,11 @@ namespace ZennoDor {
 		/// </summary>
 		private void eventViewTypeItem_CheckedChanged(object sender, ItemClickEventArgs e) {
 			if (e.Item == this.repoterItem) {
-				this.repoterPanel.Visible = true;
-				this.datapointsPanel.Visible = false;
+				this.repoterPanel.Visible = this.repoterItem.Checked;
+				this.datapointsPanel.Visible = !this.repoterItem.Checked;
 			} else if (e.Item == this.datapntListItem) {
-				this.datapointsPanel.Visible = true;
-				this.repoterPanel.Visible = false;
+				this.datapointsPanel.Visible = this.datapntListItem.Checked;
+				this.repoterPanel.Visible = !this.datapntListItem.Checked;
 			}
 		}
 
