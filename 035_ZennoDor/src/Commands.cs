@@ -77,7 +77,7 @@ namespace ZennoDor
                 return;
             }
 
-            String Title = xmlElement.getAttribute(typeof(AGInfoAttribute).Name + Str.STR_POINT + "Title");
+            String Title = xmlElement.getAttribute(typeof(AGPrmInfoAttribute).Name + Str.STR_POINT + "Title");
 
             if (!Title.empty())
             {
