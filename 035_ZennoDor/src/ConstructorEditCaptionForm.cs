@@ -164,7 +164,7 @@ namespace ZennoDor
                 case FormViewMode.Full:
                     Configuration.formViewMode = FormViewMode.Short;
                     button_viewChange.Text = str_MoreViewButtonText;
-                    gridControlLanguages.Visible = true;
+                    gridControlLanguages.Visible = false;
 
                     // The current height is remembered before the limits shrink the form, so
                     // switching back restores what the user had.
