@@ -184,13 +184,17 @@ namespace ZennoDor.Controls
 				// Logon runs synchronously on the calling thread, so the UI is blocked until it
 				// returns or throws; only the follow-up work moves to a background task.
 				IDataLoader       dataLoader    = serverUnit.Logon( Program.SoftwareKey, credentials, new IDevicePasswordProvider[0] );
-				// UpdateRecent and OnAuthenticated run on a pool thread, so every control access
-				// they make goes through Invoke; exceptions thrown inside this task are not caught
-				// by the catch below and do not reach OnError.
+				// UpdateRecent and OnAuthenticated are started from a pool thread and marshalled to
+				// the UI thread through Invoke; exceptions thrown inside this task are reported
+				// through OnError by the task itself.
 				Task.Factory.StartNew( () =>
 				{
-					UpdateRecent();
-					OnAuthenticated( dataLoader ); // Ура, соединились.
+					try
+					{
+						Invoke( new Action( UpdateRecent ) );
+						OnAuthenticated( dataLoader ); // Ура, соединились.
+					}
+					catch(Exception ex) { OnError(ex.Message); }
 				} );
 			}
 			catch(Exception ex) { OnError(ex.Message); }			 
