@@ -343,9 +343,9 @@ namespace ZennoDor {
 			switch(e.KeyCode) {
 				case Keys.Insert:
 					viewLocationName.CloseEditor();
-					// Row handle for index Count targets the new-item row, so Insert starts a new
+					// The new-item row handle targets the new-item row, so Insert starts a new
 					// language row.
-					viewLocationName.FocusedRowHandle = viewLocationName.GetRowHandle(captions.Count);
+					viewLocationName.FocusedRowHandle = GridControl.NewItemRowHandle;
 
 					e.Handled = true;
 					break;
