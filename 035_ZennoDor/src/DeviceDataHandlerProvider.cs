@@ -148,9 +148,9 @@ namespace ZennoDor
 						SlaveSourcesInfo sourcesInfo = AGTools.CreateSlaveSourcesInfo(slaveIndex,
 							AGTools.OptimizedSourcesInfo(slaveOfSourceInfos), AGTools.OptimizedSourcesInfo(masterOfSourceInfos));
 						
-						// Add throws on a duplicate key, so two storage modules that both describe
-						// the same slave guid make this call fail.
-						slavesSourcesInfo.Add(pair.Key, sourcesInfo);
+						// When two storage modules both describe the same slave guid, the later
+						// module's entry replaces the earlier one.
+						slavesSourcesInfo[pair.Key] = sourcesInfo;
 					}
 				}
 			}
