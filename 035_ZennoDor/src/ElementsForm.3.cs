@@ -144,7 +144,7 @@ namespace ZennoDor
                     var moduleControl = ((SettingsTabTag)tabPage.Tag).settingsControl;
                     // Data is delivered now only if the page already holds a control. Otherwise it
                     // is kept in wfc and handed over when selecting the tab builds the page.
-                    if (tabPage.Controls.Count > 0) moduleControl.HandleProtocol(clientData);
+                    if (tabPage.Controls.Count > 0) moduleControl?.HandleProtocol(clientData);
                     if (wha.SelectedTabPage != tabPage)
                     {
                         if (tabPage.Controls.Count == 0) wfc = clientData;
@@ -192,7 +192,7 @@ namespace ZennoDor
             // afterwards, as a string or null.
             iModuleManager.RegistryReadOnly(vxo, node.Id, vxo, false, new RegistryProperty[] { securityNameProperty }, default(DateTime));
             var value = securityNameProperty.value as string;
-            if (ShAux.AreEqual(node.SecurityName, value)) node.SecurityName = value;
+            if (!ShAux.AreEqual(node.SecurityName, value)) node.SecurityName = value;
         }
 
         void StorePropertyRepName(ElementTreeViewNode node)
@@ -203,7 +203,7 @@ namespace ZennoDor
 
             iModuleManager.RegistryReadOnly(vxo, node.Id, vxo, false, new RegistryProperty[] { propertyRepNameProperty }, default(DateTime));
             var value = propertyRepNameProperty.value as string;
-            if (ShAux.AreEqual(node.PropertyRepName, value)) node.PropertyRepName = value;
+            if (!ShAux.AreEqual(node.PropertyRepName, value)) node.PropertyRepName = value;
         }
 
         /// <summary>
@@ -469,7 +469,6 @@ namespace ZennoDor
 
         void RefreshElementsTree(object sender, EventArgs e)
         {
-            wgn.Nodes.Remove(wgn.GetNodeByVisibleIndex(0));
             if (!wgn.Nodes.Cast<TreeListNode>().Any()) return;
 
             // The first non-negative id from the top-level nodes is remembered, so focus can be
@@ -506,7 +505,7 @@ namespace ZennoDor
             }
             if (wgn.Nodes.Count == 0)
             {
-                if (refocus) wgn.FocusedNode.Selected = true;
+                if (refocus && wgn.FocusedNode != null) wgn.FocusedNode.Selected = true;
                 return;
             }
 
