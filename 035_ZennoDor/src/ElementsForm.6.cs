@@ -346,7 +346,17 @@ namespace ZennoDor
             int counterSetParametersMax = 0;
             if (downlevelHierarchy)
             {
-                ExportChildNodesRecursive(ws, ref pRowIndex, nodes.FirstOrDefault(f => f.Type == GroupNodeType.Container), dictColumns, lRet, trackerPropsCalcsResult, isDevices, 0, ref counterSetParametersMax);
+                foreach (ElementTreeViewNode root in Nodesort(nodes.Where(n => n.Parent == null).ToList()))
+                {
+                    if (root.Type == GroupNodeType.Container)
+                    {
+                        ExportChildNodesRecursive(ws, ref pRowIndex, root, dictColumns, lRet, trackerPropsCalcsResult, isDevices, 0, ref counterSetParametersMax);
+                    }
+                    else
+                    {
+                        ExportNode(ws, ref pRowIndex, root, dictColumns, lRet, trackerPropsCalcsResult, isDevices, 0);
+                    }
+                }
             }
             else
             {
