@@ -77,7 +77,7 @@ namespace ZennoDor
         {
             //if the focused element lies inside the node that we are about to collapse,
             //apply the changes
-            if (wgn.FocusedNode.HasAsParent(e.Node))
+            if (wgn.FocusedNode != null && wgn.FocusedNode.HasAsParent(e.Node))
             {
                 // Collapsing a node that contains the focused node would hide unapplied edits, so
                 // the collapse waits on a successful apply.
@@ -317,7 +317,7 @@ namespace ZennoDor
         private void popupMenu1_BeforePopup(object sender, CancelEventArgs e)
         {
             // No menu for the node with Id 0 or for an option node without settings.
-            e.Cancel = (wgn.FocusedNode.Id == 0 || tryGetOptionObject(whb.FocusedNode).Settings == null);
+            e.Cancel = (wgn.FocusedNode == null || wgn.FocusedNode.Id == 0 || tryGetOptionObject(whb.FocusedNode).Settings == null);
         }
 
         private void treeList2_GetCustomNodeCellEdit(object a, GetCustomNodeCellEditEventArgs e)
@@ -607,6 +607,7 @@ namespace ZennoDor
                 return;
             }
             ElementTreeViewNode target0 = (ElementTreeViewNode)wgn.GetDataRecordByNode(wgn.FocusedNode);
+            if (target0 == null) return;
             // Pasting onto an element inserts beside it under its parent device; pasting onto a
             // device inserts inside it.
             Guid target = target0.Type == GroupNodeType.Dev ? target0.NodeUID : target0.ParentUID;
