@@ -85,7 +85,7 @@ namespace ZennoDor {
 
 			OptionsExchangeItem ob = cfla(whb.FocusedNode).CreateExchangeItem();
 			OptionsExchangeItem oc = ob;
-			oc.ServerNames = wha.TabPages.Select(la => (bl)la).Where(lb => false).Select(lc => lc.wjh).ToArray();
+			oc.ServerNames = wha.TabPages.Select(la => (bl)la).Select(lc => lc.wjh).ToArray();
 			ob.CopyToClipboard("Options Export" + ".optx");
 		}
 
