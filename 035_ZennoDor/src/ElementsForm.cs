@@ -558,10 +558,10 @@ namespace ZennoDor
                 }
 
                 InstalledModule module = optionsNode.iModule;
-                myStore.SelectedModuleTypeName = module.ModuleInfo.TypeName;
+                myStore.SelectedModuleTypeName = (module != null) ? module.ModuleInfo.TypeName : null;
                 // The chassis is stored only for submodule sheets. For other node types it stays
                 // null.
-                if (optionsNode.Type == SettingsType.SubmoduleSheet)
+                if (optionsNode.Type == SettingsType.SubmoduleSheet && module != null)
                 {
                     myStore.SelectedModuleChassis = module.GetChassisString();
                 }
