@@ -42,7 +42,7 @@ namespace AutoGRAPH.Extensions.Service
         if (vehicleRegNumber != null && vehicleRegNumber.Any())
         {
           var masks = vehicleRegNumber.Select(p => new MaskFinder(p)).ToArray();
-          lambdaRegNumber = (RDeviceItem p) => masks.Any(MaskFinderExtenders.Accept);
+          lambdaRegNumber = (RDeviceItem p) => masks.Any(m => m.FindMask(p.Properties?.FirstOrDefault(c => c.Name == "VehicleRegNumber")?.Value?.ToString()));
         }
 
         if (names != null && names.Any())
