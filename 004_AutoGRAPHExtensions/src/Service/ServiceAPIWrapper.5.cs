@@ -98,9 +98,8 @@ namespace AutoGRAPH.Extensions.Service {
             }
             using (pc.Measure(settings.UID, $"ServiceAPI/GetTripCustom", $"COUNT={devicePelriMex.Length}&SD={time.SD:s}&ED={time.ED:s}"))
             using (var addr = Container.Resolve<AddressBaseAga2.SettingsFindAddressCollection>()) {
-                // Every requested ID, allowed or not, gets a key; duplicate PelriMex in devicePelriMex make
-                // ToDictionary throw.
-                return devicePelriMex.ToDictionary(g => g, g => {
+                // Every requested ID, allowed or not, gets one key; a PelriMex given twice is computed once.
+                return devicePelriMex.Distinct().ToDictionary(g => g, g => {
                     var arr = new DataArrays();
                     RTrips trips;
                     if (groupedDevices.TryGetValue(g, out var device)) {
