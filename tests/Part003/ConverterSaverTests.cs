@@ -91,7 +91,6 @@ namespace Tests.Part003
             string ini = Path.Combine(dir, "Farm.ini");
             File.WriteAllText(ini, "[Main]\nLogin=ivan\nPassword=secret\n[Setup]\nName=Farm one\nAddress=Field 1\n");
             var info = new CLInfo(ini);
-            // a failed upload is logged, not thrown, so the other schemes still go
             new SchemaSaverWeb(Logger(), 0).Save("Farm", Scheme("scheme"), info);
             AppDomain.CurrentDomain.SetData("log", info.UID.ToString());
         }
@@ -149,10 +148,11 @@ namespace Tests.Part003
         }
 
         [Fact]
-        public void WebSaverGoesOnWhenTheHostCannotBeReached()
+        public void WebSaverThrowsWhenTheHostCannotBeReached()
         {
             string dir = TempDir();
-            Run(UploadScenario, FreePort(), dir);
+            // a failed upload is logged and thrown: the converter keeps the source (no -delete or -rename) and goes on
+            Assert.Throws<WebException>(() => Run(UploadScenario, FreePort(), dir));
             Assert.False(Directory.Exists(Path.Combine(dir, "uploads")));
         }
 
