@@ -375,10 +375,9 @@ namespace AutoGRAPHDashboard.UI
         }
 
         private static void UpdateRanges(DevExpress.XtraGauges.Core.Base.BaseReadOnlyList<IRange> ranges, float min, float max) {
-            if (!ranges.Any()) return;
+            if (ranges.Count() < 3) return;
             // The scale is split into three equal bands. With min 0 and max 90, delta is 30 and
-            // the bands are 0–30, 30–60 and 60–90. Whenever any range exists, at least three are
-            // expected at indices 0 to 2.
+            // the bands are 0–30, 30–60 and 60–90.
             var delta = (max - min)/3f;
             ranges[0].StartValue = min;
             ranges[0].EndValue = ranges[1].StartValue = delta + min;

@@ -356,8 +356,8 @@ namespace AutoGRAPHDashboard
     }
     static void ResetRanges(BaseReadOnlyList<IRange> ranges, float min, float max)
     {
-      // A scale without ranges keeps its range list untouched.
-      if (!ranges.Any())
+      // A scale with fewer than three ranges keeps its range list untouched.
+      if (ranges.Count() < 3)
       {
         return;
       }
