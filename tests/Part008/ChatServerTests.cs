@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Reflection;
+using System.Threading;
 using AutoGRAPHChat.UI;
 using GarraTix;
 using RennoNo.UI.Module;
@@ -36,6 +38,34 @@ namespace Tests.Part008
             Assert.True(chat.IsLoadersExists());
             ((GarraTix.UI.IAutoGRAPHModule)module).ServerLog(shell, ServerLog.ServerRemove, announced, Guid.Empty);
             Assert.False(chat.IsLoadersExists());
+        }
+
+        // 008: with no server the chat's first check stops polling; a server that comes back has the panel start it
+        // again, and the chat asks the server for its devices' files at each check.
+        [Fact]
+        public void PollingStoppedForWantOfServersStartsAgainWhenAServerComesBack()
+        {
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>());
+            int polls = 0;
+            var loader = Fake<DataLoader.IDataLoader>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_Host"] = _ => "srv",
+                ["GetFileList"] = _ => { Interlocked.Increment(ref polls); return new Dictionary<int, DataLoader.GetFileListResult>(); },
+            });
+            var chat = new Chat();
+            chat.SetShell(shell);
+            chat.SetSettings(new AutoGRAPHChat.ModIndSettings { CheckInterval = 1 });
+            using (chat)
+            using (var panel = new ChatPanel(chat, shell))
+            {
+                chat.Start();
+                Assert.True(SpinWait.SpinUntil(() => !chat.IsWorking, 10000));
+
+                ((ConcurrentDictionary<int, Guid>)typeof(Chat).GetField("Devices", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(chat))[4711] = Guid.NewGuid();
+                ((ConcurrentDictionary<string, DataLoader.IDataLoader>)typeof(Chat).GetField("Loaders", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(chat))["srv"] = loader;
+                panel.UpdatedLoaders();
+                Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref polls) > 2, 10000));
+            }
         }
     }
 }
