@@ -76,7 +76,7 @@ namespace Tests.Part019
 			Directory.CreateDirectory(folder);
 			try
 			{
-				File.WriteAllLines(Path.Combine(folder, "InetServParams.fltx"), new[] { "[keys]", "Routing=r-1" });
+				File.WriteAllLines(Path.Combine(folder, "InetServParamsStore.xml"), new[] { "[keys]", "Routing=r-1" });
 				var shell = FakeShell.Create(new Dictionary<string, Func<object[], object>> { ["get_UserDataFolder"] = a => folder });
 				var routing = new InternetServiceMapParam(InternetServiceMapType.Routing, "routing", new System.Drawing.Bitmap(1, 1));
 				var geocoding = new InternetServiceMapParam(InternetServiceMapType.Geocoding, "geocoding", new System.Drawing.Bitmap(1, 1));
