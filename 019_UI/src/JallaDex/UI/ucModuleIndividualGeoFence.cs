@@ -46,6 +46,11 @@ public class ucModuleIndividualGeoFence : ModuleControl
 	public ucModuleIndividualGeoFence()
 	{
 		InitializeComponent();
+		Bitmap bitmap = new Bitmap(pcbExampleText.Width, pcbExampleText.Height);
+		graph = Graphics.FromImage(bitmap);
+		pcbExampleText.Image = bitmap;
+		HalfWidth = bitmap.Width / 2f;
+		HalfHeight = bitmap.Height / 2f;
 	}
 
 	private void ucModuleIndividualGeoFence_GetControlSettings(object sender, ControlSettingsEventArgs e)
