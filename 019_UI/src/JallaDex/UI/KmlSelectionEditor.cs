@@ -1003,6 +1003,7 @@ namespace JallaDex.UI
 		{
 			bool result = true;
 			char[] invalidChars = Path.GetInvalidFileNameChars();
+			HashSet<string> usedPaths = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 			for (int index = 0; index < SelectedItems.Count; index++)
 			{
 				EditRecord record = SelectedItems[index];
@@ -1010,6 +1011,8 @@ namespace JallaDex.UI
 				string path = IsValidFileName(geoObject.Name, invalidChars) ? geoObject.Name : Path.GetRandomFileName();
 				path += StringTable.Lookup(9420);
 				path = Path.Combine(folder, path);
+				while (!usedPaths.Add(path))
+					path = Path.Combine(folder, Path.GetRandomFileName() + StringTable.Lookup(9420));
 				if (!FlowKeyProvider.SaveStyledCopy(path, geoObject, record.Style))
 					result = false;
 			}
