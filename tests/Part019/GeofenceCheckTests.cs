@@ -1,6 +1,7 @@
 // Part 019: the geofence layer's check of the edited figures (the map view's check command) finds an outline that
-// crosses itself, at the crossing point, and passes an outline that doesn't.
+// crosses itself, at the crossing point, and passes an outline that doesn't; its save keeps two shapes of one name apart.
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using JallaDex;
 using JallaDex.UI;
@@ -34,6 +35,27 @@ namespace Tests.Part019
 			Table square = Check(new KMLSinglePoint(0, 0), new KMLSinglePoint(0, 1), new KMLSinglePoint(1, 1), new KMLSinglePoint(1, 0));
 			Assert.True(square.Succeeded);
 			Assert.Empty(square.Entries);
+		}
+
+		[Fact]
+		public void ShapesOfOneNameAreSavedToFilesOfTheirOwn()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "kml-save-" + System.Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			try
+			{
+				var editor = new GeometryEditMode();
+				var selected = (List<EditRecord>)typeof(KmlSelectionEditor).GetField("SelectedItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+				foreach (double lat in new[] { 0d, 5d })
+					selected.Add(new EditRecord(0, new KMLPolygon { Name = "zone", Points = new List<KMLSinglePoint> { new KMLSinglePoint(lat, 0), new KMLSinglePoint(lat, 1), new KMLSinglePoint(lat + 1, 1) } }, new KMLStyle()));
+
+				Assert.True(editor.SaveShapesToFolder(folder));
+				Assert.Equal(2, Directory.GetFiles(folder).Length);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
 		}
 	}
 }

@@ -125,5 +125,32 @@ namespace Tests.Part019
 				Directory.Delete(folder, true);
 			}
 		}
+
+		[Fact]
+		public void GeofencePageShowsTheSavedSettingsAndWritesThemBack()
+		{
+			var given = new setModuleIndividual { geoFenceNameStatus = GeoFenceNameStatus.Show, IsChpTextTopMost = true, EnableAdjustScaleGeoFence = false, EnableAdjustScaleGeoFences = true, IsDisableOptimalDrawingGfLine = true, chpSizeFontName = 12, IsPreviousViewGeoFence = true };
+			var page = new ucModuleIndividualGeoFence();
+			page.GetSettings(null, given, ElementType.Device, Guid.Empty);
+			using (var form = new Form())
+			{
+				form.Controls.Add(page);
+				form.Show();
+				var saved = new setModuleIndividual();
+				page.SetSettings(null, saved, ElementType.Device, Guid.Empty);
+				Assert.Equal((GeoFenceNameStatus.Show, true, false, true, true, 12, true),
+					(saved.geoFenceNameStatus, saved.IsChpTextTopMost, saved.EnableAdjustScaleGeoFence, saved.EnableAdjustScaleGeoFences, saved.IsDisableOptimalDrawingGfLine, saved.chpSizeFontName, saved.IsPreviousViewGeoFence));
+			}
+		}
+
+		[Fact]
+		public void CursorPageSentBeforeItIsShownKeepsTheGivenOffset()
+		{
+			var page = new ucModuleIndividualImageCursor();
+			page.GetSettings(null, new setModuleIndividual { indexOffsetImage = 3 }, ElementType.Device, Guid.Empty);
+			var saved = new setModuleIndividual();
+			page.SetSettings(null, saved, ElementType.Device, Guid.Empty);
+			Assert.Equal(3, saved.indexOffsetImage);
+		}
 	}
 }
