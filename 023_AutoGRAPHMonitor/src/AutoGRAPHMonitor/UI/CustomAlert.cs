@@ -52,17 +52,19 @@ namespace AutoGRAPHMonitor.UI
         }
 
         /// <summary>
-        /// The base skin is drawn first and the custom fill is painted over it, so the fill hides
-        /// the skin background inside the inset rectangle.
+        /// The custom fill is painted first and the base content is drawn over it, so the fill hides
+        /// the skin background inside the inset rectangle but not the caption and text.
         /// </summary>
         protected override void DrawContent(GraphicsCache cache, Skin skin)
         {
-            base.DrawContent(cache, skin);
             var info = Owner.Info as CustomAlertInfo;
             // Alerts raised with a plain AlertInfo, or with no BackColor set, keep the standard
             // skin look.
-            if (info == null) return;
-            if (info.BackColor == Color.Empty) return;
+            if (info == null || info.BackColor == Color.Empty)
+            {
+                base.DrawContent(cache, skin);
+                return;
+            }
             var r = new Rectangle(Owner.ClientRectangle.Location, Owner.ClientRectangle.Size);
             // Shrinks the fill by 2 pixels on each side so the skin border stays visible; a
             // 300x100 client area gives a 296x96 fill at (2,2).
@@ -81,6 +83,7 @@ namespace AutoGRAPHMonitor.UI
             }
 
             cache.Graphics.FillRectangle(b, r);
+            base.DrawContent(cache, skin);
 
             if (info.StatusImage != null)
             {
