@@ -173,8 +173,8 @@ namespace AutoGRAPHMonitor.UI
             dateFrom.Enabled = dateTo.Enabled = lblSeverity.Enabled = chkAlert.Enabled = chkInfo.Enabled = chkWarning.Enabled =
                 e.Page == tabHistory;
 
-            if (e.Page == tabHistory && Module.controller != null)
-                gridHistory.ReloadJournal((DateTime)dateFrom.EditValue, (DateTime)dateTo.EditValue, m_eventSeverity, Module.controller);
+            if (e.Page == tabHistory && Module.controller != null && dateFrom.EditValue is DateTime from && dateTo.EditValue is DateTime to)
+                gridHistory.ReloadJournal(from, to, m_eventSeverity, Module.controller);
         }
 
         /// <summary>
@@ -215,8 +215,8 @@ namespace AutoGRAPHMonitor.UI
 
 		private void cb_CheckedChanged(object sender, ItemClickEventArgs e)
 		{
-            if (Module.controller != null)
-                gridHistory.ReloadJournal((DateTime)dateFrom.EditValue, (DateTime)dateTo.EditValue, m_eventSeverity, Module.controller);
+            if (Module.controller != null && dateFrom.EditValue is DateTime from && dateTo.EditValue is DateTime to)
+                gridHistory.ReloadJournal(from, to, m_eventSeverity, Module.controller);
         }
         #endregion
 
