@@ -98,16 +98,16 @@ namespace AutoGRAPHMonitor.UI {
 			// only while it is selected.
 			fromDateItem.Enabled = toDateItem.Enabled = filterLabel.Enabled = criticalCheck.Enabled = warningCheck.Enabled = informationCheck.Enabled = e.Page == historyTabPage;
 			if (e.Page == historyTabPage) {
-				if (module.yj != null) {
+				if (module.yj != null && fromDateItem.EditValue is DateTime from && toDateItem.EditValue is DateTime to) {
 					// The history grid is reloaded on every switch to its tab, so it reflects
 					// events logged since the last query.
-					historyEventGrid.adt((DateTime)fromDateItem.EditValue, (DateTime)toDateItem.EditValue, SelectedSeverity, module.yj);
+					historyEventGrid.adt(from, to, SelectedSeverity, module.yj);
 				}
 			}
 		}
 		private void DateItem_EditValueChanged(object sender, EventArgs e) {
-			if (module.yj != null) {
-				historyEventGrid.adt((DateTime)fromDateItem.EditValue, (DateTime)toDateItem.EditValue, SelectedSeverity, module.yj);
+			if (module.yj != null && fromDateItem.EditValue is DateTime from && toDateItem.EditValue is DateTime to) {
+				historyEventGrid.adt(from, to, SelectedSeverity, module.yj);
 			}
 		}
 		private void QueueTimer_Tick(object sender, EventArgs e) {
@@ -138,8 +138,8 @@ namespace AutoGRAPHMonitor.UI {
 			mailQueueItem.Hint = string.Format(str_QueueMails, s);
 		}
 		private void SeverityCheck_CheckedChanged(object sender, ItemClickEventArgs e) {
-			if (module.yj != null) {
-				historyEventGrid.adt((DateTime)fromDateItem.EditValue, (DateTime)toDateItem.EditValue, SelectedSeverity, module.yj);
+			if (module.yj != null && fromDateItem.EditValue is DateTime from && toDateItem.EditValue is DateTime to) {
+				historyEventGrid.adt(from, to, SelectedSeverity, module.yj);
 			}
 		}
 		#endregion
