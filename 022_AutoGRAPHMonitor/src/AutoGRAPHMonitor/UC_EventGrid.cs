@@ -233,7 +233,7 @@ namespace AutoGRAPHMonitor
 			else if (hitInfo.Column != this.colParamName)
 			{
 				// Показать подсказку со свойствами и значениями события
-				var hint = journalItemCustomData.Parms
+				var hint = journalItemCustomData.Parms == null ? new List<string>() : journalItemCustomData.Parms
 					.Select(p => new 
 					{
 						parm = journalItem.Module?.GetChannel(0).GetParameterByName(p.Key) as DevPrmsGroupInfo,
