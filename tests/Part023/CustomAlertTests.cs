@@ -24,6 +24,8 @@ namespace Tests.Part023
 					alert.DrawToBitmap(bitmap, new Rectangle(Point.Empty, alert.Size));
 					Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(alert.Width / 2, alert.Height - 10).ToArgb());
 					Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(0, 0).ToArgb());
+					// the caption is drawn over the fill
+					Assert.Contains(Enumerable.Range(8, 40).SelectMany(x => Enumerable.Range(6, 14).Select(y => bitmap.GetPixel(x, y).ToArgb())), argb => argb != Color.Red.ToArgb());
 				}
 				alert.Close();
 			}

@@ -17,8 +17,8 @@ namespace Tests.Part023
             protected override void Log(bool isDEBUG, string formatString, params object[] values) => Logged.Add(string.Format(formatString, values));
             public override string GetAddress(Coordinates c) => "";
             protected override void processNotify(ItemContainer itemContainer, GroupOrElementInfo elementInfo, RuleContainer ruleContainer, NotifyInfo ni) => Sent.Add(ni);
-            public bool Check(GarraTix.IZennoDor shell, DataArrays arr, ItemContainer ic) =>
-                processCheckRule(shell, new EventSource(ic), arr, new OnlineInfo(null, null, null, default, default, default, null, false), new ReportTimeSpan(DateTime.Now.AddHours(-1), DateTime.Now), null);
+            public bool Check(GarraTix.IZennoDor shell, DataArrays arr, ItemContainer ic, OnlineInfo oi = null) =>
+                processCheckRule(shell, new EventSource(ic), arr, oi ?? new OnlineInfo(null, null, null, default, default, default, null, false), new ReportTimeSpan(DateTime.Now.AddHours(-1), DateTime.Now), null);
         }
 
         private static (GarraTix.IZennoDor, ItemContainer, DataArrays, DateTime) Device(RuleSetting rule)
@@ -66,6 +66,25 @@ namespace Tests.Part023
             var checker = new Checker();
 
             Assert.True(checker.Check(shell, arr, ic));
+            Assert.Equal(new[] { start.AddMinutes(3) }, checker.Sent.Select(n => n.SwitchPoint.DTEvent));
+        }
+
+        // A package with final values checked by a final rule first: the tabular rows keep their own times.
+        [Fact]
+        public void A_final_rule_check_leaves_the_tabular_rows_times_to_the_tabular_rules()
+        {
+            var rule = new RuleSetting { Parameter = "Speed", Condition = (int)RuleType.MoreThan, Value1 = 90.0, ExecType = RuleExecuteType.End, Action = new RuleAction() };
+            var (shell, ic, arr, start) = Device(rule);
+            var fuel = new DevPrmInfo { name = "Fuel", caption = "Fuel", returnType = ReturnType.Double, creationIndex = 0 };
+            var fuelRule = new RuleSetting { Parameter = "Fuel", Condition = (int)RuleType.MoreThan, Value1 = 90.0, Action = new RuleAction() };
+            ic.RulesFinal.Add(fuelRule.ID, new RuleContainer(fuelRule, shell, fuel, null) { State = true });
+            ic.finalAccumulator.SetValue(fuelRule.ID, 40.0, start);
+            arr.finalPrmsGroupInfoArray = new DevPrmsGroupInfo[] { fuel };
+            var oi = new OnlineInfo(null, null, null, default, default, default, null, false) { final = new Array[] { new[] { 50.0 }, new[] { (byte)ValueUpdateType.Active } } };
+            oi.finalFields.LastUDT = start.AddMinutes(3);
+            var checker = new Checker();
+
+            Assert.True(checker.Check(shell, arr, ic, oi));
             Assert.Equal(new[] { start.AddMinutes(3) }, checker.Sent.Select(n => n.SwitchPoint.DTEvent));
         }
     }
