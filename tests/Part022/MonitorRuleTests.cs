@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using AutoGRAPHMonitor;
 using GarraTix;
@@ -32,6 +33,22 @@ namespace Tests.Part022
             Assert.Equal(new[] { (1, SwitchPointType.ValueStarted), (3, SwitchPointType.ValueChanged) },
                 result.Items.Select(p => (p.Index, p.PointType)));
             Assert.Equal(TimeSpan.FromMinutes(2), result.Items[1].Duration);
+        }
+
+        // A message template's key that extends a shorter key ("ItemSerialS" over "ItemSerial") takes its own value.
+        [Fact]
+        public void A_message_key_that_extends_a_shorter_key_gets_its_own_value()
+        {
+            var speed = new DevPrmInfo { name = "Speed", returnType = ReturnType.rtFloat, creationIndex = 0 };
+            var rule = new RuleSetting { Parameter = "Speed", Condition = (int)RuleType.MoreThan, Value1 = 90.0, Action = new RuleAction { MessageTemplate = "No. ItemSerialS" } };
+            var container = new RuleContainer(rule, null, speed, null);
+            var helpers = new GetValueHelpers(null, c => "", null, null, null);
+            var empty = ParametersSnapshotResult.Empty;
+            var point = new SwitchPointInfo(0, DateTime.UtcNow, null, 95.0, Coordinates.Empty, "", empty, empty, empty, empty, SwitchPointType.ValueStarted, null);
+            var ni = new NotifyInfo(new GetSwitchIndexesResult(new[] { point }, new ComparerParams(container, speed, helpers), null), point, null, helpers, new NotifyInfoRaw());
+            var ic = new ItemContainer(Guid.Empty, "", Guid.NewGuid(), 1001, TimeSpan.FromHours(1), RuleExecuteType.Periodic, new Dictionary<string, object>(), new string[0]);
+
+            Assert.Equal("No. " + 1001.ToString("n0"), container.PrepareMessage(new GroupOrElementInfo { Name = "Truck" }, ni, ic).Message);
         }
     }
 }
