@@ -270,7 +270,11 @@ namespace AutoGraphReports.UI
             if (_meTask is not null)
             {
                 if (radioSheduleByDays.Checked)
+                {
                     _meTask.SheduleDTType = SheduleDTTypes.SheduleByDays;
+                    if (!_manualBinding)
+                        _meTask.RepeatRate = (int)checkEveryDecimal.Value;
+                }
 
                 if (radioSheduleByWeeks.Checked)
                     _meTask.SheduleDTType = SheduleDTTypes.SheduleByWeek;
@@ -314,6 +318,7 @@ namespace AutoGraphReports.UI
                     // CreateDirectory also succeeds when the folder already exists. That makes it
                     // both the existence check and the creation step.
                     Directory.CreateDirectory(textBoxProcessedDir.Text);
+                    _meTask.ExportDirectory = textBoxProcessedDir.Text;
                 }
                 catch (Exception)
                 {
