@@ -350,6 +350,8 @@ namespace AutoGraphReports.UI
             if (subClass == ResourceStrings.LookupString(23780))
                 return eventInfoName == ResourceStrings.LookupString(23899)
                     ? (dialogControl as CheckedListBoxControl).ItemCheckEvent
+                    : eventInfoName == ResourceStrings.LookupString(23885)
+                    ? (dialogControl as ListBoxBaseControl).SelectedIndexChangedEvent
                     : string.Empty;
 
             if (subClass == ResourceStrings.LookupString(23801))
