@@ -349,7 +349,7 @@ namespace AutoGraphReports.UI
                 default:
                     this.selectAllCheck.Checked = true;
                     this.selectAllCheck.Enabled = this.durationSpin.Enabled = false;
-                    durationSpin.EditValue = reportAdditionalSettings.FixedTripSplitterIndex;
+                    durationSpin.EditValue = (decimal)reportAdditionalSettings.FixedTripSplitterIndex;
                     break;
             }
 
