@@ -130,10 +130,10 @@ namespace AutoGraphReports
                 this.lueMapFile.EditValue = value.MapFileName;
                 this.cbxShowDirectionTrack.Checked = value.ShowDirectionTrack;
                 this.cbxDrawGeofences.Checked = value.DrawGeoFences;
-                this.seWidth.EditValue = value.TrackPictureWidth;
-                this.seHeight.EditValue = value.TrackPictureHeight;
-                this.seWidthStatus.EditValue = value.StatusPictureWidth;
-                this.seHeightStatus.EditValue = value.StatusPictureHeight;
+                this.seWidth.EditValue = (decimal)value.TrackPictureWidth;
+                this.seHeight.EditValue = (decimal)value.TrackPictureHeight;
+                this.seWidthStatus.EditValue = (decimal)value.StatusPictureWidth;
+                this.seHeightStatus.EditValue = (decimal)value.StatusPictureHeight;
                 // A negative stored level selects index 14, shown as "Level 15".
                 this.ceLevel.SelectedIndex = (value.StatusLevelNum >= 0) ? value.StatusLevelNum : 14;
             }
