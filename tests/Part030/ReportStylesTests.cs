@@ -24,5 +24,15 @@ namespace Tests.Part030
             Assert.Equal(Color.White.ToArgb(), loaded.GetSubColor().ToArgb());
             Assert.Equal(4, loaded.Styles.Count);
         }
+
+        /// <summary>030: the sub colour set on a style set is the one it gives back.</summary>
+        [Fact]
+        public void A_style_set_gives_back_its_sub_colour()
+        {
+            var styles = new StyleCollection { new Style { Name = "Подложка", Fill = new SolidFill(Color.White) } };
+            var set = new AGStyleCollection(Guid.NewGuid(), styles);
+            set.SetSubColor(Color.FromArgb(200, 210, 230));
+            Assert.Equal(Color.FromArgb(200, 210, 230).ToArgb(), set.GetSubColor().ToArgb());
+        }
     }
 }
