@@ -77,6 +77,30 @@ namespace Tests.Part034
 			Assert.Equal(At(12, 30), inA.LocalEnd.Value.ToUniversalTime());
 		}
 
+		/// <summary>An undated rule keeps the run the check gave it, though a start-only rule takes that run later.</summary>
+		[Fact]
+		public void An_undated_rule_keeps_its_run()
+		{
+			var undated = new SCRuleSimple { RuleGuid = ZoneA };
+			var container = new SCContainer { IDDevice = Guid.NewGuid() };
+			container.Rules.Add(new SCRuleSimple { RuleGuid = ZoneA, StartDate = At(10) });
+			container.Rules.Add(undated);
+
+			Assert.True(new RuleChecker(Shell()).UpdateStatesAsync(new List<SCContainer> { container }, At(0), At(23, 59), "Zone").Result);
+			Assert.Equal(At(10, 30), undated.LocalStart.Value.ToUniversalTime());
+		}
+
+		/// <summary>A batch with an untimed rule sorts by the earliest time of its other rules.</summary>
+		[Fact]
+		public void A_batch_sorts_by_its_earliest_rule()
+		{
+			var container = new SCContainer();
+			container.Rules.Add(Rule(ZoneB, 9, 10));
+			container.Rules.Add(new SCRuleBatch { Rules = new List<SCRuleSimple> { new SCRuleSimple { RuleGuid = ZoneA }, Rule(ZoneA, 10, 11), Rule(ZoneC, 8, 9) } });
+			container.ResortRules();
+			Assert.IsType<SCRuleBatch>(container.Rules[0]);
+		}
+
 		/// <summary>A progress handler that answers false stops the check before any rule is judged.</summary>
 		[Fact]
 		public void A_progress_handler_can_stop_the_check()
