@@ -156,26 +156,35 @@ namespace RennoNo.Module.Loading.LoadingTask
         /// </summary>
         void LoadAndSaveToDb(IEnumerable<ICommonFile> downloads) {
             semaphore.Wait();
-            ResetEvent.ThrowCancelIfSet();
-            foreach (var file in downloads) {
-                Logger.Trace(GetType().Name + " saving ");
-
-
-                Handle(file);
-
-                savedCount++;
-                var releaseResult = semaphore.Release();
-
-                // The file is counted even without content, but only files with content are
-                // reported.
-                if (file.Content != null) {
-                    OnFileLoaded(new FileLoadedEventArgs(FileManager.DataLoader.Host, new FileLoadedInfo(file, LogFileType.Tacho)));
-
-                    OnLogMessageAppeared(new FileLoadedLogMessageEventArgs(FileManager.DataLoader.Host, LogFileType.Tacho, file));
-                }
-
+            var held = true;
+            try {
                 ResetEvent.ThrowCancelIfSet();
-                semaphore.Wait();
+                foreach (var file in downloads) {
+                    Logger.Trace(GetType().Name + " saving ");
+
+
+                    Handle(file);
+
+                    savedCount++;
+                    var releaseResult = semaphore.Release();
+                    held = false;
+
+                    // The file is counted even without content, but only files with content are
+                    // reported.
+                    if (file.Content != null) {
+                        OnFileLoaded(new FileLoadedEventArgs(FileManager.DataLoader.Host, new FileLoadedInfo(file, LogFileType.Tacho)));
+
+                        OnLogMessageAppeared(new FileLoadedLogMessageEventArgs(FileManager.DataLoader.Host, LogFileType.Tacho, file));
+                    }
+
+                    ResetEvent.ThrowCancelIfSet();
+                    semaphore.Wait();
+                    held = true;
+                }
+            } finally {
+                if (held) {
+                    semaphore.Release();
+                }
             }
         }
 
