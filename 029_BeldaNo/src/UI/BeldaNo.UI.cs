@@ -603,11 +603,11 @@ namespace BeldaNo.UI
 					while (fieldNames.Contains(prop.name.ToUpper()))
 						prop.name = prop.name + DateTime.Now.Millisecond.ToString();
 
-					while (fields.Contains(prop.propertyName.ToUpper()))
+					while (fields.Contains(prop.propertyName?.ToUpper()))
 						prop.propertyName = prop.propertyName + DateTime.Now.Millisecond.ToString();
 
 					fields.Add(prop.name.ToUpper());
-					fieldNames.Add(prop.propertyName.ToUpper());
+					fieldNames.Add(prop.propertyName?.ToUpper());
 					AddGroupItem(parent, prop);
 					
 					}
