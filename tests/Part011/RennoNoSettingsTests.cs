@@ -53,5 +53,16 @@ namespace Tests.Part011
 
             Assert.Equal("s3cret", Assert.IsType<DevIndSettings>(((IAutoGRAPHSettings[])elmInd)[0]).Password);
         }
+
+        [Fact]
+        public void A_monthly_schedule_runs_on_the_next_listed_day_or_month_s_last_day_after_the_last_run()
+        {
+            var lastDay = new MonthlyPeriodSetting { MonthDays = new uint[] { 10 }, LastDay = true, Time = TimeSpan.FromHours(3) };
+            var day31 = new MonthlyPeriodSetting { MonthDays = new uint[] { 31 }, LastDay = false, Time = TimeSpan.FromHours(3) };
+
+            Assert.Equal(new DateTime(2026, 5, 31, 3, 0, 0), lastDay.CalcNextRunDateTime(new DateTime(2026, 5, 20, 12, 0, 0)));
+            Assert.Equal(new DateTime(2026, 6, 10, 3, 0, 0), lastDay.CalcNextRunDateTime(new DateTime(2026, 5, 31, 12, 0, 0)));
+            Assert.Equal(new DateTime(2026, 5, 31, 3, 0, 0), day31.CalcNextRunDateTime(new DateTime(2026, 3, 31, 12, 0, 0)));
+        }
     }
 }

@@ -165,5 +165,38 @@ namespace Tests.Part014
             Assert.InRange(byImplement[a].ComplSquare, 450, 650);
             Assert.InRange(byImplement[b].ComplSquare, 780, 1050);
         }
+
+        // 014, per implement: a telemetry log entry with no implement (one detached from 08:00:10 to 08:00:20) is passed
+        // over; the implements before and after it keep their own spans.
+        [Fact]
+        public void AnEntryWithoutAnImplementInTheTelemetryLogIsPassedOver()
+        {
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid();
+            var start = new DateTime(2026, 5, 1, 8, 0, 0, DateTimeKind.Utc);
+            var registry = Fake<IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetPropsTable"] = x =>
+                {
+                    var table = new PropertyTable();
+                    table.addEntry(new PropertyTableItem(null, start.AddSeconds(10), a));
+                    table.addEntry(new PropertyTableItem(start.AddSeconds(10), start.AddSeconds(20), null));
+                    table.addEntry(new PropertyTableItem(start.AddSeconds(20), null, b));
+                    ((RegistryProperty)x[3]).value = table;
+                    return null;
+                },
+            });
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_PropertiesRegistry"] = x => registry,
+                ["GetDeviceTimeZone"] = x => TimeZoneInfo.Utc,
+            });
+
+            var map = (Dictionary<Guid, List<ReportTimeSpan>>)typeof(FieldsProcessing).GetMethod("BuildTimeSpanMap", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { shell, Guid.NewGuid(), new ReportTimeSpan(start.AddHours(-1), start.AddHours(1)) });
+
+            Assert.Equal(new[] { a, b }.OrderBy(g => g), map.Keys.OrderBy(g => g));
+            Assert.Equal((start.AddHours(-1), start.AddSeconds(10)), (map[a][0].startDateTime, map[a][0].endDateTime));
+            Assert.Equal((start.AddSeconds(20), start.AddHours(1)), (Assert.Single(map[b]).startDateTime, map[b][0].endDateTime));
+        }
     }
 }
