@@ -118,6 +118,26 @@ namespace Tests.Part014
             Assert.Contains(status, bar.Items.Cast<object>());
         }
 
+        // 014: the module's toolbar button shows the panel the module made, before any settings change reached it.
+        [Fact]
+        public void TheToolbarButtonShowsTheModulesPanel()
+        {
+            var shown = new List<int>();
+            var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_CommonDataFolder"] = a => System.IO.Path.GetTempPath(),
+                ["SetPanelVisibility"] = a => { shown.Add((int)a[0]); return null; },
+            });
+            var module = new AutoGRAPHFieldsProcessing.UI.FieldsProcessingModule();
+            module.GetModuleControls(shell, SettingsType.ModuleTabs, ElementType.Element, default, null, new IAutoGRAPHSettings[] { new ModIndSettings() }, null, null);
+            var button = (AGBarButton)Assert.Single(module.GetModuleBarItems(shell, default, 0));
+            button.ShellProvider = shell;
+
+            button.OnItemClick();
+
+            Assert.Equal(new[] { 0 }, shown);
+        }
+
         // 014, the panel's first divider ("Работа", per implement): the device's telemetry log attaches implement A (10 m)
         // until 08:00:10 and implement B (20 m) from then; the device crosses a 100 m field along its middle, a record
         // every 5 m and second. Each implement gets its own result, its swath its own width over the track it drew
