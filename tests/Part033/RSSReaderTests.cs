@@ -91,11 +91,12 @@ namespace Tests.Part033
 			GarraTix.UI.IAutoGRAPHModule module = new AutoGRAPHRSSReader.UI.RSSReaderModule();
 			var settings = (ModIndSettings)((GarraTix.IAutoGRAPHModule)module).GetSettingsObject(null, SettingsType.Individual, ElementType.Module).Single();
 			var sheet = (RSSReaderModIndOptSheet)module.GetModuleControls(null, SettingsType.IndividualSettings, ElementType.Form, default, settings, null, null, null).Single();
+			// the options window gives the sheet its settings before it shows it (OptionsForm.LoadSelectedPage)
+			sheet.GetSettings(null, settings, ElementType.Form, Guid.Empty);
 			using (var form = new Form())
 			{
 				form.Controls.Add(sheet);
 				form.Show();
-				sheet.GetSettings(null, settings, ElementType.Form, Guid.Empty);
 				var url = sheet.Controls.Find("URLText", true).Single();
 				Assert.Equal("http://4pda.ru/feed/", url.Text);
 
@@ -104,7 +105,8 @@ namespace Tests.Part033
 			}
 
 			Assert.Equal("http://127.0.0.1:8039/feed.xml", settings.Url);
-			Assert.Equal(7200, settings.CheckInterval);
+			// the stored check interval (the module's default, an hour) is kept, not replaced by the list's preselected 2 hours
+			Assert.Equal(3600, settings.CheckInterval);
 		}
 	}
 }
