@@ -146,7 +146,8 @@ namespace RennoNo.UI.Module.Form
         private void Tab_ColumnWidthChanged(object sender, ColumnWidthChangedEventsArgs e)
         {
             // The indexer adds a column that is not yet present or replaces its stored width, so
-            // the dictionary holds one width per column name.
+            // the dictionary holds one width per column name; before any settings are read there is none yet.
+            this.columnsWidths ??= new Dictionary<string, int>();
             this.columnsWidths[e.ColumnName] = e.ColumnWidth;
 
             this.SetColumnWidth(e.ColumnName, e.ColumnWidth);
