@@ -18,5 +18,16 @@ namespace Tests.Part012
 			foreach (var page in pages)
 				page.Dispose();
 		}
+
+		// the elements form's pages of a device's loading (its common settings: data sorting, then the additional loading)
+		[Fact]
+		public void The_elements_form_gets_a_devices_loading_pages()
+		{
+			var pages = new DeviceDataLoaderModule().GetModuleControls(null, SettingsType.LoadingComSettings, ElementType.Device, default, null, null, null, null);
+
+			Assert.Equal(new[] { "DevDataSortSettingsForm", "AdditionalLoadingDevSettingsForm" }, pages.Select(page => page.GetType().Name));
+			foreach (var page in pages)
+				page.Dispose();
+		}
 	}
 }

@@ -27,8 +27,20 @@ namespace Tests.Part012
         private sealed class Task : PeriodicTimerTask
         {
             public int Runs;
+            public bool FirstRunFails;
             public Task(TaskRunContext context) : base(context) { }
-            public override void Execute() => Runs++;
+            public override void Execute()
+            {
+                if (++Runs == 1 && FirstRunFails)
+                    throw new IOException("the server did not answer");
+            }
+        }
+
+        // a schedule whose next run is always due
+        private sealed class EachPoll : IPeriodSetting
+        {
+            public TimeSpan Time { get; set; }
+            public DateTime CalcNextRunDateTime(DateTime prev) => prev;
         }
 
         // 012's periodic loading task: started, it runs at once when its schedule's next run (from the last run) is
@@ -48,6 +60,19 @@ namespace Tests.Part012
             notDue.IsRunning = true;
             notDue.IsRunning = false;
             Assert.Equal(0, notDue.Runs);
+        }
+
+        // a run that fails does not stop the periodic task: it polls again (5 s later) and runs when due
+        [Fact]
+        public void PeriodicTaskRunsAgainAfterAFailedRun()
+        {
+            var task = new Task(new Context()) { PeriodSetting = new EachPoll(), FirstRunFails = true };
+            Assert.Throws<IOException>(() => task.IsRunning = true);
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (task.Runs < 2 && clock.Elapsed < TimeSpan.FromSeconds(10))
+                System.Threading.Thread.Sleep(100);
+            task.IsRunning = false;
+            Assert.Equal(2, task.Runs);
         }
 
         private sealed class Shell : RealProxy
