@@ -234,7 +234,6 @@ namespace ZennoDor.UI
 
                 if (prevModuleInfo != current.ModuleInfo)
                 {
-                    prevModuleInfo = current.ModuleInfo;
                     var elementsRights1 = new List<ModuleItem>();
                     CollectModuleSettings(current, ref elementsRights1, ElementType.Scheme, SettingsType.Local, myMainSettings, globalMainSettings, null, null, default(Guid));
                     CollectModuleSettings(current, ref elementsRights1, ElementType.Device, SettingsType.ElementLocal, myMainSettings, globalMainSettings, myDeviceSettings, defaultDeviceSettings, devicesGuid);
@@ -252,6 +251,8 @@ namespace ZennoDor.UI
                     {
                         continue;
                     }
+
+                    prevModuleInfo = current.ModuleInfo;
 
                     currentModuleNode = moduleTree.Nodes.Add();
                     currentModuleNode.Tag = new Tuple<InstalledModule, List<ModuleItem>>(current, elementsRights1);
