@@ -161,7 +161,7 @@ namespace ZennoDor.UI
 
             if (store.indControlOrientation != (mapControl.belowCheckItem.Checked ? ControlOrientation.horizontal : ControlOrientation.vertical))
             {
-                mapControl.leftCheckItem.PerformClick();
+                (store.indControlOrientation == ControlOrientation.horizontal ? mapControl.belowCheckItem : mapControl.leftCheckItem).PerformClick();
             }
 
             if (store.devicePropsVisible != deviceDataItem.Visible)
