@@ -41,13 +41,13 @@ namespace ZennoDor.UI
         {
             if (e.Item == devicePropsCheckItem)
             {
-                devicePropsPanel.Visible = true;
-                sensorDataPanel.Visible = false;
+                devicePropsPanel.Visible = devicePropsCheckItem.Checked;
+                sensorDataPanel.Visible = !devicePropsCheckItem.Checked;
             }
             else if (e.Item == sensorDataCheckItem)
             {
-                sensorDataPanel.Visible = true;
-                devicePropsPanel.Visible = false;
+                sensorDataPanel.Visible = sensorDataCheckItem.Checked;
+                devicePropsPanel.Visible = !sensorDataCheckItem.Checked;
             }
         }
 
