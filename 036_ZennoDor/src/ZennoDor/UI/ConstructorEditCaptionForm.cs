@@ -154,7 +154,7 @@ namespace ZennoDor.UI
                 ConstructorSettings.EditCaptionViewMode = FormViewMode.Default;
 
                 button_MoreView.Text = str_MoreViewButtonText;
-                grid_Translates.Visible = true;
+                grid_Translates.Visible = false;
                 _basicHeight = Height;
                 MinimumSize = _sizeTranslateNotEqualsZero;
                 MaximumSize = _sizeCollapsedMax;
