@@ -150,7 +150,7 @@ namespace ZennoDor.UI
 
         void HandleBeforeCollapse(object sender, BeforeCollapseEventArgs e)
         {
-            if (elementTree.FocusedNode.HasAsParent(e.Node))
+            if (elementTree.FocusedNode != null && elementTree.FocusedNode.HasAsParent(e.Node))
                 e.CanCollapse = SaveNodeSettings(elementTree.FocusedNode, false, false);
         }
 
