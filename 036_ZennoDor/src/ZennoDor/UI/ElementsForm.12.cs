@@ -177,6 +177,7 @@ namespace ZennoDor.UI
 				return;
 			}
 			var parent = (ElementTreeViewNode)elementTree.GetDataRecordByNode(elementTree.FocusedNode);
+			if (parent == null) return;
 			var parentID = parent.Type == GroupNodeType.Group ? parent.ID : parent.ParentID;
 			try
 			{
