@@ -166,10 +166,9 @@ namespace ZennoDor.Classes.ModuleProviders
                     if (!allROUTESInfo.TryGetValue(guid, out var routesInfo))
                         routesInfo = new SourceInfo[0];
                     var mchpInfos = new SlaveSourcesInfo(sn, IZennoDorExtenders.GetNeededSourceInfoArray(sourcesInfo), IZennoDorExtenders.GetNeededSourceInfoArray(routesInfo));
-                    // Add throws if two linked data stores both yield the same element guid. This
-                    // depends on GetOrderedSourcesAndRoutesInfo returning a serial number for a
-                    // guid from only one store.
-                    slavesSourcesInfo.Add(guid, mchpInfos);
+                    // When two linked data stores both yield the same element guid, the later
+                    // store's entry replaces the earlier one.
+                    slavesSourcesInfo[guid] = mchpInfos;
                 }
             }
             return new Tuple<Dictionary<Guid, DataArrays>, Dictionary<Guid, SlaveSourcesInfo>>(allArraysInfos, slavesSourcesInfo);
