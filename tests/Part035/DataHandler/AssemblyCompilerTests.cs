@@ -35,9 +35,9 @@ namespace Tests.Part035.DataHandler
             GlobalSettings.Container = container;
         }
 
-        private static (ExpressionFields, AssemblyCompilerResultEx) Compile(string name, string code)
+        private static (ExpressionFields, AssemblyCompilerResultEx) Compile(string name, string code, Type unit = null)
         {
-            var fields = new ExpressionFields { Name = name, Code = code, OwnerType = typeof(CrdDependentFields), UnitExpectedType = typeof(double) };
+            var fields = new ExpressionFields { Name = name, Code = code, OwnerType = typeof(CrdDependentFields), UnitExpectedType = unit ?? typeof(double) };
             var defs = new List<ExpressionDefinition> { new ExpressionDefinition(fields, AssemblyCompilerMode.Standart) };
             return (fields, AssemblyCompiler.Compile(new AssemblyLoadContext(name), defs, new HashSet<string>(), "", null));
         }
@@ -72,6 +72,14 @@ namespace Tests.Part035.DataHandler
             Assert.False(fields.compile_success);
             Assert.Contains("Unknown", fields.source_code_error);
             Assert.Null(result.assembly);
+        }
+
+        // a value type whose argument is itself generic is written as C# names, not as the reflection name of the inner type
+        [Fact]
+        public void NestedGenericValueType_Compiles()
+        {
+            var (fields, _) = Compile("Lists", "new Dictionary<string, List<int>>()", typeof(Dictionary<string, List<int>>));
+            Assert.True(fields.compile_success, fields.source_code_error);
         }
     }
 }
