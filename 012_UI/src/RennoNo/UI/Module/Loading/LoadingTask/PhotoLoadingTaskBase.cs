@@ -34,7 +34,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
 
         private string name;
-        private readonly bool wasError;
+        private bool wasError;
 
         protected abstract IEnumerable<PhotoInfo> PreparePhotoInfos();
 
@@ -149,6 +149,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
                 OnAutoGraphLogMessageAppeared(message);
 
+                wasError = true;
                 Status = FileLoadingTaskStatus.Failed;
 
                 OnLogMessageAppeared(message);

@@ -72,7 +72,7 @@ public abstract class LogLoadingTaskBase : FileLoadingTaskBase
 
 	protected ManualResetEventSlim ResetEvent = new(false);
 	private string name;
-	private readonly bool wasError;
+	private bool wasError;
 
 	/// <summary>
 	///     Gets a unique string that identifies this <see cref="LogLoadingTaskBase" /> among
@@ -154,6 +154,7 @@ public abstract class LogLoadingTaskBase : FileLoadingTaskBase
 				task.Exception?.InnerException,
 				loadedFilesCount);
 			OnAutoGraphLogMessageAppeared(failedMessage);
+			wasError = true;
 			Status = FileLoadingTaskStatus.Failed;
 			OnLogMessageAppeared(failedMessage);
 		}, TaskContinuationOptions.OnlyOnFaulted).ContinueWith(_ => { });
