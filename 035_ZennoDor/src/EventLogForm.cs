@@ -83,7 +83,7 @@ namespace ZennoDor
 		{
 			if (e.KeyCode == Keys.C)
 			{
-				if (e.Control)
+				if (e.Control && c_EventLogGridView.GetFocusedRow() != null)
 					Clipboard.SetText(c_EventLogGridView.GetFocusedRow().ToString(), TextDataFormat.Text);
 			}
 		}
