@@ -152,8 +152,9 @@ public static partial class CoordinatesExtenders
                                               Coordinates startCrds, int end, Coordinates endCrds)
     {
         // Only when the stage spans at least one whole point are the partial end pieces, startCrds
-        // to the next point and the previous point to endCrds, tested separately.
-        if (start < end)
+        // to the next point and the previous point to endCrds, tested separately; within one
+        // segment the stage is the single piece startCrds to endCrds.
+        if (start + 1 < end)
         {
             if (segmentsIntersect(crds1, crds2, startCrds, points[start + 1]))
                 return true;
@@ -161,6 +162,8 @@ public static partial class CoordinatesExtenders
             if (segmentsIntersect(crds1, crds2, points[end - 1], endCrds))
                 return true;
         }
+        else if (start <= end)
+            return segmentsIntersect(crds1, crds2, startCrds, endCrds);
 
         // Covers the whole segments between the partial ends; with start + 1 >= end - 1 it does
         // nothing.
@@ -187,7 +190,7 @@ public static partial class CoordinatesExtenders
     public static bool stageInsidePolyline(Coordinates crds1, Coordinates crds2, Coordinates[] points, int start,
                                             Coordinates startCrds, int end, Coordinates endCrds, double exterior)
     {
-        if (start < end)
+        if (start <= end)
         {
             if (startCrds.isNearSegment(crds1, crds2, exterior))
                 return true;
