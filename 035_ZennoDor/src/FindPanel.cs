@@ -98,7 +98,7 @@ namespace ZennoDor
             // In any mode other than Always the text change never triggers a search.
             if (FindMode != FindMode.Always)
                 return;
-            timer.Interval = findDelay;
+            timer.Interval = findDelay > 0 ? findDelay : 1;
             timer.Start();
         }
 
