@@ -120,7 +120,7 @@ namespace ZennoDor
             // while it is being enumerated.
             foreach (DockPanel panel in panels)
                 dockManager.RemovePanel(panel);
-            Program.SetPanelsForModules(dockManager, prevModules, Program.gMainForm.allowDocking.Value, true);
+            Program.SetPanelsForModules(dockManager, prevModules, Program.gMainForm.allowDocking.GetValueOrDefault(), true);
             LocateLayout();
             SetPanelOptions();
             EnableLayout();
@@ -248,14 +248,13 @@ namespace ZennoDor
         /// </summary>
         internal virtual void SetPanelOptions()
         {
-            // State is false when docking is unset, while AllowMove below reads Value straight
-            // away.
+            // State is false when docking is unset.
             bool state = Program.gMainForm.allowDocking.HasValue && Program.gMainForm.allowDocking.Value;
             // The cast assumes every panel of this manager is a CustomDockPanel.
             foreach (CustomDockPanel dockPanel in dockManager.Panels)
             {
                 dockPanel.Options.ShowMaximizeButton = false;
-                dockPanel.AllowMove = Program.gMainForm.allowDocking.Value;
+                dockPanel.AllowMove = state;
                 dockPanel.Options.AllowFloating = state;
                 dockPanel.Options.AllowDockBottom = state;
                 dockPanel.Options.AllowDockFill = state;
