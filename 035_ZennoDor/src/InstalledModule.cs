@@ -376,9 +376,9 @@ namespace ZennoDor
                         if (!firedModules.Contains(this)) firedModules.Add(this);
                         if (!firedModules.Contains(m)) firedModules.Add(m);
 
-                        // A copy of firedModules is passed, so modules marked inside
-                        // SetLinkForAutoAddedModules are not added to the caller's list.
-                        SetLinkForAutoAddedModules(m, link, firedModules.ToList());
+                        // firedModules is passed, so modules marked inside
+                        // SetLinkForAutoAddedModules are added to the caller's list.
+                        SetLinkForAutoAddedModules(m, link, firedModules);
                     }
 
                     indexM++;
@@ -414,7 +414,10 @@ namespace ZennoDor
                                 // and some entry qualifies.
                                 AutoLinkedModules[indexA] = m;
 
-                                SetLinkForAutoAddedModules(m, link, firedModules.ToList());
+                                if (!firedModules.Contains(this)) firedModules.Add(this);
+                                if (!firedModules.Contains(m)) firedModules.Add(m);
+
+                                SetLinkForAutoAddedModules(m, link, firedModules);
                             }
                         }
                     }
