@@ -144,7 +144,7 @@ namespace ZennoDor
 									// so the item keeps no image.
 									if (img.Width <= imageWidth && img.Height <= imageWidth)
 									{
-										bbi.ImageOptions.Image = img;
+										bbi.ImageOptions.Image = new Bitmap(img);
 									}
 								}
 							}
