@@ -327,6 +327,7 @@ namespace ZennoDor
             // already cleared there.
             if (syncDirFiles.Length == 0)
             {
+                wmv = null;
                 GlobalSettings.Log(Core.strNofilestatus);
                 return;
             }
@@ -335,6 +336,7 @@ namespace ZennoDor
 
             if (syncFile == null)
             {
+                wmv = null;
                 GlobalSettings.Log(Core.strNofilestatus1);
                 return;
             }
@@ -360,8 +362,11 @@ namespace ZennoDor
                 else
                 {
                     wmp = (s, args) => OnSyncRequested(serversInfo, scheme, syncDirFiles);
-                    wqa.Visibility = BarItemVisibility.Always;
-                    wqa.PerformClick();
+                    Invoke(new Action(() =>
+                    {
+                        wqa.Visibility = BarItemVisibility.Always;
+                        wqa.PerformClick();
+                    }));
                 }
             }
             else
