@@ -190,6 +190,11 @@ namespace ZennoDor
                 return schemeChanged;
             }
 
+            if (currentScheme == null)
+            {
+                return schemeChanged;
+            }
+
             await ShellContext.SwitchSchemes(currentScheme.Id,
                 currentScheme.IsVirtual,
                 SchemeRequestSource.shellActivateScheme);
