@@ -129,7 +129,7 @@ namespace ZennoDor
           }
           else
           {
-            list.Add(ext);
+            list.Add(item);
           }
         }
       }
@@ -147,7 +147,7 @@ namespace ZennoDor
         {
           Guid guid = res.FirstOrDefault();
           // A new-type import is matched by read token; otherwise the import is matched by file
-          // name against the stored extension string.
+          // name against the stored file path.
           scheme = ShellModel.contFacade.Schemes
             .FirstOrDefault(_ => _.sch_ReadToken == guid);
         }
