@@ -70,7 +70,7 @@ namespace ZennoDor.Modules.DeviceDataBase {
         void UpdateRelativeToLabel() {
             // The hint label is shown only when the resolved path contains a colon, which is how a
             // drive-qualified path is recognised here.
-            string absolutePath = Glob.PathCommonRelativeTo (zAgShell, zCurrentModuleName, zTextBox_FolderPath.Text, /*ask:*/true);
+            string absolutePath = Glob.PathCommonRelativeTo (zAgShell, zCurrentModuleName, zTextBox_FolderPath.Text, /*ask:*/false);
             // A null result from the conversion hides the label instead of throwing.
             zLabelControl_RelativeTo.Visible = absolutePath != null && absolutePath.Contains(":");
             }
