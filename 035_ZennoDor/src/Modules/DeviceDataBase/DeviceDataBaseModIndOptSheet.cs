@@ -114,8 +114,8 @@ Do you wish to delete these files?";
 				}
 			else {
 				// File names are expected to start with a yyMMdd stamp; a plain string compare
-				// then orders them by date, and names shorter than six characters would throw.
-				isOldEnough = fileName => Glob.CompareCaseInsensitive (System.IO.Path.GetFileName (fileName).Substring (0, 6), timeStampString) <= 0;
+				// then orders them by date, and names shorter than six characters are skipped.
+				isOldEnough = fileName => { string name = System.IO.Path.GetFileName (fileName); return name.Length >= 6 && Glob.CompareCaseInsensitive (name.Substring (0, 6), timeStampString) <= 0; };
 				}
 
 			// All subfolders are searched, and only .bin files are considered.
