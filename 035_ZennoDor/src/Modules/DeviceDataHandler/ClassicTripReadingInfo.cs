@@ -359,8 +359,8 @@ namespace ZennoDor.Modules.DeviceDataHandler {
       // up COUNTER + "3" and fills COUNTER3.
       for (int i = 0, j = 1; i < 8; i++ , j++) {
         this.countersPrmInfo[i] = DevPrmReadingInfo.
-          getTabularDevPrmReadingInfoByAlias(arrays, AG_Sensors.COUNTER + j.ToString(),
-          ReturnType.DataTypeData);
+          getTripDevPrmReadingInfoByAlias(arrays, trip, AG_Sensors.COUNTER + j.ToString(),
+          ReturnType.DataTypeData, ctdPrmsCount);
       }
 
       #endregion
