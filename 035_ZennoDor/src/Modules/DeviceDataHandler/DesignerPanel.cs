@@ -1390,7 +1390,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 foreach (CopyDesignerItem item in itemsToTransfer)
                 {
                     DesignerParamExpression newParam = ObjectCloner.DeepClone<DesignerParamExpression>(item.DesignerParam);
-                    transferParameter(adus, synchronizer.grpsAndPrms, grpsAndPrms, ref newParam, item.DeviceParameters, replaceExisting);
+                    transferParameter(adus, synchronizer.grpsAndPrms, grpsAndPrms, ref newParam, ObjectCloner.DeepClone<List<DeviceParameter>>(item.DeviceParameters), replaceExisting);
                     currentParamGuid = newParam.guid;
                     pastedParams.Add(newParam);
                 }
@@ -1438,7 +1438,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     foreach (CopyDesignerItem item in itemsToTransfer)
                                     {
                                         DesignerParamExpression newParam = ObjectCloner.DeepClone<DesignerParamExpression>(item.DesignerParam);
-                                        transferParameter(adus, deviceGrpsAndPrms, calcPrmsSettings.DesignerPallParams, ref newParam, item.DeviceParameters, replaceExisting);
+                                        transferParameter(adus, deviceGrpsAndPrms, calcPrmsSettings.DesignerPallParams, ref newParam, ObjectCloner.DeepClone<List<DeviceParameter>>(item.DeviceParameters), replaceExisting);
                                         prmsExpressions.Add(newParam);
                                     }
                                     foreach (DesignerParamExpression param in prmsExpressions)
