@@ -106,10 +106,10 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
         /// </summary>
         private void AddNewPanel(BasicSettings settings = null, BasicUC basicUC = null, bool Rebuild_ = true)
         {
-            SuspendLayout();
-            // A return here leaves SuspendLayout without a matching ResumeLayout.
+            // The layout is suspended only after this check, so the return needs no ResumeLayout.
             if (!typeof(BasicUC).IsAssignableFrom(childsType))
                 return;
+            SuspendLayout();
             if (basicUC == null)
             {
                 // Child types must expose a constructor taking (shell, guid, params list, param),
@@ -145,6 +145,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
                 basicUC.BringToFront();
             // Keeps the main button strip at index 0, docked below all panels.
             panelControlMain.BringToFront();
+            ResumeLayout();
 
             RebuildHeight();
    
@@ -238,6 +239,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
             if (panel != null)
                 panelControlBusy.Controls.SetChildIndex(basicUC, index);
             basicUC.RebuildHeight();
+            ResumeLayout();
 
             GraphicsUnitConvertor.RebuildSize(this);
         }
@@ -386,6 +388,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
             else
                 AddNewPanel();
             RebuildHeight();
+            ResumeLayout();
 
             GraphicsUnitConvertor.RebuildSize(this);
         }
