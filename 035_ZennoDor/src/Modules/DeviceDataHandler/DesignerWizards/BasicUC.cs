@@ -39,6 +39,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
             InitializeComponent();
             partGuid = Guid.NewGuid();
             simpleButtonAdd.Tag = simpleButtonDelete.Tag = partGuid;
+            _bottomPanelVisible = panelBottom.Visible;
         }
 
         /// <summary>
@@ -61,6 +62,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
             InitializeComponent();
             partGuid = Guid.NewGuid();
             simpleButtonAdd.Tag = simpleButtonDelete.Tag = partGuid;
+            _bottomPanelVisible = panelBottom.Visible;
             baseShellProvider = _baseShellProvider;
             CurrGuid = _CurrGuid;
             ParamsList = _ParamsList;
@@ -111,14 +113,18 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
                 OnChangeUnitsEvent(UnitName);
         }
 
+        // panelBottom's own visibility: its Visible reads false while the control is not shown yet
+        private bool _bottomPanelVisible;
+
         /// <summary>
         /// Height grows or shrinks by the bottom panel's height only when visibility actually
         /// changes, so repeated calls do not drift the size.
         /// </summary>
         public void SetBottomPanelVisibility(bool _Visible)
         {
-            if (panelBottom.Visible != _Visible)
+            if (_bottomPanelVisible != _Visible)
             {
+                _bottomPanelVisible = _Visible;
                 panelBottom.Visible = _Visible;
                 Height += _Visible ? panelBottom.Height : -panelBottom.Height;
             }
