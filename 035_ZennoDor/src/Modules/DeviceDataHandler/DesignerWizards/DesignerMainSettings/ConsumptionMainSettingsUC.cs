@@ -68,9 +68,8 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
             if (fuelLevelParam != null)
                 settings.FuelLevelParamCode = (Guid) fuelLevelParam.ParamGuid;
             settings.TankVolume = (ValueOrReestrParam) MaxValueValueOrReestrPopupContainer.ReturnSetupParam();
-            // The popup container is disposed right after its value is read, so GetSettings can be
-            // called only once per instance.
-            MaxValueValueOrReestrPopupContainer.Dispose();
+            // The popup container stays in use after its value is read; it is released with this
+            // control.
             var gcValueExpression = GCValueLookUpEdit.GetSelectedDataRow() as DesignerParamExpression;
             if (gcValueExpression != null)
                 settings.GCValueCode = (Guid) gcValueExpression.ParamGuid;
@@ -116,10 +115,9 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
                 .FirstOrDefault(expression => expression.ParamGuid == _settings.FuelLevelParamCode);
             if (paramExpression != null)
                 FuelLevelLookUpEdit.EditValue = paramExpression.GetValueForDisplay();
-            // The popup is disposed right after restoring the tank volume, so it cannot be used
-            // again after RestoreSettings.
+            // The popup stays in use after restoring the tank volume; it is released with this
+            // control.
             MaxValueValueOrReestrPopupContainer.InitPopupValue(_settings.TankVolume);
-            MaxValueValueOrReestrPopupContainer.Dispose();
             var gcValueExpression = mConsumptionExpressions.FirstOrDefault(expression => expression.ParamGuid == _settings.GCValueCode);
             if (gcValueExpression != null)
                 GCValueLookUpEdit.EditValue = gcValueExpression.ConvertToString();
