@@ -180,7 +180,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
                 var Param = ParamsList.GetExpressionParams(baseShellProvider, null).FirstOrDefault(p => p.ID == idparam);
                 if (Param != null)
                 {
-                    checkedEditItemsString += Param.ID + "; ";
+                    checkedEditItemsString += Param.ID + AssignedMeasurementParamsComboBoxEdit.Properties.SeparatorChar.ToString() + " ";
                 }
             }
             foreach (var idparam in Setting.ParamList)
@@ -188,7 +188,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
                 var Param = ParamsList.GetExpressionParams(baseShellProvider, null).FirstOrDefault(p => p.ParamName == idparam);
                 if (Param != null)
                 {
-                    checkedEditItemsString += Param.ID + "; ";
+                    checkedEditItemsString += Param.ID + AssignedMeasurementParamsComboBoxEdit.Properties.SeparatorChar.ToString() + " ";
                 }
             }
             AssignedMeasurementParamsComboBoxEdit.EditValue = checkedEditItemsString;
