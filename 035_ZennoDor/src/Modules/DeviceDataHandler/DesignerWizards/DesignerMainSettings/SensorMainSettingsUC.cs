@@ -71,6 +71,8 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
             // The titles come from the dialog-edited cache, not from the text boxes, which show
             // only the caption for the current language.
             sets.Title = _MainSettings.Title;
+            sets.Caption = _MainSettings.Caption;
+            sets.OverLimitCaptionFirst = _MainSettings.OverLimitCaptionFirst;
             sets.ImageIndex = cboGroupImage.EditValue != null ? cboGroupImage.EditValue.ToString() : null;
             sets.ColorIndexOverLimit = (int)colorGroup.EditValue;
             sets.OverLimitGrouping = chkOverLimitGrouping.Checked;
@@ -94,7 +96,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
                 return;
             }
 
-            spinSampleTime.EditValue = BaseSets.SampleTime;
+            spinSampleTime.EditValue = (decimal)BaseSets.SampleTime;
             btnEditCaption.EditValue = BaseSets.Caption;
             cboGroupImage.EditValue = BaseSets.ImageIndex;
             colorGroup.EditValue = BaseSets.ColorIndexOverLimit;
