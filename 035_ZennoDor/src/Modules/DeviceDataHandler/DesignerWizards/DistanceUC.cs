@@ -41,7 +41,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
             if (member != null) settings.valueOriginal = member.qname;
 
             // Falls back to 10, the designer default, when the spin editor is empty.
-            settings.radius = (decimal)(spinEditRadius.EditValue ?? 10);
+            settings.radius = (decimal)(spinEditRadius.EditValue ?? 10m);
             return settings;
         }
         public override void RestoreSettings(BasicSettings settings)
