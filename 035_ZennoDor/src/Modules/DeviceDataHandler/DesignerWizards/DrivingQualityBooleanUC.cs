@@ -47,11 +47,11 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
 
         /// <summary>
         /// The spin editors hold decimals, so each value is unboxed to decimal before it becomes an
-        /// int; a value above int.MaxValue overflows during the conversion.
+        /// int; a value above int.MaxValue is capped at int.MaxValue before the conversion.
         /// </summary>
         public DrivingQualityBooleanSettings GetSettings()
         {
-            return new DrivingQualityBooleanSettings((int)(decimal)NumericUpDownMinimalValue.EditValue, (int)(decimal)NumericUpDownDuration.EditValue, (bool)ImageComboBoxEdit1.EditValue, (int)(decimal)NumericUpDownIcon.EditValue);
+            return new DrivingQualityBooleanSettings((int)Math.Min((decimal)NumericUpDownMinimalValue.EditValue, int.MaxValue), (int)Math.Min((decimal)NumericUpDownDuration.EditValue, int.MaxValue), (bool)ImageComboBoxEdit1.EditValue, (int)Math.Min((decimal)NumericUpDownIcon.EditValue, int.MaxValue));
         }
 
         public void SetSettings(DrivingQualityBooleanSettings settings)
