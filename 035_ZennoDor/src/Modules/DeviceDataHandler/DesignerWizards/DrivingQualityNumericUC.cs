@@ -169,7 +169,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
                 // equal to the old count should point at it; the count is read after AddNewRow has
                 // run.
                 gridLimitsView.FocusedRowHandle
-                    = gridLimitsView.GetRowHandle((bsViolations.DataSource as List<ViolationLimit>).Count);
+                    = gridLimitsView.GetRowHandle((bsViolations.DataSource as List<ViolationLimit>).Count - 1);
                 e.Handled = true;
             }
             else if (key == Keys.Delete)
