@@ -240,7 +240,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
             string value = edt.EditValue as string;
             // Index 1 is the Plus button, the second one added in InitializeComponent; reordering
             // the buttons changes which button this toggles.
-            edt.Properties.Buttons[1].Enabled = string.IsNullOrEmpty(value);
+            edt.Properties.Buttons[1].Enabled = !string.IsNullOrEmpty(value);
         }
 
         /// <summary>
