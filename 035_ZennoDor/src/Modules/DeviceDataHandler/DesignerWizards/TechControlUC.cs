@@ -196,9 +196,15 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
 
                 () =>
                 {
-                    refreshObjectsPrms();
+                    return initPrms().ToList();
                 })
-                .ContinueWith(endPrmRefresh, TaskScheduler.FromCurrentSynchronizationContext());
+                .ContinueWith(task =>
+                {
+                    if (task.Status == TaskStatus.RanToCompletion)
+                        foreach (var mPrm in task.Result)
+                            puscPrmsFormulaSource.Add(mPrm);
+                    endPrmRefresh(task);
+                }, TaskScheduler.FromCurrentSynchronizationContext());
 
         }
 
@@ -776,7 +782,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
             // 
             columnIsActive.Caption = "Интервал(ч)";
             columnIsActive.ColumnEdit = repositoryItemSpinEdit1;
-            columnIsActive.FieldName = "Интервал(ч)";
+            columnIsActive.FieldName = "IntervalValue";
             columnIsActive.Name = "columnIsActive";
             columnIsActive.OptionsColumn.FixedWidth = true;
             columnIsActive.Visible = true;
