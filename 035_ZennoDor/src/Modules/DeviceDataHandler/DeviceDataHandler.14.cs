@@ -358,8 +358,11 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 						case StatusesDefinedType.StatusWords:
 						case StatusesDefinedType.BitParameter:
 						case StatusesDefinedType.ManualBMU:
+						case StatusesDefinedType.MCU:
+						case StatusesDefinedType.SKU:
 						case StatusesDefinedType.BMU:
 						case StatusesDefinedType.AnalogParameter:
+						case StatusesDefinedType.ModeParameter:
 							if(valArrays != null) {
 								valArrays.TryGetValue(prm.name, out DevSwitchPrmStatusInfo[] statuses);
 
@@ -372,7 +375,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 											conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
 												ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 												ArrayOperations.getAsDouble[(int)ReturnType.Int32],
-												tabular[finIndex+1] as ValueUpdateType[], Color.FromArgb(statuses[index].color),
+												tabular[finIndex+1] as ValueUpdateType[], Color.FromArgb(255, Color.FromArgb(statuses[index].color)),
 												index+1, Operator.Equal);
 									}
 								}
