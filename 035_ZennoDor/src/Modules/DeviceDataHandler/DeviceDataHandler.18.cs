@@ -117,8 +117,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						else
 							i = idx+1;
 					}
-					// When parksList is empty, i stays at 0, so this line reads parksList[0].
-					if (crdPos[parksList[i].lastIndex] < begIdx) i++;
+					// When parksList is empty, i stays at 0 and this line reads nothing.
+					if (i <= maxIndex && crdPos[parksList[i].lastIndex] < begIdx) i++;
 					indexModuleStop = i;
 
 					if (indexModuleStop <= maxIndex)
