@@ -34,8 +34,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         result.endDateTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, timeZone);
                         DateTime today = result.endDateTime.Date;
                         // Start is today's local midnight plus fromTime, so fromTime 08:30 gives
-                        // 08:30 today; if that is later than now, start falls after end.
+                        // 08:30 today; if that is later than now, 08:30 of the previous day is used.
                         result.startDateTime = today.Add(onlineCalcSettings.fromTime);
+                        if (result.startDateTime > result.endDateTime)
+                            result.startDateTime = result.startDateTime.AddDays(-1);
                     }
 
                     // The window's end is pushed 10 minutes past the current local time, so a
@@ -63,7 +65,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // Field-area calculation counts as off unless the fields expression carries
                     // FieldsSettings.
                     if (cpSetts.designerParamsList.GetCommonExpressionByChildType(
-                            CommonChildType.CalcFieldsExpression).Settings is FieldsSettings fieldsSettings)
+                            CommonChildType.CalcFieldsExpression)?.Settings is FieldsSettings fieldsSettings)
                         return fieldsSettings.EnableFieldsComputing;
                 }
             }
