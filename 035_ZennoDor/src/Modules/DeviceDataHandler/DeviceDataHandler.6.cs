@@ -261,7 +261,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                     int neighborI = currI, nextI = currI;
                     // Only whole seconds are counted, so sub-second parts of each interval are
                     // dropped from the running total.
-                    long currTotalSeconds = (int)intervals[currI].TotalSeconds;
+                    long currTotalSeconds = (long)intervals[currI].TotalSeconds;
                     // j is the lower bound the window may grow down to; in the non-experimental
                     // branch it moves past a run already marked, so that run is not widened into
                     // again.
@@ -270,12 +270,12 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                         bool incrementRes = false;
                         if (neighborI > j)
                         {
-                            currTotalSeconds += (int)intervals[neighborI = neighborI - 1].TotalSeconds;
+                            currTotalSeconds += (long)intervals[neighborI = neighborI - 1].TotalSeconds;
                             incrementRes = true;
                         }
                         if (nextI < max)
                         {
-                            currTotalSeconds += (int)intervals[nextI = nextI + 1].TotalSeconds;
+                            currTotalSeconds += (long)intervals[nextI = nextI + 1].TotalSeconds;
                             incrementRes = true;
                         }
                         // Stops once the backward step is covered, or when neither side can grow
@@ -298,7 +298,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                                 {
                                     if (currTotalSeconds > intervals[neighborI].TotalSeconds)
                                     {
-                                        currTotalSeconds -= (int)intervals[neighborI++].TotalSeconds;
+                                        currTotalSeconds -= (long)intervals[neighborI++].TotalSeconds;
                                         cont = true;
                                     }
                                 }
@@ -306,7 +306,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                                 {
                                     if (currTotalSeconds > intervals[nextI].TotalSeconds)
                                     {
-                                        currTotalSeconds -= (int)intervals[nextI--].TotalSeconds;
+                                        currTotalSeconds -= (long)intervals[nextI--].TotalSeconds;
                                         cont = true;
                                     }
                                 }
