@@ -560,8 +560,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 var TDs = new int[records.Count(r => r is DeviceCAN5Record)];
                 var TD = new long[records.Count(r => r is DeviceCAN5Record)];
                 // Only CAN5 records with a positive total distance are collected. TDs and TD are
-                // sized by all CAN5 records, so unused tail slots stay 0.
-                for (int i = 0, tds_count = 0; i < records.Length; i++)
+                // then trimmed to the number of collected values.
+                var tds_count = 0;
+                for (int i = 0; i < records.Length; i++)
                 {
                     if (records[i] is DeviceCAN5Record CAN5info && CAN5info.TotalDistance != null && CAN5info.TotalDistance.Value > 0)
                     {
@@ -570,6 +571,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         tds_count++;
                     }
                 }
+                Array.Resize(ref TDs, tds_count);
+                Array.Resize(ref TD, tds_count);
 
                 // Each total-distance value is compared with the mean over a window of ±22.5 min
                 // around it. Values at or above the mean go to the upper array, and values at or
@@ -581,7 +584,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     var f = 0;
                     // NT is the sum of TD[b..f]. b drops values older than the window and f adds
                     // values inside its end, so each value is added and removed at most once.
-                    double NT = TD[f];
+                    double NT = TD.Length > 0 ? TD[f] : 0;
                     for (int i = 0; i < TDs.Length; i++)
                     {
                         var indexOM = TDs[i];
@@ -618,8 +621,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
                 else
                 {
-                    // Without a first index, a single mean over all collected slots is used
-                    // instead, including any zero slots.
+                    // Without a first index, a single mean over all collected values is used
+                    // instead.
                     var srednee = TD.Select(j => (double)j).Sum() / TDs.Length;
                     for (int i = 0; i < TDs.Length; i++)
                     {
