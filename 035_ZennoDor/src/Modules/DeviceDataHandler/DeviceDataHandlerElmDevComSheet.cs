@@ -154,10 +154,22 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 // The ten optional decimals match the ten digits that the masks allow after the
                 // separator.
                 case CrdFormat.D: return value.ToString("0.##########");
-                // DM and DMS show the stored decimal degrees as well, with at least two integer
-                // digits. The degree, minute and second marks come only from the edit mask.
-                case CrdFormat.DM: return value.ToString("00.##########");
-                case CrdFormat.DMS: return value.ToString("00.##########");
+                // DM and DMS split the value into whole degrees, minutes and seconds, written
+                // with the degree and minute marks that convertFromFormat expects.
+                case CrdFormat.DM:
+                {
+                    int deg = (int)value;
+                    double min = Math.Abs(value - deg) * 60;
+                    return deg.ToString("00") + "°" + min.ToString("00.##########");
+                }
+                case CrdFormat.DMS:
+                {
+                    int deg = (int)value;
+                    double rem = Math.Abs(value - deg) * 60;
+                    int min = (int)rem;
+                    double sec = (rem - min) * 60;
+                    return deg.ToString("00") + "°" + min.ToString("00") + "'" + sec.ToString("00.##########");
+                }
                 // An unknown format gives null, and that clears the editor.
                 default: return null;
             }
@@ -239,10 +251,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (settings == null) return;
 
             // These values are loaded straight into the working variables. The radio button set
-            // below raises ControlUnitsChangedEventHandler, which shows them in the chosen format,
-            // but only if that button's Checked value actually changes.
+            // below and the handler call after it show them in the chosen format.
             tempLongitude  = settings.Long;
             tempLatitude = settings.Lat;
+            tempLongitudeChanged = false;
+            tempLatitudeChanged = false;
 
             // A CrdFormat outside D, DM and DMS leaves the current radio selection unchanged.
             switch (settings.CrdFormat)
@@ -251,6 +264,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 case CrdFormat.DM: crdControlUnitsDM.Checked = true; break;
                 case CrdFormat.DMS: crdControlUnitsDMS.Checked = true; break;
             }
+            ControlUnitsChangedEventHandler(this, EventArgs.Empty);
         }
 
         /// <summary>
