@@ -105,7 +105,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         void ControlSheet_ControlSettingsApplied(object sender, ControlSettingsEventArgs e)
         {
             //Updates the selected value
-            string initVal = null;
+            string initVal = string.Empty;
             GFSpeedCtrlSettings s = e.GetSettings() as GFSpeedCtrlSettings;
             if (s != null)
             {
@@ -152,11 +152,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (actionMenuIsUp)
             {
                 e.Handled = true;
+                actionMenuIsUp = false;
             }
             menuEdit = (BaseEdit)sender;
             // Typing into a read-only editor unlocks it through the clear action. The keystroke
-            // itself is swallowed, and the flag stays set, so later keypresses are also marked
-            // handled.
+            // itself is swallowed, and the flag marks the next keypress handled before it is
+            // cleared.
             if (menuEdit.Properties.ReadOnly)
             {
                 clearBtn.PerformClick();
