@@ -172,7 +172,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             this.saturdayChk.Name = "saturdayChk";
             this.saturdayChk.Properties.Appearance.ForeColor = System.Drawing.Color.Red;
             this.saturdayChk.Properties.Appearance.Options.UseForeColor = true;
-            this.saturdayChk.Properties.Caption = "Fri";
+            this.saturdayChk.Properties.Caption = "Sat";
             this.saturdayChk.Size = new System.Drawing.Size(44, 19);
             this.saturdayChk.TabIndex = 0;
             // 
