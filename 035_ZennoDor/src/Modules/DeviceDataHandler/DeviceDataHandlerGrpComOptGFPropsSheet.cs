@@ -141,10 +141,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
 		private void edit_controls_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			// Once a read-only edit has been turned into an override, every later keypress on any
-			// edit is swallowed; nothing in this class resets suppressKeyPress.
+			// Once a read-only edit has been turned into an override, the next keypress on any
+			// edit is swallowed and suppressKeyPress is reset.
 			if (suppressKeyPress)
+			{
 				e.Handled = true;
+				suppressKeyPress = false;
+			}
 
 			menuEdit = (BaseEdit)sender;
 			// Typing into an inherited field first converts it into an override through the
