@@ -33,9 +33,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 return;
             }
-            // The check runs only when the current type is Limit or Deter. Moving to any other
+            // The check runs only when the new type is Limit or Deter. Moving to any other
             // type passes without a name check.
-            if (deviceParameter.ParamType == DevPrmsType.Limit || deviceParameter.ParamType == DevPrmsType.Deter)
+            if (newType == DevPrmsType.Limit || newType == DevPrmsType.Deter)
             {
                 // Walks only the root nodes and their direct children. Parameters nested two or
                 // more levels deep are not checked.
