@@ -44,7 +44,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             // An empty box is cleared without asking; otherwise the prompt must return Yes, and
             // any other answer leaves the text unchanged.
             if (string.IsNullOrEmpty(tbxCapt.Text) || XtraMessageBox.Show(this, captionAreYouSure, string.Empty, MessageBoxButtons.YesNo) == DialogResult.Yes)
-                tbxCapt.Text = "Обновить";
+                tbxCapt.Text = string.Empty;
         }
 
         /// <summary>
