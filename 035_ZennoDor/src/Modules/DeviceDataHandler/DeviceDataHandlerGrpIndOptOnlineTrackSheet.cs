@@ -141,10 +141,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             conditionProps1.Parameter = (string)comboBoxEditParameterForCondition.EditValue;
             conditionProps1.Operator = (Operator)lookUpEditOperatorForCondition.EditValue;
-            // The spin edit holds a boxed decimal. It must be unboxed to decimal before converting
-            // to double, because casting the boxed value straight to double throws
+            // The spin edit may hold a boxed decimal or, after loading, a boxed double. It is
+            // converted rather than unboxed, because unboxing to the wrong type throws
             // InvalidCastException.
-            conditionProps1.Value = (double)(decimal)spinEditValueForCondition.EditValue;
+            conditionProps1.Value = Convert.ToDouble(spinEditValueForCondition.EditValue);
 
             // ColoringSettings
             ColoringSettings coloringSettings = settings.ColoringSettings;
