@@ -68,7 +68,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             string fileName = ((ButtonEdit)sender).Text.Trim();
             dataSourceFileDialog.SelectedPath = fileName;
-            if (Directory.Exists(dataSourceFileDialog.SelectedPath))
+            if (!Directory.Exists(dataSourceFileDialog.SelectedPath))
             {
                 dataSourceFileDialog.SelectedPath = graphDir;
             }
