@@ -17,7 +17,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             // If the last points are not plainly Updated, the value of the last plain Updated
             // point is copied to endInd so the tail does not start a false section.
             int extEnd = Array.FindLastIndex(updateTypes, endInd, endInd - prevSectEndInd + 1, x => x == ValueUpdateType.Updated);
-            if (extEnd < endInd) values[endInd] = values[extEnd];
+            if (extEnd >= 0 && extEnd < endInd) values[endInd] = values[extEnd];
             int sectStart = -1, sectEnd = -1;
             double sectDiff = 0.0;
             // Threshold for a drop that ends a rising section, taken as a percentage of minDur and
