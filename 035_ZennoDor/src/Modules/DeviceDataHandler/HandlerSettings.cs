@@ -200,7 +200,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             // hasRefs and GetDependencies dereference it.
             weightAsm = new AssemblyContainer();
             // These are the default row assignments for the first, last and difference values. The
-            // copy constructor does not overwrite them.
+            // copy constructor replaces them with the source's values.
             firstValRow = GarraTix.ValueRow.Row1;
             lastValRow = GarraTix.ValueRow.Row3;
             diffValRow = GarraTix.ValueRow.Row2;
@@ -209,10 +209,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public TotalSettings(TotalSettings s) : this()
         {
             // A null source is allowed and yields an object with only the parameterless defaults.
-            // Fields not assigned below, such as usingInSetted, usingInTrip, usingInFinal and the
-            // value rows, keep those defaults rather than the source's values.
+            // Otherwise the settings fields below, including usingInSetted, usingInTrip,
+            // usingInFinal and the value rows, take the source's values.
             if (s == null) return;
             usingInTotal = s.usingInTotal;
+            usingInSetted = s.usingInSetted;
+            usingInTrip = s.usingInTrip;
+            usingInFinal = s.usingInFinal;
+            firstValRow = s.firstValRow;
+            lastValRow = s.lastValRow;
+            diffValRow = s.diffValRow;
             addToTrip = s.addToTrip;
             addToFinal = s.addToFinal;
             weightExpression = s.weightExpression;
