@@ -170,8 +170,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [JsonIgnore]
         public string caption
         {
-            // Unlike _description, this getter has no null check. It throws when description is
-            // null, which happens after the setter clears an empty caption.
+            // description is null after the setter clears an empty caption; the get extension
+            // then returns its default, an empty string, as _description does.
             get => description.get(string.Empty, currentLanguage);
             set
             {
