@@ -621,11 +621,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
                          if (targetpos == MovedFences[0].SortOrder) //случай дропа на себя
                              return;
                      }
-                     // The target stays in place only when every moved point already sits at or
+                     // The target stays in place only when every moved point already sits
                      // above it; then the insert index is pushed one past it so the dragged block
                      // lands below the target.
                      bool isTargetNodeDismounted = targetpos != -1
-                                   && !(MovedFences.Max(a => a.SortOrder) > insertpos);
+                                   && !(MovedFences.Max(a => a.SortOrder) >= insertpos);
                      // Each moved point above the target shifts the target up by one once the
                      // moved points are removed, so the insert index is reduced per such point.
                      // Example: points 1 and 2 dropped on 4 give insertpos 4-2=2, then +1 because
