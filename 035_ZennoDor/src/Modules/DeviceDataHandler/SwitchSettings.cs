@@ -259,6 +259,10 @@ public sealed partial class SwitchSettings : DisplaySettings
         reset1Asm.asm = d.reset1Asm.asm;
         reset2Asm.asm = d.reset2Asm.asm;
         onStatusesDefined = d.onStatusesDefined;
+        rfidFiltration = d.rfidFiltration;
+        image = d.image;
+        imagePosition = d.imagePosition;
+        imageAlignment = d.imageAlignment;
         // The status lists are assigned by reference, so the copy and the source share and modify
         // the same lists.
         onStatuses = d.onStatuses;
