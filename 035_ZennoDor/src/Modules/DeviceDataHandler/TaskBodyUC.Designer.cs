@@ -178,7 +178,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             this.SpeedColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.SpeedColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.SpeedColumn.Caption = "Min. Speed";
-            this.SpeedColumn.ColumnEdit = this.repositoryItemTimeSpanEdit1;
+            this.SpeedColumn.ColumnEdit = null;
             this.SpeedColumn.FieldName = "MinSpeed";
             this.SpeedColumn.Name = "SpeedColumn";
             this.SpeedColumn.OptionsColumn.AllowSize = false;
