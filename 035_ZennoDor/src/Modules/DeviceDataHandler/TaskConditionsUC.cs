@@ -132,9 +132,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             settings.EnterGeofence = cbLeaveGeofence.Checked || cbEnterGeofence.Checked;
 
-            // Spin editors hold decimal values, so the unboxing cast must be to decimal before
-            // converting.
-            settings.Hours = decimal.ToDouble((decimal) cntPeriod.EditValue);
+            // Spin editors may hold decimal, double or float values, so the value is converted
+            // rather than unboxed.
+            settings.Hours = Convert.ToDouble(cntPeriod.EditValue);
 
             // Encodes the four sensor radio buttons into two flags, matching the decoding in
             // RestoreSettings.
@@ -142,12 +142,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             settings.GetMaxValue = cbSensorValue.Checked || cbOnceMaxValue.Checked;
 
-            settings.Seconds = decimal.ToDouble((decimal)cntTime.EditValue);
+            settings.Seconds = Convert.ToDouble(cntTime.EditValue);
 
             if (cbmSensorOperators.EditValue != null)
                 settings.SensorOperator = (Operator)cbmSensorOperators.EditValue;
 
-            settings.SensorValue = decimal.ToSingle((decimal)cntSensorValue.EditValue);
+            settings.SensorValue = Convert.ToSingle(cntSensorValue.EditValue);
 
             return settings;
         }
