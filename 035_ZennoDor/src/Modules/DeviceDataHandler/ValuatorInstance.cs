@@ -186,7 +186,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 									// This reads the constructor argument, which shadows the
 									// field, so the argument must already be indexed by
 									// used-parameter position.
-									this.usingInTotalUpdatedIndexes[k].Add(usingInTotalUpdatedIndexes[k][i - indexShift]);
+									if (usingInTotalUpdatedIndexes != null)
+										this.usingInTotalUpdatedIndexes[k].Add(usingInTotalUpdatedIndexes[k][i - indexShift]);
 								}
 							}
 						}
