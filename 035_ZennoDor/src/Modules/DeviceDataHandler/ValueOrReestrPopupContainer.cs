@@ -60,6 +60,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
             try
             {
                 base.Assign(item);
+                RepositoryItemValueOrReestrPopupContainer source = item as RepositoryItemValueOrReestrPopupContainer;
+                if (source != null)
+                {
+                    IsFloat = source.IsFloat;
+                    MinValue = source.MinValue;
+                    MaxValue = source.MaxValue;
+                }
             }
             finally { EndUpdate(); }
         }
