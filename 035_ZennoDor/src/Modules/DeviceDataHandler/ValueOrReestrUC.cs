@@ -69,6 +69,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 // was.
                 if (a != null)
                 {
+                    string reestrName = a.ReestrName;
+                    valueParam = a;
                     // Chained assignment: the fixed-value radio and the value editors take the
                     // same state, opposite to the register radio and list below, so only one side
                     // is ever enabled.
@@ -86,7 +88,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     textEditValueOrReestrName.Text = a.StringValue;
                     // If the name is not among the loaded items, the list keeps no selection and
                     // the getter keeps the stored name.
-                    listBoxControlValueOrReestrNamesList.SelectedItem = a.ReestrName;
+                    valueParam.ReestrName = reestrName;
+                    listBoxControlValueOrReestrNamesList.SelectedItem = reestrName;
 
                     // A Reestr_String setting always uses the text editor, even when IsString is
                     // false in the incoming value.
@@ -233,7 +236,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     listBoxControlValueOrReestrNamesList.Items.AddRange(
                         registryTags.Where(a => a.Value == propType).Select(a => a.Key).ToArray());
                     // Restores the selection after Clear, which drops it.
-                    listBoxControlValueOrReestrNamesList.SelectedItem = valueParam.ReestrName;
+                    if (valueParam != null)
+                        listBoxControlValueOrReestrNamesList.SelectedItem = valueParam.ReestrName;
                 }
             }
 
