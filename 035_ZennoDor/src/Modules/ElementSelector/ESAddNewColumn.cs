@@ -321,7 +321,7 @@ namespace ZennoDor.Modules.ElementSelector
         {
             // Returning keeps the dialog open with the error text; MultiCaption and IsOK stay
             // unchanged.
-            if (string.IsNullOrEmpty(columnText))
+            if (string.IsNullOrEmpty(columnTitleText.Text))
             {
                 columnTitleText.ErrorText = str_ParameterNameCannotBeEmpty;
 
