@@ -270,11 +270,13 @@ namespace ZennoDor.Modules.ElementSelector {
 				column.Caption = node.NodeName;
 
 				DevPrmInfo prmInfo = node.grpOrPrmInfo as DevPrmInfo;
+				if (prmInfo == null) {
+					return;
+				}
 
 				column.OptionsColumn.AllowMove = true;
 
-				// This assumes a checked node always carries a DevPrmInfo. A group node here would
-				// throw a NullReferenceException.
+				// Only nodes carrying a DevPrmInfo reach this point; group nodes add no column.
 				column.Width = prmInfo.columnWidth;
 
 				DevPrmInfo valueParam;
@@ -343,9 +345,12 @@ namespace ZennoDor.Modules.ElementSelector {
 				m_dlgTreeView.OptionsView.ShowHorzLines = false;
 			} else {
 				TreeListColumn column;
-				// Removal matches on the tag's Name only, so an alias column (whose tag has a null
-				// Name) is looked up by the node's Name.
-				column = GetColumnByName(node.Name);
+				// Named columns are matched on the tag's Name; alias columns (whose tag has a null
+				// Name) are matched on the tag's Alias.
+				DevPrmInfo removedPrm = node.grpOrPrmInfo as DevPrmInfo;
+				column = IsColumnDefault(node) || removedPrm == null
+					? GetColumnByName(node.Name)
+					: m_dlgTreeView.Columns.FirstOrDefault(col => col.Tag is AGStatusColumnInfo colInfo && colInfo.Name == null && colInfo.Alias == removedPrm.alias);
 
 				if (column != null) {
 					m_dlgTreeView.Columns.Remove(column);
