@@ -40,6 +40,7 @@ namespace ZennoDor.Modules.ElementSelector
         private RepositoryItemImageComboBox repositoryItemImageComboBoxFore;
         private BindingSource bindingSourceBack;
         private BindingSource bindingSourceFore;
+        private BindingSource bs;
         private GridColumn colBackOpacity;
         private RepositoryItemSpinEdit repositoryItemSpinEditBackOpacity;
         private GridColumn colForeOpacity;
@@ -307,6 +308,7 @@ namespace ZennoDor.Modules.ElementSelector
             this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
             this.splitterItem1 = new DevExpress.XtraLayout.SplitterItem();
+            this.bs = new System.Windows.Forms.BindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).BeginInit();
             this.layoutControl1.SuspendLayout();
