@@ -81,16 +81,18 @@ namespace ZennoDor.Modules.ElementSelector {
 					List<ElementTreeListNode> oldNodes = this.abwp.DataSource as List<ElementTreeListNode>;
 					if (oldNodes != null) {
 						bool unchanged = true;
-						// Compares old and new nodes in order by Id and path, up to the shorter
+						// Compares old and new nodes in order by Id and path, up to the longer
 						// list. The first Source node ends the check, so changes in source nodes
-						// alone never force a rebuild. If one list is longer than the other, the
-						// extra nodes are not compared.
-						for (int count = Math.Min(oldNodes.Count, nodes.Count), k = 0; k < count; k++) {
-							ElementTreeListNode newNode = nodes[k];
-							if (newNode.Type == GroupNodeType.Source)
+						// alone never force a rebuild. A node missing from one list counts as a
+						// change.
+						for (int count = Math.Max(oldNodes.Count, nodes.Count), k = 0; k < count; k++) {
+							ElementTreeListNode newNode = k < nodes.Count ? nodes[k] : null;
+							if (newNode != null && newNode.Type == GroupNodeType.Source)
 								break;
-							ElementTreeListNode oldNode = oldNodes[k];
-							if (newNode.Id != oldNode.Id || newNode.path != oldNode.path) {
+							ElementTreeListNode oldNode = k < oldNodes.Count ? oldNodes[k] : null;
+							if (newNode == null && oldNode.Type == GroupNodeType.Source)
+								break;
+							if (newNode == null || oldNode == null || newNode.Id != oldNode.Id || newNode.path != oldNode.path) {
 								unchanged = false;
 								break;
 							}
