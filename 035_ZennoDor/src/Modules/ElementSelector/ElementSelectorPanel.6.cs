@@ -29,6 +29,7 @@ namespace ZennoDor.Modules.ElementSelector
     {
       bool down = e.Item == abwy;
       TreeListNode treeListNode = abwp.FocusedNode;
+      if (treeListNode == null) return;
       // When a Param row has focus, the search first steps off it in the chosen direction, so the
       // start point is a group or element row.
       if (((ElementTreeListNode)abwp.GetDataRecordByNode (treeListNode)).Type == GroupNodeType.Param)
@@ -515,6 +516,7 @@ namespace ZennoDor.Modules.ElementSelector
             if (gi.filterKey != null)
             {
               abvo = gi.groupGuid;
+              abvm.Clear ();
               foreach (var key in gi.filterKey)
               {
                 string k = key.Trim ();
