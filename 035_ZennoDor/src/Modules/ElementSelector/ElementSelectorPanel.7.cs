@@ -586,13 +586,13 @@ namespace ZennoDor.Modules.ElementSelector
         {
             // The clipboard is cleared first, so it ends up empty when no index is copied.
             Clipboard.Clear();
-            var focusedNode = abwp.GetNodeByVisibleIndex(abwp.FocusedNode.Id) as ElementTreeListNode;
+            var focusedNode = abwp.GetDataRecordByNode(abwp.FocusedNode) as ElementTreeListNode;
             if (focusedNode != null)
             {
                 // For a device row, the index is read from its parent node.
                 if (focusedNode.Type == GroupNodeType.Device)
                 {
-                    focusedNode = abwp.GetNodeByVisibleIndex(abwp.FocusedNode.ParentNode.Id) as ElementTreeListNode;
+                    focusedNode = abwp.GetDataRecordByNode(abwp.FocusedNode.ParentNode) as ElementTreeListNode;
                 }
             }
             if (focusedNode != null)
