@@ -41,10 +41,10 @@ namespace ZennoDor.Modules.ElementSelector {
 					if (info == null) {
 						value = null;
 					} else {
-						// First throws if finalParams has no "paymentCode" key, unlike a missing
-						// onlineInfo, which just leaves the clipboard empty.
+						// A missing "paymentCode" key in finalParams leaves the clipboard empty, like
+						// a missing onlineInfo.
 						KeyValuePair<string, object> pair = ((SortedDictionary<string, object>)info.finalParams)
-							.First(item => item.Key == "paymentCode");
+							.FirstOrDefault(item => item.Key == "paymentCode");
 						value = pair.Value;
 					}
 
