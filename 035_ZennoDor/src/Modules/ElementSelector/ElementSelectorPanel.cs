@@ -328,19 +328,18 @@ namespace ZennoDor.Modules.ElementSelector
                 if (selectedNode == null)
                     return null;
 
-                // AbsoluteIndex of a tree node is used as the index into the bound list, so this
-                // lookup holds only while the tree's node order matches the DataSource list one to
-                // one.
-                ElementTreeListNode elNode = selectedNode[curentNode.AbsoluteIndex];
+                // Id of a bound tree node is the index of its record in the bound list, so this
+                // lookup does not depend on the tree's current sort or filter order.
+                ElementTreeListNode elNode = selectedNode[curentNode.Id];
                 // A node with source info stands for a data source, not a group or element, so the
                 // lookup steps up to its parent and re-reads the entry for that parent.
                 if (elNode.sourceInfo != null)
                 {
                     // If a source node has no parent, ParentNode is null and the next
-                    // AbsoluteIndex access throws, so source nodes are expected to sit below a
+                    // Id access throws, so source nodes are expected to sit below a
                     // group.
                     curentNode = curentNode.ParentNode;
-                    elNode = selectedNode[curentNode.AbsoluteIndex];
+                    elNode = selectedNode[curentNode.Id];
                 }
                 // When an element is focused, its parent group is used, so selecting one device
                 // still yields every element of the group it belongs to.
@@ -358,7 +357,7 @@ namespace ZennoDor.Modules.ElementSelector
                     return PelriMex;
                 }
                 else
-                    return TLNodes.Select(et => selectedNode[et.AbsoluteIndex])
+                    return TLNodes.Select(et => selectedNode[et.Id])
                         .Where(el => el.Type == GroupNodeType.Element)
                         .Select(el => el.Id);
             }
