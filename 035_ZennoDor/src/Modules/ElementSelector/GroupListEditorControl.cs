@@ -68,6 +68,7 @@ namespace ZennoDor.Modules.ElementSelector
             if (gridView.GetFocusedRow() is GroupItem)
             {
                 childParams = GetChildParams(((GroupItem)gridView.GetFocusedRow()).ParamsIdList);
+                radioGroup1.EditValue = ((GroupItem)gridView.GetFocusedRow()).ShowAliasName;
                 paramsListTree.DataSource = childParams;
                 paramsListTree.RefreshDataSource();
             }
