@@ -333,6 +333,10 @@ namespace ZennoDor.Modules.MainImageSelector
         {
             PopupGalleryEdit edit = (PopupGalleryEdit)sender;
             PopupGalleryEditGallery gallery = edit.Properties.Gallery;
+            if (!(gallery.Tag is float))
+            {
+                return;
+            }
             float itemWidth = (float)gallery.Tag;
             // The column count is rounded to the nearest whole number. With an edit width of 180
             // and an item width of 40: 180 / 40 + 0.5 = 5.0, so 5 columns.
