@@ -156,7 +156,7 @@ namespace ZennoDor.Modules.OfflineDeviceProvider
         }
 
         if (fileinfo == null ||
-          (fileinfo.DeviceSigns & (USB.DeviceSigns.Disconnecting | USB.DeviceSigns.Connecting | USB.DeviceSigns.Connected | USB.DeviceSigns.Prepared)) != 0 ||
+          (fileinfo.DeviceSigns & (USB.DeviceSigns.Disconnecting | USB.DeviceSigns.Connecting | USB.DeviceSigns.Prepared)) != 0 ||
           ((fileinfo.DeviceSigns & USB.DeviceSigns.Connected) != 0 &&
           (fileinfo.DeviceSigns & USB.DeviceSigns.KeepConnected) == 0 &&
           (fileinfo.DeviceSigns & (USB.DeviceSigns.Receiving | USB.DeviceSigns.Sending | USB.DeviceSigns.EraseState)) == 0) ||
@@ -268,8 +268,9 @@ namespace ZennoDor.Modules.OfflineDeviceProvider
 
     private void barbtn_StartStop_ItemClick(object sender, ItemClickEventArgs e)
     {
+      var exchangeType = Equals(barbtn_StartStop.Tag, 2) ? ExchangeType.Stop : ExchangeType.Read;
       presenter.ToggleExchangeDevice();
-      ((IProviderView)this).ToggleExchangeDevice(ExchangeType.Read);
+      ((IProviderView)this).ToggleExchangeDevice(exchangeType);
     }
 
     private void barbtn_Stop_ItemClick(object sender, ItemClickEventArgs e)
