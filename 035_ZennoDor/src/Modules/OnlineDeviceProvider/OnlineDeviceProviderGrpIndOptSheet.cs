@@ -135,10 +135,11 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
             switch (e.KeyData)
             {
                 case Keys.Insert:
+                    int oldRowCount = FHostEPs.Count;
                     GridView1.AddNewRow();
                     // The new-item row is placed at the bottom, so the row just added has
                     // data-source index equal to the old row count.
-                    GridView1.FocusedRowHandle = GridView1.GetRowHandle(FHostEPs.Count);
+                    GridView1.FocusedRowHandle = GridView1.GetRowHandle(oldRowCount);
                     e.Handled = true;
                     break;
                 case Keys.Delete:
