@@ -23,9 +23,9 @@ namespace ZennoDor.Modules.OnlineDeviceProvider
             if (!string.IsNullOrWhiteSpace(fileName))
             {
                 // Reverses the order of the three 2-character groups, e.g. "123456" becomes
-                // "563412"; the input needs at least 6 characters after removing slashes,
-                // otherwise Substring throws.
-                fileName = fileName.Replace("/", ""); fileName = fileName.Substring(4, 2) + fileName.Substring(2, 2) + fileName.Substring(0, 2);
+                // "563412"; inputs shorter than 6 characters after removing slashes are
+                // left unreordered.
+                fileName = fileName.Replace("/", ""); if (fileName.Length >= 6) fileName = fileName.Substring(4, 2) + fileName.Substring(2, 2) + fileName.Substring(0, 2);
             }
             this.LastFileName = fileName;
             this.LengthLocal = lengthLocal;
