@@ -611,6 +611,7 @@ namespace ZennoDor.Modules.PropertiesRegistry.Controls
                 // Each edited object has exactly one tree row, matched by DeviceId. PropertyTable
                 // values and plain values are sent through separate registry calls.
                 var row = _devicePropertiesTreeBinding.FirstOrDefault(_ => _.DeviceId == id);
+                if (row?.DeviceObject == null) continue;
                 if (row.Value is PropertyTable)
                     tablePropsDict.MergeObjectInDictionary(row.DeviceObject.GetElementGuid(), new[] { row.RegistryProperty });
                 else
@@ -801,6 +802,7 @@ namespace ZennoDor.Modules.PropertiesRegistry.Controls
 
             foreach (var row in _devicePropertiesTreeBinding)
             {
+                if (row.DeviceObject == null) continue;
                 if (row.Value is PropertyTable)
                     tablePropsDict.MergeObjectInDictionary(row.DeviceObject.GetElementGuid(), new[] { row.RegistryProperty });
                 else
