@@ -209,11 +209,9 @@ namespace ZennoDor.Modules.PropertiesRegistry
             {  
             if (e.Button.Kind == ButtonPredefines.Delete)  
                 {  
-                var tn = treeListProps.FocusedNode; 
                 // The active editor is reset before its node is removed, so no pending edit is
-                // posted to the deleted record.
+                // posted to the deleted record; the toolbar's delete removes the focused row.
                 treeListProps.ActiveEditor.Reset();  
-                treeListProps.DeleteNode(tn);  
                 _toolStripHandlers.DeleteItem.PerformClick();  
                 return;  
                 }  
