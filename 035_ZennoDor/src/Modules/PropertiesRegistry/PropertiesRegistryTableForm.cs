@@ -182,6 +182,11 @@ namespace ZennoDor.Modules.PropertiesRegistry
                 return;
             }
 
+            if (propertyTable.TableItems == null || index < 0 || index >= propertyTable.TableItems.Count())
+            {
+                return;
+            }
+
             PropertyTableItem item = propertyTable.TableItems[index];
             if (item == null)
             {
