@@ -297,6 +297,14 @@ namespace ZennoDor.UI.Modules.RemoteSupport
 			{
 				return true;
 			}
+			catch (FormatException)
+			{
+				return true;
+			}
+			catch (ArgumentException)
+			{
+				return true;
+			}
 
 			Version remoteVersion;
 			try
