@@ -109,6 +109,15 @@ namespace ZennoDor.Modules.StagesViewer
 
                 zrr.Presets = zro;
                 zrr.Initialize(zuj, nodes, zsz, true);
+                zrr.VisibleChanged -= ColumnsEditForm_PropertyChanged;
+                zrr.OnChangePresets -= ColumnsEditForm_ChangeColums;
+                zrr.OnSave -= ColumnsEditForm_Apply;
+                zrr.OnHighlight -= HighlightColumn;
+                zrr.OnChangeColumn -= ColumnsEditForm_ChangeColumn;
+                zrr.OnNewPreset -= Add;
+                zrr.OnRenamePreset -= Rename;
+                zrr.OnLoadPreset -= Load;
+                zrr.OnDeletePreset -= Delete;
                 zrr.VisibleChanged += ColumnsEditForm_PropertyChanged;
                 zrr.OnChangePresets += ColumnsEditForm_ChangeColums;
                 zrr.OnSave += ColumnsEditForm_Apply;
