@@ -575,12 +575,16 @@ namespace ZennoDor.Modules.StagesViewer
 
             this.MainView.CustomColumnDisplayText += parameterEditForm_CustomColumnDisplayText;
 
+            Dictionary<GridColumn, UnboundColumnType> previousUnboundTypes = new Dictionary<GridColumn, UnboundColumnType>();
             foreach (GridColumn GridColumn in this.MainView.Columns)
             {
                 // Only visible columns become unbound Object columns, which routes their values
                 // through calcedColumnDisplayText.
                 if (MainView.VisibleColumns.Contains(GridColumn))
+                {
+                    previousUnboundTypes[GridColumn] = GridColumn.UnboundType;
                     GridColumn.UnboundType = DevExpress.Data.UnboundColumnType.Object;
+                }
             }
 
             PrintingSystem ps = new PrintingSystem();
@@ -631,6 +635,8 @@ namespace ZennoDor.Modules.StagesViewer
             }
             this.MainView.CustomColumnDisplayText -= parameterEditForm_CustomColumnDisplayText;
             this.MainView.CustomUnboundColumnData -= calcedColumnDisplayText;
+            foreach (KeyValuePair<GridColumn, UnboundColumnType> pair in previousUnboundTypes)
+                pair.Key.UnboundType = pair.Value;
         }
 
         private static void defPageSetup(LinkBase link)
