@@ -328,7 +328,7 @@ namespace ZennoDor.Modules.StagesViewer
 
                 if (prm != null) {
                     DevSwitchPrmStatusInfo[] dp = null;
-                    if (prm.IsSwitchPrm()) {
+                    if (prm.IsSwitchPrm() && zsl != null) {
                         switch (prm.onStatusesDefined) {
                             case StatusesDefinedType.Mode:
                             case StatusesDefinedType.Driving:
