@@ -196,9 +196,9 @@ namespace ZennoDor.Modules.TechControl
 
         public NotificationFilter CurrentFilter
         {
-            // This cast throws if EditValue is null, which is the case before the panel has first
-            // become visible.
-            get { return (NotificationFilter) filterItemEdit.EditValue; }
+            // EditValue is null before the panel has first become visible or after the edit is
+            // cleared; All is returned then.
+            get { return (filterItemEdit.EditValue as NotificationFilter?) ?? NotificationFilter.All; }
         }
 
         private LayoutControlItem filterItemLayoutItem;
