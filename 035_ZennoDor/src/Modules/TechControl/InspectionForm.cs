@@ -149,6 +149,7 @@ namespace ZennoDor.Modules.TechControl
 								}
 							}
 						}
+						simpleButton2.Enabled = this.CanClose();
 					}, ct, TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.FromCurrentSynchronizationContext());
 		}
 
