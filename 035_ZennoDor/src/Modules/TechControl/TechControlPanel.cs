@@ -75,6 +75,7 @@ namespace ZennoDor.Modules.TechControl
         private Dictionary<String, DateTime> m_objectsToPredictedDates = new Dictionary<String, DateTime>();
         private TimeZoneInfo m_timeZone;
         private Boolean m_isBusy;
+        private Int32 m_loadVersion;
         private readonly Action m_recalculateIntervalsAction;
         public Action OnMileageUpdatedAction { get; set; }
 
@@ -247,8 +248,18 @@ namespace ZennoDor.Modules.TechControl
             m_refresh.Enabled = m_inspectionHistoryButton.Enabled = m_recalculateIntervalsButton.Enabled = false;
             // The buttons stay disabled until the background load finishes; the continuation runs
             // on the UI thread, where the grid and buttons can be touched safely.
+            // Only the most recent load is applied; results of earlier loads are dropped.
+            var loadVersion = ++m_loadVersion;
             Task.Factory.StartNew<PrmMileagesOnPeriod>(GetMileagesOnPeriod, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Default)
-                .ContinueWith(task => _currentValuesLoader_RunWorkerCompleted(task), TaskScheduler.FromCurrentSynchronizationContext());
+                .ContinueWith(task =>
+                {
+                    if (loadVersion != m_loadVersion)
+                    {
+                        var ignored = task.Exception;
+                        return;
+                    }
+                    _currentValuesLoader_RunWorkerCompleted(task);
+                }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         private PrmMileagesOnPeriod GetMileagesOnPeriod()
