@@ -248,13 +248,13 @@ namespace ZennoDor.Modules.TimeSpanSelector
 				// outside 0..12 would throw.
 				var a = actions[(int)comboBoxEditTimeSpanMode.EditValue];
 				if (a != null)
-					AG.SynchronizerUI.execAsynchronousInWorkerThread(a);
+					a();
 			}
 			getDates();
 			
-			// Returns the result of areEqual on the range before and after re-applying the preset;
+			// Returns true when the range differs before and after re-applying the preset;
 			// callers start the refresh timer only when this is true.
-			return RMisc.eReportTimeSpans.areEqual(oldTimeSpan, currentTimeSpan);
+			return !RMisc.eReportTimeSpans.areEqual(oldTimeSpan, currentTimeSpan);
 		}
 
 		internal GarraTix.ReportTimeSpan ReportTimeSpan
@@ -281,7 +281,7 @@ namespace ZennoDor.Modules.TimeSpanSelector
 				comboBoxEditTimeSpanMode.EditValue = TimeSpanMode.Fixed;
 				comboBoxEditTimeSpanMode.EditValueChanged += comboBoxEditTimeSpanMode_EditValueChanged;
 
-				if (RMisc.eReportTimeSpans.areEqual(old, currentTimeSpan))
+				if (!RMisc.eReportTimeSpans.areEqual(old, currentTimeSpan))
 					startTimer();
 			}
 		}
