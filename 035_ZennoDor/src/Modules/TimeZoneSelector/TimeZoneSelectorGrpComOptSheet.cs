@@ -96,10 +96,9 @@ namespace ZennoDor.Modules.TimeZoneSelector
 			// has a rule still in force after the current year ends.
 			DateTime afterTheEndOfForTimeBeingHandledToday = new DateTime(now.Year + 1, 1, 1);
 			var zoneRules = zone.GetAdjustmentRules();
-			var localRules = TimeZoneInfo.Local.GetAdjustmentRules();
 			chkDaylightSaving.Visible = zoneRules != null && zoneRules.Any(x => afterTheEndOfForTimeBeingHandledToday <= x.DateEnd);
-			// The checked state follows the machine's local zone, not the selected one.
-			chkDaylightSaving.Checked = localRules != null && localRules.Any(x => now <= x.DateEnd);
+			// The checked state follows the selected zone.
+			chkDaylightSaving.Checked = zoneRules != null && zoneRules.Any(x => now <= x.DateEnd);
 		}
 
 		#endregion
