@@ -200,7 +200,7 @@ namespace ZennoDor.Modules.TripsSelector
 
 			private void btnOk_Click(object sender, EventArgs e)
 		{
-			if (columnText.IsEmpty())
+			if (columnText.Replace("[#]", String.Empty).Replace("[V]", String.Empty).IsEmpty())
 			{
 				teColumnText.ErrorText = str_ParameterNameCannotBeEmpty;
 				return;
