@@ -318,7 +318,7 @@ namespace ZennoDor.Modules.TripsSelector
             // source is bound.
             foreach (BandedGridColumn column in m_view.Columns)
             {
-                DevPrmTreeListNode treeListNode = m_defaultPresetTreeListNodes?.FirstOrDefault(n => n.grpOrPrmInfo.name == column.FieldName);
+                DevPrmTreeListNode treeListNode = m_defaultPresetTreeListNodes?.FirstOrDefault(n => !TreeListFormatHelper.IsGroupCaptionTreeListNode(n) && n.GetFieldName() == column.FieldName);
                 if (treeListNode != null)
                 {
                     TreeListNode node = treeList.FindNodeByKeyID(treeListNode.Id);
