@@ -100,7 +100,7 @@ namespace ZennoDor.Modules.TripsSelector
                             // Even inside a trip, focus counts as not found when the stored start
                             // time ywu falls outside the trip, or when ywu equals ywv and lies
                             // after the trip start.
-                            if (insideTrip && ((this.ywu > trip.timeSpan.endDateTime) || (this.ywu <= trip.timeSpan.startDateTime) || ((this.ywu == this.ywv) && (this.ywv > trip.timeSpan.startDateTime))))
+                            if (insideTrip && ((this.ywu > trip.timeSpan.endDateTime) || (this.ywu < trip.timeSpan.startDateTime) || ((this.ywu == this.ywv) && (this.ywv > trip.timeSpan.startDateTime))))
                             {
                                 insideTrip = false;
                             }
@@ -449,7 +449,7 @@ namespace ZennoDor.Modules.TripsSelector
                                 position = ModIndSettings.Position.LastEntry;
                                 this.ywt = trips.Last<SharedTripInfo>().endFileID;
                                 this.yww = trips.Last<SharedTripInfo>().timeSpan.endDateTime;
-                                this.ywu = trips.First<SharedTripInfo>().timeSpan.startDateTime;
+                                this.ywu = trips.Last<SharedTripInfo>().timeSpan.startDateTime;
                             }
                             else
                             {
