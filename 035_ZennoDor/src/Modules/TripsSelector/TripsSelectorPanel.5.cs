@@ -568,8 +568,8 @@ namespace ZennoDor.Modules.TripsSelector {
         private void GridMouseDoubleClick(GridControl grid) {
             GridView lView = (GridView)grid.MainView;
             int lRowHandle = lView.FocusedRowHandle;
-            // Invalid handles, such as those of group rows, are ignored.
-            if (!lView.IsValidRowHandle(lRowHandle)) return;
+            // Invalid handles and group rows are ignored.
+            if (!lView.IsValidRowHandle(lRowHandle) || lView.IsGroupRow(lRowHandle)) return;
             if (!(tripsInfo == null || (tripsInfo[lRowHandle] == null))) {
                 // Trips without an area map file do nothing.
                 if (String.IsNullOrEmpty(tripsInfo[lRowHandle].areaMapFileName)) return;
