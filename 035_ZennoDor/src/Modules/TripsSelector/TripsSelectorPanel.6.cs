@@ -118,19 +118,22 @@ namespace ZennoDor.Modules.TripsSelector
         private void ResetSorting(object sender, ItemClickEventArgs e)
         {
             int focusedRowHandle = yxz.FocusedRowHandle;
+            bool isDataRow = yxz.IsDataRow(focusedRowHandle);
+            int dataSourceIndex = yxz.GetDataSourceRowIndex(focusedRowHandle);
             // In the yvu mode the other view, zad, is handled, and the focus is not restored.
             if (yvu)
             {
                 zad.ClearSorting();
                 return;
             }
-            // Sorting is cleared inside BeginSort/EndSort, and the handle saved earlier is focused
+            // Sorting is cleared inside BeginSort/EndSort, and the row saved earlier is focused
             // again, so the user stays on the same row after the order changes.
             yxz.BeginSort();
             yxz.ClearSorting();
+            yxz.EndSort();
+            if (isDataRow) focusedRowHandle = yxz.GetRowHandle(dataSourceIndex);
             yxz.FocusedRowHandle = focusedRowHandle;
             yxz.MakeRowVisible(focusedRowHandle);
-            yxz.EndSort();
         }
 
         /// <summary>
