@@ -711,6 +711,7 @@ namespace ZennoDor.Modules.TripsSelector
         {
             PrintingSystem ps;
             PrintableComponentLink link;
+            var unboundTypes = new Dictionary<GridColumn, UnboundColumnType>();
             if (this.isTabPagesRequest)
             {
                 if (this.treeTrips.DataSource == null)
@@ -729,6 +730,7 @@ namespace ZennoDor.Modules.TripsSelector
                 {
                     if (tripsView.VisibleColumns.Contains(column))
                     {
+                        unboundTypes[column] = column.UnboundType;
                         column.UnboundType = UnboundColumnType.Object;
                     }
                 }
@@ -794,6 +796,10 @@ namespace ZennoDor.Modules.TripsSelector
             // CreateDocument.
             if (!this.isTabPagesRequest)
             {
+                foreach (var pair in unboundTypes)
+                {
+                    pair.Key.UnboundType = pair.Value;
+                }
                 tripsView.CustomUnboundColumnData -= this.tripsView_CustomUnboundColumnData;
                 tripsView.CustomColumnDisplayText -= this.tripsView_CustomColumnDisplayText;
             }
