@@ -637,7 +637,7 @@ namespace ZennoDor.Modules.ViewersPlayer {
 			if ( tripsSelectorTimeSpans != null ) {
 				// The first trip that gives a zero position wins. Otherwise the first one with a
 				// current position does.
-				foreach ( KeyValuePair<Guid, ReportTimeSpanAndZone> span in tripsSelectorTimeSpans.Where( s => s.Value.span != ReportTimeSpan.Empty ) ) {
+				foreach ( KeyValuePair<Guid, ReportTimeSpanAndZone> span in tripsSelectorTimeSpans.Where( s => s.Value != null && s.Value.span != ReportTimeSpan.Empty ) ) {
 					DateTime zero_off = shell.getCurrentTime().getZeroPositionAt( span.Key );
 					if ( zero_off != DateTime.MinValue && zero_off != DateTime.MaxValue ) {
 						setTripChanged( zero_off, tripsSelectorTimeSpans, span.Key, true );
