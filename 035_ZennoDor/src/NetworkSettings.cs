@@ -68,7 +68,7 @@ namespace ZennoDor
                 var result = proxyVersionEdit.GetSelectedDataRow();
                 // With nothing selected in the lookup, the protocol counts as Custom, so an empty
                 // selection enables the credential checkbox and is saved as Custom.
-                return result != null ? (ProxyVersion)result : ProxyVersion.Custom;
+                return result != null ? (ProxyVersion)((LookUpEditItem)result).Value : ProxyVersion.Custom;
             }
         }
 
@@ -160,8 +160,8 @@ namespace ZennoDor
                 {
                     // Validation runs only when the configured-proxy radio is selected; the other
                     // two modes close without checking address, port or protocol. Cancelling here
-                    // keeps the dialog open after OK, but OkButton_Click has already saved by
-                    // then, because Click fires before FormClosing.
+                    // keeps the dialog open after OK; OkButton_Click runs the same check first
+                    // and skips saving, because Click fires before FormClosing.
                     if (validationProvider.Validate() == false)
                     {
                         e.Cancel = true;
@@ -174,6 +174,10 @@ namespace ZennoDor
 
         private void OkButton_Click(Object sender, System.EventArgs e)
         {
+            if (proxyCheck.Checked && validationProvider.Validate() == false)
+            {
+                return;
+            }
             var setting = new NetworkSetting
             {
                 ConnectionProxyAddress = addressEdit.Text,
