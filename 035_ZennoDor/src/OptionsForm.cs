@@ -156,7 +156,7 @@ namespace ZennoDor {
                                     // which is the same class as this installation.
                                     _groups = Ext.GetGroups(_lastModuleClassInfo, ElementType.Module, SettingsType.Individual);
                                     if (_groups == null) {
-                                        if (_individualSettings is IAutoGRAPHSettings) _groups = ((IAutoGRAPHSettings)_individualSettings).Group;
+                                        if (_individualSettings is IAutoGRAPHSettings) _groups = new String[] { ((IAutoGRAPHSettings)_individualSettings).Group };
                                         else if (_individualSettings is IAutoGRAPHSettings[]) {
                                             List<String> _groupsList = new List<String>();
                                             foreach (IAutoGRAPHSettings autoGRAPHSettings in (IAutoGRAPHSettings[])_individualSettings)
@@ -572,6 +572,11 @@ namespace ZennoDor {
         }
 
         private void backgroundWorker_RunWorkerCompleted(Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
+            // A failed save is reported and keeps the window open.
+            if (e.Error != null) {
+                closeRequested = false;
+                XtraMessageBox.Show(GlobalSettings.ProgramSite.autoGRAPHResources.str_ThereAreExceptions + Environment.NewLine + e.Error.GetExceptionMessage(), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             // An apply that was deferred during the save runs now. If it starts another save, the
             // progress bar reset and the close wait for that save to finish.
             if (applyPending) {
@@ -591,7 +596,7 @@ namespace ZennoDor {
 
         private void treeList_BeforeCollapse(Object sender, BeforeCollapseEventArgs e) {
             // The check runs only when the collapse would hide the focused node.
-            if (treeList.FocusedNode.HasAsParent(e.Node)) {
+            if (treeList.FocusedNode != null && treeList.FocusedNode.HasAsParent(e.Node)) {
                 e.CanCollapse = CanSaveSettings();
             }
         }
@@ -934,7 +939,7 @@ namespace ZennoDor {
                         // Common settings are pasted into the first node of the same module type,
                         // which need not be the focused node. Elements are copied by position up
                         // to the shorter length.
-                        OptionsTreeViewNode _mSel = optionsNodes.FirstOrDefault(n => n.iModule.ModuleInfo.TypeFullName == _oei.ModuleType);
+                        OptionsTreeViewNode _mSel = optionsNodes.FirstOrDefault(n => n.Type == SettingsType.Common && n.iModule.ModuleInfo.TypeFullName == _oei.ModuleType);
                         if (_mSel != null && _mSel.Settings != null) {
                             IAutoGRAPHSettings[] _objectsCollection = ObjectCopier.Clone<IAutoGRAPHSettings[]>(_oei.ObjectsCollection);
                             for (Int32 i = 0; i < _objectsCollection.Length && i < _mSel.Settings.Length; i++) {
@@ -953,7 +958,7 @@ namespace ZennoDor {
                             IAutoGRAPHSettings[] _objectsCollection = ObjectCopier.Clone<IAutoGRAPHSettings[]>(_oei.ObjectsCollection);
                             // Individual settings are pasted into the focused node, replacing only
                             // elements whose type matches at the same position.
-                            for (Int32 i = 0; i < _iSel.Settings.Length; i++) {
+                            for (Int32 i = 0; i < _iSel.Settings.Length && i < _objectsCollection.Length; i++) {
                                 IAutoGRAPHSettings _settings = _objectsCollection[i];
                                 if (_iSel.Settings[i].GetType() == _settings.GetType()) {
                                     _iSel.Settings[i] = _settings;
