@@ -264,8 +264,10 @@ namespace ZennoDor
                                     // the root. ownerSettings then holds whatever the last lookup
                                     // returned, and that may be an array too short for i or with a
                                     // null at i.
-                                    if (!treeViewNodes.TryGetValue(owner.ParentID, out owner))
+                                    ElementTreeViewNode ownerParent;
+                                    if (!treeViewNodes.TryGetValue(owner.ParentID, out ownerParent))
                                         break;
+                                    owner = ownerParent;
                                 }
 
                                 // The length check in the loop condition is not repeated here.
@@ -348,8 +350,10 @@ namespace ZennoDor
                                         ownerSettings[i] != null)
                                         break;
 
-                                    if (!treeViewNodes.TryGetValue(owner.ParentID, out owner))
+                                    ElementTreeViewNode ownerParent;
+                                    if (!treeViewNodes.TryGetValue(owner.ParentID, out ownerParent))
                                         break;
+                                    owner = ownerParent;
                                 }
 
                                 if (ownerSettings != null)
