@@ -117,6 +117,7 @@ namespace ZennoDor.PartialExportScheme
                 n.CheckState = UpdateChildItemsCheckState(n, CheckState.Indeterminate);
             }
             Refresh();
+            OnCheckedItemsChanged();
         }
 
         public void CheckAll()
@@ -126,6 +127,7 @@ namespace ZennoDor.PartialExportScheme
                 treeListNode.CheckAll();
             }
             Refresh();
+            OnCheckedItemsChanged();
         }
 
         /// <summary>
@@ -170,6 +172,7 @@ namespace ZennoDor.PartialExportScheme
             }
             Refresh();
             treeList.Refresh();
+            OnCheckedItemsChanged();
         }
 
         /// <summary>
