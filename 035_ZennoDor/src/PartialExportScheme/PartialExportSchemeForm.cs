@@ -177,32 +177,32 @@ namespace ZennoDor.PartialExportScheme
             var tl = (ElementsTreeList)sender;
             // The heading is the saved text, a space, and the localized count pattern. For
             // example, 3 of 10 selected gives "<text> <pattern with 3 and 10>". It reads
-            // DataSource.Count, so it needs the DataSource that Load has already set.
-            transformationCC.Text = string.Join(" ", new[] { originalTextCC, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource.Count) });
+            // DataSource.Count, and a list left unbound by Load counts as zero.
+            transformationCC.Text = string.Join(" ", new[] { originalTextCC, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource?.Count ?? 0) });
         }
 
         private void PR(object sender, EventArgs e)
         {
             var tl = (ElementsTreeList)sender;
-            transformationPR.Text = string.Join(" ", new[] { originalTextPR, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource.Count) });
+            transformationPR.Text = string.Join(" ", new[] { originalTextPR, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource?.Count ?? 0) });
         }
 
         private void PG(object sender, EventArgs e)
         {
             var tl = (ElementsTreeList)sender;
-            transformationPG.Text = string.Join(" ", new[] { originalTextPG, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource.Count) });
+            transformationPG.Text = string.Join(" ", new[] { originalTextPG, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource?.Count ?? 0) });
         }
 
         private void PON(object sender, EventArgs e)
         {
             var tl = (ElementsTreeList)sender;
-            transformationPON.Text = string.Join(" ", new[] { originalTextPON, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource.Count) });
+            transformationPON.Text = string.Join(" ", new[] { originalTextPON, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource?.Count ?? 0) });
         }
 
         private void selectMI(object sender, EventArgs e)
         {
             var tl = (ElementsTreeList)sender;
-            transformationMI.Text = string.Join(" ", new[] { originalTextMI, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource.Count) });
+            transformationMI.Text = string.Join(" ", new[] { originalTextMI, string.Format(str_CaptionSelected, tl.SelectedCount, tl.DataSource?.Count ?? 0) });
         }
 
         /// <summary>
