@@ -23,14 +23,14 @@ namespace ZennoDor {
 
         /// <summary>
         /// Reads the "socks" setting as a URI. Returns null when the setting is absent or its
-        /// scheme is "socks" (case-insensitive). Otherwise the URI's host and port become a SOCKS5
+        /// scheme is not "socks" (case-insensitive). Otherwise the URI's host and port become a SOCKS5
         /// server.
         /// </summary>
         private static GarraTix.GetProxyResult GetTsaProxy () {
             Uri tsa = Program.AppConfiguration.GetUri (AG.SettingKey ("socks"));
 
             if (tsa != null) {
-                if (String.Compare (tsa.Scheme, "socks", true) != 0) {
+                if (String.Compare (tsa.Scheme, "socks", true) == 0) {
                     AG.Credential cred = AG.GetCredentialOf (tsa.DnsSafeHost);
                     var r = new GarraTix.NetworkSetting ();
                     r.Host = tsa.DnsSafeHost;
@@ -94,13 +94,13 @@ namespace ZennoDor {
                 return socket;
             }
             else if (Authentication.AGSecurity.IsTsaProxyTarget (GetProxyResult.Host)) {
-                // The secure-tunnel route takes its server host and port from GetTsaProxy, but the
-                // credentials passed on come from the channel's own proxy result.
+                // The secure-tunnel route takes its server host, port and credentials from
+                // GetTsaProxy.
                 var Proxy = GetTsaProxy ();
 
                 if (Proxy != null) {
                     Logger.Debug ("ProxyConnectToEx", target, host, port, "User_Name", "TSA", Proxy.Host.Host, Proxy.Host.Port, (Proxy.Credentials != null) ? Proxy.Credentials.ToString () : "New_Not_Used");
-                    var sockClient = (new Socks.ProxyClient (Socks.ProxyType.Socks5, Proxy.Host.Host, Proxy.Host.Port, GetProxyResult.Credentials.GetProxyInfo ())).CreateConnection (host, port);
+                    var sockClient = (new Socks.ProxyClient (Socks.ProxyType.Socks5, Proxy.Host.Host, Proxy.Host.Port, Proxy.Credentials.GetProxyInfo ())).CreateConnection (host, port);
                     return sockClient.Connect ();
                 }
                 else {
@@ -111,7 +111,7 @@ namespace ZennoDor {
                 }
             }
             else {
-                var proxyClient = new Socks.ProxyClient (ParseVersion (GetProxyResult.Host.ProxyVersion), GetProxyResult.Host.Host, GetProxyResult.Host.Port, GetProxyResult.Credentials.GetProxyInfo ());
+                var proxyClient = new Socks.ProxyClient (ParseVersion (GetProxyResult.Host.ProxyVersion), GetProxyResult.Host.Host, GetProxyResult.Host.Port, (GetProxyResult.Credentials != null) ? GetProxyResult.Credentials.GetProxyInfo () : null);
                 return proxyClient.CreateConnection (host, port).Connect ();
             }
         }
@@ -132,7 +132,7 @@ namespace ZennoDor {
                 var Proxy = GetTsaProxy ();
 
                 if (Proxy != null) {
-                    return new Socks.ProxyClient (Socks.ProxyType.Socks5, Proxy.Host.Host, Proxy.Host.Port, GetProxyResult.Credentials.GetProxyInfo ());
+                    return new Socks.ProxyClient (Socks.ProxyType.Socks5, Proxy.Host.Host, Proxy.Host.Port, Proxy.Credentials.GetProxyInfo ());
                 }
                 else {
                     // No secure-tunnel server is configured, so this falls back to no proxy.
@@ -141,7 +141,7 @@ namespace ZennoDor {
             }
 
             Logger.Debug ("NewProxyClientEx", target, "User_Name", GetProxyResult.Host.ProxyVersion, GetProxyResult.Host.Host, GetProxyResult.Host.Port, (GetProxyResult.Credentials != null) ? GetProxyResult.Credentials.ToString () : "New_Not_Used");
-            return new Socks.ProxyClient (ParseVersion (GetProxyResult.Host.ProxyVersion), GetProxyResult.Host.Host, GetProxyResult.Host.Port, GetProxyResult.Credentials.GetProxyInfo ());
+            return new Socks.ProxyClient (ParseVersion (GetProxyResult.Host.ProxyVersion), GetProxyResult.Host.Host, GetProxyResult.Host.Port, (GetProxyResult.Credentials != null) ? GetProxyResult.Credentials.GetProxyInfo () : null);
         }
 
         public System.Net.WebClient CreateWebClient (GarraTix.ProxyTarget target) {
