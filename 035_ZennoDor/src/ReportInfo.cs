@@ -302,21 +302,6 @@ namespace ZennoDor
           ComputeMultiTripInfo(shellProvider, routeReportResult, baseShellProvider, baseModule, handlerShellProvider, handlerModule, tSelectorShellProvider, tSelectorModule, dSelectorShellProvider, dSelectorModule, srcIdFileKey, dataArrays, null, curRTimeSpan, true, splittersIndex, splitTripsArray, getTimeSpans, false, cancellationToken, new ReportProgress(reportSettings.OnReportProgress), disableMultithread, preloadCasheFiles, false, neededSlavesDataArrays, slaveSourcesInfoDict, areaTracksDict);
         }
 
-        if (masterEqual)
-        {
-          if (!slaveEqual)
-          {
-            // masterEqual can be true only if curMultiTripInfo and its masterOnlineInfo were
-            // found, so this dereference cannot hit null.
-            slaveEqual = curMultiTripInfo.SlaveSourcePartEquals(slaveSourcesInfoDict);
-            if (slaveEqual)
-            {
-              restMultiTripInfoDict.Add(curGUID, curMultiTripInfo);
-              continue;
-            }
-          }
-        }
-
         if (!cancellationToken.IsCancellationRequested)
         {
           if (routeReportResult != null)
@@ -345,6 +330,8 @@ namespace ZennoDor
         {
           if (!slaveEqual)
           {
+            // masterEqual can be true only if curMultiTripInfo and its masterOnlineInfo were
+            // found, so this dereference cannot hit null.
             slaveEqual = curMultiTripInfo.SlaveSourcePartEquals(slaveSourcesInfoDict);
             if (slaveEqual)
             {
