@@ -383,9 +383,9 @@ namespace ZennoDor.SchemeRecovery
 
                             if (Directory.Exists(tempSchemeFile))
                             {
-                                // Non-recursive delete, so it fails on a non-empty temp folder;
-                                // the outer catch then logs the error and returns false.
-                                Directory.Delete(tempSchemeFile);
+                                // Recursive delete, so a temp folder left over from an earlier
+                                // restore is cleared before extracting.
+                                Directory.Delete(tempSchemeFile, true);
                             }
                             archive.ExtractAll(tempSchemeFile, ExtractExistingFileAction.OverwriteSilently);
                             UACUtils.CopyFolder(tempSchemeFile, schemeFile);
@@ -587,7 +587,7 @@ namespace ZennoDor.SchemeRecovery
         /// <summary>
         /// Moves every backup from the previous scheme's folder into the folder of
         /// GlobalSettings.CurrentScheme, then removes the old folder; a file with a clashing name
-        /// fails to move and is logged.
+        /// fails to move and is logged, and the old folder is then kept.
         /// </summary>
         public static void Rename(AGScheme prevScheme, bool tryUac)
         {
@@ -618,7 +618,8 @@ namespace ZennoDor.SchemeRecovery
                 UACUtils.DeleteFolder(new[] { prevBackupPath.FullName });
                 return;
             }
-            DeleteShadowCopies(prevBackupPath);
+            if (prevBackupPath.GetFiles().Length == 0)
+                DeleteShadowCopies(prevBackupPath);
         }
 
         private static void MoveFile(string file, string dest)
