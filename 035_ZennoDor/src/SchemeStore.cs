@@ -91,7 +91,11 @@ public class SchemeStore : DesktopStore, ISchemeInfo
         }
         else
         {
-            LayoutList.Add(new Layout(layoutCaption, layoutString, maximizeLayoutString, maximizeActiveDocumentCaption));
+            LayoutList.Add(new Layout(layoutCaption, layoutString, maximizeLayoutString, maximizeActiveDocumentCaption)
+            {
+                Settings = desktopStore.Settings.CloneObject(),
+                Modules = desktopStore.Modules.CloneObject()
+            });
         }
 
         // Once the current layout is stored in the list, the desktop-level layout fields are
