@@ -103,6 +103,7 @@ namespace ZennoDor.StartForm
             if (e.KeyData == Keys.Enter)
             {
                 e.SuppressKeyPress = e.Handled = true;
+                DoTextEditValidation();
 
                 if (_gearContinue.Enabled)
                 {
