@@ -17,9 +17,8 @@ public class StartElementManager : UserControl
     #region Fields
 
     /// <summary>
-    /// Pages that can be returned to; the forward button pops the top entry and shows it. Nothing
-    /// in this class pushes onto it, so entries must come from elsewhere or the navigation buttons
-    /// stay hidden.
+    /// Pages that can be returned to; the forward button pops the top entry and shows it. Open
+    /// pushes the page it replaces onto it.
     /// </summary>
     private readonly      Stack<StartElementBase>     _history   = new();
     private readonly      IBaseButton[]               _defaultButtons;
@@ -158,6 +157,11 @@ public class StartElementManager : UserControl
     /// <param name="useTransition">if set to <c>true</c> a transition is used.</param>
     public void Open(StartElementBase element, bool useTransition = true)
     {
+        if (_currentElement != null)
+        {
+            _history.Push(_currentElement);
+        }
+
         if (useTransition)
         {
             // The page swap runs between StartTransition and EndTransition so the animation moves
