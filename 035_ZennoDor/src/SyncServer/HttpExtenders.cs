@@ -59,6 +59,7 @@ namespace ZennoDor.SyncServer
             
             var httpProtoPref = Uri.UriSchemeHttp + Uri.SchemeDelimiter;
             var httpsProtoPref = Uri.UriSchemeHttps + Uri.SchemeDelimiter;
+            var useHttps = port == 443;
             if (host.StartsWith(httpProtoPref))
             {
                 host = host.Substring(httpProtoPref.Length);
@@ -66,6 +67,7 @@ namespace ZennoDor.SyncServer
             else if (host.StartsWith(httpsProtoPref))
             {
                 host = host.Substring(httpsProtoPref.Length);
+                useHttps = true;
             }
 
             if (host.EndsWith("/") || host.EndsWith("\\"))
@@ -84,10 +86,10 @@ namespace ZennoDor.SyncServer
                 if(commandPart.EndsWith("\\"))
                     commandPart = commandPart.TrimEnd('\\');
 
-                return string.Format(@"{4}{0}:{1}/{2}{3}", hostPart, port, commandPart, command, port == 443 ? httpsProtoPref : httpProtoPref);
+                return string.Format(@"{4}{0}:{1}/{2}{3}", hostPart, port, commandPart, command, useHttps ? httpsProtoPref : httpProtoPref);
             }
 
-            return string.Format(@"{3}{0}:{1}{2}", host, port, command, port == 443 ? httpsProtoPref : httpProtoPref);
+            return string.Format(@"{3}{0}:{1}{2}", host, port, command, useHttps ? httpsProtoPref : httpProtoPref);
         }
 
         public static string FilterInvalidChars(this string name)
