@@ -163,6 +163,7 @@ namespace ZennoDor.SyncServer
             connection.Enable = true;
             connection.Name   = this.mruEditSavedConnection.Text;
             connection.Value  = Convert.ToInt32(this.spinEditInterval.EditValue);
+            connection.Tag    = this.textEditKey.Text;
 
             recent.Update(key, connection, true);
         }
