@@ -254,6 +254,7 @@ namespace ZennoDor.UI.SyncServer
 				}
 				if (!schemeDates.Any() && !mapNames.Any())
 				{
+					this.SetControlsEnabled(true);
 					return;
 				}
 				client.QueryString.Add("loadMapsDateFrom", schemeDates.Any() ? schemeDates.Aggregate((first, second) => string.Concat(first, "Profiles", second)) : string.Empty);
