@@ -548,7 +548,8 @@ namespace ZennoDor
                 // ChildNodes also counts non-element nodes, such as comments or whitespace when
                 // preserved. If any are present, the "as XmlElement" cast yields null for them, or
                 // the index pairs with the wrong element.
-                XmlElement xmlRefChild = (xmlTrans != null && i < xmlTrans.ChildNodes.Count) ? xmlTrans.ChildNodes[i] as XmlElement : null;
+                int refIndex = xmlForm.ChildNodes.Count;
+                XmlElement xmlRefChild = (xmlTrans != null && refIndex < xmlTrans.ChildNodes.Count) ? xmlTrans.ChildNodes[refIndex] as XmlElement : null;
 
                 TreeNode childNode = new TreeNode(xmlChild.Name, 5, 5);
 
@@ -564,8 +565,8 @@ namespace ZennoDor
                 bool isEmpty = string.IsNullOrEmpty(barItem.Caption);
 
                 // Items that are skipped are not appended. Later items then sit at a lower index
-                // in the output than in the source array, and this shifts which stored translation
-                // they pair with on the next run.
+                // in the output than in the source array, so stored translations are paired by
+                // that output index rather than the source index.
                 if (!isEmpty || sub != 0)
                 {
                     if (!isEmpty)
