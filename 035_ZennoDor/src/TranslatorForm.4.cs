@@ -39,7 +39,7 @@ namespace ZennoDor {
                     // Looks up the element for this item, by type and name, among the texts
                     // translated earlier, so its translations can be pre-filled. It is null when
                     // there is no earlier file or no match.
-                    XmlElement existing = null != existingParent ? existingParent.SelectSingleNode(string.Concat(item.GetType().ToString(), "[Name = '", item.Name, "']")) as XmlElement : null;
+                    XmlElement existing = null != existingParent ? existingParent.SelectSingleNode(string.Concat(item.GetType().ToString(), "[@name = '", item.Name, "']")) as XmlElement : null;
 
                     TreeNode itemNode = new TreeNode(
                         source.Name + " [" + item.Name, 5, 5);
