@@ -220,9 +220,13 @@ namespace ZennoDor
                         else
                         {
                             // Any other field type is walked recursively as a nested group named
-                            // after the field. A null value would fail inside the recursive call
-                            // at GetType, and a cyclic object graph would recurse without end.
-                            count += this.AddFields(sourceGroup, targetGroup, existingGroup, groupNode, field.GetValue(obj), field.Name, field.FieldType.Name + " " + field.Name, 0);
+                            // after the field. A null value is skipped, and a cyclic object graph
+                            // would recurse without end.
+                            object fieldValue = field.GetValue(obj);
+                            if (fieldValue != null)
+                            {
+                                count += this.AddFields(sourceGroup, targetGroup, existingGroup, groupNode, fieldValue, field.Name, field.FieldType.Name + " " + field.Name, 0);
+                            }
                         }
                     }
                     // count also includes nested groups, so a group holding only sub-groups is
