@@ -377,7 +377,7 @@ namespace ZennoDor
             {
                 // The source image is shown first and is replaced by the comparison-language image
                 // only if that one decodes. A bad comparison value therefore falls back silently.
-                using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(XmlOriginalAttribute.Value)))
+                MemoryStream ms = new MemoryStream(Convert.FromBase64String(XmlOriginalAttribute.Value));
                 {
                     Bitmap bmpSource = new Bitmap(ms);
 
@@ -442,7 +442,7 @@ namespace ZennoDor
 
             try
             {
-                using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(XmlOriginalAttribute.Value)))
+                MemoryStream ms = new MemoryStream(Convert.FromBase64String(XmlOriginalAttribute.Value));
                 {
                     Bitmap bmpSource = new Bitmap(ms);
 
