@@ -355,9 +355,9 @@ namespace ZennoDor
 				cbModules.Items.AddRange(moduleNamesArray);
 				}
 			chkNeedModuleTranslate.Checked = Settings.translatorFormNeedModuleTranslate;
-			// The module list is filled before the saved index is applied, because an index past
-			// the item count would throw.
-			cbModules.SelectedIndex = Settings.translatorFormModuleNameIndex;
+			// The module list is filled before the saved index is applied; an index past the item
+			// count falls back to no selection.
+			cbModules.SelectedIndex = Settings.translatorFormModuleNameIndex < cbModules.Items.Count ? Settings.translatorFormModuleNameIndex : -1;
 
 			LoadTree((TreeNode)null);
 			// No language is selected at start, so the lookup shows the "select file" prompt set
@@ -504,7 +504,7 @@ namespace ZennoDor
 		/// <summary>
 		/// Merges only the Report, WebLocalization and PictureObject data from the working document
 		/// into the language file already on disk, leaving every other node of that file as it was.
-		/// Any failure is logged and swallowed, so the caller still reports a successful save.
+		/// Any failure is logged and rethrown, so the caller reports the save as failed.
 		/// </summary>
 		void LoadCorrectXmlNodes()
 			{
@@ -553,6 +553,7 @@ namespace ZennoDor
 				{
 				GlobalSettings.HandleException("Error loading tags: " + error.BuildExceptionText() + " Stack trace: " + error.StackTrace,
 				                               error, null);
+				throw;
 				}
 			}
 
