@@ -1430,7 +1430,7 @@ namespace ZennoDor
             {
                 if (changeFilteredNodes)
                 {
-                    IEnumerable<GroupOrElementInfo> children = filteredNodes.Where(x => { return parentNode.Children.Any(y => { return y is null || y != x; }); });
+                    IEnumerable<GroupOrElementInfo> children = filteredNodes.Where(x => { return oldFilteredNodes.Contains(x) || (parentNode.Children != null && parentNode.Children.Contains(x)); });
                     // An empty result is stored as null, not as an empty array. Code reading
                     // Children must allow for null, as the check on the Settings loop above
                     // already does.
