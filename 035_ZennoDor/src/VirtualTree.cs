@@ -56,7 +56,10 @@ namespace ZennoDor
       set
       {
         if (description == null)
+        {
+          description = new StoreMultiCaption();
           description.set("", value, ici);
+        }
       }
     }
 
