@@ -116,12 +116,11 @@ public class XtraTreeListControl : DialogControl {
             MemoryStream ms = new MemoryStream();
             treeList.SaveLayoutToStream(ms, OptionsLayoutBase.FullLayout);
             writer.WriteStr("LayoutAsString", Convert.ToBase64String(ms.ToArray()));
-            // c is null when there is no DiffObject or it is another type, and it is then
-            // dereferenced on the next line.
+            // c is null when there is no DiffObject or it is another type.
             XtraTreeListControl c = writer.DiffObject == null ? null : writer.DiffObject as XtraTreeListControl;
             // The data source reference is written only when it differs from the one in the diff
             // object.
-            if (DataSource != c.DataSource)
+            if (c == null || DataSource != c.DataSource)
             {
                 writer.WriteRef("DataSource", DataSource);
             }
