@@ -228,9 +228,9 @@ class AlertProgressPopup : IAsyncProgressPopup
 
         Info = e.AlertForm.Info;
 
-        // Only the cancel button text from Show is available here, so whether a button is created
-        // depends on the getter, which is false unless a button already exists.
-        if (((IAsyncProgressPopup) this).ButtonVisible)
+        // Only the cancel button text from Show is available here, so a button is created only
+        // when that text was given.
+        if (!string.IsNullOrEmpty(Info.Tag as string))
         {
             CancelButton = new SimpleButton
             {
