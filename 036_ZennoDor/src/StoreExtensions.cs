@@ -300,7 +300,7 @@ internal static partial class StoreExtensions
 
         // The GZip stream is disposed before the result is returned so the compressed tail is
         // flushed into resultStream.
-        using (var zipst = new GZipStream(resultStream, CompressionMode.Compress))
+        using (var zipst = new GZipStream(resultStream, CompressionMode.Compress, true))
         {
             using (var memoryLayoutStream = new MemoryStream())
             {
