@@ -95,7 +95,7 @@ namespace ZennoDor.UI.Classes
 					((GroupOrElementInfo)list[index]).Parent = list[Array.IndexOf(sourceNodes, ((GroupOrElementInfo)nodes[index]).Parent)];
 				}
 			}
-			for (int num = list.Count - 1; num > 0; num--)
+			for (int num = list.Count - 1; num >= 0; num--)
 			{
 				if (((GroupOrElementInfo)list[num]).Type != GroupNodeType.Element)
 				{
