@@ -93,8 +93,8 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                 return null;
             }, typeof(IViewer));
 
-            geoFenceInfo = toret.Item1;
-            visibleGFTables = toret.Item2;
+            geoFenceInfo = toret?.Item1;
+            visibleGFTables = toret?.Item2;
 
             return guidToRet;
         }
