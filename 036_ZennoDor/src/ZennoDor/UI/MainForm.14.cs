@@ -339,7 +339,7 @@ namespace ZennoDor.UI
 
 			internal bool IsDockFill(DockPanel panel)
 			{
-				return panel.Dock == DockingStyle.Float;
+				return panel.Dock == DockingStyle.Fill;
 			}
 		}
 
