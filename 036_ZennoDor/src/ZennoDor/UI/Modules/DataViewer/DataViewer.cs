@@ -339,15 +339,15 @@ namespace ZennoDor.UI.Modules.DataViewer
 
                         // viewSettingsChanged is set when the request differs from the last
                         // displayed state. That covers a different module or device, a different
-                        // limit, or an interval whose start or end moved 10 seconds or more later.
+                        // limit, or an interval whose start or end moved 10 seconds or more.
                         // For example, an end that moved from 12:00:00 to 12:00:12 differs by 12
                         // seconds, which is at least 10, so it counts as changed.
                         if (srcModInfoRestorePos.type != prms.sourceModuleInfo.type
                             || srcModInfoRestorePos.guid != prms.sourceModuleInfo.guid
                             || dsDeviceGuidRestorePos != prms.dsDeviceGuid 
                             || entriesLimitRestorePos != prms.entriesLimit
-                            || (prms.reportTimeSpan.startDateTime - reportTimeSpanRestorePos.startDateTime).TotalSeconds >= 10 
-                            || (prms.reportTimeSpan.endDateTime - reportTimeSpanRestorePos.endDateTime).TotalSeconds >= 10)
+                            || Math.Abs((prms.reportTimeSpan.startDateTime - reportTimeSpanRestorePos.startDateTime).TotalSeconds) >= 10 
+                            || Math.Abs((prms.reportTimeSpan.endDateTime - reportTimeSpanRestorePos.endDateTime).TotalSeconds) >= 10)
                         {
                             prms.viewSettingsChanged = true;
                         }
