@@ -28,6 +28,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
       int selectedIndex = designerParams.IndexOf(selected);
       // Search backwards from the item just above the selection; a -1 result means there is no
       // eligible neighbour and nothing moves.
+      if (selectedIndex == 0) return;
       int targetIndex = designerParams.FindLastIndex(designerParams.IndexOf(selected) - 1, IsPrecedingMoveTarget);
       if (targetIndex == -1) return;
       DesignerParam target = designerParams[targetIndex];
@@ -44,7 +45,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
       designerParams.Insert(selectedIndex, target);
       selectedParamGuid = selected.ParamGuid;
       TreeListNode node = paramTree.FindNodeByKeyID(selectedParamGuid);
-      paramTree.SetNodeIndex(node, paramTree.GetNodeIndex(node));
+      paramTree.SetNodeIndex(node, paramTree.GetNodeIndex(paramTree.FindNodeByKeyID(target.ParamGuid)));
       paramTree.FocusedNode = node;
       // The reordered list is pushed to the synchronizer and merged into the groups-and-parameters
       // list, so other views see the new order.
@@ -73,7 +74,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
       designerParams.Insert(targetIndex, selected);
       selectedParamGuid = selected.ParamGuid;
       TreeListNode node = paramTree.FindNodeByKeyID(selectedParamGuid);
-      paramTree.SetNodeIndex(node, paramTree.GetNodeIndex(node));
+      paramTree.SetNodeIndex(node, paramTree.GetNodeIndex(paramTree.FindNodeByKeyID(target.ParamGuid)));
       paramTree.FocusedNode = node;
       Synchronizer.designerParamsList = designerParams;
       ZennoDor.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer.mergeLists(Synchronizer.designerParamsList, Synchronizer.grpsAndPrms, Shell);
