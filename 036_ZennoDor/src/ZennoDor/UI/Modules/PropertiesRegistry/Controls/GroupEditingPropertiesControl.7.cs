@@ -137,9 +137,9 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             }
 
             TableDeviceProperty selectedRow = (TableDeviceProperty)e.Row;
-            // The start date may be empty only while the row is the sole entry in the table; as
-            // soon as another row exists, the date is required.
-            if (selectedRow.DateFrom == null && tableProperties.FirstOrDefault(row => row != selectedRow) != null)
+            // The start date may be empty only while the row is the sole entry for its ID; as
+            // soon as another row with that ID exists, the date is required.
+            if (selectedRow.DateFrom == null && tableProperties.FirstOrDefault(row => row != selectedRow && row.ID == selectedRow.ID) != null)
             {
                 (sender as GridView).SetColumnError(dateColumn, StrFieldRequired);
                 e.Valid = false;
