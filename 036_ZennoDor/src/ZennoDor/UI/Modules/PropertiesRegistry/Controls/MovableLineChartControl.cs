@@ -49,7 +49,8 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 _IsMouseButtonDown = value;
                 // The chart's mouse scrolling is switched off while a line is dragged, so the drag
                 // does not also pan the diagram.
-                diagram.ScrollingOptions.UseMouse = (!value);
+                if (diagram != null)
+                    diagram.ScrollingOptions.UseMouse = (!value);
             }
         }
 
