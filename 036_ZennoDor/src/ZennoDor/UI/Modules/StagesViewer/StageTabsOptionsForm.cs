@@ -43,7 +43,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 			//------------------------------------------------------------
 			// Find settings object ------------------------------------
 
-			settingsObject = Shell.GetMySettings(SettingsType.Individual, ElementType.Other, Guid.Empty,
+			settingsObject = Shell.GetMySettings(SettingsType.ModuleIndividual, ElementType.Application, Guid.Empty,
 				InheritType.Individual);
 
 			// Without an individual ModIndSettings object the sheet is never created and the
@@ -95,7 +95,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 			// The sheet writes into the clone made in Load, and only then is the whole array
 			// stored, so the live settings change only on OK.
 			StagesViewerModIndOptTabsSheet.SetSettings(Shell, settingsObject[0], ElementType.Other, Guid.Empty);
-			Shell.SetMySettings(settingsObject, SettingsType.Individual, ElementType.Other, Guid.Empty);
+			Shell.SetMySettings(settingsObject, SettingsType.ModuleIndividual, ElementType.Application, Guid.Empty);
 		}
 
 
