@@ -362,7 +362,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
                 // Returns a SharedTripInfo built from the row data, and attaches the focused
                 // implement's polygons only in area grouping mode. Note that rangeInfo may be an
                 // object shared with the source.
-                GarraTix.SharedTripInfo trip = new GarraTix.SharedTripInfo(this.sharedTrips[rowHandle]);
+                GarraTix.SharedTripInfo trip = new GarraTix.SharedTripInfo(this.sharedTrips[this.bandedGridView.GetDataSourceRowIndex(rowHandle)]);
                 if (this.AreaGroupingEnabled) {
                     if ((null != trip.rangeInfo)) {
                         ImplementInfo implement = this.SourceTreeList.GetFocusedRow() as ImplementInfo;
@@ -383,7 +383,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
             GarraTix.StageArrays stages = null;
             // A blank stage name, or one that is not present, yields null without an error.
             if (!string.IsNullOrWhiteSpace(stageName)) {
-                this.sharedTrips[rowHandle].rangeStages.TryGetValue(stageName, out stages);
+                this.sharedTrips[this.bandedGridView.GetDataSourceRowIndex(rowHandle)].rangeStages.TryGetValue(stageName, out stages);
             }
             return stages;
         }
