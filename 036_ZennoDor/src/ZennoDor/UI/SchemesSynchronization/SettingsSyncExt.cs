@@ -59,6 +59,11 @@ namespace ZennoDor.UI.SchemesSynchronization
       : base(name, settingsType)
     { }
 
+    private static AutoGRAPHSettings At(AutoGRAPHSettings[] items, int index)
+    {
+      return items != null && index < items.Length ? items[index] : null;
+    }
+
     /// <summary>
     /// Объединяет настройки с сервера, синхронизированные и локальные
     /// </summary>
@@ -106,15 +111,14 @@ namespace ZennoDor.UI.SchemesSynchronization
           for (int i = 0; i < count; i++)
           {
             // The entry that decides whether to use IMergeSettings is taken from Local first, then
-            // Server, then Synchronized. Indexing here assumes every non-null array has at least
-            // count entries.
-            var merge = ((LocalSettings.NewSettings?[i] ?? ServersSettings.NewSettings?[i]) ??
-                         SyncSettings?.NewSettings?[i])?.Settings as IMergeSettings;
+            // Server, then Synchronized. A shorter array gives null for this index.
+            var merge = ((At(LocalSettings.NewSettings, i) ?? At(ServersSettings.NewSettings, i)) ??
+                         At(SyncSettings?.NewSettings, i))?.Settings as IMergeSettings;
             if (merge != null)
               NewSettings[i] = new AutoGRAPHSettings
               {
-                Settings = merge.Merge(ServersSettings.NewSettings?[i]?.Settings, SyncSettings?.NewSettings?[i]?.Settings,
-                  LocalSettings.NewSettings?[i]?.Settings)
+                Settings = merge.Merge(At(ServersSettings.NewSettings, i)?.Settings, At(SyncSettings?.NewSettings, i)?.Settings,
+                  At(LocalSettings.NewSettings, i)?.Settings)
               };
             else
             {
