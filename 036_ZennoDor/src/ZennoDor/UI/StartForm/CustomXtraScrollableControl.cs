@@ -33,10 +33,12 @@ namespace ZennoDor.UI.StartForm
         }
 
         /// <summary>
-        /// When the panel is shown or hidden: its controls (and theirs) scroll it with the wheel.
+        /// When the panel is shown or hidden: its controls (and theirs) scroll it with the wheel,
+        /// each subscribed once (the earlier subscriptions are removed first).
         /// </summary>
         private void Element_MouseWheel(object sender, EventArgs e)
         {
+            RemoveEventHandlers(Controls);
             Element_MouseWheel(Controls);
         }
 
@@ -62,7 +64,7 @@ namespace ZennoDor.UI.StartForm
             // A negative delta means the wheel turned toward the user, so the panel scrolls down.
             if (e.Delta < 0)
             {
-                VerticalScroll.Value += output;
+                VerticalScroll.Value = Math.Min(VerticalScroll.Value + output, VerticalScroll.Maximum);
                 return;
             }
             if (VerticalScroll.Value >= output)
