@@ -27,7 +27,7 @@ namespace ZennoDor.UI
 
             try
             {
-                using (var ms = new MemoryStream(Convert.FromBase64String(attribute.Value)))
+                var ms = new MemoryStream(Convert.FromBase64String(attribute.Value));
                 {
                     var image = new Bitmap(ms);
                     flagPreview.Image = image;
