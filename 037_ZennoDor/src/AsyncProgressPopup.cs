@@ -249,6 +249,18 @@ class AsyncProgressPopup : IAsyncProgressPopup
         int left = e.AlertForm.Width + 5;
         Point alertFormLocation = new Point(Screen.PrimaryScreen.WorkingArea.Width - left, Screen.PrimaryScreen.WorkingArea.Height - top);
         e.AlertForm.Location = alertFormLocation;
+
+        alertForm = e.AlertForm;
+        alertInfo = e.AlertForm.AlertInfo;
+        progressBar = new ProgressBarControl { Dock = DockStyle.Bottom };
+        e.AlertForm.Controls.Add(progressBar);
+        // The cancel button's text comes from Show (the AlertInfo's Tag); without it no button is made.
+        if (!string.IsNullOrEmpty(alertInfo.Tag as string))
+        {
+            cancelButton = new SimpleButton { Text = (string)alertInfo.Tag, Dock = DockStyle.Bottom };
+            cancelButton.Click += cancelButton_Click;
+            e.AlertForm.Controls.Add(cancelButton);
+        }
     }
     private void AlertControl_FormClosing(object sender, AlertFormClosingEventArgs e)
     {
