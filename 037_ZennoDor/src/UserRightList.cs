@@ -39,8 +39,8 @@ internal class UserRightList : IList<UserRight>
     public UserRight this[int index]
     {
         get { return items[index]; }
-        // Replacing an entry by index does not set IsModified.
-        set { items[index] = value; }
+        // Replacing an entry by index sets IsModified.
+        set { items[index] = value; IsModified = true; }
     }
 
     public int Count
