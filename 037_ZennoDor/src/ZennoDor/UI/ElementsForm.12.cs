@@ -177,11 +177,11 @@ namespace ZennoDor.UI
             {
             	ElementTreeViewNode elementNode = GetElementNode(childNode);
                 string[] hosts = CollectSecurityInfo(elementNode).Keys.ToArray();
-                // The walk stops at the first child below ReadWrite, so children after it and
-                // their subtrees are left as they were.
+                // A child below ReadWrite is skipped with its subtree, and the walk goes on with
+                // the children after it.
                 if (GetSecurityLevel(module, hosts, settingsType) < GarraTix.Classes.SecurityLevel.ReadWrite)
                 {
-                    return;
+                    continue;
                 }
             	AG.SetSettingsResult result = AG.SetSettingsResult.NoModifications;
             	// The node's settings are copied before removeSettings so the removal works on the
