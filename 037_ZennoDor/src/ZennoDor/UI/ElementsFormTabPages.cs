@@ -66,7 +66,10 @@ namespace ZennoDor.UI
                 page.Controls.Remove(control);
             }
 
+            var oldPages = settingsTabs.TabPages.Cast<XtraTabPage>().ToArray();
             settingsTabs.TabPages.Clear();
+            foreach (var oldPage in oldPages)
+                oldPage.Dispose();
 
             int count = primaryControls.Count + secondaryControls.Count;
             var tabPages = new List<XtraTabPage>(count);
