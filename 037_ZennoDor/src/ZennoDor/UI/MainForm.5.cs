@@ -143,9 +143,8 @@ namespace ZennoDor.UI
 					break;
 				}
 
-				// Only the Revision parts are compared. Major, minor and build numbers play no
-				// part in the result.
-				result = version.Revision <= Assembly.GetExecutingAssembly().GetName().Version.Revision;
+				// The whole version is compared: major, minor, build and revision numbers in turn.
+				result = version <= Assembly.GetExecutingAssembly().GetName().Version;
 				break;
 			}
 
