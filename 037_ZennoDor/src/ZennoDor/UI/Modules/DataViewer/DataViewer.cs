@@ -215,12 +215,12 @@ namespace ZennoDor.UI.Modules.DataViewer
 
                             // Report span differences under 10 seconds count as equal, so a span
                             // that shifts slightly on each query does not cancel a load that is
-                            // still valid. A negative difference also passes as equal.
+                            // still valid. The difference is taken in either direction.
                             if (currTsSourceModuleInfo.type != thrPrms.sourceModuleInfo.type ||
                                 currTsSourceModuleInfo.guid != thrPrms.sourceModuleInfo.guid || currDsDeviceGuid != thrPrms.dsDeviceGuid ||
                                 currEntriesLimit != thrPrms.entriesLimit ||
-                                !((thrPrms.reportTimeSpan.startDateTime - currReportTimeSpan.startDateTime).TotalSeconds < 10) ||
-                                !((thrPrms.reportTimeSpan.endDateTime - currReportTimeSpan.endDateTime).TotalSeconds < 10) ||
+                                !(Math.Abs((thrPrms.reportTimeSpan.startDateTime - currReportTimeSpan.startDateTime).TotalSeconds) < 10) ||
+                                !(Math.Abs((thrPrms.reportTimeSpan.endDateTime - currReportTimeSpan.endDateTime).TotalSeconds) < 10) ||
                                 currTsSrcInfosArray.Length != tsSrcInfosArray.Length ||
                                 currDsSrcInfosArray.Length != dsSrcInfosArray.Length)
                                 break;
