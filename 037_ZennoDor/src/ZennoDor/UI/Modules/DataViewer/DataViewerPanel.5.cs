@@ -349,9 +349,9 @@ namespace ZennoDor.UI.Modules.DataViewer
             }
 
             // Entries are keyed as file number shifted left 24 bits, so file 3 gives key
-            // 0x3000000. For Last the key is the next file's start (file.no + 1), and the
+            // 0x3000000. For Last the key is one below the next file's start (file.no + 1), and the
             // upper-bound search lands on the last entry not above it.
-            int index = BinarySearchIndex(EntryIndexes2, (int[])EntriesGrid.DataSource, (position == PositionType.Last ? file.no + 1 : file.no) << 24, position);
+            int index = BinarySearchIndex(EntryIndexes2, (int[])EntriesGrid.DataSource, position == PositionType.Last ? ((file.no + 1) << 24) - 1 : file.no << 24, position);
 
             if (index >= 0)
             {
