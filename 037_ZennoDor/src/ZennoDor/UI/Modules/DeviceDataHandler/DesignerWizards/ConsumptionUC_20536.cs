@@ -38,8 +38,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
     private void ConsumptionUC_OnSelectBaseParam(object sender, EventArgs e)
     {
       this.paramTreeList.DataSource = (object) Extenders.GetCountersDS(this.DesignerParams, (IZennoDor) this.baseShellProvider, this.CurrentParam);
-      // The handler subscribes itself again every time it runs, so each invocation adds one more
-      // subscription.
+      // The handler removes its existing subscription before subscribing again, so it stays
+      // subscribed exactly once.
+      this.OnSelectBaseParam -= new OnSelectBaseParamDelegate(this.ConsumptionUC_OnSelectBaseParam);
       this.OnSelectBaseParam += new OnSelectBaseParamDelegate(this.ConsumptionUC_OnSelectBaseParam);
     }
 
