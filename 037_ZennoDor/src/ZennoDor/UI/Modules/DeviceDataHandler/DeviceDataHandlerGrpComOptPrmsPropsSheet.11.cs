@@ -230,9 +230,9 @@ public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : ModuleControl
         if (treeListNode != null)
         {
             int nodeIndex = -1;
-            // This branch runs only when no root node is selected, meaning the selection holds
-            // parameters alone, and it reorders them by index at the drop point.
-            if (treeList.Selection.Count > 0 && !treeList.Selection.Cast<TreeListNode>().Any((TreeListNode n) => n.ParentNode == null))
+            // This branch runs only when a group is selected, and it reorders the selection by
+            // index at the drop point.
+            if (treeList.Selection.Count > 0 && treeList.Selection.Cast<TreeListNode>().Any((TreeListNode n) => n.Tag is DeviceParametersGroup))
             {
                 if (treeListNode.Tag is DeviceParameter)
                 {
