@@ -101,8 +101,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
                     if (curNodes != null)
                     {
                         bool theSame = true;
-                        // Only the shared prefix is compared. A longer or shorter new list whose
-                        // leading nodes match still counts as the same tree.
+                        // The shared prefix is compared, and any structural node beyond it in
+                        // either list counts as a change.
                         int i, count = Math.Min(curNodes.Count, nodes.Count);
                         for (i = 0; i < count; i++)
                         {
@@ -118,6 +118,13 @@ namespace ZennoDor.UI.Modules.ElementSelector
                                 theSame = false;
                                 break;
                             }
+                        }
+                        if (theSame && i == count)
+                        {
+                            if (nodes.Count > count && nodes[count].Type != GroupNodeType.SourceInfo)
+                                theSame = false;
+                            else if (curNodes.Count > count && curNodes[count].Type != GroupNodeType.SourceInfo)
+                                theSame = false;
                         }
                         if (theSame)
                         {
@@ -236,7 +243,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                         }
                     }
                     else
-                        selectedNode = savedCollapsed.FirstOrDefault(a => a.GUID == DefaultGuid);
+                        selectedNode = savedCollapsed.FirstOrDefault(a => a.GUID == deviceGuid);
                 }
 
                 TreeListNode oldNode = selectedNode != null ? elementTree.FindNodeByKeyID(selectedNode.ID) : null;
@@ -254,7 +261,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                     }
                 }
                 else
-                    selectedNode = nodes.FirstOrDefault(a => a.GUID == DefaultGuid);
+                    selectedNode = nodes.FirstOrDefault(a => a.GUID == deviceGuid);
 
                 // The selected node no longer exists. The code walks up its old ancestors and
                 // picks the nearest one that survived.
