@@ -90,9 +90,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
             // Links are removed from the front until the container is empty. Each item's click
             // handler is detached before removal, so a rebuild adds no duplicate handlers. The
             // loop only ends if removing the item from barManager also drops its link.
-            while (((BarLinkContainerItem)this.ViewMenu).LinksPersistInfo.Count > 0)
+            while (((BarLinkContainerItem)this.ViewMenu).ItemLinks.Count > 0)
             {
-                var glo = ((BarLinkContainerItem)this.ViewMenu).LinksPersistInfo[0].Item;
+                var glo = ((BarLinkContainerItem)this.ViewMenu).ItemLinks[0].Item;
                 glo.ItemClick -= this.OnTagItemClick;
                 this.barManager.Items.Remove(glo);
             }
@@ -126,9 +126,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
             this.ToolsMenu.BeginUpdate();
             // This clears the menu the same way as the device menu. Handlers are detached before
             // items are dropped.
-            while (((BarLinkContainerItem)this.ToolsMenu).LinksPersistInfo.Count > 0)
+            while (((BarLinkContainerItem)this.ToolsMenu).ItemLinks.Count > 0)
             {
-                var glo = ((BarLinkContainerItem)this.ToolsMenu).LinksPersistInfo[0].Item;
+                var glo = ((BarLinkContainerItem)this.ToolsMenu).ItemLinks[0].Item;
                 glo.ItemClick -= this.OnPropertyItemClick;
                 this.barManager.Items.Remove(glo);
             }
