@@ -44,7 +44,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
         private static void HideEmptyBranches(TreeList e)
         {
             var parentNode = e.Nodes.FirstNode;
-            while (parentNode.Visible)
+            while (parentNode != null && parentNode.Visible)
             {
                 foreach (TreeListNode node in parentNode.Nodes)
                 {
