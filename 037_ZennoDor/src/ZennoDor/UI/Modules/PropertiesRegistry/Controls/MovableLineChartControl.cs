@@ -84,9 +84,10 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 			set
 			{
 				this.isAnyObjectDragging = value;
-				// This requires an XYDiagram. Every path that sets this property has already
-				// checked the diagram or runs after a drag started on one.
-				this.XYDiagram2D!.ScrollingOptions.UseMouse = !value; // Disable mouse scrolling while dragging
+				// Mouse scrolling can only be toggled when an XYDiagram is present.
+				var diagram = this.XYDiagram2D;
+				if (diagram is not null)
+					diagram.ScrollingOptions.UseMouse = !value; // Disable mouse scrolling while dragging
 			}
 		}
 
@@ -212,7 +213,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 			}
 
 			// Default hints
-			if (!IsControlKeyPressed())
+			if (IsControlKeyPressed())
 			{
 				this.HSplitCursor = false;
 				// This hands the cursor back to the parent's cursor handling once no line is
