@@ -221,7 +221,8 @@ namespace ZennoDor.UI.SchemeUserRightsManager
             {
                 if (!this.IsDisposed)
                 {
-                    this.SelectedScheme = (ITreelikeSchemeExp)(this.SchemeTreeList.GetRow(this.SchemeTreeList.FocusedNode.Id));
+                    TreeListNode focusedScheme = this.SchemeTreeList.FocusedNode;
+                    this.SelectedScheme = focusedScheme == null ? null : (ITreelikeSchemeExp)(this.SchemeTreeList.GetRow(focusedScheme.Id));
                 }
             }
         }
@@ -234,7 +235,8 @@ namespace ZennoDor.UI.SchemeUserRightsManager
             {
                 if (!this.IsDisposed)
                 {
-                    this.SelectedMivotixObject = (TreeMivotixObjectAdvBase)(schemeTree.GetRow(schemeTree.FocusedNode.Id));
+                    TreeListNode focusedObject = schemeTree.FocusedNode;
+                    this.SelectedMivotixObject = focusedObject == null ? null : (TreeMivotixObjectAdvBase)(schemeTree.GetRow(focusedObject.Id));
                 }
             }
         }
