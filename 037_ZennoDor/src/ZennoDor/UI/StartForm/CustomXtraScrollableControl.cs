@@ -1,5 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using System;
 using System.Windows.Forms;
 
 namespace ZennoDor.UI.StartForm;
@@ -52,7 +53,7 @@ public partial class CustomXtraScrollableControl : XtraScrollableControl
         if (e.Delta < 0)
         {
             // A negative delta means the wheel turned toward the user, so the content moves down.
-            VerticalScroll.Value += delta;
+            VerticalScroll.Value = Math.Min(VerticalScroll.Value + delta, VerticalScroll.Maximum);
         }
         else if (VerticalScroll.Value < delta)
         {
