@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
@@ -140,9 +141,8 @@ namespace AutoGRAPHSkywave {
                 Regex.Replace(pContent, "<StationPassword>.*?</StationPassword>", "<StationPassword>***</StationPassword>", RegexOptions.Singleline));
 
             using (Stream emaSt = webReq.GetRequestStream()) {
-                // Encoding.Default is the machine's ANSI code page, not the UTF-8 that the XML
-                // prolog in BuildXml declares.
-                var code = Encoding.Default.GetBytes(pContent);
+                // The body is encoded as UTF-8, matching the XML prolog in BuildXml.
+                var code = Encoding.UTF8.GetBytes(pContent);
                 emaSt.Write(code, 0, code.Length);
                 emaSt.Flush();
             }
@@ -198,9 +198,24 @@ namespace AutoGRAPHSkywave {
             // leaves it usable.
             var r = base.Invoke(new Action(() => btnSend.Enabled = true));
 
-            // pResult.Result rethrows, wrapped in an AggregateException, any failure from BuildXml
-            // or SendRequest. That happens here on the worker thread, before any log entry is
-            // made.
+            if (pResult.IsFaulted) {
+                string sendErr = "Skywave 发送失败：" + pResult.Exception.GetBaseException().Message;
+                var failedType = (Guid)base.Invoke(new Func<Guid>(() => (Guid)lookUpEdit1.EditValue));
+                AddLog(new LogItem() {
+                    DeviceID = _info.GUID,
+                    DeviceName = _info.Name,
+                    DT = DateTime.Now,
+                    MsgType = ((lookUpEdit1.Tag as GrpComSettings).Messages.First(a => a.ID == failedType)).Name,
+                    MsgTypeID = failedType,
+                    Result = sendErr,
+                    isOK = false
+                });
+                base.Invoke(new Action(() => XtraMessageBox.Show(sendErr)));
+                return;
+            }
+
+            // A failure from BuildXml or SendRequest is handled above, so pResult.Result is read
+            // here only for a task that completed.
             string err = BuildResponse(pResult.Result.Item2);
             if (!string.IsNullOrEmpty(err)) {
                 // The message type is read from the lookup at reply time, not captured at send
@@ -244,10 +259,14 @@ namespace AutoGRAPHSkywave {
         }
 
         /// <summary>
-        /// Called from the worker thread, yet it mutates the bound list and refreshes the grid
-        /// directly.
+        /// Called from the worker thread; the call is passed to the UI thread before the bound
+        /// list and the grid are touched.
         /// </summary>
         private void AddLog(LogItem pLog) {
+            if (InvokeRequired) {
+                Invoke(new Action<LogItem>(AddLog), pLog);
+                return;
+            }
             (bindingSource1.DataSource as List<LogItem>).Add(pLog);
             gridControl1.RefreshDataSource();
 
@@ -365,11 +384,10 @@ namespace AutoGRAPHSkywave {
                 );
             }
 
-            // Content and InfoType are inserted as-is, so characters such as < or & reach the XML
-            // unchanged.
+            // Content is escaped for XML; InfoType is inserted as-is.
             var bodyText = result.AppendFormat("<HumanText>" + Environment.NewLine +
                 "<Content>{0}</Content>" + Environment.NewLine +
-                "<InformationType>{1}</InformationType>" + Environment.NewLine, para.MessageItem.Content, para.MessageItem.InfoType);
+                "<InformationType>{1}</InformationType>" + Environment.NewLine, SecurityElement.Escape(para.MessageItem.Content), para.MessageItem.InfoType);
             result.AppendLine("</HumanText>");
 
             if (para.IsDelivery) {
