@@ -270,7 +270,6 @@ namespace AutoGRAPHSkywave.UI
             this.gridColumnT.AppearanceHeader.Options.UseTextOptions = true;
             this.gridColumnT.AppearanceHeader.TextOptions.Trimming = DevExpress.Utils.Trimming.None;
             this.gridColumnT.Caption = "设备";
-            this.gridColumnT.ColumnEdit = this.repositoryItemCheckEdit1;
             this.gridColumnT.FieldName = "DeviceName";
             this.gridColumnT.Name = "gridColumnT";
             this.gridColumnT.OptionsColumn.FixedWidth = true;
@@ -295,6 +294,7 @@ namespace AutoGRAPHSkywave.UI
             // gridColumn1
             // 
             this.gridColumn1.Caption = "发送";
+            this.gridColumn1.ColumnEdit = this.repositoryItemCheckEdit1;
             this.gridColumn1.FieldName = "IsDelivery";
             this.gridColumn1.Name = "gridColumn1";
             this.gridColumn1.Visible = true;
