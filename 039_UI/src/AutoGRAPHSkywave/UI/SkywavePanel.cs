@@ -133,8 +133,8 @@ MsgText:
         }
 
         /// <summary>
-        /// Reads the reply first as a StatusReport, giving "code:description" from the first
-        /// ForwardMessage, then as a Fault giving "code:message"; if neither parses, it returns ""
+        /// Reads the reply first as a StatusReport, which counts as a success and gives "" when it
+        /// has a ForwardMessage, then as a Fault giving "code:message"; if neither parses, it returns ""
         /// and the reply counts as a success.
         /// </summary>
         private string GetError(string res)
@@ -145,7 +145,7 @@ MsgText:
                 var st = xz.Deserialize(new StringReader(res)) as StatusReport;
 
                 var f = st.ForwardMessage[0];
-                return $"{f.Status.Code}:{f.Status.Description}";
+                return "";
             }
             catch
             {
@@ -165,9 +165,14 @@ MsgText:
 
         private void HandleRequest(Task<Tuple<ElementContext, string>> task)
         {
-            // The button is re-enabled first, so it comes back even if reading task.Result below
-            // throws because the send failed.
+            // The button is re-enabled first, so it comes back even if the send failed.
             this.Invoke(new Action(EnableBtn));
+
+            if (task.IsFaulted)
+            {
+                XtraMessageBox.Show(task.Exception.GetBaseException().Message);
+                return;
+            }
 
             // An empty string from GetError means success; any non-empty text is logged as a
             // failure and shown to the user.
@@ -178,7 +183,7 @@ MsgText:
                 // The message type is read from the combo when the reply arrives, not when the
                 // send started, so the log records whatever is selected at that moment.
                 var t = (Guid)this.Invoke(new Func<Guid>(GetFailedMessageTypeId));
-                AppendMessage(new LogItem()
+                this.Invoke(new Action<LogItem>(AppendMessage), new LogItem()
                 {
                     DeviceID = Group.GUID,
                     DeviceName = Group.Name,
@@ -212,7 +217,7 @@ MsgText:
                         MsgTypeID = t,
                         isOK = true
                     };
-                    AppendMessage(log);
+                    this.Invoke(new Action<LogItem>(AppendMessage), log);
                 }
                 catch (Exception ex)
                 {
