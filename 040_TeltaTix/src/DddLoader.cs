@@ -80,6 +80,10 @@ namespace TeltaTix
 			// All file operations below go through this single file manager. It belongs to the
 			// loader and shares its proxy and credentials.
 			fileManager = dataLoader.GetFileManager();
+			this.host = host;
+			this.port = port;
+			this.userLogin = login;
+			this.userPassword = password;
 		}
 		
 		public ServerVersion CurrentVersion
@@ -497,9 +501,9 @@ namespace TeltaTix
 		/// <param name="progressDelegate">Делегат для уведомления о ходе выполнения операции.</param>
 		public Task<IEnumerable<ResponsePutFile>> PutFileAsync(RequestPutFile[] files, FileGetPutDelegate progressDelegate = null)
         {
-			// The task only builds the lazy iterator from PutFile. No upload happens inside the
-			// task; the files are sent when the caller enumerates the returned sequence.
-			return Task.Factory.StartNew(() => PutFile(files, progressDelegate));
+			// The task runs PutFile to the end and returns the collected responses, so the files
+			// are sent once, inside the task.
+			return Task.Factory.StartNew<IEnumerable<ResponsePutFile>>(() => PutFile(files, progressDelegate).ToArray());
 		}
 		
 		/// <summary>
