@@ -176,9 +176,9 @@ namespace TeltaTix
             DayDistance = cadd.DayDistance == 0 ? null : (int?)cadd.DayDistance;
 
 
-            // Durations are summed per activity type in seconds; this line throws if Items is null
-            // even though the line above allows for it.
-            var q = cadd.Items.GroupBy(r => r.Activity).ToDictionary(r => r.Key, r => r.Sum(i => i.Duration.TotalSeconds));
+            // Durations are summed per activity type in seconds; a null Items array gives no sums.
+            var q = cadd.Items == null ? new System.Collections.Generic.Dictionary<TA_ActivityType, double>() :
+                cadd.Items.GroupBy(r => r.Activity).ToDictionary(r => r.Key, r => r.Sum(i => i.Duration.TotalSeconds));
             // A type with no records stays null instead of zero, so an absent activity is
             // distinguishable from a zero-length one.
             StateAvail = !q.ContainsKey(TA_ActivityType.Available) ? null : (TimeSpan?)TimeSpan.FromSeconds(q[TA_ActivityType.Available]);
