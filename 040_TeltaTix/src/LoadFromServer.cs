@@ -149,7 +149,7 @@ namespace TeltaTix
 		/// </summary>
 		private void OnFileListLoaded(IServerLoader loader, Task<Dictionary<int, GetFileListResult>> t, ManualResetEvent wh)
 		{
-			if (t.IsFaulted)
+			if (t.IsFaulted || t.IsCanceled)
 			{
 				// The event is still set on failure; otherwise WaitAll would never return and the
 				// form would stay disabled.
@@ -179,6 +179,7 @@ namespace TeltaTix
 
 									 node.LastTachoMessage = fileResult.Value.Data;
 									 node.State = NodeState.Online;
+									 node.it = loader;
 									 break;
 								 case NodeState.Online:
 									 if (node.iu == null)
@@ -204,7 +205,7 @@ namespace TeltaTix
 		/// </summary>
 		private void OnServerFileListLoaded(IServerLoader loader, Task<Dictionary<int, GetFileListResult>> t, ManualResetEvent wh)
 		{
-			if (t.IsFaulted)
+			if (t.IsFaulted || t.IsCanceled)
 			{
 				LogLoadError(t.Exception);
 				wh.Set();
@@ -241,6 +242,7 @@ namespace TeltaTix
 										if (node.State == NodeState.Offline) //а онлайна не было
 										{
 											node.State = NodeState.Online;
+											node.it = loader;
 										}
 									}
 								}
@@ -270,6 +272,7 @@ namespace TeltaTix
 								break;
 							case NodeState.Offline:
 								node.State = NodeState.Online;
+								node.it = loader;
 								break;
 						}
 					}
@@ -287,7 +290,7 @@ namespace TeltaTix
 			{
 				return;
 			}
-			var ex = t.InnerExceptions.FirstOrDefault();
+			var ex = t == null ? null : t.InnerExceptions.FirstOrDefault();
 			if (ex != null)
 			{
 				shell.Logger.LogError(A.d.ja(860), ex);
