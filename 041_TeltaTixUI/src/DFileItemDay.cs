@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Tacho;
 
@@ -17,9 +18,8 @@ namespace TeltaTix.UI
 
 
             // Adds up seconds per activity type, e.g. two 30-minute driving blocks give 3600
-            // seconds of driving. This line reads Items without a null check, so a null Items
-            // fails here despite the check above.
-            var statesTotal = from.Items.GroupBy(p => p.Activity).ToDictionary(p => p.Key, p => p.Sum(j=>j.Duration.TotalSeconds));
+            // seconds of driving. A null Items gives an empty set of totals, matching the check above.
+            var statesTotal = from.Items == null ? new Dictionary<Tachograph.TA_ActivityType, double>() : from.Items.GroupBy(p => p.Activity).ToDictionary(p => p.Key, p => p.Sum(j=>j.Duration.TotalSeconds));
 
             // A type with no entries stays null instead of zero, so the grid shows it as blank.
             StateAvail = statesTotal.ContainsKey(Tachograph.TA_ActivityType.Availability) ? (TimeSpan?)TimeSpan.FromSeconds(statesTotal[Tachograph.TA_ActivityType.Availability]) : null;
