@@ -45,6 +45,8 @@ namespace TeltaTix.UI
 		private TreeListColumn infoColumn;
 		Dictionary<int, Guid> serialToNodeId = new();
 		readonly List<ManualResetEvent> waitEvents = new();
+		// Output-suffix files per node, kept apart from node.Files (the data files to download).
+		readonly Dictionary<ENode, ResponseFileItem[]> outputFilesByNode = new();
 		[TranslatableAttribute]
 		public string str_LastFile = StringResources.GetString(31298);
 
@@ -102,6 +104,7 @@ namespace TeltaTix.UI
 			// results, because serialToNodeId keeps g.First().
 			int[] serials = nodes.Where(n => n.Serial.HasValue).Select(n => n.Serial.Value).Distinct().ToArray();
 			waitEvents.Clear();
+			outputFilesByNode.Clear();
 			// Resets all tracked nodes to state 0 (loading) and clears their loader before any
 			// server is asked.
 			foreach (KeyValuePair<int, Guid> pair in serialToNodeId)
@@ -130,7 +133,8 @@ namespace TeltaTix.UI
 				filesReady.Reset();
 				waitEvents.Add(filesReady);
 				// Both requests run at once for each server. Their handlers may finish in any
-				// order and both write node.Files and viaLoader, so whichever runs last wins.
+				// order; node.Files gets the data files and outputFilesByNode the output files,
+				// and both write viaLoader, so whichever runs last wins.
 				dataLoader.GetFileListAsync(serials, FileSource.AllFiles).ContinueWith(task => OnDeviceFilesLoaded(loader, task, devicesReady));
 				dataLoader.GetFileListAsync(serials, FileSource.File).ContinueWith(task => OnFileListLoaded(loader, task, filesReady));
 				}
@@ -149,6 +153,11 @@ namespace TeltaTix.UI
 				readyEvent.Set();
 				return;
 				}
+			if (task.IsCanceled)
+				{
+				readyEvent.Set();
+				return;
+				}
 			// Marshalled onto the UI thread because the continuation runs on a pool thread and the
 			// tree records are bound to the control. Invoke blocks until the update finishes, so
 			// the event is set only after the node state has changed.
@@ -157,12 +166,17 @@ namespace TeltaTix.UI
 				foreach (KeyValuePair<int, GetFileListResult> pair in task.Result)
 					{
 					ENode node = FindNodeBySerial(pair.Key);
+					if (node == null)
+						{
+						continue;
+						}
 					ResponseFileItem[] items = pair.Value.Items ?? new ResponseFileItem[0];
-					node.Files = items.Where(f => string.Compare(Path.GetExtension(f.FileName), MainPanel.OutputSuffix, ignoreCase: true) == 0).ToArray();
+					ResponseFileItem[] outputFiles = items.Where(f => string.Compare(Path.GetExtension(f.FileName), MainPanel.OutputSuffix, ignoreCase: true) == 0).ToArray();
+					outputFilesByNode[node] = outputFiles;
 					// A pending command is detected by output-suffix files on the server. The
 					// newest one's time, in local time, marks the request as still waiting.
-					node.LastUnsentCommand = node.Files.Any()
-						? node.Files.OrderByDescending(f => f.Modified).First().Modified.ToLocalTime()
+					node.LastUnsentCommand = outputFiles.Any()
+						? outputFiles.OrderByDescending(f => f.Modified).First().Modified.ToLocalTime()
 						: (DateTime?)null;
 					node.viaLoader = loader;
 					}
@@ -190,19 +204,29 @@ namespace TeltaTix.UI
 			catch
 				{
 				}
+			if (task.IsCanceled)
+				{
+				readyEvent.Set();
+				return;
+				}
 			Invoke(new Action(() =>
 				{
 				foreach (KeyValuePair<int, GetFileListResult> pair in task.Result)
 					{
 					ENode node = FindNodeBySerial(pair.Key);
+					if (node == null)
+						{
+						continue;
+						}
 					ResponseFileItem[] items = pair.Value.Items ?? new ResponseFileItem[0];
-					node.Files = items.Where(f => string.Compare(Path.GetExtension(f.FileName), MainPanel.DataFileExtension, ignoreCase: true) == 0).ToArray();
+					ResponseFileItem[] dataFiles = items.Where(f => string.Compare(Path.GetExtension(f.FileName), MainPanel.DataFileExtension, ignoreCase: true) == 0).ToArray();
 					// Keeps the 30 newest files by name and then puts them back in ascending name
 					// order. With 45 files, the first 15 names are dropped.
-					node.Files = node.Files.OrderByDescending(f => f.FileName).Take(30).OrderBy(f => f.FileName).ToArray();
+					dataFiles = dataFiles.OrderByDescending(f => f.FileName).Take(30).OrderBy(f => f.FileName).ToArray();
+					node.Files = dataFiles;
 					// State 1 means data files exist and state 2 means none. These values match
 					// the image combo items and the download check box condition.
-					node.State = node.Files.Any() ? 1 : 2;
+					node.State = dataFiles.Any() ? 1 : 2;
 					node.viaLoader = loader;
 					}
 				foreach (int serial in deviceSerials)
@@ -363,8 +387,7 @@ namespace TeltaTix.UI
 				{
 				if (node.Files != null)
 					{
-					// Only data-file entries count for the state hint. Files may hold either kind,
-					// depending on which handler ran last.
+					// Only data-file entries count for the state hint. Files holds the data files.
 					ResponseFileItem lastFile = node.Files
 						.Where(f => string.Compare(Path.GetExtension(f.FileName), MainPanel.DataFileExtension, ignoreCase: true) == 0)
 						.OrderByDescending(f => f.Modified)
@@ -377,9 +400,9 @@ namespace TeltaTix.UI
 				}
 			else if (hitInfo.Column == requestColumn)
 				{
-				if (node.Files != null)
+				if (outputFilesByNode.TryGetValue(node, out ResponseFileItem[] outputFiles))
 					{
-					ResponseFileItem lastFile = node.Files
+					ResponseFileItem lastFile = outputFiles
 						.Where(f => string.Compare(Path.GetExtension(f.FileName), MainPanel.OutputSuffix, ignoreCase: true) == 0)
 						.OrderByDescending(f => f.Modified)
 						.FirstOrDefault();
