@@ -338,7 +338,7 @@ namespace AutoGRAPHTasksEditor
             this.lblDtEnd.Name = "lblDtEnd";
             this.lblDtEnd.Size = new System.Drawing.Size(45, 13);
             this.lblDtEnd.TabIndex = 11;
-            this.lblDtEnd.Text = "Начало";
+            this.lblDtEnd.Text = "Окончание";
             // 
             // lblDtBegin
             // 
@@ -346,7 +346,7 @@ namespace AutoGRAPHTasksEditor
             this.lblDtBegin.Name = "lblDtBegin";
             this.lblDtBegin.Size = new System.Drawing.Size(53, 13);
             this.lblDtBegin.TabIndex = 10;
-            this.lblDtBegin.Text = "Окончание";
+            this.lblDtBegin.Text = "Начало";
             // 
             // dtBeginTime
             // 
@@ -485,7 +485,7 @@ namespace AutoGRAPHTasksEditor
             // 
             // loadTaskDialog
             // 
-            this.loadTaskDialog.Filter = "LoadFilter";
+            this.loadTaskDialog.Filter = "Task(*.th)|*.th";
             // 
             // loadKMLTaskDialog
             // 
