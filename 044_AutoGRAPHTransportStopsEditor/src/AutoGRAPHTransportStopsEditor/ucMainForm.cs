@@ -71,9 +71,9 @@ namespace AutoGRAPHTransportStopsEditor
 
                 KMLMetaItem meta;
 
-                if (kmlO.Metadata.TryGetValue(NameMetaObject, out meta))
+                if (kmlO.Metadata.TryGetValue(NameMetaObject, out meta) && GetTransportStopsParam(meta.Value) is TransportStopsParam storedParam)
                 {
-                    m_transportStopsParam = GetTransportStopsParam(meta.Value);
+                    m_transportStopsParam = storedParam;
 
                     m_radGroupStops.SelectedIndex = m_transportStopsParam.indexTransportStops;
 
@@ -204,7 +204,7 @@ namespace AutoGRAPHTransportStopsEditor
 
                         // This branch runs when m_transportStopsParam is null, which SyncInterface
                         // sets through ResetInterface when the object has no stored settings.
-                        m_kmlBase.Metadata.Add(NameMetaObject, new KMLMetaItem(NameMetaObject, SerializationTransportStopsObject(m_transportStopsParam)));
+                        m_kmlBase.Metadata[NameMetaObject] = new KMLMetaItem(NameMetaObject, SerializationTransportStopsObject(m_transportStopsParam));
 
                         m_iShell.Viewer.ApplyNodeChanges(m_kmlFileCurrent.ID, m_kmlFileCurrent.Items, m_kmlFileCurrent.Styles);
                     }
