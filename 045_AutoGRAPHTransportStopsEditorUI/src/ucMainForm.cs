@@ -68,7 +68,7 @@ namespace AutoGRAPHTransportStopsEditor.UI
                 rgTransportStops.Enabled = true;
                 if (objectToEdit.Metadata.TryGetValue(META_ID_TRANSPORTSTOPS, out KMLMetaItem itemSetting))
                 {
-                    transportStopsParam = DeserializeObject(itemSetting.Value);
+                    transportStopsParam = DeserializeObject(itemSetting.Value) ?? new TransportStopsParam();
                     // The stored index must stay within the three radio items defined in the
                     // designer.
                     rgTransportStops.SelectedIndex = transportStopsParam.indexTransportStops;
