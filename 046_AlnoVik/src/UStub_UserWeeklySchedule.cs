@@ -167,7 +167,7 @@ namespace AlnoVik
 
             // Column i shows hour i to i+1 and binds to property H(i+1), which reads Values[i].
             // For example, i = 8 gives field "H09", caption "Час 08 - 09" and element Values[8].
-            for (int i = 0; i < 23; i++)
+            for (int i = 0; i < 24; i++)
             {
                 var column = new GridColumn()
                 {
@@ -188,7 +188,7 @@ namespace AlnoVik
                 gvWeeks.Columns.Add(gridColumn);
             }
             // li must be assigned before the form loads. Each day's bool array goes to the grid as
-            // is, so toggles in the grid write straight into those arrays.
+            // a copy, so toggles in the grid do not touch the caller's arrays until OK.
             bsWeeks.DataSource = li.Select(Tda).ToArray();
         }
         private void gridView1_Click(object sender, EventArgs e)
@@ -271,7 +271,7 @@ namespace AlnoVik
         private UserScheduleStub Tda(KeyValuePair<int, bool[]> value)
         {
             var item = new UserScheduleStub();
-            item.Values = value.Value;
+            item.Values = (bool[])value.Value.Clone();
             item.DayIndex = value.Key;
             // The key is used as an index into DayNames, so it must be 0 to 6. Key 0 gets the
             // first name, and any other key throws IndexOutOfRangeException.
