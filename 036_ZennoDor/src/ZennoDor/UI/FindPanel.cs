@@ -82,7 +82,7 @@ namespace ZennoDor.UI
 			findTimer.Stop();
 			if (FindMode == FindMode.Always)
 			{
-				findTimer.Interval = findDelay;
+				findTimer.Interval = ((findDelay <= 0) ? 1 : findDelay);
 				findTimer.Start();
 			}
 		}
