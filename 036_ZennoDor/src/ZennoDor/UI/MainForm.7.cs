@@ -219,7 +219,7 @@ namespace ZennoDor.UI
                                                     bool flag5 = bitmap.Width <= 16 && bitmap.Height <= 16;
                                                     if (flag5)
                                                     {
-                                                        barCheckItem2.Glyph = bitmap;
+                                                        barCheckItem2.Glyph = new Bitmap(bitmap);
                                                     }
                                                 }
                                                 finally
