@@ -196,6 +196,9 @@ public class NetworkSettings: XtraForm
   /// <param name="e">Аргументы, специфичные для события.</param>
   private void networkSettingsForm_acceptButton_Click(object? sender, EventArgs e)
   {
+    if (useProxyRadioButton.Checked && !dXValidationProvider.Validate())
+      return;
+
     // настройки сетевых подключений формы
     var newNetSettings = new NetworkSetting()
     {
