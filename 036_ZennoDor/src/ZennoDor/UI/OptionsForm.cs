@@ -464,7 +464,7 @@ namespace ZennoDor.UI
 
         private void OnBeforeCollapse(object sender, BeforeCollapseEventArgs e)
         {
-            if (optionsTreeList.FocusedNode.HasAsParent(e.Node))
+            if (optionsTreeList.FocusedNode != null && optionsTreeList.FocusedNode.HasAsParent(e.Node))
             {
                 e.CanCollapse = CommitCurrentPage();
             }
@@ -737,6 +737,12 @@ namespace ZennoDor.UI
 
         private void OnSaveWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                closeRequested = false;
+                DevExpress.XtraEditors.XtraMessageBox.Show(ZennoDor.Classes.GlobalSettings.CommonFields.str_ThereAreExceptions + Environment.NewLine + e.Error.getExMessage(), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
             if (applyPending)
             {
                 applyPending = false;
@@ -1087,7 +1093,7 @@ namespace ZennoDor.UI
                         if (optionsTreeList.GetDataRecordByNode(optionsTreeList.FocusedNode) is OptionsTreeViewNode otn2 && otn2.Settings != null)
                         {
                             var settingsToCopy = eai.Settings.CloneObject<IAutoGRAPHSettings[]>();
-                            for (var index = 0; index < otn2.Settings.Length; ++index)
+                            for (var index = 0; index < otn2.Settings.Length && index < settingsToCopy.Length; ++index)
                             {
                                 var settingsToCopyItem = settingsToCopy[index];
 
