@@ -32,8 +32,9 @@ namespace ZennoDor.UI.SyncServer
 
             string cur_schemeWithDelim = Uri.UriSchemeHttp + Uri.SchemeDelimiter;
             string secure_schemeWithDelim = Uri.UriSchemeHttps + Uri.SchemeDelimiter;
+            bool secure = port == 443;
             if (host.StartsWith(cur_schemeWithDelim)) host = host.Substring(cur_schemeWithDelim.Length);
-            else if (host.StartsWith(secure_schemeWithDelim)) host = host.Substring(secure_schemeWithDelim.Length);
+            else if (host.StartsWith(secure_schemeWithDelim)) { host = host.Substring(secure_schemeWithDelim.Length); secure = true; }
 
             if (host.EndsWith("/") || host.EndsWith("\\")) host = host.TrimEnd('/', '\\');
 
@@ -44,11 +45,11 @@ namespace ZennoDor.UI.SyncServer
                 string path_only = host.Substring(ind_slash + 1);
                 if (path_only.EndsWith("/")) path_only = path_only.TrimEnd('/');
                 if (path_only.EndsWith("\\")) path_only = path_only.TrimEnd('\\');
-                return string.Format("{4}{0}:{1}/{2}/{3}", host_only, port, path_only, path.TrimStart('/'), (port == 443) ? secure_schemeWithDelim : cur_schemeWithDelim);
+                return string.Format("{4}{0}:{1}/{2}/{3}", host_only, port, path_only, path.TrimStart('/'), secure ? secure_schemeWithDelim : cur_schemeWithDelim);
             }
             else
             {
-                return string.Format("{3}{0}:{1}/{2}", host, port, path.TrimStart('/'), (port == 443) ? secure_schemeWithDelim : cur_schemeWithDelim);
+                return string.Format("{3}{0}:{1}/{2}", host, port, path.TrimStart('/'), secure ? secure_schemeWithDelim : cur_schemeWithDelim);
             }
         }
 
