@@ -63,8 +63,8 @@ namespace ZennoDor.UI
                     .OwnerDocument
                     .CreateElement(MIT[i].GetType().Name);
 
-                XmlElement SubMenuItem = ((ModifiedNode != null) && (i < ModifiedNode.ChildNodes.Count))
-                    ? ModifiedNode.ChildNodes[i] as XmlElement
+                XmlElement SubMenuItem = ((ModifiedNode != null) && (OriginalMenuItem.ChildNodes.Count < ModifiedNode.ChildNodes.Count))
+                    ? ModifiedNode.ChildNodes[OriginalMenuItem.ChildNodes.Count] as XmlElement
                     : null;
 
                 TreeNode SubTNode = new TreeNode(NewMenuNode.Name, 5, 5);
