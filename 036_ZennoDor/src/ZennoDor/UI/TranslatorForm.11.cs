@@ -256,9 +256,9 @@ namespace ZennoDor.UI
 						fieldsNode.Nodes.Add(treeNode);
 					}
 				}
-				else
+				else if (fieldInfo.GetValue(obj) is object value)
 				{
-					num += AppendObjectNodes(fieldsSrc, fieldsDst, fieldsLast, fieldsNode, fieldInfo.GetValue(obj), fieldInfo.Name, fieldInfo.FieldType.Name + "_" + fieldInfo.Name);
+					num += AppendObjectNodes(fieldsSrc, fieldsDst, fieldsLast, fieldsNode, value, fieldInfo.Name, fieldInfo.FieldType.Name + "_" + fieldInfo.Name);
 				}
 			}
 			if (num <= 0)
