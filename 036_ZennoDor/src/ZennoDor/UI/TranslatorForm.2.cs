@@ -216,6 +216,7 @@ namespace ZennoDor.UI
 			catch (Exception ex)
 			{
 				GlobalSettings.LogError("LanguageFile NOT updated: " + ex.Message + "^" + ex.StackTrace, ex, null);
+				throw;
 			}
 		}
 		private bool HasNoPendingChanges()
