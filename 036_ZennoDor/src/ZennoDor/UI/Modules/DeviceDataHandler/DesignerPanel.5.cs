@@ -71,7 +71,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 {
                     expr = item.DesignerParam.CloneObject();
                     MergeDesignerParam(Shell,
-                        Synchronizer.grpsAndPrms, designerParams, ref expr, item.DeviceParameters, asRef);
+                        Synchronizer.grpsAndPrms, designerParams, ref expr, item.DeviceParameters.CloneObject(), asRef);
                     selectedParamGuid = expr.ParamGuid;
 
                     deParams.Add(expr);
@@ -112,7 +112,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         foreach (var item in items)
                         {
                             expr = item.DesignerParam.CloneObject();
-                            MergeDesignerParam(this.Shell, mygrps, calcSts.designerParamsList, ref expr, item.DeviceParameters, asRef);
+                            MergeDesignerParam(this.Shell, mygrps, calcSts.designerParamsList, ref expr, item.DeviceParameters.CloneObject(), asRef);
                             desParams.Add(expr);
                         }
                         foreach (var en in desParams)
