@@ -51,5 +51,13 @@ namespace Tests.Part036.Screens
 				Directory.Delete(dir, true);
 			}
 		}
+
+		// The sync screen's server address: one written with https:// is reached over https on any port, as on 443.
+		[Fact]
+		public void AnHttpsServerAddressStaysHttpsOnItsPort()
+		{
+			Assert.Equal("https://sync.local:8443/routes/sync", ZennoDor.UI.SyncServer.HttpExtenders.NormalizeServerUrl("https://sync.local", 8443, "/routes/sync"));
+			Assert.Equal("http://sync.local:8080/routes/sync", ZennoDor.UI.SyncServer.HttpExtenders.NormalizeServerUrl("sync.local", 8080, "/routes/sync"));
+		}
 	}
 }
