@@ -38,6 +38,9 @@ public class BasicUC : UserControl
 
 	public Guid partGuid;
 
+	// BottomPanel's own visibility: its Visible reads false while the control is not shown yet
+	private bool bottomPanelVisible;
+
 	private IContainer components;
 
 	internal SimpleButton SettingsButton;
@@ -96,6 +99,7 @@ public class BasicUC : UserControl
 	{
 		InitializeComponent();
 		ExpandButton.Tag = (SettingsButton.Tag = (partGuid = Guid.NewGuid()));
+		bottomPanelVisible = BottomPanel.Visible;
 	}
 
 	public BasicUC(IZennoDor _baseShellProvider, Guid _CurrGuid, List<DesignerParam> _ParamsList, DesignerParamExpression _currParam)
@@ -104,6 +108,7 @@ public class BasicUC : UserControl
 		CurrGuid = _CurrGuid;
 		baseShellProvider = _baseShellProvider;
 		ExpandButton.Tag = (SettingsButton.Tag = (partGuid = Guid.NewGuid()));
+		bottomPanelVisible = BottomPanel.Visible;
 		this.ParamsList = _ParamsList;
 		CurrParam = _currParam;
 	}
@@ -115,7 +120,7 @@ public class BasicUC : UserControl
 
 	protected int GetMinHeight()
 	{
-		return GetBaseMinHeight() + ((BottomPanel.Visible ? true : false) ? BottomPanel.Height : 0);
+		return GetBaseMinHeight() + ((bottomPanelVisible ? true : false) ? BottomPanel.Height : 0);
 	}
 
 	private void BasicUC_Load(object sender, EventArgs e)
@@ -136,10 +141,11 @@ public class BasicUC : UserControl
 
 	public void SetBottomPanelVisibility(bool _Visible)
 	{
-		bool visible = BottomPanel.Visible;
+		bool visible = bottomPanelVisible;
 		bool flag = _Visible;
 		if (visible != flag)
 		{
+			bottomPanelVisible = _Visible;
 			BottomPanel.Visible = _Visible;
 			base.Height += ((_Visible ? true : false) ? BottomPanel.Height : (-BottomPanel.Height));
 		}
