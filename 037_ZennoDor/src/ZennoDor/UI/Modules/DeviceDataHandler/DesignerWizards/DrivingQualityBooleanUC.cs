@@ -51,7 +51,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
     }
     public DrivingQualityBooleanSettings GetSettings()
     {
-      return new DrivingQualityBooleanSettings((int) (decimal) this.periodSpinEdit.EditValue, (int) (decimal) this.minSpeedSpinEdit.EditValue, (bool) this.sensorStateComboBox.EditValue, (int) (decimal) this.penaltyPointsSpinEdit.EditValue);
+      return new DrivingQualityBooleanSettings((int) Math.Min((decimal) this.periodSpinEdit.EditValue, int.MaxValue), (int) Math.Min((decimal) this.minSpeedSpinEdit.EditValue, int.MaxValue), (bool) this.sensorStateComboBox.EditValue, (int) Math.Min((decimal) this.penaltyPointsSpinEdit.EditValue, int.MaxValue));
     }
     public void SetSettings(DrivingQualityBooleanSettings settings)
     {
