@@ -94,7 +94,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSett
 			var s = sensorMainSettings;
 			if (s==null)return;
 
-			fixtime.EditValue = s.FixationTime;
+			fixtime.EditValue = (decimal)s.FixationTime;
 			description.EditValue = s.DescriptionCaption;
 			image.EditValue = s.Image;
 			color.EditValue = s.Color;
