@@ -160,8 +160,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             _repositoryItemGridLookUpEdit.Buttons[1].ToolTip = DeleteStr;
             _repositoryItemGridLookUpEdit.View.Columns.AddField(_repositoryItemGridLookUpEdit.DisplayMember).VisibleIndex = 0;
 
-            Task.Factory.StartNew(LoadParameters)
-                .ContinueWith(task => ExpandAllRows(_gridView), TaskScheduler.FromCurrentSynchronizationContext());
+            // the list is read off the UI thread, and filled on it, as it is bound to the editor
+            Task.Factory.StartNew(() => GetParameters().ToList())
+                .ContinueWith(task =>
+                {
+                    if (task.Status == TaskStatus.RanToCompletion)
+                        LoadParameters(task.Result);
+                    ExpandAllRows(_gridView);
+                }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         public void ExpandAllRows(GridView view)
@@ -533,9 +539,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             }
         }
 
-        private void LoadParameters()
+        private void LoadParameters(IEnumerable<LookUpParameter> parameters)
         {
-            foreach (var parameter in GetParameters())
+            foreach (var parameter in parameters)
             {
                 _parameters.Add(parameter);
             }
