@@ -266,18 +266,21 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             shellProvider = (GarraTix.UI.IZennoDor)e.ShellProvider;
             longitude = settings.longitude;
             latitude = settings.latitude;
+            isLoaded = false;
+            isReceived = false;
             switch (settings.crdFormat)
             {
                 case CrdFormat.Degrees:
                     chbCrdFormatGr.Checked = true;
-                    return;
+                    break;
                 case CrdFormat.DegMin:
                     chbCrdFormatMin.Checked = true;
-                    return;
+                    break;
                 case CrdFormat.DegMinSec:
                     chbCrdFormatSec.Checked = true;
-                    return;
+                    break;
             }
+            chbCrdFormatGr_CheckedChanged(this, EventArgs.Empty);
         }
 		/// <summary>
 		/// Обработка события "Установка настроек"
