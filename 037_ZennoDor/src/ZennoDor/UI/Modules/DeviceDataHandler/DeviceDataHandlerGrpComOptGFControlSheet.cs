@@ -98,7 +98,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
     private void OnKeyPress(object sender, KeyPressEventArgs e)
     {
       if (this._isHandled)
+      {
         e.Handled = true;
+        this._isHandled = false;
+      }
       this._popupEdit = (BaseEdit) sender;
       if (!this._popupEdit.Properties.ReadOnly)
         return;
