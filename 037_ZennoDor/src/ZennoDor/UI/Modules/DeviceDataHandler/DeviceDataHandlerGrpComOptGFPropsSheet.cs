@@ -144,6 +144,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			if (this.keyPressHandled)
 			{
 				e.Handled = true;
+				this.keyPressHandled = false;
 			}
 			this.activeEdit = (BaseEdit)sender;
 			if (this.activeEdit.Properties.ReadOnly)
