@@ -74,6 +74,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             {
                 if (value != null)
                 {
+                    valueField = new ValueOrReestrParam(value);
                     radioBoolean.Checked = this.txtHexValue.Enabled = this.spinEditValue.Enabled = this.txtStringValue.Enabled = this.boolValue.Enabled =
                         !value.IsReestrUsed;
                     radioReestrType.Checked = lbReestrTypes.Enabled = this.txtRegistryPropertyName.Enabled = value.IsReestrUsed;
@@ -104,6 +105,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     txtStringValue.Text = value.valueStr;
 
                     lbReestrTypes.SelectedItem = value.ParamName;
+                    // a name missing from the list stays the stored one
+                    valueField.ParamName = value.ParamName;
                     
                     if (value.IsStringValue || PropType == GarraTix.PropType.PT_CHAR)
                     {
