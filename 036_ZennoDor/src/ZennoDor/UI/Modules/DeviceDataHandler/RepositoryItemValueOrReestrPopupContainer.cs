@@ -44,6 +44,12 @@ public sealed class RepositoryItemValueOrReestrPopupContainer : RepositoryItemPo
         try
         {
             base.Assign(item);
+            if (item is RepositoryItemValueOrReestrPopupContainer source)
+            {
+                IsFloat = source.IsFloat;
+                MinValue = source.MinValue;
+                MaxValue = source.MaxValue;
+            }
         }
         finally
         {
