@@ -740,17 +740,17 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             }
             _settings.GFArrival = this.ceGeoFenceIsOn.Checked || this.ceGeoFenceIn.Checked;
             _settings.GFIsSwitch = this.ceGeoFenceIsOn.Checked || this.ceGeoFenceIsSwitch.Checked;
-            _settings.GFDuration = (int)(decimal)this.tbGeoFenceArrivingTime.EditValue;
+            _settings.GFDuration = (int)Convert.ToDecimal(this.tbGeoFenceArrivingTime.EditValue);
 
             _settings.SensorIsOn = this.cePresent.Checked || this.ceDontPresent.Checked;
             _settings.SensorIsSwitch = this.ceDontPresent.Checked || this.ceDurationDiscret.Checked;
-            _settings.SensorDuration = (int)(decimal)this.tbDurationFloat.EditValue;
+            _settings.SensorDuration = (int)Convert.ToDecimal(this.tbDurationFloat.EditValue);
 
             if (luElementOperator.EditValue != null)
             {
                 _settings.NumericOperator = (Operator)this.luElementOperator.EditValue;
             }
-            _settings.NumericValue = (double)(decimal)tbNumericValue.EditValue;
+            _settings.NumericValue = Convert.ToDouble(tbNumericValue.EditValue);
 
             return _settings;
         }
