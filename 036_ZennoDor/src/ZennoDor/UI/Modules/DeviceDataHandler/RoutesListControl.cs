@@ -443,7 +443,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     if (movedNodes.Count == 1 && targetId == movedNodes[0].ID)
                         return;
 
-                    bool insertAfter = targetId != -1 && movedNodes.Max(x => x.ID) <= position;
+                    bool insertAfter = targetId != -1 && movedNodes.Max(x => x.ID) < position;
                     foreach (var moved in movedNodes)
                     {
                         if (targetId != -1 && moved.ID < targetId)
