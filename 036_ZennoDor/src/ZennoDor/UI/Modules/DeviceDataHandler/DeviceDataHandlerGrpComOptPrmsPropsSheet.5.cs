@@ -98,7 +98,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             DevPrmsType i = (DevPrmsType)f.NewValue;
             if (y.list==i) {return;}
 
-            if (y.list==DevPrmsType.Measured || y.list==DevPrmsType.Calculated) {
+            if (i==DevPrmsType.Measured || i==DevPrmsType.Calculated) {
                 IEnumerable<DeviceParameter> n;
 
                 n=this.parametersTree.Nodes.Concat(this.parametersTree.Nodes.SelectMany((TreeListNode x) => x.Nodes))
