@@ -42,6 +42,12 @@ namespace Tests.Part037
 			Assert.Equal("SpeedControl.INTC", own.name);
 			Assert.False(own.inherited);
 			Assert.Equal(4m, own.value);
+
+			// the keys typed next reach the editor again
+			var next = new[] { new KeyPressEventArgs('8'), new KeyPressEventArgs('9') };
+			foreach (var key in next)
+				typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { key });
+			Assert.Contains(next, key => !key.Handled);
 		}
 
 		private static IEnumerable<BaseEdit> Edits(Control control) =>

@@ -278,5 +278,25 @@ namespace Tests.Part036.DataHandler
 				Assert.Equal(id, style.Style.ID);
 			}
 		}
+
+		// the stationary object sheet shows the coordinates of each element it is given, also when the format stays the same
+		[Fact]
+		public void StationarySheetShowsTheNextElementsCoordinates()
+		{
+			var formatters = Fake<IDataViewerFormatters>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["ToCustomString"] = args => ((double)args[0]).ToString(System.Globalization.CultureInfo.InvariantCulture),
+			});
+			var shell = Tests.Common.FakeShell.Create(new Dictionary<string, Func<object[], object>> { ["GetFormatters"] = _ => formatters });
+			using (var sheet = new DeviceDataHandlerElmDevComSheet())
+			{
+				sheet.GetSettings(shell, new ElmDevComSettings { longitude = 37.5, latitude = 55.25, crdFormat = CrdFormat.Degrees }, ElementType.Device, Guid.NewGuid());
+				sheet.GetSettings(shell, new ElmDevComSettings { longitude = 30.5, latitude = 59.75, crdFormat = CrdFormat.Degrees }, ElementType.Device, Guid.NewGuid());
+
+				var longitude = (DevExpress.XtraEditors.TextEdit)typeof(DeviceDataHandlerElmDevComSheet)
+					.GetField("editLongitudeText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sheet);
+				Assert.Equal("30.5", longitude.Text);
+			}
+		}
 	}
 }
