@@ -265,7 +265,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         /// <param name="e"></param>
         void _OnOKButtonClick(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(columnText))
+            if (string.IsNullOrEmpty(tComboBox_Parameter.Text))
                 tComboBox_Parameter.ErrorText = str_ParameterNameCannotBeEmpty;
             else
             {
