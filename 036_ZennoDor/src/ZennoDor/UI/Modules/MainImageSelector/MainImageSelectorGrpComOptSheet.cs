@@ -218,7 +218,8 @@ using Images = GarraTix.Extenders.KeyedImages;
         {
             var Edit = (PopupGalleryEdit)sender;
             var Gallery = Edit.Properties.Gallery;
-            float width = (float)Gallery.Tag;
+            if (!(Gallery.Tag is float width))
+                return;
             int new_col_count = (int)(Edit.Width / width + 0.5);
             Gallery.ColumnCount = new_col_count;
             int allitems_count = Gallery.GetAllItems().Count / new_col_count;
