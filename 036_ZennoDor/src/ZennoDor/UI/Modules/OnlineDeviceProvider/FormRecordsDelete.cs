@@ -83,7 +83,8 @@ public sealed class PDeviceItem {
         var s = lastFileName ?? "";
         if (!string.IsNullOrEmpty(s)) {
             s = s.Replace(".", "");
-            s = s.Substring(4, 2) + s.Substring(2, 2) + s.Substring(0, 2);
+            if (s.Length >= 6)
+                s = s.Substring(4, 2) + s.Substring(2, 2) + s.Substring(0, 2);
         }
         LastFileName = s;
         LengthLocal = lengthLocal;
