@@ -459,7 +459,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             if (_propertyTable.type != PropType.RegistryValueTable)
                 return;
 
-            PropertyTableItem item = _propertyTable.Entries[focusRow];
+            PropertyTableItem item = _propertyTable.Entries.ElementAtOrDefault(focusRow);
 
             if (item == null)
                 return;
