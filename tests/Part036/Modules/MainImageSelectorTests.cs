@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Reflection;
 using GarraTix;
 using Xunit;
 using ZennoDor.UI.Modules.MainImageSelector;
@@ -22,6 +24,17 @@ namespace Tests.Part036.Modules
 			Assert.Equal(ElementType.Device, sheet.ElementType);
 			Assert.Same(module.largeDeviceImages, sheet.TypeTwoImages);
 			Assert.Null(module.GetModuleControls(Shell(), SettingsType.CommonSettings, ElementType.None, ModuleControlsFlags.None, null, null, null, null));
+		}
+
+		// a group's image drop-down opens when the module has no images for its element type (its gallery was never filled)
+		[Fact]
+		public void ImageDropDownWithoutImagesOpens()
+		{
+			var sheet = (MainImageSelectorGrpComOptSheet)new MainImageSelector().GetModuleControls(Shell(), SettingsType.CommonSettings, ElementType.Device, ModuleControlsFlags.None, null, null, null, null)[0];
+			sheet.LoadImagesForElementType();
+
+			var edit = typeof(MainImageSelectorGrpComOptSheet).GetField("pgeImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sheet);
+			typeof(MainImageSelectorGrpComOptSheet).GetMethod("pgeImage_QueryPopUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sheet, new[] { edit, new CancelEventArgs() });
 		}
 	}
 }

@@ -22,11 +22,11 @@ namespace Tests.Part036.Modules
 			return e.Valid;
 		}
 
-		private static PropertiesRegistryTableForm Open()
+		private static PropertiesRegistryTableForm Open(PropType type = PropType.Int32)
 		{
 			var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["GetDeviceTimeZone"] = a => TimeZoneInfo.Utc });
 			var device = Guid.NewGuid();
-			return new PropertiesRegistryTableForm(shell, device, device, new PropertyTable(PropType.Int32), "P66");
+			return new PropertiesRegistryTableForm(shell, device, device, new PropertyTable(type), "P66");
 		}
 
 		// a period whose end is not after its start is refused; one whose end is after it is kept
@@ -53,6 +53,14 @@ namespace Tests.Part036.Modules
 				rows.Add(row);
 				Assert.False(Validate(form, row));
 			}
+		}
+
+		// the period table of a tare property that has no period yet opens empty (no calibration table to open)
+		[Fact]
+		public void AnEmptyTareTableOpens()
+		{
+			using (var form = Open(PropType.RegistryValueTable))
+				typeof(PropertiesRegistryTableForm).GetMethod("PropertiesRegistryTableForm_Shown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
 		}
 	}
 }
