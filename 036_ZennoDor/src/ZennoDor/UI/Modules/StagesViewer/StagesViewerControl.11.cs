@@ -27,10 +27,14 @@ namespace ZennoDor.UI.Modules.StagesViewer
             bandedGridView.CustomUnboundColumnData += UnboundColumnData;
             bandedGridView.CustomColumnDisplayText += GroupRowDisplayText;
 
+            var unboundTypes = new System.Collections.Generic.Dictionary<GridColumn, UnboundColumnType>();
             foreach (GridColumn c in bandedGridView.Columns)
             {
                 if (bandedGridView.VisibleColumns.Contains(c))
+                {
+                    unboundTypes[c] = c.UnboundType;
                     c.UnboundType = UnboundColumnType.Object;
+                }
             }
 
             PrintingSystem printingSystem = new PrintingSystem();
@@ -67,6 +71,8 @@ namespace ZennoDor.UI.Modules.StagesViewer
 
             bandedGridView.CustomColumnDisplayText -= GroupRowDisplayText;
             bandedGridView.CustomUnboundColumnData -= UnboundColumnData;
+            foreach (var pair in unboundTypes)
+                pair.Key.UnboundType = pair.Value;
         }
 
         private void link_CreateMarginalHeaderArea(object sender, CreateAreaEventArgs e)
