@@ -155,7 +155,7 @@ public partial class StagesViewerControl : UserControl
             }
 
             DevSwitchPrmStatusInfo[] array = null;
-            if (devPrmInfo.hasDynamicStatuses)
+            if (devPrmInfo.hasDynamicStatuses && stageData != null)
             {
                 switch (devPrmInfo.onStatusesDefined)
                 {
