@@ -193,7 +193,7 @@ namespace ZennoDor.UI.Modules.TechControl.CustomGridControl
         {
             get
             {
-                return (NotificationFilter)filterEdit.EditValue;
+                return (filterEdit.EditValue as NotificationFilter?) ?? NotificationFilter.All;
             }
         }
         #endregion
