@@ -176,7 +176,7 @@ public class AddNewColumn : XtraForm {
 		CB_Band.Properties.Items.AddRange(bands);
 	}
 	private void btnOKClick(object sender, EventArgs e) {
-		if (!string.IsNullOrEmpty(columnText)) {
+		if (!string.IsNullOrEmpty(columnText.Trim('[', ']'))) {
 			IsOK = true;
 		} else {
 			tbParameterName.ErrorText = str_ParameterNameCannotBeEmpty;
