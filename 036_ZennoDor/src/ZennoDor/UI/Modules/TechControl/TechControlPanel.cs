@@ -62,6 +62,7 @@ namespace ZennoDor.UI.Modules.TechControl
         private DateTime mileagesStart;
         private TimeZoneInfo deviceTimeZone;
         private bool busy;
+        private int mileagesLoadVersion;
         private readonly Action<bool> runCalculation;
 
         private Size historyFormSize = Size.Empty;
@@ -244,9 +245,11 @@ namespace ZennoDor.UI.Modules.TechControl
                 }
             }
             btnOk.Enabled = btnApplyCorrection.Enabled = btnHistory.Enabled = false;
+            // only the latest load is applied: an earlier device's load that ends later is dropped
+            var loadVersion = ++mileagesLoadVersion;
             Task.Factory
                 .StartNew( GetFullPrmMileages, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Default )
-                .ContinueWith( OnMileagesLoaded, TaskScheduler.FromCurrentSynchronizationContext() );
+                .ContinueWith( t => { if ( loadVersion == mileagesLoadVersion ) OnMileagesLoaded( t ); }, TaskScheduler.FromCurrentSynchronizationContext() );
         }
 
         /// <summary>
