@@ -153,11 +153,11 @@ namespace ZennoDor.UI.Modules.TripsSelector {
                             }
 
                             // A time match only counts when ReferenceTime lies in the span (start
-                            // exclusive, end inclusive) and is not sitting on ReferenceStart
+                            // and end inclusive) and is not sitting on ReferenceStart
                             // unless the trip also starts there. Otherwise the match is dropped,
                             // but the row is still focused.
                             if (timeMatched && !(ReferenceTime <= trip.timeSpan.endDateTime
-                                    && ReferenceTime > trip.timeSpan.startDateTime
+                                    && ReferenceTime >= trip.timeSpan.startDateTime
                                     && (ReferenceTime != ReferenceStart || ReferenceStart == trip.timeSpan.startDateTime)))
                                 timeMatched = false;
                             else
