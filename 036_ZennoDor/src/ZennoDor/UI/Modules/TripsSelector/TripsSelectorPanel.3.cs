@@ -188,9 +188,9 @@ namespace ZennoDor.UI.Modules.TripsSelector
                                 pstPosiType = ModIndSettings.Position.Both;
                                 this.FirstFileId = sharedTripInfos.Last().endFileID;
                                 this.SelectedEndTime = sharedTripInfos.Last().timeSpan.endDateTime;
-                                // Unlike the plain Both case, the reference time here is the start
-                                // of the first trip, not the last.
-                                this.ReferenceTime = sharedTripInfos.First().timeSpan.startDateTime;
+                                // As in the plain Both case, the reference time is the start of
+                                // the last trip.
+                                this.ReferenceTime = sharedTripInfos.Last().timeSpan.startDateTime;
                             }
                             else
                             {
