@@ -227,14 +227,13 @@ namespace ZennoDor.UI.Modules.DataViewer
                             // Any difference in module, device or limit, or an interval shifted by
                             // 10 seconds or more, leaves update true. Only a near-identical
                             // request falls through to the element-wise comparison. The
-                            // subtraction is signed, so an interval that moved earlier always
-                            // counts as unchanged here.
+                            // difference is taken in either direction.
                             if (srcModInfolastSource.type == prms.sourceModuleInfo.type 
                                 && srcModInfolastSource.guid == prms.sourceModuleInfo.guid
                                 && dsDeviceGuid == prms.dsDeviceGuid 
                                 && entriesLimit == prms.entriesLimit 
-                                && (prms.reportTimeSpan.startDateTime - reportTimeSpan.startDateTime).TotalSeconds < 10 
-                                && (prms.reportTimeSpan.endDateTime - reportTimeSpan.endDateTime).TotalSeconds < 10
+                                && Math.Abs((prms.reportTimeSpan.startDateTime - reportTimeSpan.startDateTime).TotalSeconds) < 10 
+                                && Math.Abs((prms.reportTimeSpan.endDateTime - reportTimeSpan.endDateTime).TotalSeconds) < 10
                                 && sources.Length == sinfoArrayTimespTuple.Item1.Length
                                 && sharersInfo.Length == sinfoArrayTimespTuple.Item2.Length)
                             {
