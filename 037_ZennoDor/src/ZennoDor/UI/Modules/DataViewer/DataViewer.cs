@@ -332,8 +332,8 @@ namespace ZennoDor.UI.Modules.DataViewer
                         // second tolerance applies to the span.
                         if (currHdrTsSourceModuleInfo.type != thrPrms.sourceModuleInfo.type || currHdrTsSourceModuleInfo.guid != thrPrms.sourceModuleInfo.guid ||
                             currHdrDsDeviceGuid != thrPrms.dsDeviceGuid || currHdrEntriesLimit != thrPrms.entriesLimit ||
-                            (thrPrms.reportTimeSpan.startDateTime - currHdrReportTimeSpan.startDateTime).TotalSeconds >= 10 ||
-                            (thrPrms.reportTimeSpan.endDateTime - currHdrReportTimeSpan.endDateTime).TotalSeconds >= 10)
+                            Math.Abs((thrPrms.reportTimeSpan.startDateTime - currHdrReportTimeSpan.startDateTime).TotalSeconds) >= 10 ||
+                            Math.Abs((thrPrms.reportTimeSpan.endDateTime - currHdrReportTimeSpan.endDateTime).TotalSeconds) >= 10)
                             thrPrms.viewSettingsChanged = true;
                         break;
                     }
