@@ -197,10 +197,11 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 return;
             }
             ElementsMenu.BeginUpdate();
-            while (((BarLinkContainerItem)ElementsMenu).LinksPersistInfo.Count > 0)
+            while (((BarLinkContainerItem)ElementsMenu).ItemLinks.Count > 0)
             {
-                BarItem oldItem = ((BarLinkContainerItem)ElementsMenu).LinksPersistInfo[0].Item;
+                BarItem oldItem = ((BarLinkContainerItem)ElementsMenu).ItemLinks[0].Item;
                 oldItem.ItemClick -= OnPrimaryItemClick;
+                ((BarLinkContainerItem)ElementsMenu).ItemLinks.RemoveAt(0);
                 barManager.Items.Remove(oldItem);
             }
             if (items != null)
@@ -226,10 +227,11 @@ namespace ZennoDor.UI.Modules.ElementSelector
         internal void BuildPropertyMenu(PluginInterface.IZennoDor e)
         {
             PropertiesMenu.BeginUpdate();
-            while (((BarLinkContainerItem)PropertiesMenu).LinksPersistInfo.Count > 0)
+            while (((BarLinkContainerItem)PropertiesMenu).ItemLinks.Count > 0)
             {
-                BarItem oldItem = ((BarLinkContainerItem)PropertiesMenu).LinksPersistInfo[0].Item;
+                BarItem oldItem = ((BarLinkContainerItem)PropertiesMenu).ItemLinks[0].Item;
                 oldItem.ItemClick -= OnPropertyEditorClick;
+                ((BarLinkContainerItem)PropertiesMenu).ItemLinks.RemoveAt(0);
                 barManager.Items.Remove(oldItem);
             }
             foreach (PropertyRegistrySettings setting in e.PropertiesRegistry.GetAllowedToChangeListByElementType(e, elementType))
