@@ -34,7 +34,7 @@ namespace ZennoDor.UI.Classes
 					list[i].Parent = list[Array.IndexOf<GroupOrElementInfo>(elementNodes, elementNodes[i].Parent)];
 				}
 			}
-			for (int i = list.Count - 1; i > 0; i--)
+			for (int i = list.Count - 1; i >= 0; i--)
 			{
 				if (list[i].Type == GroupNodeType.Element)
 				{
