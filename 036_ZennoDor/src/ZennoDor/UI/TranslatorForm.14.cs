@@ -100,7 +100,7 @@ namespace ZennoDor.UI
 
             try
             {
-                using (var ms = new MemoryStream(Convert.FromBase64String(attribute.Value)))
+                var ms = new MemoryStream(Convert.FromBase64String(attribute.Value));
                 {
                     var image = new Bitmap(ms);
                     if (image.Width <= 16 && image.Height <= 16)
