@@ -144,7 +144,7 @@ namespace ZennoDor.UI
                 string[] securityOptName = BuildSecurityInfoMap(elementTreeViewNode).Keys.ToArray<string>();
                 if (GetSecurityLevel(installedModule, securityOptName, optType) < SecurityLevel.ReadWrite)
                 {
-                    return;
+                    continue;
                 }
                 SetSettingsResult setSettingsResult = SetSettingsResult.PropertyIsLocked;
                 elementTreeViewNode.copySettings();
