@@ -69,7 +69,10 @@ namespace ZennoDor.UI
                 page.Controls.Remove(control);
             }
 
+            var oldPages = moduleTabs.TabPages.Cast<XtraTabPage>().ToArray();
             moduleTabs.TabPages.Clear();
+            foreach (var oldPage in oldPages)
+                oldPage.Dispose();
 
             var count = controls.Count + elementControls.Count;
 
