@@ -268,7 +268,7 @@ namespace ZennoDor.UI
                 && AppBootstrap.SchemeStorageService.Exists(scheme.GUID)
                 && Version.TryParse(scheme.CreatedByVersion, out var version))
             {
-                compatible = version.Revision <= Assembly.GetExecutingAssembly().GetName().Version.Revision;
+                compatible = version <= Assembly.GetExecutingAssembly().GetName().Version;
             }
             return compatible;
         }
