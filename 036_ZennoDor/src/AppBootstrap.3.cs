@@ -113,7 +113,7 @@ internal static partial class AppBootstrap
 
         if (!Version.TryParse(AppSettings.CurrentScheme.CreatedByVersion, out var sv)) return false;
 
-        if (sv.Revision <= Assembly.GetExecutingAssembly().GetName().Version.Revision) return false;
+        if (sv <= Assembly.GetExecutingAssembly().GetName().Version) return false;
 
         return true;
     }
