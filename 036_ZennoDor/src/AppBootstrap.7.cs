@@ -182,7 +182,7 @@ internal static partial class AppBootstrap
 	private static bool ValidateSchemeVersion(ZennoDor.AGScheme scheme)
 	{
 		Version version;
-		if (!Version.TryParse(scheme.CreatedByVersion, out version) || version.Revision <= Assembly.GetExecutingAssembly().GetName().Version.Revision)
+		if (!Version.TryParse(scheme.CreatedByVersion, out version) || version <= Assembly.GetExecutingAssembly().GetName().Version)
 		{
 			return true;
 		}
