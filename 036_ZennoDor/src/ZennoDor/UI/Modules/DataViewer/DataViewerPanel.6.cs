@@ -97,7 +97,7 @@ namespace ZennoDor.UI.Modules.DataViewer
             FileItem fi = ((GridView)grid.FocusedView).GetFocusedRow() as FileItem;
             if (fi == null)
                 return;
-            int foundRow = this.FindRowIndex(this.EntryIndexes, (int[])this.GridControl.DataSource, (position == PositionType.BottomRight ? fi.no + 1 : fi.no) << 24, position);
+            int foundRow = this.FindRowIndex(this.EntryIndexes, (int[])this.GridControl.DataSource, position == PositionType.BottomRight ? ((fi.no + 1) << 24) - 1 : fi.no << 24, position);
             if (foundRow >= 0)
                 this.bandedView.FocusedRowHandle = foundRow;
             this.bandedView.ClearSelection();
