@@ -168,9 +168,9 @@ namespace AutoGRAPHSkywave {
         }
 
         /// <summary>
-        /// Returns a non-empty text only when the reply parses as a StatusReport or a Fault. An
-        /// empty string means neither parse succeeded, and the caller treats that as a successful
-        /// send.
+        /// Returns a non-empty text only when the reply parses as a Fault. A StatusReport with a
+        /// ForwardMessage, or a reply that parses as neither, gives an empty string, and the caller
+        /// treats that as a successful send.
         /// </summary>
         private string BuildResponse(string pLongXml) {
             try {
@@ -178,7 +178,7 @@ namespace AutoGRAPHSkywave {
                 // Indexing [0] throws when ForwardMessage is empty or missing. The catch then
                 // retries the reply as a Fault.
                 ForwardMessage forward = status.ForwardMessage[0];
-                return string.Format("Skywave 发送失败, 错误码：{0}, 错误描述：{1}", forward.Status.Code, forward.Status.Description);
+                return "";
             } catch {
                 try {
                     var fault = new XmlSerializer(typeof(Fault)).Deserialize(new StringReader(pLongXml)) as Fault;
