@@ -364,7 +364,7 @@ MsgText:
             {
                 sb.AppendFormat("     <AlertCode>{0}</AlertCode>" + Environment.NewLine, param.Message.AlertCode);
             }
-            sb.AppendFormat("	    <Content InfoType=\"{1}\">{0}</Content>" + Environment.NewLine, param.Message.Content, param.Message.InfoType);
+            sb.AppendFormat("	    <Content InfoType=\"{1}\">{0}</Content>" + Environment.NewLine, System.Security.SecurityElement.Escape(param.Message.Content), param.Message.InfoType);
             sb.AppendLine("	</ND>");
             // IsDirty comes from the TestMode check box, so the extra element is added only in
             // test mode.
