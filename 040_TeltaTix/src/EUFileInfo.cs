@@ -156,7 +156,7 @@ namespace TeltaTix
         /// <summary>
         /// Throws if the day has a null Items array.
         /// </summary>
-        public int EventCount { get { return cadd.Items.Length; } }
+        public int EventCount { get { return cadd.Items?.Length ?? 0; } }
 
 
 
