@@ -40,7 +40,7 @@ namespace TeltaTix.UI
         public TimeSpan? StateDriving { get; private set; }
         public TimeSpan? StateTotal { get; private set; }
 
-        public int EventCount { get { return From.Items.Length; } }
+        public int EventCount { get { return From.Items?.Length ?? 0; } }
 
         public CalculatedDriverActivityDay From;
     }
