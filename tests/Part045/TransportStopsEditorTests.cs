@@ -106,5 +106,21 @@ namespace Tests.Part045
 					Field<DevExpress.XtraGrid.GridControl>(panel, "gcAnnouncement").Enabled));
 			}
 		}
+
+		/// <summary>045: a stop whose stored settings are empty shows no kind and no announcements.</summary>
+		[Fact]
+		public void A_stop_with_empty_stored_settings_shows_no_kind()
+		{
+			using (var panel = new AutoGRAPHTransportStopsEditor.UI.ucMainForm())
+			{
+				var stop = new KMLPoint { Name = "Stop 1" };
+				stop.Metadata.Add("TransportStopsParam", new KMLMetaItem("TransportStopsParam", ""));
+
+				Call(panel, "LoadNode", new KMLFile("stops", stop), stop, true);
+
+				Assert.Equal((0, 0), (Field<RadioGroup>(panel, "rgTransportStops").SelectedIndex,
+					Field<List<AutoGRAPHTransportStopsEditor.AnnouncementParam>>(panel, "listAnnouncement").Count));
+			}
+		}
 	}
 }
