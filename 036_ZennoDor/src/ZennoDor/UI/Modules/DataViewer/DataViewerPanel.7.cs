@@ -130,10 +130,14 @@ namespace ZennoDor.UI.Modules.DataViewer
             string path = Path.Combine(Path.GetTempPath(), DateTime.Now.ToString(ResourceStrings.DecryptString("", 62505)) + ResourceStrings.DecryptString("", 59150));
 
             bandedView.CustomUnboundColumnData += GetUnboundColumnData;
+            var unboundTypes = new System.Collections.Generic.Dictionary<GridColumn, UnboundColumnType>();
             foreach (GridColumn column in bandedView.Columns)
             {
                 if (bandedView.VisibleColumns.Contains(column))
+                {
+                    unboundTypes[column] = column.UnboundType;
                     column.UnboundType = UnboundColumnType.Object;
+                }
             }
 
             PrintingSystem printingSystem = new PrintingSystem();
@@ -178,6 +182,8 @@ namespace ZennoDor.UI.Modules.DataViewer
             }
 
             bandedView.CustomUnboundColumnData -= GetUnboundColumnData;
+            foreach (var pair in unboundTypes)
+                pair.Key.UnboundType = pair.Value;
         }
 
         private void CreateHeaderArea(object sender, CreateAreaEventArgs e)
