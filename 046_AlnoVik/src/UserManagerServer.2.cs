@@ -401,6 +401,16 @@ namespace AlnoVik
 			Task task = cs
 				.GetFileAsync(files.ToArray(), (p, t, f) => popup.Value = f).ContinueWith(el =>
 				{
+					if (el.IsFaulted || el.IsCanceled)
+					{
+						popup.Hide();
+						if (el.IsFaulted)
+						{
+							XtraMessageBox.Show(el.Exception.GetBaseException().Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						}
+						return;
+					}
+
 					IEnumerable<GetFileItem> result = el.Result;
 
 					foreach (GetFileItem f1 in result)
