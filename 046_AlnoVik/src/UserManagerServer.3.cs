@@ -55,7 +55,7 @@ namespace AlnoVik
 					{
 						// Folders are reused by name under the same parent, so two files sharing a
 						// path share the folder nodes.
-						A.d F = D.FirstOrDefault(c => c.Name == b && c.ParentID == E);
+						A.d F = D.FirstOrDefault(c => c.Type == 1 && c.Name == b && c.ParentID == E);
 						if (F == null)
 						{
 							D.Add(F = new A.d { ID = Guid.NewGuid(), ParentID = E, Name = b, Type = 1 });
