@@ -121,7 +121,7 @@ namespace AlnoVik
             chkLock.Checked = !entry.Rights.HasFlag(UserRights.UserCanUpload);
 
 			chkActiveFrom.Checked = teActiveFrom.Enabled = deActiveFrom.Enabled = entry.ActiveFrom != null;
-			teActiveFrom.EditValue = entry.ActiveFrom != null ? (DateTime?)entry.ActiveFrom.Value : null;
+			teActiveFrom.EditValue = entry.ActiveFrom != null ? (DateTime?)entry.ActiveFrom.Value.Date : null;
             deActiveFrom.EditValue = entry.ActiveFrom != null ? (TimeSpan?)entry.ActiveFrom.Value.TimeOfDay : null;
             deActiveFrom.Enabled = teActiveFrom.Enabled = entry.ActiveFrom != null;
             chkActiveTo.Checked = deActiveTo.Enabled = teActiveTo.Enabled = entry.ActiveTo != null;
@@ -199,7 +199,7 @@ namespace AlnoVik
         {
             // GroupBy followed by Last keeps only the last service for each device id. Services
             // without a device id are skipped.
-            return _shell.GetElementNodes(ElementType.InformationService, Guid.Empty, true).Where(_ => _.Deleted)
+            return _shell.GetElementNodes(ElementType.InformationService, Guid.Empty, true).Where(_ => !_.Deleted)
                 .Select(_ => new { Info = _, DeviceId = GetServiceDeviceId(_) }).Where(_ => _.DeviceId != null).GroupBy(_ => _.DeviceId.Value)
                 .ToDictionary(_ => _.Key, _ => _.Last().Info);
         }
