@@ -227,7 +227,7 @@ namespace AlnoVik.UI
                 Login = ResourceStrings.GetString(20534),
                 Serials = new int[0],
                 Hash = new int[5],
-                ParentLogin = item.Login == ResourceStrings.GetString(20543) ? "" : item.Login
+                ParentLogin = item == null || item.Login == ResourceStrings.GetString(20543) ? "" : item.Login
             }, "");
             this.deleteNameEdit.Properties.ReadOnly = false;
             this.deleteNameEdit.Enabled = true;
