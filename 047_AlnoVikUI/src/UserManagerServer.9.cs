@@ -18,7 +18,7 @@ namespace AlnoVik.UI
             /// <summary>
             /// Writes the files retrieved from the server below the selected folder
             /// </summary>
-            internal void SaveFiles(Task<IEnumerable<GetFileItem>> a)
+            internal async void SaveFiles(Task<IEnumerable<GetFileItem>> a)
             {
                 if (a.IsFaulted)
                 {
@@ -48,7 +48,7 @@ namespace AlnoVik.UI
                         if (!Directory.Exists(tdir))
                             Directory.CreateDirectory(tdir);
 
-                        file.Data.WriteAsync(target, null, true);
+                        await file.Data.WriteAsync(target, null, true);
                     }
                 }
                 catch (Exception ex)
