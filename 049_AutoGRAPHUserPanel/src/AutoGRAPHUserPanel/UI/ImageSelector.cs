@@ -70,8 +70,11 @@ public class ImageSelector : XtraForm
 
     private void btnOk_Click(object sender, System.EventArgs e)
     {
-        // Assumes one row is selected; with no selection the index throws.
-        SelectedImage = (Image)winExplorerView1.GetRow(winExplorerView1.GetSelectedRows()[0]);
+        // Uses the first selected row; with no selection the dialog stays open.
+        int[] selectedRows = winExplorerView1.GetSelectedRows();
+        if (selectedRows.Length == 0)
+            return;
+        SelectedImage = (Image)winExplorerView1.GetRow(selectedRows[0]);
         DialogResult = DialogResult.OK;
         Close();
     }
