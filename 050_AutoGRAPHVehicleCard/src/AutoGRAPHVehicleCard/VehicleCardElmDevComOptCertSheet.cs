@@ -263,11 +263,12 @@ namespace AutoGRAPHVehicleCard
 
         private void OnEditorKeyPress(object sender, KeyPressEventArgs e)
         {
-            // After a keystroke has triggered an override, every later key press on any field is
-            // swallowed while the flag stays set.
+            // After a keystroke has triggered an override, the next key press on any field is
+            // swallowed once and the flag is cleared.
             if (suppressKeyPress)
             {
                 e.Handled = true;
+                suppressKeyPress = false;
             }
             menuEditor = (BaseEdit)sender;
             // Typing into an inherited field first turns it into a local override, which saves
