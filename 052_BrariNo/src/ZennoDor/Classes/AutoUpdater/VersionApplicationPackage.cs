@@ -286,7 +286,7 @@ namespace ZennoDor.Classes.AutoUpdater
 			Environment.SpecialFolder specialFolder;
 			// With the marker on both ends, the name between the markers is looked up in the
 			// environment. An unknown name leaves the value unchanged.
-			if (text.StartsWith(f.fw(0x64F)) && text.EndsWith(f.fw(0x64F)))
+			if (text.Length > 1 && text.StartsWith(f.fw(0x64F)) && text.EndsWith(f.fw(0x64F)))
 			{
 				string variableName = text.Substring(1, text.Length - 2);
 				if (VersionApplicationPackage.EnvironmentVariables.Contains(variableName))
@@ -311,8 +311,8 @@ namespace ZennoDor.Classes.AutoUpdater
 					}
 					else
 					{
-						// Otherwise the first and last characters of the inner text are dropped.
-						text2 = text.Substring(1, text.Length - 2);
+						// Otherwise the placeholder is kept as is.
+						text2 = text;
 					}
 				}
 			}
