@@ -181,7 +181,7 @@ primary key (DT, IDCAR, Name)";
         {
             this.org = org;
             using var client = resolver.Resolve<HttpClientWrapper>();
-            using var c = new ClickHouseConnection(getConnectionString(), client);
+            using var c = new ClickHouseConnection(getConnectionString("default"), client);
             c.Open();
 
             // Guarded by a static lock so that concurrent starts do not both try to create the
@@ -200,8 +200,11 @@ primary key (DT, IDCAR, Name)";
                 else
                     logger.Debug("Database {0} already exists", databaseName);
 
-                checkTable(c, TABLE_STAGES, TABLE_STAGES_SCRIPT);
-                checkTable(c, TABLE_TABULAR, TABLE_TABULAR_SCRIPT);
+                using var dbc = new ClickHouseConnection(getConnectionString(), client);
+                dbc.Open();
+
+                checkTable(dbc, TABLE_STAGES, TABLE_STAGES_SCRIPT);
+                checkTable(dbc, TABLE_TABULAR, TABLE_TABULAR_SCRIPT);
             }
 
             c.Close();
