@@ -171,6 +171,8 @@ namespace DataLoader
                         file.Flush(true);
                         file.Close();
                     }
+                    // The chunk is in the file now, so a failure below must not append it again.
+                    success = true;
 
                     int newLen = (int)new FileInfo(_fullFilePath).Length;
                     // The recorded size is the file length after the append, so the next write can
@@ -181,15 +183,15 @@ namespace DataLoader
                     {
                         // Rehashing reads the whole file on every write, so the cost grows with
                         // the file size.
-                        var hash = hasher.ComputeHash(File.ReadAllBytes(_fullFilePath)).Select(p => p.ToString("x2")).Aggregate((acc, sel) => acc + sel);
+                        string hash;
+                        lock (hasher)
+                            hash = hasher.ComputeHash(File.ReadAllBytes(_fullFilePath)).Select(p => p.ToString("x2")).Aggregate((acc, sel) => acc + sel);
                         logger.Trace("{0}\t{1}\t+{2}\t{3}", data.ID, Path.GetFileName(_fullFilePath), length, hash);
                     }
                     else
                     {
                         logger.Trace("{0}\t{1}\t+{2}", data.ID, Path.GetFileName(_fullFilePath), length);
                     }
-
-                    success = true;
 
                     // The callback gets the device directory without a subdir, plus the actual
                     // written path.
@@ -200,6 +202,11 @@ namespace DataLoader
                 }
                 catch (Exception e)
                 {
+                    if (success)
+                    {
+                        data.Data = null;
+                        break;
+                    }
                     logger.Warn(LOG_CANT_WRITE_TRY, data.ID, _fullFilePath, e.Message);
                     Thread.Sleep(300);
                     continue;
