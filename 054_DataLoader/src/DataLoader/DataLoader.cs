@@ -709,7 +709,7 @@ namespace DataLoader
 
 		public override string ToString()
 		{
-			return Login + ": Serials=" + Serials.Length.ToString();
+			return Login + ": Serials=" + (Serials?.Length ?? 0).ToString();
 		}
 		
 		
