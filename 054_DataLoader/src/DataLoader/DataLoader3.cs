@@ -33,6 +33,8 @@ namespace DataLoader
         public override IEnumerable<T> GetData<T>(IEnumerable<RequestData> devices, bool onlyHeaders, FileTotalInfoDelegate initResponse = null, FileProgressDelegate progress = null, bool loadRoutes = false)
         {
             Socket sck = getSocket();
+            try
+            {
             Dictionary<int, RequestData> deviceDict = devices.ToDictionary(p => p.ID, p => p);
 
             Version3.ServerRequestType type = loadRoutes
@@ -115,6 +117,11 @@ namespace DataLoader
                 yield return remainDevice;
                 if (remainDevice is ResponseData)
 					InvokeDataArrived((ResponseData)(object)remainDevice);
+            }
+            }
+            finally
+            {
+                sck.Close();
             }
         }
 
