@@ -127,9 +127,9 @@ namespace DataLoader
                 {
                     ms.Write(tmp, 0, count);
                 }
-                // The body is read fully, then its UTF-8 bytes are converted to the default code
-                // page before decoding, mirroring the encoding used when sending.
-                jresp = Encoding.Default.GetString(Encoding.Convert(Encoding.UTF8, Encoding.Default, ms.ToArray()));
+                // The body is read fully, then its UTF-8 bytes are decoded directly, matching the
+                // UTF-8 encoding used when sending.
+                jresp = Encoding.UTF8.GetString(ms.ToArray());
             }
             return JsonConvert.DeserializeObject<T>(jresp);
         }
@@ -513,7 +513,7 @@ namespace DataLoader
             var resp = sendRequest<RFileResult<RDeviceFiles>>(requestString, body);
             return (from o in resp.Objects
                     from fileObject in o.Files
-                    let reqFrom = items.FirstOrDefault(p => string.Compare(p.FileName, fileObject.FileName, true, System.Globalization.CultureInfo.InvariantCulture) == 0)
+                    let reqFrom = items.FirstOrDefault(p => p.DeviceID == o.ID && string.Compare(p.FileName, fileObject.FileName, true, System.Globalization.CultureInfo.InvariantCulture) == 0)
                     where reqFrom != null
                     select new GetFileItem(fileObject, reqFrom,UserLogin)).Where(p => p != null).ToArray();
         }
@@ -555,7 +555,7 @@ namespace DataLoader
                 // the final shorter block.
                 if (tmp.Length != blockLen)
                     tmp = new byte[blockLen];
-                Array.Copy(req.Data, req.Sent, tmp, 0, blockLen);
+                Array.Copy(req.Data, req.Offset + req.Sent, tmp, 0, blockLen);
                 var body = new
                 {
                     Objects = new[] { new
@@ -617,8 +617,6 @@ namespace DataLoader
                 if (req.SplitTo > 0)
                 {
                     var response = sendSplitted(req, req.SplitTo, progressDelegate);
-                    while (response != null)
-                        response = sendSplitted(req, req.SplitTo, progressDelegate);
                     yield return response;
                 }
                 else
