@@ -18,7 +18,7 @@ namespace DataLoader
       // File-level results reuse the general flags, so "file_access_denied" and "access_denied"
       // cannot be told apart afterwards.
       if (result == "file_access_denied") return ServerFlags.NotAllowed;
-      if (result == "file_too_small") return ServerFlags.PositionUnknown;
+      if (result == "file_too_small") return ServerFlags.UnableProcessRequest;
       if (result == "file_not_readed") return ServerFlags.V5_CantRead;
       return default(ServerFlags);
     }
