@@ -29,6 +29,7 @@ namespace DataServer
             watcher.Deleted += watcher_Changed;
             watcher.Created += watcher_Changed;
             watcher.EnableRaisingEvents = true;
+            ReadFiles();
         }
 
         void IStartStop.Stop()
