@@ -74,6 +74,12 @@ namespace DataServer
 
             InternalStart();
 
+            if (sckListener == null)
+            {
+                sckListener = new Socket(localAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                sckListener.SendTimeout = sckListener.ReceiveTimeout = 60000;
+            }
+
             sckListener.Bind(new IPEndPoint(localAddress, localPort));
             sckListener.Listen(300);
 
@@ -120,14 +126,14 @@ namespace DataServer
             {
                 var acceptor = serv.EndAccept(args);
 
+                serv.BeginAccept(OnAccept, serv);
+
                 remoteAddress = acceptor.RemoteEndPoint.ToString();
 
                 var peer = new PeerStateCollector(acceptor);
                 logger.Debug("{0}\tIncoming connection", remoteAddress);
 
                 acceptor.BeginReceive(peer.Buffer, peer.BufferOffset, peer.Buffer.Length - peer.BufferOffset, SocketFlags.None, OnEndRecieve, peer);
-
-                serv.BeginAccept(OnAccept, serv);
             }
             catch (Exception e)
             {
