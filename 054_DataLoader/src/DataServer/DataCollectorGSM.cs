@@ -40,6 +40,8 @@ namespace DataServer
                 try
                 {
                     authenticated = dataAuthenticators[idx].Validate(peer.ID, password);
+                    if (authenticated == ValidateResult.OK)
+                        break;
                 }
                 catch (Exception ex)
                 {
@@ -104,7 +106,7 @@ namespace DataServer
             var _data = BufferHelpers.arrayFromHex(m.Groups[4].Value);
             if (_data == null || _data.Length != hex_len)
             {
-                if (hex_len == 0 || hex_len != (m.Groups[4].Length / 2))
+                if (_data == null || _data.Length != hex_len)
                 {
                     logger.Error(MSG_DATA_INCORRECT, peer, peer.ID, "data", m.Groups[4].Value);
                     monitor.OnDisconnected(this, serial);
@@ -249,7 +251,8 @@ namespace DataServer
                                     logger.Error("{0}\tCan't write [message]: {1}", serial, ex.Message);
                                 }
                             }
-                            break;
+                            Write(peer, $"{RESPONSE_DATA_ACCEPT}={number}\r\n");
+                            return DataRecvAction.NoAction;
                         }
                     case 2:
                         {
