@@ -101,11 +101,24 @@ namespace DataServer
             // 0000042/0000042-240305.bin, or .sbin for SBIN packets.
             string FilePath = Path.Combine(path, SerialText + "-" + dtWeek.ToString("yyMMdd")) + (bi.PacketFormat == PacketFormat.SBIN ? @".sbin" : @".bin");
 
-            // A new stream is opened on each pass. An exception thrown while opening the file is
-            // not caught here and reaches the caller, or ends the queue thread.
+            // A new stream is opened on each pass. A failure to open the file is logged and
+            // retried in the same way as a failing write.
             int retriesCount = 3;
             while (retriesCount > 0)
-                using (FileStream FS = new FileStream(FilePath, FileMode.Append, FileAccess.Write, FileShare.Read))
+            {
+                FileStream FS;
+                try
+                {
+                    FS = new FileStream(FilePath, FileMode.Append, FileAccess.Write, FileShare.Read);
+                }
+                catch (Exception ex)
+                {
+                    logger.Error("{0}\tCan't open: {1}, {2}", bi.ID, FilePath, ex.Message);
+                    if (retriesCount-- > 0)
+                        Thread.Sleep(1000);
+                    continue;
+                }
+                using (FS)
                 {
                     try
                     {
@@ -130,6 +143,7 @@ namespace DataServer
                         FS.Close();
                     }
                 }
+            }
         }
 
         /// <summary>
@@ -199,7 +213,7 @@ namespace DataServer
     {
         readonly TimeSpan bufferDuration;
 
-        readonly ConcurrentDictionary<int, ConcurrentBag<BlockItem>> buffer = new ConcurrentDictionary<int, ConcurrentBag<BlockItem>>();
+        readonly ConcurrentDictionary<int, ConcurrentQueue<BlockItem>> buffer = new ConcurrentDictionary<int, ConcurrentQueue<BlockItem>>();
 
         public DataCollectorStoreDiskBuffered(string DataPath, ILogger logger, TimeSpan bufferDuration)
             : base(DataPath, logger, false)
@@ -219,10 +233,10 @@ namespace DataServer
         {
             buffer.AddOrUpdate(
                 bi.ID,
-                (id) => new ConcurrentBag<BlockItem>() { bi },
+                (id) => new ConcurrentQueue<BlockItem>(new[] { bi }),
                 (id, item) =>
                 {
-                    item.Add(bi);
+                    item.Enqueue(bi);
                     return item;
                 });
         }
@@ -239,7 +253,7 @@ namespace DataServer
         void flushBuffer()
         {
             // The keys are taken as a snapshot. Blocks that arrive after TryRemove go into a new
-            // bag and are written on the next flush.
+            // queue and are written on the next flush.
             var pelrimex = buffer.Keys.ToArray();
             MemoryStream ms = new MemoryStream();
             if (pelrimex.Length > 0)
@@ -247,11 +261,11 @@ namespace DataServer
                 logger.Info("Flush: {0}, start", pelrimex.Length);
                 for (int n = 0; n < pelrimex.Length; n++)
                 {
-                    ConcurrentBag<BlockItem> bag;
+                    ConcurrentQueue<BlockItem> bag;
                     if (!buffer.TryRemove(pelrimex[n], out bag) || !bag.Any())
                         continue;
-                    // ConcurrentBag does not keep insertion order, so blocks from one device may
-                    // be joined in a different order than they arrived.
+                    // ConcurrentQueue keeps insertion order, so blocks from one device are
+                    // joined in the order they arrived.
                     var blocks = bag.ToArray();
                     ms.SetLength(0);
                     for (int i = 0; i < blocks.Length; i++)
