@@ -70,7 +70,7 @@ namespace Import
         public int Radius;
 
         /// <summary>
-        /// center is accepted but never parsed, so Lat and Lng always stay 0.
+        /// center is parsed as "lat,N|S,lng,E|W"; an unparsable center leaves Lat and Lng at 0.
         /// </summary>
         internal ATGControlPoint(string flags, string telNum, string alias, string center, int radius)
         {
@@ -82,6 +82,14 @@ namespace Import
                 Output2 = (CPAction)((m.Groups[3].Value == "1" ? 1 : 0) | (m.Groups[4].Value == "1" ? 2 : 0));
                 SendGPRS = (CPAction)((m.Groups[5].Value == "1" ? 1 : 0) | (m.Groups[6].Value == "1" ? 2 : 0));
                 SendSMS = (CPAction)((m.Groups[7].Value == "1" ? 1 : 0) | (m.Groups[8].Value == "1" ? 2 : 0));
+            }
+            var c = rxCP.Match(center);
+            if (c.Success
+                && double.TryParse(c.Groups[1].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double lat)
+                && double.TryParse(c.Groups[3].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double lng))
+            {
+                Lat = c.Groups[2].Value == "S" ? -lat : lat;
+                Lng = c.Groups[4].Value == "W" ? -lng : lng;
             }
             PhoneNum = telNum;
             Alias = alias;
