@@ -94,25 +94,29 @@ namespace ZennoDor
                 {
                     this.c.Execute(
                         // language=PostgreSQL
-                        "update \"Cars\" set \"ConfigStore\" = @ConfigStore where ID=@ID", car,
+                        "update \"Cars\" set \"ConfigStore\" = @ConfigStore where \"ID\"=@ID", car,
                         transaction: tr);
                 }
                 foreach (var car in elements)
                 {
                     this.c.Execute(
                         // language=PostgreSQL
-                        "update \"Cars\" set \"ConfigStore\" = @ConfigStore where ID=@ID", car,
+                        "update \"Cars\" set \"ConfigStore\" = @ConfigStore where \"ID\"=@ID", car,
                         transaction: tr);
                 }
 
                 this.c.Execute(
                     // language=PostgreSQL
-                    "update \"Org\" set \"ConfigStore\" = @ConfigStore where ID=@ID", dbOrg,
+                    "update \"Org\" set \"ConfigStore\" = @ConfigStore where \"ID\"=@ID", dbOrg,
                     transaction: tr);
             }
             catch (Exception e)
             {
                 progress($"Can't convert [{dbOrg.ID}] {dbOrg.Name}: {e.Message}");
+                if (e is System.Data.Common.DbException)
+                {
+                    throw;
+                }
             }
         }
 
