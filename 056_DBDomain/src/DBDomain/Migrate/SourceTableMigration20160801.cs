@@ -22,7 +22,7 @@ namespace DBDomain.Migrate
             IfDatabase(MSSQL).Execute.Sql("truncate table DailyStatStage");
             // MSSQL clears DailyStatTrip in batches of 10000 rows until a delete removes nothing,
             // so no single statement has to delete the whole table at once.
-            IfDatabase(MSSQL).Execute.Sql("set rowcount 10000 while 1 = 1 begin delete from DailyStatTrip if @@rowcount = 0 break end");
+            IfDatabase(MSSQL).Execute.Sql("set rowcount 10000 while 1 = 1 begin delete from DailyStatTrip if @@rowcount = 0 break end set rowcount 0");
             // PostgreSQL gets plain deletes of all rows in both tables, so it ends with the same
             // empty staging tables as MSSQL.
             IfDatabase(POSTGRES).Delete.FromTable("DailyStatStage").AllRows();
