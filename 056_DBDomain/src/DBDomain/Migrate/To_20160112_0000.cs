@@ -223,13 +223,13 @@ $$ language plpgsql;";
 create or replace function GetBalancePromised(idorg int, dt timestamp) returns numeric(18,2) as $$
 begin
 	return (
-		select 	coalesce(sum(t1.Amount-
-                 (select	coalesce(sum(repays.Amount),0)
-                    from	Payment repays
-                    where	repays.IDORG=idorg and repays.IDREPAY=t1.ID and repays.IDT=4 and repays.DT<dt))
+		select 	coalesce(sum(t1.""Amount""-
+                 (select	coalesce(sum(repays.""Amount""),0)
+                    from	""Payment"" repays
+                    where	repays.""IDORG""=GetBalancePromised.idorg and repays.""IDREPAY""=t1.""ID"" and repays.""IDT""=4 and repays.""DT""<GetBalancePromised.dt))
 		    ,0)
-		from	Payment t1
-		where	IDORG=idorg and IDT=3 and DT<dt);
+		from	""Payment"" t1
+		where	t1.""IDORG""=GetBalancePromised.idorg and t1.""IDT""=3 and t1.""DT""<GetBalancePromised.dt);
 end;
 
 $$ language plpgsql;";
