@@ -9,9 +9,9 @@ namespace DBDomain.Migrate
         public override void Up()
         {
 
-            // The table is not cleared first, so this NOT NULL column with no default works only
-            // when ReportSchedule is empty.
-            Alter.Table("ReportSchedule").AddColumn("UID").AsGuid().NotNullable();
+            // The table is not cleared first, so existing ReportSchedule rows receive a new UID
+            // through the default.
+            Alter.Table("ReportSchedule").AddColumn("UID").AsGuid().NotNullable().WithDefault(SystemMethods.NewGuid);
             Alter.Table("MRule").AddColumn("ExecType").AsInt32().NotNullable().WithDefaultValue(0);
 
             Delete.Index("IX_MRuleLogDetail").OnTable("MRuleLogDetail");
@@ -114,7 +114,8 @@ namespace DBDomain.Migrate
             // and columns.
             table = "Payment";
             Delete.Index("IX_Payment_TypeInvoice").OnTable(table);
-            // Existing rows with an empty OPSType receive 0 through the default.
+            // Existing rows with an empty OPSType are set to 0 before the column becomes NOT NULL.
+            Update.Table(table).Set(new { OPSType = 0 }).Where(new { OPSType = (int?)null });
             Alter.Table(table).AlterColumn("OPSType").AsInt32().NotNullable().WithDefaultValue(0);
             Create.Index("IX_Payment_TypeInvoice").OnTable(table)
                 .OnColumn("OPSInvoiceID").Ascending()
