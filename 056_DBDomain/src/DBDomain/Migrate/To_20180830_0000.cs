@@ -8,10 +8,10 @@ namespace DBDomain.Migrate
     {
         public override void Up()
         {
-            // Existing tokens are given a loopback address; 36 characters leave room for IPv6
+            // Existing tokens are given a loopback address; 45 characters leave room for IPv6
             // text.
             Alter.Table("UserToken")
-                .AddColumn("LastAddress").AsString(36).NotNullable().WithDefaultValue("127.0.0.1")
+                .AddColumn("LastAddress").AsString(45).NotNullable().WithDefaultValue("127.0.0.1")
                 ;
         }
     }
