@@ -11,7 +11,8 @@ namespace DBDomain.Migrate {
 
 			Delete.Column("Coordinates").FromTable("ESGeo");
 
-			// Not-null columns added without a default, so this assumes the table holds no rows.
+			// Not-null columns added without a default; cached rows have lost their coordinates, so they are cleared first.
+			Delete.FromTable("ESGeo").AllRows();
 			Alter.Table("ESGeo")
 				.AddColumn("Lat").AsCustom("numeric(18,7)").NotNullable()
 				.AddColumn("Lng").AsCustom("numeric(18,7)").NotNullable();
