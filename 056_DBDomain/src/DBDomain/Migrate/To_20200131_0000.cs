@@ -20,7 +20,7 @@ namespace DBDomain.Migrate
 
                 // OrgRoleUI is matched through OrgRole.IDUSER, so it must run before OrgRole rows
                 // are removed.
-                c.Execute("delete from \"OrgRoleUI\" where \"ID\" in (select \"IDUSER\" from \"OrgRole\" where \"IDUSER\" in (select \"ID\" from \"Users\" where \"Login\" is NULL))", null, tr);
+                c.Execute("delete from \"OrgRoleUI\" where \"IDORGROLE\" in (select \"ID\" from \"OrgRole\" where \"IDUSER\" in (select \"ID\" from \"Users\" where \"Login\" is NULL))", null, tr);
 
                 c.Execute("delete from \"MRuleLog\" where \"ResolveIDUser\" in (select \"ID\" from \"Users\" where \"Login\" is NULL)", null, tr);
 
