@@ -118,14 +118,15 @@ namespace DBLayer
             {
                 cnn.Open();
                 cnn.Execute(@"
+select set_config('reset.login', @LOGIN, true), set_config('reset.hash', encode(@HASH, 'hex'), true);
 do $$
 declare id int;
 begin
     insert into ""Users"" (""Login"", ""State"", ""FIO"", ""PeriodOn"", ""InterfaceTheme"", ""UTCOffset"", ""_Updated"", ""_Created"", ""UID"", ""PassHash"", ""SortType"")
-	values (@LOGIN, true, 'automatically', false, 'default', 0, now(), now(), uuid_generate_v4(), @HASH, 0)
-	on conflict (Login)
+	values (current_setting('reset.login'), true, 'automatically', false, 'default', 0, now(), now(), uuid_generate_v4(), decode(current_setting('reset.hash'), 'hex'), 0)
+	on conflict (""Login"")
     do  update
-        set     ""PassHash"" =@HASH,
+        set     ""PassHash"" =decode(current_setting('reset.hash'), 'hex'),
                 ""State""    =true,
                 ""PeriodOn"" =false,
                 ""InterfaceTheme""='default',
@@ -134,9 +135,9 @@ begin
                 ""PassLifeDays""  =0,
                 ""ConfirmData""   =null,
                 ""PassChanged""   =now()
-        where   ""Login"" = @LOGIN;
+        where   ""Login"" = current_setting('reset.login');
 
-    select id=""ID"" from ""Users"" where ""Login""=@LOGIN;
+    select ""ID"" into id from ""Users"" where ""Login""=current_setting('reset.login');
 
     insert into ""Roles"" (""Name"", ""Data"", ""IsGlobal"", ""_Created"", ""Color"")
     values ('Global admin', '300,301,302,350,800,803,801,802', 1, now(), 'ffffff')
@@ -169,9 +170,11 @@ end $$;", new { LOGIN = "admin", HASH = Converters.PassHash("12345678", "admin")
                 {
                     EnvironmentVariables = { ["PGPASSWORD"] = sb.Password }
                 };
-                // Start does not wait for pg_dump to finish, so the size check below may run
-                // before the file is complete.
+                // Waits for pg_dump to finish, so the size check below sees the complete file.
                 process.Start();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                    throw new InvalidOperationException($"pg_dump exited with code {process.ExitCode}");
             }
             if (File.Exists(toFile))
                 logger.Info("Make backup to {0}: completed ({1} MB)", toFile, new FileInfo(toFile).Length / (1024 * 1024));
