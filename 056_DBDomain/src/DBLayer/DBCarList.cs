@@ -61,9 +61,9 @@ namespace DBLayer
             int[] carPelriMex = db.CarListItems.Where(p =>p.IDCL == ID).Select(p => p.IDOBJECT).ToArray();
             HashSet<int> result = new HashSet<int>();
             // если встретился виртуал с null, то мы берем всех
-            foreach (var vid in db.CarListVItems.Where(p=>p.IDCL==ID).Select(p=>p.IDOBJECT).ToArray())
+            foreach (var vid in db.CarListVItems.Where(p=>p.IDCL==ID).Select(p=>p.ID).ToArray())
             {
-                // Each object ID is looked up again as a CarListVItem key and then as a
+                // Each entry is looked up by its CarListVItem key and its object ID then as a
                 // VirtualTreeCarItem key. Any link that is missing along the way is skipped
                 // silently.
                 var c = db.CarListVItems.Find(vid);
