@@ -70,8 +70,7 @@ namespace DBLayer
             Guid[] valuesUIDs)
         {
             // A row must match a status or one of the four UIDs. It must also overlap the window
-            // by starting in it, ending in it, or lying within it. A row that starts before SDUTC
-            // and ends at or after EDUTC matches none of these.
+            // by starting in it, ending in it, or spanning the whole of it.
             var w1 = db.CacheStageItems
                 .Where(p => 
                     p.CacheStage.CacheTrip.Car.IDC == idc && p.CacheStage.Name == stageName && (
@@ -83,7 +82,7 @@ namespace DBLayer
                     ) && (
                         (SDUTC <= p.SD && p.SD < EDUTC) ||
                         (SDUTC <= p.ED && p.ED < EDUTC) ||
-                        (SDUTC <= p.SD && p.ED <= EDUTC)
+                        (p.SD <= SDUTC && EDUTC <= p.ED)
                     ));
 
             // An empty PelriMex array means no car filter at all, not an empty result.
