@@ -59,10 +59,10 @@ namespace DBLayer
             foreach (var it in orgInfo)
             {
                 DBOrgProperty[] rcpl;
-                // An organisation with no properties of its own is left out of the result
-                // entirely, even when its group has properties.
+                // An organisation with no properties of its own starts from an empty set, so
+                // its group's properties still apply.
                 if (!opl.TryGetValue(it.Key, out rcpl))
-                    continue;
+                    rcpl = Array.Empty<DBOrgProperty>();
 
                 var rcp = rcpl.GroupBy(p => p.Name, StringComparer.InvariantCultureIgnoreCase).ToDictionary(p => p.Key, p => p.First().Value, StringComparer.InvariantCultureIgnoreCase);
                 if (it.Value.IDG != null)
