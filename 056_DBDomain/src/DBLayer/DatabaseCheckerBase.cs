@@ -187,8 +187,7 @@ where {0}.""IDG"" = {0}.""ID"" and ""Type""={1}";
             DBSysParam param = db.SysParams
                 .FirstOrDefault(p => p.ID == (int)(SysParamType.MigrateDBLogLevel));
 
-            // A newly built row is saved only through the reset below, and its default value is
-            // numeric.
+            // A newly built row is saved at once with a numeric default value.
             if (param == null)
             {
                 param = new DBSysParam
@@ -197,6 +196,9 @@ where {0}.""IDG"" = {0}.""ID"" and ""Type""={1}";
                     Value = ((int)DetailLevel.Info).ToString(),
                     LastUpdated = DateTime.UtcNow
                 };
+                // Save would send an update, as the row's ID is set; the row is added instead.
+                db.Add(param);
+                db.SaveChanges();
             }
             if (!int.TryParse(param.Value, out var levelIdx))
             {
