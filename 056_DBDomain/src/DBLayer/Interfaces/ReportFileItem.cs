@@ -33,7 +33,8 @@ namespace DBLayer.Interfaces
 
         public ReportFileItem(string fullName, string lang, string name, DateTime lastModifiedUTC)
         {
-            ID = string.Join("", md5.ComputeHash(Encoding.Default.GetBytes(Path.GetFileName(fullName).ToLower(CultureInfo.InvariantCulture))).Select(p => p.ToString("X2")));
+            lock (md5)
+                ID = string.Join("", md5.ComputeHash(Encoding.Default.GetBytes(Path.GetFileName(fullName).ToLower(CultureInfo.InvariantCulture))).Select(p => p.ToString("X2")));
             Name = name;
             Language = lang;
             FullPath = fullName;
