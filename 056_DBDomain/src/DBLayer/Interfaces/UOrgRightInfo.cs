@@ -23,6 +23,8 @@ namespace DBLayer.Interfaces
         {
             foreach (var r in from.Rights)
                 Rights.Add(r);
+            foreach (var rep in from.Reports)
+                Reports.Add(rep);
             if (!Roles.ContainsKey(from.ID))
                 Roles.Add(from.ID, from);
         }
