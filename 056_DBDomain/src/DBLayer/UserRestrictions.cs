@@ -64,7 +64,7 @@ namespace DBLayer
 				if (dailySchedule.Length != 7) Array.Resize(ref dailySchedule, 7);
 
 				for (int i = 0; i < dailySchedule.Length; i++)
-					if (dailySchedule == null) dailySchedule[i] = new DailyScheduleItem(0, default);
+					if (dailySchedule[i] == null) dailySchedule[i] = new DailyScheduleItem(0, default);
 			}
 
 
@@ -142,8 +142,8 @@ namespace DBLayer
 			}
 
 
-			// Only a call with a visible car returns Allowed true, and it returns the caller's
-			// period unchanged rather than the clamped one.
+			// Only a call with a visible car returns Allowed true, and it returns the clamped
+			// period.
 			if (IDCAR != null)
 			{
 				if (PeriodOn && !AllowedCars.IsVisible(IDCAR.Value)) return new PeriodUpdateResult(new ViewPeriod(sd, ed), false);
@@ -151,7 +151,7 @@ namespace DBLayer
 			else
 				return new PeriodUpdateResult(new ViewPeriod(sd, ed), false);
 
-			return new PeriodUpdateResult(period, true);
+			return new PeriodUpdateResult(new ViewPeriod(sd, ed), true);
 		}
 
 		public T[] VisibleCars<T>(IEnumerable<T> objects) where T : BaseEntity => PeriodOn ? objects.Where(p => AllowedCars.IsVisible(p.ID)).ToArray() : objects.ToArray();
