@@ -237,11 +237,11 @@ namespace BrariNo
 
         private static CheckPoint[] ExtractingCoordinates(String coordinates)
         {
-            // Splits "(a b,c d,...),(...)" into groups. Because '-' is used as the group
-            // separator, a negative coordinate would split a group apart.
+            // Splits "(a b,c d,...),(...)" into groups. A line break, which cannot occur
+            // inside a read line, is used as the group separator.
             List<CheckPoint> lcp = new List<CheckPoint>();
 
-            foreach (String currentGRP in coordinates.Replace("),(", "-").Replace("(", "").Replace(")", "").Split(new Char[] { '-' }))
+            foreach (String currentGRP in coordinates.Replace("),(", "\n").Replace("(", "").Replace(")", "").Split(new Char[] { '\n' }))
             {
                 String[] listCoordinates = currentGRP.Split(new Char[] { ',' });
 
