@@ -34,12 +34,13 @@ namespace BrariNo
           m = rxGEOIP.Match(s);
         }
         catch { }
-        // Both coordinate fields must be non-empty before parsing; a non-numeric value still
-        // throws from double.Parse.
-        return (m != null && m.Success && !string.IsNullOrEmpty(m.Groups[4].Value) && !string.IsNullOrEmpty(m.Groups[5].Value)) ?
+        double lat = 0, lon = 0;
+        // Both coordinate fields must parse as numbers; otherwise the fallback location is
+        // returned.
+        return (m != null && m.Success && double.TryParse(m.Groups[4].Value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out lat) && double.TryParse(m.Groups[5].Value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out lon)) ?
           new GeoIPLocatorResult
           {
-            Location = new PNT(double.Parse(m.Groups[4].Value, System.Globalization.CultureInfo.InvariantCulture), double.Parse(m.Groups[5].Value, System.Globalization.CultureInfo.InvariantCulture)),
+            Location = new PNT(lat, lon),
             City = m.Groups[3].Value,
             CountryCode = m.Groups[1].Value,
             RegionCode = m.Groups[2].Value,
