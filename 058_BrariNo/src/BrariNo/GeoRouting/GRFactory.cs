@@ -135,7 +135,7 @@ namespace BrariNo.GeoRouting
 					{
 						results[idx - 1] = new ProgorodResult(client.DownloadString(url));
 					}
-					catch { results[idx - 1] = null; }
+					catch (Exception ex) { results[idx - 1] = new ProgorodResult("") { ErrorMessage = ex.Message }; }
 				});
 			}
 
@@ -185,9 +185,8 @@ namespace BrariNo.GeoRouting
 			var url = !string.IsNullOrEmpty(customUrl) ? (customUrl.EndsWith("/") ? customUrl : customUrl + "/") + props : "http://router.project-osrm.org/" + props;
 
 			var data = clientFactory().DownloadData(url);
-			// Turns the UTF-8 bytes into the platform default code page before decoding, so
-			// characters outside that code page may be lost.
-			var sd = Encoding.Default.GetString(Encoding.Convert(Encoding.UTF8, Encoding.Default, data));
+			// Decodes the UTF-8 bytes directly.
+			var sd = Encoding.UTF8.GetString(data);
 
 			return new OSRMResult(sd);
 		}
