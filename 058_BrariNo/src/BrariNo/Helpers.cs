@@ -24,11 +24,12 @@ namespace BrariNo
         ((c.B / roundDivisor) * roundDivisor).ToString("X2");
     }
     /// <summary>
-    /// Null or empty input maps to Transparent; a missing leading '#' is added before parsing.
+    /// Null or empty input maps to Transparent; a missing leading '#' is added before parsing,
+    /// except for known colour names.
     /// </summary>
     public static Color FromHtml(this string s1)
     {
-      return string.IsNullOrEmpty(s1) ? Color.Transparent : ColorTranslator.FromHtml((s1.StartsWith("#") ? "" : "#") + s1);
+      return string.IsNullOrEmpty(s1) ? Color.Transparent : ColorTranslator.FromHtml((s1.StartsWith("#") || Color.FromName(s1).IsKnownColor ? "" : "#") + s1);
     }
     /// <summary>
     /// Formats the span as a date offset from DateTime.MinValue, so only spans below one day render
