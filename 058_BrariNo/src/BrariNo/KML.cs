@@ -79,16 +79,15 @@ namespace BrariNo
             if (pair == null || string.IsNullOrEmpty(sid)) break;
             var surl = getValue(pair, "styleUrl");
             // Only local references starting with '#' are kept; external style URLs are skipped.
-            if (!surl.StartsWith("#")) break;
+            if (surl == null || !surl.StartsWith("#")) break;
             surl = surl.Substring(1);
             // A duplicate StyleMap id throws from Dictionary.Add.
             StylesMap.Add(sid, surl);
             break;
           case NODE_STYLE:
             var style = parseStyle(e);
-            // A Style without an id passes a null key here and throws, unlike the folder path
-            // which skips it.
-            if (style != null)
+            // A Style without an id is skipped, as in the folder path.
+            if (style != null && !string.IsNullOrEmpty(style.ID))
               Styles.Add(style.ID, style);
             break;
         }
@@ -102,7 +101,7 @@ namespace BrariNo
       var res = new KFolder
       {
         Name = getValue(folderElement, NODE_NAME),
-        Visibility = (getValue(folderElement, NODE_VISIBILITY) == "0"),
+        Visibility = (getValue(folderElement, NODE_VISIBILITY) != "0"),
         Items = new List<KBaseObject>(),
         ObjectType = KObjectType.Folder,
       };
@@ -172,7 +171,7 @@ namespace BrariNo
         res.ID = getAttr(pmark, "id", defaultValue: "");
         res.Description = getValue(pmark, NODE_DESCRIPTION);
         res.Name = getValue(pmark, NODE_NAME);
-        res.Visibility = (getValue(pmark, NODE_VISIBILITY) == "0");
+        res.Visibility = (getValue(pmark, NODE_VISIBILITY) != "0");
         res.ExtendedData = getExtendedData(pmark.Element(nsDefault + "ExtendedData"));
         // Non-local style references become null so they never match a Styles key.
         res.styleUri = getValue(pmark, "styleUrl");
@@ -193,9 +192,9 @@ namespace BrariNo
         // With three groups the order is read as RGB, opaque.
         if (cls.Count == 4)
           return Color.FromArgb(
-            int.Parse(cls[3].Value, NumberStyles.HexNumber) |
+            int.Parse(cls[1].Value, NumberStyles.HexNumber) |
             (int.Parse(cls[2].Value, NumberStyles.HexNumber) << 8) |
-            (int.Parse(cls[1].Value, NumberStyles.HexNumber) << 16) |
+            (int.Parse(cls[3].Value, NumberStyles.HexNumber) << 16) |
             (int.Parse(cls[0].Value, NumberStyles.HexNumber) << 24));
         else if (cls.Count == 3)
           return Color.FromArgb(
@@ -219,7 +218,7 @@ namespace BrariNo
         // Missing scale or heading fall back to the given defaults; a present but non-numeric
         // value throws.
         res.IconScale = double.Parse(getValue(iconStyle, "scale", "1"), CultureInfo.InvariantCulture);
-        res.IconHeading = int.Parse(getValue(iconStyle, "heading", "0"), CultureInfo.InvariantCulture);
+        res.IconHeading = double.Parse(getValue(iconStyle, "heading", "0"), CultureInfo.InvariantCulture);
         var iconUrl = iconStyle.Element(nsDefault + "Icon");
         if (iconUrl != null)
           res.IconUrl = getValue(iconUrl, "href");
