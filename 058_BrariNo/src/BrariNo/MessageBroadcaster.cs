@@ -105,9 +105,16 @@ namespace BrariNo
             MulticastMessageBroadcaster slf = (MulticastMessageBroadcaster)ar.AsyncState;
 
             IPEndPoint groupEndPoint = emptyAddress;
-            // EndReceive throws after Stop shuts the socket down, and this exception is not caught
-            // here.
-            var buff = slf.listener.EndReceive(ar, ref groupEndPoint);
+            // EndReceive throws after Stop shuts the socket down; receiving then ends here.
+            byte[] buff;
+            try
+            {
+                buff = slf.listener.EndReceive(ar, ref groupEndPoint);
+            }
+            catch (Exception)
+            {
+                return;
+            }
 
             var msg = packetConstructor.Parse(buff);
             if (msg != null)
@@ -136,8 +143,7 @@ namespace BrariNo
         private const int MAX_SENDERID_LENGTH = 128;
         private const int MAX_DATA_LENGTH = 65000;
         /// <summary>
-        /// The shared MD5 instance is not thread-safe. Concurrent Create or Parse calls on one
-        /// constructor must be avoided.
+        /// The shared MD5 instance is not thread-safe, so every use of it holds a lock on it.
         /// </summary>
         private readonly System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
         private readonly int MIN_HDR_LENGTH = SIGN.Length + sizeof(int);
@@ -176,7 +182,9 @@ namespace BrariNo
 
             if (includeHash)
             {
-                var hash = md5.ComputeHash(buff, 0, buff.Length);
+                byte[] hash;
+                lock (md5)
+                    hash = md5.ComputeHash(buff, 0, buff.Length);
                 stm.Write(hash, 0, 16);
             }
             stm.Write(buff, 0, buff.Length);
@@ -211,6 +219,8 @@ namespace BrariNo
 
         private string readString(System.IO.BinaryReader br, int maxLength, bool includeHash = false)
         {
+            if (br.BaseStream.Length - br.BaseStream.Position < sizeof(int))
+                return null;
             var clen = br.ReadInt32();
             // The length must be non-negative, below maxLength, and no longer than the remaining
             // bytes (plus 16 for the hash). Otherwise null is returned, and the caller rejects the
@@ -228,7 +238,10 @@ namespace BrariNo
                 var hash = br.ReadBytes(16);
                 buff = br.ReadBytes(clen);
                 // A data hash mismatch yields null data, but the message is still returned.
-                if (!md5.ComputeHash(buff).SequenceEqual(hash))
+                byte[] actual;
+                lock (md5)
+                    actual = md5.ComputeHash(buff);
+                if (!actual.SequenceEqual(hash))
                     return null;
             }
             else
