@@ -116,7 +116,7 @@ namespace KML
                 return new KMLFolder(null, node, KMLFile.DefaultExterior);
 
             if (node.Name == NAME_POINT)
-                return new KMLPoint(null, node, KMLFile.DefaultExterior);
+                return new KMLPoint(null, new XElement(NAME_PLACEMARK, node), KMLFile.DefaultExterior);
 
             if (node.Name == NAME_LINE_STRING)
                 return new KMLPolyline(null, node, KMLFile.DefaultExterior);
@@ -134,7 +134,7 @@ namespace KML
         static KMLBaseObject processPlacemark(KMLFolder parentFolder, XElement node, int defaultPointRadius)
         {
             //Geometry geometrycollection, linestring, linearring, model, multigeometry, point, polygon, track, and/or gx:MultiTrack,
-            var nItem = node.Element("Polygon") ?? node.Element("Point") ?? node.Element("LineString");
+            var nItem = node.nodeElement("Polygon") ?? node.nodeElement("Point") ?? node.nodeElement("LineString");
             if (nItem is null) return null;
 
             if (nItem.Name.LocalName == "Point") return new KMLPoint(parentFolder, node, defaultPointRadius);
