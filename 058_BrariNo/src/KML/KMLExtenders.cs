@@ -35,7 +35,7 @@ namespace KML {
             return Color.FromArgb(Int32.Parse(m.Groups[2].Value, NumberStyles.HexNumber) | Int32.Parse(m.Groups[3].Value, NumberStyles.HexNumber) << 8 | Int32.Parse(m.Groups[4].Value, NumberStyles.HexNumber) << 16 | Int32.Parse(m.Groups[1].Value, NumberStyles.HexNumber) << 24);
         }
 
-        private static readonly char[] SPLIT_SPACE = new[] { ' ', '\n', '\t' };
+        private static readonly char[] SPLIT_SPACE = new[] { ' ', '\n', '\r', '\t' };
         private static readonly char[] SPLIT_COMMA = new[] { ',' };
         internal static double[][] ToCoordinates(this string value) {
             var t = value.Split(SPLIT_SPACE, StringSplitOptions.RemoveEmptyEntries);
@@ -43,7 +43,7 @@ namespace KML {
             for (int i = 0; i < t.Length; i++) {
                 double x, y, h = 0;
                 var s = t[i].Trim().Split(SPLIT_COMMA, StringSplitOptions.RemoveEmptyEntries);
-                if (!(Double.TryParse(s[1], NumberStyles.Float, ci, out x) && Double.TryParse(s[0], NumberStyles.Float, ci, out y) && (s.Length <= 2 || Double.TryParse(s[2], NumberStyles.Float, ci, out h)))) break;
+                if (!(s.Length >= 2 && Double.TryParse(s[1], NumberStyles.Float, ci, out x) && Double.TryParse(s[0], NumberStyles.Float, ci, out y) && (s.Length <= 2 || Double.TryParse(s[2], NumberStyles.Float, ci, out h)))) break;
                 coords.Add(new[] { x, y, h });
             }
 
