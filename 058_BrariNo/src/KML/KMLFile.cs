@@ -111,10 +111,13 @@ namespace KML {
         private void prepareNode(XElement n) {
             foreach (var e in n.Elements().Where(p => p.Name == KMLExtenders.nsDEF + "NetworkLink").ToArray()) {
                 var xx = e.Element(KMLExtenders.nsDEF + "Link").Element(KMLExtenders.nsDEF + "href").Value;
+                if (e.Ancestors().Any(a => a.Annotation<string>() == xx)) continue;
                 var s = new MemoryStream(downloadLinked(xx));
                 var rn = getDocumentNode(Path.GetExtension(xx).ToLower() == ".kmz" ? getFromKMZ(s) : XDocument.Load(s));
                 var nn = rn.Element(KMLExtenders.nsDEF + "name");
-                e.ReplaceWith(new XElement(KMLExtenders.nsDEF + "Folder", new XElement(KMLExtenders.nsDEF + "name", (nn != null ? nn.Value : Path.GetFileName(xx))), rn.Elements()));
+                var f = new XElement(KMLExtenders.nsDEF + "Folder", new XElement(KMLExtenders.nsDEF + "name", (nn != null ? nn.Value : Path.GetFileName(xx))), rn.Elements());
+                f.AddAnnotation(xx);
+                e.ReplaceWith(f);
             }
             foreach (var e in n.Elements()) prepareNode(e);
         }
@@ -164,6 +167,7 @@ namespace KML {
                 var first = item.First();
                 foreach (var sitem in item.Skip(1)) {
                     var il = sitem;
+                    if (StyleMap.Values.Any(m => m.styleIdNormal == il || m.styleIdHighlight == il)) continue;
                     foreach (var o in goItems.Where(w => w.StyleID == il)) o.StyleID = first;
                     nitems.Remove(sitem);
                 }
