@@ -52,7 +52,7 @@ namespace KML
                 // Metadata is read before the children are built, because children read this
                 // folder's ID as their ParentGUID and ID is taken from the "ID" metadata entry.
                 // The first entry wins when a name repeats.
-                foreach (var item in nMetaItems.Elements().Select(p => new KMLMetaItem(p.Attribute("name").Value, p.nodeValue("displayName"), p.nodeValue("value"))))
+                foreach (var item in nMetaItems.Elements().Where(p => p.Attribute("name") != null).Select(p => new KMLMetaItem(p.Attribute("name").Value, p.nodeValue("displayName"), p.nodeValue("value"))))
                     if (!Metadata.ContainsKey(item.Name)) Metadata.Add(item.Name, item);
             }
 
@@ -256,7 +256,7 @@ namespace KML
             // Prefers a style already in the file. Otherwise it copies the style from the given
             // dictionary into the file so later lookups find it there.
             KMLStyle style = geoFile[obj.StyleID];
-            if (style is null && kmlStyles.TryGetValue(obj.StyleID, out style))
+            if (style is null && obj.StyleID is not null && kmlStyles.TryGetValue(obj.StyleID, out style))
             {
                 geoFile.Styles.Add(obj.StyleID, style);
             }
