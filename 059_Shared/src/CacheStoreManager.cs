@@ -43,9 +43,10 @@ namespace Shared
 
             lock (String.Intern(key))
             {
-                T cacheResult = this.cacheManager.Get<T>(key);
-                if (cacheResult != null)
+                object cachedValue = this.cacheManager.Get(key);
+                if (cachedValue != null)
                 {
+                    T cacheResult = cachedValue is T ? (T)cachedValue : this.cacheManager.Get<T>(key);
                     return reinitFromCache == null ? cacheResult : reinitFromCache(cacheResult);
                 }
 
