@@ -75,12 +75,12 @@ namespace IxdeLin
                 }
             }
 
-            var resp = await client.PostAsync(url, reqContent);
+            var resp = await client.PostAsync(url, reqContent).ConfigureAwait(false);
             // Only 200 counts as success; any other status, including other 2xx codes, returns
             // null for reference types or zero values, with no error text.
             if (resp.StatusCode == HttpStatusCode.OK)
             {
-                var respJson = await resp.Content.ReadAsStringAsync();
+                var respJson = await resp.Content.ReadAsStringAsync().ConfigureAwait(false);
                 var respExec = JsonConvert.DeserializeObject<RESP>(respJson, jsonSettings);
                 return respExec;
             }
