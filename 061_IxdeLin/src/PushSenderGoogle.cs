@@ -77,14 +77,14 @@ namespace IxdeLin
                             collapse_key = metadata,
                         }));
                     }
-                    // WaitAll throws if any task faulted, and that exception escapes the whole
-                    // call, so the per-task error mapping below does not handle it.
-                    Task.WaitAll(tasks);
+                    // WaitAll throws if any task faulted or was cancelled (a timeout); that exception
+                    // is caught here so the per-task error mapping below handles each failure.
+                    try { Task.WaitAll(tasks); } catch (AggregateException) { }
                     return tasks.Select(t => {
-                        if (t.Exception == null) { return t.Result; }
+                        if (t.Status == TaskStatus.RanToCompletion) { return t.Result; }
                         return new PushSenderResult
                         {
-                            Error = t.Exception.Flatten().Message
+                            Error = t.IsCanceled ? new TaskCanceledException(t).Message : t.Exception.Flatten().Message
                         };
                     }).ToArray();
                 }).ToArray();
