@@ -32,6 +32,14 @@ namespace ImportExport
         /// </summary>
         string modifyFileName(string tableName, int counter) => tableName + "." + counter.ToString("D3") + EXT;
 
+        private static string withoutPassword(string cs)
+        {
+            var b = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = cs };
+            foreach (var key in new[] { "password", "pwd", "psw" })
+                if (b.ContainsKey(key)) b.Remove(key);
+            return b.ConnectionString;
+        }
+
         /// <summary>
         /// Runs concurrently with the other table exports, so it opens its own context from getDB
         /// and touches the shared ZipFile only under a lock.
@@ -109,11 +117,11 @@ namespace ImportExport
                     // Entries stay in memory until Save. Nothing is written to disk if any table
                     // export fails.
                     using var zf = new ZipFile(System.Text.Encoding.Default);
-                    // The archive comment records the UTC time, machine, user, DB type and full
-                    // connection string.
+                    // The archive comment records the UTC time, machine, user, DB type and the
+                    // connection string without its password.
                     zf.Comment = string.Format("Exported {0:u} UTC at '{1}' by '{2}'. DBType={3}, ConnectionString={4}",
                         DateTime.UtcNow, Environment.GetEnvironmentVariable("COMPUTERNAME"), Environment.GetEnvironmentVariable("USERNAME"),
-                        dbType, connectionString);
+                        dbType, withoutPassword(connectionString));
 
                     // All exports start at once, one context each, so they run in parallel against
                     // the database.
