@@ -371,9 +371,10 @@ namespace ImportExport
 				.Where(p => p.Value != null)
 				.ToDictionary(p => p.Key, p => p.Value);
 
-			// When no group carries monitor settings, element rules are skipped as well and
-			// existing rules are not dropped.
-			if (!grpsettings.Any()) return;
+			// When neither a group nor an element carries monitor settings, the scheme holds no
+			// rules and the stored rules are kept.
+			if (!grpsettings.Any() && !parms.byGroupElements.SelectMany(p => p.Value)
+				.Any(c => c.GrpComSettings.GetSettingsByClass<ElmIndSettings>(MODULE_MONITOR) != null)) return;
 
 			var rules = grpsettings.Concat(parms.byGroupElements
 				.SelectMany(p => p.Value)
