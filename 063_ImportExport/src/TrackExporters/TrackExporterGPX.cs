@@ -44,6 +44,10 @@ namespace ImportExport.TrackExporters
 
             // The "number" element carries the count of segments written.
             gpxDoc.Element("gpx").Add(new XElement("name", fileName), new XElement("trk",new XElement("name", fileName), new XElement("number",trd.Length), trd));
+            XNamespace gpxNs = "http://www.topografix.com/GPX/1/0";
+            foreach (var e in gpxDoc.Root.DescendantsAndSelf().ToList()) e.Name = gpxNs + e.Name.LocalName;
+            gpxDoc.Root.SetAttributeValue("version", "1.0");
+            gpxDoc.Root.SetAttributeValue("creator", nameof(TrackExporterGPX));
 
             using (var ms = new System.IO.MemoryStream())
             {
