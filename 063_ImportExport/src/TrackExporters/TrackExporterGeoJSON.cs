@@ -50,7 +50,7 @@ namespace ImportExport.TrackExporters
                 jobject = new
                 {
                     type = "FeatureCollection",
-                    features = new[] { getPart(data, 0, tripRange.startPos, tripRange.endPos, UTCOffset, gei) }
+                    features = new[] { getPart(data, 0, tripRange.startPos, tripRange.endPos, UTCOffset, gei) }.Where(p => p != null).ToArray()
                 };
             }
 
