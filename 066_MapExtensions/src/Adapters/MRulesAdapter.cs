@@ -81,13 +81,14 @@ namespace Map.Extensions.Adapters
     /// </summary>
     public RMonitoringRule[] Update(int idorg, RMonitoringRule[] rules)
     {
+      var links = rules.Select(r => new { r.ID, r.ChangeStateRuleID, r.ChangeStateRuleTo }).ToArray();
       foreach (var rule in rules)
       {
         updateRule(idorg, rule);
       }
 
       var dbRules = db.MRules.Where(p => p.IDC == idorg).ToDictionary(p => p.UID, p => p.ID);
-      foreach (var rule in rules)
+      foreach (var rule in links)
       {
         if (rule.ChangeStateRuleID.HasValue)
         {
@@ -112,7 +113,7 @@ namespace Map.Extensions.Adapters
       if (dbRule == null)
       {
         // A UID not found in this organisation creates a new rule with the default action.
-        dbRule = new DBMRule() {UID = rule.ID, Action = MRuleAction.Default()};
+        dbRule = new DBMRule() {UID = rule.ID, IDC = idorg, Action = MRuleAction.Default()};
       }
 
       dbRule.Condition = new RuleCondition(
