@@ -138,7 +138,7 @@ namespace Map.Extensions.Adapters
 
                 if (item.IDRoles != null)
                 {
-                    tr.OrgRoles.Where(p => (p.IDC != null && p.IDUSER == dbuser.ID)).DeleteByQuery();
+                    tr.OrgRoles.Where(p => (p.IDC == idorg && p.IDUSER == dbuser.ID)).DeleteByQuery();
 
                     tr.Save(item.IDRoles.Intersect(roles.Where(p => p.Value.IsGlobal == false).Select(p => p.Value.UID).ToArray())
                                         .Select(idrole => new DBOrgRole() { IDC = idorg, IDROLE = roles[idrole].ID, IDUSER = dbuser.ID, _Created = DateTime.UtcNow }),
@@ -199,8 +199,8 @@ namespace Map.Extensions.Adapters
                         .GroupBy(p => p.UID)
                         .ToDictionary(p => p.Key, p => p.First().ID);                    tr.Save(list.Select(p => new DBUserCar() { IDUSER = dbuser.ID, IDOBJECT = p.Value }));
                 }
-                dbuser.PeriodOn = item.Restrictions.AllowedCars != null && item.Restrictions.AllowedCars.Any() &&
-                                  item.Restrictions.AllowedCarGroups != null && item.Restrictions.AllowedCarGroups.Any();
+                dbuser.PeriodOn = (item.Restrictions.AllowedCars != null && item.Restrictions.AllowedCars.Any()) ||
+                                  (item.Restrictions.AllowedCarGroups != null && item.Restrictions.AllowedCarGroups.Any());
             }
             else
                 dbuser.PeriodOn = false;
