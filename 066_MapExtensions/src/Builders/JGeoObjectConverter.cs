@@ -115,7 +115,7 @@ namespace Map.Extensions.Builders
                     Math.Round(fillColor.A/255d,2),
                     Math.Round(lineColor.A/255d,2)
                 },
-                ((int)(fillColor.A / 255d)) * 100);
+                (int)(fillColor.A / 255d * 100));
         }
         private object[] convertPoint(ElementNode node, int objectID, int? objectGroupID, string imageUrl, int iconHue, NameItemString[] props)
         {
