@@ -160,10 +160,10 @@ namespace Map.Extensions.Builders {
 			return new[] {
 				new LastOnlineItem(Localizer.Common.Coords, ff.LastCrdDT == DateTime.MinValue
 					? Localizer.Reports.Unknown
-					: (ff.LastCrdUDT + TZInfo.BaseUtcOffset).ToString(Localizer.Common.FMT_DateTime) + " (" + (currUTC - ff.LastCrdUDT).Elapse(locale.LocalizationStorage.CommonFields, true) + ")"),
+					: TimeZoneInfo.ConvertTimeFromUtc(ff.LastCrdUDT, TZInfo).ToString(Localizer.Common.FMT_DateTime) + " (" + (currUTC - ff.LastCrdUDT).Elapse(locale.LocalizationStorage.CommonFields, true) + ")"),
 				new LastOnlineItem(Localizer.Common.Data, ff.LastUDT == DateTime.MinValue
 					? Localizer.Reports.Unknown
-					: (ff.LastUDT + TZInfo.BaseUtcOffset).ToString(Localizer.Common.FMT_DateTime) + " (" + (currUTC - ff.LastUDT).Elapse(locale.LocalizationStorage.CommonFields, true) + ")")
+					: TimeZoneInfo.ConvertTimeFromUtc(ff.LastUDT, TZInfo).ToString(Localizer.Common.FMT_DateTime) + " (" + (currUTC - ff.LastUDT).Elapse(locale.LocalizationStorage.CommonFields, true) + ")")
 			};
 		}
 	}
