@@ -38,7 +38,7 @@ namespace Map.Extensions.Builders
 				columnItems = BuildForStage(mobileColumns, parentGroupName);
 
 			if (columnItems == null)
-				columnItems = GetMobileColumnsUp(parm?.name)?.Items;
+				columnItems = GetMobileColumnsUp(parm?.name, parm?.parentGroup == null)?.Items;
 
 			if (columnItems == null)
 			if (parm?.parentGroup != null)
@@ -68,6 +68,11 @@ namespace Map.Extensions.Builders
 		/// </summary>
 		public FindHierarchyUpResult GetMobileColumnsUp(string stageName)
 		{
+			return GetMobileColumnsUp(stageName, true);
+		}
+
+		private FindHierarchyUpResult GetMobileColumnsUp(string stageName, bool useDefault)
+		{
 			var currentGroup = stg.Cars.Select(p => new { p.ID, p.IDG, p.MobileColumns }).FirstOrDefault(p => p.ID == idgroup);
 			MobileColumnItems founded = null;
 
@@ -88,9 +93,9 @@ namespace Map.Extensions.Builders
 				if (founded != null)
 					return new FindHierarchyUpResult(false, founded);
 
-				// The organization level always produces a result, using the default columns under
+				// When useDefault is set, the organization level produces a result, using the default columns under
 				// the requested stage name when nothing is configured.
-				return new FindHierarchyUpResult(false, new MobileColumnItems(stageName ?? "", defaultMobileColumnItems));
+				return useDefault ? new FindHierarchyUpResult(false, new MobileColumnItems(stageName ?? "", defaultMobileColumnItems)) : null;
 			}, () => null);
 		}
 
