@@ -63,8 +63,8 @@ namespace Map.Extensions.Builders
 				if (subItem.Type != GroupNodeType.Element || userRestrictions == null || userRestrictions.IsVisible(subItem.ID))
 				{
 					var subJitems = build(subItem.ID, onlyGroups, userRestrictions);
-					// this block prevents adding empty group nodes and also empty child groups
-					if (userRestrictions != null)
+					// this block prevents adding empty group nodes and also empty child groups when cars are listed
+					if (userRestrictions != null && !onlyGroups)
 						if (!subJitems.Any(c => !c.grp))
 							continue;
 					items.AddRange(subJitems);
