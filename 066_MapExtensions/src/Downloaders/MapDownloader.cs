@@ -14,13 +14,15 @@ namespace Map.Extensions.Downloaders
 		public async Task<DateTime> DownloadFileAsync(string relativeUrl, string toFile)
 		{
 			using (var response = await client.GetAsync($"{Url}{relativeUrl}"))
-			using (var fs = new FileStream(toFile, FileMode.Create, FileAccess.Write, FileShare.None))
 			{
 				if (!response.IsSuccessStatusCode)
 					throw new InvalidDataException($"Can't download file: {response.StatusCode}");
-				await response.Content.CopyToAsync(fs);
-				var ret = response.Content.Headers.LastModified?.ToUniversalTime().DateTime;
-				return ret.HasValue ? ret.Value : DateTime.MinValue;
+				using (var fs = new FileStream(toFile, FileMode.Create, FileAccess.Write, FileShare.None))
+				{
+					await response.Content.CopyToAsync(fs);
+					var ret = response.Content.Headers.LastModified?.ToUniversalTime().DateTime;
+					return ret.HasValue ? ret.Value : DateTime.MinValue;
+				}
 			}
 		}
 	}
