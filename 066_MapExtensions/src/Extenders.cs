@@ -78,7 +78,7 @@ namespace Map.Extensions
 			if(data == null || data.Length == 0)
 				return null;
 			// UTF8 signature -> не упакованные данные
-			if(data[0] == 239 && data[1] == 187)
+			if(data.Length >= 4 && data[0] == 239 && data[1] == 187 && data[2] == 191 && data[3] == 60)
 				return data;
 			// Format: 4-byte little-endian original length, then the LZ4 block, as written by
 			// pack.
