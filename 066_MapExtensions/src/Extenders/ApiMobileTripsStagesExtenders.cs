@@ -119,17 +119,17 @@ namespace Map.Extensions.Extenders
         private static FlatTripResult[] Flatten(this TripRange[] ranges, string[] currentSharers)
         {
             var target = new List<FlatTripResult>();
-            void flatten(TripRange[] forRanges)
+            void flatten(TripRange[] forRanges, string[] path)
             {
                 foreach (TripRange tr in forRanges)
                 {
-                    var splitters = currentSharers.Concat(new []{tr.sharer?.description ?? ""}).ToArray();
-                    if (tr.tripStages != null) { target.Add(new FlatTripResult(tr, splitters)); } else { flatten(tr.tripRanges); }
+                    var splitters = path.Concat(new []{tr.sharer?.description ?? ""}).ToArray();
+                    if (tr.tripStages != null) { target.Add(new FlatTripResult(tr, splitters)); } else { flatten(tr.tripRanges, splitters); }
                 }
             }
             if (ranges != null)
             {
-                flatten(ranges);
+                flatten(ranges, currentSharers);
             }
             for (int i = 0; i < target.Count; i++)
             {
