@@ -41,7 +41,7 @@ namespace Map.Extensions.Extenders
             else
                 sIter = stageModules;
 
-            return sIter;
+            return stageModules;
         }
     }
 }
