@@ -120,11 +120,11 @@ namespace Map.Extensions.GeoTransformers
         {
             if (coords.Length == 0) return new double[0][];
 
-            // The latFirst flag keeps X first. fromCoords with the same flag reads p[0] into X, so
+            // The latFirst flag puts Y first. fromCoords with the same flag reads p[0] into Y, so
             // the two calls round-trip.
             var toCoord = latFirst ?
-                new Func<Coordinate, double[]>(p => new double[] { p.X, p.Y }) :
-                new Func<Coordinate, double[]>(p => new double[] { p.Y, p.X });
+                new Func<Coordinate, double[]>(p => new double[] { p.Y, p.X }) :
+                new Func<Coordinate, double[]>(p => new double[] { p.X, p.Y });
 
             // A closing point equal to the first is dropped. A ring of A,B,C,A comes back as
             // A,B,C.
@@ -137,8 +137,8 @@ namespace Map.Extensions.GeoTransformers
             if (coords == null || coords.Length < 2) throw new ArgumentException(nameof(fromCoords) + ": Empty or NULL", nameof(coords));
 
             var toCoord = latFirst ?
-                new Func<double[], Coordinate>(p => new Coordinate(p[0], p[1])) :
-                new Func<double[], Coordinate>(p => new Coordinate(p[1], p[0]));
+                new Func<double[], Coordinate>(p => new Coordinate(p[1], p[0])) :
+                new Func<double[], Coordinate>(p => new Coordinate(p[0], p[1]));
             return coords.Select(toCoord).ToArray();
         }
     }
