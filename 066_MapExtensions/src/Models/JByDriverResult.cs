@@ -126,9 +126,9 @@ namespace Map.Extensions.Models
 			SD = from.SD.ToShortDateString();
 			ED = from.ED.ToShortDateString();
 			DataPresence = from.DataPresent;
-			// SD minus ED is zero or negative when ED comes later, for example 1 Jan minus 5 Jan
-			// gives −4.
-			Days = (int)from.SD.Subtract(from.ED).TotalDays;
+			// ED minus SD is zero or positive when ED comes later, for example 5 Jan minus 1 Jan
+			// gives 4.
+			Days = (int)from.ED.Subtract(from.SD).TotalDays;
 		}
 	}
 }
