@@ -37,6 +37,7 @@ namespace Map.Extensions.Models
 		public JCarStage(JCarTrack r, int tripIndex, string[] stageNames) : base(true, "")
 		{
 			Car = r.Car;
+			UTCOffset = r.UTCOffset;
 			IDC = r.IDC;
 			SD = r.SD;
 			Splitters = r.Splitters;
