@@ -50,10 +50,12 @@ namespace Map.Extensions.Models
 			var min = parm.min;
 			var max = parm.max;
 			// The axis range from parm is used only when both bounds are set; one bound alone is
-			// dropped, so the axis falls back to 0.
+			// dropped, so the axis falls back to the data range.
 			if (min == null || max == null)
 				min = max = null;
 
+			AxisYMin = min ?? 0;
+			AxisYMax = max ?? 0;
 			switch (parm.chartType)
 			{
 				case ChartType.CTLine:
@@ -72,8 +74,8 @@ namespace Map.Extensions.Models
 			}
 
 			// With no points both axis limits are 0 whatever parm holds.
-			AxisYMin = distances.Length == 0 ? 0 : min ?? 0;
-			AxisYMax = distances.Length == 0 ? 0 : max ?? 0;
+			AxisYMin = distances.Length == 0 ? 0 : AxisYMin;
+			AxisYMax = distances.Length == 0 ? 0 : AxisYMax;
 			Unit = parm.unit ?? "";
 			// A positive lower limit is lowered to 0, so distance charts always start the Y axis
 			// at zero or below.
@@ -92,6 +94,8 @@ namespace Map.Extensions.Models
 			if (min == null || max == null)
 				min = max = null;
 
+			AxisYMin = min ?? 0;
+			AxisYMax = max ?? 0;
 			switch (parm.chartType)
 			{
 				case ChartType.CTLine:
@@ -109,8 +113,8 @@ namespace Map.Extensions.Models
 					break;
 			}
 
-			AxisYMin = udt.Length == 0 ? 0 : min ?? 0;
-			AxisYMax = udt.Length == 0 ? 0 : max ?? 0;
+			AxisYMin = udt.Length == 0 ? 0 : AxisYMin;
+			AxisYMax = udt.Length == 0 ? 0 : AxisYMax;
 			Unit = parm.unit ?? "";
 			// An exact zero lower limit becomes 0.001; negative and positive limits are kept.
 			if (AxisYMin == 0)
@@ -169,6 +173,8 @@ namespace Map.Extensions.Models
 				if (yMin == null || value < yMin.Value)
 					yMin = value;
 			}
+			AxisYMin = yMin ?? 0;
+			AxisYMax = yMax ?? 0;
 			Smooth = isSmooth;
 			return res;
 		}
@@ -215,6 +221,8 @@ namespace Map.Extensions.Models
 				res[j + 1] = new double[] { sec, Math.Round(prev, 2) };
 				j += 2;
 			}
+			AxisYMin = yMin ?? 0;
+			AxisYMax = yMax ?? 0;
 			return res;
 		}
 
@@ -246,6 +254,8 @@ namespace Map.Extensions.Models
 			}
 			// Last sample is added alone, so the total is again 2n-1 points.
 			res[j] = new double[] { (int)(udt[udt.Length - 1] - SDUTCFrom).TotalSeconds, Math.Round(values[values.Length - 1], 2) };
+			AxisYMin = yMin ?? 0;
+			AxisYMax = yMax ?? 0;
 
 			return res;
 		}
@@ -268,6 +278,8 @@ namespace Map.Extensions.Models
 				if (yMin == null || value < yMin.Value)
 					yMin = value;
 			}
+			AxisYMin = yMin ?? 0;
+			AxisYMax = yMax ?? 0;
 			Smooth = isSmooth;
 			return res;
 		}
@@ -310,6 +322,8 @@ namespace Map.Extensions.Models
 				res[j + 1] = new double[] { sec, Math.Round(prev, 2) };
 				j += 2;
 			}
+			AxisYMin = yMin ?? 0;
+			AxisYMax = yMax ?? 0;
 			return res;
 		}
 
@@ -339,6 +353,8 @@ namespace Map.Extensions.Models
 					yMin = current;
 			}
 			res[j] = new double[] { (int)distances[distances.Length - 1], Math.Round(values[values.Length - 1], 2) };
+			AxisYMin = yMin ?? 0;
+			AxisYMax = yMax ?? 0;
 
 			return res;
 		}
