@@ -45,9 +45,9 @@ namespace Map.Extensions.Models
                     };
                 case GeoObjectType.Polyline:
                     var gps = coordinates.First().Select(p => new AgGeoObjectPoint(p[0], p[1], 0d)).ToList();
-                    // A closing point that repeats the first is dropped by removing the first
-                    // point, so [A,B,C,A] becomes [B,C,A]. An empty ring throws on Last.
-                    if (gps.Last().IsEqual(gps.First())) { gps.RemoveAt(0); }
+                    // A closing point that repeats the first is dropped by removing the last
+                    // point, so [A,B,C,A] becomes [A,B,C]. An empty ring throws on Last.
+                    if (gps.Last().IsEqual(gps.First())) { gps.RemoveAt(gps.Count - 1); }
                     // Exterior is the line weight times ten, so weight 1.5 gives 15. With no style
                     // it defaults to 10.
                     return new GeoCache
