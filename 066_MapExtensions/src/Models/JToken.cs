@@ -151,7 +151,7 @@ namespace Map.Extensions.Models
 								 return null;
 							 }
 						 })
-						 .Where(p => p != null && p.tokenContainer.IDORG == id)
+						 .Where(p => p != null && p.tokenContainer != null && p.tokenContainer.IDORG == id)
 						 .ToArray();
 			// Every target ID across all links is gathered and distinct, so cars are loaded in one
 			// query instead of one per link.
