@@ -304,7 +304,7 @@ namespace Map.Extensions.Models
       {
         item = p,
         userCount = p.OrgRoles.Select(c => c.IDUSER).Distinct().Count(),
-        orgCount = p.OrgRoles.Where(c => c.IDC != null).Distinct().Count(),
+        orgCount = p.OrgRoles.Where(c => c.IDC != null).Select(c => c.IDC).Distinct().Count(),
       }).ToArray().Select(p => new JRoleItem(p.item, p.userCount, p.orgCount))
         .OrderBy(p => p.ID).ToArray();
     }
