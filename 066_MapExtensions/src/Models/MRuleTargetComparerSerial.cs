@@ -6,7 +6,7 @@ namespace Map.Extensions.Models
 	{
 		/// <summary>
 		/// Entries without data go last; equal serials fall back to the name order. When either
-		/// serial is null, x sorts after y.
+		/// serial is null, the entry without a serial sorts last.
 		/// </summary>
 		public override int Compare(MRuleTargetEx x, MRuleTargetEx y)
 		{
@@ -34,6 +34,14 @@ namespace Map.Extensions.Models
 			}
 			serial2 = x.data.serial;
 			serial = y.data.serial;
+			if (!serial2.HasValue)
+			{
+				return 1;
+			}
+			if (!serial.HasValue)
+			{
+				return -1;
+			}
 			if (!(serial2 < serial))
 			{
 				return 1;
