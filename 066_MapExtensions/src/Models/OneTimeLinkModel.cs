@@ -54,6 +54,7 @@ namespace Map.Extensions.Models
             Edit = true;
             var t = Validators.ThrowIfNull(stg.Tokens.Find(tokenId), Common.PageNotFound);
             var tcont = t.Value;
+            Validators.ThrowIfNull(tcont.IDORG == idorg ? t : null, Common.PageNotFound);
             SelectData = new MakeTokenModelEx()
             {
                 tokenId = t.ID,
