@@ -130,16 +130,19 @@ namespace Map.Extensions.Models {
 			// refer to its ID and UID.
 			stg.Save(item);
 			
+			if (isNewOrg) {
+				var newOrg = new ImportExport.ImportSchemaFromTemplate(systemPaths, null, WebConsts.CurrentVersionText).Import(Guid.Parse(TemplateID), item.UID, item.Name);
+				// A failed template import deletes the just-saved organization and aborts with
+				// the importer's message.
+				if (!newOrg.ok) {
+					DBStorage_Org_Extenders.OrgDelete(stg, item.ID);
+					throw new InvalidOperationException(newOrg.msg);
+				}
+			}
+
 			stg.InTransaction(tr => {
 
 				if (isNewOrg) {
-					var newOrg = new ImportExport.ImportSchemaFromTemplate(systemPaths, null, WebConsts.CurrentVersionText).Import(Guid.Parse(TemplateID), item.UID, item.Name);
-					// A failed template import deletes the just-saved organization and aborts with
-					// the importer's message.
-					if (!newOrg.ok) {
-						DBStorage_Org_Extenders.OrgDelete(tr, item.ID);
-						throw new InvalidOperationException(newOrg.msg);
-					}
 
 					///добавляем первую организацию пользователю в том случае если это первая организация
 					if (isFirstOrg) {
