@@ -33,7 +33,7 @@ namespace Map.Extensions.Models
             item.Url = Item.Url;
             item.IDT = Item.IDT;
             item.Name = Item.Name;
-            item.DefaultStyle = Item.Styles;
+            item.DefaultStyle = Item.DefaultStyle;
             item.NonExistStyle = Item.NonExistStyle;
             item.ForceStyle = Item.ForceStyle;
             item.ShowHint = Item.ShowHint;
