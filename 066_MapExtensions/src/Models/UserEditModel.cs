@@ -125,7 +125,7 @@ namespace Map.Extensions.Models
                 tr.UpdateProps(item.UID, props);
                 if (needToClearTokens)
                 {
-                    tr.DeleteByQuery(tr.UserTokens.Where(p => p.IDUSER == item.ID));
+                    tr.DeleteByQuery(tr.UserTokens.Where(p => p.IDUSER == item.ID)).Execute();
                 }
             });
             ExtendersDB.SettingSave(db, currentUser, null, item.ID, SettingType.MarkerType, null, markerType.ToString());
