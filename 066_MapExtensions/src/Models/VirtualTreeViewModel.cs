@@ -82,7 +82,7 @@ namespace Map.Extensions.Models
                 elementType: ElementType.GeoFence,
                 choose: e => new TreePropertiesItem(), // we DONT NEED ANY ADDITIONAL PARAMATERS FOR GEOFENCES !!!
                 optimize: false,
-                hash: currentUser.Restrictions.PeriodOn ? new HashSet<Guid>(currentUser.Restrictions.AllowedCars.UIDs.Keys) : null,
+                hash: currentUser.Restrictions.PeriodOn ? new HashSet<Guid>(currentUser.Restrictions.AllowedGeos.UIDs.Keys) : null,
                 comparer: MRuleTargetFactory.GetComparer(currentUser.SortType));
 
             var builder = new VirtualTreeBuilderGF(settings, urlFactory, stg.Geos.Where(p => p.IDC == idorg).ToDictionary(p => p.ID));
