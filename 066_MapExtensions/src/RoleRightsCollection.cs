@@ -65,8 +65,8 @@ namespace Map.Extensions
         };
         /// <summary>
         /// Each dictionary below maps a right to its label for one editor group. A right can appear
-        /// in more than one dictionary; RoleRights.View is in both rgUSERS and rgREPORT, so it
-        /// shows, and is checked, in both groups.
+        /// in more than one dictionary, and then it shows, and is checked, in each of those
+        /// groups.
         /// </summary>
         private readonly Dictionary<RoleRights, string> rgCARS = new Dictionary<RoleRights, string>
         {
@@ -269,12 +269,12 @@ namespace Map.Extensions
             [RoleRights.DDDImportSchedule] = Localizer.Roles.DDDScheduler,
         };
         /// <summary>
-        /// RoleRights.View is shared with rgUSERS; granting it for reports also grants the user
-        /// view right, and the reverse.
+        /// RoleRights.ViewReports is the report view right that GetShowFlags checks for the
+        /// report tab.
         /// </summary>
         private readonly Dictionary<RoleRights, string> rgREPORT = new Dictionary<RoleRights, string>
         {
-            [RoleRights.View] = Localizer.Roles.ReportView,
+            [RoleRights.ViewReports] = Localizer.Roles.ReportView,
             [RoleRights.ReportOrganization] = Localizer.Roles.ReportServer,
         };
         private readonly Dictionary<RoleRights, string> rgREPORT_SCHEDULE = new Dictionary<RoleRights, string>
