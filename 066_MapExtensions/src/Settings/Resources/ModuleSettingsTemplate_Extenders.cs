@@ -70,9 +70,9 @@ namespace Map.Extensions.Settings.Resources
         }
         else
           image = "";
-        // Children are looked up only for Element nodes, by the node's integer ID, and sorted by
-        // name. Other node types and childless elements get null rather than an empty array.
-        items = obj.Type != GroupNodeType.Element ? null :
+        // Children are looked up only for Group nodes, by the node's integer ID, and sorted by
+        // name. Other node types and childless groups get null rather than an empty array.
+        items = obj.Type != GroupNodeType.Group ? null :
         (
           groupedByParentGroup.TryGetValue(obj.ID, out SimpleObjectItem[] children) == false ?
             null
