@@ -44,13 +44,18 @@ namespace Map.Extensions
 			using(var br = new BinaryReader(stm))
 			{
 				// Layout read: SRID, version byte, flag byte, then point and segment counts unless
-				// the single-point flag is set.
+				// the single-point or single-line-segment flag is set.
 				SRID = br.ReadInt32(); // SRID 0 - WGS84
 				/* byte Ver = */ br.ReadByte();
 				var flags = (GFlags)br.ReadByte();
 				var points = 0;
 
-				if(!flags.HasFlag(GFlags.SinglePoint))
+				if(flags.HasFlag(GFlags.SingleLineSegment))
+				{
+					points = 2;
+					ObjectType = GeoObjectType.Line;
+				}
+				else if(!flags.HasFlag(GFlags.SinglePoint))
 				{
 					points = br.ReadUInt16();
 					/* Int16 segments = */
@@ -81,7 +86,7 @@ namespace Map.Extensions
 					return;
 				}
 
-				if(!flags.HasFlag(GFlags.SinglePoint))
+				if(!flags.HasFlag(GFlags.SinglePoint) && !flags.HasFlag(GFlags.SingleLineSegment))
 				{
 					//points
 					var total_points = br.ReadInt32();
