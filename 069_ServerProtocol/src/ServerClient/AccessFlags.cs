@@ -21,6 +21,6 @@ namespace ServerClient
         Audit = 512,
         Export = 1024,
         Import = 2048,
-        All = 3964,
+        All = 3967,
     }
 }
