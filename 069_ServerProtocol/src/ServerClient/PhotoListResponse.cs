@@ -51,7 +51,7 @@ namespace ServerClient
             // The declared length must match the photo count exactly; a mismatch, a negative count
             // or a count that overflows the product rejects the packet before the array is
             // allocated.
-            if (headerLength != (HeaderLengthWithoutData + cUniversalPhotoInfoSize*photoCount))
+            if (headerLength != (HeaderLengthWithoutData + (long)cUniversalPhotoInfoSize*photoCount))
                 throw new DataLoaderException(ServerErrorCode.MalformedPacket, null);
 
             // Local cameras map to the local photo source; every other defined camera type counts
