@@ -223,9 +223,8 @@ namespace ServerClient
 		}
 
 		/// <summary>
-		/// Each batch goes to DELETE_SECTION if it contains any section, and then only its sections
-		/// are sent; files in a mixed batch are dropped. The no-progress overload avoids this by
-		/// passing single-type lists.
+		/// Each batch sends its sections to DELETE_SECTION first; its files then go to DELETE_FILES
+		/// only if the section deletion returned Ok.
 		/// </summary>
 		public SchemeChangeItemsResponse DeleteItems(IList<SchemeItem> schemeItems, Action<int, int> progress, ManualResetEventSlim resetEvent = null)
 		{
@@ -237,11 +236,21 @@ namespace ServerClient
 				{
 					ManualResetEventExtensionMethods.ThrowCancelIfSet(resetEvent);
 					var batchSections = batch.OfType<SchemeSection>().ToList();
+					var batchFiles = batch.OfType<SchemeFile>().ToList();
 					var response = batchSections.Any()
 						? _simpleProtocolTcp.Process<SchemeSectionsBody, SchemeChangeItemsResponse>(DELETE_SECTION,
 							new SchemeSectionsBody {Transaction = _id, Sections = batchSections}, resetEvent)
-						: _simpleProtocolTcp.Process<SchemeFileListBody, SchemeChangeItemsResponse>(DELETE_FILES,
-							new SchemeFileListBody {Transaction = _id, Files = batch.OfType<SchemeFile>().ToList()}, resetEvent);
+						: null;
+					if (response == null || (response.Result == SchemeAccessResult.Ok && batchFiles.Any()))
+					{
+						var filesResponse = _simpleProtocolTcp.Process<SchemeFileListBody, SchemeChangeItemsResponse>(DELETE_FILES,
+							new SchemeFileListBody {Transaction = _id, Files = batchFiles}, resetEvent);
+						response = response == null
+							? filesResponse
+							: new SchemeChangeItemsResponse(SchemeId, _id, filesResponse.Result,
+								(response.Responses ?? Enumerable.Empty<SchemeChangeItemResponse>())
+									.Concat(filesResponse.Responses ?? Enumerable.Empty<SchemeChangeItemResponse>()).ToList());
+					}
 					int done = Interlocked.Add(ref current, batch.Count);
 					if (progress != null)
 						progress(done, schemeItems.Count);
