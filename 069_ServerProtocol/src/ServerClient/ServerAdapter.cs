@@ -42,7 +42,7 @@ namespace ServerClient
 		{
 			_address = address;
 			_credentials = credentials;
-			_threadCount = transferTryingCount;
+			_threadCount = threadCount;
 		}
 
 		public ServerAdapter(NetServerAddress address, IUserCredentials credentials, int transferTryingCount,
@@ -50,7 +50,7 @@ namespace ServerClient
 		{
 			_address = address;
 			_credentials = credentials;
-			_threadCount = connectTryingCount;
+			_threadCount = threadCount;
 		}
 
 		public override bool SupportPhotoLoading
