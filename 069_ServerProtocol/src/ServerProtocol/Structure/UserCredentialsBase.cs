@@ -27,7 +27,7 @@ namespace ServerProtocol.Structure
         private static readonly Regex[] RE_WIN_USER_NAME = 
         {
             // DOMAIN\Username
-            new Regex(@"^(?<" + RE_NAME_DOMAIN + @">\w|[-_.]{2,20})\\(?<" + RE_NAME_USERNAME + @">[\d\w]+)$", RegexOptions.Compiled),
+            new Regex(@"^(?<" + RE_NAME_DOMAIN + @">(?:\w|[-_.]){2,20})\\(?<" + RE_NAME_USERNAME + @">[\d\w]+)$", RegexOptions.Compiled),
         };
 
         #endregion
