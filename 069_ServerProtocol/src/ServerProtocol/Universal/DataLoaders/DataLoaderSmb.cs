@@ -122,9 +122,10 @@ namespace ServerProtocol.Universal.DataLoaders
 			string devPath = Path.Combine(_path, devDirName);
 
 			int firstFileNamePosition = 0;
+			bool foundLastDate;
 			// If every file is older than the last received date, nothing new exists and nothing
 			// is returned.
-			if (!TryFindFilePosition(filenames, request.LastFileState.Date, out firstFileNamePosition))
+			if (!TryFindFilePosition(filenames, request.LastFileState.Date, out firstFileNamePosition, out foundLastDate))
 			{
 				yield break;
 			}
@@ -135,9 +136,9 @@ namespace ServerProtocol.Universal.DataLoaders
 				.Skip(firstFileNamePosition)
 				.Take(1)
 				.Select(filename => new FileInfo(Path.Combine(devPath, filename)))
-				.Where(fi => !(fi.Length == request.LastFileState.Size))
+				.Where(fi => !foundLastDate || !(fi.Length == request.LastFileState.Size))
 				.Select(fi => GetFile(fi, requestType == RequestType.HeaderWithData,
-									 fi.Length > request.LastFileState.Size
+									 foundLastDate && fi.Length > request.LastFileState.Size
 										 ? request.LastFileState.Size : 0))
 				.Union(
 					filenames
@@ -182,6 +183,7 @@ namespace ServerProtocol.Universal.DataLoaders
 
 					// get the file from the filelist with the specified name from request for device
 					var fi = new FileInfo(Path.Combine(devPath, filename));
+					var offset = foundRequestedDate ? fileRequest.Offset : 0;
 					if (foundRequestedDate)
 					{
 						// if the data in the requested file have already been received, then request the next file
@@ -196,12 +198,13 @@ namespace ServerProtocol.Universal.DataLoaders
 							// and the data from the next file must be sent
 							filename = filenames[filePosition + 1];
 							fi = new FileInfo(Path.Combine(devPath, filename));
+							offset = 0;
 						}
 					}
 						// if, from the found position in the file list, we get a file with a different date,
-						// then the file is less than the next one and there is no need to exclude a larger offset
+						// then it is a different file and it is sent from its beginning
 
-					var file = GetFile(fi, requestType == RequestType.HeaderWithData, fileRequest.Offset);
+					var file = GetFile(fi, requestType == RequestType.HeaderWithData, offset);
 					yield return new[] { file };
 					resetEvent.ThrowCancelIfSet();
 				}
@@ -337,7 +340,7 @@ namespace ServerProtocol.Universal.DataLoaders
 				return false;
 
 			// Binary search on the sorted names; it ends at the first file whose date is not
-			// earlier, or on any file of the same day.
+			// earlier.
 			while (minPosition < maxPosition)
 			{
 				var midPosition = (minPosition + maxPosition) >> 1;
@@ -348,14 +351,13 @@ namespace ServerProtocol.Universal.DataLoaders
 					minPosition = midPosition + 1;
 				else
 				{
-					position = midPosition;
-					foundRequestedDate = true; // we found the same day
-					return true;
+					maxPosition = midPosition;
 				}
 			}
-			// No file has exactly this date; minPosition is the first later file, and
-			// foundRequestedDate stays false.
+			// minPosition is the first file whose date is not earlier; foundRequestedDate tells
+			// whether that file is of the same day.
 			position = minPosition;
+			foundRequestedDate = CompareFilenameAndDate(filenames[minPosition], dateString, firstDateSymbolPosition) == 0;
 			return true;
 		}
 
