@@ -128,7 +128,7 @@ namespace ServerProtocol.Universal
             // Splitting the path on '\' puts the device serial first and the filename fifth.
             string[] line = path.Split(':');
             string[] p = line[0].Split('\\');
-            DeviceSerial = int.Parse(p[0]);
+            DeviceSerial = int.Parse(p[0], System.Globalization.NumberStyles.HexNumber);
 
             string filename = p[4];
             // The match result is not checked. A filename that does not fit the pattern leaves the
