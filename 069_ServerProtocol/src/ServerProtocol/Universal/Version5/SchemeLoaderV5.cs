@@ -326,11 +326,11 @@ namespace ServerProtocol.Universal.Version5
             if (timeToPortion < portionStretchingTime)
             {
                 // Grows in proportion to the spare time, halved. With size 10, target 10200 and
-                // 2000 ms taken, it grows by 10*8200/2000/2 = 20, giving 30. A time of 0 ms makes
-                // the float division infinite.
+                // 2000 ms taken, it grows by 10*8200/2000/2 = 20, giving 30. A time of 0 ms is
+                // counted as 1 ms.
                 if (prevPortionSize < 1000)
                     prevPortionSize += (int)(prevPortionSize * (portionStretchingTime - timeToPortion) /
-                                             (float)timeToPortion / 2);
+                                             (float)Math.Max(timeToPortion, 1) / 2);
                 // The cap of 1000 applies even when growth is skipped, so a size above 1000 can
                 // never come back.
                 prevPortionSize = Math.Min(prevPortionSize, 1000);
