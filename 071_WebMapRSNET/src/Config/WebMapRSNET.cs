@@ -743,7 +743,7 @@ namespace WebMapRSNET
       public string AppData { get; }
       public string Templates { get; }
       public string Langs { get; }
-    public string Content { get; }
+    public string Content => this.contentDirectory;
       public string GetContentPath(string relative)
       {
           return "";
