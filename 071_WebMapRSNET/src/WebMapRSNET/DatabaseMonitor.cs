@@ -215,6 +215,9 @@ namespace WebMapRSNET {
                     .Select(n => {
                         for (var i = n.Item1; i < n.Item2; ++i) {
                             var source = items[i];
+                            if (source.Value == null || orgs[source.Key] == null) {
+                                continue;
+                            }
                             // Every key in sourceRules must be present in orgs. Both come from
                             // changedOrgs in updateRules.
                             rulesLoad(orgs[source.Key], source.Value, target);
@@ -229,7 +232,7 @@ namespace WebMapRSNET {
             // so references returned earlier by GetRules stay current; a new device is added.
             this.rules.Write(o => {
                 logger.Debug("sourceRules: {0}", target.Keys.Count);
-                var deleteDev = new HashSet<int>(target.Keys);
+                var deleteDev = new HashSet<int>(o.Where(p => orgs.ContainsKey(p.Value.IDC)).Select(p => p.Key));
                 foreach (var item in target) {
                     if (o.TryGetValue(item.Key, out var _)) {
                         o[item.Key].UpdateFrom(item.Value);
@@ -519,6 +522,9 @@ namespace WebMapRSNET {
                         rulesSnapshot.Clear();
                         var gsc = container.Resolve<IGlobalSettingsContainer>();
                         foreach (var org in changedOrgs) {
+                            if (org.Value == null) {
+                                continue;
+                            }
                             gsc.Get(org.Value.OrgUID).Refresh(db, DBLayer.Extenders.ElementTypes.Rules);
                             rulesSnapshot.Add(org.Key, org.Value.Snapshot);
                         }
