@@ -243,8 +243,8 @@ namespace WebMapRSNET {
             // previous and current minute. StartBlock and EndBlock each fire on one direction of
             // change, and AllExceptTime fires on either. An unlisted mode always fires.
             bool restrictedNow=true;
-            var scheduleNow = rn.Rule.IsScheduleRestricted(timeNowPrev);
-            var scheduleOld = rn.Rule.IsScheduleRestricted(timeNow);
+            var scheduleNow = rn.Rule.IsScheduleRestricted(timeNow);
+            var scheduleOld = rn.Rule.IsScheduleRestricted(timeNowPrev);
             switch (rn.Rule.Schedule.BlockMode) {
             case RuleExecuteType.Start:
               restrictedNow=scheduleNow && !scheduleOld;
