@@ -22,6 +22,10 @@ namespace WebMapRSNET.Notify
         /// waits on it.
         /// </summary>
         private readonly ManualResetEvent evConnectionReady;
+        /// <summary>
+        /// True from OnLogin until an auth error or a disconnect; checkConnection sends only then.
+        /// </summary>
+        private volatile bool loggedIn;
 
         private const string LOG_AUTH_ERR = "Authentication error: {0}";
         private const string LOG_SOCKER_ERROR = "Socket error: {0}";
@@ -50,13 +54,14 @@ namespace WebMapRSNET.Notify
             connection.OnAuthError += (s, e) =>
             {
                 // Set on an auth error too, so waiting senders are released instead of waiting out
-                // the timeout.
+                // the timeout; they find the login failed and drop the message.
+                loggedIn = false;
                 evConnectionReady.Set();
                 logger.Warn(LOG_AUTH_ERR, settings.Login);
                 logger.Warn(e.InnerXml);
             };
             connection.OnSocketError += (s, e) => logger.Error(LOG_SOCKER_ERROR, e.Message);
-            connection.OnLogin += (s) => { evConnectionReady.Set(); logger.Info(LOG_CONNECTED); };
+            connection.OnLogin += (s) => { loggedIn = true; evConnectionReady.Set(); logger.Info(LOG_CONNECTED); };
             connection.OnMessage += connection_OnMessage;
             connection.OnPresence += connection_OnPresence;
             connection.OnXmppConnectionStateChanged += connection_OnXmppConnectionStateChanged;
@@ -109,8 +114,9 @@ namespace WebMapRSNET.Notify
         private bool checkConnection()
         {
             // A stopped channel never sends. Otherwise this waits up to 30 seconds for the ready
-            // signal, and if that times out the current connection state decides.
-            return (!this.IsStopped) && (evConnectionReady.WaitOne(30000) || (connection.XmppConnectionState == XmppConnectionState.Connected));
+            // signal, and if that times out the current connection state decides. The login must
+            // also have succeeded.
+            return (!this.IsStopped) && (evConnectionReady.WaitOne(30000) || (connection.XmppConnectionState == XmppConnectionState.Connected)) && loggedIn;
         }
 
         public override void Start()
@@ -123,6 +129,8 @@ namespace WebMapRSNET.Notify
         private void connection_OnXmppConnectionStateChanged(object sender, XmppConnectionState state)
         {
             logger.Debug(LOG_CONNECTION_STATE_CHANGED, state);
+            if (state == XmppConnectionState.Disconnected)
+                loggedIn = false;
             // Every disconnect while the channel is running starts a new login and clears the
             // ready signal until it succeeds.
             if (state == XmppConnectionState.Disconnected && (!IsStopped))
@@ -135,8 +143,8 @@ namespace WebMapRSNET.Notify
 
         public override void Stop()
         {
-            connection.Close();
             base.Stop();
+            connection.Close();
         }
     }
 }
