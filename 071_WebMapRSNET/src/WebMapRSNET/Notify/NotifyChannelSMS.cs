@@ -68,7 +68,7 @@ namespace WebMapRSNET.Notify
 
             // An empty Host falls back to the provider default. The reply is expected as XML with
             // a "doc" root.
-            var url = string.Format("http://{0}/xml.php?user={1}&password={2}&command=SEND_SMS&SENDER={3}&MESSAGE={4}", string.IsNullOrEmpty(settings.Host) ? "client.sms-traffic.net" : settings.Host, settings.Login, settings.Pass, Uri.EscapeDataString(body ?? ""), target);
+            var url = string.Format("http://{0}/xml.php?user={1}&password={2}&command=SEND_SMS&MESSAGE={3}&PHONE={4}", string.IsNullOrEmpty(settings.Host) ? "client.sms-traffic.net" : settings.Host, settings.Login, settings.Pass, Uri.EscapeDataString(body ?? ""), target);
 
             var result = new WebClient().DownloadString(url);
 
