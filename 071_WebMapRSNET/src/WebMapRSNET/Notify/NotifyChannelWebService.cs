@@ -75,7 +75,12 @@ namespace WebMapRSNET.Notify
             // generic catch in Send. A fault inside the task comes out of Wait as an
             // AggregateException.
             var resp_task = req.GetResponseAsync();
-            if (!resp_task.Wait(5000)) throw new TimeoutException($"Request time expired");
+            if (!resp_task.Wait(5000))
+            {
+                req.Abort();
+                resp_task.ContinueWith(t => { if (!t.IsFaulted && !t.IsCanceled) t.Result.Dispose(); else { var ignored = t.Exception; } });
+                throw new TimeoutException($"Request time expired");
+            }
 
             // Reads the whole response body; the returned bytes are not inspected.
             getResponse((HttpWebResponse)resp_task.Result);
