@@ -486,7 +486,7 @@ namespace WebMapRSNET
 
             // The file name holds the parameter name, the current local time and the number of
             // rows dumped.
-            string fileName = string.Format("{0}\\{1}_{2}_{3}.txt", dirName, parm.name, DateTime.Now, crds.Length - startFromIndex);
+            string fileName = string.Format("{0}\\{1}_{2:yyyyMMdd_HHmmss}_{3}.txt", dirName, parm.name, DateTime.Now, crds.Length - startFromIndex);
 
             var sb = new StringBuilder();
 
