@@ -362,10 +362,18 @@ namespace AlnoVik
 			// Progress counts bytes here, so the maximum is the file length, or 0 when the length
 			// is unknown.
 			popup.Maximum = file.Length.HasValue ? file.Length.Value : 0;
-			// The continuation reads el.Result, which rethrows if the download faulted, and it
-			// runs without a UI scheduler.
+			// The continuation runs without a UI scheduler; a failed download closes the popup,
+			// shows its error and writes nothing.
 			Task task = cs
-				.GetFileAsync(file.FileItem, (p, t, f) => popup.Value = p).ContinueWith(el => { byte[] rt = el.Result; popup.Hide(); rt.Write(path); });
+				.GetFileAsync(file.FileItem, (p, t, f) => popup.Value = p).ContinueWith(el =>
+				{
+					popup.Hide();
+					if (el.IsFaulted)
+						XtraMessageBox.Show(el.Exception.GetBaseException().Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					if (el.IsFaulted || el.IsCanceled)
+						return;
+					el.Result.Write(path);
+				});
 		}
 
 		private void DownloadFolder(TreeListNode node)
