@@ -125,7 +125,7 @@ namespace AlnoVik
             deActiveFrom.EditValue = entry.ActiveFrom != null ? (TimeSpan?)entry.ActiveFrom.Value.TimeOfDay : null;
             deActiveFrom.Enabled = teActiveFrom.Enabled = entry.ActiveFrom != null;
             chkActiveTo.Checked = deActiveTo.Enabled = teActiveTo.Enabled = entry.ActiveTo != null;
-			teActiveTo.EditValue = entry.ActiveTo != null ? (DateTime?)entry.ActiveTo.Value : null;
+			teActiveTo.EditValue = entry.ActiveTo != null ? (DateTime?)entry.ActiveTo.Value.Date : null;
             deActiveTo.EditValue = entry.ActiveTo != null ? (TimeSpan?)entry.ActiveTo.Value.TimeOfDay : null;
             deActiveTo.Enabled = teActiveTo.Enabled = entry.ActiveTo != null;
 
