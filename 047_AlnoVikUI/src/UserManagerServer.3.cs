@@ -72,10 +72,10 @@ namespace AlnoVik.UI
 				
 			}
 			{
-				activeFromDate.EditValue = u.ActiveFrom == null ? (DateTime?)null : u.ActiveFrom.Value;
+				activeFromDate.EditValue = u.ActiveFrom == null ? (DateTime?)null : u.ActiveFrom.Value.Date;
 				activeFromTime.EditValue = u.ActiveFrom == null ? (TimeSpan?)null : u.ActiveFrom.Value.TimeOfDay;
 				activeFromDate.Enabled = activeFromTime.Enabled = u.ActiveFrom.HasValue;
-				activeToDate.EditValue = u.ActiveTo == null ? (DateTime?)null : u.ActiveTo.Value;
+				activeToDate.EditValue = u.ActiveTo == null ? (DateTime?)null : u.ActiveTo.Value.Date;
 				activeToTime.EditValue = u.ActiveTo == null ? (TimeSpan?)null : u.ActiveTo.Value.TimeOfDay;
 
 				bool ch;
