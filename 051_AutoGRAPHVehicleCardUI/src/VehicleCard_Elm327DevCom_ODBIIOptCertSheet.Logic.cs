@@ -246,12 +246,15 @@ namespace AutoGRAPHVehicleCard.UI
 			e.KeyChar = char.ToUpper(e.KeyChar);
 
 			if (shortcut)
+			{
 				e.Handled = true;
+				shortcut = false;
+			}
 
 			activeEdit = (BaseEdit)sender;
 
 			// A read-only field keeps the key from being typed in. The copy item is clicked
-			// instead, and later key presses are swallowed through the shortcut flag.
+			// instead, and the next key press is swallowed once through the shortcut flag.
 			if (activeEdit.Properties.ReadOnly)
 			{
 				copy.PerformClick();
