@@ -102,6 +102,42 @@ namespace Tests.Part051
 			}
 		}
 
+		/// <summary>051: a key typed into an inherited field makes it a local value; after the next key, typing goes on.</summary>
+		[Fact]
+		public void Typing_goes_on_after_a_key_made_an_inherited_field_local()
+		{
+			var registry = Fake<GarraTix.ModuleProviders.IPropertiesRegistryProvider>.Create(new Dictionary<string, Func<object[], object>>
+			{
+				["GetProps"] = a =>
+				{
+					if (a[3] is RegistryProperty[] props)
+						foreach (var p in props.Where(p => p.name == "s23546"))
+						{
+							p.value = "4711";
+							p.inherited = true;
+						}
+					return null;
+				},
+			});
+			var shell = Fake<GarraTix.UI.IZennoDor>.Create(new Dictionary<string, Func<object[], object>> { ["get_PropertiesRegistry"] = _ => registry });
+			GarraTix.UI.IAutoGRAPHModule module = new VehicleCardModule();
+			var sheet = (VehicleCardElmDevComOptCertSheet)module.GetModuleControls(shell, SettingsType.FileSettingsElementOptions, ElementType.Device, default, null, null, null, null).Single();
+			var settings = module.GetSettingsObject(shell, SettingsType.CommonOptionSettings, ElementType.Device).Single();
+			using (var form = new Form())
+			{
+				form.Controls.Add(sheet);
+				form.Show();
+				sheet.GetSettings(shell, settings, ElementType.Device, Guid.NewGuid());
+				var code = Field<BaseEdit>(sheet, "deviceCode_Edit");
+				var keys = "abc".Select(c => new KeyPressEventArgs(c)).ToArray();
+				foreach (var key in keys)
+					Call(sheet, "control_KeyPress", code, key);
+
+				Assert.False(code.Properties.ReadOnly);
+				Assert.False(keys.Last().Handled);
+			}
+		}
+
 		/// <summary>051: a field's drop-down offers a local value for an inherited field, inherit and clear for a local one.</summary>
 		[Fact]
 		public void The_vehicle_card_field_menu_offers_what_fits_the_field()
