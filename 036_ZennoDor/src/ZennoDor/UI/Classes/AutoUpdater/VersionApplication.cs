@@ -194,7 +194,7 @@ namespace ZennoDor.UI.Classes.AutoUpdater
                 Environment.SpecialFolder spFolder;
                 {
                     // удаляем обрамляющие символы
-                    if (variableName.StartsWith(ResourceStrings.DecryptString("啽ڵ\\", -22938)) && variableName.EndsWith(ResourceStrings.DecryptString("啽ڵ\\", -22938)))
+                    if (variableName.Length > 1 && variableName.StartsWith(ResourceStrings.DecryptString("啽ڵ\\", -22938)) && variableName.EndsWith(ResourceStrings.DecryptString("啽ڵ\\", -22938)))
                     {
                         string environmentName = variableName.Substring(1, variableName.Length - 2);
                         if (EnvironmentVariables.Contains(environmentName))
@@ -206,8 +206,6 @@ namespace ZennoDor.UI.Classes.AutoUpdater
                     // наши значения
                     else if (customValues != null && customValues.ContainsKey(variableName))
                         variableValue = customValues[variableName];
-                    else
-                        variableValue = variableName.Substring(1, variableName.Length - 2);
                 }
 
                 // заменяем блок {...} найденным значением
