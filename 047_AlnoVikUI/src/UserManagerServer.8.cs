@@ -405,7 +405,9 @@ public partial class UserManagerServer : UserControl
 				Owner.shellProvider.ShowPopup(Owner.StrInvalidResponse, error.Message, false);
 				return;
 			}
-			global::GarraTix.UI.FileExtenders.WriteAsync(task.Result, DestinationPath, null, true);
+			// A failed write is shown the same way.
+			global::GarraTix.UI.FileExtenders.WriteAsync(task.Result, DestinationPath, null, true)
+				.ContinueWith(w => Owner.shellProvider.ShowPopup(Owner.StrInvalidResponse, w.Exception.GetBaseException().Message, false), TaskContinuationOptions.OnlyOnFaulted);
 		}
 	}
 
