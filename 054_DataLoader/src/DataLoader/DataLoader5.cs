@@ -104,9 +104,8 @@ namespace DataLoader
             // The server receives the login with the refresh token; both tokens are replaced from
             // the response, so the previous refresh token is not reused.
             var jreq = JsonConvert.SerializeObject(new { Login = UserLogin, Token = tokenRefresh }, jsonSettings);
-            // The JSON text is re-encoded from the system default code page to UTF-8 bytes before
-            // sending.
-            byte[] autho = Encoding.Convert(Encoding.Default, Encoding.UTF8, Encoding.Default.GetBytes(jreq));
+            // The JSON text is sent as UTF-8 bytes.
+            byte[] autho = Encoding.UTF8.GetBytes(jreq);
 
             r.GetRequestStream().Write(autho, 0, autho.Length);
             var resp = r.GetResponse();
@@ -177,7 +176,7 @@ namespace DataLoader
             if (contentJson)
             {
                 var jreq = JsonConvert.SerializeObject(o, jsonSettings);
-                byte[] request = Encoding.Convert(Encoding.Default, Encoding.UTF8, Encoding.Default.GetBytes(jreq));
+                byte[] request = Encoding.UTF8.GetBytes(jreq);
                 r.GetRequestStream().Write(request, 0, request.Length);
 
                 return getResponse<RESPONSE>(r.GetResponse(), contentJson);
