@@ -5,6 +5,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using AutoGRAPH.Extensions;
+using AutoGRAPH.Extensions.Extenders;
 using DryIoc;
 using MsgPack.Serialization;
 using Npgsql;
@@ -16,8 +17,9 @@ using GlobalSettings = ZennoDor.Classes.GlobalSettings;
 namespace Tests.Part055
 {
     /// <summary>
-    /// Part 055: the conversion steps to the LZ4 format (Converter_ToLZ4, on the file cache) and to MessagePack
-    /// (Converter_ToMsgPack, on a device row), in temporary tables of this machine's PostgreSQL.
+    /// Part 055: the conversion steps to the LZ4 format (Converter_ToLZ4, on the file cache), to MessagePack
+    /// (Converter_ToMsgPack, on a device row) and the clearing of stored assemblies (Converter_ClearAssemblies, on an
+    /// organisation row), in temporary tables of this machine's PostgreSQL.
     /// </summary>
     [Collection("PostgreSQL")]
     public class Converter055Tests
@@ -126,6 +128,44 @@ namespace Tests.Part055
 
                 var back = MessagePackSerializer.Get<ZennoDor.ElementStore>(container.Resolve<SerializationContext>()).UnpackSingleObject(converted);
                 Assert.Equal(element.GUID, back.GUID);
+            }
+            finally
+            {
+                GlobalSettings.Container = before;
+            }
+        }
+
+        [PostgresFact]
+        public void OrganisationOfAnOldScheme_IsStampedWithTheCurrentVersion()
+        {
+            var before = GlobalSettings.Container;
+            var container = new Container();
+            GlobalSettings.Container = container;
+            try
+            {
+                container.UseAGSpecific();
+                using (var c = PostgresFactAttribute.Maintenance())
+                {
+                    c.Open();
+                    using (var tr = c.BeginTransaction())
+                    {
+                        // the columns as the migrations name them ("ID", not id)
+                        using (var cmd = new NpgsqlCommand("create temp table \"Org\" (\"ID\" int, \"UID\" uuid, \"Name\" text, \"ConfigStore\" bytea);"
+                            + "create temp table \"Cars\" (\"ID\" int, \"UID\" uuid, \"Type\" int, \"Name\" text, \"ConfigStore\" bytea, \"IDC\" int);"
+                            + "insert into \"Org\" values (1, @uid, 'Farm', @store)", c, tr))
+                        {
+                            cmd.Parameters.AddWithValue("uid", Guid.NewGuid());
+                            cmd.Parameters.AddWithValue("store", new ZennoDor.SchemeStore().Serialize());
+                            cmd.ExecuteNonQuery();
+                        }
+
+                        new ZennoDor.Converter_ClearAssemblies().Convert(tr, _ => { });
+
+                        using (var cmd = new NpgsqlCommand("select \"ConfigStore\" from \"Org\"", c, tr))
+                            Assert.Equal(WebConsts.CurrentVersionText, ((byte[])cmd.ExecuteScalar()).Deserialize<ZennoDor.SchemeStore>().CreatedByVersion);
+                        tr.Rollback();
+                    }
+                }
             }
             finally
             {
