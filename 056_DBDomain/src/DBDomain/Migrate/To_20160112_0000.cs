@@ -202,13 +202,13 @@ create or replace function GetBalance(idorg int, dt timestamp) returns numeric(1
 declare sumDeb numeric(18,2);
 declare sumCred numeric(18,2);
 begin
-    select	sum(Amount) into sumDeb
-    from	Payment t1
-    where	t1.IDORG=idorg and t1.DT<dt and t1.IDT in (0,2,3);
+    select	sum(t1.""Amount"") into sumDeb
+    from	""Payment"" t1
+    where	t1.""IDORG""=idorg and t1.""DT""<dt and t1.""IDT"" in (0,2,3);
 
-    select	sum(t1.Amount) into sumCred
-    from	Payment t1
-    where	t1.IDORG=idorg and t1.DT<dt and t1.IDT=1;
+    select	sum(t1.""Amount"") into sumCred
+    from	""Payment"" t1
+    where	t1.""IDORG""=idorg and t1.""DT""<dt and t1.""IDT""=1;
 
 	return coalesce(sumDeb,0) - coalesce(sumCred,0);
 end;
