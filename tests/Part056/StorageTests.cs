@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DBLayer;
 using EntityFramework.Extensions;
+using GarraTix;
 using Tests.Common;
 using Xunit;
 
@@ -64,6 +65,30 @@ namespace Tests.Part056
             }
             using (var db = storage())
                 Assert.Equal(kept.OrderBy(p => p), db.ESGeos.Where(p => p.Service.StartsWith("del-")).Select(p => p.ID).OrderBy(p => p).ToArray());
+        }
+
+        [PostgresFact]
+        public void GetCars_TakesTheCarOfTheVirtualTreeNodeTheListNames()
+        {
+            DBCar car;
+            DBCarList list;
+            using (var db = storage())
+            {
+                var org = new DBOrg { Name = "car list", MobileColumns = MobileColumns.Default };
+                db.Save(org);
+                db.Save(car = new DBCar { Name = "Truck", IDC = org.ID, IDDEV = 4714, Type = GroupNodeType.Element });
+                var tree = new DBVirtualTreeCar { Name = "Fleet", IDC = org.ID };
+                db.Save(tree);
+                var root = new DBVirtualTreeCarItem { IDTREE = tree.ID, Name = "All" };
+                db.Save(root);
+                var node = new DBVirtualTreeCarItem { IDTREE = tree.ID, IDP = root.ID, IDITEM = car.ID, Name = "Truck" };
+                db.Save(node);
+                db.Save(list = new DBCarList { Name = "Weekly", IDC = org.ID });
+                db.Save(new DBCarListVItem { IDCL = list.ID, IDOBJECT = node.ID });
+            }
+
+            using (var db = storage())
+                Assert.Equal(new[] { car.ID }, db.CarLists.Find(list.ID).GetCars(db).All.Select(p => p.ID));
         }
     }
 }
