@@ -101,7 +101,7 @@ namespace KML
             if (nModificationElement != null)
             {
                 // First occurrence wins when names repeat; existing entries are kept.
-                foreach (var item in nModificationElement.Elements().Select(p => new KMLMetaItem(p.Attribute("name").Value, p.nodeValue("displayName"), p.nodeValue("value"))))
+                foreach (var item in nModificationElement.Elements().Where(p => p.Attribute("name") != null).Select(p => new KMLMetaItem(p.Attribute("name").Value, p.nodeValue("displayName"), p.nodeValue("value"))))
                     if (!Metadata.ContainsKey(item.Name)) Metadata.Add(item.Name, item);
             }
         }
@@ -119,10 +119,10 @@ namespace KML
                 return new KMLPoint(null, new XElement(NAME_PLACEMARK, node), KMLFile.DefaultExterior);
 
             if (node.Name == NAME_LINE_STRING)
-                return new KMLPolyline(null, node, KMLFile.DefaultExterior);
+                return new KMLPolyline(null, new XElement(NAME_PLACEMARK, node), KMLFile.DefaultExterior);
 
             if (node.Name == NAME_POLYGON)
-                return new KMLPolygon(null, node);
+                return new KMLPolygon(null, new XElement(NAME_PLACEMARK, node));
 
             // The LocalName check also accepts a Placemark in another namespace.
             if (node.Name == NAME_PLACEMARK || node.Name.LocalName == "Placemark")
