@@ -1,8 +1,10 @@
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using DBLayer;
 using ImportExport.SourceConverters;
+using KML;
 using Xunit;
 
 namespace Tests.Part063
@@ -22,6 +24,16 @@ namespace Tests.Part063
                 .Where(e => e.Name.LocalName == "Placemark")
                 .Select(p => p.Elements().First(e => e.Name.LocalName == "name").Value).ToArray();
             Assert.Equal(new[] { "Depot" }, names);
+        }
+
+        [Fact]
+        public void Convert_KeepsAPolygonWithNegativeCoordinates()
+        {
+            var chp = "Name=Harbour\r\nPExt=(40.7 -74.1,40.8 -74.1,40.8 -73.9)\r\n";
+            var result = new ChpToKMLConverter().Convert(Encoding.GetEncoding(1251).GetBytes(chp), new DBExtSource { Name = "Harbour" });
+
+            var poly = Assert.IsType<KMLPolygon>(Assert.Single(new KMLFile(new MemoryStream(result.Data), 0).Items));
+            Assert.Equal(new[] { -74.1, -74.1, -73.9 }, poly.Points.Select(p => p.Lng));
         }
     }
 }
