@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using KML;
 using Xunit;
 
@@ -53,6 +54,17 @@ namespace Tests.Part058
             Assert.Equal(Color.Green.ToArgb(), readStyle.Line.Color.ToArgb());
             Assert.Equal(3, readStyle.Line.Width);
             Assert.True(readStyle.IsEqual(style));
+        }
+
+        [Fact]
+        public void KmlFile_ReadsAFolderAndAPlacemarkWhoseExtendedDataHoldsSchemaData()
+        {
+            const string data = "<ExtendedData><SchemaData schemaUrl=\"#s\"><SimpleData name=\"id\">1</SimpleData></SchemaData></ExtendedData>";
+            var read = new KMLFile(XDocument.Parse("<kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document><Folder><name>F</name>" + data
+                + "<Placemark><name>P</name>" + data + "<Point><coordinates>61.4,55.1,0</coordinates></Point></Placemark></Folder></Document></kml>"), 0);
+
+            var point = Assert.IsType<KMLPoint>(Assert.Single(Assert.IsType<KMLFolder>(Assert.Single(read.Items)).Items));
+            Assert.Equal(55.1, point.Lat);
         }
 
         [Fact]
