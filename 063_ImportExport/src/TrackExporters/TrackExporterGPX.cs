@@ -69,7 +69,7 @@ namespace ImportExport.TrackExporters
         {
             Coordinates notEmpty = coords.Skip(startPos).FirstOrDefault(p => p != Coordinates.Empty);
             Coordinates prev = default;
-            for (int i = startPos; i < endPos; i++)
+            for (int i = startPos; i <= endPos; i++)
             {
                 Coordinates c = coords[i];
                 if (c == Coordinates.Empty) c = notEmpty;
