@@ -90,14 +90,14 @@ namespace ImportExport.TrackExporters
         }
 
         /// <summary>
-        /// Covers startPos up to but not including endPos. Empty points take the last known
+        /// Covers startPos up to and including endPos. Empty points take the last known
         /// position, or the first non-empty one from startPos, and consecutive repeats are skipped.
         /// </summary>
         private IEnumerable<double[]> convertCoordinates(Coordinates[] coords, int startPos, int endPos)
         {
             Coordinates notEmpty = coords.Skip(startPos).FirstOrDefault(p => p != Coordinates.Empty);
             Coordinates prev = default;
-            for (int i = startPos; i < endPos; i++)
+            for (int i = startPos; i <= endPos; i++)
             {
                 Coordinates c = coords[i];
                 if (c == Coordinates.Empty) c = notEmpty;
