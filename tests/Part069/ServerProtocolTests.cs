@@ -41,5 +41,13 @@ namespace Tests.Part069
             Assert.Equal(host, address.IpUrl);
             Assert.Equal(port, address.Port);
         }
+
+        [Fact]
+        public void Credentials_GivenAsDomainBackslashUser_SignInWithWindowsAuthentication()
+        {
+            var credentials = UserCredentialsBase.CreateUserCredentials(false, @"CORP\ivan", "secret", false);
+
+            Assert.Equal(AuthenticationType.Windows, credentials.AuthenticationType);
+        }
     }
 }
