@@ -58,7 +58,7 @@ class Http(BaseHTTPRequestHandler):
             return self.answer(200, json.dumps({"code": 1, "descr": "accepted", "smsid": str(n),
                                                 "colsmsOfSending": parts, "priceOfSending": parts * 1.0}), "application/json")
         if url.path == "/xml.php":
-            missing = [p for p in ("user", "password", "SENDER", "MESSAGE") if not q.get(p)]
+            missing = [p for p in ("user", "password", "PHONE", "MESSAGE") if not q.get(p)]
             n = record("sms-traffic", query=q)
             if missing or q.get("command") != "SEND_SMS":
                 return self.answer(200, "<doc><status>1</status><error_code>1</error_code><error_message>%s</error_message></doc>"

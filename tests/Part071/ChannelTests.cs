@@ -69,8 +69,8 @@ namespace Tests.Part071
                 Assert.Equal("webmaprs", q["user"]);
                 Assert.Equal("secret", q["password"]);
                 Assert.Equal("SEND_SMS", q["command"]);
-                // the number and the text go as MESSAGE and SENDER (the code's format puts the text first)
-                Assert.Equal(new[] { "79001112233", "Speed 95 > 90" }.OrderBy(v => v), new[] { q["MESSAGE"], q["SENDER"] }.OrderBy(v => v));
+                Assert.Equal("Speed 95 > 90", q["MESSAGE"]);
+                Assert.Equal("79001112233", q["PHONE"]);
             }
         }
 
