@@ -223,5 +223,43 @@ namespace Tests.Part071
                     Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>A login the XMPP host refuses: the notice is dropped, not written to the unauthenticated stream as sent.</summary>
+        [Fact]
+        public void Jabber_drops_the_notice_when_the_host_refuses_its_login()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "xmpp-" + Guid.NewGuid().ToString("N"));
+            var port = freePort();
+            var host = startHosts(folder, freePort(), freePort(), port);
+            var before = ZennoDor.Classes.GlobalSettings.Container;
+            try
+            {
+                var jabber = new Config.JabberElement();
+                jabber.Host = "localhost";
+                jabber.Port = port;
+                jabber.Login = "webmaprs";
+                jabber.Pass = "wrong";
+                var container = new Container();
+                ZennoDor.Classes.GlobalSettings.Container = container;
+                var channel = new NotifyChannelJabber(container, jabber);
+                channel.Start();
+                try
+                {
+                    Assert.Equal(SendResult.Dropped, channel.Send("driver@localhost", new NotifyContainer(new PreparedMessage("Speed", "Speed 95 > 90"))));
+                }
+                finally
+                {
+                    channel.Stop();
+                }
+                Assert.Contains("xmpp-refused", File.ReadAllText(Path.Combine(folder, "received.jsonl")));
+            }
+            finally
+            {
+                ZennoDor.Classes.GlobalSettings.Container = before;
+                host.Kill();
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
     }
 }
