@@ -977,7 +977,7 @@ namespace DevExpress.XtraEditors
 		public override object EditValue
 		{
 			get => Time;
-			set => Time = value is DateTime d ? d : DateTime.Today;
+			set => Time = value is DateTime d ? d : value is TimeSpan t ? DateTime.Today + t : DateTime.Today;
 		}
 	}
 
