@@ -24,7 +24,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             => synchronizer.grpsAndPrms.OfType<DeviceParameter>()
                 .Where(p => p.name == param.ParamField || (p.name != null && p.name.StartsWith(param.ParamField + "_"))).ToList();
 
-        /// <summary>The translation numbers of the panel's texts (DesignerPanel.7); nested, so that discards elsewhere stay.</summary>
+        /// <summary>The translation numbers of the panel's texts (DesignerPanel.CopyItems.cs); nested, so that discards elsewhere stay.</summary>
         private static class _
         {
             internal const int d1914 = 1914, d1954 = 1954;
