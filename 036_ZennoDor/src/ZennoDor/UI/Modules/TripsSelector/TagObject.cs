@@ -2,7 +2,7 @@ using GarraTix;
 
 namespace ZennoDor.UI.Modules.TripsSelector
 {
-    // out of TripsSelectorPanel.12.cs (still out of the build): the stages viewer, the columns editor and the Excel export
+    // out of TripsSelectorPanel.Status.cs: the stages viewer, the columns editor and the Excel export
     // read it from the columns' tags
     /// <summary>
     /// Pairs a device parameter with a fixed column so both can be kept together in a single tag.
