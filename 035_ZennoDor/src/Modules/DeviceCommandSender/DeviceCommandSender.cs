@@ -28,7 +28,7 @@ namespace ZennoDor.Modules.DeviceCommandSender
         /// <summary>
         /// IAutoGRAPHModule interface.
         /// The command menu settings are a device's common (group) settings, where the host asks them (035
-        /// GlobalSettingsConstructor.2), the elements form shows the settings form and the context bar reads them; none elsewhere.
+        /// GlobalSettingsConstructor.SettingsLists), the elements form shows the settings form and the context bar reads them; none elsewhere.
         /// </summary>
         public IAutoGRAPHSettings[] GetSettingsObject(IZennoDor shellProvider, SettingsType type, ElementType element)
         {
