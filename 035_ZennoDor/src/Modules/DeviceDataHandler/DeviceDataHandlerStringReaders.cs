@@ -24,7 +24,7 @@ internal static class StringDecoder
 
 namespace ZennoDor.Modules.DeviceDataHandler
 {
-    // the reader CalcPrmsSettings.6 takes in with "using static"
+    // the reader CalcPrmsSettings.CompileParams takes in with "using static"
     internal static class UsingInCalcPrms
     {
         public static string ImplantString(string encoded, int id)
