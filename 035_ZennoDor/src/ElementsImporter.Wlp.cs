@@ -8,7 +8,7 @@ namespace ZennoDor
 {
   /// <summary>
   /// The tables and the expression reader of the import from Wialon-local (.wlp) files, which the device
-  /// data handler's import reads too (DeviceDataHandler.29); joined here from ElementsImporter.cs, whose
+  /// data handler's import reads too (DeviceDataHandler.CreateImportedCalcPrms); joined here from ElementsImporter.cs, whose
   /// class stays out of the build (the older twin of 036's importer).
   /// </summary>
   public partial class ElementsImporter

@@ -40,7 +40,7 @@ namespace Tests.Part035.DataHandler
 
             var main = Assert.Single(((Tuple<DevPrmsGroupInfo[], DevPrmTreeListNode[]>)result).Item1);
             // each one's first value, last value and difference per trip, at their places in the trip arrays (a value array and
-            // its added ones each, as the handler's SetTripValues makes them: 035 DeviceDataHandler.20 addArrays)
+            // its added ones each, as the handler's SetTripValues makes them: 035 DeviceDataHandler.TripValues addArrays)
             Assert.Equal(new[] { "Speed", "Speed", "Speed", "Dist", "Dist", "Dist" }, Array.ConvertAll(main.devPrmInfoArray, p => p.name));
             int length = ((DeviceParameter)TwoInAGroup().parameters[1]).length;
             Assert.Equal(new[] { 0, length, 2 * length, 3 * length, 4 * length, 5 * length }, Array.ConvertAll(main.devPrmInfoArray, p => p.creationIndex));

@@ -5,7 +5,7 @@ using System.Linq;
 namespace ZennoDor.Modules.DeviceDataHandler;
 
 /// <summary>
-/// The lookups the import of a device's settings (DeviceDataHandler.27, .29) reads.
+/// The lookups the import of a device's settings (DeviceDataHandler.CreateCalcPrms, .CreateImportedCalcPrms) reads.
 /// </summary>
 public partial class DeviceDataHandler
 {

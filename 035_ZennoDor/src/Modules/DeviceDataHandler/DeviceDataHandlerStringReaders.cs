@@ -13,7 +13,7 @@ internal static class EncodedStrings
     }
 }
 
-// the reader DeviceDataHandler.24 calls
+// the reader DeviceDataHandler.Charts calls
 internal static class StringDecoder
 {
     public static string Decode(string encoded, int id)

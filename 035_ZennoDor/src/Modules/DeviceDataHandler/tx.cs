@@ -6,7 +6,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
 
 /// <summary>
 /// A device's configuration as an imported settings file ("dev_len") gives it, which the import builds
-/// the device's levels, tanks and engines from (DeviceDataHandler.27/.28): per level input (24: the level
+/// the device's levels, tanks and engines from (DeviceDataHandler.CreateCalcPrms/.SecondaryModule): per level input (24: the level
 /// sensors 1..16, then the analog inputs 1..8) its filtration and limits, per engine (2) its motohours
 /// input, consumption and norms, per tank (4) its kind, volume, level inputs and fuel-up/drain limits.
 /// </summary>
