@@ -5,7 +5,7 @@ namespace GarraTix
 	/// <summary>
 	/// A period of time a report or a data request covers, from startDateTime to endDateTime.
 	/// Two periods are equal when their bounds are; Empty has both bounds at DateTime.MinValue. A value: 035's report
-	/// engine copies a period and widens the copy (ReportInfo.4), which must leave the original and Empty as they are.
+	/// engine copies a period and widens the copy (ReportInfo.RouteReport), which must leave the original and Empty as they are.
 	/// </summary>
 	public struct ReportTimeSpan
 	{

@@ -5,7 +5,7 @@ using GarraTix;
 
 namespace ZennoDor
 {
-    // The area and technical control reports (ReportInfo.9) load through the report engine's loading
+    // The area and technical control reports (ReportInfo.AreaMode) load through the report engine's loading
     // (CalculateRouteReport): their requests (AreaCalculationData) hold the same arguments in the same order as a
     // RouteReportData under names of their own, and their results are RouteReportResults.
     public partial class ReportInfo

@@ -8,7 +8,7 @@ using ZennoDor.Classes.Storage;
 
 namespace ZennoDor
 {
-    // The source searches of QuietLoad (ReportInfo.7): the start is LoadCasheFilesTimeInfo's search (ReportInfo.8), which
+    // The source searches of QuietLoad (ReportInfo.QuietLoad.cs): the start is LoadCasheFilesTimeInfo's search (ReportInfo.ReportValues.cs), which
     // gives the file by name; the end, in no file, is the same search towards the other end. The sources run newest
     // first, the records of a source oldest first.
     public partial class ReportInfo

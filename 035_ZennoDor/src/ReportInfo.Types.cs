@@ -14,7 +14,7 @@ namespace ZennoDor
         /// One device's report request: its serial number, the master and slave (route) sources to read, the arrays
         /// to fill, the period, the stationary (process-all) flag, the size limit, whether the gap files are loaded
         /// too, its linked slaves, its progress, whether the earlier result's master and slave sources still match,
-        /// and that earlier result. (ReportInfo.9's AreaCalculationData holds the same in the same order.)
+        /// and that earlier result. (ReportInfo.AreaMode's AreaCalculationData holds the same in the same order.)
         /// </summary>
         internal sealed class RouteReportData
         {
@@ -51,7 +51,7 @@ namespace ZennoDor
                 this.multiTripInfo = multiTripInfo;
             }
 
-            // A request of its own with the same arguments (ReportInfo.8: one per report values request).
+            // A request of its own with the same arguments (ReportInfo.ReportValues: one per report values request).
             public RouteReportData(RouteReportData arguments)
                 : this(arguments.srcIdFileKey, arguments.masterSourcesInfoArray, arguments.slaveSourcesInfoArray, arguments.dataArrays, arguments.timeSpan,
                       arguments.stationary, arguments.entriesLimit, arguments.needToLoadGapsFiles, arguments.slavesDataArrays, arguments.reportProgressInfo,
@@ -59,7 +59,7 @@ namespace ZennoDor
             {
             }
 
-            // ReportInfo.4 (cm)
+            // ReportInfo.RouteReport (cm)
             public int awu => srcIdFileKey;
             public SourceInfo[] awv => masterSourcesInfoArray;
             public SourceInfo[] aww => slaveSourcesInfoArray;
@@ -69,14 +69,14 @@ namespace ZennoDor
             public int axa => entriesLimit;
             public bool axb => needToLoadGapsFiles;
             public ReportProgressInfo axd => reportProgressInfo;
-            // ReportInfo.3 (ReportHelper)
+            // ReportInfo.ResultReport (ReportHelper)
             public int source_module_index => srcIdFileKey;
             public SourceInfo[] sourcesInfo => masterSourcesInfoArray;
             public SourceInfo[] routesInfo => slaveSourcesInfoArray;
             public DataArrays dataArraysForTrip => dataArrays;
             public ReportTimeSpan rangeInfo => timeSpan;
             public int altitudeLevel => entriesLimit;
-            // ReportInfo.7 (LoadBundle)
+            // ReportInfo.QuietLoad (LoadBundle)
             public int devNumber => srcIdFileKey;
             public SourceInfo[] sources => masterSourcesInfoArray;
             public ReportTimeSpan range => timeSpan;
@@ -102,15 +102,15 @@ namespace ZennoDor
                 this.timeSpan = timeSpan;
             }
 
-            // ReportInfo.2 (cl)
+            // ReportInfo.TagArrays (cl)
             public OnlineInfo awn => onlineInfo;
             public HandlerArrays awp => handlerArrays;
-            // ReportInfo.6 (ComputeLine)
+            // ReportInfo.MultiTrip (ComputeLine)
             public OnlineInfo OnlinePoints => onlineInfo;
             public ReportProgressInfo progressPercent => progressInfo;
             public HandlerArrays itemsArrays => handlerArrays;
             public ReportTimeSpan timeSpanSelect => timeSpan;
-            // ReportInfo.9 (AreaCalculationResult)
+            // ReportInfo.AreaMode (AreaCalculationResult)
             public OnlineInfo GetComputedArrays => onlineInfo;
         }
 
@@ -120,10 +120,10 @@ namespace ZennoDor
             public bool axh = true;
             public int axi;
             public Dictionary<ReadRecordRequest, LoaderInfo> axj;
-            // ReportInfo.5: what is left of a result whose data could not be read
+            // ReportInfo.HaveData: what is left of a result whose data could not be read
             public int Status;
 
-            // The batch load of a report request (ReportInfo.5, HaveData): every entry of each of its sources is asked for.
+            // The batch load of a report request (ReportInfo.HaveData.cs, HaveData): every entry of each of its sources is asked for.
             public cn(RouteReportData request) : this(0, new Dictionary<ReadRecordRequest, LoaderInfo>())
             {
                 foreach (SourceInfo source in request.masterSourcesInfoArray ?? new SourceInfo[0])
@@ -137,7 +137,7 @@ namespace ZennoDor
                 }
             }
 
-            // ReportInfo.3 (LoadResult), ReportInfo.7 (ReportLoaderResult), ReportInfo.5 (ReportItem)
+            // ReportInfo.ResultReport (LoadResult), ReportInfo.QuietLoad (ReportLoaderResult), ReportInfo.HaveData (ReportItem)
             public bool valid { get => axh; set => axh = value; }
             public bool success { get => axh; set => axh = value; }
             public bool Valid { get => axh; set => axh = value; }

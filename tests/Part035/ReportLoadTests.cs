@@ -12,7 +12,7 @@ using ZennoDor.Classes.Storage;
 
 namespace Tests.Part035
 {
-    // ReportInfo.QuietLoad, as the report (ReportInfo.3) and route (ReportInfo.4) loads call it: it finds the first record
+    // ReportInfo.QuietLoad, as the report (ReportInfo.ResultReport) and route (ReportInfo.RouteReport) loads call it: it finds the first record
     // at or after the period's start and the last at or before its end over the device's sources (newest first, records
     // oldest first; their times known from the cache here) and asks the data base for exactly the records between.
     public class ReportLoadTests
