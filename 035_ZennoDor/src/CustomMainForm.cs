@@ -139,9 +139,9 @@ namespace ZennoDor
     /// <summary>
     /// Overridable hooks that do nothing here; a derived form supplies the behaviour.
     /// </summary>
-    virtual internal bool __ne77b9a9ae9e30b0dbdb6f510
+    virtual internal bool ClassicDesktopIsOn
     { get { return false; } set {} }
-    virtual internal StoreMultiCaption __n67586e98fad27da0b9968bc0
+    virtual internal StoreMultiCaption CurrentDesktopName
     { get { return null; } set {} }
     virtual internal void __n8f11b05da785e43e713d0377 (Dictionary<string, string> values)
     {}
@@ -153,7 +153,7 @@ namespace ZennoDor
     /// <summary>
     /// Applies the layout settings to all dock panels.
     /// </summary>
-    virtual internal void __n01ba4719c80b6fe911b091a7()
+    virtual internal void refreshShowCaptionsDragAndDrop()
     {
       // Panels may dock or float only when both autoHideNew and viewPanelDefinitions are true. Any
       // other combination locks every docking option off.
@@ -177,7 +177,7 @@ namespace ZennoDor
     /// Represents the method that sets the current state of all panels
     /// to a preconfigured workspace.
     /// </summary>
-    virtual internal void __ne7cf46a078fed4fafd0b5e3a()
+    virtual internal void refreshAutoHiding()
     {
       // The manager-level option covers panels created later. The loop updates the panels that
       // already exist.
@@ -195,7 +195,7 @@ namespace ZennoDor
     /// Represents the method that sets the current state of all panels
     /// to pre-configured user interface settings.
     /// </summary>
-    virtual internal void __nef6cbd2161eaea7943ce8693()
+    virtual internal void refreshHiding()
     {
       this.dockManager.DockingOptions.ShowCloseButton = this.layoutSettings.closeButtonsNew;
       foreach (DockPanel dockPanel in this.dockManager.Panels)
@@ -216,7 +216,7 @@ namespace ZennoDor
     /// Represents the method that assigns an image to all buttons and 
     /// panels of the user interface.
     /// </summary>
-    virtual internal void __n9d1e0e2d9459d06523ad13e2()
+    virtual internal void refreshDockPanelImages()
     {
       // When smallerButtonsOld is set, the 24-pixel set is chosen, not the 16-pixel one. The same
       // choice is also applied to the main form's dock manager through ShellModel.
@@ -226,27 +226,27 @@ namespace ZennoDor
       ShellModel.main.dockManager.Images = layoutSettings.smallerButtonsOld ? this.dockPanels24 : this.dockPanels16;
     }
 
-    virtual internal void __n4d7b3ef7300acf70c892d832()
+    virtual internal void refreshShowControlBars()
     {
     }
 
-    virtual internal void __ndc0e9c3658a1a3ed1ec94274()
+    virtual internal void refreshDragControlBars()
     {
     }
 
-    virtual internal void __nc555eab45d08845ae9f10d45()
+    virtual internal void refreshShowStatusBar()
     {
     }
 
-    virtual internal void __n2b4c342f5433ebe591a1da77(Guid item)
+    virtual internal void AddRecentlyUsedScheme(Guid item)
     {
     }
 
-    virtual internal void __nca358758f6d27e6cf4527293(DockPanel item)
+    virtual internal void setPanelMenuItemCheckState(DockPanel item)
     {
     }
 
-    virtual internal void __nbeead77994cf573341ec17b5(Control infoObject)
+    virtual internal void firePanelVisibleChanged(Control infoObject)
     {
     }
 
@@ -273,8 +273,8 @@ namespace ZennoDor
     private void dockManager_VisibilityChanged (object sender, 
                                           VisibilityChangedEventArgs e)
     {
-      __nca358758f6d27e6cf4527293(e.Panel);
-      __nbeead77994cf573341ec17b5(e.Panel);
+      setPanelMenuItemCheckState(e.Panel);
+      firePanelVisibleChanged(e.Panel);
     }
 
     /// <summary>
@@ -374,7 +374,7 @@ namespace ZennoDor
     /// <summary>
     /// Recovery.
     /// </summary>
-    virtual internal void __nf299791cddd3d6664f667084(AGScheme r)
+    virtual internal void UpdateCaptions(AGScheme r)
     {
     }
 
@@ -384,19 +384,19 @@ namespace ZennoDor
 
 
     /// <summary>
-    /// Adding a child form to the main panel.
+    /// Shows an alert whose answer goes to the callback; a derived form supplies the behaviour.
     /// </summary>
-    virtual internal void __n2f0fd1e89b8de1d57292742e (string value,
+    virtual internal void autoShowMessage (string value,
       string name, eWindowOpenPolicy policy, Action<bool> callback)
     {
     }
 
-    virtual internal void __n4a64a107f0cb32536e5bce6c(string value,
+    virtual internal void ShowPopup(string value,
                                                        string name, 
                                                        Image image = null)
     {
     }
-    virtual internal void __n4a64a107f0cb32536e5bce6c(string value,
+    virtual internal void ShowPopup(string value,
                                                        string name,
                                                        eWindowOpenPolicy policy = default(eWindowOpenPolicy))
     {}
@@ -405,7 +405,7 @@ namespace ZennoDor
     /// <summary>
     /// Copies settings into the classic menu; it does nothing when there is no classic menu.
     /// </summary>
-    virtual internal void __nab897fbdedfa502b2d839b6a()
+    virtual internal void saveClassicControl()
     {
       if (this.classic != null)
       this.classic.Import(this.classicSettings);
@@ -413,12 +413,12 @@ namespace ZennoDor
     /// <summary>
     /// Reverse direction: reads the classic menu state back into classicSettings.
     /// </summary>
-    virtual internal void __n452ba1ddef80246c48be7690()
+    virtual internal void restoreClassicControl()
     {
       if (this.classic != null)
       this.classic.Export(this.classicSettings);
     }
-    virtual internal void __n83891d7fe85c33e52c8b4e58() { }
+    virtual internal void restoreClassicMenu() { }
 
     [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetAsyncKeyState")]
     public static extern short GetAsyncKeyState(int vKey);
@@ -453,7 +453,7 @@ namespace ZennoDor
     }
     #endregion //Full screen and modes
 
-    virtual internal void __n7cb7c4547cf2653590d7a9ac()
+    virtual internal void resetInterface()
     {
     }
 

@@ -225,7 +225,7 @@ namespace ZennoDor
             }
         }
 
-        internal override bool __ne77b9a9ae9e30b0dbdb6f510
+        internal override bool ClassicDesktopIsOn
         {
             get
             {
@@ -238,7 +238,7 @@ namespace ZennoDor
             }
         }
 
-        internal override StoreMultiCaption __n67586e98fad27da0b9968bc0
+        internal override StoreMultiCaption CurrentDesktopName
         {
             get
             {

@@ -25,7 +25,7 @@ namespace ZennoDor
 
     public partial class MainForm : CustomMainForm, GarraTix.IProgressStatus
     {
-        internal override void __n4d7b3ef7300acf70c892d832()
+        internal override void refreshShowControlBars()
         {
             bool visible = viewSettings.ShowToolbars;
             wpq.Checked = visible;
@@ -36,10 +36,10 @@ namespace ZennoDor
                 modBar.Visible = visible;
             controlBar.Visible = visible;
             barManager.EndUpdate();
-            base.__n4d7b3ef7300acf70c892d832();
+            base.refreshShowControlBars();
         }
 
-        internal override void __ndc0e9c3658a1a3ed1ec94274()
+        internal override void refreshDragControlBars()
         {
             bool showDragBorders = viewSettings.ShowDragBorders;
             wps.Checked = showDragBorders;
@@ -48,14 +48,14 @@ namespace ZennoDor
                 modBar.OptionsBar.DrawDragBorder = showDragBorders;
             controlBar.OptionsBar.DrawDragBorder = showDragBorders;
             barManager.EndUpdate();
-            base.__ndc0e9c3658a1a3ed1ec94274();
+            base.refreshDragControlBars();
         }
 
-        internal override void __nc555eab45d08845ae9f10d45()
+        internal override void refreshShowStatusBar()
         {
             wop.Checked = viewSettings.ShowStatusBar;
             wnj.Visible = viewSettings.ShowStatusBar;
-            base.__nc555eab45d08845ae9f10d45();
+            base.refreshShowStatusBar();
         }
 
         internal BarStore ControlBarStore
@@ -100,7 +100,7 @@ namespace ZennoDor
         /// The box is marshalled to the UI thread through the main form so that background sync
         /// code can report errors.
         /// </summary>
-        internal override void __n4a64a107f0cb32536e5bce6c(string caption, string message, MessageKind kind = MessageKind.None)
+        internal override void ShowPopup(string caption, string message, MessageKind kind = MessageKind.None)
         {
             Action<string, string, MessageKind> tryAction = RunMessageBox;
 
@@ -114,7 +114,7 @@ namespace ZennoDor
             }
         }
 
-        internal override void __n4a64a107f0cb32536e5bce6c(string caption, string message, Image image = null)
+        internal override void ShowPopup(string caption, string message, Image image = null)
         {
             Action<string, string, Image> tryAction = RunMessageBox;
 
@@ -128,7 +128,7 @@ namespace ZennoDor
             }
         }
 
-        internal override void __nf299791cddd3d6664f667084(AGScheme scheme)
+        internal override void UpdateCaptions(AGScheme scheme)
         {
             string str = string.Format("Download version {0} of scheme {1}", Core.strMajorVersion, Core.strMinorVersion);
             string strAskFullScreen = Core.fullScreenForm.str_FullScreen;
@@ -162,9 +162,9 @@ namespace ZennoDor
         /// Only the check items before the first group separator in the menu are classic panel
         /// toggles. When no panel is checked, null is stored instead of an empty array.
         /// </summary>
-        internal override void __nab897fbdedfa502b2d839b6a()
+        internal override void saveClassicControl()
         {
-            base.__nab897fbdedfa502b2d839b6a();
+            base.saveClassicControl();
 
             var panels = new List<ClassicPanelStore>();
             foreach (LinkPersistInfo link in wnu.LinksPersistInfo)
@@ -184,7 +184,7 @@ namespace ZennoDor
         /// This only ever turns panels on: an item is clicked only when it is unchecked and its
         /// panel appears in the saved set.
         /// </summary>
-        internal override void __n83891d7fe85c33e52c8b4e58()
+        internal override void restoreClassicMenu()
         {
             if (layoutSettings.ClassicPanels == null)
                 return;
@@ -529,7 +529,7 @@ namespace ZennoDor
             if (task.AbortedOrWithError() || task.Result == null)
             {
                 string mess = strDownloadingError + (task.Exception != null ? task.Exception.GetFullMessage() : strUnknownError);
-                __n4a64a107f0cb32536e5bce6c(strError, mess, MessageKind.Error);
+                ShowPopup(strError, mess, MessageKind.Error);
 
                 GlobalSettings.LogError(Core.strErrordownloadingstatus1 + scheme.SchemeName + Core.strAskschemedirectory + scheme.Directory + Core.strDescription + mess);
                 return;

@@ -215,7 +215,7 @@ namespace ZennoDor
 			return _schemeFileContent.ToArray();
 		}
 
-		internal override void __nca358758f6d27e6cf4527293(DockPanel pvDockPanel)
+		internal override void setPanelMenuItemCheckState(DockPanel pvDockPanel)
 		{
 			// Panels without a Tuple tag have no menu item, but their children are still visited.
 			// An auto-hidden panel reads as checked and disabled, so its menu item cannot toggle
@@ -240,12 +240,12 @@ namespace ZennoDor
 			}
 			int i = 0;
 			while (i < pvDockPanel.Count) {
-				__nca358758f6d27e6cf4527293(pvDockPanel[i]);
+				setPanelMenuItemCheckState(pvDockPanel[i]);
 				i = ++i;
 			}
 		}
 
-		internal override void __nbeead77994cf573341ec17b5(Control pvControl)
+		internal override void firePanelVisibleChanged(Control pvControl)
 		{
 			// Only ModuleControl children are reported. Containers and dock panels are searched
 			// recursively, and other controls are skipped.
@@ -257,7 +257,7 @@ namespace ZennoDor
 					ExceptionHandling.ReportErrorsInControl((ModuleControl) _control);
 				}
 				else if ((_control is ControlContainer || _control is DockPanel)) {
-					__nbeead77994cf573341ec17b5(_control);
+					firePanelVisibleChanged(_control);
 				}
 			}
 		}
@@ -310,15 +310,15 @@ namespace ZennoDor
 					// refreshed. Sliding an auto-hide panel does neither.
 					if (!visible) {
 						_dockPanel.Visible = false;
-						__nca358758f6d27e6cf4527293(_dockPanel);
-						__nbeead77994cf573341ec17b5(_dockPanel);
+						setPanelMenuItemCheckState(_dockPanel);
+						firePanelVisibleChanged(_dockPanel);
 					}
 					break;
 				case DockVisibility.Hidden:
 					if (visible) {
 						_dockPanel.Visible = true;
-						__nca358758f6d27e6cf4527293(_dockPanel);
-						__nbeead77994cf573341ec17b5(_dockPanel);
+						setPanelMenuItemCheckState(_dockPanel);
+						firePanelVisibleChanged(_dockPanel);
 					}
 					break;
 				case DockVisibility.AutoHide:
@@ -608,8 +608,8 @@ namespace ZennoDor
 					}
 				}
 				_barItem.ItemClick += wrd;
-				__nca358758f6d27e6cf4527293(_dockPanel);
-				__nbeead77994cf573341ec17b5(_dockPanel);
+				setPanelMenuItemCheckState(_dockPanel);
+				firePanelVisibleChanged(_dockPanel);
 				// New entries are inserted before the first link of woj's menu. That menu must
 				// therefore hold at least one link.
 				wnu.InsertItem(woj.Links[0], _barItem);
