@@ -683,28 +683,28 @@ namespace ZennoDor
 		internal void InvokeConstructorAction1()
 		{
 			if (Shell.GetConstructorForm() != null) {
-				Shell.GetConstructorForm().__n4bf5122f344554c53bde2ebb();
+				Shell.GetConstructorForm().WireSchemeLookUp();
 			}
 		}
 
 		internal void InvokeConstructorAction2()
 		{
 			if (Shell.GetConstructorForm() != null) {
-				Shell.GetConstructorForm().__n084fed08b978af4d7d196a74();
+				Shell.GetConstructorForm().SaveSettingsAndRefreshModules();
 			}
 		}
 
 		internal void InvokeConstructorAction3()
 		{
 			if (Shell.GetConstructorForm() != null) {
-				Shell.GetConstructorForm().__ndbc1b4c900ffe48d575b5da5();
+				Shell.GetConstructorForm().LoadSchemeEditors();
 			}
 		}
 
 		internal void InvokeConstructorAction4()
 		{
 			if (Shell.GetConstructorForm() != null) {
-				Shell.GetConstructorForm().__ne52d9c508c502347344d8c07();
+				Shell.GetConstructorForm().FinishSchemeRefresh();
 			}
 		}
 

@@ -30,7 +30,7 @@ namespace ZennoDor.UI
         {
             if (AppBootstrap.wuw != null)
             {
-                AppBootstrap.wuw.__nfab1b845b43430d5b3727e2c();
+                AppBootstrap.wuw.SaveSettingsAndRefreshModules();
             }
         }
 
@@ -38,7 +38,7 @@ namespace ZennoDor.UI
         {
             if (AppBootstrap.wuw != null)
             {
-                AppBootstrap.wuw.__nddb2ee5d167e3970d20fedf3();
+                AppBootstrap.wuw.RefreshSchemeEditors();
             }
         }
 
