@@ -20,33 +20,33 @@ namespace ZennoDor.UI
     {
         internal void OnSchemeLoaded()
         {
-            if (AppBootstrap.wuw != null)
+            if (AppBootstrap.ConstructorWindow != null)
             {
-                AppBootstrap.wuw.RebindSchemeEvents();
+                AppBootstrap.ConstructorWindow.RebindSchemeEvents();
             }
         }
 
         internal void OnSchemeSaved()
         {
-            if (AppBootstrap.wuw != null)
+            if (AppBootstrap.ConstructorWindow != null)
             {
-                AppBootstrap.wuw.SaveSettingsAndRefreshModules();
+                AppBootstrap.ConstructorWindow.SaveSettingsAndRefreshModules();
             }
         }
 
         internal void OnSchemeClosed()
         {
-            if (AppBootstrap.wuw != null)
+            if (AppBootstrap.ConstructorWindow != null)
             {
-                AppBootstrap.wuw.RefreshSchemeEditors();
+                AppBootstrap.ConstructorWindow.RefreshSchemeEditors();
             }
         }
 
         internal void OnSchemeRenamed()
         {
-            if (AppBootstrap.wuw != null)
+            if (AppBootstrap.ConstructorWindow != null)
             {
-                AppBootstrap.wuw.RefreshEditAndMarkDirty();
+                AppBootstrap.ConstructorWindow.RefreshEditAndMarkDirty();
             }
         }
 
@@ -86,7 +86,7 @@ namespace ZennoDor.UI
 
         internal void OpenConstructor()
         {
-            if (!CheckAdminPermissions() || AppBootstrap.wuw != null)
+            if (!CheckAdminPermissions() || AppBootstrap.ConstructorWindow != null)
             {
                 return;
             }
@@ -103,13 +103,13 @@ namespace ZennoDor.UI
             }
             th.FormClosed += handler;
             TranslateExtendersUi.TranslateForm(instance);
-            AppBootstrap.wuw = instance;
-            AppBootstrap.wuw.Show(this);
+            AppBootstrap.ConstructorWindow = instance;
+            AppBootstrap.ConstructorWindow.Show(this);
         }
 
         internal static void CloseConstructor()
         {
-            AppBootstrap.wuw.Close();
+            AppBootstrap.ConstructorWindow.Close();
         }
 
         internal void SelectLanguage(string lang)
@@ -258,9 +258,9 @@ namespace ZennoDor.UI
             {
                 return;
             }
-            if (AppBootstrap.wuw != null)
+            if (AppBootstrap.ConstructorWindow != null)
             {
-                AppBootstrap.wuw.setParametersBeforeClosing();
+                AppBootstrap.ConstructorWindow.setParametersBeforeClosing();
             }
             if (AppBootstrap.dpv != null)
             {

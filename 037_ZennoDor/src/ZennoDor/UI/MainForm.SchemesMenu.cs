@@ -214,7 +214,7 @@ namespace ZennoDor.UI
 			}
 			else
 			{
-				barCheckItem.Caption = AppBootstrap.wuw != null ? module.Caption + ResourceStrings.Decrypt("", 57998) + module.OwnerModule.Name : module.Caption;
+				barCheckItem.Caption = AppBootstrap.ConstructorWindow != null ? module.Caption + ResourceStrings.Decrypt("", 57998) + module.OwnerModule.Name : module.Caption;
 				barCheckItem.GroupIndex = GroupIndex;
 			}
 			barCheckItem.Tag = module;
