@@ -28,7 +28,7 @@ namespace ZennoDor
         internal override void refreshShowControlBars()
         {
             bool visible = viewSettings.ShowToolbars;
-            wpq.Checked = visible;
+            showToolbarsItem.Checked = visible;
             // The update is batched so the bar manager lays out once, after every module bar and
             // the control bar have changed.
             barManager.BeginUpdate();
@@ -42,7 +42,7 @@ namespace ZennoDor
         internal override void refreshDragControlBars()
         {
             bool showDragBorders = viewSettings.ShowDragBorders;
-            wps.Checked = showDragBorders;
+            dragBordersItem.Checked = showDragBorders;
             barManager.BeginUpdate();
             foreach (var modBar in Core.installedModules.Select(m => m.modBar).Where(m => m != null))
                 modBar.OptionsBar.DrawDragBorder = showDragBorders;
@@ -53,8 +53,8 @@ namespace ZennoDor
 
         internal override void refreshShowStatusBar()
         {
-            wop.Checked = viewSettings.ShowStatusBar;
-            wnj.Visible = viewSettings.ShowStatusBar;
+            showStatusBarItem.Checked = viewSettings.ShowStatusBar;
+            statusBar.Visible = viewSettings.ShowStatusBar;
             base.refreshShowStatusBar();
         }
 
