@@ -67,7 +67,7 @@ namespace ZennoDor
                     break;
             }            
 
-            HtmlTooltipEx.ShowNotification(wqi, this, title, HtmlTooltipEx.NotificationHtmlTemplate(Helper.StoreDir(), message), message, img, action);
+            HtmlTooltipEx.ShowNotification(syncRemoteFilesToAlert, this, title, HtmlTooltipEx.NotificationHtmlTemplate(Helper.StoreDir(), message), message, img, action);
         }
 
         private void ShowAlertOtherIfReleaseMode(string title, string message, Module module, Action<bool> action)

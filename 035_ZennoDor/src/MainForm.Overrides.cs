@@ -254,9 +254,9 @@ namespace ZennoDor
         /// </summary>
         internal void RestartSync(AGScheme scheme)
         {
-            if (wqk.Enabled)
+            if (syncTimer.Enabled)
                 resetSyncTimer(false);
-            wqk.Interval = 300000;
+            syncTimer.Interval = 300000;
             var task = Task.Factory.StartNew(() => syncTimer_Tick());
         }
 
@@ -278,9 +278,9 @@ namespace ZennoDor
             }
 
             if (start)
-                wqk.Start();
+                syncTimer.Start();
             else
-                wqk.Stop();
+                syncTimer.Stop();
         }
 
         /// <summary>
@@ -309,13 +309,13 @@ namespace ZennoDor
             }
 
             // 3Connection check
-            if (wmv != null)
+            if (syncLoader != null)
             {
                 GlobalSettings.Log(Core.strCanceledstatus);
                 return;
             }
 
-            wmv = Apps.Setup.Service.CreateDataLoader(Apps.Setup.Service.CreateSettings(new Apps.Setup.AppsGlobalSettings()),
+            syncLoader = Apps.Setup.Service.CreateDataLoader(Apps.Setup.Service.CreateSettings(new Apps.Setup.AppsGlobalSettings()),
                 new DataLoader.ServerConnection(DataLoader.ServerVersion.V2, serversInfo.Address, serversInfo.Port, serversInfo.Login, serversInfo.Password),
                 GarraTix.ProxyTarget.DataLoader);
             GlobalSettings.Log(Core.strStartstatus + scheme.SchemeName + Core.strAskschemedirectory + scheme.Directory);
@@ -327,7 +327,7 @@ namespace ZennoDor
             // already cleared there.
             if (syncDirFiles.Length == 0)
             {
-                wmv = null;
+                syncLoader = null;
                 GlobalSettings.Log(Core.strNofilestatus);
                 return;
             }
@@ -336,7 +336,7 @@ namespace ZennoDor
 
             if (syncFile == null)
             {
-                wmv = null;
+                syncLoader = null;
                 GlobalSettings.Log(Core.strNofilestatus1);
                 return;
             }
@@ -361,11 +361,11 @@ namespace ZennoDor
                 }
                 else
                 {
-                    wmp = (s, args) => OnSyncRequested(serversInfo, scheme, syncDirFiles);
+                    syncRequestedHandler = (s, args) => OnSyncRequested(serversInfo, scheme, syncDirFiles);
                     Invoke(new Action(() =>
                     {
-                        wqa.Visibility = BarItemVisibility.Always;
-                        wqa.PerformClick();
+                        syncAlertItem.Visibility = BarItemVisibility.Always;
+                        syncAlertItem.PerformClick();
                     }));
                 }
             }
@@ -383,13 +383,13 @@ namespace ZennoDor
             {
                 // Any failure while listing files is logged and turned into an empty result, so
                 // the tick can end quietly.
-                result = SyncDownloader.GetFileList(wmv, null);
+                result = SyncDownloader.GetFileList(syncLoader, null);
             }
             catch (Exception ex)
             {
                 GlobalSettings.Log(Core.strNofileinfostatus + scheme.SchemeName + Core.strAskschemedirectory + scheme.Directory);
                 GlobalSettings.LogError(Core.strFilelisterrorstatus + ex.GetFullMessage(), ex);
-                wmv = null;
+                syncLoader = null;
                 return new DataLoader.ResponseFileItem[0];
             }
 
@@ -407,7 +407,7 @@ namespace ZennoDor
                 // Only the first 1024 bytes are fetched, which is enough to read the scheme
                 // timestamp; the real length is restored afterwards so the same item can still be
                 // downloaded in full later.
-                serverData = SyncDownloader.DownloadFile(wmv, syncFile, null); // the beginning of the scheme file on the server
+                serverData = SyncDownloader.DownloadFile(syncLoader, syncFile, null); // the beginning of the scheme file on the server
                 syncFile.Length = recLength;
             }
             catch (Exception ex)
@@ -417,7 +417,7 @@ namespace ZennoDor
 
             // The loader is cleared whether or not the download failed, so the next tick can
             // create a fresh one; a non-null loader makes the tick cancel itself.
-            wmv = null;
+            syncLoader = null;
 
             var serverTimestamp = GetTimestamp(serverData);
 
@@ -502,11 +502,11 @@ namespace ZennoDor
             var filesToDownload = GetFilesToDownload(scheme, items);
 
             // The loader is created again because the version check set the previous one to null.
-            wmv = Apps.Setup.Service.CreateDataLoader(Apps.Setup.Service.CreateSettings(new Apps.Setup.AppsGlobalSettings()),
+            syncLoader = Apps.Setup.Service.CreateDataLoader(Apps.Setup.Service.CreateSettings(new Apps.Setup.AppsGlobalSettings()),
                 new DataLoader.ServerConnection(DataLoader.ServerVersion.V2, si.Address, si.Port, si.Login, si.Password),
                 GarraTix.ProxyTarget.DataLoader);
 
-            var task = SyncDownloader.DownloadLatestAsJob(wmv, filesToDownload.ToArray(), null);
+            var task = SyncDownloader.DownloadLatestAsJob(syncLoader, filesToDownload.ToArray(), null);
 
             // The continuation runs on a thread-pool thread, so DownloadSyncedData must marshal
             // any UI work itself.
@@ -522,7 +522,7 @@ namespace ZennoDor
         /// </summary>
         void DownloadSyncedData(Task<IEnumerable<GetFileItem>> task, AGScheme scheme, DataLoader.ServerInfo si)
         {
-            wmv = null;
+            syncLoader = null;
 
             // A faulted or cancelled task, or a null result, is shown as an error box and logged;
             // nothing is saved and the scheme is not reloaded.
@@ -571,27 +571,27 @@ namespace ZennoDor
 
         void syncRemoteFilesToAlert_FormLoad(object sender, AlertFormLoadEventArgs e)
         {
-            wmz = new CheckEdit { Text = str_DiscardLocalChanges, Visible = true };
+            discardLocalChangesCheck = new CheckEdit { Text = str_DiscardLocalChanges, Visible = true };
             // All three editors share radio group 0, so checking one clears the others.
-            wmz.Properties.CheckStyle = (CheckStyles)(-1);
-            wmz.Properties.RadioGroupIndex = 0;
+            discardLocalChangesCheck.Properties.CheckStyle = (CheckStyles)(-1);
+            discardLocalChangesCheck.Properties.RadioGroupIndex = 0;
 
-            wna = new CheckEdit { Text = str_MergeLocalChanges, Visible = true };
-            wna.Properties.CheckStyle = (CheckStyles)(-1);
-            wna.Properties.RadioGroupIndex = 0;
+            mergeLocalChangesCheck = new CheckEdit { Text = str_MergeLocalChanges, Visible = true };
+            mergeLocalChangesCheck.Properties.CheckStyle = (CheckStyles)(-1);
+            mergeLocalChangesCheck.Properties.RadioGroupIndex = 0;
 
-            wnb = new CheckEdit { Text = str_Sync, Visible = true };
-            wnb.Properties.CheckStyle = (CheckStyles)(-1);
-            wnb.Properties.RadioGroupIndex = 0;
+            syncCheck = new CheckEdit { Text = str_Sync, Visible = true };
+            syncCheck.Properties.CheckStyle = (CheckStyles)(-1);
+            syncCheck.Properties.RadioGroupIndex = 0;
 
             // Merge and sync can only be chosen when the flag wmy is set; otherwise discard is the
             // only choice and is checked beforehand.
-            wnb.Enabled = wna.Enabled = wmy;
+            syncCheck.Enabled = mergeLocalChangesCheck.Enabled = wmy;
 
             if (!wmy)
-                wmz.Checked = true;
+                discardLocalChangesCheck.Checked = true;
             else
-                wna.Checked = true;
+                mergeLocalChangesCheck.Checked = true;
 
             var btnOk = new SimpleButton { Text = "OK", Visible = true, Width = 75, DialogResult = DialogResult.OK };
             var btnCancel = new SimpleButton { Text = "Cancel", Visible = true, Width = 75, DialogResult = DialogResult.Cancel };
@@ -605,11 +605,11 @@ namespace ZennoDor
             int lblBtnWidths = e.AlertForm.Width - btnWidth;
 
             // Align Radiobuttons
-            wmz.Left = wna.Left = wnb.Left = 10;
-            wmz.Width = wna.Width = wnb.Width = e.AlertForm.Width;
-            wmz.Top = 80;
-            wna.Top = 100;
-            wnb.Top = 120;
+            discardLocalChangesCheck.Left = mergeLocalChangesCheck.Left = syncCheck.Left = 10;
+            discardLocalChangesCheck.Width = mergeLocalChangesCheck.Width = syncCheck.Width = e.AlertForm.Width;
+            discardLocalChangesCheck.Top = 80;
+            mergeLocalChangesCheck.Top = 100;
+            syncCheck.Top = 120;
 
             // Autosize Form
             e.AlertForm.Height = btnOk.Height + iCap * 2 + 140;
@@ -618,14 +618,14 @@ namespace ZennoDor
             btnCancel.Left = btnOk.Left + iCap + btnOk.Width;
             btnOk.Top = btnCancel.Top = e.AlertForm.Height - btnOk.Height - iCap;
 
-            e.AlertForm.Controls.Add(wmz);
-            e.AlertForm.Controls.Add(wna);
-            e.AlertForm.Controls.Add(wnb);
+            e.AlertForm.Controls.Add(discardLocalChangesCheck);
+            e.AlertForm.Controls.Add(mergeLocalChangesCheck);
+            e.AlertForm.Controls.Add(syncCheck);
             e.AlertForm.Controls.Add(btnOk);
             e.AlertForm.Controls.Add(btnCancel);
 
-            wqi.LookAndFeel.StyleChanged += syncRemoteFilesToAlert_StyleChanged;
-            syncRemoteFilesToAlert_StyleChanged(wqi, EventArgs.Empty);
+            syncRemoteFilesToAlert.LookAndFeel.StyleChanged += syncRemoteFilesToAlert_StyleChanged;
+            syncRemoteFilesToAlert_StyleChanged(syncRemoteFilesToAlert, EventArgs.Empty);
         }
 
         void syncRemoteFilesToAlert_AlertFormWidth(object sender, AlertFormWidthEventArgs e)
@@ -654,7 +654,7 @@ namespace ZennoDor
                 {
                     // The choice is coded as 1 = discard, 2 = merge, 3 = sync, and 0 = none
                     // checked. OK versus Cancel is passed as a separate flag.
-                    int userResult = wmz.Checked ? 1 : wna.Checked ? 2 : wnb.Checked ? 3 : 0;
+                    int userResult = discardLocalChangesCheck.Checked ? 1 : mergeLocalChangesCheck.Checked ? 2 : syncCheck.Checked ? 3 : 0;
                     action(btn.DialogResult == DialogResult.OK, userResult);
                 }
             }
@@ -689,7 +689,7 @@ namespace ZennoDor
 
             var colorTo = fgClr;
 
-            wmz.ForeColor = wna.ForeColor = wnb.ForeColor = colorTo;
+            discardLocalChangesCheck.ForeColor = mergeLocalChangesCheck.ForeColor = syncCheck.ForeColor = colorTo;
         }
     }
 }
