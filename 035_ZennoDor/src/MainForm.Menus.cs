@@ -40,7 +40,7 @@ namespace ZennoDor
 
 					if (string.Compare(languageCode, ((Tuple<string, string>)info.Item.Tag).Item1) == 0)
 					{
-						wmt = (BarCheckItem)info.Item;
+						selectedLanguageItem = (BarCheckItem)info.Item;
 
 						// Изменяем язык
 						Program.Settings.selectedLang = languageCode;
@@ -64,11 +64,11 @@ namespace ZennoDor
 		void SetLanguagesMenuState(string selectedLang)
 		{
 			wny.Caption = selectedLang;
-			if (wmt != null)
+			if (selectedLanguageItem != null)
 			{
 				// The image is cloned so the menu header and the item never share one Bitmap.
-				wny.ImageOptions.Image = wmt.ImageOptions.Image != null ? (Image)wmt.ImageOptions.Image.Clone() : null;
-				wmt.Checked = true;
+				wny.ImageOptions.Image = selectedLanguageItem.ImageOptions.Image != null ? (Image)selectedLanguageItem.ImageOptions.Image.Clone() : null;
+				selectedLanguageItem.Checked = true;
 				return;
 			}
 			wny.ImageOptions.Image = Properties.Resources.Language;
@@ -171,16 +171,16 @@ namespace ZennoDor
 				// inserted so the menu always has a checked entry.
 				if (selected == null)
 				{
-					wmt = GetLanguageBarCheckItem(Program.Settings.lang, Program.Settings.Strings.str_RebootShellQuestion, "Default");
-					wmt.ImageOptions.Image = Properties.Resources.Language;
+					selectedLanguageItem = GetLanguageBarCheckItem(Program.Settings.lang, Program.Settings.Strings.str_RebootShellQuestion, "Default");
+					selectedLanguageItem.ImageOptions.Image = Properties.Resources.Language;
 				}
 				else
 				{
-					wmt = selected;
+					selectedLanguageItem = selected;
 				}
 				// selectedLang is set only when at least one file was added; with no usable files
 				// it keeps its previous value.
-				Program.Settings.selectedLang = ((Tuple<string, string>)wmt.Tag).Item1;
+				Program.Settings.selectedLang = ((Tuple<string, string>)selectedLanguageItem.Tag).Item1;
 			}
 		}
 
@@ -305,9 +305,9 @@ namespace ZennoDor
 			StartForm.StartForm startForm = new StartForm.StartForm();
 			try
 			{
-				// While the start form is modal, the wmo form is owned by it so it stays on top;
+				// While the start form is modal, the updater form is owned by it so it stays on top;
 				// finally gives ownership back even if the dialog throws.
-				wmo.Owner = startForm;
+				updaterForm.Owner = startForm;
 
 				ResourceHelper.ApplyResources(startForm);
 
@@ -315,8 +315,8 @@ namespace ZennoDor
 			}
 			finally
 			{
-				wmo.Hide();
-				wmo.Owner = this;
+				updaterForm.Hide();
+				updaterForm.Owner = this;
 			}
 		}
 
@@ -335,7 +335,7 @@ namespace ZennoDor
 			}
 			// The update is stopped before settings are saved, so HasDownloadedUpdates below sees
 			// only finished downloads.
-			wmo.AbortUpdate();
+			updaterForm.AbortUpdate();
 
 			if (Program.GetSchemeEditor() != null)
 			{
@@ -352,13 +352,13 @@ namespace ZennoDor
 				Program.SelectedSchemeIndex >= 0 ? ((Tuple<string, string>)wny.LinksPersistInfo[Program.SelectedSchemeIndex].Item.Tag).Item1 : null,
 				_recentlyUsedSchemes);
 
-			if (wmo != null)
+			if (updaterForm != null)
 			{
-				if (wmo.HasDownloadedUpdates())
+				if (updaterForm.HasDownloadedUpdates())
 				{
 					if (XtraMessageBox.Show(this, str_UpdatesAreDownloaded, str_Updates, MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{
-						wmo.SetUpdate();
+						updaterForm.SetUpdate();
 					}
 				}
 			}
@@ -380,23 +380,23 @@ namespace ZennoDor
 		{
 			// Clicking the checked item again would clear its mark and ask for a restart, so it is
 			// ignored.
-			if (wmt == e.Item)
+			if (selectedLanguageItem == e.Item)
 			{
 				// Обрабатывать событие не нужно (повторное нажатие)
 				return;
 			}
 
 			// Обновляем отметки элементов
-			wmt.Checked = false;
-			wmt = (BarCheckItem)e.Item;
-			wmt.Checked = true;
+			selectedLanguageItem.Checked = false;
+			selectedLanguageItem = (BarCheckItem)e.Item;
+			selectedLanguageItem.Checked = true;
 
-			var lang = (Tuple<string, string>)wmt.Tag;
+			var lang = (Tuple<string, string>)selectedLanguageItem.Tag;
 
 			// Изменяем язык
 			Program.Settings.selectedLang = lang.Item1;
 
-			wny.ImageOptions.Image = wmt.ImageOptions.Image != null ? (Image)wmt.ImageOptions.Image.Clone() : null;
+			wny.ImageOptions.Image = selectedLanguageItem.ImageOptions.Image != null ? (Image)selectedLanguageItem.ImageOptions.Image.Clone() : null;
 			wny.Caption = lang.Item1;
 
 			// A language change takes effect only after a restart, so the scheme is not saved and
@@ -562,11 +562,11 @@ namespace ZennoDor
 			}
 
 			visibility = wpe.Checked ? BarItemVisibility.Never : BarItemVisibility.Always;
-			woo.Visibility = visibility;
-			wok.Visibility = visibility;
-			wol.Visibility = visibility;
-			wom.Visibility = visibility;
-			won.Visibility = visibility;
+			biShowToolbar.Visibility = visibility;
+			biShowToolbarCaptions.Visibility = visibility;
+			biShowStatusBar.Visibility = visibility;
+			biShowPanelCaptions.Visibility = visibility;
+			biShowTabs.Visibility = visibility;
 		}
 		#endregion
 
@@ -792,26 +792,26 @@ namespace ZennoDor
 
 		internal override void UpdateToolbarView()
 		{
-			woo.Checked = _viewOptions.ShowToolbar;
-			wok.Checked = _viewOptions.ShowToolbarCaptions;
+			biShowToolbar.Checked = _viewOptions.ShowToolbar;
+			biShowToolbarCaptions.Checked = _viewOptions.ShowToolbarCaptions;
 			base.UpdateToolbarView();
 		}
 
 		internal override void UpdateStatusBarView()
 		{
-			wol.Checked = _viewOptions.ShowStatusBar;
+			biShowStatusBar.Checked = _viewOptions.ShowStatusBar;
 			base.UpdateStatusBarView();
 		}
 
 		internal override void UpdatePanelCaptionsView()
 		{
-			wom.Checked = _viewOptions.ShowPanelCaptions;
+			biShowPanelCaptions.Checked = _viewOptions.ShowPanelCaptions;
 			base.UpdatePanelCaptionsView();
 		}
 
 		internal override void UpdateTabsView()
 		{
-			won.Checked = _viewOptions.ShowTabs;
+			biShowTabs.Checked = _viewOptions.ShowTabs;
 			base.UpdateTabsView();
 		}
 		#endregion

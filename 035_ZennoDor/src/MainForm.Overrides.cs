@@ -154,7 +154,7 @@ namespace ZennoDor
                 // The toggle item is clicked only when the state really differs, because each
                 // click flips full screen.
                 if (Core.fullScreenWindow.Visible != value)
-                    wpt.PerformClick();
+                    fullScreenButton.PerformClick();
             }
         }
 
@@ -167,7 +167,7 @@ namespace ZennoDor
             base.saveClassicControl();
 
             var panels = new List<ClassicPanelStore>();
-            foreach (LinkPersistInfo link in wnu.LinksPersistInfo)
+            foreach (LinkPersistInfo link in classicMenu.LinksPersistInfo)
             {
                 if (link.BeginGroup)
                     break;
@@ -189,7 +189,7 @@ namespace ZennoDor
             if (layoutSettings.ClassicPanels == null)
                 return;
 
-            foreach (LinkPersistInfo link in wnu.LinksPersistInfo)
+            foreach (LinkPersistInfo link in classicMenu.LinksPersistInfo)
             {
                 if (link.BeginGroup)
                     return;
@@ -222,7 +222,7 @@ namespace ZennoDor
 
         void UpdateLongInfo(int cur, int max)
         {
-            wot.Caption = string.Concat(cur, "/", max);
+            longInfoItem.Caption = string.Concat(cur, "/", max);
         }
 
         void remoteSupportScheme_ItemClick(object sender, ItemClickEventArgs e)
@@ -236,7 +236,7 @@ namespace ZennoDor
 
         void copyDatabaseDirectory_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Clipboard.SetText(wnk.Caption, TextDataFormat.Text);
+            Clipboard.SetText(statusInfoItem.Caption, TextDataFormat.Text);
         }
 
         void about_ItemClick(object sender, ItemClickEventArgs e)

@@ -177,7 +177,7 @@ namespace ZennoDor
 			var _barItem = (BarCheckItem) pvDockModule.MenuItem;
 			if (_barItem != null) {
 				_barItem.Tag = null;
-				_barItem.ItemClick -= wrd;
+				_barItem.ItemClick -= OnTogglePanelItemClick;
 				barManager.Items.Remove(_barItem);
 			}
 		}
@@ -264,7 +264,7 @@ namespace ZennoDor
 
 		internal void ShowSmartPackagesButton(bool isSmartPackagesInstalled)
 		{
-			wpc.Visibility = (isSmartPackagesInstalled ?
+			smartPackagesButton.Visibility = (isSmartPackagesInstalled ?
 				BarItemVisibility.Always :
 				BarItemVisibility.Never);
 		}
@@ -371,13 +371,13 @@ namespace ZennoDor
 				// with BeginInvoke rather than run directly.
 				if (this.InvokeRequired) {
 					this.BeginInvoke(new Action(() => {
-						wnk.Caption = value;
-						wnk.Refresh();
+						statusInfoItem.Caption = value;
+						statusInfoItem.Refresh();
 					}));
 					return;
 				}
-				wnk.Caption = value;
-				wnk.Refresh();
+				statusInfoItem.Caption = value;
+				statusInfoItem.Refresh();
 			}
 		}
 
@@ -402,13 +402,13 @@ namespace ZennoDor
 
 		private void SetStatusCaption(string progressItemCaption)
 		{
-			woi.Caption = progressItemCaption;
-			woi.Refresh();
+			oleTextItem.Caption = progressItemCaption;
+			oleTextItem.Refresh();
 		}
 
 		int IProgressStatus.Max {
 			set {
-				Action<int> _setMaximum = maximum => wog.Maximum = maximum;
+				Action<int> _setMaximum = maximum => progressBarRepositoryItem.Maximum = maximum;
 				if (this.InvokeRequired) {
 					this.BeginInvoke(new Action(() => {
 						_setMaximum(value);
@@ -433,12 +433,12 @@ namespace ZennoDor
 
 		private void SetProgressValue(int value)
 		{
-			wof.EditValue = value;
-			wof.Refresh();
-			// The taskbar progress is shown only when wms is set. It uses the same maximum as the
+			progressBarItem.EditValue = value;
+			progressBarItem.Refresh();
+			// The taskbar progress is shown only when the taskbar is supported. It uses the same maximum as the
 			// status-bar progress.
-			if (wms) {
-				TaskbarManager.Instance.SetProgressValue(value, wog.Maximum);
+			if (IsTaskbarSupported) {
+				TaskbarManager.Instance.SetProgressValue(value, progressBarRepositoryItem.Maximum);
 			}
 		}
 		#endregion
@@ -607,12 +607,12 @@ namespace ZennoDor
 						_barItem.ItemShortcut = new BarShortcut(_iKeyCode);
 					}
 				}
-				_barItem.ItemClick += wrd;
+				_barItem.ItemClick += OnTogglePanelItemClick;
 				setPanelMenuItemCheckState(_dockPanel);
 				firePanelVisibleChanged(_dockPanel);
 				// New entries are inserted before the first link of woj's menu. That menu must
 				// therefore hold at least one link.
-				wnu.InsertItem(woj.Links[0], _barItem);
+				classicMenu.InsertItem(woj.Links[0], _barItem);
 			}
 			else {
 				_barItem.AllowAllUp = false;
@@ -633,12 +633,12 @@ namespace ZennoDor
 						_barItem.ItemShortcut = new BarShortcut(_iKeyCode);
 					}
 				}
-				_barItem.ItemClick += wrd;
+				_barItem.ItemClick += OnTogglePanelItemClick;
 				_barItem.CheckStyle = BarCheckStyles.Radio;
 				// In radio mode, the item is checked when its view is the first control in the
 				// shared panel, which is the view shown there.
 				_barItem.Checked = dm.Panel.Controls.IndexOf(dm.ModuleView) == 0;
-				wnu.InsertItem(woj.Links[0], _barItem);
+				classicMenu.InsertItem(woj.Links[0], _barItem);
 			}
 			return _barItem;
 		}
@@ -668,15 +668,15 @@ namespace ZennoDor
 		#region "Events"
 		internal void ClearDockMenu()
 		{
-			while (wnu.LinksPersistInfo.Count > 0) {
+			while (classicMenu.LinksPersistInfo.Count > 0) {
 				// Only the dock entries before the first group separator are removed. Fixed items
 				// after it stay.
-				if (wnu.LinksPersistInfo[0].BeginGroup) {
+				if (classicMenu.LinksPersistInfo[0].BeginGroup) {
 					break;
 				}
-				wnu.LinksPersistInfo[0].Item.Tag = null;
-				wnu.LinksPersistInfo[0].Item.ItemClick -= wrd;
-				barManager.Items.Remove(wnu.LinksPersistInfo[0].Item);
+				classicMenu.LinksPersistInfo[0].Item.Tag = null;
+				classicMenu.LinksPersistInfo[0].Item.ItemClick -= OnTogglePanelItemClick;
+				barManager.Items.Remove(classicMenu.LinksPersistInfo[0].Item);
 			}
 		}
 
@@ -711,7 +711,7 @@ namespace ZennoDor
 		internal void ShowUpdater(bool isFirstCheckOnly = false)
 		{
 			// ShowDialog on a form that is already visible throws, so a second request is ignored.
-			if (wmo.Visible) {
+			if (updaterForm.Visible) {
 				return;
 			}
 			// In first-check mode, the updater opens only if no update check has run yet.
@@ -720,7 +720,7 @@ namespace ZennoDor
 					return;
 				}
 			}
-			var _ = wmo.ShowDialog(this);
+			var _ = updaterForm.ShowDialog(this);
 		}
 
 		internal void UpdateSchemeCommands()
