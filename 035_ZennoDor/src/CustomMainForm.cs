@@ -155,21 +155,21 @@ namespace ZennoDor
     /// </summary>
     virtual internal void refreshShowCaptionsDragAndDrop()
     {
-      // Panels may dock or float only when both autoHideNew and viewPanelDefinitions are true. Any
+      // Panels may dock or float only when both dragAndDrop and showCaptions are true. Any
       // other combination locks every docking option off.
-      bool flagAutoHide = layoutSettings.autoHideNew && 
-                          layoutSettings.viewPanelDefinitions;
+      bool allowDocking = layoutSettings.dragAndDrop && 
+                          layoutSettings.showCaptions;
 
       // The cast to CustomDockPanel throws if the manager holds any panel of another type.
       foreach (CustomDockPanel customDockPanel in this.dockManager.Panels)
       {
-        customDockPanel.firstTimeVisible = layoutSettings.viewPanelDefinitions;
-        customDockPanel.Options.AllowDockBottom = flagAutoHide;
-        customDockPanel.Options.AllowDockFill = flagAutoHide;
-        customDockPanel.Options.AllowDockLeft = flagAutoHide;
-        customDockPanel.Options.AllowDockRight = flagAutoHide;
-        customDockPanel.Options.AllowDockTop = flagAutoHide;
-        customDockPanel.Options.AllowFloating = flagAutoHide;
+        customDockPanel.ShowCaption = layoutSettings.showCaptions;
+        customDockPanel.Options.AllowDockBottom = allowDocking;
+        customDockPanel.Options.AllowDockFill = allowDocking;
+        customDockPanel.Options.AllowDockLeft = allowDocking;
+        customDockPanel.Options.AllowDockRight = allowDocking;
+        customDockPanel.Options.AllowDockTop = allowDocking;
+        customDockPanel.Options.AllowFloating = allowDocking;
       }
     }
 
@@ -182,12 +182,12 @@ namespace ZennoDor
       // The manager-level option covers panels created later. The loop updates the panels that
       // already exist.
       this.dockManager.DockingOptions.ShowAutoHideButton = this.layoutSettings
-                    .customContextMenuNew;
+                    .autoHiding;
 
       foreach (DockPanel customDockPanel in this.dockManager.Panels)
       {
         customDockPanel.Options.ShowAutoHideButton = this.layoutSettings
-                    .customContextMenuNew;
+                    .autoHiding;
       }
     }
 
@@ -197,13 +197,13 @@ namespace ZennoDor
     /// </summary>
     virtual internal void refreshHiding()
     {
-      this.dockManager.DockingOptions.ShowCloseButton = this.layoutSettings.closeButtonsNew;
+      this.dockManager.DockingOptions.ShowCloseButton = this.layoutSettings.hiding;
       foreach (DockPanel dockPanel in this.dockManager.Panels)
       {
-        dockPanel.Options.ShowCloseButton = this.layoutSettings.closeButtonsNew;
+        dockPanel.Options.ShowCloseButton = this.layoutSettings.hiding;
       }
       // Only documents in the tabbed view are updated; the other views keep their close setting.
-      DefaultBoolean defaultBoolean = this.layoutSettings.closeButtonsNew ? 
+      DefaultBoolean defaultBoolean = this.layoutSettings.hiding ? 
                                                    DefaultBoolean.True : 
                                                    DefaultBoolean.False;
       foreach (BaseDocument baseDocument in this.tabbedView.Documents)
@@ -297,8 +297,8 @@ namespace ZennoDor
                                           DockPanelCancelEventArgs e)
     {
       // With both settings on, closing is never cancelled.
-      if (this.layoutSettings.viewPanelDefinitions && 
-          this.layoutSettings.autoHideNew)
+      if (this.layoutSettings.showCaptions && 
+          this.layoutSettings.dragAndDrop)
       {
         return;
       }
