@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using ReportItem = ZennoDor.ReportInfo.cn;
+using ReportItem = ZennoDor.ReportInfo.LoadResult;
 using ReportItemRequest = ZennoDor.ReportInfo.RouteReportData;
 
 namespace ZennoDor /* =============================== namespace ZennoDor ================================ */

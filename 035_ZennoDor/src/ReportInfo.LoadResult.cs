@@ -8,16 +8,16 @@ namespace ZennoDor
 	/// </summary>
 	public partial class ReportInfo
 	{
-		internal partial class cn
+		internal partial class LoadResult
 		{
 			/// <summary>
 			/// Stores the index and the caller's dictionary by reference, so later changes to that
 			/// dictionary are visible here.
 			/// </summary>
-			public cn(int index, Dictionary<ReadRecordRequest, LoaderInfo> loaderInfoByRequestDict)
+			public LoadResult(int index, Dictionary<ReadRecordRequest, LoaderInfo> loaderInfoByRequestDict)
 			{
-				axi = index;
-				axj = loaderInfoByRequestDict;
+				entryCount = index;
+				loaderByRequest = loaderInfoByRequestDict;
 			}
 		}
 	}

@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading;
-using ReportLoaderResult = ZennoDor.ReportInfo.cn;
+using ReportLoaderResult = ZennoDor.ReportInfo.LoadResult;
 
 namespace ZennoDor
 {

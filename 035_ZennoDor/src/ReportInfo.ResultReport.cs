@@ -7,7 +7,6 @@ using GarraTix;
 using ZennoDor.Classes;
 using ZennoDor.Classes.Storage;
 using ReportHelper = ZennoDor.ReportInfo.RouteReportData;
-using LoadResult = ZennoDor.ReportInfo.cn;
 
 namespace ZennoDor
 {

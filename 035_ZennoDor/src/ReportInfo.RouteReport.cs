@@ -182,7 +182,7 @@ namespace ZennoDor
             Boolean firstFlag;
             Int32 mode;
             Boolean secondFlag;
-            cn routeData;
+            LoadResult routeData;
             var handler = (IDeviceDataHandler)handlerModule.Module;
             itemId = item.awu;
             sourceFiles = item.aww;
@@ -195,13 +195,13 @@ namespace ZennoDor
             // files within the widened timeSpan.
             if ((routeData = QuietLoad(loaderShell, loaderModule, handlerShell, handlerModule, new cm(
                 itemId, sourceFiles, null, dataArrays, timeSpan, firstFlag, mode, secondFlag, null, null, false, false, null), dataArrays.computeInfo.initInfo.timeZoneInfo, fileCaches, cacheFilesInfo, cancellationToken, null, null)) != null
-                && routeData.axh && routeData.axi > 0)
+                && routeData.isValid && routeData.entryCount > 0)
             {
                 var startTime = dataArrays.udt[0];
                 var endTime = dataArrays.udt[dataArrays.udt.Length - 1];
                 // Loader values are reversed before processing; recordIndex assumes this order
                 // matches the order of recordTimes.
-                var loaders = dataArrays.routeLoadersInfo = routeData.axj.Values.Reverse().ToArray();
+                var loaders = dataArrays.routeLoadersInfo = routeData.loaderByRequest.Values.Reverse().ToArray();
                 DateTime[] recordTimes = handler.SetTimeDependentValues(handlerShell, loaders, cacheFilesInfo.affectTimeSettings).Item1;
                 // Statuses are indexed like the handler arrays, one per udt point; points not
                 // covered by any status segment stay 0.
@@ -260,7 +260,7 @@ namespace ZennoDor
                     }
                 }
 
-                // Last() throws if there are no records, although axi > 0 in the guard above
+                // Last() throws if there are no records, although entryCount > 0 in the guard above
                 // implies some data was loaded.
                 onlineInfo.finalFields.LastRouteStatusUDT = recordTimes.Last();
                 onlineInfo.finalFields.LastRouteStatus = status;

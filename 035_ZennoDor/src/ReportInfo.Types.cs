@@ -114,17 +114,17 @@ namespace ZennoDor
             public OnlineInfo GetComputedArrays => onlineInfo;
         }
 
-        // The result of a load (cn): whether it succeeded, how many entries it read, and the records of each read request.
-        internal partial class cn
+        // The result of a load: whether it succeeded, how many entries it read, and the records of each read request.
+        internal partial class LoadResult
         {
-            public bool axh = true;
-            public int axi;
-            public Dictionary<ReadRecordRequest, LoaderInfo> axj;
+            public bool isValid = true;
+            public int entryCount;
+            public Dictionary<ReadRecordRequest, LoaderInfo> loaderByRequest;
             // ReportInfo.HaveData: what is left of a result whose data could not be read
             public int Status;
 
-            // The batch load of a report request (ReportInfo.HaveData.cs, HaveData): every entry of each of its sources is asked for.
-            public cn(RouteReportData request) : this(0, new Dictionary<ReadRecordRequest, LoaderInfo>())
+            // The batch load of a report request (ReportInfo.HaveData, HaveData): every entry of each of its sources is asked for.
+            public LoadResult(RouteReportData request) : this(0, new Dictionary<ReadRecordRequest, LoaderInfo>())
             {
                 foreach (SourceInfo source in request.masterSourcesInfoArray ?? new SourceInfo[0])
                 {
@@ -132,20 +132,20 @@ namespace ZennoDor
                     int entries = entrySize > 0 ? (int)(source.fileLength / entrySize) : 0;
                     if (entries <= 0)
                         continue;
-                    axj.Add(new ReadRecordRequest(request.srcIdFileKey, source.fileName, 0, entries, request.needToLoadGapsFiles), new LoaderInfo(request.srcIdFileKey, source, 0, entries, null));
-                    axi += entries;
+                    loaderByRequest.Add(new ReadRecordRequest(request.srcIdFileKey, source.fileName, 0, entries, request.needToLoadGapsFiles), new LoaderInfo(request.srcIdFileKey, source, 0, entries, null));
+                    entryCount += entries;
                 }
             }
 
             // ReportInfo.ResultReport (LoadResult), ReportInfo.QuietLoad (ReportLoaderResult), ReportInfo.HaveData (ReportItem)
-            public bool valid { get => axh; set => axh = value; }
-            public bool success { get => axh; set => axh = value; }
-            public bool Valid { get => axh; set => axh = value; }
-            public int loadedCount { get => axi; set => axi = value; }
-            public int entriesCount { get => axi; set => axi = value; }
-            public Dictionary<ReadRecordRequest, LoaderInfo> loaders => axj;
-            public Dictionary<ReadRecordRequest, LoaderInfo> requests => axj;
-            public Dictionary<ReadRecordRequest, LoaderInfo> Items => axj;
+            public bool valid { get => isValid; set => isValid = value; }
+            public bool success { get => isValid; set => isValid = value; }
+            public bool Valid { get => isValid; set => isValid = value; }
+            public int loadedCount { get => entryCount; set => entryCount = value; }
+            public int entriesCount { get => entryCount; set => entryCount = value; }
+            public Dictionary<ReadRecordRequest, LoaderInfo> loaders => loaderByRequest;
+            public Dictionary<ReadRecordRequest, LoaderInfo> requests => loaderByRequest;
+            public Dictionary<ReadRecordRequest, LoaderInfo> Items => loaderByRequest;
         }
 
         // LoadTagArrays' progress over the areas of a device (df): the report's progress, the state it passes while

@@ -26,7 +26,7 @@ namespace Tests.Part035
             ["a"] = new[] { 7, 8, 9 }.Select(h => Day.AddHours(h)).ToArray(),
         };
 
-        private static ReportInfo.cn Load(double fromHour, double toHour)
+        private static ReportInfo.LoadResult Load(double fromHour, double toHour)
         {
             var sources = Files.Keys.Select(f => new SourceInfo { fileName = f, fullFileName = f, fileLength = 3, binFormatType = BinFormatType.Hst }).ToArray();
             var cache = new CacheFilesInfo(null);
@@ -41,7 +41,7 @@ namespace Tests.Part035
             var bundle = new ReportInfo.RouteReportData(5, sources, null, null, new ReportTimeSpan(Day.AddHours(fromHour), Day.AddHours(toHour)),
                 false, 0, false, null, null, false, false, null);
             var quietLoad = typeof(ReportInfo).GetMethod("QuietLoad", BindingFlags.NonPublic | BindingFlags.Static);
-            return (ReportInfo.cn)quietLoad.Invoke(null, new object[]
+            return (ReportInfo.LoadResult)quietLoad.Invoke(null, new object[]
             {
                 null, database, null, handler, bundle, TimeZoneInfo.Utc, new Dictionary<string, FileTimeSpanCache>(), cache,
                 CancellationToken.None, null, null
@@ -54,14 +54,14 @@ namespace Tests.Part035
             var result = Load(8.5, 11.5);
 
             Assert.True(result.success);
-            Assert.Equal(3, result.axi);
-            var read = result.axj.ToDictionary(r => r.Key.fileName, r => (r.Key.entriesOffset, r.Key.entriesToRead));
+            Assert.Equal(3, result.entryCount);
+            var read = result.loaderByRequest.ToDictionary(r => r.Key.fileName, r => (r.Key.entriesOffset, r.Key.entriesToRead));
             Assert.Equal((2, 1), read["a"]);
             Assert.Equal((0, 2), read["b"]);
-            Assert.Equal(new[] { 9, 10, 11 }, result.axj.Values.SelectMany(l => l.items).Select(r => r.DT.Hour).OrderBy(h => h));
+            Assert.Equal(new[] { 9, 10, 11 }, result.loaderByRequest.Values.SelectMany(l => l.items).Select(r => r.DT.Hour).OrderBy(h => h));
 
             // bounds that fall on records take them
-            Assert.Equal(5, Load(8, 12).axi);
+            Assert.Equal(5, Load(8, 12).entryCount);
         }
 
         [Fact]
