@@ -26,8 +26,8 @@ namespace ZennoDor
             int innerIndex = 0;
             ImplementTrack implementTrack = default(ImplementTrack);
             ImplementInfo implementItem = null;
-            df progressState = new df();
-            progressState.azt = progress;
+            AreaProgressState progressState = new AreaProgressState();
+            progressState.progress = progress;
             if (options.awn != null && options.awn.outOfMemory)
             {
                 return;
@@ -69,15 +69,15 @@ namespace ZennoDor
                                     }
                                     List<ImplementInfo> areaItems = new List<ImplementInfo>();
                                     int nextId = 1;
-                                    progressState.azv = 0;
-                                    progressState.azw = areaPelrimex.Count;
-                                    progressState.azu = data.computeInfo.initInfo.AreaProgressInfo;
+                                    progressState.areasDone = 0;
+                                    progressState.areaCount = areaPelrimex.Count;
+                                    progressState.areaProgressInfo = data.computeInfo.initInfo.AreaProgressInfo;
                                     foreach (Guid areaId in areaPelrimex)
                                     {
-                                        dg areaProgress = new dg();
-                                        areaProgress.azy = progressState;
-                                        areaProgress.azx = areaId;
-                                        AreaInfo areaInfo = areaCalculation.CalculateArea(areaProgress.azx, tracks, true, imageFormat, cancellationToken, new ReportProgress(areaProgress.azz));
+                                        AreaProgress areaProgress = new AreaProgress();
+                                        areaProgress.owner = progressState;
+                                        areaProgress.areaId = areaId;
+                                        AreaInfo areaInfo = areaCalculation.CalculateArea(areaProgress.areaId, tracks, true, imageFormat, cancellationToken, new ReportProgress(areaProgress.Report));
                                         if (cancellationToken.IsCancellationRequested)
                                         {
                                             break;
@@ -154,8 +154,8 @@ namespace ZennoDor
                                                 }
                                             }
                                         }
-                                        index = areaProgress.azy.azv;
-                                        areaProgress.azy.azv = index + 1;
+                                        index = areaProgress.owner.areasDone;
+                                        areaProgress.owner.areasDone = index + 1;
                                     }
                                     if (!cancellationToken.IsCancellationRequested)
                                     {

@@ -148,25 +148,25 @@ namespace ZennoDor
             public Dictionary<ReadRecordRequest, LoaderInfo> Items => loaderByRequest;
         }
 
-        // LoadTagArrays' progress over the areas of a device (df): the report's progress, the state it passes while
+        // LoadTagArrays' progress over the areas of a device: the report's progress, the state it passes while
         // areas are computed, and the areas done and in all.
-        private sealed class df
+        private sealed class AreaProgressState
         {
-            public ReportProgress azt;
-            public AreaProgressInfo azu;
-            public int azv;
-            public int azw;
+            public ReportProgress progress;
+            public AreaProgressInfo areaProgressInfo;
+            public int areasDone;
+            public int areaCount;
         }
 
-        // One area's progress (dg): its share of the device's areas, told through the report's progress.
-        private sealed class dg
+        // One area's progress: its share of the device's areas, told through the report's progress.
+        private sealed class AreaProgress
         {
-            public Guid azx;
-            public df azy;
+            public Guid areaId;
+            public AreaProgressState owner;
 
-            public void azz(int percent, object state)
+            public void Report(int percent, object state)
             {
-                azy.azt?.Invoke(azy.azw <= 0 ? percent : (azy.azv * 100 + percent) / azy.azw, (object)azy.azu ?? state);
+                owner.progress?.Invoke(owner.areaCount <= 0 ? percent : (owner.areasDone * 100 + percent) / owner.areaCount, (object)owner.areaProgressInfo ?? state);
             }
         }
 
