@@ -28,7 +28,7 @@ namespace ZennoDor
             ImplementInfo implementItem = null;
             AreaProgressState progressState = new AreaProgressState();
             progressState.progress = progress;
-            if (options.awn != null && options.awn.outOfMemory)
+            if (options.OnlinePoints != null && options.OnlinePoints.outOfMemory)
             {
                 return;
             }
@@ -221,36 +221,36 @@ namespace ZennoDor
                                         }
                                         else
                                         {
-                                            if (!(options.awn == null))
+                                            if (!(options.OnlinePoints == null))
                                             {
-                                                options.awn.areaCalcError = true;
+                                                options.OnlinePoints.areaCalcError = true;
                                             }
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    if (!(options.awn == null))
+                                    if (!(options.OnlinePoints == null))
                                     {
-                                        options.awn.areaCalcError = true;
+                                        options.OnlinePoints.areaCalcError = true;
                                     }
                                 }
                             }
                         }
                         else
                         {
-                            if (!(options.awn == null || options.awp == null))
+                            if (!(options.OnlinePoints == null || options.itemsArrays == null))
                             {
-                                options.awn.areaCalcError = true;
+                                options.OnlinePoints.areaCalcError = true;
                             }
                         }
                     }
 
                     catch (OutOfMemoryException)
                     {
-                        if (!(options.awn == null))
+                        if (!(options.OnlinePoints == null))
                         {
-                            options.awn.outOfMemory = true;
+                            options.OnlinePoints.outOfMemory = true;
                         }
                         data.clear();
                         GC.Collect();

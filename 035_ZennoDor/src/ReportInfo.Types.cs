@@ -102,9 +102,6 @@ namespace ZennoDor
                 this.timeSpan = timeSpan;
             }
 
-            // ReportInfo.TagArrays (cl)
-            public OnlineInfo awn => onlineInfo;
-            public HandlerArrays awp => handlerArrays;
             // ReportInfo.MultiTrip (ComputeLine)
             public OnlineInfo OnlinePoints => onlineInfo;
             public ReportProgressInfo progressPercent => progressInfo;
