@@ -20,18 +20,16 @@ namespace ZennoDor.Classes
 
         // A calculation parameter's expression: the parameter it belongs to (whose exceptions take the compile error
         // under the container's key), the assembly container its compiled code goes to, and its fields.
-        internal readonly ZennoDor.Modules.DeviceDataHandler.DeviceParameter gmc;
-        internal readonly ZennoDor.Modules.DeviceDataHandler.AssemblyContainer gmd;
-        internal ExpressionFields gme => inFields;
-        internal ZennoDor.Modules.DeviceDataHandler.AssemblyContainer valuator => gmd;
+        internal readonly ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter;
+        internal readonly ZennoDor.Modules.DeviceDataHandler.AssemblyContainer valuator;
         // Whether the expression is compiled into the settings' assembly (all are: no caller sets it otherwise).
         internal bool useThisType = true;
 
         internal ExpressionDefinition(ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter, ZennoDor.Modules.DeviceDataHandler.AssemblyContainer container, ExpressionFields inFields)
             : this(inFields, default(AssemblyCompilerMode))
         {
-            gmc = parameter;
-            gmd = container;
+            this.parameter = parameter;
+            valuator = container;
         }
 
         internal sealed class Origin
@@ -87,11 +85,7 @@ namespace ZennoDor.Classes
         {
         }
 
-        // The compile result under the names the calculation settings read it by.
-        internal bool gix => compile_success;
-        internal string giy => source_code_error;
-        internal bool giz => !SuccessInstantiate;
-        internal List<int> gja => ExternalFieldsAndTypes;
-        internal bool gjb => ExternalFieldsPrepared;
+        // true when the expression reads outside fields (the calculation settings' partialCalc)
+        internal bool PartialCalc => !SuccessInstantiate;
     }
 }

@@ -69,15 +69,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             foreach (var item in tempList)
             {
-                if (item.gme.gix)
+                if (item.inFields.compile_success)
                 {
-                    item.gmd.asm = asm;
-                    item.gmd.partialCalc = item.gme.giz;
-                    item.gmd.FieldsEntriesTypes = item.gme.gja?.ToList( );
-                    switch (item.gmc.type)
+                    item.valuator.asm = asm;
+                    item.valuator.partialCalc = item.inFields.PartialCalc;
+                    item.valuator.FieldsEntriesTypes = item.inFields.ExternalFieldsAndTypes?.ToList( );
+                    switch (item.parameter.type)
                     {
                         case DeviceParameterType.Number:
-                            item.gmd.Prepared = item.gme.gjb;
+                            item.valuator.Prepared = item.inFields.ExternalFieldsPrepared;
                             break;
                         case DeviceParameterType.Param:
                             break;
@@ -91,16 +91,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     tempListExport.Add(item);
                     continue;
                 }
-                if (reportExceptions && !string.IsNullOrWhiteSpace(item.gme.giy))
+                if (reportExceptions && !string.IsNullOrWhiteSpace(item.inFields.source_code_error))
                 {
-                    if (item.gmc.exceptions.ContainsKey(item.gmd.key))
-                        item.gmc.exceptions[item.gmd.key] = item.gme.giy;
+                    if (item.parameter.exceptions.ContainsKey(item.valuator.key))
+                        item.parameter.exceptions[item.valuator.key] = item.inFields.source_code_error;
                     else
-                        item.gmc.exceptions.Add(item.gmd.key, item.gme.giy);
+                        item.parameter.exceptions.Add(item.valuator.key, item.inFields.source_code_error);
                     if (compilationExceptions is not null)
                     {
                         string txt = "Src=file-line:";
-                        compilationExceptions.Add($"{fileName}(1,1): exception in {item.gmc?.name}: {System.Text.RegularExpressions.Regex.Replace(item.gme.giy, txt, string.Empty)}");
+                        compilationExceptions.Add($"{fileName}(1,1): exception in {item.parameter?.name}: {System.Text.RegularExpressions.Regex.Replace(item.inFields.source_code_error, txt, string.Empty)}");
                     }
                 }
             }
