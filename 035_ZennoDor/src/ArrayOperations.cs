@@ -1365,26 +1365,24 @@ namespace ZennoDor {
 
 		// The handler's files call the tables above under these names as well. They are declared
 		// last so that the tables they name are already built.
-		internal static readonly OperatorCreator[] aae = operatorCreators, create = operatorCreators, baseOperators = operatorCreators, operatorsGet = operatorCreators;
+		internal static readonly OperatorCreator[] create = operatorCreators, baseOperators = operatorCreators, operatorsGet = operatorCreators;
 		internal static readonly ArrayModifier[] operatorsAccum = add, operatorsMovingDiff = subtract;
 		internal static readonly ArrayLimitedModifier[] operatorsAccum_Limit = addLimited;
-		internal static readonly TotalVresetHandler[] aag = Array.ConvertAll(addTo, h => new TotalVresetHandler(h)), aak = Array.ConvertAll(subtractTo, h => new TotalVresetHandler(h));
-		internal static readonly ResetLimitationHandlerP[] aai = Array.ConvertAll(addLimitedTo, h => new ResetLimitationHandlerP(h));
-		internal static readonly TotalHandler_2args_with_prev_result_step[] aal = Array.ConvertAll(rate, h => new TotalHandler_2args_with_prev_result_step(h));
-		internal static readonly DataSmoother[] abi = smoother;
+		internal static readonly TotalVresetHandler[] addToHandlers = Array.ConvertAll(addTo, h => new TotalVresetHandler(h)), subtractToHandlers = Array.ConvertAll(subtractTo, h => new TotalVresetHandler(h));
+		internal static readonly ResetLimitationHandlerP[] addLimitedToHandlers = Array.ConvertAll(addLimitedTo, h => new ResetLimitationHandlerP(h));
+		internal static readonly TotalHandler_2args_with_prev_result_step[] rateHandlers = Array.ConvertAll(rate, h => new TotalHandler_2args_with_prev_result_step(h));
 		internal static readonly CycleOperation[] cycleOperations = Array.ConvertAll(smoother, h => new CycleOperation(h));
 		internal static readonly DataSmoother doubleMediana = smoother[4], SetInterpValues = smoother[4], coordinatesMediana = smoother[11];
 		internal static readonly ArrayChecker[] getAsBool = hasValue;
-		internal static readonly EmptinessDetectionDelegate[] abj = Array.ConvertAll(hasValue, h => new EmptinessDetectionDelegate((a, i) => !h(a, i)));
-		internal static readonly StickyIdentificator[] abk = Array.ConvertAll(differs, h => new StickyIdentificator(h));
+		internal static readonly EmptinessDetectionDelegate[] emptinessDetectors = Array.ConvertAll(hasValue, h => new EmptinessDetectionDelegate((a, i) => !h(a, i)));
+		internal static readonly StickyIdentificator[] stickyIdentificators = Array.ConvertAll(differs, h => new StickyIdentificator(h));
 		internal static readonly OperandChangeChecker[] changeCheckers = Array.ConvertAll(differs, h => new OperandChangeChecker(h));
 		internal static readonly GapSetter[] gapSetters = Array.ConvertAll(reset, h => new GapSetter(h));
-		internal static readonly ArrayDecompressor[] abl = decompress;
 		internal static readonly ArrayKeyGetter[] Getters = getKey;
 		internal static readonly ArrayKeyComparer[] IndChecks = keyEquals;
 		internal static readonly ArrayValueWriter[] Setters = write;
 		internal static readonly ArrayGetter[] HumanReadableStatusOperations = get;
-		internal static readonly ArrayFinder[] WeightedSums = integrate, aao = avg;
+		internal static readonly ArrayFinder[] WeightedSums = integrate;
 		/// <summary>Sets a whole array back to its initial (zero) values.</summary>
 		internal static readonly Action<Array>[] zeroize = Enumerable.Repeat<Action<Array>>(a => Array.Clear(a, 0, a.Length), 13).ToArray();
 

@@ -20,13 +20,13 @@ namespace Tests.Part035.DataHandler
         {
             double[] values = { 3, 5, 9 };
             var acc = new double[1];
-            for (int i = 0; i < values.Length; i++) ArrayOperations.aag[Dbl](values, acc, i);
+            for (int i = 0; i < values.Length; i++) ArrayOperations.addToHandlers[Dbl](values, acc, i);
             Assert.Equal(new double[] { 3, 8, 17 }, values);
             Assert.Equal(17d, acc[0]);
 
             values = new double[] { 3, 5, 9 };
             acc[0] = 0;
-            for (int i = 0; i < values.Length; i++) ArrayOperations.aak[Dbl](values, acc, i);
+            for (int i = 0; i < values.Length; i++) ArrayOperations.subtractToHandlers[Dbl](values, acc, i);
             Assert.Equal(new double[] { 3, 2, 4 }, values);
             Assert.Equal(9d, acc[0]);
         }
@@ -44,7 +44,7 @@ namespace Tests.Part035.DataHandler
             ArrayOperations.WeightedSums[(int)ReturnType.Bool](flags, 0, 3, null, -1, null, integral, axis, kind);
             Assert.Equal(expected, integral);
             // the average is the integral over the axis
-            Assert.Equal(expected[3] / 60, (double)ArrayOperations.aao[(int)ReturnType.Bool](flags, 0, 3, null, -1, null, integral, axis, kind));
+            Assert.Equal(expected[3] / 60, (double)ArrayOperations.avg[(int)ReturnType.Bool](flags, 0, 3, null, -1, null, integral, axis, kind));
         }
 
         [Fact]

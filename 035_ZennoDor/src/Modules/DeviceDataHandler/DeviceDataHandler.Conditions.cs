@@ -439,7 +439,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                     switchValues = arrays[index + 4] as double[];
                     switchCounts = arrays[index + 5] as int[];
                 }
-                return new DevPrmReadingInfo(parameter, arrays[index], ArrayOperations.aae[(int)parameterType](arrays[index]), ArrayOperations.getAsDouble[(int)parameterType], arrays[index + 1] as ValueUpdateType[], switchTimes, switchValues, switchCounts);
+                return new DevPrmReadingInfo(parameter, arrays[index], ArrayOperations.operatorCreators[(int)parameterType](arrays[index]), ArrayOperations.getAsDouble[(int)parameterType], arrays[index + 1] as ValueUpdateType[], switchTimes, switchValues, switchCounts);
             }
         }
         return null;

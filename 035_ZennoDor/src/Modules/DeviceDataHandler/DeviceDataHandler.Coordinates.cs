@@ -328,7 +328,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 								// values are at finIndex, the update types at +1, and the switch
 								// status numbers at +5.
 								list.Add(new DevPrmColoringInfo(prm, tabular[finIndex],
-									ArrayOperations.aae[(int)type](tabular[finIndex]),
+									ArrayOperations.operatorCreators[(int)type](tabular[finIndex]),
 									ArrayOperations.getAsDouble[(int)type],
 									tabular[finIndex+1] as ValueUpdateType[],
 									Color.FromArgb(condition.color), condition.value, condition.oper));
@@ -373,7 +373,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 										for(var index = 0; index < count; index++)
 											conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
-												ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
+												ArrayOperations.operatorCreators[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 												ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 												tabular[finIndex+1] as ValueUpdateType[], Color.FromArgb(255, Color.FromArgb(statuses[index].color)),
 												index+1, Operator.Equal);
@@ -390,7 +390,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 									for(var index = 0; index < count; index++)
 										conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
-											ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
+											ArrayOperations.operatorCreators[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 											ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 											tabular[finIndex+1] as ValueUpdateType[],
 											Color.FromArgb(255, Color.FromArgb(userStatuses[index].color)),
@@ -407,7 +407,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 									for(var index = 0; index < count; index++)
 										conditions[index] = new DevPrmColoringInfo(prm, tabular[finIndex+5] as int[],
-											ArrayOperations.aae[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
+											ArrayOperations.operatorCreators[(int)ReturnType.Int32](tabular[finIndex+5] as int[]),
 											ArrayOperations.getAsDouble[(int)ReturnType.Int32],
 											tabular[finIndex+1] as ValueUpdateType[],
 											Color.FromArgb(switchSettings.onStatuses[index].color),
@@ -439,7 +439,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 						   && type != ReturnType.BLOB
 						   && type != ReturnType.Undefined) {
 							parameter = new DevPrmReadingInfo(prm, tabular[finIndex],
-								ArrayOperations.aae[(int)type](tabular[finIndex]),
+								ArrayOperations.operatorCreators[(int)type](tabular[finIndex]),
 								ArrayOperations.getAsDouble[(int)type],
 								tabular[finIndex+1] as ValueUpdateType[]);
 							colors = coloring.oneColors.OrderBy(color => color.value).ToArray();
@@ -476,7 +476,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 							   && type != ReturnType.BLOB
 							   && type != ReturnType.Undefined) {
 								list.Add(new DevPrmImagingInfo(prm, tabular[finIndex],
-									ArrayOperations.aae[(int)type](tabular[finIndex]),
+									ArrayOperations.operatorCreators[(int)type](tabular[finIndex]),
 									ArrayOperations.getAsDouble[(int)type],
 									tabular[finIndex+1] as ValueUpdateType[],
 									imageIndex, image.value, image.oper));
@@ -523,7 +523,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 							if(type == ReturnType.Boolean)
 								prms[index] = new DevPrmReadingInfo(prm, tabular[finIndex],
-									ArrayOperations.aae[(int)type](tabular[finIndex]),
+									ArrayOperations.operatorCreators[(int)type](tabular[finIndex]),
 									ArrayOperations.getAsDouble[(int)type],
 									tabular[finIndex+1] as ValueUpdateType[]);
 						}

@@ -745,7 +745,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			}
 
 			var values = data.tabular[index];
-			var baseOperator = ArrayOperations.aae[(int)parameter.returnType](values);
+			var baseOperator = ArrayOperations.operatorCreators[(int)parameter.returnType](values);
 			var getValue = ArrayOperations.getAsDouble[(int)parameter.returnType];
 			var value = condition.value;
 			var oper = (int)condition.oper;

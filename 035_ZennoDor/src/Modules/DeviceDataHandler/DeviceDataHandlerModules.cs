@@ -83,9 +83,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         yDeps = innerArrays[index + 4] as double[];
                         yDepsQ = innerArrays[index + 5] as int[];
                     }
-                    // aae and getAsDouble are indexed by the ReturnType numeric value, so their
+                    // operatorCreators and getAsDouble are indexed by the ReturnType numeric value, so their
                     // order must match the enum.
-                    return new ParameterArrays(par, innerArrays[index], ArrayOperations.aae[(int)par.returnType](innerArrays[index]),
+                    return new ParameterArrays(par, innerArrays[index], ArrayOperations.operatorCreators[(int)par.returnType](innerArrays[index]),
                         ArrayOperations.getAsDouble[(int)par.returnType], innerArrays[index + 1] as ValueUpdateType[], xDeps, yDeps, yDepsQ);
                 }
             }
@@ -116,7 +116,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         yDeps = innerArrays[index + 4] as double[];
                         yDepsQ = innerArrays[index + 5] as int[];
                     }
-                    return new ParameterArrays(par, innerArrays[index], ArrayOperations.aae[(int)par.returnType](innerArrays[index]),
+                    return new ParameterArrays(par, innerArrays[index], ArrayOperations.operatorCreators[(int)par.returnType](innerArrays[index]),
                         ArrayOperations.getAsDouble[(int)par.returnType], innerArrays[index + 1] as ValueUpdateType[], xDeps, yDeps, yDepsQ);
                 }
             }
@@ -146,7 +146,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         yDeps = innerArrays[index + 4] as double[];
                         yDepsQ = innerArrays[index + 5] as int[];
                     }
-                    return new ParameterArrays(par, innerArrays[index], ArrayOperations.aae[(int)par.returnType](innerArrays[index]),
+                    return new ParameterArrays(par, innerArrays[index], ArrayOperations.operatorCreators[(int)par.returnType](innerArrays[index]),
                         ArrayOperations.getAsDouble[(int)par.returnType], innerArrays[index + 1] as ValueUpdateType[], xDeps, yDeps, yDepsQ);
                 }
             }

@@ -167,7 +167,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						{
 							// проверка наличия статусов (а) в признаке обновления, (б) в последнем значении
 							if ((((byte)updateType & 2) == 2) ||
-								ArrayOperations.abj[(int)prm.returnType](values, endIndex))
+								ArrayOperations.emptinessDetectors[(int)prm.returnType](values, endIndex))
 							{
 								object value = values.GetValue(endIndex);
 								DevSwitchPrmStatusInfo[] initInfo = data.computeInfo.initInfo.gfArray;
@@ -288,7 +288,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					if ((usingFlags & (UsingInTotal)flag) == (UsingInTotal)flag)
 					{
 						object statValue;
-						if (calcDirectly || finder[classIndex] == ArrayOperations.aao)
+						if (calcDirectly || finder[classIndex] == ArrayOperations.avg)
 						{
 							statValue = null;
 							if (finder[classIndex] != null)

@@ -171,7 +171,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 					#endregion
 
 					if (parameter.packageUpdate == PackageUpdate.First || parameter.packageUpdate == PackageUpdate.Last)
-						ArrayOperations.abl[(int)parameter.cug](context.values, data.typeID, udt, context.flags, parameter.packageUpdate);
+						ArrayOperations.decompress[(int)parameter.cug](context.values, data.typeID, udt, context.flags, parameter.packageUpdate);
 
 					for (int loader = 0; loader < context.loaders.Length; loader++)
 					{

@@ -15,7 +15,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             Array values = tabular[index];
             var flags = tabular[index + 1] as ValueUpdateType[];
             int count = values.Length;
-            var op = ArrayOperations.aae[(int)prm.cug](values);
+            var op = ArrayOperations.operatorCreators[(int)prm.cug](values);
             switch (prm.kind)
             {
                 case DeviceParameterKind.Driver:
@@ -65,7 +65,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             Array values = tabular[index];
             var flags = tabular[index + 1] as ValueUpdateType[];
             int count = values.Length;
-            var op = ArrayOperations.aae[(int)prm.cug](values);
+            var op = ArrayOperations.operatorCreators[(int)prm.cug](values);
             int first = Array.FindIndex(flags, fl => (((byte)fl & (byte)ValueUpdateType.valid) == (byte)ValueUpdateType.valid));
             if (first >= 0)
             {
@@ -163,7 +163,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     }
                                 }
 
-                                handler = ArrayOperations.aak[(int)prm.cug];
+                                handler = ArrayOperations.subtractToHandlers[(int)prm.cug];
                                 sc = Array.CreateInstance(DevPrmInfo.returnTypes[(int)prm.cug], 1);
                                 total = op.get(first);
                                 sc.SetValue(total, 0);
@@ -233,7 +233,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 if (conditional)
                                 {
                                     Array.Copy(saved, values, count);
-                                    handler = ArrayOperations.aak[(int)prm.cug];
+                                    handler = ArrayOperations.subtractToHandlers[(int)prm.cug];
                                     var end = Array.CreateInstance(DevPrmInfo.returnTypes[(int)prm.cug], 1);
                                     total = op.get(first);
                                     end.SetValue(total, 0);
@@ -249,12 +249,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 }
                             }
 
-                            handler = ArrayOperations.aag[(int)prm.cug];
+                            handler = ArrayOperations.addToHandlers[(int)prm.cug];
                             if (accSettings.limitation)
                             {
                                 if (accSettings.lMinimalValue != null || accSettings.lMaximalValue != null)
                                 {
-                                    limitHandler = ArrayOperations.aai[(int)prm.cug];
+                                    limitHandler = ArrayOperations.addLimitedToHandlers[(int)prm.cug];
                                     minimum = accSettings.lMinimalValue;
                                     maximum = accSettings.lMaximalValue;
                                 }
@@ -267,7 +267,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     default:
                         {
                             var diffSettings = (DifferentialSettings)prm.settings;
-                            handler = ArrayOperations.aak[(int)prm.cug];
+                            handler = ArrayOperations.subtractToHandlers[(int)prm.cug];
                             if (diffSettings.initVal == 0)
                             {
                                 total = op.get(first);
@@ -281,7 +281,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         }
                 }
 
-                TotalHandler_2args_with_prev_result_step rateHandler = ArrayOperations.aal[(int)prm.cug];
+                TotalHandler_2args_with_prev_result_step rateHandler = ArrayOperations.rateHandlers[(int)prm.cug];
                 object previous = op.get(first);
                 bool reset2Last = (reset2 != null && reset2[0]);
                 bool reset1Last = (reset1 != null && reset1[0]);

@@ -22,12 +22,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
             int length = parameterArray.Length;
             int last = length - 1;
 
-            BaseOperator parameterArrayOperator = ArrayOperations.aae[(int)deviceParameter.cug](parameterArray);
+            BaseOperator parameterArrayOperator = ArrayOperations.operatorCreators[(int)deviceParameter.cug](parameterArray);
             SwitchSettings parameterSettings = deviceParameter.settings as SwitchSettings;
 
             if (parameterSettings.stateFixation)
             {
-                EmptinessDetectionDelegate checkEmptiness = ArrayOperations.abj[(int)deviceParameter.cug];
+                EmptinessDetectionDelegate checkEmptiness = ArrayOperations.emptinessDetectors[(int)deviceParameter.cug];
                 if (parameterSettings.switchOnFixationTime > 0)
                 {
                     TimeSpan settingsInterval = TimeSpan.FromSeconds(parameterSettings.switchOnFixationTime - 0.5);
@@ -363,7 +363,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 BitArray skip = new BitArray(parameterArray.Length);
                 if (parameterSettings.sticking)
                 {
-                    StickyIdentificator checkStickiness = ArrayOperations.abk[(int)deviceParameter.cug];
+                    StickyIdentificator checkStickiness = ArrayOperations.stickyIdentificators[(int)deviceParameter.cug];
                     TimeShiftType sign;
                     if (parameterSettings.stickingAfterSwitchOnAbs > 0)
                     {
@@ -564,7 +564,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             ValueUpdateType[] updateFlags = tabular[arraysIndex + 1] as ValueUpdateType[];
             int length = parameterArray.Length;
             int last = length - 1;
-            BaseOperator parameterArrayOperator = ArrayOperations.aae[(int)deviceParameter.cug](parameterArray);
+            BaseOperator parameterArrayOperator = ArrayOperations.operatorCreators[(int)deviceParameter.cug](parameterArray);
             bool[] skip = null;
             ModifiableSettings parameterSettings = deviceParameter.settings as ModifiableSettings;
             AssemblyContainer correction = parameterSettings is null || !parameterSettings.valuesFiltration 
@@ -603,7 +603,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 void iterCompute(int i)
                 {
                     loaderData<object> loader = aloaders[i];
-                    EmptinessDetectionDelegate checkEmptiness = ArrayOperations.abj[(int)loader.arrays.Tabular[arraysIndex]
+                    EmptinessDetectionDelegate checkEmptiness = ArrayOperations.emptinessDetectors[(int)loader.arrays.Tabular[arraysIndex]
                         .GetType().GetElementType().TypeHandle.Value.ToInt64()];
                     object value;
                     int start = Math.Max(loaderInfo[i].fileIdIndex, loader.arrays.index);
@@ -619,7 +619,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             skip[filesIndex + j - start] = loader.skip;
                         for (int k = 0; k < arraysIndex; k += 3)
                         {
-                            BaseOperator arrayOperator = ArrayOperations.aae[(int)loader.channels.structure[k + 1]]
+                            BaseOperator arrayOperator = ArrayOperations.operatorCreators[(int)loader.channels.structure[k + 1]]
                                 (data.tabular[k + 1]);
                             if (deviceParameter.cug == ReturnType.Guid)
                             {
@@ -629,7 +629,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             }
                             else
                             {
-                                EmptinessDetectionDelegate isEmpty = ArrayOperations.abj[(int)loader.channels.structure[k + 1]];
+                                EmptinessDetectionDelegate isEmpty = ArrayOperations.emptinessDetectors[(int)loader.channels.structure[k + 1]];
                                 if (!isEmpty(loader.channels.Tabular[k], 2))
                                     arrayOperator.set(loader.channels.Tabular[k].GetValue(2),
                                         filesIndices[i] + j - start);

@@ -27,7 +27,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 		var array = alldt[I2];
 		var StatusesArr = alldt[I2 + 1] as ValueUpdateType[];
 		var length = array.Length;
-		var getter = ArrayOperations.aae[(int) data.ParameterColumnDataType](array);
+		var getter = ArrayOperations.operatorCreators[(int) data.ParameterColumnDataType](array);
 		var getterAsDouble = ArrayOperations.getAsDouble[(int) data.ParameterColumnDataType];
 		var mainConvert = ArrayOperations.getAsLong[(int) data.ParameterColumnDataType];
 		var settings = data.settings as SwitchSettings;

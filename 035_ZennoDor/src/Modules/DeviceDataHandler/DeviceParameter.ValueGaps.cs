@@ -197,7 +197,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // The operation selected by cug fills the span between each pair of
                     // consecutive flagged indices. The flag it receives tells it whether the
                     // parameter is cumulative.
-                    var operationToUse = ArrayOperations.abi[(int)parameter.cug];
+                    var operationToUse = ArrayOperations.smoother[(int)parameter.cug];
                     if ((remapSimulationStepsIndex = Array.FindIndex(valueRef, (ValueUpdateType flag) => (flag & ValueUpdateType.IsValue) == ValueUpdateType.IsValue)) >= 0)
                     {
                         // Entries before the first flagged index get that first value, or the
