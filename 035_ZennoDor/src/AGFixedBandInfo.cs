@@ -156,7 +156,7 @@ namespace ZennoDor
             AGFixedColumnInfo fpi = new AGFixedColumnInfo(prmInfo);
 
             ValueRow r = ValueRow.Single;
-            if (prmInfo.row == ValueRow.PV && groupName != ((DevPrmsGroupInfo)prmInfo).name)
+            if (prmInfo.row == ValueRow.PV && groupName != prmInfo.name)
                 r = prmInfo.row;
 
             switch (prmInfo.addValueType)
@@ -165,10 +165,10 @@ namespace ZennoDor
                     vt = prmInfo.addValueType;
                     break;
                 case AddValueType.Second:
-                    vt = (vt == AddValueType.First && groupName == ((DevPrmsGroupInfo)prmInfo).name) ? prmInfo.addValueType : AddValueType.None;
+                    vt = (vt == AddValueType.First && groupName == prmInfo.name) ? prmInfo.addValueType : AddValueType.None;
                     break;
                 case AddValueType.Third:
-                    vt = (vt == AddValueType.Second && groupName == ((DevPrmsGroupInfo)prmInfo).name) ? prmInfo.addValueType : AddValueType.None;
+                    vt = (vt == AddValueType.Second && groupName == prmInfo.name) ? prmInfo.addValueType : AddValueType.None;
                     r = prmInfo.row;
                     break;
                 default:
@@ -181,7 +181,7 @@ namespace ZennoDor
             switch (vt)
             {
                 case AddValueType.Second:
-                    current.description = ((DevPrmsGroupInfo)prmInfo).description == null ? null : new StoreMultiCaption() { UseDefaultSubCaption = true };
+                    current.description = prmInfo.description == null ? null : new StoreMultiCaption() { UseDefaultSubCaption = true };
                     fpi.rowIndex = 1;
                     flagingUseSameContainer = true;
                     break;
@@ -216,7 +216,7 @@ namespace ZennoDor
 
             if (!flagingUseSameContainer)
                 subGroupsList.Add(current = new AGFixedBandInfo(prmInfo, h[(int)prmInfo.addValueType], prmInfo.addValueType));
-            groupName = ((DevPrmsGroupInfo)prmInfo).name;
+            groupName = prmInfo.name;
 
             current.columns.Add(fpi);
         }

@@ -90,7 +90,7 @@ namespace ZennoDor
         {
             // Throws InvalidCastException unless prmInfo's runtime type is DevPrmsGroupInfo; a
             // null prmInfo fails here with NullReferenceException.
-            name = ((DevPrmsGroupInfo)prmInfo).name;
+            name = prmInfo.name;
             alias = prmInfo.alias;
             addValueType = prmInfo.addValueType;
             width = prmInfo.columnWidth;

@@ -479,10 +479,10 @@ namespace ZennoDor {
 		/// value gives 0/0, which is NaN.
 		/// </summary>
 		public static ArraySummator[] aver = new ArraySummator[13] {
-				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (double)(long)summ[0](a, b, e, ssArr, status) / (double)(ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
-				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (double)(long)summ[1](a, b, e, ssArr, status) / (double)(ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
-				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (double)(long)summ[2](a, b, e, ssArr, status) / (double)(ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
-				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (double)(long)summ[3](a, b, e, ssArr, status) / (double)(ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
+				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (long)summ[0](a, b, e, ssArr, status) / (double)(ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
+				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (long)summ[1](a, b, e, ssArr, status) / (double)(ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
+				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (long)summ[2](a, b, e, ssArr, status) / (double)(ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
+				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (long)summ[3](a, b, e, ssArr, status) / (double)(ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
 				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { double[] n = (double[])a; double count = 0, n1 = 0; if(ssArr == null) { for(int i=b; i<=e; ++i) { double v = n[i]; if(!double.IsNaN(v) && !double.IsInfinity(v)) { count += v; ++n1; } } } else if(status < 0) { for(int j=0, f=ssArr.Length; j<f; ++j) { double v = n[ssArr[j].absIndex]; if(!double.IsNaN(v) && !double.IsInfinity(v)) { count += v; ++n1; } } } else { for(int j=0, f=ssArr.Length; j<f; ++j) { if(ssArr[j].Status == status) { double v = n[ssArr[j].absIndex]; if(!double.IsNaN(v) && !double.IsInfinity(v)) { count += v; ++n1; } } } } return count / n1; },
 				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return DateTime.MinValue; },
 				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { int n = ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status)); return n > 0 ? TimeSpan.FromSeconds(((TimeSpan)summ[6](a, b, e, ssArr, status)).TotalSeconds / n) : TimeSpan.Zero; },
@@ -490,7 +490,7 @@ namespace ZennoDor {
 				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return Quadro<Guid>.Empty; },
 				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return null; },
 				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return null; },
-				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (Coordinates)summ[11](a, b, e, ssArr, status) / (double)(ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
+				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return (Coordinates)summ[11](a, b, e, ssArr, status) / (ssArr == null ? a.Length : (status < 0 ? ssArr.Length : ssArr.Count(ss => ss.Status == status))); },
 				delegate(Array a, int b, int e, StatusStage[] ssArr, int status) { return Location.Empty; }
 			};
 
@@ -921,7 +921,7 @@ namespace ZennoDor {
 				case DeviceParameterKind.Mecha_Triple:
 					for(int p = b, q = b+1; q <= e; ++p, ++q) {
 						// Trapezoid rule. Example: axis step 2 with values 4 and 6 adds 10.
-						total += (axis[q] - axis[p]) * ((double)m[p] + (double)m[q]) / 2d;
+						total += (axis[q] - axis[p]) * (m[p] + (double)m[q]) / 2d;
 						integral[q] = total;
 					}
 					break;
@@ -951,7 +951,7 @@ namespace ZennoDor {
 				case DeviceParameterKind.Alarm_2:
 				case DeviceParameterKind.Mecha_Triple:
 					for(int p = b, q = b+1; q <= e; ++p, ++q) {
-						total += (axis[q] - axis[p]) * ((double)m[p] + (double)m[q]) / 2d;
+						total += (axis[q] - axis[p]) * (m[p] + (double)m[q]) / 2d;
 						integral[q] = total;
 					}
 					break;
@@ -981,7 +981,7 @@ namespace ZennoDor {
 				case DeviceParameterKind.Alarm_2:
 				case DeviceParameterKind.Mecha_Triple:
 					for(int p = b, q = b+1; q <= e; ++p, ++q) {
-						total += (axis[q] - axis[p]) * ((double)m[p] + (double)m[q]) / 2d;
+						total += (axis[q] - axis[p]) * (m[p] + (double)m[q]) / 2d;
 						integral[q] = total;
 					}
 					break;
@@ -1294,14 +1294,14 @@ namespace ZennoDor {
 					setON = -1;
 				}
 			}
-			return minLng == double.MaxValue ? (double)0 : minLng;
+			return minLng == double.MaxValue ? 0 : minLng;
 		}
 
 		private static object maxRun<T0, T1>(Array a, int b, int e, StatusStage[] ssArr, int status, DataArrays arrays, double[] integral, double[] axis, DeviceParameterKind kind) where T1:IValue<T0>, new() {
 			if(arrays.run == null) return null;
 			T0[] n = (T0[])a;
 			T1 v = new T1();
-			double maxLng = (double)0;
+			double maxLng = 0;
 			double[] run = arrays.run;
 			int setON = -1, setOFF = 0;
 			bool sh = kind == DeviceParameterKind.On_Off || kind == DeviceParameterKind.On_Off_2;
@@ -1327,7 +1327,7 @@ namespace ZennoDor {
 			if(arrays.run == null) return null;
 			T0[] n = (T0[])a;
 			T1 v = new T1();
-			double sum = (double)0;
+			double sum = 0;
 			double[] run = arrays.run;
 			int setON = -1, setOFF = 0, cnt = 0;
 			bool sh = kind == DeviceParameterKind.On_Off || kind == DeviceParameterKind.On_Off_2;

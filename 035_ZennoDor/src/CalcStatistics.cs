@@ -468,35 +468,35 @@ internal class CalcStatistics
         }
         if (this.counters[0] != null)
         {
-            lf.COUNTER1 = (long)(int)this.counters[0].arrOperator.get(J);
+            lf.COUNTER1 = (int)this.counters[0].arrOperator.get(J);
         }
         if (this.counters[1] != null)
         {
-            lf.COUNTER2 = (long)(int)this.counters[1].arrOperator.get(J);
+            lf.COUNTER2 = (int)this.counters[1].arrOperator.get(J);
         }
         if (this.counters[2] != null)
         {
-            lf.COUNTER3 = (long)(int)this.counters[2].arrOperator.get(J);
+            lf.COUNTER3 = (int)this.counters[2].arrOperator.get(J);
         }
         if (this.counters[3] != null)
         {
-            lf.COUNTER4 = (long)(int)this.counters[3].arrOperator.get(J);
+            lf.COUNTER4 = (int)this.counters[3].arrOperator.get(J);
         }
         if (this.counters[4] != null)
         {
-            lf.COUNTER5 = (long)(int)this.counters[4].arrOperator.get(J);
+            lf.COUNTER5 = (int)this.counters[4].arrOperator.get(J);
         }
         if (this.counters[5] != null)
         {
-            lf.COUNTER6 = (long)(int)this.counters[5].arrOperator.get(J);
+            lf.COUNTER6 = (int)this.counters[5].arrOperator.get(J);
         }
         if (this.counters[6] != null)
         {
-            lf.COUNTER7 = (long)(int)this.counters[6].arrOperator.get(J);
+            lf.COUNTER7 = (int)this.counters[6].arrOperator.get(J);
         }
         if (this.counters[7] != null)
         {
-            lf.COUNTER8 = (long)(int)this.counters[7].arrOperator.get(J);
+            lf.COUNTER8 = (int)this.counters[7].arrOperator.get(J);
         }
         if (this.tankLevels[0] != null)
         {

@@ -75,6 +75,6 @@ namespace ZennoDor
 
         public CustomStoreModuleClass(SchemeStorage.IElementSettingsSerializer serializer, byte[] data) : base(serializer, data) { }
 
-        public CustomStoreModuleClass(SchemeStorage.IElementSettingsSerializer serializer, MemoryStream stream) : base(serializer, (Stream)stream) { }
+        public CustomStoreModuleClass(SchemeStorage.IElementSettingsSerializer serializer, MemoryStream stream) : base(serializer, stream) { }
     }
 }

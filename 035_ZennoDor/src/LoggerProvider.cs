@@ -16,24 +16,24 @@ namespace ZennoDor {
     public void LogTrace(string message, params object[] args) {
       // The cast gives null the Exception type, so the call binds as the exception-taking form.
       // args is forwarded as the same array, not wrapped in a new one.
-      ZennoDor.Classes.GlobalSettings.LogTrace(message, (Exception )null, bat, args);
+      ZennoDor.Classes.GlobalSettings.LogTrace(message, null, bat, args);
     }
 
     public void LogDebug(string message, params object[] args) {
-      ZennoDor.Classes.GlobalSettings.LogDebug(message, (Exception )null, bat, args);
+      ZennoDor.Classes.GlobalSettings.LogDebug(message, null, bat, args);
     }
 
     public void LogInfo(string message, params object[] args) {
-      ZennoDor.Classes.GlobalSettings.LogInfo(message, (Exception )null, bat, args);
+      ZennoDor.Classes.GlobalSettings.LogInfo(message, null, bat, args);
     }
     public void LogWarn(string message, params object[] args) {
-      ZennoDor.Classes.GlobalSettings.LogWarn(message, (Exception )null, bat, args);
+      ZennoDor.Classes.GlobalSettings.LogWarn(message, null, bat, args);
     }
     public void LogError(string message, params object[] args) {
-      ZennoDor.Classes.GlobalSettings.LogError(message, (Exception )null, bat, args);
+      ZennoDor.Classes.GlobalSettings.LogError(message, null, bat, args);
     }
     public void LogFatal(string message, params object[] args) {
-      ZennoDor.Classes.GlobalSettings.LogFatal(message, (Exception)null, bat, args);
+      ZennoDor.Classes.GlobalSettings.LogFatal(message, null, bat, args);
     }
     /// <summary>
     /// A call whose second argument is an Exception picks this overload, so the exception is logged

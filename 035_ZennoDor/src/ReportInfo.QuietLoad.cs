@@ -87,7 +87,7 @@ namespace ZennoDor
 
       SearchSourceInfo startSource = null;
       int startRecord = -1;
-      int searchStepsMax = 2 * ((int)Math.Ceiling(Math.Log((double)sources.Length, 2d)) + 1);
+      int searchStepsMax = 2 * ((int)Math.Ceiling(Math.Log(sources.Length, 2d)) + 1);
       int startIndex = -1;
       if (!SearchStart(parent, plugin, trace, handler, devNumber, loadNotIn, searchSources, timeZoneInfo, sourcesInfoDict, cacheInfo, root, range.startDateTime, ref startSource, ref startRecord, cancellationToken, percent => reportProgress?.Invoke(percent, new ReportProgressInfo(fromTo)), ref searchStep, searchStepsMax))
       {

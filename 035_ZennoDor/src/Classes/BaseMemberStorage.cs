@@ -340,8 +340,8 @@ namespace ZennoDor.Classes
 									param.ParameterType.IsArray,
 									locPrm.Title,
 									range,
-									attributes.MinValue == double.MinValue ? (double?)null : attributes.MinValue,
-									attributes.MaxValue == double.MinValue ? (double?)null : attributes.MaxValue);
+									attributes.MinValue == double.MinValue ? null : attributes.MinValue,
+									attributes.MaxValue == double.MinValue ? null : attributes.MaxValue);
 
 								arguments += (parameters[i].hasDefault ? "[" + param.Name + "]" : param.Name);
 								if (!string.IsNullOrWhiteSpace(locPrm.Title))

@@ -19,16 +19,16 @@ namespace ZennoDor.Classes
           GarraTix.ElementType element,
           GlobalSettings globalSettings)
         {
-            GroupStore[] first1 = elementsStore != null ? elementsStore.Groups : (GroupStore[])null;
-            ElementStore[] first2 = elementsStore != null ? elementsStore.Elements : (ElementStore[])null;
+            GroupStore[] first1 = elementsStore != null ? elementsStore.Groups : null;
+            ElementStore[] first2 = elementsStore != null ? elementsStore.Elements : null;
             List<ModuleClassInfo> availableModules = GlobalSettingsConstructor.availableModules;
             InstalledModule[] array = globalSettings.GetModulesIncludesAutoAdded().Cast<InstalledModule>().ToArray<InstalledModule>();
             List<InstalledModule> installedModules = globalSettings.installedModules;
             if (first1 != null && first1.Length != 0)
                 return new ElementNode(first1[0], element, availableModules, array, installedModules, ElementNodeExtenders.executingAssembly);
             if (first2 != null && first2.Length != 0)
-                return new ElementNode((GroupStore)first2[0], element, availableModules, array, installedModules, ElementNodeExtenders.executingAssembly);
-            return (ElementNode)null;
+                return new ElementNode(first2[0], element, availableModules, array, installedModules, ElementNodeExtenders.executingAssembly);
+            return null;
         }
 
         public static ElementNode[] ToElementNodeListPartial(
@@ -51,7 +51,7 @@ namespace ZennoDor.Classes
                 {
                     if (groups[guidIndex].ParentGUID != Guid.Empty)
                     {
-                        int groupIndex = Array.FindIndex(groups, (Predicate<GroupStore>)(a => a.GUID == groups[guidIndex].ParentGUID));
+                        int groupIndex = Array.FindIndex(groups, a => a.GUID == groups[guidIndex].ParentGUID);
                         if (groupIndex >= 0)
                         {
                             elementNodeList[guidIndex].Parent = elementNodeList[groupIndex];
@@ -80,24 +80,24 @@ namespace ZennoDor.Classes
                 foreach (GroupOrElementInfo groupOrElementInfo in collection)
                     GlobalSettings.LogWarn("Sticking to multiple roots detected. Element GUID = " + groupOrElementInfo.GUID.ToString(), Array.Empty<object>());
             }
-            elementNodeList.RemoveAll((Predicate<ElementNode>)(a => collection.Contains((GroupOrElementInfo)a)));
+            elementNodeList.RemoveAll(a => collection.Contains(a));
             int count = elementNodeList.Count;
             if (elements != null)
             {
                 for (int index3 = 0; index3 < elements.Length; ++index3)
                 {
-                    ElementNode elementNode4 = elementNodeList.Take<ElementNode>(count).FirstOrDefault<ElementNode>((Func<ElementNode, bool>)(a => a.GUID == elements[index3].ParentGUID));
+                    ElementNode elementNode4 = elementNodeList.Take<ElementNode>(count).FirstOrDefault<ElementNode>(a => a.GUID == elements[index3].ParentGUID);
                     if (elementNode4 == null && dictionary.TryGetValue(elements[index3].ParentGUID, out GroupOrElementInfo groupOrElementInfo) && groupOrElementInfo is ElementNode elementNode5)
                         elementNode4 = elementNode5;
                     if (elementNode4 != null)
-                        elementNodeList.Add(new ElementNode((GroupStore)elements[index3], element, availableModules, array, installedModules, ElementNodeExtenders.executingAssembly)
+                        elementNodeList.Add(new ElementNode(elements[index3], element, availableModules, array, installedModules, ElementNodeExtenders.executingAssembly)
                         {
                             Parent = elementNode4
                         });
                 }
             }
             ElementNode[] elementNodeArray = elementNodeList.ToArray();
-            ((IEnumerable<GroupOrElementInfo>)elementNodeArray).FillChildrens();
+            elementNodeArray.FillChildrens();
             return elementNodeArray;
         }
 
@@ -120,15 +120,15 @@ namespace ZennoDor.Classes
                 {
                     if (groups[index].ParentGUID != Guid.Empty)
                     {
-                        int groupIndex = Array.FindIndex(groups, (Predicate<GroupStore>)(a => a.GUID == groups[index].ParentGUID));
+                        int groupIndex = Array.FindIndex(groups, a => a.GUID == groups[index].ParentGUID);
                         if (groupIndex >= 0)
                             elementNodeList[index].Parent = elementNodeList[groupIndex];
                     }
                 }
             }
-            Tuple<ElementNode, int>[] tupleArray1 = elementNodeList.Where<ElementNode>((Func<ElementNode, bool>)(a => a.Parent == null)).Select<ElementNode, Tuple<ElementNode, int>>((Func<ElementNode, Tuple<ElementNode, int>>)(a => new Tuple<ElementNode, int>(a, elementNodeList.Count<ElementNode>((Func<ElementNode, bool>)(b => b.Parent == a))))).OrderBy<Tuple<ElementNode, int>, int>((Func<Tuple<ElementNode, int>, int>)(a => a.Item2)).ToArray<Tuple<ElementNode, int>>();
-            Tuple<ElementNode, int> tuple = ((IEnumerable<Tuple<ElementNode, int>>)tupleArray1).FirstOrDefault<Tuple<ElementNode, int>>();
-            ElementNode elementNode = tuple != null ? tuple.Item1 : (ElementNode)null;
+            Tuple<ElementNode, int>[] tupleArray1 = elementNodeList.Where<ElementNode>(a => a.Parent == null).Select<ElementNode, Tuple<ElementNode, int>>(a => new Tuple<ElementNode, int>(a, elementNodeList.Count<ElementNode>(b => b.Parent == a))).OrderBy<Tuple<ElementNode, int>, int>(a => a.Item2).ToArray<Tuple<ElementNode, int>>();
+            Tuple<ElementNode, int> tuple = tupleArray1.FirstOrDefault<Tuple<ElementNode, int>>();
+            ElementNode elementNode = tuple != null ? tuple.Item1 : null;
             if (elementNode == null)
                 elementNodeList.Add(elementNode = new ElementNode(GlobalSettings.CommonFields.str_RootGroup));
             int index1 = elementNodeList.IndexOf(elementNode);
@@ -162,22 +162,22 @@ namespace ZennoDor.Classes
                 foreach (GroupOrElementInfo groupOrElementInfo in collection)
                     GlobalSettings.LogWarn("Sticking to multiple roots detected. Element GUID = " + groupOrElementInfo.GUID.ToString(), Array.Empty<object>());
             }
-            elementNodeList.RemoveAll((Predicate<ElementNode>)(a => collection.Contains((GroupOrElementInfo)a)));
+            elementNodeList.RemoveAll(a => collection.Contains(a));
             int count = elementNodeList.Count;
             if (elements != null)
             {
                 for (int index3 = 0; index3 < elements.Length; ++index3)
                 {
-                    ElementNode elementNode3 = elementNodeList.Take<ElementNode>(count).FirstOrDefault<ElementNode>((Func<ElementNode, bool>)(a => a.GUID == elements[index3].ParentGUID));
+                    ElementNode elementNode3 = elementNodeList.Take<ElementNode>(count).FirstOrDefault<ElementNode>(a => a.GUID == elements[index3].ParentGUID);
                     if (elementNode3 != null)
-                        elementNodeList.Add(new ElementNode((GroupStore)elements[index3], element, availableModules, array, installedModules, ElementNodeExtenders.executingAssembly)
+                        elementNodeList.Add(new ElementNode(elements[index3], element, availableModules, array, installedModules, ElementNodeExtenders.executingAssembly)
                         {
                             Parent = elementNode3
                         });
                 }
             }
             ElementNode[] elementNodeArray = elementNodeList.ToArray();
-            ((IEnumerable<GroupOrElementInfo>)elementNodeArray).FillChildrens();
+            elementNodeArray.FillChildrens();
             return elementNodeArray;
         }
 
@@ -258,7 +258,7 @@ namespace ZennoDor.Classes
                 multipleRoot.Add(node);
                 node = node.Parent;
             }
-            return (HashSet<GroupOrElementInfo>)null;
+            return null;
         }
 
         public static Task<bool> ValidateSettings(
@@ -274,7 +274,7 @@ namespace ZennoDor.Classes
             int count = recompLog.Count;
             try
             {
-                List<Guid> list = Partitioner.Create(0, nodes.Length, (int)Math.Ceiling((double)nodes.Length / (double)MaxDegreeOfParallelism.ElementNodeExtenders)).AsParallel<Tuple<int, int>>().WithDegreeOfParallelism<Tuple<int, int>>(MaxDegreeOfParallelism.ElementNodeExtenders).WithMergeOptions<Tuple<int, int>>(ParallelMergeOptions.FullyBuffered).SelectMany<Tuple<int, int>, Guid>((Func<Tuple<int, int>, IEnumerable<Guid>>)(pair =>
+                List<Guid> list = Partitioner.Create(0, nodes.Length, (int)Math.Ceiling(nodes.Length / (double)MaxDegreeOfParallelism.ElementNodeExtenders)).AsParallel<Tuple<int, int>>().WithDegreeOfParallelism<Tuple<int, int>>(MaxDegreeOfParallelism.ElementNodeExtenders).WithMergeOptions<Tuple<int, int>>(ParallelMergeOptions.FullyBuffered).SelectMany<Tuple<int, int>, Guid>(pair =>
                 {
                     List<Guid> result = new List<Guid>();
                     for (int localI = pair.Item1; localI < pair.Item2; ++localI)
@@ -284,16 +284,16 @@ namespace ZennoDor.Classes
                         if (validateResult.changed)
                             result.Add(node.GUID);
                         lock (recompLog)
-                            recompLog.AddRange((IEnumerable<CompileValidateResult>)validateResult.results);
+                            recompLog.AddRange(validateResult.results);
                         Action<int> action = reportProgress;
                         if (action != null)
                             action(1);
                     }
-                    return (IEnumerable<Guid>)result;
-                })).ToList<Guid>();
+                    return result;
+                }).ToList<Guid>();
                 if (list.Count > 0)
                 {
-                    changedElements.UnionWith((IEnumerable<Guid>)list);
+                    changedElements.UnionWith(list);
                     result = true;
                 }
             }
@@ -356,7 +356,7 @@ namespace ZennoDor.Classes
             KML.KMLBaseObject localBaseObject = node.geoCache?.GetKMLObject(node.Name, localKmlStyle1, node.GUID);
             if (localBaseObject == null)
                 return localBaseObject;
-            GroupSettingsStore groupSettingsStore = node.Type != GroupNodeType.Group ? (GroupSettingsStore)new ElementSettingsStore(node) : new GroupSettingsStore(node);
+            GroupSettingsStore groupSettingsStore = node.Type != GroupNodeType.Group ? new ElementSettingsStore(node) : new GroupSettingsStore(node);
             if (!groupSettingsStore.IsEmpty())
                 localBaseObject.AgSettings = groupSettingsStore;
             return localBaseObject;
@@ -366,7 +366,7 @@ namespace ZennoDor.Classes
           this ElementNode node,
           GarraTix.ElementType setupMode = GarraTix.ElementType.Nothing)
         {
-            return node.geoCache?.GetKMLObject(node.Name, (KML.KMLStyle)null, node.GUID);
+            return node.geoCache?.GetKMLObject(node.Name, null, node.GUID);
         }
 
         public static KML.KMLStyle GetKMLStyle(

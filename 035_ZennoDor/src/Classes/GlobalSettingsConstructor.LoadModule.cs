@@ -35,7 +35,7 @@ namespace ZennoDor.Classes
       string uniqueName;
       if (module == null)
       {
-        uniqueName = (string) null;
+        uniqueName = null;
       }
       else
       {
@@ -53,8 +53,8 @@ namespace ZennoDor.Classes
         if (string.IsNullOrWhiteSpace(uniqueName))
           return null;
       }
-      string fileName = (string) null;
-      string chosenClass = (string) null;
+      string fileName = null;
+      string chosenClass = null;
       Guid chosenGuid = Guid.Empty;
       if (custModule != null)
       {
@@ -76,21 +76,21 @@ namespace ZennoDor.Classes
       {
         chosenGuid = Guid.NewGuid();
       }
-      CustomSecurityStoreModule securityStoreModule = securityModule == null ? (CustomSecurityStoreModule) null : ((IEnumerable<CustomSecurityStoreModule>) securityModule).FirstOrDefault<CustomSecurityStoreModule>(m => m.ClassName == moduleClass.TypeFullName);
+      CustomSecurityStoreModule securityStoreModule = securityModule == null ? null : securityModule.FirstOrDefault<CustomSecurityStoreModule>(m => m.ClassName == moduleClass.TypeFullName);
       InstalledModule newModule = CreateInstanceModule(uniqueName, chosenGuid, moduleClass, prevModule, securityStoreModule, settings);
       InstalledModule installedModule = settings.GetModulesIncludesAutoAdded().FirstOrDefault<InstalledModule>(m => m.GUID == newModule.GUID);
-      IAutoGRAPHSettings[] prevCommonSettings = installedModule == null ? (IAutoGRAPHSettings[]) null : installedModule.CommonSettings;
+      IAutoGRAPHSettings[] prevCommonSettings = installedModule == null ? null : installedModule.CommonSettings;
       if (storeModule != null)
         newModule.LoadMultiCaption(storeModule.Caption);
       TranslateFields(moduleClass.xmlElement, newModule.Module);
-      CustomStoreModuleClass TECmodule = custModuleClass == null ? (CustomStoreModuleClass) null : ((IEnumerable<CustomStoreModuleClass>) custModuleClass).FirstOrDefault<CustomStoreModuleClass>(m => m.ClassName == moduleClass.TypeFullName);
-      newModule.CommonSettings = TECmodule == null ? (IAutoGRAPHSettings[]) null : GettingFromXMLType(TECmodule.NewSettings);
+      CustomStoreModuleClass TECmodule = custModuleClass == null ? null : custModuleClass.FirstOrDefault<CustomStoreModuleClass>(m => m.ClassName == moduleClass.TypeFullName);
+      newModule.CommonSettings = TECmodule == null ? null : GettingFromXMLType(TECmodule.NewSettings);
       if (newModule.CommonSettings != null && newModule.CommonSettings.GetType() != typeof (object))
       {
         try
         {
-          List<string> localization = replaceWithDependence ? new List<string>() : (List<string>) null;
-          SettingsValidateResult validateResult = newModule.Module.SettingsObjectValidate(newModule.ShellProvider, (object) newModule.CommonSettings, localization, Guid.Empty);
+          List<string> localization = replaceWithDependence ? new List<string>() : null;
+          SettingsValidateResult validateResult = newModule.Module.SettingsObjectValidate(newModule.ShellProvider, newModule.CommonSettings, localization, Guid.Empty);
           if (localization != null)
           {
             foreach (string message in localization)
@@ -130,13 +130,13 @@ namespace ZennoDor.Classes
       if (individualSettings != null)
         newModule.IndividualSettings = individualSettings;
       else
-        newModule.IndividualSettings = GettingFromXMLType(custModule != null ? custModule.NewSettings : (AutoGRAPHSettings[]) null);
+        newModule.IndividualSettings = GettingFromXMLType(custModule != null ? custModule.NewSettings : null);
       if (newModule.IndividualSettings != null && newModule.IndividualSettings.GetType() != typeof (object))
       {
         try
         {
-          List<string> localization = replaceWithDependence ? new List<string>() : (List<string>) null;
-          SettingsValidateResult validateResult = newModule.Module.SettingsObjectValidate(newModule.ShellProvider, (object) newModule.IndividualSettings, localization, Guid.Empty);
+          List<string> localization = replaceWithDependence ? new List<string>() : null;
+          SettingsValidateResult validateResult = newModule.Module.SettingsObjectValidate(newModule.ShellProvider, newModule.IndividualSettings, localization, Guid.Empty);
           if (localization != null)
           {
             foreach (string message in localization)
@@ -174,14 +174,14 @@ namespace ZennoDor.Classes
         }
       }
       bool needRecompile = false;
-      List<CompileValidateResult> compileLog = replaceWithDependence ? new List<CompileValidateResult>() : (List<CompileValidateResult>) null;
+      List<CompileValidateResult> compileLog = replaceWithDependence ? new List<CompileValidateResult>() : null;
       ChangedElementsContainer changeValues = new ChangedElementsContainer();
       LoadModuleElementsSettings(settings, newModule, ref needRecompile, compileLog, changeValues);
       result.Recompiling |= needRecompile;
       if (compileLog != null)
         OutputRecompLog(compileLog);
-      CustomStoreModule custBarModule = custModules != null ? ((IEnumerable<CustomStoreModule>) custModules).FirstOrDefault<CustomStoreModule>(m => m.ClassName == newModule.ModuleInfo.TypeFullName) : (CustomStoreModule) null;
-      CustomStoreModule custDependModule = custModuleDependences != null ? ((IEnumerable<CustomStoreModule>) custModuleDependences).FirstOrDefault<CustomStoreModule>(m => m.ClassName == newModule.ModuleInfo.TypeFullName) : (CustomStoreModule) null;
+      CustomStoreModule custBarModule = custModules != null ? custModules.FirstOrDefault<CustomStoreModule>(m => m.ClassName == newModule.ModuleInfo.TypeFullName) : null;
+      CustomStoreModule custDependModule = custModuleDependences != null ? custModuleDependences.FirstOrDefault<CustomStoreModule>(m => m.ClassName == newModule.ModuleInfo.TypeFullName) : null;
       CreateBarItems(newModule, ref errorModule, custBarModule);
       object[] panels = GetPanels(newModule, errorModule);
       if (externalData == null && panels != null && custBarModule == null)
@@ -208,7 +208,7 @@ namespace ZennoDor.Classes
       {
         try
         {
-          newModule.Module.FireChanges(newModule.ShellProvider, settingsType, ElementType.module, (PrevSettingsDelegates) new PrevSettingsDelegatesShell(newModule, prevCommonSettings, (IAutoGRAPHSettings[]) null, settings), Guid.Empty);
+          newModule.Module.FireChanges(newModule.ShellProvider, settingsType, ElementType.module, new PrevSettingsDelegatesShell(newModule, prevCommonSettings, null, settings), Guid.Empty);
         }
         catch (Exception ex)
         {

@@ -35,7 +35,7 @@ namespace ZennoDor.Classes
                 prmInfos.AddRange(arr.tabularPrmsGroupInfoArray.Flatten());
             foreach (var name in arr_columnNameAdd)
             {
-                var prmInfo = prmInfos.Find(p => ((DevPrmsGroupInfo)p).name == name);
+                var prmInfo = prmInfos.Find(p => p.name == name);
                 if (prmInfo == null || _TemplateSettings.ContainsKey(name))
                     continue;
                 var hint = new TemplateItemMapHint(trackStatusesInfo, prmInfo.caption, prmInfo.unit);
@@ -98,7 +98,7 @@ namespace ZennoDor.Classes
                         case StatusesDefinedType.InException:
                         {
                             if (extSwitchStatusesDict != null)
-                                extSwitchStatusesDict.TryGetValue(((DevPrmsGroupInfo)prmInfo).name, out devExtStatuses);
+                                extSwitchStatusesDict.TryGetValue(prmInfo.name, out devExtStatuses);
                             break;
                         }
                         case StatusesDefinedType.InSwitch:

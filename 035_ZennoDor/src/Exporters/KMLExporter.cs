@@ -76,7 +76,7 @@ namespace ZennoDor.Exporters
                     var style = (entry as ElementNode).GetKMLStyle(settings, setupMode);
                     (entry as ElementNode).SetChildElementsToObject(settings, ref style);
                     var objWithStyle = (entry as ElementNode).GetKMLObjectWithStyle(settings, style, setupMode);
-                    ((KMLFolder)kmlFile).Items.Add(objWithStyle);
+                    kmlFile.Items.Add(objWithStyle);
 
                     if (!kmlFile.Styles.ContainsKey(style.ID))
                         kmlFile.Styles.Add(style.ID, style);
@@ -85,7 +85,7 @@ namespace ZennoDor.Exporters
                 if (entry.Type != GroupNodeType.Folder) continue;
 
                 if (filter is not null && filter(entry)) continue;
-                ((KMLFolder)kmlFile).Items.Add(BuildExportList(entry, kmlFile, settings, filter, setupMode));
+                kmlFile.Items.Add(BuildExportList(entry, kmlFile, settings, filter, setupMode));
             }
         }
 

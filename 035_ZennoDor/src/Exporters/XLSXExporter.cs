@@ -357,7 +357,7 @@ namespace ZennoDor.Exporters
                         ws.Cell(currentRow, columnIndicies[value.name]).Style.DateFormat.SetNumberFormatId(14);
                         break;
                     default:
-                        ws.Cell(currentRow, columnIndicies[value.name]).Value = (XLCellValue)((object)value.value).ToString();
+                        ws.Cell(currentRow, columnIndicies[value.name]).Value = (XLCellValue)value.value.ToString();
                         ws.Cell(currentRow, columnIndicies[value.name]).Style.NumberFormat.SetNumberFormatId(49);
                         break;
                 }

@@ -526,7 +526,7 @@ namespace ZennoDor.Extenders
 
                         stm.Position = 0;
 
-                        settings = (T)(object)xmlSerializer.Deserialize(stm);
+                        settings = (T)xmlSerializer.Deserialize(stm);
                     }
                 }
                 catch (Exception ex)

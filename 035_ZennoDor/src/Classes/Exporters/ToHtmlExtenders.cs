@@ -49,7 +49,7 @@ namespace ZennoDor.Classes.Exporters
         /// <returns></returns>
         public static string ToHtmlTable(this IEnumerable<ModuleClassInfo> availableModules, bool LTR, string[] arr_AvModulesHeaders, string str_BuiltInModules)
         {
-            var modsByGroupNames = ((IEnumerable<ModuleClassInfo>)availableModules).Where(a => !String.IsNullOrEmpty(a.GroupName)).GroupBy(a => a.GroupName).Select(a =>
+            var modsByGroupNames = availableModules.Where(a => !String.IsNullOrEmpty(a.GroupName)).GroupBy(a => a.GroupName).Select(a =>
             new XElement("grp", new XAttribute("name", a.Key), a
                 .Select(m => new XElement("module",
                     new XAttribute("name", m.ModuleName),

@@ -127,7 +127,7 @@ namespace ZennoDor.Classes.ModuleProviders
                     });
                 }
                 return storage;
-            }, (Type)null);
+            }, null);
         }
     }
 }

@@ -95,7 +95,7 @@ namespace ZennoDor.Classes.ModuleProviders
                 IZennoDor DBShellProvider = DBModule.CreateShellProvider(Shell);
 
                 return ((IDeviceDataHandler)DBModule.Module).GetParametersDictionary(DBShellProvider, type);
-            }, (Type)null);
+            }, null);
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace ZennoDor.Classes.ModuleProviders
                     }
                 }
                 return new Tuple<object[], DataArrays[], ReportTimeSpan>(classicDataTable.Values.ToArray(), dataArrays, trueReportTimeSpan);
-            }, (Type)null);
+            }, null);
 
         }
 
@@ -723,7 +723,7 @@ namespace ZennoDor.Classes.ModuleProviders
         /// <param name="needParamsForReport">Параметры для поиска</param>
         public ImplementInfo[] GetReportInfoAreaMode(Guid[] guidArray, Guid[] areaGuids, SourceType sourceType, ReportTimeSpan reportTimeSpan, bool groupingByArea, ImagesSize mainImageSize = ImagesSize.Large, ImagesSize statusImagesSize = ImagesSize.Small, TimeZoneInfo alternateTimeZoneInfo = null, CancellationToken cancellationToken = default, ReportProgress reportProgress = null, bool disableMultithread = true, NeedParamsForReport needParamsForReport = null)
         {
-            return Shell.InCrossWorking(GetReportInfo, (Type)null);
+            return Shell.InCrossWorking(GetReportInfo, null);
 
             ImplementInfo[] GetReportInfo()
             {

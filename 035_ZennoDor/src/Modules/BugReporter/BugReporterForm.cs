@@ -46,15 +46,15 @@ namespace ZennoDor.Modules.BugReporter
         {
             int w, h;
             // Takes the virtual screen so every monitor is captured in one image.
-            w = (int)SystemInformation.VirtualScreen.Width;
-            h = (int)SystemInformation.VirtualScreen.Height;
+            w = SystemInformation.VirtualScreen.Width;
+            h = SystemInformation.VirtualScreen.Height;
 
             using (Bitmap bip = new Bitmap(w, h))
             using (Graphics G = Graphics.FromImage((bip)))
             {
                 // Copies from the virtual screen origin, which can be negative when a monitor sits
                 // left of or above the primary one.
-                G.CopyFromScreen((int)SystemInformation.VirtualScreen.Left, (int)SystemInformation.VirtualScreen.Top, 0, 0, bip.Size);
+                G.CopyFromScreen(SystemInformation.VirtualScreen.Left, SystemInformation.VirtualScreen.Top, 0, 0, bip.Size);
                 // The shared static counter keeps names distinct when two shots fall within the
                 // same second.
                 string filePath = string.Format("{0}AGNET_PrintScreen - {1}x{2} ({3} #{4}).png", Path.GetTempPath(), w, h, DateTime.Now.ToString("yyyy-dd-MM_hh-mm-ss"), total++);

@@ -424,7 +424,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     if (toUpdate[i] && resValid[i] && ccArr[i] == GarraTix.CrdFiltration._Valid)
                     {
-                        misCrdInt = rArr[i] / (double)1000;
+                        misCrdInt = rArr[i] / 1000;
                         if (valuesUpdatingArr is not null)
                             valuesUpdatingArr[i] |= GarraTix.ValueUpdateType.General;
                         updatedData |= GarraTix.CrdIndependentFields.DataType.Tachometer | GarraTix.CrdIndependentFields.DataType.Location;
@@ -450,7 +450,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     if (toUpdate[i] && resValid[i] && ccArr[i] == GarraTix.CrdFiltration._Valid)
                     {
-                        misCrdInt = rArr[i] / (double)100000;
+                        misCrdInt = rArr[i] / 100000;
                         if (valuesUpdatingArr is not null)
                             valuesUpdatingArr[i] |= GarraTix.ValueUpdateType.General;
                         updatedData |= GarraTix.CrdIndependentFields.DataType.Tachometer | GarraTix.CrdIndependentFields.DataType.Location;

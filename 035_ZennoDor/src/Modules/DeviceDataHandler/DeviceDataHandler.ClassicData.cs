@@ -703,7 +703,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                         var dataEntry = new AGDataFields();
 
-                        dataEntry.TYPE = (int)daJM.typeID[i];
+                        dataEntry.TYPE = daJM.typeID[i];
 
                         var end = TimeZoneInfo.ConvertTimeFromUtc(daJM.udt[i], daJM.computeInfo.initInfo.timeZoneInfo);
 

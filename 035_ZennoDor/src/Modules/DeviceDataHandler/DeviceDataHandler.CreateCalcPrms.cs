@@ -368,7 +368,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         if (ignitionFormula != null && ignition.eof == null)
         {
           ignition.eof = yg.hwh("", 57602);
-          parameters.Add(new DeviceParameter(ignition.eof, "", groupCaption, ignitionFormula, yg.hwh("", 61367), DevPrmsType.Calculated, DeviceParameterType.Normal, ReturnType.Boolean, DeviceParameterKind.Discrete, AddToTotal.None, AddToTotal.None, 75, groupColor, 0, TotalValueType.None, ValueRow.Current, yg.hwh("", 61472), yg.hwh("", 61434), yg.hwh("", 61660), yg.hwh("", 59025), yg.hwh("", 59246), yg.hwh("", 61434), (StoreMultiCaption) null, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, (StoreMultiCaption) null, (StoreMultiCaption) null, (List<DeviceParameter>) null));
+          parameters.Add(new DeviceParameter(ignition.eof, "", groupCaption, ignitionFormula, yg.hwh("", 61367), DevPrmsType.Calculated, DeviceParameterType.Normal, ReturnType.Boolean, DeviceParameterKind.Discrete, AddToTotal.None, AddToTotal.None, 75, groupColor, 0, TotalValueType.None, ValueRow.Current, yg.hwh("", 61472), yg.hwh("", 61434), yg.hwh("", 61660), yg.hwh("", 59025), yg.hwh("", 59246), yg.hwh("", 61434), null, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, null, null, null));
         }
       }
       result.alineTrack.parameter = ignition.eof;
@@ -386,7 +386,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(movement.eom))
           {
             movement.eok = yg.hwh("", 61911);
-            parameters.Add(new DeviceParameter(movement.eok, "", groupCaption, yg.hwh("", 58037) + movementInput.ToString(), yg.hwh("", 61367), DevPrmsType.Calculated, DeviceParameterType.Normal, ReturnType.Boolean, DeviceParameterKind.Discrete, AddToTotal.None, AddToTotal.None, 75, groupColor, 0, TotalValueType.None, ValueRow.Current, yg.hwh("", 61472), yg.hwh("", 63196), yg.hwh("", 62994), yg.hwh("", 60178), yg.hwh("", 58252), yg.hwh("", 60650), (StoreMultiCaption) null, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, (StoreMultiCaption) null, (StoreMultiCaption) null, (List<DeviceParameter>) null));
+            parameters.Add(new DeviceParameter(movement.eok, "", groupCaption, yg.hwh("", 58037) + movementInput.ToString(), yg.hwh("", 61367), DevPrmsType.Calculated, DeviceParameterType.Normal, ReturnType.Boolean, DeviceParameterKind.Discrete, AddToTotal.None, AddToTotal.None, 75, groupColor, 0, TotalValueType.None, ValueRow.Current, yg.hwh("", 61472), yg.hwh("", 63196), yg.hwh("", 62994), yg.hwh("", 60178), yg.hwh("", 58252), yg.hwh("", 60650), null, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, null, null, null));
           }
         }
       }
@@ -397,7 +397,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         settings = filterSettings;
     }
     if (groupIndex != parameters.Count)
-      parameters.Insert(groupIndex, new DeviceParametersGroup(groupCaption, yg.hwh("", 61472), yg.hwh("", 59628), yg.hwh("", 58607), yg.hwh("", 58738), yg.hwh("", 57766), yg.hwh("", 58691), (StoreMultiCaption) null, groupColor));
+      parameters.Insert(groupIndex, new DeviceParametersGroup(groupCaption, yg.hwh("", 61472), yg.hwh("", 59628), yg.hwh("", 58607), yg.hwh("", 58738), yg.hwh("", 57766), yg.hwh("", 58691), null, groupColor));
 
     for (int analogIndex = 0; analogIndex < 8; ++analogIndex)
     {
@@ -606,7 +606,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
             filtrationBit <<= 1;
           }
           DesignerParam levelGroup = DesignerParamListExtenders.GetParamByType(designerParams, ParamGroupType.Levels);
-          levelExpression = new DesignerParamExpression(levelGroup.ParamGuid, levelGroup.ParamGroupType, (string) null, levelSensor.eon, (string) null, (string) null, (string) null, (string) null, levelField)
+          levelExpression = new DesignerParamExpression(levelGroup.ParamGuid, levelGroup.ParamGroupType, null, levelSensor.eon, null, null, null, null, levelField)
           {
             GraphColor = Color.DodgerBlue.ToArgb()
           };
@@ -908,7 +908,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
     }
 
     if (designerParams.Count == 0 && initialParametersCount == parameters.Count)
-      return (CalcPrmsSettings) null;
+      return null;
     DeviceDataHandlerSynchronizer.mergeLists(designerParams, parameters, shell);
     result.designerParamsList = designerParams;
     result.parameters = parameters.ToArray();

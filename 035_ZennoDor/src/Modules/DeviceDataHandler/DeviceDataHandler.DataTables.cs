@@ -79,7 +79,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     
                     row.SERNUM = serNum;
                     
-                    row.TYPE = (int)arrays.typeID[c];
+                    row.TYPE = arrays.typeID[c];
                     
                     var udt = TimeZoneInfo.ConvertTimeFromUtc(arrays.udt[c], timeZone);
                     row.DATETIME = formatter.ToCustomString(udt, "u");

@@ -90,7 +90,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 
         var routesSettings = (RoutesSettings)ms[2];
 
-        var ts = TimeSpan.FromMinutes((double)modComDefSettings.reportTSExtension);
+        var ts = TimeSpan.FromMinutes(modComDefSettings.reportTSExtension);
 
         var templatesSettings = (TemplatesSettings)ms[5];
         // добавление групп и устройств, элементов и так далее
@@ -192,7 +192,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 
         if (imageProps is not null)
         {
-            arrays.imageName = ((ElementImageProps)imageProps).image;
+            arrays.imageName = imageProps.image;
             arrays.imageHue = imageProps.hue;
         }
         else

@@ -191,7 +191,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             for (var i = 0; i < count; i++) {
                 if (!(records[i] is DeviceEventRecord er))
                     continue;
-                switch ((int)er.EventId) {
+                switch (er.EventId) {
                     // Event 0x40 looks backwards from this record for a time gap of more than 15
                     // min. The search gives up once it has gone more than 1 min back from the
                     // event. Only when such a gap is found is FaAlt cleared on the record just
@@ -224,7 +224,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         if (handler.photoReasonArr[ci] == null)
                             handler.createPhotoArrays(ci);
                         handler.cameraNum[pos_photo] |= 1 << ci;
-                        handler.photoReasonArr[ci][pos_photo] = (int)er.PhotoReason;
+                        handler.photoReasonArr[ci][pos_photo] = er.PhotoReason;
                         handler.photoUDTArr[ci][pos_photo] = er.PhotoDT;
                         break;
                 }

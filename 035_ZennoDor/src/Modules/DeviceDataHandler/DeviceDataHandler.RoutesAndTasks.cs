@@ -112,12 +112,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 IAutoGRAPHSettings[] sa = shell.GetMySettings(SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid, InheritType.Inherit);
                 if (sa == null || sa.Length < 5)
-                    return (GarraTix.GroupOrElementInfo[])null;
+                    return null;
                 return tasksSettings((TasksSettings)sa[4]);
             }
             catch
             {
-                return (GarraTix.GroupOrElementInfo[])null;
+                return null;
             }
         }
 
@@ -125,11 +125,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             List<TaskItem> tasksList1;
             if (settings == null)
-                tasksList1 = (List<TaskItem>)null;
+                tasksList1 = null;
             else
                 tasksList1 = settings.TasksList;
             if (tasksList1 == null)
-                return (GarraTix.GroupOrElementInfo[])null;
+                return null;
             GarraTix.GroupOrElementInfo[] result = new GarraTix.GroupOrElementInfo[settings.TasksList.Count];
             for (int index = 0; index < settings.TasksList.Count; index++)
             {
@@ -231,7 +231,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         GarraTix.AGBandInfo[] GarraTix.IDeviceDataHandler.GetDevPrmBands(GarraTix.IZennoDor shell, GarraTix.DevPrmsGroupInfo[] groups, float totalWidth)
         {
             if (groups == null)
-                return (GarraTix.AGBandInfo[])null;
+                return null;
             AddValueType addValueType = AddValueType.None;
             string name = null;
             GarraTix.AGBandInfo lastBand = null;
@@ -262,7 +262,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 foreach (GarraTix.AGColumnInfo item in columns)
                     item.rowCount = 1;
             }
-            float m = totalWidth / System.Linq.Enumerable.Sum<GarraTix.AGBandInfo>((IEnumerable<GarraTix.AGBandInfo>)result, (System.Func<GarraTix.AGBandInfo, float>)(ku.ecz ?? (ku.ecz = new System.Func<GarraTix.AGBandInfo, float>(ku.dzw.ehh))));
+            float m = totalWidth / System.Linq.Enumerable.Sum<GarraTix.AGBandInfo>(result, ku.ecz ?? (ku.ecz = new System.Func<GarraTix.AGBandInfo, float>(ku.dzw.ehh)));
             if (m != 1f)
             {
                 foreach (GarraTix.AGColumnInfo column in columns)
@@ -279,9 +279,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public static GarraTix.LookUpEditItem[] getGFTypeDescriptions(GFTypeDescription[] types)
         {
             List<GarraTix.LookUpEditItem> a = new List<GarraTix.LookUpEditItem>(
-                new GarraTix.LookUpEditItem[] { new GarraTix.LookUpEditItem((object)decimal.Zero, "<пусто>") }
+                new GarraTix.LookUpEditItem[] { new GarraTix.LookUpEditItem(decimal.Zero, "<пусто>") }
             );
-            return a.Concat<GarraTix.LookUpEditItem>(System.Linq.Enumerable.Where<GFTypeDescription>(types, (System.Func<GFTypeDescription, bool>)(ku.eda ?? (ku.eda = new System.Func<GFTypeDescription, bool>(ku.dzw.ehi)))).Select<GFTypeDescription, GarraTix.LookUpEditItem>((System.Func<GFTypeDescription, GarraTix.LookUpEditItem>)(ku.edb ?? (ku.edb = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehj))))).ToArray<GarraTix.LookUpEditItem>();
+            return a.Concat<GarraTix.LookUpEditItem>(System.Linq.Enumerable.Where<GFTypeDescription>(types, ku.eda ?? (ku.eda = new System.Func<GFTypeDescription, bool>(ku.dzw.ehi))).Select<GFTypeDescription, GarraTix.LookUpEditItem>(ku.edb ?? (ku.edb = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehj)))).ToArray<GarraTix.LookUpEditItem>();
         }
 
         GarraTix.LookUpEditItem[] GarraTix.IDeviceDataHandler.GetRouteTypeDescriptions(GarraTix.IZennoDor shell)
@@ -291,7 +291,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         internal static GarraTix.LookUpEditItem[] getRouteTypeDescriptions(GFTypeDescription[] types)
         {
-            return System.Linq.Enumerable.Where<GFTypeDescription>(types, (System.Func<GFTypeDescription, bool>)(ku.edc ?? (ku.edc = new System.Func<GFTypeDescription, bool>(ku.dzw.ehk)))).Select<GFTypeDescription, GarraTix.LookUpEditItem>((System.Func<GFTypeDescription, GarraTix.LookUpEditItem>)(ku.edd ?? (ku.edd = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehl)))).ToArray<GarraTix.LookUpEditItem>();
+            return System.Linq.Enumerable.Where<GFTypeDescription>(types, ku.edc ?? (ku.edc = new System.Func<GFTypeDescription, bool>(ku.dzw.ehk))).Select<GFTypeDescription, GarraTix.LookUpEditItem>(ku.edd ?? (ku.edd = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehl))).ToArray<GarraTix.LookUpEditItem>();
         }
     
 

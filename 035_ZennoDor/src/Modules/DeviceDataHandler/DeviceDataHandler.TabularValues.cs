@@ -1033,7 +1033,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         //Обработка участков прохождения обрабатываемых площадей.
         var areaStart = -1;
         var currentArea = Guid.Empty;
-        var maxDuration = TimeSpan.FromMinutes((double)DevProperties.trackColoringSettings.trackMaxDuration);
+        var maxDuration = TimeSpan.FromMinutes(DevProperties.trackColoringSettings.trackMaxDuration);
         for (var i = 0; i < crd_length; i++)
         {
           var area = arrays.gfRaw[arrays.gfRawAreasOffset, i];

@@ -563,7 +563,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		private static void getAddrNoSurface(StageArrays stages, DataArrays data)
 		{
 			if (data.address == null || !data.searchAddrTrip) return;
-			var mstDb = (DevPrmInfoExpData)(object)data.computeInfo.prmsInfo;
+			var mstDb = (DevPrmInfoExpData)data.computeInfo.prmsInfo;
 			LocationAddr[] adr = data.address;
 			StatusStage[] ss = stages.stagesInfoArray;
 			double dis = mstDb.modComSettings.ABaseThreshold;

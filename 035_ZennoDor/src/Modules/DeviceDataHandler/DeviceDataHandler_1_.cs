@@ -352,7 +352,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		{
 			for (; first <= last; first++)
 			{
-				if ((byte)filtration[first] == 0)
+				if (filtration[first] == 0)
 				{
 					DateTime time = periodStart.Date.Add(dates[first].TimeOfDay);
 					if (!(periodStart <= time && time <= periodEnd))
@@ -365,7 +365,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			}
 			for (; first <= last; last--)
 			{
-				if ((byte)filtration[last] == 0)
+				if (filtration[last] == 0)
 				{
 					DateTime time = periodEnd.Date.Add(dates[last].TimeOfDay);
 					if (!(periodStart <= time && time <= periodEnd))
@@ -434,7 +434,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					{
 						excluded[pos] = true;
 					}
-					else if ((int)items.TypeId[j] == 0 && items.HDOP[j] == 0)
+					else if (items.TypeId[j] == 0 && items.HDOP[j] == 0)
 					{
 						excluded[pos] = true;
 					}
@@ -459,19 +459,19 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					filtration[pos] = DTFiltration.DT_8;
 					excluded[pos] = true;
 				}
-				else if ((int)items.TypeId[j] == 0 && items.HDOP[j] == 0)
+				else if (items.TypeId[j] == 0 && items.HDOP[j] == 0)
 				{
 					excluded[pos] = true;
 				}
 				if ((int)items.TypeId[j] >= 0 && filtration[pos] != DTFiltration.DT_4 && items.CRCValid[j])
 				{
-					inputBit = ((uint)items.Inputs[j] & 1024u) != 0;
+					inputBit = (items.Inputs[j] & 1024u) != 0;
 					if (!prevInputBit & inputBit)
 					{
 						hasFix = false;
 					}
 					prevInputBit = inputBit;
-					if ((int)items.TypeId[j] == 0 && items.HDOP[j] > 0 && items.TimeValid[j])
+					if (items.TypeId[j] == 0 && items.HDOP[j] > 0 && items.TimeValid[j])
 					{
 						hasFix = true;
 					}
@@ -487,7 +487,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				{
 					filtration[pos] = DTFiltration.DT_9;
 				}
-				if ((byte)filtration[pos] == 0)
+				if (filtration[pos] == 0)
 				{
 					dates[pos] = items.DT[j];
 				}
@@ -498,7 +498,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			int runStart = -1, runEnd = 0;
 			for (int j = 0; j < count; j++)
 			{
-				if ((byte)filtration[j] == 0)
+				if (filtration[j] == 0)
 				{
 					DateTime time = dates[j];
 					if (time >= minDate)
@@ -531,7 +531,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				{
 					if ((int)draftItems.TypeId[j] >= 0 && filtration[pos2] != DTFiltration.DT_4 && draftItems.CRCValid[j])
 					{
-						inputBit = ((uint)draftItems.Inputs[j] & 1024u) != 0;
+						inputBit = (draftItems.Inputs[j] & 1024u) != 0;
 						if (!inputBit)
 						{
 							prevPos = -1;
@@ -546,7 +546,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						}
 						prevInputBit = inputBit;
 						prevPos = pos2;
-						if ((int)draftItems.TypeId[j] == 0 && draftItems.HDOP[j] > 0 && draftItems.TimeValid[j])
+						if (draftItems.TypeId[j] == 0 && draftItems.HDOP[j] > 0 && draftItems.TimeValid[j])
 						{
 							hasFix = true;
 						}
@@ -566,7 +566,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 				}
 			}
 			// форвард
-			int firstValid = Array.FindIndex(filtration, (DTFiltration value) => (byte)value == 0);
+			int firstValid = Array.FindIndex(filtration, (DTFiltration value) => value == 0);
 			DateTime lastTime = firstValid >= 0 ? dates[firstValid] : DateTime.MinValue;
 			for (int j = 0; j < count; j++)
 			{

@@ -71,7 +71,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
             if (typeId >= 0 && typeId < CrdIndependentFields.setRecordArrayLength)
             {
                 bitArray[i] = true;
-                if ((byte)arrFiltertations[i] <= 1 || (CrdIndependentFields.passInvTimeDTF[(int)(byte)arrFiltertations[i]] && CrdIndependentFields.passInvTimeTypes[typeId]) || typeId == 65)
+                if ((byte)arrFiltertations[i] <= 1 || (CrdIndependentFields.passInvTimeDTF[(byte)arrFiltertations[i]] && CrdIndependentFields.passInvTimeTypes[typeId]) || typeId == 65)
                 {
                     bitArray2[i] = true;
                 }
@@ -208,7 +208,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
         valueList.UnionWith(GetIndexGFFromExpression(expression));
         if (valueList.Any<int>())
         {
-            List<string> list = designerParamsList.GetExpressionListByType(GarraTix.ParamGroupType.GraphField).Select<DesignerParamExpression, string>((Func<DesignerParamExpression, string>)(dp => dp.uniqueName)).ToList<string>();
+            List<string> list = designerParamsList.GetExpressionListByType(GarraTix.ParamGroupType.GraphField).Select<DesignerParamExpression, string>(dp => dp.uniqueName).ToList<string>();
             foreach (int num in valueList)
             {
                 if (num >= 0 && num < list.Count)

@@ -393,8 +393,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                 #region Подготовка ссылок на словари элементов для поиска по идентификаторам
 
-                dictByStrPelriMex = ((ExpressionBase)ef).elmByStrDict;
-                dictByIntPelriMex = ((ExpressionBase)ef).elmByIDDict;
+                dictByStrPelriMex = ef.elmByStrDict;
+                dictByIntPelriMex = ef.elmByIDDict;
 
                 #endregion
 
@@ -718,7 +718,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                                 colorInt = imgPropsInfo.hue;
                                                 // A hue of 0 keeps the default color.
                                                 if (colorInt != 0) resultColor = colorInt;
-                                                resultIcon = ((ElementImageProps)imgPropsInfo).image;
+                                                resultIcon = imgPropsInfo.image;
                                             }
 
                                             // Any element that resolves is shown as status 1.

@@ -83,7 +83,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         actualReturnedValue = currRecord.Value & maskForID;
                         if (returnedValuesExistsUpdateType != null)
                             returnedValuesExistsUpdateType[i] |= GarraTix.ValueUpdateType.ValueUpdated | GarraTix.ValueUpdateType.Initial;
-                        newDataTypes |= (GarraTix.CrdIndependentFields.DataType)allowedDataType;
+                        newDataTypes |= allowedDataType;
                     }
                 }
                 returnedValuesForParameter[i] = actualReturnedValue;
@@ -539,7 +539,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 actualReturnedValue = currItem.Value.Value;
                                 if (returnedValuesExistsUpdateType != null)
                                     returnedValuesExistsUpdateType[i] |= GarraTix.ValueUpdateType.ValueUpdated;
-                                newDataTypes |= (GarraTix.CrdIndependentFields.DataType)newDataType;
+                                newDataTypes |= newDataType;
                                 break;
                             }
                     }

@@ -591,7 +591,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     loaderData<object> loader = new loaderData<object>(correction, data, parameterInitInfo, perDayValInfo, perMonthValInfo,
                         default(ReturnType), deviceParameter.UsedParams, 0, null, null, null);
-                    (loader.arrays as CrdIndependentFields).copyModifiedFlags(null);
+                    loader.arrays.copyModifiedFlags(null);
                     aloaders[i] = loader;
                 }
 
@@ -676,7 +676,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     loaderData<object> loader = aloaders[i];
                     if (!correction.partialCalc)
                     {
-                        CrdIndependentFields c = loader.arrays as CrdIndependentFields;
+                        CrdIndependentFields c = loader.arrays;
                         c.combineModifiedFlags(crdIndependentFields);
                         crdIndependentFields = c;
                     }

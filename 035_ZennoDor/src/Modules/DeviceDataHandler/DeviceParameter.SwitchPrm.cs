@@ -81,7 +81,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 		// loop below only looks values up in that dictionary.
 		if (dynamicStatuses)
 		{
-			var onSettings = settings as SwitchSettings;
+			var onSettings = settings;
 			switch (onSettings.onStatusesDefined)
 			{
 				case StatusesDefinedType.RouteCompliance:
@@ -256,7 +256,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 										// image is still taken from the found props.
 										if (customHue != 0)
 											hueValue = customHue;
-										defImg = ((ElementImageProps) localHueHighlightedHue).image;
+										defImg = localHueHighlightedHue.image;
 									}
 								}
 								var temp = DeviceDataHandler.CreateDevSwitchPrmStatusInfoFunc(searchType == ElementType.Tool ? DeviceDataHandler.GetName(activator, key) : key.Name, hueValue, defType, Operator.Equal, 0D, defImg, customHue);
@@ -283,7 +283,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 										customHue = localHueHighlightedHue.hue;
 										if (customHue != 0)
 											hueValue = customHue;
-										defImg = ((ElementImageProps) localHueHighlightedHue).image;
+										defImg = localHueHighlightedHue.image;
 									}
 								}
 								var temp = DeviceDataHandler.CreateDevSwitchPrmStatusInfoFunc(searchType == ElementType.Tool ? DeviceDataHandler.GetName(activator, key) : key.Name, hueValue, defType, Operator.Equal, 0D, defImg, customHue);
@@ -325,7 +325,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 									customHue = localHueHighlightedHue.hue;
 									if (customHue != 0)
 										hueValue = customHue;
-									defImg = ((ElementImageProps) localHueHighlightedHue).image;
+									defImg = localHueHighlightedHue.image;
 								}
 								var temp = DeviceDataHandler.CreateDevSwitchPrmStatusInfoFunc(searchType == ElementType.Tool ? DeviceDataHandler.GetName(activator, key) : key.Name, hueValue, defType, Operator.Equal, 0D, defImg, customHue);
 								temp.ID = key.GUID;
@@ -352,7 +352,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 										customHue = localHueHighlightedHue.hue;
 										if (customHue != 0)
 											hueValue = customHue;
-										defImg = ((ElementImageProps) localHueHighlightedHue).image;
+										defImg = localHueHighlightedHue.image;
 									}
 								}
 								var temp = DeviceDataHandler.CreateDevSwitchPrmStatusInfoFunc(searchType == ElementType.Tool ? DeviceDataHandler.GetName(activator, key) : key.Name, hueValue, defType, Operator.Equal, 0D, defImg, customHue);
@@ -377,7 +377,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 										customHue = localHueHighlightedHue.hue;
 										if (customHue != 0)
 											hueValue = customHue;
-										defImg = ((ElementImageProps) localHueHighlightedHue).image;
+										defImg = localHueHighlightedHue.image;
 									}
 								}
 								var temp = DeviceDataHandler.CreateDevSwitchPrmStatusInfoFunc(searchType == ElementType.Tool ? DeviceDataHandler.GetName(activator, key) : key.Name, hueValue, defType, Operator.Equal, 0D, defImg, customHue);

@@ -169,7 +169,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             int result = 1;
             foreach (var item in paramsList.GetExpressionListByType(ParamGroupType.GeoFence))
             {
-                if ((object)item == (object)param)
+                if (item == param)
                 {
                     return "CurFenceID{" + result.ToString() + "}";
                 }

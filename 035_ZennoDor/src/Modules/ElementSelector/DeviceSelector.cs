@@ -345,7 +345,7 @@ namespace ZennoDor.Modules.ElementSelector
 			IAutoGRAPHSettings[] grpComSettings, OnlineInfo onlineInfo, MainImageProps mainImage)
 		{
 			var colSets = (BackForeImagesSettings) grpComSettings[0];
-			var finalParams = (SortedDictionary<string, object>) onlineInfo?.finalParams;
+			var finalParams = onlineInfo?.finalParams;
 			bool simulation;
 			List<ImageProperties> imagesPropsArray = new List<ImageProperties>();
 			simulation = onlineInfo == null;
@@ -382,7 +382,7 @@ namespace ZennoDor.Modules.ElementSelector
 			
 			var cursors = (CursorColouringSettings) sets[1];
 			var finalParams = onlineInfo?.finalParams != null
-				? (SortedDictionary<string, object>) onlineInfo.finalParams
+				? onlineInfo.finalParams
 				: null;
 			var imagesPropsArray = getImgPropertiesListFunc(shellProvider, sets, onlineInfo, imageInfo);
 			var coloringSet = cursors.cursorColoring;

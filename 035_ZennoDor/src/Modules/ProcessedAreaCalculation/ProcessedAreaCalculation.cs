@@ -282,8 +282,8 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 		protected static Action<int, int, int, Matrix, Area> GetDrawFacetAction(DrawingObject drawingObject)
 		{
 			return drawingObject == DrawingObject.Track
-				? (Action<int, int, int, Matrix, Area>)DrawTrackFacet
-				: drawingObject == DrawingObject.Polygon ? DrawPolygonFacet : (Action<int, int, int, Matrix, Area>)DrawHoleFacet;
+				? DrawTrackFacet
+				: drawingObject == DrawingObject.Polygon ? DrawPolygonFacet : DrawHoleFacet;
 		}
 
 		/// <summary>
@@ -541,7 +541,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 
 			if (kb is KMLPoint kp)
 			{
-				var k = GenerateCircle(kp, (double)kp.Radius, 300);
+				var k = GenerateCircle(kp, kp.Radius, 300);
 
 				if (k != null)
 				{

@@ -615,7 +615,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 
 
             AreaPoint centerPoint = new AreaPoint(bitmapSize.Width / 2 - ((boundCoordsforsize.Lx + boundCoordsforsize.Rx) / 2), bitmapSize.Height / 2 + ((boundCoordsforsize.By + boundCoordsforsize.Ty) / 2));
-            AreaPoint[] kmlpoints = CreateField(scale, ((KML.KMLMultipointObject)kmlPoly).Points, centerPoint);
+            AreaPoint[] kmlpoints = CreateField(scale, kmlPoly.Points, centerPoint);
 
             polyData = new PolygonData
             {
@@ -1291,7 +1291,7 @@ namespace ZennoDor.Modules.ProcessedAreaCalculation
 
             PolygonData polyData = new PolygonData
             {
-                Path = ((KML.KMLMultipointObject)polygon).Points.Select(p => GetScaledUTMCoords(scale, Vac.GetTerParams(p.Lat), p.Lng)).ToArray(),
+                Path = polygon.Points.Select(p => GetScaledUTMCoords(scale, Vac.GetTerParams(p.Lat), p.Lng)).ToArray(),
                 Holes = polygon.Holes.Select(hole => hole.Select(p => GetScaledUTMCoords(scale, Vac.GetTerParams(p.Lat), p.Lng)).ToArray()).ToArray()
             };
 

@@ -53,7 +53,7 @@ namespace ZennoDor.Modules.SettingsLogger
             if (ShellProvider == null)
                 return null;
             return
-                ((IEnumerable<Guid>) ShellProvider.GetModulesGuidArray(module => module is ISettingsLogger))
+                ShellProvider.GetModulesGuidArray(module => module is ISettingsLogger)
                     .Select(moduleGuid => (ISettingsLogger) ShellProvider.GetModuleInfo(moduleGuid)?.module)
                     .FirstOrDefault();
         }

@@ -64,7 +64,7 @@ namespace ZennoDor.Modules.TechControl
                 if (!values.ContainsKey(mileage.Name)) continue;
                 double resValue = values[mileage.Name];
                 double? mileageValue = mileage.Value;
-                double? resCorrValue = mileageValue == null ? (double?)null : resValue - mileageValue;
+                double? resCorrValue = mileageValue == null ? null : resValue - mileageValue;
                 if (resCorrValue != null)
                 {
                     props.Add(CreateCorrectionProperty(device, mileage.Name, resCorrValue.Value));
@@ -151,7 +151,7 @@ namespace ZennoDor.Modules.TechControl
         public double? GetLastParameterValue(Guid device, string inspectedObjectName, string parameterName)
         {
             decimal? dt = GetLastTableValue<decimal>(device, inspectedObjectName, parameterName);
-            return dt is decimal val ? (double?)Convert.ToDouble(val) : null;
+            return dt is decimal val ? Convert.ToDouble(val) : null;
         }
 
         public double GetCorrection(Guid device, string parameterName)
@@ -349,7 +349,7 @@ namespace ZennoDor.Modules.TechControl
                         PrmMileage mileageResult = pma[parameter.Name];
                         double? value = mileageResult.Value;
                         double arg2 = parameter.Value ?? 0;
-                        mileageResult.Value = (value != null) ? (double?)(value.GetValueOrDefault() + arg2) : null;
+                        mileageResult.Value = (value != null) ? value.GetValueOrDefault() + arg2 : null;
                     }
                     else
                     {

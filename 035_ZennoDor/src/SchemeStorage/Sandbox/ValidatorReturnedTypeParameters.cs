@@ -374,7 +374,7 @@ namespace ZennoDor.SchemeStorage.Sandbox
 					if (!cur[i])
 						continue;
 					ValueUpdateType currentValid = ValidStatus(arrayValidUpdates[i][index]);
-					if ((byte)currentValid != 0)
+					if (currentValid != 0)
 						return currentValid;
 				}
 			}
@@ -476,14 +476,14 @@ namespace ZennoDor.SchemeStorage.Sandbox
 					if (cur[bit++])
 					{
 						ValueUpdateType currentValid = ValidStatus(updates[vindex]);
-						if ((byte)currentValid != 0)
+						if (currentValid != 0)
 							return currentValid;
 					}
 				foreach (int vindex in carryDTInfo.valid)
 					if (cur[bit++])
 					{
 						ValueUpdateType currentValid = ValidStatus(((ValueUpdateType[])carryUpdates[vindex])[carryIndex]);
-						if ((byte)currentValid != 0)
+						if (currentValid != 0)
 							return currentValid;
 					}
 			}
