@@ -31,8 +31,7 @@ namespace ZennoDor
 		/// </summary>
 		protected override DockPanel				CreateDockPanel( DockingStyle dock, bool createControlContainer )
 		{
-			DockPanel dockp															= new CustomDockPanel( createControlContainer, dock, this );
-			return dockp;
+			return new CustomDockPanel( createControlContainer, dock, this );
 		}
 
 	}

@@ -312,9 +312,7 @@ namespace ZennoDor
 
 			if (GFSetting == null || GFSetting.Length <= 3)
 				return null;
-			var a = (GFSetting[3] as GFStyleSettings);
-			var b = a?.Style;
-			return b;
+			return (GFSetting[3] as GFStyleSettings)?.Style;
 		}
 		#endregion
 

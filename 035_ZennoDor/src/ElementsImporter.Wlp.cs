@@ -24,12 +24,11 @@ namespace ZennoDor
     #region Help Methods
     public static string[] ParseWlpExpr(string expr)
     {
-      var splittedExpr = ("%" + new string(expr.Reverse().ToArray())).Split(expectedExprReverseSplitters, 2, StringSplitOptions.RemoveEmptyEntries)
+      return ("%" + new string(expr.Reverse().ToArray())).Split(expectedExprReverseSplitters, 2, StringSplitOptions.RemoveEmptyEntries)
                                                 .Where(s => s.Length > 0)
                                                 .Select(s => s.Remove(0, 1))
                                                 .Reverse()
                                                 .ToArray();
-      return splittedExpr;
     }
 
     static Regex backSearchRegex;

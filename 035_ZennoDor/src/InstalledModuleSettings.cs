@@ -259,8 +259,7 @@ namespace ZennoDor
             else
                 Settings[iModule] = settingsArray;
 
-            res = SetSettingsResult.SuccessfulOperation;
-            return res;
+            return SetSettingsResult.SuccessfulOperation;
         }
 
         public object getSettings(InstalledModule iModule)

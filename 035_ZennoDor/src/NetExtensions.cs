@@ -12,8 +12,7 @@ static class NetExtensions
 
         if (genericTypeDefinition == typeof(Nullable<>))
         {
-            genericType = Nullable.GetUnderlyingType(type).FullName + "?";
-            return genericType;
+            return Nullable.GetUnderlyingType(type).FullName + "?";
         }
 
         genericType = genericTypeDefinition.FullName.Substring(0, genericTypeDefinition.FullName.Length - 2) + '<';

@@ -19,8 +19,7 @@ namespace ZennoDor.Classes
             Type td = t.GetGenericTypeDefinition();
             if (td == typeof(Nullable<>))
             {
-                v = Nullable.GetUnderlyingType(t).FullName + "?";
-                return v;
+                return Nullable.GetUnderlyingType(t).FullName + "?";
             }
             v = td.FullName.Substring(0, td.FullName.Length - 2) + "<";
             foreach (Type tt in t.GetGenericArguments())

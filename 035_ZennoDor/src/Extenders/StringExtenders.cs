@@ -33,12 +33,10 @@ namespace ZennoDor.Extenders
         public static CultureInfo getCultureInfoByTwoLetter(this string lang)
         {
             var l = CultureInfo.GetCultures(CultureTypes.NeutralCultures);
-            var l2 = l.FirstOrDefault(n =>
+            return l.FirstOrDefault(n =>
             {
-                var b = string.Compare(n.TwoLetterISOLanguageName, lang, true) == 0;
-                return b;
+                return string.Compare(n.TwoLetterISOLanguageName, lang, true) == 0;
             });
-            return l2;
         }
 
         public static List<List<KMLSinglePoint>> loadPolygonsFromString(this string str)

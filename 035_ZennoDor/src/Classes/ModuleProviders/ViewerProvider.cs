@@ -583,8 +583,7 @@ namespace ZennoDor.Classes.ModuleProviders
 
                 Dictionary<Guid, MultiTripInfo> reportInfos = ReportInfo.GetReportInfo(Shell, dataBaseModule.CreateShellProvider(Shell), dataBaseModule, DBShellProvider, DBModule, tripModule != null ? tripModule.CreateShellProvider(Shell) : null, tripModule, selectorModuleShellProvider, selectorModule, fullUpdate ? null : reportInfoDic, dataArrays, sourceInfos, dataBaseGuid, sourceType, resultTimeSpans, -1, null, shareTrips, cancellationToken, reportProgress, disableMultithread, preloadCasheFiles, null, null, null);
 
-                Dictionary<Guid, OnlineInfo> onlineInfoDict = reportInfos.Where(x => x.Value != null).ToDictionary(x => x.Key, x => x.Value.masterOnlineInfo);
-                return onlineInfoDict;
+                return reportInfos.Where(x => x.Value != null).ToDictionary(x => x.Key, x => x.Value.masterOnlineInfo);
             }
 
             bool IsMatchingDataBase(InstalledModule module)
