@@ -687,9 +687,7 @@ namespace ZennoDor
                 fgClr = CommonSkins.GetSkin(LookAndFeel).Colors.GetColor(CommonColors.WindowText);
             }
 
-            var colorTo = fgClr;
-
-            discardLocalChangesCheck.ForeColor = mergeLocalChangesCheck.ForeColor = syncCheck.ForeColor = colorTo;
+            discardLocalChangesCheck.ForeColor = mergeLocalChangesCheck.ForeColor = syncCheck.ForeColor = fgClr;
         }
     }
 }

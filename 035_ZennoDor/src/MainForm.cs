@@ -720,7 +720,7 @@ namespace ZennoDor
 					return;
 				}
 			}
-			var _ = updaterForm.ShowDialog(this);
+			updaterForm.ShowDialog(this);
 		}
 
 		internal void UpdateSchemeCommands()
