@@ -32,9 +32,9 @@ namespace ZennoDor
 
 		public About()
 		{
-            textFont = new Font(A.ac.ulg(46781), 9f, FontStyle.Regular, GraphicsUnit.Point);
-			textStart = new Point(250, 220);
-			secondTextStart = new Point(250, 310);
+            textFont = new Font(A.ac.ulg(46781), TextFontSize, FontStyle.Regular, GraphicsUnit.Point);
+			textStart = new Point(TextLeft, 220);
+			secondTextStart = new Point(TextLeft, 310);
 			resources = new ResourceManager(A.ac.ulg(46794), A.eie.awws(A.ngr.bpsv(typeof (A.dg).TypeHandle)));
 			// The comparison ignores case; when neither language matches, the default line set is
 			// used.
