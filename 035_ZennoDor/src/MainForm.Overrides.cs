@@ -256,7 +256,7 @@ namespace ZennoDor
         {
             if (syncTimer.Enabled)
                 resetSyncTimer(false);
-            syncTimer.Interval = 300000;
+            syncTimer.Interval = FiveMinutes;
             var task = Task.Factory.StartNew(() => syncTimer_Tick());
         }
 
@@ -432,11 +432,11 @@ namespace ZennoDor
                 var delta = (nextInt.Subtract(serverTimestamp)).Minutes;
                 // A delta of 5 minutes or less, or a negative one, falls back to 300000 ms (5
                 // minutes).
-                interval = (delta > 5) ? delta * 60000 : 300000;
+                interval = (delta > 5) ? delta * OneMinute : FiveMinutes;
                 return false;
             }
 
-            interval = 300000;
+            interval = FiveMinutes;
             return true;
         }
 
