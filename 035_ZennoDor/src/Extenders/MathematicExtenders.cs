@@ -151,13 +151,8 @@ namespace ZennoDor.Extenders
         }
 
         // The same helpers under the names the data handler's files call them by
-        internal static double[] ggl => CosTable;
-        internal static double ggs(Coordinates[] cArr, int first, int last, Coordinates target) => MaxDistanceToEnds(cArr, first, last, target);
-        internal static double ggt(Coordinates[] cArr, int first, int last, Coordinates target) => MaxDistanceToPoints(cArr, first, last, target);
-        internal static double ggs(Coordinates a, Coordinates b) => DirectionAngle(a, b);
         internal static double GetDegree(Coordinates a, Coordinates b) => DirectionAngle(a, b);
         internal static Coordinates GetDegree(double a, Coordinates b) => MetersToDegrees(a, b);
-        internal static double ggu(Coordinates a, Coordinates b) => FastDistance(a, b);
         internal static double distanceFast(Coordinates a, Coordinates b) => FastDistance(a, b);
         internal static double distanceFastAlt(Coordinates a, Coordinates b) => FastDistanceAlt(a, b);
         internal static double DegreeDiscrepancy(double a) => MetersToSquaredDegrees(a);

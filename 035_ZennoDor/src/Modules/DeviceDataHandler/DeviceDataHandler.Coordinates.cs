@@ -255,8 +255,8 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			var crds = arrays.crds;
 
 			if(settings.useMaximalAngularVelocity) {
-				var course = MathematicExtenders.ggs(crds[prev], crds[current]);
-				var angle = MathematicExtenders.ggs(crds[current], crds[next])-course;
+				var course = MathematicExtenders.DirectionAngle(crds[prev], crds[current]);
+				var angle = MathematicExtenders.DirectionAngle(crds[current], crds[next])-course;
 
 				// Brings the course change into 0..π whichever way the vehicle turns. For example,
 				// +350° becomes 10°.

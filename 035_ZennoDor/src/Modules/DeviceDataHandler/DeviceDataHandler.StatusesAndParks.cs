@@ -285,11 +285,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			switch (settings.parksSearch)
 			{
 				case ParksSearch.Fast:
-					zoneDistance = MathematicExtenders.ggs;
+					zoneDistance = MathematicExtenders.MaxDistanceToEnds;
 					break;
 
 				case ParksSearch.Best:
-					zoneDistance = MathematicExtenders.ggt;
+					zoneDistance = MathematicExtenders.MaxDistanceToPoints;
 					break;
 
 				default:
@@ -430,7 +430,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						var dLng = startCenter.longitude - crds[prevIndex].longitude;
 						var dLat = startCenter.latitude - crds[prevIndex].latitude;
 						var dAlt = startCenter.altitude - crds[prevIndex].altitude;
-						var dx = dLng * MathematicExtenders.ggl[(int)Math.Abs(100 * startCenter.latitude + 0.5)];
+						var dx = dLng * MathematicExtenders.CosTable[(int)Math.Abs(100 * startCenter.latitude + 0.5)];
 						var dist = Math.Sqrt(dx * dx + dLat * dLat) * 6.371023e+06 * 0.017453292519943295;
 						if (dist > 0)
 						{
@@ -457,7 +457,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						var dLng = endCenter.longitude - crds[afterIndex].longitude;
 						var dLat = endCenter.latitude - crds[afterIndex].latitude;
 						var dAlt = endCenter.altitude - crds[afterIndex].altitude;
-						var dx = dLng * MathematicExtenders.ggl[(int)Math.Abs(100 * endCenter.latitude + 0.5)];
+						var dx = dLng * MathematicExtenders.CosTable[(int)Math.Abs(100 * endCenter.latitude + 0.5)];
 						var dist = Math.Sqrt(dx * dx + dLat * dLat) * 6.371023e+06 * 0.017453292519943295;
 						if (dist > 0)
 						{
@@ -625,7 +625,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					firstFound = z;
 
 				var matched = CompareOperations.compare[(int)oper](current, value);
-				var near = (prev < 0 ? 0 : MathematicExtenders.ggu(crds[z], crds[prev])) < maxDistance;
+				var near = (prev < 0 ? 0 : MathematicExtenders.FastDistance(crds[z], crds[prev])) < maxDistance;
 				if (matched & near)
 				{
 					if ((z == last) && (segmentStart != count))

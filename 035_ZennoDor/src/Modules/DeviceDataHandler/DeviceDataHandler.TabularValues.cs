@@ -314,7 +314,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     bitArray[i] = false;
                   }
                 }
-                else if (MathematicExtenders.ggu(rightCrd, crd_) > 0d)
+                else if (MathematicExtenders.FastDistance(rightCrd, crd_) > 0d)
                 {
                   if (CoordinatesExtenders.stageIntersectPolyline(rightCrd, crd_, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward) || CoordinatesExtenders.stageInsidePolyline(rightCrd, crd_, crds_, indSideFrom, blockFromForward, indSideTo, blockToForward, workZone))
                   {
