@@ -28,16 +28,16 @@ namespace ZennoDor
             List<SearchSourceInfo> sources = new List<SearchSourceInfo>();
             foreach (cm? source in items)
             {
-                if (source.awv != null)
+                if (source.masterSourcesInfoArray != null)
                 {
-                    foreach (SourceInfo? sourceInfo in source.awv)
+                    foreach (SourceInfo? sourceInfo in source.masterSourcesInfoArray)
                     {
                         sources.Add(new SearchSourceInfo(sourceInfo));
                     }
                 }
-                if (source.aww != null)
+                if (source.slaveSourcesInfoArray != null)
                 {
-                    foreach (SourceInfo? sourceInfo in source.aww)
+                    foreach (SourceInfo? sourceInfo in source.slaveSourcesInfoArray)
                     {
                         sources.Add(new SearchSourceInfo(sourceInfo));
                     }
@@ -72,10 +72,10 @@ namespace ZennoDor
             // Items with source files are processed with the shared file caches and per-item cache
             // records; items with no source files are processed without them. Both passes write
             // into the same results dictionary.
-            Init(results, shell, loaderShell, loaderModule, handlerShell, handlerModule, outputShell, outputModule, items.Where(x => x.awv != null || x.aww != null).ToArray(), cancellationToken, progress, fileCaches, cacheFiles);
+            Init(results, shell, loaderShell, loaderModule, handlerShell, handlerModule, outputShell, outputModule, items.Where(x => x.masterSourcesInfoArray != null || x.slaveSourcesInfoArray != null).ToArray(), cancellationToken, progress, fileCaches, cacheFiles);
             // This pass gets no cache arguments, so items without source files never touch
             // fileCaches or cacheFiles.
-            Init(results, shell, loaderShell, loaderModule, handlerShell, handlerModule, outputShell, outputModule, items.Where(x => x.awv == null && x.aww == null).ToArray(), cancellationToken, progress);
+            Init(results, shell, loaderShell, loaderModule, handlerShell, handlerModule, outputShell, outputModule, items.Where(x => x.masterSourcesInfoArray == null && x.slaveSourcesInfoArray == null).ToArray(), cancellationToken, progress);
             if (cancellationToken.IsCancellationRequested) return null;
 
             Dictionary<cm, cl> reportResults = new Dictionary<cm, cl>(items.Length);
@@ -83,12 +83,12 @@ namespace ZennoDor
             foreach (KeyValuePair<cm, Tuple<OnlineInfo, ITimeFiltrationSettings>> entry in results)
             {
                 item = entry.Key;
-                ReportProgressInfo progressInfo = item.axd;
+                ReportProgressInfo progressInfo = item.reportProgressInfo;
                 onlineInfo = entry.Value.Item1;
                 timeSettings = entry.Value.Item2;
-                dataArrays = item.awx;
+                dataArrays = item.dataArrays;
                 handlerArrays = null;
-                timeSpan = item.awy;
+                timeSpan = item.timeSpan;
                 resultTimeSpan = timeSpan;
                 try
                 {
@@ -102,7 +102,7 @@ namespace ZennoDor
                         {
                             var firstTime = dataArrays.udt[0];
                             var lastTime = dataArrays.udt[dataArrays.udt.Length - 1];
-                            timeSpan = item.awy;
+                            timeSpan = item.timeSpan;
                             if (timeSpan == ReportTimeSpan.Empty)
                             {
                                 // The period is derived from the data only when both the first and
@@ -120,7 +120,7 @@ namespace ZennoDor
                                     // record, e.g. a last record at 14:00 gives a window ending at
                                     // 14:10.
                                     timeSpan.endDateTime = resultTimeSpan.endDateTime.AddMinutes(10);
-                                    var sourceFiles = item.aww;
+                                    var sourceFiles = item.slaveSourcesInfoArray;
                                     SourceInfo? firstSource = sourceFiles == null ? null : sourceFiles.FirstOrDefault();
                                     if (firstSource != null)
                                     {
@@ -139,9 +139,9 @@ namespace ZennoDor
 
                             // One CacheFilesInfo is kept per awu, so items sharing an awu share a
                             // record, and it carries the time settings of the first such item.
-                            if (!cacheFiles.TryGetValue(item.awu, out CacheFilesInfo? cacheFilesInfo))
+                            if (!cacheFiles.TryGetValue(item.srcIdFileKey, out CacheFilesInfo? cacheFilesInfo))
                             {
-                                cacheFiles.Add(item.awu, cacheFilesInfo = new CacheFilesInfo(timeSettings));
+                                cacheFiles.Add(item.srcIdFileKey, cacheFilesInfo = new CacheFilesInfo(timeSettings));
                             }
 
                             aws(loaderShell, loaderModule, handlerShell, handlerModule, item, timeSpan, fileCaches, cacheFilesInfo, onlineInfo, handlerArrays, cancellationToken);
@@ -184,12 +184,12 @@ namespace ZennoDor
             Boolean secondFlag;
             LoadResult routeData;
             var handler = (IDeviceDataHandler)handlerModule.Module;
-            itemId = item.awu;
-            sourceFiles = item.aww;
-            dataArrays = item.awx;
-            firstFlag = item.awz;
-            mode = item.axa;
-            secondFlag = item.axb;
+            itemId = item.srcIdFileKey;
+            sourceFiles = item.slaveSourcesInfoArray;
+            dataArrays = item.dataArrays;
+            firstFlag = item.stationary;
+            mode = item.entriesLimit;
+            secondFlag = item.needToLoadGapsFiles;
 
             // The item is rebuilt with only aww as sources, so route data is loaded from those
             // files within the widened timeSpan.

@@ -59,16 +59,6 @@ namespace ZennoDor
             {
             }
 
-            // ReportInfo.RouteReport (cm)
-            public int awu => srcIdFileKey;
-            public SourceInfo[] awv => masterSourcesInfoArray;
-            public SourceInfo[] aww => slaveSourcesInfoArray;
-            public DataArrays awx => dataArrays;
-            public ReportTimeSpan awy => timeSpan;
-            public bool awz => stationary;
-            public int axa => entriesLimit;
-            public bool axb => needToLoadGapsFiles;
-            public ReportProgressInfo axd => reportProgressInfo;
             // ReportInfo.ResultReport (ReportHelper)
             public int source_module_index => srcIdFileKey;
             public SourceInfo[] sourcesInfo => masterSourcesInfoArray;
