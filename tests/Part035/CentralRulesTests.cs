@@ -111,7 +111,7 @@ namespace Tests.Part035
         public void NewName_GetsTheMessageOfTheFirstRuleItBreaks()
         {
             var sync = Synchronizer();
-            string reserved = new DeviceDataHandler().dts[0];
+            string reserved = new DeviceDataHandler().reservedTitles[0];
             Assert.Equal("ascii", sync.checkParameterName("Speed2", "Уровень 1", ParamGroupType.Tank));
             Assert.Equal("syntax", sync.checkParameterName("Speed2", "1Level", ParamGroupType.Tank));
             Assert.Equal("reserved " + reserved, sync.checkParameterName("Speed2", reserved, ParamGroupType.Tank));

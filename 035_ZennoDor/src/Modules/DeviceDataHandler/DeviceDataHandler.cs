@@ -415,7 +415,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [TranslatableAttribute]
         public string areaReservedNamesWarinig = Strings.AreaReservedNamesWarning;
 
-        internal string[] dts =
+        internal string[] reservedTitles =
         {
             Settings.Default.Title_Latitude,
             Settings.Default.Title_Longitude,

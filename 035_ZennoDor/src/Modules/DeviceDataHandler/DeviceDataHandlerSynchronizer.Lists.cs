@@ -39,16 +39,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         // the handler's texts and lists the name checks use
-        private AssemblyLoadContext fbx => handler.loadContext;
-        private string fby => handler.str_InvalidParameterNameError;
-        private string fbz => handler.str_SameParameterNameError;
-        private string fca => handler.str_NameASCIISymbolsWarning;
-        private string fcb => handler.str_InvalidParameterAliasError;
-        private string fcc => handler.str_SameParameterAliasError;
-        private string fcd => handler.str_AliasASCIISymbolsWarning;
-        private LookUpEditItem[] fce => handler.reservedPrefixes;
-        private LookUpEditItem[] fcf => handler.reservedPostfixes;
-        private string[] fcg => handler.dts;
+        private AssemblyLoadContext loadContext => handler.loadContext;
+        private string str_InvalidParameterNameError => handler.str_InvalidParameterNameError;
+        private string str_SameParameterNameError => handler.str_SameParameterNameError;
+        private string str_NameASCIISymbolsWarning => handler.str_NameASCIISymbolsWarning;
+        private string str_InvalidParameterAliasError => handler.str_InvalidParameterAliasError;
+        private string str_SameParameterAliasError => handler.str_SameParameterAliasError;
+        private string str_AliasASCIISymbolsWarning => handler.str_AliasASCIISymbolsWarning;
+        private LookUpEditItem[] reservedPrefixes => handler.reservedPrefixes;
+        private LookUpEditItem[] reservedPostfixes => handler.reservedPostfixes;
+        private string[] reservedTitles => handler.reservedTitles;
         public LookUpEditItem[] gfReservedPostfixes => handler.gfReservedPostfixes;
         public LookUpEditItem[] sensorReservedPostfixes => handler.sensorReservedPostfixes;
         public LookUpEditItem[] levelReservedPostfixes => handler.levelReservedPostfixes;

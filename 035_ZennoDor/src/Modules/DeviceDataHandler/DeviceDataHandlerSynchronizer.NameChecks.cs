@@ -30,7 +30,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             settings.namedPrms = namedPrms.Count > 0 ? namedPrms.ToArray() : null;
             // Valuators are built last, after all three fields are set, because they read the
             // list, the parameters and the named parameters just assigned.
-            settings.createValuators(fbx, null, corrByPrmsSettings, false, null);
+            settings.createValuators(loadContext, null, corrByPrmsSettings, false, null);
         }
 
         /// <summary> проверяет слово и возвращает сообщение об ошибке
@@ -40,7 +40,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             // UTF-8 uses one byte per char only for U+0000..U+007F; any other char adds bytes, so
             // a mismatch means a non-ASCII char. Example: "tmp" gives 3 == 3, "tмp" gives 4 != 3.
             if (Encoding.UTF8.GetByteCount(str) != str.Length)
-                return fca;
+                return str_NameASCIISymbolsWarning;
             return string.Empty;
         }
 
@@ -49,7 +49,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public string aliasHasOnlyASCIIChars(string str)
         {
             if (Encoding.UTF8.GetByteCount(str) != str.Length)
-                return fcd;
+                return str_AliasASCIISymbolsWarning;
             return string.Empty;
         }
 
@@ -69,13 +69,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
             if (!string.IsNullOrEmpty(err))
                 return err;
             if (!DeviceParametersGroup.checkParameterName(newName))
-                return fby;
+                return str_InvalidParameterNameError;
             // Reserved words are compared with == and are case-sensitive.
-            if (fcg.Any(w => w == newName))
+            if (reservedTitles.Any(w => w == newName))
                 return string.Format(areaReservedNamesWarinig, newName);
-            LookUpEditItem item = fce.FirstOrDefault(i => i.Value.Equals(newName));
+            LookUpEditItem item = reservedPrefixes.FirstOrDefault(i => i.Value.Equals(newName));
             if (item != null) return string.Format(item.Display, item.Value);
-            item = fcf.FirstOrDefault(i => i.Value.Equals(newName));
+            item = reservedPostfixes.FirstOrDefault(i => i.Value.Equals(newName));
             if (item != null) return string.Format(item.Display, item.Value);
             // The loop variable is not used; each loop only runs the suffix check once if at least
             // one expression of that type exists, and it may repeat the same check for each
@@ -154,7 +154,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 bool cp = prms.Any(p => p != dp && p.name == newName);
                 //! Если найден другой параметр кроме указанного, возвращаем сообщение
                 if (cp)
-                    return fbz;
+                    return str_SameParameterNameError;
             }
             // Types with no reserved suffixes get null here and skip the suffixed-name check.
             IEnumerable<LookUpEditItem> postfixes;
@@ -195,7 +195,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     string tst = newName + pf.Value?.ToString();
                     bool cpp = prms.Any(p => p != dpp && p.name == tst);
                     if (cpp)
-                        return fbz;
+                        return str_SameParameterNameError;
                 }
 
             }
@@ -213,7 +213,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             // An alias must meet the same syntax rule as a parameter name, but gets its own
             // message and no reserved-word or suffix check.
             if (!DeviceParametersGroup.checkParameterName(newAlias))
-                return fcb;
+                return str_InvalidParameterAliasError;
             var prms = grpsAndPrms.OfType<DeviceParameter>();
             switch (list)
             {
@@ -232,7 +232,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             bool cp = prms.Any(p => p != dp && p.alias == newAlias);
             //! Если найден другой параметр кроме указанного, возвращаем сообщение
             if (cp)
-                return fcc;
+                return str_SameParameterAliasError;
             return string.Empty;
         }
     }
