@@ -25,13 +25,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public static readonly HashSet<string> requiredPrmNames = new HashSet<string> { "!WORKINGHOURS", "!VELOCITYAVG", "!VELOCITYAVGENGINEON" };
 
         // the postfixes of the descriptions of the added min/max/mean/first/last/diff/range parameters
-        private static readonly MultiCaption ffl = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameShortMinTag };
-        private static readonly MultiCaption ffm = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameShortMaxTag };
-        private static readonly MultiCaption ffn = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameMiddleTag };
-        private static readonly MultiCaption ffo = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameFirstTag };
-        private static readonly MultiCaption ffp = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameLastTag };
-        private static readonly MultiCaption ffq = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameShortDiffTag };
-        private static readonly MultiCaption ffr = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameRangeTag };
+        private static readonly MultiCaption minPostfix = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameShortMinTag };
+        private static readonly MultiCaption maxPostfix = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameShortMaxTag };
+        private static readonly MultiCaption meanPostfix = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameMiddleTag };
+        private static readonly MultiCaption firstPostfix = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameFirstTag };
+        private static readonly MultiCaption lastPostfix = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameLastTag };
+        private static readonly MultiCaption diffPostfix = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameShortDiffTag };
+        private static readonly MultiCaption rangePostfix = new MultiCaption { IndividualCaption = "_" + Properties.Locale.deviceParameterNameRangeTag };
 
         public DeviceDataHandlerSynchronizer(DeviceDataHandler handler)
         {

@@ -256,7 +256,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             lineThickness: 0,
                             totalValueType: TotalValueType.MinValue,
                             valueRow: ValueRow.EndList,
-                            description: ffl.CombinePostfix(expression.Description),
+                            description: minPostfix.CombinePostfix(expression.Description),
                             unit: parameter.unit,
                             ordinate: null,
                             drParams: deviceParameters) {byDesigner = true});
@@ -280,7 +280,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             lineThickness: 0,
                             totalValueType: TotalValueType.MaxValue,
                             valueRow: ValueRow.EndList,
-                            description: ffm.CombinePostfix(expression.Description),
+                            description: maxPostfix.CombinePostfix(expression.Description),
                             unit: parameter.unit,
                             ordinate: null,
                             drParams: deviceParameters) {byDesigner = true});
@@ -304,7 +304,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             lineThickness: 0,
                             totalValueType: TotalValueType.Standart,
                             valueRow: ValueRow.EndList,
-                            description: ffn.CombinePostfix(expression.Description),
+                            description: meanPostfix.CombinePostfix(expression.Description),
                             unit: parameter.unit,
                             ordinate: null,
                             drParams: deviceParameters) {byDesigner = true});
@@ -328,7 +328,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             lineThickness: 0,
                             totalValueType: TotalValueType.FirstValue,
                             valueRow: ValueRow.EndList,
-                            description: ffo.CombinePostfix(expression.Description),
+                            description: firstPostfix.CombinePostfix(expression.Description),
                             unit: parameter.unit,
                             ordinate: null,
                             drParams: deviceParameters) {byDesigner = true});
@@ -352,7 +352,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             lineThickness: 0,
                             totalValueType: TotalValueType.LastValue,
                             valueRow: ValueRow.EndList,
-                            description: ffp.CombinePostfix(expression.Description),
+                            description: lastPostfix.CombinePostfix(expression.Description),
                             unit: parameter.unit,
                             ordinate: null,
                             drParams: deviceParameters) {byDesigner = true});
@@ -377,7 +377,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             lineThickness: 0,
                             totalValueType: TotalValueType.Difference,
                             valueRow: ValueRow.EndList,
-                            description: ffq.CombinePostfix(expression.Description),
+                            description: diffPostfix.CombinePostfix(expression.Description),
                             unit: parameter.unit,
                             ordinate: null,
                             drParams: deviceParameters) {byDesigner = true});
@@ -402,7 +402,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             lineThickness: 0,
                             totalValueType: TotalValueType.MaxValue,
                             valueRow: ValueRow.EndList,
-                            description: ffr.CombinePostfix(expression.Description),
+                            description: rangePostfix.CombinePostfix(expression.Description),
                             unit: parameter.unit,
                             ordinate: null,
                             drParams: deviceParameters) {byDesigner = true});
