@@ -162,7 +162,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         int pairedInput = config >> 9 & 15;
         if (pairedInput < 1 || pairedInput > 8)
           pairedInput = (sensorIndex ^ 1) + 1;
-        mainSensor.Operator = dtl[pairMode];
+        mainSensor.Operator = pairOperators[pairMode];
         pairedSensor = new SensorSettings((config & 4) == 0, yg.hwh("", 58037) + pairedInput.ToString());
         if ((config & 1) != 0)
         {
@@ -310,15 +310,15 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           int limit = 0;
           int colorIndex = int.Parse(colouringValues[3]);
           colouring.oneColors[0].value = limit;
-          colouring.oneColors[0].color = dtt[colorIndex].ToArgb();
+          colouring.oneColors[0].color = trackColoringColors[colorIndex].ToArgb();
           limit = int.Parse(colouringValues[1]);
           colorIndex = int.Parse(colouringValues[4]);
           colouring.oneColors[1].value = limit;
-          colouring.oneColors[1].color = dtt[colorIndex].ToArgb();
+          colouring.oneColors[1].color = trackColoringColors[colorIndex].ToArgb();
           limit = int.Parse(colouringValues[2]);
           colorIndex = int.Parse(colouringValues[5]);
           colouring.oneColors[2].value = limit;
-          colouring.oneColors[2].color = dtt[colorIndex].ToArgb();
+          colouring.oneColors[2].color = trackColoringColors[colorIndex].ToArgb();
         }
       }
 
@@ -502,7 +502,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
       {
         int tankNumber = tankIndex + 1;
         string tankField = yg.hwh("", 62072) + tankNumber.ToString();
-        int tankColor = dtn[tankIndex];
+        int tankColor = tankGraphColors[tankIndex];
         int tankType = deviceConfig.goz[tankIndex];
         if (tankType != 0 && tankType != 1)
         {
@@ -790,8 +790,8 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                 ConsumptionType = DesignerWizards.DesignerMainSettings.ConsumptionType.ByFlowmeter
               };
               flowmeterExpression.Settings = new BasicSettings();
-              int forwardInput = dtm[flowmeterMode, 0];
-              int backwardInput = dtm[flowmeterMode, 1];
+              int forwardInput = flowmeterCounterInputs[flowmeterMode, 0];
+              int backwardInput = flowmeterCounterInputs[flowmeterMode, 1];
               ConsumptionSettings forwardConsumption = new ConsumptionSettings(yg.hwh("", 62399) + forwardInput.ToString(), deviceConfig.gox[forwardInput - 1]);
               if (backwardInput > 0)
               {
