@@ -198,15 +198,15 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
       designerParams.Add(sensorExpression);
     }
 
-    tx deviceConfig = null;
+    DeviceImportConfig deviceConfig = null;
     if (data.ContainsKey(yg.hwh("", 57860)))
     {
-      deviceConfig = new tx(data);
+      deviceConfig = new DeviceImportConfig(data);
       int extraSensorColor = Color.FromArgb(255, 130, 0).ToArgb();
       for (int extraIndex = 0; extraIndex < 2; ++extraIndex)
       {
         mk extraSensor = new mk();
-        int extraInput = deviceConfig.goq[extraIndex];
+        int extraInput = deviceConfig.engineMotohoursInput[extraIndex];
         if (extraInput >= 1 && extraInput <= 8)
         {
           extraSensor.eoc = yg.hwh("", 60302) + extraInput.ToString();
@@ -503,7 +503,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         int tankNumber = tankIndex + 1;
         string tankField = yg.hwh("", 62072) + tankNumber.ToString();
         int tankColor = tankGraphColors[tankIndex];
-        int tankType = deviceConfig.goz[tankIndex];
+        int tankType = deviceConfig.tankKind[tankIndex];
         if (tankType != 0 && tankType != 1)
         {
           if (tankType == 2)
@@ -516,7 +516,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
             tankerExpression.Settings = new TankSettings()
             {
               IsAutocistern = true,
-              PresentDataAsFuelUp = deviceConfig.gpa[tankIndex] == 0,
+              PresentDataAsFuelUp = deviceConfig.tankCisternAsFuelUps[tankIndex] == 0,
               IsBaseParam = ParamType.BaseParam,
               BaseParamField = yg.hwh("", 59462)
             };
@@ -533,10 +533,10 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         for (int levelIndex = 0; levelIndex < 4; ++levelIndex)
         {
           mo levelSensor = new mo();
-          int levelInput = deviceConfig.gpc[tankIndex, levelIndex];
+          int levelInput = deviceConfig.tankLevelInputs[tankIndex, levelIndex];
           if (levelInput <= 0)
             continue;
-          levelSensor.eon = tx.gpv[levelInput];
+          levelSensor.eon = DeviceImportConfig.levelInputFields[levelInput];
           LevelSettings levelSettings = null;
           if (levelInput <= 16)
           {
@@ -587,7 +587,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           int sensorSlot = levelInput - 1;
           List<string> filtrationFields = new List<string>();
           List<Guid> filtrationGuids = new List<Guid>();
-          int filtrationMask = deviceConfig.gof[sensorSlot];
+          int filtrationMask = deviceConfig.levelFiltration[sensorSlot];
           if ((filtrationMask & 1) != 0)
             filtrationFields.Add(yg.hwh("", 60676));
           int filtrationBit = 2;
@@ -618,15 +618,15 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           {
             FiltrationBaseParamFieldList = filtrationFields,
             FiltrationExpressionGuidList = filtrationGuids,
-            OffLowerLimit = (decimal) deviceConfig.gog[sensorSlot],
-            OffUpperLimit = (decimal) deviceConfig.goh[sensorSlot],
-            SkipBeforeOff = (decimal) deviceConfig.goj[sensorSlot],
-            SkipAfterOn = (decimal) deviceConfig.goi[sensorSlot],
-            RemoveThrows = (deviceConfig.gol[sensorSlot] & 1) != 0,
-            AcceptableDeviation = Convert.ToDecimal(deviceConfig.gpb[tankIndex] * deviceConfig.gon[sensorSlot] / 100.0),
+            OffLowerLimit = (decimal) deviceConfig.levelOffLowerLimit[sensorSlot],
+            OffUpperLimit = (decimal) deviceConfig.levelOffUpperLimit[sensorSlot],
+            SkipBeforeOff = (decimal) deviceConfig.levelSkipBeforeOff[sensorSlot],
+            SkipAfterOn = (decimal) deviceConfig.levelSkipAfterOn[sensorSlot],
+            RemoveThrows = (deviceConfig.levelSmoothing[sensorSlot] & 1) != 0,
+            AcceptableDeviation = Convert.ToDecimal(deviceConfig.tankVolume[tankIndex] * deviceConfig.levelDeviation[sensorSlot] / 100.0),
             TareRegistryName = levelSensor.eon,
-            Averaging = (deviceConfig.gol[sensorSlot] & 2) != 0,
-            MathematicalExpectation = (decimal) deviceConfig.gom[sensorSlot]
+            Averaging = (deviceConfig.levelSmoothing[sensorSlot] & 2) != 0,
+            MathematicalExpectation = (decimal) deviceConfig.levelExpectation[sensorSlot]
           };
           levelExpression.Settings.childList.Add(levelSettings);
           designerParams.Add(levelExpression);
@@ -639,11 +639,11 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         {
           for (int otherTank = 0; otherTank < 4 && !needsSummary; ++otherTank)
           {
-            if (otherTank != tankIndex && (deviceConfig.goz[otherTank] == 0 || deviceConfig.goz[otherTank] == 1))
+            if (otherTank != tankIndex && (deviceConfig.tankKind[otherTank] == 0 || deviceConfig.tankKind[otherTank] == 1))
             {
               for (int otherLevel = 0; otherLevel < 4; ++otherLevel)
               {
-                if (deviceConfig.gpc[otherTank, otherLevel] == lastLevelInput)
+                if (deviceConfig.tankLevelInputs[otherTank, otherLevel] == lastLevelInput)
                 {
                   needsSummary = true;
                   break;
@@ -688,7 +688,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
               IsBaseParam = ParamType.Expression,
               ExpressionGuid = partExpression.ParamGuid,
               Operator = Operators.SUM,
-              Divisor = (decimal) deviceConfig.gpd[tankIndex]
+              Divisor = (decimal) deviceConfig.tankLevelDivisor[tankIndex]
             };
             partSettings.OffsetVoRP.value = decimal.Zero;
             partSettings.CoefficientVoRP.value = decimal.One;
@@ -704,9 +704,9 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           GraphColor = tankColor
         };
         TankSettings tankSettings = new TankSettings();
-        int loweringThreshold = deviceConfig.gpj[tankIndex];
-        int loweringAmount = deviceConfig.gpm[tankIndex];
-        int additionalInput = deviceConfig.gpi[tankIndex] + 1;
+        int loweringThreshold = deviceConfig.tankMovingLimitKind[tankIndex];
+        int loweringAmount = deviceConfig.tankParkLimitKind[tankIndex];
+        int additionalInput = deviceConfig.tankExtraLimitSensor[tankIndex] + 1;
         additionalSensor.eot = yg.hwh("", 60302) + additionalInput.ToString();
         DesignerParamExpression additionalExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).FirstOrDefault(additionalSensor.eou);
         int limitTypeInMoving;
@@ -714,12 +714,12 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         int limitTypeOnPark;
         Guid limitExprOnPark;
         GetUnitAndOperatorParams(designerParams, deviceConfig, tankIndex, out limitTypeInMoving, out limitExprInMoving, out limitTypeOnPark, out limitExprOnPark);
-        tankSettings.TankVolumeVoRP.value = deviceConfig.gpb[tankIndex];
+        tankSettings.TankVolumeVoRP.value = deviceConfig.tankVolume[tankIndex];
         tankSettings.ExpressionGuid = summaryExpression.ParamGuid;
-        tankSettings.TypeRaising = deviceConfig.goz[tankIndex] == 1 ? ChangesDetectionType.Disabled : ChangesDetectionType.Standard;
-        tankSettings.MinimalRaising = deviceConfig.gpe[tankIndex];
-        tankSettings.TolerantRasing = deviceConfig.gpf[tankIndex];
-        tankSettings.IsAdditionalLimitRaising = deviceConfig.gph[tankIndex] != 0;
+        tankSettings.TypeRaising = deviceConfig.tankKind[tankIndex] == 1 ? ChangesDetectionType.Disabled : ChangesDetectionType.Standard;
+        tankSettings.MinimalRaising = deviceConfig.tankMinFuelUp[tankIndex];
+        tankSettings.TolerantRasing = deviceConfig.tankTolerance[tankIndex];
+        tankSettings.IsAdditionalLimitRaising = deviceConfig.tankExtraLimit[tankIndex] != 0;
         if (additionalExpression != null)
         {
           tankSettings.AdditionalLimitsExpRaisingIsBaseParam = ParamType.Expression;
@@ -734,14 +734,14 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         tankSettings.LimitTypeExprInMovingRaisingGuid = limitExprInMoving;
         tankSettings.LimitTypeIndexOnParkRaising = limitTypeOnPark;
         tankSettings.LimitTypeExprOnParkRaisingGuid = limitExprOnPark;
-        tankSettings.OffLimitInMovingRaising = deviceConfig.gpk[tankIndex];
-        tankSettings.OnLimitInMovingRaising = deviceConfig.gpl[tankIndex];
-        tankSettings.OffLimitOnParkRaising = deviceConfig.gpn[tankIndex];
-        tankSettings.OnLimitOnParkRaising = deviceConfig.gpo[tankIndex];
-        tankSettings.TypeLowering = deviceConfig.goz[tankIndex] != 1 && (loweringThreshold != 0 || loweringAmount != 0) ? ChangesDetectionType.Extended : ChangesDetectionType.Disabled;
-        tankSettings.MinimalLowering = deviceConfig.gpg[tankIndex];
-        tankSettings.TolerantLowering = deviceConfig.gpf[tankIndex];
-        tankSettings.IsAdditionalLimitLowering = deviceConfig.gph[tankIndex] != 0;
+        tankSettings.OffLimitInMovingRaising = deviceConfig.tankMovingOffLimit[tankIndex];
+        tankSettings.OnLimitInMovingRaising = deviceConfig.tankMovingOnLimit[tankIndex];
+        tankSettings.OffLimitOnParkRaising = deviceConfig.tankParkOffLimit[tankIndex];
+        tankSettings.OnLimitOnParkRaising = deviceConfig.tankParkOnLimit[tankIndex];
+        tankSettings.TypeLowering = deviceConfig.tankKind[tankIndex] != 1 && (loweringThreshold != 0 || loweringAmount != 0) ? ChangesDetectionType.Extended : ChangesDetectionType.Disabled;
+        tankSettings.MinimalLowering = deviceConfig.tankMinDrain[tankIndex];
+        tankSettings.TolerantLowering = deviceConfig.tankTolerance[tankIndex];
+        tankSettings.IsAdditionalLimitLowering = deviceConfig.tankExtraLimit[tankIndex] != 0;
         if (additionalExpression != null)
         {
           tankSettings.AdditionalLimitsExpLoweringIsBaseParam = ParamType.Expression;
@@ -756,10 +756,10 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         tankSettings.LimitTypeExprInMovingLoweringGuid = limitExprInMoving;
         tankSettings.LimitTypeIndexOnParkLowering = limitTypeOnPark;
         tankSettings.LimitTypeExprOnParkLoweringGuid = limitExprOnPark;
-        tankSettings.OffLimitInMovingLowering = deviceConfig.gpk[tankIndex];
-        tankSettings.OnLimitInMovingLowering = deviceConfig.gpl[tankIndex];
-        tankSettings.OffLimitOnParkLowering = deviceConfig.gpn[tankIndex];
-        tankSettings.OnLimitOnParkLowering = deviceConfig.gpo[tankIndex];
+        tankSettings.OffLimitInMovingLowering = deviceConfig.tankMovingOffLimit[tankIndex];
+        tankSettings.OnLimitInMovingLowering = deviceConfig.tankMovingOnLimit[tankIndex];
+        tankSettings.OffLimitOnParkLowering = deviceConfig.tankParkOffLimit[tankIndex];
+        tankSettings.OnLimitOnParkLowering = deviceConfig.tankParkOnLimit[tankIndex];
         tankExpression.Settings = tankSettings;
         designerParams.Add(tankExpression);
       }
@@ -769,12 +769,12 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
       for (int engineIndex = 0; engineIndex < 2; ++engineIndex)
       {
         int engineNumber = engineIndex + 1;
-        int motohoursInput = deviceConfig.goq[engineIndex];
+        int motohoursInput = deviceConfig.engineMotohoursInput[engineIndex];
         mf canConsumption = new mf();
-        switch (deviceConfig.gor[engineIndex])
+        switch (deviceConfig.engineConsumptionKind[engineIndex])
         {
           case 0:
-            int flowmeterMode = deviceConfig.gov[engineIndex];
+            int flowmeterMode = deviceConfig.engineFlowmeterMode[engineIndex];
             if (flowmeterMode >= 0 && flowmeterMode <= 15)
             {
               DesignerParam flowmeterGroup = DesignerParamListExtenders.GetParamByType(designerParams, ParamGroupType.Consumption);
@@ -792,11 +792,11 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
               flowmeterExpression.Settings = new BasicSettings();
               int forwardInput = flowmeterCounterInputs[flowmeterMode, 0];
               int backwardInput = flowmeterCounterInputs[flowmeterMode, 1];
-              ConsumptionSettings forwardConsumption = new ConsumptionSettings(yg.hwh("", 62399) + forwardInput.ToString(), deviceConfig.gox[forwardInput - 1]);
+              ConsumptionSettings forwardConsumption = new ConsumptionSettings(yg.hwh("", 62399) + forwardInput.ToString(), deviceConfig.counterImpulsesPerUnit[forwardInput - 1]);
               if (backwardInput > 0)
               {
                 forwardConsumption.Operator = Operators.DIFF;
-                flowmeterExpression.Settings.childList.Add(new ConsumptionSettings(yg.hwh("", 62399) + backwardInput.ToString(), deviceConfig.gox[backwardInput - 1]));
+                flowmeterExpression.Settings.childList.Add(new ConsumptionSettings(yg.hwh("", 62399) + backwardInput.ToString(), deviceConfig.counterImpulsesPerUnit[backwardInput - 1]));
               }
               flowmeterExpression.Settings.childList.Add(forwardConsumption);
               designerParams.Add(flowmeterExpression);
@@ -855,7 +855,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           engineSettings.MotohoursSensorBaseParam = yg.hwh("", 59334);
         }
         engineConsumption.env = null;
-        switch (deviceConfig.gor[engineIndex])
+        switch (deviceConfig.engineConsumptionKind[engineIndex])
         {
           case 0:
             engineSettings.FuelConsumptionType = FuelConsumptionType.ByConsumption;
@@ -881,13 +881,13 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           if (consumptionExpression != null)
             engineSettings.ConsumptionParamGuid = consumptionExpression.ParamGuid;
         }
-        engineSettings.SummerNormOfConsumptionVoRP.value = Convert.ToDecimal(deviceConfig.goo);
-        engineSettings.WinterNormOfConsumptionVoRP.value = Convert.ToDecimal(deviceConfig.gop);
-        engineSettings.ConsumptionOnParks = deviceConfig.gos == 1;
-        engineSettings.ConsumptionOnParksNormVoRP.value = Convert.ToDecimal(deviceConfig.got[engineIndex]);
-        engineSettings.FuelByMHNormVoRP.value = Convert.ToDecimal(deviceConfig.got[engineIndex]);
-        engineSettings.FuelByMovingTimeNormVoRP.value = Convert.ToDecimal(deviceConfig.gou[engineIndex]);
-        int tanksMask = (deviceConfig.gow[engineIndex] & 127) + 1;
+        engineSettings.SummerNormOfConsumptionVoRP.value = Convert.ToDecimal(deviceConfig.summerNorm);
+        engineSettings.WinterNormOfConsumptionVoRP.value = Convert.ToDecimal(deviceConfig.winterNorm);
+        engineSettings.ConsumptionOnParks = deviceConfig.consumptionOnParks == 1;
+        engineSettings.ConsumptionOnParksNormVoRP.value = Convert.ToDecimal(deviceConfig.engineParkNorm[engineIndex]);
+        engineSettings.FuelByMHNormVoRP.value = Convert.ToDecimal(deviceConfig.engineParkNorm[engineIndex]);
+        engineSettings.FuelByMovingTimeNormVoRP.value = Convert.ToDecimal(deviceConfig.engineMovingNorm[engineIndex]);
+        int tanksMask = (deviceConfig.engineTanks[engineIndex] & 127) + 1;
         int tankBit = 1;
         for (int engineTankIndex = 0; engineTankIndex < 4; ++engineTankIndex)
         {
@@ -901,7 +901,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           }
           tankBit <<= 1;
         }
-        engineSettings.SubtractFuelDownVolume = (deviceConfig.gow[engineIndex] & 128) != 0;
+        engineSettings.SubtractFuelDownVolume = (deviceConfig.engineTanks[engineIndex] & 128) != 0;
         engineExpression.Settings = engineSettings;
         designerParams.Add(engineExpression);
       }

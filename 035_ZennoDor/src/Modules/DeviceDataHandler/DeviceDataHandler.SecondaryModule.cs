@@ -14,7 +14,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
         ///<summary>
         /// Checks whether the parsed data set references the given parameter name
         /// </summary>
-        private static bool IsParamNameUsed( tx aDataSet, string aName )
+        private static bool IsParamNameUsed( DeviceImportConfig aDataSet, string aName )
         {
             if (aDataSet == null)
             {
@@ -22,19 +22,19 @@ namespace ZennoDor.Modules.DeviceDataHandler;
             }
             for (int id = 0; id < 4; id += 1)
             {
-                int kind = aDataSet.goz[id];
+                int kind = aDataSet.tankKind[id];
                 if (kind != 0 && kind != 1)
                 {
                     continue;
                 }
                 for (int ia = 0; ia < 4; ia += 1)
                 {
-                    int nameIndex = aDataSet.gpc[id, ia];
+                    int nameIndex = aDataSet.tankLevelInputs[id, ia];
                     if (nameIndex <= 16 || nameIndex > 24)
                     {
                         continue;
                     }
-                    if (tx.gpv[nameIndex] == aName)
+                    if (DeviceImportConfig.levelInputFields[nameIndex] == aName)
                     {
                         return (true);
                     }
@@ -47,15 +47,15 @@ namespace ZennoDor.Modules.DeviceDataHandler;
         ///<summary>
         /// Resolves the unit and operator parameters for a data field
         /// </summary>
-        private static void GetUnitAndOperatorParams( List<DesignerParam> aNameList, tx aDataSet, int aParamNumber, out int aUnitNumber, out Guid aUnitParam, out int aOperatorNumber, out Guid aOperatorParam )
+        private static void GetUnitAndOperatorParams( List<DesignerParam> aNameList, DeviceImportConfig aDataSet, int aParamNumber, out int aUnitNumber, out Guid aUnitParam, out int aOperatorNumber, out Guid aOperatorParam )
         {
             aUnitNumber = 0;
             aOperatorNumber = 0;
             aUnitParam = Guid.Empty;
             aOperatorParam = Guid.Empty;
 
-            int unitKind = aDataSet.gpj[aParamNumber];
-            int operatorKind = aDataSet.gpm[aParamNumber];
+            int unitKind = aDataSet.tankMovingLimitKind[aParamNumber];
+            int operatorKind = aDataSet.tankParkLimitKind[aParamNumber];
 
             if (unitKind == 1 || unitKind == 2)
             {
@@ -64,7 +64,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
             else if (unitKind == 3 || unitKind == 4)
             {
                 aUnitNumber = 3;
-                int unitIndex = aDataSet.goq[unitKind - 3];
+                int unitIndex = aDataSet.engineMotohoursInput[unitKind - 3];
                 if (unitIndex > 0 && unitIndex <= 8)
                 {
                     List<DesignerParamExpression> list;
@@ -90,7 +90,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
                 return;
             }
             aOperatorNumber = 2;
-            int operatorIndex = aDataSet.goq[operatorKind - 2];
+            int operatorIndex = aDataSet.engineMotohoursInput[operatorKind - 2];
             if (operatorIndex <= 0 || operatorIndex > 8)
             {
                 return;
