@@ -283,7 +283,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         ImplementTrack[] tracks = BuildImplementTracks(startIndex, endIndex, prmsInfo, data, handlerArrays, minDuration, false, -1);
         if (tracks == null)
             return;
-        if (tracks.All(ku.dzw.egp))
+        if (tracks.All(StatelessLambdas.Instance.IsEmptyTrack))
         {
             for (int index = startIndex; index <= endIndex; index++)
                 conditions[index] = false;

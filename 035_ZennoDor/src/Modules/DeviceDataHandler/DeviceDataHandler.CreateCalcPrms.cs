@@ -42,11 +42,11 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
       }
       if (geoFenceParsed)
       {
-        md geoFenceName = new md();
-        geoFenceName.enp = geoFenceData.Value.Substring(geoFencePosition).Trim();
-        if (!string.IsNullOrWhiteSpace(geoFenceName.enp))
+        GeofenceByName geoFenceName = new GeofenceByName();
+        geoFenceName.name = geoFenceData.Value.Substring(geoFencePosition).Trim();
+        if (!string.IsNullOrWhiteSpace(geoFenceName.name))
         {
-          GroupOrElementInfo geoFence = shell.GetElementNodes(ElementType.GeoFence, default(Guid), true).Where(ku.dzw.eid).FirstOrDefault(geoFenceName.enq);
+          GroupOrElementInfo geoFence = shell.GetElementNodes(ElementType.GeoFence, default(Guid), true).Where(StatelessLambdas.Instance.IsGeofence).FirstOrDefault(geoFenceName.HasName);
           if (geoFence != null)
           {
             DesignerParam geoFenceGroup = DesignerParamListExtenders.GetParamByType(designerParams, ParamGroupType.GeoFences);
@@ -67,11 +67,11 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
     ElementImportData zoneData;
     if (data.TryGetValue(yg.hwh("", 62294), out zoneData))
     {
-      me zoneName = new me();
-      zoneName.enr = zoneData.Value.Trim();
-      if (!string.IsNullOrWhiteSpace(zoneName.enr))
+      ZoneByName zoneName = new ZoneByName();
+      zoneName.name = zoneData.Value.Trim();
+      if (!string.IsNullOrWhiteSpace(zoneName.name))
       {
-        GroupOrElementInfo zone = shell.GetElementNodes(ElementType.GeoFence, default(Guid), true).Where(ku.dzw.eie).FirstOrDefault(zoneName.ens);
+        GroupOrElementInfo zone = shell.GetElementNodes(ElementType.GeoFence, default(Guid), true).Where(StatelessLambdas.Instance.IsZone).FirstOrDefault(zoneName.HasName);
         if (zone != null)
         {
           DesignerParam zoneGroup = DesignerParamListExtenders.GetParamByType(designerParams, ParamGroupType.GeoFences);
@@ -205,15 +205,15 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
       int extraSensorColor = Color.FromArgb(255, 130, 0).ToArgb();
       for (int extraIndex = 0; extraIndex < 2; ++extraIndex)
       {
-        mk extraSensor = new mk();
+        ExtraSensorByField extraSensor = new ExtraSensorByField();
         int extraInput = deviceConfig.engineMotohoursInput[extraIndex];
         if (extraInput >= 1 && extraInput <= 8)
         {
-          extraSensor.eoc = yg.hwh("", 60302) + extraInput.ToString();
-          if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(extraSensor.eod))
+          extraSensor.field = yg.hwh("", 60302) + extraInput.ToString();
+          if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(extraSensor.HasField))
           {
-            extraSensor.eoc = yg.hwh("", 61715) + extraInput.ToString();
-            if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(extraSensor.eoe))
+            extraSensor.field = yg.hwh("", 61715) + extraInput.ToString();
+            if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(extraSensor.HasField))
             {
               DesignerParam extraGroup = DesignerParamListExtenders.GetParamByType(designerParams, ParamGroupType.Sensors);
               DesignerParamExpression extraExpression = new DesignerParamExpression(extraGroup.ParamGuid, extraGroup.ParamGroupType, yg.hwh("", 61472), yg.hwh("", 59362) + extraInput.ToString(), yg.hwh("", 62215) + extraInput.ToString(), yg.hwh("", 62291) + extraInput.ToString(), yg.hwh("", 60660) + extraInput.ToString(), yg.hwh("", 62779) + extraInput.ToString(), yg.hwh("", 61715) + extraInput.ToString())
@@ -322,8 +322,8 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         }
       }
 
-      ml ignition = new ml();
-      ignition.eof = null;
+      IgnitionByField ignition = new IgnitionByField();
+      ignition.field = null;
       if (ignitionInputs > 0)
       {
         int ignitionCount = 0;
@@ -334,63 +334,63 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         {
           if ((ignitionInputs & inputBit) != 0)
           {
-            mm ignitionInput = new mm();
-            ignitionInput.eoh = yg.hwh("", 60302) + inputNumber.ToString();
-            if (DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(ignitionInput.eoi))
+            IgnitionInputByField ignitionInput = new IgnitionInputByField();
+            ignitionInput.field = yg.hwh("", 60302) + inputNumber.ToString();
+            if (DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(ignitionInput.HasField))
             {
-              lastIgnitionField = ignitionInput.eoh;
-              ignitionInput.eoh = yg.hwh("", 57767) + ignitionInput.eoh;
+              lastIgnitionField = ignitionInput.field;
+              ignitionInput.field = yg.hwh("", 57767) + ignitionInput.field;
             }
             else
             {
-              ignitionInput.eoh = yg.hwh("", 61715) + inputNumber.ToString();
-              if (DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(ignitionInput.eoj))
+              ignitionInput.field = yg.hwh("", 61715) + inputNumber.ToString();
+              if (DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(ignitionInput.HasField))
               {
-                lastIgnitionField = ignitionInput.eoh;
-                ignitionInput.eoh = yg.hwh("", 57767) + ignitionInput.eoh;
+                lastIgnitionField = ignitionInput.field;
+                ignitionInput.field = yg.hwh("", 57767) + ignitionInput.field;
               }
               else
-                ignitionInput.eoh = lastIgnitionField = yg.hwh("", 58037) + inputNumber.ToString();
+                ignitionInput.field = lastIgnitionField = yg.hwh("", 58037) + inputNumber.ToString();
             }
             if (ignitionFormula != null)
               ignitionFormula += yg.hwh("", 58293);
-            ignitionFormula += ignitionInput.eoh;
+            ignitionFormula += ignitionInput.field;
             ++ignitionCount;
           }
           inputBit <<= 1;
         }
         if (ignitionCount == 1)
         {
-          ignition.eof = lastIgnitionField;
-          if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(ignition.eog))
-            ignition.eof = null;
+          ignition.field = lastIgnitionField;
+          if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(ignition.HasField))
+            ignition.field = null;
         }
-        if (ignitionFormula != null && ignition.eof == null)
+        if (ignitionFormula != null && ignition.field == null)
         {
-          ignition.eof = yg.hwh("", 57602);
-          parameters.Add(new DeviceParameter(ignition.eof, "", groupCaption, ignitionFormula, yg.hwh("", 61367), DevPrmsType.Calculated, DeviceParameterType.Normal, ReturnType.Boolean, DeviceParameterKind.Discrete, AddToTotal.None, AddToTotal.None, 75, groupColor, 0, TotalValueType.None, ValueRow.Current, yg.hwh("", 61472), yg.hwh("", 61434), yg.hwh("", 61660), yg.hwh("", 59025), yg.hwh("", 59246), yg.hwh("", 61434), null, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, null, null, null));
+          ignition.field = yg.hwh("", 57602);
+          parameters.Add(new DeviceParameter(ignition.field, "", groupCaption, ignitionFormula, yg.hwh("", 61367), DevPrmsType.Calculated, DeviceParameterType.Normal, ReturnType.Boolean, DeviceParameterKind.Discrete, AddToTotal.None, AddToTotal.None, 75, groupColor, 0, TotalValueType.None, ValueRow.Current, yg.hwh("", 61472), yg.hwh("", 61434), yg.hwh("", 61660), yg.hwh("", 59025), yg.hwh("", 59246), yg.hwh("", 61434), null, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, null, null, null));
         }
       }
-      result.alineTrack.parameter = ignition.eof;
+      result.alineTrack.parameter = ignition.field;
       result.alineTrack.oper = Operator.Equal;
       result.alineTrack.value = 0.0;
 
-      mn movement = new mn();
-      movement.eok = null;
+      MovementByField movement = new MovementByField();
+      movement.field = null;
       if (movementInput > 0)
       {
-        movement.eok = yg.hwh("", 60302) + movementInput.ToString();
-        if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(movement.eol))
+        movement.field = yg.hwh("", 60302) + movementInput.ToString();
+        if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(movement.HasField))
         {
-          movement.eok = yg.hwh("", 61715) + movementInput.ToString();
-          if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(movement.eom))
+          movement.field = yg.hwh("", 61715) + movementInput.ToString();
+          if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).Any(movement.HasField))
           {
-            movement.eok = yg.hwh("", 61911);
-            parameters.Add(new DeviceParameter(movement.eok, "", groupCaption, yg.hwh("", 58037) + movementInput.ToString(), yg.hwh("", 61367), DevPrmsType.Calculated, DeviceParameterType.Normal, ReturnType.Boolean, DeviceParameterKind.Discrete, AddToTotal.None, AddToTotal.None, 75, groupColor, 0, TotalValueType.None, ValueRow.Current, yg.hwh("", 61472), yg.hwh("", 63196), yg.hwh("", 62994), yg.hwh("", 60178), yg.hwh("", 58252), yg.hwh("", 60650), null, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, null, null, null));
+            movement.field = yg.hwh("", 61911);
+            parameters.Add(new DeviceParameter(movement.field, "", groupCaption, yg.hwh("", 58037) + movementInput.ToString(), yg.hwh("", 61367), DevPrmsType.Calculated, DeviceParameterType.Normal, ReturnType.Boolean, DeviceParameterKind.Discrete, AddToTotal.None, AddToTotal.None, 75, groupColor, 0, TotalValueType.None, ValueRow.Current, yg.hwh("", 61472), yg.hwh("", 63196), yg.hwh("", 62994), yg.hwh("", 60178), yg.hwh("", 58252), yg.hwh("", 60650), null, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, null, null, null));
           }
         }
       }
-      result.registerMovement.parameter = movement.eok;
+      result.registerMovement.parameter = movement.field;
       result.registerMovement.oper = Operator.Greater;
       result.registerMovement.value = 0.0;
       if (settings == null)
@@ -532,23 +532,23 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         List<string> levelFields = new List<string>();
         for (int levelIndex = 0; levelIndex < 4; ++levelIndex)
         {
-          mo levelSensor = new mo();
+          LevelSensorByField levelSensor = new LevelSensorByField();
           int levelInput = deviceConfig.tankLevelInputs[tankIndex, levelIndex];
           if (levelInput <= 0)
             continue;
-          levelSensor.eon = DeviceImportConfig.levelInputFields[levelInput];
+          levelSensor.field = DeviceImportConfig.levelInputFields[levelInput];
           LevelSettings levelSettings = null;
           if (levelInput <= 16)
           {
             levelSettings = new LevelSettings()
             {
               IsBaseParam = ParamType.BaseParam,
-              BaseParamField = levelSensor.eon
+              BaseParamField = levelSensor.field
             };
           }
           else if (levelInput <= 24)
           {
-            DesignerParamExpression existingLevel = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Levels).FirstOrDefault(levelSensor.eoo);
+            DesignerParamExpression existingLevel = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Levels).FirstOrDefault(levelSensor.HasField);
             if (existingLevel != null)
             {
               levelSettings = new LevelSettings()
@@ -574,7 +574,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           levelSettings.CoefficientVoRP.value = decimal.One;
           levelSettings.Divisor = decimal.One;
           ++levelCount;
-          string levelField = yg.hwh("", 61462) + levelSensor.eon;
+          string levelField = yg.hwh("", 61462) + levelSensor.field;
           if (sumFormula != null)
             sumFormula += yg.hwh("", 60344);
           sumFormula = sumFormula + yg.hwh("", 57767) + levelField;
@@ -595,9 +595,9 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           {
             if ((filtrationMask & filtrationBit) != 0)
             {
-              mp filtrationSensor = new mp();
-              filtrationSensor.eop = yg.hwh("", 60302) + filtrationInput.ToString();
-              DesignerParamExpression filtrationExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).FirstOrDefault(filtrationSensor.eoq);
+              FiltrationSensorByField filtrationSensor = new FiltrationSensorByField();
+              filtrationSensor.field = yg.hwh("", 60302) + filtrationInput.ToString();
+              DesignerParamExpression filtrationExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).FirstOrDefault(filtrationSensor.HasField);
               if (filtrationExpression != null)
                 filtrationGuids.Add(filtrationExpression.ParamGuid);
               else
@@ -606,7 +606,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
             filtrationBit <<= 1;
           }
           DesignerParam levelGroup = DesignerParamListExtenders.GetParamByType(designerParams, ParamGroupType.Levels);
-          levelExpression = new DesignerParamExpression(levelGroup.ParamGuid, levelGroup.ParamGroupType, null, levelSensor.eon, null, null, null, null, levelField)
+          levelExpression = new DesignerParamExpression(levelGroup.ParamGuid, levelGroup.ParamGroupType, null, levelSensor.field, null, null, null, null, levelField)
           {
             GraphColor = Color.DodgerBlue.ToArgb()
           };
@@ -624,7 +624,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
             SkipAfterOn = (decimal) deviceConfig.levelSkipAfterOn[sensorSlot],
             RemoveThrows = (deviceConfig.levelSmoothing[sensorSlot] & 1) != 0,
             AcceptableDeviation = Convert.ToDecimal(deviceConfig.tankVolume[tankIndex] * deviceConfig.levelDeviation[sensorSlot] / 100.0),
-            TareRegistryName = levelSensor.eon,
+            TareRegistryName = levelSensor.field,
             Averaging = (deviceConfig.levelSmoothing[sensorSlot] & 2) != 0,
             MathematicalExpectation = (decimal) deviceConfig.levelExpectation[sensorSlot]
           };
@@ -679,9 +679,9 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           List<DesignerParamExpression> levelExpressions = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Levels);
           foreach (string summaryField in levelFields)
           {
-            mq summaryPart = new mq();
-            summaryPart.eor = summaryField;
-            DesignerParamExpression partExpression = levelExpressions.FirstOrDefault(summaryPart.eos);
+            SummaryPartByField summaryPart = new SummaryPartByField();
+            summaryPart.field = summaryField;
+            DesignerParamExpression partExpression = levelExpressions.FirstOrDefault(summaryPart.HasField);
             LevelSettings partSettings = new LevelSettings()
             {
               paramGroupType = ParamGroupType.Levels,
@@ -697,7 +697,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           designerParams.Add(summaryExpression);
         }
 
-        mr additionalSensor = new mr();
+        AdditionalSensorByField additionalSensor = new AdditionalSensorByField();
         DesignerParam tankGroup = DesignerParamListExtenders.GetParamByType(designerParams, ParamGroupType.Tanks);
         DesignerParamExpression tankExpression = new DesignerParamExpression(tankGroup.ParamGuid, tankGroup.ParamGroupType, yg.hwh("", 61472), yg.hwh("", 62612) + tankNumber.ToString(), yg.hwh("", 57597) + tankNumber.ToString(), yg.hwh("", 57574) + tankNumber.ToString(), yg.hwh("", 60959) + tankNumber.ToString(), yg.hwh("", 58540) + tankNumber.ToString(), tankField)
         {
@@ -707,8 +707,8 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         int loweringThreshold = deviceConfig.tankMovingLimitKind[tankIndex];
         int loweringAmount = deviceConfig.tankParkLimitKind[tankIndex];
         int additionalInput = deviceConfig.tankExtraLimitSensor[tankIndex] + 1;
-        additionalSensor.eot = yg.hwh("", 60302) + additionalInput.ToString();
-        DesignerParamExpression additionalExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).FirstOrDefault(additionalSensor.eou);
+        additionalSensor.field = yg.hwh("", 60302) + additionalInput.ToString();
+        DesignerParamExpression additionalExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).FirstOrDefault(additionalSensor.HasField);
         int limitTypeInMoving;
         Guid limitExprInMoving;
         int limitTypeOnPark;
@@ -770,7 +770,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
       {
         int engineNumber = engineIndex + 1;
         int motohoursInput = deviceConfig.engineMotohoursInput[engineIndex];
-        mf canConsumption = new mf();
+        CanConsumptionByField canConsumption = new CanConsumptionByField();
         switch (deviceConfig.engineConsumptionKind[engineIndex])
         {
           case 0:
@@ -807,11 +807,11 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
               continue;
             break;
           case 4:
-            canConsumption.ent = yg.hwh("", 60099);
-            if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Consumption).Any(canConsumption.enu))
+            canConsumption.field = yg.hwh("", 60099);
+            if (!DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Consumption).Any(canConsumption.HasField))
             {
               DesignerParam canGroup = DesignerParamListExtenders.GetParamByType(designerParams, ParamGroupType.Consumption);
-              DesignerParamExpression canExpression = new DesignerParamExpression(canGroup.ParamGuid, canGroup.ParamGroupType, yg.hwh("", 61472), yg.hwh("", 61931) + engineNumber.ToString(), yg.hwh("", 62416) + engineNumber.ToString(), yg.hwh("", 58482) + engineNumber.ToString(), yg.hwh("", 60467) + engineNumber.ToString(), yg.hwh("", 59557) + engineNumber.ToString(), canConsumption.ent)
+              DesignerParamExpression canExpression = new DesignerParamExpression(canGroup.ParamGuid, canGroup.ParamGroupType, yg.hwh("", 61472), yg.hwh("", 61931) + engineNumber.ToString(), yg.hwh("", 62416) + engineNumber.ToString(), yg.hwh("", 58482) + engineNumber.ToString(), yg.hwh("", 60467) + engineNumber.ToString(), yg.hwh("", 59557) + engineNumber.ToString(), canConsumption.field)
               {
                 GraphColor = consumptionColor
               };
@@ -828,7 +828,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
             break;
         }
 
-        mg engineConsumption = new mg();
+        EngineConsumptionByField engineConsumption = new EngineConsumptionByField();
         DesignerParam engineGroup = DesignerParamListExtenders.GetParamByType(designerParams, ParamGroupType.Engines);
         DesignerParamExpression engineExpression = new DesignerParamExpression(engineGroup.ParamGuid, engineGroup.ParamGroupType, yg.hwh("", 61472), yg.hwh("", 61931) + engineNumber.ToString(), yg.hwh("", 62416) + engineNumber.ToString(), yg.hwh("", 58482) + engineNumber.ToString(), yg.hwh("", 60467) + engineNumber.ToString(), yg.hwh("", 59557) + engineNumber.ToString(), yg.hwh("", 59610) + engineNumber.ToString())
         {
@@ -837,14 +837,14 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         EngineSettings engineSettings = new EngineSettings();
         if (1 <= motohoursInput && motohoursInput <= 8)
         {
-          mh motohoursSensor = new mh();
+          MotohoursSensorByField motohoursSensor = new MotohoursSensorByField();
           engineSettings.MotohoursIsBaseParam = ParamType.Expression;
-          motohoursSensor.enx = yg.hwh("", 60302) + motohoursInput.ToString();
-          DesignerParamExpression motohoursExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).FirstOrDefault(motohoursSensor.eny);
+          motohoursSensor.field = yg.hwh("", 60302) + motohoursInput.ToString();
+          DesignerParamExpression motohoursExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).FirstOrDefault(motohoursSensor.HasField);
           if (motohoursExpression == null)
           {
-            motohoursSensor.enx = yg.hwh("", 61715) + motohoursInput.ToString();
-            motohoursExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).FirstOrDefault(motohoursSensor.enz);
+            motohoursSensor.field = yg.hwh("", 61715) + motohoursInput.ToString();
+            motohoursExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Sensors).FirstOrDefault(motohoursSensor.HasField);
           }
           if (motohoursExpression != null)
             engineSettings.MotohoursSensorParamGuid = motohoursExpression.ParamGuid;
@@ -854,12 +854,12 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
           engineSettings.MotohoursIsBaseParam = ParamType.BaseParam;
           engineSettings.MotohoursSensorBaseParam = yg.hwh("", 59334);
         }
-        engineConsumption.env = null;
+        engineConsumption.field = null;
         switch (deviceConfig.engineConsumptionKind[engineIndex])
         {
           case 0:
             engineSettings.FuelConsumptionType = FuelConsumptionType.ByConsumption;
-            engineConsumption.env = yg.hwh("", 62446) + engineNumber.ToString();
+            engineConsumption.field = yg.hwh("", 62446) + engineNumber.ToString();
             break;
           case 1:
             engineSettings.FuelConsumptionType = engineNumber == 1 ? FuelConsumptionType.ByMotohours : FuelConsumptionType.ByMotohoursSecondEngine;
@@ -872,12 +872,12 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
             break;
           case 4:
             engineSettings.FuelConsumptionType = FuelConsumptionType.ByConsumption;
-            engineConsumption.env = yg.hwh("", 60099);
+            engineConsumption.field = yg.hwh("", 60099);
             break;
         }
-        if (engineConsumption.env != null)
+        if (engineConsumption.field != null)
         {
-          DesignerParamExpression consumptionExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Consumption).FirstOrDefault(engineConsumption.enw);
+          DesignerParamExpression consumptionExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Consumption).FirstOrDefault(engineConsumption.HasField);
           if (consumptionExpression != null)
             engineSettings.ConsumptionParamGuid = consumptionExpression.ParamGuid;
         }
@@ -893,9 +893,9 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
         {
           if ((tanksMask & tankBit) != 0)
           {
-            mj engineTank = new mj();
-            engineTank.eoa = yg.hwh("", 62072) + (engineTankIndex + 1).ToString();
-            DesignerParamExpression engineTankExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Tanks).FirstOrDefault(engineTank.eob);
+            EngineTankByField engineTank = new EngineTankByField();
+            engineTank.field = yg.hwh("", 62072) + (engineTankIndex + 1).ToString();
+            DesignerParamExpression engineTankExpression = DesignerParamListExtenders.GetExpressionListByType(designerParams, ParamGroupType.Tanks).FirstOrDefault(engineTank.HasField);
             if (engineTankExpression != null)
               engineSettings.TanksList.Add(engineTankExpression.ParamGuid);
           }
@@ -916,122 +916,114 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
   }
 
   /// <summary>The imported geofence looked for by its name.</summary>
-  private sealed class md
+  private sealed class GeofenceByName
   {
-    public string enp;
+    public string name;
 
-    internal bool enq(GroupOrElementInfo item) => item.Name == enp;
+    internal bool HasName(GroupOrElementInfo item) => item.Name == name;
   }
 
   /// <summary>The imported zone looked for by its name.</summary>
-  private sealed class me
+  private sealed class ZoneByName
   {
-    public string enr;
+    public string name;
 
-    internal bool ens(GroupOrElementInfo item) => item.Name == enr;
+    internal bool HasName(GroupOrElementInfo item) => item.Name == name;
   }
 
   /// <summary>The extra sensor looked for by its field.</summary>
-  private sealed class mk
+  private sealed class ExtraSensorByField
   {
-    public string eoc;
+    public string field;
 
-    internal bool eod(DesignerParamExpression item) => item.ParamField == eoc;
-
-    internal bool eoe(DesignerParamExpression item) => item.ParamField == eoc;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>The ignition sensor looked for by its field.</summary>
-  private sealed class ml
+  private sealed class IgnitionByField
   {
-    public string eof;
+    public string field;
 
-    internal bool eog(DesignerParamExpression item) => item.ParamField == eof;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>An ignition input's sensor looked for by its field.</summary>
-  private sealed class mm
+  private sealed class IgnitionInputByField
   {
-    public string eoh;
+    public string field;
 
-    internal bool eoi(DesignerParamExpression item) => item.ParamField == eoh;
-
-    internal bool eoj(DesignerParamExpression item) => item.ParamField == eoh;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>The movement sensor looked for by its field.</summary>
-  private sealed class mn
+  private sealed class MovementByField
   {
-    public string eok;
+    public string field;
 
-    internal bool eol(DesignerParamExpression item) => item.ParamField == eok;
-
-    internal bool eom(DesignerParamExpression item) => item.ParamField == eok;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>A tank's level sensor looked for by its field.</summary>
-  private sealed class mo
+  private sealed class LevelSensorByField
   {
-    public string eon;
+    public string field;
 
-    internal bool eoo(DesignerParamExpression item) => item.ParamField == eon;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>A level's filtration sensor looked for by its field.</summary>
-  private sealed class mp
+  private sealed class FiltrationSensorByField
   {
-    public string eop;
+    public string field;
 
-    internal bool eoq(DesignerParamExpression item) => item.ParamField == eop;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>A part of a summary level looked for by its field.</summary>
-  private sealed class mq
+  private sealed class SummaryPartByField
   {
-    public string eor;
+    public string field;
 
-    internal bool eos(DesignerParamExpression item) => item.ParamField == eor;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>A tank's additional sensor looked for by its field.</summary>
-  private sealed class mr
+  private sealed class AdditionalSensorByField
   {
-    public string eot;
+    public string field;
 
-    internal bool eou(DesignerParamExpression item) => item.ParamField == eot;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>The CAN consumption looked for by its field.</summary>
-  private sealed class mf
+  private sealed class CanConsumptionByField
   {
-    public string ent;
+    public string field;
 
-    internal bool enu(DesignerParamExpression item) => item.ParamField == ent;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>An engine's consumption looked for by its field.</summary>
-  private sealed class mg
+  private sealed class EngineConsumptionByField
   {
-    public string env;
+    public string field;
 
-    internal bool enw(DesignerParamExpression item) => item.ParamField == env;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>An engine's motohours sensor looked for by its field.</summary>
-  private sealed class mh
+  private sealed class MotohoursSensorByField
   {
-    public string enx;
+    public string field;
 
-    internal bool eny(DesignerParamExpression item) => item.ParamField == enx;
-
-    internal bool enz(DesignerParamExpression item) => item.ParamField == enx;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 
   /// <summary>An engine's tank looked for by its field.</summary>
-  private sealed class mj
+  private sealed class EngineTankByField
   {
-    public string eoa;
+    public string field;
 
-    internal bool eob(DesignerParamExpression item) => item.ParamField == eoa;
+    internal bool HasField(DesignerParamExpression item) => item.ParamField == field;
   }
 }

@@ -36,32 +36,32 @@ namespace ZennoDor.Modules.DeviceDataHandler
             bool changed = false;
             for (int index = 0; index < array.Length; index++)
             {
-                DeviceDataHandler.lx routeInfo = new DeviceDataHandler.lx();
-                routeInfo.emy = array[index];
+                DeviceDataHandler.RouteByInfo routeInfo = new DeviceDataHandler.RouteByInfo();
+                routeInfo.info = array[index];
                 Route route = null;
-                if (routeInfo.emy.guid != Guid.Empty)
-                    route = s.RoutesList.FirstOrDefault(new Func<Route, bool>(routeInfo.emz));
+                if (routeInfo.info.guid != Guid.Empty)
+                    route = s.RoutesList.FirstOrDefault(new Func<Route, bool>(routeInfo.IsItsRoute));
                 if (route == null)
                 {
                     s.RoutesList.Add(route = new Route());
-                    if (routeInfo.emy.guid != Guid.Empty)
-                        route.RouteGuid = routeInfo.emy.guid;
+                    if (routeInfo.info.guid != Guid.Empty)
+                        route.RouteGuid = routeInfo.info.guid;
                     changed = true;
                 }
-                if (routeInfo.emy.caption != null)
+                if (routeInfo.info.caption != null)
                 {
-                    route.description.IndividualCaption = routeInfo.emy.caption;
+                    route.description.IndividualCaption = routeInfo.info.caption;
                     route.description.UseIndividualCaption = true;
                     changed = true;
                 }
-                if (routeInfo.emy.geoFences == null)
+                if (routeInfo.info.geoFences == null)
                     continue;
-                bool same = route.GeoFences.Count == routeInfo.emy.geoFences.Length;
+                bool same = route.GeoFences.Count == routeInfo.info.geoFences.Length;
                 if (same)
                 {
-                    for (int i = 0; i < routeInfo.emy.geoFences.Length; i++)
+                    for (int i = 0; i < routeInfo.info.geoFences.Length; i++)
                     {
-                        if (route.GeoFences[i] != routeInfo.emy.geoFences[i])
+                        if (route.GeoFences[i] != routeInfo.info.geoFences[i])
                         {
                             same = false;
                             break;
@@ -71,7 +71,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 if (same)
                     continue;
                 route.GeoFences.Clear();
-                route.GeoFences.AddRange(routeInfo.emy.geoFences);
+                route.GeoFences.AddRange(routeInfo.info.geoFences);
                 changed = true;
             }
             return changed;
@@ -79,8 +79,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         void IDeviceDataHandler.DeleteDevPrmsRoutes(IZennoDor shell, Guid deviceGuid, Guid[] array)
         {
-            DeviceDataHandler.ly h = new DeviceDataHandler.ly();
-            h.ena = array;
+            DeviceDataHandler.RoutesToDelete h = new DeviceDataHandler.RoutesToDelete();
+            h.guids = array;
             try
             {
                 IAutoGRAPHSettings[] sa = shell.GetMySettings(SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid, InheritType.None);
@@ -89,12 +89,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 if (sa[2] as RoutesSettings == null)
                     return;
                 bool changed = false;
-                if (h.ena == null)
+                if (h.guids == null)
                 {
                     sa[2] = null;
                     changed = true;
                 }
-                else if (((RoutesSettings)sa[2]).RoutesList.RemoveAll(new Predicate<Route>(h.enb)) > 0)
+                else if (((RoutesSettings)sa[2]).RoutesList.RemoveAll(new Predicate<Route>(h.IsListed)) > 0)
                 {
                     changed = true;
                 }
@@ -169,8 +169,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         void GarraTix.IDeviceDataHandler.DeleteDevPrmsTasks(GarraTix.IZennoDor shell, System.Guid deviceGuid, System.Guid[] array)
         {
-            DeviceDataHandler.ma h = new DeviceDataHandler.ma();
-            h.enf = array;
+            DeviceDataHandler.TasksToDelete h = new DeviceDataHandler.TasksToDelete();
+            h.guids = array;
             try
             {
                 GarraTix.IAutoGRAPHSettings[] s = shell.GetMySettings(SettingsType.DevPrmsSettingsArray, ElementType.AGDevice, deviceGuid, InheritType.None);
@@ -179,14 +179,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 if ((s[4] as TasksSettings) == null)
                     return;
                 bool b = false;
-                if (h.enf == null)
+                if (h.guids == null)
                 {
                     s[4] = null;
                     b = true;
                 }
                 else
                 {
-                    if (((TasksSettings)s[4]).TasksList.RemoveAll(new System.Predicate<TaskItem>(h.eng)) > 0)
+                    if (((TasksSettings)s[4]).TasksList.RemoveAll(new System.Predicate<TaskItem>(h.IsListed)) > 0)
                     {
                         b = true;
                     }
@@ -262,7 +262,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 foreach (GarraTix.AGColumnInfo item in columns)
                     item.rowCount = 1;
             }
-            float m = totalWidth / System.Linq.Enumerable.Sum<GarraTix.AGBandInfo>(result, ku.ecz ?? (ku.ecz = new System.Func<GarraTix.AGBandInfo, float>(ku.dzw.ehh)));
+            float m = totalWidth / System.Linq.Enumerable.Sum<GarraTix.AGBandInfo>(result, StatelessLambdas.bandWidthFunc ?? (StatelessLambdas.bandWidthFunc = new System.Func<GarraTix.AGBandInfo, float>(StatelessLambdas.Instance.BandWidth)));
             if (m != 1f)
             {
                 foreach (GarraTix.AGColumnInfo column in columns)
@@ -281,7 +281,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             List<GarraTix.LookUpEditItem> a = new List<GarraTix.LookUpEditItem>(
                 new GarraTix.LookUpEditItem[] { new GarraTix.LookUpEditItem(decimal.Zero, "<пусто>") }
             );
-            return a.Concat<GarraTix.LookUpEditItem>(System.Linq.Enumerable.Where<GFTypeDescription>(types, ku.eda ?? (ku.eda = new System.Func<GFTypeDescription, bool>(ku.dzw.ehi))).Select<GFTypeDescription, GarraTix.LookUpEditItem>(ku.edb ?? (ku.edb = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehj)))).ToArray<GarraTix.LookUpEditItem>();
+            return a.Concat<GarraTix.LookUpEditItem>(System.Linq.Enumerable.Where<GFTypeDescription>(types, StatelessLambdas.isNonEmptyGeofenceTypeFunc ?? (StatelessLambdas.isNonEmptyGeofenceTypeFunc = new System.Func<GFTypeDescription, bool>(StatelessLambdas.Instance.IsNonEmptyGeofenceType))).Select<GFTypeDescription, GarraTix.LookUpEditItem>(StatelessLambdas.geofenceTypeItemFunc ?? (StatelessLambdas.geofenceTypeItemFunc = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(StatelessLambdas.Instance.GeofenceTypeItem)))).ToArray<GarraTix.LookUpEditItem>();
         }
 
         GarraTix.LookUpEditItem[] GarraTix.IDeviceDataHandler.GetRouteTypeDescriptions(GarraTix.IZennoDor shell)
@@ -291,68 +291,68 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         internal static GarraTix.LookUpEditItem[] getRouteTypeDescriptions(GFTypeDescription[] types)
         {
-            return System.Linq.Enumerable.Where<GFTypeDescription>(types, ku.edc ?? (ku.edc = new System.Func<GFTypeDescription, bool>(ku.dzw.ehk))).Select<GFTypeDescription, GarraTix.LookUpEditItem>(ku.edd ?? (ku.edd = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(ku.dzw.ehl))).ToArray<GarraTix.LookUpEditItem>();
+            return System.Linq.Enumerable.Where<GFTypeDescription>(types, StatelessLambdas.isNonEmptyRouteTypeFunc ?? (StatelessLambdas.isNonEmptyRouteTypeFunc = new System.Func<GFTypeDescription, bool>(StatelessLambdas.Instance.IsNonEmptyRouteType))).Select<GFTypeDescription, GarraTix.LookUpEditItem>(StatelessLambdas.routeTypeItemFunc ?? (StatelessLambdas.routeTypeItemFunc = new System.Func<GFTypeDescription, GarraTix.LookUpEditItem>(StatelessLambdas.Instance.RouteTypeItem))).ToArray<GarraTix.LookUpEditItem>();
         }
     
 
         /// <summary>The route looked for by the guid of the route info being set.</summary>
-        private sealed class lx
+        private sealed class RouteByInfo
         {
-            public DevPrmsRouteInfo emy;
+            public DevPrmsRouteInfo info;
 
-            internal bool emz(Route route) => route.RouteGuid == emy.guid;
+            internal bool IsItsRoute(Route route) => route.RouteGuid == info.guid;
         }
 
         /// <summary>The routes to delete, by their guids.</summary>
-        private sealed class ly
+        private sealed class RoutesToDelete
         {
-            public Guid[] ena;
+            public Guid[] guids;
 
-            internal bool enb(Route route) => ena.Contains(route.RouteGuid);
+            internal bool IsListed(Route route) => guids.Contains(route.RouteGuid);
         }
 
         /// <summary>The tasks to delete, by their guids.</summary>
-        private sealed class ma
+        private sealed class TasksToDelete
         {
-            public Guid[] enf;
+            public Guid[] guids;
 
-            internal bool eng(TaskItem task) => enf.Contains(task.TaskGuid);
+            internal bool IsListed(TaskItem task) => guids.Contains(task.TaskGuid);
         }
 
         /// <summary>
         /// The handler's lambdas that capture nothing: one instance and the delegates cached from it.
         /// </summary>
         [Serializable]
-        private sealed class ku
+        private sealed class StatelessLambdas
         {
-            public static readonly ku dzw = new ku();
-            public static Func<AGBandInfo, float> ecz;
-            public static Func<GFTypeDescription, bool> eda;
-            public static Func<GFTypeDescription, LookUpEditItem> edb;
-            public static Func<GFTypeDescription, bool> edc;
-            public static Func<GFTypeDescription, LookUpEditItem> edd;
+            public static readonly StatelessLambdas Instance = new StatelessLambdas();
+            public static Func<AGBandInfo, float> bandWidthFunc;
+            public static Func<GFTypeDescription, bool> isNonEmptyGeofenceTypeFunc;
+            public static Func<GFTypeDescription, LookUpEditItem> geofenceTypeItemFunc;
+            public static Func<GFTypeDescription, bool> isNonEmptyRouteTypeFunc;
+            public static Func<GFTypeDescription, LookUpEditItem> routeTypeItemFunc;
 
             /// <summary>A band's width.</summary>
-            internal float ehh(AGBandInfo band) => band.width;
+            internal float BandWidth(AGBandInfo band) => band.width;
 
             /// <summary>A geofence type other than the empty one (id 0, listed first by itself).</summary>
-            internal bool ehi(GFTypeDescription type) => type.id != 0;
+            internal bool IsNonEmptyGeofenceType(GFTypeDescription type) => type.id != 0;
 
-            internal LookUpEditItem ehj(GFTypeDescription type) => new LookUpEditItem((decimal)type.id, type._description);
+            internal LookUpEditItem GeofenceTypeItem(GFTypeDescription type) => new LookUpEditItem((decimal)type.id, type._description);
 
             /// <summary>A route type other than the empty one (id 0).</summary>
-            internal bool ehk(GFTypeDescription type) => type.id != 0;
+            internal bool IsNonEmptyRouteType(GFTypeDescription type) => type.id != 0;
 
-            internal LookUpEditItem ehl(GFTypeDescription type) => new LookUpEditItem((decimal)type.id, type._description);
+            internal LookUpEditItem RouteTypeItem(GFTypeDescription type) => new LookUpEditItem((decimal)type.id, type._description);
 
             /// <summary>An implement track with no points of work.</summary>
-            internal bool egp(ImplementTrack track) => !track.IsNotEmpty;
+            internal bool IsEmptyTrack(ImplementTrack track) => !track.IsNotEmpty;
 
             /// <summary>A geofence element (not a group).</summary>
-            internal bool eid(GroupOrElementInfo node) => node.Type == GroupNodeType.Element;
+            internal bool IsGeofence(GroupOrElementInfo node) => node.Type == GroupNodeType.Element;
 
             /// <summary>A zone element (not a group).</summary>
-            internal bool eie(GroupOrElementInfo node) => node.Type == GroupNodeType.Element;
+            internal bool IsZone(GroupOrElementInfo node) => node.Type == GroupNodeType.Element;
         }
     }
 }
