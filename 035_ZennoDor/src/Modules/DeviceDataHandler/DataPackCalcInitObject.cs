@@ -5,7 +5,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 	/// <summary>
 	/// A switch parameter prepared for cutting a trip into stages: the parameter, its update types,
 	/// its stage numbers (slot 2 of its layout), its point indexes (slot 6) and its statuses (slot 5),
-	/// with how its on (curve) statuses and its off (switch) status are drawn (dwb/dwc build them).
+	/// with how its on (curve) statuses and its off (switch) status are drawn (StatusInfosOf builds them).
 	/// </summary>
 	internal class DataPackCalcInitObject
 	{

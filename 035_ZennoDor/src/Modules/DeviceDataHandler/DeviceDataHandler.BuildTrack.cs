@@ -351,7 +351,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		{
 			int[] flagsCrds = null;
 			int NTabl;
-			dvz
+			FindBooleanParameters
 				(
 					dinfo.tabularCrdIndParameters,
 					dinfo.tabularCrdDepParameters,

@@ -30,7 +30,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			// Landings are searched forward in park order, so each backward search stops at the
 			// previous park's last index and never reaches into an earlier park.
 			foreach(var park in parks) {
-				park.prevLandingIndex = dvr(park, settings, arrays, harrays, minIndex);
+				park.prevLandingIndex = FindPrevLanding(park, settings, arrays, harrays, minIndex);
 				minIndex = park.lastIndex;
 			}
 
@@ -41,7 +41,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			// above.
 			for(var parkIndex = parks.Count-1; parkIndex >= 0; parkIndex--) {
 				var park = parks[parkIndex];
-				park.nextTakeoffIndex = dvs(park, settings, arrays, harrays, maxIndex);
+				park.nextTakeoffIndex = FindNextTakeoff(park, settings, arrays, harrays, maxIndex);
 				maxIndex = park.prevLandingIndex;
 			}
 
@@ -76,7 +76,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// moves forward towards the park while the following items still fly on the same side.
 		/// Returns -1 when no such item exists.
 		/// </summary>
-		private static int dvr(StageInfo park, FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays, int minIndex) {
+		private static int FindPrevLanding(StageInfo park, FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays, int minIndex) {
 			var speedLimit = settings.takeoffSpeed;
 			var altitudeLimit = settings.moveFlightLimit;
 			var crds = arrays.crds;
@@ -123,11 +123,11 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		}
 
 		/// <summary>
-		/// Mirror of dvr for the takeoff after the park: scans forward to maxIndex for an item far
+		/// Mirror of FindPrevLanding for the takeoff after the park: scans forward to maxIndex for an item far
 		/// enough from park altitude, then steps back towards the park while items stay in flight
 		/// under the fivefold lower limits. Returns -1 when none is found.
 		/// </summary>
-		private static int dvs(StageInfo park, FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays, int maxIndex) {
+		private static int FindNextTakeoff(StageInfo park, FltrCorrSettings settings, DataArrays arrays, HandlerArrays harrays, int maxIndex) {
 			var speedLimit = settings.takeoffSpeed;
 			var altitudeLimit = settings.moveFlightLimit;
 			var crds = arrays.crds;
@@ -173,7 +173,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// and an end that has reached the limit stays put. For example, radius 2400 gives
 		/// 2400/10/24000 days, which is 0.01 days or 14.4 minutes.
 		/// </summary>
-		private static void dvt(System.DateTime[] udt, int[] crdPos, StageInfo park,
+		private static void ShrinkPark(System.DateTime[] udt, int[] crdPos, StageInfo park,
 				out int startIndex, out int endIndex, out TimeSpan startDuration, out TimeSpan endDuration) {
 			var first = park.firstIndex;
 			var last = park.lastIndex;
@@ -290,7 +290,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// One gives a single parameter and its colours sorted by value. Without settings the
 		/// results are Few, transparent and nulls.
 		/// </summary>
-		private static void dvx(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
+		private static void BuildTrackColoring(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
 				DeviceParameter[] tskDepPrms, DevSwitchPrmStatusInfo[] userStatuses,
 				SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays,
 				Array[] tabular, ColoringSettings coloring, out ColorDefinedBy definedBy,
@@ -455,7 +455,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// parameter name gets an empty condition. Entries whose parameter is missing or not
 		/// numeric still use up an image index.
 		/// </summary>
-		private static DevPrmImagingInfo[] dvy(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
+		private static DevPrmImagingInfo[] BuildImageConditions(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
 				DeviceParameter[] tskDepPrms, Array[] tabular, ElementImageProps[] images,
 				ref int imageIndex, int maxIndex) {
 			DevPrmImagingInfo[] result = null;
@@ -501,7 +501,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// names beyond the 32nd cannot be marked. Names that are missing or not Boolean leave a
 		/// null entry.
 		/// </summary>
-		private static void dvz(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
+		private static void FindBooleanParameters(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
 				DeviceParameter[] tskDepPrms, Array[] tabular, string[] names,
 				out int emptyMask, out DevPrmReadingInfo[] prms) {
 			emptyMask = 0;
@@ -534,7 +534,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			}
 		}
 
-		private static void dwa(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
+		private static void BuildSwitches(DeviceParameter[] crdIndPrms, DeviceParameter[] crdDepPrms,
 				DeviceParameter[] tskDepPrms, Array[] tabular, out DataPackCalcInitObject[] switches,
 				SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays,
 				DevSwitchPrmStatusInfo[] userStatuses) {
@@ -577,12 +577,12 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 						break;
 						}
 
-						onStatuses = dwb(statuses, switchSettings.imagePosition, switchSettings.imageAlignment);
+						onStatuses = StatusInfosOf(statuses, switchSettings.imagePosition, switchSettings.imageAlignment);
 					}
 					else
-						onStatuses = dwc(switchSettings.onStatuses);
+						onStatuses = StatusInfosOf(switchSettings.onStatuses);
 
-					var offStatuses = dwc(switchSettings.offStatus);
+					var offStatuses = StatusInfosOf(switchSettings.offStatus);
 
 					if(onStatuses != null || offStatuses != null) {
 						list.Add(new DataPackCalcInitObject(prm, tabular[index+1] as ValueUpdateType[],
@@ -598,7 +598,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 				switches = list.ToArray();
 		}
 
-		private static StatusInfo[] dwb(DevSwitchPrmStatusInfo[] statuses,
+		private static StatusInfo[] StatusInfosOf(DevSwitchPrmStatusInfo[] statuses,
 				ImagePosition imagePosition, Alignment2D imageAlignment) {
 			if(statuses == null || statuses.Length == 0)
 				return null;
@@ -616,7 +616,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			return result;
 		}
 
-		private static StatusInfo[] dwc(List<SwitchStatusProps> statuses) {
+		private static StatusInfo[] StatusInfosOf(List<SwitchStatusProps> statuses) {
 			if(statuses == null || statuses.Count == 0)
 				return null;
 
@@ -637,7 +637,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// Parameter offsets in arrays add up from 0 in array order; cancellation is checked only
 		/// after each parameter.
 		/// </summary>
-		private static void dwd(DeviceParameter[] prms, DataArrays arrays, CancellationToken cancellationToken) {
+		private static void FillCounters(DeviceParameter[] prms, DataArrays arrays, CancellationToken cancellationToken) {
 			var index = 0;
 
 			foreach(var prm in prms) {
@@ -652,7 +652,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// <summary>
 		/// Computes the tabular parameters and advances index by each parameter's length.
 		/// </summary>
-		private static void dwe(IZennoDor shell, DeviceParameter[] prms,
+		private static void ComputeTabularParameters(IZennoDor shell, DeviceParameter[] prms,
 				DataArrays arrays, HandlerArrays harrays, ref int index, int total,
 				ref CrdIndependentFields instance, CancellationToken cancellationToken, ReportProgressPercent reportProgress,
 				bool multithreaded) {
@@ -780,7 +780,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 		/// <summary>
 		/// Fills the coordinate-independent tabular parameters. The array lengths are counted
-		/// before anything is allocated, and the preparations dxl, cxd and cxc must run before dwe.
+		/// before anything is allocated, and the preparations dxl, cxd and cxc must run before ComputeTabularParameters.
 		/// </summary>
 		public virtual void SetCrdsValues(IZennoDor shellProvider, DataArrays arrays, HandlerArrays harrays, ref CrdIndependentFields instance, CancellationToken cancellationToken, bool disableMultithread) {
 			var cnt = harrays.itemsCount;
@@ -813,7 +813,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 			DeviceParameter.FillDurationArrays(arrays, harrays);
 			DeviceParameter.FillRecordFlags(arrays, harrays);
-			dwe(shellProvider, ttprs, arrays, harrays, ref fnttprcounter, cnttpr,
+			ComputeTabularParameters(shellProvider, ttprs, arrays, harrays, ref fnttprcounter, cnttpr,
 				ref instance, cancellationToken, null, isMultithreaded);
 
 			if(cancellationToken.IsCancellationRequested)
@@ -828,7 +828,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 		/// Tells whether the element's first table entry has groupGuid among its ancestor groups,
 		/// walking up through Parent.
 		/// </summary>
-		private bool dwf(Guid elementGuid, Guid groupGuid, Dictionary<Guid, PropertyTable> tables) {
+		private bool IsInGroup(Guid elementGuid, Guid groupGuid, Dictionary<Guid, PropertyTable> tables) {
 			if(tables.TryGetValue(elementGuid, out var table) && table.Entries.Length != 0) {
 				var info = (table.Entries[0].value as Tuple<GroupOrElementInfo, string>)?.Item1;
 

@@ -324,7 +324,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 
 							if (startPos >= 0)
 							{
-								dvx(prmsInfo.tabularCrdIndParameters,
+								BuildTrackColoring(prmsInfo.tabularCrdIndParameters,
 									prmsInfo.tabularCrdDepParameters,
 									prmsInfo.tabularTskDepParameters,
 									arrays.computeInfo.initInfo.gfArray,
@@ -337,7 +337,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 									out var variants,
 									out var conditions);
 
-								dvx(prmsInfo.tabularCrdIndParameters,
+								BuildTrackColoring(prmsInfo.tabularCrdIndParameters,
 									prmsInfo.tabularCrdDepParameters,
 									prmsInfo.tabularTskDepParameters,
 									arrays.computeInfo.initInfo.gfArray,
@@ -350,7 +350,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 									out var variants2,
 									out var conditions2);
 
-								dwa(prmsInfo.tabularCrdIndParameters,
+								BuildSwitches(prmsInfo.tabularCrdIndParameters,
 									prmsInfo.tabularCrdDepParameters,
 									prmsInfo.tabularTskDepParameters,
 									arrays.tabular,

@@ -476,7 +476,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
 				if (pointsCount > 3)
 				{
-					dvt(times, positions, firstPark, out var inIndex, out var outIndex, out var inDuration,
+					ShrinkPark(times, positions, firstPark, out var inIndex, out var outIndex, out var inDuration,
 						out var outDuration);
 					var current = startIndex + 1;
 					if (current < inIndex)
@@ -503,7 +503,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					{
 						for (int parkIndex = firstParkIndex + 1; parkIndex <= lastParkIndex; parkIndex++)
 						{
-							dvt(times, positions, parks[parkIndex], out nextInIndex, out nextOutIndex,
+							ShrinkPark(times, positions, parks[parkIndex], out nextInIndex, out nextOutIndex,
 								out nextInDuration, out nextOutDuration);
 							current = outIndex;
 							var gap = times[positions[nextInIndex]] - times[positions[outIndex]];

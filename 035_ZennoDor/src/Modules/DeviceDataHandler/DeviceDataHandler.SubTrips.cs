@@ -15,7 +15,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 {
     public partial class DeviceDataHandler : IDeviceDataHandler
     {        
-        private static void dxc(IZennoDor parent, TripRange[] trips, DevPrmInfoExpData devPrmInfo, DataArrays data,
+        private static void BuildTripInfos(IZennoDor parent, TripRange[] trips, DevPrmInfoExpData devPrmInfo, DataArrays data,
             HandlerArrays handler, ValueUpdateType[] trkSts, Array[] valArrays, Array[] pntArrays,
             ColorDefinedBy colorDefByRoute, Color tripRouteColor, DevPrmColoringInfo[] colorSetCrdIndParForRoute,
             DevPrmReadingInfo colorSetCrdDepParForRoute, ColorProps[] lastColorCrdIndParValForRoute, 
@@ -194,7 +194,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // walked recursively with sharerI + 1, so each nesting level writes its own
                     // sharer slot. rangePos is passed by reference, so leaf trips at every depth
                     // are numbered in one continuous sequence.
-                    dxc(parent, trip.tripRanges, devPrmInfo, data,
+                    BuildTripInfos(parent, trip.tripRanges, devPrmInfo, data,
                         handler, trkSts, valArrays, pntArrays, 
                         colorDefByRoute, tripRouteColor, colorSetCrdIndParForRoute, colorSetCrdDepParForRoute, 
                         lastColorCrdIndParValForRoute, colorDefByArea, tripAreaColor, colorSetCrdIndParForArea, colorSetCrdDepParForArea, lastColorCrdIndParValForArea,

@@ -63,7 +63,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
       DeviceParameter.FillDurationArrays(arrays, harrays);
       DeviceParameter.FillRecordFlags(arrays, harrays);
 
-      dwe(shellProvider, prmsCid, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress, multithreaded);
+      ComputeTabularParameters(shellProvider, prmsCid, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress, multithreaded);
       if (cancellationToken.IsCancellationRequested) return;
       var udt = arrays.udt;
       var sectionStart = udt.First();
@@ -133,7 +133,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
       #endregion
 
-      dwd(prmsCid, arrays, cancellationToken);
+      FillCounters(prmsCid, arrays, cancellationToken);
 
       if (cancellationToken.IsCancellationRequested) return;
 
@@ -390,7 +390,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
       addArrays(prmsCd, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
           ref total, crd_length, ParametersAddFilter.AllButUsing);
       DeviceParameter.FillCoordinateIndexes(arrays, harrays);
-      dwe(shellProvider, prmsCd, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress,
+      ComputeTabularParameters(shellProvider, prmsCd, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress,
           !disableMultithread && DevProperties.modComSettings.multithreaded);
       if (cancellationToken.IsCancellationRequested) return;
 
@@ -633,7 +633,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     if (outside)
                     {
                       for (var s = 0; s < signalsCount; s++)
-                        if (dwf(signals[s, lin], geoFence.GFGuid, geoFencesByGuid))
+                        if (IsInGroup(signals[s, lin], geoFence.GFGuid, geoFencesByGuid))
                         {
                           progress = 100d * ++passed / stepsCount;
                           outside = false;
@@ -660,7 +660,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             var found = false;
                             var nextFence = geoFences[next];
                             for (var s = 0; s < signalsCount; s++)
-                              if (dwf(signals[s, lin], nextFence.GFGuid, geoFencesByGuid))
+                              if (IsInGroup(signals[s, lin], nextFence.GFGuid, geoFencesByGuid))
                               {
                                 progress = 100d * ++passed / stepsCount;
                                 outside = false;
@@ -682,7 +682,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                       var inside = false;
                       for (var s = 0; s < signalsCount; s++)
-                        if (dwf(signals[s, lin], geoFence.GFGuid, geoFencesByGuid))
+                        if (IsInGroup(signals[s, lin], geoFence.GFGuid, geoFencesByGuid))
                         {
                           inside = true;
                           break;
@@ -829,7 +829,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                   {
                     for (var s = 0; s < signalsCount; s++)
                       for (var fence = geoFences2.Count - 1; fence >= 0; fence--)
-                        if (dwf(signals[s, ind], geoFences2[fence].GFGuid, geoFencesByGuid))
+                        if (IsInGroup(signals[s, ind], geoFences2[fence].GFGuid, geoFencesByGuid))
                           geoFences2.RemoveAt(fence);
                     progress = 100d * (fencesTotal - geoFences2.Count) / fencesTotal;
                     taskPercents[ind] = progress;
@@ -892,7 +892,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         //Заполняются параметры, относящиеся к 3-ей группе, зависящие от задач.
         addArrays(prmsInptask, arrays.tabular, calcPrmsSetting, arrays.computeInfo.techControlPrms,
             ref total, crd_length, ParametersAddFilter.AllButUsing);
-        dwe(shellProvider, prmsInptask, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress,
+        ComputeTabularParameters(shellProvider, prmsInptask, arrays, harrays, ref prms_CopyingOffset, prms_length, ref instance, cancellationToken, reportProgress,
             !disableMultithread && DevProperties.modComSettings.multithreaded);
 
         if (cancellationToken.IsCancellationRequested) return;

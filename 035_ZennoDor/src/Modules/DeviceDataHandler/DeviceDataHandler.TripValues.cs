@@ -175,10 +175,10 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     //Вывод цветов для трека
     TrackColouring settings_track = settings.trackColoringSettings.colouringArray.First();
 
-    dvx( crd_ind_params, crd_dep_params, task_dep_params, arrays.computeInfo.initInfo.gfArray, arrays.valArrays, arrays.tabular, settings_track.Сolouring,
+    BuildTrackColoring( crd_ind_params, crd_dep_params, task_dep_params, arrays.computeInfo.initInfo.gfArray, arrays.valArrays, arrays.tabular, settings_track.Сolouring,
         out ColorDefinedBy fixColorMode, out Color fixColor, out DevPrmColoringInfo[] checkColorParams, out DevPrmReadingInfo rangesType,
         out ColorProps[] palettesArray );
-    dvx( crd_ind_params, crd_dep_params, task_dep_params, arrays.computeInfo.initInfo.gfArray, arrays.valArrays, arrays.tabular, arrays.computeInfo.cursorColoring,
+    BuildTrackColoring( crd_ind_params, crd_dep_params, task_dep_params, arrays.computeInfo.initInfo.gfArray, arrays.valArrays, arrays.tabular, arrays.computeInfo.cursorColoring,
         out ColorDefinedBy cursor_fixColorMode, out Color cursor_fixColor, out DevPrmColoringInfo[] cursor_checkColorParams,
         out DevPrmReadingInfo cursor_rangeType, out ColorProps[] cursor_palletesArray );
 
@@ -189,9 +189,9 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     {
         int glbInd = 0, max_data_length = 32;
 
-        cursor_typedDataArrayBack = dvy( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular, arrays.computeInfo.cursorImaging.backgroundImages, ref glbInd, max_data_length );
+        cursor_typedDataArrayBack = BuildImageConditions( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular, arrays.computeInfo.cursorImaging.backgroundImages, ref glbInd, max_data_length );
         glbInd++;
-        cursor_typedDataArrayFore = dvy( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular, arrays.computeInfo.cursorImaging.foregroundImages, ref glbInd, max_data_length );
+        cursor_typedDataArrayFore = BuildImageConditions( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular, arrays.computeInfo.cursorImaging.foregroundImages, ref glbInd, max_data_length );
 
         if ( ( ( cursor_typedDataArrayBack != null ) && ( arrays.computeInfo.cursorImaging.backgroundImages != null ) ) ||
                 ( ( cursor_typedDataArrayFore != null ) && ( arrays.computeInfo.cursorImaging.foregroundImages != null ) ) )
@@ -199,7 +199,7 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     }
         
     //Адресация поездки
-    dwa( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular,
+    BuildSwitches( crd_ind_params, crd_dep_params, task_dep_params, arrays.tabular,
         out DataPackCalcInitObject[] typedDataArrayAddr, arrays.valArrays, arrays.computeInfo.initInfo.gfArray );
 
     arrays.searchAddrTrip = trip_params.Any( p => p.name == GarraTix.ParameterNames.Address_geo ); //Необходимость адресации трека
@@ -236,7 +236,7 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
     FieldsSettings? trackStepFieldsSettings = trackStepFields?.Settings as FieldsSettings;
     bool accountPrevTripsOverlaps = trackStepFieldsSettings?.AccountPrevTripsOverlaps ?? false;
 
-    dxc( shellProvider, arrays.tripRanges, settings, arrays, harrays, typedDataArrayAdd3, ready, usedParams, fixColorMode, fixColor, checkColorParams,
+    BuildTripInfos( shellProvider, arrays.tripRanges, settings, arrays, harrays, typedDataArrayAdd3, ready, usedParams, fixColorMode, fixColor, checkColorParams,
         rangesType, palettesArray, cursor_fixColorMode, cursor_fixColor, cursor_checkColorParams, cursor_rangeType,
         cursor_palletesArray, backImageMask, cursor_typedDataArrayBack, cursor_typedDataArrayFore, trackMaxDuration, typedDataArrayAddr,
         cancellationToken, reportProgress, !disableMultithread && settings.modComSettings.multithreaded, sharers, customSharersParams, customSharerParamsSet,
