@@ -9,7 +9,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 {
     public sealed partial class CalcPrmsSettings:GarraTix.IAutoGRAPHSettings
     {
-        static void esz(int a, List<DeviceParameter> b, ref bool c, PrmCompileInfo[] d, AssemblyCompilerParams f, Dictionary<string, AssemblyCompilerParams> h, List<ExpressionDefinition> i, bool k) {
+        static void CollectExpressions(int a, List<DeviceParameter> b, ref bool c, PrmCompileInfo[] d, AssemblyCompilerParams f, Dictionary<string, AssemblyCompilerParams> h, List<ExpressionDefinition> i, bool k) {
             for (int j = 0; j < a; j++) {
                 PrmCompileInfo q = d[j];
                 DeviceParameter r = q.Device;
@@ -103,9 +103,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
         }
 
-        static void eta(int a, PrmCompileInfo[] b, AssemblyCompilerParams c, Dictionary<string, AssemblyCompilerParams> d, List<ExpressionDefinition> f, bool h, bool i) {
-            AssemblyCompilerParams l = esx(c);
-            Dictionary<string, AssemblyCompilerParams> m = esy(d);
+        static void CollectSelectExpressions(int a, PrmCompileInfo[] b, AssemblyCompilerParams c, Dictionary<string, AssemblyCompilerParams> d, List<ExpressionDefinition> f, bool h, bool i) {
+            AssemblyCompilerParams l = CopyParams(c);
+            Dictionary<string, AssemblyCompilerParams> m = CopyClassParams(d);
 
             int k = 1;
             string[] n = DeviceDataHandler.usingClassesNames;
@@ -150,7 +150,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         /// <summary>A copy of the parameters to compile with, so that each group adds its own to them.</summary>
-        static AssemblyCompilerParams esx(AssemblyCompilerParams a) {
+        static AssemblyCompilerParams CopyParams(AssemblyCompilerParams a) {
             AssemblyCompilerParams b = new AssemblyCompilerParams();
             foreach (var c in a) {
                 b.Add(c.Key, c.Value);
@@ -160,11 +160,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
             return b;
         }
 
-        /// <summary>A copy of the parameters of each class, as <see cref="esx"/>.</summary>
-        static Dictionary<string, AssemblyCompilerParams> esy(Dictionary<string, AssemblyCompilerParams> a) {
+        /// <summary>A copy of the parameters of each class, as <see cref="CopyParams"/>.</summary>
+        static Dictionary<string, AssemblyCompilerParams> CopyClassParams(Dictionary<string, AssemblyCompilerParams> a) {
             Dictionary<string, AssemblyCompilerParams> b = new Dictionary<string, AssemblyCompilerParams>();
             foreach (var c in a) {
-                b.Add(c.Key, esx(c.Value));
+                b.Add(c.Key, CopyParams(c.Value));
             }
             return b;
         }

@@ -123,7 +123,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			designerParamsList = from.designerParamsList;
 		}
 
-		private static DeviceParameter? esk(List<DeviceParametersGroup> parameters, string parentName, string alias,
+		private static DeviceParameter? UpdateOrCreateParameter(List<DeviceParametersGroup> parameters, string parentName, string alias,
 			string descr, string extra, string extradescr, DevPrmsType list, DeviceParameterType type, ReturnType returnType,
 			DeviceParameterKind kind, AddToTotal flEquationTrip, AddToTotal flEquationFinal, int hidden, int calcPrecision, int width, TotalValueType settingType,
 			ValueRow valueRow, string? equationPath, string? allName, string? allNamerus,

@@ -137,7 +137,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             AssemblyCompilerParams asmCompilerParams = new AssemblyCompilerParams();
             Dictionary<string, AssemblyCompilerParams> prmsToTableNoUniqueNames = new Dictionary<string, AssemblyCompilerParams>();
             List<ExpressionDefinition> valuatorInfos = new List<ExpressionDefinition>();
-            esz(selectLength, parametersToCompile, ref tableAdded, selectoneInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, !initial | newVersion);
+            CollectExpressions(selectLength, parametersToCompile, ref tableAdded, selectoneInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, !initial | newVersion);
 
             if (selectLength < selectoneInfos.Length || selectLength < selectvalInfos.Length)
             {
@@ -153,11 +153,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
                 if (selectLength < selectoneInfos.Length)
                 {
-                    eta(selectLength, selectoneInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, true, !initial | newVersion);
+                    CollectSelectExpressions(selectLength, selectoneInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, true, !initial | newVersion);
                 }
                 if (selectLength < selectvalInfos.Length)
                 {
-                    eta(selectLength, selectvalInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, false, !initial | newVersion);
+                    CollectSelectExpressions(selectLength, selectvalInfos, asmCompilerParams, prmsToTableNoUniqueNames, valuatorInfos, false, !initial | newVersion);
                 }
             }
 
