@@ -24,7 +24,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         h.Add(ImplantString("", 0xE58D), s);
                     }
                 }
-                i.AddRange(q.Device.cwu(q, f, h, k));
+                i.AddRange(q.Device.BuildOwnExpressionDescriptors(q, f, h, k));
 
                 f.Add(r.name, r.defaultReturnValue());
                 f.tabularCount = f.Count;
@@ -99,7 +99,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
 
             for (int j = 0; j < a; j++) {
-                i.AddRange(d[j].Device.cxa(d[j], f, h, k));
+                i.AddRange(d[j].Device.BuildWeightDescriptors(d[j], f, h, k));
             }
         }
 
@@ -125,7 +125,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             for (int q = a; q < b.Length; q++) {
                 PrmCompileInfo r = b[q];
-                f.AddRange(r.Device.cwu(r, l, m, i));
+                f.AddRange(r.Device.BuildOwnExpressionDescriptors(r, l, m, i));
                 l.Add(r.Device.name, r.Device.defaultReturnValue());
                 f.AddRange(r.Device.BuildDescriptors(r, l, m, i));
                 var type = r.Device.type;

@@ -83,7 +83,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         }
 
         /// <summary>The parameter's own expression, to be compiled against the parameters and classes it reads.</summary>
-        internal List<ExpressionDefinition> cwu(PrmCompileInfo row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
+        internal List<ExpressionDefinition> BuildOwnExpressionDescriptors(PrmCompileInfo row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
         {
             var expressions = new List<ExpressionDefinition>();
             if (string.IsNullOrWhiteSpace(expression))
@@ -108,7 +108,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// The weight expression of the parameter's totals (the weight of each entry), compiled once the classes of all
         /// the tabular parameters are known.
         /// </summary>
-        internal List<ExpressionDefinition> cxa(PrmCompileInfo row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
+        internal List<ExpressionDefinition> BuildWeightDescriptors(PrmCompileInfo row, AssemblyCompilerParams compilerParams, Dictionary<string, AssemblyCompilerParams> classParams, bool force)
         {
             var expressions = new List<ExpressionDefinition>();
             string weight = settings?.weightExpression;
