@@ -239,27 +239,27 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 				if (recalculate)
 				{
 					FilterRfid(parameter, data, handlers, index);
-					cvf(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
+					CalculateSwitch(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel);
 				}
 				break;
 			case DeviceParameterType.Modifiable:
 				ModifiableSettings modifiableSettings = parameter.settings as ModifiableSettings;
 				if (recalculate)
 				{
-					cvg(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel, context.loaders, context.loaderOffsets, ref processed);
+					CalculateModifiable(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel, context.loaders, context.loaderOffsets, ref processed);
 					if (token.IsCancellationRequested)
 						return null;
 
 					if (modifiableSettings.spikesFiltration && parameter.returnType == ReturnType.Double)
 					{
-						cvh(parameter, data, handlers, index);
+						FilterSpikes(parameter, data, handlers, index);
 						if (token.IsCancellationRequested)
 							return null;
 					}
 
 					if (modifiableSettings.noiseReduction && parameter.returnType == ReturnType.Double)
 					{
-						cvi(parameter, data, index);
+						ReduceNoise(parameter, data, index);
 						if (token.IsCancellationRequested)
 							return null;
 					}
@@ -303,7 +303,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 						bool excessive = modifiableSettings.raisingDetectionType == ChangesDetectionType.Excessive || modifiableSettings.loweringDetectionType == ChangesDetectionType.Excessive;
 						if (recalculate && parameter.returnType == ReturnType.Double)
 						{
-							cvp(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel, excessive);
+							ComputeChangeDetection(parameter, data, handlers, index, ref fields, initInfo, valueLists, flagLists, parallel, excessive);
 							if (token.IsCancellationRequested)
 								return null;
 						}

@@ -22,7 +22,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// modifiableParameters is set) the raising criterion, the lowering criterion and the
         /// raising flag arrays at index + 2, + 3 and + 4.
         /// </summary>
-        private static void cvp(DeviceParameter prm, DataArrays dataArrays, HandlerArrays harrs, int index, ref CrdIndependentFields crdIndepFields,
+        private static void ComputeChangeDetection(DeviceParameter prm, DataArrays dataArrays, HandlerArrays harrs, int index, ref CrdIndependentFields crdIndepFields,
             ParameterInitInfo initInfo, ValInfoLists projValInfoLists, ValInfoLists generalValInfoLists, bool forCopying, bool modifiableParameters)
         {
             DateTime[] times = dataArrays.udt;
@@ -68,7 +68,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 ip raisingInfo = new ip();
                 // The clones need the output arrays to be non-null, which makes
                 // modifiableParameters a precondition for this branch.
-                cvs(raisingInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
+                PrepareDetection(raisingInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
                     ms.detectConditionRaising, ms.detectCondRaisingAsm, ms.criterion1ConditionRaising, ms.criterionRaisingAsm, ms.cr1DivisorExpressionRaising,
                     ms.cr1DivisorRaisingAsm, ms.cr1AccumulationLimitRaising, ms.cr1DetectionLimitExpressionRaising, ms.cr1LimitRaisingAsm,
                     ms.cr2DivisorExpressionRaising, ms.cr2DivisorRaisingAsm, ms.cr2AccumulationLimitRaising, ms.cr2DetectionLimitExpressionRaising,
@@ -76,23 +76,23 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), repeatTimeout,
                     (double[])parameter2Raising!.Clone(), (double[])parameter2Lowering!.Clone(), (ValueUpdateType[])valUpdatePRaising!.Clone(), prm.UsedParams);
 
-                cvq(ms, raisingInfo, arrayLength, ms.detectCondRaisingAsm, ms.criterionRaisingAsm, ms.cr1LimitRaisingAsm, ms.cr2LimitRaisingAsm);
+                BuildFinalCriterion(ms, raisingInfo, arrayLength, ms.detectCondRaisingAsm, ms.criterionRaisingAsm, ms.cr1LimitRaisingAsm, ms.cr2LimitRaisingAsm);
 
                 if (ms.minimalRaising >= 0.0)
-                    cvu(raisingInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalRaising, ValueUpdateType.ValueRaising, repeatTimeout);
+                    FlagCycles(raisingInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalRaising, ValueUpdateType.ValueRaising, repeatTimeout);
 
 
                 ip loweringInfo = new ip();
-                cvs(loweringInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
+                PrepareDetection(loweringInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
                     ms.detectCondition, ms.detectCondAsm, ms.criterion1Condition, ms.criterionAsm, ms.cr1DivisorExpression, ms.cr1DivisorAsm,
                     ms.cr1AccumulationLimit, ms.cr1DetectionLimitExpression, ms.cr1LimitAsm, ms.cr2DivisorExpression, ms.cr2DivisorAsm,
                     ms.cr2AccumulationLimit, ms.cr2DetectionLimitExpression, ms.cr2LimitAsm, ValueUpdateType.Criterion, ValueUpdateType.Criterion2,
                     (values, start, end) => (double)cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), repeatTimeout, parameter2Raising, parameter2Lowering, valUpdatePRaising, prm.UsedParams);
 
-                cvq(ms, loweringInfo, arrayLength, ms.detectCondAsm, ms.criterionAsm, ms.cr1LimitAsm, ms.cr2LimitAsm);
+                BuildFinalCriterion(ms, loweringInfo, arrayLength, ms.detectCondAsm, ms.criterionAsm, ms.cr1LimitAsm, ms.cr2LimitAsm);
 
                 if (ms.minimalLowering >= 0.0)
-                    cvu(loweringInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalLowering, ValueUpdateType.ValueLowering, repeatTimeout);
+                    FlagCycles(loweringInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalLowering, ValueUpdateType.ValueLowering, repeatTimeout);
 
 
                 // The raising results are merged back only where a rise was flagged without either
@@ -193,7 +193,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 case ChangesDetectionType.Excessive:
                     // In this path the lowering results are written straight into the output
                     // arrays, with no cloning.
-                    cvs(detectionInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
+                    PrepareDetection(detectionInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
                         ms.detectCondition, ms.detectCondAsm, ms.criterion1Condition, ms.criterionAsm, ms.cr1DivisorExpression, ms.cr1DivisorAsm,
                         ms.cr1AccumulationLimit, ms.cr1DetectionLimitExpression, ms.cr1LimitAsm, ms.cr2DivisorExpression, ms.cr2DivisorAsm,
                         ms.cr2AccumulationLimit, ms.cr2DetectionLimitExpression, ms.cr2LimitAsm, ValueUpdateType.Criterion, ValueUpdateType.Criterion2,
@@ -207,7 +207,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 // If lowering was also excessive, this fills the same detectionInfo a second time.
                 // The raising pass then points its criterion, limit and flag buffers at the same
                 // arrays.
-                cvs(detectionInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
+                PrepareDetection(detectionInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
                     ms.detectConditionRaising, ms.detectCondRaisingAsm, ms.criterion1ConditionRaising, ms.criterionRaisingAsm, ms.cr1DivisorExpressionRaising,
                     ms.cr1DivisorRaisingAsm, ms.cr1AccumulationLimitRaising, ms.cr1DetectionLimitExpressionRaising, ms.cr1LimitRaisingAsm,
                     ms.cr2DivisorExpressionRaising, ms.cr2DivisorRaisingAsm, ms.cr2AccumulationLimitRaising, ms.cr2DetectionLimitExpressionRaising,
@@ -223,10 +223,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 switch (ms.loweringDetectionType)
                 {
                     case ChangesDetectionType.Excessive:
-                        cvq(ms, detectionInfo, arrayLength, ms.detectCondAsm, ms.criterionAsm, ms.cr1LimitAsm, ms.cr2LimitAsm);
+                        BuildFinalCriterion(ms, detectionInfo, arrayLength, ms.detectCondAsm, ms.criterionAsm, ms.cr1LimitAsm, ms.cr2LimitAsm);
 
                         if (ms.minimalLowering >= 0.0)
-                            cvu(detectionInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalLowering, ValueUpdateType.ValueLowering, detectRepeatTimeout);
+                            FlagCycles(detectionInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalLowering, ValueUpdateType.ValueLowering, detectRepeatTimeout);
 
                         break;
 
@@ -234,10 +234,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     default:
                         if (ms.raisingDetectionType == ChangesDetectionType.Excessive)
                         {
-                            cvq(ms, detectionInfo, arrayLength, ms.detectCondRaisingAsm, ms.criterionRaisingAsm, ms.cr1LimitRaisingAsm, ms.cr2LimitRaisingAsm);
+                            BuildFinalCriterion(ms, detectionInfo, arrayLength, ms.detectCondRaisingAsm, ms.criterionRaisingAsm, ms.cr1LimitRaisingAsm, ms.cr2LimitRaisingAsm);
 
                             if (ms.minimalRaising >= 0.0)
-                                cvu(detectionInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalRaising, ValueUpdateType.ValueRaising, detectRepeatTimeout);
+                                FlagCycles(detectionInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalRaising, ValueUpdateType.ValueRaising, detectRepeatTimeout);
                         }
 
                         break;
@@ -249,7 +249,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// Builds the final criterion, limit and flags from the criterion1 and criterion2 partial
         /// results.
         /// </summary>
-        private static void cvq(ModifiableSettings ms, ip detectionInfo2, int arrayLength, AssemblyContainer? detectCondAsm,
+        private static void BuildFinalCriterion(ModifiableSettings ms, ip detectionInfo2, int arrayLength, AssemblyContainer? detectCondAsm,
             AssemblyContainer criterionAsm, AssemblyContainer cr1LimitAsm, AssemblyContainer cr2LimitAsm)
         {
             // The criteria are combined only when an excessive direction has a criterion assembly.
@@ -322,7 +322,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// cycleOp fills each stretch between consecutive flagged samples, and samples after the
         /// last flagged one repeat its value.
         /// </summary>
-        private static void cvr(DataArrays dataArrays, Array parameter, ValueUpdateType[] valUpdateParam, ReturnType retType, bool accumulation)
+        private static void FillGaps(DataArrays dataArrays, Array parameter, ValueUpdateType[] valUpdateParam, ReturnType retType, bool accumulation)
         {
             BaseOperator op = ArrayOperations.baseOperators[(int)retType](parameter);
             CycleOperation cycleOp = ArrayOperations.cycleOperations[(int)retType];
@@ -362,7 +362,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// optional condition, divisor and limit expressions, then accumulates criterion1 (and
         /// criterion2) over each segment of flagged samples.
         /// </summary>
-        private static void cvs(ip ispInfo, DataArrays dataArrays, HandlerArrays harrs, ParameterInitInfo initInfo, int index,
+        private static void PrepareDetection(ip ispInfo, DataArrays dataArrays, HandlerArrays harrs, ParameterInitInfo initInfo, int index,
             ref CrdIndependentFields crdIndepFields, ValInfoLists projValInfoLists, ValInfoLists generalValInfoLists, bool forCopying, bool isFake,
             string detectCond, AssemblyContainer detectCondAsm, string criterion1Cond, AssemblyContainer criterionAsm, string cr1Divisor, AssemblyContainer cr1DivisorAsm,
             double cr1AccumLimit, string cr1DetectionLimit, AssemblyContainer cr1LimitAsm, string cr2Divisor, AssemblyContainer cr2DivisorAsm, double cr2AccumLimit,
@@ -423,12 +423,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 ValueUpdateType[] udtyocr = new ValueUpdateType[arrayLength];
 
-                // Divisor values are evaluated only where the expression yields data; cvr then
+                // Divisor values are evaluated only where the expression yields data; FillGaps then
                 // spreads them over the gaps so that every sample has a divisor.
                 computeParameter<double>(cr1Divisor, ReturnType.Double, cr1DivisorAsm, dataArrays, harrs, initInfo, ispInfo.divisorArray = new double[arrayLength], udtyocr, false,
                     ref crdIndepFields, projValInfoLists, generalValInfoLists, usedParams, forCopying);
 
-                cvr(dataArrays, ispInfo.divisorArray, udtyocr, ReturnType.Double, false);
+                FillGaps(dataArrays, ispInfo.divisorArray, udtyocr, ReturnType.Double, false);
             }
 
             if (cr1LimitAsm.asm != null)
@@ -458,7 +458,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     computeParameter<double>(cr2Divisor, ReturnType.Double, cr2DivisorAsm, dataArrays, harrs, initInfo, ispInfo.divisorArray2 = new double[arrayLength], udtyocr, false,
                         ref crdIndepFields, projValInfoLists, generalValInfoLists, usedParams, forCopying);
 
-                    cvr(dataArrays, ispInfo.divisorArray2, udtyocr, ReturnType.Double, false);
+                    FillGaps(dataArrays, ispInfo.divisorArray2, udtyocr, ReturnType.Double, false);
                 }
 
 
@@ -475,14 +475,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
             }
 
-            // The BitArray is reused across calls and is cleared by cvt for every segment.
+            // The BitArray is reused across calls and is cleared by MarkRepeats for every segment.
             if (ispInfo.updateTypeOrg2 == null)
                 ispInfo.updateTypeOrg2 = new BitArray(arrayLength);
 
             BitArray bitArray = ispInfo.updateTypeOrg2;
             int p2 = lastIndex;
 
-            // The same backward walk over runs of flagged samples as in cvp. n includes the
+            // The same backward walk over runs of flagged samples as in ComputeChangeDetection. n includes the
             // unflagged sample before the run, unless the run starts at 0.
             do
             {
@@ -498,8 +498,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 for (int p = n; p <= i; p++)
                     ispInfo.updateType1[p] |= ValueUpdateType.Error;
 
-                cvt(bitArray, n, i, ispInfo.criterion1, ispInfo.divisorArray, times, repeatTimeout);
-                // The repeat mask must be computed by cvt for this segment before cuy reads it.
+                MarkRepeats(bitArray, n, i, ispInfo.criterion1, ispInfo.divisorArray, times, repeatTimeout);
+                // The repeat mask must be computed by MarkRepeats for this segment before cuy reads it.
                 AverageGroupedValues(ispInfo.criterion1, ispInfo.cr1ActualLimits, n, i, cr1AccumLimit, times, intervals, ispInfo.divisorArray, ispInfo.nodata, ispInfo.nodata2, true, bitArray, ispInfo.updateType1, operation);
 
                 // The unflagged boundary sample is the reference point of the segment. Its
@@ -519,7 +519,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     for (int p = n; p <= i; p++)
                         ispInfo.updateType2[p] |= ValueUpdateType.Error;
 
-                    cvt(bitArray, n, i, ispInfo.criterion2, ispInfo.divisorArray2, times, repeatTimeout);
+                    MarkRepeats(bitArray, n, i, ispInfo.criterion2, ispInfo.divisorArray2, times, repeatTimeout);
                     AverageGroupedValues(ispInfo.criterion2, ispInfo.cr2ActualLimits, n, i, cr2AccumLimit, times, intervals, ispInfo.divisorArray2, ispInfo.nodata, ispInfo.nodata2, false, bitArray, ispInfo.updateType2, operation);
 
                     if (p2 >= 0)
@@ -541,7 +541,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// five minutes and are marked, while 10:00 to 10:04 is not. With a null divisor nothing is
         /// marked.
         /// </summary>
-        private static void cvt(BitArray onlyKOBitArray, int startCycleIndex, int endCycleIndex, double[] data, double[]? divisor, DateTime[] times, TimeSpan repeatTimeout)
+        private static void MarkRepeats(BitArray onlyKOBitArray, int startCycleIndex, int endCycleIndex, double[] data, double[]? divisor, DateTime[] times, TimeSpan repeatTimeout)
         {
             // Clearing the whole array drops marks left from the previous segment.
             onlyKOBitArray.SetAll(false);
@@ -579,7 +579,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// positive limit into a cycle. It then widens and trims the cycle and flags it with
         /// updateType when operation over it exceeds minimal.
         /// </summary>
-        private static void cvu(ip detectionInfo2, DataArrays dataArrays, int index, Func<double[], int, int, double> operation, double minimal, ValueUpdateType updateType, TimeSpan repeatTimeout)
+        private static void FlagCycles(ip detectionInfo2, DataArrays dataArrays, int index, Func<double[], int, int, double> operation, double minimal, ValueUpdateType updateType, TimeSpan repeatTimeout)
         {
             DateTime[] times = dataArrays.udt;
             Array[] tabular = dataArrays.tabular;

@@ -11,7 +11,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 {
     public sealed partial class DeviceParameter : DeviceParametersGroup
     {
-        private static void cvf(DeviceParameter deviceParameter, DataArrays data, HandlerArrays handlerArrays,
+        private static void CalculateSwitch(DeviceParameter deviceParameter, DataArrays data, HandlerArrays handlerArrays,
             int arraysIndex, ref CrdIndependentFields crdIndependentFields, ParameterInitInfo parameterInitInfo,
             ValInfoLists perDayValInfo, ValInfoLists perMonthValInfo, bool localHandlers)
         {
@@ -553,7 +553,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
         }
 
-        private static void cvg(DeviceParameter deviceParameter, DataArrays data, HandlerArrays handlerArrays,
+        private static void CalculateModifiable(DeviceParameter deviceParameter, DataArrays data, HandlerArrays handlerArrays,
             int arraysIndex, ref CrdIndependentFields crdIndependentFields, ParameterInitInfo parameterInitInfo,
             ValInfoLists perDayValInfo, ValInfoLists perMonthValInfo, bool localHandlers,
             LoaderInfo[] loaderInfo, int[] filesIndices, ref int ndsExpectedLen)
@@ -725,7 +725,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
         }
 
-        private static void cvh(DeviceParameter deviceParameter, DataArrays data, HandlerArrays handlerArrays, int arraysIndex)
+        private static void FilterSpikes(DeviceParameter deviceParameter, DataArrays data, HandlerArrays handlerArrays, int arraysIndex)
         {
             Array[] tabular = data.tabular;
             Array parameterArray = tabular[arraysIndex];
@@ -800,7 +800,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
         }
 
-        private static void cvi(DeviceParameter deviceParameter, DataArrays data, int arraysIndex)
+        private static void ReduceNoise(DeviceParameter deviceParameter, DataArrays data, int arraysIndex)
         {
             Array[] tabular = data.tabular;
             Array parameterArray = tabular[arraysIndex];

@@ -5,12 +5,12 @@ using GarraTix;
 namespace ZennoDor.Modules.DeviceDataHandler
 {
 	/// <summary>
-	/// One loader's data for the correction of a modifiable parameter (DeviceParameter's cvg): the correction's calculation
+	/// One loader's data for the correction of a modifiable parameter (DeviceParameter's CalculateModifiable): the correction's calculation
 	/// (made from its assembly as every calculation is), the loader's records in the data arrays (arrays: the records'
 	/// numbers in the loader's file, index to lastIndex) and the three-record window (channels: the record before the one
 	/// before, the one before and the current at 2) that the correction's entry point reads and writes for each record.
 	/// What the entry point does is the correction's own code: the assemblies AssemblyCompiler makes are expression classes
-	/// with no entry point, so the window is not filled here and a correction run ends with the error cvg logs.
+	/// with no entry point, so the window is not filled here and a correction run ends with the error CalculateModifiable logs.
 	/// </summary>
 	internal sealed class loaderData<T> : ValuatorInstance<T>
 	{
