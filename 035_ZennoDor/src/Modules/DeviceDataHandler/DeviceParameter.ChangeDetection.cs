@@ -56,7 +56,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
 
 
-            // When both directions use the excessive method, each direction gets its own ip. The
+            // When both directions use the excessive method, each direction gets its own detection state. The
             // raising pass works on clones, so the lowering pass can write into the real output
             // arrays without the two overwriting each other.
             if (ms.raisingDetectionType == ChangesDetectionType.Excessive && ms.loweringDetectionType == ChangesDetectionType.Excessive)
@@ -65,7 +65,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 // repeats when the criterion cycles are cut.
                 TimeSpan repeatTimeout = TimeSpan.FromMinutes(5);
 
-                ip raisingInfo = new ip();
+                LevelChangeDetection raisingInfo = new LevelChangeDetection();
                 // The clones need the output arrays to be non-null, which makes
                 // modifiableParameters a precondition for this branch.
                 PrepareDetection(raisingInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
@@ -82,7 +82,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     FlagCycles(raisingInfo, dataArrays, index, (values, start, end) => cMethods.getMinElement(new ArraySegment<double>(values, start, end - start)), ms.minimalRaising, ValueUpdateType.ValueRaising, repeatTimeout);
 
 
-                ip loweringInfo = new ip();
+                LevelChangeDetection loweringInfo = new LevelChangeDetection();
                 PrepareDetection(loweringInfo, dataArrays, harrs, initInfo, index, ref crdIndepFields, projValInfoLists, generalValInfoLists, forCopying, isFake,
                     ms.detectCondition, ms.detectCondAsm, ms.criterion1Condition, ms.criterionAsm, ms.cr1DivisorExpression, ms.cr1DivisorAsm,
                     ms.cr1AccumulationLimit, ms.cr1DetectionLimitExpression, ms.cr1LimitAsm, ms.cr2DivisorExpression, ms.cr2DivisorAsm,
@@ -149,7 +149,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
 
 
-            ip detectionInfo = new ip();
+            LevelChangeDetection detectionInfo = new LevelChangeDetection();
             TimeSpan detectRepeatTimeout = TimeSpan.FromMinutes(5);
 
             switch (ms.loweringDetectionType)
@@ -249,7 +249,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// Builds the final criterion, limit and flags from the criterion1 and criterion2 partial
         /// results.
         /// </summary>
-        private static void BuildFinalCriterion(ModifiableSettings ms, ip detectionInfo2, int arrayLength, AssemblyContainer? detectCondAsm,
+        private static void BuildFinalCriterion(ModifiableSettings ms, LevelChangeDetection detectionInfo2, int arrayLength, AssemblyContainer? detectCondAsm,
             AssemblyContainer criterionAsm, AssemblyContainer cr1LimitAsm, AssemblyContainer cr2LimitAsm)
         {
             // The criteria are combined only when an excessive direction has a criterion assembly.
@@ -362,7 +362,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// optional condition, divisor and limit expressions, then accumulates criterion1 (and
         /// criterion2) over each segment of flagged samples.
         /// </summary>
-        private static void PrepareDetection(ip ispInfo, DataArrays dataArrays, HandlerArrays harrs, ParameterInitInfo initInfo, int index,
+        private static void PrepareDetection(LevelChangeDetection ispInfo, DataArrays dataArrays, HandlerArrays harrs, ParameterInitInfo initInfo, int index,
             ref CrdIndependentFields crdIndepFields, ValInfoLists projValInfoLists, ValInfoLists generalValInfoLists, bool forCopying, bool isFake,
             string detectCond, AssemblyContainer detectCondAsm, string criterion1Cond, AssemblyContainer criterionAsm, string cr1Divisor, AssemblyContainer cr1DivisorAsm,
             double cr1AccumLimit, string cr1DetectionLimit, AssemblyContainer cr1LimitAsm, string cr2Divisor, AssemblyContainer cr2DivisorAsm, double cr2AccumLimit,
@@ -579,7 +579,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// positive limit into a cycle. It then widens and trims the cycle and flags it with
         /// updateType when operation over it exceeds minimal.
         /// </summary>
-        private static void FlagCycles(ip detectionInfo2, DataArrays dataArrays, int index, Func<double[], int, int, double> operation, double minimal, ValueUpdateType updateType, TimeSpan repeatTimeout)
+        private static void FlagCycles(LevelChangeDetection detectionInfo2, DataArrays dataArrays, int index, Func<double[], int, int, double> operation, double minimal, ValueUpdateType updateType, TimeSpan repeatTimeout)
         {
             DateTime[] times = dataArrays.udt;
             Array[] tabular = dataArrays.tabular;

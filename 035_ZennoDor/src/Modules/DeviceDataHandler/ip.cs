@@ -8,7 +8,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
     /// values with its limit and flags, the partial criteria of the first and second condition with their limits,
     /// flags and divisors, and where the conditions gave no data.
     /// </summary>
-    internal sealed class ip
+    internal sealed class LevelChangeDetection
     {
         public double[] criterion;
         public double[] orgPrLimit;
