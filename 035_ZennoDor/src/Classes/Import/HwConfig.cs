@@ -25,10 +25,10 @@ namespace ZennoDor.Classes.Import
         public string hw { get; set; }
 
         /// <summary>
-        /// Deserialization of this list goes through the xq converter instead of the default list
+        /// Deserialization of this list goes through ParamListConverter instead of the default list
         /// handling.
         /// </summary>
-        [JsonConverter(typeof(xq))]
+        [JsonConverter(typeof(ParamListConverter))]
         public List<Param> @params { get; set; }
     }
 
@@ -36,7 +36,7 @@ namespace ZennoDor.Classes.Import
     /// Reads a hardware configuration's parameters given either as a list or as an object of parameters by name
     /// (a parameter without a name takes its key); writes them as a list.
     /// </summary>
-    internal sealed class xq : JsonConverter
+    internal sealed class ParamListConverter : JsonConverter
     {
         public override bool CanConvert(System.Type objectType) => objectType == typeof(List<Param>);
 
