@@ -661,7 +661,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 			// order that runs the remaining parameters fully and gives the parallel ones their
 			// final serial step.
 			if(multithreaded && prms.Length > 1) {
-				var results = new ks[prms.Length];
+				var results = new ParallelParameterResult[prms.Length];
 				var valLists = new ValInfoLists(arrays.tabularValLists);
 				var updLists = new ValInfoLists(arrays.tabularUpdLists);
 
@@ -672,7 +672,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 
 				for(var prmNum = 0; prmNum < prms.Length; prmNum++) {
 					var prm = prms[prmNum];
-					results[prmNum] = new ks();
+					results[prmNum] = new ParallelParameterResult();
 
 					// Parameters without references get their own copies of the value and update
 					// lists, taken before the preparation calls change the shared ones, so
@@ -683,7 +683,7 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 						prmUpdLists[prmNum] = new ValInfoLists(updLists);
 					}
 
-					DeviceParameter.calculate(shell, prm, arrays, harrays, prmIndex, ref results[prmNum].dzo,
+					DeviceParameter.calculate(shell, prm, arrays, harrays, prmIndex, ref results[prmNum].fields,
 						cancellationToken, valLists, updLists, multithreaded, false);
 
 					prmIndex += prm.length;
@@ -695,8 +695,8 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 					var parallelPrm = prms[parallelNum];
 
 					if(!parallelPrm.hasRefs && !parallelPrm.settings.hasRefs)
-						results[parallelNum].dzn = DeviceParameter.calculate(shell, parallelPrm, arrays, harrays,
-							startIndexes[parallelNum], ref results[parallelNum].dzo, cancellationToken,
+						results[parallelNum].statuses = DeviceParameter.calculate(shell, parallelPrm, arrays, harrays,
+							startIndexes[parallelNum], ref results[parallelNum].fields, cancellationToken,
 							prmValLists[parallelNum], prmUpdLists[parallelNum], multithreaded, true);
 				});
 
@@ -710,23 +710,23 @@ namespace ZennoDor.Modules.DeviceDataHandler {
 					var result = results[prmNum];
 					Tuple<DevSwitchPrmStatusInfo[],int> statuses = null;
 
-					if(result.dzn == null) {
+					if(result.statuses == null) {
 						if(!cancellationToken.IsCancellationRequested) {
-							statuses = DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.dzo,
+							statuses = DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.fields,
 								cancellationToken, valLists, updLists, multithreaded, true);
 
-							if(result.dzo?.fullCalc == true)
-								instance = result.dzo;
+							if(result.fields?.fullCalc == true)
+								instance = result.fields;
 						}
 					}
 					else {
-						statuses = result.dzn;
+						statuses = result.statuses;
 
-						if(result.dzo?.fullCalc == true)
-							instance = result.dzo;
+						if(result.fields?.fullCalc == true)
+							instance = result.fields;
 
 						if(!cancellationToken.IsCancellationRequested)
-							DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.dzo,
+							DeviceParameter.calculate(shell, prm, arrays, harrays, index, ref result.fields,
 								cancellationToken, valLists, updLists, multithreaded, false);
 					}
 

@@ -5,11 +5,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
 {
 	/// <summary>
 	/// What the multithreaded computing of one tabular parameter keeps between its passes: the
-	/// statuses of its full pass (dzn) and the fields it computed (dzo).
+	/// statuses of its full pass and the fields it computed.
 	/// </summary>
-	internal struct ks
+	internal struct ParallelParameterResult
 	{
-		public Tuple<DevSwitchPrmStatusInfo[], int> dzn;
-		public CrdIndependentFields dzo;
+		public Tuple<DevSwitchPrmStatusInfo[], int> statuses;
+		public CrdIndependentFields fields;
 	}
 }
