@@ -44,7 +44,7 @@ internal sealed class ParserDtoBuilder {
         int numeralSuffix = default(int);
         foreach (System.Collections.Generic.KeyValuePair<string, object> constant in consts)
         {
-            var type = tc.gkc(constant.Value?.GetType() ?? typeof(System.Drawing.Image));
+            var type = CSharpText.Of(constant.Value?.GetType() ?? typeof(System.Drawing.Image));
 
             System.Collections.IEnumerable arrayEnumerator = constant.Value as System.Collections.IEnumerable;
 
@@ -61,7 +61,7 @@ internal sealed class ParserDtoBuilder {
                 enumerator.Reset();
                 while (enumerator.MoveNext())
                 {
-                    converter.AppendFormat("{0}, ",tc.gkc(enumerator.Current));
+                    converter.AppendFormat("{0}, ",CSharpText.Of(enumerator.Current));
                 }
 
                 converter.Append("}");
@@ -70,7 +70,7 @@ internal sealed class ParserDtoBuilder {
             }
             else
             {
-               value = tc.gkc(constant.Value);
+               value = CSharpText.Of(constant.Value);
             }
 
             if (index == consts.tabularCount)

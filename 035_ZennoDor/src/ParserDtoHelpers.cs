@@ -2,17 +2,17 @@ using System;
 using ZennoDor.Classes;
 
 /// <summary>
-/// The source-text helpers of ParserDtoBuilder: gkc gives the C# name of a type, or the C#
+/// The source-text helpers of ParserDtoBuilder: Of gives the C# name of a type, or the C#
 /// literal of a value (empty for null, so that the builder leaves such a field unset).
 /// </summary>
-internal static class tc
+internal static class CSharpText
 {
-    internal static string gkc(Type type)
+    internal static string Of(Type type)
     {
         return type.TypeName();
     }
 
-    internal static string gkc(object value)
+    internal static string Of(object value)
     {
         return value == null ? string.Empty : value.AsString();
     }
