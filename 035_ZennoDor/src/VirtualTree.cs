@@ -50,7 +50,7 @@ namespace ZennoDor
       get
       {
         if (description != null)
-          return description.get("", ici);
+          return description.get("", locale);
         return "";
       }
       set
@@ -58,7 +58,7 @@ namespace ZennoDor
         if (description == null)
         {
           description = new StoreMultiCaption();
-          description.set("", value, ici);
+          description.set("", value, locale);
         }
       }
     }
@@ -66,19 +66,19 @@ namespace ZennoDor
     [MsgPack.Serialization.MessagePackIgnore()]
     [Polenter.Serialization.ExcludeFromSerialization()]
     [JsonIgnore()]
-    private string ici => GlobalSettings.Container.Resolve<ILocale>().Locale;
+    private string locale => GlobalSettings.Container.Resolve<ILocale>().Locale;
 
     [MsgPack.Serialization.MessagePackIgnore()]
     [Polenter.Serialization.ExcludeFromSerialization()]
     [JsonIgnore()]
     public string caption
     {
-      get => description.get(string.Empty, ici);
+      get => description.get(string.Empty, locale);
       set
       {
         if (description is null)
           description = new StoreMultiCaption();
-        description.set(string.Empty, value, ici);
+        description.set(string.Empty, value, locale);
         // An empty store is dropped to null, so a cleared caption is saved as no description at
         // all.
         if (description.IsEmpty())

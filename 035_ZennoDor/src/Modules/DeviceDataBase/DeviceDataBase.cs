@@ -36,7 +36,7 @@ namespace ZennoDor.Modules.DeviceDataBase
         /// What RecommendedClassName tells of the device data handler this module needs.
         /// </summary>
         private static string str_ClassName = "A device data handler must be installed for the data base to work";
-        internal IStorage idh => GlobalSettings.Container.Resolve<IStorage>();
+        internal IStorage Storage => GlobalSettings.Container.Resolve<IStorage>();
         /// <summary>
         /// IAutoGRAPHModuleBase interface.
         /// </summary>
@@ -217,7 +217,7 @@ namespace ZennoDor.Modules.DeviceDataBase
                     }
                 }
             }
-            foreach (var item in idh.GetSourcesInfo(baseShellProvider ?? shellProvider, guidBySn.Keys.ToArray(), _absDataFolder, SourceInfoExtenders.AddSourceInfo))
+            foreach (var item in Storage.GetSourcesInfo(baseShellProvider ?? shellProvider, guidBySn.Keys.ToArray(), _absDataFolder, SourceInfoExtenders.AddSourceInfo))
             {
                 if (guidBySn.TryGetValue(item.Key, out var guids))
                 {
@@ -253,7 +253,7 @@ namespace ZennoDor.Modules.DeviceDataBase
                     }
                 }
             }
-            foreach (var item in idh.GetRoutesInfo(baseShellProvider ?? shellProvider, guidBySn.Keys.ToArray(), _absDataFolder, SourceInfoExtenders.AddSourceInfo))
+            foreach (var item in Storage.GetRoutesInfo(baseShellProvider ?? shellProvider, guidBySn.Keys.ToArray(), _absDataFolder, SourceInfoExtenders.AddSourceInfo))
             {
                 if (guidBySn.TryGetValue(item.Key, out var guids))
                 {
@@ -269,7 +269,7 @@ namespace ZennoDor.Modules.DeviceDataBase
         Dictionary<ReadRecordRequest, List<DeviceRecord>> IDeviceDataBase.LoadDeviceData(IZennoDor shellProvider,
             ReadRecordRequest[] requests)
         {
-            return idh.ReadRecords(shellProvider, requests, _absDataFolder);
+            return Storage.ReadRecords(shellProvider, requests, _absDataFolder);
         }
 
         List<PhotoInfo> IDeviceDataBase.GetPhotoFilesList(IZennoDor shellProvider, int serialNumber,
@@ -280,7 +280,7 @@ namespace ZennoDor.Modules.DeviceDataBase
         }
         public DraftItems GetDraftItems(IZennoDor shellProvider, ReadRecordRequest request)
         {
-            return idh.GetDraftItems(shellProvider, request, _absDataFolder);
+            return Storage.GetDraftItems(shellProvider, request, _absDataFolder);
         }
     }
 }

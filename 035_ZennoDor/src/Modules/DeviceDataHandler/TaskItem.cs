@@ -59,7 +59,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [MessagePackIgnore]
         [ExcludeFromSerialization]
         [JsonIgnore]
-        private string idd => GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<GarraTix.ILocale>().Locale;
+        private string locale => GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<GarraTix.ILocale>().Locale;
 
         [MessagePackIgnore]
         [ExcludeFromSerialization]
@@ -68,7 +68,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         {
             get
             {
-                return GarraTix.MultiCaptionExtenders.get(description, string.Empty, idd);
+                return GarraTix.MultiCaptionExtenders.get(description, string.Empty, locale);
             }
             set
             {
@@ -76,7 +76,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     description = new GarraTix.StoreMultiCaption();
                 }
-                GarraTix.MultiCaptionExtenders.set(description, string.Empty, value, idd);
+                GarraTix.MultiCaptionExtenders.set(description, string.Empty, value, locale);
 
                 if (description.IsEmpty())
                 {

@@ -38,14 +38,14 @@ namespace ZennoDor.Modules.TripsSelector
          get
          {
             CommonFields cf = GlobalSettings.Container.Resolve<ILocale>().LocalizationStorage.CommonFields;
-            return description.get(cf.arr_TripSharer[(int)type], icl);
+            return description.get(cf.arr_TripSharer[(int)type], locale);
          }
          set
          {
             CommonFields cf = GlobalSettings.Container.Resolve<ILocale>().LocalizationStorage.CommonFields;
             if (description == null)
                description = new StoreMultiCaption();
-            description.set(cf.arr_TripSharer[(int)type], value, icl);
+            description.set(cf.arr_TripSharer[(int)type], value, locale);
             if (description.IsEmpty())
                description = null;
          }
@@ -56,7 +56,7 @@ namespace ZennoDor.Modules.TripsSelector
       [MessagePackIgnore]
       [ExcludeFromSerialization]
       [JsonIgnore]
-      private string icl => GlobalSettings.Container.Resolve<ILocale>().Locale;
+      private string locale => GlobalSettings.Container.Resolve<ILocale>().Locale;
 
 
       /// <summary>
