@@ -61,7 +61,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
 			if (parameter.asm.asm != null)
 			{
-				if (TryFillByExpression(parameter.expression, parameter.cug, data, handlers, ref dataType, elementsById, parameter.format, context.values, null, context.flags, ref autoType))
+				if (TryFillByExpression(parameter.expression, parameter._returnType, data, handlers, ref dataType, elementsById, parameter.format, context.values, null, context.flags, ref autoType))
 				{
 					if (dataType != default)
 					{
@@ -108,7 +108,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 					}
 
 					#region смена статусов (идентификатор)
-					if (parameter.cug == ReturnType.Guid && context.values is Guid[] guids)
+					if (parameter._returnType == ReturnType.Guid && context.values is Guid[] guids)
 					{
 						SwitchSettings switchSettings = parameter.settings as SwitchSettings;
 						if (switchSettings != null && switchSettings.onStatusesDefined == StatusesDefinedType.OnChange)
@@ -123,7 +123,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 					#endregion
 
 					#region смена статусов (набор идентификаторов)
-					if (parameter.cug == ReturnType.GuidQuadro && context.values is Quadro<Guid>[] statusSets)
+					if (parameter._returnType == ReturnType.GuidQuadro && context.values is Quadro<Guid>[] statusSets)
 					{
 						SwitchSettings switchSettings = parameter.settings as SwitchSettings;
 						if (switchSettings != null && switchSettings.onStatusesDefined == StatusesDefinedType.OnChange)
@@ -147,7 +147,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 					#endregion
 
 					#region смена статусов по точкам координат
-					if (parameter.cug == ReturnType.GuidQuadro && context.values is Quadro<Guid>[] pointStatusSets)
+					if (parameter._returnType == ReturnType.GuidQuadro && context.values is Quadro<Guid>[] pointStatusSets)
 					{
 						SwitchSettings switchSettings = parameter.settings as SwitchSettings;
 						if (switchSettings != null && switchSettings.onStatusesDefined == StatusesDefinedType.OnCoordinates && crdPos != null && crdPos.Length > 1)
@@ -171,7 +171,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 					#endregion
 
 					if (parameter.packageUpdate == PackageUpdate.First || parameter.packageUpdate == PackageUpdate.Last)
-						ArrayOperations.decompress[(int)parameter.cug](context.values, data.typeID, udt, context.flags, parameter.packageUpdate);
+						ArrayOperations.decompress[(int)parameter._returnType](context.values, data.typeID, udt, context.flags, parameter.packageUpdate);
 
 					for (int loader = 0; loader < context.loaders.Length; loader++)
 					{
@@ -325,7 +325,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
 		if (recalculate && Array.FindIndex(context.flags, flag => (flag & ValueUpdateType.IntervalLimits) != 0) >= 0)
 		{
-			switch (parameter.cug)
+			switch (parameter._returnType)
 			{
 				case ReturnType.Boolean:
 					FillValueGaps<bool>(parameter, data, index, false, true);

@@ -15,7 +15,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             Array values = tabular[index];
             var flags = tabular[index + 1] as ValueUpdateType[];
             int count = values.Length;
-            var op = ArrayOperations.operatorCreators[(int)prm.cug](values);
+            var op = ArrayOperations.operatorCreators[(int)prm._returnType](values);
             switch (prm.kind)
             {
                 case DeviceParameterKind.Driver:
@@ -65,7 +65,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             Array values = tabular[index];
             var flags = tabular[index + 1] as ValueUpdateType[];
             int count = values.Length;
-            var op = ArrayOperations.operatorCreators[(int)prm.cug](values);
+            var op = ArrayOperations.operatorCreators[(int)prm._returnType](values);
             int first = Array.FindIndex(flags, fl => (((byte)fl & (byte)ValueUpdateType.valid) == (byte)ValueUpdateType.valid));
             if (first >= 0)
             {
@@ -163,8 +163,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     }
                                 }
 
-                                handler = ArrayOperations.subtractToHandlers[(int)prm.cug];
-                                sc = Array.CreateInstance(DevPrmInfo.returnTypes[(int)prm.cug], 1);
+                                handler = ArrayOperations.subtractToHandlers[(int)prm._returnType];
+                                sc = Array.CreateInstance(DevPrmInfo.returnTypes[(int)prm._returnType], 1);
                                 total = op.get(first);
                                 sc.SetValue(total, 0);
                                 for (int z = first; z < count; z++)
@@ -233,8 +233,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 if (conditional)
                                 {
                                     Array.Copy(saved, values, count);
-                                    handler = ArrayOperations.subtractToHandlers[(int)prm.cug];
-                                    var end = Array.CreateInstance(DevPrmInfo.returnTypes[(int)prm.cug], 1);
+                                    handler = ArrayOperations.subtractToHandlers[(int)prm._returnType];
+                                    var end = Array.CreateInstance(DevPrmInfo.returnTypes[(int)prm._returnType], 1);
                                     total = op.get(first);
                                     end.SetValue(total, 0);
                                     for (int z = first; z < count; z++)
@@ -249,12 +249,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                 }
                             }
 
-                            handler = ArrayOperations.addToHandlers[(int)prm.cug];
+                            handler = ArrayOperations.addToHandlers[(int)prm._returnType];
                             if (accSettings.limitation)
                             {
                                 if (accSettings.lMinimalValue != null || accSettings.lMaximalValue != null)
                                 {
-                                    limitHandler = ArrayOperations.addLimitedToHandlers[(int)prm.cug];
+                                    limitHandler = ArrayOperations.addLimitedToHandlers[(int)prm._returnType];
                                     minimum = accSettings.lMinimalValue;
                                     maximum = accSettings.lMaximalValue;
                                 }
@@ -267,7 +267,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     default:
                         {
                             var diffSettings = (DifferentialSettings)prm.settings;
-                            handler = ArrayOperations.subtractToHandlers[(int)prm.cug];
+                            handler = ArrayOperations.subtractToHandlers[(int)prm._returnType];
                             if (diffSettings.initVal == 0)
                             {
                                 total = op.get(first);
@@ -281,7 +281,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         }
                 }
 
-                TotalHandler_2args_with_prev_result_step rateHandler = ArrayOperations.rateHandlers[(int)prm.cug];
+                TotalHandler_2args_with_prev_result_step rateHandler = ArrayOperations.rateHandlers[(int)prm._returnType];
                 object previous = op.get(first);
                 bool reset2Last = (reset2 != null && reset2[0]);
                 bool reset1Last = (reset1 != null && reset1[0]);
@@ -311,7 +311,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     }
                 }
 
-                var current = Array.CreateInstance(DevPrmInfo.returnTypes[(int)prm.cug], 1);
+                var current = Array.CreateInstance(DevPrmInfo.returnTypes[(int)prm._returnType], 1);
                 current.SetValue(total, 0);
                 int lastIndex = first;
                 for (int z = first; z < count; z++)
@@ -549,7 +549,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         static void FilterRfid(DeviceParameter prm, DataArrays data, HandlerArrays handlers, int index)
         {
-            if (prm.cug != ReturnType.String) return;
+            if (prm._returnType != ReturnType.String) return;
             if (!((SwitchSettings)prm.settings).rfidFiltration) return;
             if (!prm.expression.Contains("rfidvalue") && !prm.expression.Contains("RFIDVALUE") &&
                 !prm.expression.Contains("tagnamevalue") && !prm.expression.Contains("TAGNAMEVALUE")) return;

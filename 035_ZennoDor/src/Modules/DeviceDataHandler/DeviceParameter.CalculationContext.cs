@@ -27,7 +27,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 var expression = calculator.instance;
                 if (expression == null)
                     return;
-                var column = ArrayOperations.operatorCreators[(int)(parameter?.cug ?? valuesType)](values);
+                var column = ArrayOperations.operatorCreators[(int)(parameter?._returnType ?? valuesType)](values);
                 int first = loaderOffsets[loader], end = first + loaders[loader].items.Count;
                 for (int row = first; row < end; row++)
                 {

@@ -98,7 +98,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             prmValue == null ? null : regEx.Replace(prmValue, replacement);
 
         ReturnType effectiveReturnType() =>
-            type == DeviceParameterType.GeoData ? ReturnType.Double : cug;
+            type == DeviceParameterType.GeoData ? ReturnType.Double : _returnType;
 
         internal object defaultReturnValue() =>
             returnType switch

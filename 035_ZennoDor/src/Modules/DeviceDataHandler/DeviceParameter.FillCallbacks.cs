@@ -477,7 +477,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             if (minVal != null)
                             {
                                 var lastMinVal = minVal.Value;
-                                switch (prm.cug)
+                                switch (prm._returnType)
                                 {
                                     case ReturnType.Byte:
                                         {
@@ -533,7 +533,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             if (maxVal != null)
                             {
                                 var lastMaxVal = maxVal.Value;
-                                switch (prm.cug)
+                                switch (prm._returnType)
                                 {
                                     case ReturnType.Byte:
                                         {
@@ -791,8 +791,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
         static void fillTripArray_ModifyAccumAndDiff(DeviceParameter prm, Array[] trip, int index, Array[] diffBuff, int id)
         {
             var bigArray = trip[index];
-            var bop = ArrayOperations.operatorsGet[(int)prm.cug](bigArray);
-            var bopd = ArrayOperations.operatorsGet[(int)prm.cug](diffBuff[index]);
+            var bop = ArrayOperations.operatorsGet[(int)prm._returnType](bigArray);
+            var bopd = ArrayOperations.operatorsGet[(int)prm._returnType](diffBuff[index]);
 
             object field;
             if (prm.type == DeviceParameterType.Accumulable)
@@ -804,14 +804,14 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // difference starts from itself.
                     field = id == 0 ? bop.get(id) : bopd.get(0);
 
-                    field = ArrayOperations.operatorsMovingDiff[(int)prm.cug](bigArray, field, id);
+                    field = ArrayOperations.operatorsMovingDiff[(int)prm._returnType](bigArray, field, id);
                     if (id > 0)
                     {
                         // After the difference is taken, the point is accumulated onto the
                         // previous running total, limited when limitation is on.
                         if (settings.limitation)
-                            ArrayOperations.operatorsAccum_Limit[(int)prm.cug](bigArray, bop.get(id - 1), settings.lMinimalValue, settings.lMaximalValue, id);
-                        else ArrayOperations.operatorsAccum[(int)prm.cug](bigArray, bop.get(id - 1), id);
+                            ArrayOperations.operatorsAccum_Limit[(int)prm._returnType](bigArray, bop.get(id - 1), settings.lMinimalValue, settings.lMaximalValue, id);
+                        else ArrayOperations.operatorsAccum[(int)prm._returnType](bigArray, bop.get(id - 1), id);
                     }
                 }
                 else
@@ -820,8 +820,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     // points from the stored total.
                     field = id == 0 ? prm.emptyReturnValue() : bopd.get(0);
 
-                    if (settings.limitation) field = ArrayOperations.operatorsAccum_Limit[(int)prm.cug](bigArray, field, settings.lMinimalValue, settings.lMaximalValue, id);
-                    else field = ArrayOperations.operatorsAccum[(int)prm.cug](bigArray, field, id);
+                    if (settings.limitation) field = ArrayOperations.operatorsAccum_Limit[(int)prm._returnType](bigArray, field, settings.lMinimalValue, settings.lMaximalValue, id);
+                    else field = ArrayOperations.operatorsAccum[(int)prm._returnType](bigArray, field, id);
                 }
             }
             else
@@ -836,7 +836,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 }
                 else field = bopd.get(0);
 
-                field = ArrayOperations.operatorsMovingDiff[(int)prm.cug](bigArray, field, id);
+                field = ArrayOperations.operatorsMovingDiff[(int)prm._returnType](bigArray, field, id);
             }
             // Stores the carry value for the next call.
             bopd.set(field, 0);

@@ -26,11 +26,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctl;
+            return _byDesigner;
         }
         set
         {
-            ctl = value;
+            _byDesigner = value;
         }
     }
 
@@ -41,11 +41,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctm;
+            return _alias;
         }
         set
         {
-            ctm = value;
+            _alias = value;
         }
     }
 
@@ -56,11 +56,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctn;
+            return _groupName;
         }
         set
         {
-            ctn = value;
+            _groupName = value;
         }
     }
 
@@ -71,11 +71,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return cto;
+            return _expression;
         }
         set
         {
-            cto = value;
+            _expression = value;
         }
     }
 
@@ -86,11 +86,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctq;
+            return _format;
         }
         set
         {
-            ctq = value;
+            _format = value;
         }
     }
 
@@ -101,11 +101,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctr;
+            return _type;
         }
         set
         {
-            ctr = value;
+            _type = value;
         }
     }
 
@@ -124,11 +124,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return cts;
+            return _list;
         }
         set
         {
-            cts = value;
+            _list = value;
         }
     }
 
@@ -139,11 +139,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctw;
+            return _sepList;
         }
         set
         {
-            ctw = value;
+            _sepList = value;
         }
     }
 
@@ -151,11 +151,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctx;
+            return _sepIndex;
         }
         set
         {
-            ctx = value;
+            _sepIndex = value;
         }
     }
 
@@ -169,7 +169,7 @@ namespace ZennoDor.Modules.DeviceDataHandler;
         }
         set
         {
-            cug = value;
+            _returnType = value;
         }
     }
 
@@ -180,11 +180,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctt;
+            return _kind;
         }
         set
         {
-            ctt = value;
+            _kind = value;
         }
     }
 
@@ -196,11 +196,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctu;
+            return _packageUpdate;
         }
         set
         {
-            ctu = value;
+            _packageUpdate = value;
         }
     }
 
@@ -211,11 +211,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctv;
+            return _columnWidth;
         }
         set
         {
-            ctv = value;
+            _columnWidth = value;
         }
     }
 
@@ -227,11 +227,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return cty;
+            return _ordinateCaption;
         }
         set
         {
-            cty = value;
+            _ordinateCaption = value;
         }
     }
 
@@ -269,11 +269,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return ctz;
+            return _hAlignment;
         }
         set
         {
-            ctz = value;
+            _hAlignment = value;
         }
     }
 
@@ -284,11 +284,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return cua;
+            return _totalValueType;
         }
         set
         {
-            cua = value;
+            _totalValueType = value;
         }
     }
 
@@ -299,11 +299,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return cub;
+            return _row;
         }
         set
         {
-            cub = value;
+            _row = value;
         }
     }
 
@@ -315,11 +315,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return cuc;
+            return _settings;
         }
         set
         {
-            cuc = value;
+            _settings = value;
         }
     }
 
@@ -331,11 +331,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return cud;
+            return _unitCaption;
         }
         set
         {
-            cud = value;
+            _unitCaption = value;
         }
     }
 
@@ -545,11 +545,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return cue;
+            return _lineThickness;
         }
         set
         {
-            cue = value;
+            _lineThickness = value;
         }
     }
 
@@ -692,11 +692,11 @@ namespace ZennoDor.Modules.DeviceDataHandler;
     {
         get
         {
-            return cuf;
+            return _asm;
         }
         set
         {
-            cuf = value;
+            _asm = value;
         }
     }
 

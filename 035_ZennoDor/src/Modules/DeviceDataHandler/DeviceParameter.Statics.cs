@@ -131,7 +131,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         static bool IsOffStatus<T>(T value, Operator oper, double offValue) => IsOffStatusNumber(ArrayOperations.convertValueToDouble(value), oper, offValue);
 
         /// <summary>The type of the parameter's value column.</summary>
-        internal ReturnType ParameterColumnDataType => cug;
+        internal ReturnType ParameterColumnDataType => _returnType;
 
         /// <summary>A loader whose records the parameters are computed over.</summary>
         static bool isComputableLoader(LoaderInfo loader) => loader.fileIsRequired;

@@ -22,12 +22,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
             int length = parameterArray.Length;
             int last = length - 1;
 
-            BaseOperator parameterArrayOperator = ArrayOperations.operatorCreators[(int)deviceParameter.cug](parameterArray);
+            BaseOperator parameterArrayOperator = ArrayOperations.operatorCreators[(int)deviceParameter._returnType](parameterArray);
             SwitchSettings parameterSettings = deviceParameter.settings as SwitchSettings;
 
             if (parameterSettings.stateFixation)
             {
-                EmptinessDetectionDelegate checkEmptiness = ArrayOperations.emptinessDetectors[(int)deviceParameter.cug];
+                EmptinessDetectionDelegate checkEmptiness = ArrayOperations.emptinessDetectors[(int)deviceParameter._returnType];
                 if (parameterSettings.switchOnFixationTime > 0)
                 {
                     TimeSpan settingsInterval = TimeSpan.FromSeconds(parameterSettings.switchOnFixationTime - 0.5);
@@ -36,7 +36,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     bool toNearestInterval = deviceParameter.kind != DeviceParameterKind.StatePresence
                                           && deviceParameter.kind != DeviceParameterKind.Raw;
                     #region Добавление обработки switchOnFixationTime
-                    if (deviceParameter.cug == ReturnType.Quadro32)
+                    if (deviceParameter._returnType == ReturnType.Quadro32)
                     {
                         Quadro<Guid> prev = Quadro<Guid>.Empty;
                         Guid[] prevArr = null;
@@ -93,7 +93,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             }
                         }
                     }
-                    else if (deviceParameter.cug == ReturnType.Guid)
+                    else if (deviceParameter._returnType == ReturnType.Guid)
                     {
                         Guid prev = Guid.Empty;
                         int firstKey = -1;
@@ -181,7 +181,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     bool fromNextInterval = deviceParameter.kind == DeviceParameterKind.StatePull
                                          || deviceParameter.kind == DeviceParameterKind.Reset;
                     #region Добавление обработки switchOffFixationTime
-                    if (deviceParameter.cug == ReturnType.Quadro32)
+                    if (deviceParameter._returnType == ReturnType.Quadro32)
                     {
                         Quadro<Guid> prev = Quadro<Guid>.Empty;
                         Guid[] prevArr = null;
@@ -238,7 +238,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             }
                         }
                     }
-                    else if (deviceParameter.cug == ReturnType.Guid)
+                    else if (deviceParameter._returnType == ReturnType.Guid)
                     {
                         Guid prev = Guid.Empty;
                         Guid toExtend = Guid.Empty;
@@ -363,7 +363,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 BitArray skip = new BitArray(parameterArray.Length);
                 if (parameterSettings.sticking)
                 {
-                    StickyIdentificator checkStickiness = ArrayOperations.stickyIdentificators[(int)deviceParameter.cug];
+                    StickyIdentificator checkStickiness = ArrayOperations.stickyIdentificators[(int)deviceParameter._returnType];
                     TimeShiftType sign;
                     if (parameterSettings.stickingAfterSwitchOnAbs > 0)
                     {
@@ -564,7 +564,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             ValueUpdateType[] updateFlags = tabular[arraysIndex + 1] as ValueUpdateType[];
             int length = parameterArray.Length;
             int last = length - 1;
-            BaseOperator parameterArrayOperator = ArrayOperations.operatorCreators[(int)deviceParameter.cug](parameterArray);
+            BaseOperator parameterArrayOperator = ArrayOperations.operatorCreators[(int)deviceParameter._returnType](parameterArray);
             bool[] skip = null;
             ModifiableSettings parameterSettings = deviceParameter.settings as ModifiableSettings;
             AssemblyContainer correction = parameterSettings is null || !parameterSettings.valuesFiltration 
@@ -621,7 +621,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             BaseOperator arrayOperator = ArrayOperations.operatorCreators[(int)loader.channels.structure[k + 1]]
                                 (data.tabular[k + 1]);
-                            if (deviceParameter.cug == ReturnType.Guid)
+                            if (deviceParameter._returnType == ReturnType.Guid)
                             {
                                 if (!loader.channels.Tabular[k].GetValue(2).Equals(Guid.Empty))
                                     arrayOperator.set(loader.channels.Tabular[k].GetValue(2),

@@ -32,10 +32,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
             ModifiableSettings mSettings = tSettings as ModifiableSettings;
 
             bool areAllTableEntriesInvalid = true;
-            if (p_parameter.cug == ReturnType.ktByte ||
-                p_parameter.cug == ReturnType.ktInt32 ||
-                p_parameter.cug == ReturnType.ktInt64 ||
-                p_parameter.cug == ReturnType.ktDouble)
+            if (p_parameter._returnType == ReturnType.ktByte ||
+                p_parameter._returnType == ReturnType.ktInt32 ||
+                p_parameter._returnType == ReturnType.ktInt64 ||
+                p_parameter._returnType == ReturnType.ktDouble)
             {
                 RegistryProperty tareProperty = new RegistryProperty(mSettings.tareTable);
                 p_mod.PropertiesRegistry.GetPropsTable(ElementType.DevicePar, p_dataSets.computeInfo.guid, true, new RegistryProperty[] { tareProperty }, false);
@@ -60,7 +60,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         Tuple<bool, ApproximationType, List<ComputeTareEntry>> sameTare = validTares.Count == 1 && (validTares[0].startDT == null && validTares[0].endDT == null) ? validTares[0].value as Tuple<bool, ApproximationType, List<ComputeTareEntry>> : null;
                         PropertyTableItem[] tares = sameTare == null ? validTares.ToArray() : null;
                         double[] supply = p_dataSets.supply;
-                        switch (p_parameter.cug)
+                        switch (p_parameter._returnType)
                         {
                             case ReturnType.ktByte:
                                 {
@@ -400,16 +400,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
             if (mSettings.lMinimalValueAsm.asm != null)
             {
-                string key = $"{mSettings.lMinimalValueExpression}<{p_parameter.cug}>";
+                string key = $"{mSettings.lMinimalValueExpression}<{p_parameter._returnType}>";
                 p_dataSets.cachedLimitArrays.TryGetValue(key, out Array minimalValues);
-                switch (p_parameter.cug)
+                switch (p_parameter._returnType)
                 {
                     case ReturnType.ktByte:
                         {
                             byte[] arrayOfMinimalValues = minimalValues as byte[];
                             if (arrayOfMinimalValues == null)
                             {
-                                computeParameter(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new byte[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMinimalValueExpression, p_parameter._returnType, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new byte[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, arrayOfMinimalValues);
@@ -431,7 +431,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             int[] arrayOfMinimalValues = minimalValues as int[];
                             if (arrayOfMinimalValues == null)
                             {
-                                computeParameter(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new int[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMinimalValueExpression, p_parameter._returnType, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new int[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, arrayOfMinimalValues);
@@ -453,7 +453,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             long[] arrayOfMinimalValues = minimalValues as long[];
                             if (arrayOfMinimalValues == null)
                             {
-                                computeParameter(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new long[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMinimalValueExpression, p_parameter._returnType, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new long[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, arrayOfMinimalValues);
@@ -475,7 +475,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             double[] arrayOfMinimalValues = minimalValues as double[];
                             if (arrayOfMinimalValues == null)
                             {
-                                computeParameter(mSettings.lMinimalValueExpression, p_parameter.cug, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new double[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMinimalValueExpression, p_parameter._returnType, mSettings.lMinimalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, arrayOfMinimalValues = new double[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, arrayOfMinimalValues);
@@ -496,16 +496,16 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
             if (mSettings.lMaximalValueAsm.asm != null)
             {
-                string key = $"{mSettings.lMaximalValueExpression}<{p_parameter.cug}>";
+                string key = $"{mSettings.lMaximalValueExpression}<{p_parameter._returnType}>";
                 p_dataSets.cachedLimitArrays.TryGetValue(key, out Array valuesAtMost);
-                switch (p_parameter.cug)
+                switch (p_parameter._returnType)
                 {
                     case ReturnType.ktByte:
                         {
                             byte[] valuesAtMostA = valuesAtMost as byte[];
                             if (valuesAtMostA == null)
                             {
-                                computeParameter(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new byte[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMaximalValueExpression, p_parameter._returnType, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new byte[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, valuesAtMostA);
@@ -527,7 +527,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             int[] valuesAtMostA = valuesAtMost as int[];
                             if (valuesAtMostA == null)
                             {
-                                computeParameter(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new int[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMaximalValueExpression, p_parameter._returnType, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new int[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, valuesAtMostA);
@@ -549,7 +549,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             long[] valuesAtMostA = valuesAtMost as long[];
                             if (valuesAtMostA == null)
                             {
-                                computeParameter(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new long[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMaximalValueExpression, p_parameter._returnType, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new long[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, valuesAtMostA);
@@ -571,7 +571,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             double[] valuesAtMostA = valuesAtMost as double[];
                             if (valuesAtMostA == null)
                             {
-                                computeParameter(mSettings.lMaximalValueExpression, p_parameter.cug, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new double[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
+                                computeParameter(mSettings.lMaximalValueExpression, p_parameter._returnType, mSettings.lMaximalValueAsm, p_dataSets, p_historicalDataSets, p_initInfo, valuesAtMostA = new double[count], null, false, ref p_crdIfs, p_list, p_l2, p_parameter.UsedParams, p_isBoundaryCalculationExcluded);
                                 if (!p_isBoundaryCalculationExcluded)
                                 {
                                     p_dataSets.cachedLimitArrays.Add(key, valuesAtMostA);
@@ -604,7 +604,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// on both boundaries, instead generate the output arrays without regard for boundary values.</param>
         private static void m_zeroize(DeviceParameter p_parameter, DataArrays p_dataSets, HandlerArrays p_historicalDataSets, int p_parameterArrayStartIndex, ref CrdIndependentFields p_crdIfs, ParameterInitInfo p_initInfo, ValInfoLists p_list, ValInfoLists p_l2, bool p_isBoundaryCalculationExcluded)
         {
-            if (p_parameter.cug != ReturnType.ktDouble) return; // limit to real-number arrays
+            if (p_parameter._returnType != ReturnType.ktDouble) return; // limit to real-number arrays
 
             Array[] parameterArrays = p_dataSets.tabular;
             Array arrayM = parameterArrays[p_parameterArrayStartIndex];
@@ -613,7 +613,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             int count = arrayM.Length;
             bool isDisplacement = (p_parameter.kind == DeviceParameterKind.DisplacementNegative);
 
-            ArrayOperations.zeroize[(int)p_parameter.cug](arrayM); // to initial value
+            ArrayOperations.zeroize[(int)p_parameter._returnType](arrayM); // to initial value
 
             ModifiableSettings mSettings = p_parameter.settings as ModifiableSettings;
             if (mSettings.zeroizeAsm.asm != null)

@@ -194,10 +194,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
                     int remapSimulationStepsIndex; T0 strippedValue; int cb; int cf;
 
-                    // The operation selected by cug fills the span between each pair of
+                    // The operation selected by _returnType fills the span between each pair of
                     // consecutive flagged indices. The flag it receives tells it whether the
                     // parameter is cumulative.
-                    var operationToUse = ArrayOperations.smoother[(int)parameter.cug];
+                    var operationToUse = ArrayOperations.smoother[(int)parameter._returnType];
                     if ((remapSimulationStepsIndex = Array.FindIndex(valueRef, (ValueUpdateType flag) => (flag & ValueUpdateType.IsValue) == ValueUpdateType.IsValue)) >= 0)
                     {
                         // Entries before the first flagged index get that first value, or the

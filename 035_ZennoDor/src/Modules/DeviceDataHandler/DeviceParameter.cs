@@ -33,15 +33,15 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         #region временная переменная
 
-        private bool ctl;
+        private bool _byDesigner;
 
         #endregion
 
-        private string ctm;
-        private string ctn;
-        private string cto;
-        private string ctq;
-        private DeviceParameterType ctr;
+        private string _alias;
+        private string _groupName;
+        private string _expression;
+        private string _format;
+        private DeviceParameterType _type;
 
         internal static DevSwitchPrmStatusInfo[] ComputeParameterStatuses(IZennoDor ash, FinalFields ff, LocationAddr ra,
             DeviceParameter dp, DataArrays da, ValueUpdateType[] vut, int di, int i2, ref CrdIndependentFields lc_cs,
@@ -601,25 +601,25 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         #region Свойства
 
-        private DevPrmsType cts;
+        private DevPrmsType _list;
 
-        private DeviceParameterKind ctt;
+        private DeviceParameterKind _kind;
 
-        private PackageUpdate ctu;
-        private int ctv;
-        private DevPrmsType ctw;
+        private PackageUpdate _packageUpdate;
+        private int _columnWidth;
+        private DevPrmsType _sepList;
 
-        private int ctx;
-        private StoreMultiCaption cty;
-        private HAlignment ctz;
+        private int _sepIndex;
+        private StoreMultiCaption _ordinateCaption;
+        private HAlignment _hAlignment;
 
-        private TotalValueType cua;
-        private ValueRow cub;
-        private TotalSettings cuc = null;
-        private StoreMultiCaption cud;
-        private int cue;
+        private TotalValueType _totalValueType;
+        private ValueRow _row;
+        private TotalSettings _settings = null;
+        private StoreMultiCaption _unitCaption;
+        private int _lineThickness;
 
-        private AssemblyContainer cuf;
+        private AssemblyContainer _asm;
 
         /// <summary>
         /// Строковое представление зависимостей, которые будут использованы для создания экземпляра класса
@@ -634,7 +634,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         #region внутренние члены-данные
 
-        private ReturnType cug;
+        private ReturnType _returnType;
         private static readonly Type[] knownTypes;
         private static Regex regex;
         private static string[] names1;
