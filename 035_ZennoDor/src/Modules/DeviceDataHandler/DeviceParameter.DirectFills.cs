@@ -231,7 +231,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
 
         for (int ind = 0; ind < patternHubs.Length; ind++)
         {
-            hashSet.UnionWith(cxh(expression, patternHubs[ind]));
+            hashSet.UnionWith(GeofenceNumbers(expression, patternHubs[ind]));
         }
 
         for (int ind = 0; ind < 4; ind++)

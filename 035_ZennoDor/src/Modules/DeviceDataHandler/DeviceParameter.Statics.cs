@@ -140,7 +140,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         static DateTime orderKey<T>(PeriodicID<T> id) => id.startDT ?? DateTime.MinValue;
 
         /// <summary>The zero-based numbers of the geofences the expression names as pattern followed by a number.</summary>
-        static IEnumerable<int> cxh(string expression, string pattern)
+        static IEnumerable<int> GeofenceNumbers(string expression, string pattern)
         {
             foreach (Match match in Regex.Matches(expression, Regex.Escape(pattern) + @"\(?(\d{1,2})\)?"))
                 yield return int.Parse(match.Groups[1].Value) - 1;
