@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using cm = ZennoDor.ReportInfo.RouteReportData;
-using cl = ZennoDor.ReportInfo.RouteReportResult;
 
 namespace ZennoDor
 {
@@ -14,19 +12,19 @@ namespace ZennoDor
     using Extenders;
     public partial class ReportInfo
     {
-        private static Dictionary<cm, cl>? CalculateRouteReport(IZennoDor shell, IZennoDor loaderShell, InstalledModule loaderModule, IZennoDor handlerShell, InstalledModule handlerModule, 
-            IZennoDor outputShell, InstalledModule outputModule, cm[] items, CancellationToken cancellationToken, ReportProgress progress, bool useFileCache)
+        private static Dictionary<RouteReportData, RouteReportResult>? CalculateRouteReport(IZennoDor shell, IZennoDor loaderShell, InstalledModule loaderModule, IZennoDor handlerShell, InstalledModule handlerModule, 
+            IZennoDor outputShell, InstalledModule outputModule, RouteReportData[] items, CancellationToken cancellationToken, ReportProgress progress, bool useFileCache)
         {
-            cm item;
+            RouteReportData item;
             OnlineInfo onlineInfo;
             ITimeFiltrationSettings timeSettings;
             DataArrays dataArrays;
             ReportTimeSpan timeSpan;
             HandlerArrays handlerArrays;
             ReportTimeSpan resultTimeSpan;
-            Dictionary<cm, Tuple<OnlineInfo, ITimeFiltrationSettings>> results = new Dictionary<cm, Tuple<OnlineInfo, ITimeFiltrationSettings>>(items.Length);
+            Dictionary<RouteReportData, Tuple<OnlineInfo, ITimeFiltrationSettings>> results = new Dictionary<RouteReportData, Tuple<OnlineInfo, ITimeFiltrationSettings>>(items.Length);
             List<SearchSourceInfo> sources = new List<SearchSourceInfo>();
-            foreach (cm? source in items)
+            foreach (RouteReportData? source in items)
             {
                 if (source.masterSourcesInfoArray != null)
                 {
@@ -78,9 +76,9 @@ namespace ZennoDor
             Init(results, shell, loaderShell, loaderModule, handlerShell, handlerModule, outputShell, outputModule, items.Where(x => x.masterSourcesInfoArray == null && x.slaveSourcesInfoArray == null).ToArray(), cancellationToken, progress);
             if (cancellationToken.IsCancellationRequested) return null;
 
-            Dictionary<cm, cl> reportResults = new Dictionary<cm, cl>(items.Length);
+            Dictionary<RouteReportData, RouteReportResult> reportResults = new Dictionary<RouteReportData, RouteReportResult>(items.Length);
             IDeviceDataHandler handler = (IDeviceDataHandler)handlerModule.Module;
-            foreach (KeyValuePair<cm, Tuple<OnlineInfo, ITimeFiltrationSettings>> entry in results)
+            foreach (KeyValuePair<RouteReportData, Tuple<OnlineInfo, ITimeFiltrationSettings>> entry in results)
             {
                 item = entry.Key;
                 ReportProgressInfo progressInfo = item.reportProgressInfo;
@@ -106,9 +104,9 @@ namespace ZennoDor
                             if (timeSpan == ReportTimeSpan.Empty)
                             {
                                 // The period is derived from the data only when both the first and
-                                // last timestamps are at or after awr; otherwise resultTimeSpan
+                                // last timestamps are at or after EarliestDataTime; otherwise resultTimeSpan
                                 // stays Empty.
-                                if (firstTime >= awr && lastTime >= awr)
+                                if (firstTime >= EarliestDataTime && lastTime >= EarliestDataTime)
                                 {
                                     resultTimeSpan.startDateTime = TimeZoneInfo.ConvertTimeFromUtc(firstTime, dataArrays.computeInfo.initInfo.timeZoneInfo);
                                     resultTimeSpan.endDateTime = TimeZoneInfo.ConvertTimeFromUtc(lastTime, dataArrays.computeInfo.initInfo.timeZoneInfo);
@@ -144,7 +142,7 @@ namespace ZennoDor
                                 cacheFiles.Add(item.srcIdFileKey, cacheFilesInfo = new CacheFilesInfo(timeSettings));
                             }
 
-                            aws(loaderShell, loaderModule, handlerShell, handlerModule, item, timeSpan, fileCaches, cacheFilesInfo, onlineInfo, handlerArrays, cancellationToken);
+                            LoadRouteStatuses(loaderShell, loaderModule, handlerShell, handlerModule, item, timeSpan, fileCaches, cacheFilesInfo, onlineInfo, handlerArrays, cancellationToken);
                         }
                     }
                 }
@@ -154,7 +152,7 @@ namespace ZennoDor
                     dataArrays.clear();
                     GC.Collect();
                 }
-                reportResults.Add(item, new cl(onlineInfo, progressInfo, handlerArrays, resultTimeSpan));
+                reportResults.Add(item, new RouteReportResult(onlineInfo, progressInfo, handlerArrays, resultTimeSpan));
                 // Cancellation is checked after each item is added, but a cancelled run returns
                 // null and discards every partial result.
                 if (!cancellationToken.IsCancellationRequested) continue;
@@ -173,7 +171,7 @@ namespace ZennoDor
         /// Loads route status records for one item and spreads each non-zero status across the
         /// matching range of the item's udt timeline. It also records the last status and its time.
         /// </summary>
-        private static void aws(IZennoDor loaderShell, InstalledModule loaderModule, IZennoDor handlerShell, InstalledModule handlerModule, cm item, ReportTimeSpan timeSpan,
+        private static void LoadRouteStatuses(IZennoDor loaderShell, InstalledModule loaderModule, IZennoDor handlerShell, InstalledModule handlerModule, RouteReportData item, ReportTimeSpan timeSpan,
             Dictionary<String, FileTimeSpanCache> fileCaches, CacheFilesInfo cacheFilesInfo, OnlineInfo onlineInfo, HandlerArrays handlerArrays, CancellationToken cancellationToken)
         {
             Int32 itemId;
@@ -193,7 +191,7 @@ namespace ZennoDor
 
             // The item is rebuilt with only aww as sources, so route data is loaded from those
             // files within the widened timeSpan.
-            if ((routeData = QuietLoad(loaderShell, loaderModule, handlerShell, handlerModule, new cm(
+            if ((routeData = QuietLoad(loaderShell, loaderModule, handlerShell, handlerModule, new RouteReportData(
                 itemId, sourceFiles, null, dataArrays, timeSpan, firstFlag, mode, secondFlag, null, null, false, false, null), dataArrays.computeInfo.initInfo.timeZoneInfo, fileCaches, cacheFilesInfo, cancellationToken, null, null)) != null
                 && routeData.isValid && routeData.entryCount > 0)
             {

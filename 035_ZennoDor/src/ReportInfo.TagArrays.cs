@@ -6,13 +6,12 @@ using System.Drawing.Imaging;
 using DryIoc;
 using GarraTix;
 using ZennoDor.Classes;
-using cl = ZennoDor.ReportInfo.RouteReportResult;
 
 namespace ZennoDor
 {
     public partial class ReportInfo
     {
-        private static void LoadTagArrays(ShellProvider shell, IZennoDor agShell, DataArrays data, Guid[] pelrimex, cl options, CancellationToken cancellationToken, ReportProgress progress)
+        private static void LoadTagArrays(ShellProvider shell, IZennoDor agShell, DataArrays data, Guid[] pelrimex, RouteReportResult options, CancellationToken cancellationToken, ReportProgress progress)
         {
             Dictionary<Guid, GroupOrElementInfo> devices = null;
             Dictionary<Guid, PropertyTable> implements = null;

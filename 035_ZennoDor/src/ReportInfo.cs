@@ -22,11 +22,11 @@ namespace ZennoDor
     protected static readonly int minType;
     protected static readonly int maxType;
 
-    private static readonly DateTime awr;
+    private static readonly DateTime EarliestDataTime;
 
     static ReportInfo()
     {
-      awr = new DateTime(2000, 1, 1);
+      EarliestDataTime = new DateTime(2000, 1, 1);
 
       RecordType[] recordTypeArray = ((RecordType[])Enum.GetValues(typeof(RecordType)));
 
