@@ -26,7 +26,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
 			IEnumerable<DeviceParameter> onlyDP = parameters.OfType<DeviceParameter>().Where(a => !a.isGroup);
 			IEnumerable<DeviceParameter> onlyChild = parameters.OfType<DeviceParameter>().Where(a => a.isChild);
-			prmsNames.ExceptWith(esi);
+			prmsNames.ExceptWith(infoColumnNames);
 			prmsNames = new HashSet<string>(prmsNames.Select(RemoveSuffix));
 			var dictParams = onlyDP.ToDictionary(a => a.name, a => a);
 			var dictChildPrm = onlyChild.ToDictionary(a => a.name, a => a);
@@ -35,7 +35,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			if (aliasNames is not null && aliasNames.Any())
 				prmsQueue = new Queue<DeviceParameter>(onlyDP.Where(a => prmsNames.Contains(a.name)));
 			else
-				prmsQueue = new Queue<DeviceParameter>(onlyDP.Where(a => !esh.Contains(a.name)));
+				prmsQueue = new Queue<DeviceParameter>(onlyDP.Where(a => !defaultParameterNames.Contains(a.name)));
 			while (prmsQueue.TryDequeue(out DeviceParameter? param))
 			{
 				if (curItems.Add(param.name))
@@ -69,7 +69,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
 		private string RemoveSuffix(string name)
 		{
-			foreach (var item in esg)
+			foreach (var item in columnSuffixes)
 			{
 				if (name.EndsWith(item, StringComparison.Ordinal))
 					return name.Remove(name.Length - item.Length);
@@ -78,27 +78,27 @@ namespace ZennoDor.Modules.DeviceDataHandler
 		}
 
 		/// <summary>Suffixes of the column names built from a parameter.</summary>
-		private static readonly string[] esg;
+		private static readonly string[] columnSuffixes;
 
 		/// <summary>Names of the default parameters.</summary>
-		private static readonly HashSet<string> esh;
+		private static readonly HashSet<string> defaultParameterNames;
 
 		/// <summary>Names of the information columns (<see cref="DeviceDataHandler.PrmsInfoColumn"/>).</summary>
-		private static readonly HashSet<string> esi;
+		private static readonly HashSet<string> infoColumnNames;
 
 		static CalcPrmsSettings()
 		{
-			esg = new[] { "\x00c5c6", "\x00f7f1", "\x00c8cc", "\x00ccc9" };
-			esh = new HashSet<string>();
-			esi = new HashSet<string>();
+			columnSuffixes = new[] { "\x00c5c6", "\x00f7f1", "\x00c8cc", "\x00ccc9" };
+			defaultParameterNames = new HashSet<string>();
+			infoColumnNames = new HashSet<string>();
 			foreach (var group in DefaultParameters)
 			{
 				if (group is DeviceParameter param)
-					esh.Add(param.name);
+					defaultParameterNames.Add(param.name);
 			}
 
 			foreach (var item in Enum.GetValues(typeof(DeviceDataHandler.PrmsInfoColumn)))
-				esi.Add(item.ToString()!);
+				infoColumnNames.Add(item.ToString()!);
 		}
 		public CalcPrmsSettings()
 		{
