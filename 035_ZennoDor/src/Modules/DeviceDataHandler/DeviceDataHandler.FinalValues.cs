@@ -18,7 +18,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 	/// The times of the trail's points behind the last coordinate: the last position and one every 10 seconds
 	/// back over a minute.
 	/// </summary>
-	private static readonly TimeSpan[] dto =
+	private static readonly TimeSpan[] trailTimeOffsets =
 	{
 		TimeSpan.Zero, TimeSpan.FromSeconds(-10), TimeSpan.FromSeconds(-20), TimeSpan.FromSeconds(-30),
 		TimeSpan.FromSeconds(-40), TimeSpan.FromSeconds(-50), TimeSpan.FromSeconds(-60)
@@ -128,21 +128,21 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
 
 						var crdInt = harrays.crdInt;
 						var dist = harrays.dist;
-						var crdCount = dto.Length;
+						var crdCount = trailTimeOffsets.Length;
 						var trailCrdsList = new List<Coordinates>(crdCount);
 						var trailCrsList = new List<double>(crdCount);
 
 						var j = harrays.crdItemsNum - 2;
 						var k = j + 1;
 						var i = 0;
-						// Walks the trail backwards: i indexes the dto offsets, j and k are
+						// Walks the trail backwards: i indexes the trailTimeOffsets offsets, j and k are
 						// adjacent coordinate items with k = j + 1. When a target time is earlier
 						// than item j, both step back together. The loop stops when the offsets
 						// run out or j drops below zero, so the trail can have fewer than
-						// dto.Length points.
+						// trailTimeOffsets.Length points.
 						while (j >= 0 && i < crdCount)
 						{
-							var targetTime = finalFields.LastCrdUDT + dto[i];
+							var targetTime = finalFields.LastCrdUDT + trailTimeOffsets[i];
 
 							var udt2 = udt[crdPos[j]];
 							if (targetTime < udt2)

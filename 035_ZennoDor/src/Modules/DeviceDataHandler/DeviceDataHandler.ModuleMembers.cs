@@ -107,9 +107,9 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
             if (element == ElementType.DeviceDefinitions && types.HasFlag(SettingsType.Modbus))
             {
-                // Once set, dtk is never cleared anywhere in this method, so every later
+                // Once set, modbusChanged is never cleared anywhere in this method, so every later
                 // qualifying change also invalidates Functions.
-                dtk = true;
+                modbusChanged = true;
             }
 
             // Any single matching element and flag pair is enough. Conversions, SimpleConversions,
@@ -181,8 +181,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
             // This is a narrower set than sourcesChanged: it leaves out Conversions,
             // SubConversions, ResetDispatcher and Dispatcher Rows. It applies only once a Modbus
-            // change has set dtk.
-            if (dtk &&
+            // change has set modbusChanged.
+            if (modbusChanged &&
                 ((element == ElementType.DeviceDefinitions && types.HasFlag(SettingsType.Name)) ||
                 (element == ElementType.Dispatcher && types.HasFlag(SettingsType.Name)) ||
                 (element == ElementType.Dispatcher && types.HasFlag(SettingsType.Abbreviations)) ||

@@ -12,7 +12,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// Set by a change of the device definitions' Modbus settings; from then on a rename of
         /// definitions or dispatchers also invalidates the functions.
         /// </summary>
-        private bool dtk;
+        private bool modbusChanged;
 
         /// <summary>
         /// True when group is a plain group (not a parameter) named as parameter's group. A

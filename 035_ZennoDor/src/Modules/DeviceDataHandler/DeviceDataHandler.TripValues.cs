@@ -142,7 +142,7 @@ public virtual void SetTripValues( IZennoDor shellProvider, DataArrays arrays, H
         foreach ( SharerInfo si in arrays.sharersInfo )
             si.creationIndex = sind++;
 
-        Type? stype = sharersLength < dtr.Length ? dtr[ sharersLength ] : dtr.Last();
+        Type? stype = sharersLength < sharerIndexTypes.Length ? sharerIndexTypes[ sharersLength ] : sharerIndexTypes.Last();
 
         if ( stype != null )
         {
@@ -597,7 +597,7 @@ private sealed class IndexesComparing
 /// The types of the trips' sharer indexes by the number of sharers: the index of the trip in each sharer (Sharer1, Sharer2, ...);
 /// none with no sharer, and the last for more than eight.
 /// </summary>
-private static readonly Type?[] dtr =
+private static readonly Type?[] sharerIndexTypes =
 {
     null, typeof( SharerIndexes1 ), typeof( SharerIndexes2 ), typeof( SharerIndexes3 ), typeof( SharerIndexes4 ),
     typeof( SharerIndexes5 ), typeof( SharerIndexes6 ), typeof( SharerIndexes7 ), typeof( SharerIndexes8 )

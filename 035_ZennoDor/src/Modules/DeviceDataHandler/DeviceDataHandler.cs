@@ -28,12 +28,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
         [JsonIgnore]
         public AssemblyLoadContext loadContext
         {
-            get { return dth; }
-            set { dth = value; }
+            get { return _loadContext; }
+            set { _loadContext = value; }
         }
-        private AssemblyLoadContext dth = new AssemblyLoadContext(nameof(DeviceDataHandler), true);
+        private AssemblyLoadContext _loadContext = new AssemblyLoadContext(nameof(DeviceDataHandler), true);
 
-        private IImageReportAdapter icy
+        private IImageReportAdapter imageReportAdapter
         {
             get { return GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<IImageReportAdapter>(IfUnresolved.Throw); }
         }
