@@ -9,7 +9,7 @@ namespace ZennoDor.Classes.Import
 {
     /// <summary> Reading OziExplorer track files (PLT) </summary>
     public class PLTFile {
-        const string htv = "OziExplorer Track Point File Version"; // version header
+        const string VersionHeader = "OziExplorer Track Point File Version"; // version header
 
         public readonly string Caption;
         public readonly int ObjectType;
@@ -34,7 +34,7 @@ namespace ZennoDor.Classes.Import
                 return;
 
             int n = 0;
-            if (!lines[n++].StartsWith(htv))
+            if (!lines[n++].StartsWith(VersionHeader))
                 return;
 
             n += 3; // skip comments

@@ -6,9 +6,9 @@ namespace ZennoDor.Modules.DeviceDataHandler;
 
 public sealed class DifferentialSettings : DisplaySettings
 {
-    private InitialValType dpr;
+    private InitialValType _initVal;
 
-    public InitialValType initVal { get => dpr; set => dpr = value; }
+    public InitialValType initVal { get => _initVal; set => _initVal = value; }
 
     /// <summary>
     /// Derived from initVal and excluded from all three serializers, so only initVal is stored.

@@ -6,16 +6,16 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
 	{
 	public class BasicMainSettings
 		{
-		private byte fwf;
+		private byte fake;
 		public byte Fake
 			{
 			get
 				{
-				return fwf;
+				return fake;
 				}
 			set
 				{
-				fwf = value;
+				fake = value;
 				}
 			}
 
