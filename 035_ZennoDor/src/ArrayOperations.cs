@@ -1372,7 +1372,7 @@ namespace ZennoDor {
 		internal static readonly ResetLimitationHandlerP[] addLimitedToHandlers = Array.ConvertAll(addLimitedTo, h => new ResetLimitationHandlerP(h));
 		internal static readonly TotalHandler_2args_with_prev_result_step[] rateHandlers = Array.ConvertAll(rate, h => new TotalHandler_2args_with_prev_result_step(h));
 		internal static readonly CycleOperation[] cycleOperations = Array.ConvertAll(smoother, h => new CycleOperation(h));
-		internal static readonly DataSmoother doubleMediana = smoother[4], SetInterpValues = smoother[4], coordinatesMediana = smoother[11];
+		internal static readonly DataSmoother doubleMediana = smoother[(int)ReturnType.Double], SetInterpValues = smoother[(int)ReturnType.Double], coordinatesMediana = smoother[(int)ReturnType.Coordinates];
 		internal static readonly ArrayChecker[] getAsBool = hasValue;
 		internal static readonly EmptinessDetectionDelegate[] emptinessDetectors = Array.ConvertAll(hasValue, h => new EmptinessDetectionDelegate((a, i) => !h(a, i)));
 		internal static readonly StickyIdentificator[] stickyIdentificators = Array.ConvertAll(differs, h => new StickyIdentificator(h));

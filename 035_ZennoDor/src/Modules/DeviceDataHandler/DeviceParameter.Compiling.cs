@@ -124,7 +124,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 weightAsm.matchedPrmNames = MatchParameterNames(compilerParams, weight, "");
                 weightAsm.matchedClassNames = MatchClassNames(classParams, weight);
             }
-            expressions.Add(new ExpressionDefinition(row.Device, weightAsm, new ExpressionFields(weightAsm.postfix, weight, row.Fields, DevPrmInfo.returnTypes[4], row.Parameter,
+            expressions.Add(new ExpressionDefinition(row.Device, weightAsm, new ExpressionFields(weightAsm.postfix, weight, row.Fields, DevPrmInfo.returnTypes[(int)ReturnType.Double], row.Parameter,
                 weightAsm.partialCalc, weightAsm.FieldsEntriesTypes, weightAsm.Prepared,
                 BuildParameterReferences(compilerParams, weightAsm.matchedPrmNames, out weightAsm.prmRefs, weight, compound, ""),
                 BuildClassReferences(classParams, weightAsm.matchedClassNames, out weightAsm.classRefs, weight), compound)));
@@ -150,7 +150,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     asm.matchedPrmNames = MatchParameterNames(compilerParams, condition, "");
                     asm.matchedClassNames = MatchClassNames(classParams, condition);
                 }
-                expressions.Add(new ExpressionDefinition(row.Device, asm, new ExpressionFields(asm.postfix, condition, row.Fields, DevPrmInfo.returnTypes[0], row.Parameter,
+                expressions.Add(new ExpressionDefinition(row.Device, asm, new ExpressionFields(asm.postfix, condition, row.Fields, DevPrmInfo.returnTypes[(int)ReturnType.Bool], row.Parameter,
                     asm.partialCalc, asm.FieldsEntriesTypes, asm.Prepared,
                     BuildParameterReferences(compilerParams, asm.matchedPrmNames, out asm.prmRefs, condition, compound, ""),
                     BuildClassReferences(classParams, asm.matchedClassNames, out asm.classRefs, condition), compound)));

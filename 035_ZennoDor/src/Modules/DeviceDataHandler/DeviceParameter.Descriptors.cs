@@ -115,7 +115,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         specific.divisorAsm.matchedClassNames = MatchClassNames(classParams, specific.divisorExpression);
       }
 
-      h.Add(new(row.Device, specific.divisorAsm, new(specific.divisorAsm.postfix, specific.divisorExpression, row.Fields, GarraTix.DevPrmInfo.returnTypes[4], row.Parameter, specific.divisorAsm.partialCalc, specific.divisorAsm.FieldsEntriesTypes, specific.divisorAsm.Prepared, BuildParameterReferences(compilerParams, specific.divisorAsm.matchedPrmNames, out specific.divisorAsm.prmRefs, specific.divisorExpression, compound, EncodedStrings.Get("", 57640)), BuildClassReferences(classParams, specific.divisorAsm.matchedClassNames, out specific.divisorAsm.classRefs, specific.divisorExpression), compound)));
+      h.Add(new(row.Device, specific.divisorAsm, new(specific.divisorAsm.postfix, specific.divisorExpression, row.Fields, GarraTix.DevPrmInfo.returnTypes[(int)ReturnType.Double], row.Parameter, specific.divisorAsm.partialCalc, specific.divisorAsm.FieldsEntriesTypes, specific.divisorAsm.Prepared, BuildParameterReferences(compilerParams, specific.divisorAsm.matchedPrmNames, out specific.divisorAsm.prmRefs, specific.divisorExpression, compound, EncodedStrings.Get("", 57640)), BuildClassReferences(classParams, specific.divisorAsm.matchedClassNames, out specific.divisorAsm.classRefs, specific.divisorExpression), compound)));
 
       if (!specific.specificValueType)
       {
@@ -133,7 +133,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         specific.calc1Asm.matchedClassNames = MatchClassNames(classParams, specific.calculationCondition1);
       }
 
-      h.Add(new(row.Device, specific.calc1Asm, new(specific.calc1Asm.postfix, specific.calculationCondition1, row.Fields, GarraTix.DevPrmInfo.returnTypes[0], row.Parameter, specific.calc1Asm.partialCalc, specific.calc1Asm.FieldsEntriesTypes, specific.calc1Asm.Prepared, BuildParameterReferences(compilerParams, specific.calc1Asm.matchedPrmNames, out specific.calc1Asm.prmRefs, specific.calculationCondition1, compound, EncodedStrings.Get("", 57640)), BuildClassReferences(classParams, specific.calc1Asm.matchedClassNames, out specific.calc1Asm.classRefs, specific.calculationCondition1), compound)));
+      h.Add(new(row.Device, specific.calc1Asm, new(specific.calc1Asm.postfix, specific.calculationCondition1, row.Fields, GarraTix.DevPrmInfo.returnTypes[(int)ReturnType.Bool], row.Parameter, specific.calc1Asm.partialCalc, specific.calc1Asm.FieldsEntriesTypes, specific.calc1Asm.Prepared, BuildParameterReferences(compilerParams, specific.calc1Asm.matchedPrmNames, out specific.calc1Asm.prmRefs, specific.calculationCondition1, compound, EncodedStrings.Get("", 57640)), BuildClassReferences(classParams, specific.calc1Asm.matchedClassNames, out specific.calc1Asm.classRefs, specific.calculationCondition1), compound)));
 
       compound = IsCompoundExpression(specific.calculationCondition2);
       specific.calc2Asm.key = EncodedStrings.Get("", 59508);
@@ -146,7 +146,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         specific.calc2Asm.matchedClassNames = MatchClassNames(classParams, specific.calculationCondition2);
       }
 
-      h.Add(new(row.Device, specific.calc2Asm, new(specific.calc2Asm.postfix, specific.calculationCondition2, row.Fields, GarraTix.DevPrmInfo.returnTypes[0], row.Parameter, specific.calc2Asm.partialCalc, specific.calc2Asm.FieldsEntriesTypes, specific.calc2Asm.Prepared, BuildParameterReferences(compilerParams, specific.calc2Asm.matchedPrmNames, out specific.calc2Asm.prmRefs, specific.calculationCondition2, compound, EncodedStrings.Get("", 57640)), BuildClassReferences(classParams, specific.calc2Asm.matchedClassNames, out specific.calc2Asm.classRefs, specific.calculationCondition2), compound)));
+      h.Add(new(row.Device, specific.calc2Asm, new(specific.calc2Asm.postfix, specific.calculationCondition2, row.Fields, GarraTix.DevPrmInfo.returnTypes[(int)ReturnType.Bool], row.Parameter, specific.calc2Asm.partialCalc, specific.calc2Asm.FieldsEntriesTypes, specific.calc2Asm.Prepared, BuildParameterReferences(compilerParams, specific.calc2Asm.matchedPrmNames, out specific.calc2Asm.prmRefs, specific.calculationCondition2, compound, EncodedStrings.Get("", 57640)), BuildClassReferences(classParams, specific.calc2Asm.matchedClassNames, out specific.calc2Asm.classRefs, specific.calculationCondition2), compound)));
 
       return h;
     }
@@ -171,7 +171,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         switching.reset1Asm.matchedClassNames = MatchClassNames(classParams, switching.resetCondition1);
       }
 
-      h.Add(new(row.Device, switching.reset1Asm, new(switching.reset1Asm.postfix, switching.resetCondition1, row.Fields, GarraTix.DevPrmInfo.returnTypes[0], row.Parameter, switching.reset1Asm.partialCalc, switching.reset1Asm.FieldsEntriesTypes, switching.reset1Asm.Prepared, BuildParameterReferences(compilerParams, switching.reset1Asm.matchedPrmNames, out switching.reset1Asm.prmRefs, switching.resetCondition1, compound, EncodedStrings.Get("", 63383)), BuildClassReferences(classParams, switching.reset1Asm.matchedClassNames, out switching.reset1Asm.classRefs, switching.resetCondition1), compound)));
+      h.Add(new(row.Device, switching.reset1Asm, new(switching.reset1Asm.postfix, switching.resetCondition1, row.Fields, GarraTix.DevPrmInfo.returnTypes[(int)ReturnType.Bool], row.Parameter, switching.reset1Asm.partialCalc, switching.reset1Asm.FieldsEntriesTypes, switching.reset1Asm.Prepared, BuildParameterReferences(compilerParams, switching.reset1Asm.matchedPrmNames, out switching.reset1Asm.prmRefs, switching.resetCondition1, compound, EncodedStrings.Get("", 63383)), BuildClassReferences(classParams, switching.reset1Asm.matchedClassNames, out switching.reset1Asm.classRefs, switching.resetCondition1), compound)));
 
       compound = IsCompoundExpression(switching.resetCondition2);
       switching.reset2Asm.key = EncodedStrings.Get("", 59156);
@@ -184,7 +184,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         switching.reset2Asm.matchedClassNames = MatchClassNames(classParams, switching.resetCondition2);
       }
 
-      h.Add(new(row.Device, switching.reset2Asm, new(switching.reset2Asm.postfix, switching.resetCondition2, row.Fields, GarraTix.DevPrmInfo.returnTypes[0], row.Parameter, switching.reset2Asm.partialCalc, switching.reset2Asm.FieldsEntriesTypes, switching.reset2Asm.Prepared, BuildParameterReferences(compilerParams, switching.reset2Asm.matchedPrmNames, out switching.reset2Asm.prmRefs, switching.resetCondition2, compound, EncodedStrings.Get("", 63383)), BuildClassReferences(classParams, switching.reset2Asm.matchedClassNames, out switching.reset2Asm.classRefs, switching.resetCondition2), compound)));
+      h.Add(new(row.Device, switching.reset2Asm, new(switching.reset2Asm.postfix, switching.resetCondition2, row.Fields, GarraTix.DevPrmInfo.returnTypes[(int)ReturnType.Bool], row.Parameter, switching.reset2Asm.partialCalc, switching.reset2Asm.FieldsEntriesTypes, switching.reset2Asm.Prepared, BuildParameterReferences(compilerParams, switching.reset2Asm.matchedPrmNames, out switching.reset2Asm.prmRefs, switching.resetCondition2, compound, EncodedStrings.Get("", 63383)), BuildClassReferences(classParams, switching.reset2Asm.matchedClassNames, out switching.reset2Asm.classRefs, switching.resetCondition2), compound)));
 
       return h;
     }
