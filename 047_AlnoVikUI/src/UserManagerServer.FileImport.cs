@@ -75,7 +75,7 @@ namespace AlnoVik.UI
             }
         }
 
-#if USERMANAGER_TWIN // a twin of UserManagerServer.5.cs GetChildItems, which is built (one copy is built)
+#if USERMANAGER_TWIN // a twin of UserManagerServer.FileHandlers.cs GetChildItems, which is built (one copy is built)
         /// <summary>
         /// Yields only files, depth first. Folders are descended into but never returned. The
         /// parent links must form a tree, because a cycle would recurse without end.
