@@ -1,4 +1,4 @@
-// Photos of a version 4 server: the photo list through the photo request (CameraRequest.2.cs
+// Photos of a version 4 server: the photo list through the photo request (CameraRequest.PhotoRequestRecord.cs
 // gives its record, DataTranslatorV4 the PhotoListResponse reply), the photo files from the
 // device's Photo catalog through the file request.
 using System;
