@@ -72,21 +72,21 @@ namespace TeltaTix.UI
             /// </summary>
             internal string RequestPin()
             {
-                if (Owner.fm == null)
-                    Owner.fm = new EnterPinCode();
+                if (Owner.pinCodeForm == null)
+                    Owner.pinCodeForm = new EnterPinCode();
 
                 // Only an opening parenthesis is added between header and footer text; nothing
                 // closes it here.
-                Owner.fm.txOWNER.Text = HeaderText + " (" + FooterText;
+                Owner.pinCodeForm.txOWNER.Text = HeaderText + " (" + FooterText;
                 // Formats the issue date as is; the UTC suffix is literal text, and no conversion
                 // happens.
-                Owner.fm.modelEdit.Text = IssueDate.ToString("yyyy-MM-dd HH:mm UTC");
-                Owner.fm.txCARDID.Text = CardNumber;
-                Owner.fm.serialEdit.Text = DriverName;
+                Owner.pinCodeForm.modelEdit.Text = IssueDate.ToString("yyyy-MM-dd HH:mm UTC");
+                Owner.pinCodeForm.txCARDID.Text = CardNumber;
+                Owner.pinCodeForm.serialEdit.Text = DriverName;
 
-                if (Owner.fm.ShowDialog() == DialogResult.OK)
+                if (Owner.pinCodeForm.ShowDialog() == DialogResult.OK)
                 {
-                    return Owner.fm.txPIN.Text;
+                    return Owner.pinCodeForm.txPIN.Text;
                 }
 
                 return null;

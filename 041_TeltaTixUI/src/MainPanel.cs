@@ -58,7 +58,7 @@ namespace TeltaTix.UI
 
       private DDDFileDownloader? Downloader;
 
-      private EnterPinCode? fm;
+      private EnterPinCode? pinCodeForm;
 
       private IContainer components;
 
