@@ -38,6 +38,6 @@ namespace AlnoVik
 	/// </summary>
 	public partial class UserWeeklySchedule
 	{
-		public System.Collections.Generic.Dictionary<int, bool[]> Schedules { get => li; set => li = value; }
+		public System.Collections.Generic.Dictionary<int, bool[]> Schedules { get => schedules; set => schedules = value; }
 	}
 }

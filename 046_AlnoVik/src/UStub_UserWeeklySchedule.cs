@@ -24,7 +24,7 @@ namespace AlnoVik
             "Shift для выбора всех\\coControl для сброса всех" + Environment.NewLine +
             "в строке дней выбора часов";
         [Translatable] public string[] DayNames = { "Пнд", "Втр", "Срд", "Чтв", "Птн", "Сбт", "Вск" };
-        internal Dictionary<int, bool[]> li;
+        internal Dictionary<int, bool[]> schedules;
         #endregion
 
         #region [.initialization.]
@@ -161,7 +161,7 @@ namespace AlnoVik
         #region [.event handling.]
         private void USPerShiftSYM_Load(object sender, EventArgs e)
         {
-            // In the designer li is never set, so building columns and binding would fail.
+            // In the designer schedules is never set, so building columns and binding would fail.
             if (DesignMode)
                 return;
 
@@ -187,9 +187,9 @@ namespace AlnoVik
                 gridColumn.OptionsFilter.AllowFilter = false; // отключает фильтрацию
                 gvWeeks.Columns.Add(gridColumn);
             }
-            // li must be assigned before the form loads. Each day's bool array goes to the grid as
+            // schedules must be assigned before the form loads. Each day's bool array goes to the grid as
             // a copy, so toggles in the grid do not touch the caller's arrays until OK.
-            bsWeeks.DataSource = li.Select(Tda).ToArray();
+            bsWeeks.DataSource = schedules.Select(ToScheduleStub).ToArray();
         }
         private void gridView1_Click(object sender, EventArgs e)
         {
@@ -256,19 +256,19 @@ namespace AlnoVik
         }
         private void USPerShiftSYM_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Rebuilding li only on OK leaves the property holding the dictionary passed in when
+            // Rebuilding schedules only on OK leaves the property holding the dictionary passed in when
             // the dialog is cancelled.
             if (DialogResult == DialogResult.OK)
             {
                 // The keys come from DayIndex, which was copied from the original dictionary keys,
                 // so they stay unique and ToDictionary cannot throw on duplicates.
-                li = (bsWeeks.DataSource as UserScheduleStub[]).ToDictionary(x => x.DayIndex, x => x.Values);
+                schedules = (bsWeeks.DataSource as UserScheduleStub[]).ToDictionary(x => x.DayIndex, x => x.Values);
             }
         }
         #endregion
 
         #region [.convertors.]
-        private UserScheduleStub Tda(KeyValuePair<int, bool[]> value)
+        private UserScheduleStub ToScheduleStub(KeyValuePair<int, bool[]> value)
         {
             var item = new UserScheduleStub();
             item.Values = (bool[])value.Value.Clone();

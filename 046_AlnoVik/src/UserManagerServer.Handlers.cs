@@ -50,11 +50,11 @@ namespace AlnoVik
 		private void OnScheduleClick(object sender, EventArgs e)
 		{
 			UserWeeklySchedule frm = new UserWeeklySchedule();
-			frm.li = df.Tag as Dictionary<int, bool[]>;
+			frm.schedules = df.Tag as Dictionary<int, bool[]>;
 
 			if (frm.ShowDialog(this) == DialogResult.OK)
 			{
-				df.Tag = frm.li;
+				df.Tag = frm.schedules;
 			}
 		}
 
