@@ -35,73 +35,73 @@ namespace AlnoVik.UI
 	{
 		/// <summary>
 		/// Copies one loaded user into the editor, fills the assigned and available device grids,
-		/// then starts the position and file-list requests. ss is the login text shown in
+		/// then starts the position and file-list requests. loginText is the text shown in
 		/// loginEdit.
 		/// </summary>
-		private void FillEditorElements(ResponseUser u, string ss)
+		private void FillEditorElements(ResponseUser user, string loginText)
 		{
 			ResetFields();
 			// Set after ResetFields so that handlers fired by the assignments below can see the
 			// editor is being filled from a loaded user.
 			editorLoaded = true;
 
-			domainEdit.Text = u.ParentLogin;
-			deleteNameEdit.Text = u.ShortLogin;
+			domainEdit.Text = user.ParentLogin;
+			deleteNameEdit.Text = user.ShortLogin;
 			deleteNameEdit.Properties.ReadOnly = true;
 			deleteNameEdit.Enabled = true;
-			hashEdit.Tag = u.Hash;
+			hashEdit.Tag = user.Hash;
 
 			// Each checkbox mirrors one UserRights flag; activeCheck follows ADMIN and
 			// noDeleteCheck is the inverse of ENABLE.
-			adminCheck.Checked = u.Rights.HasFlag(UserRights.ADMINFLOWREGISTERS);
+			adminCheck.Checked = user.Rights.HasFlag(UserRights.ADMINFLOWREGISTERS);
 
 			#region set checkboxes
-			rightCheckTwo.Checked = u.Rights.HasFlag(UserRights.FLOW);
-			rightCheckThree.Checked = u.Rights.HasFlag(UserRights.APP);
-			rightCheckFour.Checked = u.Rights.HasFlag(UserRights.PUSH);
+			rightCheckTwo.Checked = user.Rights.HasFlag(UserRights.FLOW);
+			rightCheckThree.Checked = user.Rights.HasFlag(UserRights.APP);
+			rightCheckFour.Checked = user.Rights.HasFlag(UserRights.PUSH);
 			#endregion
 
-			activeCheck.Checked = u.Rights.HasFlag(UserRights.ADMIN);
+			activeCheck.Checked = user.Rights.HasFlag(UserRights.ADMIN);
 			// Only a session whose own capabilities include ADMIN may change this flag; loginEdit
 			// below uses the same rule.
 			activeCheck.Enabled = dataLoader.Capabilities.HasFlag(UserRights.ADMIN);
-			noDeleteCheck.Checked = !u.Rights.HasFlag(UserRights.ENABLE);
+			noDeleteCheck.Checked = !user.Rights.HasFlag(UserRights.ENABLE);
 			{
 				bool ch;
-				activeFromDate.Enabled = activeFromTime.Enabled = activeFromCheck.Checked = ch = u.ActiveFrom.HasValue;
+				activeFromDate.Enabled = activeFromTime.Enabled = activeFromCheck.Checked = ch = user.ActiveFrom.HasValue;
 				
 			}
 			{
-				activeFromDate.EditValue = u.ActiveFrom == null ? (DateTime?)null : u.ActiveFrom.Value.Date;
-				activeFromTime.EditValue = u.ActiveFrom == null ? (TimeSpan?)null : u.ActiveFrom.Value.TimeOfDay;
-				activeFromDate.Enabled = activeFromTime.Enabled = u.ActiveFrom.HasValue;
-				activeToDate.EditValue = u.ActiveTo == null ? (DateTime?)null : u.ActiveTo.Value.Date;
-				activeToTime.EditValue = u.ActiveTo == null ? (TimeSpan?)null : u.ActiveTo.Value.TimeOfDay;
+				activeFromDate.EditValue = user.ActiveFrom == null ? (DateTime?)null : user.ActiveFrom.Value.Date;
+				activeFromTime.EditValue = user.ActiveFrom == null ? (TimeSpan?)null : user.ActiveFrom.Value.TimeOfDay;
+				activeFromDate.Enabled = activeFromTime.Enabled = user.ActiveFrom.HasValue;
+				activeToDate.EditValue = user.ActiveTo == null ? (DateTime?)null : user.ActiveTo.Value.Date;
+				activeToTime.EditValue = user.ActiveTo == null ? (TimeSpan?)null : user.ActiveTo.Value.TimeOfDay;
 
 				bool ch;
-				activeToDate.Enabled = activeToTime.Enabled = activeToCheck.Checked = ch = u.ActiveTo.HasValue;
+				activeToDate.Enabled = activeToTime.Enabled = activeToCheck.Checked = ch = user.ActiveTo.HasValue;
 			}
 
 			loginEdit.Enabled = dataLoader.Capabilities.HasFlag(UserRights.ADMIN);
-			loginEdit.EditValue = ss;
+			loginEdit.EditValue = loginText;
 			detailsLayoutGroup.BeginUpdate();
 
 			// rightCheckMap is applied only while the details group is enabled, so a disabled
 			// group keeps the values ResetFields left.
 			if (detailsLayoutGroup.Enabled)
 				foreach (var u1 in rightCheckMap)
-					u1.Key.Checked = u.Rights.HasFlag(u1.Value);
+					u1.Key.Checked = user.Rights.HasFlag(u1.Value);
 
 			detailsLayoutGroup.EndUpdate();
 
 			// Devices offered for assignment come from the parent account; an empty ParentLogin is
 			// sent as an empty login, and First() throws if the loader returns no user.
-			this.selectedSerials = dataLoader.GetUser(new[] { !string.IsNullOrEmpty(u.ParentLogin) ? (u.ParentLogin) : "" }).First().Serials;
+			this.selectedSerials = dataLoader.GetUser(new[] { !string.IsNullOrEmpty(user.ParentLogin) ? (user.ParentLogin) : "" }).First().Serials;
 			var deviceDictionary = GetDeviceDictionary();
 			
 			// Serials missing from the device tree still appear, named by their number, with type
 			// code 0 and an empty description, so they sort first.
-			assignedDeviceGrid.DataSource = u.Serials.Select(s => new DeviceItem()
+			assignedDeviceGrid.DataSource = user.Serials.Select(s => new DeviceItem()
 			{
 				serial = s,
 				name = deviceDictionary.ContainsKey(s) ? deviceDictionary[s].FullName : s.ToString(),
@@ -111,7 +111,7 @@ namespace AlnoVik.UI
 
 			// Distinct() keeps ToDictionary from throwing when the user holds the same serial
 			// twice.
-			var assignedSerials = u.Serials.Distinct().ToDictionary(s => s, s => s);
+			var assignedSerials = user.Serials.Distinct().ToDictionary(s => s, s => s);
 
 			// Available list is the parent's serials minus those already assigned to this user.
 			deviceGrid.DataSource = (from s in selectedSerials.Where(x => !assignedSerials.ContainsKey(x))
@@ -120,11 +120,11 @@ namespace AlnoVik.UI
 										    TypeCode = deviceDictionary.ContainsKey(s) ? (int)deviceDictionary[s].type : 0,
 															  typeDescription = deviceDictionary.ContainsKey(s) ? deviceDictionary[s].Name : ""} ).OrderBy(s => s.TypeCode).ToArray();
 
-			weekScheduleButton.Tag = u.WeekSchedule;  
+			weekScheduleButton.Tag = user.WeekSchedule;  
 			
 			// Serials of zero or below are dropped before they are used for position and file
 			// requests.
-			this.SelectedUser.Serials = u.Serials.Where(s => s > 0).ToArray();
+			this.SelectedUser.Serials = user.Serials.Where(s => s > 0).ToArray();
 			// 054's request for a last position takes no start time: the last position the server holds is asked for.
 			dataLoader.GetLastPositionAsync(SelectedUser.Serials.Select(s => new DataLoader.RequestLastPosition(dataLoader.CurrentVersion, s, null))).ContinueWith(FillPosition);
 
