@@ -1622,7 +1622,7 @@ namespace AlnoVik.UI {
             this.cancelButton.StyleController = this.layoutControl;
             this.cancelButton.TabIndex = 44;
             this.cancelButton.Text = ResourceStrings.GetString(22030);
-            this.cancelButton.Click += new System.EventHandler(this.OnTabChanged2);
+            this.cancelButton.Click += new System.EventHandler(this.OnCancelClick);
             // 
             // closeButton
             // 
@@ -1635,7 +1635,7 @@ namespace AlnoVik.UI {
             this.closeButton.StyleController = this.layoutControl;
             this.closeButton.TabIndex = 43;
             this.closeButton.Text = ResourceStrings.GetString(22040);
-            this.closeButton.Click += new System.EventHandler(this.OnTabChanged);
+            this.closeButton.Click += new System.EventHandler(this.OnSaveClick);
             // 
             // detailsGroup
             // 

@@ -141,7 +141,7 @@ namespace AlnoVik.UI {
             }
         }
         
-        private void OnTabChanged2(object sender, EventArgs e)
+        private void OnCancelClick(object sender, EventArgs e)
         {
             if (tabGroup.SelectedTabPage == detailsPage)
             {

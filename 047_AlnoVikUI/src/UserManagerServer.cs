@@ -511,11 +511,10 @@ namespace AlnoVik.UI
         }
 
         /// <summary>
-        /// Leaving or switching tabs triggers a write to the server: the details page uploads and
-        /// deletes files, and every other tab saves the user record. Selecting a tab
-        /// programmatically therefore writes as well.
+        /// The save button writes to the server: on the details page it uploads and deletes files,
+        /// on every other tab it saves the user record.
         /// </summary>
-        void OnTabChanged(object sender, EventArgs e)
+        void OnSaveClick(object sender, EventArgs e)
         {
             // Compares the selected page by reference with detailsPage.
             if ((tabGroup.SelectedTabPage as LayoutControlGroup) == detailsPage)
