@@ -18,20 +18,20 @@ namespace AlnoVik.UI
             /// <summary>
             /// Writes the files retrieved from the server below the selected folder
             /// </summary>
-            internal async void SaveFiles(Task<IEnumerable<GetFileItem>> a)
+            internal async void SaveFiles(Task<IEnumerable<GetFileItem>> task)
             {
-                if (a.IsFaulted)
+                if (task.IsFaulted)
                 {
                     progressPopup.Hide();
                     // A faulted task wraps its error in an AggregateException, so the inner
                     // exception's message is shown when there is one.
-                    owner.shellProvider.ShowPopup(owner.StrInvalidResponse, (a.Exception?.InnerException ?? a.Exception).Message, false);
+                    owner.shellProvider.ShowPopup(owner.StrInvalidResponse, (task.Exception?.InnerException ?? task.Exception).Message, false);
                     return;
                 }
 
                 try
                 {
-                    foreach (var file in a.Result)
+                    foreach (var file in task.Result)
                     {
                         var remote = file.FileName;
                         // The prefix match ignores case; a name without the prefix is appended
@@ -80,10 +80,10 @@ namespace AlnoVik.UI
         /// Yields only files, depth first. Folders are descended into but never returned. The
         /// parent links must form a tree, because a cycle would recurse without end.
         /// </summary>
-        private IEnumerable<UserFileItem> GetChildItems(IEnumerable<UserFileItem> xx, Guid parent)
+        private IEnumerable<UserFileItem> GetChildItems(IEnumerable<UserFileItem> userFileItems, Guid parent)
         {
             var filter = new ParentIdFilter { ParentId = parent };
-            foreach (var x in xx.Where(filter.IsChildOfId))
+            foreach (var x in userFileItems.Where(filter.IsChildOfId))
             {
                 if (x.Type == UserFileItem.FileType.File)
                 {
@@ -92,7 +92,7 @@ namespace AlnoVik.UI
                 }
 
                 // Each level scans the whole list again.
-                foreach (var child in GetChildItems(xx, x.ID))
+                foreach (var child in GetChildItems(userFileItems, x.ID))
                     yield return child;
             }
         }
