@@ -16,11 +16,11 @@ namespace DBDomain.Migrate
             {
                 var data = c.Query<DBRole_0828>("select * from \"Roles\"", transaction: tr).ToArray();
 
-                pp(data, "Administrator", c, tr, new[] { DBLayer.RoleRights.TaskView, DBLayer.RoleRights.TaskChange, DBLayer.RoleRights.TaskDelete, DBLayer.RoleRights.TaskCreate,DBLayer.RoleRights.TaskGView, DBLayer.RoleRights.TaskGChange, DBLayer.RoleRights.TaskGDelete, DBLayer.RoleRights.TaskGCreate });
+                AddRoleRights(data, "Administrator", c, tr, new[] { DBLayer.RoleRights.TaskView, DBLayer.RoleRights.TaskChange, DBLayer.RoleRights.TaskDelete, DBLayer.RoleRights.TaskCreate,DBLayer.RoleRights.TaskGView, DBLayer.RoleRights.TaskGChange, DBLayer.RoleRights.TaskGDelete, DBLayer.RoleRights.TaskGCreate });
 
-                pp(data, "User", c, tr, new[] { DBLayer.RoleRights.TaskView, DBLayer.RoleRights.TaskChange,  DBLayer.RoleRights.TaskGView, DBLayer.RoleRights.TaskGChange });
+                AddRoleRights(data, "User", c, tr, new[] { DBLayer.RoleRights.TaskView, DBLayer.RoleRights.TaskChange,  DBLayer.RoleRights.TaskGView, DBLayer.RoleRights.TaskGChange });
 
-                pp(data, "Read-only", c, tr, new[] { DBLayer.RoleRights.TaskView, DBLayer.RoleRights.TaskGView });
+                AddRoleRights(data, "Read-only", c, tr, new[] { DBLayer.RoleRights.TaskView, DBLayer.RoleRights.TaskGView });
             }
             );
         }
@@ -29,7 +29,7 @@ namespace DBDomain.Migrate
         /// Appends the given rights to a role's comma-separated Data list; a role that is not found
         /// is skipped silently.
         /// </summary>
-        private static void pp(DBRole_0828[] roles, string roleName, IDbConnection c, IDbTransaction transaction, DBLayer.RoleRights[] rights)
+        private static void AddRoleRights(DBRole_0828[] roles, string roleName, IDbConnection c, IDbTransaction transaction, DBLayer.RoleRights[] rights)
         {
             var r = roles.FirstOrDefault(p => p.Name == roleName);
             if (r == null)
