@@ -71,7 +71,7 @@ namespace TeltaTix
         {
 			IServerAddress serverAddress = new NetServerAddress(host, port);            
 			IUserCredentials userCredentials = new BasicUserCredentials(login, password, false);
-            ServerProtocol.Structure.Server server = v4 ? new ServerProtocol.Structure.Version4.ServerV4() : (ServerProtocol.Structure.Server)new ServerProtocol.Structure.Version5.ServerV5();            
+            ServerProtocol.Structure.Server server = v4 ? new ServerProtocol.Structure.Version4.ServerV4() : new ServerProtocol.Structure.Version5.ServerV5();            
             server.Address = serverAddress;
 			// The file manager is taken from this loader, so both must be created in this order.
 			// The proxy is set on the same loader right after.

@@ -173,7 +173,7 @@ namespace TeltaTix
             DT = (cadd.Items != null && cadd.Items.Any()) ? cadd.Items.First().DT : cadd.DT;
 
             // A zero distance is stored as null so the grid shows an empty cell rather than 0.
-            DayDistance = cadd.DayDistance == 0 ? null : (int?)cadd.DayDistance;
+            DayDistance = cadd.DayDistance == 0 ? null : cadd.DayDistance;
 
 
             // Durations are summed per activity type in seconds; a null Items array gives no sums.
@@ -181,13 +181,13 @@ namespace TeltaTix
                 cadd.Items.GroupBy(r => r.Activity).ToDictionary(r => r.Key, r => r.Sum(i => i.Duration.TotalSeconds));
             // A type with no records stays null instead of zero, so an absent activity is
             // distinguishable from a zero-length one.
-            StateAvail = !q.ContainsKey(TA_ActivityType.Available) ? null : (TimeSpan?)TimeSpan.FromSeconds(q[TA_ActivityType.Available]);
-            StateRest = !q.ContainsKey(TA_ActivityType.Rest) ? null : (TimeSpan?)TimeSpan.FromSeconds(q[TA_ActivityType.Rest]);
-            StateDriving = !q.ContainsKey(TA_ActivityType.Driving) ? null : (TimeSpan?)TimeSpan.FromSeconds(q[TA_ActivityType.Driving]);
-            StateWork = !q.ContainsKey(TA_ActivityType.Work) ? null : (TimeSpan?)TimeSpan.FromSeconds(q[TA_ActivityType.Work]);
+            StateAvail = !q.ContainsKey(TA_ActivityType.Available) ? null : TimeSpan.FromSeconds(q[TA_ActivityType.Available]);
+            StateRest = !q.ContainsKey(TA_ActivityType.Rest) ? null : TimeSpan.FromSeconds(q[TA_ActivityType.Rest]);
+            StateDriving = !q.ContainsKey(TA_ActivityType.Driving) ? null : TimeSpan.FromSeconds(q[TA_ActivityType.Driving]);
+            StateWork = !q.ContainsKey(TA_ActivityType.Work) ? null : TimeSpan.FromSeconds(q[TA_ActivityType.Work]);
             // The total covers every activity type present, including types other than the four
             // above; it is null only when the day has no items.
-            StateTotal = !q.Any() ? null : (TimeSpan?)TimeSpan.FromSeconds(q.Values.Sum(r => r));
+            StateTotal = !q.Any() ? null : TimeSpan.FromSeconds(q.Values.Sum(r => r));
         }
     }
 

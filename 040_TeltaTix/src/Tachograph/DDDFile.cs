@@ -81,7 +81,7 @@ namespace Tachograph
         internal static DateTime? ReadTimeReal(byte[] data, int pos)
         {
             uint seconds = (uint)ReadUInt(data, pos, 4);
-            return seconds == 0 ? (DateTime?)null : new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds);
+            return seconds == 0 ? null : new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds);
         }
 
         /// <summary>Name: a code page byte (ISO 8859 part) and 35 bytes of text, padded with spaces.</summary>
