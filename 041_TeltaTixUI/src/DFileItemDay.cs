@@ -14,7 +14,7 @@ namespace TeltaTix.UI
             // Uses the first activity's time when there is one, otherwise the day's own time.
             DT = from.Items == null || !from.Items.Any() ? from.DT : from.Items.First().DT;
             // A distance of zero is shown as empty rather than 0.
-            DayDistance = from.DayDistance != 0 ? from.DayDistance : (int?)null;
+            DayDistance = from.DayDistance != 0 ? from.DayDistance : null;
 
 
             // Adds up seconds per activity type, e.g. two 30-minute driving blocks give 3600
@@ -22,12 +22,12 @@ namespace TeltaTix.UI
             var statesTotal = from.Items == null ? new Dictionary<Tachograph.TA_ActivityType, double>() : from.Items.GroupBy(p => p.Activity).ToDictionary(p => p.Key, p => p.Sum(j=>j.Duration.TotalSeconds));
 
             // A type with no entries stays null instead of zero, so the grid shows it as blank.
-            StateAvail = statesTotal.ContainsKey(Tachograph.TA_ActivityType.Availability) ? (TimeSpan?)TimeSpan.FromSeconds(statesTotal[Tachograph.TA_ActivityType.Availability]) : null;
-            StateRest = statesTotal.ContainsKey(Tachograph.TA_ActivityType.Break) ? (TimeSpan?)TimeSpan.FromSeconds(statesTotal[Tachograph.TA_ActivityType.Break]) : null;
-            StateDriving = statesTotal.ContainsKey(Tachograph.TA_ActivityType.Driving) ? (TimeSpan?)TimeSpan.FromSeconds(statesTotal[Tachograph.TA_ActivityType.Driving]) : null;
-            StateWork = statesTotal.ContainsKey(Tachograph.TA_ActivityType.Work) ? (TimeSpan?)TimeSpan.FromSeconds(statesTotal[Tachograph.TA_ActivityType.Work]) : null;
+            StateAvail = statesTotal.ContainsKey(Tachograph.TA_ActivityType.Availability) ? TimeSpan.FromSeconds(statesTotal[Tachograph.TA_ActivityType.Availability]) : null;
+            StateRest = statesTotal.ContainsKey(Tachograph.TA_ActivityType.Break) ? TimeSpan.FromSeconds(statesTotal[Tachograph.TA_ActivityType.Break]) : null;
+            StateDriving = statesTotal.ContainsKey(Tachograph.TA_ActivityType.Driving) ? TimeSpan.FromSeconds(statesTotal[Tachograph.TA_ActivityType.Driving]) : null;
+            StateWork = statesTotal.ContainsKey(Tachograph.TA_ActivityType.Work) ? TimeSpan.FromSeconds(statesTotal[Tachograph.TA_ActivityType.Work]) : null;
             // The total covers every activity type present, including any besides the four shown.
-            StateTotal = statesTotal.Any() ? (TimeSpan?)TimeSpan.FromSeconds(statesTotal.Values.Sum()) : null;
+            StateTotal = statesTotal.Any() ? TimeSpan.FromSeconds(statesTotal.Values.Sum()) : null;
 
         }
 

@@ -96,14 +96,14 @@ public class EnterPinCode : XtraForm
         ((ISupportInitialize)this.emptySpaceItem2).BeginInit();
         this.SuspendLayout();
         this.layoutControl1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-        this.layoutControl1.Controls.Add((Control)this.serialEdit);
-        this.layoutControl1.Controls.Add((Control)this.modelEdit);
-        this.layoutControl1.Controls.Add((Control)this.txPIN);
-        this.layoutControl1.Controls.Add((Control)this.btCancel);
-        this.layoutControl1.Controls.Add((Control)this.txCARDID);
-        this.layoutControl1.Controls.Add((Control)this.ceSAVEME);
-        this.layoutControl1.Controls.Add((Control)this.txOWNER);
-        this.layoutControl1.Controls.Add((Control)this.btOk);
+        this.layoutControl1.Controls.Add(this.serialEdit);
+        this.layoutControl1.Controls.Add(this.modelEdit);
+        this.layoutControl1.Controls.Add(this.txPIN);
+        this.layoutControl1.Controls.Add(this.btCancel);
+        this.layoutControl1.Controls.Add(this.txCARDID);
+        this.layoutControl1.Controls.Add(this.ceSAVEME);
+        this.layoutControl1.Controls.Add(this.txOWNER);
+        this.layoutControl1.Controls.Add(this.btOk);
         this.layoutControl1.Location = new Point(0, 0);
         this.layoutControl1.Name = nameof (layoutControl1);
         this.layoutControl1.Root = this.Root;
@@ -114,7 +114,7 @@ public class EnterPinCode : XtraForm
         this.btCancel.Location = new Point(236, 142);
         this.btCancel.Name = "btCancel";
         this.btCancel.Size = new Size(83, 22);
-        this.btCancel.StyleController = (IStyleController) this.layoutControl1;
+        this.btCancel.StyleController = this.layoutControl1;
         this.btCancel.TabIndex = 1;
         this.btCancel.Text = "Cancel";
         this.btOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
@@ -122,37 +122,37 @@ public class EnterPinCode : XtraForm
         this.btOk.Location = new Point(154, 142);
         this.btOk.Name = "btOk";
         this.btOk.Size = new Size(78, 22);
-        this.btOk.StyleController = (IStyleController) this.layoutControl1;
+        this.btOk.StyleController = this.layoutControl1;
         this.btOk.TabIndex = 0;
         this.btOk.Text = "OK";
         this.serialEdit.Location = new Point(164, 82);
         this.serialEdit.Name = "txCARDNO";
         this.serialEdit.Properties.ReadOnly = true;
         this.serialEdit.Size = new Size(155, 20);
-        this.serialEdit.StyleController = (IStyleController) this.layoutControl1;
+        this.serialEdit.StyleController = this.layoutControl1;
         this.serialEdit.TabIndex = 5;
         this.serialEdit.TabStop = false;
         this.modelEdit.Location = new Point(164, 58);
         this.modelEdit.Name = StringResources.GetString(31226);
         this.modelEdit.Properties.ReadOnly = true;
         this.modelEdit.Size = new Size(155, 20);
-        this.modelEdit.StyleController = (IStyleController) this.layoutControl1;
+        this.modelEdit.StyleController = this.layoutControl1;
         this.modelEdit.TabIndex = 4;
         this.modelEdit.TabStop = false;
         this.ceSAVEME.Location = new Point(10, 142);
         this.ceSAVEME.Name = "ceSAVEME";
         this.ceSAVEME.Properties.Caption = "Save pin for driver";
         this.ceSAVEME.Size = new Size(140, 20);
-        this.ceSAVEME.StyleController = (IStyleController) this.layoutControl1;
+        this.ceSAVEME.StyleController = this.layoutControl1;
         this.ceSAVEME.TabIndex = 3;
         this.txOWNER.Location = new Point(164, 10);
         this.txOWNER.Name = "txOWNER";
         this.txOWNER.Properties.ReadOnly = true;
         this.txOWNER.Size = new Size(155, 20);
-        this.txOWNER.StyleController = (IStyleController) this.layoutControl1;
+        this.txOWNER.StyleController = this.layoutControl1;
         this.txOWNER.TabIndex = 0;
         this.txOWNER.TabStop = false;
-        this.txPIN.EditValue = (object) "";
+        this.txPIN.EditValue = "";
         this.txPIN.Location = new Point(164, 106);
         this.txPIN.Name = nameof (txPIN);
         this.txPIN.Properties.Appearance.Font = new Font("Tahoma", 15.75f, FontStyle.Regular, GraphicsUnit.Point);
@@ -160,14 +160,14 @@ public class EnterPinCode : XtraForm
         this.txPIN.Properties.MaxLength = 80;
         this.txPIN.Properties.PasswordChar = '*';
         this.txPIN.Size = new Size(51, 32);
-        this.txPIN.StyleController = (IStyleController) this.layoutControl1;
+        this.txPIN.StyleController = this.layoutControl1;
         this.txPIN.TabIndex = 2;
         this.txCARDID.Location = new Point(164, 34);
         this.txCARDID.Name = "txCARDID";
         this.txCARDID.Properties.MaxLength = 80;
         this.txCARDID.Properties.ReadOnly = true;
         this.txCARDID.Size = new Size(155, 20);
-        this.txCARDID.StyleController = (IStyleController) this.layoutControl1;
+        this.txCARDID.StyleController = this.layoutControl1;
         this.txCARDID.TabIndex = 1;
         this.txCARDID.TabStop = false;
         this.Root.CustomizationFormText = "Root";
@@ -175,36 +175,36 @@ public class EnterPinCode : XtraForm
         this.Root.GroupBordersVisible = false;
         this.Root.Items.AddRange(new BaseLayoutItem[]
         {
-      (BaseLayoutItem) this.layoutControlItem2,
-      (BaseLayoutItem) this.layoutControlItem4,
-      (BaseLayoutItem) this.layoutControlItem1,
-      (BaseLayoutItem) this.emptySpaceItem1,
-      (BaseLayoutItem) this.layoutControlItem5,
-      (BaseLayoutItem) this.layoutControlItem7,
-      (BaseLayoutItem) this.layoutControlItem6,
-      (BaseLayoutItem) this.layoutControlItem8,
-      (BaseLayoutItem) this.layoutControlItem3,
-      (BaseLayoutItem) this.emptySpaceItem2
+       this.layoutControlItem2,
+       this.layoutControlItem4,
+       this.layoutControlItem1,
+       this.emptySpaceItem1,
+       this.layoutControlItem5,
+       this.layoutControlItem7,
+       this.layoutControlItem6,
+       this.layoutControlItem8,
+       this.layoutControlItem3,
+       this.emptySpaceItem2
         });
         this.Root.Name = "Root";
         this.Root.Padding = new DevExpress.XtraLayout.Utils.Padding(8, 8, 8, 8);
         this.Root.Size = new Size(329, 177);
         this.Root.TextVisible = false;
-        this.layoutControlItem1.Control = (Control) this.txOWNER;
+        this.layoutControlItem1.Control = this.txOWNER;
         this.layoutControlItem1.CustomizationFormText = "Owner:";
         this.layoutControlItem1.Location = new Point(68, 0);
         this.layoutControlItem1.Name = "layoutControlItem1";
         this.layoutControlItem1.Size = new Size(245, 24);
         this.layoutControlItem1.Text = "Owner:";
         this.layoutControlItem1.TextSize = new Size(74, 13);
-        this.layoutControlItem2.Control = (Control) this.txCARDID;
+        this.layoutControlItem2.Control = this.txCARDID;
         this.layoutControlItem2.CustomizationFormText = "Card ID:";
         this.layoutControlItem2.Location = new Point(68, 24);
         this.layoutControlItem2.Name = "layoutControlItem2";
         this.layoutControlItem2.Size = new Size(245, 24);
         this.layoutControlItem2.Text = "Card ID:";
         this.layoutControlItem2.TextSize = new Size(74, 13);
-        this.layoutControlItem4.Control = (Control) this.txPIN;
+        this.layoutControlItem4.Control = this.txPIN;
         this.layoutControlItem4.CustomizationFormText = "Pin:";
         this.layoutControlItem4.Location = new Point(68, 96);
         this.layoutControlItem4.Name = "layoutControlItem4";
@@ -222,7 +222,7 @@ public class EnterPinCode : XtraForm
         this.emptySpaceItem1.Text = "Locomotive Card Information";
         this.emptySpaceItem1.TextSize = new Size(74, 0);
         this.emptySpaceItem1.TextVisible = true;
-        this.layoutControlItem5.Control = (Control) this.btOk;
+        this.layoutControlItem5.Control = this.btOk;
         this.layoutControlItem5.CustomizationFormText = "layoutControlItem5";
         this.layoutControlItem5.Location = new Point(144, 132);
         this.layoutControlItem5.MaxSize = new Size(82, 26);
@@ -232,7 +232,7 @@ public class EnterPinCode : XtraForm
         this.layoutControlItem5.SizeConstraintsType = SizeConstraintsType.Custom;
         this.layoutControlItem5.TextSize = new Size(0, 0);
         this.layoutControlItem5.TextVisible = false;
-        this.layoutControlItem7.Control = (Control) this.btCancel;
+        this.layoutControlItem7.Control = this.btCancel;
         this.layoutControlItem7.CustomizationFormText = "layoutControlItem7";
         this.layoutControlItem7.Location = new Point(226, 132);
         this.layoutControlItem7.MaxSize = new Size(87, 26);
@@ -242,20 +242,20 @@ public class EnterPinCode : XtraForm
         this.layoutControlItem7.SizeConstraintsType = SizeConstraintsType.Custom;
         this.layoutControlItem7.TextSize = new Size(0, 0);
         this.layoutControlItem7.TextVisible = false;
-        this.layoutControlItem6.Control = (Control) this.ceSAVEME;
+        this.layoutControlItem6.Control = this.ceSAVEME;
         this.layoutControlItem6.CustomizationFormText = "layoutControlItem6";
         this.layoutControlItem6.Location = new Point(0, 132);
         this.layoutControlItem6.Name = "layoutControlItem6";
         this.layoutControlItem6.Size = new Size(144, 29);
         this.layoutControlItem6.TextSize = new Size(0, 0);
         this.layoutControlItem6.TextVisible = false;
-        this.layoutControlItem8.Control = (Control) this.modelEdit;
+        this.layoutControlItem8.Control = this.modelEdit;
         this.layoutControlItem8.Location = new Point(68, 48);
         this.layoutControlItem8.Name = "layoutControlItem8";
         this.layoutControlItem8.Size = new Size(245, 24);
         this.layoutControlItem8.Text = "Card NO:";
         this.layoutControlItem8.TextSize = new Size(74, 13);
-        this.layoutControlItem3.Control = (Control) this.serialEdit;
+        this.layoutControlItem3.Control = this.serialEdit;
         this.layoutControlItem3.Location = new Point(68, 72);
         this.layoutControlItem3.Name = "layoutControlItem3";
         this.layoutControlItem3.Size = new Size(245, 24);
@@ -266,13 +266,13 @@ public class EnterPinCode : XtraForm
         this.emptySpaceItem2.Name = "emptySpaceItem2";
         this.emptySpaceItem2.Size = new Size(104, 36);
         this.emptySpaceItem2.TextSize = new Size(0, 0);
-        this.AcceptButton = (IButtonControl) this.btOk;
+        this.AcceptButton = this.btOk;
         this.AutoScaleDimensions = new SizeF(96f, 96f);
         this.AutoScaleMode = AutoScaleMode.Dpi;
-        this.CancelButton = (IButtonControl) this.btCancel;
+        this.CancelButton = this.btCancel;
         this.ClientSize = new Size(327, 175);
         this.ControlBox = false;
-        this.Controls.Add((Control) this.layoutControl1);
+        this.Controls.Add(this.layoutControl1);
         this.FormBorderStyle = FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
         this.MinimizeBox = false;

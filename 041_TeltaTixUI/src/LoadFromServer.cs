@@ -80,7 +80,7 @@ namespace TeltaTix.UI
 				// An empty ID has no image properties. IndexOf on an empty name then gives the
 				// node's image index.
 				MainImageProps props = n.ID != Guid.Empty ? shell.GetImageProps(ElementType.Tacho, n.ID) : null;
-				n.ImageIndex = images.Images.IndexOf(props != null ? ((ElementImageProps)props).image : string.Empty);
+				n.ImageIndex = images.Images.IndexOf(props != null ? props.image : string.Empty);
 				return n;
 				}).ToArray();
 			tree.ExpandToLevel(1);
@@ -177,7 +177,7 @@ namespace TeltaTix.UI
 					// newest one's time, in local time, marks the request as still waiting.
 					node.LastUnsentCommand = outputFiles.Any()
 						? outputFiles.OrderByDescending(f => f.Modified).First().Modified.ToLocalTime()
-						: (DateTime?)null;
+						: null;
 					node.viaLoader = loader;
 					}
 				}));

@@ -515,7 +515,7 @@ namespace TeltaTix.UI
 				Owner.Owner.statusTextItem.Caption = string.Format(Owner.Owner.str_Downloading, files.Length, files.Sum(item => item.Length));
 				// A null progress delegate means this background fetch reports no per-file
 				// progress.
-				Task<IEnumerable<GetFileItem>> fetchTask = Owner.Loader.GetFileAsync(files, (FileProgressDelegate)null);
+				Task<IEnumerable<GetFileItem>> fetchTask = Owner.Loader.GetFileAsync(files, null);
 				if (Owner.Continuation == null)
 					Owner.Continuation = Owner.OnFetchCompleted;
 				fetchTask.ContinueWith(Owner.Continuation);

@@ -80,7 +80,7 @@ public partial class MainPanel : ModuleControl
                str_Downloading,
                files.Length,
                (files.Sum(DelegateCache.Instance.GetFileSize) / 1024.0).ToString("F2", CultureInfo.InvariantCulture)),
-               ((BarItem)loadButtonItem).Caption
+               loadButtonItem.Caption
             );
             LoaderHelper.CreateDataLoader(serverInfo, Shell.ProxyProvider!)
                .GetFileAsync(files, (name, index, count, size, tag) => ReportDownloadProgress(name, index, count, size, tag, popup))

@@ -535,7 +535,7 @@ namespace TeltaTix.UI
 
       private void OnDayFocusedRowChanged(object? sender, FocusedRowChangedEventArgs e)
       {
-         DFileItemDay dFileItemDay = ((BaseView)DayGridView).GetRow(e.FocusedRowHandle) as DFileItemDay;
+         DFileItemDay dFileItemDay = DayGridView.GetRow(e.FocusedRowHandle) as DFileItemDay;
          if (dFileItemDay == null)
          {
             return;
