@@ -58,7 +58,7 @@ public partial class UserManagerServer : UserControl
 
 		internal RequestDeleteFile BuildDeleteRequest(UserFileItem item)
 		{
-			return new RequestDeleteFile(User.Login, ((GetFileItem)item.Item).FileName);
+			return new RequestDeleteFile(User.Login, item.Item.FileName);
 		}
 
 		internal void WaitAndRefresh(object state)
@@ -207,7 +207,7 @@ public partial class UserManagerServer : UserControl
 
 		internal bool MatchesDevice(DeviceItem device)
 		{
-			return device.ID == ((IDPassPair)Position).ID;
+			return device.ID == Position.ID;
 		}
 	}
 

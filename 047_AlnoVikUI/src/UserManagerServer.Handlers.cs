@@ -117,7 +117,7 @@ namespace AlnoVik.UI
             }
             if (array2 != null)
             {
-                this.deviceGrid.DataSource = array2.Concat<DeviceItem>((IEnumerable<DeviceItem>) source.SelectedDevices).ToArray<DeviceItem>();
+                this.deviceGrid.DataSource = array2.Concat<DeviceItem>(source.SelectedDevices).ToArray<DeviceItem>();
                 this.commonFilesView.TopRowIndex = topRowIndex;
             }
             this.RefreshButtonStates();
@@ -147,7 +147,7 @@ namespace AlnoVik.UI
             this.assignedDeviceGrid.DataSource = this.deviceGrid.DataSource = null;
             if (array != null)
             {
-                this.assignedDeviceGrid.DataSource = array.Concat<DeviceItem>((IEnumerable<DeviceItem>) source.SelectedDevices).ToArray<DeviceItem>();
+                this.assignedDeviceGrid.DataSource = array.Concat<DeviceItem>(source.SelectedDevices).ToArray<DeviceItem>();
             }
             if (array2 != null)
             {
