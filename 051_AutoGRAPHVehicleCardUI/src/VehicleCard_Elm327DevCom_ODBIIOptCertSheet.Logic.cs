@@ -114,7 +114,7 @@ namespace AutoGRAPHVehicleCard.UI
             // saved without asking.
             if (IsViewOnly)
             {
-                SaveChanges((BaseEdit)null);
+                SaveChanges(null);
                 return;
             }
 
@@ -125,7 +125,7 @@ namespace AutoGRAPHVehicleCard.UI
             switch (result)
             {
                 case System.Windows.Forms.DialogResult.Yes:
-                    SaveChanges((BaseEdit)null);
+                    SaveChanges(null);
                     break;
                 case System.Windows.Forms.DialogResult.No:
                     break;
@@ -281,7 +281,7 @@ namespace AutoGRAPHVehicleCard.UI
             selectedEdit = activeEdit;
             activeEdit.Properties.ReadOnly = false;
             saveChanges_But.Enabled = false;
-            SaveChanges((BaseEdit)null);
+            SaveChanges(null);
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace AutoGRAPHVehicleCard.UI
             selectedEdit = activeEdit;
             activeEdit.EditValue = null;
             saveChanges_But.Enabled = false;
-            SaveChanges((BaseEdit)null);
+            SaveChanges(null);
         }
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace AutoGRAPHVehicleCard.UI
         void saveChanges_Click(object sender, EventArgs e)
         {
             saveChanges_But.Enabled = false;
-            SaveChanges((BaseEdit)null);
+            SaveChanges(null);
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace AutoGRAPHVehicleCard.UI
         /// </summary>
         internal void BindShell(GarraTix.IZennoDor shell)
         {
-            selectedGroupId = ((GarraTix.ModuleProviders.IViewerProvider)shell.Viewer).GetCurrentDSGroupOrDevice();
+            selectedGroupId = shell.Viewer.GetCurrentDSGroupOrDevice();
             shell.PropertiesRegistry.GetProps(elm, selectedGroupId, true, props.Values.ToArray());
 
             foreach (var prop in props)
