@@ -54,7 +54,7 @@ namespace CacheDataStore.Clickhouse
             {
                 // Only the first GUID is stored, and an empty set becomes null.
                 var guids = ((Quadro<Guid>)o).ToArray();
-                return guids.Length == 0 ? null : (object)guids[0];
+                return guids.Length == 0 ? null : guids[0];
             }) },
             { ReturnType.DATETIME, new TypeMapper("DateTime", o =>
             {
@@ -560,7 +560,7 @@ primary key (DT, IDCAR, Name)";
                     source[p++] = car.IDDEV;
                     source[p++] = stageItem.Name;
                     source[p++] = tsi.Value;
-                    source[p++] = tsi.ID == Guid.Empty ? null : (object)tsi.ID;
+                    source[p++] = tsi.ID == Guid.Empty ? null : tsi.ID;
                     source[p++] = tsi.Name;
 
                     foreach (var parm in parmNames)

@@ -120,10 +120,10 @@ namespace CacheDataStore.MSSQL
 				if (uidStatus != null)
 				{
 					// Up to four status UIDs go into ID1..ID4; any beyond the fourth are dropped.
-					dbStageItem.ID1 = uidStatus.Length == 0 ? (Guid?)null : uidStatus[0];
-					dbStageItem.ID2 = uidStatus.Length <= 1 ? (Guid?)null : uidStatus[1];
-					dbStageItem.ID3 = uidStatus.Length <= 2 ? (Guid?)null : uidStatus[2];
-					dbStageItem.ID4 = uidStatus.Length <= 3 ? (Guid?)null : uidStatus[3];
+					dbStageItem.ID1 = uidStatus.Length == 0 ? null : uidStatus[0];
+					dbStageItem.ID2 = uidStatus.Length <= 1 ? null : uidStatus[1];
+					dbStageItem.ID3 = uidStatus.Length <= 2 ? null : uidStatus[2];
+					dbStageItem.ID4 = uidStatus.Length <= 3 ? null : uidStatus[3];
 				}
 				dataLengthItems += dbStageItem.Data.Length;
 				// Each item is saved on its own, one SaveChanges per item.

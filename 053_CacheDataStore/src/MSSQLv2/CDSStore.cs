@@ -391,7 +391,7 @@ where	sc.object_id = object_id(@Name)"
 						car.IDDEV,
 						si.Name.TrimTo(24),
 						st.Value,
-						st.ID == Guid.Empty ? null : (object)st.ID,
+						st.ID == Guid.Empty ? null : st.ID,
 						st.Name
 					};
 					foreach (var p in parmNames) {
