@@ -199,7 +199,7 @@ namespace DataLoader
         {
             // A single request sends the first object alone; otherwise all objects are wrapped in
             // an Objects array.
-            var sendBody = isSingleRequest ? (object)objects[0] : (object)new { Objects = objects };
+            var sendBody = isSingleRequest ? objects[0] : (object)new { Objects = objects };
             return sendRequest<RESPONSE>(urlSuffix, sendBody);
         }
         [System.Diagnostics.DebuggerStepThrough]
@@ -699,7 +699,7 @@ namespace DataLoader
                                            ActiveFrom = RightMap.Fix(ru.ValidFrom)?.UtcDateTime,
                                            ActiveTo = RightMap.Fix(ru.ValidTo)?.UtcDateTime,
                                            Rights = rr.Rights.Where(u => u.State).Aggregate((UserRights)0, (acc, item) =>
-                                            acc | (RightMap.V5_To_V4.TryGetValue(item.Type, out var right)? right: (UserRights)0)),
+                                            acc | (RightMap.V5_To_V4.TryGetValue(item.Type, out var right)? right: 0)),
                                            Serials = rd.Devices.Where(u => u.BillingState).Select(u => u.ID).Concat(rd.Devices.Where(u => !u.BillingState).Select(u => u.ID | int.MinValue)).ToArray(),
                                            WeekSchedule = ResponseUser.scheduleFromByteArray(ru.Schedule.Select(u => u == '1' ? (byte)1 : (byte)0).ToArray())
                                        }).ToArray();

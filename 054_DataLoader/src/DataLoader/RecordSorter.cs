@@ -106,8 +106,8 @@ namespace DataLoader
             // files is a lazy query, so it is enumerated twice and every file is parsed twice.
             var files = Directory.EnumerateFiles(unsortedDirectory, serial.ToString("D7") + FILE_MASK).SelectMany(p => BINParser.AbstractLoader.LoaderByFileName(p).Items);
 
-            var valid_data = files.Where(p => ((DeviceRecordLite)p).DT > INVALID_DT_THRESHOLD).OrderBy(p => ((DeviceRecordLite)p).DT).ThenBy(p => p.Index).ToArray();
-            var invalid_data = files.Where(p => ((DeviceRecordLite)p).DT <= INVALID_DT_THRESHOLD).OrderBy(p => ((DeviceRecordLite)p).DT).ThenBy(p => p.Index).ToArray();
+            var valid_data = files.Where(p => p.DT > INVALID_DT_THRESHOLD).OrderBy(p => p.DT).ThenBy(p => p.Index).ToArray();
+            var invalid_data = files.Where(p => p.DT <= INVALID_DT_THRESHOLD).OrderBy(p => p.DT).ThenBy(p => p.Index).ToArray();
 
 
             // With no valid records nothing is written, and invalid records are then dropped.
@@ -120,7 +120,7 @@ namespace DataLoader
 
             // Records are grouped by the Monday of their week, giving one file per week, e.g.
             // 0028888-241028.bin. Each file is overwritten.
-            foreach (var dr in valid_data.GroupBy(p => ((DeviceRecordLite)p).DT.AddDays(WeekStartOffset[((DeviceRecordLite)p).DT.DayOfWeek]).ToString("yyMMdd")))
+            foreach (var dr in valid_data.GroupBy(p => p.DT.AddDays(WeekStartOffset[p.DT.DayOfWeek]).ToString("yyMMdd")))
             {
                 var ms = new MemoryStream((dr.Count()) * recordSize);
                 foreach (var record in dr) record.WriteEntireRecord(ms);
