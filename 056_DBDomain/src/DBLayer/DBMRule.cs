@@ -26,15 +26,15 @@ namespace DBLayer
 		/// </summary>
 		private static readonly Dictionary<NotifyType, Func<string, bool>> VALIDATORS = new Dictionary<NotifyType, Func<string, bool>>
 		{
-			[NotifyType.Mail] = ((Func<string, bool>)((s) => s.IsValidEmail() || s.IsValidPropertyName())),
-			[NotifyType.Jabber] = ((Func<string, bool>)((s) => s.IsValidJabber() || s.IsValidPropertyName())),
-			[NotifyType.ICQ] = ((Func<string, bool>)((s) => false)),
-			[NotifyType.SMS] = ((Func<string, bool>)((s) => s.IsValidPhone() || s.IsValidPropertyName())),
-			[NotifyType.Skype] = ((Func<string, bool>)((s) => s.IsValidSkype() || s.IsValidPropertyName())),
-			[NotifyType.Telegram] = ((Func<string, bool>)((s) => s.IsValidTelegram() || s.IsValidPropertyName())),
-			[NotifyType.Viber] = ((Func<string, bool>)((s) => s.IsValidPhone() || s.IsValidPropertyName())),
-			[NotifyType.ViberBot] = ((Func<string, bool>)((s) => s.IsValidViberBot() || s.IsValidPropertyName())),
-			[NotifyType.Whatsapp] = ((Func<string, bool>)((s) => s.IsValidPhone() || s.IsValidPropertyName()))
+			[NotifyType.Mail] = (s) => s.IsValidEmail() || s.IsValidPropertyName(),
+			[NotifyType.Jabber] = (s) => s.IsValidJabber() || s.IsValidPropertyName(),
+			[NotifyType.ICQ] = (s) => false,
+			[NotifyType.SMS] = (s) => s.IsValidPhone() || s.IsValidPropertyName(),
+			[NotifyType.Skype] = (s) => s.IsValidSkype() || s.IsValidPropertyName(),
+			[NotifyType.Telegram] = (s) => s.IsValidTelegram() || s.IsValidPropertyName(),
+			[NotifyType.Viber] = (s) => s.IsValidPhone() || s.IsValidPropertyName(),
+			[NotifyType.ViberBot] = (s) => s.IsValidViberBot() || s.IsValidPropertyName(),
+			[NotifyType.Whatsapp] = (s) => s.IsValidPhone() || s.IsValidPropertyName()
 		};
 
 		public static readonly char[] ACCOUNT_SEPARATORS = new char[] { ',', ';', ' ' };

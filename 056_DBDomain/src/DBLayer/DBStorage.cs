@@ -178,7 +178,7 @@ namespace DBLayer
             // WindowSize is stored as whole minutes, and fractions are cut off: 90 seconds is
             // stored as 1 and read back as 00:01:00. A null value stays null.
             rule.Property(p => p.WindowSize).HasConversion(ts => ts.HasValue ? (int?) (int) ts.Value.TotalMinutes : (int?) null,
-                minutes => minutes.HasValue ? TimeSpan.FromMinutes((double) minutes) : (TimeSpan?)null);
+                minutes => minutes.HasValue ? TimeSpan.FromMinutes((double) minutes) : null);
 
             b.ApplyAttributeConversions();
         }

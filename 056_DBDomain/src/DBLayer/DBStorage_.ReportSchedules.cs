@@ -18,7 +18,7 @@ namespace DBLayer
                     var res = p.item;
                     // A schedule with no logs yields DateTime.MinValue from FirstOrDefault, which
                     // becomes null here.
-                    res.LastRunDT = p.lastRunDT == DateTime.MinValue ? (DateTime?)null : p.lastRunDT;
+                    res.LastRunDT = p.lastRunDT == DateTime.MinValue ? null : p.lastRunDT;
                     p.item.LastRunResult = p.lastRunResult;
                     // An empty string stands in for a missing car list name.
                     p.item.CarListName = p.carListName ?? "";

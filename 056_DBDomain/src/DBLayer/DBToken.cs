@@ -64,8 +64,8 @@ namespace DBLayer
         public TokenContainer UpdateViewRange(string sd, string ed, TimeSpan UTCOffset)
         {
             // Subtracting the client's offset turns the parsed local time into UTC.
-            ViewFrom = string.IsNullOrEmpty(sd) ? (DateTime?)null : Parsers.parseDT(sd).Subtract(UTCOffset);
-            ViewTo = string.IsNullOrEmpty(ed) ? (DateTime?)null : Parsers.parseDT(ed).Subtract(UTCOffset);
+            ViewFrom = string.IsNullOrEmpty(sd) ? null : Parsers.parseDT(sd).Subtract(UTCOffset);
+            ViewTo = string.IsNullOrEmpty(ed) ? null : Parsers.parseDT(ed).Subtract(UTCOffset);
             return this;
         }
     }
@@ -114,8 +114,8 @@ namespace DBLayer
         /// </summary>
         public DBToken UpdateViewRange(string sd, string ed, TimeSpan UTCOffset)
         {
-            ValidFrom = string.IsNullOrEmpty(sd) ? (DateTime?)null : Parsers.parseDT(sd).Subtract(UTCOffset);
-            ValidTo = string.IsNullOrEmpty(ed) ? (DateTime?)null : Parsers.parseDT(ed).Subtract(UTCOffset);
+            ValidFrom = string.IsNullOrEmpty(sd) ? null : Parsers.parseDT(sd).Subtract(UTCOffset);
+            ValidTo = string.IsNullOrEmpty(ed) ? null : Parsers.parseDT(ed).Subtract(UTCOffset);
             return this;
         }
 

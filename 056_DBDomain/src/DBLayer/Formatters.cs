@@ -170,7 +170,7 @@ namespace DBLayer
 
         public static String Elapse(this TimeSpan interval, CommonFields ls, Boolean isMore)
         {
-            Func<Double, Double, string> left = isMore ? ElapseStr : (Func<double, double, string>)ElapseLess;
+            Func<Double, Double, string> left = isMore ? ElapseStr : ElapseLess;
 
             if (interval < TimeSpan.Zero)
                 interval = -interval;

@@ -28,7 +28,7 @@ namespace DBLayer
       {
         // Data mixes numeric rights and non-numeric report names in one comma list. Zero or
         // unparsable numbers are dropped here.
-        return (Data ?? "").Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).Select(p => int.TryParse(p, out int i) ? (RoleRights)i : (RoleRights)0).Where(p => (int)p > 0).ToArray();
+        return (Data ?? "").Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).Select(p => int.TryParse(p, out int i) ? (RoleRights)i : 0).Where(p => (int)p > 0).ToArray();
       }
 
       set

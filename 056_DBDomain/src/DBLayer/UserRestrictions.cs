@@ -52,8 +52,8 @@ namespace DBLayer
 			ValidTo = ui.EDUTC;
 			enableType = ui.EnabledType;
 			// Stored view dates are marked as UTC without shifting the clock value.
-			ViewFrom = ui.VSDUTC == null ? null : (DateTime?)DateTime.SpecifyKind(ui.VSDUTC.Value, DateTimeKind.Utc);
-			ViewTo = ui.VEDUTC == null ? null : (DateTime?)DateTime.SpecifyKind(ui.VEDUTC.Value, DateTimeKind.Utc);
+			ViewFrom = ui.VSDUTC == null ? null : DateTime.SpecifyKind(ui.VSDUTC.Value, DateTimeKind.Utc);
+			ViewTo = ui.VEDUTC == null ? null : DateTime.SpecifyKind(ui.VEDUTC.Value, DateTimeKind.Utc);
 			PeriodOn = ui.PeriodOn;
 
 			if (ui.EnabledType == UserEnableType.ByHours)
