@@ -307,7 +307,7 @@ namespace BrariNo.GeoRouting
 
 				do
 				{
-					b = (int)(polylinechars[index++] - 63);
+					b = polylinechars[index++] - 63;
 					result |= (b & 0x1f) << sh;
 					sh += 5;
 				}
@@ -328,7 +328,7 @@ namespace BrariNo.GeoRouting
 
 				do
 				{
-					b = (int)(polylinechars[index++] - 63);
+					b = polylinechars[index++] - 63;
 					result |= (b & 0x1f) << sh;
 					sh += 5;
 				}
