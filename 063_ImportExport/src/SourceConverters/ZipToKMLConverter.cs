@@ -24,7 +24,7 @@ namespace ImportExport.SourceConverters {
                                 var chp = ExtendersCommon.importFromCHP(Encoding.Default.GetString(Encoding.Convert(Encoding.GetEncoding(1251), Encoding.Default, stm.ToArray())));
                                 if (chp.Styles != null)
                                     styles.AddRange(chp.Styles.Select(p => p.Value));
-                                objects.AddRange(((KMLFolder)chp).Flatten());
+                                objects.AddRange(chp.Flatten());
                             }
                             break;
                         case ".kml":
@@ -34,7 +34,7 @@ namespace ImportExport.SourceConverters {
                                 KMLFile file = new KMLFile(stm, 0 /* no default point radius */);
                                 if (file.Styles != null)
                                     styles.AddRange(file.Styles.Select(p => p.Value));
-                                objects.AddRange(((KMLFolder)file).Flatten());
+                                objects.AddRange(file.Flatten());
                             }
                             break;
                         case ".plt":
@@ -45,7 +45,7 @@ namespace ImportExport.SourceConverters {
                                     var pltFile = new KMLFile(new MemoryStream(plt.Data), 0 /* no default point radius */);
                                     if (pltFile.Styles != null)
                                         styles.AddRange(pltFile.Styles.Select(p => p.Value));
-                                    objects.AddRange(((KMLFolder)pltFile).Flatten());
+                                    objects.AddRange(pltFile.Flatten());
                                 }
                             }
                             break;
