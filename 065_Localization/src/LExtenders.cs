@@ -7,7 +7,7 @@ namespace Localization
     internal static class LExtenders
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-        internal static object getValue(this string value) => value == null ? (object)0 : (int.TryParse(value, out var i) ? (object)i : (object)value);
+        internal static object getValue(this string value) => value == null ? 0 : (int.TryParse(value, out var i) ? i : value);
 
         /// <summary>
         /// Keeps existing keys: the first store merged wins and later duplicates are dropped
