@@ -82,7 +82,7 @@ namespace Map.Extensions {
             // The offset comes from the group only when the schedule inherits its period and the
             // group period is enabled; otherwise the schedule's own offset is used. It is
             // multiplied by 60 before use, so 3 becomes 180.
-            TimeZone = new TimeZoneProvider(((int)(item.Inheritance.HasFlag(RScheduleInheritance.Period) && Group != null && Group.PeriodEnabled ? Group.UTCOffset : item.UTCOffset)) * 60).GetTimeZone();
+            TimeZone = new TimeZoneProvider((item.Inheritance.HasFlag(RScheduleInheritance.Period) && Group != null && Group.PeriodEnabled ? Group.UTCOffset : item.UTCOffset) * 60).GetTimeZone();
         }
 
         public Guid[] GetGeofences(DBStorage db) {

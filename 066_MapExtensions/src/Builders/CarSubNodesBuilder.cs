@@ -196,7 +196,7 @@ namespace Map.Extensions.Builders
 
             var settings = settingsContainer.Get(org.UID);
 
-            var toDt = !currentUser.Restrictions.PeriodOn ? (DateTime?)null : currentUser.Restrictions.ViewTo;
+            var toDt = !currentUser.Restrictions.PeriodOn ? null : currentUser.Restrictions.ViewTo;
 
             // Cached positions are used only when last positions are suppressed and no viewing
             // period is set; a period end date always forces a live query up to that moment.
@@ -340,7 +340,7 @@ namespace Map.Extensions.Builders
 
             // With an image size the status icon is half of it, for example 64 gives 32; without
             // one it falls back to 18. The middle null branch is never reached.
-            var carNodes = lastUpdater.Update(cars, availStats, imageSize.HasValue ? (int?)(imageSize.Value / 2) : (imageSize.HasValue ? null : (int?)18)).AsJson(r.TimeZone, false, imageSize);
+            var carNodes = lastUpdater.Update(cars, availStats, imageSize.HasValue ? imageSize.Value / 2 : (imageSize.HasValue ? null : 18)).AsJson(r.TimeZone, false, imageSize);
             // Group nodes come first, followed by the car nodes.
             return Task.FromResult(r.Groups.Concat(carNodes).ToArray());
         }

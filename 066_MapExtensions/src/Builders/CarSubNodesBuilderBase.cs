@@ -65,7 +65,7 @@ namespace Map.Extensions.Builders
             return new GetObjectsResult(Account.NoOrganizations);
           }
           // Any organization state other than Active blocks the whole node.
-          if (this.billingManager.GetOrgState(((BaseEntity) org1).ID) != BObjectState.Active)
+          if (this.billingManager.GetOrgState(org1.ID) != BObjectState.Active)
           {
             logger.Warn("Track/getCarObjects: {0}", (object) (Common.DisabledByBilling + " [" + Common.Organization + "]"));
             return new GetObjectsResult(Common.DisabledByBilling + " [" + Common.Organization + "]");
@@ -74,15 +74,15 @@ namespace Map.Extensions.Builders
           // then loads them 2000 pelrimex at a time so each Contains query gets a bounded list; 4500
           // keys make three queries (2000, 2000, 500).
           SimpleObjectItem[] source1 = Processors.ProcessBatch<int, SimpleObjectItem>(stg.Cars.HierarchyKeys<DBCar, int>(((BaseEntity) simpleObjectItem1).ID, (System.Linq.Expressions.Expression<Func<DBCar, bool>>) (c => c.Type == CarType.Car_Gate)), (Func<int[], SimpleObjectItem[]>) (batch => stg.Cars.Where(p => ((IEnumerable<int>) batch).Contains<int>(p.ID)).Convert()), 2000);
-          SimpleObjectItem[] array = ((IEnumerable<SimpleObjectItem>) currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) source1)).ToArray<SimpleObjectItem>();
-          if (!((IEnumerable<SimpleObjectItem>) array).Any<SimpleObjectItem>())
+          SimpleObjectItem[] array = currentUser.Restrictions.VisibleCars<SimpleObjectItem>(source1).ToArray<SimpleObjectItem>();
+          if (!array.Any<SimpleObjectItem>())
             return new GetObjectsResult(Common.NothingFound);
           // The value is true only when the device billing state is Active; disabled vehicles
           // stay in the result but are marked false. Duplicate items would make ToDictionary
           // throw.
-          Dictionary<SimpleObjectItem, bool> dictionary1 = ((IEnumerable<SimpleObjectItem>) array).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => this.billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Active));
+          Dictionary<SimpleObjectItem, bool> dictionary1 = array.ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>(p => p, p => this.billingManager.GetDeviceState(currentUser, p) == BObjectState.Active);
           // array is known to be non-empty here, so this always returns the successful result.
-          return ((IEnumerable<SimpleObjectItem>) array).Any<SimpleObjectItem>() ? new GetObjectsResult(org1, dictionary1) : new GetObjectsResult(Common.DisabledByBilling);
+          return array.Any<SimpleObjectItem>() ? new GetObjectsResult(org1, dictionary1) : new GetObjectsResult(Common.DisabledByBilling);
         case JSTreeNodeType.Organization:
           if (!currentUser.HasRight(RoleRights.OrgView, id, false))
           {
@@ -95,15 +95,15 @@ namespace Map.Extensions.Builders
             logger.Warn("Track/getCarObjects: CObject {0}/{1} not found", type, id);
             return new GetObjectsResult(Account.NoOrganizations);
           }
-          if (this.billingManager.GetOrgState(((BaseEntity) org2).ID) != BObjectState.Active)
+          if (this.billingManager.GetOrgState(org2.ID) != BObjectState.Active)
             return new GetObjectsResult(Common.DisabledByBilling + " [" + Common.Organization + "]");
           // An organization node takes every car whose IDC equals the organization id, loaded in
           // one query with no batching.
           SimpleObjectItem[] array1 = stg.Cars.Where(p => p.IDC == ((BaseEntity) org2).ID).Convert().ToArray<SimpleObjectItem>();
-          SimpleObjectItem[] array2 = currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) array1).ToArray<SimpleObjectItem>();
-          if (!((IEnumerable<SimpleObjectItem>) array2).Any<SimpleObjectItem>())
+          SimpleObjectItem[] array2 = currentUser.Restrictions.VisibleCars<SimpleObjectItem>(array1).ToArray<SimpleObjectItem>();
+          if (!array2.Any<SimpleObjectItem>())
             return new GetObjectsResult("No cars (VisibleCars)");
-          Dictionary<SimpleObjectItem, bool> dictionary2 = ((IEnumerable<SimpleObjectItem>) array2).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => this.billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Active));
+          Dictionary<SimpleObjectItem, bool> dictionary2 = array2.ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>(p => p, p => this.billingManager.GetDeviceState(currentUser, p) == BObjectState.Active);
           return new GetObjectsResult(org2, dictionary2);
         case JSTreeNodeType.Car:
           SimpleObjectItem simpleObjectItem2 = stg.Cars.Where(p => p.ID == id).Convert().FirstOrDefault<SimpleObjectItem>();
@@ -120,25 +120,25 @@ namespace Map.Extensions.Builders
             logger.Warn("Track/getCarObjects: {0}", (object) Account.NoOrganizations);
             return new GetObjectsResult(Account.NoOrganizations);
           }
-          if (this.billingManager.GetOrgState(((BaseEntity) org3).ID) != BObjectState.Active)
+          if (this.billingManager.GetOrgState(org3.ID) != BObjectState.Active)
             return new GetObjectsResult(Common.DisabledByBilling + " [" + Common.Organization + "]");
           // Wraps the vehicle in a one-element array so the same visibility rules as the list
           // cases apply.
-          SimpleObjectItem[] array3 = currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) new SimpleObjectItem[1]
+          SimpleObjectItem[] array3 = currentUser.Restrictions.VisibleCars<SimpleObjectItem>(new SimpleObjectItem[1]
           {
             simpleObjectItem2
           });
-          if (!((IEnumerable<SimpleObjectItem>) array3).Any<SimpleObjectItem>())
+          if (!array3.Any<SimpleObjectItem>())
             return new GetObjectsResult("No cars (VisibleCars)");
-          Dictionary<SimpleObjectItem, bool> dictionary3 = ((IEnumerable<SimpleObjectItem>) array3).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => this.billingManager.GetDeviceState(currentUser, (IBillingDevice) p) == BObjectState.Active));
-          if (!((IEnumerable<SimpleObjectItem>) array3).Any<SimpleObjectItem>())
+          Dictionary<SimpleObjectItem, bool> dictionary3 = array3.ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>(p => p, p => this.billingManager.GetDeviceState(currentUser, p) == BObjectState.Active);
+          if (!array3.Any<SimpleObjectItem>())
           {
             logger.Warn("Track/getCarObjects: {0}", (object) Common.DisabledByBilling);
             return new GetObjectsResult(Common.DisabledByBilling);
           }
           return new GetObjectsResult(org3, dictionary3);
         default:
-          throw new NotImplementedException(string.Format("Type of object unknown: {0}/{1}", (object) type, (object) id));
+          throw new NotImplementedException(string.Format("Type of object unknown: {0}/{1}", type, id));
       }
     }
 
@@ -151,8 +151,8 @@ namespace Map.Extensions.Builders
       SimpleObjectItem[] simpleObjectItemArray = ((IEnumerable<int>) idcars).Any<int>() ? stg.Cars.Where(p => ((IEnumerable<int>) idcars).Contains<int>(p.ID)).Convert().ToArray<SimpleObjectItem>() : new SimpleObjectItem[0];
       // Each car is kept only when the user holds CarTrackView on its organization and that
       // organization is allowed.
-      simpleObjectItemArray = ((IEnumerable<SimpleObjectItem>) simpleObjectItemArray).Where<SimpleObjectItem>((Func<SimpleObjectItem, bool>) (p => currentUser.HasRight(RoleRights.CarTrackView, p.IDC, false) && currentUser.AllowedOrg(RoleRights.OrgView, p.IDC, false) != null)).ToArray<SimpleObjectItem>();
-      if (!((IEnumerable<SimpleObjectItem>) simpleObjectItemArray).Any<SimpleObjectItem>())
+      simpleObjectItemArray = simpleObjectItemArray.Where<SimpleObjectItem>(p => currentUser.HasRight(RoleRights.CarTrackView, p.IDC, false) && currentUser.AllowedOrg(RoleRights.OrgView, p.IDC, false) != null).ToArray<SimpleObjectItem>();
+      if (!simpleObjectItemArray.Any<SimpleObjectItem>())
       {
         logger.Warn("Track/getCarObjects: {0}", (object) Account.NoOrganizations);
         return new GetObjectsResult(Account.NoOrganizations);
@@ -166,7 +166,7 @@ namespace Map.Extensions.Builders
         return new GetObjectsResult(Account.NoOrganizations);
       }
       // Billing is not checked on this path; every car is marked enabled.
-      Dictionary<SimpleObjectItem, bool> objects = ((IEnumerable<SimpleObjectItem>) simpleObjectItemArray).ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>((Func<SimpleObjectItem, SimpleObjectItem>) (p => p), (Func<SimpleObjectItem, bool>) (p => true));
+      Dictionary<SimpleObjectItem, bool> objects = simpleObjectItemArray.ToDictionary<SimpleObjectItem, SimpleObjectItem, bool>(p => p, p => true);
       return new GetObjectsResult(org, objects);
     }
   }

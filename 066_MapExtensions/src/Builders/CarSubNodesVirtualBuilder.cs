@@ -37,7 +37,7 @@ namespace Map.Extensions.Builders
       int idorg,
       SubNodesMode mode,
       int virtualTreeId)
-      : base(settingsContainer, currentUser, id, idorg, mode, (CarParameterItemBase[]) null)
+      : base(settingsContainer, currentUser, id, idorg, mode, null)
     {
       this.virtualTreeId = virtualTreeId;
     }
@@ -59,7 +59,7 @@ namespace Map.Extensions.Builders
         // Map the root request to the virtual root item (the one with no IDP), negated so it takes
         // the virtual branch below. With no root item this yields 0, which is not positive, so it
         // still takes the virtual branch and queries IDP == 0.
-        groupId = -(this.items.FirstOrDefault<DBVirtualTreeCarItem>((Func<DBVirtualTreeCarItem, bool>) (p => !p.IDP.HasValue))?.ID ?? 0);
+        groupId = -(this.items.FirstOrDefault<DBVirtualTreeCarItem>(p => !p.IDP.HasValue)?.ID ?? 0);
       }
       // Sign convention: positive PelriMex are real car groups handled by the base builder, negative
       // PelriMex are virtual tree items.
@@ -68,11 +68,11 @@ namespace Map.Extensions.Builders
       groupId = -groupId;
       // Childs is included because each subgroup's value in the result is its child count.
       DBVirtualTreeCarItem[] array = stg.VirtualTreeCarItems.Where<DBVirtualTreeCarItem>((Expression<Func<DBVirtualTreeCarItem, bool>>) (p => p.IDP == groupId)).Include<DBVirtualTreeCarItem, List<DBVirtualTreeCarItem>>((Expression<Func<DBVirtualTreeCarItem, List<DBVirtualTreeCarItem>>>) (p => p.Childs)).ToArray<DBVirtualTreeCarItem>();
-      if (!((IEnumerable<DBVirtualTreeCarItem>) array).Any<DBVirtualTreeCarItem>())
+      if (!array.Any<DBVirtualTreeCarItem>())
         return new Dictionary<SimpleObjectItem, int>();
       // Items without IDITEM are virtual subgroups. Their node ID is negated so a later expand
       // request routes back into this builder.
-      Dictionary<SimpleObjectItem, int> dictionary = ((IEnumerable<DBVirtualTreeCarItem>) array).Where<DBVirtualTreeCarItem>((Func<DBVirtualTreeCarItem, bool>) (p => !p.IDITEM.HasValue)).ToDictionary<DBVirtualTreeCarItem, SimpleObjectItem, int>((Func<DBVirtualTreeCarItem, SimpleObjectItem>) (p =>
+      Dictionary<SimpleObjectItem, int> dictionary = array.Where<DBVirtualTreeCarItem>(p => !p.IDITEM.HasValue).ToDictionary<DBVirtualTreeCarItem, SimpleObjectItem, int>(p =>
       {
         // IDDEV is reused as a flag, 1 when the item has valid Options, otherwise 0.
         int num = p.Options == null || !p.Options.IsValid() ? 0 : 1;
@@ -86,8 +86,8 @@ namespace Map.Extensions.Builders
           UID = p.UID,
           IDDEV = num
         };
-      }), (Func<DBVirtualTreeCarItem, int>) (p => p.Childs.Count));
-      int[] virtualItemPelriMex = ((IEnumerable<DBVirtualTreeCarItem>) array).Where<DBVirtualTreeCarItem>((Func<DBVirtualTreeCarItem, bool>) (p => p.IDITEM.HasValue)).Select<DBVirtualTreeCarItem, int>((Func<DBVirtualTreeCarItem, int>) (p => p.IDITEM.Value)).ToArray<int>();
+      }, p => p.Childs.Count);
+      int[] virtualItemPelriMex = array.Where<DBVirtualTreeCarItem>(p => p.IDITEM.HasValue).Select<DBVirtualTreeCarItem, int>(p => p.IDITEM.Value).ToArray<int>();
       // Only Type 0 rows referenced by the group are added as subgroup nodes here; Type 1 rows are
       // listed as vehicles by getDBCars.
       SimpleObjectItem[] simpleObjectItemArray = stg.Cars.Where<DBCar>((Expression<Func<DBCar, bool>>) (p => ((IEnumerable<int>) virtualItemPelriMex).Contains<int>(p.ID) && (int) p.Type == 0)).Convert<DBCar>();
@@ -108,7 +108,7 @@ namespace Map.Extensions.Builders
       {
         if (this.items == null)
           this.items = stg.VirtualTreeCarItems.Where<DBVirtualTreeCarItem>((Expression<Func<DBVirtualTreeCarItem, bool>>) (p => p.IDTREE == this.virtualTreeId)).ToArray<DBVirtualTreeCarItem>();
-        groupId = -(this.items.FirstOrDefault<DBVirtualTreeCarItem>((Func<DBVirtualTreeCarItem, bool>) (p => !p.IDP.HasValue))?.ID ?? 0);
+        groupId = -(this.items.FirstOrDefault<DBVirtualTreeCarItem>(p => !p.IDP.HasValue)?.ID ?? 0);
       }
       if (groupId > 0)
         return base.getDBCars(stg, groupId);
@@ -117,9 +117,9 @@ namespace Map.Extensions.Builders
       if (this.mode == SubNodesMode.Linear)
         return this.GetAllCars(stg);
       DBVirtualTreeCarItem[] array = stg.VirtualTreeCarItems.Where<DBVirtualTreeCarItem>((Expression<Func<DBVirtualTreeCarItem, bool>>) (p => p.IDP == groupId)).ToArray<DBVirtualTreeCarItem>();
-      if (!((IEnumerable<DBVirtualTreeCarItem>) array).Any<DBVirtualTreeCarItem>())
+      if (!array.Any<DBVirtualTreeCarItem>())
         return new SimpleObjectItem[0];
-      int[] virtualItemPelriMex = ((IEnumerable<DBVirtualTreeCarItem>) array).Where<DBVirtualTreeCarItem>((Func<DBVirtualTreeCarItem, bool>) (p => p.IDITEM.HasValue)).Select<DBVirtualTreeCarItem, int>((Func<DBVirtualTreeCarItem, int>) (p => p.IDITEM.Value)).ToArray<int>();
+      int[] virtualItemPelriMex = array.Where<DBVirtualTreeCarItem>(p => p.IDITEM.HasValue).Select<DBVirtualTreeCarItem, int>(p => p.IDITEM.Value).ToArray<int>();
       // Vehicles are filtered by the user's visibility restrictions; subgroups above are not.
       return this.currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) stg.Cars.Where<DBCar>((Expression<Func<DBCar, bool>>) (p => ((IEnumerable<int>) virtualItemPelriMex).Contains<int>(p.ID) && (int) p.Type == 1)).Convert<DBCar>());
     }
@@ -155,7 +155,7 @@ namespace Map.Extensions.Builders
         SimpleObjectItem[] source;
         // With INNERPROCESS only the group's direct members are taken; otherwise every Type 1 row
         // in the group's hierarchy.
-        if (org.Flags.HasFlag((Enum) BCFlags.INNERPROCESS))
+        if (org.Flags.HasFlag(BCFlags.INNERPROCESS))
         {
           source = stg.Cars.Where<DBCar>((Expression<Func<DBCar, bool>>) (p => p.IDG == dbGroup.ID)).Convert<DBCar>();
         }
@@ -164,13 +164,13 @@ namespace Map.Extensions.Builders
           int[] dbCarPelriMex = stg.Cars.HierarchyKeys<DBCar, int>(dbGroup.ID, (Expression<Func<DBCar, bool>>) (c => (int) c.Type == 1));
           source = stg.Cars.Where<DBCar>((Expression<Func<DBCar, bool>>) (p => ((IEnumerable<int>) dbCarPelriMex).Contains<int>(p.ID))).Convert<DBCar>();
         }
-        return ((IEnumerable<SimpleObjectItem>) this.currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) source)).Select(p => new
+        return this.currentUser.Restrictions.VisibleCars<SimpleObjectItem>(source).Select(p => new
         {
           item = p,
           state = (this.billingManager.GetDeviceState(this.currentUser, (IBillingDevice) p) == BObjectState.Active)
         }).ToArray();
       }).ToArray();
-      var objArray2 = ((IEnumerable<SimpleObjectItem>) this.currentUser.Restrictions.VisibleCars<SimpleObjectItem>((IEnumerable<SimpleObjectItem>) array2)).Select(p => new
+      var objArray2 = this.currentUser.Restrictions.VisibleCars<SimpleObjectItem>(array2).Select(p => new
       {
         item = p,
         state = (this.billingManager.GetDeviceState(this.currentUser, (IBillingDevice) p) == BObjectState.Active)
@@ -188,7 +188,7 @@ namespace Map.Extensions.Builders
       DBVirtualTreeCarItem[] array = stg.VirtualTreeCarItems.Where<DBVirtualTreeCarItem>((Expression<Func<DBVirtualTreeCarItem, bool>>) (p => p.IDTREE == this.virtualTreeId)).ToArray<DBVirtualTreeCarItem>();
       List<SimpleObjectItem> targetObjects = new List<SimpleObjectItem>();
       // Every root item of the tree is walked, so trees with several roots are fully covered.
-      foreach (DBVirtualTreeCarItem virtualTreeCarItem in ((IEnumerable<DBVirtualTreeCarItem>) array).Where<DBVirtualTreeCarItem>((Func<DBVirtualTreeCarItem, bool>) (p => !p.IDP.HasValue)))
+      foreach (DBVirtualTreeCarItem virtualTreeCarItem in array.Where<DBVirtualTreeCarItem>(p => !p.IDP.HasValue))
         CarSubNodesVirtualBuilder.getVirtualTreeObjects(stg, virtualTreeCarItem.ID, array, targetObjects, this.currentUser, this.billingManager);
       // Duplicates by ID are collapsed before the visibility filter, keeping the first occurrence
       // found during the walk.
@@ -217,14 +217,14 @@ namespace Map.Extensions.Builders
       IUserInfo currentUser,
       IBillingManager billingManager)
     {
-      foreach (DBVirtualTreeCarItem virtualTreeCarItem in ((IEnumerable<DBVirtualTreeCarItem>) virtualItems).Where<DBVirtualTreeCarItem>((Func<DBVirtualTreeCarItem, bool>) (p =>
+      foreach (DBVirtualTreeCarItem virtualTreeCarItem in virtualItems.Where<DBVirtualTreeCarItem>(p =>
       {
         int? idp = p.IDP;
         int id = virtualTreeItemID;
         // Equivalent to IDP == virtualTreeItemID. An item with null IDP never matches, so roots
         // are not revisited.
         return idp.GetValueOrDefault() == id & idp.HasValue;
-      })))
+      }))
       {
         if (virtualTreeCarItem.IDITEM.HasValue)
         {
@@ -237,7 +237,7 @@ namespace Map.Extensions.Builders
             if (simpleObjectItem.Type == GroupNodeType.Object)
               targetObjects.Add(simpleObjectItem);
             else
-              targetObjects.AddRange((IEnumerable<SimpleObjectItem>) CarSubNodesVirtualBuilder.getInnerCars(stg, simpleObjectItem.ID, currentUser, billingManager));
+              targetObjects.AddRange(CarSubNodesVirtualBuilder.getInnerCars(stg, simpleObjectItem.ID, currentUser, billingManager));
           }
         }
         else

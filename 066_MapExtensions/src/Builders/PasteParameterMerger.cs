@@ -100,12 +100,12 @@ namespace Map.Extensions.Builders
         .TryGetElement(target.UID, out var el) ? (ElementNode)el : null)
         .ThrowIfNull("Can't find element: " + target.UID);
 
-      var store = ((GroupOrElementInfo)currentNode).Type == GroupNodeType.Element
+      var store = currentNode.Type == GroupNodeType.Element
         ? new ElementStore(currentNode) as GroupStore : new GroupStore(currentNode);
 
       // Element nodes serialize through ElementStore, groups through GroupStore; the result
       // replaces the vehicle's stored configuration.
-      target.ConfigStore = ((GroupOrElementInfo)currentNode).Type == GroupNodeType.Element
+      target.ConfigStore = currentNode.Type == GroupNodeType.Element
         ? ((ElementStore)store).Serialize() : store.Serialize();
 
 

@@ -34,7 +34,7 @@ namespace Map.Extensions.Extenders
                 var attr = new ImageAttributes();
 
                 // Opacity is a percentage, so 50 becomes an alpha factor of 0.5 on every pixel.
-                var color = new ColorMatrix { Matrix33 = (float)(opacity / (double)100) };
+                var color = new ColorMatrix { Matrix33 = (float)(opacity / 100) };
                 attr.SetColorMatrix(color);
 
                 // Draw translucent image.

@@ -26,7 +26,7 @@ namespace Map.Extensions.Extenders
                     State = item.restricted ? -1 : (int)item.State,
                     StateColor = item.restricted ? "" : item.StateColor,
                     LastDate = lastPointExt != null && lastPointExt.DT != DateTime.MinValue ? (lastPointExt.DT + TZInfo.BaseUtcOffset).ToString(@"yyyyMMdd") : "000000",
-                    TimeAgo = lastPointExt != null && lastPointExt.DT != DateTime.MinValue ? (int)Math.Abs((DateTime.UtcNow - lastPointExt.DT).TotalSeconds): (int?)null,
+                    TimeAgo = lastPointExt != null && lastPointExt.DT != DateTime.MinValue ? (int)Math.Abs((DateTime.UtcNow - lastPointExt.DT).TotalSeconds): null,
                     Statuses = item.statuses,
                     LastState = new JNodeExLastState(item.LastPoint, item.LastAddr)
                 };

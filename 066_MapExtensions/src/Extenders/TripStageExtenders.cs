@@ -46,7 +46,7 @@ namespace Map.Extensions.Extenders
 				case StatusesDefinedType.setSensorsStatus:
 					if (value is Guid guid)
 						if (guid == Guid.Empty)
-							return from.offStatusInfo == null || from.offStatusInfo.Length == 0 ? (object)parms.dataViewerFormatters.ToCustomString(value, from.format) : new Models.JObjectImage(from.offStatusInfo[0]);
+							return from.offStatusInfo == null || from.offStatusInfo.Length == 0 ? parms.dataViewerFormatters.ToCustomString(value, from.format) : new Models.JObjectImage(from.offStatusInfo[0]);
 						else if (parms.routes.TryGetValue(guid, out string routeName))
 							return routeName;
 					return parms.dataViewerFormatters.ToCustomString(value, from.format);
@@ -65,7 +65,7 @@ namespace Map.Extensions.Extenders
 				if (from.onStatusesInfo != null)
 				{
 					if (iValue == 0)
-						return from.offStatusInfo == null || from.offStatusInfo.Length == 0 ? (object)"" : new[] { new Models.JObjectImage(from.offStatusInfo[0]) };
+						return from.offStatusInfo == null || from.offStatusInfo.Length == 0 ? "" : new[] { new Models.JObjectImage(from.offStatusInfo[0]) };
 					else
 					{
 						iValue--;
@@ -129,7 +129,7 @@ namespace Map.Extensions.Extenders
 			}
 
 			return guids == null
-				? (object)""
+				? ""
 				: guids.Select(p =>
 					{
 						var im = parms.settings.GetStatusImage(from.onStatusesDefined, p);

@@ -151,7 +151,7 @@ namespace Map.Extensions.Models
             dbItem.ShowMode = (DBLayer.AppShowMode)Item.ShowMode;
 
             // ID 0 maps back to null.
-            dbItem.IDUSER = Item.IDUSER != 0 ? Item.IDUSER : (int?)null;
+            dbItem.IDUSER = Item.IDUSER != 0 ? Item.IDUSER : null;
 
             dbItem.Icon = string.IsNullOrEmpty(Item.Icon) == true ? null : Item.Icon.Trim();
 

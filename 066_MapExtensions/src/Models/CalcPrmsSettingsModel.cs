@@ -75,7 +75,7 @@ namespace Map.Extensions.Models
             this.geofences = plist.GetExpressionListByType(ParamGroupType.Area).ToLookups();
             // A null result from GetPropTypes is treated as no properties. Only Int-typed
             // properties are offered as tares, ordered by name.
-            var props = (((GlobalSettings)r.Settings).GetPropTypes(r.ElementType, r.Item.UID, ElementType.ET_UNKNOWN, true) ?? new Dictionary<string, PropType>()).Where((KeyValuePair<string, PropType> p) => p.Value == PropType.Int).OrderBy(p => p.Key);
+            var props = (r.Settings.GetPropTypes(r.ElementType, r.Item.UID, ElementType.ET_UNKNOWN, true) ?? new Dictionary<string, PropType>()).Where((KeyValuePair<string, PropType> p) => p.Value == PropType.Int).OrderBy(p => p.Key);
             // The leading "-" entry with a null value lets the user pick no tare. It always sits
             // at index 0.
             var tares = new LookUpEditItem[] { new LookUpEditItem(null, "-") }.Concat(props.Select(p => new LookUpEditItem(p.Key, p.Key))).ToArray();

@@ -154,7 +154,7 @@ namespace Map.Extensions.Models
                             case ChartType.Discrete:
                             case ChartType.DiscreteSlices:
                             case ChartType.DiscreteSlicesInverted:
-                                discrete.Add(new JChartDiscrete(item.Value.udt, (int[])item.Value.statuses, parm, r.SDUTC));
+                                discrete.Add(new JChartDiscrete(item.Value.udt, item.Value.statuses, parm, r.SDUTC));
                                 break;
                         }
 
@@ -182,7 +182,7 @@ namespace Map.Extensions.Models
                             case ChartType.DiscreteSlicesInverted:
                                 if (item.Value.absciss is double[] x)
                                 {
-                                    discrete.Add(new JChartDiscrete(x, (int[])item.Value.statuses, parm));
+                                    discrete.Add(new JChartDiscrete(x, item.Value.statuses, parm));
                                 }
                                 break;
                         }

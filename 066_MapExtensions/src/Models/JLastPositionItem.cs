@@ -226,8 +226,8 @@ namespace Map.Extensions.Models
             }
 
             // Input is local time; subtracting the offset compares it with stored times.
-            DateTime? SD = string.IsNullOrEmpty(sd) ? (DateTime?)null : Parsers.parseDT(sd, DateTimeKind.Utc, false).Subtract(UTCOffset);
-            DateTime? ED = string.IsNullOrEmpty(ed) ? (DateTime?)null : Parsers.parseDT(ed, DateTimeKind.Utc, false).Subtract(UTCOffset);
+            DateTime? SD = string.IsNullOrEmpty(sd) ? null : Parsers.parseDT(sd, DateTimeKind.Utc, false).Subtract(UTCOffset);
+            DateTime? ED = string.IsNullOrEmpty(ed) ? null : Parsers.parseDT(ed, DateTimeKind.Utc, false).Subtract(UTCOffset);
             // Keeps notes that start at or after SD, or started earlier and end at or after SD or
             // have no end.
             if (SD.HasValue)

@@ -165,7 +165,7 @@ namespace Map.Extensions.Models
 				id,
 				sdUTC,
 				edUTC,
-				idrule == 0 ? (int?)null : idrule,
+				idrule == 0 ? null : idrule,
 				CurrentUser.Restrictions.PeriodOn
 				? CurrentUser.Restrictions.AllowedCars.PelriMex.Keys.ToArray()
 				: null

@@ -109,7 +109,7 @@ namespace Map.Extensions.Models
             result.AppDataOperation = (MRuleActionData)AppDataOperation;
             // An AppID of 0 or null is stored as null, which the constructor later reads as the
             // app option being off.
-            result.AppID = AppState ? ((AppID ?? 0) == 0 ? (int?)null : AppID) : null;
+            result.AppID = AppState ? ((AppID ?? 0) == 0 ? null : AppID) : null;
             return result;
 
             // Splits the targets, keeps only entries the channel validator accepts or that pass

@@ -230,7 +230,7 @@ namespace Map.Extensions.Models
 			item.IgnoreTooFast = IgnoreTooFast;
 			item.MinDuration = MinDuration;
 			item.ExecType = (MRuleExecuteType)ExecType;
-			item.WindowSize = WindowSize <= 0 ? null : (TimeSpan?)TimeSpan.FromMinutes(WindowSize);
+			item.WindowSize = WindowSize <= 0 ? null : TimeSpan.FromMinutes(WindowSize);
 			(p1.ParameterType, p1.Parameter) = parseParameter(Param);
 			item.Condition = new RuleCondition(RuleParamCondition.AND, new RuleParamItem[] { p1 });
 			item.Schedule = new MRuleSchedule()

@@ -184,7 +184,7 @@ namespace Map.Extensions.Models
                 // gets a key. Duplicate filter names throw.
                 return !parmsInfo.IsValid()
                     ? null
-                    : (object)data[parmsInfo.creationIndex].GetValue(index);
+                    : data[parmsInfo.creationIndex].GetValue(index);
             }
         );
 

@@ -41,7 +41,7 @@ namespace Map.Extensions.Models
             var n = stg.Notes.Find(ID);
             if (n is null) n = new DBNote() { _Created = DateTime.UtcNow, UID = Guid.NewGuid() };
             n.SD = Parsers.parseDT(SD, DateTimeKind.Utc, false);
-            n.ED = !string.IsNullOrEmpty(ED) ? Parsers.parseDT(ED, DateTimeKind.Utc, false) : (DateTime?)null;
+            n.ED = !string.IsNullOrEmpty(ED) ? Parsers.parseDT(ED, DateTimeKind.Utc, false) : null;
             n.IDCAR = IDCAR;
             n.Lat = Lat;
             n.Lng = Lng;

@@ -20,7 +20,7 @@ namespace Map.Extensions.Models
             switch (s.SType)
             {
                 case RScheduleType.OneTime:
-                    next = sd > now ? sd : (DateTime?)null;
+                    next = sd > now ? sd : null;
                     break;
                 case RScheduleType.Daily:
                     if (sd > now)

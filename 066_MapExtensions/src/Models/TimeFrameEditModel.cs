@@ -44,8 +44,8 @@ namespace Map.Extensions.Models {
 		) {
 
 			DBLayer.DBUser user = stg.Users.Find( id ) .ThrowIfNull( Common.AccessDenied );
-			( !( ( IUserInfo ) new UserInfo( stg    , allowedOrgStore, systemParams,
-                          user   , false, null   ) )
+			( !new UserInfo( stg    , allowedOrgStore, systemParams,
+                          user   , false, null   )
 			    .HasGlobalRight( RoleRights.SystemAdmin_port, false ) )         .ThrowIfNot( Common.AccessDenied );
 
 			Item = user;
@@ -58,7 +58,7 @@ namespace Map.Extensions.Models {
 			VED  = user.VEDUTC?.Add( UTCOffset ).ToShortDateTimeString() ?? "";
 			// Only whole hours of the offset reach the schedule, so a +5:30 offset shifts it by 5
 			// hours and the 30 minutes are dropped.
-			Schedule = new EditTimeFrameScheduleModel( user.EnabledSchedule.OrDefault().Shift( ( int ) UTCOffset.Hours ) );
+			Schedule = new EditTimeFrameScheduleModel( user.EnabledSchedule.OrDefault().Shift( UTCOffset.Hours ) );
 
 			Cars = new JTreeItem[0];
 			Geos = new JTreeItem[0];

@@ -39,10 +39,10 @@ namespace Map.Extensions.Models
                 throwIfCantModified(stg, CurrentUser, tu, RoleRights.UserChange);
 
             var user = tu;
-            user.SDUTC = !string.IsNullOrEmpty(SD) && SD != "null" ? DateTime.ParseExact(SD, DT_FORMAT, System.Globalization.CultureInfo.InvariantCulture).Subtract(UTCOffset) : (DateTime?)null;
-            user.EDUTC = !string.IsNullOrEmpty(ED) && ED != "null" ? DateTime.ParseExact(ED, DT_FORMAT, System.Globalization.CultureInfo.InvariantCulture).Subtract(UTCOffset) : (DateTime?)null;
-            user.VSDUTC = !string.IsNullOrEmpty(VSD) && VSD != "null" ? DateTime.ParseExact(VSD, DT_FORMAT, System.Globalization.CultureInfo.InvariantCulture).Subtract(UTCOffset) : (DateTime?)null;
-            user.VEDUTC = !string.IsNullOrEmpty(VED) && VED != "null" ? DateTime.ParseExact(VED, DT_FORMAT, System.Globalization.CultureInfo.InvariantCulture).Subtract(UTCOffset) : (DateTime?)null;
+            user.SDUTC = !string.IsNullOrEmpty(SD) && SD != "null" ? DateTime.ParseExact(SD, DT_FORMAT, System.Globalization.CultureInfo.InvariantCulture).Subtract(UTCOffset) : null;
+            user.EDUTC = !string.IsNullOrEmpty(ED) && ED != "null" ? DateTime.ParseExact(ED, DT_FORMAT, System.Globalization.CultureInfo.InvariantCulture).Subtract(UTCOffset) : null;
+            user.VSDUTC = !string.IsNullOrEmpty(VSD) && VSD != "null" ? DateTime.ParseExact(VSD, DT_FORMAT, System.Globalization.CultureInfo.InvariantCulture).Subtract(UTCOffset) : null;
+            user.VEDUTC = !string.IsNullOrEmpty(VED) && VED != "null" ? DateTime.ParseExact(VED, DT_FORMAT, System.Globalization.CultureInfo.InvariantCulture).Subtract(UTCOffset) : null;
             user.PeriodOn = State;
             user.EnabledType = (UserEnableType)EnabledType;
             user.EnabledSchedule = Schedule != null ? Schedule.Shift(-UTCOffset.Hours) : ((DailyScheduleItem[])null).OrDefault();

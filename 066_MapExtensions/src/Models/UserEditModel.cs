@@ -308,7 +308,7 @@ namespace Map.Extensions.Models
                         IDC = item.IDC,
                         IDROLE = item.IDROLE,
                         IDUSER = iduser,                        
-                        IDVTC = item.IDVT == 0 ? (int?)null : item.IDVT,
+                        IDVTC = item.IDVT == 0 ? null : item.IDVT,
                         _Created = DateTime.UtcNow
                     }, false);
                 else tr.Save(new DBOrgGroupRole()

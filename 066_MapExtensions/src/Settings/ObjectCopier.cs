@@ -151,9 +151,9 @@ namespace Map.Extensions.Settings
             if (item.ConfigStore != null)
             {
                 var store = serializerElements.UnpackSingleObject(item.ConfigStore);
-                ((GroupStore)store).GUID = item.UID;
-                ((GroupStore)store).Name = item.Name;
-                ((GroupStore)store).ParentGUID = targetGroup?.UID ?? Guid.Empty;
+                store.GUID = item.UID;
+                store.Name = item.Name;
+                store.ParentGUID = targetGroup?.UID ?? Guid.Empty;
                 item.ConfigStore = serializerElements.PackSingleObject(store);
             }
 

@@ -54,7 +54,7 @@ namespace Map.Extensions.Settings
 
                 // The store type follows the item type: ElementStore for elements, GroupStore for
                 // groups.
-                var gstore = r.Item.Type == GroupNodeType.Element ? (GroupStore) new ElementStore(node) : new GroupStore(node);
+                var gstore = r.Item.Type == GroupNodeType.Element ? new ElementStore(node) : new GroupStore(node);
 
                 if (msparms.ElementType != ElementType.GeoFence)
                 {

@@ -32,10 +32,10 @@ namespace Map.Extensions.Settings.Converters
 
             // Only double and decimal values are accepted; any other stored type yields null
             // rather than an exception.
-            val.minSpeed = (speedMin.value == null) ? null : (speedMin.value is double ? (double)speedMin.value : ((speedMin.value is decimal) ? ((double)((decimal)speedMin.value)) : (double?)null));
+            val.minSpeed = (speedMin.value == null) ? null : (speedMin.value is double ? (double)speedMin.value : ((speedMin.value is decimal) ? ((double)((decimal)speedMin.value)) : null));
 
             val.maxSpeed = null;
-            val.maxSpeed = (speedMax.value == null) ? null : (speedMax.value is double ? (double)speedMax.value : ((speedMax.value is decimal) ? ((double)((decimal)speedMax.value)) : (double?)null));
+            val.maxSpeed = (speedMax.value == null) ? null : (speedMax.value is double ? (double)speedMax.value : ((speedMax.value is decimal) ? ((double)((decimal)speedMax.value)) : null));
 
             return val;
         }

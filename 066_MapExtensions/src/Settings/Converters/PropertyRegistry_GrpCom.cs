@@ -125,10 +125,10 @@ namespace Map.Extensions.Settings.Converters
 		object fixType(PropType type, object value)
 		{
 			return value == null ? null:
-			type == PropType.guid ? value is String s && Guid.TryParse(s, out var g) ? (object)g : null :
-			type == PropType.spradio ? value is String s1 && Guid.TryParse(s1, out var g1) ? (object)g1 : null :
-			type == PropType.mpradio ? value is String s2 && Guid.TryParse(s2, out var g2) ? (object)g2 : null :
-			type == PropType.popup ? value is String s3 && Guid.TryParse(s3, out var g3) ? (object)g3 : null :
+			type == PropType.guid ? value is String s && Guid.TryParse(s, out var g) ? g : null :
+			type == PropType.spradio ? value is String s1 && Guid.TryParse(s1, out var g1) ? g1 : null :
+			type == PropType.mpradio ? value is String s2 && Guid.TryParse(s2, out var g2) ? g2 : null :
+			type == PropType.popup ? value is String s3 && Guid.TryParse(s3, out var g3) ? g3 : null :
 			value;
 
 		}

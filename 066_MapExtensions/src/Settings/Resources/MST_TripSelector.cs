@@ -168,7 +168,7 @@ namespace Map.Extensions.Settings.Resources
             // default settings.
             object[] getTemplates()
             {
-                return repositoryTypeGridColumnItems.Select(p => (object)new { type = (int)(TripSharerType)p.Value, settings = (object)TripSharer.getDefaultSettings((TripSharerType)p.Value) }).ToArray();
+                return repositoryTypeGridColumnItems.Select(p => (object)new { type = (int)(TripSharerType)p.Value, settings = TripSharer.getDefaultSettings((TripSharerType)p.Value) }).ToArray();
             }
         }
     }
