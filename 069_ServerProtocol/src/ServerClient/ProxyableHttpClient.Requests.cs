@@ -152,7 +152,7 @@ namespace ServerClient
             using (Stream stream = response.GetResponseStream())
             {
                 JsonReader reader = (response.ContentType ?? string.Empty).StartsWith(ContentTypeBson, StringComparison.OrdinalIgnoreCase)
-                    ? (JsonReader)new BsonReader(stream)
+                    ? new BsonReader(stream)
                     : new JsonTextReader(new StreamReader(stream, Encoding));
                 using (reader)
                     return JsonSerializer.CreateDefault().Deserialize<T>(reader);

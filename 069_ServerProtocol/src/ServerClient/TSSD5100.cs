@@ -251,7 +251,7 @@ namespace ServerClient {
         /// </summary>
         public string CreatePersistentToken(PersistentTokenType tokenType, ManualResetEventSlim resetEvent = null) {
             // The token request has no body; the path depends on the token type.
-            var response = this.adapter.GetObject<object, AuthResponse>(this.GetTokenPath(tokenType), (object)null, false, resetEvent);
+            var response = this.adapter.GetObject<object, AuthResponse>(this.GetTokenPath(tokenType), null, false, resetEvent);
             if (response.Result == OperationResult.Ok) {
                 return response.Token;
             }

@@ -65,7 +65,7 @@ namespace ServerProtocol
         {
             var buffer = new byte[Math.Max(0, count)];
             int read = reader.BaseStream.ReadBytes(buffer, 0, buffer.Length, resetEvent,
-                progress == null ? (ServerProtocol.Universal.InternalProgressDelegate)null : (received, total) => progress(received));
+                progress == null ? null : (received, total) => progress(received));
             if (read < buffer.Length)
                 Array.Resize(ref buffer, read);
             return buffer;

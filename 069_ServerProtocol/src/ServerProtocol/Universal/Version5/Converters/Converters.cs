@@ -38,7 +38,7 @@ namespace ServerProtocol.Universal.Version5.Converters
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             if (reader.TokenType == JsonToken.Null)
-                return objectType == typeof(TimeSpan?) ? (object)null : TimeSpan.Zero;
+                return objectType == typeof(TimeSpan?) ? null : TimeSpan.Zero;
             return TimeSpan.FromSeconds(Convert.ToInt64(reader.Value, CultureInfo.InvariantCulture));
         }
 
