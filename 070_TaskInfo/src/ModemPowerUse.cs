@@ -21,7 +21,7 @@ namespace TaskInfo
                     {
                         case 0:
 
-                            if (splitData.Length != (int)0x4)
+                            if (splitData.Length != 0x4)
                                 return;
 
                             break;

@@ -20,7 +20,7 @@ namespace TaskInfo
                     {
                         case 0:
 
-                            if (splitData.Length != (int)0x3)
+                            if (splitData.Length != 0x3)
                                 return;
 
                             break;

@@ -210,12 +210,12 @@ namespace TaskInfo
             IsPowerCan = false;
             ArrayConfigCanDd = new ConfigCanDd[]
             {
-                new ConfigCanDd{ IsUse=true, indexAg=0, Mask=((uint)0x18fefc01),K=0.4,Tank=0, IsLiter=false },
-                new ConfigCanDd{ IsUse=true, indexAg=1, Mask=((uint)0x18fefc02),K=0.4,Tank=0, IsLiter=false },
-                new ConfigCanDd{ IsUse=true, indexAg=2, Mask=((uint)0x18fefc03),K=0.4,Tank=0, IsLiter=false },
-                new ConfigCanDd{ IsUse=true, indexAg=3, Mask=((uint)0x18fefc04),K=0.4,Tank=0, IsLiter=false },
-                new ConfigCanDd{ IsUse=true, indexAg=4, Mask=((uint)0x18fefc05),K=0.4,Tank=0, IsLiter=false },
-                new ConfigCanDd{ IsUse=true, indexAg=5, Mask=((uint)0x18fefc06),K=0.4,Tank=0, IsLiter=false }
+                new ConfigCanDd{ IsUse=true, indexAg=0, Mask=0x18fefc01,K=0.4,Tank=0, IsLiter=false },
+                new ConfigCanDd{ IsUse=true, indexAg=1, Mask=0x18fefc02,K=0.4,Tank=0, IsLiter=false },
+                new ConfigCanDd{ IsUse=true, indexAg=2, Mask=0x18fefc03,K=0.4,Tank=0, IsLiter=false },
+                new ConfigCanDd{ IsUse=true, indexAg=3, Mask=0x18fefc04,K=0.4,Tank=0, IsLiter=false },
+                new ConfigCanDd{ IsUse=true, indexAg=4, Mask=0x18fefc05,K=0.4,Tank=0, IsLiter=false },
+                new ConfigCanDd{ IsUse=true, indexAg=5, Mask=0x18fefc06,K=0.4,Tank=0, IsLiter=false }
             };
             IsAlertIButton = false;
             IntervalAlertIButton = 120;
