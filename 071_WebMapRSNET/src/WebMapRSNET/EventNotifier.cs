@@ -44,11 +44,11 @@ namespace WebMapRSNET
       // An empty Token selects the direct transport. Any token routes through NotifyChannel_MGS
       // instead.
       registerChannel<NotifyChannelBase>(settings.SMTP, NotifyType.Mail, (cfg) =>
-        string.IsNullOrEmpty(cfg.Token) ? (NotifyChannelBase)new NotifyChannelSMTP(container, cfg as RemoteElement) : new NotifyChannel_MGS(container, cfg as RemoteElement, NotifyType.Mail, ChannelType.SMTP));
+        string.IsNullOrEmpty(cfg.Token) ? new NotifyChannelSMTP(container, cfg as RemoteElement) : new NotifyChannel_MGS(container, cfg as RemoteElement, NotifyType.Mail, ChannelType.SMTP));
       registerChannel<NotifyChannelBase>(settings.JABBER, NotifyType.Jabber, (cfg) =>
-        string.IsNullOrEmpty(cfg.Token) ? (NotifyChannelBase)new NotifyChannelJabber(container, cfg as JabberElement) : new NotifyChannel_MGS(container, cfg as RemoteElement, NotifyType.Jabber, ChannelType.Jabber));
+        string.IsNullOrEmpty(cfg.Token) ? new NotifyChannelJabber(container, cfg as JabberElement) : new NotifyChannel_MGS(container, cfg as RemoteElement, NotifyType.Jabber, ChannelType.Jabber));
       registerChannel<NotifyChannelBase>(settings.SMS, NotifyType.SMS, (cfg) =>
-        string.IsNullOrEmpty(cfg.Token) ? (NotifyChannelBase)new NotifyChannelSMS(container, cfg as SMSElement) : new NotifyChannel_MGS(container, cfg as SMSElement, NotifyType.SMS, ChannelType.SMS));
+        string.IsNullOrEmpty(cfg.Token) ? new NotifyChannelSMS(container, cfg as SMSElement) : new NotifyChannel_MGS(container, cfg as SMSElement, NotifyType.SMS, ChannelType.SMS));
       /// Telegram
       if (!string.IsNullOrEmpty(settings.Telegram?.Token))
         registerChannel(settings.Telegram, NotifyType.Telegram, (cfg) => new NotifyChannel_MGS(container, cfg, NotifyType.Telegram, ChannelType.Telegram));

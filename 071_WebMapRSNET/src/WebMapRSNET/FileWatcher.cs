@@ -179,7 +179,7 @@ namespace WebMapRSNET
           logger.Debug(LOG_HAVE_RULES, ID, item.ID, tab, fin);
           // Stamped before the container is queued for rule checks.
           ic.LastRequested = DateTime.Now;
-          checkQueue.Enqueue(new EventSource(ic, (RuleContainer)null, false));
+          checkQueue.Enqueue(new EventSource(ic, null, false));
         }
         catch (Exception ex)
         {

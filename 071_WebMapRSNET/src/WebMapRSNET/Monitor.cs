@@ -95,7 +95,7 @@ namespace WebMapRSNET {
                       DT = p.Timestamp
                       , Lat = p.Coord.latitude
                       , Lng = p.Coord.longitude
-                      , Values = (object[])p.Values
+                      , Values = p.Values
                     })).ToArray()
       };
     }

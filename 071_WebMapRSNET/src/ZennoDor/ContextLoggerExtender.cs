@@ -51,7 +51,7 @@ namespace ZennoDor
 		{
 			if ( scope?.CurrentScope != null )
 				if ( scope.CurrentScope.Name is GlobalSettingsService gss )
-					return $"[{gss.ID.ToString( )}{( ( (Classes.GlobalSettings)gss ).CurrentScheme != null ? "->" + ( (Classes.GlobalSettings)gss ).CurrentScheme.Name : "" )}]: ";
+					return $"[{gss.ID.ToString( )}{( gss.CurrentScheme != null ? "->" + gss.CurrentScheme.Name : "" )}]: ";
 				else if ( scope.CurrentScope.Name is string s )
 					return $"[{ scope.CurrentScope.Name?.ToString( ) }]: ";
 

@@ -157,7 +157,7 @@ namespace WebMapRSNET.Notify
                     case MRuleWSDataType.XML:
                         // For OBJXML only the "object" child is sent. If that child is missing, an
                         // empty body goes out.
-                        var message = nc.rule.Rule.Action.WSDataType == (Int32)MRuleWSDataType.JSON ? ((object)AutoGRAPHMonitor.ExtendersPrepareMessage.PrepareObjectJSON(nc.rule, element, nc.item, nc.container)).ToJson() : AutoGRAPHMonitor.ExtendersPrepareMessage.PrepareObjectXML(nc.rule, element, nc.item, nc.container).Element("object")?.ToString() ?? "";
+                        var message = nc.rule.Rule.Action.WSDataType == (Int32)MRuleWSDataType.JSON ? AutoGRAPHMonitor.ExtendersPrepareMessage.PrepareObjectJSON(nc.rule, element, nc.item, nc.container).ToJson() : AutoGRAPHMonitor.ExtendersPrepareMessage.PrepareObjectXML(nc.rule, element, nc.item, nc.container).Element("object")?.ToString() ?? "";
                         sendRequest(nc.rule.Rule.Action.WSUrl, (MRuleWSMethod)nc.rule.Rule.Action.WSMethod, message, nc.rule.Rule.Action.WSDataType == (Int32)MRuleWSDataType.JSON ? MIME_JSON : MIME_XML);
                         break;
                     case MRuleWSDataType.RawJSON:
