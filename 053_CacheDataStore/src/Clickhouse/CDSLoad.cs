@@ -10,8 +10,7 @@ namespace CacheDataStore.Clickhouse {
         /// </summary>
         public Dictionary<Guid, CacheFindResult> Find(int idorg, DateTime sd, DateTime ed, string stageName, Guid[] pelrimex, int[] valueInts, Guid[] valueUIDs, bool withValues)
         {
-            var items = new Dictionary<Guid, CacheFindResult>();
-            return items;
+            return new Dictionary<Guid, CacheFindResult>();
         }
     }
 }

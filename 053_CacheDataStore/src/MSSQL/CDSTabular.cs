@@ -41,8 +41,7 @@ namespace CacheDataStore.MSSQL
 						Array.Copy(BitConverter.GetBytes(d), 0, result, j, 4);
 					}
 
-					var ret = ExtendersCommon.GZipPack(result);
-					return ret;
+					return ExtendersCommon.GZipPack(result);
 				},
 				[ReturnType.TYPE_RUN] = (dataIn, from, to) =>
 				{
@@ -60,8 +59,7 @@ namespace CacheDataStore.MSSQL
 						Array.Copy(BitConverter.GetBytes(d), 0, result, j, 4);
 					}
 
-					var ret = ExtendersCommon.GZipPack(result);
-					return ret;
+					return ExtendersCommon.GZipPack(result);
 				},
 				[ReturnType.TYPE_TIMESPAN] = (dataIn, from, to) =>
 				{
@@ -76,8 +74,7 @@ namespace CacheDataStore.MSSQL
 						Array.Copy(BitConverter.GetBytes((int)ddd[i].TotalSeconds), 0, result, j, 4);
 					}
 
-					var ret = ExtendersCommon.GZipPack(result);
-					return ret;
+					return ExtendersCommon.GZipPack(result);
 				},
 				[ReturnType.TYPE_BYTE] = RLEPack<byte>(),
 				[ReturnType.TYPE_BOOL] = RLEPack<bool>(),
@@ -102,8 +99,7 @@ namespace CacheDataStore.MSSQL
 							Array.Copy(BitConverter.GetBytes((float)(ddd[i - 1].longitude - ddd[i].longitude)), 0, result, j + 4, 4);
 						}
 
-						var ret = ExtendersCommon.GZipPack(result);
-						return ret;
+						return ExtendersCommon.GZipPack(result);
 					}
 				}
 			};

@@ -254,8 +254,7 @@ where	sc.object_id = object_id(@Name)"
 			var sb = new StringBuilder();
 			sb.AppendLine(string.Join("\t", dt.Columns.OfType<DataColumn>().Select(p => p.ColumnName)));
 			foreach (DataRow row in dt.Rows.OfType<DataRow>()) sb.AppendLine(string.Join("\t", row.ItemArray.Select(p => p == null ? "NULL" : p.ToString())));
-			var s = sb.ToString();
-			return s;
+			return sb.ToString();
 		}
 
 		/// <summary>
@@ -373,8 +372,7 @@ where	sc.object_id = object_id(@Name)"
 				dtTarget.Rows.Add(list.ToArray());
 			}
 
-			var res = hourlySlices.Except(dt).ToArray();
-			return res;
+			return hourlySlices.Except(dt).ToArray();
 		}
 
 		void convertStages(DataTable dtTarget, DataArrays arr, TemporaryStageItem[] stageItems, SimpleObjectItem car, Dictionary<string, DevPrmInfo> parmNames) {
