@@ -162,8 +162,7 @@ namespace DataLoader
             r.Headers.Add(HDR_AUTHORIZATION, $"Basic {Convert.ToBase64String(Encoding.Convert(Encoding.Default, Encoding.UTF8, Encoding.Default.GetBytes(userName + ":" + userPass)))}");
             // gettoken has no body, so ContentLength must be set to zero explicitly for the POST.
             r.ContentLength = 0;
-            var tokens = getResponse<RGetToken>(r.GetResponse(), false);
-            return tokens;
+            return getResponse<RGetToken>(r.GetResponse(), false);
         }
         // обработать запрос и получить одиночный объект
         RESPONSE sendRequest<RESPONSE>(string urlSuffix, object o, bool contentJson = true)
@@ -317,12 +316,11 @@ namespace DataLoader
             };
             var resp = sendRequest<RGetDataResult>("data/getdata", body);
 
-            ResponseData[] result = (from devData in resp.Devices
+            return (from devData in resp.Devices
                                      let rq = dict.TryGetValue(devData.ID, out var reqData) ? reqData : null
                                      where rq != null
                                      let response = new ResponseData(devData, rq)
                                      select response).Where(p => p != null).ToArray();
-            return result;
         }
         // получаем информацию об устройстве из ответа сервера
         public GetDeviceListResult GetDeviceList(string userName)
@@ -667,8 +665,7 @@ namespace DataLoader
         {
             var req = new RUserApi(null, null, true);
             var resp = sendRequest<RObjectResult>("userapi/get/userlist", true, req);
-            var users = resp.Objects.Where(p => p.Type == RObjectType.User).Select(p => p.Name).ToArray();
-            return users;
+            return resp.Objects.Where(p => p.Type == RObjectType.User).Select(p => p.Name).ToArray();
         }
 
         /// <summary>

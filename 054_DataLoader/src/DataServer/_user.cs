@@ -380,8 +380,7 @@ namespace DataServer
         IEnumerable<ServerUser> IUserValidator.GetUsers()
         {
             // Only top-level users are listed. Folders without UserSettings.ini give null entries.
-            var users = Directory.EnumerateDirectories(UsersDirectory).Select(p => ServerUser.Load(p, Path.GetFileName(p))).ToArray();
-            return users;
+            return Directory.EnumerateDirectories(UsersDirectory).Select(p => ServerUser.Load(p, Path.GetFileName(p))).ToArray();
         }
 #pragma warning restore
 

@@ -250,8 +250,7 @@ namespace DataLoader.ServerLoader
             // Keeps only the part of the name after its first eight characters, which drops the
             // seven-digit device ID and the dash (for example "0001234-240115" gives "240115"). A
             // name shorter than eight characters throws ArgumentOutOfRangeException.
-            var name = Path.GetFileNameWithoutExtension(fullName).Substring(8);
-            return name;
+            return Path.GetFileNameWithoutExtension(fullName).Substring(8);
         }
 
         protected virtual IEnumerable<T> GetData<T>(IEnumerable<RequestData> devices, bool onlyHeaders,
