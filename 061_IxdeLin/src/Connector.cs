@@ -81,8 +81,7 @@ namespace IxdeLin
             if (resp.StatusCode == HttpStatusCode.OK)
             {
                 var respJson = await resp.Content.ReadAsStringAsync().ConfigureAwait(false);
-                var respExec = JsonConvert.DeserializeObject<RESP>(respJson, jsonSettings);
-                return respExec;
+                return JsonConvert.DeserializeObject<RESP>(respJson, jsonSettings);
             }
             else
             {
