@@ -83,8 +83,7 @@ namespace ImportExport
                     }
                 });
             logger.Info("Import/Schema [{0}]: completed, {1} ms", org.ID, (int) DateTime.Now.Subtract(start).TotalMilliseconds);
-            var ret = new GarraTix.Classes.SchemaOperationResult(true) {ServerVersion = WebConsts.CurrentVersionText, ID = org.ID, UID = org.UID, Name = org.Name};
-            return ret;
+            return new GarraTix.Classes.SchemaOperationResult(true) {ServerVersion = WebConsts.CurrentVersionText, ID = org.ID, UID = org.UID, Name = org.Name};
         }
 
         // PRIVATE METHODS PART

@@ -69,7 +69,7 @@ namespace ImportExport.TrackExporters
             if (coords.Length < 2) return null;
             var startPoint = data.udt[startPos].Add(UTCOffset).ToShortDateTimeString();
             var endPoint = data.udt[endPos].Add(UTCOffset).ToShortDateTimeString();
-            var obj = new
+            return new
             {
                 type = "Feature",
                 geometry = new
@@ -86,7 +86,6 @@ namespace ImportExport.TrackExporters
                     { "UTC offset", UTCOffset }
                 }           
             };
-            return obj;
         }
 
         /// <summary>
