@@ -205,8 +205,7 @@ namespace Map.Extensions {
             // the zip.
             if (Item.ZipPack) items = saveToZIP(Item, items, period);
             if (Item.SaveToDir.Any()) saveToFolder(items, Item.SaveToDir, period);
-            var mailSentTo = sendToMail(items, ReportNames, period);
-            return mailSentTo;
+            return sendToMail(items, ReportNames, period);
         }
 
         #region Handlers

@@ -157,8 +157,7 @@ namespace Map.Extensions.Builders
 
             var childCount = settings.HierarchyElementCount(stg, ElementType.Device, data.ToPelriMex());
             // Subgroups missing from the count result get zero rather than being dropped.
-            var vcount = data.ToDictionary(p => p, p => childCount.TryGetValue(p.ID, out var ccount) ? ccount : 0);
-            return vcount;
+            return data.ToDictionary(p => p, p => childCount.TryGetValue(p.ID, out var ccount) ? ccount : 0);
         }
 
         JCarNode[] getCars(DBStorage stg, SimpleObjectItem[] allCars, SubNodesFlags flags, TimeZoneInfo TZInfo, bool isMobileApplication)

@@ -293,8 +293,7 @@ namespace Map.Extensions.Builders
                         throw new WebDataException("Unsupported type: " + type.ToString());
                 }
             }
-            var maps_pelrimex = query.Convert();
-            return maps_pelrimex;
+            return query.Convert();
         }
     }
 }
