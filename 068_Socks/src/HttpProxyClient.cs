@@ -86,8 +86,7 @@ namespace Socks
 		{
 			var connection = CreateWebRequest(destinationHost, destinationPort);
 			var response = connection.GetResponse();
-			var stream = new HttpTunnelConnection(response);
-			return stream;
+			return new HttpTunnelConnection(response);
 		}
 
 		override public HttpWebRequest CreateWebRequest(string url)
@@ -173,8 +172,7 @@ internal partial class HttpTunnelConnection : ProxyConnectionBase
 
 	private Socket CreateSocket(NetworkStream Stream)
 	{
-		Socket ret = (Socket)Stream.GetType().GetProperty("Client", flags).GetValue(Stream, null);
-		return ret;
+		return (Socket)Stream.GetType().GetProperty("Client", flags).GetValue(Stream, null);
 	}
 
 	/// <summary>
