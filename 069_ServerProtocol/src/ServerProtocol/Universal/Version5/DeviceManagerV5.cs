@@ -60,12 +60,11 @@ namespace ServerProtocol.Universal.Version5
     {
       // The requests are wrapped lazily and enumerated by the loader, so the caller's sequence
       // must not change until this returns. A null sequence throws before any request is sent.
-      List<DeviceCommandResponse> result = _dataLoader.GetDevicesObjects<DeviceManaging.DeviceCommandRequest, DeviceCommandResponse>(
+      return _dataLoader.GetDevicesObjects<DeviceManaging.DeviceCommandRequest, DeviceCommandResponse>(
                                                                       SuffixSchemeSendCommand,
                                                                       requests.Select( r=> new DeviceManaging.DeviceCommandRequest(r) ),
                                                                       false,
                                                                       resetEvent);
-      return result;
     }
 
     /// <inheritdoc />
@@ -150,13 +149,12 @@ namespace ServerProtocol.Universal.Version5
     {
       // All status overloads meet here, so the endpoint, serialization mode and batching rules are
       // kept in one place.
-      List<DeviceCommandStatusResponse> result =
+      return
         _dataLoader.GetDevicesObjects<ServerClient.DeviceCommandStatus, DeviceCommandStatusResponse>(
           SuffixSchemeCheckCommandStatus,
           requests,
           false,
           resetEvent);
-      return result;
     }
 
     #endregion

@@ -94,20 +94,17 @@ namespace ServerProtocol.Universal.Version5
 
         public override SchemeRevisionList GetSchemeRevisions(Guid schemeId, ManualResetEventSlim resetEvent = null)
         {
-            var res = GetSchemesObjects<SchemeRequest, SchemeRevisionList>(SuffixSchemeGetRevisions, new SchemeRequest { Id = schemeId }, resetEvent);
-            return res;
+            return GetSchemesObjects<SchemeRequest, SchemeRevisionList>(SuffixSchemeGetRevisions, new SchemeRequest { Id = schemeId }, resetEvent);
         }
 
         public override LastSchemeRevison GetLastSchemeRevision(Guid schemeId, ManualResetEventSlim resetEvent = null)
         {
-            var res = GetSchemesObjects<SchemeRequest, LastSchemeRevison>(SuffixSchemeGetRevision, new SchemeRequest { Id = schemeId }, resetEvent);
-            return res;
+            return GetSchemesObjects<SchemeRequest, LastSchemeRevison>(SuffixSchemeGetRevision, new SchemeRequest { Id = schemeId }, resetEvent);
         }
 
         public override SchemeStructure GetSchemeStructure(SchemeInfo schemeInfo, ManualResetEventSlim resetEvent = null)
         {
-            var res = GetSchemesObjects<SchemeInfo, SchemeStructure>(SuffixSchemeGetStructure, schemeInfo, resetEvent);
-            return res;
+            return GetSchemesObjects<SchemeInfo, SchemeStructure>(SuffixSchemeGetStructure, schemeInfo, resetEvent);
         }
 
         public override bool HasFullAccessRights(SchemeInfo schemeInfo, ManualResetEventSlim resetEvent = null)
@@ -227,20 +224,18 @@ namespace ServerProtocol.Universal.Version5
 
         public override List<SchemeUserRightsCollectionResult> GetUserRights(IEnumerable<Guid> schemePelrimex, ManualResetEventSlim resetEvent = null)
         {
-            List<SchemeUserRightsCollectionResult> res =
+            return
                 GetSchemesObjects<SchemeRequest, SchemeUserRightsCollectionResult>(SuffixSchemeGetRights,
                                                                                    schemePelrimex.Select(
                                                                                        id =>
                                                                                        new SchemeRequest { Id = id }),
                                                                                    resetEvent);
-            return res;
         }
 
         public override SchemeUserRightsResult SetUserRights(SchemeUserRightsCollection userRightsCollection)
         {
-            var res = GetSchemesObjects<SchemeUserRightsCollection, SchemeUserRightsResult>(SuffixSchemeAddRights,
+            return GetSchemesObjects<SchemeUserRightsCollection, SchemeUserRightsResult>(SuffixSchemeAddRights,
                                                                                             userRightsCollection, null);
-            return res;
         }
 
         public override SchemeAccessResult DeleteScheme(SchemeInfo schemeInfo, bool deleteAllRevisions = false)

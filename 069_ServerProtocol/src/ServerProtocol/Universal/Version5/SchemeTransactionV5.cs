@@ -328,9 +328,8 @@ namespace ServerProtocol.Universal.Version5
     {
       // The request takes the sections through its constructor, while the pelrimex go in the
       // initializer.
-      var response = _schemeLoader.GetSchemesObjects<SchemeDeleteSectionsRequest, ServerClient.SectionsChangeResponse>(SuffixSchemeDeleteSection,
+      return _schemeLoader.GetSchemesObjects<SchemeDeleteSectionsRequest, ServerClient.SectionsChangeResponse>(SuffixSchemeDeleteSection,
         new SchemeDeleteSectionsRequest(schemeSections) { Transaction = _transactionGuid, Id = SchemeId, Revision = Revision }, resetEvent);
-      return response;
     }
 
     /// <summary>

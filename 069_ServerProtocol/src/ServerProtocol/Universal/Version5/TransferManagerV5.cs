@@ -76,13 +76,12 @@ namespace ServerProtocol.Universal.Version5
     {
       // Lazy projection: serverPelrimex is enumerated only when the loader builds the request.
       IEnumerable<TransferServerId> requests = serverPelrimex.Select( id=> new TransferServerId(){ Id = id}); 
-      List<TransferServerSettingsResponse> result =
+      return
         GetServersObjects<TransferServerId, TransferServerSettingsResponse>(
           SuffixServerGetSettings,
           requests,
           false,
           null);
-      return result;
     }
     
     /// <inheritdoc />
