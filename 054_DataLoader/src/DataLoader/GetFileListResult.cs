@@ -42,8 +42,8 @@ namespace DataLoader
                         FileName = p.values[FL_COL_NAME],
                         Modified = dt,
                         Length = int.Parse(p.values[FL_COL_LENGTH]),
-                        Hash = p.values.Length > 3 ? p.values[FL_COL_HASH] : "",
-                        User = p.values.Length > 4 ? p.values[FL_COL_USER] : defaultUserName,
+                        Hash = p.values.Length > FL_COL_HASH ? p.values[FL_COL_HASH] : "",
+                        User = p.values.Length > FL_COL_USER ? p.values[FL_COL_USER] : defaultUserName,
                         Source = source,
                         DeviceID = deviceId
                     };

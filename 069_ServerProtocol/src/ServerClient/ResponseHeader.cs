@@ -60,7 +60,7 @@ namespace ServerClient
             ResponseLength = stream.ReadInt32();//Считать размер ответа
             // This rejects a length shorter than the 14-byte header before any further field is
             // read.
-            if (ResponseLength < 14)//По протоколу длина GDP не может заканчиватся ранее этой границы
+            if (ResponseLength < HeaderLength)//По протоколу длина GDP не может заканчиватся ранее этой границы
                 throw new DataLoaderException(ServerErrorCode.MalformedPacket, null);//Выбросить исключение и оборвать загрузку
 
             Type = (RequestTypeV4)stream.ReadByte();//Считать тип
