@@ -25,7 +25,7 @@ namespace WebMapRS
         private RuleChecker ruleChecker;
         private EventNotifier eventNotifier;
         private DatabaseMonitor dbMonitor;
-        private Mutex m;
+        private Mutex mutex;
         internal ConfigSection settings;
 
         public WebMapRSService()
@@ -45,7 +45,7 @@ namespace WebMapRS
         {
             // Created as initially owned by the calling thread under Program.MUTEX_NAME. The
             // handle is disposed first thing in OnStop.
-            m = new Mutex(true, Program.MUTEX_NAME);
+            mutex = new Mutex(true, Program.MUTEX_NAME);
 
             // This reads the section afresh from configuration, while the components below use
             // this.settings. That field must already be assigned, or the next lines throw.
@@ -85,7 +85,7 @@ namespace WebMapRS
         /// </summary>
         protected override void OnStop()
         {
-            m?.Dispose();
+            mutex?.Dispose();
 
             Program.container.Resolve<IMessageBroadcaster>().Stop();
             // The null-conditional calls cover a start that threw before these fields were
