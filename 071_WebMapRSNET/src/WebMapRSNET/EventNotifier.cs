@@ -55,19 +55,19 @@ namespace WebMapRSNET
       // VIBER
       if (settings.Viber != null)
         if (string.IsNullOrEmpty(settings.Viber.Token))
-          logger.Warn(Strings.NotificationChannelSkipped.C("Viber"));
+          logger.Warn(Strings.NotificationChannelSkipped.FormatWith("Viber"));
         else
           registerChannel(settings.Viber, NotifyType.Viber, (cfg) => new NotifyChannel_MGS(container, cfg, NotifyType.Viber, ChannelType.Viber));
       // WHATSAPP
       if (settings.Whatsapp != null)
         if (string.IsNullOrEmpty(settings.Whatsapp.Token))
-          logger.Warn(Strings.NotificationChannelSkipped.C("WhatsApp"));
+          logger.Warn(Strings.NotificationChannelSkipped.FormatWith("WhatsApp"));
         else
           registerChannel(settings.Whatsapp, NotifyType.Whatsapp, (cfg) => new NotifyChannel_MGS(container, cfg, NotifyType.Whatsapp, ChannelType.Whatsapp));
       // SKYPE
       if (settings.Skype != null)
         if (string.IsNullOrEmpty(settings.Skype.Token))
-          logger.Warn(Strings.NotificationChannelSkipped.C("Skype"));
+          logger.Warn(Strings.NotificationChannelSkipped.FormatWith("Skype"));
         else
           registerChannel<NotifyChannel_MGS>(settings.Skype, NotifyType.Skype, (cfg) =>
             new NotifyChannel_MGS(container, cfg, NotifyType.Skype, ChannelType.Skype));

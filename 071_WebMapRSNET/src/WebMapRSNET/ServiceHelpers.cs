@@ -20,7 +20,7 @@ namespace WebMapRSNET
         /// <summary>
         /// The text with its {0}-style places filled.
         /// </summary>
-        internal static string C(this string format, params object[] args) => string.Format(format, args);
+        internal static string FormatWith(this string format, params object[] args) => string.Format(format, args);
 
         /// <summary>
         /// An absolute http(s) address.
