@@ -149,25 +149,25 @@ namespace BrariNo
 
     class MultiQueueObservableWrapper<MSG> : IDisposable where MSG : MessageBusEvent
     {
-        private readonly Subject<MSG> sc;
+        private readonly Subject<MSG> subject;
         private readonly IObservable<MSG> observable;
         private readonly ThreadSafeObject<Dictionary<Action<MSG>, IDisposable>> observers;
 
-        public bool HasObservers => sc.HasObservers;
+        public bool HasObservers => subject.HasObservers;
 
         internal MultiQueueObservableWrapper(bool onNextAsNewThread)
         {
-            sc = new Subject<MSG>();
+            subject = new Subject<MSG>();
             observers = new ThreadSafeObject<Dictionary<Action<MSG>, IDisposable>>(new Dictionary<Action<MSG>, IDisposable>());
             // With NewThreads, handlers run on the task pool, so Send returns before they finish.
-            observable = onNextAsNewThread ? sc.ObserveOn(TaskPoolScheduler.Default) : sc;
+            observable = onNextAsNewThread ? subject.ObserveOn(TaskPoolScheduler.Default) : subject;
         }
 
         public void OnNext(MSG item)
         {
             // Sends after Dispose are ignored instead of throwing.
-            if (!sc.IsDisposed)
-                sc.OnNext(item);
+            if (!subject.IsDisposed)
+                subject.OnNext(item);
         }
 
         public void Subscribe(Action<MSG> onItem, Func<MSG, bool> filter = null)
@@ -197,13 +197,13 @@ namespace BrariNo
                 o.Clear();
             });
 
-            sc.Dispose();
+            subject.Dispose();
         }
 
         public override string ToString()
         {
             // Count blocks until the subject completes, which never happens before disposal.
-            return $"Items={sc.Count()}";
+            return $"Items={subject.Count()}";
         }
     }
 }
