@@ -26,7 +26,7 @@ namespace AutoGRAPHTasksEditor
         /// The shell gateway. It finds chat modules, resolves geofence GUIDs and supplies the
         /// module caption.
         /// </summary>
-        internal IZennoDor i;
+        internal IZennoDor Shell;
         char[] chInvalidChars = Path.GetInvalidFileNameChars();  //Массив запрещенных символов для Task'a
 
         #region Локализуемые Elements
@@ -466,10 +466,10 @@ namespace AutoGRAPHTasksEditor
                     }
                     #endregion
 
-                    Guid[] arrGuids = i.GetModulesGuidArray(al => al is IChat);     //Выбираем все модули, реализующие интерфейс IChat
+                    Guid[] arrGuids = Shell.GetModulesGuidArray(al => al is IChat);     //Выбираем все модули, реализующие интерфейс IChat
                     for (int j = 0; j < arrGuids.Length; ++j)
                     {
-                        object retVal = i.ExecuteByAnotherProvider(shell => ExecuteSendFile(shell, strArchive), arrGuids[j]);
+                        object retVal = Shell.ExecuteByAnotherProvider(shell => ExecuteSendFile(shell, strArchive), arrGuids[j]);
                     }
                 }
         }
@@ -488,7 +488,7 @@ namespace AutoGRAPHTasksEditor
             // archive entry names.
             if (chInvalidChars.Any(IsInvalidChar))     //Имя Task'a содержит запрещенные символы
             {
-                XtraMessageBox.Show(strContainsInvalidChars, i.GetModuleInfo(i.Guid).Caption);
+                XtraMessageBox.Show(strContainsInvalidChars, Shell.GetModuleInfo(Shell.Guid).Caption);
                 return;
             }
 
@@ -519,10 +519,10 @@ namespace AutoGRAPHTasksEditor
                 msArchive.Close();
             }
 
-            Guid[] arrGuids = i.GetModulesGuidArray(al => al is IChat);     //Выбираем все модули, реализующие интерфейс IChat
+            Guid[] arrGuids = Shell.GetModulesGuidArray(al => al is IChat);     //Выбираем все модули, реализующие интерфейс IChat
             for (int j = 0; j < arrGuids.Length; ++j)
             {
-                object retVal = i.ExecuteByAnotherProvider(shell => ExecuteSendData(shell, dictFiles), arrGuids[j]);
+                object retVal = Shell.ExecuteByAnotherProvider(shell => ExecuteSendData(shell, dictFiles), arrGuids[j]);
             }
         }
 
@@ -532,12 +532,12 @@ namespace AutoGRAPHTasksEditor
         private bool CanSendTask()
         {
             bool bCanSend = false;
-            Guid[] arrGuids = i.GetModulesGuidArray(al => al is IChat);     //Выбираем все модули, реализующие интерфейс IChat
+            Guid[] arrGuids = Shell.GetModulesGuidArray(al => al is IChat);     //Выбираем все модули, реализующие интерфейс IChat
             for (int j = 0; j < arrGuids.Length; ++j)
             {
                 // bCanSend is passed by ref through the lambda. The loop stops at the first module
                 // that sets it, so sending is enabled if any one chat module can send.
-                object retVal = i.ExecuteByAnotherProvider(shell => ExecuteCanSend(shell, ref bCanSend), arrGuids[j]);
+                object retVal = Shell.ExecuteByAnotherProvider(shell => ExecuteCanSend(shell, ref bCanSend), arrGuids[j]);
                 if (bCanSend)       //Если хотя бы 1 модуль доступен для отправки, то совершаем операцию                                                
                     break;
             }
@@ -610,7 +610,7 @@ namespace AutoGRAPHTasksEditor
                     // Geofences are resolved by ID against the shell's current regions. Only the
                     // visit window metadata is taken from the file, and the geometry comes from
                     // the shell.
-                    GroupOrElementInfo info = i.GetElementNodeInfo(ElementType.ET_REGION, kmlObject.ID);
+                    GroupOrElementInfo info = Shell.GetElementNodeInfo(ElementType.ET_REGION, kmlObject.ID);
                     if (info != null)
                     {
                         KMLBaseObject kmlTemp = (KMLBaseObject)info.kmlObject.Clone();
