@@ -33,7 +33,7 @@ namespace AutoGRAPHSkywave
 			if (settings == null)
 				return;
 
-			((GrpComSettings)settings).Messages = (bindingSource.DataSource as List<MessageItem> ?? new List<MessageItem>()).ToArray();
+			settings.Messages = (bindingSource.DataSource as List<MessageItem> ?? new List<MessageItem>()).ToArray();
 		}
 
 		private void gridViewMessages_InitNewRow(object sender, InitNewRowEventArgs e)
