@@ -237,7 +237,7 @@ public partial class MainPanel : ModuleControl
    private void OnShowStatusClick(object? sender, ItemClickEventArgs e)
    {
       ReleaseFileListGate();
-      ((BarItem)moduleStatusItem).Visibility = ((BarItem)loadButtonItem).Visibility = BarItemVisibility.Never;
+      moduleStatusItem.Visibility = loadButtonItem.Visibility = BarItemVisibility.Never;
    }
 
    private bool ReportDownloadProgress(string fileName, int index, int count, int size, object tag, IAsyncProgressPopup popup)

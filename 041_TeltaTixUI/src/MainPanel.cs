@@ -474,7 +474,7 @@ namespace TeltaTix.UI
 
       private void OnMasterRowGetChildList(object? sender, MasterRowGetChildListEventArgs e)
       {
-         DFileItemDay dFileItemDay = ((BaseView)DayGridView).GetRow(((CustomMasterRowEventArgs)e).RowHandle) as DFileItemDay;
+         DFileItemDay dFileItemDay = DayGridView.GetRow(e.RowHandle) as DFileItemDay;
          MasterRowGetChildListEventArgs masterRowGetChildListEventArgs = e;
          int num;
          if (dFileItemDay != null)
