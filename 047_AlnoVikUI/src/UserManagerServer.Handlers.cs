@@ -48,7 +48,7 @@ namespace AlnoVik.UI
             }
             // Both lists are merged and sorted by Id, so after removing everything the available
             // grid shows all devices in Id order, for example Pelrimex 7, 2 and 5 become 2, 5, 7.
-            DeviceItem[] array = display.Concat<DeviceItem>((IEnumerable<DeviceItem>) (DeviceItem[]) this.deviceGrid.DataSource).OrderBy<DeviceItem, int>(state => state.Id).ToArray<DeviceItem>();
+            DeviceItem[] array = display.Concat<DeviceItem>((DeviceItem[]) this.deviceGrid.DataSource).OrderBy<DeviceItem, int>(state => state.Id).ToArray<DeviceItem>();
             // The grid is set to null first so it rebinds even though the new value is a different
             // array of the same type.
             this.deviceGrid.DataSource = null;
@@ -70,7 +70,7 @@ namespace AlnoVik.UI
             }
             // The reverse of the remove-all handler: every device ends up in the assigned grid,
             // sorted by Id, and the available grid is left empty but not null.
-            DeviceItem[] array2 = ((DeviceItem[]) this.assignedDeviceGrid.DataSource).Concat<DeviceItem>((IEnumerable<DeviceItem>) (DeviceItem[]) this.deviceGrid.DataSource).OrderBy<DeviceItem, int>(param1 => param1.Id).ToArray<DeviceItem>();
+            DeviceItem[] array2 = ((DeviceItem[]) this.assignedDeviceGrid.DataSource).Concat<DeviceItem>((DeviceItem[]) this.deviceGrid.DataSource).OrderBy<DeviceItem, int>(param1 => param1.Id).ToArray<DeviceItem>();
             DeviceItem[] array = array2;
             for (int index = 0; index < array.Length; index++)
             {
