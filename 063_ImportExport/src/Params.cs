@@ -40,7 +40,7 @@ namespace ImportExport
             byGroupGroups = items?.Groups?.GroupBy(p => p.ParentGUID).ToDictionary(p=>p.Key, p=>p.ToArray()) ?? new Dictionary<Guid, GroupStore[]>();
             // Elements are grouped through their GroupStore view, so each element must be a
             // GroupStore or the cast throws.
-            byGroupElements = items?.Elements?.GroupBy(p => ((GroupStore)p).ParentGUID).ToDictionary(p => p.Key, p => p.ToArray()) ?? new Dictionary<Guid, ElementStore[]>();
+            byGroupElements = items?.Elements?.GroupBy(p => p.ParentGUID).ToDictionary(p => p.Key, p => p.ToArray()) ?? new Dictionary<Guid, ElementStore[]>();
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace ImportExport
                 // Without both element and group lists, the incoming set is unknown, so nothing is
                 // deleted rather than wiping every record.
                 if (items.Elements == null || items.Groups == null) return;
-                uids = new HashSet<Guid>(items.Elements.Select(p => ((GroupStore)p).GUID).Concat(items.Groups.Select(p => p.GUID)));
+                uids = new HashSet<Guid>(items.Elements.Select(p => p.GUID).Concat(items.Groups.Select(p => p.GUID)));
             }
 
             // Materialized before deleting so deleteAction can change storage while the loop runs.
