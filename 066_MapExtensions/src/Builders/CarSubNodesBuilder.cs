@@ -325,7 +325,7 @@ namespace Map.Extensions.Builders
             // Statuses are de-duplicated by name, alias and value type, keeping the first, so a
             // column already configured for the organisation wins over the same column passed in
             // the request.
-            availStatuses = availStatuses.GroupBy(p => $"{(p as HintItem).Name}/{(p as HintItem).Alias}/{(p as HintItem).AddValueType}").Select(p => p.First()).ToArray();
+            availStatuses = availStatuses.GroupBy(p => $"{p.Name}/{p.Alias}/{p.AddValueType}").Select(p => p.First()).ToArray();
 
             var settings = settingsContainer.Get(org.UID);
 

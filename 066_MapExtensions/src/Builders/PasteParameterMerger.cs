@@ -101,7 +101,7 @@ namespace Map.Extensions.Builders
         .ThrowIfNull("Can't find element: " + target.UID);
 
       var store = currentNode.Type == GroupNodeType.Element
-        ? new ElementStore(currentNode) as GroupStore : new GroupStore(currentNode);
+        ? new ElementStore(currentNode) : new GroupStore(currentNode);
 
       // Element nodes serialize through ElementStore, groups through GroupStore; the result
       // replaces the vehicle's stored configuration.

@@ -224,7 +224,7 @@ namespace Map.Extensions.Models
 
             if (ElementType == ElementType.Device)
             {
-                var serialNumberSelectorModule = ((GlobalSettings)Settings).serialNumberSelectorModule;
+                var serialNumberSelectorModule = Settings.serialNumberSelectorModule;
                 // This entry is inserted at index 0 after sorting, so it always stays first. It is
                 // disabled unless the current item is a DBCar of type Device. A missing Item also
                 // disables it.

@@ -78,7 +78,7 @@ namespace Map.Extensions.Models {
 				Item.ID == 0 && currentUser.HasGlobalRight(RoleRights.GlobalOrgCreate),
 					Common.AccessDenied);
 
-			Item.CopyTo(item,(BillingType)systemParams.Billing.Type == BillingType.Builtin);
+			Item.CopyTo(item,systemParams.Billing.Type == BillingType.Builtin);
 			
 			item.Maps = new OrgMapSettings(Maps, systemParams.TileMaps.Select(p => p.ID).ToArray(), VectorMaps);
 

@@ -255,7 +255,7 @@ namespace Map.Extensions.Models
 			// With no org given, all orgs with billing enabled are used. A given org counts only
 			// if the user may see it.
 			var orgPelriMex = !idorg.HasValue
-				? (CurrentUser as IUserInfo).AllowedOrgs(RoleRights.Subscribers).ToPelriMex(p => p.Billing.IsEnabled)
+				? CurrentUser.AllowedOrgs(RoleRights.Subscribers).ToPelriMex(p => p.Billing.IsEnabled)
 				: CurrentUser.AllowedOrg(RoleRights.Subscribers, idorg.Value, false) != null ? new[] { idorg.Value } : new int[0];
 			var cars = stg.Cars.Where(p => orgPelriMex.Contains(p.IDC)).ToDictionary(p => p.ID);
 			// Objects outside the allowed orgs return nothing, so the journal is never shown for

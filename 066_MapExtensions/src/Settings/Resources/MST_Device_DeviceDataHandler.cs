@@ -162,7 +162,7 @@ namespace Map.Extensions.Settings.Resources
                         var levelsParams = new DesignerParamExpression()
                         {
                             Settings = new LevelSettings(),
-                            MainSettings = generalParams as DesignerMainSettings.BasicMainSettings
+                            MainSettings = generalParams
                         };
         
                         // Rotation, pressure and fuel level reuse LevelSettings and differ only by
@@ -170,19 +170,19 @@ namespace Map.Extensions.Settings.Resources
                         var rotationParams = new DesignerParamExpression()
                         {
                             Settings = new LevelSettings() { BaseParamField = "", paramGroupType = ParamGroupType.RotationFunction },
-                            MainSettings = generalParams as DesignerMainSettings.BasicMainSettings
+                            MainSettings = generalParams
                         };
 
                         var pressureParams = new DesignerParamExpression()
                         {
                             Settings = new LevelSettings() { BaseParamField = "", paramGroupType = ParamGroupType.PressureFunction },
-                            MainSettings = generalParams as DesignerMainSettings.BasicMainSettings
+                            MainSettings = generalParams
                         };
 
                         var fuelLevelParams = new DesignerParamExpression()
                         {
                             Settings = new LevelSettings() { BaseParamField = "", paramGroupType = ParamGroupType.FuelLevelFunction },
-                            MainSettings = generalParams as DesignerMainSettings.BasicMainSettings
+                            MainSettings = generalParams
                         };
 
                         // Sensors, consumption and temperature get their own MainSettings type,

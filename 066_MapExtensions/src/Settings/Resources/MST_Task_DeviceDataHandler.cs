@@ -29,7 +29,7 @@ namespace Map.Extensions.Settings.Resources
 
         public Dictionary<string, object> GetResources(IGlobalSettings settings, ILocale locale, IUrlFactory urlFactory)
         {
-            var mddh = (ZennoDor.Modules.DeviceDataHandler.ModComSettings)((IAutoGRAPHSettings[])settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.ModCommonSettings, ElementType.Car))[0];
+            var mddh = (ZennoDor.Modules.DeviceDataHandler.ModComSettings)settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.ModCommonSettings, ElementType.Car)[0];
             // The readonly storage comes from the shared container and is disposed in finally,
             // whether the lookups succeed or throw.
             var container = ZennoDor.Classes.GlobalSettings.Container;

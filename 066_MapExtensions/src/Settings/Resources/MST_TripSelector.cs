@@ -131,7 +131,7 @@ namespace Map.Extensions.Settings.Resources
         {
             // Takes element 0 of the car common-settings array. The cast throws if that element is
             // not ModComSettings.
-            var mddh = (ZennoDor.Modules.DeviceDataHandler.ModComSettings)((IAutoGRAPHSettings[])settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.ModCommonSettings, ElementType.Car))[0];
+            var mddh = (ZennoDor.Modules.DeviceDataHandler.ModComSettings)settings.CurrentDataHandler.ShellProvider.GetMySettings(SettingsType.ModCommonSettings, ElementType.Car)[0];
 
             // Day names follow the current UI culture. DateTimeFormatInfo starts the array at
             // Sunday, so ID 0 is Sunday.
