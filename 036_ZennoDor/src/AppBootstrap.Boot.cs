@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 internal static partial class AppBootstrap
 {
     // The scheme's reset before another is opened (OpenScheme): its body is the state machine SchemeResetStateMachine
-    // (AppBootstrap.8.cs); this starts it, as 037's ShutdownModulesAsync stands at the same place.
+    // (AppBootstrap.Closures.cs); this starts it, as 037's ShutdownModulesAsync stands at the same place.
     private static Task StartAsyncOperation()
     {
         var stateMachine = new SchemeResetStateMachine { Builder = AsyncTaskMethodBuilder.Create(), State = -1 };

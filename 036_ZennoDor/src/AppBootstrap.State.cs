@@ -3,10 +3,10 @@ using System.Collections.Generic;
 
 internal static partial class AppBootstrap
 {
-    // The state that the static constructor (AppBootstrap.7.cs) sets up and the other parts read.
+    // The state that the static constructor (AppBootstrap.Saving.cs) sets up and the other parts read.
     internal static SmartWeakEvent.SmartWeakEvent<EventHandler> SchemeClosed;
     private static readonly string SkinFolderNameFormat;
-    // the certificate thumbprints of the schemes already let open, and of those refused (AppBootstrap.3.cs)
+    // the certificate thumbprints of the schemes already let open, and of those refused (AppBootstrap.Modules.cs)
     private static readonly HashSet<string> openedSchemeNames;
     private static readonly HashSet<string> closedSchemeNames;
     internal static bool ModulesInitialized;
