@@ -4,7 +4,7 @@ using GarraTix;
 namespace ZennoDor.UI
 {
     // the online part of the status bar as the shell sets it (ShellProvider.SetOnlineText/SetOnlinePosition): on the
-    // window's thread, through the forwarders MainForm.15 holds
+    // window's thread, through the forwarders MainForm.Forwarders holds
     public partial class MainForm
     {
         string IProgressStatus.OnlineText { set { var c = new MessageForwardClosure { Owner = this, Message = value }; if (InvokeRequired) BeginInvoke((Action)c.ApplyMessage); else c.ApplyMessage(); } }

@@ -493,7 +493,7 @@ namespace ZennoDor.UI
 			private TaskAwaiter Awaiter;
 		}
 
-#if STATE_MACHINE_TWINS // the fields of an import state machine whose MoveNext is in no file; the start form and MainForm.17 call ImportSchemeAsync
+#if STATE_MACHINE_TWINS // the fields of an import state machine whose MoveNext is in no file; the start form and MainForm.AsyncHandlers call ImportSchemeAsync
 		[StructLayout(LayoutKind.Auto)]
 		private partial struct ImportSchemeStateMachine : IAsyncStateMachine
 		{
