@@ -39,7 +39,7 @@ namespace ZennoDor.UI.SyncServer
             Files = 1,
             Schemes = 2,
             Rights = 4,
-            // the file lists' check boxes (SyncWithServer.6) name the kinds of files synchronized
+            // the file lists' check boxes (SyncWithServer.Closures) name the kinds of files synchronized
             Maps = 8,
             Reports = 16,
             Scripts = 32,
