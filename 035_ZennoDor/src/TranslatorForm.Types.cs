@@ -63,7 +63,7 @@ namespace ZennoDor.UI
             public delegate void MissingAttributeHandler(string attributeName, XmlElement translElement);
         }
     }
-#if ZENNODOR035 // 035's LangItem: the program builds 036's (TranslatorForm.19.cs)
+#if ZENNODOR035 // 035's LangItem: the program builds 036's (TranslatorForm.NestedTypes.cs)
 
     /// <summary>
     /// Класс, для хранения информации об одном из языков. Используется для сохранения и загрузки конкретного языка в панели перевода.
