@@ -5,19 +5,19 @@ namespace ZennoDor.UI.SchemeStorage
 
     public class QuantSchemeStorage : SchemeStorageBase
     {
-        private readonly ZennoDor.UI.SchemesSynchronization.ISchemeContentStorage gti;
+        private readonly ZennoDor.UI.SchemesSynchronization.ISchemeContentStorage _schemeContentStorage;
 
-        private readonly ZennoDor.UI.SchemesSynchronization.ISchemeContentStorage gtj;
+        private readonly ZennoDor.UI.SchemesSynchronization.ISchemeContentStorage _syncSchemeContentStorage;
 
-        private readonly ZennoDor.SchemeStorage.ISchemeSerializer gtk;
+        private readonly ZennoDor.SchemeStorage.ISchemeSerializer _schemeSerializer;
 
-        private readonly ZennoDor.SchemeStorage.IElementSerializer gtl;
+        private readonly ZennoDor.SchemeStorage.IElementSerializer _elementSerializer;
 
-        private bool gtm;
+        private bool _canSaveToSync;
 
         public bool CanSaveToSync
         {
-            get => gtm; set => gtm = value;
+            get => _canSaveToSync; set => _canSaveToSync = value;
         }
 
         public QuantSchemeStorage(NLog.ILogger logger, ZennoDor.UI.SchemesSynchronization.IFullSchemeFileNameGenerator fullSchemeFileNameGenerator, ZennoDor.UI.SchemesSynchronization.ISchemeContentStorage schemeContentStorage, ZennoDor.UI.SchemesSynchronization.ISchemeContentStorage syncSchemeContentStorage, ZennoDor.SchemeStorage.ISchemeSerializer schemeSerializer, ZennoDor.SchemeStorage.IElementSerializer elementSerializer): base(logger, fullSchemeFileNameGenerator)
@@ -34,10 +34,10 @@ namespace ZennoDor.UI.SchemeStorage
             {
                 throw new System.ArgumentNullException(ResourceStrings.Decrypt("", 60632));
             }
-            gti = schemeContentStorage;
-            gtj = syncSchemeContentStorage;
-            gtk = schemeSerializer;
-            gtl = elementSerializer;
+            _schemeContentStorage = schemeContentStorage;
+            _syncSchemeContentStorage = syncSchemeContentStorage;
+            _schemeSerializer = schemeSerializer;
+            _elementSerializer = elementSerializer;
             CanSaveToSync = true;
         }
 
@@ -49,7 +49,7 @@ namespace ZennoDor.UI.SchemeStorage
                 Logger.Debug(ResourceStrings.Decrypt("", 58525) + schemeId.ToString());
                 try
                 {
-                    byte[] bytesToGetScheme = gti.GetInfoContent(schemeId);
+                    byte[] bytesToGetScheme = _schemeContentStorage.GetInfoContent(schemeId);
                     AGScheme scheme = GetScheme(bytesToGetScheme);
                     if (scheme != null && scheme.Created != System.DateTime.MinValue)
                         r.Add(scheme);
@@ -85,7 +85,7 @@ namespace ZennoDor.UI.SchemeStorage
 
         public override bool Exists(System.Guid schemeId)
         {
-            return gti.ExistsStorage(schemeId);
+            return _schemeContentStorage.ExistsStorage(schemeId);
         }
 
         public override SchemeOpeningResult Load(System.Guid schemeId)
@@ -100,9 +100,9 @@ namespace ZennoDor.UI.SchemeStorage
 
         private SchemeStore LoadSchemeStore(System.Guid schemeId)
         {
-            using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(gti.GetSchemeContent(schemeId)))
+            using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(_schemeContentStorage.GetSchemeContent(schemeId)))
             {
-                return gtk.Deserialize<SchemeStore>(memoryStream);
+                return _schemeSerializer.Deserialize<SchemeStore>(memoryStream);
             }
         }
 
@@ -114,7 +114,7 @@ namespace ZennoDor.UI.SchemeStorage
                 Logger.Info(ResourceStrings.Decrypt("", 58972) + desktopFileName);
                 using (System.IO.FileStream fileStream = new System.IO.FileStream(desktopFileName, System.IO.FileMode.Open))
                 {
-                    return gtk.Deserialize<DesktopStore>(fileStream);
+                    return _schemeSerializer.Deserialize<DesktopStore>(fileStream);
                 }
             } catch (System.Exception exception)
             {
@@ -137,7 +137,7 @@ namespace ZennoDor.UI.SchemeStorage
             ElementsStore elementsStore = new ElementsStore();
             try
             {
-                System.Collections.Generic.List<ZennoDor.UI.SchemesSynchronization.ItemContent> items = gti.GetItems(schemeId, sectionType, true);
+                System.Collections.Generic.List<ZennoDor.UI.SchemesSynchronization.ItemContent> items = _schemeContentStorage.GetItems(schemeId, sectionType, true);
                 System.Collections.Generic.List<ElementStore> elements = new System.Collections.Generic.List<ElementStore>();
                 System.Collections.Generic.List<GroupStore> groups = new System.Collections.Generic.List<GroupStore>();
                 System.Threading.Tasks.ParallelOptions parallelOptions = new System.Threading.Tasks.ParallelOptions();
@@ -145,7 +145,7 @@ namespace ZennoDor.UI.SchemeStorage
                 System.Threading.Tasks.Parallel.ForEach(items, parallelOptions, () => new System.Collections.Generic.List<GroupStore>(), (itemContent, parallelLoopState, localList) =>
                 {
                     using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(itemContent.Content))
-                        localList.Add(gtl.Deserialize(memoryStream));
+                        localList.Add(_elementSerializer.Deserialize(memoryStream));
 
                     return localList;
                 },
@@ -185,9 +185,9 @@ namespace ZennoDor.UI.SchemeStorage
             SecurityStore securityStore = null;
             try
             {
-                using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(gti.GetSecurityContent(schemeId)))
+                using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(_schemeContentStorage.GetSecurityContent(schemeId)))
                 {
-                    securityStore = gtk.Deserialize<SecurityStore>(memoryStream);
+                    securityStore = _schemeSerializer.Deserialize<SecurityStore>(memoryStream);
                 }
             } catch (System.Exception exception)
             {
@@ -206,7 +206,7 @@ namespace ZennoDor.UI.SchemeStorage
             {
                 Save(schemeId, schemeResult.DesktopViewStore);
             }
-            return SaveSchemeResult(gti, schemeId, schemeResult);
+            return SaveSchemeResult(_schemeContentStorage, schemeId, schemeResult);
         }
 
         private bool SaveSchemeResult(ZennoDor.UI.SchemesSynchronization.ISchemeContentStorage schemeContentStorage, System.Guid schemeId, SchemeOpeningResult schemeResult)
@@ -214,7 +214,7 @@ namespace ZennoDor.UI.SchemeStorage
             try
             {
                 GarraTix.Logger.TimeLogger timeLogger = new GarraTix.Logger.TimeLogger(Logger);
-                timeLogger.Debug(ResourceStrings.Decrypt("", 60570), gti.GetType().Name);
+                timeLogger.Debug(ResourceStrings.Decrypt("", 60570), _schemeContentStorage.GetType().Name);
                 ZennoDor.UI.SchemesSynchronization.ItemContent content1 = new ZennoDor.UI.SchemesSynchronization.ItemContent(schemeId, ServerProtocol.Universal.Version5.SchemeItems.SectionType.MainInfo, GetBytesToSerialize(schemeResult.SchemeStore));
                 ZennoDor.UI.SchemesSynchronization.ItemContent content2 = new ZennoDor.UI.SchemesSynchronization.ItemContent(schemeId, ServerProtocol.Universal.Version5.SchemeItems.SectionType.Info, GetBytesToSerialize(new SchemeStoreInfo(schemeResult.SchemeStore)));
                 ZennoDor.UI.SchemesSynchronization.ItemContent content3 = new ZennoDor.UI.SchemesSynchronization.ItemContent(schemeId, ServerProtocol.Universal.Version5.SchemeItems.SectionType.Security, GetBytesToSerialize(schemeResult.SecurityStore));
@@ -281,19 +281,19 @@ namespace ZennoDor.UI.SchemeStorage
 
         protected virtual void Save(System.Guid schemeId, System.Collections.Generic.List<ZennoDor.UI.SchemesSynchronization.ItemContent> savingItems, System.Collections.Generic.List<ZennoDor.UI.SchemesSynchronization.ItemContent> removingItems, GarraTix.Logger.TimeLogger timeLogger)
         {
-            gti.SaveItems(schemeId, savingItems);
-            gti.RemoveItems(schemeId, removingItems);
+            _schemeContentStorage.SaveItems(schemeId, savingItems);
+            _schemeContentStorage.RemoveItems(schemeId, removingItems);
             timeLogger.Debug(ResourceStrings.Decrypt("", 59246));
             timeLogger.Restart();
-            if (gtj != null)
+            if (_syncSchemeContentStorage != null)
             {
                 if (CanSaveToSync)
                 {
-                    if (gtj.ExistsStorage(schemeId) == false)
+                    if (_syncSchemeContentStorage.ExistsStorage(schemeId) == false)
                     {
                         try
                         {
-                            gtj.SaveItems(schemeId, savingItems);
+                            _syncSchemeContentStorage.SaveItems(schemeId, savingItems);
                         } catch (System.Exception exception)
                         {
                             Logger.Error(exception, ResourceStrings.Decrypt("", 59332) + exception.Message);
@@ -311,7 +311,7 @@ namespace ZennoDor.UI.SchemeStorage
                 return null;
             using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
             {
-                gtk.Serialize(memoryStream, objectToSerialize);
+                _schemeSerializer.Serialize(memoryStream, objectToSerialize);
                 return memoryStream.ToArray();
             }
         }
@@ -344,7 +344,7 @@ namespace ZennoDor.UI.SchemeStorage
             parallelOptions.MaxDegreeOfParallelism = MaxDegreeOfParallelism;
             System.Threading.Tasks.Parallel.ForEach(allElements, parallelOptions, () => new System.Collections.Generic.List<ZennoDor.UI.SchemesSynchronization.ItemContent>(), (e, parallelLoopState, localList) =>
             {
-                ZennoDor.UI.SchemesSynchronization.ItemContent itemContent = new ZennoDor.UI.SchemesSynchronization.ItemContent(e.GUID, sectionType, gtl.Serialize(e));
+                ZennoDor.UI.SchemesSynchronization.ItemContent itemContent = new ZennoDor.UI.SchemesSynchronization.ItemContent(e.GUID, sectionType, _elementSerializer.Serialize(e));
                 localList.Add(itemContent);
                 return localList;
             },
@@ -394,14 +394,14 @@ namespace ZennoDor.UI.SchemeStorage
         {
             try
             {
-                gti.RemoveScheme(schemeId);
-                if (gtj != null)
+                _schemeContentStorage.RemoveScheme(schemeId);
+                if (_syncSchemeContentStorage != null)
                 {
-                    gtj.RemoveLastRevision(schemeId);
+                    _syncSchemeContentStorage.RemoveLastRevision(schemeId);
                 }
-                if (gtj != null)
+                if (_syncSchemeContentStorage != null)
                 {
-                    gtj.RemoveScheme(schemeId);
+                    _syncSchemeContentStorage.RemoveScheme(schemeId);
                 }
                 return true;
             } catch
@@ -412,7 +412,7 @@ namespace ZennoDor.UI.SchemeStorage
 
         protected virtual System.Collections.Generic.IEnumerable<System.Guid> EnumSchemePelrimex()
         {
-            return gti.GetSchemePelrimex();
+            return _schemeContentStorage.GetSchemePelrimex();
         }
 
         public override DataLoader.ServerInfo GetServerInfo(System.Guid schemeId)
