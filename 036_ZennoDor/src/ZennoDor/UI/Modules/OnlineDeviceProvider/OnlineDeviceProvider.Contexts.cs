@@ -172,12 +172,12 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             {
                 CreateItemFunc ??= CreateItemFromGroup;
 
-                return e.Where(DelegateCache.DelegateTargets.nap)
-                    .SelectMany(DelegateCache.DelegateTargets.naq)
-                    .Where(DelegateCache.DelegateTargets.nar)
+                return e.Where(DelegateCache.DelegateTargets.FilterHostItem)
+                    .SelectMany(DelegateCache.DelegateTargets.GetHostItemChildren)
+                    .Where(DelegateCache.DelegateTargets.FilterHostElement)
                     .Select(CreateItemFunc)
-                    .Where(DelegateCache.DelegateTargets.nas)
-                    .Select(DelegateCache.DelegateTargets.nat)
+                    .Where(DelegateCache.DelegateTargets.FilterHostDevice)
+                    .Select(DelegateCache.DelegateTargets.ToHostServerDevice)
                     .ToArray();
             }
 
@@ -195,12 +195,12 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             {
                 CreateDefaultItemFunc ??= CreateDefaultItem;
 
-                return e.Where(DelegateCache.DelegateTargets.nbc)
-                    .SelectMany(DelegateCache.DelegateTargets.nbd)
-                    .Where(DelegateCache.DelegateTargets.nbe)
+                return e.Where(DelegateCache.DelegateTargets.FilterNamedItem)
+                    .SelectMany(DelegateCache.DelegateTargets.GetNamedItemChildren)
+                    .Where(DelegateCache.DelegateTargets.FilterNamedElement)
                     .Select(CreateDefaultItemFunc)
-                    .Where(DelegateCache.DelegateTargets.nbf)
-                    .Select(DelegateCache.DelegateTargets.nbg)
+                    .Where(DelegateCache.DelegateTargets.FilterNamedDevice)
+                    .Select(DelegateCache.DelegateTargets.ToNamedServerDevice)
                     .ToArray();
             }
 

@@ -40,17 +40,17 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         {
             internal static readonly DelegateCache DelegateTargets = new DelegateCache();
 
-            internal readonly Func<GSFN_IntermediateItem, bool> nap = i => i.childrens != null;
-            internal readonly Func<GSFN_IntermediateItem, IEnumerable<GroupOrElementInfo>> naq = i => i.childrens;
-            internal readonly Func<GroupOrElementInfo, bool> nar = n => n.Type == GroupNodeType.Element;
-            internal readonly Func<GSFN_IntermediateItem, bool> nas = i => i.serial != null;
-            internal readonly Func<GSFN_IntermediateItem, ServerDeviceItem> nat = i => i.ToServerDeviceItem();
+            internal readonly Func<GSFN_IntermediateItem, bool> FilterHostItem = i => i.childrens != null;
+            internal readonly Func<GSFN_IntermediateItem, IEnumerable<GroupOrElementInfo>> GetHostItemChildren = i => i.childrens;
+            internal readonly Func<GroupOrElementInfo, bool> FilterHostElement = n => n.Type == GroupNodeType.Element;
+            internal readonly Func<GSFN_IntermediateItem, bool> FilterHostDevice = i => i.serial != null;
+            internal readonly Func<GSFN_IntermediateItem, ServerDeviceItem> ToHostServerDevice = i => i.ToServerDeviceItem();
 
-            internal readonly Func<GSFN_IntermediateItem, bool> nbc = i => i.childrens != null;
-            internal readonly Func<GSFN_IntermediateItem, IEnumerable<GroupOrElementInfo>> nbd = i => i.childrens;
-            internal readonly Func<GroupOrElementInfo, bool> nbe = n => n.Type == GroupNodeType.Element;
-            internal readonly Func<GSFN_IntermediateItem, bool> nbf = i => i.serial != null;
-            internal readonly Func<GSFN_IntermediateItem, ServerDeviceItem> nbg = i => i.ToServerDeviceItem();
+            internal readonly Func<GSFN_IntermediateItem, bool> FilterNamedItem = i => i.childrens != null;
+            internal readonly Func<GSFN_IntermediateItem, IEnumerable<GroupOrElementInfo>> GetNamedItemChildren = i => i.childrens;
+            internal readonly Func<GroupOrElementInfo, bool> FilterNamedElement = n => n.Type == GroupNodeType.Element;
+            internal readonly Func<GSFN_IntermediateItem, bool> FilterNamedDevice = i => i.serial != null;
+            internal readonly Func<GSFN_IntermediateItem, ServerDeviceItem> ToNamedServerDevice = i => i.ToServerDeviceItem();
         }
 
         // servers compared by host and port (HostEndPoint's own equality)
