@@ -20,28 +20,28 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 	{
 		IDeviceAccessInfo IDeviceProvider.GetDevAccessInfo(IZennoDor e)
 		{
-			IDeviceAccessInfo muv;
+			IDeviceAccessInfo accessInfo;
 			try
 			{
-				Dictionary<HostEndPoint, HashSet<int>> mux = AuthResults.ToDictionary((KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Key, (KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Value.Items);
-				HashSet<int> muy = new HashSet<int>((from _muz in mux
-													 from muz in _muz.Value
-													 select muz).Distinct());
-				HashSet<int> extraDevices = new HashSet<int>((HostFlags ?? new Dictionary<int, bool>()).Where((KeyValuePair<int, bool> muz) => muz.Value && !muy.Contains(muz.Key)).Select((KeyValuePair<int, bool> muz) => muz.Key));
+				Dictionary<HostEndPoint, HashSet<int>> devicesByServer = AuthResults.ToDictionary((KeyValuePair<HostEndPoint, ServerAuthenticateResult> result) => result.Key, (KeyValuePair<HostEndPoint, ServerAuthenticateResult> result) => result.Value.Items);
+				HashSet<int> authorizedDevices = new HashSet<int>((from server in devicesByServer
+													 from serial in server.Value
+													 select serial).Distinct());
+				HashSet<int> extraDevices = new HashSet<int>((HostFlags ?? new Dictionary<int, bool>()).Where((KeyValuePair<int, bool> flag) => flag.Value && !authorizedDevices.Contains(flag.Key)).Select((KeyValuePair<int, bool> flag) => flag.Key));
 				if (extraDevices.Any())
 				{
-					mux.Add(new HostEndPoint("auxiliary_device", 0, GarraTix.ServerVersion.Version_1), extraDevices);
+					devicesByServer.Add(new HostEndPoint("auxiliary_device", 0, GarraTix.ServerVersion.Version_1), extraDevices);
 				}
-				var mvd = AuthResults.Where((KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Value.Items.Count > 0).ToDictionary((KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Key, (KeyValuePair<HostEndPoint, ServerAuthenticateResult> muw) => muw.Value.Items.Count);
-				muv = new ServerDeviceAccessInfo(mux, mvd, AccessInfo);
+				var deviceCounts = AuthResults.Where((KeyValuePair<HostEndPoint, ServerAuthenticateResult> result) => result.Value.Items.Count > 0).ToDictionary((KeyValuePair<HostEndPoint, ServerAuthenticateResult> result) => result.Key, (KeyValuePair<HostEndPoint, ServerAuthenticateResult> result) => result.Value.Items.Count);
+				accessInfo = new ServerDeviceAccessInfo(devicesByServer, deviceCounts, AccessInfo);
 			}
-			catch (Exception mep)
+			catch (Exception ex)
 			{
-				e.Logger.LogError("Error occured while preparing device access information", mep.Message);
-				e.Logger.LogDebug("Full exception info: ", mep.StackTrace);
-				muv = null;
+				e.Logger.LogError("Error occured while preparing device access information", ex.Message);
+				e.Logger.LogDebug("Full exception info: ", ex.StackTrace);
+				accessInfo = null;
 			}
-			return muv;
+			return accessInfo;
 		}
 		/// <summary>
 		/// Gets available servers.
@@ -49,7 +49,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 		/// <returns>Servers.</returns>
 		public IEnumerable<HostSetting> GetServers()
 		{
-			return ServerLoaders.Select((IServerLoader muw) => muw.GetServerInfo()).ToArray();
+			return ServerLoaders.Select((IServerLoader loader) => loader.GetServerInfo()).ToArray();
 		}
 		/// <summary>
 		/// Gets server loaders.
@@ -74,34 +74,34 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 		private DeviceLoadResult SyncServerDevices(DataRequester e, HostEndPoint f, ModIndViewSettings g, ModIndSettings i, ServerDeviceItem[] n)
 		{
 			DeviceLoadResult s;
-			IDataLoader mvf = Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.Version_1, f.hostName, f.port, "", "", false), ProxyTarget.AccessRights);
+			IDataLoader dataLoader = Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.Version_1, f.hostName, f.port, "", "", false), ProxyTarget.AccessRights);
 			try
 			{
-				mvf.ConnectionTimeout = 3000;
+				dataLoader.ConnectionTimeout = 3000;
 				IEnumerable<ResponseDataHeader> datasHeaders =
-					mvf.GetDataHeader(n.GroupBy(device => device.Serial)
+					dataLoader.GetDataHeader(n.GroupBy(device => device.Serial)
 						.Select(x => x.First())
 						.Select(device =>
-							mvf.CreateRequest(device.Serial, device.Password ?? "", "", 0, null))).Where(muy => muy.IsSuccess);
-				var mvh = new HashSet<int>(datasHeaders.Select(muy => muy.ID));
-				File.WriteAllBytes(OtherExtenders.getOfflineStoreFileName(f, GlobalSettings.userDataFolder, AppBootstrap.AppSettings.CurrentScheme.GUID, str_Name), new DeviceListEncryptor().OfflineEncrypt(new OfflineData(str_Name, str_Name, mvh)
+							dataLoader.CreateRequest(device.Serial, device.Password ?? "", "", 0, null))).Where(header => header.IsSuccess);
+				var accessibleDevices = new HashSet<int>(datasHeaders.Select(header => header.ID));
+				File.WriteAllBytes(OtherExtenders.getOfflineStoreFileName(f, GlobalSettings.userDataFolder, AppBootstrap.AppSettings.CurrentScheme.GUID, str_Name), new DeviceListEncryptor().OfflineEncrypt(new OfflineData(str_Name, str_Name, accessibleDevices)
 				{
 					roleName = "",
 					showSecurity = true
 				}));
 				s = new DeviceLoadResult
 				{
-					AccessibleDevices = mvh,
-					AuthResult = new ServerAuthenticateResult(false, mvh, false)
+					AccessibleDevices = accessibleDevices,
+					AuthResult = new ServerAuthenticateResult(false, accessibleDevices, false)
 				};
 			}
-			catch (Exception mep)
+			catch (Exception ex)
 			{
-				Shell.Logger.LogError("AutoGRAPH.UI.Modules.DeviceDataHandler.OnlineDeviceProvider.SendQuery", this.str_Name + ": ", mep.Message);
-				AppBootstrap.MainWindow.ShowPopup(this.str_Name, mep.Message, PopupType.Error, null);
+				Shell.Logger.LogError("AutoGRAPH.UI.Modules.DeviceDataHandler.OnlineDeviceProvider.SendQuery", this.str_Name + ": ", ex.Message);
+				AppBootstrap.MainWindow.ShowPopup(this.str_Name, ex.Message, PopupType.Error, null);
 				s = new DeviceLoadResult
 				{
-					AuthResult = new ServerAuthenticateResult(true, mep is DataLoaderException loaderException ? (int)loaderException.ErrorCode : 9, mep.Message)
+					AuthResult = new ServerAuthenticateResult(true, ex is DataLoaderException loaderException ? (int)loaderException.ErrorCode : 9, ex.Message)
 				};
 			}
 			return s;
