@@ -45,12 +45,12 @@ namespace Tests.Part036.DeviceProviders
             var servers = Field<List<HostEndPoint>>(sheet, "hostEndPointList");
 
             Type(grid, grid.NewRowIndex, grid.Columns["gridColumnSchemeAndHostName"].Index, "127.0.0.1");
-            Assert.Equal(DataLoader.ServerVersion.V3, RangeClamp.mqg(servers[0]));
+            Assert.Equal(DataLoader.ServerVersion.V3, RangeClamp.ToLoaderVersion(servers[0]));
             Type(grid, 0, grid.Columns["gridColumnAuthType"].Index, "1");
 
             HostEndPoint point = servers[0];
             Assert.Equal(GarraTix.ServerVersion.Online, point.version); // the provider's branch of user sign-in servers
-            Assert.Equal("DataLoader4", DataLoaderFactory.Create(RangeClamp.mqg(point), point.hostName, point.port, "ivan", "secret").GetType().Name);
+            Assert.Equal("DataLoader4", DataLoaderFactory.Create(RangeClamp.ToLoaderVersion(point), point.hostName, point.port, "ivan", "secret").GetType().Name);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			if (server == null) return;
 
 			var dataLoader = ((GarraTix.UI.IZennoDor)ModuleShell).ProxyProvider.AttachProxy(
-				DataLoaderFactory.Create(RangeClamp.mqg(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.OnlineDeviceProvider);
+				DataLoaderFactory.Create(RangeClamp.ToLoaderVersion(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.OnlineDeviceProvider);
 			if (dataLoader != null)
 				dataLoader.PhotoMakeAsync(deviceID.Value, CameraNum, (ServerProtocol.CameraType)CameraType);
 		}
@@ -37,7 +37,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			if (server == null) return;
 
 			var dataLoader = ((GarraTix.UI.IZennoDor)ModuleShell).ProxyProvider.AttachProxy(
-				DataLoaderFactory.Create(RangeClamp.mqg(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.OnlineDeviceProvider);
+				DataLoaderFactory.Create(RangeClamp.ToLoaderVersion(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.OnlineDeviceProvider);
 			if (dataLoader != null)
 				dataLoader.SetRouteStatus(deviceID.Value, Status);
 		}

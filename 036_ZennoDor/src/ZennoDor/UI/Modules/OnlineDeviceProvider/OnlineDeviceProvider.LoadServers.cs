@@ -133,7 +133,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                     }
                     else if (key == GarraTix.ServerVersion.Online)
                     {
-                        var serverRes = CreateAccess(RangeClamp.mqg(server.Key), myModuleControl, server.Key, viewSettings, string.Empty);
+                        var serverRes = CreateAccess(RangeClamp.ToLoaderVersion(server.Key), myModuleControl, server.Key, viewSettings, string.Empty);
 
                         if (serverRes.Result is null)
                             serverRes.Result = new HashSet<int>();
@@ -146,12 +146,12 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                         var psw = psw1;
 
                         var proxy = Shell.ProxyProvider.AttachProxy(
-                            DataLoaderFactory.Create(RangeClamp.mqg(server.Key), server.Key.hostName, server.Key.port, psw, serverRes.UserPsw ?? serverRes.ExpertUserPsw, false), ProxyTarget.Server);
+                            DataLoaderFactory.Create(RangeClamp.ToLoaderVersion(server.Key), server.Key.hostName, server.Key.port, psw, serverRes.UserPsw ?? serverRes.ExpertUserPsw, false), ProxyTarget.Server);
 
                         var fullServerName = server.Key?.ToString() + NETPATHSEPARATOR + psw + NETPATHSEPARATOR;
 
                         var tt = server.Key.Secondary.Select(p => new Tuple<IDataLoader, ServerDeviceItem[]>(
-                                DataLoaderFactory.Create(RangeClamp.mqg(server.Key), p.hostName, p.port, psw, serverRes.UserPsw),
+                                DataLoaderFactory.Create(RangeClamp.ToLoaderVersion(server.Key), p.hostName, p.port, psw, serverRes.UserPsw),
                                 sNodes.ServerItems.GetValueOrDefault(new HostEndPoint(p.hostName, p.port)))).Where(t => t.Item2 is not null).ToList();
 
                         var otherServers = new List<IDataLoader>();

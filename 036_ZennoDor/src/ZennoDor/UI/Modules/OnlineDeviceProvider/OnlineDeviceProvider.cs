@@ -275,12 +275,12 @@ public partial class OnlineDeviceProvider : ZennoDor.Modules.OnlineDeviceProvide
 			}
 			if (((IAutoGRAPHSettings[])props)[0] is ModIndSettings modIndSettings)
 			{
-				modIndSettings.requestPeriod = RangeClamp.mqg(modIndSettings.requestPeriod, RefreshIntervals.Min(), RefreshIntervals.Max());
-				modIndSettings.dontDownloadOldFilesTime = RangeClamp.mqg(modIndSettings.dontDownloadOldFilesTime, 1, null);
-				modIndSettings.requestAttempts = RangeClamp.mqg(modIndSettings.requestAttempts, 0, 10);
-				modIndSettings.initialPort = RangeClamp.mqg(modIndSettings.initialPort, 1, 65535);
-				modIndSettings.batchSize = RangeClamp.mqg(modIndSettings.batchSize, 20, 1000);
-				modIndSettings.parallelThreads = RangeClamp.mqg(modIndSettings.parallelThreads, 2, 16);
+				modIndSettings.requestPeriod = RangeClamp.Clamp(modIndSettings.requestPeriod, RefreshIntervals.Min(), RefreshIntervals.Max());
+				modIndSettings.dontDownloadOldFilesTime = RangeClamp.Clamp(modIndSettings.dontDownloadOldFilesTime, 1, null);
+				modIndSettings.requestAttempts = RangeClamp.Clamp(modIndSettings.requestAttempts, 0, 10);
+				modIndSettings.initialPort = RangeClamp.Clamp(modIndSettings.initialPort, 1, 65535);
+				modIndSettings.batchSize = RangeClamp.Clamp(modIndSettings.batchSize, 20, 1000);
+				modIndSettings.parallelThreads = RangeClamp.Clamp(modIndSettings.parallelThreads, 2, 16);
 			}
 		}
 		return new SettingsValidateResult(flag, props);

@@ -90,7 +90,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                 if (server == null)
                     continue;
                 IDataLoader loader = Shell.ProxyProvider.AttachProxy(
-                    DataLoaderFactory.Create(RangeClamp.mqg(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.OnlineDeviceProvider);
+                    DataLoaderFactory.Create(RangeClamp.ToLoaderVersion(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.OnlineDeviceProvider);
                 result.Add(loader, host.Select(h => h.Item2).Distinct().ToArray());
             }
             return result;

@@ -14,17 +14,17 @@ using GarraTix;
 internal static class RangeClamp
 {
     /// <summary>A setting's value kept within its bounds (the module's settings check: a bound not given is none).</summary>
-    internal static int mqg(int value, int? min, int? max)
+    internal static int Clamp(int value, int? min, int? max)
         => min.HasValue && value < min.Value ? min.Value : max.HasValue && value > max.Value ? max.Value : value;
 
     /// <summary>A server setting's kind as the loader factory takes it: the old server (device passwords) speaks version 3,
     /// the new one (user sign-in) version 4.</summary>
-    internal static DataLoader.ServerVersion mqg(GarraTix.ServerVersion version)
+    internal static DataLoader.ServerVersion ToLoaderVersion(GarraTix.ServerVersion version)
         => version == GarraTix.ServerVersion.New ? DataLoader.ServerVersion.New : DataLoader.ServerVersion.Old;
 
     /// <summary>A server point's kind as the loader factory takes it: the loader version chosen in its "Authentication" column, else its kind's.</summary>
-    internal static DataLoader.ServerVersion mqg(HostEndPoint point)
-        => point.authType > 0 ? (DataLoader.ServerVersion)point.authType : mqg(point.version);
+    internal static DataLoader.ServerVersion ToLoaderVersion(HostEndPoint point)
+        => point.authType > 0 ? (DataLoader.ServerVersion)point.authType : ToLoaderVersion(point.version);
 
     /// <param name="device">The device (its serial number and password; the request's tag).</param>
     /// <param name="loader">The server's loader that makes the request.</param>
