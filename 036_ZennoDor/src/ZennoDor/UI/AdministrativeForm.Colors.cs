@@ -9,19 +9,19 @@ namespace ZennoDor.UI
 	{
 		static AdministrativeForm()
 		{
-			awr = new Color[3]
+			rightsFillColors = new Color[3]
 			{
 				Color.FromArgb(40, Color.Red),
 				Color.FromArgb(40, Color.Orange),
 				Color.FromArgb(40, Color.Green)
 			};
-			aws = new Pen[3]
+			rightsLinePens = new Pen[3]
 			{
 				new Pen(Color.FromArgb(20, Color.Red)),
 				new Pen(Color.FromArgb(20, Color.Orange)),
 				new Pen(Color.FromArgb(20, Color.Lime))
 			};
-			awt = new Pen[3]
+			rightsFocusedLinePens = new Pen[3]
 			{
 				new Pen(Color.Red),
 				new Pen(Color.Orange),

@@ -13,9 +13,9 @@ namespace ZennoDor.UI
 	public partial class AdministrativeForm
 	{
 		// The rights states' colours (denied, partly allowed, allowed): a cell's fill, its line and its focused line.
-		private static readonly Color[] awr;
-		private static readonly Pen[] aws;
-		private static readonly Pen[] awt;
+		private static readonly Color[] rightsFillColors;
+		private static readonly Pen[] rightsLinePens;
+		private static readonly Pen[] rightsFocusedLinePens;
 
 		/// <summary>The page of the focused cell is shown once the focus has rested (the refresh timer).</summary>
 		private void OnRefreshTimerTick(object sender, EventArgs e)

@@ -13,19 +13,19 @@ namespace ZennoDor.UI
 
         static AdministrativeForm()
         {
-            awr = new Color[]
+            rightsFillColors = new Color[]
             {
                 Color.FromArgb(40, Color.Red),
                 Color.FromArgb(40, Color.Orange),
                 Color.FromArgb(40, Color.Green),
             };
-            aws = new Pen[]
+            rightsLinePens = new Pen[]
             {
                 new Pen(Color.FromArgb(20, Color.Red)),
                 new Pen(Color.FromArgb(20, Color.Orange)),
                 new Pen(Color.FromArgb(20, Color.Lime)),
             };
-            awt = new Pen[]
+            rightsFocusedLinePens = new Pen[]
             {
                 new Pen(Color.Red),
                 new Pen(Color.Orange),
