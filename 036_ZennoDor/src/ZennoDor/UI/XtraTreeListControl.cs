@@ -18,13 +18,13 @@ namespace ZennoDor.UI
     {
         #region Fields
 
-        private readonly TreeList est;
+        private readonly TreeList treeList;
 
         public DataSourceBase _DataSource;
         #endregion // Fields
 
         [Browsable(false)]
-        public TreeList TreeList { get { return est; } }
+        public TreeList TreeList { get { return treeList; } }
 
         public TreeListColumnCollection Columns
         {
@@ -55,17 +55,17 @@ namespace ZennoDor.UI
         /// </summary>
         public XtraTreeListControl()
         {
-            Control = est = new TreeList();
+            Control = treeList = new TreeList();
 
             #region Events
 
-            est.NodeChanged += EventForChangeNodeCheckState;
-            est.BindingContextChanged += RestoreNodeCheckedState;
-            est.BeforeCheckNode += HandlingNodeCheckedState;
-            est.AfterCheckNode += EventForChangeNodeCheckState;
-            est.CompareNodeValues += CompareNodeValuesEventHandler;
-            est.ColumnChanged += EventForChangeDesignersModifiedStatus;
-            est.NodesReloaded += CheckNodes;
+            treeList.NodeChanged += EventForChangeNodeCheckState;
+            treeList.BindingContextChanged += RestoreNodeCheckedState;
+            treeList.BeforeCheckNode += HandlingNodeCheckedState;
+            treeList.AfterCheckNode += EventForChangeNodeCheckState;
+            treeList.CompareNodeValues += CompareNodeValuesEventHandler;
+            treeList.ColumnChanged += EventForChangeDesignersModifiedStatus;
+            treeList.NodesReloaded += CheckNodes;
 
             #endregion
         }
@@ -86,7 +86,7 @@ namespace ZennoDor.UI
                 }
 
                 TreeList.DataSource = dsr;
-                this.est.ExpandAll();
+                this.treeList.ExpandAll();
             }
         }
 
@@ -182,7 +182,7 @@ namespace ZennoDor.UI
 
             foreach (var item in TaskSelectedItem)
             {
-                var node = est.FindNodeByKeyID(item);
+                var node = treeList.FindNodeByKeyID(item);
                 if (node != null)
                     node.Checked = true;
             }
@@ -201,9 +201,9 @@ namespace ZennoDor.UI
         {
             if (e.ChangeType != NodeChangeTypeEnum.CheckedState) return;
             if (e.Node.Checked)
-                TaskSelectedItem.Add((Guid) e.Node[est.KeyFieldName]);
+                TaskSelectedItem.Add((Guid) e.Node[treeList.KeyFieldName]);
             else
-                TaskSelectedItem.Remove((Guid) e.Node[est.KeyFieldName]);
+                TaskSelectedItem.Remove((Guid) e.Node[treeList.KeyFieldName]);
 
         }
 
@@ -237,7 +237,7 @@ namespace ZennoDor.UI
 
         private void CompareNodeValuesEventHandler(object e, CompareNodeValuesEventArgs f)
         {
-            var list = est.DataSource as List<ElementsInfo>;
+            var list = treeList.DataSource as List<ElementsInfo>;
             if (list == null) return;
             var elementsInfos = list[f.Node1.Id];
             var elementsInfo = list[f.Node2.Id];
@@ -272,13 +272,13 @@ namespace ZennoDor.UI
         {
             foreach (var index in TaskSelectedItem)
             {
-                var node = est.FindNodeByKeyID(index);
+                var node = treeList.FindNodeByKeyID(index);
                 if (node != null)
                     node.Checked = true;
             }
             int count = 0;
             int countAll = 0;
-            Counting(est.Nodes, ref count, ref countAll);
+            Counting(treeList.Nodes, ref count, ref countAll);
         }
         #endregion
         #endregion // Static Methods
