@@ -9,7 +9,7 @@ namespace ZennoDor.UI.Controls
     // connect, the remembered password of the saved login, the Authenticated event)
     public partial class AuthControl
     {
-        private void umy(object sender, EventArgs e)
+        private void AuthControl_Load(object sender, EventArgs e)
         {
             if (DesignMode || Parent == null)
                 return;
@@ -17,7 +17,7 @@ namespace ZennoDor.UI.Controls
             UpdateConnectEnabled();
         }
 
-        private void unl(object sender, KeyEventArgs e)
+        private void controls_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Enter)
                 return;
@@ -27,7 +27,7 @@ namespace ZennoDor.UI.Controls
                 Connect();
         }
 
-        private void uno(string login) => UpdatePassword(login);
+        private void ShowRememberedPassword(string login) => UpdatePassword(login);
 
         /// <summary>
         /// The connection as entered (server, login, password)

@@ -527,7 +527,7 @@ namespace ZennoDor.UI.Controls
 
             #endregion
 
-            this.uno(this.UsernameTextBox.Text);
+            this.ShowRememberedPassword(this.UsernameTextBox.Text);
         }
 
         /// <summary>
@@ -802,7 +802,7 @@ namespace ZennoDor.UI.Controls
             this.PasswordTextBox.Size = new System.Drawing.Size(161, 20);
             this.PasswordTextBox.StyleController = this.layoutControl;
             this.PasswordTextBox.TabIndex = 3;
-            this.PasswordTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.unl);
+            this.PasswordTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.controls_KeyDown);
             // 
             // UsernameTextBox
             // 
@@ -821,7 +821,7 @@ namespace ZennoDor.UI.Controls
             this.UsernameTextBox.StyleController = this.layoutControl;
             this.UsernameTextBox.TabIndex = 2;
             this.UsernameTextBox.TextChanged += new System.EventHandler(this.UsernameTextBox_TextChanged);
-            this.UsernameTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.unl);
+            this.UsernameTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.controls_KeyDown);
             // 
             // ConnectionTextBox
             // 
@@ -839,7 +839,7 @@ namespace ZennoDor.UI.Controls
             this.ConnectionTextBox.StyleController = this.layoutControl;
             this.ConnectionTextBox.TabIndex = 1;
             this.ConnectionTextBox.TextChanged += new System.EventHandler(this.ConnectionTextBox_TextChanged);
-            this.ConnectionTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.unl);
+            this.ConnectionTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.controls_KeyDown);
             // 
             // disconnectButton
             // 
@@ -1015,8 +1015,8 @@ namespace ZennoDor.UI.Controls
             this.MinimumSize = new System.Drawing.Size(250, 80);
             this.Name = "";
             this.Size = new System.Drawing.Size(341, 144);
-            this.Load += new System.EventHandler(this.umy);
-            this.ParentChanged += new System.EventHandler(this.umy);
+            this.Load += new System.EventHandler(this.AuthControl_Load);
+            this.ParentChanged += new System.EventHandler(this.AuthControl_Load);
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).EndInit();
             this.layoutControl.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.winAuthCheckEdit.Properties)).EndInit();
