@@ -50,7 +50,7 @@ namespace ZennoDor.UI.Modules.DataViewer
         /// its text by the parameter's format; when it is drawn, a row whose colouring parameter holds a value is filled with
         /// the current colour, and a value not updated in the row's entry is drawn with the not-updated pen.
         /// </summary>
-        private string ssb(object sender, RowCellCustomDrawEventArgs e, Array[] arrays, DevPrmInfo colorPrm, bool[] drawn, Size imageSize, IDisposable key)
+        private string DrawParameterCell(object sender, RowCellCustomDrawEventArgs e, Array[] arrays, DevPrmInfo colorPrm, bool[] drawn, Size imageSize, IDisposable key)
         {
             if (arrays == null || !(e.Column?.Tag is DevPrmInfo prm) || prm.creationIndex < 0 || prm.creationIndex >= arrays.Length)
                 return e.DisplayText;

@@ -323,7 +323,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 
         private void OnCellCustomDrawWithImages(object sender, RowCellCustomDrawEventArgs e)
         {
-            ssb(sender, e, this.ParamArrays, this.SelectedParam, this.ParamSelected, this.MinimumSize, this.DataSourceHandle);
+            DrawParameterCell(sender, e, this.ParamArrays, this.SelectedParam, this.ParamSelected, this.MinimumSize, this.DataSourceHandle);
         }
 
         private void OnLookAndFeelChanged(object sender, EventArgs e)

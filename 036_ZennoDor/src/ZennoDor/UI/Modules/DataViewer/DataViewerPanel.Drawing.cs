@@ -83,7 +83,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 
         private string CustomDrawCell(object currentValue, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e, IDisposable key)
         {
-            return ssb(currentValue, e, CachedArrays, CurrentParam, ColumnFlags, CellSize, key);
+            return DrawParameterCell(currentValue, e, CachedArrays, CurrentParam, ColumnFlags, CellSize, key);
         }
 
         /// <summary>

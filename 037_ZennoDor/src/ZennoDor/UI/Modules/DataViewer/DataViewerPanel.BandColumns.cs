@@ -316,7 +316,7 @@ public partial class DataViewerPanel : ModuleControl
 
     private void OnDynamicCellCustomDraw(object sender, RowCellCustomDrawEventArgs e)
     {
-        ssb(sender, e, DynamicValueArrays, DynamicParameter, DynamicHasData, DynamicCellSize, Aga2Session);
+        DrawParameterCell(sender, e, DynamicValueArrays, DynamicParameter, DynamicHasData, DynamicCellSize, Aga2Session);
     }
 
     private void OnLookAndFeelChanged(object sender, EventArgs e)
@@ -392,7 +392,7 @@ public partial class DataViewerPanel : ModuleControl
 
     private string DrawValueCell(object sender, RowCellCustomDrawEventArgs e, IDisposable session)
     {
-        return ssb(sender, e, ValueArrays, CurrentParameter, ParameterSelections, LastGridSize, session);
+        return DrawParameterCell(sender, e, ValueArrays, CurrentParameter, ParameterSelections, LastGridSize, session);
     }
 
     private bool TryGetBooleanValue(DevPrmInfo parameter, Array values, int[] rawValues, int index, out object value)
