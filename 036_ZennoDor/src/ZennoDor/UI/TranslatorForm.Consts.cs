@@ -6,7 +6,7 @@ namespace ZennoDor.UI
         /// The names of the language file's elements and attributes for menus and bar items, as the translations are
         /// read back (TranslateExtendersUi): an item is found by its type and [@Name='...']
         /// </summary>
-        private static class ctsc
+        private static class MenuTranslateConsts
         {
             internal const string MI = "BarItems";
             internal const string NM = "Name";
@@ -15,8 +15,8 @@ namespace ZennoDor.UI
             internal const string TX = "Text";
             internal const string TT = "ToolTipText";
             internal const string HT = "Hint";
-            internal const string spr = "[@Name='";
-            internal const string apt = "']";
+            internal const string NameFilterStart = "[@Name='";
+            internal const string NameFilterEnd = "']";
         }
 
         /// <summary>

@@ -16,14 +16,14 @@ namespace ZennoDor.UI
         {
             XmlElement NewMenuNode = OriginalMenuItem
                 .OwnerDocument
-                .CreateElement(ctsc.MI);
+                .CreateElement(MenuTranslateConsts.MI);
 
             XmlElement NewItems = OriginalMenuItems
                 .OwnerDocument
-                .CreateElement(ctsc.MI);
+                .CreateElement(MenuTranslateConsts.MI);
 
             XmlElement SubMenuItem = (ModifiedNode != null)
-                ? ModifiedNode.SelectSingleNode(ctsc.MI) as XmlElement
+                ? ModifiedNode.SelectSingleNode(MenuTranslateConsts.MI) as XmlElement
                 : null;
 
             TreeNode SubTNode = new TreeNode(NewMenuNode.Name, 5, 5);
@@ -96,17 +96,17 @@ namespace ZennoDor.UI
 
                     if (!string.IsNullOrWhiteSpace(MIT[i].Caption))
                     {
-                        NewMenuNode.SetAttribute(ctsc.ME, MIT[i].Caption);
+                        NewMenuNode.SetAttribute(MenuTranslateConsts.ME, MIT[i].Caption);
 
                         string ModifiedText;
 
                         if (SubMenuItem != null)
                         {
-                            ModifiedText = SubMenuItem.GetAttribute(ctsc.ME);
+                            ModifiedText = SubMenuItem.GetAttribute(MenuTranslateConsts.ME);
 
                             if (!string.IsNullOrWhiteSpace(ModifiedText))
                             {
-                                NewItems.SetAttribute(ctsc.ME, ModifiedText);
+                                NewItems.SetAttribute(MenuTranslateConsts.ME, ModifiedText);
                             }
                         }
                     }
@@ -148,11 +148,11 @@ namespace ZennoDor.UI
                             .CreateElement(MI.GetType().Name);
 
                         XmlElement SubMenuItem = (ModifiedNode != null)
-                            ? ModifiedNode.SelectSingleNode(MI.GetType().Name + ctsc.spr +
-                                MI.Name + ctsc.apt) as XmlElement
+                            ? ModifiedNode.SelectSingleNode(MI.GetType().Name + MenuTranslateConsts.NameFilterStart +
+                                MI.Name + MenuTranslateConsts.NameFilterEnd) as XmlElement
                             : null;
 
-                        TreeNode SubTNode = new TreeNode(NewMenuNode.Name + ctsc.spr +
+                        TreeNode SubTNode = new TreeNode(NewMenuNode.Name + MenuTranslateConsts.NameFilterStart +
                                 MI.Name, 5, 5);
 
                         int Sub_Count = 0;
@@ -180,8 +180,8 @@ namespace ZennoDor.UI
                             }
                         }
 
-                        NewMenuNode.SetAttribute(ctsc.NM, MI.Name);
-                        NewItems.SetAttribute(ctsc.NM, MI.Name);
+                        NewMenuNode.SetAttribute(MenuTranslateConsts.NM, MI.Name);
+                        NewItems.SetAttribute(MenuTranslateConsts.NM, MI.Name);
 
                         if (!NoText)
                         {
@@ -189,30 +189,30 @@ namespace ZennoDor.UI
 
                             if ((string.IsNullOrWhiteSpace(MI.Text)) == false)
                             {
-                                NewMenuNode.SetAttribute(ctsc.TX, MI.Text);
+                                NewMenuNode.SetAttribute(MenuTranslateConsts.TX, MI.Text);
 
                                 if (SubMenuItem != null)
                                 {
-                                    var resut = SubMenuItem.GetAttribute(ctsc.TX);
+                                    var resut = SubMenuItem.GetAttribute(MenuTranslateConsts.TX);
 
                                     if (!string.IsNullOrWhiteSpace(resut))
                                     {
-                                        NewItems.SetAttribute(ctsc.TX, resut);
+                                        NewItems.SetAttribute(MenuTranslateConsts.TX, resut);
                                     }
                                 }
                             }
 
                             if ((string.IsNullOrWhiteSpace(MI.ToolTipText)) == false)
                             {
-                                NewMenuNode.SetAttribute(ctsc.TT, MI.ToolTipText);
+                                NewMenuNode.SetAttribute(MenuTranslateConsts.TT, MI.ToolTipText);
 
                                 if (SubMenuItem != null)
                                 {
-                                    var resut = SubMenuItem.GetAttribute(ctsc.TT);
+                                    var resut = SubMenuItem.GetAttribute(MenuTranslateConsts.TT);
 
                                     if (!string.IsNullOrWhiteSpace(resut))
                                     {
-                                        NewItems.SetAttribute(ctsc.TT, resut);
+                                        NewItems.SetAttribute(MenuTranslateConsts.TT, resut);
                                     }
                                 }
                             }
@@ -254,11 +254,11 @@ namespace ZennoDor.UI
                         .CreateElement(MI.GetType().Name);
 
                     XmlElement SubMenuItem = (ModifiedNode != null)
-                        ? ModifiedNode.SelectSingleNode(MI.GetType().Name + ctsc.spr +
-                            MI.Name + ctsc.apt) as XmlElement
+                        ? ModifiedNode.SelectSingleNode(MI.GetType().Name + MenuTranslateConsts.NameFilterStart +
+                            MI.Name + MenuTranslateConsts.NameFilterEnd) as XmlElement
                         : null;
 
-                    TreeNode SubTNode = new TreeNode(NewMenuNode.Name + ctsc.spr +
+                    TreeNode SubTNode = new TreeNode(NewMenuNode.Name + MenuTranslateConsts.NameFilterStart +
                             MI.Name, 5, 5);
 
                     int Sub_Count = 0;
@@ -281,8 +281,8 @@ namespace ZennoDor.UI
                         }
                     }
 
-                    NewMenuNode.SetAttribute(ctsc.NM, MI.Name);
-                    NewItems.SetAttribute(ctsc.NM, MI.Name);
+                    NewMenuNode.SetAttribute(MenuTranslateConsts.NM, MI.Name);
+                    NewItems.SetAttribute(MenuTranslateConsts.NM, MI.Name);
 
                     if (!NoText)
                     {
@@ -290,30 +290,30 @@ namespace ZennoDor.UI
 
                         if ((string.IsNullOrWhiteSpace(MI.Caption)) == false)
                         {
-                            NewMenuNode.SetAttribute(ctsc.CH, MI.Caption);
+                            NewMenuNode.SetAttribute(MenuTranslateConsts.CH, MI.Caption);
 
                             if (SubMenuItem != null)
                             {
-                                var resut = SubMenuItem.GetAttribute(ctsc.CH);
+                                var resut = SubMenuItem.GetAttribute(MenuTranslateConsts.CH);
 
                                 if (!string.IsNullOrWhiteSpace(resut))
                                 {
-                                    NewItems.SetAttribute(ctsc.CH, resut);
+                                    NewItems.SetAttribute(MenuTranslateConsts.CH, resut);
                                 }
                             }
                         }
 
                         if ((string.IsNullOrWhiteSpace(MI.Hint)) == false)
                         {
-                            NewMenuNode.SetAttribute(ctsc.HT, MI.Hint);
+                            NewMenuNode.SetAttribute(MenuTranslateConsts.HT, MI.Hint);
 
                             if (SubMenuItem != null)
                             {
-                                var resut = SubMenuItem.GetAttribute(ctsc.HT);
+                                var resut = SubMenuItem.GetAttribute(MenuTranslateConsts.HT);
 
                                 if (!string.IsNullOrWhiteSpace(resut))
                                 {
-                                    NewItems.SetAttribute(ctsc.HT, resut);
+                                    NewItems.SetAttribute(MenuTranslateConsts.HT, resut);
                                 }
                             }
                         }

@@ -75,7 +75,7 @@ namespace ZennoDor.UI
             public int TranslationCount => Index;
             public int ModifiedCount => Index - MissingCount;
             public string Title => Element.Name;
-            public string ClassName => Element.GetAttribute(ctsc.NM);
+            public string ClassName => Element.GetAttribute(MenuTranslateConsts.NM);
         }
 
         sealed class AttributeBinding
