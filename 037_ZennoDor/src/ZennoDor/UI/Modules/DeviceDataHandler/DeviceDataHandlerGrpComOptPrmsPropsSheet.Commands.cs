@@ -20,7 +20,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
     public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : ModuleControl
     {
-        private void poe(object sender, ItemClickEventArgs e)
+        private void ExportFormats(object sender, ItemClickEventArgs e)
         {
             string text = GlobalSettings.temporaryFolder + "\u2064" + ((ShellProvider)AppShell).settings.Lang.ToLower() + "\uf7ed";
             List<FormatItem> list = new List<FormatItem>();
@@ -52,7 +52,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             }
         }
 
-        private void pof(object sender, ItemClickEventArgs e)
+        private void ExportOperations(object sender, ItemClickEventArgs e)
         {
             string text = GlobalSettings.temporaryFolder + "\u2064" + ((ShellProvider)AppShell).settings.Lang.ToLower() + "\uf7e9";
             List<OperationGroup> operations = null;
@@ -82,7 +82,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             }
         }
 
-        private void pog(object sender, EventArgs e)
+        private void ShowPreviewForm(object sender, EventArgs e)
         {
             IAutoGRAPHSettings[] mySettings = AppShell.GetMySettings(SettingsType.Common, ElementType.Module);
             ViewSettings viewSettings = null;
@@ -112,32 +112,32 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             viewSettings.previewFormSize = deviceDataHandlerPreviewForm.Size;
         }
 
-        private void poh(object sender, KeyPressEventArgs e)
+        private void FilterNameKeyPress(object sender, KeyPressEventArgs e)
         {
             e.Handled = (char.IsControl(e.KeyChar) || char.IsLetterOrDigit(e.KeyChar) || e.KeyChar == '_') ? false : true;
         }
 
-        private void poi(object sender, ChangingEventArgs e)
+        private void ValidateNameChanging(object sender, ChangingEventArgs e)
         {
             e.Cancel = !(e.NewValue is string text) || !text.All((char ch) => char.IsControl(ch) || char.IsLetterOrDigit(ch) || ch == '_');
         }
 
-        private void poj(object sender, ItemClickEventArgs e)
+        private void ClickAddGroupButton(object sender, ItemClickEventArgs e)
         {
             addGroupButton.PerformClick();
         }
 
-        private void pok(object sender, ItemClickEventArgs e)
+        private void ClickAddButton(object sender, ItemClickEventArgs e)
         {
             addButton.PerformClick();
         }
 
-        private void pol(object sender, ItemClickEventArgs e)
+        private void ClickInsertButton(object sender, ItemClickEventArgs e)
         {
             insertButton.PerformClick();
         }
 
-        private void pom(object sender, ItemClickEventArgs e)
+        private void DeleteSelectedNodes(object sender, ItemClickEventArgs e)
         {
             parametersTree.BeginUpdate();
             List<TreeListNode> list = new List<TreeListNode>();
@@ -201,23 +201,23 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             }
         }
 
-        private void pon(object sender, ItemClickEventArgs e)
+        private void OnCopyClick(object sender, ItemClickEventArgs e)
         {
-            pop();
+            CopyItems();
         }
 
-        private void poo(object sender, ItemClickEventArgs e)
+        private void OnCutClick(object sender, ItemClickEventArgs e)
         {
-            pop();
+            CopyItems();
             deleteItem.PerformClick();
         }
 
-        private void pop()
+        private void CopyItems()
         {
-            CopyPaste<ParamExchangeItem[]>.Copy(poq(), "\uf750");
+            CopyPaste<ParamExchangeItem[]>.Copy(GetParamExchangeItems(), "\uf750");
         }
 
-        private ParamExchangeItem[] poq()
+        private ParamExchangeItem[] GetParamExchangeItems()
         {
             List<ParamExchangeItem> list = new List<ParamExchangeItem>();
             synchronizer.RebuildGroupsAndParameters(parametersTree);
@@ -260,12 +260,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             return list.ToArray();
         }
 
-        private void por(object sender, ItemClickEventArgs e)
+        private void OnPasteClick(object sender, ItemClickEventArgs e)
         {
             PasteParameters(false);
         }
 
-        private void pot(object sender, ItemClickEventArgs e)
+        private void OnPasteReplacingClick(object sender, ItemClickEventArgs e)
         {
             PasteParameters(true);
         }
