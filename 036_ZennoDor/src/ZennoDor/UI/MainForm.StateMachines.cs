@@ -85,9 +85,9 @@ namespace ZennoDor.UI
 			}
 
 			[DebuggerHidden]
-			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine adb)
+			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
 			{
-				Builder.SetStateMachine(adb);
+				Builder.SetStateMachine(stateMachine);
 			}
 		}
 
@@ -158,9 +158,9 @@ namespace ZennoDor.UI
 			}
 
 			[DebuggerHidden]
-			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine adb)
+			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
 			{
-				Builder.SetStateMachine(adb);
+				Builder.SetStateMachine(stateMachine);
 			}
 		}
 
@@ -221,9 +221,9 @@ namespace ZennoDor.UI
 			}
 
 			[DebuggerHidden]
-			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine adb)
+			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
 			{
-				Builder.SetStateMachine(adb);
+				Builder.SetStateMachine(stateMachine);
 			}
 		}
 
@@ -312,9 +312,9 @@ namespace ZennoDor.UI
 			}
 
 			[DebuggerHidden]
-			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine adb)
+			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
 			{
-				Builder.SetStateMachine(adb);
+				Builder.SetStateMachine(stateMachine);
 			}
 		}
 
@@ -382,9 +382,9 @@ namespace ZennoDor.UI
 			}
 
 			[DebuggerHidden]
-			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine adb)
+			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
 			{
-				Builder.SetStateMachine(adb);
+				Builder.SetStateMachine(stateMachine);
 			}
 		}
 
@@ -437,9 +437,9 @@ namespace ZennoDor.UI
 			}
 
 			[DebuggerHidden]
-			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine adb)
+			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
 			{
-				Builder.SetStateMachine(adb);
+				Builder.SetStateMachine(stateMachine);
 			}
 		}
 
