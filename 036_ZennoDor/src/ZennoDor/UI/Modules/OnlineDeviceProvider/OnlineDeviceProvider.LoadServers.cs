@@ -23,9 +23,9 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
     {
         private void LoadServersFromNodes(GroupOrElementInfo[] groups)
         {
-            Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers start{0}groups:{1}", _, groups.Count());
+            Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers start{0}groups:{1}", LogSeparator, groups.Count());
             if (ServerLoaders.Any())
-                Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers{0}loaders.count:{1}", _, ServerLoaders.Count);
+                Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers{0}loaders.count:{1}", LogSeparator, ServerLoaders.Count);
 
             if (ServerLoaders.Any())
                 StopAllLoaders(true);
@@ -75,7 +75,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
                 foreach (var server in sNodes.ServerItems)
                 {
-                    Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers CreateNodes{0} dir: {1}, count: {2}", _, server.Key, server.Value.Length);
+                    Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers CreateNodes{0} dir: {1}, count: {2}", LogSeparator, server.Key, server.Value.Length);
 
                     var key = server.Key.version;
 
@@ -197,7 +197,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                 //new server group Local
                 foreach (var df in sNodes.AddressItems)
                 {
-                    Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers CreateNodes{0} dir: {1}, count: {2}", _, df.Key, df.Value.Length);
+                    Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers CreateNodes{0} dir: {1}, count: {2}", LogSeparator, df.Key, df.Value.Length);
 
                     var nbk = myModuleControl[df.Key];
 
@@ -226,11 +226,11 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                 myModuleControl.InAuthenticate = false;
                 myModuleControl.UpdateState();
 
-                Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers loaders started{0}", _);
+                Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers loaders started{0}", LogSeparator);
 
                 Shell.InvokeMethod(new Action(InvalidateSources));
 
-                Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers end{0}", _);
+                Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers end{0}", LogSeparator);
             }
             catch (Exception ex)
             {

@@ -74,7 +74,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         }
 
         // the separator of the loaders' debug lines
-        private static string _ => ResourceStrings.DecryptString("", 60788);
+        private static string LogSeparator => ResourceStrings.DecryptString("", 60788);
     }
 
     // the module's default view: the loaders' views one tab a server (037's default, 1)
