@@ -138,12 +138,10 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                         if (serverRes.Result is null)
                             serverRes.Result = new HashSet<int>();
 
-                        var psw1 = serverRes.ProgrammPsw;
+                        var psw = serverRes.ProgrammPsw;
 
-                        if (psw1 is null)
-                            psw1 = serverRes.ExpertPsw;
-
-                        var psw = psw1;
+                        if (psw is null)
+                            psw = serverRes.ExpertPsw;
 
                         var proxy = Shell.ProxyProvider.AttachProxy(
                             DataLoaderFactory.Create(RangeClamp.ToLoaderVersion(server.Key), server.Key.hostName, server.Key.port, psw, serverRes.UserPsw ?? serverRes.ExpertUserPsw, false), ProxyTarget.Server);
