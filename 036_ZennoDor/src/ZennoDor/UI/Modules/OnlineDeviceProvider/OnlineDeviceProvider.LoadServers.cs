@@ -197,10 +197,10 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                 {
                     Shell.Logger.LogDebug("OnlineDeviceProvider.LoadServers CreateNodes{0} dir: {1}, count: {2}", LogSeparator, df.Key, df.Value.Length);
 
-                    var nbk = myModuleControl[df.Key];
+                    var folderLoader = myModuleControl[df.Key];
 
                     ServerLoaders.Add(
-                        new OnlineServerLoader(df.Key, Shell.GetAbsoluteFileName(userDataFolder, df.Key, true), Shell, nbk, df.Value, c,
+                        new OnlineServerLoader(df.Key, Shell.GetAbsoluteFileName(userDataFolder, df.Key, true), Shell, folderLoader, df.Value, c,
                             false, deviceSettings));
 
                     lock (HostFlags)

@@ -26,9 +26,9 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
         internal void UpdatePanelState(IServerLoader l)
         {
-            var czs = Shell.GetMyPanels();
+            var panels = Shell.GetMyPanels();
             DataRequester view;
-            if (czs != null && czs.Any() && czs[0] is OnlineDeviceProviderPanel panel)
+            if (panels != null && panels.Any() && panels[0] is OnlineDeviceProviderPanel panel)
                 view = panel;
             else
                 view = new DefaultDataRequester();
