@@ -10,9 +10,9 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 {
   public class ProxyProvider : IProxyProvider
   {
-    private readonly ILoggerProvider l;
+    private readonly ILoggerProvider _logger;
 
-    protected internal ProxyProvider(ILoggerProvider logger) => l = logger;
+    protected internal ProxyProvider(ILoggerProvider logger) => _logger = logger;
     
     public virtual GetProxyResult GetProxy(ProxyTarget channel) => AppBootstrap.AppSettings.GetProxy(channel);
 
@@ -86,7 +86,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
               directSocket.Connect(host, port);
               return directSocket;
             }
-            this.l.LogTrace("An Socket connection it establish on a proxy server, target:{0} host:{1}:{2} using {3} {4}:{5}:{6}/{7}", new object[8]
+            this._logger.LogTrace("An Socket connection it establish on a proxy server, target:{0} host:{1}:{2} using {3} {4}:{5}:{6}/{7}", new object[8]
             {
             (object) target,
             (object) host,
@@ -103,7 +103,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
         }
       }
       Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-      this.l.LogTrace("A direct Socket connection it establish, target:{0} host:{1}:{2}", new object[3]
+      this._logger.LogTrace("A direct Socket connection it establish, target:{0} host:{1}:{2}", new object[3]
       {
         (object) target,
         (object) host,
@@ -127,7 +127,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
           bool flag2 = getProxyResult1.Host.UseSystemProxy;
           if (flag2)
           {
-            this.l.LogTrace("Using system proxy for target[{0}]", new object[1]
+            this._logger.LogTrace("Using system proxy for target[{0}]", new object[1]
             {
             (object) target
             });
@@ -136,7 +136,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
               return (IProxyClient) new Socks.NoProxyClient();
             return Socks.ProxyClientFactory.Create(Socks.ProxyType.Socks5, getProxyResult2.Host.ProxyHost, getProxyResult2.Host.ProxyPort, getProxyResult1.Credentials.ToProxyCredential());
           }
-          this.l.LogTrace("An socket proxy connection it establish on a server, target:{0} using {1}:{2}/{3}:{4}/{5}", new object[6]
+          this._logger.LogTrace("An socket proxy connection it establish on a server, target:{0} using {1}:{2}/{3}:{4}/{5}", new object[6]
           {
             (object) target,
             (object) "Socks",
@@ -148,7 +148,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
           return Socks.ProxyClientFactory.Create(ConvertProxyType(getProxyResult1.Host.ProxyVersion), getProxyResult1.Host.ProxyHost, getProxyResult1.Host.ProxyPort, getProxyResult1.Credentials.ToProxyCredential());
         }
       }
-      this.l.LogTrace("No Proxy is configured to host[{0}]", new object[1]
+      this._logger.LogTrace("No Proxy is configured to host[{0}]", new object[1]
       {
         (object) target
       });
@@ -165,7 +165,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
     public WebProxy CreateWebProxy(ProxyTarget target)
     {
-      this.l.LogTrace("Creating web proxy for host[{0}]", new object[1]
+      this._logger.LogTrace("Creating web proxy for host[{0}]", new object[1]
       {
         (object) target
       });
