@@ -88,14 +88,14 @@ namespace ZennoDor.UI.Classes.ModuleProviders
             }
             this._logger.LogTrace("An Socket connection it establish on a proxy server, target:{0} host:{1}:{2} using {3} {4}:{5}:{6}/{7}", new object[8]
             {
-            (object) target,
-            (object) host,
-            (object) port,
-            (object) "system proxy",
-            (object) "Socks5",
-            (object) result.Host.ProxyHost,
-            (object) result.Host.ProxyPort,
-            (object) (result.Credentials != null ? result.Credentials.Login : "--")
+            target,
+            host,
+            port,
+            "system proxy",
+            "Socks5",
+            result.Host.ProxyHost,
+            result.Host.ProxyPort,
+            (result.Credentials != null ? result.Credentials.Login : "--")
             });
             return Socks.ProxyClientFactory.Create(Socks.ProxyType.Socks5, result.Host.ProxyHost, result.Host.ProxyPort, proxy.Credentials.ToProxyCredential()).CreateConnection(host, port).Client;
           }
@@ -105,9 +105,9 @@ namespace ZennoDor.UI.Classes.ModuleProviders
       Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
       this._logger.LogTrace("A direct Socket connection it establish, target:{0} host:{1}:{2}", new object[3]
       {
-        (object) target,
-        (object) host,
-        (object) port
+        target,
+        host,
+        port
       });
       socket.Connect(host, port);
       return socket;
@@ -129,7 +129,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
           {
             this._logger.LogTrace("Using system proxy for target[{0}]", new object[1]
             {
-            (object) target
+            target
             });
             GetProxyResult getProxyResult2 = TryReadSystemProxy();
             if (getProxyResult2 == null)
@@ -138,19 +138,19 @@ namespace ZennoDor.UI.Classes.ModuleProviders
           }
           this._logger.LogTrace("An socket proxy connection it establish on a server, target:{0} using {1}:{2}/{3}:{4}/{5}", new object[6]
           {
-            (object) target,
-            (object) "Socks",
-            (object) getProxyResult1.Host.ProxyVersion,
-            (object) getProxyResult1.Host.ProxyHost,
-            (object) getProxyResult1.Host.ProxyPort,
-            (object) getProxyResult1.Credentials.Login
+            target,
+            "Socks",
+            getProxyResult1.Host.ProxyVersion,
+            getProxyResult1.Host.ProxyHost,
+            getProxyResult1.Host.ProxyPort,
+            getProxyResult1.Credentials.Login
           });
           return Socks.ProxyClientFactory.Create(ConvertProxyType(getProxyResult1.Host.ProxyVersion), getProxyResult1.Host.ProxyHost, getProxyResult1.Host.ProxyPort, getProxyResult1.Credentials.ToProxyCredential());
         }
       }
       this._logger.LogTrace("No Proxy is configured to host[{0}]", new object[1]
       {
-        (object) target
+        target
       });
       return (IProxyClient) new Socks.NoProxyClient();
     }
@@ -167,7 +167,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
     {
       this._logger.LogTrace("Creating web proxy for host[{0}]", new object[1]
       {
-        (object) target
+        target
       });
       GetProxyResult getProxyResult = this.GetProxy(target);
       if (getProxyResult != null && getProxyResult.Host != null && getProxyResult.Host.UseProxy)
