@@ -30,13 +30,13 @@ using IZennoDor = GarraTix.UI.IZennoDor;
     {
       if (this.DesignMode)
         return;
-      this.lookUpRequestPeriod.Properties.DataSource = (object) this.requestPeriodComboBoxItems;
+      this.lookUpRequestPeriod.Properties.DataSource = this.requestPeriodComboBoxItems;
       this.lookUpRequestPeriod.Properties.DropDownRows = this.requestPeriodComboBoxItems.Length;
       IAutoGRAPHSettings[] autoGraphSettingsArray = this.Shell.GetMySettings(SettingsType.ViewSettings, ElementType.Module, new Guid(), InheritType.ConfigOnly);
       ModIndViewSettings modIndViewSettings = autoGraphSettingsArray == null || autoGraphSettingsArray.Length < 1 ? (ModIndViewSettings) null : autoGraphSettingsArray[0] as ModIndViewSettings;
       if (modIndViewSettings == null)
         return;
-      this.bindingSourceUsers.DataSource = (object) (this.hostSettings = ((IEnumerable<KeyValuePair<string, ModIndSettingUserPass>>) modIndViewSettings.Saved).Select<KeyValuePair<string, ModIndSettingUserPass>, HostSetting>((Func<KeyValuePair<string, ModIndSettingUserPass>, HostSetting>) (pair => new HostSetting()
+      this.bindingSourceUsers.DataSource = (this.hostSettings = ((IEnumerable<KeyValuePair<string, ModIndSettingUserPass>>) modIndViewSettings.Saved).Select<KeyValuePair<string, ModIndSettingUserPass>, HostSetting>((Func<KeyValuePair<string, ModIndSettingUserPass>, HostSetting>) (pair => new HostSetting()
       {
         Host = pair.Key,
         Login = pair.Value.User,
@@ -68,16 +68,16 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       if (curHost == null)
         return;
       this.hostSettings.Remove(curHost);
-      this.bindingSourceUsers.DataSource = (object) null;
-      this.bindingSourceUsers.DataSource = (object) this.hostSettings;
+      this.bindingSourceUsers.DataSource = null;
+      this.bindingSourceUsers.DataSource = this.hostSettings;
       this.SaveHostSettings();
     }
 
     private void btnSAVED_CLEAR_ALL_Click(object sender, EventArgs e)
     {
-      this.bindingSourceUsers.DataSource = (object) null;
+      this.bindingSourceUsers.DataSource = null;
       this.hostSettings = new List<HostSetting>();
-      this.bindingSourceUsers.DataSource = (object) this.hostSettings;
+      this.bindingSourceUsers.DataSource = this.hostSettings;
       this.SaveHostSettings();
     }
 
@@ -121,8 +121,8 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       ((ISupportInitialize) this.repositoryItemPassword).BeginInit();
       this.SuspendLayout();
       this.spinPollDelay.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      this.spinPollDelay.DataBindings.Add(new Binding("EditValue", (object) this.bs, "HighPollingTime", true));
-      this.spinPollDelay.EditValue = (object) new Decimal(new int[4]
+      this.spinPollDelay.DataBindings.Add(new Binding("EditValue", this.bs, "HighPollingTime", true));
+      this.spinPollDelay.EditValue = new Decimal(new int[4]
       {
         2230,
         0,
@@ -167,7 +167,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.labelReconnectTimeout.TabIndex = 5;
       this.labelReconnectTimeout.Text = "Таймаут переподключения, мс";
       this.checkAutomatic.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-      this.checkAutomatic.DataBindings.Add(new Binding("EditValue", (object) this.bs, "SignatureAutomatic", true));
+      this.checkAutomatic.DataBindings.Add(new Binding("EditValue", this.bs, "SignatureAutomatic", true));
       this.checkAutomatic.Location = new Point(4, 49);
       this.checkAutomatic.Margin = new Padding(0);
       this.checkAutomatic.Name = "checkBox1";
@@ -176,7 +176,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.checkAutomatic.TabIndex = 1;
       this.checkAutomatic.CheckedChanged += new System.EventHandler(this.checkAutomatic_CheckedChanged);
       this.lookUpRequestPeriod.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      this.lookUpRequestPeriod.DataBindings.Add(new Binding("EditValue", (object) this.bs, ResourceStrings.DecryptString("", 61125), true));
+      this.lookUpRequestPeriod.DataBindings.Add(new Binding("EditValue", this.bs, ResourceStrings.DecryptString("", 61125), true));
       this.lookUpRequestPeriod.Location = new Point(159, 25);
       this.lookUpRequestPeriod.Margin = new Padding(0);
       this.lookUpRequestPeriod.Name = ResourceStrings.DecryptString("", 62313);
@@ -222,8 +222,8 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.groupConnection.TabIndex = 0;
       this.groupConnection.Text = "Настройки соединения с RV";
       this.spinRegularPollDelay.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      this.spinRegularPollDelay.DataBindings.Add(new Binding("EditValue", (object) this.bs, "RegularPollingTime", true));
-      this.spinRegularPollDelay.EditValue = (object) new Decimal(new int[4]
+      this.spinRegularPollDelay.DataBindings.Add(new Binding("EditValue", this.bs, "RegularPollingTime", true));
+      this.spinRegularPollDelay.EditValue = new Decimal(new int[4]
       {
         10,
         0,
@@ -259,8 +259,8 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.labelRegularPollDelay.TabIndex = 11;
       this.labelRegularPollDelay.Text = "Задержка между опросами, мс";
       this.spinAttempts.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      this.spinAttempts.DataBindings.Add(new Binding("EditValue", (object) this.bs, "InitializationAttempts", true));
-      this.spinAttempts.EditValue = (object) new Decimal(new int[4]
+      this.spinAttempts.DataBindings.Add(new Binding("EditValue", this.bs, "InitializationAttempts", true));
+      this.spinAttempts.EditValue = new Decimal(new int[4]
       {
         1,
         0,
@@ -296,8 +296,8 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.labelAttempts.TabIndex = 9;
       this.labelAttempts.Text = "Попытки открыть COM/TCP порт";
       this.spinAutomatic.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      this.spinAutomatic.DataBindings.Add(new Binding("EditValue", (object) this.bs, ResourceStrings.DecryptString("", 60945), true));
-      this.spinAutomatic.EditValue = (object) new Decimal(new int[4]
+      this.spinAutomatic.DataBindings.Add(new Binding("EditValue", this.bs, ResourceStrings.DecryptString("", 60945), true));
+      this.spinAutomatic.EditValue = new Decimal(new int[4]
       {
         1,
         0,
@@ -325,8 +325,8 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.spinAutomatic.Size = new Size(46, 20);
       this.spinAutomatic.TabIndex = 2;
       this.spinReconnectTimeout.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      this.spinReconnectTimeout.DataBindings.Add(new Binding("EditValue", (object) this.bs, "InitializationTimeout", true));
-      this.spinReconnectTimeout.EditValue = (object) new Decimal(new int[4]
+      this.spinReconnectTimeout.DataBindings.Add(new Binding("EditValue", this.bs, "InitializationTimeout", true));
+      this.spinReconnectTimeout.EditValue = new Decimal(new int[4]
       {
         1,
         0,
@@ -354,7 +354,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.spinReconnectTimeout.Size = new Size(46, 20);
       this.spinReconnectTimeout.TabIndex = 3;
       this.gridUsers.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top;
-      this.gridUsers.DataSource = (object) this.bindingSourceUsers;
+      this.gridUsers.DataSource = this.bindingSourceUsers;
       this.gridUsers.Location = new Point(280, 2);
       this.gridUsers.MainView = (BaseView) this.gridViewUsers;
       this.gridUsers.Name = "gridRVUsers";
@@ -446,19 +446,19 @@ using IZennoDor = GarraTix.UI.IZennoDor;
     [TranslatableAttribute]
     public LookUpEditItem[] requestPeriodComboBoxItems = new LookUpEditItem[13]
     {
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[0], "..."),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[1], "1 s"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[2], "0.5 s"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[3], "0.4 s"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[4], "0.3 s"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[5], "0.2 s"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[6], "10 ms"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[7], "20 ms"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[8], "30 ms"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[9], "40 ms"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[10], "50 ms"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[11], "90 ms"),
-      new LookUpEditItem((object) OnlineDeviceProvider.RefreshIntervals[12], "100 ms")
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[0], "..."),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[1], "1 s"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[2], "0.5 s"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[3], "0.4 s"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[4], "0.3 s"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[5], "0.2 s"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[6], "10 ms"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[7], "20 ms"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[8], "30 ms"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[9], "40 ms"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[10], "50 ms"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[11], "90 ms"),
+      new LookUpEditItem(OnlineDeviceProvider.RefreshIntervals[12], "100 ms")
     };
     private System.ComponentModel.IContainer components;
     private LabelControl labelActivityPeriod;
