@@ -43,7 +43,7 @@ namespace ZennoDor.UI
                     // Читаем список последних открываемых базы, если он есть. Ограничиваем максимальное
                     // количество до 5 штук.
                     RecentlyUsedSchemes.Clear();
-                    RecentlyUsedSchemes.AddRange(SettingsStore.recentlyUsedSchemes.Take(5));
+                    RecentlyUsedSchemes.AddRange(SettingsStore.recentlyUsedSchemes.Take(recentLimit));
                 }
             }
             catch (Exception ex)

@@ -67,7 +67,7 @@ namespace ZennoDor.UI
                 // Moves an existing entry to the front and keeps the order of the rest. For
                 // example, [A,B,C,D,E] with D at index 3 becomes D, then A,B,C, then E
                 // (Skip(4).Take(1)). The Take count keeps the result at five entries at most.
-                schemes.AddRange(RecentlyUsedSchemes.Skip(index + 1).Take(5 - (index + 1)));
+                schemes.AddRange(RecentlyUsedSchemes.Skip(index + 1).Take(recentLimit - (index + 1)));
             }
             RecentlyUsedSchemes.Clear();
             RecentlyUsedSchemes.AddRange(schemes);
