@@ -25,7 +25,7 @@ namespace ZennoDor.UI
 
 		private Bitmap splashBitmap;
 
-		private readonly Rectangle progressFrame = new Rectangle(188, 408, 100, 10);
+		private readonly Rectangle progressFrame = new Rectangle(ProgressLeft, 408, 100, 10);
 
 		private readonly Rectangle progressBar = new Rectangle(190, 410, 97, 7);
 
@@ -90,7 +90,7 @@ namespace ZennoDor.UI
 		internal void RenderSplash(bool manufacturerMode, bool designerMode)
 		{
 			Image image = Image.FromStream(new MemoryStream(EncryptHandler.Decrypt((byte[])resources.GetObject("bgMain"))));
-			int num = new Random().Next(9) + 1;
+			int num = new Random().Next(BackgroundCount) + 1;
 			Image picture = Image.FromStream(new MemoryStream(EncryptHandler.Decrypt((byte[])resources.GetObject("bg0" + num.ToString()))));
 			int width = image.Width;
 			int height = image.Height - imageOffset.Y;
