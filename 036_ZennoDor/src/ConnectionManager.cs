@@ -78,7 +78,7 @@ internal class ConnectionManager
 			return null;
 		try
 		{
-			int num = ((info.Port != 0) ? info.Port : 2231);
+			int num = ((info.Port != 0) ? info.Port : AuthControl.DefaultPort);
 			NetServerAddress serverAddr = new NetServerAddress(info.Host, num);
 			ServerV5 server = new ServerV5
 			{

@@ -101,7 +101,7 @@ class SchemeConnectionManager
 
         try
         {
-            var port = lastLogin.Port == 0 ? 2231 : lastLogin.Port;
+            var port = lastLogin.Port == 0 ? ZennoDor.UI.Controls.AuthControl.DefaultPort : lastLogin.Port;
             var serverAddress = new NetServerAddress(lastLogin.Host, port);
             IUserCredentials credentials = UserCredentialsBase.CreateUserCredentials(lastLogin.WinAuth, lastLogin.Login, lastLogin.Password, false);
 
