@@ -35,7 +35,7 @@ namespace ZennoDor.UI
 				if (SettingsStore.recentlyUsedSchemes != null)
 				{
 					RecentlyUsedSchemes.Clear();
-					RecentlyUsedSchemes.AddRange(SettingsStore.recentlyUsedSchemes.Take(5));
+					RecentlyUsedSchemes.AddRange(SettingsStore.recentlyUsedSchemes.Take(recentListLimit));
 				}
 			}
 			catch (Exception err)

@@ -281,7 +281,7 @@ namespace ZennoDor.UI
 				// Takes the entries after the moved one, up to five in total: the moved one, the
 				// sublistIndex entries before it, and 5 - (sublistIndex + 1) entries after it.
 				int lastSmall = sublistIndex + 1;
-				int length = 5 - lastSmall;
+				int length = recentListLimit - lastSmall;
 				listIndices.AddRange(RecentlyUsedSchemes.Skip(lastSmall).Take(length));
 			}
 			else
