@@ -167,7 +167,7 @@ namespace ZennoDor.UI
 
 		private readonly Point skinOffset = new Point(0, -20);
 
-		private readonly Rectangle progressFrame = new Rectangle(188, 408, 100, 10);
+		private readonly Rectangle progressFrame = new Rectangle(ProgressLeft, 408, 100, 10);
 
 		private readonly Rectangle progressBar = new Rectangle(190, 410, 97, 7);
 
