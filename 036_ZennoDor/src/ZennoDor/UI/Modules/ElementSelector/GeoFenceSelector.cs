@@ -246,8 +246,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
                             ColorConditionProps conditionProps = fewColors[i];
                             if (conditionProps != null
                                 && !string.IsNullOrWhiteSpace(conditionProps.parameter)
-                                && ((parameters.TryGetValue(conditionProps.parameter + VersionInfo.PrOCurrentVersion + AddValueType.OnlyIn, out object value)
-                                    || parameters.TryGetValue(conditionProps.parameter + VersionInfo.PrOCurrentVersion + AddValueType.Original, out value))
+                                && ((parameters.TryGetValue(conditionProps.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.OnlyIn, out object value)
+                                    || parameters.TryGetValue(conditionProps.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.Original, out value))
                                         && value is DateTime == false && value is Image == false
                                         && CompareOperations.compare[(short)conditionProps.oper](value.convertValueToDouble(), conditionProps.value)))
                             {
@@ -260,8 +260,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
                         if (onlineInfo == null || onlineInfo.finalStatuses == null || colorSettings.parameter == null)
                             break;
                         DevSwitchPrmStatusInfo statusInfo = null;
-                        if ((onlineInfo.finalStatuses.TryGetValue(colorSettings.parameter + VersionInfo.PrOCurrentVersion + AddValueType.OnlyIn, out statusInfo)
-                             || onlineInfo.finalStatuses.TryGetValue(colorSettings.parameter + VersionInfo.PrOCurrentVersion + AddValueType.Original, out statusInfo)))
+                        if ((onlineInfo.finalStatuses.TryGetValue(colorSettings.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.OnlyIn, out statusInfo)
+                             || onlineInfo.finalStatuses.TryGetValue(colorSettings.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.Original, out statusInfo)))
                         {
                             color = Color.FromArgb(statusInfo.color);
                         }
@@ -271,8 +271,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
                             break;
                         if (colorSettings.oneColors.Length == 0)
                             break;
-                        if ((parameters.TryGetValue(colorSettings.parameter + VersionInfo.PrOCurrentVersion + AddValueType.OnlyIn, out object o)
-                            || parameters.TryGetValue(colorSettings.parameter + VersionInfo.PrOCurrentVersion + AddValueType.Original, out o))
+                        if ((parameters.TryGetValue(colorSettings.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.OnlyIn, out object o)
+                            || parameters.TryGetValue(colorSettings.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.Original, out o))
                             && o is DateTime == false && o is Image == false)
                         {
                             double value = o.convertValueToDouble();

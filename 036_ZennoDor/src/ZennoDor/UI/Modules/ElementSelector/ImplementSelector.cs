@@ -208,8 +208,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
                             object val;
                             if (
                                     (string.IsNullOrWhiteSpace(ccpi.parameter)) ||
-                                    (!finalParams.TryGetValue(ccpi.parameter + word.x + AddValueType.uniqueValue.ToString(), out val) &&
-                                    !finalParams.TryGetValue(ccpi.parameter + word.x + AddValueType.elementParameterValueHistory.ToString(), out val)) ||
+                                    (!finalParams.TryGetValue(ccpi.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.uniqueValue.ToString(), out val) &&
+                                    !finalParams.TryGetValue(ccpi.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.elementParameterValueHistory.ToString(), out val)) ||
                                     (val is DateTime) ||
                                     (val is Image)
                                 )
@@ -229,8 +229,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
                             break;
                         }
                         DevSwitchPrmStatusInfo dpsi;
-                        if (!onlineInfo.finalStatuses.TryGetValue(coloring.parameter + word.x + AddValueType.uniqueValue.ToString(), out dpsi) &&
-                            !onlineInfo.finalStatuses.TryGetValue(coloring.parameter + word.x + AddValueType.elementParameterValueHistory.ToString(), out dpsi))
+                        if (!onlineInfo.finalStatuses.TryGetValue(coloring.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.uniqueValue.ToString(), out dpsi) &&
+                            !onlineInfo.finalStatuses.TryGetValue(coloring.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.elementParameterValueHistory.ToString(), out dpsi))
                         {
                             break;
                         }
@@ -242,8 +242,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
                             break;
                         }
                         object value;
-                        if ((!finalParams.TryGetValue(coloring.parameter + word.x + AddValueType.uniqueValue.ToString(), out value) &&
-                            !finalParams.TryGetValue(coloring.parameter + word.x + AddValueType.elementParameterValueHistory.ToString(), out value)) ||
+                        if ((!finalParams.TryGetValue(coloring.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.uniqueValue.ToString(), out value) &&
+                            !finalParams.TryGetValue(coloring.parameter + GarraTix.Constants.Controls.fieldSeparator + AddValueType.elementParameterValueHistory.ToString(), out value)) ||
                             (value is DateTime) ||
                             (value is Image)
                             )
