@@ -52,32 +52,32 @@ namespace ZennoDor.UI.Modules.DataViewer
             color7 = Color.FromArgb(modComSettings.colors[6]);
 
             skin = CommonSkins.GetSkin(userLookAndFeel1);
-            Color H = skin.Colors[CommonColors.HighlightText];
+            Color highlightColor = skin.Colors[CommonColors.HighlightText];
             // An alpha of 96 out of 255 keeps the header, time, grid and axis lines at about 38
             // percent opacity.
-            HeaderPen = new Pen(Color.FromArgb(96, H));
-            AlternateRowColor = H.mixedColor(color1, 40);
-            HeaderBackColor = H.mixedColor(color2, 40);
-            CurrentPen = new Pen(H.mixedColor(color4, 40)) { DashStyle = DashStyle.Dot };
-            FocusRectPen = new Pen(H.mixedColor(color5, 40)) { DashStyle = DashStyle.Custom, DashPattern = new float[] { 6f, 6f } };
-            GroupLinePen = new Pen(H.mixedColor(color6, 40));
-            NotUpdatedPen = new Pen(H.mixedColor(color7, 40));
-            TimePen = new Pen(Color.FromArgb(96, H.mixedColor(color3, 40)));
+            HeaderPen = new Pen(Color.FromArgb(96, highlightColor));
+            AlternateRowColor = highlightColor.mixedColor(color1, 40);
+            HeaderBackColor = highlightColor.mixedColor(color2, 40);
+            CurrentPen = new Pen(highlightColor.mixedColor(color4, 40)) { DashStyle = DashStyle.Dot };
+            FocusRectPen = new Pen(highlightColor.mixedColor(color5, 40)) { DashStyle = DashStyle.Custom, DashPattern = new float[] { 6f, 6f } };
+            GroupLinePen = new Pen(highlightColor.mixedColor(color6, 40));
+            NotUpdatedPen = new Pen(highlightColor.mixedColor(color7, 40));
+            TimePen = new Pen(Color.FromArgb(96, highlightColor.mixedColor(color3, 40)));
 
             gridSkin = GridSkins.GetSkin(userLookAndFeel1);
-            Color gk = gridSkin[GridSkins.SkinGridRow].Color.ForeColor;
+            Color rowTextColor = gridSkin[GridSkins.SkinGridRow].Color.ForeColor;
             // The row text colour is kept only when it is white; any other colour is swapped for
             // the skin's window text colour.
-            if (gk != Color.White) gk = skin.Colors[CommonColors.WindowText];
+            if (rowTextColor != Color.White) rowTextColor = skin.Colors[CommonColors.WindowText];
 
-            GridPen = new Pen(Color.FromArgb(96, gk));
-            CurrentColor = gk.mixedColor(color1, 40);
-            NextColor = gk.mixedColor(color2, 40);
-            PreviousPen = new Pen(gk.mixedColor(color4, 40)) { DashStyle = DashStyle.Dot };
-            ErrorPen = new Pen(gk.mixedColor(color5, 40)) { DashStyle = DashStyle.Custom, DashPattern = new float[] { 6f, 6f } };
-            HeaderLinePen = new Pen(gk.mixedColor(color6, 40));
-            ColumnLinePen = new Pen(gk.mixedColor(color7, 40));
-            AxisPen = new Pen(Color.FromArgb(96, gk.mixedColor(color3, 40)));
+            GridPen = new Pen(Color.FromArgb(96, rowTextColor));
+            CurrentColor = rowTextColor.mixedColor(color1, 40);
+            NextColor = rowTextColor.mixedColor(color2, 40);
+            PreviousPen = new Pen(rowTextColor.mixedColor(color4, 40)) { DashStyle = DashStyle.Dot };
+            ErrorPen = new Pen(rowTextColor.mixedColor(color5, 40)) { DashStyle = DashStyle.Custom, DashPattern = new float[] { 6f, 6f } };
+            HeaderLinePen = new Pen(rowTextColor.mixedColor(color6, 40));
+            ColumnLinePen = new Pen(rowTextColor.mixedColor(color7, 40));
+            AxisPen = new Pen(Color.FromArgb(96, rowTextColor.mixedColor(color3, 40)));
             GridLinePen = new Pen(gridSkin[GridSkins.SkinGridLine].Color.BackColor);
         }
 
