@@ -45,19 +45,19 @@ namespace ZennoDor.UI
 			return Convert.ToBase64String(ModuleStoreExtensions.SaveDockLayout(this.dockManager, this.tabbedView).ToArray());
 		}
 
-        private void dbn(object e, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs f)
+        private void ApplyFirstDisplayText(object sender, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs e)
         {
-            f.DisplayText = this.crd;
+            e.DisplayText = this.firstDisplayText;
         }
 
-        private void dbo(object e, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs f)
+        private void ApplySecondDisplayText(object sender, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs e)
         {
-            f.DisplayText = this.cre;
+            e.DisplayText = this.cacheCaption;
         }
 
 		public void Reset()
 		{
-            cvb.EditValue = null;
+            clearEditItem.EditValue = null;
 		}
 
 		/// <summary>
