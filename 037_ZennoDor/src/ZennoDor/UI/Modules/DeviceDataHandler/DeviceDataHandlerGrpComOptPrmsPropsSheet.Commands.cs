@@ -103,11 +103,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             ((GarraTix.UI.IZennoDor)AppShell).TranslateForm(deviceDataHandlerPreviewForm);
             deviceDataHandlerPreviewForm.CalcSettings = new CalcPrmsSettings();
             deviceDataHandlerPreviewForm.CorrSettings = AppShell.GetMySettings(SettingsType.Element, ElementType.Group, OwnElementId).OfType<CorrByPrmsSettings>().FirstOrDefault();
-            pjy(deviceDataHandlerPreviewForm.CalcSettings, deviceDataHandlerPreviewForm.CorrSettings);
+            CollectSettings(deviceDataHandlerPreviewForm.CalcSettings, deviceDataHandlerPreviewForm.CorrSettings);
             deviceDataHandlerPreviewForm.CalcSettings = GlobalSettingsExtenders.CloneObject(deviceDataHandlerPreviewForm.CalcSettings);
             deviceDataHandlerPreviewForm.LoadContext = new AssemblyLoadContext(DateTime.UtcNow.Ticks.ToString(), false);
             deviceDataHandlerPreviewForm.CorrSettings = GlobalSettingsExtenders.CloneObject(deviceDataHandlerPreviewForm.CorrSettings);
-            deviceDataHandlerPreviewForm.ErrorLabels = ott;
+            deviceDataHandlerPreviewForm.ErrorLabels = Translations;
             deviceDataHandlerPreviewForm.ShowDialog(this);
             viewSettings.previewFormSize = deviceDataHandlerPreviewForm.Size;
         }
@@ -166,7 +166,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     list.RemoveAt(index);
                 }
             }
-            if (parametersTree.FocusedNode != null && list.Any(ppm))
+            if (parametersTree.FocusedNode != null && list.Any(IsFocusedNodeParent))
             {
                 parametersTree.FocusedNode = parametersTree.FocusedNode.ParentNode;
             }
@@ -189,7 +189,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 }
                 parametersTree.DeleteNode(node);
             }
-            pnu();
+            PostSetSelectedNode();
             parametersTree.EndUpdate();
             if (parametersTree.AllNodesCount == 0)
             {
@@ -221,7 +221,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         {
             List<ParamExchangeItem> list = new List<ParamExchangeItem>();
             synchronizer.RebuildGroupsAndParameters(parametersTree);
-            foreach (TreeListNode sn in parametersTree.Selection.OfType<TreeListNode>().OrderBy<TreeListNode, int>(ppn))
+            foreach (TreeListNode sn in parametersTree.Selection.OfType<TreeListNode>().OrderBy<TreeListNode, int>(GetNodeSortKey))
             {
                 if (sn.ParentNode != null)
                 {

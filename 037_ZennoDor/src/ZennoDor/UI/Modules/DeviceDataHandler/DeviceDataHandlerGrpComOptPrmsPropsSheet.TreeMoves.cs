@@ -199,7 +199,7 @@ public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : ModuleControl
     private void ParametersTreeNodeChanged(object sender, NodeEventArgs e)
     {
         parametersTree.BeginUpdate();
-        pnu();
+        PostSetSelectedNode();
         parametersTree.EndUpdate();
     }
 
