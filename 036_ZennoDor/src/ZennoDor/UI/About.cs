@@ -171,7 +171,7 @@ namespace ZennoDor.UI
         /// <summary>
         /// Обработчик загрузки формы: включение многослойного стиля окна и обрезка формы по фону
         /// </summary>
-        private void About_Load(object e, EventArgs f)
+        private void About_Load(object sender, EventArgs e)
         {
             if (DesignMode) return;
 
@@ -268,12 +268,12 @@ namespace ZennoDor.UI
         /// <summary>
         /// Делегат обработки событий движения мыши
         /// </summary>
-        private void About_MouseMove(object e, MouseEventArgs f)
+        private void About_MouseMove(object sender, MouseEventArgs e)
         {
             lock (this.activeZones)
             {
                 //collect cursor position
-                var cursor = f.Location;
+                var cursor = e.Location;
 
 
                 //check if mouse cursor is inside visible zone
@@ -291,7 +291,7 @@ namespace ZennoDor.UI
         /// <summary>
         /// Обработчик события нажатия клавиши
         /// </summary>
-        private void About_KeyPress(object e, KeyPressEventArgs f) => Close();
+        private void About_KeyPress(object sender, KeyPressEventArgs e) => Close();
 
         /// <summary>
         /// Освобождение ресурсов

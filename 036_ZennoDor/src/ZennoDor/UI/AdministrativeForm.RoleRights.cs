@@ -23,7 +23,7 @@ namespace ZennoDor.UI
             applyRightsButton.Enabled = e.Count > 1;
         }
 
-        void OnSchemeChanged(object e, System.EventArgs f)
+        void OnSchemeChanged(object sender, System.EventArgs e)
         {
             // The outgoing role's grid values are written back before the grid is reloaded for the
             // new role.
@@ -142,7 +142,7 @@ namespace ZennoDor.UI
             }
         }
 
-        void OnRightsApplyClick(object e, ItemClickEventArgs f)
+        void OnRightsApplyClick(object sender, ItemClickEventArgs e)
         {
             if (XtraMessageBox.Show(str_SetQuestion, Text, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes)
                 return;
@@ -150,7 +150,7 @@ namespace ZennoDor.UI
             // The cell handler is detached so the bulk set does not run it for every cell.
             moduleTree.CellValueChanging -= OnCellValueChanged;
             // The clicked item's Tag holds the level as an enum name or numeric string.
-            SecurityLevel p = (SecurityLevel)Enum.Parse(typeof(SecurityLevel), f.Item.Tag.ToString());
+            SecurityLevel p = (SecurityLevel)Enum.Parse(typeof(SecurityLevel), e.Item.Tag.ToString());
             bool q = false;
 
             for (int g = 0; g < moduleTree.Nodes.Count; g++)

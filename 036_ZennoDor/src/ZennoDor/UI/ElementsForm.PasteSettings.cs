@@ -18,7 +18,7 @@ namespace ZennoDor.UI
 {
     public partial class ElementsForm : CustomSetupForm
     {
-        private void OnPasteClick(object e, ItemClickEventArgs f)
+        private void OnPasteClick(object sender, ItemClickEventArgs e)
         {
             int num3;
             TreeListNode treeListNode;
@@ -234,7 +234,7 @@ namespace ZennoDor.UI
             return elementTree.Selection.Select(GetElementId).ToList();
         }
 
-        private void OnFocusedNodeChanging(object e, ChangingEventArgs f)
+        private void OnFocusedNodeChanging(object sender, ChangingEventArgs e)
         {
             if (HasFullAccess)
             {
@@ -245,12 +245,12 @@ namespace ZennoDor.UI
             if (!MatchesSelectedElement(elementTreeViewNode, optionsTreeViewNode))
             {
                 isChangePending = true;
-                f.Cancel = true;
+                e.Cancel = true;
             }
             else if (GetSecurityLevel((InstalledModule)FocusedOptionsNode.iModule, ServerSecurityInfo.Keys.ToArray<string>(), FocusedOptionsNode.Type) < SecurityLevel.ReadWrite)
             {
                 isChangePending = true;
-                f.Cancel = true;
+                e.Cancel = true;
             }
         }
 

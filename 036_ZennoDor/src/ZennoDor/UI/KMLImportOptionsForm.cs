@@ -71,9 +71,9 @@ namespace ZennoDor.UI {
             finally { ConfigurationManager.RefreshSection("appSettings"); }
             this.Close();
         }
-        void cbUseDefaultProps_CheckedChanged(object e, EventArgs f) { this.gcProps.Enabled = !this.cbUseDefaultProps.Checked; }
-        void checkBox1_CheckedChanged(object e, EventArgs f) { grcProps.Enabled = grcColors.Enabled = !this.checkBox1.Checked; }
-        void txbAlfa_EditValueChanged(object e, EventArgs f) {
+        void cbUseDefaultProps_CheckedChanged(object sender, EventArgs e) { this.gcProps.Enabled = !this.cbUseDefaultProps.Checked; }
+        void checkBox1_CheckedChanged(object sender, EventArgs e) { grcProps.Enabled = grcColors.Enabled = !this.checkBox1.Checked; }
+        void txbAlfa_EditValueChanged(object sender, EventArgs e) {
             this.tbAlfa.EditValueChanged -= tbAlfa_EditValueChanged;
             tbAlfa.Value = Convert.ToInt32(txbAlfa.Value) * 255 / 100;
             this.tbAlfa.EditValueChanged += tbAlfa_EditValueChanged;

@@ -187,7 +187,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 		}
 	}
 
-	private void OpenSyncWithServer(object e, ItemClickEventArgs f)
+	private void OpenSyncWithServer(object sender, ItemClickEventArgs e)
 	{
 		using (var customForm = new SyncWithServer())
 		{
@@ -196,7 +196,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 		}
 	}
 
-	private void OpenSchemesManager(object e, ItemClickEventArgs f)
+	private void OpenSchemesManager(object sender, ItemClickEventArgs e)
 	{
 		using (var customForm = new SchemesManagerForm())
 		{
@@ -205,7 +205,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 		}
 	}
 
-	private void OpenUserRightsManager(object e, ItemClickEventArgs f)
+	private void OpenUserRightsManager(object sender, ItemClickEventArgs e)
 	{
 		var form = new SchemeUserRightsManagerForm();
 		form.TranslateForm();
@@ -335,11 +335,11 @@ public partial class MainForm : CustomMainForm, IProgressStatus
         }
     }
 
-	private void HandleNoOpItemClick(object e, ItemClickEventArgs f)
+	private void HandleNoOpItemClick(object sender, ItemClickEventArgs e)
 	{
 	}
 
-	private void HandleNoOpEvent(object e, EventArgs f)
+	private void HandleNoOpEvent(object sender, EventArgs e)
 	{
 	}
 
@@ -353,7 +353,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 		sizeItem.Caption = width + " x " + height;
 	}
 
-	private void OpenRemoteSupport(object e, ItemClickEventArgs f)
+	private void OpenRemoteSupport(object sender, ItemClickEventArgs e)
     {
         var customForm = new RemoteSupportPanel(GlobalSettings.shellFolder, (IServerInfoProvider)AppBootstrap.SchemeStorageService);
         customForm.TranslateForm();
@@ -361,12 +361,12 @@ public partial class MainForm : CustomMainForm, IProgressStatus
         customForm.ShowDialog(this);
     }
 
-	private void CopyStatusText(object e, ItemClickEventArgs f)
+	private void CopyStatusText(object sender, ItemClickEventArgs e)
 	{
 		System.Windows.Forms.Clipboard.SetText(statusInfoItem.Caption, System.Windows.Forms.TextDataFormat.Text);
 	}
 
-	private void ShowAbout(object e, ItemClickEventArgs f)
+	private void ShowAbout(object sender, ItemClickEventArgs e)
 	{
 		using var about = new About();
 		about.ShowDialog(this);

@@ -49,7 +49,7 @@ namespace ZennoDor.UI
 			refreshTimer = null;
 		}
 
-		private void OnRefreshTick(object e, EventArgs f)
+		private void OnRefreshTick(object sender, EventArgs e)
 		{
 			ReleaseRefreshTimer();
 			if (loadWorker.IsBusy)
@@ -82,26 +82,26 @@ namespace ZennoDor.UI
 			mainSplitContainer.Enabled = true;
 		}
 
-		private void OnLoadStarting(object e, EventArgs f)
+		private void OnLoadStarting(object sender, EventArgs e)
 		{
 			RestartRefreshTimer();
 			progressPanel.Visible = true;
 		}
 
-		private void BuildTreeNodes(object e, DoWorkEventArgs f)
+		private void BuildTreeNodes(object sender, DoWorkEventArgs e)
 		{
 			TreeNode item = null;
 			TreeNode treeRootNode = ((!CurrentLanguage.IsReport) ? ((!(CurrentLanguage.ModuleName == "ZennoDor.UI")) ? BuildModuleTree(out TranslationsDocument, out SourceDocument) : BuildShellTree(out TranslationsDocument, out SourceDocument, ref item)) : BuildReportTree(out TranslationsDocument, out SourceDocument));
-			f.Result = new Tuple<TreeNode, TreeNode>(treeRootNode, item);
+			e.Result = new Tuple<TreeNode, TreeNode>(treeRootNode, item);
 		}
 
-		private void OnTreeLoaded(object e, RunWorkerCompletedEventArgs f)
+		private void OnTreeLoaded(object sender, RunWorkerCompletedEventArgs e)
 		{
 			if (base.Disposing || !base.IsHandleCreated)
 			{
 				return;
 			}
-			Tuple<TreeNode, TreeNode> tuple = (Tuple<TreeNode, TreeNode>)f.Result;
+			Tuple<TreeNode, TreeNode> tuple = (Tuple<TreeNode, TreeNode>)e.Result;
 			TreeNode item = tuple.Item1;
 			TreeNode item2 = tuple.Item2;
 			nodeTree.BeginUpdate();
@@ -162,7 +162,7 @@ namespace ZennoDor.UI
 			isLoading = false;
 		}
 
-		private void OnLanguageChanging(object e, ChangingEventArgs f)
+		private void OnLanguageChanging(object sender, ChangingEventArgs e)
 		{
 			if (saveButton.Enabled && (!HasNoPendingChanges() || (CurrentLanguage != null && CurrentLanguage.Exists)))
 			{
@@ -178,7 +178,7 @@ namespace ZennoDor.UI
 					break;
 				case DialogResult.Cancel:
 					CurrentLanguage.Modified = false;
-					f.Cancel = true;
+					e.Cancel = true;
 					attributeLookup.Refresh();
 					break;
 				}
@@ -204,7 +204,7 @@ namespace ZennoDor.UI
 			return xmlReader.Value;
 		}
 
-		private void OnChooseImageClick(object e, EventArgs f)
+		private void OnChooseImageClick(object sender, EventArgs e)
 		{
 			imageDialog2.Filter = $"{str_ImageFiles}|*.bmp;*.jpg;*.jpeg;*.png|{str_AllFiles}|*.*";
 			if (imageDialog2.ShowDialog(this) != DialogResult.OK)
@@ -224,7 +224,7 @@ namespace ZennoDor.UI
 			}
 		}
 
-		private void OnItemsPanelResize(object e, EventArgs f)
+		private void OnItemsPanelResize(object sender, EventArgs e)
 		{
 			Size clientSize = itemsPanel.ClientSize;
 			int width = clientSize.Width - 6;

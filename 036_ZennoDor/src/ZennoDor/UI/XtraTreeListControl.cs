@@ -235,19 +235,19 @@ namespace ZennoDor.UI
             ReplaceParentNodeState(node.ParentNode, state);
         }
 
-        private void CompareNodeValuesEventHandler(object e, CompareNodeValuesEventArgs f)
+        private void CompareNodeValuesEventHandler(object sender, CompareNodeValuesEventArgs e)
         {
             var list = treeList.DataSource as List<ElementsInfo>;
             if (list == null) return;
-            var elementsInfos = list[f.Node1.Id];
-            var elementsInfo = list[f.Node2.Id];
+            var elementsInfos = list[e.Node1.Id];
+            var elementsInfo = list[e.Node2.Id];
             var num = elementsInfo.IsGroup.CompareTo(elementsInfos.IsGroup);
             if (num == 0)
             {
                 num = elementsInfos.Name.NumCompare(elementsInfo.Name);
             }
 
-            f.Result = num;
+            e.Result = num;
         }
 
         private void EventForChangeDesignersModifiedStatus(object sender, ColumnChangedEventArgs e)

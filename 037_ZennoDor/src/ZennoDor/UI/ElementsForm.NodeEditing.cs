@@ -223,7 +223,7 @@ namespace ZennoDor.UI
             hasPendingRefresh = false;
             return result;
         }
-        private void OnDeleteNodes(object e, EventArgs f)
+        private void OnDeleteNodes(object sender, EventArgs e)
         {
             elementTree.Selection.Remove(elementTree.FindNodeByID(0));
             if (!elementTree.Selection.Any<TreeListNode>())
@@ -358,7 +358,7 @@ namespace ZennoDor.UI
             }
             return false;
         }
-        private void OnElementTypeChanged(object e, EventArgs f)
+        private void OnElementTypeChanged(object sender, EventArgs e)
         {
             AddGroupNode(GetGroupNodeType());
         }

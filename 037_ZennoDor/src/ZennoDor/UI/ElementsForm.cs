@@ -26,7 +26,7 @@ namespace ZennoDor.UI
 {
 	public partial class ElementsForm : CustomSetupForm
 	{
-		private void LoadForm(object e, EventArgs f)
+		private void LoadForm(object sender, EventArgs e)
 		{
 			if (DesignMode)
 			{
@@ -253,7 +253,7 @@ namespace ZennoDor.UI
             objectExporterFactory = ((IResolverContext)GlobalSettings.Container).WithCurrentScope(((IResolverContext)GlobalSettings.Container).CurrentScope).Resolve<IObjectExporterFactoryUI>(IfUnresolved.Throw);
         }
 
-		private void EnsureFocusedNodesVisible(object e, EventArgs f)
+		private void EnsureFocusedNodesVisible(object sender, EventArgs e)
 		{
 			if (elementTree.FocusedNode != null)
 			{
@@ -267,16 +267,16 @@ namespace ZennoDor.UI
 			RefreshImages();
 		}
 
-		private void HandleFormClosing(object e, FormClosingEventArgs f)
+		private void HandleFormClosing(object sender, FormClosingEventArgs e)
 		{
 			closePending = true;
 			if (exportWorker.IsBusy)
 			{
-				f.Cancel = true;
+				e.Cancel = true;
 			}
 		}
 
-		private void HandleFormClosed(object e, FormClosedEventArgs f)
+		private void HandleFormClosed(object sender, FormClosedEventArgs e)
 		{
 			StopRefreshTimer();
 			SaveFormState();
@@ -293,12 +293,12 @@ namespace ZennoDor.UI
 			AppBootstrap.ElementTreeViewNodes = null;
 		}
 
-		private void HandleCancelClick(object e, EventArgs f)
+		private void HandleCancelClick(object sender, EventArgs e)
 		{
 			if (ApplyNodeSettings(elementTree.FocusedNode, false, false))
 			{
 				ApplyModuleSettings();
-				if (e == browseButton)
+				if (sender == browseButton)
 				{
 					cancelRequested = true;
 					base.Close();

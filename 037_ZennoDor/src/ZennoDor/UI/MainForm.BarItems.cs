@@ -17,7 +17,7 @@ namespace ZennoDor.UI
 {
 	public partial class MainForm : CustomMainForm, IProgressStatus
 	{
-		private void OnFormLoad(object e, EventArgs f)
+		private void OnFormLoad(object sender, EventArgs e)
 		{
 			if (DesignMode)
 			{

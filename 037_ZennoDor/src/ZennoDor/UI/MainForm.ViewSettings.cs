@@ -27,7 +27,7 @@ namespace ZennoDor.UI
 {
 	public partial class MainForm : CustomMainForm, IProgressStatus
 	{
-		private void ApplyRightToLeft(object e, EventArgs f)
+		private void ApplyRightToLeft(object sender, EventArgs e)
 		{
 			// Only root panels are reordered. Hidden and auto-hide panels just get the flag, so
 			// they pick up the direction when shown.
@@ -51,47 +51,47 @@ namespace ZennoDor.UI
 			ResumeLayout();
 		}
 
-		private void OnShowCaptionsClick(object e, ItemClickEventArgs f)
+		private void OnShowCaptionsClick(object sender, ItemClickEventArgs e)
 		{
 			// Each toggle stores the item's new check state first, and the refresh method then
 			// syncs the menu items and the panels from PanelSettings.
-			PanelSettings.showCaptions = ((BarCheckItem)f.Item).Checked;
+			PanelSettings.showCaptions = ((BarCheckItem)e.Item).Checked;
 			refreshShowCaptionsDragAndDrop();
 		}
 
-		private void OnDragAndDropClick(object e, ItemClickEventArgs f)
+		private void OnDragAndDropClick(object sender, ItemClickEventArgs e)
 		{
-			PanelSettings.dragAndDrop = ((BarCheckItem)f.Item).Checked;
+			PanelSettings.dragAndDrop = ((BarCheckItem)e.Item).Checked;
 			refreshShowCaptionsDragAndDrop();
 		}
 
-		private void OnAutoHidingClick(object e, ItemClickEventArgs f)
+		private void OnAutoHidingClick(object sender, ItemClickEventArgs e)
 		{
-			PanelSettings.autoHiding = ((BarCheckItem)f.Item).Checked;
+			PanelSettings.autoHiding = ((BarCheckItem)e.Item).Checked;
 			refreshAutoHiding();
 		}
 
-		private void OnHidingClick(object e, ItemClickEventArgs f)
+		private void OnHidingClick(object sender, ItemClickEventArgs e)
 		{
-			PanelSettings.hiding = ((BarCheckItem)f.Item).Checked;
+			PanelSettings.hiding = ((BarCheckItem)e.Item).Checked;
 			refreshHiding();
 		}
 
-		private void OnShowControlBarsClick(object e, ItemClickEventArgs f)
+		private void OnShowControlBarsClick(object sender, ItemClickEventArgs e)
 		{
-			PanelSettings.showControlBars = ((BarCheckItem)f.Item).Checked;
+			PanelSettings.showControlBars = ((BarCheckItem)e.Item).Checked;
 			refreshShowControlBars();
 		}
 
-		private void OnDragControlBarsClick(object e, ItemClickEventArgs f)
+		private void OnDragControlBarsClick(object sender, ItemClickEventArgs e)
 		{
-			PanelSettings.dragControlBars = ((BarCheckItem)f.Item).Checked;
+			PanelSettings.dragControlBars = ((BarCheckItem)e.Item).Checked;
 			refreshDragControlBars();
 		}
 
-		private void OnShowStatusBarClick(object e, ItemClickEventArgs f)
+		private void OnShowStatusBarClick(object sender, ItemClickEventArgs e)
 		{
-			PanelSettings.showStatusBar = ((BarCheckItem)f.Item).Checked;
+			PanelSettings.showStatusBar = ((BarCheckItem)e.Item).Checked;
 			refreshShowStatusBar();
 		}
 

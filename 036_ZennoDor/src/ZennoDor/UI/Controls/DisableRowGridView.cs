@@ -43,12 +43,12 @@ namespace ZennoDor.UI.Controls
 			base.OnGridControlChanged(prevControl);
 		}
 
-		private void HandleGridControlLoad(object e, EventArgs f)
+		private void HandleGridControlLoad(object sender, EventArgs e)
 		{
 			UpdateDisabledForeColor();
 		}
 
-		private void HandleGridControlStyleChanged(object e, EventArgs f)
+		private void HandleGridControlStyleChanged(object sender, EventArgs e)
 		{
 			UpdateDisabledForeColor();
 		}
@@ -59,30 +59,30 @@ namespace ZennoDor.UI.Controls
 			disabledForeColor = skin.Colors[CommonColors.ControlText];
 		}
 
-		private void HandleShowingEditor(object e, CancelEventArgs f)
+		private void HandleShowingEditor(object sender, CancelEventArgs e)
 		{
 			RowEnabledEventArgs g = new RowEnabledEventArgs(base.FocusedRowHandle);
 			OnCheckRowEnabled(g);
-			f.Cancel = !g.Enabled;
+			e.Cancel = !g.Enabled;
 		}
 
-		private void HandleRowStyle(object e, RowStyleEventArgs f)
+		private void HandleRowStyle(object sender, RowStyleEventArgs e)
 		{
-			RowEnabledEventArgs g = new RowEnabledEventArgs(f.RowHandle);
+			RowEnabledEventArgs g = new RowEnabledEventArgs(e.RowHandle);
 			OnCheckRowEnabled(g);
 			if (!g.Enabled)
 			{
-				f.Appearance.ForeColor = disabledForeColor;
+				e.Appearance.ForeColor = disabledForeColor;
 			}
 		}
 
-		private void HandleRowCellStyle(object e, RowCellStyleEventArgs f)
+		private void HandleRowCellStyle(object sender, RowCellStyleEventArgs e)
 		{
-			RowEnabledEventArgs g = new RowEnabledEventArgs(f.RowHandle);
+			RowEnabledEventArgs g = new RowEnabledEventArgs(e.RowHandle);
 			OnCheckRowEnabled(g);
 			if (!g.Enabled)
 			{
-				f.Appearance.ForeColor = disabledForeColor;
+				e.Appearance.ForeColor = disabledForeColor;
 			}
 		}
 

@@ -28,12 +28,12 @@ namespace ZennoDor.UI.Controls
 			NodeCellStyle += HandleNodeCellStyle;
 		}
 
-		private void HandleLoad(object e, System.EventArgs f)
+		private void HandleLoad(object sender, System.EventArgs e)
 		{
 			UpdateStyle();
 		}
 
-		private void HandleStyleChanged(object e, System.EventArgs f)
+		private void HandleStyleChanged(object sender, System.EventArgs e)
 		{
 			UpdateStyle();
 		}
@@ -44,37 +44,37 @@ namespace ZennoDor.UI.Controls
 			disabledForeColor = skin.Colors[CommonColors.ControlText];
 		}
 
-		private void HandleBeforeFocusNode(object e, BeforeFocusNodeEventArgs f)
+		private void HandleBeforeFocusNode(object sender, BeforeFocusNodeEventArgs e)
 		{
 			NodeEnabledEventArgs g = default;
 			if (!DisableFocus)
 			{
-				OnCheckNodeEnabled(e, g = new NodeEnabledEventArgs(f.Node));
+				OnCheckNodeEnabled(sender, g = new NodeEnabledEventArgs(e.Node));
 				if (g.Enabled)
 				{
-					f.CanFocus = true;
+					e.CanFocus = true;
 				}
 				else
 				{
-					f.CanFocus = false;
+					e.CanFocus = false;
 				}
 			}
 		}
 
-		private void HandleShowingEditor(object e, System.ComponentModel.CancelEventArgs f)
+		private void HandleShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			NodeEnabledEventArgs g = new NodeEnabledEventArgs(FocusedNode);
-			OnCheckNodeEnabled(e, g);
-			f.Cancel = !g.Enabled;
+			OnCheckNodeEnabled(sender, g);
+			e.Cancel = !g.Enabled;
 		}
 
-		private void HandleNodeCellStyle(object e, GetCustomNodeCellStyleEventArgs f)
+		private void HandleNodeCellStyle(object sender, GetCustomNodeCellStyleEventArgs e)
 		{
-			NodeEnabledEventArgs g = new NodeEnabledEventArgs(f.Node);
-			OnCheckNodeEnabled(e, g);
+			NodeEnabledEventArgs g = new NodeEnabledEventArgs(e.Node);
+			OnCheckNodeEnabled(sender, g);
 			if (!g.Enabled)
 			{
-				f.Appearance.ForeColor = disabledForeColor;
+				e.Appearance.ForeColor = disabledForeColor;
 			}
 		}
 

@@ -29,10 +29,10 @@ namespace ZennoDor.UI.SyncServer
 	 ResourceStrings.DecryptString(
   "", 57790);
      private static readonly string[] columnTitles = { ResourceStrings.DecryptString("", 58724) , ResourceStrings.DecryptString("", 61155) , ResourceStrings.DecryptString("", 59833) , ResourceStrings.DecryptString("", 62532) , ResourceStrings.DecryptString("", 59719) , ResourceStrings.DecryptString("", 60537) };
-	 private void OnMapCellChanged(object e, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs f) => UpdateSyncButtonState(e , f , SyncMode.Maps);
-	 private void OnSchemaCellChanged(object e, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs f) => UpdateSyncButtonState(e , f , SyncMode.Schemas);
-	 private void OnReportCellChanged(object e, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs f) => UpdateSyncButtonState(e , f , SyncMode.Reports);
-	 private void OnScriptCellChanged(object e, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs f) => UpdateSyncButtonState(e , f , SyncMode.Scripts);
+	 private void OnMapCellChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e) => UpdateSyncButtonState(sender , e , SyncMode.Maps);
+	 private void OnSchemaCellChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e) => UpdateSyncButtonState(sender , e , SyncMode.Schemas);
+	 private void OnReportCellChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e) => UpdateSyncButtonState(sender , e , SyncMode.Reports);
+	 private void OnScriptCellChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e) => UpdateSyncButtonState(sender , e , SyncMode.Scripts);
 	 private void ResetProgressBar()
 	 {
 		progressBar.Position =

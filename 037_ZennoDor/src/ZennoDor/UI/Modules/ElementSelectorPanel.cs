@@ -30,7 +30,7 @@ namespace ZennoDor.UI.Modules
     {
         public partial class ElementSelectorPanel : ModuleControl
         {
-            private void ToggleEditForm(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+            private void ToggleEditForm(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
             {
                 if (EditFormToggle.Checked)
                 {
@@ -76,7 +76,7 @@ namespace ZennoDor.UI.Modules
                 }
             }
 
-            private void ShowGroupEditor(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+            private void ShowGroupEditor(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
             {
                 DevPrmTreeListNode[] pprms =
                     ((IDeviceSelectorProvider) Shell.DeviceSelector).GetDevPrmTreeListNodes(GetSelectedGuid(), DevPrmsType.PPrm, ImagesSize.Size16);
@@ -217,7 +217,7 @@ namespace ZennoDor.UI.Modules
                 }
             }
 
-            private void OnGroupItemClicked(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+            private void OnGroupItemClicked(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
             {
                 foreach (DevExpress.XtraBars.BarCheckItem x in CheckItems)
                 {
@@ -226,11 +226,11 @@ namespace ZennoDor.UI.Modules
                     x.CheckedChanged += OnGroupItemClicked;
                 }
 
-                (e as DevExpress.XtraBars.BarCheckItem).CheckedChanged -= OnGroupItemClicked;
-                (e as DevExpress.XtraBars.BarCheckItem).Checked = true;
-                (e as DevExpress.XtraBars.BarCheckItem).CheckedChanged += OnGroupItemClicked;
+                (sender as DevExpress.XtraBars.BarCheckItem).CheckedChanged -= OnGroupItemClicked;
+                (sender as DevExpress.XtraBars.BarCheckItem).Checked = true;
+                (sender as DevExpress.XtraBars.BarCheckItem).CheckedChanged += OnGroupItemClicked;
 
-                GroupItem tcu = (e as DevExpress.XtraBars.BarCheckItem).Tag as GroupItem;
+                GroupItem tcu = (sender as DevExpress.XtraBars.BarCheckItem).Tag as GroupItem;
 
                 GroupingItem.Checked = true;
                 GroupingInfos.Clear();

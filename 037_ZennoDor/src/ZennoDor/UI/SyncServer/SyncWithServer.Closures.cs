@@ -43,24 +43,24 @@ namespace ZennoDor.UI.SyncServer
 			global::ResourceStrings.Decrypt("", 62886)
 		};
 
-		private void OnPassiveSyncCellValueChanged(object e, CellValueChangedEventArgs f)
+		private void OnPassiveSyncCellValueChanged(object sender, CellValueChangedEventArgs e)
 		{
-			this.UpdateSyncButtonState(e, f, SyncWithServer.SyncMode.PassiveSync);
+			this.UpdateSyncButtonState(sender, e, SyncWithServer.SyncMode.PassiveSync);
 		}
 
-		private void OnMapSyncCellValueChanged(object e, CellValueChangedEventArgs f)
+		private void OnMapSyncCellValueChanged(object sender, CellValueChangedEventArgs e)
 		{
-			this.UpdateSyncButtonState(e, f, SyncWithServer.SyncMode.MapSync);
+			this.UpdateSyncButtonState(sender, e, SyncWithServer.SyncMode.MapSync);
 		}
 
-		private void OnReportSyncCellValueChanged(object e, CellValueChangedEventArgs f)
+		private void OnReportSyncCellValueChanged(object sender, CellValueChangedEventArgs e)
 		{
-			this.UpdateSyncButtonState(e, f, SyncWithServer.SyncMode.ReportSync);
+			this.UpdateSyncButtonState(sender, e, SyncWithServer.SyncMode.ReportSync);
 		}
 
-		private void OnSchemeSyncCellValueChanged(object e, CellValueChangedEventArgs f)
+		private void OnSchemeSyncCellValueChanged(object sender, CellValueChangedEventArgs e)
 		{
-			this.UpdateSyncButtonState(e, f, SyncWithServer.SyncMode.SchemeSync);
+			this.UpdateSyncButtonState(sender, e, SyncWithServer.SyncMode.SchemeSync);
 		}
 
 		private void ResetProgressBar()

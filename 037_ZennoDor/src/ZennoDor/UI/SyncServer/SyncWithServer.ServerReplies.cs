@@ -34,30 +34,30 @@ namespace ZennoDor.UI.SyncServer
 {
 	public partial class SyncWithServer : XtraForm
 	{
-		private void OnSchemeDownloaded(object e, UploadDataCompletedEventArgs f)
+		private void OnSchemeDownloaded(object sender, UploadDataCompletedEventArgs e)
 		{
-			if (f.Cancelled)
+			if (e.Cancelled)
 			{
 				return;
 			}
 
-			if (f.Error != null)
+			if (e.Error != null)
 			{
 				XtraMessageBox.Show(string.Format(
 						str_Error,
-						f.Error.Message),
+						e.Error.Message),
 					Application.ProductName,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
 				return;
 			}
 
-			if (f.Result == null)
+			if (e.Result == null)
 			{
 				return;
 			}
 
-			if (!((WebClient)e).ResponseHeaders["Content-Type"].StartsWith("application/zip"))
+			if (!((WebClient)sender).ResponseHeaders["Content-Type"].StartsWith("application/zip"))
 			{
 				XtraMessageBox.Show(string.Format(
 						str_Error,
@@ -70,7 +70,7 @@ namespace ZennoDor.UI.SyncServer
 
 			try
 			{
-				var pkg = ReadZipPackage(f.Result);
+				var pkg = ReadZipPackage(e.Result);
 				try
 				{
 					var schemeOpeningResult = SchemeBackup.Load(pkg);
@@ -142,16 +142,16 @@ namespace ZennoDor.UI.SyncServer
 			loginDropDown.ToolTip = e.IsFaulted ? string.Empty : e.Result.ToString();
 		}
 
-		private void OnSchemaEnumDownloaded(object e, UploadDataCompletedEventArgs f)
+		private void OnSchemaEnumDownloaded(object sender, UploadDataCompletedEventArgs e)
 		{
-			if (f.Cancelled || IsDisposed || Disposing)
+			if (e.Cancelled || IsDisposed || Disposing)
 			{
 				return;
 			}
 
-			if (f.Error != null)
+			if (e.Error != null)
 			{
-				XtraMessageBox.Show(ZennoDor.Extenders.OtherExtenders.getExMessage(f.Error),
+				XtraMessageBox.Show(ZennoDor.Extenders.OtherExtenders.getExMessage(e.Error),
 					Application.ProductName,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
@@ -163,7 +163,7 @@ namespace ZennoDor.UI.SyncServer
 			try
 			{
 				operationResult = new SharpSerializer(GlobalSettings.serializerXmlSettings).Deserialize(
-						new MemoryStream(f.Result)) as
+						new MemoryStream(e.Result)) as
 					SchemaOperationResult;
 			}
 			catch
@@ -172,7 +172,7 @@ namespace ZennoDor.UI.SyncServer
 				{
 					string value =
 						Encoding.Default.GetString(
-							Encoding.Convert(Encoding.UTF8, Encoding.Default, f.Result));
+							Encoding.Convert(Encoding.UTF8, Encoding.Default, e.Result));
 					operationResult = UploadOperation.Serializer.Deserialize(new JsonTextReader(
 							new StringReader(value)),
 						typeof(ServerSchemaEnumResult)) as SchemaOperationResult;
@@ -283,33 +283,33 @@ namespace ZennoDor.UI.SyncServer
 			((Control)moduleLookUp).Focus();
 		}
 
-		private void OnRecentSelectionChanged(object e, EventArgs f)
+		private void OnRecentSelectionChanged(object sender, EventArgs e)
 		{
-			string login = (string)((ComboBoxEdit)e).SelectedItem;
+			string login = (string)((ComboBoxEdit)sender).SelectedItem;
 			PopulateLoginsForHost(login, includeDependenciesCheck.Checked);
 		}
 
-		private void OnAddingRecentItem(object e, AddingMRUItemEventArgs f)
+		private void OnAddingRecentItem(object sender, AddingMRUItemEventArgs e)
 		{
-			if (recentConnections.Any(connection => connection.Host == f.Item as string))
+			if (recentConnections.Any(connection => connection.Host == e.Item as string))
 			{
-				f.Cancel = true;
+				e.Cancel = true;
 			}
 		}
-		private void OnIncludeDependenciesChanged(object e, EventArgs f)
+		private void OnIncludeDependenciesChanged(object sender, EventArgs e)
 		{
-			var visibility = !((CheckEdit)e).Checked ? LayoutVisibility.Always : LayoutVisibility.Never;
+			var visibility = !((CheckEdit)sender).Checked ? LayoutVisibility.Always : LayoutVisibility.Never;
 			((BaseLayoutItem)geoFenceGroup).Visibility = visibility;
-			ReloadForHost(((Control)loginEdit).Text, ((CheckEdit)e).Checked);
+			ReloadForHost(((Control)loginEdit).Text, ((CheckEdit)sender).Checked);
 		}
 
-		private void OnRecentConnectionPicked(object e, EventArgs f)
+		private void OnRecentConnectionPicked(object sender, EventArgs e)
 		{
-			string login = (string)((ComboBoxEdit)e).SelectedItem;
+			string login = (string)((ComboBoxEdit)sender).SelectedItem;
 			ReloadForHost(login, includeDependenciesCheck.Checked);
 		}
 
-		private void OnRecentConnectionRemoved(object e, EventArgs f)
+		private void OnRecentConnectionRemoved(object sender, EventArgs e)
 		{
 			if (!saveRecentCheck.Checked)
 			{
@@ -322,14 +322,14 @@ namespace ZennoDor.UI.SyncServer
 				loginEdit.Properties.Items.Remove(((Control)loginEdit).Text);
 			}
 		}
-		private void OnLookupCloseUp(object e, CloseUpEventArgs f)
+		private void OnLookupCloseUp(object sender, CloseUpEventArgs e)
 		{
-			if (!f.AcceptValue)
+			if (!e.AcceptValue)
 			{
 				return;
 			}
 
-			TreeListLookUpEdit treeListLookUpEdit = (TreeListLookUpEdit)e;
+			TreeListLookUpEdit treeListLookUpEdit = (TreeListLookUpEdit)sender;
 			var loader = new SchemeSyncService(dataLoader, GlobalSettings.schemesFolder,
 				GlobalSettings.olddevicesFolder, GlobalSettings.oldgeoFencesFolder,
 				GlobalSettings.olddriversFolder, GlobalSettings.oldtasksFolder,
@@ -345,9 +345,9 @@ namespace ZennoDor.UI.SyncServer
 				OnServerInfoLoaded, TaskScheduler.FromCurrentSynchronizationContext());
 		}
 
-		private void OnLookupPopupOpening(object e, CancelEventArgs f)
+		private void OnLookupPopupOpening(object sender, CancelEventArgs e)
 		{
-			TreeListLookUpEdit treeListLookUpEdit = (TreeListLookUpEdit)e;
+			TreeListLookUpEdit treeListLookUpEdit = (TreeListLookUpEdit)sender;
 			((RepositoryItemPopupBase)treeListLookUpEdit.Properties).PopupFormWidth =
 				((Control)treeListLookUpEdit).Width;
 		}

@@ -78,7 +78,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// <summary>
         /// Выбор параметра-метода для анализа
         /// </summary>
-        private void OnAddGroup3Click(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+        private void OnAddGroup3Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             AddParamToGroup(ParamGroupType.Function);
         }
@@ -86,7 +86,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// <summary>
         ///  Выбор параметра-логического типа для анализа
         /// </summary>
-        private void OnAddGroup5Click(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+        private void OnAddGroup5Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             AddParamToGroup(ParamGroupType.Logical);
         }
@@ -94,7 +94,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// <summary>
         /// Выбор параметра с заданной положительной величиной
         /// </summary>
-        private void OnAddGroup9Click(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+        private void OnAddGroup9Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             AddParamToGroup(ParamGroupType.Constant);
         }
@@ -102,27 +102,27 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// <summary>
         /// Выбор параметра-группы параметров
         /// </summary>
-        private void OnAddGroup11Click(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+        private void OnAddGroup11Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             AddParamToGroup(ParamGroupType.Group);
         }
 
-        private void OnAddSubGroup12Click(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+        private void OnAddSubGroup12Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             AddParamToSubGroup(ParamGroupType.SubFunction);
         }
 
-        private void OnAddSubGroup13Click(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+        private void OnAddSubGroup13Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             AddParamToSubGroup(ParamGroupType.SubLogical);
         }
 
-        private void OnAddSubGroup14Click(object e, DevExpress.XtraBars.ItemClickEventArgs f)
+        private void OnAddSubGroup14Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             AddParamToSubGroup(ParamGroupType.SubConstant);
         }
 
-        private void UpdateLayoutItemSize(object e, EventArgs f)
+        private void UpdateLayoutItemSize(object sender, EventArgs e)
         {
             // The button area is sized to end 10 pixels below the type selector. With the selector
             // at top 40 and height 20, it is held at 70 pixels high.
@@ -133,7 +133,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         }
 
         //Функция для того чтобы можно было сворачивать корневые узлы
-        private void ToggleFocusedNodeExpanded(object e, EventArgs f)
+        private void ToggleFocusedNodeExpanded(object sender, EventArgs e)
         {
             // Parameter-expression nodes are leaves and are not toggled; only group nodes expand
             // or collapse.
@@ -142,10 +142,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             paramTree.FocusedNode.Expanded = !paramTree.FocusedNode.Expanded;
         }
 
-        private void OnKeyPressExpandCollapse(object e, KeyPressEventArgs f)
+        private void OnKeyPressExpandCollapse(object sender, KeyPressEventArgs e)
         {
 
-            var i = f.KeyChar;
+            var i = e.KeyChar;
             switch (i)
             {
                 case '+':
@@ -155,7 +155,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         if (GetParamForNode(paramTree.FocusedNode) is DesignerParamExpression p) return;
 
                         paramTree.FocusedNode.Expanded = true;
-                        f.Handled = true;
+                        e.Handled = true;
                         break;
                     }
                 case '-':
@@ -164,7 +164,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         if ((GetParamForNode(paramTree.FocusedNode) is DesignerParamExpression k)) break;
 
                         paramTree.FocusedNode.Expanded = false;
-                        f.Handled = true;
+                        e.Handled = true;
                         break;
                     }
             }

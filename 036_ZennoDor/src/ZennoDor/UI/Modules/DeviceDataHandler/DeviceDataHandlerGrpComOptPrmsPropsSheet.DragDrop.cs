@@ -16,24 +16,24 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 {
     public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : ModuleControl
     {
-        private void HandleDragDrop(object e, DragEventArgs f)
+        private void HandleDragDrop(object sender, DragEventArgs e)
         {
-            if (f.Effect != DragDropEffects.Move)
+            if (e.Effect != DragDropEffects.Move)
             {
                 return;
             }
-            TreeList treeList = (TreeList)e;
+            TreeList treeList = (TreeList)sender;
             TreeListNode treeListNode = this.GetNodeUnderMouse(treeList);
             if (treeListNode == null)
             {
-                f.Effect = DragDropEffects.None;
+                e.Effect = DragDropEffects.None;
                 return;
             }
             int keyState = -1;
             if (treeList.Selection.Count > 0 && !Enumerable.Any<TreeListNode>(
                                                     Enumerable.Cast<TreeListNode>((System.Collections.IEnumerable)treeList.Selection), (TreeListNode c) => !(c.Tag is DeviceParameter)))
             {
-                if ((f.KeyState & 4) == 4)
+                if ((e.KeyState & 4) == 4)
                 {
                     keyState = treeList.GetNodeIndex(treeListNode);
                     treeListNode = null;
@@ -89,7 +89,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             {
                 treeList.MakeNodeVisible(treeList.FocusedNode);
             }
-            f.Effect = DragDropEffects.None;
+            e.Effect = DragDropEffects.None;
         }
 
         private string FindUniqueNodeName()
@@ -168,46 +168,46 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             return result;
         }
 
-        private void CustomDrawNodeCell(object e, CustomDrawNodeCellEventArgs f)
+        private void CustomDrawNodeCell(object sender, CustomDrawNodeCellEventArgs e)
         {
-            TreeListNode node = f.Node;
+            TreeListNode node = e.Node;
             if (node == null)
             {
                 return;
             }
-            DeviceParametersGroup deviceParametersGroup = (DeviceParametersGroup)f.Node.Tag;
-            if (f.Column == this.captionColumn)
+            DeviceParametersGroup deviceParametersGroup = (DeviceParametersGroup)e.Node.Tag;
+            if (e.Column == this.captionColumn)
             {
                 if (!(deviceParametersGroup is DeviceParameter))
                 {
-                    f.Appearance.FontStyleDelta = FontStyle.Bold;
+                    e.Appearance.FontStyleDelta = FontStyle.Bold;
                 }
                 Color value = Color.FromArgb(deviceParametersGroup.graphColor);
                 if (value.A != 0)
                 {
-                    f.Appearance.BackColor = Color.FromArgb(50, value);
-                    f.Appearance.BackColor2 = Color.Transparent;
+                    e.Appearance.BackColor = Color.FromArgb(50, value);
+                    e.Appearance.BackColor2 = Color.Transparent;
                 }
             }
-            else if (f.Column == this.nameColumn && deviceParametersGroup is DeviceParameter && DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(f.CellText))
+            else if (e.Column == this.nameColumn && deviceParametersGroup is DeviceParameter && DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(e.CellText))
             {
-                f.Appearance.FontStyleDelta = FontStyle.Bold;
+                e.Appearance.FontStyleDelta = FontStyle.Bold;
             }
             DeviceParameter deviceParameter = deviceParametersGroup as DeviceParameter;
             if (deviceParameter != null && deviceParameter.byDesigner)
             {
-                f.Appearance.FontStyleDelta = FontStyle.Italic;
+                e.Appearance.FontStyleDelta = FontStyle.Italic;
             }
         }
 
-        private void ShowContextMenu(object e, MouseEventArgs f)
+        private void ShowContextMenu(object sender, MouseEventArgs e)
         {
-            switch (f.Button)
+            switch (e.Button)
             {
                 case MouseButtons.Right:
                     {
-                        TreeList treeList = (TreeList)e;
-                        this.contextMenu.ShowPopup(treeList.PointToScreen(f.Location));
+                        TreeList treeList = (TreeList)sender;
+                        this.contextMenu.ShowPopup(treeList.PointToScreen(e.Location));
                         return;
                     }
                 default:
@@ -217,7 +217,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             }
         }
 
-        private void BuildGroupMenuItems(object e, EventArgs f)
+        private void BuildGroupMenuItems(object sender, EventArgs e)
         {
             if (this.barSubItem1.ItemLinks.Count > 4)
             {

@@ -21,7 +21,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
     /// </summary>
     public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet : ModuleControl
     {
-        private void UpdateValueEditorsEnabled(object e, EventArgs f)
+        private void UpdateValueEditorsEnabled(object sender, EventArgs e)
         {
             System.Boolean g = !String.IsNullOrWhiteSpace(this.comboBoxEdit4.Text);
             this.buttonEdit6.Enabled=g;
@@ -30,12 +30,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.expressionLabel.Enabled=g;
         }
 
-        private void UpdatePageEnabled(object e, EventArgs f)
+        private void UpdatePageEnabled(object sender, EventArgs e)
         {
             this.propertiesPage.PageEnabled=!String.IsNullOrWhiteSpace(this.buttonEdit13.Text);
         }
 
-        private void UpdateListEditorsEnabled(object e, EventArgs f)
+        private void UpdateListEditorsEnabled(object sender, EventArgs e)
         {
             System.Boolean g = !String.IsNullOrWhiteSpace(this.comboBoxEdit8.Text);
             this.buttonEdit12.Enabled=g;
@@ -44,7 +44,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.labelControl45.Enabled=g;
         }
 
-        private void OnFocusedNodeChanged(object e, FocusedNodeChangedEventArgs f)
+        private void OnFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
             this.BindNodeSettings();
             if (this.parametersTree.FocusedNode==null) {return;}
@@ -71,16 +71,16 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             }
         }
 
-        private void OnTypeChanging(object e, ChangingEventArgs f)
+        private void OnTypeChanging(object sender, ChangingEventArgs e)
         {
             DeviceParameter g = this.GetFocusedParameter();
             if (g==null) {return;}
 
-            DeviceParameterType i = (DeviceParameterType)f.NewValue;
+            DeviceParameterType i = (DeviceParameterType)e.NewValue;
             if (g.type==i) {return;}
 
             if (DeviceParameter.checkSettings(g.type, i) && XtraMessageBox.Show(this.str_ChangeTypeQuestion, this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question)!=DialogResult.OK) {
-                f.Cancel=true;
+                e.Cancel=true;
                 return;
             }
 
@@ -90,12 +90,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.BindNodeSettings();
         }
 
-        private void OnListChanging(object e, ChangingEventArgs f)
+        private void OnListChanging(object sender, ChangingEventArgs e)
         {
             DeviceParameter y = this.GetFocusedParameter();
             if (y==null) {return;}
 
-            DevPrmsType i = (DevPrmsType)f.NewValue;
+            DevPrmsType i = (DevPrmsType)e.NewValue;
             if (y.list==i) {return;}
 
             if (i==DevPrmsType.Measured || i==DevPrmsType.Calculated) {
@@ -115,7 +115,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 }
                 if (n.Any((DeviceParameter p) => y.name!=null && p.name==y.name)) {
                     XtraMessageBox.Show(this.str_RenameParameterInfo, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    f.Cancel=true;
+                    e.Cancel=true;
                     return;
                 }
             }
@@ -125,7 +125,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.BindNodeSettings();
         }
 
-        private void OnCellValidating(object e, BaseContainerValidateEditorEventArgs f)
+        private void OnCellValidating(object sender, BaseContainerValidateEditorEventArgs e)
         {
             this.lastText=null;
             if (this.parametersTree.FocusedNode==null) {return;}
@@ -133,12 +133,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             DeviceParametersGroup g = (DeviceParametersGroup)this.parametersTree.FocusedNode.Tag;
 
             if (this.parametersTree.FocusedColumn==this.captionColumn) {
-                g.caption=((Object)f.Value).ToString();
+                g.caption=((Object)e.Value).ToString();
                 return;
             }
 
             if (this.parametersTree.FocusedColumn==this.nameColumn) {
-                string i = f.Value!=null ? ((Object)f.Value).ToString():(String)null;
+                string i = e.Value!=null ? ((Object)e.Value).ToString():(String)null;
                 this.Synchronizer.LoadGroupsFromTree(this.parametersTree);
                 string x = this.Synchronizer.checkParameterName(g.name, i, ParamGroupType.Regular, ((DeviceParameter)g).list);
                 if (string.IsNullOrEmpty(x)) {
@@ -147,8 +147,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     this.parametersTree.FocusedNode.SetValue(this.captionColumn, g.caption);
                     return;
                 }
-                f.Valid=false;
-                f.ErrorText=x;
+                e.Valid=false;
+                e.ErrorText=x;
                 return;
             }
 
@@ -156,19 +156,19 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 DeviceParameter p = g as DeviceParameter;
                 if (p==null) {return;}
 
-                string r = f.Value!=null ? ((Object)f.Value).ToString():(String)null;
+                string r = e.Value!=null ? ((Object)e.Value).ToString():(String)null;
                 string s = this.Synchronizer.checkParameterAlias(((DeviceParametersGroup)p).name, r, p.list);
                 if (String.IsNullOrEmpty(s)) {
                     p.alias=r;
                     return;
                 }
-                f.Valid=false;
-                f.ErrorText=s;
+                e.Valid=false;
+                e.ErrorText=s;
                 return;
             }
 
             if (this.parametersTree.FocusedColumn==this.expressionColumn) {
-                ((DeviceParameter)g).expression=f.Value as string;
+                ((DeviceParameter)g).expression=e.Value as string;
             }
         }
     }

@@ -45,16 +45,16 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             MethodPattern = ShellHost.GetBaseMembers(devPrmsType, inclusion: true, MemberTypes.Method).Select((AGBaseMember member) => member.name).Aggregate((string left, string right) => left + "|" + right);
         }
 
-        private void OnExpressionKeyDown(object e, KeyEventArgs f)
+        private void OnExpressionKeyDown(object sender, KeyEventArgs e)
         {
-            if (f.KeyData == (Keys.Control | Keys.K) || f.KeyData == (Keys.Control | Keys.Space))
+            if (e.KeyData == (Keys.Control | Keys.K) || e.KeyData == (Keys.Control | Keys.Space))
             {
                 CompletionMenu.Show(true);
-                f.Handled = true;
+                e.Handled = true;
             }
         }
 
-        private void OnExpressionTextChanged(object e, FastColoredTextBoxNS.TextChangedEventArgs f)
+        private void OnExpressionTextChanged(object sender, FastColoredTextBoxNS.TextChangedEventArgs e)
         {
             ExpressionBox.Range.ClearStyle(new Style[1] { FieldStyle });
             ExpressionBox.Range.ClearStyle(new Style[1] { PropertyStyle });
@@ -64,31 +64,31 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             ExpressionBox.Range.SetStyle(MethodStyle, "\\b(" + MethodPattern + ")\\b", RegexOptions.Singleline);
         }
 
-        private void OnGetCustomNodeCellEdit(object e, GetCustomNodeCellEditEventArgs f)
+        private void OnGetCustomNodeCellEdit(object sender, GetCustomNodeCellEditEventArgs e)
         {
-            if (f.Column == expressionColumn)
+            if (e.Column == expressionColumn)
             {
-                f.RepositoryItem = (f.Node.Tag is DeviceParameter) ? ExpressionEditor : DefaultEditor;
+                e.RepositoryItem = (e.Node.Tag is DeviceParameter) ? ExpressionEditor : DefaultEditor;
                 return;
             }
-            if (f.Column == nameColumn)
+            if (e.Column == nameColumn)
             {
-                f.RepositoryItem = (f.Node.Tag is DeviceParameter) ? NameEditor : DefaultEditor;
+                e.RepositoryItem = (e.Node.Tag is DeviceParameter) ? NameEditor : DefaultEditor;
                 return;
             }
-            if (f.Column == typeColumn)
+            if (e.Column == typeColumn)
             {
-                f.RepositoryItem = (f.Node.Tag is DeviceParameter) ? TypeEditor : DefaultEditor;
+                e.RepositoryItem = (e.Node.Tag is DeviceParameter) ? TypeEditor : DefaultEditor;
                 return;
             }
-            if (f.Column == listColumn)
+            if (e.Column == listColumn)
             {
-                f.RepositoryItem = (f.Node.Tag is DeviceParameter) ? ListEditor : DefaultEditor;
+                e.RepositoryItem = (e.Node.Tag is DeviceParameter) ? ListEditor : DefaultEditor;
                 return;
             }
-            if (f.Column == aliasColumn)
+            if (e.Column == aliasColumn)
             {
-                f.RepositoryItem = (f.Node.Tag is DeviceParameter) ? AliasEditor : DefaultEditor;
+                e.RepositoryItem = (e.Node.Tag is DeviceParameter) ? AliasEditor : DefaultEditor;
             }
         }
 
@@ -109,14 +109,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             return DevPrmsType.NUMERIC;
         }
 
-        private void RefreshParameterTree(object e, EventArgs f)
+        private void RefreshParameterTree(object sender, EventArgs e)
         {
             parametersTree.FocusedNodeChanged -= new FocusedNodeChangedEventHandler(OnFocusedNodeChanged);
             parametersTree.BeginUpdate();
             DeviceParametersGroup group = new DeviceParametersGroup();
             group.name = FindUniqueNodeName();
             TreeListNode groupNode = parametersTree.AppendNode(group, (TreeListNode)null);
-            if (e == null && parametersTree.FocusedNode != null)
+            if (sender == null && parametersTree.FocusedNode != null)
             {
                 TreeListNode anchorNode = parametersTree.FocusedNode.ParentNode ?? parametersTree.FocusedNode;
                 parametersTree.SetNodeIndex(groupNode, parametersTree.GetNodeIndex(anchorNode));
@@ -154,7 +154,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             parametersTree.ShowEditor();
         }
 
-        private void AddParameterNode(object e, EventArgs f)
+        private void AddParameterNode(object sender, EventArgs e)
         {
             parametersTree.FocusedNodeChanged -= new FocusedNodeChangedEventHandler(OnFocusedNodeChanged);
             TreeList treeList = parametersTree;
@@ -164,7 +164,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             ((DeviceParametersGroup)deviceParameter).name = FindUniqueNameInTree();
             deviceParameter.list = GetDeviceType();
             TreeListNode treeListNode = parametersTree.AppendNode(deviceParameter, (parametersTree.FocusedNode == null) ? null : parametersTree.FocusedNode.ParentNode);
-            if (e == AddButton && parametersTree.FocusedNode != null)
+            if (sender == AddButton && parametersTree.FocusedNode != null)
             {
                 parametersTree.SetNodeIndex(treeListNode, parametersTree.GetNodeIndex(parametersTree.FocusedNode));
             }

@@ -82,7 +82,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			this.InitializeComponent();
 		}
 
-		private void ElementSelectorGrpComOptCursorColorsSheet_Load(object e, EventArgs f)
+		private void ElementSelectorGrpComOptCursorColorsSheet_Load(object sender, EventArgs e)
 		{
 			this.definedByLookUpEdit.Properties.DataSource = this.colorDefinedByComboBoxItems;
 			this.definedByLookUpEdit.Properties.DropDownRows = this.colorDefinedByComboBoxItems.Length;
@@ -97,9 +97,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			this.drawGradientPicture();
 		}
 
-		private void ElementSelectorGrpComOptCursorColorsSheet_SetControlSettings(object e, ControlSettingsEventArgs f)
+		private void ElementSelectorGrpComOptCursorColorsSheet_SetControlSettings(object sender, ControlSettingsEventArgs e)
 		{
-			CursorColouringSettings csc = f.SettingsObject as CursorColouringSettings;
+			CursorColouringSettings csc = e.SettingsObject as CursorColouringSettings;
 
 			if (csc == null)
 			{
@@ -121,21 +121,21 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			cs.oneColors = ImageExtenders.getUniqueColorProps(this.oneColorsList);
 		}
 
-		private void ElementSelectorGrpComOptCursorColorsSheet_GetControlSettings(object e, ControlSettingsEventArgs f)
+		private void ElementSelectorGrpComOptCursorColorsSheet_GetControlSettings(object sender, ControlSettingsEventArgs e)
 		{
 			if (this.gradientPictureBox.Image == null)
 			{
 				this.GradientPictureBox_SizeChanged(this.gradientPictureBox, EventArgs.Empty);
 			}
 
-			CursorColouringSettings csc = f.SettingsObject as CursorColouringSettings;
+			CursorColouringSettings csc = e.SettingsObject as CursorColouringSettings;
 
 			if (csc == null)
 			{
 				return;
 			}
 
-			Dictionary<ModuleInfo, DevPrmsGroupInfo[]> dpgiArrays = (f.ShellProvider as IZennoDor).GetDeviceDataHandlersDevPrmInfo(f.Guid, DevPrmsType.DeviceParametersForCalculatingColor, ImagesSize.bigImage);
+			Dictionary<ModuleInfo, DevPrmsGroupInfo[]> dpgiArrays = (e.ShellProvider as IZennoDor).GetDeviceDataHandlersDevPrmInfo(e.Guid, DevPrmsType.DeviceParametersForCalculatingColor, ImagesSize.bigImage);
 			if (dpgiArrays != null)
 			{
 				foreach (KeyValuePair<ModuleInfo, DevPrmsGroupInfo[]> dpgiArray in dpgiArrays)
@@ -223,20 +223,20 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			this.gradientPictureBox.Invalidate();
 		}
 
-		private void LookUpEdit_ButtonClick(object e, ButtonPressedEventArgs f)
+		private void LookUpEdit_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
-			if (f.Button.Kind == ButtonPredefines.Close)
+			if (e.Button.Kind == ButtonPredefines.Close)
 			{
-				(e as LookUpEdit).EditValue = null;
+				(sender as LookUpEdit).EditValue = null;
 			}
 		}
 
-		private void LookUpEdit_CustomDisplayText(object e, CustomDisplayTextEventArgs f)
+		private void LookUpEdit_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
 		{
-			GridLayoutExtenders.LookUpDisplayText(e, f);
+			GridLayoutExtenders.LookUpDisplayText(sender, e);
 		}
 
-		private void GradientPictureBox_SizeChanged(object e, EventArgs f)
+		private void GradientPictureBox_SizeChanged(object sender, EventArgs e)
 		{
 			Bitmap image = new Bitmap(this.gradientPictureBox.Width, this.gradientPictureBox.Height);
 
@@ -245,12 +245,12 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			this.gradientPictureBox.Image = image;
 		}
 
-		private void DefaultColorEdit_EditValueChanged(object e, EventArgs f)
+		private void DefaultColorEdit_EditValueChanged(object sender, EventArgs e)
 		{
 			this.drawGradientPicture();
 		}
 
-		private void OneColorsGridView_CellValueChanged(object e, CellValueChangedEventArgs f)
+		private void OneColorsGridView_CellValueChanged(object sender, CellValueChangedEventArgs e)
 		{
 			this.drawGradientPicture();
 		}
@@ -260,7 +260,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			this.drawGradientPicture();
 		}
 
-		private void DefinedByLookUpEdit_EditValueChanged(object e, EventArgs f)
+		private void DefinedByLookUpEdit_EditValueChanged(object sender, EventArgs e)
 		{
 			switch ((ColorDefinedBy)this.definedByLookUpEdit.EditValue)
 			{
@@ -295,19 +295,19 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			}
 		}
 
-		private void GridView_InitNewRow(object e, InitNewRowEventArgs f)
+		private void GridView_InitNewRow(object sender, InitNewRowEventArgs e)
 		{
-			((ColorConditionProps)(e as GridView).GetRow(f.RowHandle)).color = ColorProps.getUniqueColor(this.fewColorsList, ColorProps.normalColorArray);
+			((ColorConditionProps)(sender as GridView).GetRow(e.RowHandle)).color = ColorProps.getUniqueColor(this.fewColorsList, ColorProps.normalColorArray);
 		}
 
-		private void GridView_InitNewRow_1(object e, InitNewRowEventArgs f)
+		private void GridView_InitNewRow_1(object sender, InitNewRowEventArgs e)
 		{
-			((ColorProps)(e as GridView).GetRow(f.RowHandle)).color = ColorProps.getUniqueColor(this.oneColorsList, ColorProps.normalColorArray);
+			((ColorProps)(sender as GridView).GetRow(e.RowHandle)).color = ColorProps.getUniqueColor(this.oneColorsList, ColorProps.normalColorArray);
 		}
 
-		private void GridView_KeyDown(object e, KeyEventArgs f)
+		private void GridView_KeyDown(object sender, KeyEventArgs e)
 		{
-			GridView view = (GridView)e;
+			GridView view = (GridView)sender;
 			BindingSource bindingSource = view.GridControl.DataSource as BindingSource;
 
 			if (bindingSource == null)
@@ -315,12 +315,12 @@ namespace ZennoDor.UI.Modules.ElementSelector
 				return;
 			}
 
-			GridViewExtenders.HandleDeleteKey(view, bindingSource.DataSource as List<ColorConditionProps>, f, null);
+			GridViewExtenders.HandleDeleteKey(view, bindingSource.DataSource as List<ColorConditionProps>, e, null);
 		}
 
-		private void GridControl_KeyDown(object e, KeyEventArgs f)
+		private void GridControl_KeyDown(object sender, KeyEventArgs e)
 		{
-			GridView view = (GridView)e;
+			GridView view = (GridView)sender;
 			BindingSource bindingSource = view.GridControl.DataSource as BindingSource;
 
 			if (bindingSource == null)
@@ -328,15 +328,15 @@ namespace ZennoDor.UI.Modules.ElementSelector
 				return;
 			}
 
-			GridViewExtenders.HandleDeleteKey(view, bindingSource.DataSource as List<ColorProps>, f, this.GridView_AfterDelete);
+			GridViewExtenders.HandleDeleteKey(view, bindingSource.DataSource as List<ColorProps>, e, this.GridView_AfterDelete);
 		}
 
-		private void GridView_ButtonPressed(object e, ButtonPressedEventArgs f)
+		private void GridView_ButtonPressed(object sender, ButtonPressedEventArgs e)
 		{
-			GridControl gc = (e as ButtonEdit).Parent as GridControl;
+			GridControl gc = (sender as ButtonEdit).Parent as GridControl;
 			GridView view = gc.FocusedView as GridView;
 
-			GridViewExtenders.processDeleteButton(view, f.Button.Kind, value =>
+			GridViewExtenders.processDeleteButton(view, e.Button.Kind, value =>
 			{
 				if (view == this.oneColorsGridView)
 				{

@@ -64,7 +64,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             return s;
         }
 
-        private void HandleTreeRefresh(object e, EventArgs f)
+        private void HandleTreeRefresh(object sender, EventArgs e)
         {
             RemoveContextMenuItems();
         }
@@ -109,7 +109,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             }
         }
 
-        private void RequestSelectedElements(object e, ItemClickEventArgs f)
+        private void RequestSelectedElements(object sender, ItemClickEventArgs e)
         {
             ElementTreeListNode r = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
             GroupOrElementInfo g = Shell.GetElementNodeInfo(ElementType.DeviceInstance, GetNodeGuid(r));
@@ -136,31 +136,31 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 ((IDeviceSelectorProvider)Shell.DeviceSelector).RequestDataForElements(j.ToArray());
         }
 
-        internal void RequestSelectedElementData(object e, AGBarEventArgs f)
+        internal void RequestSelectedElementData(object sender, AGBarEventArgs e)
         {
-            if (f.Module is not DeviceSelector i) return;
+            if (e.Module is not DeviceSelector i) return;
             GroupOrElementInfo[] infos = null;
-            switch (e)
+            switch (sender)
             {
-                case var _ when e == i.PrimaryBarButton || e == i.SecondaryBarButton:
+                case var _ when sender == i.PrimaryBarButton || sender == i.SecondaryBarButton:
                     break;
 
-                case var _ when e == i.TertiaryBarButton || e == i.QuaternaryBarButton:
+                case var _ when sender == i.TertiaryBarButton || sender == i.QuaternaryBarButton:
                 {
                     ElementTreeListNode r = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
-                    GroupOrElementInfo g = f.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, GetNodeGuid(r));
+                    GroupOrElementInfo g = e.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, GetNodeGuid(r));
                     List<GroupOrElementInfo> x = new();
                     switch (r.Type)
                     {
                         case GroupNodeType.Group:
                         {
-                            if (e == i.QuaternaryBarButton) return;
+                            if (sender == i.QuaternaryBarButton) return;
 
                             if (ElementTree.DataSource is not List<ElementTreeListNode> j) return;
 
                             List<Guid> s = new();
                             CollectGroupGuids(j, ElementTree.FocusedNode.Nodes, s);
-                            x.AddRange(s.Select(k => f.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, k)));
+                            x.AddRange(s.Select(k => e.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, k)));
                             break;
                         }
 
@@ -169,7 +169,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                         {
                             if (g == null) return;
 
-                            if (e == i.TertiaryBarButton)
+                            if (sender == i.TertiaryBarButton)
                             {
                                 TreeListNode j = ElementTree.FocusedNode;
                                 if (r.Type == GroupNodeType.SourceElement) j = j.ParentNode;
@@ -179,11 +179,11 @@ namespace ZennoDor.UI.Modules.ElementSelector
                                 if (j != null)
                                 {
                                     CollectGroupGuids(s, j.Nodes, n);
-                                    x.AddRange(n.Select(k => f.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, k)));
+                                    x.AddRange(n.Select(k => e.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, k)));
                                 }
                                 else
                                 {
-                                    ((IDeviceSelectorProvider)f.ShellProvider.DeviceSelector).RequestDataForElements(null);
+                                    ((IDeviceSelectorProvider)e.ShellProvider.DeviceSelector).RequestDataForElements(null);
                                     return;
                                 }
                             }
@@ -202,12 +202,12 @@ namespace ZennoDor.UI.Modules.ElementSelector
                     return;
             }
 
-            ((IDeviceSelectorProvider)f.ShellProvider.DeviceSelector).RequestDataForElements(infos);
+            ((IDeviceSelectorProvider)e.ShellProvider.DeviceSelector).RequestDataForElements(infos);
         }
 
-        internal void UpdateItemEnabledState(object e, AGBarEventArgs f)
+        internal void UpdateItemEnabledState(object sender, AGBarEventArgs e)
         {
-            DeviceSelector n = f.Module as DeviceSelector;
+            DeviceSelector n = e.Module as DeviceSelector;
             DeviceSelector p = n;
             if (p == null) return;
             ElementTreeListNode i = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
@@ -216,11 +216,11 @@ namespace ZennoDor.UI.Modules.ElementSelector
             j.Enabled = i != null && i.Type != GroupNodeType.Group;
         }
 
-        internal void HandleRouteBarItemClick(object e, AGBarEventArgs f)
+        internal void HandleRouteBarItemClick(object sender, AGBarEventArgs e)
         {
-            if (f.Module is not DeviceSelector) return;
+            if (e.Module is not DeviceSelector) return;
 
-            ApplyRouteStatus(f.ShellProvider, Convert.ToInt32(((AGBarItem)e).Tag));
+            ApplyRouteStatus(e.ShellProvider, Convert.ToInt32(((AGBarItem)sender).Tag));
         }
 
         private void ApplyRouteStatus(GarraTix.IZennoDor e, int f)
@@ -238,7 +238,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             }
         }
 
-        private void MergeFiles(object e, ItemClickEventArgs f)
+        private void MergeFiles(object sender, ItemClickEventArgs e)
         {
             if (CurrentSource == null || MergeSource == null) return;
             if (XtraMessageBox.Show(this, MergeFileCaptionStr +
@@ -261,7 +261,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             }
         }
 
-        private void DeleteSourceFile(object e, ItemClickEventArgs f)
+        private void DeleteSourceFile(object sender, ItemClickEventArgs e)
         {
             if (CurrentSource == null) return;
             if (XtraMessageBox.Show(this, $"{DeleteFileStr}'{CurrentSource.fileName}'",

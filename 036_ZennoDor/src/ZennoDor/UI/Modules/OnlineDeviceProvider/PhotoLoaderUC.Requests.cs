@@ -302,7 +302,7 @@ public partial class PhotoLoaderUC : UserControl
         }
     }
 
-    private void OnLoadPhotosClick(object e, ItemClickEventArgs f)
+    private void OnLoadPhotosClick(object sender, ItemClickEventArgs e)
     {
         gridView.FocusedColumn = statusColumn;
         SetProgress(0);

@@ -112,11 +112,11 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             return result;
         }
 
-        private void OnSettingsLoaded(object e, ControlSettingsEventArgs f)
+        private void OnSettingsLoaded(object sender, ControlSettingsEventArgs e)
         {
-            elementGuid = f.Guid;
+            elementGuid = e.Guid;
             nodeSettings = CollectNodeSettings(elementGuid);
-            if (!(f.SettingsObject is GrpComSettings grpComSettings))
+            if (!(e.SettingsObject is GrpComSettings grpComSettings))
                 return;
             int num = nodeSettings?.Count() ?? 0;
             if (num == 0)
@@ -147,7 +147,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                         }
                         else
                         {
-                            ((GarraTix.IZennoDor)zennoDor).Logger.LogWarn($"У дельта-свойства с именем {registryProperty.name} и Id владельца {f.Guid} обнаружен элемент с дублирующимся именем");
+                            ((GarraTix.IZennoDor)zennoDor).Logger.LogWarn($"У дельта-свойства с именем {registryProperty.name} и Id владельца {e.Guid} обнаружен элемент с дублирующимся именем");
                         }
                         num2++;
                     }
@@ -166,33 +166,33 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             return Encoding.UTF8.GetByteCount(str) == str.Length;
         }
 
-        private void OnNameValidating(object e, BaseContainerValidateEditorEventArgs f)
+        private void OnNameValidating(object sender, BaseContainerValidateEditorEventArgs e)
         {
-            TreeList treeList = (TreeList)e;
+            TreeList treeList = (TreeList)sender;
             RegistryProperty focusedProperty = (RegistryProperty)treeList.GetDataRecordByNode(treeList.FocusedNode);
             string oldPropertyName = focusedProperty?.name;
             if (treeList.FocusedColumn != nameColumn)
             {
                 return;
             }
-            string str = f.Value?.ToString();
+            string str = e.Value?.ToString();
             if (!RegistryProperty.checkPropertyName(str))
             {
-                f.Valid = false;
-                f.ErrorText = str_InvalidPropertyNameError;
+                e.Valid = false;
+                e.ErrorText = str_InvalidPropertyNameError;
                 return;
             }
             if (!nameHasOnlyASCIIChars(str))
             {
-                f.Valid = false;
-                f.ErrorText = str_NameASCIISymbolsWarning;
+                e.Valid = false;
+                e.ErrorText = str_NameASCIISymbolsWarning;
                 return;
             }
             RegistryProperty regProperty = (RegistryProperty)treeList.GetDataRecordByNode(treeList.FocusedNode);
             if (properties.Any((RegistryProperty p) => p != regProperty && string.Equals(p.name, str, StringComparison.OrdinalIgnoreCase)))
             {
-                f.Valid = false;
-                f.ErrorText = str_SamePropertyNameError;
+                e.Valid = false;
+                e.ErrorText = str_SamePropertyNameError;
                 return;
             }
             if (!string.IsNullOrWhiteSpace(oldPropertyName))
@@ -278,14 +278,14 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             }
         }
 
-        private void OnCellValueChanged(object e, CellValueChangedEventArgs f)
+        private void OnCellValueChanged(object sender, CellValueChangedEventArgs e)
         {
-            if (f.Column != captionColumn)
+            if (e.Column != captionColumn)
             {
                 return;
             }
-            TreeList treeList = (TreeList)e;
-            RegistryProperty registryProperty = (RegistryProperty)treeList.GetDataRecordByNode(f.Node);
+            TreeList treeList = (TreeList)sender;
+            RegistryProperty registryProperty = (RegistryProperty)treeList.GetDataRecordByNode(e.Node);
             if (registryProperty != null)
             {
                 registryProperty.correctByType();

@@ -28,41 +28,41 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
 {
     public partial class PropertiesRegistryGrpComOptSheet : ModuleControl
     {
-        private void ShowNodeTooltip(object e, ToolTipControllerGetActiveObjectInfoEventArgs f)
+        private void ShowNodeTooltip(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
         {
             SuperToolTip superTip = null;
             SuperToolTip superTip2;
             
             try
             {
-                if(f.Info == null) 
+                if(e.Info == null) 
                 { 
-                    if (f.SelectedControl == propertiesTree) 
+                    if (e.SelectedControl == propertiesTree) 
                     { 
-                        var hitInfo = propertiesTree.CalcHitInfo(f.ControlMousePosition);
+                        var hitInfo = propertiesTree.CalcHitInfo(e.ControlMousePosition);
                         if (hitInfo.Column == valueColumn && hitInfo.Node != null) 
                         {
                             if(propertiesTree.GetDataRecordByNode(hitInfo.Node) is RegistryProperty inheritedRegistryProperty && inheritedRegistryProperty.type == PropType.PROP_TYPE_BINARY_PICTURE && inheritedRegistryProperty.value is RegistryPropertyBinaryData registryPropertyBinaryData)
                             { 
-                                f.Info = new ToolTipControlInfo(inheritedRegistryProperty, String.Empty);
+                                e.Info = new ToolTipControlInfo(inheritedRegistryProperty, String.Empty);
 
                                 superTip  = BuildImageTooltip(registryPropertyBinaryData);
 
-                                f.Info.SuperTip = superTip;
+                                e.Info.SuperTip = superTip;
                             }
                         }                         
                     }
-                    else if(f.SelectedControl == inheritedTree)
+                    else if(e.SelectedControl == inheritedTree)
                     {
-                        var hitInfo = inheritedTree.CalcHitInfo(f.ControlMousePosition);
+                        var hitInfo = inheritedTree.CalcHitInfo(e.ControlMousePosition);
                         if (hitInfo.Column == inheritedCaptionColumn && hitInfo.Node != null)
                         {
                             if(inheritedTree.GetDataRecordByNode(hitInfo.Node) is InheritedRegistryProperty inheritedRegistryProperty && inheritedRegistryProperty.type == PropType.PROP_TYPE_BINARY_PICTURE && inheritedRegistryProperty.value is RegistryPropertyBinaryData registryPropertyBinaryData)
                             { 
-                                f.Info = new ToolTipControlInfo(inheritedRegistryProperty, String.Empty);
+                                e.Info = new ToolTipControlInfo(inheritedRegistryProperty, String.Empty);
 
                                 superTip2 = BuildImageTooltip(registryPropertyBinaryData);
-                                f.Info.SuperTip = superTip2;
+                                e.Info.SuperTip = superTip2;
                             }
                         } 
                     }                    
@@ -122,30 +122,30 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             return superToolTip;
         }
         
-        private void SetSelectImage(object e, GetSelectImageEventArgs f)
+        private void SetSelectImage(object sender, GetSelectImageEventArgs e)
         {
-            var inheritedRegistryProperty = ((TreeList)e).GetDataRecordByNode(f.Node) as InheritedRegistryProperty;
+            var inheritedRegistryProperty = ((TreeList)sender).GetDataRecordByNode(e.Node) as InheritedRegistryProperty;
             
             if (inheritedRegistryProperty == null)
             {
-                f.NodeImageIndex = -1;
+                e.NodeImageIndex = -1;
                 return;
             }
 
             if (inheritedRegistryProperty.IsDirectory)
             {
-                f.NodeImageIndex = 0;
+                e.NodeImageIndex = 0;
 
                 return;
             }
 
             int num = (int)inheritedRegistryProperty.type;
-            f.NodeImageIndex = ((num == -1) ? (-1) : (num + 1));
+            e.NodeImageIndex = ((num == -1) ? (-1) : (num + 1));
         }
 
-        private void ChooseCellEditor(object e, GetCustomNodeCellEditEventArgs f)
+        private void ChooseCellEditor(object sender, GetCustomNodeCellEditEventArgs e)
         {
-            var inheritedRegistryProperty = ((TreeList)e).GetDataRecordByNode(f.Node) as InheritedRegistryProperty;
+            var inheritedRegistryProperty = ((TreeList)sender).GetDataRecordByNode(e.Node) as InheritedRegistryProperty;
             
             if (inheritedRegistryProperty == null)
             {
@@ -154,49 +154,49 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
 
             if (inheritedRegistryProperty.IsDirectory)
             {
-                if (f.Column == nameColumn2)
+                if (e.Column == nameColumn2)
                 {
                     return;
                 }
 
-                f.RepositoryItem = defaultEditor;
+                e.RepositoryItem = defaultEditor;
                 return;
             }
 
-            if (f.Column != inheritedCaptionColumn)
+            if (e.Column != inheritedCaptionColumn)
             {
                 return;
             }
 
-            f.RepositoryItem = ((RegistryValuePersistentRepository)propertiesTree.ExternalRepository).GetRepositoryItem(inheritedRegistryProperty.type, inheritedRegistryProperty.value);
+            e.RepositoryItem = ((RegistryValuePersistentRepository)propertiesTree.ExternalRepository).GetRepositoryItem(inheritedRegistryProperty.type, inheritedRegistryProperty.value);
         }
         
-        private void DrawNodeCell(object e, CustomDrawNodeCellEventArgs f)
+        private void DrawNodeCell(object sender, CustomDrawNodeCellEventArgs e)
         {
-            TreeListColumn column = f.Column;
+            TreeListColumn column = e.Column;
             TreeListColumn treeListColumn = nameColumn2;
             
             if (column == treeListColumn)
             { 
-                if(inheritedTree.GetDataRecordByNode(f.Node) is InheritedRegistryProperty inheritedRegistryProperty2 && inheritedRegistryProperty2.Cross)
+                if(inheritedTree.GetDataRecordByNode(e.Node) is InheritedRegistryProperty inheritedRegistryProperty2 && inheritedRegistryProperty2.Cross)
                 {
-                    f.Appearance.Font = new Font(f.Appearance.Font, FontStyle.Strikeout);
+                    e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Strikeout);
                 
-                    if (f.Node.Selected == false)
+                    if (e.Node.Selected == false)
                     {
-                        f.Appearance.ForeColor = Color.Gray;
+                        e.Appearance.ForeColor = Color.Gray;
                     }
                 }            
             }
             else if (column == captionEditColumn)
             {
-                InheritedRegistryProperty inheritedRegistryProperty = inheritedTree.GetDataRecordByNode(f.Node) as InheritedRegistryProperty;
+                InheritedRegistryProperty inheritedRegistryProperty = inheritedTree.GetDataRecordByNode(e.Node) as InheritedRegistryProperty;
                 if (inheritedRegistryProperty != null && nodesById.TryGetValue(inheritedRegistryProperty.ParentElementGuid, out ElementTreeViewNode elementTreeViewNode))
                 {
                     DevExpress.Utils.ImageCollection imageCollection = global::AppBootstrap.ModuleRegistry.GetModuleImages(elementType)[1].ToDEImageCollection();
                     Image image = imageCollection.Images[elementTreeViewNode.ImageIndex];
                     string text = elementTreeViewNode.Name;
-                    SizeF size = f.Graphics.MeasureString(text, f.Appearance.Font);
+                    SizeF size = e.Graphics.MeasureString(text, e.Appearance.Font);
 
                     if (elementTreeViewNode.Type == GroupNodeType.Virtual)
                     {
@@ -206,7 +206,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                             Image image3 = image2;
                             lock (image3)
                             {
-                                f.Graphics.DrawImage(image2, new Rectangle(f.Bounds.Left, f.Bounds.Top, 16, 16), 0, 0, image2.Width, image2.Height, GraphicsUnit.Pixel);
+                                e.Graphics.DrawImage(image2, new Rectangle(e.Bounds.Left, e.Bounds.Top, 16, 16), 0, 0, image2.Width, image2.Height, GraphicsUnit.Pixel);
                                 if (image != null)
                                 {
                                     Image image4 = image;
@@ -216,7 +216,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                                         imageAttributes.SetColorMatrix(elementTreeViewNode.hue.getColorMatrix());
                                         float num = (elementTreeViewNode.Type == GroupNodeType.Virtual) ? 0.5f : 1f;
 
-                                        f.Graphics.DrawImage(image, new Rectangle((int)((float)f.Bounds.Left + 3f * num), (int)((float)f.Bounds.Top + 5f * num), (int)(16f - 6f * num), (int)(16f - 6f * num)), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+                                        e.Graphics.DrawImage(image, new Rectangle((int)((float)e.Bounds.Left + 3f * num), (int)((float)e.Bounds.Top + 5f * num), (int)(16f - 6f * num), (int)(16f - 6f * num)), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
                                     }
                                 }
                             }
@@ -232,12 +232,12 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                                 ImageAttributes imageAttributes = new ImageAttributes();
                                 imageAttributes.SetColorMatrix(elementTreeViewNode.hue.getColorMatrix());
 
-                                f.Graphics.DrawImage(image, new Rectangle(f.Bounds.Left, f.Bounds.Top, 16, 16), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+                                e.Graphics.DrawImage(image, new Rectangle(e.Bounds.Left, e.Bounds.Top, 16, 16), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
                             }
                         }
                     }
 
-                    f.Graphics.DrawString(text, f.Appearance.Font, f.Appearance.GetForeBrush(f.Cache), new RectangleF(f.Bounds.Left + ((image != null) ? 16 : 0), f.Bounds.Top + (f.Bounds.Height - size.Height) / 2f, f.Bounds.Width - ((image != null) ? 16 : 0), size.Height));
+                    e.Graphics.DrawString(text, e.Appearance.Font, e.Appearance.GetForeBrush(e.Cache), new RectangleF(e.Bounds.Left + ((image != null) ? 16 : 0), e.Bounds.Top + (e.Bounds.Height - size.Height) / 2f, e.Bounds.Width - ((image != null) ? 16 : 0), size.Height));
                 }
             }
         }
@@ -255,7 +255,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             }
         }
 
-        private void ImportSelectedProperties(object e, ItemClickEventArgs f)
+        private void ImportSelectedProperties(object sender, ItemClickEventArgs e)
         {
             bool flag = false;
             var enumerator = inheritedTree.Selection.GetEnumerator();

@@ -25,13 +25,13 @@ namespace ZennoDor.UI.Modules.StagesViewer
     public partial class StagesViewerControl
         : UserControl
     {
-        private void OnStatusRowCustomDraw(object e, RowObjectCustomDrawEventArgs f) {
-            GridView gridView = (GridView)e;
-            GridGroupRowInfo info = (GridGroupRowInfo)f.Info;
+        private void OnStatusRowCustomDraw(object sender, RowObjectCustomDrawEventArgs e) {
+            GridView gridView = (GridView)sender;
+            GridGroupRowInfo info = (GridGroupRowInfo)e.Info;
             if (!this.HasDisplayError)
             {
                 try {
-                    bool flag = gridView.IsRowSelected(f.RowHandle);
+                    bool flag = gridView.IsRowSelected(e.RowHandle);
 
                     int num;
                     string text = null;
@@ -42,7 +42,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                         if (this.stageData.onStatusesInfo != null && num <= this.stageData.onStatusesInfo.Length)
                         {
                             text = this.stageData.onStatusesInfo[num - 1].description;
-                            f.Appearance.ForeColor = flag ? this.lineColors[num - 1] : this.bandColors[num - 1];
+                            e.Appearance.ForeColor = flag ? this.lineColors[num - 1] : this.bandColors[num - 1];
                         }
                     }
                     else
@@ -51,7 +51,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                         if (this.stageData.offStatusInfo != null)
                         {
                             text = this.stageData.offStatusInfo[0].description;
-                            f.Appearance.ForeColor = flag ? this.footerColors[0] : this.offColors[0];
+                            e.Appearance.ForeColor = flag ? this.footerColors[0] : this.offColors[0];
                         }
                     info.GroupText = string.IsNullOrEmpty(text) ?
                         string.Format(ResourceStrings.DecryptString("", 61790), gridView.GetChildRowCount(info.RowHandle)) :
@@ -67,22 +67,22 @@ namespace ZennoDor.UI.Modules.StagesViewer
         }
 
 
-        private void OnGridMouseDown(object e, MouseEventArgs f) {
-            GridControl gridControl = (GridControl)e;
+        private void OnGridMouseDown(object sender, MouseEventArgs e) {
+            GridControl gridControl = (GridControl)sender;
             this.currentBand = null;
             this.activeColumn = null;
-            if (f.Button != MouseButtons.Right)
+            if (e.Button != MouseButtons.Right)
                 return;
             this.alignLeftItem.Enabled = !this.GroupStages;
             if (!this.ColumnsFormToggle.Checked)
             {
-                this.contextMenu.ShowPopup(gridControl.PointToScreen(f.Location));
+                this.contextMenu.ShowPopup(gridControl.PointToScreen(e.Location));
                 return;
             }
-            AdvBandedGridView viewAt = gridControl.GetViewAt(f.Location) as AdvBandedGridView;
+            AdvBandedGridView viewAt = gridControl.GetViewAt(e.Location) as AdvBandedGridView;
             if (viewAt == null)
                 return;
-            BandedGridHitInfo bandedGridHitInfo = viewAt.CalcHitInfo(f.Location);
+            BandedGridHitInfo bandedGridHitInfo = viewAt.CalcHitInfo(e.Location);
             if (bandedGridHitInfo == null)
                 return;
             switch (bandedGridHitInfo.HitTest)
@@ -93,7 +93,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                     this.editBandItem.Caption = this.str_EditColumn;
                     this.deleteBandItem.Caption = this.str_DeleteColumn;
                     this.activeColumn = bandedGridHitInfo.Column;
-                    this.bandMenu.ShowPopup(gridControl.PointToScreen(f.Location));
+                    this.bandMenu.ShowPopup(gridControl.PointToScreen(e.Location));
                     break;
 
                 case BandedGridHitTest.Band:
@@ -102,48 +102,48 @@ namespace ZennoDor.UI.Modules.StagesViewer
                     this.editBandItem.Caption = this.str_EditBand;
                     this.deleteBandItem.Caption = this.str_DeleteBand;
                     this.currentBand = bandedGridHitInfo.Band;
-                    this.bandMenu.ShowPopup(gridControl.PointToScreen(f.Location));
+                    this.bandMenu.ShowPopup(gridControl.PointToScreen(e.Location));
                     break;
 
                 default:
-                    this.contextMenu.ShowPopup(gridControl.PointToScreen(f.Location));
+                    this.contextMenu.ShowPopup(gridControl.PointToScreen(e.Location));
                     break;
             }
         }
 
-        private void OnDefaultClick(object e, ItemClickEventArgs f)
+        private void OnDefaultClick(object sender, ItemClickEventArgs e)
         {
             this.RefreshColumns(this.groupInfos, true, PositionType.Start, true);
         }
 
-        private void OnFocusedRowChangedClick(object e, ItemClickEventArgs f)
+        private void OnFocusedRowChangedClick(object sender, ItemClickEventArgs e)
         {
             this.RebuildGridGrouping(this.bandedGridView, new FocusedRowChangedEventHandler(this.OnFocusedRowChanged));
         }
 
-        private void OnShowFirstBandClick(object e, ItemClickEventArgs f)
+        private void OnShowFirstBandClick(object sender, ItemClickEventArgs e)
         {
             this.firstBand.Visible = this.showFirstBandItem.Checked;
         }
 
-        private void OnShowSecondBandClick(object e, ItemClickEventArgs f)
+        private void OnShowSecondBandClick(object sender, ItemClickEventArgs e)
         {
             this.descriptionBand.Visible = this.showDescriptionItem.Checked;
         }
 
-        private void OnShowFooterClick(object e, ItemClickEventArgs f)
+        private void OnShowFooterClick(object sender, ItemClickEventArgs e)
         {
             this.bandedGridView.OptionsView.ShowFooter = this.showFooterItem.Checked;
         }
 
-        private void OnViewerItemClick(object e, EventArgs f)
+        private void OnViewerItemClick(object sender, EventArgs e)
         {
-            this.ApplyCurrentEntry((GridControl)e, Control.ModifierKeys.HasFlag(Keys.Control) ? PositionType.End : PositionType.Start);
+            this.ApplyCurrentEntry((GridControl)sender, Control.ModifierKeys.HasFlag(Keys.Control) ? PositionType.End : PositionType.Start);
         }
 
-        private void OnPositionItemClick(object e, ItemClickEventArgs f)
+        private void OnPositionItemClick(object sender, ItemClickEventArgs e)
         {
-            this.ApplyCurrentEntry(this.gridControl, f.Item == this.addBandItem ? PositionType.End : PositionType.Start);
+            this.ApplyCurrentEntry(this.gridControl, e.Item == this.addBandItem ? PositionType.End : PositionType.Start);
         }
 
         private void ApplyCurrentEntry(GridControl e, PositionType f)
@@ -165,7 +165,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             ((IViewerProvider)this.Shell.Viewer).SetCurrentEntry(this.stagePosition.FileId, this.stagePosition.DateTime, f);
         }
 
-        private void UpdateMenuState(object e, EventArgs f)
+        private void UpdateMenuState(object sender, EventArgs e)
         {
             GridView t0 = (GridView)this.gridControl.FocusedView;
             this.expandGroupsItem.Enabled = this.GroupStages;
@@ -210,7 +210,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
         /// <summary>
         /// Восстановить состояние налитого TreeListNode.
         /// </summary>
-        private void SelectTreeNode(object e, EventArgs f)
+        private void SelectTreeNode(object sender, EventArgs e)
         {
             this.treeNodes = this.stagesTree.DataSource as List<SwitchTreeListNode>;
             if (this.treeNodes == null)

@@ -18,9 +18,9 @@ namespace ZennoDor.UI.Modules.TechControl
 
         private TechControlPanel _panel;
 
-        private void OnPanelVisibleChanged(object e, EventArgs f)
+        private void OnPanelVisibleChanged(object sender, EventArgs e)
         {
-            if (((ModuleControl)e).Visible)
+            if (((ModuleControl)sender).Visible)
             {
                 UpdatePanelData();
             }

@@ -48,14 +48,14 @@ namespace ZennoDor.UI.Modules.DataViewer
 			InitializeComponent();
 		}
 
-		private void OnSheetLoad(object e, System.EventArgs f)
+		private void OnSheetLoad(object sender, System.EventArgs e)
 		{
 			gridControl.DataSource = colorItems;
 		}
 
-		private void OnSaveSettings(object e, ControlSettingsEventArgs f)
+		private void OnSaveSettings(object sender, ControlSettingsEventArgs e)
 		{
-			ZennoDor.Modules.DataViewer.ModComSettings modComSettings = f.SettingsObject as ZennoDor.Modules.DataViewer.ModComSettings;
+			ZennoDor.Modules.DataViewer.ModComSettings modComSettings = e.SettingsObject as ZennoDor.Modules.DataViewer.ModComSettings;
 			if (modComSettings == null)
 			{
 				return;
@@ -68,9 +68,9 @@ namespace ZennoDor.UI.Modules.DataViewer
 			}
 		}
 
-		private void OnLoadSettings(object e, ControlSettingsEventArgs f)
+		private void OnLoadSettings(object sender, ControlSettingsEventArgs e)
 		{
-			ZennoDor.Modules.DataViewer.ModComSettings modComSettings = f.SettingsObject as ZennoDor.Modules.DataViewer.ModComSettings;
+			ZennoDor.Modules.DataViewer.ModComSettings modComSettings = e.SettingsObject as ZennoDor.Modules.DataViewer.ModComSettings;
 			if (modComSettings == null)
 			{
 				return;

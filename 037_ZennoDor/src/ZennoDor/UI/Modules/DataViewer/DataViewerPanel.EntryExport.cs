@@ -88,23 +88,23 @@ namespace ZennoDor.UI.Modules.DataViewer
             e.PaperKind = PaperKind.A4;
         }
 
-        void BuildMarginalHeader(object e, CreateAreaEventArgs f)
+        void BuildMarginalHeader(object sender, CreateAreaEventArgs e)
         {
             if (DeviceId == Guid.Empty)
                 return;
             string deviceInfo = Shell.GetCurrentDeviceInfo(DeviceId);
             var info = str_EntriesList + Environment.NewLine + DateTime.Now + Environment.NewLine + deviceInfo;
-            var pcl = e as PrintableComponentLink;
-            if (pcl != null) pcl.SetMarginalHeaderArea(f, info, null);
+            var pcl = sender as PrintableComponentLink;
+            if (pcl != null) pcl.SetMarginalHeaderArea(e, info, null);
         }
 
-        void BuildMarginalFooter(object e, CreateAreaEventArgs f)
+        void BuildMarginalFooter(object sender, CreateAreaEventArgs e)
         {
-            var pcl = e as PrintableComponentLink;
-            if (pcl != null) pcl.SetMarginalFooterArea(f, $"{strPage} xxx {strOf} xxx");
+            var pcl = sender as PrintableComponentLink;
+            if (pcl != null) pcl.SetMarginalFooterArea(e, $"{strPage} xxx {strOf} xxx");
         }
 
-        private void SplitSelectedFile(object e, ItemClickEventArgs f)
+        private void SplitSelectedFile(object sender, ItemClickEventArgs e)
         {
             if (EntryIndexes2 == null || EntryTimes == null)
                 return;
@@ -166,7 +166,7 @@ namespace ZennoDor.UI.Modules.DataViewer
                 form.CreateFile2 ? fileName2 : null);
         }
 
-        private void SaveSelectedEntries(object e, ItemClickEventArgs f)
+        private void SaveSelectedEntries(object sender, ItemClickEventArgs e)
         {
             var serialNumber = Shell.GetSerialNumber(DeviceId);
             string fileName;
@@ -206,7 +206,7 @@ namespace ZennoDor.UI.Modules.DataViewer
             return interval[rowHandle];
         }
 
-        private void EraseSelectedEntries(object e, ItemClickEventArgs f)
+        private void EraseSelectedEntries(object sender, ItemClickEventArgs e)
         {
             int selectedRow = GetSelectedEntryIndex();
 

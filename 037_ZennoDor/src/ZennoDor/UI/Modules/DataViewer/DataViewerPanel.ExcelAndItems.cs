@@ -61,52 +61,52 @@ namespace ZennoDor.UI.Modules.DataViewer
                 Aga2Session);
         }
 
-        private void OnExtension0Click(object e, ItemClickEventArgs f)
+        private void OnExtension0Click(object sender, ItemClickEventArgs e)
         {
             ExportEntries(Extension.XLS);
         }
 
-        private void OnExtension1Click(object e, ItemClickEventArgs f)
+        private void OnExtension1Click(object sender, ItemClickEventArgs e)
         {
             ExportEntries(Extension.XLSX);
         }
 
-        private void OnExtension5Click(object e, ItemClickEventArgs f)
+        private void OnExtension5Click(object sender, ItemClickEventArgs e)
         {
             ExportEntries(Extension.CSV);
         }
 
-        private void OnExtension6Click(object e, ItemClickEventArgs f)
+        private void OnExtension6Click(object sender, ItemClickEventArgs e)
         {
             ExportEntries(Extension.HTML);
         }
 
-        private void OnExtension3Click(object e, ItemClickEventArgs f)
+        private void OnExtension3Click(object sender, ItemClickEventArgs e)
         {
             ExportEntries(Extension.RTF);
         }
 
-        private void OnExtension4Click(object e, ItemClickEventArgs f)
+        private void OnExtension4Click(object sender, ItemClickEventArgs e)
         {
             ExportEntries(Extension.TXT);
         }
 
-        private void OnExtension2Click(object e, ItemClickEventArgs f)
+        private void OnExtension2Click(object sender, ItemClickEventArgs e)
         {
             ExportEntries(Extension.PDF);
         }
 
-        private void OnSubItemClick(object e, ItemClickEventArgs f)
+        private void OnSubItemClick(object sender, ItemClickEventArgs e)
         {
             ExportToDbfFile();
         }
 
-        private void OnStxItemClick(object e, ItemClickEventArgs f)
+        private void OnStxItemClick(object sender, ItemClickEventArgs e)
         {
             StartLoadingData();
         }
 
-        private void OnExtension7Click(object e, ItemClickEventArgs f)
+        private void OnExtension7Click(object sender, ItemClickEventArgs e)
         {
             ExportEntries(Extension.DOCX);
         }
@@ -233,9 +233,9 @@ namespace ZennoDor.UI.Modules.DataViewer
             this.FileName = (this.textEdit.Text = fileName);
         }
 
-        private void OnFileNameChanged(object e, EventArgs f)
+        private void OnFileNameChanged(object sender, EventArgs e)
         {
-            TextEdit g = (TextEdit)e;
+            TextEdit g = (TextEdit)sender;
             this.FileName = g.Text;
         }
 

@@ -19,7 +19,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler;
 
 public partial class DesignerPanel : ModuleControl
 {
-	private void EditUnitsCaption(object e, ButtonPressedEventArgs f)
+	private void EditUnitsCaption(object sender, ButtonPressedEventArgs e)
 	{
 		// Every handler acts on the focused row only and does nothing unless it holds a
 		// DesignerParamExpression.
@@ -51,7 +51,7 @@ public partial class DesignerPanel : ModuleControl
 		}
 	}
 
-	private void UnitsCaptionChanged(object e, EventArgs f)
+	private void UnitsCaptionChanged(object sender, EventArgs e)
 	{
 		if (!(GetParamByNode(paramTree.FocusedNode) is DesignerParamExpression designerParamExpression))
 		{
@@ -64,7 +64,7 @@ public partial class DesignerPanel : ModuleControl
 		}
 	}
 
-	private void ThicknessChanged(object e, EventArgs f)
+	private void ThicknessChanged(object sender, EventArgs e)
 	{
 		if (!(GetParamByNode(paramTree.FocusedNode) is DesignerParamExpression designerParamExpression))
 		{
@@ -78,7 +78,7 @@ public partial class DesignerPanel : ModuleControl
 		}
 	}
 
-	private void EditOrdinateCaption(object e, ButtonPressedEventArgs f)
+	private void EditOrdinateCaption(object sender, ButtonPressedEventArgs e)
 	{
 		if (!(GetParamByNode(paramTree.FocusedNode) is DesignerParamExpression designerParamExpression))
 		{
@@ -104,7 +104,7 @@ public partial class DesignerPanel : ModuleControl
 		}
 	}
 
-	private void OrdinateCaptionChanged(object e, EventArgs f)
+	private void OrdinateCaptionChanged(object sender, EventArgs e)
 	{
 		if (!(GetParamByNode(paramTree.FocusedNode) is DesignerParamExpression designerParamExpression))
 		{
@@ -116,7 +116,7 @@ public partial class DesignerPanel : ModuleControl
 		}
 	}
 
-	private void EditDescription(object e, ButtonPressedEventArgs f)
+	private void EditDescription(object sender, ButtonPressedEventArgs e)
 	{
 		if (!(GetParamByNode(paramTree.FocusedNode) is DesignerParamExpression designerParamExpression))
 		{
@@ -142,7 +142,7 @@ public partial class DesignerPanel : ModuleControl
 		}
 	}
 
-	private void DescriptionChanged(object e, EventArgs f)
+	private void DescriptionChanged(object sender, EventArgs e)
 	{
 		if (!(GetParamByNode(paramTree.FocusedNode) is DesignerParamExpression designerParamExpression))
 		{
@@ -154,48 +154,48 @@ public partial class DesignerPanel : ModuleControl
 		}
 	}
 
-	private void FilterKeyPress(object e, KeyPressEventArgs f)
+	private void FilterKeyPress(object sender, KeyPressEventArgs e)
 	{
 		// Handled = true swallows the key. Control characters pass so Backspace, clipboard
 		// shortcuts and the like still work, and only letters, digits and '_' can be typed.
-		f.Handled = !char.IsControl(f.KeyChar) && !char.IsLetterOrDigit(f.KeyChar) && f.KeyChar != '_';
+		e.Handled = !char.IsControl(e.KeyChar) && !char.IsLetterOrDigit(e.KeyChar) && e.KeyChar != '_';
 	}
 
-	private void ValidateNewValue(object e, ChangingEventArgs f)
+	private void ValidateNewValue(object sender, ChangingEventArgs e)
 	{
 		// Unlike the key filter, this rejects '_' and any non-string value, so a pasted or
 		// programmatic value containing an underscore is cancelled. An empty string passes because
 		// All is true on no characters.
-		f.Cancel = !(f.NewValue is string) || !((string)f.NewValue).All(char.IsLetterOrDigit);
+		e.Cancel = !(e.NewValue is string) || !((string)e.NewValue).All(char.IsLetterOrDigit);
 	}
 
-	private void ChooseCellEditor(object e, GetCustomNodeCellEditEventArgs f)
+	private void ChooseCellEditor(object sender, GetCustomNodeCellEditEventArgs e)
 	{
-		if (f.Column == ColorColumn)
+		if (e.Column == ColorColumn)
 		{
-			DesignerParam designerParam = GetParamByNode(f.Node);
+			DesignerParam designerParam = GetParamByNode(e.Node);
 			if (designerParam is DesignerParamExpression)
 			{
 				if (designerParam.ParamGroupType != ParamGroupType.None)
 				{
 					// Grouped expression rows get the expression editor only while focused; other
 					// rows get null, leaving the tree's column editor in place.
-					f.RepositoryItem = ((f.Node == paramTree.FocusedNode) ? expressionEditor : null);
+					e.RepositoryItem = ((e.Node == paramTree.FocusedNode) ? expressionEditor : null);
 				}
 				else
 				{
-					f.RepositoryItem = defaultEditor;
+					e.RepositoryItem = defaultEditor;
 				}
 			}
 			else if (designerParam != null && designerParam.ParamGroupType != ParamGroupType.None)
 			{
 				// Grouped rows that are not expressions get the button editor. Ungrouped rows and
 				// rows with no parameter get the default editor.
-				f.RepositoryItem = buttonEditRepository;
+				e.RepositoryItem = buttonEditRepository;
 			}
 			else
 			{
-				f.RepositoryItem = defaultEditor;
+				e.RepositoryItem = defaultEditor;
 			}
 		}
 	}

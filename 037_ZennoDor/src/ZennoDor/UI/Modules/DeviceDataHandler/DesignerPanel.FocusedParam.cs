@@ -20,13 +20,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler;
 
 public partial class DesignerPanel : ModuleControl
 {
-	private void OnFocusedNodeChanged(object e, FocusedNodeChangedEventArgs f)
+	private void OnFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
 	{
 		((BaseEdit)NameEdit).ErrorText = null;
 		layoutGroup.BeginUpdate();
-		TreeListNode oldNode = f.OldNode;
+		TreeListNode oldNode = e.OldNode;
 		SaveParamSettings(oldNode);
-		paramTree.RefreshNode(f.OldNode);
+		paramTree.RefreshNode(e.OldNode);
 		((Control)panelForUC).Visible = true;
 		foreach (Control control in ((Control)panelForUC).Controls)
 		{
@@ -294,8 +294,8 @@ public partial class DesignerPanel : ModuleControl
 			((BaseLayoutItem)layoutItem).Visibility = visibility;
 		}
 
-		paramTree.RefreshNode(f.OldNode);
-		paramTree.RefreshNode(f.Node);
+		paramTree.RefreshNode(e.OldNode);
+		paramTree.RefreshNode(e.Node);
 		((Control)captionLabel).Visible = flag;
 		((Control)unitsCaptionEdit).Visible = flag;
 		((Control)panelMainSettings).Height = mainSettingsHeight;
@@ -313,7 +313,7 @@ public partial class DesignerPanel : ModuleControl
 		layoutGroup.EndUpdate();
 	}
 
-	private void OnAdditionalTypesValueChanged(object e, EventArgs f)
+	private void OnAdditionalTypesValueChanged(object sender, EventArgs e)
 	{
 		SyncCheckedAdditionalTypes();
 	}

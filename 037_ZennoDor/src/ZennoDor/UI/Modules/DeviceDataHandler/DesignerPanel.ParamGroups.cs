@@ -52,28 +52,28 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
         }
 
-        void OnGroupType3Click(object e, ItemClickEventArgs f) { ChangeParamGroup(ParamGroupType.BlockSettings); }
+        void OnGroupType3Click(object sender, ItemClickEventArgs e) { ChangeParamGroup(ParamGroupType.BlockSettings); }
 
-        void OnGroupType5Click(object e, ItemClickEventArgs f) { ChangeParamGroup(ParamGroupType.EnvironmentSettings); }
+        void OnGroupType5Click(object sender, ItemClickEventArgs e) { ChangeParamGroup(ParamGroupType.EnvironmentSettings); }
 
-        void OnGroupType9Click(object e, ItemClickEventArgs f) { ChangeParamGroup(ParamGroupType.thedelimiter1); }
+        void OnGroupType9Click(object sender, ItemClickEventArgs e) { ChangeParamGroup(ParamGroupType.thedelimiter1); }
 
-        void OnGroupType11Click(object e, ItemClickEventArgs f) { ChangeParamGroup(ParamGroupType.thedelimiter2); }
+        void OnGroupType11Click(object sender, ItemClickEventArgs e) { ChangeParamGroup(ParamGroupType.thedelimiter2); }
 
-        void OnAssignType12Click(object e, ItemClickEventArgs f) { AssignParamGroup(ParamGroupType.Include); }
+        void OnAssignType12Click(object sender, ItemClickEventArgs e) { AssignParamGroup(ParamGroupType.Include); }
 
-        void OnAssignType13Click(object e, ItemClickEventArgs f) { AssignParamGroup(ParamGroupType.Exclude); }
+        void OnAssignType13Click(object sender, ItemClickEventArgs e) { AssignParamGroup(ParamGroupType.Exclude); }
 
-        void OnAssignType14Click(object e, ItemClickEventArgs f) { AssignParamGroup(ParamGroupType.KeyParam); }
+        void OnAssignType14Click(object sender, ItemClickEventArgs e) { AssignParamGroup(ParamGroupType.KeyParam); }
 
-        void AdjustLayoutItemSize(object e, EventArgs f)
+        void AdjustLayoutItemSize(object sender, EventArgs e)
         {
             // Min and max share one height, pinning the row to the editor's bottom edge plus a
             // 10-pixel margin, e.g. Top 20 and Height 30 give 60.
             layoutItem.MinSize = new Size(0, additionalTypesEdit.Top + additionalTypesEdit.Height + 10); layoutItem.MaxSize = new Size(999999, additionalTypesEdit.Top + additionalTypesEdit.Height + 10);
         }
 
-        void ToggleFocusedNodeExpansion(object e, EventArgs f)
+        void ToggleFocusedNodeExpansion(object sender, EventArgs e)
         {
             // Expression nodes are left alone, so only group nodes open or close.
             if (GetParamByNode(paramTree.FocusedNode) is DesignerParamExpression) return;
@@ -81,24 +81,24 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             paramTree.FocusedNode.Expanded = !paramTree.FocusedNode.Expanded;
         }
 
-        void HandleCollapseKeyPress(object e, KeyPressEventArgs f)
+        void HandleCollapseKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (f.KeyChar == '+')
+            if (e.KeyChar == '+')
             {
                 if (GetParamByNode(paramTree.FocusedNode) is DesignerParamExpression) return;
 
                 paramTree.FocusedNode.Expanded = true;
 
                 // Marked handled so the editor does not also receive the key.
-                f.Handled = true;
+                e.Handled = true;
             }
-            else if (f.KeyChar == '-')
+            else if (e.KeyChar == '-')
             {
                 if (GetParamByNode(paramTree.FocusedNode) is DesignerParamExpression) return;
 
                 paramTree.FocusedNode.Expanded = false;
 
-                f.Handled = true;
+                e.Handled = true;
             }
         }
 

@@ -22,11 +22,11 @@ using BrariNo;
 
 namespace ZennoDor.UI.Modules.DeviceDataHandler {
 	public partial class DeviceDataHandlerGrpComOptPrmsPropsSheet: ModuleControl {
-		private void RefreshParameterNodes(object e, CellValueChangedEventArgs f) {
+		private void RefreshParameterNodes(object sender, CellValueChangedEventArgs e) {
 			if(this.editedGroupName == null) {
 				return;
 			}
-			if(f.Node == null) {
+			if(e.Node == null) {
 				this.editedGroupName = null;
 				return;
 			}
@@ -34,7 +34,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler {
 				this.editedGroupName = null;
 				return;
 			}
-			DeviceParameter m = f.Node.Tag as ZennoDor.Modules.DeviceDataHandler.DeviceParameter;
+			DeviceParameter m = e.Node.Tag as ZennoDor.Modules.DeviceDataHandler.DeviceParameter;
 			if(m == null) {
 				this.editedGroupName = null;
 				return;
@@ -91,33 +91,33 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler {
 			this.ValidateFocusedNode();
 			this.editedGroupName = null;
 		}
-		private void OnRowChanged(object e, EventArgs f) {
+		private void OnRowChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
 			o.row = (ValueRow)this.rowEdit.EditValue;
 		}
-		private void OnTotalValueTypeChanged(object e, EventArgs f) {
+		private void OnTotalValueTypeChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
 			o.totalValueType = (TotalValueType)((DevExpress.XtraEditors.BaseEdit)this.totalValueTypeEdit).EditValue;
 		}
-		private void OnUnitCaptionChanged(object e, EventArgs f) {
+		private void OnUnitCaptionChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
 			if(o.unit == null) {
 				o.unit = new StoreMultiCaption();
 			}
-			o.unit.@set(String.Empty, ((DevExpress.XtraEditors.ButtonEdit)e).Text, ((IResolverContext)ZennoDor.Classes.GlobalSettings.Container).WithCurrentScope(((IResolverContext)ZennoDor.Classes.GlobalSettings.Container).CurrentScope).Resolve<ILocale>().Locale);
+			o.unit.@set(String.Empty, ((DevExpress.XtraEditors.ButtonEdit)sender).Text, ((IResolverContext)ZennoDor.Classes.GlobalSettings.Container).WithCurrentScope(((IResolverContext)ZennoDor.Classes.GlobalSettings.Container).CurrentScope).Resolve<ILocale>().Locale);
 			if(o.unit.IsEmpty()) {
 				o.unit = (StoreMultiCaption) null;
 			}
 			this.ppf(this.unitTextEdit, EventArgs.Empty);
 			this.ppg(this.ordinateTextEdit, EventArgs.Empty);
 		}
-		private void OnReturnTypeChanged(object e, EventArgs f) {
+		private void OnReturnTypeChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
@@ -133,19 +133,19 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler {
 		private void ClearFormatItems() {
 			this.formatEdit.Properties.Items.Clear();
 		}
-		private void OnFormatChanged(object e, EventArgs f) {
+		private void OnFormatChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
 			o.format = this.formatEdit.EditValue.ToString();
 		}
-		private void OnColumnWidthChanged(object e, EventArgs f) {
+		private void OnColumnWidthChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
 			o.columnWidth = (Int32) (this.columnWidthEdit.Value);
 		}
-		private void OnLineThicknessChanged(object e, EventArgs f) {
+		private void OnLineThicknessChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
@@ -158,14 +158,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler {
 			((DeviceParametersGroup) this.parametersTree.FocusedNode.Tag).graphColor = (Int32) this.graphColorEdit.EditValue;
 			this.parametersTree.RefreshCell(this.parametersTree.FocusedNode, this.captionColumn);
 		}
-		private void OnOrdinateCaptionChanged(object e, EventArgs f) {
+		private void OnOrdinateCaptionChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
 			if(o.ordinate == null) {
 				o.ordinate = new StoreMultiCaption();
 			}
-			o.ordinate.@set(String.Empty, ((Control)e).Text, ((IResolverContext)ZennoDor.Classes.GlobalSettings.Container).WithCurrentScope(((IResolverContext)ZennoDor.Classes.GlobalSettings.Container).CurrentScope).Resolve<ILocale>().Locale);
+			o.ordinate.@set(String.Empty, ((Control)sender).Text, ((IResolverContext)ZennoDor.Classes.GlobalSettings.Container).WithCurrentScope(((IResolverContext)ZennoDor.Classes.GlobalSettings.Container).CurrentScope).Resolve<ILocale>().Locale);
 			if(o.ordinate.IsEmpty()) {
 				o.ordinate = (StoreMultiCaption) null;
 			}
@@ -176,7 +176,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler {
 			}
 			return String.Empty;
 		}
-		private void ValidateGroupName(object e, System.ComponentModel.CancelEventArgs f) {
+		private void ValidateGroupName(object sender, System.ComponentModel.CancelEventArgs e) {
 			TreeListNode r = this.parametersTree.FocusedNode;
 			if(r == null) {
 				return;
@@ -185,34 +185,34 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler {
 			if(t is DeviceParameter) {
 				return;
 			}
-			String n = ((DevExpress.XtraEditors.TextEdit) e).Text;
+			String n = ((DevExpress.XtraEditors.TextEdit) sender).Text;
 			String y = this.groupNameHasOnlyASCIIChars(n);
 			if(DeviceParametersGroup.checkParameterName(n) == false) {
-				f.Cancel = true;
+				e.Cancel = true;
 				this.nameEdit.ErrorText = this.str_InvalidGroupNameError;
 				return;
 			}
 			if(String.IsNullOrEmpty(y) == false) {
-				f.Cancel = true;
+				e.Cancel = true;
 				this.nameEdit.ErrorText = y;
 				return;
 			}
 			if(this.parametersTree.Nodes.Select(z => (DeviceParametersGroup) z.Tag).Where(x => x != null).Any(w => w != t && w.name == n)) {
-				f.Cancel = true;
+				e.Cancel = true;
 				this.nameEdit.ErrorText = this.str_SameGroupNameError;
 				return;
 			}
 			DeviceParametersGroup x = (DeviceParametersGroup) this.parametersTree.FocusedNode.Tag;
-			x.name = ((DevExpress.XtraEditors.TextEdit) e).Text;
+			x.name = ((DevExpress.XtraEditors.TextEdit) sender).Text;
 			this.parametersTree.FocusedNode.SetValue(this.captionColumn, x.caption);
 		}
-		private void OnHAlignmentChanged(object e, EventArgs f) {
+		private void OnHAlignmentChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
 			o.hAlignment = (HAlignment) ((DevExpress.XtraEditors.BaseEdit) this.hAlignmentEdit).EditValue;
 		}
-		private void OnKindChanged(object e, EventArgs f) {
+		private void OnKindChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter o == false) {
 				return;
 			}
@@ -220,7 +220,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler {
 				o.kind = (DeviceParameterKind) ((DevExpress.XtraEditors.BaseEdit) this.kindEdit).EditValue;
 			}
 		}
-		private void OnPackageUpdateChanged(object e, EventArgs f) {
+		private void OnPackageUpdateChanged(object sender, EventArgs e) {
 			if(this.GetFocusedParameter() is DeviceParameter m == false) {
 				return;
 			}

@@ -19,7 +19,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// <summary>
         /// Включает или отключает элементы настройки СКО в зависимости от флажка
         /// </summary>
-        private void FilterSettingsEditProperChange(object e, EventArgs f)
+        private void FilterSettingsEditProperChange(object sender, EventArgs e)
         {
             bool v = sdFiltrationEnabled.Checked;
 
@@ -29,17 +29,17 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             SDValueEdit.Enabled = v;
         }
 
-        private void sdFiltOutlyCheckChanged(object e, EventArgs f)
+        private void sdFiltOutlyCheckChanged(object sender, EventArgs e)
         {
             SDValueMaxValueEdit.Enabled = sdFiltOutlyEnabled.Checked;
         }
 
-        private void WhenDeviationEstimatedCheckChanged(object e, EventArgs f)
+        private void WhenDeviationEstimatedCheckChanged(object sender, EventArgs e)
         {
             WhenDeviationEstimated.Enabled = WhenDeviationEstimatedCheckEdit.Checked;
         }
 
-        private void ErrorNotIncreaseCheckChanged(object e, EventArgs f)
+        private void ErrorNotIncreaseCheckChanged(object sender, EventArgs e)
         {
             ErrorNotIncrease.Enabled = ErrorNotIncreaseCheckEdit.Checked;
         }
@@ -47,10 +47,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// <summary>
         /// Активирует текущие настройки конкретной вкладки
         /// </summary>
-        private void FiltrationSheetControlSettings(object e,
-        ControlSettingsEventArgs f)
+        private void FiltrationSheetControlSettings(object sender,
+        ControlSettingsEventArgs e)
         {
-            if ((f.SettingsObject is FltrCorrSettings v))
+            if ((e.SettingsObject is FltrCorrSettings v))
             {
                 TimeFiltrationSettings w = v.timeFiltrationSettings;
 
@@ -67,10 +67,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// <summary>
         /// Загружает настройки в элементы конкретной вкладки
         /// </summary>
-        private void FiltrationSheetGetControlSettings(object e,
-        ControlSettingsEventArgs f)
+        private void FiltrationSheetGetControlSettings(object sender,
+        ControlSettingsEventArgs e)
         {
-            if ((f.SettingsObject is FltrCorrSettings v))
+            if ((e.SettingsObject is FltrCorrSettings v))
             {
                 TimeFiltrationSettings w = v.timeFiltrationSettings;
 

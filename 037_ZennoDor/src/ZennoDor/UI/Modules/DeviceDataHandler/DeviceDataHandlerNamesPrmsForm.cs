@@ -71,15 +71,15 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// Срабатывает на нажатии клавиш в таблице на этой форме.
         /// </summary>
         private void OnGridKeyDown(
-            object e, KeyEventArgs f)
+            object sender, KeyEventArgs e)
         {
-            var gridView = (GridView)e;
+            var gridView = (GridView)sender;
             if (!(gridView.GridControl.DataSource is BindingSource bindingSource))
             {
                 return;
             }
             GridViewExtenders.HandleDeleteKey<DeviceNamedParameter>(
-                gridView, bindingSource.DataSource as List<DeviceNamedParameter>, f, null);
+                gridView, bindingSource.DataSource as List<DeviceNamedParameter>, e, null);
         }
 
         public string parameterNameHasOnlyASCIIChars(string str)
@@ -96,7 +96,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// Корректным считаем имя, не повторяющее имен других параметров в
         /// этом устройства и не повторяющее базовые имена параметров.
         /// </summary>
-        private void OnValidatingEditor(object e, BaseContainerValidateEditorEventArgs f)
+        private void OnValidatingEditor(object sender, BaseContainerValidateEditorEventArgs e)
         {
             var commentList = (DeviceNamedParameter)((ColumnView)this.gridView).GetFocusedRow();
             string errorText = null;
@@ -107,19 +107,19 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
             if (((ColumnView)this.gridView).FocusedColumn == this.nameColumn)
             {
-                string newValue = f.Value.ToString();
+                string newValue = e.Value.ToString();
                 errorText = this.parameterNameHasOnlyASCIIChars(newValue);
                 if (!DeviceParametersGroup.checkParameterName(newValue))
                 {
-                    f.Valid = false;
-                    f.ErrorText = this.str_InvalidParameterNameError;
+                    e.Valid = false;
+                    e.ErrorText = this.str_InvalidParameterNameError;
                     return;
                 }
 
                 if (!string.IsNullOrEmpty(errorText))
                 {
-                    f.Valid = false;
-                    f.ErrorText = errorText;
+                    e.Valid = false;
+                    e.ErrorText = errorText;
                     return;
                 }
 
@@ -127,35 +127,35 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 var valueList = bindingSource.DataSource as List<DeviceNamedParameter>;
                 if (this.BaseParameterNames.Contains(newValue))
                 {
-                    f.Valid = false;
-                    f.ErrorText = this.str_SameBasePrmNameError;
+                    e.Valid = false;
+                    e.ErrorText = this.str_SameBasePrmNameError;
                 }
                 if (valueList.Any(span => span != commentList && string.Compare(newValue, span.name, true) == 0))
                 {
-                    f.Valid = false;
-                    f.ErrorText = this.str_SameNamedPrmNameError;
+                    e.Valid = false;
+                    e.ErrorText = this.str_SameNamedPrmNameError;
                 }
             }
         }
 
-        private void OnNameKeyPress(object e, KeyPressEventArgs f)
+        private void OnNameKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!char.IsControl(f.KeyChar) &&
-                !char.IsLetterOrDigit(f.KeyChar) &&
-                f.KeyChar != 95)
+            if (!char.IsControl(e.KeyChar) &&
+                !char.IsLetterOrDigit(e.KeyChar) &&
+                e.KeyChar != 95)
             {
-                f.Handled = true;
+                e.Handled = true;
             }
             else
             {
-                f.Handled = false;
+                e.Handled = false;
             }
         }
 
         /// <summary>
         /// Придумываем название новой позиции.
         /// </summary>
-        private void OnInitNewRow(object e, InitNewRowEventArgs f)
+        private void OnInitNewRow(object sender, InitNewRowEventArgs e)
         {
             var commentList = (DeviceNamedParameter)((ColumnView)this.gridView).GetFocusedRow();
             if (commentList == null)
@@ -189,10 +189,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         /// редактора.
         /// </summary>
         private void OnTypeQueryPopUp(
-            object e, 
-            System.ComponentModel.CancelEventArgs f)
+            object sender, 
+            System.ComponentModel.CancelEventArgs e)
         {
-            var lookUpEdit = (LookUpEdit)e;
+            var lookUpEdit = (LookUpEdit)sender;
             lookUpEdit.Properties.PopupWidth = lookUpEdit.Width / 2;
         }
     }

@@ -89,18 +89,18 @@ public partial class ElementSelectorPanel : ModuleControl
         elementTree.EndUpdate();
     }
 
-    private void OnNodeChecked(object e, NodeEventArgs f)
+    private void OnNodeChecked(object sender, NodeEventArgs e)
     {
         IsEnabledState = false;
 
-        var node = f.Node;
-        if (node == null || f.Node.Id < 0)
+        var node = e.Node;
+        if (node == null || e.Node.Id < 0)
             return;
         if (elementTree.DataSource is not List<ElementTreeListNode> etlnList)
             return;
-        if (f.Node.Id >= etlnList.Count)
+        if (e.Node.Id >= etlnList.Count)
             return;
-        var item = etlnList[f.Node.Id];
+        var item = etlnList[e.Node.Id];
         if (item.Type == GroupNodeType.ParamsAdd)
             return;
 
@@ -111,9 +111,9 @@ public partial class ElementSelectorPanel : ModuleControl
         if (item.Type == GroupNodeType.Formula)
             guids.Add(item.GUID);
 
-        var isChecked = f.Node.Checked;
+        var isChecked = e.Node.Checked;
 
-        PropagateCheckState(etlnList, f.Node.Nodes, isChecked, guids);
+        PropagateCheckState(etlnList, e.Node.Nodes, isChecked, guids);
 
         if (GroupingItem.Checked && VisibleColumnIndex == 1
             || ActiveGuid2 != Guid.Empty)
@@ -138,22 +138,22 @@ public partial class ElementSelectorPanel : ModuleControl
         InvalidateSources(Shell.Guid, true);
     }
 
-    private void OnCustomNodeCellEdit(object e, GetCustomNodeCellEditEventArgs f)
+    private void OnCustomNodeCellEdit(object sender, GetCustomNodeCellEditEventArgs e)
     {
-        var node = (ElementTreeListNode) ((TreeList) e).GetDataRecordByNode(f.Node);
+        var node = (ElementTreeListNode) ((TreeList) sender).GetDataRecordByNode(e.Node);
 
-        if (f.Column == SerialNoColumn)
+        if (e.Column == SerialNoColumn)
         {
-            f.RepositoryItem = node is {Type: GroupNodeType.Formula} ? SpinEditor : DefaultEditor;
+            e.RepositoryItem = node is {Type: GroupNodeType.Formula} ? SpinEditor : DefaultEditor;
             return;
         }
 
-        if (f.Column.Tag is not AGStatusColumnInfo info)
+        if (e.Column.Tag is not AGStatusColumnInfo info)
             return;
 
         if (node is not {Type: GroupNodeType.Formula} || node.onlineInfo == null)
         {
-            f.RepositoryItem = DefaultEditor;
+            e.RepositoryItem = DefaultEditor;
             return;
         }
 
@@ -176,7 +176,7 @@ public partial class ElementSelectorPanel : ModuleControl
             values.TryGetValue($"{key}_{AddValueType.minima.ToString()}", out status);
 
         if (status != null && status.min < status.max)
-            f.RepositoryItem = ProgressEditor;
+            e.RepositoryItem = ProgressEditor;
     }
 
     public static GraphicsPath RoundedRect(RectangleF bounds, float radius)
@@ -214,7 +214,7 @@ public partial class ElementSelectorPanel : ModuleControl
         return 30 * e.R + 59 * e.G + 11 * e.B;
     }
 
-    private void OnRefreshTick(object e, EventArgs f)
+    private void OnRefreshTick(object sender, EventArgs e)
     {
         var hk1 = (RowHeight + 1) % 3;
         var changed = hk1 != 0 != (RowHeight != 0);
@@ -225,19 +225,19 @@ public partial class ElementSelectorPanel : ModuleControl
             elementTree.Refresh();
     }
 
-    private void OnTagItemClick(object e, ItemClickEventArgs f)
+    private void OnTagItemClick(object sender, ItemClickEventArgs e)
     {
-        SetRouteStatus2(Shell, Convert.ToInt32(f.Item.Tag));
+        SetRouteStatus2(Shell, Convert.ToInt32(e.Item.Tag));
     }
 
-    private void OnShowSetupClick(object e, ItemClickEventArgs f)
+    private void OnShowSetupClick(object sender, ItemClickEventArgs e)
     {
         var guid = elementTree.GetDataRecordByNode(elementTree.FocusedNode) as ElementTreeListNode;
         Shell.ShowSetupForm(elementType, GetNodeGuid(guid));
     }
 
-    private void OnShowSummaryFooterClick(object e, ItemClickEventArgs f)
+    private void OnShowSummaryFooterClick(object sender, ItemClickEventArgs e)
     {
-        elementTree.OptionsView.ShowSummaryFooter = ((BarCheckItem) f.Item).Checked;
+        elementTree.OptionsView.ShowSummaryFooter = ((BarCheckItem) e.Item).Checked;
     }
 }

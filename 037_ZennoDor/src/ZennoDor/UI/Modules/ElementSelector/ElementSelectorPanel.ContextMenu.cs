@@ -144,7 +144,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         /// <summary>
         /// Requests data for the focused element or for the elements below the focused node.
         /// </summary>
-        private void OnRequestDataClick(object e, ItemClickEventArgs f)
+        private void OnRequestDataClick(object sender, ItemClickEventArgs e)
         {
             var elementInfo = elementTree.GetDataRecordByNode(elementTree.FocusedNode) as ElementTreeListNode;
             GroupOrElementInfo node = Shell.GetElementNodeInfo(ElementType.Device, GetNodeGuid(elementInfo));
@@ -287,7 +287,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         /// <summary>
         /// This method appends the next data file to the selected one after confirmation and deletes the next file.
         /// </summary>
-        private void MergeFiles(object e, ItemClickEventArgs f)
+        private void MergeFiles(object sender, ItemClickEventArgs e)
         {
             if (PrimarySource == null || SecondarySource == null)
                 return;
@@ -320,7 +320,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         /// <summary>
         /// This method deletes the selected data file after confirmation.
         /// </summary>
-        private void DeleteFile(object e, ItemClickEventArgs f)
+        private void DeleteFile(object sender, ItemClickEventArgs e)
         {
             if (PrimarySource == null)
             {
@@ -345,7 +345,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         /// <summary>
         /// This method opens the location of the data file or of the device's data folder.
         /// </summary>
-        private void OpenFileLocation(object e, ItemClickEventArgs f)
+        private void OpenFileLocation(object sender, ItemClickEventArgs e)
         {
             if (PrimarySource != null && !string.IsNullOrEmpty(PrimarySource.fullFileName) && File.Exists(PrimarySource.fullFileName))
             {

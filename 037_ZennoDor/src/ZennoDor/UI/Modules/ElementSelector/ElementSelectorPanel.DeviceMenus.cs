@@ -239,20 +239,20 @@ namespace ZennoDor.UI.Modules.ElementSelector
         /// SortMode, and column values are compared ascending. So units always group by type and
         /// state, whichever column was clicked.
         /// </summary>
-        void CompareTreeNodes(object e, CompareNodeValuesEventArgs f)
+        void CompareTreeNodes(object sender, CompareNodeValuesEventArgs e)
         {
             int num;
             if (!(this.elementTree.DataSource is List<ElementTreeListNode> o))
                 return;
-            var tss = o[f.Node1.Id];
-            num = tss.Type.CompareTo(o[f.Node2.Id].Type);
+            var tss = o[e.Node1.Id];
+            num = tss.Type.CompareTo(o[e.Node2.Id].Type);
             if (num == 0)
             {
-                num = tss.isUnknown.CompareTo(o[f.Node2.Id].isUnknown);
+                num = tss.isUnknown.CompareTo(o[e.Node2.Id].isUnknown);
                 if (num == 0)
                 {
                     DateTime firstDate = tss.sourceInfo is { } ? tss.sourceInfo.dateTime : DateTime.MinValue;
-                    DateTime secDate = o[f.Node2.Id].sourceInfo is { } ? o[f.Node2.Id].sourceInfo.dateTime : DateTime.MinValue;
+                    DateTime secDate = o[e.Node2.Id].sourceInfo is { } ? o[e.Node2.Id].sourceInfo.dateTime : DateTime.MinValue;
                     // A node without sourceInfo counts as DateTime.MinValue. With Sort.Desc, the
                     // newest data comes first and nodes that never sent data go last. The column
                     // direction is not applied to this key.
@@ -271,10 +271,10 @@ namespace ZennoDor.UI.Modules.ElementSelector
                             lll = SourceType.Unknown;
                             gop = BinFormatType.None;
                         }
-                        if (o[f.Node2.Id].sourceInfo is { })
+                        if (o[e.Node2.Id].sourceInfo is { })
                         {
-                            SE = o[f.Node2.Id].sourceInfo.sourceType;
-                            gf = o[f.Node2.Id].sourceInfo.binFormatType;
+                            SE = o[e.Node2.Id].sourceInfo.sourceType;
+                            gf = o[e.Node2.Id].sourceInfo.binFormatType;
                         }
                         else
                         {
@@ -288,23 +288,23 @@ namespace ZennoDor.UI.Modules.ElementSelector
                             // An empty branch keeps a non-zero format result as it is. The format
                             // key is not flipped for a descending column.
                             if (num != 0) { }
-                            else if ((f.Column.AbsoluteIndex < ElementTreeListNode.CompareNodes.Length))
+                            else if ((e.Column.AbsoluteIndex < ElementTreeListNode.CompareNodes.Length))
                             {
-                                num = ElementTreeListNode.CompareNodes[f.Column.AbsoluteIndex](tss, o[f.Node2.Id]);
+                                num = ElementTreeListNode.CompareNodes[e.Column.AbsoluteIndex](tss, o[e.Node2.Id]);
                                 // On a tie in the clicked column, every other comparer is tried in
                                 // table order, skipping the column already compared. This gives a
                                 // stable order for equal cells.
                                 if (num != 0) { }
                                 else
                                     for (int i = 0; i < ElementTreeListNode.CompareNodes.Length; i++)
-                                        if (i != f.Column.AbsoluteIndex)
-                                            if ((num = ElementTreeListNode.CompareNodes[i](tss, o[f.Node2.Id])) != 0)
+                                        if (i != e.Column.AbsoluteIndex)
+                                            if ((num = ElementTreeListNode.CompareNodes[i](tss, o[e.Node2.Id])) != 0)
                                                 break;
                             }
                             else
                             {
-                                var first = f.NodeValue1;
-                                var second = f.NodeValue2;
+                                var first = e.NodeValue1;
+                                var second = e.NodeValue2;
                                 var type1 = first?.GetType();
                                 var type2 = second?.GetType();
                                 // Values of different runtime types, or one null, are compared as
@@ -339,7 +339,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                                 if (num != 0) { }
                                 else
                                     for (int i = 0; i < ElementTreeListNode.CompareNodes.Length; i++)
-                                        if ((num = ElementTreeListNode.CompareNodes[i](tss, o[f.Node2.Id])) != 0)
+                                        if ((num = ElementTreeListNode.CompareNodes[i](tss, o[e.Node2.Id])) != 0)
                                             break;
                             }
                         }
@@ -347,34 +347,34 @@ namespace ZennoDor.UI.Modules.ElementSelector
                         {
                             // Only the keys from here to the end are reversed for a descending
                             // column.
-                            if (f.SortOrder == SortOrder.Descending)
+                            if (e.SortOrder == SortOrder.Descending)
                                 num = -num;
                         }
                     }
                     else
                     {
-                        if (f.SortOrder == SortOrder.Descending)
+                        if (e.SortOrder == SortOrder.Descending)
                             num = -num;
                     }
                 }
                 else
                 {
-                    if (f.SortOrder == SortOrder.Descending)
+                    if (e.SortOrder == SortOrder.Descending)
                         num = -num;
                 }
             }
             else
             {
-                if (f.SortOrder == SortOrder.Descending)
+                if (e.SortOrder == SortOrder.Descending)
                     num = -num;
             }
 
-            f.Result = num;
+            e.Result = num;
         }
 
 
 
-        void CollapseAndRefocus(object e, ItemClickEventArgs f)
+        void CollapseAndRefocus(object sender, ItemClickEventArgs e)
         {
             if (!(this.elementTree.DataSource is List<ElementTreeListNode> o))
                 return;

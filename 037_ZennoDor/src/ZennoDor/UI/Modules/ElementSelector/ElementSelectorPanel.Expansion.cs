@@ -10,17 +10,17 @@ using DevExpress.XtraTreeList.Nodes;
 namespace ZennoDor.UI.Modules.ElementSelector {
     public partial class ElementSelectorPanel: ModuleControl {
 
-        private void OnBeforeExpand(object e, BeforeExpandEventArgs f) {
+        private void OnBeforeExpand(object sender, BeforeExpandEventArgs e) {
             // Negative pelrimex and pelrimex past the end of the data source list are ignored, since every
             // lookup indexes the list by node id.
-            if (f.Node == null || f.Node.Id < 0) {
+            if (e.Node == null || e.Node.Id < 0) {
                 return;
             }
             List<ElementTreeListNode> list = this.elementTree.DataSource as List<ElementTreeListNode>;
-            if (list == null || f.Node.Id >= list.Count) {
+            if (list == null || e.Node.Id >= list.Count) {
                 return;
             }
-            ElementTreeListNode ett = list[f.Node.Id];
+            ElementTreeListNode ett = list[e.Node.Id];
             // A snapshot is recorded for every expanded node, not only groups, before the type
             // check returns.
             this.PendingEntries.Add(new NodeSnapshot(ett));
@@ -36,7 +36,7 @@ namespace ZennoDor.UI.Modules.ElementSelector {
                 // A focused element outside the expanding group gets moved to its parent while
                 // children are populated, with the handlers detached so the move does not re-enter
                 // them. Focus and handlers are restored right after population.
-                if (!this.elementTree.FocusedNode.HasAsParent(f.Node) && (list[this.elementTree.FocusedNode.Id].Type == GroupNodeType.Element)) {
+                if (!this.elementTree.FocusedNode.HasAsParent(e.Node) && (list[this.elementTree.FocusedNode.Id].Type == GroupNodeType.Element)) {
                     this.elementTree.FocusedNodeChanged -= this.OnFocusedNodeChanged;
                     this.elementTree.BeforeExpand -= this.OnBeforeExpand;
                     this.elementTree.AfterCollapse -= this.OnAfterCollapse;
@@ -44,7 +44,7 @@ namespace ZennoDor.UI.Modules.ElementSelector {
                     this.elementTree.FocusedNode = this.elementTree.FocusedNode.ParentNode;
                 }
             }
-            PopulateNodes(list, f.Node, this.IncludeGroups, this.IncludeElements, this.MaxDepth, this.Shell);
+            PopulateNodes(list, e.Node, this.IncludeGroups, this.IncludeElements, this.MaxDepth, this.Shell);
             if (treeListNode2 != null) {
                 this.elementTree.FocusedNode = treeListNode2;
                 this.elementTree.AfterCollapse += this.OnAfterCollapse;
@@ -59,27 +59,27 @@ namespace ZennoDor.UI.Modules.ElementSelector {
             this.TreeNodes.Add(ett);
         }
 
-        private void OnBeforeCollapse(object e, BeforeCollapseEventArgs f) {
+        private void OnBeforeCollapse(object sender, BeforeCollapseEventArgs e) {
             // Focus moves up to the collapsing node when it sits inside it, so it does not stay on
             // a descendant.
-            if (this.elementTree.FocusedNode != null && this.elementTree.FocusedNode.HasAsParent(f.Node)) {
-                this.elementTree.FocusedNode = f.Node;
+            if (this.elementTree.FocusedNode != null && this.elementTree.FocusedNode.HasAsParent(e.Node)) {
+                this.elementTree.FocusedNode = e.Node;
             }
         }
 
-        private void OnAfterCollapse(object e, NodeEventArgs f) {
+        private void OnAfterCollapse(object sender, NodeEventArgs e) {
             NodeRemovalContext context = new NodeRemovalContext();
-            if (f.Node == null || f.Node.Id < 0) {
+            if (e.Node == null || e.Node.Id < 0) {
                 return;
             }
             List<ElementTreeListNode> list = this.elementTree.DataSource as List<ElementTreeListNode>;
-            if (list == null || f.Node.Id >= list.Count) {
+            if (list == null || e.Node.Id >= list.Count) {
                 return;
             }
             // The group's expansion is handled first; then its snapshots and tree entry are
             // dropped.
-            ApplyGroupExpansion(list, f.Node);
-            context.tqt = list[f.Node.Id];
+            ApplyGroupExpansion(list, e.Node);
+            context.tqt = list[e.Node.Id];
             this.PendingEntries.RemoveAll(new Predicate<NodeSnapshot>(context.tqu));
             this.TreeNodes.Remove(context.tqt);
         }

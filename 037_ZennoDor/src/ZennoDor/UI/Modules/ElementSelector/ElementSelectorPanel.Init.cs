@@ -65,9 +65,9 @@ public partial class ElementSelectorPanel : ModuleControl
         }
     }
 
-    private void OnLookAndFeelChanged(object e, EventArgs f)
+    private void OnLookAndFeelChanged(object sender, EventArgs e)
     {
-        ApplySkinColors((UserLookAndFeel)e);
+        ApplySkinColors((UserLookAndFeel)sender);
     }
 
     internal void ApplyLookAndFeel()
@@ -128,9 +128,9 @@ public partial class ElementSelectorPanel : ModuleControl
         this.AccentBrush = new SolidBrush(ColorExtenders.mixedColor(backColor, Color.FromArgb(devIndSettings.dataActualityNormalColor), 0));
     }
 
-    private void OnModeItemClick(object e, ItemClickEventArgs f)
+    private void OnModeItemClick(object sender, ItemClickEventArgs e)
     {
-        this.ModeMenu.Caption = f.Item.Caption;
+        this.ModeMenu.Caption = e.Item.Caption;
         this.ReloadTree(this.Shell);
     }
 
@@ -138,7 +138,7 @@ public partial class ElementSelectorPanel : ModuleControl
 
     internal Boolean IsChildrenShown => GroupingItem.Checked;
 
-    private void OnRefreshItemClick(object e, ItemClickEventArgs f)
+    private void OnRefreshItemClick(object sender, ItemClickEventArgs e)
     {
         this.RefreshElementTree(SettingsType.Module, ElementType.Schema, this.Shell, this.images, false, true, ((GarraTix.IZennoDor) this.Shell).Guid, false);
     }

@@ -20,9 +20,9 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
         #region Обработчики событий
 
         #region Обработчики событий компонента дерева
-        private void TreeCustomNodeCellEdit(object e, DevExpress.XtraTreeList.GetCustomNodeCellEditEventArgs f)
+        private void TreeCustomNodeCellEdit(object sender, DevExpress.XtraTreeList.GetCustomNodeCellEditEventArgs e)
         {
-            if (!(e is DevExpress.XtraTreeList.TreeList g))
+            if (!(sender is DevExpress.XtraTreeList.TreeList g))
             {
                 return;
             }
@@ -32,20 +32,20 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 return;
             }
 
-            if (!(g.GetDataRecordByNode(f.Node) is TreeDeviceProperty item))
+            if (!(g.GetDataRecordByNode(e.Node) is TreeDeviceProperty item))
             {
                 return;
             }
 
             // Rows whose node is a group pointer get the spin editor in this column. All other
             // rows get the base editor.
-            if (f.Column == groupColumn)
+            if (e.Column == groupColumn)
             {//установка свойства отображения списка значений
-                f.RepositoryItem = item.node != null && item.node.Type == GroupNodeType.GroupPointer ? spinEditor : baseEditor;
+                e.RepositoryItem = item.node != null && item.node.Type == GroupNodeType.GroupPointer ? spinEditor : baseEditor;
                 return;
             }
 
-            if (f.Column != valueColumn)
+            if (e.Column != valueColumn)
             {
                 return;
             }
@@ -54,21 +54,21 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             // default type.
             if (item.Type == PropType.unknown)
             {
-                f.RepositoryItem = repository.GetRepositoryItem(propType, null);
+                e.RepositoryItem = repository.GetRepositoryItem(propType, null);
                 return;
             }
 
-            f.RepositoryItem = repository.GetRepositoryItem(item.Type, item.Value);
+            e.RepositoryItem = repository.GetRepositoryItem(item.Type, item.Value);
         }
 
         /// <summary>
         /// <inheritdoc cref="TreeBeforeFocusNode"/>
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="f"></param>
-        private void TreeNodeEnabled(object e, ZennoDor.UI.Controls.NodeEnabledEventArgs f)
+        private void TreeNodeEnabled(object sender, ZennoDor.UI.Controls.NodeEnabledEventArgs e)
         {
-            if (!(e is DevExpress.XtraTreeList.TreeList treeList) || !(treeList.GetDataRecordByNode(f.Node) is ZennoDor.Modules.ElementSelector.ElementTreeListNode node))
+            if (!(sender is DevExpress.XtraTreeList.TreeList treeList) || !(treeList.GetDataRecordByNode(e.Node) is ZennoDor.Modules.ElementSelector.ElementTreeListNode node))
             {
                 return;
             }
@@ -76,17 +76,17 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 
             // Only elements at the add level or above may be picked. Lower levels are shown
             // disabled.
-            f.Enabled = securityLevel >= SecurityLevel.add;
+            e.Enabled = securityLevel >= SecurityLevel.add;
         }
 
         /// <summary>
         /// Разрешает перевести строку на редактирование только в том случае, если у конечного элемента будет право на добавление своих свойств
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="f"></param>
-        private void TreeBeforeFocusNode(object e, DevExpress.XtraTreeList.BeforeFocusNodeEventArgs f)
+        private void TreeBeforeFocusNode(object sender, DevExpress.XtraTreeList.BeforeFocusNodeEventArgs e)
         {
-            if (!(e is DevExpress.XtraTreeList.TreeList treeList) || !(treeList.GetDataRecordByNode(f.Node) is ZennoDor.Modules.ElementSelector.ElementTreeListNode node))
+            if (!(sender is DevExpress.XtraTreeList.TreeList treeList) || !(treeList.GetDataRecordByNode(e.Node) is ZennoDor.Modules.ElementSelector.ElementTreeListNode node))
             {
                 return;
             }
@@ -94,7 +94,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 
             // Focus is refused below the add level, so the user cannot start editing such an
             // element.
-            f.CanFocus = securityLevel >= SecurityLevel.add;
+            e.CanFocus = securityLevel >= SecurityLevel.add;
         }
 
         /// <summary>
@@ -123,12 +123,12 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             treeList.EndUpdate();
         }
 
-        private void TreeButtonPressed(object e, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs f)
+        private void TreeButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             if (!(treeList.GetDataRecordByNode(treeList.FocusedNode) is TreeDeviceProperty item))
                 return;
 
-            switch (f.Button.Kind)
+            switch (e.Button.Kind)
             {
                 case ButtonPredefines.Glyph:
                     // The editor is posted first so any text typed in the cell becomes the value
@@ -195,9 +195,9 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 
         #region Обработчики событий таблицы строк
 
-        private void GridCustomRowCellEdit(object e, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs f)
+        private void GridCustomRowCellEdit(object sender, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs e)
         {
-            if (!(e is DevExpress.XtraGrid.Views.Grid.GridView gridView))
+            if (!(sender is DevExpress.XtraGrid.Views.Grid.GridView gridView))
             {
                 return;
             }
@@ -207,12 +207,12 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 return;
             }
 
-            if (!(gridView.GetRow(f.RowHandle) is TableDeviceProperty item))
+            if (!(gridView.GetRow(e.RowHandle) is TableDeviceProperty item))
                 return;
 
             // Only the focused row decides whether the enabled column is editable. The flag is
             // shared by the whole column.
-            if (f.Column == gridEnabledColumn && gridView.GetFocusedRow() == (object)item)
+            if (e.Column == gridEnabledColumn && gridView.GetFocusedRow() == (object)item)
             {
                 // A table property without a node that shares this ID makes the enabled flag
                 // read-only.
@@ -226,18 +226,18 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 }
             }
 
-            if (f.Column == gridUnitColumn)
+            if (e.Column == gridUnitColumn)
             {
-                f.RepositoryItem = item.node != null && item.node.Type == GroupNodeType.GroupPointer ? spinEditor : baseEditor;
+                e.RepositoryItem = item.node != null && item.node.Type == GroupNodeType.GroupPointer ? spinEditor : baseEditor;
                 return;
             }
 
-            if (f.Column != gridOrderColumn)
+            if (e.Column != gridOrderColumn)
             {
                 return;
             }
 
-            f.RepositoryItem = repository.GetRepositoryItem(item.Type, item.Value);
+            e.RepositoryItem = repository.GetRepositoryItem(item.Type, item.Value);
         }
 
         private bool EditPropertyTable(TreeDeviceProperty e, PropType f = PropType.unknown)
@@ -334,13 +334,13 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             return true;
         }
 
-        private void GridButtonPressed(object e, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs f)
+        private void GridButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             TableDeviceProperty item = (TableDeviceProperty)gridView.GetFocusedRow();
             if (item == null)
                 return;
 
-            switch (f.Button.Kind)
+            switch (e.Button.Kind)
             {
                 case ButtonPredefines.Delete:
                     item.Value = null;

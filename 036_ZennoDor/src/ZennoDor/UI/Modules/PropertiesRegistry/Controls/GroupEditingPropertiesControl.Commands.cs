@@ -90,20 +90,20 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
         }
         #endregion
 
-        private void OnMenuItemClick(object e, ItemClickEventArgs f) {
+        private void OnMenuItemClick(object sender, ItemClickEventArgs e) {
             ClearSelectedValues(treeList);
         }
-        private void OnTreeMouseDown(object e, MouseEventArgs f) {
-            var g = (TreeList)e;
-            if (f.Button != MouseButtons.Right || g.State != TreeListState.Regular) {
+        private void OnTreeMouseDown(object sender, MouseEventArgs e) {
+            var g = (TreeList)sender;
+            if (e.Button != MouseButtons.Right || g.State != TreeListState.Regular) {
                 return;
             }
-            var h = g.CalcHitInfo(f.Location);
+            var h = g.CalcHitInfo(e.Location);
             if (h.Node is null) {
                 return;
             }
             if (g.Selection.Contains(h.Node)) {
-                contextMenu.ShowPopup(g.PointToScreen(f.Location));
+                contextMenu.ShowPopup(g.PointToScreen(e.Location));
                 return;
             }
             if (h.HitInfoType is not HitInfoType.Row and not HitInfoType.RowIndent and not HitInfoType.StateImage
@@ -115,14 +115,14 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
                 g.FocusedNode = h.Node;
                 treeList.FocusedNode.Selected = true;
             }
-            contextMenu.ShowPopup(g.PointToScreen(f.Location));
+            contextMenu.ShowPopup(g.PointToScreen(e.Location));
         }
-        private void OnTreeMouseUp(object e, MouseEventArgs f) {
+        private void OnTreeMouseUp(object sender, MouseEventArgs e) {
             if (ModifierKeys.HasFlag(Keys.Control)) {
                 return;
             }
-            var g = (TreeList)e;
-            TreeListHitInfo h = g.CalcHitInfo(f.Location);
+            var g = (TreeList)sender;
+            TreeListHitInfo h = g.CalcHitInfo(e.Location);
             if (h.Node is null) {
                 return;
             }
@@ -133,9 +133,9 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
             g.FocusedColumn = h.Column;
             g.ShowEditor();
         }
-        private void OnKeyPress(object e, KeyPressEventArgs f) {
+        private void OnKeyPress(object sender, KeyPressEventArgs e) {
             var g = treeList.GetDataRecordByNode(treeList.FocusedNode) as TreeDeviceProperty;
-            var i = f.KeyChar;
+            var i = e.KeyChar;
             if (g is null) {
                 return;
             }
@@ -144,10 +144,10 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
                 SetForegroundWindow(Handle);
                 SendKeys.SendWait(i.ToString(CultureInfo.InvariantCulture));
             }
-            f.Handled = true;
+            e.Handled = true;
         }
-        private void OnKeyDown(object e, KeyEventArgs f) {
-            if (f.KeyCode != Keys.V || !f.Control) {
+        private void OnKeyDown(object sender, KeyEventArgs e) {
+            if (e.KeyCode != Keys.V || !e.Control) {
                 return;
             }
             var h = treeList.GetDataRecordByNode(treeList.FocusedNode) as TreeDeviceProperty;
@@ -165,7 +165,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
             if (!selectedPelrimex.Contains(h.ID)) {
                 selectedPelrimex.Add(h.ID);
             }
-            f.Handled = true;
+            e.Handled = true;
         }
         static bool IsReadOnlyProperty(TreeDeviceProperty e) {
             switch (e.Type) {
@@ -184,10 +184,10 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
             }
             }
         }
-        private void OnCopyClick(object e, ItemClickEventArgs f) {
+        private void OnCopyClick(object sender, ItemClickEventArgs e) {
             treeList.CopyToClipboard();
         }
-        private void OnEditItemClick(object e, ItemClickEventArgs f) {
+        private void OnEditItemClick(object sender, ItemClickEventArgs e) {
             var g = treeList.GetDataRecordByNode(treeList.FocusedNode) as TreeDeviceProperty;
             if (g is not { }) {
                 return;

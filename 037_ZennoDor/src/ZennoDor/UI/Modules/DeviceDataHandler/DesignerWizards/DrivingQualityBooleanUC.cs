@@ -41,7 +41,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
       this.InitializeComponent();
       this.sensorStateComboBox.EditValue = true;
     }
-    private void InitializeComponent(object e, EventArgs f)
+    private void InitializeComponent(object sender, EventArgs e)
     {
       this.sensorStateComboBox.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[2]
       {

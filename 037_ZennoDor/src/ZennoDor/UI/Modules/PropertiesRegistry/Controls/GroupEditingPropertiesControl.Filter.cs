@@ -73,14 +73,14 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
         /// With empty search text the default filtering is left in place; otherwise visibility
         /// follows the default match and matching nodes have their ancestors expanded.
         /// </summary>
-        private void OnFilterNode(object e, FilterNodeEventArgs f)
+        private void OnFilterNode(object sender, FilterNodeEventArgs e)
         {
-            if(string.IsNullOrWhiteSpace(f.Node.TreeList.FindFilterText))
+            if(string.IsNullOrWhiteSpace(e.Node.TreeList.FindFilterText))
                 return;
-            f.Handled = true;
-            f.Node.Visible = f.IsFitDefaultFilter;
-            if(f.IsFitDefaultFilter)
-                ExpandToNode(f.Node);
+            e.Handled = true;
+            e.Node.Visible = e.IsFitDefaultFilter;
+            if(e.IsFitDefaultFilter)
+                ExpandToNode(e.Node);
         }
 
         private static void ExpandToNode(TreeListNode e)
@@ -92,12 +92,12 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             }
         }
 
-        private void OnCellValueChanged(object e, CellValueChangedEventArgs f)
+        private void OnCellValueChanged(object sender, CellValueChangedEventArgs e)
         {
-            var item = (((TreeList)e).GetDataRecordByNode(f.Node)) as TreeDeviceProperty;
+            var item = (((TreeList)sender).GetDataRecordByNode(e.Node)) as TreeDeviceProperty;
             if (item == null)
                 return;
-            var column = f.Column;
+            var column = e.Column;
             // Values typed into valueColumn are normalised to the row's type right away.
             if (column == valueColumn)
                 item.CorrectByType();
@@ -118,21 +118,21 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
         /// Marks a valueColumn2 row changed only for non-blank text that differs from the stored
         /// value, compared by reference since both are objects.
         /// </summary>
-        private void OnValueChanged(object e, CellValueChangedEventArgs f)
+        private void OnValueChanged(object sender, CellValueChangedEventArgs e)
         {
-            if (f.Column != valueColumn2)
+            if (e.Column != valueColumn2)
                 return;
-            var item = (((TreeList)e).GetDataRecordByNode(f.Node)) as TreeDeviceProperty;
-            if (item == null || string.IsNullOrWhiteSpace(f.Value as string))
+            var item = (((TreeList)sender).GetDataRecordByNode(e.Node)) as TreeDeviceProperty;
+            if (item == null || string.IsNullOrWhiteSpace(e.Value as string))
                 return;
-            while (item.Value != f.Value && !changedPelrimex.Contains(item.ID))
+            while (item.Value != e.Value && !changedPelrimex.Contains(item.ID))
             {
                 changedPelrimex.Add(item.ID);
                 break;
             }
         }
 
-        private void OnButtonPressed(object e, ButtonPressedEventArgs f)
+        private void OnButtonPressed(object sender, ButtonPressedEventArgs e)
         {
             MarkFocusedPropertyChanged();
         }

@@ -143,12 +143,12 @@ public class CustomFindControl : DevExpress.XtraGrid.Controls.FindControl
         lueSearchTypeProduct.EditValue = NotificationFilter.All;
     }
 
-    private void OnSearchTypeEditValueChanged(object e, EventArgs f)
+    private void OnSearchTypeEditValueChanged(object sender, EventArgs e)
     {
         if (this.FilterItemChanged != null)
         {
             EventHandler<EventArgs> eventHandler = this.FilterItemChanged;
-            EventArgs e2 = f;
+            EventArgs e2 = e;
             eventHandler(this, e2);
         }
     }
