@@ -14,20 +14,20 @@ using DevExpress.XtraTreeList;
 namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
     public partial class GroupEditingPropertiesControl : XtraUserControl {
         #region Методы
-        private void OpenPropertiesForm(TareTable e, Guid f) {
+        private void OpenPropertiesForm(TareTable table, Guid deviceGuid) {
             gridView.HideEditor();
-            var g = AppBootstrap.ModuleRegistry.propertiesRegistryModule.ShellProvider.GetMySettings(SettingsType.PropertiesRegistry, ElementType.Device, default(Guid), InheritType.Inherit);
-            var h = g is { Length: >= 1 } ? g[0] as ViewSettings : null;
-            ViewSettings v = h ?? new ViewSettings();
-            var j = new PropertiesRegistryTaringForm((IZennoDor)shell, f) { ViewSettings = v, RightToLeft = RightToLeft, tareTable = e };
-            TranslateExtendersUi.TranslateForm(j);
-            j.ShowDialog(this);
-            v.taringFormSize = j.WindowState != System.Windows.Forms.FormWindowState.Maximized ? j.Size : j.RestoreBounds.Size;
-            v.TaringFormState = j.WindowState;
+            var settings = AppBootstrap.ModuleRegistry.propertiesRegistryModule.ShellProvider.GetMySettings(SettingsType.PropertiesRegistry, ElementType.Device, default(Guid), InheritType.Inherit);
+            var savedSettings = settings is { Length: >= 1 } ? settings[0] as ViewSettings : null;
+            ViewSettings v = savedSettings ?? new ViewSettings();
+            var form = new PropertiesRegistryTaringForm((IZennoDor)shell, deviceGuid) { ViewSettings = v, RightToLeft = RightToLeft, tareTable = table };
+            TranslateExtendersUi.TranslateForm(form);
+            form.ShowDialog(this);
+            v.taringFormSize = form.WindowState != System.Windows.Forms.FormWindowState.Maximized ? form.Size : form.RestoreBounds.Size;
+            v.TaringFormState = form.WindowState;
         }
-        private bool LoadBinaryFromFile(DeviceProperty e) {
-            var f = e.Type;
-            if (f == PropType.Image) {
+        private bool LoadBinaryFromFile(DeviceProperty property) {
+            var type = property.Type;
+            if (type == PropType.Image) {
                 fileDialog.Filter = ResourceStrings.DecryptString("", 60929);
             } else {
                 fileDialog.Filter = ResourceStrings.DecryptString("", 59404);
@@ -36,53 +36,53 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
                 return false;
             }
             try {
-                var h = fileDialog.OpenFile();
+                var stream = fileDialog.OpenFile();
                 try {
-                    if (h.Length > 10000000L) {
+                    if (stream.Length > 10000000L) {
                         XtraMessageBox.Show(this, StrFileTooLarge, StrWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     } else {
-                        var i = new byte[h.Length];
-                        h.Read(i, 0, i.Length);
-                        var j = new RegistryPropertyBinaryData {
+                        var bytes = new byte[stream.Length];
+                        stream.Read(bytes, 0, bytes.Length);
+                        var data = new RegistryPropertyBinaryData {
                             name = Path.GetFileName(fileDialog.FileName),
-                            content = i
+                            content = bytes
                         };
-                        e.Value = j;
+                        property.Value = data;
                         return true;
                     }
                 } finally {
-                    h.Dispose();
+                    stream.Dispose();
                 }
             } catch (Exception) {
             }
             return false;
         }
         private void ApplyChanges() {
-            var e = new Dictionary<Guid, RegistryProperty[]>();
-            var f = new Dictionary<Guid, RegistryProperty[]>();
-            foreach (var g in selectedPelrimex) {
-                var treeDeviceProperty = deviceProperties.FirstOrDefault(i => Equals(i.ID, g));
+            var registryKeys = new Dictionary<Guid, RegistryProperty[]>();
+            var registryTables = new Dictionary<Guid, RegistryProperty[]>();
+            foreach (var key in selectedPelrimex) {
+                var treeDeviceProperty = deviceProperties.FirstOrDefault(i => Equals(i.ID, key));
                 if (treeDeviceProperty.Value is PropertyTable) {
-                    f[treeDeviceProperty.node.ID] = new RegistryProperty[] {
+                    registryTables[treeDeviceProperty.node.ID] = new RegistryProperty[] {
                         treeDeviceProperty.registryProperty
                     };
                 } else {
-                    e[treeDeviceProperty.node.ID] = new RegistryProperty[] {
+                    registryKeys[treeDeviceProperty.node.ID] = new RegistryProperty[] {
                         treeDeviceProperty.registryProperty
                     };
                 }
             }
-            if (e.Any()) {
-                shell.PropertiesRegistry.SetProps(elementType, e, true, default(DateTime));
+            if (registryKeys.Any()) {
+                shell.PropertiesRegistry.SetProps(elementType, registryKeys, true, default(DateTime));
                 if (!string.IsNullOrWhiteSpace(directoryPath)) {
-                    shell.PropertiesRegistry.MovePropsToDirectory(elementType, true, e, directoryPath);
+                    shell.PropertiesRegistry.MovePropsToDirectory(elementType, true, registryKeys, directoryPath);
                 }
                 PropsChanged = true;
             }
-            if (f.Any()) {
-                shell.PropertiesRegistry.SetPropsTable(elementType, f);
+            if (registryTables.Any()) {
+                shell.PropertiesRegistry.SetPropsTable(elementType, registryTables);
                 if (!string.IsNullOrWhiteSpace(directoryPath)) {
-                    shell.PropertiesRegistry.MovePropsTableToDirectory(elementType, true, f, directoryPath);
+                    shell.PropertiesRegistry.MovePropsTableToDirectory(elementType, true, registryTables, directoryPath);
                 }
                 PropsChanged = true;
             }
@@ -94,55 +94,55 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
             ClearSelectedValues(treeList);
         }
         private void OnTreeMouseDown(object sender, MouseEventArgs e) {
-            var g = (TreeList)sender;
-            if (e.Button != MouseButtons.Right || g.State != TreeListState.Regular) {
+            var list = (TreeList)sender;
+            if (e.Button != MouseButtons.Right || list.State != TreeListState.Regular) {
                 return;
             }
-            var h = g.CalcHitInfo(e.Location);
-            if (h.Node is null) {
+            var hitInfo = list.CalcHitInfo(e.Location);
+            if (hitInfo.Node is null) {
                 return;
             }
-            if (g.Selection.Contains(h.Node)) {
-                contextMenu.ShowPopup(g.PointToScreen(e.Location));
+            if (list.Selection.Contains(hitInfo.Node)) {
+                contextMenu.ShowPopup(list.PointToScreen(e.Location));
                 return;
             }
-            if (h.HitInfoType is not HitInfoType.Row and not HitInfoType.RowIndent and not HitInfoType.StateImage
+            if (hitInfo.HitInfoType is not HitInfoType.Row and not HitInfoType.RowIndent and not HitInfoType.StateImage
                     and not HitInfoType.Cell) {
                 return;
             }
             if (!ModifierKeys.HasFlag(Keys.Control) && !ModifierKeys.HasFlag(Keys.Shift)) {
-                g.Selection.Clear();
-                g.FocusedNode = h.Node;
+                list.Selection.Clear();
+                list.FocusedNode = hitInfo.Node;
                 treeList.FocusedNode.Selected = true;
             }
-            contextMenu.ShowPopup(g.PointToScreen(e.Location));
+            contextMenu.ShowPopup(list.PointToScreen(e.Location));
         }
         private void OnTreeMouseUp(object sender, MouseEventArgs e) {
             if (ModifierKeys.HasFlag(Keys.Control)) {
                 return;
             }
-            var g = (TreeList)sender;
-            TreeListHitInfo h = g.CalcHitInfo(e.Location);
-            if (h.Node is null) {
+            var list = (TreeList)sender;
+            TreeListHitInfo hitInfo = list.CalcHitInfo(e.Location);
+            if (hitInfo.Node is null) {
                 return;
             }
-            if (!Equals(h.Column, valueColumn)) {
+            if (!Equals(hitInfo.Column, valueColumn)) {
                 return;
             }
-            g.FocusedNode = h.Node;
-            g.FocusedColumn = h.Column;
-            g.ShowEditor();
+            list.FocusedNode = hitInfo.Node;
+            list.FocusedColumn = hitInfo.Column;
+            list.ShowEditor();
         }
         private void OnKeyPress(object sender, KeyPressEventArgs e) {
-            var g = treeList.GetDataRecordByNode(treeList.FocusedNode) as TreeDeviceProperty;
-            var i = e.KeyChar;
-            if (g is null) {
+            var node = treeList.GetDataRecordByNode(treeList.FocusedNode) as TreeDeviceProperty;
+            var keyChar = e.KeyChar;
+            if (node is null) {
                 return;
             }
-            ApplyPropTypeToProperty(g);
-            if (IsReadOnlyProperty(g)) {
+            ApplyPropTypeToProperty(node);
+            if (IsTextValueType(node)) {
                 SetForegroundWindow(Handle);
-                SendKeys.SendWait(i.ToString(CultureInfo.InvariantCulture));
+                SendKeys.SendWait(keyChar.ToString(CultureInfo.InvariantCulture));
             }
             e.Handled = true;
         }
@@ -150,25 +150,25 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
             if (e.KeyCode != Keys.V || !e.Control) {
                 return;
             }
-            var h = treeList.GetDataRecordByNode(treeList.FocusedNode) as TreeDeviceProperty;
-            if (h is null) {
+            var node = treeList.GetDataRecordByNode(treeList.FocusedNode) as TreeDeviceProperty;
+            if (node is null) {
                 return;
             }
-            ApplyPropTypeToProperty(h);
-            if (IsReadOnlyProperty(h)) {
-                h.Value = Clipboard.GetText();
-                h.CorrectByType();
+            ApplyPropTypeToProperty(node);
+            if (IsTextValueType(node)) {
+                node.Value = Clipboard.GetText();
+                node.CorrectByType();
                 treeList.BeginUpdate();
                 treeList.PostEditor();
                 treeList.EndUpdate();
             }
-            if (!selectedPelrimex.Contains(h.ID)) {
-                selectedPelrimex.Add(h.ID);
+            if (!selectedPelrimex.Contains(node.ID)) {
+                selectedPelrimex.Add(node.ID);
             }
             e.Handled = true;
         }
-        static bool IsReadOnlyProperty(TreeDeviceProperty e) {
-            switch (e.Type) {
+        static bool IsTextValueType(TreeDeviceProperty property) {
+            switch (property.Type) {
             case PropType.String:
             case PropType.Integer:
             case PropType.Double:
@@ -188,11 +188,11 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
             treeList.CopyToClipboard();
         }
         private void OnEditItemClick(object sender, ItemClickEventArgs e) {
-            var g = treeList.GetDataRecordByNode(treeList.FocusedNode) as TreeDeviceProperty;
-            if (g is not { }) {
+            var node = treeList.GetDataRecordByNode(treeList.FocusedNode) as TreeDeviceProperty;
+            if (node is not { }) {
                 return;
             }
-            ApplyPropTypeToProperty(g);
+            ApplyPropTypeToProperty(node);
         }
     }
 }

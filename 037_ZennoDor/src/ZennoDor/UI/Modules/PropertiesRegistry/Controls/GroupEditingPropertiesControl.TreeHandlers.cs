@@ -165,7 +165,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 return;
 
             ApplyPropertyType(node);
-            if (IsComplexType(node))
+            if (IsTextValueType(node))
             {
                 SetForegroundWindow(this.Handle);
                 var c = (char) e.KeyChar;
@@ -184,7 +184,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 return;
    
             ApplyPropertyType(node);
-            if (IsComplexType(node))
+            if (IsTextValueType(node))
             {
                 node.Value = Clipboard.GetText();
                 node.CorrectByType();
@@ -198,7 +198,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 
             e.Handled = true;
         }
-        private static bool IsComplexType(TreeDeviceProperty p)
+        private static bool IsTextValueType(TreeDeviceProperty p)
         {
             switch (p.Type)
             {
