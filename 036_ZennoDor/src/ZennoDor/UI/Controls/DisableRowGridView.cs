@@ -61,16 +61,16 @@ namespace ZennoDor.UI.Controls
 
 		private void HandleShowingEditor(object sender, CancelEventArgs e)
 		{
-			RowEnabledEventArgs g = new RowEnabledEventArgs(base.FocusedRowHandle);
-			OnCheckRowEnabled(g);
-			e.Cancel = !g.Enabled;
+			RowEnabledEventArgs rowEnabledEventArgs = new RowEnabledEventArgs(base.FocusedRowHandle);
+			OnCheckRowEnabled(rowEnabledEventArgs);
+			e.Cancel = !rowEnabledEventArgs.Enabled;
 		}
 
 		private void HandleRowStyle(object sender, RowStyleEventArgs e)
 		{
-			RowEnabledEventArgs g = new RowEnabledEventArgs(e.RowHandle);
-			OnCheckRowEnabled(g);
-			if (!g.Enabled)
+			RowEnabledEventArgs rowEnabledEventArgs = new RowEnabledEventArgs(e.RowHandle);
+			OnCheckRowEnabled(rowEnabledEventArgs);
+			if (!rowEnabledEventArgs.Enabled)
 			{
 				e.Appearance.ForeColor = disabledForeColor;
 			}
@@ -78,9 +78,9 @@ namespace ZennoDor.UI.Controls
 
 		private void HandleRowCellStyle(object sender, RowCellStyleEventArgs e)
 		{
-			RowEnabledEventArgs g = new RowEnabledEventArgs(e.RowHandle);
-			OnCheckRowEnabled(g);
-			if (!g.Enabled)
+			RowEnabledEventArgs rowEnabledEventArgs = new RowEnabledEventArgs(e.RowHandle);
+			OnCheckRowEnabled(rowEnabledEventArgs);
+			if (!rowEnabledEventArgs.Enabled)
 			{
 				e.Appearance.ForeColor = disabledForeColor;
 			}
@@ -88,10 +88,10 @@ namespace ZennoDor.UI.Controls
 
 		protected virtual void OnCheckRowEnabled(RowEnabledEventArgs e)
 		{
-			var h = CheckRowEnabled;
-			if (h != null)
+			var handler = CheckRowEnabled;
+			if (handler != null)
 			{
-				h(this, e);
+				handler(this, e);
 			}
 		}
 	}

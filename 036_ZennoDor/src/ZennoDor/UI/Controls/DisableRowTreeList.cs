@@ -46,11 +46,11 @@ namespace ZennoDor.UI.Controls
 
 		private void HandleBeforeFocusNode(object sender, BeforeFocusNodeEventArgs e)
 		{
-			NodeEnabledEventArgs g = default;
+			NodeEnabledEventArgs nodeEnabledEventArgs = default;
 			if (!DisableFocus)
 			{
-				OnCheckNodeEnabled(sender, g = new NodeEnabledEventArgs(e.Node));
-				if (g.Enabled)
+				OnCheckNodeEnabled(sender, nodeEnabledEventArgs = new NodeEnabledEventArgs(e.Node));
+				if (nodeEnabledEventArgs.Enabled)
 				{
 					e.CanFocus = true;
 				}
@@ -63,16 +63,16 @@ namespace ZennoDor.UI.Controls
 
 		private void HandleShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			NodeEnabledEventArgs g = new NodeEnabledEventArgs(FocusedNode);
-			OnCheckNodeEnabled(sender, g);
-			e.Cancel = !g.Enabled;
+			NodeEnabledEventArgs nodeEnabledEventArgs = new NodeEnabledEventArgs(FocusedNode);
+			OnCheckNodeEnabled(sender, nodeEnabledEventArgs);
+			e.Cancel = !nodeEnabledEventArgs.Enabled;
 		}
 
 		private void HandleNodeCellStyle(object sender, GetCustomNodeCellStyleEventArgs e)
 		{
-			NodeEnabledEventArgs g = new NodeEnabledEventArgs(e.Node);
-			OnCheckNodeEnabled(sender, g);
-			if (!g.Enabled)
+			NodeEnabledEventArgs nodeEnabledEventArgs = new NodeEnabledEventArgs(e.Node);
+			OnCheckNodeEnabled(sender, nodeEnabledEventArgs);
+			if (!nodeEnabledEventArgs.Enabled)
 			{
 				e.Appearance.ForeColor = disabledForeColor;
 			}
@@ -80,10 +80,10 @@ namespace ZennoDor.UI.Controls
 
 		protected virtual void OnCheckNodeEnabled(object sender, NodeEnabledEventArgs e)
 		{
-			var h = CheckNodeEnabled;
-			if (h != null)
+			var handler = CheckNodeEnabled;
+			if (handler != null)
 			{
-				h(sender, e);
+				handler(sender, e);
 			}
 		}
 
