@@ -16,28 +16,28 @@ namespace ZennoDor.UI.Modules.ElementSelector
 {
     public partial class ElementSelectorPanel : ModuleControl
     {
-        private void UpdateMergeMenuState(ElementTreeListNode e)
+        private void UpdateMergeMenuState(ElementTreeListNode node)
         {
             DeleteFileItem.Visibility =
-                e.sourceInfo == null && e.SerialNo is null ?
+                node.sourceInfo == null && node.SerialNo is null ?
                     BarItemVisibility.Never : BarItemVisibility.Always;
 
-            if (e.sourceInfo?.fileLength is not null and not 0)
+            if (node.sourceInfo?.fileLength is not null and not 0)
             {
                 MergeWithNextItem.Visibility = MergeFileItem.Visibility = BarItemVisibility.Always;
 
-                var j = from k in ((IDeviceSelectorProvider)Shell.DeviceSelector).GetSourcesInfo(DeviceGuid)
-                        where k.dataBaseGuid == e.sourceInfo.dataBaseGuid
-                        orderby k.fileWriteDateTime
-                        select k;
+                var sources = from source in ((IDeviceSelectorProvider)Shell.DeviceSelector).GetSourcesInfo(DeviceGuid)
+                        where source.dataBaseGuid == node.sourceInfo.dataBaseGuid
+                        orderby source.fileWriteDateTime
+                        select source;
 
-                var g = j.ToArray();
-                var p = g.FirstOrDefault(k => k.fileName == e.sourceInfo.fileName);
-                if (p != null)
+                var ordered = sources.ToArray();
+                var current = ordered.FirstOrDefault(source => source.fileName == node.sourceInfo.fileName);
+                if (current != null)
                 {
-                    var n = Array.IndexOf(g, p);
-                    MergeWithNextItem.Enabled = n != -1 && n < g.Length - 1;
-                    if (MergeWithNextItem.Enabled) MergeSource = g[n + 1];
+                    var index = Array.IndexOf(ordered, current);
+                    MergeWithNextItem.Enabled = index != -1 && index < ordered.Length - 1;
+                    if (MergeWithNextItem.Enabled) MergeSource = ordered[index + 1];
                     return;
                 }
                 MergeWithNextItem.Enabled = false;
@@ -46,22 +46,22 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 MergeWithNextItem.Visibility = MergeFileItem.Visibility = BarItemVisibility.Never;
         }
 
-        private Guid GetNodeGuid(ElementTreeListNode e)
+        private Guid GetNodeGuid(ElementTreeListNode node)
         {
-            Guid s = Guid.Empty;
-            if (e != null)
+            Guid guid = Guid.Empty;
+            if (node != null)
             {
-                if (e.Type != GroupNodeType.SourceElement)
-                    s = e.GUID;
+                if (node.Type != GroupNodeType.SourceElement)
+                    guid = node.GUID;
                 else
                 {
-                    TreeListNode g = ElementTree.FocusedNode.ParentNode;
-                    if (g != null && ElementTree.DataSource is List<ElementTreeListNode> i)
-                        s = i[g.Id].GUID;
+                    TreeListNode parent = ElementTree.FocusedNode.ParentNode;
+                    if (parent != null && ElementTree.DataSource is List<ElementTreeListNode> nodes)
+                        guid = nodes[parent.Id].GUID;
                 }
             }
 
-            return s;
+            return guid;
         }
 
         private void HandleTreeRefresh(object sender, EventArgs e)
@@ -72,23 +72,23 @@ namespace ZennoDor.UI.Modules.ElementSelector
         /// <summary>
         /// Retrieves and adds the context menu bar items of the element to the popup menu.
         /// </summary>
-        /// <param name="e">The element instance GUID.</param>
-        private void AddContextMenuItems(Guid e)
+        /// <param name="elementGuid">The element instance GUID.</param>
+        private void AddContextMenuItems(Guid elementGuid)
         {
-            AgContextBarItem[] g = GetContextBarItems(e);
-            if (g != null)
-                MenuLinks = contextMenu.AddItems(g).ToArray();
+            AgContextBarItem[] items = GetContextBarItems(elementGuid);
+            if (items != null)
+                MenuLinks = contextMenu.AddItems(items).ToArray();
         }
 
         /// <summary>
         /// Retrieves any context menu bar items from the node provider where the current list type supports it.
         /// </summary>
-        /// <param name="e">The element instance GUID.</param>
+        /// <param name="elementGuid">The element instance GUID.</param>
         /// <returns>If the provider supports the list type; returns the context menu items.</returns>
-        private AgContextBarItem[] GetContextBarItems(Guid e)
+        private AgContextBarItem[] GetContextBarItems(Guid elementGuid)
         {
             if (elementType == ElementType.DeviceInstance)
-                return Shell.DeviceContextMenu.GetBarItems(e);
+                return Shell.DeviceContextMenu.GetBarItems(elementGuid);
 
             return null;
         }
@@ -100,10 +100,10 @@ namespace ZennoDor.UI.Modules.ElementSelector
         {
             if (MenuLinks != null)
             {
-                foreach (BarItemLink j in MenuLinks.AsEnumerable().Reverse())
+                foreach (BarItemLink link in MenuLinks.AsEnumerable().Reverse())
                 {
-                    contextMenu.ItemLinks.Remove(j);
-                    barManager.Items.Remove(j.Item);
+                    contextMenu.ItemLinks.Remove(link);
+                    barManager.Items.Remove(link.Item);
                 }
                 MenuLinks = null;
             }
@@ -111,75 +111,75 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
         private void RequestSelectedElements(object sender, ItemClickEventArgs e)
         {
-            ElementTreeListNode r = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
-            GroupOrElementInfo g = Shell.GetElementNodeInfo(ElementType.DeviceInstance, GetNodeGuid(r));
-            var j = new List<GroupOrElementInfo>();
-            switch (r.Type)
+            ElementTreeListNode record = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
+            GroupOrElementInfo info = Shell.GetElementNodeInfo(ElementType.DeviceInstance, GetNodeGuid(record));
+            var elements = new List<GroupOrElementInfo>();
+            switch (record.Type)
             {
                 case GroupNodeType.Group:
-                    if (ElementTree.DataSource is List<ElementTreeListNode> s)
+                    if (ElementTree.DataSource is List<ElementTreeListNode> nodes)
                     {
-                        List<Guid> p = new();
-                        CollectGroupGuids(s, ElementTree.FocusedNode.Nodes, p);
-                        j.AddRange(p.Select(GetSelectedElementInfo));
+                        List<Guid> guids = new();
+                        CollectGroupGuids(nodes, ElementTree.FocusedNode.Nodes, guids);
+                        elements.AddRange(guids.Select(GetSelectedElementInfo));
                     }
                     break;
 
                 case GroupNodeType.Device:
                 case GroupNodeType.SourceElement:
-                    if (g != null)
-                        j.Add(g);
+                    if (info != null)
+                        elements.Add(info);
                     break;
             }
 
-            if (j.Any())
-                ((IDeviceSelectorProvider)Shell.DeviceSelector).RequestDataForElements(j.ToArray());
+            if (elements.Any())
+                ((IDeviceSelectorProvider)Shell.DeviceSelector).RequestDataForElements(elements.ToArray());
         }
 
         internal void RequestSelectedElementData(object sender, AGBarEventArgs e)
         {
-            if (e.Module is not DeviceSelector i) return;
+            if (e.Module is not DeviceSelector selector) return;
             GroupOrElementInfo[] infos = null;
             switch (sender)
             {
-                case var _ when sender == i.PrimaryBarButton || sender == i.SecondaryBarButton:
+                case var _ when sender == selector.PrimaryBarButton || sender == selector.SecondaryBarButton:
                     break;
 
-                case var _ when sender == i.TertiaryBarButton || sender == i.QuaternaryBarButton:
+                case var _ when sender == selector.TertiaryBarButton || sender == selector.QuaternaryBarButton:
                 {
-                    ElementTreeListNode r = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
-                    GroupOrElementInfo g = e.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, GetNodeGuid(r));
-                    List<GroupOrElementInfo> x = new();
-                    switch (r.Type)
+                    ElementTreeListNode record = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
+                    GroupOrElementInfo info = e.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, GetNodeGuid(record));
+                    List<GroupOrElementInfo> elements = new();
+                    switch (record.Type)
                     {
                         case GroupNodeType.Group:
                         {
-                            if (sender == i.QuaternaryBarButton) return;
+                            if (sender == selector.QuaternaryBarButton) return;
 
-                            if (ElementTree.DataSource is not List<ElementTreeListNode> j) return;
+                            if (ElementTree.DataSource is not List<ElementTreeListNode> nodes) return;
 
-                            List<Guid> s = new();
-                            CollectGroupGuids(j, ElementTree.FocusedNode.Nodes, s);
-                            x.AddRange(s.Select(k => e.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, k)));
+                            List<Guid> guids = new();
+                            CollectGroupGuids(nodes, ElementTree.FocusedNode.Nodes, guids);
+                            elements.AddRange(guids.Select(guid => e.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, guid)));
                             break;
                         }
 
                         case GroupNodeType.Device:
                         case GroupNodeType.SourceElement:
                         {
-                            if (g == null) return;
+                            if (info == null) return;
 
-                            if (sender == i.TertiaryBarButton)
+                            if (sender == selector.TertiaryBarButton)
                             {
-                                TreeListNode j = ElementTree.FocusedNode;
-                                if (r.Type == GroupNodeType.SourceElement) j = j.ParentNode;
-                                j = j.ParentNode;
-                                if (ElementTree.DataSource is not List<ElementTreeListNode> s) return;
-                                List<Guid> n = new();
-                                if (j != null)
+                                TreeListNode parent = ElementTree.FocusedNode;
+                                if (record.Type == GroupNodeType.SourceElement) parent = parent.ParentNode;
+                                parent = parent.ParentNode;
+                                if (ElementTree.DataSource is not List<ElementTreeListNode> nodes) return;
+                                List<Guid> guids = new();
+                                if (parent != null)
                                 {
-                                    CollectGroupGuids(s, j.Nodes, n);
-                                    x.AddRange(n.Select(k => e.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, k)));
+                                    CollectGroupGuids(nodes, parent.Nodes, guids);
+                                    elements.AddRange(guids.Select(guid => e.ShellProvider.GetElementNodeInfo(ElementType.DeviceInstance, guid)));
                                 }
                                 else
                                 {
@@ -188,13 +188,13 @@ namespace ZennoDor.UI.Modules.ElementSelector
                                 }
                             }
                             else
-                                x.Add(g);
+                                elements.Add(info);
                             break;
                         }
                     }
-                    if (!x.Any()) return;
+                    if (!elements.Any()) return;
 
-                    infos = x.ToArray();
+                    infos = elements.ToArray();
                     break;
                 }
 
@@ -210,10 +210,10 @@ namespace ZennoDor.UI.Modules.ElementSelector
             DeviceSelector n = e.Module as DeviceSelector;
             DeviceSelector p = n;
             if (p == null) return;
-            ElementTreeListNode i = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
-            p.TertiaryBarButton.Enabled = i != null;
+            ElementTreeListNode record = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
+            p.TertiaryBarButton.Enabled = record != null;
             AGBarButton j = p.QuaternaryBarButton;
-            j.Enabled = i != null && i.Type != GroupNodeType.Group;
+            j.Enabled = record != null && record.Type != GroupNodeType.Group;
         }
 
         internal void HandleRouteBarItemClick(object sender, AGBarEventArgs e)
@@ -223,17 +223,17 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ApplyRouteStatus(e.ShellProvider, Convert.ToInt32(((AGBarItem)sender).Tag));
         }
 
-        private void ApplyRouteStatus(GarraTix.IZennoDor e, int f)
+        private void ApplyRouteStatus(GarraTix.IZennoDor shell, int status)
         {
-            ElementTreeListNode r = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
-            GroupOrElementInfo g = e.GetElementNodeInfo(ElementType.DeviceInstance, GetNodeGuid(r));
-            if (g is null) return;
-            switch (r.Type)
+            ElementTreeListNode record = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
+            GroupOrElementInfo info = shell.GetElementNodeInfo(ElementType.DeviceInstance, GetNodeGuid(record));
+            if (info is null) return;
+            switch (record.Type)
             {
                 case GroupNodeType.Device:
                 case GroupNodeType.SourceElement:
-                    ((IDeviceSelectorProvider)e.DeviceSelector).SetRouteStatus(g.GUID, f);
-                    ((IDeviceSelectorProvider)e.DeviceSelector).RequestDataForElements(new[] { g });
+                    ((IDeviceSelectorProvider)shell.DeviceSelector).SetRouteStatus(info.GUID, status);
+                    ((IDeviceSelectorProvider)shell.DeviceSelector).RequestDataForElements(new[] { info });
                     break;
             }
         }
@@ -248,16 +248,16 @@ namespace ZennoDor.UI.Modules.ElementSelector
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
             try
             {
-                using Stream j = File.OpenWrite(CurrentSource.fullFileName);
-                j.Position = j.Length;
-                using Stream s = File.OpenRead(MergeSource.fullFileName);
-                s.CopyTo(j);
+                using Stream target = File.OpenWrite(CurrentSource.fullFileName);
+                target.Position = target.Length;
+                using Stream source = File.OpenRead(MergeSource.fullFileName);
+                source.CopyTo(target);
                 File.Delete(MergeSource.fullFileName);
             }
             catch (Exception ex)
             {
-                string s = $"Failed to merge data from file '{CurrentSource.fileName}' with data from file '{MergeSource.fileName}'";
-                Shell.Logger.LogError(s, ex);
+                string message = $"Failed to merge data from file '{CurrentSource.fileName}' with data from file '{MergeSource.fileName}'";
+                Shell.Logger.LogError(message, ex);
             }
         }
 
