@@ -207,13 +207,11 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
         internal void UpdateItemEnabledState(object sender, AGBarEventArgs e)
         {
-            DeviceSelector n = e.Module as DeviceSelector;
-            DeviceSelector p = n;
-            if (p == null) return;
+            DeviceSelector selector = e.Module as DeviceSelector;
+            if (selector == null) return;
             ElementTreeListNode record = (ElementTreeListNode)ElementTree.GetDataRecordByNode(ElementTree.FocusedNode);
-            p.TertiaryBarButton.Enabled = record != null;
-            AGBarButton j = p.QuaternaryBarButton;
-            j.Enabled = record != null && record.Type != GroupNodeType.Group;
+            selector.TertiaryBarButton.Enabled = record != null;
+            selector.QuaternaryBarButton.Enabled = record != null && record.Type != GroupNodeType.Group;
         }
 
         internal void HandleRouteBarItemClick(object sender, AGBarEventArgs e)
