@@ -60,36 +60,36 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			return ServerLoaders;
 		}
 
-		void IDeviceProvider.InvalidSources(IZennoDor e, SourceChangeType f, Guid g) { }
+		void IDeviceProvider.InvalidSources(IZennoDor shell, SourceChangeType changeType, Guid sourceGuid) { }
 
 		/// <summary>
 		/// Asks the server which of its devices are accessible and stores them for offline use.
 		/// </summary>
-		/// <param name="e">Data requester.</param>
-		/// <param name="f">End point.</param>
-		/// <param name="g">Model indication view settings.</param>
-		/// <param name="i">Model indication settings.</param>
-		/// <param name="n">Server devices.</param>
+		/// <param name="requester">Data requester.</param>
+		/// <param name="endPoint">End point.</param>
+		/// <param name="viewSettings">Model indication view settings.</param>
+		/// <param name="deviceSettings">Model indication settings.</param>
+		/// <param name="devices">Server devices.</param>
 		/// <returns>Accessible devices and authentication result.</returns>
-		private DeviceLoadResult SyncServerDevices(DataRequester e, HostEndPoint f, ModIndViewSettings g, ModIndSettings i, ServerDeviceItem[] n)
+		private DeviceLoadResult SyncServerDevices(DataRequester requester, HostEndPoint endPoint, ModIndViewSettings viewSettings, ModIndSettings deviceSettings, ServerDeviceItem[] devices)
 		{
-			DeviceLoadResult s;
-			IDataLoader dataLoader = Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.Version_1, f.hostName, f.port, "", "", false), ProxyTarget.AccessRights);
+			DeviceLoadResult result;
+			IDataLoader dataLoader = Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.Version_1, endPoint.hostName, endPoint.port, "", "", false), ProxyTarget.AccessRights);
 			try
 			{
 				dataLoader.ConnectionTimeout = 3000;
 				IEnumerable<ResponseDataHeader> datasHeaders =
-					dataLoader.GetDataHeader(n.GroupBy(device => device.Serial)
+					dataLoader.GetDataHeader(devices.GroupBy(device => device.Serial)
 						.Select(x => x.First())
 						.Select(device =>
 							dataLoader.CreateRequest(device.Serial, device.Password ?? "", "", 0, null))).Where(header => header.IsSuccess);
 				var accessibleDevices = new HashSet<int>(datasHeaders.Select(header => header.ID));
-				File.WriteAllBytes(OtherExtenders.getOfflineStoreFileName(f, GlobalSettings.userDataFolder, AppBootstrap.AppSettings.CurrentScheme.GUID, str_Name), new DeviceListEncryptor().OfflineEncrypt(new OfflineData(str_Name, str_Name, accessibleDevices)
+				File.WriteAllBytes(OtherExtenders.getOfflineStoreFileName(endPoint, GlobalSettings.userDataFolder, AppBootstrap.AppSettings.CurrentScheme.GUID, str_Name), new DeviceListEncryptor().OfflineEncrypt(new OfflineData(str_Name, str_Name, accessibleDevices)
 				{
 					roleName = "",
 					showSecurity = true
 				}));
-				s = new DeviceLoadResult
+				result = new DeviceLoadResult
 				{
 					AccessibleDevices = accessibleDevices,
 					AuthResult = new ServerAuthenticateResult(false, accessibleDevices, false)
@@ -99,12 +99,12 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			{
 				Shell.Logger.LogError("AutoGRAPH.UI.Modules.DeviceDataHandler.OnlineDeviceProvider.SendQuery", this.str_Name + ": ", ex.Message);
 				AppBootstrap.MainWindow.ShowPopup(this.str_Name, ex.Message, PopupType.Error, null);
-				s = new DeviceLoadResult
+				result = new DeviceLoadResult
 				{
 					AuthResult = new ServerAuthenticateResult(true, ex is DataLoaderException loaderException ? (int)loaderException.ErrorCode : 9, ex.Message)
 				};
 			}
-			return s;
+			return result;
 		}
 	}
 }
