@@ -18,7 +18,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 	/// </summary>
 	public partial class OnlineDeviceProvider : ZennoDor.Modules.OnlineDeviceProvider.OnlineDeviceProvider, IDeviceProvider, GarraTix.UI.IDeviceProvider
 	{
-		IDeviceAccessInfo IDeviceProvider.GetDevAccessInfo(IZennoDor e)
+		IDeviceAccessInfo IDeviceProvider.GetDevAccessInfo(IZennoDor shell)
 		{
 			IDeviceAccessInfo accessInfo;
 			try
@@ -37,8 +37,8 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			}
 			catch (Exception ex)
 			{
-				e.Logger.LogError("Error occured while preparing device access information", ex.Message);
-				e.Logger.LogDebug("Full exception info: ", ex.StackTrace);
+				shell.Logger.LogError("Error occured while preparing device access information", ex.Message);
+				shell.Logger.LogDebug("Full exception info: ", ex.StackTrace);
 				accessInfo = null;
 			}
 			return accessInfo;
