@@ -188,22 +188,22 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
         /// <summary>
         /// Метод, обеспечивающий создание новых экземпляров меню конкретного типа мест.
         /// </summary>
-        /// <param name="e">Тип места</param>
-        /// <param name="f">Команды меню</param>
-        private AGBarMenu CreateElementTypeMenu(ElementType e, IList<AGBarItem> f)
+        /// <param name="type">Тип места</param>
+        /// <param name="items">Команды меню</param>
+        private AGBarMenu CreateElementTypeMenu(ElementType type, IList<AGBarItem> items)
         {
-            switch (e)
+            switch (type)
             {
                 case ElementType.Device: 
-                    return new AGBarMenu(str_ForDevices, Resources.wzc, new Size(16, 16), f.ToArray());
+                    return new AGBarMenu(str_ForDevices, Resources.wzc, new Size(16, 16), items.ToArray());
                 case ElementType.GeoFence:
-                    return new AGBarMenu(str_ForGeoFences, Resources.xan, new Size(16, 16), f.ToArray());
+                    return new AGBarMenu(str_ForGeoFences, Resources.xan, new Size(16, 16), items.ToArray());
                 case ElementType.Driver:
-                    return new AGBarMenu(str_ForDrivers, Resources.wzh, new Size(16, 16), f.ToArray());
+                    return new AGBarMenu(str_ForDrivers, Resources.wzh, new Size(16, 16), items.ToArray());
                 case ElementType.Implement:
-                    return new AGBarMenu(str_ForImplements, Resources.xaw, new Size(16, 16), f.ToArray());
+                    return new AGBarMenu(str_ForImplements, Resources.xaw, new Size(16, 16), items.ToArray());
                 case ElementType.Task:
-                    return new AGBarMenu(str_ForTasks, Resources.xjp, new Size(16, 16), f.ToArray());
+                    return new AGBarMenu(str_ForTasks, Resources.xjp, new Size(16, 16), items.ToArray());
                 default:
                     return null;
             }
@@ -212,10 +212,10 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
         /// <summary>
         /// Метод, предоставляющий Bitmap для конкретного типа команды регистратора.
         /// </summary>
-        /// <param name="e">Тип параметра</param>
-        private Bitmap GetPropTypeImage(PropType e)
+        /// <param name="propType">Тип параметра</param>
+        private Bitmap GetPropTypeImage(PropType propType)
         {
-            switch (e)
+            switch (propType)
             {
                 case PropType.AN: return Resources.xkk;
                 case PropType.String: return Resources.xkg;
@@ -244,26 +244,26 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
         /// <summary>
         /// Служебный метод, обеспечивающий создание списка команд для конкретного типа мест.
         /// </summary>
-        /// <param name="e">Провайдер базовых элементов</param>
-        /// <param name="f">Тип места</param>
-        /// <param name="g">Меню типа мест</param>
-        /// <param name="i">Список команд типа мест</param>
-        private void BuildElementTypeMenu(GarraTix.IZennoDor e, ElementType f, ref AGBarMenu g, ref List<AGBarItem> i)
+        /// <param name="shell">Провайдер базовых элементов</param>
+        /// <param name="type">Тип места</param>
+        /// <param name="menu">Меню типа мест</param>
+        /// <param name="items">Список команд типа мест</param>
+        private void BuildElementTypeMenu(GarraTix.IZennoDor shell, ElementType type, ref AGBarMenu menu, ref List<AGBarItem> items)
         {
-            AGBarButton x;
+            AGBarButton button;
 
-            if (g != null)
+            if (menu != null)
             {
                 //Отмена подписки на события
-                foreach (var item1 in i.OfType<AGBarButton>()) item1.ItemClick -= OnPropertyItemClick;
+                foreach (var item1 in items.OfType<AGBarButton>()) item1.ItemClick -= OnPropertyItemClick;
                 //Очистка
-                i.Clear();
-                g.ClearItems();
-                g = null;
+                items.Clear();
+                menu.ClearItems();
+                menu = null;
             }
 
             //Получение списка команд
-            var tmp = e.PropertiesRegistry.GetAllowedToChangeListByElementType(e, f);
+            var tmp = shell.PropertiesRegistry.GetAllowedToChangeListByElementType(shell, type);
 
             //Если список команд не пуст
             if (tmp != null && tmp.Any())
@@ -272,27 +272,27 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                 foreach (var item in tmp)
                 {
                     //Создание команды
-                    x = new AGBarButton(item.GetCaptionOrPropertName(CurrentLocale), GetPropTypeImage(item.PropertyTypes.FirstOrDefault()))
+                    button = new AGBarButton(item.GetCaptionOrPropertName(CurrentLocale), GetPropTypeImage(item.PropertyTypes.FirstOrDefault()))
                     {
                         //Сохранение типа места и объекта настроек реестра обязательных параметров в поле Tag
-                        Tag = new Tuple<PropertyRegistrySettings, ElementType>(item, f)
+                        Tag = new Tuple<PropertyRegistrySettings, ElementType>(item, type)
                     };
 
                     //Подписка на событие клика
-                    x.ItemClick += OnPropertyItemClick;
+                    button.ItemClick += OnPropertyItemClick;
 
-                    i.Add(x);
+                    items.Add(button);
                 }
 
                 //Создание новых команд, распределение их по спискам
-                g = CreateElementTypeMenu(f, i);
+                menu = CreateElementTypeMenu(type, items);
             }
 
             //Если укзанному типу мест команд нет
-            if (g == null) return;
+            if (menu == null) return;
 
             //Добавление команд в главное меню модуля
-            SetPropertyValueMenu?.AddItems(new AGBarItem[] {g});
+            SetPropertyValueMenu?.AddItems(new AGBarItem[] {menu});
         }
         #endregion
     }
