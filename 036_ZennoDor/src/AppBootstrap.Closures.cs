@@ -54,7 +54,7 @@ internal static partial class AppBootstrap
 
     internal Rules IdentityRules(Rules e) => e;
 
-    internal int? GetSerialNumber(Guid e, ElementType f) => AppSettings.GetSerialNumber(e, f);
+    internal int? GetSerialNumber(Guid elementGuid, ElementType elementType) => AppSettings.GetSerialNumber(elementGuid, elementType);
 
     internal ILocale CreateLocale(IResolverContext e) => (ILocale) new LocaleImpl(null, MainWindow, ZennoDor.Classes.GlobalSettingsConstructor.availableModules);
 

@@ -36,20 +36,20 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             DeviceDataHandlerSynchronizer.mergeLists(Synchronizer.designerParamsList, Synchronizer.grpsAndPrms, Shell);
         }
 
-        private void ApplyGroupTypeRecursive(BasicSettings e, ParamGroupType f)
+        private void ApplyGroupTypeRecursive(BasicSettings settings, ParamGroupType groupType)
         {
             // Only identificator settings carry a group type; other settings are passed through so
             // their children are still visited.
-            if (e is IdentificatorsSettings ide)
+            if (settings is IdentificatorsSettings ide)
             {
-                ide.paramGroupType = f;
+                ide.paramGroupType = groupType;
             }
             // A null settings object or a missing child list ends this branch of the walk.
-            if (e != null && e.childList != null)
+            if (settings != null && settings.childList != null)
             {
-                foreach (var u in e.childList)
+                foreach (var child in settings.childList)
                 {
-                    ApplyGroupTypeRecursive(u, f);
+                    ApplyGroupTypeRecursive(child, groupType);
                 }
             }
 

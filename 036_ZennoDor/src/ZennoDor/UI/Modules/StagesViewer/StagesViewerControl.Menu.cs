@@ -146,23 +146,23 @@ namespace ZennoDor.UI.Modules.StagesViewer
             this.ApplyCurrentEntry(this.gridControl, e.Item == this.addBandItem ? PositionType.End : PositionType.Start);
         }
 
-        private void ApplyCurrentEntry(GridControl e, PositionType f)
+        private void ApplyCurrentEntry(GridControl grid, PositionType positionType)
         {
-            StatusStage[] dataSource = e.DataSource as StatusStage[];
+            StatusStage[] dataSource = grid.DataSource as StatusStage[];
             if (dataSource == null)
                 return;
-            GridView focusedView = (GridView)e.FocusedView;
+            GridView focusedView = (GridView)grid.FocusedView;
             if (!focusedView.IsDataRow(focusedView.FocusedRowHandle))
                 return;
             int dataSourceRowIndex = this.bandedGridView.GetDataSourceRowIndex(focusedView.FocusedRowHandle);
             if (dataSourceRowIndex < 0)
                 return;
-            if (f == PositionType.Start)
+            if (positionType == PositionType.Start)
                 this.stagePosition.Set(dataSource[dataSourceRowIndex].startFileID, dataSource[dataSourceRowIndex].startDateTime);
             else
                 this.stagePosition.Set(dataSource[dataSourceRowIndex].endFileID, dataSource[dataSourceRowIndex].endDateTime);
             
-            ((IViewerProvider)this.Shell.Viewer).SetCurrentEntry(this.stagePosition.FileId, this.stagePosition.DateTime, f);
+            ((IViewerProvider)this.Shell.Viewer).SetCurrentEntry(this.stagePosition.FileId, this.stagePosition.DateTime, positionType);
         }
 
         private void UpdateMenuState(object sender, EventArgs e)

@@ -29,48 +29,48 @@ namespace ZennoDor.UI.Modules.TripsSelector
             GridCopyPasteHelper<TripSharer>.InitializeCopyPaste(f, sharersGridView, barManager, null, CreateTripSharer, false, true);
         }
 
-        private void InitializeCopyPasteForType(GridView e, TripSharerType f)
+        private void InitializeCopyPasteForType(GridView view, TripSharerType sharerType)
         {
-            var already_initialized = initializedTypes.Contains(f);
+            var already_initialized = initializedTypes.Contains(sharerType);
 
             if (already_initialized)
                 return;
 
             var cf = GlobalSettings.CommonFields;
-            switch (f)
+            switch (sharerType)
             {
                 case TripSharerType.ByDateTime:
-                    GridCopyPasteHelper<TripSharerByDateTime>.InitializeCopyPaste(cf, e, barManager, null, null, false, true);
+                    GridCopyPasteHelper<TripSharerByDateTime>.InitializeCopyPaste(cf, view, barManager, null, null, false, true);
                     break;
                 case TripSharerType.ByDayOfYear:
-                    GridCopyPasteHelper<TripSharerByDayOfYear>.InitializeCopyPaste(cf, e, barManager, null, null, false, true);
+                    GridCopyPasteHelper<TripSharerByDayOfYear>.InitializeCopyPaste(cf, view, barManager, null, null, false, true);
                     break;
                 case TripSharerType.ByDayOfMonth:
-                    GridCopyPasteHelper<TripSharerByDayOfMonth>.InitializeCopyPaste(cf, e, barManager, null, null, false, true);
+                    GridCopyPasteHelper<TripSharerByDayOfMonth>.InitializeCopyPaste(cf, view, barManager, null, null, false, true);
                     break;
                 case TripSharerType.ByDayOfWeek:
-                    GridCopyPasteHelper<TripSharerByDayOfWeek>.InitializeCopyPaste(cf, e, barManager, null, null, false, true);
+                    GridCopyPasteHelper<TripSharerByDayOfWeek>.InitializeCopyPaste(cf, view, barManager, null, null, false, true);
                     break;
                 case TripSharerType.ByTimeOfDay:
-                    GridCopyPasteHelper<TripSharerByTimeOfDay>.InitializeCopyPaste(cf, e, barManager, null, null, false, true);
+                    GridCopyPasteHelper<TripSharerByTimeOfDay>.InitializeCopyPaste(cf, view, barManager, null, null, false, true);
                     break;
                 case TripSharerType.BySingleCondition:
                 case TripSharerType.BySometimesCondition:
                 case TripSharerType.ByAllCondition:
                 case TripSharerType.ByIntersectTrips:
                 case TripSharerType.ByContainTrips:
-                    GridCopyPasteHelper<TripSharerByCondition>.InitializeCopyPaste(cf, e, barManager, null, null, false, true);
+                    GridCopyPasteHelper<TripSharerByCondition>.InitializeCopyPaste(cf, view, barManager, null, null, false, true);
                     break;
                 case TripSharerType.ByGeoFence:
-                    GridCopyPasteHelper<TripSharerByGeoFence>.InitializeCopyPaste(cf, e, barManager, null, null, false, true);
+                    GridCopyPasteHelper<TripSharerByGeoFence>.InitializeCopyPaste(cf, view, barManager, null, null, false, true);
                     break;
                 case TripSharerType.ByAreas:
-                    GridCopyPasteHelper<TripSharerByAreas>.InitializeCopyPaste(cf, e, barManager, null, null, false, true);
+                    GridCopyPasteHelper<TripSharerByAreas>.InitializeCopyPaste(cf, view, barManager, null, null, false, true);
                     break;
             }
 
             // воизбежание дублирования
-            initializedTypes.Add(f);
+            initializedTypes.Add(sharerType);
         }
 
         #endregion

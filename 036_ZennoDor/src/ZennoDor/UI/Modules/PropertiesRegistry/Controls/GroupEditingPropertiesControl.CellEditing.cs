@@ -240,25 +240,25 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             e.RepositoryItem = repository.GetRepositoryItem(item.Type, item.Value);
         }
 
-        private bool EditPropertyTable(TreeDeviceProperty e, PropType f = PropType.unknown)
+        private bool EditPropertyTable(TreeDeviceProperty property, PropType fallbackType = PropType.unknown)
         {
             treeList.HideEditor();
 
             // With no value, no type and no fallback type there is no way to tell what kind of
             // table to build.
-            if (e.Value == null && e.Type == PropType.unknown && f == PropType.unknown)
+            if (property.Value == null && property.Type == PropType.unknown && fallbackType == PropType.unknown)
             {
                 return false;
             }
 
             //редактирование свойства, имеющего в качестве значения тип таблица
-            PropertyTable eValueAsTable = e.Value as PropertyTable;
+            PropertyTable valueAsTable = property.Value as PropertyTable;
             PropertyTable editingPropertyTable;
 
-            if (eValueAsTable != null)
+            if (valueAsTable != null)
             {
                 // The dialog edits a clone, so pressing Cancel leaves the stored table untouched.
-                editingPropertyTable = (PropertyTable)eValueAsTable.Clone();
+                editingPropertyTable = (PropertyTable)valueAsTable.Clone();
             }
             else
             {
@@ -266,19 +266,19 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 // showing the current value and comment.
                 var initialItem = new PropertyTableItem()
                 {
-                    value = e.Value,
-                    comment = e.Comment,
+                    value = property.Value,
+                    comment = property.Comment,
                 };
 
                 // An untyped property takes the fallback type passed in, which lets an empty,
                 // untyped row still get a typed table.
-                var createPropTable = new PropertyTable(e.Type != PropType.unknown ? e.Type : f);
+                var createPropTable = new PropertyTable(property.Type != PropType.unknown ? property.Type : fallbackType);
                 createPropTable.addEntry(initialItem);
 
                 editingPropertyTable = createPropTable;
             }
 
-            PropertiesRegistryTableForm propertiesRegistryTableForm = new PropertiesRegistryTableForm(shell, elementGuid, e.ID, editingPropertyTable, e.Name);
+            PropertiesRegistryTableForm propertiesRegistryTableForm = new PropertiesRegistryTableForm(shell, elementGuid, property.ID, editingPropertyTable, property.Name);
 
             if (ViewSettings.propertyTableFormSize != Size.Empty)
             {
@@ -293,9 +293,9 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 
             // The type is set only after the dialog is confirmed, so a cancelled edit leaves an
             // untyped property untyped.
-            if (e.Type == PropType.unknown)
+            if (property.Type == PropType.unknown)
             {
-                e.Type = f;
+                property.Type = fallbackType;
             }
 
             // A table is kept only when it carries something a plain value cannot hold. With no
@@ -304,9 +304,9 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
             var countEntries = editingPropertyTable.Entries.Length;
             if (countEntries == 0)
             {
-                e.Value = null;
+                property.Value = null;
 
-                e.CorrectByType();
+                property.CorrectByType();
             }
             else if (countEntries == 1)
             {
@@ -315,17 +315,17 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 // Dropping to a plain value would lose it.
                 if (item == null || item.startDT.HasValue || item.endDT.HasValue)
                 {
-                    e.Value = editingPropertyTable;
+                    property.Value = editingPropertyTable;
                 }
                 else
                 {
-                    e.Value = item.value;
-                    e.Comment = item.comment;
+                    property.Value = item.value;
+                    property.Comment = item.comment;
                 }
             }
             else
             {
-                e.Value = editingPropertyTable;
+                property.Value = editingPropertyTable;
             }
 
             // The dialog size is saved only after a confirmed edit, and the next dialog reuses it.
