@@ -69,16 +69,16 @@ namespace ZennoDor.UI
             }
         }
 
-        private static void ApplyPastedSettings(ElementTreeViewNode e, OptionsExchangeItem f)
+        private static void ApplyPastedSettings(ElementTreeViewNode node, OptionsExchangeItem item)
         {
             InstalledModule val;
-            if (f.Type == SettingsType.GroupCommon)
+            if (item.Type == SettingsType.GroupCommon)
             {
-                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleInfo.Type.FullName == f.ModuleTypeFullName);
+                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.ModuleInfo.Type.FullName == item.ModuleTypeFullName);
             }
-            else if (f.Type == SettingsType.GroupIndividual)
+            else if (item.Type == SettingsType.GroupIndividual)
             {
-                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.Name == f.ModuleName);
+                val = AppBootstrap.AppSettings.installedModules.FirstOrDefault((InstalledModule module) => module.Name == item.ModuleName);
             }
             else
             {
@@ -87,58 +87,58 @@ namespace ZennoDor.UI
             if (val == null)
                 return;
 
-            e.copySettings();
-            SettingsType sType = f.Type;
+            node.copySettings();
+            SettingsType sType = item.Type;
             if (sType == SettingsType.GroupCommon)
             {
-                if (f.IsIndividualSettings)
+                if (item.IsIndividualSettings)
                 {
-                    if (f.ElementSettings == null || e.Type != GroupNodeType.Element)
+                    if (item.ElementSettings == null || node.Type != GroupNodeType.Element)
                         return;
                     KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> value = default(KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]>);
-                    if (e.ElmComSettings.Settings != null)
-                        value = e.ElmComSettings.Settings.FirstOrDefault((KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> pair) => pair.Key.Type == val.ModuleInfo.Type && pair.Key.ModuleName == val.ModuleInfo.ModuleName);
+                    if (node.ElmComSettings.Settings != null)
+                        value = node.ElmComSettings.Settings.FirstOrDefault((KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]> pair) => pair.Key.Type == val.ModuleInfo.Type && pair.Key.ModuleName == val.ModuleInfo.ModuleName);
                     if (!default(KeyValuePair<ModuleClassInfo, IAutoGRAPHSettings[]>).Equals(value))
-                        e.ElmComSettings.Settings[value.Key] = f.ElementSettings;
+                        node.ElmComSettings.Settings[value.Key] = item.ElementSettings;
                     else
-                        e.ElmComSettings.addSettings(val, f.ElementSettings, f.SettingsArrayIndex);
-                    e.fixModifiedSettings(SettingsType.ElementCommon, val);
+                        node.ElmComSettings.addSettings(val, item.ElementSettings, item.SettingsArrayIndex);
+                    node.fixModifiedSettings(SettingsType.ElementCommon, val);
                     return;
                 }
-                if (f.Settings == null)
+                if (item.Settings == null)
                     return;
-                e.GrpComSettings.addSettings(val, f.Settings, f.SettingsArrayIndex);
-                e.fixModifiedSettings(SettingsType.GroupCommon, val);
+                node.GrpComSettings.addSettings(val, item.Settings, item.SettingsArrayIndex);
+                node.fixModifiedSettings(SettingsType.GroupCommon, val);
             }
             else if (sType == SettingsType.GroupIndividual)
             {
-                if (f.IsIndividualSettings)
+                if (item.IsIndividualSettings)
                 {
-                    if (f.ElementSettings == null || e.Type != GroupNodeType.Element)
+                    if (item.ElementSettings == null || node.Type != GroupNodeType.Element)
                         return;
                     KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> keyValuePair2 = default(KeyValuePair<InstalledModule, IAutoGRAPHSettings[]>);
-                    if (e.ElmIndSettings.Settings != null)
-                        keyValuePair2 = e.ElmIndSettings.Settings.FirstOrDefault((KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> pair) => pair.Key.ModuleInfo.Type == val.ModuleInfo.Type && pair.Key.Name == val.Name);
+                    if (node.ElmIndSettings.Settings != null)
+                        keyValuePair2 = node.ElmIndSettings.Settings.FirstOrDefault((KeyValuePair<InstalledModule, IAutoGRAPHSettings[]> pair) => pair.Key.ModuleInfo.Type == val.ModuleInfo.Type && pair.Key.Name == val.Name);
                     if (!default(KeyValuePair<InstalledModule, IAutoGRAPHSettings[]>).Equals(keyValuePair2))
-                        e.ElmIndSettings.Settings[keyValuePair2.Key] = f.ElementSettings;
+                        node.ElmIndSettings.Settings[keyValuePair2.Key] = item.ElementSettings;
                     else
-                        e.ElmIndSettings.addSettings(val, f.ElementSettings, f.SettingsArrayIndex);
-                    e.fixModifiedSettings(SettingsType.ElementIndividual, val);
+                        node.ElmIndSettings.addSettings(val, item.ElementSettings, item.SettingsArrayIndex);
+                    node.fixModifiedSettings(SettingsType.ElementIndividual, val);
                     return;
                 }
-                if (f.Settings == null)
+                if (item.Settings == null)
                     return;
-                e.GrpIndSettings.addSettings(val, f.Settings, f.SettingsArrayIndex);
-                e.fixModifiedSettings(SettingsType.GroupIndividual, val);
+                node.GrpIndSettings.addSettings(val, item.Settings, item.SettingsArrayIndex);
+                node.fixModifiedSettings(SettingsType.GroupIndividual, val);
             }
         }
 
-        private void RemoveSettingsRecursive(TreeListNode e, OptionsTreeViewNode f)
+        private void RemoveSettingsRecursive(TreeListNode treeNode, OptionsTreeViewNode optionsNode)
         {
-            InstalledModule installedModule = (InstalledModule)f.iModule;
-            SettingsType optType = f.Type;
-            int settingsArrayIndex = f.SettingsArrayIndex;
-            foreach (TreeListNode current in e.Nodes)
+            InstalledModule installedModule = (InstalledModule)optionsNode.iModule;
+            SettingsType optType = optionsNode.Type;
+            int settingsArrayIndex = optionsNode.SettingsArrayIndex;
+            foreach (TreeListNode current in treeNode.Nodes)
             {
                 ElementTreeViewNode elementTreeViewNode = GetElementNode(current);
                 string[] securityOptName = BuildSecurityInfoMap(elementTreeViewNode).Keys.ToArray<string>();
@@ -171,7 +171,7 @@ namespace ZennoDor.UI
                 }
                 if (elementTreeViewNode.Type == GroupNodeType.Group)
                 {
-                    RemoveSettingsRecursive(current, f);
+                    RemoveSettingsRecursive(current, optionsNode);
                 }
             }
         }
@@ -254,15 +254,15 @@ namespace ZennoDor.UI
             }
         }
 
-        private bool MatchesSelectedElement(ElementTreeViewNode e, OptionsTreeViewNode f)
+        private bool MatchesSelectedElement(ElementTreeViewNode element, OptionsTreeViewNode optionsNode)
         {
-            if (e == null || e.ID != selectedElementId)
+            if (element == null || element.ID != selectedElementId)
             {
                 return false;
             }
-            if (f != null)
+            if (optionsNode != null)
             {
-                return f.ID == selectedOptionId;
+                return optionsNode.ID == selectedOptionId;
             }
             return false;
         }
