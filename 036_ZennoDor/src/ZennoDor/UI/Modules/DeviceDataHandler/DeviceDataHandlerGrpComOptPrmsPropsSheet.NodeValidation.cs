@@ -23,11 +23,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
     {
         private void UpdateValueEditorsEnabled(object sender, EventArgs e)
         {
-            System.Boolean g = !String.IsNullOrWhiteSpace(this.comboBoxEdit4.Text);
-            this.buttonEdit6.Enabled=g;
-            this.labelControl25.Enabled=g;
-            this.textEdit7.Enabled=g;
-            this.expressionLabel.Enabled=g;
+            System.Boolean hasValue = !String.IsNullOrWhiteSpace(this.comboBoxEdit4.Text);
+            this.buttonEdit6.Enabled=hasValue;
+            this.labelControl25.Enabled=hasValue;
+            this.textEdit7.Enabled=hasValue;
+            this.expressionLabel.Enabled=hasValue;
         }
 
         private void UpdatePageEnabled(object sender, EventArgs e)
@@ -37,11 +37,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
         private void UpdateListEditorsEnabled(object sender, EventArgs e)
         {
-            System.Boolean g = !String.IsNullOrWhiteSpace(this.comboBoxEdit8.Text);
-            this.buttonEdit12.Enabled=g;
-            this.labelControl44.Enabled=g;
-            this.listTextEdit.Enabled=g;
-            this.labelControl45.Enabled=g;
+            System.Boolean hasValue = !String.IsNullOrWhiteSpace(this.comboBoxEdit8.Text);
+            this.buttonEdit12.Enabled=hasValue;
+            this.labelControl44.Enabled=hasValue;
+            this.listTextEdit.Enabled=hasValue;
+            this.labelControl45.Enabled=hasValue;
         }
 
         private void OnFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
@@ -49,16 +49,16 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.BindNodeSettings();
             if (this.parametersTree.FocusedNode==null) {return;}
 
-            DeviceParametersGroup g = this.parametersTree.FocusedNode.Tag as DeviceParametersGroup;
-            if (g==null) {return;}
+            DeviceParametersGroup group = this.parametersTree.FocusedNode.Tag as DeviceParametersGroup;
+            if (group==null) {return;}
 
-            this.groupName=g.name;
+            this.groupName=group.name;
             this.infoText=null;
 
-            DeviceParameter i = g as DeviceParameter;
-            if (i==null) {return;}
+            DeviceParameter parameter = group as DeviceParameter;
+            if (parameter==null) {return;}
 
-            switch (i.list) {
+            switch (parameter.list) {
             case DevPrmsType.Constant:
                 this.infoText=global::ResourceStrings.DecryptString("", 59203);
                 break;
@@ -73,55 +73,55 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
         private void OnTypeChanging(object sender, ChangingEventArgs e)
         {
-            DeviceParameter g = this.GetFocusedParameter();
-            if (g==null) {return;}
+            DeviceParameter parameter = this.GetFocusedParameter();
+            if (parameter==null) {return;}
 
-            DeviceParameterType i = (DeviceParameterType)e.NewValue;
-            if (g.type==i) {return;}
+            DeviceParameterType newType = (DeviceParameterType)e.NewValue;
+            if (parameter.type==newType) {return;}
 
-            if (DeviceParameter.checkSettings(g.type, i) && XtraMessageBox.Show(this.str_ChangeTypeQuestion, this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question)!=DialogResult.OK) {
+            if (DeviceParameter.checkSettings(parameter.type, newType) && XtraMessageBox.Show(this.str_ChangeTypeQuestion, this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question)!=DialogResult.OK) {
                 e.Cancel=true;
                 return;
             }
 
-            g.type=i;
-            g.validateSettings();
-            this.parametersTree.FocusedNode.SetValue(this.typeColumn, i);
+            parameter.type=newType;
+            parameter.validateSettings();
+            this.parametersTree.FocusedNode.SetValue(this.typeColumn, newType);
             this.BindNodeSettings();
         }
 
         private void OnListChanging(object sender, ChangingEventArgs e)
         {
-            DeviceParameter y = this.GetFocusedParameter();
-            if (y==null) {return;}
+            DeviceParameter parameter = this.GetFocusedParameter();
+            if (parameter==null) {return;}
 
-            DevPrmsType i = (DevPrmsType)e.NewValue;
-            if (y.list==i) {return;}
+            DevPrmsType newList = (DevPrmsType)e.NewValue;
+            if (parameter.list==newList) {return;}
 
-            if (i==DevPrmsType.Measured || i==DevPrmsType.Calculated) {
-                IEnumerable<DeviceParameter> n;
+            if (newList==DevPrmsType.Measured || newList==DevPrmsType.Calculated) {
+                IEnumerable<DeviceParameter> parameters;
 
-                n=this.parametersTree.Nodes.Concat(this.parametersTree.Nodes.SelectMany((TreeListNode x) => x.Nodes))
+                parameters=this.parametersTree.Nodes.Concat(this.parametersTree.Nodes.SelectMany((TreeListNode x) => x.Nodes))
                     .Where((TreeListNode x) => x.Tag is DeviceParameter)
                     .Select((TreeListNode x) => (DeviceParameter)x.Tag);
-                switch (i) {
+                switch (newList) {
                 case DevPrmsType.Measured:
-                    n=n.Where((DeviceParameter p) => p.list==DevPrmsType.Measured);
+                    parameters=parameters.Where((DeviceParameter p) => p.list==DevPrmsType.Measured);
                     break;
 
                 case DevPrmsType.Calculated:
-                    n=n.Where((DeviceParameter p) => p.list==DevPrmsType.Calculated);
+                    parameters=parameters.Where((DeviceParameter p) => p.list==DevPrmsType.Calculated);
                     break;
                 }
-                if (n.Any((DeviceParameter p) => y.name!=null && p.name==y.name)) {
+                if (parameters.Any((DeviceParameter p) => parameter.name!=null && p.name==parameter.name)) {
                     XtraMessageBox.Show(this.str_RenameParameterInfo, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     e.Cancel=true;
                     return;
                 }
             }
 
-            y.list=i;
-            this.parametersTree.FocusedNode.SetValue(this.listColumn, i);
+            parameter.list=newList;
+            this.parametersTree.FocusedNode.SetValue(this.listColumn, newList);
             this.BindNodeSettings();
         }
 
@@ -130,45 +130,45 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             this.lastText=null;
             if (this.parametersTree.FocusedNode==null) {return;}
 
-            DeviceParametersGroup g = (DeviceParametersGroup)this.parametersTree.FocusedNode.Tag;
+            DeviceParametersGroup group = (DeviceParametersGroup)this.parametersTree.FocusedNode.Tag;
 
             if (this.parametersTree.FocusedColumn==this.captionColumn) {
-                g.caption=((Object)e.Value).ToString();
+                group.caption=((Object)e.Value).ToString();
                 return;
             }
 
             if (this.parametersTree.FocusedColumn==this.nameColumn) {
-                string i = e.Value!=null ? ((Object)e.Value).ToString():(String)null;
+                string newName = e.Value!=null ? ((Object)e.Value).ToString():(String)null;
                 this.Synchronizer.LoadGroupsFromTree(this.parametersTree);
-                string x = this.Synchronizer.checkParameterName(g.name, i, ParamGroupType.Regular, ((DeviceParameter)g).list);
-                if (string.IsNullOrEmpty(x)) {
-                    this.lastText=g.name;
-                    g.name=i;
-                    this.parametersTree.FocusedNode.SetValue(this.captionColumn, g.caption);
+                string nameError = this.Synchronizer.checkParameterName(group.name, newName, ParamGroupType.Regular, ((DeviceParameter)group).list);
+                if (string.IsNullOrEmpty(nameError)) {
+                    this.lastText=group.name;
+                    group.name=newName;
+                    this.parametersTree.FocusedNode.SetValue(this.captionColumn, group.caption);
                     return;
                 }
                 e.Valid=false;
-                e.ErrorText=x;
+                e.ErrorText=nameError;
                 return;
             }
 
             if (this.parametersTree.FocusedColumn==this.aliasColumn) {
-                DeviceParameter p = g as DeviceParameter;
-                if (p==null) {return;}
+                DeviceParameter parameter = group as DeviceParameter;
+                if (parameter==null) {return;}
 
-                string r = e.Value!=null ? ((Object)e.Value).ToString():(String)null;
-                string s = this.Synchronizer.checkParameterAlias(((DeviceParametersGroup)p).name, r, p.list);
-                if (String.IsNullOrEmpty(s)) {
-                    p.alias=r;
+                string newAlias = e.Value!=null ? ((Object)e.Value).ToString():(String)null;
+                string aliasError = this.Synchronizer.checkParameterAlias(((DeviceParametersGroup)parameter).name, newAlias, parameter.list);
+                if (String.IsNullOrEmpty(aliasError)) {
+                    parameter.alias=newAlias;
                     return;
                 }
                 e.Valid=false;
-                e.ErrorText=s;
+                e.ErrorText=aliasError;
                 return;
             }
 
             if (this.parametersTree.FocusedColumn==this.expressionColumn) {
-                ((DeviceParameter)g).expression=e.Value as string;
+                ((DeviceParameter)group).expression=e.Value as string;
             }
         }
     }
