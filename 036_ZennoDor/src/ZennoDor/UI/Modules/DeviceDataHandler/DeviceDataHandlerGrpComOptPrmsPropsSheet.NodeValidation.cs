@@ -133,12 +133,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             DeviceParametersGroup group = (DeviceParametersGroup)this.parametersTree.FocusedNode.Tag;
 
             if (this.parametersTree.FocusedColumn==this.captionColumn) {
-                group.caption=((Object)e.Value).ToString();
+                group.caption=e.Value.ToString();
                 return;
             }
 
             if (this.parametersTree.FocusedColumn==this.nameColumn) {
-                string newName = e.Value!=null ? ((Object)e.Value).ToString():(String)null;
+                string newName = e.Value!=null ? e.Value.ToString():null;
                 this.Synchronizer.LoadGroupsFromTree(this.parametersTree);
                 string nameError = this.Synchronizer.checkParameterName(group.name, newName, ParamGroupType.Regular, ((DeviceParameter)group).list);
                 if (string.IsNullOrEmpty(nameError)) {
@@ -156,7 +156,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 DeviceParameter parameter = group as DeviceParameter;
                 if (parameter==null) {return;}
 
-                string newAlias = e.Value!=null ? ((Object)e.Value).ToString():(String)null;
+                string newAlias = e.Value!=null ? e.Value.ToString():null;
                 string aliasError = this.Synchronizer.checkParameterAlias(((DeviceParametersGroup)parameter).name, newAlias, parameter.list);
                 if (String.IsNullOrEmpty(aliasError)) {
                     parameter.alias=newAlias;
