@@ -92,31 +92,31 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
                     int k = ElementTreeViewNodeExtenders.GetUniqueID(elementsNodes.Cast<ElementTreeListNode>().ToList());
                     var etln = new ElementTreeListNode();
-                    var mux = elementTree.AppendNode(etln, node);
-                    var aro = elementsNodes[mux.Id];
-                    aro.sourceInfo = itm;
+                    var treeNode = elementTree.AppendNode(etln, node);
+                    var sourceNode = elementsNodes[treeNode.Id];
+                    sourceNode.sourceInfo = itm;
 
                     if (!hasErr)
                     {
                         try
                         {
-                            aro.Name = (itm.dateTime == DateTime.MinValue) ? 
+                            sourceNode.Name = (itm.dateTime == DateTime.MinValue) ? 
                                 string.Format(SourceParameters[i].formatInPeriodMode, itm.filesCount) : 
                                 string.Format(SourceParameters[i].formatInFilesMode, itm.dateTime.ToString(FilterText), itm.dateTime.ToString(ExportPath));
                         }
                         catch
                         {
                             hasErr = true;
-                            aro.Name = str_Error;
+                            sourceNode.Name = str_Error;
                         }
                     }
                     else
                     {
-                        aro.Name = str_Error;
+                        sourceNode.Name = str_Error;
                     }
-                    aro.ID = k;
-                    aro.Type = GroupNodeType.ElementsNode;
-                    aro.ImageIndex = idx;
+                    sourceNode.ID = k;
+                    sourceNode.Type = GroupNodeType.ElementsNode;
+                    sourceNode.ImageIndex = idx;
                 }
 
                 elementTree.EndSort();
@@ -206,12 +206,12 @@ namespace ZennoDor.UI.Modules.ElementSelector
             }
 
             if (ColumnsEditForm == null) return;
-            Point gsp = elementTree.PointToClient(Control.MousePosition);
-            TreeListHitInfo htr = elementTree.CalcHitInfo(gsp);
-            switch (htr.HitInfoType)
+            Point point = elementTree.PointToClient(Control.MousePosition);
+            TreeListHitInfo hitInfo = elementTree.CalcHitInfo(point);
+            switch (hitInfo.HitInfoType)
             {
                 case HitInfoType.Column:
-                    ColumnsEditForm.HighlightColumn(htr.Column);
+                    ColumnsEditForm.HighlightColumn(hitInfo.Column);
                     break;
                 default:
                     ColumnsEditForm.HighlightColumn(null);
