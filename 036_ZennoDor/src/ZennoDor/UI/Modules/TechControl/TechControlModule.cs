@@ -26,7 +26,7 @@ namespace ZennoDor.UI.Modules.TechControl
             }
         }
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor e, GarraTix.ServerLog f, HostSetting g, Guid i)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
         {
         }
 
@@ -54,21 +54,21 @@ namespace ZennoDor.UI.Modules.TechControl
             return null;
         }
 
-        Guid GarraTix.UI.IViewer.GetCurrentGroupOrDevice(GarraTix.UI.IZennoDor e)
+        Guid GarraTix.UI.IViewer.GetCurrentGroupOrDevice(GarraTix.UI.IZennoDor shellProvider)
         {
             return Guid.Empty;
         }
 
-        Guid GarraTix.UI.IViewer.GetCurrentGroupOrGeoFence(GarraTix.UI.IZennoDor e)
+        Guid GarraTix.UI.IViewer.GetCurrentGroupOrGeoFence(GarraTix.UI.IZennoDor shellProvider)
         {
             return Guid.Empty;
         }
 
-        void GarraTix.UI.IViewer.SetZeroEntry(GarraTix.UI.IZennoDor e, int f, DateTime g, PositionType i, bool n, bool p, ReportTimeSpanAndType r)
+        void GarraTix.UI.IViewer.SetZeroEntry(GarraTix.UI.IZennoDor shellProvider, int fileID, DateTime udt, PositionType type, bool playerSync, bool canPassUpdates, ReportTimeSpanAndType skipTSandType)
         {
         }
 
-        void GarraTix.UI.IViewer.SetCurrentEntry(GarraTix.UI.IZennoDor e, int f, DateTime g, PositionType i, bool n, bool p, ReportTimeSpanAndType r)
+        void GarraTix.UI.IViewer.SetCurrentEntry(GarraTix.UI.IZennoDor shellProvider, int fileID, DateTime udt, PositionType type, bool playerSync, bool canPassUpdates, ReportTimeSpanAndType skipTSandType)
         {
         }
 
