@@ -62,7 +62,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
 
         #region IAutoGRAPHModule
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor e, GarraTix.UI.ServerLog f, HostSetting g, Guid i){}
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid){}
 
         public ModuleControl[] GetModuleControls(GarraTix.UI.IZennoDor baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {

@@ -16,7 +16,7 @@ namespace ZennoDor.UI.Modules.TechControl
         private Timer _timer;
         private TechControlPanel _tcControlPanel;
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor e, GarraTix.UI.ServerLog f, HostSetting g, Guid i)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
         {
         }
 
@@ -48,33 +48,33 @@ namespace ZennoDor.UI.Modules.TechControl
             return null;
         }
 
-        Guid GarraTix.UI.IViewer.GetCurrentGroupOrDevice(GarraTix.UI.IZennoDor e)
+        Guid GarraTix.UI.IViewer.GetCurrentGroupOrDevice(GarraTix.UI.IZennoDor shellProvider)
         {
             return Guid.Empty;
         }
 
-        Guid GarraTix.UI.IViewer.GetCurrentGroupOrGeoFence(GarraTix.UI.IZennoDor e)
+        Guid GarraTix.UI.IViewer.GetCurrentGroupOrGeoFence(GarraTix.UI.IZennoDor shellProvider)
         {
             return Guid.Empty;
         }
 
-        void GarraTix.UI.IViewer.SetZeroEntry(GarraTix.UI.IZennoDor e,
-            int f,
-            DateTime g,
-            PositionType i,
-            bool n,
-            bool p,
-            ReportTimeSpanAndType r)
+        void GarraTix.UI.IViewer.SetZeroEntry(GarraTix.UI.IZennoDor shellProvider,
+            int fileID,
+            DateTime udt,
+            PositionType type,
+            bool playerSync,
+            bool canPassUpdates,
+            ReportTimeSpanAndType skipTSandType)
         {
         }
 
-        void GarraTix.UI.IViewer.SetCurrentEntry(GarraTix.UI.IZennoDor e,
-            int f,
-            DateTime g,
-            PositionType i,
-            bool n,
-            bool p,
-            ReportTimeSpanAndType r)
+        void GarraTix.UI.IViewer.SetCurrentEntry(GarraTix.UI.IZennoDor shellProvider,
+            int fileID,
+            DateTime udt,
+            PositionType type,
+            bool playerSync,
+            bool canPassUpdates,
+            ReportTimeSpanAndType skipTSandType)
         {
         }
 

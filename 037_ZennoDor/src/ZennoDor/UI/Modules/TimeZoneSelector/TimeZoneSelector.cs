@@ -20,8 +20,8 @@ namespace ZennoDor.UI.Modules.TimeZoneSelector
         /// <summary>
         /// Nothing is logged to the server by this module.
         /// </summary>
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor e,
-                GarraTix.UI.ServerLog f, HostSetting g, Guid i)
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog(GarraTix.UI.IZennoDor shellProvider,
+                GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
         {
         }
 
