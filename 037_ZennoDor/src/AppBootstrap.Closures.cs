@@ -78,9 +78,9 @@ internal static partial class AppBootstrap
 			return e;
 		}
 
-		internal int? GetElementSerialNumber(Guid e, ElementType f)
+		internal int? GetElementSerialNumber(Guid elementGuid, ElementType elementType)
 		{
-			return Settings.GetSerialNumber(e, f);
+			return Settings.GetSerialNumber(elementGuid, elementType);
 		}
 
 		internal ILocale CreateLocale(IResolverContext e)

@@ -263,12 +263,12 @@ namespace ZennoDor.UI.Modules.ElementSelector
         /// <summary>
         /// This method sets the route status of the focused element and requests its data.
         /// </summary>
-        private void SetRouteStatus2(GarraTix.IZennoDor e, int f)
+        private void SetRouteStatus2(GarraTix.IZennoDor shell, int status)
         {
             if (!(elementTree.GetDataRecordByNode(elementTree.FocusedNode) is ElementTreeListNode deviceNode))
                 return;
 
-            GroupOrElementInfo currentDeviceNodeInfo = e.GetElementNodeInfo(ElementType.Device, GetNodeGuid(deviceNode));
+            GroupOrElementInfo currentDeviceNodeInfo = shell.GetElementNodeInfo(ElementType.Device, GetNodeGuid(deviceNode));
             GroupOrElementInfo newDeviceNodeInfo = currentDeviceNodeInfo;
 
             if (newDeviceNodeInfo == null) return;
@@ -278,8 +278,8 @@ namespace ZennoDor.UI.Modules.ElementSelector
             {
                 case GroupNodeType.Group:
                 case GroupNodeType.DataFile:
-                    ((IDeviceSelectorProvider)e.DeviceSelector).SetRouteStatus(newDeviceNodeInfo.GUID, f);
-                    ((IDeviceSelectorProvider)e.DeviceSelector).RequestDataForElements(new[] { newDeviceNodeInfo });
+                    ((IDeviceSelectorProvider)shell.DeviceSelector).SetRouteStatus(newDeviceNodeInfo.GUID, status);
+                    ((IDeviceSelectorProvider)shell.DeviceSelector).RequestDataForElements(new[] { newDeviceNodeInfo });
                     break;
             }
         }

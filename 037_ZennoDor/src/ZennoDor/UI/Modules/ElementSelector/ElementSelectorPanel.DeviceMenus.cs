@@ -82,7 +82,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             this.elementTree.EndSort();
         }
 
-        internal void RebuildDeviceMenu(IZennoDor e, LookUpEditItem[] f)
+        internal void RebuildDeviceMenu(IZennoDor shell, LookUpEditItem[] items)
         {
             if (elementType != ElementType.Scheme)
                 return;
@@ -98,9 +98,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
             }
 
             // A null device list leaves the menu empty after clearing.
-            if (f != null)
+            if (items != null)
             {
-                foreach (var i in f)
+                foreach (var i in items)
                 {
                     var j = new BarButtonItem();
                     var cvb = this.barManager.Images as DevExpress.Utils.ImageCollection;

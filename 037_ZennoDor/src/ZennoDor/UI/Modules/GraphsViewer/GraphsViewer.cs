@@ -32,7 +32,7 @@ namespace ZennoDor.UI.Modules.GraphsViewer
             return null;
         }
 
-        void GarraTix.UI.IAutoGRAPHModule.ServerLog( GarraTix.UI.IZennoDor e, GarraTix.UI.ServerLog f, HostSetting g, Guid i ) { }
+        void GarraTix.UI.IAutoGRAPHModule.ServerLog( GarraTix.UI.IZennoDor shellProvider, GarraTix.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid ) { }
 
         public override void refresh( GarraTix.IZennoDor shellProvider )
         {
