@@ -56,15 +56,15 @@ internal static partial class AppBootstrap
 
     internal int? GetSerialNumber(Guid elementGuid, ElementType elementType) => AppSettings.GetSerialNumber(elementGuid, elementType);
 
-    internal ILocale CreateLocale(IResolverContext e) => (ILocale) new LocaleImpl(null, MainWindow, ZennoDor.Classes.GlobalSettingsConstructor.availableModules);
+    internal ILocale CreateLocale(IResolverContext e) => new LocaleImpl(null, MainWindow, ZennoDor.Classes.GlobalSettingsConstructor.availableModules);
 
-    internal IDataViewerFormatters CreateDataViewerFormatters(IResolverContext e) => (IDataViewerFormatters) new DataViewerFormatters(e.Resolve<ILocale>().LocalizationStorage.CommonFields, (IAddressBaseProvider) new AddressBaseProvider());
+    internal IDataViewerFormatters CreateDataViewerFormatters(IResolverContext e) => new DataViewerFormatters(e.Resolve<ILocale>().LocalizationStorage.CommonFields, new AddressBaseProvider());
 
-    internal IStageHintRenderer CreateStageHintRenderer(IResolverContext e) => (IStageHintRenderer) new StageHintRenderer(e.Resolve<IDataViewerFormatters>());
+    internal IStageHintRenderer CreateStageHintRenderer(IResolverContext e) => new StageHintRenderer(e.Resolve<IDataViewerFormatters>());
 
     internal BaseMemberStorage CreateMemberStorage(IResolverContext e) => new BaseMemberStorage(e.Resolve<ILogger>(), e.Resolve<ILocale>().LocalizationStorage);
 
-    internal ITimeZoneProvider CreateTimeZoneProvider(IResolverContext e) => (ITimeZoneProvider) new FixedTimeZoneProvider(TimeZoneInfo.Local);
+    internal ITimeZoneProvider CreateTimeZoneProvider(IResolverContext e) => new FixedTimeZoneProvider(TimeZoneInfo.Local);
 
     internal ISchemeItemsStorage CreateSchemeItemsStorage(IResolverContext e)
     {
@@ -79,7 +79,7 @@ internal static partial class AppBootstrap
       return MessagePackSerializer.Get<AutoGRAPHSettings[]>(e.Resolve<SerializationContext>());
     }
 
-    internal ISchemeSerializer CreateSchemeSerializer(IResolverContext e) => (ISchemeSerializer) new SharpSchemeSerializer(ZennoDor.Classes.GlobalSettings.serializerXmlSettings);
+    internal ISchemeSerializer CreateSchemeSerializer(IResolverContext e) => new SharpSchemeSerializer(ZennoDor.Classes.GlobalSettings.serializerXmlSettings);
 
     // The schemes in the schemes folder, one content store each (as 037's, which adds the backups and the old format).
     internal ISchemeStorage CreateSchemeStorage(IResolverContext e)
@@ -91,7 +91,7 @@ internal static partial class AppBootstrap
       return new LogTimeSchemeStorage(logger, new ZennoDor.UI.SchemeStorage.CombinedSchemeStorage(logger, quantSchemeStorage));
     }
 
-    internal ILogger CreateLogger(IResolverContext e) => (ILogger) new GarraTix.Logger.ConstPrefixLogger(e.Resolve<ILogger>(), "<SchemeIO>");
+    internal ILogger CreateLogger(IResolverContext e) => new GarraTix.Logger.ConstPrefixLogger(e.Resolve<ILogger>(), "<SchemeIO>");
 
     internal bool EndsWithSuffix(string e) => e.EndsWith(".xml");
 
