@@ -56,42 +56,42 @@ internal static partial class AppBootstrap
 
     internal int? GetSerialNumber(Guid elementGuid, ElementType elementType) => AppSettings.GetSerialNumber(elementGuid, elementType);
 
-    internal ILocale CreateLocale(IResolverContext e) => new LocaleImpl(null, MainWindow, ZennoDor.Classes.GlobalSettingsConstructor.availableModules);
+    internal ILocale CreateLocale(IResolverContext resolver) => new LocaleImpl(null, MainWindow, ZennoDor.Classes.GlobalSettingsConstructor.availableModules);
 
-    internal IDataViewerFormatters CreateDataViewerFormatters(IResolverContext e) => new DataViewerFormatters(e.Resolve<ILocale>().LocalizationStorage.CommonFields, new AddressBaseProvider());
+    internal IDataViewerFormatters CreateDataViewerFormatters(IResolverContext resolver) => new DataViewerFormatters(resolver.Resolve<ILocale>().LocalizationStorage.CommonFields, new AddressBaseProvider());
 
-    internal IStageHintRenderer CreateStageHintRenderer(IResolverContext e) => new StageHintRenderer(e.Resolve<IDataViewerFormatters>());
+    internal IStageHintRenderer CreateStageHintRenderer(IResolverContext resolver) => new StageHintRenderer(resolver.Resolve<IDataViewerFormatters>());
 
-    internal BaseMemberStorage CreateMemberStorage(IResolverContext e) => new BaseMemberStorage(e.Resolve<ILogger>(), e.Resolve<ILocale>().LocalizationStorage);
+    internal BaseMemberStorage CreateMemberStorage(IResolverContext resolver) => new BaseMemberStorage(resolver.Resolve<ILogger>(), resolver.Resolve<ILocale>().LocalizationStorage);
 
-    internal ITimeZoneProvider CreateTimeZoneProvider(IResolverContext e) => new FixedTimeZoneProvider(TimeZoneInfo.Local);
+    internal ITimeZoneProvider CreateTimeZoneProvider(IResolverContext resolver) => new FixedTimeZoneProvider(TimeZoneInfo.Local);
 
-    internal ISchemeItemsStorage CreateSchemeItemsStorage(IResolverContext e)
+    internal ISchemeItemsStorage CreateSchemeItemsStorage(IResolverContext resolver)
     {
-      ILogger logger = e.Resolve<ILogger>();
-      FullSchemeFileNameGenerator generator = e.Resolve<FullSchemeFileNameGenerator>();
+      ILogger logger = resolver.Resolve<ILogger>();
+      FullSchemeFileNameGenerator generator = resolver.Resolve<FullSchemeFileNameGenerator>();
       return new SchemeItemsStorage(new FilesSchemeContentStorage(logger, generator), new FilesSchemeContentStorage(logger, new SyncFullSchemeFileNameGenerator(generator)));
     }
 
     internal MessagePackSerializer<AutoGRAPHSettings[]> CreateSettingsSerializer(
-      IResolverContext e)
+      IResolverContext resolver)
     {
-      return MessagePackSerializer.Get<AutoGRAPHSettings[]>(e.Resolve<SerializationContext>());
+      return MessagePackSerializer.Get<AutoGRAPHSettings[]>(resolver.Resolve<SerializationContext>());
     }
 
-    internal ISchemeSerializer CreateSchemeSerializer(IResolverContext e) => new SharpSchemeSerializer(ZennoDor.Classes.GlobalSettings.serializerXmlSettings);
+    internal ISchemeSerializer CreateSchemeSerializer(IResolverContext resolver) => new SharpSchemeSerializer(ZennoDor.Classes.GlobalSettings.serializerXmlSettings);
 
     // The schemes in the schemes folder, one content store each (as 037's, which adds the backups and the old format).
-    internal ISchemeStorage CreateSchemeStorage(IResolverContext e)
+    internal ISchemeStorage CreateSchemeStorage(IResolverContext resolver)
     {
-      ILogger logger = e.Resolve<ILogger>();
-      FullSchemeFileNameGenerator generator = e.Resolve<FullSchemeFileNameGenerator>();
+      ILogger logger = resolver.Resolve<ILogger>();
+      FullSchemeFileNameGenerator generator = resolver.Resolve<FullSchemeFileNameGenerator>();
       var quantSchemeStorage = new ZennoDor.UI.SchemeStorage.QuantSchemeStorage(logger, generator, new FilesSchemeContentStorage(logger, generator),
-        new FilesSchemeContentStorage(logger, new SyncFullSchemeFileNameGenerator(generator)), e.Resolve<ISchemeSerializer>(), e.Resolve<IElementSerializer>());
+        new FilesSchemeContentStorage(logger, new SyncFullSchemeFileNameGenerator(generator)), resolver.Resolve<ISchemeSerializer>(), resolver.Resolve<IElementSerializer>());
       return new LogTimeSchemeStorage(logger, new ZennoDor.UI.SchemeStorage.CombinedSchemeStorage(logger, quantSchemeStorage));
     }
 
-    internal ILogger CreateLogger(IResolverContext e) => new GarraTix.Logger.ConstPrefixLogger(e.Resolve<ILogger>(), "<SchemeIO>");
+    internal ILogger CreateLogger(IResolverContext resolver) => new GarraTix.Logger.ConstPrefixLogger(resolver.Resolve<ILogger>(), "<SchemeIO>");
 
     internal bool EndsWithSuffix(string e) => e.EndsWith(".xml");
 
