@@ -133,7 +133,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
             });
             GetProxyResult getProxyResult2 = TryReadSystemProxy();
             if (getProxyResult2 == null)
-              return (IProxyClient) new Socks.NoProxyClient();
+              return new Socks.NoProxyClient();
             return Socks.ProxyClientFactory.Create(Socks.ProxyType.Socks5, getProxyResult2.Host.ProxyHost, getProxyResult2.Host.ProxyPort, getProxyResult1.Credentials.ToProxyCredential());
           }
           this._logger.LogTrace("An socket proxy connection it establish on a server, target:{0} using {1}:{2}/{3}:{4}/{5}", new object[6]
@@ -152,7 +152,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
       {
         target
       });
-      return (IProxyClient) new Socks.NoProxyClient();
+      return new Socks.NoProxyClient();
     }
 
     public WebClient CreateWebClient(ProxyTarget target)
