@@ -130,7 +130,7 @@ public partial class EventLogForm : XtraForm
     private void InitializeComponent()
     {
         DockingContainer dockingContainer = new DockingContainer();
-        this.m_Container = (IContainer)new System.ComponentModel.Container();
+        this.m_Container = new System.ComponentModel.Container();
         this.documentManager1 = new DocumentManager(this.m_Container);
         this.tabbedView1 = new TabbedView(this.m_Container);
         this.documentGroup1 = new DocumentGroup(this.m_Container);

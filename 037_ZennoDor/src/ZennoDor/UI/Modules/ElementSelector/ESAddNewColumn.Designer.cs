@@ -29,7 +29,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new Container();
+      this.components = new Container();
       this.groupParameters = new GroupControl();
       this.labelName = new LabelControl();
       this.edImage = new ImageComboBoxEdit();

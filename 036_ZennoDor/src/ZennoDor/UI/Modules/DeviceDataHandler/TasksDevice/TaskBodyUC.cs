@@ -216,7 +216,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
 
         private void InitializeComponent()
         {
-            this.components = (IContainer) new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             this.gridControl = new GridControl();
             this.bindingSource = new BindingSource(this.components);
             this.gridView = new GridView();

@@ -75,7 +75,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
     private void InitializeComponent()
     {
       ComponentResourceManager e = new ComponentResourceManager(typeof (DrivingQualityBooleanUC));
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
 
         this.periodLabel = new DevExpress.XtraEditors.LabelControl();
       this.contentPanel = new DevExpress.XtraEditors.PanelControl();
