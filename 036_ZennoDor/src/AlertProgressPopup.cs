@@ -55,7 +55,7 @@ class AlertProgressPopup : IAsyncProgressPopup
             {
                 try
                 {
-                    AppBootstrap.MainWindow.Invoke((Action<int>)AmsProgressPopup_MaxValue_Set, value);
+                    AppBootstrap.MainWindow.Invoke(AmsProgressPopup_MaxValue_Set, value);
                 }
                 catch
                 {
@@ -73,7 +73,7 @@ class AlertProgressPopup : IAsyncProgressPopup
             {
                 try
                 {
-                    AppBootstrap.MainWindow.Invoke((Action<string>)AmsProgressPopup_Text_Set, value);
+                    AppBootstrap.MainWindow.Invoke(AmsProgressPopup_Text_Set, value);
                 }
                 catch
                 {
@@ -91,7 +91,7 @@ class AlertProgressPopup : IAsyncProgressPopup
             {
                 try
                 {
-                    AppBootstrap.MainWindow.Invoke((Action<string>)AmsProgressPopup_Caption_Set, value);
+                    AppBootstrap.MainWindow.Invoke(AmsProgressPopup_Caption_Set, value);
                 }
                 catch
                 {
@@ -109,7 +109,7 @@ class AlertProgressPopup : IAsyncProgressPopup
             {
                 try
                 {
-                    AppBootstrap.MainWindow.Invoke((Action<int>)AmsProgressPopup_Position_Set, value);
+                    AppBootstrap.MainWindow.Invoke(AmsProgressPopup_Position_Set, value);
                 }
                 catch
                 {
@@ -127,7 +127,7 @@ class AlertProgressPopup : IAsyncProgressPopup
             {
                 try
                 {
-                    AppBootstrap.MainWindow.Invoke((Action<string>)AmsProgressPopup_ProgressTooltip_Set, value);
+                    AppBootstrap.MainWindow.Invoke(AmsProgressPopup_ProgressTooltip_Set, value);
                 }
                 catch
                 {
@@ -145,7 +145,7 @@ class AlertProgressPopup : IAsyncProgressPopup
             {
                 try
                 {
-                    AppBootstrap.MainWindow.Invoke((Action<bool>)AmsProgressPopup_ShowTitle_Set, value);
+                    AppBootstrap.MainWindow.Invoke(AmsProgressPopup_ShowTitle_Set, value);
                 }
                 catch
                 {
@@ -163,7 +163,7 @@ class AlertProgressPopup : IAsyncProgressPopup
             {
                 try
                 {
-                    AppBootstrap.MainWindow.Invoke((Action<bool>)AmsProgressPopup_ButtonEnabled_Set, value);
+                    AppBootstrap.MainWindow.Invoke(AmsProgressPopup_ButtonEnabled_Set, value);
                 }
                 catch
                 {
@@ -181,7 +181,7 @@ class AlertProgressPopup : IAsyncProgressPopup
             {
                 try
                 {
-                    AppBootstrap.MainWindow.Invoke((Action<bool>)AmsProgressPopup_ButtonVisible_Set, value);
+                    AppBootstrap.MainWindow.Invoke(AmsProgressPopup_ButtonVisible_Set, value);
                 }
                 catch
                 {
@@ -307,7 +307,7 @@ class AlertProgressPopup : IAsyncProgressPopup
 
         // Reset before showing so a cancel from a previous run does not carry over.
         _CancelRequested = false;
-        AppBootstrap.MainWindow.Invoke((Action<AlertInfo>)AmsProgressPopup_Show,
+        AppBootstrap.MainWindow.Invoke(AmsProgressPopup_Show,
             new AlertInfo(text, caption) { Tag = cancelButtonText });
         return true;
     }
@@ -318,7 +318,7 @@ class AlertProgressPopup : IAsyncProgressPopup
         {
             try
             {
-                AppBootstrap.MainWindow.Invoke((Action)AmsProgressPopup_Close);
+                AppBootstrap.MainWindow.Invoke(AmsProgressPopup_Close);
             }
             catch
             {

@@ -218,7 +218,7 @@ internal static partial class AppBootstrap
             {
                 XmlDocument XAllInDoc = new XmlDocument();
                 XAllInDoc.Load(pathToFile);
-                XInSchemeUserRightsAdminSettings = (XAllInDoc.DocumentElement == null ? (XmlElement)null : ((XmlElement)XAllInDoc.DocumentElement["userSettings"]));
+                XInSchemeUserRightsAdminSettings = (XAllInDoc.DocumentElement == null ? null : XAllInDoc.DocumentElement["userSettings"]);
             }
             catch (Exception)
             {

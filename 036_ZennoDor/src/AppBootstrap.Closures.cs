@@ -176,7 +176,7 @@ internal static partial class AppBootstrap
 
     internal void ShowRenameDialog()
     {
-      this.RenameForm.ShowDialog((IWin32Window) MainWindow);
+      this.RenameForm.ShowDialog(MainWindow);
     }
   }
 
@@ -249,7 +249,7 @@ internal static partial class AppBootstrap
     public bool UseAlternate;
     public Func<ModuleCaption, Control> ControlGetter;
 
-    internal Control SelectControl(ModuleCaption e) => !this.UseAlternate ? (Control) e.HostControl : (Control) e.PanelControl;
+    internal Control SelectControl(ModuleCaption e) => !this.UseAlternate ? e.HostControl : e.PanelControl;
   }
 
   private sealed class FloatingDocumentMatcher
@@ -264,7 +264,7 @@ internal static partial class AppBootstrap
     public bool UseAlternate;
     public Func<ModuleCaption, Control> ControlGetter;
 
-    internal Control SelectControl(ModuleCaption e) => !this.UseAlternate ? (Control) e.HostControl : (Control) e.PanelControl;
+    internal Control SelectControl(ModuleCaption e) => !this.UseAlternate ? e.HostControl : e.PanelControl;
   }
 
   private sealed class ElementFilterContext
@@ -273,7 +273,7 @@ internal static partial class AppBootstrap
 
     internal bool ContainsGroupGuid(GroupStore e) => this.GuidList.Contains(e.GUID);
 
-    internal bool ContainsElementGroupGuid(ElementStore e) => this.GuidList.Contains(((GroupStore) e).GUID);
+    internal bool ContainsElementGroupGuid(ElementStore e) => this.GuidList.Contains(e.GUID);
   }
 
   [StructLayout(LayoutKind.Auto)]

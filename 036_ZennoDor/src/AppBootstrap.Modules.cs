@@ -159,7 +159,7 @@ internal static partial class AppBootstrap
             if (tag != null && !tag.Item1.deleted)
                 nextModule = tag.Item1;
         }
-        if ((object)AppSettings.activeModule == nextModule) return;
+        if (AppSettings.activeModule == nextModule) return;
         AppSettings.activeModule = nextModule;
         if (domainChanged)
         {

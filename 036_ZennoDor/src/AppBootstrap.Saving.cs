@@ -64,7 +64,7 @@ internal static partial class AppBootstrap
 				IndividualCaption = MainWindow.DefaultDesktopName
 			}.CreateStore();
 		}
-		return StoreExtensions.BuildDesktopStore((ZennoDor.Classes.GlobalSettings)AppSettings, MainWindow, FullScreenWindow, caption);
+		return StoreExtensions.BuildDesktopStore(AppSettings, MainWindow, FullScreenWindow, caption);
 	}
 
 	internal static void RemoveScheme(ZennoDor.AGScheme scheme)
@@ -221,8 +221,8 @@ internal static partial class AppBootstrap
 		args[1] = scheme.GUID.ToString();
 		args[2] = AppSettings.GetElementsCountsForLogger();
 		ZennoDor.Classes.GlobalSettings.LogInfo(format, args);
-		ZennoDor.SchemeStore schemeStore = StoreExtensions.BuildSchemeStore((ZennoDor.Classes.GlobalSettings)AppSettings, MainWindow, FullScreenWindow);
-		ZennoDor.SecurityStore securityStore = StoreExtensions.BuildSecurityStore((ZennoDor.Classes.GlobalSettings)AppSettings);
+		ZennoDor.SchemeStore schemeStore = StoreExtensions.BuildSchemeStore(AppSettings, MainWindow, FullScreenWindow);
+		ZennoDor.SecurityStore securityStore = StoreExtensions.BuildSecurityStore(AppSettings);
 		ZennoDor.SchemeOpeningResult openingResult = CreateSchemeOpeningResult(schemeStore, securityStore, AppSettings);
 		return TrySaveScheme(scheme.GUID, openingResult);
 	}

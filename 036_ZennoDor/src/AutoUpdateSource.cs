@@ -181,7 +181,7 @@ sealed class AutoUpdateSource : UpdaterBase
 
 	private bool OnProgressFile(string f, int p, int pos, int count, object o)
 	{
-		if (RaisePackageValidating(o as VersionApplicationPackage, pos, count, (int)((double)pos / (double)count * 100)) == false)
+		if (RaisePackageValidating(o as VersionApplicationPackage, pos, count, (int)(pos / (double)count * 100)) == false)
 		{
 			Error = new Exception(ResourceStrings.DecryptString("", 59256), Error);
 

@@ -31,7 +31,7 @@ internal sealed class ComRegistrationHelper
         }
         catch (Exception e)
         {
-            GlobalSettings.LogError(ResourceStrings.DecryptString("", 60099) + e.Message, e, (InstalledModule)null);
+            GlobalSettings.LogError(ResourceStrings.DecryptString("", 60099) + e.Message, e, null);
         }
     }
 

@@ -86,7 +86,7 @@ internal class ConnectionManager
 			};
 			IUserCredentials userCredentials = UserCredentialsBase.CreateUserCredentials(info.WinAuth, info.Login, info.Password, false);
 			IDataLoader dataLoader = loaderCreator.Create(server, userCredentials, 30000, -1);
-			new ShellProvider().ProxyProvider.AttachProxyTo((IProxyable)dataLoader, ProxyTarget.ConnectionForm);
+			new ShellProvider().ProxyProvider.AttachProxyTo(dataLoader, ProxyTarget.ConnectionForm);
 			return dataLoader;
 		}
 		catch (ArgumentNullException)

@@ -81,7 +81,7 @@ namespace ZennoDor.UI.FastReportsExtFunctions
                 return null;
             var index = shellProvider.GetElementNodes(ElementType.Device, default(Guid), true)
                 .Where(n => n.Type == GroupNodeType.Group).Select(n => n.GUID).ToList().IndexOf(parent.GUID);
-            return index < 0 ? (int?)null : index;
+            return index < 0 ? null : index;
         }
     }
 }

@@ -96,11 +96,11 @@ sealed partial class OnlineDeviceLoader
         internal bool ReportChunkProgress(string fileName, int id, int received, int total, object tag)
         {
             PDeviceItem item = this.owner.Context[id];
-            item.Percent = (int)((double)received / (double)total * 100d);
+            item.Percent = (int)(received / (double)total * 100d);
             item.Recv = received;
             this.owner.Context.RefreshItem(item);
             if (received == total)
-                Interlocked.Add(ref this.totalBytes, (long)total);
+                Interlocked.Add(ref this.totalBytes, total);
             Thread.Sleep(0);
             return !this.owner.ShutdownEvent.WaitOne(0);
         }

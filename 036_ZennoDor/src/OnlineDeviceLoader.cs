@@ -220,7 +220,7 @@ sealed partial class OnlineDeviceLoader : ServerLoader, IServerLoader
         }
         catch (Exception e)
         {
-            GlobalSettings.LogWarn(ResourceStrings.DecryptString("", 62867), e, (ZennoDor.InstalledModule)null);
+            GlobalSettings.LogWarn(ResourceStrings.DecryptString("", 62867), e, null);
             return false;
         }
     }
@@ -247,7 +247,7 @@ sealed partial class OnlineDeviceLoader : ServerLoader, IServerLoader
         state.chunkCount = state.requests.Length / state.chunkSize + (state.requests.Length % state.chunkSize != 0 ? 1 : 0);
         state.anySucceeded = false;
         this.Context.SetItems(state.requests
-            .Select(r => new PDeviceItem(((IDPassPair)r).ID, (ServerDeviceItem)r.Tag, r.lastFileName, (int)r.lastFileLength))
+            .Select(r => new PDeviceItem(r.ID, (ServerDeviceItem)r.Tag, r.lastFileName, (int)r.lastFileLength))
             .GroupBy(item => item.Serial)
             .ToDictionary(g => g.Key, g => g.First()));
         state.totalBytes = 0;
@@ -257,7 +257,7 @@ sealed partial class OnlineDeviceLoader : ServerLoader, IServerLoader
             state.requests = this.BuildRequests(state.useFlag);
             foreach (RequestData request in state.requests)
             {
-                PDeviceItem item = this.Context[((IDPassPair)request).ID];
+                PDeviceItem item = this.Context[request.ID];
                 item.State = (int)DeviceItemState.Waiting;
                 item.Recv = 0;
                 this.Context.RefreshItem(item);
@@ -292,7 +292,7 @@ sealed partial class OnlineDeviceLoader : ServerLoader, IServerLoader
         DateTime spendTime = DateTime.Now;
         bool completed = false;
         this.Context.SetItems(data
-            .Select(r => new PDeviceItem(((IDPassPair)r).ID, (ServerDeviceItem)r.Tag, r.lastFileName, (int)r.lastFileLength))
+            .Select(r => new PDeviceItem(r.ID, (ServerDeviceItem)r.Tag, r.lastFileName, (int)r.lastFileLength))
             .GroupBy(item => item.Serial)
             .ToDictionary(g => g.Key, g => g.First()));
         progress.bytesTransferred = 0;
@@ -306,7 +306,7 @@ sealed partial class OnlineDeviceLoader : ServerLoader, IServerLoader
             //@ Установка состояния ожидания
             foreach (RequestData request in data)
             {
-                PDeviceItem item = this.Context[((IDPassPair)request).ID];
+                PDeviceItem item = this.Context[request.ID];
                 item.Recv = 0;
                 item.State = (int)DeviceItemState.Waiting;
                 this.Context.RefreshItem(item);
@@ -508,11 +508,11 @@ sealed partial class OnlineDeviceLoader : ServerLoader, IServerLoader
         internal bool ReportFileProgress(string fileName, int id, int received, int total, object tag)
         {
             PDeviceItem item = this.owner.Context[id];
-            item.Percent = (int)((double)received / (double)total * 100d);
+            item.Percent = (int)(received / (double)total * 100d);
             item.Recv = received;
             this.owner.Context.RefreshItem(item);
             if (received == total)
-                Interlocked.Add(ref this.bytesTransferred, (long)total);
+                Interlocked.Add(ref this.bytesTransferred, total);
             Thread.Sleep(0);
             return !this.owner.ShutdownEvent.WaitOne(0);
         }

@@ -90,7 +90,7 @@ internal sealed partial class OnlineServerLoader : ServerLoader, IServerLoader
                         device.LastFileName = Path.GetFileNameWithoutExtension(src.Name).Substring(8);
                         device.Recv = (int)src.Length;
                         device.RecvTotal += (int)src.Length;
-                        device.Percent = (int)((double)device.RecvTotal / (double)size * 100);
+                        device.Percent = (int)(device.RecvTotal / (double)size * 100);
                         this.Context.RefreshItem(device);
                         if (deviceItem.SortData)
                         {

@@ -41,7 +41,7 @@ internal override Task<UploadOperationBase> ExecuteAsync(string[] args, DesktopS
 		TargetUri = new Uri(BaseUrl.NormalizeServerUrl(Port, MultipartUploadPath))
 	};
 	ProgressPopup.ButtonVisible = true;
-	ProgressPopup.Show(ContentType, ((MultiCaption)AppBootstrap.AppSettings.CurrentScheme).Caption, RequestMethod);
+	ProgressPopup.Show(ContentType, AppBootstrap.AppSettings.CurrentScheme.Caption, RequestMethod);
 	return Task.Factory.StartNew(continuation.CreateZipStream, token)
 		.ContinueWith(task =>
 		{
@@ -57,7 +57,7 @@ internal void PrepareUpload(WebClient client, int length)
 	unitProcessedEvent.Reset();
 	ProgressPopup.OnCancelClick += OnUnitProcessed;
 	ProgressPopup.ButtonVisible = true;
-	ProgressPopup.Show(ContentType, ((MultiCaption)AppBootstrap.AppSettings.CurrentScheme).Caption, RequestMethod);
+	ProgressPopup.Show(ContentType, AppBootstrap.AppSettings.CurrentScheme.Caption, RequestMethod);
 	ProgressPopup.Maximum = length;
 	ProgressPopup.Value = 0;
 }
@@ -120,11 +120,11 @@ private static void ShowError(string message)
 private void SendUploadCompleted(WebClient client)
 {
 	ProgressPopup.ButtonVisible = false;
-	ProgressPopup.Show(BaseUrl, ProgressMessage, (string)null);
+	ProgressPopup.Show(BaseUrl, ProgressMessage, null);
 	client.Headers.Remove(ResourceStrings.DecryptString("", 60888));
 	client.Headers.Remove(ResourceStrings.DecryptString("", 60922));
 	client.Headers.Remove(ResourceStrings.DecryptString("", 57430));
-	client.Headers.Add(ResourceStrings.DecryptString("", 57888), ((MultiCaption)AppBootstrap.AppSettings.CurrentScheme).Caption.ToBase64());
+	client.Headers.Add(ResourceStrings.DecryptString("", 57888), AppBootstrap.AppSettings.CurrentScheme.Caption.ToBase64());
 	client.Headers.Add(ResourceStrings.DecryptString("", 61039), (!AppBootstrap.AppSettings.CurrentScheme.NewFormat) ? ResourceStrings.DecryptString("", 61134) : ResourceStrings.DecryptString("", 61822));
 	client.UploadDataCompleted += OnUploadDataCompleted;
 	client.UploadDataAsync(new Uri(BaseUrl.NormalizeServerUrl(Port, ResourceStrings.DecryptString("", 61189))), new byte[0]);
@@ -199,7 +199,7 @@ private void OnUploadDataCompleted(object sender, UploadDataCompletedEventArgs e
 	}
 	if (schemaOperationResult != null && schemaOperationResult.ok)
 	{
-		AppBootstrap.MainWindow.ShowPopup(PopupTitle, string.Format(SuccessMessageFormat + Environment.NewLine, UserName, ((MultiCaption)AppBootstrap.AppSettings.CurrentScheme).Caption, Environment.NewLine), PopupType.Info, null);
+		AppBootstrap.MainWindow.ShowPopup(PopupTitle, string.Format(SuccessMessageFormat + Environment.NewLine, UserName, AppBootstrap.AppSettings.CurrentScheme.Caption, Environment.NewLine), PopupType.Info, null);
 		return;
 	}
 	DevExpress.XtraEditors.XtraMessageBox.Show((schemaOperationResult == null) ? ErrorMessagePrefix : schemaOperationResult.msg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);

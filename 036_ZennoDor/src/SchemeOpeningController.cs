@@ -509,7 +509,7 @@ internal partial class SchemeOpeningController
         {
             // Выставление имени макета по умолчанию
 
-            if (((DesktopStore)schemeStorage).LayoutCaption is null)
+            if (schemeStorage.LayoutCaption is null)
             {
                 var multiCaption = new MultiCaption
                 {
@@ -517,7 +517,7 @@ internal partial class SchemeOpeningController
                     IndividualCaption = mainForm.DefaultDesktopName
                 };
 
-                ((DesktopStore)schemeStorage).LayoutCaption = multiCaption.CreateStore();
+                schemeStorage.LayoutCaption = multiCaption.CreateStore();
             }
 
             return;
@@ -535,9 +535,9 @@ internal partial class SchemeOpeningController
 
         if (desktopLayout is { })
         {
-            ((DesktopStore)schemeStorage).LayoutCaption = desktopLayout.LayoutCaption;
-            ((DesktopStore)schemeStorage).LayoutString = desktopLayout.LayoutString;
-            ((DesktopStore)schemeStorage).MaximizeLayoutString = desktopLayout.MaximizeLayoutString;
+            schemeStorage.LayoutCaption = desktopLayout.LayoutCaption;
+            schemeStorage.LayoutString = desktopLayout.LayoutString;
+            schemeStorage.MaximizeLayoutString = desktopLayout.MaximizeLayoutString;
         }
 
         // Обработка рабочих параметров интерфейса из схемы

@@ -103,12 +103,12 @@ class SchemeStorageProxy
 
 	public DataLoader.ServerInfo GetServerInfo(Guid oid)
 	{
-		return ((IServerInfoProvider)_sourceStorage).GetServerInfo(oid);
+		return _sourceStorage.GetServerInfo(oid);
 	}
 
 	public void SetServerInfo(Guid oid, DataLoader.ServerInfo serverInfo)
 	{
-		((IServerInfoProvider)_sourceStorage).SetServerInfo(oid, serverInfo);
+		_sourceStorage.SetServerInfo(oid, serverInfo);
 	}
 
 	#endregion

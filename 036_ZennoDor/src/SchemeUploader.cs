@@ -46,7 +46,7 @@ sealed class SchemeUploader : UploadOperationBase
 		this.CompletionEvent.Reset();
 		this.ProgressPopup.OnCancelClick += this.ProgressOperation;
 		this.ProgressPopup.ButtonVisible = true;
-		this.ProgressPopup.Show(this.ContentType, ((MultiCaption)AppBootstrap.AppSettings.CurrentScheme).Caption, this.RequestMethod);
+		this.ProgressPopup.Show(this.ContentType, AppBootstrap.AppSettings.CurrentScheme.Caption, this.RequestMethod);
 		this.ProgressPopup.Maximum = state.PutFileRequests.Sum(x => x.Data.Length) * args.Length;
 		return Task.Factory.StartNew(this.Process, state, token);
 	}
@@ -106,7 +106,7 @@ sealed class SchemeUploader : UploadOperationBase
 
 						int uploaded = bytesUploaded + batchSize;
 
-						double page = (double)(bytesUploaded + batchSize) / DateTime.Now.Subtract(startTime).TotalSeconds;
+						double page = (bytesUploaded + batchSize) / DateTime.Now.Subtract(startTime).TotalSeconds;
 
 						parameters.ProgressPopup.Value = uploaded;
 
@@ -139,7 +139,7 @@ sealed class SchemeUploader : UploadOperationBase
 
 				if (responsePutFiles.Any(x => !x.IsOK))
 				{
-					AppBootstrap.MainWindow.Invoke((Action)delegate()
+					AppBootstrap.MainWindow.Invoke(delegate ()
 					{
 						XtraMessageBox.Show(this.RequestUrl
 							+ responsePutFiles.First(x => !x.IsOK).Result.ToString(), Application.ProductName,
@@ -155,7 +155,7 @@ sealed class SchemeUploader : UploadOperationBase
 
 			try 
 			{
-				AppBootstrap.MainWindow.Invoke((Action)delegate()
+				AppBootstrap.MainWindow.Invoke(delegate ()
 				{
 					XtraMessageBox.Show(errorCode != null ? errorCode.Display : e.Message,
 						Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -167,7 +167,7 @@ sealed class SchemeUploader : UploadOperationBase
 		{
 			try 
 			{
-				AppBootstrap.MainWindow.Invoke((Action)delegate()
+				AppBootstrap.MainWindow.Invoke(delegate ()
 				{
 					XtraMessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK,
 						MessageBoxIcon.Error);

@@ -78,7 +78,7 @@ internal static partial class StoreExtensions
 
     public static void ApplyCustomModule(this CustomStoreModule storeObject, InstalledModule module, SettingsType settingsType, SortedDictionary<InstalledModule, Guid[]> moduleControlsID, SortedDictionary<InstalledModule, Guid[]> FSModuleControlID)
     {
-        SetModuleOptions((CustomStoreModuleClass)storeObject, module, settingsType);
+        SetModuleOptions(storeObject, module, settingsType);
 
         var uiModule = (UIInstalledModule)module;
 
@@ -205,11 +205,11 @@ internal static partial class StoreExtensions
 
         // Modules here are filled by index against installedModules, so they must be in the same
         // order and no longer than that list.
-        if (((DesktopStore) storeObject).Modules != null)
+        if (storeObject.Modules != null)
         {
-            for (int i = 0; i < ((DesktopStore)storeObject).Modules.Length; i++)
+            for (int i = 0; i < storeObject.Modules.Length; i++)
             {
-                ((DesktopStore)storeObject).Modules[i].ApplyCustomModule(installedModules[i],
+                storeObject.Modules[i].ApplyCustomModule(installedModules[i],
                     SettingsType.PlanOptions,
                     schemeModuleControlsGuids,
                     fsSchemeModuleControlsGuids);

@@ -19,7 +19,7 @@ internal class SynchronizedBindingList : IBindingList, ICollection, IEnumerable,
         this._wrapped.ListChanged += new ListChangedEventHandler(this.OnListChanged);
     }
 
-    private void OnListChanged(object sender, ListChangedEventArgs e) => this._context.Post(new SendOrPostCallback(this.InvokeListChanged), (object)e);
+    private void OnListChanged(object sender, ListChangedEventArgs e) => this._context.Post(new SendOrPostCallback(this.InvokeListChanged), e);
 
     private void InvokeListChanged(object state)
     {
@@ -31,7 +31,7 @@ internal class SynchronizedBindingList : IBindingList, ICollection, IEnumerable,
         ListChangedEventHandler listeners = this.ListChanged;
         if (listeners == null)
             return;
-        listeners((object)this, e);
+        listeners(this, e);
     }
 
     public IEnumerator GetEnumerator() => this._wrapped.GetEnumerator();

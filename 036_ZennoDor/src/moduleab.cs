@@ -17,7 +17,7 @@ internal MemoryStream CreateZipStream()
 {
 	SchemaUploadOperation owner = Owner;
 	ZennoDor.UI.Classes.GlobalSettings settings = AppBootstrap.AppSettings;
-	return owner.BuildSchemeZip((ZennoDor.Classes.GlobalSettings)settings, (processed, total) => true);
+	return owner.BuildSchemeZip(settings, (processed, total) => true);
 }
 
 internal void HandleZipCompleted(Task<MemoryStream> task)

@@ -27,7 +27,7 @@ internal class RightStateCalculator : RightSourceBase
         // ancestors. Ancestors are yielded first so the node's own rights can override them.
         if (!(source is RightsSubject) && source.Parent != null)
         {
-            foreach (RightEntry entry in EnumerateRights((TreeMivotixObjectAdvBase)source.Parent, rightType))
+            foreach (RightEntry entry in EnumerateRights(source.Parent, rightType))
             {
                 entry.IsEnabled = true;
                 yield return entry;
@@ -42,7 +42,7 @@ internal class RightStateCalculator : RightSourceBase
         {
             foreach (RightsSubject subject in subjects)
             {
-                foreach (RightEntry entry in EnumerateRights((TreeMivotixObjectAdvBase)subject, rightType))
+                foreach (RightEntry entry in EnumerateRights(subject, rightType))
                 {
                     entry.IsEnabled = true;
                     yield return entry;
@@ -63,7 +63,7 @@ internal class RightStateCalculator : RightSourceBase
 
         if (!(source is RightsSubject) && source.Parent != null)
         {
-            foreach (RightEntry entry in EnumerateRights((TreeMivotixObjectAdvBase)source.Parent, rightType, schemeId))
+            foreach (RightEntry entry in EnumerateRights(source.Parent, rightType, schemeId))
             {
                 entry.IsEnabled = true;
                 yield return entry;
@@ -76,7 +76,7 @@ internal class RightStateCalculator : RightSourceBase
         {
             foreach (RightsSubject subject in subjects)
             {
-                foreach (RightEntry entry in EnumerateRights((TreeMivotixObjectAdvBase)subject, rightType, schemeId))
+                foreach (RightEntry entry in EnumerateRights(subject, rightType, schemeId))
                 {
                     entry.IsEnabled = true;
                     yield return entry;
@@ -103,7 +103,7 @@ internal class RightStateCalculator : RightSourceBase
 
         if (!(source is RightsSubject) && source.Parent != null)
         {
-            foreach (RightEntry entry in EnumerateRights((TreeMivotixObjectAdvBase)source.Parent, rightType, schemeId, objectId))
+            foreach (RightEntry entry in EnumerateRights(source.Parent, rightType, schemeId, objectId))
             {
                 entry.IsEnabled = true;
                 yield return entry;
@@ -116,7 +116,7 @@ internal class RightStateCalculator : RightSourceBase
         {
             foreach (RightsSubject subject in subjects)
             {
-                foreach (RightEntry entry in EnumerateRights((TreeMivotixObjectAdvBase)subject, rightType, schemeId, objectId))
+                foreach (RightEntry entry in EnumerateRights(subject, rightType, schemeId, objectId))
                 {
                     entry.IsEnabled = true;
                     yield return entry;
@@ -264,7 +264,7 @@ internal class RightStateCalculator : RightSourceBase
     {
         // The cast throws if the source is not a MivotixObject. A group checks its own member pelrimex for
         // the scheme.
-        if (((MivotixObject)source).Type == ObjectType.Group)
+        if (source.Type == ObjectType.Group)
         {
             ContainerObject container = source as ContainerObject;
             return container != null && container.MemberPelrimex.Contains(schemeId);

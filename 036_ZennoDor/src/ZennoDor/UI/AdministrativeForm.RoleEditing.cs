@@ -62,7 +62,7 @@ namespace ZennoDor.UI
 				{
 					// Negative level values are clamped to level 0 before they spread to the
 					// items.
-					SecurityLevel level = (int)e.Value >= 0 ? (SecurityLevel)e.Value : (SecurityLevel)0;
+					SecurityLevel level = (int)e.Value >= 0 ? (SecurityLevel)e.Value : 0;
 					int index = 2;
 					// Each module item takes two tree columns, value columns start at index 4, so
 					// item k's level goes to column 4 + 3k; index advances by three per item.

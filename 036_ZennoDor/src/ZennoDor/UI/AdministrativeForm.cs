@@ -197,11 +197,11 @@ namespace ZennoDor.UI
             for (int i = 0; i < installedModules.Count; ++i)
             {
                 InstalledModule current = installedModules[i];
-                Guid devicesGuid = ((GroupOrElementInfo)AppBootstrap.AppSettings.Devices.Nodes[0]).GUID;
-                Guid geoFencesGuid = ((GroupOrElementInfo)AppBootstrap.AppSettings.GeoFences.Nodes[0]).GUID;
-                Guid driversGuid = ((GroupOrElementInfo)AppBootstrap.AppSettings.Drivers.Nodes[0]).GUID;
-                Guid implementsGuid = ((GroupOrElementInfo)AppBootstrap.AppSettings.Implements.Nodes[0]).GUID;
-                Guid tasksGuid = ((GroupOrElementInfo)AppBootstrap.AppSettings.Tasks.Nodes[0]).GUID;
+                Guid devicesGuid = AppBootstrap.AppSettings.Devices.Nodes[0].GUID;
+                Guid geoFencesGuid = AppBootstrap.AppSettings.GeoFences.Nodes[0].GUID;
+                Guid driversGuid = AppBootstrap.AppSettings.Drivers.Nodes[0].GUID;
+                Guid implementsGuid = AppBootstrap.AppSettings.Implements.Nodes[0].GUID;
+                Guid tasksGuid = AppBootstrap.AppSettings.Tasks.Nodes[0].GUID;
                 object myMainSettings = current.ShellProvider.GetMySettings(SettingsType.Local, ElementType.Scheme, default(Guid), InheritType.None);
                 object globalMainSettings = current.ShellProvider.GetMySettings(SettingsType.Global, ElementType.Scheme, default(Guid), InheritType.None);
                 object myDeviceSettings = current.ShellProvider.GetMySettings(SettingsType.ElementLocal, ElementType.Device, devicesGuid, InheritType.None);

@@ -111,39 +111,39 @@ public partial class ConstructorForm : XtraForm
     /// Matching is by reference, not by name or equality, so a copy of the target module never
     /// matches.
     /// </summary>
-    internal bool MatchesTarget1(InstalledModule e) => (object) e == (object) this.targetModule;
+    internal bool MatchesTarget1(InstalledModule e) => e == this.targetModule;
 
-    internal bool MatchesTarget2(InstalledModule e) => (object) e == (object) this.targetModule;
+    internal bool MatchesTarget2(InstalledModule e) => e == this.targetModule;
 
-    internal bool MatchesTarget3(InstalledModule e) => (object) e == (object) this.targetModule;
+    internal bool MatchesTarget3(InstalledModule e) => e == this.targetModule;
 
-    internal bool MatchesTarget4(InstalledModule e) => (object) e == (object) this.targetModule;
+    internal bool MatchesTarget4(InstalledModule e) => e == this.targetModule;
 
-    internal bool MatchesTarget5(InstalledModule e) => (object) e == (object) this.targetModule;
+    internal bool MatchesTarget5(InstalledModule e) => e == this.targetModule;
 
-    internal bool MatchesTarget6(InstalledModule e) => (object) e == (object) this.targetModule;
+    internal bool MatchesTarget6(InstalledModule e) => e == this.targetModule;
 
-    internal bool MatchesTarget7(InstalledModule e) => (object) e == (object) this.targetModule;
+    internal bool MatchesTarget7(InstalledModule e) => e == this.targetModule;
 
-    internal bool MatchesTarget8(InstalledModule e) => (object) e == (object) this.targetModule;
+    internal bool MatchesTarget8(InstalledModule e) => e == this.targetModule;
   }
 
   private sealed class ForwardLinkScope
   {
     public InstalledModule TargetModule;
 
-    internal bool MatchesTargetModule1(InstalledModule e) => (object) e == (object) this.TargetModule;
+    internal bool MatchesTargetModule1(InstalledModule e) => e == this.TargetModule;
 
-    internal bool MatchesTargetModule2(InstalledModule e) => (object) e == (object) this.TargetModule;
+    internal bool MatchesTargetModule2(InstalledModule e) => e == this.TargetModule;
   }
 
   private sealed class BackwardLinkScope
   {
     public InstalledModule ExpectedModule;
 
-    internal bool MatchesExpectedModule1(InstalledModule e) => (object) e == (object) this.ExpectedModule;
+    internal bool MatchesExpectedModule1(InstalledModule e) => e == this.ExpectedModule;
 
-    internal bool MatchesExpectedModule2(InstalledModule e) => (object) e == (object) this.ExpectedModule;
+    internal bool MatchesExpectedModule2(InstalledModule e) => e == this.ExpectedModule;
   }
 
   private sealed class ExpectedClassContext
@@ -154,7 +154,7 @@ public partial class ConstructorForm : XtraForm
     /// Compares the class info object by reference, which relies on each module class having a
     /// single shared ModuleClassInfo instance.
     /// </summary>
-    internal bool MatchesClass(InstalledModule e) => (object) e.ModuleInfo == (object) this.ExpectedClass;
+    internal bool MatchesClass(InstalledModule e) => e.ModuleInfo == this.ExpectedClass;
   }
 
   private sealed class CellEditState
@@ -225,14 +225,14 @@ public partial class ConstructorForm : XtraForm
   {
     public ModuleClassInfo TargetClass;
 
-    internal bool MatchesTargetClass(InstalledModule e) => (object) e.ModuleInfo == (object) this.TargetClass;
+    internal bool MatchesTargetClass(InstalledModule e) => e.ModuleInfo == this.TargetClass;
   }
 
   private sealed class ExpectedClassInfoContext
   {
     public ModuleClassInfo ExpectedClassInfo;
 
-    internal bool MatchesExpectedClassInfo(InstalledModule e) => (object) e.ModuleInfo == (object) this.ExpectedClassInfo;
+    internal bool MatchesExpectedClassInfo(InstalledModule e) => e.ModuleInfo == this.ExpectedClassInfo;
   }
 
   private sealed class ModuleInstallPlan
@@ -371,9 +371,9 @@ public partial class ConstructorForm : XtraForm
     public Func<InstalledModule, bool> FilterNotTarget;
     public Func<InstalledModule, bool> FilterTarget;
 
-    internal bool IsNotTarget(InstalledModule e) => (object) e != (object) this.Module;
+    internal bool IsNotTarget(InstalledModule e) => e != this.Module;
 
-    internal bool IsTarget(InstalledModule e) => (object) e == (object) this.Module;
+    internal bool IsTarget(InstalledModule e) => e == this.Module;
 
     /// <summary>
     /// Deletes through the constructor first, then drops the module from both the changed and added
@@ -386,7 +386,7 @@ public partial class ConstructorForm : XtraForm
       AppBootstrap.MainWindow.ModuleSchemeBackup.Remove(this.Module);
     }
 
-    internal bool MatchesTargetClass(InstalledModule e) => (object) e.ModuleInfo == (object) this.Module.ModuleInfo;
+    internal bool MatchesTargetClass(InstalledModule e) => e.ModuleInfo == this.Module.ModuleInfo;
   }
 
   private sealed class ParentLinkTypeContext

@@ -193,7 +193,7 @@ namespace ZennoDor.UI
                 messageBoxCaption = GlobalSettings.CommonFields.str_ThereAreExceptions;
                 foreach (var kvp in except)
                 {
-                    messageBoxCaption += Environment.NewLine + ((MultiCaption)kvp.Key).Caption + ": " + kvp.Value;
+                    messageBoxCaption += Environment.NewLine + kvp.Key.Caption + ": " + kvp.Value;
                 }
                 XtraMessageBox.Show(messageBoxCaption, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }

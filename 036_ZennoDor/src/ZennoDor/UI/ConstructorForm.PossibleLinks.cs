@@ -74,7 +74,7 @@ namespace ZennoDor.UI
 					foreach (int item in form.OptionsList.CheckedIndices)
 					{
 						ModuleClassInfo curr = helperPossibleLinks[item].Item2;
-						Classes.InstalledModule? installed = (Classes.InstalledModule)await settingsBuilder.installModuleAsync((GlobalSettings)globalSettings, curr, exceptions);
+						Classes.InstalledModule? installed = (Classes.InstalledModule)await settingsBuilder.installModuleAsync(globalSettings, curr, exceptions);
 						if (installed != null)
 						{
 							// выставить связи для новосозданного модуля
@@ -126,7 +126,7 @@ namespace ZennoDor.UI
 						string exMessage = GlobalSettings.CommonFields.str_ThereAreExceptions;
 						foreach (var item in exceptions)
 						{
-							exMessage += System.Environment.NewLine + ((MultiCaption)item.Key).Caption + ": " + item.Value;
+							exMessage += System.Environment.NewLine + item.Key.Caption + ": " + item.Value;
 						}
 						DevExpress.XtraEditors.XtraMessageBox.Show(exMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
@@ -135,7 +135,7 @@ namespace ZennoDor.UI
 			}
 
 			// создание ссылок для вновь создаваемых модулей
-			Dictionary<int, List<Tuple<int, PropertyLinkInfo, InstalledModule, bool>>> globalLinked = settingsBuilder.getPossibleLinks((GlobalSettings)globalSettings);
+			Dictionary<int, List<Tuple<int, PropertyLinkInfo, InstalledModule, bool>>> globalLinked = settingsBuilder.getPossibleLinks(globalSettings);
 			if (globalLinked.Count > 0)
 			{
 				messageToUser = true;

@@ -64,7 +64,7 @@ namespace ZennoDor.UI
                 {
                     SharpSerializer serializer = new SharpSerializer(GlobalSettings.serializerXmlSettings);
 
-                    T t = (T) (object) serializer.Deserialize(memoryStream);
+                    T t = (T)serializer.Deserialize(memoryStream);
 
                     return t;
                 }
@@ -123,7 +123,7 @@ namespace ZennoDor.UI
                 using (MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(streamStr)))
                 {
                     SharpSerializer serializer = new SharpSerializer(GlobalSettings.serializerXmlSettings);
-                    T t = (T)(object)serializer.Deserialize(memoryStream);
+                    T t = (T)serializer.Deserialize(memoryStream);
                     return t;
                 }
             }

@@ -28,7 +28,7 @@ namespace ZennoDor.UI
 
         private void Set_Images()
         {
-            if (!(((PopupMenuBase)this).Manager.Images is ImageCollection))
+            if (!(this.Manager.Images is ImageCollection))
             {
                 ImageCollection images = new ImageCollection();
                 images.Images.Add(ImageResourceCache.Default.GetImage("images/actions/export_16x16.png"), "4");
@@ -41,23 +41,23 @@ namespace ZennoDor.UI
                 images.Images.SetKeyName(3, "2");
                 images.Images.Add(ImageResourceCache.Default.GetImage("images/xaf/templatecustom.png"), "FolderNew");
                 images.Images.SetKeyName(4, "FolderNew");
-                ((PopupMenuBase)this).Manager.Images = images;
+                this.Manager.Images = images;
             }
         }
 
         private void Create_CopyPastePopupMenu(CommonFields resources, bool showDirectory)
         {
-            InsertButton = ((PopupMenuBase)this).AddItem(new BarButtonItem(((PopupMenuBase)this).Manager, resources.str_Insert, 0) { ShortcutKeyDisplayString = "Ctrl+I" }).Item;
+            InsertButton = this.AddItem(new BarButtonItem(this.Manager, resources.str_Insert, 0) { ShortcutKeyDisplayString = "Ctrl+I" }).Item;
             if (showDirectory)
             {
-                InsertDirectoryButton = ((PopupMenuBase)this).AddItem(new BarButtonItem(((PopupMenuBase)this).Manager, resources.str_InsertDirectory, 0) { ShortcutKeyDisplayString = "Ctrl+D" }).Item;
+                InsertDirectoryButton = this.AddItem(new BarButtonItem(this.Manager, resources.str_InsertDirectory, 0) { ShortcutKeyDisplayString = "Ctrl+D" }).Item;
             }
-            DeleteButton = ((PopupMenuBase)this).AddItem(new BarButtonItem(((PopupMenuBase)this).Manager, resources.str_Delete, 1) { ShortcutKeyDisplayString = "Ctrl+T" }).Item;
-            BarItemLink barItemLink = ((PopupMenuBase)this).AddItem(new BarButtonItem(((PopupMenuBase)this).Manager, resources.str_Copy, 2) { ShortcutKeyDisplayString = "Ctrl+C" });
+            DeleteButton = this.AddItem(new BarButtonItem(this.Manager, resources.str_Delete, 1) { ShortcutKeyDisplayString = "Ctrl+T" }).Item;
+            BarItemLink barItemLink = this.AddItem(new BarButtonItem(this.Manager, resources.str_Copy, 2) { ShortcutKeyDisplayString = "Ctrl+C" });
             CopyButton = barItemLink.Item;
             barItemLink.BeginGroup = true;
-            CutButton = ((PopupMenuBase)this).AddItem(new BarButtonItem(((PopupMenuBase)this).Manager, resources.str_Cut, 3) { ShortcutKeyDisplayString = "Ctrl+X" }).Item;
-            PasteButton = ((PopupMenuBase)this).AddItem(new BarButtonItem(((PopupMenuBase)this).Manager, resources.str_Paste, 4) { ShortcutKeyDisplayString = "Ctrl+V" }).Item;
+            CutButton = this.AddItem(new BarButtonItem(this.Manager, resources.str_Cut, 3) { ShortcutKeyDisplayString = "Ctrl+X" }).Item;
+            PasteButton = this.AddItem(new BarButtonItem(this.Manager, resources.str_Paste, 4) { ShortcutKeyDisplayString = "Ctrl+V" }).Item;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace ZennoDor.UI
 
         protected override DockPanel CreateDockPanel(DockingStyle dock, bool createControlContainer)
         {
-            return (DockPanel)new CustomDockPanel(createControlContainer, dock, (DockManager)this);
+            return new CustomDockPanel(createControlContainer, dock, this);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace ZennoDor.UI
         public CustomDockPanel() : this(false, DockingStyle.Float, null) { }
 
         public CustomDockPanel(bool createControlContainer, DockingStyle dock, DockManager dockManager)
-            : base(createControlContainer, dock, dockManager) => DockLayout = new CustomDockLayout(dock, (DockPanel)this);
+            : base(createControlContainer, dock, dockManager) => DockLayout = new CustomDockLayout(dock, this);
 
         public bool ShowCaption
         {

@@ -140,7 +140,7 @@ namespace ZennoDor.UI
 				}
 			}
 			translationsBindingSource.DataSource = translations;
-			((RepositoryItemLookUpEditBase)languageLookUpEdit).DataSource = languageItems.ToArray();
+			languageLookUpEdit.DataSource = languageItems.ToArray();
 			languageLookUpEdit.DropDownRows = languageItems.Count;
 		}
 
@@ -316,7 +316,7 @@ namespace ZennoDor.UI
 			{
 				return;
 			}
-			LngItem[] languageItems = ((RepositoryItemLookUpEditBase)languageLookUpEdit).DataSource as LngItem[];
+			LngItem[] languageItems = languageLookUpEdit.DataSource as LngItem[];
 			if (languageItems == null)
 			{
 				return;

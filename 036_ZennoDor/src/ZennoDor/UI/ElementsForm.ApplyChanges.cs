@@ -39,7 +39,7 @@ namespace ZennoDor.UI
                 return result;
             }
 
-            ElementNode[] cardNodes = ((ElementsContainerBase)AppBootstrap.AppSettings).GetElements(SelectedElementType, false)?.Nodes ?? new ElementNode[0];
+            ElementNode[] cardNodes = AppBootstrap.AppSettings.GetElements(SelectedElementType, false)?.Nodes ?? new ElementNode[0];
 
             List<ZennoDor.InstalledModule> installedModules = AppBootstrap.AppSettings.GetModulesIncludesAutoAdded().ToList();
 
@@ -57,7 +57,7 @@ namespace ZennoDor.UI
                 if (!changed)
                 {
                     ElementNode cardNode = cardNodes[i];
-                    if (node.Type != ((GroupOrElementInfo)cardNode).Type || node.ID != ((GroupOrElementInfo)cardNode).GUID)
+                    if (node.Type != cardNode.Type || node.ID != cardNode.GUID)
                     {
                         changed = true;
                     }
@@ -65,9 +65,9 @@ namespace ZennoDor.UI
                     if (!changed)
                     {
                         Guid parentGuid = Guid.Empty;
-                        if (((GroupOrElementInfo)cardNode).Parent != null)
+                        if (cardNode.Parent != null)
                         {
-                            int index = Array.IndexOf<GroupOrElementInfo>(cardNodes, ((GroupOrElementInfo)cardNode).Parent);
+                            int index = Array.IndexOf<GroupOrElementInfo>(cardNodes, cardNode.Parent);
                             if (index >= 0)
                             {
                                 parentGuid = elementNodes[index].ID;
@@ -89,7 +89,7 @@ namespace ZennoDor.UI
             {
                 for (int i = 0; i < elementNodes.Count; i++)
                 {
-                    if (elementNodes[i].Name != ((GroupOrElementInfo)cardNodes[i]).Name)
+                    if (elementNodes[i].Name != cardNodes[i].Name)
                     {
                         mainSettType |= SettingsType.ElementName;
                         break;
@@ -97,25 +97,25 @@ namespace ZennoDor.UI
                 }
             }
 
-            bool notProcedureMode = ((int)mainSettType != 0) || modified.Any(x => x != 0);
+            bool notProcedureMode = (mainSettType != 0) || modified.Any(x => x != 0);
 
             PrevSettingsDelegatesShell delegates;
 
             Dictionary<InstalledModule, string> fails = new Dictionary<InstalledModule, string>();
-            ElementNode[] devExts = ((ElementsContainerBase)AppBootstrap.AppSettings).Devices.Nodes;
-            var devGuids = ((ElementsContainerBase)AppBootstrap.AppSettings).Devices.ElementGuids;
+            ElementNode[] devExts = AppBootstrap.AppSettings.Devices.Nodes;
+            var devGuids = AppBootstrap.AppSettings.Devices.ElementGuids;
 
-            ElementNode[] zonExts = ((ElementsContainerBase)AppBootstrap.AppSettings).GeoFences.Nodes;
-            var zonGuids = ((ElementsContainerBase)AppBootstrap.AppSettings).GeoFences.ElementGuids;
+            ElementNode[] zonExts = AppBootstrap.AppSettings.GeoFences.Nodes;
+            var zonGuids = AppBootstrap.AppSettings.GeoFences.ElementGuids;
 
-            ElementNode[] drExts = ((ElementsContainerBase)AppBootstrap.AppSettings).Drivers.Nodes;
-            var drGuids = ((ElementsContainerBase)AppBootstrap.AppSettings).Drivers.ElementGuids;
+            ElementNode[] drExts = AppBootstrap.AppSettings.Drivers.Nodes;
+            var drGuids = AppBootstrap.AppSettings.Drivers.ElementGuids;
 
-            ElementNode[] implExts = ((ElementsContainerBase)AppBootstrap.AppSettings).Implements.Nodes;
-            var implGuids = ((ElementsContainerBase)AppBootstrap.AppSettings).Implements.ElementGuids;
+            ElementNode[] implExts = AppBootstrap.AppSettings.Implements.Nodes;
+            var implGuids = AppBootstrap.AppSettings.Implements.ElementGuids;
 
-            ElementNode[] taskExts = ((ElementsContainerBase)AppBootstrap.AppSettings).Tasks.Nodes;
-            var taskGuids = ((ElementsContainerBase)AppBootstrap.AppSettings).Tasks.ElementGuids;
+            ElementNode[] taskExts = AppBootstrap.AppSettings.Tasks.Nodes;
+            var taskGuids = AppBootstrap.AppSettings.Tasks.ElementGuids;
 
             if (notProcedureMode)
             {
@@ -173,7 +173,7 @@ namespace ZennoDor.UI
 
                     try
                     {
-                        delegates = new PrevSettingsDelegatesShell(im, im.CommonSettings, im.IndividualSettings, (GlobalSettings)AppBootstrap.AppSettings, devExts, devGuids, zonExts, zonGuids, drExts, drGuids, implExts, implGuids, taskExts, taskGuids);
+                        delegates = new PrevSettingsDelegatesShell(im, im.CommonSettings, im.IndividualSettings, AppBootstrap.AppSettings, devExts, devGuids, zonExts, zonGuids, drExts, drGuids, implExts, implGuids, taskExts, taskGuids);
                         im.Module.FireChanges(im.ShellProvider, (mainSettType | modified[i]), SelectedElementType, delegates, Guid.Empty);
                     }
                     catch (Exception ex)
@@ -193,7 +193,7 @@ namespace ZennoDor.UI
 
                     try
                     {
-                        delegates = new PrevSettingsDelegatesShell(im, im.CommonSettings, im.IndividualSettings, (GlobalSettings)AppBootstrap.AppSettings, devExts, devGuids, zonExts, zonGuids, drExts, drGuids, implExts, implGuids, taskExts, taskGuids);
+                        delegates = new PrevSettingsDelegatesShell(im, im.CommonSettings, im.IndividualSettings, AppBootstrap.AppSettings, devExts, devGuids, zonExts, zonGuids, drExts, drGuids, implExts, implGuids, taskExts, taskGuids);
                         im.Module.FireChanges(im.ShellProvider, (mainSettType | modified[i]), SelectedElementType, delegates, Guid.Empty);
                     }
                     catch (Exception ex)
@@ -213,7 +213,7 @@ namespace ZennoDor.UI
 
                     try
                     {
-                        delegates = new PrevSettingsDelegatesShell(im, im.CommonSettings, im.IndividualSettings, (GlobalSettings)AppBootstrap.AppSettings, devExts, devGuids, zonExts, zonGuids, drExts, drGuids, implExts, implGuids, taskExts, taskGuids);
+                        delegates = new PrevSettingsDelegatesShell(im, im.CommonSettings, im.IndividualSettings, AppBootstrap.AppSettings, devExts, devGuids, zonExts, zonGuids, drExts, drGuids, implExts, implGuids, taskExts, taskGuids);
                         im.Module.FireChanges(im.ShellProvider, (mainSettType | modified[i]), SelectedElementType, delegates, Guid.Empty);
                     }
                     catch (Exception ex)
@@ -239,7 +239,7 @@ namespace ZennoDor.UI
                 string fallMessage = GlobalSettings.CommonFields.str_ThereAreExceptions;
                 foreach (var item in fails)
                 {
-                    fallMessage += Environment.NewLine + ((MultiCaption)item.Key).Caption + ResourceStrings.DecryptString("", 60808) + item.Value;
+                    fallMessage += Environment.NewLine + item.Key.Caption + ResourceStrings.DecryptString("", 60808) + item.Value;
                 }
                 _ = DevExpress.XtraEditors.XtraMessageBox.Show(fallMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -253,7 +253,7 @@ namespace ZennoDor.UI
         {
             ElementNode[] elems = ElementNodeExtenders.ToElementNodeList(nodesById, new SharpSerializer(GlobalSettings.serializerXmlSettings), new MemoryStream(), true);
             GlobalSettings.LogInfo(ResourceStrings.DecryptString("", 60620), SelectedElementType.ToString(), elems.Length);
-            ((ElementsContainerBase)AppBootstrap.AppSettings).GetElements(SelectedElementType, true).Set(elems);
+            AppBootstrap.AppSettings.GetElements(SelectedElementType, true).Set(elems);
             // validated as the load validates set nodes (their settings copies carry no compiled parameters)
             AppBootstrap.AppSettings.ValidateSettingsSync(elems, SelectedElementType, new List<CompileValidateResult>());
         }

@@ -137,7 +137,7 @@ namespace ZennoDor.UI
                     var snpr = GetSerialNumber(dt);
                     dt.SerialNo = snpr;
 
-                    e.Value = (object)snpr;
+                    e.Value = snpr;
                     elementTree.RefreshNode(e.Node);
                 }
             }

@@ -39,7 +39,7 @@ namespace ZennoDor.UI
                 KML.KMLFile file;
                 using (FileStream stream = File.OpenRead(files[i]))
                     file = new KML.KMLFile(stream, 30, files[i].EndsWith(".kmz", StringComparison.OrdinalIgnoreCase));
-                ImportKmlItems(prms, worker, ((KML.KMLFolder)file).Items, string.Empty);
+                ImportKmlItems(prms, worker, file.Items, string.Empty);
                 worker.ReportProgress((i + 1) * 100 / files.Length, prms.elementsImportFilesForm);
             }
         }

@@ -19,7 +19,7 @@ namespace ZennoDor.UI
 			if (mainImageSelectorModule != null)
 			{
 				bool inherited;
-				GarraTix.IAutoGRAPHSettings[] rowSettings = mainImageSelectorModule.getGroupableCommonSettings(elementID, GarraTix.InheritType.all, (Dictionary<Guid, GarraTix.GroupOrElementInfo>)null, nodesById, true, out inherited);
+				GarraTix.IAutoGRAPHSettings[] rowSettings = mainImageSelectorModule.getGroupableCommonSettings(elementID, GarraTix.InheritType.all, null, nodesById, true, out inherited);
 				if (rowSettings != null)
 				{
 					if (rowSettings.Length >= 1)

@@ -135,7 +135,7 @@ namespace ZennoDor.UI
 
         private void RemoveSettingsRecursive(TreeListNode treeNode, OptionsTreeViewNode optionsNode)
         {
-            InstalledModule installedModule = (InstalledModule)optionsNode.iModule;
+            InstalledModule installedModule = optionsNode.iModule;
             SettingsType optType = optionsNode.Type;
             int settingsArrayIndex = optionsNode.SettingsArrayIndex;
             foreach (TreeListNode current in treeNode.Nodes)
@@ -247,7 +247,7 @@ namespace ZennoDor.UI
                 isChangePending = true;
                 e.Cancel = true;
             }
-            else if (GetSecurityLevel((InstalledModule)FocusedOptionsNode.iModule, ServerSecurityInfo.Keys.ToArray<string>(), FocusedOptionsNode.Type) < SecurityLevel.ReadWrite)
+            else if (GetSecurityLevel(FocusedOptionsNode.iModule, ServerSecurityInfo.Keys.ToArray<string>(), FocusedOptionsNode.Type) < SecurityLevel.ReadWrite)
             {
                 isChangePending = true;
                 e.Cancel = true;

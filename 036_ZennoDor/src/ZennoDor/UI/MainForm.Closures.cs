@@ -92,7 +92,7 @@ namespace ZennoDor.UI
 				return;
 			}
 			AlertForm alertForm = schemeUpdatedNotificationControl.Parent as AlertForm;
-			if ((object)alertForm != null)
+			if (alertForm != null)
 			{
 				alertForm.Close();
 				action = alertForm.AlertInfo.Tag as Action<bool, int>;
@@ -240,7 +240,7 @@ namespace ZennoDor.UI
 
 			internal bool IsEntryPresent(global::ModuleCaption caption)
 			{
-				return (object)caption != null;
+				return caption != null;
 			}
 
 			internal bool HasModuleItems(InstalledModule module)
@@ -255,7 +255,7 @@ namespace ZennoDor.UI
 
 			internal bool IsEntryNonNull(global::ModuleCaption caption)
 			{
-				return (object)caption != null;
+				return caption != null;
 			}
 
 			/// <summary>
@@ -281,7 +281,7 @@ namespace ZennoDor.UI
 
 			internal bool IsBarPresent(Bar bar)
 			{
-				return (object)bar != null;
+				return bar != null;
 			}
 
 			internal Bar SelectModuleBarAlt(InstalledModule module)
@@ -291,7 +291,7 @@ namespace ZennoDor.UI
 
 			internal bool IsBarNonNull(Bar bar)
 			{
-				return (object)bar != null;
+				return bar != null;
 			}
 
 			internal BarDockStyle GetBarDockStyle(Bar bar)
@@ -334,7 +334,7 @@ namespace ZennoDor.UI
 
 			internal bool IsEntryAvailable(global::ModuleCaption caption)
 			{
-				return (object)caption != null;
+				return caption != null;
 			}
 
 			internal bool IsDockFill(DockPanel panel)

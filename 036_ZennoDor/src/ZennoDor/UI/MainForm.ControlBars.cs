@@ -266,7 +266,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
         {
 	        while (enumerator.MoveNext())
 	        {
-		        var linkPersistInfo = (LinkPersistInfo)enumerator.Current;
+		        var linkPersistInfo = enumerator.Current;
 		        if (linkPersistInfo.BeginGroup)
 		        {
 			        break;
@@ -301,7 +301,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 	        {
 		        while (enumerator.MoveNext())
 		        {
-			        var current = (LinkPersistInfo)enumerator.Current;
+			        var current = enumerator.Current;
 			        if (current.BeginGroup)
 			        {
 				        break;
@@ -355,7 +355,7 @@ public partial class MainForm : CustomMainForm, IProgressStatus
 
 	private void OpenRemoteSupport(object sender, ItemClickEventArgs e)
     {
-        var customForm = new RemoteSupportPanel(GlobalSettings.shellFolder, (IServerInfoProvider)AppBootstrap.SchemeStorageService);
+        var customForm = new RemoteSupportPanel(GlobalSettings.shellFolder, AppBootstrap.SchemeStorageService);
         customForm.TranslateForm();
 	    customForm.SetLogo(GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>().Locale);
         customForm.ShowDialog(this);

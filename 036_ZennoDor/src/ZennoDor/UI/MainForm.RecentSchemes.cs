@@ -75,7 +75,7 @@ namespace ZennoDor.UI
             if (isClassic)
             {
                 item.CheckStyle = BarCheckStyles.Radio;
-                item.Checked = caption.HostControl.Controls.GetChildIndex((Control)caption.ModuleView) == 0;
+                item.Checked = caption.HostControl.Controls.GetChildIndex(caption.ModuleView) == 0;
             }
             else
             {

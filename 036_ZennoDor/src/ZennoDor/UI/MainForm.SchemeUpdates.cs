@@ -165,7 +165,7 @@ namespace ZennoDor.UI
 
             context.Loader = dataLoader.GetSchemeLoader();
             ISchemeItemsStorage schemeItemsStorage = ZennoDor.Classes.GlobalSettings.Container.Resolve<ISchemeItemsStorage>();
-            context.Synchronizer = new SchemesSynchronizer(context.Scheme, (ZennoDor.Classes.GlobalSettings)AppBootstrap.AppSettings, schemeItemsStorage);
+            context.Synchronizer = new SchemesSynchronizer(context.Scheme, AppBootstrap.AppSettings, schemeItemsStorage);
 
             SchemeList schemeList = context.Loader.GetSchemeList(null);
             if (schemeList.Result != 0)

@@ -43,7 +43,7 @@ namespace ZennoDor.UI
                 }
                 return;
             }
-            ((Control)caption.ModuleView).BringToFront();
+            caption.ModuleView.BringToFront();
             if (caption.HostControl is PanelControl panelControl) firePanelVisibleChanged(panelControl);
         }
         /// <summary>Переносит схему в начало списка недавно использованных схем (не более пяти).</summary>

@@ -134,7 +134,7 @@ namespace ZennoDor.UI
             for (int first = 0, second = 1; second < list.Count; ++first, ++second)
             {
                 if (string.Compare(list[first].ModuleInfo.ModuleName, list[second].ModuleInfo.ModuleName, true) != 0) continue;
-                if (string.Compare(((MultiCaption)list[first]).Caption, ((MultiCaption)list[second]).Caption, true) != 0) continue;
+                if (string.Compare(list[first].Caption, list[second].Caption, true) != 0) continue;
                 if (list[first].parentModule == null != (list[second].parentModule == null)) continue;
                 hasDuplicate[first] = hasDuplicate[second] = true;
             }
@@ -238,7 +238,7 @@ namespace ZennoDor.UI
                         }
                         else
                         {
-                            groupCaptions = new[] { ((MultiCaption)iModule).Caption };
+                            groupCaptions = new[] { iModule.Caption };
                             if (hasDuplicate[iModule0])
                                 groupCaptions[0] += ResourceStrings.DecryptString(" ", 60852) + iModule.Name;
                         }
@@ -311,7 +311,7 @@ namespace ZennoDor.UI
                 for (int firstIndex = 0, secondIndex = 1; secondIndex < modules.Count; ++firstIndex, ++secondIndex)
                 {
                     if (string.Compare(modules[firstIndex].ModuleInfo.ModuleName, modules[secondIndex].ModuleInfo.ModuleName, true) != 0) continue;
-                    if (string.Compare(((MultiCaption)modules[firstIndex]).Caption, ((MultiCaption)modules[secondIndex]).Caption, true) != 0) continue;
+                    if (string.Compare(modules[firstIndex].Caption, modules[secondIndex].Caption, true) != 0) continue;
                     hasSameCaption[firstIndex] = hasSameCaption[secondIndex] = true;
                 }
 
@@ -322,7 +322,7 @@ namespace ZennoDor.UI
                 while (moduleIndex < modules.Count)
                 {
                     var module = modules[moduleIndex];
-                    values[valueIndex] = new LookUpEditItem(module, hasSameCaption[moduleIndex] ? string.Concat(((MultiCaption)module).Caption, ResourceStrings.DecryptString(" ", 60852), module.Name) : ((MultiCaption)module).Caption);
+                    values[valueIndex] = new LookUpEditItem(module, hasSameCaption[moduleIndex] ? string.Concat(module.Caption, ResourceStrings.DecryptString(" ", 60852), module.Name) : module.Caption);
                     ++moduleIndex;
                     ++valueIndex;
                 }
@@ -724,7 +724,7 @@ namespace ZennoDor.UI
                 var ds = ZennoDor.Classes.GlobalSettings.CommonFields.str_ThereAreExceptions;
                 foreach (var acts2 in acts)
                 {
-                    ds += Environment.NewLine + ((MultiCaption)acts2.Key).Caption + ResourceStrings.DecryptString(": ", 59488) + acts2.Value;
+                    ds += Environment.NewLine + acts2.Key.Caption + ResourceStrings.DecryptString(": ", 59488) + acts2.Value;
                 }
 
                 DevExpress.XtraEditors.XtraMessageBox.Show(ds, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);

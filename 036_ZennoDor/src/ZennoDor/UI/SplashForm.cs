@@ -171,7 +171,7 @@ namespace ZennoDor.UI
 				{
 					using (Graphics graphics = Graphics.FromImage(splashBitmap))
 					{
-						graphics.FillRectangle(Brushes.Silver, (float)progressBar.X, (float)progressBar.Y, (float)(value * progressBar.Width) / (float)ProgressMaximum, (float)progressBar.Height);
+						graphics.FillRectangle(Brushes.Silver, progressBar.X, progressBar.Y, value * progressBar.Width / (float)ProgressMaximum, progressBar.Height);
 					}
 					FilePermissions.UpdateLayeredWindow(this, splashBitmap, byte.MaxValue);
 				}

@@ -39,7 +39,7 @@ namespace ZennoDor.UI
             foreach (var module in moduleClassList)
             {
                 var module_instance = (GarraTix.IAutoGRAPHModule)Activator.CreateInstance(module.Type);
-                var settingsSource = (GarraTix.IAutoGRAPHModule)module_instance;
+                var settingsSource = module_instance;
 
                 var optionDesc = settingsSource.GetSettingsObject(null, SettingsType.Description, ElementType.Option);
                 var optionStub = settingsSource.GetSettingsObject(null, SettingsType.InitializerStub, ElementType.Option);

@@ -11,7 +11,7 @@ namespace ZennoDor.UI.Classes
     {
 		private static void RemoveDescendants(List<ElementNode> nodes, ElementNode parent)
 		{
-			List<ElementNode> nodeList = nodes.FindAll((ElementNode childNode) => ((GroupOrElementInfo)childNode).Parent == parent);
+			List<ElementNode> nodeList = nodes.FindAll((ElementNode childNode) => childNode.Parent == parent);
 			nodes.RemoveAll((ElementNode childNode) => nodeList.Contains(childNode));
 			foreach (ElementNode item in nodeList)
 			{
@@ -31,13 +31,13 @@ namespace ZennoDor.UI.Classes
 			for (int index = 1; index < list.Count; index++)
 			{
 				GroupOrElementInfo[] sourceNodes = nodes;
-				((GroupOrElementInfo)list[index]).Parent = list[Array.IndexOf(sourceNodes, ((GroupOrElementInfo)nodes[index]).Parent)];
+				list[index].Parent = list[Array.IndexOf(sourceNodes, nodes[index].Parent)];
 			}
 			// Walks backwards so RemoveAt never shifts an index not yet visited; index 0 is never
 			// removed.
 			for (int num = list.Count - 1; num > 0; num--)
 			{
-				if (((GroupOrElementInfo)list[num]).Type != GroupNodeType.Element)
+				if (list[num].Type != GroupNodeType.Element)
 				{
 					continue;
 				}
@@ -66,15 +66,15 @@ namespace ZennoDor.UI.Classes
 			// under their groups.
 			foreach (ElementNode item6 in list)
 			{
-				IEnumerable<GroupOrElementInfo> source = list.Where((ElementNode childNode) => ((GroupOrElementInfo)childNode).Parent == item6);
-				((GroupOrElementInfo)item6).Children = (source.Any() ? source.ToArray(list.Count) : null);
+				IEnumerable<GroupOrElementInfo> source = list.Where((ElementNode childNode) => childNode.Parent == item6);
+				item6.Children = (source.Any() ? source.ToArray(list.Count) : null);
 			}
 			// A group stays only if some descendant is a device; an empty group, or one holding
 			// only empty groups, is dropped.
 			ElementNode[] array3 = (from childGroup in list
 			where childGroup.HasVisibleContent()
 			select childGroup).ToArray(list.Count);
-			((IEnumerable<GroupOrElementInfo>)array3).FillChildrens();
+			array3.FillChildrens();
 			return array3;
 		}
 
@@ -89,15 +89,15 @@ namespace ZennoDor.UI.Classes
 			// keep a null parent.
 			for (int index = 0; index < nodes.Length; index++)
 			{
-				if (((GroupOrElementInfo)nodes[index]).Parent != null)
+				if (nodes[index].Parent != null)
 				{
 					GroupOrElementInfo[] sourceNodes = nodes;
-					((GroupOrElementInfo)list[index]).Parent = list[Array.IndexOf(sourceNodes, ((GroupOrElementInfo)nodes[index]).Parent)];
+					list[index].Parent = list[Array.IndexOf(sourceNodes, nodes[index].Parent)];
 				}
 			}
 			for (int num = list.Count - 1; num >= 0; num--)
 			{
-				if (((GroupOrElementInfo)list[num]).Type != GroupNodeType.Element)
+				if (list[num].Type != GroupNodeType.Element)
 				{
 					continue;
 				}
@@ -123,13 +123,13 @@ namespace ZennoDor.UI.Classes
 			}
 			foreach (ElementNode item6 in list)
 			{
-				IEnumerable<GroupOrElementInfo> source = list.Where((ElementNode childNode) => ((GroupOrElementInfo)childNode).Parent == item6);
-				((GroupOrElementInfo)item6).Children = (source.Any() ? source.ToArray(list.Count) : null);
+				IEnumerable<GroupOrElementInfo> source = list.Where((ElementNode childNode) => childNode.Parent == item6);
+				item6.Children = (source.Any() ? source.ToArray(list.Count) : null);
 			}
 			ElementNode[] array3 = (from childGroup in list
 			where childGroup.HasVisibleContent()
 			select childGroup).ToArray(list.Count);
-			((IEnumerable<GroupOrElementInfo>)array3).FillChildrens();
+			array3.FillChildrens();
 			return array3;
 		}
 
@@ -142,7 +142,7 @@ namespace ZennoDor.UI.Classes
 			}
 			if (info.Children != null)
 			{
-				return ((IEnumerable<GroupOrElementInfo>)info.Children).Any((GroupOrElementInfo childElement) => childElement.HasVisibleContent());
+				return info.Children.Any((GroupOrElementInfo childElement) => childElement.HasVisibleContent());
 			}
 			return false;
 		}

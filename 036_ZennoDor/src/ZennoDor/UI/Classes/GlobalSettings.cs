@@ -258,7 +258,7 @@ namespace ZennoDor.UI.Classes
 
 		internal bool HasOnlyDefaultElements()
 		{
-			if (!((MultiCaption)CurrentScheme).IsEmpty)
+			if (!CurrentScheme.IsEmpty)
 			{
 				return false;
 			}
@@ -360,7 +360,7 @@ namespace ZennoDor.UI.Classes
 				mySettings = new IAutoGRAPHSettings[0];
 			}
 			object settings2 = mySettings;
-			return InstalledModuleExtenders.settingsEquals((object)storedSettingsFormSchema, settings2);
+			return InstalledModuleExtenders.settingsEquals(storedSettingsFormSchema, settings2);
 		}
 
 		internal InstalledModule FindModuleByPanel(DockPanel df)
@@ -605,7 +605,7 @@ namespace ZennoDor.UI.Classes
 
 		public string GetLocalizedApplicationName()
 		{
-			return GetApplicationName(DryIoc.Resolver.Resolve<ILocale>(((IResolverContext)Container).WithCurrentScope(((IResolverContext)Container).CurrentScope), IfUnresolved.Throw).Locale);
+			return GetApplicationName(DryIoc.Resolver.Resolve<ILocale>(Container.WithCurrentScope(Container.CurrentScope), IfUnresolved.Throw).Locale);
 		}
 
 		public string GetApplicationName(string locale)

@@ -558,7 +558,7 @@ namespace ZennoDor.UI.Classes
         protected override void LoadViewSettings(ZennoDor.InstalledModule iModule, string name, SchemeLoadingResult loadingResult, CustomStoreModule moduleDesktopViewStore, Dictionary<ZennoDor.InstalledModule, string> exceptions, bool outToLog)
         {
             var exceptionIModule = iModule;
-            iModule.ViewSettings = (moduleDesktopViewStore == null || moduleDesktopViewStore.NewSettings == null) ? (IAutoGRAPHSettings[])null : moduleDesktopViewStore.NewSettings.Select(e => e.Settings).ToArray();
+            iModule.ViewSettings = (moduleDesktopViewStore == null || moduleDesktopViewStore.NewSettings == null) ? null : moduleDesktopViewStore.NewSettings.Select(e => e.Settings).ToArray();
             if (iModule.ViewSettings != null && iModule.ViewSettings.GetType() != typeof(System.Object))
             {
                 try

@@ -130,7 +130,7 @@ namespace ZennoDor.UI.Classes
             var mdic = iModule.ModuleInfo;
             if (mdic is null)
                 return form;
-            XmlElement srcTranslateSet = mdic.xmlElement as XmlElement;
+            XmlElement srcTranslateSet = mdic.xmlElement;
             if (srcTranslateSet is null)
                 return form;
             var translateSet = srcTranslateSet.SelectSingleNode(form.GetType().Name) as XmlElement;
@@ -345,7 +345,7 @@ namespace ZennoDor.UI.Classes
             {
                 string commonEx = GlobalSettings.CommonFields.str_ThereAreExceptions;
                 foreach (var pair in dicExceptions)
-                    commonEx += Environment.NewLine + ((MultiCaption)pair.Key).Caption + ": " + pair.Value;
+                    commonEx += Environment.NewLine + pair.Key.Caption + ": " + pair.Value;
                 XtraMessageBox.Show(commonEx, iModule.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -487,8 +487,8 @@ namespace ZennoDor.UI.Classes
             {
                 string commonEx = GlobalSettings.CommonFields.str_ThereAreExceptions;
                 foreach (var pair in exc)
-                    commonEx += Environment.NewLine + ((MultiCaption)pair.Key).Caption + ": " + pair.Value;
-                XtraMessageBox.Show(commonEx, ((MultiCaption)viewerModule).Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    commonEx += Environment.NewLine + pair.Key.Caption + ": " + pair.Value;
+                XtraMessageBox.Show(commonEx, viewerModule.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -800,7 +800,7 @@ namespace ZennoDor.UI.Classes
         {
             if (elementInfo is not ElementNode elem)
                 return;
-            elem.SetKMLObject(kmlObject, (KMLStyle)null, settings, setupMode);
+            elem.SetKMLObject(kmlObject, null, settings, setupMode);
         }
 
         public void SetKMLStyle(GroupOrElementInfo elementInfo, KMLStyle kmlStyle, ElementType setupMode = ElementType.None)

@@ -10,7 +10,7 @@ namespace ZennoDor.UI.Controls
         /// <summary>
         /// Builds a form with no location, control or alert info.
         /// </summary>
-        public AgAlertForm() : base(Point.Empty, (IAlertControl)null, (AlertInfo)null) { }
+        public AgAlertForm() : base(Point.Empty, null, null) { }
 
         public AgAlertForm(Point location, IAlertControl control, AlertInfo info) : base(location, control, info) { }
 

@@ -329,7 +329,7 @@ namespace ZennoDor.UI.Controls
                 #endregion
                 #region Установка прокси
 
-                new ZennoDor.UI.Classes.ShellProvider().ProxyProvider.AttachProxyTo((Socks.IProxyable)dataLoader, GarraTix.ProxyTarget.Modules);
+                new ZennoDor.UI.Classes.ShellProvider().ProxyProvider.AttachProxyTo(dataLoader, GarraTix.ProxyTarget.Modules);
 
                 #endregion
 

@@ -604,7 +604,7 @@ namespace ZennoDor.UI.Controls
         {
             if( InvokeRequired )
             {
-                Invoke( (Action)SchemeSourceConnectionStart );
+                Invoke(SchemeSourceConnectionStart);
 
                 return;
             }
@@ -617,7 +617,7 @@ namespace ZennoDor.UI.Controls
         {
             if( InvokeRequired )
             {
-                Invoke( (Action)SchemeSourceConnectionStop );
+                Invoke(SchemeSourceConnectionStop);
 
                 return;
             }

@@ -54,8 +54,8 @@ public partial class EventLogForm : XtraForm
         this.log = new EventLogControl(this.str_ProgramLog, ZennoDor.Classes.InMemoryTarget.Messages);
         this.log.TimeSelected += new EventHandler<TimeSelectedEventArgs>(this.eventLogControl_TimeSelected);
         TranslateExtendersUi.TranslateForm(this.log);
-        this.tabbedView1.AddDocument((Control)this.log, this.str_ProgramLog);
-        this.tabbedView1.ActivateDocument((Control)this.log);
+        this.tabbedView1.AddDocument(this.log, this.str_ProgramLog);
+        this.tabbedView1.ActivateDocument(this.log);
     }
 
     private void EventLogForm_Shown(object sender, EventArgs e) => this.log.ScrollToEnd();
@@ -70,11 +70,11 @@ public partial class EventLogForm : XtraForm
         {
             CommandMenuItem showFileItem = new CommandMenuItem(this.str_ShowFileInFolder);
             showFileItem.Click += new EventHandler(this.showFileToolStripMenuItem_Click);
-            items.Add((DXMenuItem)showFileItem);
+            items.Add(showFileItem);
         }
         CommandMenuItem openFileItem = new CommandMenuItem(this.str_OpenFile);
         openFileItem.Click += new EventHandler(this.uploadToolStripMenuItem_Click);
-        items.Add((DXMenuItem)openFileItem);
+        items.Add(openFileItem);
         for (int index = 0; index < items.Count; ++index)
             ((DXSubMenuItem)e.Menu).Items.Insert(index, items[index]);
         DXMenuItem dxMenuItem = ((DXSubMenuItem)e.Menu).Items[items.Count];
@@ -85,7 +85,7 @@ public partial class EventLogForm : XtraForm
 
     private void showFileToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        object control = this.tabbedView1.Documents.FirstOrDefault<BaseDocument>((Func<BaseDocument, bool>)(x => x.IsActive))?.Control;
+        object control = this.tabbedView1.Documents.FirstOrDefault<BaseDocument>(x => x.IsActive)?.Control;
         if (control == null)
             return;
         (control as EventLogControl)?.ShowFile();
@@ -100,19 +100,19 @@ public partial class EventLogForm : XtraForm
             Multiselect = true,
             Filter = "Log files|*.etl;*.xml|All files|*.*"
         };
-        if (openFileDialog.ShowDialog((IWin32Window)this) != DialogResult.OK)
+        if (openFileDialog.ShowDialog(this) != DialogResult.OK)
             return;
         string[] fileNames = openFileDialog.FileNames;
-        for (int index = 0; index < ((IEnumerable<string>)fileNames).Count<string>(); ++index)
+        for (int index = 0; index < fileNames.Count<string>(); ++index)
         {
             string itemArgument = fileNames[index];
             EventLogControl eventLogControl = new EventLogControl(itemArgument);
             eventLogControl.TimeSelected += new EventHandler<TimeSelectedEventArgs>(this.eventLogControl_TimeSelected);
             TranslateExtendersUi.TranslateForm(eventLogControl);
-            Document document = this.tabbedView1.AddDocument((Control)eventLogControl, (string)null) as Document;
+            Document document = this.tabbedView1.AddDocument(eventLogControl, null) as Document;
             if (document != null)
                 document.Tooltip = itemArgument;
-            this.tabbedView1.ActivateDocument((Control)eventLogControl);
+            this.tabbedView1.ActivateDocument(eventLogControl);
         }
     }
 
@@ -138,13 +138,13 @@ public partial class EventLogForm : XtraForm
         ((ISupportInitialize)this.documentManager1).BeginInit();
         ((ISupportInitialize)this.tabbedView1).BeginInit();
         this.SuspendLayout();
-        this.documentManager1.ContainerControl = (ContainerControl)this;
-        this.documentManager1.View = (BaseView)this.tabbedView1;
-        ((DevExpress.XtraBars.Docking2010.Base.BaseMutableList<BaseView>)this.documentManager1.ViewCollection).AddRange(new BaseView[1]
+        this.documentManager1.ContainerControl = this;
+        this.documentManager1.View = this.tabbedView1;
+        this.documentManager1.ViewCollection.AddRange(new BaseView[1]
         {
-      (BaseView) this.tabbedView1
+      this.tabbedView1
         });
-        ((DevExpress.XtraBars.Docking2010.Base.BaseMutableList<DocumentGroup>)this.tabbedView1.DocumentGroups).AddRange(new DocumentGroup[1]
+        this.tabbedView1.DocumentGroups.AddRange(new DocumentGroup[1]
         {
       this.documentGroup1
         });
@@ -156,8 +156,8 @@ public partial class EventLogForm : XtraForm
         this.tabbedView1.DocumentProperties.ShowInDocumentSelector = false;
         this.tabbedView1.DocumentProperties.ShowPinButton = false;
         this.tabbedView1.DocumentSelectorProperties.ShowPreview = false;
-        dockingContainer.Element = (DevExpress.XtraBars.Docking2010.FreeLayoutEngine.IFreeLayoutElement)this.documentGroup1;
-        ((DevExpress.XtraBars.Docking2010.Base.BaseMutableList<DockingContainer>)this.tabbedView1.RootContainer.Nodes).AddRange(new DockingContainer[1]
+        dockingContainer.Element = this.documentGroup1;
+        this.tabbedView1.RootContainer.Nodes.AddRange(new DockingContainer[1]
         {
       dockingContainer
         });

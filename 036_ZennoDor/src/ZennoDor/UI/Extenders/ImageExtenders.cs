@@ -51,11 +51,11 @@ namespace ZennoDor.UI.Extenders
 				if (image.Width * Bounds.Height >= Bounds.Width * image.Height)
 				{
 					w = Bounds.Width;
-					h = (int)Math.Round((double)(Bounds.Width * image.Height) / (double)image.Width, MidpointRounding.AwayFromZero);
+					h = (int)Math.Round(Bounds.Width * image.Height / (double)image.Width, MidpointRounding.AwayFromZero);
 				}
 				else
 				{
-					w = (int)Math.Round((double)(Bounds.Height * image.Width) / (double)image.Height, MidpointRounding.AwayFromZero);
+					w = (int)Math.Round(Bounds.Height * image.Width / (double)image.Height, MidpointRounding.AwayFromZero);
 					h = Bounds.Height;
 				}
 				int y = Bounds.Top + (Bounds.Height - h) / 2;
@@ -120,7 +120,7 @@ namespace ZennoDor.UI.Extenders
 				if (bmp.Width * height < width * bmp.Height)
 				{
 					Bitmap bitmap = new Bitmap(width, height);
-					int w = (int)Math.Round((double)(height * bmp.Width) / (double)bmp.Height, MidpointRounding.AwayFromZero);
+					int w = (int)Math.Round(height * bmp.Width / (double)bmp.Height, MidpointRounding.AwayFromZero);
 					int h = height;
 					Graphics graphics = Graphics.FromImage(bitmap);
 					graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
@@ -132,7 +132,7 @@ namespace ZennoDor.UI.Extenders
 				{
 					Bitmap bitmap = new Bitmap(width, height);
 					int w = width;
-					int h = (int)Math.Round((double)(width * bmp.Height) / (double)bmp.Width, MidpointRounding.AwayFromZero);
+					int h = (int)Math.Round(width * bmp.Height / (double)bmp.Width, MidpointRounding.AwayFromZero);
 					Graphics graphics = Graphics.FromImage(bitmap);
 					graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
 					graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;

@@ -59,7 +59,7 @@ namespace ZennoDor.UI.Extenders
 
         static void Translate(this XmlElement e, ListView.ColumnHeaderCollection columns, ListViewGroupCollection groups)
         {
-            var ChildElement = e.SelectSingleNode($"{((object)columns).GetType().Name}") as XmlElement;
+            var ChildElement = e.SelectSingleNode($"{columns.GetType().Name}") as XmlElement;
             if (ChildElement == null) return;
 
             var nodes = ChildElement.SelectNodes("item");
@@ -79,7 +79,7 @@ namespace ZennoDor.UI.Extenders
                 index++;
             }
 
-            ChildElement = e.SelectSingleNode($"{((object)groups).GetType().Name}") as XmlElement;
+            ChildElement = e.SelectSingleNode($"{groups.GetType().Name}") as XmlElement;
             if (ChildElement == null) return;
 
             var subNodes = ChildElement.SelectNodes("item");
@@ -320,7 +320,7 @@ namespace ZennoDor.UI.Extenders
                         $"{it.GetType().Name}:{it.Name}.{nameof(it.Columns)}")
                     is XmlElement node)) continue;
 
-                Translate(node, ((RepositoryItemLookUpEdit)it).Columns);
+                Translate(node, it.Columns);
             }
         }
 
@@ -630,9 +630,9 @@ namespace ZennoDor.UI.Extenders
 
                         var font = localizationStorage?.MenuFont;
                         if (font != null)
-                            ((Control)toolStrip).Font = font;
+                            toolStrip.Font = font;
 
-                        var xmlElement = e.SelectSingleNode($"{component.GetType().Name}:{((Control)toolStrip).Name}") as XmlElement;
+                        var xmlElement = e.SelectSingleNode($"{component.GetType().Name}:{toolStrip.Name}") as XmlElement;
                         if (xmlElement == null) break;
 
                         Translate(xmlElement, toolStrip.Items);

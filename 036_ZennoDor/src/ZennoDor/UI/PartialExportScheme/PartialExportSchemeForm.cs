@@ -180,7 +180,7 @@ namespace ZennoDor.UI.PartialExportScheme
 
         private IList<ElementTreeViewNode> GetTreeNodes(ElementType elementType)
         {
-            ElementNode[] elements = ((ElementsContainerBase) AppBootstrap.AppSettings).GetElements(elementType, true).Nodes;
+            ElementNode[] elements = AppBootstrap.AppSettings.GetElements(elementType, true).Nodes;
             return AppBootstrap.AppSettings.elementNodesToElementTreeViewNodeList(elementType, elements);
         }
 

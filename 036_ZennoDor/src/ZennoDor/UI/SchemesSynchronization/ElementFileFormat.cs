@@ -87,22 +87,22 @@ namespace ZennoDor.UI.SchemesSynchronization
 
         public string GetSchemeFileName(Guid schemeId)
         {
-            return ((ISchemeFileNameGenerator)_fullSchemeFileNameGenerator).GetSchemeFileName(schemeId);
+            return _fullSchemeFileNameGenerator.GetSchemeFileName(schemeId);
         }
 
         public string GetInfoFileName(Guid schemeId)
         {
-            return ((ISchemeFileNameGenerator)_fullSchemeFileNameGenerator).GetInfoFileName(schemeId);
+            return _fullSchemeFileNameGenerator.GetInfoFileName(schemeId);
         }
 
         public string GetSecurityFileName(Guid schemeId)
         {
-            return ((ISchemeFileNameGenerator)_fullSchemeFileNameGenerator).GetSecurityFileName(schemeId);
+            return _fullSchemeFileNameGenerator.GetSecurityFileName(schemeId);
         }
 
         public string GetElementsDirectory(SectionType sectionType)
         {
-            return ((ISchemeFileNameGenerator)_fullSchemeFileNameGenerator).GetElementsDirectory(sectionType);
+            return _fullSchemeFileNameGenerator.GetElementsDirectory(sectionType);
         }
 
         public string GetElementFileSuffix(SectionType sectionType)
@@ -117,7 +117,7 @@ namespace ZennoDor.UI.SchemesSynchronization
 
         public string GetElementFileName(Guid elementId, SectionType sectionType)
         {
-            return ((ISchemeFileNameGenerator)_fullSchemeFileNameGenerator).GetElementFileName(elementId, sectionType);
+            return _fullSchemeFileNameGenerator.GetElementFileName(elementId, sectionType);
         }
 
         public string GetSchemeDirectory(string schemesDir, Guid schemeId)

@@ -650,7 +650,7 @@ namespace ZennoDor.UI.SchemesSynchronization
             if (string.IsNullOrEmpty(synchronizerForRow.AvailabilityStatus))
                 return;
             e.Info = new DevExpress.Utils.ToolTipControlInfo(synchronizerForRow, synchronizerForRow.AvailabilityStatus);
-            e.Info.Object = (GridHitTest)(hitInfo.HitTest + hitInfo.RowHandle);
+            e.Info.Object = hitInfo.HitTest + hitInfo.RowHandle;
         }
 
         private SchemesSynchronizerForForm GetSelectedSynchronizer(int rowHandle)

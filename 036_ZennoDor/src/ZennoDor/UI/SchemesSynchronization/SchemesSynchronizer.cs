@@ -178,7 +178,7 @@ namespace ZennoDor.UI.SchemesSynchronization
 			byte[] infoContent = schemeItemsStorage.GetInfoContent(agScheme.GUID);
 			storage = schemeItemsStorage;
 			LocalScheme = agScheme;
-			localCaption = ((MultiCaption)agScheme).Caption;
+			localCaption = agScheme.Caption;
 			SchemeGuid = agScheme.GUID;
 			settings = globalSettings;
 			if (infoContent != null)

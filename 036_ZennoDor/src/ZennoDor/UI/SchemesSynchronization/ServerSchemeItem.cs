@@ -108,7 +108,7 @@ namespace ZennoDor.UI.SchemesSynchronization
                 FileName = $"{file.Id}",
                 IsGroup = false,
                 SectionType = file.SectionType,
-                Content = ((SchemeItem)file).Content,
+                Content = file.Content,
                 Size = file.Size,
                 Hash = file.Hash,
                 ServerRights = file.Rights
@@ -122,7 +122,7 @@ namespace ZennoDor.UI.SchemesSynchronization
                 FileName = section.Name,
                 SectionType = section.SectionType,
                 IsGroup = true,
-                Content = ((SchemeItem)section).Content,
+                Content = section.Content,
                 Size = section.Size,
                 Hash = section.Hash,
                 ServerRights = section.Rights

@@ -24,7 +24,7 @@ namespace ZennoDor.UI.SchemesSynchronization
       // Groups are ordered before files, so each section appears in the list before the files it
       // contains; the relative order within each kind is kept.
       foreach (var element in syncElementsStore.OrderBy(e => !e.IsGroup))
-        schemeItems.Add(element.IsGroup ? (SchemeItem) new SchemeSection(element.ParentGuid,
+        schemeItems.Add(element.IsGroup ? new SchemeSection(element.ParentGuid,
                                                                          element.Guid,
                                                                          element.FileName,
                                                                          element.SectionType,

@@ -35,7 +35,7 @@ namespace ZennoDor.UI.StartForm
                 AgScheme.GUID;
 
             public string Name =>
-                ((MultiCaption)AgScheme).Caption;
+                AgScheme.Caption;
 
             public DateTime LastModificationDateTime =>
                 AgScheme.Modified.ToLocalTime();

@@ -124,7 +124,7 @@ namespace ZennoDor.UI.StartForm
                     
                     var loader = _dataLoader.GetSchemeLoader();
                     var error = new SchemesSynchronizer(
-                            control.AgScheme, (GlobalSettings) AppBootstrap.AppSettings,
+                            control.AgScheme, AppBootstrap.AppSettings,
                             GlobalSettings.Container.Resolve<ISchemeItemsStorage>())
                         .IsSynchronizeAvailable(loader);
                     

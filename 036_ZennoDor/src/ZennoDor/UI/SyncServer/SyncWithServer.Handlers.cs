@@ -184,13 +184,13 @@ namespace ZennoDor.UI.SyncServer {
 
       SetBusyState(false);
       txt.RefreshEditValue();
-      Task<FileListResult> tsk = srv.GetFileListAsync(((BaseEdit)txt).EditValue as string);
+      Task<FileListResult> tsk = srv.GetFileListAsync(txt.EditValue as string);
       tsk.ContinueWith(OnServerInfoLoaded, TaskScheduler.FromCurrentSynchronizationContext());
     }
 
     void OnSchemePopupOpening(object? sender, CancelEventArgs e) {
       TreeListLookUpEdit edit = (TreeListLookUpEdit)sender!;
-      edit.Properties.PopupFormWidth = ((Control)edit!).Width;
+      edit.Properties.PopupFormWidth = edit!.Width;
     }
 	}
 }

@@ -87,7 +87,7 @@ namespace ZennoDor.UI.SyncServer
 
 		private static ZennoDor.SchemeStorage.LogTimeSchemeStorage CreateSchemeStorage(string downloadFolder)
 		{
-			var serviceProvider = (IResolverContext)GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope);
+			var serviceProvider = GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope);
 			var schemeSerializer = serviceProvider.Resolve<ISchemeSerializer>();
 			var schemeNameGenerator = new ManualFullSchemeFileNameGenerator(
 					Path.Combine(downloadFolder, "Quantification"),
@@ -134,7 +134,7 @@ namespace ZennoDor.UI.SyncServer
 
 				result &= storage.Save(guid, scheme);
 
-				((IServerInfoProvider)storage).SetServerInfo(guid, serverInfo);
+				storage.SetServerInfo(guid, serverInfo);
 			}
 
 			return result;

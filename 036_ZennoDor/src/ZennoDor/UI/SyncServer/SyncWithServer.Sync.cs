@@ -33,14 +33,14 @@ public partial class SyncWithServer : XtraForm
       LogTimeSchemeStorage storage = CreateSchemeStorage(tempPath);
       try
       {
-        List<SchemeOpeningResult> schemeUpdatedResult = (List<SchemeOpeningResult>) null;
+        List<SchemeOpeningResult> schemeUpdatedResult = null;
         try
         {
           GetFileItem[] array = task.Result.ToArray<GetFileItem>();
           foreach (GetFileItem getFileItem in array)
           {
             GetFileItem getfileItem = getFileItem;
-            SyncFileItem syncFileItem = ((IEnumerable<SyncFileItem>) toDownload).FirstOrDefault<SyncFileItem>((Func<SyncFileItem, bool>) (cfi => cfi.ServerFullName == getfileItem.FileName));
+            SyncFileItem syncFileItem = toDownload.FirstOrDefault<SyncFileItem>(cfi => cfi.ServerFullName == getfileItem.FileName);
             if (syncFileItem != null)
             {
               string path2 = string.Empty;
@@ -74,7 +74,7 @@ public partial class SyncWithServer : XtraForm
                   path2 = GlobalSettings.commonDataFolder + "Bin" + GlobalSettings.DSC.ToString();
                   break;
                 case SyncFileType.Report:
-                  path2 = this.installedModule != null ? (this.installedModule.Module as IReporter).GetUserTemplatePath() + Path.DirectorySeparatorChar.ToString() : (string) null;
+                  path2 = this.installedModule != null ? (this.installedModule.Module as IReporter).GetUserTemplatePath() + Path.DirectorySeparatorChar.ToString() : null;
                   flag = true;
                   break;
               }
@@ -120,26 +120,26 @@ public partial class SyncWithServer : XtraForm
             XtraMessageBox.Show(this.str_SchemeSaveError + ": " + this.str_SchemesSaveError, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
           ZennoDor.UI.Classes.GlobalSettings settings = AppBootstrap.AppSettings;
           AGScheme currentScheme = settings?.CurrentScheme;
-          if (currentScheme != null && schemeUpdatedResult.Any<SchemeOpeningResult>((Func<SchemeOpeningResult, bool>) (x => x.SchemeStore.GUID == currentScheme.GUID)))
+          if (currentScheme != null && schemeUpdatedResult.Any<SchemeOpeningResult>(x => x.SchemeStore.GUID == currentScheme.GUID))
             AppBootstrap.IsSaveEnabled = false;
           this.SetBusyState(true);
           this.Invoke(new Action(this.ResetProgressBar));
           if (schemeUpdatedResult.Any<SchemeOpeningResult>())
           {
-            AppBootstrap.MainWindow.Invoke((Action) (() => new SchemeOpener { Schemes = schemeUpdatedResult, Owner = this }.OpenSchemeAfterSync()));
+            AppBootstrap.MainWindow.Invoke(() => new SchemeOpener { Schemes = schemeUpdatedResult, Owner = this }.OpenSchemeAfterSync());
             return;
           }
           if (flag && this.installedModule != null)
             AppBootstrap.MainWindow.Invoke(new Action(this.ReloadTemplates));
           AppBootstrap.MainWindow.Invoke(new Action(this.Close));
           if (source.Any<string>())
-            AppBootstrap.MainWindow.ShowPopup(this.str_LoadingError, this.str_ReportModuleNotFound + Environment.NewLine + source.Aggregate<string>((Func<string, string, string>) ((s, fi) => s + Environment.NewLine + fi)), PopupType.Error, (object) null);
+            AppBootstrap.MainWindow.ShowPopup(this.str_LoadingError, this.str_ReportModuleNotFound + Environment.NewLine + source.Aggregate<string>((s, fi) => s + Environment.NewLine + fi), PopupType.Error, null);
         }
         catch (DataLoaderException ex)
         {
           DataLoaderException exception = ex;
-          LookUpEditItem item = GlobalSettings.CommonFields.DataLoaderErrors.FirstOrDefault<LookUpEditItem>((Func<LookUpEditItem, bool>) (cbei => Equals(cbei.Value, exception.ErrorCode)));
-          GlobalSettings.LogError(this.str_FileDownloadingError, exception, (InstalledModule) null, exception.ErrorCode.ToString() + ": " + exception.Message, exception);
+          LookUpEditItem item = GlobalSettings.CommonFields.DataLoaderErrors.FirstOrDefault<LookUpEditItem>(cbei => Equals(cbei.Value, exception.ErrorCode));
+          GlobalSettings.LogError(this.str_FileDownloadingError, exception, null, exception.ErrorCode.ToString() + ": " + exception.Message, exception);
           this.Invoke((Action) (() => XtraMessageBox.Show(item?.Display + ": " + exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand)));
           this.SetBusyState(true);
         }
@@ -147,7 +147,7 @@ public partial class SyncWithServer : XtraForm
         {
           foreach (Exception current in ex.InnerExceptions)
           {
-            GlobalSettings.LogError(this.str_FileDownloadingError, current, (InstalledModule) null, current.Message);
+            GlobalSettings.LogError(this.str_FileDownloadingError, current, null, current.Message);
             this.Invoke((Action) (() => XtraMessageBox.Show(current.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand)));
           }
           this.SetBusyState(true);
@@ -155,7 +155,7 @@ public partial class SyncWithServer : XtraForm
         catch (Exception ex)
         {
           Exception newException = ex;
-          GlobalSettings.LogError(this.str_FileDownloadingError, newException, (InstalledModule) null, newException.Message);
+          GlobalSettings.LogError(this.str_FileDownloadingError, newException, null, newException.Message);
           this.Invoke((Action) (() => XtraMessageBox.Show(newException.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand)));
           this.SetBusyState(true);
         }
@@ -191,7 +191,7 @@ public partial class SyncWithServer : XtraForm
         return;
       if (ude.Error != null)
       {
-        XtraMessageBox.Show(string.Format(this.str_Error, (object) ude.Error.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        XtraMessageBox.Show(string.Format(this.str_Error, ude.Error.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return;
       }
       byte[] lastModified = ude.Result;
@@ -200,7 +200,7 @@ public partial class SyncWithServer : XtraForm
       bool flag2 = !((WebClient) sender).ResponseHeaders["Content-Type"].StartsWith("application/zip");
       if (flag2)
       {
-        XtraMessageBox.Show(string.Format(this.str_Error, (object) this.str_InvalidResponse), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        XtraMessageBox.Show(string.Format(this.str_Error, this.str_InvalidResponse), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return;
       }
       try
@@ -233,7 +233,7 @@ public partial class SyncWithServer : XtraForm
       }
       catch (Exception ex)
       {
-        XtraMessageBox.Show(string.Format(this.str_Error, (object) ex.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        XtraMessageBox.Show(string.Format(this.str_Error, ex.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 }

@@ -171,7 +171,7 @@ namespace ZennoDor.UI.SyncServer
             TranslateExtendersUi.TranslateForm(new OnlineDeviceProviderModIndOptSheet());
 
             zennoDor  = new ZennoDor.UI.Classes.ShellProvider();
-            installedModule = AppBootstrap.AppSettings.installedModules.FirstOrDefault(el => el.Module is GarraTix.UI.IReporter) as InstalledModule;
+            installedModule = AppBootstrap.AppSettings.installedModules.FirstOrDefault(el => el.Module is GarraTix.UI.IReporter);
 
             moduleFiles.FileListCheckBoxClick        += OnMapCellChanged;
             downloadCandidates.FileListCheckBoxClick += OnSchemaCellChanged;

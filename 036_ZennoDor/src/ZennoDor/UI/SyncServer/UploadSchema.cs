@@ -162,11 +162,11 @@ public partial class UploadSchema : XtraForm
 			cmbAGLink.SelectedIndex = 0;
 			GetSelectedMRUEditItem(cmbAGLink, EventArgs.Empty);
 		}
-		string caption = ((MultiCaption)AppBootstrap.AppSettings.CurrentScheme).Caption;
+		string caption = AppBootstrap.AppSettings.CurrentScheme.Caption;
 		DateTime modified = AppBootstrap.AppSettings.CurrentScheme.Modified;
 		long[] array2 = GetFilesToUpload().Select((string x) => new FileInfo(x).Length).ToArray();
 		FullLength = (array2.Any() ? array2.Sum((long x) => x) : 0);
-		this.Text = UploadSchemeStr + caption + " (" + $"{modified:HH:mm dd.MM.yyyy}" + ", " + (double)FullLength / 1024.0 + " " + StrKB + ")";
+		this.Text = UploadSchemeStr + caption + " (" + $"{modified:HH:mm dd.MM.yyyy}" + ", " + FullLength / 1024.0 + " " + StrKB + ")";
 	}
 
 	private void SyncUsers_ListChanged(object sender, ListChangedEventArgs e)
@@ -282,7 +282,7 @@ public partial class UploadSchema : XtraForm
 			this.syncUsers.Add(new UserItem(cmbAGLogin.Text)
 			{
 				Selected = true,
-				Devices = adapter.GetDeviceList((string)null).Items.Count
+				Devices = adapter.GetDeviceList(null).Items.Count
 			});
 		}
 		else
@@ -335,7 +335,7 @@ public partial class UploadSchema : XtraForm
 				GetFileItem getFileItemValue = item.Value;
 				ResponseFileItem[] source = obj.Result[key.Login].Items.Where((ResponseFileItem i) => string.Compare(i.FileName, schemeFileName, true) == 0 || string.Compare(i.FileName, securityFileName, true) == 0 || string.Compare(i.FileName, devicesFileName, true) == 0).ToArray();
 				DateTime dateTime = GetResponseModified(getFileItemValue).ToLocalTime();
-				key.Data = $"{dateTime:HH:mm dd.MM.yyyy}, " + (double)(getFileItemValue.Length + (source.Any() ? source.Sum((ResponseFileItem i) => i.Length) : 0)) / 1024.0 + " " + StrKB + "";
+				key.Data = $"{dateTime:HH:mm dd.MM.yyyy}, " + (getFileItemValue.Length + (source.Any() ? source.Sum((ResponseFileItem i) => i.Length) : 0)) / 1024.0 + " " + StrKB + "";
 			}
 			SetAGLResult();
 		}
@@ -435,7 +435,7 @@ public partial class UploadSchema : XtraForm
 
 	private bool IsSelectedLayout(Layout layout)
 	{
-		return (object)layout == this.comboBox1.EditValue;
+		return layout == this.comboBox1.EditValue;
 	}
 
 	private string GetNodeLogin(TreeListNode node)

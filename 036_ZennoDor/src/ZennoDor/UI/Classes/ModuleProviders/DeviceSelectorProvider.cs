@@ -36,7 +36,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
       return Shell.InCrossWorking(() =>
        {
          var deviceDataHandler = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
-         return deviceDataHandler!=null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetSourcesInfo(deviceDataHandler.CreateShellProvider(Shell), guid) : (SourceInfo[])null;
+         return deviceDataHandler!=null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetSourcesInfo(deviceDataHandler.CreateShellProvider(Shell), guid) : null;
        }, typeof(IDeviceSelector));
     }
     /// <summary>
@@ -49,7 +49,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
       return Shell.InCrossWorking(() =>
        {
          var deviceDataHandler = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
-         return deviceDataHandler != null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetOnlineInfoArray(deviceDataHandler.CreateShellProvider(Shell), guid) : (OnlineInfo[])null;
+         return deviceDataHandler != null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetOnlineInfoArray(deviceDataHandler.CreateShellProvider(Shell), guid) : null;
        }, typeof(IDeviceSelector));
     }
     /// <summary>
@@ -124,7 +124,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
       return Shell.InCrossWorking(() =>
       {
         var deviceDataHandler = InstalledModule.GetModuleWhichLinkTo(typeof(GarraTix.IDeviceDataHandler));
-        return deviceDataHandler != null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetDevPrmsGroupInfoTreeListNodes(deviceDataHandler.CreateShellProvider(Shell), guid, type, imagesSize) : (DevPrmTreeListNode[])null;
+        return deviceDataHandler != null ? ((GarraTix.IDeviceDataHandler)deviceDataHandler.Module).GetDevPrmsGroupInfoTreeListNodes(deviceDataHandler.CreateShellProvider(Shell), guid, type, imagesSize) : null;
       }, typeof(IDeviceSelector));
     }
     /// <summary>

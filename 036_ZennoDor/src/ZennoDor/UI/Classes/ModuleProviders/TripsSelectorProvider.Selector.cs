@@ -82,7 +82,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                 var deviceSelector = InstalledModule.GetLinkedModules(typeof(GarraTix.ITripsSelector)).FirstOrDefault(e => e.Module is GarraTix.IDeviceSelector);
                 var dataHandler = deviceSelector?.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
                 if (dataHandler != null)
-                    ((IDeviceDataHandler)dataHandler.Module).AddClassicDataEntries2((IZennoDor)dataHandler.CreateShellProvider(Shell), table, DevPrmsType.Trip, arrays, null, -1);
+                    ((IDeviceDataHandler)dataHandler.Module).AddClassicDataEntries2(dataHandler.CreateShellProvider(Shell), table, DevPrmsType.Trip, arrays, null, -1);
             }, typeof(GarraTix.ITripsSelector));
         }
     }

@@ -128,14 +128,14 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     // Width-bound case. For 1600x900 this gives h = 800*900/1600 = 450, so the
                     // result is 800x450. Midpoints round away from zero, so a height of 450.5
                     // becomes 451.
-                    h = (int)Math.Round((double)maxWidth * (double)tmpBitmap.Height / (double)tmpBitmap.Width, MidpointRounding.AwayFromZero);
+                    h = (int)Math.Round(maxWidth * (double)tmpBitmap.Height / tmpBitmap.Width, MidpointRounding.AwayFromZero);
                 }
                 else
                 {
                     // Height-bound case, which also covers an exact 4:3 image. For 1000x1000,
                     // 1000*600 = 600000 is not greater than 800*1000 = 800000, so w =
                     // 600*1000/1000 = 600 and the result is 600x600.
-                    w = (int)Math.Round((double)maxHeight * (double)tmpBitmap.Width / (double)tmpBitmap.Height, MidpointRounding.AwayFromZero);
+                    w = (int)Math.Round(maxHeight * (double)tmpBitmap.Width / tmpBitmap.Height, MidpointRounding.AwayFromZero);
                     h = maxHeight;
                 }
 
@@ -395,7 +395,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                         {
                             if (db.Module is IDeviceDataBase)
                             {
-                                string tmpStr = ((IDeviceDataBase)db.Module).GetPhotoFolder((IZennoDor)db.CreateShellProvider(Shell));
+                                string tmpStr = ((IDeviceDataBase)db.Module).GetPhotoFolder(db.CreateShellProvider(Shell));
                                 // Null, empty and whitespace-only folder paths are dropped.
                                 if (!string.IsNullOrWhiteSpace(tmpStr))
                                     tmpList.Add(tmpStr);
@@ -887,14 +887,14 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                 if (element == GarraTix.ElementType.Group)
                 {
                     InstalledModule deviceSelector = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceSelector));
-                    return deviceSelector == null ? (GarraTix.ViewProperties)null : ((IDeviceSelector)deviceSelector.Module).GetGroupOrDeviceProps((IZennoDor)deviceSelector.CreateShellProvider(this.Shell), guid, onlineInfo);
+                    return deviceSelector == null ? null : ((IDeviceSelector)deviceSelector.Module).GetGroupOrDeviceProps(deviceSelector.CreateShellProvider(this.Shell), guid, onlineInfo);
                 }
                 if (element != GarraTix.ElementType.GeoFenceGroup)
-                    return (GarraTix.ViewProperties)null;
+                    return null;
                 // Geofence groups are resolved through the geofence selector, which is not given
                 // onlineInfo.
                 InstalledModule geoFenceSelector = (ZennoDor.UI.Classes.InstalledModule)this.InstalledModule.GetModuleWhichLinkTo(typeof(IGeoFenceSelector));
-                return geoFenceSelector == null ? (GarraTix.ViewProperties)null : ((GarraTix.UI.IGeoFenceSelector)geoFenceSelector.Module).GetGroupOrGeoFenceProps((GarraTix.UI.IZennoDor)geoFenceSelector.CreateShellProvider(this.Shell), guid);
+                return geoFenceSelector == null ? null : ((GarraTix.UI.IGeoFenceSelector)geoFenceSelector.Module).GetGroupOrGeoFenceProps((GarraTix.UI.IZennoDor)geoFenceSelector.CreateShellProvider(this.Shell), guid);
             }, typeof(IViewer));
         }
 
@@ -918,7 +918,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
 
                 var dataHandler = deviceSelector.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
                 if (dataHandler != null)
-                    ((IDeviceDataHandler)dataHandler.Module).AddClassicDataEntries2((IZennoDor)dataHandler.CreateShellProvider(Shell), table, type, arrays, stArr, -1);
+                    ((IDeviceDataHandler)dataHandler.Module).AddClassicDataEntries2(dataHandler.CreateShellProvider(Shell), table, type, arrays, stArr, -1);
             }, typeof(IViewer));
         }
 

@@ -43,7 +43,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 
             if (!thread.CancellationToken.IsCancellationRequested)
             {
-                var viewer = (IViewerProvider)((GarraTix.IZennoDor)prms.shellProvider).Viewer;
+                var viewer = (IViewerProvider)prms.shellProvider.Viewer;
                 // the per-device reads of 035's viewer provider (the host's viewer; its interface holds the single-device forms)
                 var devices = viewer as ZennoDor.Classes.ModuleProviders.ViewerProvider;
                 OnlineInfo onlineInfo = null;

@@ -209,7 +209,7 @@ namespace ZennoDor.UI.Modules.DataViewer
             bool update = true;
             if (!this.computeSettingsChanged && !this.needUpdateHeaders && sources.Length > 0)
             {
-                IViewerProvider viewer = (IViewerProvider)((GarraTix.IZennoDor)shellProvider).Viewer;
+                IViewerProvider viewer = (IViewerProvider)shellProvider.Viewer;
                 Guid deviceGuid = viewer.GetCurrentTSGroupOrDevice(out SourceInfo currentSourceInfo);
                 Guid dsGuid = viewer.GetCurrentDSGroupOrDevice();
                 HandlerThreadPrms prms = CreateHandlerThreadPrms((IZennoDor)baseShellProvider, shellProvider, currOnlineInfo,
@@ -302,7 +302,7 @@ namespace ZennoDor.UI.Modules.DataViewer
             if (isExit)
                 return;
 
-            IViewerProvider viewer = (IViewerProvider)((GarraTix.IZennoDor)shellProvider).Viewer;
+            IViewerProvider viewer = (IViewerProvider)shellProvider.Viewer;
             Guid tsGuid = viewer.GetCurrentTSGroupOrDevice(out SourceInfo tsSourceInfo);
             Guid dsGuid = viewer.GetCurrentDSGroupOrDevice();
             HandlerThreadPrms prms = CreateHandlerThreadPrms((IZennoDor)baseShellProvider, shellProvider, currOnlineInfo,
@@ -635,7 +635,7 @@ namespace ZennoDor.UI.Modules.DataViewer
         {
             ModuleControl[] panels = shellProvider.GetMyPanels(); // панель "Просмотр данных"
             // The start position is read from the viewer even when there is no panel to load.
-            PositionType position = ((IViewerProvider)((GarraTix.IZennoDor)shellProvider).Viewer).GetStartPosition();
+            PositionType position = ((IViewerProvider)shellProvider.Viewer).GetStartPosition();
             if (panels?[0] is DataViewerPanel)
             {
                 ((DataViewerPanel)panels[0]).LoadDataViewer(

@@ -300,7 +300,7 @@ namespace ZennoDor.UI.Modules.DataViewer
         {
             get
             {
-                return ((IResolverContext)GlobalSettings.Container).WithCurrentScope(((IResolverContext)GlobalSettings.Container).CurrentScope).Resolve<ILocale>(IfUnresolved.Throw).Locale;
+                return GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>(IfUnresolved.Throw).Locale;
             }
         }
 

@@ -39,7 +39,7 @@ namespace ZennoDor.UI.Modules.DataViewer
 			if (string.IsNullOrWhiteSpace(name))
 				return;
 			// Префикс имени файла.
-			string prefix = (name.Split('-')[0] as String);
+			string prefix = name.Split('-')[0];
 			int itemIndex = GetItemIndex(rowIndex);
 			if (itemIndex < 0)
 				return;

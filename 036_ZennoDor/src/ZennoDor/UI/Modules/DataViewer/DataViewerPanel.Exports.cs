@@ -36,7 +36,7 @@ namespace ZennoDor.UI.Modules.DataViewer
         {
             try
             {
-                using var aga2 = ((GarraTix.IZennoDor)Shell).CreateAga2Obj(false);
+                using var aga2 = Shell.CreateAga2Obj(false);
                 ZennoDor.UI.Exporters.ExcelExporter.ToExcel(CachedArrays, bandedView, GetExportCellText, EntryDescItem.Checked,
                     IndexesItem.Checked, aga2, LoadCancellation.Token);
             }

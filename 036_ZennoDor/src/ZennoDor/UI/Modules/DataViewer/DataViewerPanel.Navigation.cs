@@ -54,7 +54,7 @@ namespace ZennoDor.UI.Modules.DataViewer
                         {
                             StatItem st = this.DetailsView.GetFocusedRow() as StatItem;
                             if (st != null)
-                                type = (int)st.type;
+                                type = st.type;
                         }
                     }
                     if (type >= 0)
@@ -65,7 +65,7 @@ namespace ZennoDor.UI.Modules.DataViewer
             if (statisticsData == null)
                 return;
             foreach (StatItem statData in statisticsData)
-                statData.show = this.ItemCheckedFlags[(int)statData.type];
+                statData.show = this.ItemCheckedFlags[statData.type];
             this.EntriesGrid.RefreshDataSource();
             object focusedRow = this.bandedView.GetFocusedRow();
             focusedRow = focusedRow ?? 0;

@@ -144,14 +144,14 @@ namespace ZennoDor.UI.Modules.DataViewer
             }
 
             List<StatItem> items = new List<StatItem>();
-            IDataViewerFormatters formatters = ((GarraTix.IZennoDor)Shell).GetFormatters();
+            IDataViewerFormatters formatters = Shell.GetFormatters();
             for (int index = 0; index < ColumnIndexes.Length; index++)
             {
                 int count = ColumnIndexes[index];
                 if (count == 0)
                     continue;
                 int number = index + ActiveRow;
-                items.Add(new StatItem(number, formatters.ToCustomString((object)number, "LoCheckSent"), formatters.ToCustomString((object)number, "LoAlarmSent"), formatters.ToCustomString((object)number, "Prm") + " " + number.ToString() + ResourceStrings.DecryptString("", 60519), count, RowIndexes[index], ItemCheckedFlags[(byte)number]));
+                items.Add(new StatItem(number, formatters.ToCustomString(number, "LoCheckSent"), formatters.ToCustomString(number, "LoAlarmSent"), formatters.ToCustomString(number, "Prm") + " " + number.ToString() + ResourceStrings.DecryptString("", 60519), count, RowIndexes[index], ItemCheckedFlags[(byte)number]));
             }
             EntriesGrid.DataSource = items.ToArray();
         }
@@ -273,7 +273,7 @@ namespace ZennoDor.UI.Modules.DataViewer
                 {
                     devPrmInfo = (DevPrmInfo)item;
 
-                    if (((DevPrmsGroupInfo)devPrmInfo).name == g && devPrmInfo.hasStatuses)
+                    if (devPrmInfo.name == g && devPrmInfo.hasStatuses)
                     {
                         return devPrmInfo;
                     }
@@ -285,7 +285,7 @@ namespace ZennoDor.UI.Modules.DataViewer
                     DevPrmInfo devPrmInfo2;
                     devPrmInfo2 = devPrmInfoArray[i];
 
-                    if (((DevPrmsGroupInfo)devPrmInfo2).name == g && devPrmInfo2.hasStatuses)
+                    if (devPrmInfo2.name == g && devPrmInfo2.hasStatuses)
                         return devPrmInfo2;
                 }
             }

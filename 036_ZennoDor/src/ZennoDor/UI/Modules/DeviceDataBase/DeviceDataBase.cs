@@ -507,7 +507,7 @@ namespace ZennoDor.UI.Modules.DeviceDataBase
 
         public void InvalidSources(IZennoDor shellProvider, SourceChangeType changeType)
         {
-            (shellProvider as IZennoDor).DeviceDataBase.InvalidSources(changeType);
+            shellProvider.DeviceDataBase.InvalidSources(changeType);
         }
 
         public int[] GetSNArray()

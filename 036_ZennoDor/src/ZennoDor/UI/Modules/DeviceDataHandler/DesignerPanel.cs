@@ -282,8 +282,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
             Synchronizer.designerParamsList = designerParams;
             DeviceDataHandlerSynchronizer.mergeLists(Synchronizer.designerParamsList, Synchronizer.grpsAndPrms,
-                                                     (GarraTix.IZennoDor) Shell);
-            corrSettings = ((GarraTix.IZennoDor) Shell)
+                                                     Shell);
+            corrSettings = Shell
                 .GetMySettings(SettingsType.DataProcessingSettings, ElementType.DataProcessing, args.Guid,
                                InheritType.GetGlobal)
                 .OfType<CorrByPrmsSettings>().FirstOrDefault();
@@ -299,7 +299,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             SaveNodeSettings(paramTree.FocusedNode);
             Synchronizer.designerParamsList = designerParams;
             DeviceDataHandlerSynchronizer.mergeLists(Synchronizer.designerParamsList, Synchronizer.grpsAndPrms,
-                                                     (GarraTix.IZennoDor) Shell);
+                                                     Shell);
         }
 
         internal void SetSmallImages(GarraTix.Extenders.ImageCollection images)

@@ -671,7 +671,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
             int executionTime = Environment.TickCount;
 
-            int rangeSize = (int)Math.Min(Math.Ceiling((double)request.OnlineHandlers.Count / (double)Environment.ProcessorCount), 25d);
+            int rangeSize = (int)Math.Min(Math.Ceiling(request.OnlineHandlers.Count / (double)Environment.ProcessorCount), 25d);
 
             var partitioner = Partitioner.Create(0, request.OnlineHandlers.Count, rangeSize);
 
@@ -706,7 +706,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         foreach (var kvp in request.OnlineHandlers.Skip(range.Item1).Take(count))
                             requests[requestIndex++] = new GetOnlineInfoRequest(kvp.Key, aga2Obj, kvp.Value.onlineInfoArray, dataArraysCopy, slaveSourcesByGuid);
 
-                        var onlineInfos = request.Shell.DeviceDataHandler.GetOnlineInfo(requests, request.IsPrimary, ref request.IsConnected, (TimeZoneInfo)null, default(CancellationToken), false);
+                        var onlineInfos = request.Shell.DeviceDataHandler.GetOnlineInfo(requests, request.IsPrimary, ref request.IsConnected, null, default(CancellationToken), false);
 
                         foreach (var kvp in request.OnlineHandlers.Skip(range.Item1).Take(count))
                         {
@@ -760,7 +760,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         foreach (var kvp in request.OnlineHandlers.Skip(range.Item1).Take(count))
                             requests[requestIndex++] = new GetOnlineInfoRequest(kvp.Key, aga2Obj, kvp.Value.onlineInfoArray, dataArraysByGuid, slaveSourcesByGuid);
 
-                        var onlineInfos = request.Shell.DeviceDataHandler.GetOnlineInfo(requests, request.IsPrimary, ref request.IsConnected, (TimeZoneInfo)null, default(CancellationToken), false);
+                        var onlineInfos = request.Shell.DeviceDataHandler.GetOnlineInfo(requests, request.IsPrimary, ref request.IsConnected, null, default(CancellationToken), false);
 
                         foreach (var kvp in request.OnlineHandlers.Skip(range.Item1).Take(count))
                         {
@@ -1141,7 +1141,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
                     largeImages.Add(bImg);
 
-                    var statusInfo2 = (GarraTix.DevSwitchPrmStatusInfo)statusInfo;
+                    var statusInfo2 = statusInfo;
 
                     statusInfo2.smallImages = smallImages.ToArray();
 
@@ -1179,7 +1179,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     largeImages.Add(bImg);
                 }
 
-                var statusInfo2 = (GarraTix.DevSwitchPrmStatusInfo)statusInfo;
+                var statusInfo2 = statusInfo;
 
                 statusInfo2.smallImages = smallImages.ToArray();
 
@@ -1244,7 +1244,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 var trackStatus = trackStatuses[statusIndex];
 
                 if ((trackStatus.imageNames == null)
-                 || (((GarraTix.TrackStatuses)trackStatus).images != null))
+                 || (trackStatus.images != null))
                     continue;
 
                 var imageNames = new List<Image>(trackStatus.imageNames.Length);
@@ -1263,7 +1263,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         imageNames.Add(sImg);
                 }
 
-                ((GarraTix.TrackStatuses)trackStatus).images = imageNames.ToArray();
+                trackStatus.images = imageNames.ToArray();
             }
         }
 
@@ -1307,7 +1307,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
                     if (imageProps != null)
                     {
-                        var image = mainImages.Images[((ElementImageProps)imageProps).image];
+                        var image = mainImages.Images[imageProps.image];
 
                         if (image == null)
                             image = mainImages.Images[string.Empty];
@@ -1340,7 +1340,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
         public override object GetImageForStages(DevSwitchPrmStatusInfo statusInfoCore)
         {
-            var statusInfo = (GarraTix.DevSwitchPrmStatusInfo)statusInfoCore;
+            var statusInfo = statusInfoCore;
 
             var statusImages = statusInfo.smallImages;
 

@@ -159,7 +159,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 				DateTime minKeepTime = new DateTime();
 				eps.GetProps(curEle, curGuid, forceToGetGotton, propName, minKeepTime);
 
-				this._FixingSheetVal = (propValue.type == GarraTix.PropType.prtInt && propValue.value != null) ? (int?)(int)(decimal)propValue.value : null;
+				this._FixingSheetVal = (propValue.type == GarraTix.PropType.prtInt && propValue.value != null) ? (int)(decimal)propValue.value : null;
 
 				ehbSetFixingSheetValue(_FixingSheetVal, propValue.inherited);
 			}
@@ -238,10 +238,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			ehbSaveChanges();
 			if(_currentPopupControl is SpinEdit)
 			{
-				ehbSetToES(PropNames.WorkingTimeFixingSheet.RequestForGroups, PropType.prtInt, (int?)null, false);
+				ehbSetToES(PropNames.WorkingTimeFixingSheet.RequestForGroups, PropType.prtInt, null, false);
 				return;
 			}
-			ehbSetToES(PropNames.WorkingTimeFixingSheet.Group, PropType.prtEnum, (FDayOfWeek?)null, false);
+			ehbSetToES(PropNames.WorkingTimeFixingSheet.Group, PropType.prtEnum, null, false);
 		}
 		/// <summary>
 		/// Occurs when one of the edit button is pressed (to check if undo button is enabled)

@@ -140,7 +140,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
         private void DeviceDataHandlerGrpComOptImplTypesSheet_ButtonPressed(object sender, ButtonPressedEventArgs e)
         {
-            if ((ButtonPredefines)e.Button.Kind != ButtonPredefines.Glyph)
+            if (e.Button.Kind != ButtonPredefines.Glyph)
                 return;
             _ctrlClickProcessingMenuItem = (BaseEdit)sender;
 

@@ -25,12 +25,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			DeviceParameter parameter = group as DeviceParameter;
 			bool editable = parameter == null || !parameter.byDesigner;
 			bool enabled = editable && this.UnitCheck.Checked;
-			((Control)this.UnitStepSpin).Enabled = enabled;
-			((Control)this.UnitSpin).Enabled = enabled;
-			((Control)this.UnitCheck).Enabled = editable;
-			((Control)this.UnitLabel).Enabled = enabled;
-			((Control)this.UnitHintLabel).Enabled = enabled;
-			((Control)this.UnitDependentCheck).Enabled = this.UnitCheck.Checked;
+			this.UnitStepSpin.Enabled = enabled;
+			this.UnitSpin.Enabled = enabled;
+			this.UnitCheck.Enabled = editable;
+			this.UnitLabel.Enabled = enabled;
+			this.UnitHintLabel.Enabled = enabled;
+			this.UnitDependentCheck.Enabled = this.UnitCheck.Checked;
 		}
 
 		private void RefreshOrdinateControls()
@@ -40,9 +40,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			DeviceParameter parameter = group as DeviceParameter;
 			bool editable = parameter == null || !parameter.byDesigner;
 			bool enabled = editable && this.OrdinateCheck.Checked;
-			((Control)this.OrdinateTextEdit).Enabled = enabled;
-			((Control)this.OrdinateLabel).Enabled = enabled;
-			((Control)this.OrdinateCheck).Enabled = editable;
+			this.OrdinateTextEdit.Enabled = enabled;
+			this.OrdinateLabel.Enabled = enabled;
+			this.OrdinateCheck.Enabled = editable;
 		}
 
 		private void RefreshTripControls()
@@ -52,10 +52,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			DeviceParameter parameter = group as DeviceParameter;
 			bool editable = parameter == null || !parameter.byDesigner;
 			bool enabled = editable && this.TripCheck.Checked;
-			((Control)this.TripLabel).Enabled = enabled;
-			((Control)this.TripSpin).Enabled = enabled;
-			((Control)this.TripCheck).Enabled = editable;
-			((Control)this.TripDependentCheck).Enabled = this.TripCheck.Checked;
+			this.TripLabel.Enabled = enabled;
+			this.TripSpin.Enabled = enabled;
+			this.TripCheck.Enabled = editable;
+			this.TripDependentCheck.Enabled = this.TripCheck.Checked;
 		}
 
 		private void EditUnitCaption(object sender, ButtonPressedEventArgs e)
@@ -142,7 +142,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 			((TotalSettings)this.TotalsBindingSource.DataSource).firstValRow = this.addGridControlArray[0].Row;
 			((TotalSettings)this.TotalsBindingSource.DataSource).lastValRow = this.addGridControlArray[1].Row;
 			((TotalSettings)this.TotalsBindingSource.DataSource).diffValRow = this.addGridControlArray[2].Row;
-			((ColumnView)gridView).RefreshRow(gridView.GetParentRowHandle(e.RowHandle));
+			gridView.RefreshRow(gridView.GetParentRowHandle(e.RowHandle));
 		}
 
 		private void PopulateParameterCombo(object sender, CancelEventArgs e)

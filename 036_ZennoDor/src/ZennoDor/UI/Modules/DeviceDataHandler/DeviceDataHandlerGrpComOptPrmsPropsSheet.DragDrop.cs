@@ -31,7 +31,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             }
             int keyState = -1;
             if (treeList.Selection.Count > 0 && !Enumerable.Any<TreeListNode>(
-                                                    Enumerable.Cast<TreeListNode>((System.Collections.IEnumerable)treeList.Selection), (TreeListNode c) => !(c.Tag is DeviceParameter)))
+                                                    Enumerable.Cast<TreeListNode>(treeList.Selection), (TreeListNode c) => !(c.Tag is DeviceParameter)))
             {
                 if ((e.KeyState & 4) == 4)
                 {
@@ -44,7 +44,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     treeListNode = treeListNode.ParentNode;
                 }
                 foreach (TreeListNode i2 in Enumerable.OrderBy<TreeListNode, int>(Enumerable.Where<TreeListNode>(
-                                                        Enumerable.Cast<TreeListNode>((System.Collections.IEnumerable)treeList.Selection), (TreeListNode c) => c.Tag is DeviceParameter), (TreeListNode c) => treeList.GetNodeIndex(c)))
+                                                        Enumerable.Cast<TreeListNode>(treeList.Selection), (TreeListNode c) => c.Tag is DeviceParameter), (TreeListNode c) => treeList.GetNodeIndex(c)))
                 {
                     int nodeIndex = treeList.GetNodeIndex(i2);
                     bool flag = !(i2.ParentNode == treeListNode);
@@ -75,7 +75,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     }
                     keyState = pcc2.GetNodeIndex(treeListNode2);
                 }
-                foreach (TreeListNode i3 in Enumerable.OrderBy<TreeListNode, int>(Enumerable.Cast<TreeListNode>((System.Collections.IEnumerable)treeList.Selection), new Func<TreeListNode, int>(treeList.GetNodeIndex)))
+                foreach (TreeListNode i3 in Enumerable.OrderBy<TreeListNode, int>(Enumerable.Cast<TreeListNode>(treeList.Selection), new Func<TreeListNode, int>(treeList.GetNodeIndex)))
                 {
                     int nodeIndex2 = treeList.GetNodeIndex(i3);
                     treeList.SetNodeIndex(i3, keyState);

@@ -225,7 +225,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 var parameter = treeListNode.Tag as DeviceParameter;
                 if (parameter == null)
                 {
-                    if (!treeListNode.Nodes.All(x => x.Tag is DeviceParameter child && !child.byDesigner && !DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(((DeviceParametersGroup)child).name)))
+                    if (!treeListNode.Nodes.All(x => x.Tag is DeviceParameter child && !child.byDesigner && !DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(child.name)))
                         continue;
 
                     nodesForDelete.Add(treeListNode);
@@ -235,7 +235,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 if (parameter.byDesigner)
                     continue;
 
-                if (DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(((DeviceParametersGroup)parameter).name))
+                if (DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(parameter.name))
                     continue;
 
                 nodesForDelete.Add(treeListNode);

@@ -62,7 +62,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             internal bool IsEditableParameterNode(DevExpress.XtraTreeList.Nodes.TreeListNode node)
             {
                 ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter = (ZennoDor.Modules.DeviceDataHandler.DeviceParameter)node.Tag;
-                return !parameter.byDesigner && !ZennoDor.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)parameter).name);
+                return !parameter.byDesigner && !ZennoDor.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(parameter.name);
             }
             
             internal ZennoDor.Modules.DeviceDataHandler.DeviceParameter CloneParameter(ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter)
@@ -155,7 +155,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             
             internal bool IsOtherParamInSameGroup(ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter)
             {
-                return (object)Parameter != (object)parameter && string.Compare(((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)Parameter).name, ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)parameter).name, true) == 0;
+                return Parameter != parameter && string.Compare(Parameter.name, parameter.name, true) == 0;
             }
         }
         
@@ -172,7 +172,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             
             internal bool IsOtherGroupWithName(ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup group)
             {
-                return (object)group != (object)Group && string.Compare(GroupName, group.name, true) == 0;
+                return group != Group && string.Compare(GroupName, group.name, true) == 0;
             }
         }
         
@@ -190,13 +190,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             internal bool IsNodeInSelectedGroup(DevExpress.XtraTreeList.Nodes.TreeListNode node)
             {
                 return node.Tag is ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter
-                    && (parameter.byDesigner || ZennoDor.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)parameter).name))
+                    && (parameter.byDesigner || ZennoDor.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(parameter.name))
                     && parameter.groupName == Group.name;
             }
             
             internal bool IsDesignerParamInSelectedGroup(ZennoDor.Modules.DeviceDataHandler.DesignerParam designerParam)
             {
-                return designerParam.ParamField == ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)Parameter).name && designerParam.ParamGroupType == (GarraTix.ParamGroupType)2;
+                return designerParam.ParamField == Parameter.name && designerParam.ParamGroupType == (GarraTix.ParamGroupType)2;
             }
         }
         
@@ -226,7 +226,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             
             internal bool IsSameNode(DevExpress.XtraTreeList.Nodes.TreeListNode node)
             {
-                return (object)node == (object)Node;
+                return node == Node;
             }
         }
         
@@ -243,7 +243,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             
             internal int GetNodeOrderKey(DevExpress.XtraTreeList.Nodes.TreeListNode node)
             {
-                if ((object)node.ParentNode != null)
+                if (node.ParentNode != null)
                 {
                     return 1000 * TreeList.GetNodeIndex(node.ParentNode) + TreeList.GetNodeIndex(node);
                 }
@@ -307,7 +307,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             
             internal bool IsParamWithGroupName(ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter)
             {
-                return ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)parameter).name == GroupName;
+                return parameter.name == GroupName;
             }
         }
         
@@ -322,7 +322,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             
             internal bool IsParentOfNode(DevExpress.XtraTreeList.Nodes.TreeListNode node)
             {
-                return (object)node == (object)Node.ParentNode;
+                return node == Node.ParentNode;
             }
         }
         
@@ -357,7 +357,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             
             internal bool IsSameGroupAndList(ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter)
             {
-                return ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)parameter).name == ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)Parameter).name && parameter.list == Parameter.list;
+                return parameter.name == Parameter.name && parameter.list == Parameter.list;
             }
             
             internal bool IsNodeInGroup(DevExpress.XtraTreeList.Nodes.TreeListNode node)
@@ -380,7 +380,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             internal bool IsSameGroupSameList(ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup group)
             {
                 return group is ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter
-                    && ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)parameter).name == ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)Parameter).name
+                    && parameter.name == Parameter.name
                     && parameter.list == Parameter.list;
             }
             
@@ -416,14 +416,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             internal bool IsSameAliasAsOther(ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup group)
             {
                 return group is ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter
-                    && (object)group != (object)Group
+                    && group != Group
                     && parameter.@alias == Matcher.Parameter.@alias;
             }
             
             internal bool HasFlagInGroup(ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup group)
             {
                 return group is ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter
-                    && ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)parameter).name == Matcher.Group.name
+                    && parameter.name == Matcher.Group.name
                     && FlagType.HasFlag(parameter.list);
             }
         }
@@ -471,7 +471,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             internal bool HasFlagForGroup(ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup group)
             {
                 return group is ZennoDor.Modules.DeviceDataHandler.DeviceParameter parameter
-                    && ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)parameter).name == ((ZennoDor.Modules.DeviceDataHandler.DeviceParametersGroup)Matcher.Parameter).name
+                    && parameter.name == Matcher.Parameter.name
                     && FlagType.HasFlag(parameter.list);
             }
         }

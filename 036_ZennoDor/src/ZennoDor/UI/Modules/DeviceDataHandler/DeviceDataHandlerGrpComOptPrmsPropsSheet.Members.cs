@@ -29,7 +29,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
         private void OnCaptionTextValidated(object sender, EventArgs e)
         {
             var parameter = GetFocusedParameter();
-            ((TextEdit)sender).Text = parameter == null ? string.Empty : WithUnit(((DeviceParametersGroup)parameter).caption, parameter);
+            ((TextEdit)sender).Text = parameter == null ? string.Empty : WithUnit(parameter.caption, parameter);
         }
 
         private void OnOrdinateTextValidated(object sender, EventArgs e)
@@ -80,7 +80,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             }
             foreach (var child in children)
             {
-                var same = target.OfType<DeviceParameter>().FirstOrDefault(p => ((DeviceParametersGroup)p).name == ((DeviceParametersGroup)child).name);
+                var same = target.OfType<DeviceParameter>().FirstOrDefault(p => p.name == child.name);
                 if (same != null)
                 {
                     if (!replace)

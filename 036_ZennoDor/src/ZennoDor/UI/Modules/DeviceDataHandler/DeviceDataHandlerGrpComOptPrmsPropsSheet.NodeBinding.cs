@@ -114,7 +114,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 hasCursors = prm.list == DevPrmsType.dos_cursors;
                 hasDifference = prm.list == DevPrmsType.dos_multiple;
                 b1 = !prm.byDesigner;
-                b2 = DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(((DeviceParametersGroup)prm).name);
+                b2 = DeviceDataHandlerSynchronizer.requiredPrmNames.Contains(prm.name);
                 if (prm.byDesigner)
                 {
                     inDesignerList = Synchronizer.designerParamsList.Exists(matcher.IsDesignerParamInSelectedGroup);
@@ -162,13 +162,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
 
             layoutItem13.Enabled = lookUpEdit1.Enabled = b1 && !b2 && prmMode && prm.type != DeviceParameterType.virtual_datum;
             layoutItem2.Enabled = UnitCaptionEdit.Enabled = b1 && !b2;
-            layoutItem3.Enabled = colorEdit.Enabled = b1 && (!prmMode || ((DeviceParametersGroup)prm).name != "#t");
-            layoutItem7.Enabled = OrdinateCaptionEdit.Enabled = layoutItem4.Enabled = lineThicknessEdit.Enabled = hasDifference && b1 && (!prmMode || ((DeviceParametersGroup)prm).name != "#t");
+            layoutItem3.Enabled = colorEdit.Enabled = b1 && (!prmMode || prm.name != "#t");
+            layoutItem7.Enabled = OrdinateCaptionEdit.Enabled = layoutItem4.Enabled = lineThicknessEdit.Enabled = hasDifference && b1 && (!prmMode || prm.name != "#t");
             checkEdit8.Enabled = b1;
             labelControl12.Enabled = valueOrReestrPopupContainer2.Enabled = labelControl11.Enabled = valueOrReestrPopupContainer1.Enabled = checkEdit8.Enabled && checkEdit8.Checked;
             panelControl20.Enabled = b1;
             panelControl17.Enabled = b1;
-            labelControl15.Enabled = spinEdit8.Enabled = labelControl65.Enabled = (b1 || !inDesignerList) && (!hasDifference || ((DeviceParametersGroup)prm).name != "#AG");
+            labelControl15.Enabled = spinEdit8.Enabled = labelControl65.Enabled = (b1 || !inDesignerList) && (!hasDifference || prm.name != "#AG");
             labelControl30.Enabled = lookUpEdit7.Enabled = panelControl11.Enabled = gridControl2.Enabled = b1;
             gridControl3.Enabled = b1 || !inDesignerList;
             panelControl26.Enabled = b1;

@@ -157,7 +157,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 if (parameter==null) {return;}
 
                 string newAlias = e.Value!=null ? e.Value.ToString():null;
-                string aliasError = this.Synchronizer.checkParameterAlias(((DeviceParametersGroup)parameter).name, newAlias, parameter.list);
+                string aliasError = this.Synchronizer.checkParameterAlias(parameter.name, newAlias, parameter.list);
                 if (String.IsNullOrEmpty(aliasError)) {
                     parameter.alias=newAlias;
                     return;

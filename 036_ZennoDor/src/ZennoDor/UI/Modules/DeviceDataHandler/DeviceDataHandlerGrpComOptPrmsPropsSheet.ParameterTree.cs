@@ -37,8 +37,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 AllowTabKey = true
             };
             CompletionMenu.Items.SetAutocompleteItems(list);
-            ((ToolStrip)CompletionMenu).ForeColor = ((Control)ExpressionBox).ForeColor;
-            ((ToolStrip)CompletionMenu).BackColor = ((Control)ExpressionBox).BackColor;
+            CompletionMenu.ForeColor = ExpressionBox.ForeColor;
+            CompletionMenu.BackColor = ExpressionBox.BackColor;
             CompletionMenu.SelectedColor = ExpressionBox.SelectionColor;
             FieldPattern = ShellHost.GetBaseMembers(devPrmsType, inclusion: true, MemberTypes.Field).Select((AGBaseMember member) => member.name).Aggregate((string left, string right) => left + "|" + right);
             PropertyPattern = ShellHost.GetBaseMembers(devPrmsType, inclusion: true, MemberTypes.Property).Select((AGBaseMember member) => member.name).Aggregate((string left, string right) => left + "|" + right);
@@ -115,7 +115,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             parametersTree.BeginUpdate();
             DeviceParametersGroup group = new DeviceParametersGroup();
             group.name = FindUniqueNodeName();
-            TreeListNode groupNode = parametersTree.AppendNode(group, (TreeListNode)null);
+            TreeListNode groupNode = parametersTree.AppendNode(group, null);
             if (sender == null && parametersTree.FocusedNode != null)
             {
                 TreeListNode anchorNode = parametersTree.FocusedNode.ParentNode ?? parametersTree.FocusedNode;
@@ -126,12 +126,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             groupNode.SetValue(nameColumn, group.name);
             DeviceParameter deviceParameter = new DeviceParameter();
             deviceParameter.validateSettings();
-            ((DeviceParametersGroup)deviceParameter).name = FindUniqueNameInTree();
+            deviceParameter.name = FindUniqueNameInTree();
             deviceParameter.list = GetDeviceType();
             TreeListNode parameterNode = parametersTree.AppendNode(deviceParameter, groupNode);
             parameterNode.Tag = deviceParameter;
-            parameterNode.SetValue(captionColumn, ((DeviceParametersGroup)deviceParameter).caption);
-            parameterNode.SetValue(nameColumn, ((DeviceParametersGroup)deviceParameter).name);
+            parameterNode.SetValue(captionColumn, deviceParameter.caption);
+            parameterNode.SetValue(nameColumn, deviceParameter.name);
             parameterNode.SetValue(expressionColumn, deviceParameter.expression);
             parameterNode.SetValue(typeColumn, deviceParameter.type);
             parameterNode.SetValue(listColumn, deviceParameter.list);
@@ -161,7 +161,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             treeList.BeginUpdate();
             DeviceParameter deviceParameter = new DeviceParameter();
             deviceParameter.validateSettings();
-            ((DeviceParametersGroup)deviceParameter).name = FindUniqueNameInTree();
+            deviceParameter.name = FindUniqueNameInTree();
             deviceParameter.list = GetDeviceType();
             TreeListNode treeListNode = parametersTree.AppendNode(deviceParameter, (parametersTree.FocusedNode == null) ? null : parametersTree.FocusedNode.ParentNode);
             if (sender == AddButton && parametersTree.FocusedNode != null)
@@ -169,8 +169,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 parametersTree.SetNodeIndex(treeListNode, parametersTree.GetNodeIndex(parametersTree.FocusedNode));
             }
             treeListNode.Tag = deviceParameter;
-            treeListNode.SetValue(captionColumn, ((DeviceParametersGroup)deviceParameter).caption);
-            treeListNode.SetValue(nameColumn, ((DeviceParametersGroup)deviceParameter).name);
+            treeListNode.SetValue(captionColumn, deviceParameter.caption);
+            treeListNode.SetValue(nameColumn, deviceParameter.name);
             treeListNode.SetValue(expressionColumn, deviceParameter.expression);
             treeListNode.SetValue(typeColumn, deviceParameter.type);
             treeListNode.SetValue(listColumn, deviceParameter.list);

@@ -53,7 +53,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                         result.Add(new ParamExchangeItem(node.Tag as DeviceParametersGroup, childs, true));
                     }
                     else
-                        result.Add(new ParamExchangeItem((DeviceParametersGroup)grp, null, true));
+                        result.Add(new ParamExchangeItem(grp, null, true));
                 }
                 else
                 {

@@ -464,7 +464,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
             if (!(e.SettingsObject is TrackColoringSettings setting))
                 return;
 
-            foreach (var id in ((CalcPrmsSettings) ((GarraTix.IZennoDor) e.ShellProvider)
+            foreach (var id in ((CalcPrmsSettings)e.ShellProvider
                     .GetMySettings(
                         SettingsType.DeviceCustomers, ElementType.Scheme, e.Guid, InheritType.NotInherited)[0])
                 .parameters.OfType<DeviceParameter>()

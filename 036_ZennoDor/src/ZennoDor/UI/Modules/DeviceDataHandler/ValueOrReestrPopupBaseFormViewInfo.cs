@@ -19,7 +19,7 @@ public class ValueOrReestrPopupBaseFormViewInfo : CustomBlobPopupFormViewInfo
         get
         {
             AppearanceDefault appearanceDefault = new AppearanceDefault(GetSystemColor(SystemColors.ControlText), Form.BackColor);
-            if (((XtraForm)base.Form).LookAndFeel != null && ((XtraForm)base.Form).LookAndFeel.ActiveStyle == ActiveLookAndFeelStyle.Office2003)
+            if (base.Form.LookAndFeel != null && base.Form.LookAndFeel.ActiveStyle == ActiveLookAndFeelStyle.Office2003)
             {
                 appearanceDefault.BackColor = Office2003Colors.Default[Office2003Color.Window];
             }

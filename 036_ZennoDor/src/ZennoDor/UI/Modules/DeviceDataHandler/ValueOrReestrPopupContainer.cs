@@ -57,7 +57,7 @@ public partial class ValueOrReestrPopupContainer : PopupContainerEdit
         set
         {
             if (!(value is ValueOrReestrParam)) return;
-            if ((object)editParam != value)
+            if (editParam != value)
                 editParam = new ValueOrReestrParam((ValueOrReestrParam)value);
             editParam.IsHexValue = isHexValue;
             if (popup != null)

@@ -22,7 +22,7 @@ public class ValueOrReestrPopupContainerPopupForm : PopupContainerForm
     public ValueOrReestrPopupContainerPopupForm(ValueOrReestrPopupContainer ownerEdit,
         ValueOrReestrParam editValue, GarraTix.IZennoDor _shellProvider,
         Guid _CurrGuid, PropType _propType, bool _isHexValue)
-        : base((PopupContainerEdit)ownerEdit)
+        : base(ownerEdit)
     {
         editorControl = new ValueOrReestrUC(editValue, _shellProvider, _CurrGuid, _propType, _isHexValue);
         editorControl.Dock = DockStyle.Fill;
@@ -31,7 +31,7 @@ public class ValueOrReestrPopupContainerPopupForm : PopupContainerForm
     }
 
     public ValueOrReestrPopupContainerPopupForm()
-        : base((PopupContainerEdit)null)
+        : base(null)
     {
     }
 

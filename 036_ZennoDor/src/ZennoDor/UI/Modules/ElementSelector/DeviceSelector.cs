@@ -432,7 +432,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             ElementSelectorPanel elementSelectorPanel = panels?[0] as ElementSelectorPanel;
             if (elementSelectorPanel != null)
             {
-                GroupOrElementInfo nodeInfo = ((GarraTix.IZennoDor)shellProvider).GetElementNodeInfo(ElementType.Device, elementSelectorPanel.GetActiveElementId());
+                GroupOrElementInfo nodeInfo = shellProvider.GetElementNodeInfo(ElementType.Device, elementSelectorPanel.GetActiveElementId());
                 bool isGroup = nodeInfo != null && nodeInfo.Type == GroupNodeType.Group;
                 if (StatusMenu != null)
                 {
@@ -487,7 +487,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
         public void updateSetStatusMenu(IZennoDor shellProvider)
         {
-            var routeTypeDescriptions = ((IDeviceSelectorProvider)((GarraTix.IZennoDor)shellProvider).DeviceSelector).GetRouteTypeDescriptions();
+            var routeTypeDescriptions = ((IDeviceSelectorProvider)shellProvider.DeviceSelector).GetRouteTypeDescriptions();
             if (StatusMenu != null)
             {
                 foreach (var item in barItems.OfType<AGBarButton>())
@@ -501,7 +501,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 {
                     for (int i = 0; i < routeTypeDescriptions.Length; i++)
                     {
-                        AGBarButton barSubItem = new AGBarButton(routeTypeDescriptions[i].Display, (Image)null, true, true, false) { Tag = routeTypeDescriptions[i].Value };
+                        AGBarButton barSubItem = new AGBarButton(routeTypeDescriptions[i].Display, null, true, true, false) { Tag = routeTypeDescriptions[i].Value };
 
                         if (global::AppBootstrap.MainWindow.imageCollection != null)
                         {
@@ -595,7 +595,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
             var elementsCollections = ((IZennoDor)shellProvider).GetModuleImages(ElementType.Group);
             var quasi = (BackForeImagesSettings)grpComSettings[0];
-            var smth = onlineInfo == null ? null : (SortedDictionary<string, object>)onlineInfo.finalParams;
+            var smth = onlineInfo == null ? null : onlineInfo.finalParams;
             if (quasi.backgroundImages != null && imagesContainer.largeBackImages != null)
             {
                 foreach (var item in quasi.backgroundImages)
@@ -626,40 +626,40 @@ namespace ZennoDor.UI.Modules.ElementSelector
 
         public OnlineInfo[] GetOnlineInfoArray(IZennoDor shellProvider, Guid guid)
         {
-            return ((IDeviceSelectorProvider)((GarraTix.IZennoDor)shellProvider).DeviceSelector).GetOnlineInfoArray(guid);
+            return ((IDeviceSelectorProvider)shellProvider.DeviceSelector).GetOnlineInfoArray(guid);
         }
         public Dictionary<Guid, OnlineInfo[]> GetOnlineInfoArray(IZennoDor shellProvider, IEnumerable<Guid> guids)
         {
-            return ((IDeviceSelectorProvider)((GarraTix.IZennoDor)shellProvider).DeviceSelector).GetOnlineInfoArray(guids);
+            return ((IDeviceSelectorProvider)shellProvider.DeviceSelector).GetOnlineInfoArray(guids);
         }
         public Dictionary<Guid, OnlineInfo[]> GetChildrenOnlineInfoArrays(IZennoDor shellProvider, Guid guid)
         {
-            return ((IDeviceSelectorProvider)((GarraTix.IZennoDor)shellProvider).DeviceSelector).GetChildrenOnlineInfoArrays(guid);
+            return ((IDeviceSelectorProvider)shellProvider.DeviceSelector).GetChildrenOnlineInfoArrays(guid);
         }
 
         public DevPrmsRouteInfo[] GetDevPrmsRouteInfoArray(IZennoDor shellProvider, Guid guid)
         {
-            return ((GarraTix.IZennoDor)shellProvider).DeviceSelector.GetDevPrmsRouteInfoArray(guid);
+            return shellProvider.DeviceSelector.GetDevPrmsRouteInfoArray(guid);
         }
 
         public void SetDevPrmsRoutes(IZennoDor shellProvider, Guid guid, DevPrmsRouteInfo[] routesSettings)
         {
-            ((IDeviceSelectorProvider)((GarraTix.IZennoDor)shellProvider).DeviceSelector).SetDevPrmsRoutes(guid, routesSettings);
+            ((IDeviceSelectorProvider)shellProvider.DeviceSelector).SetDevPrmsRoutes(guid, routesSettings);
         }
 
         public void DeleteDevPrmsRoutes(IZennoDor shellProvider, Guid guid, Guid[] routesGuids)
         {
-            ((IDeviceSelectorProvider)((GarraTix.IZennoDor)shellProvider).DeviceSelector).DeleteDevPrmsRoutes(guid, routesGuids);
+            ((IDeviceSelectorProvider)shellProvider.DeviceSelector).DeleteDevPrmsRoutes(guid, routesGuids);
         }
 
         public AGBandInfo[] GetDevPrmBands(IZennoDor shellProvider, DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth)
         {
-            return ((GarraTix.ModuleProviders.IDeviceSelectorProvider)((GarraTix.IZennoDor)shellProvider).DeviceSelector).GetDevPrmBands(devPrmsGroupInfoArray, columnsWidth);
+            return shellProvider.DeviceSelector.GetDevPrmBands(devPrmsGroupInfoArray, columnsWidth);
         }
 
         public Array[] GetStageArray(IZennoDor shellProvider, int startPos, int endPos, DataArrays arrays, bool findUsingValues)
         {
-            return ((GarraTix.IZennoDor)shellProvider).DeviceSelector
+            return shellProvider.DeviceSelector
                 .GetStageArray(startPos, endPos, arrays, findUsingValues);
         }
         #endregion

@@ -257,9 +257,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 // ----------------------------
                 // Closing edit forms
                 panel.HideEditForm();
-                ((Component)panel.ColumnsEditForm).Dispose();
-                ((Component)panel.GroupListEditor).Dispose();
-                ((Component)panel.virtualTreeEditForm).Dispose();
+                panel.ColumnsEditForm.Dispose();
+                panel.GroupListEditor.Dispose();
+                panel.virtualTreeEditForm.Dispose();
             }
         }
 
@@ -322,7 +322,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
         /// </returns>
         public Dictionary<Guid, ViewProperties> GetGroupChildrenProps(GarraTix.UI.IZennoDor shellProvider, Guid guid)
         {
-            var groupInfo = ((IZennoDor)shellProvider).GetElementNodeInfo(ElementType.Driver, guid);
+            var groupInfo = shellProvider.GetElementNodeInfo(ElementType.Driver, guid);
             if (groupInfo is null || groupInfo.Children is null || groupInfo.Children.Length is 0)
                 return null;
 
@@ -346,7 +346,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             var imagesCollections = ((GarraTix.UI.IZennoDor)shellProvider).GetModuleImages(ElementType.Driver);
 
             var settings = (BackForeImagesSettings)grpComSettings[0];
-            var onlineParams = onlineInfo is { } ? (SortedDictionary<string, object>)onlineInfo.finalParams : null;
+            var onlineParams = onlineInfo is { } ? onlineInfo.finalParams : null;
             var noOnlineInfo = onlineInfo == null;
             var imagePropertiesCollection = new List<ImageProperties>();
 
@@ -403,7 +403,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 return null;
 
             var colouringSettings = (CursorColouringSettings)settings[1];
-            var onlineParams = onlineInfo is { } ? (SortedDictionary<string, object>)onlineInfo.finalParams : null;
+            var onlineParams = onlineInfo is { } ? onlineInfo.finalParams : null;
             var images = getImages(baseShell, settings, onlineInfo, mainImage);
             var coloring = colouringSettings.cursorColoring;
             var color = Color.FromArgb(coloring.defaultColor);
@@ -432,9 +432,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
                                 if (conditionValue is DateTime || conditionValue is Image)
                                     continue;
 
-                                if (CompareOperations.compare[(int)condition.oper](ArrayOperations.convertValueToDouble(conditionValue), ((ColorProps)condition).value))
+                                if (CompareOperations.compare[(int)condition.oper](ArrayOperations.convertValueToDouble(conditionValue), condition.value))
                                 {
-                                    color = Color.FromArgb(((ColorProps)condition).color);
+                                    color = Color.FromArgb(condition.color);
                                     break;
                                 }
                             }
@@ -475,7 +475,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
             var property = new RegistryProperty(ResourceStrings.DecryptString("", 63580));
             baseShell.PropertiesRegistry.GetProps(ElementType.Driver, guid, false, new RegistryProperty[] { property }, default(DateTime));
 
-            return new ViewProperties(TimeZoneInfo.Local, property.value, (string)null, 0d, false, color, images.ToArray());
+            return new ViewProperties(TimeZoneInfo.Local, property.value, null, 0d, false, color, images.ToArray());
         }
     }
 }

@@ -112,9 +112,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
 							AGStatusColumnInfo columnInfo = (AGStatusColumnInfo)column.Tag;
 							if (n.ByAlias)
 							{
-								return n.simpleName == ResourceStrings.DecryptString("", 61044) + ((AGFixedColumnInfo)columnInfo).alias + ResourceStrings.DecryptString("", 60989);
+								return n.simpleName == ResourceStrings.DecryptString("", 61044) + columnInfo.alias + ResourceStrings.DecryptString("", 60989);
 							}
-							return n.simpleName == ((AGFixedColumnInfo)columnInfo).name;
+							return n.simpleName == columnInfo.name;
 						});
 						if (existingNode != null)
 						{
@@ -141,21 +141,21 @@ namespace ZennoDor.UI.Modules.ElementSelector
 						}
 						DevPrmInfo newPrmInfo = new DevPrmInfo
 						{
-							addValueType = ((AGFixedColumnInfo)info).addValueType
+							addValueType = info.addValueType
 						};
-						((DevPrmsGroupInfo)newPrmInfo).description = info.description;
-						newPrmInfo.columnWidth = ((AGFixedColumnInfo)info).width;
+						newPrmInfo.description = info.description;
+						newPrmInfo.columnWidth = info.width;
 						newPrmInfo.hAlignment = info.HorzAlignment;
 						newPrmInfo.image = info.Image;
-						((DevPrmsGroupInfo)newPrmInfo).name = ((AGFixedColumnInfo)info).name;
-						newPrmInfo.alias = ((AGFixedColumnInfo)info).alias;
-						((DevPrmsGroupInfo)newPrmInfo).caption = info.caption;
+						newPrmInfo.name = info.name;
+						newPrmInfo.alias = info.alias;
+						newPrmInfo.caption = info.caption;
 						int nID = groupNode.ID + 1;
 						while ((this.m_NodeList != null && this.m_NodeList.FirstOrDefault((DevPrmTreeListNode n) => n.ID == nID) != null) || curGroupParameters.FirstOrDefault((DevPrmTreeListNode n) => n.ID == nID) != null)
 						{
 							nID++;
 						}
-						curGroupParameters.Add(new DevPrmTreeListNode((DevPrmsGroupInfo)newPrmInfo, newPrmInfo.addValueType, this.arr_columnNameAdd[(int)newPrmInfo.addValueType], nID, groupNode.ID));
+						curGroupParameters.Add(new DevPrmTreeListNode(newPrmInfo, newPrmInfo.addValueType, this.arr_columnNameAdd[(int)newPrmInfo.addValueType], nID, groupNode.ID));
 					}
 				}
 				if (this.m_NodeList != null)
@@ -217,9 +217,9 @@ namespace ZennoDor.UI.Modules.ElementSelector
 							AGStatusColumnInfo columnInfo = (AGStatusColumnInfo)treeListColumn.Tag;
 							if (n.ByAlias)
 							{
-								return n.simpleName == ResourceStrings.DecryptString("", 57969) + ((AGFixedColumnInfo)columnInfo).alias + ResourceStrings.DecryptString("", 59460);
+								return n.simpleName == ResourceStrings.DecryptString("", 57969) + columnInfo.alias + ResourceStrings.DecryptString("", 59460);
 							}
-							return n.simpleName == ((AGFixedColumnInfo)columnInfo).name;
+							return n.simpleName == columnInfo.name;
 						});
 						if (node != null)
 						{
@@ -265,20 +265,20 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			}
 			DevPrmInfo type = realInfo;
 			AGStatusColumnInfo info = new AGStatusColumnInfo();
-			((AGFixedColumnInfo)info).alias = (dlg.byAlias ? columnName : null);
-			((AGFixedColumnInfo)info).name = (dlg.byAlias ? null : columnName);
-			((AGFixedColumnInfo)info).prmInfo = type;
+			info.alias = (dlg.byAlias ? columnName : null);
+			info.name = (dlg.byAlias ? null : columnName);
+			info.prmInfo = type;
 			info.ByImage = dlg.ByImage;
 			info.Image = dlg.Image;
 			info.description = ((!dlg.MultiCaption.IsEmpty()) ? dlg.MultiCaption : null);
 			if (type != null)
 			{
-				((AGFixedColumnInfo)info).addValueType = type.addValueType;
-				((AGFixedColumnInfo)info).width = type.columnWidth;
+				info.addValueType = type.addValueType;
+				info.width = type.columnWidth;
 			}
 			else
 			{
-				((AGFixedColumnInfo)info).addValueType = AddValueType.QA_CheckBox;
+				info.addValueType = AddValueType.QA_CheckBox;
 			}
 			info.HorzAlignment = dlg.AlignmentType;
 			newColumn.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
@@ -350,24 +350,24 @@ namespace ZennoDor.UI.Modules.ElementSelector
 				newColumn.OptionsColumn.FixedWidth = true;
 				newColumn.Width = nodeInfo.columnWidth;
 				DevPrmsGroupInfo unknownGroupInfo;
-				DevPrmInfo realInfo = node.ByAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, nodeInfo.alias, nodeInfo.addValueType, this.m_finalPrmsInfo, out unknownGroupInfo) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, ((DevPrmsGroupInfo)nodeInfo).name, nodeInfo.addValueType, this.m_finalPrmsInfo, out unknownGroupInfo);
+				DevPrmInfo realInfo = node.ByAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, nodeInfo.alias, nodeInfo.addValueType, this.m_finalPrmsInfo, out unknownGroupInfo) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, nodeInfo.name, nodeInfo.addValueType, this.m_finalPrmsInfo, out unknownGroupInfo);
 				AGStatusColumnInfo info = new AGStatusColumnInfo();
-				((AGFixedColumnInfo)info).alias = (node.ByAlias ? nodeInfo.alias : null);
-				((AGFixedColumnInfo)info).name = (node.ByAlias ? null : ((DevPrmsGroupInfo)nodeInfo).name);
-				((AGFixedColumnInfo)info).prmInfo = realInfo;
+				info.alias = (node.ByAlias ? nodeInfo.alias : null);
+				info.name = (node.ByAlias ? null : nodeInfo.name);
+				info.prmInfo = realInfo;
 				if (realInfo != null)
 				{
-					if (((DevPrmsGroupInfo)realInfo).description != null)
+					if (realInfo.description != null)
 					{
-						info.description = new StoreMultiCaption(((DevPrmsGroupInfo)realInfo).description);
+						info.description = new StoreMultiCaption(realInfo.description);
 					}
 					else
 					{
-						MultiCaption multiCaption = new MultiCaption(null, ((DevPrmsGroupInfo)realInfo).caption, null);
+						MultiCaption multiCaption = new MultiCaption(null, realInfo.caption, null);
 						info.description = multiCaption.CreateStore();
 					}
-					((AGFixedColumnInfo)info).addValueType = realInfo.addValueType;
-					((AGFixedColumnInfo)info).width = realInfo.columnWidth;
+					info.addValueType = realInfo.addValueType;
+					info.width = realInfo.columnWidth;
 					switch (realInfo.hAlignment)
 					{
 						case HAlignment.HAlignNone:
@@ -430,11 +430,11 @@ namespace ZennoDor.UI.Modules.ElementSelector
 				{
 					return false;
 				}
-				if (((AGFixedColumnInfo)info).name == caption)
+				if (info.name == caption)
 				{
 					return true;
 				}
-				return ResourceStrings.DecryptString("", 59113) + ((AGFixedColumnInfo)info).alias + ResourceStrings.DecryptString("", 60677) == caption;
+				return ResourceStrings.DecryptString("", 59113) + info.alias + ResourceStrings.DecryptString("", 60677) == caption;
 			});
 		}
 		public void HighlightColumn(TreeListColumn column)
@@ -447,7 +447,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 				{
 					return;
 				}
-				string grpName = string.IsNullOrEmpty(((AGFixedColumnInfo)info).alias) ? ((AGFixedColumnInfo)info).name : (ResourceStrings.DecryptString("", 61143) + ((AGFixedColumnInfo)info).alias + ResourceStrings.DecryptString("", 60983));
+				string grpName = string.IsNullOrEmpty(info.alias) ? info.name : (ResourceStrings.DecryptString("", 61143) + info.alias + ResourceStrings.DecryptString("", 60983));
 				if (this.m_NodeList != null)
 				{
 					DevPrmTreeListNode node = this.m_NodeList.FirstOrDefault((DevPrmTreeListNode e) => !e.IsGroup && e.simpleName == grpName);
@@ -548,7 +548,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
 			string secondCaption = null;
 			if (prmInfo != null)
 			{
-				secondCaption = ((DevPrmsGroupInfo)prmInfo).caption;
+				secondCaption = prmInfo.caption;
 				firstCaption = (prmInfo.parentGroup != null) ? prmInfo.parentGroup.caption : secondCaption;
 			}
 			if (useDefaultSubCaption)

@@ -45,12 +45,12 @@ namespace ZennoDor.UI.Modules.ElementSelector
                     {
                         if (isGroupingActive)
                         {
-                            ((GarraTix.IZennoDor)Shell).DeviceSelector.InvalidSources(
+                            Shell.DeviceSelector.InvalidSources(
                                 SourceChangeType.DeviceFilterChanged, id);
                             isGroupingActive = false;
                         }
                         else 
-                            ((GarraTix.IZennoDor)Shell).DeviceSelector.InvalidSources(client 
+                            Shell.DeviceSelector.InvalidSources(client 
                                 ? SourceChangeType.DeviceSelectionChanged_Client 
                                 : SourceChangeType.DeviceSelectionChanged, id);
 
@@ -201,13 +201,13 @@ namespace ZennoDor.UI.Modules.ElementSelector
             bool allowChangesOrder = ColumnsEditForm.Visible;
             foreach (AGStatusColumnInfo agStatusColumnInfo in statusColumns)
             {
-                bool useAlias = !string.IsNullOrEmpty(((AGFixedColumnInfo)agStatusColumnInfo).alias);
+                bool useAlias = !string.IsNullOrEmpty(agStatusColumnInfo.alias);
                 DevPrmsGroupInfo[] device_collumns_array;
                 TreeListColumn treeListColumn = new TreeListColumn();
-                device_collumns_array = ((GarraTix.IZennoDor)Shell).DeviceSelector.GetDevPrmsGroupInfoArray(DeviceGuid, DevPrmsType.ViewInGrid, ImagesSize.Large);
+                device_collumns_array = Shell.DeviceSelector.GetDevPrmsGroupInfoArray(DeviceGuid, DevPrmsType.ViewInGrid, ImagesSize.Large);
                 var str = useAlias
-                    ? ((AGFixedColumnInfo)agStatusColumnInfo).alias
-                    : ((AGFixedColumnInfo)agStatusColumnInfo).name;
+                    ? agStatusColumnInfo.alias
+                    : agStatusColumnInfo.name;
                 if (useAlias)
                 {
                     if (str.StartsWith(global::ResourceStrings.DecryptString("", 61533)))
@@ -251,7 +251,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 treeListColumn.SortMode = ColumnSortMode.Custom;
                 treeListColumn.AppearanceHeader.Options.UseTextOptions = true;
                 treeListColumn.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
-                treeListColumn.Width = ((AGFixedColumnInfo)agStatusColumnInfo).width;
+                treeListColumn.Width = agStatusColumnInfo.width;
                 treeListColumn.OptionsColumn.AllowSize = allowChangesOrder;
                 treeListColumn.OptionsColumn.AllowMove = allowChangesOrder;
                 switch (agStatusColumnInfo.HorzAlignment)
@@ -276,7 +276,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 treeListColumn.UnboundType = UnboundColumnType.Bound;
                 treeListColumn.Visible = true;
                 treeListColumn.Tag = agStatusColumnInfo;
-                string key = ((AGFixedColumnInfo) agStatusColumnInfo).name + Environment.NewLine + ((AGFixedColumnInfo) agStatusColumnInfo).alias;
+                string key = agStatusColumnInfo.name + Environment.NewLine + agStatusColumnInfo.alias;
 
                 if (dict.ContainsKey(key))
                 {

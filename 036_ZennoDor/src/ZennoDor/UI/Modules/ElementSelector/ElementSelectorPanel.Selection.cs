@@ -204,7 +204,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                             CountCheckStates(dataSource, ElementTree.Nodes, ref checkedCount, ref uncheckedCount, ref partialCount);
                         }
                         ElementTree.EndUpdate();
-                        InvalidateSelectors(((GarraTix.IZennoDor)Shell).Guid, true);
+                        InvalidateSelectors(Shell.Guid, true);
                     }
                 }
             }

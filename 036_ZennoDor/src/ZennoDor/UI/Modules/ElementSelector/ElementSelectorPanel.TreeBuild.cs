@@ -27,10 +27,10 @@ namespace ZennoDor.UI.Modules.ElementSelector
                 {
                     continue;
                 }
-                var groups = ((PluginInterface.IZennoDor)Shell).DeviceSelector.GetDevPrmsGroupInfoArray(DeviceGuid, PluginInterface.DevPrmsType.OnlineInfo, PluginInterface.ImagesSize.TreeImages16);
+                var groups = Shell.DeviceSelector.GetDevPrmsGroupInfoArray(DeviceGuid, PluginInterface.DevPrmsType.OnlineInfo, PluginInterface.ImagesSize.TreeImages16);
                 PluginInterface.DevPrmsGroupInfo group;
-                bool hasAlias = !string.IsNullOrEmpty(((AGFixedColumnInfo)statusInfo).alias);
-                var prmName = hasAlias ? ((AGFixedColumnInfo)statusInfo).alias : ((AGFixedColumnInfo)statusInfo).name;
+                bool hasAlias = !string.IsNullOrEmpty(statusInfo.alias);
+                var prmName = hasAlias ? statusInfo.alias : statusInfo.name;
                 if (!hasAlias)
                 {
                     if (prmName.StartsWith("T_"))

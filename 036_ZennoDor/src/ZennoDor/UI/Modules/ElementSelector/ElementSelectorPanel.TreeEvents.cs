@@ -46,7 +46,7 @@ namespace ZennoDor.UI.Modules.ElementSelector {
       node = ElementTree.GetDataRecordByNode(ElementTree.FocusedNode) as ElementTreeListNode;
       // The editor uses only the first property type; it is null when the list is empty.
       pre = new RegistryProperty(prop.PropertyName){ type = prop.PropertyTypes.FirstOrDefault()};
-      (((GarraTix.IZennoDor)Shell).PropertiesRegistry as IPropertiesRegistryProvider).ShowGroupPropertyEditor(elementType, GetNodeGuid(node), pre, false, false);
+      (Shell.PropertiesRegistry as IPropertiesRegistryProvider).ShowGroupPropertyEditor(elementType, GetNodeGuid(node), pre, false, false);
     }
     #endregion
     #region Methods

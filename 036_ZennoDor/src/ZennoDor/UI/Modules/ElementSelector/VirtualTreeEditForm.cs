@@ -304,7 +304,7 @@ public partial class VirtualTreeEditForm : XtraForm
 					{
 						float num = 0.5f;
 						disabledImage.SetColorMatrix(ColorExtenders.getColorMatrix(elementTreeListNode.hue));
-						e.Graphics.DrawImage(image, new Rectangle((int)((float)e.SelectImageLocation.X + 3f * num), (int)((float)e.SelectImageLocation.Y + 5f * num), (int)(16f - 6f * num), (int)(16f - 6f * num)), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, disabledImage);
+						e.Graphics.DrawImage(image, new Rectangle((int)(e.SelectImageLocation.X + 3f * num), (int)(e.SelectImageLocation.Y + 5f * num), (int)(16f - 6f * num), (int)(16f - 6f * num)), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, disabledImage);
 					}
 				}
 			}
@@ -358,7 +358,7 @@ public partial class VirtualTreeEditForm : XtraForm
 					{
 						float num = 0.5f;
 						disabledImage.SetColorMatrix(ColorExtenders.getColorMatrix(elementTreeListNode.hue));
-						e.Graphics.DrawImage(image, new Rectangle((int)((float)e.SelectImageLocation.X + 3f * num), (int)((float)e.SelectImageLocation.Y + 5f * num), (int)(16f - 6f * num), (int)(16f - 6f * num)), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, disabledImage);
+						e.Graphics.DrawImage(image, new Rectangle((int)(e.SelectImageLocation.X + 3f * num), (int)(e.SelectImageLocation.Y + 5f * num), (int)(16f - 6f * num), (int)(16f - 6f * num)), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, disabledImage);
 					}
 				}
 			}
@@ -388,7 +388,7 @@ public partial class VirtualTreeEditForm : XtraForm
 
 	private void treeVirtualColNodeIdentifier_DragOver(object sender, DragEventArgs e)
 	{
-		if ((object)treeOriginal == treeLeft)
+		if (treeOriginal == treeLeft)
 		{
 			e.Effect = DragDropEffects.Link;
 		}
@@ -412,7 +412,7 @@ public partial class VirtualTreeEditForm : XtraForm
 		{
 			return;
 		}
-		if ((object)treeOriginal == treeRight && e.Data.GetDataPresent(typeof(TreeListNode)))
+		if (treeOriginal == treeRight && e.Data.GetDataPresent(typeof(TreeListNode)))
 		{
 			if (treeRight.Selection.Count == 1)
 			{
@@ -438,7 +438,7 @@ public partial class VirtualTreeEditForm : XtraForm
 
 	private void DragAndDrop_DragDrop(object sender, DragEventArgs e)
 	{
-		if (e.Effect == DragDropEffects.Copy && (object)treeOriginal == treeRight)
+		if (e.Effect == DragDropEffects.Copy && treeOriginal == treeRight)
 		{
 			TreeListNode targetNode = GetDropTargetNode((TreeList)sender, e.KeyState);
 			if (targetNode != null)
@@ -450,7 +450,7 @@ public partial class VirtualTreeEditForm : XtraForm
 				CopyNode();
 			}
 		}
-		else if (e.Effect == DragDropEffects.Move && (object)treeOriginal == treeLeft)
+		else if (e.Effect == DragDropEffects.Move && treeOriginal == treeLeft)
 		{
 			TreeListNode targetNode = GetDropTargetNode((TreeList)sender, e.KeyState);
 			if (targetNode != null)
@@ -493,7 +493,7 @@ public partial class VirtualTreeEditForm : XtraForm
 
 	private void treeRight_DragDrop(object sender, DragEventArgs e)
 	{
-		if (e.Effect == DragDropEffects.Link && (object)treeOriginal == treeLeft)
+		if (e.Effect == DragDropEffects.Link && treeOriginal == treeLeft)
 		{
 			DeleteSelectedVirtualNodes();
 		}
@@ -573,7 +573,7 @@ public partial class VirtualTreeEditForm : XtraForm
 		if (kind == ButtonPredefines.Ellipsis)
 		{
 			VirtualTree virtualTree = virtualTreeView.GetFocusedRow() as VirtualTree;
-			if ((object)virtualTree == null)
+			if (virtualTree == null)
 			{
 				return;
 			}
@@ -705,7 +705,7 @@ public partial class VirtualTreeEditForm : XtraForm
 
 	private void Tree_KeyDown(object sender, KeyEventArgs e)
 	{
-		if ((object)(sender as TreeList) == treeRight)
+		if (sender as TreeList == treeRight)
 		{
 			if (e.KeyCode == Keys.Right && !e.Control)
 			{
@@ -713,7 +713,7 @@ public partial class VirtualTreeEditForm : XtraForm
 			}
 			return;
 		}
-		if ((object)(sender as TreeList) != treeLeft)
+		if (sender as TreeList != treeLeft)
 		{
 			return;
 		}
@@ -763,7 +763,7 @@ public partial class VirtualTreeEditForm : XtraForm
 
 	private void OkButton_Click(object sender, EventArgs e)
 	{
-		if ((object)(sender as SimpleButton) == okButton)
+		if (sender as SimpleButton == okButton)
 		{
 			virtualTreeView.PostEditor();
 			StoreVirtualTreeNodes(virtualTreeView.FocusedRowHandle);
@@ -809,7 +809,7 @@ public partial class VirtualTreeEditForm : XtraForm
 
 	private void treeLeft_ValidatingEditor(object sender, BaseContainerValidateEditorEventArgs e)
 	{
-		if ((object)treeLeft.FocusedColumn == colVirtualTreeName && string.IsNullOrWhiteSpace(e.Value as string))
+		if (treeLeft.FocusedColumn == colVirtualTreeName && string.IsNullOrWhiteSpace(e.Value as string))
 		{
 			e.Valid = false;
 		}

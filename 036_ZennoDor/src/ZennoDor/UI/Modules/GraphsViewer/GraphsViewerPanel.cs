@@ -285,7 +285,7 @@ namespace ZennoDor.UI.Modules.GraphsViewer
                         {
                             stringPosY += 12;
                             g.DrawString("finalParams", _stringFont, Brushes.Red, 0, stringPosY += 12);
-                            var prms = ((GarraTix.IZennoDor)Shell).Viewer.GetDevPrmsGroupInfoArray(current, DevPrmsType.Final, ImagesSize.BIG_16);
+                            var prms = Shell.Viewer.GetDevPrmsGroupInfoArray(current, DevPrmsType.Final, ImagesSize.BIG_16);
                             if (prms != null)
                                 foreach (DevPrmsGroupInfo item in prms)
                                 {

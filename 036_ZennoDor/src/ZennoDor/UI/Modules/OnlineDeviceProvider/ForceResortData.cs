@@ -153,7 +153,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         }
         private void FormClosingHandler(Object sender, FormClosingEventArgs args)
         {
-            if (((Control)buttonStop).Enabled)
+            if (buttonStop.Enabled)
             {
                 args.Cancel = (DevExpress.XtraEditors.XtraMessageBox.Show(
                     str_InProgress, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==

@@ -61,7 +61,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
         private bool ElementNodesChanged(GetModuleSettings previousSettings, GetElementNodes previousNodes, IEnumerable<GroupOrElementInfo> nodes)
         {
             GetServersFromNodesResult previous = ((GarraTix.UI.IServerInfo)this).GetServersFromNodes(previousNodes(ElementType.Device, Guid.Empty), previousSettings);
-            GetServersFromNodesResult current = ((GarraTix.UI.IServerInfo)this).GetServersFromNodes(nodes, ((GarraTix.IZennoDor)Shell).GetMySettings);
+            GetServersFromNodesResult current = ((GarraTix.UI.IServerInfo)this).GetServersFromNodes(nodes, Shell.GetMySettings);
             return !SameDevices(previous.ServerItems, current.ServerItems) || !SameDevices(previous.AddressItems, current.AddressItems);
         }
 

@@ -140,7 +140,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
             internal GSFN_IntermediateItem CreateItem(GarraTix.GroupOrElementInfo e)
             {
-                int? serial = ((GarraTix.IZennoDor)Owner.Shell).GetSerialNumber(e.GUID);
+                int? serial = Owner.Shell.GetSerialNumber(e.GUID);
                 GarraTix.IAutoGRAPHSettings[] settings = GetSettings(GarraTix.SettingsType.DataSourceSettings, GarraTix.ElementType.OverarchingContainerElement,
                     e.GUID, GarraTix.InheritType.OnlyForwardSearch) ?? DefaultSettings;
                 GarraTix.IAutoGRAPHSettings[] viewSettings = GetSettings(GarraTix.SettingsType.DevInd, GarraTix.ElementType.OverarchingContainerElement,
@@ -183,7 +183,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
             internal GSFN_IntermediateItem CreateItemFromGroup(GarraTix.GroupOrElementInfo e)
             {
-                int? serial = ((GarraTix.IZennoDor)Owner.Shell).GetSerialNumber(e.GUID);
+                int? serial = Owner.Shell.GetSerialNumber(e.GUID);
                 GarraTix.IAutoGRAPHSettings[] settings = GetSettings(GarraTix.SettingsType.DataSourceSettings, GarraTix.ElementType.OverarchingContainerElement,
                     e.GUID, GarraTix.InheritType.OnlyForwardSearch) ?? DefaultSettings;
                 GarraTix.IAutoGRAPHSettings[] viewSettings = GetSettings(GarraTix.SettingsType.DevInd, GarraTix.ElementType.OverarchingContainerElement,
@@ -206,7 +206,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 
             internal GSFN_IntermediateItem CreateDefaultItem(GarraTix.GroupOrElementInfo e)
             {
-                int? serial = ((GarraTix.IZennoDor)Owner.Shell).GetSerialNumber(e.GUID);
+                int? serial = Owner.Shell.GetSerialNumber(e.GUID);
                 GarraTix.IAutoGRAPHSettings[] settings = GetSettings(GarraTix.SettingsType.DataSourceSettings, GarraTix.ElementType.OverarchingContainerElement,
                     e.GUID, GarraTix.InheritType.OnlyForwardSearch) ?? new GarraTix.IAutoGRAPHSettings[]
                     { new DataSortSettings(), new DataSourceSettings() };

@@ -16,7 +16,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             var factory = new IntermediateItemFactory
             {
                 Owner = this,
-                GetSettings = getSettings ?? ((GarraTix.IZennoDor)Shell).GetMySettings,
+                GetSettings = getSettings ?? Shell.GetMySettings,
                 DefaultSettings = new IAutoGRAPHSettings[] { new DataSortSettings(), new DataSourceSettings() },
                 DefaultViewSettings = new IAutoGRAPHSettings[] { new DevIndSettings() }
             };
@@ -68,7 +68,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
             if (start && ServerLoaders.Any() && (ServerLoaders.First() as ServerLoader)?.Context is not NullServerGroup)
                 return;
             if (start)
-                LoadServersFromNodes(((GarraTix.IZennoDor)Shell).GetElementNodes(ElementType.Device, Guid.Empty, true));
+                LoadServersFromNodes(Shell.GetElementNodes(ElementType.Device, Guid.Empty, true));
             else
                 StopAllLoaders(false);
         }

@@ -33,15 +33,15 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.lookUpRequestPeriod.Properties.DataSource = this.requestPeriodComboBoxItems;
       this.lookUpRequestPeriod.Properties.DropDownRows = this.requestPeriodComboBoxItems.Length;
       IAutoGRAPHSettings[] autoGraphSettingsArray = this.Shell.GetMySettings(SettingsType.ViewSettings, ElementType.Module, new Guid(), InheritType.ConfigOnly);
-      ModIndViewSettings modIndViewSettings = autoGraphSettingsArray == null || autoGraphSettingsArray.Length < 1 ? (ModIndViewSettings) null : autoGraphSettingsArray[0] as ModIndViewSettings;
+      ModIndViewSettings modIndViewSettings = autoGraphSettingsArray == null || autoGraphSettingsArray.Length < 1 ? null : autoGraphSettingsArray[0] as ModIndViewSettings;
       if (modIndViewSettings == null)
         return;
-      this.bindingSourceUsers.DataSource = (this.hostSettings = ((IEnumerable<KeyValuePair<string, ModIndSettingUserPass>>) modIndViewSettings.Saved).Select<KeyValuePair<string, ModIndSettingUserPass>, HostSetting>((Func<KeyValuePair<string, ModIndSettingUserPass>, HostSetting>) (pair => new HostSetting()
+      this.bindingSourceUsers.DataSource = (this.hostSettings = modIndViewSettings.Saved.Select<KeyValuePair<string, ModIndSettingUserPass>, HostSetting>(pair => new HostSetting()
       {
         Host = pair.Key,
         Login = pair.Value.User,
         Password = pair.Value.Pass
-      })).ToList<HostSetting>());
+      }).ToList<HostSetting>());
     }
 
     private void checkAutomatic_CheckedChanged(object sender, EventArgs e) => this.spinAutomatic.Enabled = this.checkAutomatic.Checked;
@@ -49,15 +49,15 @@ using IZennoDor = GarraTix.UI.IZennoDor;
     private void SaveHostSettings()
     {
       IAutoGRAPHSettings[] autoGraphSettingsArray = this.Shell.GetMySettings(SettingsType.ViewSettings, ElementType.Module, new Guid(), InheritType.ConfigOnly);
-      ModIndViewSettings modIndViewSettings = autoGraphSettingsArray == null || autoGraphSettingsArray.Length < 1 ? (ModIndViewSettings) null : autoGraphSettingsArray[0] as ModIndViewSettings;
+      ModIndViewSettings modIndViewSettings = autoGraphSettingsArray == null || autoGraphSettingsArray.Length < 1 ? null : autoGraphSettingsArray[0] as ModIndViewSettings;
       if (modIndViewSettings == null)
         return;
-      modIndViewSettings.Saved = new SortedDictionary<string, ModIndSettingUserPass>((IDictionary<string, ModIndSettingUserPass>) this.hostSettings.ToDictionary<HostSetting, string, ModIndSettingUserPass>((Func<HostSetting, string>) (e => e.Host), (Func<HostSetting, ModIndSettingUserPass>) (e => new ModIndSettingUserPass()
+      modIndViewSettings.Saved = new SortedDictionary<string, ModIndSettingUserPass>(this.hostSettings.ToDictionary<HostSetting, string, ModIndSettingUserPass>(e => e.Host, e => new ModIndSettingUserPass()
       {
         Pass = e.Password,
         SavedPass = true,
         User = e.Login
-      })));
+      }));
     }
 
     private void gridViewUsers_RowUpdated(object sender, RowObjectEventArgs e) => this.SaveHostSettings();
@@ -83,7 +83,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
 
     private void InitializeComponent()
     {
-      this.components = (System.ComponentModel.IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       this.spinPollDelay = new SpinEdit();
       this.labelPollDelay = new LabelControl();
       this.labelReconnectTimeout = new LabelControl();
@@ -204,18 +204,18 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.labelActivityPeriod.Size = new Size(153, 20);
       this.labelActivityPeriod.TabIndex = 1;
       this.labelActivityPeriod.Text = "Период активности";
-      this.groupConnection.Controls.Add((Control) this.spinRegularPollDelay);
-      this.groupConnection.Controls.Add((Control) this.labelRegularPollDelay);
-      this.groupConnection.Controls.Add((Control) this.spinAttempts);
-      this.groupConnection.Controls.Add((Control) this.labelAttempts);
-      this.groupConnection.Controls.Add((Control) this.spinAutomatic);
-      this.groupConnection.Controls.Add((Control) this.spinReconnectTimeout);
-      this.groupConnection.Controls.Add((Control) this.spinPollDelay);
-      this.groupConnection.Controls.Add((Control) this.labelActivityPeriod);
-      this.groupConnection.Controls.Add((Control) this.labelPollDelay);
-      this.groupConnection.Controls.Add((Control) this.lookUpRequestPeriod);
-      this.groupConnection.Controls.Add((Control) this.checkAutomatic);
-      this.groupConnection.Controls.Add((Control) this.labelReconnectTimeout);
+      this.groupConnection.Controls.Add(this.spinRegularPollDelay);
+      this.groupConnection.Controls.Add(this.labelRegularPollDelay);
+      this.groupConnection.Controls.Add(this.spinAttempts);
+      this.groupConnection.Controls.Add(this.labelAttempts);
+      this.groupConnection.Controls.Add(this.spinAutomatic);
+      this.groupConnection.Controls.Add(this.spinReconnectTimeout);
+      this.groupConnection.Controls.Add(this.spinPollDelay);
+      this.groupConnection.Controls.Add(this.labelActivityPeriod);
+      this.groupConnection.Controls.Add(this.labelPollDelay);
+      this.groupConnection.Controls.Add(this.lookUpRequestPeriod);
+      this.groupConnection.Controls.Add(this.checkAutomatic);
+      this.groupConnection.Controls.Add(this.labelReconnectTimeout);
       this.groupConnection.Location = new Point(2, 2);
       this.groupConnection.Name = "groupRVOpt";
       this.groupConnection.Size = new Size(275, 171);
@@ -356,17 +356,17 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.gridUsers.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top;
       this.gridUsers.DataSource = this.bindingSourceUsers;
       this.gridUsers.Location = new Point(280, 2);
-      this.gridUsers.MainView = (BaseView) this.gridViewUsers;
+      this.gridUsers.MainView = this.gridViewUsers;
       this.gridUsers.Name = "gridRVUsers";
       this.gridUsers.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[1]
       {
-        (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemPassword
+        this.repositoryItemPassword
       });
       this.gridUsers.Size = new Size(355, 424);
       this.gridUsers.TabIndex = 1;
       this.gridUsers.ViewCollection.AddRange(new BaseView[1]
       {
-        (BaseView) this.gridViewUsers
+        this.gridViewUsers
       });
       this.gridViewUsers.Columns.AddRange(new GridColumn[3]
       {
@@ -396,7 +396,7 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.gcSAVED_LOGIN.Visible = true;
       this.gcSAVED_LOGIN.VisibleIndex = 1;
       this.gcSAVED_PASS.Caption = "Password";
-      this.gcSAVED_PASS.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemPassword;
+      this.gcSAVED_PASS.ColumnEdit = this.repositoryItemPassword;
       this.gcSAVED_PASS.FieldName = "Password";
       this.gcSAVED_PASS.Name = "gcSAVED_PASS";
       this.gcSAVED_PASS.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
@@ -419,9 +419,9 @@ using IZennoDor = GarraTix.UI.IZennoDor;
       this.btnSAVED_CLEAR_ALL.Click += new System.EventHandler(this.btnSAVED_CLEAR_ALL_Click);
       this.AutoScaleDimensions = new SizeF(96f, 96f);
       this.AutoScaleMode = AutoScaleMode.Dpi;
-      this.Controls.Add((Control) this.btnSAVED_CLEAR_ALL);
-      this.Controls.Add((Control) this.gridUsers);
-      this.Controls.Add((Control) this.groupConnection);
+      this.Controls.Add(this.btnSAVED_CLEAR_ALL);
+      this.Controls.Add(this.gridUsers);
+      this.Controls.Add(this.groupConnection);
       this.Name = "OnlineDeviceProviderModOptSheet";
       this.Size = new Size(638, 429);
       this.Text = ResourceStrings.DecryptString("", 59389);

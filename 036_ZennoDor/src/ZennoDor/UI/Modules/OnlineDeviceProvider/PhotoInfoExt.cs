@@ -95,7 +95,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
     {
       PhotoRequestResult = photoRequestResult;
 
-      CameraNum = (int)photoListEntry.Camera;
+      CameraNum = photoListEntry.Camera;
       DT = photoListEntry.DT;
 
       FullFileName = photoListEntry.AggregateFullFileName(serialNo);

@@ -203,7 +203,7 @@ public partial class PhotoLoaderUC : UserControl
         finally
         {
             int num = r.Sum((KeyValuePair<int, int> x) => x.Value);
-            SetProgress((int)((double)num / (double)p.InitialCount));
+            SetProgress((int)(num / (double)p.InitialCount));
         }
     }
 
@@ -298,7 +298,7 @@ public partial class PhotoLoaderUC : UserControl
         finally
         {
             i.Signal();
-            SetProgress((int)((double)(i.InitialCount - i.CurrentCount) / (double)i.InitialCount * 100.0));
+            SetProgress((int)((i.InitialCount - i.CurrentCount) / (double)i.InitialCount * 100.0));
         }
     }
 
@@ -326,7 +326,7 @@ public partial class PhotoLoaderUC : UserControl
         List<PhotoInfoExt> photos = list.Select(GetRowObject).OfType<PhotoInfoExt>().ToList();
         if (LoadMode == LoadMode2.Server)
         {
-            DownloadPhotos(photos, (CountdownEvent)null);
+            DownloadPhotos(photos, null);
         }
         else if (LoadMode == LoadMode2.Device)
         {

@@ -26,7 +26,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                 case ElementType.Driver: guid = settings.GetCurrentDriverGuid(); break;
                 case ElementType.Implement: guid = settings.GetCurrentImplementGuid(); break;
             }
-            ((GarraTix.UI.ModuleProviders.IPropertiesRegistryProvider)((GarraTix.IZennoDor)(e.ShellProvider ?? _baseShellProvider)).PropertiesRegistry)
+            ((GarraTix.UI.ModuleProviders.IPropertiesRegistryProvider)(e.ShellProvider ?? _baseShellProvider).PropertiesRegistry)
                 .ShowGroupPropertyEditor(pair.Item2, guid, property, false, false);
         }
     }

@@ -83,7 +83,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             if (editor == null)
                 return;
             Point clickPoint = new Point(tree.PointToClient(Control.MousePosition).X - editor.Location.X, 1);
-            ButtonEditViewInfo viewInfo = editor.GetViewInfo() as ButtonEditViewInfo;
+            ButtonEditViewInfo viewInfo = editor.GetViewInfo();
             if (viewInfo == null)
                 return;
             Rectangle buttonBounds = viewInfo.RightButtons[viewInfo.RightButtons.Count - 1].Bounds;
@@ -299,7 +299,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
 
                 foreach (Guid g in searchingGuids)
                 {
-                    IAutoGRAPHSettings[] instanceSettings = ((GarraTix.IZennoDor)zennoDor).GetMySettings(SettingsType.InstanceSettings,
+                    IAutoGRAPHSettings[] instanceSettings = zennoDor.GetMySettings(SettingsType.InstanceSettings,
                                                                                                                         elementType,
                                                                                                                         g,
                                                                                                                         InheritType.Current);
@@ -323,7 +323,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                         }
                         grpComSettings.properties = currentElementProperties.OrderBy(p => p.name).ToArray();
                         // Все на сервер.
-                        ((GarraTix.IZennoDor)zennoDor).SetMySettings(instanceSettings, SettingsType.InstanceSettings, elementType, g);
+                        zennoDor.SetMySettings(instanceSettings, SettingsType.InstanceSettings, elementType, g);
                     }
                 }
             }

@@ -87,7 +87,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                 double value;
                 if (bitmap.Width >= bitmap.Height)
                 {
-                    value = (double)bitmap.Height / (double)bitmap.Width;
+                    value = bitmap.Height / (double)bitmap.Width;
                     if (value == 0)
                         value = 1;
 
@@ -95,7 +95,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                 }
                 else
                 {
-                    value = (double)bitmap.Width / (double)bitmap.Height;
+                    value = bitmap.Width / (double)bitmap.Height;
                     if (value == 0)
                         value = 1;
 
@@ -216,7 +216,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                                         imageAttributes.SetColorMatrix(elementTreeViewNode.hue.getColorMatrix());
                                         float num = (elementTreeViewNode.Type == GroupNodeType.Virtual) ? 0.5f : 1f;
 
-                                        e.Graphics.DrawImage(image, new Rectangle((int)((float)e.Bounds.Left + 3f * num), (int)((float)e.Bounds.Top + 5f * num), (int)(16f - 6f * num), (int)(16f - 6f * num)), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+                                        e.Graphics.DrawImage(image, new Rectangle((int)(e.Bounds.Left + 3f * num), (int)(e.Bounds.Top + 5f * num), (int)(16f - 6f * num), (int)(16f - 6f * num)), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
                                     }
                                 }
                             }

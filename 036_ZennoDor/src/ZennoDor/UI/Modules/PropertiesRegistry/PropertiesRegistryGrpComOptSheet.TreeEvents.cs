@@ -59,7 +59,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
 
             // The editor opens for the group that owns the inherited property, not for the current
             // element.
-            ((GarraTix.UI.ModuleProviders.IPropertiesRegistryProvider)((GarraTix.IZennoDor)zennoDor).PropertiesRegistry).ShowGroupPropertyEditor(elementType, regProp.ParentElementGuid, regRegistryProperty, true, false);
+            ((GarraTix.UI.ModuleProviders.IPropertiesRegistryProvider)zennoDor.PropertiesRegistry).ShowGroupPropertyEditor(elementType, regProp.ParentElementGuid, regRegistryProperty, true, false);
         }
 
         private void OnCompareNodeValues(object sender, CompareNodeValuesEventArgs e)

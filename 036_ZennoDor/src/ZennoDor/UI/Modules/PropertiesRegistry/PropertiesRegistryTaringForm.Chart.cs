@@ -156,7 +156,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                     }
 
                     var sizef = g.MeasureString(captionX, hFont);
-                    g.DrawString(captionX, hFont, graficBrush, ((float)bmp.Width - sizef.Width) / 2, (float)bmp.Height - sizef.Height);
+                    g.DrawString(captionX, hFont, graficBrush, (bmp.Width - sizef.Width) / 2, bmp.Height - sizef.Height);
 
                     g.TranslateTransform(0, bmp.Height / 2f);
                     g.RotateTransform(-90);
@@ -217,7 +217,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
 
         private void OnScaleEditChanged(object sender, EventArgs e)
         {
-            approximationMaxLabel.Text = ((double)((int)approximationTrackBar.EditValue) / 10.0).ToString();
+            approximationMaxLabel.Text = ((int)approximationTrackBar.EditValue / 10.0).ToString();
             OnAutoTareChanged();
         }
 

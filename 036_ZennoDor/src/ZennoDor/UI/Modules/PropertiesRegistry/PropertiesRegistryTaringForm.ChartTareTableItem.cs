@@ -120,7 +120,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                         if (outputVal == null)
                         {
                             info.ErrorType = ErrorType.Critical;
-                            info.ErrorText = (string)parentList.ErrorMessageCantBeEmpty;
+                            info.ErrorText = parentList.ErrorMessageCantBeEmpty;
                             return;
                         }
                         break;

@@ -232,11 +232,11 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
                     oneOverK = lineData.inputVal.Value / lineData.supplyVal.Value;
             }
             else
-                oneOverK = (lineData == null) ? (double?)null : lineData.inputVal;
+                oneOverK = (lineData == null) ? null : lineData.inputVal;
             DrawTareChart(bm, DependsOnSupplyCheck.Checked, (ApproximationType)ApproximationLookup.EditValue,
                 ChartItems, Font, AxisPen, BackgroundBrush, ForegroundBrush, PrimaryColumn.Caption, 
-                SecondaryColumn.Caption, oneOverK, lineData == null ? (double?)null : lineData.inputVal,
-                lineData == null ? (double?)null : lineData.outputVal, LinePen);
+                SecondaryColumn.Caption, oneOverK, lineData == null ? null : lineData.inputVal,
+                lineData == null ? null : lineData.outputVal, LinePen);
             ChartPictureBox.Image = bm;
         }
     }

@@ -94,7 +94,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
             int num2 = (int)deviceInput & 1;
             LLSExtItem llsExtItem = record.Values[num2];
             return llsExtItem.SensorID != num1
-                       ? (TareGraphItem?)null
+                       ? null
                        : new TareGraphItem
                              {
                                  Value = {AdcValue = llsExtItem.Value}

@@ -9,7 +9,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
 		public double? AdcVoltageRatio
 		{
 			get => null != Voltage
-					? (double?)(AdcValue / Voltage.Value)
+					? AdcValue / Voltage.Value
 					: null;
 		}
 	}

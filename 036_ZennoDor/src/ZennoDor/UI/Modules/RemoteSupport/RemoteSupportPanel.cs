@@ -225,7 +225,7 @@ namespace ZennoDor.UI.Modules.RemoteSupport
 		private void GetActualGroupHeight(object? sender)
 		{
 			var view = (GridView)sender;
-			var vi = (GridViewInfo)view.GetViewInfo();
+			var vi = view.GetViewInfo();
 			int prevControlHeight = view.GridControl.Height;
 			var workingScreen = Screen.GetWorkingArea(this);
 			int calcRealViewHeight = vi.CalcRealViewHeight(new Rectangle(0, 0, this.ClientSize.Width, workingScreen.Height), true);

@@ -30,7 +30,7 @@ namespace ZennoDor.UI.Modules.StagesViewer {
       int num1 = viw.IsDataRow(viw.FocusedRowHandle) ? viw.GetDataSourceRowIndex(viw.FocusedRowHandle) : 0;
       object dataSource = gridControl.DataSource;
       viw.FocusedRowChanged -= action;
-      gridControl.DataSource = (object) null;
+      gridControl.DataSource = null;
       this.ValueColumn.GroupIndex = this.GroupStages ? 1 : -1;
       gridControl.DataSource = dataSource;
       if (this.expandGroupsItem.Checked)
@@ -151,7 +151,7 @@ namespace ZennoDor.UI.Modules.StagesViewer {
               if (column.RowIndex == 0 && column.RowCount == 1)
               {
                 DevPrmInfo prevPrmInfo = column.Tag is TagObject ? ((TagObject) column.Tag).devPrmInfo : null;
-                parentBand.Caption = string.Format(global::ResourceStrings.DecryptString("", 59429), (object) (prevPrmInfo.caption + this.arr_columnNameAdd[(int) prevPrmInfo.addValueType]), (object) separator, (object) (prmInfo.caption + this.arr_columnNameAdd[(int) prmInfo.addValueType]));
+                parentBand.Caption = string.Format(global::ResourceStrings.DecryptString("", 59429), prevPrmInfo.caption + this.arr_columnNameAdd[(int)prevPrmInfo.addValueType], separator, prmInfo.caption + this.arr_columnNameAdd[(int)prmInfo.addValueType]);
                 col.RowIndex = 1;
                 rowcounter = 2;
                 changeCaptionHead = true;
@@ -163,7 +163,7 @@ namespace ZennoDor.UI.Modules.StagesViewer {
                     parentBand.ImageIndex = 0;
                   }
                   else
-                    parentBand.ToolTip += string.Format(global::ResourceStrings.DecryptString("", 59429), (object) global::ResourceStrings.DecryptString("", 59754), (object) Environment.NewLine, (object) prmInfo.toolTip);
+                    parentBand.ToolTip += string.Format(global::ResourceStrings.DecryptString("", 59429), global::ResourceStrings.DecryptString("", 59754), Environment.NewLine, prmInfo.toolTip);
                 }
               }
             }
@@ -184,7 +184,7 @@ namespace ZennoDor.UI.Modules.StagesViewer {
       }
       lastname = prmInfo.name;
       col.Visible = true;
-      col.Tag = (object) new TagObject(prmInfo, null);
+      col.Tag = new TagObject(prmInfo, null);
       parentBand.Columns.Add(col);
       DevSwitchPrmStatusInfo[] devSwitchPrmStatusInfoArray = null;
       if (!prmInfo.hasDynamicStatuses || this.stageData == null)
@@ -285,15 +285,15 @@ namespace ZennoDor.UI.Modules.StagesViewer {
       }
       else
       {
-        this.onStatusColors = (Color[]) null;
-        this.lineColors = (Color[]) null;
-        this.bandColors = (Color[]) null;
+        this.onStatusColors = null;
+        this.lineColors = null;
+        this.bandColors = null;
       }
       if (!this.ShowOffStatus || this.stageData == null || this.stageData.offStatusInfo == null)
       {
-        this.offStatusColors = (Color[]) null;
-        this.footerColors = (Color[]) null;
-        this.offColors = (Color[]) null;
+        this.offStatusColors = null;
+        this.footerColors = null;
+        this.offColors = null;
       }
       else
       {

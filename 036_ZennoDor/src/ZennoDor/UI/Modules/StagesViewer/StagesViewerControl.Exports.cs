@@ -103,8 +103,8 @@ namespace ZennoDor.UI.Modules.StagesViewer
             {
                 // The shell object is disposed when the export returns, so GetExcelCellText must
                 // only use its temp argument during ToExcel.
-                using (IDisposable shell = ((GarraTix.IZennoDor)Shell).CreateAga2Obj(false))
-                    ExcelExporter.ToExcel(stageData, (BandedGridView)bandedGridView, GetExcelCellText, GroupStages, shell, exportCancellation.Token);
+                using (IDisposable shell = Shell.CreateAga2Obj(false))
+                    ExcelExporter.ToExcel(stageData, bandedGridView, GetExcelCellText, GroupStages, shell, exportCancellation.Token);
             }
             catch (Exception)
             {

@@ -84,7 +84,7 @@ public partial class StagesViewerControl : UserControl
                 descriptionLookUpItems.Clear();
                 LookUpEditItem[] statusItems = new LookUpEditItem[array.Length];
                 for (int index = 0, value = 1; index < array.Length; index++, value++)
-                    statusItems[index] = new LookUpEditItem((object)value, array[index].description);
+                    statusItems[index] = new LookUpEditItem(value, array[index].description);
                 Array.Sort<LookUpEditItem>(statusItems);
                 descriptionLookUpItems.AddRange(statusItems);
                 filterCheckedComboEditor.RefreshDataSource();
@@ -133,7 +133,7 @@ public partial class StagesViewerControl : UserControl
                     var displayText = string.IsNullOrWhiteSpace(keyValuePair.Value.Name) ? string.Empty : keyValuePair.Value.Name;
                     if (prmInfo.onStatusesDefined == StatusesDefinedType.SwitchElemsPropsCustomStatus)
                     {
-                        ((IZennoDor)Shell).PropertiesRegistry.GetProps(
+                        Shell.PropertiesRegistry.GetProps(
                             ElementType.Device,
                             keyValuePair.Key,
                             false,
@@ -145,11 +145,11 @@ public partial class StagesViewerControl : UserControl
                                 : $"{displayText} | {registryProperty.value.ToString()}";
                     }
 
-                    items[index2++] = new LookUpEditItem((object)keyValuePair.Key, displayText);
+                    items[index2++] = new LookUpEditItem(keyValuePair.Key, displayText);
                 }
 
                 Array.Sort<LookUpEditItem>(items);
-                nameLookUpItems.AddRange((IEnumerable<LookUpEditItem>)items);
+                nameLookUpItems.AddRange(items);
             }
 
             filterListEditor.RefreshDataSource();
@@ -165,8 +165,8 @@ public partial class StagesViewerControl : UserControl
         {
             if (!string.IsNullOrEmpty(prmInfo.format) && prmInfo.format.StartsWith(ResourceStrings.DecryptString("", 58284)))
             {
-                FilterBoolLookUp[1].Display = dataFormatters.ToCustomString((object)false, prmInfo.format);
-                FilterBoolLookUp[2].Display = dataFormatters.ToCustomString((object)true, prmInfo.format);
+                FilterBoolLookUp[1].Display = dataFormatters.ToCustomString(false, prmInfo.format);
+                FilterBoolLookUp[2].Display = dataFormatters.ToCustomString(true, prmInfo.format);
             }
             else
             {

@@ -201,7 +201,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                 catch
                 {
                 }
-                this.stagesTree.DataSource = (object)switchTreeListNodeList;
+                this.stagesTree.DataSource = switchTreeListNodeList;
                 
                 this.stagesTree.ExpandAll();
             }
@@ -216,23 +216,23 @@ namespace ZennoDor.UI.Modules.StagesViewer
             if (this.treeNodes == null)
                 return;
 
-            TreeListNode treeListNode = (TreeListNode)null;
+            TreeListNode treeListNode = null;
 
             SwitchTreeListNode switchTreeListNode1 = null;
             if (this.filterText != null)
-                switchTreeListNode1 = this.treeNodes.FirstOrDefault<SwitchTreeListNode>((Func<SwitchTreeListNode, bool>)(t => t.name == this.filterText));
+                switchTreeListNode1 = this.treeNodes.FirstOrDefault<SwitchTreeListNode>(t => t.name == this.filterText);
             if (switchTreeListNode1 == null && this.selectedGroup != null)
             {
-                SwitchTreeListNode switchTreeListNode2 = this.treeNodes.FirstOrDefault<SwitchTreeListNode>((Func<SwitchTreeListNode, bool>)(t => t.groupName == this.selectedGroup));
+                SwitchTreeListNode switchTreeListNode2 = this.treeNodes.FirstOrDefault<SwitchTreeListNode>(t => t.groupName == this.selectedGroup);
                 switchTreeListNode1 = switchTreeListNode2;
                 if (switchTreeListNode2 != null)
-                    switchTreeListNode1 = this.treeNodes.FirstOrDefault<SwitchTreeListNode>((Func<SwitchTreeListNode, bool>)(t => t.ParentID == switchTreeListNode2.ID));
+                    switchTreeListNode1 = this.treeNodes.FirstOrDefault<SwitchTreeListNode>(t => t.ParentID == switchTreeListNode2.ID);
             }
             if (switchTreeListNode1 == null)
-                switchTreeListNode1 = this.treeNodes.FirstOrDefault<SwitchTreeListNode>((Func<SwitchTreeListNode, bool>)(t => !t.isGroup));
+                switchTreeListNode1 = this.treeNodes.FirstOrDefault<SwitchTreeListNode>(t => !t.isGroup);
             if (switchTreeListNode1 != null)
             {
-                treeListNode = this.stagesTree.FindNodeByKeyID((object)switchTreeListNode1.ID);
+                treeListNode = this.stagesTree.FindNodeByKeyID(switchTreeListNode1.ID);
                 if (treeListNode != null)
                     this.stagesTree.FocusedNode = treeListNode;
             }

@@ -78,7 +78,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
             TreeList treeList = (TreeList)sender;
             if (treeList.State == TreeListState.NodePressed)
             {
-                ((PopupBaseEdit)((PopupContainerControl)treeList.Parent).OwnerEdit).ClosePopup();
+                ((PopupContainerControl)treeList.Parent).OwnerEdit.ClosePopup();
             }
         }
 
@@ -91,7 +91,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
                 return;
             }
             TreeList treeList = (TreeList)sender;
-            ((PopupBaseEdit)((PopupContainerControl)treeList.Parent).OwnerEdit).ClosePopup();
+            ((PopupContainerControl)treeList.Parent).OwnerEdit.ClosePopup();
             e.Handled = true;
         }
 

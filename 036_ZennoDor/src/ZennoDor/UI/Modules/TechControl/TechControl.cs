@@ -148,10 +148,10 @@ namespace ZennoDor.UI.Modules.TechControl
 
 		private static bool IsSameFile(SourceInfo? device, DeviceFileInfo? deviceFileInfo)
 		{
-			if ((object?)device == null && deviceFileInfo == null)
+			if (device == null && deviceFileInfo == null)
 				return true;
 
-			if ((object?)device != null && deviceFileInfo != null)
+			if (device != null && deviceFileInfo != null)
 				return (int)device.fileWriteDateTime.TimeOfDay.TotalSeconds == (int)deviceFileInfo.FileLastModifiedTime.TimeOfDay.TotalSeconds && 
 					device.fileLength == deviceFileInfo.FileSize;
 			
@@ -186,7 +186,7 @@ namespace ZennoDor.UI.Modules.TechControl
 
 		private static string? GetDirectoryPath(SourceInfo? sourceInfo)
 		{
-			if ((object?)sourceInfo != null)
+			if (sourceInfo != null)
 				return Path.GetDirectoryName(sourceInfo.fullFileName);
 
 			return null;

@@ -649,7 +649,7 @@ namespace ZennoDor.UI.Modules.TechControl
 
             var val = (NotificationFilter) row[NotificationStr];
 
-            e.Visible = e.Visible && ( (int)filter == 0 || filter == val );
+            e.Visible = e.Visible && (filter == 0 || filter == val );
 
             e.Handled   = true;
         }

@@ -168,13 +168,13 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
         private void SET_CURRENT_WEEK()
         {
             DayOfWeek firstDayOfWeek = DayOfWeek.Sunday;
-            CultureInfo cultureInfo = StringExtenders.getCultureInfoByTwoLetter(((ILocale)GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>()).Locale);
+            CultureInfo cultureInfo = StringExtenders.getCultureInfoByTwoLetter(GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>().Locale);
             if (cultureInfo != null)
             {
                 firstDayOfWeek = cultureInfo.DateTimeFormat.FirstDayOfWeek;
             }
             DateTime dateTime = DateTime.Today;
-            int num = (int)(dateTime.DayOfWeek - firstDayOfWeek);
+            int num = dateTime.DayOfWeek - firstDayOfWeek;
             if (num < 0)
             {
                 num += 7;
@@ -198,13 +198,13 @@ namespace ZennoDor.UI.Modules.TimeSpanSelector
         private void SET_LAST_WEEK()
         {
             DayOfWeek firstDayOfWeek = DayOfWeek.Sunday;
-            CultureInfo cultureInfo = StringExtenders.getCultureInfoByTwoLetter(((ILocale)GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>()).Locale);
+            CultureInfo cultureInfo = StringExtenders.getCultureInfoByTwoLetter(GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>().Locale);
             if (cultureInfo != null)
             {
                 firstDayOfWeek = cultureInfo.DateTimeFormat.FirstDayOfWeek;
             }
             DateTime dateTime = DateTime.Today;
-            int num = (int)(dateTime.DayOfWeek - firstDayOfWeek);
+            int num = dateTime.DayOfWeek - firstDayOfWeek;
             if (num < 0)
             {
                 num += 7;

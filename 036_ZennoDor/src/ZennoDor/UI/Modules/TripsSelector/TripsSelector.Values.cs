@@ -47,7 +47,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
             else if (devPrmInfo.onStatusesDefined == StatusesDefinedType.GeoFence)
                 infos = gfArray;
             else if (valArrays != null)
-                valArrays.TryGetValue(((DevPrmsGroupInfo)devPrmInfo).name, out infos);
+                valArrays.TryGetValue(devPrmInfo.name, out infos);
             return infos;
         }
 
@@ -87,7 +87,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                     continue;
                 int status = statusIndexes[index];
                 if (status >= 0 && status < infos.Length)
-                    result[((DevPrmsGroupInfo)prmInfo).name + "" + prmInfo.addValueType.ToString()] = infos[status];
+                    result[prmInfo.name + "" + prmInfo.addValueType.ToString()] = infos[status];
             }
             return result;
         }

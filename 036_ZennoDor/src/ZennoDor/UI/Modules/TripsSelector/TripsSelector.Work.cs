@@ -20,7 +20,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
             Thread.Sleep(200);
             if (!worker.CancellationToken.IsCancellationRequested)
             {
-                var provider = (ZennoDor.Classes.ModuleProviders.TripsSelectorProvider)((GarraTix.IZennoDor)prms.shellProvider).TripsSelector;
+                var provider = (ZennoDor.Classes.ModuleProviders.TripsSelectorProvider)prms.shellProvider.TripsSelector;
                 Dictionary<Guid, MultiTripInfo> reportInfo = provider.GetReportInfo(prms.mainSelectorModuleGuid,
                     new Dictionary<Guid, MultiTripInfo> { { prms.deviceGuid, prms.currMultiTripInfo } },
                     prms.viewSettingsChanged || prms.updateDevicesChangedCounter > 0 || prms.computeSettingsChangedCounter > 0,

@@ -374,9 +374,9 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         private static Guid[] getAreaGuids(GarraTix.IZennoDor shellProvider, Guid deviceGuid, int areaIndex, bool[] areaArray, bool areaMode)
         {
-            IEnumerable<TripSharer> areasSharers = getSplitters(shellProvider, deviceGuid, areaIndex, areaArray, (ImplementTimeSpan[])null, ReportTimeSpan.Empty);
+            IEnumerable<TripSharer> areasSharers = getSplitters(shellProvider, deviceGuid, areaIndex, areaArray, null, ReportTimeSpan.Empty);
 
-            if (!areaMode && !areasSharers.Any(cts => ((CustomTripSharer)cts).type == TripSharerType.MulSource))
+            if (!areaMode && !areasSharers.Any(cts => cts.type == TripSharerType.MulSource))
                 return null;
 
             return shellProvider.TripsSelector.GetSelectedGeoFences();
@@ -656,7 +656,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                             else
                                 sharersList.AddRange(grpDevIndSettings.sharers);
 
-                            sharersInfo = sharersList.Select(tsh => new SharerInfo(((CustomTripSharer)tsh).caption, tsh.width, tsh.color, tsh.visible)).ToArray();
+                            sharersInfo = sharersList.Select(tsh => new SharerInfo(tsh.caption, tsh.width, tsh.color, tsh.visible)).ToArray();
                         }
                     }
                 }
@@ -1092,7 +1092,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                     object prmInfoValue = _GetParamValue(shellProvider, addrDisplayPriority, addDistanceToAddress, aga2Obj, devPrmInfo, forFilter ? DeviceParameterKind.Standard : devPrmInfo.kind, values, currArrays.valArrays, currArrays.computeInfo.initInfo.gfArray, indexFirst, indexLast, udts, udt, ref isStatus, ref statuses);
 
                     if (prmInfoValue != null)
-                        result.Add(((DevPrmsGroupInfo)devPrmInfo).name + "" + devPrmInfo.addValueType.ToString(), prmInfoValue);
+                        result.Add(devPrmInfo.name + "" + devPrmInfo.addValueType.ToString(), prmInfoValue);
                 }
                 else
                 {
@@ -1103,7 +1103,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                         object prmInfoValue = _GetParamValue(shellProvider, addrDisplayPriority, addDistanceToAddress, aga2Obj, prmInfo, forFilter ? DeviceParameterKind.Standard : prmInfo.kind, values, currArrays.valArrays, currArrays.computeInfo.initInfo.gfArray, indexFirst, indexLast, udts, udt, ref isStatus, ref statuses);
 
                         if (prmInfoValue != null)
-                            result.Add(((DevPrmsGroupInfo)prmInfo).name + "" + prmInfo.addValueType.ToString(), prmInfoValue);
+                            result.Add(prmInfo.name + "" + prmInfo.addValueType.ToString(), prmInfoValue);
                     }
                 }
             }
@@ -1138,7 +1138,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                     object prmInfoValue = _GetMultidevParamValue(devPrmInfo, forFilter ? DeviceParameterKind.Standard : devPrmInfo.kind, trackPoints, indexFirst, indexLast, udt, currArrays.computeInfo.initInfo.timeZoneInfo);
 
                     if (prmInfoValue != null)
-                        result.Add(((DevPrmsGroupInfo)devPrmInfo).name + "" + devPrmInfo.addValueType.ToString(), prmInfoValue);
+                        result.Add(devPrmInfo.name + "" + devPrmInfo.addValueType.ToString(), prmInfoValue);
                 }
                 else
                 {
@@ -1147,7 +1147,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                         object prmInfoValue = _GetMultidevParamValue(prmInfo, forFilter ? DeviceParameterKind.Standard : prmInfo.kind, trackPoints, indexFirst, indexLast, udt, currArrays.computeInfo.initInfo.timeZoneInfo);
 
                         if (prmInfoValue != null)
-                            result.Add(((DevPrmsGroupInfo)prmInfo).name + "" + prmInfo.addValueType.ToString(), prmInfoValue);
+                            result.Add(prmInfo.name + "" + prmInfo.addValueType.ToString(), prmInfoValue);
                     }
                 }
             }
@@ -1248,7 +1248,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         private static object _GetMultidevParamValue(DevPrmInfo devPrmInfo, TrackPoint tp, TimeZoneInfo timeZoneInfo)
         {
-            string seriesCaption = ((DevPrmsGroupInfo)devPrmInfo).name;
+            string seriesCaption = devPrmInfo.name;
 
             if (seriesCaption == GpsTags.latitude)
                 return tp.coordinates.latitude;

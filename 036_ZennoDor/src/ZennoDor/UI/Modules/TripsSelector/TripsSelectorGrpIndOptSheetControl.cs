@@ -152,7 +152,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
             gridControl.ExternalRepository = new RegistryValuePersistentRepository(shell, gridControl.LookAndFeel, new[] { PropType.GFNode }, true, null, false, false, true);
             gfNodeColumn.ColumnEdit = ((RegistryValuePersistentRepository)gridControl.ExternalRepository).GetRepositoryItem(PropType.GFNode, null);
             InitializeLookUpSources();
-            elementGuid = ((GarraTix.IZennoDor)shell).GetElementNodes(ElementType.Scheme, default(Guid), true)[0].GUID;
+            elementGuid = shell.GetElementNodes(ElementType.Scheme, default(Guid), true)[0].GUID;
             if (splitters != null)
                 splittersBindingSource.DataSource = splitters.Splitters;
             InitializeCopyPaste(GlobalSettings.CommonFields);

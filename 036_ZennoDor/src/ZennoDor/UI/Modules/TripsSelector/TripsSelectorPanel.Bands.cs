@@ -54,7 +54,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
                 if (!addNewBand.IsOK)
                     return;
 
-                bandInfo = (AGFixedBandInfo)bandInfo.CloneObject();
+                bandInfo = bandInfo.CloneObject();
                 ActiveBand.Tag = bandInfo;
                 bandInfo.description = addNewBand.BandMultiCaption.IsEmpty() ? null : addNewBand.BandMultiCaption;
                 ActiveBand.Caption = (bandInfo.description != null && bandInfo.description.UseIndividualCaption) ? bandInfo.caption :

@@ -263,7 +263,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         private void DrawFooterSeparator(object sender, PaintExEventArgs e)
         {
-            GridViewInfo viewInfo = bandedGridView.GetViewInfo() as GridViewInfo;
+            GridViewInfo viewInfo = bandedGridView.GetViewInfo();
             if (viewInfo == null)
                 return;
 

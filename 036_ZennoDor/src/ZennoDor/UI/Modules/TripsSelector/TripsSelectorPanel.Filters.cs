@@ -19,7 +19,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
             public static Func<TripSharer, SharerInfo> SharerFactory;
 
-            internal SharerInfo CreateSharerInfo(TripSharer sharer) => new SharerInfo(((CustomTripSharer)sharer).caption, sharer.width, sharer.color, sharer.visible);
+            internal SharerInfo CreateSharerInfo(TripSharer sharer) => new SharerInfo(sharer.caption, sharer.width, sharer.color, sharer.visible);
 
             internal bool HasImageProps(ImplementInfo implement) => implement.ImageProps != null;
 

@@ -20,14 +20,14 @@ namespace ZennoDor.UI.Modules.TripsSelector
         {
             if (BandedModeItem.Checked == true)
             {
-                ((BandedGridView)this.bandedGridView).Appearance.BandPanel.BackColor = Color.Red;
+                this.bandedGridView.Appearance.BandPanel.BackColor = Color.Red;
                 bandedGridView.LayoutChanged();
                 GroupToggleItem.Checked = true;
                 OnReloadClick(GroupToggleItem, null);
-                ((BarItem)GroupToggleItem).Enabled = false;
-                ((BarItem)allTripsItem).Enabled = false;
+                GroupToggleItem.Enabled = false;
+                allTripsItem.Enabled = false;
 
-                ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowChangeBandParent = ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowBandMoving = ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowChangeColumnParent = ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowColumnMoving = ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowColumnResizing = true;
+                bandedGridView.OptionsCustomization.AllowChangeBandParent = bandedGridView.OptionsCustomization.AllowBandMoving = bandedGridView.OptionsCustomization.AllowChangeColumnParent = bandedGridView.OptionsCustomization.AllowColumnMoving = bandedGridView.OptionsCustomization.AllowColumnResizing = true;
                 ((BandedGridOptionsView)bandedGridView.OptionsView).ShowColumnHeaders = true;
 
                 DevPrmTreeListNode[] nodes = ZennoDor.GetDeviceDataHandlersDevPrmTreeListNodes(SelectedSharerId, DevPrmsType.ShownParam, ImagesSize.Size16);
@@ -48,25 +48,25 @@ namespace ZennoDor.UI.Modules.TripsSelector
                 columnsEditForm.OnLoadPreset += new OnLoadPresetDelegate(LoadPreset);
                 columnsEditForm.OnDeletePreset += new OnDeletePresetDelegate(DeletePreset);
 
-                if (!(((Control)columnsEditForm).Tag is bool))
+                if (!(columnsEditForm.Tag is bool))
                 {
                     columnsEditForm.Left = ColumnsEditForm.MousePosition.X;
                     columnsEditForm.Top = ColumnsEditForm.MousePosition.Y;
-                    ((Control)columnsEditForm).Tag = true;
+                    columnsEditForm.Tag = true;
                 }
 
-                columnsEditForm.Bounds = ((Control)columnsEditForm).Bounds.getCorrectedBounds(BoundsSpecified.Location, Screen.GetBounds(this));
+                columnsEditForm.Bounds = columnsEditForm.Bounds.getCorrectedBounds(BoundsSpecified.Location, Screen.GetBounds(this));
                 columnsEditForm.Show();
             }
             else
             {
                 ClearEditFormEvents();
 
-                ((BarItem)GroupToggleItem).Enabled = true;
-                ((BarItem)allTripsItem).Enabled = true;
+                GroupToggleItem.Enabled = true;
+                allTripsItem.Enabled = true;
                 columnsEditForm.Hide();
 
-                ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowChangeBandParent = ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowBandMoving = ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowChangeColumnParent = ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowColumnMoving = ((BandedGridOptionsCustomization)bandedGridView.OptionsCustomization).AllowColumnResizing = false;
+                bandedGridView.OptionsCustomization.AllowChangeBandParent = bandedGridView.OptionsCustomization.AllowBandMoving = bandedGridView.OptionsCustomization.AllowChangeColumnParent = bandedGridView.OptionsCustomization.AllowColumnMoving = bandedGridView.OptionsCustomization.AllowColumnResizing = false;
                 ((BandedGridOptionsView)bandedGridView.OptionsView).ShowColumnHeaders = false;
             }
         }
@@ -159,7 +159,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         public void ClearEditFormEvents()
         {
-            ((Control)columnsEditForm).VisibleChanged -= new EventHandler(OnEditFormVisibleChanged);
+            columnsEditForm.VisibleChanged -= new EventHandler(OnEditFormVisibleChanged);
             columnsEditForm.OnChangePresets -= new OnChangePresetsDelegate(ChangePresetColumns);
             columnsEditForm.OnSave -= new OnSaveDelegate(SavePresets);
             columnsEditForm.OnHighlight -= new OnHighlightDelegate(HighlightColumn);
@@ -196,7 +196,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
         void RefreshColumns()
         {
             var sender = columnsEditForm;
-            if (sender != null && ((Control)columnsEditForm).Visible)
+            if (sender != null && columnsEditForm.Visible)
             {
                 DevPrmTreeListNode[] nodes = ZennoDor.GetDeviceDataHandlersDevPrmTreeListNodes(SelectedSharerId, DevPrmsType.ShownParam, ImagesSize.Size16);
                 columnsEditForm.ChangeColumns(bandedGridView, nodes, DevPrmGroups, false);
@@ -205,7 +205,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 
         private void OnEditFormVisibleChanged(object sender, EventArgs e)
         {
-            BandedModeItem.Checked = ((Control)columnsEditForm).Visible;
+            BandedModeItem.Checked = columnsEditForm.Visible;
             RefreshPanel(ZennoDor, AreaGroupingEnabled, AreaFilterEnabled, areaResult, DevPrmGroups, dataArrays, switchStatusByName, defaultStatuses, AddressPriority, IsFiltered, SelectedSharerId, sharers, sourceArrays, ArrayBuffer, sharedTrips, TripArray, GridValues, Implements, FilteredImplements, FileNames, true, ModIndSettings.Position.Default, true, false);
         }
 
@@ -230,8 +230,8 @@ namespace ZennoDor.UI.Modules.TripsSelector
             if (_band.Caption != Strings.NB)
                 bandInfo.caption = _band.Caption;
 
-            if (_band.Tag is AGFixedBandInfo && ((AGFixedBandInfo)(object)_band.Tag).description != null)
-                bandInfo.description = new StoreMultiCaption(((AGFixedBandInfo)(object)_band.Tag).description);
+            if (_band.Tag is AGFixedBandInfo && ((AGFixedBandInfo)_band.Tag).description != null)
+                bandInfo.description = new StoreMultiCaption(((AGFixedBandInfo)_band.Tag).description);
 
             foreach (GridBand childBand in _band.Children)
                 bandInfo.children.Add(ToBandInfo(childBand));
@@ -258,7 +258,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
             if (tagObject != null && tagObject.devPrmInfo != null)//параметры из редактора таблицы
             {
                 infoColumn.alias = tagObject.devPrmInfo.alias;
-                infoColumn.name = ((DevPrmsGroupInfo)tagObject.devPrmInfo).name;
+                infoColumn.name = tagObject.devPrmInfo.name;
             }
             else
             {

@@ -37,7 +37,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 						RowDn = View.GetChildRowHandle(RowDn, View.GetChildRowCount(RowDn) - 1);
 					bool flag = View.IsRowSelected(e.RowHandle);
 					string viewFormat;
-					var sets = (ModComSettings)((GarraTix.IZennoDor)ZennoDor).GetMySettings(SettingsType.AutoGRAPHSettings, ElementType.TripsSelectorElement, Guid.Empty)[0];
+					var sets = (ModComSettings)ZennoDor.GetMySettings(SettingsType.AutoGRAPHSettings, ElementType.TripsSelectorElement, Guid.Empty)[0];
 					if (ShortViewItem.Checked)
 						viewFormat = sets.shortViewFormat;
 					else if (NormalViewItem.Checked)
@@ -99,7 +99,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 							{
 								if ((int) ParentBand.Fixed == idx)
 								{
-									((BarItem)((BarBaseButtonItemLink)link).Item).Tag = ParentBand;
+									((BarBaseButtonItemLink)link).Item.Tag = ParentBand;
 									((BarCheckItem)((BarBaseButtonItemLink)link).Item).Checked = true;
 								}
 
@@ -292,7 +292,7 @@ namespace ZennoDor.UI.Modules.TripsSelector
 				case Keys.C:
 					if (e.Modifiers.HasFlag(Keys.Control))
 					{
-						((BarItem)DefaultActionItem).PerformClick();
+						DefaultActionItem.PerformClick();
 						e.Handled = true;
 					}
 
@@ -348,10 +348,10 @@ namespace ZennoDor.UI.Modules.TripsSelector
 				return;
 			if (string.IsNullOrEmpty(sharedTrips[focusedRowHandle].areaMapFileName))
 				return;
-			((ITripsSelectorProvider)((GarraTix.IZennoDor)ZennoDor).TripsSelector)
+			((ITripsSelectorProvider)ZennoDor.TripsSelector)
 				.SetCurrentMap(sharedTrips[focusedRowHandle].areaMapFileName);
 
-			((ITripsSelectorProvider)((GarraTix.IZennoDor)ZennoDor).TripsSelector).MakeCurrentVehicleVisible();
+			((ITripsSelectorProvider)ZennoDor.TripsSelector).MakeCurrentVehicleVisible();
 		}
 
 		private void ShowImplementOnMap(TreeList tl)
@@ -361,9 +361,9 @@ namespace ZennoDor.UI.Modules.TripsSelector
 			if (di == null)
 				return;
 			if (string.IsNullOrEmpty(di.MapFileName)) return;
-			((ITripsSelectorProvider)((GarraTix.IZennoDor)ZennoDor).TripsSelector).SetCurrentMap(di.MapFileName);
+			((ITripsSelectorProvider)ZennoDor.TripsSelector).SetCurrentMap(di.MapFileName);
 
-			((ITripsSelectorProvider)((GarraTix.IZennoDor)ZennoDor).TripsSelector).SetCurrentGSGroupOrGeoFence(di.AreaId);
+			((ITripsSelectorProvider)ZennoDor.TripsSelector).SetCurrentGSGroupOrGeoFence(di.AreaId);
 		}
 
 		private void OnPositionItemClick(object sender, ItemClickEventArgs e)

@@ -32,7 +32,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
             // Devices that share a settings owner share splitter lists, so the list box is left as
             // is unless forceReload is set.
             if ((forceReload || !this.HaveSameSettingsOwner(previousDeviceId, deviceId))) {
-                GarraTix.IAutoGRAPHSettings[] settings = ((GarraTix.IZennoDor)(this.ZennoDor)).GetMySettings(GarraTix.SettingsType.Property, GarraTix.ElementType.Device, deviceId, GarraTix.InheritType.Object);
+                GarraTix.IAutoGRAPHSettings[] settings = this.ZennoDor.GetMySettings(GarraTix.SettingsType.Property, GarraTix.ElementType.Device, deviceId, GarraTix.InheritType.Object);
                 global::ZennoDor.Modules.TripsSelector.GrpDevIndSettings deviceSettings = ((settings == null) 
                             || (settings.Length < 1)) 
                              ? null 
@@ -86,8 +86,8 @@ namespace ZennoDor.UI.Modules.TripsSelector {
         /// This includes two devices that both report Guid.Empty.
         /// </summary>
         private bool HaveSameSettingsOwner(System.Guid firstDeviceId, System.Guid secondDeviceId) {
-            System.Guid firstOwner = ((GarraTix.IZennoDor)(this.ZennoDor)).GetSettingsOwner(GarraTix.SettingsType.Property, GarraTix.ElementType.Device, firstDeviceId);
-            System.Guid secondOwner = ((GarraTix.IZennoDor)(this.ZennoDor)).GetSettingsOwner(GarraTix.SettingsType.Property, GarraTix.ElementType.Device, secondDeviceId);
+            System.Guid firstOwner = this.ZennoDor.GetSettingsOwner(GarraTix.SettingsType.Property, GarraTix.ElementType.Device, firstDeviceId);
+            System.Guid secondOwner = this.ZennoDor.GetSettingsOwner(GarraTix.SettingsType.Property, GarraTix.ElementType.Device, secondDeviceId);
             return (firstOwner == secondOwner);
         }
 
@@ -133,7 +133,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
             if ((null != this.editItem.EditValue)) {
                 // The preset is stored by module name, not by Guid, and becomes null when the
                 // shell does not know the id.
-                GarraTix.ModuleInfo moduleInfo = ((GarraTix.IZennoDor)(args.ShellProvider)).GetModuleInfo((System.Guid)editItem.EditValue);
+                GarraTix.ModuleInfo moduleInfo = args.ShellProvider.GetModuleInfo((System.Guid)editItem.EditValue);
                 if ((null != moduleInfo)) {
                     moduleName = moduleInfo.Name;
                 }
@@ -207,7 +207,7 @@ namespace ZennoDor.UI.Modules.TripsSelector {
             args.ShellProvider.TranslateForm(this.columnsEditForm);
             this.columnsEditForm.Owner = global::AppBootstrap.MainWindow;
             ApplyLookAndFeel(gridControl.LookAndFeel, args.ShellProvider);
-            GarraTix.IAutoGRAPHSettings[] appSettings = ((GarraTix.IZennoDor)(this.ZennoDor)).GetMySettings(GarraTix.SettingsType.UserInterface, GarraTix.ElementType.Application, System.Guid.Empty, GarraTix.InheritType.Object);
+            GarraTix.IAutoGRAPHSettings[] appSettings = this.ZennoDor.GetMySettings(GarraTix.SettingsType.UserInterface, GarraTix.ElementType.Application, System.Guid.Empty, GarraTix.InheritType.Object);
             if (((null != appSettings) 
                         && (0 < appSettings.Length))) {
                 global::ZennoDor.Modules.TripsSelector.ModIndSettings moduleSettings = (appSettings[0] as global::ZennoDor.Modules.TripsSelector.ModIndSettings);

@@ -151,8 +151,8 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
                 if (isGroup) {
                     return;
                 }
-                if (value as bool? != null) {
-                    this._favorites = value as bool? ?? false;
+                if (value != null) {
+                    this._favorites = value ?? false;
                 }
             }
         }

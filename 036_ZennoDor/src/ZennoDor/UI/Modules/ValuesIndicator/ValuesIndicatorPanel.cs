@@ -235,7 +235,7 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
                     OnlineInfo onlineInfo = null;
                     OnlineInfo[] onlineInfoArray = shell.Viewer.GetOnlineInfoArray(currentGroupId);
                     if (onlineInfoArray != null)
-                        onlineInfo = ((IEnumerable<OnlineInfo>) onlineInfoArray).OrderBy(e => e.finalFields.LastUDT).ThenByDescending(e => e.sourceType).ThenBy(e => e.binFormatType).ThenByDescending(e => e.dataBaseGuid).LastOrDefault();
+                        onlineInfo = onlineInfoArray.OrderBy(e => e.finalFields.LastUDT).ThenByDescending(e => e.sourceType).ThenBy(e => e.binFormatType).ThenByDescending(e => e.dataBaseGuid).LastOrDefault();
                     this.ShowOnlineValues(shell, onlineInfo);
                     break;
                 case SourceModuleInfo.Type.TripsSelector:
@@ -623,7 +623,7 @@ namespace ZennoDor.UI.Modules.ValuesIndicator
             string moduleName = null;
             if (this.barEditSource.EditValue != null)
             {
-                ModuleInfo moduleInfo = ((IZennoDor) e.ShellProvider).GetModuleInfo(((SourceModuleInfo) this.barEditSource.EditValue).guid);
+                ModuleInfo moduleInfo = e.ShellProvider.GetModuleInfo(((SourceModuleInfo) this.barEditSource.EditValue).guid);
                 if (moduleInfo != null)
                     moduleName = moduleInfo.Name;
             }

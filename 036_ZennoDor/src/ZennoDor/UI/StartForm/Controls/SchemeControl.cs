@@ -125,7 +125,7 @@ namespace ZennoDor.UI.StartForm.Controls
 				localModified = value?.Modified.ToLocalTime() ?? DateTime.MinValue;
 
 				if (InvokeRequired)
-					Invoke((Action) UpdateCommands);
+					Invoke(UpdateCommands);
 				else
 					UpdateCommands();
 			}
@@ -149,7 +149,7 @@ namespace ZennoDor.UI.StartForm.Controls
 				serverModified = store?.Modified.ToLocalTime() ?? DateTime.MinValue;
 
 				if (InvokeRequired)
-					Invoke((Action)UpdateCommands);
+					Invoke(UpdateCommands);
 				else
 					UpdateCommands();
 			}
@@ -166,7 +166,7 @@ namespace ZennoDor.UI.StartForm.Controls
 				isLoading = value;
 
 				if (InvokeRequired)
-					Invoke((Action) UpdateCommandsAndNotify);
+					Invoke(UpdateCommandsAndNotify);
 				else
 					UpdateCommandsAndNotify();
 			}
@@ -444,7 +444,7 @@ namespace ZennoDor.UI.StartForm.Controls
 
 			backgroundWorker.DoWork += (sender, args) =>
 				{
-					var loader = new SchemesSynchronizer(SchemeInfo, (GlobalSettings) AppBootstrap.AppSettings, GlobalSettings.Container.Resolve<ISchemeItemsStorage>());
+					var loader = new SchemesSynchronizer(SchemeInfo, AppBootstrap.AppSettings, GlobalSettings.Container.Resolve<ISchemeItemsStorage>());
 					args.Result = loader.DownloadWithoutSynchronization(schemeLoader, (level, s) => backgroundWorker.ReportProgress(level, s), cancelEvent);
 				};
 
@@ -464,7 +464,7 @@ namespace ZennoDor.UI.StartForm.Controls
 			backgroundWorker.DoWork += (sender, args) =>
 				{
 					IsLoading = true;
-					var loader = new SchemesSynchronizer(SchemeInfo, (GlobalSettings) AppBootstrap.AppSettings, GlobalSettings.Container.Resolve<ISchemeItemsStorage>());
+					var loader = new SchemesSynchronizer(SchemeInfo, AppBootstrap.AppSettings, GlobalSettings.Container.Resolve<ISchemeItemsStorage>());
 					args.Result = loader.Synchronize(schemeLoader, false, (level, s) => backgroundWorker.ReportProgress(level, s), null, null, cancelEvent);
 				};
 
@@ -490,7 +490,7 @@ namespace ZennoDor.UI.StartForm.Controls
 		private void ControlGroupOnBeforeStartProgress()
 		{
 			if (InvokeRequired)
-				Invoke((Action) ControlGroupOnBeforeStartProgress);
+				Invoke(ControlGroupOnBeforeStartProgress);
 			else
 			{
 				ClearError();
@@ -507,7 +507,7 @@ namespace ZennoDor.UI.StartForm.Controls
 		{
 			if (InvokeRequired)
 			{
-				Invoke((Action) ClearError);
+				Invoke(ClearError);
 				return;
 			}
 
@@ -528,7 +528,7 @@ namespace ZennoDor.UI.StartForm.Controls
 			AgScheme = schemesProvider.Schemes.FirstOrDefault(e => e.GUID == SchemeInfo.Id);
 
 			if (InvokeRequired)
-				Invoke((Action) UpdateView);
+				Invoke(UpdateView);
 			else
 				UpdateView();
 
@@ -540,7 +540,7 @@ namespace ZennoDor.UI.StartForm.Controls
 		{
 			if (InvokeRequired)
 			{
-				Invoke((Action) (() => ControlGroupOnAfterFinishProgress(args)));
+				Invoke(() => ControlGroupOnAfterFinishProgress(args));
 				return;
 			}
 			

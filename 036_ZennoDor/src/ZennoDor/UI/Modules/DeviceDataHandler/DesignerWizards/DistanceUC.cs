@@ -35,9 +35,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
         {
             InitializeComponent();
 
-            lookUp_DateParam.Properties.DataSource = ((IResolverContext)GlobalSettings.Container).WithCurrentScope(((IResolverContext)GlobalSettings.Container).CurrentScope).Resolve<BaseMemberStorage>().DistancesBaseMembersList;
+            lookUp_DateParam.Properties.DataSource = GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<BaseMemberStorage>().DistancesBaseMembersList;
 
-            lookUp_OdometerParam.Properties.DataSource = ((IResolverContext)GlobalSettings.Container).WithCurrentScope(((IResolverContext)GlobalSettings.Container).CurrentScope).Resolve<BaseMemberStorage>().CountersBaseMembersList.OfType<DesignerParamExpression>().Where(e=> e.prms == null).ToList();
+            lookUp_OdometerParam.Properties.DataSource = GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<BaseMemberStorage>().CountersBaseMembersList.OfType<DesignerParamExpression>().Where(e=> e.prms == null).ToList();
         }
 
         public override BasicSettings GetSettings()
@@ -47,8 +47,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             res.ByOdometer = checkEdit_AccumulateByDate.Checked;
 
             var selectedParam = checkEdit_AccumulateByOdometer.Checked ?
-                ((IResolverContext)GlobalSettings.Container).WithCurrentScope(((IResolverContext)GlobalSettings.Container).CurrentScope).Resolve<BaseMemberStorage>().DistancesBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == (Guid?)lookUp_DateParam.EditValue) :
-                ((IResolverContext)GlobalSettings.Container).WithCurrentScope(((IResolverContext)GlobalSettings.Container).CurrentScope).Resolve<BaseMemberStorage>().CountersBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == (Guid?)lookUp_OdometerParam.EditValue);
+                GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<BaseMemberStorage>().DistancesBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == (Guid?)lookUp_DateParam.EditValue) :
+                GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<BaseMemberStorage>().CountersBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == (Guid?)lookUp_OdometerParam.EditValue);
 
             if (selectedParam != null)
                 res.DistanceFieldName = selectedParam.ParamField;
@@ -74,13 +74,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
             if (acc.ByOdometer)
             {
-                var Param = ((IResolverContext)GlobalSettings.Container).WithCurrentScope(((IResolverContext)GlobalSettings.Container).CurrentScope).Resolve<BaseMemberStorage>().CountersBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == acc.DistanceFieldName);
+                var Param = GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<BaseMemberStorage>().CountersBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == acc.DistanceFieldName);
                 if (Param != null)
                     lookUp_OdometerParam.EditValue = Param.ParamGuid;
             }
             else
             {
-                var Param = ((IResolverContext)GlobalSettings.Container).WithCurrentScope(((IResolverContext)GlobalSettings.Container).CurrentScope).Resolve<BaseMemberStorage>().DistancesBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == acc.DistanceFieldName);
+                var Param = GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<BaseMemberStorage>().DistancesBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == acc.DistanceFieldName);
                 if (Param != null)
                     lookUp_DateParam.EditValue = Param.ParamGuid;
             }
@@ -101,7 +101,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
             if (checkEdit_AccumulateByOdometer.Checked)
             {
-                var selectedParam = ((IResolverContext)GlobalSettings.Container).WithCurrentScope(((IResolverContext)GlobalSettings.Container).CurrentScope).Resolve<BaseMemberStorage>().DistancesBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamGuid == (Guid?)lookUp_DateParam.EditValue);
+                var selectedParam = GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<BaseMemberStorage>().DistancesBaseMembersList.OfType<DesignerParamExpression>().FirstOrDefault(p => p.ParamGuid == (Guid?)lookUp_DateParam.EditValue);
 
                 if (selectedParam != null && selectedParam.ParamField == "Distance")
                     visibility = true;

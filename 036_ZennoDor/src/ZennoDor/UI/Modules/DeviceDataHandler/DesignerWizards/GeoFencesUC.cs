@@ -44,7 +44,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
         {
             if (baseShellProvider != null)
             {
-                projectPropertyGroupNames = ((GarraTix.IZennoDor)baseShellProvider).PropertiesRegistry.GetPropTypes(ElementType.PROPERTY, CurrGuid, true);
+                projectPropertyGroupNames = baseShellProvider.PropertiesRegistry.GetPropTypes(ElementType.PROPERTY, CurrGuid, true);
             }
             if (projectPropertyGroupNames != null)
             {
@@ -99,7 +99,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             var obj = (sender as ComboBoxEdit)!.EditValue as string;
             var param = new RegistryProperty(obj) { type = PropType.PROP_OBJ_ARRAY };
 
-            ((IPropertiesRegistryProvider)((GarraTix.IZennoDor)baseShellProvider).PropertiesRegistry).ShowGroupPropertyEditor(ElementType.PROPERTY, CurrGuid, param, false, false);
+            ((IPropertiesRegistryProvider)baseShellProvider.PropertiesRegistry).ShowGroupPropertyEditor(ElementType.PROPERTY, CurrGuid, param, false, false);
         }
 
         private void Obj_EditValueChanged(object? sender, EventArgs e)

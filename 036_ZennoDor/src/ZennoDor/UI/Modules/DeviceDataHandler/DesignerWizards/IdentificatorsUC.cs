@@ -167,7 +167,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
         private void ContainerEditParam_EditValueChanged(object sender, EventArgs e)
         {
             DesignerParamExpression param = CurrParam;
-            var paramField = param == null ? null : ((DesignerParam)param).ParamField;
+            var paramField = param == null ? null : param.ParamField;
             if (paramField != null)
             {
                 chbUseRFIDFiltration.Visible =

@@ -23,13 +23,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
         public ParameterViewModel(TechControlParameter techControlParameter) {
             Name = techControlParameter.Name;
             if (Name == DateTimeParameterName) {
-                Interval = (ValueType)ConvertToParameterViewModelTimeSpan(techControlParameter.Interval);
-                Reminder = (ValueType)ConvertToParameterViewModelTimeSpan(techControlParameter.Reminder);
-                Alert = (ValueType)ConvertToParameterViewModelTimeSpan(techControlParameter.Alert);
+                Interval = ConvertToParameterViewModelTimeSpan(techControlParameter.Interval);
+                Reminder = ConvertToParameterViewModelTimeSpan(techControlParameter.Reminder);
+                Alert = ConvertToParameterViewModelTimeSpan(techControlParameter.Alert);
             } else {
-                Interval = (ValueType)techControlParameter.Interval;
-                Reminder = (ValueType)techControlParameter.Reminder;
-                Alert = (ValueType)techControlParameter.Alert;
+                Interval = techControlParameter.Interval;
+                Reminder = techControlParameter.Reminder;
+                Alert = techControlParameter.Alert;
             }
         }
 

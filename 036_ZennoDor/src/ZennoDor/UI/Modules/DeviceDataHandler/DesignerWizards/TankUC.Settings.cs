@@ -100,7 +100,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
                 // The expression is looked up again from the filtration data source rather than
                 // read from the editor. If nothing matches, all three additional-limit fields keep
                 // their defaults.
-                var param = Extenders.GetLevelsFiltrationDS(this.ParamsList, (IZennoDor)this.baseShellProvider, this.CurrGuid)
+                var param = Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, this.CurrGuid)
                     .OfType<DesignerParamExpression>().FirstOrDefault(this.MatchesConsumptionParam);
                 if (param != null)
                 {
@@ -168,7 +168,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
             if (this.AdditionalLimitsExpLoweringEdit.EditValue != null)
             {
-                var param = Extenders.GetLevelsFiltrationDS(this.ParamsList, (IZennoDor)this.baseShellProvider, this.CurrGuid)
+                var param = Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, this.CurrGuid)
                     .OfType<DesignerParamExpression>().FirstOrDefault(this.MatchesExpressionParam);
                 if (param != null)
                 {

@@ -29,7 +29,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
             for (var row = 0; row < view.RowCount; row++)
                 if (view.GetRowCellValue(row, _gridColumnParameter) is string && row != view.FocusedRowHandle)
                     taken++;
-            var rowHeight = ((GridViewInfo)edit.Properties.View.GetViewInfo()).MinRowHeight;
+            var rowHeight = edit.Properties.View.GetViewInfo().MinRowHeight;
             edit.Properties.PopupFormSize = new Size(edit.Width, rowHeight * (_parameters.Count - taken));
         }
 

@@ -492,7 +492,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards
 
             var parameterName = ((GridView)sender).GetRowCellValue(e.RowHandle, _gridColumnParameter) as string;
 
-            e.RepositoryItem = parameterName == "DateTime" ? (RepositoryItem)_timeSpanEdit : _repositoryItemSpinEdit;
+            e.RepositoryItem = parameterName == "DateTime" ? _timeSpanEdit : _repositoryItemSpinEdit;
         }
 
         private void _repositoryTimeSpanParameter_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)

@@ -288,7 +288,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             TaskContainerSettings _settings = new TaskContainerSettings();
             _settings.Operator = (Operators)CategoryLookUp.EditValue;
             foreach (BasicTaskUC child in BackColor_PanelControl.Controls.OfType<BasicTaskUC>())
-                _settings.childList.Add((child as BasicTaskUC).GetSettings());
+                _settings.childList.Add(child.GetSettings());
 
             return _settings;
         }

@@ -110,7 +110,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
 
         private void gridView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            if ((object) e.Column != (object) this.colNumber || e.RowHandle <= -1)
+            if (e.Column != this.colNumber || e.RowHandle <= -1)
             {
                 return;
             }
@@ -120,7 +120,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
 
         private void repositoryItemButtonEdit_ButtonPressed(object sender, ButtonPressedEventArgs e)
         {
-            GeoFenceForTask geoFenceForTask = ((BaseView) this.gridView).GetRow(((ColumnView) this.gridView).FocusedRowHandle) as GeoFenceForTask;
+            GeoFenceForTask geoFenceForTask = this.gridView.GetRow(this.gridView.FocusedRowHandle) as GeoFenceForTask;
             if (geoFenceForTask == null)
             {
                 return;
@@ -141,8 +141,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
                     this.geoFencesList.Insert(num2, geoFenceForTask);
                     this.geoFencesList.Insert(num, previous);
                     this.gridControl.RefreshDataSource();
-                    ((ColumnView) this.gridView).FocusedRowHandle = num2;
-                    ((ColumnView) this.gridView).SelectRow(num2);
+                    this.gridView.FocusedRowHandle = num2;
+                    this.gridView.SelectRow(num2);
                     return;
                 }
                 case -1:
@@ -159,8 +159,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
                     this.geoFencesList.Insert(num, next);
                     this.geoFencesList.Insert(num2, geoFenceForTask);
                     this.gridControl.RefreshDataSource();
-                    ((ColumnView) this.gridView).FocusedRowHandle = num2;
-                    ((ColumnView) this.gridView).SelectRow(num2);
+                    this.gridView.FocusedRowHandle = num2;
+                    this.gridView.SelectRow(num2);
                     return;
                 }
                 case 2:
@@ -170,12 +170,12 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
                     this.gridControl.RefreshDataSource();
                     if (num > this.geoFencesList.Count - 1)
                     {
-                        ((ColumnView) this.gridView).FocusedRowHandle = num - 1;
-                        ((ColumnView) this.gridView).SelectRow(num - 1);
+                        this.gridView.FocusedRowHandle = num - 1;
+                        this.gridView.SelectRow(num - 1);
                         return;
                     }
-                    ((ColumnView) this.gridView).FocusedRowHandle = num;
-                    ((ColumnView) this.gridView).SelectRow(num);
+                    this.gridView.FocusedRowHandle = num;
+                    this.gridView.SelectRow(num);
                     return;
                 }
             }
@@ -192,17 +192,17 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             {
                 return;
             }
-            if (((UnboundColumnDataEventArgs) e).IsGetData && e.Row is GeoFenceForTask row)
+            if (e.IsGetData && e.Row is GeoFenceForTask row)
             {
-                ((UnboundColumnDataEventArgs) e).Value = row.GFGuid;
+                e.Value = row.GFGuid;
             }
-            if (!((UnboundColumnDataEventArgs) e).IsSetData || !(e.Row is GeoFenceForTask row1))
+            if (!e.IsSetData || !(e.Row is GeoFenceForTask row1))
             {
                 return;
             }
 
-            if (((UnboundColumnDataEventArgs)e).Value is Guid)
-                row1.GFGuid = (Guid)((UnboundColumnDataEventArgs)e).Value;
+            if (e.Value is Guid)
+                row1.GFGuid = (Guid)e.Value;
         }
 
         protected override void Dispose(bool disposing)
@@ -267,10 +267,10 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
                 this.colTime4
             });
             this.gridView.FocusRectStyle = DrawFocusRectStyle.None;
-            ((BaseView) this.gridView).GridControl = this.gridControl;
-            ((BaseView) this.gridView).Name = global::ResourceStrings.DecryptString("", 61872);
-            ((ColumnViewOptionsBehavior) this.gridView.OptionsBehavior).AllowAddRows = DefaultBoolean.True;
-            ((ColumnViewOptionsBehavior) this.gridView.OptionsBehavior).AllowDeleteRows = DefaultBoolean.True;
+            this.gridView.GridControl = this.gridControl;
+            this.gridView.Name = global::ResourceStrings.DecryptString("", 61872);
+            this.gridView.OptionsBehavior.AllowAddRows = DefaultBoolean.True;
+            this.gridView.OptionsBehavior.AllowDeleteRows = DefaultBoolean.True;
             ((ColumnViewOptionsBehavior) this.gridView.OptionsBehavior).EditorShowMode = EditorShowMode.MouseDown;
             ((ColumnViewOptionsBehavior) this.gridView.OptionsBehavior).FocusLeaveOnTab = true;
             this.gridView.OptionsCustomization.AllowColumnMoving = false;
@@ -293,13 +293,13 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.gridView.OptionsView.ShowHorizontalLines = DefaultBoolean.False;
             this.gridView.OptionsView.ShowVerticalLines = DefaultBoolean.False;
             this.gridView.CustomDrawCell += new RowCellCustomDrawEventHandler(this.gridView_CustomDrawCell);
-            ((ColumnView) this.gridView).CustomUnboundColumnData += new CustomColumnDataEventHandler(this.gridView_CustomUnboundColumnData);
+            this.gridView.CustomUnboundColumnData += new CustomColumnDataEventHandler(this.gridView_CustomUnboundColumnData);
             this.colNumber.AppearanceCell.Options.UseTextOptions = true;
-            ((AppearanceObject) this.colNumber.AppearanceCell).TextOptions.HAlignment = HorzAlignment.Center;
+            this.colNumber.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Center;
             this.colNumber.AppearanceHeader.Options.UseTextOptions = true;
             this.colNumber.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
             this.colNumber.Caption = global::ResourceStrings.DecryptString("恉澂觿簠慏", 62853);
-            this.colNumber.ColumnEdit = (RepositoryItem)this.repositoryItemButtonEdit;
+            this.colNumber.ColumnEdit = this.repositoryItemButtonEdit;
             this.colNumber.Name = global::ResourceStrings.DecryptString("\u001C\"šÛ\u05FEöÏç撸", 62909);
             this.colNumber.OptionsColumn.AllowMove = false;
             this.colNumber.OptionsColumn.AllowSize = false;
@@ -327,11 +327,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.colGeoFence.VisibleIndex = 1;
             this.colGeoFence.Width = 56;
             this.colTime1.AppearanceCell.Options.UseTextOptions = true;
-            ((AppearanceObject) this.colTime1.AppearanceCell).TextOptions.HAlignment = HorzAlignment.Far;
+            this.colTime1.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Far;
             this.colTime1.AppearanceHeader.Options.UseTextOptions = true;
             this.colTime1.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
             this.colTime1.Caption = global::ResourceStrings.DecryptString("瑈曕ƞǺ摝", 58510);
-            this.colTime1.ColumnEdit = (RepositoryItem)this.repositoryItemTimeSpanEdit;
+            this.colTime1.ColumnEdit = this.repositoryItemTimeSpanEdit;
             this.colTime1.FieldName = global::ResourceStrings.DecryptString("㩴㱴㩵㱳㩟\u3479㥴㩷㵴㱸㥲\u3478", 61612);
             this.colTime1.Name = global::ResourceStrings.DecryptString("#I+dqy/rÏÈ°ñÙ;g!秵", 62272);
             this.colTime1.OptionsColumn.AllowSize = false;
@@ -339,20 +339,20 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.colTime1.Visible = true;
             this.colTime1.VisibleIndex = 2;
             this.colTime1.Width = 96;
-            ((RepositoryItem) this.repositoryItemTimeSpanEdit).AutoHeight = false;
-            ((RepositoryItemButtonEdit) this.repositoryItemTimeSpanEdit).Buttons.AddRange(new EditorButton[1]
+            this.repositoryItemTimeSpanEdit.AutoHeight = false;
+            this.repositoryItemTimeSpanEdit.Buttons.AddRange(new EditorButton[1]
             {
                 new EditorButton((ButtonPredefines) (-5))
             });
-            ((RepositoryItemTextEdit) this.repositoryItemTimeSpanEdit).MaskSettings.Set(global::ResourceStrings.DecryptString("", 63270), global::ResourceStrings.DecryptString("", 61426));
+            this.repositoryItemTimeSpanEdit.MaskSettings.Set(global::ResourceStrings.DecryptString("", 63270), global::ResourceStrings.DecryptString("", 61426));
             this.repositoryItemTimeSpanEdit.Name = global::ResourceStrings.DecryptString("Éå+葏\u05FF\u05FD聑啒叏", 60016);
-            ((RepositoryItemTextEdit) this.repositoryItemTimeSpanEdit).UseMaskAsDisplayFormat = true;
+            this.repositoryItemTimeSpanEdit.UseMaskAsDisplayFormat = true;
             this.colTime2.AppearanceCell.Options.UseTextOptions = true;
-            ((AppearanceObject) this.colTime2.AppearanceCell).TextOptions.HAlignment = HorzAlignment.Far;
+            this.colTime2.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Far;
             this.colTime2.AppearanceHeader.Options.UseTextOptions = true;
             this.colTime2.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
             this.colTime2.Caption = global::ResourceStrings.DecryptString("灰癯", 58447);
-            this.colTime2.ColumnEdit = (RepositoryItem)this.repositoryItemTimeSpanEdit;
+            this.colTime2.ColumnEdit = this.repositoryItemTimeSpanEdit;
             this.colTime2.FieldName = global::ResourceStrings.DecryptString("㩴㱴㩵㱳㩟\u347D㩰㩷", 63330);
             this.colTime2.Name = global::ResourceStrings.DecryptString("2³]+ íáø晴ģð3", 63475);
             this.colTime2.OptionsColumn.AllowSize = false;
@@ -361,11 +361,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.colTime2.VisibleIndex = 3;
             this.colTime2.Width = 96;
             this.colTime3.AppearanceCell.Options.UseTextOptions = true;
-            ((AppearanceObject) this.colTime3.AppearanceCell).TextOptions.HAlignment = HorzAlignment.Far;
+            this.colTime3.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Far;
             this.colTime3.AppearanceHeader.Options.UseTextOptions = true;
             this.colTime3.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
             this.colTime3.Caption = global::ResourceStrings.DecryptString("瑈曕ǻɿ- Ͼ", 59833);
-            this.colTime3.ColumnEdit = (RepositoryItem)this.repositoryItemTimeSpanEdit;
+            this.colTime3.ColumnEdit = this.repositoryItemTimeSpanEdit;
             this.colTime3.FieldName = global::ResourceStrings.DecryptString("", 62404);
             this.colTime3.Name = global::ResourceStrings.DecryptString("**P{@?~B烥璨敶项", 61500);
             this.colTime3.OptionsColumn.AllowSize = false;
@@ -374,11 +374,11 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.colTime3.VisibleIndex = 4;
             this.colTime3.Width = 96;
             this.colTime4.AppearanceCell.Options.UseTextOptions = true;
-            ((AppearanceObject) this.colTime4.AppearanceCell).TextOptions.HAlignment = HorzAlignment.Far;
+            this.colTime4.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Far;
             this.colTime4.AppearanceHeader.Options.UseTextOptions = true;
             this.colTime4.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
             this.colTime4.Caption = global::ResourceStrings.DecryptString("", 63341);
-            this.colTime4.ColumnEdit = (RepositoryItem)this.repositoryItemTimeSpanEdit;
+            this.colTime4.ColumnEdit = this.repositoryItemTimeSpanEdit;
             this.colTime4.FieldName = global::ResourceStrings.DecryptString("", 62458);
             this.colTime4.Name = global::ResourceStrings.DecryptString("", 59027);
             this.colTime4.OptionsColumn.AllowSize = false;
@@ -394,7 +394,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.checkEditStrictOrder.TabIndex = 1;
             this.checkEditStrictOrder.CheckedChanged += new EventHandler(this.checkEditStrictOrder_CheckedChanged);
             this.panelBottom.BorderStyle = BorderStyles.NoBorder;
-            this.panelBottom.Controls.Add((Control)this.labelHint);
+            this.panelBottom.Controls.Add(this.labelHint);
             this.panelBottom.Dock = DockStyle.Bottom;
             this.panelBottom.Location = new Point(0, 299);
             this.panelBottom.Name = global::ResourceStrings.DecryptString("\u001CV̰Ź滌紮", 60056);
@@ -406,8 +406,8 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.labelHint.TabIndex = 0;
             this.labelHint.Text = global::ResourceStrings.DecryptString("\v~ȹæʖδɏʺЀѣåžÂؤؔגȳսöȷՎ", 60092);
             this.panelTop.BorderStyle = BorderStyles.NoBorder;
-            this.panelTop.Controls.Add((Control)this.labelOrderMode);
-            this.panelTop.Controls.Add((Control)this.checkEditStrictOrder);
+            this.panelTop.Controls.Add(this.labelOrderMode);
+            this.panelTop.Controls.Add(this.checkEditStrictOrder);
             this.panelTop.Dock = DockStyle.Top;
             this.panelTop.Location = new Point(0, 0);
             this.panelTop.Name = global::ResourceStrings.DecryptString("\"9ìЕ̣ɇΘԠϒB0Ā", 59457);
@@ -421,9 +421,9 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             this.labelOrderMode.TabIndex = 2;
             this.AutoScaleDimensions = new SizeF(96f, 96f);
             this.AutoScaleMode = AutoScaleMode.Dpi;
-            this.Controls.Add((Control)this.gridControl);
-            this.Controls.Add((Control)this.panelBottom);
-            this.Controls.Add((Control)this.panelTop);
+            this.Controls.Add(this.gridControl);
+            this.Controls.Add(this.panelBottom);
+            this.Controls.Add(this.panelTop);
             this.Name = global::ResourceStrings.DecryptString("㨾㰾㨽㰻\u3437㴯㰼㨾㴳", 63289);
             this.Size = new Size(537, 321);
             this.Load += new EventHandler(this.TaskBodyUC_Load);

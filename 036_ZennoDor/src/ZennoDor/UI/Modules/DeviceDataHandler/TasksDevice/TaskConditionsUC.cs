@@ -127,7 +127,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
             luParameter.Properties.DataSource = m_ParamsList;
             luParameter.Properties.TreeList.ExpandAll();
 
-            IAutoGRAPHSettings[] iags = ((GarraTix.IZennoDor)baseShellProvider).GetMySettings(SettingsType.StControlSettings, ElementType.DeviceDataHandler);
+            IAutoGRAPHSettings[] iags = baseShellProvider.GetMySettings(SettingsType.StControlSettings, ElementType.DeviceDataHandler);
             if (iags != null)
             {
                 this.gfTypes = ((ModComSettings)iags[0]).types;
@@ -865,7 +865,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
 
         private void fillTreelist()
         {
-            RegistryValuePersistentRepository repository = new RegistryValuePersistentRepository(baseShellProvider, UserLookAndFeel.Default, new PropType[] { PropType.GeoFence }, true, (Action<object, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs>)null, false, false, true);
+            RegistryValuePersistentRepository repository = new RegistryValuePersistentRepository(baseShellProvider, UserLookAndFeel.Default, new PropType[] { PropType.GeoFence }, true, null, false, false, true);
             RepositoryItemTreeListLookUpEdit rilTLU = repository.GetRepositoryItem(PropType.GeoFence, null) as RepositoryItemTreeListLookUpEdit;
             if (rilTLU == null)
                 return;
@@ -873,7 +873,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.TasksDevice
 
             TreeList tl = luGeofence.Properties.TreeList;
             
-            if (tl != null && ((object)luGeofence.EditValue == null))
+            if (tl != null && (luGeofence.EditValue == null))
             {
                 TreeListNode tln = tl.GetNodeByVisibleIndex(0);
                 ElementTreeListNode settingsBaseElem = tl.GetDataRecordByNode(tln) as ElementTreeListNode;

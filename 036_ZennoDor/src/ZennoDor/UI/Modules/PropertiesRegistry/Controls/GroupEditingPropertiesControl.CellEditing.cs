@@ -212,7 +212,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 
             // Only the focused row decides whether the enabled column is editable. The flag is
             // shared by the whole column.
-            if (e.Column == gridEnabledColumn && gridView.GetFocusedRow() == (object)item)
+            if (e.Column == gridEnabledColumn && gridView.GetFocusedRow() == item)
             {
                 // A table property without a node that shares this ID makes the enabled flag
                 // read-only.

@@ -19,7 +19,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls {
             var settings = AppBootstrap.ModuleRegistry.propertiesRegistryModule.ShellProvider.GetMySettings(SettingsType.PropertiesRegistry, ElementType.Device, default(Guid), InheritType.Inherit);
             var savedSettings = settings is { Length: >= 1 } ? settings[0] as ViewSettings : null;
             ViewSettings v = savedSettings ?? new ViewSettings();
-            var form = new PropertiesRegistryTaringForm((IZennoDor)shell, deviceGuid) { ViewSettings = v, RightToLeft = RightToLeft, tareTable = table };
+            var form = new PropertiesRegistryTaringForm(shell, deviceGuid) { ViewSettings = v, RightToLeft = RightToLeft, tareTable = table };
             TranslateExtendersUi.TranslateForm(form);
             form.ShowDialog(this);
             v.taringFormSize = form.WindowState != System.Windows.Forms.FormWindowState.Maximized ? form.Size : form.RestoreBounds.Size;

@@ -267,7 +267,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                     default(DateTime?) :
                     !tableItem.startDT.HasValue ?
                         default(DateTime?) :
-                        (DateTime?)TimeZoneInfo.ConvertTimeFromUtc(tableItem.startDT.Value, timeZone);
+                        TimeZoneInfo.ConvertTimeFromUtc(tableItem.startDT.Value, timeZone);
             }
 
             set
@@ -284,7 +284,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                     else
                     {
                         // Clearing the cell removes the bound, so the entry has no start limit.
-                        tableItem.startDT = (DateTime?)null;
+                        tableItem.startDT = null;
                     }
             }
         }
@@ -298,7 +298,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                     default(DateTime?) :
                     !tableItem.endDT.HasValue ?
                         default(DateTime?) :
-                        (DateTime?)TimeZoneInfo.ConvertTimeFromUtc(tableItem.endDT.Value, timeZone);
+                        TimeZoneInfo.ConvertTimeFromUtc(tableItem.endDT.Value, timeZone);
             }
 
             set
@@ -312,7 +312,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                     }
                     else
                     {
-                        tableItem.endDT = (DateTime?)null;
+                        tableItem.endDT = null;
                     }
             }
         }

@@ -55,7 +55,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 	  ElementTreeViewNode node,
 	  IEnumerable<ElementTreeViewNode> nodeList)
 	{
-		return (IList<ElementTreeViewNode>) nodeList.Where<ElementTreeViewNode>((Func<ElementTreeViewNode, bool>) (c => c.ParentID == node.ID)).ToList<ElementTreeViewNode>();
+		return nodeList.Where<ElementTreeViewNode>(c => c.ParentID == node.ID).ToList<ElementTreeViewNode>();
 	}
 
 	private void AddDeviceProperty(ElementTreeViewNode elementTreeViewNode, RegistryProperty regProp, TimeZoneInfo propsTz)
@@ -176,7 +176,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 	private static void CloneRegistryValue(RegistryProperty regProp)
 	{
 		if (regProp.type == PropType.PricesByTimeValue)
-			regProp.value = regProp.value is PropertyTable propertyTable ? (object) propertyTable.Clone() : (object) ((TareTable) regProp.value).Clone();
+			regProp.value = regProp.value is PropertyTable propertyTable ? propertyTable.Clone() : ((TareTable)regProp.value).Clone();
 		else if (regProp.value is PropertyTable)
 			regProp.value = GlobalSettingsExtenders.CloneObject(regProp.value);
 	}
@@ -185,11 +185,11 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 	{
 		if (base.DesignMode)
 			return;
-		treeList.ExternalRepository = (PersistentRepository) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, propTypes.ToArray(), true, new Action<object, ButtonPressedEventArgs>(TreeButtonPressed), true, true, true);
-		propertiesGrid.ExternalRepository = (PersistentRepository) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, propTypes.ToArray(), true, new Action<object, ButtonPressedEventArgs>(GridButtonPressed), false, true, true);
+		treeList.ExternalRepository = new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, propTypes.ToArray(), true, new Action<object, ButtonPressedEventArgs>(TreeButtonPressed), true, true, true);
+		propertiesGrid.ExternalRepository = new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, propTypes.ToArray(), true, new Action<object, ButtonPressedEventArgs>(GridButtonPressed), false, true, true);
 		gridNameColumn.ColumnEdit = CreateEditorRepositoryItem();
 		gridNameColumn.ColumnEdit.EditValueChanged += new EventHandler(OnLookupEditValueChanged);
-		RepositoryItemImageComboBox repositoryItemImageCombo = ((EditorsRepositoryBase) treeList.ExternalRepository).Items[RepositoryItemName.RepositoryRegistryType.ToString()] as RepositoryItemImageComboBox;
+		RepositoryItemImageComboBox repositoryItemImageCombo = treeList.ExternalRepository.Items[RepositoryItemName.RepositoryRegistryType.ToString()] as RepositoryItemImageComboBox;
 		if (repositoryItemImageCombo == null)
 			return;
 		repositoryItemImageCombo.GlyphAlignment = HorzAlignment.Center;
@@ -199,9 +199,9 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 		treeList.LookAndFeel.StyleChanged += new EventHandler(OnLookAndFeelChanged);
 		ActiveControl = treeList;
 		treeList.RefreshDataSource();
-		((GridView) gridView).RefreshData();
+		gridView.RefreshData();
 		treeList.Nodes.FirstNode.Expand();
-		treeList.SetFocusedNode(treeList.FindNodeByKeyID((object) pendingGuid));
+		treeList.SetFocusedNode(treeList.FindNodeByKeyID(pendingGuid));
 		treeList.FocusedColumn = valueColumn;
 		treeList.MakeNodeVisible(treeList.FocusedNode);
 	}
@@ -233,29 +233,29 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
 				RegistryValuePersistentRepository monObjectsRepository = new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroup
-				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true);
+				}, false, null, false, false, true);
 				monObjectsRepository.CheckNodeEnabled += new EventHandler<NodeEnabledEventArgs>(TreeNodeEnabled);
-				return ((EditorsRepositoryBase) monObjectsRepository).Items[RepositoryItemName.rpei_ElementDevice.ToString()] as RepositoryItemTreeListLookUpEdit;
+				return monObjectsRepository.Items[RepositoryItemName.rpei_ElementDevice.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.GeoFence:
-				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
+				return new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupGeofence
-				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.rpei_ElementGeofence.ToString()] as RepositoryItemTreeListLookUpEdit;
+				}, false, null, false, false, true).Items[RepositoryItemName.rpei_ElementGeofence.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.Driver:
-				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
+				return new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupDriver
-				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.rpei_ElementDriver.ToString()] as RepositoryItemTreeListLookUpEdit;
+				}, false, null, false, false, true).Items[RepositoryItemName.rpei_ElementDriver.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.Implement:
-				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
+				return new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupImplement
-				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.rpei_ElementImplement.ToString()] as RepositoryItemTreeListLookUpEdit;
+				}, false, null, false, false, true).Items[RepositoryItemName.rpei_ElementImplement.ToString()] as RepositoryItemTreeListLookUpEdit;
 			case ElementType.Task:
-				return ((EditorsRepositoryBase) new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
+				return new RegistryValuePersistentRepository(shell, treeList.LookAndFeel, new PropType[1]
 				{
 		  PropType.OwnerGroupTask
-				}, false, (Action<object, ButtonPressedEventArgs>) null, false, false, true)).Items[RepositoryItemName.rpei_ElementTask.ToString()] as RepositoryItemTreeListLookUpEdit;
+				}, false, null, false, false, true).Items[RepositoryItemName.rpei_ElementTask.ToString()] as RepositoryItemTreeListLookUpEdit;
 			default:
 				return buttonEditor;
 		}

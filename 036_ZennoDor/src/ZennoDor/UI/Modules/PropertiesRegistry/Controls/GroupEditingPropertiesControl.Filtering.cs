@@ -83,7 +83,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
     this.SetHighlightedNode(this.treeList.CalcHitInfo(e.Location).Node);
   }
 
-  private void ClearHighlightedNode(object sender, EventArgs e) => this.SetHighlightedNode((TreeListNode) null);
+  private void ClearHighlightedNode(object sender, EventArgs e) => this.SetHighlightedNode(null);
 
   private void OnCustomNodeCellStyle(object sender, GetCustomNodeCellStyleEventArgs e)
   {

@@ -119,7 +119,7 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
         }
         catch (global::System.Exception e2)
         {
-            ((global::GarraTix.IZennoDor)shell).Logger.LogError("Failed to create group editing property tooltip\r\n" + e2.Message);
+            shell.Logger.LogError("Failed to create group editing property tooltip\r\n" + e2.Message);
         }
     }
 
@@ -153,13 +153,13 @@ public partial class GroupEditingPropertiesControl : global::DevExpress.XtraEdit
                 size = new global::System.Drawing.Size((int)(300.0 * num), 300);
             }
 
-            bitmap = new global::System.Drawing.Bitmap((global::System.Drawing.Image)bitmap, size);
+            bitmap = new global::System.Drawing.Bitmap(bitmap, size);
             superToolTipSetupArgs.Contents.Image = bitmap;
             if (f != null && f != string.Empty)
             {
                 superToolTipSetupArgs.ShowFooterSeparator = true;
-                ((global::DevExpress.Utils.ToolTipItem)superToolTipSetupArgs.Footer).Font = new global::System.Drawing.Font("Tahoma", 12f);
-                ((global::DevExpress.Utils.ToolTipItem)superToolTipSetupArgs.Footer).Text = f;
+                superToolTipSetupArgs.Footer.Font = new global::System.Drawing.Font("Tahoma", 12f);
+                superToolTipSetupArgs.Footer.Text = f;
             }
 
             superToolTip.Setup(superToolTipSetupArgs);

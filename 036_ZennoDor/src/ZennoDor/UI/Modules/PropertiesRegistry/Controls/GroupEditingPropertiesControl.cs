@@ -245,7 +245,7 @@ public partial class GroupEditingPropertiesControl : XtraUserControl
             return elementSource.ElementTreeViewNodes.Values.ToList();
 
         //Если модель данных пуста, запрашиваем узлы у оболочки
-        ElementNode[] dataSource = ((GarraTix.IZennoDor)shell).GetElementNodes(elementType, default(Guid), true) as ElementNode[];
+        ElementNode[] dataSource = shell.GetElementNodes(elementType, default(Guid), true) as ElementNode[];
 
         return global::AppBootstrap.AppSettings.elementNodesToElementTreeViewNodeList(elementType, dataSource);
     }

@@ -26,7 +26,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 _ManageCursors = value;
                 // The property is only a flag for the cursor; _QueryCursor also returns HSplit
                 // while the chart asks which cursor to show.
-                Cursor = (value ? (Cursor)Cursors.HSplit : (Cursor)Cursors.Default);
+                Cursor = (value ? Cursors.HSplit : Cursors.Default);
             }
         }
         public int LineSelectionPixelAccuracy

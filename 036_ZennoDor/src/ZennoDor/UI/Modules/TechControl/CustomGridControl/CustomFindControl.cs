@@ -33,7 +33,7 @@ namespace ZennoDor.UI.Modules.TechControl.CustomGridControl
         #region Implementation
         private void InitFilterItems()
         {
-            ((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)base.FindEdit.Properties).Buttons[0].Visible = false;
+            base.FindEdit.Properties.Buttons[0].Visible = false;
             filterEdit.Properties.DataSource = FilterItems;
             filterEdit.EditValue = NotificationFilter.All;
         }
@@ -99,9 +99,9 @@ namespace ZennoDor.UI.Modules.TechControl.CustomGridControl
             this.lciCloseButton.Size = new System.Drawing.Size(20, 50);
             this.CloseButton.Location = new System.Drawing.Point(2, 17);
             this.FindEdit.Location = new System.Drawing.Point(22, 15);
-            ((DevExpress.XtraEditors.Repository.RepositoryItem)this.FindEdit.Properties).Appearance.Options.UseTextOptions = true;
-            ((DevExpress.XtraEditors.Repository.RepositoryItem)this.FindEdit.Properties).Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
-            ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)this.FindEdit.Properties).ContextImage = (System.Drawing.Image)resources.GetObject("FindEdit.Properties.ContextImage");
+            this.FindEdit.Properties.Appearance.Options.UseTextOptions = true;
+            this.FindEdit.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            this.FindEdit.Properties.ContextImage = (System.Drawing.Image)resources.GetObject("FindEdit.Properties.ContextImage");
             base.FindEdit.Size = new System.Drawing.Size(350, 20);
             this.lciFind.Size = new System.Drawing.Size(354, 50);
             this.findLayoutControl.Controls.Add(this.filterEdit);
@@ -145,7 +145,7 @@ namespace ZennoDor.UI.Modules.TechControl.CustomGridControl
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.filterEdit.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo("DisplayName")});
-            ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)this.filterEdit.Properties).ContextImage = (System.Drawing.Image)resources.GetObject("kqr.Properties.ContextImage");
+            this.filterEdit.Properties.ContextImage = (System.Drawing.Image)resources.GetObject("kqr.Properties.ContextImage");
             this.filterEdit.Properties.DisplayMember = "DisplayName";
             this.filterEdit.Properties.DropDownRows = 4;
             this.filterEdit.Properties.NullText = "";
