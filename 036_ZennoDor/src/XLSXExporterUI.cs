@@ -34,8 +34,7 @@ internal class XLSXExporterUI : XLSXExporter, IObjectExporterUI
         // through them; without it, groups are dropped and every element is listed flat.
         if (_exportWithHierarchy)
         {
-            var rootNodes = elementTreeWalk.Where(e => e.Parent == null);
-            return rootNodes;
+            return elementTreeWalk.Where(e => e.Parent == null);
         }
 
         return elementTreeWalk.Where(e => e.Type == GroupNodeType.Element);

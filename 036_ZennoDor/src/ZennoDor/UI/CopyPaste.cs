@@ -123,8 +123,7 @@ namespace ZennoDor.UI
                 using (MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(streamStr)))
                 {
                     SharpSerializer serializer = new SharpSerializer(GlobalSettings.serializerXmlSettings);
-                    T t = (T)serializer.Deserialize(memoryStream);
-                    return t;
+                    return (T)serializer.Deserialize(memoryStream);
                 }
             }
             catch (Exception e)

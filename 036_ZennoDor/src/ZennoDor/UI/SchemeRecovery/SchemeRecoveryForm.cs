@@ -57,8 +57,7 @@ namespace ZennoDor.UI.SchemeRecovery
             try
             {
                 var files = GetFiles(path, "*.agex").Union(GetFiles(path, "*.ascex"));
-                var strArray = files.OrderByDescending(Path.GetFileNameWithoutExtension).ToArray();
-                return strArray;
+                return files.OrderByDescending(Path.GetFileNameWithoutExtension).ToArray();
             }
             catch (Exception)
             {

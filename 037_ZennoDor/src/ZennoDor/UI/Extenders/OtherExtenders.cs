@@ -37,8 +37,7 @@ namespace ZennoDor.UI.Extenders
 			{
 				if (installModulContainers<T>(mc, list, mask)) list.ToArray();
 			}
-			Control[] modulContainers = list.Count > 0 ? list.ToArray() : null;
-			return modulContainers;
+			return list.Count > 0 ? list.ToArray() : null;
 		}
 		public static string getOfflineStoreFileName(this HostEndPoint server, string dataFolder, Guid schemaGUID, string userLogin)
 		{

@@ -422,8 +422,7 @@ namespace ZennoDor.UI.SchemeStorage
             {
                 return null;
             }
-            DataLoader.ServerInfo result = AdsProvider.Get<DataLoader.ServerInfo>(new System.IO.FileInfo(schemeFileName), ResourceStrings.Decrypt("", 59977));
-            return result;
+            return AdsProvider.Get<DataLoader.ServerInfo>(new System.IO.FileInfo(schemeFileName), ResourceStrings.Decrypt("", 59977));
         }
 
         public override void SetServerInfo(System.Guid schemeId, DataLoader.ServerInfo serverInfo)

@@ -55,8 +55,7 @@ namespace ZennoDor.UI.Modules.ElementSelector
                         }
                         elementSelectorPanel.ApplyIndicatorSettings(modIndSettingsObject != null ? ((IAutoGRAPHSettings[])modIndSettingsObject)[0] as ModIndSettings : null);
 
-                        ModuleControl[] panels = new ModuleControl[] { elementSelectorPanel };
-                        return panels;
+                        return new ModuleControl[] { elementSelectorPanel };
                     }
                 case SettingsType.ModuleSettingsGroup:
                     switch (element)

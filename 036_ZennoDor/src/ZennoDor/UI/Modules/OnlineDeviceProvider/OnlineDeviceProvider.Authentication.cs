@@ -132,8 +132,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			{
 				if (dlEx.ErrorCode == ServerErrorCode.ServerBehind)
 				{
-					ServerAuthenticateResult serverAuthenticateResult = FallbackToOffline(dlEx, outputCollection, point, login, password, key);
-					return serverAuthenticateResult;
+					return FallbackToOffline(dlEx, outputCollection, point, login, password, key);
 				}
 				string str1 = String.Format(str_Error, dlEx.ErrorCode);
 				outputCollection[key].AddMessage(str1, null);
@@ -142,8 +141,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 			}
 			catch (Exception ex)
 			{
-				ServerAuthenticateResult serverAuthenticateResult = FallbackToOffline(ex, outputCollection, point, login, password, key);
-				return serverAuthenticateResult;
+				return FallbackToOffline(ex, outputCollection, point, login, password, key);
 			}
 		}
 

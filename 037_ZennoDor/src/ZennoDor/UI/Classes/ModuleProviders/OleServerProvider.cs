@@ -85,8 +85,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                 if (deviceDataHandlerModule == null)
                     return null;
                 var ddh = (IDeviceDataHandler)deviceDataHandlerModule.Module;
-                var res = ddh.GetParameterNameByAlias(arrays, alias);
-                return res;
+                return ddh.GetParameterNameByAlias(arrays, alias);
             }, typeof(GarraTix.UI.IOLEServer));
         }
 

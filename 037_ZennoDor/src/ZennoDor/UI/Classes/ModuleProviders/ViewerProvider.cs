@@ -133,8 +133,7 @@ namespace ZennoDor.UI.Classes.ModuleProviders
                     width = Width;
                     height = (int)Math.Round(Width * bitmap.Height / (double)bitmap.Width, MidpointRounding.AwayFromZero);
                 }
-                var image = new Bitmap(bitmap, width, height);
-                return image;
+                return new Bitmap(bitmap, width, height);
             }
         }
 

@@ -679,8 +679,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 height = exportTrackSettings.StatusPictureHeight;
             }
 
-            var mapFrame = ((GarraTix.UI.IZennoDor)shellProvider).GetFrameMap(myMapOptions, width, height, settings);
-            return mapFrame;
+            return ((GarraTix.UI.IZennoDor)shellProvider).GetFrameMap(myMapOptions, width, height, settings);
         }
 
 #endif

@@ -118,8 +118,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry
 
 		private int[] GetSelectedRowHandles()
 		{
-			var selectedRows = gridView.GetSelectedRows().Select(ResolveRowHandle).ToArray();
-			return selectedRows;
+			return gridView.GetSelectedRows().Select(ResolveRowHandle).ToArray();
 		}
 
 		private void UpdateSelectedLines()

@@ -46,16 +46,14 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
         private static double ConvertToTechControlParameterValue(TimeSpan timeSpan) {
             var secondPart = timeSpan.Minutes * Math.Pow(10, -2);
             var firstPart = timeSpan.Days * 12 + timeSpan.Hours;
-            var value = firstPart + secondPart;
-            return value;
+            return firstPart + secondPart;
         }
 
         private static TimeSpan ConvertToParameterViewModelTimeSpan(double value) {
             var firstPart = (int)(value / 12d);             // Дни
             var secondPart = (int)(value % 12d);            // Часы
             var thirdPart = (int)((value - (int)value) * Math.Pow(10, 2));      // Минуты
-            var timeSpan = new TimeSpan(firstPart, secondPart, thirdPart, 0);
-            return timeSpan;
+            return new TimeSpan(firstPart, secondPart, thirdPart, 0);
         }
     }
 }
