@@ -197,8 +197,8 @@ namespace ZennoDor.UI.SchemeRecovery
             if (!int.TryParse(AppConfig.GetValue("MaxBackupsCount"), out var backupsCount))
             {
                 GlobalSettings.LogInfo("Нет настроек для количества бэкапов, устанавливаем 5");
-                backupsCount = 5;
-                AppConfig.AddOrChange("MaxBackupsCount", 5.ToString());
+                backupsCount = DefaultBackupsCount;
+                AppConfig.AddOrChange("MaxBackupsCount", DefaultBackupsCount.ToString());
             }
 
             var toDelete = new List<string>();
