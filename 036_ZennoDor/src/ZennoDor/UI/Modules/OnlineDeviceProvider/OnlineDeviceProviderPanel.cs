@@ -286,7 +286,7 @@ namespace ZennoDor.UI.Modules.OnlineDeviceProvider
                             int tmp = panels[i].Width = w;
                             common_size += tmp;
                         }
-                        flowLayoutPanel.Width = 7 + common_size - 2;
+                        flowLayoutPanel.Width = BORDER + common_size - 2;
                         break;
                 }
                 
