@@ -19,7 +19,7 @@ namespace RennoNo.UI.Module.Form.Settings
 		/// </summary>
 		private IEnumerable<string> GetItemNames(ExplorerItem2 item) => new ItemStatusIterator(-2) { cmd = item };
 
-		// the controls the designer code (ExplorerForm.9.cs) makes and lays out, under the names it gives them
+		// the controls the designer code (ExplorerForm.Designer.cs) makes and lays out, under the names it gives them
 		private DropDownButton menuButton;
 		private DevExpress.XtraBars.PopupMenu menuPopup;
 		private DevExpress.XtraBars.BarSubItem serversSubItem;
