@@ -7,7 +7,7 @@ namespace AutoGRAPHFieldsProcessing.UI;
 public partial class FieldsProcessing
 {
     /// <summary>
-    /// The rest of FieldsByLineIterator (FieldsProcessing.7.cs): it enumerates the fields of
+    /// The rest of FieldsByLineIterator (FieldsProcessing.Iterators.cs): it enumerates the fields of
     /// CalculateCombinedPaintedFields with the inputs it was given.
     /// </summary>
     private sealed partial class FieldsByLineIterator
