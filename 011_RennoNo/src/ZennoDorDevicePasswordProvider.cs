@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GarraTix;
+using GarraTix.Extenders;
 using RennoNo.Module.Settings;
 using ServerProtocol.AtgParsing;
 using ServerProtocol.Universal.Version3;
@@ -49,9 +50,8 @@ namespace RennoNo
         {
             // Only the device's own settings are read, with nothing inherited; if they are absent,
             // Password stays null.
-            DevIndSettings settings = A.r.ov<DevIndSettings>(
-                m_ZennoDor.GetMySettings(SettingsType.LoadingIndSettings, ElementType.Device, e.Item2.GUID,
-                                               InheritType.SelfOnly));
+            DevIndSettings settings = m_ZennoDor.GetMySettings(SettingsType.LoadingIndSettings, ElementType.Device,
+                                               e.Item2.GUID, InheritType.SelfOnly).To<DevIndSettings>();
             return new DeviceInfo() { SerialNumber = e.Item1, Password = settings?.Password};
         }
     }
