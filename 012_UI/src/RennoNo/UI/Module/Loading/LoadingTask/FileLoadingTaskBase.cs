@@ -115,7 +115,7 @@ public abstract class FileLoadingTaskBase : IFileLoadingTask, IFileLoadingNotifi
     /// </summary>
     protected void StartOrResume(bool ignoreCancelled)
     {
-        Log2.jl(true, GetType().Name + "@" + nameof(StartOrResume));
+        Log2.WriteLine(true, GetType().Name + "@" + nameof(StartOrResume));
         ThrowIfDisposed();
 
         if ((!ignoreCancelled) && Cancelled)
@@ -161,7 +161,7 @@ public abstract class FileLoadingTaskBase : IFileLoadingTask, IFileLoadingNotifi
             return;
         }
 
-        Log2.jl(true, GetType().Name + "@" + nameof(Cancel));
+        Log2.WriteLine(true, GetType().Name + "@" + nameof(Cancel));
         // A second Cancel returns here; Cancelled is set inside the lock so the status switch and
         // the flag change together.
         if (Cancelled) return;
@@ -188,7 +188,7 @@ public abstract class FileLoadingTaskBase : IFileLoadingTask, IFileLoadingNotifi
     /// </summary>
     public void Pause()
     {
-        Log2.jl(true, GetType().Name + "@" + nameof(Pause));
+        Log2.WriteLine(true, GetType().Name + "@" + nameof(Pause));
         ThrowIfDisposed();
 
         if (Cancelled)
@@ -216,13 +216,13 @@ public abstract class FileLoadingTaskBase : IFileLoadingTask, IFileLoadingNotifi
     /// </summary>
     public Task CancelAsync()
     {
-        Log2.jl(true, GetType().Name + "@" + nameof(CancelAsync));
+        Log2.WriteLine(true, GetType().Name + "@" + nameof(CancelAsync));
         return Task.Factory.StartNew(Cancel);
     }
 
     public Task PauseAsync()
     {
-        Log2.jl(true, GetType().Name + "@" + nameof(PauseAsync));
+        Log2.WriteLine(true, GetType().Name + "@" + nameof(PauseAsync));
         return Task.Factory.StartNew(Pause);
     }
 
@@ -356,7 +356,7 @@ public abstract class FileLoadingTaskBase : IFileLoadingTask, IFileLoadingNotifi
 
     public void Dispose()
     {
-        Log2.jl(true, GetType().Name + "@" + nameof(Dispose));
+        Log2.WriteLine(true, GetType().Name + "@" + nameof(Dispose));
         Dispose(true);
         GC.SuppressFinalize(this);
     }

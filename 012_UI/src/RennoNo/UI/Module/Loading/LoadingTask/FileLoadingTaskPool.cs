@@ -118,7 +118,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
         protected override void StartReadyToRunTask()
         {
-            Log2.jl(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34321));
+            Log2.WriteLine(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34321));
             Status = FileLoadingTaskStatus.Running;
             lock (SyncCollections)
             {
@@ -128,7 +128,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
         protected override void ResumePausedTask()
         {
-            Log2.jl(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34532));
+            Log2.WriteLine(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34532));
             lock (SyncCollections)
             {
                 foreach (var task in RunningTasks)
@@ -140,7 +140,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
         protected override void CancelRunningOrPausedTask()
         {
-            Log2.jl(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34506));
+            Log2.WriteLine(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34506));
             Task[] tasks;
             lock (SyncCollections)
             {
@@ -165,7 +165,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
         protected override void CancelReadyTask()
         {
-            Log2.jl(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34519));
+            Log2.WriteLine(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34519));
             lock (SyncCollections)
             {
                 foreach (var task in QueueTasks.Union(RunningTasks))
@@ -185,7 +185,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
         protected override void PauseRunningTask()
         {
-            Log2.jl(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34470));
+            Log2.WriteLine(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34470));
             lock (SyncCollections)
             {
                 // The lock is held for the whole pause, so no queued task can be started until
@@ -210,11 +210,11 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
                     taskToRun.RequestAttempts = RequestAttempts;
                     RunningTasks.Add(taskToRun);
                     taskToRun.StartOrResume();
-                    Log2.jl(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34484));
+                    Log2.WriteLine(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34484));
                     return true;
                 }
             }
-            Log2.jl(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34451));
+            Log2.WriteLine(ConsoleDebug, GetType().Name + ResourceStrings.GetString(34451));
             return false;
         }
 
@@ -259,7 +259,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
                 }
                 else if (!RunningTasks.Any())
                 {
-                    Log2.jl(ConsoleDebug, GetType().Name + ResourceStrings.GetString(47486));
+                    Log2.WriteLine(ConsoleDebug, GetType().Name + ResourceStrings.GetString(47486));
                     Status = FileLoadingTaskStatus.Completed;
                     completed = true;
                 }

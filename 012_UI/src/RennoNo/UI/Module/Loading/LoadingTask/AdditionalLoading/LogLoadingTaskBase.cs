@@ -98,7 +98,7 @@ public abstract class LogLoadingTaskBase : FileLoadingTaskBase
 
 	protected override void StartReadyToRunTask()
 	{
-		Log2.jl(GetType().Name + ResourceStrings.GetString(47657));
+		Log2.WriteLine(GetType().Name + ResourceStrings.GetString(47657));
 		// The reset event is cleared on each start so that a cancel from an earlier run does not
 		// stop this one immediately.
 		ResetEvent.Reset();
@@ -180,13 +180,13 @@ public abstract class LogLoadingTaskBase : FileLoadingTaskBase
 
 	protected override void ResumePausedTask()
 	{
-		Log2.jl(true, GetType().Name + ": ResumingPausedTask");
+		Log2.WriteLine(true, GetType().Name + ": ResumingPausedTask");
 		asynchronousLockingSemaphore.Release();
 	}
 
 	protected override void CancelRunningOrPausedTask()
 	{
-		Log2.jl(true, GetType().Name + ": CancelRunningOrPausedTask");
+		Log2.WriteLine(true, GetType().Name + ": CancelRunningOrPausedTask");
 
 		// Cancelling sets the event first so that, when a paused task is resumed below, the loop
 		// throws at its next cancel check instead of loading another file.
@@ -218,7 +218,7 @@ public abstract class LogLoadingTaskBase : FileLoadingTaskBase
 
 	protected override void PauseRunningTask()
 	{
-		Log2.jl(true, GetType().Name + ResourceStrings.GetString(47855));
+		Log2.WriteLine(true, GetType().Name + ResourceStrings.GetString(47855));
 		asynchronousLockingSemaphore.Wait();
 	}
 
@@ -319,7 +319,7 @@ public abstract class LogLoadingTaskBase : FileLoadingTaskBase
 		{
 			var task = enumerator.Current;
 
-			Log2.jl(GetType().Name + ResourceStrings.GetString(47869));
+			Log2.WriteLine(GetType().Name + ResourceStrings.GetString(47869));
 			Handle(task.DeviceId, task.File);
 			++loadedFilesCount;
 			// Releasing before the events and re-waiting after the cancel check opens a window in
