@@ -276,7 +276,7 @@ internal class BillingItem : ItemListBase
 	}
 
 	/// <summary>The device as the server gives it.</summary>
-	public Device czu => device;
+	public Device Device => device;
 
 	public int SerialNumber => device.SerialNumber;
 

@@ -35,7 +35,7 @@ internal class DeviceCrumbNode : DevExpress.XtraEditors.BreadCrumbNode
         }
         catch(Exception ex)
         {
-            Log2.jl(ex.ToString());
+            Log2.WriteLine(ex.ToString());
         }
         try
         {

@@ -47,7 +47,7 @@ namespace RennoNo.UI.Module
         /// </summary>
         public void UpdatePhotoDevices()
         {
-            Log2.jl(ResourceStrings.GetString(37570));
+            Log2.WriteLine(ResourceStrings.GetString(37570));
 
             var shell = ShellProvider;
 
@@ -91,7 +91,7 @@ namespace RennoNo.UI.Module
         /// </summary>
         public void UpdateTachoDevices()
         {
-            Log2.jl(ResourceStrings.GetString(37543));
+            Log2.WriteLine(ResourceStrings.GetString(37543));
 
             var shell = ShellProvider;
 

@@ -130,7 +130,7 @@ namespace RennoNo.UI.Module
     /// </summary>
     public void ForceStart()
     {
-      Log2.jl(IsDebugMode, ResourceStrings.GetString(38173));
+      Log2.WriteLine(IsDebugMode, ResourceStrings.GetString(38173));
       // A tick or forced start while the all-devices task is still queued is dropped, so loads
       // never stack up.
       if (lastDataLoader.IsTaskForAllDevicesInQueue)
@@ -143,7 +143,7 @@ namespace RennoNo.UI.Module
     /// </summary>
     public void Cancel()
     {
-      Log2.jl(IsDebugMode, ResourceStrings.GetString(38387));
+      Log2.WriteLine(IsDebugMode, ResourceStrings.GetString(38387));
       lastDataLoader.Cancel();
     }
 
@@ -152,7 +152,7 @@ namespace RennoNo.UI.Module
     /// </summary>
     public System.Threading.Tasks.Task CancelAsync()
     {
-      Log2.jl(IsDebugMode, ResourceStrings.GetString(38365));
+      Log2.WriteLine(IsDebugMode, ResourceStrings.GetString(38365));
       // The returned task completes when the loader's Cancel call has returned.
       return System.Threading.Tasks.Task.Factory.StartNew(Cancel);
     }
@@ -167,7 +167,7 @@ namespace RennoNo.UI.Module
     /// </summary>
     private void Timer_Tick(object? sender, EventArgs e)
     {
-      Log2.jl(IsDebugMode, ResourceStrings.GetString(38322)); // При debug профиле любой таймер может быть выключен.
+      Log2.WriteLine(IsDebugMode, ResourceStrings.GetString(38322)); // При debug профиле любой таймер может быть выключен.
       ForceStart();
     }
 

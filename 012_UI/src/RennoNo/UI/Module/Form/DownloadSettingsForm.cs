@@ -271,7 +271,7 @@ namespace RennoNo.UI.Module.Form
             // Requests for all selected devices are computed once for the whole period and reused
             // for every file type. Each file type then splits them on its own.
             List<FilesRequestForPeriod> requestsForEntirePeriod =
-                dataLoader.GetFilesRequestsForPeriods(this.selectedDevices.Select(g => g.czu), dateTimeFrom, dateTimeTo).ToList();
+                dataLoader.GetFilesRequestsForPeriods(this.selectedDevices.Select(g => g.Device), dateTimeFrom, dateTimeTo).ToList();
 
             var modIndSettings = SettingsArrayExtensions.FirstOrDefaultSetting<ModIndSettings>(this.shell.GetMySettings(SettingsType.ModInd, ElementType.General));
 
