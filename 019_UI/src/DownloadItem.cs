@@ -112,18 +112,18 @@ internal class DownloadItem
         }
     }
 
-    internal bool DeleteFiles(string string_0)
+    internal bool DeleteFiles(string folder)
     {
         int num = 0;
         // The marker named with the Id is removed first, then the one without a prefix. Either may
         // be missing.
-        string path = Path.Combine(string_0, BuildFileName(Id, Name, false));
+        string path = Path.Combine(folder, BuildFileName(Id, Name, false));
         if (File.Exists(path))
         {
             File.Delete(path);
             ++num;
         }
-        path = Path.Combine(string_0, BuildFileName(Guid.Empty, Name, false));
+        path = Path.Combine(folder, BuildFileName(Guid.Empty, Name, false));
         if (File.Exists(path))
         {
             File.Delete(path);
@@ -134,17 +134,17 @@ internal class DownloadItem
         return num > 1;
     }
 
-    internal bool CreateFiles(string string_0)
+    internal bool CreateFiles(string folder)
     {
         int num = 0;
-        string path = Path.Combine(string_0, BuildFileName(Id, Name, false));
+        string path = Path.Combine(folder, BuildFileName(Id, Name, false));
         if (!File.Exists(path))
         {
             // Close at once so the empty marker file is not left locked.
             File.Create(path).Close();
             ++num;
         }
-        path = Path.Combine(string_0, BuildFileName(Guid.Empty, Name, false));
+        path = Path.Combine(folder, BuildFileName(Guid.Empty, Name, false));
         if (!File.Exists(path))
         {
             File.Create(path).Close();
@@ -155,29 +155,29 @@ internal class DownloadItem
         return num > 1;
     }
 
-    internal bool DeleteFile(string string_0)
+    internal bool DeleteFile(string folder)
     {
         // Partial-download marker: "{Id}_{name}.part".
-        string str = Path.Combine(string_0, BuildFileName(Id, Name, true));
+        string str = Path.Combine(folder, BuildFileName(Id, Name, true));
         if (!File.Exists(str))
             return false;
         File.Delete(str);
         return true;
     }
 
-    internal bool CreateFile(string string_0)
+    internal bool CreateFile(string folder)
     {
-        string str = Path.Combine(string_0, BuildFileName(Id, Name, true));
+        string str = Path.Combine(folder, BuildFileName(Id, Name, true));
         if (File.Exists(str))
             return false;
         File.Create(str).Close();
         return true;
     }
 
-    internal bool RemoveDeleteMarker(string string_0)
+    internal bool RemoveDeleteMarker(string folder)
     {
         // This marker is the name with its extension changed to "._del". It carries no Id prefix.
-        string str = Path.Combine(string_0, Path.ChangeExtension(Name, "._del"));
+        string str = Path.Combine(folder, Path.ChangeExtension(Name, "._del"));
         if (!File.Exists(str))
             return false;
         File.Delete(str);
@@ -187,11 +187,11 @@ internal class DownloadItem
     /// <summary>
     /// Returns whether the state changed, so callers can skip the update when it did not.
     /// </summary>
-    internal bool SetStatus(DownloadState l_0)
+    internal bool SetStatus(DownloadState state)
     {
-        if (status == l_0)
+        if (status == state)
             return false;
-        this.status = l_0;
+        this.status = state;
         return true;
     }
 
@@ -207,15 +207,15 @@ internal class DownloadItem
     }
 
     /// <summary>
-    /// When bool_0 is true, this builds the ".part" name, which always gets the guid prefix.
+    /// When partial is true, this builds the ".part" name, which always gets the guid prefix.
     /// Otherwise it builds the ".sync" name, which gets the prefix only for a non-empty guid.
     /// </summary>
-    internal static string BuildFileName(Guid guid_0, string string_0, bool bool_0)
+    internal static string BuildFileName(Guid guid, string name, bool partial)
     {
-        if (bool_0)
+        if (partial)
         {
-            return guid_0.ToString() + "_" + Path.ChangeExtension(string_0, ".part");
+            return guid.ToString() + "_" + Path.ChangeExtension(name, ".part");
         }
-        return guid_0 != Guid.Empty ? guid_0.ToString() + "_" + Path.ChangeExtension(string_0, ".sync") : Path.ChangeExtension(string_0, ".sync");
+        return guid != Guid.Empty ? guid.ToString() + "_" + Path.ChangeExtension(name, ".sync") : Path.ChangeExtension(name, ".sync");
     }
 }
