@@ -1,8 +1,6 @@
 // The map view's cars layer (in no file), written from its callers in the map view and panel: it holds the cars the
 // panel shows and the selected one, draws each car at its position as a marker with its heading and caption (the
 // selected car highlighted, a car's track marker where the track player put it), and keeps the panel's car settings.
-// Several members are read under the short names the panel's code uses (xe, xv, xd, xf...): they are kept beside
-// the names the view uses, as one value.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -33,31 +31,26 @@ namespace JallaDex.UI
         internal string AfterTitle = string.Empty;
         internal string DistanceUnitTitle = string.Empty;
 
-        // The panel's car settings (setModuleIndividual), under the names the panel sets them by: the cursor colour,
+        // The panel's car settings (setModuleIndividual), as the panel sets them: the cursor colour,
         // the trail and selection cursors, the caption size, heading arrows, image rotation, the selected image and
         // its offset, moving-only display and its time, the trail time, statuses and serial numbers shown.
-        internal Color xu = Color.Red;
-        internal int xl, xk, xt = 8, xj, xo, xn, xs;
-        internal bool xi = true, xm, xp, xq, xw, xg;
+        internal Color CursorColor = Color.Red;
+        internal int TrailCursorIndex, SelectCursorIndex, CaptionSize = 8, SelectedImageIndex, ImageOffsetIndex, MovingTime, TrailTime;
+        internal bool ShowDirection = true, RotateImage, ShowMoving, ShowOnlyMoving, ShowStatuses, ShowSerialNumbers;
         /// <summary>The selected car's report is open (cleared when the car changes).</summary>
-        internal bool xh;
+        internal bool ReportOpen;
 
         internal CarInfoForMap SelectedCar => selectedCar;
         internal CarInfoForMap CurrentCar => selectedCar;
         internal CarInfoForMap CarInfo => selectedCar;
-        internal CarInfoForMap xv => selectedCar;
         internal DrawModeCar DrawMode { get => drawMode; set => drawMode = value; }
-        internal DrawModeCar xe => drawMode;
-        internal bool xd => showLabels;
-        internal ModeViewVehicle xf => viewMode;
-        internal bool xr { get => TimerActive; set => TimerActive = value; }
 
         /// <summary>The cars to show and the selected one (null clears the layer).</summary>
         internal void SetInfo(CarInfoForMap[] carsToShow, CarInfoForMap car)
         {
             cars = carsToShow;
             if (selectedCar == null || car == null || selectedCar.CarGuid != car.CarGuid)
-                xh = false;
+                ReportOpen = false;
             selectedCar = car;
             pointInfo = null;
         }
@@ -79,12 +72,12 @@ namespace JallaDex.UI
         }
 
         /// <summary>Moves the selected car's marker to a location of its track.</summary>
-        internal void yu(double latitude, double longitude, DateTime timestamp, Color color, double accuracy)
+        internal void MoveMarker(double latitude, double longitude, DateTime timestamp, Color color, double accuracy)
         {
             selectedCar?.SetMarker(new LocationRecord(latitude, longitude, 0d, 0d, timestamp, color, 0d, accuracy, 0));
         }
 
-        internal void yu(double latitude, double longitude, double speed, DateTime timestamp, DateTime current, double bearing, double accuracy, Color color, int satellites)
+        internal void MoveMarker(double latitude, double longitude, double speed, DateTime timestamp, DateTime current, double bearing, double accuracy, Color color, int satellites)
         {
             selectedCar?.SetMarker(new LocationRecord(latitude, longitude, 0d, speed, timestamp, color, bearing, accuracy, satellites));
         }
@@ -92,7 +85,7 @@ namespace JallaDex.UI
         /// <summary>The layer's drawing settings: the marker size at the scale.</summary>
         internal override object ResolveDefaultValue(float scale, MapSettings settings)
         {
-            return Math.Max(8f, (xt + 8) * scale);
+            return Math.Max(8f, (CaptionSize + 8) * scale);
         }
 
         /// <summary>Draws the cars on a frame map (the settings are the marker size).</summary>
@@ -108,7 +101,7 @@ namespace JallaDex.UI
         {
             if (!IsVisible || map == null)
                 return;
-            DrawCars(graphics, Math.Max(8f, (xt + 8) * scale), map, overlay, map.AreaWidth, map.AreaHeight);
+            DrawCars(graphics, Math.Max(8f, (CaptionSize + 8) * scale), map, overlay, map.AreaWidth, map.AreaHeight);
         }
 
         private void DrawCars(Graphics graphics, float size, MapControl2 map, object overlay, int width, int height)
@@ -116,7 +109,7 @@ namespace JallaDex.UI
             if (cars == null)
                 return;
             var point = new PointDouble();
-            using (var font = new Font(FontFamily.GenericSansSerif, Math.Max(6f, xt)))
+            using (var font = new Font(FontFamily.GenericSansSerif, Math.Max(6f, CaptionSize)))
                 foreach (CarInfoForMap car in cars)
                 {
                     if (car == null)
@@ -137,19 +130,19 @@ namespace JallaDex.UI
 
         private void DrawCar(Graphics graphics, CarInfoForMap car, float x, float y, float size, bool selected, Font font)
         {
-            Color fill = car.BaseColor.IsEmpty || car.BaseColor.A == 0 ? xu : car.BaseColor;
+            Color fill = car.BaseColor.IsEmpty || car.BaseColor.A == 0 ? CursorColor : car.BaseColor;
             float r = size / 2f;
             GraphicsState saved = graphics.Save();
             graphics.SmoothingMode = SmoothingMode.AntiAlias;
             if (selected)
-                using (var glow = new SolidBrush(Color.FromArgb(96, xu)))
+                using (var glow = new SolidBrush(Color.FromArgb(96, CursorColor)))
                     graphics.FillEllipse(glow, x - r * 1.6f, y - r * 1.6f, r * 3.2f, r * 3.2f);
             using (var brush = new SolidBrush(fill))
             using (var pen = new Pen(car.IsHighlighted ? Color.Yellow : Color.Black, selected ? 2f : 1f))
             {
                 graphics.FillEllipse(brush, x - r, y - r, size, size);
                 graphics.DrawEllipse(pen, x - r, y - r, size, size);
-                if (xi && car.Marker != null)
+                if (ShowDirection && car.Marker != null)
                 {
                     double heading = car.Marker.Heading * Math.PI / 180d;
                     graphics.DrawLine(pen, x, y, x + (float)(Math.Sin(heading) * size), y - (float)(Math.Cos(heading) * size));

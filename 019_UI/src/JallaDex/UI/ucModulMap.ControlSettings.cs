@@ -214,10 +214,10 @@ namespace JallaDex.UI
             settings.IsEnabledImageChp = mapViewer.CarSettingsValue.AllowEditing;
             settings.routeMode = mapViewer.TrackSettingsValue.RouteMode;
             settings.IsVehicleAlwaysCenter = alwaysCenterCheck.Checked;
-            settings.modeViewVehicle = mapViewer.CarLayerValue.xf;
+            settings.modeViewVehicle = mapViewer.CarLayerValue.viewMode;
             settings.modeViewGeoFence = mapViewer.CarSettingsValue.ViewMode;
             settings.addressMode = addressSettings.Provider;
-            settings.IsHideVehicleCaption = !mapViewer.CarLayerValue.xd;
+            settings.IsHideVehicleCaption = !mapViewer.CarLayerValue.showLabels;
             settings.alphaExternalVectorMap = mapViewer.externalVectorOpacity;
             settings.IsColorMultiTrack = mapViewer.TrackLayerValue.ShowArrows;
             settings.IsDrawPhotoInfo = mapViewer.TrackLayerValue.ShowPhotoFrames;

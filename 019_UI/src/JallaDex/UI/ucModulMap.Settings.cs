@@ -50,9 +50,9 @@ public partial class ucModulMap : ModuleControl
 
     internal void UpdateCarPosition(DateTime e)
     {
-        CarInfoForMap cl = mapViewer.CarLayerValue.xv;
+        CarInfoForMap cl = mapViewer.CarLayerValue.SelectedCar;
         // Only a car drawn in OnTrack mode is moved. Any other mode leaves the marker untouched.
-        if (cl == null || mapViewer.CarLayerValue.xe != DrawModeCar.OnTrack)
+        if (cl == null || mapViewer.CarLayerValue.DrawMode != DrawModeCar.OnTrack)
         {
             return;
         }
@@ -63,15 +63,15 @@ public partial class ucModulMap : ModuleControl
             return;
         }
         GarraTix.Coordinates ws = cb.Position;
-        mapViewer.CarLayerValue.yu(ws.latitude, ws.longitude, cb.Timestamp, cb.Color, cb.Accuracy);
+        mapViewer.CarLayerValue.MoveMarker(ws.latitude, ws.longitude, cb.Timestamp, cb.Color, cb.Accuracy);
         mapViewer.ClearPendingSelection();
         mapViewer.Invalidate();
     }
 
     internal void UpdateTimeSpan(DateTime e, bool center, bool keepReport, ReportTimeSpanAndType report)
     {
-        CarInfoForMap cl = mapViewer.CarLayerValue.xv;
-        if (cl == null || mapViewer.CarLayerValue.xe != DrawModeCar.OnTrack)
+        CarInfoForMap cl = mapViewer.CarLayerValue.SelectedCar;
+        if (cl == null || mapViewer.CarLayerValue.DrawMode != DrawModeCar.OnTrack)
         {
             return;
         }
@@ -87,7 +87,7 @@ public partial class ucModulMap : ModuleControl
         }
         mapViewer.TrackLayerValue.SetCarPositions(e, PositionType.None);
         GarraTix.Coordinates position = cb.Position;
-        mapViewer.CarLayerValue.yu(position.latitude, position.longitude, cb.Speed, cb.Timestamp, e, cb.Bearing, cb.Accuracy, cb.Color, cb.SatelliteCount);
+        mapViewer.CarLayerValue.MoveMarker(position.latitude, position.longitude, cb.Speed, cb.Timestamp, e, cb.Bearing, cb.Accuracy, cb.Color, cb.SatelliteCount);
         bool inRange = mapViewer.IsTimeInRange(false);
         bool fileLoaded = LoadSelectedFile();
         if (fileLoaded)
@@ -102,7 +102,7 @@ public partial class ucModulMap : ModuleControl
         // forced redraw.
         if (fileLoaded || hasBitmap || !keepReport || !center || inRange)
         {
-            TripInfo trip = mapViewer.CarLayerValue.xv.Record.Trip;
+            TripInfo trip = mapViewer.CarLayerValue.SelectedCar.Record.Trip;
             PointDouble corner = GetCornerPoint();
             // Clamping is allowed only when keepCenter is false.
             bool clamped = TryClampToTrip(position, trip, corner.Longitude, corner.Latitude, !keepCenter);
@@ -113,14 +113,14 @@ public partial class ucModulMap : ModuleControl
                 refresh = mapViewer.ShouldRefreshMap(!displayToggled || keepCenter);
                 if (keepReport)
                 {
-                    mapViewer.CarLayerValue.xh = false;
+                    mapViewer.CarLayerValue.ReportOpen = false;
                 }
-                else if (!mapViewer.CarLayerValue.xh)
+                else if (!mapViewer.CarLayerValue.ReportOpen)
                 {
                     mapViewer.ForceRedraw();
                 }
             }
-            else if (!mapViewer.CarLayerValue.xh)
+            else if (!mapViewer.CarLayerValue.ReportOpen)
             {
                 mapViewer.ForceRedraw();
             }
@@ -138,7 +138,7 @@ public partial class ucModulMap : ModuleControl
         {
             mapViewer.ClearPendingSelection();
             mapViewer.ShouldRefreshMap(!displayToggled || keepCenter);
-            mapViewer.CarLayerValue.xh = false;
+            mapViewer.CarLayerValue.ReportOpen = false;
         }
         // The report details need both a report and panel 0 visible. cb is non-null here.
         if (report != null && mapViewer.shell.GetPanelVisibility(0, false))
@@ -297,20 +297,20 @@ public partial class ucModulMap : ModuleControl
         mapViewer.lineScale = e.factorCursor;
         // FromArgb takes alpha from the top byte, so -16776961 (0xFF0000FF) is opaque blue and 0
         // is fully transparent.
-        mapViewer.CarLayerValue.xu = Color.FromArgb(e.cursorColorInt);
-        mapViewer.CarLayerValue.xl = e.indexTrailCursor;
-        mapViewer.CarLayerValue.xk = e.indexSelectCursor;
-        mapViewer.CarLayerValue.xt = e.iTextSizeVehicle;
-        mapViewer.CarLayerValue.xi = e.bDirectionVehicle;
-        mapViewer.CarLayerValue.xm = e.bEnableImageRotation;
-        mapViewer.CarLayerValue.xj = e.indexSelectCrIm;
-        mapViewer.CarLayerValue.xo = e.indexOffsetImage;
-        mapViewer.CarLayerValue.xp = e.bViewMoveVehicle;
-        mapViewer.CarLayerValue.xq = e.bViewOnlyMoveVehicle;
-        mapViewer.CarLayerValue.xn = e.tViewMoveVehicle;
-        mapViewer.CarLayerValue.xs = e.timeTrainVehide;
-        mapViewer.CarLayerValue.xw = e.enabledStatuses;
-        mapViewer.CarLayerValue.xg = e.enableSerialNumberCar;
+        mapViewer.CarLayerValue.CursorColor = Color.FromArgb(e.cursorColorInt);
+        mapViewer.CarLayerValue.TrailCursorIndex = e.indexTrailCursor;
+        mapViewer.CarLayerValue.SelectCursorIndex = e.indexSelectCursor;
+        mapViewer.CarLayerValue.CaptionSize = e.iTextSizeVehicle;
+        mapViewer.CarLayerValue.ShowDirection = e.bDirectionVehicle;
+        mapViewer.CarLayerValue.RotateImage = e.bEnableImageRotation;
+        mapViewer.CarLayerValue.SelectedImageIndex = e.indexSelectCrIm;
+        mapViewer.CarLayerValue.ImageOffsetIndex = e.indexOffsetImage;
+        mapViewer.CarLayerValue.ShowMoving = e.bViewMoveVehicle;
+        mapViewer.CarLayerValue.ShowOnlyMoving = e.bViewOnlyMoveVehicle;
+        mapViewer.CarLayerValue.MovingTime = e.tViewMoveVehicle;
+        mapViewer.CarLayerValue.TrailTime = e.timeTrainVehide;
+        mapViewer.CarLayerValue.ShowStatuses = e.enabledStatuses;
+        mapViewer.CarLayerValue.ShowSerialNumbers = e.enableSerialNumberCar;
         RefreshMapView(e.IsEnabledVehicleFlashing);
         mapViewer.TrackLayerValue.MarkerSize = e.iThicknessTrack;
         mapViewer.TrackLayerValue.UseShadowedText = e.DrawContour;

@@ -80,7 +80,7 @@ namespace JallaDex.UI
 			refreshTimerHandler.refreshTimer.Interval = 300;
 			refreshTimerHandler.refreshTimer.Tick += refreshTimerHandler.OnRefreshTimerTick;
 			refreshTimerHandler.refreshTimer.Enabled = true;
-			mapViewer.CarLayerValue.xr = true;
+			mapViewer.CarLayerValue.TimerActive = true;
 			mapViewer.ClearPendingSelection();
 			mapViewer.Invalidate();
 		}
@@ -92,7 +92,7 @@ namespace JallaDex.UI
 			if (timer != null)
 			{
 				timer.Enabled = false;
-				mapViewer.CarLayerValue.xr = false;
+				mapViewer.CarLayerValue.TimerActive = false;
 				mapViewer.ClearPendingSelection();
 				mapViewer.Invalidate();
 			}
