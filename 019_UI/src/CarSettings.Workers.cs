@@ -313,8 +313,8 @@ internal partial class CarSettings : MapOverlayBase
                     if (hit != null && hit.IsOpen)
                     {
                         // Only the first stop's destination is used as the snapped position.
-                        snapPoint.Latitude = hit.Stops[0].dst.Latitude;
-                        snapPoint.Longitude = hit.Stops[0].dst.Longitude;
+                        snapPoint.Latitude = hit.Stops[0].Coordinates.Latitude;
+                        snapPoint.Longitude = hit.Stops[0].Coordinates.Longitude;
                         return true;
                     }
                 }

@@ -18,10 +18,7 @@ class MapWorkArgs
    /// </summary>
    internal DateTime StartedAt = DateTime.Now;
 
-   // The cache job reads its shell, state, log and data under these names.
-   internal GarraTix.IZennoDor bis => Shell;
-   internal bool biv => IsActive;
-   internal string biu => Log;
+   // The cache job reads its data under this name.
    internal Stream DataStream { get => cacheStream; set => cacheStream = value; }
 
    internal MapWorkArgs(string pCacheFilename, GarraTix.IZennoDor pParent)

@@ -19,11 +19,10 @@ internal class SelectionPoint {
 
 	internal int Rank;
 
-	// The editors read the point's vertex, ring and position under these names.
+	// The editors read the point's vertex and ring under these names.
 	internal int PointIndex => StopId;
 	internal int Index => StopId;
 	internal int VertexIndex => StopId;
 	internal bool IsHole => IsIntermediate;
 	internal int HoleIndex => Rank;
-	internal IntermediateCoordinates dst => Coordinates;
 }

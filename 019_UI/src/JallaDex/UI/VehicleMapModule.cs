@@ -201,9 +201,9 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                 {
                     return new GarraTix.ModuleControl[]
                     {
-                        new ucDeviceCommonSettingsHint() { bwg = HitKind.Car, Text = captionHintCar },
-                        new ucDeviceCommonSettingsHint() { bwg = HitKind.Track, Text = captionHintTrack },
-                        new ucDeviceCommonSettingsHint() { bwg = HitKind.Stages, Text = captionHintStages }
+                        new ucDeviceCommonSettingsHint() { ObjectKind = HitKind.Car, Text = captionHintCar },
+                        new ucDeviceCommonSettingsHint() { ObjectKind = HitKind.Track, Text = captionHintTrack },
+                        new ucDeviceCommonSettingsHint() { ObjectKind = HitKind.Stages, Text = captionHintStages }
                     };
                 }
                 return null;
@@ -595,20 +595,20 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
         {
             return;
         }
-        if (workArgs.biv)
+        if (workArgs.IsActive)
         {
-            workArgs.bis.Logger.LogError(workArgs.biu);
+            workArgs.Shell.Logger.LogError(workArgs.Log);
             return;
         }
         if (BackgroundMapPanel.TryUnzipArchive(workArgs))
         {
-            GarraTix.IZennoDor shell = workArgs.bis;
+            GarraTix.IZennoDor shell = workArgs.Shell;
             BackgroundMapPanel.TryLoadMapsUrls(shell.UserDataFolder, shell);
             BackgroundMapPanel.TryLoadServerMapsUrls(shell.ShellFolder, shell);
         }
-        else if (workArgs.biv)
+        else if (workArgs.IsActive)
         {
-            workArgs.bis.Logger.LogError(workArgs.biu);
+            workArgs.Shell.Logger.LogError(workArgs.Log);
         }
     }
 

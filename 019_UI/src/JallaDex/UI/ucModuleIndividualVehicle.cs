@@ -100,13 +100,13 @@ namespace JallaDex.UI
 
 	/// <summary>
 	/// A device's default settings page of the map module, which no file holds: it shows which of the device's map
-	/// objects (the car, its track, its stages: bwg) the device settings' hint is for, with the hint's text.
+	/// objects (the car, its track, its stages) the device settings' hint is for, with the hint's text.
 	/// </summary>
 	public class ucDeviceCommonSettingsHint : ModuleControl
 	{
 		private readonly LabelControl hintLabel = new LabelControl { Dock = DockStyle.Fill };
 
-		internal HitKind bwg;
+		internal HitKind ObjectKind;
 
 		public ucDeviceCommonSettingsHint()
 		{
