@@ -228,7 +228,7 @@ namespace AutoGRAPHDashboard.UI
 		private void OnPanelLoad(object sender, EventArgs e)
 		{
 			layoutControl.RegisterUserCustomizationForm(typeof(CustomizationForm));
-			hy();
+			FillPatternList();
 			if (currentGroupGuid != Guid.Empty)
 			{
 				IAutoGRAPHSettings[] mySettings = ((GarraTix.IZennoDor)shell).GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid, InheritType.HoldableUpTree);
@@ -241,7 +241,7 @@ namespace AutoGRAPHDashboard.UI
 		}
 
 		// fills the pattern list ("Pattern 1".."Pattern 3")
-		private void hy()
+		private void FillPatternList()
 		{
 			patternListItem.Strings.Clear();
 			for (int i = 0; i < 3; i++)
@@ -251,7 +251,7 @@ namespace AutoGRAPHDashboard.UI
 		}
 
 		// the first dashboard: one circular gauge of the speed, 0..120
-		private void hi()
+		private void AddDefaultGauge()
 		{
 			GaugeControl gaugeControl = new GaugeControl();
 			CircularGauge circularGauge = gaugeControl.AddCircularGauge();
@@ -423,7 +423,7 @@ namespace AutoGRAPHDashboard.UI
 				}
 				else
 				{
-					hi();
+					AddDefaultGauge();
 				}
 			}
 			catch (Exception)
@@ -565,14 +565,14 @@ namespace AutoGRAPHDashboard.UI
 			}
 			if (gaugeControl != null)
 			{
-				ht(sortedDictionary, sortedDictionary2, gaugeControl);
+				ShowGaugeValue(sortedDictionary, sortedDictionary2, gaugeControl);
 				return;
 			}
 			UpdateAllGauges(sortedDictionary, sortedDictionary2);
 		}
 
 		// shows the gauge's parameter at its current value (the value is keyed by "name addValueType")
-		private void ht(IDictionary<string, object> parameters, IDictionary<string, DevSwitchPrmStatusInfo> statuses, GaugeControl gaugeControl)
+		private void ShowGaugeValue(IDictionary<string, object> parameters, IDictionary<string, DevSwitchPrmStatusInfo> statuses, GaugeControl gaugeControl)
 		{
 			(gaugeControl.Tag as GaugeTag)?.ShowValue(gaugeControl, parameters, parameterInfos);
 		}
@@ -585,7 +585,7 @@ namespace AutoGRAPHDashboard.UI
 				Control control = layoutControlItem?.Control;
 				if (control is GaugeControl gaugeControl)
 				{
-					ht(parameters, statuses, gaugeControl);
+					ShowGaugeValue(parameters, statuses, gaugeControl);
 				}
 			}
 		}
