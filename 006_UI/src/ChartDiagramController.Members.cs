@@ -62,7 +62,7 @@ internal partial class ChartDiagramController {
   }
 
   /// <summary>Keeps the span just shown and draws the chart again (the panel calls it after choosing a start time).</summary>
-  internal void gz() {
+  internal void RefreshChart() {
     RefreshVisibleRange();
     chart.Invalidate();
   }

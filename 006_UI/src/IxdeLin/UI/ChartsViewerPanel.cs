@@ -49,7 +49,7 @@ namespace IxdeLin.UI
         internal void ApplyStartTime(DateTime aUDTime)
         {
             xDateTimeRuler.SelectDate(aUDTime);
-            xDateTimeRuler.gz();
+            xDateTimeRuler.RefreshChart();
         }
         internal void ApplyTimeOffset(DateTime aDateTime)
         {
