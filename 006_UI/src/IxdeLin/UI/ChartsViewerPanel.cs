@@ -108,7 +108,7 @@ namespace IxdeLin.UI
 
             this.splitContainerControl.Collapsed = settings.Collapsed;
 
-            paramsTreeView.ub(settings.Favorites);
+            paramsTreeView.SetFavorites(settings.Favorites);
             this.barCheckItemFavorites.Checked = settings.EnableFavorites;
             // The two abscissa buttons are set as a complementary pair from one flag, so exactly
             // one is down after loading.
@@ -296,7 +296,7 @@ namespace IxdeLin.UI
             paramsTreeView.Shell = aZennoDor;
 
             if (paramsTreeView.RefreshCharts(aAdditionalPanel))
-                paramsTreeView.ub(barCheckItemFavorites.Checked, null);
+                paramsTreeView.SetFavorites(barCheckItemFavorites.Checked, null);
         }
         private void Chart_StyleChanged(object sender, EventArgs e)
         {
@@ -324,7 +324,7 @@ namespace IxdeLin.UI
         private void barCheckItem1_CheckedChanged(object sender, ItemClickEventArgs e)
         {
             var needClear = ((BarCheckItem)e.Item).Checked;
-            paramsTreeView.ub(needClear, null);
+            paramsTreeView.SetFavorites(needClear, null);
             // While favourites are on, the expand-all filter button is hidden.
             barButtonExtFilter.Visibility = needClear ? BarItemVisibility.Never : BarItemVisibility.Always;
         }

@@ -7,7 +7,7 @@ namespace IxdeLin.UI
         private void Restricting() => FilterNodes(!onlyVisibleNodes, treeList.Nodes);
 
         /// <summary>The favourite (pinned) parameters, as the panel's settings keep them.</summary>
-        internal void ub(string[] favorites)
+        internal void SetFavorites(string[] favorites)
         {
             visibleNames.Clear();
             if (favorites != null)
@@ -16,11 +16,11 @@ namespace IxdeLin.UI
         }
 
         /// <summary>Shows only the favourites or every row (and, when given, sets the favourites).</summary>
-        internal void ub(bool onlyFavorites, string[] favorites)
+        internal void SetFavorites(bool onlyFavorites, string[] favorites)
         {
             onlyVisibleNodes = onlyFavorites;
             if (favorites != null)
-                ub(favorites);
+                SetFavorites(favorites);
             else
                 Restricting();
         }
