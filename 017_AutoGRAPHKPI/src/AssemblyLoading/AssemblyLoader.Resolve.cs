@@ -11,7 +11,7 @@ namespace AssemblyLoading
         /// Serves the load of an assembly stored in this one as a resource named after it
         /// ("Name.dll"); null when there is none.
         /// </summary>
-        static Assembly be(object sender, ResolveEventArgs args)
+        static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
         {
             var name = new AssemblyName(args.Name).Name + ".dll";
             var assembly = Assembly.GetExecutingAssembly();
@@ -29,15 +29,15 @@ namespace AssemblyLoading
         /// <summary>
         /// Serves a resource asked of this assembly from the one it loaded, when that one holds it.
         /// </summary>
-        static Assembly bf(object sender, ResolveEventArgs args)
+        static Assembly OnResourceResolve(object sender, ResolveEventArgs args)
         {
-            return bd != null && bd.GetManifestResourceNames().Contains(args.Name) ? bd : null;
+            return loadedAssembly != null && loadedAssembly.GetManifestResourceNames().Contains(args.Name) ? loadedAssembly : null;
         }
 
         /// <summary>
         /// The name of the assembly stored in this one (its first "*.dll" resource), to load by.
         /// </summary>
-        static string be(Assembly assembly)
+        static string GetEmbeddedAssemblyName(Assembly assembly)
         {
             var resource = assembly.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith(".dll", StringComparison.OrdinalIgnoreCase));
             return resource == null ? null : Path.GetFileNameWithoutExtension(resource);

@@ -6,18 +6,18 @@ namespace AssemblyLoading
 {
     internal partial class AssemblyLoader
     {
-        static readonly Assembly bd;
+        static readonly Assembly loadedAssembly;
 
         static AssemblyLoader()
         {
             // Both resolve handlers are registered before Assembly.Load, so that load can already
             // be served by them.
-            AppDomain.CurrentDomain.ResourceResolve += new ResolveEventHandler(bf);
-            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(be);
+            AppDomain.CurrentDomain.ResourceResolve += new ResolveEventHandler(OnResourceResolve);
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(OnAssemblyResolve);
 
             Assembly thisAssembly = Assembly.GetExecutingAssembly();
-            string resource = be(thisAssembly);
-            bd = Assembly.Load(resource);
+            string resource = GetEmbeddedAssemblyName(thisAssembly);
+            loadedAssembly = Assembly.Load(resource);
         }
     }
 }
