@@ -17,14 +17,14 @@ namespace AutoGRAPHKPI
             dateFrom = from;
             dateTo = to;
             if (parameterLookUpEdit.EditValue is string parameterName)
-                bb(data, byType, parameterName, from, to);
+                BuildStatusSeries(data, byType, parameterName, from, to);
         }
 
         /// <summary>
         /// One range series per status of the parameter: for each element, the runs of its values
         /// (BuildSegments over the tabular rows) longer than the minimum span, from start to end.
         /// </summary>
-        private void bb(Dictionary<GroupOrElementInfo, DataArrays> data, ByType byType, string parameterName, DateTime from, DateTime to)
+        private void BuildStatusSeries(Dictionary<GroupOrElementInfo, DataArrays> data, ByType byType, string parameterName, DateTime from, DateTime to)
         {
             currentParameter = parameterName;
             chartControl.Series.Clear();

@@ -81,7 +81,7 @@ namespace AutoGRAPHKPI
 				return;
 			}
 			// The chart is rebuilt in the Changing event, before the new value is committed.
-			bb(data, groupBy, parameterName, dateFrom, dateTo);
+			BuildStatusSeries(data, groupBy, parameterName, dateFrom, dateTo);
 		}
 
 		private void OnLoad(object sender, EventArgs e)
