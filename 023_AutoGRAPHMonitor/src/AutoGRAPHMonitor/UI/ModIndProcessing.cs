@@ -28,8 +28,8 @@ public class ModIndProcessing : ModuleControl
         // Spinners are bounded (step 1–360, final period 3–1440), but the value is still clamped
         // to at least one minute before saving, so a zero or out-of-range value is never stored as
         // a zero TimeSpan.
-        props.StepBack = TimeSpan.FromMinutes(Math.Max((double)qj.Value, 1d));
-        props.FinalCheckPeriod = TimeSpan.FromMinutes(Math.Max((double)qi.Value, 1d));
+        props.StepBack = TimeSpan.FromMinutes(Math.Max((double)stepBackEdit.Value, 1d));
+        props.FinalCheckPeriod = TimeSpan.FromMinutes(Math.Max((double)finalCheckPeriodEdit.Value, 1d));
     }
 
     private void BindControlProps(object sender, ControlSettingsEventArgs e)
@@ -37,16 +37,16 @@ public class ModIndProcessing : ModuleControl
         var props = e.SettingsObject as ModIndSettings;
         // Fractional minutes in saved settings are passed to integer-only spinners; values outside
         // a spinner's range depend on SpinEdit's own handling.
-        qj.Value = (decimal)props.StepBack.TotalMinutes;
-        qi.Value = (decimal)props.FinalCheckPeriod.TotalMinutes;
+        stepBackEdit.Value = (decimal)props.StepBack.TotalMinutes;
+        finalCheckPeriodEdit.Value = (decimal)props.FinalCheckPeriod.TotalMinutes;
     }
 
     #region Disposer
 
     protected override void Dispose(bool disposing)
     {
-        if (disposing && (qa != null))
-            qa.Dispose();
+        if (disposing && (components != null))
+            components.Dispose();
         base.Dispose(disposing);
     }
 
@@ -56,169 +56,169 @@ public class ModIndProcessing : ModuleControl
 
     private void InitializeComponent()
     {
-        qb = new LayoutControl();
-        qi = new SpinEdit();
-        qj = new SpinEdit();
-        qf = new CheckEdit();
-        qc = new LayoutControlGroup();
-        qd = new LayoutControlGroup();
-        qe = new EmptySpaceItem();
-        qh = new EmptySpaceItem();
-        qg = new LayoutControlItem();
-        qk = new LayoutControlItem();
-        ql = new LayoutControlItem();
+        layoutControl1 = new LayoutControl();
+        finalCheckPeriodEdit = new SpinEdit();
+        stepBackEdit = new SpinEdit();
+        bsIsAlg = new CheckEdit();
+        rootGroup = new LayoutControlGroup();
+        processingGroup = new LayoutControlGroup();
+        emptySpaceItem2 = new EmptySpaceItem();
+        emptySpaceItem1 = new EmptySpaceItem();
+        cbIsAlg = new LayoutControlItem();
+        deStepBack = new LayoutControlItem();
+        deFinalCheckPeriod = new LayoutControlItem();
         ((ISupportInitialize)bs).BeginInit();
-        ((ISupportInitialize)qb).BeginInit();
-        qb.SuspendLayout();
-        ((ISupportInitialize)qi.Properties).BeginInit();
-        ((ISupportInitialize)qj.Properties).BeginInit();
-        ((ISupportInitialize)qf.Properties).BeginInit();
-        ((ISupportInitialize)qc).BeginInit();
-        ((ISupportInitialize)qd).BeginInit();
-        ((ISupportInitialize)qe).BeginInit();
-        ((ISupportInitialize)qh).BeginInit();
-        ((ISupportInitialize)qg).BeginInit();
-        ((ISupportInitialize)qk).BeginInit();
-        ((ISupportInitialize)ql).BeginInit();
+        ((ISupportInitialize)layoutControl1).BeginInit();
+        layoutControl1.SuspendLayout();
+        ((ISupportInitialize)finalCheckPeriodEdit.Properties).BeginInit();
+        ((ISupportInitialize)stepBackEdit.Properties).BeginInit();
+        ((ISupportInitialize)bsIsAlg.Properties).BeginInit();
+        ((ISupportInitialize)rootGroup).BeginInit();
+        ((ISupportInitialize)processingGroup).BeginInit();
+        ((ISupportInitialize)emptySpaceItem2).BeginInit();
+        ((ISupportInitialize)emptySpaceItem1).BeginInit();
+        ((ISupportInitialize)cbIsAlg).BeginInit();
+        ((ISupportInitialize)deStepBack).BeginInit();
+        ((ISupportInitialize)deFinalCheckPeriod).BeginInit();
         SuspendLayout();
-        qf.Location = new System.Drawing.Point(11, 80);
-        qf.Name = "bsIsAlg";
-        qf.Properties.Caption = "Выполнять алгоритм косвенной диагностики";
-        qf.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "IsAlg", true));
-        qf.Size = new System.Drawing.Size(212, 20);
-        qf.StyleController = qb;
-        qf.TabIndex = 2;
-        qb.Controls.Add(qi);
-        qb.Controls.Add(qj);
-        qb.Controls.Add(qf);
-        qb.Dock = System.Windows.Forms.DockStyle.Fill;
-        qb.Location = new System.Drawing.Point(0, 0);
-        qb.Name = "layoutControl1";
-        qb.Root = qc;
-        qb.Size = new System.Drawing.Size(507, 400);
-        qb.TabIndex = 0;
-        qb.Text = StringDecoder.Lookup(18601);
-        qi.EditValue = new decimal(new int[] { 5, 0, 0, 0 });
-        qi.Location = new System.Drawing.Point(153, 56);
-        qi.MinimumSize = new System.Drawing.Size(70, 0);
-        qi.Name = StringDecoder.Lookup(18581);
-        qi.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-        qi.Properties.DisplayFormat.FormatString = StringDecoder.Lookup(18583);
-        qi.Properties.DisplayFormat.FormatType = FormatType.Numeric;
-        qi.Properties.IsFloatValue = false;
-        qi.Properties.Mask.EditMask = StringDecoder.Lookup(18652);
-        qi.Properties.MaxValue = new decimal(new int[] { 1440, 0, 0, 0 });
-        qi.Properties.MinValue = new decimal(new int[] { 3, 0, 0, 0 });
-        qi.Size = new System.Drawing.Size(70, 20);
-        qi.StyleController = qb;
-        qi.TabIndex = 1;
-        qj.EditValue = new decimal(new int[] { 1, 0, 0, 0 });
-        qj.Location = new System.Drawing.Point(153, 32);
-        qj.MinimumSize = new System.Drawing.Size(70, 0);
-        qj.Name = StringDecoder.Lookup(18586);
-        qj.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-        qj.Properties.DisplayFormat.FormatString = StringDecoder.Lookup(18583);
-        qj.Properties.DisplayFormat.FormatType = FormatType.Numeric;
-        qj.Properties.IsFloatValue = false;
-        qj.Properties.Mask.EditMask = StringDecoder.Lookup(18652);
-        qj.Properties.MaxValue = new decimal(new int[] { 360, 0, 0, 0 });
-        qj.Properties.MinValue = new decimal(new int[] { 1, 0, 0, 0 });
-        qj.Size = new System.Drawing.Size(70, 20);
-        qj.StyleController = qb;
-        qj.TabIndex = 0;
-        qc.EnableIndentsWithoutBorders = DefaultBoolean.True;
-        qc.GroupBordersVisible = false;
-        qc.Items.AddRange(new BaseLayoutItem[] { qd });
-        qc.Name = "Root";
-        qc.Padding = new DevExpress.XtraLayout.Utils.Padding(2, 2, 2, 2);
-        qc.Size = new System.Drawing.Size(507, 400);
-        qc.TextVisible = false;
-        qd.Location = new System.Drawing.Point(0, 0);
-        qd.Name = "Root";
-        qd.Padding = new DevExpress.XtraLayout.Utils.Padding(4, 4, 4, 4);
-        qd.Size = new System.Drawing.Size(503, 396);
-        qd.Text = "Параметры обработки";
-        qd.Items.AddRange(new BaseLayoutItem[] { qe, qh, qg, qk, ql });
-        qe.AllowHotTrack = false;
-        qe.Location = new System.Drawing.Point(0, 72);
-        qe.MaxSize = new System.Drawing.Size(169, 0);
-        qe.MinSize = new System.Drawing.Size(169, 10);
-        qe.Name = "emptySpaceItem2";
-        qe.Size = new System.Drawing.Size(216, 289);
-        qe.SizeConstraintsType = SizeConstraintsType.Custom;
-        qe.TextSize = new System.Drawing.Size(0, 0);
-        qh.AllowHotTrack = false;
-        qh.Location = new System.Drawing.Point(216, 0);
-        qh.Name = "emptySpaceItem1";
-        qh.Size = new System.Drawing.Size(273, 361);
-        qh.TextSize = new System.Drawing.Size(0, 0);
-        qg.Control = qf;
-        qg.Location = new System.Drawing.Point(0, 48);
-        qg.Name = "cbIsAlg";
-        qg.Size = new System.Drawing.Size(216, 24);
-        qg.TextSize = new System.Drawing.Size(0, 0);
-        qg.TextVisible = false;
-        qk.Control = qj;
-        qk.Location = new System.Drawing.Point(0, 0);
-        qk.Name = "deStepBack";
-        qk.Size = new System.Drawing.Size(216, 24);
-        qk.Text = "Шаг назад (мин)";
-        qk.TextSize = new System.Drawing.Size(130, 13);
-        ql.Control = qi;
-        ql.Location = new System.Drawing.Point(0, 24);
-        ql.Name = "deFinalCheckPeriod";
-        ql.Size = new System.Drawing.Size(216, 24);
-        ql.Text = "Период остаточной (мин)";
-        ql.TextSize = new System.Drawing.Size(130, 13);
+        bsIsAlg.Location = new System.Drawing.Point(11, 80);
+        bsIsAlg.Name = "bsIsAlg";
+        bsIsAlg.Properties.Caption = "Выполнять алгоритм косвенной диагностики";
+        bsIsAlg.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "IsAlg", true));
+        bsIsAlg.Size = new System.Drawing.Size(212, 20);
+        bsIsAlg.StyleController = layoutControl1;
+        bsIsAlg.TabIndex = 2;
+        layoutControl1.Controls.Add(finalCheckPeriodEdit);
+        layoutControl1.Controls.Add(stepBackEdit);
+        layoutControl1.Controls.Add(bsIsAlg);
+        layoutControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+        layoutControl1.Location = new System.Drawing.Point(0, 0);
+        layoutControl1.Name = "layoutControl1";
+        layoutControl1.Root = rootGroup;
+        layoutControl1.Size = new System.Drawing.Size(507, 400);
+        layoutControl1.TabIndex = 0;
+        layoutControl1.Text = StringDecoder.Lookup(18601);
+        finalCheckPeriodEdit.EditValue = new decimal(new int[] { 5, 0, 0, 0 });
+        finalCheckPeriodEdit.Location = new System.Drawing.Point(153, 56);
+        finalCheckPeriodEdit.MinimumSize = new System.Drawing.Size(70, 0);
+        finalCheckPeriodEdit.Name = StringDecoder.Lookup(18581);
+        finalCheckPeriodEdit.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+        finalCheckPeriodEdit.Properties.DisplayFormat.FormatString = StringDecoder.Lookup(18583);
+        finalCheckPeriodEdit.Properties.DisplayFormat.FormatType = FormatType.Numeric;
+        finalCheckPeriodEdit.Properties.IsFloatValue = false;
+        finalCheckPeriodEdit.Properties.Mask.EditMask = StringDecoder.Lookup(18652);
+        finalCheckPeriodEdit.Properties.MaxValue = new decimal(new int[] { 1440, 0, 0, 0 });
+        finalCheckPeriodEdit.Properties.MinValue = new decimal(new int[] { 3, 0, 0, 0 });
+        finalCheckPeriodEdit.Size = new System.Drawing.Size(70, 20);
+        finalCheckPeriodEdit.StyleController = layoutControl1;
+        finalCheckPeriodEdit.TabIndex = 1;
+        stepBackEdit.EditValue = new decimal(new int[] { 1, 0, 0, 0 });
+        stepBackEdit.Location = new System.Drawing.Point(153, 32);
+        stepBackEdit.MinimumSize = new System.Drawing.Size(70, 0);
+        stepBackEdit.Name = StringDecoder.Lookup(18586);
+        stepBackEdit.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+        stepBackEdit.Properties.DisplayFormat.FormatString = StringDecoder.Lookup(18583);
+        stepBackEdit.Properties.DisplayFormat.FormatType = FormatType.Numeric;
+        stepBackEdit.Properties.IsFloatValue = false;
+        stepBackEdit.Properties.Mask.EditMask = StringDecoder.Lookup(18652);
+        stepBackEdit.Properties.MaxValue = new decimal(new int[] { 360, 0, 0, 0 });
+        stepBackEdit.Properties.MinValue = new decimal(new int[] { 1, 0, 0, 0 });
+        stepBackEdit.Size = new System.Drawing.Size(70, 20);
+        stepBackEdit.StyleController = layoutControl1;
+        stepBackEdit.TabIndex = 0;
+        rootGroup.EnableIndentsWithoutBorders = DefaultBoolean.True;
+        rootGroup.GroupBordersVisible = false;
+        rootGroup.Items.AddRange(new BaseLayoutItem[] { processingGroup });
+        rootGroup.Name = "Root";
+        rootGroup.Padding = new DevExpress.XtraLayout.Utils.Padding(2, 2, 2, 2);
+        rootGroup.Size = new System.Drawing.Size(507, 400);
+        rootGroup.TextVisible = false;
+        processingGroup.Location = new System.Drawing.Point(0, 0);
+        processingGroup.Name = "Root";
+        processingGroup.Padding = new DevExpress.XtraLayout.Utils.Padding(4, 4, 4, 4);
+        processingGroup.Size = new System.Drawing.Size(503, 396);
+        processingGroup.Text = "Параметры обработки";
+        processingGroup.Items.AddRange(new BaseLayoutItem[] { emptySpaceItem2, emptySpaceItem1, cbIsAlg, deStepBack, deFinalCheckPeriod });
+        emptySpaceItem2.AllowHotTrack = false;
+        emptySpaceItem2.Location = new System.Drawing.Point(0, 72);
+        emptySpaceItem2.MaxSize = new System.Drawing.Size(169, 0);
+        emptySpaceItem2.MinSize = new System.Drawing.Size(169, 10);
+        emptySpaceItem2.Name = "emptySpaceItem2";
+        emptySpaceItem2.Size = new System.Drawing.Size(216, 289);
+        emptySpaceItem2.SizeConstraintsType = SizeConstraintsType.Custom;
+        emptySpaceItem2.TextSize = new System.Drawing.Size(0, 0);
+        emptySpaceItem1.AllowHotTrack = false;
+        emptySpaceItem1.Location = new System.Drawing.Point(216, 0);
+        emptySpaceItem1.Name = "emptySpaceItem1";
+        emptySpaceItem1.Size = new System.Drawing.Size(273, 361);
+        emptySpaceItem1.TextSize = new System.Drawing.Size(0, 0);
+        cbIsAlg.Control = bsIsAlg;
+        cbIsAlg.Location = new System.Drawing.Point(0, 48);
+        cbIsAlg.Name = "cbIsAlg";
+        cbIsAlg.Size = new System.Drawing.Size(216, 24);
+        cbIsAlg.TextSize = new System.Drawing.Size(0, 0);
+        cbIsAlg.TextVisible = false;
+        deStepBack.Control = stepBackEdit;
+        deStepBack.Location = new System.Drawing.Point(0, 0);
+        deStepBack.Name = "deStepBack";
+        deStepBack.Size = new System.Drawing.Size(216, 24);
+        deStepBack.Text = "Шаг назад (мин)";
+        deStepBack.TextSize = new System.Drawing.Size(130, 13);
+        deFinalCheckPeriod.Control = finalCheckPeriodEdit;
+        deFinalCheckPeriod.Location = new System.Drawing.Point(0, 24);
+        deFinalCheckPeriod.Name = "deFinalCheckPeriod";
+        deFinalCheckPeriod.Size = new System.Drawing.Size(216, 24);
+        deFinalCheckPeriod.Text = "Период остаточной (мин)";
+        deFinalCheckPeriod.TextSize = new System.Drawing.Size(130, 13);
         AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-        Controls.Add(qb);
+        Controls.Add(layoutControl1);
         Name = "ModPostResult";
         Size = new System.Drawing.Size(507, 400);
         Text = "Параметры обработки";
         SetControlSettings += BindControlSettings;
         GetControlSettings += BindControlProps;
         ((ISupportInitialize)bs).EndInit();
-        ((ISupportInitialize)qb).EndInit();
-        qb.ResumeLayout(false);
-        ((ISupportInitialize)qi.Properties).EndInit();
-        ((ISupportInitialize)qj.Properties).EndInit();
-        ((ISupportInitialize)qf.Properties).EndInit();
-        ((ISupportInitialize)qc).EndInit();
-        ((ISupportInitialize)qd).EndInit();
-        ((ISupportInitialize)qe).EndInit();
-        ((ISupportInitialize)qh).EndInit();
-        ((ISupportInitialize)qg).EndInit();
-        ((ISupportInitialize)qk).EndInit();
-        ((ISupportInitialize)ql).EndInit();
+        ((ISupportInitialize)layoutControl1).EndInit();
+        layoutControl1.ResumeLayout(false);
+        ((ISupportInitialize)finalCheckPeriodEdit.Properties).EndInit();
+        ((ISupportInitialize)stepBackEdit.Properties).EndInit();
+        ((ISupportInitialize)bsIsAlg.Properties).EndInit();
+        ((ISupportInitialize)rootGroup).EndInit();
+        ((ISupportInitialize)processingGroup).EndInit();
+        ((ISupportInitialize)emptySpaceItem2).EndInit();
+        ((ISupportInitialize)emptySpaceItem1).EndInit();
+        ((ISupportInitialize)cbIsAlg).EndInit();
+        ((ISupportInitialize)deStepBack).EndInit();
+        ((ISupportInitialize)deFinalCheckPeriod).EndInit();
         ResumeLayout(false);
 
     }
 
     #endregion
 
-    private IContainer qa;
+    private IContainer components;
 
-    private LayoutControl qb;
+    private LayoutControl layoutControl1;
 
-    private LayoutControlGroup qc;
+    private LayoutControlGroup rootGroup;
 
-    private LayoutControlGroup qd;
+    private LayoutControlGroup processingGroup;
 
-    private EmptySpaceItem qe;
+    private EmptySpaceItem emptySpaceItem2;
 
-    private CheckEdit qf;
+    private CheckEdit bsIsAlg;
 
-    private LayoutControlItem qg;
+    private LayoutControlItem cbIsAlg;
 
-    private EmptySpaceItem qh;
+    private EmptySpaceItem emptySpaceItem1;
 
-    private SpinEdit qi;
+    private SpinEdit finalCheckPeriodEdit;
 
-    private SpinEdit qj;
+    private SpinEdit stepBackEdit;
 
-    private LayoutControlItem qk;
+    private LayoutControlItem deStepBack;
 
-    private LayoutControlItem ql;
+    private LayoutControlItem deFinalCheckPeriod;
 
 }
