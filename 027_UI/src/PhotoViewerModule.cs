@@ -58,7 +58,7 @@ internal sealed class PhotoViewerModule : PhotoViewer, GarraTix.UI.IViewer, Garr
           if (peemem[0] is PhotoViewerPanel)
           {
             ((PhotoViewerPanel)peemem[0]).LoadPhotoFolder();
-            ((PhotoViewerPanel)peemem[0]).cu();
+            ((PhotoViewerPanel)peemem[0]).RefreshFrames();
             ((PhotoViewerPanel)peemem[0]).SetSessionId(((GarraTix.UI.ModuleProviders.IViewerProvider)shell.Viewer).GetCurrentDSGroupOrDevice());
           }
         }

@@ -564,7 +564,7 @@ public partial class PhotoViewerPanel:ModuleControl
     /// Refreshes the frames after a source change: photo times are shown in the time zone of the
     /// selected device, and each frame reloads its photo for the reference time.
     /// </summary>
-    internal void cu()
+    internal void RefreshFrames()
     {
         Guid device = ((IViewerProvider)Shell!.Viewer).GetCurrentDSGroupOrDevice();
         timeZoneInfo = Shell.GetDeviceTimeZone(device) ?? TimeZoneInfo.Local;
