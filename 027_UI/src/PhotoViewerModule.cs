@@ -47,19 +47,17 @@ internal sealed class PhotoViewerModule : PhotoViewer, GarraTix.UI.IViewer, Garr
       case SourceChangeType.ProcessTableChanged:
       case SourceChangeType.SourceChangeByUser:
       case SourceChangeType.ViewerSourceHaveChanged:
-        ModuleControl[] peemem;
-        peemem = ((GarraTix.UI.IZennoDor)shell).GetMyPanels();
-        ModuleControl[] tmp;
-        tmp = peemem;
+        ModuleControl[] panels;
+        panels = ((GarraTix.UI.IZennoDor)shell).GetMyPanels();
         // Only null is checked here, so an empty array would throw on index 0.
-        if (tmp != null)
+        if (panels != null)
         {
           // Folder load comes before the refresh and selection sync.
-          if (peemem[0] is PhotoViewerPanel)
+          if (panels[0] is PhotoViewerPanel)
           {
-            ((PhotoViewerPanel)peemem[0]).LoadPhotoFolder();
-            ((PhotoViewerPanel)peemem[0]).RefreshFrames();
-            ((PhotoViewerPanel)peemem[0]).SetSessionId(((GarraTix.UI.ModuleProviders.IViewerProvider)shell.Viewer).GetCurrentDSGroupOrDevice());
+            ((PhotoViewerPanel)panels[0]).LoadPhotoFolder();
+            ((PhotoViewerPanel)panels[0]).RefreshFrames();
+            ((PhotoViewerPanel)panels[0]).SetSessionId(((GarraTix.UI.ModuleProviders.IViewerProvider)shell.Viewer).GetCurrentDSGroupOrDevice());
           }
         }
         break;
