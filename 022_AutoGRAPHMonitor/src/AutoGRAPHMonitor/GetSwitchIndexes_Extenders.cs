@@ -24,7 +24,7 @@ namespace AutoGRAPHMonitor
             if (!s.comparerIn(currentValue, null, comparerParams)) return null;
 
             /* Maybe switch point has been set, check it! */
-            var ps = Extenders.GetSnapshot(new SwitchInfoParams(new[] { oi.finalFields.LastUDT }, new[] { oi.finalFields.Coords }, parms, oi.final).qo, oi.final, comparerParams.Helpers, 0);
+            var ps = Extenders.GetSnapshot(new SwitchInfoParams(new[] { oi.finalFields.LastUDT }, new[] { oi.finalFields.Coords }, parms, oi.final).Parameters, oi.final, comparerParams.Helpers, 0);
 
             // The snapshot is taken from the last loaded tabular row; it is empty when times or
             // coordinates are missing.
@@ -38,7 +38,7 @@ namespace AutoGRAPHMonitor
                             new[] { arr.crds[^1] },
                             arr.tabularPrmsGroupInfoArray,
                             arr.tabular
-                        ).qo, arr.tabular, comparerParams.Helpers, arr.udt.Length - 1);
+                        ).Parameters, arr.tabular, comparerParams.Helpers, arr.udt.Length - 1);
 
 
             var gsir = new GetSwitchIndexesResult(new[] {
@@ -88,7 +88,7 @@ namespace AutoGRAPHMonitor
             lastValue = ReferenceEquals(lastValue, DBNull.Value) ? null : lastValue;
 
             var psClc = new Lazy<ParametersSnapshotResult>(()
-                => Extenders.GetSnapshot(parms.Final.qo, parms.Final.qn, comparerParams.Helpers, 0));
+                => Extenders.GetSnapshot(parms.Final.Parameters, parms.Final.Values, comparerParams.Helpers, 0));
 
             // The first reading to scan must be Active; otherwise no points are produced.
             if ((isFinal && startFromIndex >= mask.Length) ||
@@ -96,12 +96,12 @@ namespace AutoGRAPHMonitor
 
             var points = new List<SwitchPointInfo>();
 
-            var lastSwitchCoords = parms.qq.crds is { Length: > 0 }
-                ? parms.qq.crds[^1]
+            var lastSwitchCoords = parms.Arrays.crds is { Length: > 0 }
+                ? parms.Arrays.crds[^1]
                 : Coordinates.Empty;
 
             var switchInfo = new Lazy<SwitchInfoParams>(()
-                => new SwitchInfoParams(new[] { parms.qq.udt[^1] }, new[] { lastSwitchCoords }, parms.qq.tabularPrmsGroupInfoArray, parms.qq.tabular));
+                => new SwitchInfoParams(new[] { parms.Arrays.udt[^1] }, new[] { lastSwitchCoords }, parms.Arrays.tabularPrmsGroupInfoArray, parms.Arrays.tabular));
 
             for (var i = startFromIndex; i < values.Length; i++)
             {
@@ -109,7 +109,7 @@ namespace AutoGRAPHMonitor
 
                 // A reading rejected by any validator yields no point, and it does not update
                 // lastValue or the stored previous value.
-                if (validators.Any(s => !s(parms.qq, i))) continue;
+                if (validators.Any(s => !s(parms.Arrays, i))) continue;
 
                 // A final series is [previous, current], not the records: its current value is the
                 // last record's, at that record's time and place.
@@ -121,18 +121,18 @@ namespace AutoGRAPHMonitor
                 {
                     // Final data holds a single row, so snapshots use index 0; tabular data uses
                     // the reading's own row.
-                    var ps = Extenders.GetSnapshot(parms.Tabular.qo, parms.Tabular.qn, comparerParams.Helpers, isFinal ? 0 : i);
+                    var ps = Extenders.GetSnapshot(parms.Tabular.Parameters, parms.Tabular.Values, comparerParams.Helpers, isFinal ? 0 : i);
 
                     var psPrev = i > 0 && !isFinal
-                        ? Extenders.GetSnapshot(parms.Tabular.qo, parms.Tabular.qn, comparerParams.Helpers, i - 1)
+                        ? Extenders.GetSnapshot(parms.Tabular.Parameters, parms.Tabular.Values, comparerParams.Helpers, i - 1)
                         : ps;
 
                     var psp =
                         !isFinal ||
-                        parms.qq.udt is not { Length: > 0 } ||
-                        parms.qq.crds is not { Length: > 0 }
+                        parms.Arrays.udt is not { Length: > 0 } ||
+                        parms.Arrays.crds is not { Length: > 0 }
                             ? ParametersSnapshotResult.Empty
-                            : Extenders.GetSnapshot(switchInfo.Value.qo, parms.qq.tabular, comparerParams.Helpers, parms.qq.udt.Length - 1);
+                            : Extenders.GetSnapshot(switchInfo.Value.Parameters, parms.Arrays.tabular, comparerParams.Helpers, parms.Arrays.udt.Length - 1);
 
                     // Entry duration is the time since the last recorded point, and is null when
                     // there is no earlier point.
@@ -149,18 +149,18 @@ namespace AutoGRAPHMonitor
                     if (current is { PointType: SwitchPointType.ValueStarted })
                         current.Duration = dtCheck.Subtract(current.DTEvent);
 
-                    var ps = Extenders.GetSnapshot(parms.Tabular.qo, parms.Tabular.qn, comparerParams.Helpers, isFinal ? 0 : i);
+                    var ps = Extenders.GetSnapshot(parms.Tabular.Parameters, parms.Tabular.Values, comparerParams.Helpers, isFinal ? 0 : i);
 
                     var psPrev = i > 0 && !isFinal
-                        ? Extenders.GetSnapshot(parms.Tabular.qo, parms.Tabular.qn, comparerParams.Helpers, i - 1)
+                        ? Extenders.GetSnapshot(parms.Tabular.Parameters, parms.Tabular.Values, comparerParams.Helpers, i - 1)
                         : ps;
 
                     var psp =
                         !isFinal ||
-                        parms.qq.udt is not { Length: > 0 } ||
-                        parms.qq.crds is not { Length: > 0 }
+                        parms.Arrays.udt is not { Length: > 0 } ||
+                        parms.Arrays.crds is not { Length: > 0 }
                             ? ParametersSnapshotResult.Empty
-                            : Extenders.GetSnapshot(switchInfo.Value.qo, parms.qq.tabular, comparerParams.Helpers, parms.qq.udt.Length - 1);
+                            : Extenders.GetSnapshot(switchInfo.Value.Parameters, parms.Arrays.tabular, comparerParams.Helpers, parms.Arrays.udt.Length - 1);
 
                     var duration = dtCheck - current?.DTEvent;
 

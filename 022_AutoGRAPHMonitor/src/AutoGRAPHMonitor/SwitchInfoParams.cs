@@ -6,15 +6,15 @@ namespace AutoGRAPHMonitor
 {
 	/// <summary>
 	/// One kind of device data (tabular or final) as the switch search reads it: the times (Key) and
-	/// places (Value) of its rows, its parameters (qo, the groups' parameters in order) and their
-	/// value arrays (qn).
+	/// places (Value) of its rows, its parameters (Parameters, the groups' parameters in order) and their
+	/// value arrays (Values).
 	/// </summary>
 	public class SwitchInfoParams
 	{
 		public readonly DateTime[] Key;
 		public readonly Coordinates[] Value;
-		public readonly DevPrmInfo[] qo;
-		public readonly Array[] qn;
+		public readonly DevPrmInfo[] Parameters;
+		public readonly Array[] Values;
 
 		public SwitchInfoParams(DateTime[] udt, Coordinates[] crds, DevPrmsGroupInfo[] parms, Array[] values)
 		{
@@ -22,8 +22,8 @@ namespace AutoGRAPHMonitor
 			Value = crds ?? new Coordinates[0];
 			var list = new List<DevPrmInfo>();
 			Collect(parms, list);
-			qo = list.ToArray();
-			qn = values;
+			Parameters = list.ToArray();
+			Values = values;
 		}
 
 		private static void Collect(DevPrmsGroupInfo[] parms, List<DevPrmInfo> list)
