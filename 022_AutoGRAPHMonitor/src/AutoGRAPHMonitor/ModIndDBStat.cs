@@ -22,7 +22,7 @@ namespace AutoGRAPHMonitor
 	public partial class ModIndDBStat : ModuleControl
 		{
 		#region Поля
-		internal IZennoDor si;
+		internal IZennoDor shell;
 		#endregion
 
 		#region Конструктор
@@ -51,10 +51,10 @@ namespace AutoGRAPHMonitor
 		#region Методы
 		private void LoadData()
 			{
-    string path = Path.Combine(si.UserDataFolder, "Journal");
+    string path = Path.Combine(shell.UserDataFolder, "Journal");
     if (!Directory.Exists(path)) return;
 
-    string fn = path + @"\" + si.SchemeGuid + ".s3db";
+    string fn = path + @"\" + shell.SchemeGuid + ".s3db";
     if (!File.Exists(fn)) return;
     
 
