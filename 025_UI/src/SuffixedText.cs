@@ -3,18 +3,18 @@ using System.Windows.Forms;
 
 class SuffixedText
 {
-    private string dl;
-    private string dm;
+    private string original;
+    private string suffix;
 
     public string Original
     {
-        get { return dl; }
-        set { dl = value; }
+        get { return original; }
+        set { original = value; }
     }
     public string Suffix
     {
-        get { return dm; }
-        set { dm = value; }
+        get { return suffix; }
+        set { suffix = value; }
     }
 
     public SuffixedText(string name)
