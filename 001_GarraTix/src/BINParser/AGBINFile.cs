@@ -269,7 +269,7 @@ namespace BINParser
 					for (int i = 0; i < 6; i++) can2.Values[i] = new CAN2Item { TankID = i + 1, Valid = !AllOnes(i < 3 ? d1 : d2, i % 3 * 9, 9), Value = Field(i < 3 ? d1 : d2, i % 3 * 9, 9) };
 					return can2;
 				case RecordType.DeviceCANRec:
-					var can1 = new DeviceCAN1Record { Fuel = AllOnes(d1, 0, 28) ? (double?)null : d1 / 10.0 };
+					var can1 = new DeviceCAN1Record { Fuel = AllOnes(d1, 0, 28) ? null : d1 / 10.0 };
 					can1.DI.Inline1 = Bit(d2, 0);
 					can1.DI.Outline1 = Bit(d2, 1);
 					can1.DI.Outline2 = Bit(d2, 2);
@@ -287,17 +287,17 @@ namespace BINParser
 					bool has1 = !AllOnes(d1, 0, 28), has2 = !AllOnes(d2, 0, 29);
 					switch (attr)
 					{
-						case 1: return new DeviceCAN4Record { GSensorX = has1 ? (sbyte)d1 : (double?)null, GSensorY = has1 ? (sbyte)(d1 >> 8) : (double?)null, GSensorZ = has1 ? (sbyte)(d1 >> 16) : (double?)null, TiresFilterHours = has2 ? d2 : (double?)null };
-						case 2: return new DeviceCAN5Record { TotalDistance = has1 ? d1 : (long?)null, GearMaxValue = has2 ? d2 : (double?)null };
-						case 3: return new DeviceCANAdditionalRecord { Pressure = has1 ? d1 / 10.0 : (double?)null, RPS = has2 ? d2 : (double?)null };
-						case 4: return new DeviceCANFuelRecord { LightPowerTH = has1 ? (int)d1 : (int?)null, DoorsLockingMode = has2 ? (int)Field(d2, 0, 14) : (int?)null, DoorsAccessingMethod = has2 ? (int)Field(d2, 14, 14) : (int?)null };
-						case 5: return new DeviceCANModeRecord { BatteryVoltage = has1 ? d1 / 100.0 : (double?)null };
+						case 1: return new DeviceCAN4Record { GSensorX = has1 ? (sbyte)d1 : null, GSensorY = has1 ? (sbyte)(d1 >> 8) : null, GSensorZ = has1 ? (sbyte)(d1 >> 16) : null, TiresFilterHours = has2 ? d2 : null };
+						case 2: return new DeviceCAN5Record { TotalDistance = has1 ? d1 : null, GearMaxValue = has2 ? d2 : null };
+						case 3: return new DeviceCANAdditionalRecord { Pressure = has1 ? d1 / 10.0 : null, RPS = has2 ? d2 : null };
+						case 4: return new DeviceCANFuelRecord { LightPowerTH = has1 ? (int)d1 : null, DoorsLockingMode = has2 ? (int)Field(d2, 0, 14) : null, DoorsAccessingMethod = has2 ? (int)Field(d2, 14, 14) : null };
+						case 5: return new DeviceCANModeRecord { BatteryVoltage = has1 ? d1 / 100.0 : null };
 					}
 					break;
 				case RecordType.DeviceTrasmitterTempSensor:
 				case RecordType.DeviceTrasmitterTempSensorE:
 					var temp = new DeviceTempSensorRecord();
-					for (int i = 0; i < 4; i++) temp.Values[i] = new SensorTempItem { ID = i + 1, Value = AllOnes(Half(i), i % 2 * 14, 14) ? (double?)null : Signed(Half(i), i % 2 * 14, 14) / 10.0 };
+					for (int i = 0; i < 4; i++) temp.Values[i] = new SensorTempItem { ID = i + 1, Value = AllOnes(Half(i), i % 2 * 14, 14) ? null : Signed(Half(i), i % 2 * 14, 14) / 10.0 };
 					return temp;
 				case RecordType.IButtonData:
 					return new DeviceIButtonRecord { Type = (byte)attr, Number = flags, Value = d1 | d2 << 28 };
