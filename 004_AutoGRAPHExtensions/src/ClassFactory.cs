@@ -393,7 +393,7 @@ namespace AutoGRAPH.Extensions
 				Status = tsi.Status,
 				StatusID = tsi.StatusID,
 				TripIndex = trip.Index,
-				Values = is1C ? tsi.Values?.Select(q => (object)q.TimeSpanToSeconds()).ToArray() : tsi.Values,
+				Values = is1C ? tsi.Values?.Select(q => q.TimeSpanToSeconds()).ToArray() : tsi.Values,
 			}
 		)).ToArray();
 

@@ -104,7 +104,7 @@ namespace AutoGRAPH.Extensions {
 		public CarParameters[] GetCarParams(Guid[] pelrimex) {
 			SimpleObjectItem[] cars;
 			using(var db = Container.Resolve<DBStorageReadonly>())
-				cars = ((IQueryable<DBCar>)db.Cars.Where(p => pelrimex.Contains(p.UID) && p.IDC == this.ID)).Convert();
+				cars = db.Cars.Where(p => pelrimex.Contains(p.UID) && p.IDC == this.ID).Convert();
 			return cars.Select(this.getCarParams).ToArray();
 		}
 
@@ -635,7 +635,7 @@ namespace AutoGRAPH.Extensions {
 		public void SetEditableStageModules(StageModuleInfo[] modules) {
 			var moduleList = InstalledModules.Where(p => p.Module is ZennoDor.Modules.StagesViewer.StagesViewer).ToList();
 			var glsSetConstr = GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructorService>();
-			var constr = new ModuleConstructor((GlobalSettings)this, glsSetConstr);
+			var constr = new ModuleConstructor(this, glsSetConstr);
 			// Добавляем модули, если таковые не найдены
 			foreach(var module in modules) {
 				var installedItem = moduleList.FirstOrDefault(p => p.GUID == module.ID);
@@ -842,7 +842,7 @@ namespace AutoGRAPH.Extensions {
 						}
 					}
 					// группы
-					var innerCarGroupPelriMex = db.Cars.HierarchyKeys(gid, p => (int)p.Type == (int)GroupNodeType.Group);
+					var innerCarGroupPelriMex = db.Cars.HierarchyKeys(gid, p => p.Type == (int)GroupNodeType.Group);
 					if(innerCarGroupPelriMex.Any()) {
 						foreach(var item in db.Cars.Where(p => innerCarGroupPelriMex.Contains(p.ID)).ToArray()) {
 							this.setGridColumns(db, item, stageName, null);
@@ -1221,7 +1221,7 @@ namespace AutoGRAPH.Extensions {
 					var orgFull = new SaveSchemeDBInfo {
 						DatabaseUID = Container.Resolve<ISystemParams>().DatabaseUniqueID,
 						Org = org,
-						Properties = ((IQueryable<DBOrgProperty>)db.OrgProperties.Where(p => p.UID == org.UID)).ToArray(),
+						Properties = db.OrgProperties.Where(p => p.UID == org.UID).ToArray(),
 						CacheSettings = org.CacheSettings,
 						CarStateColors = org.CarStateColors,
 					};

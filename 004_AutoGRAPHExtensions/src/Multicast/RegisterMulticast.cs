@@ -14,7 +14,7 @@ namespace AutoGRAPH.Extensions.Multicast
             var endpoint = c.Resolve<ISystemSettings>().ResourceSettings.MulticastEndpoint;
             c.RegisterDelegate<IMessageBroadcaster>(r => endpoint == null
                 ? new StubMessageBroadcaster()
-                : (IMessageBroadcaster)new MulticastMessageBroadcaster(endpoint.Address, endpoint.Port), Reuse.Singleton);
+                : new MulticastMessageBroadcaster(endpoint.Address, endpoint.Port), Reuse.Singleton);
             return c;
         }
     }

@@ -104,7 +104,7 @@ namespace AutoGRAPH.Extensions.Service
                         // A group whose parent is not among the loaded groups is reported under
                         // the requested parent ID, which makes the top of the returned subtree
                         // hang off the node the caller asked for.
-                        return CF.RGroupItem(p, p.IDG != null && groups.TryGetValue(p.IDG.Value, out SimpleObjectItem g) ? (Guid?)g.UID : parentId);
+                        return CF.RGroupItem(p, p.IDG != null && groups.TryGetValue(p.IDG.Value, out SimpleObjectItem g) ? g.UID : parentId);
                     }).ToArray(),
                 VirtualTrees = new RVirtualTree[0],
             };

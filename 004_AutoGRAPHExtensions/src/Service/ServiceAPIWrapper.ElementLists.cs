@@ -168,7 +168,7 @@ namespace AutoGRAPH.Extensions.Service
             // which hangs the car under the queried node.
             var parentID = (p.IDG.HasValue &&
                 groups.TryGetValue(p.IDG.Value, out var g))
-              ? (Guid?)g.UID : parentId;
+              ? g.UID : parentId;
 
             var item = CF.RDeviceItem(devID, devUID, parentID, p.Name, settings);
             // A device is allowed only when both the organization and the device itself are active
@@ -189,7 +189,7 @@ namespace AutoGRAPH.Extensions.Service
 
         Groups = groups.Values.Select(p => CF.RGroupItem(p,
           (p.IDG.HasValue && groups.TryGetValue(p.IDG.Value, out var g))
-            ? (Guid?)g.UID : parentId)).ToArray(),
+            ? g.UID : parentId)).ToArray(),
 
         VirtualTreeAssigned = vtreeGuid,
         VirtualTrees = trees
@@ -202,7 +202,7 @@ namespace AutoGRAPH.Extensions.Service
       {
         // Only the first parent id is used. An empty array gives default(Guid), which is
         // Guid.Empty and selects ungrouped rows.
-        Guid? pid = (parentPelriMex == null) ? (Guid?)null :
+        Guid? pid = (parentPelriMex == null) ? null :
           parentPelriMex.FirstOrDefault();
 
         return enumDrivers(pid);
@@ -243,7 +243,7 @@ namespace AutoGRAPH.Extensions.Service
 
         Groups = groups.Values.Select(p => CF.RGroupItem(p,
           (p.IDG.HasValue && groups.TryGetValue(p.IDG.Value, out var g))
-            ? (Guid?)g.UID : parentId)).ToArray(),
+            ? g.UID : parentId)).ToArray(),
 
         VirtualTrees = new RVirtualTree[0],
       };
@@ -310,12 +310,12 @@ namespace AutoGRAPH.Extensions.Service
 
           Items = geofences.Select(p => CF.RGeofenceItem(p, settings,
             (p.IDG.HasValue && groups.TryGetValue(p.IDG.Value, out var g))
-              ? (Guid?)g.UID : parentId)).ToArray(),
+              ? g.UID : parentId)).ToArray(),
 
           Groups = groups.Values.Select(
             p => CF.RGroupItem(p,
               (p.IDG.HasValue && groups.TryGetValue(p.IDG.Value, out var g))
-                ? (Guid?)g.UID : parentId)).ToArray(),
+                ? g.UID : parentId)).ToArray(),
 
           VirtualTreeAssigned = vtreeGuid,
           VirtualTrees = trees
