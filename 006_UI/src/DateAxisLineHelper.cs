@@ -20,7 +20,7 @@ static class DateAxisLineHelper {
 		// end.
 		while (current < end) {
 			current = GetNextLineDate(current, span);
-			AddDateLine(diagram, current, timeZone, font, (DateTime utc) => (object)utc);
+			AddDateLine(diagram, current, timeZone, font, (DateTime utc) => utc);
 		}
 	}
 
@@ -33,7 +33,7 @@ static class DateAxisLineHelper {
 		TimeSpan span = end.Subtract(current);
 		while (current < end) {
 			current = GetNextLineDate(current, span);
-			AddDateLine(diagram, current, timeZone, font, (DateTime utc) => (object)toValue(utc, PositionType.End));
+			AddDateLine(diagram, current, timeZone, font, (DateTime utc) => toValue(utc, PositionType.End));
 		}
 	}
 

@@ -62,7 +62,7 @@ internal abstract class ChartSeriesBase : IComparable
     /// Получить строчку описание
     /// </summary>
     /// <returns>Строка описание</returns>
-    string GetCaption() => (String.IsNullOrEmpty(Info.group) ? String.Empty : Info.group + " - ") + ((DevPrmsGroupChartInfo)Info).description + "\t";
+    string GetCaption() => (String.IsNullOrEmpty(Info.group) ? String.Empty : Info.group + " - ") + Info.description + "\t";
 
     /// <summary>
     /// Выисление длинны строки
@@ -72,7 +72,7 @@ internal abstract class ChartSeriesBase : IComparable
     /// <returns>Ширина строки</returns>
     internal float MeasureTitleWidth(Graphics graph, Font font) => graph.MeasureString(Title, font).Width;
 
-    public override string ToString() => ((DevPrmsGroupChartInfo)Info).description;
+    public override string ToString() => Info.description;
 
     /// <summary>
     /// Orders series by ThroughIndex; null sorts before any series, any non-series argument throws.

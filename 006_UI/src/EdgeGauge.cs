@@ -13,7 +13,7 @@ internal sealed class ChartInfoSnapshot : DevPrmChartInfo
       public Color LineColor;
 
       public ChartInfoSnapshot(DevPrmChartInfo source, Color fillColor, Color lineColor)
-         { name = ((DevPrmsGroupChartInfo)source).name;
+         { name = source.name;
             onStatusesInfo = source.onStatusesInfo;
             min = source.min;
             LineColor = lineColor;
@@ -24,10 +24,10 @@ internal sealed class ChartInfoSnapshot : DevPrmChartInfo
             format = source.format;
             offStatusInfo = source.offStatusInfo;
             ordinate = source.ordinate;
-            devPrmInfoArray = ((DevPrmsGroupChartInfo)source).devPrmInfoArray;
+            devPrmInfoArray = source.devPrmInfoArray;
             lineThickness = source.lineThickness;
             chartType = source.chartType;
-            description = ((DevPrmsGroupChartInfo)source).description;
+            description = source.description;
             graphColor = source.graphColor; } }
 
 
@@ -124,8 +124,8 @@ internal sealed class AxisScaleRenderer
                  { return; }
             g.DrawString(caption != null
                ? style.Description + ResourceText.GetString(14048) + caption : style.Description, font, style.InvertedBrush,
-               new RectangleF((float)(bounds.Left + TextMargin + offset), (float)textTop, (float)(bounds.Width -
-               offset), 16f), captionFormat); }
+               new RectangleF(bounds.Left + TextMargin + offset, textTop, bounds.Width -
+               offset, 16f), captionFormat); }
 
       internal void DrawScale(SwiftPlotDiagram diagram,
          Graphics g, int top, int bottom, Func<Graphics, int,

@@ -50,7 +50,7 @@ internal sealed class SeriesLayout //开关图
                 Color color = Color.FromArgb(o.Value.color);
                 return new SeriesStyle(Color.FromArgb((color.A + 255) / 2, color),
                     centerY,
-                    ((GarraTix.DevSwitchPrmStatusInfo)o.Value).smallImages,
+                    o.Value.smallImages,
                     seriesData.IsEnabled,
                     o.Value.description);
             });

@@ -27,7 +27,7 @@ internal sealed class SeriesStyle //开关的样式和颜色
         // colorTop, e.g. 111..129 for 120. This keeps the whole band inside one sweep of the
         // gradient.
         BackgroundBrush = active ?
-            (Brush)new LinearGradientBrush(
+            new LinearGradientBrush(
                 new Point(0, colorTop - COLOR_HEIGHT - 1),
                 new Point(0, colorTop + COLOR_HEIGHT + 1),
                 mainColor, mainColor.darker(0.5, null))
