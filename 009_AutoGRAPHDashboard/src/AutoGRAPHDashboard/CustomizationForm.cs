@@ -200,8 +200,8 @@ namespace AutoGRAPHDashboard
         var arcScale = circular.Scales.FirstOrDefault();
         if (arcScale != null)
         {
-          spnMajor.Value = (decimal) arcScale.MajorTickCount;
-          spnMinor.Value = (decimal) arcScale.MinorTickCount;
+          spnMajor.Value = arcScale.MajorTickCount;
+          spnMinor.Value = arcScale.MinorTickCount;
         }
         // The image and colour rows stay visible only if the gauge has a label other than the
         // caption label.
@@ -800,7 +800,7 @@ namespace AutoGRAPHDashboard
       // The factor is the old divider over the new one, so it must be read before Devider is
       // overwritten below. For example, going from index 0 to index 2 gives 1/100 = 0.01, and a
       // scale of 0..500 becomes 0..5.
-      float k = (float) decimalTable[gaugeTag.Devider]/(float) decimalTable[cmbDevider.SelectedIndex];
+      float k = decimalTable[gaugeTag.Devider]/(float) decimalTable[cmbDevider.SelectedIndex];
       switch (selectedIGauge)
       {
         case CircularGauge circular:
