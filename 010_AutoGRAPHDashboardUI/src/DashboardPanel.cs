@@ -231,7 +231,7 @@ namespace AutoGRAPHDashboard.UI
 			FillPatternList();
 			if (currentGroupGuid != Guid.Empty)
 			{
-				IAutoGRAPHSettings[] mySettings = ((GarraTix.IZennoDor)shell).GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid, InheritType.HoldableUpTree);
+				IAutoGRAPHSettings[] mySettings = shell.GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid, InheritType.HoldableUpTree);
 				if (mySettings != null && mySettings.Length >= 1 && mySettings[0] is ModIndSettings modIndSettings)
 				{
 					ApplySettings(modIndSettings);
@@ -286,32 +286,32 @@ namespace AutoGRAPHDashboard.UI
 
 		private void OnSaveDashboardClick(object sender, ItemClickEventArgs e)
 		{
-			IAutoGRAPHSettings[] mySettings = ((GarraTix.IZennoDor)shell).GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid, InheritType.None);
+			IAutoGRAPHSettings[] mySettings = shell.GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid, InheritType.None);
 			if (mySettings == null || mySettings.Length < 1 || !(mySettings[0] is ModIndSettings))
 			{
 				mySettings = new IAutoGRAPHSettings[1] { new ModIndSettings() };
 			}
 			ModIndSettings modIndSettings = mySettings[0] as ModIndSettings;
 			CollectSettings(modIndSettings);
-			((GarraTix.IZennoDor)shell).SetMySettings(mySettings, SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid);
+			shell.SetMySettings(mySettings, SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid);
 		}
 
 		private void OnSaveToParentClick(object sender, ItemClickEventArgs e)
 		{
-			GroupOrElementInfo elementNodeInfo = ((GarraTix.IZennoDor)shell).GetElementNodeInfo(ElementType.Group, currentGroupGuid);
+			GroupOrElementInfo elementNodeInfo = shell.GetElementNodeInfo(ElementType.Group, currentGroupGuid);
 			if (elementNodeInfo.Parent == null)
 			{
 				return;
 			}
 			Guid guid = elementNodeInfo.Parent.GUID;
-			IAutoGRAPHSettings[] mySettings = ((GarraTix.IZennoDor)shell).GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, guid, InheritType.None);
+			IAutoGRAPHSettings[] mySettings = shell.GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, guid, InheritType.None);
 			if (mySettings == null || mySettings.Length < 1 || !(mySettings[0] is ModIndSettings))
 			{
 				mySettings = new IAutoGRAPHSettings[1] { new ModIndSettings() };
 			}
 			ModIndSettings modIndSettings = mySettings[0] as ModIndSettings;
 			CollectSettings(modIndSettings);
-			((GarraTix.IZennoDor)shell).SetMySettings(mySettings, SettingsType.ModuleIndependent, ElementType.Group, guid);
+			shell.SetMySettings(mySettings, SettingsType.ModuleIndependent, ElementType.Group, guid);
 			ClearChildSettings(elementNodeInfo.Parent);
 		}
 
@@ -325,14 +325,14 @@ namespace AutoGRAPHDashboard.UI
 			for (int i = 0; i < children.Length; i++)
 			{
 				GroupOrElementInfo child = children[i];
-				((GarraTix.IZennoDor)shell).SetMySettings(null, SettingsType.ModuleIndependent, ElementType.Group, child.GUID);
+				shell.SetMySettings(null, SettingsType.ModuleIndependent, ElementType.Group, child.GUID);
 				ClearChildSettings(child);
 			}
 		}
 
 		private void OnLoadDashboardClick(object sender, ItemClickEventArgs e)
 		{
-			IAutoGRAPHSettings[] mySettings = ((GarraTix.IZennoDor)shell).GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid, InheritType.HoldableUpTree);
+			IAutoGRAPHSettings[] mySettings = shell.GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, currentGroupGuid, InheritType.HoldableUpTree);
 			if (mySettings == null || mySettings.Length < 1)
 			{
 				return;
@@ -535,7 +535,7 @@ namespace AutoGRAPHDashboard.UI
 
 		internal void UpdateGaugeParameters(GaugeControl gaugeControl = null)
 		{
-			GarraTix.UI.ModuleProviders.IViewerProvider viewer = (GarraTix.UI.ModuleProviders.IViewerProvider)((GarraTix.IZennoDor)shell).Viewer;
+			GarraTix.UI.ModuleProviders.IViewerProvider viewer = (GarraTix.UI.ModuleProviders.IViewerProvider)shell.Viewer;
 			Guid groupOrDSGuid = viewer.GetCurrentDSGroupOrDevice(out SourceInfo sInfo);
 			Guid guid = viewer.GetCurrentTSGroupOrDevice();
 			SortedDictionary<string, object> sortedDictionary = null;
@@ -593,13 +593,13 @@ namespace AutoGRAPHDashboard.UI
 		internal void RefreshParameters()
 		{
 			parameterInfos.Clear();
-			GarraTix.UI.ModuleProviders.IViewerProvider viewer = (GarraTix.UI.ModuleProviders.IViewerProvider)((GarraTix.IZennoDor)shell).Viewer;
+			GarraTix.UI.ModuleProviders.IViewerProvider viewer = (GarraTix.UI.ModuleProviders.IViewerProvider)shell.Viewer;
 			Guid dsGuid = viewer.GetCurrentDSGroupOrDevice(out SourceInfo sourceInfo);
 			Guid tsGuid = viewer.GetCurrentTSGroupOrDevice();
 			DevPrmsGroupInfo[] array;
 			if (tsGuid == Guid.Empty || (sourceInfo == null && dsGuid != Guid.Empty))
 			{
-				array = ((GarraTix.IZennoDor)shell).Viewer.GetDevPrmsGroupInfoArray(dsGuid, DevPrmsType.Group, ImagesSize.Small);
+				array = shell.Viewer.GetDevPrmsGroupInfoArray(dsGuid, DevPrmsType.Group, ImagesSize.Small);
 			}
 			else
 			{
@@ -627,7 +627,7 @@ namespace AutoGRAPHDashboard.UI
 			if (currentGroupGuid != guid)
 			{
 				currentGroupGuid = guid;
-				IAutoGRAPHSettings[] mySettings = ((GarraTix.IZennoDor)shell).GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, guid, InheritType.HoldableUpTree);
+				IAutoGRAPHSettings[] mySettings = shell.GetMySettings(SettingsType.ModuleIndependent, ElementType.Group, guid, InheritType.HoldableUpTree);
 				if (mySettings != null && mySettings.Length != 0 && mySettings[0] is ModIndSettings modIndSettings)
 				{
 					ApplySettings(modIndSettings);
