@@ -293,7 +293,7 @@ namespace RennoNo.Module
 				// Float division keeps the fraction before scaling and the cast truncates, e.g.
 				// 1536 of 4096 bytes gives 37. Nothing clamps it, so Received above Expected gives
 				// more than 100.
-				return (int)(((float)Received / (float)Expected) * 100);
+				return (int)((Received / (float)Expected) * 100);
 			}
 		}
 

@@ -164,7 +164,7 @@ namespace RennoNo.Module.Settings
             if (!IsBetween(DefaultPort, MinDefaultPort, MaxDefaultPort))
                 return false;
             // This rejects any PanelViewMode value that is not a defined ViewMode member.
-            if (!Enum.GetValues(typeof(ViewMode)).Cast<ViewMode>().Any(m => (ViewMode)m == PanelViewMode))
+            if (!Enum.GetValues(typeof(ViewMode)).Cast<ViewMode>().Any(m => m == PanelViewMode))
                 return false;
             if (!IsBetween(MinDeviceBlockSize, MinMinDeviceBlockSize))
                 return false;
