@@ -26,7 +26,7 @@ internal class CredentialsRequester : IRequester
   public virtual object Request(object request)
   {
     // The request must be a CredentialsRequest; any other type makes the cast throw.
-    return (object) this.RequestUserCredentials((CredentialsRequest) request);
+    return this.RequestUserCredentials((CredentialsRequest) request);
   }
 
   private CredentialsRequest RequestUserCredentials(CredentialsRequest request)
@@ -35,7 +35,7 @@ internal class CredentialsRequester : IRequester
     IUserCredentials userCredentials = SetupUserForm.EditUserCredentials(this.Shell, this.proxyCreator, request.Server, request.UserCredentials, request.ErrorCode == ServerErrorCode.WrongUserCredentialsError);
     // A null result from the form gives a null answer; otherwise the new credentials are returned
     // with a Success code.
-    return userCredentials == null ? (CredentialsRequest) null : new CredentialsRequest(request.Server, userCredentials, ServerErrorCode.Success);
+    return userCredentials == null ? null : new CredentialsRequest(request.Server, userCredentials, ServerErrorCode.Success);
   }
 }
 
@@ -50,6 +50,6 @@ internal class MultiServerCredentialsRequester : CredentialsRequester
     // The form lets the user pick one of several servers; Item1 is the server and Item2 its
     // credentials.
     var credentials = SetupUserForm.EditUserCredentials(this.Shell, this.proxyCreator, ((MultiServerCredentialsRequest) request).Servers);
-    return credentials == null ? (CredentialsRequest) null : new CredentialsRequest(credentials.Item1, credentials.Item2, ServerErrorCode.Success);
+    return credentials == null ? null : new CredentialsRequest(credentials.Item1, credentials.Item2, ServerErrorCode.Success);
   }
 }

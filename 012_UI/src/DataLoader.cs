@@ -54,7 +54,7 @@ internal class FileLoadingSnapshotStore : SnapshotStoreBase
   public List<IFileLoadingTaskSnapshot> LoadSnapshots()
   {
     string taskFilePath = this.TaskFilePath;
-    List<IFileLoadingTaskSnapshot> fileLoadingTaskSnapshotList = this.encrypter != null ? this.encrypter.ReadEncrypted<List<IFileLoadingTaskSnapshot>>(taskFilePath, true) : (List<IFileLoadingTaskSnapshot>) null;
+    List<IFileLoadingTaskSnapshot> fileLoadingTaskSnapshotList = this.encrypter != null ? this.encrypter.ReadEncrypted<List<IFileLoadingTaskSnapshot>>(taskFilePath, true) : null;
     // The file is deleted after reading even when no serializer is set, so restored snapshots are
     // consumed once and are not loaded again.
     File.Delete(taskFilePath);

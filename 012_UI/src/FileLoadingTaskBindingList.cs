@@ -40,7 +40,7 @@ internal class FileLoadingTaskProviderEventWrapper : IFileLoadingTaskProvider, I
 	/// The cast selects the non-generic IList.Add, because the provider also exposes Add taking
 	/// IFileLoadingTask.
 	/// </summary>
-	public int Add(object value) => ((System.Collections.IList)_provider).Add(value);
+	public int Add(object value) => _provider.Add(value);
 
 	public bool Contains(object value) => _provider.Contains(value);
 

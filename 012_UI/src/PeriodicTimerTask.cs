@@ -93,7 +93,7 @@ internal abstract class PeriodicTimerTask : PeriodicTaskBase
       // Example: 90 s left polls in 60 s, 30 s left polls in 5 s.
       bool longDelay = delay > TimeSpan.FromMilliseconds(LongPollInterval);
       int interval = longDelay ? LongPollInterval : ShortPollInterval;
-      this.timer.Interval = (double) interval;
+      this.timer.Interval = interval;
       this.timer.Start();
     }
   }

@@ -118,7 +118,7 @@ internal class ServerUsersCollection : ServerEntry, IServerWithUsers, IServer, I
 			// A BindingList raises ListChanged on the thread that changes it, so a clear from a
 			// worker thread is run on the UI thread instead. Clear passes null and always clears
 			// on the calling thread.
-			synchronizingObject.Invoke((Delegate)new Action(ClearItems), null);
+			synchronizingObject.Invoke(new Action(ClearItems), null);
 		}
 		else
 		{

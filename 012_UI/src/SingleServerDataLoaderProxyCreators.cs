@@ -25,7 +25,7 @@ internal class NullProxyDataLoaderCreator : IProxyDataLoaderCreator
     ProxyTarget proxyTarget)
   {
     // Used where no server connection should be built; callers must handle a null loader.
-    return (IDataLoader) null;
+    return null;
   }
 }
 
@@ -72,7 +72,7 @@ internal class ProxyAwareDataLoaderCreator : IProxyDataLoaderCreator
     IProxyProvider proxyProvider = this.ProxyProvider;
     // With no provider set, the loader connects directly and proxyTarget is ignored.
     if (proxyProvider != null)
-      proxyProvider.AttachProxyTo((IProxyable) dataLoader, proxyTarget);
+      proxyProvider.AttachProxyTo(dataLoader, proxyTarget);
     return dataLoader;
   }
 }

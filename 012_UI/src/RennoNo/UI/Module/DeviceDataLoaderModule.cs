@@ -235,7 +235,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		_serverDeviceProvider.SetServerSettingsProvider(_serverSettingsProvider);
 		GroupOrElementInfo[] elementNodes = shellProvider.GetElementNodes(GarraTix.ElementType.Device, default(System.Guid), true);
 		_noDeviceNodes = !elementNodes.Any();
-		((ISettingsEventNotifier)(GarraTix.UI.IZennoDor)shellProvider).SettingsApplied += OnSettingsApplied;
+		((GarraTix.UI.IZennoDor)shellProvider).SettingsApplied += OnSettingsApplied;
 	}
 
 	public void ServerLog(GarraTix.UI.IZennoDor shellProvider, GarraTix.ServerLog serverLog, GarraTix.HostSetting hostSetting, System.Guid senderGuid)
@@ -885,7 +885,7 @@ public partial class DeviceDataLoaderModule : RennoNo.Module.DeviceDataLoaderMod
 		{
 			_loginButton = new GarraTix.AGBarButton(str_LoginButtonCaption, Resources.Login, new System.Drawing.Size(16, 16), true, true, false);
 			_loginButton.ItemClick += OnLogin;
-			_userMenu = new GarraTix.AGBarMenu(str_UserManagementCaption, Resources.Users, new System.Drawing.Size(32, 32), (GarraTix.AGBarItem[])null, true, true, false);
+			_userMenu = new GarraTix.AGBarMenu(str_UserManagementCaption, Resources.Users, new System.Drawing.Size(32, 32), null, true, true, false);
 			UpdateUserMenu();
 		}
 		if (_downloadTachoButton == null)

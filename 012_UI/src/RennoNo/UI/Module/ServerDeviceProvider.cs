@@ -196,7 +196,7 @@ public partial class ServerDeviceProvider : IDisposable
 
 	private void InvalidateShellDevices()
 	{
-		ShellProvider.InvokeMethod((System.Action)ShowCommonShellFilteredDevices);
+		ShellProvider.InvokeMethod(ShowCommonShellFilteredDevices);
 	}
 
 	public IDeviceAccessInfo GetDevAccessInfo(GarraTix.IZennoDor shellProvider)
@@ -1012,7 +1012,7 @@ public partial class ServerDeviceProvider : IDisposable
 		HostSetting setting = GetDeviceServerHostSetting(serverKit);
 		if (setting != null)
 		{
-			ShellProvider.InvokeMethod((System.Action)(() => ShellProvider.ServerLog(ServerLog.ServerUpdate, setting)));
+			ShellProvider.InvokeMethod(() => ShellProvider.ServerLog(ServerLog.ServerUpdate, setting));
 		}
 	}
 

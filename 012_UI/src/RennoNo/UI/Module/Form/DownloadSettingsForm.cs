@@ -206,7 +206,7 @@ namespace RennoNo.UI.Module.Form
             return;
         }
 
-        private void InitializeSelectedDevicesListBox() => selectedDevicesListBox.DataSource = (object) this.selectedDevices;
+        private void InitializeSelectedDevicesListBox() => selectedDevicesListBox.DataSource = selectedDevices;
 
         private void DownloadParamForm_Load(object sender, EventArgs e)
         {

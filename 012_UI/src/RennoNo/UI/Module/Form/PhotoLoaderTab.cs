@@ -63,7 +63,7 @@ public partial class PhotoLoaderTab : System.Windows.Forms.UserControl, IPhotoLo
         {
             // A null value or the same shell is ignored. A shell that does not implement the UI
             // shell interface is stored as null.
-            if (value == null || (object?)shell == value)
+            if (value == null || shell == value)
             {
                 return;
             }

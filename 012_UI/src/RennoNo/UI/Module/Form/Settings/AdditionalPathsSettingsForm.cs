@@ -149,7 +149,7 @@ namespace RennoNo.UI.Module.Form.Settings
             // exit if not correct object
             if (cBoxPortOpsSettings == null) return;
 
-            cBoxPortOpsSettings.LogPath = ((IZennoDor)e.ShellProvider).GetRelativeFileName(this.userDataFolder, LogPath.Text, true);
+            cBoxPortOpsSettings.LogPath = e.ShellProvider.GetRelativeFileName(this.userDataFolder, LogPath.Text, true);
         }
 
         private void ModuleControl_GetControlSettings(object sender, ControlSettingsEventArgs e)

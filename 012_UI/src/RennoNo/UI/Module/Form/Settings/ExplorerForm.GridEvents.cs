@@ -324,7 +324,7 @@ namespace RennoNo.UI.Module.Form.Settings
             }
             // Remaining columns compare raw cell values; Handled is set only for a nonzero result,
             // so equal values fall back to the grid's default ordering.
-            se.Result = Comparer.Default.Compare((object)se.Value1, (object)se.Value2);
+            se.Result = Comparer.Default.Compare(se.Value1, se.Value2);
             se.Handled = se.Result != 0;
         }
 

@@ -177,7 +177,7 @@ namespace RennoNo.UI.Module.Form.Settings
                             state = -1;
                             // Selected row handles are read only here on the first MoveNext, so a
                             // selection change after that point is not seen by this enumeration.
-                            enumerator = Enumerable.Select<int, ExplorerItem2>((IEnumerable<int>)owner.SelectedRowHandles, new Func<int, ExplorerItem2>(owner.GetRowAt)).GetEnumerator();
+                            enumerator = Enumerable.Select<int, ExplorerItem2>(owner.SelectedRowHandles, new Func<int, ExplorerItem2>(owner.GetRowAt)).GetEnumerator();
                             // State -3 means the inner enumerator is open and must be disposed if
                             // enumeration stops early or throws.
                             state = -3;

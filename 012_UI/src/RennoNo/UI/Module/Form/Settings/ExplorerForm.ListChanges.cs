@@ -28,7 +28,7 @@ namespace RennoNo.UI.Module.Form.Settings
             {
                 try
                 {
-                    Invoke((Action)(() => HandleListChanged(sender, e)));
+                    Invoke(() => HandleListChanged(sender, e));
                 }
                 catch (InvalidOperationException)
                 {
