@@ -25,10 +25,10 @@ namespace AutoGRAPHFieldsProcessing
 			int num2 = this.Height / 10;
 			return new AreaPoint[]
 			{
-				new AreaPoint((double)(num - 50), (double)num2 * 9.8),
-				new AreaPoint((double)(num - 50), (double)this.Height / 5.0 * 3.0),
-				new AreaPoint((double)(num + 50), (double)this.Height / 5.0 * 2.0),
-				new AreaPoint((double)(num + 50), (double)num2 * 0.2)
+				new AreaPoint(num - 50, num2 * 9.8),
+				new AreaPoint(num - 50, Height / 5.0 * 3.0),
+				new AreaPoint(num + 50, Height / 5.0 * 2.0),
+				new AreaPoint(num + 50, num2 * 0.2)
 			};
 		}
 
