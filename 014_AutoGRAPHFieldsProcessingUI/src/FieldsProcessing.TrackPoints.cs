@@ -175,7 +175,7 @@ namespace AutoGRAPHFieldsProcessing.UI
             for (int i = 0; i < units.Count; i++, flag <<= 1)
             {
                 UnitHelper unit = units[i];
-                if (((Unit)unit).Width.Equals(0d)) continue;
+                if (unit.Width.Equals(0d)) continue;
                 bool active = (impN[0] & flag) != 0;
                 // On a straight continuation the previous end edge becomes the new start edge with
                 // its two points swapped. On a reversal they keep their order.

@@ -37,7 +37,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                     if (modIndSettingsObject != null)
                         mis = (ModIndSettings)((IAutoGRAPHSettings[])modIndSettingsObject)[0];
 
-                    fpp = new FieldsProcessingPanel((GarraTix.IZennoDor)baseShellProvider, mis);
+                    fpp = new FieldsProcessingPanel(baseShellProvider, mis);
                     return new ModuleControl[]
                     {
                         fpp,

@@ -578,10 +578,10 @@ namespace AutoGRAPHFieldsProcessing.UI
             // The nullable form keeps an empty date editor as null in the settings instead of
             // throwing on unboxing.
             settings.DateTimeFrom = this.bde_peDateFrom.EditValue == null
-                ? (DateTime?)null
+                ? null
                 : (DateTime)this.bde_peDateFrom.EditValue;
             settings.DateTimeTo = this.bde_peDateTo.EditValue == null
-                ? (DateTime?)null
+                ? null
                 : (DateTime)this.bde_peDateTo.EditValue;
             // These unboxing casts need non-null values. PanelLoad fills in defaults, so after
             // load they are always set.
@@ -1716,7 +1716,7 @@ namespace AutoGRAPHFieldsProcessing.UI
             this.deviceSelector.Size = new Size(323, 287);
             this.deviceSelector.TabIndex = 14;
             this.deviceSelector.ViewOptions.InaccessibleDevices = true;
-            ((GFSCViewOptions)this.deviceSelector.ViewOptions).Number = true;
+            deviceSelector.ViewOptions.Number = true;
             this.deviceSelector.ViewOptions.SerialNo = true;
             //
             // cmdCancel
