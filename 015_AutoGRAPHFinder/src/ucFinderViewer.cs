@@ -346,7 +346,7 @@ namespace AutoGRAPHFinder
                                                     // example, with 4 devices, device index 2 at 50%
                                                     // gives 2*100/4 + 50/4 = 50 + 12 = 62. Integer
                                                     // division truncates both terms.
-                                                    var totalProgress = (int)(deviceIndex * 100 / args.Devices.Length + statusProgress / args.Devices.Length);
+                                                    var totalProgress = deviceIndex * 100 / args.Devices.Length + statusProgress / args.Devices.Length;
                                                     backgroundWorkerLocal.ReportProgress(totalProgress);
                                                 };
 
