@@ -85,7 +85,7 @@ namespace AutoGRAPHKPI
             // labelCaption
             // 
             this.labelCaption.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.labelCaption.Appearance.Font = new System.Drawing.Font("Tahoma", 27.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)204);
+            this.labelCaption.Appearance.Font = new System.Drawing.Font("Tahoma", 27.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
             this.labelCaption.AutoSizeMode = LabelAutoSizeMode.None;
             this.labelCaption.Location = new System.Drawing.Point(73, 3);
             this.labelCaption.Name = "labelCaption";

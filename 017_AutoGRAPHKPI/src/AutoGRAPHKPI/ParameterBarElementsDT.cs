@@ -192,7 +192,7 @@ namespace AutoGRAPHKPI
 			this.chartControl.SeriesSerializable = new DevExpress.XtraCharts.Series[0];
 			this.chartControl.Size = new System.Drawing.Size(548, 458);
 			this.chartControl.TabIndex = 1;
-			chartTitle.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+			chartTitle.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
 			chartTitle.Indent = 0;
 			this.chartControl.Titles.AddRange(new DevExpress.XtraCharts.ChartTitle[] {
             chartTitle});
