@@ -44,9 +44,9 @@ internal partial class CarSettings : MapOverlayBase {
                     // Invariant culture keeps a dot as the decimal separator, so the comma can
                     // split pairs. Points (55.1, 37.2) and (55.3, 37.4) give "55.1, 37.2, 55.3,
                     // 37.4".
-                    txt += String.Format(CultureInfo.InvariantCulture, "{0}, {1}", (object) point.Lat, (object) point.Lng);
+                    txt += String.Format(CultureInfo.InvariantCulture, "{0}, {1}", point.Lat, point.Lng);
                 }
-                line = String.Format("Polygon,\"{0}\",\"{1}\"", (object) polygon.Name, (object) txt);
+                line = String.Format("Polygon,\"{0}\",\"{1}\"", polygon.Name, txt);
             } else {
                 KMLPolyline polyline = item as KMLPolyline;
                 KMLPoint placemark = item as KMLPoint;
@@ -55,11 +55,11 @@ internal partial class CarSettings : MapOverlayBase {
                     for (int num2 = 0; num2 < polyline.Points.Count; num2++) {
                         KMLSinglePoint point2 = polyline.Points[num2];
                         if (num2 > 0) txt2 += ", ";
-                        txt2 += String.Format(CultureInfo.InvariantCulture, "{0}, {1}", (object) point2.Lat, (object) point2.Lng);
+                        txt2 += String.Format(CultureInfo.InvariantCulture, "{0}, {1}", point2.Lat, point2.Lng);
                     }
-                    line = String.Format("Polyline,\"{0}\",\"{1}\"", (object) polyline.Name, (object) txt2);
+                    line = String.Format("Polyline,\"{0}\",\"{1}\"", polyline.Name, txt2);
                 } else if (placemark != null) {
-                    line = String.Format(CultureInfo.InvariantCulture, "Point,\"{0}\",\"{1}, {2}\"", (object) placemark.Name, (object) placemark.Lat, (object) placemark.Lng);
+                    line = String.Format(CultureInfo.InvariantCulture, "Point,\"{0}\",\"{1}, {2}\"", placemark.Name, placemark.Lat, placemark.Lng);
                 }
             }
             // Items that are not a polygon, polyline or point leave the line empty and are
@@ -79,7 +79,7 @@ internal partial class CarSettings : MapOverlayBase {
     /// </summary>
     bool ApplyFile(KML.KMLFile file, FlowKeyProvider[] shapes) {
         if ((file != null) && (shapes != null)) {
-            int i = shapes.Length, j = ((KML.KMLFolder) file).Items.Count;
+            int i = shapes.Length, j = file.Items.Count;
             if (i <= j) {
                 layers = shapes;
                 kmlFile = file;
@@ -105,10 +105,10 @@ internal partial class CarSettings : MapOverlayBase {
     ExportRequest LoadDocument(string path, bool ignoreStyles) {
         try {
             KML.KMLFile file = new KML.KMLFile(path, 30);
-            ((KML.KMLBaseObject) file).ID = Guid.NewGuid();
+            file.ID = Guid.NewGuid();
             // Coordinate objects are dropped, so shape indices follow this filtered array rather
             // than the file's item list.
-            KML.KMLGeoObject[] geoObjects = ((KML.KMLFolder) file).Items.OfType<KML.KMLGeoObject>().Where(i => !(i is KML.KMLCoordinatesObject)).ToArray();
+            KML.KMLGeoObject[] geoObjects = file.Items.OfType<KML.KMLGeoObject>().Where(i => !(i is KML.KMLCoordinatesObject)).ToArray();
             FlowKeyProvider[] shapes = new FlowKeyProvider[geoObjects.Length];
             for (int index = 0; (index >= 0) && (index < shapes.Length); index++) {
                 KML.KMLGeoObject geoObject = geoObjects[index];
@@ -118,41 +118,41 @@ internal partial class CarSettings : MapOverlayBase {
                     try {
                         // The style is taken from the file itself, so filling in a missing fill or
                         // line changes it for every object that shares that StyleID.
-                        if (!(String.IsNullOrEmpty(((KML.KMLGeoObject) polygon).StyleID) || ignoreStyles)) style = file[((KML.KMLGeoObject) polygon).StyleID];
+                        if (!(String.IsNullOrEmpty(polygon.StyleID) || ignoreStyles)) style = file[polygon.StyleID];
                         if (style != null) {
-                            if (((object) style.Fill == null)) {
+                            if ((style.Fill == null)) {
                                 style.Fill = new KMLStylePolygon();
-                                ((KML.KMLStyleLabel) style.Fill).Color = Color.FromArgb(128, 255, 0, 0);
+                                style.Fill.Color = Color.FromArgb(128, 255, 0, 0);
                             }
-                            if (((object) style.Line == null)) {
+                            if ((style.Line == null)) {
                                 style.Line = new KMLStyleLine();
-                                ((KML.KMLStyleLabel) style.Line).Color = Color.Green;
+                                style.Line.Color = Color.Green;
                                 style.Line.Width = 1.0;
                             }
                         }
                     } catch (Exception ex) { style = null; Trace.WriteLine("w.w:ahu - " + ex.Message); }
-                    shapes[index] = FlowKeyProvider.CreateFor((KML.KMLGeoObject) polygon, style, (ItemIndex) null);
+                    shapes[index] = FlowKeyProvider.CreateFor(polygon, style, null);
                     continue;
                 } else if ((geoObject is KML.KMLPoint)) {
                     KML.KMLPoint point = geoObject as KML.KMLPoint;
                     KML.KMLStyle pointStyle = null;
                     try {
-                        if (!(String.IsNullOrEmpty(((KML.KMLGeoObject) point).StyleID) || ignoreStyles)) pointStyle = file[((KML.KMLGeoObject) point).StyleID];
+                        if (!(String.IsNullOrEmpty(point.StyleID) || ignoreStyles)) pointStyle = file[point.StyleID];
                         if (pointStyle != null) {
-                            if (((object) pointStyle.Fill == null)) {
+                            if ((pointStyle.Fill == null)) {
                                 pointStyle.Fill = new KMLStylePolygon();
-                                ((KML.KMLStyleLabel) pointStyle.Fill).Color = Color.Red;
+                                pointStyle.Fill.Color = Color.Red;
                             }
-                            if (((object) pointStyle.Line == null)) {
+                            if ((pointStyle.Line == null)) {
                                 pointStyle.Line = new KMLStyleLine();
-                                ((KML.KMLStyleLabel) pointStyle.Line).Color = Color.Red;
+                                pointStyle.Line.Color = Color.Red;
                                 pointStyle.Line.Width = 1.0;
                             }
                         }
                     } catch (Exception ex2) { pointStyle = null; Trace.WriteLine("w.w:ahu - " + ex2.Message); }
-                    shapes[index] = FlowKeyProvider.CreateFor((KML.KMLGeoObject) point, pointStyle, (ItemIndex) null);
+                    shapes[index] = FlowKeyProvider.CreateFor(point, pointStyle, null);
                 } else {
-                    shapes[index] = FlowKeyProvider.CreateFor(geoObject, null, (ItemIndex) null);
+                    shapes[index] = FlowKeyProvider.CreateFor(geoObject, null, null);
                 }
             }
             return new ExportRequest(shapes, file);

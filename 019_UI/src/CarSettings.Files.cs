@@ -22,7 +22,7 @@ internal partial class CarSettings : MapOverlayBase
     {
         if (kmlFile is { } s)
         {
-            if (((KMLFolder)s).Items is { } s2)
+            if (s.Items is { } s2)
             {
                 for (int i = 0; i < s2.Count; i++)
                 {
@@ -47,7 +47,7 @@ internal partial class CarSettings : MapOverlayBase
     {
         if (kmlFile is { } s)
         {
-            if (((KMLFolder)s).Items is { } s2)
+            if (s.Items is { } s2)
             {
                 for (int i = 0; i < s2.Count; i++)
                 {
@@ -188,7 +188,7 @@ internal partial class CarSettings : MapOverlayBase
         if (kmlFile is { } s)
         {
             // An empty export writes nothing, so any existing file is left as it was.
-            if (ExportDescriptions(((KMLFolder)s).Items) is { } s3 && s3.Length > 0)
+            if (ExportDescriptions(s.Items) is { } s3 && s3.Length > 0)
             {
                 try
                 {
@@ -212,7 +212,7 @@ internal partial class CarSettings : MapOverlayBase
     {
         if (kmlFile is { } s)
         {
-            if (SerializeKmlObjects(((KMLFolder)s).Items) is { } s3)
+            if (SerializeKmlObjects(s.Items) is { } s3)
             {
                 // An empty result is closed without touching the target file.
                 if (s3.Length <= 0)
@@ -243,7 +243,7 @@ internal partial class CarSettings : MapOverlayBase
         {
             try
             {
-                if (((KMLFolder)kmlFile).Items != null && ((KMLFolder)kmlFile).Items.Count > 0)
+                if (kmlFile.Items != null && kmlFile.Items.Count > 0)
                 {
                     // Runs only when there are items. It changes the loaded file's styles before
                     // serialising.

@@ -276,7 +276,7 @@ partial class CarSettings : MapOverlayBase {
                     Guid id = pelrimex[position];
                     // The geo object's own ID is tried first; image pelrimex are searched only when it
                     // does not match.
-                    found = id == ((KMLGeoObject)provider.geoObject).ID;
+                    found = id == provider.geoObject.ID;
 
                     if (!found) {
                         Guid[] imagePelrimex = provider.imagePelrimex;

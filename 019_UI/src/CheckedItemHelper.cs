@@ -687,7 +687,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
             // param2 is dereferenced, so a worker is required. The graph is built at level 0;
             // param1 true selects TimeByRoute and false selects PathByRoute.
             settingsVectorMaps.ExternalAbortDelegate = new AbortDelegate(param2.PollProgress);
-            return (Object)vectorMap.CreateGraphFromMap(settingsVectorMaps, param1 ? GetRoutingMode.TimeByRoute : GetRoutingMode.PathByRoute);
+            return vectorMap.CreateGraphFromMap(settingsVectorMaps, param1 ? GetRoutingMode.TimeByRoute : GetRoutingMode.PathByRoute);
         }
         return null;
     }
@@ -712,7 +712,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
     {
         IVectorMap vectorMap = param0 as IVectorMap;
         // Returns false without a call when the map already has the requested projection.
-        if ((object)vectorMap != null && vectorMap.TypeFormatProjection != param1)
+        if (vectorMap != null && vectorMap.TypeFormatProjection != param1)
             return vectorMap.ChangeProjection(param1);
         return false;
     }
@@ -720,7 +720,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
     internal static Boolean TryChangePriority(Object param0)
     {
         IVectorMap vectorMap = param0 as IVectorMap;
-        return (object)vectorMap != null && vectorMap.ChangePriority();
+        return vectorMap != null && vectorMap.ChangePriority();
     }
 
     /// <summary>
@@ -1105,7 +1105,7 @@ internal sealed partial class CheckedItemHelper : MapControl2
     {
         // Copies zoom, scale and 3D mode, and shares the same map object. lastZoom, lastMode3D and
         // the selection state start at their defaults.
-        return new CheckedItemHelper((MapControl2)this)
+        return new CheckedItemHelper(this)
         {
             meterPerCentimeter = meterPerCentimeter,
             zoom = zoom,

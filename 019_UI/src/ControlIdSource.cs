@@ -1081,14 +1081,14 @@ internal class ControlIdSource : FlowKeyProvider
                 {
                     if (style.Fill != null)
                     {
-                        Color c = ((KMLStyleLabel)style.Fill).Color;
+                        Color c = style.Fill.Color;
                         // Packed as B<<16 | G<<8 | R. R=0x12, G=0x34, B=0x56 gives 0x563412.
                         fillColor = c.B << 0x10 | c.G << 0x08 | c.R;
                     }
                     if (style.Line != null)
                     {
                         lineWidth = (int)style.Line.Width;
-                        Color c = ((KMLStyleLabel)style.Line).Color;
+                        Color c = style.Line.Color;
                         lineColor = c.B << 0x10 | c.G << 0x08 | c.R;
                     }
                 }

@@ -54,7 +54,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		AddToFolder(shell, file, geoObject);
 		// Replaces the placeholder entry that TryApplyStyle appended at this index with one built
 		// from the finished object.
-		history[ idx ] = FlowKeyProvider.CreateFor(geoObject, style, (ItemIndex)null);
+		history[ idx ] = FlowKeyProvider.CreateFor(geoObject, style, null);
 		PushEdit(edits, SelectedItems[ 0 ]);
 		return true;
 	}
@@ -208,7 +208,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		var viewer = (IViewerProvider)shell.Viewer;
 		viewer.SetCurrentGSGroupOrGeoFence(geoObject.ID);
 
-		ViewProperties properties = viewer.GetGroupOrElementProps(ElementType.GeoFence,geoObject.ID,(OnlineInfo)null);
+		ViewProperties properties = viewer.GetGroupOrElementProps(ElementType.GeoFence,geoObject.ID,null);
 		if (properties != null)
 			snapshot.Images = MapOverlayBase.ToUiImageProperties(properties.images);
 	}
@@ -250,7 +250,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 			{
 				var geoObject = geoObjects [ idx ];
 				var snapshot = geoObject.Tag as PointSnapshot;
-				var properties = viewer.GetGroupOrElementProps(ElementType.GeoFence,geoObject.ID,(OnlineInfo)null);
+				var properties = viewer.GetGroupOrElementProps(ElementType.GeoFence,geoObject.ID,null);
 				if (properties != null)
 				{
 					snapshot.Images = MapOverlayBase.ToUiImageProperties(properties.images);
@@ -286,7 +286,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		AddToFolder(shell,file,geoObject);
 
 		var newItems = new List<FlowKeyProvider>(history);
-		newItems.Add(FlowKeyProvider.CreateFor(geoObject,appliedStyle,(ItemIndex)null));
+		newItems.Add(FlowKeyProvider.CreateFor(geoObject,appliedStyle,null));
 
 		// A null edit stack means the change is applied without undo history.
 		if (edits != null)
@@ -327,7 +327,7 @@ internal class GeometryEditMode : KmlSelectionEditor
 		for (int idx = 0; idx < records.Length; idx++)
 		{
 			var record = records[ idx ];
-			newItems.Add(FlowKeyProvider.CreateFor(record.GeoObject,record.Style,(ItemIndex)null));
+			newItems.Add(FlowKeyProvider.CreateFor(record.GeoObject,record.Style,null));
 			if (edits != null)
 				PushEdit(edits,record);
 		}

@@ -464,7 +464,7 @@ internal class KmlFeatureEditor : KmlSelectionEditor {
 			if (point == null)
 				continue;
 
-			List<KMLSinglePoint> points = Mathematics.ConvertPointToPolygone(point.Lat, point.Lng, (double)point.Radius, segments);
+			List<KMLSinglePoint> points = Mathematics.ConvertPointToPolygone(point.Lat, point.Lng, point.Radius, segments);
 			if (points == null)
 				continue;
 

@@ -668,7 +668,7 @@ internal sealed partial class PanTool : MapOverlayBase
             return false;
         try
         {
-            IDataViewerFormatters formatters = ((IZennoDor)AppShell).GetFormatters();
+            IDataViewerFormatters formatters = AppShell.GetFormatters();
             string[] lines = new string[points.Length + 6];
             lines[0] = StringTable.Lookup(16480);
             lines[1] = StringTable.Lookup(16436);
@@ -1099,7 +1099,7 @@ internal sealed partial class PanTool : MapOverlayBase
                 TrackPoint previous = points[i - 1];
                 // The reported location is the end of the segment's on-screen part nearest the
                 // click, so it lies inside the view.
-                PointF[] trimmed = JallaDex.Mathematics.TrimmingSegmentBoundaries((long)left, (long)top, (long)right, (long)bottom, previousX, previousY, currentX, currentY);
+                PointF[] trimmed = JallaDex.Mathematics.TrimmingSegmentBoundaries(left, top, right, bottom, previousX, previousY, currentX, currentY);
                 TrackPoint nearest;
                 PointF location;
                 if (previousDx * previousDx + previousDy * previousDy < currentDx * currentDx + currentDy * currentDy)
@@ -1171,7 +1171,7 @@ internal sealed partial class PanTool : MapOverlayBase
             int iconBottom = iconTop + 16;
             if (!(iconLeft < x) || !(x < iconRight) || !(iconTop < y) || !(y < iconBottom))
                 continue;
-            return new CodeHelper(new CarPhotoLink(car, photo), new PointF((float)screenX, (float)screenY), HitKind.Photo);
+            return new CodeHelper(new CarPhotoLink(car, photo), new PointF(screenX, screenY), HitKind.Photo);
         }
         return null;
     }

@@ -736,12 +736,12 @@ internal class PolylineShape : FlowKeyProvider
 
     internal static bool ExportPolylineToFile(string path, KMLPolyline polyline, KMLStyle style)
     {
-        if (polyline == null || ((KMLMultipointObject)polyline).Points == null || ((KMLMultipointObject)polyline).Points.Count <= 1)
+        if (polyline == null || polyline.Points == null || polyline.Points.Count <= 1)
             return false;
 
         try
         {
-            List<KMLSinglePoint> points = ((KMLMultipointObject)polyline).Points;
+            List<KMLSinglePoint> points = polyline.Points;
 
             // Six header lines come before one line per vertex: four fixed lines, a style line,
             // then the vertex count.
@@ -762,7 +762,7 @@ internal class PolylineShape : FlowKeyProvider
             if (style != null && style.Line != null)
             {
                 width = (int)style.Line.Width;
-                Color abgr = ((KMLStyleLabel)style.Line).Color;
+                Color abgr = style.Line.Color;
                 // The colour is packed as B<<16 | G<<8 | R. For R=255, G=0, B=0 this gives 255.
                 color = (abgr.B << 16) + (abgr.G << 8) + (abgr.R);
             }
@@ -813,6 +813,6 @@ internal class PolylineShape : FlowKeyProvider
     {
         // A polyline counts as multipoint only with at least two points, the same minimum that
         // export and hit testing require.
-        return geoObject is KMLPolyline polyline && ((KMLMultipointObject)polyline).Points.Count > 1;
+        return geoObject is KMLPolyline polyline && polyline.Points.Count > 1;
     }
 }

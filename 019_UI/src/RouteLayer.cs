@@ -187,13 +187,13 @@ internal partial class RouteLayer : MapOverlayBase
         // In Directions mode a left press is ignored while mapControl.IsBusy() returns false.
         if (this.RouteMode == RouteMode.Directions && !mapControl.IsBusy())
           return flag;
-        this.selectedWaypoint = this.FindWaypoint((double) e.X, (double) e.Y, mapControl, mapControl.GetOverlay());
+        this.selectedWaypoint = this.FindWaypoint(e.X, e.Y, mapControl, mapControl.GetOverlay());
         this.dragging = true;
         return flag;
       }
       if (e.Button == MouseButtons.Right)
       {
-        this.selectedWaypoint = this.FindWaypoint((double) e.X, (double) e.Y, mapControl, mapControl.GetOverlay());
+        this.selectedWaypoint = this.FindWaypoint(e.X, e.Y, mapControl, mapControl.GetOverlay());
         this.dragStarted = true;
       }
     }
@@ -381,8 +381,8 @@ internal partial class RouteLayer : MapOverlayBase
       return null;
     KMLPolyline kmlPolyline = new KMLPolyline();
     kmlPolyline.Exterior = index;
-    ((KMLBaseObject) kmlPolyline).Name = string.Empty;
-    ((KMLMultipointObject) kmlPolyline).Points = new List<KMLSinglePoint>();
+    kmlPolyline.Name = string.Empty;
+    kmlPolyline.Points = new List<KMLSinglePoint>();
     for (int index1 = 0; index1 < this.routePolys.Length; ++index1)
     {
       RouteSegment routeSegment = this.routePolys[index1];
@@ -393,20 +393,20 @@ internal partial class RouteLayer : MapOverlayBase
         for (int index2 = 0; index2 < collection.Length; ++index2)
         {
           RoutingPointDouble vertex = vertices[index2];
-          collection[index2] = new KMLSinglePoint(((PointDouble) vertex).Latitude, ((PointDouble) vertex).Longitude, 0.0);
+          collection[index2] = new KMLSinglePoint(vertex.Latitude, vertex.Longitude, 0.0);
         }
-        ((KMLMultipointObject) kmlPolyline).Points.AddRange(collection);
+        kmlPolyline.Points.AddRange(collection);
       }
     }
     // A polyline needs at least two points, so anything less returns null.
-    if (((KMLMultipointObject) kmlPolyline).Points.Count <= 1)
+    if (kmlPolyline.Points.Count <= 1)
       return null;
     return kmlPolyline;
   }
 
   internal override KMLStyle GetDefaultStyle()
   {
-    return new KMLStyle(Color.FromArgb(128, Color.Red), Color.Green, (double) this.routeWidth);
+    return new KMLStyle(Color.FromArgb(128, Color.Red), Color.Green, routeWidth);
   }
 
   internal override object GetTag()
@@ -667,8 +667,8 @@ internal partial class RouteLayer : MapOverlayBase
       routeType = GRType.LocalAGIS;
     try
     {
-      GRResult grResult = GRFactory.Route(new Func<WebClient>(this.CreateWebClient), routeType, (string) null, pointArray);
-      pointArray = grResult.Segments == null ? (PNT[]) null : grResult.Segments.SelectMany<GRResultSegment, PNT>(e => e.Steps.SelectMany<GRResultStep, PNT>(a => a.Points)).ToArray<PNT>();
+      GRResult grResult = GRFactory.Route(new Func<WebClient>(this.CreateWebClient), routeType, null, pointArray);
+      pointArray = grResult.Segments == null ? null : grResult.Segments.SelectMany<GRResultSegment, PNT>(e => e.Steps.SelectMany<GRResultStep, PNT>(a => a.Points)).ToArray<PNT>();
       // An empty result counts as an error only when the engine gave a message. Otherwise it just
       // yields no route.
       if (pointArray == null && !string.IsNullOrEmpty(grResult.ErrorMessage))
@@ -853,7 +853,7 @@ internal partial class RouteLayer : MapOverlayBase
     }
     catch (Exception ex)
     {
-      webClient = (WebClient) null;
+      webClient = null;
       System.Diagnostics.Trace.WriteLine(StringTable.Lookup(16617) + ex.Message);
     }
     // If the proxy setup fails or returns null, a default WebClient without proxy settings is

@@ -23,7 +23,7 @@ public partial class FCommonSettings : DevExpress.XtraEditors.XtraForm {
 
 
 	private void FCommonSettings_Load ( object sender, System.EventArgs e ) {
-		settings = ((GarraTix.IZennoDor)ZennoDor).GetMySettings( GarraTix.SettingsType.Common, GarraTix.ElementType.AtGRAPH, System.Guid.Empty, GarraTix.InheritType.AtGRAPH );
+		settings = ZennoDor.GetMySettings( GarraTix.SettingsType.Common, GarraTix.ElementType.AtGRAPH, System.Guid.Empty, GarraTix.InheritType.AtGRAPH );
 		GarraTix.Classes.SecurityLevel vecMapsLevel = default( GarraTix.Classes.SecurityLevel );
 		GarraTix.Classes.SecurityLevel routingLevel = default( GarraTix.Classes.SecurityLevel );
 		GarraTix.Classes.SecurityLevel internetMapsLevel = default( GarraTix.Classes.SecurityLevel );
@@ -89,7 +89,7 @@ public partial class FCommonSettings : DevExpress.XtraEditors.XtraForm {
 		routingKeysSettings.SetSettings( ZennoDor, commonSettings, GarraTix.ElementType.AtGRAPH, System.Guid.Empty );
 
 		settings[ 0 ] = commonSettings;
-		((GarraTix.IZennoDor)ZennoDor).SetMySettings( settings, GarraTix.SettingsType.Common, GarraTix.ElementType.AtGRAPH, System.Guid.Empty );
+		ZennoDor.SetMySettings( settings, GarraTix.SettingsType.Common, GarraTix.ElementType.AtGRAPH, System.Guid.Empty );
 		return;
 	}
 

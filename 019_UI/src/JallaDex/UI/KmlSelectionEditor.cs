@@ -100,7 +100,7 @@ namespace JallaDex.UI
 			for (int index = 0; index < SelectedItems.Count; index++)
 			{
 				EditRecord record = SelectedItems[index];
-				MoveSelectedPoints(mapControl, context, record.GeoObject, (double)dx, (double)dy);
+				MoveSelectedPoints(mapControl, context, record.GeoObject, dx, dy);
 				elements[record.ElementIndex] = FlowKeyProvider.CreateFor(record.GeoObject, record.Style, itemIndex);
 			}
 		}
@@ -135,7 +135,7 @@ namespace JallaDex.UI
 				mapControl.DrawLabel(position.Longitude, position.Latitude, position, context);
 				// The centre is written only when the whole circle of the current radius is still
 				// valid at the new place.
-				if (!CirclePlacemark.IsValidCircle(position.Latitude, position.Longitude, (double)point.Radius))
+				if (!CirclePlacemark.IsValidCircle(position.Latitude, position.Longitude, point.Radius))
 					return;
 				point.Lat = position.Latitude;
 				point.Lng = position.Longitude;
@@ -366,7 +366,7 @@ namespace JallaDex.UI
 			{
 				radius = 100000;
 			}
-			if (CirclePlacemark.IsValidCircle(circle.Lat, circle.Lng, (double)radius))
+			if (CirclePlacemark.IsValidCircle(circle.Lat, circle.Lng, radius))
 			{
 				circle.Radius = radius;
 				return true;
@@ -381,7 +381,7 @@ namespace JallaDex.UI
 			KMLPoint point = SelectedItems[0].GeoObject as KMLPoint;
 			if (point == null)
 				return false;
-			if (CirclePlacemark.IsValidCircle(position.Latitude, position.Longitude, (double)point.Radius))
+			if (CirclePlacemark.IsValidCircle(position.Latitude, position.Longitude, point.Radius))
 			{
 				point.Lat = position.Latitude;
 				point.Lng = position.Longitude;
@@ -404,12 +404,12 @@ namespace JallaDex.UI
 			{
 				EditRecord record = SelectedItems[index];
 				KMLPoint point = record.GeoObject as KMLPoint;
-				if (point != null && CirclePlacemark.IsValidCircle(point.Lat, point.Lng, (double)radius))
+				if (point != null && CirclePlacemark.IsValidCircle(point.Lat, point.Lng, radius))
 				{
 					int elementIndex = record.ElementIndex;
 					KMLStyle style = record.Style;
 					point.Radius = radius;
-					elements[elementIndex] = FlowKeyProvider.CreateFor((KMLGeoObject)point, style, itemIndex);
+					elements[elementIndex] = FlowKeyProvider.CreateFor(point, style, itemIndex);
 					changed = true;
 				}
 			}
@@ -429,7 +429,7 @@ namespace JallaDex.UI
 					int elementIndex = record.ElementIndex;
 					KMLStyle style = record.Style;
 					polyline.Exterior = exterior;
-					elements[elementIndex] = FlowKeyProvider.CreateFor((KMLGeoObject)polyline, style, itemIndex);
+					elements[elementIndex] = FlowKeyProvider.CreateFor(polyline, style, itemIndex);
 					changed = true;
 				}
 			}
@@ -445,7 +445,7 @@ namespace JallaDex.UI
 				EditRecord record = SelectedItems[index];
 				int elementIndex = record.ElementIndex;
 				KMLStyle style = record.Style;
-				((KMLStyleLabel)style.Fill).Color = Color.FromArgb(alpha, ((KMLStyleLabel)style.Fill).Color);
+				style.Fill.Color = Color.FromArgb(alpha, style.Fill.Color);
 				elements[elementIndex] = FlowKeyProvider.CloneWithStyle(elements[elementIndex], style);
 			}
 			return true;
@@ -492,7 +492,7 @@ namespace JallaDex.UI
 				EditRecord record = SelectedItems[index];
 				int elementIndex = record.ElementIndex;
 				KMLStyle style = record.Style;
-				((KMLStyleLabel)style.Fill).Color = Color.FromArgb(((KMLStyleLabel)style.Fill).Color.A, color);
+				style.Fill.Color = Color.FromArgb(style.Fill.Color.A, color);
 				elements[elementIndex] = FlowKeyProvider.CloneWithStyle(elements[elementIndex], style);
 			}
 			return true;
@@ -906,7 +906,7 @@ namespace JallaDex.UI
 					int elementIndex = record.ElementIndex;
 					KMLStyle style = record.Style;
 					polyline.Points = simplified;
-					elements[elementIndex] = FlowKeyProvider.CreateFor((KMLGeoObject)polyline, style, itemIndex);
+					elements[elementIndex] = FlowKeyProvider.CreateFor(polyline, style, itemIndex);
 					changed = true;
 					continue;
 				}
@@ -921,7 +921,7 @@ namespace JallaDex.UI
 				// The ring is closed by repeating its first point, so the closing edge is
 				// simplified too. The extra point is dropped afterwards. A result of 3 or fewer
 				// points is discarded, leaving the ring unchanged.
-				List<KMLSinglePoint> ring = new List<KMLSinglePoint>((IEnumerable<KMLSinglePoint>)polygon.Points);
+				List<KMLSinglePoint> ring = new List<KMLSinglePoint>(polygon.Points);
 				int ringCount = ring.Count;
 				ring.Add(ring[0]);
 				ring = JallaDex.Mathematics.ApproximationLine(ring, tolerance);
@@ -937,7 +937,7 @@ namespace JallaDex.UI
 					{
 						if (polygon.Holes[holeIndex].Count > 3)
 						{
-							ring = new List<KMLSinglePoint>((IEnumerable<KMLSinglePoint>)polygon.Holes[holeIndex]);
+							ring = new List<KMLSinglePoint>(polygon.Holes[holeIndex]);
 							ringCount = ring.Count;
 							ring.Add(ring[0]);
 							ring = JallaDex.Mathematics.ApproximationLine(ring, tolerance);
@@ -954,7 +954,7 @@ namespace JallaDex.UI
 				{
 					int elementIndex = record.ElementIndex;
 					KMLStyle style = record.Style;
-					elements[elementIndex] = FlowKeyProvider.CreateFor((KMLGeoObject)polygon, style, itemIndex);
+					elements[elementIndex] = FlowKeyProvider.CreateFor(polygon, style, itemIndex);
 					changed = true;
 				}
 			}
@@ -1039,11 +1039,11 @@ namespace JallaDex.UI
 			// As in SimplifyLines, the closing copy of the first point lets the duplicate removal
 			// see the last-to-first edge. If fewer than 3 points would remain, the original points
 			// are kept.
-			List<KMLSinglePoint> points = new List<KMLSinglePoint>((IEnumerable<KMLSinglePoint>)polyline.Points);
+			List<KMLSinglePoint> points = new List<KMLSinglePoint>(polyline.Points);
 			points.Add(points[0]);
 			points = JallaDex.Mathematics.ApproximationLineOnlyDuplicate(points);
 			points.RemoveAt(points.Count - 1);
-			polygon.Points = points.Count > 2 ? points : new List<KMLSinglePoint>((IEnumerable<KMLSinglePoint>)polyline.Points);
+			polygon.Points = points.Count > 2 ? points : new List<KMLSinglePoint>(polyline.Points);
 			polygon.StyleID = polyline.StyleID;
 			// The new polygon gets a metadata container first, because CopyMetadata copies nothing
 			// when the target has none.
@@ -1069,7 +1069,7 @@ namespace JallaDex.UI
 						KMLStyle style = record.Style.Clone() as KMLStyle;
 						KMLGeoObject copy = record.GeoObject.Clone() as KMLGeoObject;
 						RegisterStyle(file, copy, style);
-						file.Items.Add((KMLBaseObject)copy);
+						file.Items.Add(copy);
 					}
 				}
 				// The file is written only if at least one object could be exported; otherwise

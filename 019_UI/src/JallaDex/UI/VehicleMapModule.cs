@@ -1297,7 +1297,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                 double course = fields.Course;
                 car.Photos = info.finalStatuses == null ? null : info.finalStatuses.Values
                     .Where(status => status is GarraTix.DevSwitchPrmStatusInfo uiStatus && uiStatus.smallImages != null)
-                    .SelectMany(status => ((GarraTix.DevSwitchPrmStatusInfo)status).smallImages)
+                    .SelectMany(status => status.smallImages)
                     .ToArray();
                 car.BuildRoute(fields.TrailCoords);
                 car.Distances = fields.TrailCourse;
@@ -1826,7 +1826,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                         {
                             images = info.finalStatuses.Values
                                 .Where(status => status is GarraTix.DevSwitchPrmStatusInfo uiStatus && uiStatus.smallImages != null)
-                                .SelectMany(status => ((GarraTix.DevSwitchPrmStatusInfo)status).smallImages)
+                                .SelectMany(status => status.smallImages)
                                 .ToArray();
                         }
                         FinalFields fields = info.finalFields;
@@ -1991,7 +1991,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                     {
                         images = info.finalStatuses.Values
                             .Where(status => status is GarraTix.DevSwitchPrmStatusInfo uiStatus && uiStatus.smallImages != null)
-                            .SelectMany(status => ((GarraTix.DevSwitchPrmStatusInfo)status).smallImages)
+                            .SelectMany(status => status.smallImages)
                             .ToArray();
                     }
                     FinalFields fields = info.finalFields;

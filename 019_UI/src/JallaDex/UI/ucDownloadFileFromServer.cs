@@ -195,7 +195,7 @@ namespace JallaDex.UI
                 // An owner value of zero marks a map file, and any other value marks an
                 // AddressBase file. The same test on line 202 decides whether the map module is
                 // notified.
-                string m = (int)dd.owner != 0 ? strWantDeleteAddressBase : strWantDeleteMap;
+                string m = dd.owner != 0 ? strWantDeleteAddressBase : strWantDeleteMap;
                 m += StringTable.Lookup(2856);
                 for (int n = 0; n < dd.Sources.Length; n++)
                     m += (n > 0 ? "\r\n" : "") + Path.GetFileName(dd.Sources[n]);
@@ -218,7 +218,7 @@ namespace JallaDex.UI
 
                 // Map deletions are reported before the files are removed, so the map module can
                 // let go of them first.
-                if ((int)dd.owner == 0)
+                if (dd.owner == 0)
                 {
                     for (int n = 0; n < dd.Sources.Length; n++)
                         ucModuleCommonVecMaps.DownloadFileDeleted(Shell, dd.Sources[n]);
@@ -244,7 +244,7 @@ namespace JallaDex.UI
             if (dd == null || !dd.IsActive())
                 return;
 
-            string info = (int)dd.owner != 0 ? strWantDeleteAddressBase : strWantDeleteMap;
+            string info = dd.owner != 0 ? strWantDeleteAddressBase : strWantDeleteMap;
             info += string.Format(StringTable.Lookup(2833), Path.GetFileNameWithoutExtension(dd.Name));
             if (XtraMessageBox.Show(this, info, strDelete,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -434,7 +434,7 @@ namespace JallaDex.UI
                         {
                             // A Kind value of zero is handed to the map module, and only when at
                             // least one path came back.
-                            if ((int)rslt.Kind == 0)
+                            if (rslt.Kind == 0)
                                 ucModuleCommonVecMaps.DownloadFileCompleted(Shell, rslt.Paths);
                         }
                     }

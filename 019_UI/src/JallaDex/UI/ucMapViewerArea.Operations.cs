@@ -185,7 +185,7 @@ public partial class ucMapViewerArea : UserControl
 
 	internal bool HasGSViewer()
 	{
-		return ((IViewerProvider)((GarraTix.IZennoDor)shell).Viewer).IsGSPresent();
+		return ((IViewerProvider)shell.Viewer).IsGSPresent();
 	}
 
 	internal void UpdateNameItemPrimary()

@@ -52,7 +52,7 @@
 			/// </summary>
 			/// <param name="strError">Error message</param>
 			internal void LogError(string strError) {
-				((IZennoDor)shell).Logger.LogError(strError);
+				shell.Logger.LogError(strError);
 			}
 			/// <summary>
 			/// Builds the display name of a device parameter
@@ -65,7 +65,7 @@
 				if (name) {
 					return ((DevPrmsGroupInfo)devPrm).name + StringTable.Lookup(11015) + devPrm.addValueType.ToString();
 				}
-				return ((DevPrmsGroupInfo)devPrm).name + devPrm.addValueType.ToString();
+				return devPrm.name + devPrm.addValueType.ToString();
 			}
 			/// <summary>
 			/// Paints the map into the given rectangle, starting a new render when needed
@@ -165,7 +165,7 @@
 				for (int ff = 0; ff < mapSlots.Length; ff++) {
 					objArray[ff] = mapSlots[ff].ResolveValue(MapSource, fMaps, lineScale, fReceive);
 				}
-				MapDrawState clk = new MapDrawState(base.Width, base.Height, fMaps, MapSource, fTiled, isShellAttached, lineScale, backgroundColor2, mapSlots, objArray, backgroundColor, isAntialiased, fReceive, CarLayerValue.IsOnline, (((object)MapSource is BackgroundMapPanel) || ((object)MapSource is OverviewPanel)) ? cachedItems : null, externalVectorOpacity);
+				MapDrawState clk = new MapDrawState(base.Width, base.Height, fMaps, MapSource, fTiled, isShellAttached, lineScale, backgroundColor2, mapSlots, objArray, backgroundColor, isAntialiased, fReceive, CarLayerValue.IsOnline, ((MapSource is BackgroundMapPanel) || (MapSource is OverviewPanel)) ? cachedItems : null, externalVectorOpacity);
 				mapLoadWorker = new ProgressWorker();
 				mapLoadWorker.WorkerSupportsCancellation = true;
 				mapLoadWorker.DoWork += new DoWorkEventHandler(RenderInBackground);

@@ -120,7 +120,7 @@ namespace JallaDex.UI
             updater.flag = fullScreen;
             updater.result = false;
 
-            ((GarraTix.IZennoDor)mapViewer.shell).InvokeMethod(new Action(updater.UpdateVisibility));
+            mapViewer.shell.InvokeMethod(new Action(updater.UpdateVisibility));
 
             // The result is read from the helper after InvokeMethod returns, so it is only
             // meaningful if the action has run by then.
@@ -133,7 +133,7 @@ namespace JallaDex.UI
             state.map = null;
             state.owner = this;
 
-            ((GarraTix.IZennoDor)mapViewer.shell).InvokeMethod(new Action(state.ReadViewOptions));
+            mapViewer.shell.InvokeMethod(new Action(state.ReadViewOptions));
 
             if (state.map == null)
             {
@@ -149,7 +149,7 @@ namespace JallaDex.UI
             picker.owner = this;
             picker.coordinates = new Coordinates(-777d, -777d, -777d);
 
-            ((GarraTix.IZennoDor)mapViewer.shell).InvokeMethod(new Action(picker.UpdateCoordinates));
+            mapViewer.shell.InvokeMethod(new Action(picker.UpdateCoordinates));
 
             return picker.coordinates;
         }
@@ -164,9 +164,9 @@ namespace JallaDex.UI
             // results, or its first result has no point.
             Coordinates coordinates = new Coordinates(-777d, -777d, -777d);
 
-            ((GarraTix.IZennoDor)mapViewer.shell).InvokeMethod(new Action(lookup.LoadAddressMode));
+            mapViewer.shell.InvokeMethod(new Action(lookup.LoadAddressMode));
 
-            GeoResponse response = AddressGeocoderService.Geocode((GarraTix.IZennoDor)mapViewer.shell, lookup.addressMode, address, lookup.address);
+            GeoResponse response = AddressGeocoderService.Geocode(mapViewer.shell, lookup.addressMode, address, lookup.address);
 
             if (response.HasError == false && response.Results != null && response.Results.Length > 0)
             {
@@ -228,11 +228,11 @@ namespace JallaDex.UI
 
         private void SelectMapFile(string absFileName)
         {
-            string dataPath = ((GarraTix.IZennoDor)mapViewer.shell).CommonDataFolder;
+            string dataPath = mapViewer.shell.CommonDataFolder;
 
             // The name is made absolute against the common data folder before comparing, because
             // rows hold absolute file names.
-            absFileName = ((GarraTix.IZennoDor)mapViewer.shell).GetAbsoluteFileName(dataPath, absFileName, true);
+            absFileName = mapViewer.shell.GetAbsoluteFileName(dataPath, absFileName, true);
 
             for (int iPosition = 0; iPosition < mapRows.Count; iPosition++)
             {

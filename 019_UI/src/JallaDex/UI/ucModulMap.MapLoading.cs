@@ -32,11 +32,11 @@ namespace JallaDex.UI
 
             // Each module matching IsForeignSignalModule is asked, through its own provider, to
             // reload the signal for this map.
-            var mapsName = ((GarraTix.IZennoDor) mapViewer.shell).GetModulesGuidArray(IsForeignSignalModule);
+            var mapsName = mapViewer.shell.GetModulesGuidArray(IsForeignSignalModule);
 
             for (int i = 0; i < mapsName.Length; i++)
             {
-                ((GarraTix.IZennoDor) mapViewer.shell).ExecuteByAnotherProvider(
+                mapViewer.shell.ExecuteByAnotherProvider(
                     new Func<GarraTix.IZennoDor, object>(binding.NotifySignalReload), mapsName[i]);
             }
         }

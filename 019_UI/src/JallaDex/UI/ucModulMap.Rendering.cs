@@ -35,7 +35,7 @@ namespace JallaDex.UI
             // for this file name.
             loader.frameOptions = null;
             loader.source = new MapSettings(frm, DrawLegend, DrawMapScale, DrawDate, DrawDistanceKm);
-            ((IZennoDor)mapViewer.shell).InvokeMethod(new Action(loader.LoadFrameOptions));
+            mapViewer.shell.InvokeMethod(new Action(loader.LoadFrameOptions));
             if (loader.frameOptions == null)
             {
                 return null;
@@ -82,7 +82,7 @@ namespace JallaDex.UI
             }
             loader.frameOptions = null;
             loader.name = map.FileName;
-            ((IZennoDor)mapViewer.shell).InvokeMethod(new Action(loader.LoadNamedFrameOptions));
+            mapViewer.shell.InvokeMethod(new Action(loader.LoadNamedFrameOptions));
             if (loader.frameOptions == null)
             {
                 return;
@@ -137,8 +137,8 @@ namespace JallaDex.UI
             for (int i = 0; i < frame.Length; i++)
             {
                 TrackPointDouble trackPointDouble = array[i];
-                frame[i].latitude = ((PointDouble)trackPointDouble).Latitude;
-                frame[i].longitude = ((PointDouble)trackPointDouble).Longitude;
+                frame[i].latitude = trackPointDouble.Latitude;
+                frame[i].longitude = trackPointDouble.Longitude;
             }
         }
 
@@ -160,7 +160,7 @@ namespace JallaDex.UI
             }
             loader.frameOptions = null;
             loader.name = map.FileName;
-            ((IZennoDor)mapViewer.shell).InvokeMethod(new Action(loader.LoadLabelFrameOptions));
+            mapViewer.shell.InvokeMethod(new Action(loader.LoadLabelFrameOptions));
             if (loader.frameOptions == null)
             {
                 return null;
@@ -228,7 +228,7 @@ namespace JallaDex.UI
             var loader = new FrameOptionsDefaultLoader();
             loader.owner = this;
             loader.frameOptions = null;
-            ((IZennoDor)mapViewer.shell).InvokeMethod(new Action(loader.LoadDefaultFrameOptions));
+            mapViewer.shell.InvokeMethod(new Action(loader.LoadDefaultFrameOptions));
             if (loader.frameOptions == null)
             {
                 return null;
@@ -262,7 +262,7 @@ namespace JallaDex.UI
             loader.owner = this;
             List<VectorMapStreets> list = new List<VectorMapStreets>();
             loader.frameOptionsList = null;
-            ((IZennoDor)mapViewer.shell).InvokeMethod(new Action(loader.LoadFrameOptionsList));
+            mapViewer.shell.InvokeMethod(new Action(loader.LoadFrameOptionsList));
             if (loader.frameOptionsList != null && loader.frameOptionsList.Length != 0)
             {
                 for (int i = 0; i < loader.frameOptionsList.Length; i++)
@@ -318,7 +318,7 @@ namespace JallaDex.UI
             loader.owner = this;
             loader.key = key;
             loader.frameOptions = null;
-            ((IZennoDor)mapViewer.shell).InvokeMethod(new Action(loader.LoadFrameOptionsByKey));
+            mapViewer.shell.InvokeMethod(new Action(loader.LoadFrameOptionsByKey));
             if (loader.frameOptions == null)
             {
                 return null;
@@ -348,7 +348,7 @@ namespace JallaDex.UI
             barCheck = e;
             if (barCheck != null)
             {
-                ((AGBarButton)barCheck).ItemClick += PerformToggleClick;
+                barCheck.ItemClick += PerformToggleClick;
             }
         }
 
@@ -357,7 +357,7 @@ namespace JallaDex.UI
             var state = new MapTitleState();
             state.owner = this;
             state.name = name;
-            ((IZennoDor)mapViewer.shell).InvokeMethod(new Action(state.BindVecMap));
+            mapViewer.shell.InvokeMethod(new Action(state.BindVecMap));
         }
 
         internal void SetMapNote(string name)
@@ -365,12 +365,12 @@ namespace JallaDex.UI
             var applier = new MapNameApplier();
             applier.owner = this;
             applier.name = name;
-            ((IZennoDor)mapViewer.shell).InvokeMethod(new Action(applier.ApplyMapName));
+            mapViewer.shell.InvokeMethod(new Action(applier.ApplyMapName));
         }
 
         internal void RefreshPanel()
         {
-            ((IZennoDor)mapViewer.shell).InvokeMethod(new Action(RefreshMapState));
+            mapViewer.shell.InvokeMethod(new Action(RefreshMapState));
         }
 
         internal void SetGeofenceWarning(string outOfBoundsMessage)

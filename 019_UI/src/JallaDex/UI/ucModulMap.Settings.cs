@@ -189,7 +189,7 @@ public partial class ucModulMap : ModuleControl
             bool changed = false;
             // The cast throws if mapViewer.shell is not an IZennoDor, so the shell must be
             // set first.
-            IZennoDor shell = (IZennoDor)mapViewer.shell;
+            IZennoDor shell = mapViewer.shell;
             string cachePath = shell.GetAbsoluteFileName(shell.UserDataFolder, setModuleCommon.cachePath, true);
             if (string.IsNullOrEmpty(cachePath) || !Directory.Exists(cachePath))
             {

@@ -120,7 +120,7 @@ namespace JallaDex.UI
 		/// <returns>True if it is an ISignalModuleMap that is not the current module</returns>
 		private bool IsForeignSignalModule(GarraTix.IAutoGRAPHModule module)
 		{
-			if (module is GarraTix.UI.ISignalModuleMap && ((GarraTix.IZennoDor)this.mapViewer.shell).module != module)
+			if (module is GarraTix.UI.ISignalModuleMap && mapViewer.shell.module != module)
 				return true;
 
 			return false;

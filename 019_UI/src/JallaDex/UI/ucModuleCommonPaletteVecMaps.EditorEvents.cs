@@ -201,7 +201,7 @@ namespace JallaDex.UI
             PolylineTwoColorEdit.EditValueChanged += new EventHandler(OnPolylineTwoColorChanged);
 
             PolylineWidthEdit.EditValueChanged -= new EventHandler(OnPolylineWidthChanged);
-            PolylineWidthEdit.Value = (decimal)cpvm.oWidth;
+            PolylineWidthEdit.Value = cpvm.oWidth;
             PolylineWidthEdit.EditValueChanged += new EventHandler(OnPolylineWidthChanged);
 
             PointerFontColorEdit.EditValueChanged -= new EventHandler(OnPointerFontColorChanged);
@@ -225,7 +225,7 @@ namespace JallaDex.UI
             PointerLookUpEdit.EditValueChanged += new EventHandler(OnPointerLookUpChanged);
 
             FontSizeEdit.EditValueChanged -= new EventHandler(OnFontSizeChanged);
-            FontSizeEdit.Value = (decimal)cpvm.oTextSize;
+            FontSizeEdit.Value = cpvm.oTextSize;
             FontSizeEdit.EditValueChanged += new EventHandler(OnFontSizeChanged);
 
             TypeLineComboBox.SelectedIndexChanged -= new EventHandler(OnPolylineTypeChanged);

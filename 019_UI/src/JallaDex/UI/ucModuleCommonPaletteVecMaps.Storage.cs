@@ -150,10 +150,10 @@ namespace JallaDex.UI
 
         private void ApplyControlSettings(object sender, GarraTix.ControlSettingsEventArgs e)
         {
-            CurrentLanguage = ((GarraTix.IZennoDor) e.ShellProvider).TwoLetterLang;
+            CurrentLanguage = e.ShellProvider.TwoLetterLang;
 
             openDialog.InitialDirectory = saveDialog.InitialDirectory =
-                ((GarraTix.IZennoDor) e.ShellProvider).ShellFolder;
+                e.ShellProvider.ShellFolder;
 
             var tmpModuleSetting = e.SettingsObject as setModuleCommon;
             // Settings of another type are ignored, leaving CommonSettings unchanged.

@@ -18,10 +18,10 @@ namespace JallaDex.UI
     {
       if (shell == null)
         return;
-      Guid[] modules = ((GarraTix.IZennoDor)shell).GetModulesGuidArray(m => m is ISignalModuleMap);
+      Guid[] modules = shell.GetModulesGuidArray(m => m is ISignalModuleMap);
       foreach (Guid guid in modules)
       {
-        ((GarraTix.IZennoDor)shell).ExecuteByAnotherProvider(p =>
+        shell.ExecuteByAnotherProvider(p =>
         {
           signal((ISignalModuleMap)p.module, p as GarraTix.UI.IZennoDor);
           return null;

@@ -16,7 +16,7 @@ namespace JallaDex.UI.Classes {
 			}
 			string text2 = newStr;
 			SizeF sizeF = grph.MeasureString(text2, font);
-			while (sizeF.Width > (float)width) {
+			while (sizeF.Width > width) {
 				int num = newStr.IndexOf(Path.DirectorySeparatorChar);
 				bool flag3 = num < 0;
 				if (flag3) {
