@@ -52,7 +52,7 @@ namespace AutoGRAPHMonitor
             }
         }
         public ElementItem(GroupOrElementInfo from, string imageName, int imageHue, System.Drawing.Image img)
-            : this(from, (ElementImage)null)
+            : this(from, null)
         {
             this.ImageName = imageName;
             this.ImageHue = imageHue;

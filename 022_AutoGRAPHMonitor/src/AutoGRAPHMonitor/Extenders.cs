@@ -83,7 +83,7 @@ namespace AutoGRAPHMonitor
 				for (int i = 0; i < prm.onStatusesInfo.Length; i++)
 				{
 					var sspsi = prm.onStatusesInfo[i];
-					if (CompareOperations.compare[(int)sspsi.oper]((double)value, sspsi.value))
+					if (CompareOperations.compare[(int)sspsi.oper](value, sspsi.value))
 						return sspsi;
 				}
 
@@ -91,7 +91,7 @@ namespace AutoGRAPHMonitor
 			// has failed.
 			if (!(prm.offStatusInfo is null ||
 				prm.offStatusInfo.Length == 0 ||
-					!CompareOperations.compare[(int)prm.offStatusInfo[0].oper]((double)value, prm.offStatusInfo[0].value)
+					!CompareOperations.compare[(int)prm.offStatusInfo[0].oper](value, prm.offStatusInfo[0].value)
 				))
 				return prm.offStatusInfo[0];
 

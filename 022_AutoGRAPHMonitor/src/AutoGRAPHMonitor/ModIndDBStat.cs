@@ -113,9 +113,9 @@ namespace AutoGRAPHMonitor
             Dictionary<int, int> dt = c.GroupBy(x => x.Severity).ToDictionary(g => g.Key, g => g.Sum(x => x.Count));
             // A missing severity stays null so the cell shows empty rather than 0; the footer Sum
             // skips nulls.
-            rc.S0 = dt.ContainsKey(0) ? dt[0] : (int?)null;
-            rc.S1 = dt.ContainsKey(1) ? dt[1] : (int?)null;
-            rc.S2 = dt.ContainsKey(2) ? dt[2] : (int?)null;
+            rc.S0 = dt.ContainsKey(0) ? dt[0] : null;
+            rc.S1 = dt.ContainsKey(1) ? dt[1] : null;
+            rc.S2 = dt.ContainsKey(2) ? dt[2] : null;
             // Count only covers severities 0 to 2; rows with any other severity are dropped from
             // the total.
             rc.Count = (rc.S0 ?? 0) + (rc.S1 ?? 0) + (rc.S2 ?? 0);

@@ -16,15 +16,15 @@ namespace AutoGRAPHMonitor
         {
             SwitchPoint = spi;
             RawInfo = rawInfo;
-            ParmName = ((DevPrmsGroupInfo)swResult.Parm).name;
+            ParmName = swResult.Parm.name;
             ParameterReplacements = parameterReplacements;
             // The previous and current values, and both rule bounds, go through the same
             // formatter, so all four show with the same format.
-            ValuePrev = ((DevPrmsGroupInfo)swResult.Parm).GetValue(spi.ValuePrev, RuleSetting.Format, false, helpers);
-            ValueCurrent = ((DevPrmsGroupInfo)swResult.Parm).GetValue(spi.Value, RuleSetting.Format, false, helpers);
-            ParmCaption = ((DevPrmsGroupInfo)swResult.Parm).caption;
-            Value2 = ((DevPrmsGroupInfo)swResult.Parm).GetValue(swResult.RuleContainer.Rule.Value2, RuleSetting.Format, false, helpers);
-            Value1 = ((DevPrmsGroupInfo)swResult.Parm).GetValue(swResult.RuleContainer.Rule.Value1, RuleSetting.Format, false, helpers);
+            ValuePrev = swResult.Parm.GetValue(spi.ValuePrev, RuleSetting.Format, false, helpers);
+            ValueCurrent = swResult.Parm.GetValue(spi.Value, RuleSetting.Format, false, helpers);
+            ParmCaption = swResult.Parm.caption;
+            Value2 = swResult.Parm.GetValue(swResult.RuleContainer.Rule.Value2, RuleSetting.Format, false, helpers);
+            Value1 = swResult.Parm.GetValue(swResult.RuleContainer.Rule.Value1, RuleSetting.Format, false, helpers);
         }
 
         public readonly SwitchPointInfo SwitchPoint;
