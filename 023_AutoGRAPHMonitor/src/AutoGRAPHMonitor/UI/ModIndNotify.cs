@@ -100,7 +100,7 @@ public partial class ModIndNotify : ModuleControl
             string error = t.Exception?.InnerException?.InnerException?.Message ?? t.Exception?.InnerException?.Message ?? t.Exception?.Message ?? t.Result;
 
             // Результат показываем в потоке интерфейса
-            Invoke((Action)ShowSendResult);
+            Invoke(ShowSendResult);
 
             // Runs on the interface thread. The error text takes the deepest of up to two nested
             // exception messages, and reads the task result only when the task has no exception.

@@ -213,7 +213,7 @@ namespace AutoGRAPHMonitor.UI
             ReportTimeSpan ts = new ReportTimeSpan(reportStart, reportEnd);
             try
             {
-                var aux = ((IZennoDor)(GarraTix.UI.IZennoDor)_monitorModuleInfo.shellProvider).Viewer.GetReportInfo(Guid.Empty,
+                var aux = ((GarraTix.UI.IZennoDor)_monitorModuleInfo.shellProvider).Viewer.GetReportInfo(Guid.Empty,
                                                             SourceType.Element,
                                                             new Dictionary<Guid, OnlineInfo>() { { itemContainer.ElementID, itemContainer.OnlineInfo } },
                                                             dic,
@@ -266,7 +266,7 @@ namespace AutoGRAPHMonitor.UI
 
             MonitorMessageInfo msgi = new MonitorMessageInfo(ruleContainer.Rule.Parameter,
                                                             ni.SwitchPoint.DTEvent,
-                                                            ni.SwitchPoint.Duration == TimeSpan.Zero ? (TimeSpan?)null : ni.SwitchPoint.Duration,
+                                                            ni.SwitchPoint.Duration == TimeSpan.Zero ? null : ni.SwitchPoint.Duration,
                                                             ni.SwitchPoint.Point,
                                                             ni.SwitchPoint.Address,
                                                             ni.SwitchPoint.SnapshotCurrent,

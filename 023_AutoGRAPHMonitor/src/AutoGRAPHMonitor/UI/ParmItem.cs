@@ -64,5 +64,5 @@ public class TreeParametersContainer
 	/// <summary>Поиск параметра табличного (незимненного)</summary>
 	public DevPrmInfo? FindTabular(string name) => ParmsTabular.TryGetValue(name, out ParmItem? parmItem) ? parmItem.parm : null;
 	/// <summary>Поиск параметра плоского (зимненного)</summary>
-	public DevPrmInfo? FindFinal(string name) => ParmsFinal.Values.FirstOrDefault(g => ((DevPrmsGroupInfo)g.parm).name == name)?.parm;
+	public DevPrmInfo? FindFinal(string name) => ParmsFinal.Values.FirstOrDefault(g => g.parm.name == name)?.parm;
 }

@@ -311,7 +311,7 @@ namespace AutoGRAPHMonitor.UI
 			}
 			// res.Parm is cast to DevPrmsGroupInfo here, so a result carrying another parameter
 			// type would throw.
-			currentItemContainer.EventPoints.Add(point.DTEvent, ((DevPrmsGroupInfo)res.Parm).name);
+			currentItemContainer.EventPoints.Add(point.DTEvent, res.Parm.name);
 
 			// Reading valueFactory.Value builds the raw notify info only for points that pass
 			// every filter.
