@@ -37,7 +37,7 @@ namespace BeldaNo.UI
                     {
                         // Missing module settings fall back to a new PropertyControls, so ApplyTo
                         // takes that object's default.
-                        var settings = ((GarraTix.IZennoDor)baseShellProvider).GetMySettings(SettingsType.Module, ElementType.Host).To<PropertyControls>();
+                        var settings = baseShellProvider.GetMySettings(SettingsType.Module, ElementType.Host).To<PropertyControls>();
                         if (settings is null)
                             settings = new PropertyControls();
                         switch (settings.ApplyTo)
