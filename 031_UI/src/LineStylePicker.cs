@@ -120,7 +120,7 @@ class LineStylePicker : Control
         for (Int32 i = 0; i < lineStyles.Length; i++)
         {
             if (lineStyles[i] == style)
-                FillRect(g, new Rectangle(4, (Int32)(i * 15 + 4), this.Width - 9, 15));
+                FillRect(g, new Rectangle(4, i * 15 + 4, this.Width - 9, 15));
 
             // Widths under 1.5 are drawn at 1.5 so thin patterns stay visible; the LineWidth value
             // itself is not changed.
@@ -137,7 +137,7 @@ class LineStylePicker : Control
                 p.CompoundArray = new Single[] { 0f, 0.4f, 0.6f, 1f };
             }
         
-            g.DrawLine(p, 8, (Int32)(i * 15 + 12), this.Width - 8, (Int32)(i * 15 + 12));
+            g.DrawLine(p, 8, i * 15 + 12, this.Width - 8, i * 15 + 12);
 
             p.Dispose();
         }

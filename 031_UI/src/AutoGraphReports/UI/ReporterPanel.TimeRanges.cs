@@ -171,7 +171,7 @@ namespace AutoGraphReports.UI
             DateTime today = DateTime.Today;
             int current_weekday = (int)today.DayOfWeek - (int)firstWeekday;
             if (current_weekday < 0) current_weekday += 7;
-            DateTime first_day = today.AddDays((double)(-current_weekday));
+            DateTime first_day = today.AddDays(-current_weekday);
             DateTime last_day = today.AddDays(1);
 
             SetDateRange(first_day, last_day);
@@ -255,7 +255,7 @@ namespace AutoGraphReports.UI
             int current_weekday = (int)today.DayOfWeek - (int)firstWeekday;
             if (current_weekday < 0) current_weekday += 7;
 
-            SetDateRange(today.AddDays((double)(-current_weekday - 7)), today.AddDays((double)(-current_weekday)));
+            SetDateRange(today.AddDays(-current_weekday - 7), today.AddDays(-current_weekday));
         }
     }
 }

@@ -459,14 +459,14 @@ namespace AutoGraphReports.UI
 			// ModulesFolder\AutoGraphReports\Templates\en for TwoLetterLang "en".
 			systemTemplatesPath = Path.Combine(new string[4]
 			{
-				((GarraTix.IZennoDor)Shell).ModulesFolder,
+				Shell.ModulesFolder,
 				"AutoGraphReports",
 				"Templates",
-				((GarraTix.IZennoDor)Shell).TwoLetterLang
+				Shell.TwoLetterLang
 			});
 			// The final true argument is passed through to the shell, which resolves the user
 			// template path against the user data folder.
-			outputFolder = ((GarraTix.IZennoDor)Shell).GetAbsoluteFileName(((GarraTix.IZennoDor)Shell).UserDataFolder, myMSettings.UserTemplatesPath, true);
+			outputFolder = Shell.GetAbsoluteFileName(Shell.UserDataFolder, myMSettings.UserTemplatesPath, true);
 			// The template list is static and shared, so it is filled only once, by the first
 			// panel to load; later panels reuse it and their translated strings are not copied
 			// over.

@@ -251,7 +251,7 @@ namespace AutoGraphReports.UI
 
                         // Zero-based day of month, so the 1st is index 0. Bits 0..30 stand for
                         // days 1..31, and bit 31 stands for the last day of the month.
-                        int currDay = (int)currTime.Day - 1;
+                        int currDay = currTime.Day - 1;
                         bool[] DaysOfMonth = new bool[32];
                         for (int i = 0; i < 32; i++)
                             DaysOfMonth[i] = ((RepeatRate >> i) & 1) == 1;

@@ -120,14 +120,14 @@ namespace AutoGraphReports.UI
         // Each stored task is wrapped in the UI subclass bound to the shell; the grid shows only
         // UI tasks (see OfType below), so an unwrapped task would be hidden.
         foreach (AutoGraphReports.SheduleTask tasks in modComSettings1.SheduledTasksList.TasksList)
-          this.sheduledTasks.TasksList.Add((AutoGraphReports.SheduleTask) new AutoGraphReports.UI.SheduleTask(this.shell, tasks));
+          this.sheduledTasks.TasksList.Add(new AutoGraphReports.UI.SheduleTask(this.shell, tasks));
       }
       // Scheduled times are computed before binding so the time columns show values on first
       // display.
       this.sheduledTasks.CalculateAllSheduledTime();
       // The data source is a lazy OfType query over the list, and the grid does not see later
       // changes to the list, so every handler that changes the list assigns it again.
-      this.gridControl1.DataSource = (object) this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
+      this.gridControl1.DataSource = this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
     }
 
     /// <summary>
@@ -150,9 +150,9 @@ namespace AutoGraphReports.UI
         if (tasks.SReportsListUI != null)
         {
           foreach (AutoGraphReports.UI.SheduledReport sreportsListUi in tasks.SReportsListUI)
-            SReportsList.Add(new AutoGraphReports.SheduledReport((AutoGraphReports.SheduledReport) sreportsListUi));
+            SReportsList.Add(new AutoGraphReports.SheduledReport(sreportsListUi));
         }
-        sheduledTasksList.TasksList.Add(new AutoGraphReports.SheduleTask((AutoGraphReports.SheduleTask) tasks, SReportsList));
+        sheduledTasksList.TasksList.Add(new AutoGraphReports.SheduleTask(tasks, SReportsList));
       }
       settingsObject.SheduledTasksList = sheduledTasksList;
     }
@@ -162,7 +162,7 @@ namespace AutoGraphReports.UI
       AddSheduledTaskForm addForm = new AddSheduledTaskForm(this.sheduledTasks, this.shell);
       this.shell.TranslateForm(addForm);
       addForm.ShowDialog();
-      this.gridControl1.DataSource = (object) this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
+      this.gridControl1.DataSource = this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
     }
 
     private void repairTaskToolStripMenuItem_Click(object sender, EventArgs e)
@@ -170,7 +170,7 @@ namespace AutoGraphReports.UI
       if (this.gridView1.RowCount == 0)
         return;
       AutoGraphReports.UI.SheduleTask focusedRow = (AutoGraphReports.UI.SheduleTask) this.gridView1.GetFocusedRow();
-      int taskIndex = this.sheduledTasks.TasksList.IndexOf((AutoGraphReports.SheduleTask) focusedRow);
+      int taskIndex = this.sheduledTasks.TasksList.IndexOf(focusedRow);
       // IndexOf gives -1 when the focused row is no longer in the list; the edit form then does
       // not open.
       if (taskIndex <= -1)
@@ -178,7 +178,7 @@ namespace AutoGraphReports.UI
       AddSheduledTaskForm editForm = new AddSheduledTaskForm(this.sheduledTasks, focusedRow, taskIndex, this.shell);
       this.shell.TranslateForm(editForm);
       editForm.ShowDialog();
-      this.gridControl1.DataSource = (object) this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
+      this.gridControl1.DataSource = this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
     }
 
     private void deleteTaskToolStripMenuItem_Click(object sender, EventArgs e)
@@ -189,8 +189,8 @@ namespace AutoGraphReports.UI
       if (XtraMessageBox.Show(this.str_AreYouSure, this.str_Confirmation, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
         return;
       AutoGraphReports.UI.SheduleTask focusedRow = (AutoGraphReports.UI.SheduleTask) this.gridView1.GetFocusedRow();
-      this.sheduledTasks.TasksList.Remove((AutoGraphReports.SheduleTask) focusedRow);
-      this.gridControl1.DataSource = (object) this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
+      this.sheduledTasks.TasksList.Remove(focusedRow);
+      this.gridControl1.DataSource = this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
     }
 
     private void check_EnableSheduler_CheckedChanged(object sender, EventArgs e)
@@ -336,13 +336,13 @@ namespace AutoGraphReports.UI
         string s = (string) dataObject1.GetData(this.clipboardFormat);
         using (MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(s)))
         {
-          if (!(new SharpSerializer().Deserialize((Stream) memoryStream) is AutoGraphReports.UI.SheduleTask sheduleTask))
+          if (!(new SharpSerializer().Deserialize(memoryStream) is AutoGraphReports.UI.SheduleTask sheduleTask))
             return;
           // A pasted task is always appended, even if the same task is already in the list, and
           // the schedule is recalculated so its times appear.
-          this.sheduledTasks.TasksList.Add((AutoGraphReports.SheduleTask) sheduleTask);
+          this.sheduledTasks.TasksList.Add(sheduleTask);
           this.sheduledTasks.CalculateAllSheduledTime();
-          this.gridControl1.DataSource = (object) this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
+          this.gridControl1.DataSource = this.sheduledTasks.TasksList.OfType<AutoGraphReports.UI.SheduleTask>();
         }
       }
       catch
@@ -359,7 +359,7 @@ namespace AutoGraphReports.UI
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof (SheduledTasksForm));
       this.panelControl1 = new PanelControl();
       this.btn_DeleteTask = new SimpleButton();
@@ -412,7 +412,7 @@ namespace AutoGraphReports.UI
       this.panelControl1.TabIndex = 0;
       this.btn_DeleteTask.Anchor = AnchorStyles.None;
       this.btn_DeleteTask.ImageOptions.ImageIndex = 4;
-      this.btn_DeleteTask.ImageOptions.ImageList = (object) this.imageCollection1;
+      this.btn_DeleteTask.ImageOptions.ImageList = imageCollection1;
       this.btn_DeleteTask.ImageOptions.Location = ImageLocation.MiddleCenter;
       this.btn_DeleteTask.Location = new Point(7, 170);
       this.btn_DeleteTask.Name = "btn_DeleteTask";
@@ -432,7 +432,7 @@ namespace AutoGraphReports.UI
       this.imageCollection1.Images.SetKeyName(7, "delete-24x24.png");
       this.btn_EditTask.Anchor = AnchorStyles.None;
       this.btn_EditTask.ImageOptions.ImageIndex = 0;
-      this.btn_EditTask.ImageOptions.ImageList = (object) this.imageCollection1;
+      this.btn_EditTask.ImageOptions.ImageList = imageCollection1;
       this.btn_EditTask.ImageOptions.Location = ImageLocation.MiddleCenter;
       this.btn_EditTask.Location = new Point(7, 110);
       this.btn_EditTask.Name = "btn_EditTask";
@@ -442,7 +442,7 @@ namespace AutoGraphReports.UI
       this.btn_EditTask.Click += new EventHandler(this.repairTaskToolStripMenuItem_Click);
       this.btn_AddTask.Anchor = AnchorStyles.None;
       this.btn_AddTask.ImageOptions.ImageIndex = 2;
-      this.btn_AddTask.ImageOptions.ImageList = (object) this.imageCollection1;
+      this.btn_AddTask.ImageOptions.ImageList = imageCollection1;
       this.btn_AddTask.ImageOptions.Location = ImageLocation.MiddleCenter;
       this.btn_AddTask.Location = new Point(7, 140);
       this.btn_AddTask.Name = "btn_AddTask";
@@ -565,7 +565,7 @@ namespace AutoGraphReports.UI
       this.panelControl3.TabIndex = 1;
       this.btn_RunTasks.Anchor = AnchorStyles.Top | AnchorStyles.Right;
       this.btn_RunTasks.ImageOptions.ImageIndex = 7;
-      this.btn_RunTasks.ImageOptions.ImageList = (object) this.imageCollection1;
+      this.btn_RunTasks.ImageOptions.ImageList = imageCollection1;
       this.btn_RunTasks.ImageOptions.ImageToTextAlignment = ImageAlignToText.LeftCenter;
       this.btn_RunTasks.ImageOptions.Location = ImageLocation.BeforeText;
       this.btn_RunTasks.Location = new Point(375, 4);
