@@ -84,21 +84,21 @@ namespace AutoGRAPHRSSReader.UI
         
         private void FillFeedGrid(IEnumerable<RssItem> feed)
         {
-            Invoke((Action)(() =>
+            Invoke(() =>
             {
                 _news.Clear();
                 _news.AddRange(feed);
                 gridControl1.RefreshDataSource();
-            }));
+            });
         }
         
         private void ShowAlert(IEnumerable<RssItem> feed)
         {
-            Invoke((Action)(() =>
+            Invoke(() =>
             {
                 foreach (var item in feed.Where(x => x.PubDate > lastCheckTime))
                     alertControl1.Show(ParentForm, item.Title, item.Description, item.Link);
-            }));
+            });
         }
         
         private void alertControl1_AlertClick(object sender, AlertClickEventArgs e)
