@@ -56,7 +56,7 @@ public class RuleChecker
             var prm = groups.Where(x => !(x is DevPrmInfo) && x.devPrmInfoArray != null).SelectMany(x => x.devPrmInfoArray)
                 .Concat<DevPrmsGroupInfo>(
                     groups.Where(x => x is DevPrmInfo && x.devPrmInfoArray == null).Select(x => x))
-                .OfType<DevPrmInfo>().FirstOrDefault(x => ((DevPrmsGroupInfo)x).name == curCalcIndex);
+                .OfType<DevPrmInfo>().FirstOrDefault(x => x.name == curCalcIndex);
 
             // A handler that returns false stops the loop; it is first told the work is complete
             // so the progress display can close.
@@ -76,7 +76,7 @@ public class RuleChecker
                 repData.Add(index.IDDevice, reportData);
                 Dictionary<Guid, SourceInfo> trs = new Dictionary<Guid, SourceInfo>();
                 trs.Add(index.IDDevice,_tr);
-                ((IZennoDor)(GarraTix.UI.IZennoDor)_devModule.shellProvider).TripsSelector.GetReportInfo(_tripsModule.GUID, index.IDDevice, null, true, reportData, _tr, reportTimeSpan, -1, null, null, ImagesSize.Big, ImagesSize.Big, null, () => cancellationToken.Token.IsCancellationRequested, null, null, null, null, false, null, false);
+                ((GarraTix.UI.IZennoDor)_devModule.shellProvider).TripsSelector.GetReportInfo(_tripsModule.GUID, index.IDDevice, null, true, reportData, _tr, reportTimeSpan, -1, null, null, ImagesSize.Big, ImagesSize.Big, null, () => cancellationToken.Token.IsCancellationRequested, null, null, null, null, false, null, false);
                 // Without final report data the vehicle is skipped and its rules keep their
                 // previous state.
                 if (reportData.final == null)

@@ -132,7 +132,7 @@ namespace AutoGRAPHScheduleControl.UI
             {
                 if (rule.StartDate != null)
                 {
-                    g.DrawString(rule.StartDate.Value.ToString(timeFormat), ruleFontSMALL, brushPlannedTime, (float)offsTR, (float)textTop);
+                    g.DrawString(rule.StartDate.Value.ToString(timeFormat), ruleFontSMALL, brushPlannedTime, offsTR, textTop);
                 }
                 if (rule.EndDate != null)
                 {
@@ -140,7 +140,7 @@ namespace AutoGRAPHScheduleControl.UI
                     var size = g.MeasureString(ed, ruleFontSMALL);
                     // End times are right-aligned by measuring the string, so they sit flush with
                     // the right border whatever the font.
-                    g.DrawString(ed, ruleFontSMALL, brushPlannedTime, offsX + RULE_SIZE.Width - size.Width, (float)textTop);
+                    g.DrawString(ed, ruleFontSMALL, brushPlannedTime, offsX + RULE_SIZE.Width - size.Width, textTop);
                 }
             }
 
@@ -150,14 +150,14 @@ namespace AutoGRAPHScheduleControl.UI
                 {
                     // Actual times are placed smallTextHeight above the bottom border and coloured
                     // by whether they were early, late or unknown.
-                    g.DrawString(rule.LocalStart.Value.ToString(timeFormat), ruleFontSMALL, brushStates[rule.startState], (float)offsTR, (float)(top + RULE_SIZE.Height - 1 - smallTextHeight));
+                    g.DrawString(rule.LocalStart.Value.ToString(timeFormat), ruleFontSMALL, brushStates[rule.startState], offsTR, top + RULE_SIZE.Height - 1 - smallTextHeight);
                 }
                 if (rule.LocalEnd != null)
                 {
                     var fed = rule.LocalEnd.Value.ToString(timeFormat);
                     var size = g.MeasureString(fed, ruleFontSMALL);
                     g.DrawString(fed, ruleFontSMALL,
-                        brushStates[rule.endState], offsX + RULE_SIZE.Width - size.Width, (float)(top + RULE_SIZE.Height - 1 - smallTextHeight));
+                        brushStates[rule.endState], offsX + RULE_SIZE.Width - size.Width, top + RULE_SIZE.Height - 1 - smallTextHeight);
                 }
             }
 
