@@ -1196,8 +1196,7 @@ internal partial class SwiftPlotChartManager : ChartHostBase
         var position = notUsing - textSize.Height - TipDistance - TipMargin;
         //Если отсчет ушел в отрицательную область
         var sizeF = position < TipMargin ? TipMargin : position;
-        var rectangleF = new RectangleF(tipPostion, sizeF, textSize.Width + TipPadding, textSize.Height + TipPadding);
-        return rectangleF;
+        return new RectangleF(tipPostion, sizeF, textSize.Width + TipPadding, textSize.Height + TipPadding);
     }
     /// <summary>
     /// Рендеринг торкера в заданном регионе
