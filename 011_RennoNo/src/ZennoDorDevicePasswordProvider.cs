@@ -42,8 +42,7 @@ namespace RennoNo
                 return null;
             }
 
-            Tuple<int, GroupOrElementInfo> result = new Tuple<int, GroupOrElementInfo>(sn.Value, e);
-            return result;
+            return new Tuple<int, GroupOrElementInfo>(sn.Value, e);
         }
         
         private DeviceInfo GetDeviceInfo(Tuple<int, GroupOrElementInfo> e)

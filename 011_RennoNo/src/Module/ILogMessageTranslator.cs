@@ -30,8 +30,7 @@ namespace RennoNo.Module
         {
             // Order matters because an earlier translator that claims a message hides all later
             // ones.
-            bool result = m_Translators.Any(l => l.Translate(logMessage));
-            return result;
+            return m_Translators.Any(l => l.Translate(logMessage));
         }
     }
 

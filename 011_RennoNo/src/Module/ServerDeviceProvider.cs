@@ -1271,8 +1271,7 @@ namespace RennoNo.Module
 			var strings = new List<string>() { ShellProvider.SchemeGuid.ToString(), GetHash(server.Address.ToString()) };
 			if (userCredentials != null)
 				strings.Add(GetHash(userCredentials.Username));
-			var agtmOfflineHostName = string.Join("_", strings) + AutoGRAPHProtocolConstant.extensionAcdFile;
-			return agtmOfflineHostName;
+			return string.Join("_", strings) + AutoGRAPHProtocolConstant.extensionAcdFile;
 		}
 
 		/// <summary>

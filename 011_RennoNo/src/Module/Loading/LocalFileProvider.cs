@@ -396,8 +396,7 @@ namespace RennoNo.Module.Loading {
         }
 
         private static DateTime GetDateTimeFromFileName(string value) {
-            var result = DateTime.ParseExact(value, Protocol.UtcTimeFormat, null, System.Globalization.DateTimeStyles.AssumeUniversal).ToUniversalTime();
-            return result;
+            return DateTime.ParseExact(value, Protocol.UtcTimeFormat, null, System.Globalization.DateTimeStyles.AssumeUniversal).ToUniversalTime();
         }
 
         /// <summary>
