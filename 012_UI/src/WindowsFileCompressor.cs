@@ -46,8 +46,7 @@ internal class WindowsFileCompressor : IFileCompressor
         // Returns the Win32 error code instead of throwing; 0 means success.
         if (!success)
         {
-            var ex = Marshal.GetLastWin32Error();
-            return ex;
+            return Marshal.GetLastWin32Error();
         }
 
         return 0;
