@@ -136,8 +136,7 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
     public GarraTix.AGBarItem[] GetModuleBarItems(GarraTix.UI.IZennoDor e, GarraTix.ModuleControlsFlags flags, int index)
     {
         mapBarCheck = new GarraTix.AGBarCheck(StringTable.Lookup(18221), Properties.Resources.ResourceSvg15, new Size(32, 32), false, 0, true, true, false);
-        GarraTix.AGBarItem[] items = new GarraTix.AGBarCheck[] { mapBarCheck };
-        return items;
+        return new GarraTix.AGBarCheck[] { mapBarCheck };
     }
 
     public virtual void ServerLog(GarraTix.UI.IZennoDor e, GarraTix.ServerLog log, HostSetting host, Guid guid)
