@@ -51,8 +51,7 @@ namespace BeldaNo.UI
                             default: return null;
                         }
                     }
-                    PropertyCardPanel[] defaultPanels = new[] { new PropertyCardPanel(){CanDrawIcon = true}};
-                    return defaultPanels;
+                    return new[] { new PropertyCardPanel(){CanDrawIcon = true}};
                 case GarraTix.SettingsType.Module:
                     switch (element)
                     {
