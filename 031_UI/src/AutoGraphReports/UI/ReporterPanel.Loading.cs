@@ -425,8 +425,7 @@ namespace AutoGraphReports.UI
         private static IEnumerable<EventInfo> GetPublicEvents(object instance)
         {
             var type = instance.GetType();
-            var publicEvents = type.GetEvents(BindingFlags.Static | BindingFlags.Public | BindingFlags.Instance);
-            return publicEvents;
+            return type.GetEvents(BindingFlags.Static | BindingFlags.Public | BindingFlags.Instance);
         }
 
         private ReportItem GetFocusedReportItem()
