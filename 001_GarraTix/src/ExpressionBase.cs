@@ -16,7 +16,7 @@ namespace GarraTix
 		public readonly TranslatedFields DataFormatters;
 
 		/// <summary>What separates a parameter's name from its kind of value in the keys of the final values ("name addValueType").</summary>
-		public const string cdk = " ";
+		public const string KeySeparator = " ";
 
 		// the elements the expression found by name and by number (with the name it was found under), for the value's legend
 		public Dictionary<PeriodicID<string>, GroupOrElementInfo> elmByStrDict = new Dictionary<PeriodicID<string>, GroupOrElementInfo>();

@@ -175,8 +175,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
 								{
 									value = shell.GetAddressFromLocation((Location)value, initInfo, data.computeInfo.addrDisplayPriority, prm.format, data.computeInfo.addDistanceToAddress, data.aga2Obj);
 								}
-								string key = prm.name + ExpressionBase.cdk + AddValueType.STATUS;
-								string aliasKey = string.IsNullOrWhiteSpace(prm.alias) ? null : prm.alias + ExpressionBase.cdk + AddValueType.STATUS;
+								string key = prm.name + ExpressionBase.KeySeparator + AddValueType.STATUS;
+								string aliasKey = string.IsNullOrWhiteSpace(prm.alias) ? null : prm.alias + ExpressionBase.KeySeparator + AddValueType.STATUS;
 								StatusesDefinedType statusesDefined = StatusesDefinedType.SDT_0_NOT_DEFINED;
 								// проверка статусов для переключающих параметров
 								SwitchSettings switchSettings = prm.settings as SwitchSettings;

@@ -167,8 +167,8 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
 
             bool lvb1 = 0 != (lvvo[0] & ValueUpdateType.BasicInternalValues);
-            string lvs = dp.name + ExpressionBase.cdk + AddValueType.PropValueState;
-            string lvs2 = string.IsNullOrWhiteSpace(dp.alias) ? null : dp.alias + ExpressionBase.cdk + AddValueType.PropValueState;
+            string lvs = dp.name + ExpressionBase.KeySeparator + AddValueType.PropValueState;
+            string lvs2 = string.IsNullOrWhiteSpace(dp.alias) ? null : dp.alias + ExpressionBase.KeySeparator + AddValueType.PropValueState;
             DateTime lvdt = da.udt != null ? da.udt.Last() : DateTime.UtcNow;
 
             if (lvb1)
