@@ -40,7 +40,7 @@ namespace AutoGRAPHDashboard
         [Translatable]
         public string Label = Constants.Label;
 
-        private readonly IZennoDor cs;
+        private readonly IZennoDor shell;
         private readonly int[] multiplyers = new int[] {1, 10, 100, 1000};
         private readonly Dictionary<string, DevPrmInfo> devParametersDictionary = new Dictionary<string, DevPrmInfo>(); 
 
@@ -54,7 +54,7 @@ namespace AutoGRAPHDashboard
             : base()
         {
             InitializeComponent();
-            cs = shellProvider;
+            shell = shellProvider;
         }
 
         private const string LabelComponentName = "CustomLabel";
@@ -133,7 +133,7 @@ namespace AutoGRAPHDashboard
         private void groupStateClick(object sender, ItemClickEventArgs e)
         {
             StateIndicators ind = new StateIndicators();
-            cs.TranslateForm(ind);
+            shell.TranslateForm(ind);
 
             if (ind.ShowDialog(this) != DialogResult.OK)
                 return;
@@ -212,7 +212,7 @@ namespace AutoGRAPHDashboard
             barRestore.PerformClick();
             this.UpdatePatterns();
 
-            IAutoGRAPHSettings[] settings = cs.GetMySettings(SettingsType.Dashboard,
+            IAutoGRAPHSettings[] settings = shell.GetMySettings(SettingsType.Dashboard,
                                                              ElementType.IndepModule, Guid.Empty,
                                                              InheritType.NoMySetting);
 
@@ -271,7 +271,7 @@ namespace AutoGRAPHDashboard
 
         private void btnSaveIndependentModuleSettings_Click(object sender, ItemClickEventArgs e)
         {
-            IAutoGRAPHSettings[] settings = cs.GetMySettings(SettingsType.Dashboard,
+            IAutoGRAPHSettings[] settings = shell.GetMySettings(SettingsType.Dashboard,
                                                              ElementType.IndepModule, //For simple module 
                                                              Guid.Empty,
                                                              InheritType.NoMySetting);
@@ -284,12 +284,12 @@ namespace AutoGRAPHDashboard
 
             this.SaveSettings(tempSettings);
             // Save type without MySetting
-            cs.SetMySettings(settings, SettingsType.Dashboard, ElementType.IndepModule, Guid.Empty);
+            shell.SetMySettings(settings, SettingsType.Dashboard, ElementType.IndepModule, Guid.Empty);
         }
 
         private void btnLoadIndependentModuleSettings_Click(object sender, ItemClickEventArgs e)
         {
-            IAutoGRAPHSettings[] settings = cs.GetMySettings(SettingsType.Dashboard,
+            IAutoGRAPHSettings[] settings = shell.GetMySettings(SettingsType.Dashboard,
                                                              ElementType.IndepModule, //For simple module 
                                                              Guid.Empty,
                                                              InheritType.NoMySetting);
@@ -507,31 +507,31 @@ namespace AutoGRAPHDashboard
             if (form == null)
                 return;
 
-            cs.TranslateForm(form);
+            shell.TranslateForm(form);
 
-            form.ShellProvider = cs;
+            form.ShellProvider = shell;
             form.UpdateParameter = this.UpdateParameter;
             form.HideLayout();
         }
 
         internal void UpdateParameter(GaugeControl gaugeParameter = null)
         {
-            Guid dataSetGuid = cs.Viewer.GetCurrentDSGroupOrDevice(out SourceInfo sourceInfo);
-            Guid tableGuid   = cs.Viewer.GetCurrentTSGroupOrDevice();
+            Guid dataSetGuid = shell.Viewer.GetCurrentDSGroupOrDevice(out SourceInfo sourceInfo);
+            Guid tableGuid   = shell.Viewer.GetCurrentTSGroupOrDevice();
 
             SortedDictionary<string, object> sortedStatuses = null;
             SortedDictionary<string, DevSwitchPrmStatusInfo> sortedParameterStatus = null;
 
             if (tableGuid != Guid.Empty && (sourceInfo != null || dataSetGuid == Guid.Empty)) 
             {
-                sortedStatuses = cs.Viewer.GetParams(true, null);
-                sortedParameterStatus = cs.Viewer.GetStatuses(true, null);
+                sortedStatuses = shell.Viewer.GetParams(true, null);
+                sortedParameterStatus = shell.Viewer.GetStatuses(true, null);
             }
             else
             {
                 OnlineInfo onlineInfo = null;
 
-                OnlineInfo[] onlineInfos = cs.Viewer.GetOnlineInfoArray(dataSetGuid);
+                OnlineInfo[] onlineInfos = shell.Viewer.GetOnlineInfoArray(dataSetGuid);
                 if (onlineInfos != null)
                     onlineInfo = onlineInfos.OrderBy(i => i.finalFields.LastUDT)
                                             .ThenByDescending(i => i.sourceType)
@@ -574,14 +574,14 @@ namespace AutoGRAPHDashboard
         {
             devParametersDictionary.Clear();
 
-            Guid dataSetGuid = cs.Viewer.GetCurrentDSGroupOrDevice(out SourceInfo sourceInfo);
-            Guid tableGuid   = cs.Viewer.GetCurrentTSGroupOrDevice();
+            Guid dataSetGuid = shell.Viewer.GetCurrentDSGroupOrDevice(out SourceInfo sourceInfo);
+            Guid tableGuid   = shell.Viewer.GetCurrentTSGroupOrDevice();
 
             DevPrmsGroupInfo[] devPrmsGroups;
             if (tableGuid != Guid.Empty && (sourceInfo != null || dataSetGuid == Guid.Empty))
-                devPrmsGroups = cs.Viewer.GetDevPrmsGroupInfoArray(DevPrmsType.TableStandart, ImagesSize.Tiny);
+                devPrmsGroups = shell.Viewer.GetDevPrmsGroupInfoArray(DevPrmsType.TableStandart, ImagesSize.Tiny);
             else
-                devPrmsGroups = cs.Viewer.GetDevPrmsGroupInfoArray(dataSetGuid, DevPrmsType.DeviceStandart, ImagesSize.Tiny);
+                devPrmsGroups = shell.Viewer.GetDevPrmsGroupInfoArray(dataSetGuid, DevPrmsType.DeviceStandart, ImagesSize.Tiny);
             if (devPrmsGroups != null)
                 foreach (var devPrmsGroupInfo in devPrmsGroups)
                 {
