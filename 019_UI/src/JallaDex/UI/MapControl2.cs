@@ -640,21 +640,21 @@ namespace JallaDex.UI
 					agmodel = JallaDex.AGMapType.RasterTIF;
 				}
 				DateTime now2 = DateTime.Now;
-				result.bdj = now2.Subtract(now).TotalMilliseconds;
-				result.bdk = agmodel;
-				result.bdl = obj;
-				result.bdm = title;
+				result.Scale = now2.Subtract(now).TotalMilliseconds;
+				result.MapType = agmodel;
+				result.Tag = obj;
+				result.Name = title;
 			}
 			catch (Exception ex)
 			{
-				result.bdj = 0.0;
-				result.bdk = JallaDex.AGMapType.Unknown;
-				result.bdl = null;
-				result.bdm = ex.Message;
+				result.Scale = 0.0;
+				result.MapType = JallaDex.AGMapType.Unknown;
+				result.Tag = null;
+				result.Name = ex.Message;
 			}
 			// The flag is set whenever no object was produced, whether the extension was
 			// unrecognised or the read failed.
-			result.bdn = (result.bdl == null);
+			result.Visible = (result.Tag == null);
 			return result;
 		}
 

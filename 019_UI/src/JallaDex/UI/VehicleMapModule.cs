@@ -795,14 +795,14 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                             if (mustLoad)
                             {
                                 FileLoadResult result = MapControl2.ReadFileInfo(current.LocalListMaps[i].AbsFileName);
-                                errorMessage = result.bdm;
-                                object loadedMap = result.bdl;
+                                errorMessage = result.Name;
+                                object loadedMap = result.Tag;
                                 if (loadedMap != null)
                                 {
-                                    mapType = result.bdk;
+                                    mapType = result.MapType;
                                     pointer.AbsFileName = current.LocalListMaps[i].AbsFileName;
                                     pointer.objectMap = loadedMap;
-                                    loadTime = result.bdj;
+                                    loadTime = result.Scale;
                                 }
                             }
                             if (pointer.objectMap != null)
@@ -911,16 +911,16 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                         if (current.LocalListMaps[i].preloadingMap)
                         {
                             FileLoadResult result = MapControl2.ReadFileInfo(current.LocalListMaps[i].AbsFileName);
-                            object loadedMap = result.bdl;
-                            AGMapType mapType = result.bdk;
+                            object loadedMap = result.Tag;
+                            AGMapType mapType = result.MapType;
                             if (loadedMap != null)
                             {
                                 ClassWithPointerMap pointer = new ClassWithPointerMap(i);
                                 pointer.AbsFileName = current.LocalListMaps[i].AbsFileName;
                                 pointer.objectMap = loadedMap;
-                                current.LocalListMaps[i].timeLoadMap = result.bdj;
+                                current.LocalListMaps[i].timeLoadMap = result.Scale;
                                 current.LocalListMaps[i].typeMapFile = mapType;
-                                current.LocalListMaps[i].strErrorMessage = result.bdm;
+                                current.LocalListMaps[i].strErrorMessage = result.Name;
                                 if (mapType == AGMapType.Vector)
                                 {
                                     current.LocalListMaps[i].IndexArrayHandle = vectorMaps.Count;
@@ -935,8 +935,8 @@ internal partial class VehicleMapModule : MapsViewer, GarraTix.UI.IViewer, Garra
                             else
                             {
                                 current.LocalListMaps[i].typeMapFile = AGMapType.Error;
-                                current.LocalListMaps[i].strErrorMessage = result.bdm;
-                                shell.Logger.LogError(result.bdm);
+                                current.LocalListMaps[i].strErrorMessage = result.Name;
+                                shell.Logger.LogError(result.Name);
                             }
                         }
                         else
