@@ -3,7 +3,6 @@ internal class SessionState
 	internal double Scale;
 
 	// The shapes set and read the screen X above under these names.
-	internal double dns { get => Scale; set => Scale = value; }
 	internal double CentreX { get => Scale; set => Scale = value; }
 	internal double Offset { get => Scale; set => Scale = value; }
 	internal double Anchor { get => Scale; set => Scale = value; }

@@ -476,10 +476,10 @@ namespace JallaDex.UI
 			{
 				// IsEnabled is passed as the below flag and Ratio as the width limit for Auto
 				// labels.
-				DrawAlignedLabel(graphics, drawStyle, sod.dns, sod.Distance, sod.Level, sod.IsEnabled, sod.Ratio);
+				DrawAlignedLabel(graphics, drawStyle, sod.CentreX, sod.Distance, sod.Level, sod.IsEnabled, sod.Ratio);
 				return;
 			}
-			DrawLabel(graphics, drawStyle, sod.dns, sod.Distance, sod.Level);
+			DrawLabel(graphics, drawStyle, sod.CentreX, sod.Distance, sod.Level);
 			#endregion
 		}
 
@@ -503,8 +503,8 @@ namespace JallaDex.UI
 			}
 			if (sod.IsEnabled)
 			{
-				// sod.dns and sod.Distance serve as the x and y of the centre.
-				this.DrawImages(graphics, drawStyle, worker, sod.dns, sod.Distance);
+				// sod.CentreX and sod.Distance serve as the x and y of the centre.
+				this.DrawImages(graphics, drawStyle, worker, sod.CentreX, sod.Distance);
 			}
 			// Highlighted drawing shows images only, with no label.
 			if (drawStyle.isHighlighted)
@@ -515,10 +515,10 @@ namespace JallaDex.UI
 			#region 标签
 			if (sod.IsLocked)
 			{
-				this.DrawAlignedLabel(graphics, drawStyle, sod.dns, sod.Distance, sod.Level, sod.IsEnabled, sod.Ratio);
+				this.DrawAlignedLabel(graphics, drawStyle, sod.CentreX, sod.Distance, sod.Level, sod.IsEnabled, sod.Ratio);
 				return;
 			}
-			this.DrawLabel(graphics, drawStyle, sod.dns, sod.Distance, sod.Level);
+			this.DrawLabel(graphics, drawStyle, sod.CentreX, sod.Distance, sod.Level);
 			#endregion
 		}
 
