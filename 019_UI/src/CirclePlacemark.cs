@@ -44,7 +44,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
         Lng = kMLPoint.Lng;
 
         // double.MaxValue in Lat or Lng marks a point with no position. Such a circle gets an
-        // empty cBoundaries, and Draw, HitTest and IntersectsViewport all return early on that.
+        // empty Points, and Draw, HitTest and IntersectsViewport all return early on that.
         if (Lat != double.MaxValue && Lng != double.MaxValue)
         {
             var tmpGeo = new PointDouble();
@@ -72,15 +72,15 @@ internal partial class CirclePlacemark : FlowKeyProvider
 
             Mathematics.GetNewGeoPoint(Lat, Lng, R, BottomBound, tmpGeo);
             bottom = tmpGeo.Longitude;
-            // cBoundaries holds exactly two handles, both on the centre's latitude, one at each
+            // Points holds exactly two handles, both on the centre's latitude, one at each
             // longitude offset. CreateMarker returns the array index and OnItemChanged uses it,
             // so the order matters.
-            cBoundaries = new IntermediateCoordinates[2];
-            cBoundaries[0].SetIntermediateCoordinates(Lat, WestPoint.Longitude);
-            cBoundaries[1].SetIntermediateCoordinates(Lat, bottom);
+            Points = new IntermediateCoordinates[2];
+            Points[0].SetIntermediateCoordinates(Lat, WestPoint.Longitude);
+            Points[1].SetIntermediateCoordinates(Lat, bottom);
         }
         else
-            cBoundaries = new IntermediateCoordinates[0];
+            Points = new IntermediateCoordinates[0];
     }
 
     internal CirclePlacemark(FlowKeyProvider map, PointDouble GeoPoint) : base(map, GeoPoint)
@@ -143,7 +143,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
         // each call, so the caller never sees a stale result.
         SessionState state = worker == null ? new SessionState() : State;
         state.IsVisible = false;
-        if (cBoundaries.Length == 0)
+        if (Points.Length == 0)
             return state;
 
         PointDouble edgePoint = style.EdgePoint;
@@ -283,14 +283,14 @@ internal partial class CirclePlacemark : FlowKeyProvider
                         g.DrawImageUnscaledAndClipped(style.VertexImage, rect);
                     }
 
-                    for (int i = 0; i < cBoundaries.Length; i++)
+                    for (int i = 0; i < Points.Length; i++)
                     {
                         // A selected handle moves the distance label onto itself. With both
                         // selected, the last one wins.
-                        map.DrawObject(cBoundaries[i], edgePoint, drawItem);
+                        map.DrawObject(Points[i], edgePoint, drawItem);
                         rect.X = (int)(edgePoint.Longitude - 8d);
                         rect.Y = (int)(edgePoint.Latitude - 8d);
-                        if (cBoundaries[i].IsSelect)
+                        if (Points[i].IsSelect)
                         {
                             if (showDistance)
                             {
@@ -403,7 +403,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
     internal override bool HitTest(double x, double y, MapControl2 map, object drawItem, PlacemarkStyle style)
     {
         // A circle with no position, or whose radius is not positive (NaN included), is never hit.
-        if (cBoundaries.Length == 0 || !(R > 0d))
+        if (Points.Length == 0 || !(R > 0d))
             return false;
 
         PointDouble edgePoint = style.EdgePoint;
@@ -453,7 +453,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
 
     internal override bool HitTest(PointDouble from, PointDouble to, MapControl2 map, object drawItem, PlacemarkStyle style)
     {
-        if (cBoundaries.Length == 0 || !(R > 0d))
+        if (Points.Length == 0 || !(R > 0d))
             return false;
 
         PointDouble edgePoint = style.EdgePoint;
@@ -485,15 +485,15 @@ internal partial class CirclePlacemark : FlowKeyProvider
     internal override HitResult CreateMarker(double x, double y, MapControl2 map, object drawItem)
     {
         PointDouble point = new PointDouble();
-        for (int i = 0; i < cBoundaries.Length; i++)
+        for (int i = 0; i < Points.Length; i++)
         {
-            map.DrawObject(cBoundaries[i], point, drawItem);
+            map.DrawObject(Points[i], point, drawItem);
             float pointX = (float)point.Longitude;
             float pointY = (float)point.Latitude;
             // A handle is hit within ±8 px, which matches the 16 px vertex image. The first handle
             // in array order wins where two overlap.
             if (pointX - 8f < x && x < pointX + 8f && pointY - 8f < y && y < pointY + 8f)
-                return new HitResult(i, true, cBoundaries[i], new PointF((float)(pointX - x), (float)(pointY - y)), false, -1);
+                return new HitResult(i, true, Points[i], new PointF((float)(pointX - x), (float)(pointY - y)), false, -1);
         }
 
         return null;
@@ -512,8 +512,8 @@ internal partial class CirclePlacemark : FlowKeyProvider
             int index = points[i].Index;
             // Indexes past the handle array are ignored, so a hit built for another object cannot
             // throw here.
-            if (index < cBoundaries.Length)
-                cBoundaries[index].IsSelect = selected;
+            if (index < Points.Length)
+                Points[index].IsSelect = selected;
         }
     }
 
@@ -524,7 +524,7 @@ internal partial class CirclePlacemark : FlowKeyProvider
 
     internal override bool IsHit(MapControl2 map, object drawItem, PlacemarkStyle style)
     {
-        if (cBoundaries.Length == 0 || !(R > 0d))
+        if (Points.Length == 0 || !(R > 0d))
             return false;
 
         PointDouble edgePoint = style.EdgePoint;

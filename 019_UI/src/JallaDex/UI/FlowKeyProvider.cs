@@ -111,7 +111,6 @@ namespace JallaDex.UI
 		internal KMLGeoObject GeoObject => geoObject;
 		internal KMLStyle Style => style;
 		protected IntermediateCoordinates[] Points { get => intermediatePoints; set => intermediatePoints = value; }
-		protected IntermediateCoordinates[] cBoundaries { get => intermediatePoints; set => intermediatePoints = value; }
 		protected PointF[] ScreenPoints => screenPoints;
 		protected PointF[] HitPoints => textPoints;
 		protected double[] SegmentLabels => segmentDistances;
