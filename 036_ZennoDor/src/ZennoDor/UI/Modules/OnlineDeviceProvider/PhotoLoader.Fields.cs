@@ -1,6 +1,6 @@
 namespace ZennoDor.UI.Modules.OnlineDeviceProvider
 {
-    // the controls its designer (PhotoLoaderUC.2.Designer.cs) makes and lays out, declared in no file
+    // the controls its designer (PhotoLoaderUC.Components.cs) makes and lays out, declared in no file
     public partial class PhotoLoaderUC
     {
         private DevExpress.Utils.ImageCollection imageCollection1;

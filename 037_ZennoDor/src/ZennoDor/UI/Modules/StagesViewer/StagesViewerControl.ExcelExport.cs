@@ -14,7 +14,7 @@ namespace ZennoDor.UI.Modules.StagesViewer
 {
 	public partial class StagesViewerControl : UserControl
 	{
-#if ZENNODOR037 // 037's names of the handlers and export that 036's StagesViewerControl.12.cs holds
+#if ZENNODOR037 // 037's names of the handlers and export that 036's StagesViewerControl.Exports.cs holds
 		private bool MatchesGroupAndAddValueType(LookUpEditItem e)
 		{
 			// Both name and addValueType must match, and Value must be a DevPrmInfo or the cast
