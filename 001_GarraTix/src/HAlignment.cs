@@ -14,7 +14,7 @@ namespace GarraTix
 		Right,
 		// the same alignments under the names some callers use
 		Auto = Default,
-		// the parameter sheet's "by style" (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2)
+		// the parameter sheet's "by style" (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.Strings)
 		Style = Default,
 		left = Left,
 		center = Center,

@@ -24,10 +24,10 @@ namespace GarraTix
 		// as 036's correction sheet and tracks sheet name them ("unknown": no comparison)
 		Equ = Equal, Geq = MoreOrEqual, Leq = LessOrEqual, Unequal = NotEqual,
 		none = None, equal = Equal, notEqual = NotEqual, greater = Greater, less = Less, unknown = None,
-		// the parameter sheet's operators of the switch rows (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2): none, a product, a sum,
+		// the parameter sheet's operators of the switch rows (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.Strings): none, a product, a sum,
 		// the rows' values differing, the greater and the lesser of two
 		Null = None, UnconditionalTotal = Addition, WholeStiffDifferent = 20, TheMaximumValue = 21, LowestValue = 22,
-		// the switch rows joined by a logical or (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.9, a new extra row)
+		// the switch rows joined by a logical or (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.SwitchRows, a new extra row)
 		OR = 23,
 
 		Addition = 6,

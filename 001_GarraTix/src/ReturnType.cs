@@ -255,7 +255,7 @@ namespace GarraTix
 		INTEGER = Int32,
 		LONG = Int64,
 		NUMERIC = Double,
-		// the parameter sheet's unit headers by value type (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2; each a key of its own)
+		// the parameter sheet's unit headers by value type (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.Strings; each a key of its own)
 		ForIntType = Int32, ForFloatType = Float, ForDoubleType = Double, ForDecimalType = NumberDecimal, ForStringType = String,
 		ForByteType = Byte, ForDateTimeType = DateTime, ForBooleanType = Bool, ForLongType = Int64, ForShortType = Int16,
 		ForUShortType = 1000, ForSByteType = 1001, NotGuide = 1002, stringC = String,

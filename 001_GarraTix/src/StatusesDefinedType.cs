@@ -202,7 +202,7 @@ namespace GarraTix
 		onlyVarConfigs,
 		// the same values under the names some callers use (new values go above these)
 		none = None,
-		// the parameter sheet's ways of defining a parameter's states (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2)
+		// the parameter sheet's ways of defining a parameter's states (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.Strings)
 		StandardIndication = 2000, Independent = 2001, FormalContact = 2002, RelativeSet = 2003, Flowmeter = 2004, FormalContactWS = 2005,
 		Relay = 2006, BistableRelay = 2007, CheckingAForm = 2008, HartDevice = 2009, VKG_FI_IP_2_MA = 2010, ControlPosition = 2011,
 		// the statuses defined by elements, as 004's last-online items name them

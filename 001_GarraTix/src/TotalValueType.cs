@@ -17,7 +17,7 @@ namespace GarraTix
 
 		// the same totals under the names the designer's parameters take (the mean is the standard total)
 		NoTotal = None,
-		// the parameter sheet's totals (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2): none, the counts of the values taken and
+		// the parameter sheet's totals (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.Strings): none, the counts of the values taken and
 		// of the correct ones, the count of the flag's transitions, the integral (a sum), a proportion, a percentage
 		Null = None, Inegrator = Sum, NumberOfRecorded = 100, NumberOfCorrect = 101, TransitCount = 102, Proportion = 103, Procent = 104,
 		Standart = Average,

@@ -21,7 +21,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
     Excessive,
     // the same kinds under the names the device configuration import uses
     Disabled = Off,
-    // the parameter sheet's detection kinds, in the same order (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.2/.9)
+    // the parameter sheet's detection kinds, in the same order (036 DeviceDataHandlerGrpComOptPrmsPropsSheet.Strings/.SwitchRows)
     ThroughReference = Off, ToolDeviation = Any, SwitchingToArrayOfReference = Excessive,
     LastValue = Off, WindowedTimeout = Any, WindowedCounts = Excessive,
     Standard = Any,
