@@ -680,28 +680,28 @@ namespace ZennoDor
 			}
 		}
 
-		internal void InvokeConstructorAction1()
+		internal void WireConstructorSchemeLookUp()
 		{
 			if (Shell.GetConstructorForm() != null) {
 				Shell.GetConstructorForm().WireSchemeLookUp();
 			}
 		}
 
-		internal void InvokeConstructorAction2()
+		internal void SaveConstructorSettings()
 		{
 			if (Shell.GetConstructorForm() != null) {
 				Shell.GetConstructorForm().SaveSettingsAndRefreshModules();
 			}
 		}
 
-		internal void InvokeConstructorAction3()
+		internal void LoadConstructorSchemeEditors()
 		{
 			if (Shell.GetConstructorForm() != null) {
 				Shell.GetConstructorForm().LoadSchemeEditors();
 			}
 		}
 
-		internal void InvokeConstructorAction4()
+		internal void FinishConstructorSchemeRefresh()
 		{
 			if (Shell.GetConstructorForm() != null) {
 				Shell.GetConstructorForm().FinishSchemeRefresh();

@@ -128,7 +128,7 @@ internal static partial class AppBootstrap
         {
             AppSettings.CurrentScheme.WasModified = true;
             MainWindow.UpdateSchemeState();
-            MainWindow.NotifyConstructorFour();
+            MainWindow.FinishConstructorSchemeRefresh();
             MainWindow.UpdateCaptions(AppSettings.CurrentScheme);
         }
         MainWindow.MarkDirty();

@@ -165,7 +165,7 @@ internal static partial class AppBootstrap
 		}
 		if (answer == DialogResult.Cancel)
 		{
-			MainWindow.NotifyConstructorOne();
+			MainWindow.WireConstructorSchemeLookUp();
 			MainWindow.MarkDirty();
 			return false;
 		}

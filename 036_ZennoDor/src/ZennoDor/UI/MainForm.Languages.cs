@@ -41,7 +41,7 @@ namespace ZennoDor.UI
                 this.barManager.Items.Remove(this.classicMenu.LinksPersistInfo[0].Item);
             }
         }
-        internal void NotifyConstructorOne()
+        internal void WireConstructorSchemeLookUp()
         {
             bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
@@ -49,7 +49,7 @@ namespace ZennoDor.UI
                 AppBootstrap.ConstructorWindow.WireSchemeLookUp();
             }
         }
-        internal void NotifyConstructorTwo()
+        internal void SaveConstructorSettings()
         {
             bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
@@ -57,7 +57,7 @@ namespace ZennoDor.UI
                 AppBootstrap.ConstructorWindow.SaveSettingsAndRefreshModules();
             }
         }
-        internal void NotifyConstructorThree()
+        internal void LoadConstructorSchemeEditors()
         {
             bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
@@ -65,7 +65,7 @@ namespace ZennoDor.UI
                 AppBootstrap.ConstructorWindow.LoadSchemeEditors();
             }
         }
-        internal void NotifyConstructorFour()
+        internal void FinishConstructorSchemeRefresh()
         {
             bool flag = AppBootstrap.ConstructorWindow != null;
             if (flag)
