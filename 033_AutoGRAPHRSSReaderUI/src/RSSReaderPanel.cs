@@ -103,7 +103,7 @@ namespace AutoGRAPHRSSReader.UI
         
         private void alertControl1_AlertClick(object sender, AlertClickEventArgs e)
         {
-            if (e.Info.HotTrackedText != null)
+            if (IsWebAddress(e.Info.HotTrackedText))
             {
                 Process.Start(new ProcessStartInfo
                 {
@@ -111,6 +111,15 @@ namespace AutoGRAPHRSSReader.UI
                     UseShellExecute = true
                 });
             }
+        }
+
+        /// <summary>
+        /// Whether a link from the feed is a web (http or https) address: only such a link is handed
+        /// to the shell to open, never a local file or program.
+        /// </summary>
+        private static bool IsWebAddress(string link)
+        {
+            return Uri.TryCreate(link, UriKind.Absolute, out var uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
         #endregion

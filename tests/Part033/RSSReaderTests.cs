@@ -2,13 +2,15 @@
 // its settings newest first, each item's icon as an image (a picture editor's column), its age when "Use exact time" is
 // unchecked (RssItem.ApproximatePubDate, in the column the panel's designer binds to it); a feed set in the options window
 // reaches the open panel (the host's FireChanges, individual settings); the options window's sheet sets the feed address of
-// the module's individual settings (asked at Module on install, its sheet at the module level).
+// the module's individual settings (asked at Module on install, its sheet at the module level); a click on an item's alert
+// has the shell open the item's link only when it is a web address.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AutoGRAPHRSSReader;
 using AutoGRAPHRSSReader.UI;
@@ -82,6 +84,27 @@ namespace Tests.Part033
 					["GetMySettings"] = _ => new IAutoGRAPHSettings[] { new ModIndSettings { Url = feed } },
 				});
 				module.FireChanges(shell, SettingsType.IndividualSettings, ElementType.Module, new PrevSettingsDelegates(), Guid.Empty);
+			});
+		}
+
+		[Fact]
+		public void AClickOnTheAlertOfAnItemWhoseLinkIsNoWebAddressStartsNothing()
+		{
+			string url = null;
+			string item = $"<item><title>Bypass</title><link>news/1.html</link><description>a</description><pubDate>{DateTime.UtcNow.AddMinutes(-1):R}</pubDate></item>";
+			WithPanel(item, feed => new ModIndSettings { Url = url = feed }, 1, grid =>
+			{
+				var panel = (RSSReaderPanel)grid.Parent.Parent;
+				// the host hands the panel its view settings (the last check a day ago): the next read alerts the item
+				panel.GetSettings(null, new ViewSettings { LastCheckTime = DateTime.Now.AddDays(-1) }, ElementType.Indicator, Guid.Empty);
+				panel.RefreshNews(url, true);
+				var alert = Application.OpenForms.OfType<DevExpress.XtraBars.Alerter.AlertForm>().Single(f => f.AlertInfo.Caption == "Bypass");
+				// the relative link is no web address: handed to the shell it would be started as a local file (which,
+				// as there is none of that name here, fails)
+				var error = Record.Exception(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(alert, new object[] { EventArgs.Empty }));
+				alert.Close();
+				Assert.Equal("news/1.html", alert.AlertInfo.HotTrackedText);
+				Assert.Null(error);
 			});
 		}
 
