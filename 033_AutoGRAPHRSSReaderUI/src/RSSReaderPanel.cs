@@ -170,11 +170,14 @@ namespace AutoGRAPHRSSReader.UI
             if (url == GoToFullNews)
                 return;
 
-            Process.Start(new ProcessStartInfo
+            if (IsWebAddress(url))
             {
-                FileName = url,
-                UseShellExecute = true
-            });
+                Process.Start(new ProcessStartInfo
+                {
+                    FileName = url,
+                    UseShellExecute = true
+                });
+            }
             e.Cancel = true;
         }
 

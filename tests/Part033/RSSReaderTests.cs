@@ -3,7 +3,7 @@
 // unchecked (RssItem.ApproximatePubDate, in the column the panel's designer binds to it); a feed set in the options window
 // reaches the open panel (the host's FireChanges, individual settings); the options window's sheet sets the feed address of
 // the module's individual settings (asked at Module on install, its sheet at the module level); a click on an item's alert
-// has the shell open the item's link only when it is a web address.
+// or a link followed in the item's pane has the shell open it only when it is a web address.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -105,6 +105,22 @@ namespace Tests.Part033
 				alert.Close();
 				Assert.Equal("news/1.html", alert.AlertInfo.HotTrackedText);
 				Assert.Null(error);
+			});
+		}
+
+		[Fact]
+		public void ThePaneOfTheItemStartsNoLocalFileItNavigatesTo()
+		{
+			WithPanel(Item("Bypass", 1, DateTime.UtcNow.ToString("R")), feed => new ModIndSettings { Url = feed }, 1, grid =>
+			{
+				var panel = (RSSReaderPanel)grid.Parent.Parent;
+				var pane = (WebBrowser)typeof(RSSReaderPanel).GetField("webBrowser1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+				// a link in the item's text to a file of this machine: handed to the shell it would be started (which, as
+				// there is no such file here, fails); the pane does not follow it either
+				var navigation = new WebBrowserNavigatingEventArgs(new Uri(Path.Combine(Path.GetTempPath(), "news", "1.html")), "");
+				var error = Record.Exception(() => typeof(WebBrowser).GetMethod("OnNavigating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pane, new object[] { navigation }));
+				Assert.Null(error);
+				Assert.True(navigation.Cancel);
 			});
 		}
 
