@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.ServiceModel.Syndication;
 using System.Threading;
 using System.Windows.Forms;
@@ -193,7 +194,7 @@ namespace AutoGRAPHRSSReader.UI
 
             string link = null;
             if (item.Link != null && item.Link.StartsWith("http"))
-                link = $"<br><a href=\"{item.Link}\">{GoToFullNews}</a>";
+                link = $"<br><a href=\"{WebUtility.HtmlEncode(item.Link)}\">{GoToFullNews}</a>";
 
             webBrowser1.DocumentText = item.Description + link;
         }
