@@ -168,7 +168,8 @@ namespace AutoGRAPHRSSReader.UI
         {
             var url = e.Url.ToString();
 
-            if (url == GoToFullNews)
+            // Setting DocumentText loads the item into the pane through about:blank: that navigation stays.
+            if (url == "about:blank")
                 return;
 
             if (IsWebAddress(url))

@@ -3,7 +3,7 @@
 // unchecked (RssItem.ApproximatePubDate, in the column the panel's designer binds to it); a feed set in the options window
 // reaches the open panel (the host's FireChanges, individual settings); the options window's sheet sets the feed address of
 // the module's individual settings (asked at Module on install, its sheet at the module level); a click on an item's alert
-// or a link followed in the item's pane has the shell open it only when it is a web address.
+// or a link followed in the item's pane has the shell open it only when it is a web address; the pane loads the item's text.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -121,6 +121,22 @@ namespace Tests.Part033
 				var error = Record.Exception(() => typeof(WebBrowser).GetMethod("OnNavigating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pane, new object[] { navigation }));
 				Assert.Null(error);
 				Assert.True(navigation.Cancel);
+			});
+		}
+
+		[Fact]
+		public void ThePaneLoadsTheItemItShows()
+		{
+			WithPanel(Item("Bypass", 1, DateTime.UtcNow.ToString("R")), feed => new ModIndSettings { Url = feed }, 1, grid =>
+			{
+				var panel = (RSSReaderPanel)grid.Parent.Parent;
+				var pane = (WebBrowser)typeof(RSSReaderPanel).GetField("webBrowser1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+				// the item's text set into the pane (DocumentText) is loaded through about:blank: the pane goes on with it
+				// and the shell is not asked to open it (which fails here)
+				var navigation = new WebBrowserNavigatingEventArgs(new Uri("about:blank"), "");
+				var error = Record.Exception(() => typeof(WebBrowser).GetMethod("OnNavigating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pane, new object[] { navigation }));
+				Assert.Null(error);
+				Assert.False(navigation.Cancel);
 			});
 		}
 
