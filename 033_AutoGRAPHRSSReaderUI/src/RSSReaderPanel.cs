@@ -207,7 +207,7 @@ namespace AutoGRAPHRSSReader.UI
 
             var item = _news[gridView2.GetSelectedRows()[0]];
 
-            if (item.Link != null && item.Link.StartsWith("http://"))
+            if (IsWebAddress(item.Link))
             {
                 Process.Start(new ProcessStartInfo
                 {
