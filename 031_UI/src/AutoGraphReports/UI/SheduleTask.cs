@@ -2,6 +2,7 @@ using GarraTix;
 using Ionic.Zip;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -501,12 +502,13 @@ namespace AutoGraphReports.UI
                 }
                 else
                 {
+                    // The program's mail account for reports, from its settings (ReportsMail*).
                     smtpClient = new SmtpClient
                     {
-                        Host = "smtp.yandex.ru",
-                        Port = 25,
+                        Host = ConfigurationManager.AppSettings["ReportsMailHost"],
+                        Port = int.Parse(ConfigurationManager.AppSettings["ReportsMailPort"]),
                         EnableSsl = true,
-                        Credentials = new NetworkCredential("reports-sender@mail.example", "<SMTP_PASSWORD>")
+                        Credentials = new NetworkCredential(ConfigurationManager.AppSettings["ReportsMailLogin"], ConfigurationManager.AppSettings["ReportsMailPassword"])
                     };
                 }
 
@@ -548,7 +550,7 @@ namespace AutoGraphReports.UI
                 string str = enumerator.Current;
                 try
                 {
-                    MailMessage mail = new MailMessage(MailOwnSettings ? MailAddress : "reports-sender@mail.example", str,
+                    MailMessage mail = new MailMessage(MailOwnSettings ? MailAddress : ConfigurationManager.AppSettings["ReportsMailLogin"], str,
                         str_SheduledReports, (Directory.GetFiles(CurrExportDirectory).Any()) ?
                            str_SheduledReportsByTask + ": " + TaskName : str_ErrorInTask + " " + TaskName + ": " + str_FailedToGenerateReports);
                     mail.Headers.Add("WIO-UID", "1205");
