@@ -1,7 +1,11 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using Ionic.Zip;
 using Xunit;
 using ZennoDor.UI.Modules.RemoteSupport;
 
@@ -18,6 +22,36 @@ namespace Tests.Part036.Modules
 
 			var grid = Controls(form).OfType<GridControl>().Single();
 			Assert.NotNull(grid.DataSource);
+		}
+
+		// a support button's download is an archive whose first entry is the program: one kept in a folder of the archive
+		// lands in the support folder under its own name and is started from there (the entry here is a library, so
+		// its start ends at once)
+		[Fact]
+		public void AProgramInAFolderOfTheArchiveLandsInTheSupportFolder()
+		{
+			var shellFolder = Path.Combine(Path.GetTempPath(), "support-" + Guid.NewGuid().ToString("N"));
+			try
+			{
+				using var form = new RemoteSupportPanel(shellFolder, null);
+				var archive = new MemoryStream();
+				using (var zip = new ZipFile())
+				{
+					zip.AddEntry("AGSupportTV/AGSupportTV.exe", File.ReadAllBytes(typeof(ZipFile).Assembly.Location));
+					zip.Save(archive);
+				}
+				var downloaded = (DownloadDataCompletedEventArgs)Activator.CreateInstance(typeof(DownloadDataCompletedEventArgs),
+					BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { archive.ToArray(), null, false, null }, null);
+
+				typeof(RemoteSupportPanel).GetMethod("OnSupportProgDownloaded", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, downloaded });
+
+				Assert.True(File.Exists(Path.Combine(shellFolder, "SupportInfo", "AGSupportTV.exe")));
+			}
+			finally
+			{
+				if (Directory.Exists(shellFolder))
+					Directory.Delete(shellFolder, true);
+			}
 		}
 
 		private static System.Collections.Generic.IEnumerable<Control> Controls(Control control) =>

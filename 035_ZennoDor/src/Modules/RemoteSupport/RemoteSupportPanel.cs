@@ -341,9 +341,11 @@ namespace ZennoDor.UI.Modules.RemoteSupport
 						{
 							return;
 						}
+						// the entry's file name alone: folders in its name (or "..") would miss or leave both folders
+						zipFile.FlattenFoldersOnExtract = true;
 						entry.Extract(_tempDirPath, ExtractExistingFileAction.OverwriteSilently);
-						tempFile = Path.Combine(_tempDirPath, entry.FileName);
-						localFile = Path.Combine(_agsupportFilePath, entry.FileName);
+						tempFile = Path.Combine(_tempDirPath, Path.GetFileName(entry.FileName));
+						localFile = Path.Combine(_agsupportFilePath, Path.GetFileName(entry.FileName));
 					}
 				}
 				catch (Exception exception)

@@ -357,9 +357,11 @@ namespace ZennoDor.UI.Modules.RemoteSupport
 							return;
 						}
 
+						// the entry's file name alone: folders in its name (or "..") would miss or leave both folders
+						zip.FlattenFoldersOnExtract = true;
 						content.Extract(tempFolder, ExtractExistingFileAction.OverwriteSilently);
-						contentFilePath = Path.Combine(shellSupportFolder, content.FileName);
-						contentFileTempPath = Path.Combine(tempFolder, content.FileName);
+						contentFilePath = Path.Combine(shellSupportFolder, Path.GetFileName(content.FileName));
+						contentFileTempPath = Path.Combine(tempFolder, Path.GetFileName(content.FileName));
 					}
 				}
 				catch (Exception ex)

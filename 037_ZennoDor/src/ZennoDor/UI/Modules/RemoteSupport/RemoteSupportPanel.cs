@@ -409,9 +409,11 @@ namespace ZennoDor.UI.Modules.RemoteSupport
                         return;
                     }
 
+                    // the entry's file name alone: folders in its name (or "..") would miss or leave both folders
+                    zipFile.FlattenFoldersOnExtract = true;
                     entry.Extract(tempFolder, ExtractExistingFileAction.OverwriteSilently);
-                    setopFilePath = Path.Combine(_shellFolder, entry.FileName);
-                    targetPath = Path.Combine(tempFolder, entry.FileName);
+                    setopFilePath = Path.Combine(_shellFolder, Path.GetFileName(entry.FileName));
+                    targetPath = Path.Combine(tempFolder, Path.GetFileName(entry.FileName));
                 }
                 catch (Exception ex)
                 {
