@@ -54,6 +54,29 @@ namespace Tests.Part036.Modules
 			}
 		}
 
+		// a support folder the program may not write (under /sys, for root too) gets the download through the elevated
+		// program; when that move is not done (here that program is not there) the move says so, and the download is
+		// started from the temp folder where it still lies
+		[Fact]
+		public void AnElevatedMoveNotDoneIsReportedAsFailed()
+		{
+			var downloaded = Path.GetTempFileName();
+			try
+			{
+				using var form = new RemoteSupportPanel("/sys", null);
+
+				var moved = (bool)typeof(RemoteSupportPanel).GetMethod("MoveFile", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(form, new object[] { downloaded, "/sys/SupportInfo/AGSupportTV.exe" });
+
+				Assert.False(moved);
+				Assert.True(File.Exists(downloaded));
+			}
+			finally
+			{
+				File.Delete(downloaded);
+			}
+		}
+
 		private static System.Collections.Generic.IEnumerable<Control> Controls(Control control) =>
 			control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 	}

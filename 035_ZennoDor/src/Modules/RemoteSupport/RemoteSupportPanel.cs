@@ -385,7 +385,7 @@ namespace ZennoDor.UI.Modules.RemoteSupport
 					}
 					UACResult result = UACHelper.MoveFile(sourceFile, destFile);
 
-					return true;
+					return result == UACResult.Success;
 				}
 				catch (Exception)
 				{

@@ -404,8 +404,7 @@ namespace ZennoDor.UI.Modules.RemoteSupport
 						UACOperations.Delete(new[] { filePathDestination });
 					}
 
-					UACOperations.Move(filePath, filePathDestination);
-					return true;
+					return UACOperations.Move(filePath, filePathDestination) == UACResult.Success;
 				}
 				catch (Exception)
 				{

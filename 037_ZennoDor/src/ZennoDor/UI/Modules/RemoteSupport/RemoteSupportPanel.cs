@@ -456,9 +456,7 @@ namespace ZennoDor.UI.Modules.RemoteSupport
                         UACOperations.Delete(new[] { targetPath });
                     }
 
-                    UACOperations.Move(sourcePath, targetPath);
-
-                    return true;
+                    return UACOperations.Move(sourcePath, targetPath) == UACResult.Success;
                 }
                 catch (Exception)
                 {
