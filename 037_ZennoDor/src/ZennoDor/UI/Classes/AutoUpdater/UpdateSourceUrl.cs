@@ -18,12 +18,12 @@ public static class UpdateSourceUrl
     /// <summary>
     ///     Базовый адрес веб-приложения для обновления до выпущенной версии
     /// </summary>
-    private const string Release_Http_Address = "http://updates.vendor.example/soft/AGPro7.2";
+    private const string Release_Http_Address = "http://updates.vendor.example/soft/AGPro7.2/";
 
     /// <summary>
     ///     Базовый адрес веб-приложения для обновления до версии бета-обновления
     /// </summary>
-    private const string Beta_Http_Address = "http://updates.vendor.example/soft/AGPro7.2Beta";
+    private const string Beta_Http_Address = "http://updates.vendor.example/soft/AGPro7.2Beta/";
 
     /// <summary>
     ///     Путь к локальному файлу URL-адреса версии Release (если он существует)
