@@ -130,6 +130,36 @@ namespace Tests.Part035
             Assert.Equal("Невозможно прочитать заголовки!", ex.Message);
         }
 
+        // The JSON form of a scheme reads back what it writes; a file naming a type that no scheme holds
+        // (System.Version, where the reader takes any object) is refused.
+        [Fact]
+        public void JsonSchemeStore_SavedAndLoaded_KeepsIdentityAndClassSettings()
+        {
+            var json = new JsonSchemeSerializer();
+            var store = new SchemeStore
+            {
+                GUID = Guid.NewGuid(),
+                Caption = new StoreMultiCaption { UseIndividualCaption = true, IndividualCaption = "Fleet" },
+                ClassesSettings = new[] { new CustomStoreModuleClass("Handler||handler.dll", Calc(6)) }
+            };
+
+            SchemeStore loaded;
+            using (var ms = new MemoryStream(json.Serialize(store)))
+                loaded = json.Deserialize<SchemeStore>(ms);
+
+            Assert.Equal(store.GUID, loaded.GUID);
+            Assert.Equal("Fleet", loaded.Caption.IndividualCaption);
+            AssertCalc(6, Assert.Single(loaded.ClassesSettings));
+        }
+
+        [Fact]
+        public void JsonScheme_NamingATypeNoSchemeHolds_IsRefused()
+        {
+            var text = "{\"$type\":\"System.Version, mscorlib\",\"Major\":1,\"Minor\":2}";
+            using (var ms = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text)))
+                Assert.Throws<Newtonsoft.Json.JsonSerializationException>(() => new JsonSchemeSerializer().Deserialize<object>(ms));
+        }
+
         [Fact]
         public void SchemeSection_HoldingAnotherStore_LoadsAsNull()
         {

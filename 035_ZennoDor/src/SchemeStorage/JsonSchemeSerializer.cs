@@ -12,7 +12,8 @@ namespace ZennoDor.SchemeStorage
         {
             Formatting = JsonFormatting,
             TypeNameHandling = JsonTypeHandling,
-            TypeNameAssemblyFormatHandling = TypeNameAssemblyFormatHandling.Simple
+            TypeNameAssemblyFormatHandling = TypeNameAssemblyFormatHandling.Simple,
+            SerializationBinder = new OwnTypesBinder()
         };
 
         public void Serialize(Stream stream, object obj)
