@@ -111,8 +111,8 @@ namespace ZennoDor.UI
                                         node.ElmIndSettings.updateSettings(mod,
                                                                            settingsStore.NewSettings.
                                                                                Select(s =>
-                                                                                      s as
-                                                                                      IAutoGRAPHSettings).
+                                                                                      s?.
+                                                                                      Settings).
                                                                                ToArray());
                                         result = true;
                                     }
@@ -136,8 +136,8 @@ namespace ZennoDor.UI
                                         node.ElmComSettings.updateSettings(mod,
                                                                            settingsStore.NewSettings.
                                                                                Select(s =>
-                                                                                      s as
-                                                                                      IAutoGRAPHSettings).
+                                                                                      s?.
+                                                                                      Settings).
                                                                                ToArray());
                                         result = true;
                                     }
@@ -161,8 +161,8 @@ namespace ZennoDor.UI
                                         node.GrpIndSettings.updateSettings(mod,
                                                                            settingsStore.NewSettings.
                                                                                Select(s =>
-                                                                                      s as
-                                                                                      IAutoGRAPHSettings).
+                                                                                      s?.
+                                                                                      Settings).
                                                                                ToArray());
                                         result = true;
                                     }
@@ -186,8 +186,8 @@ namespace ZennoDor.UI
                                         node.GrpComSettings.updateSettings(mod,
                                                                            settingsStore.NewSettings.
                                                                                Select(s =>
-                                                                                      s as
-                                                                                      IAutoGRAPHSettings).
+                                                                                      s?.
+                                                                                      Settings).
                                                                                ToArray());
                                         if (mod == AppBootstrap.AppSettings.propertiesRegistryModule)
                                             modifiedPropModule = true;

@@ -52,7 +52,7 @@ namespace ZennoDor.UI
 
                                         if (elementSettingsModule != null && setting.NewSettings.Length > 0)
                                         {
-                                            node.ElmIndSettings.updateSettings(elementSettingsModule, setting.NewSettings.Select(x => (IAutoGRAPHSettings)x).ToArray());
+                                            node.ElmIndSettings.updateSettings(elementSettingsModule, setting.NewSettings.Select(x => x.Settings).ToArray());
 
                                             retval = true;
                                         }
@@ -71,7 +71,7 @@ namespace ZennoDor.UI
 
                                         if (modComOptModule != null && setting.NewSettings.Length > 0)
                                         {
-                                            node.ElmComSettings.updateSettings(modComOptModule, setting.NewSettings.Select(x => (IAutoGRAPHSettings)x).ToArray());
+                                            node.ElmComSettings.updateSettings(modComOptModule, setting.NewSettings.Select(x => x.Settings).ToArray());
 
                                             retval = true;
                                         }
@@ -90,7 +90,7 @@ namespace ZennoDor.UI
 
                                         if (module != null && setting.NewSettings.Length > 0)
                                         {
-                                            node.GrpIndSettings.updateSettings(module, setting.NewSettings.Select(x => (IAutoGRAPHSettings)x).ToArray());
+                                            node.GrpIndSettings.updateSettings(module, setting.NewSettings.Select(x => x.Settings).ToArray());
 
                                             retval = true;
                                         }
@@ -109,7 +109,7 @@ namespace ZennoDor.UI
 
                                         if (module != null && setting.NewSettings.Length > 0)
                                         {
-                                            node.GrpComSettings.updateSettings(module, setting.NewSettings.Select(x => (IAutoGRAPHSettings)x).ToArray());
+                                            node.GrpComSettings.updateSettings(module, setting.NewSettings.Select(x => x.Settings).ToArray());
 
                                             if (module == AppBootstrap.Settings.propertiesRegistryModule)
                                             {
