@@ -819,7 +819,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                  {
                      using (var ms = new MemoryStream(rawData))
                      {
-                         var route = new SharpSerializer(GlobalSettings.serializerXmlSettings).Deserialize(ms) as Route;
+                         var route = new SharpSerializer(ZennoDor.SchemeStorage.OwnTypesBinder.XmlSettings()).Deserialize(ms) as Route;
                          if (route == null)
                          {
                              GlobalSettings.LogMessage("Не удалось вставить в конструктор, данные в формате .atc не являются данными конструкторов", null, null);

@@ -603,7 +603,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                 {
                     using (var stream = new MemoryStream(rt))
                     {
-                        var curElement = new SharpSerializer(GlobalSettings.serializerXmlSettings).Deserialize(stream) as Route;
+                        var curElement = new SharpSerializer(ZennoDor.SchemeStorage.OwnTypesBinder.XmlSettings()).Deserialize(stream) as Route;
 
                         if (curElement == null)
                         {

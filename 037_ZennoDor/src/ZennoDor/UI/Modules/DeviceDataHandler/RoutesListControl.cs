@@ -600,7 +600,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler
                     var memStream = new MemoryStream(arrayOfBytes);
                     try
                     {
-                        var route = new SharpSerializer(GlobalSettings.serializerXmlSettings).Deserialize(memStream) as Route;
+                        var route = new SharpSerializer(ZennoDor.SchemeStorage.OwnTypesBinder.XmlSettings()).Deserialize(memStream) as Route;
                         if (route == null)
                         {
                             GlobalSettings.LogWarn("Deserialized object is null, there's nothing to paste");
