@@ -237,7 +237,7 @@ namespace ZennoDor
                     {
                         if (entry.Key.Substring(tableNameMask.Length) == ".serialisedObject")
                         {
-                            SharpSerializer serializer = new SharpSerializer(GlobalSettings.serializerXmlSettings);
+                            SharpSerializer serializer = new SharpSerializer(ZennoDor.SchemeStorage.OwnTypesBinder.XmlSettings());
                             MemoryStream memoryStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(entry.Value));
                             ElementSettingsStore store = serializer.Deserialize(memoryStream) as ElementSettingsStore;
 

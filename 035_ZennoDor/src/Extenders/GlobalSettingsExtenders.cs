@@ -568,7 +568,7 @@ namespace ZennoDor.Extenders
             {
                 using (MemoryStream stm = new MemoryStream(GlobalSettings.serializerXmlSettings.Encoding.GetBytes(settingsXml)))
                 {
-                    var xmlSerializer = new SharpSerializer(GlobalSettings.serializerXmlSettings);
+                    var xmlSerializer = new SharpSerializer(ZennoDor.SchemeStorage.OwnTypesBinder.XmlSettings());
 
                     return xmlSerializer.Deserialize(stm);
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using DryIoc;
 using GarraTix;
 using Polenter.Serialization;
@@ -15,6 +16,7 @@ namespace Tests.Part036.Screens
 	/// <summary>
 	/// A device's settings imported from a file (its element settings entry, written as the program writes them) land on
 	/// the node for the installed module they name: the import put the stored wrappers' casts, all null, in their place.
+	/// An entry naming a type that no settings hold (System.Version) is refused.
 	/// </summary>
 	public class ImportedSettingsTests : IDisposable
 	{
@@ -71,6 +73,26 @@ namespace Tests.Part036.Screens
 
 			var imported = Assert.IsType<OnlineCalcSettings>(Assert.Single(node.ElmIndSettings.Settings[viewer]));
 			Assert.Equal(7, imported.fixedPeriodHours);
+		}
+
+		[Fact]
+		public void AnEntryNamingATypeNoSettingsHold_IsRefused()
+		{
+			var node = new ElementTreeViewNode { Name = "Truck", ID = Guid.NewGuid(), Type = GroupNodeType.Element };
+
+			var ex = Assert.Throws<TargetInvocationException>(() => Import(node, new Version(1, 2)));
+
+			Assert.IsType<SerializationException>(ex.InnerException);
+		}
+
+		// an element's common settings entry is read by the import worker (ElementsForm.Export) on its own
+		[Fact]
+		public void ACommonSettingsValue_ReadsBack_AndOneNamingATypeNoSettingsHold_ReadsAsNothing()
+		{
+			Assert.Equal("Depot", ZennoDor.Extenders.GlobalSettingsExtenders.DeserializeSettings(ZennoDor.Extenders.GlobalSettingsExtenders.SerializeSettings("Depot")));
+			Assert.Equal(2.5, ZennoDor.Extenders.GlobalSettingsExtenders.DeserializeSettings(ZennoDor.Extenders.GlobalSettingsExtenders.SerializeSettings(2.5)));
+
+			Assert.Null(ZennoDor.Extenders.GlobalSettingsExtenders.DeserializeSettings(ZennoDor.Extenders.GlobalSettingsExtenders.SerializeSettings(new Version(1, 2))));
 		}
 	}
 }

@@ -90,7 +90,7 @@ namespace ZennoDor.UI
                         MemoryStream stream =
                             new MemoryStream(Encoding.UTF8.GetBytes(pair.Value));
                         ElementSettingsStore elementSettingsStore =
-                            new SharpSerializer(ZennoDor.Classes.GlobalSettings.serializerXmlSettings)
+                            new SharpSerializer(ZennoDor.SchemeStorage.OwnTypesBinder.XmlSettings())
                                 .Deserialize(stream) as ElementSettingsStore;
                         if (elementSettingsStore != null)
                         {

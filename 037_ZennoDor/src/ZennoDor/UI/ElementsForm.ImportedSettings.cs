@@ -32,7 +32,7 @@ namespace ZennoDor.UI
                     {
                         if (pair.Key.Substring(Constants.ElementSettings.Length).Equals(Constants.ElementScopeSettings))
                         {
-                            SharpSerializer serializer = new SharpSerializer(GlobalSettings.serializerXmlSettings);
+                            SharpSerializer serializer = new SharpSerializer(ZennoDor.SchemeStorage.OwnTypesBinder.XmlSettings());
 
                             System.IO.MemoryStream stream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(pair.Value));
 
