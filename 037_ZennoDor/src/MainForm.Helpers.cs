@@ -205,7 +205,7 @@ internal static partial class AppBootstrap
 
     /// <summary>
     /// Проверка сертификата сервера.
-    /// Сертификат, встреченный впервые, запоминается как доверенный,
+    /// Сертификат с ошибками, встреченный впервые, отклоняется и запоминается как отклонённый,
     /// отклонённые ранее сертификаты не принимаются.
     /// </summary>
     private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
@@ -233,14 +233,14 @@ internal static partial class AppBootstrap
             }
         }
 
-        lock (TrustedCertificateHashes)
+        lock (RejectedCertificateHashes)
         {
-            TrustedCertificateHashes.Add(hash);
+            RejectedCertificateHashes.Add(hash);
         }
 
         GlobalSettings.LogInfo(ResourceStrings.Decrypt("", 58768) + string.Join(ResourceStrings.Decrypt("", 58069), new string[] { certificate.Issuer, certificate.Subject }));
 
-        return true;
+        return false;
     }
 
     private static void OnUnobservedTaskException(object sender, UnobservedTaskExceptionEventArgs e)
