@@ -422,7 +422,7 @@ namespace ZennoDor.UI.Controls
                 Created = DateTime.UtcNow,
                 Host = cbeAddress.Text,
                 Login = chtEditUser.Text,
-                Password = chtEditPass.Text,
+                Password = cheSavePass.Checked ? chtEditPass.Text : null,
                 Port = 0
             };
         }
