@@ -36,9 +36,9 @@ namespace AutoGRAPH.Extensions
 			if (currentSettings.loadingState == GlobalSettingsState.Failed)
 				throw currentSettings.failedState;
 			// Staleness check runs only when ORG_CACHE_DURATION is zero or the entry's Updated
-			// time plus that duration has not yet passed; otherwise the cached settings are
-			// returned as they are.
-			if (!(CacheConfig.ORG_CACHE_DURATION == TimeSpan.Zero || currentSettings.Updated.Add(CacheConfig.ORG_CACHE_DURATION) >= DateTime.UtcNow))
+			// time plus that duration has passed; otherwise the cached settings are returned as
+			// they are.
+			if (!(CacheConfig.ORG_CACHE_DURATION == TimeSpan.Zero || currentSettings.Updated.Add(CacheConfig.ORG_CACHE_DURATION) < DateTime.UtcNow))
 				return currentSettings;
 			// The check and refresh run inside InChange, so the update times and the Refresh see
 			// one consistent state of the settings.
