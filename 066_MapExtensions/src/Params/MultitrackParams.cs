@@ -26,6 +26,8 @@ namespace Map.Extensions.Params
 				cars = stg.Cars.Where(p => pelrimex.Contains(p.ID)).Convert().ToArray();
 			if (cars.Length == 0)
 				throw new WebAccessException(LOG_MTRACK_EMPTY, "Track/MultiTrack", "no cars found");
+			foreach (var car in cars)
+				currentUser.AllowedOrg(RoleRights.CarTrackView, car.IDC, true);
 			Org = currentUser.AllowedOrg(RoleRights.CarTrackView, cars.First().IDC, true);
 			Cars = cars.Where(p => billingManager.GetOrgState(p.IDC) == BObjectState.Active && billingManager.GetDeviceState(currentUser, p) == BObjectState.Active).ToArray();
 			if (!Cars.Any())
