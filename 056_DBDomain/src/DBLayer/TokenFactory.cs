@@ -29,7 +29,7 @@ namespace DBLayer
         public static Guid Update(DBStorage stg, IUserInfo currentUser, TimeSpan UTCOffset, MakeTokenModelEx m)
         {
             var org = getOrg(stg, currentUser, m.id);
-            var user = stg.Users.Find(m.iduser).ThrowIfNull("User not found: " + m.iduser);
+            var user = stg.GetSafeUsers(org.ID, (u, r) => u).FirstOrDefault(p => p.ID == m.iduser).ThrowIfNull("User not found: " + m.iduser);
             var cnt = new TokenContainer()
             {
                 IDORG = org.ID,
@@ -45,6 +45,7 @@ namespace DBLayer
             }.UpdateViewRange(m.VSD, m.VED, UTCOffset);
 
             var token = stg.Tokens.Find(m.tokenId) ?? new DBToken();
+            (token.Value == null || token.Value.IDORG == org.ID).ThrowIfNot("Token not found: " + m.tokenId);
             token.UID = m.tokenGuid == Guid.Empty ? Guid.NewGuid() : m.tokenGuid;
             token.DT = DateTime.UtcNow;
             token.IDUSER = user.ID;
