@@ -81,5 +81,57 @@ namespace Tests.Part054
             var file = Directory.GetFiles(Path.Combine(data, "0001001"), "*.sbin").Single();
             Assert.Equal(new byte[] { 1, 1, 1, 1, 2, 2, 2, 2, 3, 3, 3, 3 }, File.ReadAllBytes(file));
         }
+
+        /// <summary>Sends <paramref name="packet"/> and gives back the server's reply, or "" when it closes the connection or doesn't answer.</summary>
+        private static string Exchange(NetworkStream stream, byte[] packet)
+        {
+            stream.Write(packet, 0, packet.Length);
+            var reply = new byte[64];
+            try { return Encoding.ASCII.GetString(reply, 0, stream.Read(reply, 0, reply.Length)); }
+            catch (IOException) { return ""; }
+        }
+
+        [Fact]
+        public void A_config_log_is_stored_for_the_device_its_connection_was_authenticated_as_and_refused_before_that()
+        {
+            string atg = Path.Combine(root, "atg"), data = Path.Combine(root, "data");
+            Directory.CreateDirectory(atg);
+            File.WriteAllText(Path.Combine(atg, "farm.atg"), "AutoGRAPH database\r\n\r\n1001:PASSWORD=pw;ALIAS=Truck 1\r\n", Encoding.GetEncoding(1251));
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            var logger = NLog.LogManager.GetLogger("test");
+            IStartStop auth = new DataCollectorAuthenticatorATG(atg, logger);
+            auth.Start();
+            var server = new DataCollectorGSM(IPAddress.Loopback, port, new[] { (IDeviceValidator)auth },
+                new IDataCollectorStore[] { new DataCollectorStoreDiskBuffered(data, logger, TimeSpan.FromMinutes(5)) }, logger);
+            server.Start();
+            var config = Encoding.ASCII.GetBytes("@@1001@pwL5:SPEED\r\n");
+            try
+            {
+                // a config log as a connection's first packet: the peer is not yet known
+                using (var client = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 2000 })
+                    Assert.Equal("", Exchange(client.GetStream(), config));
+
+                // after a data packet that passes authentication
+                using (var client = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 10000 })
+                {
+                    var stream = client.GetStream();
+                    Assert.Equal("DATA ACCEPT=1\r\n", Exchange(stream, Packet(1001, 1, "pw", new byte[] { 1, 2, 3, 4 })));
+                    Assert.Equal("CONF ACCEPT\r\n", Exchange(stream, config));
+                }
+            }
+            finally
+            {
+                server.Stop();
+                auth.Stop();
+            }
+
+            Assert.Equal(new[] { "0001001" }, Directory.GetDirectories(data).Select(Path.GetFileName).ToArray());
+            var log = Directory.GetFiles(Path.Combine(data, "0001001"), "*.txt").Single();
+            Assert.Equal("@@1001@pwL5:SPEED" + Environment.NewLine, File.ReadAllText(log));
+        }
     }
 }

@@ -288,8 +288,10 @@ namespace DataServer
             var text = ASCIIEncoding.Default.GetString(Encoding.Convert(Encoding.GetEncoding(1251), Encoding.Default, peer.Buffer), 0, peer.BufferOffset);
             text = text.Replace("\r", "").Replace("\n", "");
 
+            // The log is stored under the serial that a data packet of this connection was authenticated with
+            // (peer.ID is 0 until then), so a connection that hasn't passed authentication is closed.
             var m = rxCONF_CHANGED_MASK.Match(text);
-            if (m.Success)
+            if (m.Success && peer.ID != 0)
             {
                 logger.Info("{0}\t{1}\tConfig changed log: {2}", peer, peer.ID, text);
 
