@@ -41,7 +41,7 @@ namespace Tests.Part071
             return query;
         }
 
-        static (NotifyChannelSMS channel, HttpListener listener) smsTraffic()
+        static (NotifyChannelSMS channel, HttpListener listener) smsTraffic(string login = "webmaprs", string pass = "secret")
         {
             var port = freePort();
             var listener = new HttpListener();
@@ -50,8 +50,8 @@ namespace Tests.Part071
             var sms = new Config.SMSElement();
             sms.Type = Config.SMSType.SMSTraffic;
             sms.Host = "localhost:" + port;
-            sms.Login = "webmaprs";
-            sms.Pass = "secret";
+            sms.Login = login;
+            sms.Pass = pass;
             return (new NotifyChannelSMS(new Container(), sms), listener);
         }
 
@@ -70,6 +70,24 @@ namespace Tests.Part071
                 Assert.Equal("secret", q["password"]);
                 Assert.Equal("SEND_SMS", q["command"]);
                 Assert.Equal("Speed 95 > 90", q["MESSAGE"]);
+                Assert.Equal("79001112233", q["PHONE"]);
+            }
+        }
+
+        [Fact]
+        public async Task SmsTraffic_sends_a_login_and_password_with_url_characters_as_they_are()
+        {
+            var (channel, listener) = smsTraffic("fleet+1", "p&ss#1 %");
+            using (listener)
+            {
+                var got = answerOne(listener, "<doc><status>0</status></doc>");
+                var result = channel.Send("79001112233", new NotifyContainer(new PreparedMessage("Speed", "Speed 95")));
+                var q = await got;
+
+                Assert.Equal(SendResult.OK, result);
+                Assert.Equal("fleet+1", q["user"]);
+                Assert.Equal("p&ss#1 %", q["password"]);
+                Assert.Equal("Speed 95", q["MESSAGE"]);
                 Assert.Equal("79001112233", q["PHONE"]);
             }
         }
@@ -166,6 +184,38 @@ namespace Tests.Part071
                 var request = File.ReadAllLines(Path.Combine(folder, "received.jsonl")).Single();
                 Assert.Contains("\"kind\": \"sms-profi\"", request);
                 Assert.Contains("\"login\": \"webmaprs\", \"key\": \"secret\", \"message\": \"Speed 95\", \"phone\": \"79001112233\"", request);
+            }
+            finally
+            {
+                ServicePointManager.ServerCertificateValidationCallback = before;
+                host.Kill();
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SmsProfi_sends_a_login_and_key_with_url_characters_as_they_are()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "sms-" + Guid.NewGuid().ToString("N"));
+            var port = freePort();
+            var host = startHosts(folder, freePort(), port, freePort());
+            var before = ServicePointManager.ServerCertificateValidationCallback;
+            try
+            {
+                var ours = new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(folder, "localhost.pem"));
+                ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == ours.Thumbprint;
+                var sms = new Config.SMSElement();
+                sms.Type = Config.SMSType.SMSProfi;
+                sms.Host = "localhost:" + port;
+                sms.Login = "fleet+1";
+                sms.Pass = "k&y#1 %";
+
+                var result = new NotifyChannelSMS(new Container(), sms).Send("79001112233", new NotifyContainer(new PreparedMessage("Speed", "Speed 95")));
+
+                Assert.Equal(SendResult.OK, result);
+                var request = File.ReadAllLines(Path.Combine(folder, "received.jsonl")).Single();
+                Assert.Contains("\"login\": \"fleet+1\", \"key\": \"k&y#1 %\", \"message\": \"Speed 95\", \"phone\": \"79001112233\"", request);
             }
             finally
             {

@@ -38,9 +38,9 @@ namespace WebMapRSNET.Notify
             // The phone number is reduced to digits only.
             target = preparePhoneNumber(target);
 
-            // An empty Host falls back to the provider default. Only the body is URL-escaped. An
+            // An empty Host falls back to the provider default. The login, key and body are URL-escaped. An
             // HTTP error status throws WebException to the worker.
-            var result = new WebClient().DownloadString("https://" + (string.IsNullOrEmpty(settings.Host) ? "admin.sms-profi.ru" : settings.Host) + "/api/v1/sender/iqSmsSend?login=" + settings.Login + "&key=" + settings.Pass + "&message=" + Uri.EscapeDataString(body ?? "") + "&phone=" + target);
+            var result = new WebClient().DownloadString("https://" + (string.IsNullOrEmpty(settings.Host) ? "admin.sms-profi.ru" : settings.Host) + "/api/v1/sender/iqSmsSend?login=" + Uri.EscapeDataString(settings.Login ?? "") + "&key=" + Uri.EscapeDataString(settings.Pass ?? "") + "&message=" + Uri.EscapeDataString(body ?? "") + "&phone=" + target);
 
             logger.Trace(LOG_SENDING_RAW_RESPONSE, target, result);
 
@@ -68,7 +68,7 @@ namespace WebMapRSNET.Notify
 
             // An empty Host falls back to the provider default. The reply is expected as XML with
             // a "doc" root.
-            var url = string.Format("http://{0}/xml.php?user={1}&password={2}&command=SEND_SMS&MESSAGE={3}&PHONE={4}", string.IsNullOrEmpty(settings.Host) ? "client.sms-traffic.net" : settings.Host, settings.Login, settings.Pass, Uri.EscapeDataString(body ?? ""), target);
+            var url = string.Format("http://{0}/xml.php?user={1}&password={2}&command=SEND_SMS&MESSAGE={3}&PHONE={4}", string.IsNullOrEmpty(settings.Host) ? "client.sms-traffic.net" : settings.Host, Uri.EscapeDataString(settings.Login ?? ""), Uri.EscapeDataString(settings.Pass ?? ""), Uri.EscapeDataString(body ?? ""), target);
 
             var result = new WebClient().DownloadString(url);
 
