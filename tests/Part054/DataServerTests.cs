@@ -122,6 +122,9 @@ namespace Tests.Part054
                     Assert.Equal("DATA ACCEPT=1\r\n", Exchange(stream, Packet(1001, 1, "pw", new byte[] { 1, 2, 3, 4 })));
                     Assert.Equal("CONF ACCEPT\r\n", Exchange(stream, config));
                 }
+                // the device has hung up when the server has let it go
+                for (int i = 0; i < 100 && server.IsDeviceOnline(1001) != null; i++)
+                    System.Threading.Thread.Sleep(50);
             }
             finally
             {
