@@ -113,6 +113,11 @@ namespace Tests.Part071
         {
             // the gateway the tests' App.config names
             var port = new Uri(System.Configuration.ConfigurationManager.AppSettings["mgs-gateway"]).Port;
+            // The sender URL-encodes the text with HttpUtility. Under mono, in the runner's domain (it has no entry
+            // assembly), the first such call reads the encoder from System.Web's settings, and that puts System.Web's
+            // configuration system in place of the domain's: the appSettings of Tests.dll.config are gone for every
+            // later test (031's mail task). Given the default encoder here, the call reads no settings.
+            System.Web.Util.HttpEncoder.Current = System.Web.Util.HttpEncoder.Default;
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add($"http://localhost:{port}/");
