@@ -98,7 +98,7 @@ namespace AutoGRAPHChat
             // 
             // chkboxEnableChat
             // 
-            this.chkboxEnableEmail.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "Enabled", true));
+            this.chkboxEnableEmail.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "EnableSound", true));
             this.chkboxEnableEmail.Location = new System.Drawing.Point(1, 93);
             this.chkboxEnableEmail.Name = "chkboxEnableChat";
             this.chkboxEnableEmail.Properties.Caption = "Enable chat notifications";
