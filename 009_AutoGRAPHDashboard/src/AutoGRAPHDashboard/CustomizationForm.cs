@@ -237,7 +237,7 @@ namespace AutoGRAPHDashboard
       var tag = selectedGauge.Tag as GaugeTag;
       if (tag == null)
         return;
-      lueParameter.EditValue = devicesInfoList.FirstOrDefault(x => x.param == tag.Parameter);
+      lueParameter.EditValue = devicesInfoList.FirstOrDefault(x => x.name == tag.Parameter);
       // The from-parameter flag is restored only when the stored parameter is still in the
       // filtered list.
       if (lueParameter.EditValue != null)
@@ -1002,7 +1002,7 @@ namespace AutoGRAPHDashboard
       var tag = selectedGauge.Tag as GaugeTag;
       if (tag == null)
         return;
-      lueParameter.EditValue = devicesInfoList.FirstOrDefault(x => { return x.param == tag.Parameter; });
+      lueParameter.EditValue = devicesInfoList.FirstOrDefault(x => { return x.name == tag.Parameter; });
       if (lueParameter.EditValue != null)
       {
         chkSettingsFromParameter.Checked = tag.SetMinMaxFromParameter;
