@@ -54,9 +54,8 @@ namespace AutoGRAPH.Extensions.Service
         var list = new List<RFindDevice>();
         foreach (var itm in items.Items)
         {
-          // The budget counts devices scanned, not matches found, and the loop stops once firstN
-          // goes below zero after the decrement.
-          if (firstN-- < 0)
+          // The loop stops once firstN matches are found.
+          if (list.Count >= firstN)
             break;
 
           // The checks run in a fixed order and only the first one that matches is recorded, so a
