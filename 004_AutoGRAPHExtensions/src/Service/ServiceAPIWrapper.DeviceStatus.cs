@@ -65,8 +65,8 @@ namespace AutoGRAPH.Extensions.Service
         {
             using (pc.Measure(settings.UID, "ServiceAPI/EnumImplements", formatUser(currentUser)))
             {
-                // Only the first parent ID is used; a null or empty array gives a null parent,
-                // which lists every implement of the organisation.
+                // Only the first parent ID is used; a null array gives a null parent, which lists
+                // every implement of the organisation, and an empty one Guid.Empty, the ungrouped ones.
                 Guid? parentId = parentPelriMex?.FirstOrDefault();
                 return enumImplements(parentId);
             }
