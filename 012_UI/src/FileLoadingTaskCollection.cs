@@ -311,9 +311,9 @@ internal partial class FileLoadingTaskCollection : IFileLoadingTaskProvider, IBi
 	{
 		// The current task is paused while the snapshots are taken and resumed afterwards. Tasks
 		// that return a null snapshot are left out of the list.
-		lock (taskAccessor)
+		lock (quickTaskAccessor)
 		{
-			lock (quickTaskAccessor)
+			lock (taskAccessor)
 			{
 				quickTask?.Pause();
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using RennoNo.Module.Loading.LoadingTask;
 using RennoNo.UI.Module.Loading.LoadingTask;
@@ -17,6 +18,7 @@ namespace Tests.Part012
         {
             public int Starts;
             public bool Failed;
+            public Action Started;
             public string Name { get; set; }
             public int Priority { get; set; }
             public FileLoadingTaskStatus Status => Starts > 0 ? FileLoadingTaskStatus.Running : FileLoadingTaskStatus.Ready;
@@ -30,7 +32,7 @@ namespace Tests.Part012
             public event EventHandler<MainLogMessageEventArgsBase> AutoGraphLogMessageAppeared;
             public event EventHandler ReceivingArrayChanged;
             public event PropertyChangedEventHandler PropertyChanged;
-            public void StartOrResume() => Starts++;
+            public void StartOrResume() { Starts++; Started?.Invoke(); }
             public void Cancel() { }
             public Task CancelAsync() => Task.CompletedTask;
             public Task PauseAsync() => Task.CompletedTask;
@@ -64,6 +66,25 @@ namespace Tests.Part012
             second.Complete();
             Assert.Equal(0, queue.Count);
             Assert.False(queue.IsUserTaskRunning);
+        }
+
+        // 012: a task that takes a moment to start and then, finding nothing to load, completes, while the queue's
+        // snapshots are asked for on another thread: both calls return.
+        [Fact]
+        public void SnapshotsAskedForWhileATaskStartsAndCompletesDoNotHang()
+        {
+            var queue = new FileLoadingTaskCollection();
+            var starting = new ManualResetEventSlim();
+            var job = new Job();
+            job.Started = () => { starting.Set(); Thread.Sleep(300); job.Complete(); };
+            var adding = new Thread(() => queue.Add(job)) { IsBackground = true };
+            var snapshots = new Thread(() => { starting.Wait(); queue.GetTasksSnapshots(); }) { IsBackground = true };
+
+            adding.Start();
+            snapshots.Start();
+
+            Assert.True(adding.Join(5000) & snapshots.Join(5000));
+            Assert.Equal(0, queue.Count);
         }
 
         // 012's task pool (what the last data loader and the task creator queue): it runs at most its limit of tasks
