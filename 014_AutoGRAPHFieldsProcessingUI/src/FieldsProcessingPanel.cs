@@ -764,8 +764,11 @@ namespace AutoGRAPHFieldsProcessing.UI
                 // The unit text is passed to each field so its display uses the translated metre
                 // label.
                 field.StrM = this.StrM;
-                this.processedFields.Add(field);
-                this.grid.RefreshDataSource();
+                this.Invoke(new Action(() =>
+                {
+                    this.processedFields.Add(field);
+                    this.grid.RefreshDataSource();
+                }));
 
                 // A failure while naming or saving one field's files is swallowed, so the
                 // remaining fields still get processed. That field's FilesName may stay empty, and
