@@ -37,9 +37,9 @@ class TimedProgressWorker : BackgroundWorker
     internal void Start(Object obj, int milliseconds)
     {
         milliSecToSleep = milliseconds;
-        RunWorkerAsync(obj);
         timetobackgroundWorkerToSleep = Stopwatch.StartNew();
         cts = new CancellationTokenSource();
+        RunWorkerAsync(obj);
     }
 
     // Returns false while the waiting time has not passed yet.

@@ -111,6 +111,38 @@ namespace Tests.Part016
 			}
 		}
 
+		/// <summary>016: the timed worker's body takes its cancel token as soon as it starts; the cancel asked for then reaches
+		/// that token (on each of 50 runs).</summary>
+		[Fact]
+		public void The_timed_worker_cancels_the_token_its_body_took_at_its_start()
+		{
+			var type = Assembly.Load("AutoGRAPH_016_part").GetType("TimedProgressWorker");
+			var tokenOf = type.GetProperty("CancelToken", BindingFlags.Instance | BindingFlags.NonPublic).GetGetMethod(true);
+			for (int i = 0; i < 50; i++)
+			{
+				var worker = (BackgroundWorker)Activator.CreateInstance(type, true);
+				worker.WorkerSupportsCancellation = true;
+				var tokenNow = (Func<CancellationToken>)Delegate.CreateDelegate(typeof(Func<CancellationToken>), worker, tokenOf);
+				var took = new ManualResetEventSlim();
+				var ended = new ManualResetEventSlim();
+				bool cancelled = false;
+				worker.DoWork += (s, e) =>
+				{
+					var token = tokenNow();
+					took.Set();
+					cancelled = token.WaitHandle.WaitOne(2000);
+					ended.Set();
+				};
+
+				Call(worker, "Start", null, 0);
+				took.Wait(5000);
+				Call(worker, "RequestCancel");
+				ended.Wait(5000);
+
+				Assert.True(cancelled);
+			}
+		}
+
 		private static object Field(object target, string name) =>
 			target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 
