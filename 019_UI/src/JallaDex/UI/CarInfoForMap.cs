@@ -158,9 +158,9 @@ namespace JallaDex.UI {
                 Marker = new MapMarker(coordinates.latitude, coordinates.longitude, o.Timestamp, o.Color, o.Accuracy);
                 return;
             }
-            // With no explicit record, the marker falls back to the first track point; a null list
-            // clears it, but an empty list would fail on index 0.
-            if (Record == null || Record.Trip == null || Record.Trip.trackPoints == null) {
+            // With no explicit record, the marker falls back to the first track point; a null or
+            // empty list clears it.
+            if (Record == null || Record.Trip == null || Record.Trip.trackPoints == null || Record.Trip.trackPoints.Length == 0) {
                 Marker = null;
                 return;
             }
