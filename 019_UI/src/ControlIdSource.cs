@@ -1092,7 +1092,7 @@ internal class ControlIdSource : FlowKeyProvider
                         lineColor = c.B << 0x10 | c.G << 0x08 | c.R;
                     }
                 }
-                txtFile[4] = "\"style\":" + lineWidth.ToString() + ";" + lineColor.ToString() + ";" + nm + ";" + fillColor.ToString() + ";\",";
+                txtFile[4] = "\"" + lineWidth.ToString() + ";" + lineColor.ToString() + ";" + nm + ";" + fillColor.ToString() + ";\",";
                 txtFile[5] = pts.Count.ToString();
                 KMLSinglePoint loc;
                 for (int point = 0; point < pts.Count; point++)

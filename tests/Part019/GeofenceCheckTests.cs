@@ -1,8 +1,10 @@
 // Part 019: the geofence layer's check of the edited figures (the map view's check command) finds an outline that
-// crosses itself, at the crossing point, and passes an outline that doesn't; its save keeps two shapes of one name apart.
+// crosses itself, at the crossing point, and passes an outline that doesn't; its save keeps two shapes of one name apart
+// and writes a polygon's style as one quoted value under its key.
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using JallaDex;
 using JallaDex.UI;
 using KML;
@@ -55,6 +57,24 @@ namespace Tests.Part019
 			finally
 			{
 				Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void APolygonsStyleIsWrittenAsOneQuotedValue()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				var polygon = new KMLPolygon { Name = "zone", Points = new List<KMLSinglePoint> { new KMLSinglePoint(0, 0), new KMLSinglePoint(0, 1), new KMLSinglePoint(1, 1) } };
+
+				Assert.True(ControlIdSource.SaveAsKml(file, polygon, null));
+				string[] lines = File.ReadAllLines(file, Encoding.GetEncoding(1251));
+				Assert.Equal(("\"style\":", "\"3;8323298;zone;2021376;\","), (lines[3], lines[4]));
+			}
+			finally
+			{
+				File.Delete(file);
 			}
 		}
 	}
