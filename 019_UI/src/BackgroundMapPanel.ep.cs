@@ -892,6 +892,16 @@ partial class BackgroundMapPanel
     }
 
 
+    internal override bool IsComplete()
+
+    {
+
+        // True only while the view is the one SaveLastPosition recorded for the last render.
+        return LastX == PlacementX && LastY == PlacementY && LastIndex == MinZoom && MaxZoom == AreaWidth && TileSize == AreaHeight && lastMapType == mapType;
+
+    }
+
+
     internal override Size GetMapSize()
 
     {

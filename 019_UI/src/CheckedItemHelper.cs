@@ -488,6 +488,12 @@ internal sealed partial class CheckedItemHelper : MapControl2
         LastIndex = MinZoom;
     }
 
+    internal override Boolean IsComplete()
+    {
+        // True only while the view is the one SaveLastPosition recorded for the last render.
+        return LastX == PlacementX && LastY == PlacementY && TileSize == AreaHeight && MaxZoom == AreaWidth && IsReady == ShowGrid && lastZoom == zoom && lastMode3D == mode3D && LastIndex == MinZoom;
+    }
+
     internal override void SetMap(Object param0)
     {
         vectorMap = param0 as IVectorMap;

@@ -113,7 +113,7 @@
 				MapSource.UpdateCenteredPosition();
 				MapSource.Refresh();
 				changed = MapSource.IsComplete();
-				// The cached grid bitmap is reused only when the source reports changes, a render
+				// The cached grid bitmap is reused only when the source reports its view unchanged, a render
 				// has already run, and the control did not grow.
 				if (changed && isDirty && yc) {
 					fits = true;
