@@ -50,5 +50,23 @@ namespace Tests.Part022
 
             Assert.Equal("No. " + 1001.ToString("n0"), container.PrepareMessage(new GroupOrElementInfo { Name = "Truck" }, ni, ic).Message);
         }
+
+        // A switch parameter's reading maps to the status whose "equal" value it has, and not to the "not equal" one.
+        [Fact]
+        public void A_switch_reading_equal_to_a_status_value_gets_that_status()
+        {
+            var state = new DevPrmInfo { name = "Door", returnType = ReturnType.Integer, creationIndex = 0 };
+            var rule = new RuleSetting { Parameter = "Door", Condition = (int)RuleType.Equal, Value1 = 1 };
+            var container = new RuleContainer(rule, null, state, null);
+            container.SwitchStatuses = new Dictionary<int, RuleContainerSwitchStatus>
+            {
+                { 1, new RuleContainerSwitchStatus(1, "Open", 0, Operator.EQUAL, 5) },
+                { 2, new RuleContainerSwitchStatus(2, "Closed", 0, Operator.NOEQUAL, 5) },
+            };
+            var p = new ComparerParams(container, state, new GetValueHelpers(null, c => "", null, null, null));
+
+            Assert.True(rule.comparerIn(5, null, p));
+            Assert.False(rule.comparerIn(0, null, p));
+        }
     }
 }

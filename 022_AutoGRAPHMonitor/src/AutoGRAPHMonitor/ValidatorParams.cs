@@ -18,9 +18,8 @@ namespace AutoGRAPHMonitor
 
     /// <summary>
     /// Returns the key of the first entry whose condition holds for s, in dictionary enumeration
-    /// order, or 0 when there is none or SwitchStatuses is null. For EQUAL and NOEQUAL the match is
-    /// inverted: EQUAL returns its key when s differs from Value by more than SwitchTolerance,
-    /// NOEQUAL when it lies within it.
+    /// order, or 0 when there is none or SwitchStatuses is null. EQUAL returns its key when s lies
+    /// within SwitchTolerance of Value, NOEQUAL when it differs by more.
     /// </summary>
     internal int FindSwitchStatusKey( double s )
     {
@@ -31,8 +30,8 @@ namespace AutoGRAPHMonitor
       foreach( var cv in SwitchStatuses )
         switch( cv.Value.Operation )
         {
-          case Operator.EQUAL: if( Math.Abs( s - cv.Value.Value ) > SwitchTolerance ) return cv.Key; break;
-          case Operator.NOEQUAL: if( Math.Abs( s - cv.Value.Value ) <= SwitchTolerance ) return cv.Key; break;
+          case Operator.EQUAL: if( Math.Abs( s - cv.Value.Value ) <= SwitchTolerance ) return cv.Key; break;
+          case Operator.NOEQUAL: if( Math.Abs( s - cv.Value.Value ) > SwitchTolerance ) return cv.Key; break;
           case Operator.LESS_OR_EQUAL: if( s <= cv.Value.Value ) return cv.Key; break;
           case Operator.GREATER: if( s > cv.Value.Value ) return cv.Key; break;
           case Operator.GREATER_OR_EQUAL: if( s >= cv.Value.Value ) return cv.Key; break;
