@@ -387,9 +387,10 @@ namespace AutoGRAPHMonitor
             return ParamValuesRegex.Replace(source,
                 s =>
                 {
-                    // The snapshot kind is taken from group 1 of the outer match; a placeholder
-                    // whose group does not name a known kind is returned as it stands.
-                    var Match = SnapshotKindRegex.Match(s.Groups[1].Value);
+                    // The snapshot kind and the property name are taken from the text after the
+                    // bracket (group 3 of the outer match), the parameter from its param: group 2; a
+                    // placeholder whose text does not name a known kind is returned as it stands.
+                    var Match = SnapshotKindRegex.Match(s.Groups[3].Value);
                     if (!Match.Success)
                     {
                         return s.Value;
@@ -399,9 +400,9 @@ namespace AutoGRAPHMonitor
                     // that matches leaves the placeholder unchanged.
                     string s2 =
                         Match.Groups[1].Value == ResourceStrings.qu(24971) ?
-                        GetSnapshotPropertyValue(spi.SnapshotCurrent,  shellProvider, Match.Groups[2].Value, Match.Groups[3].Value) :
+                        GetSnapshotPropertyValue(spi.SnapshotCurrent,  shellProvider, s.Groups[2].Value, Match.Groups[2].Value) :
                         Match.Groups[1].Value == ResourceStrings.qu(24972) ?
-                        GetSnapshotPropertyValue(spi.SnapshotPrevious, shellProvider, Match.Groups[2].Value, Match.Groups[3].Value) :
+                        GetSnapshotPropertyValue(spi.SnapshotPrevious, shellProvider, s.Groups[2].Value, Match.Groups[2].Value) :
                         s.Value;
                     return s2;
                 });
@@ -474,7 +475,7 @@ namespace AutoGRAPHMonitor
             // The combined-button GUID tag is matched case-insensitively letter by letter; the
             // text after the closing bracket up to the brace is captured as group 3.
             ParamValuesRegex = new Regex(@"{param_values\[GUID_[Cc][Oo][Mm][Бб][Ии]_[Кк][Нн][Оо][Пп][Кк][Аа]:([0-9A-Fa-f\-]+),[ ]*param:([^\]]*)]([^}]*)}", RegexOptions.None);
-            SnapshotKindRegex = new Regex(@"(value_current|value_previos)", RegexOptions.None);
+            SnapshotKindRegex = new Regex(@"(value_current|value_previos)\.(.+)", RegexOptions.None);
         }
 
 
