@@ -130,7 +130,7 @@ namespace AutoGRAPHMsgManager
                         DialogResult messageResult = XtraMessageBox.Show(SendingFailedError);
                         return;
                     }
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         private void CancelButton_Click(object sender, EventArgs e)

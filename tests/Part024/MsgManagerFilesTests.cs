@@ -1,10 +1,12 @@
 // Part 024 with 054/069: the message manager's panel keeps a user's messages in the user's common files on a version 4
 // server (the stand-in tracking server): it lists the signed-in user, saves a message into the file of its period and
-// reads it back; a refused login saves nothing.
+// reads it back; a refused login saves nothing. The message editor answers a save on its own (the window's) thread.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using AutoGRAPHMsgManager;
 using DataLoader;
 using GarraTix.Classes;
@@ -48,6 +50,56 @@ namespace Tests.Part024
 				using (var panel = Panel(DataLoaderFactory.Create(DataLoader.ServerVersion.V4, "127.0.0.1", server.Port, "ivan", "wrong")))
 					Assert.False(panel.SaveMessage(new Msg(false, false, TimeSpan.FromSeconds(30), "Lost"), from, from.AddHours(1), new List<Msg> { new Msg("ivan") }));
 				Assert.Single(loader.GetFileList(new[] { "ivan" })["ivan"].Items);
+			}
+		}
+
+		[Fact]
+		public void TheEditorTellsOfASaveOnItsOwnThreadAndCloses()
+		{
+			using (var server = new TrackingServer.TrackingServer(TrackingProtocol.Version4))
+			{
+				server.AddUser("ivan", "secret", 0);
+				var loader = DataLoaderFactory.Create(DataLoader.ServerVersion.V4, "127.0.0.1", server.Port, "ivan", "secret");
+				var kept = SynchronizationContext.Current;
+				// the context the program's message loop runs the editor's click in
+				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+				try
+				{
+					using (var panel = Panel(loader))
+					{
+						var creator = MsgCreator.GetInstance(panel, new[] { "ivan" }, form => { });
+						T Field<T>(string name) => (T)typeof(MsgCreator).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(creator);
+						creator.Show();
+						Field<DevExpress.XtraRichEdit.RichEditControl>("RichEditControl_Preview").Text = "Return to base";
+						Field<DevExpress.XtraTreeList.TreeList>("TreeEdit_Destinations").Nodes[0].Checked = true;
+						// each message box that the save shows: whether it came up on the editor's thread; closed on its own thread
+						var open = Application.OpenForms.Cast<Form>().ToList();
+						var boxes = new Dictionary<Form, bool>();
+						using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+						{
+							timer.Tick += (s, e) =>
+							{
+								foreach (var box in Application.OpenForms.Cast<Form>().Where(f => !open.Contains(f) && !boxes.ContainsKey(f) && f.Visible).ToArray())
+								{
+									boxes[box] = !box.InvokeRequired;
+									box.BeginInvoke(new Action(box.Close));
+								}
+							};
+							timer.Start();
+							Field<DevExpress.XtraEditors.SimpleButton>("Button_OK").PerformClick();
+							for (var until = DateTime.Now.AddSeconds(20); (boxes.Count == 0 || !creator.IsDisposed) && DateTime.Now < until; Thread.Sleep(10))
+								Application.DoEvents();
+						}
+
+						Assert.Equal(new[] { true }, boxes.Values);
+						Assert.True(creator.IsDisposed);
+						Assert.Single(loader.GetFileList(new[] { "ivan" })["ivan"].Items);
+					}
+				}
+				finally
+				{
+					SynchronizationContext.SetSynchronizationContext(kept);
+				}
 			}
 		}
 	}
