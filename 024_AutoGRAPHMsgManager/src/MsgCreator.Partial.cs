@@ -57,9 +57,9 @@ namespace AutoGRAPHMsgManager
         public static MsgCreator GetInstance(MsgManagementPanel panel, IEnumerable<string> userNames, Action<XtraForm> translateForm)
         {
             IEnumerable<TreeListDataClass> userNamesObj = userNames.Select(username => new TreeListDataClass(username));
-            // One shared form. On reuse, the user list is refilled in place, because the tree's
-            // data source is that same list object.
-            if (_instance == null)
+            // One shared form, made anew once a close has disposed it. On reuse, the user list is
+            // refilled in place, because the tree's data source is that same list object.
+            if (_instance == null || _instance.IsDisposed)
             {
                 _instance = new MsgCreator(userNamesObj);
             }

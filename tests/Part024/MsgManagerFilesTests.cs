@@ -1,6 +1,7 @@
 // Part 024 with 054/069: the message manager's panel keeps a user's messages in the user's common files on a version 4
 // server (the stand-in tracking server): it lists the signed-in user, saves a message into the file of its period and
-// reads it back; a refused login saves nothing. The message editor answers a save on its own (the window's) thread.
+// reads it back; a refused login saves nothing. The message editor answers a save on its own (the window's) thread, and
+// opens again after it was closed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,6 +101,22 @@ namespace Tests.Part024
 				{
 					SynchronizationContext.SetSynchronizationContext(kept);
 				}
+			}
+		}
+
+		[Fact]
+		public void TheEditorOpensAgainAfterItWasCancelled()
+		{
+			using (var panel = Panel(null))
+			{
+				var first = MsgCreator.GetInstance(panel, new[] { "ivan" }, form => { });
+				first.Show();
+				((Button)typeof(MsgCreator).GetField("Button_Cancel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(first)).PerformClick();
+
+				var again = MsgCreator.GetInstance(panel, new[] { "olga" }, form => { });
+				again.Show();
+				Assert.True(again.Visible);
+				again.Close();
 			}
 		}
 	}
