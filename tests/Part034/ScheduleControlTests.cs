@@ -77,6 +77,18 @@ namespace Tests.Part034
 			Assert.Equal(At(12, 30), inA.LocalEnd.Value.ToUniversalTime());
 		}
 
+		/// <summary>A run in the rule's geofence that ended before the rule's window does not fulfil the rule.</summary>
+		[Fact]
+		public void A_run_before_the_rules_window_leaves_it_failed()
+		{
+			var late = Rule(ZoneB, 15, 16);
+			var container = new SCContainer { IDDevice = Guid.NewGuid() };
+			container.Rules.Add(late);
+
+			Assert.True(new RuleChecker(Shell()).UpdateStatesAsync(new List<SCContainer> { container }, At(0), At(23, 59), "Zone").Result);
+			Assert.Equal(RuleState.Fail, late.State);
+		}
+
 		/// <summary>An undated rule keeps the run the check gave it, though a start-only rule takes that run later.</summary>
 		[Fact]
 		public void An_undated_rule_keeps_its_run()

@@ -186,8 +186,8 @@ namespace AutoGRAPHScheduleControl.UI
         }
 
         /// <summary>
-        /// Rules with another guid never match. With both bounds the rule also shows for any window
-        /// before its start or overlapping it.
+        /// Rules with another guid never match. With both bounds the rule shows for any window
+        /// overlapping it.
         /// </summary>
         internal bool IsActiveInWindow(Guid RuleGuid, DateTime RenderStart, DateTime RenderEnd)
         {
@@ -203,7 +203,7 @@ namespace AutoGRAPHScheduleControl.UI
                 if (StartUtc <= RenderStart && RenderEnd <= EndUtc)
                     return true;
                 if (RenderEnd < StartUtc)
-                    return true;
+                    return false;
                 return RenderStart < EndUtc;
             }
 
