@@ -547,7 +547,7 @@ namespace AutoGraphReports.UI
             // 
             // barButtonItem_Clone
             // 
-            this.barButtonItem_Clone.Hint = "Apply this style to the currently selected data.";
+            this.barButtonItem_Clone.Hint = "Delete this style.";
             this.barButtonItem_Clone.Id = 1;
             this.barButtonItem_Clone.ImageOptions.ImageIndex = 2;
             this.barButtonItem_Clone.Name = "barButtonItem_Clone";
