@@ -54,6 +54,13 @@ namespace Tests.Part024
 			}
 		}
 
+		private sealed class EditorContext : SynchronizationContext
+		{
+			private readonly Control editor;
+			public EditorContext(Control editor) { this.editor = editor; }
+			public override void Post(SendOrPostCallback d, object state) => editor.BeginInvoke(d, state);
+		}
+
 		[Fact]
 		public void TheEditorTellsOfASaveOnItsOwnThreadAndCloses()
 		{
@@ -62,8 +69,6 @@ namespace Tests.Part024
 				server.AddUser("ivan", "secret", 0);
 				var loader = DataLoaderFactory.Create(DataLoader.ServerVersion.V4, "127.0.0.1", server.Port, "ivan", "secret");
 				var kept = SynchronizationContext.Current;
-				// the context the program's message loop runs the editor's click in
-				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 				try
 				{
 					using (var panel = Panel(loader))
@@ -71,6 +76,9 @@ namespace Tests.Part024
 						var creator = MsgCreator.GetInstance(panel, new[] { "ivan" }, form => { });
 						T Field<T>(string name) => (T)typeof(MsgCreator).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(creator);
 						creator.Show();
+						// the context the program's message loop runs the editor's click in (Mono's own posts to the
+						// thread that first made one, which may be another test's)
+						SynchronizationContext.SetSynchronizationContext(new EditorContext(creator));
 						Field<DevExpress.XtraRichEdit.RichEditControl>("RichEditControl_Preview").Text = "Return to base";
 						Field<DevExpress.XtraTreeList.TreeList>("TreeEdit_Destinations").Nodes[0].Checked = true;
 						// each message box that the save shows: whether it came up on the editor's thread; closed on its own thread
