@@ -162,8 +162,8 @@ namespace ZennoDor.Classes
                 value = Math.Round(measure.Item2 / 1000, 3),
                 comment = CommonFields.str_Kilometers
             };
-            return SetPropsGeneral(false, ElementType.Route, guid, setupMode, new RegistryProperty[] {
-                msrRoot, msrHa, msrKm }, true, dtUTC);
+            return SetPropsGeneral(false, element, guid, setupMode, new RegistryProperty[] {
+                msrRoot, msrHa, msrKm }, replaceTableToItem, dtUTC);
         }
         public bool SetProps(ElementType element, Guid guid, ElementType setupMode, RegistryProperty property, bool replaceTableToItem, DateTime dtUTC = default(DateTime))
         {

@@ -393,7 +393,7 @@ namespace ZennoDor.UI.Classes
                             var res = ProcessedAreaCalculationHybrid.CalculateSquarePerimeter(kmlObject);
                             if (res.Item1 != 0d || res.Item2 != 0d)
                             {
-                                AppBootstrap.AppSettings.SetAreaProps(ElementType.Group, child.GUID, ElementType.None, res, true);
+                                AppBootstrap.AppSettings.SetAreaProps(ElementType.GeoFences, child.GUID, ElementType.None, res, true);
                             }
                             elem.SetKMLObject(kmlObject, kmlStyle, settings, ElementType.None);
                             bResizeNodes = true;
@@ -461,7 +461,7 @@ namespace ZennoDor.UI.Classes
                     {
                         var res = ProcessedAreaCalculationHybrid.CalculateSquarePerimeter(node.GetKMLObjectWithOutStyle(ElementType.None));
                         if (res.Item1 != 0d || res.Item2 != 0d)
-                            AppBootstrap.AppSettings.SetAreaProps(ElementType.Group, node.GUID, ElementType.None, res, true);
+                            AppBootstrap.AppSettings.SetAreaProps(ElementType.GeoFences, node.GUID, ElementType.None, res, true);
                     }
                 }, exc);
                 AppBootstrap.RefreshMainFormState();
