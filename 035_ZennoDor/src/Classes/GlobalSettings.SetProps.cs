@@ -138,7 +138,7 @@ namespace ZennoDor.Classes
         {
             RegistryProperty msrRoot = new RegistryProperty()
             {
-                name = "",
+                name = "AutoSquare",
                 IsReadOnly = true,
                 type = PropType.String,
                 NodeType = RegistryNodeType.Directory,
@@ -146,7 +146,7 @@ namespace ZennoDor.Classes
             };
             RegistryProperty msrHa = new RegistryProperty()
             {
-                name = "",
+                name = "ConvexAngels",
                 IsReadOnly = true,
                 type = PropType.Double,
                 ParentID = msrRoot.ID,
@@ -155,7 +155,7 @@ namespace ZennoDor.Classes
             };
             RegistryProperty msrKm = new RegistryProperty()
             {
-                name = "",
+                name = "fence_dimension",
                 IsReadOnly = true,
                 type = PropType.Double,
                 ParentID = msrRoot.ID,
