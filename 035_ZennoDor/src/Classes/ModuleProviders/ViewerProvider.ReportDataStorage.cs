@@ -102,8 +102,10 @@ namespace ZennoDor.Classes.ModuleProviders
                             masterOnlineInfo = trackTripInfo.masterOnlineInfo;
                             lock (storage)
                             {
-                                storage.timeSpanFromUDT.startDateTime = masterOnlineInfo.finalFields.FirstDT;
-                                storage.timeSpanFromUDT.endDateTime = masterOnlineInfo.finalFields.LastDT;
+                                if (storage.timeSpanFromUDT == ReportTimeSpan.Empty || masterOnlineInfo.finalFields.FirstDT < storage.timeSpanFromUDT.startDateTime)
+                                    storage.timeSpanFromUDT.startDateTime = masterOnlineInfo.finalFields.FirstDT;
+                                if (masterOnlineInfo.finalFields.LastDT > storage.timeSpanFromUDT.endDateTime)
+                                    storage.timeSpanFromUDT.endDateTime = masterOnlineInfo.finalFields.LastDT;
                             }
                         }
 

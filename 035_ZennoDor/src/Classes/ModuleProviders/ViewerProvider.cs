@@ -343,8 +343,14 @@ namespace ZennoDor.Classes.ModuleProviders
 
                                     if (multiTripInfos != null && multiTripInfos.TryGetValue(guid, out var trackTripInfo) && trackTripInfo?.masterOnlineInfo != null)
                                     {
-                                        trueReportTimeSpan.startDateTime = trackTripInfo.masterOnlineInfo.finalFields.FirstDT;
-                                        trueReportTimeSpan.endDateTime = trackTripInfo.masterOnlineInfo.finalFields.LastDT;
+                                        // the period of all the devices' data: the earliest first and the latest last record
+                                        lock (classicDataTable)
+                                        {
+                                            if (trueReportTimeSpan == ReportTimeSpan.Empty || trackTripInfo.masterOnlineInfo.finalFields.FirstDT < trueReportTimeSpan.startDateTime)
+                                                trueReportTimeSpan.startDateTime = trackTripInfo.masterOnlineInfo.finalFields.FirstDT;
+                                            if (trackTripInfo.masterOnlineInfo.finalFields.LastDT > trueReportTimeSpan.endDateTime)
+                                                trueReportTimeSpan.endDateTime = trackTripInfo.masterOnlineInfo.finalFields.LastDT;
+                                        }
                                     }
                                 }
 

@@ -1,0 +1,123 @@
+// The period a report over several devices gives back with its data (035 ViewerProvider.GetClassicDataLists, whose period
+// 030's ReportCoreGenerator puts in the report's begin and end when no period was asked): the period of all the devices'
+// data, from the earliest first record to the latest last, whichever device is computed last. The scheme as the program
+// makes it (036 GlobalSettings, its modules linked by the host's getPossibleLinks), the records list asking; one
+// calculation thread, the program's default.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using BINParser;
+using DryIoc;
+using GarraTix;
+using Xunit;
+using ZennoDor;
+using ZennoDor.Classes;
+using ZennoDor.Modules.DeviceDataHandler;
+
+namespace Tests.Part035
+{
+	public class ReportPeriodTests : Tests.Common.ComputedParameters, IDisposable
+	{
+		private readonly string data = Path.Combine(Path.GetTempPath(), "reportperiod_" + Guid.NewGuid().ToString("N"));
+		private readonly ZennoDor.UI.Classes.GlobalSettings previous = AppBootstrap.AppSettings;
+
+		public new void Dispose()
+		{
+			AppBootstrap.AppSettings = previous;
+			base.Dispose();
+			Directory.Delete(data, true);
+		}
+
+		private static readonly DateTime Day = new DateTime(2024, 3, 14, 0, 0, 0, DateTimeKind.Utc);
+
+		// device 1001's days are the first and second, 1002's the second and third
+		private static readonly ReportTimeSpan Both = new ReportTimeSpan(Day.AddHours(1), Day.AddDays(2).AddHours(1).AddMinutes(55));
+
+		// a day of 12 records from 01:00 every 5 minutes, each 0.001 degrees north and east of the one before
+		private void WriteDay(int serial, DateTime day)
+		{
+			var dir = Path.Combine(data, serial.ToString("D7"));
+			Directory.CreateDirectory(dir);
+			var file = Path.Combine(dir, serial.ToString("D7") + "-" + day.ToString("yyMMdd") + ".bin");
+			using (var fs = File.Create(file))
+				for (int i = 0; i < 12; i++)
+					new DeviceRecord { TypeId = RecordType.Main, DT = day.AddHours(1).AddMinutes(5 * i), DATA_1 = (long)Math.Round((55.75 + i / 1000.0) * 1e6), DATA_2 = (long)Math.Round((37.61 + i / 1000.0) * 1e6) }.WriteEntireRecord(fs);
+			File.SetLastWriteTimeUtc(file, day.AddDays(1));
+		}
+
+		// the records list's viewer in a scheme of devices 1001 and 1002, with the data base's guid
+		private (GarraTix.ModuleProviders.IViewerProvider, Guid[], Guid) Scheme()
+		{
+			WriteDay(1001, Day.AddDays(1));
+			WriteDay(1001, Day);
+			WriteDay(1002, Day.AddDays(2));
+			WriteDay(1002, Day.AddDays(1));
+			var container = GlobalSettings.Container;
+			container.RegisterInstance(new MsgPack.Serialization.SerializationContext());
+			container.RegisterInstance<IStorage>(new ZennoDor.UI.Storage.LocalDiskStorage(NLog.LogManager.GetLogger("test"), null, null, null, 0, data));
+			container.RegisterInstance<GarraTix.Classes.ITimeZoneProvider>(new FixedTimeZoneProvider(TimeZoneInfo.Utc));
+			container.Register<ZennoDor.Classes.Storage.IFileTimeSpanLoader, FileTimeSpanLoader>(Reuse.Singleton);
+			container.Register<IDeviceComputeCollector, DeviceComputeCollectorStub>(Reuse.Singleton);
+			container.Register<IAreaPolygonStore, AreaPolygonStore>(Reuse.Singleton);
+			container.Register<IMapAdapter, ZennoDor.UI.Classes.MapAdapter>(Reuse.Singleton);
+			container.RegisterInstance<AddressBaseAga2.IAddressBaseCollectionAdapter>(new AddressBaseAga2.AddressBaseCollectionAdapter(null));
+
+			var settings = new ZennoDor.UI.Classes.GlobalSettings { CalculationThreadsCount = 1 };
+			AppBootstrap.AppSettings = settings;
+			var root = new ElementNode(GroupNodeType.Group, "Group1", null);
+			var cars = new[] { new ElementNode(GroupNodeType.Element, "Car1001", root), new ElementNode(GroupNodeType.Element, "Car1002", root) };
+			settings.Devices.Set(new[] { root }.Concat(cars).ToArray());
+			InstalledModule Install(GarraTix.IAutoGRAPHModule module)
+			{
+				var type = module.GetType();
+				var info = new ModuleClassInfo((ModuleInfoAttribute)Attribute.GetCustomAttribute(type, typeof(ModuleInfoAttribute), true), ModuleType.Normal, type, type.Assembly, type.Assembly);
+				var installed = new ZennoDor.UI.Classes.InstalledModule(type.Name, Guid.NewGuid(), module, info, null, null, settings);
+				settings.installedModules.Add(installed);
+				installed.CommonSettings = module.GetSettingsObject(installed.ShellProvider, SettingsType.Common, ElementType.Module);
+				installed.IndividualSettings = module.GetSettingsObject(installed.ShellProvider, SettingsType.Individual, ElementType.Module);
+				root.GrpComSettings.addNewSettings(installed, SettingsType.CommonSettings, ElementType.Device, true);
+				root.GrpIndSettings.addNewSettings(installed, SettingsType.IndividualSettings, ElementType.Device, true);
+				foreach (var car in cars)
+				{
+					car.ElmComSettings.addNewSettings(installed, SettingsType.ElementCommon, ElementType.Device, false);
+					car.ElmIndSettings.addNewSettings(installed, SettingsType.ElementIndividual, ElementType.Device, false);
+				}
+				module.Initialize(installed.ShellProvider);
+				return installed;
+			}
+			settings.serialNumberSelectorModule = Install(new ZennoDor.Modules.SerialNumberSelector.SerialNumberSelector());
+			settings.techControlModule = Install(new ZennoDor.Modules.TechControl.TechControlModule());
+			var dataBase = Install(new ZennoDor.UI.Modules.DeviceDataBase.DeviceDataBase());
+			((IDeviceDataBase)dataBase.Module).SetDataFolder(data);
+			settings.deviceDataHandlerModule = Install(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler());
+			var selector = Install(new ZennoDor.UI.Modules.ElementSelector.DeviceSelector());
+			Install(new ZennoDor.UI.Modules.TripsSelector.TripsSelector());
+			var records = Install(new ZennoDor.UI.Modules.DataViewer.DataViewer());
+			foreach (var links in GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>().getPossibleLinks(settings))
+				foreach (var link in links.Value)
+					settings.installedModules[links.Key].LinkedModules[link.Item1] = link.Item3;
+			settings.SetSerialNo(1001, cars[0].GUID, ElementType.None);
+			settings.SetSerialNo(1002, cars[1].GUID, ElementType.None);
+			// Monitoring objects' cursor images, which its panel makes from the main image selector's (none here)
+			var images = (ZennoDor.UI.Modules.ElementSelector.ImagesContainer)typeof(ZennoDor.UI.Modules.ElementSelector.DeviceSelector)
+				.GetField("imagesContainer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selector.Module);
+			images.smallBackImages = new GarraTix.Extenders.ImageCollection();
+			images.smallForeImages = new GarraTix.Extenders.ImageCollection();
+			return (records.ShellProvider.Viewer, cars.Select(c => c.GUID).ToArray(), dataBase.GUID);
+		}
+
+		private static ImplementTimeSpan[] Days(HandlerArrays arrays, Guid device) => new[] { new ImplementTimeSpan(Day, Day.AddDays(3)) };
+
+		[Fact]
+		public void TheClassicListsPeriodCoversTheDataOfAllTheDevices()
+		{
+			var (viewer, cars, dataBase) = Scheme();
+
+			var lists = viewer.GetClassicDataLists(new[] { nameof(AGDataFields) }, cars, SourceType.Original, new ReportTimeSpan(Day, Day.AddDays(3)),
+				new SourceInfo { sourceType = SourceType.Original, dataBaseGuid = dataBase }, -1, Days);
+
+			Assert.Equal(Both, lists.Item3);
+		}
+	}
+}
