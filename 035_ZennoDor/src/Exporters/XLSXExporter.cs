@@ -315,10 +315,10 @@ namespace ZennoDor.Exporters
 
             ws.Cell(currentRow, 2).Value = (XLCellValue)("GUID:" + (item.Parent != null ? item.Parent.GUID.ToString() : Guid.Empty.ToString()));
 
-            ws.Cell(currentRow, 3).Value = (XLCellValue)("GUID:" + item.Type.ToString());
+            ws.Cell(currentRow, 3).Value = (XLCellValue)item.Type.ToString();
 
             ws.Cell(currentRow, 4).Style.Alignment.Indent = level;
-            ws.Cell(currentRow, 4).Value = (XLCellValue)("GUID:" + item.Name);
+            ws.Cell(currentRow, 4).Value = (XLCellValue)item.Name;
 
             ws.Cell(currentRow, 2).Style.NumberFormat.SetNumberFormatId(49);
             ws.Cell(currentRow, 3).Style.NumberFormat.SetNumberFormatId(49);
@@ -341,7 +341,7 @@ namespace ZennoDor.Exporters
                 {
                     case PropType.String:
                     case PropType.File:
-                        ws.Cell(currentRow, columnIndicies[value.name]).Value = (XLCellValue)("GUID:" + value.value?.ToString());
+                        ws.Cell(currentRow, columnIndicies[value.name]).Value = (XLCellValue)value.value?.ToString();
                         ws.Cell(currentRow, columnIndicies[value.name]).Style.NumberFormat.SetNumberFormatId(49);
                         break;
                     case PropType.Number:
