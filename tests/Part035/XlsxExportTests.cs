@@ -14,7 +14,7 @@ using ZennoDor.Exporters;
 namespace Tests.Part035
 {
     // The element lists' spreadsheet export: a group picked exports its elements, one row each, with the name in the
-    // fourth column.
+    // fourth column; a filter given to Export leaves out the elements it returns true for.
     public class XlsxExportTests : IDisposable
     {
         private readonly IContainer before = GlobalSettings.Container;
@@ -51,6 +51,12 @@ namespace Tests.Part035
         public void Export_WritesEachElementsName()
         {
             Assert.Equal(new[] { "Anna", "Boris" }, ExportedNames(null));
+        }
+
+        [Fact]
+        public void Export_LeavesOutTheElementsTheFilterNames()
+        {
+            Assert.Equal(new[] { "Boris" }, ExportedNames(e => e.Name == "Anna"));
         }
     }
 }

@@ -36,7 +36,7 @@ namespace ZennoDor.Exporters
 
             IEnumerable<GroupOrElementInfo> exportList = CreateExportList(settings, pelrimex);
 
-            return Export(exportList, null);
+            return Export(exportList, filter);
         }
 
         protected byte[] Export(IEnumerable<GroupOrElementInfo> exportList, Func<GroupOrElementInfo, bool> filter = null)
