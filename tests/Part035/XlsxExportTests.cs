@@ -58,5 +58,11 @@ namespace Tests.Part035
         {
             Assert.Equal(new[] { "Boris" }, ExportedNames(e => e.Name == "Anna"));
         }
+
+        [Fact]
+        public void ExportWithHierarchy_KeepsTheElementsAfterOneTheFilterNames()
+        {
+            Assert.Equal(new[] { "Staff", "Boris" }, ExportedNames(e => e.Name == "Anna", withHierarchy: true));
+        }
     }
 }

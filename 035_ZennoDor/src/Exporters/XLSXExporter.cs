@@ -269,7 +269,7 @@ namespace ZennoDor.Exporters
             foreach (GroupOrElementInfo item in Sort(nodes))
             {
                 if (filter is not null && filter(item))
-                    return;
+                    continue;
 
                 if (item.Type == GroupNodeType.SubGroup)
                 {
