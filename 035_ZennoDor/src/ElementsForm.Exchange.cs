@@ -180,11 +180,10 @@ namespace ZennoDor
                 this.ExportElementsToAgeFile(wfv.FileName);
                 return;
             }
-            // The Excel branch writes the same gzip-compressed SharpSerializer stream as the other
-            // export, not a workbook layout.
+            // The Excel branch writes a workbook of the elements and their properties.
             if (Path.GetExtension(wfv.FileName).Equals(Properties.Resources.extExcel))
             {
-                this.ExportAllElementsIntoFile(wfv.FileName);
+                this.ExportCollectionToExcel(wfv.FileName);
                 return;
             }
             // A KML choice is honoured only for points, since only points carry kmlObject and
