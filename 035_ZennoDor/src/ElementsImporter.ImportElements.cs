@@ -237,7 +237,7 @@ namespace ZennoDor
                 mainGroupCondition = false;
             }
 
-            var impRows = ws.RowsUsed().Where((x) => !x.IsEmpty());
+            var impRows = ws.RowsUsed().Where((x) => !x.IsEmpty()).Skip(1);
             foreach (var row in impRows)
             {
                 try
