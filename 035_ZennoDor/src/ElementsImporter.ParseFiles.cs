@@ -47,7 +47,7 @@ namespace ZennoDor
                     Regex bordersReg = new Regex(@"^\s*\[\s*(.*?)\s*\]");
                     settings = new Dictionary<string, ElementImportData>();
                     settings_g = new Dictionary<string, ElementImportData>();
-                    elements = new Dictionary<string, Dictionary<string, ElementImportData>>() { { "", settings_g } };
+                    elements = new Dictionary<string, Dictionary<string, ElementImportData>>() { { "", settings } };
                     elements_g = new Dictionary<string, Dictionary<string, ElementImportData>>() { { "", settings_g } };
                     HasGroupReadingFinished = true;
                     tc = factor * fileStrings.Count; tn = divisor * fileStrings.Count;
