@@ -62,7 +62,7 @@ namespace ZennoDor
 				{
 					fileContent.Add(myFile.ReadLine());
 				}
-				Regex MyRe = new Regex(@"\x20?(\d{2}(?:\.\d+)?)\,(\d{2}(?:\.\d+)?)\,?(\d+(?:\.\d+)?)?\x20?");
+				Regex MyRe = new Regex(@"\x20?(\d+(?:\.\d+)?)\,(\d+(?:\.\d+)?)\,?(\d+(?:\.\d+)?)?\x20?");
 
 				string name = Path.GetFileNameWithoutExtension(item.FileName);
 				Dictionary<string, ElementImportData> root_dict_props = new Dictionary<string, ElementImportData>()
