@@ -28,8 +28,8 @@ namespace ZennoDor.Extenders
                 int stagesCount = deviceTracks[i].ImplementTracks?.Length ?? 0;
 
                 implementTracks = deviceTracks[i].ImplementTracks;
-                minDate = implementTracks[0].TrackPoints[0].udt;
-                maxDate = implementTracks[^1].TrackPoints[^1].udt;
+                minDate = stagesCount > 0 ? implementTracks[0].TrackPoints[0].udt : default;
+                maxDate = stagesCount > 0 ? implementTracks[^1].TrackPoints[^1].udt : default;
                 ss.Add($"{id} {stagesCount} {minDate} {maxDate}");
             }
 
