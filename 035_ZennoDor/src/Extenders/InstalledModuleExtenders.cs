@@ -181,7 +181,7 @@ namespace ZennoDor.Extenders
                     {
                         if (inherit == InheritType.Individual) { break; } else { inherited = true; if (!treeViewNodes.TryGetValue(node.ParentID, out node)) { break; } }
                     }
-                    if (intSettings != null)
+                    if (intSettings != null && i < intSettings.Length)
                     {
                         settings[i] = intSettings[i];
                     }
@@ -217,7 +217,7 @@ namespace ZennoDor.Extenders
                     {
                         if (inherit == InheritType.Individual) { break; } else { inherited = true; element = (ElementNode)element.Parent;  if (element == null) { break; } }
                     }
-                    if (intSettings != null)
+                    if (intSettings != null && i < intSettings.Length)
                     {
                         settings[i] = intSettings[i];
                     }
@@ -306,7 +306,7 @@ namespace ZennoDor.Extenders
                     {
                         if (inherit == InheritType.Individual) { break; } else { inherited = true; if (!treeViewNodes.TryGetValue(node.ParentID, out node)) { break; } }
                     }
-                    if (intSettings != null)
+                    if (intSettings != null && i < intSettings.Length)
                     {
                         settings[i] = intSettings[i];
                     }
@@ -342,7 +342,7 @@ namespace ZennoDor.Extenders
                     {
                         if (inherit == InheritType.Individual) { break; } else { inherited = true; element = (ElementNode)element.Parent; if (element == null) { break; } }
                     }
-                    if (intSettings != null)
+                    if (intSettings != null && i < intSettings.Length)
                     {
                         settings[i] = intSettings[i];
                     }
