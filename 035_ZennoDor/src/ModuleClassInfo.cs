@@ -142,7 +142,7 @@ namespace ZennoDor
                 Text = node.GetAttribute(TEXT);
 
                 if (!string.IsNullOrWhiteSpace(Text))
-                    setSettingsDescriptions(ElementType.Axis, SettingsType.MaximumValue, Text);
+                    setSettingsDescriptions(ElementType.Axis, SettingsType.SubsystemLabel, Text);
             }
 
             node = xmlElement.SelectSingleNode("Axis/MinimumValue") as System.Xml.XmlElement;
@@ -151,7 +151,7 @@ namespace ZennoDor
                 Text = node.GetAttribute(TEXT);
 
                 if (!string.IsNullOrWhiteSpace(Text))
-                    setSettingsDescriptions(ElementType.Axis, SettingsType.Description, Text);
+                    setSettingsDescriptions(ElementType.Axis, SettingsType.MinimumValue, Text);
             }
 
             node = xmlElement.SelectSingleNode("Channel/SubsystemLabel") as System.Xml.XmlElement;
