@@ -259,7 +259,7 @@ namespace ZennoDor
             {
                 copiedValue = (settings as IAutoGRAPHSettings[]).CloneObject();
                 copiedValue.UpdateAfterCopy();
-                Settings.Add(iModule.ModuleInfo, copiedValue);
+                Settings[iModule.ModuleInfo] = copiedValue;
                 return;
             }
             if (Settings.ContainsKey(iModule.ModuleInfo))
