@@ -26,7 +26,7 @@ namespace ZennoDor.Modules.DeviceCommandSender.Commands.Parameters
 
         public override string GetSignSymbol(bool sign)
         {
-            return sign ? NumberFormatInfo.NegativeSign : NumberFormatInfo.PositiveSign;
+            return sign ? NumberFormatInfo.PositiveSign : NumberFormatInfo.NegativeSign;
         }
 
         static LatitudeCoordinatesParameter()
