@@ -44,6 +44,19 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(new[] { Operators.SUM, Operators.DIFF }, math.Select(i => i.Value).ToArray());
         }
 
+        // two sensor rows, each with "or" picked, read the two inputs whole: only the operator after the last is dropped
+        [Fact]
+        public void SensorRows_JoinedByOr_KeepTheLastInputsWholeName()
+        {
+            var din1 = new DesignerParamExpression { ParamField = "DIN1", paramType = ParamType.Expression };
+            var din2 = new DesignerParamExpression { ParamField = "DIN2", paramType = ParamType.Expression };
+            var settings = new BasicSettings();
+            settings.childList.Add(new SensorSettings { SensorOn = true, ExpressionGuid = din1.ParamGuid, Operator = Operators.OR });
+            settings.childList.Add(new SensorSettings { SensorOn = true, ExpressionGuid = din2.ParamGuid, Operator = Operators.OR });
+            var sensor = new DesignerParamExpression { ParamField = "Sensor1", paramType = ParamType.Expression, Settings = settings };
+            Assert.Equal("[DIN2Or[DIN1", sensor.GetExpression(new List<DesignerParam> { din1, din2, sensor }, null));
+        }
+
         [Fact]
         public void NewRow_TakesTheFirstColourNotInUse_AndGoesRoundWhenAllAre()
         {

@@ -188,6 +188,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         public virtual string GetExpression(List<DesignerParam> paramsList, BasicMainSettings mainSettings, DesignerParamExpression param, IZennoDor baseShellProvider)
         {
             string result = string.Empty;
+            string sign = string.Empty;
             int i = childList.Count - 1;
             for (; i > -1; i--)
             {
@@ -196,13 +197,13 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     if (tempString1 != "")
                     {
-                        result += tempString1 + GetOperatorSign(childList[i].Operator);
+                        result += tempString1 + (sign = GetOperatorSign(childList[i].Operator));
                     }
                 }
             }
 
-            if (result.Length > 3)
-                result = result.Remove(result.Length - 3);
+            if (sign.Length > 0)
+                result = result.Remove(result.Length - sign.Length);
             return "(" + result + ")";
         }
 
