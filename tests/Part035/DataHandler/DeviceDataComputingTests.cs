@@ -84,6 +84,23 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(new[] { "Q", "P" }, DeviceParameterPresort.sort(prms).Select(p => p.name));
         }
 
+        // a report that names its parameters and no columns (as its template's fields give them) computes those and what they read
+        [Fact]
+        public void ReportParameters_AreTheNamedOnesAndThoseTheyRead()
+        {
+            DeviceParameter prm(string name, params string[] reads)
+            {
+                var p = new DeviceParameter { name = name };
+                p.Dependencies.UnionWith(reads);
+                return p;
+            }
+            var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { prm("Speed"), prm("Fuel"), prm("Overspeed", "Speed") } };
+
+            var needed = settings.GetAllNamesDependentPrmsFast(new HashSet<string> { "Overspeed" }, new HashSet<string>());
+
+            Assert.Equal(new[] { "Overspeed", "Speed" }, needed.OrderBy(n => n).ToArray());
+        }
+
         [Fact]
         public void ReadingInfo_FindsTheColumnsByName_OnlyForTheParametersReturnType()
         {

@@ -32,7 +32,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			var dictChildPrm = onlyChild.ToDictionary(a => a.name, a => a);
 
 			Queue<DeviceParameter> prmsQueue;
-			if (aliasNames is not null && aliasNames.Any())
+			if (prmsNames.Any() || aliasNames is not null && aliasNames.Any())
 				prmsQueue = new Queue<DeviceParameter>(onlyDP.Where(a => prmsNames.Contains(a.name)));
 			else
 				prmsQueue = new Queue<DeviceParameter>(onlyDP.Where(a => !defaultParameterNames.Contains(a.name)));
