@@ -62,6 +62,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             ParamGuid = _DesignerParam.ParamGuid;
             ParentGuid = _DesignerParam.ParentGuid;
             ParamDescription = _DesignerParam.ParamDescription;
+            Description = new StoreMultiCaption(_DesignerParam.Description);
             ParamField = _DesignerParam.ParamField;
             ReturnType = _DesignerParam.ReturnType;
             paramType = ParamType.Group;
