@@ -4,13 +4,14 @@ using System.Linq;
 using GarraTix;
 using GarraTix.Localization;
 using ZennoDor.Modules.DeviceDataHandler;
+using ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
 using Xunit;
 
 namespace Tests.Part035.DataHandler
 {
     // The rules the device-data designer builds its parameters with: the penalty expression of a
-    // driving-quality check from its bands, the operators a container offers, and the colour a new
-    // row or parameter takes.
+    // driving-quality check from its bands, the operators a container offers, the colour a new
+    // row or parameter takes and a flowmeter's consumption.
     public class DesignerRulesTests
     {
         [Fact]
@@ -65,6 +66,19 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(Color.Blue.ToArgb(), ColorProps.getUniqueColor(rows, palette));
             var taken = palette.Select(c => c.ToArgb()).Concat(new[] { Color.White.ToArgb() });
             Assert.Equal(Color.Blue.ToArgb(), ColorProps.getUniqueColor(taken, palette));
+        }
+
+        private static string FlowmeterConsumption(ValueOrReestrParam coefficient) =>
+            new DesignerParamExpression
+            {
+                ParamGroupType = ParamGroupType.ConsumptionParameter,
+                MainSettings = new ConsumptionMainSettings { ConsumptionType = ConsumptionType.ByFlowmeter, ParamOfConsumptionBaseParamField = "Flow", CoefficientVoRP = coefficient }
+            }.GetExpression(new List<DesignerParam>(), null);
+
+        [Fact]
+        public void FlowmeterConsumption_IsTheFlowTimesTheTypedCoefficient()
+        {
+            Assert.Equal("Flow*2.5", FlowmeterConsumption(new ValueOrReestrParam(2.5m)));
         }
     }
 }

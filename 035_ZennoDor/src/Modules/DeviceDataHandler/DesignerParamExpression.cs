@@ -348,7 +348,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                         string consumptionCoefficientVoRPStr = "";
 
-                        if (!mainSettings.CoefficientVoRP.IsReestrUsed)
+                        if (mainSettings.CoefficientVoRP.IsReestrUsed)
                         {
                             if (!string.IsNullOrEmpty(mainSettings.CoefficientVoRP.ParamName))
                                 consumptionCoefficientVoRPStr = "*" + mainSettings.CoefficientVoRP.ParamName + "(t)";
