@@ -80,5 +80,12 @@ namespace Tests.Part035.DataHandler
         {
             Assert.Equal("Flow*2.5", FlowmeterConsumption(new ValueOrReestrParam(2.5m)));
         }
+
+        [Fact]
+        public void FlowmeterConsumption_JoinsARegistryOrNegativeCoefficientWithOneMultiplication()
+        {
+            Assert.Equal("Flow*K(t)", FlowmeterConsumption(new ValueOrReestrParam("K")));
+            Assert.Equal("Flow*(-2.0)", FlowmeterConsumption(new ValueOrReestrParam(-2m)));
+        }
     }
 }

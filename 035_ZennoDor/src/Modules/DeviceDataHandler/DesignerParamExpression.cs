@@ -351,7 +351,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         if (mainSettings.CoefficientVoRP.IsReestrUsed)
                         {
                             if (!string.IsNullOrEmpty(mainSettings.CoefficientVoRP.ParamName))
-                                consumptionCoefficientVoRPStr = "*" + mainSettings.CoefficientVoRP.ParamName + "(t)";
+                                consumptionCoefficientVoRPStr = mainSettings.CoefficientVoRP.ParamName + "(t)";
                         }
                         else
                         {
@@ -363,7 +363,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                     if (value > 0)
                                         consumptionCoefficientVoRPStr = value.ToString("0.0#########", CultureInfo.InvariantCulture);
                                     else if (value < 0)
-                                        consumptionCoefficientVoRPStr = "*(" + value.ToString("0.0#########", CultureInfo.InvariantCulture) + ")";
+                                        consumptionCoefficientVoRPStr = "(" + value.ToString("0.0#########", CultureInfo.InvariantCulture) + ")";
                                 }
                             }
                         }
