@@ -11,7 +11,7 @@ namespace Tests.Part035.DataHandler
 {
     // The rules the device-data designer builds its parameters with: the penalty expression of a
     // driving-quality check from its bands, the operators a container offers, the colour a new
-    // row or parameter takes and a flowmeter's consumption.
+    // row or parameter takes, a flowmeter's consumption and the filter conditions of a level or temperature.
     public class DesignerRulesTests
     {
         [Fact]
@@ -86,6 +86,25 @@ namespace Tests.Part035.DataHandler
         {
             Assert.Equal("Flow*K(t)", FlowmeterConsumption(new ValueOrReestrParam("K")));
             Assert.Equal("Flow*(-2.0)", FlowmeterConsumption(new ValueOrReestrParam(-2m)));
+        }
+
+        [Fact]
+        public void LevelConditions_JoinTheirTermsWithoutATrailingJoiner()
+        {
+            var settings = new LevelMainSettings { OffUpperLimit = 10 };
+            settings.FiltrationBaseParamFieldList.Add("Ign");
+            settings.NullificationBaseParamFieldList.Add("Door");
+            Assert.Equal("Ign and CycleEventTimeGood < 10", settings.GetFiltrationExpression(new List<DesignerParam>()));
+            Assert.Equal("not ( Door )", settings.GetNullificationExpression(new List<DesignerParam>()));
+        }
+
+        [Fact]
+        public void TemperatureFiltration_JoinsItsTermsWithoutATrailingJoiner()
+        {
+            var settings = new TemperatureMainSettings();
+            settings.FiltrationBaseParamFieldList.Add("Ign");
+            settings.FiltrationBaseParamFieldList.Add("Pump");
+            Assert.Equal("Ign and Pump", settings.GetFiltrationExpression(new List<DesignerParam>()));
         }
     }
 }

@@ -315,7 +315,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
             if (OffLowerLimit != null) Expression += OffLowerLimit.Value + " <= CycleEventTimeGood and ";
             if (OffUpperLimit != null) Expression += "CycleEventTimeGood < " + OffUpperLimit.Value + " and ";
 
-            return (!string.IsNullOrEmpty(Expression)) ? Expression.Remove(Expression.Length - 2) : "";
+            return (!string.IsNullOrEmpty(Expression)) ? Expression.Remove(Expression.Length - 5) : "";
         }
         
         /// <summary>
@@ -335,7 +335,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
                 Expression += testGuid + " or ";
 
             return (!string.IsNullOrEmpty(Expression))
-                ? ("not ( " + Expression.Remove(Expression.Length - 2) + " )")
+                ? ("not ( " + Expression.Remove(Expression.Length - 4) + " )")
                 : "";
         }
         /// <inheritdoc />

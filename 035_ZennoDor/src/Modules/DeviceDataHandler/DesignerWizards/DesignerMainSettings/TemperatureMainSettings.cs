@@ -156,7 +156,7 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSetting
             if (OffUpperLimit.HasValue)
                 expression += " < " + OffUpperLimit.Value + " and ";
 
-            return string.IsNullOrEmpty(expression) ? "" : expression.Remove(expression.Length - 2);
+            return string.IsNullOrEmpty(expression) ? "" : expression.Remove(expression.Length - (expression.EndsWith(" and ") ? 5 : 2));
         }
 
         public override bool IsUsedParam(Guid guid)
