@@ -59,5 +59,24 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(new[] { "Speed" }, Listed(DevPrmsType.Speed).Distinct());
             Assert.Equal(new[] { "Ignition", "Speed" }, Listed(DevPrmsType.NKD).OrderBy(n => n));
         }
+
+        [Fact]
+        public void TheTechControlGetsTheEngineOnVelocityAtItsOwnPlace()
+        {
+            // the average velocity is the second tabular parameter, the engine-on one the first trip parameter
+            var calc = new CalcPrmsSettings
+            {
+                designerParamsList = new List<DesignerParam>(),
+                parameters = new DeviceParametersGroup[]
+                {
+                    new DeviceParameter { name = "Speed", list = DevPrmsType.crdIndepTabPrm, order = "1", settings = new DisplaySettings() },
+                    new DeviceParameter { name = "!VELOCITYAVG", list = DevPrmsType.crdIndepTabPrm, order = "2", settings = new DisplaySettings() },
+                    new DeviceParameter { name = "!VELOCITYAVGENGINEON", list = DevPrmsType.indepTripPrm, order = "1", returnType = ReturnType.Double, settings = new DisplaySettings() },
+                },
+            };
+            var moving = Assert.Single(ZennoDor.Modules.DeviceDataHandler.DeviceDataHandler.getTechControlPrms(calc, "months", "hours"), p => p.alias == "!VELOCITYMOVING");
+            Assert.Equal("!VELOCITYAVGENGINEON", moving.name);
+            Assert.Equal(0, moving.creationIndex);
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     {
                         prm = findParameterAndCreationIndexByName(prms2, "!VELOCITYAVGENGINEON", indxTrp, ref indx2);
                         if ((prm != null) && (prm.returnType == ReturnType.Double))
-                            retVal.Add(new DevPrmInfo() { name = prm.name, alias = "!VELOCITYMOVING", caption = prm.caption, unit = prm._unit, format = prm.format, type = prm.type, returnType = prm.returnType, creationIndex = indx3, required = true });
+                            retVal.Add(new DevPrmInfo() { name = prm.name, alias = "!VELOCITYMOVING", caption = prm.caption, unit = prm._unit, format = prm.format, type = prm.type, returnType = prm.returnType, creationIndex = indx2, required = true });
                     }
                 }
                 //Блок параметров, создаваемых в конструкторе алгоритма
