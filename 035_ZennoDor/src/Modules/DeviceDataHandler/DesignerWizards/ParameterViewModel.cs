@@ -128,14 +128,14 @@ namespace ZennoDor.Modules.DeviceDataHandler.DesignerWizards
         }
 
         /// <summary>
-        /// Reverses TimeSpanToDouble. 25.07 gives 2 days, 1 hour, and about 7 minutes. The
-        /// fraction*100 is truncated, so floating error can lower the minutes by one.
+        /// Reverses TimeSpanToDouble. 25.07 gives 2 days, 1 hour, and 7 minutes. The
+        /// fraction*100 is rounded, so floating error does not lower the minutes by one.
         /// </summary>
         private static TimeSpan DoubleToTimeSpan(double a)
         {
             int month = (int)(a / 12);
             int day = (int)(a % 12);
-            int hour = (int)((a - (int)a) * 100);
+            int hour = (int)Math.Round((a - (int)a) * 100);
             return new TimeSpan(month, day, hour, 0);
         }
     }
