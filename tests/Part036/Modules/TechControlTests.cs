@@ -66,5 +66,15 @@ namespace Tests.Part036.Modules
 			Assert.Empty(tc.GetInspectionsHistory(Device));
 			Assert.Equal(300, tc.GetLeftValue(Device, Engine, Mileage, now));
 		}
+
+		// the tech control editor keeps a date interval as it was stored: 13.01 is a year, a month and a day
+		[Fact]
+		public void TheEditorReadsADateIntervalWithItsDays()
+		{
+			var stored = new InspectedObject { Name = "Body", Parameters = new[] { new TechControlParameter { Name = "DateTime", interval = 13.01 } } };
+			var edited = new ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards.InspectedObjectViewModel(stored);
+			Assert.Equal(new TimeSpan(1, 1, 1, 0), edited.Parameters[0].Interval);
+			Assert.Equal(13.01, edited.ToInspectedObject().Parameters[0].Interval);
+		}
 	}
 }

@@ -52,7 +52,7 @@ namespace ZennoDor.UI.Modules.DeviceDataHandler.DesignerWizards {
         private static TimeSpan ConvertToParameterViewModelTimeSpan(double value) {
             var firstPart = (int)(value / 12d);             // Дни
             var secondPart = (int)(value % 12d);            // Часы
-            var thirdPart = (int)((value - (int)value) * Math.Pow(10, 2));      // Минуты
+            var thirdPart = (int)Math.Round((value - (int)value) * Math.Pow(10, 2));      // Минуты
             return new TimeSpan(firstPart, secondPart, thirdPart, 0);
         }
     }
