@@ -74,59 +74,9 @@ namespace Tests.Part017
 		{
 			var fixes = WriteDays(data, 1001, 55.75, 37.61, 4);
 			WriteDays(data, 1002, 59.93, 30.31, 4);
-			// the program's services the run resolves (036 RegisterServices), the device's time zone UTC
-			var container = GlobalSettings.Container;
-			container.RegisterInstance(new MsgPack.Serialization.SerializationContext());
-			container.RegisterInstance<IStorage>(new ZennoDor.UI.Storage.LocalDiskStorage(NLog.LogManager.GetLogger("test"), null, null, null, 0, data));
-			container.RegisterInstance<GarraTix.Classes.ITimeZoneProvider>(new FixedTimeZoneProvider(TimeZoneInfo.Utc));
-			container.Register<ZennoDor.Classes.Storage.IFileTimeSpanLoader, FileTimeSpanLoader>(Reuse.Singleton);
-			container.Register<IDeviceComputeCollector, DeviceComputeCollectorStub>(Reuse.Singleton);
-			container.Register<IAreaPolygonStore, AreaPolygonStore>(Reuse.Singleton);
-			container.Register<IMapAdapter, ZennoDor.UI.Classes.MapAdapter>(Reuse.Singleton);
-
-			// the scheme: a root group with devices 1001 and 1002, each module's settings at the root and the devices (035
-			// fillSettingsLists, UpdateElementsSettings), each module started with its shell
-			var settings = new ZennoDor.UI.Classes.GlobalSettings();
-			AppBootstrap.AppSettings = settings;
-			var root = new ElementNode(GroupNodeType.Group, "Group1", null);
-			var cars = new[] { new ElementNode(GroupNodeType.Element, "Car1001", root), new ElementNode(GroupNodeType.Element, "Car1002", root) };
-			settings.Devices.Set(new[] { root }.Concat(cars).ToArray());
-			InstalledModule Install(GarraTix.IAutoGRAPHModule module)
-			{
-				var type = module.GetType();
-				var info = new ModuleClassInfo((ModuleInfoAttribute)Attribute.GetCustomAttribute(type, typeof(ModuleInfoAttribute), true), ModuleType.Normal, type, type.Assembly, type.Assembly);
-				var installed = new ZennoDor.UI.Classes.InstalledModule(type.Name, Guid.NewGuid(), module, info, null, null, settings);
-				settings.installedModules.Add(installed);
-				installed.CommonSettings = module.GetSettingsObject(installed.ShellProvider, SettingsType.Common, ElementType.Module);
-				installed.IndividualSettings = module.GetSettingsObject(installed.ShellProvider, SettingsType.Individual, ElementType.Module);
-				root.GrpComSettings.addNewSettings(installed, SettingsType.CommonSettings, ElementType.Device, true);
-				root.GrpIndSettings.addNewSettings(installed, SettingsType.IndividualSettings, ElementType.Device, true);
-				foreach (var car in cars)
-				{
-					car.ElmComSettings.addNewSettings(installed, SettingsType.ElementCommon, ElementType.Device, false);
-					car.ElmIndSettings.addNewSettings(installed, SettingsType.ElementIndividual, ElementType.Device, false);
-				}
-				module.Initialize(installed.ShellProvider);
-				return installed;
-			}
-			settings.serialNumberSelectorModule = Install(new ZennoDor.Modules.SerialNumberSelector.SerialNumberSelector());
-			settings.techControlModule = Install(new ZennoDor.Modules.TechControl.TechControlModule());
-			var dataBase = Install(new ZennoDor.UI.Modules.DeviceDataBase.DeviceDataBase());
-			((IDeviceDataBase)dataBase.Module).SetDataFolder(data);
-			var handler = settings.deviceDataHandlerModule = Install(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler());
-			var selector = Install(new ZennoDor.UI.Modules.ElementSelector.DeviceSelector());
-			var trips = Install(new ZennoDor.UI.Modules.TripsSelector.TripsSelector());
-			var kpi = Install(new AutoGRAPHKPI.ChartsViewer());
-			foreach (var links in GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>().getPossibleLinks(settings))
-				foreach (var link in links.Value)
-					settings.installedModules[links.Key].LinkedModules[link.Item1] = link.Item3;
-			settings.SetSerialNo(1001, cars[0].GUID, ElementType.None);
-			settings.SetSerialNo(1002, cars[1].GUID, ElementType.None);
-			// Monitoring objects' cursor images, which its panel makes from the main image selector's (none here)
-			var images = (ZennoDor.UI.Modules.ElementSelector.ImagesContainer)typeof(ZennoDor.UI.Modules.ElementSelector.DeviceSelector)
-				.GetField("imagesContainer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selector.Module);
-			images.smallBackImages = new GarraTix.Extenders.ImageCollection();
-			images.smallForeImages = new GarraTix.Extenders.ImageCollection();
+			// the scheme: a root group with devices 1001 and 1002, the program's modules and the KPI charts
+			var scheme = new Tests.Common.TwoDeviceScheme(data, new AutoGRAPHKPI.ChartsViewer());
+			var (root, cars, dataBase, handler, selector, trips, kpi) = (scheme.Root, scheme.Cars, scheme.DataBase, scheme.Handler, scheme.Selector, scheme.Trips, scheme.Viewer);
 			// the root group's parameters as the script writes them, compiled as the scheme's load compiles them
 			DeviceParameter Prm(string name, DevPrmsType list, string expression)
 			{

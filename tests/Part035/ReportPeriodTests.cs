@@ -53,58 +53,10 @@ namespace Tests.Part035
 			WriteDay(1001, Day);
 			WriteDay(1002, Day.AddDays(2));
 			WriteDay(1002, Day.AddDays(1));
-			var container = GlobalSettings.Container;
-			container.RegisterInstance(new MsgPack.Serialization.SerializationContext());
-			container.RegisterInstance<IStorage>(new ZennoDor.UI.Storage.LocalDiskStorage(NLog.LogManager.GetLogger("test"), null, null, null, 0, data));
-			container.RegisterInstance<GarraTix.Classes.ITimeZoneProvider>(new FixedTimeZoneProvider(TimeZoneInfo.Utc));
-			container.Register<ZennoDor.Classes.Storage.IFileTimeSpanLoader, FileTimeSpanLoader>(Reuse.Singleton);
-			container.Register<IDeviceComputeCollector, DeviceComputeCollectorStub>(Reuse.Singleton);
-			container.Register<IAreaPolygonStore, AreaPolygonStore>(Reuse.Singleton);
-			container.Register<IMapAdapter, ZennoDor.UI.Classes.MapAdapter>(Reuse.Singleton);
-			container.RegisterInstance<AddressBaseAga2.IAddressBaseCollectionAdapter>(new AddressBaseAga2.AddressBaseCollectionAdapter(null));
-
-			var settings = new ZennoDor.UI.Classes.GlobalSettings { CalculationThreadsCount = 1 };
-			AppBootstrap.AppSettings = settings;
-			var root = new ElementNode(GroupNodeType.Group, "Group1", null);
-			var cars = new[] { new ElementNode(GroupNodeType.Element, "Car1001", root), new ElementNode(GroupNodeType.Element, "Car1002", root) };
-			settings.Devices.Set(new[] { root }.Concat(cars).ToArray());
-			InstalledModule Install(GarraTix.IAutoGRAPHModule module)
-			{
-				var type = module.GetType();
-				var info = new ModuleClassInfo((ModuleInfoAttribute)Attribute.GetCustomAttribute(type, typeof(ModuleInfoAttribute), true), ModuleType.Normal, type, type.Assembly, type.Assembly);
-				var installed = new ZennoDor.UI.Classes.InstalledModule(type.Name, Guid.NewGuid(), module, info, null, null, settings);
-				settings.installedModules.Add(installed);
-				installed.CommonSettings = module.GetSettingsObject(installed.ShellProvider, SettingsType.Common, ElementType.Module);
-				installed.IndividualSettings = module.GetSettingsObject(installed.ShellProvider, SettingsType.Individual, ElementType.Module);
-				root.GrpComSettings.addNewSettings(installed, SettingsType.CommonSettings, ElementType.Device, true);
-				root.GrpIndSettings.addNewSettings(installed, SettingsType.IndividualSettings, ElementType.Device, true);
-				foreach (var car in cars)
-				{
-					car.ElmComSettings.addNewSettings(installed, SettingsType.ElementCommon, ElementType.Device, false);
-					car.ElmIndSettings.addNewSettings(installed, SettingsType.ElementIndividual, ElementType.Device, false);
-				}
-				module.Initialize(installed.ShellProvider);
-				return installed;
-			}
-			settings.serialNumberSelectorModule = Install(new ZennoDor.Modules.SerialNumberSelector.SerialNumberSelector());
-			settings.techControlModule = Install(new ZennoDor.Modules.TechControl.TechControlModule());
-			var dataBase = Install(new ZennoDor.UI.Modules.DeviceDataBase.DeviceDataBase());
-			((IDeviceDataBase)dataBase.Module).SetDataFolder(data);
-			settings.deviceDataHandlerModule = Install(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler());
-			var selector = Install(new ZennoDor.UI.Modules.ElementSelector.DeviceSelector());
-			Install(new ZennoDor.UI.Modules.TripsSelector.TripsSelector());
-			var records = Install(new ZennoDor.UI.Modules.DataViewer.DataViewer());
-			foreach (var links in GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>().getPossibleLinks(settings))
-				foreach (var link in links.Value)
-					settings.installedModules[links.Key].LinkedModules[link.Item1] = link.Item3;
-			settings.SetSerialNo(1001, cars[0].GUID, ElementType.None);
-			settings.SetSerialNo(1002, cars[1].GUID, ElementType.None);
-			// Monitoring objects' cursor images, which its panel makes from the main image selector's (none here)
-			var images = (ZennoDor.UI.Modules.ElementSelector.ImagesContainer)typeof(ZennoDor.UI.Modules.ElementSelector.DeviceSelector)
-				.GetField("imagesContainer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selector.Module);
-			images.smallBackImages = new GarraTix.Extenders.ImageCollection();
-			images.smallForeImages = new GarraTix.Extenders.ImageCollection();
-			return (records.ShellProvider.Viewer, cars.Select(c => c.GUID).ToArray(), dataBase.GUID);
+			GlobalSettings.Container.RegisterInstance<AddressBaseAga2.IAddressBaseCollectionAdapter>(new AddressBaseAga2.AddressBaseCollectionAdapter(null));
+			var scheme = new Tests.Common.TwoDeviceScheme(data, new ZennoDor.UI.Modules.DataViewer.DataViewer());
+			scheme.Settings.CalculationThreadsCount = 1;
+			return (scheme.Viewer.ShellProvider.Viewer, scheme.Cars.Select(c => c.GUID).ToArray(), scheme.DataBase.GUID);
 		}
 
 		private static ImplementTimeSpan[] Days(HandlerArrays arrays, Guid device) => new[] { new ImplementTimeSpan(Day, Day.AddDays(3)) };
