@@ -278,5 +278,27 @@ namespace Tests.Part035.DataHandler
 
             Assert.Equal(57.75, online.finalParams?[listed.name + " " + listed.addValueType]);
         }
+
+        [Fact]
+        public void A_status_held_over_the_whole_trip_gives_its_stage_when_two_status_parameters_are_sorted_in_parallel()
+        {
+            var before = DeviceDataHandler.CreateTrackStatusesFunc;
+            DeviceDataHandler.CreateTrackStatusesFunc = (on, text, color, images, align, points, time, run) => new TrackStatuses(on, text, color, images, align, points, time, run);
+            try
+            {
+                var data = new DataArrays { udt = Enumerable.Range(0, 4).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddMinutes(i)).ToArray() };
+                // a switch whose status is 1 (its on status) at every point of the trip 0..3
+                DataPackCalcInitObject status(string name) => new DataPackCalcInitObject(new DeviceParameter { name = name, caption = name, kind = DeviceParameterKind.Switch },
+                    new ValueUpdateType[4], new int[4], new int[4], new[] { 1, 1, 1, 1 },
+                    new[] { new StatusInfo("on", System.Drawing.Color.Green, (string)null, ImagePosition.NoPosition, Alignment2D.Center) },
+                    new[] { new StatusInfo("off", System.Drawing.Color.Gray, (string)null, ImagePosition.NoPosition, Alignment2D.Center) });
+                var sorted = (SortedDictionary<string, TrackStatusesInfo>)typeof(DeviceDataHandler).GetMethod("sortData", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { null, 0, 0, 3, null, data, null, null, new[] { status("Engine"), status("Pump") }, null, CancellationToken.None, true, null, null, null, null, null, null, null });
+
+                Assert.Equal(new[] { "Engine", "Pump" }, sorted?.Keys);
+                Assert.All(sorted.Values, s => Assert.Equal(TimeSpan.FromMinutes(3), s.trackStatuses[0].totalDuration));
+            }
+            finally { DeviceDataHandler.CreateTrackStatusesFunc = before; }
+        }
     }
 }

@@ -316,7 +316,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					{
 						var result = sortDataArray(dpcqq[i], beginIndex, endIndex, mdb,
 							data, 
-							ct, tripIndex, new List<StatusStage[]>(1024), needsStageInfo);
+							ct, tripIndex, new List<StatusStage[]>(1024) { new StatusStage[1024] }, needsStageInfo);
 						if (result != null)
 						{
 							results[i] = result;
