@@ -279,26 +279,45 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(57.75, online.finalParams?[listed.name + " " + listed.addValueType]);
         }
 
-        [Fact]
-        public void A_status_held_over_the_whole_trip_gives_its_stage_when_two_status_parameters_are_sorted_in_parallel()
+        // the handler's trip statuses (sortData) of switches on (status 1) at every point of the trip 0..3, each with its
+        // on status's mark placed as given; sorted in parallel when asked and there are two or more
+        static SortedDictionary<string, TrackStatusesInfo> sortStatuses(DataArrays data, bool parallel, ImagePosition mark, params string[] names)
         {
             var before = DeviceDataHandler.CreateTrackStatusesFunc;
             DeviceDataHandler.CreateTrackStatusesFunc = (on, text, color, images, align, points, time, run) => new TrackStatuses(on, text, color, images, align, points, time, run);
             try
             {
-                var data = new DataArrays { udt = Enumerable.Range(0, 4).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddMinutes(i)).ToArray() };
-                // a switch whose status is 1 (its on status) at every point of the trip 0..3
-                DataPackCalcInitObject status(string name) => new DataPackCalcInitObject(new DeviceParameter { name = name, caption = name, kind = DeviceParameterKind.Switch },
+                var statuses = names.Select(name => new DataPackCalcInitObject(new DeviceParameter { name = name, caption = name, kind = DeviceParameterKind.Switch },
                     new ValueUpdateType[4], new int[4], new int[4], new[] { 1, 1, 1, 1 },
-                    new[] { new StatusInfo("on", System.Drawing.Color.Green, (string)null, ImagePosition.NoPosition, Alignment2D.Center) },
-                    new[] { new StatusInfo("off", System.Drawing.Color.Gray, (string)null, ImagePosition.NoPosition, Alignment2D.Center) });
-                var sorted = (SortedDictionary<string, TrackStatusesInfo>)typeof(DeviceDataHandler).GetMethod("sortData", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(null, new object[] { null, 0, 0, 3, null, data, null, null, new[] { status("Engine"), status("Pump") }, null, CancellationToken.None, true, null, null, null, null, null, null, null });
-
-                Assert.Equal(new[] { "Engine", "Pump" }, sorted?.Keys);
-                Assert.All(sorted.Values, s => Assert.Equal(TimeSpan.FromMinutes(3), s.trackStatuses[0].totalDuration));
+                    new[] { new StatusInfo("on", System.Drawing.Color.Green, (string)null, mark, Alignment2D.Center) },
+                    new[] { new StatusInfo("off", System.Drawing.Color.Gray, (string)null, ImagePosition.NoPosition, Alignment2D.Center) })).ToArray();
+                return (SortedDictionary<string, TrackStatusesInfo>)typeof(DeviceDataHandler).GetMethod("sortData", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { null, 0, 0, 3, null, data, null, null, statuses, null, CancellationToken.None, parallel, null, null, null, null, null, null, null });
             }
             finally { DeviceDataHandler.CreateTrackStatusesFunc = before; }
+        }
+
+        static DateTime[] minutes(int n) => Enumerable.Range(0, n).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddMinutes(i)).ToArray();
+
+        [Fact]
+        public void A_status_held_over_the_whole_trip_gives_its_stage_when_two_status_parameters_are_sorted_in_parallel()
+        {
+            var sorted = sortStatuses(new DataArrays { udt = minutes(4) }, true, ImagePosition.NoPosition, "Engine", "Pump");
+
+            Assert.Equal(new[] { "Engine", "Pump" }, sorted?.Keys);
+            Assert.All(sorted.Values, s => Assert.Equal(TimeSpan.FromMinutes(3), s.trackStatuses[0].totalDuration));
+        }
+
+        [Fact]
+        public void A_status_mark_at_the_middle_of_its_stage_leaves_the_devices_fixes_where_they_are()
+        {
+            var data = new DataArrays { udt = minutes(4), crds = Enumerable.Range(0, 4).Select(i => new Coordinates(i, 55, 0)).ToArray() };
+
+            var sorted = sortStatuses(data, false, ImagePosition.Inclusive, "Engine");
+
+            // the stage's middle (1.5 minutes) lies half way between fixes 1 and 2
+            Assert.Equal(1.5, sorted["Engine"].trackStatuses[0].statuses[0].coordinates.longitude);
+            Assert.Equal(new double[] { 0, 1, 2, 3 }, data.crds.Select(c => c.longitude));
         }
     }
 }

@@ -670,7 +670,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						if (half < dt[m]) ceil = m - 1;
 						else floor = m;
 					}
-					Coordinates floorCoord = coo[floor];
+					Coordinates floorCoord = new Coordinates(coo[floor].longitude, coo[floor].latitude, coo[floor].altitude);
 					int ceiling = floor + 1;
 					if (ceiling <= last)
 					{
@@ -699,7 +699,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 						if (half3 < dist[m]) ceil3 = m - 1;
 						else floor3 = m;
 					}
-					Coordinates floorCoord3 = coo[floor3];
+					Coordinates floorCoord3 = new Coordinates(coo[floor3].longitude, coo[floor3].latitude, coo[floor3].altitude);
 					int ceiling3 = floor3 + 1;
 					if (ceiling3 <= last)
 					{
