@@ -65,5 +65,25 @@ namespace Tests.Part035.DataHandler
             var main = Assert.Single(charts);
             Assert.Equal(new[] { "Speed", "Dist" }, Array.ConvertAll(main.devPrmInfoArray, p => p.name));
         }
+
+        // each trend carries its group's caption (a group without a description is captioned by its name)
+        [Fact]
+        public void AGroupsTrendsCarryTheGroupsCaption()
+        {
+            var calc = TwoInAGroup();
+            var arrays = new DataArrays
+            {
+                computeInfo = new InitComputeInfo
+                {
+                    initInfo = new ExpressionBaseInitInfo(),
+                    prmsInfo = new DevPrmInfoExpData(new ModComSettings(), calc, null, null, null, null, null, new ElmDevComSettings()),
+                },
+            };
+            var charts = (DevPrmsGroupChartInfo[])typeof(ZennoDor.Modules.DeviceDataHandler.DeviceDataHandler)
+                .GetMethod("getDevPrmsChartInfoArray", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler(), new object[] { arrays });
+
+            Assert.Equal(new[] { "Main", "Main" }, Array.ConvertAll(Assert.Single(charts).devPrmInfoArray, p => p.group));
+        }
     }
 }

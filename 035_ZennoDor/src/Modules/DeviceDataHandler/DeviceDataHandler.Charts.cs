@@ -112,7 +112,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                     DeviceParametersGroup groupDP = null;
                     for (int i = 0; i < devParams.Length; i++)
                     {
-                        if (!(devParams[i] is DeviceParameter)) continue;
+                        if (devParams[i] is DeviceParameter) continue;
                         var gr4 =
                             devParams[i];
                         if (gr4.name == prm.groupName)
