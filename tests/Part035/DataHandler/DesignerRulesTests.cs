@@ -58,6 +58,14 @@ namespace Tests.Part035.DataHandler
             Assert.Equal("[DIN2Or[DIN1", sensor.GetExpression(new List<DesignerParam> { din1, din2, sensor }, null));
         }
 
+        // the operations list (the parameters sheet's help) gives each operator a sign of its own
+        [Fact]
+        public void OperationsList_GivesNoTwoOperatorsOneSign()
+        {
+            var names = new ZennoDor.UI.Modules.DeviceDataHandler.DeviceDataHandler().GetOperationsList().SelectMany(g => g.OperationItems).Select(i => i.Name);
+            Assert.Empty(names.GroupBy(n => n).Where(g => g.Count() > 1).Select(g => g.Key));
+        }
+
         [Fact]
         public void NewRow_TakesTheFirstColourNotInUse_AndGoesRoundWhenAllAre()
         {

@@ -54,7 +54,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             newOperationGroup.OperationItems.Add(new OperationItem(":", str_LogicalXOR));
             newOperationGroup.OperationItems.Add(new OperationItem("*", str_ConditionalAND));
             newOperationGroup.OperationItems.Add(new OperationItem("}", str_ConditionalOR));
-            newOperationGroup.OperationItems.Add(new OperationItem("@", str_TernaryOperator));
+            newOperationGroup.OperationItems.Add(new OperationItem("?:", str_TernaryOperator));
             operationsList.Add(newOperationGroup);
             return operationsList;
         }
