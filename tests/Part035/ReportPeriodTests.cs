@@ -71,5 +71,23 @@ namespace Tests.Part035
 
 			Assert.Equal(Both, lists.Item3);
 		}
+
+		// a device's properties hold more than the reports' tables and guids (here a text): its compute info is made all the same
+		[Fact]
+		public void TheComputeInfoOfADeviceWithATextProperty_IsMade()
+		{
+			var (_, cars, _) = Scheme();
+			var settings = (ZennoDor.UI.Classes.GlobalSettings)AppBootstrap.AppSettings;
+			IAutoGRAPHModule module = new ZennoDor.Modules.PropertiesRegistry.PropertiesRegistry();
+			var registry = settings.propertiesRegistryModule = Common.InstalledModules.Install(module, settings);
+			registry.CommonSettings = module.GetSettingsObject(null, SettingsType.Common, ElementType.Module);
+			settings.SetProps(ElementType.Device, cars[0], ElementType.None, new RegistryProperty("Model") { type = PropType.String, value = "KAMAZ" }, false);
+			var handler = settings.deviceDataHandlerModule;
+
+			var info = ((IDeviceDataHandler)handler.Module).GetInitComputeInfo(handler.ShellProvider, cars[0], new DataArrays(), null, null, ImagesSize.Small, ImagesSize.Small,
+				null, null, null, null, System.Threading.CancellationToken.None, null, false, null, null, null, false, null, null);
+
+			Assert.Equal("KAMAZ", info.initInfo.properties["Model"]);
+		}
 	}
 }

@@ -71,7 +71,7 @@ public partial class DeviceDataHandler : IDeviceDataHandler, IAutoGRAPHModule, I
                 ((PropertyTable)p.Value).Entries).Where(v => v.value is Guid).Select(v => (Guid)v.value));
 
         // получение доп. свойств - кроме тех, что в таблицах
-        foreach (var rp in reportProps.Where(p => !(p.Value is PropertyTable pt1 && pt1.type is PropType.Reports)))
+        foreach (var rp in reportProps.Where(p => p.Value is Guid))
             reportPropGuids.Add((Guid)rp.Value);
 
         CalcPrmsSettings calcPrmsSettings;
