@@ -99,12 +99,13 @@ namespace Tests.Part035.DataHandler
         }
     
         // SetFinalValues over three records of a device with one tabular parameter Speed added to the final with its last value
-        static (DataArrays arrays, OnlineInfo online) setFinalValues(TimeZoneInfo timeZone)
+        static (DataArrays arrays, OnlineInfo online) setFinalValues(TimeZoneInfo timeZone, UsingInTotal usingInFinal = UsingInTotal.None)
         {
             var speed = new DeviceParameter { name = "Speed", list = DevPrmsType.crdDependTabPrm, returnType = ReturnType.Double, expression = "NextSpeed" };
             speed.validateSettings();
             speed.settings.usingInTotal = true;
             speed.settings.addToFinal = AddToTotal.LastVal;
+            speed.settings.usingInFinal = usingInFinal;
             var settings = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { speed } };
             var info = new DevPrmInfoExpData(null, null, null, null, null, null, null, null)
             {
@@ -135,6 +136,19 @@ namespace Tests.Part035.DataHandler
             // SetFinalValues sizes the final arrays by the parameters that give the final their last value, makes them, and
             // CalcStatistics writes each one's last value there
             var (arrays, _) = setFinalValues(TimeZoneInfo.Utc);
+
+            Assert.Equal(36.0, ((double[])arrays.final[0])[0]);
+        }
+
+        [Fact]
+        public void The_finals_statistics_are_counted_from_the_first_slot_whatever_the_shared_pool_gives()
+        {
+            // an int array another renter gave back to the shared pool uncleared
+            var used = System.Buffers.ArrayPool<int>.Shared.Rent(DeviceDataHandler.usingClassesCount);
+            for (int i = 0; i < used.Length; i++) used[i] = 1;
+            System.Buffers.ArrayPool<int>.Shared.Return(used);
+
+            var (arrays, _) = setFinalValues(TimeZoneInfo.Utc, UsingInTotal.MaxVal);
 
             Assert.Equal(36.0, ((double[])arrays.final[0])[0]);
         }

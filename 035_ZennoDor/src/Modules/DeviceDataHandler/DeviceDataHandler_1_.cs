@@ -129,6 +129,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 			int dataPos = 0;
 			int auxIndex = 0;
 			int[] counters = ArrayPool<int>.Shared.Rent(usingClassesCount);
+			Array.Clear(counters, 0, usingClassesCount);
 			Array[] tabular = data.tabular;
 			DateTime lastTime = data.udt != null ? data.udt.Last() : DateTime.UtcNow;
 			foreach (DeviceParameter prm in firstParams.Concat(secondParams).Concat(thirdParams))
