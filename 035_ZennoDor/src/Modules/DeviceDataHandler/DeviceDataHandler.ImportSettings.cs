@@ -133,6 +133,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                                                 {
                                                     if (StringExtenders.ScanNumber(item.Value, ref pos, ref encodeOnPlot))      //	EncodeOnPlot (bool: -1/0)
                                                     {
+                                                        importOk = true;
                                                         if (StringExtenders.PassComma(item.Value, ref pos))
                                                         {
                                                             StringExtenders.ScanNumber(item.Value, ref pos, ref encIntervalIndex);      //	EncIntervalIndex (from list: 0-5)
@@ -146,7 +147,6 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             }
                         }
                     }
-                    importOk = true;
                 }
                 if (importOk)
                 {   //при успешном прочтении делаем присвоения - важно не сделать это до успешного чтения/распознавания!
