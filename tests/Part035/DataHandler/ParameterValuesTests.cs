@@ -63,6 +63,14 @@ namespace Tests.Part035.DataHandler
             Assert.All(flags, f => Assert.True(f.HasFlag(ValueUpdateType.IsValue)));
         }
     
+        [Fact]
+        public void A_whole_number_parameter_set_to_a_constant_gets_it_at_each_record()
+        {
+            var (values, _) = compute<int>("5", ReturnType.Int32, new HandlerArrays(3) { ciArr = new[] { 0, 1, 2 } }, records(3));
+
+            Assert.Equal(new[] { 5, 5, 5 }, values);
+        }
+
         // the handler's arrays after its coordinates pass (processDevice, FillCoordinateIndexes): record 1 has no fix of its own
         // (filtered), so the fixes are records 0, 2, 3; the positions, distance run and motion are by record, the speeds and
         // distances by fix, and ciArr gives each record its fix (that at or before it)

@@ -331,7 +331,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
                     return true;
                 }
                 break;
-            case ReturnType.Integer:
+            case ReturnType.Byte:
                 if (byte.TryParse(expression, out var result))
                 {
                     byte[] array3 = (byte[])Arr;
