@@ -52,6 +52,36 @@ namespace Tests.Part035.DataHandler
 
         static List<DeviceRecord> records(int n) => Enumerable.Range(0, n).Select(i => new DeviceRecord { TypeId = RecordType.Main }).ToList();
 
+        // the values an expression of the type asked gets over the records when it names data that the handler fills straight
+        // from the records or the element's properties (DeviceParameter's direct fills, as computeParameter tries them first)
+        static T[] fill<T>(string expression, ReturnType type, List<DeviceRecord> records, Dictionary<string, object> properties = null)
+        {
+            int n = records.Count;
+            var values = new T[n];
+            var data = new DataArrays
+            {
+                udt = Enumerable.Range(0, n).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddSeconds(30 * i)).ToArray(),
+                records = records.ToArray(),
+                typeID = records.Select(r => (byte)r.TypeId).ToArray(),
+                loadersInfo = new LoaderInfo[0],
+                computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc, properties = properties } },
+            };
+            var handlers = new HandlerArrays(n) { dtf = new DTFiltration[n] };
+            DeviceParameter.FillRecordFlags(data, handlers);
+            CrdIndependentFields fields = null;
+            DeviceParameter.computeParameter(expression, type, null, data, handlers, new ParameterInitInfo(null), values, new ValueUpdateType[n], false, ref fields,
+                new ValInfoLists(), new ValInfoLists(), null, false);
+            return values;
+        }
+
+        [Fact]
+        public void A_text_parameter_reading_an_elements_text_property_gets_its_text()
+        {
+            var values = fill<string>("MCHP_Text_(\"Driver\")", ReturnType.String, records(3), new Dictionary<string, object> { { "Driver", "Ivanov" } });
+
+            Assert.Contains("Ivanov", values);
+        }
+
         [Fact]
         public void A_speed_parameter_gets_each_records_speed_to_the_next_fix()
         {

@@ -403,7 +403,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
         {
             default:
                 return false;
-            case ReturnType.Boolean:
+            case ReturnType.String:
             {
                 #region MCHP_Text
                 string tabParamName4 = parseParameterName(expression, "MCHP_Text_", "");
@@ -454,6 +454,15 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
                     return true;
                 }
 
+                string tabParamName2 = parseParameterName(expression, "MCHP_String_", "");
+                if (tabParamName2 != null)
+                {
+                    executeOnPropertyTable(tabParamName2, dataArrays, handlerArrays, delegate (object o, int i, int j)
+                    {
+                        Arr.SetValue(o, j);
+                    });
+                    return true;
+                }
                 return false;
                 #endregion
             }
@@ -471,19 +480,6 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
                 }
                 return false;
                 #endregion
-            }
-            case ReturnType.String:
-            {
-                string tabParamName2 = parseParameterName(expression, "MCHP_String_", "");
-                if (tabParamName2 != null)
-                {
-                    executeOnPropertyTable(tabParamName2, dataArrays, handlerArrays, delegate (object o, int i, int j)
-                    {
-                        Arr.SetValue(o, j);
-                    });
-                    return true;
-                }
-                return false;
             }
             case ReturnType.Time:
             {
