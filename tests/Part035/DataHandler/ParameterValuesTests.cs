@@ -101,6 +101,15 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(new[] { 5, 5, 5 }, values);
         }
 
+        [Fact]
+        public void A_logical_parameter_reading_a_CAN_discrete_output_gets_its_state()
+        {
+            var recs = records(3);
+            recs[1] = new BINParser.DeviceCAN1Record { TypeId = RecordType.CAN1, DI = { Outline1 = true } };
+
+            Assert.Equal(new[] { false, true, true }, fill<bool>("DI_Outline1", ReturnType.Bool, recs));
+        }
+
         // the handler's arrays after its coordinates pass (processDevice, FillCoordinateIndexes): record 1 has no fix of its own
         // (filtered), so the fixes are records 0, 2, 3; the positions, distance run and motion are by record, the speeds and
         // distances by fix, and ciArr gives each record its fix (that at or before it)

@@ -341,7 +341,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
               if (isInValidRecords[index] && isInNeededPeriodicArray[index] && typeID[index] == (byte)RecordType.CAN1)
               {
                 can1Record = (DeviceCAN1Record)records[index];
-                if (getValue())
+                if (boolResult = getValue())
                 {
                   if (arrayUpdateType != null)
                   {
@@ -361,7 +361,7 @@ public sealed partial class DeviceParameter : DeviceParametersGroup
               if (isInValidRecords[index] && isInNeededPeriodicArray[index] && typeID[index] == (byte)RecordType.CAN1)
               {
                 can1Record = (DeviceCAN1Record)records[index];
-                if (getValue())
+                if (boolResult = getValue())
                 {
                   if (arrayUpdateType != null)
                   {
