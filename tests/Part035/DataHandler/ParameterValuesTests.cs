@@ -110,6 +110,15 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(new[] { false, true, true }, fill<bool>("DI_Outline1", ReturnType.Bool, recs));
         }
 
+        [Fact]
+        public void A_logical_parameter_reading_a_level_sensor_gets_whether_its_reading_is_valid()
+        {
+            var recs = records(3);
+            recs[1] = new BINParser.DeviceLLSRecord { TypeId = RecordType.DeviceTrasmitterLLS, Values = { [0] = new BINParser.LLSItem { ID = 1, Valid = true } } };
+
+            Assert.Equal(new[] { false, true, true }, fill<bool>("LLS1", ReturnType.Bool, recs));
+        }
+
         // the handler's arrays after its coordinates pass (processDevice, FillCoordinateIndexes): record 1 has no fix of its own
         // (filtered), so the fixes are records 0, 2, 3; the positions, distance run and motion are by record, the speeds and
         // distances by fix, and ciArr gives each record its fix (that at or before it)

@@ -305,7 +305,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             ref GarraTix.CrdIndependentFields.DataType newDataTypes, Dictionary<GarraTix.PeriodicID<long>, Dictionary<GarraTix.GroupOrElementInfo, string>>? newFormulas, string formulaDevice,
             Array returnedValues, bool[]? returnedValuesExists, GarraTix.ValueUpdateType[]? returnedValuesExistsUpdateType, GarraTix.AGBitArray entered, GarraTix.AGBitArray wanted, ref GarraTix.ElementType valueType)
         { // LLSN: Код
-            if (parameterReturnType != GarraTix.ReturnType.Float)
+            if (parameterReturnType != GarraTix.ReturnType.Bool)
                 return false;
 
             int sensorNumberInt = parseParameterNumber(parameterID, "LLS", "");
