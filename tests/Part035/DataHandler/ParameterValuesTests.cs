@@ -119,6 +119,16 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(new[] { false, true, true }, fill<bool>("LLS1", ReturnType.Bool, recs));
         }
 
+        [Fact]
+        public void A_long_number_parameter_reading_the_iButton_gets_the_keys_code()
+        {
+            var recs = records(3);
+            // the iButton records' type id is 6
+            recs[1] = new BINParser.DeviceIButtonRecord { TypeId = (RecordType)6, Type = 0, Value = 0x1234 };
+
+            Assert.Equal(new[] { 0L, 0x1234, 0x1234 }, fill<long>("iButton", ReturnType.Int64, recs));
+        }
+
         // the handler's arrays after its coordinates pass (processDevice, FillCoordinateIndexes): record 1 has no fix of its own
         // (filtered), so the fixes are records 0, 2, 3; the positions, distance run and motion are by record, the speeds and
         // distances by fix, and ciArr gives each record its fix (that at or before it)

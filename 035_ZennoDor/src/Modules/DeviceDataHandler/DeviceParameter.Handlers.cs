@@ -23,7 +23,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             ref GarraTix.CrdIndependentFields.DataType newDataTypes, Dictionary<GarraTix.PeriodicID<long>, Dictionary<GarraTix.GroupOrElementInfo, string>>? newFormulas, string formulaDevice,
             Array returnedValues, bool[]? returnedValuesExists, GarraTix.ValueUpdateType[]? returnedValuesExistsUpdateType, GarraTix.AGBitArray entered, GarraTix.AGBitArray wanted, ref GarraTix.ElementType valueType)
         { // iButton: Код
-            if (parameterReturnType != GarraTix.ReturnType.Integer)
+            if (parameterReturnType != GarraTix.ReturnType.Int64)
                 return false;
             long[] returnedValuesForParameter = (long[])returnedValues;
             BINParser.DeviceRecord[] falseArray = arrays.records;
@@ -185,7 +185,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             ref GarraTix.CrdIndependentFields.DataType newDataTypes, Dictionary<GarraTix.PeriodicID<long>, Dictionary<GarraTix.GroupOrElementInfo, string>>? newFormulas, string formulaDevice,
             Array returnedValues, bool[]? returnedValuesExists, GarraTix.ValueUpdateType[]? returnedValuesExistsUpdateType, GarraTix.AGBitArray entered, GarraTix.AGBitArray wanted, ref GarraTix.ElementType valueType)
         { // iButtonN: Код
-            if (parameterReturnType != GarraTix.ReturnType.Integer)
+            if (parameterReturnType != GarraTix.ReturnType.Int64)
                 return false;
             int iButtonNumberInt = parseParameterNumber(parameterID, "iButton", "");
             int iButtonNumber = iButtonNumberInt - 1;
