@@ -96,6 +96,16 @@ namespace Tests.Part035.DataHandler
             Assert.Equal("Flow*(-2.0)", FlowmeterConsumption(new ValueOrReestrParam(-2m)));
         }
 
+        // fuel by tanks: each tank's level is added to a leading zero, with no stray digit between the tanks
+        [Fact]
+        public void FuelByTanks_AddsEachTanksLevelToZero()
+        {
+            var tank1 = new DesignerParamExpression { ParamField = "Tank1", paramType = ParamType.Expression };
+            var tank2 = new DesignerParamExpression { ParamField = "Tank2", paramType = ParamType.Expression };
+            var engine = new EngineSettings { FuelConsumptionType = FuelConsumptionType.ByTanks, TanksList = { tank1.ParamGuid, tank2.ParamGuid } };
+            Assert.EndsWith(" : 0 + [Tank1] + [Tank2])", engine.GetExpression(new List<DesignerParam> { tank1, tank2 }, null, null, null));
+        }
+
         [Fact]
         public void LevelConditions_JoinTheirTermsWithoutATrailingJoiner()
         {

@@ -204,7 +204,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 case FuelConsumptionType.ByTanks:
                     foreach (var item in TanksList.Select(paramsList.GetExpressionByGuid).Where(a => a != null))
                     {
-                        if (!String.IsNullOrEmpty(str))
+                        if (String.IsNullOrEmpty(str))
                             str += "0";
                         str += String.Format(" + [{0}]", item.ParamField);
 
