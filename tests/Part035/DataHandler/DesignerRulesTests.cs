@@ -34,6 +34,12 @@ namespace Tests.Part035.DataHandler
         }
 
         [Fact]
+        public void DrivingQuality_LengthExpression_TakesThePeriodAsItsLastArgument()
+        {
+            Assert.Equal("&LENGTH(0,V,60)", new DrivingQualityNumericSettings().GetExpression("V"));
+        }
+
+        [Fact]
         public void Operators_AreOfferedByTheContainersType_WithTheLanguagesCaptions()
         {
             var f = new CommonFields { str_LogicalAND = "and", str_LogicalOR = "or", str_LogicalXOR = "xor", str_Sum = "sum", str_Diff = "diff" };

@@ -77,7 +77,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
         /// <returns>Ограничение во времени нарушений</returns>
         public string GetExpression(string parameterName)
         {
-            return $"&LENGTH(0,{parameterName},{parameterName}){PeriodOfTime.ToString()}";
+            return $"&LENGTH(0,{parameterName},{PeriodOfTime.ToString()})";
         }
     }
 }
