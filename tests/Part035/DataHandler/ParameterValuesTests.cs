@@ -129,6 +129,33 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(new[] { 0L, 0x1234, 0x1234 }, fill<long>("iButton", ReturnType.Int64, recs));
         }
 
+        // an identifiers parameter filtering its RFID tags: a stay in the area (moving) gives its records the tag read most in it,
+        // and a tag read outside the area is dropped
+        [Fact]
+        public void Rfid_filtration_gives_a_stay_the_tag_read_most_in_it()
+        {
+            var prm = new DeviceParameter { name = "Tag", list = DevPrmsType.crdDependTabPrm, type = DeviceParameterType.Switch, returnType = ReturnType.Guid, expression = "RFIDVALUE" };
+            prm.validateSettings();
+            ((SwitchSettings)prm.settings).onStatuses = new List<SwitchStatusProps>();
+            Guid a = Guid.NewGuid(), c = Guid.NewGuid();
+            var tags = new[] { a, a, a, a, a, c, a, a, a, a, a, c, c };
+            var tabular = new Array[] { tags }.Concat(prm.addTypes.Select(t => Array.CreateInstance(t, 13))).ToArray();
+            tabular[1] = Enumerable.Repeat(ValueUpdateType.valid, 13).ToArray();
+            var data = new DataArrays
+            {
+                udt = Enumerable.Range(0, 13).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddMinutes(i)).ToArray(),
+                tabular = tabular,
+                loadersInfo = new LoaderInfo[0],
+                computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } },
+            };
+            var handlers = new HandlerArrays(13) { motion = new byte[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0, 0 } };
+            CrdIndependentFields fields = null;
+
+            DeviceParameter.calculate(null, prm, data, handlers, 0, ref fields, CancellationToken.None, new ValInfoLists(), new ValInfoLists(), false, true);
+
+            Assert.Equal(new[] { a, a, a, a, a, a, a, a, a, a, a, Guid.Empty, Guid.Empty }, tags);
+        }
+
         // the handler's arrays after its coordinates pass (processDevice, FillCoordinateIndexes): record 1 has no fix of its own
         // (filtered), so the fixes are records 0, 2, 3; the positions, distance run and motion are by record, the speeds and
         // distances by fix, and ciArr gives each record its fix (that at or before it)

@@ -549,7 +549,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
         static void FilterRfid(DeviceParameter prm, DataArrays data, HandlerArrays handlers, int index)
         {
-            if (prm._returnType != ReturnType.String) return;
+            if (prm._returnType != ReturnType.Guid) return;
             if (!((SwitchSettings)prm.settings).rfidFiltration) return;
             if (!prm.expression.Contains("rfidvalue") && !prm.expression.Contains("RFIDVALUE") &&
                 !prm.expression.Contains("tagnamevalue") && !prm.expression.Contains("TAGNAMEVALUE")) return;
