@@ -156,6 +156,35 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(new[] { a, a, a, a, a, a, a, a, a, a, a, Guid.Empty, Guid.Empty }, tags);
         }
 
+        // a stay in the area shorter than ten minutes is no stay (its tags are dropped), and a stop shorter than a minute does not
+        // end one (the stay goes on with its tag through the stop and after it)
+        [Fact]
+        public void Rfid_filtration_drops_a_short_stay_and_bridges_a_short_stop()
+        {
+            var prm = new DeviceParameter { name = "Tag", list = DevPrmsType.crdDependTabPrm, type = DeviceParameterType.Switch, returnType = ReturnType.Guid, expression = "RFIDVALUE" };
+            prm.validateSettings();
+            ((SwitchSettings)prm.settings).onStatuses = new List<SwitchStatusProps>();
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid(), no = Guid.Empty;
+            // moving 0-2 (two minutes) with a, stopped 3-5, moving 6-16 (ten minutes) with b, stopped at 17 only,
+            // moving 18-28 with no tag read, stopped 29-31
+            var tags = new[] { a, a, a, no, no, no, b, b, b, b, b, b, b, b, b, b, b }.Concat(Enumerable.Repeat(no, 15)).ToArray();
+            var motion = Enumerable.Range(0, 32).Select(i => (byte)(i < 3 || (i >= 6 && i < 29 && i != 17) ? 1 : 0)).ToArray();
+            var tabular = new Array[] { tags }.Concat(prm.addTypes.Select(t => Array.CreateInstance(t, 32))).ToArray();
+            tabular[1] = Enumerable.Repeat(ValueUpdateType.valid, 32).ToArray();
+            var data = new DataArrays
+            {
+                udt = Enumerable.Range(0, 32).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddMinutes(i)).ToArray(),
+                tabular = tabular,
+                loadersInfo = new LoaderInfo[0],
+                computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } },
+            };
+            CrdIndependentFields fields = null;
+
+            DeviceParameter.calculate(null, prm, data, new HandlerArrays(32) { motion = motion }, 0, ref fields, CancellationToken.None, new ValInfoLists(), new ValInfoLists(), false, true);
+
+            Assert.Equal(Enumerable.Range(0, 32).Select(i => i >= 6 && i < 29 ? b : no), tags);
+        }
+
         // the handler's arrays after its coordinates pass (processDevice, FillCoordinateIndexes): record 1 has no fix of its own
         // (filtered), so the fixes are records 0, 2, 3; the positions, distance run and motion are by record, the speeds and
         // distances by fix, and ciArr gives each record its fix (that at or before it)

@@ -573,7 +573,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                         {
                             if (times[z - 1] - times[areaStart] < areaLimit)
                                 for (int j = areaStart; j < z; j++)
-                                    inArea[j] = true;
+                                    inArea[j] = false;
                             areaStart = -1;
                         }
                     }
@@ -582,13 +582,12 @@ namespace ZennoDor.Modules.DeviceDataHandler
 
             if (areaStart >= 0 && times[last] - times[areaStart] < areaLimit)
                 for (int j = areaStart; j < count; j++)
-                    inArea[j] = true;
+                    inArea[j] = false;
             TimeSpan gapLimit = TimeSpan.FromSeconds(59.5);
             int gapStart = -1;
             if (motion != null)
                 for (int z = 0; z < count; z++)
                 {
-                    inArea[z] = motion[z] == (byte)MotionState.valueArea;
                     if (inArea[z])
                     {
                         if (gapStart >= 0)
@@ -596,7 +595,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                             if (times[z - 1] - times[gapStart] < gapLimit)
                             {
                                 for (int j = gapStart; j < z; j++)
-                                    inArea[j] = false;
+                                    inArea[j] = true;
                             }
 
                             gapStart = -1;
@@ -609,7 +608,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             {
                 for (int j = gapStart; j < count; j++)
                 {
-                    inArea[j] = false;
+                    inArea[j] = true;
                 }
             }
 
