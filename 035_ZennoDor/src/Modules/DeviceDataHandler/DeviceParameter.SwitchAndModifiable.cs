@@ -645,7 +645,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 {
                     if (localHandlers && loaderInfo.Length > 1)
                     {
-                        Parallel.For(0, loaderInfo.Length, new ParallelOptions { MaxDegreeOfParallelism = MaxDegreeOfParallelism.TabularComputingFiles }, iterCompute);
+                        Parallel.For(0, loaderInfo.Length, new ParallelOptions { MaxDegreeOfParallelism = MaxDegreeOfParallelism.TabularComputingFiles }, i => { loadFunc(i); iterCompute(i); });
                     }
                     else
                     {
