@@ -603,8 +603,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 void iterCompute(int i)
                 {
                     loaderData<object> loader = aloaders[i];
-                    EmptinessDetectionDelegate checkEmptiness = ArrayOperations.emptinessDetectors[(int)loader.arrays.Tabular[arraysIndex]
-                        .GetType().GetElementType().TypeHandle.Value.ToInt64()];
+                    EmptinessDetectionDelegate checkEmptiness = ArrayOperations.emptinessDetectors[(int)loader.channels.structure[arraysIndex]];
                     object value;
                     int start = Math.Max(loaderInfo[i].fileIdIndex, loader.arrays.index);
                     int end = Math.Min(loader.arrays.lastIndex, (int)loader.const_end);
