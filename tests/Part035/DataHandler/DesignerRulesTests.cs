@@ -72,6 +72,17 @@ namespace Tests.Part035.DataHandler
             Assert.Empty(names.GroupBy(n => n).Where(g => g.Count() > 1).Select(g => g.Key));
         }
 
+        // a level read from another level (by its guid) names it whole: its divisor stands after the closed name
+        [Fact]
+        public void LevelOfAnotherLevel_ClosesItsNameBeforeTheDivisor()
+        {
+            var level1 = new DesignerParamExpression { ParamField = "Level1", paramType = ParamType.Expression };
+            var settings = new BasicSettings();
+            settings.childList.Add(new LevelSettings { IsBaseParam = ParamType.Expression, ExpressionGuid = level1.ParamGuid, Divisor = 2 });
+            var level = new DesignerParamExpression { ParamField = "Level2", paramType = ParamType.Expression, Settings = settings };
+            Assert.Equal("[Level1]/2", level.GetExpression(new List<DesignerParam> { level1, level }, null));
+        }
+
         [Fact]
         public void NewRow_TakesTheFirstColourNotInUse_AndGoesRoundWhenAllAre()
         {

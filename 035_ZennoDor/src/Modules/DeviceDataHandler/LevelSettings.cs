@@ -40,7 +40,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
 					return "";
 				DesignerParamExpression paramExprss = DesignerParamListExtenders.GetExpressionByGuid(paramsList, ExpressionGuid);
 				if (paramExprss != null)
-					return $"[{paramExprss.ParamField}{(Divisor == 1 ? "" : $"/{Divisor.ToString(".#####", CultureInfo.InvariantCulture)}")}";
+					return $"[{paramExprss.ParamField}]{(Divisor == 1 ? "" : $"/{Divisor.ToString(".#####", CultureInfo.InvariantCulture)}")}";
 				return "";
 			}
 			List<DesignerParam> designerParams = null;
