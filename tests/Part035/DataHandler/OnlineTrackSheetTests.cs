@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using DryIoc;
 using GarraTix;
 using Xunit;
 using ZennoDor.Modules.DeviceDataHandler;
@@ -46,6 +47,26 @@ namespace Tests.Part035.DataHandler
 			Assert.Equal(Color.Red.ToArgb(), condition.color);
 			Assert.Null(written.onlineTrackColoring.oneColors);
 #pragma warning restore CS0612
+		}
+
+		// a new device's track colouring is captioned in the program's language: Czech under Czech, Chinese under Chinese
+		[Fact]
+		public void DefaultColouringIsCaptionedInTheProgramsLanguage()
+		{
+			var before = ZennoDor.Classes.GlobalSettings.Container;
+			string CaptionIn(string locale)
+			{
+				var container = new Container();
+				container.UseInstance<ILocale>(new ZennoDor.UI.Classes.LocaleImpl(locale, null, new List<ZennoDor.ModuleClassInfo>()));
+				ZennoDor.Classes.GlobalSettings.Container = container;
+				return new TrackColoringSettings().colouringArray[0].caption;
+			}
+			try
+			{
+				Assert.Equal("Hlavní trasa", CaptionIn(GarraTix.Constants.Languages.c_CS));
+				Assert.Equal("干线", CaptionIn(GarraTix.Constants.Languages.c_ZH));
+			}
+			finally { ZennoDor.Classes.GlobalSettings.Container = before; }
 		}
 	}
 }

@@ -48,7 +48,7 @@ namespace ZennoDor.Modules.DeviceDataHandler
             //Main track
             colouringArray = new TrackColouring[]
             {
-                new TrackColouring("RU", "Main track", "Главный трек", "Haupttrack", "Hlavní trasa", "干线", new ColoringSettings
+                new TrackColouring("RU", "Main track", "Главный трек", "干线", "Hlavní trasa", "Haupttrack", new ColoringSettings
                 {
                     definedBy = ColorDefinedBy.ByOneParam,
                     defaultColor = Color.Lime.ToArgb(),
@@ -77,10 +77,10 @@ namespace ZennoDor.Modules.DeviceDataHandler
             }
             var tcs = new List<TrackColouring>();
             if (mainTrackColoring != null)
-            { tcs.Add(new TrackColouring("RU", "Main track", "Главный трек", "Haupttrack", "Hlavní trasa", "干线", mainTrackColoring)); mainTrackColoring = null; }
+            { tcs.Add(new TrackColouring("RU", "Main track", "Главный трек", "干线", "Hlavní trasa", "Haupttrack", mainTrackColoring)); mainTrackColoring = null; }
             if (onlineTrackColoring != null)
             {
-                if (!useMainTrackColoring) tcs.Add(new TrackColouring("RU", "Online track", "Онлайн трек", "Online Track", "Online trasa", "在线轨道", onlineTrackColoring));
+                if (!useMainTrackColoring) tcs.Add(new TrackColouring("RU", "Online track", "Онлайн трек", "在线轨道", "Online trasa", "Online Track", onlineTrackColoring));
                 onlineTrackColoring = null;
             }
             colouringArray = tcs.ToArray();
@@ -162,11 +162,11 @@ namespace ZennoDor.Modules.DeviceDataHandler
                 if (string.IsNullOrEmpty(translatedDesc) == false)
                     translations.Add(lang, translatedDesc);
                 if (string.IsNullOrEmpty(zhDesc) == false)
-                    translations.Add(GarraTix.Constants.Languages.c_CS, zhDesc);
+                    translations.Add(GarraTix.Constants.Languages.c_ZH, zhDesc);
                 if (string.IsNullOrEmpty(csDesc) == false)
-                    translations.Add(GarraTix.Constants.Languages.c_AZ, csDesc);
+                    translations.Add(GarraTix.Constants.Languages.c_CS, csDesc);
                 if (string.IsNullOrEmpty(azDesc) == false)
-                    translations.Add(GarraTix.Constants.Languages.c_ZH, azDesc);
+                    translations.Add(GarraTix.Constants.Languages.c_AZ, azDesc);
             }
 
             if (string.IsNullOrEmpty(individualDesc) == false || translations != null)
