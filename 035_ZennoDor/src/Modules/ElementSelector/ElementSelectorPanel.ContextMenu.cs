@@ -144,6 +144,8 @@ namespace ZennoDor.Modules.ElementSelector
 
                         nci.NetDev = dlg.NetDevMode;
                         nci.Comment = dlg.CommentForMenu;
+                        nci.Repository = dlg.ByImage;
+                        nci.ImageKey = dlg.Image;
 
                         nci.MultiCaption = !dlg.MultiCaption.IsEmpty() ? dlg.MultiCaption : null;
 
