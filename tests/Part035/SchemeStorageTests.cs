@@ -118,6 +118,19 @@ namespace Tests.Part035
             AssertCalc(3, ind);
         }
 
+        // A device's parameter mapping saved with the element comes back with it
+        [Fact]
+        public void Element_SavedAndLoaded_KeepsItsParameterMapping()
+        {
+            var mapping = new ZennoDor.Modules.ParametersMapping.DeviceMappingSettings();
+            mapping.Mapping["Tank"] = new ZennoDor.Modules.ParametersMapping.ParamMappingSettings("Tank", "Tank2");
+            var element = new ElementStore { Name = "Truck 7", GUID = Guid.NewGuid(), ElmIndSettings = new[] { new CustomSettingsStore("Mapping", new[] { new AutoGRAPHSettings(mapping) }) } };
+
+            var loaded = Assert.IsType<ZennoDor.Modules.ParametersMapping.DeviceMappingSettings>(Assert.Single(Assert.Single(((ElementStore)RoundTrip(element)).ElmIndSettings).NewSettings).Settings);
+
+            Assert.Equal("Tank2", Assert.Single(loaded.Mapping).Value.PrmName);
+        }
+
         [Fact]
         public void StoredDataThatIsNotAnElement_GivesTheHeadersError()
         {

@@ -16,11 +16,8 @@ namespace ZennoDor.Modules.ParametersMapping
             null;
 
         /// <summary>
-        /// Not written by either serializer, so a freshly created or deserialized instance starts
-        /// with an empty mapping.
+        /// Written by both serializers, so a deserialized instance holds the saved mapping.
         /// </summary>
-        [MessagePackIgnore]
-        [ExcludeFromSerialization]
         public Dictionary<string, ParamMappingSettings> Mapping { get; set; }
         
         public int Version { get; set; } = 1;
