@@ -175,8 +175,8 @@ namespace ZennoDor.Modules.ElementSelector
             foreach (TreeListNode libSelectedNode in libTreeList.Selection)
             {
                 DevPrmTreeListNode node = libTreeList.GetDataRecordByNode(libSelectedNode) as DevPrmTreeListNode;
-                // Rows with allowGroupEdit set are never copied into a group.
-                if (node == null || node.allowGroupEdit)
+                // Only rows with allowGroupEdit set are copied into a group.
+                if (node == null || !node.allowGroupEdit)
                     continue;
                 // A parameter already in the group, compared by fullAccessName, is skipped.
                 // Duplicates are never added.
