@@ -129,45 +129,19 @@ namespace Tests.Part035.DataHandler
             Assert.Equal(new[] { 0L, 0x1234, 0x1234 }, fill<long>("iButton", ReturnType.Int64, recs));
         }
 
-        // an identifiers parameter filtering its RFID tags: a stay in the area (moving) gives its records the tag read most in it,
-        // and a tag read outside the area is dropped
+        // an identifiers parameter filtering its RFID tags: a stay in the area (moving) gives its records the tag read most in it
+        // (a stray tag in it is replaced); a stay shorter than ten minutes is no stay (its tags are dropped), and a stop shorter
+        // than a minute does not end one (the stay goes on with its tag through the stop and after it)
         [Fact]
-        public void Rfid_filtration_gives_a_stay_the_tag_read_most_in_it()
-        {
-            var prm = new DeviceParameter { name = "Tag", list = DevPrmsType.crdDependTabPrm, type = DeviceParameterType.Switch, returnType = ReturnType.Guid, expression = "RFIDVALUE" };
-            prm.validateSettings();
-            ((SwitchSettings)prm.settings).onStatuses = new List<SwitchStatusProps>();
-            Guid a = Guid.NewGuid(), c = Guid.NewGuid();
-            var tags = new[] { a, a, a, a, a, c, a, a, a, a, a, c, c };
-            var tabular = new Array[] { tags }.Concat(prm.addTypes.Select(t => Array.CreateInstance(t, 13))).ToArray();
-            tabular[1] = Enumerable.Repeat(ValueUpdateType.valid, 13).ToArray();
-            var data = new DataArrays
-            {
-                udt = Enumerable.Range(0, 13).Select(i => new DateTime(2026, 12, 14, 10, 0, 0).AddMinutes(i)).ToArray(),
-                tabular = tabular,
-                loadersInfo = new LoaderInfo[0],
-                computeInfo = new InitComputeInfo { initInfo = new ExpressionBaseInitInfo { timeZoneInfo = TimeZoneInfo.Utc } },
-            };
-            var handlers = new HandlerArrays(13) { motion = new byte[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0, 0 } };
-            CrdIndependentFields fields = null;
-
-            DeviceParameter.calculate(null, prm, data, handlers, 0, ref fields, CancellationToken.None, new ValInfoLists(), new ValInfoLists(), false, true);
-
-            Assert.Equal(new[] { a, a, a, a, a, a, a, a, a, a, a, Guid.Empty, Guid.Empty }, tags);
-        }
-
-        // a stay in the area shorter than ten minutes is no stay (its tags are dropped), and a stop shorter than a minute does not
-        // end one (the stay goes on with its tag through the stop and after it)
-        [Fact]
-        public void Rfid_filtration_drops_a_short_stay_and_bridges_a_short_stop()
+        public void Rfid_filtration_gives_a_stay_its_tag_read_most_drops_a_short_stay_and_bridges_a_short_stop()
         {
             var prm = new DeviceParameter { name = "Tag", list = DevPrmsType.crdDependTabPrm, type = DeviceParameterType.Switch, returnType = ReturnType.Guid, expression = "RFIDVALUE" };
             prm.validateSettings();
             ((SwitchSettings)prm.settings).onStatuses = new List<SwitchStatusProps>();
             Guid a = Guid.NewGuid(), b = Guid.NewGuid(), no = Guid.Empty;
-            // moving 0-2 (two minutes) with a, stopped 3-5, moving 6-16 (ten minutes) with b, stopped at 17 only,
+            // moving 0-2 (two minutes) with a, stopped 3-5, moving 6-16 (ten minutes) with b (a at 10), stopped at 17 only,
             // moving 18-28 with no tag read, stopped 29-31
-            var tags = new[] { a, a, a, no, no, no, b, b, b, b, b, b, b, b, b, b, b }.Concat(Enumerable.Repeat(no, 15)).ToArray();
+            var tags = new[] { a, a, a, no, no, no, b, b, b, b, a, b, b, b, b, b, b }.Concat(Enumerable.Repeat(no, 15)).ToArray();
             var motion = Enumerable.Range(0, 32).Select(i => (byte)(i < 3 || (i >= 6 && i < 29 && i != 17) ? 1 : 0)).ToArray();
             var tabular = new Array[] { tags }.Concat(prm.addTypes.Select(t => Array.CreateInstance(t, 32))).ToArray();
             tabular[1] = Enumerable.Repeat(ValueUpdateType.valid, 32).ToArray();
